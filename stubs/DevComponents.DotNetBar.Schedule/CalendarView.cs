@@ -98,6 +98,13 @@ namespace DevComponents.DotNetBar.Schedule
             return view;
         }
 
+        /// <summary>The item view under a point of the control: none, as the stand-in lays out no items (053's employees
+        /// feedback screen opens the view under a double-click).</summary>
+        public AppointmentView GetAppointmentViewFromPoint(Point point)
+        {
+            return null;
+        }
+
         /// <summary>The item views that are selected, in the order they were first handed out.</summary>
         public ReadOnlyCollection<AppointmentView> SelectedAppointments
         {
@@ -239,6 +246,9 @@ namespace DevComponents.DotNetBar.Schedule
                 MonthViewEndDate = MonthViewStartDate.AddMonths(1).AddDays(-1);
             }
         }
+
+        /// <summary>The day the day view shows (053's employees feedback screen sets and reads it).</summary>
+        public DateTime DayViewDate { get; set; } = DateTime.Today;
 
         public DateTime WeekViewStartDate { get; set; } = DateTime.Today;
 

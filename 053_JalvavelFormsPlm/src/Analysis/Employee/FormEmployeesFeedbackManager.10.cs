@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Resources;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
@@ -48,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                                                                 .Where(empRow => empRow.COM_ID.ToInt32(0) > 0)
                                                                 .Select(empRow => empRow.COM_ID.ToInt32(0)));
 
-                        var appts = GetAppointments(Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate, employeesIds);
+                        var appts = DownloadProjectAppointmentForOneCollab(Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate, employeesIds);
 
                         // With no appointment in the period the dialog is not shown at all.
                         if (appts != null && appts.Count > 0)
@@ -63,13 +62,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
                                 // Both handlers are attached before Load() so that reloads
                                 // requested during loading are already handled.
-                                frmApptMgr.LoadDetailsRequired += new FormAppointmentDetailsManager.LoadDetailsRequiredEventHandler(frmApptMgr_LoadDetailsRequired);
+                                frmApptMgr.LoadDetailsRequired += new FormAppointmentDetailsManager.LoadDetailsRequiredEventHandler(OnLoadDetailsRequired);
                                 frmApptMgr.Load();
                                 frmApptMgr.ShowDialog();
                                 // Handlers are removed right after the modal dialog closes, so
                                 // this manager's handlers never outlive the dialog.
                                 frmApptMgr.CurrentAppointmentChanged -= new EventHandler(frmApptMgr_CurrentAppointmentChanged);
-                                frmApptMgr.LoadDetailsRequired -= new FormAppointmentDetailsManager.LoadDetailsRequiredEventHandler(frmApptMgr_LoadDetailsRequired);
+                                frmApptMgr.LoadDetailsRequired -= new FormAppointmentDetailsManager.LoadDetailsRequiredEventHandler(OnLoadDetailsRequired);
                             }
                         }
                     }
@@ -104,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void bsOperations_CurrentChanged(object sender, EventArgs e)
         {
-            if (ahto != null)
+            if (operationTypeColumn != null)
             {
                 if (Form.employeeInformationControl1.BsOperations.Current != null)
                 {
@@ -119,12 +118,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                             if (currentOperation.OTY_ID.ToInt32(0) > 0)
                             {
                                 // load name if not is data table so available ...
-                                if (ahtu != null && ahtu.Count > 0)
+                                if (operationTypes != null && operationTypes.Count > 0)
                                 {
                                     // FindPrimaryKey is dereferenced directly, so an OTY_ID
                                     // missing from ahtu would throw here; when ahtu is empty the
                                     // existing name is left as it is.
-                                    currentOperation.OTY_NAM = ahtu.FindPrimaryKey(currentOperation.OTY_ID).OTY_NAM.ToTrim();
+                                    currentOperation.OTY_NAM = operationTypes.FindPrimaryKey(currentOperation.OTY_ID).OTY_NAM.ToTrim();
                                 }
                             }
                             else currentOperation.OTY_NAM = null;
@@ -137,18 +136,18 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         private void searchTextBoxOTY_NAM_ShowFilteredLookup(object a, EventArgs b)
         {
             // Obliger de faire le filtre dans l'evt ShowFilteredLookup car le système sera conduit à réinitialiser la requete lors de l'enrg
-            if (ahto != null)
+            if (operationTypeColumn != null)
             {
                 // The query is set on every opening of the lookup because saving resets it; only
                 // active operation types are offered.
-                ahto.Requete = OperationType_Factory.GetQueryAllActive(); // ne charger que les actifs
-                ahto.ModeRequete = true;
+                operationTypeColumn.Requete = OperationType_Factory.GetQueryAllActive(); // ne charger que les actifs
+                operationTypeColumn.ModeRequete = true;
             }
         }
 
         private void bsOperations_AddingNew(object a, EventArgs b)
         {
-            if (ahtp != null)
+            if (companyColumn != null)
             {
                 if (Form.employeeInformationControl1.BsOperations.Current != null)
                 {
@@ -163,9 +162,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                             if (currentOperation.COM_ID.ToInt32(0) > 0)
                             {
                                 // load name if not is data table so available ...
-                                if (ahtv != null && ahtv.Count > 0)
+                                if (projects != null && projects.Count > 0)
                                 {
-                                    currentOperation.COM_NAM = ahtv.FindPrimaryKey(currentOperation.COM_ID).COM_NAM.ToTrim();
+                                    currentOperation.COM_NAM = projects.FindPrimaryKey(currentOperation.COM_ID).COM_NAM.ToTrim();
                                 }
                             }
                             else currentOperation.COM_NAM = null;
@@ -187,32 +186,32 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         private void searchTextBoxCOM_NAM_ShowFilteredLookup(object a, EventArgs b)
         {
             // Obliger de faire le filtre dans l'evt ShowFilteredLookup car le système sera conduit à réinitialiser la requete lors de l'enrg
-            if (ahtp != null)
+            if (companyColumn != null)
             {
                 // The project list is limited to the projects linked to the current operation, and
                 // Requete is emptied so that the command is the one that runs.
-                ahtp.Command = Project_Factory.GetCommandForOperation(ahss.ID, ahsr, false, false, null); // par défaut seul les projets associés à l'opération
-                ahtp.Requete = string.Empty;    // charger tous les items
-                ahtp.ModeRequete = true;
+                companyColumn.Command = Project_Factory.GetCommandForOperation(element.ID, r_cpyid, false, false, null); // par défaut seul les projets associés à l'opération
+                companyColumn.Requete = string.Empty;    // charger tous les items
+                companyColumn.ModeRequete = true;
             }
         }
 
         private void searchTextBoxWS_NAM_ShowFilteredLookup(object a, EventArgs b)
         {
             // Obliger de faire le filtre dans l'evt ShowFilteredLookup car le système sera conduit à réinitialiser la requete lors de l'enrg
-            if (ahtq != null)
+            if (wsColumn != null)
             {
                 // Same pattern for workstations: the command limits the list to those linked to
                 // the operation, and the empty Requete makes it the one that runs.
-                ahtq.Command = Ws_Factory.GetCommandForOperationWs(ahss.ID, ahsr, false, false, false, true, null); // par défaut seul les ws associés à l'opération
-                ahtq.Requete = string.Empty;    // charger tous les items
-                ahtq.ModeRequete = true;
+                wsColumn.Command = Ws_Factory.GetCommandForOperationWs(element.ID, r_cpyid, false, false, false, true, null); // par défaut seul les ws associés à l'opération
+                wsColumn.Requete = string.Empty;    // charger tous les items
+                wsColumn.ModeRequete = true;
             }
         }
 
         private void bsOperations1_CurrentChanged(object sender, EventArgs e)
         {
-            if (ahtq != null)
+            if (wsColumn != null)
             {
                 if (Form.employeeInformationControl1.BsOperations.Current != null)
                 {
@@ -227,9 +226,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                             if (currentOperation.WS_ID.ToInt32(0) > 0)
                             {
                                 // load name if not is data table so available ...
-                                if (ahtw != null && ahtw.Count > 0)
+                                if (workstations != null && workstations.Count > 0)
                                 {
-                                    currentOperation.WS_NAM = ahtw.FindPrimaryKey(currentOperation.WS_ID).WS_NAM.ToTrim();
+                                    currentOperation.WS_NAM = workstations.FindPrimaryKey(currentOperation.WS_ID).WS_NAM.ToTrim();
                                 }
                             }
                             else currentOperation.WS_NAM = null;
@@ -241,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void bsOperations_WhatDesign(object a, EventArgs b)
         {
-            if (ahtr != null)
+            if (phaseColumn != null)
             {
                 if (Form.employeeInformationControl1.BsOperations.Current != null)
                 {
@@ -259,13 +258,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
                             // The phase list depends on the project, drawing and job of the
                             // current operation, so the command is rebuilt each time.
-                            ahtr.Command = Phase_Factory.GetCommandByProjectId(projId, dwgId, jobId, false, null);  // positionner le filtre en fonction du projet affecté à  l'opération ...
+                            phaseColumn.Command = Phase_Factory.GetCommandByProjectId(projId, dwgId, jobId, false, null);  // positionner le filtre en fonction du projet affecté à  l'opération ...
 
                             // clear le requete sinon le filtre ne sera pas pris en compte ...
-                            ahtr.Requete = string.Empty;
+                            phaseColumn.Requete = string.Empty;
 
                             // forcer le changement de mode lorsque l'on change de code fonciton une nouvelle requete sera lancée ...
-                            ahtr.ModeRequete = true;
+                            phaseColumn.ModeRequete = true;
                         }
                     }
                 }
@@ -275,9 +274,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         private void bsOperations_PositionChanged(object sender, EventArgs e)
         {
             // maj du Design
-            if (ahtr != null)
+            if (phaseColumn != null)
             {
-                if (ahtr.SPTable != null)
+                if (phaseColumn.SPTable != null)
                 {
                     if (Form.employeeInformationControl1.BsOperations.Current != null)
                     {
@@ -293,7 +292,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                                 {
                                     // The cast is not checked; a SPTable of another type gives
                                     // null and the next line throws.
-                                    var dwgTbl = ahtr.SPTable as Phase_Table;
+                                    var dwgTbl = phaseColumn.SPTable as Phase_Table;
 
                                     // The phase name comes from the table most recently loaded by
                                     // the phase lookup, so it only resolves when that table

@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         #region Events
         private void grdOrders_Jobs_BeginLoadingDataProgress(object sender, EventArgs e)
         {
-            if (this.colOrders_Jobs == null) return;
+            if (this.jobColumn == null) return;
             // The current item may be missing or of another row type; the job command is then left
             // unchanged.
             if (this.Form.employeeInformationControl1.BsOperations.Current == null) return;
@@ -29,19 +29,19 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // Missing ids become -1, which the factory receives as they are.
             int comId = pDLOperationsRow.COM_ID.ToInt32(-1);
             // The query text is cleared so that the grid runs the command object instead.
-            colOrders_Jobs.Requete = string.Empty;
-            colOrders_Jobs.Command = Job.Job_Factory.GetCommandByProjectId(comId,-1, pDLOperationsRow.FAS_ID.ToInt32(-1));
-            colOrders_Jobs.ModeRequete = true;
+            jobColumn.Requete = string.Empty;
+            jobColumn.Command = Job.Job_Factory.GetCommandByProjectId(comId,-1, pDLOperationsRow.FAS_ID.ToInt32(-1));
+            jobColumn.ModeRequete = true;
         }
         private void OnLoadOrders_Jobs(object sender, EventArgs e)
         {
-            if (this.colOrders_Jobs == null) return;
-            if (this.colOrders_Jobs.SPTable == null) return;
+            if (this.jobColumn == null) return;
+            if (this.jobColumn.SPTable == null) return;
             if (this.Form.employeeInformationControl1.BsOperations.Current == null) return;
             if ((this.Form.employeeInformationControl1.BsOperations.Current is Operation.Operation_Row) == false) return;
             Operation.Operation_Row pDLOperationsRow = this.Form.employeeInformationControl1.BsOperations.Current as Operation.Operation_Row;
             if (pDLOperationsRow == null) return;
-            Job.Job_Table table = this.colOrders_Jobs.SPTable as Job.Job_Table;
+            Job.Job_Table table = this.jobColumn.SPTable as Job.Job_Table;
             // Only a positive JOB_ID is looked up; 0, negative or missing ids leave JOB_NAM
             // unchanged.
             if (pDLOperationsRow.JOB_ID.ToInt32(0) <= 0) return;
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void grdOrders_Drawings_BeginLoadingDataProgress(object sender, EventArgs e)
         {
-            if (this.colOrders_Drawings == null) return;
+            if (this.drawingColumn == null) return;
             if (this.Form.employeeInformationControl1.BsOperations.Current == null) return;
             if ((this.Form.employeeInformationControl1.BsOperations.Current is Operation.Operation_Row) == false) return;
             Operation.Operation_Row pDLOperationsRow = this.Form.employeeInformationControl1.BsOperations.Current as Operation.Operation_Row;
@@ -61,20 +61,20 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             int cpyId = pDLOperationsRow.CPY_ID.ToInt32(-1);
             int assId = pDLOperationsRow.FAS_ID.ToInt32(-1);
             int dwgId = pDLOperationsRow.DWG_ID.ToInt32(-1);
-            colOrders_Drawings.Requete = string.Empty;
+            drawingColumn.Requete = string.Empty;
             // Drawings are filtered by company, order, assembly and job of the current operation.
-            colOrders_Drawings.Command = Drawing.Drawing_Factory.GetCommandByProjectId(cpyId, comId, false, assId, prjId);
-            colOrders_Drawings.ModeRequete = true;
+            drawingColumn.Command = Drawing.Drawing_Factory.GetCommandByProjectId(cpyId, comId, false, assId, prjId);
+            drawingColumn.ModeRequete = true;
         }
         private void OnLoadOrders_Drawings(object sender, EventArgs e)
         {
-            if (this.colOrders_Drawings == null) return;
-            if (this.colOrders_Drawings.SPTable == null) return;
+            if (this.drawingColumn == null) return;
+            if (this.drawingColumn.SPTable == null) return;
             if (this.Form.employeeInformationControl1.BsOperations.Current == null) return;
             if ((this.Form.employeeInformationControl1.BsOperations.Current is Operation.Operation_Row) == false) return;
             Operation.Operation_Row pDLOperationsRow = this.Form.employeeInformationControl1.BsOperations.Current as Operation.Operation_Row;
             if (pDLOperationsRow == null) return;
-            Drawing.Drawing_Table table = this.colOrders_Drawings.SPTable as Drawing.Drawing_Table;
+            Drawing.Drawing_Table table = this.drawingColumn.SPTable as Drawing.Drawing_Table;
             // Only a positive DWG_ID is looked up; other values leave DWG_NAM unchanged.
             if (pDLOperationsRow.DWG_ID.ToInt32(0) <= 0) return;
             pDLOperationsRow.DWG_NAM = table.FindPrimaryKey(pDLOperationsRow.DWG_ID.ToInt32(0)).DWG_NAM.ToTrim();
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         }
         private void grdOrders_LoadingDataProgress(object sender, ElnoRa.LoadingDataAutoEventArgs e)
         {
-            FeedbackFbkCsl_Table table = FeedbackFbkCsl_Factory.GetBarsFeedback(elemt.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate, false, NormeLin.Plm.Enums.BarAnalysisFilter.Workstation);
+            FeedbackFbkCsl_Table table = FeedbackFbkCsl_Factory.GetBarsFeedback(element.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate, false, NormeLin.Plm.Enums.BarAnalysisFilter.Workstation);
             // The HistoData message carries the form name into the history data of the loaded
             // table.
             table.HistoData = new HistoData();
@@ -99,10 +99,10 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         {
             // The previous bars table is taken out of SpDatabase before it is replaced, so at most
             // one bars table stays registered there, even when the new load fails.
-            if (this.tblOrders != null)
+            if (this.feedbackFbkCsl2 != null)
             {
-                SpDatabase.Remove(this.tblOrders);
-                this.tblOrders = null;
+                SpDatabase.Remove(this.feedbackFbkCsl2);
+                this.feedbackFbkCsl2 = null;
             }
             if (e.Error != null)
             {
@@ -112,17 +112,17 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             {
                 // tblOrders is set and registered only when the load succeeded; after an error it
                 // stays null.
-                this.tblOrders = e.DataSource as FeedbackFbkCsl_Table;
+                this.feedbackFbkCsl2 = e.DataSource as FeedbackFbkCsl_Table;
                 // Deleting a bar from this table also deletes its parts.
-                this.tblOrders.DeletePartForBar = true; ;
-                SpDatabase.Add(this.tblOrders);
+                this.feedbackFbkCsl2.DeletePartForBar = true; ;
+                SpDatabase.Add(this.feedbackFbkCsl2);
             }
             // The grid is switched back on whether or not the load failed, balancing the
             // ChargeDataGridView(false) that starts the load.
             ChargeDataGridView(true);
             // The parts grid depends on the current bar, so it is reloaded after each bars load
             // and after bar rows are removed.
-            UpdatePartsGrid();
+            LoadPartsLevel();
             // The grid does not take focus when loading ends.
             e.ForceGridFocus = false;
         }
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         }
         private void grdOrders_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            UpdatePartsGrid();
+            LoadPartsLevel();
         }
 
         private void grdOrders_Feedback_BeginLoadingDataProgress(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 endDate = row.FFC_DAT_FIN.ToDateTime(true);
             }
 
-            FeedbackFbkCsl_Table table = FeedbackFbkCsl_Factory.GetPartsFeedback(elemt.ID, startDate, endDate, false, NormeLin.Plm.Enums.BarAnalysisFilter.Workstation, barGuid);
+            FeedbackFbkCsl_Table table = FeedbackFbkCsl_Factory.GetPartsFeedback(element.ID, startDate, endDate, false, NormeLin.Plm.Enums.BarAnalysisFilter.Workstation, barGuid);
             table.HistoData = new HistoData();
             table.HistoData.Message = Form.Name;
             e.DataSource = table;

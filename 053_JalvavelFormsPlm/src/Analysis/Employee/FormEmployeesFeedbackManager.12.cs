@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using CalendarEventColor = NormeLin.Plm.Plan.CalendarEventColor;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
@@ -23,11 +24,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         {
             // The handler is detached and the table removed before the new one is attached, so a
             // reload never leaves two tables registered or a handler called twice.
-            if (ahth is not null)
+            if (feedbackFbkCsl is not null)
             {
-                ahth.OnBeforeDeleteRow -= TableFeedbackFbkCsl_OnBeforeDeleteRow;
-                SpDatabase.Remove(ahth);
-                ahth = null;
+                feedbackFbkCsl.OnBeforeDeleteRow -= TableFeedbackFbkCsl_OnBeforeDeleteRow;
+                SpDatabase.Remove(feedbackFbkCsl);
+                feedbackFbkCsl = null;
             }
 
             if (e.Error is not null)
@@ -36,9 +37,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             {
                 // On error ahth stays null, and no delete tracking happens until a later load
                 // succeeds.
-                ahth = e.DataSource as FeedbackFbkCsl_Table;
-                SpDatabase.Add(ahth);
-                ahth.OnBeforeDeleteRow += TableFeedbackFbkCsl_OnBeforeDeleteRow;
+                feedbackFbkCsl = e.DataSource as FeedbackFbkCsl_Table;
+                SpDatabase.Add(feedbackFbkCsl);
+                feedbackFbkCsl.OnBeforeDeleteRow += TableFeedbackFbkCsl_OnBeforeDeleteRow;
             }
             ErasingFeedbackNotification(true);
             UpdateFeedbackFbkCslView();
@@ -51,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             if (e.Row is FeedbackFbkCsl_Row row)
             {
                 if (row is FeedbackFbkCsl_Row feedback)
-                    ahti.Add(feedback.CHJ_ID.ToInt32());
+                    deletedCheckingIds.Add(feedback.CHJ_ID.ToInt32());
             }
         }
 
@@ -59,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         {
             if (base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelCalendrier)
             {
-                if (ahtj.Appointments.Count > 0)
+                if (calendarModel.Appointments.Count > 0)
                 {
                     // A row inserted locally carries a temporary id of zero or less until the
                     // database assigns the real key; the original version still holds that
@@ -72,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     {
                         // The lookup casts each Tag to OperationAppointment without a null check,
                         // so every appointment on the calendar must carry one.
-                        var ItemInserted = ahtj.Appointments.FirstOrDefault(item =>
+                        var ItemInserted = calendarModel.Appointments.FirstOrDefault(item =>
                         {
                             var appt = item.Tag as OperationAppointment;
                             return appt.Id == tempId;
@@ -91,14 +92,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         }
         private void StopNotificationManaging()
         {
-            if (ahtf is not null)
+            if (operations is not null)
             {
                 // The handler is detached only while the table is still registered, so calling
                 // this twice does nothing the second time.
-                if (SpDatabase.Contains(ahtf))
+                if (SpDatabase.Contains(operations))
                 {
-                    ahtf.OnAfterInsertRowInDatabase -= TableOperation_OnAfterInsertRowInDatabase; // on coupe l'evenement inutile
-                    SpDatabase.Remove(ahtf);
+                    operations.OnAfterInsertRowInDatabase -= tableOperation_AfterInsertRowInDatabase; // on coupe l'evenement inutile
+                    SpDatabase.Remove(operations);
                 }
             }
         }
@@ -111,11 +112,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // skips the dock update.
             if (base.Form.bsEmployee is not null && base.Form.bsEmployee.Current is not null && base.Form.bsEmployee.Current is Employee_Row employee)
             {
-                using var form = new FormEditOperationManager(ahsr, employee.EMP_ID.ToInt32(), null);
+                using var form = new FormEditOperationManager(r_cpyid, employee.EMP_ID.ToInt32(), null);
                 form.Load();
                 form.SetTitle(string.Empty);
                 form.SetMessage(string.Format(ValvoNia.Base.Traduction.TradWord(global::aps.aicm(527833)), employee.EMP_NAME, employee.EMP_1ST_NAME));
-                form.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.DateAndTime;
+                form.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
                 form.ValueObject = dateTimeStart;   // on affiche la date de début de l'appointment
                 form.ValueObject1 = dateTimeEnd; // on affiche la date de fin seulement si il y a une date de fin
                 // The start date is required while the end date may stay empty, which leaves the
@@ -128,7 +129,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     DateTime start = form.ValueObject.ToDateTime(true);
                     DateTime? end = form.ValueObject1.ToDateTimeNullable();
 
-                    row = new Operation_Row(ahtf.GetTable())
+                    row = new Operation_Row(operations.GetTable())
                     {
                         EMP_ID = employee.EMP_ID.ToInt32(),
                         OTY_ID = form.OperationTypeId,
@@ -150,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     row.WS_NAM = form.WsName;
                     row.DWG_ID = form.DrawingId;
                     row.DWG_NAM = form.DrawingName;
-                    row.CAN_EDIT_DUR = ahtm is not null && ahtm.bModification ? 1 : 0;
+                    row.CAN_EDIT_DUR = function is not null && function.bModification ? 1 : 0;
                     // Phase and job are copied only when phases are enabled; otherwise they keep
                     // the row's defaults.
                     if (ValvoNia.Base.Param.bPhase)
@@ -170,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     }
 
                     // The row is added to the table only after every field is set.
-                    ahtf.NewRow(row);
+                    operations.NewRow(row);
                 }
             }
             return row;
@@ -184,11 +185,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             if (base.Form.bsEmployee is not null && base.Form.bsEmployee.Current is not null && base.Form.bsEmployee.Current is Employee_Row employee)
             {
                 var operationAppointment = appointment.Tag as OperationAppointment;
-                using var form = new FormEditOperationManager(ahsr, employee.EMP_ID.ToInt32(), operationAppointment);
+                using var form = new FormEditOperationManager(r_cpyid, employee.EMP_ID.ToInt32(), operationAppointment);
                 form.Load();
                 form.SetTitle(string.Empty);
                 form.SetMessage(string.Format(ValvoNia.Base.Traduction.TradWord(global::aps.aicm(527222)), employee.EMP_NAME, employee.EMP_1ST_NAME));
-                form.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.DateAndTime;
+                form.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
                 form.ValueObject = operationAppointment.StartTime; // on affiche l'heure de début de l'appointment pour l'instant 
                 form.ValueObject1 = operationAppointment.EndTime;
                 form.AllowEmptyState = false;
@@ -197,7 +198,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 {
                     // appointment.Id must equal the row's primary key, which the id swap after
                     // insert keeps true.
-                    var row = ahtf.FindPrimaryKey(appointment.Id);
+                    var row = operations.FindPrimaryKey(appointment.Id);
                     row.OTY_NAM = form.OperationTypeName;
                     row.OPE_DAT_STA = form.ValueObject;
                     appointment.StartTime = form.ValueObject.ToDateTime(true);
@@ -234,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                         appointment.TimeMarkedAs = DevComponents.Schedule.Model.Appointment.TimerMarkerDefault;
                     // The Tag is rebuilt from the updated row so later edits and the insert id
                     // lookup see current values.
-                    appointment.Tag = CreateOperationAppointment(row, false);
+                    appointment.Tag = GetTaskFromRow(row, false);
 
                     CalendarEventColor.CalendarEventColorUtil.UpdateAppointment(appointment);
                 }
@@ -250,9 +251,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         {
             Operation_Table table = null;
             // Filter is true only when the current rights allow modification.
-            bool Filter = ahtm is not null && ahtm.bModification ? true : false;
+            bool Filter = function is not null && function.bModification ? true : false;
 
-            table = Operation_Factory.GetOperationsFeedback(-1, ahss.ID, base.Form.periodToolBar1.StartDate, base.Form.periodToolBar1.EndDate, ahsr, Filter, null, false);
+            table = Operation_Factory.GetOperationsFeedback(-1, element.ID, base.Form.periodToolBar1.StartDate, base.Form.periodToolBar1.EndDate, r_cpyid, Filter, null, false);
 
             if (table is not null)
             {

@@ -12,12 +12,13 @@ using NormeLin;
 using NormeLin.Base.Employee;
 using NormeLin.Plm.EmployeeActivity;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Analysis.Employee.Feedbacks;
-using ZalneBex.Enums.Plm.Shared;
 using Jalvavel.Processes.Plm;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Log = ValvoNia.UI.Log;
+using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
@@ -36,83 +37,83 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             this.Form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
             this.Form.btnGroupByProject.Click -= btnGroupByProject_Click;
             this.Form.btnGroupByWs.Click -= btnGroupByWs_Click;
-            this.Form.sldZoom.ValueChanged -= sldZoom_ValueChanged;
+            this.Form.sldZoom.ValueChanged -= OnSldZoomChanged;
             this.Form.dtSchedule.DateChanged -= dtSchedule_DateChanged;
             this.Form.btnLevelBars.MouseDown -= btnLevelBars_MouseDown;
             this.Form.btnTimeDispatch.Click -= btnTimeDispatch_Click;
             this.Form.btnShowOperation.Click -= btnShow_Click;
             this.Form.btnShowAttendance.Click -= btnShow_Click;
             this.Form.cvSchedule.ItemClick -= cvSchedule_ItemClick;
-            this.Form.cvSchedule.ItemDoubleClick -= cvSchedule_ItemDoubleClick;
-            this.Form.cvSchedule.SelectedViewChanged -= cvSchedule_SelectedViewChanged;
-            this.Form.cvSchedule.KeyDown -= cvSchedule_KeyDown;
-            this.Form.dgvEmployeeFilter.CellFormatting -= dgvEmployeeFilter_CellFormatting;
+            this.Form.cvSchedule.ItemDoubleClick -= OnMouseDoubleClick;
+            this.Form.cvSchedule.SelectedViewChanged -= OnSelectedViewChanged;
+            this.Form.cvSchedule.KeyDown -= OnPreviewKeyDown;
+            this.Form.dgvEmployeeFilter.CellFormatting -= Form_onCellFormatting;
             this.Form.periodToolBar1.FindButtonClick -= periodToolBar1_FindButtonClick;
-            this.Form.dgvEmployeeFilter.LoadDataAutoCompleted -= dgvEmployeeFilter_LoadDataAutoCompleted;
-            this.Form.dgvEmployeeFilter.BeginLoadDataAuto -= dgvEmployeeFilter_BeginLoadDataAuto;
+            this.Form.dgvEmployeeFilter.LoadDataAutoCompleted -= Form_onLoadDataAutoCompleted;
+            this.Form.dgvEmployeeFilter.BeginLoadDataAuto -= Form_onLoad;
             this.Form.spTabStrip1.SelectedTabChanging -= spTabStrip1_SelectedTabChanging;
-            this.Form.dgvEmployeeFilter.LoadingDataAuto -= dgvEmployeeFilter_LoadingDataAuto;
-            this.Form.employeeInformationControl1.BeginLoadDataAuto -= employeeInformationControl1_BeginLoadDataAuto;
-            this.Form.employeeInformationControl1.DgvEmpActivity.LoadingDataAuto -= DgvEmpActivity_LoadingDataAuto;
+            this.Form.dgvEmployeeFilter.LoadingDataAuto -= Form_onLoadingData;
+            this.Form.employeeInformationControl1.BeginLoadDataAuto -= VerticalToolBar_BeginLoadDataAuto;
+            this.Form.employeeInformationControl1.DgvEmpActivity.LoadingDataAuto -= EmployeeActivity_LoadingDataAuto;
             this.Form.periodSelector.ValueChanged -= periodSelector_ValueChanged;
             this.Form.btnRefresh.Click -= btnRefresh_Click;
             this.Form.btnHistoEmpActivity.Click -= btnHistoEmpActivity_Click;
             this.Form.btnEmpActivityFix.Click -= btnEmpActivityFix_Click;
-            this.Form.employeeInformationControl1.DgvEmpActivity.ClickBtnNew -= DgvEmpActivity_ClickBtnNew;
+            this.Form.employeeInformationControl1.DgvEmpActivity.ClickBtnNew -= AddAttendanceNow_Click;
             // The mood grid handler is removed only under the same flag, so the subscription and
             // the removal must stay guarded by the same condition.
-            if (this.ahta) this.Form.employeeInformationControl1.DgvEmpMood.LoadingDataAuto -= DgvEmpMood_LoadingDataAuto;
-            this.Form.btnCalendarFixAttendance.Click -= btnCalendarFixAttendance_ClickEvent;
-            this.Form.dgvParts.RowsRemoved -= dgvParts_RowsRemoved;
-            this.Form.employeeInformationControl1.DgvProdTimes.LoadingDataAuto -= DgvProdTimes_LoadingDataAuto;
+            if (this.moodEnabled) this.Form.employeeInformationControl1.DgvEmpMood.LoadingDataAuto -= Operation_LoadingDataAuto;
+            this.Form.btnCalendarFixAttendance.Click -= BtnCalendarFixAttendance_Click;
+            this.Form.dgvParts.RowsRemoved -= grdOrders_RowsRemoved;
+            this.Form.employeeInformationControl1.DgvProdTimes.LoadingDataAuto -= Employee_LoadingDataAuto;
             this.Form.employeeInformationControl1.DgvProdTimes.CellDoubleClick -= DgvProdTimes_CellDoubleClick;
             this.Form.btnAttDeactivate.Click -= BtnAttDeactivate_Click;
-            this.Form.employeeInformationControl1.DgvOperations.ClickBtnNew -= DgvPro_ClickBtnNew;
-            this.Form.cmBtnEmployee.PopupOpen -= cmBtnEmployee_PopupOpen;
-            this.Form.employeeInformationControl1.DgvOperations.LoadingDataAuto -= DgvPro_LoadingDataAuto;
+            this.Form.employeeInformationControl1.DgvOperations.ClickBtnNew -= DgvOperations_ClickBtnNew;
+            this.Form.cmBtnEmployee.PopupOpen -= OnButtonMenuOpen;
+            this.Form.employeeInformationControl1.DgvOperations.LoadingDataAuto -= tableOperation_LoadingDataAutoCompleted;
             this.Form.btnAttActivate.Click -= BtnAttActivate_Click;
-            this.Form.cmBtnEmpActivity.PopupOpen -= cmBtnEmpActivity_PopupOpen;
-            this.Form.dgvParts.LoadDataAutoCompleted -= DgvPart_LoadDataAutoCompleted;
-            this.Form.btnCalendarAddAttendance.Click -= btnCalendarAddAttendance_ClickEvent;
-            this.Form.dgvParts.BeginLoadDataAuto -= DgvPart_BeginLoadDataAuto;
-            this.Form.dgvBars.BeginLoadDataAuto -= dgvBars_BeginLoadDataAuto;
-            this.Form.employeeInformationControl1.LoadDataAutoCompleted -= employeeInformationControl1_LoadDataAutoCompleted;
-            this.Form.dgvParts.LoadingDataAuto -= DgvPart_LoadingDataAuto;
-            this.Form.dgvBars.LoadingDataAuto -= dgvBars_LoadingDataAuto;
-            this.Form.dgvBars.LoadDataAutoCompleted -= dgvBars_LoadDataAutoCompleted;
-            this.Form.dgvBars.CellDoubleClick -= dgvBars_CellDoubleClick;
-            this.Form.dgvBars.DataGridViewKeyPressEnter -= dgvBars_DataGridViewKeyPressEnter;
+            this.Form.cmBtnEmpActivity.PopupOpen -= OnButtonEmpActivityOpen;
+            this.Form.dgvParts.LoadDataAutoCompleted -= tableFeedbackFbkCsl_LoadingDataAutoCompleted;
+            this.Form.btnCalendarAddAttendance.Click -= BtnCalendarAddAttendance_Click;
+            this.Form.dgvParts.BeginLoadDataAuto -= grdOrders_Feedback_BeginLoadingDataProgress;
+            this.Form.dgvBars.BeginLoadDataAuto -= grdOrders_BeginLoadingDataProgress;
+            this.Form.employeeInformationControl1.LoadDataAutoCompleted -= InitFilter;
+            this.Form.dgvParts.LoadingDataAuto -= grdOrders_Feedback_LoadingDataProgress;
+            this.Form.dgvBars.LoadingDataAuto -= grdOrders_LoadingDataProgress;
+            this.Form.dgvBars.LoadDataAutoCompleted -= grdOrders_EndLoadingDataCompleted;
+            this.Form.dgvBars.CellDoubleClick -= grdOrders_Feedback_CellDoubleClick;
+            this.Form.dgvBars.DataGridViewKeyPressEnter -= grdOrders_Feedback_ItemClicked;
             // The filter column fields can be null, so each pair is detached only when its field
             // was set.
-            if (ahto != null)
+            if (operationTypeColumn != null)
             {
-                ahto.Enter -= FilterColumn1_Enter;
-                ahto.ValueChanged -= FilterColumn1_ValueChanged;
+                operationTypeColumn.Enter -= searchTextBoxOTY_NAM_ShowFilteredLookup;
+                operationTypeColumn.ValueChanged -= bsOperations_CurrentChanged;
             }
-            if (ahtp != null)
+            if (companyColumn != null)
             {
-                ahtp.Enter -= FilterColumn2_Enter;
-                ahtp.ValueChanged -= FilterColumn2_ValueChanged;
+                companyColumn.Enter -= searchTextBoxCOM_NAM_ShowFilteredLookup;
+                companyColumn.ValueChanged -= bsOperations_AddingNew;
             }
-            if (ahtq != null)
+            if (wsColumn != null)
             {
-                ahtq.Enter -= FilterColumn3_Enter;
-                ahtq.ValueChanged -= FilterColumn3_ValueChanged;
+                wsColumn.Enter -= searchTextBoxWS_NAM_ShowFilteredLookup;
+                wsColumn.ValueChanged -= bsOperations1_CurrentChanged;
             }
-            if (ahtr != null)
+            if (phaseColumn != null)
             {
-                ahtr.Enter -= FilterColumn4_Enter;
-                ahtr.ValueChanged -= FilterColumn4_ValueChanged;
+                phaseColumn.Enter -= bsOperations_WhatDesign;
+                phaseColumn.ValueChanged -= bsOperations_PositionChanged;
             }
-            if (ahts != null)
+            if (jobColumn != null)
             {
-                ahts.Enter -= FilterColumn5_Enter;
-                ahts.ValueChanged -= FilterColumn5_ValueChanged;
+                jobColumn.Enter -= grdOrders_Jobs_BeginLoadingDataProgress;
+                jobColumn.ValueChanged -= OnLoadOrders_Jobs;
             }
-            if (ahtt != null)
+            if (drawingColumn != null)
             {
-                ahtt.Enter -= FilterColumn6_Enter;
-                ahtt.ValueChanged -= FilterColumn6_ValueChanged;
+                drawingColumn.Enter -= grdOrders_Drawings_BeginLoadingDataProgress;
+                drawingColumn.ValueChanged -= OnLoadOrders_Drawings;
             }
 
         }
@@ -173,15 +174,15 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         }
         private void periodToolBar1_FindButtonClick(object sender, EventArgs e)
         {
-            FixGroupingDependingOnFilterDate();
+            LoadSelectedLevel();
         }
         private void bsEmployee_CurrentItemChanged(object sender, System.EventArgs e)
         {
             // The current selection is kept as a copy so the reload below runs only when the
             // selected employee actually changes, not on every item notification.
-            var tmp = ahss.Clone();
+            var tmp = element.Clone();
             int id = -1;
-            ahsv = this.Form.bsEmployee.Current as Employee_Row;
+            currentEmployee = this.Form.bsEmployee.Current as Employee_Row;
             // With several employees selected the dispatch button is disabled, but a valid current
             // employee turns it back on just below.
             if (this.Form.dgvEmployeeFilter.SelectedRow.Count > 1)
@@ -189,35 +190,35 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
             // An employee id that cannot be read as an integer falls back to -1 and is treated
             // like no selection.
-            if (ahsv != null && (id = ahsv.EMP_ID.ToInt32(-1)) != -1)
+            if (currentEmployee != null && (id = currentEmployee.EMP_ID.ToInt32(-1)) != -1)
             {
-                ahss.Set(ahsv.EMP_FULL_NAME.ToTrim(), id);
-                this.Form.btnLevelEmployee.SelectedElement = ahsv.EMP_FULL_NAME.ToTrim();
+                element.Set(currentEmployee.EMP_FULL_NAME.ToTrim(), id);
+                this.Form.btnLevelEmployee.SelectedElement = currentEmployee.EMP_FULL_NAME.ToTrim();
                 this.Form.btnTimeDispatch.Enabled = true;
             }
             else
             {
-                ahss.Set(string.Empty, -1);
+                element.Set(string.Empty, -1);
                 this.Form.btnLevelEmployee.SelectedElement = string.Empty;
             }
-            if (tmp != ahss)
+            if (tmp != element)
             {
                 FixElement();
                 this.Form.employeeInformationControl1.ResetDatasources();
                 RefreshEmployeeView();
                 // Without a current employee the resource id becomes 0.
-                ahst = ahsv != null ? ahsv.RSC_ID.ToInt32(0) : 0;
+                _resourceId = currentEmployee != null ? currentEmployee.RSC_ID.ToInt32(0) : 0;
 
                 // The date bounds are reset to the widest range, so the next load treats the
                 // period as not yet loaded for the new employee.
-                ahtk = DateTime.MinValue;
-                ahtl = DateTime.MaxValue;
+                periodStart = DateTime.MinValue;
+                periodEnd = DateTime.MaxValue;
 
             }
         }
         private void btnRefresh_Click(object sender, EventArgs e)
         {
-            FixGroupingDependingOnFilterDate();
+            LoadSelectedLevel();
         }
         private void btnGroupByWs_Click(object sender, EventArgs e)
         {
@@ -229,7 +230,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 this.Form.btnGroupByProject.Checked = false;
                 this.Form.btnGroupByWs.Checked = true;
                 if (this.Form.spTabStrip1.SelectedTab == base.Form.btnLevelCalendrier)
-                    FillScheduleDataSource(true);
+                    LoadData(true);
             }
         }
         private void btnGroupByProject_Click(object sender, EventArgs e)
@@ -239,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 base.Form.btnGroupByProject.Checked = true;
                 base.Form.btnGroupByWs.Checked = false;
                 if (this.Form.spTabStrip1.SelectedTab == base.Form.btnLevelCalendrier)
-                    FillScheduleDataSource(true);
+                    LoadData(true);
             }
         }
         private void btnLevelBars_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -249,7 +250,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             if (e.Button == System.Windows.Forms.MouseButtons.Right && this.Form.spTabStrip1.SelectedTab != this.Form.btnLevelBars && !string.IsNullOrWhiteSpace(base.Form.btnLevelBars.SelectedElement))
             {
                 FixElement();
-                FixGroupingDependingOnFilterDate();
+                LoadSelectedLevel();
             }
         }
         private void btnTimeDispatch_Click(object sender, System.EventArgs e)
@@ -271,37 +272,37 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 var function = new Function();
                 var parameters = new List<object>()
                 {
-                    ahsv, startDate, endDate
+                    currentEmployee, startDate, endDate
                 };
                 function.Parameter = parameters.ToArray();
                 function.TypeFunction = typeof(FormTimeDispatchManager);
                 function.bModification = true;
                 function.bDelete = true;
                 // The opened manager is kept so it can be cleared when it is disposed.
-                ahtn = this.SendRibbonDroitManager(function);
+                _ribbonHistoManager = this.SendRibbonDroitManager(function);
                 
-                if (ahtn != null)
-                    ahtn.SpDisposing += _ribbonHistoManager_SpDisposing;
+                if (_ribbonHistoManager != null)
+                    _ribbonHistoManager.SpDisposing += _ribbonHistoManager_SpDisposing;
             }
         }
         private void _ribbonHistoManager_SpDisposing(object sender, EventArgs e)
         {
             // Unsubscribes before clearing the field, so the disposed manager no longer holds this
             // handler and the field no longer points at it.
-            ahtn.SpDisposing -= _ribbonHistoManager_SpDisposing;
-            ahtn = null;
+            _ribbonHistoManager.SpDisposing -= _ribbonHistoManager_SpDisposing;
+            _ribbonHistoManager = null;
         }
         private void btnShow_Click(object sender, EventArgs e)
         {
             if (this.Form.spTabStrip1.SelectedTab == base.Form.btnLevelCalendrier)
-                FillScheduleDataSource(true);
+                LoadData(true);
         }
         private void spTabStrip1_SelectedTabChanged(object sender, ElnoRa.Data.SelectedTabChangedEventArgs e)
         {
             // While the form reports a validation error, switching tabs does not reload the
             // grouping.
             if (!this.Form.errorProviderForm.HasError)
-                FixGroupingDependingOnFilterDate();
+                LoadSelectedLevel();
         }
         private void spTabStrip1_SelectedTabChanging(object sender, ElnoRa.Data.SelectedTabChangingEventArgs e)
         {
@@ -314,16 +315,16 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // A period change only rebuilds the schedule while the calendar tab is showing.
             if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelCalendrier)
             {
-                DymanicSchedule();
+                onSelectedViewChanged();
                 // Reloads with false here, while the grouping and show buttons pass true.
-                FillScheduleDataSource(false);
+                LoadData(false);
             }
         }
         private void dtSchedule_DateChanged(object sender, DevComponents.DotNetBar.Schedule.DateNavigator.DateChangedEventArgs e)
         {
             // The navigation buttons are updated before the schedule is reloaded for the new date.
             DynamicButtonToDayNavigation();
-            FillScheduleDataSource(false);
+            LoadData(false);
         }
     }
 }

@@ -13,6 +13,8 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using CalendarView = ElnoRa.Data.Alridex.Plan.CalendarView;
+using CalendarEventColor = NormeLin.Plm.Plan.CalendarEventColor;
+using FeedbackFbkCsl = NormeLin.Plm.Feedback.FeedbackFbkCsl;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee;
 
@@ -28,8 +30,8 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
         switch (e.NewValue)
         {
             case eCalendarView.None:
-                if (Form.periodSelector.Value != CalendarView.None)
-                    Form.periodSelector.Value = CalendarView.None;
+                if (Form.periodSelector.Value != CalendarView.Null)
+                    Form.periodSelector.Value = CalendarView.Null;
                 break;
             case eCalendarView.Day:
                 if (Form.periodSelector.Value != CalendarView.Day)
@@ -89,9 +91,9 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
             if (!(appointmentView.Appointment.Tag is AttendanceAppointment) &&
                 !(appointmentView.Appointment.Tag is OperationAppointment))
                 return;
-            if (!ahtm.bModification)
+            if (!function.bModification)
                 return;
-            EditSelectedPlan();
+            ExecuteCalendarEditAttendance();
         }
     }
 
@@ -103,8 +105,8 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
         // delete right.
         if (Form.btnShowAttendance.Checked || Form.btnShowOperation.Checked)
         {
-            if (ahtm != null && ahtm.bDelete)
-                DeleteSelectedPlan();
+            if (function != null && function.bDelete)
+                ExecuteDelete();
         }
     }
 
@@ -140,7 +142,7 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
             {
                 var details = FeedbackFbkCsl.FeedbackFbkCsl_Factory
                     .GetDetailsForEmployeePlan(
-                        ahsr, projectAppt.GetStartTime(), projectAppt.GetEndTime(),
+                        r_cpyid, projectAppt.GetStartTime(), projectAppt.GetEndTime(),
                         projectAppt.EmpId, groupMode, keys, projectName);
 
                 if (details != null && details.Rows.Count > 0)
@@ -148,14 +150,14 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
                     nodes = new List<Node>();
                     foreach (DataRow dataRow in details.Rows)
                     {
-                        eventColor = CalendarEventColor.CalendarEventColorName.Feedback;
+                        eventColor = CalendarEventColor.CalendarEventColorName.Plan_Feedback;
                         text = null;
                         // The Name column is filled only in workstation mode; when grouping by
                         // project it stays null.
                         if (groupMode != AnalysisEventGroupMode.Project)
                             text = dataRow["Name"].ToTrim();
-                        var detailCode = dataRow[FeedbackFbkCsl.Code].ToTrim();
-                        var code = dataRow[FeedbackFbkCsl.Code].ToTrim();
+                        var detailCode = dataRow["Code"].ToTrim();
+                        var code = dataRow["Code"].ToTrim();
                         var startTime = dataRow["StartTime"].ToDateTime(true);
                         var endTime = dataRow["EndTime"].ToDateTime(true);
                         var assetName = dataRow["AssetName"].ToTrim();
@@ -170,7 +172,7 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
                         // is present.
                         if (!dataRow["AtBegTime"].IsNullOrDbNull())
                         {
-                            eventColor = CalendarEventColor.CalendarEventColorName.Absence;
+                            eventColor = CalendarEventColor.CalendarEventColorName.AttendanceOk;
                             startTime = dataRow["AtBegTime"].ToDateTime(true);
                             if (!dataRow["AtEndTime"].IsNullOrDbNull())
                                 endTime = dataRow["AtEndTime"].ToDateTime(true);
@@ -180,7 +182,7 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
                             // value for index 2; a match marks the absence as unjustified.
                             var lower = CalendarEventColorEnum.GetDbValue(2).ToLower();
                             if (color == lower)
-                                eventColor = CalendarEventColor.CalendarEventColorName.Absence_Unjustified;
+                                eventColor = CalendarEventColor.CalendarEventColorName.AttendanceError;
                         }
                         var node = new Node();
                         // The first column is the node text; the cells below follow it in column
@@ -286,17 +288,17 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
     /// </summary>
     private void OnButtonMenuOpen(object sender, DevComponents.DotNetBar.PopupOpenEventArgs e)
     {
-        Form.btnAttActivate.Enabled = CanFunctionOnAttendance(Form.btnAttActivate);
-        Form.btnAttActivate.Visible = TestFunctionAvailabilityOnAttendance(Form.btnAttActivate);
-        Form.btnAttDeactivate.Enabled = CanFunctionOnAttendance(Form.btnAttDeactivate);
-        Form.btnAttDeactivate.Visible = TestFunctionAvailabilityOnAttendance(Form.btnAttDeactivate);
+        Form.btnAttActivate.Enabled = IsDisabled(Form.btnAttActivate);
+        Form.btnAttActivate.Visible = IsEnabled(Form.btnAttActivate);
+        Form.btnAttDeactivate.Enabled = IsDisabled(Form.btnAttDeactivate);
+        Form.btnAttDeactivate.Visible = IsEnabled(Form.btnAttDeactivate);
     }
 
     private void OnButtonEmpActivityOpen(object sender, DevComponents.DotNetBar.PopupOpenEventArgs e)
     {
-        Form.btnHistoEmpActivity.Enabled = CanFunctionOnAttendance(Form.btnHistoEmpActivity);
-        Form.btnHistoEmpActivity.Visible = TestFunctionAvailabilityOnAttendance(Form.btnHistoEmpActivity);
-        Form.btnEmpActivityFix.Enabled = CanFunctionOnAttendance(Form.btnEmpActivityFix);
-        Form.btnEmpActivityFix.Visible = TestFunctionAvailabilityOnAttendance(Form.btnEmpActivityFix);
+        Form.btnHistoEmpActivity.Enabled = IsDisabled(Form.btnHistoEmpActivity);
+        Form.btnHistoEmpActivity.Visible = IsEnabled(Form.btnHistoEmpActivity);
+        Form.btnEmpActivityFix.Enabled = IsDisabled(Form.btnEmpActivityFix);
+        Form.btnEmpActivityFix.Visible = IsEnabled(Form.btnEmpActivityFix);
     }
 }

@@ -20,16 +20,16 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // Adding needs the attendance layer shown, the permission tied to the activate button,
             // and a complete date range selected in the calendar. If either end of the range is
             // missing, the button is disabled.
-            this.Form.btnCalendarAddAttendance.Enabled = this.Form.btnShowAttendance.Checked && this.ahvm(this.Form.btnAttActivate) && this.Form.cvSchedule.DateSelectionStart.HasValue && this.Form.cvSchedule.DateSelectionEnd.HasValue;
-            this.Form.btnCalendarAddOperation.Enabled = this.Form.btnShowOperation.Checked && this.ahvm(this.Form.btnAttActivate) && this.Form.cvSchedule.DateSelectionStart.HasValue && this.Form.cvSchedule.DateSelectionEnd.HasValue;
+            this.Form.btnCalendarAddAttendance.Enabled = this.Form.btnShowAttendance.Checked && this.IsDisabled(this.Form.btnAttActivate) && this.Form.cvSchedule.DateSelectionStart.HasValue && this.Form.cvSchedule.DateSelectionEnd.HasValue;
+            this.Form.btnCalendarAddOperation.Enabled = this.Form.btnShowOperation.Checked && this.IsDisabled(this.Form.btnAttActivate) && this.Form.cvSchedule.DateSelectionStart.HasValue && this.Form.cvSchedule.DateSelectionEnd.HasValue;
             // Visibility of edit, fix and delete follows the activate button's permission. Each
             // one's enabled state is checked against its own button.
-            this.Form.btnCalendarEditAttendance.Visible = this.ahvl(this.Form.btnAttActivate);
-            this.Form.btnCalendarEditAttendance.Enabled = this.ahvm(this.Form.btnCalendarEditAttendance);
-            this.Form.btnCalendarFixAttendance.Visible = this.ahvl(this.Form.btnAttActivate);
-            this.Form.btnCalendarFixAttendance.Enabled = this.ahvm(this.Form.btnCalendarFixAttendance);
-            this.Form.btnCalendarDelAttendance.Enabled = this.ahvm(this.Form.btnCalendarDelAttendance);
-            this.Form.btnCalendarDelAttendance.Visible = this.ahvl(this.Form.btnAttActivate);
+            this.Form.btnCalendarEditAttendance.Visible = this.IsEnabled(this.Form.btnAttActivate);
+            this.Form.btnCalendarEditAttendance.Enabled = this.IsDisabled(this.Form.btnCalendarEditAttendance);
+            this.Form.btnCalendarFixAttendance.Visible = this.IsEnabled(this.Form.btnAttActivate);
+            this.Form.btnCalendarFixAttendance.Enabled = this.IsDisabled(this.Form.btnCalendarFixAttendance);
+            this.Form.btnCalendarDelAttendance.Enabled = this.IsDisabled(this.Form.btnCalendarDelAttendance);
+            this.Form.btnCalendarDelAttendance.Visible = this.IsEnabled(this.Form.btnAttActivate);
         }
 
         private void BtnAttActivate_Click(object sender, System.EventArgs e)
@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 if (inputManager.ValueObject is System.DateTime)
                 {
                     System.DateTime checkInDate = inputManager.ValueObject.ToDateTime(true);
-                    if (EmployeeActivity_Factory.CheckInEmployee(employee.EMP_ID.ToInt32(0), checkInDate, (NormeLin.ConnectionFlavorBase)null, ValvoNia.Base.Param.EmployeeAttendanceAnalysis, -1, ValvoNia.Base.Enums.InformationSourceType.Employee))
+                    if (EmployeeActivity_Factory.CheckInEmployee(employee.EMP_ID.ToInt32(0), checkInDate, (NormeLin.ConnectionFlavorBase)null, ValvoNia.Base.Param.EmployeeAttendanceAnalysis, -1, ValvoNia.Base.Enums.InformationSourceType.Manual))
                     {
                         // Only a successful check-in updates the flag on the current row, so the
                         // grid can show the change without a reload. A failed check-in leaves the
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
                 // The provisional presences loaded before the dialog are passed along, so the
                 // check-out applies to the same records that set MinDate.
-                if (NormeLin.Plm.EmployeeActivity.EmployeeActivity_Factory.CheckOutEmployee(employee.EMP_ID.ToInt32(0), checkOutDate, lastPresences, (NormeLin.ConnectionFlavorBase)null, (System.Nullable<int>)null, ValvoNia.Base.Enums.InformationSourceType.Employee, ValvoNia.Base.Param.EmployeeAttendanceAnalysis))
+                if (NormeLin.Plm.EmployeeActivity.EmployeeActivity_Factory.CheckOutEmployee(employee.EMP_ID.ToInt32(0), checkOutDate, lastPresences, (NormeLin.ConnectionFlavorBase)null, (System.Nullable<int>)null, ValvoNia.Base.Enums.InformationSourceType.Manual, ValvoNia.Base.Param.EmployeeAttendanceAnalysis))
                 {
                     // Mirror of check-in: the flag changes only when the check-out succeeds.
                     employee.EMA_PRESENT = -1;
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // Subtracting the current second gives a start on the whole minute, as in the dialogs.
             // Example: 09:15:42 becomes 09:15:00. Milliseconds are kept. A null end leaves the
             // attendance open.
-            this.ahvy(now.AddSeconds(now.Second * -1), (System.Nullable<System.DateTime>)null, this.ahtd);
+            this.InputManualInOut(now.AddSeconds(now.Second * -1), (System.Nullable<System.DateTime>)null, this.employeeActivities);
         }
 
         private void BtnCalendarAddOperation_Click(object sender, System.EventArgs e)
@@ -157,12 +157,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCalendarAddOperation);
             if (this.Form.cvSchedule.DateSelectionStart.HasValue && this.Form.cvSchedule.DateSelectionEnd.HasValue)
             {
-                NormeLin.Base.Operation.Operation_Row operation = this.ahxz(
+                NormeLin.Base.Operation.Operation_Row operation = this.CreateOperation(
                     this.Form.cvSchedule.DateSelectionStart.Value,
                     this.Form.cvSchedule.DateSelectionEnd.Value);
                 if (null != operation)
                 {
-                    this.ahwq(operation, true);
+                    this.GetTaskFromRow(operation, true);
                 }
             }
 
@@ -177,13 +177,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCalendarAddAttendance);
             if (this.Form.cvSchedule.DateSelectionStart.HasValue && this.Form.cvSchedule.DateSelectionEnd.HasValue)
             {
-                NormeLin.Plm.EmployeeActivity.EmployeeActivity_Row activity = this.ahvy(
+                NormeLin.Plm.EmployeeActivity.EmployeeActivity_Row activity = this.InputManualInOut(
                     this.Form.cvSchedule.DateSelectionStart.Value,
                     this.Form.cvSchedule.DateSelectionEnd.Value,
-                    this.ahtd);
+                    this.employeeActivities);
                 if (null != activity)
                 {
-                    this.ahvz(activity, true);
+                    this.AttendanceRowToAppointment(activity, true);
                 }
             }
 
@@ -195,25 +195,25 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         private void BtnCalendarDelAttendance_Click(object sender, System.EventArgs e)
         {
             ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCalendarDelAttendance);
-            this.ahvn();
+            this.ExecuteDelete();
         }
 
         private void BtnCalendarEditAttendance_Click(object sender, System.EventArgs e)
         {
             ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCalendarEditAttendance);
-            this.ahvo();
+            this.ExecuteCalendarEditAttendance();
         }
 
         private void BtnCalendarFixAttendance_Click(object sender, System.EventArgs e)
         {
             ValvoNia.UI.Log.WriteLogClickButton(this.Form.btnCalendarFixAttendance);
-            this.ahvp();
+            this.ExecuteCalendarFixAttendance();
         }
 
         private void BuildColumns()
         {
             // Without a permission object, the grids are built read-only.
-            bool allowModification = this.ahtm != null && this.ahtm.bModification;
+            bool allowModification = this.function != null && this.function.bModification;
 
             Jalvavel.Forms.Plm.Analysis.Workstations.BuildWorkstationsFbkColumns.WorkstationsBarsFeedback(this.Form.dgvBars, allowModification);
             Jalvavel.Forms.Plm.Analysis.Workstations.BuildWorkstationsFbkColumns.WorkstationsPartsFeedback(this.Form.dgvParts, allowModification);
@@ -244,8 +244,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelCalendrier)
             {
-                this.ahwj();
-                this.ahwk(false);
+                this.onSelectedViewChanged();
+                this.LoadData(false);
             }
         }
 
@@ -257,8 +257,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             this.Form.btnLevelBars.SelectedElement = string.Empty;
             this.Form.btnLevelParts.SelectedElement = string.Empty;
             this.Form.employeeInformationControl1.ResetDatasources();
-            this.ahye();
-            this.ahyf();
+            this.FeedbackFbkCsl_BindingSource_DataSourceChanged();
+            this.FeedbackFbkCsl_BindingSource_Part_DataSourceChanged();
 
             // Loading is skipped while the grid is still busy, so a second request does not
             // overlap one already running. The same check is made in the bars and parts loaders.
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void LoadBarsLevel()
         {
-            this.ahyf();
+            this.FeedbackFbkCsl_BindingSource_Part_DataSourceChanged();
 
             if (!this.Form.dgvBars.IsBusy)
             {

@@ -21,6 +21,7 @@ using NormeLin.Base.Holidays;
 using ElnoRa.Graphics;
 using NormeLin.Plm.EmployeeActivity;
 using NormeLin.Base.Operation;
+using Log = ValvoNia.Base.Log;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
@@ -37,11 +38,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             bool bReturn = false;
             if (sender == Form.btnAttActivate)
             {
-                bReturn = ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.ProductionManager);
+                bReturn = ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager);
             }
             else if (sender == Form.btnAttDeactivate)
             {
-                bReturn = ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.ProductionManager);
+                bReturn = ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager);
             }
             else if (sender == Form.btnHistoEmpActivity)
             {
@@ -64,11 +65,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             if (sender == Form.btnAttActivate)
             {
                 // Activation depends on ahtm.bCreation; a null ahtm gives false.
-                bReturn = ahtm != null && ahtm.bCreation;
+                bReturn = function != null && function.bCreation;
             }
             else if (sender == Form.btnAttDeactivate)
             {
-                bReturn = ahtm != null && ahtm.bCreation;
+                bReturn = function != null && function.bCreation;
             }
             else if (sender == Form.btnHistoEmpActivity)
             {
@@ -77,11 +78,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             }
             else if (sender == Form.btnEmpActivityFix)
             {
-               if(ahtm!=null)
+               if(function!=null)
                 {
                     // Starts from modification rights and is narrowed by the row's own CanValidate
                     // check.
-                    bReturn = ahtm.bModification;
+                    bReturn = function.bModification;
                     if (bReturn)
                     {
                         if (Form.employeeInformationControl1.DgvEmpActivity.CurrentRow != null && Form.employeeInformationControl1.DgvEmpActivity.CurrentRow.DataBoundItem is NormeLin.Plm.EmployeeActivity.EmployeeActivity_Row)
@@ -95,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             }
             else if (sender == Form.btnCalendarDelAttendance)
             {
-                if (ahtm != null && ahtm.bDelete)
+                if (function != null && function.bDelete)
                 {
                     // Exactly one selected appointment tagged as attendance or operation is
                     // required; none or several give false.
@@ -111,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             }
             else if (sender == Form.btnCalendarEditAttendance)
             {
-                if (ahtm != null && ahtm.bModification)
+                if (function != null && function.bModification)
                 {
                     if (Form.cvSchedule.SelectedAppointments != null && Form.cvSchedule.SelectedAppointments.Count == 1)
                     {
@@ -125,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             }
             else if (sender == Form.btnCalendarFixAttendance)
             {
-                if (ahtm != null && ahtm.bModification)
+                if (function != null && function.bModification)
                 {
                     if (Form.cvSchedule.SelectedAppointments != null && Form.cvSchedule.SelectedAppointments.Count == 1)
                     {
@@ -159,17 +160,17 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     {
                         // The backing row is removed only if the calendar actually held the
                         // appointment, so a failed removal leaves the data untouched.
-                        bool bRemoved = ahtj.Appointments.Remove(oAppointment);
+                        bool bRemoved = calendarModel.Appointments.Remove(oAppointment);
 
                         if (bRemoved)
                         {
                             if (oAppointment.Tag is AttendanceAppointment)
                             {
-                                if (ahtd?.Count > 0)
+                                if (employeeActivities?.Count > 0)
                                 {
                                     // The row is found by the appointment Id, so the appointment
                                     // Id must equal the row's primary key.
-                                    ahtd.Remove(ahtd.FindPrimaryKey(oAppointment.Id));
+                                    employeeActivities.Remove(employeeActivities.FindPrimaryKey(oAppointment.Id));
                                     // Returning here keeps an attendance appointment from also
                                     // going through the operation branch.
                                     return;
@@ -180,11 +181,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                         {
                             if (oAppointment.Tag is OperationAppointment)
                             {
-                                if (ahtf?.Count > 0)
+                                if (operations?.Count > 0)
                                 {
                                     // Operation rows are matched the same way, by appointment Id
                                     // as primary key.
-                                    ahtf.Remove(ahtf.FindPrimaryKey(oAppointment.Id));
+                                    operations.Remove(operations.FindPrimaryKey(oAppointment.Id));
                                 }
                             }
                         }
@@ -205,7 +206,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     // does nothing.
                     if (oAppointment.Tag is AttendanceAppointment)
                     {
-                        EditEmpActivity(oAppointment);
+                        GetFromCalendar(oAppointment);
                         return;
                     }
                     if (oAppointment.Tag is OperationAppointment)
@@ -244,14 +245,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         #region Events
 
-        private void Form_onLoad(object sender, Controls.BeginLoadDataAutoEventArgs e)
+        private void Form_onLoad(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
         {
             LoadEmployees(false);
         }
 
-        private void Form_onLoadingData(object sender, Controls.LoadingDataAutoEventArgs e)
+        private void Form_onLoadingData(object sender, ElnoRa.LoadingDataAutoEventArgs e)
         {
-            NormeLin.Base.Employee.Employee_Table oEmployeeTable = Employee_Factory.GetByCpyIdWithStatus(ahsr, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
+            NormeLin.Base.Employee.Employee_Table oEmployeeTable = Employee_Factory.GetByCpyIdWithStatus(r_cpyid, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
             if (oEmployeeTable != null)
             {
                 // The grid's current filter is applied to the freshly loaded table before it is
@@ -259,11 +260,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 oEmployeeTable.Filter = e.Filter.Value;
             }
 
-            if (ahta)
+            if (moodEnabled)
             {
                 // The count depends only on ahsr and the period, so it is computed once and copied
                 // to every row.
-                int nbWorkingDays = GetJourneesTravaillees(ahsr, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
+                int nbWorkingDays = GetJourneesTravaillees(r_cpyid, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
                 foreach (Employee_Row oEmployeeRow in oEmployeeTable)
                 {
                     oEmployeeRow.NbWorkingDays = nbWorkingDays;
@@ -273,7 +274,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             e.DataSource = oEmployeeTable;
         }
 
-        private void Form_onLoadDataAutoCompleted(object sender, Controls.LoadDataAutoCompletedEventArgs e)
+        private void Form_onLoadDataAutoCompleted(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
         {
             if (e.Error != null)
             {
@@ -282,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 ElnoRa.Data.MessageBox.Show(e.Error);
                 return;
             }
-            ahtb = e.DataSource as NormeLin.Base.Employee.Employee_Table;
+            employees = e.DataSource as NormeLin.Base.Employee.Employee_Table;
          
             // Runs after ahtb is assigned so both loads see the new employee table.
             LoadEmployees(true);
@@ -371,7 +372,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 return;
             }
 
-            if (ahta)
+            if (moodEnabled)
             {
                 if (Form.dgvEmployeeFilter.Columns[e.ColumnIndex].Name == "NbCoops")
                 {

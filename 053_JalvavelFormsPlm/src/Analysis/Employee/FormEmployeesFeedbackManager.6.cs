@@ -22,6 +22,7 @@ using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Hmi;
 using ZalneBex;
 using TeldaRia;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
@@ -118,13 +119,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                             // set to the badge reader.
                             if (dt != null)
                             {
-                                erow.EMA_OUT_MANUAL = InformationSourceType.SaisieManuelle;
-                                erow.EMA_STATUS = ActivityRecordStatus.Valide;
+                                erow.EMA_OUT_MANUAL = InformationSourceType.Manual;
+                                erow.EMA_STATUS = ActivityRecordStatus.Validated;
                             }
                             else
                             {
-                                erow.EMA_OUT_MANUAL = InformationSourceType.BadgeuseSspm;
-                                erow.EMA_STATUS = ActivityRecordStatus.EnAttente;
+                                erow.EMA_OUT_MANUAL = InformationSourceType.Sp;
+                                erow.EMA_STATUS = ActivityRecordStatus.Provisional;
                             }
 
                             table.NewRow(erow);
@@ -165,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             appointment.EmpName = row.EMP_FULL_NAME.ToTrim();
             appointment.EmpId = row.EMP_ID.ToInt32();
             // An unreadable status falls back to pending.
-            appointment.Status = row.EMA_STATUS.ToEnumType<ActivityRecordStatus>(ActivityRecordStatus.EnAttente);
+            appointment.Status = row.EMA_STATUS.ToEnumType<ActivityRecordStatus>(ActivityRecordStatus.Provisional);
             appointment.Color = EmployeeActivity_Factory.GetCalendarEventColor(appointment.Status);
 
             if (addToCalendar)
@@ -193,13 +194,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // twice.
             this.UnloadAttendanceTable();
 
-            attendanceTable = EmployeeActivity_Factory.GetEmployeeActivity(site.ID, startDate, endDate);
+            employeeActivities = EmployeeActivity_Factory.GetEmployeeActivity(element.ID, startDate, endDate);
 
-            if (attendanceTable != null)
+            if (employeeActivities != null)
             {
                 // Rows are ordered by status before appointments are created, so records of the
                 // same status are added to the calendar next to each other.
-                foreach (EmployeeActivity_Row row in attendanceTable.OrderBy(ema => ema.EMA_STATUS.ToEnumType<ActivityRecordStatus>()).ToList())
+                foreach (EmployeeActivity_Row row in employeeActivities.OrderBy(ema => ema.EMA_STATUS.ToEnumType<ActivityRecordStatus>()).ToList())
                 {
                     AttendanceRowToAppointment(row, true);
                 }
@@ -210,53 +211,53 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void UnloadAttendanceTable()
         {
-            if (attendanceTable != null)
+            if (employeeActivities != null)
             {
-                if (SpDatabase.Contains(attendanceTable) == true)
+                if (SpDatabase.Contains(employeeActivities) == true)
                 {
-                    attendanceTable.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(attendanceTable_OnAfterInsertRowInDatabase);
-                    SpDatabase.Remove(attendanceTable);
+                    employeeActivities.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(OnAddedNewRow);
+                    SpDatabase.Remove(employeeActivities);
                 }
             }
         }
 
         private void LoadAttendanceModel(bool load)
         {
-            if (attendanceTable != null)
+            if (employeeActivities != null)
             {
                 // Saving is refused while any row has an error, so invalid attendance is never
                 // written.
-                attendanceTable.CanDeleteRows = true;
-                attendanceTable.AllowSavingIfError = false;
+                employeeActivities.CanDeleteRows = true;
+                employeeActivities.AllowSavingIfError = false;
 
                 if (load)
                 {
                     // The insert handler is attached only on a real load. Calling this with false
                     // just re-registers the table and never doubles the subscription.
-                    attendanceTable.OnAfterInsertRowInDatabase += new AfterInsertRowInDatabase(attendanceTable_OnAfterInsertRowInDatabase);
+                    employeeActivities.OnAfterInsertRowInDatabase += new AfterInsertRowInDatabase(OnAddedNewRow);
                 }
 
                 // The table is added only if missing, so a second call cannot register it twice
                 // for saving.
-                if (SpDatabase.Contains(attendanceTable) == false)
+                if (SpDatabase.Contains(employeeActivities) == false)
                 {
-                    SpDatabase.Add(attendanceTable);
+                    SpDatabase.Add(employeeActivities);
                 }
             }
         }
 
         private void LoadOprModel(bool load)
         {
-            if (feedbackTable != null)
+            if (operations != null)
             {
                 if (load)
                 {
-                    feedbackTable.OnAfterInsertRowInDatabase += new AfterInsertRowInDatabase(feedbackTable_OnAfterInsertRowInDatabase);
+                    operations.OnAfterInsertRowInDatabase += new AfterInsertRowInDatabase(tableOperation_AfterInsertRowInDatabase);
                 }
 
-                if (SpDatabase.Contains(feedbackTable) == false)
+                if (SpDatabase.Contains(operations) == false)
                 {
-                    SpDatabase.Add(feedbackTable);
+                    SpDatabase.Add(operations);
                 }
             }
         }
@@ -280,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 {
                     AttendanceAppointment appointment = task.Tag as AttendanceAppointment;
 
-                    EmployeeActivity_Row row = attendanceTable.FindPrimaryKey(task.Id);
+                    EmployeeActivity_Row row = employeeActivities.FindPrimaryKey(task.Id);
 
                     // The error flag is passed to the dialog only when the row exists and has an
                     // error status. Its FixError answer then decides below whether the row is
@@ -309,7 +310,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                             // The row is looked up again after the dialog closes instead of
                             // reusing the earlier lookup. If it is gone by then, nothing is
                             // written and the calendar task is left as it was.
-                            row = attendanceTable.FindPrimaryKey(task.Id);
+                            row = employeeActivities.FindPrimaryKey(task.Id);
 
                             if (row != null)
                             {
@@ -321,14 +322,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                                 if (dt != null)
                                 {
                                     row.EMA_DAT_OUT = dt;
-                                    row.EMA_OUT_MANUAL = InformationSourceType.SaisieManuelle;
-                                    row.EMA_STATUS = ActivityRecordStatus.Valide;
+                                    row.EMA_OUT_MANUAL = InformationSourceType.Manual;
+                                    row.EMA_STATUS = ActivityRecordStatus.Validated;
                                 }
                                 else
                                 {
                                     row.EMA_DAT_OUT = dt;
-                                    row.EMA_OUT_MANUAL = InformationSourceType.BadgeuseSspm;
-                                    row.EMA_STATUS = ActivityRecordStatus.EnAttente;
+                                    row.EMA_OUT_MANUAL = InformationSourceType.Sp;
+                                    row.EMA_STATUS = ActivityRecordStatus.Provisional;
                                 }
 
                                 task.StartTime = f.ValueObject.ToDateTime(true);

@@ -46,12 +46,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             if (!(drView is NormeLin.Base.Employee.Employee_Row)) return;
             // The appointment id is the activity table's primary key. An appointment with no
             // matching row is left as it is.
-            var drFnd = _employeeActivityTable.FindPrimaryKey(a.Id);
+            var drFnd = employeeActivities.FindPrimaryKey(a.Id);
             if (drFnd == null) return;
             drFnd.Validate();
             // The tag is rebuilt from the row, then the appointment is recolored so its display
             // matches the row's current state.
-            a.Tag = FillBreakTimeToRowTag(drFnd, false);
+            a.Tag = AttendanceRowToAppointment(drFnd, false);
             NormeLin.Plm.Plan.CalendarEventColor.CalendarEventColorUtil.UpdateAppointment(a);
         }
 
@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // reloaded when that tab is revisited.
             if (Form.spTabStrip1.SelectedTab != Form.btnLevelCalendrier) return;
 
-            if (_calendarModel.Appointments.Count <= 0) return;
+            if (calendarModel.Appointments.Count <= 0) return;
 
             var tempId = ObjectExtensions.ToInt32(e.datarow["ID", DataRowVersion.Original], 0);
             var id = ObjectExtensions.ToInt32(e.datarow["ID", DataRowVersion.Current], 0);
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // The appointment is still keyed by the temporary id. Both the tag and the appointment
             // id are rewritten, so later lookups by the saved id find the row. For example, -3
             // becomes 1250.
-            var appNew = _calendarModel
+            var appNew = calendarModel
                 .Appointments
                 .FirstOrDefault(ap => ap.Id == tempId);
             if (appNew == null) return;
@@ -94,42 +94,42 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             CalendarView _calendarView = Form.periodSelector.Value;
             if (_calendarView == CalendarView.Day)
             {
-                if (_oldDay != Form.cvSchedule.DayViewDate)
+                if (periodStart != Form.cvSchedule.DayViewDate)
                 {
-                    _oldDay = Form.cvSchedule.DayViewDate;
+                    periodStart = Form.cvSchedule.DayViewDate;
                     // The end is the last minute of the day. For example, a DayViewDate of 10:00
                     // on some day 00:00 gives an end of 23:59 that same day.
-                    _oldDayEnd = _oldDay.AddDays(1).AddMinutes(-1);
+                    periodEnd = periodStart.AddDays(1).AddMinutes(-1);
                     _needToUpdatePeiod = true;
                 }
             }
             else if (_calendarView == CalendarView.Week)
             {
-                if (_oldDay != Form.cvSchedule.WeekViewStartDate || _oldDayEnd != Form.cvSchedule.WeekViewEndDate)
+                if (periodStart != Form.cvSchedule.WeekViewStartDate || periodEnd != Form.cvSchedule.WeekViewEndDate)
                 {
-                    _oldDay = Form.cvSchedule.WeekViewStartDate;
+                    periodStart = Form.cvSchedule.WeekViewStartDate;
                     // The cached end is widened to 23:59 of the view's last day. Because of that,
                     // the compare against the raw WeekViewEndDate differs whenever that date has
                     // no such time.
-                    _oldDayEnd = Form.cvSchedule.WeekViewEndDate.AddDays(1).AddMinutes(-1);
+                    periodEnd = Form.cvSchedule.WeekViewEndDate.AddDays(1).AddMinutes(-1);
                     _needToUpdatePeiod = true;
                 }
             }
             else if (_calendarView == CalendarView.Month)
             {
-                if (_oldDay != Form.cvSchedule.MonthViewStartDate || _oldDayEnd != Form.cvSchedule.MonthViewEndDate)
+                if (periodStart != Form.cvSchedule.MonthViewStartDate || periodEnd != Form.cvSchedule.MonthViewEndDate)
                 {
-                    _oldDay = Form.cvSchedule.MonthViewStartDate;
-                    _oldDayEnd = Form.cvSchedule.MonthViewEndDate.AddDays(1).AddMinutes(-1);
+                    periodStart = Form.cvSchedule.MonthViewStartDate;
+                    periodEnd = Form.cvSchedule.MonthViewEndDate.AddDays(1).AddMinutes(-1);
                     _needToUpdatePeiod = true;
                 }
             }
             else
             {
-                if (_oldDay != Form.cvSchedule.YearViewStartDate || _oldDayEnd != Form.cvSchedule.YearViewEndDate)
+                if (periodStart != Form.cvSchedule.YearViewStartDate || periodEnd != Form.cvSchedule.YearViewEndDate)
                 {
-                    _oldDay = Form.cvSchedule.YearViewStartDate;
-                    _oldDayEnd = Form.cvSchedule.YearViewEndDate.AddDays(1).AddMinutes(-1);
+                    periodStart = Form.cvSchedule.YearViewStartDate;
+                    periodEnd = Form.cvSchedule.YearViewEndDate.AddDays(1).AddMinutes(-1);
                     _needToUpdatePeiod = true;
                 }
             }
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // The handler is detached while the view and its dates are set here, so these
             // assignments do not raise cvScheduleSelectedViewChanged again. It is reattached at
             // the end.
-            Form.cvSchedule.SelectedViewChanged -= cvScheduleSelectedViewChanged;
+            Form.cvSchedule.SelectedViewChanged -= OnSelectedViewChanged;
             CalendarView _calendarView = Form.periodSelector.Value;
 
             switch (_calendarView)
@@ -227,7 +227,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     Form.cvSchedule.TimeLineViewEndDate = Form.periodToolBar1.EndDate;
                     break;
             }
-            Form.cvSchedule.SelectedViewChanged += cvScheduleSelectedViewChanged;
+            Form.cvSchedule.SelectedViewChanged += OnSelectedViewChanged;
         }
 
         private void LoadData(bool savePassed = false)
@@ -243,18 +243,18 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 Console.WriteLine($"End:{DateTime.Now}");
                 Form.cvSchedule.Visible = false;
                 Form.waitAnimControl1.Visible = true;
-                setControlsEnabled(false);
+                SetControlsEnabled(false);
                 // The UI is pumped so the wait animation and the hidden calendar are painted
                 // before the long load blocks the thread.
                 Application.DoEvents();
                 Console.WriteLine($"LoadSchedule:{DateTime.Now}");
 
-                _resourceCompanySchedule_Table = ResourceCompanySchedule_Factory.GetByCpyIdRscId(_calendarOrganizationId, _resourceId);
-                if (_resourceCompanySchedule_Table != null && _resourceCompanySchedule_Table.Count() > 0)
+                companySchedules = ResourceCompanySchedule_Factory.GetByCpyIdRscId(r_cpyid, _resourceId);
+                if (companySchedules != null && companySchedules.Count() > 0)
                 {
                     // The first schedule row for this company and resource picks the work group.
                     // If there are no rows, -1 is used.
-                    _calendarWorkGroupId = (_resourceCompanySchedule_Table[0].SCD_ID).ToInt32(-1);
+                    _calendarWorkGroupId = (companySchedules[0].SCD_ID).ToInt32(-1);
                 }
                 else
                 {
@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 }
                 Console.WriteLine($"LoadCompanySchedule:{DateTime.Now}");
                 this.loadDataIntoModel(Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
-                setControlsEnabled(true);
+                SetControlsEnabled(true);
                 Form.waitAnimControl1.Visible = false;
                 // The view scrolls to 06:00 so the start of a typical working day is visible after
                 // the reload.
@@ -287,43 +287,43 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // Both the view and the model are held in update mode while the appointments and work
             // days are cleared and refilled. This avoids redrawing for each item.
             Form.cvSchedule.BeginUpdate();
-            if (_calendarModel == null)
+            if (calendarModel == null)
             {
-                _calendarModel = new CalendarModel();
+                calendarModel = new CalendarModel();
                 CalendarEventColorUtil.InitCalendarColors(Form.cvSchedule);
             }
-            _calendarModel.BeginUpdate();
-            _calendarModel.Appointments.Clear();
-            _calendarModel.WorkDays.Clear();
+            calendarModel.BeginUpdate();
+            calendarModel.Appointments.Clear();
+            calendarModel.WorkDays.Clear();
 
             // Holidays with -1 arguments load first, then those of the employee's work group and
             // organization for the same range.
-            ScheduleModelFactory.LoadHolidays(_calendarModel, -1, date, date1, -1);
+            ScheduleModelFactory.LoadHolidays(calendarModel, -1, date, date1, -1);
             LoadCalendarToModel(-1, false);
-            ScheduleModelFactory.LoadHolidays(_calendarModel, _calendarWorkGroupId, date, date1, _calendarOrganizationId);
+            ScheduleModelFactory.LoadHolidays(calendarModel, _calendarWorkGroupId, date, date1, r_cpyid);
 
             ResourceEvent_Table resourceEvents = ResourceEvent_Factory.GetByRSC_ID(_resourceId, date, date1);
             if (resourceEvents != null && resourceEvents.Count() > 0)
             {
-                ScheduleModelFactory.LoadEventsToModelFromTable(_calendarModel, resourceEvents, true);
+                ScheduleModelFactory.LoadEventsToModelFromTable(calendarModel, resourceEvents, true);
             }
             if (Form.btnShowOperation.Checked)
             {
-                loadResourceOperation(date, date1);
+                LoadViewPeriod(date, date1);
             }
             if (Form.btnShowAttendance.Checked)
             {
-                loadResourceAttendance(date, date1);
+                LoadAttendancePeriod(date, date1);
             }
-            loadResourceEmployeeFeedback(date, date1);
+            LoadFeedback(date, date1);
 
             LoadCalendarForResources(date, date1);
-            Form.cvSchedule.CalendarModel = _calendarModel;
+            Form.cvSchedule.CalendarModel = calendarModel;
             // The model is ended and attached to the view before the work group's calendar is
             // loaded with true. After that, every appointment is locked.
-            _calendarModel.EndUpdate();
+            calendarModel.EndUpdate();
             LoadCalendarToModel(_calendarWorkGroupId, true);
-            foreach (var appointment in _calendarModel.Appointments)
+            foreach (var appointment in calendarModel.Appointments)
             {
                 appointment.Locked = true;
             }

@@ -58,12 +58,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // The group mode is the reverse of the button's name. When "group by project" is
             // unchecked, the mode is Resource, and the Resource branches below start a group
             // whenever the project changes.
-            var isGroupedById = (!Form.btnGroupByProject.Checked) ? AnalysisEventGroupMode.Resource : AnalysisEventGroupMode.Project;
+            var isGroupedById = (!Form.btnGroupByProject.Checked) ? AnalysisEventGroupMode.Workstation : AnalysisEventGroupMode.Project;
             DbDataReader reader = null;
             int count = 0;
             try
             {
-                reader = FeedbackFbkCsl_Factory.GetReaderForEmployeePlanForGroup(ahsr, start, finish, ahss.ID, isGroupedById, null);
+                reader = FeedbackFbkCsl_Factory.GetReaderForEmployeePlanForGroup(r_cpyid, start, finish, element.ID, isGroupedById, null);
                 var projectAppointments = new List<ProjectAppointment>();
                 int index = 0;
                 ProjectAppointment newLine = null;
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     // Rows are merged into the current line only while the group key matches the
                     // previous row's key. The reader must therefore return rows sorted by that
                     // key, or one group is split into several lines.
-                    bool isNewGroup = (isGroupedById == AnalysisEventGroupMode.Resource) ? projectId_sql != projectId : wsId_sql != wsId;
+                    bool isNewGroup = (isGroupedById == AnalysisEventGroupMode.Workstation) ? projectId_sql != projectId : wsId_sql != wsId;
                     // A row whose FbkTop exceeds the downtime parameter always starts its own
                     // line, even inside the same group.
                     if (isNewGroup || fbkTop > Param.AnalysisEmployeeDowntime)
@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                         newLine.Id = --index;
                         newLine.ResType = (isGroupedById == AnalysisEventGroupMode.Project) ? ResourceType.Project : ResourceType.Employee;
                         newLine.ItemCount = 1;
-                        if (isGroupedById == AnalysisEventGroupMode.Resource)
+                        if (isGroupedById == AnalysisEventGroupMode.Workstation)
                         {
                             newLine.ProjectId = projectId_sql;
                             newLine.ProjectName = projectCode_sql;
@@ -144,9 +144,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                             if (line.EndTime.Day != line.StartTime.Day)
                             {
                                 //we cut the event
-                                var dayStartOfLine = line.StartTime.SetToTimeToStartOfDay();
+                                var dayStartOfLine = DateTimeFunctions.SetToTimeToStartOfDay(line.StartTime);
 
-                                var endStartofLine = line.EndTime.SetToTimeToStartOfDay();
+                                var endStartofLine = DateTimeFunctions.SetToTimeToStartOfDay(line.EndTime);
                                 // Example: 3 Mar 22:00 to 5 Mar 06:00 gives numberOfday = 2, so
                                 // three pieces are made: 3 Mar 22:00 to 23:59, 4 Mar whole day,
                                 // and 5 Mar 00:00 to 06:00.
@@ -160,11 +160,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                                     if (i > 0)
                                     {
                                         dayLine.StartTime = line.StartTime.AddDays(i);
-                                        dayLine.StartTime = dayLine.StartTime.SetToTimeToStartOfDay();
+                                        dayLine.StartTime = DateTimeFunctions.SetToTimeToStartOfDay(dayLine.StartTime);
                                     }
                                     if (i < numberOfday)
                                     {
-                                        dayLine.EndTime = dayLine.StartTime.SetToTimeToEndOfDay();
+                                        dayLine.EndTime = DateTimeFunctions.SetToTimeToEndOfDay(dayLine.StartTime);
                                     }
                                     dayLine.Id = --index;
                                     // Each piece keeps the full period, plus its 1-based position
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                         var eventResult = CalendarEventColorUtil.GetTaskFromRow(line);
 
                         if (eventResult != null)
-                            ahtj.Appointments.Add(eventResult);
+                            calendarModel.Appointments.Add(eventResult);
                     }
                 }
             }
@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             List<ProjectAppointment> results = null;
             try
             {
-                reader = FeedbackFbkCsl_Factory.GetReaderForEmployeePlanForGroup(ahsr, start, finish, ahss.ID, AnalysisEventGroupMode.Resource, projectIdSet);
+                reader = FeedbackFbkCsl_Factory.GetReaderForEmployeePlanForGroup(r_cpyid, start, finish, element.ID, AnalysisEventGroupMode.Workstation, projectIdSet);
                 ProjectAppointment newLine = null;
                 while (reader.Read())
                 {
@@ -305,14 +305,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // The calendar is cleared before loading. If the load returns null, the calendar stays
             // empty and is not refreshed.
             ClearGUICalendarEvents();
-            ahtf = Operation_Factory.GetOperationsFeedback(-1, ahss.ID, start, finish, ahsr, false);
-            if (ahtf != null)
+            operations = Operation_Factory.GetOperationsFeedback(-1, element.ID, start, finish, r_cpyid, false);
+            if (operations != null)
             {
-                foreach (Operation_Row row in ahtf)
+                foreach (Operation_Row row in operations)
                 {
                     // Each operation is added with the flag set to true. The calendar data is then
                     // refreshed once, after all operations have been added.
-                    AddCalendarEvent(row, true);
+                    GetTaskFromRow(row, true);
                 }
                 RefreshCalendarData(true);
             }

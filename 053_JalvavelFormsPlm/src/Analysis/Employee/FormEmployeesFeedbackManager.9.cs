@@ -27,6 +27,7 @@ using System.Windows.Forms;
 using static ValvoNia.Base.Traduction;
 using OpeType = NormeLin.Base.OperationType;
 using CEC = NormeLin.Plm.Plan.CalendarEventColor.CalendarEventColorName;
+using CalendarEventColor = NormeLin.Plm.Plan.CalendarEventColor;
 
 namespace Jalvavel.Forms.Plm.Analysis.Employee
 {
@@ -48,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             DateTime BeginDate = operation.OPE_DAT_STA.ToDateTime(true);
             DateTime? EndDate = null;
             string tpoLabel = null;
-            CEC couleur = CEC.ActiviteEnCours;
+            CEC couleur = CEC.OperationPending;
             int activityType = operation.OTY_ID.ToInt32();
             // An operation with an end date is labelled and coloured as finished only while its
             // status reads EnCours. Operations with other statuses keep the ActiviteEnCours colour
@@ -57,27 +58,27 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             if (!operation.OPE_DAT_END.IsNullOrDbNull())
             {
                 EndDate = operation.OPE_DAT_END.ToDateTime(true);
-                if (operation.OPE_VAL.ToEnumType<OperationStatus>(OperationStatus.EnCours) == OperationStatus.EnCours)
+                if (operation.OPE_VAL.ToEnumType<OperationStatus>(OperationStatus.Pending) == OperationStatus.Pending)
                 {
                     // tpoLabel starts as null. Appending to null gives just the translated word.
                     tpoLabel += TradWord("Terminé");
-                    couleur = CEC.ActiviteTerminee;
+                    couleur = CEC.OperationDone;
                 }
             }
             else
             {
-                couleur = CEC.ActiviteAchevee;
+                couleur = CEC.OpePlpTerminee;
                 tpoLabel += TradWord("Arretée");
             }
             // The time-dispatch operation type overrides every status colour set above, whether or
             // not the operation has an end date.
             if (activityType == Param.AnalysisTimeDispatchOpeId)
             {
-                couleur = CEC.TempsImproductif;
+                couleur = CEC.ProductionBreak;
             }
             var item = new OperationAppointment(BeginDate, EndDate)
             {
-                Status = operation.OPE_VAL.ToEnumType<OperationStatus>(OperationStatus.EnCours),
+                Status = operation.OPE_VAL.ToEnumType<OperationStatus>(OperationStatus.Pending),
                 OperationTypeId = activityType,
                 ProjectName = operation.COM_NAM.ToTrimNullable(),
                 WsId = operation.WS_ID.ToInt32Nullable(),
@@ -88,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                 Label = operation.OTY_NAM.ToTrim(),
                 Color = couleur,
                 EmpId = operation.EMP_ID.ToInt32(),
-                EmpName = r_employee.Name,
+                EmpName = element.Name,
             };
             projectLabel = item.ProjectName;
             // Phase and job are filled in only when phases are enabled. Otherwise the label is the
@@ -120,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             {
                 var task = CalendarEventColor.CalendarEventColorUtil.GetTaskFromRow(item);
                 if (task != null)
-                    calendaModel.Appointments.Add(task);
+                    calendarModel.Appointments.Add(task);
             }
 
             return item;
@@ -130,11 +131,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         {
 
             using (var reader = FeedbackFbkCsl_Factory.GetReaderForCurrentActionPlan(r_cpyid,
-                                                                                     startDate, endDate, r_employee.ID))
+                                                                                     startDate, endDate, element.ID))
             {
                 while (reader.Read())
                 {
-                    var val = CalendarEventColor.CalendarEventColorName.Standard;
+                    var val = CalendarEventColor.CalendarEventColorName.None;
                     int fbkId = reader["FBK_ID"].ToInt32(0);
                     string fbkStt = reader["FBK_STT"].ToString().Trim();
                     string fbkHap = reader["FBK_HAP"].ToString().Trim();
@@ -148,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     if (endTime.Equals(DateTime.MinValue))
                     {
                         OperationType = fbkStt == "MANQUEMENT" ? TradWord("Manquement") : TradWord("Interruption");
-                        val = fbkStt == "MANQUEMENT" ? CalendarEventColor.CalendarEventColorName.Manquement : CalendarEventColor.CalendarEventColorName.Interruption;
+                        val = fbkStt == "MANQUEMENT" ? CalendarEventColor.CalendarEventColorName.ActionPending : CalendarEventColor.CalendarEventColorName.ActionBreak;
                         // Open feedback runs from its start up to now. The end is first set to the
                         // start and then moved to the current time when that is later, so an entry
                         // that started yesterday ends now.
@@ -159,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
                     string Elements = reader["FAC_NAM"].ToString().Trim();
 
-                    CalendarEventColor.CalendarEventColorUtil.AddTaskFromRow(fbkId, calendaModel, fbkHap, startTime, endTime, reader["FBK_ID"].ToString(), val, ResourceType.Feedback, Elements, OperationType, false);
+                    CalendarEventColor.CalendarEventColorUtil.AddTaskFromRow(fbkId, calendarModel, fbkHap, startTime, endTime, reader["FBK_ID"].ToString(), val, ResourceType.ActionSolrozo, Elements, OperationType, false);
                 }
             }
         }
@@ -170,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void VerticalToolBar_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
-            AUnabledToolBar(false);
+            SetControlsEnabled(false);
         }
 
         #endregion
@@ -179,7 +180,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void Operation_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
-            var dt = EmployeeMood_Factory.GetMoodByEmployeeAndDateRange(r_employee.ID, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
+            var dt = EmployeeMood_Factory.GetMoodByEmployeeAndDateRange(element.ID, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
             // The grid's current filter is applied to the new table so that a reload keeps the
             // user's filter.
             if (dt != null)
@@ -196,7 +197,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // The schedule is rebuilt on every activity load, before the grid data is fetched.
             LoadMySchedule();
 
-            var dt = EmployeeActivity_Factory.GetEmployeeActivity(r_employee.ID, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
+            var dt = EmployeeActivity_Factory.GetEmployeeActivity(element.ID, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
             if (dt != null)
                 dt.Filter = e.Filter.Value;//si l'on pas met le filtre à la datasource
             e.DataSource = dt;
@@ -213,7 +214,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void Employee_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
-            var dt = Employee_Factory.GetInformationForAnalysis_2(r_cpyid, r_employee.ID,
+            var dt = Employee_Factory.GetInformationForAnalysis_2(r_cpyid, element.ID,
                 Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate);
             if (dt != null)
                 dt.Filter = e.Filter.Value;//si l'on pas met le filtre à la datasource
@@ -248,50 +249,50 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                     mdtOperation = cur as Operation_Table;
                     SetValueChanged(false);
 
-                    if (colOtyActivityType != null)
+                    if (operationTypeColumn != null)
                     {
-                        mdtActivityType = OpeType.OperationType_Factory.GetAllActive();
-                        colOtyActivityType.SPTable = mdtActivityType;
+                        operationTypes = OpeType.OperationType_Factory.GetAllActive();
+                        operationTypeColumn.SPTable = operationTypes;
                     }
 
-                    if (colComNam != null)
+                    if (companyColumn != null)
                     {
-                        mdtProject = Project_Factory.GetProjectForOperations(r_employee.ID, r_cpyid);
+                        projects = Project_Factory.GetProjectForOperations(element.ID, r_cpyid);
                         // The column's pick list holds every project of the company. mdtProject
                         // holds only the employee's projects, and it drives the phase, job and
                         // drawing lists below.
-                        colComNam.SPTable = Project_Factory.GetByCpyId(r_cpyid, true);
+                        companyColumn.SPTable = Project_Factory.GetByCpyId(r_cpyid, true);
                     }
 
-                    if (colWsNam != null)
+                    if (wsColumn != null)
                     {
-                        mdtWs = Ws_Factory.GetByEmployeeIdAndCompanyId(r_employee.ID, r_cpyid);
-                        colWsNam.SPTable = mdtWs;
+                        workstations = Ws_Factory.GetByEmployeeIdAndCompanyId(element.ID, r_cpyid);
+                        wsColumn.SPTable = workstations;
                     }
 
                     // This reads mdtProject, which is assigned only inside the colComNam block
                     // above. If that column is absent, whatever value mdtProject already had is
                     // used.
-                    if (colFasNam != null)
-                        colFasNam.SPTable = Phase_Factory.GetByProjectIds(
-                            new HashSet<int>(mdtProject.Select(prj => prj.COM_ID.ToInt32(0))));
+                    if (phaseColumn != null)
+                        phaseColumn.SPTable = Phase_Factory.GetByProjectIds(
+                            new HashSet<int>(projects.Select(prj => prj.COM_ID.ToInt32(0))));
 
-                    if (colJobNam != null)
-                        colJobNam.SPTable = Job_Factory.GetByProjectIds(
-                            new HashSet<int>(mdtProject.Select(prj => prj.COM_ID.ToInt32(0))));
+                    if (jobColumn != null)
+                        jobColumn.SPTable = Job_Factory.GetByProjectIds(
+                            new HashSet<int>(projects.Select(prj => prj.COM_ID.ToInt32(0))));
 
-                    if (colDrwNam != null)
-                        colDrwNam.SPTable = Drawing_Factory.GetByProjectIds(
-                            new HashSet<int>(mdtProject.Select(prj => prj.COM_ID.ToInt32(0))));
+                    if (drawingColumn != null)
+                        drawingColumn.SPTable = Drawing_Factory.GetByProjectIds(
+                            new HashSet<int>(projects.Select(prj => prj.COM_ID.ToInt32(0))));
                 }
             }
             else
             {
-                Controls.Data.MessageBox.Show(new AggregateException(e.Errors.ToArray()));
+                ElnoRa.Data.MessageBox.Show(new AggregateException(e.Errors.ToArray()));
             }
             // This re-enables the toolbar disabled when loading began, on both the success and the
             // error path. The feedback calendar is then refreshed after the grids.
-            AUnabledToolBar(true);
+            SetControlsEnabled(true);
             LoadSchedulerFeedback();
         }
 

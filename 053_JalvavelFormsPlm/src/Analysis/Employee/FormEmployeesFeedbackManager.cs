@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 			base.Form.btnCalendarEditAttendance.Enabled = false;
 			// Resolved before InitializeControls, and assigned to the activity grid further down.
 			this.function = CurrentUser.GetFunctionByType(typeof(FormEmployeesFeedbackManager));
-			this.InitializeControls();
+			this.BuildColumns();
 			base.Form.spTabStrip1.SelectedTab = base.Form.btnLevelEmployee;
 			base.Form.sldZoom.Value = 5;
 			base.Form.periodToolBar1.FirstDayOfWeek = Param.AnalysisFirstDayOfWeek;
@@ -199,12 +199,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 			// is reset so the next cancel starts clean.
 			if (this.attendanceChanged)
 			{
-				this.ReloadAttendance();
+				this.InitAttendanceModel();
 				this.attendanceChanged = false;
 			}
 			if (this.operationsChanged)
 			{
-				this.ReloadOperations();
+				this.InitModel();
 				this.operationsChanged = false;
 			}
 			// Discarded checks are forgotten on cancel so they are not deleted by a later save.
@@ -227,7 +227,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 		protected override void FormVisible()
 		{
 			base.FormVisible();
-			this.RefreshView();
+			this.LoadSelectedLevel();
 		}
 
 		protected override void Open(string Key)
@@ -254,48 +254,48 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 			base.Form.bsEmployee.CurrentItemChanged += new EventHandler(this.bsEmployee_CurrentItemChanged);
 			base.Form.spTabStrip1.SelectedTabChanged += new SelectedTabChangedEventHandler(this.spTabStrip1_SelectedTabChanged);
 			base.Form.spTabStrip1.SelectedTabChanging += new SelectedTabChangingEventHandler(this.spTabStrip1_SelectedTabChanging);
-			base.Form.dgvEmployeeFilter.LoadingDataAuto += new LoadingDataAutoEventHandler(this.dgvEmployeeFilter_LoadingDataAuto);
-			base.Form.dgvEmployeeFilter.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(this.dgvEmployeeFilter_LoadDataAutoCompleted);
-			base.Form.dgvEmployeeFilter.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.dgvEmployeeFilter_BeginLoadDataAuto);
-			base.Form.dgvEmployeeFilter.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.dgvEmployeeFilter_CellFormatting);
+			base.Form.dgvEmployeeFilter.LoadingDataAuto += new LoadingDataAutoEventHandler(this.Form_onLoadingData);
+			base.Form.dgvEmployeeFilter.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(this.Form_onLoadDataAutoCompleted);
+			base.Form.dgvEmployeeFilter.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.Form_onLoad);
+			base.Form.dgvEmployeeFilter.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.Form_onCellFormatting);
 			base.Form.periodToolBar1.FindButtonClick += new EventHandler(this.periodToolBar1_FindButtonClick);
-			base.Form.cvSchedule.SelectedViewChanged += new EventHandler<SelectedViewEventArgs>(this.cvSchedule_SelectedViewChanged);
-			base.Form.cvSchedule.KeyDown += new KeyEventHandler(this.cvSchedule_KeyDown);
+			base.Form.cvSchedule.SelectedViewChanged += new EventHandler<SelectedViewEventArgs>(this.OnSelectedViewChanged);
+			base.Form.cvSchedule.KeyDown += new KeyEventHandler(this.OnPreviewKeyDown);
 			base.Form.cvSchedule.ItemClick += new EventHandler(this.cvSchedule_ItemClick);
-			base.Form.cvSchedule.ItemDoubleClick += new MouseEventHandler(this.cvSchedule_ItemDoubleClick);
-			base.Form.sldZoom.ValueChanged += new EventHandler(this.sldZoom_ValueChanged);
+			base.Form.cvSchedule.ItemDoubleClick += new MouseEventHandler(this.OnMouseDoubleClick);
+			base.Form.sldZoom.ValueChanged += new EventHandler(this.OnSldZoomChanged);
 			base.Form.dtSchedule.DateChanged += new EventHandler<DateNavigator.DateChangedEventArgs>(this.dtSchedule_DateChanged);
-			base.Form.employeeInformationControl1.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.employeeInformationControl1_BeginLoadDataAuto);
-			base.Form.employeeInformationControl1.DgvEmpActivity.LoadingDataAuto += new LoadingDataAutoEventHandler(this.DgvEmpActivity_LoadingDataAuto);
+			base.Form.employeeInformationControl1.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.VerticalToolBar_BeginLoadDataAuto);
+			base.Form.employeeInformationControl1.DgvEmpActivity.LoadingDataAuto += new LoadingDataAutoEventHandler(this.EmployeeActivity_LoadingDataAuto);
 			// The mood grid load handler is attached only when moods are enabled.
 			if (this.moodEnabled)
 			{
-				base.Form.employeeInformationControl1.DgvEmpMood.LoadingDataAuto += new LoadingDataAutoEventHandler(this.DgvEmpMood_LoadingDataAuto);
+				base.Form.employeeInformationControl1.DgvEmpMood.LoadingDataAuto += new LoadingDataAutoEventHandler(this.Operation_LoadingDataAuto);
 			}
-			base.Form.employeeInformationControl1.DgvEmpActivity.ClickBtnNew += new BtnNewClickEventHandler(this.DgvEmpActivity_ClickBtnNew);
-			base.Form.employeeInformationControl1.DgvProdTimes.LoadingDataAuto += new LoadingDataAutoEventHandler(this.DgvProdTimes_LoadingDataAuto);
+			base.Form.employeeInformationControl1.DgvEmpActivity.ClickBtnNew += new BtnNewClickEventHandler(this.AddAttendanceNow_Click);
+			base.Form.employeeInformationControl1.DgvProdTimes.LoadingDataAuto += new LoadingDataAutoEventHandler(this.Employee_LoadingDataAuto);
 			base.Form.employeeInformationControl1.DgvProdTimes.CellDoubleClick += new DataGridViewCellEventHandler(this.DgvProdTimes_CellDoubleClick);
-			base.Form.employeeInformationControl1.DgvOperations.LoadingDataAuto += new LoadingDataAutoEventHandler(this.DgvOperations_LoadingDataAuto);
-			base.Form.employeeInformationControl1.LoadDataAutoCompleted += new LoadDataAutoCompletedExEventHandler(this.employeeInformationControl1_LoadDataAutoCompleted);
-			base.Form.dgvBars.LoadingDataAuto += new LoadingDataAutoEventHandler(this.dgvBars_LoadingDataAuto);
-			base.Form.dgvBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(this.dgvBars_LoadDataAutoCompleted);
-			base.Form.dgvBars.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.dgvBars_BeginLoadDataAuto);
-			base.Form.dgvBars.CellDoubleClick += new DataGridViewCellEventHandler(this.dgvBars_CellDoubleClick);
-			base.Form.dgvBars.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.dgvBars_DataGridViewKeyPressEnter);
-			base.Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(this.dgvParts_LoadingDataAuto);
-			base.Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(this.dgvParts_LoadDataAutoCompleted);
-			base.Form.dgvParts.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.dgvParts_BeginLoadDataAuto);
-			base.Form.dgvParts.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.dgvParts_RowsRemoved);
-			base.Form.cmBtnEmployee.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.cmBtnEmployee_PopupOpen);
-			base.Form.cmBtnEmpActivity.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.cmBtnEmpActivity_PopupOpen);
-			base.Form.cmiCalendar.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.cmiCalendar_PopupOpen);
-			base.Form.btnAttActivate.Click += new EventHandler(this.btnAttActivate_Click);
-			base.Form.btnAttDeactivate.Click += new EventHandler(this.btnAttDeactivate_Click);
-			base.Form.btnCalendarAddOperation.Click += new EventHandler(this.btnCalendarAddOperation_Click);
-			base.Form.btnCalendarAddAttendance.Click += new EventHandler(this.btnCalendarAddAttendance_Click);
-			base.Form.btnCalendarDelAttendance.Click += new EventHandler(this.btnCalendarDelAttendance_Click);
-			base.Form.btnCalendarEditAttendance.Click += new EventHandler(this.btnCalendarEditAttendance_Click);
-			base.Form.btnCalendarFixAttendance.Click += new EventHandler(this.btnCalendarFixAttendance_Click);
+			base.Form.employeeInformationControl1.DgvOperations.LoadingDataAuto += new LoadingDataAutoEventHandler(this.tableOperation_LoadingDataAutoCompleted);
+			base.Form.employeeInformationControl1.LoadDataAutoCompleted += new LoadDataAutoCompletedExEventHandler(this.InitFilter);
+			base.Form.dgvBars.LoadingDataAuto += new LoadingDataAutoEventHandler(this.grdOrders_LoadingDataProgress);
+			base.Form.dgvBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(this.grdOrders_EndLoadingDataCompleted);
+			base.Form.dgvBars.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.grdOrders_BeginLoadingDataProgress);
+			base.Form.dgvBars.CellDoubleClick += new DataGridViewCellEventHandler(this.grdOrders_Feedback_CellDoubleClick);
+			base.Form.dgvBars.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.grdOrders_Feedback_ItemClicked);
+			base.Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(this.grdOrders_Feedback_LoadingDataProgress);
+			base.Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(this.tableFeedbackFbkCsl_LoadingDataAutoCompleted);
+			base.Form.dgvParts.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(this.grdOrders_Feedback_BeginLoadingDataProgress);
+			base.Form.dgvParts.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.grdOrders_RowsRemoved);
+			base.Form.cmBtnEmployee.PopupOpen += new DevComponents.DotNetBar.DotNetBarPopupEventHandler(this.OnButtonMenuOpen);
+			base.Form.cmBtnEmpActivity.PopupOpen += new DevComponents.DotNetBar.DotNetBarPopupEventHandler(this.OnButtonEmpActivityOpen);
+			base.Form.cmiCalendar.PopupOpen += new DevComponents.DotNetBar.DotNetBarPopupEventHandler(this.CalendarContextMenu_PopupOpen);
+			base.Form.btnAttActivate.Click += new EventHandler(this.BtnAttActivate_Click);
+			base.Form.btnAttDeactivate.Click += new EventHandler(this.BtnAttDeactivate_Click);
+			base.Form.btnCalendarAddOperation.Click += new EventHandler(this.BtnCalendarAddOperation_Click);
+			base.Form.btnCalendarAddAttendance.Click += new EventHandler(this.BtnCalendarAddAttendance_Click);
+			base.Form.btnCalendarDelAttendance.Click += new EventHandler(this.BtnCalendarDelAttendance_Click);
+			base.Form.btnCalendarEditAttendance.Click += new EventHandler(this.BtnCalendarEditAttendance_Click);
+			base.Form.btnCalendarFixAttendance.Click += new EventHandler(this.BtnCalendarFixAttendance_Click);
 			base.Form.employeeInformationControl1.DgvOperations.ClickBtnNew += new BtnNewClickEventHandler(this.DgvOperations_ClickBtnNew);
 			// The operation column hooks are attached only when the shared column objects exist
 			// and are search text box columns. Otherwise the matching field stays null and its
@@ -305,20 +305,20 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 				if (BuildWorkstationsFbkColumns.dgcOpeOtyName is DbSearchTextBoxColumn)
 				{
 					this.operationTypeColumn = (DbSearchTextBoxColumn)BuildWorkstationsFbkColumns.dgcOpeOtyName;
-					this.operationTypeColumn.Enter += new EventHandler(this.operationTypeColumn_Enter);
-					this.operationTypeColumn.ValueChanged += new EventHandler(this.operationTypeColumn_ValueChanged);
+					this.operationTypeColumn.Enter += new EventHandler(this.searchTextBoxOTY_NAM_ShowFilteredLookup);
+					this.operationTypeColumn.ValueChanged += new EventHandler(this.bsOperations_CurrentChanged);
 				}
 				if (BuildWorkstationsFbkColumns.dgcOpeComName is DbSearchTextBoxColumn)
 				{
 					this.companyColumn = (DbSearchTextBoxColumn)BuildWorkstationsFbkColumns.dgcOpeComName;
-					this.companyColumn.Enter += new EventHandler(this.companyColumn_Enter);
-					this.companyColumn.ValueChanged += new EventHandler(this.companyColumn_ValueChanged);
+					this.companyColumn.Enter += new EventHandler(this.searchTextBoxCOM_NAM_ShowFilteredLookup);
+					this.companyColumn.ValueChanged += new EventHandler(this.bsOperations_AddingNew);
 				}
 				if (BuildWorkstationsFbkColumns.dgcOpeWsName is DbSearchTextBoxColumn)
 				{
 					this.wsColumn = (DbSearchTextBoxColumn)BuildWorkstationsFbkColumns.dgcOpeWsName;
-					this.wsColumn.Enter += new EventHandler(this.wsColumn_Enter);
-					this.wsColumn.ValueChanged += new EventHandler(this.wsColumn_ValueChanged);
+					this.wsColumn.Enter += new EventHandler(this.searchTextBoxWS_NAM_ShowFilteredLookup);
+					this.wsColumn.ValueChanged += new EventHandler(this.bsOperations1_CurrentChanged);
 				}
 			}
 			// Phase and job columns are hooked only when both exist.
@@ -327,22 +327,22 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 				if (BuildWorkstationsFbkColumns.dgcOpePhaseName is DbSearchTextBoxColumn)
 				{
 					this.phaseColumn = (DbSearchTextBoxColumn)BuildWorkstationsFbkColumns.dgcOpePhaseName;
-					this.phaseColumn.Enter += new EventHandler(this.phaseColumn_Enter);
-					this.phaseColumn.ValueChanged += new EventHandler(this.phaseColumn_ValueChanged);
+					this.phaseColumn.Enter += new EventHandler(this.bsOperations_WhatDesign);
+					this.phaseColumn.ValueChanged += new EventHandler(this.bsOperations_PositionChanged);
 				}
 				if (BuildWorkstationsFbkColumns.dgcOpeJobName is DbSearchTextBoxColumn)
 				{
 					this.jobColumn = (DbSearchTextBoxColumn)BuildWorkstationsFbkColumns.dgcOpeJobName;
-					this.jobColumn.Enter += new EventHandler(this.jobColumn_Enter);
-					this.jobColumn.ValueChanged += new EventHandler(this.jobColumn_ValueChanged);
+					this.jobColumn.Enter += new EventHandler(this.grdOrders_Jobs_BeginLoadingDataProgress);
+					this.jobColumn.ValueChanged += new EventHandler(this.OnLoadOrders_Jobs);
 				}
 			}
 			// The drawing column is hooked on its own, independent of the other operation columns.
 			if (BuildWorkstationsFbkColumns.dgcOpeDwgName != null && BuildWorkstationsFbkColumns.dgcOpeDwgName is DbSearchTextBoxColumn)
 			{
 				this.drawingColumn = (DbSearchTextBoxColumn)BuildWorkstationsFbkColumns.dgcOpeDwgName;
-				this.drawingColumn.Enter += new EventHandler(this.drawingColumn_Enter);
-				this.drawingColumn.ValueChanged += new EventHandler(this.drawingColumn_ValueChanged);
+				this.drawingColumn.Enter += new EventHandler(this.grdOrders_Drawings_BeginLoadingDataProgress);
+				this.drawingColumn.ValueChanged += new EventHandler(this.OnLoadOrders_Drawings);
 			}
 		}
 	}
