@@ -7,7 +7,7 @@ namespace ValvoNia.UI
     /// <summary>
     /// Класс, предоставляющий возможность взаимодействия с элементом в любом потоке.
     /// </summary>
-    public class MultiThreading : Base.Controls.IInvoker
+    public partial class MultiThreading : Base.Controls.IInvoker
     {
         /// <summary>
         /// Элемент.

@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm
             this.btnRefresh.Text = aps.aicm(28337);
             this.dockContainerItem1.Name = aps.aicm(27149);
             this.dockContainerItem1.Text = aps.aicm(27149);
-            this.spDockingExtender1.FormDockingMode = global::ElnoRa.DockingMode.Dockable;
+            this.spDockingExtender1.FormDockingMode = global::ElnoRa.DockingMode.Standard;
             this.pnlPreview.CanvasColor = global::System.Drawing.SystemColors.Control;
             this.pnlPreview.ColorSchemeStyle = global::DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.pnlPreview.Controls.Add(this.preview);

@@ -57,6 +57,10 @@ using Jalvavel.Processes.Plm.Met;
 using static ValvoNia.Base.Traduction;
 using MessageBox = ElnoRa.MessageBox;
 using OffcutDir = NormeLin.Plm.PlateOffcutDir;
+using Log = ValvoNia.Base.Log;
+using Variables = ValvoNia.Base.Variables;
+using Math = System.Math;
+using Action = System.Action;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -122,7 +126,7 @@ namespace Jalvavel.Forms.Plm
                 if (this.backendApiCallerStockMgr == null)
                 {
                     this.backendApiCallerStockMgr =
-                        new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.PlmClient);
+                        new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.User);
                 }
 
                 return this.backendApiCallerStockMgr;
@@ -140,13 +144,13 @@ namespace Jalvavel.Forms.Plm
         }
 
         public FormPlateOffcutsManager(bool barOffcuts = false)
-            : this(Unite.AUTO, barOffcuts)
+            : this(Unite.Null, barOffcuts)
         {
 
         }
 
         public FormPlateOffcutsManager()
-            : this(Unite.AUTO, false)
+            : this(Unite.Null, false)
         {
 
         }
@@ -560,7 +564,7 @@ namespace Jalvavel.Forms.Plm
                         return;
                     // Changing the profile clears the location, since a location chosen for the
                     // old profile may not apply.
-                    case nameof(PlateOffcut_Row.Profile):
+                    case nameof(PlateOffcut_Row.PRF_ID):
                         currentRow.LOC_ID = null;
                         return;
                     case nameof(PlateOffcut_Row.LOC_ID):
@@ -589,7 +593,7 @@ namespace Jalvavel.Forms.Plm
 
         private void BtnDrafterView_Click(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.FunctionalEvent, "Modification de l'offcut dans le dessinateur", "", "");
+            Log.WriteLog(LogEventType.Info, "Modification de l'offcut dans le dessinateur", "", "");
 
             if (this.m_CurrentPofCutRow != null)
             {
@@ -659,7 +663,7 @@ namespace Jalvavel.Forms.Plm
 
         private void BtnRotation90_Click(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.FunctionalEvent, "Rotation de l'offcut", "", "");
+            Log.WriteLog(LogEventType.Info, "Rotation de l'offcut", "", "");
 
             if (this.m_CurrentPofCutRow != null)
             {
@@ -676,7 +680,7 @@ namespace Jalvavel.Forms.Plm
 
         private void BtnOpenWithNotepad_Click(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.FunctionalEvent, "Ouverture de l'offcut avec le bloc note", "", "");
+            Log.WriteLog(LogEventType.Info, "Ouverture de l'offcut avec le bloc note", "", "");
 
             if (this.m_CurrentPofCutRow == null)
             {
@@ -739,7 +743,7 @@ namespace Jalvavel.Forms.Plm
 
         private void BtnRefresh_Click(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.FunctionalEvent, Constants.cFormUpdate, String.Empty, String.Empty);
+            Log.WriteLog(LogEventType.Info, Constants.cFormUpdate, String.Empty, String.Empty);
 
             if (this.isInMultipleSelection)
             {
@@ -1005,7 +1009,7 @@ namespace Jalvavel.Forms.Plm
 
         private void BtnRefreshGeometry_Click(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.FunctionalEvent, "Rafraîchissement de la géométrie des offcuts", "", "");
+            Log.WriteLog(LogEventType.Info, "Rafraîchissement de la géométrie des offcuts", "", "");
 
             if (this.Form.tsBtnCancel.Enabled)
             {
@@ -1100,13 +1104,13 @@ namespace Jalvavel.Forms.Plm
         {
             if (this.m_CurrentPofCutRow != null)
             {
-                var strStatus = this.m_CurrentPofCutRow.PLO_REUSABLE.ToEnumType<PlateOffcutStatus>(PlateOffcutStatus.NONE);
+                var strStatus = this.m_CurrentPofCutRow.PLO_REUSABLE.ToEnumType<PlateOffcutStatus>(PlateOffcutStatus.None);
 
                 // Non-short-circuit | is harmless here because both operands are plain
                 // comparisons.
-                if ((strStatus == PlateOffcutStatus.STOCK) | (strStatus == PlateOffcutStatus.UNDEFINED))
+                if ((strStatus == PlateOffcutStatus.Stock) | (strStatus == PlateOffcutStatus.Undefined))
                 {
-                    this.m_CurrentPofCutRow.PLO_REUSABLE = (int)PlateOffcutStatus.USED;
+                    this.m_CurrentPofCutRow.PLO_REUSABLE = (int)PlateOffcutStatus.Used;
                 }
             }
         }
@@ -1115,11 +1119,11 @@ namespace Jalvavel.Forms.Plm
         {
             if (this.m_CurrentPofCutRow != null)
             {
-                var strStatus = this.m_CurrentPofCutRow.PLO_REUSABLE.ToEnumType<PlateOffcutStatus>(PlateOffcutStatus.NONE);
+                var strStatus = this.m_CurrentPofCutRow.PLO_REUSABLE.ToEnumType<PlateOffcutStatus>(PlateOffcutStatus.None);
 
-                if ((strStatus == PlateOffcutStatus.DELETE) | (strStatus == PlateOffcutStatus.UNDEFINED))
+                if ((strStatus == PlateOffcutStatus.Delete) | (strStatus == PlateOffcutStatus.Undefined))
                 {
-                    this.m_CurrentPofCutRow.PLO_REUSABLE = (int)PlateOffcutStatus.STOCK;
+                    this.m_CurrentPofCutRow.PLO_REUSABLE = (int)PlateOffcutStatus.Stock;
                 }
             }
         }
@@ -1237,7 +1241,7 @@ namespace Jalvavel.Forms.Plm
                 this.m_PlateOffcutDt.UpdateFilter(this.Form.btnShowScrap.Checked, this.Form.btnAvailableOffcuts.Checked);
             }
 
-            this.Form.dgvOffcut.Enabled = this.Verrou != Verrou.Locked;
+            this.Form.dgvOffcut.Enabled = this.Verrou != Verrou.VERROUILLE;
 
             this.Form.btnRefresh.Enabled = true;
             this.Form.btnShowScrap.Enabled = true;
@@ -1258,7 +1262,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnRefreshStock.Enabled = true;
 
             this.UpdateStat();
-            this.Form.preview.Activate(ManagerType.GraphicsObject, true);
+            this.Form.preview.Activate(ManagerType.NestingRemain, true);
             // The reset happens before the handlers are reattached so that it does not trigger
             // them. ResetCurrentItem afterwards fires CurrentItemChanged once, which sets the
             // current row and preview.
@@ -1295,7 +1299,7 @@ namespace Jalvavel.Forms.Plm
                 return;
             }
 
-            Log.WriteLog(LogEventType.FunctionalEvent, "Création d'un offcut", "", "");
+            Log.WriteLog(LogEventType.Info, "Création d'un offcut", "", "");
 
             if (this.Form.tsBtnCancel.Enabled)
             {
@@ -1378,7 +1382,7 @@ namespace Jalvavel.Forms.Plm
                                 }
                             }
 
-                            newOffcut.PLO_REUSABLE = (int)PlateOffcutStatus.STOCK;
+                            newOffcut.PLO_REUSABLE = (int)PlateOffcutStatus.Stock;
                         }
                         catch (OffcutDir.ProfileNotExistingException exception)
                         {
@@ -1511,11 +1515,11 @@ namespace Jalvavel.Forms.Plm
                 this.Form.btnChangeStatus.Enabled = (this.m_CurrentPofCutRow != null);
 
                 // Enable/Disable bouton set plan/set stock
-                statusVal = this.m_CurrentPofCutRow.PLO_REUSABLE.ToEnumType<PlateOffcutStatus>(PlateOffcutStatus.NONE);
+                statusVal = this.m_CurrentPofCutRow.PLO_REUSABLE.ToEnumType<PlateOffcutStatus>(PlateOffcutStatus.None);
                 // Status moves are limited: "used" from STOCK or UNDEFINED, "stock" from DELETE or
                 // UNDEFINED. The same rules are enforced in the click handlers.
-                this.Form.btnSetUsedOffcut.Enabled = (statusVal == PlateOffcutStatus.STOCK) | (statusVal == PlateOffcutStatus.UNDEFINED);
-                this.Form.btnSetStockOffcut.Enabled = (statusVal == PlateOffcutStatus.UNDEFINED) | (statusVal == PlateOffcutStatus.DELETE);
+                this.Form.btnSetUsedOffcut.Enabled = (statusVal == PlateOffcutStatus.Stock) | (statusVal == PlateOffcutStatus.Undefined);
+                this.Form.btnSetStockOffcut.Enabled = (statusVal == PlateOffcutStatus.Undefined) | (statusVal == PlateOffcutStatus.Delete);
             }
             else
             {
@@ -1545,10 +1549,10 @@ namespace Jalvavel.Forms.Plm
             this.Form.preview.Options.LoadFromLocalSettings(m_StorageName, true, true, true);
             this.Form.preview.Options.ControlOptions.MenuOptions.IsVisible = false;
             this.Form.preview.Initialize();
-            this.Form.preview.AddManager(ManagerType.GraphicsObject);
-            this.Form.preview.CreateViewports(ViewportType.Double, ManagerType.GraphicsObject, string.Empty, DataType.Mesh, string.Empty, string.Empty);
-            this.Form.preview.CreateViewports(ViewportType.Garlavel, ManagerType.GraphicsObject, string.Empty, DataType.Mesh, string.Empty, string.Empty);
-            this.Form.preview.CreateViewports(ViewportType.Single, ManagerType.GraphicsObject, string.Empty, DataType.Mesh, string.Empty, string.Empty);
+            this.Form.preview.AddManager(ManagerType.NestingRemain);
+            this.Form.preview.CreateViewports(ViewportType.Twos, ManagerType.NestingRemain, string.Empty, DataType.Mesh, string.Empty, string.Empty);
+            this.Form.preview.CreateViewports(ViewportType.MultipleViewports, ManagerType.NestingRemain, string.Empty, DataType.Mesh, string.Empty, string.Empty);
+            this.Form.preview.CreateViewports(ViewportType.OneViewport, ManagerType.NestingRemain, string.Empty, DataType.Mesh, string.Empty, string.Empty);
         }
 
         /// <summary>
@@ -1590,14 +1594,14 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void RefreshPreview()
         {
-            Log.WriteLog(LogEventType.FunctionalEvent, string.Concat(this.Form.Name, " : rafraîchissement de l'aperçu"), "", "");
+            Log.WriteLog(LogEventType.Info, string.Concat(this.Form.Name, " : rafraîchissement de l'aperçu"), "", "");
 
             if (this.m_CurrentPofCutRow != null && this.Form.pnlPreview?.Visible == true)
             {
                 if (this.Form.preview != null)
                 {
                     // Active le control 3D 
-                    this.Form.preview.Activate(ManagerType.GraphicsObject, true);
+                    this.Form.preview.Activate(ManagerType.NestingRemain, true);
                 }
 
                 var graphics = this.m_CurrentPofCutRow.Graphics;
@@ -1668,7 +1672,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (this.m_WsTable == null)
             {
-                this.m_WsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, NestingType.BAR);
+                this.m_WsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, NestingType.Bar);
             }
 
             if (this.m_WsCutParamSetTable == null)
@@ -1683,7 +1687,7 @@ namespace Jalvavel.Forms.Plm
 
             if (this.m_WsParamTable == null)
             {
-                this.m_WsParamTable = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, NestingType.BAR);
+                this.m_WsParamTable = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, NestingType.Bar);
             }
 
             if (this.m_ProfileBizLengthTable == null)
@@ -1820,7 +1824,7 @@ namespace Jalvavel.Forms.Plm
                 if (activeWs != null)
                 {
                     var wsNam = activeWs
-                        .Where(ws => ws.WS_TYP.ToEnumType<WsType>() == WsType.Cut_Machine || ws.WS_TYP.ToEnumType<WsType>() == WsType.Bend_Machine)
+                        .Where(ws => ws.WS_TYP.ToEnumType<WsType>() == WsType.Cut || ws.WS_TYP.ToEnumType<WsType>() == WsType.Bending)
                         .Select(ws => ws.WS_NAM.ToString())
                         .FirstOrDefault();
                     if (string.IsNullOrEmpty(wsNam) == false)
@@ -1948,7 +1952,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Only offcuts in stock that have a positive location are sent. Others are
                     // skipped silently.
-                    if (row.PLO_REUSABLE.ToInt32(0) != (int)PlateOffcutStatus.STOCK)
+                    if (row.PLO_REUSABLE.ToInt32(0) != (int)PlateOffcutStatus.Stock)
                     {
                         continue;
                     }
@@ -2063,7 +2067,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.dgvOffcut.Columns.Clear();
 
             var imgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn(PLATE_OFFCUT_Columns.PLO_ID/* Bidon: juste besoin d'une valeur non null */,
-                SP_ImageColumnType.Command, true);
+                SP_ImageColumnType.Select, true);
             imgCol.Frozen = true;
             imgCol.Name = Constants.cColIdDelete;
             imgCol.ReadOnly = true;
@@ -2091,10 +2095,10 @@ namespace Jalvavel.Forms.Plm
 
             if (!this.m_BarOffcuts)
             {
-                var materialCodColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(PLATE_OFFCUT_Columns.MAT_CODE,
+                var materialCodColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(PLATE_OFFCUT_Columns.MAT_COD_ID,
                        MATERIAL_COD_Columns.MAT_COD_NAM, MATERIAL_COD_Columns.MAT_COD_ID, this.m_MaterialCodDt);
                 materialCodColumn.HeaderText = TradWord("Code Matière");
-                materialCodColumn.DataPropertyName = PLATE_OFFCUT_Columns.MAT_CODE;
+                materialCodColumn.DataPropertyName = PLATE_OFFCUT_Columns.MAT_COD_ID;
                 materialCodColumn.ForceSearchButton = true;
                 materialCodColumn.ReadOnly = false;
                 this.Form.dgvOffcut.Columns.Add(materialCodColumn);
@@ -2138,13 +2142,13 @@ namespace Jalvavel.Forms.Plm
                 this.Form.dgvOffcut.Columns.Add(lengthColumn);
             }
 
-            var weightColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(PLATE_OFFCUT_Columns.PLO_WEIGHT, string.Empty);
+            var weightColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(PLATE_OFFCUT_Columns.PLO_PDS, string.Empty);
             weightColumn.VideSiZero = false;
             weightColumn.Unite = this.m_Unit;
             weightColumn.Type = MeasurementType.Weight;
             weightColumn.AffichageUnite = true;
             weightColumn.ReadOnly = true;
-            weightColumn.DataPropertyName = PLATE_OFFCUT_Columns.PLO_WEIGHT;
+            weightColumn.DataPropertyName = PLATE_OFFCUT_Columns.PLO_PDS;
             this.Form.dgvOffcut.Columns.Add(weightColumn);
 
             this.m_UsedQtyColumn = new IntegerInputColumn();
@@ -2195,7 +2199,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.dgvOffcut.Columns.Add(remarkColumn);
 
             var treatmentColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(PLATE_OFFCUT_Columns.TRT_ID,
-                TREATMENT_Columns.TRT_NAM, TREATMENT_Columns.TRT_ID, TREATMENT_Columns.TRT_DES, this.m_TreatmentDt, 0);
+                TREATMENT_Columns.TRT_NOM, TREATMENT_Columns.TRT_ID, TREATMENT_Columns.TRT_DES, this.m_TreatmentDt, 0);
             treatmentColumn.HeaderText = TradWord("Traitement");
             treatmentColumn.ReadOnly = false;
             treatmentColumn.ModeRequete = true;

@@ -3,7 +3,6 @@ using ElnoRa.Data;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Graphics;
 using Jalvavel.Forms.Properties;
-using Jalvavel.Forms.Resources;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -260,7 +259,7 @@ namespace Jalvavel.Forms.Plm
             // 
             // dxeMain
             // 
-            this.dxeMain.FormDockingMode = ElnoRa.DockingMode.Default;
+            this.dxeMain.FormDockingMode = ElnoRa.DockingMode.Internal;
             // 
             // imlIcones
             // 

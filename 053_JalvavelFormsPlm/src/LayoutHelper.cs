@@ -16,7 +16,7 @@ namespace Jalvavel.Forms.Plm
     /// </summary>
     public static class LayoutHelper
     {
-        public static List<List<int?>> GetLayoutPaths(Controls.Data.Plm.LayoutGamme.Layout layout, WsPath_Table wsPathTable)
+        public static List<List<int?>> GetLayoutPaths(Layout layout, WsPath_Table wsPathTable)
         {
             List<List<int?>> allPaths = new List<List<int?>>();
             List<List<int?>> paths = new List<List<int?>>();
@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm
             return nextWs;
         }
 
-        public static IEnumerable<Workstation> GetWorkstationControls(Controls.Data.Plm.LayoutGamme.Layout layout)
+        public static IEnumerable<Workstation> GetWorkstationControls(Layout layout)
         {
             List<Workstation> workstationsControls = new List<Workstation>();
 
@@ -172,7 +172,7 @@ namespace Jalvavel.Forms.Plm
             if (!allSubcontracting_WS && notSubcontracting_WS.Count() > 0)
             {
                 foreach (Workstation notSubcontractingWs in notSubcontracting_WS)
-                    formProductionWorkflow.errorProviderForm.SetError(notSubcontractingWs, errorMessage, false);
+                    formProductionWorkflow.errorProviderForm.SetError(notSubcontractingWs, errorMessage);
 
                 return false;
             }
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
             // A WS_CON other than 0 or 1 makes this return false without setting any error.
             return allSubcontracting_WS && notSubcontracting_WS.Count() == 0;
         }
-        public static bool AllWsPathForSubContractingAreValidOnThisLayout(FormProductionWorkflow formProductionWorkflow, Controls.Data.Plm.LayoutGamme.Layout layout, WsPath_Table wsPathTable)
+        public static bool AllWsPathForSubContractingAreValidOnThisLayout(FormProductionWorkflow formProductionWorkflow, Layout layout, WsPath_Table wsPathTable)
         {
             List<List<int?>> wsIdPaths = GetLayoutPaths(layout, wsPathTable);
             IEnumerable<Workstation> wsControls = GetWorkstationControls(layout);

@@ -19,7 +19,7 @@ namespace Jalvavel.Forms
     /// <inheritdoc cref="IBackGroundWorkerForm" />
     /// <inheritdoc cref="BackgroundWorker" />
     /// <inheritdoc cref="IMethodInvoker" />
-    public class BackGroundWorkerForm: BackgroundWorker, IBackGroundWorkerForm, IMethodInvoker
+    public partial class BackGroundWorkerForm: BackgroundWorker, IBackGroundWorkerForm, IMethodInvoker
     {
         #region Fields
 

@@ -21,7 +21,7 @@ using DataRowState = System.Data.DataRowState;
 
 namespace NormeLin.Plm.Nestdet
 {
-    public class Nestdet_Table : Table<Nestdet_Row>, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
+    public partial class Nestdet_Table : Table<Nestdet_Row>, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
         // Columns the production pieces read detail rows by (other-version names); nothing shows their values, so each is
         // named after itself (chosen).

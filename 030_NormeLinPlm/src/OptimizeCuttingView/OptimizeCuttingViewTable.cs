@@ -54,7 +54,7 @@ using Math = System.Math;
 
 namespace NormeLin.Plm.OptimizeCuttingView
 {
-    public class OptimizeCuttingViewTable : SortableExpandBindingList<OptimizeCuttingViewRow, OptimizeCutting, OptimizeCuttingItem>, IDisposable, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
+    public partial class OptimizeCuttingViewTable : SortableExpandBindingList<OptimizeCuttingViewRow, OptimizeCutting, OptimizeCuttingItem>, IDisposable, SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
         // Property names that the rows of other pieces raise and compare under the table's name
         public const string BAR_QTY = "BAR_QTY";

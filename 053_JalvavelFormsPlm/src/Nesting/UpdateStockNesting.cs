@@ -39,10 +39,9 @@ using NormeLin.Plm.Ws;
 using NormeLin.Base.ProfileBizLength;
 using NormeLin.Base.PlateBizLen;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Extensions.Const;
-using NormeLin.Plm.GroupBar;
 using NormeLin.Plm.NestBar_Tool;
 using NormeLin.Base.MaterialEquality;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -477,7 +476,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // Clear is called again here, after the info save.
                         this.bgwForm.Clear(); // to deassign threadlocal resources
                     }
-                    NestBar_Table oldNestBarTable = NestBar_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID), isOnlyDrawid: false, calculateAccost: true);
+                    NestBar_Table oldNestBarTable = NestBar_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID));
                     // A bar of type RejectRemain means the stored nesting is out of date:
                     // UpdateMef is rerun for this MEF_ID, and the bars are then reloaded because
                     // the rerun can change them and the first read would be stale.
@@ -490,11 +489,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                         updateMef.Run();
                         updateMef.DataExport -= SaveStock_DataExport;
 
-                        oldNestBarTable = NestBar_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID), isOnlyDrawid: false, calculateAccost: true);
+                        oldNestBarTable = NestBar_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID));
                     }
-                    Neststk_Table oldNeststkTable = Neststk_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID), isTheo: false);
+                    Neststk_Table oldNeststkTable = Neststk_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID), gestStorage: false);
                     NestItem_Table oldNestItemTable = NestItem_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID));
-                    Nestdet_Table oldNestdetTable = Nestdet_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID), isTheo: true);
+                    Nestdet_Table oldNestdetTable = Nestdet_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID));
                     oldNestdetTable.SetSelectConsumptionProcedure("Nestdet_GetOrderNumberByNesIdResult");
                     Nestwspart_Table oldNestwspartTable = Nestwspart_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID));
 
@@ -570,7 +569,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // available, is enough to request an export.
                     if (!this.needExport)
                     {
-                        this.needExport = this.optimizeCuttingViewTable.NestDorrevikTable.GetChanges() != null;
+                        this.needExport = this.optimizeCuttingViewTable.NestDorrevikTable.GetChanges(true) != null;
                         if (!this.needExport)
                         {
                             this.needExport = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("NST_COD = " + Convert.ToInt32(NestingStatus.ENUM.Actuel) + " AND NST_STA IN (" + Convert.ToInt32(NestingStatus.ENUM.Disponible) + ", " + Convert.ToInt32(NestingStatus.ENUM.NonDisponible) + ")").Length != 0;
@@ -617,7 +616,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     this.bgwForm.UpdateTransfertMessage(this.transfertMessage);
                 });
 
-                NestBar_Table oldNestBarTable = NestBar_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID), isOnlyDrawid: false, calculateAccost: true);
+                NestBar_Table oldNestBarTable = NestBar_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID));
                 // Same RejectRemain check as in the single-nesting path: rerun UpdateMef for this
                 // MEF_ID, then reload the bars so the later tables are built from the updated
                 // state.
@@ -630,9 +629,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     updateMef.Run();
                     updateMef.DataExport -= SaveStock_DataExport;
 
-                    oldNestBarTable = NestBar_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID), isOnlyDrawid: false, calculateAccost: true);
+                    oldNestBarTable = NestBar_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID));
                 }
-                Neststk_Table oldNeststkTable = Neststk_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID), isTheo:false);
+                Neststk_Table oldNeststkTable = Neststk_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID), gestStorage: false);
                 NestItem_Table oldNestItemTable = NestItem_Factory.GetByNesId(Convert.ToInt32(nestRow.NES_ID));
                 Nestdet_Table oldNestdetTable = Nestdet_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID), true, true);
                 Nestwspart_Table oldNestwspartTable = Nestwspart_Factory.GetByNesId(System.Convert.ToInt32(nestRow.NES_ID));
@@ -697,7 +696,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     if (!this.needExport)
                     {
-                        this.needExport = (this.optimizeCuttingViewTable.NestDorrevikTable.GetChanges() != null);
+                        this.needExport = (this.optimizeCuttingViewTable.NestDorrevikTable.GetChanges(true) != null);
                         if (!this.needExport)
                         {
                             // Raw codes 5 and 6 are used here where the other path uses

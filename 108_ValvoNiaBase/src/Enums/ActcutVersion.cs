@@ -89,5 +89,8 @@ public enum ActcutVersion
     Version2010 = 10058,
     // Other-version name that 053's offcut drafter file manager (DrafterFileManager) compares the detected version with (the version
     // that registers offcuts in the drafter by name); no part pins its value (chosen).
-    Version_2022 = 10059
+    Version_2022 = 10059,
+    // Other-version name that 053's offcut screen (FormPlateOffcutsManager) compares the detected version with (the version whose
+    // offcut geometry it refreshes and creates through the engine); no part pins its value (chosen).
+    ACTCUT = 10060
 }

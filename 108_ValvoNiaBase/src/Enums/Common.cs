@@ -3386,7 +3386,9 @@ namespace ValvoNia.Base.Enums
         Used = 3,
         // Other-version members that NormeLin.Plm's PlateOffcut_Row names (default, reusable); own values (chosen).
         None = 4,
-        Good = 5
+        Good = 5,
+        // Other-version member that 053's offcut screen (FormPlateOffcutsManager) gives a deleted offcut, which it can put back in stock; own value (chosen).
+        Delete = 6
     }
 
     /// <summary>

@@ -13,6 +13,8 @@ namespace ZalneBex.Stock
 		public int ProfileId { get; set; }
 		public int? TreatmentId { get; set; }
 		public string UsageCode { get; set; }
+		// Another version's member: the tracking number 053's offcut screen sends with the offcut (this tree's back end does not read it).
+		public string TrackingNumber { get; set; }
 		public double Width { get; set; }
 	}
 }

@@ -1,0 +1,14 @@
+// A member of Nestdet_Table that no piece holds, declared from its caller (053's nesting stock update); no piece shows its work.
+using System;
+
+namespace NormeLin.Plm.Nestdet
+{
+    public partial class Nestdet_Table
+    {
+        /// <summary>Another version's choice of the procedure that selects the details' consumption.</summary>
+        public void SetSelectConsumptionProcedure(string procedureName)
+        {
+            throw new NotImplementedException("Nestdet_Table.SetSelectConsumptionProcedure: no piece shows the procedure's use nor what it selects");
+        }
+    }
+}
