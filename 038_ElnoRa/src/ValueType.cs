@@ -26,6 +26,9 @@ namespace ElnoRa {
         ShortDateWithTime = 11,
         DateTime = 12,
         // chosen: another version's kind that 053's employee column builder (BuildEmployeesFbkColumns) sets on its long-backed time columns; the conversions know only the first three
-        ImportedInLong = 13
+        ImportedInLong = 13,
+        // chosen: other-version kinds that 053's workload sequencing screen sets on its bar/bundle working-time and part time columns; the conversions know only the first three
+        TimeToUsine = 14,
+        TotalHours = 15
     }
 }

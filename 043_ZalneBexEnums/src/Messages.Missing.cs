@@ -27,5 +27,11 @@ namespace ZalneBex
 		public static string TreatementNotFoundError => throw new NotSupportedException("Messages.TreatementNotFoundError: its key did not come with the commit");
 		public static string WeightedAveragePriceNotFound => throw new NotSupportedException("Messages.WeightedAveragePriceNotFound: its key did not come with the commit");
 		public static string WidthNotValidError => throw new NotSupportedException("Messages.WidthNotValidError: its key did not come with the commit");
+		// the bundle sequencing menu's item names and captions (053's workload sequencing manager)
+		public static string Message15W2031_rssP0_ => throw new NotSupportedException("Messages.Message15W2031_rssP0_: its key did not come with the commit");
+		public static string Message15W2041_TakeIntoAccountResource => throw new NotSupportedException("Messages.Message15W2041_TakeIntoAccountResource: its key did not come with the commit");
+		public static string Message15_RssP0_ColonSpaceP1_0_Dot1 => throw new NotSupportedException("Messages.Message15_RssP0_ColonSpaceP1_0_Dot1: its key did not come with the commit");
+		public static string Message50_finishaftersequence => throw new NotSupportedException("Messages.Message50_finishaftersequence: its key did not come with the commit");
+		public static string Message92_alvP0_ => throw new NotSupportedException("Messages.Message92_alvP0_: its key did not come with the commit");
 	}
 }

@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm
 
         #region Vues
 
-        internal Controls.LongTimeSpanEdit tsiPartialTime;
+        internal ElnoRa.LongTimeSpanEdit tsiPartialTime;
         protected internal DevComponents.DotNetBar.LabelX lb1;
         internal DevComponents.DotNetBar.LabelX lbTotalTime;
         protected internal DevComponents.DotNetBar.ButtonItem btnOk;
@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm
             this.btnOk = new DevComponents.DotNetBar.ButtonItem();
             this.btnCancel = new DevComponents.DotNetBar.ButtonItem();
             this.lb1 = new DevComponents.DotNetBar.LabelX();
-            this.tsiPartialTime = new Controls.LongTimeSpanEdit();
+            this.tsiPartialTime = new ElnoRa.LongTimeSpanEdit();
             this.labelX1 = new DevComponents.DotNetBar.LabelX();
             this.lbTotalTime = new DevComponents.DotNetBar.LabelX();
             this.lbQuantity = new DevComponents.DotNetBar.LabelX();
@@ -261,7 +261,7 @@ namespace Jalvavel.Forms.Plm
         {
             base.Trad();
 
-            Form.Text = Core.Base.Traduction.TradWord(Form.Text);
+            Form.Text = ValvoNia.Base.Traduction.TradWord(Form.Text);
         }
 
         #endregion

@@ -47,6 +47,12 @@ namespace DevComponents.DotNetBar.Schedule
 
         public event EventHandler<PostRenderWeekDayHeaderEventArgs> PostRenderWeekDayHeader;
 
+        /// <summary>Raised before an item is moved or resized in the view (the stand-in moves none itself).</summary>
+        public event EventHandler<AppointmentViewChangingEventArgs> AppointmentViewChanging;
+
+        /// <summary>Raised after an item was moved or resized in the view (the stand-in moves none itself).</summary>
+        public event EventHandler<AppointmentViewChangedEventArgs> AppointmentViewChanged;
+
         /// <summary>The entries the view shows; a new model drops the item views of the old one.</summary>
         public CalendarModel CalendarModel
         {

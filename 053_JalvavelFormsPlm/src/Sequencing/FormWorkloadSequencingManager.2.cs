@@ -9,7 +9,6 @@ using ElnoRa.Data.Alridex.Plan;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.Ws.Extensions;
 using Jalvavel.Forms.Data;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
@@ -34,12 +33,12 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                 var resNode = (ResourceNode)e.Node;
                 if (resNode.TypeEx == ResourceTypeEx.Workstation) {
                     var row = (
-                        from t in hbl where t.WS_ID == resNode.Key select t).FirstOrDefault();
-                    // The first row in hbl whose WS_ID matches the node key gives the workstation
+                        from t in _Ws_Table where t.RSC_ID.ToInt32(0) == resNode.ResourceId select t).FirstOrDefault();
+                    // The first row in _Ws_Table whose resource is the node's gives the workstation
                     // id.
                     hbk = row.WS_ID.ToInt32();
-                    hem();
-                    hcw();
+                    Filter();
+                    HandleGridEvents();
                 }
             }
         }
@@ -66,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                 }
 
                 // The refresh runs only after the whole subtree and its parent have been updated.
-                hek(false);
+                InitializeWorkloadPlanGridResource(false);
             }
         }
 
@@ -119,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
 
                 Form.btnRefresh.Enabled = !buttonItem.Enabled;
 
-                foreach (var resNode in hcq) {
+                foreach (var resNode in _ResourceNodes) {
                     foreach (Cell cell in resNode.Cells) {
                         if (cell.CheckBoxVisible) {
                             cell.Enabled = !buttonItem.Enabled;
@@ -130,9 +129,9 @@ namespace Jalvavel.Forms.Plm.Sequencing {
         }
 
         private void hdd(object sender, ListChangedEventArgs e) {
-            // Only a full reset of the list triggers heo; single-item changes are ignored.
+            // Only a full reset of the list triggers GridTab_ResetAndCalcFilterColumnButton; single-item changes are ignored.
             if (e.ListChangedType == ListChangedType.Reset) {
-                heo();
+                GridTab_ResetAndCalcFilterColumnButton();
             }
         }
 
@@ -157,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                     // were deselected drop out of the sums.
                     selection.WorkstationTimes.Clear();
                     foreach (DataGridViewRow i in grid.SelectedRows) {
-                        var row = hfg(i);
+                        var row = GetRow(i);
                         if (row != null) {
                             int wsId;
                             double time;
@@ -178,8 +177,8 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                             }
                             else {
                                 var workstation = new WorkstationTimes { WsId = wsId };
-                                var filteredTtems = hbl.Where(ws => ws.Int32_Id == wsId);
-                                // If no workstation in hbl has this id, the name stays null and
+                                var filteredTtems = _Ws_Table.Where(ws => ws.WS_ID.ToInt32() == wsId);
+                                // If no workstation in _Ws_Table has this id, the name stays null and
                                 // the entry is still added.
                                 workstation.WsName = filteredTtems.Select(ws => ws.WS_NAM.ToString()).FirstOrDefault();
                                 workstation.WsSumUnitTimes = time;
@@ -191,12 +190,12 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                 }
             }
 
-            // hep runs even when the grid or the selection is null.
-            hep();
+            // GridTab_CalcStatesText runs even when the grid or the selection is null.
+            GridTab_CalcStatesText();
         }
 
         private void hdi(object sender, TabStripTabChangedEventArgs e) {
-            hep();
+            GridTab_CalcStatesText();
         }
 
         private void hdj(object sender, EventArgs e) {

@@ -17,7 +17,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
     public partial class FormWorkloadSequencingManager: FormStandardManager<FormWorkloadSequencing>
     {
         /// <summary>
-        /// Before the sequence popup opens: deselects selected part rows whose hei value is zero or
+        /// Before the sequence popup opens: deselects selected part rows whose AvailableQuantity value is zero or
         /// less, and collects the distinct group numbers of the rows that remain. With no group the
         /// popup is cancelled. With exactly one group that has more than one resource, one sub-item
         /// per resource is rebuilt, each tagged with its resource id.
@@ -38,11 +38,11 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // SelectedRow. That is why i only advances on the kept branch. Advancing it after a
             // deselect would skip the row that moved into position i.
             while (i < Form.spdgvParts.SelectedRow.Count) {
-                var dr = hfg(Form.spdgvParts.SelectedRow[i]);
-                // The true case means hei(dr) > 0. Rows with nothing left to sequence are dropped
+                var dr = GetRow(Form.spdgvParts.SelectedRow[i]);
+                // The true case means AvailableQuantity(dr) > 0. Rows with nothing left to sequence are dropped
                 // from the selection, so the later click handlers, which walk SelectedRow again,
                 // never see them.
-                switch (!(hei(dr) <= 0)) {
+                switch (!(AvailableQuantity(dr) <= 0)) {
                     case false:
                         Form.spdgvParts.SelectedRow[i].Selected = false;
                         continue;
@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                     // handlers are used instead.
                     switch(GpNumbers.Count==1) {
                         case true:
-                            var res = hff(GpNumbers[0]);
+                            var res = GetInterestRessourceIds(GpNumbers[0]);
                             // A group with a single resource gets no sub-items. The button then
                             // acts directly through OnPartSequenceClick.
                             switch (res.Count>1) {
@@ -95,8 +95,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
                                         // lambda below. The query is deferred and is enumerated
                                         // again on line 85.
                                         var rscId = resourceId;
-                                        var reasons = hbg.Where(dr => (int)dr.RSC_ID == rscId);
-                                        // This is null when hbg holds no row for the id, and the
+                                        var reasons = _CpyResourceTable.Where(dr => (int)dr.RSC_ID == rscId);
+                                        // This is null when _CpyResourceTable holds no row for the id, and the
                                         // caption then ends at the separator.
                                         var rsc = reasons.Select(r=>r.RSC_NAM.ToString()).FirstOrDefault();
                                         buttonItemSpecificResource = new ButtonItem(string.Format(itemNameFormat, rscId),
@@ -142,8 +142,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
 
             foreach (DataGridViewRow gRR in Form.spdgvParts.SelectedRow) {
-                DataRow dr = hfg(gRR);
-                het(ProcessingType.Part, dr);
+                DataRow dr = GetRow(gRR);
+                AfterSaveOrDelete(ProcessingType.Part, dr);
             }
         }
         /// <summary>
@@ -155,21 +155,21 @@ namespace Jalvavel.Forms.Plm.Sequencing
             if (sender is ButtonItem buttonItem) {
                 int rscId = (int)buttonItem.Tag;
                 foreach (DataGridViewRow gRR in Form.spdgvParts.SelectedRow) {
-                    DataRow dr = hfg(gRR);
-                    het(ProcessingType.Part, dr, rscId);
+                    DataRow dr = GetRow(gRR);
+                    AfterSaveOrDelete(ProcessingType.Part, dr, rscId);
                 }
             }
         }
         /// <summary>
-        /// Calls het repeatedly until hei reports nothing left for the row. This only terminates if
-        /// each het call lowers hei(dr).
+        /// Calls AfterSaveOrDelete repeatedly until AvailableQuantity reports nothing left for the row. This only terminates if
+        /// each AfterSaveOrDelete call lowers AvailableQuantity(dr).
         /// </summary>
         private void OnPartSequenceAllClick(object sender, EventArgs e)
         {
             foreach (DataGridViewRow gRR in Form.spdgvParts.SelectedRow) {
-                DataRow dr = hfg(gRR);
-                while (hei(dr) > 0) {
-                    het(ProcessingType.Part, dr);
+                DataRow dr = GetRow(gRR);
+                while (AvailableQuantity(dr) > 0) {
+                    AfterSaveOrDelete(ProcessingType.Part, dr);
                 }
             }
         }
@@ -182,9 +182,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
             if (sender is ButtonItem buttonItem) {
                 int rscId = (int)buttonItem.Tag;
                 foreach (DataGridViewRow gRR in Form.spdgvParts.SelectedRow) {
-                    DataRow dr = hfg(gRR);
-                    while (hei(dr) > 0) {
-                        het(ProcessingType.Part, dr, rscId);
+                    DataRow dr = GetRow(gRR);
+                    while (AvailableQuantity(dr) > 0) {
+                        AfterSaveOrDelete(ProcessingType.Part, dr, rscId);
                     }
                 }
             }
@@ -208,8 +208,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // As with the parts popup, i only advances when a row is kept, because deselecting
             // shrinks SelectedRow.
             while (i < Form.spdgvBars.SelectedRow.Count) {
-                var dr = hfg(Form.spdgvBars.SelectedRow[i]);
-                switch (!(hei(dr) <= 0)) {
+                var dr = GetRow(Form.spdgvBars.SelectedRow[i]);
+                switch (!(AvailableQuantity(dr) <= 0)) {
                     case false:
                         Form.spdgvBars.SelectedRow[i].Selected = false;
                         continue;
@@ -243,12 +243,12 @@ namespace Jalvavel.Forms.Plm.Sequencing
                     }
                     switch(GpNumbers.Count==1) {
                         case true:
-                            var res = hff(GpNumbers[0]);
+                            var res = GetInterestRessourceIds(GpNumbers[0]);
                             switch (res.Count>1) {
                                 case true:
                                     foreach (var resourceId in res) {
                                         var rscId = resourceId;
-                                        var reasons = hbg.Where(dr => (int)dr.RSC_ID == rscId);
+                                        var reasons = _CpyResourceTable.Where(dr => (int)dr.RSC_ID == rscId);
                                         var rsc = reasons.Select(r => r.RSC_NAM.ToString()).FirstOrDefault();
                                         buttonItemSpecificResource = new ButtonItem(string.Format(itemNameFormat, rscId),
                                             Traduction.TradWord(sequenceText) + separator + rsc);
@@ -289,8 +289,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
 
             foreach (DataGridViewRow gRR in Form.spdgvBars.SelectedRow) {
-                DataRow dr = hfg(gRR);
-                het(ProcessingType.Bar, dr);
+                DataRow dr = GetRow(gRR);
+                AfterSaveOrDelete(ProcessingType.Bar, dr);
             }
         }
         /// <summary>
@@ -301,21 +301,21 @@ namespace Jalvavel.Forms.Plm.Sequencing
             if (sender is ButtonItem buttonItem) {
                 int rscId = (int)buttonItem.Tag;
                 foreach (DataGridViewRow gRR in Form.spdgvBars.SelectedRow) {
-                    DataRow dr = hfg(gRR);
-                    het(ProcessingType.Bar, dr, rscId);
+                    DataRow dr = GetRow(gRR);
+                    AfterSaveOrDelete(ProcessingType.Bar, dr, rscId);
                 }
             }
         }
         /// <summary>
-        /// Loops per bar until hei reaches zero. Each het call must consume some quantity, or this
+        /// Loops per bar until AvailableQuantity reaches zero. Each AfterSaveOrDelete call must consume some quantity, or this
         /// never returns.
         /// </summary>
         private void OnBarsSequenceAllClick(object sender, EventArgs e)
         {
             foreach (DataGridViewRow gRR in Form.spdgvBars.SelectedRow) {
-                DataRow dr = hfg(gRR);
-                while (hei(dr) > 0) {
-                    het(ProcessingType.Bar, dr);
+                DataRow dr = GetRow(gRR);
+                while (AvailableQuantity(dr) > 0) {
+                    AfterSaveOrDelete(ProcessingType.Bar, dr);
                 }
             }
         }
@@ -328,9 +328,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
             if (sender is ButtonItem buttonItem) {
                 int rscId = (int)buttonItem.Tag;
                 foreach (DataGridViewRow gRR in Form.spdgvBars.SelectedRow) {
-                    DataRow dr = hfg(gRR);
-                    while (hei(dr) > 0) {
-                        het(ProcessingType.Bar, dr, rscId);
+                    DataRow dr = GetRow(gRR);
+                    while (AvailableQuantity(dr) > 0) {
+                        AfterSaveOrDelete(ProcessingType.Bar, dr, rscId);
                     }
                 }
             }

@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // SelectedRow, so the next row moves into slot i.
             while (i < Form.spdgvBundles.SelectedRow.Count)
             {
-                var drBundle = GetDataRow(Form.spdgvBundles.SelectedRow[i]);
+                var drBundle = GetRow(Form.spdgvBundles.SelectedRow[i]);
                 if (AvailableQuantity(drBundle) <= 0)
                 {
                     Form.spdgvBundles.SelectedRow[i].Selected = false;
@@ -42,9 +42,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 }
                 // Several selected rows can share one bar, so bar ids are collected once each; the
                 // resource submenus depend on how many distinct bars are selected.
-                if (!selectedBundleRows.Contains(drBundle[nameof(Bar.bar_id)].ToInt32()))
+                if (!selectedBundleRows.Contains(drBundle["bar_id"].ToInt32()))
                 {
-                    selectedBundleRows.Add(drBundle[nameof(Bar.bar_id)].ToInt32());
+                    selectedBundleRows.Add(drBundle["bar_id"].ToInt32());
                 }
                 i++;
             }
@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                     {
                         foreach (var rscId in rscIds)
                         {
-                            var rscName = hbg.Where(r => r.RSC_ID == rscId).Select(r => r.RSC_NAM.ToString()).FirstOrDefault();
+                            var rscName = _CpyResourceTable.Where(r => r.RSC_ID.ToInt32() == rscId).Select(r => r.RSC_NAM.ToString()).FirstOrDefault();
                             var btnBundleSequenceRsc = new ButtonItem(
                                                     string.Format(Messages.Message15W2031_rssP0_, rscId),
                                                     Traduction.TradWord(Messages.Message15W2041_TakeIntoAccountResource)
@@ -116,8 +116,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
             foreach (DataGridViewRow gridRow in Form.spdgvBundles.SelectedRow)
             {
-                var drBundle = GetDataRow(gridRow);
-                BarSequence(ProcessingType.Bundle, drBundle, -1);
+                var drBundle = GetRow(gridRow);
+                AfterSaveOrDelete(ProcessingType.Bundle, drBundle, -1);
             }
         }
 
@@ -128,8 +128,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 var rscId = (int)btn.Tag;
                 foreach (DataGridViewRow gridRow in Form.spdgvBundles.SelectedRow)
                 {
-                    var drBundle = GetDataRow(gridRow);
-                    BarSequence(ProcessingType.Bundle, drBundle, rscId);
+                    var drBundle = GetRow(gridRow);
+                    AfterSaveOrDelete(ProcessingType.Bundle, drBundle, rscId);
                 }
             }
         }
@@ -138,12 +138,12 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
             foreach (DataGridViewRow gridRow in Form.spdgvBundles.SelectedRow)
             {
-                var drBundle = GetDataRow(gridRow);
+                var drBundle = GetRow(gridRow);
                 // Repeats sequencing until the row's available quantity reaches zero. This ends
-                // only if each BarSequence call raises QTY_SEQUENCED in the same DataRow.
+                // only if each AfterSaveOrDelete call raises QTY_SEQUENCED in the same DataRow.
                 while (AvailableQuantity(drBundle) > 0)
                 {
-                    BarSequence(ProcessingType.Bundle, drBundle, -1);
+                    AfterSaveOrDelete(ProcessingType.Bundle, drBundle, -1);
                 }
             }
         }
@@ -155,10 +155,10 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 var rscId = (int)btn.Tag;
                 foreach (DataGridViewRow gridRow in Form.spdgvBundles.SelectedRow)
                 {
-                    var drBundle = GetDataRow(gridRow);
+                    var drBundle = GetRow(gridRow);
                     while (AvailableQuantity(drBundle) > 0)
                     {
-                        BarSequence(ProcessingType.Bundle, drBundle, rscId);
+                        AfterSaveOrDelete(ProcessingType.Bundle, drBundle, rscId);
                     }
                 }
             }
@@ -179,8 +179,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 }
                 else
                 {
-                    var wkl_id = hcp.WKL_ID.ToInt32();
-                    if (hbr.Any(prom => IsWorkloadProcessingMonitorBarOrBundle(prom, wkl_id)))
+                    var wkl_id = _CurrentWorkloadRow.WKL_ID.ToInt32();
+                    if (_Processing_Monitor_Table.Any(prom => IsWorkloadProcessingMonitorBarOrBundle(prom, wkl_id)))
                     {
                         HasPartProcessing(null);
                         e.Cancel = true;
@@ -196,19 +196,19 @@ namespace Jalvavel.Forms.Plm.Sequencing
 
         private void Form_biWorkloadSequenceBundlePosition_Click(object sender, EventArgs e)
         {
-            if (hco != null && hcp != null)
+            if (_SelectedAppointmentView != null && _CurrentWorkloadRow != null)
             {
-                WorkloadSequenceBundlePositioning(hcp);
+                WorkloadSequenceBundlePositioning(_CurrentWorkloadRow);
             }
         }
 
         private void Form_biWorkloadSequenceNow_Click(object sender, EventArgs e)
         {
-            if (hco != null && hcp != null)
+            if (_SelectedAppointmentView != null && _CurrentWorkloadRow != null)
             {
                 // The workload is finished at the current time before changes are saved without
                 // reloading.
-                WorkloadFinish(hcp, DateTime.Now, true);
+                RescheduleWorkloads(_CurrentWorkloadRow, DateTime.Now, true);
                 SaveChangeWorkload(false);
             }
         }
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
             // Only workloads with status 2 are deleted. ToList copies them first, so deleting does
             // not change the sequence being enumerated.
-            hbq.Where(wkl => wkl.WKL_STA.ToInt32() == 2).ToList().ForEach(WorkloadDelete);
+            _Workload_Table.Where(wkl => wkl.WKL_STA.ToInt32() == 2).ToList().ForEach(DeleteWorkloadRow);
             SaveChangeWorkload(true);
         }
 
@@ -243,9 +243,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
             var now = DateTime.Now;
             // Resource ids are copied to a list before the loop, and only the earliest-starting
             // workload of each resource is finished.
-            foreach (var rscId in hbq.Select(wkl => wkl.RSC_ID.ToInt32()).Distinct().ToList())
+            foreach (var rscId in _Workload_Table.Select(wkl => wkl.RSC_ID.ToInt32()).Distinct().ToList())
             {
-                var firstWorkload = hbq.Where(wkl => wkl.RSC_ID.ToInt32() == rscId)
+                var firstWorkload = _Workload_Table.Where(wkl => wkl.RSC_ID.ToInt32() == rscId)
                     .OrderBy(wkl => wkl.WKL_DATE_START.ToDateTime(true))
                     .FirstOrDefault();
                 if (firstWorkload != null)
@@ -254,12 +254,12 @@ namespace Jalvavel.Forms.Plm.Sequencing
                     // resources are still handled.
                     try
                     {
-                        var nextDayStart = hbj.ResourceNextDayStart(rscId, now);
+                        var nextDayStart = _Data.ResourceNextDayStart(rscId, now);
                         // DateTime.MaxValue is treated as "no next working day" and leaves the
                         // workload unchanged.
                         if (nextDayStart < DateTime.MaxValue)
                         {
-                            WorkloadFinish(firstWorkload, nextDayStart, true);
+                            RescheduleWorkloads(firstWorkload, nextDayStart, true);
                         }
                     }
                     catch
@@ -273,14 +273,14 @@ namespace Jalvavel.Forms.Plm.Sequencing
         private void Form_biWorkloadSequenceAllNow_Click(object sender, EventArgs e)
         {
             var now = DateTime.Now;
-            foreach (var rscId in hbq.Select(wkl => wkl.RSC_ID.ToInt32()).Distinct().ToList())
+            foreach (var rscId in _Workload_Table.Select(wkl => wkl.RSC_ID.ToInt32()).Distinct().ToList())
             {
-                var firstWorkload = hbq.Where(wkl => wkl.RSC_ID.ToInt32() == rscId)
+                var firstWorkload = _Workload_Table.Where(wkl => wkl.RSC_ID.ToInt32() == rscId)
                     .OrderBy(wkl => wkl.WKL_DATE_START.ToDateTime(true))
                     .FirstOrDefault();
                 if (firstWorkload != null)
                 {
-                    WorkloadFinish(firstWorkload, now, true);
+                    RescheduleWorkloads(firstWorkload, now, true);
                 }
             }
             SaveChangeWorkload(false);

@@ -12,7 +12,6 @@ namespace Jalvavel.Forms.Plm.Sequencing
     using ValvoNia.Base.Extensions;
     using ValvoNia.Cn;
     using ValvoNia.UI;
-    using ValvoNia.UI.Extensions;
     using NormeLin.Base;
     using NormeLin.Plm.WorkResource;
     using NormeLin.Plm.WorkResource.Resource;
@@ -23,6 +22,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
     using System.ComponentModel;
     using System.Linq;
     using System.Windows.Forms;
+    using Traduction = ValvoNia.Base.Traduction;
 
     #endregion
 
@@ -49,13 +49,13 @@ namespace Jalvavel.Forms.Plm.Sequencing
             ResourceNode resourceGrandParentNode;
             // Rebuilt on every call: lists every node created, in row order, so later rows can
             // look up their parent node by resource id.
-            this.hcq = new List<ResourceNode>();
+            this._ResourceNodes = new List<ResourceNode>();
             int resourceColorIndex = 0;
-            foreach (Resource_Row resourceRow in this.hbg)
+            foreach (Resource_Row resourceRow in this._CpyResourceTable)
             {
                 // Only calendar rows in the Unchanged state whose RSC_RSC_ID matches this resource
                 // are taken; a null RSC_ID becomes 0 and matches calendars keyed to 0.
-                currentCalendars = this.hbh.Select(string.Format("RSC_RSC_ID = {0}", resourceRow.RSC_ID.ToInt32(0)), string.Empty, System.Data.DataViewRowState.Unchanged);
+                currentCalendars = this._SchedulesForCurrentCompany.Select(string.Format("RSC_RSC_ID = {0}", resourceRow.RSC_ID.ToInt32(0)), string.Empty, System.Data.DataViewRowState.Unchanged);
                 // A row without parent becomes a root node with its own colour; rows with a parent
                 // are attached only if that parent was already created.
                 if (resourceRow.RSC_PID == DBNull.Value)
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                     resourceNode = new ResourceNode(
                         resourceRow,
                         currentCalendars,
-                        this.hbi,
+                        this._AllResourceCategory,
                         null,
                         null);
                     {
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                         resourceNode.ColorIndex = resourceColorIndex++;
                         this.Form.sptvResources.Nodes.Add(resourceNode);
                     }
-                    this.hcq.Add(resourceNode);
+                    this._ResourceNodes.Add(resourceNode);
                 }
                 // Grand parent
                 else
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                     resourceGrandParentNode = null;
                     // The search covers only nodes built from earlier rows, so a child listed
                     // before its parent falls through to the else branch below.
-                    foreach (var currentResourceNode in this.hcq)
+                    foreach (var currentResourceNode in this._ResourceNodes)
                     {
                         if (currentResourceNode != null && currentResourceNode.ResourceId == resourceRow.RSC_PID.ToInt32(0))
                         {
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                         resourceNode = new ResourceNode(
                             resourceRow,
                             currentCalendars,
-                            this.hbi,
+                            this._AllResourceCategory,
                             null,
                             resourceGrandParentNode);
                         {
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                         }
                         // Added to the list so deeper descendants can find this node as their
                         // parent too.
-                        this.hcq.Add(resourceNode);
+                        this._ResourceNodes.Add(resourceNode);
                     }
                     // Normal resource
                     else
@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                         resourceNode = new ResourceNode(
                             resourceRow,
                             currentCalendars,
-                            this.hbi,
+                            this._AllResourceCategory,
                             null,
                             null);
                         {
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                             resourceNode.ColorIndex = resourceColorIndex++;
                             this.Form.sptvResources.Nodes.Add(resourceNode);
                         }
-                        this.hcq.Add(resourceNode);
+                        this._ResourceNodes.Add(resourceNode);
                     }
                 }
             }
@@ -151,22 +151,22 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
             // A new data object is built each time, so the nodes are read from the current state
             // of the tree, including check states.
-            this.hbj = new MixedResourcesData();
+            this._Data = new MixedResourcesData();
 
             // On enregistre et charge les ressources
-            this.hbj.BeginLoad();
+            this._Data.BeginLoad();
             // Must run between BeginLoad and EndLoad so the resources are registered as one batch.
-            this.hbj.AddResourceNodesToResourceData(this.Form.sptvResources.Nodes, this.hbl, this.hbm);
-            this.hbj.EndLoad();
+            this._Data.AddResourceNodesToResourceData(this.Form.sptvResources.Nodes, this._Ws_Table, this._Employee_Table);
+            this._Data.EndLoad();
 
             var param = new MixedResourceDataParam();
-            param.WorkloadTableProvider = this.hfj;
+            param.WorkloadTableProvider = this.GetWorkloadsAndMonitorsForProcessingSelected;
             param.ForceReload = forceReload;
             this.Form.ffpgWorkloads.CalendarViewSelector = this.Form.calendarViewSelector;
             // Setting null first makes the grid see a change even when the same instance would
             // otherwise be assigned, so it rebinds.
             this.Form.ffpgWorkloads.ResourcesData = null;
-            this.Form.ffpgWorkloads.ResourcesData = this.hbj;
+            this.Form.ffpgWorkloads.ResourcesData = this._Data;
             // Param is assigned last, after the resources data, and carries ForceReload so the
             // workload tables can be fetched again rather than reused.
             this.Form.ffpgWorkloads.Param = param;
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // selected resource.
             this.Form.sptvResources.SelectedNode = null;
             this.Filter();
-            this.hcw();
+            this.HandleGridEvents();
         }
 
         #endregion
@@ -215,9 +215,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
 
                 // With a resource picked, these columns are hidden after GridTab_ShowAll made them
                 // visible.
-                this.hbu.Visible = false;
-                this.hca.Visible = false;
-                this.hcg.Visible = false;
+                this._GridColumn1.Visible = false;
+                this._GridColumn7.Visible = false;
+                this._GridColumn13.Visible = false;
             }
 
             // On applique les filtres obtenus aux bind sources statiques
@@ -245,9 +245,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
             this.Form.tiParts.Visible = true;
             this.Form.tiBars.Visible = true;
             this.Form.tiBundles.Visible = true;
-            this.hbu.Visible = true;
-            this.hca.Visible = true;
-            this.hcg.Visible = true;
+            this._GridColumn1.Visible = true;
+            this._GridColumn7.Visible = true;
+            this._GridColumn13.Visible = true;
         }
 
         #endregion
@@ -384,35 +384,35 @@ namespace Jalvavel.Forms.Plm.Sequencing
 
             // This column and the two referenced the same way in Filter are the ones hidden when a
             // resource is selected.
-            this.hbu = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("Filtering/NotSelected", "Filtering/ClearFiltering", true);
-            this.hbu.DisplayIndex = 0;
-            this.hbu.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.Form.spdgvParts.Columns.Add(this.hbu);
+            this._GridColumn1 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("Filtering/NotSelected", "Filtering/ClearFiltering", true);
+            this._GridColumn1.DisplayIndex = 0;
+            this._GridColumn1.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Form.spdgvParts.Columns.Add(this._GridColumn1);
 
-            this.hbv = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkloadSearch/IterRowsResume/WorkloadLabel", "WorkLoadsProductionEditor1/Grid/WS/wso_ui_workload_label", true);
-            this.hbv.DisplayIndex = 1;
-            this.hbv.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.Form.spdgvParts.Columns.Add(this.hbv);
+            this._GridColumn2 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkloadSearch/IterRowsResume/WorkloadLabel", "WorkLoadsProductionEditor1/Grid/WS/wso_ui_workload_label", true);
+            this._GridColumn2.DisplayIndex = 1;
+            this._GridColumn2.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Form.spdgvParts.Columns.Add(this._GridColumn2);
 
-            this.hbw = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WS/wso_ui_part_label", "PlanningSequenceVariant1/Parts/SeqHeader/par_label", true);
-            this.hbw.DisplayIndex = 2;
-            this.hbw.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.Form.spdgvParts.Columns.Add(this.hbw);
+            this._GridColumn3 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WS/wso_ui_part_label", "PlanningSequenceVariant1/Parts/SeqHeader/par_label", true);
+            this._GridColumn3.DisplayIndex = 2;
+            this._GridColumn3.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Form.spdgvParts.Columns.Add(this._GridColumn3);
 
-            this.hbx = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WS/wso_ui_material_label", "PlanningSequenceVariant1/Parts/SeqHeader/par_material", true);
-            this.hbx.DisplayIndex = 3;
-            this.hbx.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.Form.spdgvParts.Columns.Add(this.hbx);
+            this._GridColumn4 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WS/wso_ui_material_label", "PlanningSequenceVariant1/Parts/SeqHeader/par_material", true);
+            this._GridColumn4.DisplayIndex = 3;
+            this._GridColumn4.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Form.spdgvParts.Columns.Add(this._GridColumn4);
 
-            this.hby = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WS/wso_ui_bundle", "PlanningSequenceVariant1/Parts/SeqHeader/par_is_bundle", true);
-            this.hby.DisplayIndex = 4;
-            this.hby.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.Form.spdgvParts.Columns.Add(this.hby);
+            this._GridColumn5 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WS/wso_ui_bundle", "PlanningSequenceVariant1/Parts/SeqHeader/par_is_bundle", true);
+            this._GridColumn5.DisplayIndex = 4;
+            this._GridColumn5.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Form.spdgvParts.Columns.Add(this._GridColumn5);
 
-            this.hbz = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WorkScenario/wso_qty", "Global/Count", true);
-            this.hbz.DisplayIndex = 5;
-            this.hbz.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.Form.spdgvParts.Columns.Add(this.hbz);
+            this._GridColumn6 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("WorkLoadsProductionEditor1/Grid/WorkScenario/wso_qty", "Global/Count", true);
+            this._GridColumn6.DisplayIndex = 5;
+            this._GridColumn6.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Form.spdgvParts.Columns.Add(this._GridColumn6);
 
             // Shows the value as total hours with seconds; it is read only, like the rest of the
             // grid.

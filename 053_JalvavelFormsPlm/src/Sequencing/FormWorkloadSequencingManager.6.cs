@@ -4,21 +4,12 @@ using DevComponents.DotNetBar.Controls;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
-using ValvoNia.Base.Entities;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Models;
 using NormeLin;
-using NormeLin.Base.Models.Requests;
-using NormeLin.Base.Models.Responses;
 using NormeLin.Plm;
 using NormeLin.Plm.Sequencing.Workload;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Bom;
-using Jalvavel.Forms.Plm.Bom.BomMounting;
-using Jalvavel.Forms.Plm.Gantt;
-using Jalvavel.Forms.Plm.Parametres;
-using Jalvavel.Forms.Plm.Pcs;
 using Jalvavel.Forms.Plm.Plan;
 using ZalneBex;
 using System;
@@ -49,30 +40,30 @@ namespace Jalvavel.Forms.Plm.Sequencing
 			// Clearing first lets this method run again without adding the columns twice.
 			base.Form.spdgvBars.ClearColumns();
 			col = null;
-			this.hca = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("Bar_Bar_Name", "Traduction_Designation_Désignation", true);
-			hca.DisplayIndex = 0;
-			hca.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBars.Columns.Add(hca);
-			this.hcb = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("Bar_Sequence", "Traduction_Séquence", true);
-			hcb.DisplayIndex = 1;
-			hcb.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBars.Columns.Add(hcb);
-			this.hcc = SP_DataGridViewColumn.AddIntegerInputColumn("Bar_Bundles_Total", "Traduction_Faisceaux total", false);
-			hcc.DisplayIndex = 2;
-			hcc.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBars.Columns.Add(hcc);
-			this.hcd = SP_DataGridViewColumn.AddIntegerInputColumn("Bar_Bundles_Done", "Traduction_Faisceaux finis", false);
-			hcd.DisplayIndex = 3;
-			hcd.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBars.Columns.Add(hcd);
-			this.hce = SP_DataGridViewColumn.AddSPTextBoxColumn("Bar_Bundles_ToDo", "Traduction_Faisceaux à faire", true);
-			hce.DisplayIndex = 4;
-			hce.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBars.Columns.Add(hce);
-			this.hcf = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("BAR_LNG_TEXT", "Traduction_Longueur", true);
-			hcf.DisplayIndex = 5;
-			hcf.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBars.Columns.Add(hcf);
+			this._GridColumn7 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("Bar_Bar_Name", "Traduction_Designation_Désignation", true);
+			_GridColumn7.DisplayIndex = 0;
+			_GridColumn7.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBars.Columns.Add(_GridColumn7);
+			this._GridColumn8 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("Bar_Sequence", "Traduction_Séquence", true);
+			_GridColumn8.DisplayIndex = 1;
+			_GridColumn8.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBars.Columns.Add(_GridColumn8);
+			this._GridColumn9 = SP_DataGridViewColumn.AddIntegerInputColumn("Bar_Bundles_Total", "Traduction_Faisceaux total", false);
+			_GridColumn9.DisplayIndex = 2;
+			_GridColumn9.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBars.Columns.Add(_GridColumn9);
+			this._GridColumn10 = SP_DataGridViewColumn.AddIntegerInputColumn("Bar_Bundles_Done", "Traduction_Faisceaux finis", false);
+			_GridColumn10.DisplayIndex = 3;
+			_GridColumn10.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBars.Columns.Add(_GridColumn10);
+			this._GridColumn11 = SP_DataGridViewColumn.AddSPTextBoxColumn("Bar_Bundles_ToDo", "Traduction_Faisceaux à faire", true);
+			_GridColumn11.DisplayIndex = 4;
+			_GridColumn11.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBars.Columns.Add(_GridColumn11);
+			this._GridColumn12 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("BAR_LNG_TEXT", "Traduction_Longueur", true);
+			_GridColumn12.DisplayIndex = 5;
+			_GridColumn12.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBars.Columns.Add(_GridColumn12);
 			// Working time uses the time-span column with seconds shown. It is read-only because
 			// totals come from the data.
 			LongTimeSpanEditColumn colBar_working = new LongTimeSpanEditColumn();
@@ -122,22 +113,22 @@ namespace Jalvavel.Forms.Plm.Sequencing
 			base.Form.spdgvBundles.MultiSelect = true;
 			base.Form.spdgvBundles.ClearColumns();
 			col = null;
-			this.hcg = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("BUN_BUNDLE_NAME", "Traduction_Designation_Désignation", true);
-			hcg.DisplayIndex = 0;
-			hcg.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBundles.Columns.Add(hcg);
-			hch = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("sync_key", "Traduction_barre", true);
-			hch.DisplayIndex = 1;
-			hch.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBundles.Columns.Add(hch);
-			hci = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("bun_is_visible", "Traduction_Visibilité lundisoir", false);
-			hci.DisplayIndex = 2;
-			hci.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBundles.Columns.Add(hci);
-			hcj = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("Bundle_Done", "Traduction_Fini", false);
-			hcj.DisplayIndex = 3;
-			hcj.SortMode = DataGridViewColumnSortMode.Automatic;
-			base.Form.spdgvBundles.Columns.Add(hcj);
+			this._GridColumn13 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("BUN_BUNDLE_NAME", "Traduction_Designation_Désignation", true);
+			_GridColumn13.DisplayIndex = 0;
+			_GridColumn13.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBundles.Columns.Add(_GridColumn13);
+			_GridColumn14 = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("sync_key", "Traduction_barre", true);
+			_GridColumn14.DisplayIndex = 1;
+			_GridColumn14.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBundles.Columns.Add(_GridColumn14);
+			_GridColumn15 = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("bun_is_visible", "Traduction_Visibilité lundisoir", false);
+			_GridColumn15.DisplayIndex = 2;
+			_GridColumn15.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBundles.Columns.Add(_GridColumn15);
+			_GridColumn16 = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("Bundle_Done", "Traduction_Fini", false);
+			_GridColumn16.DisplayIndex = 3;
+			_GridColumn16.SortMode = DataGridViewColumnSortMode.Automatic;
+			base.Form.spdgvBundles.Columns.Add(_GridColumn16);
 			// Same time-span column as the bar grid, bound to the bundle working time.
 			LongTimeSpanEditColumn colBundle_working = new LongTimeSpanEditColumn();
 			colBundle_working.CellValueType = ElnoRa.ValueType.TimeToUsine;
@@ -224,7 +215,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
 			// row is picked ahead of every dated one. Among dated rows the earliest end date wins.
 			var query_ = workloadRowList
 				.ToList()
-				.Select(_ => new { rId = _.Key, endDate = _.Value != null ? (DateTime?)_.Value.EndDate : null })
+				.Select(_ => new { rId = _.Key, endDate = _.Value != null ? (DateTime?)_.Value.WKL_DATE_END : null })
 				.Where(_ => _ != null)
 				.OrderBy(_ => _.endDate);
 
@@ -275,7 +266,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
 			// The PCS ID is read before removal so the counter lookup does not depend on the
 			// removed row.
 			pcsId = workload_Row.PCS_ID.ToInt32(0);
-			this.hbq.Remove(workload_Row);
+			this._Workload_Table.Remove(workload_Row);
 			// Field<int> throws on a DBNull PCS_ID, so every row in these tables needs a PCS ID.
 			DataRow datarow_part = hbp.AsEnumerable().Where(o => o.Field<int>("PCS_ID") == pcsId).FirstOrDefault();
 			if (datarow_part != null)

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 // The job being moved is left out, so it cannot become its own predecessor. A
                 // workload ID of zero or less counts as unsaved and excludes nothing. Only active
                 // (status 1) and unvalidated jobs on the same resource are considered.
-                System.Collections.Generic.IEnumerable<NormeLin.Plm.Sequencing.Workload.Workload_Row> before = (from wkl in this.hbq
+                System.Collections.Generic.IEnumerable<NormeLin.Plm.Sequencing.Workload.Workload_Row> before = (from wkl in this._Workload_Table
                                                                                                               where wkl.RSC_ID.ToInt32(0) == rscId && wkl.WKL_STA.ToInt32(0) == 1 && wkl.WKL_Validated.ToInt32(0) == 0 && (workloadId <= 0 || wkl.WKL_ID.ToInt32(0) != workloadId)
                                                                                                               orderby wkl.WKL_DATE_START.ToDateTime(true)
                                                                                                               select wkl).TakeWhile(row => row.WKL_DATE_START.ToDateTime(true) <= from);
@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             }
             // These are the jobs starting at or after the new time. They are placed in start
             // order, one after another, behind the moved job.
-            System.Collections.Generic.List<NormeLin.Plm.Sequencing.Workload.Workload_Row> list = (from wkl in this.hbq
+            System.Collections.Generic.List<NormeLin.Plm.Sequencing.Workload.Workload_Row> list = (from wkl in this._Workload_Table
                                                                                                  where wkl.RSC_ID.ToInt32(0) == rscId && wkl.WKL_STA.ToInt32(0) == 1 && wkl.WKL_Validated.ToInt32(0) == 0 && (workloadId <= 0 || wkl.WKL_ID.ToInt32(0) != workloadId)
                                                                                                  orderby wkl.WKL_DATE_START.ToDateTime(true)
                                                                                                  select wkl into wkl
@@ -48,13 +48,13 @@ namespace Jalvavel.Forms.Plm.Sequencing
             else
             {
                 System.DateTime previousEnd = previousWorkload.WKL_DATE_END.ToDateTime(true);
-                // hbt holds the resource's changeover gap in minutes. For example, a previous end
+                // _Resource2Load holds the resource's changeover gap in minutes. For example, a previous end
                 // of 10:00 with a 15 minute gap gives a start of 10:15.
-                start = previousEnd.AddMinutes(this.hbt[rscId]);
+                start = previousEnd.AddMinutes(this._Resource2Load[rscId]);
             }
             // The moved job is always placed, even when the following jobs are not shifted.
             System.DateTime end = this.PlaceWorkload(workload, start);
-            start = end.AddMinutes(this.hbt[rscId]);
+            start = end.AddMinutes(this._Resource2Load[rscId]);
             if (!shiftFollowing)
             {
                 return;
@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 foreach (NormeLin.Plm.Sequencing.Workload.Workload_Row current in list)
                 {
                     end = this.PlaceWorkload(current, start);
-                    start = end.AddMinutes(this.hbt[rscId]);
+                    start = end.AddMinutes(this._Resource2Load[rscId]);
                 }
             }
         }
@@ -78,27 +78,27 @@ namespace Jalvavel.Forms.Plm.Sequencing
         private void AddWorkloadAfter(NormeLin.Plm.Sequencing.Workload.Workload_Row previous, ProcessingType processingType, int pcs_ID)
         {
             int rscId = previous.RSC_ID.ToInt32(0);
-            NormeLin.Plm.Sequencing.Workload.Workload_Row workload_Row = new NormeLin.Plm.Sequencing.Workload.Workload_Row((System.Data.DataTable)this.hbq.GetTable());
+            NormeLin.Plm.Sequencing.Workload.Workload_Row workload_Row = new NormeLin.Plm.Sequencing.Workload.Workload_Row((System.Data.DataTable)this._Workload_Table.GetTable());
             workload_Row.PCS_ID = pcs_ID;
             workload_Row.RSC_ID = rscId;
             System.DateTime previousEnd = previous.WKL_DATE_END.ToDateTime(true);
-            workload_Row.WKL_DATE_START = previousEnd.AddMinutes(this.hbt[rscId]);
+            workload_Row.WKL_DATE_START = previousEnd.AddMinutes(this._Resource2Load[rscId]);
             // The row is added only when processing data is found for the ID and type. Otherwise
             // nothing is stored.
             if (this.FillWorkload(workload_Row, processingType, pcs_ID, rscId))
             {
-                this.hbq.NewRow(workload_Row);
+                this._Workload_Table.NewRow(workload_Row);
             }
         }
         private void AddWorkload(ProcessingType processingType, int pcs_ID, int rsc_ID, System.DateTime start)
         {
-            NormeLin.Plm.Sequencing.Workload.Workload_Row workload_Row = new NormeLin.Plm.Sequencing.Workload.Workload_Row((System.Data.DataTable)this.hbq.GetTable());
+            NormeLin.Plm.Sequencing.Workload.Workload_Row workload_Row = new NormeLin.Plm.Sequencing.Workload.Workload_Row((System.Data.DataTable)this._Workload_Table.GetTable());
             workload_Row.PCS_ID = pcs_ID;
             workload_Row.RSC_ID = rsc_ID;
             workload_Row.WKL_DATE_START = start;
             if (this.FillWorkload(workload_Row, processingType, pcs_ID, rsc_ID))
             {
-                this.hbq.NewRow(workload_Row);
+                this._Workload_Table.NewRow(workload_Row);
             }
         }
         /// <summary>
@@ -192,7 +192,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // Matches on the calendar date of the start only, so a job that started the day before
             // and runs into this day is not counted. The modifiedWorkload argument is
             // dereferenced, so it must not be null.
-            System.Linq.IOrderedEnumerable<NormeLin.Plm.Sequencing.Workload.Workload_Row> orderedEnumerable = (from wkl in this.hbq
+            System.Linq.IOrderedEnumerable<NormeLin.Plm.Sequencing.Workload.Workload_Row> orderedEnumerable = (from wkl in this._Workload_Table
                                                                                                             where wkl.RSC_ID.ToInt32(0) == rsc_ID && wkl.WKL_DATE_START.ToDateTime(true).Date == pastDate.Date && wkl.WKL_STA.ToInt32(0) == 1 && wkl.WKL_Validated.ToInt32(0) == 0 && wkl.WKL_ID.ToInt32(0) != modifiedWorkload.WKL_ID.ToInt32(0)
                                                                                                             orderby wkl.WKL_DATE_START.ToDateTime(true)
                                                                                                             select wkl);
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
         private double AddNonWorkingTime(double timeInSeconds, int rsc_ID, System.DateTime from)
         {
             double result = timeInSeconds;
-            DevComponents.Schedule.Model.WorkTime workTime = this.hbj.ResourceDayEndWT(rsc_ID, from);
+            DevComponents.Schedule.Model.WorkTime workTime = this._Data.ResourceDayEndWT(rsc_ID, from);
             System.DateTime dayDate = from.Date;
             dayDate = dayDate.AddHours((double)workTime.Hour);
             System.DateTime dayEnd = dayDate.AddMinutes((double)workTime.Minute);
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // seconds and an end of 08:00 the next day.
             if (from.AddSeconds(result) > dayEnd)
             {
-                System.DateTime nextDayStart = this.hbj.ResourceNextDayStart(rsc_ID, from);
+                System.DateTime nextDayStart = this._Data.ResourceNextDayStart(rsc_ID, from);
                 // MaxValue means no next working day was found, so only the working duration is
                 // returned.
                 if (nextDayStart < System.DateTime.MaxValue)

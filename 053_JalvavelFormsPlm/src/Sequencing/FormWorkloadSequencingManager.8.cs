@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Action = System.Action;
 using DevComponents.DotNetBar.Schedule;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -46,20 +47,20 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
             if (appView == null)
             {
-                appointmentView = null;
-                workload = null;
+                _SelectedAppointmentView = null;
+                _CurrentWorkloadRow = null;
                 return false;
             }
             var wkl = appView.Appointment.Tag as Workload_Row;
             if (wkl == null)
             {
                 appView.IsSelected = false;
-                appointmentView = null;
-                workload = null;
+                _SelectedAppointmentView = null;
+                _CurrentWorkloadRow = null;
                 return false;
             }
-            appointmentView = appView;
-            workload = wkl;
+            _SelectedAppointmentView = appView;
+            _CurrentWorkloadRow = wkl;
             return true;
         }
 
@@ -73,14 +74,14 @@ namespace Jalvavel.Forms.Plm.Sequencing
             var rscId = -1;
             var rscIds = new List<int>();
             // WS_ID is assumed unique, so only the first match is used.
-            var wsRow = _workstations.Where(w => w.WS_ID.ToInt32() == wsId).FirstOrDefault();
+            var wsRow = _Ws_Table.Where(w => w.WS_ID.ToInt32() == wsId).FirstOrDefault();
             if (wsRow != null)
             {
                 rscId = wsRow.RSC_ID.ToInt32();
                 // A missing parent value is read as 0, so the top-level resources never match a
                 // real resource id.
                 var linkedResources =
-                    _resources.Where(a => a.RSC_PAR.ToInt32(0) == rscId)
+                    _CpyResourceTable.Where(a => a.RSC_PID.ToInt32(0) == rscId)
                         .Select(a => a.RSC_ID.ToInt32()).ToList();
                 if (linkedResources != null && linkedResources.Count > 0)
                     rscIds.AddRange(linkedResources);
@@ -164,23 +165,23 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 }
                 // The old rows are detached from the database context before the new set is
                 // attached, so the save only covers rows currently shown.
-                SpDatabase.Remove(_workloads);
+                SpDatabase.Remove(_Workload_Table);
                 _rscids.Clear();
                 _rscids.AddRange(rscIds);
                 _firstDateTime = from;
                 _lastDateTime = to;
-                _workloads = Workload_Factory.GetForRscIdListBetweenDates(rscIds, from, to);
-                SpDatabase.Add(_workloads);
+                _Workload_Table = Workload_Factory.GetForRscIdListBetweenDates(rscIds, from, to);
+                SpDatabase.Add(_Workload_Table);
             }
             // Distinct ids, so a production with several jobs counts once in the comparison with
             // the cached list.
-            var productionIds = _workloads.Select(w => w.PCS_ID.ToInt32()).Distinct().ToList();
+            var productionIds = _Workload_Table.Select(w => w.PCS_ID.ToInt32()).Distinct().ToList();
             // Monitors and format links are fetched again only when the distinct production ids
             // change, even when the workloads themselves were reloaded.
             if (productionIds.Intersect(_pcsids).Count() != productionIds.Count ||
                 productionIds.Count != _pcsids.Count)
             {
-                _monitors = Processing_Monitor_Factory.GetByPcsIds(productionIds);
+                _Processing_Monitor_Table = Processing_Monitor_Factory.GetByPcsIds(productionIds);
                 _pcsids.Clear();
                 _pcsids.AddRange(productionIds);
                 // ToDictionary throws if the query returns two rows with the same production id.
@@ -188,8 +189,8 @@ namespace Jalvavel.Forms.Plm.Sequencing
             }
             return new WorkloadAndMonitors
             {
-                Worloads = _workloads,
-                ProcessingMonitors = _monitors,
+                Worloads = _Workload_Table,
+                ProcessingMonitors = _Processing_Monitor_Table,
                 ProcessingMefChkProd = _processingMefChkProd
             };
         }

@@ -6,40 +6,29 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Schedule;
 using DevComponents.Editors.DateTimeAdv;
-using Jalvavel.Base;
 using ElnoRa;
 using ElnoRa.Data.Alridex.Plan;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI.Cad;
-using ValvoNia.UI.Cad.Data.Selectable;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Employee;
 using NormeLin.Plm;
-using NormeLin.Plm.Feedback.Processing_Feedback;
 using NormeLin.Plm.Feedback.Processing_Monitor;
-using NormeLin.Plm.Manufacturing.Part;
-using NormeLin.Plm.Manufacturing.WorkingIndex;
 using NormeLin.Plm.Plan;
-using NormeLin.Plm.Scheduler;
 using NormeLin.Plm.Sequencing.Workload;
-using NormeLin.Plm.WorkResource.Equipment;
 using NormeLin.Plm.WorkResource.Resource;
 using NormeLin.Plm.WorkResource.ResourceCategory;
 using NormeLin.Plm.WorkResource.Schedule;
 using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.EquipmentManager;
 using Jalvavel.Forms.Plm.Feedback;
-using Jalvavel.Forms.Plm.ManufacturingWorkingIndexManager;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.WorkResource;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Manufacturing.Part.Ordering;
-using Jalvavel.Processes.Plm.Scheduler;
 
 namespace Jalvavel.Forms.Plm.Sequencing
 {
@@ -137,19 +126,19 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // fallback of 0. A resource whose id cannot be converted is keyed as 0, and
             // ToDictionary throws on a duplicate key, so two such resources, or two sharing an id,
             // would stop the form from opening.
-            this._Resource2Load = this._CpyResourceTable.ToDictionary(r => r.RSC_ID.ToInt32(0), this.GetResourceLoad);
+            this._Resource2Load = this._CpyResourceTable.ToDictionary(r => r.RSC_ID.ToInt32(0), this.GetTimeGapForRscResults);
 
             // Fetches the workload table with id -1 and registers it with SpDatabase, so the form
             // starts from this table instead of a loaded workload.
             this._Workload_Table = Workload_Factory.GetById(-1);
             SpDatabase.Add(this._Workload_Table);
 
-            // FillInWork, FillInResource and FillInWorkload run before FillInWorkloadAndKpi, which
+            // LoadSequenceableProcessings, InitializeResources and FillInWorkload run before InitializeWorkloadPlanGridResource, which
             // is called with false here as it is after a cancel.
-            this.FillInWork();
-            this.FillInResource();
+            this.LoadSequenceableProcessings();
+            this.InitializeResources();
             this.FillInWorkload();
-            this.FillInWorkloadAndKpi(false);
+            this.InitializeWorkloadPlanGridResource(false);
         }
 
         /// <summary>
@@ -159,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
         protected override void AfterSave()
         {
             base.AfterSave();
-            this.FillInWork();
+            this.LoadSequenceableProcessings();
         }
 
         #endregion WindowState
@@ -172,10 +161,10 @@ namespace Jalvavel.Forms.Plm.Sequencing
         /// </summary>
         protected override void Cancel()
         {
-            this.UnhandleGridEvents();
+            this.hcx();
             base.Cancel();
-            this.FillInWork();
-            this.FillInWorkloadAndKpi(false);
+            this.LoadSequenceableProcessings();
+            this.InitializeWorkloadPlanGridResource(false);
             this.HandleGridEvents();
         }
 
@@ -188,49 +177,49 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
             base.HandleEvents();
 
-            this.Form.biBarsSequence.Click += new EventHandler(this.biBarsSequence_Click);
-            this.Form.biBarsSequenceAll.Click += new EventHandler(this.biBarsSequenceAll_Click);
-            this.Form.biPartSequenceAll.Click += new EventHandler(this.biPartSequenceAll_Click);
-            this.Form.biPartSequence.Click += new EventHandler(this.biPartSequence_Click);
-            this.Form.biBundleSequenceAll.Click += new EventHandler(this.biBundleSequenceAll_Click);
-            this.Form.biBundleSequence.Click += new EventHandler(this.biBundleSequence_Click);
+            this.Form.biBarsSequence.Click += new EventHandler(this.OnBarsSequenceClick);
+            this.Form.biBarsSequenceAll.Click += new EventHandler(this.OnBarsSequenceAllClick);
+            this.Form.biPartSequenceAll.Click += new EventHandler(this.OnPartSequenceAllClick);
+            this.Form.biPartSequence.Click += new EventHandler(this.OnPartSequenceClick);
+            this.Form.biBundleSequenceAll.Click += new EventHandler(this.Form_biBundleSequenceAll_Click);
+            this.Form.biBundleSequence.Click += new EventHandler(this.Form_biBundleSequence_Click);
             this.Form.biControl.Click += new EventHandler(this.biControl_Click);
-            this.Form.biReschedAllNextDay.Click += new EventHandler(this.btnReschedNextDayAll_Click);
-            this.Form.biReschedAllASAP.Click += new EventHandler(this.btnReschedAllASAP_Click);
-            this.Form.biCtxPart.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.biCtxPart_PopupOpen);
-            this.Form.biCtxBars.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.biCtxBars_PopupOpen);
-            this.Form.biCtxBundle.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.biCtxBundle_PopupOpen);
-            this.Form.biCtxWorkload.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.biCtxWorkload_PopupOpen);
-            this.Form.biASAP.Click += new EventHandler(this.biASAP_Click);
-            this.Form.biRemoveWorkload.Click += new EventHandler(this.biRemoveWorkload_Click);
+            this.Form.biReschedAllNextDay.Click += new EventHandler(this.Form_biWorkloadSequenceNextDay_Click);
+            this.Form.biReschedAllASAP.Click += new EventHandler(this.Form_biWorkloadSequenceAllNow_Click);
+            this.Form.biCtxPart.PopupOpen += new DotNetBarPopupEventHandler(this.OnPartSequencePopupOpen);
+            this.Form.biCtxBars.PopupOpen += new DotNetBarPopupEventHandler(this.OnBarsSequencePopupOpen);
+            this.Form.biCtxBundle.PopupOpen += new DotNetBarPopupEventHandler(this.Form_biBundleSequenceOpen);
+            this.Form.biCtxWorkload.PopupOpen += new DotNetBarPopupEventHandler(this.biCtxWorkload_PopupOpen);
+            this.Form.biASAP.Click += new EventHandler(this.Form_biWorkloadSequenceNow_Click);
+            this.Form.biRemoveWorkload.Click += new EventHandler(this.Form_biWorkloadDelete_Click);
             this.Form.btnClearWsFilter.Click += new EventHandler(this.btnClearWsFilter_Click);
-            this.Form.btnRefresh.Click += new EventHandler(this.btnRefresh_Click);
+            this.Form.btnRefresh.Click += new EventHandler(this.Form_biWorkloadReload_Click);
             // All three binding sources share one ListChanged handler.
-            this.Form.bsBundles.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.W_ListChanged);
-            this.Form.bsParts.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.W_ListChanged);
-            this.Form.bsBars.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.W_ListChanged);
-            this.Form.sptvResources.AfterNodeSelect += new AdvTreeNodeEventHandler(this.WorkloadSequencing_sptvResources_AfterNodeSelect);
-            this.Form.sptvResources.AfterCheck += new AdvTreeCellEventHandler(this.sptvResources_AfterCheck);
+            this.Form.bsBundles.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.hdd);
+            this.Form.bsParts.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.hdd);
+            this.Form.bsBars.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.hdd);
+            this.Form.sptvResources.AfterNodeSelect += new AdvTreeNodeEventHandler(this.hcy);
+            this.Form.sptvResources.AfterCheck += new AdvTreeCellEventHandler(this.hcz);
             // The cancel-button tracking is attached only when _SkipCancelTracking is false, and
             // UnhandleEvents checks the same flag, so the flag must not change between the two
             // calls or the handler is left attached or removed without having been added.
             if (!this._SkipCancelTracking)
             {
-                this.Form.tsBtnCancel.EnabledChanged += new EventHandler(this.TsBtnCancel_EnabledChanged);
+                this.Form.tsBtnCancel.EnabledChanged += new EventHandler(this.hdc);
             }
         }
 
         /// <summary>
         /// Attaches grid selection, tab and sort handlers. It is called from FormVisible and again
-        /// at the end of Cancel, and it pairs with UnhandleGridEvents.
+        /// at the end of Cancel, and it pairs with hcx.
         /// </summary>
         private void HandleGridEvents()
         {
-            this.Form.spdgvParts.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.W_DataGridView_Parts_SelectionChanged);
-            this.Form.spdgvBars.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.W_DataGridView_Bars_SelectionChanged);
-            this.Form.spdgvBundles.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.W_DataGridView_Bundles_SelectionChanged);
+            this.Form.spdgvParts.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.hde);
+            this.Form.spdgvBars.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.hdf);
+            this.Form.spdgvBundles.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.hdg);
 
-            this.Form.tsGrids.SelectedTabChanged += new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.tsGrids_SelectedTabChanged);
+            this.Form.tsGrids.SelectedTabChanged += new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.hdi);
 
             // Selections are cleared after the SelectionChanged handlers are attached, so any
             // SelectionChanged raised by the clearing reaches those handlers.
@@ -239,9 +228,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
             this.Form.spdgvBundles.ClearSelection();
 
             // All three grids, parts and bundles included, share the bars Sorted handler.
-            this.Form.spdgvParts.Sorted += new EventHandler(this.W_DataGridView_Bars_Sorted);
-            this.Form.spdgvBars.Sorted += new EventHandler(this.W_DataGridView_Bars_Sorted);
-            this.Form.spdgvBundles.Sorted += new EventHandler(this.W_DataGridView_Bars_Sorted);
+            this.Form.spdgvParts.Sorted += new EventHandler(this.hdj);
+            this.Form.spdgvBars.Sorted += new EventHandler(this.hdj);
+            this.Form.spdgvBundles.Sorted += new EventHandler(this.hdj);
         }
 
         /// <summary>
@@ -252,34 +241,34 @@ namespace Jalvavel.Forms.Plm.Sequencing
         {
             base.UnhandleEvents();
 
-            this.Form.biBarsSequence.Click -= new EventHandler(this.biBarsSequence_Click);
-            this.Form.biBarsSequenceAll.Click -= new EventHandler(this.biBarsSequenceAll_Click);
-            this.Form.biPartSequenceAll.Click -= new EventHandler(this.biPartSequenceAll_Click);
-            this.Form.biPartSequence.Click -= new EventHandler(this.biPartSequence_Click);
-            this.Form.biBundleSequenceAll.Click -= new EventHandler(this.biBundleSequenceAll_Click);
-            this.Form.biBundleSequence.Click -= new EventHandler(this.biBundleSequence_Click);
+            this.Form.biBarsSequence.Click -= new EventHandler(this.OnBarsSequenceClick);
+            this.Form.biBarsSequenceAll.Click -= new EventHandler(this.OnBarsSequenceAllClick);
+            this.Form.biPartSequenceAll.Click -= new EventHandler(this.OnPartSequenceAllClick);
+            this.Form.biPartSequence.Click -= new EventHandler(this.OnPartSequenceClick);
+            this.Form.biBundleSequenceAll.Click -= new EventHandler(this.Form_biBundleSequenceAll_Click);
+            this.Form.biBundleSequence.Click -= new EventHandler(this.Form_biBundleSequence_Click);
             this.Form.biControl.Click -= new EventHandler(this.biControl_Click);
-            this.Form.biReschedAllNextDay.Click -= new EventHandler(this.btnReschedNextDayAll_Click);
-            this.Form.biReschedAllASAP.Click -= new EventHandler(this.btnReschedAllASAP_Click);
-            this.Form.biCtxPart.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(this.biCtxPart_PopupOpen);
-            this.Form.biCtxBars.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(this.biCtxBars_PopupOpen);
-            this.Form.biCtxBundle.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(this.biCtxBundle_PopupOpen);
-            this.Form.biCtxWorkload.PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(this.biCtxWorkload_PopupOpen);
-            this.Form.biASAP.Click -= new EventHandler(this.biASAP_Click);
-            this.Form.biRemoveWorkload.Click -= new EventHandler(this.biRemoveWorkload_Click);
+            this.Form.biReschedAllNextDay.Click -= new EventHandler(this.Form_biWorkloadSequenceNextDay_Click);
+            this.Form.biReschedAllASAP.Click -= new EventHandler(this.Form_biWorkloadSequenceAllNow_Click);
+            this.Form.biCtxPart.PopupOpen -= new DotNetBarPopupEventHandler(this.OnPartSequencePopupOpen);
+            this.Form.biCtxBars.PopupOpen -= new DotNetBarPopupEventHandler(this.OnBarsSequencePopupOpen);
+            this.Form.biCtxBundle.PopupOpen -= new DotNetBarPopupEventHandler(this.Form_biBundleSequenceOpen);
+            this.Form.biCtxWorkload.PopupOpen -= new DotNetBarPopupEventHandler(this.biCtxWorkload_PopupOpen);
+            this.Form.biASAP.Click -= new EventHandler(this.Form_biWorkloadSequenceNow_Click);
+            this.Form.biRemoveWorkload.Click -= new EventHandler(this.Form_biWorkloadDelete_Click);
             this.Form.btnClearWsFilter.Click -= new EventHandler(this.btnClearWsFilter_Click);
-            this.Form.btnRefresh.Click -= new EventHandler(this.btnRefresh_Click);
-            this.Form.bsBundles.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.W_ListChanged);
-            this.Form.bsParts.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.W_ListChanged);
-            this.Form.bsBars.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.W_ListChanged);
+            this.Form.btnRefresh.Click -= new EventHandler(this.Form_biWorkloadReload_Click);
+            this.Form.bsBundles.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.hdd);
+            this.Form.bsParts.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.hdd);
+            this.Form.bsBars.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.hdd);
             // Grid handlers are removed here too, so one UnhandleEvents detaches everything
             // HandleEvents and HandleGridEvents attached.
-            this.UnhandleGridEvents();
-            this.Form.sptvResources.AfterNodeSelect -= new AdvTreeNodeEventHandler(this.WorkloadSequencing_sptvResources_AfterNodeSelect);
-            this.Form.sptvResources.AfterCheck -= new AdvTreeCellEventHandler(this.sptvResources_AfterCheck);
+            this.hcx();
+            this.Form.sptvResources.AfterNodeSelect -= new AdvTreeNodeEventHandler(this.hcy);
+            this.Form.sptvResources.AfterCheck -= new AdvTreeCellEventHandler(this.hcz);
             if (!this._SkipCancelTracking)
             {
-                this.Form.tsBtnCancel.EnabledChanged -= new EventHandler(this.TsBtnCancel_EnabledChanged);
+                this.Form.tsBtnCancel.EnabledChanged -= new EventHandler(this.hdc);
             }
         }
         #endregion // Events

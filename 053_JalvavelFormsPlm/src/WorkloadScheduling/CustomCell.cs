@@ -2,7 +2,7 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using ElnoRa.Properties;
 using ValvoNia.Base.Constants;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using System.Drawing;
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 			{
 				return;
 			}
-			Bitmap bitmap = Resources.AnyPartialQty_16.ToBitmap();
+			Bitmap bitmap = ElnoRa.Properties.Resources.AnyPartialQty_16.ToBitmap();
 			int margin = 6;
 			// The icon sits 6 pixels in from the right and top edges, so with a 16-pixel icon on a
 			// cell whose right edge is 200 it is drawn at x 178.

@@ -1,13 +1,14 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Schedule;
 using ElnoRa.Properties;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
 {
+    using Graphics = System.Drawing.Graphics;
   /// <summary>
   /// Calendar item that draws a rounded box with text, an optional image and a partial-quantity
   /// icon, and mirrors its text with a linked base item.
@@ -255,7 +256,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
       if (_anyPartialQty)
       {
-        Bitmap bitmap = Resources.AnyPartialQty_16.ToBitmap();
+        Bitmap bitmap = ElnoRa.Properties.Resources.AnyPartialQty_16.ToBitmap();
         int num = 6;
         Rectangle bounds = Bounds;
         // Places the icon 6 pixels in from the right and top edges, e.g. a 16 pixel icon on bounds

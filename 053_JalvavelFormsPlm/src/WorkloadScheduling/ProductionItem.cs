@@ -1,6 +1,6 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 using System;
 using System.Drawing;
 

@@ -1,10 +1,11 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using ValvoNia.UI.Constants;
+using static ValvoNia.UI.Constants;
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
 {
+    using Graphics = System.Drawing.Graphics;
     // منطق الرسم لتمثيل Alias في الشريط
     internal class WorkloadSchedulingDrawing
     {

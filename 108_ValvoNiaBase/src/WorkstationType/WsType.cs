@@ -203,5 +203,7 @@ namespace ValvoNia.Base.WorkstationType
         Package = 4135,
         Paquet = 4136,
         Storage = 4137,
+        // Other-version member: the sawing centre that 053's workstations feedback screen shows the bar-name column for, with Saw; own value (chosen).
+        SawingCenter = 4138,
     }
 }

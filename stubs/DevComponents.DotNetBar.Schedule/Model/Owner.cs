@@ -9,9 +9,17 @@ namespace DevComponents.Schedule.Model
             Key = key;
         }
 
+        public Owner(string key, DevComponents.DotNetBar.Schedule.eCalendarColor colorScheme)
+        {
+            Key = key;
+            ColorScheme = colorScheme;
+        }
+
         public string Key { get; set; }
 
         public string DisplayName { get; set; }
+
+        public string Description { get; set; }
 
         /// <summary>The colour scheme the owner's row is shown with (held).</summary>
         public DevComponents.DotNetBar.Schedule.eCalendarColor ColorScheme { get; set; }

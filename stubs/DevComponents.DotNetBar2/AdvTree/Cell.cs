@@ -76,6 +76,14 @@ namespace DevComponents.AdvTree
 
         public bool Checked { get; set; }
 
+        /// <summary>The check box's three-state value; Checked follows it.</summary>
+        public CheckState CheckState
+        {
+            get => _checkState;
+            set { _checkState = value; Checked = value == CheckState.Checked; }
+        }
+        private CheckState _checkState;
+
         public eCellEditorType EditorType { get; set; }
 
         /// <summary>The text shown when the mouse rests on the cell.</summary>

@@ -8,6 +8,7 @@ namespace DevComponents.DotNetBar
         Office2003,
         Office2007,
         Style2007,
-        Office2010
+        Office2010,
+        Mozilla
     }
 }

@@ -45,6 +45,8 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool ReadOnly { get; set; }
 
+        public bool AllowEdit { get; set; } = true;
+
         /// <summary>The text the cell's info image shows as a tip.</summary>
         public string InfoText { get; set; }
 

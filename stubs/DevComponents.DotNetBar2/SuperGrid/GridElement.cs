@@ -14,5 +14,10 @@ namespace DevComponents.DotNetBar.SuperGrid
         public virtual void InvalidateRender()
         {
         }
+
+        /// <summary>Draws the element; the stand-in grid paints no elements, so the base draws nothing.</summary>
+        protected virtual void RenderOverride(GridRenderInfo renderInfo)
+        {
+        }
     }
 }

@@ -35,5 +35,8 @@ namespace NormeLin.Plm.Feedback.Fabdet_Monitor
 
         // The rows of a link's fabrication details that the FabTrol API export (113) sends, by company and link.
         public static System.Data.DataTable GetForFabtrolApiExport(int cpyId, int lnkId) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetForFabtrolApiExport: its body did not come with the commit");
+
+        // The monitor rows of the given fabrication lines (LMF_ID), which 053's workstations feedback screen moves non-conformance quantities between.
+        public static Fabdet_Monitor_Table GetByLmfId(int[] lmfIds) => throw new NotSupportedException("Fabdet_Monitor_Factory.GetByLmfId: its body did not come with the commit");
     }
 }

@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Feedback.Fabdet_Monitor
     /// without expanding them.
     /// </summary>
     [DebuggerDisplay("LMM_ID={this.LMM_ID}, LMF_ID={this.LMF_ID}, LMM_QTY={this.LMM_QTY}, LMM_TYP={this.LMM_TYP}")]
-    public class Fabdet_Monitor_Row : Row
+    public partial class Fabdet_Monitor_Row : Row
     {
         public object LMM_ID { get { return this[iwe(1637900)]; } }
 

@@ -20,5 +20,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
         // The quality KPI of another version whose gauge colours 141's WorkstationFeedbackKpiFactory swaps (a higher value is worse).
         qualifitem = 3, // chosen
+
+        // The efficiency KPI of another version, named by the WPL_NAM of its workstation parameter, that 053's workstations feedback screen shows with a second weight-per-hour gauge; value chosen.
+        EFFICIENCY = 4,
     }
 }

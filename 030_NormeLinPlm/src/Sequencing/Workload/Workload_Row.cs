@@ -22,6 +22,8 @@ namespace NormeLin.Plm.Sequencing.Workload
 		public object WKL_DATE_END { get { return base[Workload_Table.WKL_DATE_END]; } set { base[Workload_Table.WKL_DATE_END] = value; } }
 		public object WKL_DUR { get { return base[Workload_Table.WKL_DUR]; } set { base[Workload_Table.WKL_DUR] = value; } }
 		public object WKL_STA { get { return base[Workload_Table.WKL_STA]; } set { base[Workload_Table.WKL_STA] = value; } }
+		// Other-version column that 053's workload sequencing manager reads (a validated workload is not moved); no query or table of the tree gives it.
+		public object WKL_Validated => throw new System.NotImplementedException("Workload_Row.WKL_Validated: no query or table gives this column");
 	
 		public Workload_Row(DataRow dtRow)
 			: base(dtRow)

@@ -7,7 +7,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
     using Forms = System.Windows.Forms;
 
     [System.ComponentModel.DesignTimeVisible( false )]
-    public class FormWorkstationsFeedback : Jalvavel.Forms.Data.FormStandard
+    public partial class FormWorkstationsFeedback : Jalvavel.Forms.Data.FormStandard
     {
         public FormWorkstationsFeedback( )
         {

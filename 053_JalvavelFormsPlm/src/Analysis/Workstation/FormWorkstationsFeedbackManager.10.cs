@@ -20,6 +20,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
     using System.Linq;
     using System.Windows.Forms;
     using MessageBox = ElnoRa.MessageBox;
+    using Log = ValvoNia.UI.Log;
+    using Traduction = ValvoNia.Base.Traduction;
 
 
     public sealed partial class FormWorkstationsFeedbackManager : FormStandardManager<FormWorkstationsFeedback>
@@ -28,8 +30,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             // Enabled and Visible are evaluated again each time the popup opens, so they follow
             // the current selection.
-            Form.btnHistoOperation.Enabled = CanGoHistoOperation(Form.btnHistoOperation);
-            Form.btnHistoOperation.Visible = CanShowHistoOperation(Form.btnHistoOperation);
+            Form.btnHistoOperation.Enabled = aLoadCharts_HasRight(Form.btnHistoOperation);
+            Form.btnHistoOperation.Visible = aLoadCharts_Enable(Form.btnHistoOperation);
         }
 
         private void OnBtnHistoOperation_Click(object a, EventArgs b)
@@ -159,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                                             // OK, so cancelling leaves the data as it is.
                                             if (tmp.ShowDialog() == DialogResult.OK)
                                             {
-                                                RefreshForm(true);
+                                                OnRefreshView(true);
                                             }
                                         }
                                     }
@@ -267,7 +269,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                             // LMF_ID. Every selected row must have been stored in both
                             // dictionaries by the loop above, or the indexer throws
                             // KeyNotFoundException.
-                            if (fabdetMonitorTable == null || fabdetMonitorTable.Any(a => a.LMF_ID == dicPcsIdLmfId[dicFfcIdPcsId[row.FFC_ID.ToInt32()]] && a.WS_ID == row.WS_ID) == false || fabdetMonitorTable.Any(a => a.LMF_ID == dicPcsIdLmfId[dicFfcIdPcsId[row.FFC_ID.ToInt32()]] && a.WS_ID == row.WS_ID && a.ER_ID == null) == false)
+                            if (fabdetMonitorTable == null || fabdetMonitorTable.Any(a => a.LMF_ID.ToInt32() == dicPcsIdLmfId[dicFfcIdPcsId[row.FFC_ID.ToInt32()]] && a.WS_ID == row.WS_ID) == false || fabdetMonitorTable.Any(a => a.LMF_ID.ToInt32() == dicPcsIdLmfId[dicFfcIdPcsId[row.FFC_ID.ToInt32()]] && a.WS_ID == row.WS_ID && a.ER_ID == null) == false)
                             {
                                 if (System.Diagnostics.Debugger.IsAttached == true)
                                 {
@@ -284,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
                         if (tmp.ShowDialog() == DialogResult.OK)
                         {
-                            RefreshForm(true);
+                            OnRefreshView(true);
                         }
                     }
                 }

@@ -8,60 +8,60 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
-            base.Form.dgvWorkstationFilter.BeginLoadDataAuto -= ahhi;
-            base.Form.spTabStrip1.SelectedTabChanging -= ahhx;
-            ((DevComponents.DotNetBar.PopupItem)base.Form.cmBtnWorkstation).PopupOpen -= ahkb;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnAttendanceActivate).Click -= ahkc;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnAttendanceDeactivate).Click -= ahkd;
+            base.Form.dgvWorkstationFilter.BeginLoadDataAuto -= dgvBars_BeginLoadData;
+            base.Form.spTabStrip1.SelectedTabChanging -= spTabStrip1_SelectedTabChanging;
+            ((DevComponents.DotNetBar.ButtonItem)base.Form.cmBtnWorkstation).PopupOpen -= m_btnAttendanceActivate_PopupOpen;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnAttendanceActivate).Click -= m_btnAttendanceActivate_Click;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnAttendanceDeactivate).Click -= btnAttendanceDeactivate_Click;
             ((DevComponents.DotNetBar.BaseItem)base.Form.btnWaiting).Click -= BtnWaiting_Click;
             ((DevComponents.DotNetBar.BaseItem)base.Form.btnRefresh).Click -= BtnRefresh_Click;
             base.Form.btnGraphics.CheckedChanged -= BtnGraphics_CheckedChanged;
-            base.Form.dgvBars.BeginLoadDataAuto -= ahhl;
-            base.Form.dgvBars.CellDoubleClick -= ahho;
-            base.Form.dgvBars.DataGridViewKeyPressEnter -= ahhp;
-            base.Form.dgvBars.LoadingDataAuto -= ahhm;
-            base.Form.dgvBars.LoadDataAutoCompleted -= ahhn;
-            ((DevComponents.DotNetBar.PopupItem)base.Form.cmBtnBars).PopupOpen -= ahke;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoBar).Click -= ahkf;
-            ((DevComponents.DotNetBar.PopupItem)base.Form.cmBtnParts).PopupOpen -= ahkg;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoPart).Click -= ahkh;
-            ((DevComponents.DotNetBar.PopupItem)base.Form.cmBtnOperations).PopupOpen -= ahkj;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoOperation).Click -= ahkk;
+            base.Form.dgvBars.BeginLoadDataAuto -= dgvParts_BeginLoadData;
+            base.Form.dgvBars.CellDoubleClick -= dgvBarsParts_CellMouseDown;
+            base.Form.dgvBars.DataGridViewKeyPressEnter -= btnGraphics_Click;
+            base.Form.dgvBars.LoadingDataAuto -= dgvParts_LoadingData;
+            base.Form.dgvBars.LoadDataAutoCompleted -= dgvParts_LoadCompleted;
+            ((DevComponents.DotNetBar.ButtonItem)base.Form.cmBtnBars).PopupOpen -= menuBars_PopupOpen;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoBar).Click -= btnHistoBar_Click;
+            ((DevComponents.DotNetBar.ButtonItem)base.Form.cmBtnParts).PopupOpen -= CmbBtnParts_PopupOpen;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoPart).Click -= btnHistoPart_Click;
+            ((DevComponents.DotNetBar.ButtonItem)base.Form.cmBtnOperations).PopupOpen -= OnBtnHistoOperation_PopupOpen;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoOperation).Click -= OnBtnHistoOperation_Click;
             base.Form.bgwChart7.ComboList.SelectedIndexChanged -= ToolingTypeCombo_SelectedIndexChanged;
-            base.Form.bgwLoadGraphs.RunWorkerCompleted -= ahiu;
-            base.Form.bgwLoadGraphs.DoWork -= ahit;
-            base.Form.bgwChart1.DoWork -= ahiv;
-            base.Form.bgwChart1.RunWorkerCompleted -= ahiw;
-            base.Form.bgwChart3.DoWork -= ahix;
-            base.Form.bgwChart3.RunWorkerCompleted -= ahiy;
-            base.Form.bgwChart4.DoWork -= ahiz;
-            base.Form.bgwChart4.RunWorkerCompleted -= ahja;
-            base.Form.bgwChart5.DoWork -= ahjb;
-            base.Form.bgwChart5.RunWorkerCompleted -= ahjc;
-            base.Form.bgwChart6.DoWork -= ahjd;
-            base.Form.bgwChart6.RunWorkerCompleted -= ahje;
-            base.Form.bgwChart7.DoWork -= ahjf;
-            base.Form.bgwChart7.RunWorkerCompleted -= ahjg;
-            base.Form.bgwKpi.DoWork -= ahjh;
-            base.Form.bgwKpi.RunWorkerCompleted -= ahji;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnLevelBars).MouseDown -= ahhg;
+            base.Form.bgwLoadGraphs.RunWorkerCompleted -= bgwLoadCharts_RunWorkerCompleted;
+            base.Form.bgwLoadGraphs.DoWork -= bgwLoadCharts_DoWork;
+            base.Form.bgwChart1.DoWork -= bgwLoadFeedbacks_DoWork;
+            base.Form.bgwChart1.RunWorkerCompleted -= bgwLoadFeedbacks_RunWorkerCompleted;
+            base.Form.bgwChart3.DoWork -= _doWork_Feedback_CSL_INI;
+            base.Form.bgwChart3.RunWorkerCompleted -= _doWork_Feedback_CSL_INI_Completed;
+            base.Form.bgwChart4.DoWork -= _doWork_Feedback_CSL_INI_Graph;
+            base.Form.bgwChart4.RunWorkerCompleted -= _doWork_Feedback_CSL_INI_Graph_Completed;
+            base.Form.bgwChart5.DoWork -= _doWork_Feedback_CSL_SELECT;
+            base.Form.bgwChart5.RunWorkerCompleted -= _doWork_Feedback_CSL_SELECT_Completed;
+            base.Form.bgwChart6.DoWork -= _doWork_Feedback_CSL_SELECT_Graph;
+            base.Form.bgwChart6.RunWorkerCompleted -= _doWork_Feedback_CSL_SELECT_Graph_Completed;
+            base.Form.bgwChart7.DoWork -= QuantityWorker_DoWork;
+            base.Form.bgwChart7.RunWorkerCompleted -= QuantityWorker_RunWorkerCompleted;
+            base.Form.bgwKpi.DoWork -= bgwLoadGraphs_DoWork;
+            base.Form.bgwKpi.RunWorkerCompleted -= bgwLoadGraphs_RunWorkerCompleted;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnLevelBars).MouseDown -= btnAttribute_MouseDown;
             ((DevComponents.DotNetBar.BaseItem)base.Form.btnTimes).Click -= BtnTimes_Click;
             base.Form.periodToolBar1.FindButtonClick -= PeriodToolBar_FindButtonClick;
             base.Form.periodToolBar1.StartDateChanged -= PeriodToolBar_StartDateChanged;
             base.Form.periodToolBar1.EndDateChanged -= PeriodToolBar_EndDateChanged;
             ((ElnoRa.EnumSelectorItem<ElnoRa.Data.Alridex.Plan.CalendarView>)base.Form.periodSelector).ValueChanged -= PeriodSelector_ValueChanged;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnOee).Click -= ahhf;
-            base.Form.dgvWorkstationFilter.LoadingDataAuto -= ahhj;
-            base.Form.dgvWorkstationFilter.LoadDataAutoCompleted -= ahhk;
-            base.Form.dgvParts.BeginLoadDataAuto -= ahhq;
-            base.Form.dgvParts.LoadDataAutoCompleted -= ahhs;
-            ((DevComponents.DotNetBar.BaseItem)base.Form.btnNonConformanceCreate).Click -= ahki;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnOee).Click -= btnAttribute_Click;
+            base.Form.dgvWorkstationFilter.LoadingDataAuto -= dgvBars_LoadingData;
+            base.Form.dgvWorkstationFilter.LoadDataAutoCompleted -= dgvBars_LoadCompletedBar;
+            base.Form.dgvParts.BeginLoadDataAuto -= dgvPartsFeedback_BeginLoadData;
+            base.Form.dgvParts.LoadDataAutoCompleted -= dgvPartsFeedback_LoadCompleted;
+            ((DevComponents.DotNetBar.BaseItem)base.Form.btnNonConformanceCreate).Click -= OnBtnNonConformanceCreate_Click;
             ((DevComponents.DotNetBar.BaseItem)base.Form.btnNonConformanceDelete).Click -= BtnNonConformanceDelete_Click;
-            base.Form.dgvParts.LoadingDataAuto -= ahhr;
-            base.Form.dgvOperations.BeginLoadDataAuto -= ahht;
-            base.Form.dgvOperations.LoadingDataAuto -= ahhu;
-            base.Form.dgvOperations.LoadDataAutoCompleted -= ahhv;
-            base.Form.spTabStrip1.SelectedTabChanged -= ahhw;
+            base.Form.dgvParts.LoadingDataAuto -= dgvPartsFeedback_LoadingData;
+            base.Form.dgvOperations.BeginLoadDataAuto -= dgvOperations_BeginLoadData;
+            base.Form.dgvOperations.LoadingDataAuto -= dgvOperations_LoadingData;
+            base.Form.dgvOperations.LoadDataAutoCompleted -= dgvOperations_LoadDataCompleted;
+            base.Form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
             base.Form.bsWorkstation.CurrentItemChanged -= BsWorkstation_CurrentItemChanged;
         }
         /// <summary>
@@ -168,13 +168,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                 database.Save();
             }
             // Reloads with true after the save, so the grids show the moved quantities.
-            ahib(true);
+            OnRefreshView(true);
         }
         private void BsWorkstation_CurrentItemChanged(object sender, System.EventArgs e)
         {
             // The previous element is cloned before ahfn is changed, so the comparison below can
             // tell whether the selection really changed.
-            ValvoNia.Base.Element previousElement = ahfn.Clone();
+            ValvoNia.Base.Element previousElement = data.Clone();
             int wsId = -1;
             var wsRow = base.Form.bsWorkstation.Current as NormeLin.Plm.Ws.Ws_Row;
             if (wsRow is null == false)
@@ -184,27 +184,27 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                 if ((wsId = wsRow.WS_ID.ToInt32(-1)) != -1)
                 {
                     string wsName = wsRow.WS_NAM.ToString();
-                    ahfn.Set(wsName, wsId);
+                    data.Set(wsName, wsId);
                     base.Form.btnLevelWorkstation.SelectedElement = wsName;
                 }
                 else
                 {
-                    ahfn.Set(string.Empty, -1);
+                    data.Set(string.Empty, -1);
                     base.Form.btnLevelWorkstation.SelectedElement = string.Empty;
                 }
             }
             else
             {
-                ahfn.Set(string.Empty, -1);
+                data.Set(string.Empty, -1);
                 base.Form.btnLevelWorkstation.SelectedElement = string.Empty;
             }
             // Reloading only happens when the workstation actually changed. Repeated
             // CurrentItemChanged events for the same row do nothing.
-            if (previousElement != ahfn)
+            if (previousElement != data)
             {
-                ahii();
-                ahij();
-                ahik();
+                InitKeepDetailBar();
+                InitKeepDetailPart();
+                InitKeepDetailOperation();
                 // Nothing is reloaded while the save button is enabled, so pending edits are not
                 // reloaded.
                 if (base.Form.tsBtnSave.Enabled == false)
@@ -215,9 +215,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                         // absent.
                         if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager) == false)
                         {
-                            ahin(false);
+                            EnableControls(false);
                             base.Form.dgvWorkstationFilter.EnableWaitAnim = true;
-                            ahjs(false);
+                            UpdateCharts(false);
                         }
                     }
                 }
@@ -230,11 +230,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             base.Form.btnWaiting.Checked = !base.Form.btnWaiting.Checked;
             if (base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelBars)
             {
-                ahif();
+                OnRefreshBars();
             }
             else if (base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelParts)
             {
-                ahig();
+                OnRefreshParts();
             }
         }
         private void BtnRefresh_Click(object sender, System.EventArgs e)
@@ -242,39 +242,39 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             // Refresh is ignored while the save button is enabled.
             if (base.Form.tsBtnSave.Enabled == false)
             {
-                ahib(true);
+                OnRefreshView(true);
             }
         }
         private void BtnGraphics_CheckedChanged(object sender, System.EventArgs e)
         {
-            ahhz();
+            UpdateKpiDockPanelsVisibility();
             if (base.Form.tsBtnSave.Enabled == false)
             {
                 // Charts load only when graphics are switched on and nothing is pending.
                 if (base.Form.btnGraphics.Checked)
                 {
-                    ahjs(false);
+                    UpdateCharts(false);
                 }
             }
         }
         private void PeriodToolBar_FindButtonClick(object sender, System.EventArgs e)
         {
-            ahib(false);
+            OnRefreshView(false);
         }
         private void PeriodSelector_ValueChanged(object sender, System.EventArgs e)
         {
             // The value -1 is skipped and does not trigger a reload.
             if ((int)base.Form.periodSelector.Value != -1)
             {
-                ahib(false);
+                OnRefreshView(false);
             }
         }
         private void ToolingTypeCombo_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // The cast gives null when the selected item is not a ToolingTypeProperty. That null
             // is still stored before reloading.
-            ahgt = base.Form.bgwChart7.ComboList.SelectedItem as ValvoNia.Base.TradCombos.ToolingTypeProperty;
-            ahib(false);
+            toolingTypeProperty = base.Form.bgwChart7.ComboList.SelectedItem as ValvoNia.Base.TradCombos.ToolingTypeProperty;
+            OnRefreshView(false);
         }
         private void PeriodToolBar_StartDateChanged(object sender, System.EventArgs e)
         {
@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             // The dialog opens for the current workstation ID, which is -1 when none is selected,
             // and for the toolbar's date range.
-            using (FormWsWeekTimesManager weekTimesManager = new FormWsWeekTimesManager(ahfn.ID, base.Form.periodToolBar1.StartDate, base.Form.periodToolBar1.EndDate, ahfq))
+            using (FormWsWeekTimesManager weekTimesManager = new FormWsWeekTimesManager(data.ID, base.Form.periodToolBar1.StartDate, base.Form.periodToolBar1.EndDate, wsTable))
             {
                 weekTimesManager.Load();
                 weekTimesManager.ShowDialog();

@@ -20,6 +20,8 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Analysis.Workstation;
 using Jalvavel.Forms.Plm.Analysis.Workstations;
 using MessageBox = ElnoRa.Data.MessageBox;
+using BarAnalysisFilter = NormeLin.Plm.Enums.BarAnalysisFilter;
+using FeedbackFbkCsl = NormeLin.Plm.Feedback.FeedbackFbkCsl;
 
 namespace Jalvavel.Forms.Plm.Analysis.Workstation
 {
@@ -30,16 +32,16 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			// The efficiency view opens only when nothing is pending save.
 			if (!Form.tsBtnSave.Enabled)
 			{
-				managedForm = SendRibbonDroitManager(new Function
+				oForm = SendRibbonDroitManager(new Function
 				{
 					TypeFunction = typeof(FormWsOeeManager),
 					bModification = true,
-					Parameter = new object[] { element }
+					Parameter = new object[] { data }
 				});
 				// Subscribing to SpDisposing lets managedForm be cleared once the opened view
 				// closes.
-				if (managedForm != null)
-					managedForm.SpDisposing += managedForm_Disposing;
+				if (oForm != null)
+					oForm.SpDisposing += managedForm_Disposing;
 			}
 		}
 
@@ -52,25 +54,25 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				if ((Form.spTabStrip1.SelectedTab != Form.btnLevelBars) && (!string.IsNullOrWhiteSpace(Form.btnLevelBars.SelectedElement)))
 				{
 					LoadDataFilter();
-					AllGetData(false);
+					OnRefreshView(false);
 				}
 			}
 		}
 
 		private void managedForm_Disposing(object sender, EventArgs e)
 		{
-			if (managedForm is FormWsOeeManager manager)
+			if (oForm is FormWsOeeManager manager)
 			{
 				// The handler is unsubscribed before the reference is dropped, so the closed view
 				// holds no link back to this manager.
 				manager.SpDisposing -= managedForm_Disposing;
-				managedForm = null;
+				oForm = null;
 			}
 		}
 
 		private void dgvBars_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			SetDataLoaded(false);
+			EnableControls(false);
 		}
 
 		private void dgvBars_LoadingData(object sender, LoadingDataAutoEventArgs e)
@@ -92,20 +94,20 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				MessageBox.Show(e.Error);
 			}
 			else
-			    table = e.DataSource as Ws_Table;
+			    wsTable = e.DataSource as Ws_Table;
 
-			SetDataLoaded(true);
+			EnableControls(true);
 			e.ForceGridFocus = false;
 		}
 
 		private void dgvParts_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			SetDataLoaded(false);
+			EnableControls(false);
 		}
 
 		private void dgvParts_LoadingData(object sender, LoadingDataAutoEventArgs e)
 		{
-			var t = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetBarsFeedback(element.ID, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate, Form.btnWaiting.Checked, BarAnalysisFilter.None);
+			var t = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetBarsFeedback(data.ID, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate, Form.btnWaiting.Checked, BarAnalysisFilter.Workstation);
 			
 			t.HistoData = new HistoData();
 			t.HistoData.Message = Form.Name;
@@ -118,40 +120,40 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			e.ForceGridFocus = false;
 
 			// Table not in Database
-			if (tableBar != null)
+			if (fbkCslTable != null)
 			{
-				SpDatabase.Remove(tableBar);
-				tableBar = null;
+				SpDatabase.Remove(fbkCslTable);
+				fbkCslTable = null;
 			}
 
 			if (e.Error != null)
 			{
 				MessageBox.Show(e.Error);
-				SetDataLoaded(true);
+				EnableControls(true);
 			}
 			else
 			{
-				tableBar = e.DataSource as FeedbackFbkCsl.FeedbackFbkCsl_Table;
+				fbkCslTable = e.DataSource as FeedbackFbkCsl.FeedbackFbkCsl_Table;
 				// tableBar is cast with "as" and used without a null check, so DataSource must be
 				// a FeedbackFbkCsl_Table whenever Error is null.
-				tableBar.DeletePartForBar = true;
+				fbkCslTable.DeletePartForBar = true;
 				// Table in Database
-				SpDatabase.Add(tableBar);
+				SpDatabase.Add(fbkCslTable);
 
 				// With graphics on, SetDataLoaded(true) is left to ManageCreateGraphicPart.
 				// Otherwise the load is marked finished here.
 				if (Form.btnGraphics.Checked)
-					ManageCreateGraphicPart(false);
+					UpdateCharts(false);
 				else
-					SetDataLoaded(true);
+					EnableControls(true);
 			}
 
-			TextBoxGetData();
-			RefreshControls();
+			UpdateTotalByHour();
+			UpdateInfoWaiting();
 
 			// Reads table, which only dgvBars_LoadCompletedBar assigns, and only when the bar load
 			// succeeds; the bar grid must have loaded once before this handler runs.
-			var row = table.FindPrimaryKey(new object[] { element.ID });
+			var row = wsTable.FindPrimaryKey(new object[] { data.ID });
 			if (row != null)
 				Form.dgvBars.Columns["ColumnName"].Visible = row.WS_TYP.ToEnumType<WsType>() == WsType.Saw || row.WS_TYP.ToEnumType<WsType>() == WsType.SawingCenter;
 			else
@@ -170,7 +172,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
 		private void dgvPartsFeedback_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			SetDataLoaded(false);
+			EnableControls(false);
 		}
 
 		private void dgvPartsFeedback_LoadingData(object sender, LoadingDataAutoEventArgs e)
@@ -197,7 +199,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				}
 			}
 
-			var t = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetPartsFeedback(element.ID, startDate, endDate, Form.btnWaiting.Checked, BarAnalysisFilter.None, guid);
+			var t = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetPartsFeedback(data.ID, startDate, endDate, Form.btnWaiting.Checked, BarAnalysisFilter.Workstation, guid);
 
 			t.HistoData = new HistoData();
 			t.HistoData.Message = Form.Name;
@@ -218,7 +220,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
 			if (e.Error != null)
 			{
-				SetDataLoaded(true);
+				EnableControls(true);
 				MessageBox.Show(e.Error);
 			}
 			else
@@ -228,22 +230,22 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				SpDatabase.Add(tablePart);
 
 				if (Form.btnGraphics.Checked)
-					ManageCreateGraphicPart(true);
+					UpdateCharts(true);
 				else
-					SetDataLoaded(true);
+					EnableControls(true);
 			}
 
-			RefreshControls();
+			UpdateInfoWaiting();
 		}
 
 		private void dgvOperations_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			SetDataLoaded(false);
+			EnableControls(false);
 		}
 
 		private void dgvOperations_LoadingData(object sender, LoadingDataAutoEventArgs e)
 		{
-			Operation_Table t = Operation_Factory.GetOperationsFeedback(element.ID, -1, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate, flagSelection, true, null, false);
+			Operation_Table t = Operation_Factory.GetOperationsFeedback(data.ID, -1, Form.periodToolBar1.StartDate, Form.periodToolBar1.EndDate, flagSelection, true, null, false);
 			
 			t.HistoData = new HistoData();
 			t.HistoData.Message = Form.Name;
@@ -256,10 +258,10 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			e.ForceGridFocus = false;
 
 			// Table not in Database
-			if (tableOperation != null)
+			if (operationTable != null)
 			{
-				SpDatabase.Remove(tableOperation);
-				tableOperation = null;
+				SpDatabase.Remove(operationTable);
+				operationTable = null;
 			}
 
 			if (e.Error != null)
@@ -268,12 +270,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			}
 			else
 			{
-				tableOperation = e.DataSource as Operation_Table;
+				operationTable = e.DataSource as Operation_Table;
 				// Table in Database
-				SpDatabase.Add(tableOperation);
+				SpDatabase.Add(operationTable);
 			}
 
-			SetDataLoaded(true);
+			EnableControls(true);
 		}
 
 		private void spTabStrip1_SelectedTabChanged(object sender, SelectedTabChangedEventArgs e)
@@ -286,13 +288,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				// avoid reloading over invalid input.
 				if (!Form.errorProviderForm.HasError)
 				{
-					AllGetData(true);
+					OnRefreshView(true);
 				}
 				else
-					TextBoxGetData();
+					UpdateTotalByHour();
 			}
 			else
-				TextBoxGetData();
+				UpdateTotalByHour();
 		}
 
 		private void spTabStrip1_SelectedTabChanging(object sender, SelectedTabChangingEventArgs e)
@@ -349,13 +351,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
 		private void Listeners()
 		{
-			var bModification = (function != null) && function.bModification;
+			var bModification = (functionScreen != null) && functionScreen.bModification;
 
 			BuildWorkstationsFbkColumns.WorkstationsBarsFeedback(Form.dgvBars, bModification);
 
 			BuildWorkstationsFbkColumns.WorkstationFilter(Form.dgvWorkstationFilter);
 
-			BuildWorkstationsFbkColumns.WorkstationsOperationsFeedback(Form.dgvOperations, function, Param.bPhase, false);
+			BuildWorkstationsFbkColumns.WorkstationsOperationsFeedback(Form.dgvOperations, functionScreen, Param.bPhase, false);
 			
 			BuildWorkstationsFbkColumns.WorkstationsPartsFeedback(Form.dgvParts, bModification);
 		}

@@ -144,23 +144,23 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             string strWPL_IDT;
             double dPQT_OPTIMALPOINT;
 
-            var oTable = WSPARAM_Factory.GetByWsIdWithNam(this.parentWorkstation.ID, "CFGWS_IDT");
+            var oTable = WSPARAM_Factory.GetByWsIdWithNam(this.data.ID, "CFGWS_IDT");
             if (oTable is object && oTable.Count > 0)
             {
                 foreach (WSPARAM_Row oRow in oTable)
                 {
-                    dPQT_OPTIMALPOINT = oRow.GetValue(WsParamType.WPL_QTY).ToDouble();
+                    dPQT_OPTIMALPOINT = oRow.GetValue(WsParamType.Integer).ToDouble();
                     strWPL_IDT = oRow.WPL_NAM.ToString();
                     // An existing KPI is always updated, even when the optimal point is now zero
                     // or less. A new KPI is only created when the optimal point is above zero, so
                     // unset parameters never add a gauge.
                     if (Form.wsFbkKpiContainer1.Contains(strWPL_IDT))
                     {
-                        WorkstationFeedbackKpiFactory.UpdateWorkstationFeedbackKpi(Form.wsFbkKpiContainer1.GetKpi(strWPL_IDT), FeedbackFbkCsl_Factory.GetWorkstationFeedbackKpiValue(strWPL_IDT, this.parentWorkstation.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate), dPQT_OPTIMALPOINT, null, null);
+                        WorkstationFeedbackKpiFactory.UpdateWorkstationFeedbackKpi(Form.wsFbkKpiContainer1.GetKpi(strWPL_IDT), FeedbackFbkCsl_Factory.GetWorkstationFeedbackKpiValue(strWPL_IDT, this.data.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate), dPQT_OPTIMALPOINT, null, null);
                     }
                     else if (dPQT_OPTIMALPOINT > 0)
                     {
-                        var oKpiWorkstationEfficiency = WorkstationFeedbackKpiFactory.CreateKpi(strWPL_IDT, Traduction.TradWord(oRow.WPL_DES.ToString()), dPQT_OPTIMALPOINT, FeedbackFbkCsl_Factory.GetWorkstationFeedbackKpiValue(strWPL_IDT, this.parentWorkstation.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate));
+                        var oKpiWorkstationEfficiency = WorkstationFeedbackKpiFactory.CreateKpi(strWPL_IDT, Traduction.TradWord(oRow.WPL_DES.ToString()), dPQT_OPTIMALPOINT, FeedbackFbkCsl_Factory.GetWorkstationFeedbackKpiValue(strWPL_IDT, this.data.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate));
                         Form.wsFbkKpiContainer1.AddKpi(oKpiWorkstationEfficiency);
                         // The title is set after AddKpi, so the efficiency KPI shows the
                         // production label rather than the plain description it was created with.
@@ -177,11 +177,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                     {
                         if (Form.wsFbkKpiContainer1.Contains(strWPL_IDT + "_UNITS"))
                         {
-                            WorkstationFeedbackKpiFactory.UpdateWorkstationFeedbackKpi(Form.wsFbkKpiContainer1.GetKpi(strWPL_IDT + "_UNITS"), FeedbackFbkCsl_Factory.GetWeightPerHour(this.parentWorkstation.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate, "actual"), dPQT_OPTIMALPOINT, null, null);
+                            WorkstationFeedbackKpiFactory.UpdateWorkstationFeedbackKpi(Form.wsFbkKpiContainer1.GetKpi(strWPL_IDT + "_UNITS"), FeedbackFbkCsl_Factory.GetWeightPerHour(this.data.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate, "actual"), dPQT_OPTIMALPOINT, null, null);
                         }
                         else if (dPQT_OPTIMALPOINT > 0)
                         {
-                            var oKpiWorkstationEfficiency = WorkstationFeedbackKpiFactory.CreateKpi(strWPL_IDT + "_UNITS", Traduction.TradWord(oRow.WPL_DES.ToString()) + " " + Traduction.TradWord("UNITÀ") + " %", dPQT_OPTIMALPOINT, FeedbackFbkCsl_Factory.GetWeightPerHour(this.parentWorkstation.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate, "actual"));
+                            var oKpiWorkstationEfficiency = WorkstationFeedbackKpiFactory.CreateKpi(strWPL_IDT + "_UNITS", Traduction.TradWord(oRow.WPL_DES.ToString()) + " " + Traduction.TradWord("UNITÀ") + " %", dPQT_OPTIMALPOINT, FeedbackFbkCsl_Factory.GetWeightPerHour(this.data.ID, this.Form.periodToolBar1.StartDate, this.Form.periodToolBar1.EndDate, "actual"));
                             Form.wsFbkKpiContainer1.AddKpi(oKpiWorkstationEfficiency);
                         }
                     }
@@ -333,9 +333,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             DataRow[] oRows;
             // With no feedback rows, or a null table, the times button is disabled. Otherwise it
             // is enabled only when at least one row is in the WAITING state.
-            if (fbkTable is object && fbkTable.Count > 0)
+            if (fbkCslTable is object && fbkCslTable.Count > 0)
             {
-                oRows = fbkTable.SelectDataRows("FBK_STATE = 'WAITING'");
+                oRows = fbkCslTable.SelectDataRows("FBK_STATE = 'WAITING'");
                 Form.btnTimes.Enabled = oRows.Length != 0;
             }
             else

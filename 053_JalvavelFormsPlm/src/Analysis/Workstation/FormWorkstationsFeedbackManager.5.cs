@@ -29,6 +29,7 @@ using ValvoNia.UI.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using Jalvavel.Forms.Plm.Analysis.Workstation;
+using Log = ValvoNia.Base.Log;
 namespace Jalvavel.Forms.Plm.Analysis.Workstation
 {
     public sealed partial class FormWorkstationsFeedbackManager : FormStandardManager<FormWorkstationsFeedback>
@@ -36,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         private Boolean aAttendanceBeginAdd_HasRight(object sender)
         {
             Boolean functionResult = true;
-            Log.WriteLine(LogEventType.New, "ActionForm HasRight aAttendanceBeginAdd", new object[] {});
+            Log.WriteLine(LogEventType.Trace, "ActionForm HasRight aAttendanceBeginAdd", new object[] {});
             // Both attendance buttons require the ProductionManager module. Senders other than
             // these two are allowed.
             if (sender == (Object)Form.btnAttendanceActivate)
@@ -55,16 +56,16 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         private Boolean aAttendanceBeginAdd_Enable(object sender)
         {
             Boolean functionResult = true;
-            Log.WriteLine(LogEventType.New, "ActionForm Enable aAttendanceBeginAdd", new object[] {});
+            Log.WriteLine(LogEventType.Trace, "ActionForm Enable aAttendanceBeginAdd", new object[] {});
             if (sender == (Object)Form.btnAttendanceActivate)
             {
-                // The attendance buttons are enabled only while f_aAttendanceBeginAdd exists and
+                // The attendance buttons are enabled only while functionScreen exists and
                 // is in modification mode.
-                functionResult = ((this.f_aAttendanceBeginAdd != null) && this.f_aAttendanceBeginAdd.bModification);
+                functionResult = ((this.functionScreen != null) && this.functionScreen.bModification);
             }
             else if (sender == (Object)Form.btnAttendanceDeactivate)
             {
-                functionResult = ((this.f_aAttendanceBeginAdd != null) && this.f_aAttendanceBeginAdd.bModification);
+                functionResult = ((this.functionScreen != null) && this.functionScreen.bModification);
             }
             return functionResult;
         }
@@ -72,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         private Boolean aLoadCharts_HasRight(object sender)
         {
             Boolean functionResult = true;
-            Log.WriteLine(LogEventType.New, "ActionForm HasRight aLoadCharts", new object[] {});
+            Log.WriteLine(LogEventType.Trace, "ActionForm HasRight aLoadCharts", new object[] {});
             if (sender == (Object)Form.btnHistoBar)
             {
                 // The history buttons need a current row of the expected row type whose TBH_ID is
@@ -134,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         private Boolean aLoadCharts_Enable(object sender)
         {
             Boolean functionResult = true;
-            Log.WriteLine(LogEventType.New, "ActionForm Enable aLoadCharts", new object[] {});
+            Log.WriteLine(LogEventType.Trace, "ActionForm Enable aLoadCharts", new object[] {});
             if (sender == (Object)Form.btnHistoBar)
             {
                 // The history buttons are enabled as soon as their grid has a current row. The
@@ -228,7 +229,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             // Ends the refresh and turns off the filter grid's wait animation once the chart wait
             // has finished or timed out.
-            EndRefresh(true);
+            EnableControls(true);
             resetEvents = null;
             Form.dgvWorkstationFilter.EnableWaitAnim = false;
 

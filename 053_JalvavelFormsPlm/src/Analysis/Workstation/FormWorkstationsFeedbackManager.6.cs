@@ -47,27 +47,27 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
             // The signal is set before the error box, so a waiter is never held while a modal
             // message stays open.
-            if (ahgc != null)
-                ahgc.Set();
+            if (eventHandleChart3 != null)
+                eventHandleChart3.Set();
 
             if (e.Error != null)
-                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Erreur, MessageBoxButtons.OK);
+                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Error, MessageBoxButtons.OK);
         }
 
         private void _doWork_Feedback_CSL_INI_Graph(object sender, DoWorkEventArgs e)
         {
-            e.Result = GetFeedbackCslSelectTimes();
+            e.Result = EnterpriseStationDates();
         }
 
         private void _doWork_Feedback_CSL_INI_Graph_Completed(object sender, RunWorkerCompletedEventArgs e)
         {
             base.Form.Invoke(new Action(() => { }));
 
-            if (ahgd != null)
-                ahgd.Set();
+            if (eventHandleChart4 != null)
+                eventHandleChart4.Set();
 
             if (e.Error != null)
-                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Erreur, MessageBoxButtons.OK);
+                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Error, MessageBoxButtons.OK);
         }
 
         private void _doWork_Feedback_CSL_SELECT(object sender, DoWorkEventArgs e)
@@ -90,11 +90,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             base.Form.Invoke(new Action(() => { }));
 
-            if (ahge != null)
-                ahge.Set();
+            if (eventHandleChart5 != null)
+                eventHandleChart5.Set();
 
             if (e.Error != null)
-                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Erreur, MessageBoxButtons.OK);
+                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Error, MessageBoxButtons.OK);
         }
 
         private void _doWork_Feedback_CSL_SELECT_Graph(object sender, DoWorkEventArgs e)
@@ -115,11 +115,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             base.Form.Invoke(new Action(() => { }));
 
-            if (ahgf != null)
-                ahgf.Set();
+            if (eventHandleChart6 != null)
+                eventHandleChart6.Set();
 
             if (e.Error != null)
-                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Erreur, MessageBoxButtons.OK);
+                MessageBox.Show(e.Error.Message, Form.Titre, SP_Message_Image.Error, MessageBoxButtons.OK);
         }
     }
 }

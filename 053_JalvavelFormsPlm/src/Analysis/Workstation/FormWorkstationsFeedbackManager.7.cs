@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			{
 				// A non-zero ahgt value sums FFC_MAR over scrap feedback, and zero sums FFC_PER
 				// over valid feedback; both group by the calendar day of FFC_DAT_FIN.
-				if (ahgt.Value != 0)
+				if (toolingTypeProperty.Value != 0)
 				{
 					e.Result = ahfs.Where(fbk =>
 						fbk.FFC_TYP.ToStringValue() == Res.Feedback_Type_Scrap)
@@ -68,10 +68,10 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 		private void QuantityWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			base.Form.Invoke(new Action(() => UpdateQuantityChart(e)));
-			if (ahgg != null) ahgg.Set();
+			if (eventHandleChart7 != null) eventHandleChart7.Set();
 			if (e.Error != null)
 			{
-				MessageBox.Show(e.Error.Message, Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.SP_ERROR, MessageBoxButtons.OK);
+				MessageBox.Show(e.Error.Message, Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
 			}
 		}
 
@@ -79,16 +79,16 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 		{
 			// The whole LoadGraphs call is marshalled back onto the panel's UI thread, so this
 			// worker only lets the caller return before loading runs.
-			Form.pnlPrincipal.Invoke(new Action(LoadGraphs));
+			Form.pnlPrincipal.Invoke(new Action(AddKpis));
 		}
 
 		private void bgwLoadGraphs_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			Form.waitAnimControl1.Visible = false;
-			ico_ESPACETRAVAIL(true);
+			EnableControls(true);
 			if (e.Error != null)
 			{
-				MessageBox.Show(e.Error.Message, Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.SP_ERROR, MessageBoxButtons.OK);
+				MessageBox.Show(e.Error.Message, Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
 			}
 		}
 
@@ -163,44 +163,44 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				// null handle.
 				if (ahfs != null && ahfs.Count > 0)
 				{
-					if (ahge == null && IsGraphic5Licensed())
+					if (eventHandleChart5 == null && IsGraphic5Licensed())
 					{
-						ahge = new ManualResetEvent(false);
+						eventHandleChart5 = new ManualResetEvent(false);
 					}
-					else ahge?.Reset();
-					if (ahgg == null && IsGraphic7Licensed())
+					else eventHandleChart5?.Reset();
+					if (eventHandleChart7 == null && IsGraphic7Licensed())
 					{
-						ahgg = new ManualResetEvent(false);
+						eventHandleChart7 = new ManualResetEvent(false);
 					}
-					else ahgg?.Reset();
+					else eventHandleChart7?.Reset();
 				}
 				if (!cleanQuantityOnly)
 				{
 					if (ahfr != null && ahfr.Count > 0)
 					{
-						if (ahgb == null && IsGraphic1Licensed())
+						if (eventHandleChart1 == null && IsGraphic1Licensed())
 						{
-							ahgb = new ManualResetEvent(false);
+							eventHandleChart1 = new ManualResetEvent(false);
 						}
-						else ahgb?.Reset();
-						if (ahgc == null && IsGraphic3Licensed())
+						else eventHandleChart1?.Reset();
+						if (eventHandleChart3 == null && IsGraphic3Licensed())
 						{
-							ahgc = new ManualResetEvent(false);
+							eventHandleChart3 = new ManualResetEvent(false);
 						}
-						else ahgc?.Reset();
-						if (ahgf == null && IsGraphic6Licensed())
+						else eventHandleChart3?.Reset();
+						if (eventHandleChart6 == null && IsGraphic6Licensed())
 						{
-							ahgf = new ManualResetEvent(false);
+							eventHandleChart6 = new ManualResetEvent(false);
 						}
-						else ahgf?.Reset();
+						else eventHandleChart6?.Reset();
 					}
 					// Unlike the three handles above, the handle for chart 4 does not depend on
 					// ahfr holding any rows.
-					if (ahgd == null && IsGraphic4Licensed())
+					if (eventHandleChart4 == null && IsGraphic4Licensed())
 					{
-						ahgd = new ManualResetEvent(false);
+						eventHandleChart4 = new ManualResetEvent(false);
 					}
-					else ahgd?.Reset();
+					else eventHandleChart4?.Reset();
 				}
 				ahgi = Form.periodToolBar1.StartDate;
 				ahgj = Form.periodToolBar1.EndDate;
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			}
 			// Reached only when bgwLoadGraphs is still busy: nothing is cleared or restarted, and
 			// only the toolbar icons are re-enabled.
-			ico_ESPACETRAVAIL(true);
+			EnableControls(true);
 		}
 
 		private void UpdateTonnageChart(List<TonnageInfo> tValid)
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			}
 			List<DateTimeXyPoint> xyPoints = new List<DateTimeXyPoint>();
 			Console.WriteLine("");
-			ahgm.Title = UnitConverter.GetUnitTitle(MeasurementType.Weight) + string.Format(" {0}", ahfn.Name);
+			ahgm.Title = UnitConverter.GetUnitTitle(MeasurementType.Weight) + string.Format(" {0}", data.Name);
 			if (tValid != null && tValid.Count > 0)
 			{
 				foreach (TonnageInfo tonnageInfo in tValid)
@@ -237,7 +237,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 					xyPoints.Add(item2);
 				}
 			}
-			ahgm.SetPoints(string.Empty, xyPoints, ChartMeasure.WeightAbsolute, false);
+			ahgm.SetPoints(string.Empty, xyPoints, ChartMeasure.WeightTonne, false);
 		}
 		#endregion Methods
 	}

@@ -21,6 +21,9 @@ using NormeLin.Plm.WsActivity;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Plan;
 using ZalneBex;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Math = System.Math;
 
 namespace Jalvavel.Forms.Plm.Analysis.Workstation
 {
@@ -46,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                 // Each chart is created and attached to its control only once. Later calls reuse
                 // it and only replace the title and the points.
                 this.ahgn =
-                    new XyChart(null, false, true, false, DateTimeDisplay.DateTime);
+                    new XyChart(null, false, true, false, DateTimeDisplay.Day);
 
                 this.Form.bgwChart2.Chart2.SetChart(this.ahgn, false);
             }
@@ -54,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             // Displays the points
             var points = new List<DateTimeXyPoint>();
             Console.WriteLine("DisplayTonnagesData");
-            this.ahgn.Title = Traduction.TradWord("Runtime") + String.Format("\n[{0}]", this.ahfn.Name);
+            this.ahgn.Title = Traduction.TradWord("Runtime") + String.Format("\n[{0}]", this.data.Name);
             if (tonnagePoints != null && tonnagePoints.Count > 0)
             {
                 foreach (var tonnagePoint in tonnagePoints)
@@ -72,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
             // SetPoints is called even when the list is empty, so a period with no data shows an
             // empty series.
-            this.ahgn.SetPoints(string.Format("{0} [{1}]", Traduction.TradWord("Runtime"), "Hours"), points, ChartMeasure.MinuteAndSecond);
+            this.ahgn.SetPoints(string.Format("{0} [{1}]", Traduction.TradWord("Runtime"), "Hours"), points, ChartMeasure.TimeHours);
             #endregion
         }
 
@@ -88,7 +91,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             if (this.ahgo == null)
             {
                 this.ahgo =
-                    new XyChart(null, true, true, false, DateTimeDisplay.DateTime);
+                    new XyChart(null, true, true, false, DateTimeDisplay.Day);
 
                 this.Form.bgwChart3.Chart2.SetChart(this.ahgo, false);
             }
@@ -96,7 +99,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             // Displays the points
             var points = new List<StringXyPoint>();
             Console.WriteLine("DisplayCycleTimes");
-            this.ahgo.Title = Traduction.TradWord("CycleTimes") + String.Format("\n[{0}]", this.ahfn.Name);
+            this.ahgo.Title = Traduction.TradWord("CycleTimes") + String.Format("\n[{0}]", this.data.Name);
             if (detailedTimesPoints != null)
             {
                 // Every component share is divided by RMT1, so the shares are computed only when
@@ -150,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
             // The results are limited to the current workstation and to the period held in ahgi
             // and ahgj.
-            return FeedbackRtmCsl_Factory.GetProductionTimesByWsId(this.ahfn.ID, this.ahgi, this.ahgj);
+            return FeedbackRtmCsl_Factory.GetProductionTimesByWsId(this.data.ID, this.ahgi, this.ahgj);
 
             #endregion
         }
@@ -167,7 +170,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             if (this.ahgp == null)
             {
                 this.ahgp =
-                    new XyChart(null, false, true, false, DateTimeDisplay.DateTime);
+                    new XyChart(null, false, true, false, DateTimeDisplay.Day);
 
                 this.Form.bgwChart4.Chart2.SetChart(this.ahgp, false);
             }
@@ -176,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             // Otherwise series from an earlier period would remain.
             this.ahgp.Clear();
             Console.WriteLine("DisplayOperativeDegrees");
-            this.ahgp.Title = Traduction.TradWord("OperativeDegree") + String.Format("\n[{0}]", this.ahfn.Name);
+            this.ahgp.Title = Traduction.TradWord("OperativeDegree") + String.Format("\n[{0}]", this.data.Name);
             // Displays the points
             if (operativeDegreePoints != null && operativeDegreePoints.Rows.Count > 0)
             {
@@ -210,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                             }
                         }
                         this.ahgp.SetPoints(Traduction.TradWord(dataColumn.ColumnName),
-                            points, ChartMeasure.MinuteAndSecond, true, PointsType.Fill);
+                            points, ChartMeasure.TimeHours, true, PointsType.Bar);
                     }
                 }
             }
@@ -230,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             if (this.ahgq == null)
             {
                 this.ahgq =
-                    new XyChart(null, false, true, false, DateTimeDisplay.DateTime);
+                    new XyChart(null, false, true, false, DateTimeDisplay.Day);
                 
                 this.Form.bgwChart5.Chart2.SetChart(this.ahgq, false);
             }
@@ -261,7 +264,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             if (this.ahgr == null)
             {
                 this.ahgr =
-                    new XyChart(null, false, true, false, DateTimeDisplay.DateTime);
+                    new XyChart(null, false, true, false, DateTimeDisplay.Day);
                 
                 this.Form.bgwChart6.Chart2.SetChart(this.ahgr, false);
             }
@@ -287,7 +290,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             if (this.ahgs == null)
             {
                 this.ahgs =
-                    new XyChart(null, false, true, false, DateTimeDisplay.DateTime);
+                    new XyChart(null, false, true, false, DateTimeDisplay.Day);
 
                 this.Form.bgwChart7.Chart2.SetChart(this.ahgs, false);
             }
@@ -313,18 +316,18 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             // The activate and deactivate buttons are evaluated each time the popup opens, so
             // their state follows the current workstation and the user's rights.
             this.Form.btnAttendanceActivate.Enabled =
-                this.ItemIsVisibleAndEnabledForAttendanceAdministration(Form.btnAttendanceActivate);
+                this.aAttendanceBeginAdd_HasRight(Form.btnAttendanceActivate);
 
             #region code
 
             this.Form.btnAttendanceActivate.Visible =
-                this.ItemIsActiveAndActivBoolFalse(this.Form.btnAttendanceActivate);
+                this.aAttendanceBeginAdd_Enable(this.Form.btnAttendanceActivate);
 
             this.Form.btnAttendanceDeactivate.Enabled =
-                this.ItemIsVisibleAndEnabledForAttendanceAdministration(Form.btnAttendanceDeactivate);
+                this.aAttendanceBeginAdd_HasRight(Form.btnAttendanceDeactivate);
 
             this.Form.btnAttendanceDeactivate.Visible =
-                this.ItemIsActiveAndActivBoolFalse(this.Form.btnAttendanceDeactivate);
+                this.aAttendanceBeginAdd_Enable(this.Form.btnAttendanceDeactivate);
             #endregion
         }
 

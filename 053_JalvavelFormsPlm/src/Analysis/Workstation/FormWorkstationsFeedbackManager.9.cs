@@ -50,8 +50,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation {
 			}
 		}
 		private void menuBars_PopupOpen(object sender, DevComponents.DotNetBar.PopupOpenEventArgs e) {
-			((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoBar).Enabled = ahir(base.Form.btnHistoBar);
-			((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoBar).Visible = ahis(base.Form.btnHistoBar);
+			((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoBar).Enabled = aLoadCharts_HasRight(base.Form.btnHistoBar);
+			((DevComponents.DotNetBar.BaseItem)base.Form.btnHistoBar).Visible = aLoadCharts_Enable(base.Form.btnHistoBar);
 		}
 		private void btnHistoBar_Click(object sender, System.EventArgs e) {
 			ValvoNia.UI.Log.WriteLogClickButton(base.Form.btnHistoBar);

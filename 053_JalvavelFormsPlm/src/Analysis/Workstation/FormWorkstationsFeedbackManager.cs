@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             // creation switched off, those grids can open existing feedback but not create new
             // records.
             this.functionPopUp.bCreation = false;
-            CreateDockPanel();
+            FindChartDockPanels();
             Form.spTabStrip1.SelectedTab = Form.btnLevelWorkstation;
             // First() throws when no tooling type is configured, so this constructor requires at
             // least one. The selection is set before HandleEvents attaches
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             SpConfiguration.SetAttribute("PlmWorkstationsFeedback.Display_Graphic", Form.btnGraphics.Checked.ToString(), true);
             // Stops the chart and grid loaders still running so they do not report back into a
             // form that is closing.
-            StopBackgroundLoadings();
+            BeginAbortLoading();
         }
 
         protected override void FormVisible()
@@ -195,84 +195,84 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             base.HandleEvents();
 
-            Form.bgwChart4.DoWork += new DoWorkEventHandler(BgwChart4_DoWork);
-            Form.bgwChart4.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BgwChart4_RunWorkerCompleted);
+            Form.bgwChart4.DoWork += new DoWorkEventHandler(_doWork_Feedback_CSL_INI_Graph);
+            Form.bgwChart4.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_doWork_Feedback_CSL_INI_Graph_Completed);
             // Chart 5 gets its completion handler further down, next to chart 6, with which it
             // shares the take-time handlers.
-            Form.bgwChart5.DoWork += new DoWorkEventHandler(bgwChart5TakeTime_DoWork);
+            Form.bgwChart5.DoWork += new DoWorkEventHandler(_doWork_Feedback_CSL_SELECT);
 
-            Form.spTabStrip1.SelectedTabChanged += new SelectedTabChangedEventHandler(SpTabStrip1_SelectedTabChanged);
-            Form.spTabStrip1.SelectedTabChanging += new SelectedTabChangingEventHandler(SpTabStrip1_SelectedTabChanging);
+            Form.spTabStrip1.SelectedTabChanged += new SelectedTabChangedEventHandler(spTabStrip1_SelectedTabChanged);
+            Form.spTabStrip1.SelectedTabChanging += new SelectedTabChangingEventHandler(spTabStrip1_SelectedTabChanging);
 
             Form.bsWorkstation.CurrentItemChanged += new EventHandler(BsWorkstation_CurrentItemChanged);
-            Form.btnOee.Click += new EventHandler(BtnOee_Click);
+            Form.btnOee.Click += new EventHandler(btnAttribute_Click);
 
-            Form.periodToolBar1.StartDateChanged += new EventHandler(PeriodToolBar1_StartDateChanged);
-            Form.periodToolBar1.EndDateChanged += new EventHandler(PeriodToolBar1_EndDateChanged);
+            Form.periodToolBar1.StartDateChanged += new EventHandler(PeriodToolBar_StartDateChanged);
+            Form.periodToolBar1.EndDateChanged += new EventHandler(PeriodToolBar_EndDateChanged);
             Form.periodSelector.ValueChanged += new EventHandler(PeriodSelector_ValueChanged);
 
-            Form.dgvWorkstationFilter.LoadingDataAuto += new LoadingDataAutoEventHandler(DgvWorkstationFilter_LoadingDataAuto);
-            Form.dgvWorkstationFilter.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DgvWorkstationFilter_LoadDataAutoCompleted);
-            Form.dgvWorkstationFilter.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DgvWorkstationFilter_BeginLoadDataAuto);
+            Form.dgvWorkstationFilter.LoadingDataAuto += new LoadingDataAutoEventHandler(dgvBars_LoadingData);
+            Form.dgvWorkstationFilter.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(dgvBars_LoadCompletedBar);
+            Form.dgvWorkstationFilter.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(dgvBars_BeginLoadData);
 
-            Form.dgvBars.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DgvBars_BeginLoadDataAuto);
-            Form.dgvBars.LoadingDataAuto += new LoadingDataAutoEventHandler(DgvBars_LoadingDataAuto);
-            Form.dgvBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DgvBars_LoadDataAutoCompleted);
-            Form.dgvBars.CellDoubleClick += new DataGridViewCellEventHandler(DgvBars_CellDoubleClick);
-            Form.dgvBars.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(DgvBars_DataGridViewKeyPressEnter);
+            Form.dgvBars.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(dgvParts_BeginLoadData);
+            Form.dgvBars.LoadingDataAuto += new LoadingDataAutoEventHandler(dgvParts_LoadingData);
+            Form.dgvBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(dgvParts_LoadCompleted);
+            Form.dgvBars.CellDoubleClick += new DataGridViewCellEventHandler(dgvBarsParts_CellMouseDown);
+            Form.dgvBars.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(btnGraphics_Click);
 
-            Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(DgvParts_LoadingDataAuto);
-            Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DgvParts_LoadDataAutoCompleted);
-            Form.dgvParts.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DgvParts_BeginLoadDataAuto);
+            Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(dgvPartsFeedback_LoadingData);
+            Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(dgvPartsFeedback_LoadCompleted);
+            Form.dgvParts.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(dgvPartsFeedback_BeginLoadData);
 
-            Form.dgvOperations.LoadingDataAuto += new LoadingDataAutoEventHandler(DgvOperations_LoadingDataAuto);
-            Form.dgvOperations.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DgvOperations_BeginLoadDataAuto);
-            Form.dgvOperations.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DgvOperations_LoadDataAutoCompleted);
+            Form.dgvOperations.LoadingDataAuto += new LoadingDataAutoEventHandler(dgvOperations_LoadingData);
+            Form.dgvOperations.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(dgvOperations_BeginLoadData);
+            Form.dgvOperations.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(dgvOperations_LoadDataCompleted);
 
-            Form.bgwKpi.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BgwKpi_RunWorkerCompleted);
-            Form.cmBtnWorkstation.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(CmBtnWorkstation_PopupOpen);
-            Form.btnAttendanceActivate.Click += new EventHandler(btnAttendanceActivate_Click);
+            Form.bgwKpi.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwLoadGraphs_RunWorkerCompleted);
+            Form.cmBtnWorkstation.PopupOpen += new DotNetBarPopupEventHandler(m_btnAttendanceActivate_PopupOpen);
+            Form.btnAttendanceActivate.Click += new EventHandler(m_btnAttendanceActivate_Click);
 
-            Form.btnWaiting.Click += new EventHandler(btnWaiting_Click);
+            Form.btnWaiting.Click += new EventHandler(BtnWaiting_Click);
 
-            Form.btnRefresh.Click += new EventHandler(Btnrefresh_Click);
+            Form.btnRefresh.Click += new EventHandler(BtnRefresh_Click);
 
-            Form.btnGraphics.CheckedChanged += new EventHandler(BtnSwitch_CheckedChanged);
-            Form.btnNonConformanceDelete.Click += new EventHandler(btnNonConformanceDelete_Click);
-            Form.cmBtnOperations.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(CmBtnOperations_PopupOpen);
-            Form.btnHistoOperation.Click += new EventHandler(BtnHistoOperation_Click);
+            Form.btnGraphics.CheckedChanged += new EventHandler(BtnGraphics_CheckedChanged);
+            Form.btnNonConformanceDelete.Click += new EventHandler(BtnNonConformanceDelete_Click);
+            Form.cmBtnOperations.PopupOpen += new DotNetBarPopupEventHandler(OnBtnHistoOperation_PopupOpen);
+            Form.btnHistoOperation.Click += new EventHandler(OnBtnHistoOperation_Click);
 
-            Form.bgwChart7.DoWork += new DoWorkEventHandler(BgwChart7_DoWork);
-            Form.bgwChart7.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BgwChart7_RunWorkerCompleted);
+            Form.bgwChart7.DoWork += new DoWorkEventHandler(QuantityWorker_DoWork);
+            Form.bgwChart7.RunWorkerCompleted += new RunWorkerCompletedEventHandler(QuantityWorker_RunWorkerCompleted);
 
-            Form.bgwKpi.DoWork += new DoWorkEventHandler(bgwKpi_DoWork);
-            Form.cmBtnParts.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(CmbBtnParts_PopupOpen);
-            Form.btnHistoPart.Click += new EventHandler(BtnHistoPart_Click);
-            Form.btnNonConformanceCreate.Click += new EventHandler(btnNonConformanceCreate_Click);
+            Form.bgwKpi.DoWork += new DoWorkEventHandler(bgwLoadGraphs_DoWork);
+            Form.cmBtnParts.PopupOpen += new DotNetBarPopupEventHandler(CmbBtnParts_PopupOpen);
+            Form.btnHistoPart.Click += new EventHandler(btnHistoPart_Click);
+            Form.btnNonConformanceCreate.Click += new EventHandler(OnBtnNonConformanceCreate_Click);
 
-            Form.bgwChart1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BgwChart1_RunWorkerCompleted);
-            Form.bgwChart3.DoWork += new DoWorkEventHandler(BgwChart3_DoWork);
-            Form.bgwChart3.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BgwChart3_RunWorkerCompleted);
+            Form.bgwChart1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwLoadFeedbacks_RunWorkerCompleted);
+            Form.bgwChart3.DoWork += new DoWorkEventHandler(_doWork_Feedback_CSL_INI);
+            Form.bgwChart3.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_doWork_Feedback_CSL_INI_Completed);
 
-            Form.cmBtnBars.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(CmBtnBars_PopupOpen);
-            Form.btnHistoBar.Click += new EventHandler(BtnHistoBar_Click);
+            Form.cmBtnBars.PopupOpen += new DotNetBarPopupEventHandler(menuBars_PopupOpen);
+            Form.btnHistoBar.Click += new EventHandler(btnHistoBar_Click);
             Form.btnAttendanceDeactivate.Click += new EventHandler(btnAttendanceDeactivate_Click);
 
             
-            Form.btnTimes.Click += new EventHandler(btnTimes_Click);
+            Form.btnTimes.Click += new EventHandler(BtnTimes_Click);
 
-            Form.btnLevelBars.MouseDown += new MouseEventHandler(btnLevelBars_MouseDown);
-            Form.periodToolBar1.FindButtonClick += new EventHandler(periodToolBar1_FindButtonClick);
+            Form.btnLevelBars.MouseDown += new MouseEventHandler(btnAttribute_MouseDown);
+            Form.periodToolBar1.FindButtonClick += new EventHandler(PeriodToolBar_FindButtonClick);
 
-            Form.bgwLoadGraphs.DoWork += new DoWorkEventHandler(bgwLoadGraphs_DoWork);
-            Form.bgwLoadGraphs.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwLoadGraphs_RunWorkerCompleted);
-            Form.bgwChart1.DoWork += new DoWorkEventHandler(BgwChart1_DoWork);
-            Form.bgwChart5.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwChart5TakeTime_RunWorkerCompleted);
-            Form.bgwChart6.DoWork += new DoWorkEventHandler(bgwChart6TakeTime_DoWork);
-            Form.bgwChart6.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwChart6TakeTime_RunWorkerCompleted);
+            Form.bgwLoadGraphs.DoWork += new DoWorkEventHandler(bgwLoadCharts_DoWork);
+            Form.bgwLoadGraphs.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwLoadCharts_RunWorkerCompleted);
+            Form.bgwChart1.DoWork += new DoWorkEventHandler(bgwLoadFeedbacks_DoWork);
+            Form.bgwChart5.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_doWork_Feedback_CSL_SELECT_Completed);
+            Form.bgwChart6.DoWork += new DoWorkEventHandler(_doWork_Feedback_CSL_SELECT_Graph);
+            Form.bgwChart6.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_doWork_Feedback_CSL_SELECT_Graph_Completed);
             // Attached last, after the constructor has already picked the first tooling type, so
             // that initial pick does not trigger a chart reload; only the user's later choices do.
-            Form.bgwChart7.ComboList.SelectedIndexChanged += new EventHandler(ComboListToolingType_SelectedIndexChanged);
+            Form.bgwChart7.ComboList.SelectedIndexChanged += new EventHandler(ToolingTypeCombo_SelectedIndexChanged);
         }
     }
 }

@@ -4,24 +4,15 @@ using System.Drawing;
 
 namespace DevComponents.DotNetBar.SuperGrid.Style
 {
-    public class CellVisualStyle
+    public class CellVisualStyle : VisualStyle
     {
-        public Color TextColor { get; set; } = Color.Empty;
-
         public Color BackColor { get; set; } = Color.Empty;
 
         public Font Font { get; set; }
 
         public Alignment Alignment { get; set; }
 
-        private Background background;
-
-        /// <summary>Made on first read, as the library's, so a colour can be set on it straight away.</summary>
-        public Background Background
-        {
-            get { return background ?? (background = new Background()); }
-            set { background = value; }
-        }
+        public Tbool AllowMultiLine { get; set; }
 
         /// <summary>A new style with the same colours, font, alignment and background colours.</summary>
         public CellVisualStyle Copy()

@@ -21,6 +21,10 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
 
         public CellVisualStyle SelectedMouseOver { get; } = new CellVisualStyle();
 
+        public CellVisualStyle ReadOnlySelected { get; } = new CellVisualStyle();
+
+        public CellVisualStyle ReadOnlySelectedMouseOver { get; } = new CellVisualStyle();
+
         /// <summary>Made on first read, as the library's; a style set here replaces it (null makes a fresh one on the next read).</summary>
         public CellVisualStyle ReadOnly
         {
