@@ -175,6 +175,9 @@ namespace ElnoRa
         // the two assembly image columns (ready, finished) of 053's part production detail column builder (BuildProjectPartProductionDetailColumns), another version's member; the cell draws no icon for it (chosen)
         Panel,
         // the "changed less than 24h ago" marker column of 053's workstation feedback parts grid (BuildWorkstationsFbkColumns.WorkstationsPartsFeedback), another version's member; the cell draws no icon for it (chosen)
-        Value
+        Value,
+        // the status image columns of 053's manual feedback screen (FormFeedbackManualManager: the nesting grid's and the bundle grid's), other-version members; the cell draws no icon for them (chosen)
+        Industrialize,
+        Default
     }
 }

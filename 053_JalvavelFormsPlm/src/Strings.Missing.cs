@@ -147,5 +147,11 @@ namespace Jalvavel.Forms.Plm
         internal static string NormeLinInStock => ResourceManager.GetString("NormeLinInStock", Culture);
         internal static string GmOutputSurfaceUnitPropertyName => ResourceManager.GetString("GmOutputSurfaceUnitPropertyName", Culture);
         internal static string GmOutputWeldSurfaceUnitPropertyName => ResourceManager.GetString("GmOutputWeldSurfaceUnitPropertyName", Culture);
+
+        // The resource-type list texts of the task editor (Plan/TaskEditor/Event.cs's ResourceTypeCollection) (s31, s31p).
+        internal static string ResourcesAll => ResourceManager.GetString("ResourcesAll", Culture);
+        internal static string Departments => ResourceManager.GetString("Departments", Culture);
+        internal static string UndefinedResources => ResourceManager.GetString("UndefinedResources", Culture);
+        internal static string ResourcesSelection => ResourceManager.GetString("ResourcesSelection", Culture);
     }
 }

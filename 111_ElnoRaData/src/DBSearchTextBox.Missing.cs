@@ -13,3 +13,11 @@ namespace ElnoRa.Data
         public string ColonneMinimum { get; set; }
     }
 }
+
+namespace ElnoRa.Data
+{
+    /// <summary>A search box is one of the edit controls a screen's tab maps to (053's manual feedback screen).</summary>
+    public partial class DBSearchTextBox : IEditControl
+    {
+    }
+}

@@ -7,7 +7,7 @@ using Jalvavel.Forms.Data;
 
 namespace Jalvavel.Forms.Plm.Feedback {
     [DesignTimeVisible(false)]
-    public class FormFeedbackManual : FormStandard {
+    public partial class FormFeedbackManual : FormStandard {
         internal SuperTabControlPanel stcpFbkManPart;
         internal SuperTabControlPanel stcpFbkManNesting;
         internal SuperTabControl stcGeneral;

@@ -22,14 +22,14 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 		/// <summary>
 		/// Each handler is detached from the same event it was attached to with +=. The two
-		/// collections are cleared and aeot is set before the form's controls are released by the
+		/// collections are cleared and _isProcessingLoad is set before the form's controls are released by the
 		/// base class.
 		/// </summary>
 		protected override void UnhandleEvents()
 		{
-			this.aeot = true;
-			this.aeoq.Clear();
-			this.aeor.Clear();
+			this._isProcessingLoad = true;
+			this._pendingLoads.Clear();
+			this._pendingLoadSet.Clear();
 
 			this.form.dgvFbkManNesting.LoadDataAutoCompleted -= new ElnoRa.LoadDataAutoCompletedEventHandler(this.OnNestingLoadDataAutoCompleted);
 			this.form.dgvFbkManNesting.LoadingDataAuto -= new ElnoRa.LoadingDataAutoEventHandler(this.OnNestingLoadingDataAuto);
@@ -37,9 +37,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 			this.form.dgvFbkManNesting.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(this.OnNestingSelectionChanged);
 			this.form.dgvFbkManNesting.CellFormatting -= new ElnoRa.NormeLinGridViewCellFormattingEventHandler(this.OnFeedbackCellFormatting);
 			this.form.dgvFbkManNesting.BeginLoadDataAuto -= new ElnoRa.BeginLoadDataAutoEventHandler(this.OnNestingBeginLoadDataAuto);
-            ((BaseItem)this.form.dgvFbkManNesting.BtnApplyFilter).Click -= new EventHandler(this.OnNestingApplyFilter);
-            ((PopupItem)this.form.dgvFbkManNesting.BtnApplyFilter).PopupClose -= new EventHandler(this.OnNestingApplyFilter);
-            ((Control)this.form.btnClearFilterNesting).Click -= new EventHandler(this.aepv);
+            ((BaseItem)this.form.dgvFbkManNesting.btnApplyFilter).Click -= new EventHandler(this.OnNestingApplyFilter);
+            ((PopupItem)this.form.dgvFbkManNesting.btnApplyFilter).PopupClose -= new EventHandler(this.OnNestingApplyFilter);
+            ((Control)this.form.btnClearFilterNesting).Click -= new EventHandler(this.dbstbWsNesting_ValeurChange);
 			this.form.dbstbNestingNesting.PropertyChanged -= new PropertyChangedEventHandler(this.OnNestingFilterPropertyChanged);
 			this.form.dbstbSubContractorNesting.PropertyChanged -= new PropertyChangedEventHandler(this.OnNestingFilterPropertyChanged);
 			this.form.dbstbWsNesting.PropertyChanged -= new PropertyChangedEventHandler(this.OnNestingFilterPropertyChanged);
@@ -51,9 +51,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 			this.form.dgvFbkManBundle.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(this.OnBundleSelectionChanged);
 			this.form.dgvFbkManBundle.CellFormatting -= new ElnoRa.NormeLinGridViewCellFormattingEventHandler(this.OnFeedbackCellFormatting);
 			this.form.dgvFbkManBundle.BeginLoadDataAuto -= new ElnoRa.BeginLoadDataAutoEventHandler(this.OnBundleBeginLoadDataAuto);
-            ((BaseItem)this.form.dgvFbkManBundle.BtnApplyFilter).Click -= new EventHandler(this.OnBundleApplyFilter);
-            ((PopupItem)this.form.dgvFbkManBundle.BtnApplyFilter).PopupClose -= new EventHandler(this.OnBundleApplyFilter);
-			((Control)base.Form.btnClearFilterBundle).Click -= new EventHandler(this.aepw);
+            ((BaseItem)this.form.dgvFbkManBundle.btnApplyFilter).Click -= new EventHandler(this.OnBundleApplyFilter);
+            ((PopupItem)this.form.dgvFbkManBundle.btnApplyFilter).PopupClose -= new EventHandler(this.OnBundleApplyFilter);
+			((Control)base.Form.btnClearFilterBundle).Click -= new EventHandler(this.dbstbWsBundle_ValeurChange);
 			this.form.dbstbFabJobBundle.PropertyChanged -= new PropertyChangedEventHandler(this.OnBundleFilterPropertyChanged);
 			this.form.dbstbNestingBundle.PropertyChanged -= new PropertyChangedEventHandler(this.OnBundleFilterPropertyChanged);
 			this.form.dbstbWsBundle.PropertyChanged -= new PropertyChangedEventHandler(this.OnBundleFilterPropertyChanged);
@@ -64,21 +64,21 @@ namespace Jalvavel.Forms.Plm.Feedback
 			this.form.dgvFbkManPart.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(this.OnPartSelectionChanged);
 			this.form.dgvFbkManPart.CellFormatting -= new ElnoRa.NormeLinGridViewCellFormattingEventHandler(this.OnFeedbackCellFormatting);
 			this.form.dgvFbkManPart.BeginLoadDataAuto -= new ElnoRa.BeginLoadDataAutoEventHandler(this.OnPartBeginLoadDataAuto);
-			((BaseItem)this.form.dgvFbkManPart.BtnApplyFilter).Click -= new EventHandler(this.OnPartApplyFilter);
-			((PopupItem)this.form.dgvFbkManPart.BtnApplyFilter).PopupClose -= new EventHandler(this.OnPartApplyFilter);
+			((BaseItem)this.form.dgvFbkManPart.btnApplyFilter).Click -= new EventHandler(this.OnPartApplyFilter);
+			((PopupItem)this.form.dgvFbkManPart.btnApplyFilter).PopupClose -= new EventHandler(this.OnPartApplyFilter);
 
-			((Control)base.Form.btnClearFilterPart).Click -= new EventHandler(this.aepu);
+			((Control)base.Form.btnClearFilterPart).Click -= new EventHandler(this.dbstbWsPart_ValeurChange);
 			base.Form.dbstbProjectPart.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartFilterPropertyChanged);
 			base.Form.dbstbWsPart.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartFilterPropertyChanged);
 			base.Form.dbstbFabJobPart.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartFilterPropertyChanged);
 			base.Form.dbstbSubContractorPart.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartFilterPropertyChanged);
 
-			((BaseItem)base.Form.btnImport).Click -= new EventHandler(this.aepr);
+			((BaseItem)base.Form.btnImport).Click -= new EventHandler(this.btnImportPartNesting_Click);
 
 
 			((BaseItem)this.form.btnActualiser).Click -= new EventHandler(this.OnRefreshClick);
-			((Control)this.form.btnDispatch).Click -= new EventHandler(this.aeps);
-			base.Form.stcGeneral.SelectedTabChanged -= new EventHandler<DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs>(this.aept);
+			((Control)this.form.btnDispatch).Click -= new EventHandler(this.btnNewProd_Click);
+			base.Form.stcGeneral.SelectedTabChanged -= new EventHandler<DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs>(this._stcGeneral_SelectedTabChanged);
 			base.UnhandleEvents();
 		}
 
@@ -87,10 +87,10 @@ namespace Jalvavel.Forms.Plm.Feedback
 			base.Initialize();
 
 			// The parameter is read before the setup calls below, which may use it.
-			this.aenz = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetParamNam("PARAM_NAME");
+			this._dbsWsParam = NormeLin.Plm.WSPARAM.WSPARAM_Factory.GetParamNam("PARAM_NAME");
 			this.aeqv();
-			this.aerb();
-			this.aerj();
+			this.CreateGrid();
+			this.ConfigureBundleGrid();
 			this.form.dgvFbkManPart.ManualConfig();
 			this.form.dgvFbkManNesting.ManualConfig();
 			this.form.dgvFbkManBundle.ManualConfig();
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			controls16[4] = this.form.dbstbFabJobNesting;
 			controls16[5] = this.form.dbstbWsNesting;
 			controls16[6] = this.form.dbstbPortReceive;
-			this.DefaultControlbyTabControl.Add(this.form.stiReceivedNesting, controls16);
+			this.DefaultControlbyTabControl.Add(this.form.stiFbkManNesting, controls16);
 
 			IEditControl[] controls15;
 			controls15 = new IEditControl[5];
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			controls15[2] = this.form.dbstbWsPart;
 			controls15[3] = this.form.dbstbFabJobPart;
 			controls15[4] = this.form.dbstbProjectPart;
-			this.DefaultControlbyTabControl.Add(this.form.stiPart, controls15);
+			this.DefaultControlbyTabControl.Add(this.form.stiFbkManPart, controls15);
 
 			IEditControl[] controls14;
 			controls14 = new IEditControl[6];
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			controls14[3] = this.form.dbstbWsBundle;
 			controls14[4] = this.form.dbstbNestingBundle;
 			controls14[5] = this.form.dbstbPortReceive;
-			this.DefaultControlbyTabControl.Add(this.form.stiReceivedBundle, controls14);
+			this.DefaultControlbyTabControl.Add(this.form.stiFbkManBundle, controls14);
 
 		}
 
@@ -156,20 +156,20 @@ namespace Jalvavel.Forms.Plm.Feedback
 		{
 			base.FormVisible();
 
-			this.aepx();
+			this.ResetAndUpdateSelectedTab();
 
-			// The lists load on show only while save is disabled. The aeob check comes first and
-			// returns early so that aepy runs at most once.
+			// The lists load on show only while save is disabled. The _comId check comes first and
+			// returns early so that LoadSelectedTab runs at most once.
 			if (!this.form.tsBtnSave.Enabled)
 			{
-				if (this.aeob > 0)
+				if (this._comId > 0)
 				{
-					this.aepy();
+					this.LoadSelectedTab();
 					return;
 				}
 
-				if (this.aeod > 0)
-					this.aepy();
+				if (this._mefId > 0)
+					this.LoadSelectedTab();
 			}
 		}
 
@@ -180,10 +180,10 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 		private void OnPartBeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			this.aeqq();
+			this.UpdateEnableControlContext();
 		}
 
-		private void OnCancelThreadLoading(object sender, NormeLinGridView.CancelThreadLoadingEventArgs e)
+		private void OnCancelThreadLoading(object sender, ElnoRa.NormeLinGridView.CancelThreadLoadingEventArgs e)
 		{
 			// Cancelling a grid's loader thread also cancels the database command running on that
 			// thread on the PlmMain connection.
@@ -193,12 +193,12 @@ namespace Jalvavel.Forms.Plm.Feedback
 		private void OnNestingBeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
 		{
 			this.aeop = true;
-			this.aeqq();
+			this.UpdateEnableControlContext();
 		}
 
 		private void OnPartLoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
 		{
-			e.DataSource = this.aeqi();
+			e.DataSource = this.CreatePartTable();
 		}
 
 		private void OnPartLoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
@@ -207,31 +207,31 @@ namespace Jalvavel.Forms.Plm.Feedback
 			{
 				// The table is re-registered with SpDatabase on every load. Removing it first
 				// keeps a repeated load from adding the same table twice.
-				this.aenu = e.DataSource as View_Feedback_Man_Table;
-				if(this.aenu != null)
+				this._dbsFeedbackPart = e.DataSource as View_Feedback_Man_Table;
+				if(this._dbsFeedbackPart != null)
 				{
-					if(SpDatabase.Contains(this.aenu))
-						SpDatabase.Remove(this.aenu);
-					SpDatabase.Add(this.aenu);
-					this.aeql();
+					if(SpDatabase.Contains(this._dbsFeedbackPart))
+						SpDatabase.Remove(this._dbsFeedbackPart);
+					SpDatabase.Add(this._dbsFeedbackPart);
+					this.BindTables();
 				}
-				this.aeqq();
-				this.aeqt();
+				this.UpdateEnableControlContext();
+				this.UpdateStatusText();
 				// The follow-up work is queued with BeginInvoke so it runs on the UI thread after
 				// this completion handler returns.
-				this.form.BeginInvoke(new MethodInvoker(this.aern));
+				this.form.BeginInvoke(new MethodInvoker(this.RefreshPartSelection));
 			}
 			finally
 			{
 				// This call sits in finally so it runs for this grid even when handling the loaded
 				// data throws.
-				this.aeqe(anh.Parts);
+				this.OnLoadCompleted(LoadRequest.Parts);
 			}
 		}
 
 		private void OnNestingLoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
 		{
-			e.DataSource = this.aeqj();
+			e.DataSource = this.CreateNestingTable();
 		}
 
 		private void OnNestingLoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
@@ -243,65 +243,65 @@ namespace Jalvavel.Forms.Plm.Feedback
 				// reloading.
 				this.aeop = false;
 
-				this.aenv = e.DataSource as View_Feedback_Man_Table;
-				if(this.aenv != null)
+				this._dbsFeedbackNesting = e.DataSource as View_Feedback_Man_Table;
+				if(this._dbsFeedbackNesting != null)
 				{
-					if(SpDatabase.Contains(this.aenv))
-						SpDatabase.Remove(this.aenv);
-					SpDatabase.Add(this.aenv);
-					this.aeql();
+					if(SpDatabase.Contains(this._dbsFeedbackNesting))
+						SpDatabase.Remove(this._dbsFeedbackNesting);
+					SpDatabase.Add(this._dbsFeedbackNesting);
+					this.BindTables();
 				}
-				this.aeqq();
-				this.aeqt();
-				this.form.BeginInvoke(new MethodInvoker(this.aero));
+				this.UpdateEnableControlContext();
+				this.UpdateStatusText();
+				this.form.BeginInvoke(new MethodInvoker(this.UpdateNestingSelection));
 			}
 			finally
 			{
-				this.aeqe(anh.Nesting);
+				this.OnLoadCompleted(LoadRequest.Nesting);
 			}
 		}
 
 		private void UpdateNestingSelection()
 		{
-			// The selection is handled at once only when aequ() is false and the grid is not
+			// The selection is handled at once only when UpdatePendingExists() is false and the grid is not
 			// showing its wait animation. Otherwise the work is deferred through BeginInvoke.
-			if(!this.aequ() && !this.form.dgvFbkManNesting.EnableWaitAnim)
+			if(!this.UpdatePendingExists() && !this.form.dgvFbkManNesting.EnableWaitAnim)
 			{
-				this.aeqq();
-				this.aerg();
+				this.UpdateEnableControlContext();
+				this.DeleteRow();
 				return;
 			}
-			this.form.BeginInvoke(new MethodInvoker(this.aerp));
+			this.form.BeginInvoke(new MethodInvoker(this.UpdateNestingSelection));
 		}
 
 		private void OnBundleBeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			this.aeqq();
+			this.UpdateEnableControlContext();
 		}
 
 		private void OnBundleLoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
 		{
-			e.DataSource = this.aeqk();
+			e.DataSource = this.CreateBundleTable();
 		}
 
 		private void OnBundleLoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
 			try
 			{
-				this.aenw = e.DataSource as View_Feedback_Man_Table;
-				if(this.aenw != null)
+				this._dbsFeedbackBundle = e.DataSource as View_Feedback_Man_Table;
+				if(this._dbsFeedbackBundle != null)
 				{
-					if(SpDatabase.Contains(this.aenw))
-						SpDatabase.Remove(this.aenw);
-					SpDatabase.Add(this.aenw);
-					this.aeql();
+					if(SpDatabase.Contains(this._dbsFeedbackBundle))
+						SpDatabase.Remove(this._dbsFeedbackBundle);
+					SpDatabase.Add(this._dbsFeedbackBundle);
+					this.BindTables();
 				}
-				this.aeqq();
-				this.aeqt();
+				this.UpdateEnableControlContext();
+				this.UpdateStatusText();
 			}
 			finally
 			{
-				this.aeqe(anh.Bundles);
+				this.OnLoadCompleted(LoadRequest.Bundles);
 			}
 		}
 
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 				// Clearing a filter or a non-numeric key, which ToInt32 turns into 0, does not
 				// reload.
 				if(sender is DBSearchTextBox stbx && stbx.ValeurCleInt.ToInt32(0) > 0)
-					this.aepz();
+					this.LoadParts();
 			}
 		}
 
@@ -322,7 +322,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			if(e.PropertyName == nameof(DBSearchTextBox.ValeurCleInt))
 			{
 				if(sender is DBSearchTextBox stbx && stbx.ValeurCleInt.ToInt32(0) > 0)
-					this.aeqa();
+					this.LoadNesting();
 			}
 		}
 
@@ -331,36 +331,36 @@ namespace Jalvavel.Forms.Plm.Feedback
 			if(e.PropertyName == nameof(DBSearchTextBox.ValeurCleInt))
 			{
 				if(sender is DBSearchTextBox stbx && stbx.ValeurCleInt.ToInt32(0) > 0)
-					this.aeqb();
+					this.LoadBundles();
 			}
 		}
 
 		private void OnPartSelectionChanged(object sender, EventArgs e)
 		{
-			this.aeqx();
+			this.RefreshPartSelection();
 		}
 
 		/// <summary>
-		/// The selection is ignored during a load, while aequ() is true, during the wait animation,
-		/// or when no row is selected, so aerg only runs for a settled, real selection.
+		/// The selection is ignored during a load, while UpdatePendingExists() is true, during the wait animation,
+		/// or when no row is selected, so DeleteRow only runs for a settled, real selection.
 		/// </summary>
 		private void OnNestingSelectionChanged(object sender, EventArgs e)
 		{
 			if(this.aeop)
 				return;
-			if(this.aequ())
+			if(this.UpdatePendingExists())
 				return;
 			if(this.form.dgvFbkManNesting.EnableWaitAnim)
 				return;
 
 			if(this.form.dgvFbkManNesting.SelectedRow.Count == 0)
 				return;
-			this.aerg();
+			this.DeleteRow();
 		}
 
 		private void OnBundleSelectionChanged(object sender, EventArgs e)
 		{
-			this.aerl();
+			this.UpdateBundleSelection();
 		}
 
 		private void OnFeedbackCellFormatting(object sender, NormeLinGridViewCellFormattingEventArgs e)
@@ -383,7 +383,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 					{
 						// The tint is applied only when CellDataState is None, so any other data
 						// state keeps its own styling and is not painted over.
-						if(e.CellDataState != NormeLinGridViewCellDataState.None)
+						if(e.CellDataState != NormeLinGridViewCellDataState.DataView)
 							return;
 
 						// The tint starts from the renderer's normal row background, so it follows
@@ -397,7 +397,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 						return;
 					}
-					if(e.CellDataState == NormeLinGridViewCellDataState.None)
+					if(e.CellDataState == NormeLinGridViewCellDataState.DataView)
 					{
 						var color = new HSLColor(((Office2007Renderer)GlobalManager.Renderer).ColorTable.DataGridView.RowNormalBackground.Start);
 						color.Hue = 100;
@@ -411,17 +411,17 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 		private void OnPartApplyFilter(object sender, EventArgs e)
 		{
-			this.aeqw(false);
+			this.ApplyPartFilter(false);
 		}
 
 		private void OnNestingApplyFilter(object sender, EventArgs e)
 		{
-			this.aerf(false);
+			this.ApplyFilter(false);
 		}
 
 		private void OnBundleApplyFilter(object sender, EventArgs e)
 		{
-			this.aerk();
+			this.RefreshFilter();
 		}
 
 		/// <summary>
@@ -431,7 +431,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 		private void OnRefreshClick(object sender, EventArgs e)
 		{
 			if(!this.form.tsBtnSave.Enabled)
-				this.aepy();
+				this.LoadSelectedTab();
 		}
 
 		#endregion Private Methods

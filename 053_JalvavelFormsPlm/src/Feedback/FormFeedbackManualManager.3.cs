@@ -73,17 +73,17 @@ namespace Jalvavel.Forms.Plm.Feedback
                                 search = string.Empty;
                             }
 
-                            if (IsActPart())
+                            if (IsPartTabSelected())
                             {
-                                tblTemp = _tblSearchFbkManPart;
+                                tblTemp = _dbsFeedbackPart;
                             }
-                            else if (IsActNesting())
+                            else if (IsNestingTabSelected())
                             {
-                                tblTemp = _tblSearchFbkManNesting;
+                                tblTemp = _dbsFeedbackNesting;
                             }
-                            else if (IsActBundle())
+                            else if (IsBundleTabSelected())
                             {
-                                tblTemp = _tblSearchFbkManBundle;
+                                tblTemp = _dbsFeedbackBundle;
                             }
 
                             // The tab checks above leave tblTemp null when no part, nesting or
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                                     }
                                     else
                                     {
-                                        MessageBox.Show(Traduction.TradWord("La date n'est pas dans un format valide !"), Traduction.TradWord("Erreur"), Enums.SP_Message_Image.Avertissement);
+                                        MessageBox.Show(Traduction.TradWord("La date n'est pas dans un format valide !"), Traduction.TradWord("Erreur"), ValvoNia.Base.Enums.SP_Message_Image.Warning);
                                     }
                                 }
                                 // Each defined name is read as a reference such as "Sheet!$C$1".
@@ -172,11 +172,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                                 // header cells.
                                 if (!string.IsNullOrWhiteSpace(spWorkBook.getText("SD" + 2).Trim()) && !string.IsNullOrWhiteSpace(spWorkBook.getText("SD" + 1).Trim()))
                                 {
-                                    MessageBox.Show(Traduction.TradWord("Erreur colonne {0} n'est pas reconnu, Veuillez executer une extraction + nomenclature à nouveau.") + Environment.NewLine + PRD_Resources.RFB_ID + "='" + spWorkBook.getText("SD" + 2).Trim() + "'" + search, Traduction.TradWord("Erreur"), Enums.SP_Message_Image.Erreur);
+                                    MessageBox.Show(Traduction.TradWord("Erreur colonne {0} n'est pas reconnu, Veuillez executer une extraction + nomenclature à nouveau.") + Environment.NewLine + PRD_Resources.RFB_ID + "='" + spWorkBook.getText("SD" + 2).Trim() + "'" + search, Traduction.TradWord("Erreur"), ValvoNia.Base.Enums.SP_Message_Image.Error);
                                 }
                                 else
                                 {
-                                    MessageBox.Show(Traduction.TradWord("Erreur fichier non reconnu, Veuillez executer une extraction + nomenclature à nouveau."), Traduction.TradWord("Erreur"), Enums.SP_Message_Image.Erreur);
+                                    MessageBox.Show(Traduction.TradWord("Erreur fichier non reconnu, Veuillez executer une extraction + nomenclature à nouveau."), Traduction.TradWord("Erreur"), ValvoNia.Base.Enums.SP_Message_Image.Error);
                                 }
                                 return;
                             }
@@ -289,7 +289,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message, Traduction.TradWord("Erreur"), Enums.SP_Message_Image.Erreur);
+                    MessageBox.Show(ex.Message, Traduction.TradWord("Erreur"), ValvoNia.Base.Enums.SP_Message_Image.Error);
                 }
             }
             opdImportNestingPart.Dispose();
@@ -310,15 +310,15 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     // Only the nesting tab passes the casting and supplier texts. The part and
                     // bundle tabs pass null for both.
-                    DateTimeAddProd(base.Form.dgvFbkManPart, base.Form.tsiDuration.TimeSpanValue.TotalSeconds, base.Form.dtecDteFin.Value, base.Form.dbstbActWs.ValeurCleInt.ToInt32(0), base.Form.dbstbEmployee.ValeurCleInt.ToInt32(0), null, null);
+                    DispatchTime(base.Form.dgvFbkManPart, base.Form.tsiDuration.TimeSpanValue.TotalSeconds, base.Form.dtecDteFin.Value, base.Form.dbstbActWs.ValeurCleInt.ToInt32(0), base.Form.dbstbEmployee.ValeurCleInt.ToInt32(0), null, null);
                 }
                 else if (base.Form.stcGeneral.SelectedTab == base.Form.stiFbkManNesting)
                 {
-                    DateTimeAddProd(base.Form.dgvFbkManNesting, base.Form.tsiDuration.TimeSpanValue.TotalSeconds, base.Form.dtecDteFin.Value, base.Form.dbstbActWs.ValeurCleInt.ToInt32(0), base.Form.dbstbEmployee.ValeurCleInt.ToInt32(0), base.Form.txtCoulee.Text, base.Form.txtFournisseur.Text);
+                    DispatchTime(base.Form.dgvFbkManNesting, base.Form.tsiDuration.TimeSpanValue.TotalSeconds, base.Form.dtecDteFin.Value, base.Form.dbstbActWs.ValeurCleInt.ToInt32(0), base.Form.dbstbEmployee.ValeurCleInt.ToInt32(0), base.Form.txtCoulee.Text, base.Form.txtFournisseur.Text);
                 }
                 else if (base.Form.stcGeneral.SelectedTab == base.Form.stiFbkManBundle)
                 {
-                    DateTimeAddProd(base.Form.dgvFbkManBundle, base.Form.tsiDuration.TimeSpanValue.TotalSeconds, base.Form.dtecDteFin.Value, base.Form.dbstbActWs.ValeurCleInt.ToInt32(0), base.Form.dbstbEmployee.ValeurCleInt.ToInt32(0), null, null);
+                    DispatchTime(base.Form.dgvFbkManBundle, base.Form.tsiDuration.TimeSpanValue.TotalSeconds, base.Form.dtecDteFin.Value, base.Form.dbstbActWs.ValeurCleInt.ToInt32(0), base.Form.dbstbEmployee.ValeurCleInt.ToInt32(0), null, null);
                 }
             }
             catch (Exception ex)
@@ -337,23 +337,23 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // While saving is disabled and a work order or nesting search is active, the first
                 // summary table still missing is loaded once. _isFF then blocks a second automatic
                 // load, and the method returns before fast mode is set.
-                if (!base.Form.tsBtnSave.Enabled && (_intResearchWO > 0 || _intResearchNest > 0))
+                if (!base.Form.tsBtnSave.Enabled && (_comId > 0 || _mefId > 0))
                 {
-                    if (_tblSearchFbkManNesting == null)
+                    if (_dbsFeedbackNesting == null)
                     {
                         if (!_isFF)
                         {
                             _isFF = true;
-                            DisplaySummaryNesting();
+                            LoadNesting();
                             return;
                         }
                     }
-                    if (_tblSearchFbkManBundle == null)
+                    if (_dbsFeedbackBundle == null)
                     {
                         if (!_isFF)
                         {
                             _isFF = true;
-                            DisplaySummaryBundle();
+                            LoadBundles();
                             return;
                         }
                     }
@@ -376,7 +376,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             base.Form.dbstbProjectPart.ValeurCleInt = null;
             base.Form.dbstbFabJobPart.ValeurCleInt = null;
             base.Form.dbstbSubContractorPart.ValeurCleInt = null;
-            DisplaySummary();
+            LoadParts();
         }
 
         private void dbstbWsNesting_ValeurChange(object sender, EventArgs e)
@@ -385,7 +385,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             base.Form.dbstbFabJobNesting.ValeurCleInt = null;
             base.Form.dbstbNestingNesting.ValeurCleInt = null;
             base.Form.dbstbSubContractorNesting.ValeurCleInt = null;
-            DisplaySummaryNesting();
+            LoadNesting();
         }
 
         private void dbstbWsBundle_ValeurChange(object sender, EventArgs e)
@@ -394,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             base.Form.dbstbWsBundle.ValeurCleInt = null;
             base.Form.dbstbFabJobBundle.ValeurCleInt = null;
             base.Form.dbstbNestingBundle.ValeurCleInt = null;
-            DisplaySummaryBundle();
+            LoadBundles();
         }
     }
 }

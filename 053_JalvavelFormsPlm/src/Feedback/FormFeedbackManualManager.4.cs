@@ -17,17 +17,17 @@ namespace Jalvavel.Forms.Plm.Feedback {
             ResetDetailControls();
 
             if (IsPartTabSelected()) {
-                aeqx();
+                RefreshPartSelection();
             }
             else if (IsNestingTabSelected()) {
-                aerg();
+                DeleteRow();
             }
             else if (IsBundleTabSelected()) {
-                aerl();
+                UpdateBundleSelection();
             }
 
             // This runs after the tab branch, whichever tab is selected, including none.
-            aeri();
+            ChangePartMode();
         }
 
         private void LoadSelectedTab() {
@@ -45,15 +45,15 @@ namespace Jalvavel.Forms.Plm.Feedback {
         }
 
         private void LoadParts() {
-            RequestLoad(anh.Parts);
+            RequestLoad(LoadRequest.Parts);
         }
 
         private void LoadNesting() {
-            RequestLoad(anh.Nesting);
+            RequestLoad(LoadRequest.Nesting);
         }
 
         private void LoadBundles() {
-            RequestLoad(anh.Bundles);
+            RequestLoad(LoadRequest.Bundles);
         }
 
         /// <summary>
@@ -61,38 +61,38 @@ namespace Jalvavel.Forms.Plm.Feedback {
         /// a kind already waiting is not queued twice, because the set and the queue are kept in
         /// step.
         /// </summary>
-        private void RequestLoad(anh kind) {
+        private void RequestLoad(LoadRequest kind) {
             // When this flag is set, every request is dropped. OnLoadCompleted also clears the
             // pending queue under the same flag.
-            if (aeot) {
+            if (_isProcessingLoad) {
                 return;
             }
 
-            if (aeos != null) {
+            if (_currentLoad != null) {
                 // The set holds only the kinds that are still waiting. Add returns false for a
                 // duplicate, so a kind never appears twice in the queue. A kind that is currently
                 // loading can still be queued once more.
-                if (aeor.Add(kind)) {
-                    aeoq.Enqueue(kind);
+                if (_pendingLoadSet.Add(kind)) {
+                    _pendingLoads.Enqueue(kind);
                 }
                 return;
             }
 
             // The running kind is recorded before the load starts. If LoadDataAuto completes
             // synchronously, OnLoadCompleted then finds its kind and moves on to the queue.
-            aeos = kind;
+            _currentLoad = kind;
             StartLoad(kind);
         }
 
-        private void StartLoad(anh kind) {
+        private void StartLoad(LoadRequest kind) {
             switch (kind) {
-                case anh.Parts:
+                case LoadRequest.Parts:
                     base.Form.dgvFbkManPart.LoadDataAuto();
                     break;
-                case anh.Nesting:
+                case LoadRequest.Nesting:
                     base.Form.dgvFbkManNesting.LoadDataAuto();
                     break;
-                case anh.Bundles:
+                case LoadRequest.Bundles:
                     base.Form.dgvFbkManBundle.LoadDataAuto();
                     break;
                 default:
@@ -104,29 +104,29 @@ namespace Jalvavel.Forms.Plm.Feedback {
         /// Completions for a kind other than the running one are ignored, so a stray or repeated
         /// completion cannot start a second load.
         /// </summary>
-        private void OnLoadCompleted(anh kind) {
-            if (aeos == null || aeos.Value != kind) {
+        private void OnLoadCompleted(LoadRequest kind) {
+            if (_currentLoad == null || _currentLoad.Value != kind) {
                 return;
             }
 
             // The running slot is freed before the queue is drained, so the next kind can take it.
-            aeos = null;
-            if (aeot) {
-                aeoq.Clear();
-                aeor.Clear();
+            _currentLoad = null;
+            if (_isProcessingLoad) {
+                _pendingLoads.Clear();
+                _pendingLoadSet.Clear();
                 return;
             }
 
-            while (aeoq.Count > 0) {
-                var next = aeoq.Dequeue();
+            while (_pendingLoads.Count > 0) {
+                var next = _pendingLoads.Dequeue();
                 // Only a dequeued kind that is still in the set is started. Clearing or removing a
                 // kind from the set cancels its queued entry without touching the queue. The loop
                 // stops after starting one load and continues on the next completion.
-                if (!aeor.Remove(next)) {
+                if (!_pendingLoadSet.Remove(next)) {
                     continue;
                 }
 
-                aeos = next;
+                _currentLoad = next;
                 StartLoad(next);
                 return;
             }
@@ -161,23 +161,23 @@ namespace Jalvavel.Forms.Plm.Feedback {
             if (ObjectExtensions.ToInt32(base.Form.dbstbProjectPart.ValeurCleInt, 0) > 0) {
                 projectId = ObjectExtensions.ToInt32(base.Form.dbstbProjectPart.ValeurCleInt, 0);
             }
-            else if (aeob > 0) {
-                projectId = aeob;
+            else if (_comId > 0) {
+                projectId = _comId;
             }
 
             if (ObjectExtensions.ToInt32(base.Form.dbstbFabJobPart.ValeurCleInt, 0) > 0) {
                 fabJobId = ObjectExtensions.ToInt32(base.Form.dbstbFabJobPart.ValeurCleInt, 0);
             }
-            else if (aeod > 0) {
-                fabJobId = aeod;
+            else if (_mefId > 0) {
+                fabJobId = _mefId;
             }
 
             if (ObjectExtensions.ToInt32(base.Form.dbstbSubContractorPart.ValeurCleInt, 0) > 0) {
                 subContractorId = ObjectExtensions.ToInt32(base.Form.dbstbSubContractorPart.ValeurCleInt, 0);
             }
             // The subcontractor is always wrapped as a value, so -1 is passed, never null.
-            var forPartFeedbackManual = View_Feedback_Man_Factory.GetForPartFeedbackManual(aeoa, wsId, fabJobId, projectId, new int?(subContractorId));
-            forPartFeedbackManual.WsParamTable = aenz;
+            var forPartFeedbackManual = View_Feedback_Man_Factory.GetForPartFeedbackManual(_emsId, wsId, fabJobId, projectId, new int?(subContractorId));
+            forPartFeedbackManual.WsParamTable = _dbsWsParam;
             return forPartFeedbackManual;
         }
 
@@ -198,17 +198,17 @@ namespace Jalvavel.Forms.Plm.Feedback {
             if (ObjectExtensions.ToInt32(base.Form.dbstbFabJobNesting.ValeurCleInt, 0) > 0) {
                 fabJobId = ObjectExtensions.ToInt32(base.Form.dbstbFabJobNesting.ValeurCleInt, 0);
             }
-            else if (aeod > 0) {
-                fabJobId = aeod;
+            else if (_mefId > 0) {
+                fabJobId = _mefId;
             }
 
             if (ObjectExtensions.ToInt32(base.Form.dbstbSubContractorNesting.ValeurCleInt, 0) > 0) {
                 subContractorId = ObjectExtensions.ToInt32(base.Form.dbstbSubContractorNesting.ValeurCleInt, 0);
             }
             // The argument order differs from the part query: fab job, nesting, workstation, then
-            // aeoa.
-            var forNestingFeedbackManual = View_Feedback_Man_Factory.GetForNestingFeedbackManual(fabJobId, nestingId, wsId, aeoa, subContractorId);
-            forNestingFeedbackManual.WsParamTable = aenz;
+            // _emsId.
+            var forNestingFeedbackManual = View_Feedback_Man_Factory.GetForNestingFeedbackManual(fabJobId, nestingId, wsId, _emsId, subContractorId);
+            forNestingFeedbackManual.WsParamTable = _dbsWsParam;
             return forNestingFeedbackManual;
         }
 
@@ -228,31 +228,31 @@ namespace Jalvavel.Forms.Plm.Feedback {
             if (ObjectExtensions.ToInt32(base.Form.dbstbFabJobBundle.ValeurCleInt, 0) > 0) {
                 fabJobId = ObjectExtensions.ToInt32(base.Form.dbstbFabJobBundle.ValeurCleInt, 0);
             }
-            else if (aeod > 0) {
-                fabJobId = aeod;
+            else if (_mefId > 0) {
+                fabJobId = _mefId;
             }
-            var forBundleFeedbackManual = View_Feedback_Man_Factory.GetForBundleFeedbackManual(fabJobId, nestingId, wsId, aeoa);
-            forBundleFeedbackManual.WsParamTable = aenz;
+            var forBundleFeedbackManual = View_Feedback_Man_Factory.GetForBundleFeedbackManual(fabJobId, nestingId, wsId, _emsId);
+            forBundleFeedbackManual.WsParamTable = _dbsWsParam;
             return forBundleFeedbackManual;
         }
 
         private void BindTables() {
-            base.Form.bsViewFeedbackManPartTable.DataSource = (object)aenu;
-            base.Form.bsViewFeedbackManNestingTable.DataSource = (object)aenv;
-            base.Form.bsViewFeedbackManBundleTable.DataSource = (object)aenw;
+            base.Form.bsViewFeedbackManPartTable.DataSource = (object)_dbsFeedbackPart;
+            base.Form.bsViewFeedbackManNestingTable.DataSource = (object)_dbsFeedbackNesting;
+            base.Form.bsViewFeedbackManBundleTable.DataSource = (object)_dbsFeedbackBundle;
             // The project is preset only for positive keys and stays editable. The fabrication job
             // below is also locked on all three tabs.
-            if (aeob > 0) {
-                ((Control)base.Form.dbstbProjectPart).Text = aeoc;
-                base.Form.dbstbProjectPart.ValeurCleInt = (object)aeob;
+            if (_comId > 0) {
+                ((Control)base.Form.dbstbProjectPart).Text = _comName;
+                base.Form.dbstbProjectPart.ValeurCleInt = (object)_comId;
             }
-            if (aeod > 0) {
-                ((Control)base.Form.dbstbFabJobPart).Text = aeoe;
-                ((Control)base.Form.dbstbFabJobNesting).Text = aeoe;
-                ((Control)base.Form.dbstbFabJobBundle).Text = aeoe;
-                base.Form.dbstbFabJobPart.ValeurCleInt = (object)aeod;
-                base.Form.dbstbFabJobNesting.ValeurCleInt = (object)aeod;
-                base.Form.dbstbFabJobBundle.ValeurCleInt = (object)aeod;
+            if (_mefId > 0) {
+                ((Control)base.Form.dbstbFabJobPart).Text = _mefName;
+                ((Control)base.Form.dbstbFabJobNesting).Text = _mefName;
+                ((Control)base.Form.dbstbFabJobBundle).Text = _mefName;
+                base.Form.dbstbFabJobPart.ValeurCleInt = (object)_mefId;
+                base.Form.dbstbFabJobNesting.ValeurCleInt = (object)_mefId;
+                base.Form.dbstbFabJobBundle.ValeurCleInt = (object)_mefId;
                 base.Form.dbstbFabJobPart.Enabled = false;
                 base.Form.dbstbFabJobNesting.Enabled = false;
                 base.Form.dbstbFabJobBundle.Enabled = false;
@@ -260,9 +260,9 @@ namespace Jalvavel.Forms.Plm.Feedback {
 
             // This runs after the data sources and preset keys are assigned, so these calls see
             // the bound tables and filters.
-            aeqw(false);
-            aerf(false);
-            aerk();
+            ApplyPartFilter(false);
+            ApplyFilter(false);
+            RefreshFilter();
         }
 
         private void ResetDetailControls() {

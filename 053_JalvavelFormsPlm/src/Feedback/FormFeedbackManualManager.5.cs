@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			{
 				// Every selected row is locked, so the edit fields are reset instead of being
 				// cleared for a grouped entry.
-				InitParams();
+				ResetDetailControls();
 				return;
 			}
 
@@ -224,9 +224,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 		{
 			if (Param.SubContracting && enable)
 			{
-				Form.btnImport.Enabled = (m_PartsFeedbacksTable != null && CanBeEditedMassApport()) ||
-										 (m_NestingsFeedbacksTable != null && CanBeEditedNestingApport()) ||
-										 (m_BundlesFeedbacksTable != null && CanBeEditedBundlesApport());
+				Form.btnImport.Enabled = (_dbsFeedbackPart != null && IsPartTabSelected()) ||
+										 (_dbsFeedbackNesting != null && IsNestingTabSelected()) ||
+										 (_dbsFeedbackBundle != null && IsBundleTabSelected());
 			}
 			else
 				Form.btnImport.Enabled = false;
@@ -239,17 +239,17 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 			// The first editable mode in the order part, nesting, bundle picks the count shown; if
 			// none applies the status text is empty.
-			if (CanBeEditedMassApport())
+			if (IsPartTabSelected())
 			{
 				txtItemSelected = Traduction.TradWord(ConstFeedbackManualTable.TXT_PART);
 				statusText = string.Format(ConstFeedbackManualTable.STATUS_MSG_ITEM, Form.bsViewFeedbackManPartTable.Count, txtItemSelected);
 			}
-			else if (CanBeEditedNestingApport())
+			else if (IsNestingTabSelected())
 			{
 				txtItemSelected = Traduction.TradWord(ConstFeedbackManualTable.TXT_NESTING);
 				statusText = string.Format(ConstFeedbackManualTable.STATUS_MSG_ITEM, Form.bsViewFeedbackManNestingTable.Count, txtItemSelected);
 			}
-			else if (CanBeEditedBundlesApport())
+			else if (IsBundleTabSelected())
 			{
 				txtItemSelected = Traduction.TradWord(ConstFeedbackManualTable.TXT_BUNDLE);
 				statusText = string.Format(ConstFeedbackManualTable.STATUS_MSG_ITEM, Form.bsViewFeedbackManBundleTable.Count, txtItemSelected);

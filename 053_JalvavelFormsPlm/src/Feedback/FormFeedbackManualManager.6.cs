@@ -1,10 +1,10 @@
-using System;  using System.Collections.Generic;  using System.Linq;  using System.Text;using ElnoRa;using System.Windows.Forms;using NormeLin.Plm.Nesting;using Jalvavel.Forms.Data;using Jalvavel.Forms.Plm.Plan;using Jalvavel.Forms.Plm.Resource;using NormeLin.Plm.Plan;using DevComponents.DotNetBar;using ValvoNia.Base;using ValvoNia.Base.Collections;using Jalvavel.Forms.Plm.Nesting;using NormeLin.Plm.WSPARAM;using NormeLin.Plm.Feedback.View_Feedback_Man;using Jalvavel.Forms.Plm.Ship;using ElnoRa.Katronic.Converters;using ElnoRa.Data;using System.Data.SqlClient;using NormeLin.Plm.BCFeedbackMan;using ElnoRa.Katronic;using ElnoRa.Katronic.Catalog;
+using System;  using System.Collections.Generic;  using System.Linq;  using System.Text;using ElnoRa;using System.Windows.Forms;using NormeLin.Plm.Nesting;using Jalvavel.Forms.Data;using Jalvavel.Forms.Plm.Plan;using NormeLin.Plm.Plan;using DevComponents.DotNetBar;using ValvoNia.Base;using ValvoNia.Base.Collections;using Jalvavel.Forms.Plm.Nesting;using NormeLin.Plm.WSPARAM;using NormeLin.Plm.Feedback.View_Feedback_Man;using Jalvavel.Forms.Plm.Ship;using ElnoRa.Data;using System.Data.SqlClient;
 namespace Jalvavel.Forms.Plm.Feedback
 {
     public partial class FormFeedbackManualManager : FormStandardManager<FormFeedbackManual>
     {
 		void ApplyPartFilter(bool filterSubContractor = false) {
-            if (aenu != null)
+            if (_dbsFeedbackPart != null)
             {
                 // The base filter always requires the bar-code id column to equal 2; the later
                 // clauses are appended to it, so it must come first.
@@ -23,13 +23,13 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // The user's grid filter is appended last and is empty unless its button is
                 // checked and its SQL is non-empty.
                 lrz += GetPartGridFilter();
-                aenu.Filter = lrz;
-                aeqt();
+                _dbsFeedbackPart.Filter = lrz;
+                UpdateStatusText();
             }
 		}
 		void RefreshPartSelection() {
-			aeqm();
-			// With no rows selected nothing follows the aeqm call; one row shows its details,
+			ResetDetailControls();
+			// With no rows selected nothing follows the ResetDetailControls call; one row shows its details,
 			// several are handled together.
 			if (Form.dgvFbkManPart.SelectedRow.Count != 0)
 			{
@@ -37,12 +37,12 @@ namespace Jalvavel.Forms.Plm.Feedback
 				{
 				if (Form.dgvFbkManPart.SelectedRow[0].DataBoundItem is View_Feedback_Man_Row)
 				{
-					aeqo(Form.bsViewFeedbackManPartTable);
+					UpdateDataBinding(Form.bsViewFeedbackManPartTable);
 				}
 			}
 			else
 			{
-				aeqp(Form.dgvFbkManPart.SelectedRow);
+				ClearRowSelectedDatabinding(Form.dgvFbkManPart.SelectedRow);
 			}
 			}
 		}
@@ -51,8 +51,8 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 			// SqlValue is read before the Checked test, so the filter object must exist even while
 			// the button is off.
-			string lsh = this.form.dgvFbkManPart.BtnApplyFilter.Filter.SqlValue;
-			if (this.form.dgvFbkManPart.BtnApplyFilter.Checked)
+			string lsh = this.form.dgvFbkManPart.btnApplyFilter.Filter.SqlValue;
+			if (this.form.dgvFbkManPart.btnApplyFilter.Checked)
 			{
 				if (String.IsNullOrEmpty(lsh) == false)
 				{
@@ -64,8 +64,8 @@ namespace Jalvavel.Forms.Plm.Feedback
 		string  GetNestingGridFilter() {
 			string lsg = "";
 
-			string lsh = this.form.dgvFbkManNesting.BtnApplyFilter.Filter.SqlValue;
-			if (this.form.dgvFbkManNesting.BtnApplyFilter.Checked)
+			string lsh = this.form.dgvFbkManNesting.btnApplyFilter.Filter.SqlValue;
+			if (this.form.dgvFbkManNesting.btnApplyFilter.Checked)
 			{
 				if (String.IsNullOrEmpty(lsh) == false)
 				{
@@ -77,8 +77,8 @@ namespace Jalvavel.Forms.Plm.Feedback
 		string  GetBundleGridFilter() {
 			string lsg = "";
 
-			string lsh = this.form.dgvFbkManBundle.BtnApplyFilter.Filter.SqlValue;
-			if (this.form.dgvFbkManBundle.BtnApplyFilter.Checked)
+			string lsh = this.form.dgvFbkManBundle.btnApplyFilter.Filter.SqlValue;
+			if (this.form.dgvFbkManBundle.btnApplyFilter.Checked)
 			{
 				if (String.IsNullOrEmpty(lsh) == false)
 				{

@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             col.DataPropertyName = global::aps.aicm(494444);
             col.Name = global::aps.aicm(494828);
             col.ReadOnly = false;
-            this.aeoh = (DbSearchTextBoxColumn)col;
+            this._colWsNesting = (DbSearchTextBoxColumn)col;
             this.Form.dgvFbkManNesting.Columns.Add(col);
 
             col = new DataGridViewTextBoxColumn();
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             this.Form.dgvFbkManNesting.Columns.Add(qtyCol);
 
             var timeCol = new LongTimeSpanEditColumn();
-            timeCol.CellValueType = ElnoRa.ValueType.Long;
+            timeCol.CellValueType = ElnoRa.ValueType.ImportedInLong;
             timeCol.HeaderText = Traduction.TradWord(global::aps.aicm(496896));
             timeCol.DataPropertyName = global::aps.aicm(496919);
             timeCol.Name = global::aps.aicm(496927);
@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             this.Form.dgvFbkManNesting.Columns.Add(timeCol);
 
             var editTimeCol = new LongTimeSpanEditColumn();
-            editTimeCol.CellValueType = ElnoRa.ValueType.Long;
+            editTimeCol.CellValueType = ElnoRa.ValueType.ImportedInLong;
             editTimeCol.HeaderText = Traduction.TradWord(global::aps.aicm(496979));
             editTimeCol.DataPropertyName = global::aps.aicm(497056);
             editTimeCol.Name = global::aps.aicm(497066);
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             col.DataPropertyName = global::aps.aicm(494125);
             col.Name = global::aps.aicm(493822);
             col.ReadOnly = false;
-            this.aeok = (DbSearchTextBoxColumn)col;
+            this._colEmployeeNesting = (DbSearchTextBoxColumn)col;
             this.Form.dgvFbkManNesting.Columns.Add(col);
 
             var textCol = new DataGridViewTextBoxColumn();
@@ -180,8 +180,8 @@ namespace Jalvavel.Forms.Plm.Feedback
             textCol.MaxInputLength = 30;
             this.Form.dgvFbkManNesting.Columns.Add(textCol);
 
-            // Tracking columns are added only when the selection on aenz returns at least one row.
-            if (this.aenz.SelectDataRows(global::aps.aicm(497043) + 0).Length != 0)
+            // Tracking columns are added only when the selection on _dbsWsParam returns at least one row.
+            if (this._dbsWsParam.SelectDataRows(global::aps.aicm(497043) + 0).Length != 0)
             {
                 // With PLM stock managed, a single searchable tracking column replaces the two
                 // free-text columns. The return skips those columns, so any column meant for both
@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// </summary>
         private DbCommand GetTrackingCommand(View_Feedback_Man_Row feedback)
         {
-            var foundStocks = StockInterfaceHelper.GetAvailableTrackings(this.StockApi, (IContext)base.PlmContext, feedback);
+            var foundStocks = StockInterfaceHelper.GetAvailableTrackings(this.StockMgrCaller, (IContext)base.PlmContext, feedback);
             var trackingIdStockNumberDisctinct = new Dictionary<string, StockInfo>();
             if (foundStocks != null)
             {
@@ -338,7 +338,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// </summary>
         private void ApplyFilter(bool No_lines = false)
         {
-            if (this.aenv != null)
+            if (this._dbsFeedbackNesting != null)
             {
                 string filter = string.Format(global::aps.aicm(495753), 1, 6);
                 if (this.Form.dbstbSubContractorNesting.ValeurCleInt == null)
@@ -353,9 +353,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 
                 // The search filter is appended last, so it always narrows whatever the conditions
                 // above produced.
-                filter += this.GetSearchFilter();
-                ((SortableBindingList<View_Feedback_Man_Row>)this.aenv).Filter = filter;
-                this.FillCaptionOnDataGridView();
+                filter += this.GetNestingGridFilter();
+                ((SortableBindingList<View_Feedback_Man_Row>)this._dbsFeedbackNesting).Filter = filter;
+                this.UpdateStatusText();
             }
         }
 
@@ -369,7 +369,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         {
             if (this.Form.dgvFbkManNesting.SelectedRow.Count == 0)
             {
-                this.SetButtonsStates();
+                this.ResetDetailControls();
                 return;
             }
 
@@ -380,16 +380,16 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     if (!selectedRow.MEF_LCK.ToBoolean(false))
                     {
-                        this.GridSearchForWrite(this.Form.bsViewFeedbackManNestingTable);
+                        this.UpdateDataBinding(this.Form.bsViewFeedbackManNestingTable);
                         return;
                     }
                 }
 
-                this.SetButtonsStates();
+                this.ResetDetailControls();
                 return;
             }
 
-            this.GridSearchForWrite(Form.dgvFbkManNesting.SelectedRow);
+            this.ClearRowSelectedDatabinding(Form.dgvFbkManNesting.SelectedRow);
         }
 
         /// <summary>
@@ -402,7 +402,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             // The query is cleared because the command is built per row when the box is entered.
             this.Form.dbstbTracking.Requete = string.Empty;
             this.Form.dbstbTracking.Enter += new EventHandler(this.Tracking_Enter);
-            this.Form.dbstbTracking.KeySelected += new DBSearchTextBox.KeySelectedEventHandler(this.Tracking_KeySelected);
+            this.Form.dbstbTracking.KeySelected += new DBSearchTextBox.KeySelectedEventHandler(this.dbstbTracking_KeySelected);
             bool hasPlmStock = StockInterfaceHelper.HasPlmStock();
             this.Form.txtCoulee.Visible = !hasPlmStock;
             this.Form.txtFournisseur.Visible = !hasPlmStock;

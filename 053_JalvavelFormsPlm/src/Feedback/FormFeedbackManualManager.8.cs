@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             dataGridViewColumn.ReadOnly = false;
             // Keeps a typed reference to the machine-code search column for later use; the cast
             // relies on AddDbSearchTextBoxColumn returning a DbSearchTextBoxColumn.
-            this.aeoi = (DbSearchTextBoxColumn)(object)dataGridViewColumn;
+            this._colWsBundle = (DbSearchTextBoxColumn)(object)dataGridViewColumn;
             this.Form.dgvFbkManBundle.Columns.Add(dataGridViewColumn);
 
             dataGridViewColumn = new DataGridViewTextBoxColumn();
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             this.Form.dgvFbkManBundle.Columns.Add(nbPcsColumn);
 
             LongTimeSpanEditColumn longitimeEditColumn = new LongTimeSpanEditColumn();
-            longitimeEditColumn.CellValueType = ElnoRa.ValueType.Hours;
+            longitimeEditColumn.CellValueType = ElnoRa.ValueType.TotalHours;
             longitimeEditColumn.HeaderText = Traduction.TradWord("InputTime");
             longitimeEditColumn.DataPropertyName = "Feedback_Bundle.FBB_INPUT_TIME";
             longitimeEditColumn.Name = "colInputTime";
@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             this.Form.dgvFbkManBundle.Columns.Add(longitimeEditColumn);
 
             LongTimeSpanEditColumn longTimeSpanEditColumn = new LongTimeSpanEditColumn();
-            longTimeSpanEditColumn.CellValueType = ElnoRa.ValueType.Hours;
+            longTimeSpanEditColumn.CellValueType = ElnoRa.ValueType.TotalHours;
             longTimeSpanEditColumn.HeaderText = Traduction.TradWord("OutputTime");
             longTimeSpanEditColumn.DataPropertyName = "Feedback_Bundle.FBB_OUTPUT_TIME";
             longTimeSpanEditColumn.Name = "colOutputTim";
@@ -133,23 +133,23 @@ namespace Jalvavel.Forms.Plm.Feedback
             dataGridViewColumn.ReadOnly = false;
             // Keeps a typed reference to the fabricator search column, like the machine-code
             // column above.
-            this.aeol = (DbSearchTextBoxColumn)(object)dataGridViewColumn;
+            this._colEmployeeBundle = (DbSearchTextBoxColumn)(object)dataGridViewColumn;
             this.Form.dgvFbkManBundle.Columns.Add(dataGridViewColumn);
         }
 
         private void Enable()
         {
-            this.RefreshView();
+            this.LoadSelectedTab();
         }
 
         private void EnableBundle()
         {
-            this.RefreshView();
+            this.LoadSelectedTab();
         }
 
         private void EnableNesting()
         {
-            this.RefreshView();
+            this.LoadSelectedTab();
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             // earlier row.
             if (this.Form.dgvFbkManBundle.SelectedRow.Count == 0)
             {
-                this.ClearFeedbackEdition();
+                this.ResetDetailControls();
                 return;
             }
 
@@ -172,17 +172,17 @@ namespace Jalvavel.Forms.Plm.Feedback
                 View_Feedback_Man_Row feedbackRow = this.Form.dgvFbkManBundle.SelectedRow[0].DataBoundItem as View_Feedback_Man_Row;
                 if (feedbackRow != null && !feedbackRow.MEF_LCK.ToBoolean(false))
                 {
-                    this.EditFeedback(this.Form.bsViewFeedbackManBundleTable);
+                    this.UpdateDataBinding(this.Form.bsViewFeedbackManBundleTable);
                     return;
                 }
 
-                this.ClearFeedbackEdition();
+                this.ResetDetailControls();
                 return;
             }
 
             // Two or more selected rows go to multi-row editing; locked rows are not filtered out
             // here.
-            this.EditFeedbacks(this.Form.dgvFbkManBundle.SelectedRow);
+            this.ClearRowSelectedDatabinding(this.Form.dgvFbkManBundle.SelectedRow);
         }
 
         /// <summary>
@@ -220,22 +220,22 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// </summary>
         private void RefreshFilter()
         {
-            // Nothing is rebuilt while aenw is null, so calls made before it is assigned leave the
+            // Nothing is rebuilt while _dbsFeedbackBundle is null, so calls made before it is assigned leave the
             // list unfiltered.
-            if (this.aenw != null)
+            if (this._dbsFeedbackBundle != null)
             {
                 // The filter always starts with the PCS_ID condition, which keeps only rows whose
-                // PCS_ID modulo 10 is 0, 1 or 2 (for example 41 passes, 47 does not); GetFilter's
+                // PCS_ID modulo 10 is 0, 1 or 2 (for example 41 passes, 47 does not); GetBundleGridFilter's
                 // text is appended directly, so it must begin with its own connector or be empty.
                 string filter = string.Format("mod(PCS_ID, 10) < {0}", 3);
 
-                filter += this.GetFilter();
+                filter += this.GetBundleGridFilter();
 
-                this.aenw.Filter = filter;
+                this._dbsFeedbackBundle.Filter = filter;
 
                 // Tooltips are reset after the filter changes, and only when the binding source
                 // exists.
-                this.SetColToolTips();
+                this.UpdateStatusText();
             }
         }
 

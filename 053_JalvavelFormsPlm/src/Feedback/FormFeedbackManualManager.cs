@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             {
                 if (_stockMgrCaller == null)
                 {
-                    _stockMgrCaller = new BackendApiCallerStockMgr(PlmContext, ContributorRole.Operator);
+                    _stockMgrCaller = new BackendApiCallerStockMgr(PlmContext, ContributorRole.Employee);
                 }
                 return _stockMgrCaller;
             }
@@ -215,13 +215,13 @@ namespace Jalvavel.Forms.Plm.Feedback
             if (_isNew)
             {
                 _isNew = false;
-                btnClearFilterPart_Click(null, null);
-                btnClearFilterNesting_Click(null, null);
+                dbstbWsPart_ValeurChange(null, null);
+                dbstbWsNesting_ValeurChange(null, null);
             }
             // Pending loads are dropped before edits are cleared and the base cancel runs, so no
             // queued request applies to the reset screen.
             ResetLoadQueue();
-            ClearEdits();
+            ResetDetailControls();
             base.Cancel();
         }
 
@@ -244,54 +244,54 @@ namespace Jalvavel.Forms.Plm.Feedback
             _pendingLoads.Clear();
             _pendingLoadSet.Clear();
 
-            form.btnDispatch.Click += btnDispatch_Click;
-            form.stcGeneral.SelectedTabChanged += stcGeneral_SelectedTabChanged;
-            form.btnActualiser.Click += btnActualiser_Click;
-            form.btnImport.Click += btnImport_Click;
+            form.btnDispatch.Click += btnNewProd_Click;
+            form.stcGeneral.SelectedTabChanged += _stcGeneral_SelectedTabChanged;
+            form.btnActualiser.Click += OnRefreshClick;
+            form.btnImport.Click += btnImportPartNesting_Click;
 
-            form.dbstbWsPart.PropertyChanged += dbstbPart_PropertyChanged;
-            form.dbstbProjectPart.PropertyChanged += dbstbPart_PropertyChanged;
-            form.dbstbFabJobPart.PropertyChanged += dbstbPart_PropertyChanged;
-            form.dbstbSubContractorPart.PropertyChanged += dbstbPart_PropertyChanged;
-            form.dgvFbkManPart.SelectionChanged += dgvFbkManPart_SelectionChanged;
-            form.dgvFbkManPart.CellFormatting += dgvFbkMan_CellFormatting;
-            form.dgvFbkManPart.BtnApplyFilter.Click += btnApplyFilterPart_Click;
+            form.dbstbWsPart.PropertyChanged += OnPartFilterPropertyChanged;
+            form.dbstbProjectPart.PropertyChanged += OnPartFilterPropertyChanged;
+            form.dbstbFabJobPart.PropertyChanged += OnPartFilterPropertyChanged;
+            form.dbstbSubContractorPart.PropertyChanged += OnPartFilterPropertyChanged;
+            form.dgvFbkManPart.SelectionChanged += OnPartSelectionChanged;
+            form.dgvFbkManPart.CellFormatting += OnFeedbackCellFormatting;
+            form.dgvFbkManPart.btnApplyFilter.Click += OnPartApplyFilter;
             // The filter runs both on a click and when its popup closes, so the handler can run
             // twice in a row.
-            form.dgvFbkManPart.BtnApplyFilter.PopupClose += btnApplyFilterPart_Click;
-            form.btnClearFilterPart.Click += btnClearFilterPart_Click;
-            form.dgvFbkManPart.BeginLoadDataAuto += dgvFbkManPart_BeginLoadDataAuto;
-            form.dgvFbkManPart.LoadDataAutoCompleted += dgvFbkManPart_LoadDataAutoCompleted;
-            form.dgvFbkManPart.LoadingDataAuto += dgvFbkManPart_LoadingDataAuto;
+            form.dgvFbkManPart.btnApplyFilter.PopupClose += OnPartApplyFilter;
+            form.btnClearFilterPart.Click += dbstbWsPart_ValeurChange;
+            form.dgvFbkManPart.BeginLoadDataAuto += OnPartBeginLoadDataAuto;
+            form.dgvFbkManPart.LoadDataAutoCompleted += OnPartLoadDataAutoCompleted;
+            form.dgvFbkManPart.LoadingDataAuto += OnPartLoadingDataAuto;
             // All three grids share one cancel handler.
-            form.dgvFbkManPart.CancelThreadLoading += dataGridAutoLoad_CancelThreadLoading;
+            form.dgvFbkManPart.CancelThreadLoading += OnCancelThreadLoading;
 
-            form.dbstbWsNesting.PropertyChanged += dbstbNesting_PropertyChanged;
-            form.dbstbFabJobNesting.PropertyChanged += dbstbNesting_PropertyChanged;
-            form.dbstbNestingNesting.PropertyChanged += dbstbNesting_PropertyChanged;
-            form.dbstbSubContractorNesting.PropertyChanged += dbstbNesting_PropertyChanged;
-            form.dgvFbkManNesting.SelectionChanged += dgvFbkManNesting_SelectionChanged;
-            form.dgvFbkManNesting.CellFormatting += dgvFbkMan_CellFormatting;
-            form.dgvFbkManNesting.BtnApplyFilter.Click += btnApplyFilterNesting_Click;
-            form.dgvFbkManNesting.BtnApplyFilter.PopupClose += btnApplyFilterNesting_Click;
-            form.btnClearFilterNesting.Click += btnClearFilterNesting_Click;
-            form.dgvFbkManNesting.BeginLoadDataAuto += dgvFbkManNesting_BeginLoadDataAuto;
-            form.dgvFbkManNesting.LoadDataAutoCompleted += dgvFbkManNesting_LoadDataAutoCompleted;
-            form.dgvFbkManNesting.LoadingDataAuto += dgvFbkManNesting_LoadingDataAuto;
-            form.dgvFbkManNesting.CancelThreadLoading += dataGridAutoLoad_CancelThreadLoading;
+            form.dbstbWsNesting.PropertyChanged += OnNestingFilterPropertyChanged;
+            form.dbstbFabJobNesting.PropertyChanged += OnNestingFilterPropertyChanged;
+            form.dbstbNestingNesting.PropertyChanged += OnNestingFilterPropertyChanged;
+            form.dbstbSubContractorNesting.PropertyChanged += OnNestingFilterPropertyChanged;
+            form.dgvFbkManNesting.SelectionChanged += OnNestingSelectionChanged;
+            form.dgvFbkManNesting.CellFormatting += OnFeedbackCellFormatting;
+            form.dgvFbkManNesting.btnApplyFilter.Click += OnNestingApplyFilter;
+            form.dgvFbkManNesting.btnApplyFilter.PopupClose += OnNestingApplyFilter;
+            form.btnClearFilterNesting.Click += dbstbWsNesting_ValeurChange;
+            form.dgvFbkManNesting.BeginLoadDataAuto += OnNestingBeginLoadDataAuto;
+            form.dgvFbkManNesting.LoadDataAutoCompleted += OnNestingLoadDataAutoCompleted;
+            form.dgvFbkManNesting.LoadingDataAuto += OnNestingLoadingDataAuto;
+            form.dgvFbkManNesting.CancelThreadLoading += OnCancelThreadLoading;
 
-            form.dbstbWsBundle.PropertyChanged += dbstbBundle_PropertyChanged;
-            form.dbstbFabJobBundle.PropertyChanged += dbstbBundle_PropertyChanged;
-            form.dbstbNestingBundle.PropertyChanged += dbstbBundle_PropertyChanged;
-            form.dgvFbkManBundle.SelectionChanged += dgvFbkManBundle_SelectionChanged;
-            form.dgvFbkManBundle.BtnApplyFilter.Click += btnApplyFilterBundle_Click;
-            form.dgvFbkManBundle.BtnApplyFilter.PopupClose += btnApplyFilterBundle_Click;
-            form.dgvFbkManBundle.CellFormatting += dgvFbkMan_CellFormatting;
-            form.btnClearFilterBundle.Click += btnClearFilterBundle_Click;
-            form.dgvFbkManBundle.BeginLoadDataAuto += dgvFbkManBundle_BeginLoadDataAuto;
-            form.dgvFbkManBundle.LoadDataAutoCompleted += dgvFbkManBundle_LoadDataAutoCompleted;
-            form.dgvFbkManBundle.LoadingDataAuto += dgvFbkManBundle_LoadingDataAuto;
-            form.dgvFbkManBundle.CancelThreadLoading += dataGridAutoLoad_CancelThreadLoading;
+            form.dbstbWsBundle.PropertyChanged += OnBundleFilterPropertyChanged;
+            form.dbstbFabJobBundle.PropertyChanged += OnBundleFilterPropertyChanged;
+            form.dbstbNestingBundle.PropertyChanged += OnBundleFilterPropertyChanged;
+            form.dgvFbkManBundle.SelectionChanged += OnBundleSelectionChanged;
+            form.dgvFbkManBundle.btnApplyFilter.Click += OnBundleApplyFilter;
+            form.dgvFbkManBundle.btnApplyFilter.PopupClose += OnBundleApplyFilter;
+            form.dgvFbkManBundle.CellFormatting += OnFeedbackCellFormatting;
+            form.btnClearFilterBundle.Click += dbstbWsBundle_ValeurChange;
+            form.dgvFbkManBundle.BeginLoadDataAuto += OnBundleBeginLoadDataAuto;
+            form.dgvFbkManBundle.LoadDataAutoCompleted += OnBundleLoadDataAutoCompleted;
+            form.dgvFbkManBundle.LoadingDataAuto += OnBundleLoadingDataAuto;
+            form.dgvFbkManBundle.CancelThreadLoading += OnCancelThreadLoading;
         }
     }
 }

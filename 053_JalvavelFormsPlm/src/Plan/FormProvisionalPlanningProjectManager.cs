@@ -10,13 +10,14 @@ using Jalvavel.Processes.Base;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Plan
 {
     public sealed class FormProvisionalPlanningProjectManager : FormPlanningProjectBaseManager<FormProvisionalPlanningProject>
     {
         #region Overrides
-        public FormProvisionalPlanningProjectManager() : base(PlanningProjectMode.PrevisionalPL)
+        public FormProvisionalPlanningProjectManager() : base(PlanningProjectMode.Provisional)
         {
             // need the client/project to be visible only if ContractManagement exists
             Form.lblContract.Visible = Param.Contract;
@@ -122,7 +123,7 @@ namespace Jalvavel.Forms.Plm.Plan
             Form.dbstbProject.ModeRequete = true;
             Form.dbstbContract.ModeRequete = true;
 
-            Form.dbstbContract.Requete = Contract_Factory.sRequeteGetAllWithoutType1();
+            Form.dbstbContract.Requete = Contract_Factory.sRequeteGetAllWithoutType1(false);
             Form.dbstbProject.Requete = Project_Factory.RequestGetByCpyId(Form.ecCle0.ValeurCle.ToInt32(-1));
         }
 
@@ -133,7 +134,8 @@ namespace Jalvavel.Forms.Plm.Plan
 
         private void Dbstb_Load2(object sender, EventArgs e)
         {
-            Form.dbstbProject.UserControlCreationType = typeof(FormProjectManager);
+            // The project screen, found by its full name (it is not in this build yet).
+            Form.dbstbProject.UserControlCreationType = Type.GetType("Jalvavel.Forms.Plm.FormProjectManager");
         }
         #endregion
         #region Events HMI

@@ -19,5 +19,9 @@ namespace ValvoNia.Base.Enums
         Alap = 4,
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         Employe = 5,
+        // The task editor's (053 FormTaskEditorManager) resource kinds of another version: assigned (offered in both modes), calendar (edit mode), effort (create mode); own values (chosen).
+        Assigned = 6,
+        Calendar = 7,
+        Effort = 8,
     }
 }

@@ -14,7 +14,7 @@ using ValvoNia.Base.Extensions;
 namespace NormeLin.Base.Project
 {
     using Param = ValvoNia.Base.Param;
-    public class Project_Table : Table<Project_Row>
+    public partial class Project_Table : Table<Project_Row>
     {
         // The table and id column names that NormeLin.Plm's archive script (ComArcGenerator) writes: this table's own.
         public const string TABLE_NAME = "Project";

@@ -6,13 +6,11 @@ using System;
 
 namespace DevComponents.DotNetBar
 {
-    public class ButtonItem : BaseItem, ICommandSource
+    public class ButtonItem : PopupItem, ICommandSource
     {
         private bool _checked;
 
         public event EventHandler CheckedChanged;
-
-        public event EventHandler PopupClose;
 
         /// <summary>Raised before the item's popup opens; a handler may cancel the opening.</summary>
         public event DotNetBarPopupEventHandler PopupOpen;
@@ -120,7 +118,7 @@ namespace DevComponents.DotNetBar
 
         public void ClosePopup()
         {
-            PopupClose?.Invoke(this, EventArgs.Empty);
+            OnPopupClose();
         }
 
         /// <summary>
@@ -146,7 +144,7 @@ namespace DevComponents.DotNetBar
                 entry.Click += (sender, args) => clicked.RaiseClick();
                 menu.Items.Add(entry);
             }
-            menu.Closed += (sender, args) => PopupClose?.Invoke(this, EventArgs.Empty);
+            menu.Closed += (sender, args) => OnPopupClose();
             menu.Show(p);
         }
 

@@ -23,6 +23,9 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public string HeaderText { get; set; }
 
+        /// <summary>The name of the data item's property the column shows.</summary>
+        public string DataPropertyName { get; set; }
+
         public bool AllowEdit { get; set; } = true;
 
         public bool ReadOnly { get; set; }

@@ -8,5 +8,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public ColumnGroupHeaderCollection GroupHeaders { get; } = new ColumnGroupHeaderCollection();
 
         public bool Visible { get; set; } = true;
+
+        public int RowHeight { get; set; }
     }
 }

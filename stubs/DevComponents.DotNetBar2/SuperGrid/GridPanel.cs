@@ -17,6 +17,24 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool MultiSelect { get; set; } = true;
 
+        public string Name { get; set; }
+
+        public bool AllowRowDelete { get; set; } = true;
+
+        public bool AllowRowInsert { get; set; } = true;
+
+        /// <summary>The key action that starts a cell's edit.</summary>
+        public KeyboardEditMode KeyboardEditMode { get; set; }
+
+        /// <summary>The bound data source (the stand-in makes no rows of it).</summary>
+        public object DataSource { get; set; }
+
+        /// <summary>Drops the bound data source; the stand-in holds no rows of it to keep.</summary>
+        public void DetachDataSource(bool keepRows)
+        {
+            DataSource = null;
+        }
+
         /// <summary>The images the panel's cells and rows take theirs from.</summary>
         public System.Windows.Forms.ImageList ImageList { get; set; }
 

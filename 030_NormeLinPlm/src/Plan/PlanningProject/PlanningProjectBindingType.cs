@@ -6,6 +6,8 @@ namespace NormeLin.Plm.Plan.PlanningProject
         Contract,
         Project,
         FabJob,
-        Nesting
+        Nesting,
+        // The task editor's (053 FormTaskEditorManager) link of a task to a drawing of another version; own value (chosen).
+        Task = 5
     }
 }

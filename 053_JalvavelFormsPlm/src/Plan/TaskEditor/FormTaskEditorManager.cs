@@ -126,8 +126,8 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
                 throw new InvalidOperationException();
             }
             this.resType.DoTrad();
-            Form.cbResType.DisplayMember = Fields.Name;
-            Form.cbResType.ValueMember = Fields.Val;
+            Form.cbResType.DisplayMember = TradComboListItem.TradTextConstant;
+            Form.cbResType.ValueMember = TradComboListItem.ValueConstant;
             Form.cbResType.DataSource = this.resType;
 
             //Préparation formatage des date
@@ -558,7 +558,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
                             // addInSource is true for resources already used by the task's items,
                             // as collected by UpdateRscType. Call UpdateRscType before this method
                             // so that rscAssigned is current.
-                            Form.sdResourceAllowed.AddToListView(rsc_id, rsc_name, rscHasLink ? ElnoRa.Data.SourceDest.TargetLv.LV_DEST : ElnoRa.Data.SourceDest.TargetLv.LV_SOURCE, false, addInSource);
+                            Form.sdResourceAllowed.AddToListView(rsc_id, rsc_name, rscHasLink ? ElnoRa.Data.SourceDest.TargetLv.Dest : ElnoRa.Data.SourceDest.TargetLv.Source, false, addInSource);
                         }
                     }
                     else
@@ -591,7 +591,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             // Links are shown only when a new task is created with a binding type and a positive
             // project key. In every other case, including Edition mode or a key of 0 or -1, the
             // link controls are hidden.
-            if (this.bindingType != PlanningProjectBindingType.NoneLink && this.planProjectBindingId > 0 && this.mode == PlanningProjectMode.Create)
+            if (this.bindingType != PlanningProjectBindingType.Null && this.planProjectBindingId > 0 && this.mode == PlanningProjectMode.Create)
             {
                 Form.dbstbPlanProjectBinding.Visible = true;
                 Form.dbstbTaskBinding.ModeRequete = true;
@@ -614,11 +614,12 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
                     Form.dbstbTaskBinding.Titre = "Gestionnaires";
 
                     // Information sur la table sélectionnée,le champ proposé par défaut (recherche simple, sur le premier champ qui sera affiché) et  la clé primaire 
-                    Form.dbstbTaskBinding.UserControlCreationType = typeof(FormProjectManager);
+                    // The project screen, found by its full name (it is not in this build yet).
+                    Form.dbstbTaskBinding.UserControlCreationType = Type.GetType("Jalvavel.Forms.Plm.FormProjectManager");
                     // A binding is added each time this method runs. It is called only from the
                     // constructor, so the control is bound once; calling it again would add a
                     // second binding to the same property.
-                    Form.dbstbTaskBinding.DataBindings.Add(new Binding(Form.dbstbTaskBinding.Reference, Form.bsFormEdit, Project_Table.IdColumnName, true, DataSourceUpdateMode.OnPropertyChanged));
+                    Form.dbstbTaskBinding.DataBindings.Add(new Binding(nameof(DBSearchTextBox.ValeurCleInt), Form.bsFormEdit, Project_Table.IdColumnName, true, DataSourceUpdateMode.OnPropertyChanged));
 
                     //Projet
                     Form.dbstbPlanProjectBinding.Table = Project_Table.DefaultTableName;
@@ -640,7 +641,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
 
                     // Information sur la table sélectionnée,le champ proposé par défaut (recherche simple, sur le premier champ qui sera affiché) et  la clé primaire 
                     Form.dbstbTaskBinding.UserControlCreationType = typeof(FormDrawingManager);
-                    Form.dbstbTaskBinding.DataBindings.Add(new Binding(Form.dbstbTaskBinding.Reference, Form.bsFormEdit, Drawing_Table.IdColumnName, true, DataSourceUpdateMode.OnPropertyChanged));
+                    Form.dbstbTaskBinding.DataBindings.Add(new Binding(nameof(DBSearchTextBox.ValeurCleInt), Form.bsFormEdit, Drawing_Table.IdColumnName, true, DataSourceUpdateMode.OnPropertyChanged));
 
                     //Projet
                     Form.dbstbPlanProjectBinding.Table = Project_Table.DefaultTableName;

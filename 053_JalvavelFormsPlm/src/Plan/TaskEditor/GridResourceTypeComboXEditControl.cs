@@ -117,8 +117,8 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
         /// </summary>
         private void BindItems()
         {
-            ValueMember = nameof(ResourceTypeItem.Value);
-            DisplayMember = nameof(ResourceTypeItem.TradText);
+            ValueMember = nameof(ResourceType.Value);
+            DisplayMember = nameof(ResourceType.TradText);
             if (OnlyUndefined)
                 DataSource = limitedItems;
             else
