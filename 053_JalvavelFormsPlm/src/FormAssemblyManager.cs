@@ -725,8 +725,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			get
 			{
-				// the project composer's manager is out of the build with the project screen: its function is found by its type's full name
-				return CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.FormProjectComposerManager");
+				return CurrentUser.GetFunctionByType(typeof(FormProjectComposerManager));
 			}
 		}
 

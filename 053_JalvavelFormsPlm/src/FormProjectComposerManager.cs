@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm
             // declared.
             SpDatabase.Add(contractTable);
             SpDatabase.Add(projectTable);
-            SpDatabase.AddDependency(projectTable, new string[] { NormeLin.Base.Contract.Contract_.CNT_ID }, contractTable, new string[] { NormeLin.Base.Contract.Contract_.CNT_ID }, "Project_Contract");
+            SpDatabase.AddDependency(projectTable, new string[] { NormeLin.Base.S.SQL.DAT.CON.CNT_ID }, contractTable, new string[] { NormeLin.Base.S.SQL.DAT.CON.CNT_ID }, "Project_Contract");
 
             // Id -1 loads the composer tables empty, with their schema only. Rows are filled in at
             // save time.
@@ -122,9 +122,9 @@ namespace Jalvavel.Forms.Plm
                 {
                     frmCnt.ModeRequete = true;
                     frmCnt.Requete = Contract_Factory.sRequeteIdContractForCompany(CurrentCompany.ID);
-                    frmCnt.Champ = Contract_.CNT_NAM;
-                    frmCnt.ChampCle = Contract_.CNT_ID;
-                    frmCnt.Table = Contract_.TABLE_NAME;
+                    frmCnt.Champ = NormeLin.Base.S.SQL.DAT.CON.CNT_NAM;
+                    frmCnt.ChampCle = NormeLin.Base.S.SQL.DAT.CON.CNT_ID;
+                    frmCnt.Table = NormeLin.Base.S.SQL.DAT.CON.TABLE;
                     frmCnt.Title = "Appartenance du projet";
                     frmCnt.Load();
                     // Closing the picker without OK cancels the whole save. The base is still
@@ -252,28 +252,28 @@ namespace Jalvavel.Forms.Plm
             SpDatabase.Add(shipmentTable);
             SpDatabase.Add(shipmentDetTable);
 
-            SpDatabase.AddDependency(drawingTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, "Drawing_Project");
-            SpDatabase.AddDependency(assemblyTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, "Assembly_Project");
+            SpDatabase.AddDependency(drawingTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, "Drawing_Project");
+            SpDatabase.AddDependency(assemblyTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, "Assembly_Project");
 
-            SpDatabase.AddDependency(keyDwgTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID }, drawingTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID }, "KeyDwg_Drawing");
-            SpDatabase.AddDependency(keyDwgTable, new string[] { NormeLin.Plm.Assembly.Assembly_.ASM_ID }, assemblyTable, new string[] { NormeLin.Plm.Assembly.Assembly_.ASM_ID }, "KeyDwg_Assembly");
+            SpDatabase.AddDependency(keyDwgTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName }, drawingTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName }, "KeyDwg_Drawing");
+            SpDatabase.AddDependency(keyDwgTable, new string[] { NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, assemblyTable, new string[] { NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, "KeyDwg_Assembly");
 
             // Key drawing items join their parent on the pair DWG_ID and ASM_ID, not on a single
             // key.
-            SpDatabase.AddDependency(keyDwgItemTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID, NormeLin.Plm.Assembly.Assembly_.ASM_ID }, keyDwgTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID, NormeLin.Plm.Assembly.Assembly_.ASM_ID }, "KeyDwg_Item_KeyDwg");
+            SpDatabase.AddDependency(keyDwgItemTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName, NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, keyDwgTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName, NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, "KeyDwg_Item_KeyDwg");
 
-            SpDatabase.AddDependency(packageTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, "Package_Project");
+            SpDatabase.AddDependency(packageTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, "Package_Project");
 
-            SpDatabase.AddDependency(packageDetTable, new string[] { NormeLin.Plm.Ship.Package.Package_.PKG_ID }, packageTable, new string[] { NormeLin.Plm.Ship.Package.Package_.PKG_ID }, "PackageDet_Package");
-            SpDatabase.AddDependency(packageDetTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID }, drawingTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID }, "PackageDet_Drawing");
-            SpDatabase.AddDependency(packageDetTable, new string[] { NormeLin.Plm.Assembly.Assembly_.ASM_ID }, assemblyTable, new string[] { NormeLin.Plm.Assembly.Assembly_.ASM_ID }, "PackageDet_Assembly");
+            SpDatabase.AddDependency(packageDetTable, new string[] { NormeLin.Plm.Ship.Package.Package_Table.PKG_ID }, packageTable, new string[] { NormeLin.Plm.Ship.Package.Package_Table.PKG_ID }, "PackageDet_Package");
+            SpDatabase.AddDependency(packageDetTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName }, drawingTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName }, "PackageDet_Drawing");
+            SpDatabase.AddDependency(packageDetTable, new string[] { NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, assemblyTable, new string[] { NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, "PackageDet_Assembly");
 
-            SpDatabase.AddDependency(shipmentTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_.COM_ID }, "Shipment_Project");
+            SpDatabase.AddDependency(shipmentTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, projectTable, new string[] { NormeLin.Base.Project.Project_Table.COL_I_ID }, "Shipment_Project");
 
-            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Ship.Shipment.Shipment_.SHP_ID }, shipmentTable, new string[] { NormeLin.Plm.Ship.Shipment.Shipment_.SHP_ID }, "ShipmentDet_Shipment");
-            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID }, drawingTable, new string[] { NormeLin.Plm.Drawing.Drawing_.DWG_ID }, "ShipmentDet_Drawing");
-            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Assembly.Assembly_.ASM_ID }, assemblyTable, new string[] { NormeLin.Plm.Assembly.Assembly_.ASM_ID }, "ShipmentDet_Assembly");
-            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Ship.Package.Package_.PKG_ID }, packageTable, new string[] { NormeLin.Plm.Ship.Package.Package_.PKG_ID }, "ShipmentDet_Package");
+            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Table.Description.Fields.SHP_ID }, shipmentTable, new string[] { NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Table.Description.Fields.SHP_ID }, "ShipmentDet_Shipment");
+            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName }, drawingTable, new string[] { NormeLin.Plm.Drawing.Drawing_Table.IdColumnName }, "ShipmentDet_Drawing");
+            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, assemblyTable, new string[] { NormeLin.Plm.Assembly.Assembly_Table.ASS_ID }, "ShipmentDet_Assembly");
+            SpDatabase.AddDependency(shipmentDetTable, new string[] { NormeLin.Plm.Ship.Package.Package_Table.PKG_ID }, packageTable, new string[] { NormeLin.Plm.Ship.Package.Package_Table.PKG_ID }, "ShipmentDet_Package");
         }
 
         protected override void FormVisible()
@@ -292,7 +292,7 @@ namespace Jalvavel.Forms.Plm
                 try
                 {
                     int[] projectIds = new int[] { projectRow.COM_ID.ToInt32(0) };
-                    using (FormProcess frmProcess = new FormProcess(new Jalvavel.Processes.Plm.Refresh3D(ValvoNia.Base.Enums.Refresh3DPartLevel.Project, projectIds, NormeLin.Cam3DUpdateToolingsSource.Project, true), false, true, false, false))
+                    using (FormProcess frmProcess = new FormProcess(new Jalvavel.Processes.Plm.Refresh3D(ValvoNia.Base.Enums.Refresh3DPartLevel.Project, projectIds, NormeLin.Cam3DUpdateToolingsSource.Undefined, true), false, true, false, false))
                     {
                         frmProcess.RunWorkerAsync();
                     }
