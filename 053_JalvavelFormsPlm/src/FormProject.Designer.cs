@@ -261,7 +261,7 @@ namespace Jalvavel.Forms.Plm
         public FormProject()
         {
             InitializeComponent();
-            this.dbstbContract.Requete = global::NormeLin.Base.Contract.Contract_Factory.sRequeteGetAllWithoutType1();
+            this.dbstbContract.Requete = global::NormeLin.Base.Contract.Contract_Factory.sRequeteGetAllWithoutType1(false);
         }
 
         /// <summary> 

@@ -25,8 +25,8 @@ namespace Jalvavel.Forms.Plm
     {
         private void UpdateProjectStatusUI()
         {
-            DrawingStatus drawingStatus = (DrawingStatus)Convert.ToInt32(ehn.COM_CAT);
-            form.drawingStatusChart.ComID = Convert.ToInt32(ehn.COM_ID);
+            DrawingStatus drawingStatus = (DrawingStatus)Convert.ToInt32(projectRow.COM_CAT);
+            form.drawingStatusChart.ComID = Convert.ToInt32(projectRow.COM_ID);
             switch (drawingStatus)
             {
                 case DrawingStatus.Draw:
@@ -69,30 +69,30 @@ namespace Jalvavel.Forms.Plm
 
             form.dgvStatus.EndEdit();
 
-            if (eig != null)
+            if (loadingThread1 != null)
             {
                 form.Cursor = Cursors.WaitCursor;
                 // Spins without sleeping until the thread leaves the Running state, which holds
                 // the UI thread and a CPU core the whole time. A thread blocked in a wait is not
                 // Running, so the loop ends there.
-                while (eig.ThreadState == ThreadState.Running)
+                while (loadingThread1.ThreadState == ThreadState.Running)
                 {
                 }
                 // Abort is requested only after the spin, and Join waits until the thread has
                 // actually ended, so the cursor is reset only once the worker is gone.
-                eig.Abort();
-                eig.Join();
+                loadingThread1.Abort();
+                loadingThread1.Join();
                 form.Cursor = Cursors.Arrow;
             }
 
-            if (eih != null)
+            if (loadingThread2 != null)
             {
                 form.Cursor = Cursors.WaitCursor;
-                while (eih.ThreadState == ThreadState.Running)
+                while (loadingThread2.ThreadState == ThreadState.Running)
                 {
                 }
-                eih.Abort();
-                eih.Join();
+                loadingThread2.Abort();
+                loadingThread2.Join();
                 form.Cursor = Cursors.Arrow;
             }
 
@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // A row already marked deleted is not cancelled, so the pending delete is not
                     // undone here.
-                    if (!ehn.IsDelete)
+                    if (!projectRow.IsDelete)
                     {
                         Action_Cancel();
                     }
@@ -120,11 +120,11 @@ namespace Jalvavel.Forms.Plm
             }
             else
             {
-                if (ehm != null)
+                if (projectTable != null)
                 {
-                    if (ehn != null)
+                    if (projectRow != null)
                     {
-                        ehm.Remove(ehn);
+                        projectTable.Remove(projectRow);
                     }
                 }
             }
@@ -139,58 +139,58 @@ namespace Jalvavel.Forms.Plm
             // Contract
             if (Param.Contract)
             {
-                if (eip != null)
+                if (projectLock != null)
                 {
-                    LockFonction.DelVerrou(eip);
-                    eip = null;
+                    LockFonction.DelVerrou(projectLock);
+                    projectLock = null;
                 }
             }
 
-            if (eix != null)
+            if (docLinkTable != null)
             {
-                eix.ClearSourceRowPropertyChangedEvent();
+                docLinkTable.ClearSourceRowPropertyChangedEvent();
             }
 
-            if (ehn != null)
+            if (projectRow != null)
             {
                 // A return value is built only for a row that exists in the database. New or
                 // detached rows have no stored ID to hand back.
-                if (ehn.State != DataRowState.Added && ehn.State != DataRowState.Detached)
+                if (projectRow.State != DataRowState.Added && projectRow.State != DataRowState.Detached)
                 {
-                    Retour = new FormRetour(ehn.COM_ID.ToString(), ehn.COM_NAM.ToString());
+                    Retour = new FormRetour(projectRow.COM_ID.ToString(), projectRow.COM_NAM.ToString());
                 }
                 // Handlers are unhooked before the references are cleared, so the row and tables
                 // no longer call back into this closed form.
-                ehn.PropertyChanged -= Project_Row_PropertyChanged;
-                ehn = null;
+                projectRow.PropertyChanged -= form_PropertyChanged;
+                projectRow = null;
             }
 
-            if (ehm != null)
+            if (projectTable != null)
             {
                 if (Param.GestionRevision)
                 {
-                    ehm.ProjectRevTable = null;
+                    projectTable.ProjectRevTable = null;
                 }
-                ehm.OnAfterInsertRowInDatabase -= Project_Table_OnAfterInsertRowInDatabase;
-                if (ejf != null)
+                projectTable.OnAfterInsertRowInDatabase -= Project_Equivalence_SPRowInsertInDatabase;
+                if (projectStatusEvolTable != null)
                 {
                     // The status history is detached only when the drawing-status option is on.
-                    // With the option off, ejf is left as it is.
+                    // With the option off, projectStatusEvolTable is left as it is.
                     if (Param.DrawingStatus)
                     {
-                        ehm.ProjectStatusEvolTable = null;
-                        ejf.RowAdded -= OnProjectStatusEvolRowAdded;
-                        ejf = null;
+                        projectTable.ProjectStatusEvolTable = null;
+                        projectStatusEvolTable.RowAdded -= OnProjectRowAdded;
+                        projectStatusEvolTable = null;
                     }
 
                 }
-                ehm = null;
+                projectTable = null;
             }
 
-            if (ehr != null)
+            if (projectAddressTable != null)
             {
-                ehr.ListChanged -= OnProjectAddressTableChanged;
-                ehr.AddressTable.ListChanged -= OnAddressTableChanged;
+                projectAddressTable.ListChanged -= OnProjectAddressListChanged;
+                projectAddressTable.AddressTable.ListChanged -= OnAddressListChanged;
             }
             // Base cleanup runs last, after all locks are released and all handlers are removed.
             base.BeforeClose();
@@ -198,32 +198,32 @@ namespace Jalvavel.Forms.Plm
 
         protected override void AfterCancelNew()
         {
-            if (ehm != null)
+            if (projectTable != null)
             {
-                if (ehn != null)
+                if (projectRow != null)
                 {
-                    ehm.Remove(ehn);
+                    projectTable.Remove(projectRow);
                 }
             }
 
-            if (eix != null)
+            if (docLinkTable != null)
             {
-                eix.ClearSourceRowPropertyChangedEvent();
+                docLinkTable.ClearSourceRowPropertyChangedEvent();
                 // Documents linked to a project that was never saved are deleted from the database
                 // by their document numbers for the current company.
-                ConnexionManager.Default.ExecDbCommandNonQuery(Document_Factory.GetCommandToDeleteWithDocNumList(eix.GetDocNumList(),CurrentCompany.ID),true);
+                ConnexionManager.Default.ExecDbCommandNonQuery(Document_Factory.GetCommandToDeleteWithDocNumList(docLinkTable.GetDocNumList(),CurrentCompany.ID),true);
             }
 
-            if (ehn != null)
+            if (projectRow != null)
             {
-                ehn.PropertyChanged -= Project_Row_PropertyChanged;
-                ehn = null;
+                projectRow.PropertyChanged -= form_PropertyChanged;
+                projectRow = null;
             }
 
-            if (ehm != null)
+            if (projectTable != null)
             {
-                ehm.OnAfterInsertRowInDatabase -= Project_Table_OnAfterInsertRowInDatabase;
-                ehm = null;
+                projectTable.OnAfterInsertRowInDatabase -= Project_Equivalence_SPRowInsertInDatabase;
+                projectTable = null;
             }
 
         }
@@ -233,46 +233,46 @@ namespace Jalvavel.Forms.Plm
             base.Cancel();
 
             // Contract
-            if (eir != null)
+            if (equivalenceTable != null)
             {
                 if (form.tsPrincipal.SelectedTab == form.tiMaterialUpgrade)
                 {
                     // When the upgrade tab is visible, its results are recalculated. Otherwise
                     // they are dropped and rebuilt the next time the tab is opened.
-                    MaterialUpgradeResult();
+                    LoadMaterialEquivalence();
                 }
                 else
                 {
-                    eik = null;
+                    loadingThread5 = null;
                     form.materialUpgradeEditor.Clear();
                 }
             }
 
-            if (eis != null)
+            if (secondEquivalenceTable != null)
             {
                 if (form.tsPrincipal.SelectedTab == form.tiProfileUpgrade)
                 {
-                    ProfileUpgradeResult();
+                    LoadProfileEquivalence();
                 }
                 else
                 {
-                    eil = null;
+                    loadingThread6 = null;
                     form.profileUpgradeEditor.Clear();
                 }
             }
 
             // The standard-project choice stays editable only while creating, and never for a
-            // Standby project. If eiz is null it falls back to disabled.
-            form.cboStdProject.Enabled = ehn.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standby ? eiz?.bCreation ?? false : false;
+            // Standby project. If composerFunction is null it falls back to disabled.
+            form.cboStdProject.Enabled = projectRow.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.SubContracting ? composerFunction?.bCreation ?? false : false;
 
             // Document
-            if (eix != null)
+            if (docLinkTable != null)
             {
-                eix.ListChanged -= DocLink_Table_DataSourceListChanged;
+                docLinkTable.ListChanged -= DocLink_ListChanged;
                 // The document link table is taken out of the save set, so the cancelled document
                 // edits are not written later.
-                SpDatabase.Remove(eix);
-                eix = null;
+                SpDatabase.Remove(docLinkTable);
+                docLinkTable = null;
             }
             // Document
             if (form.tsPrincipal.SelectedTab == form.tiDocuments)
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm
             if (form.tiInfosAdditional.Visible) this.form.tvAdditionalInfos.LoadData();
             if (ModuleManager.Manager.HaveModule(Features.ProductionScheduling))
             {
-                eht?.Refresh();
+                feedbackSchedulingView?.Refresh();
             }
 
             
@@ -293,9 +293,9 @@ namespace Jalvavel.Forms.Plm
         {
             // A contract change seen before the save is applied once, and the flag is cleared so a
             // later save does not apply it again.
-            if (ein)
+            if (isBusy)
             {
-                ein = false;
+                isBusy = false;
                 OnContractChanged();
             }
 
@@ -307,41 +307,41 @@ namespace Jalvavel.Forms.Plm
 
 
             // Contract
-            if (eir != null)
+            if (equivalenceTable != null)
             {
                 // Upgrade tables are added to the save set only when they are not already in it,
                 // have rows, and the first row has no project ID yet.
-                if (!SpDatabase.Contains(eir) && eir.Count > 0)
+                if (!SpDatabase.Contains(equivalenceTable) && equivalenceTable.Count > 0)
                 {
-                    if (eir[0].COM_ID == DBNull.Value)
+                    if (equivalenceTable[0].COM_ID == DBNull.Value)
                     {
-                        SpDatabase.Add(eir);
+                        SpDatabase.Add(equivalenceTable);
                     }
                 }
             }
 
-            if (eis != null)
+            if (secondEquivalenceTable != null)
             {
-                if (!SpDatabase.Contains(eis) && eis.Count > 0)
+                if (!SpDatabase.Contains(secondEquivalenceTable) && secondEquivalenceTable.Count > 0)
                 {
-                    if (eis[0].COM_ID == DBNull.Value)
+                    if (secondEquivalenceTable[0].COM_ID == DBNull.Value)
                     {
-                        SpDatabase.Add(eis);
+                        SpDatabase.Add(secondEquivalenceTable);
                     }
                 }
             }
 
-            // The status history is reloaded after a save flagged by ejg, so rows that got their
+            // The status history is reloaded after a save flagged by sortApplied, so rows that got their
             // IDs during the save are read back from the database.
-            if (Param.DrawingStatus && ejg)
+            if (Param.DrawingStatus && sortApplied)
             {
-                ejg = false;
+                sortApplied = false;
 
                 // The data source is cleared first so the grid drops its binding to the old table
                 // before the new one is bound.
                 form.dgvStatus.DataSource = null;
-                ejf = Project_Status_Evol_Factory.GetByProjectId(ValvoNia.Base.CurrentCompany.ID, Convert.ToInt32(ehn.COM_ID));
-                form.dgvStatus.DataSource = ejf;
+                projectStatusEvolTable = Project_Status_Evol_Factory.GetByProjectId(ValvoNia.Base.CurrentCompany.ID, Convert.ToInt32(projectRow.COM_ID));
+                form.dgvStatus.DataSource = projectStatusEvolTable;
 
                 UpdateProjectStatusUI();
             }
@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Plm
             #region Header
 
             if (form.tiInfosAdditional.Visible)
-                this.form.tvAdditionalInfos.ComId = ehn.COM_ID.ToInt32(0);
+                this.form.tvAdditionalInfos.ComId = projectRow.COM_ID.ToInt32(0);
 
             #endregion
 
@@ -357,12 +357,12 @@ namespace Jalvavel.Forms.Plm
             {
                 // Feedback scheduling is re-pointed at the saved project's ID. It is made editable
                 // only outside simulation mode.
-                if (eht.AllowOriginIdChangeAndResetAfterSave)
+                if (feedbackSchedulingView.AllowOriginIdChangeAndResetAfterSave)
                 {
-                    eht.OriginId = ehn.COM_ID.ToInt32(0);
-                    if (eht.FeedbackSchedulingViewMode != FeedbackSchedulingViewMode.Simulation)
+                    feedbackSchedulingView.OriginId = projectRow.COM_ID.ToInt32(0);
+                    if (feedbackSchedulingView.FeedbackSchedulingViewMode != FeedbackSchedulingViewMode.Aggregate)
                     {
-                        eht.IsReadOnly = false;
+                        feedbackSchedulingView.IsReadOnly = false;
                         form.dgvFbkProject.EditGrid = true;
                         form.dgvFbkProject.ReadOnly = false;
                         form.dgvFbkProject.Enabled = true;
@@ -376,8 +376,8 @@ namespace Jalvavel.Forms.Plm
                         // For any mode except PlanProject, the scheduling mode is locked once the
                         // project has feedback data.
                         form.cbProjectProductionSchedulingMode.Enabled =
-                            !Project_Factory.HasProjectWithFeedbackTypData(ehn.COM_ID.ToInt32(0));
-                        eht.Refresh();
+                            !Project_Factory.HasProjectWithFeedbackTypData(projectRow.COM_ID.ToInt32(0));
+                        feedbackSchedulingView.Refresh();
                     }
 
                 }

@@ -21,45 +21,45 @@ namespace Jalvavel.Forms.Plm
         {
             // The summary, synthesis and contact tabs load only when COM_ID is not -1; documents,
             // part log and equivalence tabs are handled below regardless of COM_ID.
-            if((int)ehn.COM_ID != -1)
+            if((int)projectRow.COM_ID != -1)
             {
                 if((e.NewTab == Form.tiInfo) || (e.NewTab == Form.tiInfosAdditional))
                 {
                     // Each background load starts at most once per form, because the thread field
                     // stays non-null after start, even once the thread has finished.
-                    if(eig == null)
+                    if(loadingThread1 == null)
                     {
-                        eig = new System.Threading.Thread(() => ThreadInfos());
+                        loadingThread1 = new System.Threading.Thread(() => ThreadInfos());
                         // Background loads run at lowest priority so the tab switch stays
-                        // responsive; their UI work is passed through eim.InvokeMethod.
-                        eig.SetApartmentState(ApartmentState.MTA);
-                        eig.Priority = ThreadPriority.Lowest;
-                        eig.Start();
+                        // responsive; their UI work is passed through multiThreading.InvokeMethod.
+                        loadingThread1.SetApartmentState(ApartmentState.MTA);
+                        loadingThread1.Priority = ThreadPriority.Lowest;
+                        loadingThread1.Start();
                     }
                 }
                 if(e.NewTab == Form.tiSynthese)
                 {
-                    if(eih == null)
+                    if(loadingThread2 == null)
                     {
-                        eih = new System.Threading.Thread(() => ThreadSynthese());
-                        eih.SetApartmentState(ApartmentState.MTA);
-                        eih.Priority = ThreadPriority.Lowest;
-                        eih.Start();
+                        loadingThread2 = new System.Threading.Thread(() => ThreadSynthese());
+                        loadingThread2.SetApartmentState(ApartmentState.MTA);
+                        loadingThread2.Priority = ThreadPriority.Lowest;
+                        loadingThread2.Start();
                     }
                 }
                 if(e.NewTab == Form.tiContacts)
                 {
-                    if(ejd == null)
+                    if(contactTable == null)
                     {
                         // The continuation is bound to the synchronization context captured at
                         // this call, so this handler must run on the UI thread for
                         // AffichageDesContact to touch controls; it runs once the search task
                         // ends, even if the search threw.
-                        var ts = new System.Threading.Tasks.Task(() => RechercheContactsDuProjet());
+                        var ts = new System.Threading.Tasks.Task(() => LoadContacts());
                         // Attention, lorsqu'on fini les taches, elles appartiennent toujours au thread principal
                         // pour accéder à la sable de l'interface, il faut utiliser ContinueWith avec le paramètre FromCurrentSynchronizationContext
                         // on precise juste ou se continu la tache, on reviens sur le thread principale
-                        ts.ContinueWith(task => AffichageDesContact(), System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
+                        ts.ContinueWith(task => BindContacts(), System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
                         ts.Start();                      
                     }
                 }
@@ -68,13 +68,13 @@ namespace Jalvavel.Forms.Plm
             // load once.
             if(e.NewTab == this.Form.tiDocuments)
             {
-                RechercheDocument();
+                LoadDocLinks();
             }
             else if(e.NewTab == this.Form.tiProjectPartLog)
             {
                 // The part log and users load only on the first visit; later visits keep the
                 // controls as they were filled.
-                if(ehx == null)
+                if(partLogTable == null)
                 {
                     Form.projectPartLog.Cursor = Cursors.WaitCursor;
                     // Lets the wait cursor paint before the part log and the user list are fetched
@@ -82,9 +82,9 @@ namespace Jalvavel.Forms.Plm
                     Application.DoEvents();
                     try
                     {
-                        ehx = PartLog_Factory.GetProjectPartLog(SelectedProject);
-                        ehy = Users_Factory.GetAll();
-                        Form.projectPartLog.InjectData(ehx, ehy);
+                        partLogTable = PartLog_Factory.GetProjectPartLog(SelectedProject);
+                        usersTable = Users_Factory.GetAll();
+                        Form.projectPartLog.InjectData(partLogTable, usersTable);
                     }
                     finally
                     {
@@ -96,23 +96,23 @@ namespace Jalvavel.Forms.Plm
             {
                 // The material equivalence tab loads only when COM_MAT_EQUIV converts to exactly
                 // 1; any other value leaves the tab unfilled and allows a later attempt.
-                if((eik == null) && ehn.COM_MAT_EQUIV.ToInt32(0) == 1)
+                if((loadingThread5 == null) && projectRow.COM_MAT_EQUIV.ToInt32(0) == 1)
                 {
-                    eik = new System.Threading.Thread(() => ThreadSyntheseEquivMaterial());
-                    eik.SetApartmentState(ApartmentState.MTA);
-                    eik.Priority = ThreadPriority.Lowest;
-                    eik.Start();
+                    loadingThread5 = new System.Threading.Thread(() => ThreadSyntheseEquivMaterial());
+                    loadingThread5.SetApartmentState(ApartmentState.MTA);
+                    loadingThread5.Priority = ThreadPriority.Lowest;
+                    loadingThread5.Start();
                 }
             }
             else if(e.NewTab == this.Form.tiProfileUpgrade)
             {
                 // Same rule as the material tab, driven by COM_PRF_EQUIV.
-                if((eil == null) && (ehn.COM_PRF_EQUIV.ToInt32(0) == 1))
+                if((loadingThread6 == null) && (projectRow.COM_PRF_EQUIV.ToInt32(0) == 1))
                 {
-                    eil = new System.Threading.Thread(() => ThreadSyntheseEquivProfile());
-                    eil.SetApartmentState(ApartmentState.MTA);
-                    eil.Priority = ThreadPriority.Lowest;
-                    eil.Start();
+                    loadingThread6 = new System.Threading.Thread(() => ThreadSyntheseEquivProfile());
+                    loadingThread6.SetApartmentState(ApartmentState.MTA);
+                    loadingThread6.Priority = ThreadPriority.Lowest;
+                    loadingThread6.Start();
                 }
             }
         }
@@ -120,26 +120,26 @@ namespace Jalvavel.Forms.Plm
         private void OnTabStripTabChange_TabSynthese_LongueurPoidsPlat(object sender, TabStripTabChangedEventArgs e)
         {
             // Same COM_ID rule as the summary tabs: nothing loads while it is -1.
-            if((int)ehn.COM_ID != -1)
+            if((int)projectRow.COM_ID != -1)
             {
                 if(e.NewTab == this.Form.tiSyntheseLongueur)
                 {
-                    if(eii == null)
+                    if(loadingThread3 == null)
                     {
-                        eii = new System.Threading.Thread(() => ThreadSyntheseLongeur());
-                        eii.SetApartmentState(ApartmentState.MTA);
-                        eii.Priority = ThreadPriority.Lowest;
-                        eii.Start();
+                        loadingThread3 = new System.Threading.Thread(() => ThreadSyntheseLongeur());
+                        loadingThread3.SetApartmentState(ApartmentState.MTA);
+                        loadingThread3.Priority = ThreadPriority.Lowest;
+                        loadingThread3.Start();
                     }
                 }
                 if(e.NewTab == this.Form.tiSyntheseWeight)
                 {
-                    if(eij == null)
+                    if(loadingThread4 == null)
                     {
-                        eij = new System.Threading.Thread(() => ThreadSyntehseWgt());
-                        eij.SetApartmentState(ApartmentState.MTA);
-                        eij.Priority = ThreadPriority.Lowest;
-                        eij.Start();
+                        loadingThread4 = new System.Threading.Thread(() => ThreadSyntehseWgt());
+                        loadingThread4.SetApartmentState(ApartmentState.MTA);
+                        loadingThread4.Priority = ThreadPriority.Lowest;
+                        loadingThread4.Start();
                     }
                 }
             }
@@ -149,42 +149,42 @@ namespace Jalvavel.Forms.Plm
 
         /// <summary>
         /// Fills the summaries, then shows the pictures, loads the drawing status and sets up the
-        /// lookup fields, each step through eim.InvokeMethod.
+        /// lookup fields, each step through multiThreading.InvokeMethod.
         /// </summary>
         private void ThreadInfos()
         {
-            eim.InvokeMethod(() => FillTasksInfosOrSynthese_Threads());
-            eim.InvokeMethod(() => EnabledPicture(true));
-            eim.InvokeMethod(() => Form.drawingStatusChart.LoadStatus());
-            eim.InvokeMethod(() => Form.dbstbTreatment.UserControlCreationType = typeof(Base.FormTreatmentManager));
-            eim.InvokeMethod(() => Form.dbstbMaterial.UserControlCreationType = typeof(Base.FormMaterialManager));
-            eim.InvokeMethod(() => Form.dbstbPainting.UserControlCreationType = typeof(Base.FormPaintingManager));
-            eim.InvokeMethod(() => Form.ecCle0.ModeRequete = true);
+            multiThreading.InvokeMethod(() => LoadProjectInfos());
+            multiThreading.InvokeMethod(() => EnabledPicture(true));
+            multiThreading.InvokeMethod(() => Form.drawingStatusChart.LoadStatus());
+            multiThreading.InvokeMethod(() => Form.dbstbTreatment.UserControlCreationType = typeof(Base.FormTreatmentManager));
+            multiThreading.InvokeMethod(() => Form.dbstbMaterial.UserControlCreationType = typeof(Base.FormMaterialManager));
+            multiThreading.InvokeMethod(() => Form.dbstbPainting.UserControlCreationType = typeof(Base.FormPaintingManager));
+            multiThreading.InvokeMethod(() => Form.ecCle0.ModeRequete = true);
         }
 
         private void ThreadSynthese()
         {
-            eim.InvokeMethod(() => FillTasksInfosOrSynthese_Threads());
+            multiThreading.InvokeMethod(() => LoadProjectInfos());
         }
 
         private void ThreadSyntheseLongeur()
         {
-            eim.InvokeMethod(() => FillTasksGirthWeld());
+            multiThreading.InvokeMethod(() => LoadSummaryLengths());
         }
 
         private void ThreadSyntehseWgt()
         {
-            eim.InvokeMethod(() => FillTasksLargeurPoidsPlat_Threads());
+            multiThreading.InvokeMethod(() => LoadSummaryWeight());
         }
 
         private void ThreadSyntheseEquivMaterial()
         {
-            eim.InvokeMethod(() => FillEquivMaterial());
+            multiThreading.InvokeMethod(() => LoadMaterialEquivalence());
         }
 
         private void ThreadSyntheseEquivProfile()
         {
-            eim.InvokeMethod(() => FillEquivProfile());
+            multiThreading.InvokeMethod(() => LoadProfileEquivalence());
         }
 
         #endregion tache
@@ -297,15 +297,15 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// The project lookup list is limited to the contract ehz when contracts are shown and ehz
+        /// The project lookup list is limited to the contract selectedContract when contracts are shown and selectedContract
         /// is not -1; otherwise it lists every project of the current company.
         /// </summary>
         private void ecCle0_Init(object sender, EventArgs e)
         {
             Form.ecCle0.ModeRequete = true;
-            if(AfficheContract == true && ehz != -1)
+            if(AfficheContract == true && selectedContract != -1)
             {
-                Form.ecCle0.Requete = Project_Factory.sRequeteIdNamProjectForContractAndCompany(ehz, CurrentCompany.ID);
+                Form.ecCle0.Requete = Project_Factory.sRequeteIdNamProjectForContractAndCompany(selectedContract, CurrentCompany.ID);
             }
             else
             {

@@ -1,8 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Schedule;
 using DevComponents.DotNetBar.SuperGrid;
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.ProjectData.Models;
 using Jalvavel.Solrozo;
 using ElnoRa;
 using ElnoRa.Chart;
@@ -22,7 +20,6 @@ using NormeLin.Base.Employee;
 using NormeLin.Base.Project;
 using NormeLin.Plm;
 using NormeLin.Plm.SummaryView;
-using NormeLin.Utils;
 using Jalvavel.Forms.Data;
 using System;
 using System.Collections.Generic;
@@ -33,6 +30,8 @@ using NormeLin.Base.Equivalence;
 using ElnoRa.Cad;
 using NormeLin.Plm.Revision;
 using TeldaRia;
+using Traduction = ValvoNia.Base.Traduction;
+using ChartControl = ElnoRa.Chart.ChartControl;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -83,9 +82,9 @@ namespace Jalvavel.Forms.Plm
                 {
                     // REV_NUM is both the upper bound of the sub-button loop and the value kept as
                     // the max revision, so only revisions strictly below the selected one are
-                    // offered. With REV_NUM 3, buttons 0, 1 and 2 are built and _currentIndex
+                    // offered. With REV_NUM 3, buttons 0, 1 and 2 are built and lastIndex
                     // becomes 3.
-                    _currentIndex = Convert.ToInt32(revRow.REV_NUM);
+                    lastIndex = Convert.ToInt32(revRow.REV_NUM);
 
                     // On crée les boutons de revision
                     for (int i = 0; i < Convert.ToInt32(revRow.REV_NUM); i++)
@@ -108,7 +107,7 @@ namespace Jalvavel.Forms.Plm
             else
             {
                 // Valeur nulle correpondant a la version initiale
-                _currentIndex = -1;
+                lastIndex = -1;
             }
         }
 
@@ -126,15 +125,15 @@ namespace Jalvavel.Forms.Plm
             frmCompareRevision.RevNumMin = Convert.ToInt32(((ButtonItem)sender).Tag);
 
             // Valeur de la revision max
-            frmCompareRevision.RevNumMax = _currentIndex;
+            frmCompareRevision.RevNumMax = lastIndex;
 
             //Id du projet
-            frmCompareRevision.ComId = Convert.ToInt32(m_Project_Row.COM_ID);
+            frmCompareRevision.ComId = Convert.ToInt32(projectRow.COM_ID);
 
             //Nom du projet
-            frmCompareRevision.ComNam = ((Project_Base_Row)m_Project_Row).COM_NAM.ToString();
+            frmCompareRevision.ComNam = ((Project_Base_Row)projectRow).COM_NAM.ToString();
 
-            OpenModalManagedForm(frmCompareRevision, false, Traduction.TradWord("Comparer la Révision du Projet") + " : " + ((Project_Base_Row)m_Project_Row).COM_NAM.ToString());
+            OpenModalManagedForm(frmCompareRevision, false, Traduction.TradWord("Comparer la Révision du Projet") + " : " + ((Project_Base_Row)projectRow).COM_NAM.ToString());
         }
 
         private void materialUpgradeEditor_MaterialUpgradeChanged(object sender, EventArgs e)
@@ -146,8 +145,8 @@ namespace Jalvavel.Forms.Plm
                 // The tab is shown only when the box is checked and the matching parameter is
                 // enabled; unchecking the box also deletes the stored material equivalence table.
                 Form.tiMaterialUpgrade.Visible = Form.chbMaterialUpgrade.Checked && Param.EquivNuance;
-                if (!Form.chbMaterialUpgrade.Checked && m_Materialequivalencetable != null)
-                    m_Materialequivalencetable.Delete(false);
+                if (!Form.chbMaterialUpgrade.Checked && equivalenceTable != null)
+                    equivalenceTable.Delete(false);
             }
         }
 
@@ -158,8 +157,8 @@ namespace Jalvavel.Forms.Plm
                 // Same rule as for materials: the tab needs both the checkbox and the parameter,
                 // and unchecking deletes the profile equivalence table.
                 Form.tiProfileUpgrade.Visible = Form.chbProfileUpgrade.Checked && Param.EquivProfile;
-                if (!Form.chbProfileUpgrade.Checked && m_Profileequivalencetable != null)
-                    m_Profileequivalencetable.Delete(false);
+                if (!Form.chbProfileUpgrade.Checked && secondEquivalenceTable != null)
+                    secondEquivalenceTable.Delete(false);
             }
         }
 
@@ -178,11 +177,11 @@ namespace Jalvavel.Forms.Plm
 
             // The per-category table is kept in a field because GeneratePieChart builds its slices
             // from it; the per-profile table is used only for this tree.
-            this.m_SummaryView_Table = SummaryView_Factory.GetForProjectByProfileCategory((int)this.m_Project_Row.COM_ID, this.m_ByDesignation);
+            this.summaryViewTable = SummaryView_Factory.GetForProjectByProfileCategory((int)this.projectRow.COM_ID, this.fromArchive);
 
-            if (this.m_SummaryView_Table != null && this.m_SummaryView_Table.Count > 0)
+            if (this.summaryViewTable != null && this.summaryViewTable.Count > 0)
             {
-                foreach (SummaryView_Row summaryViewRow in this.m_SummaryView_Table)
+                foreach (SummaryView_Row summaryViewRow in this.summaryViewTable)
                 {
                     nodeChild = this.GetProfileCatNode(summaryViewRow);
 
@@ -190,7 +189,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
 
-            summaryViewTableProfile = SummaryView_Factory.GetForProject((int)this.m_Project_Row.COM_ID, this.m_ByDesignation);
+            summaryViewTableProfile = SummaryView_Factory.GetForProject((int)this.projectRow.COM_ID, this.fromArchive);
             if (summaryViewTableProfile != null && summaryViewTableProfile.Count > 0)
             {
                 foreach (SummaryView_Row summaryViewRow in summaryViewTableProfile)
@@ -241,18 +240,18 @@ namespace Jalvavel.Forms.Plm
             DevComponents.AdvTree.Cell cellCountLength,cellCountPds,cellCountQty;
             System.Drawing.Image icon16x16;
             Double quantity;
-            this.UnitConverter.SP_Type = MeasurementType.Longueur;
+            this.unitConverter.SP_Type = MeasurementType.Length;
 
             // The converter is switched to length before this cell and to weight before the next
             // one, so each SetVal and unit label must follow its own SP_Type assignment.
-            cellCountLength = new DevComponents.AdvTree.Cell(this.UnitConverter.SetVal(summaryViewRow.CUM_PCE_LEN.ToDouble()) + " " + this.UnitConverter.sLibUnit(), this.Form.elementStyleFar);
+            cellCountLength = new DevComponents.AdvTree.Cell(this.unitConverter.SetVal(summaryViewRow.CUM_PCE_LEN.ToDouble()) + " " + this.unitConverter.sLibUnit(), this.Form.elementStyleFar);
             // The Tag keeps the raw stored value, while the displayed text is in the converted
             // unit.
             cellCountLength.Tag = summaryViewRow.CUM_PCE_LEN;
 
-            this.UnitConverter.SP_Type = MeasurementType.Poids;
+            this.unitConverter.SP_Type = MeasurementType.Poids;
 
-            cellCountPds = new DevComponents.AdvTree.Cell(this.UnitConverter.SetVal(summaryViewRow.CUM_PCE_PDS.ToDouble()) + " " + this.UnitConverter.sLibUnit(), this.Form.elementStyleFar);
+            cellCountPds = new DevComponents.AdvTree.Cell(this.unitConverter.SetVal(summaryViewRow.CUM_PCE_PDS.ToDouble()) + " " + this.unitConverter.sLibUnit(), this.Form.elementStyleFar);
             cellCountPds.Tag = summaryViewRow.CUM_PCE_PDS;
 
             quantity = summaryViewRow.CUM_PCE_QTY.ToDouble();
@@ -276,15 +275,15 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                if (this.m_ProfileCats == null)
+                if (this.profileTypes == null)
                 {
                     // The category collection is loaded on first use and then reused for every
                     // node.
-                    this.m_ProfileCats = ProfileTypeCollection.GetAll();
+                    this.profileTypes = ProfileTypeCollection.GetAll();
                 }
 
                 // The 24x20 icon is rescaled to 16x16 for the tree.
-                return new Bitmap(this.m_ProfileCats[cat].Icon24x20.ToBitmap(), new Size(16, 16));
+                return new Bitmap(this.profileTypes[cat].Icon24x20.ToBitmap(), new Size(16, 16));
             }
             catch (Exception ex)
             {
@@ -302,11 +301,11 @@ namespace Jalvavel.Forms.Plm
             ChartMeasure chartMeasure = default;
             Double pieValue; 
             // Build pie control.
-            pieChart.Title = string.Format("Répartition détaillée du {0} par {1}",ValvoNia.Base.Traduction.TradWord("Projet"),Form.cbChart.SelectedItem.ToString());
+            profileTypesChart.Title = string.Format("Répartition détaillée du {0} par {1}",ValvoNia.Base.Traduction.TradWord("Projet"),Form.cbChart.SelectedItem.ToString());
             var pies = new List<PiePoint>();
-            if (this.m_SummaryView_Table != null && this.m_SummaryView_Table.Count > 0)
+            if (this.summaryViewTable != null && this.summaryViewTable.Count > 0)
             {
-                foreach (SummaryView_Row item in this.m_SummaryView_Table)
+                foreach (SummaryView_Row item in this.summaryViewTable)
                 {
                     // teste si cliqué sur qté
                     if (this.Form.cbChart.SelectedItem == this.Form.cbiQty)
@@ -318,7 +317,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     else
                     {
-                        chartMeasure = ChartMeasure.Weight;
+                        chartMeasure = ChartMeasure.WeightKilo;
                         pieValue = item.CUM_PCE_PDS.ToDouble();
                     }
 
@@ -330,7 +329,7 @@ namespace Jalvavel.Forms.Plm
             }
 
             // An empty or null table still passes an empty list, which clears the previous slices.
-            pieChart.SetPoints(pies);
+            profileTypesChart.SetPoints(pies);
         }
         #endregion Implement Manager
 

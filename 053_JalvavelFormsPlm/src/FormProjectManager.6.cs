@@ -11,18 +11,13 @@ using Jalvavel.Forms.Data;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.Files;
 using ValvoNia.Base.Tools;
 using ElnoRa.Data;
 using NormeLin.Base.Project;
-using NormeLin.Base.Image;
 using NormeLin.Base.DocLink;
-using NormeLin.Base.Document_Master;
-using NormeLin.Base.Process;
 using ElnoRa.Chart;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using NormeLin.Base.Department;
 using NormeLin.Plm.SummaryView;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
@@ -39,31 +34,31 @@ namespace Jalvavel.Forms.Plm
             {
                 // Convert only when the chosen unit differs from the one in use, so values are not
                 // rescaled twice.
-                if (eiu.SP_Unite != (ValvoNia.Base.Enums.Unite)Form.upDefautUnit.SP_Unite)
+                if (unitConverter.SP_Unite != (ValvoNia.Base.Enums.Unite)Form.upDefautUnit.SP_Unite)
                 {
                     ejr();
                     ejs();
 
                     // The new unit is stored before the loops so SetVal and sLibUnit format in it.
-                    eiu.SP_Unite = (ValvoNia.Base.Enums.Unite)Form.upDefautUnit.SP_Unite;
+                    unitConverter.SP_Unite = (ValvoNia.Base.Enums.Unite)Form.upDefautUnit.SP_Unite;
 
                     // Each cell's Tag holds the raw value and Text is rebuilt from it, so repeated
                     // unit switches never compound rounding. Cell 1 is formatted as a thickness
                     // and cell 3 as a length, so SP_Type is set before each.
                     foreach (Node node in Form.nodeProfileCat.Nodes)
                     {
-                        eiu.SP_Type = MeasurementType.Thickness;
-                        node.Cells[1].Text = string.Format("({0}) {1}", eiu.SetVal(node.Cells[1].Tag.ToDouble(0)), eiu.sLibUnit());
-                        eiu.SP_Type = MeasurementType.Length;
-                        node.Cells[3].Text = string.Format("({0}) {1}", eiu.SetVal(node.Cells[3].Tag.ToDouble(0)), eiu.sLibUnit());
+                        unitConverter.SP_Type = MeasurementType.Distance;
+                        node.Cells[1].Text = string.Format("({0}) {1}", unitConverter.SetVal(node.Cells[1].Tag.ToDouble(0)), unitConverter.sLibUnit());
+                        unitConverter.SP_Type = MeasurementType.Length;
+                        node.Cells[3].Text = string.Format("({0}) {1}", unitConverter.SetVal(node.Cells[3].Tag.ToDouble(0)), unitConverter.sLibUnit());
                     }
 
                     foreach (Node node in Form.nodeProfile.Nodes)
                     {
-                        eiu.SP_Type = MeasurementType.Thickness;
-                        node.Cells[1].Text = string.Format("({0}) {1}", eiu.SetVal(node.Cells[1].Tag.ToDouble(0)), eiu.sLibUnit());
-                        eiu.SP_Type = MeasurementType.Length;
-                        node.Cells[3].Text = string.Format("({0}) {1}", eiu.SetVal(node.Cells[3].Tag.ToDouble(0)), eiu.sLibUnit());
+                        unitConverter.SP_Type = MeasurementType.Distance;
+                        node.Cells[1].Text = string.Format("({0}) {1}", unitConverter.SetVal(node.Cells[1].Tag.ToDouble(0)), unitConverter.sLibUnit());
+                        unitConverter.SP_Type = MeasurementType.Length;
+                        node.Cells[3].Text = string.Format("({0}) {1}", unitConverter.SetVal(node.Cells[3].Tag.ToDouble(0)), unitConverter.sLibUnit());
                     }
                 }
             }
@@ -80,10 +75,10 @@ namespace Jalvavel.Forms.Plm
         {
             ((AdvTree)Form.tvSyntheseLongueur).Nodes.Clear();
 
-            ejj.Title = ValvoNia.Base.Traduction.TradWord("Longueur/Quantité");
+            lengthsChart.Title = ValvoNia.Base.Traduction.TradWord("Longueur/Quantité");
             // A missing COM_UNI falls back to 0 through ToInt32(0).
-            ValvoNia.Base.Enums.Unite unit = (ValvoNia.Base.Enums.Unite)ehn.COM_UNI.ToInt32(0);
-            System.Data.DataTable dt = NormeLin.Plm.SummaryView.SummaryView_Factory.GetPartQuantitiesByLengthRange(ehn.COM_ID.Value, unit, ejb, Level.Detailed);
+            ValvoNia.Base.Enums.Unite unit = (ValvoNia.Base.Enums.Unite)projectRow.COM_UNI.ToInt32(0);
+            System.Data.DataTable dt = NormeLin.Plm.SummaryView.SummaryView_Factory.GetPartQuantitiesByLengthRange(projectRow.COM_ID.ToInt32(0), unit, fromArchive, Level.Direct);
 
             List<PiePoint> pieChartPoints = new List<PiePoint>();
             if (dt != null && dt.Rows.Count > 0)
@@ -114,14 +109,14 @@ namespace Jalvavel.Forms.Plm
                 }
             }
             // Always called, so an empty or null result clears the previous chart.
-            ejj.SetPoints(pieChartPoints);
+            lengthsChart.SetPoints(pieChartPoints);
         }
         public void LoadSummaryWeight()
         {
             ((AdvTree)Form.tvSyntheseWeight).Nodes.Clear();
-            ejk.Title = ValvoNia.Base.Traduction.TradWord("Masse/Quantité");
-            ValvoNia.Base.Enums.Unite unit = (ValvoNia.Base.Enums.Unite)ehn.COM_UNI.ToInt32(0);
-            System.Data.DataTable dt = NormeLin.Plm.SummaryView.SummaryView_Factory.GetPartQuantitiesByWeightRange(ehn.COM_ID.Value, unit, ejb, Level.Detailed);
+            weightsChart.Title = ValvoNia.Base.Traduction.TradWord("Masse/Quantité");
+            ValvoNia.Base.Enums.Unite unit = (ValvoNia.Base.Enums.Unite)projectRow.COM_UNI.ToInt32(0);
+            System.Data.DataTable dt = NormeLin.Plm.SummaryView.SummaryView_Factory.GetPartQuantitiesByWeightRange(projectRow.COM_ID.ToInt32(0), unit, fromArchive, Level.Direct);
 
             List<PiePoint> pieChartPoints = new List<PiePoint>();
             if (dt != null && dt.Rows.Count > 0)
@@ -152,7 +147,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
             // Always called, so an empty or null result clears the previous chart.
-            ejk.SetPoints(pieChartPoints);
+            weightsChart.SetPoints(pieChartPoints);
         }
 
         /// <summary>
@@ -160,28 +155,28 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void UpdatePrepDegreeFont()
         {
-            Form.dbstbPrepDegree.Font = new System.Drawing.Font(Form.dbstbPrepDegree.Font, ehn.IsAssignedPreparationDegree() ? FontStyle.Bold : FontStyle.Italic);
+            Form.dbstbPrepDegree.Font = new System.Drawing.Font(Form.dbstbPrepDegree.Font, projectRow.IsAssignedPreparationDegree() ? FontStyle.Bold : FontStyle.Italic);
         }
 
         void UpdateExecutionClassFont()
         {
-            Form.dbstbExcCls.Font = new System.Drawing.Font(Form.dbstbExcCls.Font, ehn.IsAssignedExecutionClassId() ? FontStyle.Bold : FontStyle.Italic);
+            Form.dbstbExcCls.Font = new System.Drawing.Font(Form.dbstbExcCls.Font, projectRow.IsAssignedExecutionClassId() ? FontStyle.Bold : FontStyle.Italic);
         }
 
         void UpdateWeightCoefFont()
         {
-            Form.iiCoefPoids.Font = new System.Drawing.Font(Form.iiCoefPoids.Font, ehn.IsAssignedShpWeightCoef() ? FontStyle.Bold : FontStyle.Italic);
+            Form.iiCoefPoids.Font = new System.Drawing.Font(Form.iiCoefPoids.Font, projectRow.IsAssignedShpWeightCoef() ? FontStyle.Bold : FontStyle.Italic);
         }
         void UpdateAreaCoefFont()
         {
-            Form.iiCoefSurf.Font = new System.Drawing.Font(Form.iiCoefSurf.Font, ehn.IsAssignedShpAreaCoef() ? FontStyle.Bold : FontStyle.Italic);
+            Form.iiCoefSurf.Font = new System.Drawing.Font(Form.iiCoefSurf.Font, projectRow.IsAssignedShpAreaCoef() ? FontStyle.Bold : FontStyle.Italic);
         }
         void UpdateFunctionalFamilyFont(bool forceBold = false)
         {
             // Bold needs both an assigned family and a selected key other than -1, unless
             // forceBold is true. The not-set style here is Regular, not Italic as for the other
             // settings.
-            if ((ehn.IsAssignedProjectFunctionalFamily() && base.Form.dbstbFunctionalFamily.ValeurCleInt.ToInt32(-1) != -1) || forceBold)
+            if ((projectRow.IsAssignedProjectFunctionalFamily() && base.Form.dbstbFunctionalFamily.ValeurCleInt.ToInt32(-1) != -1) || forceBold)
             {
                 base.Form.dbstbFunctionalFamily.Font = new Font(base.Form.dbstbFunctionalFamily.Font, FontStyle.Bold);
                 return;
@@ -190,31 +185,31 @@ namespace Jalvavel.Forms.Plm
         }
         void UpdateMajoCoefFont()
         {
-            Form.iiCoefMajo.Font = new System.Drawing.Font(Form.iiCoefMajo.Font, ehn.IsAssignedProjectMajoCoef() ? FontStyle.Bold : FontStyle.Italic);
+            Form.iiCoefMajo.Font = new System.Drawing.Font(Form.iiCoefMajo.Font, projectRow.IsAssignedProjectMajoCoef() ? FontStyle.Bold : FontStyle.Italic);
         }
 
         void LoadContacts()
         {
-            ejd = NormeLin.Base.Contact.Contact_Factory.GetAll();
+            contactTable = NormeLin.Base.Contact.Contact_Factory.GetAll();
             // A missing COM_ID becomes -1. Whether the ShippingManagement module is present is
             // passed through to the query.
-            ejc = Project_Contact_Factory.GetByComId(ehn.COM_ID.ToInt32(-1), ModuleManager.Manager.HaveModule(Features.ShippingManagement));
+            projectContactTable = Project_Contact_Factory.GetByComId(projectRow.COM_ID.ToInt32(-1), ModuleManager.Manager.HaveModule(Features.ShippingManagement));
         }
 
         void BindContacts()
         {
-            if (ejd != null && ejc != null)
+            if (contactTable != null && projectContactTable != null)
             {
                 // Contacts are limited to the project's client. A missing CLI_ID filters on -1.
                 FilterContacts();
-                ejc.ContactTable = ejd;
-                SpDatabase.Add(ejd);
-                SpDatabase.Add(ejc);
+                projectContactTable.ContactTable = contactTable;
+                SpDatabase.Add(contactTable);
+                SpDatabase.Add(projectContactTable);
                 // Project contacts are tied to the project rows by COM_ID and to the contact table
                 // by CON_ID.
-                SpDatabase.AddDependency(ejc, new string[] { "COM_ID" }, ehm, new string[] { "COM_ID" }, "");
-                SpDatabase.AddDependency(ejc, new string[] { "CON_ID" }, ejd, new string[] { "CON_ID" }, "");
-                Form.contactEditor.DataSource = ejc;
+                SpDatabase.AddDependency(projectContactTable, new string[] { "COM_ID" }, projectTable, new string[] { "COM_ID" }, "");
+                SpDatabase.AddDependency(projectContactTable, new string[] { "CON_ID" }, contactTable, new string[] { "CON_ID" }, "");
+                Form.contactEditor.DataSource = projectContactTable;
                 Form.contactEditor.Enabled = true;
             }
             else
@@ -223,37 +218,37 @@ namespace Jalvavel.Forms.Plm
 
         void FilterContacts()
         {
-            string sFilter = string.Format("CLI_ID={0}", ehn.CLI_ID.ToInt32(-1));
-            ejd.Filter = sFilter;
+            string sFilter = string.Format("CLI_ID={0}", projectRow.CLI_ID.ToInt32(-1));
+            contactTable.Filter = sFilter;
         }
 
         void LoadDocLinks()
         {
-            if (eix != null)
+            if (docLinkTable != null)
             {
                 // Reload only when the cached list belongs to a different key: outside creation
-                // the key is eia, during creation it is the project's COM_ID. Otherwise keep the
+                // the key is selectedProject, during creation it is the project's COM_ID. Otherwise keep the
                 // current table and its subscriptions.
-                bool otherEntity = eix.ColKey1.ToInt32(0) != eia && !base.bEnCreation;
-                bool otherProject = eix.ColKey1.ToInt32(0) != ehn.COM_ID.ToInt32(0) && base.bEnCreation;
+                bool otherEntity = docLinkTable.ColKey1.ToInt32(0) != selectedProject && !base.bEnCreation;
+                bool otherProject = docLinkTable.ColKey1.ToInt32(0) != projectRow.COM_ID.ToInt32(0) && base.bEnCreation;
                 if (!otherEntity && !otherProject)
                     return;
 
                 // Detach the handler and drop the old table from SpDatabase before replacing it,
                 // so the stale table neither raises flag updates nor stays tracked.
-                eix.ListChanged -= new ListChangedEventHandler(DocLink_ListChanged);
-                SpDatabase.Remove(eix);
+                docLinkTable.ListChanged -= new ListChangedEventHandler(DocLink_ListChanged);
+                SpDatabase.Remove(docLinkTable);
             }
             // In creation mode links are fetched for the project row with a DOK_DESIGNATION filter
-            // and keyed by COM_ID; otherwise no row or filter is passed and the key is eia.
-            eix = NormeLin.Base.DocLink.DocLink_Factory.GetForEntity(base.bEnCreation ? ehn : null, base.bEnCreation ? new Dictionary<string, string>() { { "DOK_DESIGNATION", "Fournisseur" } } : null,
-                "Designation", base.bEnCreation ? ehn.COM_ID.ToInt32(0) : eia);
-            SpDatabase.Add(eix);
+            // and keyed by COM_ID; otherwise no row or filter is passed and the key is selectedProject.
+            docLinkTable = NormeLin.Base.DocLink.DocLink_Factory.GetForEntity(base.bEnCreation ? projectRow : null, base.bEnCreation ? new Dictionary<string, string>() { { "DOK_DESIGNATION", "Fournisseur" } } : null,
+                "Designation", base.bEnCreation ? projectRow.COM_ID.ToInt32(0) : selectedProject);
+            SpDatabase.Add(docLinkTable);
             Form.dlAttachments.SpDatabase = SpDatabase;
-            Form.dlAttachments.DocLinkTable = eix;
+            Form.dlAttachments.DocLinkTable = docLinkTable;
             // Subscribe last, after the table is bound, so loading and binding do not touch
             // COM_DOC_FLG.
-            eix.ListChanged += new ListChangedEventHandler(DocLink_ListChanged);
+            docLinkTable.ListChanged += new ListChangedEventHandler(DocLink_ListChanged);
         }
 
         void DocLink_ListChanged(object sender, ListChangedEventArgs e)
@@ -264,13 +259,13 @@ namespace Jalvavel.Forms.Plm
             switch (e.ListChangedType)
             {
                 case ListChangedType.ItemDeleted:
-                    if (eix.Count == 0 && ehn.COM_DOC_FLG.ToInt32(0) != 0)
-                        ehn.COM_DOC_FLG = 0;
+                    if (docLinkTable.Count == 0 && projectRow.COM_DOC_FLG.ToInt32(0) != 0)
+                        projectRow.COM_DOC_FLG = 0;
                     break;
 
                 case ListChangedType.ItemAdded:
-                    if (ehn.COM_DOC_FLG.ToInt32(0) != 1)
-                        ehn.COM_DOC_FLG = 1;
+                    if (projectRow.COM_DOC_FLG.ToInt32(0) != 1)
+                        projectRow.COM_DOC_FLG = 1;
                     break;
             }
         }

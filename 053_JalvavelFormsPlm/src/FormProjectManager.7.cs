@@ -14,17 +14,17 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Enums = ValvoNia.Base.Enums;
 
 namespace Jalvavel.Forms.Plm
 {
+using Enums = ValvoNia.Base.Enums;
 	public partial class FormProjectManager : FormStandardManager<FormProject>, ILockField
 	{
 		object ILockField.Field1
 		{
 			get
 			{
-				return this.eje;
+				return this.contractId;
 			}
 			set
 			{
@@ -32,9 +32,9 @@ namespace Jalvavel.Forms.Plm
 				// and the getter keeps returning the last non-null value.
 				if (value != null)
 				{
-					this.eje = value;
+					this.contractId = value;
 					base.Form.dbstbContract.Enabled = false;
-					base.Form.dbstbContract.ValeurCleInt = this.eje;
+					base.Form.dbstbContract.ValeurCleInt = this.contractId;
 				}
 				else
 				{
@@ -63,11 +63,11 @@ namespace Jalvavel.Forms.Plm
 				// Only drawings whose DwgSta is strictly below Delivered count as blocking;
 				// Delivered and every later status pass.
 				IEnumerable<Drawing_Row> source = from x in byProjectId
-				where x.DwgSta < (int)Enums.DrawingStatus.Delivered
+				where x.DWG_CATint < (int)Enums.DrawingStatus.Delivered
 				select x;
 				// The status shown in brackets comes from DwgCat, not from DwgSta, which drives
 				// the filter above.
-				array = source.Select((Drawing_Row x) => FormProjectManager.FormatDrawingWithStatus(x.DwgNam.ToString(), x.DwgCat.ToInt32(0))).ToArray<string>();
+				array = source.Select((Drawing_Row x) => FormProjectManager.FormatDrawingWithStatus(x.DWG_NAM.ToString(), x.DWG_CAT.ToInt32(0))).ToArray<string>();
 			}
 			string[] array2 = array;
 			bool success;
@@ -112,18 +112,18 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void ProvisionalWeight_AddingNew(object sender, AddingNewEventArgs e)
 		{
-			ProjectProvisionalWeight_Row projectProvisionalWeight_Row = new ProjectProvisionalWeight_Row(this.ehw.GetTable());
-			projectProvisionalWeight_Row.COM_ID = this.ehn.COM_ID;
+			ProjectProvisionalWeight_Row projectProvisionalWeight_Row = new ProjectProvisionalWeight_Row(this.provisionalWeightTable.GetTable());
+			projectProvisionalWeight_Row.COM_ID = this.projectRow.COM_ID;
 			e.NewObject = projectProvisionalWeight_Row;
 			// A missing project weight counts as 0.
-			double num = ((Project_Base_Row)this.ehn).COM_PDS.ToDouble(0.0);
-			if (this.ehw.Count > 0)
+			double num = ((Project_Base_Row)this.projectRow).COM_PDS.ToDouble(0.0);
+			if (this.provisionalWeightTable.Count > 0)
 			{
 				// With no existing rows, PPR_DAT is left unset and the full project weight is
 				// proposed.
-				DateTime dateTime = this.ehw.Max((ProjectProvisionalWeight_Row d) => d.PPR_DAT.ToDateTime(true));
+				DateTime dateTime = this.provisionalWeightTable.Max((ProjectProvisionalWeight_Row d) => d.PPR_DAT.ToDateTime(true));
 				projectProvisionalWeight_Row.PPR_DAT = dateTime.AddDays(1.0);
-				num -= this.ehw.Sum((ProjectProvisionalWeight_Row w) => w.PPR_PDS.ToDouble(0.0));
+				num -= this.provisionalWeightTable.Sum((ProjectProvisionalWeight_Row w) => w.PPR_PDS.ToDouble(0.0));
 			}
 			// If existing rows already exceed the project weight, the proposal is clamped to 0
 			// rather than going negative.
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm
 				num = 0.0;
 			}
 			projectProvisionalWeight_Row.PPR_PDS = num;
-			this.ehw.NewRow(projectProvisionalWeight_Row, false);
+			this.provisionalWeightTable.NewRow(projectProvisionalWeight_Row, false);
 		}
 
 		private void CbCOM_CAT_SelectedIndexChanged(object sender, EventArgs e)
@@ -142,12 +142,12 @@ namespace Jalvavel.Forms.Plm
 				DrawingStatusType drawingStatusType = base.Form.cbCOM_CAT.SelectedItem as DrawingStatusType;
 				if (drawingStatusType != null)
 				{
-					this.ehn["COM_CAT"] = drawingStatusType.Index;
+					this.projectRow["COM_CAT"] = drawingStatusType.Index;
 					// COM_CAT_TXT is only written when it already holds a value; a null text
 					// column is left null.
-					if (this.ehn["COM_CAT_TXT"] != null)
+					if (this.projectRow["COM_CAT_TXT"] != null)
 					{
-						this.ehn["COM_CAT_TXT"] = drawingStatusType.TradText;
+						this.projectRow["COM_CAT_TXT"] = drawingStatusType.TradText;
 					}
 				}
 			}
@@ -159,19 +159,19 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void ClearShpAreaCoef(object sender, CancelEventArgs e)
 		{
-			((Project_Base_Row)this.ehn).COM_SHP_AREA_COEF = DBNull.Value;
+			((Project_Base_Row)this.projectRow).COM_SHP_AREA_COEF = DBNull.Value;
 			e.Cancel = true;
 		}
 
 		private void ClearShpWeightCoef(object sender, CancelEventArgs e)
 		{
-			((Project_Base_Row)this.ehn).COM_SHP_WEIGHT_COEF = DBNull.Value;
+			((Project_Base_Row)this.projectRow).COM_SHP_WEIGHT_COEF = DBNull.Value;
 			e.Cancel = true;
 		}
 
 		private void ClearMajo(object sender, CancelEventArgs e)
 		{
-			((Project_Base_Row)this.ehn).COM_MAJO = DBNull.Value;
+			((Project_Base_Row)this.projectRow).COM_MAJO = DBNull.Value;
 			e.Cancel = true;
 		}
 
@@ -181,16 +181,16 @@ namespace Jalvavel.Forms.Plm
 			{
 				if (this.form.cbProjectProductionSchedulingMode.SelectedValue != null)
 				{
-					if (this.ehu != null)
+					if (this.feedbackTypeTable != null)
 					{
-						if (this.ehs != null)
+						if (this.projectFeedbackTypeTable != null)
 						{
 							// Pending edits on the current view are discarded before it is
 							// replaced. The old view stays referenced until the new one is
 							// assigned.
-							if (this.eht.HasPendingChanges())
+							if (this.feedbackSchedulingView.HasPendingChanges())
 							{
-								this.eht.Refresh();
+								this.feedbackSchedulingView.Refresh();
 							}
 							Enums.PlanProjectType enumType = this.form.cbProjectProductionSchedulingMode.SelectedValue.ToEnumType<Enums.PlanProjectType>();
 							// Every mode except Creation shows an aggregated, read-only grid; only
@@ -199,20 +199,20 @@ namespace Jalvavel.Forms.Plm
 							{
 								this.form.dgvFbkProject.EditGrid = false;
 								this.form.dgvFbkProject.ReadOnly = true;
-								this.eht = new FeedbackSchedulingView(FeedbackDataIdentifier.Undefined, this.ehu, this.ehs, this.ehn, FeedbackSchedulingViewMode.Aggregated, enumType, false);
-								this.form.dgvFbkProject.DataSource = this.eht;
+								this.feedbackSchedulingView = new FeedbackSchedulingView(FeedbackDataIdentifier.Undefined, this.feedbackTypeTable, this.projectFeedbackTypeTable, this.projectRow, FeedbackSchedulingViewMode.Aggregate, enumType, false);
+								this.form.dgvFbkProject.DataSource = this.feedbackSchedulingView;
 							}
 							else
 							{
 								this.form.dgvFbkProject.EditGrid = true;
 								this.form.dgvFbkProject.ReadOnly = false;
-								this.eht = new FeedbackSchedulingView(FeedbackDataIdentifier.Undefined, this.ehu, this.ehs, this.ehn, FeedbackSchedulingViewMode.Detailed, enumType, false);
-								this.form.dgvFbkProject.DataSource = this.eht;
+								this.feedbackSchedulingView = new FeedbackSchedulingView(FeedbackDataIdentifier.Undefined, this.feedbackTypeTable, this.projectFeedbackTypeTable, this.projectRow, FeedbackSchedulingViewMode.Editable, enumType, false);
+								this.form.dgvFbkProject.DataSource = this.feedbackSchedulingView;
 								// Origin id changes are allowed only while the project is being
 								// created.
 								if (base.bEnCreation)
 								{
-									this.eht.AllowOriginIdChangeAndResetAfterSave = true;
+									this.feedbackSchedulingView.AllowOriginIdChangeAndResetAfterSave = true;
 								}
 							}
 						}
@@ -223,9 +223,9 @@ namespace Jalvavel.Forms.Plm
 
 		private void InitPhaseControls()
 		{
-			((Project_Base_Row)this.ehn).COM_BOO_PHASE = "FA";
+			((Project_Base_Row)this.projectRow).COM_BOO_PHASE = "FA";
 			// The standard project selector is locked for Type_3 projects.
-			base.Form.cboStdProject.Enabled = (this.ehn.COM_STD.ToEnumType<Enums.ProjectTypeStd>() != Enums.ProjectTypeStd.Type_3);
+			base.Form.cboStdProject.Enabled = (this.projectRow.COM_STD.ToEnumType<Enums.ProjectTypeStd>() != Enums.ProjectTypeStd.SubContracting);
 			base.Form.lblPhase.Visible = false;
 			base.Form.chbPhase.Visible = false;
 		}
@@ -251,22 +251,22 @@ namespace Jalvavel.Forms.Plm
 
 		private void SetWaitCursor()
 		{
-			this.SetCursorState(Cursors.WaitCursor);
+			this.CursorPicture(Cursors.WaitCursor);
 		}
 
 		private void ClearProjectInfos()
 		{
-			this.SetProjectInfos(ProjectInfos.Empty);
+			this.FillTasksInfosOrSynthese_Threads(ProjectInfos.Empty);
 		}
 
 		private void LoadProjectInfos()
 		{
-			this.SetProjectInfos(Project_Factory.GetInfosForProject(this.ehn.COM_ID.ToInt32(-1), this.ejb, true));
+			this.FillTasksInfosOrSynthese_Threads(Project_Factory.GetInfosForProject(this.projectRow.COM_ID.ToInt32(-1), this.fromArchive, true));
 		}
 
 		private void SetArrowCursor()
 		{
-			this.SetCursorState(Cursors.Arrow);
+			this.CursorPicture(Cursors.Arrow);
 		}
 
 		private void HideRowsCount()
@@ -312,14 +312,14 @@ namespace Jalvavel.Forms.Plm
 		internal static string GetDrawingStatusText(int dwgCat)
 		{
 			// Unknown category values map to Undefined and fall through to the default label.
-			Enums.DrawingStatus drawingStatus = dwgCat.ToEnumType<Enums.DrawingStatus>(Enums.DrawingStatus.Undefined);
+			Enums.DrawingStatus drawingStatus = dwgCat.ToEnumType<Enums.DrawingStatus>(Enums.DrawingStatus.Unknown);
 			string str;
 			switch (drawingStatus)
 			{
-			case Enums.DrawingStatus.Prevision:
+			case Enums.DrawingStatus.Estimation:
 				str = "Prevision";
 				break;
-			case Enums.DrawingStatus.Initiated:
+			case Enums.DrawingStatus.Creation:
 				str = "Sooppin";
 				break;
 			case Enums.DrawingStatus.StudyInProgress:
@@ -331,13 +331,13 @@ namespace Jalvavel.Forms.Plm
 			case Enums.DrawingStatus.Delivered:
 				str = "Deppin";
 				break;
-			case Enums.DrawingStatus.InConstruction:
+			case Enums.DrawingStatus.Enproduction:
 				str = "Fabppin";
 				break;
 			case Enums.DrawingStatus.Standing:
 				str = "Staminppin";
 				break;
-			case Enums.DrawingStatus.Archived:
+			case Enums.DrawingStatus.Archive:
 				str = "Archppin";
 				break;
 			default:

@@ -7,7 +7,6 @@ using ElnoRa.Data;
 using NormeLin.Base.Address;
 using NormeLin.Base.Contact;
 using NormeLin.Base.Contract;
-using NormeLin.Base.Message;
 using NormeLin.Base.Project;
 using NormeLin.Base.Project_Contact;
 using NormeLin.Base.Project_Address;
@@ -29,24 +28,24 @@ namespace Jalvavel.Forms.Plm {
         /// <summary>
         /// Links a contact to this project and returns the new link row through the event args.
         /// </summary>
-        private void OnNewContactNeeded(object sender, Controls.Data.NewContactNeededEventArgs e)
+        private void OnNewContactNeeded(object sender, ElnoRa.Data.NewContactNeededEventArgs e)
         {
             Contact_Row contactRow = null;
             if (e.ContactRow == null)
             {
                 // When no existing contact is given, a new one is created for the project's
                 // current customer.
-                contactRow = new Contact_Row(ejd.GetTable());
-                contactRow.CLI_ID = this.ehn.CLI_ID;
-                ejd.NewRow(contactRow);
+                contactRow = new Contact_Row(contactTable.GetTable());
+                contactRow.CLI_ID = this.projectRow.CLI_ID;
+                contactTable.NewRow(contactRow);
 
             }
             else
             {
                 contactRow = (Contact_Row)e.ContactRow;
             }
-            var projectContactRow = new Project_Contact_Row(ejc.GetTable());
-            projectContactRow.COM_ID = ehn.COM_ID;
+            var projectContactRow = new Project_Contact_Row(projectContactTable.GetTable());
+            projectContactRow.COM_ID = projectRow.COM_ID;
             projectContactRow.CON_ID = contactRow.CON_ID;
             if (contactRow != null)
             {
@@ -58,18 +57,18 @@ namespace Jalvavel.Forms.Plm {
             }
 
 
-            ejc.NewRow(projectContactRow);
+            projectContactTable.NewRow(projectContactRow);
             e.LinkedContactRow = projectContactRow;
         }
         /// <summary>
         /// Removes a contact link and decrements the contact's project count, reading a null count
         /// as 0. Nothing happens when no link row is given.
         /// </summary>
-        private void OnRemoveContactNeeded(object sender, Controls.Data.RemoveContactNeededEventArgs e)
+        private void OnRemoveContactNeeded(object sender, ElnoRa.Data.RemoveContactNeededEventArgs e)
         {
             if (e.LinkedContactRow != null)
             {
-                this.ejc.Remove((Project_Contact_Row)e.LinkedContactRow);
+                this.projectContactTable.Remove((Project_Contact_Row)e.LinkedContactRow);
                 if(e.ContactRow != null)
                     e.ContactRow.NB_COM = e.ContactRow.NB_COM.ToInt32(0) - 1;
 
@@ -78,19 +77,19 @@ namespace Jalvavel.Forms.Plm {
         private void dbstbSuite_SelectedValueChanged(object sender, EventArgs e)
         {
             // Changing the suite resets the transmittal number pattern to the configured default.
-            this.ehn.COM_TTL_NUM_PATTERN = Param.TransmittalNumberPattern;
+            this.projectRow.COM_TTL_NUM_PATTERN = Param.TransmittalNumberPattern;
         }
         #region Evenements exposes
         protected virtual void OnContractChanged()
         {
-            if (ejl != null && this.ehn != null && Param.Contract)
+            if (ContractChanged != null && this.projectRow != null && Param.Contract)
             {
                 var currentContract = new Element(this.Form.dbstbContract.Text, ProjectGuid.Null, Convert.ToInt32(this.Form.dbstbContract.ValeurCleInt));
-                var currentCompany = new Element(this.ehn.COM_NAM.ToString(), ProjectGuid.Null, Convert.ToInt32(this.ehn.COM_ID));
+                var currentCompany = new Element(this.projectRow.COM_NAM.ToString(), ProjectGuid.Null, Convert.ToInt32(this.projectRow.COM_ID));
 
                 var eventArgs = new ContractChangedEventArgs(currentContract, currentCompany);
 
-                ejl(this, eventArgs);
+                ContractChanged(this, eventArgs);
 
                 // The current project is closed and the database set cleared before the table from
                 // the event is taken. Otherwise the old project's rows would be saved or reused
@@ -99,9 +98,9 @@ namespace Jalvavel.Forms.Plm {
 
                 SpDatabase.Clear();
 
-                // The result table from the handler becomes ehq. When ehq is set, VerrouContract
+                // The result table from the handler becomes externalProjectTable. When externalProjectTable is set, VerrouContract
                 // skips taking the contract lock.
-                ehq = eventArgs.ResultTable;
+                externalProjectTable = eventArgs.ResultTable;
 
                 // Opens the project chosen by the handler, then runs the same setup as a normal
                 // open or new.
@@ -119,30 +118,30 @@ namespace Jalvavel.Forms.Plm {
             Console.WriteLine(string.Format("{0} - Begin Material Eq load", System.DateTime.Now));
             // Drops the previous equivalence table from the tracked set before reloading. It is
             // added back at the end, so each reload registers exactly one table.
-            if (SpDatabase.Contains(this.eir))
-                SpDatabase.Remove(this.eir);
+            if (SpDatabase.Contains(this.equivalenceTable))
+                SpDatabase.Remove(this.equivalenceTable);
 
-            this.eir = Equivalence_Factory.GetEquivMaterialForProject(Convert.ToInt32(this.ehn.COM_ID));
+            this.equivalenceTable = Equivalence_Factory.GetEquivMaterialForProject(Convert.ToInt32(this.projectRow.COM_ID));
             // A first row with a project id means the equivalences belong to this project, so
             // project-scoped materials are loaded. A first row without one falls back to the
             // company-wide list. An empty result uses the project-scoped list.
-            if (this.eir.Count > 0)
+            if (this.equivalenceTable.Count > 0)
 	        {
-                if (this.eir[0].COM_ID != DBNull.Value)
+                if (this.equivalenceTable[0].COM_ID != DBNull.Value)
                 {
-                    Form.materialUpgradeEditor.MaterialTable = Material_Factory.GetMaterialWithEquivalenceUseInProject(Convert.ToInt32(this.ehn.COM_ID));
+                    Form.materialUpgradeEditor.MaterialTable = Material_Factory.GetMaterialWithEquivalenceUseInProject(Convert.ToInt32(this.projectRow.COM_ID));
                 }
                 else
                     Form.materialUpgradeEditor.MaterialTable = Material_Factory.GetMaterialWithEquivalenceUse(CurrentCompany.ID);
 	        }
             else
             {
-                Form.materialUpgradeEditor.MaterialTable = Material_Factory.GetMaterialWithEquivalenceUseInProject(Convert.ToInt32(this.ehn.COM_ID));
+                Form.materialUpgradeEditor.MaterialTable = Material_Factory.GetMaterialWithEquivalenceUseInProject(Convert.ToInt32(this.projectRow.COM_ID));
             }
 
-            Form.materialUpgradeEditor.EquivalenceTable = this.eir;
+            Form.materialUpgradeEditor.EquivalenceTable = this.equivalenceTable;
             Form.materialUpgradeEditor.LoadEditor();
-            SpDatabase.Add(this.eir);
+            SpDatabase.Add(this.equivalenceTable);
             Console.WriteLine(string.Format("{0} - End Material Eq load", System.DateTime.Now));
             this.Form.Cursor = Cursors.Default;
         }
@@ -150,30 +149,30 @@ namespace Jalvavel.Forms.Plm {
          private void LoadProfileEquivalence() {
             this.Form.Cursor = Cursors.WaitCursor;
             Console.WriteLine(string.Format("{0} - Begin Profile Eq load", System.DateTime.Now));
-            if (SpDatabase.Contains(this.eis))
-                SpDatabase.Remove(this.eis);
+            if (SpDatabase.Contains(this.secondEquivalenceTable))
+                SpDatabase.Remove(this.secondEquivalenceTable);
 
-            this.eis = Equivalence_Factory.GetEquivProfileForProject(Convert.ToInt32(this.ehn.COM_ID));
+            this.secondEquivalenceTable = Equivalence_Factory.GetEquivProfileForProject(Convert.ToInt32(this.projectRow.COM_ID));
             // Same choice as the material equivalences: project-scoped profiles unless the first
             // row has no project id.
-            if (this.eis.Count > 0)
+            if (this.secondEquivalenceTable.Count > 0)
             {
-                if (this.eis[0].COM_ID != DBNull.Value)
+                if (this.secondEquivalenceTable[0].COM_ID != DBNull.Value)
                 {
-                    Form.profileUpgradeEditor.ProfileTable = Profile_Factory.GetProfileWithEquivalenceUseInProject(Convert.ToInt32(this.ehn.COM_ID));
+                    Form.profileUpgradeEditor.ProfileTable = Profile_Factory.GetProfileWithEquivalenceUseInProject(Convert.ToInt32(this.projectRow.COM_ID));
                 }
                 else
                     Form.profileUpgradeEditor.ProfileTable = Profile_Factory.GetProfileWithEquivalenceUse(CurrentCompany.ID, string.Empty);
             }
             else
             {
-                Form.profileUpgradeEditor.ProfileTable = Profile_Factory.GetProfileWithEquivalenceUseInProject(Convert.ToInt32(this.ehn.COM_ID));
+                Form.profileUpgradeEditor.ProfileTable = Profile_Factory.GetProfileWithEquivalenceUseInProject(Convert.ToInt32(this.projectRow.COM_ID));
             }
 
 
-            Form.profileUpgradeEditor.EquivalenceTable = this.eis;
+            Form.profileUpgradeEditor.EquivalenceTable = this.secondEquivalenceTable;
             Form.profileUpgradeEditor.LoadEditor();
-            SpDatabase.Add(this.eis);
+            SpDatabase.Add(this.secondEquivalenceTable);
             Console.WriteLine(string.Format("{0} - End Profile Eq load", System.DateTime.Now));
             this.Form.Cursor = Cursors.Default;
         }
@@ -186,18 +185,18 @@ namespace Jalvavel.Forms.Plm {
             // The contract lock is taken only when contracts are in use and no contract table was
             // passed in. If the contract is not free, the form falls back to read-only and the
             // project lock is never requested.
-            if (ehq == null && Param.Contract)
+            if (externalProjectTable == null && Param.Contract)
             {
-                var key = LockKey.Key(ehn.CNT_ID.ToString());
-                hasContract = LockFonction.AddVerrou(LockType.Contract, this.Name, Resources.FormProjectManager_ObtenirVerrou_Entité___Contrat__0_, key, ref eip) ==  Verrou.Free;
+                var key = LockKey.Key(projectRow.CNT_ID.ToString());
+                hasContract = LockFonction.AddVerrou(LockType.Standard, this.Name, Resources.FormProjectManager_ObtenirVerrou_Entité___Contrat__0_, key, out projectLock) ==  Verrou.LockOk;
             }
             if (hasContract)
             {
                 {
                     // The project lock key is made of five values, so the lock covers that exact
                     // combination.
-                    lockKey = LockKey.Key(ehz.ToString(), eia.ToString(), eic.ToString(), eid.ToString(), eie.ToString());
-                    Verrou = LockFonction.AddVerrou(base.Name, Resources.FormProjectManager_ObtenirVerrou_Entité___Squelette__0_, lockKey, ref m_Lock);
+                    lockKey = LockKey.Key(selectedContract.ToString(), selectedProject.ToString(), selectedDrawing.ToString(), selectedAssembly.ToString(), selectedPart.ToString());
+                    Verrou = LockFonction.AddVerrou(base.Name, Resources.FormProjectManager_ObtenirVerrou_Entité___Squelette__0_, lockKey, out m_Lock);
                     return;
 
                 }
@@ -205,7 +204,7 @@ namespace Jalvavel.Forms.Plm {
             }
             else
             {
-                this.Verrou = Verrou.Read;
+                this.Verrou = Verrou.ReadOnly;
             }
 
 
@@ -215,13 +214,13 @@ namespace Jalvavel.Forms.Plm {
         private void form_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
 
-            // While eif is set, contract value changes do not copy the project name onto the
+            // While afficheContract is set, contract value changes do not copy the project name onto the
             // contract row.
-            if (!eif)
+            if (!afficheContract)
             {
                 if (e.PropertyName == "ValeurCleInt")
                 {
-                    ehp.CNT_NAM = this.ehn.COM_NAM;
+                    contractRow.CNT_NAM = this.projectRow.COM_NAM;
                 }
             }
 
@@ -229,35 +228,35 @@ namespace Jalvavel.Forms.Plm {
             {
                 // Only written when the table actually has the column, so a schema without it does
                 // not throw.
-                if (this.ehm.GetTable().Columns.Contains("COM_SHORT_NAM"))
+                if (this.projectTable.GetTable().Columns.Contains("COM_SHORT_NAM"))
                 {
-                    this.ehn["COM_SHORT_NAM"] = Form.dbstbClient.Text;
+                    this.projectRow["COM_SHORT_NAM"] = Form.dbstbClient.Text;
                 }
 
 
                 // Walks backwards so that removing a row does not shift the indexes still to be
                 // visited. Only rows whose customer differs from the project's current customer
                 // are dropped; rows with a null or DBNull customer stay.
-                for (int index = this.ehr.Count - 1; index >= 0; --index)
+                for (int index = this.projectAddressTable.Count - 1; index >= 0; --index)
                 {
-                    if (!CompareFunctions.NullOrDbNull(ehr[index].CLI_ID)
-                        && ehr[index].CLI_ID.ToInt32(-1) != this.ehn.CLI_ID.ToInt32(-1))
+                    if (!CompareFunctions.NullOrDbNull(projectAddressTable[index].CLI_ID)
+                        && projectAddressTable[index].CLI_ID.ToInt32(-1) != this.projectRow.CLI_ID.ToInt32(-1))
                     {
-                        ehr.Remove(ehr[index]);
+                        projectAddressTable.Remove(projectAddressTable[index]);
                     }
                 }
 
 
                 // Only linked, non-company addresses are dropped when the customer changes. They
                 // are flagged SkipSaving after removal so the save does not write them back.
-                for (int index = this.ehv.Count - 1; index >= 0; --index)
+                for (int index = this.addressTable.Count - 1; index >= 0; --index)
                 {
-                    if (!CompareFunctions.NullOrDbNull(ehv[index].ADR_LNK_ID))
+                    if (!CompareFunctions.NullOrDbNull(addressTable[index].ADR_LNK_ID))
                     {
-                        if (!ehv[index].IsCompany)
+                        if (!addressTable[index].IsCompany)
                         {
-                            Address_Row addressRow = ehv[index];
-                            ehv.Remove(addressRow);
+                            Address_Row addressRow = addressTable[index];
+                            addressTable.Remove(addressRow);
                             addressRow.SkipSaving = true;
                         }
                     }
@@ -265,22 +264,22 @@ namespace Jalvavel.Forms.Plm {
 
                 // Reloads the new customer's addresses after the old ones are cleared. Swapping
                 // the order would remove the freshly added rows.
-                ehv.AddRowFromTable(Address_Factory.GetCustomerAddress(this.ehn.CLI_ID.ToInt32(-1)), false, null);
+                addressTable.AddRowFromTable(Address_Factory.GetCustomerAddress(this.projectRow.CLI_ID.ToInt32(-1)), false, null);
 
-                if (this.ejd != null)
+                if (this.contactTable != null)
                 {
-                    if (this.ejc != null)
+                    if (this.projectContactTable != null)
                     {
                         // Contact links are filtered backwards, like the addresses, and then
                         // refreshed once at the end. A link with no customer is kept.
-                        for (int index = this.ejc.Count - 1; index >= 0; --index)
+                        for (int index = this.projectContactTable.Count - 1; index >= 0; --index)
                         {
-                            if (!this.ejc[index].CLI_ID.IsNullOrDbNull() && this.ejc[index].CLI_ID.ToInt32(-1) != this.ehn.CLI_ID.ToInt32(-1))
+                            if (!this.projectContactTable[index].CLI_ID.IsNullOrDbNull() && this.projectContactTable[index].CLI_ID.ToInt32(-1) != this.projectRow.CLI_ID.ToInt32(-1))
                             {
-                                ejc.Remove(ejc[index]);
+                                projectContactTable.Remove(projectContactTable[index]);
                             }
                         }
-                        RefreshProjectContact();
+                        FilterContacts();
                     }
 
                 }
@@ -289,9 +288,9 @@ namespace Jalvavel.Forms.Plm {
 
             if (e.PropertyName == "COM_NAM")
             {
-                if (this.ehm.GetTable().Columns.Contains("COM_SHORT_NAM"))
+                if (this.projectTable.GetTable().Columns.Contains("COM_SHORT_NAM"))
                 {
-                    this.ehn["COM_SHORT_NAM"] = Form.dbstbTypeAffaire.Text;
+                    this.projectRow["COM_SHORT_NAM"] = Form.dbstbTypeAffaire.Text;
                 }
             }
 
@@ -324,9 +323,9 @@ namespace Jalvavel.Forms.Plm {
             }
             if (e.PropertyName == "CTG_ID")
             {
-                if (this.ehm.GetTable().Columns.Contains("COM_ITM_CAT"))
+                if (this.projectTable.GetTable().Columns.Contains("COM_ITM_CAT"))
                 {
-                    this.ehn["COM_ITM_CAT"] = Form.dbstbProjectCategory.Text;
+                    this.projectRow["COM_ITM_CAT"] = Form.dbstbProjectCategory.Text;
                 }
 
             }
@@ -336,37 +335,37 @@ namespace Jalvavel.Forms.Plm {
         {
             // Copies the contract id onto the project row when it is inserted, so the project
             // points at its contract.
-            this.ehn.CNT_ID = ehp.CNT_ID;
+            this.projectRow.CNT_ID = contractRow.CNT_ID;
         }
 
         private void Project_Equivalence_SPRowInsertInDatabase(object sender , SPRowInsertInDatabaseEventArgs e)
         {
             // Runs after the project row is inserted. A project id of 0 means the row has no id
             // yet, so the equivalences are left untouched.
-            if (Convert.ToInt32(this.ehn.COM_ID.ToString()) != 0)
+            if (Convert.ToInt32(this.projectRow.COM_ID.ToString()) != 0)
             {
                 Equivalence_Table testTable;
 
-                testTable = this.eir;
-                if (testTable != null && testTable.Count > 0 && this.eir[0].CPY_ID != DBNull.Value)
+                testTable = this.equivalenceTable;
+                if (testTable != null && testTable.Count > 0 && this.equivalenceTable[0].CPY_ID != DBNull.Value)
                 {
-                    foreach (Equivalence_Row row in eir)
+                    foreach (Equivalence_Row row in equivalenceTable)
                     {
-                        row.COM_ID = ehn.COM_ID;
+                        row.COM_ID = projectRow.COM_ID;
                     }
                 }
 
-                testTable = this.eis;
-                if (testTable != null && testTable.Count > 0 && this.eis[0].COM_ID != DBNull.Value)
+                testTable = this.secondEquivalenceTable;
+                if (testTable != null && testTable.Count > 0 && this.secondEquivalenceTable[0].COM_ID != DBNull.Value)
                 {
-                    foreach (Equivalence_Row row in eis)
+                    foreach (Equivalence_Row row in secondEquivalenceTable)
                     {
-                        row.COM_ID = ehn.COM_ID;
+                        row.COM_ID = projectRow.COM_ID;
                     }
                 }
             }
             // Keeps the selection on the project id after the insert.
-            SelectedProject = Convert.ToInt32(this.ehn.COM_ID.ToString());
+            SelectedProject = Convert.ToInt32(this.projectRow.COM_ID.ToString());
         }
         #endregion
     }

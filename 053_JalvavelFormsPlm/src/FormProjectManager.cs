@@ -6,17 +6,11 @@ using System.Threading;
 using System.Windows.Forms;
 using ElnoRa;
 using ElnoRa.Chart.Pie;
-using ElnoRa.ColorPicker;
 using ElnoRa.Data;
-using ElnoRa.Data.BusinessObjects;
-using ElnoRa.Data.BusinessObjects.BindingLists.Filters;
-using ElnoRa.Data.BusinessObjects.BindingLists.Sorting;
-using ElnoRa.Data.BusinessObjects.Controls.AdvancedControls;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Planning;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using NormeLin;
@@ -37,17 +31,15 @@ using NormeLin.Plm.PartTool;
 using NormeLin.Plm.AssemblyTool;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.PartLog;
-using NormeLin.Plm.Cal;
 using NormeLin.Plm.Work;
 using NormeLin.Base.DocLink;
 using NormeLin.Plm.SummaryView;
-using ValvoNia.Base.Algorithms;
 using NormeLin.Base.Equivalence;
 using NormeLin.Base.Lock;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Plm.Nesting;
-using NormeLin.Plm.Project;
 using Jalvavel.Forms.Data;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -490,7 +482,7 @@ namespace Jalvavel.Forms.Plm
                     contractTable.NewRow(this.contractRow);
                     // The handler is attached only to a contract table created here, so reused or
                     // selected contracts never trigger it.
-                    contractTable.OnAfterInsertRowInDatabase += f_T_Contract_OnAfterInsertRowInDatabase;
+                    contractTable.OnAfterInsertRowInDatabase += ProjectRow_SPRowInsertInDatabase;
                 }
                 else if (this.contractTable.Count == 1) //In the case, we find a contract with default name. We assegned it to the current project  
                 {

@@ -21,64 +21,64 @@ namespace Jalvavel.Forms.Plm
 			form.projectAddressControl1.NewAddressNeeded += projadrsMgr_NewAddressNeeded        ;
 			form.projectAddressControl1.RemoveAddressNeeded += projadrsMgr_RemoveAddressNeeded  ;
 
-			form.dbstbProjectCategory.UserControlTypeBeforeOpen += dbstbProjectCategory_UserControlTypeBeforeOpen;
-			form.dbstbTypeAffaire.UserControlTypeBeforeOpen += dbstbTypeAffaire_UserControlTypeBeforeOpen;
+			form.dbstbProjectCategory.UserControlTypeBeforeOpen += UserControl_BeforeOpen;
+			form.dbstbTypeAffaire.UserControlTypeBeforeOpen += dbstbTypeAffaire_BeforeOpen;
 
-			((Control)form.ecCle0).Enter += FormProjectManager_Enter;
-			((UserControl)form.dbstbProjectCategory).Load += dbstbProjectCategory_Load;
-			((UserControl)form.dbstbTypeAffaire).Load += dbstbTypeAffaire_Load;
-			((UserControl)form.dbstbClient).Load += dbstbClient_Load;
-			((UserControl)form.dbstbEmployee).Load += dbstbEmployee_Load;
-			((UserControl)form.dbstbTreatment).Load += dbstbTreatment_Load;
-			((UserControl)form.dbstbMaterial).Load += dbstbMaterial_Load;
-			((UserControl)form.dbstbPainting).Load += dbstbPainting_Load;
+			((Control)form.ecCle0).Enter += ecCle0_Init;
+			((UserControl)form.dbstbProjectCategory).Load += dbstbProjectCategory_Init;
+			((UserControl)form.dbstbTypeAffaire).Load += dbstbTypeAffaire_Init;
+			((UserControl)form.dbstbClient).Load += dbstbClient_Init;
+			((UserControl)form.dbstbEmployee).Load += btnChangeResponsible_Change;
+			((UserControl)form.dbstbTreatment).Load += dbstbTreatment_Init;
+			((UserControl)form.dbstbMaterial).Load += dbstbMaterial_Init;
+			((UserControl)form.dbstbPainting).Load += dbstbPainting_Init;
 
 			// The EN1090 control is wired only when that standard is managed, and the unhook below
 			// uses the same test so both sides stay paired.
 			if (Param.GestionNormeEN1090)
 			{
-				((UserControl)form.dbstbExcCls).Load += dbstbExcCls_Load;
+				((UserControl)form.dbstbExcCls).Load += dbstbExcCls_Init;
 			}
-			form.contactEditor.NewContactNeeded += ctcEditor_NewContactNeeded;
-			form.contactEditor.RemoveContactNeeded += ctcEditor_RemoveContactNeeded;
+			form.contactEditor.NewContactNeeded += OnNewContactNeeded;
+			form.contactEditor.RemoveContactNeeded += OnRemoveContactNeeded;
 
 			#region Events du Tab avancé
 
-			form.dbstbContract.PropertyChanged += dbstbcontract_PropertyChanged;
-			form.tsSynthese.SelectedTabChanged += tsSynthese_SelectedTabChanged;
-			form.tsPrincipal.SelectedTabChanged += tsPrincipal_SelectedTabChanged;
+			form.dbstbContract.PropertyChanged += form_PropertyChanged;
+			form.tsSynthese.SelectedTabChanged += OnTabStripTabChange_TabSynthese_LongueurPoidsPlat;
+			form.tsPrincipal.SelectedTabChanged += OnTabStripTabChange_TabSynthese_Contacts;
 
 			#endregion
 
 
-			form.chbMaterialUpgrade.CheckedChanged += chbMaterialUpgrade_checkChanged;
-            form.chbProfileUpgrade.CheckedChanged += chbProfileUpgrade_checkChanged;
+			form.chbMaterialUpgrade.CheckedChanged += materialUpgradeEditor_MaterialUpgradeChanged;
+            form.chbProfileUpgrade.CheckedChanged += profileUpgradeEditor_MaterialUpgradeChanged;
 
-			form.upDefautUnit.UnitChanged += upDefautUnit_ValueChanged;
+			form.upDefautUnit.UnitChanged += FormProject_eUnitChanged;
 
 			form.cbChart.SelectedIndexChanged += cbChart_IndexChanged;
 
-			((DevComponents.DotNetBar.Bar)form.cmbRevision).PopupOpen += cmb_PopupOpen;
-            form.cbCOM_CAT.SelectedIndexChanged += cbCOM_CAT_SelectedIndexChanged;
+			((DevComponents.DotNetBar.Bar)form.cmbRevision).PopupOpen += btnBaseRevision_PopupOpen;
+            form.cbCOM_CAT.SelectedIndexChanged += CbCOM_CAT_SelectedIndexChanged;
 
             // The reset button is only hooked when blueprint management is on; the unhook checks
             // the same setting.
             if (Param.BlueprintManagement)
-				((Control)form.btnResetTtlNumPat).Click += btnResetTtlNumPat_Click;
+				((Control)form.btnResetTtlNumPat).Click += dbstbSuite_SelectedValueChanged;
 
-			form.iiCoefPoids.ButtonClearClick += BtnClearButtonClick;
-            form.iiCoefSurf.ButtonClearClick += BtnClearButtonClick1;
+			form.iiCoefPoids.ButtonClearClick += ClearShpWeightCoef;
+            form.iiCoefSurf.ButtonClearClick += ClearShpAreaCoef;
 
             // The surcharge coefficient clear button is only handled when product management is
             // on.
             if (Param.GestionProduit)
-            {form.iiCoefMajo.ButtonClearClick += BtnClearButtonClick2;
+            {form.iiCoefMajo.ButtonClearClick += ClearMajo;
             }
 			// The scheduling mode selector exists in use only with the production scheduling
 			// module, and it is unhooked under the same test.
 			if (ModuleManager.Manager.HaveModule(Features.ProductionScheduling))
 			{
-				this.form.cbProjectProductionSchedulingMode.SelectedValueChanged += CbProjectModeSelectedValueChanged;
+				this.form.cbProjectProductionSchedulingMode.SelectedValueChanged += CbProjectProductionSchedulingMode_SelectedIndexChanged;
 			}
 		}
 
@@ -92,60 +92,60 @@ namespace Jalvavel.Forms.Plm
 			form.projectAddressControl1.RemoveAddressNeeded -= projadrsMgr_RemoveAddressNeeded    ;
 			form.projectAddressControl1.NewAddressNeeded -= projadrsMgr_NewAddressNeeded          ;
 
-			form.tsSynthese.SelectedTabChanged -= tsSynthese_SelectedTabChanged                   ;
-			form.dbstbContract.PropertyChanged -= dbstbcontract_PropertyChanged                   ;
-			((Control)form.ecCle0).Enter -= FormProjectManager_Enter                              ;
+			form.tsSynthese.SelectedTabChanged -= OnTabStripTabChange_TabSynthese_LongueurPoidsPlat                   ;
+			form.dbstbContract.PropertyChanged -= form_PropertyChanged                   ;
+			((Control)form.ecCle0).Enter -= ecCle0_Init                              ;
 
 
-			((DevComponents.DotNetBar.Bar)form.cmbRevision).PopupOpen -= cmb_PopupOpen            ;
-			((UserControl)form.dbstbProjectCategory).Load -= dbstbProjectCategory_Load            ;
-			((UserControl)form.dbstbTypeAffaire).Load -= dbstbTypeAffaire_Load                    ;
-			((UserControl)form.dbstbClient).Load -= dbstbClient_Load                              ;
-			((UserControl)form.dbstbTreatment).Load -= dbstbTreatment_Load                        ;
-			((UserControl)form.dbstbMaterial).Load -= dbstbMaterial_Load                          ;
-			((UserControl)form.dbstbPainting).Load -= dbstbPainting_Load                          ;
+			((DevComponents.DotNetBar.Bar)form.cmbRevision).PopupOpen -= btnBaseRevision_PopupOpen            ;
+			((UserControl)form.dbstbProjectCategory).Load -= dbstbProjectCategory_Init            ;
+			((UserControl)form.dbstbTypeAffaire).Load -= dbstbTypeAffaire_Init                    ;
+			((UserControl)form.dbstbClient).Load -= dbstbClient_Init                              ;
+			((UserControl)form.dbstbTreatment).Load -= dbstbTreatment_Init                        ;
+			((UserControl)form.dbstbMaterial).Load -= dbstbMaterial_Init                          ;
+			((UserControl)form.dbstbPainting).Load -= dbstbPainting_Init                          ;
 
 			if(Param.GestionNormeEN1090)
 			{
-				((UserControl)form.dbstbExcCls).Load -= dbstbExcCls_Load;
+				((UserControl)form.dbstbExcCls).Load -= dbstbExcCls_Init;
 			}
-			((UserControl)form.dbstbEmployee).Load -= dbstbEmployee_Load                          ;
-			form.chbMaterialUpgrade.CheckedChanged -= chbMaterialUpgrade_checkChanged             ;
-            form.chbProfileUpgrade.CheckedChanged -= chbProfileUpgrade_checkChanged;
-            form.upDefautUnit.UnitChanged -= upDefautUnit_ValueChanged;
-			form.tsPrincipal.SelectedTabChanged -= tsPrincipal_SelectedTabChanged                 ;
-			form.contactEditor.RemoveContactNeeded -= ctcEditor_RemoveContactNeeded               ;
-			form.contactEditor.NewContactNeeded -= ctcEditor_NewContactNeeded                     ;
-			form.dbstbProjectCategory.UserControlTypeBeforeOpen -= dbstbProjectCategory_UserControlTypeBeforeOpen;
-			form.dbstbTypeAffaire.UserControlTypeBeforeOpen -= dbstbTypeAffaire_UserControlTypeBeforeOpen;
+			((UserControl)form.dbstbEmployee).Load -= btnChangeResponsible_Change                          ;
+			form.chbMaterialUpgrade.CheckedChanged -= materialUpgradeEditor_MaterialUpgradeChanged             ;
+            form.chbProfileUpgrade.CheckedChanged -= profileUpgradeEditor_MaterialUpgradeChanged;
+            form.upDefautUnit.UnitChanged -= FormProject_eUnitChanged;
+			form.tsPrincipal.SelectedTabChanged -= OnTabStripTabChange_TabSynthese_Contacts                 ;
+			form.contactEditor.RemoveContactNeeded -= OnRemoveContactNeeded               ;
+			form.contactEditor.NewContactNeeded -= OnNewContactNeeded                     ;
+			form.dbstbProjectCategory.UserControlTypeBeforeOpen -= UserControl_BeforeOpen;
+			form.dbstbTypeAffaire.UserControlTypeBeforeOpen -= dbstbTypeAffaire_BeforeOpen;
 			form.cbChart.SelectedIndexChanged -= cbChart_IndexChanged                             ;
-            form.cbCOM_CAT.SelectedIndexChanged -= cbCOM_CAT_SelectedIndexChanged;
+            form.cbCOM_CAT.SelectedIndexChanged -= CbCOM_CAT_SelectedIndexChanged;
 
             if (ModuleManager.Manager.HaveModule(Features.ProductionScheduling))
             {
                 // The weight list is unhooked only when the module is present and the list was
                 // built, so closing a screen that never loaded it does not fail.
-                if (projectProvisionalWeightTable != null)
-                    (projectProvisionalWeightTable as System.ComponentModel.BindingList<ProjectProvisionalWeight_Row>).AddingNew -= BindingList_Weight_AddingNew;
+                if (provisionalWeightTable != null)
+                    (provisionalWeightTable as System.ComponentModel.BindingList<ProjectProvisionalWeight_Row>).AddingNew -= ProvisionalWeight_AddingNew;
             }
 
             // The document list is only created on demand; null means its handler was never
             // attached.
-            if (documentsBindingList != null)
-                (documentsBindingList as System.ComponentModel.BindingList<DocLink_Row>).ListChanged -= new System.ComponentModel.ListChangedEventHandler(DocLink_ListChangedEvent);
+            if (docLinkTable != null)
+                (docLinkTable as System.ComponentModel.BindingList<DocLink_Row>).ListChanged -= new System.ComponentModel.ListChangedEventHandler(DocLink_ListChanged);
 
             if (Param.BlueprintManagement)
-                ((Control)form.btnResetTtlNumPat).Click -= btnResetTtlNumPat_Click;
+                ((Control)form.btnResetTtlNumPat).Click -= dbstbSuite_SelectedValueChanged;
 
-            form.iiCoefPoids.ButtonClearClick -= BtnClearButtonClick;
-            form.iiCoefSurf.ButtonClearClick -= BtnClearButtonClick1;
+            form.iiCoefPoids.ButtonClearClick -= ClearShpWeightCoef;
+            form.iiCoefSurf.ButtonClearClick -= ClearShpAreaCoef;
 
             if (Param.GestionProduit)
-                form.iiCoefMajo.ButtonClearClick -= BtnClearButtonClick2;
+                form.iiCoefMajo.ButtonClearClick -= ClearMajo;
 
 			if (ModuleManager.Manager.HaveModule(Features.ProductionScheduling))
 			{				
-                this.form.cbProjectProductionSchedulingMode.SelectedValueChanged -= CbProjectModeSelectedValueChanged;
+                this.form.cbProjectProductionSchedulingMode.SelectedValueChanged -= CbProjectProductionSchedulingMode_SelectedIndexChanged;
 			}
 		}
 
@@ -213,7 +213,7 @@ namespace Jalvavel.Forms.Plm
             // Removal is ignored when the control has no link row attached.
             if (arguments.UsedAddressRow != null)
             {
-                projadrstTable.Remove((Project_Address_Row)arguments.UsedAddressRow);
+                projectAddressTable.Remove((Project_Address_Row)arguments.UsedAddressRow);
             }
         }
 
@@ -229,21 +229,21 @@ namespace Jalvavel.Forms.Plm
             {
                 // No existing address was picked, so a fresh address row is built on the address
                 // table's schema and added to it, giving the link below an address to point at.
-                adrstRow = new Address_Row((System.Data.DataTable)adrstTable.GetTable());
+                adrstRow = new Address_Row((System.Data.DataTable)addressTable.GetTable());
 
-                adrstTable.NewRow(adrstRow);
+                addressTable.NewRow(adrstRow);
             }
             else
             {
                 adrstRow = (Address_Row)arguments.AddressRow;
             }
 
-            Project_Address_Row projadrstRow = new Project_Address_Row((System.Data.DataTable)projadrstTable.GetTable());
+            Project_Address_Row projadrstRow = new Project_Address_Row((System.Data.DataTable)projectAddressTable.GetTable());
 
             // The link row is keyed by the address and by the current project, so the project row
             // must already be loaded when this event fires.
             projadrstRow.ADR_ID = adrstRow.ADR_ID;
-            projadrstRow.COM_ID = proctRow.COM_ID;
+            projadrstRow.COM_ID = projectRow.COM_ID;
             // Company or client ids, name and description come only from a picked existing
             // address; a freshly created address leaves them unset.
             if (arguments.AddressRow != null)
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm
             // The created link is handed back to the control, which passes it in again on removal.
             arguments.UsedAddressRow = projadrstRow;
             // The link row is added to its table only after every field and the address are set.
-            projadrstTable.NewRow(projadrstRow);
+            projectAddressTable.NewRow(projadrstRow);
         }
     }
 }

@@ -134,8 +134,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
         private void Dbstb_Load2(object sender, EventArgs e)
         {
-            // The project screen, found by its full name (it is not in this build yet).
-            Form.dbstbProject.UserControlCreationType = Type.GetType("Jalvavel.Forms.Plm.FormProjectManager");
+            Form.dbstbProject.UserControlCreationType = typeof(FormProjectManager);
         }
         #endregion
         #region Events HMI

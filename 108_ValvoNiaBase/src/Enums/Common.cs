@@ -275,7 +275,15 @@ namespace ValvoNia.Base.Enums
         Released = 168,
         InForge = 169,
         WeldingInProgress = 170,
-        CuttingInProgress = 171
+        CuttingInProgress = 171,
+        // Other-version members: the project statuses under which 053's project screen (FormProjectManager) reopens the form for editing, and the
+        // statuses it names a drawing by (GetDrawingStatusText); own values (chosen).
+        Draw = 172,
+        EntreepriseValidated = 173,
+        CompanyValidated = 174,
+        StudyInProgress = 175,
+        ReadyToDelivery = 176,
+        Standing = 177
     }
 
     /// <summary>
@@ -3351,7 +3359,13 @@ namespace ValvoNia.Base.Enums
         OTHER = 107,
         // Schedule types that 053's project scheduling view reads from SCDT_TYP (project-level and phase-level plans); values chosen.
         SCHEDULED = 108,
-        WL = 109
+        WL = 109,
+        // Other-version members: the production scheduling modes that 053's project screen (FormProjectManager) offers and tests
+        // (detailed editing in Creation, the mode kept open in PlanProject, the two modes offered without phases); own values (chosen).
+        Creation = 110,
+        PlanProject = 111,
+        Scheduling = 112,
+        ManualScheduling = 113
     }
     /// <summary>
     /// Valeur du type de format de la date du temps passé sur la colonne TpsPassé pour les plans

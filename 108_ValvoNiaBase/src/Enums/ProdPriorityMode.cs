@@ -25,6 +25,8 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 145 TimeTrackingRepository names; own value (chosen).
         Chrono = 11,
         // Other-version member: the automatic priority mode under which 053's nesting column builder (SetDataGridViewParam) hides the nature column; own value (chosen).
-        Auto = 12
+        Auto = 12,
+        // Other-version member: the mode under which 053's project screen shows the project priority but does not let it be edited; own value (chosen).
+        ReadOnly = 13
     }
 }

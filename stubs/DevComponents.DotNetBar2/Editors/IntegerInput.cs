@@ -2,7 +2,7 @@
 // served by any registry): the Windows Forms text box (unlike NumericUpDown, it takes the minimum height
 // that the application gives it); Value reads and writes its text as a whole number kept between
 // MinValue and MaxValue, ValueObject reads null for an empty box (AllowEmptyState), ButtonClear empties
-// it, and a change of the number (or to or from empty) raises ValueChanged.
+// it unless a ButtonClearClick handler cancels, and a change of the number (or to or from empty) raises ValueChanged.
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -16,7 +16,7 @@ namespace DevComponents.Editors
         public IntegerInput()
         {
             ButtonCustom = new InputButtonSettings(this, e => ButtonCustomClick?.Invoke(this, e));
-            ButtonClear = new InputButtonSettings(this, e => ValueObject = null);
+            ButtonClear = new InputButtonSettings(this, OnButtonClearClick);
             _lastValue = ValueObject;
         }
 
@@ -25,6 +25,17 @@ namespace DevComponents.Editors
         public InputButtonSettings ButtonCustom { get; }
 
         public InputButtonSettings ButtonClear { get; }
+
+        /// <summary>Raised by a click on the clear button; unless a handler cancels it, the box is emptied.</summary>
+        public event System.ComponentModel.CancelEventHandler ButtonClearClick;
+
+        private void OnButtonClearClick(EventArgs e)
+        {
+            var cancel = new System.ComponentModel.CancelEventArgs();
+            ButtonClearClick?.Invoke(this, cancel);
+            if (!cancel.Cancel)
+                ValueObject = null;
+        }
 
         /// <summary>Whether the box may stand empty, with ValueObject null.</summary>
         public bool AllowEmptyState { get; set; } = true;

@@ -614,8 +614,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
                     Form.dbstbTaskBinding.Titre = "Gestionnaires";
 
                     // Information sur la table sélectionnée,le champ proposé par défaut (recherche simple, sur le premier champ qui sera affiché) et  la clé primaire 
-                    // The project screen, found by its full name (it is not in this build yet).
-                    Form.dbstbTaskBinding.UserControlCreationType = Type.GetType("Jalvavel.Forms.Plm.FormProjectManager");
+                    Form.dbstbTaskBinding.UserControlCreationType = typeof(FormProjectManager);
                     // A binding is added each time this method runs. It is called only from the
                     // constructor, so the control is bound once; calling it again would add a
                     // second binding to the same property.
