@@ -21,7 +21,7 @@ namespace NormeLin.Plm.NestBar
 {
     using PlateNesting = ValvoNia.Cad.Cam3D.Optimizing.PlateNesting;
     [DebuggerDisplay("BAR_ID={BAR_ID}, BAR_IDT={BAR_IDT}, WS_ID={WS_ID}, BAR_GUID={BAR_GUID}, BAR_STATE={BAR_STATE}")]
-    public class NestBar_Row : NestBar_Base_Row, SOLVEVAN_Cam3DItem
+    public partial class NestBar_Row : NestBar_Base_Row, SOLVEVAN_Cam3DItem
     {
         // The column of the bar's lot (OptimizeCuttingViewTable counts the bars that share this bar's BDL_ID through it).
         public string GetPropUid() => "BDL_ID";

@@ -17,10 +17,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         private DevComponents.DotNetBar.TabItem tpgThirdMef;
         private DevComponents.DotNetBar.TabItem tpgFinalMef;
         internal DevComponents.DotNetBar.ButtonItem btnDetail;
-        internal PriroBex.TvMef tvMefSolution1;
-        internal PriroBex.TvMef tvMefSolution3;
-        internal PriroBex.TvMef tvMefSolution2;
-        internal PriroBex.TvMef tvMefSolution4;
+        internal TvMef tvMefSolution1;
+        internal TvMef tvMefSolution3;
+        internal TvMef tvMefSolution2;
+        internal TvMef tvMefSolution4;
         internal DevComponents.DotNetBar.PanelEx pnlDetail;
 
         protected override void Dispose(bool disposing)
@@ -47,10 +47,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.tpgThirdMef = new DevComponents.DotNetBar.TabItem(this.components);
             this.tpgFinalMef = new DevComponents.DotNetBar.TabItem(this.components);
             this.btnOK = new DevComponents.DotNetBar.ButtonItem();
-            this.tvMefSolution1 = new PriroBex.TvMef();
-            this.tvMefSolution2 = new PriroBex.TvMef();
-            this.tvMefSolution3 = new PriroBex.TvMef();
-            this.tvMefSolution4 = new PriroBex.TvMef();
+            this.tvMefSolution1 = new TvMef();
+            this.tvMefSolution2 = new TvMef();
+            this.tvMefSolution3 = new TvMef();
+            this.tvMefSolution4 = new TvMef();
             this.pnlDetail = new DevComponents.DotNetBar.PanelEx();
             ((System.ComponentModel.ISupportInitialize)(this.bar1)).BeginInit();
             this.pnlContainer.SuspendLayout();
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.tvMefSolution1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tvMefSolution1.DragDropEnabled = false;
             this.tvMefSolution1.Location = new System.Drawing.Point(0, 27);
-            this.tvMefSolution1.Mode = PriroBex.ModeTvMef.Mef;
+            this.tvMefSolution1.Mode = ModeTvMef.Mef;
             this.tvMefSolution1.MultiSelect = false;
             this.tvMefSolution1.Name = "tvMefSolution1";
             this.tvMefSolution1.OnlyUnproductElementOnUnselectedMef = false;
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.tvMefSolution2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tvMefSolution2.DragDropEnabled = false;
             this.tvMefSolution2.Location = new System.Drawing.Point(0, 27);
-            this.tvMefSolution2.Mode = PriroBex.ModeTvMef.Mef;
+            this.tvMefSolution2.Mode = ModeTvMef.Mef;
             this.tvMefSolution2.MultiSelect = false;
             this.tvMefSolution2.Name = "tvMefSolution2";
             this.tvMefSolution2.OnlyUnproductElementOnUnselectedMef = false;
@@ -233,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.tvMefSolution3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tvMefSolution3.DragDropEnabled = false;
             this.tvMefSolution3.Location = new System.Drawing.Point(0, 27);
-            this.tvMefSolution3.Mode = PriroBex.ModeTvMef.Mef;
+            this.tvMefSolution3.Mode = ModeTvMef.Mef;
             this.tvMefSolution3.MultiSelect = false;
             this.tvMefSolution3.Name = "tvMefSolution3";
             this.tvMefSolution3.OnlyUnproductElementOnUnselectedMef = false;
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.tvMefSolution4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tvMefSolution4.DragDropEnabled = false;
             this.tvMefSolution4.Location = new System.Drawing.Point(0, 27);
-            this.tvMefSolution4.Mode = PriroBex.ModeTvMef.Mef;
+            this.tvMefSolution4.Mode = ModeTvMef.Mef;
             this.tvMefSolution4.MultiSelect = false;
             this.tvMefSolution4.Name = "tvMefSolution4";
             this.tvMefSolution4.OnlyUnproductElementOnUnselectedMef = false;

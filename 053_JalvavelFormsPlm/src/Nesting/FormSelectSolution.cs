@@ -4,7 +4,6 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.UI;
 using Jalvavel.Forms.Plm.Plan;
-using PriroBex;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

@@ -6,6 +6,7 @@ using ElnoRa;
 using ValvoNia.Base;
 using NormeLin.Plm.LinearAuto;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -222,15 +223,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                 cpt++;
                 DevComponents.AdvTree.Node nodeBarre =
                     new NodeBarreTole(-1, cpt, strProfileName, strMaterialName, strTreatmentName,
-                        profileAuto.BAR_QTY.ToString(), "RepereItemHidden", NestingType.Line, stockType, Param.Unite,
+                        profileAuto.BAR_QTY.ToString(), "RepereItemHidden", NestingType.Bar, stockType, Param.Unite,
                         profileAuto.BarLength, 0, SolrozoConstants.PlateNesting.NestingStage.None, "", profileAuto.Scrap,
-                        Core.Base.Enums.BarState.Todo, 1);
+                        BarState.Default, 1);
 
                 tv.Nodes.Add(nodeBarre);
                 foreach (var item in profileAuto.Items)
                 {
                     // An unreadable PCE_UNI value falls back to Unite.unit.
-                    Unite unite = (Unite)ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType(item.PartAuto.NestdetRow.PCE_UNI, typeof(Unite), Unite.unit);
+                    Unite unite = (Unite)ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType(item.PartAuto.NestdetRow.PCE_UNI, typeof(Unite), Unite.Null);
                     NodeItemBarreTole it = new NodeItemBarreTole
                         (
                             item.PartAuto.COM_NAM.Trim(),

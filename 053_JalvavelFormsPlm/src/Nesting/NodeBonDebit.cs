@@ -31,20 +31,22 @@ namespace Jalvavel.Forms.Plm.Nesting
         private Function GetFunction()
         {
             Type type = default;
-            NestingType nestingType = (Core.Base.Enums.NestingType)_type;
-            Core.Base.Function fnc = null;
+            NestingType nestingType = (NestingType)_type;
+            Function fnc = null;
 
-            if (nestingType == Core.Base.Enums.NestingType.PLATE)
+            if (nestingType == NestingType.Plate)
             {
-                type = typeof(FormPlateNestingManager);
+                // The plate nesting screen, found by its full name (it is not in this build yet).
+                type = Type.GetType("Jalvavel.Forms.Plm.Nesting.FormPlateNestingManager");
             }
-            else if (nestingType == Core.Base.Enums.NestingType.LINEAR)
+            else if (nestingType == NestingType.Bar)
             {
-				type = typeof(FormLinearNestingManager);
+				// The linear nesting screen, found by its full name (it is not in this build yet).
+				type = Type.GetType("Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager");
             }
 
             if (type != null)
-                fnc = Core.Base.CurrentUser.GetFunctionByType(type);
+                fnc = CurrentUser.GetFunctionByType(type);
 
             return fnc;
         }

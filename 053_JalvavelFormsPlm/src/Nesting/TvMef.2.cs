@@ -10,25 +10,18 @@ using System.Windows.Forms;
 
 using ValvoNia.Base;
 using Jalvavel.Forms.Base;
-using Jalvavel.Logic.Fnc;
 using NormeLin.Plm;
-using Jalvavel.Forms.Base.Dataset.Plan;
-using Jalvavel.Logic.Plm;
 using ElnoRa;
 using ValvoNia;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Cad;
-using ValvoNia.Plm;
 using ValvoNia.UI;
-using ValvoNia.UI.Plm;
 using Jalvavel.Forms.Plm.Plan;
 using NormeLin.Plm.Bundle;
-using NormeLin.Plm.OptimizeGeometry;
 using NormeLin.Plm.OptimizeCuttingView;
 using ZalneBex.Plm;
 using Jalvavel.Logic;
-using Jalvavel.Forms.Plm.Database;
 using Jalvavel.Processes.Api.Model;
 using DevComponents.AdvTree;
 
@@ -49,12 +42,12 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
             // in only if the field still holds what was read. If another thread changed it in
             // between, the loop retries with the newer value, so no handler is lost.
             EventHandler handler2;
-            EventHandler unselectEntities = ackf;
+            EventHandler unselectEntities = _eventHandler1;
             do
             {
                 handler2 = unselectEntities;
                 EventHandler value2 = (EventHandler) Delegate.Combine(handler2, value);
-                unselectEntities = Interlocked.CompareExchange<EventHandler>(ref ackf, value2, handler2);
+                unselectEntities = Interlocked.CompareExchange<EventHandler>(ref _eventHandler1, value2, handler2);
             }
             while (unselectEntities != handler2);
         }
@@ -63,12 +56,12 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
             // Same compare-and-swap loop as add. Removing a handler that was never added leaves
             // the delegate as it was, and the loop ends after one pass.
             EventHandler handler2;
-            EventHandler unselectEntities = ackf;
+            EventHandler unselectEntities = _eventHandler1;
             do
             {
                 handler2 = unselectEntities;
                 EventHandler value2 = (EventHandler) Delegate.Remove(handler2, value);
-                unselectEntities = Interlocked.CompareExchange<EventHandler>(ref ackf, value2, handler2);
+                unselectEntities = Interlocked.CompareExchange<EventHandler>(ref _eventHandler1, value2, handler2);
             }
             while (unselectEntities != handler2);
         }
@@ -81,24 +74,24 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
             // Same lock-free compare-and-swap pattern as UnselectEntities. Delegates are
             // immutable, so each try builds a fresh instance.
             EventHandler handler2;
-            EventHandler beginLoading = ackg;
+            EventHandler beginLoading = _eventHandler2;
             do
             {
                 handler2 = beginLoading;
                 EventHandler value2 = (EventHandler) Delegate.Combine(handler2, value);
-                beginLoading = Interlocked.CompareExchange<EventHandler>(ref ackg, value2, handler2);
+                beginLoading = Interlocked.CompareExchange<EventHandler>(ref _eventHandler2, value2, handler2);
             }
             while (beginLoading != handler2);
         }
         remove
         {
             EventHandler handler2;
-            EventHandler beginLoading = ackg;
+            EventHandler beginLoading = _eventHandler2;
             do
             {
                 handler2 = beginLoading;
                 EventHandler value2 = (EventHandler) Delegate.Remove(handler2, value);
-                beginLoading = Interlocked.CompareExchange<EventHandler>(ref ackg, value2, handler2);
+                beginLoading = Interlocked.CompareExchange<EventHandler>(ref _eventHandler2, value2, handler2);
             }
             while (beginLoading != handler2);
         }
@@ -109,24 +102,24 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
         add
         {
             EventHandler handler2;
-            EventHandler endLoading = ackh;
+            EventHandler endLoading = _eventHandler3;
             do
             {
                 handler2 = endLoading;
                 EventHandler value2 = (EventHandler) Delegate.Combine(handler2, value);
-                endLoading = Interlocked.CompareExchange<EventHandler>(ref ackh, value2, handler2);
+                endLoading = Interlocked.CompareExchange<EventHandler>(ref _eventHandler3, value2, handler2);
             }
             while (endLoading != handler2);
         }
         remove
         {
             EventHandler handler2;
-            EventHandler endLoading = ackh;
+            EventHandler endLoading = _eventHandler3;
             do
             {
                 handler2 = endLoading;
                 EventHandler value2 = (EventHandler) Delegate.Remove(handler2, value);
-                endLoading = Interlocked.CompareExchange<EventHandler>(ref ackh, value2, handler2);
+                endLoading = Interlocked.CompareExchange<EventHandler>(ref _eventHandler3, value2, handler2);
             }
             while (endLoading != handler2);
         }
@@ -138,24 +131,24 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
         {
             // Same compare-and-swap loop, typed to the tree's cancelable node-drag handler.
             AdvTreeNodeCancelEventHandler handler2;
-            AdvTreeNodeCancelEventHandler beforeNodeDragStart = acki;
+            AdvTreeNodeCancelEventHandler beforeNodeDragStart = _nodeCancelHandler;
             do
             {
                 handler2 = beforeNodeDragStart;
                 AdvTreeNodeCancelEventHandler value2 = (AdvTreeNodeCancelEventHandler) Delegate.Combine(handler2, value);
-                beforeNodeDragStart = Interlocked.CompareExchange<AdvTreeNodeCancelEventHandler>(ref acki, value2, handler2);
+                beforeNodeDragStart = Interlocked.CompareExchange<AdvTreeNodeCancelEventHandler>(ref _nodeCancelHandler, value2, handler2);
             }
             while (beforeNodeDragStart != handler2);
         }
         remove
         {
             AdvTreeNodeCancelEventHandler handler2;
-            AdvTreeNodeCancelEventHandler beforeNodeDragStart = acki;
+            AdvTreeNodeCancelEventHandler beforeNodeDragStart = _nodeCancelHandler;
             do
             {
                 handler2 = beforeNodeDragStart;
                 AdvTreeNodeCancelEventHandler value2 = (AdvTreeNodeCancelEventHandler) Delegate.Remove(handler2, value);
-                beforeNodeDragStart = Interlocked.CompareExchange<AdvTreeNodeCancelEventHandler>(ref acki, value2, handler2);
+                beforeNodeDragStart = Interlocked.CompareExchange<AdvTreeNodeCancelEventHandler>(ref _nodeCancelHandler, value2, handler2);
             }
             while (beforeNodeDragStart != handler2);
         }
@@ -166,24 +159,24 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
     public TvMef()
     {
         // The stock types are loaded and translated before InitializeComponent runs.
-        acjf = StockTypeCollection.GetAll();
+        _stockTypeCollection = StockTypeCollection.GetAll();
 
-        acjf.DoTrad();
+        _stockTypeCollection.DoTrad();
 
         InitializeComponent();
 
         // Double-click does not expand or collapse nodes here, so a double-click can be handled on
         // its own.
-        this.ackk.DoubleClickTogglesNode = false;
+        this.spTreeView.DoubleClickTogglesNode = false;
         // This must come after InitializeComponent, because ackk is only created there.
-        acjg = new MultiThreading(this.ackk);
-        this.ackk.SelectedIndexChanged += tvMef_SelectionChanged;
-        this.ackk.SelectionChanged += tvMef_SelectionChanged1;
+        _multiThread = new MultiThreading(this.spTreeView);
+        this.spTreeView.SelectedIndexChanged += TreeAfterNodeSelect;
+        this.spTreeView.SelectionChanged += TreeSelectionChanged;
 
-        ackk.BeforeNodeDragStart += tvMef_BeforeNodeDragStart;
+        spTreeView.BeforeNodeDragStart += tvMef_BeforeNodeDragStart;
 
-        this.ackk.NodeDragFeedback += tvMef_NodeDragFeedback;
-        this.ackq.CheckedChanged += mitemStockInfo_CheckedChanged;
+        this.spTreeView.NodeDragFeedback += tvMef_NodeDragFeedback;
+        this.buttonItem1.CheckedChanged += mitemStockInfo_CheckedChanged;
 
         // Columns are set up last, once the tree and its handlers exist.
         InitializeColumns();
@@ -193,7 +186,7 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
     {
         // The default constructor has already run, so the tree exists before the columns for this
         // mode are shown.
-        SetVisibleColumn(mode);
+        ApplyMode(mode);
     }
 
         #endregion
@@ -204,7 +197,7 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
     {
         // The stock-info column follows the flag on every call, not only at construction.
         this.isVisibleStockInfo = withStockInfo;
-        this.acjo.Visible = this.isVisibleStockInfo;
+        this.colOption.Visible = this.isVisibleStockInfo;
         this.filterMefId = mefId;
         this.filterCopyId = cpyId;
         this.filterMode = filterMode;
@@ -213,51 +206,51 @@ internal partial class TvMef : ValvoNia.UI.SpUserControl, Jalvavel.Processes.Api
         if (filterMode != FilterMode.Any) this.filterBarreToleId = filterId; else this.filterBarreToleId = -1;
         // Clearing both tables makes RefreshNode build from the layout and copy filter instead of
         // the table source.
-        this.acjx = null;
-        this.acjy = null;
-        this.RefreshNode();
+        this._bundleTable = null;
+        this._optimizeCuttingViewTable = null;
+        this.StartLoading();
     }
     public void RefreshImbrication(Bundle_Table bundleTable, NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingViewTable optimizeCuttingViewTable)
     {
         // This overload leaves the filter fields as they were and only supplies the tables to fill
         // from.
-        this.acjx = bundleTable;
-        this.acjy = optimizeCuttingViewTable;
-        this.RefreshNode();
+        this._bundleTable = bundleTable;
+        this._optimizeCuttingViewTable = optimizeCuttingViewTable;
+        this.StartLoading();
     }
 
     public void CancelLoading()
     {
-        this.ackn.CancelAsync(false);
+        this.backgroundWorker.CancelAsync(false);
     }
 
     public void SelectNodeBarId(int barId)
     {
         // The search starts at the root nodes. The result is assigned as found, so an id that is
         // not in the tree gives no node.
-        this.ackk.SelectedNode = GetNodeWithBarId(barId);
+        this.spTreeView.SelectedNode = GetNodeWithBarId(barId);
     }
 
     public void SelectNodeBundle(int bdlId)
     {
         // The search starts at the root nodes. The result is assigned as found, so an id that is
         // not in the tree gives no node.
-        this.ackk.SelectedNode = GetNodeWithBundle(bdlId);
+        this.spTreeView.SelectedNode = GetNodeWithBundle(bdlId);
     }
 
     public NodeBarreTole GetNodeWithBarId(int barId)
     { 
-        return FindNodeWithBarId(this.ackk.Nodes, barId);
+        return SearchNestBarreTole(this.spTreeView.Nodes, barId);
     }
 
     public NodeItemBarreTole GetNodeItemNedId(int nedId)
     {
-        return FindNodeItemNedId(this.ackk.Nodes, nedId);
+        return SearchNestItem(this.spTreeView.Nodes, nedId);
     }
 
     public NodeBundleMef GetNodeWithBundle(int bdlId)
     {
-        return FindNodeWithBundle(this.ackk.Nodes, bdlId);
+        return SearchNestBundle(this.spTreeView.Nodes, bdlId);
     }
     #endregion
 }

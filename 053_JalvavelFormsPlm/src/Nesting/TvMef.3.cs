@@ -14,14 +14,14 @@ using ValvoNia.Base.Tools;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.UI;
 using NormeLin.Plm.Bundle;
-using NormeLin.Plm.Bundle.AdvInfos;
 using NormeLin.Plm.LinearNesting.Result;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.NestBar.AdvInfos;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Neststk;
-using Jalvavel.Forms.Plm.NestType;
 using Jalvavel.Processes.Api.Model;
+using StockType = ValvoNia.Base.TradCombos.StockType;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The cutting-order node is looked up by NES_BON here, but by NES_NUM in
                 // GetIndexNodeBarreTole and AddNodeBundle.
-                NodeBonDebit nodeMef = aclk(ackk.Nodes, nestingRow.NES_BON.ToInt32(0));
+                NodeBonDebit nodeMef = aclk(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
                 if (nodeMef == null)
                 {
                     // A bar cannot exist in the tree without its cutting-order node, so the call
@@ -49,19 +49,19 @@ namespace Jalvavel.Forms.Plm.Nesting
                 StockType stockType = null;
                 // The stock type is resolved only when acju is set. Otherwise the node is built
                 // with a null stock type.
-                if (acju)
+                if (isVisibleStockInfo)
                 {
-                    stockType = acjf.GetByItem(nestDorrevikRow.NESTK_STOCK_TYPE.ToInt32(0));
+                    stockType = _stockTypeCollection.GetByItem(nestDorrevikRow.NST_TYP.ToInt32(0));
                 }
 
-                NodeBarreTole item = new NodeBarreTole(nestBarRow.BAR_ID.ToInt32(0), nestBarRow.BAR_NO.ToInt32(0), nestBarRow.BAR_PROJECT.ToString(), nestBarRow.BAR_CODE.ToStringValue(null), nestBarRow.BAR_IDT.ToStringValue(null), nestBarRow.BAR_DIM.ToString(), global::aps.aicm(460201), (NestingType)nestingRow.NES_TYPE.ToInt32(0), stockType, (Unite)nestDorrevikRow.NESTK_UNIT.ToInt32(0), nestDorrevikRow.NESTK_LENGTH.ToDouble(0), nestDorrevikRow.NESTK_WIDTH.ToDouble(0), (SolrozoConstants.PlateNesting.NestingStage)nestBarRow.BAR_STEP.ToInt32(-1), string.Empty, -1, nestBarRow.BAR_STATE.ToEnumType(BarState.New), 1, string.Empty, null);
+                NodeBarreTole item = new NodeBarreTole(nestBarRow.BAR_ID.ToInt32(0), nestBarRow.BAR_IDT.ToInt32(0), nestBarRow.BAR_PROJECT.ToString(), nestBarRow.BAR_CODE.ToStringValue(null), nestBarRow.BAR_IDT.ToStringValue(null), nestBarRow.BAR_DIM.ToString(), global::aps.aicm(460201), (NestingType)nestingRow.NES_TYP.ToInt32(0), stockType, (Unite)nestDorrevikRow.NST_UNI.ToInt32(0), nestDorrevikRow.NST_LEN.ToDouble(0), nestDorrevikRow.NST_WDT.ToDouble(0), (SolrozoConstants.PlateNesting.NestingStage)nestBarRow.BAR_STAGE.ToInt32(-1), string.Empty, -1, nestBarRow.BAR_STATE.ToEnumType(BarState.Default), 1, string.Empty, null);
                 item.Tag = nestBarRow;
 
                 // The image is changed only for rows with BAR_NO_VALID equal to 1: index 3 for bar
                 // nesting and 4 for the other nesting types. Other rows keep the default image.
                 if (nestBarRow.BAR_NO_VALID.ToInt32(0) == 1)
                 {
-                    if (nestingRow.NES_TYPE.ToInt32(0) != (int)NestingType.Bar)
+                    if (nestingRow.NES_TYP.ToInt32(0) != (int)NestingType.Bar)
                     {
                         item.ImageIndex = 4;
                     }
@@ -113,7 +113,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         trimCutBarreToleLength = BarreToleLoc.TrimCut != null && BarreToleLoc.TrimCut.Length > 0 ? BarreToleLoc.TrimCut.Length : BarreToleLoc.Length;
                     }
 
-                    trimCutBarreTole = new NodeBarreTole(nestBarRow.BAR_ID.ToInt32(0), 0, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, NestingType.Bar, null, 0, trimCutBarreToleLength, 0d, SolrozoConstants.PlateNesting.NestingStage.None, string.Empty, -1, BarState.New, 1, string.Empty, null);
+                    trimCutBarreTole = new NodeBarreTole(nestBarRow.BAR_ID.ToInt32(0), 0, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, NestingType.Bar, null, 0, trimCutBarreToleLength, 0d, SolrozoConstants.PlateNesting.NestingStage.None, string.Empty, -1, BarState.Default, 1, string.Empty, null);
                     trimCutBarreTole.Text = NestBar_Row.GetTrimCutBarName(nestingRow.NES_BON.ToInt32(0), nestBarRowParent.BAR_IDT.ToInt32(0));
 
                     // The children are copied into a list before Clear. Otherwise they would still
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         public int GetIndexNodeBarreTole(Nesting_Row nestingRow, NodeBarreTole node, bool delete)
         {
             int indexNode = -1;
-            var nestMef = aclk(ackk.Nodes, nestingRow.NES_NUM.ToInt32(0));
+            var nestMef = aclk(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
             if (nestMef != null)
             {
                 indexNode = nestMef.Nodes.IndexOf(node);
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         public NodeBundleMef AddNodeBundle(Nesting_Row nestingRow, Bundle_Row bundleRow)
         {
             NodeBundleMef nodeBundle = null;
-            NodeBonDebit nodeMef = aclk(ackk.Nodes, nestingRow.NES_NUM.ToInt32(0));
+            NodeBonDebit nodeMef = aclk(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
             if (nodeMef == null)
             {
                 throw new InvalidOperationException();
@@ -223,61 +223,61 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void StartLoading()
         {
-            foreach (Node node in ackk.Nodes)
+            foreach (Node node in spTreeView.Nodes)
             {
-                node.NodeDoubleClick -= new EventHandler(aclg);
+                node.NodeDoubleClick -= new EventHandler(NodeBonDebitDoubleClick);
             }
 
             OnBeginLoading();
-            ackk.EnableWaitAnim = true;
-            ackk.BeginUpdate();
-            ackn.RunWorkerAsync();
+            spTreeView.EnableWaitAnim = true;
+            spTreeView.BeginUpdate();
+            backgroundWorker.RunWorkerAsync();
         }
 
         private void InitializeColumns()
         {
-            ackk.GridColumnLines = false;
+            spTreeView.GridColumnLines = false;
 
             var designationColumn = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459637));
             designationColumn.Name = global::aps.aicm(459644);
             designationColumn.Width.Absolute = 200;
             designationColumn.SortingEnabled = false;
-            ackk.Columns.Add(designationColumn);
+            spTreeView.Columns.Add(designationColumn);
 
             var detailColumn = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459594));
             detailColumn.Width.Absolute = 150;
             detailColumn.SortingEnabled = false;
-            ackk.Columns.Add(detailColumn);
+            spTreeView.Columns.Add(detailColumn);
 
             var materialColumn = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459587));
             materialColumn.Width.Absolute = 150;
             materialColumn.SortingEnabled = false;
-            ackk.Columns.Add(materialColumn);
+            spTreeView.Columns.Add(materialColumn);
             materialColumn.Visible = Param.MebDistinctMaterial || Param.MetDistinctMaterial;
 
             var treatmentColumn = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459744));
             treatmentColumn.Width.Absolute = 150;
             treatmentColumn.SortingEnabled = false;
-            ackk.Columns.Add(treatmentColumn);
+            spTreeView.Columns.Add(treatmentColumn);
             treatmentColumn.Visible = Param.MebDistinctTreatment;
 
-            acjq = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459764));
-            acjq.Name = global::aps.aicm(459673);
-            acjq.Width.Absolute = 80;
-            acjq.SortingEnabled = false;
-            ackk.Columns.Add(acjq);
+            columnHeaderLength = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459764));
+            columnHeaderLength.Name = global::aps.aicm(459673);
+            columnHeaderLength.Width.Absolute = 80;
+            columnHeaderLength.SortingEnabled = false;
+            spTreeView.Columns.Add(columnHeaderLength);
 
             var firstValueColumn = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459665));
             firstValueColumn.Name = global::aps.aicm(459773);
             firstValueColumn.Width.Absolute = 80;
             firstValueColumn.SortingEnabled = false;
-            ackk.Columns.Add(firstValueColumn);
+            spTreeView.Columns.Add(firstValueColumn);
 
             var secondValueColumn = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459755));
             secondValueColumn.Name = global::aps.aicm(459715);
             secondValueColumn.Width.Absolute = 80;
             secondValueColumn.SortingEnabled = false;
-            ackk.Columns.Add(secondValueColumn);
+            spTreeView.Columns.Add(secondValueColumn);
 
             // Design time and debug mode show every module-dependent column, so the layout can be
             // seen without licences.
@@ -288,52 +288,52 @@ namespace Jalvavel.Forms.Plm.Nesting
             // hidden.
             if (designOrDebug || ModuleManager.Manager.HaveModule(Features.ProductionManager))
             {
-                acjn = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459724));
-                acjn.Name = global::aps.aicm(459742);
-                acjn.Width.Absolute = 100;
-                acjn.SortingEnabled = false;
-                ackk.Columns.Add(acjn);
+                colCode = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459724));
+                colCode.Name = global::aps.aicm(459742);
+                colCode.Width.Absolute = 100;
+                colCode.SortingEnabled = false;
+                spTreeView.Columns.Add(colCode);
             }
 
-            acjo = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459311));
-            acjo.Width.Absolute = 80;
-            acjo.SortingEnabled = false;
-            ackk.Columns.Add(acjo);
+            colOption = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459311));
+            colOption.Width.Absolute = 80;
+            colOption.SortingEnabled = false;
+            spTreeView.Columns.Add(colOption);
 
-            acjp = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459317));
-            acjp.Name = global::aps.aicm(458869);
-            acjp.Width.Absolute = 80;
-            acjp.SortingEnabled = false;
-            acjp.Visible = designOrDebug
+            columnHeaderQuantity = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(459317));
+            columnHeaderQuantity.Name = global::aps.aicm(458869);
+            columnHeaderQuantity.Width.Absolute = 80;
+            columnHeaderQuantity.SortingEnabled = false;
+            columnHeaderQuantity.Visible = designOrDebug
                 || ModuleManager.Manager.HaveModule(Features.ManualSectionNesting)
                 || ModuleManager.Manager.HaveModule(Features.SectionNesting)
                 || ModuleManager.Manager.HaveModule(Features.SectionNestingLight);
-            ackk.Columns.Add(acjp);
+            spTreeView.Columns.Add(columnHeaderQuantity);
 
-            acjr = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(458875));
-            acjr.Name = global::aps.aicm(458875);
-            acjr.Width.Absolute = 80;
-            acjr.SortingEnabled = false;
-            acjr.Visible = designOrDebug || ModuleManager.Manager.HaveModule(Features.PlateNesting);
-            ackk.Columns.Add(acjr);
+            columnHeaderSurface = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(458875));
+            columnHeaderSurface.Name = global::aps.aicm(458875);
+            columnHeaderSurface.Width.Absolute = 80;
+            columnHeaderSurface.SortingEnabled = false;
+            columnHeaderSurface.Visible = designOrDebug || ModuleManager.Manager.HaveModule(Features.PlateNesting);
+            spTreeView.Columns.Add(columnHeaderSurface);
 
-            acjs = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(458832));
-            acjs.Name = global::aps.aicm(458845);
-            acjs.Width.Absolute = 80;
-            acjs.SortingEnabled = false;
+            columnHeaderMass = new DevComponents.AdvTree.ColumnHeader(global::aps.aicm(458832));
+            columnHeaderMass.Name = global::aps.aicm(458845);
+            columnHeaderMass.Width.Absolute = 80;
+            columnHeaderMass.SortingEnabled = false;
             // Stock columns need both the supplies module and stock management enabled on the
             // current company.
-            acjs.Visible = designOrDebug || (ModuleManager.Manager.HaveModule(Features.SuppliesManagement) && CurrentCompany.StockManagement);
-            ackk.Columns.Add(acjs);
+            columnHeaderMass.Visible = designOrDebug || (ModuleManager.Manager.HaveModule(Features.SuppliesManagement) && CurrentCompany.StockManagement);
+            spTreeView.Columns.Add(columnHeaderMass);
         }
 
         private void ExpandAllNodes(object sender, EventArgs e)
         {
             // Expand-change handling is suspended while every node is expanded, so per-node expand
             // events do not run during ExpandAll.
-            ackk.SuspendExpandChanging = true;
-            ackk.ExpandAll();
-            ackk.SuspendExpandChanging = false;
+            spTreeView.SuspendExpandChanging = true;
+            spTreeView.ExpandAll();
+            spTreeView.SuspendExpandChanging = false;
         }
     }
 }

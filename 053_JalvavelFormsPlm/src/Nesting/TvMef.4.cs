@@ -23,24 +23,24 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			// Expand-change handling is suspended so collapsing every node does not raise a
 			// handler per node.
-			ackk.SuspendExpandChanging = true;
-			ackk.CollapseAll();
-			ackk.SuspendExpandChanging = false;
+			spTreeView.SuspendExpandChanging = true;
+			spTreeView.CollapseAll();
+			spTreeView.SuspendExpandChanging = false;
 		}
 
 		void ackv(object sender, DoWorkEventArgs e)
 		{
 			// This first call is marshalled to the UI thread before the tree is rebuilt on the
 			// background worker.
-			acjg.InvokeMethod(
+			_multiThread.InvokeMethod(
 				new System.Windows.Forms.MethodInvoker(aclq));
 			
 			// When neither of these two fields is set, the full load runs; otherwise acky runs
 			// instead.
-			if (acjx == null && acjy == null)
+			if (_bundleTable == null && _optimizeCuttingViewTable == null)
 				ackw();
 			else
-				acky();
+				FillTree();
 		}
 
 		void ackw()
@@ -74,52 +74,52 @@ namespace Jalvavel.Forms.Plm.Nesting
 			
 			// Loaded once up front so ackz can look up linked items without a query per row.
 			System.Data.DataTable itemsWithoutBar =
-				NormeLin.Plm.NestItem.NestItem_Factory.GetItemsSsBar(acji);
+				NormeLin.Plm.NestItem.NestItem_Factory.GetItemsSsBar(filterMefId);
 			
 			System.Data.DataTable items = null;
 			
-			System.Console.WriteLine(global::aps.aicm(462613) + acjv.ToString());
+			System.Console.WriteLine(global::aps.aicm(462613) + mode.ToString());
 			
 			// Bundle mode ignores the filter; otherwise exactly one of the profile, project,
 			// customer or status slots receives acjk and the rest get -1. An unmatched filter
 			// leaves items null.
-			if (acjv == Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
-				items = NormeLin.Plm.NestItem.NestItem_Factory.GetItemBundleForMef(acji);
-			else if (acjh == Jalvavel.Forms.Plm.Nesting.FilterMode.Any)
+			if (mode == Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
+				items = NormeLin.Plm.NestItem.NestItem_Factory.GetItemBundleForMef(filterMefId);
+			else if (filterMode == Jalvavel.Forms.Plm.Nesting.FilterMode.Any)
 				
 				items =
-					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(acji,
-					acjt, -1, -1, -1, acjj, -1, acjz);
+					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(filterMefId,
+					onlyElementWhitoutBarOnUnselectedMef, -1, -1, -1, filterCopyId, -1, typologyNode);
 			
-			else if (acjh == Jalvavel.Forms.Plm.Nesting.FilterMode.Profil)
+			else if (filterMode == Jalvavel.Forms.Plm.Nesting.FilterMode.Profil)
 				
 				items =
-					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(acji,
-					acjt, acjk, -1, -1, acjj, -1, acjz);
+					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(filterMefId,
+					onlyElementWhitoutBarOnUnselectedMef, filterBarreToleId, -1, -1, filterCopyId, -1, typologyNode);
 			
-			else if (acjh == Jalvavel.Forms.Plm.Nesting.FilterMode.Project)
+			else if (filterMode == Jalvavel.Forms.Plm.Nesting.FilterMode.Project)
 				
 				items =
-					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(acji,
-					acjt, -1, acjk, -1, acjj, -1, acjz);
+					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(filterMefId,
+					onlyElementWhitoutBarOnUnselectedMef, -1, filterBarreToleId, -1, filterCopyId, -1, typologyNode);
 			
-			else if (acjh == Jalvavel.Forms.Plm.Nesting.FilterMode.Customer)
+			else if (filterMode == Jalvavel.Forms.Plm.Nesting.FilterMode.Customer)
 				
 				items =
-					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(acji,
-					acjt, -1, -1, acjk, acjj, -1, acjz);
+					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(filterMefId,
+					onlyElementWhitoutBarOnUnselectedMef, -1, -1, filterBarreToleId, filterCopyId, -1, typologyNode);
 			
-			else if (acjh == Jalvavel.Forms.Plm.Nesting.FilterMode.Status)
+			else if (filterMode == Jalvavel.Forms.Plm.Nesting.FilterMode.Status)
 				
 				items =
-					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(acji,
-					acjt, -1, -1, -1, acjj, acjk, acjz);
+					NormeLin.Plm.NestItem.NestItem_Factory.GetItemForMef(filterMefId,
+					onlyElementWhitoutBarOnUnselectedMef, -1, -1, -1, filterCopyId, filterBarreToleId, typologyNode);
 			
 			// The debug query is optional; a table of another type leaves it unset rather than
 			// stopping the load.
 			try
 			{
-				ackk.DebugQuery = (items as NormeLin.SP_DataTable).DebugQuery;
+				spTreeView.DebugQuery = (items as NormeLin.SP_DataTable).DebugQuery;
 			}
 			catch
 			{
@@ -166,15 +166,15 @@ namespace Jalvavel.Forms.Plm.Nesting
 					{
 						// In bundle mode no type nodes are created; orders attach to the tree
 						// root.
-						if (acjv != Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle
+						if (mode != Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle
 							&& System.Convert.ToInt32(row[global::aps.aicm(462658)]) != currentType)
 						{
 							currentType = System.Convert.ToInt32(row[global::aps.aicm(462658)]);
 							scope.nodetype = new NodeType(currentType);
-							acjg.InvokeMethod(scope.acnq ?? (scope.acnq = scope.acoc));
+							_multiThread.InvokeMethod(scope.acnq ?? (scope.acnq = scope.acoc));
 						}
 						
-						if (acjv != Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
+						if (mode != Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
 						{
 							// Types zero or below, and 99, are shown as plain parts directly under
 							// the type node; continue skips all order, bar and packet grouping for
@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 									row[global::aps.aicm(462371)].ToString(), row[global::aps.aicm(462379)].ToDouble(0d),
 									row[global::aps.aicm(462387)].ToDouble(-1d), partUnit, phaseCode, phaseName, null, null);
 								
-								acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(partScope.acop));
+								_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(partScope.acop));
 								continue;
 							}
 						}
@@ -233,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							
 							// Double-click on the order node is wired once when the node is
 							// created.
-							scope.nodeBonDebit.NodeDoubleClick += aclg;
+							scope.nodeBonDebit.NodeDoubleClick += NodeBonDebitDoubleClick;
 							
 							// Four empty cells are added so the order's later cells line up with
 							// the tree's columns; the extra fabjob cell keeps that alignment in
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 								scope.nodeBonDebit.Cells.Add(new DevComponents.AdvTree.
 									Cell(""));
 							
-							if (acjv == ModeTvMef.MefFabjob)
+							if (mode == ModeTvMef.MefFabjob)
 								scope.nodeBonDebit.Cells.Add(new DevComponents.AdvTree.Cell(""));
 							
 							if (ValvoNia.Base.Param.DrawingStatus)
@@ -254,10 +254,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 							else
 								scope.nodeBonDebit.Cells.Add(new DevComponents.AdvTree.Cell(""));
 							
-							if (acjv == Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
-								acjg.InvokeMethod(scope.acnr ?? (scope.acnr = scope.acod));
+							if (mode == Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
+								_multiThread.InvokeMethod(scope.acnr ?? (scope.acnr = scope.acod));
 							else
-								acjg.InvokeMethod(scope.acns ?? (scope.acns = scope.acoe));
+								_multiThread.InvokeMethod(scope.acns ?? (scope.acns = scope.acoe));
 							
 							barCount = 0;
 							barProductCount = 0;
@@ -282,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 									CreateTreeViewColumn.AddPartColumns(
 									nonNestedScope.acoq.nodeNonTraiteNesting);
 								
-								acjg.InvokeMethod(nonNestedScope.acoq.acnt ?? (nonNestedScope.acoq.acnt = nonNestedScope.acoq.acof));
+								_multiThread.InvokeMethod(nonNestedScope.acoq.acnt ?? (nonNestedScope.acoq.acnt = nonNestedScope.acoq.acof));
 							}
 							
 							partUnit = (ValvoNia.Base.Enums.Unite)row[global::aps.aicm(462781)].
@@ -299,7 +299,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 								phaseCode, phaseName, row[global::aps.aicm(462129)].ToString(), row[global::aps.aicm(462141)].
 								ToString());
 							
-							acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(nonNestedScope.acor));
+							_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(nonNestedScope.acor));
 							continue;
 						}
 						else
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							// A typology node is created only when the typology option is on and
 							// the value changes; a missing value reads as -1 and gets a translated
 							// label instead of the row text.
-							if (acjz &&
+							if (typologyNode &&
 								ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row[global::aps.aicm(462089)], -1)
 								!= currentTypology)
 							{
@@ -327,7 +327,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 								scope.nodeBonDebit.Nodes.Add(scope.nodeTypology);
 							}
 							
-							if (acjv == Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
+							if (mode == Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
 							{
 								if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row[global::
 									aps.aicm(462151)],
@@ -345,9 +345,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 										0), currentPacket);
 									
 									if (scope.nodeTypology != null)
-										acjg.InvokeMethod(scope.acnu ?? (scope.acnu = scope.acog));
+										_multiThread.InvokeMethod(scope.acnu ?? (scope.acnu = scope.acog));
 									else
-										acjg.InvokeMethod(scope.acnv ?? (scope.acnv = scope.acoh));
+										_multiThread.InvokeMethod(scope.acnv ?? (scope.acnv = scope.acoh));
 								}
 							}
 							else if (row[global::aps.aicm(462151)] != System.DBNull.Value)
@@ -368,9 +368,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 										0), currentPacket);
 									
 									if (scope.nodeTypology != null)
-										acjg.InvokeMethod(scope.acnw ?? (scope.acnw = scope.acoi));
+										_multiThread.InvokeMethod(scope.acnw ?? (scope.acnw = scope.acoi));
 									else
-										acjg.InvokeMethod(scope.acnx ?? (scope.acnx = scope.acoj));
+										_multiThread.InvokeMethod(scope.acnx ?? (scope.acnx = scope.acoj));
 								}
 							}
 							else
@@ -389,8 +389,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 								
 								// Stock type is looked up only when that option is on; otherwise
 								// null is passed.
-								if (acju)
-									stockType = acjf.GetByItem(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row[global::aps.aicm(462219)], 0));
+								if (isVisibleStockInfo)
+									stockType = _stockTypeCollection.GetByItem(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row[global::aps.aicm(462219)], 0));
 								
 								ValvoNia.Base.Enums.Unite barUnit =
 									(ValvoNia.Base.Enums.Unite)row[global::aps.aicm(462227)].
@@ -398,7 +398,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 									default(ValvoNia.Base.Enums.Unite));
 								string fabjob = "";
 								
-								if (acjv == Jalvavel.Forms.Plm.Nesting.ModeTvMef.MefFabjob)
+								if (mode == Jalvavel.Forms.Plm.Nesting.ModeTvMef.MefFabjob)
 									fabjob = row[global::aps.aicm(462235)].ToString().Trim();
 								
 								object det = row[global::aps.aicm(462306)];
@@ -433,26 +433,26 @@ namespace Jalvavel.Forms.Plm.Nesting
 								
 								barProductCount += row[global::aps.aicm(461574)].ToInt32(0);
 								
-								if (acjv != Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
+								if (mode != Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
 								{
 									// Bars are attached to the deepest parent present: packet,
 									// then typology, then the cutting order.
 									bool tryAccess = scope.nodePacket != null;
 									
 									if (tryAccess)
-										acjg.InvokeMethod(scope.acnz ?? (scope.acnz = scope.acol));
+										_multiThread.InvokeMethod(scope.acnz ?? (scope.acnz = scope.acol));
 									else
 									{
 										if (scope.nodeTypology != null)
-											acjg.InvokeMethod(scope.
+											_multiThread.InvokeMethod(scope.
 												acoa ?? (scope.acoa = scope.acom));
 										else
-											acjg.InvokeMethod(scope.
+											_multiThread.InvokeMethod(scope.
 												acob ?? (scope.acob = scope.acon));
 									}
 								}
 								else
-									acjg.InvokeMethod(scope.
+									_multiThread.InvokeMethod(scope.
 										acny ?? (scope.acny = scope.acok));
 							}
 						}
@@ -484,11 +484,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 								ToDouble(0d), itemUnit, phaseCode, phaseName,
 								row[global::aps.aicm(461382)].ToInt32(0));
 							
-							acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(itemScope.acot));
+							_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(itemScope.acot));
 						}
 						else
 						{
-							ackz(
+							AddSubBarNodes(
 							row[global::aps.aicm(461350)].ToInt32(0),
 							scope.nodeBarreTole, itemsWithoutBar,
 							row[global::aps.aicm(462395)].ToInt32(0));
@@ -518,11 +518,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 			
 			// The summary cells are added in a fixed order on the UI thread so they match the
 			// column layout.
-			acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmo));
-			acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmp));
-			acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmq));
-			acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmr));
-			acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acms));
+			_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmo));
+			_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmp));
+			_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmq));
+			_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmr));
+			_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acms));
 			
 			scope.cellLock = new DevComponents.AdvTree.Cell("");
 			
@@ -536,7 +536,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					ElnoRa.SP_ImageCell.SetRefreshStockText(refreshStock);
 			}
 			
-			acjg.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmt));
+			_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(scope.acmt));
 		}
 	}
 }

@@ -14,6 +14,8 @@ using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Neststk;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Api.Model;
+using StockType = ValvoNia.Base.TradCombos.StockType;
+using Traduction = ValvoNia.Base.Traduction;
 using NestingType = ValvoNia.Base.Enums.NestingType;
 using NestingStage = Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage;
 using Bundle = NormeLin.Plm.Bundle;
@@ -41,10 +43,10 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
         int                      numBundle = -1;
         Unite                    unit;
         Nesting_Row nestRow = null;
-        if (acjv == ModeTvMef.Bundle)
+        if (mode == ModeTvMef.Bundle)
         {
             // Only bundles whose Isfromnesting equals 2 are listed.
-            Bundle.Bundle_Row[] barBundleRows = acjx.Select(BundleExpr.Isfromnesting + "=" + 2,"");
+            Bundle.Bundle_Row[] barBundleRows = _bundleTable.Select(BundleExpr.Isfromnesting + "=" + 2,"");
             foreach (Bundle.Bundle_Row nbr in barBundleRows)
             {
                 // Rows are grouped by NES_ID, and a new cutting-order node starts whenever NES_ID
@@ -53,27 +55,27 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                 // nodes.
                 if (nbr.NES_ID.ToInt32() != numBundle)
                 {
-                    nestRow      = acjy.NestingTable.FindPrimaryKey(nbr.NES_ID);
+                    nestRow      = _optimizeCuttingViewTable.NestingTable.FindPrimaryKey(nbr.NES_ID);
                     numBundle    = nbr.NES_ID.ToInt32();
                     // NES_TYP is passed for both the second and the third argument.
                     nodeBonDebit = new NodeBonDebit(nestRow.NES_BON.ToInt32(),nestRow.NES_TYP.ToInt32(),nestRow.NES_TYP.ToInt32());
-                    nodeBonDebit.NodeDoubleClick += ToolStripMenuItemAccesOptimisationManuel;
+                    nodeBonDebit.NodeDoubleClick += NodeBonDebitDoubleClick;
                     // The lambda captures the variable nodeBonDebit rather than its current value.
                     // If the invoke runs asynchronously, a later reassignment could change which
                     // node gets added. The same applies to the other captured node variables.
-                    acjg.InvokeMethod(() => acjg.ControlTree.Nodes.Add(nodeBonDebit));
+                    _multiThread.InvokeMethod(() => spTreeView.Nodes.Add(nodeBonDebit));
                 }
 
                 nodeBundle = new NodeBundleMef(nbr.NES_ID.ToInt32(),nbr.BDL_ORD.ToInt32(), nbr.BDL_ID.ToInt32());
-                acjg.InvokeMethod(() => nodeBonDebit.Nodes.Add(nodeBundle));
-                foreach (NestBar.NestBar_Row barRow in acjy.NestBarTable.Select(BarBase_Row_.BDL_ID + "=" + nbr.BDL_ID, ""))
+                _multiThread.InvokeMethod(() => nodeBonDebit.Nodes.Add(nodeBundle));
+                foreach (NestBar.NestBar_Row barRow in _optimizeCuttingViewTable.NestBarTable.Select(NestBar.NestBar_Table.BDL_ID + "=" + nbr.BDL_ID, ""))
                 {
-                    var BundleItem = acjy.FindByNestBarRow(barRow);
+                    var BundleItem = _optimizeCuttingViewTable.FindByNestBarRow(barRow);
                     StockType                                stockType = null;
                     // The stock type is looked up only when acju is set. Otherwise null is passed
                     // to the node.
-                    if (acju)
-                        stockType = acjf.GetByItem(BundleItem.NestDorrevikRow.NST_TYP.ToInt32());
+                    if (isVisibleStockInfo)
+                        stockType = _stockTypeCollection.GetByItem(BundleItem.NestDorrevikRow.NST_TYP.ToInt32());
 
                     // DBNull names become empty strings, so the node never receives DBNull.
                     var profil = string.Empty;
@@ -96,25 +98,25 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                                                                               (ValvoNia.Base.Enums.NestingType)nestRow.NES_TYP.ToInt32(), stockType,
                                                                               unit,
                                                                               BundleItem.NestDorrevikRow.NST_LEN.ToDouble(0), BundleItem.NestDorrevikRow.NST_WDT.ToDouble(0),
-                                                                              (NestingStage)barRow.BAR_STAGE.ToInt32(-1),comInter:string.Empty,priInter: -1,barRow.BAR_STATE.ToEnumType(BarState.New),nbItem:1, barCrtDate:string.Empty);
-                    acjg.InvokeMethod(() => nodeBundle.Nodes.Add(nodeBarreTole));
+                                                                              (NestingStage)barRow.BAR_STAGE.ToInt32(-1),wsNam:string.Empty,scrap: -1,barRow.BAR_STATE.ToEnumType(BarState.Default),barExportStatus:1, guid:string.Empty);
+                    _multiThread.InvokeMethod(() => nodeBundle.Nodes.Add(nodeBarreTole));
                     foreach (OptimizeCuttingView.OptimizeCuttingItem item in BundleItem.ChildRows)
                     {
                         unit = (Unite)item.NestDetRow.PCE_UNI.ToEnumType(typeof(Unite), default(Unite));
                         // A piece length or width that cannot be converted is passed as -1, and a
                         // NED_ID that cannot be converted is passed as 0.
-                        itemBarTol = new NodeItemBarreTole(item.COM_NAM.ToString(), item.PCE_NAM.ToString(),item.DWG_NAM.ToString(),item.ASS_NAM.ToString(),item.NestDetRow.CLI_NAM.ToString().Trim(),qty:item.Quantity.ToString(),len:item.NestDetRow.PCE_LEN.ToDouble(-1),wdt:item.NestDetRow.PCE_WDT.ToDouble(-1), unit,item.NestDetRow.FAS_NAM.ToString(), item.NestDetRow.JOB_NAM.ToString(),item.NestDetRow.NED_ID.ToInt32(0));
-                        acjg.InvokeMethod(() => nodeBarreTole.Nodes.Add(itemBarTol));
+                        itemBarTol = new NodeItemBarreTole(item.COM_NAM.ToString(), item.PCE_NAM.ToString(),item.DWG_NAM.ToString(),item.ASS_NAM.ToString(),item.NestDetRow.CLI_NAM.ToString().Trim(),qty:item.Quantity.ToString(),length:item.NestDetRow.PCE_LEN.ToDouble(-1),width:item.NestDetRow.PCE_WDT.ToDouble(-1), unit,item.NestDetRow.FAS_NAM.ToString(), item.NestDetRow.JOB_NAM.ToString(),item.NestDetRow.NED_ID.ToInt32(0));
+                        _multiThread.InvokeMethod(() => nodeBarreTole.Nodes.Add(itemBarTol));
                     }
                 }
             }
         }
-        else if (acjv == ModeTvMef.Mef)
+        else if (mode == ModeTvMef.Mef)
         {
             // Sorting by NES_ID keeps each nesting's bars contiguous, which the change detection
             // in the loop below depends on. Sorting by BAR_IDT then orders the bars within it.
             // Bars without NST_ID are skipped.
-            var orderedBars = acjy.NestBarTable
+            var orderedBars = _optimizeCuttingViewTable.NestBarTable
                 .Where(bar => bar.NST_ID != DBNull.Value)
                 .OrderBy((NestBar.NestBar_Row nbr) => nbr.NES_ID.ToInt32())
                 .ThenBy((NestBar.NestBar_Row nbr) => nbr.BAR_IDT.ToInt32()).ToArray();
@@ -124,16 +126,16 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                 {
                     // nestRow is read here and used for every bar of this nesting, including the
                     // nesting type and the trim-cut name.
-                    nestRow      = acjy.NestingTable.FindPrimaryKey(nbr.NES_ID);
+                    nestRow      = _optimizeCuttingViewTable.NestingTable.FindPrimaryKey(nbr.NES_ID);
                     numBundle    = nbr.NES_ID.ToInt32();
                     nodeBonDebit = new NodeBonDebit(nestRow.NES_BON.ToInt32(),nestRow.NES_TYP.ToInt32(),nestRow.NES_TYP.ToInt32());
-                    nodeBonDebit.NodeDoubleClick += ToolStripMenuItemAccesOptimisationManuel;
-                    acjg.InvokeMethod(() => acjg.ControlTree.Nodes.Add(nodeBonDebit));
+                    nodeBonDebit.NodeDoubleClick += NodeBonDebitDoubleClick;
+                    _multiThread.InvokeMethod(() => spTreeView.Nodes.Add(nodeBonDebit));
                 }
-                var BundleItem = acjy.FindByNestBarRow(nbr);
+                var BundleItem = _optimizeCuttingViewTable.FindByNestBarRow(nbr);
                 StockType                                stockType = null;
-                if (acju)
-                    stockType = acjf.GetByItem(BundleItem.NestDorrevikRow.NST_TYP.ToInt32());
+                if (isVisibleStockInfo)
+                    stockType = _stockTypeCollection.GetByItem(BundleItem.NestDorrevikRow.NST_TYP.ToInt32());
 
                 var profil = string.Empty;
                 if (BundleItem.PRF_NAM != DBNull.Value)
@@ -152,8 +154,8 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                                                                           nbr.BAR_QTY.ToString(), nbr.CreateStockDimension(),
                                                                           (ValvoNia.Base.Enums.NestingType)nestRow.NES_TYP.ToInt32(), stockType,
                                                                           unit,
-                                                                          BundleItem.NestDorrevikRow.NST_LEN.ToDouble(0), BundleItem.NestDorrevikRow.NST_WDT.ToDouble(0),(NestingStage)nbr.BAR_STAGE.ToInt32(-1),comInter:"",priInter: -1,nbr.BAR_STATE.ToEnumType(BarState.New),nbItem:1,barCrtDate:"");
-                acjg.InvokeMethod(() => nodeBonDebit.Nodes.Add(nodeBarreTole));
+                                                                          BundleItem.NestDorrevikRow.NST_LEN.ToDouble(0), BundleItem.NestDorrevikRow.NST_WDT.ToDouble(0),(NestingStage)nbr.BAR_STAGE.ToInt32(-1),wsNam:"",scrap: -1,nbr.BAR_STATE.ToEnumType(BarState.Default),barExportStatus:1,guid:"");
+                _multiThread.InvokeMethod(() => nodeBonDebit.Nodes.Add(nodeBarreTole));
                 bool hasSubBar = false;
                 foreach (OptimizeCuttingView.SousBar sousBar in BundleItem.SousBarreObject)
                 {
@@ -169,8 +171,8 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                     foreach (OptimizeCuttingView.OptimizeCuttingItem item in BundleItem.ChildRows)
                     {
                         unit = (Unite)item.NestDetRow.PCE_UNI.ToEnumType(typeof(Unite), default(Unite));
-                        itemBarTol = new NodeItemBarreTole(item.COM_NAM.ToString(), item.PCE_NAM.ToString(),item.DWG_NAM.ToString(),item.ASS_NAM.ToString(),item.NestDetRow.CLI_NAM.ToString().Trim(),qty:item.Quantity.ToString(),len:item.NestDetRow.PCE_LEN.ToDouble(-1),wdt:item.NestDetRow.PCE_WDT.ToDouble(-1), unit,item.NestDetRow.FAS_NAM.ToString(), item.NestDetRow.JOB_NAM.ToString(),item.NestDetRow.NED_ID.ToInt32(0));
-                        acjg.InvokeMethod(() => nodeBarreTole.Nodes.Add(itemBarTol));
+                        itemBarTol = new NodeItemBarreTole(item.COM_NAM.ToString(), item.PCE_NAM.ToString(),item.DWG_NAM.ToString(),item.ASS_NAM.ToString(),item.NestDetRow.CLI_NAM.ToString().Trim(),qty:item.Quantity.ToString(),length:item.NestDetRow.PCE_LEN.ToDouble(-1),width:item.NestDetRow.PCE_WDT.ToDouble(-1), unit,item.NestDetRow.FAS_NAM.ToString(), item.NestDetRow.JOB_NAM.ToString(),item.NestDetRow.NED_ID.ToInt32(0));
+                        _multiThread.InvokeMethod(() => nodeBarreTole.Nodes.Add(itemBarTol));
                     }
                 }
                 else
@@ -183,7 +185,7 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                             // For a partially cut bar, the child node shows the trim-cut remainder
                             // rather than a numbered offcut. Its length is read from the
                             // serialized BAR_LOC result.
-                            if (nodeBarreTole.BarState == BarState.PartiallyCut)
+                            if (nodeBarreTole.BarState == BarState.TrimCut)
                             {
                                 double barLength = 0;
                                 if (!CompareFunctions.NullOrDbNull(nodeBarreTole.NestbarRow.BAR_LOC))
@@ -199,7 +201,7 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                                 nodeSubBar = new NodeBarreTole(sousBar.NestBarRow.BAR_ID.ToInt32(), 0,
                                                                string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, NestingType.Linear, null,
                                                                nodeBarreTole.Unit,
-                                                               barLength, 0,(NestingStage)(-1),comInter:string.Empty,priInter: -1,BarState.New,nbItem:1,barCrtDate:string.Empty);
+                                                               barLength, 0,(NestingStage)(-1),wsNam:string.Empty,scrap: -1,BarState.Default,barExportStatus:1,guid:string.Empty);
                                 // on appele directement NestBar_Row.GetTrimCutBarName car ça peut servir aussi pour les barres sans chutes filtrable.
                                 nodeSubBar.Text = NestBar.NestBar_Row.GetTrimCutBarName(nestRow.NES_BON.ToInt32(),nodeBarreTole.NestbarRow.BAR_IDT.ToInt32());
                             }
@@ -223,14 +225,14 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                         foreach (OptimizeCuttingView.OptimizeCuttingItem item in sousBar.Items)
                         {
                             unit = (Unite)item.NestDetRow.PCE_UNI.ToEnumType(typeof(Unite), default(Unite));
-                            itemBarTol = new NodeItemBarreTole(item.COM_NAM.ToString(), item.PCE_NAM.ToString(),item.DWG_NAM.ToString(),item.ASS_NAM.ToString(),item.NestDetRow.CLI_NAM.ToString().Trim(),qty:item.Quantity.ToString(),len:item.NestDetRow.PCE_LEN.ToDouble(-1),wdt:item.NestDetRow.PCE_WDT.ToDouble(-1), unit,item.NestDetRow.FAS_NAM.ToString(), item.NestDetRow.JOB_NAM.ToString(),item.NestDetRow.NED_ID.ToInt32(0));
+                            itemBarTol = new NodeItemBarreTole(item.COM_NAM.ToString(), item.PCE_NAM.ToString(),item.DWG_NAM.ToString(),item.ASS_NAM.ToString(),item.NestDetRow.CLI_NAM.ToString().Trim(),qty:item.Quantity.ToString(),length:item.NestDetRow.PCE_LEN.ToDouble(-1),width:item.NestDetRow.PCE_WDT.ToDouble(-1), unit,item.NestDetRow.FAS_NAM.ToString(), item.NestDetRow.JOB_NAM.ToString(),item.NestDetRow.NED_ID.ToInt32(0));
                             // The sub-bar node exists only when SubBarPart is false. Parts flagged
                             // as SubBarPart belong directly to the parent bar, so nodeSubBar is
                             // not used for them.
                             if (!sousBar.SubBarPart)
-                                acjg.InvokeMethod(() => nodeSubBar.Nodes.Add(itemBarTol));
+                                _multiThread.InvokeMethod(() => nodeSubBar.Nodes.Add(itemBarTol));
                             else
-                                acjg.InvokeMethod(() => nodeBarreTole.Nodes.Add(itemBarTol));
+                                _multiThread.InvokeMethod(() => nodeBarreTole.Nodes.Add(itemBarTol));
                         }
                     }
                 }

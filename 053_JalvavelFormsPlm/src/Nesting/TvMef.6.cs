@@ -16,11 +16,12 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Schedule;
 using Jalvavel.Solrozo.Base;
 using ValvoNia.Base.TradCombos;
-using ValvoNia.UI.Extensions;
 using NormeLin.Plm.NestBar;
-using Jalvavel.Forms.Plm.Nesting.PlateEditor.Commands.Nesting;
 using Jalvavel.Fnc;
 using Jalvavel.Processes.Api.Model;
+using StockType = ValvoNia.Base.TradCombos.StockType;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -41,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // nodeBarTole stays null when the parent is not a NodeBarreTole. isCutting is then
             // false, so the cutting branch below never dereferences a null nodeBarTole.
-            if (nodeBarTole != null) isCutting = BarState.State_Cutting == nodeBarTole.BarState;
+            if (nodeBarTole != null) isCutting = BarState.TrimCut == nodeBarTole.BarState;
 
             NodeBarreTole nodeSubBar;
             var drsSubBars = dtBundleMate.Select(@" BAR_PID =" + id);
@@ -65,14 +66,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                         : barResult.Length;
                 }
 
-                nodeSubBar = new NodeBarreTole(id: id, specificNumber: 0, planning: "", diameterAnchor: string.Empty,
-                    diamAlias: string.Empty, panelName: "", laizeTranche: "", nestingType: NestingType.TrimCuttingBar,
+                nodeSubBar = new NodeBarreTole(barId: id, bar: 0, profileName: "", materialName: string.Empty,
+                    treatmentName: string.Empty, qty: "", fabQty: "", type: NestingType.Linear,
                     stockType: (StockType)null,
-                    unite: nodeBarTole.Unit,
-                    length: length, unitPrice: 0, nestingStage: (SolrozoConstants.PlateNesting.NestingStage)(-1),
-                    pouId: "",
-                    weight: -1, barState: BarState.State_Free, barOrderMark: 1, barTransaction: "",
-                    locationId: null);
+                    unit: nodeBarTole.Unit,
+                    length: length, width: 0, stage: (SolrozoConstants.PlateNesting.NestingStage)(-1),
+                    wsNam: "",
+                    scrap: -1, barState: BarState.FREE, barExportStatus: 1, guid: "",
+                    nstLock: null);
                 nodeSubBar.Text = NestBar_Row.GetTrimCutBarName(planId,
                     nodeBarTole.NestbarRow.BAR_IDT.ToInt32(0));
             }
@@ -129,7 +130,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                             // Leaf items are added through acjg.InvokeMethod, while nodeSubBar
                             // above is added with a direct call.
-                            acjg.InvokeMethod(new MethodInvoker(() => nodeSubBar.Nodes.Add(item)));
+                            _multiThread.InvokeMethod(new MethodInvoker(() => nodeSubBar.Nodes.Add(item)));
                         }
                     }
                 }
@@ -140,47 +141,47 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The wait animation stops and the tree update ends before OnEndLoading, so listeners
             // see the loaded tree.
-            ackk.EnableWaitAnim = false;
+            spTreeView.EnableWaitAnim = false;
 
-            ackk.EndUpdate();
+            spTreeView.EndUpdate();
             OnEndLoading();
         }
 
         private void ApplyMode(ModeTvMef mode)
         {
-            acjv = mode;
+            mode = mode;
             // ackq is shown or hidden only in the designer, in debug mode or when the production
             // manager module is present. In any other case its visibility is left as it is.
             if (DesignMode || LicenseManager.UsageMode == LicenseUsageMode.Designtime
                 || Variables.IsModeDebug || ModuleManager.Manager.HaveModule(Features.ProductionManager))
             {
-                ackq.Visible = acjv == ModeTvMef.MefFabjob;
+                buttonItem1.Visible = mode == ModeTvMef.MefFabjob;
             }
 
-            if (acjv == ModeTvMef.MefFabjob)
+            if (mode == ModeTvMef.MefFabjob)
             {
                 DevComponents.AdvTree.ColumnHeader col = new DevComponents.AdvTree.ColumnHeader(@"Laize");
                 col.Width.Absolute = 150;
                 col.SortingEnabled = false;
                 // The Laize column goes at index 1, right after the first column.
-                ackk.Columns.Insert(1, col);
+                spTreeView.Columns.Insert(1, col);
             }
         }
 
         private void TreeSelectionChanged(object sender, EventArgs e)
         {
-            if (ackk != null)
+            if (spTreeView != null)
             {
-                if (ackk.SelectedNodes != null && ackk.SelectedNodes.Count > 0)
+                if (spTreeView.SelectedNodes != null && spTreeView.SelectedNodes.Count > 0)
                 {
                     // With several nodes selected, neither a bar nor an item is current. Both are
                     // cleared and only OnSelectionChanged is raised.
-                    if (ackk.SelectedNodes.Count == 1)
-                        SelectTreeNode(ackk.SelectedNode);
+                    if (spTreeView.SelectedNodes.Count == 1)
+                        SelectTreeNode(spTreeView.SelectedNode);
                     else
                     {
-                        acjl = null;
-                        acjm = null;
+                        nodePpBarreTole = null;
+                        nodePpItemPp = null;
                         OnSelectionChanged();
                     }
                 }
@@ -189,11 +190,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void TreeAfterNodeSelect(object sender, EventArgs e)
         {
-            if (ackk != null)
+            if (spTreeView != null)
             {
-                if (ackk.SelectedNode != null)
+                if (spTreeView.SelectedNode != null)
                 {
-                    SelectTreeNode(ackk.SelectedNode);
+                    SelectTreeNode(spTreeView.SelectedNode);
                 }
             }
         }
@@ -205,8 +206,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (!(node is NodeBarreTole) && !(node is NodeItemBarreTole))
             {
-                acjl = null;
-                acjm = null;
+                nodePpBarreTole = null;
+                nodePpItemPp = null;
                 OnSelectedIndexChanged();
                 OnUpdatePreviewPanel();
             }
@@ -234,31 +235,31 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // A change of bar resets both the bar and the item, and returns through the full
                 // preview refresh. The lighter item-only refresh below is reached only when the
                 // bar is unchanged.
-                if (acjl != nodeBar)
+                if (nodePpBarreTole != nodeBar)
                 {
-                    acjl = nodeBar;
-                    acjm = nodeItemFab;
+                    nodePpBarreTole = nodeBar;
+                    nodePpItemPp = nodeItemFab;
                     OnSelectedIndexChanged();
                     OnUpdatePreviewPanel();
                     return;
                 }
 
-                if (acjm != nodeItemFab)
+                if (nodePpItemPp != nodeItemFab)
                 {
-                    acjm = nodeItemFab;
+                    nodePpItemPp = nodeItemFab;
                     OnSelectedIndexChanged();
-                    UpdatePreviewPanel();
+                    RefreshPreviewPanel();
                 }
             }
         }
 
-        private void UpdatePreviewPanel()
+        private void RefreshPreviewPanel()
         {
             try
             {
                 // Entities are unselected only when no item is selected. Any exception raised here
                 // is swallowed.
-                if (acjm == null)
+                if (nodePpItemPp == null)
                 {
                     OnUnselectEntities();
                 }

@@ -10,35 +10,13 @@ using ElnoRa.Data;
 using ElnoRa.Messages;
 using ValvoNia;
 using ValvoNia.Base;
-using ValvoNia.Base.FBase;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.UI;
-using ValvoNia.UI.Interfaces;
 using NormeLin.Plm;
 using NormeLin.Plm.Bundle;
-using NormeLin.Plm.FbaseDb;
-using NormeLin.Plm.OptimizeCuttingFlag;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.OptimizeCuttingWork;
-using NormeLin.Plm.SPSuppliesConsumption;
-using NormeLin.Trd.TradItem;
-using Jalvavel.Fnc.BL.Plm.FbaseDb;
-using Jalvavel.Fnc.BL.Plm.FbaseDb.FnctionNest;
-using Jalvavel.Fnc.BL.Plm.FbaseDb.FunctionBarsSuppliCs;
-using Jalvavel.Fnc.BL.Plm.FbaseDb.FunctionBarsSuppliList;
-using Jalvavel.Fnc.BL.Plm.FbaseDb.OptimizeCutting.Master.Calculation;
-using Jalvavel.Fnc.BL.Plm.FbaseDb.OptimizeCutting.Master.Conception;
-using Jalvavel.Fnc.BL.Plm.FbaseDb.OptimizeCutting.Master.Consumption;
-using ZalneBex.Enums.FbaseDb;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.FNestingByBars;
-using Jalvavel.Processes.Plm.FunctionNest.NestingBySegments;
-using TeldaRia.Commun.MessageTemplate;
-using TeldaRia.GrpcTrac;
-using TeldaRia.Request;
-using TeldaRia.Request.RequestItem;
-using TeldaRia.Wcf.ClientProxyService;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -76,7 +54,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         internal ButtonItem btnCollapse;
         private PanelEx panelEx;
         private ButtonItem buttonItem1;
+#if NESTING_REPEATED_MEMBERS // repeats the field of the same name in TvMef.2.cs, which starts it at Mef; one copy is built
         private ModeTvMef mode;
+#endif
         #endregion
 
         #region Events
@@ -206,22 +186,22 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             add
             {
-                ValvoNia.Base.EntityChangedEventHandler original;
-                ValvoNia.Base.EntityChangedEventHandler eventHandler = _entityChanged;
+                EntityChangedEventHandler original;
+                EntityChangedEventHandler eventHandler = _entityChanged;
                 do
                 {
                     original = eventHandler;
-                    eventHandler = System.Threading.Interlocked.CompareExchange(ref _entityChanged, (ValvoNia.Base.EntityChangedEventHandler)System.Delegate.Combine(original, value), eventHandler);
+                    eventHandler = System.Threading.Interlocked.CompareExchange(ref _entityChanged, (EntityChangedEventHandler)System.Delegate.Combine(original, value), eventHandler);
                 } while ((object)eventHandler != (object)original);
             }
             remove
             {
-                ValvoNia.Base.EntityChangedEventHandler original;
-                ValvoNia.Base.EntityChangedEventHandler eventHandler = _entityChanged;
+                EntityChangedEventHandler original;
+                EntityChangedEventHandler eventHandler = _entityChanged;
                 do
                 {
                     original = eventHandler;
-                    eventHandler = System.Threading.Interlocked.CompareExchange(ref _entityChanged, (ValvoNia.Base.EntityChangedEventHandler)System.Delegate.Remove(original, value), eventHandler);
+                    eventHandler = System.Threading.Interlocked.CompareExchange(ref _entityChanged, (EntityChangedEventHandler)System.Delegate.Remove(original, value), eventHandler);
                 } while ((object)eventHandler != (object)original);
             }
         }
@@ -259,7 +239,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// Reading returns the stored field, while writing goes through SetMode, so any side
         /// effects of a mode change happen only on assignment.
         /// </summary>
-        public ModeTvMef Mode { get { return mode; } set => this.SetMode(value); }
+        public ModeTvMef Mode { get { return mode; } set => this.ApplyMode(value); }
 
         public DevComponents.AdvTree.ColumnHeaderCollection Columns => this.spTreeView.Columns;
         [System.ComponentModel.Browsable(true)]

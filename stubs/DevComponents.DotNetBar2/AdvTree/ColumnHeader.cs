@@ -48,6 +48,10 @@ namespace DevComponents.AdvTree
 
         public bool SortingEnabled { get; set; } = true;
 
+        /// <summary>The comparers the column sorts its nodes with, ascending and descending.</summary>
+        public System.Collections.IComparer SortComparer { get; set; }
+        public System.Collections.IComparer SortComparerReverse { get; set; }
+
         public bool StretchToFill { get; set; }
 
         /// <summary>The longest text the column's cell editor takes (0: no limit).</summary>

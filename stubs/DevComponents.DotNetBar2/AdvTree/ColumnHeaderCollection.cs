@@ -19,6 +19,17 @@ namespace DevComponents.AdvTree
             }
         }
 
+        /// <summary>The place of the column of that name in the collection, -1 when none has it.</summary>
+        public int IndexOf(string name)
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                if (this[i].Name == name)
+                    return i;
+            }
+            return -1;
+        }
+
         /// <summary>The place at which the column shows: its set DisplayIndex, else its place in the collection.</summary>
         public int GetDisplayIndex(ColumnHeader column)
         {

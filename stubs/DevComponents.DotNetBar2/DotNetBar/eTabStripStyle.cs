@@ -35,6 +35,8 @@ namespace DevComponents.DotNetBar
         // set by 053's stock input screen
         Classic,
         // set by 053's workload sequencing screen (appended)
-        VS2010Dock
+        VS2010Dock,
+        // set by 053's nesting solution choice screen (appended)
+        OutlookClassic
     }
 }

@@ -14,12 +14,11 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin;
-using NormeLin.Plm.Cutpart;
 using NormeLin.Plm.LinearAuto;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.OptimizeCuttingView;
-using Jalvavel.Forms.Plm.Common;
 using Jalvavel.Processes.Plm.Nesting.LinearAuto;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting.LinearAuto
 {
@@ -374,7 +373,7 @@ namespace Jalvavel.Forms.Plm.Nesting.LinearAuto
 						// BarWithSamePriority is Additive. Any other value uses the default sort.
 						if (linearAuto.LinearParameter.NbRepereMaxi == 0)
 						{
-							profileAutoCollection.SortSolutionsByPriority(linearAuto.LinearParameter.BarWithSamePriority == PriorityNesting.Additive);
+							profileAutoCollection.SortSolutionsByPriority(linearAuto.LinearParameter.BarWithSamePriority == PriorityNesting.Not_Last_Bar);
 						}
 						else
 						{

@@ -1,0 +1,21 @@
+using System;
+
+namespace NormeLin.Plm.NestBar
+{
+    /// <summary>
+    /// Members of another version's bar row that 053's MEF tree (TvMef) reads, written from those callers: the
+    /// project, code and dimension columns it builds a bar node from, and the stock dimension text of a bar.
+    /// No table or query of this tree gives those columns, and nothing shows how the dimension text is made:
+    /// each read throws.
+    /// </summary>
+    public partial class NestBar_Row
+    {
+        public object BAR_PROJECT => throw new NotImplementedException("BAR_PROJECT: no table or query of this tree gives the bar's project column");
+
+        public object BAR_CODE => throw new NotImplementedException("BAR_CODE: no table or query of this tree gives the bar's code column");
+
+        public object BAR_DIM => throw new NotImplementedException("BAR_DIM: no table or query of this tree gives the bar's dimension column");
+
+        public string CreateStockDimension() => throw new NotImplementedException("CreateStockDimension: nothing shows how the bar's stock dimension text is made");
+    }
+}
