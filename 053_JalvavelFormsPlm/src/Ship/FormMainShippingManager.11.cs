@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				// The applied filter string comes from a lookup and is then passed to swq by
 				// reference, which may rewrite it before it reaches the table.
 				string filter = aps.aicm(272305);
-				swq(ref filter);
+				ComposeTexts(ref filter);
 				sms.Filter = filter;
 			}
 			if (soa != null)
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (snb != null)
 			{
 				SpDatabase.Add(snb);
-				string filter = sxx();
+				string filter = GetShipmentFilter();
 				snb.Filter = filter;
 				// spq is set only when it still holds -1, so it keeps the row count of the first
 				// package load and later loads leave it unchanged.
@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			sma = false;
 			smb = false;
 			taq();
-			szn();
+			LoadDataComposition();
 			tay();
 		}
 
@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					mefId = sob;
 				}
-				if (syy())
+				if (IsFactoryExitAllowed())
 				{
 					dataSource = ShipmentComponentView_Factory.GetPartsByMefIdWithSite(mefId);
 				}
@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (smu != null)
 			{
 				SpDatabase.Add(smu);
-				sxt(e.Filter.Value);
+				ApplyAssemblyFilter(e.Filter.Value);
 				// Production progress is pushed onto the assemblies only while the production
 				// button is checked.
 				if (form.btnProduction.Checked)
@@ -290,13 +290,13 @@ namespace Jalvavel.Forms.Plm.Ship
 				if (smv != null)
 				{
 					SpDatabase.Add(smv);
-					sxt(e.Filter.Value);
+					ApplyAssemblyFilter(e.Filter.Value);
 				}
 			}
 			sma = false;
 			smc = false;
 			taq();
-			szn();
+			LoadDataComposition();
 			tav();
 		}
 
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				snx.Reset();
 			}
-			SOLVEVAN_Table monitorTable = syc();
+			SOLVEVAN_Table monitorTable = GetBindingSource();
 			sps = -1;
 			if (monitorTable != null)
 			{

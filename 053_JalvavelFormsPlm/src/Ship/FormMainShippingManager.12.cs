@@ -37,26 +37,26 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnLoadingData(object sender, LoadingDataAutoEventArgs e)
         {
             // Configure
-            if (_currentShipment != null)
-                ShipmentComponentView_Factory.shpTypWgt = _currentShipment.SHP_TYP_WGT.ToEnumType(WeightType.Net);
+            if (snf != null)
+                ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.Net);
             else
                 ShipmentComponentView_Factory.shpTypWgt = WeightType.Net;
 
             var comId = -1;
-            var locations = _currentShipment != null
-                ? _currentShipment.Locations
+            var locations = snf != null
+                ? snf.Locations
                 : ShipmentLocations.BuildWorkshopToCustomer();
 
             // Init 
             var blnShowAllPartToCustomer = false;
             ShipmentComponentView_Table result;
-            switch (_customerFilter)
+            switch (sly)
             {
                 
                 case MainShippingFilter.MefFilter:
                     // A saved filter id (_filterId) overrides the id of the filter element when
                     // the two differ.
-                    var mefId = _filterElement.ID;
+                    var mefId = slz.ID;
                     if ((_filterId > 0) && (mefId != _filterId)) 
                         mefId = _filterId;
 
@@ -89,13 +89,13 @@ namespace Jalvavel.Forms.Plm.Ship
                     break;
                 
                 case MainShippingFilter.Subcontractor:
-                    if (_currentShipment != null)
-                        comId = _currentShipment.COM_ID.ToInt32();
+                    if (snf != null)
+                        comId = snf.COM_ID.ToInt32();
 
                     // Locations are always reset here: a positive filter element gives
                     // workshop-to-customer, otherwise locations becomes null and is then passed on
                     // to IsToSubContractor and GetPartsByMefId.
-                    if (_filterElement.ID > 0)
+                    if (slz.ID > 0)
                         locations = ShipmentLocations.BuildWorkshopToCustomer();
                     else
                         locations = null;
@@ -112,23 +112,23 @@ namespace Jalvavel.Forms.Plm.Ship
                 default:
                     var cliId = -1;
                     int? wsId = null;
-                    if (_currentShipment != null)
+                    if (snf != null)
                     {
-                        comId = _currentShipment.COM_ID.ToInt32();
+                        comId = snf.COM_ID.ToInt32();
                         // With a current shipment its COM_ID and WS_ID take precedence over any
                         // project or customer filter.
-                        wsId = (_currentShipment.WS_ID.ToInt32());
+                        wsId = (snf.WS_ID.ToInt32());
                     }
-                    else if (_customerFilter == MainShippingFilter.ProjectFilter)
+                    else if (sly == MainShippingFilter.ProjectFilter)
                     {
-                        comId = _filterElement.ID;
+                        comId = slz.ID;
                         // A saved project id (_filterIdProject) overrides the filter element id
                         // when the two differ.
                         if ((_filterIdProject > 0) && (comId != _filterIdProject))
                             comId = _filterIdProject;
                     }
-                    else if (_customerFilter == MainShippingFilter.CustomerFilter)
-                        cliId = _filterElement.ID;
+                    else if (sly == MainShippingFilter.CustomerFilter)
+                        cliId = slz.ID;
 
 
                     // When neither comId nor cliId is positive, no table is reloaded and the
@@ -168,8 +168,8 @@ namespace Jalvavel.Forms.Plm.Ship
         // Configure grid view and update location progress monitoring
         private void OnLoadDataCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
-            Form.dgvParts.Columns["CPS_QTY_SHP"].Visible = (_customerFilter == MainShippingFilter.Subcontractor);
-            Form.dgvParts.Columns["SHP_DATE_CUS_PROD"].Visible = ((_customerFilter == MainShippingFilter.Subcontractor) || ((_customerFilter == MainShippingFilter.ProjectFilter) && (_currentShipment != null) && (_currentShipment.SUP_ID.ToInt32(-1) > 0)));
+            Form.dgvParts.Columns["CPS_QTY_SHP"].Visible = (sly == MainShippingFilter.Subcontractor);
+            Form.dgvParts.Columns["SHP_DATE_CUS_PROD"].Visible = ((sly == MainShippingFilter.Subcontractor) || ((sly == MainShippingFilter.ProjectFilter) && (snf != null) && (snf.SUP_ID.ToInt32(-1) > 0)));
 
             SOLVEVAN_Table sp = GetPartsDataTable();
             if (sp != null)
@@ -195,11 +195,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 sp.Filter = filter;
 
                 // Update location progress
-                if (Form.btnProduction.Checked && (_spMonitoringShipment != null))
+                if (Form.btnProduction.Checked && (snz != null))
                 {
                     // SetProgress receives null if the table does not implement IList.
                     IList list = sp as IList;
-                    _spMonitoringShipment.SetProgress(list);
+                    snz.SetProgress(list);
                 }
             }
 
@@ -248,8 +248,8 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnLoadingDataGenProd(object sender, LoadingDataAutoEventArgs e)
         {
             // Configure
-            if (_currentShipment != null)
-                ShipmentComponentView_Factory.shpTypWgt = _currentShipment.SHP_TYP_WGT.ToEnumType(WeightType.Net);
+            if (snf != null)
+                ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.Net);
             else
                 ShipmentComponentView_Factory.shpTypWgt = Param.ShpWeightType;
 
@@ -257,16 +257,16 @@ namespace Jalvavel.Forms.Plm.Ship
             ShipmentLocations locations = ShipmentLocations.Default;
             var projectId = -1;
             int mefId;
-            MainShippingFilter level = _customerFilter;
+            MainShippingFilter level = sly;
             ShipmentComponentView_Table result;
             switch (level)
             {
                 case MainShippingFilter.MefFilter:
-                    mefId = _filterElement.ID;
+                    mefId = slz.ID;
                     if ((_filterId > 0) && (mefId != _filterId)) mefId = _filterId;
 
-                    if (_currentShipment != null)
-                        locations = _currentShipment.Locations;
+                    if (snf != null)
+                        locations = snf.Locations;
 
                     // The sixth argument is true here and false in OnLoadingData, separating the
                     // production preview from the shippable parts.
@@ -276,12 +276,12 @@ namespace Jalvavel.Forms.Plm.Ship
                     break;
                 
                 case MainShippingFilter.ProjectFilter:
-                    projectId = _filterElement.ID;
+                    projectId = slz.ID;
                     if ((_filterIdProject > 0) && (projectId != _filterIdProject))
                         projectId = _filterIdProject;
                         
-                    if (_currentShipment != null)
-                        locations = _currentShipment.Locations;
+                    if (snf != null)
+                        locations = snf.Locations;
 
                     // The project id is passed in the same position used for COM_ID elsewhere.
                     _dtProductionParts = ShipmentComponentView_Factory.GetPartsByMefId(-1, false, null, locations, projectId, true, false);
@@ -292,10 +292,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 case MainShippingFilter.Subcontractor:
 
                     var comId = -1;
-                    if (_currentShipment != null)
+                    if (snf != null)
                     {
-                        locations = _currentShipment.Locations;
-                        comId = _currentShipment.COM_ID.ToInt32();
+                        locations = snf.Locations;
+                        comId = snf.COM_ID.ToInt32();
                     }
                     
                     _dtProductionParts = ShipmentComponentView_Factory.GetPartsByMefId(-1, false, null, locations, comId, true, false);
@@ -328,10 +328,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 sp.Filter = filter;
 
                 // Update location progress
-                if (Form.btnProduction.Checked && (_spMonitoringShipment != null))
+                if (Form.btnProduction.Checked && (snz != null))
                 {
                     IList list = sp as IList;
-                    _spMonitoringShipment.SetProgress(list);
+                    snz.SetProgress(list);
                 }
             }
 

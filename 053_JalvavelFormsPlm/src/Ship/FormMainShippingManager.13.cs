@@ -71,9 +71,9 @@ namespace Jalvavel.Forms.Plm.Ship
 		private void DetRows_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			// Rows are moved or copied only when taa passes; tau runs after the drop either way.
-			if (!taa(ValvoNia.Base.Enums.LockType.None))
+			if (!SetLockShip(ValvoNia.Base.Enums.LockType.None))
 			{
-				ElnoRa.SP_DataGridView grid = suo();
+				ElnoRa.SP_DataGridView grid = GetVisibleDetailGrid();
 				System.Windows.Forms.DataGridViewSelectedRowCollection dataGridViewSelectedRowCollection = e.Data.GetData(typeof(System.Windows.Forms.DataGridViewSelectedRowCollection)) as System.Windows.Forms.DataGridViewSelectedRowCollection;
 				List<NormeLin.Plm.Ship.Commons.IDetRow> detRows = new List<NormeLin.Plm.Ship.Commons.IDetRow>();
 				foreach (System.Windows.Forms.DataGridViewRow item in dataGridViewSelectedRowCollection)
@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					NormeLin.Plm.Ship.Commons.IDetRow detRow = item.DataBoundItem as NormeLin.Plm.Ship.Commons.IDetRow;
 					detRows.Add(detRow);
 				}
-				swn(detRows, e.Effect, -1);
+				AddItems(detRows, e.Effect, -1);
 				// After the rows change, the grid is filtered and sorted again so the moved rows
 				// land in their place.
 				NormeLin.SOLVEVAN_Table table = ((System.Windows.Forms.BindingSource)grid.DataSource).DataSource as NormeLin.SOLVEVAN_Table;
@@ -95,8 +95,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void OnReload(object sender, System.EventArgs e)
 		{
-			swf();
-			swg();
+			RemoveShipmentRowIfEmpty();
+			MenuItemShipClick();
 		}
 
 		private void FreeProduct_Click(object sender, System.EventArgs e)
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			if (mustSave)
 			{
-				spy();
+				UpdateShipmentWeights();
 				Action_Save();
 			}
 		}
@@ -238,11 +238,11 @@ namespace Jalvavel.Forms.Plm.Ship
 					}
 					return;
 				}
-				swi(form.dgvComposition.Rows[e.RowIndex].DataBoundItem as NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row);
+				HandleShipmentDetailSelectionChanged(form.dgvComposition.Rows[e.RowIndex].DataBoundItem as NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row);
 				newQty = ObjectExtensions.ToInt32(newValue, 0);
 				// The cap is the quantity held before the edit plus what sxi reports, so with 5
 				// before and sxi giving 3, a typed 12 becomes 8.
-				maxQty = ObjectExtensions.ToInt32(son, 0) + sxi(null);
+				maxQty = ObjectExtensions.ToInt32(son, 0) + GetQuantity(null);
 				if (newQty > maxQty)
 				{
 					newQty = maxQty;
@@ -250,9 +250,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				// The quantity is put back to the value held before the edit before sxf applies
 				// the capped one, so sxf works from the old quantity.
 				sng.SHP_DET_QTY = son;
-				sxf(newQty);
-				sxt(null);
-				sxu();
+				SetCurrentDetailQuantity(newQty);
+				ApplyAssemblyFilter(null);
+				ApplyPartFilter();
 			}
 		}
 	}

@@ -17,35 +17,21 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
-using ValvoNia.Cad.Tools;
-using ValvoNia.Cad.ExportDxf;
 using NormeLin;
-using NormeLin.Config;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Lock;
-using NormeLin.Plm.File.AssStpFile;
-using NormeLin.Plm.File.FeaturedAssStpFile;
-using NormeLin.Plm.File.DxfExportCbFile;
-using NormeLin.Plm.File.NstFile;
-using NormeLin.Plm.File.Dxf3dFile;
-using NormeLin.Plm.File.DxfExportFile;
-using NormeLin.Plm.File.DxfExportFlowFile;
-using NormeLin.Plm.File.PipeBendingOutputDataFile;
-using NormeLin.Plm.File.XmlExportCbFile;
 using NormeLin.Plm.Ship.Commons;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentDet;
-using NormeLin.Plm.Ship.ShipmentHistory;
 using NormeLin.Plm.Ship.ShipmentComponentView;
 using NormeLin.Plm.Ship.Carriage;
-using Jalvavel.Forms.Plm.History;
-using Jalvavel.Logic.Plm;
 using Jalvavel.Processes.Plm;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 
+using Log = ValvoNia.Base.Log;
 namespace Jalvavel.Forms.Plm.Ship
 {
     public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>

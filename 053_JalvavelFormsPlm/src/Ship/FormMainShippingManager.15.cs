@@ -40,7 +40,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		{
 			// The flag is reset in finally so binding resumes even if szc throws.
 			base.SuspendBindingNormeLinBase = true;
-			szc(sender, e);
+			OnDetailGridCellClick(sender, e);
 		}
 		finally
 		{
@@ -61,14 +61,14 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			// null check keeps clicks on column 0 handled in that case.
 			if (columnIndex != excludedColumnIndex.GetValueOrDefault() || excludedColumnIndex == null)
 			{
-				szc(sender, e);
+				OnDetailGridCellClick(sender, e);
 			}
 		}
 	}
 
 	private void OnGridEvent(object sender, EventArgs e)
 	{
-		szc(sender, null);
+		OnDetailGridCellClick(sender, null);
 	}
 
 	private void OnProductionToggledComposition(object sender, EventArgs e)
@@ -120,32 +120,32 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		if (e.Column.ColumnName.ToUpperInvariant() == aps.aicm(272627))
 		{
-			sxk();
+			SetControlButtonsState();
 		}
 	}
 
 	private void OnShipmentRowDeleting(object sender, SPDeleteRowEventArgs e)
 	{
-		if (e.Row is Shipment.Shipment_Row)
+		if (e.Row is NormeLin.Plm.Ship.Shipment.Shipment_Row)
 		{
-			Shipment.Shipment_Row shipment_Row = e.Row as Shipment.Shipment_Row;
-			if (syv())
+			NormeLin.Plm.Ship.Shipment.Shipment_Row shipment_Row = e.Row as NormeLin.Plm.Ship.Shipment.Shipment_Row;
+			if (IsDetailGridAllowed())
 			{
-				if (szz())
+				if (LockingShipping())
 				{
-					szq(shipment_Row);
+					OnMovedLiveToCarriage(shipment_Row);
 				}
 			}
-			else if (syx())
+			else if (IsStatusAllowed())
 			{
 				int value = shipment_Row.SHP_ID.ToInt32(0);
 				// The cached smr is rebuilt when it has no lines for this shipment, so lines added
 				// since it was built are not missed.
 				if (smr == null || smr.GetByShpId(value).Length == 0)
 				{
-					smr = syr();
+					smr = GetShipmentDetails();
 				}
-				szr(shipment_Row, smr.GetByShpId(value));
+				GetShipmentDet(shipment_Row, smr.GetByShpId(value));
 			}
 		}
 	}
@@ -154,20 +154,20 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		if (e.Column.ColumnName.ToUpperInvariant() == aps.aicm(272597))
 		{
-			sxk();
-			sxo();
+			SetControlButtonsState();
+			SetCompositionTableState();
 		}
 	}
 
 	private void OnShipmentDetRowDeleting(object sender, SPDeleteRowEventArgs e)
 	{
-		if (syx() && e.Row is ShipmentDet.ShipmentDet_Row row)
+		if (IsStatusAllowed() && e.Row is NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row row)
 		{
-			if (taa())
+			if (SetLockShip())
 			{
 				try
 				{
-					szr(snf, new ShipmentDet.ShipmentDet_Row[] { row });
+					GetShipmentDet(snf, new NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] { row });
 				}
 				catch (Exception ex)
 				{
@@ -202,9 +202,9 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			// a job or subcontractor change does not.
 			form.btnLevelShipment.SelectedElement = "";
 			form.btnLevelComposition.SelectedElement = "";
-			szu();
-			szv();
-			szw();
+			GetCarriageTable();
+			GetShipmentTable();
+			GetShipmentDetTable();
 		}
 	}
 
@@ -231,9 +231,9 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 				tas();
 				form.btnLevelShipment.SelectedElement = "";
 				form.btnLevelComposition.SelectedElement = "";
-				szu();
-				szv();
-				szw();
+				GetCarriageTable();
+				GetShipmentTable();
+				GetShipmentDetTable();
 			}
 		}
 	}
@@ -244,7 +244,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		{
 			Element element = slz.Clone();
 			int value = -1;
-			if (form.bsFabJobTable.Current is Fabjob.Fabjob_Row fabjob_Row && (value = fabjob_Row.MEF_ID.ToInt32(-1)) != -1)
+			if (form.bsFabJobTable.Current is NormeLin.Plm.Fabjob.Fabjob_Row fabjob_Row && (value = fabjob_Row.MEF_ID.ToInt32(-1)) != -1)
 			{
 				string text = fabjob_Row.MEF_NAM.ToString();
 				slz.Set(text, value);
@@ -258,9 +258,9 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			if (element != slz)
 			{
 				tas();
-				szu();
-				szv();
-				szw();
+				GetCarriageTable();
+				GetShipmentTable();
+				GetShipmentDetTable();
 			}
 		}
 	}
@@ -285,9 +285,9 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			if (element != slz)
 			{
 				tas();
-				szu();
-				szv();
-				szw();
+				GetCarriageTable();
+				GetShipmentTable();
+				GetShipmentDetTable();
 			}
 		}
 	}
@@ -298,7 +298,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		// not trigger row loading.
 		if (!form.dgvCarriages.IsProcessing)
 		{
-			swc(form.bsCarriageTable.Current as Carriage.Carriage_Row);
+			HandleCarriageSelectionChanged(form.bsCarriageTable.Current as NormeLin.Plm.Ship.Carriage.Carriage_Row);
 		}
 	}
 
@@ -306,7 +306,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		if (!form.dgvShipments.IsProcessing)
 		{
-			swh(form.bsShipmentTable.Current as Shipment.Shipment_Row);
+			HandleShipmentSelectionChanged(form.bsShipmentTable.Current as NormeLin.Plm.Ship.Shipment.Shipment_Row);
 		}
 	}
 
@@ -314,7 +314,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		if (!form.dgvComposition.IsProcessing)
 		{
-			swi(form.bsShipmentDetTable.Current as ShipmentDet.ShipmentDet_Row);
+			HandleShipmentDetailSelectionChanged(form.bsShipmentDetTable.Current as NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row);
 		}
 		// tau runs even while the composition grid is processing.
 		tau();
@@ -345,7 +345,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		{
 			if (form.spTabStrip1.SelectedTab == form.btnLevelShipment)
 			{
-				tae(nodeShipExplorerEventArgs.ShpId);
+				SelectShipment(nodeShipExplorerEventArgs.ShpId);
 			}
 			else
 			{
@@ -357,7 +357,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		{
 			if (nodeShipExplorerEventArgs.TypeData == TvShipDataType.Carriage)
 			{
-				szv();
+				GetShipmentTable();
 			}
 			// Switching to the composition tab returns early, since the tab change itself is
 			// relied on to load the contents; sze runs only when that tab is already showing.
@@ -366,7 +366,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 				form.spTabStrip1.SelectedTab = form.btnLevelComposition;
 				return;
 			}
-			sze();
+			OnLoadData();
 		}
 	}
 
@@ -386,32 +386,32 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		// filter id; filterChanged lets the composition tab reload below.
 		if (hasFilter && slz.ID != args.FilterId)
 		{
-			tad(args.FilterId);
+			SelectShipmentInView(args.FilterId);
 			filterChanged = true;
 		}
 		if (args.TypeData == TvShipDataType.Carriage)
 		{
 			if (sne == null || sne.CAR_ID.ToInt32(0) != args.CarId)
 			{
-				if (!tac(args.CarId) && form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
+				if (!SelectCarriage(args.CarId) && form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
 				{
-					swc(Carriage.Carriage_Factory.GetById(args.CarId).GetFirst());
+					HandleCarriageSelectionChanged(Carriage.Carriage_Factory.GetById(args.CarId).GetFirst());
 				}
 				if (form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
 				{
-					sze();
+					OnLoadData();
 				}
 			}
 		}
 		else if (args.TypeData == TvShipDataType.Site)
 		{
 			spb = args.SiteId;
-			sze();
+			OnLoadData();
 		}
 		else if (args.TypeData == TvShipDataType.Subcontractor)
 		{
 			spc = args.SupId;
-			sze();
+			OnLoadData();
 		}
 		else if (args.TypeData == TvShipDataType.Shipment)
 		{
@@ -424,10 +424,10 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 					snm = args.CarId;
 					form.spTabStrip1.SelectedTab = form.btnLevelCarriage;
 				}
-				else if (!tac(args.CarId))
+				else if (!SelectCarriage(args.CarId))
 				{
 					snm = args.CarId;
-					sze();
+					OnLoadData();
 				}
 				if (snm > 0)
 				{
@@ -450,7 +450,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		{
 			if (form.shipExplorer.SelectedNode is MefWsNode)
 			{
-				sze();
+				OnLoadData();
 				return null;
 			}
 			if (form.shipExplorer.SelectedNode is IFilterNode)
@@ -459,13 +459,13 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 				{
 					if (filterChanged)
 					{
-						sze();
+						OnLoadData();
 					}
-					sxr();
+					ShowCurrentFilter();
 				}
-				else if (syw())
+				else if (IsShipmentTabSelected())
 				{
-					sze();
+					OnLoadData();
 				}
 			}
 		}
@@ -476,7 +476,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		// A new selection is dropped, not queued, while the worker is busy, while the sod thread
 		// is alive, or while spi is set, so two selections are never applied at once.
-		if (!form.bgwTreeSelection.IsBusy && (sod == null || !sod.IsAlive) && !sym() && spi == null)
+		if (!form.bgwTreeSelection.IsBusy && (sod == null || !sod.IsAlive) && !IsAnyFlagSet() && spi == null)
 		{
 			form.bgwTreeSelection.RunWorkerAsync(e);
 		}
@@ -502,7 +502,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		{
 			if (!form.shipExplorer.IsLoading)
 			{
-				szf();
+				LoadDataLiveShipments();
 			}
 		}
 		else if (!form.shipExplorer.IsLoading)

@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using DlhSoft.HierarchicalData.Core;
 using ElnoRa;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Graphics;
@@ -15,8 +14,6 @@ using NormeLin.Plm.Ship.Commons;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentDet;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.Base;
-using Jalvavel.Logic.Plm.Ship.Shipment;
 using ZalneBex.Enums;
 using Jalvavel.Pni;
 using Jalvavel.Processes;
@@ -164,9 +161,9 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             DataView dvData = null;
             int shippingId;
-            if (_currentFilter == MainShippingFilter.MefFilter)
+            if (sly == MainShippingFilter.MefFilter)
             {
-                shippingId = _filterElement.ID;
+                shippingId = slz.ID;
                 // A positive _filterMefId takes precedence over the selected filter element.
                 if (this._filterMefId > 0 && shippingId != this._filterMefId)
                     shippingId = this._filterMefId;
@@ -184,11 +181,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 else if (_carriageFilter != null)
                     carId = _carriageFilter.CAR_ID.ToInt32();
                 else
-                    switch (_currentFilter)
+                    switch (sly)
                     {
-                        case MainShippingFilter.CustomerFilter: cliId = _filterElement.ID; break;
+                        case MainShippingFilter.CustomerFilter: cliId = slz.ID; break;
                         case MainShippingFilter.ProjectFilter:
-                            comId = _filterElement.ID;
+                            comId = slz.ID;
                             // When a positive _filterCustomerId differs from the element id, it
                             // replaces comId. The result is still queried by project id.
                             if (this._filterCustomerId > 0 && comId != this._filterCustomerId)
@@ -220,11 +217,11 @@ namespace Jalvavel.Forms.Plm.Ship
             if (this._shippingFilter != null)
                 comId = this._shippingFilter.COM_ID.ToInt32();
             else
-                switch (this._currentFilter)
+                switch (this.sly)
                 {
-                    case MainShippingFilter.CustomerFilter: cliId = this._filterElement.ID; break;
+                    case MainShippingFilter.CustomerFilter: cliId = this.slz.ID; break;
                     case MainShippingFilter.ProjectFilter:
-                        comId = this._filterElement.ID;
+                        comId = this.slz.ID;
                         break;
                 }
 
@@ -244,9 +241,9 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             DataView dvData = null;
             int shippingId;
-            if (this._currentFilter == MainShippingFilter.MefFilter)
+            if (this.sly == MainShippingFilter.MefFilter)
             {
-                shippingId = this._filterElement.ID;
+                shippingId = this.slz.ID;
                 if (this._filterMefId > 0 && shippingId != this._filterMefId)
                     shippingId = this._filterMefId;
                 dvData = QueriesFactory.GetPartsDataMonitorByMefId(shippingId);
@@ -258,11 +255,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (this._shippingFilter != null)
                     comId = this._shippingFilter.COM_ID.ToInt32();
                 else
-                    switch (this._currentFilter)
+                    switch (this.sly)
                     {
                         case MainShippingFilter.CustomerFilter: break;
                         case MainShippingFilter.ProjectFilter:
-                            comId = this._filterElement.ID;
+                            comId = this.slz.ID;
                             // With the project filter, a differing positive _filterCustomerId is
                             // stored in cliId. comId is still checked first, so the parts query
                             // uses the project id whenever comId is above zero.
@@ -284,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void progMonManager_MonitorRefreshStarted(object arg0, IList arg1)
         {
             // Production stays disabled while the monitor refresh is still running.
-            this.form.btnProduction.Enabled = !_progMonManager.IsInProgress();
+            this.form.btnProduction.Enabled = !snz.IsInProgress();
         }
 
         /// <summary>

@@ -17,7 +17,6 @@ using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Nesting;
 using Jalvavel.Processes.Plm.Ship;
-using Jalvavel.Processes.Plm.Ship.Commands;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -58,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Ship
     /// </summary>
     private bool AddCarriageShipLink(IDetRow[] rows, int nbCarriage = 1)
     {
-      return this.AddCarriageShipLink(((IEnumerable<IDetRow>) rows).ToList<IDetRow>(), DragDropEffects.Copy, nbCarriage);
+      return this.AddItems(((IEnumerable<IDetRow>) rows).ToList<IDetRow>(), DragDropEffects.Copy, nbCarriage);
     }
 
     /// <summary>

@@ -12,15 +12,12 @@ using NormeLin.Plm.Ship.PackageView;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentComponentView;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Tree;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Ship.Printing;
 using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Plan;
-using NormeLin.Plm.Plan.ProcessPath;
 using Jalvavel.Forms.Plm.Plan;
 
 namespace Jalvavel.Forms.Plm.Ship
@@ -43,13 +40,13 @@ namespace Jalvavel.Forms.Plm.Ship
                         // Shipments with no matching project are skipped.
                         if (projet[0].COM_STD.ToInt32() == 0)
                         {
-                            swk(ShipmentRow);
+                            UpdateShipmentWithNewCarriageShipLink(ShipmentRow);
                         }
                     }
                 }
                 // sxq runs once after the loop, whenever at least one row was selected, even if no
                 // shipment passed the check.
-                sxq();
+                ShowFilteredData();
             }
 
             #endregion GED
@@ -226,11 +223,11 @@ namespace Jalvavel.Forms.Plm.Ship
                         // the method returns false.
                         if (items.Count <= 900)
                         {
-                            cancelled = syu(items, lockType, lockRequest, false);
+                            cancelled = AddDetailRows(items, lockType, lockRequest, false);
                         }
                         else
                         {
-                            svr();
+                            InitializeBackgroundWorker();
                             form.bgwfAddToCompo.RunWorkerAsync(Tuple.Create(items, lockType, lockRequest));
                             cancelled = true;
                         }
@@ -239,7 +236,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (!cancelled)
                 {
-                    sxr();
+                    ShowCurrentFilter();
                 }
             }
             // True means not cancelled.
@@ -308,8 +305,8 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             if (!cancelled)
             {
-                swp(item, quantity);
-                sxr();
+                AddItemToShipment(item, quantity);
+                ShowCurrentFilter();
             }
             return cancelled;
         }

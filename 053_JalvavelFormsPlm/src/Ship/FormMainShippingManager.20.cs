@@ -11,35 +11,18 @@ using ElnoRa;
 using NormeLin.Base;
 using NormeLin.Base.Lock;
 using NormeLin.Plm.Ship.Carriage;
-using NormeLin.Plm.Ship.CarriageList;
-using NormeLin.Plm.Ship.pkg;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.Vehicle;
 using NormeLin.Plm.Ship.VehicleClass;
-using NormeLin.Plm.Ship.VHC_TYP;
-using NormeLin.Plm.Ship.ComponentView;
-using NormeLin.Base.Controllers;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Hmi;
-using Jalvavel.Processes.Plm.Shipping;
 using NormeLin.Plm.Ship.ShipmentComponentView;
 using NormeLin.Plm.Ship.ShipmentDet;
 using TeldaRia;
-using Jalvavel.Processes.Base.TransferComManage;
-using Jalvavel.Hmi.Base;
-using NormeLin.Plm.Ship.MEF;
 using Ionic.Zip;
-using NormeLin.Plm.Pei.Company;
-using Jalvavel.Processes.Base.Lock;
 using System.Windows.Forms.DataVisualization.Charting;
-using ValvoNia.Base.Cad;
-using ValvoNia.Ui.Cad;
-using Jalvavel.Hmi.Pei;
 using NormeLin.Plm.Ship.PackageView;
-using NormeLin.Plm.Ship.puch;
-using Jalvavel.Hmi.Plm.Ship;
-using NormeLin.Plm.Ship.PRD_TYP;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
@@ -50,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Shipments may be added only in modification mode, when syv is false, the carriage
             // status is 0 and the grid has rows. None of the selected shipments may be in Progress
             // or Done.
-            return this.sns.bModification && !this.syv() && this.sne.CAR_STA_Int == 0 && form.dgvAvailableShipments.Rows.Count > 0
+            return this.sns.bModification && !this.IsDetailGridAllowed() && this.sne.CAR_STA_Int == 0 && form.dgvAvailableShipments.Rows.Count > 0
                 && form.dgvAvailableShipments.SelectedRow.Cast<DataGridViewRow>().All(a =>
                 {
                     var l = a.DataBoundItem as Shipment_Row;
@@ -104,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private bool swv()
         {
-            if (this.syv() && this.sne.CAR_STA_Int == 0)
+            if (this.IsDetailGridAllowed() && this.sne.CAR_STA_Int == 0)
                 return true;
             if (this.sne == null && this.sly != MainShippingFilter.AnyFilter)
                 return this.slz.ID > 0;
@@ -122,13 +105,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (!car.VHC_ID.IsNullOrDbNull() && this.smo.GetTable().Rows.Find(car.VHC_ID) == null)
             {
-                this.smo = this.sys();
+                this.smo = this.GetVehicles();
                 ok = false;
             }
 
             if (!car.VHC_CLS_ID.IsNullOrDbNull() && this.smp.GetTable().Rows.Find(car.VHC_CLS_ID) == null)
             {
-                this.smp = this.syt();
+                this.smp = this.GetVehicleClasses();
                 ok = false;
             }
             return ok;
@@ -181,13 +164,13 @@ namespace Jalvavel.Forms.Plm.Ship
             this.spg = this.form.spDockingExtender.GetSpDockProperties(form.pnlAvailableShipments);
             this.sph = this.form.spDockingExtender.GetSpDockProperties(form.pnlBars);
 
-            if (this.syw())
+            if (this.IsShipmentTabSelected())
             {
                 spd.DockPanel.SetVisibility(false);
                 spe.DockPanel.SetVisibility(false);
                 spf.DockPanel.SetVisibility(false);
                 
-                spg.DockPanel.SetVisibility(syv());
+                spg.DockPanel.SetVisibility(IsDetailGridAllowed());
                 sph.DockPanel.SetVisibility(false);
             }
             else
@@ -196,11 +179,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // The bars panel appears only for the subcontractor filter. The assembly panel
                     // is hidden when parts exist or the package component view is on.
-                    bool hasBars = (this.sly == MainShippingFilter.Subcontractor) && this.tap();
-                    bool hasParts = this.tap();
-                    bool hasAssemblies = this.tao()
-                        ? (this.syc() is ShipmentComponentView_Table table && table.Count > 0)
-                        : this.tan();
+                    bool hasBars = (this.sly == MainShippingFilter.Subcontractor) && this.IsParent();
+                    bool hasParts = this.IsParent();
+                    bool hasAssemblies = this.IsAssemblyMenuSelected()
+                        ? (this.GetBindingSource() is ShipmentComponentView_Table table && table.Count > 0)
+                        : this.UseFilter();
                     bool assemblyVisibility = Param.PackageComponentsView != PackageComponentsView.On && !hasParts;
 
                     bool packageVisibility = Param.PackageManagement;
@@ -227,13 +210,13 @@ namespace Jalvavel.Forms.Plm.Ship
                                                this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && 
                                                this.snf != null && this.snf.IsPendingOrPrepared()
                                            : false;
-            this.sxj();
+            this.SetCheckButtonsState();
             
             // The preview control is created once, on the first call, and is reused afterwards.
             if (this.form.pnlPreview.Controls.Count == 0)
             {
-                this.form.pnlPreview.Controls.Add(tbf());
-                this.tbw();
+                this.form.pnlPreview.Controls.Add(InitPreviewShp2D());
+                this.loadPreviewConfigration();
             }
 
         }
@@ -477,7 +460,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (base.SuspendBindingNormeLinBase)
                 base.SuspendBindingNormeLinBase = false;
             this.soe = null;
-            this.sxk(true);
+            this.SetControlButtonsState(true);
         }
 
         private void sxc()
@@ -502,7 +485,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (base.SuspendBindingNormeLinBase)
                     base.SuspendBindingNormeLinBase = false;
                 this.soe = null;
-                this.sxk(true);
+                this.SetControlButtonsState(true);
             }
         }
 
@@ -512,17 +495,17 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void sxd()
         {
-            var ids = syb();
+            var ids = GetSelectedCarriageId();
             // The carriage close runs only if the lock on the selected carriages is granted. The
             // change handler is detached first, so edits made by the control do not raise suq.
             this.sof = new LockRequete(global::aps.aicm(312824), Carriage_Factory.GetLockCarriagesQuery(ids), this.Form.Name);
             if (sof.Add(true))
             {
                 base.SuspendBindingNormeLinBase = true;
-                this.sxk(false);
+                this.SetControlButtonsState(false);
                 sml.RowDataColumnChange -= suq;
                 CarriageControl carriageControl = new CarriageControl(ids);
-                carriageControl.Completed += svw;
+                carriageControl.Completed += formMain_DataLoadingComplete;
                 carriageControl.Start();
             }
         }
@@ -538,14 +521,14 @@ namespace Jalvavel.Forms.Plm.Ship
             if (sog.Add(true))
             {
                 base.SuspendBindingNormeLinBase = true;
-                this.sxk(false);
+                this.SetControlButtonsState(false);
                 smq.RowDataColumnChange -= sus;
-                var availables = this.syf();
+                var availables = this.GetCheckedShipmentIds();
                 // When syf returns null, null is passed to ShipmentControl instead of an empty
                 // set.
                 HashSet<int> ids = availables == null ? null : new HashSet<int>(availables);
                 ShipmentControl shipment = new ShipmentControl(ids);
-                shipment.Completed += svx;
+                shipment.Completed += formMain_ShipmentsLoadingComplete;
                 shipment.Start();
             }
         }

@@ -21,7 +21,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // With no requested quantity, the dialog is seeded with the piece quantity from
                 // the grid plus sxi(null). A nonnegative request skips the dialog and uses that
                 // value directly.
-                int quantity = requestedQuantity < 0 ? sxi(null) + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(form.dgvComposition.CurrentRow.Cells["SHP_DET_PCE_QTY"].Value, 0) : requestedQuantity;
+                int quantity = requestedQuantity < 0 ? GetQuantity(null) + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(form.dgvComposition.CurrentRow.Cells["SHP_DET_PCE_QTY"].Value, 0) : requestedQuantity;
                 int maxQuantity = quantity;
                 // Rows marked as products get no upper bound (-1) in the dialog, while other rows
                 // are capped at the starting quantity.
@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // unchanged is cleared for any OK result.
                     if (null != detRow && dialog.Quantity > 0 && dialog.Quantity != ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.SHP_DET_QTY, 0))
                     {
-                        vs state = new vs();
+                        DetMatchClosure state = new DetMatchClosure();
                         state.scvRow = null;
                         componentTable = null;
                         // The delta must be taken before SHP_DET_QTY is overwritten on the next
@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             {
                                 componentTable = smw;
                             }
-                            NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] partRows = smr.Select(new Predicate<NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row>(state.tft));
+                            NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] partRows = smr.Select(new Predicate<NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row>(state.MatchesComponent));
                             if (null != partRows && partRows.Any())
                             {
                                 // Ratio of new to old assembly quantity, used to scale each part
@@ -199,7 +199,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         if (null != state.scvRow)
                         {
                             state.scvRow.SHP_DET_QTY = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(state.scvRow.SHP_DET_QTY, 0) + delta;
-                            tam(componentTable, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.DWG_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.ASS_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.FAS_ID, -1), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.JOB_ID, -1), delta);
+                            LocationReceptionTable_UpdatedQuantities(componentTable, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.DWG_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.ASS_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.FAS_ID, -1), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.JOB_ID, -1), delta);
                         }
                         // Weights change by delta times the unit gross and net weight, so a
                         // smaller quantity subtracts weight. Example: delta -2 with PDS 5.5 gives

@@ -1,4 +1,3 @@
-using DlhSoft.ProjectData.GanttChart.Controls;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
@@ -8,46 +7,25 @@ using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using ElnoRa;
-using ElnoRa.Base;
 using ElnoRa.Data;
-using ElnoRa.ReflectionBrowserDialog;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Database;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Locales;
 using ValvoNia.UI;
-using ValvoNia.UI.Graphics;
-using ValvoNia.UI.HighPerformanceGrid;
 using NormeLin;
-using NormeLin.Base.Constants;
 using NormeLin.Base.Project;
-using NormeLin.Base.ProjectDetById;
-using NormeLin.Base.ProjectProject;
-using NormeLin.DataSetControls;
-using NormeLin.DataSets.CmSrCarriage;
 using NormeLin.Plm.Ship;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.PackageView;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentComponentView;
 using NormeLin.Plm.Ship.ShipmentDet;
-using NormeLin.Structs;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Controls;
-using Jalvavel.Forms.Controls.ProjectDetails;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Dialogs;
 using Jalvavel.Forms.Plm;
-using Jalvavel.Forms.Plm.Timetable2;
-using Jalvavel.Forms.Plm.Tlm.Test;
-using Jalvavel.Hmi.Plm;
 using ZalneBex;
 using ZalneBex.Enums;
-using ZalneBex.Enums.DocTlm;
-using ZalneBex.Enums.TlmDocPa;
-using ZalneBex.Plm.Ship;
 using Jalvavel.Processes;
 
 namespace Jalvavel.Forms.Plm.Ship
@@ -66,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Ship
             int result = 0;
             ShipmentComponentView_Row viewRow = null;
             // Without a current shipment detail there is nothing to size, so the result is 0.
-            if (_currentShipmentDet == null)
+            if (sng == null)
             {
                 return result;
             }
@@ -89,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // In the MEF filter the by-part parts table is searched, keyed by LMF_ID.
                 // Otherwise the components table is searched with FAS_ID and JOB_ID, where -1
                 // stands in when either is empty.
-                if (_currentFilter == MainShippingFilter.MefFilter && _tblByPartParts != null)
+                if (sly == MainShippingFilter.MefFilter && _tblByPartParts != null)
                 {
                     searchTbl = _tblByPartParts;
                     filter = string.Format(
@@ -122,7 +100,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Assemblies follow the same split. The MEF branch also keys on MEF_ID, and both
                 // branches use -1 for an empty FAS_ID, MEF_ID or JOB_ID.
-                if (_currentFilter == MainShippingFilter.MefFilter && _tblByAssemblyParts != null)
+                if (sly == MainShippingFilter.MefFilter && _tblByAssemblyParts != null)
                 {
                     searchTbl = _tblByAssemblyParts;
                     filter = string.Format(
@@ -154,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Packages take their whole quantity from the package table by primary key. A
                 // missing package leaves the result at 0.
-                pkgRow = _tblPackages.FindPrimaryKey(detailsRow.PKG_ID.ToInt32());
+                pkgRow = snb.FindPrimaryKey(detailsRow.PKG_ID.ToInt32());
                 if (pkgRow != null)
                 {
                     result = pkgRow.QTY.ToInt32();
@@ -182,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Filtering by carriage state applies only with no main filter and the carriage tab
             // shown.
             form.carriageStateFilterSelector.Enabled =
-                _currentFilter == MainShippingFilter.AnyFilter
+                sly == MainShippingFilter.AnyFilter
                 && form.spTabStrip1.SelectedTab == form.btnLevelCarriage;
         }
 
@@ -214,21 +192,21 @@ namespace Jalvavel.Forms.Plm.Ship
             bool isCarriagesAllowed = CarriagesAllowed();
 
             form.dgvCarriages.AllowUserToAddRows = active &&
-                                                   _activeFunction.bCreation &&
+                                                   sns.bCreation &&
                                                    isCarriagesAllowed;
             form.dgvCarriages.CanEditGrid = active &&
-                                            _activeFunction.bModification &&
-                                            _currentCarriage != null &&
+                                            sns.bModification &&
+                                            sne != null &&
                                             isCarriagesAllowed;
             // Carriage deletion also needs a site register.
             form.dgvCarriages.AllowUserToDeleteRows = active &&
-                                                      _activeFunction.bDelete &&
+                                                      sns.bDelete &&
                                                       _isSiteRegister &&
                                                       isCarriagesAllowed;
             // Available shipments can be deleted only while no shipment is current, that is while
             // the id is zero or negative.
             form.dgvAvailableShipments.AllowUserToDeleteRows = active &&
-                                                               _activeFunction.bDelete &&
+                                                               sns.bDelete &&
                                                                _currentShipmentId <= 0;
         }
 
@@ -241,15 +219,15 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             bool allowed = true;
 
-            int prjId = _currentElement.ID;
+            int prjId = slz.ID;
 
             // Once a shipment is selected its COM_ID project is checked in place of the current
             // element.
-            if ((_currentFilter == MainShippingFilter.AnyFilter ||
-                 _currentFilter != default(MainShippingFilter)) &&
-                _currentShipment != null)
+            if ((sly == MainShippingFilter.AnyFilter ||
+                 sly != default(MainShippingFilter)) &&
+                snf != null)
             {
-                prjId = _currentShipment.COM_ID.ToInt32();
+                prjId = snf.COM_ID.ToInt32();
             }
 
             if (prjId > 0)
@@ -279,17 +257,17 @@ namespace Jalvavel.Forms.Plm.Ship
             bool canEdit = CanEditShipments();
 
             //--- Set the table states.
-            base.Form.dgvShipments.AllowDrop = canEdit && _activeFunction.bModification;
+            base.Form.dgvShipments.AllowDrop = canEdit && sns.bModification;
             base.Form.dgvShipments.AllowUserToAddRows = canEdit &&
-                                                        _activeFunction.bCreation &&
+                                                        sns.bCreation &&
                                                         _currentShipmentId <= 0;
             base.Form.dgvShipments.CanEditGrid = canEdit &&
-                                                 _activeFunction.bModification &&
-                                                 _currentShipment != null;
+                                                 sns.bModification &&
+                                                 snf != null;
 
             // Deletion also needs CheckShipmentRemoval to pass.
             bool forDeletion = canEdit &&
-                               _activeFunction.bDelete &&
+                               sns.bDelete &&
                                CheckShipmentRemoval();
             if (this.form.dgvShipments.Function != null)
             {
@@ -298,10 +276,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 var activeFunction = new Function(this.form.dgvShipments.Function) { bDelete = forDeletion };
 
                 // New rows and modifications are allowed only while no shipment id is current.
-                activeFunction.bCreation = canEdit && _activeFunction.bCreation && _currentShipmentId <= 0;
+                activeFunction.bCreation = canEdit && sns.bCreation && _currentShipmentId <= 0;
                 activeFunction.bModification = canEdit &&
-                                               _activeFunction.bModification &&
-                                               _currentShipment != null &&
+                                               sns.bModification &&
+                                               snf != null &&
                                                _currentShipmentId <= 0;
 
                 this.form.dgvShipments.Function = activeFunction;
@@ -314,21 +292,21 @@ namespace Jalvavel.Forms.Plm.Ship
         private void SetCompositionTableState()
         {
             bool state = CheckCompositionTableState();
-            base.Form.dgvComposition.AllowDrop = _activeFunction.bModification && state;
+            base.Form.dgvComposition.AllowDrop = sns.bModification && state;
             if (this.form.dgvComposition.Function != null)
             {
                 Function activeFunction = new Function(this.form.dgvComposition.Function);
-                activeFunction.bDelete = _activeFunction.bDelete && state;
+                activeFunction.bDelete = sns.bDelete && state;
                 this.form.dgvComposition.Function = activeFunction;
             }
 
             // Editing and adding composition rows is turned off while any filter is active.
             base.Form.dgvComposition.CanEditGrid = state && _activeFilter == null;
-            base.Form.dgvComposition.AllowUserToAddRows = _activeFunction.bModification &&
+            base.Form.dgvComposition.AllowUserToAddRows = sns.bModification &&
                                                           state &&
                                                           _activeFilter == null;
 
-            base.Form.btnSetQty.Enabled = _activeFunction.bModification && state;
+            base.Form.btnSetQty.Enabled = sns.bModification && state;
             // The source grids accept drops only when the composition grid does, so drag and drop
             // stays matched on both ends.
             base.Form.dgvParts.AllowDrop = base.Form.dgvAssemblies.AllowDrop =
@@ -352,23 +330,23 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // With no active function there are no rights to apply, so the state is false.
             // Otherwise only a pending or prepared shipment can have its composition changed.
-            bool pendingState = _activeFunction == null
+            bool pendingState = sns == null
                                 ? false
-                                : _currentShipment != null && _currentShipment.IsPendingOrPrepared();
+                                : snf != null && snf.IsPendingOrPrepared();
 
             if (pendingState)
             {
                 // Exclusive or: editing stays allowed when exactly one side holds, either manage
                 // mode on a non-site shipment or assignment mode or an open site shipment. When
                 // both sides hold, or neither does, the composition is locked.
-                pendingState = (CheckIfManageMode() && !_currentShipment.IsSiteShipment()) ^
+                pendingState = (CheckIfManageMode() && !snf.IsSiteShipment()) ^
                                (IsAssignmentMode() || IsOpenSiteShipment());
             }
 
             // A carriage that is selected but not locked blocks composition edits even for a
             // pending or prepared shipment, so this check runs last and overrides the result
             // above.
-            if (_currentCarriage != null && !_currentCarriage.Locked)
+            if (sne != null && !sne.Locked)
             {
                 pendingState = false;
             }
@@ -414,25 +392,25 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void ShowPackages()
         {
-            if (_tblPackages != null)
+            if (snb != null)
             {
                 string sFilter = ValidateQtyPkg();
-                string filter = this.form.dgvPackages.BtnApplyFilter.Filter.Value;
+                string filter = this.form.dgvPackages.btnApplyFilter.Filter.Value;
 
                 if (!string.IsNullOrEmpty(filter))
                 {
                     // The user filter widens the quantity filter only when the apply button is
                     // checked.
-                    if (this.form.dgvPackages.BtnApplyFilter.Checked)
+                    if (this.form.dgvPackages.btnApplyFilter.Checked)
                         sFilter += " OR " + filter;
                 }
 
                 // Setting an equal filter may not refresh the view, so the list is filtered and
                 // sorted again explicitly.
-                if (_tblPackages.Filter != sFilter)
-                    _tblPackages.Filter = sFilter;
+                if (snb.Filter != sFilter)
+                    snb.Filter = sFilter;
                 else
-                    _tblPackages.DoFilterAndSort();
+                    snb.DoFilterAndSort();
 
                 ShowPackagingCaption();
             }

@@ -25,14 +25,14 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             var filter = GetAssemblyBaseFilter();
 
-            if (tao())
+            if (IsAssemblyMenuSelected())
             {
                 filter += aps.aicm(316011);
             }
 
             // An explicit searchFilter wins; otherwise the grid's filter button supplies its SQL
             // form of the text, so the caller can pass an empty string to apply no search text.
-            var text = searchFilter ?? form.dgvAssemblies.BtnApplyFilter.Filter.SqlValue;
+            var text = searchFilter ?? form.dgvAssemblies.btnApplyFilter.Filter.SqlValue;
 
             if (smu != null && sly != MainShippingFilter.MefFilter)
             {
@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // text.
                 if (spr == -1)
                 {
-                    if (form.dgvAssemblies.BtnApplyFilter.Checked)
+                    if (form.dgvAssemblies.btnApplyFilter.Checked)
                     {
                         smu.Filter = filter;
                         spr = smu.Count;
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (string.IsNullOrEmpty(text) == false)
                 {
-                    if (form.dgvAssemblies.BtnApplyFilter.Checked)
+                    if (form.dgvAssemblies.btnApplyFilter.Checked)
                     {
                         filter = filter + aps.aicm(315976) + text;
                     }
@@ -72,7 +72,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 if (spr == -1)
                 {
-                    if (form.dgvAssemblies.BtnApplyFilter.Checked)
+                    if (form.dgvAssemblies.btnApplyFilter.Checked)
                     {
                         smv.Filter = filter;
                         spr = smv.Count;
@@ -106,15 +106,15 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 var filter = GetPartBaseFilter();
 
-                if (tao())
+                if (IsAssemblyMenuSelected())
                 {
                     filter += aps.aicm(316089);
                 }
 
-                var searchFilter = form.dgvParts.BtnApplyFilter.Filter.Value;
+                var searchFilter = form.dgvParts.btnApplyFilter.Filter.Value;
                 // Only the first checked pass records the count: the base filter alone is applied
                 // first, so sps holds the count before the search text is added.
-                if (sps == -1 && form.dgvParts.BtnApplyFilter.Checked)
+                if (sps == -1 && form.dgvParts.btnApplyFilter.Checked)
                 {
                     tableItem.Filter = filter;
                     var right = tableItem as ShipmentComponentView_Table;
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                     if (string.IsNullOrEmpty(searchFilter) == false)
                     {
-                        if (form.dgvParts.BtnApplyFilter.Checked)
+                        if (form.dgvParts.btnApplyFilter.Checked)
                         {
                             filter = filter + aps.aicm(316053) + searchFilter;
                         }
@@ -138,7 +138,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     if (string.IsNullOrEmpty(searchFilter) == false)
                     {
-                        if (form.dgvParts.BtnApplyFilter.Checked)
+                        if (form.dgvParts.btnApplyFilter.Checked)
                         {
                             filter = filter + aps.aicm(316053) + searchFilter;
                         }
@@ -176,11 +176,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (tableItem.Filter != filter)
                 {
-                    if (form.dgvParts.BtnApplyFilter.Checked)
+                    if (form.dgvParts.btnApplyFilter.Checked)
                     {
-                        if (string.IsNullOrEmpty(form.dgvParts.BtnApplyFilter.Filter.Value) == false)
+                        if (string.IsNullOrEmpty(form.dgvParts.btnApplyFilter.Filter.Value) == false)
                         {
-                            filter = filter + aps.aicm(315688) + form.dgvParts.BtnApplyFilter.Filter.Value;
+                            filter = filter + aps.aicm(315688) + form.dgvParts.btnApplyFilter.Filter.Value;
                         }
                     }
 
@@ -241,8 +241,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Both helpers edit the filter in place; the shipment filter passes false to swr,
             // while assembly and part filters pass true.
-            swq(ref filter);
-            swr(ref filter, false);
+            ComposeTexts(ref filter);
+            ComposeTextsBis(ref filter, false);
 
             if (snf != null)
             {
@@ -270,8 +270,8 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             string filter = aps.aicm(319099);
 
-            swq(ref filter);
-            swr(ref filter, true);
+            ComposeTexts(ref filter);
+            ComposeTextsBis(ref filter, true);
 
             return filter;
         }
@@ -280,8 +280,8 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             string filter = aps.aicm(319206);
 
-            swq(ref filter);
-            swr(ref filter, true);
+            ComposeTexts(ref filter);
+            ComposeTextsBis(ref filter, true);
 
             return filter;
         }
@@ -377,7 +377,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 case MainShippingFilter.MefFilter:
                     // With MefFilter, syy decides between the two part tables; Subcontractor
                     // always uses smx.
-                    if (syy())
+                    if (IsFactoryExitAllowed())
                     {
                         result = smy;
                     }

@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm.Ship
 						// and the weight summary is skipped. The truck line appears only when a
 						// truck row is present and unchanged, so unsaved edits to the truck are
 						// not shown.
-						if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelCarriage || syv())
+						if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelCarriage || IsDetailGridAllowed())
 						{
 							showDetail = false;
 							skipSummary = true;
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				sor = dockProperties.DockPanel;
 				// The handler is attached each time this runs, so repeated calls add it again.
-				sor.VisibilityChanged += svh;
+				sor.VisibilityChanged += OnExplorerPanelVisibleChanged;
 			}
 		}
 
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				form.dgvParts.Columns["SHP_PRT_PRD_GRP_CUR_STR"].Visible = form.btnProduction.Checked;
 				if (form.btnProduction.Checked && snz != null)
 				{
-					IList list = (IList)syc();
+					IList list = (IList)GetBindingSource();
 					snz.SetProgress(list);
 				}
 			}

@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The factory filter is only asked for when the selected shipment has a SUP_ID
                 // value.
                 if (snf != null && snf.SUP_ID != DBNull.Value)
-                    useFactoryFilter = swl();
+                    useFactoryFilter = LoadDataWsMag();
 
                 shipmentDetPrecheck = ShipmentDet_Factory.GetByShpIdWithFilterIds(CurrentCompany.ID, shp_id, null, false, useFactoryFilter);
             }
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             // This runs on the background worker thread, so the row is added
                             // through Invoke on the form's thread rather than directly.
-                            this.swp(det, -1);
+                            this.AddItemToShipment(det, -1);
                         }));
 
                         // Progress counts rows already handled: with 4 source rows the reports are
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                     }
                     else
-                        swp(det, -1);
+                        AddItemToShipment(det, -1);
 
                     // Parts are selected before the assembly row is added and are appended right
                     // after it, with Copy as the drag effect.
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         if (parts.Length > 0)
                         {
                             var list = parts.ToList<IDetRow>();
-                            this.swn(list, System.Windows.Forms.DragDropEffects.Copy, -1);
+                            this.AddItems(list, System.Windows.Forms.DragDropEffects.Copy, -1);
                         }
                     }
                 }
@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 else if (snf != null)
                     ship_id = snf.SHP_ID.ToInt32();
                 //cela signifit que l'on est en z2 det et que on veut modifier le compo ou on te renvoit mais no save manager ouvert sur C
-                ShipHelper.OpenDetRowForm(this.sno, OpenModalManagedForm, ship_id, this.sxp(), false);
+                ShipHelper.OpenDetRowForm(this.sno, OpenModalManagedForm, ship_id, this.CheckCompositionTableState(), false);
             }
         }
 
@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
                 // The handler is always detached in finally, so reopening the dialog never stacks
                 // handlers.
-                mgr.AddDetRows += this.svy;
+                mgr.AddDetRows += this.AddCarriageShipLink;
                 mgr.Load();
                 if (mgr.ShowDialog() == DialogResult.OK)
                 {
@@ -414,7 +414,7 @@ namespace Jalvavel.Forms.Plm.Ship
             finally
             {
                 if (mgr != null)
-                    mgr.AddDetRows -= this.svy;
+                    mgr.AddDetRows -= this.AddCarriageShipLink;
 
                 // The toolbar toggle, the binding suspension and the grid state are always reset
                 // here, even after an error, which the empty catch swallows.

@@ -1,86 +1,26 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using DlhSoft.ProjectData.GanttChart;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Log;
 using ValvoNia.Base.Enums;
-using NormeLin.Base.Groups;
-using NormeLin.Base.GroupOperations;
-using NormeLin.Base.Rows;
 using Jalvavel.Forms.Data;
 using NormeLin.Plm.Ship;
-using NormeLin.Plm.Ship.AccessoryCarriageStocks;
-using NormeLin.Plm.Ship.AccessoryCarriageStocksQuery;
-using NormeLin.Plm.Ship.AccessoryShipment;
-using NormeLin.Plm.Ship.AccessoryShipmentDet;
-using NormeLin.Plm.Ship.AccessoryShipmentDetQuery;
-using NormeLin.Plm.Ship.AccessoryShipmentQuery;
 using NormeLin.Plm.Ship.Carriage;
-using NormeLin.Plm.Ship.CarriageStocks;
-using NormeLin.Plm.Ship.CarriageStocksQuery;
-using NormeLin.Plm.Ship.Container;
-using NormeLin.Plm.Ship.ContainerDet;
-using NormeLin.Plm.Ship.ContainerDetQuery;
-using NormeLin.Plm.Ship.ContainerQuery;
-using NormeLin.Plm.Ship.Dock;
-using NormeLin.Plm.Ship.DockQuery;
 using NormeLin.Plm.Ship.Package;
-using NormeLin.Plm.Ship.PackageCarriageStocks;
-using NormeLin.Plm.Ship.PackageCarriageStocksQuery;
-using NormeLin.Plm.Ship.PackageQuery;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentDet;
-using NormeLin.Plm.Ship.ShipmentDetQuery;
-using NormeLin.Plm.Ship.ShipmentQuery;
-using NormeLin.Plm.Ship.Vessel;
-using NormeLin.Plm.Ship.VesselQuery;
-using NormeLin.Plm.Ship.Mark;
-using NormeLin.Plm.Ship.MarkQuery;
-using NormeLin.Plm.Ship.MarkDet;
-using NormeLin.Plm.Ship.MarkDetQuery;
-using NormeLin.Plm.Ship.Process;
-using NormeLin.Plm.Ship.ProcessQuery;
-using NormeLin.Plm.Ship.ProcessDet;
-using NormeLin.Plm.Ship.ProcessDetQuery;
 using NormeLin.Plm.Ship.PackageView;
-using NormeLin.Plm.Ship.PackageStocksView;
 using NormeLin.Plm.Ship.ShipmentComponentView;
-using NormeLin.Plm.Ship.Tree;
-using NormeLin.Plm.Ship.ShipmentPrintDocumentQuery;
-using NormeLin.Plm.Ship.VesselVoyageQuery;
 using Jalvavel.Forms.Base;
-using Jalvavel.Solrozo.Model.Query.Main;
-using Jalvavel.Forms.Factories;
-using Jalvavel.Forms.Factories.Data;
 using Jalvavel.Forms.Plm.Ship.Search;
 using ZalneBex.Enums;
-using ZalneBex.ModelEntity;
 using Jalvavel.Processes.Base;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar;
-using ValvoNia.Base.BasicData;
 using DevComponents.DotNetBar.Schedule;
-using Jalvavel.Processes.Plm.Ship.Process;
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.ProjectData.GanttChart.Utility;
-using NormeLin.Plm.Pcs.RowsBase;
-using Jalvavel.Processes.Base.ProcessParameters;
-using Jalvavel.Processes.Processes.Factories.Plm;
-using Jalvavel.Processes.Plm.Pcs;
 using NormeLin.Base;
-using Jalvavel.Processes.Plm.Pcs.Plan;
-using Jalvavel.Forms.Plm.Pcs.Plan.Plp;
-using Jalvavel.Forms.Plm.Pcs.Plan.PlpGantt;
-using Jalvavel.Processes.Base.Plan;
-using Jalvavel.Processes.Base.ProcessParameters.Plan;
-using Jalvavel.Forms.Plm.Regularity;
-using Jalvavel.Processes.Derp.Plm;
-using ValvoNia.Base.DataBinding;
-using ValvoNia.Base.Extensions.DataExtensions;
 using NormeLin.Base.Lock;
-using NormeLin.Base.Paths;
 using VelviLor;
 
 namespace Jalvavel.Forms.Plm.Ship
@@ -455,7 +395,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <summary>
         /// Returns false only when soi exists and refuses the lock. With no soi it returns true.
         /// </summary>
-        private bool LockingShipping(LockType lockType = LockType.Insert)
+        private bool LockingShipping(LockType lockType = LockType.Create)
         {
             var result = false;
             if(this.soi != null)
@@ -468,7 +408,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <summary>
         /// Atribui o bloqueio referente ao tipo em questão. Caso já exista um outro bloqueio sobre este formulário do mesmo pai retorna false
         /// </summary>
-        private bool SetLockShip(LockType lockType = LockType.Insert)
+        private bool SetLockShip(LockType lockType = LockType.Create)
         {
             // The lock on soj is tried only after the lock on soi succeeds, or when there is no
             // soi. A refusal from soi returns false and leaves soj untouched.

@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     if (status == PackageStatus.Preparing) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320092));
                     else if (status == PackageStatus.Expedition) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320185));
                     else if (status == PackageStatus.Delivered) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319997));
-                    else if (status == PackageStatus.Unknown) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319552)) + tbc(PackageStatus.Unknown);
+                    else if (status == PackageStatus.Unknown) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319552)) + GetPackageStatus(PackageStatus.Unknown);
                     
                     if (ElnoRa.MessageBox.Show(msg, ValvoNia.Base.Traduction.TradWord(aps.aicm(323410)), messageImage, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             // date. For example, if the last date is 10:00 and it is now 11:00,
                             // 11:00 is proposed. If the last date is later than now, the last date
                             // is kept.
-                            DateTime? lastStatusDate = sse(sne);
+                            DateTime? lastStatusDate = GetLastModify(sne);
 
                             DateTime? statusDate = lastStatusDate;
                             DateTime now = DateTime.Now;
@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 base.Action_Save();
 
-                szl();
+                LoadDataCarriages();
             }
         }
 
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Plm.Ship
             string keyField = "";
 
             // Table DataSource
-            BindingSource bds = sya(ref keyField);
+            BindingSource bds = GetFilterBindingSource(ref keyField);
             
             if (bds != null && bds.Count > 0)
             {

@@ -108,10 +108,10 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					// Without the filter the title shows only the count; with it the title shows
 					// "count / spr".
-					if (!Form.dgvAssemblies.BtnApplyFilter.Checked)
+					if (!Form.dgvAssemblies.btnApplyFilter.Checked)
 						spe.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count);
 					else
-						if (Form.dgvAssemblies.BtnApplyFilter.Checked)
+						if (Form.dgvAssemblies.btnApplyFilter.Checked)
 							spe.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count, spr);
 				}
 		}
@@ -121,10 +121,10 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (spf != null)
 				if (spf.DockPanel.Visible)
 				{
-					if (!Form.dgvParts.BtnApplyFilter.Checked)
+					if (!Form.dgvParts.btnApplyFilter.Checked)
 						spf.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Components"), Form.bsParts.Count);
 					else
-						if (Form.dgvParts.BtnApplyFilter.Checked)
+						if (Form.dgvParts.btnApplyFilter.Checked)
 							spf.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Components"), Form.bsParts.Count, sps);
 				}
 		}
@@ -143,10 +143,10 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (spd != null)
 				if (spd.DockPanel.Visible)
 				{
-					if (!Form.dgvPackages.BtnApplyFilter.Checked)
+					if (!Form.dgvPackages.btnApplyFilter.Checked)
 						spd.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count);
 					else
-						if (Form.dgvPackages.BtnApplyFilter.Checked)
+						if (Form.dgvPackages.btnApplyFilter.Checked)
 							spd.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count, spq);
 				}
 		}

@@ -10,45 +10,29 @@ using ElnoRa.Graphics.Options;
 using ElnoRa.Graphics.Preview;
 using ValvoNia.UI;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.Plm.Nesting;
 using TeldaRia;
 using ElnoRa;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad;
-using Jalvavel.Logic.Plm.Part;
 using NormeLin.Plm.Ship;
 using ValvoNia.UI.Cad;
 using NormeLin.Plm.Part;
-using Jalvavel.Hmi.Plm;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Services.Cad;
-using ValvoNia.Services.Cad.Print;
 using NormeLin.Plm.Ship.ShipmentStatus;
 using NormeLin.Plm.Ship.Shipment;
-using Jalvavel.Forms.Base.Loader;
-using Jalvavel.Forms.Plm.Commercial;
-using Jalvavel.Forms.Plm.Part;
 using Jalvavel.Graphics;
-using Jalvavel.Logic.Base.Dimensioning;
-using Jalvavel.Logic.Plm.Ship;
-using ElnoRa.PdfUtilities;
-using ValvoNia.Base.Setting;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam3D.CustomSections;
-using ValvoNia.Profil;
-using ValvoNia.UI.Reporting.Cad;
-using Jalvavel.Fnc.ObjFnc;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Production;
-using Jalvavel.Forms.Plm.Sale;
-using Jalvavel.Hmi.Plm.Plan;
 using Jalvavel.Logic;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Part;
-using Jalvavel.Processes.Plm.Plan;
 using Jalvavel.Processes.Plm.Ship;
 
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using ManagerType = ElnoRa.Graphics.ManagerType;
 namespace Jalvavel.Forms.Plm.Ship
 {
     public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>
@@ -75,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			// asking; any other status leaves the result at None and does nothing.
 			if (status == PackageStatus.Preparation)
 			{
-				comment += Traduction.TradWord("261966") + this.tbc(PackageStatus.Created) + Environment.NewLine;
+				comment += Traduction.TradWord("261966") + this.GetPackageStatus(PackageStatus.Created) + Environment.NewLine;
 				flagConfirm = true;
 			}
 			else if (status == PackageStatus.Prepared)
@@ -98,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				select shpRow.SHP_ID.ToInt32()).ToList<int>(), null);
 				SpDatabase.Add(this.smz);
 
-				DateTime? beginDate = this.ssf(selectShipmentRows, this.smz);
+				DateTime? beginDate = this.GetLastModify(selectShipmentRows, this.smz);
 
 				// Use the earliest of the current time and the last recorded status date as the
 				// suggested date, so the picker never proposes a date later than now. Example:
@@ -183,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         this.smz = ShipmentStatus_Factory.GetByShpIds(shipments.Select(shpRow => shpRow.SHP_ID.ToInt32()).ToList(), null);
                         SpDatabase.Add(this.smz);
 
-                        beginDate = this.ssf(shipments, this.smz);
+                        beginDate = this.GetLastModify(shipments, this.smz);
 
                         DateTime? now = !(beginDate.HasValue && DateTime.Now > beginDate.GetValueOrDefault()) ? beginDate : DateTime.Now;
 
@@ -231,7 +215,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             if (this.soy == null)
             {
-                this.soy = new Representation2DOptions(RepresentationMode.Colored);
+                this.soy = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(RepresentationMode.Colored);
             }
             
             this.sot.Initialize();
@@ -319,7 +303,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                     else
                     {
-                        this.tbj(false);
+                        this.checkTitleBestPart(false);
                     }
                 }
             }
@@ -328,7 +312,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // On any failure the preview is cleared, as long as the control still exists.
                 if (this.sot != null)
                 {
-                    this.tbj(false);
+                    this.checkTitleBestPart(false);
                 }
             }
         }

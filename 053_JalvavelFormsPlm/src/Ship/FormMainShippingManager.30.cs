@@ -6,15 +6,12 @@ using System.Threading;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Dialogs;
-using Jalvavel.ExceptionHandling;
 using ValvoNia;
 using ValvoNia.UI;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Configuration;
-using ElnoRa.Filters;
 using ElnoRa.Graphics;
 using ElnoRa.Graphics.Preview;
 using ElnoRa.Properties;
@@ -22,19 +19,13 @@ using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Tools;
-using NormeLin.Plm.Project;
-using NormeLin.Plm.Project.Activity;
-using NormeLin.Plm.Project.SubActivity;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Technology;
-using NormeLin.Plm.Planning;
-using NormeLin.Plm.Planning.EvaluatedParts;
-using NormeLin.Plm.Planning.EvaluatedAssemblies;
-using NormeLin.Plm.Person;
 using NormeLin.Plm.Ship;
 using Jalvavel.Graphics;
 
+using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.Base.Log;
 namespace Jalvavel.Forms.Plm.Ship
 {
     public partial class FormMainShippingManager: FormStandardManager<FormMainShipping>
@@ -104,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     if (type == 0 && form.bsShipmentDetTable != null && form.bsShipmentDetTable.Count > 0)
                     {
-                        ShipmentDet.ShipmentDet_Row sm = form.bsShipmentDetTable.Current as ShipmentDet.ShipmentDet_Row;
+                        NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row sm = form.bsShipmentDetTable.Current as NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row;
                         if (sm != null)
                         {
                             if (sm.IsAssembly())
@@ -121,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                     if (type == 1 && form.pnlAssemblies.Visible)
                     {
-                        ShipmentComponentView.ShipmentComponentView_Row sc = form.bsAssemblies.Current as ShipmentComponentView.ShipmentComponentView_Row;
+                        NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Row sc = form.bsAssemblies.Current as NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Row;
                         if (sc != null)
                         {
                             checkAssemblyPreview(ObjectExtensions.ToInt32(sc.ASS_ID, 0));
@@ -133,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             if (form.bsParts.Current != null)
                             {
-                                ShipmentComponentView.ShipmentComponentView_Row sp = form.bsParts.Current as ShipmentComponentView.ShipmentComponentView_Row;
+                                NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Row sp = form.bsParts.Current as NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Row;
                                 if (sp != null)
                                 {
                                     checkPartPreview(ObjectExtensions.ToInt32(sp.PCE_ID, 0));

@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Ship
             public IDetRow detRow;
             public FormMainShippingManager manager;
 
-            internal void SelectDetRow() => manager.swp(detRow, -1);
+            internal void SelectDetRow() => manager.AddItemToShipment(detRow, -1);
         }
 
         private sealed class PackagingSearchClosure
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Ship
             public PackagingSearchResultArgs args;
             public FormMainShippingManager manager;
 
-            internal void ApplySearchResult() => manager.szy(args);
+            internal void ApplySearchResult() => manager.ThreadPackagingRunProcess(args);
         }
 
         private sealed class PackagingResultClosure
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         manager.snu = new ManualResetEvent(false);
                     }
-                    manager.sqk(manager.form.btnProjectFilter, new EventArgs());
+                    manager.OnFilterButton_Click(manager.form.btnProjectFilter, new EventArgs());
                 }
             }
 
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // company.
                 if (owner.manager.slz.ID != owner.args.COM_ID)
                 {
-                    owner.manager.tad(owner.args.COM_ID);
+                    owner.manager.SelectShipmentInView(owner.args.COM_ID);
                 }
 
                 if (owner.args.CAR_ID > 0)
@@ -191,13 +191,13 @@ namespace Jalvavel.Forms.Plm.Ship
                         // The tab already shows the carriage level, so no tab change will fire and
                         // the panels are reconfigured directly.
                         configPanels = true;
-                        owner.manager.sze(false);
+                        owner.manager.OnLoadData(false);
                     }
                 }
                 else
                 {
                     // A result with no carriage id stays at company level.
-                    owner.manager.szu();
+                    owner.manager.GetCarriageTable();
                 }
             }
 
@@ -206,7 +206,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (owner.manager.sne == null || ObjectExtensions.ToInt32(owner.manager.sne.CAR_ID, 0) != owner.args.CAR_ID)
                 {
                     // The carriage must be current before the shipment can be resolved under it.
-                    owner.manager.tac(owner.args.CAR_ID);
+                    owner.manager.SelectCarriage(owner.args.CAR_ID);
                 }
 
                 if (owner.manager.snf == null || ObjectExtensions.ToInt32(owner.manager.snf.SHP_ID, 0) != owner.args.SHP_ID)
@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
 
                     configPanels = true;
-                    owner.manager.sze(false);
+                    owner.manager.OnLoadData(false);
                 }
             }
 
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (owner.manager.snf == null || ObjectExtensions.ToInt32(owner.manager.snf.SHP_ID, 0) != owner.args.SHP_ID)
                 {
                     // The shipment must be current before its composition can be shown.
-                    owner.manager.tae(owner.args.SHP_ID);
+                    owner.manager.SelectShipment(owner.args.SHP_ID);
                 }
 
                 // The composition tab is only forced when contents were asked for.

@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (snf != null)
             {
-                if (Param.PackageAutoNumMode == Enums.PackageAutoNumMode.Manual)
+                if (Param.PackageAutoNumMode == ValvoNia.Base.Enums.PackageAutoNumMode.Manual)
                 {
                     using (FormSubcontractingShipmentCopyManager frm = new FormSubcontractingShipmentCopyManager(snf, CopyMode.ToShipment, sob))
                     {
@@ -118,8 +118,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // Mode is 1 only when the components view is filtered by package or by
                     // subcontractor; every other view setting gives mode 0.
-                    mode = Param.PackageComponentsView != Enums.PackageComponentsView.OnlyComponentsFilteredByPackage &&
-                           Param.PackageComponentsView != Enums.PackageComponentsView.OnlyComponentsBySubcontractor ? 0 : 1;
+                    mode = Param.PackageComponentsView != ValvoNia.Base.Enums.PackageComponentsView.OnlyComponentsFilteredByPackage &&
+                           Param.PackageComponentsView != ValvoNia.Base.Enums.PackageComponentsView.OnlyComponentsBySubcontractor ? 0 : 1;
                     int coef = Param.ShpWeightCoef;
                     try
                     {
@@ -156,19 +156,19 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void OnReload(object sender, EventArgs e)
         {
-            this.sxu();
+            this.ApplyPartFilter();
             this.taw();
         }
         private void OnAssembliesFilterApplied(object sender, EventArgs e)
         {
             string tmp = null;
             // An unchecked filter button passes null, so any previous assembly filter is cleared.
-            if (form.dgvAssemblies.BtnApplyFilter.Checked)
+            if (form.dgvAssemblies.btnApplyFilter.Checked)
             {
-                tmp = form.dgvAssemblies.BtnApplyFilter.Filter.Value;
+                tmp = form.dgvAssemblies.btnApplyFilter.Filter.Value;
             }
 
-            this.sxt(tmp);
+            this.ApplyAssemblyFilter(tmp);
             this.tav();
         }
 

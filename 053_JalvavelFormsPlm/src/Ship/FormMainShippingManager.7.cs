@@ -8,23 +8,18 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Project;
-using NormeLin.Base.Purchase.Commande;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.Commons;
 using NormeLin.Plm.Ship.PackageType;
 using NormeLin.Plm.Ship.Shipment;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Ship.Properties;
 using DevComponents;
 using DevComponents.DotNetBar;
-using ValvoNia.Cad.EventArguments;
 using ValvoNia.Cn;
 using NormeLin.Base.Lock;
 using NormeLin.Base.Tools;
 using Jalvavel.Forms.Plm.Plan;
-using TeldaRia.ConnectionMsg;
-using TeldaRia.ShippingSrv.Messages;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
@@ -47,21 +42,21 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The key comes from the selected element under the project, Mef or customer
                 // filters, otherwise from the selected shipment's COM_ID. It stays -1 when neither
                 // is present.
-                if (_Element != Element.Null && (_Filter == MainShippingFilter.ProjectFilter || _Filter == MainShippingFilter.MefFilter || _Filter == MainShippingFilter.CustomerFilter))
-                    kId = _Element.ID;
-                else if (_ShipmentSelected != null)
-                    kId = _ShipmentSelected.COM_ID.ToInt32(0);
+                if (slz != Element.Null && (sly == MainShippingFilter.ProjectFilter || sly == MainShippingFilter.MefFilter || sly == MainShippingFilter.CustomerFilter))
+                    kId = slz.ID;
+                else if (snf != null)
+                    kId = snf.COM_ID.ToInt32(0);
 
-                if (kId != -1 && Param.DrawingStatus && _Filter == MainShippingFilter.ProjectFilter)
+                if (kId != -1 && Param.DrawingStatus && sly == MainShippingFilter.ProjectFilter)
                     Form.projectMgrStateFilterSelector.SaveLastSelectionUser(SpDefMap.EntityDefMap[ProjectTableDef.Name].FULL_NAME(), false);
 
                 // The parameter order (key, filter, package types, projects, has-key flag) must
                 // match what the packaging manager reads.
-                function.Parameter = new object[] { kId, _Filter, _PackageTypeTable, _ProjectTable, _KeyId > 0 };
-                _FormRibbonDroitManager = SendRibbonDroitManager(function);
+                function.Parameter = new object[] { kId, sly, snc, smg, _KeyId > 0 };
+                snr = SendRibbonDroitManager(function);
                 // Subscribes so that closing the packaging view can be handled by this manager.
-                if (_FormRibbonDroitManager != null)
-                    _FormRibbonDroitManager.SpDisposing += _FormRibbonDroitManager_SpDisposing;
+                if (snr != null)
+                    snr.SpDisposing += _FormRibbonDroitManager_SpDisposing;
 
             }
         }
@@ -138,11 +133,11 @@ namespace Jalvavel.Forms.Plm.Ship
         private void btnPlg_Click(object sender, EventArgs e)
         {
             ShowDirectionResult res;
-            if (_CarriageSelected == null)
+            if (sne == null)
                 return;
 
             // A ShowDirection result not listed here shows no message.
-            switch (res = _CarriageSelected.ShowDirection(_TempCityInfo))
+            switch (res = sne.ShowDirection(sop))
             {
                 case ShowDirectionResult.EmptyCarriage:
                     MessageBox.Show(Traduction.TradWord("Shipping_show_route_empty_carriage"), Form.Titre, SP_Message_Image.Information, System.Windows.Forms.MessageBoxButtons.OK);
@@ -183,9 +178,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Only shipment status values 256 and 1 can be reverted. Any other status does
             // nothing.
-            if (_ShipmentSelected.SHP_STA_Int == 256)
+            if (snf.SHP_STA_Int == 256)
                 RevertStatusShipments(PackageStatus.CsmShippingPackageStatusShipOut);
-            else if (_ShipmentSelected.SHP_STA_Int == 1)
+            else if (snf.SHP_STA_Int == 1)
                 RevertStatusShipments(PackageStatus.CsmShippingPackageStatusInProgress);
         }
 
@@ -218,17 +213,17 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // With no main filter, only the composition is reloaded, after reapplying the filters
             // if opening reported errors. The carriage table filter is left unchanged.
-            if (_Filter == MainShippingFilter.AnyFilter)
+            if (sly == MainShippingFilter.AnyFilter)
             {
                 if (_HasOpeningErrors)
                     ApplyFilter();
                 ReloadComposition();
                 return;
             }
-            if (_CarriageTable == null)
+            if (sml == null)
                 return;
 
-            _CarriageTable.Filter = ApplyShippingFilters();
+            sml.Filter = ApplyShippingFilters();
 
             LoadCarriage(Form.bsCarriageTable.Current as Carriage_Row);
         }
@@ -241,12 +236,12 @@ namespace Jalvavel.Forms.Plm.Ship
         private void menuItemSend_PopupOpen(object sender, PopupOpenEventArgs e)
         {
             var lock1 = false;
-            var canOpen = _FunctionSelected.bModification && Form.dgvCarriages.SelectedRow.Count == 1 && _CarriageSelected != null;
+            var canOpen = sns.bModification && Form.dgvCarriages.SelectedRow.Count == 1 && sne != null;
 
 
             if (canOpen)
             {
-                lock1 = Lock_Factory.IsTableLockedForKeyByOther(Carriage_Row.TableName, _CarriageSelected.CAR_ID.ToString());
+                lock1 = Lock_Factory.IsTableLockedForKeyByOther(Carriage_Row.TableName, sne.CAR_ID.ToString());
                 canOpen = !lock1;
             }
 
@@ -254,7 +249,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // A carriage with no linked shipment cannot be opened here, even when nothing is
                 // locked.
-                var lisShippingIdAssociate = Shipment_Factory.GetShpIdsByCarId(_CarriageSelected.CAR_ID.ToInt32(0));
+                var lisShippingIdAssociate = Shipment_Factory.GetShpIdsByCarId(sne.CAR_ID.ToInt32(0));
                 if (lisShippingIdAssociate.Count > 0)
                 {
                     lock1 = Lock_Factory.IsTableLockedForKeyByOther(Shipment_Row.TableName, lisShippingIdAssociate);
@@ -275,7 +270,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     item.Tooltip = string.Empty;
                 }
 
-                canOpen = !Carriage_Factory.HasEmptyElements(_CarriageSelected.CAR_ID.ToInt32(0));
+                canOpen = !Carriage_Factory.HasEmptyElements(sne.CAR_ID.ToInt32(0));
             }
             else if (lock1)
             {
@@ -289,18 +284,18 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Each status item depends on the current CAR_STA_Int value. With a value of 2,
             // Pending and Delivered are enabled while Checked and Sent are not.
-            Form.btnCmCarStatusPending.Enabled = canOpen && (_CarriageSelected.CAR_STA_Int == 1 || _CarriageSelected.CAR_STA_Int == 4 || _CarriageSelected.CAR_STA_Int == 2);
-            Form.btnCmCarStatusChecked.Enabled = canOpen && _CarriageSelected.CAR_STA_Int < 1;
-            Form.btnCmCarStatusSent.Enabled = canOpen && _CarriageSelected.CAR_STA_Int < 2;
-            Form.btnCmCarStatusDelivered.Enabled = canOpen && _CarriageSelected.CAR_STA_Int == 2;
-            Form.btnCmCarShowPath.Enabled = canOpen && _TempCityInfo != null && !_TempCityInfo.IsEmpty();
-            Form.btnCmCarCreateMef.Enabled = canOpen && _Function != null && _Function.bCreation && _CarriageSelected.CAR_STA_Int < 2;
+            Form.btnCmCarStatusPending.Enabled = canOpen && (sne.CAR_STA_Int == 1 || sne.CAR_STA_Int == 4 || sne.CAR_STA_Int == 2);
+            Form.btnCmCarStatusChecked.Enabled = canOpen && sne.CAR_STA_Int < 1;
+            Form.btnCmCarStatusSent.Enabled = canOpen && sne.CAR_STA_Int < 2;
+            Form.btnCmCarStatusDelivered.Enabled = canOpen && sne.CAR_STA_Int == 2;
+            Form.btnCmCarShowPath.Enabled = canOpen && sop != null && !sop.IsEmpty();
+            Form.btnCmCarCreateMef.Enabled = canOpen && sns != null && sns.bCreation && sne.CAR_STA_Int < 2;
 
             // Creating a Mef also needs the carriage to have parts that qualify. Associating
             // follows the same result, so both items are enabled or disabled together.
             if (Form.btnCmCarCreateMef.Enabled)
             {
-                _TempView = QueriesFactory.GetCarriagePartsForMefCreation(_CarriageSelected.CAR_ID.ToInt32(0));
+                _TempView = QueriesFactory.GetCarriagePartsForMefCreation(sne.CAR_ID.ToInt32(0));
                 Form.btnCmCarCreateMef.Enabled = _TempView.Count > 0;
             }
 

@@ -88,10 +88,10 @@ namespace Jalvavel.Forms.Plm.Ship
 						bool flag47 = soa != null && form.spTabStrip1.SelectedTab != form.btnLevelCarriage;
 						if (flag47)
 						{
-							bool flag56 = syw();
+							bool flag56 = IsShipmentTabSelected();
 							if (flag56)
 							{
-								sxn();
+								SetShipmentsTableState();
 							}
 						}
 						taq();
@@ -113,7 +113,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				bool flag19 = form.spTabStrip1.SelectedTab != form.btnLevelComposition || sne != null || snf != null || sly != MainShippingFilter.AnyFilter;
 				if (flag19)
 				{
-					sze(false);
+					OnLoadData(false);
 				}
 				swz();
 			}
@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				// positive id.
 				if (sob < 0 && soc < 0)
 				{
-					sqk(form.btnAnyFilter, new EventArgs());
+					OnFilterButton_Click(form.btnAnyFilter, new EventArgs());
 				}
 			}
 		}
@@ -167,9 +167,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					if (!string.IsNullOrWhiteSpace(form.btnLevelCarriage.SelectedElement))
 					{
-						szu();
+						GetCarriageTable();
 						swz();
-						sze(false);
+						OnLoadData(false);
 					}
 				}
 			}
@@ -183,9 +183,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					if (!string.IsNullOrWhiteSpace(form.btnLevelShipment.SelectedElement))
 					{
-						szv();
+						GetShipmentTable();
 						swz();
-						sze(false);
+						OnLoadData(false);
 					}
 				}
 			}
@@ -198,30 +198,30 @@ namespace Jalvavel.Forms.Plm.Ship
 			bool flag = snr is FormMainPackagingManager;
 			if (flag)
 			{
-				szb();
+				ResetTables();
 				if (Param.DrawingStatus)
 				{
 					bool flag2 = sly == MainShippingFilter.AnyFilter;
 					if (flag2)
 					{
-						sqd();
+						FilterProjectsBySelectedState();
 					}
 				}
-				sze(false);
+				OnLoadData(false);
 			}
 			else
 			{
 				bool flag3 = snr is FormPlanShippingManager;
 				if (flag3)
 				{
-					sze(true);
+					OnLoadData(true);
 				}
 				else
 				{
 					bool flag4 = snr is FormShpPlanningManager;
 					if (flag4)
 					{
-						sze(true);
+						OnLoadData(true);
 					}
 				}
 			}
@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			else
 			{
-				projectTable = syq();
+				projectTable = GetShippingProjects();
 			}
 			((SortableBindingList<Project_Row>)projectTable).Filter = e.Filter.Value;
 			e.DataSource = projectTable;
@@ -266,10 +266,10 @@ namespace Jalvavel.Forms.Plm.Ship
 			form.bsProject.ResetCurrentItem();
 			if (spl != null)
 			{
-				tad(spl.Item2);
+				SelectShipmentInView(spl.Item2);
 			}
 			taq();
-			tal(snz.IsInProgress());
+			RefreshProgress(snz.IsInProgress());
 			base.Form.dgvProjectFilter.AllowUserToDeleteRows = false;
 			if (snu != null)
 			{

@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (Form.spTabStrip1.SelectedTab == Form.btnLevelFilter)
             {
-                _shipmentDet = null;
+                sng = null;
                 Form.btnControl.Enabled = false;
                 OnReloadData();
                 AfterFilterLevelLoad();
@@ -47,13 +47,13 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else if (isTreeVisible())
             {
-                if (_selectedCarriage != null)
+                if (sne != null)
                 {
-                    var carriageKey = LockKey.Key(_selectedCarriage.CAR_ID.ToString());
+                    var carriageKey = LockKey.Key(sne.CAR_ID.ToString());
                     // A failed lock add sets loadLock, so the carriage is marked as not locked by
                     // this screen and the live tree is not refreshed at the end.
                     loadLock = !_carriageLockManager.Add(carriageKey);
-                    _selectedCarriage.Locked = !loadLock;
+                    sne.Locked = !loadLock;
                 }
 
                 if (_levelFilterShp > 0)
@@ -64,19 +64,19 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // The carriage's Locked flag is set again after the grids reload, so it matches
                 // the outcome of the lock attempt made above.
-                if (_selectedCarriage != null)
-                    _selectedCarriage.Locked = !loadLock;
+                if (sne != null)
+                    sne.Locked = !loadLock;
             }
             else if (Form.spTabStrip1.SelectedTab == Form.btnLevelComposition)
             {
                 LockKey carriageKey = null;
-                if (_selectedCarriage != null)
+                if (sne != null)
                 {
-                    if (!_selectedCarriage.Locked)
+                    if (!sne.Locked)
                     {
-                        carriageKey = LockKey.Key(_selectedCarriage.CAR_ID.ToString());
+                        carriageKey = LockKey.Key(sne.CAR_ID.ToString());
                         loadLock = !_carriageLockManager.Add(carriageKey);
-                        _selectedCarriage.Locked = !loadLock;
+                        sne.Locked = !loadLock;
                     }
 
                     if (loadLock)
@@ -91,15 +91,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (!loadLock)
                 {
-                    if (_selectedShipment != null)
+                    if (snf != null)
                     {
-                        var shipmentKey = LockKey.Key(_selectedShipment.SHP_ID.ToString());
+                        var shipmentKey = LockKey.Key(snf.SHP_ID.ToString());
                         loadLock = !_shipmentLockManager.Add(shipmentKey);
                         if (!loadLock)
                         {
-                            if (_selectedCarriage == null)
+                            if (sne == null)
                             {
-                                var carId = Carriage_Factory.GetCarIdOfShpId(_selectedShipment.SHP_ID.ToInt32());
+                                var carId = Carriage_Factory.GetCarIdOfShpId(snf.SHP_ID.ToInt32());
                                 if (carId > 0)
                                 {
                                     carriageKey = LockKey.Key(carId.ToString());
@@ -146,10 +146,10 @@ namespace Jalvavel.Forms.Plm.Ship
             // A project or customer chosen for the live view takes precedence over the general
             // shipping filter.
             if (_projectLiveId > 0 || _customerLiveId > 0)
-                Form.shipExplorer.LoadTree(_element, _customerLiveId, _projectLiveId, selectedFilters,
+                Form.shipExplorer.LoadTree(slz, _customerLiveId, _projectLiveId, selectedFilters,
                     Form.btnShowIncomingCarriage.Checked);
             else
-                Form.shipExplorer.LoadTree(_element, _mainShippingFilter, selectedFilters,
+                Form.shipExplorer.LoadTree(slz, sly, selectedFilters,
                     Form.btnShowIncomingCarriage.Checked);
         }
 
@@ -198,10 +198,10 @@ namespace Jalvavel.Forms.Plm.Ship
                     prjs.Add((Project_Row)Form.dgvProjectFilter.CurrentRow.DataBoundItem);
             }
 
-            if (_progressMonitorManager != null)
+            if (snz != null)
             {
                 if (prjs.Count > 0)
-                    _progressMonitorManager.SetProgress(prjs);
+                    snz.SetProgress(prjs);
             }
         }
 
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (live == null)
                 return;
 
-            using (var shipments = new DataView(_shipment.GetTable()))
+            using (var shipments = new DataView(snf.GetTable()))
             {
                 shipments.RowFilter = "SHP_ID = " + live.SHP_ID.ToInt32();
                 // Nothing is changed unless the id matches exactly one loaded shipment.
@@ -324,15 +324,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // This uses _selectedCarriage without a null check, so a carriage must be selected
                 // before a shipment is moved.
-                CarriageShp_Row riago = _carriageShp.FindPrimaryKey(_selectedCarriage.CAR_ID, live.SHP_ID);
+                CarriageShp_Row riago = smm.FindPrimaryKey(sne.CAR_ID, live.SHP_ID);
                 if (riago != null)
-                    _carriageShp.Remove(riago);
+                    smm.Remove(riago);
 
-                if (_liveShipments == null)
-                    _liveShipments = new List<Shipment_Row>();
+                if (snh == null)
+                    snh = new List<Shipment_Row>();
 
                 // The row passed in is stored, not the table row copy that was just updated.
-                _liveShipments.Add(live);
+                snh.Add(live);
 
                 // Marks the live list as changed.
                 _liveChanged = true;

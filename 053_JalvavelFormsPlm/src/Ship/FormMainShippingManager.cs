@@ -9,7 +9,6 @@ using NormeLin.Base.Customer;
 using NormeLin.Plm.Ship.VehicleClass;
 using NormeLin.Plm.Ship.Vehicle;
 using NormeLin.Plm.Ship.Carriage;
-using NormeLin.Plm.Ship.Carriage.SpA;
 using NormeLin.Plm.Ship.CarriageVehicle;
 using NormeLin.Plm.Ship.CarriageStatus;
 using NormeLin.Plm.Ship.CarriageShp;
@@ -28,59 +27,36 @@ using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar;
 using System.Threading;
 using NormeLin.Base.Lock;
-using ValvoNia.Base.Messages;
 using ValvoNia.Base.Tools;
-using NormeLin.Base.Db;
-using ElnoRa.Data.Base;
-using NormeLin.Plm.Common;
 using ElnoRa.Data.Alridex.Subcontracting;
-using DevComponents.DotNetBar.Super;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
 using ElnoRa.Graphics.Preview;
-using NormeLin.Base.Batch;
-using Jalvavel.Processes.Plm.FeedbackMan;
 using Jalvavel.Processes;
 using System.Diagnostics.CodeAnalysis;
 using DevComponents.DotNetBar.Rendering;
 using System.Windows.Forms.PropertyGridInternal;
-using Jalvavel.Forms.Plm.Controls.BoElt;
 using ValvoNia.Base.Configuration;
 using ElnoRa.Graphics.Options;
 using ValvoNia.UI;
 using NormeLin;
-using NormeLin.Plm.Ship.PackageSearch;
 using Jalvavel.Forms.Plm.Ship.Search;
 using NormeLin.Plm.Ship.Commons;
-using ValvoNia.Base.DataBase;
-using PresentationControls;
 using NormeLin.Plm.Plan;
 using System.ServiceModel;
-using NormeLin.Plm.Misc.PackageSearch;
-using NormeLin.Plm.Stock.DorrevikMovePce;
 using NormeLin.Plm.Ship;
 using NormeLin.Plm.Ws;
-using TeldaRia.Plm.Ship;
 using TeldaRia;
 using Jalvavel.Processes.Plm;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using ElnoRa.Data.Base.BoElt;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Ship.BuildMultiPackage;
-using ZalneBex.Plm.CarriageVehicle;
-using NormeLin.Plm.CarriageProof;
-using ZalneBex.Plm.CarriageProof;
-using DevComponents.DotNetBar.Editors;
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.Geo;
-using ZalneBex.Plm.Misc.Package;
 using Jalvavel.Forms.Plm.Stock.Contexts;
-using Jalvavel.Forms.Plm.Ship.VehicleGroup;
 using ElnoRa.Data.Alridex.Ship;
-using Jalvavel.Forms.Plm.Ship.PackageUnitaryManagement;
 using Jalvavel.Processes.Base.BackendApi;
-using Jalvavel.Processes.Api.Client.Stock;
 
+using Log = ValvoNia.Base.Log;
+using Variables = ValvoNia.Base.Variables;
 namespace Jalvavel.Forms.Plm.Ship {
     public partial class FormMainShippingManager : FormStandardManager<FormMainShipping> {
 
@@ -116,10 +92,10 @@ namespace Jalvavel.Forms.Plm.Ship {
         private ShipmentPartView_Table smw;
         private ShipmentComponentView_Table smx;
         private ShipmentComponentView_Table smy;
-        private ShipmentStatus.ShipmentStatus_Table smz;
+        private NormeLin.Plm.Ship.ShipmentStatus.ShipmentStatus_Table smz;
         private ShipmentComponentView_Table sna;
-        private PackageView.PackageView_Table snb;
-        private PackageType.PackageType_Table snc;
+        private NormeLin.Plm.Ship.PackageView.PackageView_Table snb;
+        private NormeLin.Plm.Ship.PackageType.PackageType_Table snc;
         private Carriage_Row sne;
         private Shipment_Row snf;
         private ShipmentDet_Row sng;
@@ -168,9 +144,9 @@ namespace Jalvavel.Forms.Plm.Ship {
         private Control sou;
         private MultiThreading sov;
 
-        private vj sow;
+        private Action<Jalvavel.Graphics.GraphicsObject> sow;
         private Boolean sox;
-        private Representation2DOptions soy;
+        private ValvoNia.Cad.Graphics.Options.Representation2DOptions soy;
         private Boolean soz;
         private Boolean spa;
         private Int32 spb;
@@ -275,13 +251,13 @@ namespace Jalvavel.Forms.Plm.Ship {
                     if (this.spj.Length > 0) {
 
                         if (this.spj == this.form.btnAnyFilter.Name) {
-                            this.sqk(this.form.btnAnyFilter, new EventArgs());
+                            this.OnFilterButton_Click(this.form.btnAnyFilter, new EventArgs());
                         } else if (this.spj == this.form.btnProjectFilter.Name) {
-                            this.sqk(this.form.btnProjectFilter, new EventArgs());
+                            this.OnFilterButton_Click(this.form.btnProjectFilter, new EventArgs());
                         } else if (this.spj == this.form.btnCustomerFilter.Name) {
-                            this.sqk(this.form.btnCustomerFilter, new EventArgs());
+                            this.OnFilterButton_Click(this.form.btnCustomerFilter, new EventArgs());
                         } else if (this.spj == this.form.btnSubcontractorFilter.Name) {
-                            this.sqk(this.form.btnSubcontractorFilter, new EventArgs());
+                            this.OnFilterButton_Click(this.form.btnSubcontractorFilter, new EventArgs());
                         }
                     }
                 }
@@ -315,18 +291,18 @@ namespace Jalvavel.Forms.Plm.Ship {
                 if (this.sor != null) {
                     // The handler is detached so the dock panel no longer keeps a reference to
                     // this manager after close.
-                    this.sor.VisibilityChanged -= this.svh;
+                    this.sor.VisibilityChanged -= this.OnExplorerPanelVisibleChanged;
                 }
 
 
                 // The settings writes below are grouped between Begin and EndMassUpdate. If one of
                 // them throws, EndMassUpdate is skipped and the error is only logged.
                 SpConfiguration.BeginMassUpdate(true);
-                this.tbv();
+                this.savePreviewConfiguration();
                 this.tbb();
                 this.form.projectMgrStateFilterSelector.SaveLastSelectionUser(this.form.Name + "_ProjectMgrStateFilter", false);
-                this.swj();
-                this.svs();
+                this.AbortLoaders();
+                this.DeleteWorker();
                 SpConfiguration.EndMassUpdate();
             }
             catch (Exception e) {
@@ -334,7 +310,7 @@ namespace Jalvavel.Forms.Plm.Ship {
             }
             finally {
                 // This runs even when the clean-up above fails.
-                this.szb();
+                this.ResetTables();
             }
 
             base.BeforeClose();
@@ -346,7 +322,7 @@ namespace Jalvavel.Forms.Plm.Ship {
             // emptied first. Without this, commands queued by an earlier save would run again.
             SpDatabase.dbcExecBeforeFirstTable.Clear();
             SpDatabase.dbcExecAfterLastTable.Clear();
-            if (this.syv()) {
+            if (this.IsDetailGridAllowed()) {
                 if (this.smm != null) {
                     // The view shows deleted rows only, so each row is read through its original
                     // values.
@@ -364,7 +340,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                         // This runs after the link rows are removed and before the shipment
                         // deletions are undone, so it sees the removals while the shipment table
                         // is rolled back.
-                        this.szv();
+                        this.GetShipmentTable();
                         // The deleted shipment rows are restored here, so in this mode deleting a
                         // shipment only detaches it from the load and the shipment rows themselves
                         // are never deleted.
@@ -377,20 +353,20 @@ namespace Jalvavel.Forms.Plm.Ship {
                 }
 
                 if (this.sms != null) {
-                    this.tah(this.sms);
+                    this.AddDeleteCommandsForDeletedShipments(this.sms);
                 }
 
                 this.tby();
             }
-            else if (this.syw()) {
-                this.tah(this.smq);
+            else if (this.IsShipmentTabSelected()) {
+                this.AddDeleteCommandsForDeletedShipments(this.smq);
                 this.tby();
             }
             else {
                 // In this mode, with no load selected and a filter other than AnyFilter, only
                 // added shipment lines matter. Load weights are recomputed after the last table is
                 // written, and the load handling below is skipped.
-                if (this.syx() && sly != MainShippingFilter.AnyFilter && this.sne == null) {
+                if (this.IsStatusAllowed() && sly != MainShippingFilter.AnyFilter && this.sne == null) {
                     DataView view = new DataView(this.smr.GetTable());
                     view.RowStateFilter = DataViewRowState.Added;
                     if (view.Count > 0) {
@@ -477,7 +453,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private void spx(object sender, System.EventArgs e) {
             // The guard mirrors the branch conditions in BeforeSave, so feedback is only refreshed
             // in the branch that can raise the production prompt.
-            if((this.syv() || (this.syw() || (this.syx() && ((this.sne == null) && (sly != MainShippingFilter.AnyFilter)))))) {
+            if((this.IsDetailGridAllowed() || (this.IsShipmentTabSelected() || (this.IsStatusAllowed() && ((this.sne == null) && (sly != MainShippingFilter.AnyFilter)))))) {
                 return;
             }
             var view = new DataView(this.sml.GetTable());
