@@ -19,5 +19,8 @@ namespace DevComponents.DotNetBar.Schedule
         public string OldOwnerKey { get; }
 
         public eViewOperation eViewOperation { get; }
+
+        /// <summary>The item's start before the change, as the view that raises the event gives it.</summary>
+        public System.DateTime OldStartTime { get; set; }
     }
 }

@@ -12,27 +12,17 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Company;
-using NormeLin.Base.Config;
 using NormeLin.Base.Lock;
 using NormeLin.Base.Project;
-using NormeLin.Plm.Opti;
 using NormeLin.Plm.Ship.Carriage;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.PackageComponentView;
 using NormeLin.Plm.Ship.PackageDet;
-using NormeLin.Plm.Ship.PackageState;
-using NormeLin.Plm.Ship.PackageSubState;
 using NormeLin.Plm.Ship.PackageType;
 using NormeLin.Plm.Ship.Shipment;
-using NormeLin.Quality.Reject;
-using Jalvavel.Forms.Plm.Ship.RejectForms;
-using Jalvavel.Forms.Plm.Ship.RejectForms.RejectPkg;
 using Jalvavel.Forms.Plm.Ship.Search;
-using Jalvavel.Logic.Plm.Ship.Packaging;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Logic.Shipping;
-using Jalvavel.Processes.Plm.Ship.Packaging;
 
 
 namespace Jalvavel.Forms.Plm.Ship
@@ -60,29 +50,29 @@ namespace Jalvavel.Forms.Plm.Ship
                 // With a current package, the carriage lock, then the shipment lock, then the
                 // package key lock must all succeed before the component grids load; the first
                 // failure skips the rest and unloads the detail binding instead.
-                if (roa != null)
+                if (_currentPackageRow != null)
                 {
-                    rou = new LockRequete(NormeLin.Base.Lock.Helpers.Carriage, Carriage_Factory.GetLockCarriagesByPkgIdQuery(roa.PKG_ID.ToInt32(0)), this.Form.Name);
+                    _packageLock = new LockRequete(NormeLin.Base.Lock.Helpers.Carriage, Carriage_Factory.GetLockCarriagesByPkgIdQuery(_currentPackageRow.PKG_ID.ToInt32(0)), this.Form.Name);
                     // Ajout Lock
                     if (!Lock_Factory.bHasLockTableForUserComputer(NormeLin.Base.Lock.Helpers.Carriage))
                     {
-                        bFail = rou.Add() == false;
+                        bFail = _packageLock.Add() == false;
                     }
                     if (!bFail)
                     {
-                        rov = new LockRequete(NormeLin.Base.Lock.Helpers.Shipment, Shipment_Factory.GetLockShipmentsByPkgIdQuery(roa.PKG_ID.ToInt32(0)), this.Form.Name);
+                        _packageDetLock = new LockRequete(NormeLin.Base.Lock.Helpers.Shipment, Shipment_Factory.GetLockShipmentsByPkgIdQuery(_currentPackageRow.PKG_ID.ToInt32(0)), this.Form.Name);
                         // Ajout Lock
                         if (!Lock_Factory.bHasLockTableForUserComputer(NormeLin.Base.Lock.Helpers.Shipment))
                         {
-                            bFail = rov.Add() == false;
+                            bFail = _packageDetLock.Add() == false;
                         }
                     }
                     if (!bFail)
                     {
-                        lockKey = LockKey.Key(roa.PKG_ID.ToString());
+                        lockKey = LockKey.Key(_currentPackageRow.PKG_ID.ToString());
                         // The package key lock is built from the PKG_ID text; if Add returns
                         // false, the composition of a package locked elsewhere is not loaded.
-                        bFail = roy.Add(lockKey) == false;
+                        bFail = _productionLockManager.Add(lockKey) == false;
                     }
                     if (!bFail)
                     {
@@ -115,9 +105,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void LoadBsPackageDetTable()
         {
-            if (!rno)
+            if (!_pendingFlag)
             {
-                if (!rnp)
+                if (!_secondaryFlag)
                 {
                     form.dgvComposition.LoadDataAuto();
                 }
@@ -150,10 +140,10 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // When rpm is set, the project grid is reloaded once and the flag is cleared; later
             // calls only push the current project row to ron.
-            if (rpm)
+            if (_previewFlag2)
             {
                 form.dgvProjectFilter.LoadDataAuto();
-                rpm = false;
+                _previewFlag2 = false;
                 return;
             }
             List<Project_Row> projectNoFilterRows = new List<Project_Row>();
@@ -164,13 +154,13 @@ namespace Jalvavel.Forms.Plm.Ship
                     projectNoFilterRows.Add((Project_Row)form.dgvProjectFilter.CurrentRow.DataBoundItem);
                 }
             }
-            if (ron != null)
+            if (_progressMonitor != null)
             {
                 // SetProgress is called only with a non-empty list, so an empty selection leaves
                 // the previous progress in place.
                 if (projectNoFilterRows.Count > 0)
                 {
-                    ron.SetProgress(projectNoFilterRows);
+                    _progressMonitor.SetProgress(projectNoFilterRows);
                 }
             }
         }
@@ -184,15 +174,15 @@ namespace Jalvavel.Forms.Plm.Ship
                     // A tree centred on a carriage is loaded only when a searched package exists
                     // (roi > 0) and its result carried a carriage code; otherwise the default tree
                     // is loaded.
-                    if (roi > 0)
+                    if (_pafProjectId > 0)
                     {
-                        if (roh)
+                        if (_blockOnEnteredId)
                         {
-                            form.shipExplorer.LoadTree(rni, rok, roi);
+                            form.shipExplorer.LoadTree(_stepElement, _searchProjectId, _pafProjectId);
                             return;
                         }
                     }
-                    form.shipExplorer.LoadTree(rni, rnl);
+                    form.shipExplorer.LoadTree(_stepElement, _filter);
                 }
             }
         }
@@ -215,17 +205,17 @@ namespace Jalvavel.Forms.Plm.Ship
             // Any pending result selection is cancelled before a new search starts, so an older
             // selection cannot move the grids after this one.
             AbortResultSelection();
-            if (ror == null)
+            if (_emailSelectionThread == null)
             {
                 // Only one search thread runs at a time: while ror is non-null a new search is
                 // dropped, and the thread clears ror itself when it finishes.
-                ror = new Thread(delegate ()
+                _emailSelectionThread = new Thread(delegate ()
                 {
                     ExecuteSynchroneSearch(args);
-                    ror = null;
+                    _emailSelectionThread = null;
                 });
-                ror.Priority = ThreadPriority.Normal;
-                ror.Start();
+                _emailSelectionThread.Priority = ThreadPriority.Normal;
+                _emailSelectionThread.Start();
             }
         }
 
@@ -239,19 +229,19 @@ namespace Jalvavel.Forms.Plm.Ship
                 // loads read roh, roi and rok there.
                 InvokeMethod(new MethodInvoker(delegate ()
                 {
-                    roh = !string.IsNullOrEmpty(args.CARRIAGE_CODE);
-                    roi = args.PKG_ID;
-                    rok = args.CAR_ID;
-                    if (ron != null)
+                    _blockOnEnteredId = !string.IsNullOrEmpty(args.CARRIAGE_CODE);
+                    _pafProjectId = args.PKG_ID;
+                    _searchProjectId = args.CAR_ID;
+                    if (_progressMonitor != null)
                     {
-                        ron.ReloadElement();
+                        _progressMonitor.ReloadElement();
                     }
                 }));
                 // Each wait gives the UI up to 10 seconds to finish loading the previous level
                 // before the next tab is selected; on timeout the steps go on anyway.
-                if (roo != null)
+                if (_resetEventA != null)
                 {
-                    WaitHandle.WaitAny(new WaitHandle[] { roo }, 10000);
+                    WaitHandle.WaitAny(new WaitHandle[] { _resetEventA }, 10000);
                 }
                 // The steps run in order: reload the element, wait, open the choose level, wait,
                 // open the package level, wait, then open the choose level only when the result
@@ -260,17 +250,17 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     this.form.spTabStrip1.SetTab(this.form.btnLevelChoose);
                 }));
-                if (rop != null)
+                if (_resetEventB != null)
                 {
-                    WaitHandle.WaitAny(new WaitHandle[] { rop }, 10000);
+                    WaitHandle.WaitAny(new WaitHandle[] { _resetEventB }, 10000);
                 }
                 InvokeMethod(new MethodInvoker(delegate ()
                 {
                     this.form.spTabStrip2.SetTab(this.form.btnLevelPackage);
                 }));
-                if (roq != null)
+                if (_resetEventC != null)
                 {
-                    WaitHandle.WaitAny(new WaitHandle[] { roq }, 10000);
+                    WaitHandle.WaitAny(new WaitHandle[] { _resetEventC }, 10000);
                 }
                 // DWG_ID and ASS_ID must both be positive before the second-level choose tab is
                 // opened.
@@ -333,14 +323,14 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (nPkgID > 0)
             {
-                Package_Row row = this.rns.FindPrimaryKey(nPkgID);
-                if (this.form.bsPackageTable.DataSource != this.rns)
+                Package_Row row = this._packageTable.FindPrimaryKey(nPkgID);
+                if (this.form.bsPackageTable.DataSource != this._packageTable)
                 {
-                    this.form.bsPackageTable.DataSource = this.rns;
+                    this.form.bsPackageTable.DataSource = this._packageTable;
                 }
                 // If FindPrimaryKey returns no row, IndexOf gives -1 and the first row is
                 // selected.
-                rowIndex = this.rns.IndexOf(row);
+                rowIndex = this._packageTable.IndexOf(row);
             }
             if (rowIndex != -1)
             {
@@ -367,18 +357,18 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             // The detail-table handler is moved from the old row to the new one, so only the
             // current package can ask for rnt and the old row keeps no handler.
-            if (roa != newRow)
+            if (_currentPackageRow != newRow)
             {
-                if (roa != null)
+                if (_currentPackageRow != null)
                 {
-                    roa.PackageDetTableRequired -= new Package_Row.PackageDetTableRequiredEventHandler(CurrentPackageDetTableRequired);
+                    _currentPackageRow.PackageDetTableRequired -= new Package_Row.PackageDetTableRequiredEventHandler(CurrentPackageDetTableRequired);
                 }
-                roa = newRow;
-                if (roa != null)
+                _currentPackageRow = newRow;
+                if (_currentPackageRow != null)
                 {
                     this.form.btnLevelComposition.SelectedElement = "";
                     ResetCompositionView();
-                    roa.PackageDetTableRequired += CurrentPackageDetTableRequired;
+                    _currentPackageRow.PackageDetTableRequired += CurrentPackageDetTableRequired;
                 }
             }
             SetTitle(true);
@@ -386,7 +376,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private PackageDet_Table CurrentPackageDetTableRequired(object o)
         {
-            return rnt;
+            return _packageDetTable;
         }
 
         private void CurrentPackageDetRowChanged(PackageDet_Row newRow)
@@ -399,9 +389,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void LoadPackageTypeTable()
         {
-            if (rnu != null)
+            if (_packageTypeTable != null)
             {
-                ((ElnoRa.Data.DbSearchTextBoxColumn)form.dgvPackages.Columns[NormeLin.Plm.Ship.PackageType.PackageType.PKG_TYP_LABEL]).SPTable = rnu;
+                ((ElnoRa.Data.DbSearchTextBoxColumn)form.dgvPackages.Columns[NormeLin.Plm.Ship.PackageType.PackageType.PKG_TYP_LABEL]).SPTable = _packageTypeTable;
             }
         }
 

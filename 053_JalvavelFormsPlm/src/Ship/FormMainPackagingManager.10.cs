@@ -97,16 +97,16 @@ namespace Jalvavel.Forms.Plm.Ship
       }
       // The previous status table is taken out of the database set before a new one is fetched, so
       // the set never holds two status tables for this screen and the old one is not saved again.
-      if (rnz != null)
+      if (_packageStatusTable != null)
       {
-        if (SpDatabase.Contains((SOLVEVAN_Table)rnz))
+        if (SpDatabase.Contains((SOLVEVAN_Table)_packageStatusTable))
         {
-          SpDatabase.Remove((SOLVEVAN_Table)rnz);
+          SpDatabase.Remove((SOLVEVAN_Table)_packageStatusTable);
         }
       }
-      rnz = PackageStatus_Factory.GetByPkgIds(selectedPackages.Select((Package_Row pkgRow) => pkgRow.PKG_ID.ToInt32(0)).ToList());
-      SpDatabase.Add((SOLVEVAN_Table)rnz);
-      DateTime? lastStatusDate = rui(selectedPackages, rnz);
+      _packageStatusTable = PackageStatus_Factory.GetByPkgIds(selectedPackages.Select((Package_Row pkgRow) => pkgRow.PKG_ID.ToInt32(0)).ToList());
+      SpDatabase.Add((SOLVEVAN_Table)_packageStatusTable);
+      DateTime? lastStatusDate = rui(selectedPackages, _packageStatusTable);
       DateTime now = DateTime.Now;
       // When the latest recorded status date is already past, the proposed date becomes now; a
       // future or missing date is kept, and a missing one then falls back to now. For example, a
@@ -128,12 +128,12 @@ namespace Jalvavel.Forms.Plm.Ship
         foreach (Package_Row item in selectedPackages)
         {
           item.PKG_STA_Int = (int)status;
-          PackageStatus_Row packageStatus_Row = new PackageStatus_Row(rnz.GetTable());
+          PackageStatus_Row packageStatus_Row = new PackageStatus_Row(_packageStatusTable.GetTable());
           packageStatus_Row.PKG_ID = item.PKG_ID;
           packageStatus_Row.PKS_STA = item.PKG_STA;
           packageStatus_Row.EMP_ID = formSetEmp.EmployeeId;
           packageStatus_Row.PKS_DAT = formSetEmp.StatusDate;
-          rnz.NewRow(packageStatus_Row);
+          _packageStatusTable.NewRow(packageStatus_Row);
         }
       }
     }
@@ -146,9 +146,9 @@ namespace Jalvavel.Forms.Plm.Ship
         // A type id that is not found in the loaded type table triggers a reload through rvc and
         // reports failure, so the caller can retry against fresh data. A null or DBNull type is
         // accepted as valid.
-        if (rnu.GetTable().Rows.Find(pkgRow.PKG_TYP_ID) == null)
+        if (_packageTypeTable.GetTable().Rows.Find(pkgRow.PKG_TYP_ID) == null)
         {
-          rnu = rvc();
+          _packageTypeTable = rvc();
           result = false;
         }
       }
@@ -157,65 +157,65 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private void ReleaseLocks()
     {
-      if (roy != null)
+      if (_productionLockManager != null)
       {
-        roy.Clear();
+        _productionLockManager.Clear();
       }
       // Each lock is deleted only when it is set, and the field is cleared so a later release does
       // not delete it twice.
-      if (rov != null && rov.IsSet)
+      if (_packageDetLock != null && _packageDetLock.IsSet)
       {
-        rov.Delete();
-        rov = null;
+        _packageDetLock.Delete();
+        _packageDetLock = null;
       }
-      if (rou != null && rou.IsSet)
+      if (_packageLock != null && _packageLock.IsSet)
       {
-        rou.Delete();
-        rou = null;
+        _packageLock.Delete();
+        _packageLock = null;
       }
       ReleaseDetailLocks();
     }
 
     private void ReleaseDetailLocks()
     {
-      if (roz != null)
+      if (_catalogLockManager != null)
       {
-        roz.Clear();
+        _catalogLockManager.Clear();
       }
       // Detail locks are released one by one before the list is cleared; null or unset entries are
       // skipped.
-      if (rox != null && rox.Count > 0)
+      if (_genericLocks != null && _genericLocks.Count > 0)
       {
-        foreach (LockRequete lockRequete in rox)
+        foreach (LockRequete lockRequete in _genericLocks)
         {
           if (lockRequete != null && lockRequete.IsSet)
           {
             lockRequete.Delete();
           }
         }
-        rox.Clear();
+        _genericLocks.Clear();
       }
-      rpa.Clear();
+      _processedDocIds.Clear();
     }
 
     private void UpdatePanelsVisibility()
     {
-      rpn = base.Form.spDockingExtender.GetSpDockProperties(base.Form.pnlAssemblies);
-      rpo = base.Form.spDockingExtender.GetSpDockProperties(base.Form.pnlParts);
+      _mefDockPanel = base.Form.spDockingExtender.GetSpDockProperties(base.Form.pnlAssemblies);
+      _varPanel = base.Form.spDockingExtender.GetSpDockProperties(base.Form.pnlParts);
       if (ReferenceEquals(base.Form.spTabStrip1.SelectedTab, base.Form.btnLevelPackage))
       {
-        rpn.DockPanel.SetVisibility(false);
-        rpo.DockPanel.SetVisibility(false);
+        _mefDockPanel.DockPanel.SetVisibility(false);
+        _varPanel.DockPanel.SetVisibility(false);
       }
       else if (ReferenceEquals(base.Form.spTabStrip1.SelectedTab, base.Form.btnLevelComposition))
       {
         // With the MEF filter active, the parts panel is shown and the assemblies panel hidden
         // regardless of the configured components view.
-        bool flag = ValvoNia.Base.Param.PackageComponentsView != PackageComponentsView.Assemblies || rnl == MainShippingFilter.MefFilter;
-        bool flag2 = ValvoNia.Base.Param.PackageComponentsView != PackageComponentsView.Parts && !(rnl == MainShippingFilter.MefFilter);
-        rpn.DockPanel.SetVisibility(flag2);
-        rpo.DockPanel.SetVisibility(flag);
-        if (rob != null)
+        bool flag = ValvoNia.Base.Param.PackageComponentsView != PackageComponentsView.Assemblies || _filter == MainShippingFilter.MefFilter;
+        bool flag2 = ValvoNia.Base.Param.PackageComponentsView != PackageComponentsView.Parts && !(_filter == MainShippingFilter.MefFilter);
+        _mefDockPanel.DockPanel.SetVisibility(flag2);
+        _varPanel.DockPanel.SetVisibility(flag);
+        if (_currentPackageDetRow != null)
         {
           form.dgvComposition.AllowUserToDeleteRows = true;
         }
@@ -226,12 +226,12 @@ namespace Jalvavel.Forms.Plm.Ship
       }
       else
       {
-        rpn.DockPanel.SetVisibility(false);
-        rpo.DockPanel.SetVisibility(false);
+        _mefDockPanel.DockPanel.SetVisibility(false);
+        _varPanel.DockPanel.SetVisibility(false);
       }
       // Barcode input is allowed only on the composition tab with a current package whose status
       // is pending or prepared.
-      bool enabled = ReferenceEquals(base.Form.spTabStrip1.SelectedTab, base.Form.btnLevelComposition) && roa != null && roa.IsPendingOrPrepared();
+      bool enabled = ReferenceEquals(base.Form.spTabStrip1.SelectedTab, base.Form.btnLevelComposition) && _currentPackageRow != null && _currentPackageRow.IsPendingOrPrepared();
       base.Form.btnBarCodeInput.Enabled = enabled;
       // The preview control is created once, on the first call, and reused afterwards.
       if (base.Form.pnlPreview.Controls.Count == 0)
@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private void CreateNewPackages()
     {
-      FormShpSetQuantity formSetQuantity = new FormShpSetQuantity(rnm.Name, 1, 100);
+      FormShpSetQuantity formSetQuantity = new FormShpSetQuantity(_currentElement.Name, 1, 100);
       formSetQuantity.SaveQuantity = true;
       formSetQuantity.SetLabelText(Traduction.TradWord("Confirmer pour créer un nouveau Colis ?"));
       if (formSetQuantity.ShowDialog() != DialogResult.OK)
@@ -253,11 +253,11 @@ namespace Jalvavel.Forms.Plm.Ship
       using (CreateNewPackageProcess createNewPackageProcess = new CreateNewPackageProcess())
       {
         CreateNewPackageProcessArgs createNewPackageProcessArgs = new CreateNewPackageProcessArgs();
-        createNewPackageProcessArgs.ComId = rnm.ID;
+        createNewPackageProcessArgs.ComId = _currentElement.ID;
         createNewPackageProcessArgs.CpyId = CurrentCompany.ID;
         createNewPackageProcessArgs.AutoNumMode = ValvoNia.Base.Param.PackageAutoNumMode;
         createNewPackageProcessArgs.Quantity = formSetQuantity.Quantity;
-        createNewPackageProcessArgs.ComName = rnm.Name;
+        createNewPackageProcessArgs.ComName = _currentElement.Name;
         // The completion handler is attached before the worker starts so that the result of the
         // creation process is not missed.
         using (FormProcess formProcess = new FormProcess(createNewPackageProcess, false, true, false, false))
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private void DeleteEmptyPackages()
     {
-      DeletedData deletedData = new DeletedData(Traduction.TradWord("Supprimer"), rnm.Name, Traduction.TradWord("Id:"), "MacPkgId");
+      DeletedData deletedData = new DeletedData(Traduction.TradWord("Supprimer"), _currentElement.Name, Traduction.TradWord("Id:"), "MacPkgId");
       string message = string.Format("{0}\n", Traduction.TradWord("L'élément à Supprimer est ")) + string.Format("{0}: {1}.\n", deletedData.Label, deletedData.DataName) + string.Format("{0}.\n\nConfirmer pour Supprimer définitivement les données ?", deletedData.Label2);
       if (ElnoRa.MessageBox.Show(message, Traduction.TradWord("Confirmer Suppression ?"), SP_Message_Image.Warning, MessageBoxButtons.OKCancel, true) != DialogResult.OK)
       {
@@ -279,8 +279,8 @@ namespace Jalvavel.Forms.Plm.Ship
       using (DeleteEmptyPackageProcess deleteEmptyPackageProcess = new DeleteEmptyPackageProcess())
       {
         DeleteEmptyPackageProcessArgs deleteEmptyPackageProcessArgs = new DeleteEmptyPackageProcessArgs();
-        deleteEmptyPackageProcessArgs.ComName = rnm.Name;
-        deleteEmptyPackageProcessArgs.ComId = rnm.ID;
+        deleteEmptyPackageProcessArgs.ComName = _currentElement.Name;
+        deleteEmptyPackageProcessArgs.ComId = _currentElement.ID;
         using (FormProcess formProcess = new FormProcess(deleteEmptyPackageProcess, false, true, false, false))
         {
           // The completion handler is attached before starting so the delete result is always
@@ -295,18 +295,18 @@ namespace Jalvavel.Forms.Plm.Ship
     {
       // With no current package both checks return true; with a package they return false when the
       // content table is not loaded.
-      if (roa != null)
+      if (_currentPackageRow != null)
       {
-        return rnt != null && rnt.ContainsAssemblies(roa.PKG_ID.ToInt32(0));
+        return _packageDetTable != null && _packageDetTable.ContainsAssemblies(_currentPackageRow.PKG_ID.ToInt32(0));
       }
       return true;
     }
 
     private bool PackageContainsParts()
     {
-      if (roa != null)
+      if (_currentPackageRow != null)
       {
-        return rnt != null && rnt.ContainsParts(roa.PKG_ID.ToInt32(0));
+        return _packageDetTable != null && _packageDetTable.ContainsParts(_currentPackageRow.PKG_ID.ToInt32(0));
       }
       return true;
     }

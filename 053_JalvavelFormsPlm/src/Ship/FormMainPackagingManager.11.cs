@@ -1,24 +1,11 @@
 using ElnoRa;
 using ValvoNia.Base;
-using ValvoNia.Model;
 using ValvoNia.UI;
 using NormeLin.Base;
 using NormeLin.Plm;
-using NormeLin.Plm.Ship.AttachedFiles;
-using NormeLin.Plm.Ship.Link;
 using Jalvavel.Forms.Data;
-using ZalneBex.Data.Plm.Ship;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Plm.Ship.IndicatorSet;
 using Jalvavel.Processes.Plm.Ship;
-using Jalvavel.Processes.Plm.Ship.AsBuilt;
-using Jalvavel.Processes.Plm.Ship.DeletePackagePrint;
-using Jalvavel.Processes.Plm.Ship.Plan;
-using Jalvavel.Processes.Plm.Ship.Set;
-using Jalvavel.Processes.Plm.Ship.Tag;
-using Jalvavel.Processes.Plm.Ship.ToPrepare;
-using Jalvavel.Processes.Plm.Ship.Unset;
-using Jalvavel.Processes.Plm.Ship.Valorisation;
 using ZalneBex;
 using System.Collections.Generic;
 using System.Linq;
@@ -74,7 +61,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {        
             // Control buttons are enabled only when newdata is true, the package-level tab is
             // selected, and the project filter is active.
-            bool Enbtn = newdata && ((object)form.spTabStrip1.SelectedTab == form.btnLevelPackage && mainShippingFilter == MainShippingFilter.ProjectFilter);
+            bool Enbtn = newdata && ((object)form.spTabStrip1.SelectedTab == form.btnLevelPackage && _filter == MainShippingFilter.ProjectFilter);
             form.btnControl.Enabled = Enbtn;
             form.btnCmControl.Enabled = Enbtn;
         }
@@ -108,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 form.dgvComposition.AllowUserToAddRows = false;
             } else
             {
-                form.dgvComposition.AllowUserToAddRows = Function.bModification && access && mainShippingFilter != MainShippingFilter.MefFilter && SourcePackage_Row == null;
+                form.dgvComposition.AllowUserToAddRows = Function.bModification && access && _filter != MainShippingFilter.MefFilter && SourcePackage_Row == null;
                 form.dgvComposition.EnableButtonNewInBar = form.dgvComposition.AllowUserToAddRows;
             }
             
@@ -209,7 +196,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         else if (packageDet.IsPart())
                         {                            
                             Data.Plm.Ship.PackageComponentView.PackageComponentView_Table packreview = null;
-                            if (mainShippingFilter == MainShippingFilter.MefFilter && PackageCmPartView_Table != null)
+                            if (_filter == MainShippingFilter.MefFilter && PackageCmPartView_Table != null)
                             {
                                 packreview = PackageCmPartView_Table;
                                 packageComponentViewRow = packreview.FindRow(packageDet.GetPartFilter(true));

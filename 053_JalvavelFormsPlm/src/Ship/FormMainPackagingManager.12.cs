@@ -72,22 +72,22 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Detach the previous status table from SpDatabase before loading a new one, so only
             // one is ever registered for this manager.
-            if (this.rnz != null)
+            if (this._packageStatusTable != null)
             {
-                if (SpDatabase.Contains(this.rnz))
+                if (SpDatabase.Contains(this._packageStatusTable))
                 {
-                    SpDatabase.Remove(this.rnz);
+                    SpDatabase.Remove(this._packageStatusTable);
                 }
             }
 
             //Reset package status
-            this.rnz = PackageStatus_Factory.GetByPkgIds(selectedPkgRows.Select(pkgRow => pkgRow.PKG_ID.ToInt32()).ToList());
+            this._packageStatusTable = PackageStatus_Factory.GetByPkgIds(selectedPkgRows.Select(pkgRow => pkgRow.PKG_ID.ToInt32()).ToList());
 
-            SpDatabase.Add(this.rnz);
+            SpDatabase.Add(this._packageStatusTable);
 
             // Lower bound for the new status date: the latest date among the selected packages'
             // statuses and their shipments' statuses, or null if neither has any.
-            var dateTimeEmp = SetDateTimeEmployee(selectedPkgRows, this.rnz);
+            var dateTimeEmp = SetDateTimeEmployee(selectedPkgRows, this._packageStatusTable);
 
             var dateTimeNow = DateTime.Now;
             // Treat a null or past date as "now", so the upper bound is never earlier than the
@@ -197,27 +197,27 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private int CalcParentRowCountForPart()
         {
-            if (rob == null)
+            if (_currentPackageDetRow == null)
                 return 0;
 
             var selectedPackageDetRow = this.Form.dgvComposition.CurrentRow.DataBoundItem as PackageDet_Row;
 
             PackageComponentView_Row viewMainComponentRow = null;
 
-            if (selectedPackageDetRow.IsPart() && rnt.PartTable != null)
+            if (selectedPackageDetRow.IsPart() && _packageDetTable.PartTable != null)
             {
-                viewMainComponentRow = rnt.PartTable.FindRow(selectedPackageDetRow.GetPartFilter());
+                viewMainComponentRow = _packageDetTable.PartTable.FindRow(selectedPackageDetRow.GetPartFilter());
             }
-            else if (selectedPackageDetRow.IsAssembly() && rnt.AssemblyTable != null)
+            else if (selectedPackageDetRow.IsAssembly() && _packageDetTable.AssemblyTable != null)
             {
-                viewMainComponentRow = rnt.AssemblyTable.FindRow(selectedPackageDetRow.GetAssemblyFilter());
+                viewMainComponentRow = _packageDetTable.AssemblyTable.FindRow(selectedPackageDetRow.GetAssemblyFilter());
             }
 
             int totalPkgCmp = 0;
 
             if (viewMainComponentRow != null)
             {
-                totalPkgCmp = viewMainComponentRow.QTY_LFT.ToInt32() / this.roa.PKG_QTY.ToInt32();
+                totalPkgCmp = viewMainComponentRow.QTY_LFT.ToInt32() / this._currentPackageRow.PKG_QTY.ToInt32();
             }
 
             return totalPkgCmp;
@@ -230,13 +230,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // When the filtered component view is empty, the current package's component count is
             // reset to 0 before the grids are redrawn.
-            if (roa != null)
+            if (_currentPackageRow != null)
             {
-                if (rnt != null)
+                if (_packageDetTable != null)
                 {
-                    if (rnt.Count == 0)
+                    if (_packageDetTable.Count == 0)
                     {
-                        roa.PKG_CMP = 0;
+                        _currentPackageRow.PKG_CMP = 0;
                     }
                 }
 
@@ -247,25 +247,25 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void SetFilterRootQtyTable()
         {            
-            if (rnv == null)
+            if (_packageAssemblyViewTable == null)
                 return;
 
             // Under the fabrication-job filter the root quantity table is left unfiltered. Only
             // the component view is filtered.
-            if (rnl == MainShippingFilter.MefFilter)
+            if (_filter == MainShippingFilter.MefFilter)
                 return;
             
             string strComponentFilter = GetAllComponentFilter();
 
             // Assigning an identical Filter value may not re-run the filter, so in that case the
             // filter and sort are forced explicitly to pick up changed rows.
-            if (rnv.Filter != strComponentFilter)
+            if (_packageAssemblyViewTable.Filter != strComponentFilter)
             {
-                rnv.Filter = strComponentFilter;
+                _packageAssemblyViewTable.Filter = strComponentFilter;
             }
             else
             {
-                rnv.DoFilterAndSort();
+                _packageAssemblyViewTable.DoFilterAndSort();
             }
 
             SetFilterComponentQty();
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private BindingSource GetFilterBindingSource(ref string filterColumn)
         {
-            switch (rnl)
+            switch (_filter)
             {
                 case MainShippingFilter.AnyFilter:
                     filterColumn = null;

@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			List<int> list = new List<int>();
 			int num;
-			if (rns != null)
+			if (_packageTable != null)
 			{
 				num = 0;
 			}
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			if (num == 0)
 			{
-				using (IEnumerator<Package_Row> enumerator = ((SortableBindingList<Package_Row>)rns).GetEnumerator())
+				using (IEnumerator<Package_Row> enumerator = ((SortableBindingList<Package_Row>)_packageTable).GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
@@ -72,20 +72,20 @@ namespace Jalvavel.Forms.Plm.Ship
 		private NormeLin.SOLVEVAN_Table getCurrentComponentView()
 		{
 			NormeLin.SOLVEVAN_Table result = null;
-			if (rnl == MainShippingFilter.MefFilter)
+			if (_filter == MainShippingFilter.MefFilter)
 			{
 				if (this.IsAnAssembledPackage())
 				{
-					result = rny;
+					result = _packageComponentViewTable2;
 				}
 				else
 				{
-					result = rnx;
+					result = _packageComponentViewTable;
 				}
 			}
 			else
 			{
-				result = rnw;
+				result = _packagePartViewTable;
 			}
 			return result;
 		}
@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		private void setMefWeight(int idMef, ref double netWgt, ref double grossWgt)
 		{
 			netWgt = PackageEltMgr.GetMefWeight(idMef);
-			NormeLin.Plm.Ship.PackageDet.PackageDet_Table packageDetTab = rnt;
+			NormeLin.Plm.Ship.PackageDet.PackageDet_Table packageDetTab = _packageDetTable;
 			// Falls back to a freshly loaded detail table when none is cached.
 			if (((packageDetTab == null) ? 0 : 1) == 0)
 			{
@@ -185,15 +185,15 @@ namespace Jalvavel.Forms.Plm.Ship
 			double num4 = 0.0;
 			try
 			{
-				if (rnl == MainShippingFilter.ProjectFilter)
+				if (_filter == MainShippingFilter.ProjectFilter)
 				{
 					text = string.Format("{0} {1}", base.Form.bsProject.Count, Traduction.TradWord("projets"));
-					this.setProjectWeight(rnm.ID, ref num2, ref num);
+					this.setProjectWeight(_currentElement.ID, ref num2, ref num);
 				}
-				else if (rnl == MainShippingFilter.MefFilter)
+				else if (_filter == MainShippingFilter.MefFilter)
 				{
 					text = string.Format("{0} {1}", base.Form.bsFabJobTable.Count, Traduction.TradWord("projets"));
-					this.setMefWeight(rnm.ID, ref num2, ref num);
+					this.setMefWeight(_currentElement.ID, ref num2, ref num);
 				}
 				// Remaining weight is programme minus packed, clamped at zero, e.g. 120.5 - 130.0
 				// gives 0 rather than -9.5.
@@ -210,13 +210,13 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				text2 = string.Format("{0} {1}/{2} {3} ({4:N3}/{5:N3}/{6:N3})", new object[]
 				{
-					rnj.sLibUnit(),
+					_unitConverter.sLibUnit(),
 					Traduction.TradWord("Poids programme"),
 					Traduction.TradWord("montage"),
 					Traduction.TradWord("unitaire"),
-					rnj.SetVal(num2),
-					rnj.SetVal(num),
-					rnj.SetVal(num4)
+					_unitConverter.SetVal(num2),
+					_unitConverter.SetVal(num),
+					_unitConverter.SetVal(num4)
 				});
 			}
 			return string.Format("{0} {1}", text, text2).Trim();
@@ -253,14 +253,14 @@ namespace Jalvavel.Forms.Plm.Ship
 		private void findPackageByClearanceManager()
 		{
 			SpDockingExtenderProperties spDockingExtenderProperties = null;
-			rpd = null;
+			_scanDockPanel = null;
 			spDockingExtenderProperties = this.form.spDockingExtender.GetSpDockProperties(this.form.pnlTree);
 			if (spDockingExtenderProperties != null)
 			{
-				if (rpd == null)
+				if (_scanDockPanel == null)
 				{
-					rpd = spDockingExtenderProperties.DockPanel;
-					rpd.VisibilityChanged += this.rsz;
+					_scanDockPanel = spDockingExtenderProperties.DockPanel;
+					_scanDockPanel.VisibilityChanged += this.rsz;
 				}
 			}
 		}
@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (this.form.btnProduction.Checked)
 			{
 				int num;
-				if (ron != null)
+				if (_progressMonitor != null)
 				{
 					num = 0;
 				}
@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				if (num == 0)
 				{
-					ron.SetProgress(rnt);
+					_progressMonitor.SetProgress(_packageDetTable);
 				}
 			}
 			this.updateProductionProgressCompo();
@@ -310,7 +310,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					if (this.form.btnProduction.Checked)
 					{
 						int num2;
-						if (ron != null)
+						if (_progressMonitor != null)
 						{
 							num2 = 0;
 						}
@@ -321,13 +321,13 @@ namespace Jalvavel.Forms.Plm.Ship
 						if (num2 == 0)
 						{
 							IList dataSource = (IList)this.getCurrentComponentView();
-							ron.SetProgress(dataSource);
+							_progressMonitor.SetProgress(dataSource);
 						}
 					}
 				}
 			}
 			// Assembly progress is skipped under the MEF filter or the MEF components view.
-			if (rnl != MainShippingFilter.MefFilter && Param.PackageComponentsView != PackageComponentsView.mef)
+			if (_filter != MainShippingFilter.MefFilter && Param.PackageComponentsView != PackageComponentsView.mef)
 			{
 				int num3;
 				if (this.form.dgvAssemblies.Columns.Contains("AssemblyProductionProgress"))
@@ -344,7 +344,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					if (this.form.btnProduction.Checked)
 					{
 						int num4;
-						if (ron != null)
+						if (_progressMonitor != null)
 						{
 							num4 = 0;
 						}
@@ -354,7 +354,7 @@ namespace Jalvavel.Forms.Plm.Ship
 						}
 						if (num4 == 0)
 						{
-							ron.SetProgress(rnv);
+							_progressMonitor.SetProgress(_packageAssemblyViewTable);
 						}
 					}
 				}
@@ -370,7 +370,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			NormeLin.Plm.Ship.PackageDet.PackageDet_Table result = null;
 			int num;
-			if (roa != null)
+			if (_currentPackageRow != null)
 			{
 				num = 0;
 			}
@@ -380,12 +380,12 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			if (num == 0)
 			{
-				int idCom = roa.COM_ID.ToInt32(0);
-				int wsId = roa.WS_ID.ToInt32(0);
-				int idPkg = roa.PKG_ID.ToInt32(0);
+				int idCom = _currentPackageRow.COM_ID.ToInt32(0);
+				int wsId = _currentPackageRow.WS_ID.ToInt32(0);
+				int idPkg = _currentPackageRow.PKG_ID.ToInt32(0);
 				result = PackageEltMgr.GetPackageDet(idPkg, null, false);
 				int num2;
-				if (rnv != null)
+				if (_packageAssemblyViewTable != null)
 				{
 					num2 = 0;
 				}
@@ -397,14 +397,14 @@ namespace Jalvavel.Forms.Plm.Ship
 				// grid's table.
 				if (num2 == 0 && !update)
 				{
-					result.AssemblyTable = new NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table(rnv.GetTable());
+					result.AssemblyTable = new NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table(_packageAssemblyViewTable.GetTable());
 				}
 				else
 				{
 					result.AssemblyTable = (NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table)PackageEltMgr.GetAssemblies(idCom, new int?(wsId), null, 0);
 				}
 				int num4;
-				if (rnw != null)
+				if (_packagePartViewTable != null)
 				{
 					num4 = 0;
 				}
@@ -414,7 +414,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				if (num4 == 0 && !update)
 				{
-					result.PartTable = new NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table(rnw.GetTable());
+					result.PartTable = new NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table(_packagePartViewTable.GetTable());
 				}
 				else
 				{
@@ -426,18 +426,18 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// With no package selected and a filter other than project or MEF, result stays
 				// null and the access after this block throws.
-				if (rnl == MainShippingFilter.ProjectFilter)
+				if (_filter == MainShippingFilter.ProjectFilter)
 				{
-					result = PackageDet_Factory.GetByComId(rnm.ID);
-					result.PartTable = (NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table)PackageEltMgr.GetParts(rnm.ID, null, null, 0);
-					result.ShippingFreeProductTable = ShippingFreeProduct_Factory.GetByComId(rnm.ID);
-					result.AssemblyTable = (NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table)PackageEltMgr.GetAssemblies(rnm.ID, null, null, 0);
+					result = PackageDet_Factory.GetByComId(_currentElement.ID);
+					result.PartTable = (NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table)PackageEltMgr.GetParts(_currentElement.ID, null, null, 0);
+					result.ShippingFreeProductTable = ShippingFreeProduct_Factory.GetByComId(_currentElement.ID);
+					result.AssemblyTable = (NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table)PackageEltMgr.GetAssemblies(_currentElement.ID, null, null, 0);
 				}
-				else if (rnl == MainShippingFilter.MefFilter)
+				else if (_filter == MainShippingFilter.MefFilter)
 				{
-					result = PackageDet_Factory.GetByMefId(rnm.ID);
-					result.PartTable = PackageEltMgr.GetMefParts(rnm.ID, 0);
-					result.ShippingFreeProductTable = ShippingFreeProduct_Factory.GetByMefId(rnm.ID);
+					result = PackageDet_Factory.GetByMefId(_currentElement.ID);
+					result.PartTable = PackageEltMgr.GetMefParts(_currentElement.ID, 0);
+					result.ShippingFreeProductTable = ShippingFreeProduct_Factory.GetByMefId(_currentElement.ID);
 				}
 				foreach (NormeLin.Plm.Ship.PackageDet.PackageDet_Row packageDet_Row in result)
 				{
@@ -470,7 +470,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		private Project_Table GetProjects()
 		{
 			int num;
-			if (rpp != null)
+			if (_initialPackageRow != null)
 			{
 				num = 0;
 			}
@@ -482,7 +482,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// Restricts the project list to the COM_ID of rpp when it is set; -1 asks for all
 				// projects.
-				return Project_Factory.GetProjectShipping(CurrentCompany.ID, Param.DrawingStatus, null, rpp.COM_ID.ToInt32(0), Param.ShipementDrawingInfo);
+				return Project_Factory.GetProjectShipping(CurrentCompany.ID, Param.DrawingStatus, null, _initialPackageRow.COM_ID.ToInt32(0), Param.ShipementDrawingInfo);
 			}
 			return Project_Factory.GetProjectShipping(CurrentCompany.ID, Param.DrawingStatus, null, -1, Param.ShipementDrawingInfo);
 		}
@@ -535,9 +535,9 @@ namespace Jalvavel.Forms.Plm.Ship
 							{
 								// For an assembly, the selected part rows whose PKE_ASS_TYPE
 								// matches its ASS_ID are copied in after it.
-								array = rnw.Select("PKE_ASS_TYPE = " + vbvb.pcvRow.ASS_ID.ToInt32(0).ToString() + " AND PKE_SELECTED");
+								array = _packagePartViewTable.Select("PKE_ASS_TYPE = " + vbvb.pcvRow.ASS_ID.ToInt32(0).ToString() + " AND PKE_SELECTED");
 							}
-							rox.Add(lockRequete);
+							_genericLocks.Add(lockRequete);
 							int num5;
 							if (Solve)
 							{
@@ -595,7 +595,7 @@ namespace Jalvavel.Forms.Plm.Ship
 						}
 					}
 					int num7;
-					if (roa != null)
+					if (_currentPackageRow != null)
 					{
 						num7 = 0;
 					}
@@ -607,7 +607,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					{
 						// Deltas stay zero on the Solve path, so this update changes nothing
 						// there.
-						roa.UpdateWeight(va.grossWgtDelta, va.netWgtDelta);
+						_currentPackageRow.UpdateWeight(va.grossWgtDelta, va.netWgtDelta);
 					}
 				}
 				catch (Exception ex)
@@ -626,10 +626,10 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private bool IsAnAssembledPackage()
 		{
-			if (rnl == MainShippingFilter.MefFilter)
+			if (_filter == MainShippingFilter.MefFilter)
 			{
 				int num;
-				if (roa != null)
+				if (_currentPackageRow != null)
 				{
 					num = 0;
 				}
@@ -639,7 +639,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				if (num == 0)
 				{
-					return roa.IsSitePackage();
+					return _currentPackageRow.IsSitePackage();
 				}
 			}
 			return false;
@@ -653,9 +653,9 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			if (!this.IsAnAssembledPackage())
 			{
-				if (rnl == MainShippingFilter.ProjectFilter && roa != null)
+				if (_filter == MainShippingFilter.ProjectFilter && _currentPackageRow != null)
 				{
-					return roa.IsSitePackage();
+					return _currentPackageRow.IsSitePackage();
 				}
 			}
 			return false;

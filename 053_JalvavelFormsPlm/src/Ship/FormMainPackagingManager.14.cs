@@ -28,13 +28,13 @@ namespace Jalvavel.Forms.Plm.Ship
     {
         private void ResetTables()
         {
-            if (rnv != null) rnv = null;
-            if (rnw != null) rnw = null;
-            if (rnx != null) rnx = null; 
+            if (_packageAssemblyViewTable != null) _packageAssemblyViewTable = null;
+            if (_packagePartViewTable != null) _packagePartViewTable = null;
+            if (_packageComponentViewTable != null) _packageComponentViewTable = null; 
         }
         private void ResetRow()
         {
-            roa = null;
+            _currentPackageRow = null;
         }
         private void OpenFormPackage()
         {
@@ -51,14 +51,14 @@ namespace Jalvavel.Forms.Plm.Ship
                 int id = -1, wsId = -1;
                 // Filtered by MEF, the package is tied to the current MEF and its workstation;
                 // otherwise id stays -1 and only a positive workstation id is passed on.
-                if (this.rnl == MainShippingFilter.MefFilter)
+                if (this._filter == MainShippingFilter.MefFilter)
                 {
-                    id = this.rnm.ID;
+                    id = this._currentElement.ID;
                     wsId = GetMefWsId();
                 }
                 else
                 {
-                    int wsid = this.rog;
+                    int wsid = this._lastPosition;
                     {
                         if (wsid > 0)
                         {
@@ -69,9 +69,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 FormPackageManager fm = new FormPackageManager(id);
                 fm.SetDroits(form.dgvPackages.Function);
-                fm.PackageTable = rns;
-                fm.PackageRow = roa;
-                fm.PackageTypeTable = rnu;
+                fm.PackageTable = _packageTable;
+                fm.PackageRow = _currentPackageRow;
+                fm.PackageTypeTable = _packageTypeTable;
                 fm.FermetureSurAutreSaisie = true;
                 fm.WsId = wsId;
                 fm.ActValidateQtyEvent += OnActValidateQtyEvent; 
@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // Status dates in the package form cannot go earlier than the limit derived from
                 // the selected rows.
-                minDate = GetEarliestAllowedDateTimeForStatus(selectedRows, rnz); 
+                minDate = GetEarliestAllowedDateTimeForStatus(selectedRows, _packageStatusTable); 
                 fm.EarliestAllowedDateTimeForStatus = minDate;  
                 OpenModalManagedForm(fm, false);
                 // Unsubscribed after the modal closes so the manager does not keep the handler
@@ -92,7 +92,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {//A utiliser sur l'evenement ActValidateQtyEvent;
             // A quantity of one is always accepted, and with no selected package there is nothing
             // to check against.
-            if (valCls.NewQty == 1 || this.roa == null ) return;
+            if (valCls.NewQty == 1 || this._currentPackageRow == null ) return;
             // The limit applies only when the quantity grows; lowering it is never blocked.
             if (valCls.GetDelta() < 0) return;     // Il ne faut verifié la limite que a l'ajout d'element
             if (valCls.PkgDetTable == null)
@@ -176,11 +176,11 @@ namespace Jalvavel.Forms.Plm.Ship
                             else
                             {
                                 int mefId = 0;
-                                rof = gridDetails.CurrentRow.DataBoundItem as IDetRow;
+                                _lastDetRow = gridDetails.CurrentRow.DataBoundItem as IDetRow;
                                 // Only package detail rows pass their own id; other detail rows
                                 // pass 0.
-                                if (rof is PackageDet_Row) mefId = (rof as PackageDet_Row).PKG_DET_ID.ToInt32(0); 
-                                ShipHelper.OpenDetRowForm(rof, OpenModalManagedForm, mefId, editingMode: true, showMefMode: true);
+                                if (_lastDetRow is PackageDet_Row) mefId = (_lastDetRow as PackageDet_Row).PKG_DET_ID.ToInt32(0); 
+                                ShipHelper.OpenDetRowForm(_lastDetRow, OpenModalManagedForm, mefId, editingMode: true, showMefMode: true);
                             }
                         }
                     }
@@ -194,8 +194,8 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 SuspendBindingNormeLinBase = true;
                 fm = new FormShpScanningBarCodeManager(
-                rnq, roa, rnt,
-                rnl == MainShippingFilter.MefFilter ? rnx : null);
+                _projectTable, _currentPackageRow, _packageDetTable,
+                _filter == MainShippingFilter.MefFilter ? _packageComponentViewTable : null);
                 fm.AddDetRows += OnAddDetRows;
                 fm.Load();
                 // OK saves what the scan added; any other result drops the pending changes.
@@ -241,35 +241,35 @@ namespace Jalvavel.Forms.Plm.Ship
                     pDetRow = pkgDet[i];
                     if (pDetRow.IsAssembly())
                     {
-                        pComRow = rnv.FindRow(pDetRow.GetAssemblyFilter());
-                        PCompMain_tbl = rnw;
+                        pComRow = _packageAssemblyViewTable.FindRow(pDetRow.GetAssemblyFilter());
+                        PCompMain_tbl = _packagePartViewTable;
                     }
                     else
                     {
                         if (pDetRow.IsPartForSite()) //SITE
                         {
-                            pComRow = rny.FindRow(pDetRow.GetPartForSiteFilter());
+                            pComRow = _packageComponentViewTable2.FindRow(pDetRow.GetPartForSiteFilter());
                         }
                         else if(pDetRow.IsPart()) //PIECE
                         {
-                            if (rnl == MainShippingFilter.MefFilter)
+                            if (_filter == MainShippingFilter.MefFilter)
                             {
                                 // In the filter-by-MEF mode the MEF-specific table is preferred
                                 // when it is loaded, otherwise the general parts table is used.
-                                if(rnx != null)
+                                if(_packageComponentViewTable != null)
                                 {
-                                    pComRow = rnx.FindRow(pDetRow.GetPartFilter(true));
+                                    pComRow = _packageComponentViewTable.FindRow(pDetRow.GetPartFilter(true));
                                 }
                                 else
                                 {
-                                    pComRow = rnw.FindRow(pDetRow.GetPartFilter(false));
+                                    pComRow = _packagePartViewTable.FindRow(pDetRow.GetPartFilter(false));
                                 }
                             }
                             else
                             {
-                                pComRow = rnw.FindRow(pDetRow.GetPartFilter(false));
+                                pComRow = _packagePartViewTable.FindRow(pDetRow.GetPartFilter(false));
                             }
-                            PCompMain_tbl = rnv;
+                            PCompMain_tbl = _packageAssemblyViewTable;
                         }
                     }
 
@@ -277,7 +277,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         // Takes back the removed line's quantity times the package count from the
                         // packed total, e.g. 2 per package over 5 packages takes 10 off.
-                        pComRow.PKG_DET_QTY = pComRow.PKG_DET_QTY.ToInt32(0) - (pDetRow.PKG_DET_QTY.ToInt32(0) * roa.PKG_QTY.ToInt32(0));
+                        pComRow.PKG_DET_QTY = pComRow.PKG_DET_QTY.ToInt32(0) - (pDetRow.PKG_DET_QTY.ToInt32(0) * _currentPackageRow.PKG_QTY.ToInt32(0));
                         // The sibling table is corrected with the negated per-package quantity;
                         // for assemblies it is the second component table, for parts the first.
                         UpdatePackageCompView(PCompMain_tbl, pDetRow.DWG_ID.ToInt32(0), pDetRow.ASS_ID.ToInt32(0), pComRow.FAS_ID.ToInt32(0), pComRow.JOB_ID.ToInt32(0), (pDetRow.PKG_DET_QTY.ToInt32(0) * -1), -1);
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // Marks that quantities were changed by this pass; it is set only when at least
                 // one line was given.
-                rod = true;
+                _reloadUiXml = true;
             }
         }
     }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Threading;
 
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.Common;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex.ProjectManager;
@@ -19,10 +18,7 @@ using NormeLin.Base;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Type;
-using NormeLin.Plm.OF;
 using NormeLin.Plm.Ship;
-using NormeLin.Plm.Equipment;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
@@ -32,18 +28,10 @@ using ElnoRa.Graphics.Options;
 using ElnoRa.Graphics.Preview;
 using ValvoNia.Base.Enums;
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.Preview.Options;
-using Jalvavel.Forms.Data.Plm.Type;
-using Jalvavel.Forms.Data.Plm.Part.Template;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using Jalvavel.Forms.CustomControl;
-using Jalvavel.Forms.Plm.Intervention;
-using Jalvavel.Forms.Nomenclatures;
-using Jalvavel.Processes.Express;
 using ElnoRa.Data.Alridex;
 using ZalneBex.Plm;
-using ElnoRa.Graphics.RevisionExplorer;
 using Jalvavel.Processes.Plm.Import;
 using ElnoRa.Graphics.Tools;
 
@@ -209,7 +197,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
 
                 // The weight goes through the unit converter and is followed by the unit label.
-                form.lbActualWeight.Text = unitConverter.SetVal(weight) + " / " + unitConverter.sLibUnit();
+                form.lbActualWeight.Text = _unitConverter.SetVal(weight) + " / " + _unitConverter.sLibUnit();
                 return;
             }
 
@@ -322,15 +310,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (g != null)
                 {
-                    multiThreading = new MultiThreading(form.dgvParts);
+                    _multiThreading = new MultiThreading(form.dgvParts);
                     // View changes are marshalled through the grid, which belongs to the UI
                     // thread, because this method can be reached from another thread.
-                    multiThreading.InvokeMethod(new MethodInvoker(() =>
+                    _multiThreading.InvokeMethod(new MethodInvoker(() =>
                     {
                         _previewControl.ViewportLayout.SetView(Jalvavel.Graphics.StandardView.Isometric);
                         _previewControl.ZoomFit();
                     }));
-                    multiThreading = null;
+                    _multiThreading = null;
                     // Geometry is pushed through displayDelegate only when is2D is false.
                     // Otherwise only the view and zoom are reset.
                     if (!is2D)
@@ -340,9 +328,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // Without geometry, for a null selection or a row of another type, the engine
                     // is reloaded to clear the previous drawing.
-                    multiThreading = new MultiThreading(form.dgvParts);
-                    multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
-                    multiThreading = null;
+                    _multiThreading = new MultiThreading(form.dgvParts);
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading = null;
                 }
 
             }
@@ -352,9 +340,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 // half-loaded drawing.
                 if (_previewControl != null)
                 {
-                    multiThreading = new MultiThreading(form.dgvParts);
-                    multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
-                    multiThreading = null;
+                    _multiThreading = new MultiThreading(form.dgvParts);
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading = null;
                 }
             }
         }
@@ -386,21 +374,21 @@ namespace Jalvavel.Forms.Plm.Ship
                     // This follows the same sequence as displayGeometryPart, marshalled through
                     // the assemblies grid. No profile-based representation is applied to
                     // assemblies.
-                    multiThreading = new MultiThreading(form.dgvAssemblies);
-                    multiThreading.InvokeMethod(new MethodInvoker(() =>
+                    _multiThreading = new MultiThreading(form.dgvAssemblies);
+                    _multiThreading.InvokeMethod(new MethodInvoker(() =>
                     {
                         _previewControl.ViewportLayout.SetView(Jalvavel.Graphics.StandardView.Isometric);
                         _previewControl.ZoomFit();
                     }));
-                    multiThreading = null;
+                    _multiThreading = null;
                     if (!is2D)
                         _previewControl.Invoke(displayDelegate, new object[] { g });
                 }
                 else
                 {
-                    multiThreading = new MultiThreading(form.dgvAssemblies);
-                    multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
-                    multiThreading = null;
+                    _multiThreading = new MultiThreading(form.dgvAssemblies);
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading = null;
                 }
 
             }
@@ -408,9 +396,9 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 if (_previewControl != null)
                 {
-                    multiThreading = new MultiThreading(form.dgvAssemblies);
-                    multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
-                    multiThreading = null;
+                    _multiThreading = new MultiThreading(form.dgvAssemblies);
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading = null;
                 }
             }
         }

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Data;
-using ElnoRa.SuperGrid.Plm;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
 using ValvoNia.Base;
@@ -15,12 +14,9 @@ using NormeLin.Plm.Ship.ShipmentStatus;
 using NormeLin.Plm.Ship;
 using NormeLin;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Ship.Packages;
 using Jalvavel.Processes.Plm.Ship;
 using ElnoRa.Graphics;
 using ValvoNia.Base.Enums;
-using ElnoRa.Graphics.Cad3d;
-using ValvoNia.Cad3d;
 using System.ComponentModel;
 
 namespace Jalvavel.Forms.Plm.Ship
@@ -244,9 +240,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // When roi is positive, the Mef filter path is taken and the horizontal control
             // follows the inverse of roh. Otherwise the project filter is run. Only one of the two
             // filter handlers is called.
-            if (roi > 0)
+            if (_pafProjectId > 0)
             {
-                this.form.icHorizontal.Enabled = !roh;
+                this.form.icHorizontal.Enabled = !_blockOnEnteredId;
                 // The handler is called directly with the button as sender, so the same logic runs
                 // as when the user toggles it.
                 Filter_CheckedChanged(this.form.btnMefFilter, new EventArgs());
@@ -313,7 +309,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void ActivateMarking()
         {
-            rpf.Activate(ManagerType.Marking, true);
+            _previewControl.Activate(ManagerType.Marking, true);
         }
         /// <summary>
         /// Deactivate takes no tool type. Deactivating marking, cancelling it, and the matching
@@ -321,7 +317,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void DeactivateMarking()
         {
-            rpf.Deactivate();
+            _previewControl.Deactivate();
         }
         /// <summary>
         /// Cancelling does the same as deactivating here. Nothing separate is done to discard
@@ -329,28 +325,28 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void CancelMarking()
         {
-            rpf.Deactivate();
+            _previewControl.Deactivate();
         }
         /// <summary>
         /// Puts the preview into annotation mode, using the same rpf that marking uses.
         /// </summary>
         private void ActivateAnnotation()
         {
-            rpf.Activate(ManagerType.Annotation, true);
+            _previewControl.Activate(ManagerType.Annotation, true);
         }
         /// <summary>
         /// Turns off the active tool, whether it is annotation or marking.
         /// </summary>
         private void DeactivateAnnotation()
         {
-            rpf.Deactivate();
+            _previewControl.Deactivate();
         }
         /// <summary>
         /// Cancelling matches deactivating. No separate step rolls back an annotation in progress.
         /// </summary>
         private void CancelAnnotation()
         {
-            rpf.Deactivate();
+            _previewControl.Deactivate();
         }
     }
 }

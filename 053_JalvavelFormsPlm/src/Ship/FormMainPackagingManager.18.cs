@@ -4,51 +4,29 @@ using System.IO.Compression;
 using System.Web;
 using System.Windows.Forms;
 
-using Jalvavel.Compressing;
 using NormeLin;
 using NormeLin.Base;
 using ValvoNia.Base;
 using NormeLin.Base.Extensions;
-using NormeLin.Plm.Wp.Prd;
-using Jalvavel.Forms.Ge.Wp.Prd;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Forms.Plm.Ship.Dialog;
 using Jalvavel.Forms.Plm.Ship.Search;
 using Jalvavel.Graphics;
-using Jalvavel.Logic.Plm;
-using ZalneBex.Plm.Ship;
-using ZalneBex.Plm.Ship.Base;
-using ZalneBex.Plm.Ship.Enum;
 using TeldaRia;
-using TeldaRia.Plm.Ship;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
-    using NormeLin.Plm.Nt;
     using NormeLin.Plm.Ship;
     using NormeLin.Plm.Ship.Package;
     using NormeLin.Plm.Ship.PackageComponentView;
     using NormeLin.Plm.Ship.PackageDet;
-    using NormeLin.Plm.Ship.PackageStatusReasonList;
     using Jalvavel.Forms.Data;
     using Jalvavel.Forms.Plm;
-    using Jalvavel.Forms.Plm.Diverse.Ppi;
-    using Jalvavel.Forms.Wrk;
-    using Jalvavel.Hmi.Base;
-    using Jalvavel.Logic.Plm.Ship;
     using ZalneBex;
     using ZalneBex.Base;
-    using ZalneBex.Base.Ng;
-    using ZalneBex.Cnt;
     using ZalneBex.Enums;
     using ZalneBex.Enums.Base;
-    using ZalneBex.Plm.Nt;
-    using ZalneBex.Ver;
     using Jalvavel.Processes.Plm;
-    using Jalvavel.Processes.Plm.Ede;
-    using Jalvavel.Processes.Projects.BridgeIt;
     using TeldaRia;
-    using TeldaRia.Plm.Ship;
 
     public partial class FormMainPackagingManager : FormStandardManager<FormMainPackaging>
     {

@@ -90,8 +90,8 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvMefFilter.LoadingDataAuto += this.DgvMefFilter_LoadingDataAuto;
       form.dgvMefFilter.LoadDataAutoCompleted += this.DgvMefFilter_LoadDataAutoCompleted;
 
-      form.dgvPackages.CellBeginEdit += this.DgvPackages_CellBeginEdit;
-      form.dgvPackages.CellEndEdit += this.DgvPackages_CellEndEdit;
+      form.dgvPackages.CellBeginEdit += this.dgvPackages_CellBeginEdit;
+      form.dgvPackages.CellEndEdit += this.dgvPackages_CellEndEdit;
       form.dgvPackages.CellFormatting += this.DgvCell_Formatting;
       form.dgvPackages.ClickBtnNew += this.DgvPackage_ClickBtnNew;
 
@@ -177,10 +177,10 @@ namespace Jalvavel.Forms.Plm.Ship
 
       form.projectMgrStateFilterSelector.ValueChanged += ProjectMgrStateFilterSelector_ValueChanged;
 
-      form.spTabStrip1.SelectedTabChanged += this.SpTabStrip1_SelectedTabChanged;
+      form.spTabStrip1.SelectedTabChanged += this.spTabStrip1_SelectedTabChanged;
       // SelectedTabChanging comes before SelectedTabChanged and is the point where a tab switch
       // can still be stopped.
-      form.spTabStrip1.SelectedTabChanging += this.SpTabStrip1_SelectedTabChanging;
+      form.spTabStrip1.SelectedTabChanging += this.spTabStrip1_SelectedTabChanging;
 
       form.btnProduction.Click += this.BtnProduction_Click;
       form.btnCmStatusPrepared.Click += this.cmbMenuStatus_Click;
@@ -199,11 +199,11 @@ namespace Jalvavel.Forms.Plm.Ship
       
 
 
-      ron.DataReqired += this.DataReqired_LoadingCell;
-      ron.ProgressCompleted += this._shippingProgressMonitorManager_ProgressCompleted;
+      _progressMonitor.DataReqired += this.DataReqired_LoadingCell;
+      _progressMonitor.ProgressCompleted += this._shippingProgressMonitorManager_ProgressCompleted;
 
-      ros.DataRequired += this._lateLoadingManager_DataRequired;
-      ros.EndLoad += this._lateLoadingManager_EndLoad;
+      _lateLoadingManager.DataRequired += this._lateLoadingManager_DataRequired;
+      _lateLoadingManager.EndLoad += this._lateLoadingManager_EndLoad;
      
     }
 
@@ -265,8 +265,8 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvMefFilter.LoadingDataAuto -= this.DgvMefFilter_LoadingDataAuto;
       form.dgvMefFilter.LoadDataAutoCompleted -= this.DgvMefFilter_LoadDataAutoCompleted;
 
-      form.dgvPackages.CellBeginEdit -= this.DgvPackages_CellBeginEdit;
-      form.dgvPackages.CellEndEdit -= this.DgvPackages_CellEndEdit;
+      form.dgvPackages.CellBeginEdit -= this.dgvPackages_CellBeginEdit;
+      form.dgvPackages.CellEndEdit -= this.dgvPackages_CellEndEdit;
       form.dgvPackages.CellFormatting -= this.DgvCell_Formatting;
       form.dgvPackages.ClickBtnNew -= this.DgvPackage_ClickBtnNew;
 
@@ -336,8 +336,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
       form.projectMgrStateFilterSelector.ValueChanged -= ProjectMgrStateFilterSelector_ValueChanged;
 
-      form.spTabStrip1.SelectedTabChanged -= this.SpTabStrip1_SelectedTabChanged;
-      form.spTabStrip1.SelectedTabChanging -= this.SpTabStrip1_SelectedTabChanging;
+      form.spTabStrip1.SelectedTabChanged -= this.spTabStrip1_SelectedTabChanged;
+      form.spTabStrip1.SelectedTabChanging -= this.spTabStrip1_SelectedTabChanging;
 
       form.btnProduction.Click -= this.BtnProduction_Click;
       form.btnCmStatusPrepared.Click -= this.cmbMenuStatus_Click;
@@ -354,11 +354,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
       // These removals pair with the ron and ros subscriptions at the end of HandleEvents; keep
       // both lists in step when adding or renaming handlers.
-      ron.DataReqired -= this.DataReqired_LoadingCell;
-      ron.ProgressCompleted -= this._shippingProgressMonitorManager_ProgressCompleted;
+      _progressMonitor.DataReqired -= this.DataReqired_LoadingCell;
+      _progressMonitor.ProgressCompleted -= this._shippingProgressMonitorManager_ProgressCompleted;
 
-      ros.DataRequired -= this._lateLoadingManager_DataRequired;
-      ros.EndLoad -= this._lateLoadingManager_EndLoad;
+      _lateLoadingManager.DataRequired -= this._lateLoadingManager_DataRequired;
+      _lateLoadingManager.EndLoad -= this._lateLoadingManager_EndLoad;
 
     }
     #endregion HandleEvent

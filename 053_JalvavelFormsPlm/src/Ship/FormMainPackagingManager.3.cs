@@ -1,23 +1,15 @@
 #region Namespaces
 
 using DevComponents.DotNetBar;
-using DlhSoft.HierarchicalData.Core.Wpf.Controls;
-using DlhSoft.Logging;
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.ProjectData.GanttChart.WPF.Controls;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Filter;
-using ValvoNia.Base.InclusionFilter;
-using ValvoNia.Base.Languages;
 using ValvoNia.Base.TradCombos;
 using ValvoNia.Cad;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Filter;
-using NormeLin.Base.InclusionFilter;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Plan;
 using NormeLin.Plm.Ship.Commons;
@@ -28,19 +20,10 @@ using NormeLin.Plm.Ship.ShippingFreeProduct;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Base;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Ship.Package;
 using Jalvavel.Forms.Plm.Ship.Search;
-using Jalvavel.Forms.Plm.Ship.Settings;
-using Jalvavel.Forms.Plm.Ship.ShippingFreeProduct;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
-using Jalvavel.Logic.Plm.Ship;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Plm.Base;
-using Sp.Program;
-using Sp.Resources;
-using Sp.Resources.AppBase;
 using TeldaRia;
 using System;
 using System.Data;
@@ -73,7 +56,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         /// <param name="formManager">Form manager.</param>
         /// <param name="managedForm">Form within the bounds of local processing.</param>
-        protected override void OnOpenFormClosed(SpFormManager<SpForm> formManager, Controls.ManagedForm managedForm)
+        protected override void OnOpenFormClosed(SpFormManager<SpForm> formManager, ElnoRa.ManagedForm managedForm)
         {
             int idPackage = -1;
             base.OnOpenFormClosed(formManager, managedForm);
@@ -102,18 +85,18 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else if (managedForm is FormShippingFreeProductManager)
             {//It is a packing detail
-                if (roa != null)
+                if (_currentPackageRow != null)
                 {
-                    if (rnt != null)
+                    if (_packageDetTable != null)
                     {
                         // The ad hoc product table is reloaded from storage for the current
                         // package, so the editor's changes are seen before the detail list is
                         // refreshed.
-                        rnt.ShippingFreeProductTable = ShippingFreeProduct_Factory.GetByIdPackage(roa.PKG_ID.ToInt32());
+                        _packageDetTable.ShippingFreeProductTable = ShippingFreeProduct_Factory.GetByIdPackage(_currentPackageRow.PKG_ID.ToInt32());
                     }
                 }
                 RefreshPackageDetailList();
-                if(rob != null)
+                if(_currentPackageDetRow != null)
                 {
                     // Binding is suspended while the detail row is updated from the ad hoc
                     // product. It is always cleared again just below.
@@ -121,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         SuspendBindingNormeLinBase = true;
                     }
-                    rob.UpdateFromFreeProduct(((FormShippingFreeProductManager)managedForm).ShippingFreeProductRow);
+                    _currentPackageDetRow.UpdateFromFreeProduct(((FormShippingFreeProductManager)managedForm).ShippingFreeProductRow);
                 }
                 refresh = true;
             }
@@ -138,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // Passes false to RefreshPackageList, unlike the reload action, which passes
                     // true.
                     RefreshPackageList(false);
-                    if (roa != null)
+                    if (_currentPackageRow != null)
                     {
                         UpdatePackageWeights();
                         // Saves right after the weights are recalculated, so the new net and gross
@@ -157,13 +140,13 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Deleted package rows are skipped, so no weights are written onto a row that is being
             // removed.
-            if (roa != null && rnt != null && roa.State != DataRowState.Deleted)
+            if (_currentPackageRow != null && _packageDetTable != null && _currentPackageRow.State != DataRowState.Deleted)
             {
                 double netWeight = 0d;
                 double grossWeight = 0d;
                 // With no detail lines, both sums stay 0, so the net weight becomes 0 and the
                 // gross weight equals the tare.
-                foreach (PackageDet_Row det in rnt)
+                foreach (PackageDet_Row det in _packageDetTable)
                 {
                     // Net weight is the sum of quantity times unit weight over every detail line.
                     // For example, 3 units at 2.5 and 2 units at 1.0 give 3*2.5 + 2*1.0 = 9.5. The
@@ -172,15 +155,15 @@ namespace Jalvavel.Forms.Plm.Ship
                     netWeight += det.PKG_DET_QTY.ToInt32() * det.PDS.ToDouble();
                     grossWeight += det.PKG_DET_QTY.ToInt32() * det.PDS_BRUT.ToDouble();
                 }
-                roa.PKG_NET_WGT = netWeight;
+                _currentPackageRow.PKG_NET_WGT = netWeight;
                 // Gross weight adds the package tare once to the summed gross weight of the
                 // details. For example, detail gross 10.0 with a tare of 1.5 gives 11.5.
-                roa.PKG_GRS_WGT = grossWeight + roa.PKG_TAR_WGT.ToDouble();
+                _currentPackageRow.PKG_GRS_WGT = grossWeight + _currentPackageRow.PKG_TAR_WGT.ToDouble();
                 // Any detail line linked to an ad hoc product (SFP_ID > 0) marks the package as
                 // Mixed. Nothing here resets the composition when no such line remains.
-                if (rnt.Any(p => p.SFP_ID.ToInt32() > 0))
+                if (_packageDetTable.Any(p => p.SFP_ID.ToInt32() > 0))
                 {
-                    roa.PKG_CMP = PackageComposition.Mixed;
+                    _currentPackageRow.PKG_CMP = PackageComposition.Mixed;
                 }
             }
         }
@@ -190,27 +173,27 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         /// <param name="formManager">Form manager.</param>
         /// <param name="managedForm">Form within the bounds of local processing.</param>
-        protected override void OnOpenFormShown(SpFormManager<SpForm> formManager, Controls.ManagedForm managedForm)
+        protected override void OnOpenFormShown(SpFormManager<SpForm> formManager, ElnoRa.ManagedForm managedForm)
         {
             base.OnOpenFormShown(formManager, managedForm);
             if (managedForm is FormPackageManager)
             {
                 int cleId = -1;
                 String cleLabel = "";
-                MainShippingFilter fil = rnl;
+                MainShippingFilter fil = _filter;
                 // The key passed to the package editor depends on the main filter. The packaging
                 // filter uses the filter element itself, or otherwise the project of the current
                 // package.
                 if (fil == MainShippingFilter.PackagingFilter)
                 {
-                    if(rnm != Element.Null)
+                    if(_currentElement != Element.Null)
                     { 
-                        cleId = rnm.ID;
-                        cleLabel = rnm.Name;
+                        cleId = _currentElement.ID;
+                        cleLabel = _currentElement.Name;
                     }
-                    else if(rnq != null && roa != null)
+                    else if(_projectTable != null && _currentPackageRow != null)
                     {
-                        var project = rnq.FindPrimaryKey(roa.COM_ID.ToInt32());
+                        var project = _projectTable.FindPrimaryKey(_currentPackageRow.COM_ID.ToInt32());
                         if(project != null)
                         {
                             cleId = project.COM_ID.ToInt32();
@@ -220,9 +203,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
                 else if(fil == MainShippingFilter.MefFilter)
                 {
-                    if(rnm != Element.Null)
+                    if(_currentElement != Element.Null)
                     { 
-                        var listProjects = Project_Factory.GetByMefId(rnm.ID);
+                        var listProjects = Project_Factory.GetByMefId(_currentElement.ID);
 
                         if (listProjects != null)
                         {
@@ -240,9 +223,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 //For filter = Id Project
                 if(cleId < 0 || String.IsNullOrWhiteSpace(cleLabel))
                 {
-                    if (rnq != null && roa != null)
+                    if (_projectTable != null && _currentPackageRow != null)
                     {
-                        var project = rnq.FindPrimaryKey(roa.COM_ID.ToInt32());
+                        var project = _projectTable.FindPrimaryKey(_currentPackageRow.COM_ID.ToInt32());
                         if (project != null)
                         {
                             cleId = project.COM_ID.ToInt32();
@@ -260,12 +243,12 @@ namespace Jalvavel.Forms.Plm.Ship
                         FormPackageManager childManager = (FormPackageManager)managedForm;
                         childManager.SetCle0(cleLabel, cleId, forceModeSelection:true);
 
-                        if (roa != null)
+                        if (_currentPackageRow != null)
                         {
-                            childManager.SetCle1(roa.PKG_NUM.ToString(), roa.PKG_ID.ToInt32());
+                            childManager.SetCle1(_currentPackageRow.PKG_NUM.ToString(), _currentPackageRow.PKG_ID.ToInt32());
                             if (Variables.IsModeDebugTech)
                             {
-                                formManager.SetTitleExtension(string.Format(Resources.AppPlm.FormPackaging_TitreExtensionTech, roa.PKG_ID.ToString(), true));
+                                formManager.SetTitleExtension(string.Format(Resources.AppPlm.FormPackaging_TitreExtensionTech, _currentPackageRow.PKG_ID.ToString(), true));
                             }
                         }
                     }
@@ -273,28 +256,28 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else if (managedForm is FormShippingFreeProductManager)
             {
-                ((FormShippingFreeProductManager)managedForm).PackageDetTable = this.rnt;
+                ((FormShippingFreeProductManager)managedForm).PackageDetTable = this._packageDetTable;
                 if (form.dgvPackages.CurrentRow != null)
                 {
                     // The current package is taken from the selected grid row, so the ad hoc
                     // product editor and the later weight update both work on that package.
-                    roa = form.dgvPackages.CurrentRow.DataBoundItem as Package_Row;
-                    ((FormShippingFreeProductManager)managedForm).PackageId = roa.PKG_ID.ToInt32();
+                    _currentPackageRow = form.dgvPackages.CurrentRow.DataBoundItem as Package_Row;
+                    ((FormShippingFreeProductManager)managedForm).PackageId = _currentPackageRow.PKG_ID.ToInt32();
                 }
                 else
                 {
                     ((FormShippingFreeProductManager)managedForm).PackageId = 0;
                 }
-                if (rob != null)
+                if (_currentPackageDetRow != null)
                 {
-                    managedForm.SetCle0(rob.DESCRIPTION.ToString().ToUpper(), rob.SFP_ID.ToInt32()); //To force auto discovery, and to link with detail.
+                    managedForm.SetCle0(_currentPackageDetRow.DESCRIPTION.ToString().ToUpper(), _currentPackageDetRow.SFP_ID.ToInt32()); //To force auto discovery, and to link with detail.
                 }
                 // Binding stays suspended until the editor closes. OnOpenFormClosed resumes it.
                 SuspendBindingNormeLinBase = true;
             }
-            else if(rof != null)
+            else if(_lastDetRow != null)
             {
-                ShipHelper.OnOpenFormShown(rof, formManager, managedForm);
+                ShipHelper.OnOpenFormShown(_lastDetRow, formManager, managedForm);
             }
         }
 
@@ -310,14 +293,14 @@ namespace Jalvavel.Forms.Plm.Ship
             bool result = base.Dispose();
             if (result)
             {
-                rpj=true;
-                if (roc != null)
+                _auxFlag=true;
+                if (_searchManager != null)
                 {
                     // The handler is detached before disposing, so that closing during disposal
                     // does not call SearchManagerDisposed again.
-                    roc.FormClosed -= new System.Windows.Forms.FormClosedEventHandler(SearchManagerDisposed);
-                    roc.Dispose();
-                    roc = null;
+                    _searchManager.FormClosed -= new System.Windows.Forms.FormClosedEventHandler(SearchManagerDisposed);
+                    _searchManager.Dispose();
+                    _searchManager = null;
                 }
                 FreeMemory();
             }
@@ -355,7 +338,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 ResetPackageSelection();
                 PackageEltMgr.Clear();
-                rpm = true;
+                _previewFlag2 = true;
                 RefreshPackageList(true);
             }
         }
@@ -392,13 +375,13 @@ namespace Jalvavel.Forms.Plm.Ship
                 ReportContext rc = new ReportContext();
                 rc.ReportModule = ReportModule.Packaging;
                 rc.UserId = CurrentUser.ID;
-                if (rnl == MainShippingFilter.PackagingFilter)
+                if (_filter == MainShippingFilter.PackagingFilter)
                 {
-                    rc.AddParam("IdShippingCharge", "ShippingCharge", ReportParamType.Integer).Value = rnm.ID;
+                    rc.AddParam("IdShippingCharge", "ShippingCharge", ReportParamType.Integer).Value = _currentElement.ID;
                 }
-                else if(rnl == MainShippingFilter.MefFilter)
+                else if(_filter == MainShippingFilter.MefFilter)
                 {
-                    rc.AddParam("IdMef", "Mef", ReportParamType.Integer).Value = rnm.ID;
+                    rc.AddParam("IdMef", "Mef", ReportParamType.Integer).Value = _currentElement.ID;
                 }
 
                 
@@ -433,13 +416,13 @@ namespace Jalvavel.Forms.Plm.Ship
             if (ForceUserToSave())
             {
                 // The search manager is created once and reused. It is released only in Dispose.
-                if (roc == null)
+                if (_searchManager == null)
                 {
-                    roc = new FormPackagingSearchManager(rnu, ApplySearch);
-                    roc.FormClosed += new System.Windows.Forms.FormClosedEventHandler(SearchManagerDisposed);
-                    roc.Load();
+                    _searchManager = new FormPackagingSearchManager(_packageTypeTable, ApplySearch);
+                    _searchManager.FormClosed += new System.Windows.Forms.FormClosedEventHandler(SearchManagerDisposed);
+                    _searchManager.Load();
                 }
-                roc.ShowDialog();
+                _searchManager.ShowDialog();
             }
         }
         #endregion Packaging actions

@@ -30,10 +30,10 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Unhook the handler before disposing so the closed search form does not keep this
             // manager alive and cannot raise the event again.
-            this.roc.FormClosed -=
+            this._searchManager.FormClosed -=
                 this.FormPackagingSearchManagerManagerFormClosed;
-            this.roc.Dispose();
-            this.roc = null;
+            this._searchManager.Dispose();
+            this._searchManager = null;
         }
 
         private void FmLibraryManagerPreview(object sender, EventArgs e)
@@ -65,16 +65,16 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // A click on the filter button that is already active is ignored. The active button is
             // recorded at the end of this method.
-            if (sender == this.rnk) return;
+            if (sender == this._btnDocCollections) return;
 
             // The current element and the dependent views are reset before switching filters, so
             // no stale selection carries over to the new mode.
-            this.rnm = global::ValvoNia.Base.Element.Null;
+            this._currentElement = global::ValvoNia.Base.Element.Null;
             this.rvi();
 
             if (sender == this.form.btnAnyFilter)
             {
-                this.rpm = true;
+                this._previewFlag2 = true;
                 this.form.btnProjectFilter.Checked = false;
                 this.form.btnMefFilter.Checked = false;
                 this.form.btnAnyFilter.Checked = true;
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 this.form.btnLevelFilter.LevelText = "Pack Filter";
                 this.form.btnLevelFilter.Icon = this.form.btnAnyFilter.Icon;
 
-                this.rnl = MainShippingFilter.AnyFilter;
+                this._filter = MainShippingFilter.AnyFilter;
 
                 // When the tab already shows the package level, selecting it again would not
                 // switch tabs, so the refresh is called directly.
@@ -99,7 +99,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (sender == this.form.btnProjectFilter)
                 {
-                    this.rpm = true;
+                    this._previewFlag2 = true;
 
                     // The project filter starts from an empty component list.
                     PackageEltMgr.ClearComponents();
@@ -113,14 +113,14 @@ namespace Jalvavel.Forms.Plm.Ship
                     this.form.btnLevelFilter.Icon =
                         this.form.btnProjectFilter.Icon;
 
-                    this.rnl =
+                    this._filter =
                         MainShippingFilter.ProjectFilter;
 
                     // With the edit context set, the whole editing toolbar is hidden in one
                     // chained assignment while the project filter is active.
-                    if (this.rpp != null)
+                    if (this._initialPackageRow != null)
                     {
-                        this.rpd.SetVisibility(false);
+                        this._scanDockPanel.SetVisibility(false);
 
                         this.form.btnShowTree.Visible =
                             this.form.btnBarCodeInput.Visible =
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     this.form.btnLevelFilter.LevelText = "MEF Filter";
                     this.form.btnLevelFilter.Icon = this.form.btnMefFilter.Icon;
 
-                    this.rnl = MainShippingFilter.MefFilter;
+                    this._filter = MainShippingFilter.MefFilter;
                 }
 
                 // Clears the element chosen under the previous filter so the level button starts
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Recorded after all changes so a repeated click on this button returns early. A
             // sender that is not a ButtonItem stores null.
-            this.rnk = sender as ButtonItem;
+            this._btnDocCollections = sender as ButtonItem;
 
             this.rvv();
         }
@@ -178,9 +178,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Only the Detached and Assempty states trigger a status change. Any other state does
             // nothing beyond the save prompt.
-            if (this.roa.PKG_STA_Int == (int) PackageStatus.Detached)
+            if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Detached)
                 this.rug(PackageStatus.Detached);
-            else if (this.roa.PKG_STA_Int == (int) PackageStatus.Assempty)
+            else if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Assempty)
                 this.rug(PackageStatus.Assempty);
         }
 
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // in edit mode and no edit context is set.
             if (!this.form.tsBtnSave.Enabled)
                 if (!this.form.dgvComposition.EditGrid)
-                    if (this.rpp == null)
+                    if (this._initialPackageRow == null)
                         this.rvl(sender, e);
         }
 
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Plm.Ship
             SP_DataGridView grid = (SP_DataGridView) sender;
             // Formatting is skipped while the grid or the manager is busy, which avoids reading
             // rows that are being rebuilt.
-            if (this.rod || grid.IsProcessing)
+            if (this._reloadUiXml || grid.IsProcessing)
                 return;
             if (grid.Rows.Count <= 0) return;
             if (grid.Rows[args.RowIndex].DataBoundItem is
@@ -331,7 +331,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void FmEditManagerDragOver(object sender, DragEventArgs e)
         {
-            if (this.roa != null)
+            if (this._currentPackageRow != null)
             {
                 if (e.Data.GetDataPresent(typeof(DataGridViewSelectedRowCollection)))
                 {

@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 PackageComponentView_Row _element = _row.DataBoundItem as PackageComponentView_Row;
 
                 //Il componente non è ancora stato assegnato e il package non è nullo
-                if (roa != null && _element.QTY_LFT.ToInt32(0) / roa.PKG_QTY.ToInt32(0) >= 1)
+                if (_currentPackageRow != null && _element.QTY_LFT.ToInt32(0) / _currentPackageRow.PKG_QTY.ToInt32(0) >= 1)
                     _packageComponenents.Add(_element);
             }
 
@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // rpb is cleared on every begin-edit so a flag from a previous row cannot leak into
             // this edit.
-            rpb = false;
+            _lockAcquired = false;
 
             if (form.dgvPackages.Rows[e.RowIndex].DataBoundItem != null && !form.dgvPackages.Rows[e.RowIndex].IsNewRow && form.dgvPackages.Rows[e.RowIndex].DataBoundItem is Package_Row)
             {
@@ -68,17 +68,17 @@ namespace Jalvavel.Forms.Plm.Ship
                     // rpc keeps the cell text before editing; null and DBNull both map to the
                     // empty string so the end-edit comparison treats them alike.
                     if (form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null || form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == DBNull.Value)
-                        rpc = string.Empty;
+                        _registryKey = string.Empty;
                     else
-                        rpc = form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                        _registryKey = form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
 
                     LockKey _lockKey = LockKey.Key(_row.PKG_ID.ToString());
 
                     //Nuovo lock manager
-                    roz = new LockManager(Name, global::aps.aicm(317832));
-                    roz.CanIgnore = false;
+                    _catalogLockManager = new LockManager(Name, global::aps.aicm(317832));
+                    _catalogLockManager.CanIgnore = false;
 
-                    if (!roz.Add(_lockKey))
+                    if (!_catalogLockManager.Add(_lockKey))
                     {
                         // Cancelling the edit keeps the cell read-only while another holder owns
                         // the package lock.
@@ -86,10 +86,10 @@ namespace Jalvavel.Forms.Plm.Ship
                         return;
                     }
                     else
-                    if (!rpa.Contains(roz.CurrentLock.ID))
-                        rpa.Add(roz.CurrentLock.ID);
+                    if (!_processedDocIds.Contains(_catalogLockManager.CurrentLock.ID))
+                        _processedDocIds.Add(_catalogLockManager.CurrentLock.ID);
                     else
-                        rpb = true;
+                        _lockAcquired = true;
                 }
             }
         }
@@ -104,13 +104,13 @@ namespace Jalvavel.Forms.Plm.Ship
                 // An unchanged value releases the lock taken in CellBeginEdit and leaves without
                 // touching the quantities. When roz is null the method goes on as if the value had
                 // changed.
-                if (rpc == form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())
+                if (_registryKey == form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())
                 {
                     //Non è cambiato il valore esco
-                    if (roz != null)
+                    if (_catalogLockManager != null)
                     {
-                        if (rpa.Contains(roz.CurrentLock.ID))
-                            roz.CancelCurrentLock();
+                        if (_processedDocIds.Contains(_catalogLockManager.CurrentLock.ID))
+                            _catalogLockManager.CancelCurrentLock();
 
                         return;
                     }
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     rwc(form.dgvPackages.Rows[e.RowIndex].DataBoundItem as Package_Row);
 
                     int _newQty = form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToInt32(0);
-                    Package_Table _packages = Package_Factory.GetById(roa.PKG_ID.ToInt32(0), null);
+                    Package_Table _packages = Package_Factory.GetById(_currentPackageRow.PKG_ID.ToInt32(0), null);
 
                     if (_packages != null && _packages.Count > 0)
                     {
@@ -143,13 +143,13 @@ namespace Jalvavel.Forms.Plm.Ship
                             // The shipped total is read only after the validation loop settles, so
                             // the floor applies to the final quantity and a handler cannot push it
                             // back below what shipment details already hold.
-                            int _assignedQty = ShipmentDet_Factory.GetTotalQuantityOfPkgAssigned(roa.PKG_ID.ToInt32(0));
+                            int _assignedQty = ShipmentDet_Factory.GetTotalQuantityOfPkgAssigned(_currentPackageRow.PKG_ID.ToInt32(0));
 
                             //La qty non può scendere sotto quella già spedita
                             if (_validateQty.NewQty < _assignedQty)
                                 _validateQty.NewQty = _assignedQty;
 
-                            roa.PKG_QTY = _validateQty.NewQty;
+                            _currentPackageRow.PKG_QTY = _validateQty.NewQty;
                             return;
                         }
 
@@ -157,12 +157,12 @@ namespace Jalvavel.Forms.Plm.Ship
                         // at the already shipped total applies.
                         if (_validateQty.GetDelta() < 0)
                         {
-                            int _assignedQty = ShipmentDet_Factory.GetTotalQuantityOfPkgAssigned(roa.PKG_ID.ToInt32(0));
+                            int _assignedQty = ShipmentDet_Factory.GetTotalQuantityOfPkgAssigned(_currentPackageRow.PKG_ID.ToInt32(0));
 
                             if (_validateQty.NewQty < _assignedQty)
                                 _validateQty.NewQty = _assignedQty;
 
-                            roa.PKG_QTY = _validateQty.NewQty;
+                            _currentPackageRow.PKG_QTY = _validateQty.NewQty;
                         }
                     }
                 }
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void dgvComposition_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            rpb = false;
+            _lockAcquired = false;
 
             if (form.dgvComposition.Rows[e.RowIndex].DataBoundItem != null)
             {
@@ -192,26 +192,26 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (_row != null)
                 {
                     if (form.dgvComposition.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null || form.dgvComposition.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == DBNull.Value)
-                        rpc = string.Empty;
+                        _registryKey = string.Empty;
                     else
-                        rpc = form.dgvComposition.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                        _registryKey = form.dgvComposition.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
 
                     LockKey _lockKey = LockKey.Key(_row.PKG_DET_ID.ToString());
 
                     //Nuovo lock manager
-                    roz = new LockManager(Name, global::aps.aicm(317659));
-                    roz.CanIgnore = false;
+                    _catalogLockManager = new LockManager(Name, global::aps.aicm(317659));
+                    _catalogLockManager.CanIgnore = false;
 
-                    if (!roz.Add(_lockKey))
+                    if (!_catalogLockManager.Add(_lockKey))
                     {
                         e.Cancel = true;
                         return;
                     }
                     else
-                    if (!rpa.Contains(roz.CurrentLock.ID))
-                        rpa.Add(roz.CurrentLock.ID);
+                    if (!_processedDocIds.Contains(_catalogLockManager.CurrentLock.ID))
+                        _processedDocIds.Add(_catalogLockManager.CurrentLock.ID);
                     else
-                        rpb = true;
+                        _lockAcquired = true;
                 }
             }
         }
@@ -233,13 +233,13 @@ namespace Jalvavel.Forms.Plm.Ship
                 else
                     _previousValue = form.dgvComposition.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
 
-                if (rpc == _previousValue)
+                if (_registryKey == _previousValue)
                 {
                     //Non è cambiato il valore esco
-                    if (roz != null)
+                    if (_catalogLockManager != null)
                     {
-                        if (rpa.Contains(roz.CurrentLock.ID))
-                            roz.CancelCurrentLock();
+                        if (_processedDocIds.Contains(_catalogLockManager.CurrentLock.ID))
+                            _catalogLockManager.CancelCurrentLock();
 
                         return;
                     }
@@ -250,7 +250,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 int _newQty = ObjectExtensions.ToInt32(_previousValue, 0);
                 // The ceiling is the quantity before the edit plus what ruj returns: with rpc "4"
                 // and ruj() 3, a typed 10 is clamped to 7.
-                int _maxQty = ObjectExtensions.ToInt32(rpc, 0) + ruj();
+                int _maxQty = ObjectExtensions.ToInt32(_registryKey, 0) + ruj();
 
                 //La qty non può superare quella disponibile
                 if (_newQty > _maxQty)
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // The old quantity is written back before ruf applies the new one, so ruf starts
                 // from the value held before the edit.
-                rob.PKG_DET_QTY = rpc;
+                _currentPackageDetRow.PKG_DET_QTY = _registryKey;
                 ruf(_newQty);
                 rul();
                 rum();
@@ -288,7 +288,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (form.spTabStrip1.SelectedTab == form.btnLevelPackage && e.iRowsRemoved > 0)
             {
                 // rvj runs only when rns exists and is empty after the removal.
-                if (rns != null && rns.Count == 0)
+                if (_packageTable != null && _packageTable.Count == 0)
                     rvj();
 
                 rwl();
@@ -317,7 +317,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 _lockKey = LockKey.Key(_row.PKG_ID.ToString());
                 // Deletion goes ahead only if roy grants an Advanced lock on the package; a failed
                 // lock cancels the delete.
-                e.Cancel = !roy.Add(_lockKey, LockType.Advanced);
+                e.Cancel = !_productionLockManager.Add(_lockKey, LockType.Advanced);
                 return;
             }
 
@@ -382,10 +382,10 @@ namespace Jalvavel.Forms.Plm.Ship
         private void projects_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
             //Blocca il semaforo durante il caricamento
-            if (roo != null)
-                roo.Reset();
+            if (_resetEventA != null)
+                _resetEventA.Reset();
 
-            rnn = true;
+            _fillRowInfo = true;
             rwi();
         }
 
@@ -404,22 +404,22 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void projects_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
-            rnq = e.DataSource as Project_Table;
-            if (ron != null)
-                ron.SetProgress(rnq);
+            _projectTable = e.DataSource as Project_Table;
+            if (_progressMonitor != null)
+                _progressMonitor.SetProgress(_projectTable);
 
-            rnn = false;
+            _fillRowInfo = false;
 
             // A pending rol selection wins over rpp; rol is set to -1 after use so it is applied
             // only once.
-            if (rol >= 0)
+            if (_searchElementId >= 0)
             {
-                rwa(rol);
-                rol = -1;
+                rwa(_searchElementId);
+                _searchElementId = -1;
             }
-            else if (rpp != null)
+            else if (_initialPackageRow != null)
             {
-                rwa(rpp.COM_ID.ToInt32(0));
+                rwa(_initialPackageRow.COM_ID.ToInt32(0));
                 // Selecting a project from rpp also switches to the package tab.
                 form.spTabStrip1.SelectedTab = Form.btnLevelPackage;
             }
@@ -428,13 +428,13 @@ namespace Jalvavel.Forms.Plm.Ship
             rwk();
 
             //Eventualmente riattiva il semaforo sbloccato per forzare l'avanzamento
-            if (roo != null)
-                roo.Set();
+            if (_resetEventA != null)
+                _resetEventA.Set();
         }
 
         private void packages_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
-            rnn = true;
+            _fillRowInfo = true;
             rwi();
         }
 

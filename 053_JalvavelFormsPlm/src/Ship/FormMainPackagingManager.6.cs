@@ -7,9 +7,7 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Reporting;
 using ValvoNia.UI;
-using ValvoNia.UI.Extensions;
 using ElnoRa;
 using NormeLin;
 using NormeLin.Base;
@@ -22,7 +20,6 @@ using NormeLin.Base.Extensions;
 using Jalvavel.Forms;
 
 using Jalvavel.Forms.Data;
-using ValvoNia.UI.Reporting;
 using ElnoRa.Data.Alridex;
 using NormeLin.Plm.Ship.PackageComponentView;
 using Jalvavel.Processes.Plm;
@@ -65,9 +62,9 @@ namespace Jalvavel.Forms.Plm.Ship
 		void LoadFabJobsCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
 			spComJobNameId = e.DataSource as Fabjob_Table;
-			if (progressMonitorManager != null)
+			if (_progressMonitor != null)
 			{
-				progressMonitorManager.SetProgress(spComJobNameId);
+				_progressMonitor.SetProgress(spComJobNameId);
 			}
 
 			// A job id that was requested before the list finished loading is applied now, then
@@ -94,10 +91,10 @@ namespace Jalvavel.Forms.Plm.Ship
 				mrePackages.Reset();
 
 			isPackagesChanged = true;
-			if (spPackages != null)
+			if (_packageTable != null)
 			{
-				spPackages.RowDataColumnChange -= spPackages_RowDataColumnChange;
-				SpDatabase.Remove(spPackages);
+				_packageTable.RowDataColumnChange -= spPackages_RowDataColumnChange;
+				SpDatabase.Remove(_packageTable);
 			}
 			UpdateMainPackages();
 		}
@@ -115,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					dtloPackages = Package_Factory.GetByCpyId(CurrentCompany.ID);
 					break;
 				case MainShippingFilter.ProjectFilter:
-					int jobId = selectedElement.ID;
+					int jobId = _currentElement.ID;
 					var explorer = Form.shipExplorer.SelectedNode as FilterComponentNode;
 					// A project node or a drawing-set node under the selected job narrows the
 					// query by its FilterId. A cached package row loads just that package, and
@@ -147,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					}
 					break;
 				case MainShippingFilter.MefFilter:
-					dtloPackages = Package_Factory.GetByMefId(selectedElement.ID);
+					dtloPackages = Package_Factory.GetByMefId(_currentElement.ID);
 					int workId = GetWorkId();
 					if (workId > 0)
 					{
@@ -172,11 +169,11 @@ namespace Jalvavel.Forms.Plm.Ship
 		void LoadPackagesCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
 
-			spPackages = e.DataSource as Package_Table;
-			if (spPackages != null)
+			_packageTable = e.DataSource as Package_Table;
+			if (_packageTable != null)
 			{
-				SpDatabase.Add(spPackages);
-				spPackages.RowDataColumnChange += spPackages_RowDataColumnChange;
+				SpDatabase.Add(_packageTable);
+				_packageTable.RowDataColumnChange += spPackages_RowDataColumnChange;
 			}
 
 			// An explicit pkgId takes precedence and is cleared after use. Otherwise the cached
@@ -193,7 +190,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			
 			if (mPackagesManager != null)
-				mPackagesManager.StartLoading(spPackages);
+				mPackagesManager.StartLoading(_packageTable);
 			else
 				Form.dgvPackages.Refresh();
 			Form.bsPackageTable.ResetCurrentItem();
@@ -224,10 +221,10 @@ namespace Jalvavel.Forms.Plm.Ship
 			// Detaches the delete hook from the old detail table before it leaves SpDatabase, so
 			// deletions on the old table no longer fire into this form.
 			isPackagesChanged = true;
-			if (spPackageDet != null)
+			if (_packageDetTable != null)
 			{
-				spPackageDet.OnBeforeDeleteRow -= spPackageDet_OnBeforeDeleteRow;
-				SpDatabase.Remove(spPackageDet);
+				_packageDetTable.OnBeforeDeleteRow -= spPackageDet_OnBeforeDeleteRow;
+				SpDatabase.Remove(_packageDetTable);
 			}
 			
 			UpdateMainPackages();
@@ -240,28 +237,28 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		void compositions_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
-			spPackageDet = e.DataSource as PackageDet_Table;
-			if (spPackageDet != null)
+			_packageDetTable = e.DataSource as PackageDet_Table;
+			if (_packageDetTable != null)
 			{
-				SpDatabase.Add(spPackageDet);
-				spPackageDet.OnBeforeDeleteRow += spPackageDet_OnBeforeDeleteRow;
-				if (Form.btnProduction.Checked == true && progressMonitorManager != null)
+				SpDatabase.Add(_packageDetTable);
+				_packageDetTable.OnBeforeDeleteRow += spPackageDet_OnBeforeDeleteRow;
+				if (Form.btnProduction.Checked == true && _progressMonitor != null)
 				{
-					progressMonitorManager.SetProgress(spPackageDet);
+					_progressMonitor.SetProgress(_packageDetTable);
 				}
 			}
 			// A failed or empty load leaves no table, so a new composition is created in its
 			// place.
-			if (spPackageDet == null)
+			if (_packageDetTable == null)
 				NewComposition();
 
 			// Every detail row copies the status of the current main package, keeping the rows
 			// consistent with their parent.
-			if (currentMainPkgRow != null)
+			if (_currentPackageRow != null)
 			{
-				foreach (PackageDet_Row r in spPackageDet)
+				foreach (PackageDet_Row r in _packageDetTable)
 				{
-					r.PKG_STA = currentMainPkgRow.PKG_STA;
+					r.PKG_STA = _currentPackageRow.PKG_STA;
 				}
 			}
 			UpdateScreen();
@@ -290,8 +287,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		void assemblies_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			if (spPackageAssemView != null)
-				SpDatabase.Remove(spPackageAssemView);
+			if (_packageAssemblyViewTable != null)
+				SpDatabase.Remove(_packageAssemblyViewTable);
 
 			isPackagesChanged = true;
 			isShippingChanged = true;
@@ -303,20 +300,20 @@ namespace Jalvavel.Forms.Plm.Ship
 			// The weight type comes from the current package, and falls back to the global
 			// parameter when no package is selected. It is set on the factory, which is static, so
 			// it affects every later assembly load.
-			if(currentMainPkgRow != null)
-				PackageComponentView_Factory.shpTypWgt = currentMainPkgRow.PKG_TYP_WGT.ToEnumType(WeightType.Text);
+			if(_currentPackageRow != null)
+				PackageComponentView_Factory.shpTypWgt = _currentPackageRow.PKG_TYP_WGT.ToEnumType(WeightType.Text);
 			else
 				PackageComponentView_Factory.shpTypWgt = Param.ShpWeightType;
 
-			var meId = selectedElement.ID;
+			var meId = _currentElement.ID;
 			int? wsId = null;
-			if (currentMainPkgRow != null)
-				wsId = currentMainPkgRow.WS_ID.ToInt32(0);
+			if (_currentPackageRow != null)
+				wsId = _currentPackageRow.WS_ID.ToInt32(0);
 			// With no package selected, assemblies are computed for a quantity of 1 and no
 			// workstation.
 			int pkgQty = 1;
-			if (currentMainPkgRow != null)
-				pkgQty = currentMainPkgRow.PKG_QTY.ToInt32(0);
+			if (_currentPackageRow != null)
+				pkgQty = _currentPackageRow.PKG_QTY.ToInt32(0);
 
 			var dataTable = PackageEltMgr.GetAssemblies(meId, wsId, null, pkgQty);
 			e.DataSource = dataTable;
@@ -324,16 +321,16 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		void assemblies_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
-			spPackageAssemView = e.DataSource as PackageAssemblyView_Table;
+			_packageAssemblyViewTable = e.DataSource as PackageAssemblyView_Table;
 
-			if (spPackageAssemView != null)
+			if (_packageAssemblyViewTable != null)
 			{
 				Console.WriteLine("Execute        AsemblyManagerProgressMonitor is not null");
-				SpDatabase.Add(spPackageAssemView);
+				SpDatabase.Add(_packageAssemblyViewTable);
 				UpdateAssembliesScreen();
-				if (Form.btnProduction.Checked && progressMonitorManager != null)
+				if (Form.btnProduction.Checked && _progressMonitor != null)
 				{
-					progressMonitorManager.SetProgress(spPackageAssemView);
+					_progressMonitor.SetProgress(_packageAssemblyViewTable);
 				}
 			}
 			else
@@ -363,10 +360,10 @@ namespace Jalvavel.Forms.Plm.Ship
 					var v = r.DataBoundItem as NormeLin.Plm.Ship.PackageDet.PackageDet_Row;
 					if (v.IsAssembly())
 					{
-						PackageDet_Row[] rs = spPackageDet.Select("PKG_DET_ID=" + v.PKG_DET_ID.ToInt32(0) + " and DWG_ID=" + v.DWG_ID.ToInt32(0) + " and ASS_ID =" + v.ASS_ID.ToInt32(0));
+						PackageDet_Row[] rs = _packageDetTable.Select("PKG_DET_ID=" + v.PKG_DET_ID.ToInt32(0) + " and DWG_ID=" + v.DWG_ID.ToInt32(0) + " and ASS_ID =" + v.ASS_ID.ToInt32(0));
 						for (int i = 0; i < rs.Length; i++)
 						{
-							spPackageDet.Remove(rs[i]);
+							_packageDetTable.Remove(rs[i]);
 						}
 					}
 				}

@@ -34,8 +34,8 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 this.SpDatabase.Remove(spTable);
             }
-            this.rnn = true;
-            this.rnp = true;
+            this._fillRowInfo = true;
+            this._secondaryFlag = true;
             this.rwi();
         }
 
@@ -46,9 +46,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // The weight type is a static on the factory, so it must be set before any parts query
             // below; the package's own PKG_TYP_WGT wins, falling back to NET if it cannot be read,
             // and the global parameter applies only with no package.
-            if (roa != null)
+            if (_currentPackageRow != null)
             {
-                PackageComponentView_Factory.shpTypWgt = ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType<WeightType>(roa.PKG_TYP_WGT, WeightType.NET);
+                PackageComponentView_Factory.shpTypWgt = ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType<WeightType>(_currentPackageRow.PKG_TYP_WGT, WeightType.NET);
             }
             else
             {
@@ -57,39 +57,39 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // With no current package the pack quantity is 1; a package with a missing or
             // unparsable PKG_QTY gives 0.
-            int specialPackQuantity = (roa != null) ? roa.PKG_QTY.ToInt32(0) : 1;
+            int specialPackQuantity = (_currentPackageRow != null) ? _currentPackageRow.PKG_QTY.ToInt32(0) : 1;
 
             // In the MEF filter, the remembered id in roi replaces the selected element's id only
             // while roh is set and roi is positive.
-            if (rnl == MainShippingFilter.MefFilter)
+            if (_filter == MainShippingFilter.MefFilter)
             {
-                int mefId = this.rnm.ID;
-                if (roi > 0 && roh)
+                int mefId = this._currentElement.ID;
+                if (_pafProjectId > 0 && _blockOnEnteredId)
                 {
-                    mefId = roi;
+                    mefId = _pafProjectId;
                 }
 
                 if (rvf())
                 {
-                    this.rny = PackageComponentView_Factory.GetPartsByMefIdWithSite(mefId, specialPackQuantity);
-                    dataSource = rny;
+                    this._packageComponentViewTable2 = PackageComponentView_Factory.GetPartsByMefIdWithSite(mefId, specialPackQuantity);
+                    dataSource = _packageComponentViewTable2;
                 }
                 else
                 {
-                    this.rnx = PackageEltMgr.GetMefParts(mefId, specialPackQuantity);
-                    dataSource = rnx;
+                    this._packageComponentViewTable = PackageEltMgr.GetMefParts(mefId, specialPackQuantity);
+                    dataSource = _packageComponentViewTable;
                 }
             }
             else
             {
-                int elementId = this.rnm.ID;
+                int elementId = this._currentElement.ID;
                 int? wsId = null;
-                if (roa != null)
+                if (_currentPackageRow != null)
                 {
-                    wsId = roa.WS_ID.ToInt32(0);
+                    wsId = _currentPackageRow.WS_ID.ToInt32(0);
                 }
-                this.rnw = PackageEltMgr.GetParts(elementId, wsId, null, specialPackQuantity);
-                dataSource = this.rnw;
+                this._packagePartViewTable = PackageEltMgr.GetParts(elementId, wsId, null, specialPackQuantity);
+                dataSource = this._packagePartViewTable;
             }
 
             e.DataSource = dataSource;
@@ -106,14 +106,14 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 this.SpDatabase.Add(spTable);
                 spTable.Filter = this.ruq();
-                if (this.form.btnProduction.Checked && this.ron != null)
+                if (this.form.btnProduction.Checked && this._progressMonitor != null)
                 {
                     System.Collections.IList list = (System.Collections.IList)spTable;
-                    this.ron.SetProgress(list);
+                    this._progressMonitor.SetProgress(list);
                 }
             }
-            this.rnn = false;
-            this.rnp = false;
+            this._fillRowInfo = false;
+            this._secondaryFlag = false;
             this.rwi();
             this.rvq();
             this.rwu();
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 PackageDet_Row packageDetRow = e.Row as PackageDet_Row;
                 if (packageDetRow != null)
                 {
-                    this.rvn(this.roa, new PackageDet_Row[]
+                    this.rvn(this._currentPackageRow, new PackageDet_Row[]
                     {
                         packageDetRow
                     });
@@ -154,13 +154,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void rsl(object sender, EventArgs e)
         {
-            if (this.rnn)
+            if (this._fillRowInfo)
             {
                 return;
             }
             // The element is cloned first so the comparison below can tell whether the selection
             // really changed; reloading happens only on a change.
-            Element element = this.rnm.Clone();
+            Element element = this._currentElement.Clone();
             int comId = -1;
             Project_Row project_Row = base.Form.bsProject.Current as Project_Row;
             // A project with a missing or unparsable COM_ID clears the element to an empty name
@@ -168,15 +168,15 @@ namespace Jalvavel.Forms.Plm.Ship
             if (project_Row != null && (comId = project_Row.COM_ID.ToInt32(-1)) != -1)
             {
                 string elementName = project_Row.COM_NAM.ToString();
-                this.rnm.Set(elementName, comId);
+                this._currentElement.Set(elementName, comId);
                 base.Form.btnLevelFilter.SelectedElement = elementName;
             }
             else
             {
-                this.rnm.Set("", -1);
+                this._currentElement.Set("", -1);
                 base.Form.btnLevelFilter.SelectedElement = "";
             }
-            if (element != this.rnm)
+            if (element != this._currentElement)
             {
                 this.rwl();
                 this.form.btnLevelComposition.SelectedElement = "";
@@ -187,21 +187,21 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void rsm(object sender, EventArgs e)
         {
-            Element element = this.rnm.Clone();
+            Element element = this._currentElement.Clone();
             int mefId = -1;
             Fabjob_Row fabjob_Row = base.Form.bsFabJobTable.Current as Fabjob_Row;
             if (fabjob_Row != null && (mefId = fabjob_Row.MEF_ID.ToInt32(-1)) != -1)
             {
                 string elementName = ((object)fabjob_Row.MEF_NAM).ToString();
-                this.rnm.Set(elementName, mefId);
+                this._currentElement.Set(elementName, mefId);
                 base.Form.btnLevelFilter.SelectedElement = elementName;
             }
             else
             {
-                this.rnm.Set("", -1);
+                this._currentElement.Set("", -1);
                 base.Form.btnLevelFilter.SelectedElement = "";
             }
-            if (element != this.rnm)
+            if (element != this._currentElement)
             {
                 this.rwl();
                 this.rvx();
@@ -229,10 +229,10 @@ namespace Jalvavel.Forms.Plm.Ship
             // null when the current item is not a PackageDet_Row.
             if (this.form.bsPackageDetTable.Current is PackageDet_Row)
             {
-                this.rob = (this.form.bsPackageDetTable.Current as PackageDet_Row);
+                this._currentPackageDetRow = (this.form.bsPackageDetTable.Current as PackageDet_Row);
                 return;
             }
-            this.rob = null;
+            this._currentPackageDetRow = null;
         }
 
         private void rsq(object sender, DoWorkEventArgs e)
@@ -281,21 +281,21 @@ namespace Jalvavel.Forms.Plm.Ship
         private void rsv(NodeShipExplorerEventArgs args)
         {
             // The site id is reset on every tree selection and set again only for a site node.
-            this.rog = 0;
-            if (this.rnl != MainShippingFilter.AnyFilter && this.rnm.ID != args.FilterId)
+            this._lastPosition = 0;
+            if (this._filter != MainShippingFilter.AnyFilter && this._currentElement.ID != args.FilterId)
             {
                 this.rwa(args.FilterId);
             }
 
             if (args.TypeData == TvShipDataType.Package)
             {
-                if (this.roa == null || this.roa.PKG_ID.ToInt32(0) != args.PkgId)
+                if (this._currentPackageRow == null || this._currentPackageRow.PKG_ID.ToInt32(0) != args.PkgId)
                 {
                     // When the package tab is not shown, the wanted package id is kept in roe and
                     // switching tabs handles the load.
                     if (this.form.spTabStrip1.SelectedTab != base.Form.btnLevelPackage)
                     {
-                        this.roe = args.PkgId;
+                        this._execTestPosition = args.PkgId;
                         this.form.spTabStrip1.SelectedTab = this.form.btnLevelPackage;
                         return;
                     }
@@ -303,7 +303,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // that package can be picked up.
                     if (!this.rwb(args.CarId))
                     {
-                        this.roe = args.PkgId;
+                        this._execTestPosition = args.PkgId;
                         this.rvo(false);
                         return;
                     }
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 if (args.TypeData == TvShipDataType.Site)
                 {
-                    this.rog = args.SiteId;
+                    this._lastPosition = args.SiteId;
                     this.rvo(false);
                     return;
                 }
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // A new tree selection is dropped, not queued, while the worker is busy or the ror
             // thread is still alive.
-            if (!this.form.bgwTreeSelection.IsBusy && (this.ror == null || !this.ror.IsAlive))
+            if (!this.form.bgwTreeSelection.IsBusy && (this._emailSelectionThread == null || !this._emailSelectionThread.IsAlive))
             {
                 this.form.bgwTreeSelection.RunWorkerAsync(e);
             }
@@ -336,7 +336,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void rsx(object sender, EventArgs e)
         {
-            this.rpl = true;
+            this._previewFlag = true;
             this.rwj();
         }
 
@@ -347,17 +347,17 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // rok is used once and then cleared; roi is cleared after use only when roh is not
                 // set, so a sticky roi is reselected on every tree load.
-                if (this.rok > 0)
+                if (this._searchProjectId > 0)
                 {
-                    name = FilterNode.GetNodeFilterName(new Element("", this.rok));
-                    this.rok = -1;
+                    name = FilterNode.GetNodeFilterName(new Element("", this._searchProjectId));
+                    this._searchProjectId = -1;
                 }
-                else if (this.roi > 0)
+                else if (this._pafProjectId > 0)
                 {
-                    name = FilterNode.GetNodeFilterName(new Element("", this.roi));
-                    if (!this.roh)
+                    name = FilterNode.GetNodeFilterName(new Element("", this._pafProjectId));
+                    if (!this._blockOnEnteredId)
                     {
-                        this.roi = -1;
+                        this._pafProjectId = -1;
                     }
                 }
                 if (!string.IsNullOrWhiteSpace(name))
@@ -370,7 +370,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                 }
             }
-            this.rpl = false;
+            this._previewFlag = false;
             this.rwj();
         }
 
@@ -378,7 +378,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Shown panel: start tree loading unless already loading. Hidden panel: cancel is
             // called only when no load is in progress.
-            if (this.rpd.Visible)
+            if (this._scanDockPanel.Visible)
             {
                 if (!this.form.shipExplorer.IsLoading)
                 {

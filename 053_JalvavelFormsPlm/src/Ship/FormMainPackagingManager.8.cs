@@ -2,33 +2,20 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
 using DevComponents.Schedule.Model;
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.ProjectData.GanttChart.Controls.Employee;
-using DlhSoft.ProjectData.GanttChart.Controls.Task;
 using Jalvavel.Solrozo.Base;
 using ElnoRa;
 using ElnoRa.Data;
-using DlhSoft.ProjectData.GanttChart.Controls.Timescale;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Data.Alridex.ProjectManager;
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.Collections;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Cad.DataBinding.Models;
-using ValvoNia.Cad.Service;
-using ValvoNia.Cn.Hmi;
-using ValvoNia.Single.Collections;
-using ValvoNia.UI.Cad.Collections;
-using ValvoNia.UI.Data.Collections;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Project;
-using NormeLin.Enums;
 using NormeLin.Plm;
-using NormeLin.Plm.BallonView;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Ship.Commons;
 using NormeLin.Plm.Ship.Package;
@@ -36,12 +23,7 @@ using NormeLin.Plm.Ship.PackageComponentView;
 using NormeLin.Plm.Ship.PackageDet;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Comon;
-using Jalvavel.Forms.Plm.Ship.Base;
-using Jalvavel.Forms.Plm.Ship.Mef;
-using Jalvavel.Forms.Plm.Ship.Package;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Plm.Balloon;
 using ZalneBex;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Base;
@@ -62,8 +44,6 @@ using System.Threading;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using Control = System.Windows.Forms.Control;
-using CompareOperator = NormeLin.Plm.Ship.Commons.CompareOperator;
-using DataGridViewAdvDateTimeInputEditingControl = ElnoRa.DataGridViewAdvDateTimeInputEditingControl;
 using MessageBox = ElnoRa.MessageBox;
 using Point = System.Drawing.Point;
 using Project_Row = NormeLin.Base.Project.Project_Row;
@@ -74,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Ship
 {
     public partial class FormMainPackagingManager : FormStandardManager<FormMainPackaging>
     {
-        private void PlmFormInterface_OnBeforeDataRequired(object sender, Controls.Data.Plm.DataReqiredEventArgs e)
+        private void PlmFormInterface_OnBeforeDataRequired(object sender, ElnoRa.Data.Alridex.DataReqiredEventArgs e)
         {
             if (e.Table is Project_Table || e.Table is List<NormeLin.Base.Project.Project_Row>)
             {
@@ -222,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Production stays disabled while any progress row is still loading.
             this.form.btnProduction.Enabled = ! this._progressMonitorManager.IsInProgress();
         }
-        private void PlmFormInterface_OnLateLoadingDataRequiredEigen(object sender, Controls.Data.Plm.LateLoadingDataRequiredEventArgs e)
+        private void PlmFormInterface_OnLateLoadingDataRequiredEigen(object sender, ElnoRa.Data.Alridex.LateLoadingDataRequiredEventArgs e)
         {           
             if (e.Table is NormeLin.Plm.Ship.Package.Package_Table)
             {
@@ -235,7 +215,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
         }
 
-        private void PlmFormInterface_OnPostLateLoadingDataRequiredEigen(object sender, Controls.Data.Plm.LateLoadingDataRequiredEventArgs e)
+        private void PlmFormInterface_OnPostLateLoadingDataRequiredEigen(object sender, ElnoRa.Data.Alridex.LateLoadingDataRequiredEventArgs e)
         {
             if (e.Table is NormeLin.Plm.Ship.Package.Package_Table)
             {

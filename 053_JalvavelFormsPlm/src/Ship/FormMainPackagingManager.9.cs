@@ -5,11 +5,8 @@ using ValvoNia.Base;
 using NormeLin;
 using NormeLin.Base.Lock;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Compo;
-using NormeLin.Plm.Compo.DetailVm;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Ship.Commons;
-using NormeLin.Plm.Ship.Commons.Vm;
 using NormeLin.Plm.Ship.Package;
 using NormeLin.Plm.Ship.PackageComponentView;
 using NormeLin.Plm.Ship.PackageDet;
@@ -50,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         lockRequest = new LockRequete(Message_Manager.ShipDragAssemblies, Assembly_Factory.GetLockRequestFromAssemblyId(currentRow.ASS_ID.ToInt32()), this.form.Name);
                         // The part rows are fetched before the assembly line is updated, while the
                         // assembly's identifiers are still the lookup key.
-                        partRows = this.rnw.Select("" + currentRow.DWG_ID.ToInt32() + "" + currentRow.ASS_ID.ToInt32() + "");
+                        partRows = this._packagePartViewTable.Select("" + currentRow.DWG_ID.ToInt32() + "" + currentRow.ASS_ID.ToInt32() + "");
                     }
                     else
                     {
@@ -61,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     if (lockRequest != null && lockRequest.Add(true))
                     {
                         // Store Requete
-                        this.rox.Add(lockRequest);
+                        this._genericLocks.Add(lockRequest);
 
                         // update shipping
                         isCancelled = UpdateShippingQty(packageComponentViewRowArray[0], effect, qty); // transferData
@@ -188,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // boxQty is the number of whole packages the quantity fills, for example 10
                     // units with PKG_QTY 4 gives 2. A PKG_QTY of zero throws DivideByZeroException
                     // here and below.
-                    int boxQty = shippingQty / this.roa.PKG_QTY.ToInt32();
+                    int boxQty = shippingQty / this._currentPackageRow.PKG_QTY.ToInt32();
                     if (packageComponentViewRow.BOO_PRODUCT.ToInt32(-1) == 1)
                     {
                         // Le produit est  interchangeable on ne bloque pas
@@ -203,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         // The dialog answers in packages, so the result is multiplied back into
                         // units and then divided again on the next call.
-                        shippingQty = formShpSetQuantity.Quantity * this.roa.PKG_QTY.ToInt32(); ;
+                        shippingQty = formShpSetQuantity.Quantity * this._currentPackageRow.PKG_QTY.ToInt32(); ;
                     }
                     else
                     {
@@ -215,11 +212,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // Item1 is the net weight and Item2 the gross weight. UpdateWeight takes them
                     // in the reverse order (gross, net).
-                    Tuple<double, double> d = UpdateShippingQty(packageComponentViewRow, shippingQty / this.roa.PKG_QTY.ToInt32());
+                    Tuple<double, double> d = UpdateShippingQty(packageComponentViewRow, shippingQty / this._currentPackageRow.PKG_QTY.ToInt32());
                     // A change with no weight leaves the package weight untouched.
                     if (d.Item1 != 0 || d.Item2 != 0)
                     {
-                        this.roa.UpdateWeight(d.Item2, d.Item1);
+                        this._currentPackageRow.UpdateWeight(d.Item2, d.Item1);
                     }
                 }
             }
@@ -239,7 +236,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // With no box count given, the whole remaining quantity is used, floored to
                     // whole packages.
-                    nbBox = packageComponentViewRow.QTY_LFT.ToInt32() / this.roa.PKG_QTY.ToInt32();
+                    nbBox = packageComponentViewRow.QTY_LFT.ToInt32() / this._currentPackageRow.PKG_QTY.ToInt32();
                     if (packageComponentViewRow.IsProduct())
                     {
                         if (packageComponentViewRow.AssemblyQtyRatio > 0)
@@ -251,54 +248,54 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                 }
 
-                Int32 pkgId = this.roa.PKG_ID.ToInt32();
+                Int32 pkgId = this._currentPackageRow.PKG_ID.ToInt32();
 
                 PackageDet_Row packageDetRow = null;
                 if (packageComponentViewRow.IsAssembly())
                 {
-                    packageDetRow = this.rnt.FindRow(packageComponentViewRow.GetAssemblyFilter());
+                    packageDetRow = this._packageDetTable.FindRow(packageComponentViewRow.GetAssemblyFilter());
 
                     // PKG_CMP 2 marks a package made of assemblies and 1 (below) a package made of
                     // parts. It is written only when it changes.
-                    if (this.roa.PKG_CMP.ToInt32() != 2)
+                    if (this._currentPackageRow.PKG_CMP.ToInt32() != 2)
                     {
-                        this.roa.PKG_CMP = 2;
+                        this._currentPackageRow.PKG_CMP = 2;
                     }
 
                     // rwg receives units (boxes times PKG_QTY), not boxes.
-                    rwg(this.rnw, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this.roa.PKG_QTY.ToInt32(), -1);
+                    rwg(this._packagePartViewTable, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this._currentPackageRow.PKG_QTY.ToInt32(), -1);
                 }
                 else
                 {
                     if (packageComponentViewRow.IsPartForSite())
                     {
-                        packageDetRow = this.rnt.FindRow(packageComponentViewRow.GetPartForSiteFilter());
+                        packageDetRow = this._packageDetTable.FindRow(packageComponentViewRow.GetPartForSiteFilter());
                     }
                     else if (packageComponentViewRow.IsPart())
                     {
-                        packageDetRow = this.rnt.FindRow(packageComponentViewRow.GetPartFilter());
+                        packageDetRow = this._packageDetTable.FindRow(packageComponentViewRow.GetPartFilter());
 
                         // Si compose produit
-                        if (this.roa.PKG_CMP.ToInt32() != 1)
+                        if (this._currentPackageRow.PKG_CMP.ToInt32() != 1)
                         {
-                            this.roa.PKG_CMP = 1;
+                            this._currentPackageRow.PKG_CMP = 1;
                         }
 
                         // A product part already covered by an assembly line in this package is
                         // not recorded a second time through rnv.
-                        if (!packageComponentViewRow.IsProduct() || this.rnt.FindAss(packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), -1, -1) == null)
+                        if (!packageComponentViewRow.IsProduct() || this._packageDetTable.FindAss(packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), -1, -1) == null)
                         {
-                            rwg(this.rnv, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this.roa.PKG_QTY.ToInt32(), -1);
+                            rwg(this._packageAssemblyViewTable, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this._currentPackageRow.PKG_QTY.ToInt32(), -1);
                         }
                     }
                 }
 
                 if (packageDetRow == null)
                 {
-                    packageDetRow = new PackageDet_Row(this.rnt.GetTable());
+                    packageDetRow = new PackageDet_Row(this._packageDetTable.GetTable());
                     // A package that has its own workshop stores no workshop on its lines.
                     // Otherwise the line keeps the component's workshop.
-                    if (this.roa.WS_ID.ToInt32() > 0)
+                    if (this._currentPackageRow.WS_ID.ToInt32() > 0)
                     {
                         packageDetRow.WS_ID = DBNull.Value;
                     }
@@ -328,7 +325,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         packageDetRow.ProgressMonitor = ElnoRa.Data.Alridex.ShippingProgressMonitorManager.Copy(packageComponentViewRow.ProgressMonitor, null, "");
                     }
-                    this.rnt.NewRow(packageDetRow);
+                    this._packageDetTable.NewRow(packageDetRow);
                 }
                 else
                 {
@@ -337,7 +334,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     packageDetRow.PKG_DET_QTY = packageDetRow.PKG_DET_QTY.ToInt32() + nbBox;
                 }
 
-                packageComponentViewRow.PKG_DET_QTY = packageComponentViewRow.PKG_DET_QTY.ToInt32() + (nbBox * this.roa.PKG_QTY.ToInt32());
+                packageComponentViewRow.PKG_DET_QTY = packageComponentViewRow.PKG_DET_QTY.ToInt32() + (nbBox * this._currentPackageRow.PKG_QTY.ToInt32());
 
                 // The weights are per package line: number of boxes times the net weight PDS and
                 // the gross weight PDS_BRUT.
@@ -358,11 +355,11 @@ namespace Jalvavel.Forms.Plm.Ship
             string strWorkShop = "";
             string strMef = "";
 
-            if (this.rnm != Element.Null)
+            if (this._currentElement != Element.Null)
             {
-                int mefId = this.rnm.ID;
+                int mefId = this._currentElement.ID;
                 strMef = mefId.ToString();
-                internalFilter = this.rnl;
+                internalFilter = this._filter;
 
                 if (internalFilter == default(MainShippingFilter))
                 {
@@ -416,19 +413,19 @@ namespace Jalvavel.Forms.Plm.Ship
             // tab.
             if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition)
             {
-                if (this.roa != null)
+                if (this._currentPackageRow != null)
                 {
-                    if (this.roa.IsSitePackage())
+                    if (this._currentPackageRow.IsSitePackage())
                     {
-                        if (this.rnl == default(MainShippingFilter))
+                        if (this._filter == default(MainShippingFilter))
                         {
-                            bradavanOfStrWhere.Add(Jalvavel.Forms.Plm.Ship.Message_Manager.ShipFilterWorkshop + this.roa.WS_ID.ToInt32());
+                            bradavanOfStrWhere.Add(Jalvavel.Forms.Plm.Ship.Message_Manager.ShipFilterWorkshop + this._currentPackageRow.WS_ID.ToInt32());
                         }
                     }
 
-                    if (this.rnl == MainShippingFilter.MefFilter)
+                    if (this._filter == MainShippingFilter.MefFilter)
                     {
-                        bradavanOfStrWhere.Add(string.Format("{0} {1}", Jalvavel.Forms.Plm.Ship.Message_Manager.ShipFilterMef, this.roa.COM_ID));
+                        bradavanOfStrWhere.Add(string.Format("{0} {1}", Jalvavel.Forms.Plm.Ship.Message_Manager.ShipFilterMef, this._currentPackageRow.COM_ID));
                     }
                 }
             }

@@ -375,7 +375,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.Margin = new System.Windows.Forms.Padding(4);
             this.MinimumSize = new System.Drawing.Size(912, 250);
             this.Name = "FormShpPlanning";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.NotVisible;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Masque;
             this.Size = new System.Drawing.Size(1577, 485);
             this.Titre = "Chargement de navette";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

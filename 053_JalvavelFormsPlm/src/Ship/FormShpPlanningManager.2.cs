@@ -112,11 +112,11 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					if (ca.CarriageRow.VHC_ID.ToInt32() > 0)
 					{
-						if (iVehicleColors.ContainsKey(ca.CarriageRow.VHC_ID.ToInt32()))
+						if (carriageRowIndexes.ContainsKey(ca.CarriageRow.VHC_ID.ToInt32()))
 						{
 							// If GetVehicleItem finds nothing, the custom items are scanned for
 							// the same CAR_ID.
-							CalendarShpPlanItem item = GetVehicleItem(ca.CarriageRow);
+							CalendarShpPlanItem item = findItem(ca.CarriageRow);
 
 							if (item == null)
 							{
@@ -136,10 +136,10 @@ namespace Jalvavel.Forms.Plm.Ship
 							{
 								if (Form.btnVehicle.FontBold)
 								{
-									if (!iVehicleColors.ContainsKey(ca.CarriageRow.VHC_ID.ToInt32()))
+									if (!carriageRowIndexes.ContainsKey(ca.CarriageRow.VHC_ID.ToInt32()))
 										ReloadVehicleCategory();
-									int color = iVehicleColors[ca.CarriageRow.VHC_ID.ToInt32()];
-									item.Color = GetTokenColor(color);
+									int color = carriageRowIndexes[ca.CarriageRow.VHC_ID.ToInt32()];
+									item.Color = GetStatusColor(color);
 								}
 							}
 						}
@@ -165,9 +165,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				if (Form.btnStatut.FontBold)
 				{
-					if (item.Row is Carriage_Row c)		item.Color = GetTokenColor(c.CAR_STA_Int);
-					else if (item.Row is Shipment_Row s)		item.Color = GetTokenColor(s.SHP_STA_Int);
-					else if (item.Row is Package_Row p)		item.Color = GetTokenColor(p.PKG_STA_Int);
+					if (item.Row is Carriage_Row c)		item.Color = GetStatusColor(c.CAR_STA_Int);
+					else if (item.Row is Shipment_Row s)		item.Color = GetStatusColor(s.SHP_STA_Int);
+					else if (item.Row is Package_Row p)		item.Color = GetStatusColor(p.PKG_STA_Int);
 				}
 				else if (Form.btnVehicle.FontBold)
 				{
@@ -176,8 +176,8 @@ namespace Jalvavel.Forms.Plm.Ship
 					// colour.
 					if (item.Row is Carriage_Row c && c.VHC_ID.ToInt32() > 0)
 					{
-						if (iVehicleColors.ContainsKey(c.VHC_ID.ToInt32()))
-							item.Color = GetTokenColor(iVehicleColors[c.VHC_ID.ToInt32()]);
+						if (carriageRowIndexes.ContainsKey(c.VHC_ID.ToInt32()))
+							item.Color = GetStatusColor(carriageRowIndexes[c.VHC_ID.ToInt32()]);
 					}
 				}
 				else if(Form.btnCategory.FontBold)
@@ -191,8 +191,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
 					if (cat > 0) 
 					{
-						if (iCategoryColors.ContainsKey(cat))
-							item.Color = Color.FromArgb(iCategoryColors[cat]);
+						if (shipmentRowIndexes.ContainsKey(cat))
+							item.Color = Color.FromArgb(shipmentRowIndexes[cat]);
 						else
 							item.Color = Color.White;
 					}
@@ -208,11 +208,11 @@ namespace Jalvavel.Forms.Plm.Ship
 		/// </summary>
 		void OnClosedFormToken(Object sender, EventArgs e)
 		{
-			listForm.SpDisposing -= OnClosedFormToken;
-			listForm = null;
+			childForm.SpDisposing -= OnClosedFormToken;
+			childForm = null;
 
 
-			if ((sender is FormMainShippingManager) || (sender is FormMainPackagingManager))
+			if ((sender?.GetType().FullName == "Jalvavel.Forms.Plm.Ship.FormMainShippingManager") || (sender?.GetType().FullName == "Jalvavel.Forms.Plm.Ship.FormMainPackagingManager"))
 			{
 				SuspendBindingNormeLinBase = false;
 				SetTokenResearch();
@@ -241,39 +241,39 @@ namespace Jalvavel.Forms.Plm.Ship
 			EditToken tkDevis = new EditToken(Traduction.TradWord("Abendonné"));
 			tkDevis.Symbol = "?";
 			tkDevis.Tag = (ValvoNia.Base.Enums.PackageStatus) 0;
-			tkDevis.SymbolColor = GetTokenColor(0);
+			tkDevis.SymbolColor = GetStatusColor(0);
 			Form.tokenEditor1.Tokens.Add(tkDevis);
 			Form.tokenEditor1.SelectedTokens.Add(tkDevis);
 
 			EditToken tkCrossed = new EditToken(Traduction.TradWord("Terminé"));
 			tkCrossed.Symbol = "?";
 			tkCrossed.Tag = (ValvoNia.Base.Enums.PackageStatus)256;
-			tkCrossed.SymbolColor = GetTokenColor(256);
+			tkCrossed.SymbolColor = GetStatusColor(256);
 			Form.tokenEditor1.Tokens.Add(tkCrossed);
 			Form.tokenEditor1.SelectedTokens.Add(tkCrossed);
 
 			EditToken tkAttribution = new EditToken(Traduction.TradWord("En cours"));
 			tkAttribution.Symbol = "?";
 			tkAttribution.Tag = (ValvoNia.Base.Enums.PackageStatus) 1;
-			tkAttribution.SymbolColor = GetTokenColor(1);
+			tkAttribution.SymbolColor = GetStatusColor(1);
 			Form.tokenEditor1.Tokens.Add(tkAttribution);
 			Form.tokenEditor1.SelectedTokens.Add(tkAttribution);
 
 			EditToken tkPlanification = new EditToken(Traduction.TradWord("Prévu"));
 			tkPlanification.Symbol = "?";
 			tkPlanification.Tag = (ValvoNia.Base.Enums.PackageStatus) 2;
-			tkPlanification.SymbolColor = GetTokenColor(2);
+			tkPlanification.SymbolColor = GetStatusColor(2);
 			Form.tokenEditor1.Tokens.Add(tkPlanification);
 			Form.tokenEditor1.SelectedTokens.Add(tkPlanification);
 
 			EditToken tkFinition= new EditToken(Traduction.TradWord("Terminé"));
 			tkFinition.Symbol = "?";
 			tkFinition.Tag = (ValvoNia.Base.Enums.PackageStatus) 4;
-			tkFinition.SymbolColor = GetTokenColor(4);
+			tkFinition.SymbolColor = GetStatusColor(4);
 			Form.tokenEditor1.Tokens.Add(tkFinition);
 			Form.tokenEditor1.SelectedTokens.Add(tkFinition);
 
-			RefreshGroupTokens();
+			RefreshTask();
 		}
 		/// <summary>
 		/// Switching to vehicle mode rebuilds the vehicle tokens before refreshing the grouping.
@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			Form.btnCategory.FontBold = false;
 			Form.btnGroup.Text = Traduction.TradWord("Véhicule");
 			ReloadVehicleCategory();
-			RefreshGroupTokens();
+			RefreshTask();
 		}
 		#endregion
 
@@ -302,25 +302,25 @@ namespace Jalvavel.Forms.Plm.Ship
 			Int32 i = default;
 			Form.tokenEditor1.Tokens.Clear();
 			Form.tokenEditor1.SelectedTokens.Clear();
-			iVehicleColors.Clear();
+			carriageRowIndexes.Clear();
 
-			for (int j = default; (j < vehicle_table.Count); j = (j + 1))
+			for (int j = default; (j < vehicleTable.Count); j = (j + 1))
 			{
-				if (carriages_table != null)
+				if (carriageTable != null)
 				{
-					if (carriages_table.Any(x => x.VHC_ID.ToInt32() == vehicle_table[j].VHC_ID.ToInt32()))
+					if (carriageTable.Any(x => x.VHC_ID.ToInt32() == vehicleTable[j].VHC_ID.ToInt32()))
 					{
-						EditToken vehicletoken = new EditToken(vehicle_table[j].VHC_NAM.ToString());
+						EditToken vehicletoken = new EditToken(vehicleTable[j].VHC_NAM.ToString());
 						vehicletoken.Symbol = ("●");
-						vehicletoken.SymbolColor = GetTokenColor(i);
-						vehicletoken.Tag = vehicle_table[j];
+						vehicletoken.SymbolColor = GetStatusColor(i);
+						vehicletoken.Tag = vehicleTable[j];
 						Form.tokenEditor1.Tokens.Add(vehicletoken);
 						Form.tokenEditor1.SelectedTokens.Add(vehicletoken);
 
 
 						// This index is what ChangeColorItems and OnOpenFormClosed pass to
 						// GetTokenColor, so tokens and calendar items share colours.
-						iVehicleColors.Add(vehicle_table[j].VHC_ID.ToInt32(), i);
+						carriageRowIndexes.Add(vehicleTable[j].VHC_ID.ToInt32(), i);
 
 						i++;
 					}

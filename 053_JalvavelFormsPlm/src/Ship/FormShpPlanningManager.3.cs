@@ -45,21 +45,21 @@ namespace Jalvavel.Forms.Plm.Ship
 			Form.btnCategory.FontBold = true;
 			Form.btnGroup.Text = Traduction.TradWord("Groupes");
 			qze();
-			qzk();
+			RefreshTask();
 		}
 
 		private void qze()
 		{
 			Form.tokenEditor1.Tokens.Clear();
 			Form.tokenEditor1.SelectedTokens.Clear();
-			qyh.Clear();
+			shipmentRowIndexes.Clear();
 
 			//Add token
 
 
 			EditToken token;
 
-			foreach (Shipment_Category_Row std in qya)
+			foreach (Shipment_Category_Row std in shipmentCategoryTable)
 			{
 				token = new EditToken(std.SHP_CAT_NAM.ToString());
 				token.Symbol = "";
@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				Form.tokenEditor1.SelectedTokens.Add(token);
 				// Maps each category id to its colour; cleared together with the tokens above so a
 				// rebuild leaves no stale entries.
-				qyh.Add(std.SHP_CAT_ID.ToInt32(), std.SHP_COLOR.ToInt32());
+				shipmentRowIndexes.Add(std.SHP_CAT_ID.ToInt32(), std.SHP_COLOR.ToInt32());
 			}
 
             // The "all" token is added last and selected, so every category is shown after a
@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
             // While this flag is set, refresh requests are ignored and neither the view nor the
             // lists are reloaded.
-            if (qys)
+            if (isInitializing)
                 return;
 
             ElnoRa.Data.Alridex.Plan.CalendarView selectView = Form.periodToolBar1.PeriodSelector.Value;
@@ -140,8 +140,8 @@ namespace Jalvavel.Forms.Plm.Ship
                     // narrowed to one day. For a start of the 3rd, the range runs from the 3rd to
                     // the 4th.
                     Form.CalendarShpPlanning.calendarView1.SelectedView = eCalendarView.Week;
-                    this.qyn = Form.periodToolBar1.StartDate;
-                    this.qyo = Form.periodToolBar1.StartDate.AddDays(1.0);
+                    this.periodStart = Form.periodToolBar1.StartDate;
+                    this.periodEnd = Form.periodToolBar1.StartDate.AddDays(1.0);
                     // The panel covers the week header, so the single day is shown only by the
                     // label beneath it.
                     Form.pnlHideHeader.Visible = true;
@@ -150,16 +150,16 @@ namespace Jalvavel.Forms.Plm.Ship
                     break;
                 case ElnoRa.Data.Alridex.Plan.CalendarView.Week:
                     Form.CalendarShpPlanning.calendarView1.SelectedView = eCalendarView.Week;
-                    this.qyn = this.Form.CalendarShpPlanning.calendarView1.WeekViewStartDate;
+                    this.periodStart = this.Form.CalendarShpPlanning.calendarView1.WeekViewStartDate;
                     // The end date gets one day added, so the range stops at midnight after the
                     // last visible day and that whole day is included.
-                    this.qyo = this.Form.CalendarShpPlanning.calendarView1.WeekViewEndDate.Date.AddDays(1.0);
+                    this.periodEnd = this.Form.CalendarShpPlanning.calendarView1.WeekViewEndDate.Date.AddDays(1.0);
                     Form.pnlHideHeader.Visible = false;
                     break;
                 case ElnoRa.Data.Alridex.Plan.CalendarView.Month:
                     Form.CalendarShpPlanning.calendarView1.SelectedView = eCalendarView.Month;
-                    this.qyn = this.Form.CalendarShpPlanning.calendarView1.MonthViewStartDate;
-                    this.qyo = this.Form.CalendarShpPlanning.calendarView1.MonthViewEndDate.Date.AddDays(1.0);
+                    this.periodStart = this.Form.CalendarShpPlanning.calendarView1.MonthViewStartDate;
+                    this.periodEnd = this.Form.CalendarShpPlanning.calendarView1.MonthViewEndDate.Date.AddDays(1.0);
                     Form.pnlHideHeader.Visible = false;
                     break;
                 default:
@@ -168,15 +168,15 @@ namespace Jalvavel.Forms.Plm.Ship
                     throw new Exception("Unknown calendar view");
             }
 
-            qzl();
-            qzj();
+            SetDateToView();
+            Model_SetBindingData();
 
             // The vehicle reload runs only while the vehicle grouping is the active one, which is
             // marked by its bold button.
             if (Form.btnVehicle.FontBold)
-                qzc();
+                ReloadVehicleCategory();
 
-            qzk();
+            RefreshTask();
 
             // Only the grid on the selected tab is reloaded; the other grids keep their data until
             // their tab is selected.
@@ -253,9 +253,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 text = string.Empty;
                 // The text is reset for each day, so every tooltip holds only that day's total and
                 // unit.
-                text = text + qyr.SetVal(dictionary[key2]) + " " + qyr.sLibUnit() + Environment.NewLine;
+                text = text + unitConverter.SetVal(dictionary[key2]) + " " + unitConverter.sLibUnit() + Environment.NewLine;
                 SuperTooltipInfo weekDayToolTipInfo = Form.CalendarShpPlanning.GetWeekDayToolTipInfo(key2);
-                weekDayToolTipInfo.HeaderText = qyr.GetUnitTitle();
+                weekDayToolTipInfo.HeaderText = unitConverter.GetUnitTitle();
                 weekDayToolTipInfo.BodyText = text;
             }
         }

@@ -30,84 +30,84 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private void Model_SetBindingData()
     {
-      if (!qys)
+      if (!isInitializing)
         return;
       // Handlers are detached and tables removed from SpDatabase before reloading, so replaced
       // tables stop raising list-change events into this screen.
-      if (qxo != null)
+      if (carriageTable != null)
       {
-        qxo.ListChanged -= Carriage_Table_ListChanged;
-        SpDatabase.Remove(qxo);
-        qxo = null;
+        carriageTable.ListChanged -= Carriages_ListChanged;
+        SpDatabase.Remove(carriageTable);
+        carriageTable = null;
       }
-      if (qxq != null)
+      if (shipmentTable != null)
       {
-        qxq.ListChanged -= ShipMent_Table_ListChanged;
-        SpDatabase.Remove(qxq);
-        qxq = null;
+        shipmentTable.ListChanged -= Shipments_ListChanged;
+        SpDatabase.Remove(shipmentTable);
+        shipmentTable = null;
       }
-      if (qxs != null)
+      if (packageTable != null)
       {
-        qxs.ListChanged -= Package_Table_ListChanged;
-        SpDatabase.Remove(qxs);
-        qxs = null;
+        packageTable.ListChanged -= Packages_ListChanged;
+        SpDatabase.Remove(packageTable);
+        packageTable = null;
       }
-      if (qxy != null)
+      if (vehicleTable != null)
       {
-        SpDatabase.Remove(qxy);
-        qxy = null;
+        SpDatabase.Remove(vehicleTable);
+        vehicleTable = null;
       }
-      if (qya != null)
+      if (shipmentCategoryTable != null)
       {
-        SpDatabase.Remove(qya);
-        qya = null;
+        SpDatabase.Remove(shipmentCategoryTable);
+        shipmentCategoryTable = null;
       }
       // This must run before the carriage load below, because it sets qyn and qyo, which are
       // passed as the date range.
       this.SetDateToView();
-      this.qxz = VehicleClass_Factory.GetAll((ConnectionMsSql) null);
-      this.qxo = Carriage_Factory.GetByForecastDateAndCpyId(SpBase.CurrentCompany.ID, this.qyn, this.qyo);
-      this.qxq = Shipment_Factory.GetNotInCarriageByCpyId(SpBase.CurrentCompany.ID, false, (ConnectionMsSql) null);
-      if (SpBase.Param.ShipementDrawingInfo && this.qxq != null)
-        this.qxq.LoadDrawingList();
+      this.vehicleClassTable = VehicleClass_Factory.GetAll((ConnectionMsSql) null);
+      this.carriageTable = Carriage_Factory.GetByForecastDateAndCpyId(SpBase.CurrentCompany.ID, this.periodStart, this.periodEnd);
+      this.shipmentTable = Shipment_Factory.GetNotInCarriageByCpyId(SpBase.CurrentCompany.ID, false, (ConnectionMsSql) null);
+      if (SpBase.Param.ShipementDrawingInfo && this.shipmentTable != null)
+        this.shipmentTable.LoadDrawingList();
       // Without package management, qxs stays null (it was cleared above), and every later use of
       // it checks for that.
       if (SpBase.Param.PackageManagement)
-        this.qxs = Package_Factory.GetNotShippedByCpyId(SpBase.CurrentCompany.ID, (ConnectionMsSql) null, (string) null, new DateTime?());
-      qxy = Vehicle_Factory.GetVehicleTractorForCompany(SpBase.CurrentCompany.ID, (ConnectionMsSql) null);
+        this.packageTable = Package_Factory.GetNotShippedByCpyId(SpBase.CurrentCompany.ID, (ConnectionMsSql) null, (string) null, new DateTime?());
+      vehicleTable = Vehicle_Factory.GetVehicleTractorForCompany(SpBase.CurrentCompany.ID, (ConnectionMsSql) null);
       PropertyDescriptor columnToSortBy1 = TypeDescriptor.GetProperties(typeof(Shipment_Category_Row))["BSH_CDE"];
       PropertyDescriptor columnToSortBy = TypeDescriptor.GetProperties(typeof(Vehicle_Row))["BSH_CDE"];
-      this.qya = Shipment_Category_Factory.GetAll();
-      ((SortableBindingList<Shipment_Category_Row>) this.qya).Sort(columnToSortBy1, ListSortDirection.Ascending);
-      ((SortableBindingList<Vehicle_Row>) this.qxy).Sort(columnToSortBy, ListSortDirection.Ascending);
-      if (this.qxo != null)
+      this.shipmentCategoryTable = Shipment_Category_Factory.GetAll();
+      ((SortableBindingList<Shipment_Category_Row>) this.shipmentCategoryTable).Sort(columnToSortBy1, ListSortDirection.Ascending);
+      ((SortableBindingList<Vehicle_Row>) this.vehicleTable).Sort(columnToSortBy, ListSortDirection.Ascending);
+      if (this.carriageTable != null)
       {
-        this.qxv = ((Table<Carriage_Row>) this.qxo).GetView("LDG_FCAST", (PropertyDescriptor) null, ListSortDirection.Ascending);
-        SpDatabase.Add((SOLVEVAN_Table) this.qxo);
-        this.qxo.ListChanged += new ListChangedEventHandler(this.Carriage_Table_ListChanged);
+        this.carriageView = ((Table<Carriage_Row>) this.carriageTable).GetView("LDG_FCAST", (PropertyDescriptor) null, ListSortDirection.Ascending);
+        SpDatabase.Add((SOLVEVAN_Table) this.carriageTable);
+        this.carriageTable.ListChanged += new ListChangedEventHandler(this.Carriages_ListChanged);
       }
-      if (this.qxq != null)
+      if (this.shipmentTable != null)
       {
-        this.qxw = ((Table<Shipment_Row>) this.qxq).GetView("SortDepFcast", (PropertyDescriptor) null, ListSortDirection.Ascending);
-        SpDatabase.Add((SOLVEVAN_Table) this.qxq);
-        this.qxq.ListChanged += new ListChangedEventHandler(this.ShipMent_Table_ListChanged);
+        this.shipmentView = ((Table<Shipment_Row>) this.shipmentTable).GetView("SortDepFcast", (PropertyDescriptor) null, ListSortDirection.Ascending);
+        SpDatabase.Add((SOLVEVAN_Table) this.shipmentTable);
+        this.shipmentTable.ListChanged += new ListChangedEventHandler(this.Shipments_ListChanged);
       }
-      if (this.qxs != null)
+      if (this.packageTable != null)
       {
-        this.qxx = ((Table<Package_Row>) this.qxs).GetView("TransportPlanning", (PropertyDescriptor) null, ListSortDirection.Ascending);
-        SpDatabase.Add((SOLVEVAN_Table) this.qxs);
-        this.qxs.ListChanged += new ListChangedEventHandler(this.Package_Table_ListChanged);
+        this.packageView = ((Table<Package_Row>) this.packageTable).GetView("TransportPlanning", (PropertyDescriptor) null, ListSortDirection.Ascending);
+        SpDatabase.Add((SOLVEVAN_Table) this.packageTable);
+        this.packageTable.ListChanged += new ListChangedEventHandler(this.Packages_ListChanged);
       }
-      if (this.qxy != null)
-        SpDatabase.Add((SOLVEVAN_Table) this.qxy);
-      this.qxo.VehicleTable = this.qxy;
-      this.qxo.VehicleClassTable = qxz;
+      if (this.vehicleTable != null)
+        SpDatabase.Add((SOLVEVAN_Table) this.vehicleTable);
+      this.carriageTable.VehicleTable = this.vehicleTable;
+      this.carriageTable.VehicleClassTable = vehicleClassTable;
       // This links carriages to tractor vehicles on BSH_CDE, so both tables are tied together in
       // SpDatabase.
-      SpDatabase.AddDependency((SOLVEVAN_Table) this.qxo, new string[1]
+      SpDatabase.AddDependency((SOLVEVAN_Table) this.carriageTable, new string[1]
       {
         "BSH_CDE"
-      }, (SOLVEVAN_Table) this.qxy, new string[1]
+      }, (SOLVEVAN_Table) this.vehicleTable, new string[1]
       {
         "BSH_CDE"
       }, "FrmShpPlanningVehicleTable");
@@ -118,13 +118,13 @@ namespace Jalvavel.Forms.Plm.Ship
       // All items are cleared first, so a refresh rebuilds the calendar instead of adding
       // duplicates.
       this.Form.CalendarShpPlanning.calendarView1.CustomItems.Clear();
-      foreach (Carriage_Row carriage in (SortableBindingList<Carriage_Row>) this.qxo)
-        this.AddCarriageIntoCalendarView(carriage);
-      foreach (Shipment_Row shipment in (SortableBindingList<Shipment_Row>) this.qxq)
+      foreach (Carriage_Row carriage in (SortableBindingList<Carriage_Row>) this.carriageTable)
+        this.AddCarriageItem(carriage);
+      foreach (Shipment_Row shipment in (SortableBindingList<Shipment_Row>) this.shipmentTable)
         this.AddShipmentIntoCalendarView(shipment);
-      if (this.qxs != null)
+      if (this.packageTable != null)
       {
-        foreach (Package_Row package in (SortableBindingList<Package_Row>) this.qxs)
+        foreach (Package_Row package in (SortableBindingList<Package_Row>) this.packageTable)
           this.AddPackageIntoCalendarView(package);
       }
       this.SearchItemsToCalcProg();
@@ -152,11 +152,11 @@ namespace Jalvavel.Forms.Plm.Ship
         // day on Thursday (4) gets 7 - 4 = 3 days added.
         if (dateTime3.DayOfWeek != DayOfWeek.Sunday)
           dateTime3 = dateTime3.AddDays((double) (7 - (int) dateTime3.DayOfWeek));
-        this.Form.CalendarShpPlanning.calendarView1.MonthViewStartDate = this.qyn = dateTime2;
+        this.Form.CalendarShpPlanning.calendarView1.MonthViewStartDate = this.periodStart = dateTime2;
         this.Form.CalendarShpPlanning.calendarView1.MonthViewEndDate = dateTime3;
         // qyo is an exclusive bound, the day after the last shown day, so a date at any hour on
         // the last day still falls inside the range.
-        this.qyo = this.Form.CalendarShpPlanning.calendarView1.MonthViewEndDate.AddDays(1.0);
+        this.periodEnd = this.Form.CalendarShpPlanning.calendarView1.MonthViewEndDate.AddDays(1.0);
         return;
       }
       if (this.Form.periodToolBar1.PeriodSelector.Value == CalendarView.Week)
@@ -165,9 +165,9 @@ namespace Jalvavel.Forms.Plm.Ship
         // to Sunday, and qyo is the next Monday.
         for (; date.DayOfWeek != DayOfWeek.Monday; date = date.AddDays(-1.0))
           ;
-        this.Form.CalendarShpPlanning.calendarView1.WeekViewStartDate = this.qyn = date;
+        this.Form.CalendarShpPlanning.calendarView1.WeekViewStartDate = this.periodStart = date;
         this.Form.CalendarShpPlanning.calendarView1.WeekViewEndDate = date.AddDays(6.0);
-        this.qyo = this.Form.CalendarShpPlanning.calendarView1.WeekViewEndDate.AddDays(1.0);
+        this.periodEnd = this.Form.CalendarShpPlanning.calendarView1.WeekViewEndDate.AddDays(1.0);
         return;
       }
       this.Form.CalendarShpPlanning.SetVirtualDate(date);
@@ -180,20 +180,20 @@ namespace Jalvavel.Forms.Plm.Ship
         return;
       DateTime date = package.PKG_DEP_FCAST.ToDateTime(true);
       // This is a half-open range [qyn, qyo), matching the exclusive end set in SetDateToView.
-      if (!(date >= this.qyn) || !(date < this.qyo))
+      if (!(date >= this.periodStart) || !(date < this.periodEnd))
         return;
       string description = ((object) package.PROJECT_COM_NAM).ToString() + " - " + ((object) package.PKG_NUM).ToString();
       // Month cells show only the name and number. Other views add the gross weight, with null
       // read as 0.
       if (this.Form.periodSelector.Value != CalendarView.Month)
-        description = description + Environment.NewLine + this.qyr.SetVal(package.PKG_GRS_WGT.ToDouble(0.0)) + string.Empty + this.qyr.sLibUnit() + Environment.NewLine + string.Empty;
+        description = description + Environment.NewLine + this.unitConverter.SetVal(package.PKG_GRS_WGT.ToDouble(0.0)) + string.Empty + this.unitConverter.sLibUnit() + Environment.NewLine + string.Empty;
       Color color = Color.White;
       // Status colouring takes precedence over category colouring. Without either, or with a
       // category id of 0 or less, the item stays white.
       if (this.Form.btnStatut.FontBold)
         color = this.GetStatusColor(package.PKG_STA_Int);
       else if (this.Form.btnCategory.FontBold && package.SHP_CAT_ID.ToInt32(0) > 0)
-        color = Color.FromArgb(this.qyh[package.SHP_CAT_ID.ToInt32(0)]);
+        color = Color.FromArgb(this.shipmentRowIndexes[package.SHP_CAT_ID.ToInt32(0)]);
       this.AddCalendarItem(description, Resources.Package_opened.ToBitmap(), date, color, package, ObjectExtensions.ToString((object) package.PKG_INFO, ""), CalendarShpPlanItemType.Package, package.PKG_DOC_FLG.ToBoolean(false), string.Empty);
     }
 
@@ -202,16 +202,16 @@ namespace Jalvavel.Forms.Plm.Ship
       if (shipment.SHP_DEP_FCAST.IsNullOrDbNull())
         return;
       DateTime date = shipment.SHP_DEP_FCAST.ToDateTime(true);
-      if (!(date >= this.qyn) || !(date < this.qyo))
+      if (!(date >= this.periodStart) || !(date < this.periodEnd))
         return;
       string Description = ((object) shipment.PROJECT_COM_NAM).ToString() + " - " + ((object) shipment.SHP_NAM).ToString();
       if (this.Form.periodSelector.Value != CalendarView.Month)
-        Description = Description + Environment.NewLine + this.qyr.SetVal(shipment.SHP_GRS_WGT.ToDouble(0.0)) + string.Empty + this.qyr.sLibUnit() + Environment.NewLine + string.Empty;
+        Description = Description + Environment.NewLine + this.unitConverter.SetVal(shipment.SHP_GRS_WGT.ToDouble(0.0)) + string.Empty + this.unitConverter.sLibUnit() + Environment.NewLine + string.Empty;
       Color color = Color.White;
       if (this.Form.btnStatut.FontBold)
         color = this.GetStatusColor(shipment.SHP_STA_Int);
       else if (this.Form.btnCategory.FontBold && shipment.SHP_CAT_ID.ToInt32(0) > 0)
-        color = Color.FromArgb(this.qyh[shipment.SHP_CAT_ID.ToInt32(0)]);
+        color = Color.FromArgb(this.shipmentRowIndexes[shipment.SHP_CAT_ID.ToInt32(0)]);
       string DrawingList = string.Empty;
       // The drawing list is loaded only when ShipementDrawingInfo is on, so it is read only under
       // that same setting.

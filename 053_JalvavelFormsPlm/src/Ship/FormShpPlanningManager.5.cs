@@ -36,29 +36,29 @@ namespace Jalvavel.Forms.Plm.Ship
                 var departure = carriage.CAR_DEP_FCAST.ToDateTime(true);
                 // The item is only added when its departure falls in the range from qyn inclusive
                 // to qyo exclusive.
-                if (departure >= qyn)
-                    if (departure < qyo)
+                if (departure >= periodStart)
+                    if (departure < periodEnd)
                     {
                         text = carriage.CAR_NAM.ToString();
                         // The weight line is added only outside the fixed week view.
                         if (Form.periodSelector.Value != CalendarView.WeekViewFixed)
-                            text = text + Environment.NewLine + qyr.SetVal(carriage.CAR_GRS_WGT.ToDouble()) + "(" + qyr.sLibUnit() + Environment.NewLine + "(";
+                            text = text + Environment.NewLine + unitConverter.SetVal(carriage.CAR_GRS_WGT.ToDouble()) + "(" + unitConverter.sLibUnit() + Environment.NewLine + "(";
                         var color = Color.White;
                         // The bold toggle button decides the colour source. When no rule applies,
                         // including a vehicle missing from qyg or a category id of 0 or below, the
                         // colour stays white.
                         if (Form.btnStatut.FontBold)
                             color = GetStatusColor(carriage.CAR_STA_Int);
-                        else if (Form.btnVehicle.FontBold && carriage.VHC_ID.ToInt32() > 0 && qyg.ContainsKey(carriage.VHC_ID.ToInt32()))
-                            color = GetStatusColor(qyg[carriage.VHC_ID.ToInt32()]);
+                        else if (Form.btnVehicle.FontBold && carriage.VHC_ID.ToInt32() > 0 && carriageRowIndexes.ContainsKey(carriage.VHC_ID.ToInt32()))
+                            color = GetStatusColor(carriageRowIndexes[carriage.VHC_ID.ToInt32()]);
                         else if (Form.btnCategory.FontBold && carriage.SHP_CAT_ID.ToInt32() > 0)
-                            color = Color.FromArgb(qyh[carriage.SHP_CAT_ID.ToInt32()]);
+                            color = Color.FromArgb(shipmentRowIndexes[carriage.SHP_CAT_ID.ToInt32()]);
                         // A CAR_TYP of 0 gets the outgoing icon. Every other value gets the
                         // incoming one.
                         if (carriage.CAR_TYP.ToInt32() == 0)
-                            AddCalendarItem(text, Resources.Carriage_Outgoing.ToBitmap(), departure, color, carriage, carriage.CAR_INFO.ToString(""), CalendarShpPlanItemType.CARRIAGE, carriage.CAR_DOC_FLG.ToBoolean(), string.Empty);
+                            AddCalendarItem(text, Resources.Carriage_Outgoing.ToBitmap(), departure, color, carriage, carriage.CAR_INFO.ToString(""), CalendarShpPlanItemType.Carriage, carriage.CAR_DOC_FLG.ToBoolean(), string.Empty);
                         else
-                            AddCalendarItem(text, Resources.Carriage_Incoming.ToBitmap(), departure, color, carriage, carriage.CAR_INFO.ToString(""), CalendarShpPlanItemType.CARRIAGE, carriage.CAR_DOC_FLG.ToBoolean(), string.Empty);
+                            AddCalendarItem(text, Resources.Carriage_Incoming.ToBitmap(), departure, color, carriage, carriage.CAR_INFO.ToString(""), CalendarShpPlanItemType.Carriage, carriage.CAR_DOC_FLG.ToBoolean(), string.Empty);
                     }
             }
         }
@@ -91,10 +91,10 @@ namespace Jalvavel.Forms.Plm.Ship
                     // Any running calculation is cancelled first, so at most one background thread
                     // is referenced in qyq at a time.
                     AbortLoading();
-                    qyq = new Thread(qyp);
+                    loadThread = new Thread(loadThreadStart);
                     try
                     {
-                        qym.InvokeMethod(new MethodInvoker(closure.rbt));
+                        multiThreading.InvokeMethod(new MethodInvoker(closure.rbt));
                     }
                     catch
                     {
@@ -192,13 +192,13 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The field is read once into a local, so the check and the cancel act on the same
             // thread even if qyq is replaced meanwhile.
-            var thread = qyq;
+            var thread = loadThread;
             if (thread != null)
                 if (thread.IsAlive)
                     ConnexionManager.PlmMain.CancelThreadCommand(thread);
             // Cleared even when the thread had already finished, so a later call does not try to
             // cancel it again.
-            qyq = null;
+            loadThread = null;
         }
 
         void AddCalendarItem(string text, Image image, DateTime date, Color color, Row row, string tooltip, CalendarShpPlanItemType itemType, bool hasDocument, string info)

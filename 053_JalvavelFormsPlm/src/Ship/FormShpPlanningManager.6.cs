@@ -38,15 +38,15 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Création du planning virtuel des Transporteurs
                 Carriage_Row newcarriage =
-                    carriages.AddedItem.DataRow.ToSpRow() as Carriage_Row;
+                    carriageTable.AddedItem.DataRow.ToSpRow() as Carriage_Row;
 
-                CreateNewShpPlanItem(newcarriage);
+                AddCarriageItem(newcarriage);
             }
             else if (Datas.ListChangedType == ListChangedType.ItemDeleted)
             {
                 // The removed row comes from RemovedItem because the index in Datas no longer
                 // points to it after deletion.
-                Row deletedRow = carriages.RemovedItem.DataRow.ToSpRow();
+                Row deletedRow = carriageTable.RemovedItem.DataRow.ToSpRow();
                 RemovePlanItem(deletedRow);
             }
             else if (Datas.ListChangedType == ListChangedType.ItemChanged)
@@ -56,29 +56,29 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // Every field branch below checks for a null item, since a row may have no
                     // calendar item, for instance one without a display date.
-                    CalendarShpPlanItem pi = GetCarriagePlanItem(carriages[Datas.NewIndex]);
+                    CalendarShpPlanItem pi = findItem(carriageTable[Datas.NewIndex]);
 
                     // CAR_STA_Int : Gestion du statut de chargement si le bouton Statut est coché
-                    if (Datas.PropertyDescriptor.Name == ((INomenclator)Carriage.Fields.CAR_STA_Int).GetNomen())
+                    if (Datas.PropertyDescriptor.Name == nameof(Carriage_Row.CAR_STA_Int))
                     {
                         // Status colouring applies only while the Statut button is active (shown
                         // in bold); Color is set without an explicit Refresh here.
                         if (pi != null && Form.btnStatut.FontBold)
                         {
-                            pi.Color = GetManagerColor(carriages[Datas.NewIndex].CAR_STA_Int);
+                            pi.Color = GetStatusColor(carriageTable[Datas.NewIndex].CAR_STA_Int);
                         }
                     }
                     // SHP_CAT_ID : Gestion du classement pour la couleur de fond si le bouton Catégorie est coché
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Carriage.Fields.SHP_CAT_ID).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Carriage_Row.SHP_CAT_ID))
                     {
                         // Category colouring applies only while the Catégorie button is active
                         // (shown in bold).
                         if (pi != null && Form.btnCategory.FontBold)
                         {
                             // ToInt : Transforme l'index en Int
-                            if (carriages[Datas.NewIndex].SHP_CAT_ID.ToInt32(0) > 0)
+                            if (carriageTable[Datas.NewIndex].SHP_CAT_ID.ToInt32(0) > 0)
                             {
-                                pi.Color = GetCategoryColor(carriages[Datas.NewIndex].SHP_CAT_ID.ToInt32(0));
+                                pi.Color = GetCategoryColor(carriageTable[Datas.NewIndex].SHP_CAT_ID.ToInt32(0));
                             }
                             else
                             {
@@ -90,37 +90,37 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                     }
                     // VHC_ID : Gestion du type de véhicule
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Carriage.Fields.VHC_ID).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Carriage_Row.VHC_ID))
                     {
                         // Vehicle colouring applies only while the vehicle button is active (shown
                         // in bold).
                         if (pi != null && Form.btnVehicle.FontBold)
                         {
                             // Couleur des Boutons en fonction du type de véhicule
-                            if (!VehicleTypes.ContainsKey(carriages[Datas.NewIndex].VHC_ID.ToInt32(0)))
+                            if (!carriageRowIndexes.ContainsKey(carriageTable[Datas.NewIndex].VHC_ID.ToInt32(0)))
                             {
-                                LoadVehicleTypes();
+                                ReloadVehicleCategory();
                             }
                             // An id of 0 (empty or not convertible) keeps the current colour but
                             // still refreshes the item.
-                            if (carriages[Datas.NewIndex].VHC_ID.ToInt32(0) > 0)
+                            if (carriageTable[Datas.NewIndex].VHC_ID.ToInt32(0) > 0)
                             {
-                                if (VehicleTypes.ContainsKey(carriages[Datas.NewIndex].VHC_ID.ToInt32(0)))
+                                if (carriageRowIndexes.ContainsKey(carriageTable[Datas.NewIndex].VHC_ID.ToInt32(0)))
                                 {
-                                    pi.Color = GetManagerColor(VehicleTypes[carriages[Datas.NewIndex].VHC_ID.ToInt32(0)]);
+                                    pi.Color = GetStatusColor(carriageRowIndexes[carriageTable[Datas.NewIndex].VHC_ID.ToInt32(0)]);
                                 }
                             }
                             pi.Refresh();
                         }
                     }
                     // CAR_TYP : Type de transport (Entrant ou Sortant)
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Carriage.Fields.CAR_TYP).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Carriage_Row.CAR_TYP))
                     {
                         if (pi != null)
                         {
                             // A type of 0, including an empty value, shows the outgoing icon; any
                             // other value shows the incoming one.
-                            if (carriages[Datas.NewIndex].CAR_TYP.ToInt32(0) == 0)
+                            if (carriageTable[Datas.NewIndex].CAR_TYP.ToInt32(0) == 0)
                             {
                                 pi.Image = Resources.Carriage_Outgoing.ToBitmap();
                             }
@@ -132,20 +132,20 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                     }
                     // CAR_INFO : Mise à jour du commentaire de l'onglet
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Carriage.Fields.CAR_INFO).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Carriage_Row.CAR_INFO))
                     {
                         if (pi != null)
                         {
                             // An empty value gives an empty tooltip.
-                            pi.Tooltip = carriages[Datas.NewIndex].CAR_INFO.ToString("");
+                            pi.Tooltip = carriageTable[Datas.NewIndex].CAR_INFO.ToString("");
                         }
                     }
                     // CAR_DEP_FCAST : Mise à jour du forecast, retrait de l'élément sans date d'affichage et rafraichissement
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Carriage.Fields.CAR_DEP_FCAST).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Carriage_Row.CAR_DEP_FCAST))
                     {
                         if (pi != null)
                         {
-                            pi.SetForecast(carriages[Datas.NewIndex].CAR_DEP_FCAST.ToDateTime(true));
+                            pi.SetForecast(carriageTable[Datas.NewIndex].CAR_DEP_FCAST.ToDateTime(true));
                             // DateTime.MinValue is the value this check treats as "no display
                             // date".
                             if (pi.DisplayDate == DateTime.MinValue)
@@ -154,8 +154,8 @@ namespace Jalvavel.Forms.Plm.Ship
                                 // calendar, then vehicle types and carriages are reloaded so the
                                 // remaining items are rebuilt from current data.
                                 RemovePlanItem(pi.Row);
-                                LoadVehicleTypes();
-                                LoadCarriages();
+                                ReloadVehicleCategory();
+                                RefreshTask();
                                 // Only the day view is re-sorted here; other period views are left
                                 // as the reload made them.
                                 if (Form.periodToolBar1.PeriodSelector.Value == CalendarView.Day)
@@ -166,12 +166,12 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                     }
                     // CAR_DOC_FLG : Lié à un document Odette
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Carriage.Fields.CAR_DOC_FLG).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Carriage_Row.CAR_DOC_FLG))
                     {
                         if (pi != null)
                         {
                             // An empty or unreadable flag counts as no attached document.
-                            pi.AttachedDocument = carriages[Datas.NewIndex].CAR_DOC_FLG.ToBoolean(false);
+                            pi.AttachedDocument = carriageTable[Datas.NewIndex].CAR_DOC_FLG.ToBoolean(false);
                             pi.Refresh();
                         }
                     }
@@ -188,13 +188,13 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (Datas.ListChangedType == ListChangedType.ItemAdded)
             {
-                Shipment_Row newShipment = shipments.AddedItem.DataRow.ToSpRow() as Shipment_Row;
+                Shipment_Row newShipment = shipmentTable.AddedItem.DataRow.ToSpRow() as Shipment_Row;
 
-                CreateNewShpPlanItem(newShipment);
+                AddShipmentIntoCalendarView(newShipment);
             }
             else if (Datas.ListChangedType == ListChangedType.ItemDeleted)
             {
-                Row deletedRow = shipments.RemovedItem.DataRow.ToSpRow();
+                Row deletedRow = shipmentTable.RemovedItem.DataRow.ToSpRow();
                 RemovePlanItem(deletedRow);
             }
             else if (Datas.ListChangedType == ListChangedType.ItemChanged)
@@ -202,10 +202,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (Datas.PropertyDescriptor != null)
                 {
                     // Shipment rows are looked up with the same item lookup as carriages.
-                    CalendarShpPlanItem pi = GetCarriagePlanItem(shipments[Datas.NewIndex]);
+                    CalendarShpPlanItem pi = findItem(shipmentTable[Datas.NewIndex]);
 
                     // SHP_STA_Int : Gestion du statut du chargement si le bouton Statut est coché
-                    if (Datas.PropertyDescriptor.Name == ((INomenclator)Shipment.Fields.SHP_STA_Int).GetNomen())
+                    if (Datas.PropertyDescriptor.Name == nameof(Shipment_Row.SHP_STA_Int))
                     {
                         // Status colouring applies only while the Statut button is active; a
                         // missing item is skipped.
@@ -213,20 +213,20 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             if (pi != null)
                             {
-                                pi.Color = GetManagerColor(shipments[Datas.NewIndex].SHP_STA_Int);
+                                pi.Color = GetStatusColor(shipmentTable[Datas.NewIndex].SHP_STA_Int);
                             }
                         }
                     }
 
                     // SHP_CAT_ID : Gestion du classement pour la couleur de fond si le bouton Catégorie est coché
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Shipment.Fields.SHP_CAT_ID).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Shipment_Row.SHP_CAT_ID))
                     {
                         if (pi != null && Form.btnCategory.FontBold)
                         {
                             // ToInt : Transforme l'index en Int
-                            if (shipments[Datas.NewIndex].SHP_CAT_ID.ToInt32(0) > 0)
+                            if (shipmentTable[Datas.NewIndex].SHP_CAT_ID.ToInt32(0) > 0)
                             {
-                                pi.Color = GetCategoryColor(shipments[Datas.NewIndex].SHP_CAT_ID.ToInt32(0));
+                                pi.Color = GetCategoryColor(shipmentTable[Datas.NewIndex].SHP_CAT_ID.ToInt32(0));
                             }
                             else
                             {
@@ -238,29 +238,29 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                     }
                     // SHP_DEP_FCAST : Mise à jour du forecast
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Shipment.Fields.SHP_DEP_FCAST).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Shipment_Row.SHP_DEP_FCAST))
                     {
                         if (pi != null)
                         {
                             // Shipments keep their item even when the forecast leaves no display
                             // date; only the forecast is set.
-                            pi.SetForecast(shipments[Datas.NewIndex].SHP_DEP_FCAST.ToDateTime(true));
+                            pi.SetForecast(shipmentTable[Datas.NewIndex].SHP_DEP_FCAST.ToDateTime(true));
                         }
                     }
                     // SHP_INFO : Mise à jour du commentaire de l'onglet
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Shipment.Fields.SHP_INFO).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Shipment_Row.SHP_INFO))
                     {
                         if (pi != null)
                         {
-                            pi.Tooltip = shipments[Datas.NewIndex].SHP_INFO.ToString("");
+                            pi.Tooltip = shipmentTable[Datas.NewIndex].SHP_INFO.ToString("");
                         }
                     }
                     // SHP_DOC_FLG : Lié à un document Odette
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Shipment.Fields.SHP_DOC_FLG).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Shipment_Row.SHP_DOC_FLG))
                     {
                         if (pi != null)
                         {
-                            pi.AttachedDocument = shipments[Datas.NewIndex].SHP_DOC_FLG.ToBoolean(false);
+                            pi.AttachedDocument = shipmentTable[Datas.NewIndex].SHP_DOC_FLG.ToBoolean(false);
                             pi.Refresh();
                         }
                     }
@@ -276,13 +276,13 @@ namespace Jalvavel.Forms.Plm.Ship
             if (Datas.ListChangedType == ListChangedType.ItemAdded)
             {
                 // Création du planning virtuel des Colis
-                Package_Row newPackage = packages.AddedItem.DataRow.ToSpRow() as Package_Row;
+                Package_Row newPackage = packageTable.AddedItem.DataRow.ToSpRow() as Package_Row;
 
-                CreateNewShpPlanItem(newPackage);
+                AddPackageIntoCalendarView(newPackage);
             }
             else if (Datas.ListChangedType == ListChangedType.ItemDeleted)
             {
-                Row deletedRow = packages.RemovedItem.DataRow.ToSpRow();
+                Row deletedRow = packageTable.RemovedItem.DataRow.ToSpRow();
                 RemovePlanItem(deletedRow);
             }
             else if (Datas.ListChangedType == ListChangedType.ItemChanged)
@@ -290,27 +290,27 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (Datas.PropertyDescriptor != null)
                 {
                     // Package rows are looked up with the same item lookup as carriages.
-                    CalendarShpPlanItem pi = GetCarriagePlanItem(packages[Datas.NewIndex]);
+                    CalendarShpPlanItem pi = findItem(packageTable[Datas.NewIndex]);
 
                     // PKG_STA_Int : Gestion du statut de chargement si le bouton Statut est coché
-                    if (Datas.PropertyDescriptor.Name == ((INomenclator)Package.Fields.PKG_STA_Int).GetNomen())
+                    if (Datas.PropertyDescriptor.Name == nameof(Package_Row.PKG_STA_Int))
                     {
                         // Status colouring applies only while the Statut button is active (shown
                         // in bold).
                         if (pi != null && Form.btnStatut.FontBold)
                         {
-                            pi.Color = GetManagerColor(packages[Datas.NewIndex].PKG_STA_Int);
+                            pi.Color = GetStatusColor(packageTable[Datas.NewIndex].PKG_STA_Int);
                         }
                     }
                     // SHP_CAT_ID : Gestion du classement pour la couleur de fond si le bouton Catégorie est coché
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Package.Fields.SHP_CAT_ID).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Package_Row.SHP_CAT_ID))
                     {
                         if (pi != null && Form.btnCategory.FontBold)
                         {
                             // ToInt : Transforme l'index en Int
-                            if (packages[Datas.NewIndex].SHP_CAT_ID.ToInt32(0) > 0)
+                            if (packageTable[Datas.NewIndex].SHP_CAT_ID.ToInt32(0) > 0)
                             {
-                                pi.Color = GetCategoryColor(packages[Datas.NewIndex].SHP_CAT_ID.ToInt32(0));
+                                pi.Color = GetCategoryColor(packageTable[Datas.NewIndex].SHP_CAT_ID.ToInt32(0));
                             }
                             else
                             {
@@ -322,11 +322,11 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                     }
                     // PKG_DEP_FCAST : Mise à jour du forecast et retrait de l'élément sans date d'affichage
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Package.Fields.PKG_DEP_FCAST).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Package_Row.PKG_DEP_FCAST))
                     {
                         if (pi != null)
                         {
-                            pi.SetForecast(packages[Datas.NewIndex].PKG_DEP_FCAST.ToDateTime(true));
+                            pi.SetForecast(packageTable[Datas.NewIndex].PKG_DEP_FCAST.ToDateTime(true));
                             // Packages with no display date are removed without reloading, unlike
                             // carriages.
                             if (pi.DisplayDate == DateTime.MinValue)
@@ -336,19 +336,19 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                     }
                     // PKG_INFO : Mise à jour du commentaire de l'onglet
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Package.Fields.PKG_INFO).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Package_Row.PKG_INFO))
                     {
                         if (pi != null)
                         {
-                            pi.Tooltip = packages[Datas.NewIndex].PKG_INFO.ToString("");
+                            pi.Tooltip = packageTable[Datas.NewIndex].PKG_INFO.ToString("");
                         }
                     }
                     // PKG_DOC_FLG : Lié à un document Odette
-                    else if (Datas.PropertyDescriptor.Name == ((INomenclator)Package.Fields.PKG_DOC_FLG).GetNomen())
+                    else if (Datas.PropertyDescriptor.Name == nameof(Package_Row.PKG_DOC_FLG))
                     {
                         if (pi != null)
                         {
-                            pi.AttachedDocument = packages[Datas.NewIndex].PKG_DOC_FLG.ToBoolean(false);
+                            pi.AttachedDocument = packageTable[Datas.NewIndex].PKG_DOC_FLG.ToBoolean(false);
                             pi.Refresh();
                         }
                     }
@@ -363,28 +363,28 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // A missing category id triggers a full reload of categories and their colours, so a
             // category added after loading is picked up on first use.
-            if (!categoryColors.ContainsKey(Categorie))
+            if (!shipmentRowIndexes.ContainsKey(Categorie))
             {
-                if (categories != null)
+                if (shipmentCategoryTable != null)
                 {
                     // The previous category list is taken out of SpDatabase before being replaced,
                     // so only one list stays registered.
-                    SpDatabase.Remove(categories); categories = null;
+                    SpDatabase.Remove(shipmentCategoryTable); shipmentCategoryTable = null;
                 }
-                categories = Shipment_Category_Factory.GetAll();
+                shipmentCategoryTable = Shipment_Category_Factory.GetAll();
                 System.ComponentModel.PropertyDescriptor prop =
                               System.ComponentModel.TypeDescriptor.GetProperties(
-                                  typeof(Shipment_Category_Row))[((INomenclator)Shipment_Category.Fields.SHP_CAT_COL).GetNomen()];
+                                  typeof(Shipment_Category_Row))[nameof(Shipment_Category_Row.SHP_COLOR)];
                 // Categories are sorted by their colour field before LoadCategoryColors reads
                 // them.
-                categories.Sort(prop, ListSortDirection.Ascending);
+                shipmentCategoryTable.Sort(prop, ListSortDirection.Ascending);
 
-                LoadCategoryColors();
+                qze();
 
             }
             // If the id is still absent after the reload, the dictionary indexer throws
             // KeyNotFoundException; callers only pass ids above zero.
-            return Color.FromArgb(categoryColors[Categorie]);
+            return Color.FromArgb(shipmentRowIndexes[Categorie]);
         }
     }
 }

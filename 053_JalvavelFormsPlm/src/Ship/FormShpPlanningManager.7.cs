@@ -54,17 +54,17 @@ namespace Jalvavel.Forms.Plm.Ship
                 row = item.Row as NormeLin.Plm.Ship.Carriage.Carriage_Row;
                 // Only carriages pass -1 as a second argument to ShowEntityForm.
                 if (row != null)
-                    ShowEntityForm(row, -1);
+                    OpenCarriage(row, -1);
 
                 NormeLin.Plm.Ship.Shipment.Shipment_Row shp;
                 shp = item.Row as NormeLin.Plm.Ship.Shipment.Shipment_Row;
                 if (shp != null)
-                    ShowEntityForm(shp);
+                    OpenShipment(shp);
 
                 NormeLin.Plm.Ship.Package.Package_Row pkg;
                 pkg = item.Row as NormeLin.Plm.Ship.Package.Package_Row;
                 if (pkg != null)
-                    ShowEntityForm(pkg);
+                    OnLoadingPackagingManager(pkg);
             }
         }
 
@@ -214,9 +214,9 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             // si l'item est deja affiché on l'enleve car il va être redessiner plus tard 
                             if (findItemMonth(row) != null)
-                                removeApptFromCalendar(row);
+                                RemovePlanItem(row);
                             row.CAR_DEP_FCAST = end.Date;
-                            refreshForecastDependList(row);
+                            AddCarriageItem(row);
                             // Takes the last custom item on the assumption that
                             // refreshForecastDependList has just appended the redrawn item for
                             // this row; if it adds nothing, the previous last item is queued for
@@ -231,9 +231,9 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             // si l'item est deja affiché on l'enleve car il va être redessiner plus tard 
                             if (findItemMonth(shpRow) != null)
-                                removeApptFromCalendar(shpRow);
+                                RemovePlanItem(shpRow);
                             shpRow.SHP_DEP_FCAST = end.Date;
-                            refreshForecastDependList(shpRow);
+                            AddShipmentIntoCalendarView(shpRow);
                             itemsToCalcProg.Add(Form.CalendarShpPlanning.calendarView1.CustomItems.Last() as CalendarShpPlanItem);
                             continue;
                         }
@@ -244,10 +244,10 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             // si l'item est deja affiché on l'enleve car il va être redessiner plus tard 
                             if (findItemMonth(pkgRows) != null)
-                                removeApptFromCalendar(pkgRows);
+                                RemovePlanItem(pkgRows);
 
                             pkgRows.PKG_DEP_FCAST = end.Date;
-                            refreshForecastDependList(pkgRows);
+                            AddPackageIntoCalendarView(pkgRows);
                             itemsToCalcProg.Add(Form.CalendarShpPlanning.calendarView1.CustomItems.Last() as CalendarShpPlanItem);
                             continue;
                         }
@@ -282,9 +282,9 @@ namespace Jalvavel.Forms.Plm.Ship
                                 var item1 = findItemMonth(row);
                                 // si l'item est deja affiché on l'enleve car il va être redessiner plus tard 
                                 if (item1 != null)
-                                    removeApptFromCalendar(row);
+                                    RemovePlanItem(row);
                                 row.CAR_DEP_FCAST = end.Date;
-                                refreshForecastDependList(row);
+                                AddCarriageItem(row);
                                 itemsToCalcProg.Add(Form.CalendarShpPlanning.calendarView1.CustomItems.Last() as CalendarShpPlanItem);
 
                             }
@@ -299,9 +299,9 @@ namespace Jalvavel.Forms.Plm.Ship
                                 var item1 = findItemMonth(shpRow);
                                 // si l'item est deja affiché on l'enleve car il va être redessiner plus tard 
                                 if (item1 != null)
-                                    removeApptFromCalendar(shpRow);
+                                    RemovePlanItem(shpRow);
                                 shpRow.SHP_DEP_FCAST = end.Date;
-                                refreshForecastDependList(shpRow);
+                                AddShipmentIntoCalendarView(shpRow);
                                 itemsToCalcProg.Add(Form.CalendarShpPlanning.calendarView1.CustomItems.Last() as CalendarShpPlanItem);
                             }
                         }
@@ -316,9 +316,9 @@ namespace Jalvavel.Forms.Plm.Ship
                                 var item1 = findItemMonth(pkgRow);
                                 // si l'item est deja affiché on l'enleve car il va être redessiner plus tard 
                                 if (item1 != null)
-                                    removeApptFromCalendar(pkgRow);
+                                    RemovePlanItem(pkgRow);
                                 pkgRow.PKG_DEP_FCAST = end.Date;
-                                refreshForecastDependList(pkgRow);
+                                AddPackageIntoCalendarView(pkgRow);
                                 itemsToCalcProg.Add(Form.CalendarShpPlanning.calendarView1.CustomItems.Last() as CalendarShpPlanItem);
                             }
                         }
@@ -335,21 +335,21 @@ namespace Jalvavel.Forms.Plm.Ship
                     // Any loading already in progress is stopped before the progress pass starts.
                     AbortLoading();
 
-                    qyq = new Thread(qyp);
+                    loadThread = new Thread(loadThreadStart);
 
                     try
                     {
                         // Progress is computed through qym.InvokeMethod with a wait cursor;
                         // exceptions from single items are swallowed so one failure does not stop
                         // the rest or the cursor reset.
-                        qym.InvokeMethod(new MethodInvoker(() =>
+                        multiThreading.InvokeMethod(new MethodInvoker(() =>
                         {
                             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                             try
                             {
                                 foreach (var it in itemsToCalcProg)
                                 {
-                                    it.ComputeProgress();
+                                    it.UpdateProgressMonitor();
                                 }
                             }
                             catch (Exception)

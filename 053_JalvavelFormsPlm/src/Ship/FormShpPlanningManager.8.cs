@@ -35,25 +35,25 @@ namespace Jalvavel.Forms.Plm.Ship
             // only the calendar menu, so the two menus never appear together.
             if (sender is ElnoRa.Data.Alridex.Ship.CalendarShpPlanItem cal)
             {
-                qye = cal;
+                currentPlanItem = cal;
                 Form.CalendarShpPlanning.cmbCalendar.SetContextMenuEx(Form.CalendarShpPlanning.calendarView1, null);
                 Form.CalendarShpPlanning.cmbItems.SetContextMenuEx(Form.CalendarShpPlanning.calendarView1, Form.CalendarShpPlanning.biItems);
                 return;
             }
 
-            qye = null;
+            currentPlanItem = null;
 
             // In day view the clicked point carries no date, so the toolbar start date is used as
             // the date for new carriages and shipments.
             if (((ElnoRa.EnumSelectorItem<ElnoRa.Data.Alridex.Plan.CalendarView>)Form.periodToolBar1.PeriodSelector).Value == ElnoRa.Data.Alridex.Plan.CalendarView.Day)
             {
-                qyf = Form.periodToolBar1.StartDate;
+                selectedDate = Form.periodToolBar1.StartDate;
             }
             else
             {
                 // If the point is not on a date cell, the date from the previous click is kept.
                 if (Form.CalendarShpPlanning.calendarView1.GetDateSelectionFromPoint(new Point(e.X, e.Y), out DateTime start, out DateTime end))
-                    qyf = start.Date;
+                    selectedDate = start.Date;
             }
             Form.CalendarShpPlanning.cmbCalendar.SetContextMenuEx(Form.CalendarShpPlanning.calendarView1, Form.CalendarShpPlanning.biCalendar);
             Form.CalendarShpPlanning.cmbItems.SetContextMenuEx(Form.CalendarShpPlanning.calendarView1, null);
@@ -71,13 +71,13 @@ namespace Jalvavel.Forms.Plm.Ship
         }
         private void biNewPackage_Click(object sender, EventArgs e)
         {
-            OpenPackage();
+            OnLoadingPackagingManager();
         }
 
 
         private void OpenAndRefreshCarriage_Click(object sender, EventArgs e)
         {
-            if (qye == null)
+            if (currentPlanItem == null)
                 return;
 
             // Pending edits must be saved or the action is abandoned, so the edit form never opens
@@ -87,17 +87,17 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // The checks are not exclusive on purpose; the row is expected to match exactly one of
             // the three types.
-            if (qye.Row is NormeLin.Plm.Ship.Carriage.Carriage_Row carriageRow)
+            if (currentPlanItem.Row is NormeLin.Plm.Ship.Carriage.Carriage_Row carriageRow)
             {
                 OpenCarriage(carriageRow);
             }
-            if (qye.Row is NormeLin.Plm.Ship.Shipment.Shipment_Row shipmentRow)
+            if (currentPlanItem.Row is NormeLin.Plm.Ship.Shipment.Shipment_Row shipmentRow)
             {
                 OpenShipment(shipmentRow);
             }
-            if (qye.Row is NormeLin.Plm.Ship.Package.Package_Row packageRow)
+            if (currentPlanItem.Row is NormeLin.Plm.Ship.Package.Package_Row packageRow)
             {
-                OpenPackage(packageRow);
+                OnLoadingPackagingManager(packageRow);
             }
 
 
@@ -110,14 +110,14 @@ namespace Jalvavel.Forms.Plm.Ship
             DateTime d = new DateTime();
             try
             {
-                if (qye == null)
+                if (currentPlanItem == null)
                     return;
 
-                d = qye.DisplayDate;
+                d = currentPlanItem.DisplayDate;
                 // The forecast is reset and the item is dropped from the view so the refresh below
                 // builds it again from current data instead of reusing the cached item.
-                qye.ResetForecast();
-                Form.CalendarShpPlanning.calendarView1.CustomItems.Remove(qye);
+                currentPlanItem.ResetForecast();
+                Form.CalendarShpPlanning.calendarView1.CustomItems.Remove(currentPlanItem);
 
                 // Day view has its own rebuild path that takes no date; other views are rebuilt
                 // around the stored display date.
@@ -139,26 +139,26 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void PDF_Click(object sender, EventArgs e)
         {
-            if (qye == null)
+            if (currentPlanItem == null)
                 return;
 
             if (!ForceUserToSave())
                 return;
 
-            if (qye.Row is NormeLin.Plm.Ship.Carriage.Carriage_Row carriageRow)
+            if (currentPlanItem.Row is NormeLin.Plm.Ship.Carriage.Carriage_Row carriageRow)
             {
                 // A missing CAR_ID becomes 0 through ToInt32(0).
-                PrintPdfCarriage(carriageRow.CAR_ID.ToInt32(0), null);
+                OnLoadingShipmentManager(carriageRow.CAR_ID.ToInt32(0), null);
             }
-            if (qye.Row is NormeLin.Plm.Ship.Shipment.Shipment_Row shipmentRow)
+            if (currentPlanItem.Row is NormeLin.Plm.Ship.Shipment.Shipment_Row shipmentRow)
             {
                 // A shipment is printed through the carriage report: -1 means no carriage, and the
                 // tuple carries the shipment id and its COM_ID.
-                PrintPdfCarriage(-1, new Tuple<int, int>(shipmentRow.SHP_ID.ToInt32(0), shipmentRow.COM_ID.ToInt32(0)));
+                OnLoadingShipmentManager(-1, new Tuple<int, int>(shipmentRow.SHP_ID.ToInt32(0), shipmentRow.COM_ID.ToInt32(0)));
             }
-            if (qye.Row is NormeLin.Plm.Ship.Package.Package_Row packageRow)
+            if (currentPlanItem.Row is NormeLin.Plm.Ship.Package.Package_Row packageRow)
             {
-                PrintPdfPackage(packageRow);
+                OnLoadingCalendarPackageRibbon(packageRow);
             }
         }
 
@@ -194,7 +194,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (Form.calendarShpItemComp1.dgvPackage.CurrentRow != null)
                 {
                     var row = Form.calendarShpItemComp1.dgvPackage.CurrentRow.DataBoundItem as NormeLin.Plm.Ship.Package.Package_Row;
-                    OpenPackage(row);
+                    OnLoadingPackagingManager(row);
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (Form.calendarShpItemComp1.dgvCarriage.CurrentRow != null)
                 {
                     var row = Form.calendarShpItemComp1.dgvCarriage.CurrentRow.DataBoundItem as NormeLin.Plm.Ship.Carriage.Carriage_Row;
-                    PrintPdfCarriage(row.CAR_ID.ToInt32(0), null);
+                    OnLoadingShipmentManager(row.CAR_ID.ToInt32(0), null);
                 }
             }
             if (Form.calendarShpItemComp1.tabControl1.SelectedTab == Form.calendarShpItemComp1.tiShipment)
@@ -220,7 +220,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (Form.calendarShpItemComp1.dgvShipment.CurrentRow != null)
                 {
                     var row = Form.calendarShpItemComp1.dgvShipment.CurrentRow.DataBoundItem as NormeLin.Plm.Ship.Shipment.Shipment_Row;
-                    PrintPdfCarriage(-1, new Tuple<int, int>(row.SHP_ID.ToInt32(0), row.COM_ID.ToInt32(0)));
+                    OnLoadingShipmentManager(-1, new Tuple<int, int>(row.SHP_ID.ToInt32(0), row.COM_ID.ToInt32(0)));
                 }
             }
             if (Form.calendarShpItemComp1.tabControl1.SelectedTab == Form.calendarShpItemComp1.tiPackage)
@@ -228,7 +228,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (Form.calendarShpItemComp1.dgvPackage.CurrentRow != null)
                 {
                     var row = Form.calendarShpItemComp1.dgvPackage.CurrentRow.DataBoundItem as NormeLin.Plm.Ship.Package.Package_Row;
-                    PrintPdfPackage(row);
+                    OnLoadingCalendarPackageRibbon(row);
                 }
             }
         }
@@ -240,19 +240,19 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The wait handle is reset while loading and set again on completion, so anything
             // waiting on it blocks until the list is fully loaded.
-            if (qyi != null)
-                qyi.Reset();
+            if (carriageLoaded != null)
+                carriageLoaded.Reset();
 
             // This flag stays true for the whole load, and the completed handler clears it.
-            qxn = true;
+            isAudit = true;
         }
         void bsCarriageList_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
             // The view is created once and reused on later loads, so every reload binds to the
             // same view object.
-            if (qxv == null)
-                qxv = qxo.GetView("LoadFromShp", null, ListSortDirection.Ascending);
-            e.DataSource = qxv;
+            if (carriageView == null)
+                carriageView = carriageTable.GetView("LoadFromShp", null, ListSortDirection.Ascending);
+            e.DataSource = carriageView;
         }
 
         private void bsCarriageList_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
@@ -260,9 +260,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // The current item is refreshed after loading so the composition grid follows the row
             // now shown.
             Form.calendarShpItemComp1.bsCarriageTable.ResetCurrentItem();
-            qxn = false;
-            if (qyi != null)
-                qyi.Set();
+            isAudit = false;
+            if (carriageLoaded != null)
+                carriageLoaded.Set();
         }
        
         private void dgvCarriage_CurrentlyDisplayedRowChanged(object sender, EventArgs e)
@@ -272,14 +272,14 @@ namespace Jalvavel.Forms.Plm.Ship
                 var row = Form.calendarShpItemComp1.bsCarriageTable.Current as NormeLin.Plm.Ship.Carriage.Carriage_Row;
                 // The composition is reloaded only when the current carriage really changes, which
                 // avoids a new query each time the same row is shown again.
-                if (qyb == null || qyb != row)
+                if (currentCarriage == null || currentCarriage != row)
                     SpecificDataGridViewRow(row);
             }
             else
             {
                 // With no current carriage the composition grid is cleared so it cannot show
                 // details of a row that is no longer selected.
-                qyb = null;
+                currentCarriage = null;
                 Form.calendarShpItemComp1.dgvComposition.DataSource = null;
             }
            
@@ -291,15 +291,15 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // The binding source is put back on the shared view if something replaced its data
                 // source.
-                if (qxv != Form.calendarShpItemComp1.bsCarriageTable.DataSource)
-                    Form.calendarShpItemComp1.bsCarriageTable.DataSource = qxv;
+                if (carriageView != Form.calendarShpItemComp1.bsCarriageTable.DataSource)
+                    Form.calendarShpItemComp1.bsCarriageTable.DataSource = carriageView;
             }
 
-            if (qyb != row)
-                qyb = row;
+            if (currentCarriage != row)
+                currentCarriage = row;
 
             // A null row only clears the remembered selection; nothing is loaded.
-            if (qyb != null)
+            if (currentCarriage != null)
             {
                 Form.calendarShpItemComp1.dgvComposition.LoadDataAuto();
             }
@@ -316,18 +316,18 @@ namespace Jalvavel.Forms.Plm.Ship
                 // Users may create and modify but not delete carriages from this window.
                 newForm.SetDroits(new Function() { bCreation = true, bModification = true, bDelete = false });
 
-                newForm.CarriageTable = qxo;
+                newForm.CarriageTable = carriageTable;
                 newForm.CarriageRow = row;
                 // Only a new carriage takes the clicked date; an existing one keeps its own.
                 if (row == null)
                 {
-                    if (qyf != null)
+                    if (selectedDate != null)
                     {
-                        newForm.PlanningDate = qyf;
+                        newForm.PlanningDate = selectedDate;
                     }
                 }
-                newForm.VehicleTable = qxy;
-                newForm.VehicleClassTable = qxz;
+                newForm.VehicleTable = vehicleTable;
+                newForm.VehicleClassTable = vehicleClassTable;
                 newForm.FermetureSurAutreSaisie = true;
                 // The default of -1 passes no status to apply.
                 newForm.StatusToApply = status;
@@ -346,24 +346,24 @@ namespace Jalvavel.Forms.Plm.Ship
 
         void bsShipmentList_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
-            if (qyj != null)
-                qyj.Reset();
-            qxn = true;
+            if (shipmentLoaded != null)
+                shipmentLoaded.Reset();
+            isAudit = true;
         }
 
         private void bsShipmentList_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
-            if (qxw == null)
-                qxw = qxq.GetView("LoadFromShpPlanning", null, ListSortDirection.Ascending);
-            e.DataSource = qxw;
+            if (shipmentView == null)
+                shipmentView = shipmentTable.GetView("LoadFromShpPlanning", null, ListSortDirection.Ascending);
+            e.DataSource = shipmentView;
         }
 
         private void bsShipmentList_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
             Form.calendarShpItemComp1.bsShipmentTable.ResetCurrentItem();
-            qxn = false;
-            if (qyj != null)
-                qyj.Set();
+            isAudit = false;
+            if (shipmentLoaded != null)
+                shipmentLoaded.Set();
         }
 
         private void dgvShipment_CurrentlyDisplayedRowChanged(object sender, EventArgs e)
@@ -371,12 +371,12 @@ namespace Jalvavel.Forms.Plm.Ship
             if (Form.calendarShpItemComp1.bsShipmentTable.Current != null)
             {
                 var row = Form.calendarShpItemComp1.bsShipmentTable.Current as NormeLin.Plm.Ship.Shipment.Shipment_Row;
-                if (qyc == null || qyc != row)
+                if (currentShipment == null || currentShipment != row)
                     SpecificDataGridViewRow(row);
             }
             else
             {
-                qyc = null;
+                currentShipment = null;
                 Form.calendarShpItemComp1.dgvComposition.DataSource = null;
             }
         }
@@ -384,14 +384,14 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (row != null)
             {
-                if (qxw != Form.calendarShpItemComp1.bsShipmentTable.DataSource)
-                    Form.calendarShpItemComp1.bsShipmentTable.DataSource = qxw;
+                if (shipmentView != Form.calendarShpItemComp1.bsShipmentTable.DataSource)
+                    Form.calendarShpItemComp1.bsShipmentTable.DataSource = shipmentView;
             }
 
-            if (qyc != row)
-                qyc = row;
+            if (currentShipment != row)
+                currentShipment = row;
 
-            if (qyc != null)
+            if (currentShipment != null)
             {
                 Form.calendarShpItemComp1.dgvComposition.LoadDataAuto();
             }
@@ -415,16 +415,16 @@ namespace Jalvavel.Forms.Plm.Ship
                 var newForm = new FormShipmentManager();
                 newForm.SetDroits(new Function() { bCreation = true, bModification = true, bDelete = false });
 
-                newForm.ShipmentTable = qxq;
+                newForm.ShipmentTable = shipmentTable;
                 newForm.ShipmentRow = row;
                 if (row == null)
                 {
-                    if (qyf != null)
+                    if (selectedDate != null)
                     {
-                        newForm.PlanningDate = qyf;
+                        newForm.PlanningDate = selectedDate;
                     }
                 }
-                newForm.CarriageShpTable = qxp;
+                newForm.CarriageShpTable = carriageShpTable;
                 newForm.FermetureSurAutreSaisie = true;
                 // Deleting is turned off both through the rights and on the button itself.
                 newForm.DisableBtnDelete = true;
@@ -444,7 +444,7 @@ namespace Jalvavel.Forms.Plm.Ship
         void bsPackageList_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
             // Package loading only raises the loading flag; no wait handle is reset here.
-            qxn = true;
+            isAudit = true;
         }
 
     }

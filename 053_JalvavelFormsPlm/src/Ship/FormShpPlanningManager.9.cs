@@ -34,17 +34,17 @@ namespace Jalvavel.Forms.Plm.Ship
         private void LoadingView(object sender, LoadingDataAutoEventArgs e)
         {
             // The view is built once, sorted by week number, and reused on later loads.
-            if (mView == null)
+            if (packageView == null)
             {
-                mView = PackageshippingTable.GetView("WeekNumber ASC");
+                packageView = packageTable.GetView("WeekNumber ASC");
             }
-            e.DataSource = mView;
+            e.DataSource = packageView;
         }
         private void LoadedViewComplete(object sender, LoadDataAutoCompletedEventArgs e)
         {
             Form.calendarShpItemComp1.bsPackageTable.ResetCurrentItem();
             // Completing the list load allows the calendar to begin loading again.
-            bSuspendLoadingBeginCalendar = false;
+            isBusy = false;
         }
         private void OnCurrentPackageChangeSelected(object p_oSender, EventArgs e)
         {
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var rowPackage = Form.calendarShpItemComp1.bsPackageTable.Current as Package_Row;
     
                 // Reference equality: re-selecting the same row skips the composition reload.
-                if (mPackage != null && (mPackage == rowPackage))
+                if (currentPackage != null && (currentPackage == rowPackage))
                 {
                     return;
                 }
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // With no current package, the selection is cleared and the composition grid is
                 // unbound.
-                mPackage = null;
+                currentPackage = null;
                 Form.calendarShpItemComp1.dgvComposition.DataSource = null;
             }
         }
@@ -71,19 +71,19 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Rebinds the package list to mView only when it is bound to something else, so an
             // unchanged binding is not reset.
-            if (package != default(Package_Row) && mView != Form.calendarShpItemComp1.bsPackageTable.DataSource)
+            if (package != default(Package_Row) && packageView != Form.calendarShpItemComp1.bsPackageTable.DataSource)
             {
-                Form.calendarShpItemComp1.bsPackageTable.DataSource = mView;
+                Form.calendarShpItemComp1.bsPackageTable.DataSource = packageView;
             }
 
-            if (mPackage != package)
+            if (currentPackage != package)
             {
-                mPackage = package;
+                currentPackage = package;
             }
 
             // The composition grid is reloaded only for a non-null package; a null package just
             // clears mPackage.
-            if (mPackage != default(Package_Row))
+            if (currentPackage != default(Package_Row))
             {
                 Form.calendarShpItemComp1.dgvComposition.LoadDataAuto();
             }
@@ -109,13 +109,13 @@ namespace Jalvavel.Forms.Plm.Ship
                     bModification = true,
                      bDelete = false,
                 });
-                mFrmPkg.PackageTable = PackageshippingTable;
+                mFrmPkg.PackageTable = packageTable;
                 mFrmPkg.PackageRow = prowPackage;
 
                 // The planning date is passed only for a new package, and only when mDate is set.
-                if (prowPackage == default(NormeLin.Plm.Ship.Package.Package_Row) && mDate.HasValue)
+                if (prowPackage == default(NormeLin.Plm.Ship.Package.Package_Row) && selectedDate.HasValue)
                 {
-                    mFrmPkg.PlanningDate = mDate;
+                    mFrmPkg.PlanningDate = selectedDate;
                 }
 
                 mFrmPkg.FermetureSurAutreSaisie = true;
@@ -142,16 +142,16 @@ namespace Jalvavel.Forms.Plm.Ship
                     bCreation = false,
                     bModification = true,
                     bDelete = false,
-                    TypeFunction = typeof(FormMainShippingManager),
+                    TypeFunction = Type.GetType("Jalvavel.Forms.Plm.Ship.FormMainShippingManager"),
                     Parameter = new object[] { -1, a_vw_id, aCalendarRange },
                 };
 
-                this.mFrmDroitManager = this.SendRibbonDroitManager(fonction);
+                this.childForm = this.SendRibbonDroitManager(fonction);
                 // SendRibbonDroitManager may return null; the dispose handler is attached only
                 // when a form was opened.
-                if (this.mFrmDroitManager != null)
+                if (this.childForm != null)
                 {
-                    this.mFrmDroitManager.SpDisposing += this.OnFormDroitManagerDisposing;
+                    this.childForm.SpDisposing += this.OnClosedFormToken;
                 }
             }
             catch (Exception ex)
@@ -166,9 +166,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // Reset here and Set in LoadedCarriageShipmentDet bracket a detail load;
             // bSuspendLoadingBeginCalendar follows the same pairing and is cleared again when the
             // load completes.
-            if (mWaitEvent != null)
-                mWaitEvent.Reset();
-            this.bSuspendLoadingBeginCalendar = true;
+            if (packageLoaded != null)
+                packageLoaded.Reset();
+            this.isBusy = true;
 
             // Unregisters the previous total quantity object from SpDatabase before new details
             // are loaded.
@@ -194,11 +194,11 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Releases anyone waiting on mWaitEvent; it was reset when this load began, so waiters
             // block only while details are being fetched.
-            if (mWaitEvent != default(System.Threading.ManualResetEvent))
+            if (packageLoaded != default(System.Threading.ManualResetEvent))
             {
-                mWaitEvent.Set();
+                packageLoaded.Set();
             }
-            this.bSuspendLoadingBeginCalendar = false;
+            this.isBusy = false;
 
             // Synthetic click at the calendar's on-screen origin: the left offsets of the parent,
             // grandparent and great-great-grandparent are summed (the great-grandparent is
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Ship
             System.Windows.Forms.Cursor.Position = new System.Drawing.Point(posx, posy);
 
             //Move - Click - Unclick
-            mouse_event((uint)(MouseEventFlag.LeftDown | MouseEventFlag.LeftUp), (uint)System.Windows.Forms.Cursor.Position.X, (uint)System.Windows.Forms.Cursor.Position.Y, 0, IntPtr.Zero);
+            mouse_event(MouseEventLeftDown | MouseEventLeftUp, (uint)System.Windows.Forms.Cursor.Position.X, (uint)System.Windows.Forms.Cursor.Position.Y, 0, IntPtr.Zero);
             // Restores the cursor saved before the synthetic click, so the user's pointer ends up
             // where it was.
             System.Windows.Forms.Cursor.Position = p;
@@ -227,17 +227,17 @@ namespace Jalvavel.Forms.Plm.Ship
             // so at most one query runs; with no current row the result stays null.
             if (Form.calendarShpItemComp1.tabControl1.SelectedTab == Form.calendarShpItemComp1.tiCarriage)
             {
-                if (mCarriage != default(NormeLin.Plm.Ship.Carriage.Carriage_Row))
+                if (currentCarriage != default(NormeLin.Plm.Ship.Carriage.Carriage_Row))
                 {
-                    carIdValue = mCarriage.CAR_ID.ToInt32(0);
+                    carIdValue = currentCarriage.CAR_ID.ToInt32(0);
                     rshtShipmentDet = NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Factory.GetByCarIdWithFilterIds(ValvoNia.Base.CurrentCompany.ID, carIdValue, true);
                 }
             }
             if (Form.calendarShpItemComp1.tabControl1.SelectedTab == Form.calendarShpItemComp1.tiShipment)
             {
-                if (mShipment != default(NormeLin.Plm.Ship.Shipment.Shipment_Row))
+                if (currentShipment != default(NormeLin.Plm.Ship.Shipment.Shipment_Row))
                 {
-                    int intShipmentId = mShipment.SHP_ID.ToInt32(0);
+                    int intShipmentId = currentShipment.SHP_ID.ToInt32(0);
                     rshtShipmentDet = NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Factory.GetByShpIdWithFilterIds(ValvoNia.Base.CurrentCompany.ID, intShipmentId, null, true, false);
                 }
             }
@@ -250,24 +250,24 @@ namespace Jalvavel.Forms.Plm.Ship
             NormeLin.Plm.Ship.PackageDet.PackageDet_Table rpktPackageDet = null;
             if (Form.calendarShpItemComp1.tabControl1.SelectedTab == Form.calendarShpItemComp1.tiPackage)
             {
-                if (mPackage != default(NormeLin.Plm.Ship.Package.Package_Row))
+                if (currentPackage != default(NormeLin.Plm.Ship.Package.Package_Row))
                 {
-                    intComId = mPackage.COM_ID.ToInt32(0);
-                    intWsId = mPackage.WS_ID.ToInt32(0);
-                    intPkgId = mPackage.PKG_ID.ToInt32(0);
+                    intComId = currentPackage.COM_ID.ToInt32(0);
+                    intWsId = currentPackage.WS_ID.ToInt32(0);
+                    intPkgId = currentPackage.PKG_ID.ToInt32(0);
 
                     rpktPackageDet = NormeLin.Plm.Ship.Commons.PackageEltMgr.GetPackageDet(intPkgId, null, true);
 
                     // Assembly and part tables are copied from the cached tables when they exist,
                     // otherwise they are queried by company and workspace ID. A missing ID
                     // converts to 0.
-                    if (Pkg_AssemblyTable != null)
-                        rpktPackageDet.AssemblyTable = new PackageComponentView_Table(Pkg_AssemblyTable.GetTable());
+                    if (packageAssemblyViewTable != null)
+                        rpktPackageDet.AssemblyTable = new PackageComponentView_Table(packageAssemblyViewTable.GetTable());
                     else
                         rpktPackageDet.AssemblyTable = (PackageComponentView_Table)NormeLin.Plm.Ship.Commons.PackageEltMgr.GetAssemblies(intComId, intWsId, null, 0);
 
-                    if (Pkg_PartTable != null)
-                        rpktPackageDet.PartTable = new PackageComponentView_Table(Pkg_PartTable.GetTable());
+                    if (packagePartViewTable != null)
+                        rpktPackageDet.PartTable = new PackageComponentView_Table(packagePartViewTable.GetTable());
                     else
                         rpktPackageDet.PartTable = (PackageComponentView_Table)NormeLin.Plm.Ship.Commons.PackageEltMgr.GetParts(intComId, intWsId, null, 0);
 
@@ -290,14 +290,14 @@ namespace Jalvavel.Forms.Plm.Ship
                     bCreation = false,
                     bModification = true,
                     bDelete = false,
-                    TypeFunction = typeof(FormMainPackagingManager),
+                    TypeFunction = Type.GetType("Jalvavel.Forms.Plm.Ship.FormMainPackagingManager"),
                     Parameter = new object[] { a_Package }
                 };
 
-                this.mFrmDroitManager = this.SendRibbonDroitManager(function);
-                if (this.mFrmDroitManager != null)
+                this.childForm = this.SendRibbonDroitManager(function);
+                if (this.childForm != null)
                 {
-                    this.mFrmDroitManager.SpDisposing += new EventHandler(this.OnFormDroitManagerDisposing);
+                    this.childForm.SpDisposing += new EventHandler(this.OnClosedFormToken);
                 }
             }
             catch (Exception ex)

@@ -117,63 +117,63 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             base.HandleEvents();
 
-            Form.calendarShpItemComp1.dgvCarriage.LoadDataAutoCompleted += OnCarriageLoadCompleted;
-            Form.calendarShpItemComp1.dgvCarriage.DataGridViewDragStart += OnGridDragStart;
-            Form.calendarShpItemComp1.dgvCarriage.DragOver += OnGridDragOver;
-            Form.calendarShpItemComp1.bsCarriageTable.CurrentItemChanged += OnCarriageCurrentItemChanged;
-            Form.calendarShpItemComp1.dgvCarriage.LoadingDataAuto += OnCarriageLoading;
-            Form.calendarShpItemComp1.dgvCarriage.BeginLoadDataAuto += OnCarriageBeginLoad;
+            Form.calendarShpItemComp1.dgvCarriage.LoadDataAutoCompleted += bsCarriageList_LoadDataAutoCompleted;
+            Form.calendarShpItemComp1.dgvCarriage.DataGridViewDragStart += DataGridView1_MouseMove;
+            Form.calendarShpItemComp1.dgvCarriage.DragOver += DataGridView1_DragEnter;
+            Form.calendarShpItemComp1.bsCarriageTable.CurrentItemChanged += dgvCarriage_CurrentlyDisplayedRowChanged;
+            Form.calendarShpItemComp1.dgvCarriage.LoadingDataAuto += bsCarriageList_LoadingDataAuto;
+            Form.calendarShpItemComp1.dgvCarriage.BeginLoadDataAuto += bsCarriageList_BeginLoadDataAuto;
 
-            Form.calendarShpItemComp1.dgvShipment.DataGridViewDragStart += OnGridDragStart;
-            Form.calendarShpItemComp1.dgvShipment.DragOver += OnGridDragOver;
-            Form.calendarShpItemComp1.dgvShipment.LoadingDataAuto += OnShipmentLoading;
-            Form.calendarShpItemComp1.dgvShipment.LoadDataAutoCompleted += OnShipmentLoadCompleted;
-            Form.calendarShpItemComp1.dgvShipment.BeginLoadDataAuto += OnShipmentBeginLoad;
+            Form.calendarShpItemComp1.dgvShipment.DataGridViewDragStart += DataGridView1_MouseMove;
+            Form.calendarShpItemComp1.dgvShipment.DragOver += DataGridView1_DragEnter;
+            Form.calendarShpItemComp1.dgvShipment.LoadingDataAuto += bsShipmentList_LoadingDataAuto;
+            Form.calendarShpItemComp1.dgvShipment.LoadDataAutoCompleted += bsShipmentList_LoadDataAutoCompleted;
+            Form.calendarShpItemComp1.dgvShipment.BeginLoadDataAuto += bsShipmentList_BeginLoadDataAuto;
 
-            Form.calendarShpItemComp1.dgvPackage.DataGridViewDragStart += OnGridDragStart;
-            Form.calendarShpItemComp1.dgvPackage.DragOver += OnGridDragOver;
+            Form.calendarShpItemComp1.dgvPackage.DataGridViewDragStart += DataGridView1_MouseMove;
+            Form.calendarShpItemComp1.dgvPackage.DragOver += DataGridView1_DragEnter;
             // The calendar double-click is subscribed among the package grid events but is removed
             // with the other calendar events in UnhandleEvents.
-            Form.CalendarShpPlanning.calendarView1.ItemDoubleClick += OnCalendarItemDoubleClick;
-            Form.calendarShpItemComp1.dgvPackage.LoadDataAutoCompleted += OnPackageLoadCompleted;
-            Form.calendarShpItemComp1.dgvComposition.BeginLoadDataAuto += OnCompositionBeginLoad;
-            Form.calendarShpItemComp1.dgvComposition.LoadDataAutoCompleted += OnCompositionLoadCompleted;
-            Form.calendarShpItemComp1.dgvComposition.LoadingDataAuto += OnCompositionLoading;
-            Form.calendarShpItemComp1.dgvPackage.BeginLoadDataAuto += OnPackageBeginLoad;
-            Form.calendarShpItemComp1.dgvPackage.LoadingDataAuto += OnPackageLoading;
+            Form.CalendarShpPlanning.calendarView1.ItemDoubleClick += CalendarView1_DayClick;
+            Form.calendarShpItemComp1.dgvPackage.LoadDataAutoCompleted += LoadedViewComplete;
+            Form.calendarShpItemComp1.dgvComposition.BeginLoadDataAuto += LoadingShipmentDet;
+            Form.calendarShpItemComp1.dgvComposition.LoadDataAutoCompleted += LoadedCarriageShipmentDet;
+            Form.calendarShpItemComp1.dgvComposition.LoadingDataAuto += LoadingShipmentDet;
+            Form.calendarShpItemComp1.dgvPackage.BeginLoadDataAuto += bsPackageList_BeginLoadDataAuto;
+            Form.calendarShpItemComp1.dgvPackage.LoadingDataAuto += LoadingView;
 
 
             // Moving to the next or previous period and the refresh button all share the same
             // handler.
-            Form.periodToolBar1.NextButtonClick += OnRefreshClick;
-            Form.periodToolBar1.PreviousButtonClick += OnRefreshClick;
-            Form.btnRefresh.Click += OnRefreshClick;
-            Form.periodSelector.ValueChanged += OnPeriodSelectorValueChanged;
+            Form.periodToolBar1.NextButtonClick += qzf;
+            Form.periodToolBar1.PreviousButtonClick += qzf;
+            Form.btnRefresh.Click += qzf;
+            Form.periodSelector.ValueChanged += qzf;
 
-            Form.CalendarShpPlanning.calendarView1.DragDrop += OnCalendarDragDrop;
-            Form.CalendarShpPlanning.calendarView1.DragOver += OnCalendarDragOver;
-            Form.CalendarShpPlanning.calendarView1.MouseDown += OnCalendarMouseDown;
-            Form.CalendarShpPlanning.biCarriage.Click += OnAddCarriageClick;
-            Form.CalendarShpPlanning.biShipment.Click += OnAddShipmentClick;
-            Form.CalendarShpPlanning.biPackage.Click += OnAddPackageClick;
-            Form.CalendarShpPlanning.biEdit.Click += OnEditClick;
+            Form.CalendarShpPlanning.calendarView1.DragDrop += DataGridView1_DragDrop;
+            Form.CalendarShpPlanning.calendarView1.DragOver += DataGridView1_GiveFeedback;
+            Form.CalendarShpPlanning.calendarView1.MouseDown += SolvevanPlan_MouseUp;
+            Form.CalendarShpPlanning.biCarriage.Click += New_Click;
+            Form.CalendarShpPlanning.biShipment.Click += biNewShipment_Click;
+            Form.CalendarShpPlanning.biPackage.Click += biNewPackage_Click;
+            Form.CalendarShpPlanning.biEdit.Click += OpenAndRefreshCarriage_Click;
 
-            Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged += OnShipmentCurrentChanged;
-            Form.calendarShpItemComp1.bsPackageTable.CurrentChanged += OnPackageCurrentChanged;
+            Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged += dgvShipment_CurrentlyDisplayedRowChanged;
+            Form.calendarShpItemComp1.bsPackageTable.CurrentChanged += OnCurrentPackageChangeSelected;
             Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged += CalendarView_AppointmentViewChanged;
 
-            Form.btnCategory.Click += OnCategoryClick;
-            Form.btnStatut.Click += OnStatutClick;
-            Form.btnVehicle.Click += OnVehicleClick;
+            Form.btnCategory.Click += qzd;
+            Form.btnStatut.Click += OnCheckedStatut;
+            Form.btnVehicle.Click += OnCheckedVehicle;
 
 
-            Form.CalendarShpPlanning.biSup.Click += OnDeleteClick;
-            Form.CalendarShpPlanning.biComposition.Click += OnCompositionClick;
+            Form.CalendarShpPlanning.biSup.Click += RefreshEvent_Click;
+            Form.CalendarShpPlanning.biComposition.Click += PDF_Click;
 
-            Form.calendarShpItemComp1.biEditRow.Click += OnEditRowClick;
-            Form.calendarShpItemComp1.biCompositionRow.Click += OnCompositionRowClick;
+            Form.calendarShpItemComp1.biEditRow.Click += biSelected_Click;
+            Form.calendarShpItemComp1.biCompositionRow.Click += biSelectedRefresh_Click;
 
-            Form.calendarShpItemComp1.tabControl1.SelectedTabChanged += OnTabChanged;
+            Form.calendarShpItemComp1.tabControl1.SelectedTabChanged += TabControl1_SelectedTabChanged;
         }
 
 
@@ -184,56 +184,56 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             base.UnhandleEvents();
 
-            Form.calendarShpItemComp1.dgvCarriage.LoadDataAutoCompleted -= OnCarriageLoadCompleted;
-            Form.calendarShpItemComp1.dgvCarriage.DataGridViewDragStart -= OnGridDragStart;
-            Form.calendarShpItemComp1.dgvCarriage.DragOver -= OnGridDragOver;
-            Form.calendarShpItemComp1.dgvCarriage.BeginLoadDataAuto -= OnCarriageBeginLoad;
-            Form.calendarShpItemComp1.dgvCarriage.LoadingDataAuto -= OnCarriageLoading;
+            Form.calendarShpItemComp1.dgvCarriage.LoadDataAutoCompleted -= bsCarriageList_LoadDataAutoCompleted;
+            Form.calendarShpItemComp1.dgvCarriage.DataGridViewDragStart -= DataGridView1_MouseMove;
+            Form.calendarShpItemComp1.dgvCarriage.DragOver -= DataGridView1_DragEnter;
+            Form.calendarShpItemComp1.dgvCarriage.BeginLoadDataAuto -= bsCarriageList_BeginLoadDataAuto;
+            Form.calendarShpItemComp1.dgvCarriage.LoadingDataAuto -= bsCarriageList_LoadingDataAuto;
 
-            Form.calendarShpItemComp1.dgvShipment.DataGridViewDragStart -= OnGridDragStart;
-            Form.calendarShpItemComp1.dgvShipment.DragOver -= OnGridDragOver;
-            Form.calendarShpItemComp1.dgvShipment.LoadingDataAuto -= OnShipmentLoading;
-            Form.calendarShpItemComp1.dgvShipment.LoadDataAutoCompleted -= OnShipmentLoadCompleted;
-            Form.calendarShpItemComp1.dgvShipment.BeginLoadDataAuto -= OnShipmentBeginLoad;
+            Form.calendarShpItemComp1.dgvShipment.DataGridViewDragStart -= DataGridView1_MouseMove;
+            Form.calendarShpItemComp1.dgvShipment.DragOver -= DataGridView1_DragEnter;
+            Form.calendarShpItemComp1.dgvShipment.LoadingDataAuto -= bsShipmentList_LoadingDataAuto;
+            Form.calendarShpItemComp1.dgvShipment.LoadDataAutoCompleted -= bsShipmentList_LoadDataAutoCompleted;
+            Form.calendarShpItemComp1.dgvShipment.BeginLoadDataAuto -= bsShipmentList_BeginLoadDataAuto;
 
-            Form.calendarShpItemComp1.dgvPackage.DataGridViewDragStart -= OnGridDragStart;
-            Form.calendarShpItemComp1.dgvPackage.DragOver -= OnGridDragOver;
-            Form.calendarShpItemComp1.dgvPackage.LoadDataAutoCompleted -= OnPackageLoadCompleted;
-            Form.calendarShpItemComp1.dgvComposition.BeginLoadDataAuto -= OnCompositionBeginLoad;
-            Form.calendarShpItemComp1.dgvComposition.LoadDataAutoCompleted -= OnCompositionLoadCompleted;
-            Form.calendarShpItemComp1.dgvComposition.LoadingDataAuto -= OnCompositionLoading;
-            Form.calendarShpItemComp1.dgvPackage.BeginLoadDataAuto -= OnPackageBeginLoad;
-            Form.calendarShpItemComp1.dgvPackage.LoadingDataAuto -= OnPackageLoading;
+            Form.calendarShpItemComp1.dgvPackage.DataGridViewDragStart -= DataGridView1_MouseMove;
+            Form.calendarShpItemComp1.dgvPackage.DragOver -= DataGridView1_DragEnter;
+            Form.calendarShpItemComp1.dgvPackage.LoadDataAutoCompleted -= LoadedViewComplete;
+            Form.calendarShpItemComp1.dgvComposition.BeginLoadDataAuto -= LoadingShipmentDet;
+            Form.calendarShpItemComp1.dgvComposition.LoadDataAutoCompleted -= LoadedCarriageShipmentDet;
+            Form.calendarShpItemComp1.dgvComposition.LoadingDataAuto -= LoadingShipmentDet;
+            Form.calendarShpItemComp1.dgvPackage.BeginLoadDataAuto -= bsPackageList_BeginLoadDataAuto;
+            Form.calendarShpItemComp1.dgvPackage.LoadingDataAuto -= LoadingView;
 
-            Form.periodToolBar1.NextButtonClick -= OnRefreshClick;
-            Form.periodToolBar1.PreviousButtonClick -= OnRefreshClick;
-            Form.btnRefresh.Click -= OnRefreshClick;
-            Form.periodSelector.ValueChanged -= OnPeriodSelectorValueChanged;
+            Form.periodToolBar1.NextButtonClick -= qzf;
+            Form.periodToolBar1.PreviousButtonClick -= qzf;
+            Form.btnRefresh.Click -= qzf;
+            Form.periodSelector.ValueChanged -= qzf;
 
-            Form.CalendarShpPlanning.calendarView1.DragDrop -= OnCalendarDragDrop;
-            Form.CalendarShpPlanning.calendarView1.DragOver -= OnCalendarDragOver;
-            Form.CalendarShpPlanning.calendarView1.ItemDoubleClick -= OnCalendarItemDoubleClick;
-            Form.CalendarShpPlanning.calendarView1.MouseDown -= OnCalendarMouseDown;
-            Form.CalendarShpPlanning.biCarriage.Click -= OnAddCarriageClick;
-            Form.CalendarShpPlanning.biShipment.Click -= OnAddShipmentClick;
-            Form.CalendarShpPlanning.biPackage.Click -= OnAddPackageClick;
-            Form.CalendarShpPlanning.biEdit.Click -= OnEditClick;
+            Form.CalendarShpPlanning.calendarView1.DragDrop -= DataGridView1_DragDrop;
+            Form.CalendarShpPlanning.calendarView1.DragOver -= DataGridView1_GiveFeedback;
+            Form.CalendarShpPlanning.calendarView1.ItemDoubleClick -= CalendarView1_DayClick;
+            Form.CalendarShpPlanning.calendarView1.MouseDown -= SolvevanPlan_MouseUp;
+            Form.CalendarShpPlanning.biCarriage.Click -= New_Click;
+            Form.CalendarShpPlanning.biShipment.Click -= biNewShipment_Click;
+            Form.CalendarShpPlanning.biPackage.Click -= biNewPackage_Click;
+            Form.CalendarShpPlanning.biEdit.Click -= OpenAndRefreshCarriage_Click;
 
-            Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged -= OnShipmentCurrentChanged;
-            Form.calendarShpItemComp1.bsPackageTable.CurrentChanged -= OnPackageCurrentChanged;
+            Form.calendarShpItemComp1.bsShipmentTable.CurrentChanged -= dgvShipment_CurrentlyDisplayedRowChanged;
+            Form.calendarShpItemComp1.bsPackageTable.CurrentChanged -= OnCurrentPackageChangeSelected;
             Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged -= CalendarView_AppointmentViewChanged;
 
-            Form.btnCategory.Click -= OnCategoryClick;
-            Form.btnStatut.Click -= OnStatutClick;
-            Form.btnVehicle.Click -= OnVehicleClick;
+            Form.btnCategory.Click -= qzd;
+            Form.btnStatut.Click -= OnCheckedStatut;
+            Form.btnVehicle.Click -= OnCheckedVehicle;
 
-            Form.CalendarShpPlanning.biSup.Click -= OnDeleteClick;
-            Form.CalendarShpPlanning.biComposition.Click -= OnCompositionClick;
+            Form.CalendarShpPlanning.biSup.Click -= RefreshEvent_Click;
+            Form.CalendarShpPlanning.biComposition.Click -= PDF_Click;
 
-            Form.calendarShpItemComp1.biEditRow.Click -= OnEditRowClick;
-            Form.calendarShpItemComp1.biCompositionRow.Click -= OnCompositionRowClick;
+            Form.calendarShpItemComp1.biEditRow.Click -= biSelected_Click;
+            Form.calendarShpItemComp1.biCompositionRow.Click -= biSelectedRefresh_Click;
 
-            Form.calendarShpItemComp1.tabControl1.SelectedTabChanged -= OnTabChanged;
+            Form.calendarShpItemComp1.tabControl1.SelectedTabChanged -= TabControl1_SelectedTabChanged;
         }
 
         #endregion
@@ -295,10 +295,10 @@ namespace Jalvavel.Forms.Plm.Ship
             isInitializing = false;
             // The load thread entry point is assigned before RefreshPlanning, which is the first
             // call after initialization and relies on it.
-            loadThreadStart = new(LoadPlanningThread);
+            loadThreadStart = new(CalcProgressItems);
 
             // The planning is loaded once the period is fully set, so it covers the restored view.
-            RefreshPlanning();
+            qzh();
 
             Form.calendarShpItemComp1.tabControl1.SelectedTab = Form.calendarShpItemComp1.tiCarriage;
 
@@ -313,15 +313,15 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // The filter handlers are called directly to restore the filter state shown on the
                 // buttons.
-                OnVehicleClick(this, EventArgs.Empty);
+                OnCheckedVehicle(this, EventArgs.Empty);
             }
             else if (tabFilter == Form.btnCategory.Name)
             {
-                OnCategoryClick(this, EventArgs.Empty);
+                qzd(this, EventArgs.Empty);
             }
             else
             {
-                OnStatutClick(this, EventArgs.Empty);
+                OnCheckedStatut(this, EventArgs.Empty);
             }
         }
 
@@ -363,13 +363,13 @@ namespace Jalvavel.Forms.Plm.Ship
             // The tables may never have been loaded, hence the null checks. Detaching here stops
             // list changes from reaching a form that is closing.
             if (carriageTable != null)
-                carriageTable.ListChanged -= OnCarriageListChanged;
+                carriageTable.ListChanged -= Carriages_ListChanged;
 
             if (shipmentTable != null)
-                shipmentTable.ListChanged -= OnShipmentListChanged;
+                shipmentTable.ListChanged -= Shipments_ListChanged;
 
             if (packageTable != null)
-                packageTable.ListChanged -= OnPackageListChanged;
+                packageTable.ListChanged -= Packages_ListChanged;
 
             base.BeforeClose();
         }

@@ -19,5 +19,30 @@ namespace Jalvavel.Forms.Plm {
                 return ResourceManager.GetString("MessageBoxSystemError", resourceCulture);
             }
         }
+
+        /// <summary>The calendar icons of the shipping-planning manager (FormShpPlanningManager): outgoing and incoming carriage, package, shipment.</summary>
+        internal static System.Drawing.Icon Carriage_Outgoing {
+            get {
+                return (System.Drawing.Icon)ResourceManager.GetObject("Carriage_Outgoing", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Icon Carriage_Incoming {
+            get {
+                return (System.Drawing.Icon)ResourceManager.GetObject("Carriage_Incoming", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Icon Package_opened {
+            get {
+                return (System.Drawing.Icon)ResourceManager.GetObject("Package_opened", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Icon SHIPPING_Package {
+            get {
+                return (System.Drawing.Icon)ResourceManager.GetObject("SHIPPING_Package", resourceCulture);
+            }
+        }
     }
 }

@@ -18,6 +18,10 @@ namespace ElnoRa.Data.Alridex.Plan
         Year = 3,
         // Other-version member that 053's date-input dialog (ProjectScheduling/FormDateInput) sets on its time-line bar; own value (chosen): the bar's date stepping knows only the four above.
         Custom = 4,
+        // Other-version members that 053's shipping-planning manager (FormShpPlanningManager) reads and hides on its period selector; own values (chosen): the bar's date stepping knows only Day/Week/Month/Year.
+        WorkWeek = 5,
+        Agenda = 6,
+        WeekViewFixed = 7,
     }
 
     /// <summary>

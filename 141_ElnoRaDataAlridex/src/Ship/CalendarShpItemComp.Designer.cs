@@ -209,7 +209,7 @@ namespace ElnoRa.Data.Alridex.Ship
             this.dgvCarriage.SupportFiltering = false;
             this.dgvCarriage.SupportMove = false;
             this.dgvCarriage.TabIndex = 1;
-            this.dgvCarriage.TradContext = ((ValvoNia.Base.TraductionContext)(0));
+            this.dgvCarriage.TradContext = 0;
             this.dgvCarriage.VirtualMode = false;
             // 
             // bsCarriageTable
@@ -299,7 +299,7 @@ namespace ElnoRa.Data.Alridex.Ship
             this.dgvShipment.SupportFiltering = false;
             this.dgvShipment.SupportMove = false;
             this.dgvShipment.TabIndex = 1;
-            this.dgvShipment.TradContext = ((ValvoNia.Base.TraductionContext)(0));
+            this.dgvShipment.TradContext = 0;
             this.dgvShipment.VirtualMode = false;
             // 
             // bsShipmentTable
@@ -381,7 +381,7 @@ namespace ElnoRa.Data.Alridex.Ship
             this.dgvPackage.SupportFiltering = false;
             this.dgvPackage.SupportMove = false;
             this.dgvPackage.TabIndex = 1;
-            this.dgvPackage.TradContext = ((ValvoNia.Base.TraductionContext)(0));
+            this.dgvPackage.TradContext = 0;
             this.dgvPackage.VirtualMode = false;
             // 
             // bsPackageTable
@@ -467,7 +467,7 @@ namespace ElnoRa.Data.Alridex.Ship
             this.dgvComposition.SupportFiltering = false;
             this.dgvComposition.SupportMove = false;
             this.dgvComposition.TabIndex = 2;
-            this.dgvComposition.TradContext = ((ValvoNia.Base.TraductionContext)(0));
+            this.dgvComposition.TradContext = 0;
             this.dgvComposition.VirtualMode = false;
             // 
             // CalendarShpItemComp

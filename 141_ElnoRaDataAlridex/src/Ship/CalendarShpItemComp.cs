@@ -19,6 +19,8 @@ using ValvoNia.UI;
 
 using ZalneBex;
 using MeasurementType = ValvoNia.Base.Enums.MeasurementType;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 using Jalvavel.Forms.Base;
 
@@ -66,20 +68,20 @@ namespace ElnoRa.Data.Alridex.Ship
         /// </summary>
         private void BuildCarriageColumns(SP_DataGridView dgv, NormeLin.Plm.Ship.Vehicle.Vehicle_Table vt = null, VehicleClass_Table vc = null)
         {
-            SP_ImageColumn iconColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Class", SP_ImageColumnType.Plm_Ship_Class_16, true, Traduction.TradWord("Classe"));
+            SP_ImageColumn iconColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Class", SP_ImageColumnType.CarriageType, true, Traduction.TradWord("Classe"));
             dgv.Columns.Add(iconColumn);
             // The tag marks the class icon column with the document toolbar key, for code that
             // looks columns up by tag.
             iconColumn.Tag = "tsbGedCadDocument";
-            SP_ImageColumn imageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Type", SP_ImageColumnType.Plm_Ship_Vehicle_16, true, Traduction.TradWord("Véhicule"));
+            SP_ImageColumn imageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Type", SP_ImageColumnType.CarriageType, true, Traduction.TradWord("Véhicule"));
             dgv.Columns.Add(imageColumn);
-            SP_ImageColumn imgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Image", SP_ImageColumnType.Plm_Cost_Device_16, true, Traduction.TradWord("ttEditAdvancedCarriage"));
+            SP_ImageColumn imgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Image", SP_ImageColumnType.BinaryImage, true, Traduction.TradWord("ttEditAdvancedCarriage"));
             dgv.Columns.Add(imgCol);
             // The document count column appears only with electronic document management. Every
             // later column shifts by one position when it is present.
             if (Param.ElectronicDocumentManagement)
             {
-                SP_ImageColumn imgGedCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("DocumentCount", SP_ImageColumnType.Ged_CadDoc_16, true, Traduction.TradWord("tsbGedDocumentList"));
+                SP_ImageColumn imgGedCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("DocumentCount", SP_ImageColumnType.Attachment, true, Traduction.TradWord("tsbGedDocumentList"));
                 dgv.Columns.Add(imgGedCol);
             }
             SP_TextBoxDataGridViewColumn codeColumn = ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn("CarColumn1", "CarConVehicleSer");
@@ -99,7 +101,7 @@ namespace ElnoRa.Data.Alridex.Ship
             // With VideSiZero false, a zero value is still displayed rather than left blank.
             colClassMesure.VideSiZero = false;
             colClassMesure.Unite = Param.Unite;
-            colClassMesure.Type = MeasurementType.Longeur;
+            colClassMesure.Type = MeasurementType.Distance;
             colClassMesure.AffichageUnite = true;
             dgv.Columns.Add(colClassMesure);
             DataGridViewColumn colText6 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("CarColumn6", "CarConVehicleSer");
@@ -121,27 +123,27 @@ namespace ElnoRa.Data.Alridex.Ship
             SPTextBoxMesureColumn col = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ConWidth", "CarConVehicleSer");
             col.VideSiZero = false;
             col.Unite = Param.Unite;
-            col.Type = MeasurementType.Longeur;
+            col.Type = MeasurementType.Distance;
             col.AffichageUnite = true;
             dgv.Columns.Add(col);
             SPTextBoxMesureColumn colLong = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ConLong", "CarConVehicleSer");
             colLong.VideSiZero = false;
             colLong.Unite = Param.Unite;
-            colLong.Type = MeasurementType.Longeur;
+            colLong.Type = MeasurementType.Distance;
             colLong.AffichageUnite = true;
             dgv.Columns.Add(colLong);
             SPTextBoxMesureColumn colHeig = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ConHeig", "CarConVehicleSer");
             colHeig.HeaderText = Traduction.TradWord("CarHeader1");
             colHeig.VideSiZero = false;
             colHeig.Unite = Param.Unite;
-            colHeig.Type = MeasurementType.Longeur;
+            colHeig.Type = MeasurementType.Distance;
             colHeig.AffichageUnite = true;
             dgv.Columns.Add(colHeig);
             SPTextBoxMesureColumn colVolu = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ConVolu", "CarConVehicleSer");
             colVolu.HeaderText = Traduction.TradWord("tt_VEH_VOLUME");
             colVolu.VideSiZero = false;
             colVolu.Unite = Param.Unite;
-            colVolu.Type = MeasurementType.Longeur;
+            colVolu.Type = MeasurementType.Distance;
             colVolu.AffichageUnite = true;
             dgv.Columns.Add(colVolu);
 
@@ -163,23 +165,23 @@ namespace ElnoRa.Data.Alridex.Ship
         {
             // The grid opens in read mode whatever editAllowed says.
             dgv.EditGrid = false;
-            SP_ImageColumn iconColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn1", SP_ImageColumnType.Plm_Ship_Package_16, true, Traduction.TradWord("ShpHeader1"));
+            SP_ImageColumn iconColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn1", SP_ImageColumnType.Pack75, true, Traduction.TradWord("ShpHeader1"));
             dgv.Columns.Add(iconColumn);
             iconColumn.Frozen = true;
             if (showCarriage)
             {
-                SP_ImageColumn carriageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn2", SP_ImageColumnType.Plm_Ship_Carriage_16, true, Traduction.TradWord("ShpHeader2"));
+                SP_ImageColumn carriageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn2", SP_ImageColumnType.CarriageStatus, true, Traduction.TradWord("ShpHeader2"));
                 dgv.Columns.Add(carriageColumn);
                 // The carriage and device columns share one header word.
                 carriageColumn.Frozen = true;
             }
             if (showDevice)
             {
-                SP_ImageColumn deviceColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn3", SP_ImageColumnType.Plm_Cost_Device_16, true, Traduction.TradWord("ShpHeader2"));
+                SP_ImageColumn deviceColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn3", SP_ImageColumnType.BinaryImage, true, Traduction.TradWord("ShpHeader2"));
                 dgv.Columns.Add(deviceColumn);
                 deviceColumn.Frozen = true;
             }
-            SP_ImageColumn imgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn4", SP_ImageColumnType.Plm_Cost_Device_16, true, Traduction.TradWord("ShpHeader3"));
+            SP_ImageColumn imgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn4", SP_ImageColumnType.BinaryImage, true, Traduction.TradWord("ShpHeader3"));
             dgv.Columns.Add(imgCol);
             imgCol.Frozen = true;
             DataGridViewColumn nameColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("ShpColumn5", "ShpKey");
@@ -193,7 +195,7 @@ namespace ElnoRa.Data.Alridex.Ship
             {
                 if (Param.ElectronicDocumentManagement)
                 {
-                    DataGridViewColumn imgGedCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn7", SP_ImageColumnType.Ged_CadDoc_16, true, Traduction.TradWord("ShpHeader5"));
+                    DataGridViewColumn imgGedCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ShpColumn7", SP_ImageColumnType.Attachment, true, Traduction.TradWord("ShpHeader5"));
                     // The frozen document column freezes everything before it as well.
                     imgGedCol.Frozen = true;
                     dgv.Columns.Add(imgGedCol);
@@ -214,27 +216,27 @@ namespace ElnoRa.Data.Alridex.Ship
             SPTextBoxMesureColumn colWidth = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ShpColumn10", "ShpKey");
             colWidth.VideSiZero = false;
             colWidth.Unite = Param.Unite;
-            colWidth.Type = MeasurementType.Longeur;
+            colWidth.Type = MeasurementType.Distance;
             colWidth.AffichageUnite = true;
             dgv.Columns.Add(colWidth);
             SPTextBoxMesureColumn colLong = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ShpColumn11", "ShpKey");
             colLong.VideSiZero = false;
             colLong.Unite = Param.Unite;
-            colLong.Type = MeasurementType.Longeur;
+            colLong.Type = MeasurementType.Distance;
             colLong.AffichageUnite = true;
             dgv.Columns.Add(colLong);
             SPTextBoxMesureColumn colHeig = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ShpColumn12", "ShpKey");
             colHeig.HeaderText = Traduction.TradWord("ShpHeader7");
             colHeig.VideSiZero = false;
             colHeig.Unite = Param.Unite;
-            colHeig.Type = MeasurementType.Longeur;
+            colHeig.Type = MeasurementType.Distance;
             colHeig.AffichageUnite = true;
             dgv.Columns.Add(colHeig);
             SPTextBoxMesureColumn colVolu = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("ShpColumn13", "ShpKey");
             colVolu.HeaderText = Traduction.TradWord("ShpHeader8");
             colVolu.VideSiZero = false;
             colVolu.Unite = Param.Unite;
-            colVolu.Type = MeasurementType.Longeur;
+            colVolu.Type = MeasurementType.Distance;
             colVolu.AffichageUnite = true;
             dgv.Columns.Add(colVolu);
             DateTimeColumn colStart = ElnoRa.SP_DataGridViewColumn.AddDateTimeColumn("ShpColumn14", "ShpHeader9", true);
@@ -292,7 +294,7 @@ namespace ElnoRa.Data.Alridex.Ship
             // canvas column.
             if (typeImgCol == null)
             {
-                typeImgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("CpsCstLnkDeviceType", SP_ImageColumnType.Plm_Device_Type_16, true, Traduction.TradWord("Objet"));
+                typeImgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("CpsCstLnkDeviceType", SP_ImageColumnType.ProductionEntityType, true, Traduction.TradWord("Objet"));
                 dgv.Columns.Insert(1, typeImgCol);
             }
             else
@@ -300,9 +302,9 @@ namespace ElnoRa.Data.Alridex.Ship
                 // The reused product column changes both its binding and its icon set. Its name
                 // stays "tsGamme", so lookups by that name still find it.
                 typeImgCol.DataPropertyName = "CpsCstLnkDeviceType";
-                typeImgCol.TypeColumn = SP_ImageColumnType.Plm_Device_Type_16;
+                typeImgCol.TypeColumn = SP_ImageColumnType.ProductionEntityType;
             }
-            SP_ImageColumn devImg = ElnoRa.SP_DataGridViewColumn.AddImageColumn("CpsCstLnkDeviceID", SP_ImageColumnType.Plm_Cost_Device_16, true, Traduction.TradWord("Code_x0020_Objet"));
+            SP_ImageColumn devImg = ElnoRa.SP_DataGridViewColumn.AddImageColumn("CpsCstLnkDeviceID", SP_ImageColumnType.BinaryImage, true, Traduction.TradWord("Code_x0020_Objet"));
             // Inserting at the type column's current index pushes the type column one place right.
             // The device image therefore always sits just before the type column, whichever branch
             // ran above.
@@ -340,13 +342,13 @@ namespace ElnoRa.Data.Alridex.Ship
         /// </summary>
         private void BuildCompositionColumns(SP_DataGridView dgv, bool addShipment = false)
         {
-            SP_ImageColumn imgCaneva = ElnoRa.SP_DataGridViewColumn.AddImageColumn("tsImg_Canva", SP_ImageColumnType.Plm_Caneva_16, true, Traduction.TradWord("CAD_NEW_MODEL_3D"));
+            SP_ImageColumn imgCaneva = ElnoRa.SP_DataGridViewColumn.AddImageColumn("tsImg_Canva", SP_ImageColumnType.Model, true, Traduction.TradWord("CAD_NEW_MODEL_3D"));
             dgv.Columns.Add(imgCaneva);
             if (Param.GestionProduit)
             {
                 // Created only with product management. ShipmentComposition turns this column into
                 // the type column.
-                SP_ImageColumn imgGamme = ElnoRa.SP_DataGridViewColumn.AddImageColumn("tsGamme", SP_ImageColumnType.Plm_Gamme_16, true, Traduction.TradWord("Produit"));
+                SP_ImageColumn imgGamme = ElnoRa.SP_DataGridViewColumn.AddImageColumn("tsGamme", SP_ImageColumnType.Product, true, Traduction.TradWord("Produit"));
                 dgv.Columns.Add(imgGamme);
             }
             if (addShipment)
@@ -375,7 +377,7 @@ namespace ElnoRa.Data.Alridex.Ship
             SPTextBoxMesureColumn txtStock = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("BeginAt", "BeginAt");
             txtStock.VideSiZero = false;
             txtStock.Unite = Param.Unite;
-            txtStock.Type = MeasurementType.Longeur;
+            txtStock.Type = MeasurementType.Distance;
             txtStock.AffichageUnite = true;
             // The stock column is read-only. Its name and binding are replaced after creation, so
             // it is found as "CpsColumn3" rather than by the name it was created with.
@@ -465,23 +467,23 @@ namespace ElnoRa.Data.Alridex.Ship
         /// </summary>
         private void BuildPackageColumns(SP_DataGridView dgv , NormeLin.Plm.Ship.PackageType.PackageType_Table pt = null,  bool editAllowed = true, bool showShipColumn = false)
         {
-            SP_ImageColumn iconColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Class", SP_ImageColumnType.Plm_Ship_Package_16, true, Traduction.TradWord("Emballage"));
+            SP_ImageColumn iconColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Class", SP_ImageColumnType.Pack75, true, Traduction.TradWord("Emballage"));
             dgv.Columns.Add(iconColumn);
             iconColumn.Frozen = true;
-            SP_ImageColumn canevaColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("PkgColumn1", SP_ImageColumnType.Plm_Caneva_16, true, Traduction.TradWord("PkgHeader1"));
+            SP_ImageColumn canevaColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("PkgColumn1", SP_ImageColumnType.Model, true, Traduction.TradWord("PkgHeader1"));
             dgv.Columns.Add(canevaColumn);
             canevaColumn.Frozen = true;
-            SP_ImageColumn packingDocImgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("tsPackingDoc", SP_ImageColumnType.Plm_Cost_Device_16, true, Traduction.TradWord("tsbAddAttachment"));
+            SP_ImageColumn packingDocImgCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("tsPackingDoc", SP_ImageColumnType.BinaryImage, true, Traduction.TradWord("tsbAddAttachment"));
             dgv.Columns.Add(packingDocImgCol);
             packingDocImgCol.Frozen = true;
-            SP_ImageColumn imageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Type", SP_ImageColumnType.Plm_Ship_PackageType_16, true, Traduction.TradWord("Type emballage"));
+            SP_ImageColumn imageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Type", SP_ImageColumnType.Pack75, true, Traduction.TradWord("Type emballage"));
             dgv.Columns.Add(imageColumn);
             imageColumn.Frozen = true;
             if (pt == null)
             {
                 if (Param.ElectronicDocumentManagement)
                 {
-                    DataGridViewColumn imgGedCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("DocumentCount", SP_ImageColumnType.Ged_CadDoc_16, true, Traduction.TradWord("tsbGedDocumentList"));
+                    DataGridViewColumn imgGedCol = ElnoRa.SP_DataGridViewColumn.AddImageColumn("DocumentCount", SP_ImageColumnType.Attachment, true, Traduction.TradWord("tsbGedDocumentList"));
                     imgGedCol.Frozen = true;
                     dgv.Columns.Add(imgGedCol);
                 }
@@ -528,14 +530,14 @@ namespace ElnoRa.Data.Alridex.Ship
             SPTextBoxMesureColumn col = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("PkgWidth", "Nom");
             col.VideSiZero = false;
             col.Unite = Param.Unite;
-            col.Type = MeasurementType.Longeur;
+            col.Type = MeasurementType.Distance;
             col.AffichageUnite = true;
             dgv.Columns.Add(col);
 
             SPTextBoxMesureColumn colLong = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("PkgLong", "Nom");
             colLong.VideSiZero = false;
             colLong.Unite = Param.Unite;
-            colLong.Type = MeasurementType.Longeur;
+            colLong.Type = MeasurementType.Distance;
             colLong.AffichageUnite = true;
             dgv.Columns.Add(colLong);
 
@@ -543,20 +545,20 @@ namespace ElnoRa.Data.Alridex.Ship
             colHeig.HeaderText = Traduction.TradWord("PkgHeader4");
             colHeig.VideSiZero = false;
             colHeig.Unite = Param.Unite;
-            colHeig.Type = MeasurementType.Longeur;
+            colHeig.Type = MeasurementType.Distance;
             colHeig.AffichageUnite = true;
             dgv.Columns.Add(colHeig);
             SPTextBoxMesureColumn colVolu = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("PkgVol", "Nom");
             colVolu.HeaderText = Traduction.TradWord("PkgHeader5");
             colVolu.VideSiZero = false;
             colVolu.Unite = Param.Unite;
-            colVolu.Type = MeasurementType.Longeur;
+            colVolu.Type = MeasurementType.Distance;
             colVolu.AffichageUnite = true;
             dgv.Columns.Add(colVolu);
             SPTextBoxMesureColumn colSize = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("PkgColumn7", "Nom");
             colSize.VideSiZero = false;
             colSize.Unite = Param.Unite;
-            colSize.Type = MeasurementType.Longeur;
+            colSize.Type = MeasurementType.Distance;
             colSize.AffichageUnite = true;
             dgv.Columns.Add(colSize);
             SPTextBoxMesureColumn colWeight1 = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("PkgColumn8", "Nom");

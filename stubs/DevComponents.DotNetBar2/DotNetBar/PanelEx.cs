@@ -31,6 +31,11 @@ namespace DevComponents.DotNetBar
 
         public ItemStyle Style { get; } = new ItemStyle();
 
+        /// <summary>The styles the panel takes while pressed and under the mouse; kept, the panel paints its Style.</summary>
+        public ItemStyle StyleMouseDown { get; } = new ItemStyle();
+
+        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

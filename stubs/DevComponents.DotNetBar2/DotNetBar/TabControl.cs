@@ -37,6 +37,12 @@ namespace DevComponents.DotNetBar
             set { _tabStrip.Style = value; }
         }
 
+        public eTabStripAlignment TabAlignment
+        {
+            get { return _tabStrip.TabAlignment; }
+            set { _tabStrip.TabAlignment = value; }
+        }
+
         public eTabLayoutType TabLayoutType
         {
             get { return _tabStrip.TabLayoutType; }
@@ -60,6 +66,13 @@ namespace DevComponents.DotNetBar
         {
             add { _tabStrip.SelectedTabChanging += value; }
             remove { _tabStrip.SelectedTabChanging -= value; }
+        }
+
+        /// <summary>Raised by the strip after the selected tab changed.</summary>
+        public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged
+        {
+            add { _tabStrip.SelectedTabChanged += value; }
+            remove { _tabStrip.SelectedTabChanged -= value; }
         }
 
         public void BeginInit()

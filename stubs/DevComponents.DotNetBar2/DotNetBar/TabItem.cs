@@ -18,6 +18,14 @@ namespace DevComponents.DotNetBar
 
         public Control AttachedControl { get; set; }
 
+        /// <summary>The strip the tab was added to; the tab is selected while it is the strip's selected tab.</summary>
+        internal TabStrip Strip { get; set; }
+
+        public bool IsSelected
+        {
+            get { return Strip != null && Strip.SelectedTab == this; }
+        }
+
         public System.Drawing.Icon Icon { get; set; }
 
         /// <summary>The tab's gradient colours and text colour.</summary>

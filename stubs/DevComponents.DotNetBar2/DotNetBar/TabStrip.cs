@@ -120,6 +120,7 @@ namespace DevComponents.DotNetBar
 
         internal void OnTabAdded(TabItem tab)
         {
+            tab.Strip = this;
             if (_selectedTab == null)
                 SelectedTab = tab;
             else if (AutoSelectAttachedControl && tab.AttachedControl != null)
