@@ -178,6 +178,8 @@ namespace ElnoRa
         Value,
         // the status image columns of 053's manual feedback screen (FormFeedbackManualManager: the nesting grid's and the bundle grid's), other-version members; the cell draws no icon for them (chosen)
         Industrialize,
-        Default
+        Default,
+        // the image columns of 053's mismatch screen (FormFixMissmatchManager: the raw grid's list marker, the manual feedback grid's health and task type, the FFE grid's row type), other-version members; the cell draws no icon for them (chosen)
+        ListEven, StateHealth, TaskType, Plm_GlobalTypesFeedbacksRows
     }
 }

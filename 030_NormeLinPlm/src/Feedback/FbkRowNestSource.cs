@@ -9,5 +9,7 @@ namespace NormeLin.Plm.Feedback
         Bar,
         Plate,
         Machine,
+        // Other-version source that 053's mismatch screen compares with (a nested bar); chosen, nothing here sets it.
+        Nest,
     }
 }

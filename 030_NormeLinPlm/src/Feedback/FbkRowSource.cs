@@ -8,6 +8,9 @@ namespace NormeLin.Plm.Feedback
         Unknown,
         Raw,
         Consolidated,
+        // Other-version sources that 053's mismatch screen compares with (a manual bar, a bar-detail row); chosen, nothing here sets them.
+        Manual,
+        FbkSrcDetail,
 
     }
 }

@@ -6,7 +6,8 @@ namespace NormeLin.Plm.NestBar
     /// Members of another version's bar row that 053's MEF tree (TvMef) reads, written from those callers: the
     /// project, code and dimension columns it builds a bar node from, and the stock dimension text of a bar.
     /// No table or query of this tree gives those columns, and nothing shows how the dimension text is made:
-    /// each read throws.
+    /// each read throws. The nesting-fix dialog (FormFixNestingManager) reads three property names of another version's
+    /// nesting lines too: 030's GetRelevantNestings gives PAK_ID, PAK_PAKID and REFBAR_ID only, so each of them throws.
     /// </summary>
     public partial class NestBar_Row
     {
@@ -17,5 +18,9 @@ namespace NormeLin.Plm.NestBar
         public object BAR_DIM => throw new NotImplementedException("BAR_DIM: no table or query of this tree gives the bar's dimension column");
 
         public string CreateStockDimension() => throw new NotImplementedException("CreateStockDimension: nothing shows how the bar's stock dimension text is made");
+
+        public static string NamePropName => throw new NotImplementedException("NestBar_Row.NamePropName: a column no query of this tree gives");
+        public static string QtyConsomItemPropName => throw new NotImplementedException("NestBar_Row.QtyConsomItemPropName: a column no query of this tree gives");
+        public static string PropNameId => throw new NotImplementedException("NestBar_Row.PropNameId: a column no query of this tree gives");
     }
 }

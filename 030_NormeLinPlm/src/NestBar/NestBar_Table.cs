@@ -9,7 +9,7 @@ using static NormeLin.Plm.NestBar.NestBar_Table;
 
 namespace NormeLin.Plm.NestBar
 {
-    public class NestBar_Table : Table<NestBar_Row>,SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
+    public partial class NestBar_Table : Table<NestBar_Row>,SOLVEVAN_Cam3DTableItem, SOLVEVAN_Cam3DManagerItem
     {
         // Column names the production pieces read bar rows by (other-version names); each is the column of its own name,
         // an X_FIELD the column X; NamChargement is named after itself (chosen).

@@ -6,7 +6,7 @@ using Jalvavel.Forms.Data;
 namespace Jalvavel.Forms.Plm.Feedback
 {
     [System.ComponentModel.DesignTimeVisible(false)]
-    public class FormFeedbackMain : FormStandard
+    public partial class FormFeedbackMain : FormStandard
     {
         private System.ComponentModel.IContainer components;
 

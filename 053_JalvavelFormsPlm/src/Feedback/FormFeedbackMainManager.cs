@@ -14,6 +14,7 @@ using Jalvavel.Forms.Data.Link;
 using Jalvavel.Forms.Data.Plm;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 using TeldaRia;
 using TeldaRia.Clients;
 using TeldaRia.ServiceContracts;
@@ -83,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
             // The import list is refreshed for feedback links every time a record is opened or
             // created.
-            m_BtnImport.Refresh(LinkType.Feedback);
+            m_BtnImport.Refresh(LinkType.FeedbackDataImport);
         }
 
         protected override void HandleEvents()
@@ -161,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                         // The diagnostic runs before collection, and an important alert stops the
                         // run with a warning so that no collection is forced on that box.
                         var check = ConfigurationClient.GetDiagnostic(ipAddress);
-                        if (check.OveralStatus == ServiceDiagnosticStatus.ImportantAlert)
+                        if (check.OveralStatus == ServiceDiagnosticStatus.Critical)
                         {
                             ElnoRa.MessageBox.Show(Traduction.TradWord((aps.aicm(480676))), Traduction.TradWord((aps.aicm(480838))), SP_Message_Image.Warning);
                             return;
@@ -244,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         void btnExport_Click(object sender, EventArgs e)
         {
-            var formExport = new ExportSelectManager(null, LinkType.FeedbackExport);
+            var formExport = new ExportSelectManager(null, LinkType.FeedbackDataExport);
             try
             {
                 // The export options chosen in the dialog are kept after the export.
@@ -314,7 +315,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // The report context limits the report screen to the current user and the feedback
                 // module.
                 context.UserId = CurrentUser.ID;
-                context.ReportModule = ReportModule.Feedback;
+                context.ReportModule = ReportModule.ProductionManager;
                 function.TypeFunction = typeof(FormReportManager);
                 function.Parameter = new object[] { context };
                 SendRibbonDroitManager(function);

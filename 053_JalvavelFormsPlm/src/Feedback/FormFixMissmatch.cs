@@ -8,6 +8,8 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Validator;
 using ElnoRa;
+using PeriodSelector = ElnoRa.Data.Alridex.Plan.PeriodSelector;
+using SpDateTimeInput = ElnoRa.SpDateTimeInput;
 
 namespace Jalvavel.Forms.Plm.Feedback
 {

@@ -7,6 +7,8 @@ namespace Jalvavel.Forms.Plm.Feedback
 	using ValvoNia.Base.Enums;
 	using ValvoNia.Base.Extensions;
 	using ValvoNia.UI;
+	using Log = ValvoNia.UI.Log;
+	using Traduction = ValvoNia.Base.Traduction;
 	using Jalvavel.Forms.Data;
 	using ElnoRa;
 	using ElnoRa.Data;
@@ -38,7 +40,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 		private void On_ClickfeedbackDetailsButtonOpenWiewCfgManager(object a, EventArgs b)
 		{
 			DataTable dtbaCurrentBarDetailsFromBars;
-			using (FormFixNestingManager frm = new FormFixNestingManager(this._rowCurrentBar))
+			using (FormFixNestingManager frm = new FormFixNestingManager(this.CurrentSelectedBar))
 			{
 				frm.SetTitle(Traduction.TradWord("Correction de l'imbrication"));
 				frm.Load();
@@ -47,28 +49,28 @@ namespace Jalvavel.Forms.Plm.Feedback
 				// cancel, the viewer is hidden instead.
 				if (frm.ShowDialog() == DialogResult.OK)
 				{
-					aebl(false);
+					ShowPanelAssignNesting(false);
 
 					// On recupère des infos pour remplir le détail.
-					dtbaCurrentBarDetailsFromBars = NestBar_Factory.GetDetailsBars(aede(new SOLVEVAN_Table[] { _tblGoodFfr, _tblGoodFfc, _tblManuelFfr, _tblPartWithAllError, _tblPartLoneWarn }), null, false);
-					this.Form.tbRemonteSummary.Text = _rowCurrentBar.ITM_SUM.ToString();
+					dtbaCurrentBarDetailsFromBars = NestBar_Factory.GetDetailsBars(GetWsDependantIds(new SOLVEVAN_Table[] { fbkRawTableB, fbkCslTable, fbkRawTableA, fbkRawTableC, fbkRawTableD }), null, false);
+					this.Form.tbRemonteSummary.Text = CurrentSelectedBar.ITM_SUM.ToString();
 
-					_TableBars.GoodFFRTable = _tblGoodFfr;
-					_TableBars.GoodFFCTable = _tblGoodFfc;
-					_TableBars.ManualFFRTable = _tblManuelFfr;
-					this._TableBars.AllErrorsTable = _tblPartWithAllError;
-					this._TableBars.LonePartWarnTable = _tblPartLoneWarn;
-					_TableBars.BarDetailDataTable = dtbaCurrentBarDetailsFromBars;
+					feedbackHMasterTable.GoodFFRTable = fbkRawTableB;
+					feedbackHMasterTable.GoodFFCTable = fbkCslTable;
+					feedbackHMasterTable.ManualFFRTable = fbkRawTableA;
+					this.feedbackHMasterTable.AllErrorsTable = fbkRawTableC;
+					this.feedbackHMasterTable.LonePartWarnTable = fbkRawTableD;
+					feedbackHMasterTable.BarDetailDataTable = dtbaCurrentBarDetailsFromBars;
 
 					// Clearing the bar before setting it again makes the viewer reload with the
 					// freshly assigned tables.
 					this.Form.feedbackBarDetailViewer.CurrentSelectedBar = null;
-					this.Form.feedbackBarDetailViewer.CurrentSelectedBar = _rowCurrentBar;
+					this.Form.feedbackBarDetailViewer.CurrentSelectedBar = CurrentSelectedBar;
 					this.Form.feedbackBarDetailViewer.Visible = true;
 				}
 				else
 				{
-					aebl(true);
+					ShowPanelAssignNesting(true);
 					this.Form.feedbackBarDetailViewer.Visible = false;
 				}
 			}
@@ -169,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			{
 				// A manual bar awaiting validation only takes the end date. The profile, material,
 				// treatment and track id fields are ignored in this case.
-				if (((QuarantineError)this.CurrentSelectedBar.State).HasFlag(QuarantineError.ManualBarMustByValidate))
+				if (((QuarantineError)this.CurrentSelectedBar.State).HasFlag(QuarantineError.CheckManual))
 				{
 					var rowCurrentBar = this.CurrentSelectedBar;
 					this.CurrentSelectedBar.SetDateEnd(this.Form.dtiFixEndDate.Value);
@@ -179,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 					this.CurrentSelectedBar = null;
 					this.CurrentSelectedBar = rowCurrentBar;
 					this.Form.dgvRawFeedback.Refresh();
-					aebg();
+					FocusOnDataGrid();
 				}
 				else
 				{
@@ -232,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 						this.CurrentSelectedBar = null;
 						this.CurrentSelectedBar = rowCurrentBar;
 						this.Form.dgvRawFeedback.Refresh();
-						aebg();
+						FocusOnDataGrid();
 					}
 				}
 			}
@@ -255,7 +257,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 				this.CurrentSelectedBar = null;
 				this.CurrentSelectedBar = rowCurrentBar;
 				this.Form.dgvRawFeedback.Refresh();
-				aebg();
+				FocusOnDataGrid();
 			}
 			catch (Exception ex)
 			{
@@ -274,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 				this.CurrentSelectedBar = null;
 				this.CurrentSelectedBar = rowCurrentBar;
 				this.Form.dgvRawFeedback.Refresh();
-				aebg();
+				FocusOnDataGrid();
 			}
 			catch (Exception ex)
 			{
@@ -320,7 +322,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 						this.CurrentSelectedBar = null;
 						this.CurrentSelectedBar = rowCurrentBar;
 						this.Form.dgvRawFeedback.Refresh();
-						aebg();
+						FocusOnDataGrid();
 					}
 				}
 			}
@@ -341,7 +343,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 				this.CurrentSelectedBar = null;
 				this.CurrentSelectedBar = rowCurrentBar;
 				this.Form.dgvRawFeedback.Refresh();
-				aebg();
+				FocusOnDataGrid();
 			}
 			catch (Exception ex)
 			{

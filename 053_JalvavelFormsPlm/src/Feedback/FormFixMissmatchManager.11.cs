@@ -28,10 +28,10 @@ namespace Jalvavel.Forms.Plm.Feedback {
     /// same row again does not refresh it.
     /// </summary>
     internal FeedbackHMasterRow CurrentSelectedBar {
-      get { return _currentSelectedBar; }
+      get { return feedbackHMasterRow; }
       set {
-        if (_currentSelectedBar != value) {
-          _currentSelectedBar = value;
+        if (feedbackHMasterRow != value) {
+          feedbackHMasterRow = value;
           CalculateMatIcon();
         }
       }
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Feedback {
     /// </summary>
     private void Feedback_HistoryLoadingDataAuto(object sender, LoadingDataAutoEventArgs e) {
       e.DataSource = null;
-      LoadFeedbackHistory(this.UpdateOnly);
+      LoadData(this.UpdateOnly);
       this.UpdateOnly = false;
       e.DataSource = Form.bsRawFeedback;
     }
@@ -115,11 +115,11 @@ namespace Jalvavel.Forms.Plm.Feedback {
       this.Form.tbRemontePrf.BackColor = SystemColors.Control;
       this.Form.tbRemonteMat.BackColor = SystemColors.Control;
 
-      this.Form.feedbackBarDetailViewer.CurrentSelectedBar = _currentSelectedBar;
+      this.Form.feedbackBarDetailViewer.CurrentSelectedBar = feedbackHMasterRow;
 
       // With no selection every field and the warning box are emptied and the box goes back to its
       // default scheme.
-      if (_currentSelectedBar == null) {
+      if (feedbackHMasterRow == null) {
         this.Form.tbRemonteWS.Text = string.Empty;
         this.Form.tbRemontePrf.Text = string.Empty;
         this.Form.tbExpectTrt.Text = string.Empty;
@@ -134,47 +134,47 @@ namespace Jalvavel.Forms.Plm.Feedback {
         this.Form.wbDiaBox.Image = null;
         this.Form.wbDiaBox.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Default;
       } else {
-        this.Form.tbRemonteWS.Text = _currentSelectedBar.WS_NAM.ToString();
+        this.Form.tbRemonteWS.Text = feedbackHMasterRow.WS_NAM.ToString();
 
         // checking for mat
-        this.Form.tbExpectMat.Text = _currentSelectedBar["CN_VOL"].ToString();
+        this.Form.tbExpectMat.Text = feedbackHMasterRow["CN_VOL"].ToString();
 
-        this.Form.tbRemonteTrt.Text = _currentSelectedBar.TRT_DIS.ToString();
-        this.Form.tbRemonteSummary.Text = _currentSelectedBar.ITM_SUM.ToString();
-        this.Form.tbExpectPrf.Text = _currentSelectedBar["CN_DIM"].ToString();
-        this.Form.tbRemonteMat.Text = _currentSelectedBar.MAT_DIS.ToString();
+        this.Form.tbRemonteTrt.Text = feedbackHMasterRow.TRT_DIS.ToString();
+        this.Form.tbRemonteSummary.Text = feedbackHMasterRow.ITM_SUM.ToString();
+        this.Form.tbExpectPrf.Text = feedbackHMasterRow["CN_DIM"].ToString();
+        this.Form.tbRemonteMat.Text = feedbackHMasterRow.MAT_DIS.ToString();
 
-        this.Form.tbExpectTrt.Text = _currentSelectedBar["CN_TRT"].ToString();
-        this.Form.tbRemontePrf.Text = _currentSelectedBar.PRF_DIS.ToString();
+        this.Form.tbExpectTrt.Text = feedbackHMasterRow["CN_TRT"].ToString();
+        this.Form.tbRemontePrf.Text = feedbackHMasterRow.PRF_DIS.ToString();
 
         // Length. This is easy.
         value = string.Empty;
-        FeedbackHMasterRow bar = _currentSelectedBar;
+        FeedbackHMasterRow bar = feedbackHMasterRow;
         ffLen = bar == null ? null : bar.FFX_LEN.ToString();
         // The length is shown only if it parses as a number. Otherwise the box is left empty.
         if (double.TryParse(ffLen, out matDbl))
-          value = String.Format(s_LengthValueFormat, _myDNCDNumberConv.SetVal(matDbl), _myDNCDNumberConv.sLibUnit());
+          value = String.Format(s_LengthValueFormat, unitConverter.SetVal(matDbl), unitConverter.sLibUnit());
         this.Form.tbRemonteLen.Text = value;
 
         // Repère
         value = string.Empty;
-        FeedbackHMasterRow bar2 = _currentSelectedBar;
+        FeedbackHMasterRow bar2 = feedbackHMasterRow;
         nsLen = bar2 == null ? null : bar2.NST_LEN.ToString();
         if (double.TryParse(nsLen, out matDbl))
-          value = String.Format(s_LengthValueFormat, _myDNCDNumberConv.SetVal(matDbl), _myDNCDNumberConv.sLibUnit());
+          value = String.Format(s_LengthValueFormat, unitConverter.SetVal(matDbl), unitConverter.sLibUnit());
         this.Form.tbExpectLen.Text = value;
 
         // Layout for the QuarantineState is seen here
-        if (_currentSelectedBar.State == QuarantineError.None) {
+        if (feedbackHMasterRow.State == QuarantineError.None) {
           this.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
           // A row that comes from a nest gets the bar icon. Any other source gets the extract
           // icon.
-          if (_currentSelectedBar.NestSource == FbkRowNestSource.Nest)
+          if (feedbackHMasterRow.NestSource == FbkRowNestSource.Nest)
             this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.ValidBar"];
           else
             this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.ValidExtrait"];
           this.Form.wbDiaBox.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Green;
-          if (_currentSelectedBar.Source == FbkRowSource.Manual) {
+          if (feedbackHMasterRow.Source == FbkRowSource.Manual) {
             this.Form.wbDiaBox.Text =
               string.Format(s_UpperText[QuarantineError.None], Traduction.TradWord("WarningBoxText.BarNomalFBKPerfect")) +
               string.Format(s_BottomText, Traduction.TradWord("WarningBoxText.NewLineVersNomenclature"));
@@ -186,16 +186,16 @@ namespace Jalvavel.Forms.Plm.Feedback {
         } else {
           // These checks are independent and run in order, so when several flags are set the last
           // matching block decides the icon, colour and text.
-          if (_currentSelectedBar.State.HasFlag(QuarantineError.GeometryMismatch)) {
+          if (feedbackHMasterRow.State.HasFlag(QuarantineError.NoDimensions)) {
             this.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
             this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.ValidExtrait"];
             this.Form.wbDiaBox.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Yellow;
             this.Form.wbDiaBox.Text =
-              string.Format(s_UpperText[QuarantineError.GeometryMismatch], Traduction.TradWord("WarningBoxText.FBKPasConforme")) +
+              string.Format(s_UpperText[QuarantineError.NoDimensions], Traduction.TradWord("WarningBoxText.FBKPasConforme")) +
               string.Format(s_BottomText, Traduction.TradWord("WarningBoxText.ResolutionVersNouveauFBK"));
           }
 
-          if (_currentSelectedBar.State.HasFlag(QuarantineError.Duplicated))
+          if (feedbackHMasterRow.State.HasFlag(QuarantineError.Duplicated))
           {
               this.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
               this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.Error"];
@@ -205,31 +205,31 @@ namespace Jalvavel.Forms.Plm.Feedback {
                 string.Format(s_BottomText, Traduction.TradWord("WarningBoxText.CheckMultipleFBK"));
           }
 
-          if (_currentSelectedBar.State.HasFlag(QuarantineError.MarkingCodeMissing))
+          if (feedbackHMasterRow.State.HasFlag(QuarantineError.PartId))
           {
               this.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
               this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.Error"];
               this.Form.wbDiaBox.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Yellow;
               this.Form.wbDiaBox.Text =
-                string.Format(s_UpperText[QuarantineError.MarkingCodeMissing], Traduction.TradWord("Missing RENC")) +
+                string.Format(s_UpperText[QuarantineError.PartId], Traduction.TradWord("Missing RENC")) +
                 string.Format(s_BottomText, Traduction.TradWord("WarningBoxText.RencMissing"));
           }
 
-          if (_currentSelectedBar.State.HasFlag(QuarantineError.MarkingCodeMismatch))
+          if (feedbackHMasterRow.State.HasFlag(QuarantineError.PartIdChanged))
           {
               this.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
               this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.Error"];
               this.Form.wbDiaBox.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Yellow;
               // Unlike the other messages, this one has no bottom resolution line.
               this.Form.wbDiaBox.Text =
-                string.Format(s_UpperText[QuarantineError.MarkingCodeMismatch], Traduction.TradWord("Missmatch RENC"));
+                string.Format(s_UpperText[QuarantineError.PartIdChanged], Traduction.TradWord("Missmatch RENC"));
           }
 
           // This is an exact comparison, so the minor-criteria message appears only when this is
           // the only state flag. Combined with other flags, the checks below apply instead.
-          if (_currentSelectedBar.State == QuarantineError.FixedrMissmatched) {
+          if (feedbackHMasterRow.State == QuarantineError.FixedrMissmatched) {
             this.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
-            if (_currentSelectedBar.NestSource == FbkRowNestSource.Nest)
+            if (feedbackHMasterRow.NestSource == FbkRowNestSource.Nest)
               this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.ValidBar"];
             else
               this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.ValidExtrait"];
@@ -240,50 +240,50 @@ namespace Jalvavel.Forms.Plm.Feedback {
           } else {
             // This is the only case that expands the second split panel, and only until a later
             // block collapses it again.
-            if (_currentSelectedBar.State.HasFlag(QuarantineError.ProfileMismatch) ||
-                _currentSelectedBar.State.HasFlag(QuarantineError.WorkshopMismatch) ||
-                _currentSelectedBar.State.HasFlag(QuarantineError.MatRencMissmatch)) {
+            if (feedbackHMasterRow.State.HasFlag(QuarantineError.InconsistentProfile) ||
+                feedbackHMasterRow.State.HasFlag(QuarantineError.BarCuttingStation) ||
+                feedbackHMasterRow.State.HasFlag(QuarantineError.InconsistentMaterial)) {
               this.Form.collapsibleSplitContainer1.Panel2Collapsed = false;
               this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.Error"];
               this.Form.wbDiaBox.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Red;
-              if (_currentSelectedBar.State.HasFlag(QuarantineError.ProfileMismatch) || _currentSelectedBar.State.HasFlag(QuarantineError.WorkshopMismatch))
+              if (feedbackHMasterRow.State.HasFlag(QuarantineError.InconsistentProfile) || feedbackHMasterRow.State.HasFlag(QuarantineError.BarCuttingStation))
                 this.Form.wbDiaBox.Text =
-                  string.Format(s_UpperText[QuarantineError.ProfileMismatch], Traduction.TradWord("WarningBoxText.MauvaisProfileMauvaisAtelier")) +
-                  string.Format(s_MiddleText[QuarantineError.ProfileMismatch], Traduction.TradWord("WarningBoxText.InformerModifierProfileCorrectAtelierControlleur"))
+                  string.Format(s_UpperText[QuarantineError.InconsistentProfile], Traduction.TradWord("WarningBoxText.MauvaisProfileMauvaisAtelier")) +
+                  string.Format(s_MiddleText[QuarantineError.InconsistentProfile], Traduction.TradWord("WarningBoxText.InformerModifierProfileCorrectAtelierControlleur"))
                 +
                   string.Format(s_BottomText, Traduction.TradWord("WarningBoxText.ResolutionVersNouveauFBK"));
               // When both a profile or workshop mismatch and a material marking mismatch are set,
               // this message replaces the profile message.
-              if (_currentSelectedBar.State.HasFlag(QuarantineError.MatRencMissmatch))
+              if (feedbackHMasterRow.State.HasFlag(QuarantineError.InconsistentMaterial))
                 this.Form.wbDiaBox.Text =
-                  string.Format(s_UpperText[QuarantineError.MatRencMissmatch], Traduction.TradWord("WarningBoxText.MatiereFBKIncorrecteInformer")) +
+                  string.Format(s_UpperText[QuarantineError.InconsistentMaterial], Traduction.TradWord("WarningBoxText.MatiereFBKIncorrecteInformer")) +
                   string.Format(s_BottomText, Traduction.TradWord("WarningBoxText.ResolutionVersNoMatchervMatiereVMatiereRENCettNouveauFBK"));
             }
 
             // A length or composition mismatch is checked last, so it overrides the box and
             // collapses the panel even when the flags above were set.
-            if (_currentSelectedBar.State.HasFlag(QuarantineError.MatLengthMismatched) ||
-                _currentSelectedBar.State.HasFlag(QuarantineError.MatCompositionMissmatched)) {
+            if (feedbackHMasterRow.State.HasFlag(QuarantineError.BarMaxLen) ||
+                feedbackHMasterRow.State.HasFlag(QuarantineError.WrongPartCount)) {
               this.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
               this.Form.wbDiaBox.Image = Form.ilLargeIcons.Images["WarningBoxButton.Error"];
               this.Form.wbDiaBox.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Red;
               this.Form.wbDiaBox.Text =
-                  string.Format(s_UpperText[QuarantineError.MatLengthMismatched], Traduction.TradWord("WarningBoxText.MatiereEtLongueurFBKInformerNotMatMatched")) +
-                  string.Format(s_MiddleText[QuarantineError.MatLengthMismatched], Traduction.TradWord("WarningBoxText.InformerSelectMatiereDevisLongueurOrRENCOptionVoirDamierRENCPourMatiereMatch"));
+                  string.Format(s_UpperText[QuarantineError.BarMaxLen], Traduction.TradWord("WarningBoxText.MatiereEtLongueurFBKInformerNotMatMatched")) +
+                  string.Format(s_MiddleText[QuarantineError.BarMaxLen], Traduction.TradWord("WarningBoxText.InformerSelectMatiereDevisLongueurOrRENCOptionVoirDamierRENCPourMatiereMatch"));
             }
 
             // A non-null entry from the row's per-column error means that column failed
             // validation, so the matching reported field turns pink. Highlighting happens only for
             // rows with errors that are not in the fixed state.
-            if (!((IDataErrorInfo)_currentSelectedBar)[BlpHBaseMasterTable.Cols.FFX_PRF_NUM].IsNullOrDbNull())
+            if (!((IDataErrorInfo)feedbackHMasterRow)[BlpHBaseMasterTable.Cols.FFX_PRF_NUM].IsNullOrDbNull())
               this.Form.tbRemontePrf.BackColor = Color.Pink;
-            if (!((IDataErrorInfo)_currentSelectedBar)[BlpHBaseMasterTable.Cols.FFX_MAT_NUM].IsNullOrDbNull())
+            if (!((IDataErrorInfo)feedbackHMasterRow)[BlpHBaseMasterTable.Cols.FFX_MAT_NUM].IsNullOrDbNull())
               this.Form.tbRemonteMat.BackColor = Color.Pink;
             // A marking-name error is shown on the treatment box.
-            if (!((IDataErrorInfo)_currentSelectedBar)[BlpHBaseMasterTable.Cols.RENC_MK_NAM].IsNullOrDbNull())
+            if (!((IDataErrorInfo)feedbackHMasterRow)[BlpHBaseMasterTable.Cols.RENC_MK_NAM].IsNullOrDbNull())
               this.Form.tbRemonteTrt.BackColor = Color.Pink;
             // A DEV_MK_NAM error is shown on the length box.
-            if (!((IDataErrorInfo)_currentSelectedBar)[BlpHBaseMasterTable.Cols.DEV_MK_NAM].IsNullOrDbNull())
+            if (!((IDataErrorInfo)feedbackHMasterRow)[BlpHBaseMasterTable.Cols.DEV_MK_NAM].IsNullOrDbNull())
               this.Form.tbRemonteLen.BackColor = Color.Pink;
           }
         }

@@ -35,34 +35,34 @@ namespace Jalvavel.Forms.Plm.Feedback
             {
                 return;
             }
-            if (_rowCurrent != null)
+            if (CurrentSelectedBar != null)
             {
-                if (_rowCurrent.Fixable)
+                if (CurrentSelectedBar.Fixable)
                 {
-                    if (_rowCurrent.Pseudo)//remove the default available panel for fixing/ignoring issue
+                    if (CurrentSelectedBar.Pseudo)//remove the default available panel for fixing/ignoring issue
                     {
                         // A pseudo row needing both production order and piece fixed only offers
                         // build and ignore, and the return skips every other flag check.
-                        if (_rowCurrent.State.HasFlag(QuarantineError.FixProdOrderAndPiece))
+                        if (CurrentSelectedBar.State.HasFlag(QuarantineError.OrphanPart))
                         {
                             ShowPanelBuildBar(true);
                             ShowPanelIgnoreBar(true);
                             return;
                         }
                     }
-                    if (_rowCurrent.State.HasFlag(QuarantineError.PrfMatTrt) || _rowCurrent.State.HasFlag(QuarantineError.PrfMat) || _rowCurrent.State.HasFlag(QuarantineError.FixProdOrder) || _rowCurrent.State.HasFlag(QuarantineError.NoFound))
+                    if (CurrentSelectedBar.State.HasFlag(QuarantineError.InconsistentTreatment) || CurrentSelectedBar.State.HasFlag(QuarantineError.InconsistentProfile) || CurrentSelectedBar.State.HasFlag(QuarantineError.SourceProductionNotExists) || CurrentSelectedBar.State.HasFlag(QuarantineError.ProfileNotFound))
                     {
                         ShowPanelFixPrfMatTrt(true);
                         ShowPanelIgnoreBar(true);
                     }
 
-                    if (_rowCurrent.State.HasFlag(QuarantineError.FixW))
+                    if (CurrentSelectedBar.State.HasFlag(QuarantineError.BarCuttingStation))
                     {
                         ShowPanelFixPrfMatTrt(true);
                         ShowPanelIgnoreBar(true);
                     }
 
-                    if (_rowCurrent.State.HasFlag(QuarantineError.OriginalTrack))
+                    if (CurrentSelectedBar.State.HasFlag(QuarantineError.SourceBarRestNotFound2))
                     {
                         ShowWarningIncompleteConsolidPanel(true);
                         ShowPanelIgnoreBar(true);
@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                         ShowPanelFixPrfMatTrt(true);
                     }
 
-                    if (_rowCurrent.State.HasFlag(QuarantineError.ValidationManual))
+                    if (CurrentSelectedBar.State.HasFlag(QuarantineError.CheckManual))
                     {
                         ShowPanelFixPrfMatTrt(true);
                         ShowPanelMakeManual(true);
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                         ShowPanelIgnoreBar(true);
                     }
                     // This is an exact comparison, so Good applies only when no other flag is set.
-                    if (_rowCurrent.State == QuarantineError.Good)
+                    if (CurrentSelectedBar.State == QuarantineError.None)
                     {
                         ShowPanelFixPrfMatTrt(true);
                         ShowPanelValManualBar(true);
@@ -138,7 +138,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// </summary>
         private void ShowPanelFixPrfMatTrt(bool isVisible = true)
         {
-            if (!isVisible || _rowCurrent == null)
+            if (!isVisible || CurrentSelectedBar == null)
             {
                 this.Form.highlighter.SetHighlightColor(this.Form.dbstbFixProfile, DevComponents.DotNetBar.Validator.eHighlightColor.None);
                 this.Form.dbstbFixProfile.ResetText();
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             // A FixW row asks only for an end date. The date picker and its label take the profile
             // field's position, and the profile, material, treatment and tracking inputs are
             // hidden.
-            if (_rowCurrent.State.HasFlag(QuarantineError.FixW))
+            if (CurrentSelectedBar.State.HasFlag(QuarantineError.BarCuttingStation))
             {
                 this.Form.lblFixDate.Location = this.Form.lblProfile.Location;
                 this.Form.dtiFixEndDate.Location = this.Form.dbstbFixProfile.Location;
@@ -189,14 +189,14 @@ namespace Jalvavel.Forms.Plm.Feedback
                 this.Form.highlighter.SetHighlightColor(this.Form.dbstbFixTreatment, DevComponents.DotNetBar.Validator.eHighlightColor.None);
                 // The name column is preferred, and the DIS value is used when the name is empty.
                 // Material and treatment follow the same rule.
-                string profile = (_rowCurrent.PRF_NAM.ToString().Length > 0) ? _rowCurrent.PRF_NAM.ToString() : _rowCurrent.PRF_DIS.ToString();
-                string material = (_rowCurrent.MAT_NAM.ToString().Length > 0) ? _rowCurrent.MAT_NAM.ToString() : _rowCurrent.MAT_DIS.ToString();
+                string profile = (CurrentSelectedBar.PRF_NAM.ToString().Length > 0) ? CurrentSelectedBar.PRF_NAM.ToString() : CurrentSelectedBar.PRF_DIS.ToString();
+                string material = (CurrentSelectedBar.MAT_NAM.ToString().Length > 0) ? CurrentSelectedBar.MAT_NAM.ToString() : CurrentSelectedBar.MAT_DIS.ToString();
                 string tratement = "";
                 // Treatment is filled in only when a name exists or the ID is not -1. Otherwise
                 // the empty string is passed on.
-                if (_rowCurrent.TRT_NOM.ToString().Length > 0 || _rowCurrent.TRT_ID.ToInt32(-1) != -1)
+                if (CurrentSelectedBar.TRT_NOM.ToString().Length > 0 || CurrentSelectedBar.TRT_ID.ToInt32(-1) != -1)
                 {
-                    tratement = (_rowCurrent.TRT_NOM.ToString().Length > 0) ? _rowCurrent.TRT_NOM.ToString() : _rowCurrent.TRT_DIS.ToString();
+                    tratement = (CurrentSelectedBar.TRT_NOM.ToString().Length > 0) ? CurrentSelectedBar.TRT_NOM.ToString() : CurrentSelectedBar.TRT_DIS.ToString();
                     this.Form.dbstbFixTreatment.SelectKeyWithUpdate(tratement);
                 }
 
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 this.Form.dbstbFixProfile.SelectKeyWithUpdate(profile);
                 this.Form.dbstbFixMaterial.SelectKeyWithUpdate(material);
 
-                this.Form.tbTrackId.Text = _rowCurrent.FFX_CL.ToString().Trim();
+                this.Form.tbTrackId.Text = CurrentSelectedBar.FFX_CL.ToString().Trim();
             }
             this.Form.pnlFixPrfMat.Visible = true;
         }

@@ -43,15 +43,15 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // can no longer be removed.
                 NullTables(false);
 
-                this.adxi = null;
-                this.adxj = null;
-                this.adxk = null;
-                this.adxk = null;
-                this.adxl = null;
-                this.adxm = null;
+                this.fbkRawTableA = null;
+                this.fbkRawTableB = null;
+                this.fbkCslTable = null;
+                this.fbkCslTable = null;
+                this.fbkRawTableC = null;
+                this.fbkRawTableD = null;
 
-                if (this.adxn != null)
-                    this.adxn.NullTables();
+                if (this.feedbackHMasterTable != null)
+                    this.feedbackHMasterTable.NullTables();
             }
 
 
@@ -63,32 +63,32 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // Manuals
                 if (base.Form.btnShowManual.Checked == true)
                 {
-                    if (this.adxi == null)
-                        this.adxi = FeedbackFbkRaw_Factory.GetQuarantineManualBarsByCpyId(CurrentCompany.ID, wsId);
+                    if (this.fbkRawTableA == null)
+                        this.fbkRawTableA = FeedbackFbkRaw_Factory.GetQuarantineManualBarsByCpyId(CurrentCompany.ID, wsId);
                 }
 
                 // Errors
                 if (base.Form.btnShowErrors.Checked == true)
                 {
-                    if (this.adxl == null)
-                        this.adxl = FeedbackFbkRaw_Factory.GetQuarantineAllErrorBarsByCpyId(CurrentCompany.ID, wsId);
+                    if (this.fbkRawTableC == null)
+                        this.fbkRawTableC = FeedbackFbkRaw_Factory.GetQuarantineAllErrorBarsByCpyId(CurrentCompany.ID, wsId);
 
-                    if (this.adxm == null)
-                        this.adxm = FeedbackFbkRaw_Factory.GetQuarantineLonePartsErrorByCpyId(CurrentCompany.ID, wsId);
+                    if (this.fbkRawTableD == null)
+                        this.fbkRawTableD = FeedbackFbkRaw_Factory.GetQuarantineLonePartsErrorByCpyId(CurrentCompany.ID, wsId);
                 }
 
                 // Good
                 if (base.Form.btnShowGood.Checked == true)
                 {
-                    if (this.adxj == null)
-                        adxj = FeedbackFbkRaw_Factory.GetQuarantineGoodBarsByCpyId(CurrentCompany.ID, wsId);
+                    if (this.fbkRawTableB == null)
+                        fbkRawTableB = FeedbackFbkRaw_Factory.GetQuarantineGoodBarsByCpyId(CurrentCompany.ID, wsId);
 
-                    if (this.adxk == null)
+                    if (this.fbkCslTable == null)
                     {
                         SqlDateTime sqlDateTime;
                         System.DateTime n, s;
 
-                        adxj = FeedbackFbkRaw_Factory.GetQuarantineGoodBarsByCpyId(CurrentCompany.ID, wsId);
+                        fbkRawTableB = FeedbackFbkRaw_Factory.GetQuarantineGoodBarsByCpyId(CurrentCompany.ID, wsId);
 
                         sqlDateTime = SqlDateTime.MaxValue;
                         n = sqlDateTime.Value;
@@ -97,26 +97,26 @@ namespace Jalvavel.Forms.Plm.Feedback
                         s = sqlDateTime.Value;
 
                         // n starts at SqlDateTime.MaxValue and s at SqlDateTime.MinValue, so any
-                        // value aebt writes back replaces an extreme that SQL Server can still
-                        // store. The consolidated comparison table is fetched only when aebt
-                        // returns true. Otherwise adxk stays null and the next load tries again.
-                        if (aebt(ref n, ref s))
-                            this.adxk = FeedbackFbkCsl_Factory.GetForQuarantineCompareByCpyId(CurrentCompany.ID, n, s, wsId);
+                        // value GetDateMinMax writes back replaces an extreme that SQL Server can still
+                        // store. The consolidated comparison table is fetched only when GetDateMinMax
+                        // returns true. Otherwise fbkCslTable stays null and the next load tries again.
+                        if (GetDateMinMax(ref n, ref s))
+                            this.fbkCslTable = FeedbackFbkCsl_Factory.GetForQuarantineCompareByCpyId(CurrentCompany.ID, n, s, wsId);
                     }
                 }
 
-                if (this.adxn == null)
-                    this.adxn = new FeedbackHMasterTable();
+                if (this.feedbackHMasterTable == null)
+                    this.feedbackHMasterTable = new FeedbackHMasterTable();
 
                 // Aller chercher les bars qui vont apparaître dans le grid.
-                var dataTable = NestBar_Factory.GetDetailsBars(aede(new SOLVEVAN_Table[] { this.adxj, this.adxk, this.adxi, this.adxl, this.adxm }), null, false);
+                var dataTable = NestBar_Factory.GetDetailsBars(GetWsDependantIds(new SOLVEVAN_Table[] { this.fbkRawTableB, this.fbkCslTable, this.fbkRawTableA, this.fbkRawTableC, this.fbkRawTableD }), null, false);
 
-                this.adxn.GoodFFRTable = this.adxj;
-                this.adxn.GoodFFCTable = this.adxk;
-                this.adxn.ManualFFRTable = this.adxi;
-                this.adxn.AllErrorsTable = this.adxl;
-                this.adxn.LonePartWarnTable = this.adxm;
-                this.adxn.BarDetailDataTable = dataTable;
+                this.feedbackHMasterTable.GoodFFRTable = this.fbkRawTableB;
+                this.feedbackHMasterTable.GoodFFCTable = this.fbkCslTable;
+                this.feedbackHMasterTable.ManualFFRTable = this.fbkRawTableA;
+                this.feedbackHMasterTable.AllErrorsTable = this.fbkRawTableC;
+                this.feedbackHMasterTable.LonePartWarnTable = this.fbkRawTableD;
+                this.feedbackHMasterTable.BarDetailDataTable = dataTable;
 
                 // This re-registers only the manual, all-errors and lone-part tables in
                 // SpDatabase. The good raw and consolidated tables are never added or removed
@@ -142,39 +142,39 @@ namespace Jalvavel.Forms.Plm.Feedback
         {
             if (addToDatabase == false)
             {
-                if (this.adxi != null && SpDatabase.Contains(this.adxi) == true)
-                    SpDatabase.Remove(this.adxi);
+                if (this.fbkRawTableA != null && SpDatabase.Contains(this.fbkRawTableA) == true)
+                    SpDatabase.Remove(this.fbkRawTableA);
 
-                if (this.adxl != null && SpDatabase.Contains(this.adxl) == true)
-                    SpDatabase.Remove(this.adxl);
+                if (this.fbkRawTableC != null && SpDatabase.Contains(this.fbkRawTableC) == true)
+                    SpDatabase.Remove(this.fbkRawTableC);
 
-                if (this.adxm != null && SpDatabase.Contains(this.adxm) == true)
-                    SpDatabase.Remove(this.adxm);
+                if (this.fbkRawTableD != null && SpDatabase.Contains(this.fbkRawTableD) == true)
+                    SpDatabase.Remove(this.fbkRawTableD);
             }
 
             else
             {
-                if (this.adxi != null && SpDatabase.Contains(this.adxi) == false)
-                    SpDatabase.Add(this.adxi);
+                if (this.fbkRawTableA != null && SpDatabase.Contains(this.fbkRawTableA) == false)
+                    SpDatabase.Add(this.fbkRawTableA);
 
-                if (this.adxl != null && SpDatabase.Contains(this.adxl) == false)
-                    SpDatabase.Add(this.adxl);
+                if (this.fbkRawTableC != null && SpDatabase.Contains(this.fbkRawTableC) == false)
+                    SpDatabase.Add(this.fbkRawTableC);
 
-                if (this.adxm != null && SpDatabase.Contains(this.adxm) == false)
-                    SpDatabase.Add(this.adxm);
+                if (this.fbkRawTableD != null && SpDatabase.Contains(this.fbkRawTableD) == false)
+                    SpDatabase.Add(this.fbkRawTableD);
             }
         }
 
         /// <summary> Affiche les données correspondantes à la page souhaiter. </summary>
         private void LoadGrid()
         {
-            // adyd is raised only while the three toggles are set here, so that they are changed
+            // ffeFlag2 is raised only while the three toggles are set here, so that they are changed
             // as a group. On reset the view shows errors only.
-            adyd = true;
+            ffeFlag2 = true;
             base.Form.btnShowErrors.Checked = true;
             base.Form.btnShowManual.Checked = false;
             base.Form.btnShowGood.Checked = false;
-            adyd = false;
+            ffeFlag2 = false;
             // false keeps the master table rows already loaded.
             LoadDataGridView(false);
         }
@@ -195,12 +195,12 @@ namespace Jalvavel.Forms.Plm.Feedback
 
             try
             {
-                if (adxn != null)
+                if (feedbackHMasterTable != null)
                 {
                     // Clear is reached through the Collection base so the master table drops its
                     // rows. A false argument keeps the existing rows.
                     if (nulledTables == true)
-                        ((Collection<FeedbackHBaseRow>)adxn).Clear();
+                        ((Collection<FeedbackHBaseRow>)feedbackHMasterTable).Clear();
 
                     // One lookup keyed by int is fetched once and shared by the three Show calls.
                     // The good, manual and error views are therefore compared against the same
@@ -208,17 +208,17 @@ namespace Jalvavel.Forms.Plm.Feedback
                     Dictionary<int, DateTime> dictionary = FeedbackFbkRaw_Factory.GetLatestWsBarDatetime();
 
                     // Load Good
-                    adxn.ShowGood(base.Form.btnShowGood.Checked, dictionary);
+                    feedbackHMasterTable.ShowGood(base.Form.btnShowGood.Checked, dictionary);
 
                     // Load Manual
-                    adxn.ShowManual(base.Form.btnShowManual.Checked, dictionary);
+                    feedbackHMasterTable.ShowManual(base.Form.btnShowManual.Checked, dictionary);
 
                     // Load Error
-                    adxn.ShowErrors(base.Form.btnShowErrors.Checked, dictionary);
+                    feedbackHMasterTable.ShowErrors(base.Form.btnShowErrors.Checked, dictionary);
 
                     // Handle Datasource
                     if (base.Form.bsRawFeedback.DataSource == null)
-                        base.Form.bsRawFeedback.DataSource = adxn;
+                        base.Form.bsRawFeedback.DataSource = feedbackHMasterTable;
                 }
             }
             catch (Exception exc)
@@ -233,15 +233,15 @@ namespace Jalvavel.Forms.Plm.Feedback
         private void LoadDbSearchTextBox()
         {
             // Get tables from factories
-            this.adxb = Ws_Factory.GetAll();
+            this.wsTable = Ws_Factory.GetAll();
             // Each lookup table is loaded whole, once per call. Company-scoped tables are filtered
             // by CurrentCompany.
-            this.adxc = Profile_Factory.GetAll();
-            this.adxd = Material_Factory.GetAll();
-            this.adxe = Treatment_Factory.GetAll();
-            this.adxf = Fabjob_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adxg = Nesting_Factory.GetByCpyIdForDbSearchTextBox(CurrentCompany.ID);
-            this.adxh = NestBar_Factory.GetByCpyId(CurrentCompany.ID);
+            this.profileTable = Profile_Factory.GetAll();
+            this.materialTable = Material_Factory.GetAll();
+            this.treatmentTable = Treatment_Factory.GetAll();
+            this.fabjobTable = Fabjob_Factory.GetByCpyId(CurrentCompany.ID);
+            this.nestingTable = Nesting_Factory.GetByCpyIdForDbSearchTextBox(CurrentCompany.ID);
+            this.nestBarTable = NestBar_Factory.GetByCpyId(CurrentCompany.ID);
         }
 
         /// <summary> Setup le datagrid view </summary>
@@ -251,58 +251,58 @@ namespace Jalvavel.Forms.Plm.Feedback
             // them.
             if (base.Form.dgvRawFeedback.Columns.Count <= 0)
             {
-                aebo(false);
+                ShowPanelFixPrfMatTrt(false);
 
                 // Each column field is kept so it can be referred to after it is added to the
                 // grid.
-                adxp = SP_DataGridViewColumn.AddImageColumn("imgkcol", SP_ImageColumnType.ListEven, true);
-                adxq = SP_DataGridViewColumn.AddTextBoxColumn("ckcolDelete", "Supprimer le Code-barres", true);
-                ((DataGridViewTextBoxColumn)adxq).ValueType = typeof(string);
-                adxr = SP_DataGridViewColumn.AddNodeColumn();
-                adxr.IndentNextColumnText = true;
-                adxs = new DataGridViewTextBoxColumn() { DataPropertyName = "kcolTyhz", HeaderText = Traduction.TradWord("TYHZ"), Name = "kcolTyhz", Width = 280, ValueType = typeof(string) };
-                adxt = SP_DataGridViewColumn.AddDateTimeColumn("kcolTyhzDate", "ttcol", true);
-                adxt.HeaderText = Traduction.TradWord("Date TYHZ");
-                adxt.Width = 120;
-                adxu = SP_DataGridViewColumn.AddDateTimeColumn("kcolStartEvent", "ttcol", true);
-                adxu.HeaderText = Traduction.TradWord("Date de départ NestEvent");
-                adxu.Width = 120;
-                adxv = SP_DataGridViewColumn.AddTextBoxColumn("kcolFixing", "ttcol", true);
-                adxv.HeaderText = Traduction.TradWord("Correction");
-                ((DataGridViewTextBoxColumn)adxv).ValueType = typeof(string);
-                adxw = SP_DataGridViewColumn.AddTextBoxColumn("kcolNestRef", "ttcol", true);
-                adxw.HeaderText = Traduction.TradWord("Référence d'imbrication");
-                ((DataGridViewTextBoxColumn)adxw).ValueType = typeof(string);
-                adxx = SP_DataGridViewColumn.AddTextBoxColumn("kcolComputWgt", "ttcol", true);
-                adxx.HeaderText = Traduction.TradWord("Poids théo");
-                ((DataGridViewTextBoxColumn)adxx).ValueType = typeof(string);
-                adxy = SP_DataGridViewColumn.AddTextBoxMesureColumn("kcolEstimWgt", "ttcol", Param.Unite, MeasurementType.Weight, true);
-                ((DataGridViewColumn)adxy).HeaderText = Traduction.TradWord("Poids initial");
-                adxy.VideSiZero = true;
-                adxz = SP_DataGridViewColumn.AddTextBoxMesureColumn("kcolFnalWgt", "ttcol", Param.Unite, MeasurementType.Weight, true);
-                ((DataGridViewColumn)adxz).HeaderText = Traduction.TradWord("Poids final");
-                adxz.VideSiZero = true;
-                adya = SP_DataGridViewColumn.AddTextBoxColumn("kcolFbkNote", "ttcol", true);
-                adya.HeaderText = Traduction.TradWord("Note de réception");
-                ((DataGridViewTextBoxColumn)adya).ValueType = typeof(string);
-                adyb = SP_DataGridViewColumn.AddTextBoxColumn("kcolNote", "ttcol", true);
-                adyb.HeaderText = Traduction.TradWord("Note");
-                ((DataGridViewTextBoxColumn)adyb).ValueType = typeof(string);
+                colImage = SP_DataGridViewColumn.AddImageColumn("imgkcol", SP_ImageColumnType.ListEven, true);
+                colText1 = SP_DataGridViewColumn.AddTextBoxColumn("ckcolDelete", "Supprimer le Code-barres", true);
+                ((DataGridViewTextBoxColumn)colText1).ValueType = typeof(string);
+                colNode = SP_DataGridViewColumn.AddNodeColumn();
+                colNode.IndentNextColumnText = true;
+                colText2 = new DataGridViewTextBoxColumn() { DataPropertyName = "kcolTyhz", HeaderText = Traduction.TradWord("TYHZ"), Name = "kcolTyhz", Width = 280, ValueType = typeof(string) };
+                colDate1 = SP_DataGridViewColumn.AddDateTimeColumn("kcolTyhzDate", "ttcol", true);
+                colDate1.HeaderText = Traduction.TradWord("Date TYHZ");
+                colDate1.Width = 120;
+                colDate2 = SP_DataGridViewColumn.AddDateTimeColumn("kcolStartEvent", "ttcol", true);
+                colDate2.HeaderText = Traduction.TradWord("Date de départ NestEvent");
+                colDate2.Width = 120;
+                colText3 = SP_DataGridViewColumn.AddTextBoxColumn("kcolFixing", "ttcol", true);
+                colText3.HeaderText = Traduction.TradWord("Correction");
+                ((DataGridViewTextBoxColumn)colText3).ValueType = typeof(string);
+                colText4 = SP_DataGridViewColumn.AddTextBoxColumn("kcolNestRef", "ttcol", true);
+                colText4.HeaderText = Traduction.TradWord("Référence d'imbrication");
+                ((DataGridViewTextBoxColumn)colText4).ValueType = typeof(string);
+                colText5 = SP_DataGridViewColumn.AddTextBoxColumn("kcolComputWgt", "ttcol", true);
+                colText5.HeaderText = Traduction.TradWord("Poids théo");
+                ((DataGridViewTextBoxColumn)colText5).ValueType = typeof(string);
+                colMeasure1 = SP_DataGridViewColumn.AddTextBoxMesureColumn("kcolEstimWgt", "ttcol", Param.Unite, MeasurementType.Weight, true);
+                ((DataGridViewColumn)colMeasure1).HeaderText = Traduction.TradWord("Poids initial");
+                colMeasure1.VideSiZero = true;
+                colMeasure2 = SP_DataGridViewColumn.AddTextBoxMesureColumn("kcolFnalWgt", "ttcol", Param.Unite, MeasurementType.Weight, true);
+                ((DataGridViewColumn)colMeasure2).HeaderText = Traduction.TradWord("Poids final");
+                colMeasure2.VideSiZero = true;
+                colText6 = SP_DataGridViewColumn.AddTextBoxColumn("kcolFbkNote", "ttcol", true);
+                colText6.HeaderText = Traduction.TradWord("Note de réception");
+                ((DataGridViewTextBoxColumn)colText6).ValueType = typeof(string);
+                colText7 = SP_DataGridViewColumn.AddTextBoxColumn("kcolNote", "ttcol", true);
+                colText7.HeaderText = Traduction.TradWord("Note");
+                ((DataGridViewTextBoxColumn)colText7).ValueType = typeof(string);
 
                 // Add columns
-                base.Form.dgvRawFeedback.Columns.Add(adxp);
-                base.Form.dgvRawFeedback.Columns.Add(adxq);
-                base.Form.dgvRawFeedback.Columns.Add(adxr);
-                base.Form.dgvRawFeedback.Columns.Add(adxs);
-                base.Form.dgvRawFeedback.Columns.Add(adxt);
-                base.Form.dgvRawFeedback.Columns.Add(adxu);
-                base.Form.dgvRawFeedback.Columns.Add(adxv);
-                base.Form.dgvRawFeedback.Columns.Add(adxw);
-                base.Form.dgvRawFeedback.Columns.Add(adxx);
-                base.Form.dgvRawFeedback.Columns.Add(adxy);
-                base.Form.dgvRawFeedback.Columns.Add(adxz);
-                base.Form.dgvRawFeedback.Columns.Add(adya);
-                base.Form.dgvRawFeedback.Columns.Add(adyb);
+                base.Form.dgvRawFeedback.Columns.Add(colImage);
+                base.Form.dgvRawFeedback.Columns.Add(colText1);
+                base.Form.dgvRawFeedback.Columns.Add(colNode);
+                base.Form.dgvRawFeedback.Columns.Add(colText2);
+                base.Form.dgvRawFeedback.Columns.Add(colDate1);
+                base.Form.dgvRawFeedback.Columns.Add(colDate2);
+                base.Form.dgvRawFeedback.Columns.Add(colText3);
+                base.Form.dgvRawFeedback.Columns.Add(colText4);
+                base.Form.dgvRawFeedback.Columns.Add(colText5);
+                base.Form.dgvRawFeedback.Columns.Add(colMeasure1);
+                base.Form.dgvRawFeedback.Columns.Add(colMeasure2);
+                base.Form.dgvRawFeedback.Columns.Add(colText6);
+                base.Form.dgvRawFeedback.Columns.Add(colText7);
             }
         }
 

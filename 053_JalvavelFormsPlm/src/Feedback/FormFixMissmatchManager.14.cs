@@ -95,18 +95,18 @@ namespace Jalvavel.Forms.Plm.Feedback
 
             // Applies the restored toggle state before any handler is attached, so the graph area
             // starts out matching the saved preference.
-            UpdateGraphicsVisibility();
+            RefreshGraphVisibility();
 
             // The weekly view is set before the filter bar is linked to the selector. The bar
             // therefore starts with the selector already on a known view.
-            Form.periodSelector.Value = CalendarView.Weekly;
+            Form.periodSelector.Value = CalendarView.Week;
 
             Form.dbstbFbkManWs.ModeRequete = true;
             Form.dbstbFbkManWs.Requete = Processing_Monitor_Man_Factory.GetWsQuery();
             Form.dbstbEmployee.ModeRequete = true;
             Form.dbstbEmployee.Requete = Processing_Monitor_Man_Factory.GetEmployeeQuery();
 
-            Form.barPeriodFilter.View = CalendarView.None;
+            Form.barPeriodFilter.View = CalendarView.Null;
             Form.barPeriodFilter.PeriodSelector = Form.periodSelector;
 
             // The columns are built first. The grid-level flags below are set after this, so they
@@ -194,7 +194,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             // The busy check is made on the raw feedback grid, not on dgvFbkMan, because that is
             // the grid the refresh button reloads.
             if (!Form.dgvRawFeedback.IsBusy)
-                ((DevComponents.DotNetBar.PopupItemControl)Form.btnRefresh).PerformClick();
+                Form.btnRefresh.PerformClick();
         }
 
         private void LoadGraph()
@@ -216,18 +216,18 @@ namespace Jalvavel.Forms.Plm.Feedback
                 if (!ValvoNia.Base.Extensions.ObjectExtensions.IsNullOrDbNull(Form.dbstbFbkManWs.ValeurCleInt))
                     wsId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(Form.dbstbFbkManWs.ValeurCleInt, 0);
 
-                Form.pmmGraphControl1.StartLoad(adws, employeeId, wsId);
+                Form.pmmGraphControl1.StartLoad(mdtFbkMan, employeeId, wsId);
             }
         }
 
-        private void SubscribeEvents()
+        private void SubscribeManualEvents()
         {
-            Form.periodSelector.ValueChanged += periodSelector_ValueChanged;
-            Form.dgvFbkMan.BeginLoadDataAuto += dgvFbkMan_BeginLoadDataAuto;
-            Form.dgvFbkMan.LoadDataAutoCompleted += dgvFbkMan_LoadDataAutoCompleted;
-            Form.dgvFbkMan.LoadingDataAuto += dgvFbkMan_LoadingDataAuto;
+            Form.periodSelector.ValueChanged += ChangeDate;
+            Form.dgvFbkMan.BeginLoadDataAuto += Data_BeginLoading;
+            Form.dgvFbkMan.LoadDataAutoCompleted += Data_LoadDataCompleted;
+            Form.dgvFbkMan.LoadingDataAuto += Data_Loading;
             Form.dgvFbkMan.CellFormatting += dgvFbkMan_CellFormatting;
-            Form.dgvFbkMan.CellDoubleClick += dgvFbkMan_CellDoubleClick;
+            Form.dgvFbkMan.CellDoubleClick += dgvFbkMan_rptrGridCellContentClicked;
             Form.barPeriodFilter.FindButtonClick += Btn_FilterExecute_Click;
             ((DevComponents.DotNetBar.BaseItem)Form.btnRefreshFbkMan).Click += btnRefresh_Click;
             ((DevComponents.DotNetBar.BaseItem)Form.btnSelect).Click += tsBtnSelectTasks_Click;
@@ -240,14 +240,14 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// Must mirror SubscribeEvents exactly. A handler that is added but never removed would
         /// fire twice after the form subscribes again.
         /// </summary>
-        private void UnsubscribeEvents()
+        private void UnsubscribeManualEvents()
         {
-            Form.periodSelector.ValueChanged -= periodSelector_ValueChanged;
-            Form.dgvFbkMan.BeginLoadDataAuto -= dgvFbkMan_BeginLoadDataAuto;
-            Form.dgvFbkMan.LoadDataAutoCompleted -= dgvFbkMan_LoadDataAutoCompleted;
-            Form.dgvFbkMan.LoadingDataAuto -= dgvFbkMan_LoadingDataAuto;
+            Form.periodSelector.ValueChanged -= ChangeDate;
+            Form.dgvFbkMan.BeginLoadDataAuto -= Data_BeginLoading;
+            Form.dgvFbkMan.LoadDataAutoCompleted -= Data_LoadDataCompleted;
+            Form.dgvFbkMan.LoadingDataAuto -= Data_Loading;
             Form.dgvFbkMan.CellFormatting -= dgvFbkMan_CellFormatting;
-            Form.dgvFbkMan.CellDoubleClick -= dgvFbkMan_CellDoubleClick;
+            Form.dgvFbkMan.CellDoubleClick -= dgvFbkMan_rptrGridCellContentClicked;
             Form.barPeriodFilter.FindButtonClick -= Btn_FilterExecute_Click;
             ((DevComponents.DotNetBar.BaseItem)Form.btnRefreshFbkMan).Click -= btnRefresh_Click;
             ((DevComponents.DotNetBar.BaseItem)Form.btnSelect).Click -= tsBtnSelectTasks_Click;
@@ -258,17 +258,17 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         private void tsBtnSelectTasks_Click(object a, EventArgs b)
         {
-            OnSelectLines();
+            validateCell();
         }
 
         private void tsBtnUnSelectTasks_Click(object a, EventArgs b)
         {
-            OnUnSelectLines();
+            invalidateCell();
         }
 
         private void tsBtnInvertSelection_Click(object a, EventArgs b)
         {
-            OnInvertSelection();
+            validateInvalidatCell();
         }
 
         private void Btn_FilterExecute_Click(object sender, EventArgs e)
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         private void btnGraphics_Click(object sender, EventArgs e)
         {
-            UpdateGraphicsVisibility();
+            RefreshGraphVisibility();
         }
 
         private bool IsWaitAnimEnabled()

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         #region Loading
 
-        private void Data_BeginLoading(object sender, Controls.BeginLoadDataAutoEventArgs e)
+        private void Data_BeginLoading(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
         {
             this.RefreshControlState();
 
@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         }
 
-        private void Data_Loading(object sender, Controls.LoadingDataAutoEventArgs e)
+        private void Data_Loading(object sender, ElnoRa.LoadingDataAutoEventArgs e)
         {
             // -1 is passed when no employee or workshop is selected; a null or DBNull key leaves
             // the filter at -1.
@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             e.DataSource = input;
         }
 
-        private void Data_LoadDataCompleted(object sender, Controls.LoadDataAutoCompletedEventArgs e)
+        private void Data_LoadDataCompleted(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
         {
 
             if (e.Error != null)
@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         #endregion Loading
 
 
-        private void dgvFbkMan_CellFormatting(object sender, Controls.NormeLinGridViewCellFormattingEventArgs e)
+        private void dgvFbkMan_CellFormatting(object sender, ElnoRa.NormeLinGridViewCellFormattingEventArgs e)
         {
             if (e.ColumnIndex >= 0)
             {
@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 }
                 else if (table is FeedbackFbkCsl_Table)
                 {
-                    output.UnionWith(GetCslWsDependantIds((FeedbackFbkCsl_Table)table));
+                    output.UnionWith(GetCommonRawConcatenateInCsl((FeedbackFbkCsl_Table)table));
                 }
             }
 

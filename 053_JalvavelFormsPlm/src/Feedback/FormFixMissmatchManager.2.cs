@@ -20,7 +20,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             CurrentFFESelectedBar = null;
             UpdateFFEBarDetails();
             var bcb = sender as ButtonItem;
-            if (bcb != null && !adyd)
+            if (bcb != null && !ffeFlag2)
             {
                 bool showErrors = Form.btnShowErrorsFFE.Checked;
                 bool showBundles = Form.btnShowBundlesFFE.Checked;
@@ -53,13 +53,13 @@ namespace Jalvavel.Forms.Plm.Feedback
             try
             {
                 // The filters are applied only when the data source exists.
-                if (adwd is null) return;
-                adwd.ShowBundles(Form.btnShowBundlesFFE.Checked);
-                adwd.ShowErrors(Form.btnShowErrorsFFE.Checked);
+                if (ffeDetailsTable is null) return;
+                ffeDetailsTable.ShowBundles(Form.btnShowBundlesFFE.Checked);
+                ffeDetailsTable.ShowErrors(Form.btnShowErrorsFFE.Checked);
                 // The binding source is attached only on the first load; later calls change only
                 // the bundle and error filters on the same source.
                 if (Form.bsFeedbackFbkError.DataSource is null)
-                    Form.bsFeedbackFbkError.DataSource = adwd;
+                    Form.bsFeedbackFbkError.DataSource = ffeDetailsTable;
             }
             catch (Exception er)
             {
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         private void RowHeaderTableOTPlanifierChangeSelection(object sender, EventArgs e)
         {
-            if (!advy) UpdateFFEBarData();
+            if (!isLoadingFFE) UpdateFFEBarData();
         }
 
         private void UpdateFFEBarData()
@@ -202,34 +202,34 @@ namespace Jalvavel.Forms.Plm.Feedback
             }
             else
             {
-                Form.tbRemonteWSFFE.Text = advz.WS_NAM.ToString();
-                Form.tbRemonteSummaryFFE.Text = advz.ITM_SUM.ToString();
-                Form.tbRemontePrfFFE.Text = advz.PRF_DIS.ToString();
+                Form.tbRemonteWSFFE.Text = currentFFESelectedBar.WS_NAM.ToString();
+                Form.tbRemonteSummaryFFE.Text = currentFFESelectedBar.ITM_SUM.ToString();
+                Form.tbRemontePrfFFE.Text = currentFFESelectedBar.PRF_DIS.ToString();
                 // Indexed values may be missing; the null-conditional call then leaves the text
                 // box empty instead of throwing.
-                Form.tbExpectPrfFFE.Text = advz["PlanningProbability"]?.ToString();
-                Form.tbRemonteMatFFE.Text = advz.MAT_DIS.ToString();
-                Form.tbExpectMatFFE.Text = advz["100_MAT"]?.ToString();
-                Form.tbRemonteTrtFFE.Text = advz.TRT_DIS.ToString();
-                Form.tbExpectTrtFFE.Text = advz["100_TRT"]?.ToString();
+                Form.tbExpectPrfFFE.Text = currentFFESelectedBar["PlanningProbability"]?.ToString();
+                Form.tbRemonteMatFFE.Text = currentFFESelectedBar.MAT_DIS.ToString();
+                Form.tbExpectMatFFE.Text = currentFFESelectedBar["100_MAT"]?.ToString();
+                Form.tbRemonteTrtFFE.Text = currentFFESelectedBar.TRT_DIS.ToString();
+                Form.tbExpectTrtFFE.Text = currentFFESelectedBar["100_TRT"]?.ToString();
                 string evalution = string.Empty;
                 // The length is shown with its unit only when it parses as a number; otherwise the
                 // box stays empty.
-                if (double.TryParse(advz?.ITM_LEN.ToString(), out double len))
+                if (double.TryParse(currentFFESelectedBar?.ITM_LEN.ToString(), out double len))
                 {
-                    evalution = string.Format("{0} {1}", adye.SetVal(len), adye.sLibUnit());
+                    evalution = string.Format("{0} {1}", unitConverter.SetVal(len), unitConverter.sLibUnit());
                 }
                 Form.tbRemonteLenFFE.Text = evalution;
                 // Rows in any state other than Normal collapse the second panel and get a warning
                 // banner whose icon depends on the row type.
-                if (advz.StateFlag != FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.Normal)
+                if (currentFFESelectedBar.StateFlag != FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.None)
                 {
                     Form.collapsibleSplitContainer2.Panel2Collapsed = true;
-                    if (advz.Type == FeedbackErrorHBaseRow.FbkErrorRowType.DataWarning)
+                    if (currentFFESelectedBar.Type == FeedbackErrorHBaseRow.FbkErrorRowType.DataWarning)
                     {
                         Form.wbDiaBoxFFE.Image = Form.ilLargeIcons.Images["feedback"];
                     }
-                    else if (advz.Type == FeedbackErrorHBaseRow.FbkErrorRowType.OperationError)
+                    else if (currentFFESelectedBar.Type == FeedbackErrorHBaseRow.FbkErrorRowType.OperationError)
                     {
                         Form.wbDiaBoxFFE.Image = Form.ilLargeIcons.Images["feedbackErr"];
                     }
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
                     // Major rows use the green scheme, and every other non-normal state uses
                     // yellow.
-                    if (advz.StateFlag == FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.Major)
+                    if (currentFFESelectedBar.StateFlag == FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.Integrated)
                     {
                         Form.wbDiaBoxFFE.ColorScheme = DevComponents.DotNetBar.Controls.eWarningBoxColorScheme.Green;
                     }
@@ -250,7 +250,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     }
                     // Rows from the controller are titled as a tracking error; all other sources
                     // are titled as a system suggestion.
-                    if (advz.Source == FeedbackErrorHBaseRow.FbkErrorRowSource.Control)
+                    if (currentFFESelectedBar.Source == FeedbackErrorHBaseRow.FbkErrorRowSource.Control)
                     {
                         Form.wbDiaBoxFFE.Text = string.Format("{0}{1}", "<font size=\"+4\"><b>" + Traduction.TradWord("Erreur de suivi") + "</b></font>", "<br />" + string.Format("{0}", Traduction.TradWord("Contrôleur")));
                     }
@@ -278,11 +278,11 @@ namespace Jalvavel.Forms.Plm.Feedback
         private void FillFFECorrect()
         {
             DisplayFFECorrect();
-            if (advy) return;
-            var row = advz;
+            if (isLoadingFFE) return;
+            var row = currentFFESelectedBar;
             // Only Normal rows switch on urgency and allow the correction to be locked; rows that
             // already carry a status are left unchanged here.
-            if (row != null && row.StateFlag == FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.Normal)
+            if (row != null && row.StateFlag == FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.None)
             {
                 ChangedUrgent(true);
                 SetCorrectionCanBeLock(true);
@@ -294,16 +294,16 @@ namespace Jalvavel.Forms.Plm.Feedback
             var bt = sender as ButtonX;
             if (bt != null)
             {
-                if (!adyd)
+                if (!ffeFlag2)
                 {
                     try
                     {
                         var bar = CurrentFFESelectedBar;
                         // Any other button in this handler falls back to flagging degraded
                         // performance; only btnSelectBestChoiceFFE marks the best choice.
-                        var flag = FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.CheckReasonDegredPerf;
+                        var flag = FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.Waiting;
                         if (bt.Name == "btnSelectBestChoiceFFE")
-                            flag = FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.BestChoice;
+                            flag = FeedbackErrorHBaseRow.FbkErrorRowTrtFlag.Integrated;
                         // The status is set on the bar held just above, and the grid is refreshed
                         // so its rows show the new status at once.
                         CurrentFFESelectedBar.SetStatus(flag);

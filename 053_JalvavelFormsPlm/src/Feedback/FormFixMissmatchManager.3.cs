@@ -47,20 +47,20 @@ namespace Jalvavel.Forms.Plm.Feedback
             if (!register)
             {
                 //REEVALUATING
-                if (adwa != null) if (SpDatabase.Contains(adwa)) { SpDatabase.Remove(adwa); }
+                if (fbkErrorTable != null) if (SpDatabase.Contains(fbkErrorTable)) { SpDatabase.Remove(fbkErrorTable); }
                 //LONE PARTS
-                if (adwb != null) if (SpDatabase.Contains(adwb)) { SpDatabase.Remove(adwb); }
+                if (fbkErrorTableSecond != null) if (SpDatabase.Contains(fbkErrorTableSecond)) { SpDatabase.Remove(fbkErrorTableSecond); }
                 //BUNDLES
-                if (adwc != null) if (SpDatabase.Contains(adwc)) { SpDatabase.Remove(adwc); }
+                if (fbkErrorTableThird != null) if (SpDatabase.Contains(fbkErrorTableThird)) { SpDatabase.Remove(fbkErrorTableThird); }
             }
             else
             {
                 //REEVALUATING
-                if (adwa != null) if (!SpDatabase.Contains(adwa)) { SpDatabase.Add(adwa); }
+                if (fbkErrorTable != null) if (!SpDatabase.Contains(fbkErrorTable)) { SpDatabase.Add(fbkErrorTable); }
                 //LONE PARTS
-                if (adwb != null) if (!SpDatabase.Contains(adwb)) { SpDatabase.Add(adwb); }
+                if (fbkErrorTableSecond != null) if (!SpDatabase.Contains(fbkErrorTableSecond)) { SpDatabase.Add(fbkErrorTableSecond); }
                 //BUNDLES
-                if (adwc != null) if (!SpDatabase.Contains(adwc)) { SpDatabase.Add(adwc); }
+                if (fbkErrorTableThird != null) if (!SpDatabase.Contains(fbkErrorTableThird)) { SpDatabase.Add(fbkErrorTableThird); }
             }
         }
 
@@ -72,12 +72,12 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // Null the cached tables after unregistering them, because the loader below only
                 // fetches a table when its field is null. Without this a full recycle would reuse
                 // stale rows.
-                this.adwb = this.adwc = this.adwa = null;
+                this.fbkErrorTableSecond = this.fbkErrorTableThird = this.fbkErrorTable = null;
                 // The master table keeps its own references to the three tables, so those must be
                 // cleared too or it would keep serving the old rows.
-                if (this.adwd != null)
+                if (this.ffeDetailsTable != null)
                 {
-                    this.adwd.NullTables();
+                    this.ffeDetailsTable.NullTables();
                 }
             }
             try
@@ -92,31 +92,31 @@ namespace Jalvavel.Forms.Plm.Feedback
                     // Each table is fetched only when its field is null and its toggle button is
                     // checked. A table whose button is off keeps its earlier value, which may be
                     // null.
-                    if (this.adwa == null)
-                        this.adwa = NormeLin.Plm.Feedback.FeedBackFbkError.FeedBackFbkError_Factory.GetQuarantineAllErrorBarsByCpyId(ValvoNia.Base.CurrentCompany.ID, workSpaceId);
+                    if (this.fbkErrorTable == null)
+                        this.fbkErrorTable = NormeLin.Plm.Feedback.FeedBackFbkError.FeedBackFbkError_Factory.GetQuarantineAllErrorBarsByCpyId(ValvoNia.Base.CurrentCompany.ID, workSpaceId);
 
                     //LONE PART
-                    if (this.adwb == null)
-                        this.adwb = NormeLin.Plm.Feedback.FeedBackFbkError.FeedBackFbkError_Factory.GetQuarantineLonePartsErrorByCpyId(ValvoNia.Base.CurrentCompany.ID, workSpaceId);
+                    if (this.fbkErrorTableSecond == null)
+                        this.fbkErrorTableSecond = NormeLin.Plm.Feedback.FeedBackFbkError.FeedBackFbkError_Factory.GetQuarantineLonePartsErrorByCpyId(ValvoNia.Base.CurrentCompany.ID, workSpaceId);
                 }
 
                 //BUNDLES
                 if (base.Form.btnShowBundlesFFE.Checked)
                 {
-                    if (this.adwc == null)
-                        this.adwc = NormeLin.Plm.Feedback.FeedBackFbkError.FeedBackFbkError_Factory.GetQuarantineBundleErrorBarsByCpyId(ValvoNia.Base.CurrentCompany.ID, workSpaceId);
+                    if (this.fbkErrorTableThird == null)
+                        this.fbkErrorTableThird = NormeLin.Plm.Feedback.FeedBackFbkError.FeedBackFbkError_Factory.GetQuarantineBundleErrorBarsByCpyId(ValvoNia.Base.CurrentCompany.ID, workSpaceId);
                 }
 
                 // The master table is created once and reused. After that only its three table
                 // references are reassigned.
-                if (this.adwd == null)
-                    this.adwd = new NormeLin.Plm.Feedback.FeedbackError.FeedbackErrorHMasterTable();
+                if (this.ffeDetailsTable == null)
+                    this.ffeDetailsTable = new NormeLin.Plm.Feedback.FeedbackError.FeedbackErrorHMasterTable();
 
                 // Null tables are assigned as they are, so the master table always mirrors the
                 // current state of each field.
-                this.adwd.AllErrorsTable = this.adwa;
-                this.adwd.LonePartWarnTable = this.adwb;
-                this.adwd.BundleErrorsTable = this.adwc;
+                this.ffeDetailsTable.AllErrorsTable = this.fbkErrorTable;
+                this.ffeDetailsTable.LonePartWarnTable = this.fbkErrorTableSecond;
+                this.ffeDetailsTable.BundleErrorsTable = this.fbkErrorTableThird;
 
                 // Registration runs after loading so that any newly fetched table is added to
                 // SpDatabase. The Contains checks inside keep a table from being added twice.
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         public FormFixMissmatchManager()
         {
             base.Form.feedbackBarDetailViewer.Visible = false;
-            adwg = new HashSet<string>();
+            knownKeys = new HashSet<string>();
             // The lock is built with the form name and "ModifyFeedback". Its key is filled in
             // later, in Open.
             LockStandard = new LockStandard(base.Name, "ModifyFeedback");
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         public FormFixMissmatchManager(FeedbackScreenDemand screenDemand) : this()
         {
-            adyg = screenDemand;
+            mLaunchScreen = screenDemand;
         }
         #endregion
 
@@ -187,12 +187,12 @@ namespace Jalvavel.Forms.Plm.Feedback
 
             // Setup order matters here: the main tab is selected first, then the data and lists
             // are built, and the base hook runs last.
-            this.aeah();
-            this.adzv();
-            this.adzx();
-            this.aeap();
-            this.adyr();
-            this.aecd();
+            this.ResetUpdating();
+            this.LoadMissmatchSummary();
+            this.LoadEquivalenceTables();
+            this.InitializeLayout();
+            this.InitFFELayout();
+            this.InitializeControls();
 
             base.AfterOpenAndNew();
         }
@@ -202,22 +202,22 @@ namespace Jalvavel.Forms.Plm.Feedback
         #region Jalvavel.Forms.Base.FormBaseManager HandleEvent
         protected override void HandleEvents()
         {
-            base.Form.dgvxMissmatchSummary.CellFormatting += this.adzk;
-            base.Form.dgvxMissmatchSummary.CellClick += this.adzl;
-            base.Form.lveUnmatched.MouseClick += this.adzm;
-            base.Form.lveUnmatched.SelectedIndexChanged += this.adzn;
-            base.Form.lvePossibleMatch.ItemChecked += this.adzo;
-            base.Form.lvePossibleMatch.MouseClick += this.adzp;
-            base.Form.ctxBtnDateV.PopupContainerLoad += this.adzq;
-            base.Form.ctxBtnDateV.PopupContainerUnload += this.adzr;
-            base.Form.btnAddSuggestion.Click += this.adzs;
-            base.Form.btnDiscardAll.Click += this.adzt;
-            base.Form.stcMain.SelectedTabChanged += this.adzj;
-            base.Form.btnAddParts.Click += this.adzu;
+            base.Form.dgvxMissmatchSummary.CellFormatting += this.dgv_CellFormatting;
+            base.Form.dgvxMissmatchSummary.CellClick += this.dgv_CellDoubleClick;
+            base.Form.lveUnmatched.MouseClick += this.lveUnmatched_MouseClick;
+            base.Form.lveUnmatched.SelectedIndexChanged += this.lveUnmatched_SelectedIndexChanged;
+            base.Form.lvePossibleMatch.ItemChecked += this.lveUnmatched_ItemChecked;
+            base.Form.lvePossibleMatch.MouseClick += this.matched_MouseClick;
+            base.Form.ctxBtnDateV.PopupContainerLoad += this.productItem_PopupOpen;
+            base.Form.ctxBtnDateV.PopupContainerUnload += this.form_OnPopupOk;
+            base.Form.btnAddSuggestion.Click += this.form_OnPostValueChanged;
+            base.Form.btnDiscardAll.Click += this.form_OnBtnAddMatchAllClick;
+            base.Form.stcMain.SelectedTabChanged += this.tabs_SelectedTabChanged;
+            base.Form.btnAddParts.Click += this.form_OnBtnMarkHMasterClick;
 
-            this.aean();
-            this.adyj();
-            this.aech();
+            this.SubscribeEvents();
+            this.MapEvent();
+            this.SubscribeManualEvents();
 
             base.HandleEvents();
         }
@@ -226,22 +226,22 @@ namespace Jalvavel.Forms.Plm.Feedback
         #region Jalvavel.Forms.Base.FormBaseManager UnHandleEvent
         protected override void UnhandleEvents()
         {
-            base.Form.dgvxMissmatchSummary.CellFormatting -= this.adzk;
-            base.Form.dgvxMissmatchSummary.CellClick -= this.adzl;
-            base.Form.lveUnmatched.MouseClick -= this.adzm;
-            base.Form.lveUnmatched.SelectedIndexChanged -= this.adzn;
-            base.Form.lvePossibleMatch.MouseClick -= this.adzp;
-            base.Form.lvePossibleMatch.ItemChecked -= this.adzo;
-            base.Form.ctxBtnDateV.PopupContainerLoad -= this.adzq;
-            base.Form.ctxBtnDateV.PopupContainerUnload -= this.adzr;
-            base.Form.btnAddSuggestion.Click -= this.adzs;
-            base.Form.btnDiscardAll.Click -= this.adzt;
-            base.Form.stcMain.SelectedTabChanged -= this.adzj;
-            base.Form.btnAddParts.Click -= this.adzu;
+            base.Form.dgvxMissmatchSummary.CellFormatting -= this.dgv_CellFormatting;
+            base.Form.dgvxMissmatchSummary.CellClick -= this.dgv_CellDoubleClick;
+            base.Form.lveUnmatched.MouseClick -= this.lveUnmatched_MouseClick;
+            base.Form.lveUnmatched.SelectedIndexChanged -= this.lveUnmatched_SelectedIndexChanged;
+            base.Form.lvePossibleMatch.MouseClick -= this.matched_MouseClick;
+            base.Form.lvePossibleMatch.ItemChecked -= this.lveUnmatched_ItemChecked;
+            base.Form.ctxBtnDateV.PopupContainerLoad -= this.productItem_PopupOpen;
+            base.Form.ctxBtnDateV.PopupContainerUnload -= this.form_OnPopupOk;
+            base.Form.btnAddSuggestion.Click -= this.form_OnPostValueChanged;
+            base.Form.btnDiscardAll.Click -= this.form_OnBtnAddMatchAllClick;
+            base.Form.stcMain.SelectedTabChanged -= this.tabs_SelectedTabChanged;
+            base.Form.btnAddParts.Click -= this.form_OnBtnMarkHMasterClick;
 
-            this.aeao();
-            this.adyk();
-            this.aecj();
+            this.UnsubscribeEvents();
+            this.UnMapEvent();
+            this.UnsubscribeManualEvents();
 
             base.UnhandleEvents();
         }
@@ -256,30 +256,30 @@ namespace Jalvavel.Forms.Plm.Feedback
         protected override void BeforeSave(CancelEventArgs e)
         {
             //Save Equivalence
-            this.aeak(this.adwl, "WorkstationEquivalence");
-            this.aeak(this.adwh, "ProjectEquivalence");
-            this.aeak(this.adwi, "DrawingEquivalence");
-            this.aeak(this.adwj, "AssemblyEquivalence");
-            this.aeak(this.adwk, "PartEquivalence");
-            this.aeak(this.adwo, "TreatmentEquivalence");
-            this.aeak(this.adwp, "EmployeeEquivalence");
-            this.aeak(this.adwq, "MefEquivalence");
+            this.HandleDateTimePicked(this.equivWorkstationTable, "WorkstationEquivalence");
+            this.HandleDateTimePicked(this.equivProjectTable, "ProjectEquivalence");
+            this.HandleDateTimePicked(this.equivDrawingTable, "DrawingEquivalence");
+            this.HandleDateTimePicked(this.equivAssemblyTable, "AssemblyEquivalence");
+            this.HandleDateTimePicked(this.equivPartTable, "PartEquivalence");
+            this.HandleDateTimePicked(this.equivTreatmentTable, "TreatmentEquivalence");
+            this.HandleDateTimePicked(this.equivEmployeeTable, "EmployeeEquivalence");
+            this.HandleDateTimePicked(this.equivMefTable, "MefEquivalence");
 
-            this.aeal();
-            this.aeam();
+            this.ApplyProfileEquivalences();
+            this.ApplyMaterialEquivalences();
 
-            if (this.adwr != null)
+            if (this.fbkRawTable != null)
             {
                 // Only raw rows whose FFR_BAR_MM reads as 0 are used here, and a value that cannot
                 // be read also counts as 0. Their FFR_NEST values are passed as strings so that
                 // those nesting errors are ignored.
-                if (adwr.Count > 0 && (adwr.Any(f => f.FFR_BAR_MM.ToInt32(0) == 0)))
+                if (fbkRawTable.Count > 0 && (fbkRawTable.Any(f => f.FFR_BAR_MM.ToInt32(0) == 0)))
                 {
                     NormeLin.Plm.Feedback.FeedbackFbkRaw.FeedbackFbkRaw_Factory.UpdateToIgnoreNestingError(
-                        adwr.Where(f => f.FFR_BAR_MM.ToInt32(0) == 0).Select(n => n.FFR_NEST.ToString()).ToList());
+                        fbkRawTable.Where(f => f.FFR_BAR_MM.ToInt32(0) == 0).Select(n => n.FFR_NEST.ToString()).ToList());
                     // Accepting the changes clears the pending state of the raw rows, so the base
                     // save does not write them again.
-                    adwr.AcceptChanges();
+                    fbkRawTable.AcceptChanges();
                 }
             }
             base.BeforeSave(e);
@@ -291,13 +291,13 @@ namespace Jalvavel.Forms.Plm.Feedback
         protected override void Cancel()
         {
             base.Cancel();
-            this.aeah();
-            this.adzv();
-            this.adzx();
+            this.ResetUpdating();
+            this.LoadMissmatchSummary();
+            this.LoadEquivalenceTables();
             // The selected bar is saved before the table is rebuilt.
             FeedbackHMasterRow oldBar = CurrentSelectedBar;
 
-            if (adxn != null) adxn.BuildTable();
+            if (feedbackHMasterTable != null) feedbackHMasterTable.BuildTable();
 
             base.Form.dgvRawFeedback.Refresh();
             // The selection is set to null and then back to the saved bar so that the change
@@ -305,10 +305,10 @@ namespace Jalvavel.Forms.Plm.Feedback
             CurrentSelectedBar = null;
             CurrentSelectedBar = oldBar;
 
-            adyn();
-            aebg();
+            ReloadCurrentFFESelectedBar();
+            FocusOnDataGrid();
             // This call runs with true after the rebuild.
-            this.aeby(true);
+            this.LoadDataGridView(true);
         }
         #endregion
 

@@ -23,8 +23,8 @@ protected override void AfterSave()
 base.AfterSave();
 
 ClearFeedbackDetailsPanel();
-ClearUnmatchedFeedback();
-ClearPossibleMatches();
+ResetUpdating();
+ResetMatching();
 RipopolateFeedbackDetailsSummary(false);
 RipopolateMissmatchSummary(false);
 }
@@ -126,61 +126,61 @@ switch (e.ColumnIndex)
 {
 case 1:
 {
-kind=FbkConsolKind.ControlloTecnico;
+kind=FbkConsolKind.Project;
 
 break;
 }
 case 2:
 {
-kind=FbkConsolKind.NonComune;
+kind=FbkConsolKind.Drawing;
 
 break;
 }
 case 3:
 {
-kind=FbkConsolKind.Errore_Documentale;
+kind=FbkConsolKind.Assembly;
 
 break;
 }
 case 4:
 {
-kind=FbkConsolKind.Errore_Operativo;
+kind=FbkConsolKind.Part;
 
 break;
 }
 case 5:
 {
-kind=FbkConsolKind.Richiesta_Disegno;
+kind=FbkConsolKind.Profile;
 
 break;
 }
 case 6:
 {
-kind=FbkConsolKind.Richiesta_Info_NA;
+kind=FbkConsolKind.Material;
 
 break;
 }
 case 7:
 {
-kind=FbkConsolKind.Errore_Contabile;
+kind=FbkConsolKind.Treatment;
 
 break;
 }
 case 8:
 {
-kind=FbkConsolKind.NonPianificabile;
+kind=FbkConsolKind.Mef;
 
 break;
 }
 case 9:
 {
-kind=FbkConsolKind.Catalogazione;
+kind=FbkConsolKind.Bar;
 
 break;
 }
 case 10:
 {
-kind=FbkConsolKind.Anomalia;
+kind=FbkConsolKind.Employee;
 
 break;
 }
@@ -204,7 +204,7 @@ return;
 if((e.ColumnIndex==0)&&(e.RowIndex==Form.dgvxMissmatchSummary.Rows.Count-1))
 {
 
-FillUnmatchedFeedbackDetails((-1),FbkConsolKind.NonRiferito);
+FillUnmatchedFeedbackDetails((-1),FbkConsolKind.Workstation);
 
 }
 else
@@ -237,7 +237,7 @@ else
 if (Form.lveUnmatched.SelectedItems.Count==1)
 {
 
-GridFeedbackPossibleMatchItems(info.Item);
+ShowItemMatches(info.Item);
 
 }
 else
@@ -278,7 +278,7 @@ void lveUnmatched_SelectedIndexChanged(object sender, EventArgs e)
 if (Form.lveUnmatched.SelectedItems.Count==1)
 {
 
-GridFeedbackPossibleMatchItems(Form.lveUnmatched.SelectedItems[0]);
+ShowItemMatches(Form.lveUnmatched.SelectedItems[0]);
 
 }
 else
@@ -339,7 +339,7 @@ return;
 }
 
 var row=info.Item.Tag as System.Data.DataRow;
-GridFeedbackToProductionMenuItems(row,Form.lvePossibleMatch.PointToScreen(e.Location));
+UpdatePossibleMath(row,Form.lvePossibleMatch.PointToScreen(e.Location));
 
 }
 }

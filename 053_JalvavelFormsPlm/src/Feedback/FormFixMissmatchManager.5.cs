@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             // saved.
             if (form.dbstbMulti.ValeurCleInt != null && form.dbstbMulti.ValeurCleInt.ToInt32(-1) != -1)
             {
-                SaveCoherenceData(form.dbstbMulti.ValeurCleInt.ToInt32(0), form.dbstbMulti.Text, adwz, false);
+                Add(form.dbstbMulti.ValeurCleInt.ToInt32(0), form.dbstbMulti.Text, adwz, false);
                 // The key is reset after saving so that the next value change does not save the
                 // same link again.
                 form.dbstbMulti.ValeurCleInt = null;
@@ -78,15 +78,15 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         private void form_OnBtnMarkHMasterClick(object sender, EventArgs e)
         {
-            if (adxo != null)
+            if (feedbackHMasterRow != null)
             {
                 // The selected bar is set to null and then back again, rather than just kept, so
                 // that anything run on assignment refreshes even though the bar is the same.
                 FeedbackHMasterRow CurFbkHMaster = CurrentSelectedBar;
-                adxo.AddPartsToBar(adxo);
+                feedbackHMasterRow.AddPartsToBar(feedbackHMasterRow);
                 CurrentSelectedBar = null;
                 CurrentSelectedBar = CurFbkHMaster;
-                RefreshHMasterBars();
+                RefreshCurrentBar();
                 SetHMasterLabeContainer();
             }
         }
@@ -95,21 +95,21 @@ namespace Jalvavel.Forms.Plm.Feedback
         {
             // One summary object is reused and cleared on every reload instead of being built
             // again.
-            if (adwf == null)
-                adwf = new WorkstationSummary();
+            if (workstationSummary == null)
+                workstationSummary = new WorkstationSummary();
             else
-                adwf.Clear();
+                workstationSummary.Clear();
 
-            if (adwf != null)
+            if (workstationSummary != null)
             {
                 // The two loads (true, then false) are merged into the same summary before the
                 // grid is filled.
-                adwf.LoadWsMissmatchs(CurrentCompany.ID, true);
-                adwf.LoadWsMissmatchs(CurrentCompany.ID, false);
+                workstationSummary.LoadWsMissmatchs(CurrentCompany.ID, true);
+                workstationSummary.LoadWsMissmatchs(CurrentCompany.ID, false);
 
                 form.dgvxMissmatchSummary.Rows.Clear();
 
-                foreach (var x in adwf.Values)
+                foreach (var x in workstationSummary.Values)
                 {
                     // The all-workstations row (WsId -1) is skipped when every category count is
                     // zero or less. Rows for real workstations are always shown.
@@ -161,48 +161,48 @@ namespace Jalvavel.Forms.Plm.Feedback
         {
             switch (fbkConsolKind)
             {
-                case FbkConsolKind.CK_Employee:
+                case FbkConsolKind.Employee:
                     // Every kind uses the FixMissmatchEmployee format with a different title.
                     // Kinds not listed leave the group title as it was.
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleBase);
                     break;
-                case FbkConsolKind.CK_Workstation:
+                case FbkConsolKind.Workstation:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleWorkstation);
                     break;
-                case FbkConsolKind.CK_Project:
+                case FbkConsolKind.Project:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleProject);
                     break;
-                case FbkConsolKind.CK_Assembly:
+                case FbkConsolKind.Assembly:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleAssembly);
                     break;
-                case FbkConsolKind.CK_Part:
+                case FbkConsolKind.Part:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitlePart);
                     break;
-                case FbkConsolKind.CK_Profile:
+                case FbkConsolKind.Profile:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleProfile);
                     break;
-                case FbkConsolKind.CK_Treatment:
+                case FbkConsolKind.Treatment:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleTreatment);
                     break;
-                case FbkConsolKind.CK_Work:
+                case FbkConsolKind.Mef:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleStdWork);
                     break;
-                case FbkConsolKind.CK_Material:
+                case FbkConsolKind.Material:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleMaterial);
                     break;
-                case FbkConsolKind.CK_Drawing:
+                case FbkConsolKind.Drawing:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleDrawing);
                     break;
-                case FbkConsolKind.CK_Bar:
+                case FbkConsolKind.Bar:
                     form.gpFix.Text = string.Format(Res.FixMissmatchEmployee, Res.FixMissmatchTitleBar);
                     break;
             }
             // The result may be a List<string>, a List<ComDependantItem> or something else. Each
             // shape gets its own handling below.
-            var obj = GetDataSetToFix(step, fbkConsolKind);
+            var obj = GetDataList(step, fbkConsolKind);
 
             // The kind and step are stored for the handlers that run later on this screen.
-            adwv = fbkConsolKind;
+            this.fbkConsolKind = fbkConsolKind;
             adxa = step;
 
             // Plain string values cannot be matched here, so the match controls are turned off and

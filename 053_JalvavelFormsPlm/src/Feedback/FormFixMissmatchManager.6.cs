@@ -39,142 +39,142 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// </summary>
         private void LoadEquivalenceTables()
         {
-            if (this.adwh != null)
+            if (this.equivProjectTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwh))
+                if (base.SpDatabase.Contains(this.equivProjectTable))
                 {
-                    base.SpDatabase.Remove(this.adwh);
+                    base.SpDatabase.Remove(this.equivProjectTable);
                 }
             }
 
-            if (this.adwi != null)
+            if (this.equivDrawingTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwi))
+                if (base.SpDatabase.Contains(this.equivDrawingTable))
                 {
-                    base.SpDatabase.Remove(this.adwi);
+                    base.SpDatabase.Remove(this.equivDrawingTable);
                 }
             }
 
-            if (this.adwj != null)
+            if (this.equivAssemblyTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwj))
+                if (base.SpDatabase.Contains(this.equivAssemblyTable))
                 {
-                    base.SpDatabase.Remove(this.adwj);
+                    base.SpDatabase.Remove(this.equivAssemblyTable);
                 }
             }
 
-            if (this.adwk != null)
+            if (this.equivPartTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwk))
+                if (base.SpDatabase.Contains(this.equivPartTable))
                 {
-                    base.SpDatabase.Remove(this.adwk);
+                    base.SpDatabase.Remove(this.equivPartTable);
                 }
             }
 
-            if (this.adwl != null)
+            if (this.equivWorkstationTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwl))
+                if (base.SpDatabase.Contains(this.equivWorkstationTable))
                 {
-                    base.SpDatabase.Remove(this.adwl);
+                    base.SpDatabase.Remove(this.equivWorkstationTable);
                 }
             }
 
-            if (this.adwm != null)
+            if (this.equivProfileTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwm))
+                if (base.SpDatabase.Contains(this.equivProfileTable))
                 {
-                    base.SpDatabase.Remove(this.adwm);
+                    base.SpDatabase.Remove(this.equivProfileTable);
                 }
             }
 
-            if (this.adwn != null)
+            if (this.equivMaterialTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwn))
+                if (base.SpDatabase.Contains(this.equivMaterialTable))
                 {
-                    base.SpDatabase.Remove(this.adwn);
+                    base.SpDatabase.Remove(this.equivMaterialTable);
                 }
             }
 
-            if (this.adwo != null)
+            if (this.equivTreatmentTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwo))
+                if (base.SpDatabase.Contains(this.equivTreatmentTable))
                 {
-                    base.SpDatabase.Remove(this.adwo);
+                    base.SpDatabase.Remove(this.equivTreatmentTable);
                 }
             }
 
-            if (this.adwp != null)
+            if (this.equivEmployeeTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwp))
+                if (base.SpDatabase.Contains(this.equivEmployeeTable))
                 {
-                    base.SpDatabase.Remove(this.adwp);
+                    base.SpDatabase.Remove(this.equivEmployeeTable);
                 }
             }
 
-            if (this.adwq != null)
+            if (this.equivMefTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwq))
+                if (base.SpDatabase.Contains(this.equivMefTable))
                 {
-                    base.SpDatabase.Remove(this.adwq);
+                    base.SpDatabase.Remove(this.equivMefTable);
                 }
             }
 
-            if (this.adwr != null)
+            if (this.fbkRawTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwr))
+                if (base.SpDatabase.Contains(this.fbkRawTable))
                 {
-                    base.SpDatabase.Remove(this.adwr);
+                    base.SpDatabase.Remove(this.fbkRawTable);
                 }
             }
 
-            if (this.adwt != null)
+            if (this.profileStrictTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwt))
+                if (base.SpDatabase.Contains(this.profileStrictTable))
                 {
-                    base.SpDatabase.Remove(this.adwt);
+                    base.SpDatabase.Remove(this.profileStrictTable);
                 }
             }
 
-            if (this.adwu != null)
+            if (this.materialStrictTable != null)
             {
-                if (base.SpDatabase.Contains(this.adwu))
+                if (base.SpDatabase.Contains(this.materialStrictTable))
                 {
-                    base.SpDatabase.Remove(this.adwu);
+                    base.SpDatabase.Remove(this.materialStrictTable);
                 }
             }
 
             // The ten equivalence tables are fetched for the current company only. The raw
             // feedback, profile and material tables below are loaded without a company filter.
-            this.adwh = FeedbackEquivProject_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adwi = FeedbackEquivDrawing_Factory.GetByCpyID(CurrentCompany.ID);
-            this.adwj = FeedbackEquivAssembly_Factory.GetByCpyID(CurrentCompany.ID);
-            this.adwk = FeedbackEquivPart_Factory.GetByCpyID(CurrentCompany.ID);
-            this.adwl = FeedbackEquivWorkstation_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adwm = FeedbackEquivProfile_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adwn = FeedbackEquivMaterial_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adwo = FeedbackEquivTreatment_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adwp = FeedbackEquivEmployee_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adwq = FeedbackEquivMef_Factory.GetByCpyId(CurrentCompany.ID);
-            this.adwr = FeedbackFbkRaw_Factory.GetNestingNotConsolidated();
-            this.adwt = Profile_Strict_Factory.GetAll();
-            this.adwu = Material_Strict_Factory.GetAll();
+            this.equivProjectTable = FeedbackEquivProject_Factory.GetByCpyId(CurrentCompany.ID);
+            this.equivDrawingTable = FeedbackEquivDrawing_Factory.GetByCpyID(CurrentCompany.ID);
+            this.equivAssemblyTable = FeedbackEquivAssembly_Factory.GetByCpyID(CurrentCompany.ID);
+            this.equivPartTable = FeedbackEquivPart_Factory.GetByCpyID(CurrentCompany.ID);
+            this.equivWorkstationTable = FeedbackEquivWorkstation_Factory.GetByCpyId(CurrentCompany.ID);
+            this.equivProfileTable = FeedbackEquivProfile_Factory.GetByCpyId(CurrentCompany.ID);
+            this.equivMaterialTable = FeedbackEquivMaterial_Factory.GetByCpyId(CurrentCompany.ID);
+            this.equivTreatmentTable = FeedbackEquivTreatment_Factory.GetByCpyId(CurrentCompany.ID);
+            this.equivEmployeeTable = FeedbackEquivEmployee_Factory.GetByCpyId(CurrentCompany.ID);
+            this.equivMefTable = FeedbackEquivMef_Factory.GetByCpyId(CurrentCompany.ID);
+            this.fbkRawTable = FeedbackFbkRaw_Factory.GetNestingNotConsolidated();
+            this.profileStrictTable = Profile_Strict_Factory.GetAll();
+            this.materialStrictTable = Material_Strict_Factory.GetAll();
 
             // Only the freshly fetched instances are registered, which is why the removal block
             // above must run before the fields are reassigned.
-            base.SpDatabase.Add(this.adwh);
-            base.SpDatabase.Add(this.adwi);
-            base.SpDatabase.Add(this.adwj);
-            base.SpDatabase.Add(this.adwk);
-            base.SpDatabase.Add(this.adwl);
-            base.SpDatabase.Add(this.adwm);
-            base.SpDatabase.Add(this.adwn);
-            base.SpDatabase.Add(this.adwo);
-            base.SpDatabase.Add(this.adwp);
-            base.SpDatabase.Add(this.adwq);
+            base.SpDatabase.Add(this.equivProjectTable);
+            base.SpDatabase.Add(this.equivDrawingTable);
+            base.SpDatabase.Add(this.equivAssemblyTable);
+            base.SpDatabase.Add(this.equivPartTable);
+            base.SpDatabase.Add(this.equivWorkstationTable);
+            base.SpDatabase.Add(this.equivProfileTable);
+            base.SpDatabase.Add(this.equivMaterialTable);
+            base.SpDatabase.Add(this.equivTreatmentTable);
+            base.SpDatabase.Add(this.equivEmployeeTable);
+            base.SpDatabase.Add(this.equivMefTable);
 
-            base.SpDatabase.Add(this.adwr);
-            base.SpDatabase.Add(this.adwt);
-            base.SpDatabase.Add(this.adwu);
+            base.SpDatabase.Add(this.fbkRawTable);
+            base.SpDatabase.Add(this.profileStrictTable);
+            base.SpDatabase.Add(this.materialStrictTable);
         }
 
         private void ShowItemMatches(System.Windows.Forms.ListViewItem ListViewItem)
@@ -203,73 +203,73 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// </summary>
         private void ShowMatches(string myMatch, int tpaFctId = -1)
         {
-            // The selection state is reset and aeag is called first, so a kind with no table or
+            // The selection state is reset and ResetMatching is called first, so a kind with no table or
             // column leaves nothing from the previous item on screen.
-            this.adww = null;
+            this.spTable = null;
             this.adwz = tpaFctId;
             this.adwx = "";
             this.adwy = myMatch;
-            this.aeag();
+            this.ResetMatching();
             base.Form.lvePossibleMatch.Columns[0].Text = string.Format(ValvoNia.Base.Traduction.TradWord("Correspondances possibles pour : {0}"), myMatch);
 
             // Each consolidation kind maps to its equivalence table and the code column used as
-            // the prefix of every column read in FillPossibleMatches. Kinds not listed leave adww
+            // the prefix of every column read in FillPossibleMatches. Kinds not listed leave spTable
             // null and adwx empty.
-            switch (this.adwv)
+            switch (this.fbkConsolKind)
             {
                 case FbkConsolKind.Project:
-                    this.adww = this.adwh;
+                    this.spTable = this.equivProjectTable;
                     this.adwx = "PRJ_CODE";
                     break;
 
                 case FbkConsolKind.Drawing:
-                    this.adww = this.adwi;
+                    this.spTable = this.equivDrawingTable;
                     this.adwx = "DRW_CODE";
                     break;
 
                 case FbkConsolKind.Assembly:
-                    this.adww = this.adwj;
+                    this.spTable = this.equivAssemblyTable;
                     this.adwx = "ASM_CODE";
                     break;
 
                 case FbkConsolKind.Part:
-                    this.adww = this.adwk;
+                    this.spTable = this.equivPartTable;
                     this.adwx = "EPR_CODE";
                     break;
 
                 case FbkConsolKind.Workstation:
-                    this.adww = this.adwl;
+                    this.spTable = this.equivWorkstationTable;
                     this.adwx = "WKC_CODE";
                     break;
 
                 case FbkConsolKind.Profile:
-                    this.adww = this.adwm;
+                    this.spTable = this.equivProfileTable;
                     this.adwx = "EPR_CODE";
                     break;
 
                 case FbkConsolKind.Material:
-                    this.adww = this.adwn;
+                    this.spTable = this.equivMaterialTable;
                     this.adwx = "EMA_CODE";
                     break;
 
                 case FbkConsolKind.Treatment:
-                    this.adww = this.adwo;
+                    this.spTable = this.equivTreatmentTable;
                     this.adwx = "TTR_CODE";
                     break;
 
                 case FbkConsolKind.Employee:
-                    this.adww = this.adwp;
+                    this.spTable = this.equivEmployeeTable;
                     this.adwx = "EMP_CODE";
                     break;
-                case FbkConsolKind.MatchFeatures:
-                    this.adww = this.adwq;
+                case FbkConsolKind.Mef:
+                    this.spTable = this.equivMefTable;
                     this.adwx = "EMA_CODE";
                     break;
             }
 
             // Without both a table and a column name, the filter expression below cannot be built,
             // so the screen is reset instead.
-            if ((this.adww != null) && (this.adwx != ""))
+            if ((this.spTable != null) && (this.adwx != ""))
             {
                 // Single quotes are doubled because the value is embedded in a quoted filter
                 // expression. For example, O'Neil becomes O''Neil. A null match stays null and is
@@ -280,11 +280,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // FCT_ID set to the current company's id.
                 if (tpaFctId > 0)
                 {
-                    src = this.adww.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CPY_ID= {tpaFctId}");
+                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CPY_ID= {tpaFctId}");
                 }
                 else
                 {
-                    src = this.adww.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
+                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
                 }
                 // The overall result set goes into its own group. Rows returned here can also
                 // appear again in the "today" group below.
@@ -294,24 +294,24 @@ namespace Jalvavel.Forms.Plm.Feedback
                 {
                     // The current date and time is formatted into the filter as text, so which
                     // rows match depends on how CRO_DATE compares with that string.
-                    src = this.adww.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND CPY_ID= {tpaFctId}");
+                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND CPY_ID= {tpaFctId}");
                 }
                 else
                 {
-                    src = this.adww.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
+                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
                 }
                 this.FillPossibleMatches(src, this.adwx, ValvoNia.Base.Traduction.TradWord("Correspondances du jour"));
 
                 // The list and its action buttons are enabled only after both groups are filled,
                 // even when both result sets are empty.
-                this.aeae(tpaFctId);
+                this.SetMultiBoxText(tpaFctId);
                 base.Form.lvePossibleMatch.Enabled = true;
                 base.Form.dbstbMulti.Enabled = true;
                 base.Form.btnAddSuggestion.Enabled = true;
             }
             else
             {
-                this.aeag();
+                this.ResetMatching();
             }
         }
 

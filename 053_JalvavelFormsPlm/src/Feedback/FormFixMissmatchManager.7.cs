@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Feedback
     public partial class FormFixMissmatchManager : FormStandardManager<FormFixMissmatch>
     {
         /// <summary>
-        /// Records a user correction for the kind held in adwv. Each kind except Bar adds one
+        /// Records a user correction for the kind held in fbkConsolKind. Each kind except Bar adds one
         /// equivalence row to its own table. The stored name is adwy when it is non-empty,
         /// otherwise item, while the _LIB column always receives item. Drawing, Assembly and Part
         /// rows are keyed by comId. All other kinds are keyed by CurrentCompany.ID, and comId is
@@ -40,10 +40,10 @@ namespace Jalvavel.Forms.Plm.Feedback
             FeedbackEquivTreatment_Row row8;
             FeedbackEquivMef_Row row9;
             FeedbackEquivEmployee_Row row10;
-            switch (this.adwv)
+            switch (this.fbkConsolKind)
             {
                 case FbkConsolKind.Project:
-                    row = new FeedbackEquivProject_Row((DataTable) this.adwh.GetTable());
+                    row = new FeedbackEquivProject_Row((DataTable) this.equivProjectTable.GetTable());
                     row.CPY_ID = CurrentCompany.ID;
                     // An id of zero or less means no target was chosen, so the link column is
                     // stored as DBNull rather than as an invalid key.
@@ -61,14 +61,14 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row.DATC = DateTime.Now;
                     row.DATM = DateTime.Now;
                     // The row must be added to its table before the branch below, because
-                    // ensureOnlyChosen receives row.DataRow and acts on it as part of the table.
-                    this.adwh.NewRow(row);
+                    // FillPossibleMatches receives row.DataRow and acts on it as part of the table.
+                    this.equivProjectTable.NewRow(row);
                     if (!Approved)
                     {
-                        // Unapproved rows go through ensureOnlyChosen with adwx and the translated
+                        // Unapproved rows go through FillPossibleMatches with adwx and the translated
                         // reason text. Approved rows skip it and go straight to removing the name
                         // from the mismatch lists.
-                        this.ensureOnlyChosen(new DataRow[] { row.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     break;
 
                 case FbkConsolKind.Drawing:
-                    row2 = new FeedbackEquivDrawing_Row((DataTable) this.adwi.GetTable());
+                    row2 = new FeedbackEquivDrawing_Row((DataTable) this.equivDrawingTable.GetTable());
                     // Drawing, Assembly and Part take the caller's comId rather than
                     // CurrentCompany.ID. That comId must also reach update_MissmatchList, because
                     // those lists match on the pair of comId and name.
@@ -93,10 +93,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row2.FED_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row2.DATC = DateTime.Now;
                     row2.DATM = DateTime.Now;
-                    this.adwi.NewRow(row2);
+                    this.equivDrawingTable.NewRow(row2);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row2.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row2.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     break;
 
                 case FbkConsolKind.Assembly:
-                    row3 = new FeedbackEquivAssembly_Row((DataTable) this.adwj.GetTable());
+                    row3 = new FeedbackEquivAssembly_Row((DataTable) this.equivAssemblyTable.GetTable());
                     row3.COM_ID = comId;
                     row3.ASS_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row3.FEA_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -118,10 +118,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row3.FEA_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row3.DATC = DateTime.Now;
                     row3.DATM = DateTime.Now;
-                    this.adwj.NewRow(row3);
+                    this.equivAssemblyTable.NewRow(row3);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row3.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row3.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -130,7 +130,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     break;
 
                 case FbkConsolKind.Part:
-                    row4 = new FeedbackEquivPart_Row((DataTable) this.adwk.GetTable());
+                    row4 = new FeedbackEquivPart_Row((DataTable) this.equivPartTable.GetTable());
                     row4.COM_ID = comId;
                     row4.PCE_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row4.FEP_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -140,10 +140,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row4.FEP_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row4.DATC = DateTime.Now;
                     row4.DATM = DateTime.Now;
-                    this.adwk.NewRow(row4);
+                    this.equivPartTable.NewRow(row4);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row4.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row4.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     break;
 
                 case FbkConsolKind.Profile:
-                    row5 = new FeedbackEquivProfile_Row((DataTable) this.adwm.GetTable());
+                    row5 = new FeedbackEquivProfile_Row((DataTable) this.equivProfileTable.GetTable());
                     row5.CPY_ID = CurrentCompany.ID;
                     row5.PRF_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row5.FEP_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -162,10 +162,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row5.FEP_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row5.DATC = DateTime.Now;
                     row5.DATM = DateTime.Now;
-                    this.adwm.NewRow(row5);
+                    this.equivProfileTable.NewRow(row5);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row5.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row5.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                         // This break only ends the switch early. It behaves the same as the
                         // if/else form used by the other kinds.
                         break;
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
                 case FbkConsolKind.Material:
                 {
-                    FeedbackEquivMaterial_Row row6 = new FeedbackEquivMaterial_Row((DataTable) this.adwn.GetTable());
+                    FeedbackEquivMaterial_Row row6 = new FeedbackEquivMaterial_Row((DataTable) this.equivMaterialTable.GetTable());
                     row6.CPY_ID = CurrentCompany.ID;
                     row6.MAT_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row6.FEM_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -185,10 +185,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row6.FEM_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row6.DATC = DateTime.Now;
                     row6.DATM = DateTime.Now;
-                    this.adwn.NewRow(row6);
+                    this.equivMaterialTable.NewRow(row6);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row6.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row6.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -199,7 +199,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     return;
                 }
                 case FbkConsolKind.Workstation:
-                    row7 = new FeedbackEquivWorkstation_Row((DataTable) this.adwl.GetTable());
+                    row7 = new FeedbackEquivWorkstation_Row((DataTable) this.equivWorkstationTable.GetTable());
                     row7.CPY_ID = CurrentCompany.ID;
                     row7.WS_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row7.FEW_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -209,10 +209,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row7.FEW_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row7.DATC = DateTime.Now;
                     row7.DATM = DateTime.Now;
-                    this.adwl.NewRow(row7);
+                    this.equivWorkstationTable.NewRow(row7);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row7.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row7.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     return;
 
                 case FbkConsolKind.Treatment:
-                    row8 = new FeedbackEquivTreatment_Row((DataTable) this.adwo.GetTable());
+                    row8 = new FeedbackEquivTreatment_Row((DataTable) this.equivTreatmentTable.GetTable());
                     row8.CPY_ID = CurrentCompany.ID;
                     row8.TRT_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row8.FET_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -232,10 +232,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row8.FET_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row8.DATC = DateTime.Now;
                     row8.DATM = DateTime.Now;
-                    this.adwo.NewRow(row8);
+                    this.equivTreatmentTable.NewRow(row8);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row8.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row8.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     return;
 
                 case FbkConsolKind.Mef:
-                    row9 = new FeedbackEquivMef_Row((DataTable) this.adwq.GetTable());
+                    row9 = new FeedbackEquivMef_Row((DataTable) this.equivMefTable.GetTable());
                     row9.CPY_ID = CurrentCompany.ID;
                     row9.MEF_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row9.FEM_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -255,10 +255,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row9.FEM_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row9.DATC = DateTime.Now;
                     row9.DATM = DateTime.Now;
-                    this.adwq.NewRow(row9);
+                    this.equivMefTable.NewRow(row9);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row9.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row9.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -275,9 +275,9 @@ namespace Jalvavel.Forms.Plm.Feedback
                     {
                         break;
                     }
-                    // Every raw feedback row accepted by isBarRowToReset has FFR_BAR_MM set to 0
-                    // before the name is cleared. These edits are made in memory on the adwr rows.
-                    using (IEnumerator<FeedbackFbkRaw_Row> enumerator = this.adwr.Where(this.isBarRowToReset).GetEnumerator())
+                    // Every raw feedback row accepted by FilterByNest has FFR_BAR_MM set to 0
+                    // before the name is cleared. These edits are made in memory on the fbkRawTable rows.
+                    using (IEnumerator<FeedbackFbkRaw_Row> enumerator = this.fbkRawTable.Where(this.FilterByNest).GetEnumerator())
                     {
                         while (enumerator.MoveNext())
                         {
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     return;
                 }
                 case FbkConsolKind.Employee:
-                    row10 = new FeedbackEquivEmployee_Row((DataTable) this.adwp.GetTable());
+                    row10 = new FeedbackEquivEmployee_Row((DataTable) this.equivEmployeeTable.GetTable());
                     row10.CPY_ID = CurrentCompany.ID;
                     row10.EMP_ID = (id > 0) ? ((object) id) : DBNull.Value;
                     row10.FEE_NAM = (this.adwy.Length > 0) ? this.adwy : item;
@@ -300,10 +300,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row10.FEE_DATV = Approved ? ((object) DateTime.Now.AddDays(1.0)) : DBNull.Value;
                     row10.DATC = DateTime.Now;
                     row10.DATM = DateTime.Now;
-                    this.adwp.NewRow(row10);
+                    this.equivEmployeeTable.NewRow(row10);
                     if (!Approved)
                     {
-                        this.ensureOnlyChosen(new DataRow[] { row10.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row10.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
@@ -319,22 +319,22 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         /// <summary>
         /// Removes a corrected name from the mismatch list of the current kind in every workstation
-        /// summary in adwf. update_SectionMissmatchType runs only for a summary whose list actually
+        /// summary in workstationSummary. UpdateSummaryRow runs only for a summary whose list actually
         /// changed, so unaffected summaries keep their state. A name that is absent anywhere is a
         /// no-op.
         /// </summary>
         private void update_MissmatchList(string name, int comId = -1)
         {
-            foreach (WorkstationSummaryRow row in this.adwf.Values)
+            foreach (WorkstationSummaryRow row in this.workstationSummary.Values)
             {
-                switch (this.adwv)
+                switch (this.fbkConsolKind)
                 {
                     case FbkConsolKind.Project:
                         // Remove returns false when the name is absent, which skips the section
                         // update. At most one occurrence is removed per summary.
                         if (row.ProjectMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 
@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                             if (index < row.DrawingMissmatchList.Count)
                             {
                                 row.DrawingMissmatchList.RemoveAt(index);
-                                this.update_SectionMissmatchType(row, this.adwv);
+                                this.UpdateSummaryRow(row, this.fbkConsolKind);
                             }
                             break;
                         }
@@ -386,7 +386,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                             if (index < row.AssemblyMissmatchList.Count)
                             {
                                 row.AssemblyMissmatchList.RemoveAt(index);
-                                this.update_SectionMissmatchType(row, this.adwv);
+                                this.UpdateSummaryRow(row, this.fbkConsolKind);
                             }
                             break;
                         }
@@ -409,7 +409,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                             if (index < row.PartMissmatchList.Count)
                             {
                                 row.PartMissmatchList.RemoveAt(index);
-                                this.update_SectionMissmatchType(row, this.adwv);
+                                this.UpdateSummaryRow(row, this.fbkConsolKind);
                             }
                             break;
                         }
@@ -419,14 +419,14 @@ namespace Jalvavel.Forms.Plm.Feedback
                     case FbkConsolKind.Profile:
                         if (row.ProfileMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 
                     case FbkConsolKind.Material:
                         if (row.MaterialMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 
@@ -440,28 +440,28 @@ namespace Jalvavel.Forms.Plm.Feedback
                         }
                         if (row.WorkstationMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 
                     case FbkConsolKind.Treatment:
                         if (row.TreatmentMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 
                     case FbkConsolKind.Employee:
                         if (row.EmployeeMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 
                     case FbkConsolKind.Mef:
                         if (row.MefMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 
@@ -469,7 +469,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                         // Bar entries are matched by name alone, and comId plays no part.
                         if (row.BarMissmatchList.Remove(name))
                         {
-                            this.update_SectionMissmatchType(row, this.adwv);
+                            this.UpdateSummaryRow(row, this.fbkConsolKind);
                         }
                         break;
 

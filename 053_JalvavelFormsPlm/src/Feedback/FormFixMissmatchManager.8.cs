@@ -10,6 +10,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
+using Traduction = ValvoNia.Base.Traduction;
 using NormeLin;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
@@ -36,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 					// hand. Kinds not listed leave the row unchanged.
 					switch (missmatchType)
 					{
-						case FbkConsolKind.WorkStation:
+						case FbkConsolKind.Workstation:
 							Form.dgvxMissmatchSummary.Rows[i].Cells[0].Value =
 								string.Format(Traduction.TradWord("Ilots ({0})"), wkstSummaryRow.WorkstationMissmatchCount);
 							break;
@@ -76,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 		}
 
 		/// <summary>
-		/// The lookup box is reconfigured for the kind held in _currentMissmatch, not for a value
+		/// The lookup box is reconfigured for the kind held in fbkConsolKind, not for a value
 		/// passed in. Drawing, assembly and part lookups are limited to the given workstation.
 		/// Workstation and project lookups are limited to the current company, and the others list
 		/// every row.
@@ -87,11 +88,11 @@ namespace Jalvavel.Forms.Plm.Feedback
 			// against the new table. Kinds without a case keep the previous table and query.
 			Form.dbstbMulti.Text = "";
 
-			FbkConsolKind missmatchType = _currentMissmatch;
+			FbkConsolKind missmatchType = fbkConsolKind;
 
 			switch (missmatchType)
 			{
-				case FbkConsolKind.WorkStation:
+				case FbkConsolKind.Workstation:
 					Form.dbstbMulti.Table = DbTables.KWorkstation;
 					Form.dbstbMulti.Champ = "KWorkstationLabel";
 					Form.dbstbMulti.ChampCle = "KWorkstationKey";
@@ -216,7 +217,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 			Form.gpFix.Text = Traduction.TradWord(@"Correction");
 			// SetMultiBoxText reads this value, so after a reset no lookup kind is active until
 			// one is chosen again.
-			_currentMissmatch = FbkConsolKind.None;
+			fbkConsolKind = FbkConsolKind.None;
 
 			Form.lveUnmatched.Items.Clear();
 			Form.pnlMatchProjects.Enabled = false;
@@ -228,14 +229,14 @@ namespace Jalvavel.Forms.Plm.Feedback
 		/// </summary>
 		private object GetDataList(int wstSummaryIndex, FbkConsolKind missmatchType)
 		{
-			if (_wkstSummary != null)
+			if (workstationSummary != null)
 			{
-				WorkstationSummaryRow wkstSummaryRow = _wkstSummary[wstSummaryIndex];
+				WorkstationSummaryRow wkstSummaryRow = workstationSummary[wstSummaryIndex];
 				if (wkstSummaryRow != null)
 				{
 					switch (missmatchType)
 					{
-						case FbkConsolKind.WorkStation:
+						case FbkConsolKind.Workstation:
 							return wkstSummaryRow.WorkstationMissmatchList;
 						case FbkConsolKind.Project:
 							return wkstSummaryRow.ProjectMissmatchList;
@@ -267,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 		{
 			// A target of -1 is passed together with the true flag for a plain removal of this
 			// entry from the current workstation.
-			HandleCorrectMissmatch(-1, selectedItem.Text, _selectedWkstId, true);
+			Add(-1, selectedItem.Text, adwz, true);
 			// The selection is cleared before the item is removed, so the list is never left with
 			// a removed item still selected.
 			selectedItem.ListView.SelectedIndices.Clear();
@@ -294,9 +295,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 					if (originalRow[string.Format(MissmatchFlag.KHasMissmatch, missmatchFieldInOriginalTable)] != null &&
 					    originalRow[string.Format(MissmatchFlag.KHasMissmatch, missmatchFieldInOriginalTable)].ToInt32(0) > 0)
 					{
-						if (originalRow[string.Format(FormFixMissmatch.KMissmatchDate, missmatchFieldInOriginalTable)].ToInt32(0) > 0)
+						if (originalRow[string.Format(MissmatchFlag.KMissmatchDate, missmatchFieldInOriginalTable)].ToInt32(0) > 0)
 						{
-							originalRow[string.Format(FormFixMissmatch.KMissmatchDate, missmatchFieldInOriginalTable)] = 0;
+							originalRow[string.Format(MissmatchFlag.KMissmatchDate, missmatchFieldInOriginalTable)] = 0;
 							// Skipping AcceptChanges here is what keeps the reset row pending.
 							continue;
 						}
@@ -316,9 +317,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 					{
 						// A flagged row whose date is non-zero is cleared to 0, and the continue
 						// stops the block below from setting it again on the same pass.
-						if (originalRow[string.Format(FormFixMissmatch.KMissmatchDate, missmatchFieldInOriginalTable)].ToInt32(0) > 0)
+						if (originalRow[string.Format(MissmatchFlag.KMissmatchDate, missmatchFieldInOriginalTable)].ToInt32(0) > 0)
 						{
-							originalRow[string.Format(FormFixMissmatch.KMissmatchDate, missmatchFieldInOriginalTable)] = 0;
+							originalRow[string.Format(MissmatchFlag.KMissmatchDate, missmatchFieldInOriginalTable)] = 0;
 							continue;
 						}
 					}
@@ -328,7 +329,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 					{
 						// A flagged row whose date is still 0 gets the end of today. For example,
 						// today at 00:00 plus 23:59:59 gives today at 23:59:59.
-						if (originalRow[string.Format(FormFixMissmatch.KMissmatchDate, missmatchFieldInOriginalTable)].ToInt32(0) == 0)
+						if (originalRow[string.Format(MissmatchFlag.KMissmatchDate, missmatchFieldInOriginalTable)].ToInt32(0) == 0)
 						{
 							originalRow[string.Format(MissmatchFlag.KMissmatchDate, missmatchFieldInOriginalTable)] = DateTime.Now.Date
 								.AddHours(23).AddMinutes(59).AddSeconds(59);

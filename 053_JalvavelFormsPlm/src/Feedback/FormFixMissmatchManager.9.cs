@@ -15,14 +15,14 @@ namespace Jalvavel.Forms.Plm.Feedback
     public partial class FormFixMissmatchManager : FormStandardManager<FormFixMissmatch>
     {
         /// <summary>
-        /// Turns each pending profile equivalence into a registered entry in adwt, then takes the
+        /// Turns each pending profile equivalence into a registered entry in profileStrictTable, then takes the
         /// pending row out of the grid's change set. Only rows added or modified since the last
         /// accept are examined.
         /// </summary>
         private void ApplyProfileEquivalences() {
 			DataRow row;
 			Profile_Strict_Row prf;
-			DataRow[] array = adwm.SelectDataRows(global::aps.aicm(486659), global::aps.aicm(486645), DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
+			DataRow[] array = equivProfileTable.SelectDataRows(global::aps.aicm(486659), global::aps.aicm(486645), DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
 			for (int i = 0; i < array.Length; i++)
 			{
 				row = array[i];
@@ -30,14 +30,14 @@ namespace Jalvavel.Forms.Plm.Feedback
 				{
 					// An existing entry with the same name is never overwritten, but the pending
 					// row is still cleared below.
-					if (this.adwt.FindPrfName(row[global::aps.aicm(487408)].ToString()) == null)
+					if (this.profileStrictTable.FindPrfName(row[global::aps.aicm(487408)].ToString()) == null)
 					{
-						prf = new Profile_Strict_Row(this.adwt.GetTable());
+						prf = new Profile_Strict_Row(this.profileStrictTable.GetTable());
 						prf.PRS_NAM = row[global::aps.aicm(487408)].ToString();
 						prf.PRF_ID = row[global::aps.aicm(487320)].ToInt32(0);
 						prf.DATC = DateTime.Now;
 						prf.DATM = DateTime.Now;
-						this.adwt.NewRow(prf);
+						this.profileStrictTable.NewRow(prf);
 					}
 					// An added row is dropped by RejectChanges, and a loaded row is marked
 					// deleted. Either way it no longer counts as pending.
@@ -58,25 +58,25 @@ namespace Jalvavel.Forms.Plm.Feedback
 		}
 
 		/// <summary>
-		/// Same flow as ApplyProfileEquivalences, applied to material equivalences and adwu.
+		/// Same flow as ApplyProfileEquivalences, applied to material equivalences and materialStrictTable.
 		/// </summary>
 		private void ApplyMaterialEquivalences() {
 			DataRow row;
 			Material_Strict_Row mat;
-			DataRow[] array = adwn.SelectDataRows(global::aps.aicm(486662), global::aps.aicm(436962), DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
+			DataRow[] array = equivMaterialTable.SelectDataRows(global::aps.aicm(486662), global::aps.aicm(436962), DataViewRowState.Added | DataViewRowState.ModifiedCurrent);
 			for (int i = 0; i < array.Length; i++)
 			{
 				row = array[i];
 				if (row[global::aps.aicm(486931)].ToInt32(0) > 0 && row[global::aps.aicm(486967)] != DBNull.Value)
 				{
-					if (this.adwu.FindMatName(row[global::aps.aicm(486923)].ToString()) == null)
+					if (this.materialStrictTable.FindMatName(row[global::aps.aicm(486923)].ToString()) == null)
 					{
-						mat = new Material_Strict_Row(this.adwu.GetTable());
+						mat = new Material_Strict_Row(this.materialStrictTable.GetTable());
 						mat.MAT_ID = row[global::aps.aicm(486967)].ToInt32(0);
 						mat.MAS_NAM = row[global::aps.aicm(486923)].ToString();
 						mat.DATC = DateTime.Now;
 						mat.DATM = DateTime.Now;
-						this.adwu.NewRow(mat);
+						this.materialStrictTable.NewRow(mat);
 					}
 					if (row.RowState == DataRowState.Added)
 					{
@@ -96,22 +96,22 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 		private void SubscribeEvents() {
 			base.Form.dbstbWsWithQrt.PropertyChanged += new PropertyChangedEventHandler(OnWorkstationPropertyChanged);
-			base.Form.dgvRawFeedback.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(aeav);
+			base.Form.dgvRawFeedback.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(On_HighLighterNestingAnalyseDataGridViewCellFormatting);
 			base.Form.pnlMainGrid.Resize += new EventHandler(OnMainGridResize);
-			base.Form.dgvRawFeedback.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(aebf);
+			base.Form.dgvRawFeedback.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(Feedback_HistoryLoadDataAutoCompleted);
 			base.Form.btnRefresh.Click += new EventHandler(OnRefreshClick);
 			base.Form.btnShowGood.Click += new EventHandler(OnFilterButtonClick);
 			base.Form.btnShowErrors.Click += new EventHandler(OnFilterButtonClick);
-			this.form.btnBuildBar.Click += new EventHandler(aebb);
-			base.Form.btnValManBar.Click += new EventHandler(aeaz);
-			base.Form.btnFixPrfMat.Click += new EventHandler(aeay);
-			base.Form.btnIgnoreBar.Click += new EventHandler(aebc);
-			base.Form.dgvRawFeedback.SelectionChanged += new DataGridViewSelectionChangedEventHandler(aeaw);
-			base.Form.dgvRawFeedback.LoadingDataAuto += new LoadingDataAutoEventHandler(aebd);
-			base.Form.dgvRawFeedback.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(aebe);
-			this.form.btnAssignNesting.Click += new EventHandler(aeau);
+			this.form.btnBuildBar.Click += new EventHandler(On_ClickBtnBuildBar);
+			base.Form.btnValManBar.Click += new EventHandler(On_ClickBtnManualFix);
+			base.Form.btnFixPrfMat.Click += new EventHandler(On_ClickfeedbackBarDetailViewer);
+			base.Form.btnIgnoreBar.Click += new EventHandler(On_ClickBtnIgnoreBar);
+			base.Form.dgvRawFeedback.SelectionChanged += new DataGridViewSelectionChangedEventHandler(On_ClickSelect);
+			base.Form.dgvRawFeedback.LoadingDataAuto += new LoadingDataAutoEventHandler(Feedback_HistoryLoadingDataAuto);
+			base.Form.dgvRawFeedback.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(Feedback_HistoryBeginLoadDataAuto);
+			this.form.btnAssignNesting.Click += new EventHandler(On_ClickfeedbackDetailsButtonOpenWiewCfgManager);
 			base.Form.btnShowManual.Click += new EventHandler(OnFilterButtonClick);
-			base.Form.btnMakeManual.Click += new EventHandler(aeba);
+			base.Form.btnMakeManual.Click += new EventHandler(On_ClickBtnManualMake);
 		}
 
 		/// <summary>
@@ -121,29 +121,29 @@ namespace Jalvavel.Forms.Plm.Feedback
 		/// </summary>
 		private void UnsubscribeEvents() {
 			base.Form.dbstbWsWithQrt.PropertyChanged -= new PropertyChangedEventHandler(OnWorkstationPropertyChanged);
-			base.Form.dgvRawFeedback.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(aeav);
+			base.Form.dgvRawFeedback.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(On_HighLighterNestingAnalyseDataGridViewCellFormatting);
 			base.Form.pnlMainGrid.Resize -= new EventHandler(OnMainGridResize);
-			base.Form.dgvRawFeedback.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(aebf);
+			base.Form.dgvRawFeedback.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(Feedback_HistoryLoadDataAutoCompleted);
 			base.Form.btnRefresh.Click -= new EventHandler(OnRefreshClick);
 			base.Form.btnShowGood.Click -= new EventHandler(OnFilterButtonClick);
 			base.Form.btnShowErrors.Click -= new EventHandler(OnFilterButtonClick);
-			this.form.btnBuildBar.Click -= new EventHandler(aebb);
-			base.Form.btnValManBar.Click -= new EventHandler(aeaz);
-			base.Form.btnFixPrfMat.Click -= new EventHandler(aeay);
-			base.Form.btnIgnoreBar.Click -= new EventHandler(aebc);
-			base.Form.dgvRawFeedback.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(aeaw);
-			base.Form.dgvRawFeedback.LoadingDataAuto -= new LoadingDataAutoEventHandler(aebd);
-			base.Form.dgvRawFeedback.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(aebe);
-			this.form.btnAssignNesting.Click -= new EventHandler(aeau);
+			this.form.btnBuildBar.Click -= new EventHandler(On_ClickBtnBuildBar);
+			base.Form.btnValManBar.Click -= new EventHandler(On_ClickBtnManualFix);
+			base.Form.btnFixPrfMat.Click -= new EventHandler(On_ClickfeedbackBarDetailViewer);
+			base.Form.btnIgnoreBar.Click -= new EventHandler(On_ClickBtnIgnoreBar);
+			base.Form.dgvRawFeedback.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(On_ClickSelect);
+			base.Form.dgvRawFeedback.LoadingDataAuto -= new LoadingDataAutoEventHandler(Feedback_HistoryLoadingDataAuto);
+			base.Form.dgvRawFeedback.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(Feedback_HistoryBeginLoadDataAuto);
+			this.form.btnAssignNesting.Click -= new EventHandler(On_ClickfeedbackDetailsButtonOpenWiewCfgManager);
 			base.Form.btnShowManual.Click -= new EventHandler(OnFilterButtonClick);
-			base.Form.btnMakeManual.Click -= new EventHandler(aeba);
+			base.Form.btnMakeManual.Click -= new EventHandler(On_ClickBtnManualMake);
 		}
 
 		private void InitializeLayout() {
 			base.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
-			aecb();
-			aebw();
-			aebj();
+			cclp();
+			LoadGrid();
+			HideAllPanel();
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 		}
 
 		private void OnRefreshClick(object sender, EventArgs e) {
-			aebx();
+			ClearDataGridView();
 			base.Form.dgvRawFeedback.LoadDataAuto();
 		}
 
@@ -185,23 +185,23 @@ namespace Jalvavel.Forms.Plm.Feedback
 			if (e.PropertyName == global::aps.aicm(487033))
 			{
 				// Set before the reload so the load handlers can see that the workstation changed.
-				adyc = true;
-				aebw();
-				aebx();
+				ffeFlag1 = true;
+				LoadGrid();
+				ClearDataGridView();
 				base.Form.dgvRawFeedback.LoadDataAuto();
 			}
 		}
 
 		/// <summary>
 		/// The selection is cleared first because the filtered rows may no longer contain the
-		/// selected bar. The toggling below is skipped while adyd is set, but the reload at the end
+		/// selected bar. The toggling below is skipped while ffeFlag2 is set, but the reload at the end
 		/// always runs.
 		/// </summary>
 		private void OnFilterButtonClick(object sender, EventArgs e) {
 			CurrentSelectedBar = null;
-			aebh();
+			CalculateMatIcon();
 			ButtonItem btn = sender as ButtonItem;
-			if (btn != null && !adyd)
+			if (btn != null && !ffeFlag2)
 			{
 				bool errors = base.Form.btnShowErrors.Checked;
 				bool ok = base.Form.btnShowGood.Checked;

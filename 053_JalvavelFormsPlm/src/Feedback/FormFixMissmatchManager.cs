@@ -33,7 +33,7 @@ namespace  Jalvavel.Forms.Plm.Feedback
                 if (currentFFESelectedBar != value)
                 {
                     currentFFESelectedBar = value;
-                    HandlePnlBarDetailsFFE();
+                    UpdateFFEBarDetails();
                 }
             }
         }
@@ -51,16 +51,16 @@ namespace  Jalvavel.Forms.Plm.Feedback
             Form.dgvRawFeedbackFFE.BeginLoadDataAuto += DgvRawFeedbackFFE_BeginLoadDataAuto;
             Form.dgvRawFeedbackFFE.LoadingDataAuto += DgvRawFeedbackFFE_LoadingDataAuto;
             Form.dgvRawFeedbackFFE.LoadDataAutoCompleted += DgvRawFeedbackFFE_LoadDataAutoCompleted;
-            Form.dgvRawFeedbackFFE.SelectionChanged += DgvRawFeedbackFFE_SelectionChanged;
-            this.form.btnValidBarFFE.Click +=  BtnValidBarFFE_Click;
+            Form.dgvRawFeedbackFFE.SelectionChanged += RowHeaderTableOTPlanifierChangeSelection;
+            this.form.btnValidBarFFE.Click +=  RefreshFFEBarSelection;
             // Ignore shares the validate handler, so that handler has to check the sender to tell
             // the two actions apart.
-            Form.btnIgnoreBarFFE.Click += BtnValidBarFFE_Click;
+            Form.btnIgnoreBarFFE.Click += RefreshFFEBarSelection;
             this.form.btnRefreshFFE.Click += BtnRefreshFFE_Click;
             // Both view buttons share one handler. isTogglingViewButtons is set while they are
             // changed in code, so the handler can tell those changes apart from user clicks.
-            this.form.btnShowErrorsFFE.Click += BtnShowErrorsFFE_CheckedChanged;
-            this.form.btnShowBundlesFFE.Click += BtnShowErrorsFFE_CheckedChanged;
+            this.form.btnShowErrorsFFE.Click += bcbShowItems_ItemClick;
+            this.form.btnShowBundlesFFE.Click += bcbShowItems_ItemClick;
         }
 
         /// <summary>
@@ -70,15 +70,15 @@ namespace  Jalvavel.Forms.Plm.Feedback
         private void UnMapEvent()
         {
             ((Control)Form.pnlMainGridFFE).Resize -= PnlMainGridFFE_Resize;
-            Form.dgvRawFeedbackFFE.SelectionChanged -= DgvRawFeedbackFFE_SelectionChanged;
-            this.form.btnShowErrorsFFE.Click -= BtnShowErrorsFFE_CheckedChanged;
-            this.form.btnValidBarFFE.Click -= BtnValidBarFFE_Click;
-            Form.btnIgnoreBarFFE.Click -= BtnValidBarFFE_Click;
+            Form.dgvRawFeedbackFFE.SelectionChanged -= RowHeaderTableOTPlanifierChangeSelection;
+            this.form.btnShowErrorsFFE.Click -= bcbShowItems_ItemClick;
+            this.form.btnValidBarFFE.Click -= RefreshFFEBarSelection;
+            Form.btnIgnoreBarFFE.Click -= RefreshFFEBarSelection;
             Form.dgvRawFeedbackFFE.LoadDataAutoCompleted -= DgvRawFeedbackFFE_LoadDataAutoCompleted;
             Form.dgvRawFeedbackFFE.BeginLoadDataAuto -= DgvRawFeedbackFFE_BeginLoadDataAuto;
             Form.dbstbWsWithQrtFFE.PropertyChanged -= DbstbWsWithQrtFFE_PropertyChanged;
             this.form.btnRefreshFFE.Click -= BtnRefreshFFE_Click;
-            this.form.btnShowBundlesFFE.Click -= BtnShowErrorsFFE_CheckedChanged;
+            this.form.btnShowBundlesFFE.Click -= bcbShowItems_ItemClick;
             Form.dgvRawFeedbackFFE.LoadingDataAuto -= DgvRawFeedbackFFE_LoadingDataAuto;
         }
 
@@ -162,12 +162,12 @@ namespace  Jalvavel.Forms.Plm.Feedback
         void InitFFELayout()
         {
             Form.collapsibleSplitContainer2.Panel2Collapsed = true;
-            InitFFEGrids();
+            SetStylesFFBTable();
             ShowBundlesOfBundlesWithErr();
             InitPanelFeedbackDecisionFFE();
         }
 
-        void ShowPanelIgnoreBar(bool b=  true)
+        void ShowPanelIgnoreBarFFE(bool b=  true)
         {
             Form.pnlIgnoreBarFFE.Visible = b;
         }
@@ -205,7 +205,7 @@ namespace  Jalvavel.Forms.Plm.Feedback
         /// </summary>
         void InitPanelFeedbackDecisionFFE()
         {
-            ShowPanelIgnoreBar(false);
+            ShowPanelIgnoreBarFFE(false);
             ShowPanelValBar(false);
         }
 

@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         private NestBar_Table LoadTable(FeedbackHMasterRow selectedBar)
         {
             // Matching nestings are looked up by the bar's Item value, converted to text.
-            return NestBar_Factory.GetRelevantNestings(selectedBar[(int)FeedbackH.Item].ToString());
+            return NestBar_Factory.GetRelevantNestings(selectedBar[FeedbackH.Item].ToString());
         }
 
         private void InitGridNesting()

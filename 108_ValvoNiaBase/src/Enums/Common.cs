@@ -619,7 +619,9 @@ namespace ValvoNia.Base.Enums
         CutPlmBar = 1002,
         // Bundle states that the feedback rows of another version name (NormeLin.Plm FeedbackHMasterRow); values chosen.
         Unbundled = 1003,
-        Bundled = 1004
+        Bundled = 1004,
+        // The mirror cut mode that 053's mismatch screen offers its bar builder (another version); value chosen.
+        FbkCutMirror = 1005
     }
     /// <summary>
     ///  Codes des états de consolidation des feedbacks

@@ -84,5 +84,9 @@ namespace ValvoNia.Base.Enums
         PartIdChanged = 134217728, // Flag: 2^27
         SourceBarRestNotFound2 = 268435456, // Flag: 2^28
         BarCuttingStation = 536870912, // Flag: 2^29
+        // Other-version members that 053's mismatch screen (FormFixMissmatchManager) tests; chosen: the two bits left, for the
+        // duplicated bar and the bar fixed on minor criteria (nothing here sets them).
+        Duplicated = 1073741824, // Flag: 2^30
+        FixedrMissmatched = unchecked((int)0x80000000), // Flag: 2^31
     }
 }

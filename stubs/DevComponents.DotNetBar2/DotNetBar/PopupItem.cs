@@ -8,6 +8,20 @@ namespace DevComponents.DotNetBar
     {
         public event EventHandler PopupClose;
 
+        /// <summary>Raised when the item's container popup is made, and when it is taken down; the stand-in shows no container popup.</summary>
+        public event EventHandler PopupContainerLoad;
+        public event EventHandler PopupContainerUnload;
+
+        private PopupContainerControl popupContainerControl;
+        /// <summary>The control the container popup hosts its content in (made on first use).</summary>
+        public PopupContainerControl PopupContainerControl
+        {
+            get { return popupContainerControl ?? (popupContainerControl = new PopupContainerControl()); }
+        }
+
+        protected void OnPopupContainerLoad() { PopupContainerLoad?.Invoke(this, EventArgs.Empty); }
+        protected void OnPopupContainerUnload() { PopupContainerUnload?.Invoke(this, EventArgs.Empty); }
+
         /// <summary>Raises PopupClose (ButtonItem calls it when its menu closes).</summary>
         protected void OnPopupClose()
         {

@@ -4,7 +4,7 @@ namespace NormeLin.Plm.Feedback.FeedBackFbkError
     /// Column layout of FeedBackFbkError rows; the names must match what the quarantine queries
     /// select.
     /// </summary>
-    public class FeedBackFbkError_Table : Table<FeedBackFbkError_Row>
+    public partial class FeedBackFbkError_Table : Table<FeedBackFbkError_Row>
     {
         public FeedBackFbkError_Table(SP_DataTable dt) : base(dt) { }
 

@@ -494,7 +494,9 @@ namespace NormeLin.Plm.Feedback.FeedbackError
         {
             Unknown = 0,
             Raw = 1,
-            Consolidated = 2
+            Consolidated = 2,
+            // Other-version source that 053's mismatch screen compares with (a controller's row); chosen, nothing here sets it.
+            Control = 3
         }
 
         public enum FbkErrorRowType
@@ -502,7 +504,10 @@ namespace NormeLin.Plm.Feedback.FeedbackError
             Unknown = 0,
             Bar = 1,
             Part = 2,
-            Bundle = 3
+            Bundle = 3,
+            // Other-version types that 053's mismatch screen picks its banner icon by; chosen, nothing here sets them.
+            DataWarning = 4,
+            OperationError = 5
         }
 
         public enum FbkErrorRowNestSource

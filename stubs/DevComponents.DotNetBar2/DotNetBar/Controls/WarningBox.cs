@@ -11,6 +11,9 @@ namespace DevComponents.DotNetBar.Controls
         public bool CloseButtonVisible { get; set; } = true;
         public bool OptionsButtonVisible { get; set; } = true;
 
+        /// <summary>The colours of the bar (held; the stand-in paints with the control's own colours).</summary>
+        public eWarningBoxColorScheme ColorScheme { get; set; }
+
         private Image image;
         /// <summary>The image shown left of the text.</summary>
         public Image Image
