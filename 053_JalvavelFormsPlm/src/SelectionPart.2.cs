@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ElnoRa;
 using Jalvavel.Forms.Plm.Nesting;
 using NormeLin.Plm;
-using NormeLin.Plm.Database;
 using ValvoNia.UI;
 using ValvoNia.Base;
 using ValvoNia.Cn;
@@ -21,11 +20,9 @@ using VelviLor;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
 using NormeLin.Base;
-using Jalvavel.Processes.Plm.Worker;
 using ZalneBex.Enums;
 using ElnoRa.Data;
 using ionic=Ionic;
-using TeldaRia.Procedure;
 
 namespace Jalvavel.Forms.Plm
 {

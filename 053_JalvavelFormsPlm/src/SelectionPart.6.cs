@@ -13,10 +13,8 @@ using NormeLin.Plm.Selection;
 using NormeLin.Base;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using ValvoNia.Model;
 using Jalvavel.Processes.Base;
 using NormeLin;
-using TeldaRia.Plm;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Nesting;
 

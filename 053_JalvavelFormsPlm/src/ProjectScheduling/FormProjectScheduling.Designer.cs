@@ -5,9 +5,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
     public class FormProjectScheduling : Data.FormStandard
     {
         private System.ComponentModel.IContainer components;
-        internal Controls.Data.Plm.Plan.TimeLineViewToolBar timeLineViewToolBar;
+        internal global::ElnoRa.Data.Alridex.Plan.TimeLineViewToolBar timeLineViewToolBar;
         private DevComponents.DotNetBar.PanelEx panelPlanning;
-        internal Controls.SP_DataGridView dgvPlanning;
+        internal global::ElnoRa.SP_DataGridView dgvPlanning;
         internal System.Windows.Forms.BindingSource bsScheduling;
         internal DevComponents.DotNetBar.ButtonItem btnRefresh;
         internal DevComponents.DotNetBar.ButtonItem btnGoToFirstWeek;
@@ -388,7 +388,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             // 
             this.cmbContextMenuBar.SetContextMenuEx(this, this.biContextMenu);
             this.Name = "PrdGanttDetail";
-            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.Pin;
+            this.PnlRechercheVisible = ValvoNia.Base.Enums.PnlRechercheStatus.VisibleAndLocked;
             this.Size = new System.Drawing.Size(1143, 581);
             this.Titre = "Ordonnancement des projets";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);

@@ -7,13 +7,10 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin.Base.Project_Fbk_Typ;
 using NormeLin.Plm.Drawing_Fbk_Typ;
-using NormeLin.Plm.Fbk_Typ.Base;
-using NormeLin.Plm.Fbk_Typ.RowExtensions;
 using NormeLin.Plm.Feedback.FbkTypPrdScd;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.Job_Fbk_Typ;
 using NormeLin.Plm.Phase_Fbk_Typ;
-using NormeLin.Plm.Tasks.Prerequisites;
 using Jalvavel.Forms.Data;
 using System;
 using System.Collections.Generic;
@@ -34,20 +31,20 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
                     // The number of feedback types depends on the project's planning level. An
                     // unlisted level leaves the count at 0, so nothing is cleared.
                     switch(projectRow.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>()) {
-                        case PlanProjectType.Immatriculation: {
-                            feedbackCount = ttg.Select(global::aps.aicm(315033) + projectRow.ID.ToInt32(0).ToString()).Length;
+                        case PlanProjectType.Project: {
+                            feedbackCount = _projectFbkTypTable.Select(global::aps.aicm(315033) + projectRow.ID.ToInt32(0).ToString()).Length;
                             break;
                         }
                         case PlanProjectType.Drawing: {
-                            feedbackCount = tto.Select(global::aps.aicm(314346) + projectRow.ID.ToInt32(0).ToString()).Length;
+                            feedbackCount = _drawingFbkTypTable.Select(global::aps.aicm(314346) + projectRow.ID.ToInt32(0).ToString()).Length;
                             break;
                         }
                         case PlanProjectType.Phase: {
-                            feedbackCount = ttp.Select(global::aps.aicm(313887) + projectRow.ID.ToInt32(0).ToString()).Length;
+                            feedbackCount = _phaseFbkTypTable.Select(global::aps.aicm(313887) + projectRow.ID.ToInt32(0).ToString()).Length;
                             break;
                         }
                         case PlanProjectType.Job: {
-                            feedbackCount = ttq.Select(global::aps.aicm(313961) + projectRow.ID.ToInt32(0).ToString()).Length;
+                            feedbackCount = _jobFbkTypTable.Select(global::aps.aicm(313961) + projectRow.ID.ToInt32(0).ToString()).Length;
                             break;
                         }
                     }
@@ -86,11 +83,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
             FbkTypPrdScd_Row[] schedules = null;
 
             if(form.dgvPlanning.Rows[rowIndex].DataBoundItem is SchedulingFeedbackTypeRow feedbackRow) {
-                schedules = tth.Select(global::aps.aicm(313995) + feedbackRow.FDB_TYP_ID.ToInt32(0).ToString() + global::aps.aicm(314012) + feedbackRow.SceId.ToInt32(0).ToString());
+                schedules = _fbkTypPrdScdTable.Select(global::aps.aicm(313995) + feedbackRow.FDB_TYP_ID.ToInt32(0).ToString() + global::aps.aicm(314012) + feedbackRow.SceId.ToInt32(0).ToString());
             }
             else
             if(form.dgvPlanning.Rows[rowIndex].DataBoundItem is SchedulingProjectRow projectRow) {
-                schedules = tth.Select(global::aps.aicm(314091) + projectRow.SceId.ToInt32(0).ToString());
+                schedules = _fbkTypPrdScdTable.Select(global::aps.aicm(314091) + projectRow.SceId.ToInt32(0).ToString());
             }
 
             if(schedules is object) {
@@ -119,7 +116,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
                     // firstSchedule stays null when no week has a positive duration, and then the
                     // timeline is left where it is.
                     if(firstSchedule is object) {
-                        DateTime firstDate = tuv(firstSchedule.FBP_WEEK.ToInt32(0), firstSchedule.FBP_YEAR.ToInt32(0));
+                        DateTime firstDate = GetWeekFirstDate(week: firstSchedule.FBP_WEEK.ToInt32(0), year: firstSchedule.FBP_YEAR.ToInt32(0));
                         form.timeLineViewToolBar.SelectedDate = firstDate;
                     }
                 }
@@ -156,7 +153,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
                     // schedule and its SceId, then looked up among the grid's project rows.
                     if(form.dgvPlanning.Rows[cells[0].RowIndex].DataBoundItem is SchedulingFeedbackTypeRow feedbackRow) {
                         feedbackTypeId = feedbackRow.FDB_TYP_ID.ToInt32(0);
-                        int sceId = tth.Select(global::aps.aicm(313727) + feedbackTypeId.ToString() + global::aps.aicm(313430) + feedbackRow.SceId.ToInt32(0).ToString())[0].SCE_ID.ToInt32(0);
+                        int sceId = _fbkTypPrdScdTable.Select(global::aps.aicm(313727) + feedbackTypeId.ToString() + global::aps.aicm(313430) + feedbackRow.SceId.ToInt32(0).ToString())[0].SCE_ID.ToInt32(0);
                         projectRow = form.dgvPlanning.Rows.Cast<DataGridViewRow>()
                                                           .Where(row => row.DataBoundItem != null)
                                                           .Select(row => row.DataBoundItem as SchedulingProjectRow)
@@ -169,26 +166,26 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
                 int feedbackCount = 0;
 
                 switch(projectRow.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>()) {
-                    case PlanProjectType.Immatriculation: {
-                        feedbackCount = ttg.Select(global::aps.aicm(313509) + projectRow.ID.ToInt32(0).ToString()).Length;
+                    case PlanProjectType.Project: {
+                        feedbackCount = _projectFbkTypTable.Select(global::aps.aicm(313509) + projectRow.ID.ToInt32(0).ToString()).Length;
                         break;
                     }
                     case PlanProjectType.Drawing: {
-                        feedbackCount = tto.Select(global::aps.aicm(313519) + projectRow.ID.ToInt32(0).ToString()).Length;
+                        feedbackCount = _drawingFbkTypTable.Select(global::aps.aicm(313519) + projectRow.ID.ToInt32(0).ToString()).Length;
                         break;
                     }
                     case PlanProjectType.Phase: {
-                        feedbackCount = ttp.Select(global::aps.aicm(313477) + projectRow.ID.ToInt32(0).ToString()).Length;
+                        feedbackCount = _phaseFbkTypTable.Select(global::aps.aicm(313477) + projectRow.ID.ToInt32(0).ToString()).Length;
                         break;
                     }
                     case PlanProjectType.Job: {
-                        feedbackCount = ttq.Select(global::aps.aicm(317192) + projectRow.ID.ToInt32(0).ToString()).Length;
+                        feedbackCount = _jobFbkTypTable.Select(global::aps.aicm(317192) + projectRow.ID.ToInt32(0).ToString()).Length;
                         break;
                     }
                 }
                 // feedbackTypeId stays -1 when a project row was selected, and is only set when
                 // the user picked a feedback row.
-                var query = from item in tth.Select(global::aps.aicm(317209) + projectRow.SceId.ToInt32(0).ToString() + global::aps.aicm(317283) + feedbackTypeId.ToString())
+                var query = from item in _fbkTypPrdScdTable.Select(global::aps.aicm(317209) + projectRow.SceId.ToInt32(0).ToString() + global::aps.aicm(317283) + feedbackTypeId.ToString())
                             orderby item.FBP_YEAR.ToInt32(0), item.FBP_WEEK.ToInt32(0)
                             select item;
 
@@ -230,7 +227,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
                     dateInput.SetTitle(Traduction.TradWord(global::aps.aicm(317303)));
 
                     if(dateInput.ShowDialog() != DialogResult.OK) { return; }
-                    ttv = dateInput.SelectedDate;
+                    _lastPlanDate = dateInput.SelectedDate;
                 }
 
                 // The first dictionary entry is taken as the earliest week, which relies on the
@@ -241,18 +238,18 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
                 // The offset counts whole weeks from the earliest scheduled week to the chosen
                 // date, negative when moving back. For example, if the first week starts on a
                 // Monday and the chosen date is the Monday two weeks later, the offset is 2.
-                int step = currentWeek.FirstDate < ttv ? 1 : -1;
+                int step = currentWeek.FirstDate < _lastPlanDate ? 1 : -1;
 
                 // The loop stops only when a week's first date equals the chosen date exactly, so
                 // the chosen date has to fall on a week's first day.
-                while(currentWeek.FirstDate != ttv) {
+                while(currentWeek.FirstDate != _lastPlanDate) {
                     currentWeek = currentWeek.GetNext(step);
                     offset += step;
                 }
 
                 // Only after the shift succeeds are the feedback rows reset and the project's week
                 // summary rebuilt, so a failed shift leaves the grid as it was.
-                if(tuu(schedules, weeks, offset)) {
+                if(ShiftScheduleRows(schedules, weeks, offset)) {
                     foreach(SchedulingFeedbackTypeRow feedbackRow in feedbackRows) {
                         feedbackRow.PostponeReset();
                     }
@@ -266,14 +263,14 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
         private void PlanningLateLoadingDataRequired(object sender, LateLoadingDataRequiredEventArgs e) {
             // The summary setting is copied from the button before the one-time switch, so on the
             // first load the view is applied through twg rather than through this assignment.
-            ttc.Synthesis = form.btnSynthesis.Checked;
+            _dataGridViewContext.Synthesis = form.btnSynthesis.Checked;
 
             // tuc is a one-time flag, so the summary view is switched on and applied only during
             // the first data load.
             if(tuc) {
                 tuc = false;
                 form.btnSynthesis.Checked = true;
-                twg(null, new EventArgs());
+                OnSynthesisChanged(null, new EventArgs());
             }
 
             form.dgvPlanning.Refresh();

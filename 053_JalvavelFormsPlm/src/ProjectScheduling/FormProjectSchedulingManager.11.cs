@@ -3,6 +3,7 @@ using ElnoRa.Data.Alridex;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
+using ProgressBarLevel = NormeLin.Base.Enums.ProgressBarLevel;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Project;
 using NormeLin.Plm;
@@ -28,9 +29,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             // The same three identifiers are passed to each loader so all three load against one
             // consistent set of values.
             var (zo, zp, zq) = tuq();
-            this.tuy(e, this.tty, zo, zp, zq);
-            this.tux(e, this.tty, zo, zp, zq);
-            this.tvi(e, this.tty, zo, zp, zq);
+            this.tuy(e, this._hssetProjIds, zo, zp, zq);
+            this.LabelControlWeightLateLoading(e, this._hssetProjIds, zo, zp, zq);
+            this.tvi(e, this._hssetProjIds, zo, zp, zq);
         }
 
         /// <summary>
@@ -41,7 +42,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         private void OnLateLoadingFinished(object sender, LateLoadingDataRequiredEventArgs e)
         {
             // Synchronize the view
-            this.ttc.Synthesis = this.Form.btnSynthesis.Checked;
+            this._dataGridViewContext.Synthesis = this.Form.btnSynthesis.Checked;
 
             // Resynchronize
             if (this.tuc is true)
@@ -70,7 +71,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             var (p, c, s) = this.tuq();
 
             // Load the details
-            this.tuz(e, this.tty, p, c, s);
+            this.tuz(e, this._hssetProjIds, p, c, s);
         }
 
         private void OnProgressMonitorCompleted(object sender, IList rows)
@@ -87,7 +88,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             var (d, e, f) = (new List<SchedulingProjectRow>(), new List<SchedulingProjectRow>(), new List<SchedulingProjectRow>());
 
             // Iterate from the rows
-            foreach (var k in this.ttc)
+            foreach (var k in this._dataGridViewContext)
             {
                 // Can record the row
                 if (k is not SchedulingProjectRow x)
@@ -121,10 +122,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             }
 
             // Check if we are at the first step
-            if (this.tum == PlanProjectType.Job)
+            if (this._planProjectType == PlanProjectType.Job)
             {
                 // Move to the phases
-                this.tum = PlanProjectType.Phases;
+                this._planProjectType = PlanProjectType.Phases;
 
                 // Push the phases
                 if (d.Count > 0)
@@ -133,7 +134,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     // again on completion, which advances tum to the next level. With no phase
                     // rows the step is skipped and execution falls through to the cluster check in
                     // the same call.
-                    this.ttl.SetProgress(d);
+                    this._progressMonitorManager.SetProgress(d);
                     return;
                 }
             }
@@ -142,33 +143,33 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             if (Param.bPhase)
             {
                 // Check if we are under the phases
-                if (this.tum == PlanProjectType.Phases)
+                if (this._planProjectType == PlanProjectType.Phases)
                 {
                     // Set to the cluster
-                    this.tum = PlanProjectType.Cluster;
+                    this._planProjectType = PlanProjectType.Cluster;
 
                     // Push the cluster
                     if (e.Count > 0)
                     {
                         // Clusters and orders are only chained when Param.bPhase is set; otherwise
                         // the sequence stops after the phase step and tum stays at Phases.
-                        this.ttl.SetProgress(e);
+                        this._progressMonitorManager.SetProgress(e);
                         return;
                     }
                 }
 
                 // Check if we are under the cluster
-                if (this.tum == PlanProjectType.Cluster)
+                if (this._planProjectType == PlanProjectType.Cluster)
                 {
                     // order
-                    this.tum = PlanProjectType.Order;
+                    this._planProjectType = PlanProjectType.Order;
 
                     // Push the orders
                     if (f.Count > 0)
                     {
                         // Order is the last level; a later completion finds tum at Order, matches
                         // none of the checks and pushes nothing more, so the chain ends here.
-                        this.ttl.SetProgress(f);
+                        this._progressMonitorManager.SetProgress(f);
                         return;
                     }
                 }
@@ -225,11 +226,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                                 if (t.Count > 0)
                                 {
                                     // Compute all the progress
-                                    new Processes.Plm.ProgressMonitor.CalcProdProgress(ProgressBarLevel.Name, null).Run();
+                                    new Processes.Plm.ProgressMonitor.CalcProdProgress(ProgressBarLevel.Project, null).Run();
                                 }
 
                                 // Get all the projects
-                                return NormeLin.Plm.Production.Prod_Progress_Factory.GetProductionMonitorForAnalysis(ProgressBarLevel.Name, "", -1, s);
+                                return NormeLin.Plm.Production.Prod_Progress_Factory.GetProductionMonitorForAnalysis(ProgressBarLevel.Project, "", -1, s);
                             });
 
                             // Assign
@@ -237,7 +238,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                             // Every branch registers its loader, progress type and index under the
                             // same "." key, so each request can carry exactly one level; adding a
                             // second entry under "." would throw on the duplicate key.
-                            e.ProgressType.Add(".", ProgressType.Product);
+                            e.ProgressType.Add(".", ProgressType.ProductionQuantity);
                             // The index name differs per level ("PrjUAL", "PrjUAP", "CluUAP",
                             // "PrjCalc") and must match the data each loader returns.
                             e.Index.Add(".", "PrjUAL");
@@ -274,7 +275,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                             e.Data.Add(".", x);
                             // Phases, clusters and orders skip the recalculation step, relying on
                             // the project pass that ran first in the chain.
-                            e.ProgressType.Add(".", ProgressType.Product);
+                            e.ProgressType.Add(".", ProgressType.ProductionQuantity);
                             e.Index.Add(".", "PrjUAP");
                             break;
                         }
@@ -302,12 +303,12 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                                 }
 
                                 // Get all the projects
-                                return Project_Factory.GetProductionMonitorSchedulingPhaseOrJob(Level.Cluster, CurrentCompany.ID, s);
+                                return Project_Factory.GetProductionMonitorSchedulingPhaseOrJob(Level.Phase, CurrentCompany.ID, s);
                             });
 
                             // Assign
                             e.Data.Add(".", x);
-                            e.ProgressType.Add(".", ProgressType.Product);
+                            e.ProgressType.Add(".", ProgressType.ProductionQuantity);
                             e.Index.Add(".", "CluUAP");
                             break;
                         }
@@ -316,11 +317,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     case PlanProjectType.Order:
                         {
                             // Get the loader
-                            var t = new LoadView(this.ttc.GetCalcData);
+                            var t = new LoadView(this._dataGridViewContext.GetCalcData);
 
                             // Assign
                             e.Data.Add(".", t);
-                            e.ProgressType.Add(".", ProgressType.Product);
+                            e.ProgressType.Add(".", ProgressType.ProductionQuantity);
                             e.Index.Add(".", "PrjCalc");
                             break;
                         }
@@ -351,11 +352,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         private void OnSchedulingChanged(object sender, EventArgs e)
         {
             // Check whether to update the color
-            this.tuo();
+            this.DisplayVisibleColumnsForScheduling();
 
             // Check if we must set the cursor and update the grid
             if (this.Form.btnScheduling.Checked)
-                this.ttn.StartLoading(this.ttc);
+                this._rowLateLoadingManager.StartLoading(this._dataGridViewContext);
         }
 
         /// <summary>
@@ -375,15 +376,15 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 this.Form.btnFilterAlarm.Checked = false;
 
                 // Recycle the filter
-                if (this.tue != -1)
+                if (this._filterFeedbackTypeId != -1)
                 {
                     // Resetting tue to -1 marks that no feedback type filter is set, so this reset
                     // runs once per filter and both filter strings on the view are cleared with
                     // it.
-                    this.tue = -1;
-                    this.tuf = "";
-                    this.ttc.FilterFeedbackType = "";
-                    this.ttc.FilterPropertyValue = "";
+                    this._filterFeedbackTypeId = -1;
+                    this._filterPropertyValue = "";
+                    this._dataGridViewContext.FilterFeedbackType = "";
+                    this._dataGridViewContext.FilterPropertyValue = "";
                 }
             }
 
@@ -398,12 +399,12 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 // loading ends, and the saved position is restored afterwards.
                 this.tuc = true;
                 this.tvq(sender, new EventArgs());
-                this.twi(y);
+                this.Form_BindingStarting(y);
                 return;
             }
 
             // Assign
-            this.ttc.Synthesis = this.Form.btnSynthesis.Checked;
+            this._dataGridViewContext.Synthesis = this.Form.btnSynthesis.Checked;
 
             // Iterate from the selected
             foreach (DataGridViewRow x in this.Form.dgvPlanning.Rows)
@@ -420,21 +421,21 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     // Only the leading block of summary and spacer rows is frozen; the loop stops
                     // at the first row of any other type. Spacer rows take the height held in tui
                     // and the current feedback type, which is -1 after the filter reset.
-                    x.Height = this.tui;
-                    t.FDB_TYP_ID = this.tue;
+                    x.Height = this._verticalSpacing;
+                    t.FDB_TYP_ID = this._filterFeedbackTypeId;
                 }
             }
             // Updates
-            this.twi(y);
+            this.Form_BindingStarting(y);
         }
 
         /// <summary>
         /// Gets the current selected plan project row.
         /// </summary>
-        private wo GetSelectedPosition()
+        private SingleFeedbackData GetSelectedPosition()
         {
             // Default
-            var x = new wo();
+            var x = new SingleFeedbackData();
             // -1 in both fields means no selection; it is returned as such when no cell is
             // selected.
             x.Id = -1; x.ColIndex = -1;

@@ -20,7 +20,7 @@ public partial class FormProjectSchedulingManager : FormStandardManager<FormProj
     /// Restores the current cell to the row whose ID (project rows) or FDB_TYP_ID (summary rows)
     /// equals e.Id, as named by e.PropertyName. An Id or ColIndex of -1 means nothing to restore.
     /// </summary>
-    private void Form_BindingStarting(FormBindingStartingEventArgs e)
+    private void Form_BindingStarting(SingleFeedbackData e)
     {
         if (e.Id == -1) return;
         if (e.ColIndex == -1) return;
@@ -131,7 +131,7 @@ public partial class FormProjectSchedulingManager : FormStandardManager<FormProj
             ForceUserToSave();
         if (Form.tsBtnCancel.Enabled == false)
         {
-            using FormConfigureProjectSchedulingFilterManager fcpsfm = new(_tableProjects, _ProjectFilter);
+            using FormConfigureProjectSchedulingFilterManager fcpsfm = new(_dalProjectTable, _projectSchedulingFilter);
             fcpsfm.Load();
             if (fcpsfm.ShowDialog() == DialogResult.OK)
             {
@@ -164,12 +164,12 @@ public partial class FormProjectSchedulingManager : FormStandardManager<FormProj
     /// </summary>
     private void ApplyFilter()
     {
-        if(_ProjectFilter != null){
+        if(_projectSchedulingFilter != null){
             List<(int comPlanMgt, int proId)> projetosNaoBloqueados = new();
-            foreach (var rowItem in _projectScheduings.AsEnumerable())
+            foreach (var rowItem in _dtLoad.AsEnumerable())
             {
-                if (_ProjectFilter.ProjectList.Contains(rowItem[Feedback_TypeRow.PRO_REF].ToInt32()) || _ProjectFilter.ProjectList.Count == 0)
-                    projetosNaoBloqueados.Add((rowItem[PlanManagement_Level_Table.COM_PLAN_MGT_LVL].ToInt32(), rowItem[Project_Table.ID].ToInt32()));
+                if (_projectSchedulingFilter.ProjectList.Contains(rowItem[Feedback_TypeRow.PRO_REF].ToInt32()) || _projectSchedulingFilter.ProjectList.Count == 0)
+                    projetosNaoBloqueados.Add((rowItem[PlanManagement_Level_Table.COM_PLAN_MGT_LVL].ToInt32(), rowItem[Project_Table.COL_I_ID].ToInt32()));
             }
             bool projectNode = false;
 
@@ -181,16 +181,16 @@ public partial class FormProjectSchedulingManager : FormStandardManager<FormProj
                     {
                         // With no dates set every listed project passes; with only one date set
                         // the open side is widened to DateTime.MinValue or MaxValue.
-                        projectNode = _ProjectFilter.StarDate == null && _ProjectFilter.EndDate == null;
+                        projectNode = _projectSchedulingFilter.StarDate == null && _projectSchedulingFilter.EndDate == null;
                         if (projectNode == false)
                         {
-                            var projectStart = _ProjectFilter.StarDate == null ? DateTime.MinValue : _ProjectFilter.StarDate.Value;
+                            var projectStart = _projectSchedulingFilter.StarDate == null ? DateTime.MinValue : _projectSchedulingFilter.StarDate.Value;
 
-                            var projectEnd = _ProjectFilter.EndDate == null ? DateTime.MaxValue : _ProjectFilter.EndDate.Value;
+                            var projectEnd = _projectSchedulingFilter.EndDate == null ? DateTime.MaxValue : _projectSchedulingFilter.EndDate.Value;
 
                             projectNode = schedulingRow.COM_FIN_PROD != null && (schedulingRow.COM_FIN_PROD.ToDateTime() >= projectStart && schedulingRow.COM_FIN_PROD.ToDateTime() <= projectEnd);
                         }
-                        if (projectNode && _ProjectFilter.Scheduled)
+                        if (projectNode && _projectSchedulingFilter.Scheduled)
                             projectNode = schedulingRow.ScheduledTimeSeconds.ToLong() > 0;
                     }
                     else
@@ -236,10 +236,10 @@ public partial class FormProjectSchedulingManager : FormStandardManager<FormProj
                     colName.EndsWith("VALUE_USD"))
                 {
                     _filterPropertyValue = colName;
-                    _schedulingView.FilterPropertyValue = _filterPropertyValue;
+                    _dataGridViewContext.FilterPropertyValue = _filterPropertyValue;
                 }
                 else
-                    _schedulingView.FilterPropertyValue = "";
+                    _dataGridViewContext.FilterPropertyValue = "";
             }
             else
             {
@@ -256,8 +256,8 @@ public partial class FormProjectSchedulingManager : FormStandardManager<FormProj
                     break;
                 }
             }
-            if (_filterFeedbackTypeId == -1) _schedulingView.FilterFeedbackType = "";
-            else _schedulingView.FilterFeedbackType = $" {nameof(SchedulingSummaryRow.FDB_TYP_ID)} = {_filterFeedbackTypeId}";
+            if (_filterFeedbackTypeId == -1) _dataGridViewContext.FilterFeedbackType = "";
+            else _dataGridViewContext.FilterFeedbackType = $" {nameof(SchedulingSummaryRow.FDB_TYP_ID)} = {_filterFeedbackTypeId}";
             foreach (DataGridViewRow dgrLinhaItem in Form.dgvPlanning.Rows)
             {
                 // Summary and space rows are expected at the top of the grid; the loop stops at

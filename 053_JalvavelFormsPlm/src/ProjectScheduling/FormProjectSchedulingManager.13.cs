@@ -9,7 +9,6 @@ using NormeLin.Plm.Feedback.FbkTypPrdScd;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.Phase;
 using NormeLin.Plm.WorkResource.ScheduleEntity;
-using Jalvavel.Forms.Base.Data;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Plan;
 using ZalneBex.Enums;
@@ -104,13 +103,13 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                         // ttk is taken out of SpDatabase while FormProjectManager holds it as
                         // Projecttable. It is re-added only after the modal editor closes. Keep
                         // Remove, Projecttable, OpenModalManagedForm and Add in this order.
-                        SpDatabase.Remove(ttk);
-                        formProjectManager.Projecttable = ttk;
+                        SpDatabase.Remove(_dalProjectTable);
+                        formProjectManager.Projecttable = _dalProjectTable;
                         OpenModalManagedForm(formProjectManager, true);
-                        SpDatabase.Add(ttk);
+                        SpDatabase.Add(_dalProjectTable);
                         // Re-adding ttk does not restore its link to ttj, so the dependency on
                         // FDB_TYP_ID is declared again after every project edit.
-                        SpDatabase.AddDependency(ttk, new string[] { Project_Table.FDB_TYP_ID_col }, ttj, new string[] { Project_Table.FDB_TYP_ID_col }, "");
+                        SpDatabase.AddDependency(_dalProjectTable, new string[] { Project_Table.FDB_TYP_ID_col }, _projectFbkTypTable, new string[] { Project_Table.FDB_TYP_ID_col }, "");
                         if (formProjectManager.FlagProjectFeedbackTypeChanged)
                         {
                             flagRefresh = true;
@@ -321,7 +320,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             middleR = Math.Max(0, color.R - (color.R * percentage / 100));
             middleG = Math.Max(0, color.G - (color.G * percentage / 100));
             middleB = Math.Max(0, color.B - (color.B * percentage / 100));
-            tuh = Color.FromArgb(color.A, middleR, middleG, middleB);
+            _currentCellColor = Color.FromArgb(color.A, middleR, middleG, middleB);
         }
     }
 }

@@ -16,7 +16,6 @@ using NormeLin.Plm.Feedback.FbkTypDefaultCapacity;
 using NormeLin.Plm.Feedback.FbkTypPrdScd;
 using NormeLin.Plm.WorkResource.ScheduleEntity;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.WorkResource.CapacityManagement;
 using static ValvoNia.Base.Extensions.ObjectExtensions;
 
 namespace Jalvavel.Forms.Plm.ProjectScheduling
@@ -64,7 +63,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             var projectIDs = new HashSet<int>();
             var productIDs = new HashSet<int>();
             var eventIDs = new HashSet<int>();
-            foreach (var item in viewModelProject)
+            foreach (var item in _dgvCommonPlanningContext)
             {
                 var type = item.COM_PLAN_MGT_LVL.ToEnumType<PlanProjectType>();
                 switch (type)
@@ -94,25 +93,25 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             switch (selectedDate.DayOfWeek)
             {
                 case DayOfWeek.Monday:
-                    this.actualWeek = this.form.timeLineViewToolBar.SelectedDate;
+                    this._selectedDate = this.form.timeLineViewToolBar.SelectedDate;
                     break;
                 case DayOfWeek.Tuesday:
-                    this.actualWeek = this.form.timeLineViewToolBar.SelectedDate.AddDays(-1);
+                    this._selectedDate = this.form.timeLineViewToolBar.SelectedDate.AddDays(-1);
                     break;
                 case DayOfWeek.Wednesday:
-                    this.actualWeek = this.form.timeLineViewToolBar.SelectedDate.AddDays(-2);
+                    this._selectedDate = this.form.timeLineViewToolBar.SelectedDate.AddDays(-2);
                     break;
                 case DayOfWeek.Thursday:
-                    this.actualWeek = this.form.timeLineViewToolBar.SelectedDate.AddDays(-3);
+                    this._selectedDate = this.form.timeLineViewToolBar.SelectedDate.AddDays(-3);
                     break;
                 case DayOfWeek.Friday:
-                    this.actualWeek = this.form.timeLineViewToolBar.SelectedDate.AddDays(-4);
+                    this._selectedDate = this.form.timeLineViewToolBar.SelectedDate.AddDays(-4);
                     break;
                 case DayOfWeek.Saturday:
-                    this.actualWeek = this.form.timeLineViewToolBar.SelectedDate.AddDays(-5);
+                    this._selectedDate = this.form.timeLineViewToolBar.SelectedDate.AddDays(-5);
                     break;
                 case DayOfWeek.Sunday:
-                    this.actualWeek = this.form.timeLineViewToolBar.SelectedDate.AddDays(-6);
+                    this._selectedDate = this.form.timeLineViewToolBar.SelectedDate.AddDays(-6);
                     break;
                 default:
                     break;
@@ -120,19 +119,19 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
 
             // The four-week window is rebuilt and the view reloaded only when the Monday changes.
             // Picking another day in the same week does nothing.
-            if (this.actualWeek != this.lastFilteredWeek)
+            if (this._selectedDate != this.lastFilteredWeek)
             {
-                this.selectedWeeks.Clear();
+                this._weekOfMonth.Clear();
                 for (int i = 0; i < 4; i++)
                 {
-                    var selectedWn = WeekNumber.GetWeekNumber(this.actualWeek);
+                    var selectedWn = WeekNumber.GetWeekNumber(this._selectedDate);
                     // Uses the universal week number so that adding i crosses year boundaries; the
                     // displayed number and year come from the resulting week. Each title spans
                     // Monday to Sunday, e.g. i = 1 covers days 7 to 13 after the Monday.
                     var actualWn = WeekNumber.GetWeekNumber(selectedWn.UniversalNumber + i);
                     string formatTitle =               
-                        $"{Core.Base.Traduction.TradWord("Semaine")}\u00A0{actualWn.Number}-{this.actualWeek.AddDays(i * 7).ToShortDateString()}{"\u00A0"}/{"\u00A0"}{this.actualWeek.AddDays(i * 7 + 6).ToShortDateString()}";
-                    this.selectedWeeks.Add(actualWn, formatTitle);
+                        $"{ValvoNia.Base.Traduction.TradWord("Semaine")}\u00A0{actualWn.Number}-{this._selectedDate.AddDays(i * 7).ToShortDateString()}{"\u00A0"}/{"\u00A0"}{this._selectedDate.AddDays(i * 7 + 6).ToShortDateString()}";
+                    this._weekOfMonth.Add(actualWn, formatTitle);
                 }
                 UpdateSchedulingView();
             }
@@ -145,10 +144,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             PrepareSchedulingView();
             // Removes the previous load from the in-memory database before reloading, so each
             // refresh leaves one registered set rather than a growing pile of them.
-            if (this.fbsByFbkKeys != null)
-                NormeLin.SpDatabase.Remove(this.fbsByFbkKeys);
+            if (this._fbkTypPrdScdTable != null)
+                SpDatabase.Remove(this._fbkTypPrdScdTable);
             var weeks = new List<Tuple<int, int>>();
-            foreach (var item in this.selectedWeeks)
+            foreach (var item in this._weekOfMonth)
             {
                 weeks.Add(new Tuple<int, int>(item.Key.Number, item.Key.Year));
             }
@@ -156,30 +155,30 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             if (Param.bPhase)
             {
                 // Charger les données par projet et par produit
-                this.fbsByFbkKeys = FbkTypPrdScd_Factory.GetByTimeInterval(weeks,
-                    projects!.GetAllRows().Select(p => p.COM_ID.ToInt32()).ToHashSet(),
-                    dws!.GetAllRows().Select(p => p.DWG_ID.ToInt32()).ToHashSet(),
-                    pha!.GetAllRows().Select(p => p.FAS_ID.ToInt32()).ToHashSet(),
-                    jbs!.GetAllRows().Select(p => p.JOB_ID.ToInt32()).ToHashSet());
+                this._fbkTypPrdScdTable = FbkTypPrdScd_Factory.GetByTimeInterval(weeks,
+                    _dalProjectTable!.GetAllRows().Select(p => p.COM_ID.ToInt32()).ToHashSet(),
+                    _drawingTable!.GetAllRows().Select(p => p.DWG_ID.ToInt32()).ToHashSet(),
+                    _phaseTable!.GetAllRows().Select(p => p.FAS_ID.ToInt32()).ToHashSet(),
+                    _jobTable!.GetAllRows().Select(p => p.JOB_ID.ToInt32()).ToHashSet());
             }
             else
             {
                 // Charger les données par projet et par produit
-                this.fbsByFbkKeys = FbkTypPrdScd_Factory.GetByTimeInterval
-                    (weeks, projects!.GetAllRows().Select(p => p.COM_ID.ToInt32()).ToHashSet(),
-                    dws!.GetAllRows().Select(p => p.DWG_ID.ToInt32()).ToHashSet(), null, null);
+                this._fbkTypPrdScdTable = FbkTypPrdScd_Factory.GetByTimeInterval
+                    (weeks, _dalProjectTable!.GetAllRows().Select(p => p.COM_ID.ToInt32()).ToHashSet(),
+                    _drawingTable!.GetAllRows().Select(p => p.DWG_ID.ToInt32()).ToHashSet(), null, null);
             }
 
             // Charger aussi les données par projet
-            this.fbs = FbkTypPrdScd_Factory.GetAllDataWithComIdAndComManagementLvl();
+            this._dalFbkTypPrdScdTable = FbkTypPrdScd_Factory.GetAllDataWithComIdAndComManagementLvl();
 
             // On effectue une recherche des projets dans le FBS pour avoir le plus d'informations possible
-            foreach (var fbk in this.fbsByFbkKeys)
+            foreach (var fbk in this._fbkTypPrdScdTable)
             {
                 // Looks up the same key (type, year, week, day, schedule entity) in the
                 // project-level data to copy the project and object ids and names. Rows with no
                 // match keep the values they were loaded with.
-                var prj = this.fbs.FindPrimaryKey(fbk.FDB_TYP_ID, fbk.FBP_YEAR, fbk.FBP_WEEK, fbk.FBP_DAY, fbk.SCE_ID);
+                var prj = this._dalFbkTypPrdScdTable.FindPrimaryKey(fbk.FDB_TYP_ID, fbk.FBP_YEAR, fbk.FBP_WEEK, fbk.FBP_DAY, fbk.SCE_ID);
                 if (prj != null)
                 {
                     fbk.COM_ID = prj.COM_ID;
@@ -190,36 +189,36 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             }
 
             // Sauvegarder les valeurs en mémoire
-            if (this.fbsByFbkKeys != null)
+            if (this._fbkTypPrdScdTable != null)
             {
-                NormeLin.SpDatabase.Add(this.fbsByFbkKeys);
+                SpDatabase.Add(this._fbkTypPrdScdTable);
                 // Links the loaded feedback rows to the schedule entities through FDB_ID, so they
                 // are added to the in-memory database only after being enriched from the project
                 // data.
-                NormeLin.SpDatabase.AddDependency(this.fbsByFbkKeys, new string[] { "FDB_ID" }, this.sce!, new string[] { "FDB_ID" }, "");
+                SpDatabase.AddDependency(this._fbkTypPrdScdTable, new string[] { "FDB_ID" }, this._scheduleEntityTable!, new string[] { "FDB_ID" }, "");
             }
 
             // Créer le viewmodel
-            viewModel = new SchedulingView(this.fbt!,
-                this.fbc!,
-                this.feeBackTypeDfCapacity!, this.fbsByFbkKeys!, this.sce!, this.fbpt!, this.fdwt!, this.fpht!, this.fjbt!,
-                this.projects!, this.dws!, this.pha!, this.jbs!, this.schedulingDebugInfo, this.viewModelProject, this.selectedWeeks, form.btnFilterAlarm.Checked);
+            _dataGridViewContext = new SchedulingView(this._feedbackTypeTable!,
+                this._fbkTypCapacityTable!,
+                this._fbkTypDefaultCapacityTable!, this._fbkTypPrdScdTable!, this._scheduleEntityTable!, this._projectFbkTypTable!, this._drawingFbkTypTable!, this._phaseFbkTypTable!, this._jobFbkTypTable!,
+                this._dalProjectTable!, this._drawingTable!, this._phaseTable!, this._jobTable!, this._dtLoad, this._dgvCommonPlanningContext, this._weekOfMonth, form.btnFilterAlarm.Checked);
             
 
-            this.progressMonitorManagerFbk!.StartLoading(this.viewModel);
+            this._rowLateLoadingManager!.StartLoading(this._dataGridViewContext);
             // The second progress monitor is started only when the scheduling button is unchecked.
             if (this.form.btnScheduling.Checked == false)
-                this.progressMonitorManagerCIP!.StartLoading(this.viewModel);
+                this._dayLateLoadingManager!.StartLoading(this._dataGridViewContext);
 
             // Chercher le niveau de debug
-            this.withDebug = this.IsDebugInfoRequired();
+            this.withDebug = IsDebugInfoRequired();
             // Synchroniser le binding source avec le viewmodel
-            this.form.bsScheduling.DataSource = this.viewModel;
+            this.form.bsScheduling.DataSource = this._dataGridViewContext;
             // Chercher la liste des projets à afficher
-            if (this.progressMonitorManagerProject != null)
+            if (this._progressMonitorManager != null)
             {
                 var actives = new List<SchedulingProjectRow>();
-                foreach (var row in this.viewModel)
+                foreach (var row in this._dataGridViewContext)
                 {
                     if (row is SchedulingProjectRow prj)
                     {
@@ -229,8 +228,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 }
                 // Only project rows whose plan type is NONE are passed to the project progress
                 // monitor.
-                this.actives = PlanProjectType.NONE;
-                this.progressMonitorManagerProject.SetProgress(actives, false);
+                this._planProjectType = PlanProjectType.NONE;
+                this._progressMonitorManager.SetProgress(actives, false);
             }
 
             // Mettre des lignes verrouillées sur les lignes de projet
@@ -247,11 +246,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             }
 
             // Sélectionner automatiquement le contenu d'une cellule dans le cas d'un rechargement
-            if (currentSelectedCell.Row > 0 && currentSelectedCell.Column > 0)
+            if (_selectedIndex.row > 0 && _selectedIndex.column > 0)
             {
-                if (currentSelectedCell.Row < this.form.dgvPlanning.Rows.Count && currentSelectedCell.Column < this.form.dgvPlanning.Columns.Count)
+                if (_selectedIndex.row < this.form.dgvPlanning.Rows.Count && _selectedIndex.column < this.form.dgvPlanning.Columns.Count)
                 {
-                    var cell = this.form.dgvPlanning.Rows[currentSelectedCell.Row].Cells[currentSelectedCell.Column];
+                    var cell = this.form.dgvPlanning.Rows[_selectedIndex.row].Cells[_selectedIndex.column];
 
                     if(cell != null)
                         this.form.dgvPlanning.CurrentCell = cell;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ElnoRa;
 using ValvoNia.Base;
+using Traduction = ValvoNia.Base.Traduction;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
@@ -36,7 +37,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             Form.dgvPlanning.Columns.Add(column);
 
             // ajoute la colonne 
-            var column1 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("FEEDBACK", "FDB_C_LABEL", "FEEDBACK_LINK", ttd);
+            var column1 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("FEEDBACK", "FDB_C_LABEL", "FEEDBACK_LINK", _feedbackTypeTable);
             column1.HeaderText = Traduction.TradWord("FEEDBACK");
             // The search column shows the label but binds to the FDB_ID value.
             column1.DataPropertyName = "FDB_ID";
@@ -131,8 +132,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             column = SP_DataGridViewColumn.AddTextBoxColumn("", "");
             column.DataPropertyName = "GAP";
             column.Name = "COL_GAP";
-            column.MinimumWidth = tui;
-            column.Width = tui;
+            column.MinimumWidth = _verticalSpacing;
+            column.Width = _verticalSpacing;
             column.Resizable = DataGridViewTriState.False;
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             Form.dgvPlanning.Columns.Add(column);
@@ -149,17 +150,17 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             for (int i = 0; i < 4; i++)
             {
                 var col = new DataGridViewTextBoxColumn();
-                col.Name = "FBP_PERIOD_DUR" + tta.ElementAt(i).Key.Number;
+                col.Name = "FBP_PERIOD_DUR" + _weekOfMonth.ElementAt(i).Key.Number;
                 // Block i is bound to FBP_1 to FBP_4 by position, while its column names end with
                 // the real week number. For example, if the third entry's week is 12, it binds to
                 // FBP_3 and is named FBP_PERIOD_DUR12.
                 col.DataPropertyName = "FBP_" + (i + 1);
-                col.HeaderText = tta.ElementAt(i).Key.Number.ToString();
-                col.ToolTipText = tta.ElementAt(i).Value;
-                col.Tag = tta.ElementAt(i).Key.Number;
+                col.HeaderText = _weekOfMonth.ElementAt(i).Key.Number.ToString();
+                col.ToolTipText = _weekOfMonth.ElementAt(i).Value;
+                col.Tag = _weekOfMonth.ElementAt(i).Key.Number;
                 // The week equal to tug is drawn wider, 30 instead of 25, and with a bold header
                 // to mark it among the four.
-                if (tta.ElementAt(i).Key.Number == tug)
+                if (_weekOfMonth.ElementAt(i).Key.Number == _currentWeekNumber)
                 {
                     col.Width = 30;
                     col.HeaderCell.Style.Font = new Font(Form.dgvPlanning.Font, FontStyle.Bold);
@@ -198,7 +199,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
 
                     var durationColumn = Form.dgvPlanning.Columns["COL_DURATION"];
                     durationColumn.ToolTipText = Traduction.TradWord(colName) + Environment.NewLine
-                                                 + tta.ElementAt(i).Value;
+                                                 + _weekOfMonth.ElementAt(i).Value;
                     durationColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                     durationColumn.Resizable = DataGridViewTriState.False;
                     Helper.SetTooltipPlanTimeEntryFormatMode(durationColumn);
@@ -207,22 +208,22 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     if (colName == colNames[0])
                     {
                         durationColumn.DataPropertyName = @"FBP_" + (i + 1) + @".COL_FBP_TYP_NAME";
-                        durationColumn.Name = "COL_FBP_TYP_NAME" + tta.ElementAt(i).Key.Number;
+                        durationColumn.Name = "COL_FBP_TYP_NAME" + _weekOfMonth.ElementAt(i).Key.Number;
                     }
                     else if (colName == colNames[1])
                     {
                         durationColumn.DataPropertyName = @"FBP_" + (i + 1) + @".FBP_REAL_DUR";
-                        durationColumn.Name = "FBP_REAL_DUR" + tta.ElementAt(i).Key.Number;
+                        durationColumn.Name = "FBP_REAL_DUR" + _weekOfMonth.ElementAt(i).Key.Number;
                     }
                     else if (colName == colNames[2])
                     {
                         durationColumn.DataPropertyName = @"FBP_" + (i + 1) + @".TOP_RESTE";
-                        durationColumn.Name = "TOP_RESTE_LABEL" + tta.ElementAt(i).Key.Number;
+                        durationColumn.Name = "TOP_RESTE_LABEL" + _weekOfMonth.ElementAt(i).Key.Number;
                     }
                     else if (colName == colNames[3])
                     {
                         durationColumn.DataPropertyName = @"FBP_" + (i + 1) + @".FBP_DUR_WORKED_LABEL";
-                        durationColumn.Name = "FBP_DUR_WORKED_LABEL" + tta.ElementAt(i).Key.Number;
+                        durationColumn.Name = "FBP_DUR_WORKED_LABEL" + _weekOfMonth.ElementAt(i).Key.Number;
                     }
                     else if (colName == colNames[4])
                     {
@@ -234,16 +235,16 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     else if (colName == colNames[5])
                     {
                         durationColumn.DataPropertyName = @"FBP_" + (i + 1) + @".FBP_DUR_SUB";
-                        durationColumn.Name = "FBP_DUR_SUB" + tta.ElementAt(i).Key.Number;
+                        durationColumn.Name = "FBP_DUR_SUB" + _weekOfMonth.ElementAt(i).Key.Number;
                     }
                     else if (colName == colNames[6])
                     {
                         durationColumn.DataPropertyName = @"FBP_" + (i + 1) + @".COL_STATUS_NAME";
-                        durationColumn.Name = "COL_STATUS_NAME" + tta.ElementAt(i).Key.Number;
+                        durationColumn.Name = "COL_STATUS_NAME" + _weekOfMonth.ElementAt(i).Key.Number;
                     }
 
-                    durationColumn.Tag = tta.ElementAt(i).Key.Number;
-                    if (tta.ElementAt(i).Key.Number == tug)
+                    durationColumn.Tag = _weekOfMonth.ElementAt(i).Key.Number;
+                    if (_weekOfMonth.ElementAt(i).Key.Number == _currentWeekNumber)
                     {
                         durationColumn.HeaderCell.Style.Font = new Font(Form.dgvPlanning.Font, FontStyle.Bold);
                     }
@@ -274,10 +275,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             // The table's primary key is set aside while rows move, because the copy at the new
             // week is added before the old row is removed. The key is put back after the loop.
             DataColumn[] key = null;
-            if (tth.GetDataTable().PrimaryKey != null && tth.GetDataTable().PrimaryKey.Length > 0)
+            if (_fbkTypPrdScdTable.GetDataTable().PrimaryKey != null && _fbkTypPrdScdTable.GetDataTable().PrimaryKey.Length > 0)
             {
-                key = tth.GetDataTable().PrimaryKey;
-                tth.GetDataTable().PrimaryKey = null;
+                key = _fbkTypPrdScdTable.GetDataTable().PrimaryKey;
+                _fbkTypPrdScdTable.GetDataTable().PrimaryKey = null;
             }
 
             var isShifted = false;
@@ -286,7 +287,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 // The row's year and week must already be a key in weekNumbers, otherwise the
                 // dictionary lookup throws. Null year or week values are read as 0 by ToInt32(0).
                 var nextWeekNumber = weekNumbers[new Tuple<int, int>(row.FBP_YEAR.ToInt32(0), row.FBP_WEEK.ToInt32(0))].GetNext(weekOffset);
-                var lineUpdate = new FbkTypPrdScd_Row(tth.GetDataTable())
+                var lineUpdate = new FbkTypPrdScd_Row(_fbkTypPrdScdTable.GetDataTable())
                                      {
                                          FDB_TYP_ID = row.FDB_TYP_ID,
                                          SCE_ID = row.SCE_ID
@@ -294,7 +295,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 // The new row gets its type and SCE identifiers first and its year and week right
                 // after. Duration, day, real and sub-real values are copied so that only the week
                 // changes.
-                tth.NewRow(lineUpdate);
+                _fbkTypPrdScdTable.NewRow(lineUpdate);
                 lineUpdate.FBP_YEAR = nextWeekNumber.Year;
                 lineUpdate.FBP_WEEK = nextWeekNumber.Number;
                 lineUpdate.FBP_DUR = row.FBP_DUR;
@@ -303,7 +304,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 lineUpdate.FBP_DUR_SUB = row.FBP_DUR_SUB;
                 // The old row is removed only after its copy exists, so each row is replaced one
                 // for one.
-                tth.Remove(row);
+                _fbkTypPrdScdTable.Remove(row);
 
                 isShifted = true;
             }
@@ -312,7 +313,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             // stays without one.
             if (key != null)
             {
-                tth.GetDataTable().PrimaryKey = key;
+                _fbkTypPrdScdTable.GetDataTable().PrimaryKey = key;
             }
 
             return isShifted;

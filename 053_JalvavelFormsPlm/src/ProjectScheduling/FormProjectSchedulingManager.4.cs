@@ -25,9 +25,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         {
             DataTable auxDt = null, operationDt = null;
 
-            var weekAndYear = tta.ElementAt(weeksAmount);
+            var weekAndYear = _weekOfMonth.ElementAt(weeksAmount);
             var currWeek = weekAndYear.Key.Number;
-            weekAndYear = tta.ElementAt(weeksAmount);
+            weekAndYear = _weekOfMonth.ElementAt(weeksAmount);
             var fday = WeekYearToDate(currWeek, weekAndYear.Key.Year);
             WeekNumber currentWeek = null;
 
@@ -42,15 +42,15 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
 
             auxDt.Columns.Add(new DataColumn(aps.aicm(293315), typeof(int)));
 
-            weekAndYear = tta.ElementAt(weeksAmount);
+            weekAndYear = _weekOfMonth.ElementAt(weeksAmount);
             int weekNum = weekAndYear.Key.Number;
-            weekAndYear = tta.ElementAt(weeksAmount);
+            weekAndYear = _weekOfMonth.ElementAt(weeksAmount);
             DateTime firstWeekDay = WeekYearToDate(weekNum, weekAndYear.Key.Year);
 
             auxDt.Columns.Add(new DataColumn(aps.aicm(293298), typeof(int)));
             auxDt.Columns.Add(new DataColumn(aps.aicm(293257), typeof(double)));
             DateTime lastWeekDay = firstWeekDay.AddDays(6);
-            weekAndYear = tta.ElementAt(weeksAmount);
+            weekAndYear = _weekOfMonth.ElementAt(weeksAmount);
             currentWeek = weekAndYear.Key;
 
             // The week key is passed here, while UpdateAdditionalInfos passes null for the
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     row[aps.aicm(292875)] = SchedulingBaseRow.GetFormattedTime(result);
 
                     // With tud set, the formatted time is replaced by a fixed text for every row.
-                    if (tud)
+                    if (withDebug)
                         row[aps.aicm(292875)] = aps.aicm(292890);
                 }
 
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             groupedRowsProcess.AddRange(groupedRows);
 
 
-            foreach (var projectTableRow in ttk)
+            foreach (var projectTableRow in _dalProjectTable)
             {
              // dv is threaded through each project, so the view returned for the last project is
              // the one published.

@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             scope.uau = this;
             // The window runs from tsy to tsy plus 29 days, which is 30 calendar days and covers
             // the four displayed weeks.
-            scope.dtScheduledEntities = NormeLin.Plm.Scheduling_Factory.GetForProjectScheduling(projectIds, drawingIds, phaseIds, jobIds, tsy, tsy.AddDays(29), args.Connection);
+            scope.dtScheduledEntities = NormeLin.Plm.Scheduling_Factory.GetForProjectScheduling(projectIds, drawingIds, phaseIds, jobIds, _selectedDate, _selectedDate.AddDays(29), args.Connection);
             var rowEnumerator = ((System.Data.DataTable)scope.dtScheduledEntities).Rows.GetEnumerator();
             try
             {
@@ -57,22 +57,22 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     // Week1 to Week4 fields. A row whose week matches none of them adds nothing. A
                     // later row for the same entity and week overwrites the earlier quantity and
                     // time rather than adding to it.
-                    if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == tta.Keys.ElementAt(0).Number)
+                    if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == _weekOfMonth.Keys.ElementAt(0).Number)
                     {
                         entityScope.scheduledEntitiesRow.Week1Qty = rowScope.dataRow[global::aps.aicm(266053)].ToDouble(0);
                         entityScope.scheduledEntitiesRow.Week1TotalTime = rowScope.dataRow[global::aps.aicm(266057)].ToDouble(0);
                     }
-                    else if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == tta.Keys.ElementAt(1).Number)
+                    else if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == _weekOfMonth.Keys.ElementAt(1).Number)
                     {
                         entityScope.scheduledEntitiesRow.Week2Qty = rowScope.dataRow[global::aps.aicm(266053)].ToDouble(0);
                         entityScope.scheduledEntitiesRow.Week2TotalTime = rowScope.dataRow[global::aps.aicm(266057)].ToDouble(0);
                     }
-                    else if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == tta.Keys.ElementAt(2).Number)
+                    else if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == _weekOfMonth.Keys.ElementAt(2).Number)
                     {
                         entityScope.scheduledEntitiesRow.Week3Qty = rowScope.dataRow[global::aps.aicm(266053)].ToDouble(0);
                         entityScope.scheduledEntitiesRow.Week3TotalTime = rowScope.dataRow[global::aps.aicm(266057)].ToDouble(0);
                     }
-                    else if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == tta.Keys.ElementAt(3).Number)
+                    else if (rowScope.dataRow[global::aps.aicm(266103)].ToInt32(0) == _weekOfMonth.Keys.ElementAt(3).Number)
                     {
                         entityScope.scheduledEntitiesRow.Week4Qty = rowScope.dataRow[global::aps.aicm(266053)].ToDouble(0);
                         entityScope.scheduledEntitiesRow.Week4TotalTime = rowScope.dataRow[global::aps.aicm(266057)].ToDouble(0);
@@ -139,10 +139,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             {
                 // The third format argument is appended only in the default plan time entry mode.
                 // In any other mode it is an empty string.
-                row[columnName] = string.Format(global::aps.aicm(264818), quantity, SchedulingBaseRow.GetFormattedTime(totalTime), ValvoNia.Base.Param.PlanTimeEntryFormatMode == ValvoNia.Base.Enums.PlanTimeEntryFormatModeValues.Default ? global::aps.aicm(264782) : "");
+                row[columnName] = string.Format(global::aps.aicm(264818), quantity, SchedulingBaseRow.GetFormattedTime(totalTime), ValvoNia.Base.Param.PlanTimeEntryFormatMode == ValvoNia.Base.Enums.PlanTimeEntryFormatModeValues.Hours ? global::aps.aicm(264782) : "");
                 // When tud is set, the formatted text is replaced by a fixed string whenever there
                 // is a quantity.
-                if (tud)
+                if (withDebug)
                     row[columnName] = global::aps.aicm(264785);
             }
         }
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     feedbackTotals = new System.Collections.Generic.Dictionary<int, double>();
                     if (planType == ValvoNia.Base.Enums.PlanProjectType.Project)
                     {
-                        var projectFeedbackTypes = ttg.Select(string.Format(global::aps.aicm(264506), projectId));
+                        var projectFeedbackTypes = _projectFbkTypTable.Select(string.Format(global::aps.aicm(264506), projectId));
                         for (int index = 0; index < projectFeedbackTypes.Length; index++)
                         {
                             var projectFeedbackType = default(NormeLin.Base.Project_Fbk_Typ.Project_Fbk_Typ_Row);
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     }
                     else if (planType == ValvoNia.Base.Enums.PlanProjectType.Drawing)
                     {
-                        var drawingFeedbackTypes = tto.Select(string.Format(global::aps.aicm(264455), objectId));
+                        var drawingFeedbackTypes = _drawingFbkTypTable.Select(string.Format(global::aps.aicm(264455), objectId));
                         for (int index = 0; index < drawingFeedbackTypes.Length; index++)
                         {
                             var drawingFeedbackType = default(NormeLin.Plm.Drawing_Fbk_Typ.Drawing_Fbk_Typ_Row);
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     }
                     else if (planType == ValvoNia.Base.Enums.PlanProjectType.Phase)
                     {
-                        var phaseFeedbackTypes = ttp.Select(string.Format(global::aps.aicm(264468), objectId));
+                        var phaseFeedbackTypes = _phaseFbkTypTable.Select(string.Format(global::aps.aicm(264468), objectId));
                         for (int index = 0; index < phaseFeedbackTypes.Length; index++)
                         {
                             var phaseFeedbackType = default(NormeLin.Plm.Phase_Fbk_Typ.Phase_Fbk_Typ_Row);
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     }
                     else if (planType == ValvoNia.Base.Enums.PlanProjectType.Job)
                     {
-                        var jobFeedbackTypes = ttq.Select(string.Format(global::aps.aicm(264545), objectId));
+                        var jobFeedbackTypes = _jobFbkTypTable.Select(string.Format(global::aps.aicm(264545), objectId));
                         for (int index = 0; index < jobFeedbackTypes.Length; index++)
                         {
                             var jobFeedbackType = default(NormeLin.Plm.Job_Fbk_Typ.Job_Fbk_Typ_Row);
@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                                 // direct plus 1.5 via workstations stores 3.5 in both columns.
                                 newRow[global::aps.aicm(264582)] = sum + feedbackTotals[feedbackTypeId];
                                 newRow[global::aps.aicm(264237)] = sum + feedbackTotals[feedbackTypeId];
-                                if (tud)
+                                if (withDebug)
                                 {
                                     // When tud is set, the first time column is overwritten with a
                                     // fixed value. The second column keeps the computed sum.
@@ -376,19 +376,19 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             var managementLevel = project.COM_PLAN_MGT_LVL.ToEnumType<ValvoNia.Base.Enums.PlanProjectType>();
             if (managementLevel == ValvoNia.Base.Enums.PlanProjectType.Project)
             {
-                view = tvh(firstTable, secondTable, rows, project);
+                view = SetTabFeedback(firstTable, secondTable, rows, project);
             }
             else if (managementLevel == ValvoNia.Base.Enums.PlanProjectType.Drawing)
             {
-                view = tvf(firstTable, secondTable, rows, project);
+                view = SetTabDrawing(firstTable, secondTable, rows, project);
             }
             else if (managementLevel == ValvoNia.Base.Enums.PlanProjectType.Phase)
             {
-                view = tve(firstTable, secondTable, rows, project);
+                view = SetTabPhases(firstTable, secondTable, rows, project);
             }
             else if (managementLevel == ValvoNia.Base.Enums.PlanProjectType.Job)
             {
-                view = tvd(firstTable, secondTable, rows, project);
+                view = SetTabProject(firstTable, secondTable, rows, project);
             }
             return view;
         }

@@ -5,57 +5,38 @@ using System.Collections.Generic;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;
-using NormeLin.Plm.Company;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.Phase;
-using NormeLin.Single;
-using NormeLin.Queries;
 using ElnoRa;
 using ElnoRa.Data;
-using ElnoRa.Data.MasterDetail;
 using ElnoRa.Data.Alridex;
-using ElnoRa.Data.Alridex.Delivery;
-using ElnoRa.Data.Alridex.Project;
 using ValvoNia.Base;
+using Math = System.Math;
 using NormeLin.Base.Project;
-using NormeLin.Base.Project_Fbk;
 using NormeLin.Base.Project_Fbk_Typ;
-using NormeLin.Base.Project_Lev1;
-using NormeLin.Base.Project_Lev2;
-using NormeLin.Base.Project_Lev3;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Ship;
 using Jalvavel.Hmi;
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.HierarchicalData.Core;
-using DlhSoft.ProjectData.PertChart.LightWPF.Controls;
 using System.Collections;
 using System.Data;
 using NormeLin.Base.Feedback;
-using NormeLin.Base.Project_Fbk_Typ_Par;
-using NormeLin.Comparers;
 using Jalvavel.Forms.Plm.Documentation;
-using Jalvavel.Forms.Plm.Specification;
 using System.Web;
 using System.Windows.Forms.DataVisualization.Charting;
-using ValvoNia.Base.Mathematic;
 using System.Runtime.InteropServices;
 using ValvoNia.UI;
-using NormeLin.Queries.Imports;
 using Jalvavel.Forms.Plm.Plan;
 using ValvoNia.Base.Tools;
 using Jalvavel.Processes.Base;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Processes.Plm;
 using ValvoNia;
-using Jalvavel.Hmi.Automate;
-using ValvoNia.Extensions;
 // ReSharper disable MethodHasAsyncOverload
 
 namespace Jalvavel.Forms.Plm.ProjectScheduling
 {
-    public class FormProjectSchedulingManager: FormStandardManager<FormProjectScheduling>
+    public partial class FormProjectSchedulingManager: FormStandardManager<FormProjectScheduling>
     {
         #region Attributs
 
@@ -273,7 +254,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             {
                 var projectInfos = Project_Factory.GetInfosForProject(projectId, false);
                 if (projectInfos == null) continue;
-                var ganttProjectRow = _schedulingView.FirstOrDefault(a => a.Id == projectId) as SchedulingProjectRow;
+                var ganttProjectRow = _dataGridViewContext.FirstOrDefault(a => a.Id == projectId) as SchedulingProjectRow;
                 if (ganttProjectRow == null) continue;
                 ganttProjectRow.ItemsWeight = projectInfos.Weight;
             }
@@ -281,7 +262,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             {
                 var drawingInfos = Drawing_Factory.GetInfosForDrawing(drawingId);
                 if (drawingInfos == null) continue;
-                var ganttProjectRow = _schedulingView.FirstOrDefault(a => a.Id == drawingId) as SchedulingProjectRow;
+                var ganttProjectRow = _dataGridViewContext.FirstOrDefault(a => a.Id == drawingId) as SchedulingProjectRow;
                 if (ganttProjectRow == null) continue;
                 ganttProjectRow.ItemsWeight = drawingInfos.Weight;
             }
@@ -293,7 +274,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     Phase_Factory.GetPoidsSurfaceInPhase(phaseId, out poidsSurfaceInPhase, out _);
                     // A zero weight leaves the row's current ItemsWeight untouched.
                     if (poidsSurfaceInPhase == 0) continue;
-                    var ganttProjectRow = _schedulingView.FirstOrDefault(a => a.Id == phaseId) as SchedulingProjectRow;
+                    var ganttProjectRow = _dataGridViewContext.FirstOrDefault(a => a.Id == phaseId) as SchedulingProjectRow;
                     if (ganttProjectRow == null) continue;
                     ganttProjectRow.ItemsWeight = poidsSurfaceInPhase;
                 }
@@ -302,7 +283,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 double poidsSurfaceJob;
                 Job_Factory.GetPoidsSurfaceInJob(jobId, out poidsSurfaceJob, out _);
                 if (poidsSurfaceJob == 0) continue;
-                var ganttProjectRow = _schedulingView.FirstOrDefault(a => a.Id == jobId) as SchedulingProjectRow;
+                var ganttProjectRow = _dataGridViewContext.FirstOrDefault(a => a.Id == jobId) as SchedulingProjectRow;
                 if (ganttProjectRow == null) continue;
                 ganttProjectRow.ItemsWeight = poidsSurfaceJob;
             }

@@ -1,38 +1,13 @@
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.Manager;
-using NormeLin.Logics.History;
 using aps = Jalvavel.UIResources.SP_Message_01;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Ship;
-using NormeLin.Plm.Configurator.PrdFnc;
-using NormeLin.Plm.Configurator.PrdFncTyp;
-using NormeLin.Plm.ProjectScheduling.PrjMlt;
-using NormeLin.Plm.ProjectScheduling.PrjEap;
-using NormeLin.Plm.ProjectScheduling.PrjEapPrjPln;
-using NormeLin.Plm.ProjectScheduling.PrdScdCmbDtlExt;
-using NormeLin.Plm.ProjectScheduling.PrdScdFbkTypExt;
-using NormeLin.Plm.ProjectScheduling.PrdScdPrjAdlCstAsgExt;
-using NormeLin.Plm.ProjectScheduling.PrdScdPrjLinkHEx;
-using NormeLin.Plm.ProjectScheduling.PrjPrdCst;
-using NormeLin.Plm.ProjectScheduling.PrjPrdCstAsg;
-using NormeLin.Plm.ProjectScheduling.PrdScdPrd;
-using NormeLin.Plm.ProjectScheduling.PrdScdPrjLinkH;
-using NormeLin.Plm.ProjectScheduling.PrdScd;
-using NormeLin.Plm.Configurator.FbkTypPrd;
-using NormeLin.Plm.ProjectScheduling.PrdScdCmbDtl;
 using NormeLin.Plm.Feedback.FbkTypPrdScd;
-using NormeLin.Plm.Feedback.FbkTypPrdScdWk;
-using NormeLin.Plm.ProjectScheduling.PrdScdPrjAdlCstAsg;
-using NormeLin.Plm.ProjectScheduling.PrdScdHExt;
-using Jalvavel.Forms.Plm.Configurator;
-using Jalvavel.Forms.Plm.ProjectScheduling.Common;
-using Jalvavel.Forms.Plm.ProjectScheduling.ProjectCosting;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using ElnoRa.Data;
 using ElnoRa;
-using NormeLin.Plm.Project.PrdScdPrjAdlCstAsgHExt;
 
 namespace Jalvavel.Forms.Plm.ProjectScheduling
 {
@@ -130,7 +105,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                             {
                                 // Returning here keeps the row's debug text from being followed by
                                 // a second box showing the query.
-                                ElnoRa.MessageBox.Show(rowSelected.DebugString, aps.sDebug, Core.Base.Enums.SP_Message_Image.Developer, rowSelected.DebugString, null);
+                                ElnoRa.MessageBox.Show(rowSelected.DebugString, aps.sDebug, ValvoNia.Base.Enums.SP_Message_Image.Developer, rowSelected.DebugString, null);
                                 return;
                             }
                         }
@@ -141,7 +116,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                         // instead.
                         if (Form.dgvPlanning.Columns[Form.dgvPlanning.SelectedCells[0].ColumnIndex].DataPropertyName.Contains("ENG0"))
                         {
-                            ElnoRa.MessageBox.Show(tth.DebugQuery, aps.sDebug, Core.Base.Enums.SP_Message_Image.Developer, tth.DebugQuery, null);
+                            ElnoRa.MessageBox.Show(_fbkTypPrdScdTable.DebugQuery, aps.sDebug, ValvoNia.Base.Enums.SP_Message_Image.Developer, _fbkTypPrdScdTable.DebugQuery, null);
                         }
 
                     }

@@ -21,10 +21,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
           object sender,
           NormeLinGridViewCellFormattingEventArgs e)
         {
-          DataGridViewCell c1 = this.Form.dgvPlanning[e.ColumnIndex, e.RowIndex];
+          DataGridViewCell c1 = this.Form.dgvPlanning.Rows[e.RowIndex].Cells[e.ColumnIndex];
           // In debug mode the tooltip shows the bound row type and the column's property name. Any
           // later tooltip assignment replaces it.
-          if (this.IsDebugInfoRequired())
+          if (IsDebugInfoRequired())
             c1.ToolTipText = string.Format("RowType : {0} Column name : {1}", this.Form.dgvPlanning.Rows[e.RowIndex].DataBoundItem?.GetType(), this.Form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName);
           // PlannedAt cells show the date in short format and set FormattingApplied so the grid
           // does not format the value itself.
@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             {
               // Only the latest feedback for the same SceId counts. The cell turns red when that
               // feedback is later than the planned date.
-              NormeLin.Plm.Feedback.FbkTypPrdScd.FbkTypPrdScd_Row fbkTypPrdScd_Row = this.tth.Where(f => object.Equals(f.SceId, schedulingProjectRow.SceId)).OrderByDescending(f => f.Date).FirstOrDefault();
+              NormeLin.Plm.Feedback.FbkTypPrdScd.FbkTypPrdScd_Row fbkTypPrdScd_Row = this._fbkTypPrdScdTable.Where(f => object.Equals(f.SCE_ID, schedulingProjectRow.SceId)).OrderByDescending(f => f.Date).FirstOrDefault();
               if (fbkTypPrdScd_Row != null && fbkTypPrdScd_Row.Date > w)
               {
                 e.CellStyle.BackColor = ValvoNia.UI.Constants.Colors.Red.Normal;
@@ -48,12 +48,12 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
           }
           if (this.Form.dgvPlanning.Rows[e.RowIndex].DataBoundItem is SpaceRow spaceRow)
           {
-            e.CellStyle.BackColor = this.tuh;
+            e.CellStyle.BackColor = this._currentCellColor;
             string columnName = this.Form.dgvPlanning.Columns[e.ColumnIndex].Name;
             // Space rows get the shared background, and only the item, week and summary columns
             // are passed to tvn.
             if (columnName.StartsWith("Item") || columnName.StartsWith("Up") || columnName.StartsWith("Before") || columnName.StartsWith("Down") || columnName.StartsWith("After") || columnName.StartsWith("Synthesis") || columnName.StartsWith("Matrix"))
-              this.tvn(e, spaceRow);
+              this.RowsForScheduling_CellFormatting(e, spaceRow);
           }
           else if (this.form.dgvPlanning.Columns[e.ColumnIndex].Name.StartsWith("Item") || this.Form.dgvPlanning.Rows[e.RowIndex].DataBoundItem is SchedulingProjectRow)
           {
@@ -76,12 +76,12 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 // is used.
                 double num1 = synthesisRow.ItemsWeight.ToDouble(1.0);
                 string str = "kg";
-                if (ValvoNia.Base.Param.Unite == Unite.Sp_Unite_Imperial)
+                if (ValvoNia.Base.Param.Unite == Unite.Imperial)
                 {
                   num1 = new UnitConverter()
                   {
-                    SP_Type = MeasurementType.Sp_Weight,
-                    SP_Unite = Unite.Sp_Unite_Imperial
+                    SP_Type = MeasurementType.Poids,
+                    SP_Unite = Unite.Imperial
                   }.SetValDouble(num1);
                   str = "lb";
                 }
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                   Font font = new Font(e.CellStyle.Font, FontStyle.Italic);
                   e.CellStyle.Font = font;
                 }
-                else if (e.RowIndex < this.ttd.Count && c1.Value.ToDouble() > -1.0)
+                else if (e.RowIndex < this._feedbackTypeTable.Count && c1.Value.ToDouble() > -1.0)
                 {
                   Font font = new Font(e.CellStyle.Font, FontStyle.Bold);
                   e.CellStyle.Font = font;
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                   e.CellStyle.BackColor = Color.Red;
                   c1.ToolTipText = ValvoNia.Base.Traduction.TradWord("Date de réalisation du parent dépassée") + " : " + minValue.ToShortDateString();
                 }
-                else if (this.tue != -1 && !string.IsNullOrEmpty(this.tuf) && this.form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName == this.tuf)
+                else if (this._filterFeedbackTypeId != -1 && !string.IsNullOrEmpty(this._filterPropertyValue) && this.form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName == this._filterPropertyValue)
                   e.CellStyle.BackColor = ValvoNia.UI.Constants.Colors.Orange.Normal;
                 else
                   e.CellStyle.BackColor = Color.FromArgb(209, 224, 221);
@@ -265,10 +265,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             {
               // Item cells show no text. tvn supplies their look.
               e.Value = "";
-              this.tvn(e, baseRow);
+              this.RowsForScheduling_CellFormatting(e, baseRow);
             }
             if (this.Form.dgvPlanning.Rows[e.RowIndex].DataBoundItem is SpaceRow)
-              e.CellStyle.BackColor = this.tuh;
+              e.CellStyle.BackColor = this._currentCellColor;
             else
               e.CellStyle.BackColor = ValvoNia.UI.Variables.ColorTable.DataGridView.ColumnHeaderNormalBackground.Start;
           }
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
           // its styling unchanged.
           if (!this.Form.dgvPlanning.Columns[e.ColumnIndex].Name.Equals("FuturEvoDate"))
             return;
-          e.CellStyle.BackColor = this.tuh;
+          e.CellStyle.BackColor = this._currentCellColor;
         }
         #endregion
     }

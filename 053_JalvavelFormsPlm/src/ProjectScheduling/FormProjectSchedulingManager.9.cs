@@ -99,7 +99,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     if (Form.dgvPlanning.Rows[e.RowIndex].DataBoundItem is SpaceRow)
                     {
                         e.PaintBackground(e.ClipBounds, false);
-                        using (SolidBrush gridBrush = new SolidBrush(this.tuh))
+                        using (SolidBrush gridBrush = new SolidBrush(this._currentCellColor))
                         {
                             e.Graphics.FillRectangle(gridBrush, e.CellBounds);
                         }
@@ -120,11 +120,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 // the Tag does not parse, TryParse sets it to 0.
                 bool isCurrentWeekcolumn = (Form.dgvPlanning.Columns[e.ColumnIndex].Tag != null
                                             && Int32.TryParse(Form.dgvPlanning.Columns[e.ColumnIndex].Tag.ToString(), out columnWeekNumber)
-                                            && columnWeekNumber == this.tug);
+                                            && columnWeekNumber == this._currentWeekNumber);
                 int borderWidth = CELL_BORDER_SPACE;
                 // Current-week columns get a 3-pixel pen (1 + 2); all other columns get 1 pixel.
                 if (isCurrentWeekcolumn) borderWidth += borderWidthOffset;
-                Pen gridLinePen = new Pen(tuh, borderWidth);
+                Pen gridLinePen = new Pen(_currentCellColor, borderWidth);
                 Rectangle cellBounds = e.CellBounds;
                 // Shrinking the bounds by one pixel keeps the right and bottom lines inside the
                 // cell.
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 {
                     // In the next week's first column, the thick line is drawn borderWidth pixels
                     // left of the cell. This closes the current week's block from its right side.
-                    if (columnWeekNumber == this.tug + 1)
+                    if (columnWeekNumber == this._currentWeekNumber + 1)
                     {
                         if (headerText.StartsWith(global::aps.aicm(276505)))
                         {
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                             for (; ; )
                             {
                                 // left column and defined grid line color
-                                gridLinePen = new Pen(tuh, borderWidth);
+                                gridLinePen = new Pen(_currentCellColor, borderWidth);
                                 e.Graphics.DrawLine(gridLinePen, cellBounds.Left - borderWidth, cellBounds.Top - borderWidth, cellBounds.Left - borderWidth, cellBounds.Bottom);
                                 break;
                             }
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     {
                         // ensure background is painted - incl. header style
                         e.PaintBackground(e.ClipBounds, false);
-                        using (SolidBrush gridBrush = new SolidBrush(this.tuh))
+                        using (SolidBrush gridBrush = new SolidBrush(this._currentCellColor))
                         {
                             e.Graphics.FillRectangle(gridBrush, e.CellBounds);
                         }
@@ -207,9 +207,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             {
                 // Resetting only when the date differs means the revert does nothing when the
                 // toolbar already shows the accepted period.
-                if (this.Form.timeLineViewToolBar.SelectedDate != this.ttv)
+                if (this.Form.timeLineViewToolBar.SelectedDate != this._lastPlanDate)
                 {
-                    this.Form.timeLineViewToolBar.SelectedDate = this.ttv;
+                    this.Form.timeLineViewToolBar.SelectedDate = this._lastPlanDate;
                     return;
                 }
             }
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 Form.btnSynthesis.Checked = false;
                 // The accepted period is stored before reloading, so a later refusal reverts to
                 // this date.
-                this.ttv = this.Form.timeLineViewToolBar.SelectedDate;
+                this._lastPlanDate = this.Form.timeLineViewToolBar.SelectedDate;
                 this.tur();
             }
         }
@@ -319,7 +319,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     // current week 10 give index 2. Past weeks give a negative index and are
                     // ignored.
                     var currentWeekNumber = WeekNumber
-                        .GetWeekNumber(WeekNumber.GetWeekNumber(tsy).UniversalNumber).Number;
+                        .GetWeekNumber(WeekNumber.GetWeekNumber(_selectedDate).UniversalNumber).Number;
                     string intCurrentWeek = new string((colunmMonthName.ToCharArray()
                         .Where(c => char.IsDigit(c)).ToArray()));
 
@@ -361,7 +361,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                         string columnMonthName = Form.dgvPlanning.SelectedCells[0].OwningColumn.Name;
 
                         var currentWeekNumber = WeekNumber
-                            .GetWeekNumber(WeekNumber.GetWeekNumber(tsy).UniversalNumber).Number;
+                            .GetWeekNumber(WeekNumber.GetWeekNumber(_selectedDate).UniversalNumber).Number;
                         string intCurrentWeek = new string((columnMonthName.ToCharArray()
                             .Where(c => char.IsDigit(c)).ToArray()));
                         int weekIndex = -1;
@@ -410,7 +410,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         {
             int rowModelShow = Form.dgvPlanning.SelectedCells[0].RowIndex;
             string monthDisplayed = Form.dgvPlanning.SelectedCells[0].OwningColumn.Name;
-            var currentWeekNumber = WeekNumber.GetWeekNumber(WeekNumber.GetWeekNumber(tsy).UniversalNumber).Number;
+            var currentWeekNumber = WeekNumber.GetWeekNumber(WeekNumber.GetWeekNumber(_selectedDate).UniversalNumber).Number;
             char[] digitWeekNumber = monthDisplayed.ToCharArray();
             string intCurrentWeek = new string((digitWeekNumber.Where(c => char.IsDigit(c)).ToArray()));
             int weekIndex = -1;

@@ -7,7 +7,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
-using ValvoNia.UI.Variables;
+using static ValvoNia.UI.Variables;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Project;
@@ -101,8 +101,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             _progressMonitorManager = new ProgressMonitorManager(Form);
             // The progress monitor handlers are attached once here, not in HandleEvents.
             // BeforeClose detaches them before disposing the monitor.
-            _progressMonitorManager.DataReqired += new DataReqiredEventHandler(ProgressMonitorManager_DataReqired);
-            _progressMonitorManager.ProgressCompleted += new ProgressCompleted(ProgressMonitorManager_ProgressCompleted);
+            _progressMonitorManager.DataReqired += new DataReqiredEventHandler(OnProgressDataRequired);
+            _progressMonitorManager.ProgressCompleted += new ProgressCompleted(OnProgressMonitorCompleted);
 
             Form.cmbContextMenuBar.SetContextMenuEx(Form.dgvPlanning, Form.biContextMenu);
 
@@ -139,34 +139,34 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             base.HandleEvents();
             #region Events
 
-            Form.btnDetail.Click += btnDetail_Click;
-            Form.btnSynthesis.Click += btnSynthesis_Click;
+            Form.btnDetail.Click += btnLinhaBaixo_Click;
+            Form.btnSynthesis.Click += OnSynthesisChanged;
             Form.btnRefresh.Click += btnRefresh_Click;
-            Form.btnFilter.Click += btnFilter_Click;
-            Form.btnConfigureFilter.Click += btnConfigureFilter_Click;
-            Form.btnApplyFilter.Click += btnApplyFilter_Click;
-            Form.btnFilterAlarm.Click += btnFilterAlarm_Click;
-            Form.btnBackToDefault.Click += btnBackToDefault_Click;
-            Form.btnDefaultValue.Click += btnDefaultValue_Click;
-            Form.biContextMenu.PopupOpen += contextMenuBarItem_PopupOpen;
-            Form.btnGoToFirstWeek.Click += btnGoToFirstWeek_Click;
-            Form.btnPeriodStart.Click += btnPeriodStart_Click;
-            Form.btnPeriodEnd.Click += btnPeriodEnd_Click;
-            Form.btnPostponeScheduling.Click += btnPostponeScheduling_Click;
-            Form.btnDeleteProjectFbkPrd.Click += btnDeleteProjectFbkPrd_Click;
-            Form.btnScheduling.CheckedChanged += btnScheduling_CheckedChanged;
-            Form.timeLineViewToolBar.SelectedDateChanged += scrolIntoViewContext_Click;
-            Form.dgvPlanning.CellFormatting += dgvPlanning_CellFormatting;
-            Form.dgvPlanning.CellDoubleClick += dgvPlanning_CellDoubleClick;
-            Form.dgvPlanning.CurrentCellChanged += dgvPlanning_CurrentCellChanged;
-            Form.dgvPlanning.CellPainting += dgvPlanning_CellPainting;
-            Form.dgvPlanning.CellEndEdit += dgvPlanning_CellEndEdit;
+            Form.btnFilter.Click += BtnLinhaCima_Click;
+            Form.btnConfigureFilter.Click += BtnFilter_Click;
+            Form.btnApplyFilter.Click += CarregaProjetosNaGrelha;
+            Form.btnFilterAlarm.Click += OnFilterAlarmChanged;
+            Form.btnBackToDefault.Click += ResetSelectedDuration;
+            Form.btnDefaultValue.Click += onShowSummaryCostForMonth;
+            Form.biContextMenu.PopupOpen += cmGrid_PopupOpen;
+            Form.btnGoToFirstWeek.Click += GoToFirstScheduledWeek;
+            Form.btnPeriodStart.Click += OnTimelineViewFirstDate;
+            Form.btnPeriodEnd.Click += OnTimelineViewLastDate;
+            Form.btnPostponeScheduling.Click += PostponeScheduling;
+            Form.btnDeleteProjectFbkPrd.Click += ClearProjectScheduling;
+            Form.btnScheduling.CheckedChanged += OnSchedulingChanged;
+            Form.timeLineViewToolBar.SelectedDateChanged += OnPeriodRemPlanning_Click;
+            Form.dgvPlanning.CellFormatting += tvm;
+            Form.dgvPlanning.CellDoubleClick += dgv_CellDoubleClick;
+            Form.dgvPlanning.CurrentCellChanged += _refreshGanttChart;
+            Form.dgvPlanning.CellPainting += DGV_F_OnCellPainting;
+            Form.dgvPlanning.CellEndEdit += _cellStateChanged;
             Form.dgvPlanning.MouseDown += dgvPlanning_MouseDown;
-            _rowLateLoadingManager.EndLoad += _rowLateLoadingManager_EndLoad;
+            _rowLateLoadingManager.EndLoad += OnLateLoadingFinished;
             Form.btnSubContracting.CheckedChanged += btnSubContracting_CheckedChanged;
-            _rowLateLoadingManager.DataRequired += _rowLateLoadingManager_DataRequired;
-            _dayLateLoadingManager.EndLoad += _dayLateLoadingManager_EndLoad;
-            _dayLateLoadingManager.DataRequired += _dayLateLoadingManager_DataRequired;
+            _rowLateLoadingManager.DataRequired += OnLateLoadingDataRequired;
+            _dayLateLoadingManager.EndLoad += PlanningLateLoadingDataRequired;
+            _dayLateLoadingManager.DataRequired += OnLateLoadingDetailsRequired;
             #endregion
         }
         protected override void UnhandleEvents()
@@ -174,34 +174,34 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             base.UnhandleEvents();
             #region Events
 
-            Form.btnDetail.Click -= btnDetail_Click;
-            Form.btnSynthesis.Click -= btnSynthesis_Click;
+            Form.btnDetail.Click -= btnLinhaBaixo_Click;
+            Form.btnSynthesis.Click -= OnSynthesisChanged;
             Form.btnRefresh.Click -= btnRefresh_Click;
-            Form.btnFilter.Click -= btnFilter_Click;
-            Form.btnConfigureFilter.Click -= btnConfigureFilter_Click;
-            Form.btnApplyFilter.Click -= btnApplyFilter_Click;
-            Form.btnFilterAlarm.Click -= btnFilterAlarm_Click;
-            Form.btnBackToDefault.Click -= btnBackToDefault_Click;
-            Form.btnDefaultValue.Click -= btnDefaultValue_Click;
-            Form.biContextMenu.PopupOpen -= contextMenuBarItem_PopupOpen;
-            Form.btnGoToFirstWeek.Click -= btnGoToFirstWeek_Click;
-            Form.btnPeriodStart.Click -= btnPeriodStart_Click;
-            Form.btnPeriodEnd.Click -= btnPeriodEnd_Click;
-            Form.btnPostponeScheduling.Click -= btnPostponeScheduling_Click;
-            Form.btnDeleteProjectFbkPrd.Click -= btnDeleteProjectFbkPrd_Click;
-            Form.btnScheduling.CheckedChanged -= btnScheduling_CheckedChanged;
-            Form.timeLineViewToolBar.SelectedDateChanged -= scrolIntoViewContext_Click;
-            Form.dgvPlanning.CellFormatting -= dgvPlanning_CellFormatting;
-            Form.dgvPlanning.CellDoubleClick -= dgvPlanning_CellDoubleClick;
-            Form.dgvPlanning.CurrentCellChanged -= dgvPlanning_CurrentCellChanged;
-            Form.dgvPlanning.CellPainting -= dgvPlanning_CellPainting;
-            Form.dgvPlanning.CellEndEdit -= dgvPlanning_CellEndEdit;
+            Form.btnFilter.Click -= BtnLinhaCima_Click;
+            Form.btnConfigureFilter.Click -= BtnFilter_Click;
+            Form.btnApplyFilter.Click -= CarregaProjetosNaGrelha;
+            Form.btnFilterAlarm.Click -= OnFilterAlarmChanged;
+            Form.btnBackToDefault.Click -= ResetSelectedDuration;
+            Form.btnDefaultValue.Click -= onShowSummaryCostForMonth;
+            Form.biContextMenu.PopupOpen -= cmGrid_PopupOpen;
+            Form.btnGoToFirstWeek.Click -= GoToFirstScheduledWeek;
+            Form.btnPeriodStart.Click -= OnTimelineViewFirstDate;
+            Form.btnPeriodEnd.Click -= OnTimelineViewLastDate;
+            Form.btnPostponeScheduling.Click -= PostponeScheduling;
+            Form.btnDeleteProjectFbkPrd.Click -= ClearProjectScheduling;
+            Form.btnScheduling.CheckedChanged -= OnSchedulingChanged;
+            Form.timeLineViewToolBar.SelectedDateChanged -= OnPeriodRemPlanning_Click;
+            Form.dgvPlanning.CellFormatting -= tvm;
+            Form.dgvPlanning.CellDoubleClick -= dgv_CellDoubleClick;
+            Form.dgvPlanning.CurrentCellChanged -= _refreshGanttChart;
+            Form.dgvPlanning.CellPainting -= DGV_F_OnCellPainting;
+            Form.dgvPlanning.CellEndEdit -= _cellStateChanged;
             Form.dgvPlanning.MouseDown -= dgvPlanning_MouseDown;
-            _rowLateLoadingManager.EndLoad -= _rowLateLoadingManager_EndLoad;
+            _rowLateLoadingManager.EndLoad -= OnLateLoadingFinished;
             Form.btnSubContracting.CheckedChanged -= btnSubContracting_CheckedChanged;
-            _rowLateLoadingManager.DataRequired -= _rowLateLoadingManager_DataRequired;
-            _dayLateLoadingManager.EndLoad -= _dayLateLoadingManager_EndLoad;
-            _dayLateLoadingManager.DataRequired -= _dayLateLoadingManager_DataRequired;
+            _rowLateLoadingManager.DataRequired -= OnLateLoadingDataRequired;
+            _dayLateLoadingManager.EndLoad -= PlanningLateLoadingDataRequired;
+            _dayLateLoadingManager.DataRequired -= OnLateLoadingDetailsRequired;
             #endregion
         }
         public override void Load()
@@ -246,8 +246,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             }
             if (_progressMonitorManager != null)
             {
-                _progressMonitorManager.DataReqired -= new DataReqiredEventHandler(ProgressMonitorManager_DataReqired);
-                _progressMonitorManager.ProgressCompleted -= new ProgressCompleted(ProgressMonitorManager_ProgressCompleted);
+                _progressMonitorManager.DataReqired -= new DataReqiredEventHandler(OnProgressDataRequired);
+                _progressMonitorManager.ProgressCompleted -= new ProgressCompleted(OnProgressMonitorCompleted);
                 _progressMonitorManager.Dispose();
             }
             base.BeforeClose();
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         /// </summary>
         private void DisplayVisibleColumnsForScheduling()
         {
-            for (int iColumIndex = 0; iColumIndex < Form.dgvPlanning.ColumnCount; iColumIndex++)
+            for (int iColumIndex = 0; iColumIndex < Form.dgvPlanning.Columns.Count; iColumIndex++)
             {
                 string wStrPlanningColumName = Form.dgvPlanning.Columns[iColumIndex].DataPropertyName;
                 if (wStrPlanningColumName.EndsWith(global::aps.aicm(289351)))

@@ -27,7 +27,7 @@ using System.Reflection;
 #nullable enable
 namespace Jalvavel.Forms.Plm.ProjectScheduling
 {
-  public class SchedulingView : SortableBindingList<SchedulingBaseRow>, SOLVEVAN_SortableBindingList
+  public partial class SchedulingView : SortableBindingList<SchedulingBaseRow>, SOLVEVAN_SortableBindingList
   {
     private Project_Fbk_Typ_Table _projectFbkTypTable;
     private Drawing_Fbk_Typ_Table _drawingFbkTypTable;

@@ -3367,7 +3367,12 @@ namespace ValvoNia.Base.Enums
         Creation = 110,
         PlanProject = 111,
         Scheduling = 112,
-        ManualScheduling = 113
+        ManualScheduling = 113,
+        // Other-version stages that 053's project scheduling progress steps through after its first level (the drawing, phase and job
+        // stages of its cascade; its Job case is taken by this version's Job); own values (chosen).
+        Phases = 114,
+        Cluster = 115,
+        Order = 116
     }
     /// <summary>
     /// Valeur du type de format de la date du temps passé sur la colonne TpsPassé pour les plans

@@ -7,6 +7,9 @@ namespace NormeLin.Base.Project
         public const string DefaultTableName = TABLE_NAME;
         public const string IdColumnName = COL_I_ID;
         public const string NameColumnName = "COM_NAM";
+        // The feedback-type column name (another version's) that 053's project scheduling manager links the project table to the
+        // project feedback-type table on after a project edit; its own name (chosen).
+        public const string FDB_TYP_ID_col = "FDB_TYP_ID";
         public static string WordingColumnName => throw new System.NotImplementedException("Project_Table.WordingColumnName: another version's column; no piece shows which column it names");
     }
 }
