@@ -1,15 +1,4 @@
-using Sp.Components;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Graphics.Assemblies;
-using Jalvavel.Forms.Plm.Enablers;
-using Jalvavel.Forms.Plm.Financiar;
-using Jalvavel.Forms.Plm.Offer;
-using Jalvavel.Forms.Plm.Report;
-using Jalvavel.Logic.Collections;
-using Jalvavel.Logic.Plm;
-using Jalvavel.Logic.Plm.Drawing;
-using Jalvavel.Logic.Plm.Global;
-using Jalvavel.Logic.Plm.Waiting;
 using ZalneBex;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Base;

@@ -29,13 +29,13 @@ namespace Jalvavel.Forms.Plm
         {
             // Archiving applies only at project level and only to a record with a positive ID that
             // is not already archive-locked.
-            if (cpi == Level.Project)
+            if (currentLevel == Level.Project)
             {
-                if (cpx.ID > 0)
+                if (projectElement.ID > 0)
                 {
-                    if (cpq.ArcLocked == false)
+                    if (currentProject.ArcLocked == false)
                     {
-                        ProjectArchiveDependencyTree dept = new ProjectArchiveDependencyTree(cpx.ID);
+                        ProjectArchiveDependencyTree dept = new ProjectArchiveDependencyTree(projectElement.ID);
                         ArchErrorList bradavanMsg = new ArchErrorList();
                         // Fills bradavanMsg with the reasons found by the dependency check. The report
                         // shows these reasons whether or not the project can be archived.
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								// Moves the project to the archive through the same dependency
 								// tree that was checked.
-								dept.MoveToArchive(cpq);
+								dept.MoveToArchive(currentProject);
 								// Switches the project button to the archived icon after the move.
 								base.Form.btnProject.Icon = new Icon(Jalvavel.Forms.Plm.Properties.Resource.Archivage_archive, 22, 22);
 							}

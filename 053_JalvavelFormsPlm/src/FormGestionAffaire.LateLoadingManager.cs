@@ -8,38 +8,27 @@ using ZalneBex;
 using ZalneBex.Plm;
 using ElnoRa;
 using ElnoRa.Graphics;
-using ValvoNia.Base.Forms;
 using NormeLin;
 using NormeLin.Base.Project;
 using NormeLin.Plm.AssemblyView;
-using NormeLin.Plm.DocumentView;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartView;
 using NormeLin.Plm.Phase;
-using Jalvavel.Forms.Controls;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Plm;
-using Jalvavel.Processes.Plm.Refresh;
 using ValvoNia.Data;
 using ValvoNia.Base.Collections;
-using NormeLin.Plm.Tech;
-using Jalvavel.Forms.IntraPkg;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.UI;
 using NormeLin.Base.Contract;
 using NormeLin.Plm.Drawing;
 using Jalvavel.Hmi;
-using ValvoNia.UI.Cad.WPF;
-using Jalvavel.Processes.Plm.Link.LinkGestionAffaire;
 using DevComponents.DotNetBar.SuperGrid;
-using NormeLin.Base.AccessCode;
 using NormeLin.Plm.Feedback;
 using NormeLin.Plm.Feedback.FbkTypPrdScd;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logger;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -68,7 +57,7 @@ namespace Jalvavel.Forms.Plm
 
 				// Starts the next loading step only from the Part_Table branch, after the part
 				// view has been added to e.Data, so it runs only when parts were loaded.
-				cuc.StartLoading(cpo);
+				cuc.StartLoading(partViewTable);
 			}
 			else if (e.Table is PartView_Table)
 			{

@@ -6,37 +6,16 @@ using System.ComponentModel;
 
 using Jalvavel.Forms.Plm;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Forms.Plm.Boxing;
-using Jalvavel.Forms.Plm.BluePrint;
-using Jalvavel.Forms.Plm.Drawing;
-using Jalvavel.Forms.Plm.ProjectEditor;
 using Jalvavel.Forms.Plm.ProjectManager;
-using Jalvavel.Forms.Plm.Tree;
 
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
-using Jalvavel.Processes.Plm.DocumentArchive;
 
 using NormeLin.Base;
 using NormeLin.Base.Project;
-using NormeLin.Plm.OpticsView;
-using NormeLin.Plm.Parameters;
-using NormeLin.Plm.Text;
-using NormeLin.Plm.KanbanView;
-using Jalvavel.Forms.Plm.XLN;
-using Jalvavel.Processes.Plm.Watcher;
-using Jalvavel.Forms.Plm.Packaging;
 using Jalvavel.Forms.Base;
-using Jalvavel.Processes.Plm.WindowsApps;
-using NormeLin.Plm.ScheduleView;
-using Jalvavel.Forms.Common;
-using NormeLin.Plm.TributaryView;
-using Jalvavel.Forms.Plm.Minosse;
-using Jalvavel.Forms.Plm.SolidEdge;
-using Jalvavel.Forms.Plm.Panel;
-using Jalvavel.Forms.Plm.Laser;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -48,7 +27,7 @@ namespace Jalvavel.Forms.Plm
         #region Properties
         NormeLin.Plm.PartView.PartView_Table Jalvavel.Processes.Plm.PartAction.IPartActionContext.PartViewTable
         {
-            get { return this.cpo; }
+            get { return this.partViewTable; }
         }
 
         ValvoNia.Base.Function Jalvavel.Processes.Plm.PartAction.IPartActionContext.FunctionProjectComposer
@@ -58,12 +37,12 @@ namespace Jalvavel.Forms.Plm
 
         ValvoNia.Base.Function Jalvavel.Processes.Plm.PartAction.IPartActionContext.FunctionPart
         {
-            get { return this.cymerel; }
+            get { return this.partFunction; }
         }
 
         ValvoNia.Base.Enums.Level? Jalvavel.Processes.Plm.PartAction.IPartActionContext.SelectedLevel
         {
-            get { return this.cpi; }
+            get { return this.currentLevel; }
         }
 
         bool Jalvavel.Processes.Plm.PartAction.IPartActionContext.SubAssemblyManagement
@@ -78,17 +57,17 @@ namespace Jalvavel.Forms.Plm
 
         public ValvoNia.Base.Function FunctionAssembly
         {
-            get { return this.csa; }
+            get { return this.assemblyFunction; }
         }
 
         ValvoNia.Base.Enums.Level Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext.SelectedLevel
         {
-            get { return this.cpi; }
+            get { return this.currentLevel; }
         }
 
         public NormeLin.Plm.AssemblyView.AssemblyView_Table AssemblyViewTable
         {
-            get { return this.cpn; }
+            get { return this.assemblyViewTable; }
         }
         #endregion
 
@@ -135,9 +114,9 @@ namespace Jalvavel.Forms.Plm
         {
             // The null-conditional makes a null cua behave like an empty one, and both return
             // false without asking anything.
-            if (this.cua?.Count > 0)
+            if (this.selectedProjects?.Count > 0)
             {
-                foreach (var projectRow in this.cua)
+                foreach (var projectRow in this.selectedProjects)
                 {
                     // Only rows with unsaved edits are checked; unchanged rows pass whatever their
                     // category.
@@ -235,7 +214,7 @@ namespace Jalvavel.Forms.Plm
             // The grid dereference assumes the sender was one of the three build buttons; any
             // other sender leaves grid null and level null, so the comparison with cpi fails only
             // if cpi is non-null, otherwise grid.SelectedRow throws.
-            if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem && this.cpi == level && grid.SelectedRow.Count > 0)
+            if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem && this.currentLevel == level && grid.SelectedRow.Count > 0)
             {
                 // Rows are read from last to first; the HashSet drops duplicate ids, so two
                 // selected rows with the same id are processed once.
@@ -291,7 +270,7 @@ namespace Jalvavel.Forms.Plm
             if (mode == Jalvavel.Processes.Plm.PartAction.PartActionMode.Selection)
             {
                 // Rows without a bound item, such as the grid's new-row placeholder, are skipped.
-                foreach (DataGridViewRow row in this.cqq.SelectedRow)
+                foreach (DataGridViewRow row in this.activeGrid.SelectedRow)
                 {
                     if (row.DataBoundItem != null)
                         items.Add(row.DataBoundItem);
@@ -301,8 +280,8 @@ namespace Jalvavel.Forms.Plm
             {
                 // Current mode returns at most one item, and returns an empty list when there is
                 // no current row.
-                if (this.cqq.CurrentRow != null && this.cqq.CurrentRow.DataBoundItem != null)
-                    items.Add(this.cqq.CurrentRow.DataBoundItem);
+                if (this.activeGrid.CurrentRow != null && this.activeGrid.CurrentRow.DataBoundItem != null)
+                    items.Add(this.activeGrid.CurrentRow.DataBoundItem);
             }
             else
             {
@@ -318,7 +297,7 @@ namespace Jalvavel.Forms.Plm
         {
             var items = new System.Collections.Generic.List<object>();
 
-            foreach (DataGridViewRow row in this.cqq.SelectedRow)
+            foreach (DataGridViewRow row in this.activeGrid.SelectedRow)
             {
                 if (row.DataBoundItem != null)
                     items.Add(row.DataBoundItem);
@@ -358,13 +337,13 @@ namespace Jalvavel.Forms.Plm
                     // non-null type throws here.
                     var lignesSelectionnees = (NormeLin.Base.EventClass.UpdateData[])e.Result;
 
-                    if (csr != null)
+                    if (partSelection != null)
                     {
                         // The selection is pushed only when csr already holds parts; errors and a
                         // null result are dropped silently.
-                        if (csr.NbPartInSelectPart > 0)
+                        if (partSelection.NbPartInSelectPart > 0)
                         {
-                            csr.UpdateSelection(lignesSelectionnees);
+                            partSelection.UpdateSelection(lignesSelectionnees);
                         }
                     }
                 }
@@ -405,12 +384,12 @@ namespace Jalvavel.Forms.Plm
                 // falls back to cqa's ID.
                 parId = (int)e.Result;
                 if (parId <= 0)
-                    parId = this.cqa.ID;
+                    parId = this.partElement.ID;
 
-                this.Select(this.cpi, this.cpw
-                    , this.cpx
-                    , this.cpy
-                    , this.cpz
+                this.Select(this.currentLevel, this.contractElement
+                    , this.projectElement
+                    , this.drawingElement
+                    , this.assemblyElement
                     , new ValvoNia.Base.Element("", parId)
                     , true);
             }
@@ -423,22 +402,22 @@ namespace Jalvavel.Forms.Plm
             // Both simulation folders are read from local settings each time, and the simulation
             // object is disposed when the run ends.
             using (var m = new Jalvavel.Processes.Plm.Minosse.MinosseRobotSimulation(ValvoNia.Base.Variables.LocalSettings.GlobalOptions.SimulationMinosseFolder, ValvoNia.Base.Variables.LocalSettings.GlobalOptions.SimulationRobot3DFolder))
-                m.StartRobotSimulation(this.cpt.GetPartRow());
+                m.StartRobotSimulation(this.currentPartView.GetPartRow());
         }
 
         private void OnEnterPreviewControl()
         {
-            this.css.Activate(ElnoRa.Graphics.ManagerType.preview, true);
+            this.preview.Activate(ElnoRa.Graphics.ManagerType.preview, true);
         }
 
         private void OnLeavePreviewControl()
         {
-            this.css.Deactivate();
+            this.preview.Deactivate();
         }
 
         private void OnMouseEnterPreviewControl()
         {
-            this.css.Deactivate();
+            this.preview.Deactivate();
         }
 
         /// <summary>
@@ -456,17 +435,17 @@ namespace Jalvavel.Forms.Plm
 
         private void OnEnterPreviewControl3D()
         {
-            this.csu.Activate(ValvoNia.UI.Cad.ManagerType.preview, true);
+            this.cadPreview.Activate(ValvoNia.UI.Cad.ManagerType.preview, true);
         }
 
         private void OnLeavePreviewControl3D()
         {
-            this.csu.Deactivate();
+            this.cadPreview.Deactivate();
         }
 
         private void OnMouseEnterPreviewControl3D()
         {
-            this.csu.Deactivate();
+            this.cadPreview.Deactivate();
         }
 
         private void OnGotFocus_PreviewControl3D()
@@ -480,32 +459,32 @@ namespace Jalvavel.Forms.Plm
 
         private void OnEnterPreviewControlBRep()
         {
-            this.css.Activate(ElnoRa.Graphics.ManagerType.brep, true);
+            this.preview.Activate(ElnoRa.Graphics.ManagerType.brep, true);
         }
 
         private void OnLeavePreviewControlBRep()
         {
-            this.css.Deactivate();
+            this.preview.Deactivate();
         }
 
         private void OnMouseEnterPreviewControlBRep()
         {
-            this.css.Deactivate();
+            this.preview.Deactivate();
         }
 
         private void OnEnterPreviewControl3DBRep()
         {
-            this.csu.Activate(ValvoNia.UI.Cad.ManagerType.brep, true);
+            this.cadPreview.Activate(ValvoNia.UI.Cad.ManagerType.brep, true);
         }
 
         private void OnLeavePreviewControl3DBRep()
         {
-            this.csu.Deactivate();
+            this.cadPreview.Deactivate();
         }
 
         private void OnMouseEnterPreviewControl3DBRep()
         {
-            this.csu.Deactivate();
+            this.cadPreview.Deactivate();
         }
 
         /// <summary>
@@ -514,9 +493,9 @@ namespace Jalvavel.Forms.Plm
         private void RefreshDisplayFromResize()
         {
             if (ValvoNia.Base.Param.Display3DUseBReps)
-                this.csu.Deactivate();
+                this.cadPreview.Deactivate();
             else
-                this.css.Deactivate();
+                this.preview.Deactivate();
         }
 
         private void RefreshDisplayFunction()

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NormeLin.DataLayer;
 using ValvoNia.UI;
 using ElnoRa;
 using Jalvavel.Forms.Data;
@@ -12,7 +11,6 @@ using NormeLin.Plm;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm;
-using NormeLin.DataLayer.PartManagers;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.AssemblyView;
 
@@ -22,18 +20,16 @@ using ValvoNia.Cad.Cam3D.File;
 using ValvoNia.Base;
 using System.IO;
 
-using ValvoNia.Services.Cad.Process;
 using ValvoNia.Services.Cad.Plate;
 using ValvoNia.Services.Cad.Extensions;
 using ValvoNia.Services.Cad.Extensions.BenchWithMagnetsExtensions;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.Forms.Plm.Plm;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry;
-using ValvoNia.Cad.Geometry.Geometry3D.File;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Services.Cad.PlategridProbe;
+using Log = ValvoNia.UI.Log;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm
 {

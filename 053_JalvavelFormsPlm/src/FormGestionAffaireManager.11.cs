@@ -4,8 +4,6 @@ using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.Cam3D;
-using ElnoRa.Graphics.Cam3D.Modeler;
 using ElnoRa.Graphics.Preview;
 using ElnoRa.Graphics.Viewports;
 using ValvoNia.Base;
@@ -24,19 +22,13 @@ using NormeLin.Base.Project;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.AssemblyView;
-using NormeLin.Plm.AssemblyView.Cam3D;
-using NormeLin.Plm.Cam3DView;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.Operation;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.PartDrawingView;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.ReferenceView;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm;
-using Jalvavel.Forms.Plm.Archivage;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
@@ -46,6 +38,9 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using MessageBox = ElnoRa.MessageBox;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -106,11 +101,11 @@ namespace Jalvavel.Forms.Plm
 			{
 				// The machining data is converted to the older CCam form before the new row
 				// exists, so the copy is taken from the current part as it is now.
-				ValvoNia.Cad.Cam.CCam cAM = CamConverter.ToCam(cpt.Cam3D);
+				ValvoNia.Cad.Cam.CCam cAM = CamConverter.ToCam(currentPartView.Cam3D);
 				// The new part is named after the current one with a fixed suffix appended; a null
 				// name yields only the suffix.
-				PartView_Row pRow = cpo.NewRow((cpt.PCE_NAM == null ? null : cpt.PCE_NAM.ToString()) + aps.aicm(106353), false);
-				((NormeLin.Row)pRow.GetPartRow()).UpdateWithDataRow(((NormeLin.Row)cpt.GetPartRow()).DataRow, false, new string[] { aps.aicm(106360), aps.aicm(106304) });
+				PartView_Row pRow = partViewTable.NewRow((currentPartView.PCE_NAM == null ? null : currentPartView.PCE_NAM.ToString()) + aps.aicm(106353), false);
+				((NormeLin.Row)pRow.GetPartRow()).UpdateWithDataRow(((NormeLin.Row)currentPartView.GetPartRow()).DataRow, false, new string[] { aps.aicm(106360), aps.aicm(106304) });
 				pRow.GetPartRow().UpdateCam3DWithCam(cAM, false);
 				// The tooling is refreshed only after the machining data is in place, because it
 				// depends on that data.
@@ -153,7 +148,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					// GXF export needs the Eyeshot viewport; when the graphic control has no such
 					// viewport, nothing is written and no message is shown.
-					ViewportEyeshot viewportEyeshot = ((GraphicControl)css).GetViewport(ViewportType.Eyeshot) as ViewportEyeshot;
+					ViewportEyeshot viewportEyeshot = ((GraphicControl)preview).GetViewport(ViewportType.Eyeshot) as ViewportEyeshot;
 					if (viewportEyeshot != null)
 					{
 						string filename = Path.Combine(Variables.TempDirectory, dataBoundItem.Name + aps.aicm(106312));
@@ -192,9 +187,9 @@ namespace Jalvavel.Forms.Plm
 		{
 			// The element's name comes from column cqp and its numeric id from column cqo of the
 			// first selected row; a non-numeric value there makes Convert.ToInt32 throw.
-			if (dho(sender) && cqq.SelectedRow.Count > 0)
+			if (dho(sender) && activeGrid.SelectedRow.Count > 0)
 			{
-				dms(cpi, new Element(cqq.SelectedRow[0].Cells[cqp].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(cqq.SelectedRow[0].Cells[cqo].Value.ToString())), false);
+				dms(currentLevel, new Element(activeGrid.SelectedRow[0].Cells[cqp].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(activeGrid.SelectedRow[0].Cells[cqo].Value.ToString())), false);
 			}
 		}
 
@@ -202,7 +197,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (base.ForceUserToSave() && MessageBox.Show(Traduction.TradWord(aps.aicm(106426)) + Environment.NewLine + Traduction.TradWord(aps.aicm(106372)), Traduction.TradWord(aps.aicm(106426)), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
 			{
-				cua = new List<Project_Row>();
+				selectedProjects = new List<Project_Row>();
 				// Only rows bound to a locked project are collected; unlocked or unbound
 				// selections are ignored, and if none remain no status change is attempted.
 				foreach (DataGridViewRow item in ((FormGestionAffaire)base.Form).dgvProject.SelectedRow)
@@ -210,14 +205,14 @@ namespace Jalvavel.Forms.Plm
 					Project_Row project_Row = item.DataBoundItem as Project_Row;
 					if (project_Row != null && project_Row.Locked)
 					{
-						cua.Add(project_Row);
+						selectedProjects.Add(project_Row);
 					}
 				}
-				if (cua.Count > 0)
+				if (selectedProjects.Count > 0)
 				{
 					// Selected locked projects are passed on with the translated Unlocked status
 					// and the value 40.
-					drg(cua, DrawingStatus.Unlocked.GetTrad(), 40);
+					drg(selectedProjects, DrawingStatus.Unlocked.GetTrad(), 40);
 				}
 			}
 		}
@@ -226,7 +221,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (base.ForceUserToSave() && MessageBox.Show(Traduction.TradWord(aps.aicm(106491)) + Environment.NewLine + Traduction.TradWord(aps.aicm(106022)), Traduction.TradWord(aps.aicm(106491)), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
 			{
-				cub = new List<Drawing_Row>();
+				selectedDrawings = new List<Drawing_Row>();
 				foreach (DataGridViewRow item in ((FormGestionAffaire)base.Form).dgvDrawing.SelectedRow)
 				{
 					Drawing_Row drawing_Row = item.DataBoundItem as Drawing_Row;
@@ -234,12 +229,12 @@ namespace Jalvavel.Forms.Plm
 					// change.
 					if (drawing_Row != null && drawing_Row.Locked)
 					{
-						cub.Add(drawing_Row);
+						selectedDrawings.Add(drawing_Row);
 					}
 				}
-				if (cub.Count > 0)
+				if (selectedDrawings.Count > 0)
 				{
-					dae(cub, DrawingStatus.Unlocked.GetTrad(), 40);
+					dae(selectedDrawings, DrawingStatus.Unlocked.GetTrad(), 40);
 				}
 			}
 		}
@@ -292,13 +287,13 @@ namespace Jalvavel.Forms.Plm
 			{
 				// The copy dialog opens only at assembly level, on the contract tab, and while the
 				// project grid is not in edit mode.
-				if (cpi == Level.Assembly
+				if (currentLevel == Level.Assembly
 					&& ((FormGestionAffaire)base.Form).tabStripGeneral.SelectedTab == ((FormGestionAffaire)base.Form).ContratTabItem
 					&& !((FormGestionAffaire)base.Form).dgvProject.EditGrid)
 				{
 					FrmProjectCopie frmProjectCopie = new FrmProjectCopie();
 					frmProjectCopie.ShowContract = ctg;
-					frmProjectCopie.SelectElement(cpw, cpx);
+					frmProjectCopie.SelectElement(contractElement, projectElement);
 					if (frmProjectCopie.ShowDialog() == DialogResult.OK)
 					{
 						// Both calls run only after the dialog is confirmed with OK, so a
@@ -306,7 +301,7 @@ namespace Jalvavel.Forms.Plm
 						dla();
 						dnk();
 					}
-					((Control)cqq).Focus();
+					((Control)activeGrid).Focus();
 				}
 			}
 		}

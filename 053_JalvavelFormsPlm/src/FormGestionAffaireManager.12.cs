@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
-                    if (this.cpi == Level.Drawing)
+                    if (this.currentLevel == Level.Drawing)
                     {
                         if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !this.Form.dgvDrawing.EditGrid)
                         {
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm
                                 this.dla();
                                 this.dnk();
                             }
-                            this.cqq.Focus();
+                            this.activeGrid.Focus();
                         }
                     }
                 }
@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
-                    if (this.cpi == Level.Assembly)
+                    if (this.currentLevel == Level.Assembly)
                     {
                         if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !this.Form.dgvAssembly.EditGrid)
                         {
@@ -69,7 +69,7 @@ namespace Jalvavel.Forms.Plm
                                 this.dla();
                                 this.dnk();
                             }
-                            this.cqq.Focus();
+                            this.activeGrid.Focus();
                         }
                     }
                 }
@@ -82,12 +82,12 @@ namespace Jalvavel.Forms.Plm
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
-                    if (this.cpi == Level.Part)
+                    if (this.currentLevel == Level.Part)
                     {
                         if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !this.Form.dgvPart.EditGrid)
                         {
                             // Product rows cannot be copied as parts.
-                            if (!this.cpt.RowIsProduct)
+                            if (!this.currentPartView.RowIsProduct)
                             {
                                 using (FrmPartCopie d = new FrmPartCopie())
                                 {
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm
                                             this.dnk();
                                         }
                                     }
-                                    this.cqq.Focus();
+                                    this.activeGrid.Focus();
                                 }
                             }
                         }
@@ -114,20 +114,20 @@ namespace Jalvavel.Forms.Plm
 
 		private void BtnMasterPart_Click(object sender, EventArgs e)
 		{
-            if (this.dho(this.Form.btnMasterPart) && this.cpi == Level.Part)
+            if (this.dho(this.Form.btnMasterPart) && this.currentLevel == Level.Part)
             {
                 // A master part needs both the current element and the part to be saved, which an
                 // ID of -1 shows they are not yet.
-                if (this.cqa.ID == -1) { return; }
-                if (this.cpz.ID == -1) { return; }
+                if (this.partElement.ID == -1) { return; }
+                if (this.assemblyElement.ID == -1) { return; }
                 // A part whose assembly is already in production cannot become the master part;
                 // this check only runs when the production module is licensed.
-                if (ModuleManager.Manager.HaveModule(Features.ProductionManager) && Assembly_Factory.IsAssemblyInProduction(this.cpz.ID))
+                if (ModuleManager.Manager.HaveModule(Features.ProductionManager) && Assembly_Factory.IsAssemblyInProduction(this.assemblyElement.ID))
                 {
                     ElnoRa.MessageBox.Show(Traduction.TradWord(global::aps.aicm(106104)), Traduction.TradWord(global::aps.aicm(106072)), SP_Message_Image.Warning, MessageBoxButtons.OK);
                     return;
                 }
-                this.cpo.MasterPart = this.cpt;
+                this.partViewTable.MasterPart = this.currentPartView;
             }
         }
 
@@ -145,11 +145,11 @@ namespace Jalvavel.Forms.Plm
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
-                    if (this.cpe == ValvoNia.Base.Enums.TopLevel.Contract)
+                    if (this.topLevel == ValvoNia.Base.Enums.TopLevel.Contract)
                     {
-                        if (this.cpi == Level.Part)
+                        if (this.currentLevel == Level.Part)
                         {
-                            if (this.cpz != Element.Null)
+                            if (this.assemblyElement != Element.Null)
                             {
                                 // When a part is already selected, the product row is added in
                                 // place: the database binding is suspended while the current
@@ -158,9 +158,9 @@ namespace Jalvavel.Forms.Plm
                                 // suspended.
                                 this.cqg = Element.Null;
                                 this.SuspendBindingNormeLinBase = true;
-                                this.cpo.RemoveFromDataBase();
+                                this.partViewTable.RemoveFromDataBase();
                                 this.dmq();
-                                this.cpo.AddToDatabase(this.SpDatabase);
+                                this.partViewTable.AddToDatabase(this.SpDatabase);
                                 this.SuspendBindingNormeLinBase = false;
                                 return;
                             }
@@ -169,32 +169,32 @@ namespace Jalvavel.Forms.Plm
                         {
                             // The drawing-level button clears the part so the product is built
                             // from the assembly or drawing instead.
-                            if (sender == this.Form.btnProductInDrawing) { this.cpz = Element.Null; }
+                            if (sender == this.Form.btnProductInDrawing) { this.assemblyElement = Element.Null; }
                             Element drawingElement = Element.Null;
                             Element assemblyElement = Element.Null;
                             Element partElement = Element.Null;
                             // The deepest selected level wins: part, then assembly, then drawing.
                             // Clones keep the current selection unchanged when BuildProductLevel
                             // alters them.
-                            if (this.cpz != Element.Null)
+                            if (this.assemblyElement != Element.Null)
                             {
-                                partElement = this.cpz.Clone();
+                                partElement = this.assemblyElement.Clone();
                                 Product_Factory.BuildProductLevel(drawingElement, assemblyElement, partElement);
                             }
-                            else if (this.cpy != Element.Null)
+                            else if (this.drawingElement != Element.Null)
                             {
-                                assemblyElement = this.cpy.Clone();
+                                assemblyElement = this.drawingElement.Clone();
                                 Product_Factory.BuildProductLevel(drawingElement, assemblyElement, partElement);
                             }
-                            else if (this.cpx != Element.Null)
+                            else if (this.projectElement != Element.Null)
                             {
-                                drawingElement = this.cpx.Clone();
+                                drawingElement = this.projectElement.Clone();
                                 Product_Factory.BuildProductLevel(drawingElement, assemblyElement, partElement);
                             }
                             // Only the part-level button sets this flag before the selection is
                             // rebuilt.
                             if (sender == this.Form.btnAddProductInPart) { this.cqw = true; }
-                            this.Select(Level.Part, this.cpw.Clone(), drawingElement, assemblyElement, partElement, Element.Null, false);
+                            this.Select(Level.Part, this.contractElement.Clone(), drawingElement, assemblyElement, partElement, Element.Null, false);
                         }
                         catch { }
                     }

@@ -1,28 +1,18 @@
 using DevComponents.DotNetBar;
-using Ionic.Zip;
 using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
-using ValvoNia.Cad.Cam.Cad;
-using ValvoNia.Cad.Cam.Cad.Report.Files;
-using ValvoNia.Cad.Cam2D;
-using ValvoNia.Cad.Cam2D.ProjectStructure.NestingFloor;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
-using ValvoNia.Services.Cad.TheoreticalSizeService.Factory;
 using ValvoNia.UI;
-using ValvoNia.UI.Tools;
 using NormeLin;
 using NormeLin.Base.Lock;
 using NormeLin.Base.Project;
-using NormeLin.Plm.Device;
-using NormeLin.Plm.File;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartView;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.ProductOriented;
 using Jalvavel.Forms.Plm.ProjectManager.PartAction;
 using Jalvavel.Logic;
 using ZalneBex;
@@ -31,7 +21,6 @@ using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.ConsumableConsumption;
 using Jalvavel.Processes.Plm.Met;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.PartAction.Actions;
@@ -58,7 +47,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Deletion runs only when the project type code maps to the default ProjectTypeStd
                 // value; any other project type makes the click do nothing.
-                if (cpq.COM_STD.ToEnumType<ProjectTypeStd>() == default(ProjectTypeStd))
+                if (currentProject.COM_STD.ToEnumType<ProjectTypeStd>() == default(ProjectTypeStd))
                 {
                     try
                     {
@@ -66,16 +55,16 @@ namespace Jalvavel.Forms.Plm
                         {
                             // With exactly one selected row, the current part cpt is deleted; if
                             // cpt is null nothing is deleted, but the grid is still refreshed.
-                            if (cpt != null)
+                            if (currentPartView != null)
                             {
-                                cpt.GetPartRow().DeleteGuid();
+                                currentPartView.GetPartRow().DeleteGuid();
                             }
                         }
                         else
                         {
                             // cto holds the worker state for fnDelete_DoWork only while the worker
                             // form is in use; it is cleared in the finally block below.
-                            this.cto = new MultiThreading(Form.dgvPart);
+                            this.multiThreading = new MultiThreading(Form.dgvPart);
                             using (BackGroundWorkerForm bwForm = new BackGroundWorkerForm(false, false, false) { Text = Resources.PartSuppression })
                             {
                                 System.ComponentModel.BackgroundWorker w = bwForm;
@@ -92,7 +81,7 @@ namespace Jalvavel.Forms.Plm
                                     // attach fnDelete_DoWork a second time and run the delete
                                     // twice.
                                     w.DoWork -= this.fnDelete_DoWork;
-                                    cto = null;
+                                    multiThreading = null;
                                 }
                             }
                         }
@@ -129,10 +118,10 @@ namespace Jalvavel.Forms.Plm
 
                     if (Form.tsBtnSave.Enabled == false)
                     {
-                        if (cpt != null)
+                        if (currentPartView != null)
                         {
                             using (FormSelectPlateRotationPossibilitieManager fc =
-                         new FormSelectPlateRotationPossibilitieManager(cpt))
+                         new FormSelectPlateRotationPossibilitieManager(currentPartView))
                             {
                                 fc.Load();
 
@@ -141,7 +130,7 @@ namespace Jalvavel.Forms.Plm
                                     return;
                                 }
 
-                                cam3D = cpt.Cam3D;
+                                cam3D = currentPartView.Cam3D;
 
                                 if (cam3D != null)
                                 {
@@ -158,13 +147,13 @@ namespace Jalvavel.Forms.Plm
                                         if (camResult != null &&
                                             camResult.type == CamEntitee.PLATE)
                                         {
-                                            cpt.GetPartRow().UpdateCam3DWithCam(camResult, false);
+                                            currentPartView.GetPartRow().UpdateCam3DWithCam(camResult, false);
 
                                             // Length and width are copied from the rotated shape
                                             // because a rotation can swap them, for example 1000 x
                                             // 200 becomes 200 x 1000.
-                                            cpt.GetPartRow().PCE_LEN = camResult.Shape.Length;
-                                            cpt.GetPartRow().PCE_WDT = camResult.Shape.Width;
+                                            currentPartView.GetPartRow().PCE_LEN = camResult.Shape.Length;
+                                            currentPartView.GetPartRow().PCE_WDT = camResult.Shape.Width;
                                         }
 
                                     }
@@ -197,7 +186,7 @@ namespace Jalvavel.Forms.Plm
             RotationType rotationType = RotationType.None;
             if (IsItemEnabled(sender) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
-                if (cpi == Level.gestionaire)
+                if (currentLevel == Level.gestionaire)
                 {
                     try
                     {
@@ -214,7 +203,7 @@ namespace Jalvavel.Forms.Plm
                             // re-enabled, because there is no finally block.
                             SuspendBindingNormeLinBase = true;
 
-                            Profile_Category category = cpt.PRF_CAT.ToProfileCategory();
+                            Profile_Category category = currentPartView.PRF_CAT.ToProfileCategory();
 
                             if (sender == Form.btnPartRotate90)
                             {
@@ -300,7 +289,7 @@ namespace Jalvavel.Forms.Plm
                 List<PartView_Row> pvrBradavan = new List<PartView_Row>();
 
 
-                if (cpi == Level.gestionaire)
+                if (currentLevel == Level.gestionaire)
                 {
 
                     foreach (DataGridViewRow item in Form.dgvPart.SelectedRow)
@@ -341,7 +330,7 @@ namespace Jalvavel.Forms.Plm
                 List<PartView_Row> pvrBradavan = new List<PartView_Row>();
 
 
-                if (cpi == Level.gestionaire)
+                if (currentLevel == Level.gestionaire)
                 {
 
 
@@ -375,11 +364,11 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void fnRevision_Click(System.Object sender, System.EventArgs e)
         {
-            if (Form.tsBtnSave.Enabled == false && Lock_Factory.bLockTableForKeyByOther(Resources._PROJECT, cpq.COM_ID.ToString()) == false)
+            if (Form.tsBtnSave.Enabled == false && Lock_Factory.bLockTableForKeyByOther(Resources._PROJECT, currentProject.COM_ID.ToString()) == false)
             {
                 // A project that already has revisions gets a new one only when Project_Factory
                 // reports that one is needed; revision 0 always proceeds.
-                if (System.Convert.ToInt32(cpq.COM_NB_REV) != 0 && Project_Factory.NeedRevision(System.Convert.ToInt32(cpq.COM_ID), System.Convert.ToInt32(cpq.COM_NB_REV)) == false)
+                if (System.Convert.ToInt32(currentProject.COM_NB_REV) != 0 && Project_Factory.NeedRevision(System.Convert.ToInt32(currentProject.COM_ID), System.Convert.ToInt32(currentProject.COM_NB_REV)) == false)
                 {
                     return;
                 }
@@ -392,19 +381,19 @@ namespace Jalvavel.Forms.Plm
                     fc.UserControlType = typeof (FormRevisionManager);
                     fc.Parameter = new object[]
                     {
-                        cpl
+                        projectTable
                     };
-                    fc.iValeurCle0 = System.Convert.ToInt32(cpq.COM_ID);
-                    fc.sValeurCle0 = cpq.COM_NAM.ToString();
+                    fc.iValeurCle0 = System.Convert.ToInt32(currentProject.COM_ID);
+                    fc.sValeurCle0 = currentProject.COM_NAM.ToString();
                     // The proposed revision number is the current count plus one, for example 2
                     // existing revisions gives 3.
-                    System.Int32 iRevision = System.Convert.ToInt32(cpq.COM_NB_REV) + 1;
+                    System.Int32 iRevision = System.Convert.ToInt32(currentProject.COM_NB_REV) + 1;
                     fc.sValeurCle1 = iRevision.ToString();
                     fc.ShowModal();
 
                     // The project row is reloaded from cpl so cpq reflects the revision just
                     // created.
-                    cpq = cpl.FindPrimaryKey(new object[] { cpq.COM_ID });
+                    currentProject = projectTable.FindPrimaryKey(new object[] { currentProject.COM_ID });
                 }
                 finally
                 {

@@ -21,12 +21,12 @@ namespace Jalvavel.Forms.Plm
 		private void btnCutToLength_Click(object sender, EventArgs e)
 		{
 			// Only runs at the Piece level; any other level leaves the rows untouched.
-			if (!dho(base.Form.btnCutToLength) || cpi != ValvoNia.Base.Enums.Level.Piece)
+			if (!dho(base.Form.btnCutToLength) || currentLevel != ValvoNia.Base.Enums.Level.Piece)
 			{
 				return;
 			}
 			// An ID of -1 skips the whole toggle, including the refresh below.
-			if (cqa.ID != -1)
+			if (partElement.ID != -1)
 			{
 				// Each selected row is flipped on its own, so a mixed selection stays mixed: rows
 				// at 1 become 0 and the others become 1.
@@ -49,23 +49,23 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnBarInTwo_Click(object sender, EventArgs e)
 		{
-			if (!dho(base.Form.btnBarInTwo) || cpi != ValvoNia.Base.Enums.Level.Piece)
+			if (!dho(base.Form.btnBarInTwo) || currentLevel != ValvoNia.Base.Enums.Level.Piece)
 			{
 				return;
 			}
 			// Acts only on the single part held in cpt, not on the whole selection.
-			if (cpt != null)
+			if (currentPartView != null)
 			{
 				// An unreadable value falls back to the default, so it is treated like the default
 				// and set to 3.
-				if (cpt.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(default(ValvoNia.Base.Enums.PartDorrevik)) == default(ValvoNia.Base.Enums.PartDorrevik))
+				if (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(default(ValvoNia.Base.Enums.PartDorrevik)) == default(ValvoNia.Base.Enums.PartDorrevik))
 				{
-					cpt.PCE_DORREVIK = 3;
+					currentPartView.PCE_DORREVIK = 3;
 				}
 				else
 				{
 					// Any value other than the default goes back to 0, not just 3.
-					cpt.PCE_DORREVIK = 0;
+					currentPartView.PCE_DORREVIK = 0;
 				}
 				dnr();
 			}
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm
 					return;
 				}
 				// The dialog is seeded from the current row, not from the whole selection.
-				if (cpi != ValvoNia.Base.Enums.Level.Piece || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
+				if (currentLevel != ValvoNia.Base.Enums.Level.Piece || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
 				{
 					return;
 				}
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					return;
 				}
-				if (cpq == null)
+				if (currentProject == null)
 				{
 					return;
 				}
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					base.SuspendBindingNormeLinBase = true;
 					// Only the unit is passed here, so the dialog opens with no starting length.
-					using (FormShortenPartManager formShortenPartManager = new FormShortenPartManager(cpq.COM_UNI.ToEnumType<ValvoNia.Base.Enums.Unite>()))
+					using (FormShortenPartManager formShortenPartManager = new FormShortenPartManager(currentProject.COM_UNI.ToEnumType<ValvoNia.Base.Enums.Unite>()))
 					{
 						formShortenPartManager.Load();
 						if (formShortenPartManager.ShowDialog() == DialogResult.OK)
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				// cpq is checked even for a single selection, since the multi-row branch reads its
 				// unit.
-				if ((cpi != ValvoNia.Base.Enums.Level.Piece) || ((partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null) || (cpq == null))
+				if ((currentLevel != ValvoNia.Base.Enums.Level.Piece) || ((partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null) || (currentProject == null))
 				{
 					return;
 				}
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				else
 				{
-					using (FormShortenPartManager formShortenPartManager2 = new FormShortenPartManager(cpq.COM_UNI.ToEnumType<ValvoNia.Base.Enums.Unite>()))
+					using (FormShortenPartManager formShortenPartManager2 = new FormShortenPartManager(currentProject.COM_UNI.ToEnumType<ValvoNia.Base.Enums.Unite>()))
 					{
 						formShortenPartManager2.Load();
 						if (formShortenPartManager2.ShowDialog() == DialogResult.OK)
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     return;
                 }
-                if (cpi != ValvoNia.Base.Enums.Level.Piece || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
+                if (currentLevel != ValvoNia.Base.Enums.Level.Piece || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
                 {
                     return;
                 }

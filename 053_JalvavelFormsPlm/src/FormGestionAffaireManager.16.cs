@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm
             if (this.CheckValide(sender) && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
             {
                 // Conversion is offered only at the App level of cpi.
-                if (cpi == Level.App)
+                if (currentLevel == Level.App)
                 {
                     try
                     {

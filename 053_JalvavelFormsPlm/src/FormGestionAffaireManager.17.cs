@@ -5,7 +5,6 @@ using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Traducteur;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
@@ -176,10 +175,10 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The lock key is built from the IDs of these five objects, so two renames on
                     // the same combination collide on the same key.
-                    var key = NormeLin.Base.Lock.LockKey.Key(cpw.ID.ToString(), cpx.ID.ToString(), cpy.ID.ToString(), cpz.ID.ToString(), cqa.ID.ToString());
+                    var key = NormeLin.Base.Lock.LockKey.Key(contractElement.ID.ToString(), projectElement.ID.ToString(), drawingElement.ID.ToString(), assemblyElement.ID.ToString(), partElement.ID.ToString());
                     // If the lock is already held, Add returns false and the click ends silently,
                     // with no message to the user.
-                    if (cte.Add(key))
+                    if (lockManager.Add(key))
                     {
                         try
                         {
@@ -193,14 +192,14 @@ namespace Jalvavel.Forms.Plm
                                 processForm.RunWorkerCompleted += this.OnRenamePartForAssemblyCompleted;
                                 // The rename targets cpz and cqa together with the name picked in
                                 // the dialog.
-                                RenamePartForAssemblyProcessArgs arg = new RenamePartForAssemblyProcessArgs(this.cpz.ID, this.cqa.ID, renamePartForAssemblyForm.SelectedPartName);
+                                RenamePartForAssemblyProcessArgs arg = new RenamePartForAssemblyProcessArgs(this.assemblyElement.ID, this.partElement.ID, renamePartForAssemblyForm.SelectedPartName);
                                 processForm.RunWorkerAsync(arg);
                             }
                         }
                         finally
                         {
                             // Release lock
-                            cte.CancelCurrentLock();
+                            lockManager.CancelCurrentLock();
                         }
                     }
                 }

@@ -19,6 +19,8 @@ using Jalvavel.Forms.Plm.Production;
 using Jalvavel.Forms.Plm.ProjectManager;
 using Jalvavel.Forms.Plm.ProjectManager.Welding;
 using Jalvavel.Forms.Plm.Ship;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -92,16 +94,16 @@ namespace Jalvavel.Forms.Plm
                 {
                     // When cpz is null the method returns without doing anything and shows no
                     // message.
-                    if (cpz != null)
+                    if (assemblyElement != null)
                     {
                         cqg = Element.Null;
                         var function = new Function();
                         // Binding is suspended and cpo is taken out of its current database before
                         // the build dialog gets it, so the dialog works on a detached cpo.
                         SuspendBindingNormeLinBase = true;
-                        if (cpo.CurrentDatabase != null)
+                        if (partViewTable.CurrentDatabase != null)
                         {
-                            cpo.RemoveFromDataBase();
+                            partViewTable.RemoveFromDataBase();
                         }
 
                         function.TypeFunction = typeof(FormBuildPRSManager);
@@ -110,7 +112,7 @@ namespace Jalvavel.Forms.Plm
                         // row (may be null), cpo, then the child-of-assembly flag.
                         function.Parameter = new object[]
                         {
-                            cpq.Name, partViewRow, cpo,
+                            currentProject.Name, partViewRow, partViewTable,
                             bIsChildOfSelectedCodeAssembly
                         };
                         cug = SendRibbonDroitManager(function);
@@ -139,12 +141,12 @@ namespace Jalvavel.Forms.Plm
             {
                 // Part-level feedback needs a valid cpx and cpy; the assembly and tooling ids are
                 // passed as -1, meaning not set.
-                if (cpi == Level.Part)
+                if (currentLevel == Level.Part)
                 {
-                    if (cpx.ID > 0 && cpy.ID > 0)
+                    if (projectElement.ID > 0 && drawingElement.ID > 0)
                     {
                         var dataloader =
-                            new ProductionQtyFeedbackDataLoader(cpi, cpx.ID, cpy.ID, -1, -1);
+                            new ProductionQtyFeedbackDataLoader(currentLevel, projectElement.ID, drawingElement.ID, -1, -1);
                         dataloader.Completed += new System.ComponentModel.RunWorkerCompletedEventHandler(QtyFeedbackDataLoader_Completed);
                         dataloader.Load();
                     }
@@ -160,14 +162,14 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                if (cpi == Level.AssemblyCode)
+                if (currentLevel == Level.AssemblyCode)
                 {
                     // The guard checks cpz, but cpy.ID is passed on to the loader unchecked.
-                    if (cpx.ID > 0 && cpz.ID > 0)
+                    if (projectElement.ID > 0 && assemblyElement.ID > 0)
                     {
                         var dataloader =
-                            new ProductionQtyFeedbackDataLoader(cpi, cpx.ID, cpy.ID,
-                                cpz.ID, -1);
+                            new ProductionQtyFeedbackDataLoader(currentLevel, projectElement.ID, drawingElement.ID,
+                                assemblyElement.ID, -1);
                         dataloader.Completed += new System.ComponentModel.RunWorkerCompletedEventHandler(QtyFeedbackDataLoader_Completed);
                         dataloader.Load();
                     }
@@ -185,13 +187,13 @@ namespace Jalvavel.Forms.Plm
             {
                 // This handler runs only at tooling level, even though its name refers to
                 // assembly; it passes every id.
-                if (cpi == Level.Tooling)
+                if (currentLevel == Level.Tooling)
                 {
-                    if (cpx.ID > 0 && cqa.ID > 0)
+                    if (projectElement.ID > 0 && partElement.ID > 0)
                     {
                         var dataloader =
-                            new ProductionQtyFeedbackDataLoader(cpi, cpx.ID, cpy.ID,
-                                cpz.ID, cqa.ID);
+                            new ProductionQtyFeedbackDataLoader(currentLevel, projectElement.ID, drawingElement.ID,
+                                assemblyElement.ID, partElement.ID);
                         dataloader.Completed += new System.ComponentModel.RunWorkerCompletedEventHandler(QtyFeedbackDataLoader_Completed);
                         dataloader.Load();
                     }
@@ -207,15 +209,15 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                if (cpi == Level.Tooling)
+                if (currentLevel == Level.Tooling)
                 {
-                    if (cpx.ID > 0 && cqa.ID > 0)
+                    if (projectElement.ID > 0 && partElement.ID > 0)
                     {
                         // Ids of zero or below, or a null entity, become null, so the details form
                         // gets no filter for them.
-                        int? collaboratorId = cpy != null && cpy.ID > 0 ? (int?)cpy.ID : null;
-                        int? assemblyId = cpz != null && cpz.ID > 0 ? (int?)cpz.ID : null;
-                        FormProductionPartDetailsManager fpt = new FormProductionPartDetailsManager(collaboratorId, assemblyId, cqa.ID);
+                        int? collaboratorId = drawingElement != null && drawingElement.ID > 0 ? (int?)drawingElement.ID : null;
+                        int? assemblyId = assemblyElement != null && assemblyElement.ID > 0 ? (int?)assemblyElement.ID : null;
+                        FormProductionPartDetailsManager fpt = new FormProductionPartDetailsManager(collaboratorId, assemblyId, partElement.ID);
                         // The details form is modal and is disposed as soon as it closes.
                         using(fpt)
                         {
@@ -238,12 +240,12 @@ namespace Jalvavel.Forms.Plm
             {
                 if (!ForceUserToSave())
                 {
-                    int id = cps.ASS_ID.ToInt32();
+                    int id = currentAssemblyView.ASS_ID.ToInt32();
 
                     ProjectGuid? guid = null;
                     // For a GUID part row, the internal GUID goes to the welding form only when it
                     // parses as a ProjectGuid; otherwise null is passed.
-                    if (cps.RowIsGUID_Part && ProjectGuid.TryParse(cps.InternalGuid.ToString(), out var parsedGuid))
+                    if (currentAssemblyView.RowIsGUID_Part && ProjectGuid.TryParse(currentAssemblyView.InternalGuid.ToString(), out var parsedGuid))
                     {
                         guid = parsedGuid;
                     }
@@ -261,20 +263,20 @@ namespace Jalvavel.Forms.Plm
                             Assembly_Row assemblyRow = null;
                             // A GUID part row takes its assembly from its parent row; any other
                             // row gives its own assembly.
-                            if (cps.RowIsGUID_Part)
+                            if (currentAssemblyView.RowIsGUID_Part)
                             {
-                                assemblyRow = cps.ParentRow.GetAssemblyRow();
+                                assemblyRow = currentAssemblyView.ParentRow.GetAssemblyRow();
                             }
                             else
                             {
-                                assemblyRow = cps.GetAssemblyRow();
+                                assemblyRow = currentAssemblyView.GetAssemblyRow();
                             }
                             assemblyRow.RefreshManager();
                             // Template assemblies also raise a templated change, so entities built
                             // from the template pick up the new welding data.
-                            if (cps.IsTemplateAssembly())
+                            if (currentAssemblyView.IsTemplateAssembly())
                             {
-                                var nestingEntity = cps.GetAssemblyRow().ToProjectEntity(false);
+                                var nestingEntity = currentAssemblyView.GetAssemblyRow().ToProjectEntity(false);
                                 RaiseTemplatedChange(new HashSet<ProjectEntity>() { nestingEntity });
                             }
                             ChangeNumberOfUrgentTasks();
@@ -293,11 +295,11 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                if (cpi == Level.Tooling)
+                if (currentLevel == Level.Tooling)
                 {
-                    if (cpx.ID > 0 && cqa.ID > 0)
+                    if (projectElement.ID > 0 && partElement.ID > 0)
                     {
-                        var tooling = new FormPartToolingMonitorManager(cpx, cqa.ID, null);
+                        var tooling = new FormPartToolingMonitorManager(projectElement, partElement.ID, null);
                         tooling.Load();
                         // The monitor is shown modal with this form as owner and is not disposed
                         // here, unlike the other dialogs.

@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm
             var item = (ButtonItem)sender;
             if (item.Tag != null && item.Tag.ToInt32(-1) >= 0)
             {
-                cub = new List<Drawing_Row>();
+                selectedDrawings = new List<Drawing_Row>();
                 foreach (DataGridViewRow selectedRow in Form.dgvDrawing.SelectedRow)
                 {
                     // Drawings in category 20, 60 or 70 are left out, so their status is never
@@ -98,10 +98,10 @@ namespace Jalvavel.Forms.Plm
                     if (selectedRow.DataBoundItem is Drawing_Row dwgRow && dwgRow.DWG_CATint != 20)
                     {
                         if (dwgRow.DWG_CATint != 60 && dwgRow.DWG_CATint != 70)
-                            cub.Add(dwgRow);
+                            selectedDrawings.Add(dwgRow);
                     }
                 }
-                DrawingStatusClick(cub, item.Text, item.Tag.ToInt32(0));
+                DrawingStatusClick(selectedDrawings, item.Text, item.Tag.ToInt32(0));
             }
 
 
@@ -136,11 +136,11 @@ namespace Jalvavel.Forms.Plm
 
             // The status-evolution table is loaded for drawing id -1 and registered with
             // SpDatabase, presumably so it is saved alongside the changed rows.
-            cpm.DrawingStatusEvolTable = Drawing_Status_Evol_Factory.GetByDwgIdWithNam(-1);
+            drawingTable.DrawingStatusEvolTable = Drawing_Status_Evol_Factory.GetByDwgIdWithNam(-1);
             // STATUT_NAME must accept nulls here because rows added to this table may not carry a
             // status name.
-            cpm.DrawingStatusEvolTable.GetTable().Columns["STATUT_NAME"].AllowDBNull = true;
-            SpDatabase.Add(cpm.DrawingStatusEvolTable);
+            drawingTable.DrawingStatusEvolTable.GetTable().Columns["STATUT_NAME"].AllowDBNull = true;
+            SpDatabase.Add(drawingTable.DrawingStatusEvolTable);
 
             foreach (var drw in drawingRows)
             {
@@ -202,11 +202,11 @@ namespace Jalvavel.Forms.Plm
 
                 SuspendBindingNormeLinBase = true;
 
-                if (csd != null && cymerel != null)
+                if (csd != null && partFunction != null)
                 {
                     // The drafting window opens only at the Affaire level, with modification
                     // rights and a saved record (ID > 0).
-                    if (cymerel.bModification && cpi == Level.Affaire && cqa.ID > 0)
+                    if (partFunction.bModification && currentLevel == Level.Affaire && partElement.ID > 0)
                     {
                         PrepareOpeningForm();
                         oMenuPlan();
@@ -232,9 +232,9 @@ namespace Jalvavel.Forms.Plm
             {
                 Function newFunction = new ValvoNia.Base.Function(csd);
                 newFunction.bDelete = false;
-                newFunction.bModification = cymerel.bModification;
+                newFunction.bModification = partFunction.bModification;
                 newFunction.bCreation = false;
-                newFunction.Parameter = new object[] { cqa.ID };
+                newFunction.Parameter = new object[] { partElement.ID };
                 FormPP = SendRibbonDroitManager(newFunction) as FormDrafterManager;
             }
         }
@@ -258,11 +258,11 @@ namespace Jalvavel.Forms.Plm
                 {
                     SuspendBindingNormeLinBase = true;
 
-                    if (cry != null)
+                    if (projectFunction != null)
                     {
                         // The project viewer opens only at the Projet level, with modification
                         // rights on cry and a saved project (ID > 0).
-                        if (cry.bModification && cpi == Level.Projet && cpx.ID > 0)
+                        if (projectFunction.bModification && currentLevel == Level.Projet && projectElement.ID > 0)
                         {
                             PrepareOpeningForm();
                             Function ProjectDetailFunction = new Function();
@@ -271,7 +271,7 @@ namespace Jalvavel.Forms.Plm
                             ProjectDetailFunction.bDelete = true;
                             // The viewer receives the project id, -1, and whether the manager is
                             // in ProductionManager mode.
-                            ProjectDetailFunction.Parameter = new object[] { cpx.ID, -1, cou == ProjectManagerMode.ProductionManager };
+                            ProjectDetailFunction.Parameter = new object[] { projectElement.ID, -1, mode == ProjectManagerMode.ProductionManager };
                             ProjectDetailFunction.iCompanyId = CurrentCompany.ID;
                             ProjectDetailFunction.Name = "ProjectManager";
                             ProjectDetailFunction.TypeFunction = typeof(FormProjectViewerManager);

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Logging;
 using ValvoNia.Base.Module;
 using NormeLin.Plm;
 using NormeLin.Plm.Enums;
@@ -67,10 +66,10 @@ namespace Jalvavel.Forms.Plm
         ) {
             #region Enregistrement des actions
             #region ProjectManager
-            cry = CurrentUser.GetFunctionByType(typeof(FormProjectManager));
-            crz = CurrentUser.GetFunctionByType(typeof(FormDrawingManager));
-            csa = CurrentUser.GetFunctionByType(typeof(FormAssemblyManager));
-            cymerel = CurrentUser.GetFunctionByType(typeof(FormPartManager));
+            projectFunction = CurrentUser.GetFunctionByType(typeof(FormProjectManager));
+            drawingFunction = CurrentUser.GetFunctionByType(typeof(FormDrawingManager));
+            assemblyFunction = CurrentUser.GetFunctionByType(typeof(FormAssemblyManager));
+            partFunction = CurrentUser.GetFunctionByType(typeof(FormPartManager));
             // Composer rights are only looked up in debug mode or when the part manager module is
             // absent. Otherwise csf keeps its default value, so code reading it must handle that
             // case.
@@ -87,17 +86,17 @@ namespace Jalvavel.Forms.Plm
             // only mode 1 sets the production title and help id.
             if (mode == 0) {
                 #region ProjectManager
-                cou = ProjectManagerMode.ProjectManager;
+                mode = ProjectManagerMode.ProjectManager;
                 #endregion
             } else if (mode == 1) {
                 #region ProductionManager
-                cou = ProjectManagerMode.ProductionManager;
+                mode = ProjectManagerMode.ProductionManager;
                 Form.Titre = R.ProjectProducation;
                 this.Form.HelpId = 40;
                 #endregion
             } else if(mode == 2) {
                 #region ProjectManager
-                cou = ProjectManagerMode.ProjectManager;
+                mode = ProjectManagerMode.ProjectManager;
                 Form.Titre = R.ProjectProject;
                 #endregion
             } else {
@@ -229,12 +228,12 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnDeleteSubAssemblyComponents.Visible =
                 Param.bPreAssemblage;
 
-            this.ctf = new System.ComponentModel.ComponentResourceManager(typeof(FormGestionAffaire));
-            this.csp = null;
-            this.csq = null;
-            this.csr = null;
-            this.css = null;
-            this.csu = null;
+            this.resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGestionAffaire));
+            this.contractExplorer = null;
+            this.secondaryContractExplorer = null;
+            this.partSelection = null;
+            this.preview = null;
+            this.cadPreview = null;
 
             this.cst = new ct(this.dfd);
 
@@ -273,10 +272,10 @@ namespace Jalvavel.Forms.Plm
             this.Form.dgvPhaseJobDet.SupportFiltering = true;
 
             #region Gestion du docspace de l'éditeur
-            this.csz = null;
-            this.cta = null;
+            this.explorerDockPanel = null;
+            this.propertiesDockPanel = null;
             this.ctb = null;
-            this.ctc = null;
+            this.previewDockPanel = null;
             #endregion
 
             this.Form.tabStripGeneral.SelectedTab = this.Form.ContratTabItem;
@@ -302,15 +301,15 @@ namespace Jalvavel.Forms.Plm
             this.Form.dgvPhaseJob.SP_ContextMenuName = R.Job;
             this.Form.dgvPhaseJobDet.SP_ContextMenuBar = this.Form.CmbPhaseJobDet;
             this.Form.dgvPhaseJobDet.SP_ContextMenuName = R.Detail;
-            this.cte = null;
+            this.lockManager = null;
 
             this.cqv = "";
             // cqv is cleared before dnh runs so that dnh starts from an empty value.
             this.dnh();
 
             #region Initialisation des Valeurs par defaut du PartView
-            this.cqr = false;
-            this.cqh = null;
+            this.gridEditing = false;
+            this.partViewDefaults = null;
             #endregion
 
             // The contract setting decides which grid acts as the top-level grid, together with
@@ -318,28 +317,28 @@ namespace Jalvavel.Forms.Plm
             // and the contract buttons are hidden.
             this.ctg = Param.Contract;
             if (this.ctg) {
-                this.cqq = this.Form.dgvContract;
-                this.crx = this.Form.dgvPhaseContract;
+                this.activeGrid = this.Form.dgvContract;
+                this.lastGrid = this.Form.dgvPhaseContract;
             } else {
-                this.cqq = this.Form.dgvProject;
-                this.crx = this.Form.dgvPhaseProject;
+                this.activeGrid = this.Form.dgvProject;
+                this.lastGrid = this.Form.dgvPhaseProject;
             }
 
             this.Form.btnContract.Visible = this.ctg;
 
             this.Form.btnPhaseContract.Visible = this.ctg;
 
-            this.cpw = new Element();
-            this.cpx = new Element();
-            this.cpy = new Element();
-            this.cpz = new Element();
-            this.cqa = new Element();
+            this.contractElement = new Element();
+            this.projectElement = new Element();
+            this.drawingElement = new Element();
+            this.assemblyElement = new Element();
+            this.partElement = new Element();
             this.cqb = new Element();
-            this.cqj = new Element();
-            this.cqk = new Element();
-            this.cql = new Element();
-            this.cqm = new Element();
-            this.cqn = new Element();
+            this.contractFilterElement = new Element();
+            this.projectFilterElement = new Element();
+            this.drawingFilterElement = new Element();
+            this.assemblyFilterElement = new Element();
+            this.partFilterElement = new Element();
             this.crk = new Element();
             this.crl = new Element();
             this.crm = new Element();
@@ -352,19 +351,19 @@ namespace Jalvavel.Forms.Plm
             this.cru = new Element();
 
             #region Recherche du type de niveau
-            this.cpi = Level.Part;
-            this.cre = Level.Project;
+            this.currentLevel = Level.Part;
+            this.openLevel = Level.Project;
             #endregion
 
             #region drawing processing
             // Loads the company's fabrication groups. cqu records whether at least one exists. An
             // empty table leaves cqu false.
-            cqt = GrpFab_Factory.GetDataSetGrpFab(
+            dataSet = GrpFab_Factory.GetDataSetGrpFab(
                 GrpFab_Factory.GetForCompany_OrderByNam(CurrentCompany.ID)
                     .GetTable(),
                 CurrentCompany.ID
             );
-            cqu = cqt.Tables[0].Rows.Count > 0;
+            dataSetLoaded = dataSet.Tables[0].Rows.Count > 0;
             #endregion
 
             #region Traduction des contrôls non traduits
@@ -385,34 +384,34 @@ namespace Jalvavel.Forms.Plm
             // modification allowed. A missing function entry disables them.
             this.Form.btnGrpProfils.Enabled =
                 this.Form.btnGrpProfilsProject.Enabled =
-                cymerel != null && cymerel.bModification;
+                partFunction != null && partFunction.bModification;
             
             this.Form.btnPoidsSurface.Enabled =
-                cymerel != null && cymerel.bModification;
+                partFunction != null && partFunction.bModification;
 
             this.Form.btnMEFBuilder.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
 
             this.Form.btnStartManFeedback.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
             this.Form.btnProjectSubcontracting.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
             this.Form.btnProjectProduction.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
 
             this.Form.btnDrawingProduction.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
 
             this.Form.btnAssemblyProduction.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
 
             this.Form.btnPartProduction.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
 
             this.Form.btnPartProductionTooling.Visible = false;
 
             this.Form.btnProductionPartDetails.Visible =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
 
             this.Form.btnEditerPriorites.Visible =
                 Param.ProdPriorityMode != PriorityMode.Off;
@@ -420,11 +419,11 @@ namespace Jalvavel.Forms.Plm
             // Priorities are shown according to the priority mode but can only be edited with
             // project-manager modification rights.
             this.Form.btnEditerPriorites.Enabled =
-                cry != null && cry.bModification;
+                projectFunction != null && projectFunction.bModification;
 
             // The progress monitor is created only in production mode. In project mode ctw is
             // never assigned here, so its use must be guarded.
-            if (this.cou == ProjectManagerMode.ProductionManager) {
+            if (this.mode == ProjectManagerMode.ProductionManager) {
                 this.ctw = new ElnoRa.Data.Alridex.ProgressMonitorManager(
                     this.Form
                 );
@@ -438,7 +437,7 @@ namespace Jalvavel.Forms.Plm
             }
 
             this.Form.btnVentilationPart.ShowNesting =
-                this.cou == ProjectManagerMode.ProductionManager;
+                this.mode == ProjectManagerMode.ProductionManager;
             this.Form.btnVentilationPart.ShowShipping = false;
             this.Form.btnVentilationAssembly.ShowShipping = false;
 
@@ -503,7 +502,7 @@ namespace Jalvavel.Forms.Plm
             // Scheduling needs production mode, and also either the scheduling module or debug
             // mode. It always starts unchecked.
             this.Form.btnScheduling.Visible =
-                this.cou == ProjectManagerMode.ProductionManager &&
+                this.mode == ProjectManagerMode.ProductionManager &&
                 (ModuleManager.Manager.HaveModule(Features.ProductionScheduling) || Variables.IsModeDebug);
             this.Form.btnScheduling.Checked = false;
             #endregion

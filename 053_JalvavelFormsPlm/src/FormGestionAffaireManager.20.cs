@@ -12,6 +12,8 @@ using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.PartAction.Actions;
 using MessageBox = ElnoRa.Data.MessageBox;
+using Log = ValvoNia.UI.Log;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -43,7 +45,7 @@ namespace Jalvavel.Forms.Plm
                 base.SuspendBindingNormeLinBase = true;
                 // Only a part-level row (PART_FATHER) with a positive ID can be opened, and only
                 // when the user holds modification rights.
-                if (cry != null && cry.bModification && cpi == Level.PART_FATHER && cpy.ID > 0)
+                if (projectFunction != null && projectFunction.bModification && currentLevel == Level.PART_FATHER && drawingElement.ID > 0)
                 {
                     der();
                     Function function = new Function
@@ -60,9 +62,9 @@ namespace Jalvavel.Forms.Plm
                     // the screen runs in ProductionManager mode.
                     function2.Parameter = new object[3]
                     {
-                        cpx.ID,
-                        cpy.ID,
-                        cou == ProjectManagerMode.ProductionManager
+                        projectElement.ID,
+                        drawingElement.ID,
+                        mode == ProjectManagerMode.ProductionManager
                     };
                     function2.bDelete = true;
                     function2.Name = global::aps.aicm(111925);
@@ -105,16 +107,16 @@ namespace Jalvavel.Forms.Plm
                 base.SuspendBindingNormeLinBase = true;
                 // The assembly opens only at ASSEMBLY_FATHER level with a positive ID and when
                 // both csc and cymerel are set and cymerel grants modification.
-                if (csc != null && cymerel != null && cymerel.bModification && cpi == Level.ASSEMBLY_FATHER && cqa.ID > 0)
+                if (csc != null && partFunction != null && partFunction.bModification && currentLevel == Level.ASSEMBLY_FATHER && partElement.ID > 0)
                 {
                     der();
                     // Built from csc with creation and deletion turned off, so the assembly window
                     // can only view or edit.
                     Function function = new Function(csc);
                     function.bCreation = false;
-                    function.bModification = cymerel.bModification;
+                    function.bModification = partFunction.bModification;
                     function.bDelete = false;
-                    function.Parameter = new object[1] { cqa.ID };
+                    function.Parameter = new object[1] { partElement.ID };
                     base.SendRibbonDroitManager(function);
                 }
 
@@ -132,7 +134,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Reloads only when the contract tab is shown and the level is an assembly, and
                 // never during program shutdown.
-                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && cpi == Level.ASSEMBLY_FATHER && !SpFormRibbonDroitManager.ProgramClosing)
+                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && currentLevel == Level.ASSEMBLY_FATHER && !SpFormRibbonDroitManager.ProgramClosing)
                 {
                     dla();
                 }
@@ -155,7 +157,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The viewer is opened from part level, but a reload also happens at project
                 // level.
-                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && (cpi == Level.PROJECT || cpi == Level.PART_FATHER) && !SpFormRibbonDroitManager.ProgramClosing)
+                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && (currentLevel == Level.PROJECT || currentLevel == Level.PART_FATHER) && !SpFormRibbonDroitManager.ProgramClosing)
                 {
                     dla();
                 }
@@ -225,7 +227,7 @@ namespace Jalvavel.Forms.Plm
                 // Selection is passed only when the part grid is the active grid; otherwise it
                 // stays null and is passed on as null.
                 DataGridViewSelectedRowCollection lSelection = null;
-                if (cqq == base.Form.dgvPart)
+                if (activeGrid == base.Form.dgvPart)
                 {
                     lSelection = base.Form.dgvPart.SelectedRow;
                 }

@@ -19,6 +19,9 @@ using System;
 using System.Windows.Forms;
 using ContourAnalysisMode = ValvoNia.Cad.Cam3D.ContourAnalysisAction;
 using MessageBox = ElnoRa.Data.MessageBox;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -279,12 +282,12 @@ namespace Jalvavel.Forms.Plm
 				}
 				// Both values must be present, neither null nor DBNull, because their name fields
 				// are converted to strings for the welded beam process.
-				if (!this.Form.tsBtnSave.Enabled && !ObjectExtensions.IsNullOrDbNull(cpq) && !ObjectExtensions.IsNullOrDbNull(cpr))
+				if (!this.Form.tsBtnSave.Enabled && !ObjectExtensions.IsNullOrDbNull(currentProject) && !ObjectExtensions.IsNullOrDbNull(currentDrawing))
 				{
 					base.SuspendBindingNormeLinBase = true;
 					// The parent form's window handle is passed to the welded beam process along
 					// with the two names.
-					FormProcess formProcess = new FormProcess(new WeldedBeamManager(this, ((ContainerControl)Form).ParentForm.Handle, cpq.COM_NAM.ToString(), cpr.DWG_NAM.ToString()), false, true, false, false);
+					FormProcess formProcess = new FormProcess(new WeldedBeamManager(this, ((ContainerControl)Form).ParentForm.Handle, currentProject.COM_NAM.ToString(), currentDrawing.DWG_NAM.ToString()), false, true, false, false);
 					try
 					{
 						formProcess.RunWorkerAsync();
@@ -421,7 +424,7 @@ namespace Jalvavel.Forms.Plm
 				if (!this.Form.tsBtnSave.Enabled)
 				{
 					// When nothing is selected, -1 is passed in place of an ID.
-					FormPartSynchManager formPartSynchManager = new FormPartSynchManager(PartSynchMode.Standard, (cpx != null) ? cpx.ID : -1);
+					FormPartSynchManager formPartSynchManager = new FormPartSynchManager(PartSynchMode.Standard, (projectElement != null) ? projectElement.ID : -1);
 					try
 					{
 						formPartSynchManager.Load();
@@ -442,7 +445,7 @@ namespace Jalvavel.Forms.Plm
 								}
 							}
 							// This extra step runs only when the screen is at project level.
-							if (this.cpi == Level.Project)
+							if (this.currentLevel == Level.Project)
 							{
 								dla();
 							}

@@ -12,6 +12,7 @@ using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
 using NormeLin.Base.Project;
 using NormeLin.Base.Contract;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -43,7 +44,7 @@ namespace Jalvavel.Forms.Plm
                     function.bDelete = false;
                     // The builder expects the project in the third slot, with the first two left
                     // null. Only creation rights are granted.
-                    function.Parameter = new object[] { null, null, cpx };
+                    function.Parameter = new object[] { null, null, projectElement };
                     base.SendRibbonDroitManager(function).DisableDeleteNextInput();
                 }
             }
@@ -71,7 +72,7 @@ namespace Jalvavel.Forms.Plm
                     function.bDelete = true;
                     // The transmittal list takes the project as its only parameter and gets full
                     // create, modify and delete rights.
-                    function.Parameter = new object[] { cpx };
+                    function.Parameter = new object[] { projectElement };
                     base.SendRibbonDroitManager(function).DisableDeleteNextInput();
                 }
             }
@@ -95,21 +96,21 @@ namespace Jalvavel.Forms.Plm
                 {
                     // An ID of -1 counts as unset here, the same as null. When cpw is already
                     // known, the screen jumps straight to it.
-                    if (cpw != null && cpw.ID != -1)
+                    if (contractElement != null && contractElement.ID != -1)
                     {
-                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, cpw, new Element(), new Element(), new Element(), new Element(), false);
+                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, contractElement, new Element(), new Element(), new Element(), new Element(), false);
                     }
 
-                    else if (cpx != null && cpx.ID != -1)
+                    else if (projectElement != null && projectElement.ID != -1)
                     {
                         // Only the first contract linked to the project is used, and cpp is
                         // overwritten on each click.
-                        cpp = Contract_Factory.GetByComId(cpx.ID).GetFirst();
+                        currentContract = Contract_Factory.GetByComId(projectElement.ID).GetFirst();
 
                         // cpw is rebuilt from that contract's name and ID with a null project
                         // GUID, so the jump targets the contract level.
-                        cpw.Set(cpp.CNT_NAM.ToString(), ProjectGuid.Null, cpp.CNT_ID.ToInt32());
-                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, cpw, new Element(), new Element(), new Element(), new Element(), false);
+                        contractElement.Set(currentContract.CNT_NAM.ToString(), ProjectGuid.Null, currentContract.CNT_ID.ToInt32());
+                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, contractElement, new Element(), new Element(), new Element(), new Element(), false);
                     }
                 }
             }
@@ -123,7 +124,7 @@ namespace Jalvavel.Forms.Plm
         {
             // This needs both a current project and at least one selected project row. Otherwise
             // the click is ignored.
-            if (cpx != null && base.Form.dgvProject.SelectedRow.Count > 0)
+            if (projectElement != null && base.Form.dgvProject.SelectedRow.Count > 0)
             {
                 base.Form.UseWaitCursor = true;
                 ctn = new BackGroundWorkerForm(false, false, false);
@@ -133,11 +134,11 @@ namespace Jalvavel.Forms.Plm
                 // The structural-model work runs in dbb on the worker, so the UI thread does not
                 // block while the link opens.
                 ctn.DoWork += dbb;
-                cto = new MultiThreading(base.Form.dgvProject);
+                multiThreading = new MultiThreading(base.Form.dgvProject);
                 ctn.RunWorkerAsync();
                 ctn.Dispose();
                 ctn = null;
-                cto = null;
+                multiThreading = null;
                 base.Form.UseWaitCursor = false;
             }
         }
@@ -158,7 +159,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // The project is matched in the structural model by COM_SRC, not by its
                         // display name.
-                        projectName = cpq.COM_SRC.ToString();
+                        projectName = currentProject.COM_SRC.ToString();
                     }
                     else
                     {
@@ -186,7 +187,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Same guard as dba: a current project and at least one selected project row are
             // required.
-            if (cpx != null && base.Form.dgvProject.SelectedRow.Count > 0)
+            if (projectElement != null && base.Form.dgvProject.SelectedRow.Count > 0)
             {
                 base.Form.UseWaitCursor = true;
                 ctn = new BackGroundWorkerForm(false, false, false);
@@ -194,11 +195,11 @@ namespace Jalvavel.Forms.Plm
                 ctn.WorkerSupportsCancellation = true;
                 ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1725;");
                 ctn.DoWork += dbd;
-                cto = new MultiThreading(base.Form.dgvProject);
+                multiThreading = new MultiThreading(base.Form.dgvProject);
                 ctn.RunWorkerAsync();
                 ctn.Dispose();
                 ctn = null;
-                cto = null;
+                multiThreading = null;
                 base.Form.UseWaitCursor = false;
             }
         }
@@ -214,7 +215,7 @@ namespace Jalvavel.Forms.Plm
                     string projectName = null;
                     if (!ctn.CancellationPending)
                     {
-                        projectName = cpq.COM_SRC.ToString();
+                        projectName = currentProject.COM_SRC.ToString();
                     }
                     else
                     {
@@ -241,7 +242,7 @@ namespace Jalvavel.Forms.Plm
         private void dbe(object sender, EventArgs e)
         {
             // This requires at least one selected drawing row, so drawingNames is never empty.
-            if (cpx != null && base.Form.dgvDrawing.SelectedRow.Count > 0)
+            if (projectElement != null && base.Form.dgvDrawing.SelectedRow.Count > 0)
             {
                 base.Form.UseWaitCursor = true;
                 ctn = new BackGroundWorkerForm(false, false, false);
@@ -249,11 +250,11 @@ namespace Jalvavel.Forms.Plm
                 ctn.WorkerSupportsCancellation = true;
                 ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1721;");
                 ctn.DoWork += dbf;
-                cto = new MultiThreading(base.Form.dgvDrawing);
+                multiThreading = new MultiThreading(base.Form.dgvDrawing);
                 ctn.RunWorkerAsync();
                 ctn.Dispose();
                 ctn = null;
-                cto = null;
+                multiThreading = null;
                 base.Form.UseWaitCursor = false;
             }
         }
@@ -273,7 +274,7 @@ namespace Jalvavel.Forms.Plm
 
                     // COM_SRC is read before the cancellation check, so a null cpq throws and is
                     // reported below.
-                    string projectName = cpq.COM_SRC.ToString();
+                    string projectName = currentProject.COM_SRC.ToString();
                     string[] drawingNames = null;
 
                     if (!ctn.CancellationPending)

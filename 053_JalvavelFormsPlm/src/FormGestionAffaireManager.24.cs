@@ -17,6 +17,7 @@ using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.AssemblyAction;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -43,20 +44,20 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (!ctn.CancellationPending)
                         {
-                            String modelName = cpq.COM_SRC.ToString();
+                            String modelName = currentProject.COM_SRC.ToString();
                             // Stays empty when there is no current drawing row or its ID is -1, so
                             // only the model and part names are passed on.
                             String drawingName = String.Empty;
-                            if ((cpr != null) && (cpy.ID != -1))
+                            if ((currentDrawing != null) && (drawingElement.ID != -1))
                             {
-                                drawingName = cpr.DWG_NAM.ToString();
+                                drawingName = currentDrawing.DWG_NAM.ToString();
                             }
                             // Same rule as the drawing name: empty unless a current assembly row
                             // exists with an ID other than -1.
                             String assemblyName = String.Empty;
-                            if ((cps != null) && (cpz.ID != -1))
+                            if ((currentAssemblyView != null) && (assemblyElement.ID != -1))
                             {
-                                assemblyName = cps.ASS_NAM.ToString();
+                                assemblyName = currentAssemblyView.ASS_NAM.ToString();
                             }
                             String[] partNames = null;
                             if (!ctn.CancellationPending)
@@ -95,10 +96,10 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void FilterPartsInTekla_Click(object sender, EventArgs e)
         {
-            if ((cpx != null) && (this.Form.dgvPart.SelectedRow.Count > 0))
+            if ((projectElement != null) && (this.Form.dgvPart.SelectedRow.Count > 0))
             {
                 this.Form.UseWaitCursor = true;
-                cto = new MultiThreading(this.Form.dgvPart);
+                multiThreading = new MultiThreading(this.Form.dgvPart);
                 ctn = new BackGroundWorkerForm(false, false, false);
                 ctn.Text = aps.aicm(111038);
                 ctn.WorkerSupportsCancellation = true;
@@ -107,7 +108,7 @@ namespace Jalvavel.Forms.Plm
                 ctn.RunWorkerAsync();
                 ctn.Dispose();
                 ctn = null;
-                cto = null;
+                multiThreading = null;
                 this.Form.UseWaitCursor = false;
             }
         }
@@ -127,16 +128,16 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (!ctn.CancellationPending)
                         {
-                            String modelName = cpq.COM_SRC.ToString();
+                            String modelName = currentProject.COM_SRC.ToString();
                             String drawingName = String.Empty;
-                            if ((cpr != null) && (cpy.ID != -1))
+                            if ((currentDrawing != null) && (drawingElement.ID != -1))
                             {
-                                drawingName = cpr.DWG_NAM.ToString();
+                                drawingName = currentDrawing.DWG_NAM.ToString();
                             }
                             String assemblyName = String.Empty;
-                            if ((cps != null) && (cpz.ID != -1))
+                            if ((currentAssemblyView != null) && (assemblyElement.ID != -1))
                             {
-                                assemblyName = cps.ASS_NAM.ToString();
+                                assemblyName = currentAssemblyView.ASS_NAM.ToString();
                             }
                             String[] partNames = null;
                             if (!ctn.CancellationPending)
@@ -170,7 +171,7 @@ namespace Jalvavel.Forms.Plm
         private TeklaLinkManager GetTeklaLinkManager()
         {
             TeklaLinkManager manager = null;
-            if (cpq != null)
+            if (currentProject != null)
             {
                 // The manager gets the running worker form so it can report progress and see a
                 // cancel.
@@ -179,7 +180,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (manager.Connect())
                     {
-                        String modelName = cpq.COM_SRC.ToString();
+                        String modelName = currentProject.COM_SRC.ToString();
                         if (manager.CheckModel(modelName))
                         {
                             return manager;
@@ -206,7 +207,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void RefreshProject3D_Click(object sender, EventArgs e)
         {
-            if ((cpx != null) && (this.Form.dgvProject.SelectedRow.Count > 0))
+            if ((projectElement != null) && (this.Form.dgvProject.SelectedRow.Count > 0))
             {
                 this.Form.UseWaitCursor = true;
                 try
@@ -240,7 +241,7 @@ namespace Jalvavel.Forms.Plm
         }
         private void RefreshDrawing3D_Click(object sender, EventArgs e)
         {
-            if ((cpy != null) && (this.Form.dgvDrawing.SelectedRow.Count > 0))
+            if ((drawingElement != null) && (this.Form.dgvDrawing.SelectedRow.Count > 0))
             {
                 this.Form.UseWaitCursor = true;
                 try
@@ -267,7 +268,7 @@ namespace Jalvavel.Forms.Plm
         }
         private void RefreshAssembly3D_Click(object sender, EventArgs e)
         {
-            if ((cpz != null) && (this.Form.dgvAssembly.SelectedRow.Count > 0))
+            if ((assemblyElement != null) && (this.Form.dgvAssembly.SelectedRow.Count > 0))
             {
                 this.Form.UseWaitCursor = true;
                 try
@@ -294,7 +295,7 @@ namespace Jalvavel.Forms.Plm
         }
         private void RefreshPart3D_Click(object sender, EventArgs e)
         {
-            if ((cqa != null) && (this.Form.dgvPart.SelectedRow.Count > 0))
+            if ((partElement != null) && (this.Form.dgvPart.SelectedRow.Count > 0))
             {
                 this.Form.UseWaitCursor = true;
                 try

@@ -8,22 +8,14 @@ using Jalvavel.Forms;
 using ElnoRa.Data;
 using NormeLin;
 using ValvoNia.Base.Extensions;
-using NormeLin.FormBinding;
 using ValvoNia.UI;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Finishing;
-using NormeLin.Plm.DesignGuide;
 using NormeLin.Plm;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Part;
-using NormeLin.Acq.Order;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.Part.Pictures;
-using NormeLin.Plm.Picture;
 using ValvoNia.Cad.AutoMark;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Dno;
 using NormeLin.Plm.Production;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction.Actions;
@@ -32,13 +24,9 @@ using Jalvavel.Processes.Plm.PartAction;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base.EventClass;
-using NormeLin.Base.Step2001;
-using NormeLin.Base.Pmo;
-using NormeLin.Plm.Stock;
 using NormeLin.Base.Company;
-using Jalvavel.Forms.Plm.WorkInProgress;
-using ValvoNia.Cad.Drawing;
 using Jalvavel.Forms.Plm.Nesting;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -81,14 +69,14 @@ namespace Jalvavel.Forms.Plm
 						if (mode == ConvertMode.Standard)
 						{
 							// check if part can has standard recipe
-							if (this.cpo.CanBuildFlatStd(temp_data))
+							if (this.partViewTable.CanBuildFlatStd(temp_data))
 							{
 								// The recipe is built on the form's thread, with the grid's
 								// current data source read there as well.
 								MultiThreading.InvokeMethod(this.Form, delegate ()
 								{
 									var temp_datasource = this.Form.dgvPart.DataSource as DataViewBinding;
-									this.cpo.BuildFlatStd(temp_data, temp_datasource);
+									this.partViewTable.BuildFlatStd(temp_data, temp_datasource);
 								});
 							}
 						}
@@ -96,7 +84,7 @@ namespace Jalvavel.Forms.Plm
 						else if (mode == ConvertMode.Plate)
 						{
 							// Check if part can has plate recipe
-							if (this.cpo.CanBuildPlate(temp_data))
+							if (this.partViewTable.CanBuildPlate(temp_data))
 							{
 								PartView_BuildPlateParameters temp_param = new PartView_BuildPlateParameters();
 								Company_Table temp_bradavanCompanyAutoMark_Options = null;
@@ -133,7 +121,7 @@ namespace Jalvavel.Forms.Plm
 								MultiThreading.InvokeMethod(this.Form, delegate ()
 								{
 									var temp_datasource = this.Form.dgvPart.DataSource as DataViewBinding;
-									this.cpo.BuildPlate(temp_param, temp_datasource);
+									this.partViewTable.BuildPlate(temp_param, temp_datasource);
 								});
 							}
 						}
@@ -183,12 +171,12 @@ namespace Jalvavel.Forms.Plm
 						// Only rows that are not already sub-assemblies are built or unfolded.
 						if (temp_data.RowIsSubAssembly == false)
 						{
-							if (this.cpo.CanBuildPlateSubAssembly(temp_data))
+							if (this.partViewTable.CanBuildPlateSubAssembly(temp_data))
 							{
-								this.cto.InvokeMethod(delegate ()
+								this.multiThreading.InvokeMethod(delegate ()
 								{
 									var temp_datasource = this.Form.dgvPart.DataSource as DataViewBinding;
-									this.cpo.BuildPlateSubAssembly(temp_data, temp_datasource);
+									this.partViewTable.BuildPlateSubAssembly(temp_data, temp_datasource);
 								});
 							}
 						}
@@ -218,12 +206,12 @@ namespace Jalvavel.Forms.Plm
 					{
 						if (temp_data.RowIsSubAssembly == false)
 						{
-							if (this.cpo.CanUnfoldSubAssembly(temp_data))
+							if (this.partViewTable.CanUnfoldSubAssembly(temp_data))
 							{
-								this.cto.InvokeMethod(delegate ()
+								this.multiThreading.InvokeMethod(delegate ()
 								{
 									DataViewBinding temp_datasource = this.Form.dgvPart.DataSource as DataViewBinding;
-									this.cpo.UnfoldSubAssembly(temp_data, temp_datasource);
+									this.partViewTable.UnfoldSubAssembly(temp_data, temp_datasource);
 								});
 							}
 						}
@@ -251,7 +239,7 @@ namespace Jalvavel.Forms.Plm
 					
 					// The null check runs inside the call to the form's thread, so a null row
 					// still costs one call there.
-					this.cto.InvokeMethod(delegate ()
+					this.multiThreading.InvokeMethod(delegate ()
 					{
 						if (temp_data != null)
 						{
@@ -281,7 +269,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					PartView_Row temp_data = this.Form.dgvPart.SelectedRow[temp_index].DataBoundItem as PartView_Row;
 					
-					this.cto.InvokeMethod(delegate ()
+					this.multiThreading.InvokeMethod(delegate ()
 					{
 						if (temp_data != null)
 						{
@@ -321,10 +309,10 @@ namespace Jalvavel.Forms.Plm
 							 // of the build and unfold jobs.
 							 if (row.RowIsSubAssembly == true)
 							{
-								this.cto.InvokeMethod(delegate ()
+								this.multiThreading.InvokeMethod(delegate ()
 								{
 									var temp_datasource = this.Form.dgvPart.DataSource as DataViewBinding;
-									this.cpo.FoldSubAssembly(row, temp_datasource);
+									this.partViewTable.FoldSubAssembly(row, temp_datasource);
 								});
 							}
 						}
@@ -366,13 +354,13 @@ namespace Jalvavel.Forms.Plm
 								StatePart state = Part_Factory.ValidatePart(row.PCE_ID.ToInt32(0), row.GetPartRow().PCE_ERR_IMP.ToInt32(0) == 1);
 
 								// We update the status of the particular part 
-								this.cto.InvokeMethod(delegate ()
+								this.multiThreading.InvokeMethod(delegate ()
 								{
 									PartView_UpdateVerificationPart.UpdateValidationState(row, state);
 								});
 
 								// We check if parts are selected
-								if (csr != null && csr.NbPartInSelectPart > 0)
+								if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 								{
 									UpdateData up = new UpdateData();
 									up.ID = row.PCE_ID.ToInt32(0);
@@ -396,11 +384,11 @@ namespace Jalvavel.Forms.Plm
 				}
 
 			// We export the level (Validated part create the sub level in the warehouse)
-			this.cto.InvokeMethod(delegate ()
+			this.multiThreading.InvokeMethod(delegate ()
 			{
-				if (bradavan != null && this.csr != null)
+				if (bradavan != null && this.partSelection != null)
 				{
-					this.csr.ExportListenForExportWarehouse(bradavan);
+					this.partSelection.ExportListenForExportWarehouse(bradavan);
 				}
 			});
 		}

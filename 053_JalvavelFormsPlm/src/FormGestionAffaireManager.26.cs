@@ -4,39 +4,20 @@ using ElnoRa.Graphics;
 using ElnoRa.Graphics.Preview;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Events;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Traductions;
-using ValvoNia.Cad.Configuration;
-using ValvoNia.Cad.GraphicOptions;
-using ValvoNia.Cad.LocalSettings;
-using ValvoNia.Cad.Systems;
-using ValvoNia.Single.Extensions;
 using ValvoNia.UI;
-using NormeLin.Base.Events;
-using NormeLin.Base.NormeLinBaseTable;
-using NormeLin.Base.NormeLinBaseTableSource;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.AssemblyView;
-using NormeLin.Plm.Factory;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.VirtualPackage;
 using Jalvavel.Forms.Data;
-using Jalvavel.Hmi.Book;
-using Jalvavel.Hmi.Events;
 using Jalvavel.Logic;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Assembly.AssemblyMonitoring;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.FileExport;
-using Jalvavel.Processes.Plm.FileExport.Actions._3DAction;
-using Jalvavel.Processes.Plm.Part;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.PartAction.Actions._3DCuttingAction;
-using TeldaRia.Plm;
-using TeldaRia.Plm.WE.FabPiece.Models2D;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -47,6 +28,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -76,7 +58,7 @@ namespace Jalvavel.Forms.Plm
                         // Validation runs on the worker thread, while the result is applied
                         // through InvokeMethod so the grid row is updated from the UI side.
                         context.state = Assembly_Factory.ValidateAssembly(context.Row.ASS_ID.ToInt32());
-                        this.cto.InvokeMethod(new MethodInvoker(context.dvy));
+                        this.multiThreading.InvokeMethod(new MethodInvoker(context.dvy));
                     }
                     // Rows are walked from the last selected index down to 0, so progress grows as
                     // i falls: with 4 rows, i = 3, 2, 1, 0 gives 25, 50, 75, 100.
@@ -186,17 +168,17 @@ namespace Jalvavel.Forms.Plm
             LocalSettings.GraphicOptions.AssemblyPreviewUsePartialView = base.Form.btnPreviewAssembliesPartialView.Checked;
             // The live preview is refreshed only for the non B-rep display and when a current
             // manager exists.
-            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            if (!Param.Display3DUseBReps && this.preview != null && this.preview.GetCurrentManager() != null)
             {
-                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
                 // The stored options are reloaded for any manager type, but the viewport switch
                 // and redraw only apply to an assembly preview.
-                if (this.css.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Assembly)
                 {
                     return;
                 }
-                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
-                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                this.preview.SelectViewport(this.preview.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
+                var viewport = this.preview.GetCurrentManager().GetActivatedViewport();
                 // The redraw runs only when the activated viewport shows the facade display.
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
@@ -212,19 +194,19 @@ namespace Jalvavel.Forms.Plm
             // Stored before any refresh, so the scene orientation persists even without an active
             // preview.
             LocalSettings.GraphicOptions.AssemblyPreviewModelOriented = base.Form.btnPreviewAssembliesModelOriented.Checked;
-            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            if (!Param.Display3DUseBReps && this.preview != null && this.preview.GetCurrentManager() != null)
             {
-                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
                 // Only an assembly manager gets its preview viewport reselected and refreshed.
-                if (this.css.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Assembly)
                 {
                     return;
                 }
-                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
-                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                this.preview.SelectViewport(this.preview.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
+                var viewport = this.preview.GetCurrentManager().GetActivatedViewport();
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
-                    this.css.RefreshCurrentViewport(true, true);
+                    this.preview.RefreshCurrentViewport(true, true);
                 }
             }
         }
@@ -236,24 +218,24 @@ namespace Jalvavel.Forms.Plm
             // Weld visibility is saved to local settings first; the live graphics are then rebuilt
             // only for an assembly preview in facade display.
             LocalSettings.GraphicOptions.AssemblyPreviewShowWelds = base.Form.btnPreviewAssembliesShowWelds.Checked;
-            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            if (!Param.Display3DUseBReps && this.preview != null && this.preview.GetCurrentManager() != null)
             {
-                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
-                if (this.css.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Assembly)
                 {
                     return;
                 }
-                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
-                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                this.preview.SelectViewport(this.preview.GetViewport(ViewportType.SinglePartAssemblyFastPreview));
+                var viewport = this.preview.GetCurrentManager().GetActivatedViewport();
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
                     // Graphics are regenerated from the assembly row's manager and reassigned to
                     // the preview; with no current row the preview keeps its graphics.
-                    Assembly_Row row = this.cps.GetAssemblyRow();
+                    Assembly_Row row = this.currentAssemblyView.GetAssemblyRow();
                     if (row != null)
                     {
                         row.GetManager().UpdateGraphics(true);
-                        this.css.Graphics = row.GetManager().Graphics;
+                        this.preview.Graphics = row.GetManager().Graphics;
                     }
                 }
             }
@@ -266,15 +248,15 @@ namespace Jalvavel.Forms.Plm
             // Stored first; the part viewport is reselected and redrawn only when the current
             // manager is a part.
             LocalSettings.GraphicOptions.PartPreviewUsePartialView = base.Form.btnPreviewPartsPartialView.Checked;
-            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            if (!Param.Display3DUseBReps && this.preview != null && this.preview.GetCurrentManager() != null)
             {
-                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
-                if (this.css.GetCurrentManager().ManagerType != ManagerType.Part)
+                this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Part)
                 {
                     return;
                 }
-                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartFastPreview));
-                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                this.preview.SelectViewport(this.preview.GetViewport(ViewportType.SinglePartFastPreview));
+                var viewport = this.preview.GetCurrentManager().GetActivatedViewport();
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
                     this.dex();
@@ -289,21 +271,21 @@ namespace Jalvavel.Forms.Plm
             // Written into the "Preview" graphic options so the following reload picks it up for
             // the live viewport.
             LocalSettings.GraphicOptions.GetGraphicOptions("Preview", true, true).Viewport3D.ShowDeformedSolids = base.Form.btnPreviewPartsShowDeformed.Checked;
-            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            if (!Param.Display3DUseBReps && this.preview != null && this.preview.GetCurrentManager() != null)
             {
-                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
                 // Part-only option: an assembly manager only reloads the options.
-                if (this.css.GetCurrentManager().ManagerType != ManagerType.Part)
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Part)
                 {
                     return;
                 }
-                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartFastPreview));
-                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                this.preview.SelectViewport(this.preview.GetViewport(ViewportType.SinglePartFastPreview));
+                var viewport = this.preview.GetCurrentManager().GetActivatedViewport();
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
                     // Applied directly to the viewport, with no full redraw, when it shows the
                     // facade display.
-                    this.css.SetModelingDeformed(base.Form.btnPreviewPartsShowDeformed.Checked);
+                    this.preview.SetModelingDeformed(base.Form.btnPreviewPartsShowDeformed.Checked);
                 }
             }
         }
@@ -315,19 +297,19 @@ namespace Jalvavel.Forms.Plm
             // Saved into the "Preview" options before the reload so the machined state survives
             // manager changes.
             LocalSettings.GraphicOptions.GetGraphicOptions("Preview", true, true).Viewport3D.ShowMachinedSolids = base.Form.btnPreviewPartsShowMachined.Checked;
-            if (!Param.Display3DUseBReps && this.css != null && this.css.GetCurrentManager() != null)
+            if (!Param.Display3DUseBReps && this.preview != null && this.preview.GetCurrentManager() != null)
             {
-                this.css.Options.LoadFromLocalSettings("Preview", true, true, true);
+                this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
                 // Only part previews switch viewport and apply the machined display.
-                if (this.css.GetCurrentManager().ManagerType != ManagerType.Part)
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Part)
                 {
                     return;
                 }
-                this.css.SelectViewport(this.css.GetViewport(ViewportType.SinglePartFastPreview));
-                var viewport = this.css.GetCurrentManager().GetActivatedViewport();
+                this.preview.SelectViewport(this.preview.GetViewport(ViewportType.SinglePartFastPreview));
+                var viewport = this.preview.GetCurrentManager().GetActivatedViewport();
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
-                    this.css.SetModelingMachined(base.Form.btnPreviewPartsShowMachined.Checked);
+                    this.preview.SetModelingMachined(base.Form.btnPreviewPartsShowMachined.Checked);
                 }
             }
         }

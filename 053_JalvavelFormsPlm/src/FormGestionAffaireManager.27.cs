@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Jalvavel.Client.Processes.Plm.EditionEquipmentPhase;
-using Jalvavel.Client;
 using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base;
@@ -24,37 +22,24 @@ using Jalvavel.Processes;
 using static Jalvavel.Forms.Base.FormGanttPlanning;
 using ZalneBex;
 using Jalvavel.Forms.Plm.Plan;
-using NormeLin.Plm.Forecast;
-using Jalvavel.Forms.Plm.sugit;
-using Jalvavel.Forms.Plm.Inspection;
 using ValvoNia.Single;
 using Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm;
-using ValvoNia.Cn.Sp32;
 using Jalvavel.Forms.Plm.ProjectManager;
 using System.Runtime.CompilerServices;
 using NormeLin.Base;
-using NormeLin.Base.Declarations;
-using Jalvavel.Logic.Plm.Inspection;
-using NormeLin.Plm.Inspection;
-using Jalvavel.Forms.Base.Reusables.Oda.OdExport;
 using System.Windows.Media.Media3D;
 using System.Security.Policy;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Checker;
-using Jalvavel.Logic.Plm.Declarations;
 using System.Windows.Documents;
 using TeldaRia;
-using ServiceContext = TeldaRia.ServiceContext;
-using Jalvavel.Forms.Plm.Device;
 using Jalvavel.Hmi;
 using DevComponents.DotNetBar.Rendering;
 using ZalneBex.Enums;
-using Jalvavel.Forms.Plm.Imprimante;
-using Jalvavel.Forms.Plm.Packagings;
-using Jalvavel.Forms.Reusables; 
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -66,7 +51,7 @@ namespace Jalvavel.Forms.Plm
         {
             // The phases toggle is refused while edits are pending (save enabled), except that a
             // project opened at document level is always blocked here.
-            if (this.cpe != TopLevel.Document || Base.Form.tsBtnSave.Enabled == false)
+            if (this.topLevel != TopLevel.Document || Base.Form.tsBtnSave.Enabled == false)
             {
                 Base.Form.btnShowPhases.Checked = !Base.Form.btnShowPhases.Checked;
                 // Apply the new checked state before showing or hiding the phase tab, which is
@@ -94,17 +79,17 @@ namespace Jalvavel.Forms.Plm
         {
             // Error lookups fall back to id -1 when the key is missing, and the PCE_ERR_IMP flag
             // is treated as true only when it equals 1 (missing counts as 0).
-            Base.Form.btnAssemblyVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.AssemblyView, this.cps.ASS_ID.ToInt32(-1), this.cps.PCE_ERR_IMP.ToInt32(0) == 1, false));
+            Base.Form.btnAssemblyVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.AssemblyView, this.currentAssemblyView.ASS_ID.ToInt32(-1), this.currentAssemblyView.PCE_ERR_IMP.ToInt32(0) == 1, false));
         }
 
         private void BtnDrawingVentilationErrorClick(object sender, EventArgs e)
         {
-            Base.Form.btnDrawingVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Drawing, this.cpr.DWG_ID.ToInt32(-1), this.cpr.PCE_ERR_IMP.ToInt32(0) == 1, false));
+            Base.Form.btnDrawingVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Drawing, this.currentDrawing.DWG_ID.ToInt32(-1), this.currentDrawing.PCE_ERR_IMP.ToInt32(0) == 1, false));
         }
 
         private void BtnProjectVentilationErrorClick(object sender, EventArgs e)
         {
-            Base.Form.btnProjectVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Project, this.cpq.COM_ID.ToInt32(-1), this.cpq.PCE_ERR_IMP.ToInt32(0) == 1, false));
+            Base.Form.btnProjectVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Project, this.currentProject.COM_ID.ToInt32(-1), this.currentProject.PCE_ERR_IMP.ToInt32(0) == 1, false));
         }
 
         private void BtnFixMissingDataClick(object sender, EventArgs e)
@@ -174,7 +159,7 @@ namespace Jalvavel.Forms.Plm
                 // action matching the current level; any other level does nothing.
                 if (Base.Form.tabStripGeneral.SelectedTab == Base.Form.ContratTabItem)
                 {
-                    switch (this.cpi)
+                    switch (this.currentLevel)
                     {
                         case Level.Project:
                             BtnFinishProjetClick(this, new EventArgs());
@@ -200,7 +185,7 @@ namespace Jalvavel.Forms.Plm
             if (datas.Count > 0)
             {
                 ShowSelectionPart();
-                this.csr.AddToSelection(datas);
+                this.partSelection.AddToSelection(datas);
             }
         }
         
@@ -231,7 +216,7 @@ namespace Jalvavel.Forms.Plm
             if (this.Base.Form.tsBtnSave.Enabled == false)
             {
                 // Manual feedback needs a project or a document row; without either nothing opens.
-                if (this.cpq == null && this.crp == null)
+                if (this.currentProject == null && this.openedProject == null)
                     return;
 
                 Function func = new Function();
@@ -240,14 +225,14 @@ namespace Jalvavel.Forms.Plm
 
                 // The parameter array is set only when the top level matches the loaded row.
                 // Otherwise the function is sent with no parameter.
-                if (this.cpe == TopLevel.Project && this.cpq != null)
+                if (this.topLevel == TopLevel.Project && this.currentProject != null)
                 {
                     // Parameters are project id (0 when missing), project name, -1 and null.
-                    func.Parameter = new object[] { this.cpq.COM_ID.ToInt32(0), this.cpq.COM_NAM.ToString(), -1, null };
+                    func.Parameter = new object[] { this.currentProject.COM_ID.ToInt32(0), this.currentProject.COM_NAM.ToString(), -1, null };
                 }
-                else if (this.cpe == TopLevel.Document && this.crp != null)
+                else if (this.topLevel == TopLevel.Document && this.openedProject != null)
                 {
-                    func.Parameter = new object[] { this.crp.COM_ID.ToInt32(0), this.crp.COM_NAM.ToString(), -1, null };
+                    func.Parameter = new object[] { this.openedProject.COM_ID.ToInt32(0), this.openedProject.COM_NAM.ToString(), -1, null };
                 }
 
                 this.SendRibbonDroitManager(func);

@@ -13,7 +13,7 @@ using Jalvavel.Processes.Plm;
 
 namespace Jalvavel.Forms.Plm
 {
-    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, PartAction.IPartActionContext, AssemblyAction.IAssemblyActionContext
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, Jalvavel.Processes.Plm.PartAction.IPartActionContext, Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
     {
         #region Private
 
@@ -32,17 +32,17 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (Project_Factory.HaveStdProject(CurrentCompany.ID) == true)
                     {
-                        if (this.cry != null)
+                        if (this.projectFunction != null)
                         {
-                            if (this.cry.bModification == true)
+                            if (this.projectFunction.bModification == true)
                             {
                                 this.InitShortcutCommand();
 
                                 // The rights passed to the editor copy creation and modification
                                 // from the current rights, but deletion is always withheld.
                                 var rights = new Function(this.csf);
-                                rights.bCreation = this.cry.bCreation;
-                                rights.bModification = this.cry.bModification;
+                                rights.bCreation = this.projectFunction.bCreation;
+                                rights.bModification = this.projectFunction.bModification;
                                 rights.bDelete = false;
 
                                 // Only when the returned form is a FormProjectComposerManager is
@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm
                         // The selection is reset to level 1 with empty elements before the import
                         // control is created, so a cancelled or empty import leaves nothing
                         // selected.
-                        this.Select(Level.Level1, this.cpw, this.cpx, new Element(), new Element(), new Element(), false);
+                        this.Select(Level.Level1, this.contractElement, this.projectElement, new Element(), new Element(), new Element(), false);
 
                         if (ff.CreateUserControl() is Import.Objects.Import_Log ho)
                         {
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm
                                 // The level is forced to Level0 before selecting the imported
                                 // contract and project, so the following Select and
                                 // DisplayStructure start from the contract level.
-                                this.cpi = Level.Level0;
+                                this.currentLevel = Level.Level0;
                                 this.Select(Level.Level1, ho.ContractElement, ho.ProjectElement, new Element(), new Element(), new Element(), false);
                                 this.DisplayStructure();
                             }
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!this.Form.tsBtnSave.Enabled)
             {
-                var process = new CheckProfileGroup(this.cqt);
+                var process = new CheckProfileGroup(this.dataSet);
                 var f1 = new FormProcess(process, false, true, false, false);
 
                 try
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // Additional information is reloaded only on the contract tab at part
                         // level, the only view these results change.
-                        if (this.cpi == Level.Level4)
+                        if (this.currentLevel == Level.Level4)
                         {
                             this.Load_ShipAdditionnalsInformations();
                         }
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
                 {
-                    if (this.cpi == Level.Level1)
+                    if (this.currentLevel == Level.Level1)
                     {
                         if (this.Form.dgvProject.CurrentRow != null)
                         {
@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm
                     this.Form.btnPoidsSurface.Visible = Matprofupd_Factory.EnAttentePourCompanyCourante();
 
                     // Additional information is reloaded only at part level on the contract tab.
-                    if (this.cpi == Level.Level4)
+                    if (this.currentLevel == Level.Level4)
                     {
                         if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
                         {
@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Each level maps to its own grid; levels without a case update no grid, but the
             // display state below is still updated.
-            switch (this.cpi)
+            switch (this.currentLevel)
             {
                 case Level.Level4:
                     this.DisplayAdditionnalsInformations(this.Form.dgvPart, this.Form.btnAdditionalsInformations.Checked);
@@ -364,27 +364,27 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private Control CreateContractExplorertbxExplorateur()
         {
-            csq = new Controls.Data.Plm.DBtvContractExplorer(Controls.Data.Plm.DBtvContractExplorerType.Contract);
-            csq.Contract = true;
-            csq.AllowDrag = true;
-            csq.Cursor = Cursors.Arrow;
-            csq.Dock = DockStyle.Fill;
-            csq.Location = new System.Drawing.Point(0, 0);
-            csq.Name = global::aps.aicm(152176);
-            csq.Size = new System.Drawing.Size(215, 603);
-            csq.TabIndex = 0;
+            secondaryContractExplorer = new Controls.Data.Plm.DBtvContractExplorer(Controls.Data.Plm.DBtvContractExplorerType.Contract);
+            secondaryContractExplorer.Contract = true;
+            secondaryContractExplorer.AllowDrag = true;
+            secondaryContractExplorer.Cursor = Cursors.Arrow;
+            secondaryContractExplorer.Dock = DockStyle.Fill;
+            secondaryContractExplorer.Location = new System.Drawing.Point(0, 0);
+            secondaryContractExplorer.Name = global::aps.aicm(152176);
+            secondaryContractExplorer.Size = new System.Drawing.Size(215, 603);
+            secondaryContractExplorer.TabIndex = 0;
             // The explorer starts disabled while an edit is pending, so no other contract can be
             // opened over unsaved changes.
-            csq.Enabled = !this.Form.tsBtnSave.Enabled;
-            csq.MultiSelect = true;
-            csq.Contract = this.ctg;
-            csq.NodeDoubleClick += this.tbxExplorateur_NodeDoubleClick;
-            csq.SelectionChanged += this.tbxExplorateur_SelectionChanged;
-            csq.CpyId = CurrentCompany.ID;
+            secondaryContractExplorer.Enabled = !this.Form.tsBtnSave.Enabled;
+            secondaryContractExplorer.MultiSelect = true;
+            secondaryContractExplorer.Contract = this.ctg;
+            secondaryContractExplorer.NodeDoubleClick += this.tbxExplorateur_NodeDoubleClick;
+            secondaryContractExplorer.SelectionChanged += this.tbxExplorateur_SelectionChanged;
+            secondaryContractExplorer.CpyId = CurrentCompany.ID;
 
             this.InitializeContractExplorerMenu();
 
-            return csq;
+            return secondaryContractExplorer;
         }
 
         /// <summary>
@@ -393,12 +393,12 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ReleaseContractExplorertbxExplorateur()
         {
-            if (csq != null)
+            if (secondaryContractExplorer != null)
             {
-                csq.NodeDoubleClick -= this.tbxExplorateur_NodeDoubleClick;
-                csq.SelectionChanged -= this.tbxExplorateur_SelectionChanged;
+                secondaryContractExplorer.NodeDoubleClick -= this.tbxExplorateur_NodeDoubleClick;
+                secondaryContractExplorer.SelectionChanged -= this.tbxExplorateur_SelectionChanged;
 
-                csq.Dispose(); csq = null;
+                secondaryContractExplorer.Dispose(); secondaryContractExplorer = null;
             }
         }
 

@@ -8,17 +8,12 @@ namespace Jalvavel.Forms.Plm
 	using ElnoRa.Data;
 	using ValvoNia.Base;
 	using ValvoNia.Base.Enums;
-	using NormeLin.Plm.Practical;
 	using Jalvavel.Forms.Data;
-	using Jalvavel.Forms.Plm.Criteria;
 	using Jalvavel.Forms.Plm.Nesting;
 	using Jalvavel.Processes.Plm;
 	using Jalvavel.Processes.Plm.AssemblyAction;
 	using Jalvavel.Processes.Plm.PartAction;
 	using NormeLin.Plm;
-	using Jalvavel.Forms.Plm.Practical;
-	using NormeLin.Plm.Customer;
-    using Jalvavel.Forms.Plm.Documents;
 	using Jalvavel.Edition;
 	using NormeLin.Plm.Nestdet;
 	using NormeLin.Plm.Nesting;
@@ -36,41 +31,41 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		System.Windows.Forms.Control ddq()
 		{
-			if (csr == null)
+			if (partSelection == null)
 			{
-				csr = new SelectionPart();
+				partSelection = new SelectionPart();
 				if (!bDroitCreation && !bDroitModification)
 				{
-					csr.ReadOnly = true;
+					partSelection.ReadOnly = true;
 				}
 				else
 				{
 					dnp();
-					csr.UsinageStandard = ctr;
-					csr.UsinageTraitement = cts;
-					csr.UsinageFinition = ctt;
-					csr.UsinageAssemblage = ctu;
+					partSelection.UsinageStandard = ctr;
+					partSelection.UsinageTraitement = cts;
+					partSelection.UsinageFinition = ctt;
+					partSelection.UsinageAssemblage = ctu;
 				}
 
-				csr.Dock = System.Windows.Forms.DockStyle.Fill;
+				partSelection.Dock = System.Windows.Forms.DockStyle.Fill;
 
-				csr.DataGridViewClic += new ElnoRa.NormeLinGridViewClicEventHandler(SelectionPartDataGridViewClic);
-				csr.CurrentRowChanged += new SelectionPartCurrentRowChangedEventHandler(SelectionPartCurrentRowChanged);
-				csr.StartBuildCam += new StartGenerateCamHandler(SelectionPartStartBuildCam);
-				csr.EndBuildCam += new EndGenerateCamHandler(SelectionPartEndBuildCam);
+				partSelection.DataGridViewClic += new ElnoRa.NormeLinGridViewClicEventHandler(SelectionPartDataGridViewClic);
+				partSelection.CurrentRowChanged += new SelectionPartCurrentRowChangedEventHandler(SelectionPartCurrentRowChanged);
+				partSelection.StartBuildCam += new StartGenerateCamHandler(SelectionPartStartBuildCam);
+				partSelection.EndBuildCam += new EndGenerateCamHandler(SelectionPartEndBuildCam);
 
-				csr.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
-				csr.SelectReinitialized += new System.EventHandler(dht);
-				csr.SelectChange += new EventHandler(dhs);
-				csr.SelectEnd += new System.EventHandler(SelectionPartSelectEnd);
-				csr.SelectStart += new System.EventHandler(SelectionPartSelectStart);
+				partSelection.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
+				partSelection.SelectReinitialized += new System.EventHandler(dht);
+				partSelection.SelectChange += new EventHandler(dhs);
+				partSelection.SelectEnd += new System.EventHandler(SelectionPartSelectEnd);
+				partSelection.SelectStart += new System.EventHandler(SelectionPartSelectStart);
 
-				csr.StartOptimizeCutting += new MefActionEventHandler(SelectionPartStartOptimizeCutting);
-				csr.StartEdition += new SelectionActionEventHandler(SelectionPartStartEdition);
-				csr.StartSendToProduction += new MefActionEventHandler(SelectionPartStartSendToProduction);
-				csr.Mode = cou;
+				partSelection.StartOptimizeCutting += new MefActionEventHandler(SelectionPartStartOptimizeCutting);
+				partSelection.StartEdition += new SelectionActionEventHandler(SelectionPartStartEdition);
+				partSelection.StartSendToProduction += new MefActionEventHandler(SelectionPartStartSendToProduction);
+				partSelection.Mode = mode;
 			}
-			return csr;
+			return partSelection;
 		}
 		/// <summary>
 		/// Detaches exactly the handlers attached in ddq before disposing, and clears the field so
@@ -78,24 +73,24 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		void ddr()
 		{
-			if (csr != null)
+			if (partSelection != null)
 			{
-				csr.CurrentRowChanged -= new SelectionPartCurrentRowChangedEventHandler(SelectionPartCurrentRowChanged);
-				csr.SelectChange -= new EventHandler(dhs);
-				csr.DataGridViewClic -= new ElnoRa.NormeLinGridViewClicEventHandler(SelectionPartDataGridViewClic);
-				csr.StartBuildCam -= new StartGenerateCamHandler(SelectionPartStartBuildCam);
-				csr.EndBuildCam -= new EndGenerateCamHandler(SelectionPartEndBuildCam);
-				csr.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
-				csr.SelectReinitialized -= new EventHandler(dht);
-				csr.SelectEnd -= new System.EventHandler(SelectionPartSelectEnd);
-				csr.SelectStart -= new System.EventHandler(SelectionPartSelectStart);
+				partSelection.CurrentRowChanged -= new SelectionPartCurrentRowChangedEventHandler(SelectionPartCurrentRowChanged);
+				partSelection.SelectChange -= new EventHandler(dhs);
+				partSelection.DataGridViewClic -= new ElnoRa.NormeLinGridViewClicEventHandler(SelectionPartDataGridViewClic);
+				partSelection.StartBuildCam -= new StartGenerateCamHandler(SelectionPartStartBuildCam);
+				partSelection.EndBuildCam -= new EndGenerateCamHandler(SelectionPartEndBuildCam);
+				partSelection.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
+				partSelection.SelectReinitialized -= new EventHandler(dht);
+				partSelection.SelectEnd -= new System.EventHandler(SelectionPartSelectEnd);
+				partSelection.SelectStart -= new System.EventHandler(SelectionPartSelectStart);
 
-				csr.StartOptimizeCutting -= new MefActionEventHandler(SelectionPartStartOptimizeCutting);
-				csr.StartEdition -= new SelectionActionEventHandler(SelectionPartStartEdition);
-				csr.StartSendToProduction -= new Jalvavel.Processes.Plm.MefActionEventHandler(SelectionPartStartSendToProduction);
+				partSelection.StartOptimizeCutting -= new MefActionEventHandler(SelectionPartStartOptimizeCutting);
+				partSelection.StartEdition -= new SelectionActionEventHandler(SelectionPartStartEdition);
+				partSelection.StartSendToProduction -= new Jalvavel.Processes.Plm.MefActionEventHandler(SelectionPartStartSendToProduction);
 
-				csr.Dispose();
-				csr = null;
+				partSelection.Dispose();
+				partSelection = null;
 			}
 		}
 
@@ -194,7 +189,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
 				{
-					switch (cpi)
+					switch (currentLevel)
 					{
 						case ValvoNia.Base.Enums.Level.Edition:
 							if (ValvoNia.Base.Param.DrawingStatus)
@@ -227,11 +222,11 @@ namespace Jalvavel.Forms.Plm
 		}
 		void SelectionPartCurrentRowChanged(object a, SelectionPartCurrentRowChangedEventArgs b)
 		{
-			if (csr != null)
+			if (partSelection != null)
 			{
 				// Row changes raised while the panel deletes rows are ignored, so ddv does not run
 				// on rows being removed.
-				if (!csr.IsDeleting)
+				if (!partSelection.IsDeleting)
 				{
 					ddv();
 				}

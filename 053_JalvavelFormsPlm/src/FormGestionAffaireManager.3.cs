@@ -41,9 +41,9 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         protected override void BeforeSave(System.ComponentModel.CancelEventArgs e)
         {
-            if (cpe == TopLevel.Project)
+            if (topLevel == TopLevel.Project)
             {
-                switch (cpi)
+                switch (currentLevel)
                 {
                     case Level.Project:
                         // A validation failure cancels the save and skips the cache clearing and
@@ -54,10 +54,10 @@ namespace Jalvavel.Forms.Plm
                             break;
                         }
                         // The cache is released and set to null so the next load builds it again.
-                        if (cua != null && cua.Count > 0) { drk(cua); cua = null; } // Clear Project List Cache if not modified
+                        if (selectedProjects != null && selectedProjects.Count > 0) { drk(selectedProjects); selectedProjects = null; } // Clear Project List Cache if not modified
                         // The selection refresh is hooked up only when the part selection already
                         // holds parts, and cpd records that a refresh is pending.
-                        if (csr != null && csr.NbPartInSelectPart > 0 && cpl != null) { cpl.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && projectTable != null) { projectTable.NeedUpdateSelection += dqu; cpd = true; }
                         break;
                     case Level.Drawing:
                         if (dss() == false)
@@ -65,13 +65,13 @@ namespace Jalvavel.Forms.Plm
                             e.Cancel = true;
                             break;
                         }
-                        if (cub != null && cub.Count > 0) { drl(cub); cub = null; } // Clear Drawing List Cache if not modified
+                        if (selectedDrawings != null && selectedDrawings.Count > 0) { drl(selectedDrawings); selectedDrawings = null; } // Clear Drawing List Cache if not modified
 
                         cur = null;
                         // Only drawings that are modified and still present are checked. A drawing
                         // goes into cur only if its DWG_NAME changed, and cur stays null when no
                         // drawing was renamed.
-                        DataRow[] drRows = cpm.SelectDataRows("", "", DataViewRowState.ModifiedCurrent);
+                        DataRow[] drRows = drawingTable.SelectDataRows("", "", DataViewRowState.ModifiedCurrent);
                         for (int index = 0; index < drRows.Length; index++)
                         {
                             Drawing_Row dRow = drRows[index].ToSpRow<Drawing_Row>();
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm
                         }
 
                         // Adds the list of unused Component to be deleted on this drawing
-                        var rows = cpm.SelectDataRows(String.Empty, String.Empty, DataViewRowState.Deleted);
+                        var rows = drawingTable.SelectDataRows(String.Empty, String.Empty, DataViewRowState.Deleted);
                         SP_Database db = SpDatabase;
                         db.dbcExecAfterLastTable.Clear();
                         if (null != db)
@@ -93,10 +93,10 @@ namespace Jalvavel.Forms.Plm
                             // deletions already written. It is queued only when at least one
                             // drawing row is deleted, and the queue is emptied first so an earlier
                             // save's command is not run again.
-                            if (rows.Length > 0) db.dbcExecAfterLastTable.Add(Assembly_Factory.DeletePartAndAssemblyUnUsed(cpx.ID));
+                            if (rows.Length > 0) db.dbcExecAfterLastTable.Add(Assembly_Factory.DeletePartAndAssemblyUnUsed(projectElement.ID));
                         }
 
-                        if (csr != null && csr.NbPartInSelectPart > 0 && cpm != null) { cpm.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && drawingTable != null) { drawingTable.NeedUpdateSelection += dqu; cpd = true; }
 
                         // Templated copies are reloaded only when cuu holds entries. All of them
                         // are assumed to share the first entry's project name, and their drawing
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm
                         // cuq is rebuilt on every save from the parts whose PART_NAME changed and
                         // is passed to the templated-part lookup below. When no part was renamed
                         // it is null.
-                        DataRow[] pRows = cpo.GetPartTable().SelectDataRows("", "", DataViewRowState.ModifiedCurrent);
+                        DataRow[] pRows = partViewTable.GetPartTable().SelectDataRows("", "", DataViewRowState.ModifiedCurrent);
                         for (var index = 0; index < pRows.Length; index++)
                         {
                             Part_Row prt = pRows[index].ToSpRow<Part_Row>();
@@ -121,11 +121,11 @@ namespace Jalvavel.Forms.Plm
                                 cuq.Add(prt.ToProjectEntity(true));
                             }
                         }
-                        if (csr != null && csr.NbPartInSelectPart > 0 && cpo != null) { cpo.AddNeedUpdate(); cpo.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && partViewTable != null) { partViewTable.AddNeedUpdate(); partViewTable.NeedUpdateSelection += dqu; cpd = true; }
 
                         // The production alert handler is attached only when the
                         // AlertPartProduction parameter is on.
-                        if (Param.AlertPartProduction == true) cpo.GetPartTable().PartUpdateProduction += dqv;
+                        if (Param.AlertPartProduction == true) partViewTable.GetPartTable().PartUpdateProduction += dqv;
 
                         if (cul == null || cul.Count == 0) break;
                         var nameTemp = cul.First().ProjectName;
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm
                         // Only assemblies whose ASM_NAME changed go into cup, which stays null
                         // when none were renamed. cup is passed to the templated-assembly lookup
                         // below.
-                        DataRow[] aRows = cpn.GetAssemblyTable().SelectDataRows("", "", DataViewRowState.ModifiedCurrent);
+                        DataRow[] aRows = assemblyViewTable.GetAssemblyTable().SelectDataRows("", "", DataViewRowState.ModifiedCurrent);
                         for (int index = 0; index < aRows.Length;index++)
                         {
                             Assembly_Row asm = aRows[index].ToSpRow<Assembly_Row>();
@@ -149,13 +149,13 @@ namespace Jalvavel.Forms.Plm
                                 cup.Add(asm.ToProjectEntity(true));
                             }
                         }
-                        if (csr != null && csr.NbPartInSelectPart > 0 && cpn != null) { cpn.AddNeedUpdate(); cpn.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && assemblyViewTable != null) { assemblyViewTable.AddNeedUpdate(); assemblyViewTable.NeedUpdateSelection += dqu; cpd = true; }
 
                         // The machining settings are copied onto the assembly table before the
                         // templated assemblies are loaded.
                         dnp();
-                        cpn.GetAssemblyTable().UsinageStandard = ctr;
-                        cpn.GetAssemblyTable().UsinageAssemblage = ctu;
+                        assemblyViewTable.GetAssemblyTable().UsinageStandard = ctr;
+                        assemblyViewTable.GetAssemblyTable().UsinageAssemblage = ctu;
                         if (cuo == null || cuo.Count == 0) break;
                         var nameAssyTemp = cuo.First().ProjectName;
                         var assysId = cuo.Select(ent => ent.AssemblyId).ToHashSet();
@@ -163,21 +163,21 @@ namespace Jalvavel.Forms.Plm
                         break;
                 }
             }
-            if (cpe == TopLevel.SelectPart)
+            if (topLevel == TopLevel.SelectPart)
             {
-                switch (cre)
+                switch (openLevel)
                 {
                     case Level.Phase:
-                        if (csr != null && csr.NbPartInSelectPart > 0 && crh != null) { crh.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && phaseTable != null) { phaseTable.NeedUpdateSelection += dqu; cpd = true; }
                         break;
                     case Level.Job:
-                        if (csr != null && csr.NbPartInSelectPart > 0 && cri != null) { cri.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobTable != null) { jobTable.NeedUpdateSelection += dqu; cpd = true; }
                         break;
                     case Level.JobDet:
-                        if (csr != null && csr.NbPartInSelectPart > 0 && crj != null) { crj.NeedUpdateSelection += dqu; cpd = true; }
-                        if (crj != null)
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobDetTable != null) { jobDetTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (jobDetTable != null)
                         {
-                            foreach (JobDet_Row row in crj)
+                            foreach (JobDet_Row row in jobDetTable)
                             {
                                 // Each row whose requested quantity exceeds the machine order asks
                                 // the user separately, and the answer sets e.Cancel, so every

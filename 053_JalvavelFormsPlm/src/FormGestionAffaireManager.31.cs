@@ -10,80 +10,36 @@ using ElnoRa.Graphics;
 using ElnoRa.Graphics.Options;
 using ElnoRa.Graphics.Preview;
 using ValvoNia.Base;
-using ValvoNia.Base.Constant;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.Module.Enum;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.GraphicsComposition;
 using ValvoNia.UI;
 using ValvoNia.UI.Cad.Preview;
-using ValvoNia.UI.Classement;
-using ValvoNia.UI.Layout;
 using NormeLin;
-using NormeLin.Document;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.AssemblyTreeView;
 using NormeLin.Plm.AssemblyView;
-using NormeLin.Plm.DispatchingSuivi;
-using NormeLin.Plm.ExecutionNotPlannedView;
 using NormeLin.Plm.JobDet;
-using NormeLin.Plm.JobResource;
-using NormeLin.Plm.JobView;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartView;
 using NormeLin.Plm.Phase;
-using NormeLin.Plm.RawView;
-using NormeLin.Plm.SelectionPart;
-using NormeLin.Plm.ShipMarque;
-using NormeLin.Stock.Article;
-using NormeLin.Stock.StockView;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.MultipleSelection;
 using Jalvavel.Graphics;
 using Jalvavel.Hmi;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.OperationAction;
 using Jalvavel.Processes.Plm.PartAction;
 using DevComponents.DotNetBar.Ribbon;
-using ValvoNia.Cad.Layout;
-using NormeLin.Plm.Document;
-using NormeLin.Plm.Node;
-using Jalvavel.Processes.Plm.JoinAction;
-using Jalvavel.Processes.Plm.ShipAction;
-using Jalvavel.Processes.Plm.Node;
-using ValvoNia.Cad.Shape;
-using ValvoNia.Cad.SizeRunDefinition;
-using ValvoNia.Cad.Structure;
-using ValvoNia.Single.Base.Enums;
-using NormeLin.Plm.Workshop;
 using Jalvavel.Edition;
-using Jalvavel.Fnc.DataModel.Execution;
-using Jalvavel.Fnc.DataModel.OperationOf;
-using Jalvavel.Fnc.DataModel.Resource;
-using Jalvavel.Fnc.Plan;
-using Jalvavel.Fnc.TaskGeneratorOperation;
-using OperationAction_Context = Jalvavel.Processes.Plm.OperationAction.OperationAction_Context;
-using Jalvavel.Forms.Plm.MultiSelection;
-using ValvoNia.Base.Units;
-using NormeLin.Plm.WorkshopPath;
-using StyleName_Ok = NormeLin.Plm.TaskGeneratorOperation.StyleName_Ok;
 using Color = System.Drawing.Color;
 using MessageBox = System.Windows.Forms.MessageBox;
-using MultiColumnComboBox = ElnoRa.MultiColumnComboBox;
-using ValvoNia.Base.Erp;
-using NormeLin.Plm.DocumentationCatalog;
-using Jalvavel.Forms.Plm.Dede;
-using NormeLin.Plm.Supplier;
-using NormeLin.Plm.OFT;
-using NormeLin.Side;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -98,7 +54,7 @@ namespace Jalvavel.Forms.Plm
             // The preview runs only when the viewer matching the current mode exists: csu when
             // Display3DUseBReps is set, css otherwise. With neither, the method only restores
             // focus.
-            if ((css != null) && !Param.Display3DUseBReps || (csu != null) && Param.Display3DUseBReps)
+            if ((preview != null) && !Param.Display3DUseBReps || (cadPreview != null) && Param.Display3DUseBReps)
             {
                 // When cpc is false, the source depends on the selected tab and the level in cpi.
                 // When it is true, the part comes from csr or cpv.
@@ -111,14 +67,14 @@ namespace Jalvavel.Forms.Plm
                     }
                     else
                     {
-                        switch (cpi)
+                        switch (currentLevel)
                         {
                             // These levels have no geometry of their own. The caption is reset and
                             // the display suspended.
                             case Level.None:
                             case Level.Construct:
                             case Level.Grade:
-                                ctc.Text = Traduction.TradWord(155389);
+                                previewDockPanel.Text = Traduction.TradWord(155389);
                                 SuspendDisplay(false);
                                 break;
                             case Level.Assembly:
@@ -131,18 +87,18 @@ namespace Jalvavel.Forms.Plm
                                 // preview is drawn here. Otherwise the display is suspended.
                                 if (Variables.IsModeDebug || !ModuleManager.Manager.HaveModule(Features.PartManager))
                                 {
-                                    ctc.Text = Traduction.TradWord(155389);
+                                    previewDockPanel.Text = Traduction.TradWord(155389);
                                     // An ID of -1 on cpx means there is no real selection. The
                                     // caption stays reset and the previous geometry is left as it
                                     // is.
-                                    if (cpx.ID == -1)
+                                    if (projectElement.ID == -1)
                                         break;
                                     // Geometry is loaded only if the dock is visible or shown full
                                     // screen. This avoids loading work for a hidden panel.
-                                    if (ctc.DockItem.Visible || ctc.IsFullScreen)
+                                    if (previewDockPanel.DockItem.Visible || previewDockPanel.IsFullScreen)
                                     {
                                         if (Param.GestionAssemblage3D)
-                                            if ((csu != null) && Param.Display3DUseBReps || (css != null) && !Param.Display3DUseBReps)
+                                            if ((cadPreview != null) && Param.Display3DUseBReps || (preview != null) && !Param.Display3DUseBReps)
                                             {
                                                 // Only one of the two threads is created, chosen by
                                                 // Display3DUseBReps. Each start call below must test
@@ -155,9 +111,9 @@ namespace Jalvavel.Forms.Plm
                                                     thdCleanBrep = new Thread(new ParameterizedThreadStart(DisplayAssembly_3D));
                                                 // With no cps, there is no assembly to show, so the
                                                 // display is suspended.
-                                                if (cps != null)
+                                                if (currentAssemblyView != null)
                                                 {
-                                                    Assembly_Row row = cps.GetAssemblyRow();
+                                                    Assembly_Row row = currentAssemblyView.GetAssemblyRow();
                                                     if (row != null)
                                                     {
                                                         // Exceptions from Start are swallowed, so a failed
@@ -203,12 +159,12 @@ namespace Jalvavel.Forms.Plm
                                 // rather than reading a row that is still changing.
                                 if (Form.dgvPart.IsProcessing)
                                     break;
-                                ctc.Text = Traduction.TradWord(155389);
-                                if (cpx.ID == -1)
+                                previewDockPanel.Text = Traduction.TradWord(155389);
+                                if (projectElement.ID == -1)
                                     break;
-                                if (ctc.DockItem.Visible || ctc.IsFullScreen)
+                                if (previewDockPanel.DockItem.Visible || previewDockPanel.IsFullScreen)
                                 {
-                                    if ((csu != null) && Param.Display3DUseBReps || (css != null) && !Param.Display3DUseBReps)
+                                    if ((cadPreview != null) && Param.Display3DUseBReps || (preview != null) && !Param.Display3DUseBReps)
                                     {
                                         Thread displayPart = null;
                                         Thread displayPartBrep = null;
@@ -216,14 +172,14 @@ namespace Jalvavel.Forms.Plm
                                             displayPart = new Thread(DisplayPart_3D);
                                         else
                                             displayPartBrep = new Thread(DisplayPart_3DBrep);
-                                        if (cpt != null)
+                                        if (currentPartView != null)
                                         {
                                             // A part row is previewed only when PRD_ID is null or
                                             // DBNull. A part with a PRD_ID suspends the display
                                             // instead.
-                                            if (CompareFunctions.NullOrDbNull(cpt.PRD_ID))
+                                            if (CompareFunctions.NullOrDbNull(currentPartView.PRD_ID))
                                             {
-                                                Part_Row partRow = cpt.GetPartRow();
+                                                Part_Row partRow = currentPartView.GetPartRow();
                                                 if (partRow != null)
                                                 {
                                                     try
@@ -266,8 +222,8 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The visibility test and the viewer test are combined here. Either failing
                     // suspends the display.
-                    if ((ctc.DockItem.Visible || ctc.IsFullScreen) &&
-                        ((csu != null) && Param.Display3DUseBReps || (css != null) && !Param.Display3DUseBReps))
+                    if ((previewDockPanel.DockItem.Visible || previewDockPanel.IsFullScreen) &&
+                        ((cadPreview != null) && Param.Display3DUseBReps || (preview != null) && !Param.Display3DUseBReps))
                     {
                         Thread displayPart = null;
                         Thread displayPartBrep = null;
@@ -277,13 +233,13 @@ namespace Jalvavel.Forms.Plm
                             displayPartBrep = new Thread(DisplayPart_3DBrep);
 
                         // A part selected through csr takes priority over the one in cpv.
-                        if (csr != null && csr.CurrentSelectPartRow != null)
+                        if (partSelection != null && partSelection.CurrentSelectPartRow != null)
                         {
                             Part_Row pr = null;
                             // PCE_ID is converted only when present. If it is missing, pr stays
                             // null and the worker clears the viewer.
-                            if (!CompareFunctions.NullOrDbNull(csr.CurrentSelectPartRow.PCE_ID))
-                                pr = Part_Factory.GetById(Convert.ToInt32(csr.CurrentSelectPartRow.PCE_ID)).GetFirst();
+                            if (!CompareFunctions.NullOrDbNull(partSelection.CurrentSelectPartRow.PCE_ID))
+                                pr = Part_Factory.GetById(Convert.ToInt32(partSelection.CurrentSelectPartRow.PCE_ID)).GetFirst();
 
                             if (pr != null)
                             {
@@ -308,12 +264,12 @@ namespace Jalvavel.Forms.Plm
                         else
                         {
                             Part_Row pr = null;
-                            if (cpv != null)
+                            if (currentJobDet != null)
                             {
                                 // Only nodes of cpv that report IsPart are loaded. Any other node
                                 // gives null, and the viewer is cleared.
-                                if (cpv.IsPart())
-                                    pr = Part_Factory.GetById(cpv.PCE_ID.ToInt32(0)).GetFirst();
+                                if (currentJobDet.IsPart())
+                                    pr = Part_Factory.GetById(currentJobDet.PCE_ID.ToInt32(0)).GetFirst();
                             }
                             if (pr != null)
                             {
@@ -361,43 +317,43 @@ namespace Jalvavel.Forms.Plm
                 if (p_Row != null)
                     if (p_Row is Assembly_Row)
                         go = (p_Row as Assembly_Row).Graphics;
-                if (css != null)
+                if (preview != null)
                 {
                     if (go != null)
                     {
                         // The dth delegate runs on the UI thread through the assembly grid before
                         // the geometry is pushed. cto is set back to null right after, so it only
                         // holds a value during the call.
-                        cto = new MultiThreading(Form.dgvAssembly);
-                        cto.InvokeMethod(dth);
-                        cto = null;
+                        multiThreading = new MultiThreading(Form.dgvAssembly);
+                        multiThreading.InvokeMethod(dth);
+                        multiThreading = null;
                         // If cso is set, geometry is not handed to the viewer, but the step above
                         // still runs.
                         if (!cso)
-                            css.Invoke(cst, go);
+                            preview.Invoke(cst, go);
                     }
                     else
                     {
-                        cto = new MultiThreading(Form.dgvAssembly);
-                        cto.InvokeMethod(() =>
+                        multiThreading = new MultiThreading(Form.dgvAssembly);
+                        multiThreading.InvokeMethod(() =>
                         {
-                            css.Clean();
+                            preview.Clean();
                         });
-                        cto = null;
+                        multiThreading = null;
                     }
                 }
             }
             catch
             {
                 // Any failure during loading ends with the viewer cleared on the UI thread.
-                if (css != null)
+                if (preview != null)
                 {
-                    cto = new MultiThreading(Form.dgvAssembly);
-                    cto.InvokeMethod(() =>
+                    multiThreading = new MultiThreading(Form.dgvAssembly);
+                    multiThreading.InvokeMethod(() =>
                     {
-                        css.Clean();
+                        preview.Clean();
                     });
-                    cto = null;
+                    multiThreading = null;
                 }
             }
         }
@@ -416,39 +372,39 @@ namespace Jalvavel.Forms.Plm
                 if (p_Row != null)
                     if (p_Row is Part_Row)
                         gd = (p_Row as Part_Row).GraphicsData;
-                if (csu != null)
+                if (cadPreview != null)
                 {
                     if (gd != null)
                     {
-                        cto = new MultiThreading(Form.dgvPart);
+                        multiThreading = new MultiThreading(Form.dgvPart);
                         // dtd runs on the UI thread before csu gets the data, the same pattern as
                         // dth for assemblies.
-                        cto.InvokeMethod(dtd);
-                        cto = null;
+                        multiThreading.InvokeMethod(dtd);
+                        multiThreading = null;
                         if (!cso)
-                            csu.Invoke(csw, gd);
+                            cadPreview.Invoke(csw, gd);
                     }
                     else
                     {
-                        cto = new MultiThreading(Form.dgvPart);
-                        cto.InvokeMethod(() =>
+                        multiThreading = new MultiThreading(Form.dgvPart);
+                        multiThreading.InvokeMethod(() =>
                         {
-                            csu.Clean();
+                            cadPreview.Clean();
                         });
-                        cto = null;
+                        multiThreading = null;
                     }
                 }
             }
             catch
             {
-                if (csu != null)
+                if (cadPreview != null)
                 {
-                    cto = new MultiThreading(Form.dgvPart);
-                    cto.InvokeMethod(() =>
+                    multiThreading = new MultiThreading(Form.dgvPart);
+                    multiThreading.InvokeMethod(() =>
                     {
-                        csu.Clean();
+                        cadPreview.Clean();
                     });
-                    cto = null;
+                    multiThreading = null;
                 }
             }
             // This runs after success, clearing or failure alike. It is marshalled to the form
@@ -475,41 +431,41 @@ namespace Jalvavel.Forms.Plm
                         // The options are set as soon as the row is read, so the same options are
                         // used when css.Invoke draws below. The section type is fixed to
                         // Corrugate.
-                        css.Options.RepresentationOptions = csv.GetByProfil(ValvoNia.Cad.Cam.CamConverter.ToProfileSection((p_Row as Part_Row).PRF_CAT, SectionType.Corrugate));
+                        preview.Options.RepresentationOptions = representationOptions.GetByProfil(ValvoNia.Cad.Cam.CamConverter.ToProfileSection((p_Row as Part_Row).PRF_CAT, SectionType.Corrugate));
                     }
-                if (css != null)
+                if (preview != null)
                 {
                     if (gd != null)
                     {
                         // dsz is marshalled through the assembly grid, while clearing goes through
                         // the part grid. Both are controls of the same form.
-                        cto = new MultiThreading(Form.dgvAssembly);
-                        cto.InvokeMethod(dsz);
-                        cto = null;
+                        multiThreading = new MultiThreading(Form.dgvAssembly);
+                        multiThreading.InvokeMethod(dsz);
+                        multiThreading = null;
                         if (!cso)
-                            css.Invoke(cst, gd);
+                            preview.Invoke(cst, gd);
                     }
                     else
                     {
-                        cto = new MultiThreading(Form.dgvPart);
-                        cto.InvokeMethod(() =>
+                        multiThreading = new MultiThreading(Form.dgvPart);
+                        multiThreading.InvokeMethod(() =>
                         {
-                            css.Clean();
+                            preview.Clean();
                         });
-                        cto = null;
+                        multiThreading = null;
                     }
                 }
             }
             catch
             {
-                if (css != null)
+                if (preview != null)
                 {
-                    cto = new MultiThreading(Form.dgvPart);
-                    cto.InvokeMethod(() =>
+                    multiThreading = new MultiThreading(Form.dgvPart);
+                    multiThreading.InvokeMethod(() =>
                     {
-                        css.Clean();
+                        preview.Clean();
                     });
-                    cto = null;
+                    multiThreading = null;
                 }
             }
             // Same closing rule as DisplayPart_3D: suspend on the UI thread only when csm is null.

@@ -6,32 +6,18 @@ using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
 using NormeLin;
-using NormeLin.Designer.Affaire;
 using Jalvavel.Forms.Data;
-using NormeLin.Designer.Affaire.WebService;
-using ZalneBex.Designer;
 using ValvoNia.UI.Cad.Preview;
-using ValvoNia.UI.Cad.Viewport;
 using ValvoNia.Cad;
-using ValvoNia.UI.Cad.Lookup;
-using ValvoNia.Services.Cad.UserSketching;
-using ValvoNia.Cad.MatterHackers.Agg;
-using ValvoNia.Cad.MatterHackers.Agg.VertexSource;
 using System.Timers;
-using Jalvavel.Hmi.Communication;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.ContributionAction;
 using ElnoRa.Graphics;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Tools;
-using Jalvavel.Forms.Plm.Feedback.PartInspection;
 using DevComponents.DotNetBar;
-using Jalvavel.Forms.Data.Designer.Part;
 using Jalvavel.Forms.Plm.Ship;
 using ElnoRa.Design;
 using ValvoNia.Single;
 using ZalneBex.Enums;
-using ZalneBex.Designer.PartDocs;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -47,19 +33,19 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void UnloadPreview()
         {
-            if (csu != null)
+            if (cadPreview != null)
             {
                 // csx is assumed non-null whenever csu is set. If the timer was never created,
                 // this line throws.
-                this.csx.Elapsed -= new System.Timers.ElapsedEventHandler(SetPreview);
-                this.csx = null;
-                csu.DoubleClick -= new EventHandler(DisplayPreviewDoubleClick3D);
-                csu.ViewportOptionsChanged -= new ValvoNia.UI.Cad.Events.ViewportEventHandler(SaveContractPreviewOptions);
+                this.refreshTimer.Elapsed -= new System.Timers.ElapsedEventHandler(SetPreview);
+                this.refreshTimer = null;
+                cadPreview.DoubleClick -= new EventHandler(DisplayPreviewDoubleClick3D);
+                cadPreview.ViewportOptionsChanged -= new ValvoNia.UI.Cad.Events.ViewportEventHandler(SaveContractPreviewOptions);
                 // Graphic options are saved under the control's Name before disposing, because the
                 // settings cannot be read from csu after Dispose.
-                LocalSettings.SaveGraphicOptions(csu.GraphicsOptions, csu.Name);
-                csu.Dispose();
-                csu = null;
+                LocalSettings.SaveGraphicOptions(cadPreview.GraphicsOptions, cadPreview.Name);
+                cadPreview.Dispose();
+                cadPreview = null;
             }
         }
         #endregion
@@ -73,41 +59,41 @@ namespace Jalvavel.Forms.Plm
         private void CreateDocks()
         {
             #region Arbre
-            csz = new ElnoRa.DockPanel(GetBarManager(), "Tree", Traduction.TradWord("Arbre"));
-            csz.Initialize(6, DevComponents.DotNetBar.eOrientation.Vertical);
+            explorerDockPanel = new ElnoRa.DockPanel(GetBarManager(), "Tree", Traduction.TradWord("Arbre"));
+            explorerDockPanel.Initialize(6, DevComponents.DotNetBar.eOrientation.Vertical);
 
             // For a restored layout, the toolbar toggle follows the saved visibility, so the
             // button and the panel start in agreement.
-            if (csz.HasBeenReloaded)
+            if (explorerDockPanel.HasBeenReloaded)
             {
-                this.Form.btnShowArbre.Checked = this.csz.DockItem.Visible;
-                csz.SetDockPanelSize(GetSizeArbre());
+                this.Form.btnShowArbre.Checked = this.explorerDockPanel.DockItem.Visible;
+                explorerDockPanel.SetDockPanelSize(GetSizeArbre());
             }
             else
             {
-                this.csz.CanDockLeft = true;
-                this.csz.CanDockRight = true;
-                this.csz.CanDockTop = false;
-                this.csz.CanDockBottom = false;
-                this.csz.DockLeft();
+                this.explorerDockPanel.CanDockLeft = true;
+                this.explorerDockPanel.CanDockRight = true;
+                this.explorerDockPanel.CanDockTop = false;
+                this.explorerDockPanel.CanDockBottom = false;
+                this.explorerDockPanel.DockLeft();
             }
 
             Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Arbre.", "");
             #endregion
 
             #region Properties
-            cta = new ElnoRa.DockPanel(GetBarManager(), "Properties", Traduction.TradWord("Propriétés"));
-            cta.Initialize(5, DevComponents.DotNetBar.eOrientation.Vertical);
+            propertiesDockPanel = new ElnoRa.DockPanel(GetBarManager(), "Properties", Traduction.TradWord("Propriétés"));
+            propertiesDockPanel.Initialize(5, DevComponents.DotNetBar.eOrientation.Vertical);
 
-            if (cta.HasBeenReloaded)
-                cta.SetDockPanelSize(GetSizeProperties());
+            if (propertiesDockPanel.HasBeenReloaded)
+                propertiesDockPanel.SetDockPanelSize(GetSizeProperties());
             else
             {
-                this.cta.CanDockLeft = true;
-                this.cta.CanDockRight = true;
-                this.cta.CanDockTop = false;
-                this.cta.CanDockBottom = false;
-                this.cta.DockLeft();
+                this.propertiesDockPanel.CanDockLeft = true;
+                this.propertiesDockPanel.CanDockRight = true;
+                this.propertiesDockPanel.CanDockTop = false;
+                this.propertiesDockPanel.CanDockBottom = false;
+                this.propertiesDockPanel.DockLeft();
             }
 
             Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Propriétés.", "");
@@ -161,16 +147,16 @@ namespace Jalvavel.Forms.Plm
             #endregion
 
             #region Right
-            this.ctc = new ElnoRa.DockPanel(GetBarManager(), "Preview", Traduction.TradWord("Aperçu"));
-            this.ctc.Initialize(1, DevComponents.DotNetBar.eOrientation.Horizontal);
+            this.previewDockPanel = new ElnoRa.DockPanel(GetBarManager(), "Preview", Traduction.TradWord("Aperçu"));
+            this.previewDockPanel.Initialize(1, DevComponents.DotNetBar.eOrientation.Horizontal);
 
-            this.ctc.CanDockFullScreen = true;
-            this.ctc.DockFullScreen += new EventHandler(DoDockFullScreenHandler);
-            this.ctc.UndockFullScreen += new EventHandler(ResetDockFullScreenHandler);
+            this.previewDockPanel.CanDockFullScreen = true;
+            this.previewDockPanel.DockFullScreen += new EventHandler(DoDockFullScreenHandler);
+            this.previewDockPanel.UndockFullScreen += new EventHandler(ResetDockFullScreenHandler);
 
-            if (ctc.HasBeenReloaded)
+            if (previewDockPanel.HasBeenReloaded)
             {
-                this.Form.btnShowPreview.Checked = this.ctc.DockItem.Visible;
+                this.Form.btnShowPreview.Checked = this.previewDockPanel.DockItem.Visible;
 
                 // Same integer-as-bool rule as the "selection" attribute: a non-zero value
                 // disables the preview toggle.
@@ -182,15 +168,15 @@ namespace Jalvavel.Forms.Plm
                         this.Form.btnShowPreview.Enabled = false;
                 }
 
-                ctc.SetDockPanelSize(GetSizePreview());
+                previewDockPanel.SetDockPanelSize(GetSizePreview());
             }
             else
             {
-                this.ctc.CanDockLeft = false;
-                this.ctc.CanDockRight = false;
-                this.ctc.CanDockTop = false;
-                this.ctc.CanDockBottom = true;
-                this.ctc.DockBottom();
+                this.previewDockPanel.CanDockLeft = false;
+                this.previewDockPanel.CanDockRight = false;
+                this.previewDockPanel.CanDockTop = false;
+                this.previewDockPanel.CanDockBottom = true;
+                this.previewDockPanel.DockBottom();
             }
 
             Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Right.", "");
@@ -204,26 +190,26 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void CreateContent()
         {
-            this.csz.DockItem.Control.Controls.Clear();
-            this.csz.DockItem.Control.Controls.Add(CreateTreeView());
+            this.explorerDockPanel.DockItem.Control.Controls.Clear();
+            this.explorerDockPanel.DockItem.Control.Controls.Add(CreateTreeView());
             Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création arbre", "");
 
-            this.cta.DockItem.Control.Controls.Clear();
-            this.cta.DockItem.Control.Controls.Add(GetPropertiesControl());
+            this.propertiesDockPanel.DockItem.Control.Controls.Clear();
+            this.propertiesDockPanel.DockItem.Control.Controls.Add(GetPropertiesControl());
             Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création propriétés", "");
 
             this.ctb.DockItem.Control.Controls.Clear();
             this.ctb.DockItem.Control.Controls.Add(GetSelectionControl());
             Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création sélection", "");
 
-            this.ctc.DockItem.Control.Controls.Clear();
+            this.previewDockPanel.DockItem.Control.Controls.Clear();
 
             // Param.Display3DUseBReps chooses which preview control is built. The log line below
             // is written for both choices.
             if (Param.Display3DUseBReps)
-                this.ctc.DockItem.Control.Controls.Add(GetPreviewControlBRep());
+                this.previewDockPanel.DockItem.Control.Controls.Add(GetPreviewControlBRep());
             else
-                this.ctc.DockItem.Control.Controls.Add(GetPreviewControl());
+                this.previewDockPanel.DockItem.Control.Controls.Add(GetPreviewControl());
 
             Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création Preview control B-Rep", "");
         }

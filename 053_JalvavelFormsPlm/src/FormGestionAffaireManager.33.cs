@@ -1,8 +1,6 @@
-using Ionic.Zip;
 using Newtonsoft.Json;
 using ElnoRa;
 using ElnoRa.Data;
-using ElnoRa.NormeLinGridView.Designer;
 using ElnoRa.NormeLinGridView.Filters;
 using ValvoNia;
 using ValvoNia.Base;
@@ -10,24 +8,14 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
-using ValvoNia.Services.Cad.SheetMetal;
-using ValvoNia.UI.Cad.Editors;
-using ValvoNia.UI.Cad.Graphics.Eyeshot;
-using ValvoNia.UI.Helper;
 using NormeLin;
-using NormeLin.Plm.AssistantGantt;
-using NormeLin.Plm.DrawingView;
-using NormeLin.Plm.ManufacturingView;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.PlanningScheduling;
-using NormeLin.Plm.ProjectView;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Nesting;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Forms.Processes;
 using ZalneBex;
 using ZalneBex.Enums;
 using Jalvavel.Processes;
@@ -51,7 +39,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		// assigned !access follow the user's rights.
 		base.Form.dgvAssembly.Columns[aps.aicm(156119)].ReadOnly = true;
 		// With cpy.ID at -1 this column stays locked even when access is granted.
-		if (cpy.ID == -1)
+		if (drawingElement.ID == -1)
 		{
 			base.Form.dgvAssembly.Columns[aps.aicm(155838)].ReadOnly = true;
 		}
@@ -86,7 +74,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		base.Form.dgvPart.Columns[aps.aicm(159408)].ReadOnly = true;
 		base.Form.dgvPart.Columns[aps.aicm(159371)].ReadOnly = !access;
 		// With cpz.ID at -1 this part column stays locked whatever the access flag is.
-		if (cpz.ID == -1)
+		if (assemblyElement.ID == -1)
 		{
 			base.Form.dgvPart.Columns[aps.aicm(159362)].ReadOnly = true;
 		}

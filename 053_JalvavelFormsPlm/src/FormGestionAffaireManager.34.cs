@@ -8,19 +8,14 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
-using ValvoNia.UI.Controls;
 using NormeLin.Base.Contract;
 using NormeLin.Base.Project;
 using NormeLin.Plm.AssemblyView;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.ProductView;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.AssemblyWorkMap;
-using Jalvavel.Forms.Plm.Commun;
 using Jalvavel.Forms.Plm.Nesting;
-using ZalneBex.SubContract;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
 #pragma warning restore 0219
@@ -107,7 +102,7 @@ namespace Jalvavel.Forms.Plm {
                     }
 
                     // The drawing row is cached before dgp runs, so dgp can see it.
-                    this.cpr = atResult.DataBoundItem as Drawing_Row;
+                    this.currentDrawing = atResult.DataBoundItem as Drawing_Row;
                     this.dgp(num, id);
                 }
             }
@@ -209,24 +204,24 @@ namespace Jalvavel.Forms.Plm {
             // Reload only when the id changes or no contract row is cached yet. Picking the same
             // contract again with a cached row does nothing, so the lists below it are not
             // cleared.
-            if (this.cpw.ID != atResult || this.cpp == null) {
-                this.cpw.Set(bsResult, ProjectGuid.Null, atResult);
+            if (this.contractElement.ID != atResult || this.currentContract == null) {
+                this.contractElement.Set(bsResult, ProjectGuid.Null, atResult);
                 // Outside the contract level the row is fetched by id. At the contract level the
                 // grid's bound row is reused, and the cached rows below it are dropped so nothing
                 // stale survives from the previous contract.
-                if (this.cpi != Level.CONTRACT) {
-                    this.cpp = Contract_Factory.GetById(atResult).GetFirst();
+                if (this.currentLevel != Level.CONTRACT) {
+                    this.currentContract = Contract_Factory.GetById(atResult).GetFirst();
                 }
                 else {
                     if (base.Form.dgvContract.CurrentRow != null &&
                         base.Form.dgvContract.CurrentRow.DataBoundItem != null) {
                         Contract_Row row = base.Form.dgvContract.CurrentRow.DataBoundItem as Contract_Row;
                         if (row != null) {
-                            this.cpp = row;
-                            this.cps = null;
-                            this.cpr = null;
-                            this.cpq = null;
-                            this.cpt = null;
+                            this.currentContract = row;
+                            this.currentAssemblyView = null;
+                            this.currentDrawing = null;
+                            this.currentProject = null;
+                            this.currentPartView = null;
                         }
                     }
                 }
@@ -264,11 +259,11 @@ namespace Jalvavel.Forms.Plm {
             };
             // Same guard as the contract level: reload only when the project id changes or no
             // project row is cached.
-            if (this.cpx.ID != projectFilter.id || this.cpq == null) {
-                this.cpx.Set(proName, ProjectGuid.Null, projectFilter.id);
+            if (this.projectElement.ID != projectFilter.id || this.currentProject == null) {
+                this.projectElement.Set(proName, ProjectGuid.Null, projectFilter.id);
                 // Only at the project level is the grid's current row used. Every other level
                 // looks the project up by id.
-                if (this.cpi == Level.PROJECT &&
+                if (this.currentLevel == Level.PROJECT &&
                     base.Form.dgvProject.CurrentRow != null &&
                     base.Form.dgvProject.CurrentRow.DataBoundItem != null) {
                     Project_Row projectRow = base.Form.dgvProject.CurrentRow.DataBoundItem as Project_Row;
@@ -276,7 +271,7 @@ namespace Jalvavel.Forms.Plm {
                         // The grid row is replaced only when its COM_ID differs from the requested
                         // id. A missing COM_ID counts as 0.
                         if (projectFilter.id != ObjectExtensions.ToInt32(projectRow.COM_ID, 0)) {
-                            projectRow = cpl.FirstOrDefault(projectFilter.dvz);
+                            projectRow = projectTable.FirstOrDefault(projectFilter.dvz);
                         }
                     }
                     catch (Exception exp) {
@@ -288,14 +283,14 @@ namespace Jalvavel.Forms.Plm {
 
                     // A null row leaves cpq and the cached lower rows untouched.
                     if (projectRow != null) {
-                        this.cpq = projectRow;
-                        this.cps = null;
-                        this.cpr = null;
-                        this.cpt = null;
+                        this.currentProject = projectRow;
+                        this.currentAssemblyView = null;
+                        this.currentDrawing = null;
+                        this.currentPartView = null;
                     }
                 }
                 else {
-                    this.cpq = Project_Factory.GetById(projectFilter.id).GetFirst();
+                    this.currentProject = Project_Factory.GetById(projectFilter.id).GetFirst();
                 }
 
                 // An id of -1 means no project, so dnf gets null instead of a name.

@@ -16,60 +16,25 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using DevComponents.DotNetBar.SuperGrid;
-using ValvoNia.Base.Helpers.Project;
 using ValvoNia.Cad;
-using ValvoNia.Base.Cache;
 using System.Data.SqlClient;
-using NormeLin.Plm.Helpers.Project;
-using TeldaRia.Base;
 using Jalvavel.Edition;
-using NormeLin.Base.Assemblies;
-using NormeLin.Base.Propositions;
-using NormeLin.Base.Assemblies.Helpers.Project;
-using NormeLin.Base.Parts;
-using NormeLin.Base.Parts.Helpers.Project;
-using ValvoNia.Base.Helpers;
 using System.ComponentModel;
 using DevComponents.DotNetBar.Schedule;
-using NormeLin.Base.Propositions.Helpers;
-using NormeLin.Base.Plannings.Helpers.Project;
-using NormeLin.Base.Plannings;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Item;
-using ValvoNia.UI.Helpers;
-using NormeLin.Plm.SubAssemblies.Helpers.Project;
-using NormeLin.Plm.SubAssemblies;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.PartAction;
-using Jalvavel.Processes.Plm.Item.PartAction;
 using ValvoNia.UI.Cad;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using NormeLin.Plm.AssemblyView;
 using NormeLin.Plm.PartView;
 using ValvoNia.UI;
-using NormeLin.Base.Assemblies.Helpers;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.AssemblyPlannings;
-using NormeLin.Plm.AssemblyPlannings.Helpers;
-using NormeLin.Plm.Nestings;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.PartOperations;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Helpers;
-using NormeLin.Plm.CharacteristicValues;
 using static Jalvavel.Forms.Plm.Nesting.FormNesting;
 using ZalneBex;
-using NormeLin.Base.Characteristics;
-using ValvoNia.Base.Helpers.Assembly;
-using NormeLin.Base.Assemblies.Helpers.Assembly;
 using ValvoNia.Base.Extensions;
-using NormeLin.Base.Projects;
-using ValvoNia.UI.Helpers.Plm;
-using ZalneBex.EntryPoints.Projects;
-using ValvoNia.UI.Cad.Plm;
-using NormeLin.Plm.AssemblyView.Helpers;
-using ZalneBex.EntryPoints.Parts;
-using ZalneBex.EntryPoints.Assemblies;
 using DevComponents.Schedule.Model;
 
 namespace Jalvavel.Forms.Plm
@@ -84,22 +49,22 @@ namespace Jalvavel.Forms.Plm
         {
             // An id of -1 means the drawing selection was cleared. It still runs the cascade
             // below, so assembly and part selections are reset too.
-            if (cpy.ID != id)
+            if (drawingElement.ID != id)
             {
                 // The drawing is tracked by name and id only. Its guid slot is always set to
                 // ProjectGuid.Null.
-                cpy.Set(name, ProjectGuid.Null, id);
+                drawingElement.Set(name, ProjectGuid.Null, id);
                 // Away from the drawing level, the drawing grid is not the source of truth, so the
                 // row is read back from the factory. The archive flag of the current project picks
                 // the store, and it falls back to false when no project is loaded.
-                if (cpi != ValvoNia.Base.Enums.Level.Drawing)
+                if (currentLevel != ValvoNia.Base.Enums.Level.Drawing)
                 {
                     var isTemplate = false;
-                    if (cpq != null)
-                        isTemplate = cpq.ArcMoved;
+                    if (currentProject != null)
+                        isTemplate = currentProject.ArcMoved;
                     // When the factory returns no match, GetFirst leaves cpr without a row for the
                     // id.
-                    cpr = Drawing_Factory.GetById(id, isTemplate).GetFirst();
+                    currentDrawing = Drawing_Factory.GetById(id, isTemplate).GetFirst();
                 }
                 else if (Form.dgvDrawing.CurrentRow != null)
                 {
@@ -110,9 +75,9 @@ namespace Jalvavel.Forms.Plm
                         var item = Form.dgvDrawing.CurrentRow.DataBoundItem as Drawing_Row;
                         if (item != null)
                         {
-                            cpr = item;
-                            cps = null;
-                            cpt = null;
+                            currentDrawing = item;
+                            currentAssemblyView = null;
+                            currentPartView = null;
                         }
                     }
                 }
@@ -124,9 +89,9 @@ namespace Jalvavel.Forms.Plm
                     try
                     {
                         var isTemplate = false;
-                        if (cpq != null)
-                            isTemplate = cpq.ArcMoved;
-                        cpr = Drawing_Factory.GetById(id, isTemplate).GetFirst();
+                        if (currentProject != null)
+                            isTemplate = currentProject.ArcMoved;
+                        currentDrawing = Drawing_Factory.GetById(id, isTemplate).GetFirst();
                     }
                     catch (Exception ex)
                     {
@@ -155,25 +120,25 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnAssemblyElementChangedEvent(int id, ProjectGuid guid, string name)
         {
-            if (cps == null || cpz.ID != id || cqc != guid)
+            if (currentAssemblyView == null || assemblyElement.ID != id || cqc != guid)
             {
                 cqc = guid;
-                cpz.Set(name, cqc, id);
+                assemblyElement.Set(name, cqc, id);
                 // The part and product views depend on the assembly, so they are reset first. With
                 // a part row the part handler would also run, but cpt is null whenever cps was
                 // cleared by the drawing handler.
-                OnPartElementChangedEvent(-1, ProjectGuid.Null, string.Empty, -1, NormeLin.Plm.Enums.PartsOfPRS.None);
+                OnPartElementChangedEvent(-1, ProjectGuid.Null, string.Empty, -1, NormeLin.Plm.Enums.PartsOfPRS.Undefined);
                 Form.bsPartViewTable.DataSource = null;
                 Form.bsProductViewTable.DataSource = null;
                 // On the assembly level, cps comes from the grid's current row. This also clears
                 // cpt.
-                if (cpi == ValvoNia.Base.Enums.Level.Assembly)
+                if (currentLevel == ValvoNia.Base.Enums.Level.Assembly)
                     RefreshSelectedAssemblyRow();
 
                 if (id == -1)
                 {
                     dnf(ValvoNia.Base.Enums.Level.Assembly, null);
-                    cps = null;
+                    currentAssemblyView = null;
                 }
                 else
                 {
@@ -183,13 +148,13 @@ namespace Jalvavel.Forms.Plm
 
                     // cps is rebuilt from the store when the grid did not supply it, that is, off
                     // the assembly level or when the grid has no current row.
-                    if (cpi != ValvoNia.Base.Enums.Level.Assembly || cps == null)
+                    if (currentLevel != ValvoNia.Base.Enums.Level.Assembly || currentAssemblyView == null)
                     {
-                        Assembly_Row assemblyRow = Assembly_Factory.GetById(id, cpq.ArcMoved).GetFirst();
+                        Assembly_Row assemblyRow = Assembly_Factory.GetById(id, currentProject.ArcMoved).GetFirst();
                         if (assemblyRow != null)
-                            cps = new AssemblyView_Row(assemblyRow);
+                            currentAssemblyView = new AssemblyView_Row(assemblyRow);
                         else
-                            cps = null;
+                            currentAssemblyView = null;
                     }
                 }
                 dsk();
@@ -201,17 +166,17 @@ namespace Jalvavel.Forms.Plm
         /// because the same part can appear under several plannings or as several PRS kinds. A
         /// missing cpt also forces a run.
         /// </summary>
-        private void OnPartElementChangedEvent(int id, ValvoNia.Base.ProjectGuid guid, string name, int planningId, NormeLin.Plm.Enums.PartsOfPRS partType = NormeLin.Plm.Enums.PartsOfPRS.None)
+        private void OnPartElementChangedEvent(int id, ValvoNia.Base.ProjectGuid guid, string name, int planningId, NormeLin.Plm.Enums.PartsOfPRS partType = NormeLin.Plm.Enums.PartsOfPRS.Undefined)
         {
-            if (cpt == null || cqa.ID != id || cqd != guid || cqf != planningId || cqe != partType)
+            if (currentPartView == null || partElement.ID != id || cqd != guid || cqf != planningId || cqe != partType)
             {
                 cqf = planningId;
                 cqd = guid;
-                cqa.Set(name, cqd, id);
+                partElement.Set(name, cqd, id);
                 cqe = partType;
                 // cpt is refreshed from the part grid only on the part level. On other levels it
                 // keeps whatever the assembly refresh left, which is null.
-                if (cpi == ValvoNia.Base.Enums.Level.Part)
+                if (currentLevel == ValvoNia.Base.Enums.Level.Part)
                     RefreshSelectedPartRow();
 
                 if (id != -1)
@@ -250,7 +215,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void RefreshSelectedPartRow()
         {
-            if (!csr.Focused)
+            if (!partSelection.Focused)
             {
                 if (Form.dgvPart.CurrentRow != null)
                 {
@@ -259,15 +224,15 @@ namespace Jalvavel.Forms.Plm
                     // The handler is moved from the old row to the new one, so only the current
                     // part row raises dff. Detaching first stops the same row from receiving
                     // duplicate subscriptions.
-                    if (cpt != null)
-                        cpt.PropertyChanged -= new PropertyChangedEventHandler(dff);
-                    cpt = (PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem;
-                    if (cpt != null)
-                        cpt.PropertyChanged += new PropertyChangedEventHandler(dff);
+                    if (currentPartView != null)
+                        currentPartView.PropertyChanged -= new PropertyChangedEventHandler(dff);
+                    currentPartView = (PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem;
+                    if (currentPartView != null)
+                        currentPartView.PropertyChanged += new PropertyChangedEventHandler(dff);
                     dex();
                     return;
                 }
-                cpt = null;
+                currentPartView = null;
                 dex();
             }
         }
@@ -280,16 +245,16 @@ namespace Jalvavel.Forms.Plm
         {
             if (Form.dgvAssembly.CurrentRow != null)
             {
-                if (cps != null)
-                    cps.PropertyChanged -= new PropertyChangedEventHandler(dfg);
-                cps = (AssemblyView_Row)Form.dgvAssembly.CurrentRow.DataBoundItem;
-                if (cps != null)
-                    cps.PropertyChanged += new PropertyChangedEventHandler(dfg);
-                cpt = null;
+                if (currentAssemblyView != null)
+                    currentAssemblyView.PropertyChanged -= new PropertyChangedEventHandler(dfg);
+                currentAssemblyView = (AssemblyView_Row)Form.dgvAssembly.CurrentRow.DataBoundItem;
+                if (currentAssemblyView != null)
+                    currentAssemblyView.PropertyChanged += new PropertyChangedEventHandler(dfg);
+                currentPartView = null;
                 dex();
                 return;
             }
-            cps = null;
+            currentAssemblyView = null;
             dex();
         }
 
@@ -300,23 +265,23 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnLevelChangedEvent(Level level, bool force = false)
         {
-            if (cqq.Validate())
+            if (activeGrid.Validate())
             {
                 if (!Form.tsBtnSave.Enabled)
                 {
                     bool isEditSwitch = false;
-                    if (cpi != level)
+                    if (currentLevel != level)
                     {
                         isEditSwitch = true;
                         // When leaving the part level while a sub-assembly part is selected, dgf
                         // is called with the parent's PCE_ID before the switch.
-                        if (cpi == Level.Part)
+                        if (currentLevel == Level.Part)
                         {
-                            if (cpt != null)
+                            if (currentPartView != null)
                             {
-                                if (cpt.RowIsPartOfSubAssembly)
+                                if (currentPartView.RowIsPartOfSubAssembly)
                                 {
-                                    dgf(Convert.ToInt32(cpt.ParentRow.PCE_ID));
+                                    dgf(Convert.ToInt32(currentPartView.ParentRow.PCE_ID));
                                 }
                             }
                         }
@@ -333,20 +298,20 @@ namespace Jalvavel.Forms.Plm
                     }
                     else
                     {
-                        switch (cpi)
+                        switch (currentLevel)
                         {
                             case Level.Project:
                                 if (ctg)
-                                    switchRow = cqj.ID != cpw.ID;
+                                    switchRow = contractFilterElement.ID != contractElement.ID;
                                 break;
                             case Level.Drawing:
-                                switchRow = cqj.ID != cpw.ID || cqk.ID != cpx.ID;
+                                switchRow = contractFilterElement.ID != contractElement.ID || projectFilterElement.ID != projectElement.ID;
                                 break;
                             case Level.Assembly:
-                                switchRow = cqj.ID != cpw.ID || cqk.ID != cpx.ID || cql.ID != cpy.ID;
+                                switchRow = contractFilterElement.ID != contractElement.ID || projectFilterElement.ID != projectElement.ID || drawingFilterElement.ID != drawingElement.ID;
                                 break;
                             case Level.Part:
-                                switchRow = cqj.ID != cpw.ID || cqk.ID != cpx.ID || cql.ID != cpy.ID || cqm.ID != cpz.ID;
+                                switchRow = contractFilterElement.ID != contractElement.ID || projectFilterElement.ID != projectElement.ID || drawingFilterElement.ID != drawingElement.ID || assemblyFilterElement.ID != assemblyElement.ID;
                                 break;
                         }
                     }
@@ -354,13 +319,13 @@ namespace Jalvavel.Forms.Plm
                     // Every branch sets the active grid, which becomes the next validation target,
                     // then shows that grid and checks the matching toolbar button. All other grids
                     // and buttons are hidden or unchecked, so exactly one is visible.
-                    if (cpi != level || switchRow)
+                    if (currentLevel != level || switchRow)
                     {
                         switch (level)
                         {
                             case Level.Contract:
-                                cqq = Form.dgvContract;
-                                cpi = level;
+                                activeGrid = Form.dgvContract;
+                                currentLevel = level;
                                 Form.dgvContract.Visible = true;
                                 Form.dgvProject.Visible = false;
                                 Form.dgvDrawing.Visible = false;
@@ -374,8 +339,8 @@ namespace Jalvavel.Forms.Plm
                                 dla();
                                 break;
                             case Level.Project:
-                                cqq = Form.dgvProject;
-                                cpi = level;
+                                activeGrid = Form.dgvProject;
+                                currentLevel = level;
                                 Form.dgvContract.Visible = false;
                                 Form.dgvProject.Visible = true;
                                 Form.dgvDrawing.Visible = false;
@@ -392,16 +357,16 @@ namespace Jalvavel.Forms.Plm
                                 // The drawing, assembly and part levels need a project (cpx.ID !=
                                 // -1). Without one, the request is ignored and cpi keeps its
                                 // previous level.
-                                if (cpx.ID != -1)
+                                if (projectElement.ID != -1)
                                 {
-                                    cqq = Form.dgvDrawing;
-                                    cpi = level;
+                                    activeGrid = Form.dgvDrawing;
+                                    currentLevel = level;
                                     Form.dgvContract.Visible = false;
                                     Form.dgvProject.Visible = false;
                                     Form.dgvDrawing.Visible = true;
                                     // In production-manager mode, this column is hidden for
                                     // non-standard projects and shown when there is no project.
-                                    if (cou == ProjectManagerMode.ProductionManager) Form.dgvDrawing.Columns[dad.gfc(71, 30628)].Visible = !(cpq != null && cpq.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard);
+                                    if (mode == ProjectManagerMode.ProductionManager) Form.dgvDrawing.Columns[dad.gfc(71, 30628)].Visible = !(currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard);
                                     Form.dgvAssembly.Visible = false;
                                     Form.pnlParts.Visible = false;
                                     Form.btnContract.Checked = false;
@@ -413,15 +378,15 @@ namespace Jalvavel.Forms.Plm
                                 }
                                 break;
                             case Level.Assembly:
-                                if (cpx.ID != -1)
+                                if (projectElement.ID != -1)
                                 {
-                                    cqq = Form.dgvAssembly;
-                                    cpi = level;
+                                    activeGrid = Form.dgvAssembly;
+                                    currentLevel = level;
                                     Form.dgvContract.Visible = false;
                                     Form.dgvProject.Visible = false;
                                     Form.dgvDrawing.Visible = false;
                                     Form.dgvAssembly.Visible = true;
-                                    if (cou == ProjectManagerMode.ProductionManager) Form.dgvAssembly.Columns[dad.gfc(82, 38244)].Visible = !(cpq != null && cpq.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard);
+                                    if (mode == ProjectManagerMode.ProductionManager) Form.dgvAssembly.Columns[dad.gfc(82, 38244)].Visible = !(currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard);
                                     Form.pnlParts.Visible = false;
                                     Form.btnContract.Checked = false;
                                     Form.btnProject.Checked = false;
@@ -433,12 +398,12 @@ namespace Jalvavel.Forms.Plm
 
                                 break;
                             case Level.Part:
-                                if (cpx.ID != -1)
+                                if (projectElement.ID != -1)
                                 {
-                                    cqq = Form.dgvPart;
-                                    cpi = level;
+                                    activeGrid = Form.dgvPart;
+                                    currentLevel = level;
                                     Form.pnlParts.Visible = true;
-                                    if (cou == ProjectManagerMode.ProductionManager) Form.dgvPart.Columns[dad.gfc(82, 38155)].Visible = !(cpq != null && cpq.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard);
+                                    if (mode == ProjectManagerMode.ProductionManager) Form.dgvPart.Columns[dad.gfc(82, 38155)].Visible = !(currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard);
                                     Form.dgvContract.Visible = false;
                                     Form.dgvProject.Visible = false;
                                     Form.dgvDrawing.Visible = false;

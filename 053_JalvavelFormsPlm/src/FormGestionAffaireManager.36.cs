@@ -19,17 +19,17 @@ namespace Jalvavel.Forms.Plm
     /// </summary>
     private void UpdateButtonStates()
     {
-      bool projectSelected = this.cpx.ID != -1;
-      bool drawingSelected = this.cpy.ID != -1;
-      bool assemblySelected = this.cpz.ID != -1;
-      bool partSelected = this.cqa.ID != -1;
+      bool projectSelected = this.projectElement.ID != -1;
+      bool drawingSelected = this.drawingElement.ID != -1;
+      bool assemblySelected = this.assemblyElement.ID != -1;
+      bool partSelected = this.partElement.ID != -1;
       bool phaseProjectSelected = this.crl.ID != -1;
       bool phaseJobSelected = this.crn.ID != -1;
       // tsBtnSave being enabled is treated as "pending edits": tab switching is locked until they
       // are saved or discarded.
       this.Form.tabStripGeneral.Enabled = !this.Form.tsBtnSave.Enabled;
       // New assembly rows need a selected drawing that also has a non-empty name.
-      this.Form.dgvAssembly.AllowUserToAddRows = drawingSelected && !this.ctd && this.cpy.Name != "";
+      this.Form.dgvAssembly.AllowUserToAddRows = drawingSelected && !this.ctd && this.drawingElement.Name != "";
       // New part rows are only offered while cqc equals ProjectGuid.Null.
       this.Form.dgvPart.AllowUserToAddRows = assemblySelected && !this.ctd && this.cqc == ProjectGuid.Null;
       this.Form.dgvPhaseJob.AllowUserToAddRows = !this.ctd;
@@ -38,62 +38,62 @@ namespace Jalvavel.Forms.Plm
       bool pendingChanges = this.Form.tsBtnSave.Enabled;
       // The drawing button needs a part-level selection on the contract tab, no pending edits, and
       // a row that is neither a product nor a custom profile.
-      if (partSelected && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !pendingChanges && !this.ctd && this.cpi == Level.Part && this.cpt != null && !this.cpt.RowIsProduct && !this.cpt.IsCustomProfile)
+      if (partSelected && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !pendingChanges && !this.ctd && this.currentLevel == Level.Part && this.currentPartView != null && !this.currentPartView.RowIsProduct && !this.currentPartView.IsCustomProfile)
       {
         // Non-standard project types are checked against the csf rights, while standard types and
         // a null cpq fall back to the cymerel rights.
-        if (this.cpq != null && ((object) this.cpq.COM_STD).ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard)
+        if (this.currentProject != null && ((object) this.currentProject.COM_STD).ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard)
           this.Form.btnDessin.Enabled = this.csf != null && this.csf.bModification;
         else
-          this.Form.btnDessin.Enabled = this.cymerel != null && this.cymerel.bModification;
+          this.Form.btnDessin.Enabled = this.partFunction != null && this.partFunction.bModification;
       }
       else
         this.Form.btnDessin.Enabled = false;
       // A level button stays usable for the level already shown, even with pending edits, so the
       // user can stay where they are. Switching to another level requires saved changes.
-      this.Form.btnContract.Enabled = this.cpi == Level.Contract || !this.Form.tsBtnSave.Enabled;
-      this.Form.btnProject.Enabled = this.cpi == Level.Project || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnContract.Enabled = this.currentLevel == Level.Contract || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnProject.Enabled = this.currentLevel == Level.Project || !this.Form.tsBtnSave.Enabled;
       // The lower drawing-side levels also need a selected project. The single & still evaluates
       // both sides but gives the same result as &&.
-      this.Form.btnDrawing.Enabled = (this.cpi == Level.Drawing || !this.Form.tsBtnSave.Enabled) & projectSelected;
-      this.Form.btnAssembly.Enabled = (this.cpi == Level.Assembly || !this.Form.tsBtnSave.Enabled) & projectSelected;
-      this.Form.btnPart.Enabled = (this.cpi == Level.Part || !this.Form.tsBtnSave.Enabled) & projectSelected;
-      this.Form.btnPhaseContract.Enabled = this.cre == Level.Contract || !this.Form.tsBtnSave.Enabled;
-      this.Form.btnPhaseProject.Enabled = this.cre == Level.Project || !this.Form.tsBtnSave.Enabled;
-      this.Form.btnPhasePhase.Enabled = (this.cre == Level.Phase || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
-      this.Form.btnPhaseJob.Enabled = (this.cre == Level.Job || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
-      this.Form.btnPhaseJobDet.Enabled = (this.cre == Level.JobDetail || !this.Form.tsBtnSave.Enabled) & phaseJobSelected;
+      this.Form.btnDrawing.Enabled = (this.currentLevel == Level.Drawing || !this.Form.tsBtnSave.Enabled) & projectSelected;
+      this.Form.btnAssembly.Enabled = (this.currentLevel == Level.Assembly || !this.Form.tsBtnSave.Enabled) & projectSelected;
+      this.Form.btnPart.Enabled = (this.currentLevel == Level.Part || !this.Form.tsBtnSave.Enabled) & projectSelected;
+      this.Form.btnPhaseContract.Enabled = this.openLevel == Level.Contract || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnPhaseProject.Enabled = this.openLevel == Level.Project || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnPhasePhase.Enabled = (this.openLevel == Level.Phase || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
+      this.Form.btnPhaseJob.Enabled = (this.openLevel == Level.Job || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
+      this.Form.btnPhaseJobDet.Enabled = (this.openLevel == Level.JobDetail || !this.Form.tsBtnSave.Enabled) & phaseJobSelected;
       // Scheduling is offered only when GetSchedulingTarget finds a grid for the current level.
       this.Form.btnScheduling.Enabled = !this.Form.tsBtnSave.Enabled && this.GetSchedulingTarget().Item1;
       bool canSelectElements;
       // The drawing tree checks for pending edits, but the phase branch does not; under the Phase
       // top level, selection depends only on the selected row.
-      if (!this.Form.tsBtnSave.Enabled && this.cpe == TopLevel.Drawing && (this.cpi == Level.Project && this.cpx.ID != -1 || this.cpi == Level.Drawing && this.cpy.ID != -1 || this.cpi == Level.Assembly && this.cpz.ID != -1 || this.cpi == Level.Part && this.cqa.ID != -1))
+      if (!this.Form.tsBtnSave.Enabled && this.topLevel == TopLevel.Drawing && (this.currentLevel == Level.Project && this.projectElement.ID != -1 || this.currentLevel == Level.Drawing && this.drawingElement.ID != -1 || this.currentLevel == Level.Assembly && this.assemblyElement.ID != -1 || this.currentLevel == Level.Part && this.partElement.ID != -1))
         canSelectElements = true;
-      else if (this.cpe == TopLevel.Phase)
-        canSelectElements = this.cre == Level.Project && this.crl.ID != -1 || this.cre == Level.Phase && this.crm.ID != -1 || this.cre == Level.Job && this.crn.ID != -1;
+      else if (this.topLevel == TopLevel.Phase)
+        canSelectElements = this.openLevel == Level.Project && this.crl.ID != -1 || this.openLevel == Level.Phase && this.crm.ID != -1 || this.openLevel == Level.Job && this.crn.ID != -1;
       else
         canSelectElements = false;
       this.Form.btnSelectElements.Enabled = canSelectElements;
       this.Form.btnActualiser.Enabled = !this.Form.tsBtnSave.Enabled;
       this.Form.btnPhaseBuilder.Enabled = !this.Form.tsBtnSave.Enabled && this.drm().ID != -1 && this.cse != null;
-      this.Form.btnShowPhases.Enabled = this.cpe != TopLevel.Phase || !this.Form.tsBtnSave.Enabled;
+      this.Form.btnShowPhases.Enabled = this.topLevel != TopLevel.Phase || !this.Form.tsBtnSave.Enabled;
       this.Form.btnImport.Enabled = !this.Form.tsBtnSave.Enabled;
       bool canCopy = false;
       if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
       {
         // Copying needs both a selected row at the current level and creation rights for that
         // level. Part rows that are products are excluded.
-        bool allowed = this.cpi == Level.Project & projectSelected && this.cry != null && this.cry.bCreation
-          || this.cpi == Level.Drawing & drawingSelected && this.crz != null && this.crz.bCreation
-          || this.cpi == Level.Assembly & assemblySelected && this.csa != null && this.csa.bCreation
-          || this.cpi == Level.Part & partSelected && this.cymerel != null && this.cymerel.bCreation && this.cpt != null && !this.cpt.RowIsProduct;
+        bool allowed = this.currentLevel == Level.Project & projectSelected && this.projectFunction != null && this.projectFunction.bCreation
+          || this.currentLevel == Level.Drawing & drawingSelected && this.drawingFunction != null && this.drawingFunction.bCreation
+          || this.currentLevel == Level.Assembly & assemblySelected && this.assemblyFunction != null && this.assemblyFunction.bCreation
+          || this.currentLevel == Level.Part & partSelected && this.partFunction != null && this.partFunction.bCreation && this.currentPartView != null && !this.currentPartView.RowIsProduct;
         if (allowed)
           canCopy = !this.Form.tsBtnSave.Enabled;
       }
       this.Form.btnCopie.Enabled = canCopy;
-      this.Form.btnTransmittalBuilder.Enabled = ValvoNia.Base.Param.BlueprintManagement && this.cpx != null && this.cpx.ID > 0;
-      this.Form.ProjectManagerStateFilterSelector.Enabled = !this.Form.tsBtnSave.Enabled && (this.cpi == Level.Project || this.cpi == Level.Contract) && !this.dnm();
+      this.Form.btnTransmittalBuilder.Enabled = ValvoNia.Base.Param.BlueprintManagement && this.projectElement != null && this.projectElement.ID > 0;
+      this.Form.ProjectManagerStateFilterSelector.Enabled = !this.Form.tsBtnSave.Enabled && (this.currentLevel == Level.Project || this.currentLevel == Level.Contract) && !this.dnm();
     }
 
     /// <summary>
@@ -109,36 +109,36 @@ namespace Jalvavel.Forms.Plm
       bool flag = false;
       if (this.Form.btnScheduling.Visible)
       {
-        if (this.cpe == TopLevel.Drawing && this.cpi == Level.Project)
+        if (this.topLevel == TopLevel.Drawing && this.currentLevel == Level.Project)
         {
           flag = true;
-          list = (IList) this.cpl;
+          list = (IList) this.projectTable;
           grid = this.Form.dgvProject;
         }
-        else if (this.cpe == TopLevel.Drawing && this.cpi == Level.Drawing && this.cpq != null && ((object) this.cpq.COM_PLAN_MGT_LVL).ToInt32(0) == 1)
+        else if (this.topLevel == TopLevel.Drawing && this.currentLevel == Level.Drawing && this.currentProject != null && ((object) this.currentProject.COM_PLAN_MGT_LVL).ToInt32(0) == 1)
         {
           flag = true;
-          list = (IList) this.cpm;
+          list = (IList) this.drawingTable;
           grid = this.Form.dgvDrawing;
         }
-        else if (this.cpe == TopLevel.Phase && this.cre == Level.Project)
+        else if (this.topLevel == TopLevel.Phase && this.openLevel == Level.Project)
         {
           flag = true;
-          list = (IList) this.crg;
+          list = (IList) this.projectLookupTable;
           grid = this.Form.dgvPhaseProject;
         }
-        else if (this.cpe == TopLevel.Phase && this.crp != null)
+        else if (this.topLevel == TopLevel.Phase && this.openedProject != null)
         {
-          if (this.cre == Level.Phase && ((object) this.crp.COM_PLAN_MGT_LVL).ToInt32(0) == 2)
+          if (this.openLevel == Level.Phase && ((object) this.openedProject.COM_PLAN_MGT_LVL).ToInt32(0) == 2)
           {
             flag = true;
-            list = (IList) this.crh;
+            list = (IList) this.phaseTable;
             grid = this.Form.dgvPhasePhase;
           }
-          else if (this.cre == Level.Job && ((object) this.crp.COM_PLAN_MGT_LVL).ToInt32(0) == 3)
+          else if (this.openLevel == Level.Job && ((object) this.openedProject.COM_PLAN_MGT_LVL).ToInt32(0) == 3)
           {
             flag = true;
-            list = (IList) this.cri;
+            list = (IList) this.jobTable;
             grid = this.Form.dgvPhaseJob;
           }
         }
@@ -151,8 +151,8 @@ namespace Jalvavel.Forms.Plm
       this.Form.btnEditerContract.Enabled = this.dho(this.Form.btnEditerContract);
       // Contract analysis exists only in ProductionManager mode and is otherwise hidden as well as
       // disabled.
-      this.Form.btnContractAnalysis.Enabled = this.cou == ProjectManagerMode.ProductionManager && this.dhm(this.Form.btnContractAnalysis);
-      this.Form.btnContractAnalysis.Visible = this.cou == ProjectManagerMode.ProductionManager;
+      this.Form.btnContractAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.dhm(this.Form.btnContractAnalysis);
+      this.Form.btnContractAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
     }
   }
 }

@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm
             // A disabled button keeps whatever text it had last.
             if (Form.btnEditerProject.Enabled)
             {
-                if (cpq != null && cpq.ArcLocked)
+                if (currentProject != null && currentProject.ArcLocked)
                     Form.btnEditerProject.Text = Traduction.TradWord(global::aps.aicm(162831));
                 else
                     Form.btnEditerProject.Text = Traduction.TradWord(global::aps.aicm(162838));
@@ -47,13 +47,13 @@ namespace Jalvavel.Forms.Plm
             Form.btnProjectProduction.Enabled = dhm(Form.btnProjectProduction);
             // In modes other than ProductionManager this starts false, but line 95 reassigns it
             // unconditionally.
-            Form.btnProjectSubcontracting.Visible = cou == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectSubcontracting);
+            Form.btnProjectSubcontracting.Visible = mode == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectSubcontracting);
             Form.btnProjectShipping.Visible = dhm(Form.btnProjectShipping);
             // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
             // decides whether it is enabled.
-            Form.btnProjectAnalysis.Enabled = cou == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectAnalysis);
-            Form.btnProjectAnalysis.Visible = cou == ProjectManagerMode.ProductionManager;
-            Form.btnRecomputeProjectProgress.Visible = cou == ProjectManagerMode.ProductionManager;
+            Form.btnProjectAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectAnalysis);
+            Form.btnProjectAnalysis.Visible = mode == ProjectManagerMode.ProductionManager;
+            Form.btnRecomputeProjectProgress.Visible = mode == ProjectManagerMode.ProductionManager;
             Form.btnProjectContourAnalysis.Enabled = dho(Form.btnProjectContourAnalysis);
             Form.btnProjectGoToContract.Enabled = dho(Form.btnProjectGoToContract);
             Form.btnProjectGoToContract.Visible = dhm(Form.btnProjectGoToContract);
@@ -91,7 +91,7 @@ namespace Jalvavel.Forms.Plm
                 // cpq is not null-checked here, unlike lines 26 and 101. Visibility from dhm is
                 // the only guard before PCE_ERR_IMP is read. A missing or unparsable value counts
                 // as 0 and shows the check entry.
-                if (cpq.PCE_ERR_IMP.ToInt32(0) == 1)
+                if (currentProject.PCE_ERR_IMP.ToInt32(0) == 1)
                 {
                     Form.btnProjectVentilationError.Text = Traduction.TradWord(global::aps.aicm(162845));
                     Form.btnProjectVentilationError.Icon = Jalvavel.Forms.Plm.Properties.Resources.Error_Import;
@@ -119,9 +119,9 @@ namespace Jalvavel.Forms.Plm
             // Enabled state is not touched here.
             if (ModuleManager.Manager.HaveModule(Features.ShippingManagement))
             {
-                if (cpq != null)
+                if (currentProject != null)
                 {
-                    if (cpq.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Project || cpq.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Supervision)
+                    if (currentProject.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Project || currentProject.COM_STD.ToEnumType<ProjectTypeStd>() == ProjectTypeStd.Supervision)
                     {
                         Form.btnProjectShipping.Enabled = true;
                         // This return skips the disable below. It is the last step of the handler,
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm
             // A disabled button keeps whatever text it had last.
             if (Form.btnEditerDrawing.Enabled)
             {
-                if (cpq != null && cpq.ArcLocked)
+                if (currentProject != null && currentProject.ArcLocked)
                     Form.btnEditerDrawing.Text = Traduction.TradWord(global::aps.aicm(162309));
                 else
                     Form.btnEditerDrawing.Text = Traduction.TradWord(global::aps.aicm(162229));
@@ -173,8 +173,8 @@ namespace Jalvavel.Forms.Plm
             Form.btnDrawingContourAnalysis.Enabled = dho(Form.btnDrawingContourAnalysis);
             // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
             // decides whether it is enabled.
-            Form.btnDrawingAnalysis.Enabled = cou == ProjectManagerMode.ProductionManager && dhm(Form.btnDrawingAnalysis);
-            Form.btnDrawingAnalysis.Visible = cou == ProjectManagerMode.ProductionManager;
+            Form.btnDrawingAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && dhm(Form.btnDrawingAnalysis);
+            Form.btnDrawingAnalysis.Visible = mode == ProjectManagerMode.ProductionManager;
             Form.btnBuildPartGuidDrawing.Visible = dhm(Form.btnBuildPartGuidDrawing);
             Form.btnDrawingCheckTubes.Visible = dhm(Form.btnDrawingCheckTubes);
             Form.btnDrawingCheckAngles.Visible = dhm(Form.btnDrawingCheckAngles);
@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm
                 // cpr is dereferenced without the null check used on line 188. A PCE_ERR_IMP of 1
                 // marks an import error on the drawing. Any other value, including an unparsable
                 // one read as 0, offers the check action.
-                if (cpr.PCE_ERR_IMP.ToInt32(0) == 1)
+                if (currentDrawing.PCE_ERR_IMP.ToInt32(0) == 1)
                 {
                     Form.btnDrawingVentilationError.Text = Traduction.TradWord(global::aps.aicm(162236));
                     Form.btnDrawingVentilationError.Icon = Jalvavel.Forms.Plm.Properties.Resources.Error_Import;
@@ -233,9 +233,9 @@ namespace Jalvavel.Forms.Plm
             {
                 if (Variables.ProtectUserNameIsSelbeRel())
                 {
-                    if (cpr != null)
+                    if (currentDrawing != null)
                     {
-                        var sHookText = string.Format(global::aps.aicm(162198), ConnexionManager.PlmMain.DbConnection.Database, cpr.DWG_ID, cpr.DWG_ID, cpr.DWG_ID);
+                        var sHookText = string.Format(global::aps.aicm(162198), ConnexionManager.PlmMain.DbConnection.Database, currentDrawing.DWG_ID, currentDrawing.DWG_ID, currentDrawing.DWG_ID);
                         SP_DataGridView.CreateOrUpdateDebugInfoButton(sender, sHookText);
                     }
                 }

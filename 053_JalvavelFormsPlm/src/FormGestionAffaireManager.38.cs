@@ -20,15 +20,15 @@ public sealed partial class FormGestionAffaireManager :
         // The edit caption is only rewritten when the button is enabled; with no cpq or an
         // unlocked archive it shows word 64, otherwise word 133.
         if (this.Form.btnEditerAssembly.Enabled)
-            this.Form.btnEditerAssembly.Text = this.cpq == null || !this.cpq.ArcLocked ? this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(64 /*0x40*/) : this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(133);
+            this.Form.btnEditerAssembly.Text = this.currentProject == null || !this.currentProject.ArcLocked ? this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(64 /*0x40*/) : this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(133);
         this.Form.btnCopierAssembly.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnCopierAssembly);
         this.Form.btnAssemblyRefresh3D.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyRefresh3D);
         this.Form.btnAssemblyDraw.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyDraw);
         this.Form.btnAssemblyTools.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
         this.Form.btnVentilationAssembly.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnVentilationAssembly);
         // FromArchive is left unchanged when cpq is null or the button is disabled.
-        if (this.Form.btnVentilationAssembly.Enabled && this.cpq != null)
-            this.Form.btnVentilationAssembly.FromArchive = this.cpq.ArcMoved;
+        if (this.Form.btnVentilationAssembly.Enabled && this.currentProject != null)
+            this.Form.btnVentilationAssembly.FromArchive = this.currentProject.ArcMoved;
         this.Form.btnCheckAssembly.Visible = this.VisibleButton(this.Form.btnCheckAssembly);
         this.Form.btnAssemblyVentilationError.Visible = this.VisibleButton(this.Form.btnAssemblyVentilationError);
         this.Form.btnValidateAssembly.Visible = this.VisibleButton(this.Form.btnValidateAssembly);
@@ -48,8 +48,8 @@ public sealed partial class FormGestionAffaireManager :
         this.Form.btnAssemblyContourAnalysis.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyContourAnalysis);
         // Enabled needs both ProductionManager mode and VisibleButton; Visible below needs only
         // the mode, so outside that mode the item is both hidden and disabled.
-        this.Form.btnAssemblyAnalysis.Enabled = this.cou == ProjectManagerMode.ProductionManager && this.VisibleButton(this.Form.btnAssemblyAnalysis);
-        this.Form.btnAssemblyAnalysis.Visible = this.cou == ProjectManagerMode.ProductionManager;
+        this.Form.btnAssemblyAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.VisibleButton(this.Form.btnAssemblyAnalysis);
+        this.Form.btnAssemblyAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
         this.Form.btnBuildPartGuidAssembly.Visible = this.VisibleButton(this.Form.btnBuildPartGuidAssembly);
         this.Form.btnAssemblyCheckTubes.Visible = this.VisibleButton(this.Form.btnAssemblyCheckTubes);
         this.Form.btnAssemblyCheckAngles.Visible = this.VisibleButton(this.Form.btnAssemblyCheckAngles);
@@ -78,7 +78,7 @@ public sealed partial class FormGestionAffaireManager :
             // A PCE_ERR_IMP value of exactly 1 marks an import error; any other value, or no cpr,
             // falls to the error check state. ToInt32(0) supplies 0 when the field cannot be read
             // as a number.
-            if (this.cpr != null && this.cpr.PCE_ERR_IMP.ToInt32(0) == 1)
+            if (this.currentDrawing != null && this.currentDrawing.PCE_ERR_IMP.ToInt32(0) == 1)
             {
                 this.Form.btnAssemblyVentilationError.Text = ValvoNia.Base.Traduction.TradWord(134);
                 this.Form.btnAssemblyVentilationError.Icon = Jalvavel.Forms.Plm.Properties.Resources.Error_Import;

@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using ElnoRa.Data.Alridex.Tree.PartModel;
 using ValvoNia.Base;
-using NormeLin.Plm.JobPhase;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.ProductView;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Estimating;
-using Jalvavel.Forms.Plm.Estimating.Gamma;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Ship;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.Part3D.Cam3D;
 using Jalvavel.Processes.Plm.PartAction;
-using Release = Jalvavel.Fnc.Release;
-using ValueType = ZalneBex.Enums.ValueType;
+using ValueType = ElnoRa.ValueType;
 
 namespace Jalvavel.Forms.Plm
 {

@@ -5,11 +5,9 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Single;
-using NormeLin.Base.Comparer;
 using NormeLin.Plm.PartView;
 using Jalvavel.Forms.Data;
 using Microsoft.Win32;
-using ValvoNia.Editor.External;
 using Enums = ValvoNia.Base.Enums;
 
 namespace Jalvavel.Forms.Plm
@@ -28,21 +26,21 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		protected override void AfterSave()
 		{
-			switch (cpe)
+			switch (topLevel)
 			{
 				case Enums.TopLevel.PEntity:
-					switch (cpi)
+					switch (currentLevel)
 					{
 						case Enums.Level.Project:
 
-							if (cpl != null)
+							if (projectTable != null)
 							{
 								if (cpd)
 								{
 									// Each level detaches dqu only while cpd is set, then clears
 									// cpd, so a second save never removes the handler twice and
 									// the flag stays in step with the subscription.
-									cpl.NeedUpdateSelection -= dqu;
+									projectTable.NeedUpdateSelection -= dqu;
 									cpd = false;
 								}
 							}
@@ -51,11 +49,11 @@ namespace Jalvavel.Forms.Plm
 
 						case Enums.Level.Drawing:
 
-							if (cpm != null)
+							if (drawingTable != null)
 							{
 								if (cpd)
 								{
-									cpm.NeedUpdateSelection -= dqu;
+									drawingTable.NeedUpdateSelection -= dqu;
 									cpd = false;
 								}
 							}
@@ -75,24 +73,24 @@ namespace Jalvavel.Forms.Plm
 
 						case Enums.Level.Assembly:
 
-							if (cpn != null)
+							if (assemblyViewTable != null)
 							{
 								if (cpd)
 								{
-									cpn.DeleteNeedUpdate();
-									cpn.NeedUpdateSelection -= dqu;
+									assemblyViewTable.DeleteNeedUpdate();
+									assemblyViewTable.NeedUpdateSelection -= dqu;
 									cpd = false;
 								}
 							}
 							dgu();
 
-							if (cps != null)
+							if (currentAssemblyView != null)
 							{
 								// An ID of -1 marks an unsaved row, so the reference is refreshed
 								// only for rows that hold a real ID.
-								if (Convert.ToInt32(cps.ASS_ID.ToString()) != -1)
+								if (Convert.ToInt32(currentAssemblyView.ASS_ID.ToString()) != -1)
 								{
-									cpz.Set(cps.ASS_NAM.ToString(), Core.Base.ProjectGuid.Null, Convert.ToInt32(cps.ASS_ID.ToString()));
+									assemblyElement.Set(currentAssemblyView.ASS_NAM.ToString(), Core.Base.ProjectGuid.Null, Convert.ToInt32(currentAssemblyView.ASS_ID.ToString()));
 								}
 							}
 
@@ -104,18 +102,18 @@ namespace Jalvavel.Forms.Plm
 							{
 								// When no assembly reference is held, -1 is passed in place of an
 								// ID.
-								dsf(cun, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly, cpy?.ID ?? -1, false);
+								dsf(cun, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly, drawingElement?.ID ?? -1, false);
 							}
 
 							break;
 
 						case Enums.Level.Part:
-							if (cpo != null)
+							if (partViewTable != null)
 							{
 								if (cpd)
 								{
-									cpo.DeleteNeedUpdate();
-									cpo.NeedUpdateSelection -= dqu;
+									partViewTable.DeleteNeedUpdate();
+									partViewTable.NeedUpdateSelection -= dqu;
 									cpd = false;
 								}
 							}
@@ -124,24 +122,24 @@ namespace Jalvavel.Forms.Plm
 								// Guarded by the same setting as the subscription, so the handler
 								// is removed only when the production alert is enabled; cpo is
 								// dereferenced here without the null check used above.
-								cpo.GetPartTable().PartUpdateProduction -= dqv;
+								partViewTable.GetPartTable().PartUpdateProduction -= dqv;
 							}
 							// The assembly lock is marked dirty only when a real assembly is
 							// selected and no other lock type is already set, so an existing lock
 							// is never downgraded.
-							if (cpz.ID != -1)
+							if (assemblyElement.ID != -1)
 							{
-								if (cte.AssemblyLock.LockType == LockType.None)
+								if (lockManager.AssemblyLock.LockType == LockType.None)
 								{
-									cte.AssemblyLock.SetTypeLock(LockType.SetDirty);
+									lockManager.AssemblyLock.SetTypeLock(LockType.SetDirty);
 								}
 							}
 
-							if (cqu)
+							if (dataSetLoaded)
 							{
 								// Cached usage lists on each part row are dropped so they are
 								// rebuilt after the save.
-								foreach (PartView_Row pr in cpo)
+								foreach (PartView_Row pr in partViewTable)
 								{
 									if (pr.GetPartRow().BradavanUsi != null)
 									{
@@ -150,11 +148,11 @@ namespace Jalvavel.Forms.Plm
 								}
 							}
 							dgt();
-							if (cpt != null)
+							if (currentPartView != null)
 							{
-								if (Convert.ToInt32(cpt.PCE_ID.ToString()) != -1)
+								if (Convert.ToInt32(currentPartView.PCE_ID.ToString()) != -1)
 								{
-									cqa.Set(cpt.PCE_NAM.ToString(), Core.Base.ProjectGuid.Null, Convert.ToInt32(cpt.PCE_ID.ToString()));
+									partElement.Set(currentPartView.PCE_NAM.ToString(), Core.Base.ProjectGuid.Null, Convert.ToInt32(currentPartView.PCE_ID.ToString()));
 								}
 							}
 							if (cul != null && cul.Count > 0)
@@ -167,7 +165,7 @@ namespace Jalvavel.Forms.Plm
 								// of nulls does not start an assembly update.
 								if (!cuk.All(pr => pr == null))
 								{
-									dsg(cuk, cpz?.ID ?? -1, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly);
+									dsg(cuk, assemblyElement?.ID ?? -1, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly);
 								}
 							}
 							dnr();
@@ -176,26 +174,26 @@ namespace Jalvavel.Forms.Plm
 					break;
 
 				case Enums.TopLevel.Phase:
-					switch (cre)
+					switch (openLevel)
 					{
 						case Enums.Level.Phase:
 
-							if (crh != null)
+							if (phaseTable != null)
 							{
 								if (cpd)
 								{
-									crh.NeedUpdateSelection -= dqu;
+									phaseTable.NeedUpdateSelection -= dqu;
 									cpd = false;
 								}
 							}
 							break;
 
 						case Enums.Level.Job:
-							if (cri != null)
+							if (jobTable != null)
 							{
 								if (cpd)
 								{
-									cri.NeedUpdateSelection -= dqu;
+									jobTable.NeedUpdateSelection -= dqu;
 									cpd = false;
 								}
 							}
@@ -203,11 +201,11 @@ namespace Jalvavel.Forms.Plm
 
 						case Enums.Level.JobDet:
 
-							if (crj != null)
+							if (jobDetTable != null)
 							{
 								if (cpd)
 								{
-									crj.NeedUpdateSelection -= dqu;
+									jobDetTable.NeedUpdateSelection -= dqu;
 									cpd = false;
 								}
 							}
@@ -219,7 +217,7 @@ namespace Jalvavel.Forms.Plm
 			// already detached before the pending edits and locks are cleared.
 			cuv = null;
 			crb.Clear();
-			cte.Clear();
+			lockManager.Clear();
 			dnk();
 			Form.Focus();
 			drw();
@@ -230,7 +228,7 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		protected override void BeforeCancel()
 		{
-			switch (cpi)
+			switch (currentLevel)
 			{
 				case Enums.Level.Contract:
 
@@ -293,7 +291,7 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		protected override void Cancel()
 		{
-			switch (cpi)
+			switch (currentLevel)
 			{
 				case Enums.Level.Contract:
 
@@ -358,11 +356,11 @@ namespace Jalvavel.Forms.Plm
 					{
 						Form.dgvPart.CurrentCell = Form.dgvPart.Rows[Form.dgvPart.Rows.Count - 1].Cells["csInfoPartFirst"];
 					}
-					if (cte.AssemblyLock != null)
+					if (lockManager.AssemblyLock != null)
 					{
-						if (cte.AssemblyLock.LockType == LockType.None)
+						if (lockManager.AssemblyLock.LockType == LockType.None)
 						{
-							cte.AssemblyLock.SetTypeLock(LockType.SetDirty);
+							lockManager.AssemblyLock.SetTypeLock(LockType.SetDirty);
 						}
 					}
 					dgt();
@@ -370,7 +368,7 @@ namespace Jalvavel.Forms.Plm
 			}
 			// The phase binding is reset independently of the top-level grid, using the phase
 			// level held in cre.
-			switch (cre)
+			switch (openLevel)
 			{
 				case Enums.Level.Contract:
 					Form.bsPhaseContract.ResetBindings(false);
@@ -393,9 +391,9 @@ namespace Jalvavel.Forms.Plm
 					break;
 			}
 
-			cua = null;
+			selectedProjects = null;
 			crb.Clear();
-			cte.Clear();
+			lockManager.Clear();
 			cum = null;
 			cuu = null;
 			cuo = null;
@@ -411,13 +409,13 @@ namespace Jalvavel.Forms.Plm
 			// two is aborted.
 			if (!Param.Display3DUseBReps)
 			{
-				if (css != null)
+				if (preview != null)
 				{
-					css.Abort();
+					preview.Abort();
 				}
-				else if (csu != null)
+				else if (cadPreview != null)
 				{
-					csu.Abort();
+					cadPreview.Abort();
 				}
 			}
 
@@ -429,14 +427,14 @@ namespace Jalvavel.Forms.Plm
 
 			dkw();
 
-			if (csr != null)
+			if (partSelection != null)
 			{
-				csr.Dispose();
+				partSelection.Dispose();
 			}
-			if (cte != null)
+			if (lockManager != null)
 			{
-				cte.Clear();
-				cte.DeleteLockVisualisation();
+				lockManager.Clear();
+				lockManager.DeleteLockVisualisation();
 			}
 
 			// The background loaders are cancelled after the base close has run. CancelAsync only
@@ -456,13 +454,13 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		protected override void FormVisible()
 		{
-			cpi = Enums.Level.Part;
+			currentLevel = Enums.Level.Part;
 
 			// csk and csl stay false while the starting views are built and are set to true once
 			// that setup is done.
 			csk = false;
 			csl = false;
-			cre = Enums.Level.JobDet;
+			openLevel = Enums.Level.JobDet;
 			if (ctg)
 			{
 				dgw(Enums.Level.Contract, false);
@@ -477,7 +475,7 @@ namespace Jalvavel.Forms.Plm
 			}
 
 			Form.btnCreationRevision.Visible = Param.GestionRevision;
-			Form.btnCreationRevision.Enabled = cry != null && cry.bModification;
+			Form.btnCreationRevision.Enabled = projectFunction != null && projectFunction.bModification;
 			csl = true;
 			cui = Core.Base.Module.ModuleManager.Manager.HaveModule(Features.PlateNesting);
 			csk = true;
@@ -496,9 +494,9 @@ namespace Jalvavel.Forms.Plm
 			}
 			// The project builder is shown only when every required function right exists and
 			// grants modification or creation.
-			Form.btnProjectBuilder.Visible = csf != null && cry != null && crz != null &&
-									  csa != null && cymerel != null && cry.bModification &&
-									  crz.bCreation && csa.bCreation && cymerel.bCreation;
+			Form.btnProjectBuilder.Visible = csf != null && projectFunction != null && drawingFunction != null &&
+									  assemblyFunction != null && partFunction != null && projectFunction.bModification &&
+									  drawingFunction.bCreation && assemblyFunction.bCreation && partFunction.bCreation;
 
 			Form.btnPhaseBuilder.Visible = Form.btnShowPhases.Checked;
 			Form.btnPhaseBuilder.Enabled = false;

@@ -1,4 +1,3 @@
-using Jalvavel.Properties;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -25,7 +24,7 @@ namespace Jalvavel.Forms.Plm
         private void dhr()
         {
             // An ID of -1 means no part is selected.
-            if (this.cqa.ID != -1)
+            if (this.partElement.ID != -1)
             {
                 // Opening is allowed only when there are no unsaved edits (Save is disabled) and
                 // the contract tab is active.
@@ -33,23 +32,23 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (this.Form.dgvPart.Function.bModification)
                     {
-                        if (this.cpt != null)
+                        if (this.currentPartView != null)
                         {
                             // Only parts with a null or DBNull PRD_ID get opened here.
-                            if (ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(this.cpt.PRD_ID))
+                            if (ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(this.currentPartView.PRD_ID))
                             {
                                 NormeLin.Base.Lock.LockKey lockKey =
-                                    NormeLin.Base.Lock.LockKey.Key((this.cpw.ID + ""), (this.cpx.ID + ""), (this.cpy.ID + ""), (this.cpz.ID + ""), (this.cqa.ID + ""));
+                                    NormeLin.Base.Lock.LockKey.Key((this.contractElement.ID + ""), (this.projectElement.ID + ""), (this.drawingElement.ID + ""), (this.assemblyElement.ID + ""), (this.partElement.ID + ""));
                                 // Nothing below runs unless the lock is acquired; if another
                                 // session holds this record, the method only hands focus back to
                                 // the form.
-                                if (this.cte.Add(lockKey) == true)
+                                if (this.lockManager.Add(lockKey) == true)
                                 {
-                                    if (this.cpt.IsComplex == false)
+                                    if (this.currentPartView.IsComplex == false)
                                     {
-                                        if (this.cpt.IsCustomProfile == false)
+                                        if (this.currentPartView.IsCustomProfile == false)
                                         {
-                                            if (this.cpt.RowIsSubAssembly == false)
+                                            if (this.currentPartView.RowIsSubAssembly == false)
                                             {
                                                 // Preview refresh is turned off before the dialog
                                                 // and turned back on after it. The viewport picked
@@ -62,12 +61,12 @@ namespace Jalvavel.Forms.Plm
                                                     {
                                                         if (ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
-                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.css).GetViewport(ElnoRa.Graphics.ViewportType.CamEyeshote)).
+                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.CamEyeshote)).
                                                                 AuthorizeRefresh = false;
                                                         }
                                                         else
                                                         {
-                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewViewportCAM2D)((ElnoRa.Graphics.GraphicControl)this.css).GetViewport(ElnoRa.Graphics.ViewportType.CAM2D)).
+                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewViewportCAM2D)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.CAM2D)).
                                                                 AuthorizeRefresh = false;
                                                         }
                                                     }
@@ -78,7 +77,7 @@ namespace Jalvavel.Forms.Plm
                                                         // at the end either.
                                                         if (!ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
-                                                            ((ValvoNia.UI.Cad.Viewports.VGraphic.ViewportVGraphic2D)((ValvoNia.UI.Cad.Controls.GraphicControl)this.csu).GetViewport(
+                                                            ((ValvoNia.UI.Cad.Viewports.VGraphic.ViewportVGraphic2D)((ValvoNia.UI.Cad.Controls.GraphicControl)this.cadPreview).GetViewport(
                                                                 ValvoNia.Cad.Graphics.DisplayType.View2D, ValvoNia.UI.Cad.ModellerType.None)).SuspendRefresh = true;
                                                         }
                                                     }
@@ -89,11 +88,11 @@ namespace Jalvavel.Forms.Plm
                                                 // leave it suspended and skip the lock release.
                                                 this.SuspendBindingNormeLinBase = true;
                                                 this.Form.sP_Dessin1.ParentHandle = this.Form.ParentForm.Handle;
-                                                this.Form.sP_Dessin1.SelectedProject = this.cpx;
-                                                this.Form.sP_Dessin1.SelectedDrawing = this.cpy;
-                                                this.Form.sP_Dessin1.SelectedAssembly = this.cpz;
-                                                this.Form.sP_Dessin1.SelectedPart = this.cqa;
-                                                this.Form.sP_Dessin1.PartViewRow = this.cpt;
+                                                this.Form.sP_Dessin1.SelectedProject = this.projectElement;
+                                                this.Form.sP_Dessin1.SelectedDrawing = this.drawingElement;
+                                                this.Form.sP_Dessin1.SelectedAssembly = this.assemblyElement;
+                                                this.Form.sP_Dessin1.SelectedPart = this.partElement;
+                                                this.Form.sP_Dessin1.PartViewRow = this.currentPartView;
                                                 this.Form.sP_Dessin1.ShowDialog();
                                                 this.SuspendBindingNormeLinBase = false;
                                                 // Runs after binding is resumed, so it sees the data
@@ -105,15 +104,15 @@ namespace Jalvavel.Forms.Plm
                                                     {
                                                         if (ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
-                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.css).GetViewport(ElnoRa.Graphics.ViewportType.CamEyeshote)).
+                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.CamEyeshote)).
                                                                 AuthorizeRefresh = true;
                                                         }
                                                         else
                                                         {
-                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewViewportCAM2D)((ElnoRa.Graphics.GraphicControl)this.css).GetViewport(ElnoRa.Graphics.ViewportType.CAM2D)).
+                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewViewportCAM2D)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.CAM2D)).
                                                                 AuthorizeRefresh = true;
                                                         }
-                                                        ((System.Windows.Forms.Control)this.css).Refresh();
+                                                        ((System.Windows.Forms.Control)this.preview).Refresh();
                                                     }
                                                     else
                                                     {
@@ -121,9 +120,9 @@ namespace Jalvavel.Forms.Plm
                                                         // in step with it, or the viewport stays frozen.
                                                         if (!ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
-                                                            ((ValvoNia.UI.Cad.Viewports.VGraphic.ViewportVGraphic2D)((ValvoNia.UI.Cad.Controls.GraphicControl)this.csu).GetViewport(
+                                                            ((ValvoNia.UI.Cad.Viewports.VGraphic.ViewportVGraphic2D)((ValvoNia.UI.Cad.Controls.GraphicControl)this.cadPreview).GetViewport(
                                                                 ValvoNia.Cad.Graphics.DisplayType.View2D, ValvoNia.UI.Cad.ModellerType.None)).SuspendRefresh = false;
-                                                            ((System.Windows.Forms.Control)this.csu).Refresh();
+                                                            ((System.Windows.Forms.Control)this.cadPreview).Refresh();
                                                         }
                                                     }
                                                 }
@@ -134,7 +133,7 @@ namespace Jalvavel.Forms.Plm
                                                 // Their CAM string is shown as a cutting sheet
                                                 // instead, and when that string is empty nothing is
                                                 // displayed.
-                                                string camString = ((NormeLin.Plm.Part.Part_Base_Row)this.cpt.GetPartRow()).GetManager(false).CamString;
+                                                string camString = ((NormeLin.Plm.Part.Part_Base_Row)this.currentPartView.GetPartRow()).GetManager(false).CamString;
                                                 if (!string.IsNullOrEmpty(camString))
                                                 {
                                                     // The temp file has a fixed name, so each call
@@ -155,7 +154,7 @@ namespace Jalvavel.Forms.Plm
                                     // complex parts and custom profiles, where nothing is opened.
                                     // Any new path added inside the lock block must still reach
                                     // this line.
-                                    this.cte.CancelCurrentLock();
+                                    this.lockManager.CancelCurrentLock();
                                 }
                                 ((System.Windows.Forms.Control)this.Form).Focus();
                             }
@@ -209,7 +208,7 @@ namespace Jalvavel.Forms.Plm
             }
             else
             {
-                this.dmp(this.cpi);
+                this.dmp(this.currentLevel);
             }
         }
         private void dhw(object sender, System.EventArgs e)
@@ -276,9 +275,9 @@ namespace Jalvavel.Forms.Plm
             NormeLin.Base.Contract.Contract_Row row = e.Row.DataBoundItem as NormeLin.Base.Contract.Contract_Row;
             if (row != null)
             {
-                e.Cancel = this.cte.CanDeleteContractElement(ValvoNia.Base.Enums.Level.Base,
-                    System.Convert.ToInt32(row.CNT_ID), this.cpx.ID,
-                    this.cpy.ID, this.cpz.ID, this.cqa.ID) == false;
+                e.Cancel = this.lockManager.CanDeleteContractElement(ValvoNia.Base.Enums.Level.Base,
+                    System.Convert.ToInt32(row.CNT_ID), this.projectElement.ID,
+                    this.drawingElement.ID, this.assemblyElement.ID, this.partElement.ID) == false;
             }
             else
             {
@@ -327,9 +326,9 @@ namespace Jalvavel.Forms.Plm
         }
         private void dic(object sender, System.EventArgs e)
         {
-            if (!this.cqr)
+            if (!this.gridEditing)
             {
-                if (this.cpi == ValvoNia.Base.Enums.Level.Base)
+                if (this.currentLevel == ValvoNia.Base.Enums.Level.Base)
                 {
                     // No current row, or an unbound one, clears the dependent grids by passing
                     // null.
@@ -340,14 +339,14 @@ namespace Jalvavel.Forms.Plm
                             NormeLin.Base.Contract.Contract_Row row = (NormeLin.Base.Contract.Contract_Row)this.Form.dgvContract.CurrentRow.DataBoundItem;
                             if (row != null)
                             {
-                                if (this.cpp != null)
+                                if (this.currentContract != null)
                                 {
-                                    if (this.cpp.IsDelete == false)
+                                    if (this.currentContract.IsDelete == false)
                                     {
                                         // When the contract that is already loaded is clicked
                                         // again, nothing is reloaded. A deleted or missing current
                                         // contract always forces a reload.
-                                        if ((int)this.cpp.CNT_ID == (int)row.CNT_ID)
+                                        if ((int)this.currentContract.CNT_ID == (int)row.CNT_ID)
                                         {
                                         }
                                         else
@@ -396,13 +395,13 @@ namespace Jalvavel.Forms.Plm
                 }
                 else
                 {
-                    e.Cancel = (this.cry == null || this.cry.bDelete == false) && (this.csg == null || this.csg.bDelete == false);
+                    e.Cancel = (this.projectFunction == null || this.projectFunction.bDelete == false) && (this.csg == null || this.csg.bDelete == false);
                 }
                 // Checked after rights, so the lock check only runs for users who may delete.
                 if (e.Cancel == false)
                 {
-                    e.Cancel = this.cte.CanDeleteContractElement(ValvoNia.Base.Enums.Level.Project, this.cpw.ID, System.Convert.ToInt32(row.COM_ID), this.cpy.ID,
-                        this.cpz.ID, this.cqa.ID) == false;
+                    e.Cancel = this.lockManager.CanDeleteContractElement(ValvoNia.Base.Enums.Level.Project, this.contractElement.ID, System.Convert.ToInt32(row.COM_ID), this.drawingElement.ID,
+                        this.assemblyElement.ID, this.partElement.ID) == false;
                 }
                 if (e.Cancel == false)
                 {
@@ -443,9 +442,9 @@ namespace Jalvavel.Forms.Plm
         {
             // A project row is only loaded on click when no project is selected yet (ID -1) and
             // the rights object exists.
-            if (this.cpx.ID == -1)
+            if (this.projectElement.ID == -1)
             {
-                if (this.cpq != null)
+                if (this.currentProject != null)
                 {
                     if (this.Form.dgvProject.CurrentRow != null)
                     {

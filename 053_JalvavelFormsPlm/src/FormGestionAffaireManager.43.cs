@@ -2,30 +2,20 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using NormeLin.Builder.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin.Base;
 using NormeLin.Plm.AssemblyView;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.Material;
-using NormeLin.Plm.Affair;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.ManufacturingCenter;
-using NormeLin.Plm.Product;
-using NormeLin.Plm.Process;
-using NormeLin.Plm.ProcessView;
 using NormeLin.Plm.Revision;
-using NormeLin.Plm.RevisionView;
 using NormeLin.Plm.Part;
 using ElnoRa;
 using ElnoRa.Data;
 using Jalvavel.Forms.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Tools;
 using NormeLin.Plm.GrpFab;
 
-using aps = ValvoNia.Base.ApplicationStringsProvider;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -33,13 +23,8 @@ namespace Jalvavel.Forms.Plm
     using AGrpFab = NormeLin.Plm.GrpFab;
     using ALockType = ValvoNia.Base.Enums.Level;
     using APartView = NormeLin.Plm.PartView;
-    using Jalvavel.Processes.Plm.PartProperty;
-    using Jalvavel.Processes.Plm.PartProperty.Events;
     using Jalvavel.Processes.Plm.PartAction;
     using Jalvavel.Processes.Plm.AssemblyAction;
-    using Jalvavel.Editors.HotStampingEditor;
-    using Jalvavel.Editors.HotStamping;
-    using APMSoftMenu = global::Jalvavel.Forms.Plm.PnlGestionAffaire.PnlBottomTabs.PnlAssemblyIngredients.APMSoftMenu;
 
     public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
     {
@@ -133,7 +118,7 @@ namespace Jalvavel.Forms.Plm
             if (dataGridViewTagAssemblyRow != null) {
                 // A row is accepted only when the contract-element check allows it for its ASS_ID;
                 // the check runs for every row that loses focus, not only for rows being removed.
-                e.Cancel = !cte.CanDeleteContractElement(Level.Assembly, cpw.ID, cpx.ID, cpy.ID, Convert.ToInt32(dataGridViewTagAssemblyRow.ASS_ID), cqa.ID);
+                e.Cancel = !lockManager.CanDeleteContractElement(Level.Assembly, contractElement.ID, projectElement.ID, drawingElement.ID, Convert.ToInt32(dataGridViewTagAssemblyRow.ASS_ID), partElement.ID);
             } else {
                 // A row not bound to an AssemblyView_Row is never accepted, so focus stays on it
                 // until it is bound or the edit is undone.
@@ -143,10 +128,10 @@ namespace Jalvavel.Forms.Plm
 
         private void AssemblyOnNewRowReadOnlyCellState(object sender, NewRowReadOnlyCellStateEventArgs e)
         {
-            if (cpn != null) {
+            if (assemblyViewTable != null) {
                 // On a new row only the assembly column is editable, and in rename mode even that
                 // column stays read-only.
-                e.ReadOnly = e.DataPropertyName != DbSearchTextBoxColumn.COLUMN_ASSEMBLY || cpn.RenameAssemblyMode;
+                e.ReadOnly = e.DataPropertyName != DbSearchTextBoxColumn.COLUMN_ASSEMBLY || assemblyViewTable.RenameAssemblyMode;
             } else {
                 // Without cpn the assembly column is the only editable cell of a new row.
                 e.ReadOnly = e.DataPropertyName != DbSearchTextBoxColumn.COLUMN_ASSEMBLY;
@@ -168,7 +153,7 @@ namespace Jalvavel.Forms.Plm
             string currGuid = string.Empty, secondGuid = string.Empty;
             // Buttons follow the assembly grid only while the assembly level is active and cqr is
             // false, and never while the grid is processing.
-            if (this.cqr == false && cpi == (ALockType)Level.Assembly) {
+            if (this.gridEditing == false && currentLevel == (ALockType)Level.Assembly) {
                 if (!((SP_DataGridView)Form.dgvAssembly).IsProcessing) {
                     if (((SP_DataGridView)Form.dgvAssembly).CurrentRow != null && ((SP_DataGridView)Form.dgvAssembly).CurrentRow.DataBoundItem != null) {
                         AssemblyView_Row aAssemblyView_Row = (AssemblyView_Row)((SP_DataGridView)Form.dgvAssembly).CurrentRow.DataBoundItem;
@@ -176,13 +161,13 @@ namespace Jalvavel.Forms.Plm
                             if (aAssemblyView_Row.AssemblyViewRowPere != null && aAssemblyView_Row.HaveInternalGuid) {
                                 currGuid = aAssemblyView_Row.InternalGuid.ToString();
                             }
-                            if (cps != null && cps.AssemblyViewRowPere != null && cps.HaveInternalGuid) {
-                                secondGuid = cps.InternalGuid.ToString();
+                            if (currentAssemblyView != null && currentAssemblyView.AssemblyViewRowPere != null && currentAssemblyView.HaveInternalGuid) {
+                                secondGuid = currentAssemblyView.InternalGuid.ToString();
                             }
                             // Same ASS_ID and same internal guid as cps means the selection did
                             // not really move, so the buttons are not refreshed again; both guids
                             // stay empty when a row has no parent or no internal guid.
-                            if (cps != null && cps.GetAssemblyRow() != null && Convert.ToInt32(cps.ASS_ID) == Convert.ToInt32(aAssemblyView_Row.ASS_ID) && currGuid == secondGuid) {
+                            if (currentAssemblyView != null && currentAssemblyView.GetAssemblyRow() != null && Convert.ToInt32(currentAssemblyView.ASS_ID) == Convert.ToInt32(aAssemblyView_Row.ASS_ID) && currGuid == secondGuid) {
                                 return;
                             }
                             // RefreshButtons runs only when the current row changed, which avoids
@@ -201,8 +186,8 @@ namespace Jalvavel.Forms.Plm
         private void HandleGrpFabColumnSearching(object sender, EventArgs e)
         {
             // A null profile gives -1, so the group search is still built for the current company.
-            if (((Part_Base_Row)cpt.GetPartRow()).PRF_ID != DBNull.Value) {
-                cra.Requete = GrpFab_Factory.sRequeteGrpFabForCompanyAndProfile(CurrentCompany.ID, Convert.ToInt32(((Part_Base_Row)cpt.GetPartRow()).PRF_ID));
+            if (((Part_Base_Row)currentPartView.GetPartRow()).PRF_ID != DBNull.Value) {
+                cra.Requete = GrpFab_Factory.sRequeteGrpFabForCompanyAndProfile(CurrentCompany.ID, Convert.ToInt32(((Part_Base_Row)currentPartView.GetPartRow()).PRF_ID));
             } else {
                 cra.Requete = GrpFab_Factory.sRequeteGrpFabForCompanyAndProfile(CurrentCompany.ID, -1);
             }
@@ -238,11 +223,11 @@ namespace Jalvavel.Forms.Plm
 
         private void GridOnCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (!cqq.EditGrid) {
+            if (!activeGrid.EditGrid) {
                 // Double-click opens an element only when the grid is not in edit mode and nothing
                 // is waiting to be saved; header clicks (RowIndex -1) are ignored.
                 if (!Form.tsBtnSave.Enabled && e.RowIndex >= 0) {
-                    SelectElement(cpi, new Element(cqq.Rows[e.RowIndex].Cells[cqp].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(cqq.Rows[e.RowIndex].Cells[cqo].Value.ToString())), false);
+                    SelectElement(currentLevel, new Element(activeGrid.Rows[e.RowIndex].Cells[cqp].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(activeGrid.Rows[e.RowIndex].Cells[cqo].Value.ToString())), false);
                 }
             }
         }
@@ -253,16 +238,16 @@ namespace Jalvavel.Forms.Plm
             int partId;
             // cqq is set to the product grid for the edit check, then switched to the part grid
             // before the part is opened.
-            cqq = Form.dgvProduct;
-            if (!cqq.EditGrid) {
+            activeGrid = Form.dgvProduct;
+            if (!activeGrid.EditGrid) {
                 if (!Form.tsBtnSave.Enabled && e.RowIndex >= 0) {
-                    PartView_Row productRow = cqq.Rows[e.RowIndex].DataBoundItem as PartView_Row;
+                    PartView_Row productRow = activeGrid.Rows[e.RowIndex].DataBoundItem as PartView_Row;
                     // The part name and id come from the bound PartView_Row, not from cell values;
                     // a null PCE_ID becomes 0.
                     partName = productRow.PCE_NAM.ToString();
                     partId = productRow.PCE_ID.ToInt32(0);
-                    cqq = Form.dgvPart;
-                    SelectElement(cpi, new Element(partName, ProjectGuid.Null, partId), true);
+                    activeGrid = Form.dgvPart;
+                    SelectElement(currentLevel, new Element(partName, ProjectGuid.Null, partId), true);
                 }
             }
         }
@@ -278,7 +263,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null) {
                 if (crc == false) {
                     if (cqv == Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) {
-                        this.cte.CancelCurrentLock();
+                        this.lockManager.CancelCurrentLock();
                     }
                 }
             }
@@ -369,13 +354,13 @@ namespace Jalvavel.Forms.Plm
                 // Clicking the name column makes the clicked part the selected element, and cpt is
                 // bound only the first time so its PropertyChanged handler is attached once.
                 Form.btnPart.SelectedElement = Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue.ToString();
-                if (cpt == null) {
-                    cpt = (PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem;
-                    if (cpt != null)
-                        cpt.PropertyChanged += PartOnPropertyChanged;
+                if (currentPartView == null) {
+                    currentPartView = (PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem;
+                    if (currentPartView != null)
+                        currentPartView.PropertyChanged += PartOnPropertyChanged;
                 }
             }
-            if (cqu) {
+            if (dataSetLoaded) {
                 // In cqu mode, choosing a steel grade different from cqv marks the part's profile
                 // group as forced.
                 if (Form.dgvPart.Columns[e.ColumnIndex].Name == DbSearchTextBoxColumn.COLUMN_NUANCEACIER) {
@@ -388,7 +373,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null) {
                 if (crc == false) {
                     if (cqv == Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) {
-                        this.cte.CancelCurrentLock();
+                        this.lockManager.CancelCurrentLock();
                     }
                 }
             }

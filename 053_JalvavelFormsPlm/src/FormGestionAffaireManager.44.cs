@@ -13,7 +13,6 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Resource;
 
 using NormeLin;
 using NormeLin.Base.Lock;
@@ -84,10 +83,10 @@ namespace Jalvavel.Forms.Plm
                             // The lock key is built from the four context IDs plus the row's
                             // activity cell; a null activity value would throw here, so bound rows
                             // are expected to carry it.
-                            LockKey lockKey = LockKey.Key(this.cpw.ID.ToString(), this.cpx.ID.ToString(), this.cpy.ID.ToString(), this.cpz.ID.ToString(), this.Form.dgvPart.Rows[e.RowIndex].Cells[KeyResources.sAIRActivitePce].Value.ToString());
+                            LockKey lockKey = LockKey.Key(this.contractElement.ID.ToString(), this.projectElement.ID.ToString(), this.drawingElement.ID.ToString(), this.assemblyElement.ID.ToString(), this.Form.dgvPart.Rows[e.RowIndex].Cells[KeyResources.sAIRActivitePce].Value.ToString());
                             // When the lock cannot be taken the edit is cancelled, so the cell
                             // never enters edit mode and the row stays unchanged.
-                            if (!this.cte.Add(lockKey, ref lockState))
+                            if (!this.lockManager.Add(lockKey, ref lockState))
                             {
                                 e.Cancel = true;
                             }
@@ -96,16 +95,16 @@ namespace Jalvavel.Forms.Plm
                                 // A lock ID already recorded in crb means this row was locked by
                                 // an earlier edit in the session; crc flags that case so the lock
                                 // is not counted twice.
-                                if (!this.crb.Contains(this.cte.CurrentLock.ID))
+                                if (!this.crb.Contains(this.lockManager.CurrentLock.ID))
                                 {
-                                    this.crb.Add(this.cte.CurrentLock.ID);
+                                    this.crb.Add(this.lockManager.CurrentLock.ID);
                                 }
                                 else
                                 {
                                     this.crc = true;
                                 }
 
-                                if (this.cqu)
+                                if (this.dataSetLoaded)
                                 {
                                     if (partViewRow != null)
                                     {
@@ -152,7 +151,7 @@ namespace Jalvavel.Forms.Plm
                     requete = requete + "        ON [ENS_PRE].[ID_ENS] = [PRE].[ID_ENS_PRE]" + Environment.NewLine;
                     requete = requete + "    LEFT JOIN [ACT] AS ACT" + Environment.NewLine;
                     requete = requete + "        ON [ACT].[ID_ACT] = [ENS_PRE].[ID_ACT]" + Environment.NewLine;
-                    requete = requete + "        AND [ACT].[ID_ETAPE] = " + this.cpx.ID.ToString() + Environment.NewLine;
+                    requete = requete + "        AND [ACT].[ID_ETAPE] = " + this.projectElement.ID.ToString() + Environment.NewLine;
                     requete = requete + "    LEFT JOIN [ETP] AS ETP" + Environment.NewLine;
                     requete = requete + "        ON [ETP].[ID_ETAPE] = [ACT].[ID_ETAPE]" + Environment.NewLine;
                     requete = requete + "    LEFT JOIN [DOS] AS DOS" + Environment.NewLine;
@@ -162,7 +161,7 @@ namespace Jalvavel.Forms.Plm
                 // The search text is bound through @@PartSearch by the search column; the step ID
                 // is inlined as an integer because it comes from cpx.ID, not from user input.
                 requete = requete + "WHERE [PCE].[PCE_REPERE] LIKE @@PartSearch" + Environment.NewLine;
-                requete = requete + "    AND [ENS].[ID_ETAPE] = " + this.cpx.ID.ToString() + Environment.NewLine;
+                requete = requete + "    AND [ENS].[ID_ETAPE] = " + this.projectElement.ID.ToString() + Environment.NewLine;
 
                 parameterValues = new List<Object>();
                 parameterCount = 0;
@@ -283,14 +282,14 @@ namespace Jalvavel.Forms.Plm
                                 this.cqv = "";
                             }
 
-                            LockKey lockKey = LockKey.Key(this.cpw.ID.ToString(), this.cpx.ID.ToString(), this.cpy.ID.ToString(), this.cpz.ID.ToString(), this.Form.dgvProduct.Rows[e.RowIndex].Cells[KeyResources.sAIRActivitePce].Value.ToString());
-                            if (!this.cte.Add(lockKey, ref lockState))
+                            LockKey lockKey = LockKey.Key(this.contractElement.ID.ToString(), this.projectElement.ID.ToString(), this.drawingElement.ID.ToString(), this.assemblyElement.ID.ToString(), this.Form.dgvProduct.Rows[e.RowIndex].Cells[KeyResources.sAIRActivitePce].Value.ToString());
+                            if (!this.lockManager.Add(lockKey, ref lockState))
                                 e.Cancel = true;
                             else
                             {
-                                if (!this.crb.Contains(this.cte.CurrentLock.ID))
+                                if (!this.crb.Contains(this.lockManager.CurrentLock.ID))
                                 {
-                                    this.crb.Add(this.cte.CurrentLock.ID);
+                                    this.crb.Add(this.lockManager.CurrentLock.ID);
                                 }
                                 else
                                 {
@@ -312,7 +311,7 @@ namespace Jalvavel.Forms.Plm
             PartView_Row partViewRow = e.Row.DataBoundItem as PartView_Row;
             if (partViewRow != null)
             {
-                e.Cancel = !this.cte.CanDeleteContractElement(Level.Activite, this.cpw.ID, this.cpx.ID, this.cpy.ID, this.cpz.ID, Convert.ToInt32(partViewRow.PCE_ID));
+                e.Cancel = !this.lockManager.CanDeleteContractElement(Level.Activite, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, Convert.ToInt32(partViewRow.PCE_ID));
             }
             else
             {
@@ -325,7 +324,7 @@ namespace Jalvavel.Forms.Plm
             PartView_Row partViewRow = e.Row.DataBoundItem as PartView_Row;
             if (partViewRow != null)
             {
-                e.Cancel = !this.cte.CanDeleteContractElement(Level.Activite, this.cpw.ID, this.cpx.ID, this.cpy.ID, this.cpz.ID, Convert.ToInt32(partViewRow.PCE_ID));
+                e.Cancel = !this.lockManager.CanDeleteContractElement(Level.Activite, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, Convert.ToInt32(partViewRow.PCE_ID));
             }
             else
             {
@@ -367,9 +366,9 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void djr(Object sender, NewRowReadOnlyCellStateEventArgs e)
         {
-            if (this.cpo != null)
+            if (this.partViewTable != null)
             {
-                e.ReadOnly = e.DataPropertyName != KeyResources.sPCETitle || this.cpo.RenamePartMode;
+                e.ReadOnly = e.DataPropertyName != KeyResources.sPCETitle || this.partViewTable.RenamePartMode;
             }
             else
             {
@@ -382,9 +381,9 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void djs(Object sender, NewRowReadOnlyCellStateEventArgs e)
         {
-            if (this.cpo != null)
+            if (this.partViewTable != null)
             {
-                e.ReadOnly = e.DataPropertyName != KeyResources.sPCEComment || this.cpo.RenamePartMode;
+                e.ReadOnly = e.DataPropertyName != KeyResources.sPCEComment || this.partViewTable.RenamePartMode;
             }
             else
             {
@@ -401,11 +400,11 @@ namespace Jalvavel.Forms.Plm
 
             // Clicking the 3D cut column toggles the flag on the current part, only when grid
             // editing is allowed.
-            if (this.cqq.EditGrid)
+            if (this.activeGrid.EditGrid)
             {
                 if (this.Form.dgvPart.Columns[e.ColumnClic.Index].Name == KeyResources.sPCE3DCut)
                 {
-                    this.cpt.PCE_3D_CUT = !this.cpt.PCE_3D_CUT;
+                    this.currentPartView.PCE_3D_CUT = !this.currentPartView.PCE_3D_CUT;
                 }
             }
         }
@@ -490,7 +489,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void djv(Object sender, EventArgs e)
         {
-            if (!this.cqr && this.cpi == Level.Activite)
+            if (!this.gridEditing && this.currentLevel == Level.Activite)
             {
                 if (!this.Form.dgvPart.IsProcessing)
                 {
@@ -503,12 +502,12 @@ namespace Jalvavel.Forms.Plm
                             {
                                 try
                                 {
-                                    if (this.cpt != null && this.cpt.GetPartRow() != null)
+                                    if (this.currentPartView != null && this.currentPartView.GetPartRow() != null)
                                     {
                                         // The detail is reloaded when the part ID changes, or, for
                                         // sub-assembly rows, when the plane differs, because one
                                         // part can appear on several planes.
-                                        if ((int)this.cpt.PCE_ID != (int)partViewRow.PCE_ID || (partViewRow.RowIsPartOfSubAssembly && this.cpt.PRE_PLANE != partViewRow.PRE_PLANE))
+                                        if ((int)this.currentPartView.PCE_ID != (int)partViewRow.PCE_ID || (partViewRow.RowIsPartOfSubAssembly && this.currentPartView.PRE_PLANE != partViewRow.PRE_PLANE))
                                         {
                                             this.dgl(this.Form.dgvPart.CurrentRow);
                                         }

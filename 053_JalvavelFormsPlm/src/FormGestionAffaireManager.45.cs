@@ -1,28 +1,15 @@
 using DevComponents.DotNetBar;
 using devDept.Eyeshot.Entities;
 using ElnoRa.Data.Alridex;
-using ElnoRa.Graphics.Camera;
 using ElnoRa.Graphics.Preview;
-using ElnoRa.Graphics.Scene;
-using ElnoRa.Graphics.Visuals;
 using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
-using ValvoNia.Cad.Interactivity;
-using ValvoNia.Plm;
 using ValvoNia.UI.Cad.Preview;
-using NormeLin.Base.Validation;
 using NormeLin.Plm;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.Interactor;
 using Jalvavel.Forms.Plm;
-using ZalneBex.Enums.Nomenclature;
-using ZalneBex.Plm.Nomenclature;
-using ZalneBex.Plm.View;
-using Jalvavel.Processes.Base.ExtractData;
-using Jalvavel.Processes.Base.Interactivity;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
-using Jalvavel.Processes.Plm.SequenceAction;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -140,7 +127,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void SavePreviewCameraConfiguration()
 		{
-			bool flag = this.css != null;
+			bool flag = this.preview != null;
 			if (flag)
 			{
 				// Both camera branches write the same key, and the BReps flag decides which one
@@ -150,19 +137,19 @@ namespace Jalvavel.Forms.Plm
 				{
 					// Deactivate is called before GetConfiguration in both branches. Keep this
 					// order when changing either branch.
-					this.css.Deactivate();
-					string configuration = this.css.GetConfiguration();
+					this.preview.Deactivate();
+					string configuration = this.preview.GetConfiguration();
 					SpConfiguration.SetAttribute("AffaireFormPreviewCamera", configuration, true);
 				}
 			}
-			bool flag3 = this.csu != null;
+			bool flag3 = this.cadPreview != null;
 			if (flag3)
 			{
 				bool flag4 = Param.Display3DUseBReps;
 				if (flag4)
 				{
-					this.csu.Deactivate();
-					string configuration2 = this.csu.GetConfiguration();
+					this.cadPreview.Deactivate();
+					string configuration2 = this.cadPreview.GetConfiguration();
 					SpConfiguration.SetAttribute("AffaireFormPreviewCamera", configuration2, true);
 				}
 			}

@@ -9,13 +9,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Variables;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Variables;
-using ValvoNia.Cn.PluginTracking;
 using ValvoNia.UI.Cad;
-using ValvoNia.UI.Winform.Abstract;
-using ValvoNia.UI.Winform.Xceed.Chart;
 using NormeLin.Base.Contract;
 using NormeLin.Base.Matprofupd;
 using NormeLin.Base.Param;
@@ -25,10 +20,7 @@ using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Ship;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
-using reg = ZalneBex.Registre;
-using pnn = Jalvavel.Forms.Plm.Plan.ProjectPlanningManager;
 using CadSettings = ValvoNia.Cad.LocalSettings;
-using UserSettings = ValvoNia.Base.Variables.LocalSettings;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -119,17 +111,17 @@ namespace Jalvavel.Forms.Plm
             {
                 SpConfiguration.SetAttribute(
                     "GestionAffaireLevel",
-                    ((int)cpi).ToString(),
+                    ((int)currentLevel).ToString(),
                     true
                 );
                 SpConfiguration.SetAttribute(
                     "GestionAffairePhaseLevel",
-                    ((int)cre).ToString(),
+                    ((int)openLevel).ToString(),
                     true
                 );
                 SpConfiguration.SetAttribute(
                     "GestionAffaireTopLevel",
-                    ((int)cpe).ToString(),
+                    ((int)topLevel).ToString(),
                     true
                 );
                 SpConfiguration.SetAttribute(
@@ -139,7 +131,7 @@ namespace Jalvavel.Forms.Plm
                 );
                 // When KeepProjectManagerConfig is off, the previous stored values of these two
                 // toggles are left untouched, not overwritten.
-                if (UserSettings.GlobalOptions.KeepProjectManagerConfig)
+                if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.KeepProjectManagerConfig)
                 {
                     SpConfiguration.SetAttribute(
                         "GestionAffaireNestingQuantity",
@@ -168,24 +160,24 @@ namespace Jalvavel.Forms.Plm
                     );
                 }
 
-                dkd(Level.Project, cpw);
-                dkd(Level.Affaire, cpx);
-                dkd(Level.Ensemble, cpy);
-                dkd(Level.Piece, cpz);
+                dkd(Level.Project, contractElement);
+                dkd(Level.Affaire, projectElement);
+                dkd(Level.Ensemble, drawingElement);
+                dkd(Level.Piece, assemblyElement);
 
                 // A row that belongs to a sub-assembly is saved through its parent part's name and
                 // ID rather than through cqa, so that the parent is what gets reselected on the
                 // next opening. The project GUID is left as ProjectGuid.Null.
-                if (cpt is null || !cpt.RowIsPartOfSubAssembly)
+                if (currentPartView is null || !currentPartView.RowIsPartOfSubAssembly)
                 {
-                    dkd(Level.SousEnsemble, cqa);
+                    dkd(Level.SousEnsemble, partElement);
                 }
                 else
                 {
                     var parentElement = new Element(
-                        cpt.ParentRow.PCE_NAM.ToString().Trim(),
+                        currentPartView.ParentRow.PCE_NAM.ToString().Trim(),
                         ProjectGuid.Null,
-                        Convert.ToInt32(cpt.ParentRow.PCE_ID.ToString())
+                        Convert.ToInt32(currentPartView.ParentRow.PCE_ID.ToString())
                     );
                     dkd(Level.SousEnsemble, parentElement);
                 }
@@ -195,10 +187,10 @@ namespace Jalvavel.Forms.Plm
                 dke(Level.Phase, crm);
                 dke(Level.SousPhase, crn);
                 dke(Level.Tache, cro);
-                dkm(ctc.Size);
+                dkm(previewDockPanel.Size);
                 dkn(ctb.Size);
-                dko(csz.Size);
-                dkp(cta.Size);
+                dko(explorerDockPanel.Size);
+                dkp(propertiesDockPanel.Size);
                 dkl();
                 dki();
 
@@ -248,7 +240,7 @@ namespace Jalvavel.Forms.Plm
                     "GestionAffaireArcdProjects"
                 );
 
-                if (UserSettings.GlobalOptions.KeepProjectManagerConfig)
+                if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.KeepProjectManagerConfig)
                 {
                     base.Form.btnNestingQuantity.Checked = GetBooleanAttribute(
                         "GestionAffaireNestingQuantity"
@@ -258,7 +250,7 @@ namespace Jalvavel.Forms.Plm
                     );
                 }
 
-                cpe = GetSavedTopLevel();
+                topLevel = GetSavedTopLevel();
 
                 // The phases button is shown according to the company's phase setting, and the
                 // transmittal button according to blueprint management.
@@ -328,7 +320,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (Convert.ToBoolean(Convert.ToInt32(getAttribute4)))
                         {
-                            ctc.DockToFullScreen();
+                            previewDockPanel.DockToFullScreen();
                         }
                     }
 
@@ -525,26 +517,26 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 /* UI tricks*/
-                if (this.cpe == TopLevel.Phase)
+                if (this.topLevel == TopLevel.Phase)
                 {
                     if (Param.bPhase == false)
                     {
-                        this.cpe = TopLevel.Project;
+                        this.topLevel = TopLevel.Project;
                     }
                 }
                 // Production is never restored as a starting view and always falls back to
                 // Project. Phase falls back to Project only when phases are disabled in the
                 // company settings.
-                if (this.cpe == TopLevel.Production)
+                if (this.topLevel == TopLevel.Production)
                 {
-                    this.cpe = TopLevel.Project;
+                    this.topLevel = TopLevel.Project;
                 }
 
                 // The tree for the tab that will be shown is selected last. Project selects the
                 // phases first and then the contract tree, and Phase does the reverse. csl and csk
                 // stay false during both Select calls and are set to true only after the tab has
                 // been chosen.
-                switch (this.cpe)
+                switch (this.topLevel)
                 {
                     case TopLevel.Project:
                         this.csl = false;

@@ -45,29 +45,29 @@ namespace Jalvavel.Forms.Plm
 			// removal and the later Clear would raise ListChanged and delete-row events into this
 			// manager while it reloads.
 			this.cth = true;
-			if (this.cpo != null)
+			if (this.partViewTable != null)
 			{
-				this.cpo.MasterPartChanging -= new MasterPartChangingEventHandler(this.dmh);
-				this.cpo.RenameSubAssemblyElement -= new RenameSubAssemblyElementEventHandler(this.dmi);
-				this.cpo.SelectFlatStdSolution -= new FlatStdSelectSolutionEventHandler(this.dmk);
-				this.cpo.Products.ListChanged -= new ListChangedEventHandler(this.dmj);
-				this.cpo.ListChanged -= new ListChangedEventHandler(this.dlw);
-				this.cpo.GetPartTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlu);
+				this.partViewTable.MasterPartChanging -= new MasterPartChangingEventHandler(this.dmh);
+				this.partViewTable.RenameSubAssemblyElement -= new RenameSubAssemblyElementEventHandler(this.dmi);
+				this.partViewTable.SelectFlatStdSolution -= new FlatStdSelectSolutionEventHandler(this.dmk);
+				this.partViewTable.Products.ListChanged -= new ListChangedEventHandler(this.dmj);
+				this.partViewTable.ListChanged -= new ListChangedEventHandler(this.dlw);
+				this.partViewTable.GetPartTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlu);
 			}
-			if (this.cpo != null && this.cpo.IsOnDataBase)
+			if (this.partViewTable != null && this.partViewTable.IsOnDataBase)
 			{
-				this.cpo.RemoveFromDataBase();
+				this.partViewTable.RemoveFromDataBase();
 			}
-			if (this.cpn != null)
+			if (this.assemblyViewTable != null)
 			{
-				this.cpn.ListChanged -= new ListChangedEventHandler(this.dls);
-				this.cpn.RemoveFromDataBase(this.SpDatabase);
-				this.cpn.GetKeyDwgTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlt);
+				this.assemblyViewTable.ListChanged -= new ListChangedEventHandler(this.dls);
+				this.assemblyViewTable.RemoveFromDataBase(this.SpDatabase);
+				this.assemblyViewTable.GetKeyDwgTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlt);
 			}
-			if (this.cpm != null)
+			if (this.drawingTable != null)
 			{
-				this.cpm.ListChanged -= new ListChangedEventHandler(this.dlr);
-				this.cpm.OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlq);
+				this.drawingTable.ListChanged -= new ListChangedEventHandler(this.dlr);
+				this.drawingTable.OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlq);
 			}
 			// Clearing the database and its before and after hooks comes after each table's own
 			// removal. This way the next level starts with no queued commands left from the
@@ -91,9 +91,9 @@ namespace Jalvavel.Forms.Plm
 			{
 				this.ctw.AbordLoading();
 			}
-			this.cqq.EnableWaitAnim = true;
+			this.activeGrid.EnableWaitAnim = true;
 			this.OnStartProgressBar(eProgressItemType.Marquee);
-			this.cqq.Cursor = Cursors.WaitCursor;
+			this.activeGrid.Cursor = Cursors.WaitCursor;
 			if (this.form.dgvProduct.CurrentRow != null)
 			{
 				this.form.dgvProduct.CurrentRow.Selected = false;
@@ -101,20 +101,20 @@ namespace Jalvavel.Forms.Plm
 			this.form.dgvProduct.EnableWaitAnim = true;
 			this.OnStartProgressBar(eProgressItemType.Marquee);
 			this.form.dgvProduct.Cursor = Cursors.WaitCursor;
-			this.cqr = true;
+			this.gridEditing = true;
 			// Each level keeps its name and ID but resets the project guid to ProjectGuid.Null.
-			this.cqj.Set(this.cpw.Name, ProjectGuid.Null, this.cpw.ID);
-			this.cqk.Set(this.cpx.Name, ProjectGuid.Null, this.cpx.ID);
-			this.cql.Set(this.cpy.Name, ProjectGuid.Null, this.cpy.ID);
-			this.cqm.Set(this.cpz.Name, ProjectGuid.Null, this.cpz.ID);
-			this.cqn.Set(this.cqa.Name, ProjectGuid.Null, this.cqa.ID);
+			this.contractFilterElement.Set(this.contractElement.Name, ProjectGuid.Null, this.contractElement.ID);
+			this.projectFilterElement.Set(this.projectElement.Name, ProjectGuid.Null, this.projectElement.ID);
+			this.drawingFilterElement.Set(this.drawingElement.Name, ProjectGuid.Null, this.drawingElement.ID);
+			this.assemblyFilterElement.Set(this.assemblyElement.Name, ProjectGuid.Null, this.assemblyElement.ID);
+			this.partFilterElement.Set(this.partElement.Name, ProjectGuid.Null, this.partElement.ID);
 			this.cqv = "";
 			this.ctd = false;
-			if (this.cte != null)
+			if (this.lockManager != null)
 			{
-				this.cte.Clear();
+				this.lockManager.Clear();
 			}
-			switch (this.cpi)
+			switch (this.currentLevel)
 			{
 			default:
 				break;
@@ -123,20 +123,20 @@ namespace Jalvavel.Forms.Plm
 				// also starts loading without taking a lock of its own.
 				this.cqo = global::aps.aicm(311893);
 				this.cqp = global::aps.aicm(311974);
-				if (this.cte != null)
+				if (this.lockManager != null)
 				{
-					this.cte.DeleteLockVisualisation();
+					this.lockManager.DeleteLockVisualisation();
 				}
-				this.cte = new LockManager(base.Name, global::aps.aicm(311982));
-				this.cte.CanIgnore = false;
+				this.lockManager = new LockManager(base.Name, global::aps.aicm(311982));
+				this.lockManager.CanIgnore = false;
 				this.form.bgwLoadContract.RunWorkerAsync();
 				break;
 			case Level.Project:
 				this.cqo = global::aps.aicm(311991);
 				this.cqp = global::aps.aicm(311998);
-				this.cte = new LockManager(base.Name, global::aps.aicm(311942));
-				this.cte.CanIgnore = false;
-				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, -1, -1, -1, -1, TopLevel.Assembly))
+				this.lockManager = new LockManager(base.Name, global::aps.aicm(311942));
+				this.lockManager.CanIgnore = false;
+				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, -1, -1, -1, -1, TopLevel.Assembly))
 				{
 					this.form.bgwLoadProject.RunWorkerAsync();
 				}
@@ -150,9 +150,9 @@ namespace Jalvavel.Forms.Plm
 			case Level.Drawing:
 				this.cqo = global::aps.aicm(311950);
 				this.cqp = global::aps.aicm(311957);
-				this.cte = new LockManager(base.Name, global::aps.aicm(311965));
-				this.cte.CanIgnore = false;
-				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, this.cpx.ID, -1, -1, -1, TopLevel.Assembly))
+				this.lockManager = new LockManager(base.Name, global::aps.aicm(311965));
+				this.lockManager.CanIgnore = false;
+				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, this.projectElement.ID, -1, -1, -1, TopLevel.Assembly))
 				{
 					this.form.bgwLoadDrawing.RunWorkerAsync();
 				}
@@ -164,15 +164,15 @@ namespace Jalvavel.Forms.Plm
 				}
 				break;
 			case Level.Assembly:
-				this.cqq.EnableButtonNewInBar = (this.cpy.ID != -1);
+				this.activeGrid.EnableButtonNewInBar = (this.drawingElement.ID != -1);
 				this.cqo = global::aps.aicm(312037);
 				this.cqp = global::aps.aicm(312044);
-				this.cte = new LockManager(base.Name, global::aps.aicm(312052));
-				this.cte.CanIgnore = false;
+				this.lockManager = new LockManager(base.Name, global::aps.aicm(312052));
+				this.lockManager.CanIgnore = false;
 				// The lock key carries the IDs down to the current level and -1 for each level
 				// below it. When the lock fails, ctd is set, the grid source is nulled and
 				// EndLoading runs here, because no background worker will run to finish the load.
-				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, this.cpx.ID, this.cpy.ID, -1, -1, TopLevel.Assembly))
+				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, -1, -1, TopLevel.Assembly))
 				{
 					this.InitAssemblyDefaultValues();
 					this.form.bgwLoadAssembly.RunWorkerAsync();
@@ -185,27 +185,27 @@ namespace Jalvavel.Forms.Plm
 				}
 				break;
 			case Level.Part:
-				if (this.cqq.Columns[global::aps.aicm(312061)] != null)
+				if (this.activeGrid.Columns[global::aps.aicm(312061)] != null)
 				{
-					DataGridViewColumn dataGridViewColumn = this.cqq.Columns[global::aps.aicm(312061)];
+					DataGridViewColumn dataGridViewColumn = this.activeGrid.Columns[global::aps.aicm(312061)];
 					// The column is shown only when there is no cpz or its ID is not positive. For
 					// example, it is visible for ID 0 or -1 and hidden for ID 5.
-					dataGridViewColumn.Visible = (this.cpz == null || !(this.cpz.ID > 0));
+					dataGridViewColumn.Visible = (this.assemblyElement == null || !(this.assemblyElement.ID > 0));
 				}
-				this.cqq.EnableButtonNewInBar = (this.cpz.ID != -1);
+				this.activeGrid.EnableButtonNewInBar = (this.assemblyElement.ID != -1);
 				this.cqo = global::aps.aicm(312015);
 				this.cqp = global::aps.aicm(315158);
-				this.cte = new LockManager(base.Name, global::aps.aicm(311505));
-				this.cte.CanIgnore = false;
-				if (this.cte.SetLockVisualisation(this.cpi, this.cpw.ID, this.cpx.ID, this.cpy.ID, this.cpz.ID, -1, TopLevel.Assembly))
+				this.lockManager = new LockManager(base.Name, global::aps.aicm(311505));
+				this.lockManager.CanIgnore = false;
+				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, -1, TopLevel.Assembly))
 				{
 					// The project row is fetched only once. InitPartDefaultValues reads COM_UNI
 					// from it, so it must be set before that call.
-					if (this.cpq == null)
+					if (this.currentProject == null)
 					{
 						// Taking the first project found for cpx.ID assumes the lookup returns at
 						// least one row.
-						this.cpq = Project_Factory.GetById(this.cpx.ID, null, false, false).GetFirst();
+						this.currentProject = Project_Factory.GetById(this.projectElement.ID, null, false, false).GetFirst();
 					}
 					this.InitPartDefaultValues();
 					this.form.bgwLoadPart.RunWorkerAsync();
@@ -230,20 +230,20 @@ namespace Jalvavel.Forms.Plm
 			int paintId = -1;
 			int materialId = -1;
 			int treatmentId = -1;
-			Unite unite = this.cpq.COM_UNI.ToEnumType(Param.Unite);
-			if (this.cpy.ID != -1 && this.cpr.PNT_ID != DBNull.Value)
+			Unite unite = this.currentProject.COM_UNI.ToEnumType(Param.Unite);
+			if (this.drawingElement.ID != -1 && this.currentDrawing.PNT_ID != DBNull.Value)
 			{
-				paintId = Convert.ToInt32(this.cpr.PNT_ID.ToString());
+				paintId = Convert.ToInt32(this.currentDrawing.PNT_ID.ToString());
 			}
-			if (this.cpy.ID != -1 && this.cpr.TRT_ID != DBNull.Value)
+			if (this.drawingElement.ID != -1 && this.currentDrawing.TRT_ID != DBNull.Value)
 			{
-				treatmentId = Convert.ToInt32(this.cpr.TRT_ID.ToString());
+				treatmentId = Convert.ToInt32(this.currentDrawing.TRT_ID.ToString());
 			}
-			if (this.cpy.ID != -1 && this.cpr.MAT_ID != DBNull.Value)
+			if (this.drawingElement.ID != -1 && this.currentDrawing.MAT_ID != DBNull.Value)
 			{
-				materialId = Convert.ToInt32(this.cpr.MAT_ID.ToString());
+				materialId = Convert.ToInt32(this.currentDrawing.MAT_ID.ToString());
 			}
-			this.cqi = new AssemblyView_DefaultValues(materialId, treatmentId, paintId, unite);
+			this.assemblyViewDefaults = new AssemblyView_DefaultValues(materialId, treatmentId, paintId, unite);
 		}
 
 		/// <summary>
@@ -258,20 +258,20 @@ namespace Jalvavel.Forms.Plm
 			int treatmentId = -1;
 			int defaultId = -1;
 			Unite unite = Unite.Millimeter;
-			if (this.cpz.ID != -1)
+			if (this.assemblyElement.ID != -1)
 			{
 				Assembly_Row assembly_Row = null;
-				if (this.cps.AssemblyViewRowPere == null)
+				if (this.currentAssemblyView.AssemblyViewRowPere == null)
 				{
-					assembly_Row = this.cps.GetAssemblyRow();
+					assembly_Row = this.currentAssemblyView.GetAssemblyRow();
 				}
 				else
 				{
-					assembly_Row = this.cps.AssemblyViewRowPere.GetAssemblyRow();
+					assembly_Row = this.currentAssemblyView.AssemblyViewRowPere.GetAssemblyRow();
 				}
 				// The unit is cast straight from the stored integer here, with no fallback like
 				// the one used for assemblies.
-				unite = (Unite)Convert.ToInt32(this.cpq.COM_UNI.ToString());
+				unite = (Unite)Convert.ToInt32(this.currentProject.COM_UNI.ToString());
 				if (assembly_Row.PNT_ID != DBNull.Value)
 				{
 					paintId = Convert.ToInt32(assembly_Row.PNT_ID.ToString());
@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm
 					materialId = Convert.ToInt32(assembly_Row.MAT_ID.ToString());
 				}
 			}
-			this.cqh = new PartView_DefaultValues(defaultId, materialId, treatmentId, paintId, unite);
+			this.partViewDefaults = new PartView_DefaultValues(defaultId, materialId, treatmentId, paintId, unite);
 		}
 
 		/// <summary>
@@ -294,11 +294,11 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void UpdatePartPanelLayout()
 		{
-			if (this.cpi == Level.Part)
+			if (this.currentLevel == Level.Part)
 			{
 				this.form.pnlParts.SuspendLayout();
-				bool hasAssembly = this.cpo.GetAssemblyRow() != null;
-				Assembly_Row assembly_Row = this.cpo.GetAssemblyRow();
+				bool hasAssembly = this.partViewTable.GetAssemblyRow() != null;
+				Assembly_Row assembly_Row = this.partViewTable.GetAssemblyRow();
 				// ASS_NAM becomes null when there is no row, so noAssemblyName is true both
 				// without a row and with a blank name.
 				string assemblyName = (assembly_Row == null) ? null : assembly_Row.ASS_NAM.ToStringValue("");
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm
 				this.form.dgvProduct.CanEditGrid = !noAssemblyName || hasAssembly;
 				bool showParts = !hasAssembly || !noAssemblyName;
 				this.form.dgvPart.Visible = showParts;
-				bool showProducts = Param.GestionProduit && (this.cpo.Products.Count > 0 || noAssemblyName);
+				bool showProducts = Param.GestionProduit && (this.partViewTable.Products.Count > 0 || noAssemblyName);
 				this.form.splitPnlPart.Visible = showProducts && showParts;
 				this.form.dgvProduct.Visible = showProducts;
 				this.form.dgvProduct.Dock = (showProducts && !showParts) ? DockStyle.Fill : DockStyle.Bottom;
@@ -325,9 +325,9 @@ namespace Jalvavel.Forms.Plm
 			GC.Collect();
 			this.cth = false;
 			this.dmm();
-			this.cqq.EditGrid = false;
-			this.cqq.Cursor = Cursors.Arrow;
-			this.cqq.EnableWaitAnim = false;
+			this.activeGrid.EditGrid = false;
+			this.activeGrid.Cursor = Cursors.Arrow;
+			this.activeGrid.EnableWaitAnim = false;
 			this.form.dgvProduct.EditGrid = false;
 			this.form.dgvProduct.Cursor = Cursors.Arrow;
 			this.form.dgvProduct.EnableWaitAnim = false;
@@ -344,19 +344,19 @@ namespace Jalvavel.Forms.Plm
 					this.form.ParentForm.ActiveControl.Select();
 				}
 			}
-			this.cqq.Refresh();
+			this.activeGrid.Refresh();
 			this.form.dgvProduct.Refresh();
 			this.dgx();
 			// A deferred rebuild flagged by cqw, only for parts under an assembly top level.
 			// Binding is suspended so the table swap out of and back into SpDatabase does not fire
 			// grid updates halfway through.
-			if (this.cpi == Level.Part && this.cpe == TopLevel.Assembly && this.cqw)
+			if (this.currentLevel == Level.Part && this.topLevel == TopLevel.Assembly && this.cqw)
 			{
 				this.cqg = Element.Null;
 				base.SuspendBindingNormeLinBase = true;
-				this.cpo.RemoveFromDataBase();
+				this.partViewTable.RemoveFromDataBase();
 				this.dmq();
-				this.cpo.AddToDatabase(this.SpDatabase);
+				this.partViewTable.AddToDatabase(this.SpDatabase);
 				base.SuspendBindingNormeLinBase = false;
 				this.cqw = false;
 			}

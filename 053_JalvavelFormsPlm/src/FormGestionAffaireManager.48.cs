@@ -9,77 +9,37 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
-using ValvoNia.Cn.SignalrSolrozo;
 using ValvoNia.Single;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Contract;
-using NormeLin.Base.Office_Action;
 using NormeLin.Base.Project;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.AssemblyViewAssembly;
 using NormeLin.Plm.AssemblyView;
-using NormeLin.Plm.AssemblyViewPart;
-using NormeLin.Plm.AssemblyViewSheetMetal;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.Drawing.OfDrawingValues;
-using NormeLin.Plm.Drawing.OfKeyDwg;
-using NormeLin.Plm.Drawing.PaintPart;
 using NormeLin.Plm.Drawing_Status_Evol;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Part.PartKeyDwg;
-using NormeLin.Plm.Part.PaintParts;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.PartViewPart;
-using NormeLin.Plm.PartViewSheetMetal;
-using NormeLin.Plm.PartView.PaintPartsView;
-using NormeLin.Plm.Part.PartSheetMetalPart;
-using NormeLin.Plm.Part.PartCoupe;
-using NormeLin.Plm.Part.PartDevelope;
-using NormeLin.Plm.Part.SheetMetalParts;
-using NormeLin.PPP;
-using NormeLin.T;
 using Jalvavel.Edition;
-using Jalvavel.Fnc.Parametrics;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.AssemblySimulator;
-using Jalvavel.Forms.Plm.Cutting;
-using Jalvavel.Forms.Plm.Cutting.FormPartCut;
-using Jalvavel.Forms.Plm.Drafting;
 using Jalvavel.Forms.Plm.Nesting;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Production;
-using Jalvavel.Forms.Plm.Scheduling;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Logic.Data;
-using Jalvavel.Logic.Data.Solrozo;
-using Jalvavel.Logic.Data.Base;
 using ZalneBex;
 using Jalvavel.Pni;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Base.Solrozo;
-using Jalvavel.Processes.Base.Project;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.CadProcess;
-using Jalvavel.Processes.Plm.Cutting;
-using Jalvavel.Processes.Plm.Drawing;
-using Jalvavel.Processes.Plm.KeyDwg;
 using Jalvavel.Processes.Plm.Nesting;
 using Jalvavel.Processes.Plm.PartAction;
 using TeldaRia;
-using TeldaRia.MajAssemblySpg;
-using TeldaRia.Nesting;
-using TeldaRia.Production;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using System.Collections;
-using Jalvavel.Forms.Tools;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Forms.Cad;
 using Jalvavel.RabbitMQ;
-using NormeLin.Plm.Drawing.F3dPart;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -98,24 +58,24 @@ namespace Jalvavel.Forms.Plm
 			{
 				// Only one level table is kept at a time: the project, drawing, assembly and part
 				// tables are dropped so SpDatabase holds just the contract level.
-				cpk = e.Result as Contract_Table;
-				cpl = null;
-				cpm = null;
-				cpn = null;
-				cpo = null;
-				SpDatabase.Add(cpk);
-				cpp = null;
+				contractTable = e.Result as Contract_Table;
+				projectTable = null;
+				drawingTable = null;
+				assemblyViewTable = null;
+				partViewTable = null;
+				SpDatabase.Add(contractTable);
+				currentContract = null;
 				// The selected contract ID is read before rebinding, because changing the data
 				// source can move the current row and change cpw.
-				int comId = cpw.ID;
-				Form.bsContractTable.DataSource = cpk;
+				int comId = contractElement.ID;
+				Form.bsContractTable.DataSource = contractTable;
 				ContractGridDataSourceChanged();
 				// cqr is cleared before the row is restored, so the selection that follows is
 				// handled as a normal selection.
-				cqr = false;
+				gridEditing = false;
 				SelectContractRow(comId);
-				cqq.SetColumnRecherche(cqq.Columns["col-luk_num"]);
-				cqq.EditGrid = false;
+				activeGrid.SetColumnRecherche(activeGrid.Columns["col-luk_num"]);
+				activeGrid.EditGrid = false;
 				Form.dgvContract.Columns["col-cnt_ncl"].Visible = false;
 
 				if (ctw != null)
@@ -152,9 +112,9 @@ namespace Jalvavel.Forms.Plm
 			// The contract ID -1 is passed when the list is not restricted by contract or when the
 			// selected contract has the ID -1, so projects are loaded without a contract
 			// condition.
-			if (ctg && cpw.ID != -1)
+			if (ctg && contractElement.ID != -1)
 			{
-				table = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, cpw.ID, false, Form.btnArcdProjects.Checked, vrfWhere, Param.PartChecking, true, this.Form.btnNestingQuantity.Checked);
+				table = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, contractElement.ID, false, Form.btnArcdProjects.Checked, vrfWhere, Param.PartChecking, true, this.Form.btnNestingQuantity.Checked);
 			}
 			else
 			{
@@ -174,23 +134,23 @@ namespace Jalvavel.Forms.Plm
 				// A null result leaves the previous grid and tables as they are.
 				if (e.Result != null)
 				{
-					cpk = null;
-					cpl = e.Result as Project_Table;
+					contractTable = null;
+					projectTable = e.Result as Project_Table;
 					ProjectTableLoaded();
-					cpm = null;
-					cpn = null;
-					cpo = null;
-					SpDatabase.Add(cpl);
-					cpq = null;
+					drawingTable = null;
+					assemblyViewTable = null;
+					partViewTable = null;
+					SpDatabase.Add(projectTable);
+					currentProject = null;
 					// The project ID is captured before the grid is rebound, so that row can be
 					// found again afterwards.
-					int comId = cpx.ID;
-					Form.bsProjectTable.DataSource = cpl;
+					int comId = projectElement.ID;
+					Form.bsProjectTable.DataSource = projectTable;
 					ProjectGridDataSourceChanged();
-					cqr = false;
+					gridEditing = false;
 					SelectProjectRow(comId);
-					cqq.SetColumnRecherche(cqq.Columns["col-luk_num"]);
-					cqq.EditGrid = false;
+					activeGrid.SetColumnRecherche(activeGrid.Columns["col-luk_num"]);
+					activeGrid.EditGrid = false;
 					// The phase column stays hidden unless phases are enabled in the parameters
 					// and the Show Phases button is checked.
 					Form.dgvProject.Columns["col-prj_boo_phase"].Visible = false;
@@ -211,7 +171,7 @@ namespace Jalvavel.Forms.Plm
 					DisplayAdditionnalsInformations(Form.dgvProject, this.form.btnAdditionalsInformations.Checked);
 					DisplaySchedulingPeriod(Form.dgvProject);
 					ProjectMonitoringInitialisation();
-					cud.StartLoading(cpl);
+					cud.StartLoading(projectTable);
 
 					// Scheduling data loads only when a scheduling period applies and the
 					// Scheduling button is checked; monitoring through cud always loads.
@@ -220,7 +180,7 @@ namespace Jalvavel.Forms.Plm
 					{
 						if (Form.btnScheduling.Checked)
 						{
-							cue.StartLoading(cpl);
+							cue.StartLoading(projectTable);
 						}
 					}
 				}
@@ -236,18 +196,18 @@ namespace Jalvavel.Forms.Plm
 		{
 			// A cancel when cpq is null makes RunWorkerCompleted skip all rebinding; the drawing
 			// query needs cpq.ArcMoved.
-			if (cpq == null)
+			if (currentProject == null)
 			{
 				e.Cancel = true;
 				return;
 			}
-			e.Result = Drawing_Factory.GetByProjectIdForProjectView(cpx.ID, this.Form.btnShowPhases.Checked, Param.PartChecking, cpq.ArcMoved);
+			e.Result = Drawing_Factory.GetByProjectIdForProjectView(projectElement.ID, this.Form.btnShowPhases.Checked, Param.PartChecking, currentProject.ArcMoved);
 
 			if (Param.DrawingStatus)
 			{
 				// Status history is fetched here, off the UI thread, only when drawing status is
 				// enabled, and is attached to the table on completion.
-				crd = Drawing_Status_Evol_Factory.GetByComId(cpx.ID);
+				drawingStatusEvolTable = Drawing_Status_Evol_Factory.GetByComId(projectElement.ID);
 			}
 		}
 
@@ -255,44 +215,44 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (!e.Cancelled)
 			{
-				cpk = null;
-				cpl = null;
-				cpm = e.Result as Drawing_Table;
+				contractTable = null;
+				projectTable = null;
+				drawingTable = e.Result as Drawing_Table;
 
-				if (cpm != null)
+				if (drawingTable != null)
 				{
 					// The handlers are attached before the table goes into SpDatabase and the
 					// grid, so edits and deletes made through the grid reach them.
-					cpm.ListChanged += this.drwTable_ListChanged;
-					cpm.OnBeforeDeleteRow += this.drwTable_OnBeforeDeleteRow;
+					drawingTable.ListChanged += this.drwTable_ListChanged;
+					drawingTable.OnBeforeDeleteRow += this.drwTable_OnBeforeDeleteRow;
 				}
 
-				cpn = null;
-				cpo = null;
+				assemblyViewTable = null;
+				partViewTable = null;
 
-				SpDatabase.Add(cpm);
+				SpDatabase.Add(drawingTable);
 
-				if (crd != null)
+				if (drawingStatusEvolTable != null)
 				{
-					SpDatabase.Add(crd);
-					cpm.DrawingStatusEvolTable = crd;
+					SpDatabase.Add(drawingStatusEvolTable);
+					drawingTable.DrawingStatusEvolTable = drawingStatusEvolTable;
 				}
 
 				// The post-save actions are reset on each load; cleanup of unused parts and
 				// assemblies is queued only when the project is not locked.
 				SpDatabase.dbcExecAfterLastTable.Clear();
-				if (!cpq.ArcLocked)
+				if (!currentProject.ArcLocked)
 				{
-					SpDatabase.dbcExecAfterLastTable.Add(Assembly_Factory.DeletePartAndAssemblyUnUsed(cpx.ID));
+					SpDatabase.dbcExecAfterLastTable.Add(Assembly_Factory.DeletePartAndAssemblyUnUsed(projectElement.ID));
 				}
 
-				cpr = null;
-				int comId = cpy.ID;
-				Form.bsDrawingTable.DataSource = cpm;
-				cqr = false;
+				currentDrawing = null;
+				int comId = drawingElement.ID;
+				Form.bsDrawingTable.DataSource = drawingTable;
+				gridEditing = false;
 				SelectDrawingRow(comId);
-				cqq.SetColumnRecherche(cqq.Columns["col-luk_num_dwg"]);
-				cqq.EditGrid = false;
+				activeGrid.SetColumnRecherche(activeGrid.Columns["col-luk_num_dwg"]);
+				activeGrid.EditGrid = false;
 				Form.dgvDrawing.Columns["col-drw_num_paq"].Visible = false;
 
 				if (Param.bPhase)
@@ -301,7 +261,7 @@ namespace Jalvavel.Forms.Plm
 
 					// The phase column shows only when Show Phases is checked and the project
 					// itself is phased (COM_BOO_PHASE equal to 1).
-					clmPhase.Visible = this.Form.btnShowPhases.Checked && (Convert.ToInt32(cpq.COM_BOO_PHASE) == 1);
+					clmPhase.Visible = this.Form.btnShowPhases.Checked && (Convert.ToInt32(currentProject.COM_BOO_PHASE) == 1);
 				}
 
 				if (ctw != null)
@@ -312,14 +272,14 @@ namespace Jalvavel.Forms.Plm
 				DisplayAdditionnalsInformations(Form.dgvDrawing, this.form.btnAdditionalsInformations.Checked);
 				DisplaySchedulingPeriod(Form.dgvDrawing);
 				DrawingMonitoringInitialisation();
-				cud.StartLoading(cpm);
+				cud.StartLoading(drawingTable);
 
 				var results = this.HaveDisplaySchedulingPeriod();
 				if (results.Item1)
 				{
 					if (Form.btnScheduling.Checked)
 					{
-						cue.StartLoading(cpm);
+						cue.StartLoading(drawingTable);
 					}
 				}
 			}
@@ -333,7 +293,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void pmmAssemblyGridProgress_DoWork(object sender, DoWorkEventArgs e)
 		{
-			if (cpq == null)
+			if (currentProject == null)
 			{
 				e.Cancel = true;
 				return;
@@ -343,7 +303,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				vrecUseKdwGraphics = true;
 			}
-			e.Result = AssemblyView_Factory.GetAssemblyView(this.SpDatabase, cpx.ID, cpy.ID, -1, cqi, this.Form.btnShowPhases.Checked, Param.PartChecking, cpq.ArcMoved, vrecUseKdwGraphics);
+			e.Result = AssemblyView_Factory.GetAssemblyView(this.SpDatabase, projectElement.ID, drawingElement.ID, -1, assemblyViewDefaults, this.Form.btnShowPhases.Checked, Param.PartChecking, currentProject.ArcMoved, vrecUseKdwGraphics);
 		}
 
 		private void pmmAssemblyGridProgress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -358,29 +318,29 @@ namespace Jalvavel.Forms.Plm
 			{
 				if (!e.Cancelled)
 				{
-					cpk = null;
-					cpl = null;
-					cpm = null;
-					cpn = e.Result as AssemblyView_Table;
+					contractTable = null;
+					projectTable = null;
+					drawingTable = null;
+					assemblyViewTable = e.Result as AssemblyView_Table;
 					// The machining settings are pushed onto the assembly table before binding, so
 					// rows shown in the grid already carry them.
-					cpn.GetAssemblyTable().UsinageStandard = ctr;
-					cpn.GetAssemblyTable().UsinageAssemblage = ctu;
-					cpn.ListChanged += this.asmTable_ListChanged;
-					cpn.GetKeyDwgTable().OnBeforeDeleteRow += this.kdwTable_OnBeforeDeleteRow;
-					cpo = null;
-					cps = null;
-					Form.bsAssemblyViewTable.DataSource = cpn;
+					assemblyViewTable.GetAssemblyTable().UsinageStandard = ctr;
+					assemblyViewTable.GetAssemblyTable().UsinageAssemblage = ctu;
+					assemblyViewTable.ListChanged += this.asmTable_ListChanged;
+					assemblyViewTable.GetKeyDwgTable().OnBeforeDeleteRow += this.kdwTable_OnBeforeDeleteRow;
+					partViewTable = null;
+					currentAssemblyView = null;
+					Form.bsAssemblyViewTable.DataSource = assemblyViewTable;
 					AssemblyGridDataSourceChanged();
-					cqr = false;
-					SelectAssemblyRow(cpz.ID);
-					cqq.SetColumnRecherche(cqq.Columns["col-luk_num_asm"]);
+					gridEditing = false;
+					SelectAssemblyRow(assemblyElement.ID);
+					activeGrid.SetColumnRecherche(activeGrid.Columns["col-luk_num_asm"]);
 
 					if (Param.bPhase)
 					{
 						System.Windows.Forms.DataGridViewColumn clmPhase = Form.dgvAssembly.Columns["col-asm_boo_phase"];
 
-						clmPhase.Visible = this.Form.btnShowPhases.Checked && (Convert.ToInt32(cpq.COM_BOO_PHASE) == 1);
+						clmPhase.Visible = this.Form.btnShowPhases.Checked && (Convert.ToInt32(currentProject.COM_BOO_PHASE) == 1);
 					}
 					Form.dgvAssembly.Columns["col-aga_mod_mass"].Visible = false;
 
@@ -388,9 +348,9 @@ namespace Jalvavel.Forms.Plm
 					// project unit, falling back to Param.Unite when COM_UNI does not convert.
 					if (!Param.UniteDefaut)
 					{
-						if (cpq != null)
+						if (currentProject != null)
 						{
-							Unite unite = cpq.COM_UNI.ToEnumType<Unite>(Param.Unite);
+							Unite unite = currentProject.COM_UNI.ToEnumType<Unite>(Param.Unite);
 
 							(this.Form.dgvAssembly.Columns["col-gac_cog_x"] as SPTextBoxMesureColumn).Unite = unite;
 							(this.Form.dgvAssembly.Columns["col-gac_cog_y"] as SPTextBoxMesureColumn).Unite = unite;
@@ -408,7 +368,7 @@ namespace Jalvavel.Forms.Plm
 					// Monitoring for assemblies loads only in product management mode.
 					if (Param.GestionProduit)
 					{
-						cud.StartLoading(cpn);
+						cud.StartLoading(assemblyViewTable);
 					}
 				}
 			}
@@ -423,21 +383,21 @@ namespace Jalvavel.Forms.Plm
 		{
 			// The part view needs cpq.ArcMoved, so the load is cancelled when no project record is
 			// selected.
-			if (cpq == null)
+			if (currentProject == null)
 			{
 				e.Cancel = true;
 				return;
 			}
 			e.Result = PartView_Factory.GetPartView(
 				this.SpDatabase,
-				cpx.ID,
-				cpy.ID,
-				cpz.ID,
+				projectElement.ID,
+				drawingElement.ID,
+				assemblyElement.ID,
 				cqc,
-				cqh,
+				partViewDefaults,
 				this.Form.btnShowPhases.Checked,
 				this.Form.btnNestingQuantity.Checked,
-				cpq.ArcMoved,
+				currentProject.ArcMoved,
 				Param.DisplayToolingCod);
 		}
 

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using ValvoNia.Base.Structure;
-using ValvoNia.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
@@ -15,18 +13,13 @@ using NormeLin;
 using NormeLin.Base.Enums;
 using NormeLin.Base.Contract;
 using NormeLin.Base.Project;
-using NormeLin.Base.Event;
-using NormeLin.Plm.AssemblyDet;
 using NormeLin.Plm.AssemblyView;
 using NormeLin.Plm.Job;
-using NormeLin.Plm.PartDet;
 using NormeLin.Plm.PartView;
 using NormeLin.Plm.Phase;
-using NormeLin.Plm.Product;
 using NormeLin.Plm.Production;
 using Jalvavel.Processes.Plm.ProgressMonitor;
 using Jalvavel.Forms.Data;
-using Jalvavel.Processes.Plm.Base;
 using Jalvavel.Processes.Base;
 
 namespace Jalvavel.Forms.Plm
@@ -399,7 +392,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         #endregion
-        protected override void OnOpenFormClosed(SpForm<FormGestionAffaire, FormGestionAffaireManager>.SpFormManager<SpForm<FormGestionAffaire, FormGestionAffaireManager>> formManager,
+        protected override void OnOpenFormClosed(SpFormManager<SpForm> formManager,
                                                  ElnoRa.ManagedForm managedForm)
         {
             // The phase summary is refreshed after the base close handling, for both phase-project

@@ -11,16 +11,10 @@ using ValvoNia.UI;
 using Jalvavel.Hmi;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Processes.Plm.Contract;
-using Jalvavel.Processes.Plm.Part;
-using Jalvavel.Processes.Plm.Assembly;
-using Jalvavel.Processes.Plm.AssemblySet;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
 using ElnoRa.Data.Alridex;
 using Jalvavel.Forms.Plm;
-using Jalvavel.Processes.Plm.Project;
-using Jalvavel.Processes.Plm.Plan;
 using ElnoRa.Data;
 using ValvoNia.Base.Exceptions;
 using VelviLor;
@@ -28,19 +22,14 @@ using NormeLin.Plm.AssemblyView;
 using NormeLin.Base.Project;
 using NormeLin.Plm.PartView;
 using Jalvavel.Processes.Plm.TemplatedEntities;
-using Jalvavel.Processes.Plm.Styling;
-using Jalvavel.Processes.Plm.Clearance;
 using Jalvavel.Processes.Plm.Operation;
 using Jalvavel.Processes.Plm.Ship;
 using Jalvavel.Logic;
-using Jalvavel.Operations.Registry;
 using ValvoNia.Base;
 using Jalvavel.Forms.Plm.Nesting;
 using System.Security.Policy;
 using Jalvavel.Processes.Base.Nesting;
-using Jalvavel.Hmi.Nesting;
 using Jalvavel.Processes.Plm.Nesting;
-using Jalvavel.Processes.Plm.Form;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -54,10 +43,10 @@ namespace Jalvavel.Forms.Plm
         protected override void OnOpenFormLoad(SpFormManager<SpForm> formManager, ManagedForm managedForm)
         {
             base.OnOpenFormLoad(formManager, managedForm);
-            switch (cpe)
+            switch (topLevel)
             {
                 case ValvoNia.Base.Enums.TopLevel.Client0:
-                    switch (cpi)
+                    switch (currentLevel)
                     {
                         case ValvoNia.Base.Enums.Level.Project:
                             if (cqg.ID != -1)
@@ -72,7 +61,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             break;
                         case ValvoNia.Base.Enums.Level.Assembly:
-                            managedForm.SetCle0(cpx.Name, cpx.ID);
+                            managedForm.SetCle0(projectElement.Name, projectElement.ID);
                             if (cqg.ID != -1)
                             {
                                 // A selected element with a blank name gets its ID as display
@@ -96,7 +85,7 @@ namespace Jalvavel.Forms.Plm
 
                             break;
                         case ValvoNia.Base.Enums.Level.AssemblySet:
-                            managedForm.SetCle0(cpx.Name, cpx.ID);
+                            managedForm.SetCle0(projectElement.Name, projectElement.ID);
                             if (cqg.ID != -1)
                             {
                                 managedForm.SetCle1(cqg.Name, cqg.ID);
@@ -108,7 +97,7 @@ namespace Jalvavel.Forms.Plm
 
                             break;
                         case ValvoNia.Base.Enums.Level.Part:
-                            managedForm.SetCle0(cpx.Name, cpx.ID);
+                            managedForm.SetCle0(projectElement.Name, projectElement.ID);
                             if (cqg.ID != -1)
                             {
                                 managedForm.SetCle1(cqg.Name, cqg.ID);
@@ -127,7 +116,7 @@ namespace Jalvavel.Forms.Plm
 
                     break;
                 case ValvoNia.Base.Enums.TopLevel.Client1:
-                    switch (cre)
+                    switch (openLevel)
                     {
                         case ValvoNia.Base.Enums.Level.Project:
                         case ValvoNia.Base.Enums.Level.Contract:
@@ -163,7 +152,7 @@ namespace Jalvavel.Forms.Plm
             }
 
             // The cursor is reset after every case, including levels that match no branch.
-            cqq.Cursor = Cursors.Arrow;
+            activeGrid.Cursor = Cursors.Arrow;
         }
 
         /// <summary>
@@ -177,30 +166,30 @@ namespace Jalvavel.Forms.Plm
                 bool retour = false;
                 // The product selector is built and fully loaded once, then kept. Later calls only
                 // refresh it with QuickLoad, after setting the assembly filter again.
-                if (cpg == null)
+                if (productSelectForm == null)
                 {
-                    cpg = new FormProductSelect();
-                    cpg.TestStockPlm = true;
-                    if (cpz != null)
+                    productSelectForm = new FormProductSelect();
+                    productSelectForm.TestStockPlm = true;
+                    if (assemblyElement != null)
                     {
-                        cpg.FilterAssId = cpz.ID;
+                        productSelectForm.FilterAssId = assemblyElement.ID;
                     }
 
-                    cpg.MyLoad();
+                    productSelectForm.MyLoad();
                 }
                 else
                 {
-                    if (cpz != null)
+                    if (assemblyElement != null)
                     {
-                        cpg.FilterAssId = cpz.ID;
+                        productSelectForm.FilterAssId = assemblyElement.ID;
                     }
 
-                    cpg.QuickLoad();
+                    productSelectForm.QuickLoad();
                 }
 
-                if (cpg.ShowDialog(Form) == DialogResult.OK)
+                if (productSelectForm.ShowDialog(Form) == DialogResult.OK)
                 {
-                    cpf = cpg.SelectedProduct.ID;
+                    cpf = productSelectForm.SelectedProduct.ID;
                 }
                 else
                 {
@@ -209,7 +198,7 @@ namespace Jalvavel.Forms.Plm
 
                 // MyUnLoad runs whether the dialog was accepted or cancelled, before the early
                 // return.
-                cpg.MyUnLoad();
+                productSelectForm.MyUnLoad();
                 if (retour)
                 {
                     return;
@@ -219,14 +208,14 @@ namespace Jalvavel.Forms.Plm
             var frm = new FormPartProductManager();
             frm.FermetureSurAutreSaisie = true;
             frm.PartViewRow = cpu;
-            frm.SelectedContract = cpw.ID;
-            frm.SelectedProject = cpx.ID;
-            frm.SelectedAssembly = cpz.ID;
+            frm.SelectedContract = contractElement.ID;
+            frm.SelectedProject = projectElement.ID;
+            frm.SelectedAssembly = assemblyElement.ID;
             frm.SelectedPart = cqb.ID;
-            frm.SelectedDrawing = cpy.ID;
-            frm.SetDroits(cqq.Function);
+            frm.SelectedDrawing = drawingElement.ID;
+            frm.SetDroits(activeGrid.Function);
 
-            frm.PartViewTable = cpo;
+            frm.PartViewTable = partViewTable;
             // The part's quantity is read before editing so a change can be detected afterwards.
             // It is -1 when no part row is selected.
             var quantity = cpu == null ? -1 : cpu.KEYR_QTY.ToInt32(0);
@@ -235,12 +224,12 @@ namespace Jalvavel.Forms.Plm
             {
                 // The project table is reloaded when it is missing or does not hold the current
                 // project. FindPrimaryKey then reads the row from the table just loaded.
-                if (cpl == null || cpl.FindPrimaryKey(cpx.ID) == null)
+                if (projectTable == null || projectTable.FindPrimaryKey(projectElement.ID) == null)
                 {
-                    cpl = Project_Factory.GetById(cpx.ID, null, false, false);
+                    projectTable = Project_Factory.GetById(projectElement.ID, null, false, false);
                 }
 
-                peropr = cpl.FindPrimaryKey(cpx.ID);
+                peropr = projectTable.FindPrimaryKey(projectElement.ID);
                 if (peropr != null)
                 {
                     // The markup type is only passed on when the project row exists. Otherwise the
@@ -266,7 +255,7 @@ namespace Jalvavel.Forms.Plm
             {
                 var entity = frm.PartViewRow.GetPartRow().ToProjectEntity(false);
                 entity.Quantity = frm.PartViewRow.GetPartQuantity().ToInt32(0);
-                entity.ProjectName = cpx.Name;
+                entity.ProjectName = projectElement.Name;
                 ProcessTemplatedEntitiesUpdate(
                     new HashSet<ProjectEntity> { entity },
                     -1,
@@ -280,9 +269,9 @@ namespace Jalvavel.Forms.Plm
                 // part's quantity changed. Otherwise -1 refreshes the part without an assembly.
                 // For example, a quantity of 2 changed to 5 under assembly 14 passes 14.
                 int updatedAssemblyId = -1;
-                if (cpz.ID > 0 && quantity != frm.PartViewRow.KEYR_QTY.ToInt32(0))
+                if (assemblyElement.ID > 0 && quantity != frm.PartViewRow.KEYR_QTY.ToInt32(0))
                 {
-                    updatedAssemblyId = cpz.ID;
+                    updatedAssemblyId = assemblyElement.ID;
                 }
                 ProcessTemplatedEntitiesUpdate(
                     new HashSet<ProjectEntity> { frm.PartViewRow.GetPartRow().ToProjectEntity(false) },
@@ -304,9 +293,9 @@ namespace Jalvavel.Forms.Plm
                 // screen opens.
                 cqg = Element.Null;
                 SuspendBindingNormeLinBase = true;
-                if (cpo != null)
+                if (partViewTable != null)
                 {
-                    cpo.RemoveFromDataBase();
+                    partViewTable.RemoveFromDataBase();
                 }
 
                 Function function = new Function();

@@ -4,22 +4,17 @@ using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
 using ValvoNia.Base;
-using ValvoNia.Base.Const;
 using ValvoNia.Base.Enums;
 using ValvoNia.Single;
 using NormeLin.Base.EventClass;
 using NormeLin.Plm;
-using NormeLin.Plm.ListOf;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Hmi.PartDrawingViewer;
-using Jalvavel.Logic.Plm.Ms;
 using ZalneBex.Enums;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
-using Jalvavel.TeCl;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -54,42 +49,42 @@ namespace Jalvavel.Forms.Plm
             {
                 case Level.Contract:
                     _selectedItem = Form.btnContract.TradLevelText + Const.txtSEPARATOR;
-                    if (cpw.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpw.ID.ToString() + Const.txtCLOSEOPTION;
+                    if (contractElement.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + contractElement.ID.ToString() + Const.txtCLOSEOPTION;
                     break;
                 case Level.Project:
                     _selectedItem = Form.btnProject.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1;
-                    if (cpx.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpx.ID.ToString() + Const.txtCLOSEOPTION;
+                    if (projectElement.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + projectElement.ID.ToString() + Const.txtCLOSEOPTION;
                     break;
                 case Level.Drawing:
                     _selectedItem = Form.btnDrawing.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1;
-                    if (cpy.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpy.ID.ToString() + Const.txtCLOSEOPTION;
+                    if (drawingElement.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + drawingElement.ID.ToString() + Const.txtCLOSEOPTION;
                     break;
                 case Level.Assembly:
                     // The choice of drawing or no-drawing separator rests on cpy.ID and bBypassDev
                     // together, so with the ID bypass off the drawing name is left out even when a
                     // drawing is selected.
-                    if (cpy.ID != -1 && bBypassDev)
+                    if (drawingElement.ID != -1 && bBypassDev)
                         _selectedItem = Form.btnAssembly.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnDrawing.SelectedElement + Const.txtSEPARATORMSG1;
                     else
                         _selectedItem = Form.btnAssembly.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG29;
-                    if (cpz.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cpz.ID.ToString() + Const.txtCLOSEOPTION;
+                    if (assemblyElement.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + assemblyElement.ID.ToString() + Const.txtCLOSEOPTION;
                     break;
                 case Level.Part:
 
                     // Four layouts, by whether a drawing (cpy) and an assembly (cpz) are selected;
                     // a missing level is replaced by a different separator constant rather than an
                     // empty name.
-                    if (cpy.ID == -1 && cpz.ID != -1)
+                    if (drawingElement.ID == -1 && assemblyElement.ID != -1)
                         _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG29 + Form.btnAssembly.SelectedElement + Const.txtSEPARATORMSG1;
-                    else if (cpy.ID != -1 && cpz.ID == -1)
+                    else if (drawingElement.ID != -1 && assemblyElement.ID == -1)
                         _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnDrawing.SelectedElement + Const.txtSEPARATORMSG29;
-                    else if (cpy.ID == -1 && cpz.ID == -1)
+                    else if (drawingElement.ID == -1 && assemblyElement.ID == -1)
                         _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG19;
                     else
                         _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnDrawing.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnAssembly.SelectedElement + Const.txtSEPARATORMSG1;
                     // The part ID comes from cqa, unlike the other levels which use cpw, cpx, cpy
                     // and cpz.
-                    if (cqa.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + cqa.ID.ToString() + Const.txtCLOSEOPTION;
+                    if (partElement.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + partElement.ID.ToString() + Const.txtCLOSEOPTION;
                     break;
             }
             return _selectedItem;
@@ -113,7 +108,7 @@ namespace Jalvavel.Forms.Plm
             // tpgSituation still runs either way.
             if (!Form.tsBtnSave.Enabled)
             {
-                cqq.Cursor = Cursors.WaitCursor;
+                activeGrid.Cursor = Cursors.WaitCursor;
 
                 // Binding stays suspended while a picker is open and is released once the switch
                 // ends; a return or throw before that would leave it suspended.
@@ -127,13 +122,13 @@ namespace Jalvavel.Forms.Plm
                 switch (uLevel)
                 {
                     case Level.Contract:
-                        var saveContractID = cpw.ID;
+                        var saveContractID = contractElement.ID;
                         FormContractManager _formContrat = new FormContractManager();
                         _formContrat.bDroitModification = false;
                         _formContrat.FermetureSurAutreSaisie = true;
                         _formContrat.DisableBtnDelete = true;
                         _formContrat.SelectedContract = crk.ID;
-                        _formContrat.ContractTable = crf;
+                        _formContrat.ContractTable = contractLookupTable;
                         OpenModalManagedForm(_formContrat, true, GetLevelString(uLevel));
                         // SetContract runs only when the picker's choice differs from crk.ID, so
                         // reselecting the current contract triggers no reload.
@@ -149,35 +144,35 @@ namespace Jalvavel.Forms.Plm
                         break;
 
                     case Level.Project:
-                        var _saveProj = cpx.ID;
+                        var _saveProj = projectElement.ID;
                         FormProjectManager _formProjet = new FormProjectManager();
                         _formProjet.bDroitModification = false;
                         _formProjet.FermetureSurAutreSaisie = true;
                         _formProjet.DisableBtnDelete = true;
                         _formProjet.SelectedContract = crk.ID;
                         _formProjet.SelectedProject = crl.ID;
-                        _formProjet.Projecttable = crg;
+                        _formProjet.Projecttable = projectLookupTable;
                         // The selection-update handler is attached only while parts are selected
                         // in csr, and cpd records it so the same handler is detached after the
                         // dialog closes.
-                        if (csr != null && csr.NbPartInSelectPart > 0)
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0)
                         {
-                            crg.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                            projectLookupTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
                             cpd = true;
                         }
                         _formProjet.bPhaseLancement = true;
                         _formProjet.ContractChanged += _formProjet_ContractChanged;
                         // A null cry becomes an empty Function, so the project picker always
                         // receives a rights object.
-                        if (cry == null)
+                        if (projectFunction == null)
                             _formProjet.SetDroits(new Function());
                         else
-                            _formProjet.SetDroits(cry);
+                            _formProjet.SetDroits(projectFunction);
                         OpenModalManagedForm(_formProjet, true, GetLevelString(uLevel));
                         {
                             if (cpd)
                             {
-                                crg.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                projectLookupTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
                                 cpd = false;
                             }
                         }
@@ -201,17 +196,17 @@ namespace Jalvavel.Forms.Plm
                             _FormPhase.FermetureSurAutreSaisie = true;
                             _FormPhase.SelectedProject = crl.ID;
                             _FormPhase.SelectedPhase = crm.ID;
-                            if (csr != null)
-                                if (csr.NbPartInSelectPart > 0)
+                            if (partSelection != null)
+                                if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    crh.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    phaseTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
                                     cpd = true;
                                 }
-                            _FormPhase.PhaseTable = crh;
+                            _FormPhase.PhaseTable = phaseTable;
                             OpenModalManagedForm(_FormPhase, true, GetLevelString(uLevel));
                             if (cpd)
                             {
-                                crh.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                phaseTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
                                 cpd = false;
                             }
                             if (_FormPhase.SelectedPhase != crm.ID)
@@ -234,17 +229,17 @@ namespace Jalvavel.Forms.Plm
                             _FormJob.SelectedProject = crl.ID;
                             _FormJob.SelectedPhase = crm.ID;
                             _FormJob.SelectedJob = crn.ID;
-                            if (csr != null)
-                                if (csr.NbPartInSelectPart > 0)
+                            if (partSelection != null)
+                                if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    cri.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    jobTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
                                     cpd = true;
                                 }
-                            _FormJob.JobTable = cri;
+                            _FormJob.JobTable = jobTable;
                             OpenModalManagedForm(_FormJob, true, GetLevelString(uLevel));
                             if (cpd)
                             {
-                                cri.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                jobTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
                                 cpd = false;
                             }
                             if (_FormJob.SelectedJob != crn.ID)
@@ -267,13 +262,13 @@ namespace Jalvavel.Forms.Plm
                             _formJobDet.FermetureSurAutreSaisie = true;
                             _formJobDet.JOB_ID = crn.ID;
                             _formJobDet.COM_ID = crl.ID;
-                            if (csr != null)
-                                if (csr.NbPartInSelectPart > 0)
+                            if (partSelection != null)
+                                if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    crj.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    jobDetTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
                                     cpd = true;
                                 }
-                            _formJobDet.JobDetTable = crj;
+                            _formJobDet.JobDetTable = jobDetTable;
                             // With a parent element the picker is preselected on that key;
                             // otherwise only the translated title is passed.
                             if (cqg != null)
@@ -283,7 +278,7 @@ namespace Jalvavel.Forms.Plm
                             OpenModalManagedForm(_formJobDet, true, GetLevelString(uLevel));
                             if (cpd)
                             {
-                                crj.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                jobDetTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
                                 cpd = false;
                             }
                             // The job detail picker reports a language id; a different one is
@@ -344,13 +339,13 @@ namespace Jalvavel.Forms.Plm
                     break;
                 case Level.Project:
                     Form.btnProject.SelectedElement = pElementSelectName;
-                    if (cpq != null)
+                    if (currentProject != null)
                     {
                         // Archive lock wins over the drawing-status lock, and the default project
                         // icon is set only when cpq is not null.
-                        if (cpq.ArcLocked) { Form.btnProject.Icon = new Icon(Properties.Resource.Archivage_archive, 22, 22); return; }
+                        if (currentProject.ArcLocked) { Form.btnProject.Icon = new Icon(Properties.Resource.Archivage_archive, 22, 22); return; }
                         if (Param.DrawingStatus)
-                            if (cpq.Locked) { Form.btnProject.Icon = new Icon(Properties.Resource.Project_Locked, 22, 22); return; }
+                            if (currentProject.Locked) { Form.btnProject.Icon = new Icon(Properties.Resource.Project_Locked, 22, 22); return; }
                         Form.btnProject.Icon = new Icon(Properties.Resource.LISTS_TABS_Project, 22, 22);
                     }
                     break;
@@ -360,8 +355,8 @@ namespace Jalvavel.Forms.Plm
                     // cpr, all together.
                     if (Param.DrawingStatus)
                         if (pElementSelectName != null)
-                            if (cpr != null)
-                                if (cpr.Locked) { Form.btnDrawing.Icon = new Icon(Properties.Resource.Project_Locked, 22, 22); return; }
+                            if (currentDrawing != null)
+                                if (currentDrawing.Locked) { Form.btnDrawing.Icon = new Icon(Properties.Resource.Project_Locked, 22, 22); return; }
                     // A blank or whitespace name shows the product icon; a null name falls through
                     // to the default drawing icon.
                     if (pElementSelectName != null)
@@ -390,9 +385,9 @@ namespace Jalvavel.Forms.Plm
                         Form.btnPart.SelectedGUID = string.Empty;
                     // The product icon needs a row cpt, a non-null part element cqa, and that row
                     // marked as a product.
-                    if (cpt != null)
-                        if (cqa != Element.Null)
-                            if (cpt.RowIsProduct)
+                    if (currentPartView != null)
+                        if (partElement != Element.Null)
+                            if (currentPartView.RowIsProduct)
                             { Form.btnPart.Icon = new Icon(Properties.Resource.Product_32x32, 22, 22); return; }
                     Form.btnPart.Icon = new Icon(Properties.Resource.LISTS_TABS___Part_Component, 22, 22);
                     break;

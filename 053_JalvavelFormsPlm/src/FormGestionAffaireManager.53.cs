@@ -45,11 +45,11 @@ namespace Jalvavel.Forms.Plm
                 // These values are captured before any dg* call. Later checks compare them with
                 // cpi, cpw, cpx, cpy and cpz to see whether the current state still matches the
                 // one on entry.
-                Level curXLevel = cpi;
-                Element curXContract = cpw;
-                Element curXProject = cpx;
-                Element curXDrawing = cpy;
-                Element curXAssembly = cpz;
+                Level curXLevel = currentLevel;
+                Element curXContract = contractElement;
+                Element curXProject = projectElement;
+                Element curXDrawing = drawingElement;
+                Element curXAssembly = assemblyElement;
 
                 // In every branch, dgw(level, forceUpdate) runs after the setters for the chosen
                 // level and the levels above it, and before the setters for the levels below it.
@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm
                         // captured on entry.
                         if (curXLevel == Level.Project)
                         {
-                            if (curXContract == cpw) dgc(Project.ID);
+                            if (curXContract == contractElement) dgc(Project.ID);
                         }
                         dgn(Contract.ID, Contract.Name);
                         dgo(Project.ID, Project.Name);
@@ -88,9 +88,9 @@ namespace Jalvavel.Forms.Plm
                         // project still match the captured ones.
                         if (curXLevel == Level.Drawing)
                         {
-                            if (curXContract == cpw)
+                            if (curXContract == contractElement)
                             {
-                                if (curXProject == cpx) dgd(Drawing.ID);
+                                if (curXProject == projectElement) dgd(Drawing.ID);
                             }
                         }
                         dgn(Contract.ID, Contract.Name);
@@ -106,11 +106,11 @@ namespace Jalvavel.Forms.Plm
                         // drawing to be unchanged.
                         if (curXLevel == Level.Assembly)
                         {
-                            if (curXContract == cpw)
+                            if (curXContract == contractElement)
                             {
-                                if (curXProject == cpx)
+                                if (curXProject == projectElement)
                                 {
-                                    if (curXDrawing == cpy) dge(Assembly.ID);
+                                    if (curXDrawing == drawingElement) dge(Assembly.ID);
                                 }
                             }
                         }
@@ -134,13 +134,13 @@ namespace Jalvavel.Forms.Plm
                         // cpy or cpz.
                         if (curXLevel == Level.Part)
                         {
-                            if (curXContract == cpw)
+                            if (curXContract == contractElement)
                             {
-                                if (curXProject == cpx)
+                                if (curXProject == projectElement)
                                 {
-                                    if (curXDrawing == cpy)
+                                    if (curXDrawing == drawingElement)
                                     {
-                                        if (curXAssembly == cpz) dgf(Part.ID);
+                                        if (curXAssembly == assemblyElement) dgf(Part.ID);
                                     }
                                 }
                             }
@@ -178,12 +178,12 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         SelectedElementLevel GetSelectedLevel()
         {
-            SelectedElementLevel list = new SelectedElementLevel(cpi);
+            SelectedElementLevel list = new SelectedElementLevel(currentLevel);
 
-            foreach (DataGridViewRow sr in cqq.SelectedRow)
+            foreach (DataGridViewRow sr in activeGrid.SelectedRow)
             {
                 if (sr.DataBoundItem == null) continue;
-                switch (cpi)
+                switch (currentLevel)
                 {
                     case Level.Contract:
                         var o = sr.DataBoundItem as NormeLin.Base.Contract.Contract_Row;
@@ -223,20 +223,20 @@ namespace Jalvavel.Forms.Plm
         {
             // The elements above and below the selected level come from cpw through cqa. They are
             // shared by every def built in this call.
-            var root = new ContractElement(Level.Contract, cpw.ID, ProjectGuid.Null, cpw.Name);
-            var curcontactProject = new ContractElement(Level.Project, cpx.ID, ProjectGuid.Null, cpx.Name);
-            var drawing = new ContractElement(Level.Drawing, cpy.ID, ProjectGuid.Null, cpy.Name);
-            var assemblyL = new ContractElement(Level.Assembly, cpz.ID, ProjectGuid.Null, cpz.Name);
-            var part = new ContractElement(Level.Part, cqa.ID, ProjectGuid.Null, cqa.Name);
+            var root = new ContractElement(Level.Contract, contractElement.ID, ProjectGuid.Null, contractElement.Name);
+            var curcontactProject = new ContractElement(Level.Project, projectElement.ID, ProjectGuid.Null, projectElement.Name);
+            var drawing = new ContractElement(Level.Drawing, drawingElement.ID, ProjectGuid.Null, drawingElement.Name);
+            var assemblyL = new ContractElement(Level.Assembly, assemblyElement.ID, ProjectGuid.Null, assemblyElement.Name);
+            var part = new ContractElement(Level.Part, partElement.ID, ProjectGuid.Null, partElement.Name);
             var listelements = new ContractElementDefCollection();
 
-            foreach (DataGridViewRow dataGridViewRow in (productDataGridView != null ? productDataGridView.SelectedRow : cqq.SelectedRow))
+            foreach (DataGridViewRow dataGridViewRow in (productDataGridView != null ? productDataGridView.SelectedRow : activeGrid.SelectedRow))
             {
                 if (dataGridViewRow.DataBoundItem == null) continue;
                 NormeLin.Plm.PartView.PartView_Row partView_Row = null;
                 NormeLin.Plm.AssemblyView.AssemblyView_Row assemblyView_Row = null;
                 NormeLin.Plm.Drawing.Drawing_Row drawingView_Row = null;
-                switch (cpi)
+                switch (currentLevel)
                 {
                     case Level.Part:
                         partView_Row = dataGridViewRow.DataBoundItem as NormeLin.Plm.PartView.PartView_Row;
@@ -252,34 +252,34 @@ namespace Jalvavel.Forms.Plm
                 }
                 // Project and Drawing rows always continue. Assembly and Part rows continue only
                 // when the bound item has the expected row type. Any other level is skipped.
-                if (cpi != Level.Project && cpi != Level.Drawing && !(cpi == Level.Assembly && assemblyView_Row != null) && !(cpi == Level.Part && partView_Row != null))
+                if (currentLevel != Level.Project && currentLevel != Level.Drawing && !(currentLevel == Level.Assembly && assemblyView_Row != null) && !(currentLevel == Level.Part && partView_Row != null))
                     continue;
                 ContractElementDef contractElementDef = null;
                 var guid = ProjectGuid.Null;
                 // The guid stays ProjectGuid.Null unless an assembly row reports HaveInternalGuid.
-                if (cpi == Level.Assembly && assemblyView_Row != null && assemblyView_Row.HaveInternalGuid) guid = ProjectGuid.Parse(((object)assemblyView_Row.InternalGuid).ToString());
+                if (currentLevel == Level.Assembly && assemblyView_Row != null && assemblyView_Row.HaveInternalGuid) guid = ProjectGuid.Parse(((object)assemblyView_Row.InternalGuid).ToString());
                 // With productDataGridView, the element is built from the cqo cell alone, with no
                 // guid or cqp name.
-                ContractElement element = productDataGridView != null ? new ContractElement(cpi, System.Convert.ToInt32(dataGridViewRow.Cells[cqo].Value)) : new ContractElement(cpi, System.Convert.ToInt32(dataGridViewRow.Cells[cqo].Value), guid, dataGridViewRow.Cells[cqp].Value.ToString());
-                switch (cpi)
+                ContractElement element = productDataGridView != null ? new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[cqo].Value)) : new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[cqo].Value), guid, dataGridViewRow.Cells[cqp].Value.ToString());
+                switch (currentLevel)
                 {
                     case Level.Project:
-                        contractElementDef = new ContractElementDef(root, element, drawing, assemblyL, part, cpi);
+                        contractElementDef = new ContractElementDef(root, element, drawing, assemblyL, part, currentLevel);
                         break;
 
                     case Level.Drawing:
-                        contractElementDef = new ContractElementDef(root, curcontactProject, element, assemblyL, part, cpi);
+                        contractElementDef = new ContractElementDef(root, curcontactProject, element, assemblyL, part, currentLevel);
                         break;
 
                     case Level.Assembly:
-                        contractElementDef = new ContractElementDef(root, curcontactProject, drawing, element, part, cpi);
+                        contractElementDef = new ContractElementDef(root, curcontactProject, drawing, element, part, currentLevel);
                         break;
 
                     case Level.Part:
                         // A part that is not inside a sub-assembly is added at Part level.
                         if (!partView_Row.RowIsPartOfSubAssembly)
                         {
-                            contractElementDef = new ContractElementDef(root, curcontactProject, drawing, assemblyL, element, cpi);
+                            contractElementDef = new ContractElementDef(root, curcontactProject, drawing, assemblyL, element, currentLevel);
                             // For a sub-assembly row, each child gets its own SubAssembly def
                             // under the parent, with Tag set to the child's KEYR_QTY. These child
                             // defs are added before the parent's own def at the end of the loop
@@ -313,13 +313,13 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Tag holds the quantity for the level: KEYR_QTY for parts, KEYD_QTY for
                     // assemblies, DWG_QTY for drawings, and always 1 for projects.
-                    if (cpi == Level.Part)
+                    if (currentLevel == Level.Part)
                         contractElementDef.Tag = partView_Row.KEYR_QTY;
-                    else if (cpi == Level.Assembly)
+                    else if (currentLevel == Level.Assembly)
                         contractElementDef.Tag = assemblyView_Row.KEYD_QTY;
-                    else if (cpi == Level.Drawing)
+                    else if (currentLevel == Level.Drawing)
                         contractElementDef.Tag = ((NormeLin.Plm.Drawing.Drawing_Base_Row)drawingView_Row).DWG_QTY;
-                    else if (cpi == Level.Project)
+                    else if (currentLevel == Level.Project)
                         contractElementDef.Tag = 1;
                     listelements.Add(contractElementDef);
                 }

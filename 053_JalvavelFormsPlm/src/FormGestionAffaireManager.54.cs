@@ -1,67 +1,34 @@
 using ElnoRa.Data;
-using ElnoRa.Data.Csc;
-using ElnoRa.Data.Graphics;
-using ElnoRa.Data.Graphics.PartView;
-using ElnoRa.Data.Hmi;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base;
-using ValvoNia.Base.Db;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.UI.Docking;
-using ValvoNia.UI.Graphics;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Contract;
-using NormeLin.Base.Machine;
-using NormeLin.Base.ManComp;
 using NormeLin.Base.Painting_Tooling;
 using NormeLin.Base.Project;
-using NormeLin.Base.Quote;
-using NormeLin.Base.Rate;
-using NormeLin.Base.Sequence;
-using NormeLin.Base.SpecGrpSatels;
-using NormeLin.Base.SpecGrpSatevs;
 using NormeLin.Base.Tooling;
 using NormeLin.Base.Treatment_Tooling;
-using NormeLin.Base.User;
-using NormeLin.Base.View;
 using NormeLin.Plm;
 using NormeLin.Plm.AssemblyView;
-using NormeLin.Plm.Documentation;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.GroupTypeFas;
 using NormeLin.Plm.Job;
-using NormeLin.Plm.Models;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartView;
 using NormeLin.Plm.Phase;
-using NormeLin.Plm.Product;
-using NormeLin.Plm.ScheduleTask;
-using NormeLin.Plm.ScheduleTask.Dql;
-using NormeLin.Plm.ToolPart;
 using NormeLin.Plm.ToolStd;
 using Jalvavel.Edition;
 using Jalvavel.Fnc;
-using Jalvavel.Fnc.Errors;
-using Jalvavel.Fnc.Restrictions;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Plan.Plp.Plan_Planning;
-using Jalvavel.Forms.Plm.Plan.Plp.Plan_Planning.Copy;
 using Jalvavel.Forms.Plm.Plan.TaskEditor;
-using Jalvavel.Forms.Plm.Progress;
-using Jalvavel.Forms.Plm.Reporting;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Forms.Plm.ToolPart;
 using Jalvavel.Hmi;
-using Jalvavel.Hmi.Enums;
 using Jalvavel.Logic;
 using ZalneBex;
-using ZalneBex.DbQueries;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Csc;
 using Jalvavel.Processes.Plm;
 using TeldaRia;
 using System;
@@ -73,7 +40,7 @@ using Jalvavel.Forms.Plm.Nesting;
 
 namespace Jalvavel.Forms.Plm
 {
-	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, PartAction.IPartActionContext, AssemblyAction.IAssemblyActionContext
+	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, Jalvavel.Processes.Plm.PartAction.IPartActionContext, Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
 	{
 		#region " Méthodes "
 
@@ -225,12 +192,12 @@ namespace Jalvavel.Forms.Plm
 
 		private void Contract_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			if (cpp is not null)
+			if (currentContract is not null)
 			{
-				if (cpp.CNT_NAM is not null && (object)cpp.CNT_NAM != DBNull.Value)
+				if (currentContract.CNT_NAM is not null && (object)currentContract.CNT_NAM != DBNull.Value)
 				{
 					// Return here so the fallback text below does not overwrite the real name.
-					base.Form.btnContract.SelectedElement = ObjectExtensions.Trim(cpp.CNT_NAM.ToString());
+					base.Form.btnContract.SelectedElement = ObjectExtensions.Trim(currentContract.CNT_NAM.ToString());
 					return;
 				}
 
@@ -242,11 +209,11 @@ namespace Jalvavel.Forms.Plm
 
 		private void Project_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			if (cpq is not null)
+			if (currentProject is not null)
 			{
-				if (cpq.COM_NAM is not null && (object)cpq.COM_NAM != DBNull.Value)
+				if (currentProject.COM_NAM is not null && (object)currentProject.COM_NAM != DBNull.Value)
 				{
-					base.Form.btnProject.SelectedElement = ObjectExtensions.Trim(cpq.COM_NAM.ToString());
+					base.Form.btnProject.SelectedElement = ObjectExtensions.Trim(currentProject.COM_NAM.ToString());
 					return;
 				}
 
@@ -256,11 +223,11 @@ namespace Jalvavel.Forms.Plm
 
 		private void Drawing_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			if (cpr is not null)
+			if (currentDrawing is not null)
 			{
-				if (cpr.DWG_NAM is not null && (object)cpr.DWG_NAM != DBNull.Value)
+				if (currentDrawing.DWG_NAM is not null && (object)currentDrawing.DWG_NAM != DBNull.Value)
 				{
-					base.Form.btnDrawing.SelectedElement = ObjectExtensions.Trim(cpr.DWG_NAM.ToString());
+					base.Form.btnDrawing.SelectedElement = ObjectExtensions.Trim(currentDrawing.DWG_NAM.ToString());
 					return;
 				}
 
@@ -276,7 +243,7 @@ namespace Jalvavel.Forms.Plm
 			// Blocks until the project loader finishes so that cpl holds the projects of the new
 			// contract before it is handed back as the result table.
 			base.Form.bgwLoadProject.Join();
-			e.ResultTable = cpl;
+			e.ResultTable = projectTable;
 		}
 
 		private void SelectByName(Level aLevel, string aString)
@@ -286,16 +253,16 @@ namespace Jalvavel.Forms.Plm
 
 		private ContractElementDef GetContractElementDef(bool showLinkedPartInsteadOfPart = false)
 		{
-			var FromContract = new ContractElement(Level.Contract, cpw);
-			var FromProject = new ContractElement(Level.Project, cpx);
-			var FromDrawing = new ContractElement(Level.Drawing, cpy);
-			var FromAssembly = new ContractElement(Level.Assembly, cpz);
+			var FromContract = new ContractElement(Level.Contract, contractElement);
+			var FromProject = new ContractElement(Level.Project, projectElement);
+			var FromDrawing = new ContractElement(Level.Drawing, drawingElement);
+			var FromAssembly = new ContractElement(Level.Assembly, assemblyElement);
 			ContractElement FromPart = null;
-			if (cpi == Level.Part || cpi != Level.Part)
+			if (currentLevel == Level.Part || currentLevel != Level.Part)
 			{
 				// The part slot carries either the linked part id or the part id, depending on the
 				// caller's flag.
-				FromPart = new ContractElement(Level.Part, (showLinkedPartInsteadOfPart ? cqb : cqa));
+				FromPart = new ContractElement(Level.Part, (showLinkedPartInsteadOfPart ? cqb : partElement));
 			}
 			else
 			{
@@ -304,18 +271,18 @@ namespace Jalvavel.Forms.Plm
 
 			// cpi is passed as the current level so the definition knows which element is the
 			// active one.
-			return new ContractElementDef(FromContract, FromProject, FromDrawing, FromAssembly, FromPart, cpi);
+			return new ContractElementDef(FromContract, FromProject, FromDrawing, FromAssembly, FromPart, currentLevel);
 		}
 
 		private void BuildColumns()
 		{
-			BuildViewColumns.Contract(base.Form.dgvContract, cou, false, true);
+			BuildViewColumns.Contract(base.Form.dgvContract, mode, false, true);
 			// Scheduling columns are added only when the scheduling button is visible, so columns
 			// follow the user's access to scheduling.
-			BuildViewColumns.Project(base.Form.dgvProject, cou, false, true, base.Form.btnScheduling.Visible);
-			BuildViewColumns.Drawing(base.Form.dgvDrawing, cou, true, base.Form.btnScheduling.Visible);
-			BuildViewColumns.Assembly(base.Form.dgvAssembly, cou, true);
-			BuildViewColumns.Part(base.Form.dgvPart, cou, true, base.Form.dgvProduct);
+			BuildViewColumns.Project(base.Form.dgvProject, mode, false, true, base.Form.btnScheduling.Visible);
+			BuildViewColumns.Drawing(base.Form.dgvDrawing, mode, true, base.Form.btnScheduling.Visible);
+			BuildViewColumns.Assembly(base.Form.dgvAssembly, mode, true);
+			BuildViewColumns.Part(base.Form.dgvPart, mode, true, base.Form.dgvProduct);
 			// Must run after the part columns are built, otherwise the lookup returns null. The
 			// cast also yields null if that column is not a DbSearchTextBoxColumn.
 			this.cra = base.Form.dgvPart.Columns[global::aps.aicm(296061)] as DbSearchTextBoxColumn;
@@ -323,11 +290,11 @@ namespace Jalvavel.Forms.Plm
 			// columns.
 			if (Param.bPhase)
 			{
-				BuildViewColumns.Contract(base.Form.dgvPhaseContract, cou, true, false);
-				BuildViewColumns.Project(base.Form.dgvPhaseProject, cou, true, false, base.Form.btnScheduling.Visible);
-				BuildViewColumns.Phase(base.Form.dgvPhasePhase, cou, true, base.Form.btnScheduling.Visible);
-				BuildViewColumns.Job(base.Form.dgvPhaseJob, cou, true, base.Form.btnScheduling.Visible);
-				BuildViewColumns.JobDet(base.Form.dgvPhaseJobDet, cou);
+				BuildViewColumns.Contract(base.Form.dgvPhaseContract, mode, true, false);
+				BuildViewColumns.Project(base.Form.dgvPhaseProject, mode, true, false, base.Form.btnScheduling.Visible);
+				BuildViewColumns.Phase(base.Form.dgvPhasePhase, mode, true, base.Form.btnScheduling.Visible);
+				BuildViewColumns.Job(base.Form.dgvPhaseJob, mode, true, base.Form.btnScheduling.Visible);
+				BuildViewColumns.JobDet(base.Form.dgvPhaseJobDet, mode);
 			}
 		}
 
@@ -336,36 +303,36 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void SetContractTreeEnabled(bool value)
 		{
-			if (this.csp is not null)
+			if (this.contractExplorer is not null)
 			{
-				this.csp.Enabled = value;
+				this.contractExplorer.Enabled = value;
 			}
 		}
 
 		private void SetPhaseTreeEnabled(bool value)
 		{
-			if (this.csq is not null)
+			if (this.secondaryContractExplorer is not null)
 			{
-				this.csq.Enabled = value;
+				this.secondaryContractExplorer.Enabled = value;
 			}
 		}
 
 		private void RefreshTrees()
 		{
-			if (this.csp is not null)
+			if (this.contractExplorer is not null)
 			{
 				// Redrawing while the tree is still loading is skipped; the tree is left as it is.
-				if (!this.csp.IsLoading)
+				if (!this.contractExplorer.IsLoading)
 				{
-					this.csp.AfficheArbre();
+					this.contractExplorer.AfficheArbre();
 				}
 			}
 
-			if (this.csq is not null)
+			if (this.secondaryContractExplorer is not null)
 			{
-				if (!this.csq.IsLoading)
+				if (!this.secondaryContractExplorer.IsLoading)
 				{
-					this.csq.AfficheArbre();
+					this.secondaryContractExplorer.AfficheArbre();
 				}
 			}
 		}
@@ -381,7 +348,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				// On the phase tab the contract tree is only locked when the edited level is
 				// contract or project, because those records are shared with the contract tab.
-				if (cre == Level.Contract || cre == Level.Project)
+				if (openLevel == Level.Contract || openLevel == Level.Project)
 				{
 					this.SetContractTreeEnabled(!base.Form.tsBtnSave.Enabled);
 				}
@@ -478,7 +445,7 @@ namespace Jalvavel.Forms.Plm
 		private void LoadAdditionals()
 		{
 			// Dispatches on the current level; any level not listed loads nothing.
-			switch (cpi)
+			switch (currentLevel)
 			{
 				case Level.Part:
 					{
@@ -529,13 +496,13 @@ namespace Jalvavel.Forms.Plm
 			// LOAD PART ADDITIONALS
 			if (this.form.btnAdditionalsInformations.Checked)
 			{
-				if (cpo is not null)
+				if (partViewTable is not null)
 				{
 					// A null or empty part collection starts no load, so the previous details stay
 					// displayed.
-					if (cpo.Count > 0)
+					if (partViewTable.Count > 0)
 					{
-						this.cuc.StartLoading(cpo.GetPartTable());
+						this.cuc.StartLoading(partViewTable.GetPartTable());
 					}
 				}
 			}

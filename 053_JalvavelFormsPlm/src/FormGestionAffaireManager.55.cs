@@ -10,36 +10,24 @@ using ValvoNia.Base.Tools;
 using ValvoNia.UI;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
-using ElnoRa.Graphics.Plot;
 using NormeLin.Base.Contract;
 using NormeLin.Base.Order;
 using NormeLin.Base.Project;
 using Jalvavel.Forms.Data;
 using NormeLin;
-using NormeLin.Plm.Document;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.AssemblyView;
 using NormeLin.Plm.Job;
-using NormeLin.Plm.Task;
 using NormeLin.Plm.Phase;
-using NormeLin.Plm.SubContractor;
 using NormeLin.Base;
-using ValvoNia.UI.ExTree;
-using Jalvavel.Processes.Portail;
 using Jalvavel.Processes.Plm.PartAction;
-using Jalvavel.Processes.Data;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
 using DevComponents.DotNetBar;
-using ValvoNia.UI.ManagementDocument;
-using Jalvavel.Processes.Data.Plm;
 using ZalneBex;
 using Jalvavel.Forms;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using NormeLin.Base.AccessRight;
-using Jalvavel.Forms.Plm.Project;
 using Jalvavel.Forms.Plm.Properties;
-using Jalvavel.Processes.Plm.Authorization;
 using Jalvavel.Processes;
 
 namespace Jalvavel.Forms.Plm
@@ -56,9 +44,9 @@ namespace Jalvavel.Forms.Plm
         private void DelayedStarterAssemblyView()
         {
             if (Form.btnAdditionalsInformations.Checked)
-                if (cpn != null)
-                    if (cpn.Count > 0)
-                        cuc.StartLoading(cpn);
+                if (assemblyViewTable != null)
+                    if (assemblyViewTable.Count > 0)
+                        cuc.StartLoading(assemblyViewTable);
         }
 
         /// <summary>
@@ -67,9 +55,9 @@ namespace Jalvavel.Forms.Plm
         private void DelayedStarterDrawingView()
         {
             if (Form.btnAdditionalsInformations.Checked)
-                if (cpm != null)
-                    if (cpm.Count > 0)
-                        cuc.StartLoading(cpm);
+                if (drawingTable != null)
+                    if (drawingTable.Count > 0)
+                        cuc.StartLoading(drawingTable);
         }
 
         /// <summary>
@@ -78,9 +66,9 @@ namespace Jalvavel.Forms.Plm
         private void DelayedStarterProjectView()
         {
             if (Form.btnAdditionalsInformations.Checked)
-                if (cpl != null)
-                    if (cpl.Count > 0)
-                        cuc.StartLoading(cpl);
+                if (projectTable != null)
+                    if (projectTable.Count > 0)
+                        cuc.StartLoading(projectTable);
         }
 
         /// <summary>
@@ -89,9 +77,9 @@ namespace Jalvavel.Forms.Plm
         private void DelayedStarterContractView()
         {
             if (Form.btnAdditionalsInformations.Checked)
-                if (cpk != null)
-                    if (cpk.Count > 0)
-                        cuc.StartLoading(cpk);
+                if (contractTable != null)
+                    if (contractTable.Count > 0)
+                        cuc.StartLoading(contractTable);
         }
 
         #region Phase Management
@@ -102,9 +90,9 @@ namespace Jalvavel.Forms.Plm
         private void DelayedStarterPhaseView()
         {
             if (Form.btnAdditionalsInformations.Checked)
-                if (crh != null)
-                    if (crh.Count > 0)
-                        cuc.StartLoading(crh);
+                if (phaseTable != null)
+                    if (phaseTable.Count > 0)
+                        cuc.StartLoading(phaseTable);
         }
 
         /// <summary>
@@ -113,9 +101,9 @@ namespace Jalvavel.Forms.Plm
         private void DelayedStarterJobView()
         {
             if (Form.btnAdditionalsInformations.Checked)
-                if (cri != null)
-                    if (cri.Count > 0)
-                        cuc.StartLoading(cri);
+                if (jobTable != null)
+                    if (jobTable.Count > 0)
+                        cuc.StartLoading(jobTable);
         }
 
         /// <summary>
@@ -125,7 +113,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void RetrieveAdditionalLevelDataJobDet(Level Selector)
         {
-            if (crx.Validate())
+            if (lastGrid.Validate())
             {
                 if (!dno())
                 {
@@ -136,10 +124,10 @@ namespace Jalvavel.Forms.Plm
                             var bLevelChange = false;
                             // A change of level alone is enough to clear the cache and re-show the
                             // grids, even if every ID is unchanged.
-                            if (cre != Selector) bLevelChange = true;
+                            if (openLevel != Selector) bLevelChange = true;
 
                             var bSelectionChange = false;
-                            switch (cre)
+                            switch (openLevel)
                             {
                                 case Level.ProjectManagerEnginForm:
                                     // At project level the selection counts as changed only when
@@ -179,8 +167,8 @@ namespace Jalvavel.Forms.Plm
                                     // and cre in step; when adding a level, update all five grids
                                     // and buttons in every case.
                                     case Level.ProjectManagerCustomerForm:
-                                        crx = Form.dgvPhaseContract;
-                                        cre = Selector;
+                                        lastGrid = Form.dgvPhaseContract;
+                                        openLevel = Selector;
 
                                         Form.dgvPhaseContract.Visible = true;
                                         Form.dgvPhaseProject.Visible = false;
@@ -197,8 +185,8 @@ namespace Jalvavel.Forms.Plm
                                         dqe();
                                         break;
                                     case Level.ProjectManagerEnginForm:
-                                        crx = Form.dgvPhaseProject;
-                                        cre = Selector;
+                                        lastGrid = Form.dgvPhaseProject;
+                                        openLevel = Selector;
 
                                         Form.dgvPhaseContract.Visible = false;
                                         Form.dgvPhaseProject.Visible = true;
@@ -220,8 +208,8 @@ namespace Jalvavel.Forms.Plm
                                         // the screen then stays on its current level.
                                         if (crl.ID != -1)
                                         {
-                                            crx = Form.dgvPhasePhase;
-                                            cre = Selector;
+                                            lastGrid = Form.dgvPhasePhase;
+                                            openLevel = Selector;
 
                                             Form.dgvPhaseContract.Visible = false;
                                             Form.dgvPhaseProject.Visible = false;
@@ -241,8 +229,8 @@ namespace Jalvavel.Forms.Plm
                                     case Level.ProjectManagerJobForm:
                                         if (crl.ID != -1)
                                         {
-                                            crx = Form.dgvPhaseJob;
-                                            cre = Selector;
+                                            lastGrid = Form.dgvPhaseJob;
+                                            openLevel = Selector;
 
                                             Form.dgvPhaseContract.Visible = false;
                                             Form.dgvPhaseProject.Visible = false;
@@ -264,8 +252,8 @@ namespace Jalvavel.Forms.Plm
                                         // selected; when it is -1 the level is not entered.
                                         if (crn.ID != -1)
                                         {
-                                            crx = Form.dgvPhaseJobDet;
-                                            cre = Selector;
+                                            lastGrid = Form.dgvPhaseJobDet;
+                                            openLevel = Selector;
 
                                             Form.dgvPhaseContract.Visible = false;
                                             Form.dgvPhaseProject.Visible = false;
@@ -279,8 +267,8 @@ namespace Jalvavel.Forms.Plm
                                             Form.btnPhaseJob.Checked = false;
                                             Form.btnPhaseJobDet.Checked = true;
 
-                                            ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = crp.COM_UNI.ToEnumType<Unite>();
-                                            ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = crp.COM_UNI.ToEnumType<Unite>();
+                                            ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = openedProject.COM_UNI.ToEnumType<Unite>();
+                                            ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = openedProject.COM_UNI.ToEnumType<Unite>();
 
                                             dqe();
                                         }
@@ -325,13 +313,13 @@ namespace Jalvavel.Forms.Plm
                     // The project button icon has three states. Archived takes precedence over
                     // everything. The locked icon appears only when Param.DrawingStatus is on.
                     // Otherwise, including when crp is null, the plain project icon is used.
-                    if (crp != null)
-                        if (crp.ArcLocked)
+                    if (openedProject != null)
+                        if (openedProject.ArcLocked)
                             Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.Archivage_archive, new System.Drawing.Size(22, 22));
                         else
                             if (Param.DrawingStatus)
                         {
-                            if (crp.Locked)
+                            if (openedProject.Locked)
                                 Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.Project_Locked, new System.Drawing.Size(22, 22));
                             else
                                 Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
@@ -362,9 +350,9 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void dgvPhaseContract_CurrentSelectionChanged(object a, EventArgs b)
         {
-            if (!cqr)
+            if (!gridEditing)
             {
-                if (cre == Level.ProjectManagerCustomerForm)
+                if (openLevel == Level.ProjectManagerCustomerForm)
                 {
                     dol(Form.dgvPhaseContract.CurrentRow);
                 }
@@ -373,9 +361,9 @@ namespace Jalvavel.Forms.Plm
 
         private void dgvPhaseProject_CurrentSelectionChanged(object a, EventArgs b)
         {
-            if (!cqr)
+            if (!gridEditing)
             {
-                if (cre == Level.ProjectManagerEnginForm)
+                if (openLevel == Level.ProjectManagerEnginForm)
                 {
                     dom(Form.dgvPhaseProject.CurrentRow);
                 }
@@ -384,9 +372,9 @@ namespace Jalvavel.Forms.Plm
 
         private void dgvPhasePhase_CurrentSelectionChanged(object a, EventArgs b)
         {
-            if (!cqr)
+            if (!gridEditing)
             {
-                if (cre == Level.ProjectManagerPhaseForm)
+                if (openLevel == Level.ProjectManagerPhaseForm)
                 {
                     don(Form.dgvPhasePhase.CurrentRow);
                 }
@@ -395,9 +383,9 @@ namespace Jalvavel.Forms.Plm
 
         private void dgvPhaseJob_CurrentSelectionChanged(object a, EventArgs b)
         {
-            if (!cqr)
+            if (!gridEditing)
             {
-                if (cre == Level.ProjectManagerJobForm)
+                if (openLevel == Level.ProjectManagerJobForm)
                 {
                     doo(Form.dgvPhaseJob.CurrentRow);
                 }
@@ -406,9 +394,9 @@ namespace Jalvavel.Forms.Plm
 
         private void dgvPhaseJobDet_CurrentSelectionChanged(object a, EventArgs b)
         {
-            if (!cqr)
+            if (!gridEditing)
             {
-                if (cre == Level.ProjectManagerJobDetForm)
+                if (openLevel == Level.ProjectManagerJobDetForm)
                 {
                     dop(Form.dgvPhaseJobDet.CurrentRow);
                 }

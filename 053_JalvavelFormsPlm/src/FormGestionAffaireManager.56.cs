@@ -7,82 +7,28 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
-using NormeLin.Base.Container;
-using NormeLin.Base.Dwg;
-using NormeLin.Base.LocationWrap;
-using NormeLin.Base.ProjectFile;
-using NormeLin.Camera;
-using NormeLin.Component.PO;
-using NormeLin.Cp;
-using NormeLin.Equ.Equipment;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Brenda;
-using NormeLin.Plm.IRAM;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.JobDet;
-using NormeLin.Plm.KitPart;
-using NormeLin.Plm.nest;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.PartStock;
 using NormeLin.Plm.Phase;
-using NormeLin.Ship.Package;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Assembly;
-using Jalvavel.Forms.Plm.Camera;
-using Jalvavel.Forms.Plm.CameraConverter;
-using Jalvavel.Forms.Plm.Container;
-using Jalvavel.Forms.Plm.Dwg;
-using Jalvavel.Forms.Plm.Equipment;
-using Jalvavel.Forms.Plm.GaMes;
-using Jalvavel.Forms.Plm.GaMes.Manager.OpenDrawings;
-using Jalvavel.Forms.Plm.Job;
-using Jalvavel.Forms.Plm.JobDet;
-using Jalvavel.Forms.Plm.KitPart;
-using Jalvavel.Forms.Plm.LocationWrap;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Forms.Plm.PackageLine;
-using Jalvavel.Forms.Plm.Part;
-using Jalvavel.Forms.Plm.Phase;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Plm;
-using Jalvavel.Forms.Plm.PoItem;
 using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
-using Jalvavel.Extentions;
 using ValvoNia.Cad;
 using ValvoNia.UI.Cad;
 using ValvoNia.Services.Cad;
 using Jalvavel.Edition;
-using NormeLin.Base.Equ.Machine;
 using Jalvavel.Processes.Plm.PartAction;
-using NormeLin.Plm.PartAction;
-using Jalvavel.Forms.Plm.Part.Action;
-using Jalvavel.Forms.Plm.Assembly.Action;
-using NormeLin.Base.PartAction;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Forms.Plm.Cp;
 using NormeLin;
 using NormeLin.Base.Project;
-using Jalvavel.Forms.Plm.Setting.Manager;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Forms.Plm.Frame.Manager;
-using Jalvavel.Processes.Plm.Bad.Manager.JobRefresher;
-using NormeLin.Component.NSD;
-using Jalvavel.Forms.Plm.Plm.View;
-using Jalvavel.Forms.Plm.Cam;
-using Jalvavel.Forms.Plm.Coq;
-using NormeLin.Base.ComView;
-using NormeLin.Plm.Brd;
-using Jalvavel.Forms.Plm.Coq.View.WeightTotalEditor;
 using Jalvavel.Forms.Plm.Plan.TaskEditor;
-using Jalvavel.Forms.Plm.Brd.Manager.Gescab.EditSheetByMachine;
-using Jalvavel.Forms.Plm.Gescab.Manager.EditSheetByMachine;
-using Jalvavel.Processes.Plm.Brd.Manager.CheckVersion;
-using Jalvavel.Processes.Plm.Ga;
-using NormeLin.Plm.Coq;
-using NormeLin.Plm.PnL;
 
 #endregion
 
@@ -330,12 +276,12 @@ namespace Jalvavel.Forms.Plm
                     DoUpdateJobDet(idDwg, str);
                     // The cast to JobDet_Row throws if the grid is bound to another row type; it
                     // yields null only when nothing is bound.
-                    cpv = (JobDet_Row)dataGridViewRow.DataBoundItem;
-                    if (cpv != null)
+                    currentJobDet = (JobDet_Row)dataGridViewRow.DataBoundItem;
+                    if (currentJobDet != null)
                     {
                         // For an assembly the child-related columns are hidden and the assembly
                         // columns shown.
-                        if (cpv.IsAssembly())
+                        if (currentJobDet.IsAssembly())
                         {
                             // On cache l'enfant
                             Form.dgvPhaseJobDet.Columns[aps.aicm(298075)].Visible = false;
@@ -360,7 +306,7 @@ namespace Jalvavel.Forms.Plm
                     // The part check runs separately from the assembly branch, so an item that is
                     // neither assembly nor part keeps the hide settings applied above without the
                     // part columns being restored.
-                    if (cpv != null && cpv.IsPart())
+                    if (currentJobDet != null && currentJobDet.IsPart())
                     {
                         Form.dgvPhaseJobDet.Columns[aps.aicm(298075)].Visible = true;
                         Form.dgvPhaseJobDet.Columns[aps.aicm(298155)].Visible = true;
@@ -377,7 +323,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Clearing the current job detail before the update keeps the stored item from
                 // pointing at a row that is no longer selected.
-                cpv = null;
+                currentJobDet = null;
                 DoUpdateJobDet(-1, ""); //JOB_ID
             }
         }
@@ -430,19 +376,19 @@ namespace Jalvavel.Forms.Plm
 
                 // When the project grid itself drives the change, its bound row is reused;
                 // otherwise the project is fetched by id, which also runs for -1.
-                if (cpi == Level.Project
+                if (currentLevel == Level.Project
                     && Form.dgvPhaseProject.CurrentRow != null
                     && Form.dgvPhaseProject.CurrentRow.DataBoundItem != null)
                 {
                     // If the bound item is not a Project_Row, the previous project row is kept.
                     if (Form.dgvPhaseProject.CurrentRow.DataBoundItem is Project_Row row)
                     {
-                        crp = row;
+                        openedProject = row;
                     }
                 }
                 else
                 {
-                    crp = Project_Factory.GetById(projectId).GetFirst();
+                    openedProject = Project_Factory.GetById(projectId).GetFirst();
                 }
 
                 if (projectId == -1)

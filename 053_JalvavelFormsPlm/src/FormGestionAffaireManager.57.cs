@@ -72,10 +72,10 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		if (!((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
 			ContractElementDefCollection elementsPhaseData = GetElementsPhaseData();
-			if (crx.SelectedRow.Count > 0)
+			if (lastGrid.SelectedRow.Count > 0)
 			{
 				dfh();
-				crx.DoDragDrop(elementsPhaseData, DragDropEffects.Copy);
+				lastGrid.DoDragDrop(elementsPhaseData, DragDropEffects.Copy);
 			}
 		}
 	}
@@ -124,7 +124,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		NormeLin.Base.Contract.Contract_Row contract_Row = e.Row.DataBoundItem as NormeLin.Base.Contract.Contract_Row;
 		if (contract_Row != null)
 		{
-			e.Cancel = !cte.CanDeletePhaseElement(Level.Contract, System.Convert.ToInt32(contract_Row.CNT_ID));
+			e.Cancel = !lockManager.CanDeletePhaseElement(Level.Contract, System.Convert.ToInt32(contract_Row.CNT_ID));
 		}
 		else
 		{
@@ -178,7 +178,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		NormeLin.Base.Project.Project_Row project_Row = e.Row.DataBoundItem as NormeLin.Base.Project.Project_Row;
 		if (project_Row != null)
 		{
-			e.Cancel = !cte.CanDeletePhaseElement(Level.Project, System.Convert.ToInt32(project_Row.COM_ID));
+			e.Cancel = !lockManager.CanDeletePhaseElement(Level.Project, System.Convert.ToInt32(project_Row.COM_ID));
 		}
 		else
 		{
@@ -234,7 +234,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		NormeLin.Plm.Phase.Phase_Row phase_Row = e.Row.DataBoundItem as NormeLin.Plm.Phase.Phase_Row;
 		if (phase_Row != null)
 		{
-			e.Cancel = !cte.CanDeletePhaseElement(Level.Phase, System.Convert.ToInt32(phase_Row.FAS_ID));
+			e.Cancel = !lockManager.CanDeletePhaseElement(Level.Phase, System.Convert.ToInt32(phase_Row.FAS_ID));
 		}
 		else
 		{
@@ -288,7 +288,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		NormeLin.Plm.Job.Job_Row job_Row = e.Row.DataBoundItem as NormeLin.Plm.Job.Job_Row;
 		if (job_Row != null)
 		{
-			e.Cancel = !cte.CanDeletePhaseElement(Level.Job, System.Convert.ToInt32(job_Row.JOB_ID));
+			e.Cancel = !lockManager.CanDeletePhaseElement(Level.Job, System.Convert.ToInt32(job_Row.JOB_ID));
 		}
 		else
 		{
@@ -351,13 +351,13 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 			{
 				// An empty job accepts any of these levels; otherwise the first existing line
 				// fixes what the job holds and only the matching kind may be added.
-				if (crj.Count == 0)
+				if (jobDetTable.Count == 0)
 				{
 					e.Effect = DragDropEffects.All;
 					return;
 				}
 				Level selectedLevel = contractElementDefCollection[0].SelectedLevel;
-				JobDet_Row firstRow = crj[0];
+				JobDet_Row firstRow = jobDetTable[0];
 				// Assembly drops need lines that carry a piece id, Plain drops need assembly-only
 				// lines, and Model drops need drawing-only lines, mirroring the ParamLancement
 				// mapping used on drop.
@@ -450,9 +450,9 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 				pieceId = System.Convert.ToInt32(dataTable.Rows[i]["PCE_ID"]);
 			}
 			JobDet_Row jobDet_Row;
-			if ((jobDet_Row = crj.Find(drawingId, assemblyId, pieceId)) == null)
+			if ((jobDet_Row = jobDetTable.Find(drawingId, assemblyId, pieceId)) == null)
 			{
-				jobDet_Row = new JobDet_Row(crj.GetTable());
+				jobDet_Row = new JobDet_Row(jobDetTable.GetTable());
 				jobDet_Row.LAN_QTY = dataTable.Rows[i]["LAN_QTY"];
 				jobDet_Row["RTG_NOM"] = dataTable.Rows[i]["RTG_NOM"];
 				jobDet_Row.JOB_ID = crn.ID;
@@ -467,7 +467,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 					jobDet_Row.PCE_ID = pieceId;
 					jobDet_Row["PCE_NOM"] = dataTable.Rows[i]["PCE_NOM"];
 				}
-				crj.NewRow(jobDet_Row);
+				jobDetTable.NewRow(jobDet_Row);
 			}
 			else
 			{
@@ -482,7 +482,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		NormeLin.Plm.JobDet.JobDet_Row jobDet_Row = e.Row.DataBoundItem as NormeLin.Plm.JobDet.JobDet_Row;
 		if (jobDet_Row != null)
 		{
-			e.Cancel = !cte.CanDeletePhaseElement(Level.JobDet, System.Convert.ToInt32(jobDet_Row.LAN_ID));
+			e.Cancel = !lockManager.CanDeletePhaseElement(Level.JobDet, System.Convert.ToInt32(jobDet_Row.LAN_ID));
 		}
 		else
 		{

@@ -15,33 +15,20 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad;
 using NormeLin;
-using NormeLin.Base.Audit;
 using NormeLin.Base.Contract;
-using NormeLin.Base.Factory;
 using NormeLin.Base.Project;
-using NormeLin.Base.Setting.Option;
-using NormeLin.Base.Workload;
-using NormeLin.Plm.Factory;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.JobDet;
-using NormeLin.Plm.Options.ComposantVariable;
 using NormeLin.Plm.Phase;
-using NormeLin.Plm.Project;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Assembly;
-using Jalvavel.Logic.Plm;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
 using TeldaRia;
 
 using ElnoRa.Data.Alridex;
-using NormeLin.Base.Prospection;
 using NormeLin.Base.Lock;
-using Jalvavel.Forms.Plm.TimeClock;
-using Jalvavel.Forms.Plm.Controls;
-using Jalvavel.Forms.Plm.Email;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -58,7 +45,7 @@ namespace Jalvavel.Forms.Plm
             // is read only after the project grid has finished loading, and ResultTable is
             // whatever table that load left in place.
             Form.bgwLoadPhaseProject.Join();
-            e.ResultTable = crg;
+            e.ResultTable = projectLookupTable;
         }
 
         #endregion
@@ -87,12 +74,12 @@ namespace Jalvavel.Forms.Plm
                 Form.bgwLoadPhaseJob.CancelAsync(false);
                 Form.bgwLoadPhaseJobDet.CancelAsync(false);
 
-                crx.EnableWaitAnim = true;
+                lastGrid.EnableWaitAnim = true;
                 OnStartProgressBar(eProgressItemType.Marquee);
-                crx.Cursor = Cursors.WaitCursor;
-                cqr = true;
+                lastGrid.Cursor = Cursors.WaitCursor;
+                gridEditing = true;
 
-                crx.CurrentCell = null;
+                lastGrid.CurrentCell = null;
 
                 // Each held selection keeps its name and ID but loses its GUID, so the reselect
                 // step after loading can match rows by ID once the table is rebuilt.
@@ -114,17 +101,17 @@ namespace Jalvavel.Forms.Plm
 
                 // The previous level's locks are released by clearing the old manager before a new
                 // one is created for the target level.
-                if (cte != null)
-                    cte.Clear();
+                if (lockManager != null)
+                    lockManager.Clear();
 
-                switch (cre)
+                switch (openLevel)
                 {
                     case Level.Company:
                         {
                             crv = CST_GRD_CODE_PLM_SELECT_CONTRACT;
                             crw = CST_GRD_CODE_PLM_SELECT_CONTRACT_TITLE;
 
-                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_CONTRACT_LOCK);
+                            lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_CONTRACT_LOCK);
                             Form.bgwLoadPhaseContract.RunWorkerAsync();
                             break;
                         }
@@ -133,13 +120,13 @@ namespace Jalvavel.Forms.Plm
                             crv = CST_GRD_CODE_PLM_SELECT_PROJECT;
                             crw = CST_GRD_CODE_PLM_SELECT_PROJECT_TITLE;
 
-                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_PROJECT_LOCK);
+                            lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_PROJECT_LOCK);
 
                             // A project list is loaded only if the visualisation lock on the
                             // contract is obtained. When it is refused, the grid is emptied, the
                             // flag is raised, and loading is finished at once so the wait cursor
                             // and progress bar are still reset.
-                            if (cte.SetLockVisualisation(cre, crk.ID, -1, -1, -1, -1, TopLevel.Contract))
+                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, -1, -1, -1, -1, TopLevel.Contract))
                             {
                                 Form.bgwLoadPhaseProject.RunWorkerAsync();
                             }
@@ -156,9 +143,9 @@ namespace Jalvavel.Forms.Plm
                             crv = CST_GRD_CODE_PLM_SELECT_PHASE;
                             crw = CST_GRD_CODE_PLM_SELECT_PHASE_TITLE;
 
-                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_PHASE_LOCK);
+                            lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_PHASE_LOCK);
 
-                            if (cte.SetLockVisualisation(cre, crk.ID, crl.ID, -1, -1, -1, TopLevel.Contract))
+                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, crl.ID, -1, -1, -1, TopLevel.Contract))
                             {
                                 Form.bgwLoadPhasePhase.RunWorkerAsync();
                             }
@@ -175,11 +162,11 @@ namespace Jalvavel.Forms.Plm
                             crv = CST_GRD_CODE_PLM_SELECT_JOB;
                             crw = CST_GRD_CODE_PLM_SELECT_JOB_TITLE;
 
-                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_JOB_LOCK);
+                            lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_JOB_LOCK);
 
                             // The IDs passed grow with the depth: contract only, then contract and
                             // project, then contract, project and phase. Unused positions are -1.
-                            if (cte.SetLockVisualisation(cre, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract))
+                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract))
                             {
                                 Form.bgwLoadPhaseJob.RunWorkerAsync();
                             }
@@ -199,11 +186,11 @@ namespace Jalvavel.Forms.Plm
                             // The job-detail level uses the same lock code as the job level, and
                             // it also needs a per-job key. Either refusal leaves the detail grid
                             // empty.
-                            cte = new LockManager(Name, CST_CODE_PLM_SELECT_JOB_LOCK);
+                            lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_JOB_LOCK);
 
                             // The && operator short-circuits, so the job key is added only after
                             // the visualisation lock succeeds.
-                            if (cte.SetLockVisualisation(cre, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract) && cte.Add(LockKey.Key(crn.ID.ToString())))
+                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract) && lockManager.Add(LockKey.Key(crn.ID.ToString())))
                             {
                                 Form.bgwLoadPhaseJobDet.RunWorkerAsync();
                             }
@@ -229,10 +216,10 @@ namespace Jalvavel.Forms.Plm
 
             UpdateCommands();
 
-            crx.EditGrid = false;
-            crx.Cursor = Cursors.Arrow;
-            crx.EnableWaitAnim = false;
-            cqr = false;
+            lastGrid.EditGrid = false;
+            lastGrid.Cursor = Cursors.Arrow;
+            lastGrid.EnableWaitAnim = false;
+            gridEditing = false;
 
             OnEndProgressBar();
 
@@ -251,25 +238,25 @@ namespace Jalvavel.Forms.Plm
         {
             // Only the table for the level just loaded is kept. The other levels are nulled so
             // that later steps never act on rows from a level that is no longer shown.
-            crf = (Contract_Table)e.Result;
+            contractLookupTable = (Contract_Table)e.Result;
 
-            crg = null;
-            crh = null;
-            cri = null;
-            crj = null;
+            projectLookupTable = null;
+            phaseTable = null;
+            jobTable = null;
+            jobDetTable = null;
 
-            SpDatabase.Add(crf);
+            SpDatabase.Add(contractLookupTable);
 
             // The ID is read before the binding source gets the new table, because rebinding can
             // move the current row and change the held selection.
             int id = crk.ID;
 
-            Form.bsPhaseContract.DataSource = crf;
+            Form.bsPhaseContract.DataSource = contractLookupTable;
 
             // gestion de la sélection interne
             ReselectContract(id);
 
-            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_CONTRACT]);
+            lastGrid.SetColumnRecherche(lastGrid.Columns[CST_COL_SEARCH_CONTRACT]);
 
             Form.dgvPhaseContract.Columns[Field_Cell_Mrk.Name].Visible = false;
 
@@ -316,12 +303,12 @@ namespace Jalvavel.Forms.Plm
         }
         void OnBgwLoadPhaseProjectRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            crf = null;
+            contractLookupTable = null;
 
-            crg = (Project_Table)e.Result;
-            crh = null;
-            cri = null;
-            crj = null;
+            projectLookupTable = (Project_Table)e.Result;
+            phaseTable = null;
+            jobTable = null;
+            jobDetTable = null;
 
             string Filter = string.Empty;
 
@@ -332,17 +319,17 @@ namespace Jalvavel.Forms.Plm
                 Filter = Form.dgvProject.BtnApplyFilter.Filter.Value;
             }
 
-            SpDatabase.Add(crg);
+            SpDatabase.Add(projectLookupTable);
 
             int id = crl.ID;
 
-            Form.bsPhaseProject.DataSource = crg;
+            Form.bsPhaseProject.DataSource = projectLookupTable;
             Form.bsPhaseProject.Filter = Filter;
 
             // gestion de la sélection interne
             ReselectProject(id);
 
-            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_PROJECT]);
+            lastGrid.SetColumnRecherche(lastGrid.Columns[CST_COL_SEARCH_PROJECT]);
 
             Form.dgvPhaseProject.Columns[Field_Cell_Mrk.Name].Visible = false;
 
@@ -355,7 +342,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (Form.btnScheduling.Checked)
                 {
-                    cue.StartLoading(crg);
+                    cue.StartLoading(projectLookupTable);
                 }
             }
 
@@ -367,24 +354,24 @@ namespace Jalvavel.Forms.Plm
         }
         void OnBgwLoadPhasePhaseRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            crf = null;
-            crg = null;
+            contractLookupTable = null;
+            projectLookupTable = null;
 
-            crh = (Phase_Table)e.Result;
+            phaseTable = (Phase_Table)e.Result;
 
-            cri = null;
-            crj = null;
+            jobTable = null;
+            jobDetTable = null;
 
-            SpDatabase.Add(crh);
+            SpDatabase.Add(phaseTable);
 
             int id = crm.ID;
 
-            Form.bsPhasePhase.DataSource = crh;
+            Form.bsPhasePhase.DataSource = phaseTable;
 
             // gestion de la sélection interne
             ReselectPhase(id);
 
-            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_PHASE]);
+            lastGrid.SetColumnRecherche(lastGrid.Columns[CST_COL_SEARCH_PHASE]);
 
             Form.dgvPhasePhase.Columns[Field_Cell_Mrk.Name].Visible = false;
 
@@ -401,7 +388,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (Form.btnScheduling.Checked)
                 {
-                    cue.StartLoading(crh);
+                    cue.StartLoading(phaseTable);
                 }
             }
 
@@ -419,30 +406,30 @@ namespace Jalvavel.Forms.Plm
         }
         void OnBgwLoadPhaseJobRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            crf = null;
-            crg = null;
-            crh = null;
+            contractLookupTable = null;
+            projectLookupTable = null;
+            phaseTable = null;
 
             // The earlier job table is removed from the shared database before the new one is
             // added, so that it is not held twice.
-            if (cri != null && SpDatabase.Contains(cri))
+            if (jobTable != null && SpDatabase.Contains(jobTable))
             {
-                SpDatabase.Remove(cri);
+                SpDatabase.Remove(jobTable);
             }
 
-            cri = (Job_Table)e.Result;
-            crj = null;
+            jobTable = (Job_Table)e.Result;
+            jobDetTable = null;
 
-            SpDatabase.Add(cri);
+            SpDatabase.Add(jobTable);
 
             int idJob = crn.ID;
 
-            Form.bsPhaseJob.DataSource = cri;
+            Form.bsPhaseJob.DataSource = jobTable;
 
             // gestion de la sélection interne
             ReselectJob(idJob);
 
-            crx.SetColumnRecherche(crx.Columns[CST_COL_SEARCH_JOB]);
+            lastGrid.SetColumnRecherche(lastGrid.Columns[CST_COL_SEARCH_JOB]);
 
             Form.dgvPhaseJob.Columns[Field_Cell_Mrk.Name].Visible = false;
 
@@ -457,7 +444,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (Form.btnScheduling.Checked)
                 {
-                    cue.StartLoading(cri);
+                    cue.StartLoading(jobTable);
                 }
             }
 

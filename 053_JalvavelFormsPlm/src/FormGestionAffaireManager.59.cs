@@ -20,7 +20,7 @@ using Jalvavel.Processes.Plm.TemplatedEntities;
 
 namespace Jalvavel.Forms.Plm
 {
-	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, PartAction.IPartActionContext, AssemblyAction.IAssemblyActionContext
+	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, Jalvavel.Processes.Plm.PartAction.IPartActionContext, Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
 	{
 		/// <summary>
 		/// Runs when the background load of the phase detail table finishes. The older cached
@@ -29,18 +29,18 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void dqp(object sender, RunWorkerCompletedEventArgs e)
 		{
-			crf = null;
-			crg = null;
-			crh = null;
-			cri = null;
-			crj = (JobDet_Table)e.Result;
-			SpDatabase.Add(crj);
+			contractLookupTable = null;
+			projectLookupTable = null;
+			phaseTable = null;
+			jobTable = null;
+			jobDetTable = (JobDet_Table)e.Result;
+			SpDatabase.Add(jobDetTable);
 			// The ID is read before the grid is rebound, so dok can bring the same detail row back
 			// into focus after the reload.
 			int jobDetId = cro.ID;
-			base.Form.bsPhaseJobDet.DataSource = crj;
+			base.Form.bsPhaseJobDet.DataSource = jobDetTable;
 			dok(jobDetId);
-			crx.SetColumnRecherche(base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303503)]);
+			lastGrid.SetColumnRecherche(base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303503)]);
 			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303584)].Visible = false;
 			dqf();
 		}
@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm
 			}
 			// These are captured before the do* calls, because those calls can change cre and
 			// crk..crn. The comparisons below need the values from before this selection.
-			Level previousLevel = cre;
+			Level previousLevel = openLevel;
 			Element previousContract = crk;
 			Element previousProject = crl;
 			Element previousPhase = crm;
@@ -199,12 +199,12 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (base.Form.tabStripGeneral.SelectedTab == base.Form.PhaseTabItem && !dno())
 			{
-				Level level = cre;
-				if (e.SelectedLevel == Level.CT_Contract && (cre != Level.CT_Project || cre != Level.CT_Contract))
+				Level level = openLevel;
+				if (e.SelectedLevel == Level.CT_Contract && (openLevel != Level.CT_Project || openLevel != Level.CT_Contract))
 				{
 					level = Level.CT_Project;
 				}
-				if (e.SelectedLevel == Level.CT_Phase && cre == Level.CT_JobDet)
+				if (e.SelectedLevel == Level.CT_Phase && openLevel == Level.CT_JobDet)
 				{
 					level = Level.CT_Job;
 				}
@@ -233,25 +233,25 @@ namespace Jalvavel.Forms.Plm
 			ContractElementDefCollection collection = new ContractElementDefCollection();
 			// One definition is built per selected grid row. The row's element replaces the
 			// element at the current level cre, and the other levels keep the current selection.
-			foreach (DataGridViewRow row in crx.SelectedRow)
+			foreach (DataGridViewRow row in lastGrid.SelectedRow)
 			{
 				// The ID is read from column crv and the name from the formatted value of column
 				// crw.
-				ContractElement selected = new ContractElement(cre, Convert.ToInt32(row.Cells[crv].Value), ProjectGuid.Null, row.Cells[crw].FormattedValue.ToString());
-				Level level = cre;
+				ContractElement selected = new ContractElement(openLevel, Convert.ToInt32(row.Cells[crv].Value), ProjectGuid.Null, row.Cells[crw].FormattedValue.ToString());
+				Level level = openLevel;
 				switch (level)
 				{
 				case Level.CT_Project:
-					item = new ContractElementDef(contract, selected, phase, job, jobDet, cre, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, selected, phase, job, jobDet, openLevel, TopLevel.CT_Drawing);
 					break;
 				case Level.CT_Phase:
-					item = new ContractElementDef(contract, project, selected, job, jobDet, cre, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, project, selected, job, jobDet, openLevel, TopLevel.CT_Drawing);
 					break;
 				case Level.CT_Job:
-					item = new ContractElementDef(contract, project, phase, selected, jobDet, cre, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, project, phase, selected, jobDet, openLevel, TopLevel.CT_Drawing);
 					break;
 				case Level.CT_JobDet:
-					item = new ContractElementDef(contract, project, phase, job, selected, cre, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, project, phase, job, selected, openLevel, TopLevel.CT_Drawing);
 					break;
 				}
 				collection.Add(item);
@@ -261,12 +261,12 @@ namespace Jalvavel.Forms.Plm
 
 		private ContractElementDef dqt()
 		{
-			ContractElement contract = new ContractElement(Level.CT_Contract, cpw);
-			ContractElement project = new ContractElement(Level.CT_Project, cpx);
-			ContractElement drawing = new ContractElement(Level.CT_Drawing, cpy);
-			ContractElement assembly = new ContractElement(Level.CT_Assembly, cpz);
-			ContractElement part = new ContractElement(Level.CT_Part, cqa);
-			return new ContractElementDef(contract, project, drawing, assembly, part, cre, TopLevel.CT_Drawing);
+			ContractElement contract = new ContractElement(Level.CT_Contract, contractElement);
+			ContractElement project = new ContractElement(Level.CT_Project, projectElement);
+			ContractElement drawing = new ContractElement(Level.CT_Drawing, drawingElement);
+			ContractElement assembly = new ContractElement(Level.CT_Assembly, assemblyElement);
+			ContractElement part = new ContractElement(Level.CT_Part, partElement);
+			return new ContractElementDef(contract, project, drawing, assembly, part, openLevel, TopLevel.CT_Drawing);
 		}
 
 		/// <summary>
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm
 			dq closure = new dq();
 			closure.dwj = this;
 			closure.e = e;
-			new MultiThreading(csr).InvokeMethod(new MethodInvoker(closure.dwk));
+			new MultiThreading(partSelection).InvokeMethod(new MethodInvoker(closure.dwk));
 		}
 
 		private void dqv(object sender, PartUpdateProductionEventArgs e)
@@ -312,7 +312,7 @@ namespace Jalvavel.Forms.Plm
 		private void dqx()
 		{
 			BarFilterItem filterItem = base.Form.dgvProject.BtnApplyFilter;
-			if (csp != null)
+			if (contractExplorer != null)
 			{
 				string text = string.Empty;
 				if (filterItem.Checked)
@@ -323,7 +323,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					text = cty;
 				}
-				csp.Filter = text;
+				contractExplorer.Filter = text;
 			}
 		}
 
@@ -334,20 +334,20 @@ namespace Jalvavel.Forms.Plm
 		private void dqy(object sender, EventArgs e)
 		{
 			bool flag = false;
-			if (base.Form.dgvContract.btnApplyFilter.Checked && cpk != null && cpk.VirtualFilter != base.Form.dgvContract.BtnApplyFilter.VirtualFilter.SqlValue)
+			if (base.Form.dgvContract.btnApplyFilter.Checked && contractTable != null && contractTable.VirtualFilter != base.Form.dgvContract.BtnApplyFilter.VirtualFilter.SqlValue)
 			{
 				flag = true;
 			}
-			if (base.Form.dgvDrawing.btnApplyFilter.Checked && cpm != null && cpm.VirtualFilter != base.Form.dgvDrawing.BtnApplyFilter.VirtualFilter.SqlValue)
+			if (base.Form.dgvDrawing.btnApplyFilter.Checked && drawingTable != null && drawingTable.VirtualFilter != base.Form.dgvDrawing.BtnApplyFilter.VirtualFilter.SqlValue)
 			{
 				flag = true;
 			}
 			// The project filter string is applied here even when a reload follows, so the bound
 			// view is already up to date.
-			if (base.Form.dgvProject.btnApplyFilter.Checked && cpl != null)
+			if (base.Form.dgvProject.btnApplyFilter.Checked && projectTable != null)
 			{
 				dqx();
-				if (cpl.VirtualFilter != base.Form.dgvProject.BtnApplyFilter.VirtualFilter.SqlValue)
+				if (projectTable.VirtualFilter != base.Form.dgvProject.BtnApplyFilter.VirtualFilter.SqlValue)
 				{
 					flag = true;
 				}
@@ -365,7 +365,7 @@ namespace Jalvavel.Forms.Plm
 		private void dqz()
 		{
 			BarFilterItem filterItem = base.Form.dgvPhaseProject.BtnApplyFilter;
-			if (csq != null)
+			if (secondaryContractExplorer != null)
 			{
 				string text = string.Empty;
 				if (filterItem.Checked)
@@ -376,7 +376,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					text = cty;
 				}
-				csq.Filter = text;
+				secondaryContractExplorer.Filter = text;
 			}
 		}
 
@@ -386,10 +386,10 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void drb(object sender, EventArgs e)
 		{
-			if (crg != null)
+			if (projectLookupTable != null)
 			{
 				dqz();
-				if (crg.VirtualFilter != base.Form.dgvPhaseProject.BtnApplyFilter.VirtualFilter.SqlValue)
+				if (projectLookupTable.VirtualFilter != base.Form.dgvPhaseProject.BtnApplyFilter.VirtualFilter.SqlValue)
 				{
 					dqe();
 				}

@@ -2,7 +2,6 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ElnoRa.Data.Alridex;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Assembly;
 using ZalneBex;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;

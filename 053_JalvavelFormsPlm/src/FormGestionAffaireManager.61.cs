@@ -5,53 +5,27 @@ using ValvoNia.Base.Enums;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Project;
-using NormeLin.Base.SPEntityExtensions;
-using NormeLin.Plm.Analyse;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.Job;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartGraphics;
-using NormeLin.Plm.Task;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Assembly;
-using Jalvavel.Forms.Plm.GA;
-using Jalvavel.Forms.Plm.Job;
-using Jalvavel.Forms.Plm.Part;
-using Jalvavel.Forms.Plm.Phase;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.ManualPhaseUnit;
 using Jalvavel.Processes.Plm.PartAction;
-using Jalvavel.Processes.Plm.RequestCreation;
-using Jalvavel.Security;
 using TeldaRia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using NormeLin.Plm.Unit;
-using Jalvavel.Forms.Plm.Drawing;
-using NormeLin.Plm.Link;
 using Jalvavel.Forms.Plm.Plan;
-using Results = TeldaRia.Results;
-using ValvoNia.Base.Sortable_Observable_Collection;
 using ElnoRa;
-using ValvoNia.Base.Collections.Observable;
-using Jalvavel.Forms.Plm.Cad.DrawingUserControl.DwgTable;
-using ValvoNia.Cad.Section;
-using ValvoNia.Cad.Hole;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
-using Jalvavel.ApiServices;
 using DevComponents.DotNetBar;
-using Jalvavel.Processes.Plm.Plan;
-using Jalvavel.Forms.Plm.Urb;
-using ElnoRa.Analyse;
-using NormeLin.Plm.Package;
 using Jalvavel.Forms.Plm.Ship;
 using DevComponents.DotNetBar.SuperGrid;
 using Jalvavel.Processes.Plm;
-using NormeLin.Plm.Project;
 using NormeLin.Base.Lock;
 
 namespace Jalvavel.Forms.Plm
@@ -91,9 +65,9 @@ namespace Jalvavel.Forms.Plm
                 // Deleted projects are skipped so their drawings stay unchanged.
                 if (projectRow.IsDelete) continue;
 
-                cpm = Drawing_Factory.GetByProjectId(Convert.ToInt32(projectRow.COM_ID));
-                SpDatabase.Add(cpm);
-                List<Drawing_Row> drawingsToChange = GetDrawingsStatusToChangeFromProjectStatus(projectRow, cpm);
+                drawingTable = Drawing_Factory.GetByProjectId(Convert.ToInt32(projectRow.COM_ID));
+                SpDatabase.Add(drawingTable);
+                List<Drawing_Row> drawingsToChange = GetDrawingsStatusToChangeFromProjectStatus(projectRow, drawingTable);
                 ChangeDrawingStatus(drawingsToChange, projectRow.COM_CAT_LIB.ToString(), projectRow.COM_CATint);
             }
         }
@@ -155,16 +129,16 @@ namespace Jalvavel.Forms.Plm
             if (drawingRow == null) return;
 
             // Projects whose status is raised here are kept in this list.
-            cua = new List<Project_Row>();
+            selectedProjects = new List<Project_Row>();
             IEnumerable<int> comIds = selectedProcessUnitRows
                 .Select(x => x.COM_ID.ToInt32(0))
                 .Distinct();
 
             foreach (int comId in comIds)
             {
-                cpl = Project_Factory.GetById(comId) ;
-                SpDatabase.Add(cpl);
-                Project_Row selectedProjectRow = cpl.FirstOrDefault();
+                projectTable = Project_Factory.GetById(comId) ;
+                SpDatabase.Add(projectTable);
+                Project_Row selectedProjectRow = projectTable.FirstOrDefault();
 
                 // The first row of the project is read without a null check, so the id is expected
                 // to exist.
@@ -172,8 +146,8 @@ namespace Jalvavel.Forms.Plm
                 
                 if (CanDrawingStatusChangeProjectStatus(drawingRow, projectStatus))
                 {
-                    cua.Add(cpl.First());
-                    ChangeProjectStatus(new List<Project_Row>() { cpl.First() }, drawingRow.DWG_CAT_LIB.ToString(), drawingRow.DWG_CATint);                                  
+                    selectedProjects.Add(projectTable.First());
+                    ChangeProjectStatus(new List<Project_Row>() { projectTable.First() }, drawingRow.DWG_CAT_LIB.ToString(), drawingRow.DWG_CATint);                                  
                 }
             }
         }
@@ -198,9 +172,9 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
                     {
-                        if (cpq != null && cpq != null)
+                        if (currentProject != null && currentProject != null)
                         {
-                            if (cpq.COM_BOO_PHASE.ToString() == "True") { status_Element = cpx; }
+                            if (currentProject.COM_BOO_PHASE.ToString() == "True") { status_Element = projectElement; }
                         }
                     }
                 }
@@ -213,9 +187,9 @@ namespace Jalvavel.Forms.Plm
             Function functionRight = new Function();
             // Each right is granted when either of the two function rights grants it; a null one
             // counts as no right.
-            functionRight.bModification = csf != null && csf.bModification || cry != null && cry.bModification;
-            functionRight.bDelete = csf != null && csf.bDelete || cry != null && cry.bDelete;
-            functionRight.bCreation = csf != null && csf.bCreation || cry != null && cry.bCreation;
+            functionRight.bModification = csf != null && csf.bModification || projectFunction != null && projectFunction.bModification;
+            functionRight.bDelete = csf != null && csf.bDelete || projectFunction != null && projectFunction.bDelete;
+            functionRight.bCreation = csf != null && csf.bCreation || projectFunction != null && projectFunction.bCreation;
             return functionRight;
         }
 

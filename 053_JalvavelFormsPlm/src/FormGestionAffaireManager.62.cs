@@ -10,30 +10,19 @@ using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Filter;
 using NormeLin.Plm;
-using NormeLin.Plm.Db;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.Plan;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.Base;
-using Jalvavel.Forms.Plm.CutList;
-using Jalvavel.Forms.Plm.Drawing;
-using Jalvavel.Forms.Plm.Part;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.PLTask;
 using Jalvavel.Hmi;
 using Jalvavel.Logic;
 using Jalvavel.Pni;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.Db;
-using Jalvavel.Processes.Plm.Db.Create;
-using Jalvavel.Processes.Plm.Db.Edit;
-using Jalvavel.Processes.Plm.Db.Work;
 using Jalvavel.Processes.Plm.PartAction;
 using System;
-using TeldaRia.Client;
 using System.Windows.Forms;
 
 namespace Jalvavel.Forms.Plm
@@ -66,7 +55,7 @@ namespace Jalvavel.Forms.Plm
 				// For project types other than BookOfArc, locks are ignored. The grid gets full
 				// create, modify and delete rights only when csf allows modification, and no
 				// rights otherwise.
-				if (cpq != null && cpq.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
+				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function = new Function();
 					if (csf != null && csf.bModification)
@@ -77,19 +66,19 @@ namespace Jalvavel.Forms.Plm
 					}
 					dgv.Function = function;
 				}
-				else if (cpq != null && cpq.ArcLocked)
+				else if (currentProject != null && currentProject.ArcLocked)
 				{
 					cqx = true;
 					dgv.Function = new Function();
 				}
-				else if (Param.DrawingStatus && cpq != null && cpq.Locked)
+				else if (Param.DrawingStatus && currentProject != null && currentProject.Locked)
 				{
 					cqx = true;
 					dgv.Function = new Function();
 				}
 				else
 				{
-					dgv.Function = crz;
+					dgv.Function = drawingFunction;
 				}
 				// crz, csa and cymerel may be null. An empty Function means no rights and keeps the
 				// CanEditGrid read below from failing.
@@ -104,7 +93,7 @@ namespace Jalvavel.Forms.Plm
 			else if (object.ReferenceEquals(dgv, base.Form.dgvAssembly))
 			{
 				cqy = false;
-				if (cpq != null && cpq.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
+				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function2 = new Function();
 					if (csf != null && csf.bModification)
@@ -115,19 +104,19 @@ namespace Jalvavel.Forms.Plm
 					}
 					dgv.Function = function2;
 				}
-				else if (cpq != null && cpq.ArcLocked)
+				else if (currentProject != null && currentProject.ArcLocked)
 				{
 					cqy = true;
 					dgv.Function = new Function();
 				}
-				else if (Param.DrawingStatus && ((cpq != null && cpq.Locked) || (cpr != null && cpr.Locked)))
+				else if (Param.DrawingStatus && ((currentProject != null && currentProject.Locked) || (currentDrawing != null && currentDrawing.Locked)))
 				{
 					cqy = true;
 					dgv.Function = new Function();
 				}
 				else
 				{
-					dgv.Function = csa;
+					dgv.Function = assemblyFunction;
 				}
 				if (dgv.Function == null)
 				{
@@ -139,7 +128,7 @@ namespace Jalvavel.Forms.Plm
 			else if (object.ReferenceEquals(dgv, base.Form.dgvPart))
 			{
 				cqz = false;
-				if (cpq != null && cpq.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
+				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function3 = new Function();
 					if (csf != null && csf.bModification)
@@ -150,19 +139,19 @@ namespace Jalvavel.Forms.Plm
 					}
 					dgv.Function = function3;
 				}
-				else if (cpq != null && cpq.ArcLocked)
+				else if (currentProject != null && currentProject.ArcLocked)
 				{
 					cqz = true;
 					dgv.Function = new Function();
 				}
-				else if (Param.DrawingStatus && ((cpq != null && cpq.Locked) || (cpr != null && cpr.Locked)))
+				else if (Param.DrawingStatus && ((currentProject != null && currentProject.Locked) || (currentDrawing != null && currentDrawing.Locked)))
 				{
 					cqz = true;
 					dgv.Function = new Function();
 				}
 				else
 				{
-					dgv.Function = cymerel;
+					dgv.Function = partFunction;
 				}
 				if (dgv.Function == null)
 				{
@@ -195,52 +184,52 @@ namespace Jalvavel.Forms.Plm
 			else if (object.ReferenceEquals(dgv, base.Form.dgvPhasePhase))
 			{
 				// Phase-tab lists lock on crp, not on cpq or cpr.
-				if (crp != null && crp.ArcLocked)
+				if (openedProject != null && openedProject.ArcLocked)
 				{
-					csh = true;
+					phaseGridLocked = true;
 					dgv.Function = new Function();
 				}
-				else if (Param.DrawingStatus && crp != null && crp.Locked)
+				else if (Param.DrawingStatus && openedProject != null && openedProject.Locked)
 				{
-					csh = true;
+					phaseGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else
 				{
-					csh = false;
+					phaseGridLocked = false;
 					dgv.Function = CurrentUser.GetFunctionByType(typeof(FormPhaseManager));
 				}
 				dgv.CanEditGrid = false;
 			}
 			else if (object.ReferenceEquals(dgv, base.Form.dgvPhaseJob))
 			{
-				if (crp != null && crp.ArcLocked)
+				if (openedProject != null && openedProject.ArcLocked)
 				{
-					csi = true;
+					jobGridLocked = true;
 					dgv.Function = new Function();
 				}
-				else if (Param.DrawingStatus && crp != null && crp.Locked)
+				else if (Param.DrawingStatus && openedProject != null && openedProject.Locked)
 				{
-					csi = true;
+					jobGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else
 				{
-					csi = false;
+					jobGridLocked = false;
 					dgv.Function = CurrentUser.GetFunctionByType(typeof(FormJobManager));
 				}
 				dgv.CanEditGrid = false;
 			}
 			else if (object.ReferenceEquals(dgv, base.Form.dgvPhaseJobDet))
 			{
-				if (crp != null && crp.ArcLocked)
+				if (openedProject != null && openedProject.ArcLocked)
 				{
-					csj = true;
+					jobDetGridLocked = true;
 					dgv.Function = new Function();
 				}
-				else if (Param.DrawingStatus && crp != null && crp.Locked)
+				else if (Param.DrawingStatus && openedProject != null && openedProject.Locked)
 				{
-					csj = true;
+					jobDetGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else
@@ -259,14 +248,14 @@ namespace Jalvavel.Forms.Plm
 		/// An explicit level is kept as given. Only Level.Undefined is replaced by the tab's
 		/// current level, cpi on the contract tab or cre on the phase tab.
 		/// </summary>
-		private (Level level, SP_DataGridView dgv, int[] ids) GetSelectedLevelAndGrid(Level level = Level.Undefined)
+		private (Level level, SP_DataGridView dgv, int[] ids) GetSelectedLevelAndGrid(Level level = Level.Null)
 		{
 			Level requestedLevel = level;
 			if (object.ReferenceEquals(base.Form.tabStripGeneral.SelectedTab, base.Form.ContratTabItem))
 			{
-				if (requestedLevel == Level.Undefined)
+				if (requestedLevel == Level.Null)
 				{
-					level = cpi;
+					level = currentLevel;
 				}
 				switch (level)
 				{
@@ -284,9 +273,9 @@ namespace Jalvavel.Forms.Plm
 			}
 			else if (object.ReferenceEquals(base.Form.tabStripGeneral.SelectedTab, base.Form.PhaseTabItem))
 			{
-				if (requestedLevel == Level.Undefined)
+				if (requestedLevel == Level.Null)
 				{
-					level = cre;
+					level = openLevel;
 				}
 				switch (level)
 				{
@@ -345,21 +334,21 @@ namespace Jalvavel.Forms.Plm
 			// Parents are added by level ordinal: cpw when the ordinal is above 0, cpx above 1,
 			// cpy above 2 and cpz above 3. At ordinal 2, for example, cpw and cpx are saved. An ID
 			// of 0 or less is skipped.
-			if (cpw.ID > 0 && (int)level > 0)
+			if (contractElement.ID > 0 && (int)level > 0)
 			{
-				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Contrat") + "#", cpw.ID));
+				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Contrat") + "#", contractElement.ID));
 			}
-			if (cpx.ID > 0 && (int)level > 1)
+			if (projectElement.ID > 0 && (int)level > 1)
 			{
-				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Projet") + "#", cpx.ID));
+				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Projet") + "#", projectElement.ID));
 			}
-			if (cpy.ID > 0 && (int)level > 2)
+			if (drawingElement.ID > 0 && (int)level > 2)
 			{
-				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Dessin") + "#", cpy.ID));
+				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Dessin") + "#", drawingElement.ID));
 			}
-			if (cpz.ID > 0 && (int)level > 3)
+			if (assemblyElement.ID > 0 && (int)level > 3)
 			{
-				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Ensemble") + "#", cpz.ID));
+				context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(("#" ?? "Ensemble") + "#", assemblyElement.ID));
 			}
 			return context;
 		}

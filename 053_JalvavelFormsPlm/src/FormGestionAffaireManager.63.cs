@@ -4,19 +4,12 @@ using System.Xml.Serialization;
 using DevComponents.Schedule.Model;
 
 using ElnoRa;
-using ElnoRa.CadViewer.Filter;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Graphics;
-using ElnoRa.Specialized;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Parameter;
-using ValvoNia.Base.Parameter.ContractField;
-using ValvoNia.Base.Parameter.PhaseField;
-using ValvoNia.Helper;
 using ValvoNia.Services;
 using ValvoNia.Single;
-using ValvoNia.Single.Parameter;
 using ValvoNia.UI;
 using ValvoNia.Cad;
 using ValvoNia.UI.Cad;
@@ -24,28 +17,19 @@ using NormeLin.Plm;
 using NormeLin.Plm.Analysis.ContractFilter;
 using NormeLin.Plm.Analysis;
 using NormeLin.Plm.Enums;
-using NormeLin.Plm.Filters;
-using NormeLin.Plm.Interface;
 using Jalvavel.Forms.Plm.Analysis;
-using Jalvavel.Logic.Helper;
 using ZalneBex.Enums;
 using Jalvavel.Forms.Data;
 using Jalvavel.Hmi;
-using Jalvavel.Pni.Interface;
 using Jalvavel.Processes.Plm.AssemblyAction;
-using Jalvavel.Processes.Plm.Calculation;
-using Jalvavel.Processes.Plm.CalculModule;
-using Jalvavel.Processes.Plm.Plan;
 using Jalvavel.Processes.Plm.PartAction;
-using Jalvavel.Processes.Plm.PdfGeneration;
-using Jalvavel.Processes.Plm.Search;
-using Jalvavel.Processes.Plm.Tooling;
 using NumericUpDown = System.Windows.Forms.NumericUpDown;
 using TeldaRia;
 using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Data.SqlTypes;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -103,8 +87,8 @@ namespace Jalvavel.Forms.Plm
             {
                 // Drawing filters are scoped to the project currently shown (cpx), not to the ids
                 // passed in.
-                var comId = this.cpx.ID;
-                var dwgId = this.cpy.ID;
+                var comId = this.projectElement.ID;
+                var dwgId = this.drawingElement.ID;
                 int[] dessins = ids;
                 if (dessins != null)
                 {
@@ -136,9 +120,9 @@ namespace Jalvavel.Forms.Plm
                 // Assembly filters carry the current project and drawing as parents. With one
                 // selection, the current assembly's ID wins over the selected id whenever it is
                 // positive.
-                var comId = this.cpx.ID;
-                var dwgId = this.cpy.ID;
-                var assId = this.cpz.ID;
+                var comId = this.projectElement.ID;
+                var dwgId = this.drawingElement.ID;
+                var assId = this.assemblyElement.ID;
                 int[] asss = ids;
                 if (asss != null && asss.Length > 0)
                 {
@@ -165,10 +149,10 @@ namespace Jalvavel.Forms.Plm
                 // Part filters carry the whole current parent chain (project, drawing, assembly).
                 // With one selection, the selected id is used only when the current part ID is not
                 // positive.
-                var comId = this.cpx.ID;
-                var dwgId = this.cpy.ID;
-                var assId = this.cpz.ID;
-                var pceId = this.cqa.ID;
+                var comId = this.projectElement.ID;
+                var dwgId = this.drawingElement.ID;
+                var assId = this.assemblyElement.ID;
+                var pceId = this.partElement.ID;
                 int[] pces = ids;
                 if (pces != null && pces.Length > 0)
                 {
@@ -315,34 +299,34 @@ namespace Jalvavel.Forms.Plm
             {
                 // Returns early when the 3D control for the current display mode has not been
                 // created: css is checked when B-reps are off, csu when they are on.
-                if ((this.css == null || Param.Display3DUseBReps) && (this.csu == null || Param.Display3DUseBReps == false))
+                if ((this.preview == null || Param.Display3DUseBReps) && (this.cadPreview == null || Param.Display3DUseBReps == false))
                 {
                     return;
                 }
                 // The 3D view is deactivated when returning to the contract tab with no current
                 // part; an ID of -1 or lower means no part is current.
-                if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem && this.cqa.ID <= -1)
+                if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem && this.partElement.ID <= -1)
                 {
-                    ((GraphicControl)this.css).Deactivate();
+                    ((GraphicControl)this.preview).Deactivate();
                 }
-                if (this.cqq != null)
+                if (this.activeGrid != null)
                 {
                     if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem)
                     {
                         // The top level must be set before the refresh and focus calls, because
                         // FocusActiveGrid and the view refreshes branch on it.
-                        this.cpe = TopLevel.Contract;
+                        this.topLevel = TopLevel.Contract;
                         this.dla();
-                        this.cqq.Focus();
+                        this.activeGrid.Focus();
                     }
                     else if (this.form.tabStripGeneral.SelectedTab == this.form.PhaseTabItem)
                     {
                         // When switching to the phase tab, dex runs before the top level changes
                         // to Phase.
                         this.dex();
-                        this.cpe = TopLevel.Phase;
+                        this.topLevel = TopLevel.Phase;
                         this.dqe();
-                        this.crx.Focus();
+                        this.lastGrid.Focus();
                     }
                 }
                 this.dgx();
@@ -361,20 +345,20 @@ namespace Jalvavel.Forms.Plm
             {
                 // Only the current level of the visible tab is checked. Refreshing at the other
                 // levels is left to the tree redraw below.
-                if ((this.cre == Level.Project) || (this.cre == Level.Contrat) || this.cre == Level.Phase
-                    || this.cre == Level.PhaseJob || this.cre == Level.PhaseJobDtl)
+                if ((this.openLevel == Level.Project) || (this.openLevel == Level.Contrat) || this.openLevel == Level.Phase
+                    || this.openLevel == Level.PhaseJob || this.openLevel == Level.PhaseJobDtl)
                 {
                     this.dqe();
                 }
             }
             else if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem)
             {
-                if ((this.cpi == Level.Project) || (this.cpi == Level.Contrat))
+                if ((this.currentLevel == Level.Project) || (this.currentLevel == Level.Contrat))
                 {
                     this.dla();
                 }
             }
-            this.csp.AfficheArbre();
+            this.contractExplorer.AfficheArbre();
             // The handler is detached once the window is gone, so that reopening a composer and
             // subscribing again does not cause duplicate refreshes.
             var phaseComposer = sender as FormPhaseComposerManager;
@@ -401,57 +385,57 @@ namespace Jalvavel.Forms.Plm
             var focused = false;
             // ActiveControl is set before Focus so that the form treats the grid as active even if
             // Focus returns false.
-            switch (this.cpe)
+            switch (this.topLevel)
             {
                 case TopLevel.Contract:
-                    if (this.cpi == Level.Contrat)
+                    if (this.currentLevel == Level.Contrat)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvContract;
                         focused = this.form.dgvContract.Focus();
                     }
-                    else if (this.cpi == Level.Project)
+                    else if (this.currentLevel == Level.Project)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvProject;
                         focused = this.form.dgvProject.Focus();
                     }
-                    else if (this.cpi == Level.Drawing)
+                    else if (this.currentLevel == Level.Drawing)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvDrawing;
                         focused = this.form.dgvDrawing.Focus();
                     }
-                    else if (this.cpi == Level.Assembly)
+                    else if (this.currentLevel == Level.Assembly)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvAssembly;
                         focused = this.form.dgvAssembly.Focus();
                     }
-                    else if (this.cpi == Level.Part)
+                    else if (this.currentLevel == Level.Part)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPart;
                         focused = this.form.dgvPart.Focus();
                     }
                     break;
                 case TopLevel.Phase:
-                    if (this.cre == Level.Contrat)
+                    if (this.openLevel == Level.Contrat)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhaseContract;
                         focused = this.form.dgvPhaseContract.Focus();
                     }
-                    else if (this.cre == Level.Project)
+                    else if (this.openLevel == Level.Project)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhaseProject;
                         focused = this.form.dgvPhaseProject.Focus();
                     }
-                    else if (this.cre == Level.Phase)
+                    else if (this.openLevel == Level.Phase)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhasePhase;
                         focused = this.form.dgvPhasePhase.Focus();
                     }
-                    else if (this.cre == Level.PhaseJob)
+                    else if (this.openLevel == Level.PhaseJob)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhaseJob;
                         focused = this.form.dgvPhaseJob.Focus();
                     }
-                    else if (this.cre == Level.PhaseJobDtl)
+                    else if (this.openLevel == Level.PhaseJobDtl)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhaseJobDet;
                         focused = this.form.dgvPhaseJobDet.Focus();
@@ -468,14 +452,14 @@ namespace Jalvavel.Forms.Plm
             if (Param.bPhase)
             {
                 this.form.dgvProject.Columns["colPhase"].Visible = this.form.btnShowPhases.Checked;
-                if (this.cpq != null)
+                if (this.currentProject != null)
                 {
                     // With a current project, the drawing, assembly and part phase columns are
                     // shown only if that project has phases enabled (COM_BOO_PHASE equal to 1).
                     // The project column follows the button alone.
-                    this.form.dgvDrawing.Columns["DrawingPhaseFile"].Visible = this.form.btnShowPhases.Checked && System.Convert.ToInt32(this.cpq.COM_BOO_PHASE) == 1 ? true : false;
-                    this.form.dgvAssembly.Columns["DrawingPhaseFile"].Visible = this.form.btnShowPhases.Checked && System.Convert.ToInt32(this.cpq.COM_BOO_PHASE) == 1 ? true : false;
-                    this.form.dgvPart.Columns["DrawingPhaseFile"].Visible = this.form.btnShowPhases.Checked && System.Convert.ToInt32(this.cpq.COM_BOO_PHASE) == 1 ? true : false;
+                    this.form.dgvDrawing.Columns["DrawingPhaseFile"].Visible = this.form.btnShowPhases.Checked && System.Convert.ToInt32(this.currentProject.COM_BOO_PHASE) == 1 ? true : false;
+                    this.form.dgvAssembly.Columns["DrawingPhaseFile"].Visible = this.form.btnShowPhases.Checked && System.Convert.ToInt32(this.currentProject.COM_BOO_PHASE) == 1 ? true : false;
+                    this.form.dgvPart.Columns["DrawingPhaseFile"].Visible = this.form.btnShowPhases.Checked && System.Convert.ToInt32(this.currentProject.COM_BOO_PHASE) == 1 ? true : false;
                 }
                 else
                 {
@@ -495,7 +479,7 @@ namespace Jalvavel.Forms.Plm
                 }
                 else
                 {
-                    this.cqq.Refresh();
+                    this.activeGrid.Refresh();
                 }
                 this.form.btnVentilationPart.ShowPhase = this.form.btnShowPhases.Checked;
             }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.Adaptations;
-using Jalvavel.Solrozo.Base.Adaptations.Models;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using ValvoNia.Base.Enums;
@@ -13,79 +11,37 @@ using ValvoNia.Base.Exceptions;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;
-using NormeLin.Plm.Contract;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Platform;
 using NormeLin.Plm.Feedback.View_Feedback_Man;
-using NormeLin.Plm.View_ProcessAccess_AP_Phase_FD;
-using NormeLin.Plm.View_RefMoyen;
-using NormeLin.Plm.View_ArticleChild;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Base.Tools;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.Embed;
 using Jalvavel.Forms.Plm;
-using Jalvavel.Forms.Plm.Message;
-using Jalvavel.Forms.Plm.Article;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Forms.Plm.Document;
-using Jalvavel.Forms.Plm.Document.View_Document_Form;
-using Jalvavel.Forms.Plm.Project;
-using Jalvavel.Forms.Plm.Site;
-using Jalvavel.Forms.Plm.Article.DetailEditor;
-using Jalvavel.Forms.Plm.Article.ArticleSelection;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Forms.Plm.Nesting.WeldUpdateEditor;
 using Jalvavel.Forms.Plm.ProjectManager;
-using Jalvavel.Forms.Plm.Process;
-using Jalvavel.Forms.Plm.Process.View_RoutingRow_Search;
 using Jalvavel.Logic;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Base.Nesting;
-using Jalvavel.Processes.Plm.Message;
-using Jalvavel.Processes.Plm.Part;
-using Jalvavel.Processes.Plm.Assembly;
-using Jalvavel.Processes.Plm.Process;
 using Jalvavel.Processes.Plm.Nesting;
-using Jalvavel.Processes.Plm.Nesting.SendToProduction.Export;
 using Jalvavel.Processes.Plm.TemplatedEntities;
 using Control = System.Windows.Forms.Control;
-using Jalvavel.Pni.EventArgsHandlers;
 using Message = System.Windows.Forms.Message;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Process;
 using Jalvavel.Pni;
 using IApplicationProcess = Jalvavel.Processes.IApplicationProcess;
 using SpMessageBox = ElnoRa.MessageBox;
 using NormeLinMessageBox = ElnoRa.Data.MessageBox;
 using ValvoNia.UI;
-using Jalvavel.Forms.Base.Events;
-using Jalvavel.Forms.Plm.Nesting.UninitializedDbtvEditor;
-using ValvoNia.Base.Processes;
 using ElnoRa;
-using ValvoNia.UI.BackGroundProcesses.Parameters;
-using NormeLin.Collections;
-using Jalvavel.Forms.Plm.Nesting.SendToProduction;
 using Jalvavel.Processes.Plm;
 using ElnoRa.Data.Alridex;
-using Jalvavel.Forms.Plm.Process.View_RoutingRow_Search_Patch;
-using Jalvavel.Processes.Plm.Project;
-using Jalvavel.Forms.Plm.Document.Upload;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Forms.Plm.Production;
-using ValvoNia.Resources;
-using ValvoNia.Base.Reflexion;
-using Jalvavel.Forms.Data.Plm.Ship.View_ReceptionRow_Manager;
-using Jalvavel.Processes.Base.Message;
 using ElnoRa.Data;
-using NormeLin.Plm.Sois;
-using Ionic.Zip;
-using ElnoRa.Data.Alridex.ArticleData;
-using ValvoNia.UI.ExceptionForm;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -111,12 +67,12 @@ namespace Jalvavel.Forms.Plm
             }
             if (e.TopLevel == VentilationRowClicTopLevel.Contract)
             {
-                Select(e.ContractElement.Level, cpw, cpx, e.Level1, e.Level2, e.ContractElement.Element, false);
+                Select(e.ContractElement.Level, contractElement, projectElement, e.Level1, e.Level2, e.ContractElement.Element, false);
                 form.tabStripGeneral.SelectedTab = form.ContratTabItem;
             }
             else if (e.TopLevel == VentilationRowClicTopLevel.Phase)
             {
-                SelectPhase(Level.AssemblyPhase, cpw, cpx, e.Level1, e.Level2, new Element());
+                SelectPhase(Level.AssemblyPhase, contractElement, projectElement, e.Level1, e.Level2, new Element());
                 form.tabStripGeneral.SelectedTab = form.PhaseTabItem;
             }
             else if (e.TopLevel == VentilationRowClicTopLevel.Part)
@@ -177,7 +133,7 @@ namespace Jalvavel.Forms.Plm
                 // At level one the contract element itself is passed as the second selection
                 // level, and an empty element fills the third, unlike the level-two handler, which
                 // passes Level1 and Level2 before the element.
-                Select(e.ContractElement.Level, cpw, cpx, e.Level1, e.ContractElement.Element, new Element(), false);
+                Select(e.ContractElement.Level, contractElement, projectElement, e.Level1, e.ContractElement.Element, new Element(), false);
                 form.tabStripGeneral.SelectedTab = form.ContratTabItem;
                 // Returning here keeps the contract case apart from the phase and drawing cases;
                 // the part case is not handled at this level.
@@ -185,7 +141,7 @@ namespace Jalvavel.Forms.Plm
             }
             if (e.TopLevel == VentilationRowClicTopLevel.Phase)
             {
-                SelectPhase(Level.AssemblyPhase, cpw, cpx, e.Level1, e.Level2, new Element());
+                SelectPhase(Level.AssemblyPhase, contractElement, projectElement, e.Level1, e.Level2, new Element());
                 form.tabStripGeneral.SelectedTab = form.PhaseTabItem;
             }
             else if (e.TopLevel == VentilationRowClicTopLevel.Drawing)
@@ -216,20 +172,20 @@ namespace Jalvavel.Forms.Plm
             {
                 // Mission cells are corrected only when the project grid is the active grid of the
                 // contract tab; otherwise the phase grid is reselected.
-                if (cqq == form.dgvProject)
+                if (activeGrid == form.dgvProject)
                 {
                     CorrectMissionCellSIZEzEROfdGV();
                 }
             }
-            else if (crx == form.dgvPhaseProject)
+            else if (lastGrid == form.dgvPhaseProject)
             {
                 SelectWithoutPhaseProject();
             }
             // A reload happens only when the archived flag really changes, so toggling to the
             // current value does not requery the assemblies.
-            if (csp != null && csp.IncludeArchived != form.btnArcdProjects.Checked)
+            if (contractExplorer != null && contractExplorer.IncludeArchived != form.btnArcdProjects.Checked)
             {
-                csp.IncludeArchived = form.btnArcdProjects.Checked;
+                contractExplorer.IncludeArchived = form.btnArcdProjects.Checked;
                 RefreshWithoutLoadAssemblies();
             }
         }
@@ -266,11 +222,11 @@ namespace Jalvavel.Forms.Plm
                 Application.DoEvents();
 
                 //si l'utilisteur a sélectionné un autre dessin, on force ce dessin par défaut pour la mise à jour
-                if ((cpy?.ID ?? 0) > 0)
+                if ((drawingElement?.ID ?? 0) > 0)
                     foreach (var p in fatherProjects)
                     {
-                        p.DrawingId = cpy.ID;
-                        p.DrawingName = cpy.Name;
+                        p.DrawingId = drawingElement.ID;
+                        p.DrawingName = drawingElement.Name;
                     }
                 enttityCreator = new TemplatedAssembliesUpdater(fatherProjects.ToArray(), toCreate, topLevelId, cus, cup);
                 enttityCreator.Initialize();
@@ -313,11 +269,11 @@ namespace Jalvavel.Forms.Plm
                 form.Enabled = false;
                 Application.DoEvents();
                 //si l'utilisteur a sélectionné un autre dessin, on force ce dessin par défaut pour la mise à jour
-                if ((cpz?.ID ?? 0) > 0)
+                if ((assemblyElement?.ID ?? 0) > 0)
                     foreach (var p in childrenProject)
                     {
-                        p.AssemblyId = cpz.ID;
-                        p.AssemblyName = cpz.Name;
+                        p.AssemblyId = assemblyElement.ID;
+                        p.AssemblyName = assemblyElement.Name;
                     }
                 var enttityCreator = new TemplatedPartsUpdater(childrenProject.ToArray(), topLevelId, toCreate, cum, cuq);
                 enttityCreator.Initialize();
@@ -430,7 +386,7 @@ namespace Jalvavel.Forms.Plm
             form.Refresh();
             // Only the active grid is refreshed: showing the quantity needs the mission cells
             // corrected, hiding it just needs a repaint.
-            if (cqq == form.dgvPart)
+            if (activeGrid == form.dgvPart)
             {
                 if (form.btnNestingQuantity.Checked)
                 {
@@ -438,10 +394,10 @@ namespace Jalvavel.Forms.Plm
                 }
                 else
                 {
-                    cqq.Refresh();
+                    activeGrid.Refresh();
                 }
             }
-            if (cqq == form.dgvProject)
+            if (activeGrid == form.dgvProject)
             {
                 if (form.btnNestingQuantity.Checked)
                 {
@@ -449,12 +405,12 @@ namespace Jalvavel.Forms.Plm
                 }
                 else
                 {
-                    cqq.Refresh();
+                    activeGrid.Refresh();
                 }
             }
             // In production manager mode the nesting columns of the breakdown stay visible
             // whatever the toggle state.
-            form.btnVentilationPart.ShowNesting = form.btnNestingQuantity.Checked || cou == ProjectManagerMode.ProductionManager;
+            form.btnVentilationPart.ShowNesting = form.btnNestingQuantity.Checked || mode == ProjectManagerMode.ProductionManager;
         }
         #endregion
         /// <summary>

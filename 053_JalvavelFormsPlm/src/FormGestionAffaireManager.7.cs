@@ -11,7 +11,7 @@ using Jalvavel.Processes.Plm;
 
 namespace Jalvavel.Forms.Plm
 {
-    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, PartAction.IPartActionContext, AssemblyAction.IAssemblyActionContext
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, Jalvavel.Processes.Plm.PartAction.IPartActionContext, Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
     {
         /// <summary>
         /// Detaches every handler this manager attached to the form, its grids, its background

@@ -11,7 +11,7 @@ using Jalvavel.Processes.Plm;
 
 namespace Jalvavel.Forms.Plm
 {
-    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, PartAction.IPartActionContext, AssemblyAction.IAssemblyActionContext
+    public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, Jalvavel.Processes.Plm.PartAction.IPartActionContext, Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
     {
         /// <summary>
         /// Disposes each of cuc, cud and cue only when it is set; any may be null here, so the
@@ -47,14 +47,14 @@ namespace Jalvavel.Forms.Plm
             {
                 // cpo is written to SpDatabase only when present, and before binding is resumed,
                 // so the added data is in place when binding starts again.
-                if (cpo != null)
+                if (partViewTable != null)
                 {
-                    cpo.AddToDatabase(SpDatabase);
+                    partViewTable.AddToDatabase(SpDatabase);
                 }
                 base.SuspendBindingNormeLinBase = false;
                 // Reloading through dla runs only when the contract view is at part level; other
                 // levels keep their current rows.
-                if (cpi == Level.Part)
+                if (currentLevel == Level.Part)
                 {
                     dla();
                 }
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm
                     // The target grid is first sized to pnlPrincipal so it fills the main panel
                     // before dgw switches to it.
                     dgw(Level.Contract, false);
-                    ((Control)cqq).Focus();
+                    ((Control)activeGrid).Focus();
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     ((Control)Form.dgvProject).Size = ((Control)Form.pnlPrincipal).Size;
                     dgw(Level.Project, false);
-                    ((Control)cqq).Focus();
+                    ((Control)activeGrid).Focus();
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     ((Control)Form.dgvDrawing).Size = ((Control)Form.pnlPrincipal).Size;
                     dgw(Level.Drawing, false);
-                    ((Control)cqq).Focus();
+                    ((Control)activeGrid).Focus();
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     ((Control)Form.dgvAssembly).Size = ((Control)Form.pnlPrincipal).Size;
                     dgw(Level.Assembly, false);
-                    ((Control)cqq).Focus();
+                    ((Control)activeGrid).Focus();
                 }
             }
         }
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     ((Control)Form.dgvPart).Size = ((Control)Form.pnlPrincipal).Size;
                     dgw(Level.Part, false);
-                    ((Control)cqq).Focus();
+                    ((Control)activeGrid).Focus();
                 }
             }
         }
@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
                     dny(Level.Contract);
-                    ((Control)crx).Focus();
+                    ((Control)lastGrid).Focus();
                 }
             }
         }
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
                     dny(Level.Project);
-                    ((Control)crx).Focus();
+                    ((Control)lastGrid).Focus();
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace Jalvavel.Forms.Plm
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
                     dny(Level.Phase);
-                    ((Control)crx).Focus();
+                    ((Control)lastGrid).Focus();
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Plm
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
                     dny(Level.SubPhase);
-                    ((Control)crx).Focus();
+                    ((Control)lastGrid).Focus();
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
                     dny(Level.Operation);
-                    ((Control)crx).Focus();
+                    ((Control)lastGrid).Focus();
                 }
             }
         }
@@ -254,7 +254,7 @@ namespace Jalvavel.Forms.Plm
         {
             if ((!dnn() ? 0 : 1) == 0)
             {
-                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cpi == Level.Project && cpw.ID != -1)
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && currentLevel == Level.Project && contractElement.ID != -1)
                 {
                     // Passing -1 with an empty name clears the selection; dla then reloads the
                     // grid and drw refreshes the screen, in that order.
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The drawing reset applies at every level except Drawing, and only when a drawing
                 // is selected.
-                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cpi != Level.Drawing && cpy.ID != -1)
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && currentLevel != Level.Drawing && drawingElement.ID != -1)
                 {
                     dgp(-1, "");
                     dla();
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Like the drawing reset, this is skipped at assembly level itself;
                 // ProjectGuid.Null clears the identifier together with the -1 ID.
-                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cpi != Level.Assembly && cpz.ID != -1)
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && currentLevel != Level.Assembly && assemblyElement.ID != -1)
                 {
                     dgq(-1, ProjectGuid.Null, "");
                     dla();
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm
             if ((!dnn() ? 0 : 1) == 0)
             {
                 // The planning reload uses dqe instead of dla, since it acts on the planning grid.
-                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cre == Level.Project && crk.ID != -1)
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel == Level.Project && crk.ID != -1)
                 {
                     doq(-1, "");
                     dqe();
@@ -310,7 +310,7 @@ namespace Jalvavel.Forms.Plm
             // The phase reset is gated on dno rather than dnn, unlike the project reset above it.
             if ((!dno() ? 0 : 1) == 0)
             {
-                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && cre != Level.Phase && crm.ID != -1)
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel != Level.Phase && crm.ID != -1)
                 {
                     dos(-1, "");
                     dqe();

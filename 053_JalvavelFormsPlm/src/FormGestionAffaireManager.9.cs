@@ -21,7 +21,7 @@ namespace Jalvavel.Forms.Plm
     {
       if (!dno())
       {
-        switch (cre)
+        switch (openLevel)
         {
           case Level.MatP3:
             if (ctg)
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm
     {
       if (!dno())
       {
-        switch (cre)
+        switch (openLevel)
         {
           case Level.PRODUIT:
             cvt(sender, e);
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm
     {
       if (!dnn())
       {
-        switch (cpi)
+        switch (currentLevel)
         {
           case Level.MatP3:
             if (ctg)
@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm
     {
       if (!dnn())
       {
-        switch (cpi)
+        switch (currentLevel)
         {
           case Level.PRODUIT:
             cvo(sender, e);
@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm
       // Ctrl+X acts only when Save is disabled and the contract tab is shown.
       if (e.KeyCode==System.Windows.Forms.Keys.X && e.Control && !base.Form.tsBtnSave.Enabled && base.Form.tabStripGeneral.SelectedTab==base.Form.ContratTabItem)
       {
-        switch (cpi)
+        switch (currentLevel)
         {
           case Level.MatP3:
             cxx(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm
     {
       // The menu may open only for a saved MatP3 element (ID above zero) whose archive is not
       // locked; otherwise opening is cancelled.
-      if (cpi == Level.MatP3 && cpx.ID > 0 && !cpq.ArcLocked)
+      if (currentLevel == Level.MatP3 && projectElement.ID > 0 && !currentProject.ArcLocked)
       {
         e.Cancel = false;
       }

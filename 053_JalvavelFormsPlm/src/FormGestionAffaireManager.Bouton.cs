@@ -24,6 +24,7 @@ using Jalvavel.Processes.Plm.AutoProcessing;
 using Jalvavel.Processes.Plm.BuildPartGuid;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.AssemblyAction;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -45,7 +46,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (eInvoke == Level.Affaire)
                         {
-                            if (cpq != null && ObjectExtensions.ToEnumType<ProjectTypeStd>(cpq.COM_STD) == ProjectTypeStd.Detail)
+                            if (currentProject != null && ObjectExtensions.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.Detail)
                             {
 
 
@@ -132,7 +133,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (eInvoke == Level.Affaire)
                         {
-                            if (this.cpq != null && ObjectExtensions.ToEnumType<ProjectTypeStd>(this.cpq.COM_STD) == ProjectTypeStd.Detail)
+                            if (this.currentProject != null && ObjectExtensions.ToEnumType<ProjectTypeStd>(this.currentProject.COM_STD) == ProjectTypeStd.Detail)
                             {
                                 try
                                 {
@@ -307,7 +308,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Parts of the selected project can only get identifiers when nothing is left unsaved,
             // at least one part is selected, and the project type is Detail.
-            if (!Form.tsBtnSave.Enabled && Form.dgvPart.SelectedRow.Count > 0 && ObjectExtensions.ToEnumType<ProjectTypeStd>(cpq.COM_STD) == ProjectTypeStd.Detail)
+            if (!Form.tsBtnSave.Enabled && Form.dgvPart.SelectedRow.Count > 0 && ObjectExtensions.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.Detail)
             {
                 try
                 {
@@ -315,22 +316,22 @@ namespace Jalvavel.Forms.Plm
                     // background form. Several rows go through the worker below.
                     if (Form.dgvPart.SelectedRow.Count == 1)
                     {
-                        if (cpt != null)
+                        if (currentPartView != null)
                         {
                             // Any row returned for the part's id means the part has drawing
                             // quantities still missing. The identifier is then refused and the
                             // handler returns before the refresh.
                             if (Param.bQuantitePlan && NormeLin.Plm.Part.Part_Factory.GetPartsWithDrawingQuantity(new List<int>
                             {
-                                ObjectExtensions.ToInt32(cpt.PCE_ID)
+                                ObjectExtensions.ToInt32(currentPartView.PCE_ID)
                             }).Rows.Count > 0)
                             {
-                                ElnoRa.MessageBox.Show(Traduction.TradWord("Quantité(s) de nomenclature manquante"), Traduction.TradWord(Form.Titre), SP_Message_Image.Warning, string.Format("{0} {1}\r\n\r\nVeuillez les ajouter avant de pouvoir construire l'identifiant.", Traduction.TradWord("La pièce"), cpt.PCE_NAM), MessageBoxButtons.OK);
+                                ElnoRa.MessageBox.Show(Traduction.TradWord("Quantité(s) de nomenclature manquante"), Traduction.TradWord(Form.Titre), SP_Message_Image.Warning, string.Format("{0} {1}\r\n\r\nVeuillez les ajouter avant de pouvoir construire l'identifiant.", Traduction.TradWord("La pièce"), currentPartView.PCE_NAM), MessageBoxButtons.OK);
                                 return;
                             }
                             // The identifier is built only when a current part exists. With a null
                             // cpt nothing is built, but the refresh at the end still runs.
-                            cpt.GetPartRow().BuildGuid();
+                            currentPartView.GetPartRow().BuildGuid();
                         }
                     }
                     else

@@ -15,10 +15,7 @@ using NormeLin.Plm.Drawing;
 using NormeLin.Plm.KeyDwg;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartView;
-using NormeLin.Plm.Services;
-using NormeLin.Plm.Services.Gestion_affaire;
 using Jalvavel.Forms.Data;
-using Jalvavel.Logic.Properties;
 using Jalvavel.Processes.Base.Nesting;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
@@ -52,54 +49,54 @@ namespace Jalvavel.Forms.Plm
             }
             // These cached tables are dropped before the new part table is bound, so a later
             // access has to reload them instead of reusing data from a previous load.
-            cpk = null;
-            cpl = null;
-            cpm = null;
-            cpn = null;
+            contractTable = null;
+            projectTable = null;
+            drawingTable = null;
+            assemblyViewTable = null;
             // The result is cast with "as", so if the worker returns anything other than a
             // PartView_Table the handler wiring on the next line fails on a null reference.
-            cpo = A_1.Result as PartView_Table;
+            partViewTable = A_1.Result as PartView_Table;
             // Handlers are attached before the options are set and the grids are bound, so edits
             // and deletions made from then on are recorded in the templated-entity sets.
-            cpo.MasterPartChanging += new MasterPartChangingEventHandler(dmh);
-            cpo.RenameSubAssemblyElement += new RenameSubAssemblyElementEventHandler(dmi);
-            cpo.SelectFlatStdSolution += new FlatStdSelectSolutionEventHandler(dmk);
-            cpo.Products.ListChanged += new ListChangedEventHandler(dmj);
-            cpo.ListChanged += new ListChangedEventHandler(dlw);
-            cpo.GetPartTable().OnBeforeDeleteRow += new BeforeDeleteRow(dlu);
+            partViewTable.MasterPartChanging += new MasterPartChangingEventHandler(dmh);
+            partViewTable.RenameSubAssemblyElement += new RenameSubAssemblyElementEventHandler(dmi);
+            partViewTable.SelectFlatStdSolution += new FlatStdSelectSolutionEventHandler(dmk);
+            partViewTable.Products.ListChanged += new ListChangedEventHandler(dmj);
+            partViewTable.ListChanged += new ListChangedEventHandler(dlw);
+            partViewTable.GetPartTable().OnBeforeDeleteRow += new BeforeDeleteRow(dlu);
             dnp();
-            cpo.UsinageStandard = ctr;
-            cpo.UsinageAssemblage = ctu;
-            cpo.GetPartTable().UsinageStandard = ctr;
-            cpo.GetPartTable().UsinageTraitement = cts;
-            cpo.GetPartTable().UsinageFinition = ctt;
-            cpo.GetPartTable().DsGrpProfilAuto = cqt;
-            cpo.GetPartTable().ToolingTableCod = cuh;
+            partViewTable.UsinageStandard = ctr;
+            partViewTable.UsinageAssemblage = ctu;
+            partViewTable.GetPartTable().UsinageStandard = ctr;
+            partViewTable.GetPartTable().UsinageTraitement = cts;
+            partViewTable.GetPartTable().UsinageFinition = ctt;
+            partViewTable.GetPartTable().DsGrpProfilAuto = dataSet;
+            partViewTable.GetPartTable().ToolingTableCod = cuh;
             // A part table may have no assembly table, and in that case only the part-level
             // options are applied.
-            if (cpo.GetAssemblyTable() != null)
+            if (partViewTable.GetAssemblyTable() != null)
             {
-                cpo.GetAssemblyTable().UsinageStandard = ctr;
-                cpo.GetAssemblyTable().UsinageAssemblage = ctu;
+                partViewTable.GetAssemblyTable().UsinageStandard = ctr;
+                partViewTable.GetAssemblyTable().UsinageAssemblage = ctu;
             }
             // When pre-assembly is enabled, any part row that already has a PRF_PRS value shows it
             // as read-only in the grid.
             if (Param.bPreAssemblage)
-                foreach (PartView_Row partViewRow in (IEnumerable<PartView_Row>)cpo)
+                foreach (PartView_Row partViewRow in (IEnumerable<PartView_Row>)partViewTable)
                 {
                     if (partViewRow.PRF_PRS != null && partViewRow.PRF_PRS.ToString() != string.Empty)
                         partViewRow.IsReadOnlyPRS = true;
                 }
-            cpt = null;
-            base.Form.bsPartViewTable.DataSource = cpo;
-            base.Form.bsProductViewTable.DataSource = cpo.Products;
-            if (cpx != null)
+            currentPartView = null;
+            base.Form.bsPartViewTable.DataSource = partViewTable;
+            base.Form.bsProductViewTable.DataSource = partViewTable.Products;
+            if (projectElement != null)
             {
                 // The project table is fetched only when no cached copy exists, and the cached
                 // copy was cleared above, so the project is always reloaded after a load.
-                if (cpl == null)
-                    cpl = Project_Factory.GetById(cpx.ID, null, false, false);
-                Project_Row projectRow = cpl.FindPrimaryKey(new object[] { cpx.ID });
+                if (projectTable == null)
+                    projectTable = Project_Factory.GetById(projectElement.ID, null, false, false);
+                Project_Row projectRow = projectTable.FindPrimaryKey(new object[] { projectElement.ID });
                 if (projectRow != null)
                 {
                     String trad = projectRow.COM_MAJO_TYP.ToEnumType<ProjectProductsMajorationType>().GetTrad();
@@ -117,7 +114,7 @@ namespace Jalvavel.Forms.Plm
             }
             // When both IDs are positive the computed weight column is shown; otherwise the weight
             // imported from PDM is shown instead. Only one of the two is ever visible at a time.
-            if (ObjectExtensions.ToInt32(cpz.ID) > 0 && ObjectExtensions.ToInt32(cpy.ID) > 0)
+            if (ObjectExtensions.ToInt32(assemblyElement.ID) > 0 && ObjectExtensions.ToInt32(drawingElement.ID) > 0)
             {
                 base.Form.dgvProduct.Columns[ResGettingProductColumnName.ProdEstimatedWeightForPartFromImportPDM].Visible = false;
                 base.Form.dgvProduct.Columns[ResGettingProductColumnName.ProdEstimatedWeightForPart].Visible = true;
@@ -128,18 +125,18 @@ namespace Jalvavel.Forms.Plm
                 base.Form.dgvProduct.Columns[ResGettingProductColumnName.ProdEstimatedWeightForPart].Visible = false;
             }
             dso();
-            cqr = false;
-            dgf(cqn.ID);
-            cqq.SetColumnRecherche(cqq.Columns["CPY_Name"]);
+            gridEditing = false;
+            dgf(partFilterElement.ID);
+            activeGrid.SetColumnRecherche(activeGrid.Columns["CPY_Name"]);
             (base.Form.dgvPart.Columns["Part_DsGrpProfilAuto"] as DbSearchTextBoxColumn).ModeRequete = true;
-            (base.Form.dgvPart.Columns["Part_DsGrpProfilAuto"] as DbSearchTextBoxColumn).Requete = NormeLin.Plm.GrpFab.GrpFab_Factory.sRequeteGrpFabForCompany(Convert.ToInt32(cpq.CPY_ID));
+            (base.Form.dgvPart.Columns["Part_DsGrpProfilAuto"] as DbSearchTextBoxColumn).Requete = NormeLin.Plm.GrpFab.GrpFab_Factory.sRequeteGrpFabForCompany(Convert.ToInt32(currentProject.CPY_ID));
             base.Form.dgvPart.Columns["Part_NetWeight"].Visible = false;
             if (Param.bPhase)
             {
                 // When the current record is present, its phase flag must equal 1 for the phase
                 // column to appear; the button state alone is not enough.
-                if (cpq != null)
-                    base.Form.dgvPart.Columns["PartPhase_PhaseName"].Visible = base.Form.btnShowPhases.Checked && Convert.ToInt32(cpq.COM_BOO_PHASE) == 1;
+                if (currentProject != null)
+                    base.Form.dgvPart.Columns["PartPhase_PhaseName"].Visible = base.Form.btnShowPhases.Checked && Convert.ToInt32(currentProject.COM_BOO_PHASE) == 1;
                 else
                     base.Form.dgvPart.Columns["PartPhase_PhaseName"].Visible = base.Form.btnShowPhases.Checked;
             }
@@ -179,7 +176,7 @@ namespace Jalvavel.Forms.Plm
                 && A_1.PropertyDescriptor != null
                 && Drawing_Row.TemplatedDrawingProperties.Contains(A_1.PropertyDescriptor.Name))
             {
-                Drawing_Row row = cpm[A_1.NewIndex];
+                Drawing_Row row = drawingTable[A_1.NewIndex];
                 if (row != null && row.IsTemplateDrawing())
                 {
                     // The flag is only ever raised here, never cleared, so once one templated
@@ -201,7 +198,7 @@ namespace Jalvavel.Forms.Plm
                 && A_1.PropertyDescriptor != null
                 && AssemblyView_Row.TemplatedAssemblyProperties.Contains(A_1.PropertyDescriptor.Name))
             {
-                AssemblyView_Row row = cpn[A_1.NewIndex];
+                AssemblyView_Row row = assemblyViewTable[A_1.NewIndex];
                 if (row != null && row.IsTemplateAssembly())
                 {
                     if (!cuw && A_1.PropertyDescriptor.Name == global::aps.aicm(322496))
@@ -225,7 +222,7 @@ namespace Jalvavel.Forms.Plm
         {
             // A key drawing counts as deleted only when its assembly ID resolves to a templated
             // assembly in the assembly table.
-            if (A_1.Row is KeyDwg_Row keyDwgRow && cpn.GetAssemblyTable().FindPrimaryKey(new object[1] { keyDwgRow.ASS_ID.ToInt32() }) is Assembly_Row assemblyRow && assemblyRow.IsTemplateAssembly())
+            if (A_1.Row is KeyDwg_Row keyDwgRow && assemblyViewTable.GetAssemblyTable().FindPrimaryKey(new object[1] { keyDwgRow.ASS_ID.ToInt32() }) is Assembly_Row assemblyRow && assemblyRow.IsTemplateAssembly())
             {
                 if (cuo == null)
                     cuo = new HashSet<ProjectEntity>();
@@ -253,7 +250,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // NewIndex indexes the bound table, so this lookup relies on the event coming from
                 // the same list that was bound.
-                PartView_Row row = cpo[A_1.NewIndex];
+                PartView_Row row = partViewTable[A_1.NewIndex];
                 if (row != null && row.IsTemplatePart())
                 {
                     if (cuk == null)

@@ -355,7 +355,7 @@ namespace Jalvavel.Forms.Plm
 
                 // When full screen is on, the hide flags are only set to "1" and never cleared
                 // here. They are reset to "0" only when full screen is closed.
-                if(this.ctc.IsFullScreen)
+                if(this.previewDockPanel.IsFullScreen)
                 {
                     SpConfiguration.SetAttribute(@"Session/FormFullScreen-HideBottom", Convert.ToString(1), true);
                 }
@@ -387,17 +387,17 @@ namespace Jalvavel.Forms.Plm
         {
             string configuration = "";
 
-            if(this.css != null)
+            if(this.preview != null)
             {
                 if(!Param.Display3DUseBReps)
                 {
                     configuration = this.dkk(SpConfiguration.GetAttribute(@"PriroBex.Autres/Files", true));
-                    this.css.LoadConfiguration(configuration);
+                    this.preview.LoadConfiguration(configuration);
                     Log.WriteLog(LogEventType.Trace, @"LoadDisplayConfiguration", "CadConfiguration", "");
                 }
             }
 
-            if(this.csu != null)
+            if(this.cadPreview != null)
             {
                 if(Param.Display3DUseBReps)
                 {
@@ -409,7 +409,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         try
                         {
-                            this.csu.LoadConfiguration(configuration);
+                            this.cadPreview.LoadConfiguration(configuration);
                             Log.WriteLog(LogEventType.Trace, @"LoadDisplayConfiguration", "CadConfiguration", "");
                         }
                         catch { }

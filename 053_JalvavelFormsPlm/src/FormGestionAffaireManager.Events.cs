@@ -8,7 +8,6 @@ using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia;
 using ValvoNia.Base;
-using Jalvavel.Hmi.Enums;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.PartAction;
@@ -160,7 +159,7 @@ namespace Jalvavel.Forms.Plm
 				System.Windows.Forms.DataGridViewSelectedRowCollection selectedElements = null;
 				// Selected rows are passed only when the part grid is the active grid; otherwise
 				// the manager receives null.
-				if(this.cqq == this.Form.dgvPart) 
+				if(this.activeGrid == this.Form.dgvPart) 
 				{
 					selectedElements = this.Form.dgvPart.SelectedRow;
 				} 
@@ -354,9 +353,9 @@ namespace Jalvavel.Forms.Plm
 		{
 			try
 			{
-				if(this.cpi == ValvoNia.Base.Enums.Level.Order && this.cpx.ID > 0) 
+				if(this.currentLevel == ValvoNia.Base.Enums.Level.Order && this.projectElement.ID > 0) 
 				{
-					Jalvavel.Forms.Plm.Production.ProductionQtyFeedbackDataLoader lqc = new  Jalvavel.Forms.Plm.Production.ProductionQtyFeedbackDataLoader(this.cpi, this.cpx.ID, -1, -1, -1);
+					Jalvavel.Forms.Plm.Production.ProductionQtyFeedbackDataLoader lqc = new  Jalvavel.Forms.Plm.Production.ProductionQtyFeedbackDataLoader(this.currentLevel, this.projectElement.ID, -1, -1, -1);
 					lqc.Completed += new System.ComponentModel.RunWorkerCompletedEventHandler(this.ContractDataLoaded);
 					lqc.Load();
 				} 
@@ -376,11 +375,11 @@ namespace Jalvavel.Forms.Plm
 				// leaves the current content as it is.
 				if(this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem) 
 				{
-					level = this.cpi;
+					level = this.currentLevel;
 				} 
 				else if(this.Form.tabStripGeneral.SelectedTab == this.Form.PhaseTabItem) 
 				{
-					level = this.cre;
+					level = this.openLevel;
 				} 
 				else 
 				{
@@ -405,7 +404,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				// A project with no subcontracted process gets a message instead of an empty
 				// screen. The -1 leaves the first filter of the lookup unset.
-				if(NormeLin.Plm.Production.Processing_Factory.HaveProcessSubcontrating(-1, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.cpq.COM_ID,0)) == true) 
+				if(NormeLin.Plm.Production.Processing_Factory.HaveProcessSubcontrating(-1, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.currentProject.COM_ID,0)) == true) 
 				{
 					ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter filter = ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Project;
 					FctOuverture = new  ValvoNia.Base.Function();
@@ -413,7 +412,7 @@ namespace Jalvavel.Forms.Plm
 					FctOuverture.bModification = true;
 					FctOuverture.Parameter = new object[]
 					{
-						filter,ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.cpq.COM_ID,0)
+						filter,ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.currentProject.COM_ID,0)
 					};
 					// SendRibbonDroitManager can return null, and the closed handler is only
 					// attached when a form was actually opened.

@@ -11,7 +11,6 @@ using ValvoNia.Cad.Cam3D;
 using NormeLin.Base.Project;
 using NormeLin.Plm;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Project;
 using Jalvavel.Processes.Plm.AssemblyAction.Actions;
 using Jalvavel.Processes.Plm.Minosse;
 

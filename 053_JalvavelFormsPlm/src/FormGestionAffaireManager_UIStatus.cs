@@ -1,9 +1,4 @@
 using DevComponents.DotNetBar;
-using Jalvavel.Logic.Variables;
-using DownloadedDocument = Jalvavel.Processes.Base.Activity.DownloadDocument.DownloadedDocument;
-using EasDocument = Jalvavel.Processes.Base.Activity.OpenDocument.Document;
-using ds = NormeLin.Core.System;
-using dp = NormeLin.Plm.Project;
 using ElnoRa.Data.Alridex;
 
 namespace Jalvavel.Forms.Plm
@@ -24,11 +19,11 @@ namespace Jalvavel.Forms.Plm
             {
                 // A selection ID of -1 means "nothing selected" at that level; the product level
                 // instead counts selected grid rows.
-                bool hasContract = cpw.ID != -1;
-                bool hasProject = cpx.ID != -1;
-                bool hasDrawing = cpy.ID != -1;
-                bool hasAssembly = cpz.ID != -1;
-                bool hasPart = cqa.ID != -1;
+                bool hasContract = contractElement.ID != -1;
+                bool hasProject = projectElement.ID != -1;
+                bool hasDrawing = drawingElement.ID != -1;
+                bool hasAssembly = assemblyElement.ID != -1;
+                bool hasPart = partElement.ID != -1;
                 bool hasProduct = this.form.dgvProduct.SelectedRow.Count != 0;
                 // These reads keep the selection accessors evaluated on every call even though
                 // their values are discarded; removing them skips whatever those getters do.
@@ -56,12 +51,12 @@ namespace Jalvavel.Forms.Plm
                     // The drawing can only be edited when its DWG_NAM holds a non-blank value;
                     // DBNull, null and whitespace-only names all disable the button, and the null
                     // check on cpr comes first so the field reads cannot throw.
-                    return hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && cpr != null && cpr.DWG_NAM != System.DBNull.Value && cpr.DWG_NAM != null && cpr.DWG_NAM.ToString().Trim() != "";
+                    return hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && currentDrawing != null && currentDrawing.DWG_NAM != System.DBNull.Value && currentDrawing.DWG_NAM != null && currentDrawing.DWG_NAM.ToString().Trim() != "";
                 }
                 else if (item == base.Form.btnEditerAssembly)
                 {
                     // Product assemblies are excluded from the generic assembly editor.
-                    return hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && cps != null && !cps.RowIsProductAssembly;
+                    return hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && currentAssemblyView != null && !currentAssemblyView.RowIsProductAssembly;
                 }
                 else if (item == base.Form.btnEditerPart)
                 {
@@ -92,15 +87,15 @@ namespace Jalvavel.Forms.Plm
                     // Project actions require creation rights on the project grid and an unlocked
                     // project; the unlock button below uses the same conditions with the lock test
                     // inverted, so exactly one of the two sets is enabled for a selected project.
-                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && cpq != null && !cpq.Locked;
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && currentProject != null && !currentProject.Locked;
                 }
                 else if (item == base.Form.btnUnlockProject)
                 {
-                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && cpq != null && cpq.Locked;
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && currentProject != null && currentProject.Locked;
                 }
                 else if (item == base.Form.btnUnlockDrawing)
                 {
-                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && cpr != null && cpr.Locked;
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && currentDrawing != null && currentDrawing.Locked;
                 }
                 else if (item == base.Form.btnProjectContourAnalysis)
                 {
@@ -114,75 +109,75 @@ namespace Jalvavel.Forms.Plm
                     // name still counts as valid through cph; without that option an unnamed
                     // drawing disables these actions.
                     if (ValvoNia.Base.Param.GestionProduit)
-                        cph = cpy.Name == "" && cpy.ID > 0;
+                        cph = drawingElement.Name == "" && drawingElement.ID > 0;
 
-                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && (cpy.Name != "" || cph);
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && (drawingElement.Name != "" || cph);
                 }
                 else if (item == base.Form.btnDrawingContourAnalysis)
                 {
                     // Contour analysis, unlike the other drawing actions, always needs a non-empty
                     // name; the cph exception does not apply.
-                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && cpy.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && drawingElement.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
                 }
                 else if (item == base.Form.btnCopierAssembly || item == base.Form.btnAssemblyTools || item == base.Form.btnAssemblyRefresh3D || item == base.Form.btnAssemblyDraw)
                 {
                     if (ValvoNia.Base.Param.GestionProduit)
-                        cph = cpz.Name == "" && cpz.ID > 0;
+                        cph = assemblyElement.Name == "" && assemblyElement.ID > 0;
 
-                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && (cpz.Name != "" || cph);
+                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && (assemblyElement.Name != "" || cph);
                 }
                 else if (item == base.Form.btnAssemblyContourAnalysis)
                 {
-                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && cpz.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && assemblyElement.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
                 }
                 else if (item == base.Form.btnPartDraw)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct;
                 }
                 else if (item == base.Form.btnPartDrafterDessin)
                 {
                     // Drafter tools apply only to real parts at Level3, never to products or
                     // custom profiles; lead cut and delete-input additionally exclude
                     // sub-assemblies, and delete-input also excludes complex parts.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && !cpt.IsCustomProfile && cpi == ValvoNia.Base.Enums.Level.Level3;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && !currentPartView.IsCustomProfile && currentLevel == ValvoNia.Base.Enums.Level.Level3;
                 }
 
                 else if (item == base.Form.btnPartDrafterLeadCut)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && !cpt.IsCustomProfile && cpi == ValvoNia.Base.Enums.Level.Level3 && !cpt.RowIsSubAssembly;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && !currentPartView.IsCustomProfile && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !currentPartView.RowIsSubAssembly;
                 }
                 else if (item == base.Form.btnPartDeleteInput)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3 && !cpt.RowIsSubAssembly && !cpt.IsComplex && !cpt.IsCustomProfile;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !currentPartView.RowIsSubAssembly && !currentPartView.IsComplex && !currentPartView.IsCustomProfile;
                 }
                 else if (item == base.Form.btnPartRefresh3D)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3;
                 }
 
                 else if (item == this.form.btnPartContourAnalysis)
                 {
                     // The negated pair reads as "debug mode or ContourAnalysis enabled", the same
                     // rule as the other contour analysis buttons.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3 && !(!ValvoNia.Base.Variables.IsModeDebugTech && !ValvoNia.Base.Param.ContourAnalysis) && !cpt.RowIsSubAssembly;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !(!ValvoNia.Base.Variables.IsModeDebugTech && !ValvoNia.Base.Param.ContourAnalysis) && !currentPartView.RowIsSubAssembly;
                 }
 
                 else if (item == this.form.btnPartExportCam3D || item == this.form.btnPartCam3DCopy || item == this.form.btnPartExportDDX)
                 {
                     // CAM and DDX export need PCE_ANL to be non-zero; a null or unparsable value
                     // converts to 0 and disables them.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && cpi == ValvoNia.Base.Enums.Level.Level3 && cpt.PCE_ANL.ToInt32(0) != 0;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && currentPartView.PCE_ANL.ToInt32(0) != 0;
                 }
 
                 else if (item == base.Form.btnCopierPart)
                 {
                     // A part belonging to a sub-assembly can be copied only when more than one row
                     // is selected.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && (!cpt.RowIsPartOfSubAssembly || base.Form.dgvPart.SelectedRow.Count > 1);
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && (!currentPartView.RowIsPartOfSubAssembly || base.Form.dgvPart.SelectedRow.Count > 1);
                 }
                 else if (item == base.Form.btnPartTools)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && !cpt.RowIsProduct && base.Form.dgvPart.SelectedRow.Count >= 1 && cpt.PCE_ANL.ToInt32(0) != 0;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && base.Form.dgvPart.SelectedRow.Count >= 1 && currentPartView.PCE_ANL.ToInt32(0) != 0;
                 }
                 else if (item == base.Form.btnVentilationAssembly || item == base.Form.btnExpeditionVentilationAssembly)
                 {
@@ -212,9 +207,9 @@ namespace Jalvavel.Forms.Plm
                     // The cheap permission and lock checks run first; the level and sub-assembly
                     // membership checks run only if those pass. cpq is read without a null check
                     // here.
-                    bool bok = base.Form.dgvAssembly.Function.bModification && hasAssembly && hasPart && !ctd && !cpq.Locked && !cpq.ArcLocked;
+                    bool bok = base.Form.dgvAssembly.Function.bModification && hasAssembly && hasPart && !ctd && !currentProject.Locked && !currentProject.ArcLocked;
                     if (bok)
-                        bok = cpi == ValvoNia.Base.Enums.Level.Level3 && cqa.ID != -1 && cpt != null && cpt.RowIsPartOfSubAssembly && cpz.ID != -1 && !cpt.RowIsProduct;
+                        bok = currentLevel == ValvoNia.Base.Enums.Level.Level3 && partElement.ID != -1 && currentPartView != null && currentPartView.RowIsPartOfSubAssembly && assemblyElement.ID != -1 && !currentPartView.RowIsProduct;
                     return bok;
                 }
                 else if (item == base.Form.btnAddProductInPart || item == base.Form.diMajoration)
@@ -227,26 +222,26 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Cut-to-length is limited to parts whose stock type, defaulting to 0 when
                     // unset, is Profile or PlateCustom.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && cpt != null && !cpt.RowIsSubAssembly && !cpt.RowIsProduct && (cpt.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || cpt.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.PlateCustom);
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.PlateCustom);
                 }
                 else if (item == base.Form.btnBarInTwo)
                 {
                     // Splitting a bar requires an even KEYR_QTY so the quantity divides into two
                     // equal halves; for example 4 passes and 3 does not. A missing quantity
                     // converts to 0, which is even.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && cpt != null && !cpt.RowIsSubAssembly && !cpt.RowIsProduct && !cpt.IsPlate() && (cpt.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || cpt.PCE_DORREVIK.ToEnumType<Core.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Section) && cpt.KEYR_QTY.ToInt32(0) % 2 == 0;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && !currentPartView.IsPlate() && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<Core.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Section) && currentPartView.KEYR_QTY.ToInt32(0) % 2 == 0;
                 }
                 else if (item == base.Form.btnCreationRevision)
                 {
                     // Revision creation depends on rights from cry rather than a grid function,
                     // and it is blocked only by an archive lock, not by the ordinary lock.
-                    return ValvoNia.Base.Param.GestionRevision && cry.bModification && hasProject && cpq != null && !cpq.ArcLocked;
+                    return ValvoNia.Base.Param.GestionRevision && projectFunction.bModification && hasProject && currentProject != null && !currentProject.ArcLocked;
                 }
                 else if (item == base.Form.btnBuildPartGuid)
                 {
                     // A GUID can only be built when the button is visible and MEF_STATUS is
                     // exactly 0; a missing status converts to -1 and disables the button.
-                    return base.Form.btnBuildPartGuid.Visible && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && cpt != null && cpt.MEF_STATUS.ToInt32(-1) == 0;
+                    return base.Form.btnBuildPartGuid.Visible && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && currentPartView.MEF_STATUS.ToInt32(-1) == 0;
                 }
                 else if (item == base.Form.btnProjectGoToContract)
                 {
@@ -257,15 +252,15 @@ namespace Jalvavel.Forms.Plm
                     // The pre-assembly entry point is enabled either for an existing PRS part or
                     // for a named assembly in which one can be created, matching the create and
                     // edit branches below.
-                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && ((cpt.IsNullOrDbNull() == false && cpt.RowIsPRS) || (cpz.ID != -1 && cpz.Name != ""));
+                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && ((currentPartView.IsNullOrDbNull() == false && currentPartView.RowIsPRS) || (assemblyElement.ID != -1 && assemblyElement.Name != ""));
                 }
                 else if (item == base.Form.btnPartCreatePRS)
                 {
-                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && cpz.ID != -1 && cpz.Name != "";
+                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && assemblyElement.ID != -1 && assemblyElement.Name != "";
                 }
                 else if (item == base.Form.btnPartEditPRS)
                 {
-                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && cpt.IsNullOrDbNull() == false && cpt.RowIsPRS;
+                    return ValvoNia.Base.Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation && currentPartView.IsNullOrDbNull() == false && currentPartView.RowIsPRS;
                 }
                 else if (item == base.Form.btnStatusPhaseJob)
                 {
@@ -275,13 +270,13 @@ namespace Jalvavel.Forms.Plm
                 }
                 else if (item == base.Form.btnPartTransform)
                 {
-                    return (cpt.IsNullOrDbNull() == false) && cpt.IsCustomProfile == false;
+                    return (currentPartView.IsNullOrDbNull() == false) && currentPartView.IsCustomProfile == false;
                 }
                 else if (item == base.Form.btnPhaseJobAnalysis)
                 {
                     // Phase-job analysis is available only in production-manager mode and only
                     // while the selected production phase is not finished.
-                    return (cou == ProjectManagerMode.ProductionManager && crn.State != Core.Plm.GestionProduit.ProductionPhaseState.Terminer);
+                    return (mode == ProjectManagerMode.ProductionManager && crn.State != Core.Plm.GestionProduit.ProductionPhaseState.Terminer);
                 }
                 else
                     throw new System.InvalidOperationException();

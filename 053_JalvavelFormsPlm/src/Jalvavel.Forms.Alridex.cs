@@ -1,3 +1,4 @@
+using Variables = ValvoNia.Base.Variables;
 namespace Jalvavel.Forms.Plm {
     using System;
     using System.Drawing;
@@ -12,8 +13,6 @@ namespace Jalvavel.Forms.Plm {
     using Jalvavel.Forms.Data;
     using ElnoRa;
     using ElnoRa.Data;
-    using Jalvavel.Processes.Plm.Assembly;
-    using Jalvavel.Processes.Plm.Part;
     using Jalvavel.Processes.Plm.AssemblyAction;
     using Jalvavel.Processes.Plm.PartAction;
     using NormeLin.Plm.Assembly;
@@ -43,24 +42,24 @@ namespace Jalvavel.Forms.Plm {
                             && (a is Assembly_Row))) {
                     b = ((Assembly_Row)(a)).Model;
                 }
-                if ((csu != null)) {
+                if ((cadPreview != null)) {
                     if ((b != null)) {
                         // Button and grid state is changed on the grid's thread before the model
                         // is handed to the viewer; the helper is released right after each call.
-                        cto = new MultiThreading(this.Form.dgvAssembly);
-                        cto.InvokeMethod(new MethodInvoker(this.dtk));
-                        cto = null;
+                        multiThreading = new MultiThreading(this.Form.dgvAssembly);
+                        multiThreading.InvokeMethod(new MethodInvoker(this.dtk));
+                        multiThreading = null;
                         // While cso is true the model is loaded but not pushed to the viewer.
                         if ((cso == false)) {
-                            csu.Invoke(cst, new object[] { b });
+                            cadPreview.Invoke(cst, new object[] { b });
                         }
                     }
                     else {
                         // A null or non-assembly argument still updates the grid state, so the
                         // screen does not keep the previous assembly's state.
-                        cto = new MultiThreading(this.Form.dgvAssembly);
-                        cto.InvokeMethod(new MethodInvoker(this.dtl));
-                        cto = null;
+                        multiThreading = new MultiThreading(this.Form.dgvAssembly);
+                        multiThreading.InvokeMethod(new MethodInvoker(this.dtl));
+                        multiThreading = null;
                     }
                 }
 
@@ -68,10 +67,10 @@ namespace Jalvavel.Forms.Plm {
             catch {
                 // Any failure during loading switches the grid to its error state, but only when
                 // the CAD viewer exists to be in step with.
-                if ((csu != null)) {
-                    cto = new MultiThreading(this.Form.dgvAssembly);
-                    cto.InvokeMethod(new MethodInvoker(this.dtm));
-                    cto = null;
+                if ((cadPreview != null)) {
+                    multiThreading = new MultiThreading(this.Form.dgvAssembly);
+                    multiThreading.InvokeMethod(new MethodInvoker(this.dtm));
+                    multiThreading = null;
                 }
 
             }
@@ -84,7 +83,7 @@ namespace Jalvavel.Forms.Plm {
         /// </summary>
         private void SetPreviewGraphics(Jalvavel.Graphics.GraphicsObject a) {
             try {
-                css.Graphics = a;
+                preview.Graphics = a;
             }
             catch {
             }
@@ -93,7 +92,7 @@ namespace Jalvavel.Forms.Plm {
 
         private void SetCadPreviewDataSource(ValvoNia.Cad.Graphics.GraphicsData a) {
             try {
-                csu.DataSource = a;
+                cadPreview.DataSource = a;
             }
             catch {
             }
@@ -106,12 +105,12 @@ namespace Jalvavel.Forms.Plm {
             }
             else {
                 if ((b.PropertyName == global::aps.aicm(153715))) {
-                    if ((this.cpt != null)) {
+                    if ((this.currentPartView != null)) {
                         // A DBNull name, or a null current part, leaves the button with an empty
                         // selection.
-                        if ((this.cpt.PCE_NAM != DBNull.Value)) {
-                            if ((this.cpt != null)) {
-                                this.Form.btnPart.SelectedElement = this.cpt.PCE_NAM.ToString().Trim();
+                        if ((this.currentPartView.PCE_NAM != DBNull.Value)) {
+                            if ((this.currentPartView != null)) {
+                                this.Form.btnPart.SelectedElement = this.currentPartView.PCE_NAM.ToString().Trim();
                                 return;
                             }
                         }
@@ -129,12 +128,12 @@ namespace Jalvavel.Forms.Plm {
                 if ((b.PropertyName == global::aps.aicm(153680))) {
                     // When there is no current assembly row the button keeps its previous
                     // selection.
-                    if ((this.cps != null)) {
+                    if ((this.currentAssemblyView != null)) {
                         // Both DBNull and null names clear the button text; a name is trimmed
                         // before display so padded database values match the button's elements.
-                        if ((this.cps.ASS_NAM != DBNull.Value)) {
-                            if ((this.cps.ASS_NAM != null)) {
-                                this.Form.btnAssembly.SelectedElement = this.cps.ASS_NAM.ToString().Trim();
+                        if ((this.currentAssemblyView.ASS_NAM != DBNull.Value)) {
+                            if ((this.currentAssemblyView.ASS_NAM != null)) {
+                                this.Form.btnAssembly.SelectedElement = this.currentAssemblyView.ASS_NAM.ToString().Trim();
                                 return;
                             }
                         }
@@ -159,7 +158,7 @@ namespace Jalvavel.Forms.Plm {
                     a.SelectedDockContainerItem = this.ctb.DockItem;
                 }
                 a.AutoHide = false;
-                csr.SetFirstTab();
+                partSelection.SetFirstTab();
             }
         }
 
@@ -176,13 +175,13 @@ namespace Jalvavel.Forms.Plm {
         /// changes made inside the viewer.
         /// </summary>
         private void PreviewControl_ViewportOptionsChanged(object a, ElnoRa.Graphics.ViewportEventArgs b) {
-            if ((this.css != null)) {
-                this.Form.btnPreviewAssembliesPartialView.Checked = this.css.Options.PreviewOptions.AssemblyPreviewUsePartialView;
-                this.Form.btnPreviewAssembliesModelOriented.Checked = this.css.Options.PreviewOptions.AssemblyPreviewModelOriented;
-                this.Form.btnPreviewAssembliesShowWelds.Checked = this.css.Options.PreviewOptions.AssemblyPreviewShowWelds;
-                this.Form.btnPreviewPartsPartialView.Checked = this.css.Options.PreviewOptions.PartPreviewUsePartialView;
-                this.Form.btnPreviewPartsShowDeformed.Checked = this.css.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowDeformedSolids;
-                this.Form.btnPreviewPartsShowMachined.Checked = this.css.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids;
+            if ((this.preview != null)) {
+                this.Form.btnPreviewAssembliesPartialView.Checked = this.preview.Options.PreviewOptions.AssemblyPreviewUsePartialView;
+                this.Form.btnPreviewAssembliesModelOriented.Checked = this.preview.Options.PreviewOptions.AssemblyPreviewModelOriented;
+                this.Form.btnPreviewAssembliesShowWelds.Checked = this.preview.Options.PreviewOptions.AssemblyPreviewShowWelds;
+                this.Form.btnPreviewPartsPartialView.Checked = this.preview.Options.PreviewOptions.PartPreviewUsePartialView;
+                this.Form.btnPreviewPartsShowDeformed.Checked = this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowDeformedSolids;
+                this.Form.btnPreviewPartsShowMachined.Checked = this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids;
             }
 
         }
@@ -192,13 +191,13 @@ namespace Jalvavel.Forms.Plm {
         /// while the older viewer exists.
         /// </summary>
         private void CadPreviewControl_ViewportOptionsChanged(object a, ValvoNia.UI.Cad.Events.ViewportEventArgs b) {
-            if ((this.css != null)) {
-                this.Form.btnPreviewAssembliesPartialView.Checked = this.css.Options.PreviewOptions.AssemblyPreviewUsePartialView;
-                this.Form.btnPreviewAssembliesModelOriented.Checked = this.css.Options.PreviewOptions.AssemblyPreviewModelOriented;
-                this.Form.btnPreviewAssembliesShowWelds.Checked = this.css.Options.PreviewOptions.AssemblyPreviewShowWelds;
-                this.Form.btnPreviewPartsPartialView.Checked = this.css.Options.PreviewOptions.PartPreviewUsePartialView;
-                this.Form.btnPreviewPartsShowDeformed.Checked = this.css.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowDeformedSolids;
-                this.Form.btnPreviewPartsShowMachined.Checked = this.css.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids;
+            if ((this.preview != null)) {
+                this.Form.btnPreviewAssembliesPartialView.Checked = this.preview.Options.PreviewOptions.AssemblyPreviewUsePartialView;
+                this.Form.btnPreviewAssembliesModelOriented.Checked = this.preview.Options.PreviewOptions.AssemblyPreviewModelOriented;
+                this.Form.btnPreviewAssembliesShowWelds.Checked = this.preview.Options.PreviewOptions.AssemblyPreviewShowWelds;
+                this.Form.btnPreviewPartsPartialView.Checked = this.preview.Options.PreviewOptions.PartPreviewUsePartialView;
+                this.Form.btnPreviewPartsShowDeformed.Checked = this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowDeformedSolids;
+                this.Form.btnPreviewPartsShowMachined.Checked = this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids;
             }
 
         }
@@ -206,66 +205,66 @@ namespace Jalvavel.Forms.Plm {
         private System.Windows.Forms.Control CreatePreviewControl() {
             Preview2DOptions a = default(Preview2DOptions);
             // A 200 ms one-shot timer groups rapid selection changes into one preview refresh.
-            this.csx = new System.Timers.Timer(200);
-            this.csx.AutoReset = false;
-            this.csx.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
+            this.refreshTimer = new System.Timers.Timer(200);
+            this.refreshTimer.AutoReset = false;
+            this.refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
             this.csy = new cs(dey);
-            this.css = new ElnoRa.Graphics.Preview.PreviewControl();
-            this.css.Options.LoadFromLocalSettings(global::aps.aicm(153737), true, true, true);
-            this.css.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.Dimensioning = false;
-            this.css.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.Dimensioning = false;
+            this.preview = new ElnoRa.Graphics.Preview.PreviewControl();
+            this.preview.Options.LoadFromLocalSettings(global::aps.aicm(153737), true, true, true);
+            this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.Dimensioning = false;
+            this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.Dimensioning = false;
             // Company-wide 2D options win; if they are missing or hold no representation options,
             // editable representation is the default.
             a = Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
             if ((a != null)) {
-                this.csv = a.RepresentationOptions;
+                this.representationOptions = a.RepresentationOptions;
             }
-            if ((this.csv == null)) {
-                this.csv = new Representation2DOptions(RepresentationMode.Editable);
+            if ((this.representationOptions == null)) {
+                this.representationOptions = new Representation2DOptions(RepresentationMode.Editable);
             }
             // Initialize runs before event hookup and viewport creation, which depend on the
             // control being initialized.
-            this.css.Initialize();
-            this.css.DoubleClick += new EventHandler(this.dhq);
-            this.css.ViewportOptionsChanged += new ElnoRa.Graphics.ViewportEventHandler(PreviewControl_ViewportOptionsChanged);
-            this.css.AddManager(ElnoRa.Graphics.ManagerType.Viewports);
-            this.css.AddManager(ElnoRa.Graphics.ManagerType.FreeHand);
+            this.preview.Initialize();
+            this.preview.DoubleClick += new EventHandler(this.dhq);
+            this.preview.ViewportOptionsChanged += new ElnoRa.Graphics.ViewportEventHandler(PreviewControl_ViewportOptionsChanged);
+            this.preview.AddManager(ElnoRa.Graphics.ManagerType.Viewports);
+            this.preview.AddManager(ElnoRa.Graphics.ManagerType.FreeHand);
             // Viewport order matters: the fixed, fit-to-model viewport is created first, then a
             // layout or maximized one depending on Param.PreviewEyeshot2D, then the free-hand one.
-            this.css.CreateViewports((ElnoRa.Graphics.ViewportType.NoManip | ElnoRa.Graphics.ViewportType.FitToModel), ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
+            this.preview.CreateViewports((ElnoRa.Graphics.ViewportType.NoManip | ElnoRa.Graphics.ViewportType.FitToModel), ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
             if (Param.PreviewEyeshot2D) {
-                this.css.CreateViewports(ElnoRa.Graphics.ViewportType.LayoutViewport, ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
+                this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.LayoutViewport, ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
             }
             else {
-                this.css.CreateViewports(ElnoRa.Graphics.ViewportType.Maximized, ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
+                this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.Maximized, ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
             }
-            this.css.CreateViewports(ElnoRa.Graphics.ViewportType.FitToModel, ElnoRa.Graphics.ManagerType.FreeHand, "", ElnoRa.Graphics.DataType.Object, "", "");
-            return this.css;
+            this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.FitToModel, ElnoRa.Graphics.ManagerType.FreeHand, "", ElnoRa.Graphics.DataType.Object, "", "");
+            return this.preview;
         }
 
         private System.Windows.Forms.Control CreateCadPreviewControl() {
-            this.csx = new System.Timers.Timer(200);
-            this.csx.AutoReset = false;
-            this.csx.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
+            this.refreshTimer = new System.Timers.Timer(200);
+            this.refreshTimer.AutoReset = false;
+            this.refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
             this.csy = new cs(dey);
-            this.csu = new ValvoNia.UI.Cad.Preview.PreviewControl(global::aps.aicm(157540));
+            this.cadPreview = new ValvoNia.UI.Cad.Preview.PreviewControl(global::aps.aicm(157540));
             // Graphics options are loaded under the control's own name, so each named viewer keeps
             // separate settings.
-            this.csu.GraphicsOptions = ValvoNia.Cad.LocalSettings.LoadGraphicsOptions(this.csu.Name);
-            this.csu.Initialize();
-            this.csu.DoubleClick += new EventHandler(this.dhq);
-            this.csu.ViewportOptionsChanged += new ValvoNia.UI.Cad.Events.ViewportEventHandler(CadPreviewControl_ViewportOptionsChanged);
-            this.csu.AddManager(ValvoNia.UI.Cad.ManagerType.Viewports);
+            this.cadPreview.GraphicsOptions = ValvoNia.Cad.LocalSettings.LoadGraphicsOptions(this.cadPreview.Name);
+            this.cadPreview.Initialize();
+            this.cadPreview.DoubleClick += new EventHandler(this.dhq);
+            this.cadPreview.ViewportOptionsChanged += new ValvoNia.UI.Cad.Events.ViewportEventHandler(CadPreviewControl_ViewportOptionsChanged);
+            this.cadPreview.AddManager(ValvoNia.UI.Cad.ManagerType.Viewports);
             // Param.PreviewEyeshot2D selects the modeller for the solid viewport; the wireframe
             // viewport always uses Eyeshot3D.
             if (Param.PreviewEyeshot2D) {
-                this.csu.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Solids, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
+                this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Solids, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
             }
             else {
-                this.csu.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Solids, ValvoNia.UI.Cad.ModellerType.Aps3D, "");
+                this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Solids, ValvoNia.UI.Cad.ModellerType.Aps3D, "");
             }
-            this.csu.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Wireframe, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
-            return this.csu;
+            this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Wireframe, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
+            return this.cadPreview;
         }
 
         private void PreviewTimer_Elapsed(object a, System.Timers.ElapsedEventArgs b) {
@@ -273,28 +272,28 @@ namespace Jalvavel.Forms.Plm {
                 // Param.Display3DUseBReps picks which viewer receives the callback, so it must
                 // match whichever of the two create methods built the viewer in use.
                 if (Param.Display3DUseBReps) {
-                    if (((this.csu != null) 
-                                && (this.csx != null))) {
+                    if (((this.cadPreview != null) 
+                                && (this.refreshTimer != null))) {
                         // AutoReset is false, so this Stop only matters if the timer was restarted
                         // after it fired; the callback below runs once per elapsed interval.
-                        this.csx.Stop();
+                        this.refreshTimer.Stop();
                         if (((this.csy != null) 
-                                    && (this.csx != null))) {
+                                    && (this.refreshTimer != null))) {
                             // Elapsed fires on a thread-pool thread, so the callback is marshalled
                             // to the viewer's UI thread through Invoke rather than run here.
-                            this.csu.Invoke(this.csy);
+                            this.cadPreview.Invoke(this.csy);
                         }
 
                     }
 
                 }
                 else {
-                    if (((this.css != null) 
-                                && (this.csx != null))) {
-                        this.csx.Stop();
+                    if (((this.preview != null) 
+                                && (this.refreshTimer != null))) {
+                        this.refreshTimer.Stop();
                         if (((this.csy != null) 
-                                    && (this.csx != null))) {
-                            this.css.Invoke(this.csy);
+                                    && (this.refreshTimer != null))) {
+                            this.preview.Invoke(this.csy);
                         }
 
                     }
@@ -312,16 +311,16 @@ namespace Jalvavel.Forms.Plm {
         /// are saved while the control is still alive; this runs only when css exists.
         /// </summary>
         private void DisposePreviewControl() {
-            if ((this.css != null)) {
-                this.csx.Elapsed -= new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
+            if ((this.preview != null)) {
+                this.refreshTimer.Elapsed -= new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
                 // Clearing csx makes a pending Elapsed callback skip its Invoke, because it checks
                 // csx for null.
-                this.csx = null;
-                this.css.DoubleClick -= new System.EventHandler(this.dhq);
-                this.css.ViewportOptionsChanged -= new ElnoRa.Graphics.ViewportEventHandler(PreviewControl_ViewportOptionsChanged);
-                this.css.Options.SaveToLocalSettings(global::aps.aicm(157562), true, true, true);
-                this.css.Dispose();
-                this.css = null;
+                this.refreshTimer = null;
+                this.preview.DoubleClick -= new System.EventHandler(this.dhq);
+                this.preview.ViewportOptionsChanged -= new ElnoRa.Graphics.ViewportEventHandler(PreviewControl_ViewportOptionsChanged);
+                this.preview.Options.SaveToLocalSettings(global::aps.aicm(157562), true, true, true);
+                this.preview.Dispose();
+                this.preview = null;
             }
 
         }

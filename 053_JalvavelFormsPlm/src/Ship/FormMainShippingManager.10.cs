@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// A failure is only logged. The method then returns whatever date was found before
 				// the exception, which may be null or partial.
-				Logger.Log(LogEventType.Error, ApsLnks.CAUGHT_EXCEPTION + ex.Message, ApsLnks.FORMS, "");
+				Log.WriteLog(LogEventType.Error, ApsLnks.CAUGHT_EXCEPTION + ex.Message, ApsLnks.FORMS, "");
 			}
 			return result;
 		}
@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			catch (Exception ex)
 			{
-				Logger.Log(LogEventType.Error, ApsLnks.CAUGHT_EXCEPTION + ex.Message, ApsLnks.FORMS, "");
+				Log.WriteLog(LogEventType.Error, ApsLnks.CAUGHT_EXCEPTION + ex.Message, ApsLnks.FORMS, "");
 			}
 			return result;
 		}

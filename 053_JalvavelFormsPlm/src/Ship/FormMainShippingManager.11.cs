@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				// registered twice.
 				SpDatabase.Remove(sms);
 			}
-			taq();
+			BindViewState();
 		}
 
 		private void OnLoadingDataShipment(object sender, LoadingDataAutoEventArgs e)
@@ -76,8 +76,8 @@ namespace Jalvavel.Forms.Plm.Ship
 			// The busy flag is cleared only after deferred loading of the new table has been
 			// started.
 			sma = false;
-			taq();
-			taz();
+			BindViewState();
+			UpdateCarriagesFormTitle();
 		}
 
 		private void OnBeginLoadingDataPackage(object sender, BeginLoadDataAutoEventArgs e)
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				SpDatabase.Remove(snb);
 			}
-			taq();
+			BindViewState();
 		}
 
 		private void OnLoadingDataPackage(object sender, LoadingDataAutoEventArgs e)
@@ -170,9 +170,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			sma = false;
 			smb = false;
-			taq();
+			BindViewState();
 			LoadDataComposition();
-			tay();
+			UpdatePackagesFormTitle();
 		}
 
 		private void OnBeginLoadingDataSCV(object sender, BeginLoadDataAutoEventArgs e)
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			sma = true;
 			smc = true;
 			spr = -1;
-			taq();
+			BindViewState();
 		}
 
 		private void OnLoadingDataSCV(object sender, LoadingDataAutoEventArgs e)
@@ -295,9 +295,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			sma = false;
 			smc = false;
-			taq();
+			BindViewState();
 			LoadDataComposition();
-			tav();
+			UpdateComponentFormTitle();
 		}
 
 		private void OnBeginLoadingDataMonitor(object sender, BeginLoadDataAutoEventArgs e)
@@ -314,7 +314,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			sma = true;
 			smd = true;
-			taq();
+			BindViewState();
 		}
 	}
 }

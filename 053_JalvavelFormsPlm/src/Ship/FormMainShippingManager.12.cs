@@ -463,7 +463,7 @@ namespace Jalvavel.Forms.Plm.Ship
             LockKey key = LockKey.Key(carriageRow.CAR_ID.ToString());
             // Row validation fails when a write lock on the carriage cannot be obtained; rows not
             // bound to a Carriage_Row are always rejected.
-            e.Cancel = !_lockCarriageManager.Add(key, LockType.Write);
+            e.Cancel = !soi.Add(key, LockType.Modification);
         }
 
         #endregion

@@ -90,10 +90,10 @@ namespace Jalvavel.Forms.Plm.Ship
 					table.DoFilterAndSort();
 				}
 			}
-			tau();
+			UpdateDetailsFormTitle();
 		}
 
-		private void OnReload(object sender, System.EventArgs e)
+		private void dgvShipments_ClickBtnNew(object sender, System.EventArgs e)
 		{
 			RemoveShipmentRowIfEmpty();
 			MenuItemShipClick();

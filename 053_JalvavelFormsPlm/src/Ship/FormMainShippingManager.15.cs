@@ -197,7 +197,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		}
 		if (element != slz)
 		{
-			tas();
+			BgwStateString_work();
 			// A customer or project change also clears the shipment and composition tab captions;
 			// a job or subcontractor change does not.
 			form.btnLevelShipment.SelectedElement = "";
@@ -228,7 +228,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			}
 			if (element != slz)
 			{
-				tas();
+				BgwStateString_work();
 				form.btnLevelShipment.SelectedElement = "";
 				form.btnLevelComposition.SelectedElement = "";
 				GetCarriageTable();
@@ -257,7 +257,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			}
 			if (element != slz)
 			{
-				tas();
+				BgwStateString_work();
 				GetCarriageTable();
 				GetShipmentTable();
 				GetShipmentDetTable();
@@ -284,7 +284,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			}
 			if (element != slz)
 			{
-				tas();
+				BgwStateString_work();
 				GetCarriageTable();
 				GetShipmentTable();
 				GetShipmentDetTable();
@@ -317,7 +317,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			HandleShipmentDetailSelectionChanged(form.bsShipmentDetTable.Current as NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row);
 		}
 		// tau runs even while the composition grid is processing.
-		tau();
+		UpdateDetailsFormTitle();
 	}
 
 	private void OnTreeSelectionDoWork(object sender, DoWorkEventArgs e)
@@ -395,7 +395,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			{
 				if (!SelectCarriage(args.CarId) && form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
 				{
-					HandleCarriageSelectionChanged(Carriage.Carriage_Factory.GetById(args.CarId).GetFirst());
+					HandleCarriageSelectionChanged(NormeLin.Plm.Ship.Carriage.Carriage_Factory.GetById(args.CarId).GetFirst());
 				}
 				if (form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
 				{
@@ -485,13 +485,13 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	private void OnOptionChecked(object sender, EventArgs e)
 	{
 		soz = true;
-		tar();
+		RefreshShippingToolStripButton();
 	}
 
 	private void OnOptionUnchecked(object sender, EventArgs e)
 	{
 		soz = false;
-		tar();
+		RefreshShippingToolStripButton();
 	}
 
 	private void OnExplorerPanelVisibleChanged(object sender, EventArgs e)

@@ -71,7 +71,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (IsToBeFilteredOutByCarriage()) ApplyCarriageFilter();
             // The write lock is released only after every reload above, so nobody else can write
             // while the grids are being rebuilt.
-            ReleaseLock(LockType.Write);
+            ReleaseLock(LockType.Modification);
             snh = null;
             ClearImportState();
             // -1 marks "no pending selection" for these three values.
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm.Ship
             base.Cancel();
             RestoreAfterCancel();
             // Here the lock is released before the reload, unlike in AfterSave.
-            ReleaseLock(LockType.Write);
+            ReleaseLock(LockType.Modification);
 
             if (ShipmentsHaveChanged())
             {

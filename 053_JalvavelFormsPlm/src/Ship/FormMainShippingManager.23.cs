@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
             }
 
-            tav();
+            UpdateComponentFormTitle();
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     tableItem.DoFilterAndSort();
                 }
 
-                taw();
+                UpdateUIPartsFormTitle();
 
             }
         }
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     tableItem.DoFilterAndSort();
                 }
 
-                tax();
+                UpdateAvailablePackagesPanel();
 
             }
         }

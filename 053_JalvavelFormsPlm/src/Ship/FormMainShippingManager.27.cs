@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         // change this carriage's status at a time. If the lock is not granted, the
                         // change is skipped.
                         LockKey lockKey = LockKey.Key(sne.CAR_ID.ToString());
-                        if (soi.Add(lockKey, LockType.Write) == true)
+                        if (soi.Add(lockKey, LockType.Modification) == true)
                         {
                             if (smn == null)
                             {

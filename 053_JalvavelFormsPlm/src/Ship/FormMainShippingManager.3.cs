@@ -167,10 +167,10 @@ namespace Jalvavel.Forms.Plm.Ship
             Form.dgvParts.CurrentRowChanged += new EventHandler(tabItemParts_Click);
             // The filter is applied both when the button is clicked and when its popup closes, so
             // closing the popup without clicking still applies the filter.
-            Form.dgvParts.btnApplyFilter.Click += new EventHandler(dgvParts_btnApplyFilter_Clicked);
+            Form.dgvParts.btnApplyFilter.Click += new EventHandler(OnReload);
             // Because of this, one user action can run dgvParts_btnApplyFilter_Clicked twice. The
             // handler should tolerate being called again.
-            Form.dgvParts.btnApplyFilter.PopupClose += new EventHandler(dgvParts_btnApplyFilter_Clicked);
+            Form.dgvParts.btnApplyFilter.PopupClose += new EventHandler(OnReload);
             // Bars reuse the parts content-click handler.
             Form.dgvBars.CellContentClick += new DataGridViewCellEventHandler(OnGridCellClick);
             Form.dgvBars.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(OnBeginLoadingDataMonitor);

@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     if (!beforeSave)
                     {
-                        Controls.Data.MessageBox.Show(new NoAvailableMefException());
+                        ElnoRa.MessageBox.Show(new NoAvailableMefException());
                     }
                 }
                 else

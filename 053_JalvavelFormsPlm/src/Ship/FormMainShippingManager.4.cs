@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnReload(object sender, EventArgs e)
         {
             this.ApplyPartFilter();
-            this.taw();
+            this.UpdateUIPartsFormTitle();
         }
         private void OnAssembliesFilterApplied(object sender, EventArgs e)
         {
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
 
             this.ApplyAssemblyFilter(tmp);
-            this.tav();
+            this.UpdateComponentFormTitle();
         }
 
 

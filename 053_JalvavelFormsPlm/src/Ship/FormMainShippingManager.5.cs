@@ -332,12 +332,12 @@ namespace Jalvavel.Forms.Plm.Ship
                 // the view falls back to unfiltered rather than half-applied.
                 smg.RemoveFilter();
                 smg.SetFilteredPropertyList(null);
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
             finally
             {
                 Form.projectMgrStateFilterSelector.Enabled = true;
-                tas();
+                BgwStateString_work();
             }
 
 

@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var function = new Function
                 {
                     bModification = true,
-                    TypeFunction = typeof(FormMainPackagingManager)
+                    TypeFunction = Type.GetType("Jalvavel.Forms.Plm.Ship.FormMainPackagingManager")
                 };
                 // The key comes from the selected element under the project, Mef or customer
                 // filters, otherwise from the selected shipment's COM_ID. It stays -1 when neither

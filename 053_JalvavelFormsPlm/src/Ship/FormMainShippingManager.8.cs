@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void Selection_Changed(object sender, EventArgs e)
 		{
-			taq();
+			BindViewState();
 		}
 
 		private void spTabStrip1_SelectedTabChanged(object sender, SelectedTabChangedEventArgs b)
@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Ship
 								SetShipmentsTableState();
 							}
 						}
-						taq();
+						BindViewState();
 						// The lock is released only when a status-0 carriage stays current with no
 						// shipment selected, so the carriage lock is not kept after leaving it.
 						bool flag58 = sne != null && sne.CAR_STA_Int == 0 && snf == null && soi.CurrentLock != null;
@@ -136,7 +136,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 			}
 			((BaseItem)base.Form.btnShowIncomingCarriage).Visible = b.NewTab == form.btnLevelCarriage;
-			tau();
+			UpdateDetailsFormTitle();
 		}
 
 		private void spTabStrip1_SelectedTabChanging(object sender, SelectedTabChangingEventArgs b)
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			// The refresh depends on which linked window closed. Unsubscribing and clearing snr
 			// afterwards keeps a disposed window from raising this handler again.
-			bool flag = snr is FormMainPackagingManager;
+			bool flag = snr?.GetType().FullName == "Jalvavel.Forms.Plm.Ship.FormMainPackagingManager";
 			if (flag)
 			{
 				ResetTables();
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				snu.Reset();
 			}
 			sma = true;
-			taq();
+			BindViewState();
 		}
 
 		private void Manager_LoadingProjects(object sender, LoadingDataAutoEventArgs e)
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				SelectShipmentInView(spl.Item2);
 			}
-			taq();
+			BindViewState();
 			RefreshProgress(snz.IsInProgress());
 			base.Form.dgvProjectFilter.AllowUserToDeleteRows = false;
 			if (snu != null)
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		private void Manager_BeginLoadingCustomersFilter(object sender, BeginLoadDataAutoEventArgs e)
 		{
 			sma = true;
-			taq();
+			BindViewState();
 		}
 
 		private void Manager_LoadingCustomersFilter(object sender, LoadingDataAutoEventArgs e)

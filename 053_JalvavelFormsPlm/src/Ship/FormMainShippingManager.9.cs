@@ -278,8 +278,8 @@ namespace Jalvavel.Forms.Plm.Ship
             // mirroring the carriage reload, so events from the stale table do not fire.
             if(smq != null)
             {
-                smq.OnBeforeDeleteRow -= Shipment_BeforeDeleteRow;
-                smq.RowDataColumnChange -= Shipment_RowDataColumnChange;
+                smq.OnBeforeDeleteRow -= ShipmentTable_OnBeforeDeleteRow;
+                smq.RowDataColumnChange -= ShipmentTable_RowDataColumnChange;
                 SpDatabase.Remove(smq);
             }
 

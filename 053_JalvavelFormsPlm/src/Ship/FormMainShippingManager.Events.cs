@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     var carriageKey = LockKey.Key(sne.CAR_ID.ToString());
                     // A failed lock add sets loadLock, so the carriage is marked as not locked by
                     // this screen and the live tree is not refreshed at the end.
-                    loadLock = !_carriageLockManager.Add(carriageKey);
+                    loadLock = !soi.Add(carriageKey);
                     sne.Locked = !loadLock;
                 }
 
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     if (!sne.Locked)
                     {
                         carriageKey = LockKey.Key(sne.CAR_ID.ToString());
-                        loadLock = !_carriageLockManager.Add(carriageKey);
+                        loadLock = !soi.Add(carriageKey);
                         sne.Locked = !loadLock;
                     }
 
@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     if (snf != null)
                     {
                         var shipmentKey = LockKey.Key(snf.SHP_ID.ToString());
-                        loadLock = !_shipmentLockManager.Add(shipmentKey);
+                        loadLock = !soj.Add(shipmentKey);
                         if (!loadLock)
                         {
                             if (sne == null)
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                 if (carId > 0)
                                 {
                                     carriageKey = LockKey.Key(carId.ToString());
-                                    loadLock = !_carriageLockManager.Add(carriageKey);
+                                    loadLock = !soi.Add(carriageKey);
                                 }
                             }
                         }

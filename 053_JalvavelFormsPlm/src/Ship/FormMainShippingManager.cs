@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                 if (spo == null) {
                     spo = new Forms.Plm.Stock.Contexts.StockContext(
                         GetNewBackendApiCallerBaseInfo(),
-                        new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.StockManager),
+                        new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.User),
                         this.PlmContext.CpyId,
                         this.PlmContext.UserId
                     );
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                 case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Fabjob:
                     this.sob = id;
                     break;
-                case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.CustomerOrder:
+                case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Project:
                     this.soc = id;
                     break;
             }
@@ -299,7 +299,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                 // them throws, EndMassUpdate is skipped and the error is only logged.
                 SpConfiguration.BeginMassUpdate(true);
                 this.savePreviewConfiguration();
-                this.tbb();
+                this.PersistCheckedFilters();
                 this.form.projectMgrStateFilterSelector.SaveLastSelectionUser(this.form.Name + "_ProjectMgrStateFilter", false);
                 this.AbortLoaders();
                 this.DeleteWorker();
