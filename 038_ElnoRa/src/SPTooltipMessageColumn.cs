@@ -11,6 +11,8 @@ namespace ElnoRa
         // chosen: another version's tooltip of the part percentage (141's part tool grid); the bar cell's tooltip switch has no case for it
         PercentPce = 3,
         // chosen: another version's tooltip kind that 053's job priorities dialog sets on its calculated column; the bar cell's tooltip switch has no case for it
-        IgnoreTooltipOnDisable = 4
+        IgnoreTooltipOnDisable = 4,
+        // chosen: another version's tooltip kind that 053's workstation screen sets on its total-time progress column; the bar cell's tooltip switch has no case for it
+        TextMaster = 5
     }
 }

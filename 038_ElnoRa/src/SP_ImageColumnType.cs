@@ -180,6 +180,11 @@ namespace ElnoRa
         Industrialize,
         Default,
         // the image columns of 053's mismatch screen (FormFixMissmatchManager: the raw grid's list marker, the manual feedback grid's health and task type, the FFE grid's row type), other-version members; the cell draws no icon for them (chosen)
-        ListEven, StateHealth, TaskType, Plm_GlobalTypesFeedbacksRows
+        ListEven, StateHealth, TaskType, Plm_GlobalTypesFeedbacksRows,
+        // the select, login, edit and macro-icon columns of 053's workstation screen (FormWorkstationManager), other-version members; the cell draws no icon for them (chosen)
+        Check,
+        Show,
+        Edit,
+        Image_http
     }
 }

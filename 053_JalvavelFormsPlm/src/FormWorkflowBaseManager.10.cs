@@ -5,12 +5,12 @@ using ValvoNia.Base.Extensions;
 using NormeLin.Base.Company;
 using NormeLin.Base.Operation;
 using NormeLin.Base.Storage;
-using NormeLin.Plm.Workstation;
 using NormeLin.Plm.WorkstationView;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Connection = ElnoRa.Data.Alridex.LayoutGamme.Connection;
+using ItemList = ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm
 
         #endregion
 
-        public virtual bool IsSupervisor => cay;
+        public virtual bool IsSupervisor => isReadOnly;
 
 
         /// <summary>
@@ -124,9 +124,9 @@ namespace Jalvavel.Forms.Plm
             if (wsi == null)
                 return 0;
 
-            if (wsi.WorkstationType.Type == OperationType.IsSimpleOperation)
+            if (wsi.WorkstationType.Type == ValvoNia.Base.WorkstationType.WsType.Manual)
                 return 1;
-            else if (wsi.WorkstationType.Type == OperationType.IsMachining)
+            else if (wsi.WorkstationType.Type == ValvoNia.Base.WorkstationType.WsType.Machining)
                 return 2;
 
             return 1000;
@@ -174,25 +174,25 @@ namespace Jalvavel.Forms.Plm
             {
                 // Change tracking is wired only in data entry. Each call adds another handler, so
                 // this method should run only once per form.
-                cav.WorkstationList.ListChanged += new System.ComponentModel.ListChangedEventHandler(GlobalList_ListChanged);
-                cav.StartPointList.ListChanged += new System.ComponentModel.ListChangedEventHandler(GlobalList_ListChanged);
+                layoutSerializer.WorkstationList.ListChanged += new System.ComponentModel.ListChangedEventHandler(OnListChangedEventHandler);
+                layoutSerializer.StartPointList.ListChanged += new System.ComponentModel.ListChangedEventHandler(OnListChangedEventHandler);
 
-                cav.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_layoutSerialize_PropertyChanged);
+                layoutSerializer.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnFieldPropertyChanged);
             }
             // The serializer and the mode must be assigned before the tree's SetDataSource and
             // Build read them.
-            Form.layout.LayoutXmlSerialize = cav;
+            Form.layout.LayoutXmlSerialize = layoutSerializer;
             Form.tvProductionWorkflow.Mode = Form.Mode;
 
             //  Specific combobox
-            companyTable.BeforeSave += new EventHandler(_companyTable_BeforeSave);
-            workstationViewTable.ListChanged += new System.ComponentModel.ListChangedEventHandler(_WorkstationViewTable_ListChanged);
-            workstationViewTable.ToolingTable.ListChanged += new System.ComponentModel.ListChangedEventHandler(_ToolingTable_ListChanged);
-            wsPathViewTable.GrpFabTable.ListChanged += new System.ComponentModel.ListChangedEventHandler(_GrpFabTable_ListChanged);
+            companyTable.BeforeSave += new EventHandler(layoutValidated);
+            workstationViewTable.ListChanged += new System.ComponentModel.ListChangedEventHandler(OnWorkstationTableListChanged);
+            workstationViewTable.ToolingTable.ListChanged += new System.ComponentModel.ListChangedEventHandler(OnToolingTableListChanged);
+            wsPathViewTable.GrpFabTable.ListChanged += new System.ComponentModel.ListChangedEventHandler(OnGrpFabTableListChanged);
 
-            Form.tvProductionWorkflow.CompanyName = caf.CPY_NAM.ToString();
-            Form.stiCompany.Text = caf.CPY_NAM.ToString();
-            Form.tvProductionWorkflow.SetDataSource(workstationViewTable, cav, siteRight);
+            Form.tvProductionWorkflow.CompanyName = companyRow.CPY_NAM.ToString();
+            Form.stiCompany.Text = companyRow.CPY_NAM.ToString();
+            Form.tvProductionWorkflow.SetDataSource(workstationViewTable, layoutSerializer, siteRight);
 
             Build();
 
@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm
             Form.btnAddDepartement.Visible = Param.GestionSiteDept;
             // The stock panel only appears while editing and when cag has at least one entry. Its
             // add button follows the panel's visibility.
-            Form.sbpiStock.Visible = Form.Mode == WorkflowMode.DataEntry && cag.Count > 0;
+            Form.sbpiStock.Visible = Form.Mode == WorkflowMode.DataEntry && storageTable.Count > 0;
             Form.btnAddStock.Visible = Form.sbpiStock.Visible;
         }
         #region event

@@ -6,6 +6,7 @@ using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.WorkstationView;
+using Traduction = ValvoNia.Base.Traduction;
 using Jalvavel.Forms.Data;
 using System;
 using System.Collections.Generic;
@@ -22,7 +23,7 @@ namespace Jalvavel.Forms.Plm
             {
                 //https://docs.microsoft.com/en-us/dotnet/api/system.drawing.printing.printpagesettings
                 PrintDocument1.DefaultPageSettings.Landscape = true;
-                PrintDocument1.PrintPage += PrintDocument1_PrintPage;
+                PrintDocument1.PrintPage += layoutPrintDocument_PrintPage;
                 Form.printPreviewDialog1.Document = PrintDocument1;
                 Form.printPreviewDialog1.ShowDialog();
                 // Detach the document from the shared preview dialog before the using block
@@ -30,7 +31,7 @@ namespace Jalvavel.Forms.Plm
                 Form.printPreviewDialog1.Document = null;
                 // Unsubscribe before disposal so the handler keeps no link to this page, even
                 // though a new document is created on every call.
-                PrintDocument1.PrintPage -= PrintDocument1_PrintPage;
+                PrintDocument1.PrintPage -= layoutPrintDocument_PrintPage;
             }
 
             // The base print runs only after the preview dialog has closed, because ShowDialog
@@ -47,53 +48,53 @@ namespace Jalvavel.Forms.Plm
 
             // Layout manager
             layoutManager.ConnectionDoubleClic += ConnectionDoubleClic_Handler;
-            layoutManager.OpenLayout += OpenLayout_Handler;
+            layoutManager.OpenLayout += OnWorkstationOpen;
             Form.btnEditConnection.Click += btnEditConnection_Click;
             Form.btnDeleteConnection.Click += btnDeleteConnection_Click;
 
-            Form.ecCle0.Enter += ecCle0_Enter;
-            Form.VisibleChanged += Form_VisibleChanged;
-            layoutManager.DragDrop += layoutManager_DragDrop;
-            layoutManager.DragOver += layoutManager_DragOver;
+            Form.ecCle0.Enter += ws_Changed;
+            Form.VisibleChanged += FormManager_VisibleChanged;
+            layoutManager.DragDrop += LayoutDragDrop;
+            layoutManager.DragOver += LayoutDragEnter;
 
             Form.btnEndLoop.Click += btnEndLoop_Click;
             Form.btnUsiNever.Click += btnUsiNever_Click;
-            Form.btnAddWorkstation.Click += btnAddWorkstation_Click;
-            Form.btnAddTooling.Click += btnAddTooling_Click;
+            Form.btnAddWorkstation.Click += bexpandableWorkstation_Click;
+            Form.btnAddTooling.Click += bexpandableTooling_Click;
             Form.btnZoom.Click += btnZoom_Click;
             Form.zoomSlider.ValueChanged += zoomSlider_ValueChanged;
-            layoutManager.MouseWheel += LayoutManager_MouseWheel;
-            layoutManager.ProductionToolingRemoved += LayoutManager_ProductionToolingRemoved;
-            layoutManager.ConnectionAdding += layoutManager_ConnectionAdding;
-            layoutManager.ConnectionRemoved += layoutManager_ConnectionRemoved;
+            layoutManager.MouseWheel += LayoutMouseWheel;
+            layoutManager.ProductionToolingRemoved += Layout_ProductionToolingRemoved;
+            layoutManager.ConnectionAdding += OnConnectionAdding;
+            layoutManager.ConnectionRemoved += OnConnectionRemoved;
 
             Form.btnUsiFirst.Click += btnUsiFirst_Click;
             Form.btnUsiSecond.Click += btnUsiSecond_Click;
             Form.btnDeleteFormula.Click += btnDeleteFormula_Click;
             Form.btnAddFormula.Click += btnAddFormula_Click;
-            layoutManager.WorkstationRemoving += LayoutManager_WorkstationRemoving;
-            Form.btnAdd.Click += btnAdd_Click;
-            Form.sbItemDrag.MouseClick += SbItemDrag_MouseClick;
-            Form.btnDeleteItem.Click += BtnDeleteItem_Click;
-            Form.btnAddSite.Click += btnAddSiteItem_Click;
-            Form.btnAddStock.Click += btnAddStock_Click;
+            layoutManager.WorkstationRemoving += Layout_WorkstationCancel;
+            Form.btnAdd.Click += buttonXItem_AccessibleRoleDocumentTableChanged;
+            Form.sbItemDrag.MouseClick += WsItemList_MouseClick;
+            Form.btnDeleteItem.Click += cmItem_Click;
+            Form.btnAddSite.Click += bexpandableSite_Click;
+            Form.btnAddStock.Click += bexpandableStock_Click;
 
-            Form.stcLayout.SelectedTabChanged += StcLayout_SelectedTabChanged;
-            Form.tvProductionWorkflow.WorkstationDoubleClic += TvProductionWorkflow_WorkstationDoubleClic;
+            Form.stcLayout.SelectedTabChanged += scLayout_SelectedTabChanged;
+            Form.tvProductionWorkflow.WorkstationDoubleClic += wsDg_SelectedIndexChanged;
             Form.btnUsiAlways.Click += btnUsiAlways_Click;
             // The edit formula button reuses the add formula handler, so both buttons run the same
             // code.
             Form.btnEditFormula.Click += btnAddFormula_Click;
-            Form.sbItemDrag.GiveFeedback += SbItemDrag_GiveFeedback;
+            Form.sbItemDrag.GiveFeedback += mySuperTabControl1_GiveFeedback;
             // The same feedback handler is attached to both the drag bar and the form, so drag
             // feedback stays consistent when the pointer leaves the drag bar.
-            Form.GiveFeedback += SbItemDrag_GiveFeedback;
-            Form.btnNeededConnection.Click += btnNeededConnection_Click;
-            Form.btnStartLoop.Click += btnStartLoop_Click;
-            Form.sbItemDrag.ExpandedChange += SbItemDrag_ExpandedChange;
-            Form.cmlayout.PopupOpen += cmlayout_PopupOpen;
-            Form.btnAddGrpFab.Click += BtnAddGrpFab_Click;
-            Form.btnAddDepartement.Click += BtnAddDepartement_Click;
+            Form.GiveFeedback += mySuperTabControl1_GiveFeedback;
+            Form.btnNeededConnection.Click += Connection_btnNeededConnection_CheckedChanged;
+            Form.btnStartLoop.Click += Connection_btnStartLoop_CheckedChanged;
+            Form.sbItemDrag.ExpandedChange += sbItemLogicWs_MouseMove;
+            Form.cmlayout.PopupOpen += menuStrip_Opening;
+            Form.btnAddGrpFab.Click += bexpandableGrpProfil_Click;
+            Form.btnAddDepartement.Click += bexpandableDepartement_Click;
         }
         #endregion
 
@@ -104,45 +105,45 @@ namespace Jalvavel.Forms.Plm
             // handler added there must also be removed here to avoid duplicate calls after
             // reconnection.
             base.UnhandleEvents();
-            Form.sbItemDrag.ExpandedChange -= SbItemDrag_ExpandedChange;
-            Form.cmlayout.PopupOpen -= cmlayout_PopupOpen;
+            Form.sbItemDrag.ExpandedChange -= sbItemLogicWs_MouseMove;
+            Form.cmlayout.PopupOpen -= menuStrip_Opening;
             Form.btnZoom.Click -= btnZoom_Click;
             Form.zoomSlider.ValueChanged -= zoomSlider_ValueChanged;
             Form.btnUsiFirst.Click -= btnUsiFirst_Click;
             Form.btnUsiSecond.Click -= btnUsiSecond_Click;
-            Form.btnNeededConnection.Click -= btnNeededConnection_Click;
-            Form.btnStartLoop.Click -= btnStartLoop_Click;
+            Form.btnNeededConnection.Click -= Connection_btnNeededConnection_CheckedChanged;
+            Form.btnStartLoop.Click -= Connection_btnStartLoop_CheckedChanged;
             // Layout manager
             layoutManager.ConnectionDoubleClic -= ConnectionDoubleClic_Handler;
-            layoutManager.OpenLayout -= OpenLayout_Handler;
+            layoutManager.OpenLayout -= OnWorkstationOpen;
             Form.btnEditConnection.Click -= btnEditConnection_Click;
             Form.btnDeleteConnection.Click -= btnDeleteConnection_Click;
-            layoutManager.ConnectionAdding -= layoutManager_ConnectionAdding;
-            layoutManager.ConnectionRemoved -= layoutManager_ConnectionRemoved;
-            Form.btnAddGrpFab.Click -= BtnAddGrpFab_Click;
-            Form.btnAddDepartement.Click -= BtnAddDepartement_Click;
+            layoutManager.ConnectionAdding -= OnConnectionAdding;
+            layoutManager.ConnectionRemoved -= OnConnectionRemoved;
+            Form.btnAddGrpFab.Click -= bexpandableGrpProfil_Click;
+            Form.btnAddDepartement.Click -= bexpandableDepartement_Click;
             Form.btnDeleteFormula.Click -= btnDeleteFormula_Click;
             Form.btnAddFormula.Click -= btnAddFormula_Click;
-            layoutManager.MouseWheel -= LayoutManager_MouseWheel;
-            layoutManager.ProductionToolingRemoved -= LayoutManager_ProductionToolingRemoved;
-            Form.btnAddSite.Click -= btnAddSiteItem_Click;
-            Form.btnAddStock.Click -= btnAddStock_Click;
-            Form.sbItemDrag.MouseClick -= SbItemDrag_MouseClick;
-            Form.btnDeleteItem.Click -= BtnDeleteItem_Click;
-            layoutManager.DragDrop -= layoutManager_DragDrop;
-            layoutManager.DragOver -= layoutManager_DragOver;
-            Form.btnAddWorkstation.Click -= btnAddWorkstation_Click;
-            Form.btnAddTooling.Click -= btnAddTooling_Click;
+            layoutManager.MouseWheel -= LayoutMouseWheel;
+            layoutManager.ProductionToolingRemoved -= Layout_ProductionToolingRemoved;
+            Form.btnAddSite.Click -= bexpandableSite_Click;
+            Form.btnAddStock.Click -= bexpandableStock_Click;
+            Form.sbItemDrag.MouseClick -= WsItemList_MouseClick;
+            Form.btnDeleteItem.Click -= cmItem_Click;
+            layoutManager.DragDrop -= LayoutDragDrop;
+            layoutManager.DragOver -= LayoutDragEnter;
+            Form.btnAddWorkstation.Click -= bexpandableWorkstation_Click;
+            Form.btnAddTooling.Click -= bexpandableTooling_Click;
             Form.btnEndLoop.Click -= btnEndLoop_Click;
-            layoutManager.WorkstationRemoving -= LayoutManager_WorkstationRemoving;
-            Form.btnAdd.Click -= btnAdd_Click;
-            Form.ecCle0.Enter -= ecCle0_Enter;
-            Form.VisibleChanged -= Form_VisibleChanged;
+            layoutManager.WorkstationRemoving -= Layout_WorkstationCancel;
+            Form.btnAdd.Click -= buttonXItem_AccessibleRoleDocumentTableChanged;
+            Form.ecCle0.Enter -= ws_Changed;
+            Form.VisibleChanged -= FormManager_VisibleChanged;
             Form.btnUsiAlways.Click -= btnUsiAlways_Click;
             // This matches the shared add formula handler attached to the edit formula button.
             Form.btnEditFormula.Click -= btnAddFormula_Click;
-            Form.stcLayout.SelectedTabChanged -= StcLayout_SelectedTabChanged;
-            Form.tvProductionWorkflow.WorkstationDoubleClic -= TvProductionWorkflow_WorkstationDoubleClic;
+            Form.stcLayout.SelectedTabChanged -= scLayout_SelectedTabChanged;
+            Form.tvProductionWorkflow.WorkstationDoubleClic -= wsDg_SelectedIndexChanged;
             Form.btnUsiNever.Click -= btnUsiNever_Click;
 
         }
@@ -199,7 +200,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         protected virtual void Build()
         {
-            LoadLabelLayoutSection();
+            AddStartPoint();
             // If the tooling table is empty, the tooling sub-item list receives nothing but the
             // tooling section still loads.
             foreach (NormeLin.Base.Tooling.Tooling_Row dr in workstationViewTable.ToolingTable)
@@ -208,10 +209,10 @@ namespace Jalvavel.Forms.Plm
 
                 Form.sbpiTooling.SubItems.Add(bi);
             }
-            LoadToolingSection();
+            AddGrpFabAll();
             foreach (NormeLin.Plm.GrpFab.GrpFab_Row GrpFabRow in wsPathViewTable.GrpFabTable)
             {
-                LoadGrpFab(GrpFabRow);
+                AddGrpItem(GrpFabRow);
             }
             RefreshSpBoard();
         }
@@ -220,8 +221,8 @@ namespace Jalvavel.Forms.Plm
 
             // The list is replaced on every refresh, so entries from an earlier build do not
             // remain before the layout is explored again.
-            cax = new List<ElnoRa.Data.Alridex.LayoutGamme.Layout>();
-            ExploreLayoutSP(Form.layout);
+            layouts = new List<ElnoRa.Data.Alridex.LayoutGamme.Layout>();
+            SerializedLayout(Form.layout);
         }
     }
 }

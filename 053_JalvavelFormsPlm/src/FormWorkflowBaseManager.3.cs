@@ -17,6 +17,7 @@ using ElnoRa.Data.Alridex;
 using ElnoRa.Data.Alridex.LayoutGamme;
 using ElnoRa.Data.Alridex.LayoutGamme.Serialization;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
+using WsPathViewView = NormeLin.Plm.WsPathViewView;
 
 using Jalvavel.Forms.Data;
 
@@ -32,14 +33,14 @@ namespace Jalvavel.Forms.Plm
             // Guards against revisiting a layout: departments and sites recurse into their own
             // sub-layouts below, so a layout already in cax is skipped, which also stops a cycle
             // from recursing forever.
-            if (!cax.Contains(serialized))
+            if (!layouts.Contains(serialized))
             {
-                cax.Add(serialized);
+                layouts.Add(serialized);
 
                 #region Add start point
                 // Start points belong to a layout by parent id; a ParentId of 0 marks the
                 // top-level layout, which has no ParentWorkstation.
-                foreach (StartPointXmlSerialize sps in cav.StartPointList)
+                foreach (StartPointXmlSerialize sps in layoutSerializer.StartPointList)
                     if ((serialized.ParentWorkstation == null && sps.ParentId == 0) || (serialized.ParentWorkstation != null && sps.ParentId == serialized.ParentWorkstation.WorkstationViewRow.WsRow.WS_ID.ToInt32(0)))
                         serialized.AddStartPoint(sps, new Point(sps.X, sps.Y), false);
                 #endregion
@@ -115,7 +116,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // GetNetworkConnector may return null, for example when the other end is
                         // not placed, and that path is then dropped.
-                        c = GetNetworkConnector(serialized, pvr);
+                        c = AddConnection(serialized, pvr);
 
                         if (c != null)
                             serialized.Connections.Add(c);
@@ -138,13 +139,13 @@ namespace Jalvavel.Forms.Plm
 
             // The layout is assigned before the items are added, since AddWorkstation adds
             // sub-layouts for sites and departments.
-            AssignLayout();
+            SettingProperties();
 
             // Containers are excluded here, and AddWorkstation excludes them as well.
-            foreach (WorkstationView.WorkstationViewRow wvr in workstationViewTable)
-                if (wvr.WS_TYP != (int)WsType.Container)
+            foreach (NormeLin.Plm.WorkstationView.WorkstationViewRow wvr in workstationViewTable)
+                if (wvr.WS_TYP.ToInt32(0) != (int)WsType.Container)
                 {
-                    WorkstationXmlSerialize wxs = cav.GetWorkstationXmlSerialize(Convert.ToInt32(wvr.WsRow.WS_ID));
+                    WorkstationXmlSerialize wxs = layoutSerializer.GetWorkstationXmlSerialize(Convert.ToInt32(wvr.WsRow.WS_ID));
                     WorkstationItem item = new WorkstationItem(wvr, wxs);
                     // Panels are refreshed once after the loop instead of on each add, because
                     // refresh is left false.
@@ -177,12 +178,12 @@ namespace Jalvavel.Forms.Plm
                         // key on the site id.
                         subitem.Visible = siteRight.Rows.Find(subitem.WorkstationViewRow.WS_ID)["IBASE"].ToInt32(0) == 1 ? true : false;
                     }
-                    else if (subitem.WorkstationType.Type == WsType.Dpt)
+                    else if (subitem.WorkstationType.Type == WsType.Department)
                     {
                         // A department looks at its direct parent and takes that parent's right
                         // only when the parent is a site; otherwise Visible is left unchanged.
                         int idPlant = subitem.WorkstationViewRow.WsRow.WS_PID.ToInt32(-1);
-                        WorkstationView.WorkstationViewRow dptView = null;
+                        NormeLin.Plm.WorkstationView.WorkstationViewRow dptView = null;
                         if (idPlant != -1)
                         {
                             dptView = workstationViewTable.FindByWsId(idPlant);
@@ -199,7 +200,7 @@ namespace Jalvavel.Forms.Plm
                         // department whose parent is a site. Deeper chains leave Visible
                         // unchanged.
                         int idXXX;
-                        WorkstationView.WorkstationViewRow WorkstationView = null;
+                        NormeLin.Plm.WorkstationView.WorkstationViewRow WorkstationView = null;
                         idXXX = subitem.WorkstationViewRow.WsRow.WS_PID.ToInt32(-1);
 
                         if (idXXX != -1)
@@ -210,7 +211,7 @@ namespace Jalvavel.Forms.Plm
                             {
                                 subitem.Visible = siteRight.Rows.Find(WorkstationView.WS_ID)["IBASE"].ToInt32(0) == 1 ? true : false;
                             }
-                            else if (WorkstationView != null && WorkstationView.GetWorkstationType().Type == WsType.Dpt)
+                            else if (WorkstationView != null && WorkstationView.GetWorkstationType().Type == WsType.Department)
                             {
                                 idXXX = WorkstationView.WsRow.WS_PID.ToInt32(-1);
                                 if (idXXX != -1)
@@ -236,27 +237,27 @@ namespace Jalvavel.Forms.Plm
                         ((FormWorkflowBase)base.Form).sbpiSite.SubItems.Add(subitem);
                         // Only sites and departments get a sub-layout, matching the recursion in
                         // SerializedLayout.
-                        AddSubLayout(subitem);
-                        SetSubItemStyle(((FormWorkflowBase)base.Form).sbpiSite);
+                        AddTabItem(subitem);
+                        SortSbItemWorkstation(((FormWorkflowBase)base.Form).sbpiSite);
                         if (refresh) ((DevComponents.DotNetBar.BaseItem)((FormWorkflowBase)base.Form).sbpiSite).Refresh();
                         break;
 
-                    case WsType.Dpt:
+                    case WsType.Department:
                         ((FormWorkflowBase)base.Form).sbpiDepartement.SubItems.Add(subitem);
-                        AddSubLayout(subitem);
-                        SetSubItemStyle(((FormWorkflowBase)base.Form).sbpiDepartement);
+                        AddTabItem(subitem);
+                        SortSbItemWorkstation(((FormWorkflowBase)base.Form).sbpiDepartement);
                         if (refresh) ((DevComponents.DotNetBar.BaseItem)((FormWorkflowBase)base.Form).sbpiDepartement).Refresh();
                         break;
 
                     case WsType.Stock:
                         ((FormWorkflowBase)base.Form).sbpiStock.SubItems.Add(subitem);
-                        SetSubItemStyle(((FormWorkflowBase)base.Form).sbpiStock);
+                        SortSbItemWorkstation(((FormWorkflowBase)base.Form).sbpiStock);
                         if (refresh) ((DevComponents.DotNetBar.BaseItem)((FormWorkflowBase)base.Form).sbpiStock).Refresh();
                         break;
 
                     default:
                         ((FormWorkflowBase)base.Form).sbpiWorkstation.SubItems.Add(subitem);
-                        SetSubItemStyle(((FormWorkflowBase)base.Form).sbpiWorkstation);
+                        SortSbItemWorkstation(((FormWorkflowBase)base.Form).sbpiWorkstation);
                         if (refresh) ((DevComponents.DotNetBar.BaseItem)((FormWorkflowBase)base.Form).sbpiWorkstation).Refresh();
                         break;
                 }

@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm
                 if (CompareFunctions.NullOrDbNull(pathRow.WS2_ID) || (ValvoNia.Base.WorkstationType.WsType)((NormeLin.Plm.Ws.Ws_Row)wsTable.FindPrimaryKey(new object[] { pathRow.WS2_ID }))["WST2NUM"] != (ValvoNia.Base.WorkstationType.WsType)99)
                 {
                     // When no serialized connection exists for the path, nothing is drawn.
-                    ElnoRa.Data.Alridex.LayoutGamme.Serialization.ConnectionXmlSerialize conSer = cav.GetConnectionXmlSerialize(Convert.ToInt32(pathRow.WSP_ID));
+                    ElnoRa.Data.Alridex.LayoutGamme.Serialization.ConnectionXmlSerialize conSer = layoutSerializer.GetConnectionXmlSerialize(Convert.ToInt32(pathRow.WSP_ID));
 
                     if (conSer != null)
                     {
@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm
                         else
                         {
                             //Sinon on prend celle du point de depart
-                            ElnoRa.Data.Alridex.LayoutGamme.Serialization.ConnectionXmlSerialize c = cav.GetConnectionXmlSerialize(Convert.ToInt32(pathRow.WSP_ID));
+                            ElnoRa.Data.Alridex.LayoutGamme.Serialization.ConnectionXmlSerialize c = layoutSerializer.GetConnectionXmlSerialize(Convert.ToInt32(pathRow.WSP_ID));
                             // The path has no first workstation, so it must start from a start
                             // point on the layout.
                             ElnoRa.Data.Alridex.LayoutGamme.StartPoint sp = layout.GetStartPoint(c.StartPointId);
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm
                                 // drawn.
                                 ElnoRa.MessageBox.Show(Traduction.TradWord("Le point de départ n'a pas été trouvé"), Traduction.TradWord("Chemin non valide"), SP_Message_Image.Warning);
                                 //Création d'un nouveau point de départ pour le chemin
-                                ElnoRa.Data.Alridex.LayoutGamme.Serialization.StartPointXmlSerialize spSer = cav.GetNewStartPointXmlSerialize();
+                                ElnoRa.Data.Alridex.LayoutGamme.Serialization.StartPointXmlSerialize spSer = layoutSerializer.GetNewStartPointXmlSerialize();
                                 startWsCon = layout.AddStartPoint(spSer, new System.Drawing.Point(), false).Connector;
                                 // The path now refers to the new start point, so its connection is
                                 // rebuilt against it.
@@ -119,37 +119,37 @@ namespace Jalvavel.Forms.Plm
             // In layout mode the right to delete tooling comes from caq. In other modes it comes
             // from the form's Function.
             if (Form.mode == ElnoRa.Data.Alridex.LayoutGamme.WorkflowMode.Layout)
-                workstation.CanDeleteTooling = caq != null && caq.bModification;
+                workstation.CanDeleteTooling = workstationFunction != null && workstationFunction.bModification;
             else
                 workstation.CanDeleteTooling = base.Function != null && base.Function.bModification;
 
             //Si la function est nulle, on interdit l'ouverture du poste
-            workstation.CanOpen = caq != null;
+            workstation.CanOpen = workstationFunction != null;
 
             //Permet de gérrer le droit d'accè à la gestion des liens d'un poste
-            if (workstation.WorkstationItem.WorkstationType.Type == WorkstationType.WsType.LinkWS)
+            if (workstation.WorkstationItem.WorkstationType.Type == ValvoNia.Base.WorkstationType.WsType.LinkWS)
                 workstation.CanOpenLayout = siteRight == null || siteRight.Rows.Find(workstation.WorkstationViewRow.WS_ID)["CanUpdate"].ToInt32(0) == 1;
             // A link workstation can be deleted only when the user can open its link layout, which
             // depends on the site's CanUpdate right.
-            if (workstation.WorkstationItem.WorkstationType.Type == WorkstationType.WsType.LinkWS)
+            if (workstation.WorkstationItem.WorkstationType.Type == ValvoNia.Base.WorkstationType.WsType.LinkWS)
                 workstation.CanDelete = workstation.CanOpenLayout;
 
             // Events are subscribed on each new workstation, so a workstation added twice receives
             // its handlers twice.
-            workstation.WorstationDoubleClick += workstation_WorstationDoubleClick;
+            workstation.WorstationDoubleClick += workstation_WorsktationOpen;
 
             #region Context Menu
             //l'enregistre le menu context
-            workstation.WorkstationContextMenuPopupOpen += workstation_WorkstationContextMenuPopupOpen;
+            workstation.WorkstationContextMenuPopupOpen += wsPopupMenu_Opening;
             //On ajoute les événements sur le menu contextuel
-            workstation.BookmarkEvent += workstation_BookmarkEvent;
-            workstation.EditWorkstationTimes += workstation_EditWorkstationTimes;
-            workstation.WsRefreshEvent += workstation_WsRefreshEvent;
-            workstation.DragDropTooling += workstation_DragDropTooling;
+            workstation.BookmarkEvent += Workstation_Bookmark;
+            workstation.EditWorkstationTimes += Workstation_EditWorkstationTimes;
+            workstation.WsRefreshEvent += Workstation_RefreshWs;
+            workstation.DragDropTooling += Workstation_DragDropTooling;
 
             // A lock that cannot be changed overrides the tooling delete right set above. This
             // check must stay after that assignment.
-            if (this.Verrou == ValvoNia.Base.Enums.Verrou.TrueAndCannotChange)
+            if (this.Verrou == ValvoNia.Base.Enums.Verrou.BloqueEnEcriture)
                 workstation.CanDeleteTooling = false;
             #endregion
         }
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm
             if (!Form.sbpiGrpProfil.SubItems.Contains(name))
             {
                 // With no selection yet, "all groups" becomes the default selection.
-                bool isSelected = cap == null || cap.Name == name;
+                bool isSelected = secondButtonItem == null || secondButtonItem.Name == name;
 
                 ButtonItem bi = new ButtonItem();
                 bi.Click += new EventHandler(dropDownItem_CheckedChanged);
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm
                 if (isSelected)
                 {
                     bi.Icon = Jalvavel.Forms.Plm.Properties.Resource.LISTS_TABS_Normal_part;
-                    cap = bi;
+                    secondButtonItem = bi;
                     bi.Checked = true;
                 }
                 else
@@ -194,7 +194,7 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 Form.sbpiGrpProfil.SubItems.Add(bi);
-                cao = bi;
+                firstButtonItem = bi;
                 return bi;
             }
             // Returns null when the entry already exists.
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm
             string name = grpFabRow.GRP_NAM.ToString();
             if (!Form.sbpiGrpProfil.SubItems.Contains(name))
             {
-                GrpFabItem b = cap as GrpFabItem;
+                GrpFabItem b = secondButtonItem as GrpFabItem;
                 bool isSelected = b != null && b.DataRow == grpFabRow;
 
                 GrpFabItem bi = new GrpFabItem(grpFabRow);
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     bi.Icon = Jalvavel.Forms.Plm.Properties.Resource.LISTS_TABS_Normal_part;
                     bi.Checked = true;
-                    cap = bi;
+                    secondButtonItem = bi;
                     // The Name is set only here, on the selected button.
                     bi.Name = grpFabRow.GRP_NAM.ToString();
                 }
@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm
                 // the first button whose text sorts after its own, giving an ascending list, e.g.
                 // "Beta" lands ahead of "Gamma" but behind "Alpha".
                 foreach (ButtonItem bi2 in Form.sbpiGrpProfil.SubItems)
-                    if (bi2.Name != cao.Name && bi.Text.CompareTo(bi2.Text) < 0)
+                    if (bi2.Name != firstButtonItem.Name && bi.Text.CompareTo(bi2.Text) < 0)
                     {
                         grpPos = Form.sbpiGrpProfil.SubItems.IndexOf(bi2);
                         break;
@@ -286,8 +286,8 @@ namespace Jalvavel.Forms.Plm
         {
             // Reapplies the filter through the "all groups" button stored in cao. The visible
             // selection therefore moves to "all groups" and the filter is cleared.
-            if (cao != null)
-                dropDownItem_CheckedChanged(cao, new EventArgs());
+            if (firstButtonItem != null)
+                dropDownItem_CheckedChanged(firstButtonItem, new EventArgs());
         }
 
         /// <summary>
@@ -305,12 +305,12 @@ namespace Jalvavel.Forms.Plm
                 // The icon of the previously checked button moves to the new one, so only the
                 // selected button shows the selected icon. cap must already be set, which
                 // AddGrpFabAll or AddGrpItem does on the first matching button.
-                System.Drawing.Icon icbutItem = cap.Icon;
-                cap.Icon = Jalvavel.Forms.Plm.Properties.Resource.Gamme_Empty_16;
-                cap.Checked = false;
-                cap = button;
-                cap.Checked = true;
-                cap.Icon = icbutItem;
+                System.Drawing.Icon icbutItem = secondButtonItem.Icon;
+                secondButtonItem.Icon = Jalvavel.Forms.Plm.Properties.Resource.Gamme_Empty_16;
+                secondButtonItem.Checked = false;
+                secondButtonItem = button;
+                secondButtonItem.Checked = true;
+                secondButtonItem.Icon = icbutItem;
                 // Null when the "all groups" button was clicked, which clears the group filter on
                 // both the workstation and path tables below.
                 selectedGrpFabItem = button as GrpFabItem;
@@ -348,7 +348,7 @@ namespace Jalvavel.Forms.Plm
         #region Manage Form Sub-Methods
         protected void Open(OpenType Type, Element element)
         {
-            Open(Type, element, null);
+            OpenList(Type, element, null);
         }
         #endregion Manage Form Sub-Methods
 

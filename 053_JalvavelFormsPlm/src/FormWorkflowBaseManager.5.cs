@@ -14,17 +14,11 @@ using ElnoRa.Data;
 using ElnoRa.Data.Alridex.LayoutGamme;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using ValvoNia.Base;
-using ValvoNia.UI.Base;
-using NormeLin.Plm.PageState;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Tooling;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using Jalvavel.Forms.Plm.GrpFab;
 using NormeLin.Plm.WSPARAM;
-using NormeLin.Plm.WSPARAM.View;
-using Jalvavel.Forms.Plm.Workstation;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -46,21 +40,21 @@ namespace Jalvavel.Forms.Plm
 			switch (pObjectType)
 			{
 				case OpenType.GrpFab :
-					if (cas == null)
+					if (grpFabFunction == null)
 					{
 						return;
 					}
 					break;
 
 				case OpenType.Tooling :
-					if (car == null)
+					if (toolingFunction == null)
 					{
 						return;
 					}
 					break;
 
 				case OpenType.Workstation :
-					if (caq == null)
+					if (workstationFunction == null)
 					{
 						return;
 					}
@@ -80,9 +74,9 @@ namespace Jalvavel.Forms.Plm
 
 				// Stored in fields before the modal call so handlers and later checks can read the
 				// current open request.
-				cal = pObjectType;
-				cam = pEleStart;
-				can = pEleEnd;
+				openType = pObjectType;
+				firstElement = pEleStart;
+				secondElement = pEleEnd;
 
 				switch (pObjectType)
 				{
@@ -106,20 +100,20 @@ namespace Jalvavel.Forms.Plm
 								break;
 						}
 
-						Function func = new Function(caq);
+						Function func = new Function(workstationFunction);
 						FormWorkstationManager managerWrkstn = new FormWorkstationManager(workstationMode);
 						managerWrkstn.SiteRight = siteRight;
 						managerWrkstn.Load();
 						managerWrkstn.WorkflowMode = Form.mode;
-						managerWrkstn.SetDroits(caq);
+						managerWrkstn.SetDroits(workstationFunction);
 						managerWrkstn.WorkstationViewTableEnter = workstationViewTable;
 						managerWrkstn.DisableBtnNextDbInput = true;
 						frm = managerWrkstn;
 
 						// Subscribed only for the duration of the modal editor; they are removed
 						// after it closes, so each handler runs only while this dialog is open.
-						workstationViewTable.BeforeCancel += new System.EventHandler(workstationViewTable_BeforeCancel);
-						workstationViewTable.AfterCancel += new System.EventHandler(workstationViewTable_AfterCancel);
+						workstationViewTable.BeforeCancel += new System.EventHandler(workflow_BeforeCancel);
+						workstationViewTable.AfterCancel += new System.EventHandler(workflow_Cancelling);
 						break;
 
 					case OpenType.Connection :
@@ -133,24 +127,24 @@ namespace Jalvavel.Forms.Plm
 
 						// Connection editing also listens to workstationViewTable cancel events,
 						// so it shares the unsubscribe branch below.
-						workstationViewTable.BeforeCancel += new System.EventHandler(workstationViewTable_BeforeCancel);
-						workstationViewTable.AfterCancel += new System.EventHandler(workstationViewTable_AfterCancel);
+						workstationViewTable.BeforeCancel += new System.EventHandler(workflow_BeforeCancel);
+						workstationViewTable.AfterCancel += new System.EventHandler(workflow_Cancelling);
 						break;
 
 					case OpenType.Tooling :
 						FormToolingManager managerTooling = new FormToolingManager();
 						managerTooling.Load();
-						managerTooling.SetDroits(car);
+						managerTooling.SetDroits(toolingFunction);
 						managerTooling.ToolingTableEnter = workstationViewTable.ToolingTable;
 						frm = managerTooling;
 						break;
 
 					case OpenType.GrpFab :
-						PrepareGrpFabPanel();
+						ApplyGrpFabFilter();
 
 						FormGrpFabManager managerGrp = new FormGrpFabManager();
 						managerGrp.Load();
-						managerGrp.SetDroits(cas);
+						managerGrp.SetDroits(grpFabFunction);
 						managerGrp.WsPathGrpTableEnter = wsPathViewTable.WsPathGrpTable;
 						managerGrp.GrpfabTableEnter = wsPathViewTable.GrpFabTable;
 						frm = managerGrp;
@@ -162,12 +156,12 @@ namespace Jalvavel.Forms.Plm
 
 				// Mirrors exactly the cases that subscribed above, so each subscription has a
 				// matching removal.
-				if ((OpenType.Workstation == pObjectType) || (cal == OpenType.Connection) || (cal == OpenType.Site) || (cal == OpenType.Departement) || (cal == OpenType.Stock))
+				if ((OpenType.Workstation == pObjectType) || (openType == OpenType.Connection) || (openType == OpenType.Site) || (openType == OpenType.Departement) || (openType == OpenType.Stock))
 				{
-					workstationViewTable.AfterCancel -= new System.EventHandler(workstationViewTable_AfterCancel);
-					workstationViewTable.BeforeCancel -= new System.EventHandler(workstationViewTable_BeforeCancel);
+					workstationViewTable.AfterCancel -= new System.EventHandler(workflow_Cancelling);
+					workstationViewTable.BeforeCancel -= new System.EventHandler(workflow_BeforeCancel);
 
-					if ((OpenType.Workstation == pObjectType) || (cal == OpenType.Site) || (cal == OpenType.Departement))
+					if ((OpenType.Workstation == pObjectType) || (openType == OpenType.Site) || (openType == OpenType.Departement))
 					{
 						// Workstation parameters are reloaded only in the default workflow mode.
 						if (Form.mode == default(WorkflowMode))
@@ -187,7 +181,7 @@ namespace Jalvavel.Forms.Plm
 				}
 
 				// Stock also refreshes state here although it skipped the parameter reload above.
-				if ((OpenType.Site == pObjectType) || (cal == OpenType.Departement) || (cal == OpenType.Stock))
+				if ((OpenType.Site == pObjectType) || (openType == OpenType.Departement) || (openType == OpenType.Stock))
 				{
 					RefreshTableState();
 				}
@@ -197,19 +191,19 @@ namespace Jalvavel.Forms.Plm
 				switch (pObjectType)
 				{
 					case OpenType.Departement :
-						FormWorkflowBaseManager<T>.CheckOne(Form.sbpiDepartement);
+						FormWorkflowBaseManager<T>.SortSbItemWorkstation(Form.sbpiDepartement);
 						break;
 
 					case OpenType.Site :
-						FormWorkflowBaseManager<T>.CheckOne(Form.sbpiSite);
+						FormWorkflowBaseManager<T>.SortSbItemWorkstation(Form.sbpiSite);
 						break;
 
 					case OpenType.Workstation :
-						FormWorkflowBaseManager<T>.CheckOne(Form.sbpiWorkstation);
+						FormWorkflowBaseManager<T>.SortSbItemWorkstation(Form.sbpiWorkstation);
 						break;
 
 					case OpenType.Stock :
-						FormWorkflowBaseManager<T>.CheckOne(Form.sbpiStock);
+						FormWorkflowBaseManager<T>.SortSbItemWorkstation(Form.sbpiStock);
 						break;
 				}
 

@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm
             // The layout is serialized back to the company record only in Print mode.
             if (Form.Mode == WorkflowMode.Print)
             {
-                caf.CPY_LAYOUT = LayoutXmlSerialize.Serialize(cav);
+                companyRow.CPY_LAYOUT = LayoutXmlSerialize.Serialize(layoutSerializer);
             }
         }
 
@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm
             // Zoom is set to 100 above and then overwritten here with the main layout's zoom, so
             // the new tab matches the current view.
             layout.Zoom = Form.layout.Zoom;
-            layout.LayoutXmlSerialize = cav;
+            layout.LayoutXmlSerialize = layoutSerializer;
 
             SuperTabControlPanel superTabControlPanel = new SuperTabControlPanel();
             superTabControlPanel.Location = new Point(0, 25);
@@ -118,14 +118,14 @@ namespace Jalvavel.Forms.Plm
                 // Visibility comes from the PLAN column of the site-right row for the department
                 // itself; a workstation inherits it from its parent department. A workstation with
                 // no parent or a non-department parent keeps the default visibility.
-                if (workstationItem.WorkstationType.Type == WorkstationTypeTable.WorkstationTypeRow.WorkstationTypeEnum.Department)
+                if (workstationItem.WorkstationType.Type == ValvoNia.Base.WorkstationType.WsType.Department)
                 {
                     // Assumes siteRight holds a row keyed by this department's WS_ID; a missing
                     // row makes Find return null and the indexer throws.
                     superTabItem.Visible =
                         (siteRight.Rows.Find(workstationItem.WorkstationViewRow.WS_ID)[SiteRightTable.VisibleEnum.PLAN.ToString()]).ToInt32(0) == 1;
                 }
-                else if (workstationItem.WorkstationType.Type == WorkstationTypeTable.WorkstationTypeRow.WorkstationTypeEnum.Workstation)
+                else if (workstationItem.WorkstationType.Type == ValvoNia.Base.WorkstationType.WsType.Station)
                 {
                     int parentId = workstationItem.WorkstationViewRow.WsRow.WS_PID.ToInt32();
                     // A parent id of -1 marks a top-level workstation with no department to take
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm
                     if (parentId != -1)
                     {
                         WorkstationViewRow parent = workstationViewTable.FindByWsId(parentId);
-                        if (parent != null && parent.GetWorkstationType().Type == WorkstationTypeTable.WorkstationTypeRow.WorkstationTypeEnum.Department)
+                        if (parent != null && parent.GetWorkstationType().Type == ValvoNia.Base.WorkstationType.WsType.Department)
                         {
                             superTabItem.Visible =
                           (siteRight.Rows.Find(parent.WS_ID)[SiteRightTable.VisibleEnum.PLAN.ToString()]).ToInt32(0) == 1;
@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm
             for (i = 0; i < layoutManager.Count; i++)
             {
                 Layout layout = layoutManager[i];
-                foreach (StartPointXmlSerialize item in cav.StartPointList)
+                foreach (StartPointXmlSerialize item in layoutSerializer.StartPointList)
                 {
                     // Start points with ParentId 0 belong to the root layout (no parent
                     // workstation); others go to the layout whose parent workstation has that
@@ -256,12 +256,12 @@ namespace Jalvavel.Forms.Plm
                     }
                 }
 
-                cbb(layout);
+                UpdateConnections(layout);
 
                 // Zoom is only assigned when it differs, avoiding a redundant rescale.
-                if (layout.Zoom != cai)
-                    layout.Zoom = cai;
-                layout.SuspendPainting = cah;
+                if (layout.Zoom != previousZoom)
+                    layout.Zoom = previousZoom;
+                layout.SuspendPainting = wasPaintingSuspended;
                 // ResumeLayout is only called when painting is re-enabled; otherwise the layout
                 // stays suspended from en_maj.
                 if (!layout.SuspendPainting)

@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The item is looked up from the row the table reports as removed, then detached,
                 // refreshed and disposed in that order.
-                ToolingItem it = FindToolingItem(workstationViewTable.ToolingTable.RemovedItem);
+                ToolingItem it = GetWrkItemWithToolingRow(workstationViewTable.ToolingTable.RemovedItem);
                 ((FormWorkflowBase)Form).sbpiTooling.SubItems.Remove(it);
                 ((FormWorkflowBase)Form).sbpiTooling.Refresh();
                 it.Dispose();
@@ -69,18 +69,18 @@ namespace Jalvavel.Forms.Plm
                 // and where it is placed.
                 WorkstationXmlSerialize serialize = ((FormWorkflowBase)Form).layout.LayoutXmlSerialize.GetWorkstationXmlSerialize(Convert.ToInt32(workstationViewTable.AddedItem.WsRow.WS_ID));//lien wsRow type d'op
                 WorkstationItem item = new WorkstationItem(workstationViewTable.AddedItem, serialize); //mise a jour du ws réél item
-                AddWorkstationItem(item, true);
+                AddWorkstation(item, true);
                 // Only stations marked ShowOnLayout are drawn; the others appear in the side lists
                 // alone.
-                if (serialize.ShowOnLayout) AddWorkstationToLayout(((FormWorkflowBase)Form).layout, item, serialize.X, serialize.Y, serialize.ToolingItemExpand, false, true);// mise a jour du ws controle 
+                if (serialize.ShowOnLayout) AddWS(((FormWorkflowBase)Form).layout, item, serialize.X, serialize.Y, serialize.ToolingItemExpand, false, true);// mise a jour du ws controle 
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
 
-                WorkstationItem it = FindWorkstationItem(workstationViewTable.RemovedItem);
+                WorkstationItem it = GetWrkItemWithWorkstationViewRow(workstationViewTable.RemovedItem);
 
                 if (it.TabItem != null)
-                    CloseWorkstationTab(it);
+                    RemoveItem(it);
 
                 int i = 0;
                 // A workstation is drawn on at most one layout, so the search stops at the first
@@ -116,9 +116,9 @@ namespace Jalvavel.Forms.Plm
                 // Tabs are closed before the items are disposed, because closing a tab uses the
                 // item.
                 foreach (BaseItem it in ((FormWorkflowBase)Form).sbpiSite.SubItems)
-                    if (it is WorkstationItem wi) CloseWorkstationTab(wi);
+                    if (it is WorkstationItem wi) RemoveItem(wi);
                 foreach (BaseItem it in ((FormWorkflowBase)Form).sbpiDepartement.SubItems)
-                    if (it is WorkstationItem wi) CloseWorkstationTab(wi);
+                    if (it is WorkstationItem wi) RemoveItem(wi);
 
                 // Every item is disposed before Clear, since Clear only detaches them.
                 foreach (BaseItem it in ((FormWorkflowBase)Form).sbpiWorkstation.SubItems)
@@ -136,8 +136,8 @@ namespace Jalvavel.Forms.Plm
                 ((FormWorkflowBase)Form).sbpiStock.SubItems.Clear();
 
                 // Items are loaded first because UpdateLayoutWorkstations draws from them.
-                LoadWorkstationItems();
-                UpdateLayoutWorkstations();
+                SerializedGantt();
+                RefreshSpBoard();
                 ((FormWorkflowBase)Form).sbpiWorkstation.Refresh();
                 ((FormWorkflowBase)Form).sbpiDepartement.Refresh();
                 ((FormWorkflowBase)Form).sbpiSite.Refresh();
@@ -153,13 +153,13 @@ namespace Jalvavel.Forms.Plm
         {
             if (e.ListChangedType == ListChangedType.ItemAdded)
             {
-                AddGrpFabItem(wsPathViewTable.GrpFabTable.AddedItem);
+                AddGrpItem(wsPathViewTable.GrpFabTable.AddedItem);
                 ((FormWorkflowBase)Form).sbpiGrpProfil.Refresh();
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
                 // The group item is removed from the profile list before it is disposed.
-                GrpFabItem gr = FindGrpFabItem(wsPathViewTable.GrpFabTable.RemovedItem);
+                GrpFabItem gr = GetWrkItemWithGrpFabRow(wsPathViewTable.GrpFabTable.RemovedItem);
                 ((FormWorkflowBase)Form).sbpiGrpProfil.SubItems.Remove(gr);
                 gr.Dispose();
                 ((FormWorkflowBase)Form).sbpiGrpProfil.Refresh();
@@ -172,9 +172,9 @@ namespace Jalvavel.Forms.Plm
                 ((FormWorkflowBase)Form).sbpiGrpProfil.SubItems.Clear();
                 // Any tracked group items are reset before the list is filled again from the group
                 // table.
-                ResetGrpFabItems();
+                AddGrpFabAll();
                 foreach (NormeLin.Plm.GrpFab.GrpFab_Row it in wsPathViewTable.GrpFabTable)
-                    AddGrpFabItem(it);
+                    AddGrpItem(it);
 
                 ((FormWorkflowBase)Form).sbpiGrpProfil.Refresh();
             }
@@ -197,20 +197,20 @@ namespace Jalvavel.Forms.Plm
                 {
                     FormWorkstationManager f = (FormWorkstationManager)managedForm;
                     f.SetCle0(((Control)Form.ecCle0).Text, System.Convert.ToInt32(Form.ecCle0.ValeurCleInt), true);
-                    if (cam != (Element)null)
-                        f.SetCle1(cam.Name, cam.ID);
+                    if (firstElement != (Element)null)
+                        f.SetCle1(firstElement.Name, firstElement.ID);
                 }
                 else if (managedForm is FormWsPathManager)
                 {
                     FormWsPathManager vFormWsPathManager = (FormWsPathManager)managedForm;
                     // The path editor gets keys only when both cam and can are set; otherwise it
                     // opens with no context.
-                    if (cam != (Element)null)
+                    if (firstElement != (Element)null)
                     {
-                        if (can != (Element)null)
+                        if (secondElement != (Element)null)
                         {
-                            vFormWsPathManager.SetCle0(cam.Name, cam.ID);
-                            vFormWsPathManager.SetCle1(can.Name, can.ID);
+                            vFormWsPathManager.SetCle0(firstElement.Name, firstElement.ID);
+                            vFormWsPathManager.SetCle1(secondElement.Name, secondElement.ID);
                         }
                     }
                 }
@@ -274,7 +274,7 @@ namespace Jalvavel.Forms.Plm
 
             e.WsPathRow = row;
             e.ConnectionXmlSerialize = new ConnectionXmlSerialize();
-            cav.ConnectionList.Add(e.ConnectionXmlSerialize);
+            layoutSerializer.ConnectionList.Add(e.ConnectionXmlSerialize);
             e.ConnectionXmlSerialize.StartconnectorType = e.StartConnector.Type;
             e.ConnectionXmlSerialize.EndconnectorType = e.EndConnector.Type;
             e.ConnectionXmlSerialize.Id = System.Convert.ToInt32(row.WSP_ID);
@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm
             wsPathViewTable.Remove(e.Connection.WsPathRow, ws_ID);
             // The connection record is dropped from cav together with its path row, so the two
             // lists stay paired.
-            cav.ConnectionList.Remove(e.Connection.ConnectionXmlSerialize);
+            layoutSerializer.ConnectionList.Remove(e.Connection.ConnectionXmlSerialize);
         }
         /// <summary>
         /// Appelée lorsqu'on modifie une connexion existante.

@@ -11,17 +11,11 @@ using System.ComponentModel;
 using System.IO;
 using ElnoRa.Data;
 using NormeLin.Plm;
-using Jalvavel.Forms.Plm.Plan.Parameters;
 using System.Drawing;
 using Jalvavel.Logic;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
-using Jalvavel.Helpers;
 using Jalvavel.Forms.Plm.Xls;
-using ElnoRa.Data.Alridex.LayoutGamme.Entities;
-using Jalvavel.Tools.Universal;
-using ColumnDefinition = ElnoRa.Data.Alridex.LayoutGamme.ColumnDefinition;
 using ElnoRa.Data.Alridex.LayoutGamme.Serialization;
-using Jalvavel.Client.Logic;
 using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm
@@ -64,19 +58,19 @@ namespace Jalvavel.Forms.Plm
                     {
                         // Accepted at the root (no parent) or when the parent workstation is
                         // itself of type Line; any other parent refuses the drop.
-                        case NodeType.Workstation:
+                        case ValvoNia.Base.WorkstationType.WsType.Station:
                             if (layout.ParentWorkstation == null)
                             {
                                 bAccepted = true;
                             }
-                            else if (layout.ParentWorkstation.WorkstationViewRow.GetWorkstationType().Type == NodeType.Line)
+                            else if (layout.ParentWorkstation.WorkstationViewRow.GetWorkstationType().Type == ValvoNia.Base.WorkstationType.WsType.Line)
                             {
                                 bAccepted = true;
                             }
                             break;
                         // A Line can only be placed on the top-level layout, never nested inside
                         // another workstation.
-                        case NodeType.Line:
+                        case ValvoNia.Base.WorkstationType.WsType.Line:
                             if (layout.ParentWorkstation == null)
                             {
                                 bAccepted = true;
@@ -132,7 +126,7 @@ namespace Jalvavel.Forms.Plm
             if (e.Data.GetDataPresent(typeof(StartPointItem)))
             {
                 // On ajoute un nouveau startpoint.
-                StartPointXmlSerialize startPointXmlSerialize = cav.GetNewStartPointXmlSerialize();
+                StartPointXmlSerialize startPointXmlSerialize = layoutSerializer.GetNewStartPointXmlSerialize();
                 // Start points are handled first and the method returns, so the same drag data is
                 // never also treated as a workstation.
                 layout.AddStartPoint(startPointXmlSerialize, mLocation, true);
@@ -146,7 +140,7 @@ namespace Jalvavel.Forms.Plm
                     (WorkstationItem)e.Data.GetData(typeof(WorkstationItem));
                 // The flags passed here are the ones used for an interactive drop; other callers
                 // of AddWorkstationCell may pass different ones.
-                AddWorkstationCell(layout, pWorkstationItem, mLocation, false, true, true);
+                AddWS(layout, pWorkstationItem, mLocation, false, true, true);
             }
         }
 
@@ -314,12 +308,12 @@ namespace Jalvavel.Forms.Plm
             Layout layout
                 = Form.stcLayout.SelectedTab.AttachedControl.Controls[0].Controls[0] as Layout;
             point = layout.PointToClient(Control.MousePosition);
-            cau
+            currentConnection
                 = layout.HitTest(new PointF(point.X, point.Y));
 
             // Right-clicking empty space hits no connection, so the menu is cancelled instead of
             // opening with nothing to act on.
-            if (cau == null)
+            if (currentConnection == null)
             {
                 e.Cancel = true;
                 return;
@@ -332,11 +326,11 @@ namespace Jalvavel.Forms.Plm
             // On test si on est pas en lecteur seule.
             Form.btnNeededConnection.Enabled = !Form.layout.ReadOnly
                 && bDroitModification
-                && cau.WsPathRow.CanSetAsObl.ToString() == "O";
+                && currentConnection.WsPathRow.CanSetAsObl.ToString() == "O";
             Form.btnUsiFirst.Enabled = !Form.layout.ReadOnly;
             Form.btnUsiAlways.Enabled = !Form.layout.ReadOnly;
             Form.btnEndLoop.Checked
-                = cau.WsPathRow.WSP_LOO.ToString() == "N";
+                = currentConnection.WsPathRow.WSP_LOO.ToString() == "N";
             Form.btnUsiSecond.Enabled = !Form.layout.ReadOnly;
             // Loop, mandatory, machining, formula and delete items are only shown in Global mode.
             Form.btnNeededConnection.Visible
@@ -344,36 +338,36 @@ namespace Jalvavel.Forms.Plm
             Form.btnStartLoop.Enabled = !Form.layout.ReadOnly;
             Form.btnUsiNever.Enabled = !Form.layout.ReadOnly;
             Form.btnUsiSecond.Checked
-                = (cau.WsPathRow.WSG_USI.ToInt32(0) == 2);
+                = (currentConnection.WsPathRow.WSG_USI.ToInt32(0) == 2);
             Form.btnEndLoop.Enabled = !Form.layout.ReadOnly;
             Form.btnEndLoop.Visible
                 = Form.Mode == WorkflowMode.Global;
             Form.btnNeededConnection.Checked
-                = cau.WsPathRow.WSP_OBL.ToString() == "O";
+                = currentConnection.WsPathRow.WSP_OBL.ToString() == "O";
             Form.btnStartLoop.Checked
-                = cau.WsPathRow.WSP_LOO.ToString() == "O";
+                = currentConnection.WsPathRow.WSP_LOO.ToString() == "O";
             Form.btnStartLoop.Visible
                 = Form.Mode == WorkflowMode.Global;
             Form.btnUsi.Visible
                 = Form.Mode == WorkflowMode.Global
-                && (cau.WsPathRow.CurrentGrpFabLinkRow != null);
+                && (currentConnection.WsPathRow.CurrentGrpFabLinkRow != null);
             Form.btnUsiFirst.Checked
-                = cau.WsPathRow.WSG_USI.ToInt32(0) == 1;
+                = currentConnection.WsPathRow.WSG_USI.ToInt32(0) == 1;
             Form.btnUsiAlways.Checked
-                = cau.WsPathRow.WSG_USI.ToInt32(0) == 3;
+                = currentConnection.WsPathRow.WSG_USI.ToInt32(0) == 3;
             Form.btnUsiNever.Checked
-                = cau.WsPathRow.WSG_USI.ToInt32(0) == 0;
+                = currentConnection.WsPathRow.WSG_USI.ToInt32(0) == 0;
             Form.btnAddFormula.BeginGroup = true;
             // Add and Edit formula are mutually exclusive by BOO_PRM, so exactly one of them shows
             // in Global mode.
-            Form.btnAddFormula.Visible = cau.WsPathRow.BOO_PRM.ToString() != "O"
+            Form.btnAddFormula.Visible = currentConnection.WsPathRow.BOO_PRM.ToString() != "O"
                 && Form.Mode == WorkflowMode.Global;
             Form.btnAddFormula.Enabled = !Form.layout.ReadOnly && bDroitModification;
             Form.btnEditFormula.BeginGroup = true;
-            Form.btnEditFormula.Visible = cau.WsPathRow.BOO_PRM.ToString() == "O"
+            Form.btnEditFormula.Visible = currentConnection.WsPathRow.BOO_PRM.ToString() == "O"
                 && Form.Mode == WorkflowMode.Global;
             Form.btnEditFormula.Enabled = !Form.layout.ReadOnly && bDroitModification;
-            Form.btnDeleteFormula.Visible = cau.WsPathRow.BOO_PRM.ToString() == "O"
+            Form.btnDeleteFormula.Visible = currentConnection.WsPathRow.BOO_PRM.ToString() == "O"
                 && Form.Mode == WorkflowMode.Global;
             Form.btnDeleteFormula.Enabled = !Form.layout.ReadOnly && bDroitModification;
             Form.btnDeleteConnection.Enabled = !Form.layout.ReadOnly && bDroitModification;
@@ -391,12 +385,12 @@ namespace Jalvavel.Forms.Plm
                 Stream currentTemplateStream = null;
 
                 // Both DBNull and null count as "no formula stored yet".
-                if (cau.WsPathRow.WSP_PRM == DBNull.Value
-                    || cau.WsPathRow.WSP_PRM == null)
+                if (currentConnection.WsPathRow.WSP_PRM == DBNull.Value
+                    || currentConnection.WsPathRow.WSP_PRM == null)
                 {
                     SelectTemplateFormManager selectTemplateFormManager
                         = new SelectTemplateFormManager(cpyId,
-                            Convert.ToInt32(cau.WsPathRow.WSP_ID));
+                            Convert.ToInt32(currentConnection.WsPathRow.WSP_ID));
                     selectTemplateFormManager.Load();
                     // The stream is taken from the selection form before that form is disposed;
                     // cancelling the selection ends the whole action with nothing changed.
@@ -416,7 +410,7 @@ namespace Jalvavel.Forms.Plm
                 }
                 else
                     currentTemplateStream
-                        = new MemoryStream((byte[])cau.WsPathRow.WSP_PRM);
+                        = new MemoryStream((byte[])currentConnection.WsPathRow.WSP_PRM);
 
                 // The spreadsheet is only written back to WSP_PRM when the editor closes with OK;
                 // cancelling leaves the stored formula untouched.
@@ -431,14 +425,14 @@ namespace Jalvavel.Forms.Plm
                         {
                             xlsForm.SaveIntoStream(msXls);
                             // The whole workbook is stored as a byte array in the row.
-                            cau.WsPathRow.WSP_PRM = msXls.ToArray();
+                            currentConnection.WsPathRow.WSP_PRM = msXls.ToArray();
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                Controls.Data.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
 
@@ -448,11 +442,11 @@ namespace Jalvavel.Forms.Plm
             {
                 // Setting DBNull marks the connection as having no formula, which is what the menu
                 // tests against on the next opening.
-                cau.WsPathRow.WSP_PRM = DBNull.Value;
+                currentConnection.WsPathRow.WSP_PRM = DBNull.Value;
             }
             catch (Exception ex)
             {
-                Controls.Data.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
 
@@ -461,10 +455,10 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnDeleteConnection_Click(object sender, EventArgs e)
         {
-            if (cau != null)
+            if (currentConnection != null)
             {
-                GetSelectedLayout().DeleteConnection(cau);
-                cau = null;
+                GetSelectedLayout().DeleteConnection(currentConnection);
+                currentConnection = null;
             }
         }
 
@@ -474,10 +468,10 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnEndLoop_Click(object sender, EventArgs e)
         {
-            if (cau != null)
+            if (currentConnection != null)
             {
-                InverseEndLoop(cau);
-                cau = null;
+                InverseEndLoop(currentConnection);
+                currentConnection = null;
             }
         }
         #endregion

@@ -22,23 +22,23 @@ namespace  Jalvavel.Forms.Plm
 		private void Connection_btnNeededConnection_CheckedChanged(object sender, EventArgs e)
 		{
 			if(Form.btnNeededConnection.Checked)
-				cau.WsPathRow.WSP_OBL = WorkstationPath.OblFixed;
+				currentConnection.WsPathRow.WSP_OBL = WorkstationPath.OblFixed;
 			else
-				cau.WsPathRow.WSP_OBL = WorkstationPath.OblPreferential;
+				currentConnection.WsPathRow.WSP_OBL = WorkstationPath.OblPreferential;
 		}
 
 		private void scLoop_btnEndLoop_CheckedChanged(object sender, EventArgs e)
 		{
 			if(Form.btnEndLoop.Checked)
 			{
-				cau.WsPathRow.WSP_LOO = LoopAttribute.End;
+				currentConnection.WsPathRow.WSP_LOO = LoopAttribute.End;
 				// Start and end of a loop are exclusive on one connection; clearing the other
 				// button raises its own handler, which then sets the loop attribute to None only
 				// if it runs after this assignment.
 				Form.btnStartLoop.Checked = false;
 			}
 			else
-				cau.WsPathRow.WSP_LOO = LoopAttribute.None;
+				currentConnection.WsPathRow.WSP_LOO = LoopAttribute.None;
 		}
 
 		private void Connection_btnStartLoop_CheckedChanged(object sender, EventArgs e)
@@ -47,31 +47,31 @@ namespace  Jalvavel.Forms.Plm
 			{
 				// Same exclusivity as the end-loop handler: the start flag and the end flag are
 				// never both checked.
-				cau.WsPathRow.WSP_LOO = LoopAttribute.Start;
+				currentConnection.WsPathRow.WSP_LOO = LoopAttribute.Start;
 				Form.btnEndLoop.Checked = false;
 			}
 			else
-				cau.WsPathRow.WSP_LOO = LoopAttribute.None;
+				currentConnection.WsPathRow.WSP_LOO = LoopAttribute.None;
 		}
 
 		private void Connection_btnProcess_ButtonClick(object sender, EventArgs e)
 		{
-			cau.WsPathRow.WSG_USI = ConnectionType.Process;
+			currentConnection.WsPathRow.WSG_USI = ConnectionType.Process;
 		}
 
 		private void Connection_btnManualOperation_ButtonClick(object sender, EventArgs e)
 		{
-			cau.WsPathRow.WSG_USI = ConnectionType.Manual;
+			currentConnection.WsPathRow.WSG_USI = ConnectionType.Manual;
 		}
 
 		private void Connection_btnSpecific_ButtonClick(object sender, EventArgs e)
 		{
-			cau.WsPathRow.WSG_USI = ConnectionType.Specific;
+			currentConnection.WsPathRow.WSG_USI = ConnectionType.Specific;
 		}
 
 		private void Connection_btnLogistic_ButtonClick(object sender, EventArgs e)
 		{
-			cau.WsPathRow.WSG_USI = ConnectionType.Logistic;
+			currentConnection.WsPathRow.WSG_USI = ConnectionType.Logistic;
 		}
 
 		private void btnZoom_Click(object sender, EventArgs e)
@@ -84,7 +84,7 @@ namespace  Jalvavel.Forms.Plm
 
 		private void zoomSlider_ValueChanged(object sender, EventArgs e)
 		{
-			Form.btnZoom.Text = String.Format(GlobalsCore.Translator.GetText("zoomitembox"), Form.zoomSlider.Value);
+			Form.btnZoom.Text = String.Format(Traduction.TradWord("zoomitembox"), Form.zoomSlider.Value);
 			layoutManager.SetZoomValue(Form.zoomSlider.Value);
 			Form.btnZoom.Refresh();
 		}
@@ -99,7 +99,7 @@ namespace  Jalvavel.Forms.Plm
 			if(Form.Visible && Form.Mode == WorkflowMode.Read)
 			{
 				// Zoom
-				string zoomMemo = SpConfiguration.GetAttribute(Prefs.GamZoomMemo, true);
+				string zoomMemo = SpConfiguration.GetAttribute(ZoomLayoutKey, true);
 				// A stored zoom wins only when it parses to a positive number; an empty,
 				// non-numeric or zero value falls back to the fitted zoom.
 				if(!String.IsNullOrEmpty(zoomMemo) && zoomMemo.ToInt32(0) > 0)
@@ -172,7 +172,7 @@ namespace  Jalvavel.Forms.Plm
 				case WsType.Site:
 					ot = OpenType.Site;
 					break;
-				case WsType.Departement:
+				case WsType.Department:
 					ot = OpenType.Departement;
 					break;
 				case WsType.Stock:
@@ -208,7 +208,7 @@ namespace  Jalvavel.Forms.Plm
 		private void Workstation_DragDropTooling(object sender, DragDropToolingEventArgs e)
 		{
 			// Tooling dropped on a workstation is ignored when the screen is locked for reading.
-			if(Verrou != Verrou.Lecture)
+			if(Verrou != Verrou.ReadOnly)
 				e.Workstation.WorkstationViewRow.AddTooling(e.ToolingItem.DataRow);
 		}
 
@@ -216,7 +216,7 @@ namespace  Jalvavel.Forms.Plm
 		{
 			if(Form.sbItemDrag.ExpandedPanel != Form.sbpiGrpProfil)
 			{
-				UpdateDragPanelButtons();
+				UpdateButtonAddRemoveGrpFab();
 			}
 		}
 
@@ -226,7 +226,7 @@ namespace  Jalvavel.Forms.Plm
 			{
 				// Dragging tooling is allowed only while the current item is in modification;
 				// profile groups can never be dragged.
-				if(caq == null || !caq.bModification)
+				if(workstationFunction == null || !workstationFunction.bModification)
 				{
 					e.Action = DragAction.Cancel;
 				}
@@ -270,7 +270,7 @@ namespace  Jalvavel.Forms.Plm
 				{
 					// A tab matches when the first control of its attached panel is the layout
 					// container found above.
-					if(Form.stcLayout.Tabs[i].AttachedControl.Controls[0] == container)
+					if(((SuperTabItem)Form.stcLayout.Tabs[i]).AttachedControl.Controls[0] == container)
 					{
 						layout.SelectWorkstation(workstation);
 						Form.stcLayout.SelectedTabIndex = i;
@@ -323,7 +323,7 @@ namespace  Jalvavel.Forms.Plm
 					if(ElnoRa.MessageBox.Show(string.Concat(
 					string.Format("{0}{1}{1}", Traduction.TradWord("MsgDeletedData"), Environment.NewLine),
 					string.Format("{0} - {1}", Form.sbItemDrag.ExpandedPanel.Text, wsCopyItem.Text)),
-					Traduction.TradWord("titlemsgdeleted"), SP_Message_Image.QUESTION, MessageBoxButtons.OKCancel, true) == DialogResult.OK)
+					Traduction.TradWord("titlemsgdeleted"), SP_Message_Image.Question, MessageBoxButtons.OKCancel, true) == DialogResult.OK)
 					{
 						workstationViewTable.Remove(wsCopyItem.WorkstationViewRow);
 					}

@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm
             toolingFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(FormToolingManager));
             grpFabFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(FormGrpFabManager));
 
-            ((FormWorkflowBase)Form).sbItemDrag.QueryContinueDrag += SbItemDrag_QueryContinueDrag;
+            ((FormWorkflowBase)Form).sbItemDrag.QueryContinueDrag += superTabControl_QueryContinueDrag;
 
             // DataSetMode must be set before LoadAndCreateDependency adds the tables.
             SpDatabase.DataSetMode = true;
@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm
             // rebuild the layout; Cancel compares it with the new reading to put the view back
             // where it was.
             previousScrollPosition = ((LayoutContainer)((FormWorkflowBase)Form).stcLayout.SelectedTab.AttachedControl.Controls[0]).AutoScrollPosition;
-            PrepareLayoutCancel();
+            en_maj();
             PrepareDataCancel();
         }
         protected override void Cancel()
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm
             {
                 selectedLayoutContainer.AutoScrollPosition = relatifChangePos;
             }
-            RestoreAfterCancel();
+            CreateConnection();
 
             layoutSerializer.BeginEdit();
             ((FormWorkflowBase)Form).stcLayout.ResumeLayout(false);
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm
         protected override void FormVisible()
         {
             base.FormVisible();
-            InvokeMethod(InitializeOnVisible);
+            InvokeMethod(ChangeModeWorkflow);
         }
         protected override void Open(string Key) => InvokeMethod(() => RefreshControls(Key));
         protected override void AfterOpenAndNew()
@@ -250,36 +250,36 @@ namespace Jalvavel.Forms.Plm
 
                 // Each dependency links key columns of the first table to the second, so new keys
                 // in the parent can be carried into dependent rows on save.
-                SpDatabase.AddDependency(wsToolTable, new[] { WsTool_Row.WS_IDColumn.ColumnName },
-                                         wsTable, new[] { WsTool_Row.WS_IDColumn.ColumnName },
+                SpDatabase.AddDependency(wsToolTable, new[] { nameof(WsTool_Row.WS_ID) },
+                                         wsTable, new[] { nameof(WsTool_Row.WS_ID) },
                                          WsTool_Row.WS_PATH_IDColumn.ColumnName);
 
-                SpDatabase.AddDependency(wsToolTable, new[] { Tooling_Row.TOOLING_IDColumn.ColumnName },
-                                         toolingTable, new[] { Tooling_Row.TOOLING_IDColumn.ColumnName },
+                SpDatabase.AddDependency(wsToolTable, new[] { nameof(Tooling_Row.TOL_ID) },
+                                         toolingTable, new[] { nameof(Tooling_Row.TOL_ID) },
                                          WsTool_Row.NAME_WS_TLColumn.ColumnName);
 
                 SpDatabase.AddDependency(wsPathGrpTable, new[] { WsPathGrp_Row.WS_PATH_GRP_IDColumn.ColumnName },
                                          wsPathTable, new[] { WsPathGrp_Row.WS_PATH_GRP_IDColumn.ColumnName },
                                          WsPath_Row.WS_PATH_GRP_IDColumn.ColumnName);
 
-                SpDatabase.AddDependency(wsPathGrpTable, new[] { WSPARAM_Row.WS_IDColumn.ColumnName },
-                                         grpFabTable, new[] { WSPARAM_Row.WS_IDColumn.ColumnName },
-                                         Ws_Row.WS_IDColumn.ColumnName);
+                SpDatabase.AddDependency(wsPathGrpTable, new[] { nameof(WSPARAM_Row.WS_ID) },
+                                         grpFabTable, new[] { nameof(WSPARAM_Row.WS_ID) },
+                                         nameof(Ws_Row.WS_ID));
 
                 SpDatabase.AddDependency(wsPathTable, new[] { WsPath_Row.WS_IFCOLUMN.ColumnName },
-                                         wsTable, new[] { Ws_Row.WS_IDColumn.ColumnName },
-                                         Ws_Row.WS_IDColumn.ColumnName);
+                                         wsTable, new[] { nameof(Ws_Row.WS_ID) },
+                                         nameof(Ws_Row.WS_ID));
 
                 SpDatabase.AddDependency(wsPathTable, new[] { WsPath_Row.ORDER_COLUMN.ColumnName },
-                                         wsTable, new[] { WsTool_Row.WS_IDColumn.ColumnName },
+                                         wsTable, new[] { nameof(WsTool_Row.WS_ID) },
                                          WsPath_Row.WS_PATH_ID_NEXTColumn.ColumnName);
 
-                SpDatabase.AddDependency(grpWstoolRemovedTable, new[] { WSPARAM_Row.WS_IDColumn.ColumnName },
-                                         grpFabTable, new[] { WSPARAM_Row.WS_IDColumn.ColumnName },
+                SpDatabase.AddDependency(grpWstoolRemovedTable, new[] { nameof(WSPARAM_Row.WS_ID) },
+                                         grpFabTable, new[] { nameof(WSPARAM_Row.WS_ID) },
                                          GrpFabContainer_Row.GRPFAB_GRP_FAB_IDColumn.ColumnName);
 
-                SpDatabase.AddDependency(grpWstoolRemovedTable, new[] { WsTool_Row.WS_IDColumn.ColumnName, WsTool_Row.TOOLING_IDColumn.ColumnName },
-                                         wsToolTable, new[] { WsTool_Row.WS_IDColumn.ColumnName, WsTool_Row.TOOLING_IDColumn.ColumnName },
+                SpDatabase.AddDependency(grpWstoolRemovedTable, new[] { nameof(WsTool_Row.WS_ID), nameof(WsTool_Row.TOL_ID) },
+                                         wsToolTable, new[] { nameof(WsTool_Row.WS_ID), nameof(WsTool_Row.TOL_ID) },
                                          GrpWstoolRemoved_Row.NAME_WS_TL_RColumn.ColumnName);
 
                 // Cleared before adding so that reloading a company does not queue the
@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm
                 companyRow = companyTable.GetFirst();
                 layoutSerializer = LayoutXmlSerialize.Deserialize(((object)companyRow.CPY_LAYOUT).ToString());
 
-                InvokeMethod(LoadLayout);
+                InvokeMethod(SetDataSource);
             }
         }
         #endregion
@@ -310,7 +310,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Unsubscribed on close so that a later save of the shared company table does not call
             // back into this closed manager.
-            companyTable.BeforeSave -= CompanyTable_BeforeSave;
+            companyTable.BeforeSave -= layoutValidated;
             ((FormWorkflowBase)Form).sbItemDrag.ExpandedPanel = ((FormWorkflowBase)Form).sbpiWorkstation;
             base.BeforeClose();
         }

@@ -9,6 +9,7 @@ using NormeLin.Plm.WsParam_Profile;
 using NormeLin.Plm.WsParamView;
 using NormeLin.Plm.WorkstationView;
 using Jalvavel.Forms.Data;
+using Jalvavel.Forms.Plm.Analysis;
 using Jalvavel.Forms.Properties;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
@@ -40,7 +41,7 @@ namespace Jalvavel.Forms.Plm
             // declines.
             if (Form.tsBtnCancel.Enabled) return;
 
-            var item = m_wsParamViewTable.FindByNam(Resources.WSPRM_SIMULATION);
+            var item = m_wsParamViewTable.FindByNam(Properties.Resources.WSPRM_SIMULATION);
 
             if (item == null)
                 return;
@@ -52,8 +53,8 @@ namespace Jalvavel.Forms.Plm
             // IP address and resources path are read from the simulation parameter's
             // sub-parameters; the first match by name wins and a missing entry yields null.
             var toCheck = item.SubParameter;
-            var ipToCheck = toCheck.Where(wp => wp.Nam == Resources.WSPRM_IP_ADDRESS).FirstOrDefault()?.Val.ToString();
-            var filepath = toCheck.Where(wp => wp.Nam == Resources.WSPRM_RESOURCESPATH).FirstOrDefault()?.Val.ToString();
+            var ipToCheck = toCheck.Where(wp => wp.Nam == Properties.Resources.WSPRM_IP_ADDRESS).FirstOrDefault()?.Val.ToString();
+            var filepath = toCheck.Where(wp => wp.Nam == Properties.Resources.WSPRM_RESOURCESPATH).FirstOrDefault()?.Val.ToString();
 
             // Both values are required; a blank or whitespace value silently ends the click
             // without any message.
@@ -86,19 +87,19 @@ namespace Jalvavel.Forms.Plm
         {
             var newRow = new WsParam_Profile_Row(m_wsParamProfileTable.GetTable());
             newRow.WS_ID = m_currentWorkstation.WS_ID;
-            newRow.WSPR_CAT = Resources.CHISEL_POSITION_TABLE;
+            newRow.WSPR_CAT = Properties.Resources.CHISEL_POSITION_TABLE;
             m_wsParamProfileTable.NewRow(newRow);
             return;
         }
 
         void bntProfileAddLines_Click(object sender, EventArgs e)
         {
-            var toImport = new[]{ Resources.CHISEL_POSITION_TABLE
-                                , Resources.EMISSION_PROFILE_LOOKUP_TABLE
-                                , Resources.INDIVIDUAL_CONSTRAIN_TABLE
-                                , Resources.PLATE_TABLE
-                                , Resources.AVERAGE_PROFILE
-                                , Resources.CYCLE_GAP_PROFILE};
+            var toImport = new[]{ Properties.Resources.CHISEL_POSITION_TABLE
+                                , Properties.Resources.EMISSION_PROFILE_LOOKUP_TABLE
+                                , Properties.Resources.INDIVIDUAL_CONSTRAIN_TABLE
+                                , Properties.Resources.PLATE_TABLE
+                                , Properties.Resources.AVERAGE_PROFILE
+                                , Properties.Resources.CYCLE_GAP_PROFILE};
 
             for (int i = 0; i < toImport.Length; i++)
             {
@@ -245,25 +246,25 @@ namespace Jalvavel.Forms.Plm
             if (dgw.Columns.Count <= 0)
             {
 
-                var dgtxt = SP_DataGridViewColumn.AddImageColumn(Resources.ALR_COLUMN_LOGIN, SP_ImageColumnType.Show, true);
+                var dgtxt = SP_DataGridViewColumn.AddImageColumn(Properties.Resources.ALR_COLUMN_LOGIN, SP_ImageColumnType.Show, true);
                 dgw.Columns.Add(dgtxt);
 
-                var dgImage = SP_DataGridViewColumn.AddImageColumn(Resources.ALR_COLUMN_IMAGE, SP_ImageColumnType.Edit, true);
+                var dgImage = SP_DataGridViewColumn.AddImageColumn(Properties.Resources.ALR_COLUMN_IMAGE, SP_ImageColumnType.Edit, true);
                 dgw.Columns.Add(dgImage);
 
                 // All three text columns bind the same field and differ only in name and header.
-                var num = SP_DataGridViewColumn.AddTextBoxColumn(Resources.WS_NATUREL, Resources.ALR_FIELD_NATUREL);
-                num.HeaderText = Resources.ALR_TITLE_NATUREL.TradWord();
+                var num = SP_DataGridViewColumn.AddTextBoxColumn(Properties.Resources.WS_NATUREL, Properties.Resources.ALR_FIELD_NATUREL);
+                num.HeaderText = Properties.Resources.ALR_TITLE_NATUREL.TradWord();
                 num.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 dgw.Columns.Add(num);
 
-                var nom = SP_DataGridViewColumn.AddTextBoxColumn(Resources.ALR_COLUMN_FRANCAIS, Resources.ALR_FIELD_NATUREL);
-                nom.HeaderText = Resources.ALR_TITLE_FRANCAIS.TradWord();
+                var nom = SP_DataGridViewColumn.AddTextBoxColumn(Properties.Resources.ALR_COLUMN_FRANCAIS, Properties.Resources.ALR_FIELD_NATUREL);
+                nom.HeaderText = Properties.Resources.ALR_TITLE_FRANCAIS.TradWord();
                 nom.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 dgw.Columns.Add(nom);
 
-                var adresse = SP_DataGridViewColumn.AddTextBoxColumn(Resources.ALR_COLUMN_TRADUIT, Resources.ALR_FIELD_NATUREL);
-                adresse.HeaderText = Resources.ALR_TITLE_TRADUIT.TradWord();
+                var adresse = SP_DataGridViewColumn.AddTextBoxColumn(Properties.Resources.ALR_COLUMN_TRADUIT, Properties.Resources.ALR_FIELD_NATUREL);
+                adresse.HeaderText = Properties.Resources.ALR_TITLE_TRADUIT.TradWord();
                 // The last column fills the remaining width while the others size to their
                 // contents.
                 adresse.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -298,7 +299,7 @@ namespace Jalvavel.Forms.Plm
             // token so it can be cancelled.
             m_rightTransferCancelSource = new CancellationTokenSource();
             m_rightTransferCancelToken = m_rightTransferCancelSource.Token;
-            m_rightTransferTask = new Task(gho, m_rightTransferCancelToken);
+            m_rightTransferTask = new Task(findTools, m_rightTransferCancelToken);
 
             m_rightTransferTask.Start();
 

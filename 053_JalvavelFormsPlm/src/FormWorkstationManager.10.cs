@@ -1,3 +1,6 @@
+using Jalvavel.Forms.Plm.Xls;
+using Jalvavel.Forms.Plm.Analysis;
+using WorkstationType = ValvoNia.Base.WorkstationType;
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -28,13 +31,13 @@ namespace Jalvavel.Forms.Plm
             switch (m_formMode)
             {
                 case FormWorkstationMode.Stock:
-                    Form.ecCle1.Requete = Ws_Factory.RequeteWsTypeForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt), WorkstationType.WsType.SpecialLoadingPlatform);
+                    Form.ecCle1.Requete = Ws_Factory.RequeteWsTypeForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt), WorkstationType.WsType.Stock);
                     break;
                 case FormWorkstationMode.Site:
-                    Form.ecCle1.Requete = Ws_Factory.RequeteWsTypeForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt), WorkstationType.WsType.SiteEngineering);
+                    Form.ecCle1.Requete = Ws_Factory.RequeteWsTypeForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt), WorkstationType.WsType.Site);
                     break;
                 case FormWorkstationMode.Departement:
-                    Form.ecCle1.Requete = Ws_Factory.RequeteWsTypeForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt), WorkstationType.WsType.DepartmentEngineering);
+                    Form.ecCle1.Requete = Ws_Factory.RequeteWsTypeForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt), WorkstationType.WsType.Department);
                     break;
                 case FormWorkstationMode.Undefined:
                     Form.ecCle1.Requete = Ws_Factory.RequeteWsForCompany(Convert.ToInt32(Form.ecCle0.ValeurCleInt));
@@ -53,7 +56,7 @@ namespace Jalvavel.Forms.Plm
 
             if (e.Cancel)
             {
-                Controls.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(sError), "", Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
+                ElnoRa.Data.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(sError), "", Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
             }
         }
 
@@ -75,7 +78,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (string.IsNullOrEmpty(Form.ipAddressInput.Value))
                     {
-                        Controls.MessageBox.Show(Core.Base.Traduction.TradWord("Workstation's ip adress is empty."), Core.Base.Traduction.TradWord("Error"), Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
+                        ElnoRa.Data.MessageBox.Show(Core.Base.Traduction.TradWord("Workstation's ip adress is empty."), Core.Base.Traduction.TradWord("Error"), Core.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
                     }
                     else
                     {
@@ -110,7 +113,7 @@ namespace Jalvavel.Forms.Plm
                             {
                                 if (formTradAlrImportManager.SelectedFiles.Length > 0)
                                 {
-                                    cmdSynchroInWb(formTradAlrImportManager.SelectedFiles);
+                                    ImportParameters(formTradAlrImportManager.SelectedFiles);
                                 }
                             }
                         }
@@ -167,7 +170,7 @@ namespace Jalvavel.Forms.Plm
 
         private void buttonX5_Click(object sender, EventArgs e)
         {
-            deleteSelectedToolings();
+            FormWorkstationManager_ToolingDelete();
         }
 
         private void buttonXClearXLSX_Click(object sender, EventArgs e)
@@ -354,7 +357,7 @@ namespace Jalvavel.Forms.Plm
                                 return;
                             }
 
-                            SelectTemplateFormManager frmSelectTemplateF = new SelectTemplateFormManager(orderID, Convert.ToInt32(m_currentWorkstation.WS_ID), oLink.ToolingRow);
+                            SelectTemplateFormManager frmSelectTemplateF = new SelectTemplateFormManager(m_companyId, Convert.ToInt32(m_currentWorkstation.WS_ID), oLink.ToolingRow);
 
                             frmSelectTemplateF.Load();
 

@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
                 // its tool image.
                 LvItem.ImageIndex = -1; // No Image
 
-                ListView_Item_Delete(LvItem);
+                deleteToolingsToWorkplace(LvItem);
             }
         }
         /// <summary>
@@ -72,9 +72,9 @@ namespace Jalvavel.Forms.Plm
 
                     // A deleted row throws when its current values are read, so the keys come from
                     // the Original version. A missing value falls back to 0.
-                    LiWorkstationId = ObjectExtensions.ToInt32(LdrowWS[NormeLin.Plm.WsTool.WsTool_Table.c_ks_WsId, DataRowVersion.Original], 0);
+                    LiWorkstationId = ObjectExtensions.ToInt32(LdrowWS[NormeLin.Plm.WsTool.WsTool_Table.WSTOOL_WS, DataRowVersion.Original], 0);
 
-                    LiToolingId = ObjectExtensions.ToInt32(LdrowWS[NormeLin.Plm.WsTool.WsTool_Table.c_ks_ToolId, DataRowVersion.Original], 0);
+                    LiToolingId = ObjectExtensions.ToInt32(LdrowWS[NormeLin.Plm.WsTool.WsTool_Table.WSTOOL_TOL, DataRowVersion.Original], 0);
                     System.Collections.Generic.List<int> llst_temp;
 
                     // One list per workstation. The same tool is added only once even if several
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm
             else
                 requete_temp = string.Format(Forms.Plm.Properties.Resources.in_li, requete_temp);
 
-            Form.dbstbExport.Requete = NormeLin.Base.Link.Link_Factory.RequestLinkForCompany(m_companyId, ValvoNia.Base.Enums.LinkType.Workstation_To_Machine, requete_temp, true);
+            Form.dbstbExport.Requete = NormeLin.Base.Link.Link_Factory.RequestLinkForCompany(m_companyId, ValvoNia.Base.Enums.LinkType.PlmWorkstationExport, requete_temp, true);
         }
         private void FormWorkstationManager_CommandType(object sender, EventArgs e)
         {

@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm
 
             // step 5 Col StepDepth
             {
-                SPTextBoxMesureColumn SP_StepDepth = SP_DataGridViewColumn.AddTextBoxMesureColumn(@"StepDepth", @"DeplHole".TradWord(), Param.Unite, MeasurementType.LongeurLocal, true);
+                SPTextBoxMesureColumn SP_StepDepth = SP_DataGridViewColumn.AddTextBoxMesureColumn(@"StepDepth", @"DeplHole".TradWord(), Param.Unite, MeasurementType.Length, true);
                 SP_StepDepth.Width = 70;
                 SP_StepDepth.VideSiZero = false;
                 SP_StepDepth.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm
 
             // step 6 Col ThreadStepDepth
             {
-                SPTextBoxMesureColumn SP_ThreadStepDepth = SP_DataGridViewColumn.AddTextBoxMesureColumn(@"ThreadStepDepth", @"TxtDeplHoleTapper".TradWord(), Param.Unite, MeasurementType.LongeurLocal, true);
+                SPTextBoxMesureColumn SP_ThreadStepDepth = SP_DataGridViewColumn.AddTextBoxMesureColumn(@"ThreadStepDepth", @"TxtDeplHoleTapper".TradWord(), Param.Unite, MeasurementType.Length, true);
                 SP_ThreadStepDepth.Width = 70;
                 SP_ThreadStepDepth.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 this.Form.dgvWsHoleParamset.Columns.Add(SP_ThreadStepDepth);
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm
 
             //Col AnchuckMaxDepth
             {
-                SPTextBoxMesureColumn sp_AnChuckMaxDepth = SP_DataGridViewColumn.AddTextBoxMesureColumn(@"AnchuckMaxDepth", Std_Workstation.WsScriptStd.AnchuckMaxDepth.TradWord(), Param.Unite, MeasurementType.LongeurLocal, true);
+                SPTextBoxMesureColumn sp_AnChuckMaxDepth = SP_DataGridViewColumn.AddTextBoxMesureColumn(@"AnchuckMaxDepth", Std_Workstation.WsScriptStd.AnchuckMaxDepth.TradWord(), Param.Unite, MeasurementType.Length, true);
                 sp_AnChuckMaxDepth.Width = 70;
                 sp_AnChuckMaxDepth.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 this.Form.dgvWsHoleParamset.Columns.Add(sp_AnChuckMaxDepth);
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm
                 this.m_lidMachineColumn.SPTable = m_materialTypTable;
                 // Each rebuild creates a new column object, so this handler goes onto a fresh
                 // column every time and the new column receives it once.
-                this.m_lidMachineColumn.Enter += FullyTextBox_Enter;
+                this.m_lidMachineColumn.Enter += dgvWsCutParamset_SelectionChanged;
                 this.Form.dgvWsCutParamset.Columns.Add(m_lidMachineColumn);
             }
 
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm
                 this.m_lidMachineColumn2 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(@"Id_ToleranceConstructor", @"ToleranceConstructor", @"Workstation", true, 170);
                 this.m_lidMachineColumn2.HeaderText = ElnoRa.SP_Traduction.GetDescriptionForTableColonne(@"Workstation", @"ToleranceConstructor").TradWord();
                 this.m_lidMachineColumn2.SPTable = m_materialTable;
-                this.m_lidMachineColumn2.Enter += FullyTextBox1_Enter;
+                this.m_lidMachineColumn2.Enter += dgvWsCutParamset_SelectionChanged2;
                 this.Form.dgvWsCutParamset.Columns.Add(m_lidMachineColumn2);
             }
 

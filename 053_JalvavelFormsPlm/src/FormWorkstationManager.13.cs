@@ -139,41 +139,41 @@ namespace Jalvavel.Forms.Plm
                 Form.dgvWsBench.AllowUserToAddRows = true;
 
                 /// Add Needed Columns 
-                text = SP_DataGridViewColumn.AddSPTextBoxColumn(WsBench_Rows.WSB_LIB, Table.TABLE_NAME);
+                text = SP_DataGridViewColumn.AddSPTextBoxColumn(WsBench_Table.Description.Fields.WSB_LIB, WsBench_Table.Description.Name);
                 text.Width = 100;
                 text.HeaderText = Traduction.TradWord("Libellé");
                 Form.dgvWsBench.Columns.Add(text);
 
-                editUI = SP_DataGridViewColumn.AddIntegerInputColumn(WsBench_Rows.WSB_ROLL, Table.TABLE_NAME, false);
+                editUI = SP_DataGridViewColumn.AddIntegerInputColumn(WsBench_Rows.WSB_ROLL, WsBench_Table.Description.Name, false);
                 editUI.Width = 80;
                 editUI.HeaderText = Traduction.TradWord("Nb de passe");
                 Form.dgvWsBench.Columns.Add(editUI);
 
                 // The bench code column shows the bench type names, and imported rows write the
                 // zero-based category number into this same field.
-                combo = SP_DataGridViewColumn.AddTradComboBoxColumn(WsBench_Rows.WSB_COD, Table.TABLE_NAME, TradCombos.WsBenchTypeCollection.GetAll(), DataGridViewComboBoxDisplayStyle.DropDownButton);
-                combo.HeaderText = Traduction.TradWord(WsBench_Rows.WSB_COD);
+                combo = SP_DataGridViewColumn.AddTradComboBoxColumn(WsBench_Table.Description.Fields.WSB_COD, WsBench_Table.Description.Name, ValvoNia.Base.TradCombos.WsBenchTypeCollection.GetAll(), DataGridViewComboBoxDisplayStyle.DropDownButton);
+                combo.HeaderText = Traduction.TradWord(WsBench_Table.Description.Fields.WSB_COD);
                 // Automatic sort lets users order the benches by type from the column header.
                 combo.SortMode = DataGridViewColumnSortMode.Automatic;
                 Form.dgvWsBench.Columns.Add(combo);
 
-                unit = SP_DataGridViewColumn.AddTextBoxMesureColumn(WsBench_Rows.WSB_LEN, Traduction.TradWord("Longueur"), Param.Unite, MeasurementType.Length, true);
+                unit = SP_DataGridViewColumn.AddTextBoxMesureColumn(WsBench_Table.Description.Fields.WSB_LEN, Traduction.TradWord("Longueur"), Param.Unite, MeasurementType.Length, true);
                 unit.Width = 100;
                 unit.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 Form.dgvWsBench.Columns.Add(unit);
 
-                unit = SP_DataGridViewColumn.AddTextBoxMesureColumn(WsBench_Rows.WSB_WID, Traduction.TradWord("Largeur"), Param.Unite, MeasurementType.Length, true);
+                unit = SP_DataGridViewColumn.AddTextBoxMesureColumn(WsBench_Table.Description.Fields.WSB_WID, Traduction.TradWord("Largeur"), Param.Unite, MeasurementType.Length, true);
                 unit.Width = 100;
                 unit.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 Form.dgvWsBench.Columns.Add(unit);
 
-                unit = SP_DataGridViewColumn.AddTextBoxMesureColumn(WsBench_Rows.WSB_PMIN, Traduction.TradWord("Epaisseur Min"), Param.Unite, MeasurementType.Length, true);
+                unit = SP_DataGridViewColumn.AddTextBoxMesureColumn(WsBench_Table.Description.Fields.WSB_PMIN, Traduction.TradWord("Epaisseur Min"), Param.Unite, MeasurementType.Length, true);
                 unit.Width = 100;
                 unit.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 Form.dgvWsBench.Columns.Add(unit);
 
                 // Holds the separated energy list built during the laser import, as plain text.
-                text = SP_DataGridViewColumn.AddSPTextBoxColumn(WsBench_Rows.WSB_POS_ROLLS, Table.TABLE_NAME);
+                text = SP_DataGridViewColumn.AddSPTextBoxColumn(WsBench_Table.Description.Fields.WSB_POS_ROLLS, WsBench_Table.Description.Name);
                 text.Width = 150;
                 text.HeaderText = Traduction.TradWord("Positions des rouleaux");
                 Form.dgvWsBench.Columns.Add(text);
@@ -271,7 +271,7 @@ namespace Jalvavel.Forms.Plm
 
                                     // Every imported bench is typed as laser cutting, whatever
                                     // type the existing benches had.
-                                    row.WSB_TYP = (int)WsBenchType.LaserCutting;
+                                    row.WSB_TYP = (int)WorkstationBenchType.LaserCutting;
 
                                     /// New Row
                                     m_wsBenchTable.NewRow(row);

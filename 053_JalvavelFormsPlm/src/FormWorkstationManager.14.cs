@@ -18,6 +18,7 @@ using Jalvavel.Hmi;
 using Jalvavel.Hmi.Gateway.Api.Model;
 using Jalvavel.Hmi.Gateway.Model;
 using Jalvavel.Hmi.Processes;
+using Jalvavel.Processes.Plm.Fnc;
 using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm
@@ -81,7 +82,7 @@ namespace Jalvavel.Forms.Plm
                 return;
             FncToolFile fncToolFile = new FncToolFile(Form.ofdFncFile.FileName);
             fncToolFile.Parse();
-            WorkstationType workstationType = wsCollection[m_currentWorkstation.WS_TYP.ToInt32(0)];
+            WorkstationType workstationType = m_workstationTypes[m_currentWorkstation.WS_TYP.ToInt32(0)];
             WsParamView_Row rowCuttingTechnoValue = m_wsParamViewTable.FindByNam(@"_INTERNAL_WsParamEN_CuttingTechnology");
             WksCuttingTechno wsCuttingTechno = (rowCuttingTechnoValue != null) ? (WksCuttingTechno)rowCuttingTechnoValue.Val.ToInt32(0) : WksCuttingTechno.Undefined;
 
@@ -108,7 +109,7 @@ namespace Jalvavel.Forms.Plm
                     if (workstationType.Type == WsType.Friction || workstationType.Type == WsType.Laser || workstationType.Type == WsType.Plaser)
                     {
                         shouldByPass = wsCuttingTechno == WksCuttingTechno.Undefined
-                        || wsCuttingTechno == WksCuttingTechno.OxyGas
+                        || wsCuttingTechno == WksCuttingTechno.Oxycutting
                         || (!(row is FncToolFileRowPlasma) && (wsCuttingTechno == WksCuttingTechno.Laser))
                         || ((row is FncToolFileRowPlasma) && (wsCuttingTechno == WksCuttingTechno.Plasma));
                     }
@@ -196,7 +197,7 @@ namespace Jalvavel.Forms.Plm
             if (allRows.Count > 0)
             {
                 // The total row count of the file is passed along with the kept rows.
-                this.CreateEntryPoint(allRows, hasDeviceRows, fncToolFile.Rows.Count);
+                this.ImportProgram(allRows, hasDeviceRows, fncToolFile.Rows.Count);
             }
             else
             {

@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ImportRowTechCut(FncToolFileRowOxy row)
         {
-            WsCutParamsetRow cutRow = new WsCutParamsetRow(m_wsCutParamsetTable.GetTable());
+            WsCutParamset_Row cutRow = new WsCutParamset_Row(m_wsCutParamsetTable.GetTable());
             #region Standard
             cutRow.WSC_TYP = row.Type;
             cutRow.WSC_VIT = row.Vit;
@@ -104,13 +104,13 @@ namespace Jalvavel.Forms.Plm
                     {
                         // An unrecognised code falls back to UNKOW. The match below compares the
                         // type attribute of the codes, not the codes themselves.
-                        FncMaterialCode materialCode = oxyRow.Cm.ToEnumType<FncMaterialCode>(FncMaterialCode.UNKOW);
+                        FncMaterialCode materialCode = oxyRow.Cm.ToEnumType<FncMaterialCode>(FncMaterialCode.Undefined);
                         var materialCodeType = EnumExtensions.GetMaterialCodeTypeAttribute(materialCode);
                         if (materialCodeType.HasValue)
                         {
                             // The first material type whose code has the same type attribute wins.
                             // If none matches, MAT_TYP_ID stays unset.
-                            Material_Typ_Row typRow = m_materialTypTable.FirstOrDefault(p => materialCodeType == EnumExtensions.GetMaterialCodeTypeAttribute(p.MAT_TYP_CODE.ToEnumType<FncMaterialCode>(FncMaterialCode.UNKOW)));
+                            Material_Typ_Row typRow = m_materialTypTable.FirstOrDefault(p => materialCodeType == EnumExtensions.GetMaterialCodeTypeAttribute(p.MAT_TYP_COD_TYP.ToEnumType<FncMaterialCode>(FncMaterialCode.Undefined)));
                             if (typRow != null)
                                 cutRow.MAT_TYP_ID = typRow.MAT_TYP_ID.ToInt32(0);
                         }
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ImportRowTechDrillPunch(FncToolFileRowPunchDrill row)
         {
-            WsHoleParamsetRow holeRow = new WsHoleParamsetRow(m_wsHoleParamsetTable.GetTable());
+            WsHoleParamset_Row holeRow = new WsHoleParamset_Row(m_wsHoleParamsetTable.GetTable());
             #region Standard
             holeRow.WSH_TYP = (int)row.Type;
             holeRow.WSH_OUTIL = row.Outil;
@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     for (int x = 0; x < rows.Length; x++)
                     {
-                        rows[x][WsHoleParamset.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
+                        rows[x][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
                     }
                 }
             }
@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     for (int x = 0; x < rows.Length; x++)
                     {
-                        rows[x][WsCutParamset.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
+                        rows[x][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     for (int x = 0; x < rows.Length; x++)
                     {
-                        rows[x][WsWeldingTime.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
+                        rows[x][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
                     }
                 }
             }

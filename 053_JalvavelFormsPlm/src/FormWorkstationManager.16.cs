@@ -1,3 +1,4 @@
+using WorkstationType = ValvoNia.Base.WorkstationType;
 using System;
 using System.Data;
 using System.Collections.Generic;
@@ -32,7 +33,7 @@ namespace Jalvavel.Forms.Plm
             {
                for (int i = 0; i < drA.Length; i++)
                {
-                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
+                  drA[i][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                }
             }
          }
@@ -52,7 +53,7 @@ namespace Jalvavel.Forms.Plm
             {
                for (int i = 0; i < drA.Length; i++)
                {
-                  drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
+                  drA[i][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                }
             }
          }
@@ -74,7 +75,7 @@ namespace Jalvavel.Forms.Plm
                {
                   for (int i = 0; i < drA.Length; i++)
                   {
-                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
+                     drA[i][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                   }
                }
             }
@@ -97,7 +98,7 @@ namespace Jalvavel.Forms.Plm
                {
                   for (int i = 0; i < drA.Length; i++)
                   {
-                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
+                     drA[i][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                   }
                }
             }
@@ -120,7 +121,7 @@ namespace Jalvavel.Forms.Plm
                {
                   for (int i = 0; i < drA.Length; i++)
                   {
-                     drA[i][NormeLin.Plm.WORKSTATION.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
+                     drA[i][NormeLin.Plm.Ws.Ws_Table.WS_ID] = m_currentWorkstation.WS_ID.ToInt32();
                   }
                }
             }
@@ -128,13 +129,13 @@ namespace Jalvavel.Forms.Plm
       }
 
       /// <summary>
-      /// Rebuilds the storage list from LocationTableLoc, one entry per storage and one per
+      /// Rebuilds the storage list from m_trashLocationTable, one entry per storage and one per
       /// location. An entry is checked when Ws_Storage already holds a matching row. This expects
       /// rows grouped by STR_ID; otherwise a storage can be listed more than once.
       /// </summary>
       private void LocationLoaded()
       {
-         if (LocationTableLoc != null)
+         if (m_trashLocationTable != null)
          {
             // Layout is suspended while the list is refilled and resumed after it.
             this.Form.SuspendLayout();
@@ -144,7 +145,7 @@ namespace Jalvavel.Forms.Plm
             // -1 marks "no storage seen yet", so the first row always starts a group.
             strId = -1;
             this.Form.sourceDestStorage.Clear();
-            foreach (NormeLin.Base.Location.Location_Row lR in LocationTableLoc)
+            foreach (NormeLin.Base.Location.Location_Row lR in m_trashLocationTable)
             {
                if (strId != lR.STR_ID.ToInt32())
                {
@@ -154,7 +155,7 @@ namespace Jalvavel.Forms.Plm
                   // is added first so the storage itself can still be picked.
                   if (lR.LOC_ID != DBNull.Value)
                   {
-                     this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
+                     this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[STORAGE.STR_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
                   }
                }
 
@@ -162,13 +163,13 @@ namespace Jalvavel.Forms.Plm
                // Ws_Storage it is looked up with locId -1.
                if (lR.LOC_ID == DBNull.Value)
                {
-                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
+                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString(), lR[STORAGE.STR_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), -1) != null);
                }
                else
                {
                   // The key is "STR_ID-LOC_ID", for example "12-3". The shown text joins the
                   // storage and location short names with "%".
-                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString() + "-" + lR.LOC_ID.ToString(), lR[NormeLin.Plm.STORAGE.STR_SHORT].ToString() + "%" + lR[NormeLin.Plm.LOCATION.LOC_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), lR.LOC_ID.ToInt32()) != null);
+                  this.Form.sourceDestStorage.AddToListView(lR.STR_ID.ToString() + "-" + lR.LOC_ID.ToString(), lR[STORAGE.STR_SHORT].ToString() + "%" + lR[LOCATION.LOC_SHORT].ToString(), m_wsStorageTable.FindStrIdLocId(lR.STR_ID.ToInt32(), lR.LOC_ID.ToInt32()) != null);
                }
             }
 
@@ -255,7 +256,7 @@ namespace Jalvavel.Forms.Plm
 
       private void tlpLaserCut_Enter()
       {
-         if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.LASER_CUTTING)
+         if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.LaserCutting)
          {
             LoadLaserCuttingParams();
          }

@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm
                 // BeforeSave is hooked only once because this block runs only while the table is
                 // null.
                 SpDatabase.Add(m_wsPlateBizLenExclTable);
-                m_wsPlateBizLenExclTable.BeforeSave += BizLenExclusion_BeforeSave;
+                m_wsPlateBizLenExclTable.BeforeSave += BeforeSaveWsPlateBizLen;
             }
 
             if (m_plateBizLenTable != null && m_wsPlateBizLenExclTable != null)
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm
                 this.Form.bsWsPlateGapTable.DataSource = m_wsPlateGapTable;
                 SpDatabase.Add(m_wsPlateGapTable);
                 SpDatabase.Add(m_wsPlateGapSavedTable);
-                m_wsPlateGapSavedTable.BeforeSave += GapTable_BeforeSave;
+                m_wsPlateGapSavedTable.BeforeSave += BeforeSaveWsPlateGap;
                 // Rows come from the materials, so the user may edit values but not add or remove
                 // rows.
                 this.Form.dgvPlateGap.AllowUserToAddRows = false;
@@ -264,13 +264,13 @@ namespace Jalvavel.Forms.Plm
 
             if (m_wsPlateGapTable != null)
             {
-                m_wsPlateGapTable.BeforeSave -= GapTable_BeforeSave;
+                m_wsPlateGapTable.BeforeSave -= BeforeSaveWsPlateGap;
                 m_wsPlateGapTable = null;
             }
 
             if (m_wsPlateGapSavedTable != null)
             {
-                m_wsPlateGapSavedTable.BeforeSave -= GapTable_BeforeSave;
+                m_wsPlateGapSavedTable.BeforeSave -= BeforeSaveWsPlateGap;
                 m_wsPlateGapSavedTable = null;
             }
         }
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm
         private bool TypeIsInFormMode(WorkstationType typeWs)
         {
             // Only welding workstation types are shown, and only in normal edition mode.
-            return this.m_formMode == FormWorkstationMode.Normal && (typeWs.Type == WsType.Welding || typeWs.Type == WsType.WeldingForBeam);
+            return this.m_formMode == FormWorkstationMode.Workstation && (typeWs.Type == WsType.Welding || typeWs.Type == WsType.WeldingForBeam);
         }
 
         private void AddWsWeldingTimeGridColumns()
@@ -308,7 +308,7 @@ namespace Jalvavel.Forms.Plm
                 col.HeaderText = Core.Base.Traduction.TradWord("Real time");
                 col.Width = 150;
                 // Real time is held as a string value, with seconds editable.
-                col.CellValueType = ElnoRa.ValueType.StringValue;
+                col.CellValueType = ElnoRa.ValueType.TextBox;
                 col.EditSecond = true;
 
                 this.Form.dgvWsWeldingTime.Columns.Add(col);

@@ -42,13 +42,13 @@ namespace Jalvavel.Forms.Plm
                     if (typeToEdit != null)
                     {
                         var desc = new ElnoRa.InputDialogs.InputDialogDescription("Edition",
-                         "Edition du " + FeedbackTyp, Core.Base.Enums.SP_Message_Image.INFO_EDIT, "Edition du type d'affaire " + FeedbackTyp,
+                         "Edition du " + FeedbackTyp, Core.Base.Enums.SP_Message_Image.Info, "Edition du type d'affaire " + FeedbackTyp,
                          MessageBoxButtons.OKCancel);
                         Dictionary<string, object> dictionary = new Dictionary<string, object>
                         {
                           {
                             "_ShowDate_",
-                            (object) DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateTimePicker | DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DatePicker
+                            (object) (DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.TimeSelector | DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector)
                           },
                           {
                             "_ShowSetToMinDate_",
@@ -67,10 +67,10 @@ namespace Jalvavel.Forms.Plm
                         // The dialog is seeded with the current LastLog. On OK, the chosen date is
                         // written back and the whole config is re-serialized into WS_CNC_FBK, so
                         // the new date is only persisted through UpdateWorkstation.
-                        if (Controls.InputDialogs.GenericInputDialog.Show<ElnoRa.SpDateTimeInput, DateTime>("DateTime", typeToEdit.LastLog, out dt, desc, dictionary) == DialogResult.OK)
+                        if (ElnoRa.InputDialogs.GenericInputDialog.Show<ElnoRa.SpDateTimeInput, DateTime>("DateTime", typeToEdit.LastLog, out dt, desc, dictionary) == DialogResult.OK)
                         {
                             typeToEdit.LastLog = dt;
-                            m_currentWorkstation.WsRow.WS_CNC_FBK = RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(feedback);
+                            m_currentWorkstation.WsRow.WS_CNC_FBK = Jalvavel.RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(feedback);
                             UpdateWorkstation(true);
                         }
                     }
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm
                             int i = 0;
                             do
                             {
-                                rowBench[i][WsBench_Row.WS_ID_ColumnName] = m_currentWorkstation.WS_ID.ToInt32(0);
+                                rowBench[i][WsBench_Table.Description.Fields.WS_ID] = m_currentWorkstation.WS_ID.ToInt32(0);
                                 i++;
                             } while (i < rowBench.Length);
                         }
@@ -123,12 +123,12 @@ namespace Jalvavel.Forms.Plm
         {
             // The search column and the id column are frozen so they stay in view while the
             // per-process columns scroll.
-            DataGridViewTextBoxColumn columRecherche = Controls.SP_DataGridViewColumn.AddTextBoxColumn("recherchehidden", "WSMACT_KEY_RECHERCHE", true, 50);
+            DataGridViewTextBoxColumn columRecherche = SP_DataGridViewColumn.AddTextBoxColumn("recherchehidden", "WSMACT_KEY_RECHERCHE", true, 50);
             columRecherche.Frozen = true;
             columRecherche.MaxInputLength = 1;
             form.dgvMacros.Columns.Add(columRecherche);
 
-            DataGridViewTextBoxColumn columId = Controls.SP_DataGridViewColumn.AddTextBoxColumn("IdWsMacTech", ValvoNia.Base.WsMacroTechnologyOperation_TableStaticProperties.WSMACT_ID_ColumnName, true, 120);
+            DataGridViewTextBoxColumn columId = SP_DataGridViewColumn.AddTextBoxColumn("IdWsMacTech", WsMacroTechnology_Table.WSMACT_ID, true, 120);
             columId.HeaderText = ValvoNia.Base.Traduction.TradWord("WSMACT_ID");
             columId.Frozen = true;
             form.dgvMacros.Columns.Add((DataGridViewColumn)columId);
@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm
             if (Param.MacroMilling == true) CreateMacTechColumns("MIL", "milling");
             if (Param.MacroNotch == true) CreateMacTechColumns("ENC", "notching");
 
-            DataGridViewCheckBoxColumn columCmPerc = Controls.SP_DataGridViewColumn.AddCheckBoxColumn("cmPerc", ValvoNia.Base.WsMacroTechnologyOperation_TableStaticProperties.WSMACT_IS_USED_CM_PERCENT_ColumnName, false);
+            DataGridViewCheckBoxColumn columCmPerc = SP_DataGridViewColumn.AddCheckBoxColumn("cmPerc", WsMacroTechnologyOperation_TableStaticProperties.WSMACT_IS_USED_CM_PERCENT_ColumnName, false);
             form.dgvMacros.Columns.Add(columCmPerc);
             columCmPerc.HeaderText = ValvoNia.Base.Traduction.TradWord("Sh_cmPercent");
             columCmPerc.ThreeState = true;
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm
         {
             DataGridViewCheckBoxColumn ColumnOxy;
             DataGridViewCheckBoxColumn ColumnBench;
-            Controls.SP_ImageColumn cImage = Controls.SP_DataGridViewColumn.AddImageColumn(MacTech + "uGlobal", SP_ImageColumnType.Image_http, IconFileName, true, 100);
+            ElnoRa.SP_ImageColumn cImage = SP_DataGridViewColumn.AddImageColumn(MacTech + "uGlobal", SP_ImageColumnType.Image_http, IconFileName, true, 100);
             form.dgvMacros.Columns.Add((DataGridViewColumn)cImage);
 
             ColumnOxy = new DataGridViewCheckBoxColumn();

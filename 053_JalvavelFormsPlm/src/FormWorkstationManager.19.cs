@@ -63,22 +63,22 @@ namespace Jalvavel.Forms.Plm
 
         private void btnMarginExtTube_Ok_Click(object sender, EventArgs e)
         {
-            SetMacroColumn(WsMacro.MacroTechnology.Mill, true);
+            SetMacroColumn(WsMacro.MacroTechnology.TECH_MILLING, true);
         }
 
         private void btnMarginExtTube_Cancel_Click(object sender, EventArgs e)
         {
-            SetMacroColumn(WsMacro.MacroTechnology.Mill, false);
+            SetMacroColumn(WsMacro.MacroTechnology.TECH_MILLING, false);
         }
 
         private void btnMarginIntTube_Ok_Click(object sender, EventArgs e)
         {
-            SetMacroCell(WsMacro.MacroTechnology.Mill, true);
+            SetMacroCell(WsMacro.MacroTechnology.TECH_MILLING, true);
         }
 
         private void btnMarginIntTube_Cancel_Click(object sender, EventArgs e)
         {
-            SetMacroCell(WsMacro.MacroTechnology.Mill, false);
+            SetMacroCell(WsMacro.MacroTechnology.TECH_MILLING, false);
         }
 
         private void btnMillingOk_Click(object sender, EventArgs e)
@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void SetMacroColumn(WsMacro.MacroTechnology macroTechnology, bool value)
         {
-            foreach (var wsMacro in GetMacros(macroTechnology))
+            foreach (var wsMacro in canInstMacBradavan(macroTechnology))
                 wsMacro[macroTechnology] = value.ToBoolean();
         }
 
@@ -118,20 +118,20 @@ namespace Jalvavel.Forms.Plm
             switch (macroTechnology)
             {
                 case WsMacro.MacroTechnology.Robot:
-                    columnName = WsMacro.COL_IS_ROB;
+                    columnName = COL_IS_ROB;
                     break;
                 case WsMacro.MacroTechnology.StrypyLaser:
-                    columnName = WsMacro.COL_IS_LAS;
+                    columnName = COL_IS_LAS;
                     break;
-                case WsMacro.MacroTechnology.Mill:
-                    columnName = WsMacro.COL_IS_FRS;
+                case WsMacro.MacroTechnology.TECH_MILLING:
+                    columnName = COL_IS_FRS;
                     break;
                 case WsMacro.MacroTechnology.Stozza:
-                    columnName = WsMacro.COL_IS_STO;
+                    columnName = COL_IS_STO;
                     break;
             }
             if (columnName != null)
-                foreach (var wsMacro in GetMacros(macroTechnology))
+                foreach (var wsMacro in canInstMacBradavan(macroTechnology))
                     wsMacro[columnName] = value;
         }
 
@@ -144,17 +144,17 @@ namespace Jalvavel.Forms.Plm
             // One exporter runs three times; each run's buffer is read right after that run,
             // before the next run replaces it.
             var processMacroFile = new MacroFileExporterProcess();
-            processMacroFile.Run( new MacroFileExporterArgs { MacroFileType = MacroFileType.IniMacroRobSignatures } );
+            processMacroFile.Run( new MacroFileExporterArgs { MacroFileType = MacroFileType.Robot } );
             Variables.RobotIniFileBuffer = processMacroFile.GetMacroIniFileBuffer();
-            processMacroFile.Run(new MacroFileExporterArgs { MacroFileType = MacroFileType.IniMacroMillSignatures });
+            processMacroFile.Run(new MacroFileExporterArgs { MacroFileType = MacroFileType.Mill });
             Variables.MillIniFileBuffer = processMacroFile.GetMacroIniFileBuffer();
-            processMacroFile.Run(new MacroFileExporterArgs { MacroFileType = MacroFileType.IniMacroStozzaSignatures });
+            processMacroFile.Run(new MacroFileExporterArgs { MacroFileType = MacroFileType.Stozza });
             Variables.StozzaIniFileBuffer = processMacroFile.GetMacroIniFileBuffer();
         }
 
         private void dgvExport_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (Form.dgvExport.Columns[e.ColumnIndex].DataPropertyName == WsLink.COL_LNK_ID)
+            if (Form.dgvExport.Columns[e.ColumnIndex].DataPropertyName == ValvoNia.Base.DbColumnsConst.LNK_ID)
             {
                 WsLink.WsLink_Row oWsLink_Row;
                 string errFilterCsm = string.Empty;
@@ -178,13 +178,13 @@ namespace Jalvavel.Forms.Plm
                 else errFilterCsm = null;
                 // The request is rebuilt each time a link cell starts editing, so it reflects the
                 // rows as they are at that moment.
-                _CsmSearchTextBoxColumn.Requete = Link_Factory.RequestLinkForCompany(m_companyId, LinkType.Configurator, errFilterCsm, true);
+                _CsmSearchTextBoxColumn.Requete = Link_Factory.RequestLinkForCompany(m_companyId, LinkType.Configuration, errFilterCsm, true);
             }
         }
 
         private void dgvExport_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (Form.dgvExport.Columns[e.ColumnIndex].DataPropertyName == WsLink.COL_DELETE)
+            if (Form.dgvExport.Columns[e.ColumnIndex].DataPropertyName == WsLinkColumns.COL_DELETE)
             {
                 var wsLinkRow = Form.dgvExport.Rows[e.RowIndex].DataBoundItem as WsLink.WsLink_Row;
                 // Only rows whose link id is null, DBNull or -1 are removed; rows with any other
@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The exit handler is detached before closing, so closing the previous editor
                     // does not trigger _RscEditorApplication_Exited.
-                    m_rscEditorProxy.Exited -= _RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= DisposeRscEditor;
 			        try
 			        {
 			            m_rscEditorProxy.Obj.Close();
@@ -307,12 +307,12 @@ namespace Jalvavel.Forms.Plm
                 // Each click always starts a fresh editor instance for the workstation name,
                 // replacing any previous one.
                 m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString(), null));
-                m_rscEditorProxy.Exited += _RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += DisposeRscEditor;
 
                 string filename;
                 RscEditorTypeAction typeAction;
 
-                typeAction = RscEditorTypeAction.PlasmaBurner;
+                typeAction = RscEditorTypeAction.ShowResources;
 
                 filename = typeAction.ToString();
                 
@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // As with the plasma editor, any open editor is detached and closed first, and
                     // the field is cleared even if Close throws.
-                    m_rscEditorProxy.Exited -= _RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= DisposeRscEditor;
                     try
                     {
                         m_rscEditorProxy.Obj.Close();
@@ -369,12 +369,12 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString(), null));
-                m_rscEditorProxy.Exited += _RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += DisposeRscEditor;
 
                 RscEditorTypeAction typeAction;
                 // Only the action differs from the plasma button; the action name itself is used
                 // as the file name passed to the run.
-                typeAction = RscEditorTypeAction.EspritRobotMachine;
+                typeAction = RscEditorTypeAction.ShowResources_3DMachine;
 
                 string filename = typeAction.ToString();
                 

@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (m_currentWorkstation.WsRow != null)
                 {
-                    m_currentWorkstation.WsRow.PropertyChanged -= new PropertyChangedEventHandler(OnWsRowPropertyChanged);
+                    m_currentWorkstation.WsRow.PropertyChanged -= new PropertyChangedEventHandler(databindingWork_PropertyChanged);
                 }
             }
 
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm
 
             // The lock key is the workstation id, so two users cannot edit the same workstation at
             // once.
-            LockStandard.Key = Lock.LockKey.Key(m_currentWorkstation.WsRow.WS_ID.ToString());
+            LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(m_currentWorkstation.WsRow.WS_ID.ToString());
 
             m_wsIdText = m_currentWorkstation.WsRow.WS_ID.ToString();
 

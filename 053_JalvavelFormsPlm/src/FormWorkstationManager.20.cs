@@ -1,3 +1,4 @@
+using WorkstationType = ValvoNia.Base.WorkstationType;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,7 +51,7 @@ namespace Jalvavel.Forms.Plm
                     // The Exited handler is detached before closing so that shutting down the old
                     // editor does not raise RscEditorApplication_Exited for an instance that is
                     // being replaced on purpose.
-                    m_rscEditorProxy.Exited -= RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= DisposeRscEditor;
 
                     // If closing the old editor throws, the error is logged and rethrown as
                     // InvalidOperationException, which the outer catch shows to the user; the
@@ -73,7 +74,7 @@ namespace Jalvavel.Forms.Plm
                 // m_currentWorkstation must be set before any of these handlers run.
                 m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString()));
 
-                m_rscEditorProxy.Exited += RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += DisposeRscEditor;
                 // The action name (Execute, New or Quit) is what gets passed to the editor as its
                 // run argument.
                 solrozoFile = rscEditorTypeAction.ToString();
@@ -112,7 +113,7 @@ namespace Jalvavel.Forms.Plm
 
                 if (m_rscEditorProxy != default)
                 {
-                    m_rscEditorProxy.Exited -= RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= DisposeRscEditor;
 
                     try
                     {
@@ -129,7 +130,7 @@ namespace Jalvavel.Forms.Plm
 
                 m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString()));
 
-                m_rscEditorProxy.Exited += RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += DisposeRscEditor;
                 solrozoFile = rscEditorTypeAction.ToString();
 
                 if (Environment.Is64BitProcess == false)
@@ -165,7 +166,7 @@ namespace Jalvavel.Forms.Plm
 
                 if (m_rscEditorProxy != default)
                 {
-                    m_rscEditorProxy.Exited -= RscEditorApplication_Exited;
+                    m_rscEditorProxy.Exited -= DisposeRscEditor;
 
                     try
                     {
@@ -182,7 +183,7 @@ namespace Jalvavel.Forms.Plm
 
                 m_rscEditorProxy = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(m_currentWorkstation.WS_NAM.ToString()));
 
-                m_rscEditorProxy.Exited += RscEditorApplication_Exited;
+                m_rscEditorProxy.Exited += DisposeRscEditor;
                 solrozoFile = rscEditorTypeAction.ToString();
 
                 if (Environment.Is64BitProcess == false)
@@ -362,7 +363,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     Action action = delegate
                     {
-                        var wsPlateGapTadp = new WsPlateGapTableAdapter(NormeLinBase);
+                        var wsPlateGapTadp = new WsPlateGapTableAdapter(SpDatabase);
                         wsPlateGapTadp.SaveValue(m_wsPlateGapTable);
                     };
 
@@ -396,7 +397,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     Action action = delegate
                     {
-                        var wsPlateGapTadp = new WsPlateGapTableAdapter(NormeLinBase);
+                        var wsPlateGapTadp = new WsPlateGapTableAdapter(SpDatabase);
                         wsPlateGapTadp.SaveValue(m_wsPlateGapTable);
                     };
 

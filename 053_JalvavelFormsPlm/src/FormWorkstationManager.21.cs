@@ -1,3 +1,4 @@
+using WsParamView = NormeLin.Plm.WsParamView;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
@@ -46,7 +47,7 @@ namespace Jalvavel.Forms.Plm {
                         // The dump runs inside the application through the process manager, with
                         // the chosen file name and the workstation address passed as process
                         // arguments.
-                        manager.Start(param, (int)ValvoNia.Base.Variables.SoftStyle, DisplayMode.InsideApps, false, false);
+                        manager.Start(param, (int)ValvoNia.UI.Variables.SoftStyle, DisplayMode.InsideApps, false, false);
                     }
                 }
             }
@@ -59,7 +60,7 @@ namespace Jalvavel.Forms.Plm {
             if ((((e.PropertyDescriptor != null ? 0 : 1) == 0) && ((e.PropertyDescriptor.Name == global::aps.aicm(110385) ? 0 : 1) == 0)))
                 Form.pnlTelsazo.Visible = m_currentWorkstation.WsRow.WS_BRAND.ToEnumType<WorkstationBrand>(WorkstationBrand.Undefined) == WorkstationBrand.Telsazo;
             if ((((e.PropertyDescriptor != null ? 0 : 1) == 0) && ((e.PropertyDescriptor.Name == global::aps.aicm(110353) ? 0 : 1) == 0)))
-                gbh();
+                setPlmWorkstationImage();
         }
         private void btnGetRobotFiles_Click(object sender, EventArgs e) {
             // The button is disabled for the duration of the process and re-enabled after the form
@@ -140,7 +141,7 @@ namespace Jalvavel.Forms.Plm {
             WsParamView.WsParamView_Row dateParam = displayLogDate;
             // A missing parameter counts as enabled, and a missing date sub-parameter gives
             // DateTime.MinValue as the start date.
-            m_logTypeConfigs.Add(LogTypeConfig.DisplayLog, new LogTypeConfigInit(((((param == null ? 0 : 1) == 0) ? 1 : 0) == 0 ? param.Val.ToBoolean(false) : true), ((((dateParam == null ? 0 : 1) == 0) ? 1 : 0) == 0 ? dateParam.Val.ToDateTime(true) : DateTime.MinValue)));
+            m_logTypeConfigs.Add(LogTypeConfig.Log, new LogTypeConfigInit(((((param == null ? 0 : 1) == 0) ? 1 : 0) == 0 ? param.Val.ToBoolean(false) : true), ((((dateParam == null ? 0 : 1) == 0) ? 1 : 0) == 0 ? dateParam.Val.ToDateTime(true) : DateTime.MinValue)));
             param = m_wsParamViewTable.FindByNam(global::aps.aicm(110428));
             WsParamView.WsParamView_Row ftpDate = (((param == null ? 0 : 1) == 0) ? null : param.SubParameter.FirstOrDefault(prm => prm.Nam.Equals(global::aps.aicm(114226))));
             dateParam = ftpDate;
@@ -155,7 +156,7 @@ namespace Jalvavel.Forms.Plm {
             m_logTypeConfigs.Add(LogTypeConfig.ReRunProgrameTask, new LogTypeConfigInit(((((param == null ? 0 : 1) == 0) ? 1 : 0) == 0 ? param.Val.ToBoolean(false) : true), ((((dateParam == null ? 0 : 1) == 0) ? 1 : 0) == 0 ? dateParam.Val.ToDateTime(true) : DateTime.MinValue)));
             // The reload step runs after the map is filled so it can read the fresh values.
             if ((reload))
-                ggy();
+                CheckIfChange();
             FeedbackConfig feedbackConfig = FeedbackConfig.Deserialize(config);
             if ((feedbackConfig == null))
                 feedbackConfig = FeedbackConfig.Initialize(m_logTypeConfigs);
@@ -169,8 +170,8 @@ namespace Jalvavel.Forms.Plm {
                         logType.StartDate = init.StartDate;
                     // Both NotAvailable and InError are treated as the workstation being
                     // unavailable for every log type.
-                    bool wsUnavailable = ((feedbackConfig.LogConfig.FeedbackWsStatus == FeedbackWsStatus.NotAvailable) || (feedbackConfig.LogConfig.FeedbackWsStatus == FeedbackWsStatus.InError));
-                    ggx(logType, wsUnavailable);
+                    bool wsUnavailable = ((feedbackConfig.LogConfig.FeedbackWsStatus == FeedbackWsStatus.IdleNoReply) || (feedbackConfig.LogConfig.FeedbackWsStatus == FeedbackWsStatus.InError));
+                    FillLogAlert(logType, wsUnavailable);
                 }
             } else {
                 Form.pnlRemonte.Enabled = false;

@@ -155,8 +155,8 @@ namespace Jalvavel.Forms.Plm
                 // detected change is not sent.
                 if (this.m_currentWorkstation.IsRensarenOrXBladeCnc)
                 {
-                    json = RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(RabbitMQ.Model.Feedback.FeedbackConfig.Initialize(m_logTypeConfigs));
-                    LoadFbkConfigOnWs(json, false);
+                    json = Jalvavel.RabbitMQ.Model.Feedback.FeedbackConfig.Serialize(Jalvavel.RabbitMQ.Model.Feedback.FeedbackConfig.Initialize(m_logTypeConfigs));
+                    LoadFeedbackConfig(json, false);
                     Form.pnlRemonte.Enabled = true;
                 }
             }
@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm
             if (file != null)
             {
                 // Nothing is sent to the CNC for a post-processor with no type or an unknown type.
-                if (file.Type == Processes.Plm.Cnc.CncDllType.None || file.Type == Processes.Plm.Cnc.CncDllType.Unknown)
+                if (file.Type == Processes.Plm.Cnc.CncDllType.Null || file.Type == Processes.Plm.Cnc.CncDllType.Unknown)
                     return;
 
                 Ini.IniFile ini = Ini.IniXmlManager.Open(XmlHelper.GetXmlDocument(m_currentWorkstation.WsRow.WS_POSTPRO_OPT.ToString()));
@@ -277,9 +277,9 @@ namespace Jalvavel.Forms.Plm
                                 row.Val = configFile;
                         }
 
-                        currentLocation = Location.Location_Factory.GetStorageAndLocation(userCode);
+                        m_trashLocationTable = Location.Location_Factory.GetStorageAndLocation(m_companyId);
 
-                        wsStorage = Ws_Storage.Ws_Storage_Factory.GetByWsId(m_currentWorkstation.WS_ID.ToInt32(default));
+                        m_wsStorageTable = Ws_Storage.Ws_Storage_Factory.GetByWsId(m_currentWorkstation.WS_ID.ToInt32(default));
                         // Storage is reloaded for this workstation before pallet templates are
                         // migrated onto it.
                         MigratePalletTemplateOnStorage();
@@ -318,7 +318,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Rensaren CNCs take a list of files; other CNCs pick a single file, and a
                     // cancelled dialog leaves a null entry that the loop below skips.
-                    allFilesCandidat = CustomFileName();
+                    allFilesCandidat = SearchFilePath();
                 }
                 else
                 {
@@ -357,9 +357,9 @@ namespace Jalvavel.Forms.Plm
 
 						// The current macro is removed from the database before each import, so a
 						// failed import leaves it deleted.
-						if (currentMacro != null)
+						if (m_wsMacroTable != null)
 						{
-							currentMacro.RemoveFromDataBase();
+							m_wsMacroTable.RemoveFromDataBase();
 							this.form.dgvMacros.LoadDataAuto();
 						}
 

@@ -1,3 +1,4 @@
+using Jalvavel.Forms.Plm.Actcut;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -134,7 +135,7 @@ namespace Jalvavel.Forms.Plm
         #region Evènements
         private void btnPostproConfig_Click(object sender, EventArgs e)
         {
-            ValvoNia.Base.Log.WriteLogClickButton(Form.btnPostproConfig);
+            ValvoNia.UI.Log.WriteLogClickButton(Form.btnPostproConfig);
             CncDllFileHelper.OpenOptionsPostPro(m_currentWorkstation.WsRow, Form.cbDllPostpro.SelectedItem as ICncDllFile, Form.cbDllTrans.SelectedItem as ICncDllFile, isReadOnly);
         }
 
@@ -170,7 +171,7 @@ namespace Jalvavel.Forms.Plm
                                 // section name, then stored as XML in WS_POSTPRO_OPT, replacing
                                 // the previous options.
                                 var nf = formManager.SelectedIniSection.ExtractInNewFile(Param.iniSectionPostproInWork);
-                                var valeurPrec = XmlHelper.GetXmlDocument();
+                                var valeurPrec = XmlHelper.GetXmlDocument(null);
                                 IniXmlManager.SaveIn(nf, valeurPrec);
                                 m_currentWorkstation.WsRow.WS_POSTPRO_OPT = XmlHelper.SetXmlDocument(valeurPrec);
                             }
@@ -252,7 +253,7 @@ namespace Jalvavel.Forms.Plm
 
         private void btnTransConfig_Click(object sender, EventArgs e)
         {
-            ValvoNia.Base.Log.WriteLogClickButton(Form.btnTransConfig);
+            ValvoNia.UI.Log.WriteLogClickButton(Form.btnTransConfig);
             CncDllFileHelper.OpenOptionsTransmission(m_currentWorkstation.WsRow, Form.cbDllTrans.SelectedItem as ICncDllFile, Form.cbDllPostpro.SelectedItem as ICncDllFile, isReadOnly);
         }
 
@@ -276,7 +277,7 @@ namespace Jalvavel.Forms.Plm
                 // that material, keyed by MatTypId and showing Thk.
                 m_lidMachineColumn.ModeRequete = true;
                 m_lidMachineColumn.Requete = Material_Typ_Factory.GetQueryByMatId(matId);
-                m_lidMachineColumn.ChampCle = Material_TypColumns.MatTypId;
+                m_lidMachineColumn.ChampCle = NormeLin.Base.Material_Typ.Material_Typ_Table.Description.Fields.MAT_TYP_ID;
                 m_lidMachineColumn.ChampAffiche = Material_TypColumns.Thk;
             }
             else
@@ -307,7 +308,7 @@ namespace Jalvavel.Forms.Plm
                 m_lidMachineColumn2.ModeRequete = true;
                 m_lidMachineColumn2.Requete = Material_Factory.GetQueryByMatTypId(matTypId);
                 m_lidMachineColumn2.ChampAffiche = MaterialColumns.Typ;
-                m_lidMachineColumn2.ChampCle = MaterialColumns.MatId;
+                m_lidMachineColumn2.ChampCle = NormeLin.Base.Material.Material_Table.Description.Fields.MAT_ID;
             }
             else
             {

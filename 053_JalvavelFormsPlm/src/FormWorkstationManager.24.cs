@@ -1,3 +1,4 @@
+using Jalvavel.Forms.Plm.Actcut;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -124,14 +125,14 @@ namespace Jalvavel.Forms.Plm
                         // XblaCNC. When FixedWire is null, the stored type is left unchanged.
                         MachineType machineType = fixedWire.Value == 0 || fixedWire.Value == 2 ? MachineType.Rensaren : MachineType.XblaCNC;
 
-                        SetPlmMachineValue(PLMMACHINE_Table.MACH_TYPE, (int)machineType);
+                        SetParam(PLMMACHINE_Table.MACH_TYPE, (int)machineType);
                     }
 
                     // Handling is saved only when at least one local element exists, so an empty
                     // list keeps the stored handling.
                     if (getConfig.HandlingConfiguration?.LocalHandlingElements?.Any() == true)
                     {
-                        SaveHandlindConfiguration(getConfig.HandlingConfiguration);
+                        ImportRmtConfig(getConfig.HandlingConfiguration);
                     }
 
                     var serializeObject = JsonConvert.SerializeObject(getConfig.MachineConfiguration);
@@ -149,15 +150,15 @@ namespace Jalvavel.Forms.Plm
             {
                 // Rows that fail conversion (null) are dropped. If ToolsDescriptions is null,
                 // allTools stays null.
-                var allTools = res.ToolsDescriptions?.Select(t => FncConvertion.Tools.Hmi2FncTool(t, res.PunchTable, res.DrillTable)).Where(ffr => ffr != null).ToList();
+                var allTools = res.ToolsDescriptions?.Select(t => Hmi.FncConvertion.Tools.Hmi2FncTool(t, res.PunchTable, res.DrillTable)).Where(ffr => ffr != null).ToList();
 
-                var ftPlasmaTools = res.PlasmaTable?.Select(r => (FncToolFileRow)FncConvertion.Tools.Hmi2FncPlasma(r)).ToList();
+                var ftPlasmaTools = res.PlasmaTable?.Select(r => (FncToolFileRow)Hmi.FncConvertion.Tools.Hmi2FncPlasma(r)).ToList();
                 if (ftPlasmaTools != null && ftPlasmaTools.Count > 0)
                 {
                     allTools.AddRange(ftPlasmaTools);
                 }
 
-                var ftOxyTools = res.OxyTable?.Select(r => (FncToolFileRow)FncConvertion.Tools.Hmi2FncOxy(r)).ToList();
+                var ftOxyTools = res.OxyTable?.Select(r => (FncToolFileRow)Hmi.FncConvertion.Tools.Hmi2FncOxy(r)).ToList();
                 if (ftOxyTools != null && ftOxyTools.Count > 0)
                 {
                     allTools.AddRange(ftOxyTools);

@@ -1,5 +1,6 @@
 #region Using Directives
 
+using WorkstationType = ValvoNia.Base.WorkstationType;
 using DevComponents.DotNetBar;
 using DlhSoft.Windows.Data;
 using ElnoRa.Data;
@@ -69,15 +70,15 @@ namespace Jalvavel.Forms.Plm
 
             Form.dbstbLabelReport.ModeRequete = true;
 
-            Form.dbstbLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.LabelPieceReport);
+            Form.dbstbLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.PartLabel);
 
             Form.dbstbFeedbackRemainLabelReport.ModeRequete = true;
 
-            Form.dbstbFeedbackRemainLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.FeedbackRemainLabelReport);
+            Form.dbstbFeedbackRemainLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.RemainLabel);
 
             Form.dbstbPackagingLabelReport.ModeRequete = true;
 
-            Form.dbstbPackagingLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.PackagingLabelReport);
+            Form.dbstbPackagingLabelReport.Requete = Jalvavel.Edition.ReportCRFull_Factory.GetQueryByCpyUserNLic(m_companyId, Core.Base.TradCombos.ReportModule.Packaging);
 
             Form.dbstbWsAlias.ModeRequete = true;
 
@@ -138,11 +139,11 @@ namespace Jalvavel.Forms.Plm
 
             Form.bsWsLinkTable.DataSource = m_wsLinkTable;
 
-            m_wsLinkTable.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsLinkTable_AddingNew);
+            m_wsLinkTable.AddingNew += new System.ComponentModel.AddingNewEventHandler(this.dgvExport_AddingNew);
 
-            ((NormeLin.Table<NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row>)m_wsTreatmentCnwTable).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsTreatmentCnwTable_AddingNew);
+            ((NormeLin.Table<NormeLin.Plm.WsTreatmentCnw.WsTreatmentCnw_Row>)m_wsTreatmentCnwTable).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsTreatmentCnw_AddingNew);
 
-            ((NormeLin.Table<NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row>)m_wsPaintingCnwTable).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsPaintingCnwTable_AddingNew);
+            ((NormeLin.Table<NormeLin.Plm.WsPaintingCnw.WsPaintingCnw_Row>)m_wsPaintingCnwTable).AddingNew += new System.ComponentModel.AddingNewEventHandler(this.WsPaintingCnw_AddingNew);
 
             m_workstationTable.WsParamTable = m_wsParamViewTable.WsParamTable;
 
@@ -161,7 +162,7 @@ namespace Jalvavel.Forms.Plm
 
             SpDatabase.Add(m_wsParamProfileTable);
 
-            ((NormeLin.Table<NormeLin.Plm.Ws.Ws_Row>)m_workstationTable.WsTable).OnAfterInsertRowInDatabase += new NormeLin.AfterInsertRowInDatabase(this.WsTable_OnAfterInsertRowInDatabase);
+            ((NormeLin.Table<NormeLin.Plm.Ws.Ws_Row>)m_workstationTable.WsTable).OnAfterInsertRowInDatabase += new NormeLin.AfterInsertRowInDatabase(this.wsParamCollection_NewRowInsertInDatabaseEvent);
 
             m_materialTypTable = NormeLin.Base.Material_Typ.Material_Typ_Factory.GetAll();
 
@@ -181,43 +182,43 @@ namespace Jalvavel.Forms.Plm
 
             Form.bsWsCutParamsetTable.DataSource = m_wsCutParamsetTable;
 
-            m_wsCutParamsetTable.BeforeSave += WsCutParamsetTable_BeforeSave;
+            m_wsCutParamsetTable.BeforeSave += WsCutParamset_SetWorkstationOnAddedRows;
 
             SpDatabase.Add(m_wsHoleParamsetTable);
 
             Form.bsWsHoleParamsetTable.DataSource = m_wsHoleParamsetTable;
 
-            m_wsHoleParamsetTable.BeforeSave += WsHoleParamsetTable_BeforeSave;
+            m_wsHoleParamsetTable.BeforeSave += WsHoleParamset_SetWorkstationOnAddedRows;
 
             SpDatabase.Add(m_wsUnloadingZoneTable);
 
             Form.bsUnloadingZone.DataSource = m_wsUnloadingZoneTable;
 
-            m_wsUnloadingZoneTable.BeforeSave += UnloadingZoneTable_BeforeSave;
+            m_wsUnloadingZoneTable.BeforeSave += BeforeSaveWsUZ;
 
             SpDatabase.Add(m_wsWeldingTimeTable);
 
             Form.bsWsWeldingTimeTable.DataSource = m_wsWeldingTimeTable;
 
-            m_wsWeldingTimeTable.BeforeSave += WsWeldingTimeTable_BeforeSave;
+            m_wsWeldingTimeTable.BeforeSave += WsWeldingTime_SetWorkstationOnAddedRows;
 
             SpDatabase.Add(m_wsTreatmentCnwTable);
 
             Form.bsWsTreatmentCnwTable.DataSource = m_wsTreatmentCnwTable;
 
-            m_wsTreatmentCnwTable.BeforeSave += WsTreatmentCnwTable_BeforeSave;
+            m_wsTreatmentCnwTable.BeforeSave += BeforeSaveWsTreatmentCnr;
 
             SpDatabase.Add(m_wsPaintingCnwTable);
 
             Form.bsWsPaintingCnwTable.DataSource = m_wsPaintingCnwTable;
 
-            m_wsPaintingCnwTable.BeforeSave += WsPaintingCnwTable_BeforeSave;
+            m_wsPaintingCnwTable.BeforeSave += BeforeSaveWsPaintingCnr;
 
             SpDatabase.Add(m_wsBenchTable);
 
             Form.bsWsBench.DataSource = m_wsBenchTable;
 
-            m_wsBenchTable.BeforeSave += WsBenchTable_BeforeSave;
+            m_wsBenchTable.BeforeSave += BindingSource_CurrentItemChanged;
 
             // Links both parameter sets to the material table through MAT_ID.
             SpDatabase.AddDependency(m_wsCutParamsetTable, new string[] { "MAT_ID" }, m_materialTable, new string[] { "MAT_ID" }, "");
@@ -285,7 +286,7 @@ namespace Jalvavel.Forms.Plm
                     m_wsStorageTable = NormeLin.Plm.Ws_Storage.Ws_Storage_Factory.GetByWsId(m_currentWorkstation.WS_ID.ToInt32());
                     Form.sourceDestStorage.EnTeteSource = Core.Base.Traduction.TradWord("Emplacement sur storage");
                     SpDatabase.Add(m_wsStorageTable);
-                    FillStorageLocations();
+                    LocationLoaded();
                 }
 
                 // The storage tab is shown only if the storage locations were actually loaded.
@@ -336,10 +337,10 @@ namespace Jalvavel.Forms.Plm
 
             Form.tiRemonte.Visible = m_formMode == FormWorkstationMode.Workstation;
 
-            UpdateCncFeedback(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), false);
+            LoadFeedbackConfig(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), false);
 
             if (m_currentWorkstation != null && m_currentWorkstation.WsRow != null)
-            { m_currentWorkstation.WsRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.WsRow_PropertyChanged); }
+            { m_currentWorkstation.WsRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.databindingWork_PropertyChanged); }
 
             // Detaches Form_HandleCreated so it does not run after this initialisation.
             Form.HandleCreated -= Form_HandleCreated;

@@ -176,12 +176,12 @@ namespace Jalvavel.Forms.Plm
 
                 if (siteValue != null)
                 {
-                    siteId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(siteValue[ValvoNia.Base.FieldName.SiteID], -1);
+                    siteId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(siteValue[FieldName.SiteID], -1);
 
                     DataRow rightValue = m_siteRight.Rows.Find(siteId);
 
                     if (rightValue != null)
-                        canEdit = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(rightValue[ValvoNia.Base.FieldName.R], 0) == 1;
+                        canEdit = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(rightValue[FieldName.R], 0) == 1;
                 }
 
                 if (!canEdit)

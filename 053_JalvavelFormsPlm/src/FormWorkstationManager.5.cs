@@ -1,3 +1,4 @@
+using WorkstationType = ValvoNia.Base.WorkstationType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -33,7 +34,7 @@ namespace Jalvavel.Forms.Plm
 
             // End-point stations are only accepted when the factory allows that type for this
             // station id, with -1 standing in when the id is not yet numeric.
-            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.END_POINT)
+            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.EndPoint)
             {
                 if (!Ws_Factory.CanSetEndPointType(m_currentWorkstation.WS_ID.ToInt32(-1)))
                 {
@@ -43,7 +44,7 @@ namespace Jalvavel.Forms.Plm
 
             // An end-point station ends nothing downstream, so its end flag is forced to 0 before
             // saving.
-            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.END_POINT)
+            if (m_currentWorkstation.GetWorkstationType().Type == WorkstationType.WsType.EndPoint)
             {
                 m_currentWorkstation.WS_END = 0;
             }
@@ -80,7 +81,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     // The stored link type is parsed into LinkType by name, so only project-export
                     // links are checked against the station type.
-                    if (l != null && (LinkType)Enum.Parse(typeof(LinkType), l.LNK_TYP.ToString()) == LinkType.PROJECT_EXPORT)
+                    if (l != null && (LinkType)Enum.Parse(typeof(LinkType), l.LNK_TYP.ToString()) == LinkType.ProjectExport)
                     {
                         Jalvavel.Processes.Base.Link.IProjectExport px = null;
                         // Any failure while building the export object is reported the same way as
@@ -190,7 +191,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (m_addTypCnwGrp)
                 {
-                    gch();
+                    FormWorkstationManager_BeforeUpdateEvent();
                 }
             }
             #endregion Manual Parameters Needed For WSCNC Batch Creation
@@ -458,12 +459,12 @@ namespace Jalvavel.Forms.Plm
             // station's feedback value.
             if (Form.tiRemonte.Visible == true)
             {
-                ggw(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), true);
+                LoadFeedbackConfig(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), true);
             }
 
             #region Update Gantt
-            this.gau();
-            this.ggz();
+            this.Set3D();
+            this.cbDllPostpro_SelectedIndexChanged();
 
             #endregion Update Gantt
 
@@ -482,7 +483,7 @@ namespace Jalvavel.Forms.Plm
 
             #endregion Controllers
 
-            gfn();
+            RefreshMacroFile();
         }
         #endregion Save
     }

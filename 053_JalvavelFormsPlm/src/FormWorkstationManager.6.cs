@@ -83,14 +83,14 @@ namespace Jalvavel.Forms.Plm
                 form.bsWsRow.DataSource = m_currentWorkstation.WsRow;
             }
 
-            gbt();
-            gdo();
+            fillToolingLists();
+            fill_dgvHoleParam();
             m_paramExplorer.BuildPropertyExplorer();
-            gdu();
+            InitFormDataGridViewWsBench();
             if (((FormWorkstation)form).tiRemonte.Visible)
             {
                 // The CNC value is reapplied only when the tiRemonte tab is shown.
-                ggw(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), false);
+                LoadFeedbackConfig(m_currentWorkstation.WsRow.WS_CNC_FBK.ToString(), false);
             }
 
             if (m_wsMacroTable != null)
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm
                 m_workstationTableEnter.Remove(m_currentWorkstation);
             }
 
-            gdv();
+            ClearPlateBizLen();
             CloseAction();
         }
 
@@ -176,7 +176,7 @@ namespace Jalvavel.Forms.Plm
                 m_paramTabsBuilt = true;
             }
 
-            ghi();
+            SetBtnDatasVsSettings();
         }
 
         protected override void BeforeClose()
@@ -220,8 +220,8 @@ namespace Jalvavel.Forms.Plm
                 LockFonction.DelVerrou(base.Name, "Ins", m_wsIdText);
             }
             (form as FormWorkstation).tsGeneral.SelectedTab = (form as FormWorkstation).tiGeneral;
-            gdv();
-            gee();
+            ClearPlateBizLen();
+            InitData();
             if (m_rscEditorProxy != null)
             {
                 // Errors while closing the external editor are only logged, so they cannot block

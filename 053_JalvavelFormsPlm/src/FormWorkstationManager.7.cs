@@ -31,13 +31,13 @@ namespace Jalvavel.Forms.Plm
 			// ListChanged fires for every add, remove, reset or item change in the workstation row
 			// source, not only when the user edits.
 			this.form.bsWsRow.ListChanged += WorkstationRow_ListChanged;
-			this.form.btnImportMacros.Click += BtnImportMacrosClick;
+			this.form.btnImportMacros.Click += btnLoadMacroC35_Click;
 			
-			this.form.btnImportTrad.Click += BtnImportTradClick;
+			this.form.btnImportTrad.Click += tsbAnnuler_Click;
 			
 			// Function Tab
-			this.form.btnFunction.Click += BtnFunctionClick;
-			this.form.btnDeleteXlsFile.Click += BtnDeleteXlsFileClick;
+			this.form.btnFunction.Click += buttonXSetOpenXLSX_Click;
+			this.form.btnDeleteXlsFile.Click += buttonXClearXLSX_Click;
 			this.form.btnRemove.Click += buttonX5_Click;
 			// A double-click on the workstation list does the same as the Remove button. Both
 			// subscriptions must be removed together.
@@ -45,20 +45,20 @@ namespace Jalvavel.Forms.Plm
 			this.form.btnInsert.Click += buttonX4_Click;
 			// A double-click on the tooling list does the same as the Insert button.
 			this.form.lvTooling.DoubleClick += buttonX4_Click;
-			this.form.dbstbExport.UserControlTypeBeforeOpen += BtnUserControlTypeBeforeOpen;
-			this.form.dbstbExport.Load += BtnUserControlOnLoad;
-			this.form.dbstbExport.Enter += BtnExportEnter;
+			this.form.dbstbExport.UserControlTypeBeforeOpen += FormWorkstationManager_DataBaseBeforeOpen;
+			this.form.dbstbExport.Load += FormWorkstationManager_ExportRowAsConfig;
+			this.form.dbstbExport.Enter += FormWorkstationManager_CommandExport;
 			// Function > Palettising Tab
 			this.form.btnImportParamset.Click += BtnImportPalettizyngConfigClick;
-			this.form.dgvUnloadingZone.ClickBtnNew += DgvUnloadingZoneClickBtnNew;
-			this.form.dbstbTypeSuivi.Enter += BtnTypeSuiviEnter;
+			this.form.dgvUnloadingZone.ClickBtnNew += WsZone_NewRowEvent;
+			this.form.dbstbTypeSuivi.Enter += FormWorkstationManager_CommandType;
 			
 			// Function > DDD
 			this.form.btnDDDExtractSnap.Click += BtnDDDExtractSnapClick;
 			
 			
 			// Function > Gap Tab
-			this.form.dgvPlateGap.DataGridViewKeyPressDelete += DgvPlateGapValidating;
+			this.form.dgvPlateGap.DataGridViewKeyPressDelete += PlateGap_Delete_Click;
 			// clear plate gap result
 			this.form.btnRemovePlateGap.Click += btnRemovePlateGap_Click;
 			// 2022-03-15
@@ -84,12 +84,12 @@ namespace Jalvavel.Forms.Plm
 			
 			// Function > Cutting Optimizer Tab
 			this.form.tsGeneral.SelectedTabChanging += tbxMain_TabStripTabChanging;
-			this.form.dgvWsCutParamset.ClickBtnNew += DgvWsCutParamsetClickBtnNew;
-			this.form.dgvWsHoleParamset.ClickBtnNew += DgvWsHoleParamsetClickBtnNew;
-			this.form.dgvWsWeldingTime.ClickBtnNew += DgvWsWeldingTimeClickBtnNew;
-			this.form.dgvWsBench.ClickBtnNew += DgvWsBenchClickBtnNew;
-			this.form.ecCle0.Enter += EcCle0Enter;
-			this.form.ecCle1.Enter += EcCle1Enter;
+			this.form.dgvWsCutParamset.ClickBtnNew += WsCutParamsetTable_NewRowEvent;
+			this.form.dgvWsHoleParamset.ClickBtnNew += WsHoleParamsetTable_NewRowEvent;
+			this.form.dgvWsWeldingTime.ClickBtnNew += WsWeldingTime_NewRowEvent;
+			this.form.dgvWsBench.ClickBtnNew += BtnAddWsBench_Click;
+			this.form.ecCle0.Enter += OnCompanyQueryRequested;
+			this.form.ecCle1.Enter += cleWorkstationId_MakeQuery;
 			this.form.ecCle1.CreateNewData += EcCle1CreateNewData;
 			// machine search
 			this.form.tbSearch.KeyDown += TbSearchKeyDown;
@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm
 			// Export Tab
 			this.form.dgvExport.CellBeginEdit += dgvExport_CellBeginEdit;
 			this.form.dgvExport.CellValidated += DgvExport_CellValidated;
-			this.form.dgvExport.ClickBtnNew += DgvExport_ClickBtnNew;
+			this.form.dgvExport.ClickBtnNew += dgvExport_RowsAdded;
 			// VMAT Add
 			this.form.btnAdd.Click += BtnAddClick;
 			this.form.btnAll.Click += BtnAllClick;
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm
 			this.form.dgvMacros.LoadDataAutoCompleted += BindingSourceMac_LoadDataAutoCompleted;
 			this.form.dgvMacros.BeforeDelete += BeforeDelete;
 			this.form.dgvMacros.CurrentCellDirtyStateChanged += dgvMacros_CurrentCellDirtyStateChanged;
-			this.form.ctxMenuBarMacros.PopupOpen += CtxMenuBarMacrosPopupOpen;
+			this.form.ctxMenuBarMacros.PopupOpen += BtnADDMAC_Click;
 			// Export Post Proimport export
 			this.form.btnGetRobotFiles.Click += btnGetRobotFiles_Click;
 			this.form.btnPostproConfig.Click += btnPostproConfig_Click;
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm
 			this.form.btnOptionImport.Click += btnOptionImport_Click;
 			this.form.btnOptionExport.Click += btnOptionExport_Click;
 			// Palettizing
-			this.form.btnImportPalettizingConfig.Click += BtnImportPalettizingConfigClick;
+			this.form.btnImportPalettizingConfig.Click += btnLaunch_Click;
 			this.form.btnGetPlateFiles.Click += btnGetPlateFiles_Click;
 			
 			//2021-03-09
@@ -152,8 +152,8 @@ namespace Jalvavel.Forms.Plm
 				// These macro buttons are wired only when the matching Param flag is set.
 				// UnhandleEvents reads the same flags again, so a flag must not change while the
 				// screen is open. Otherwise a handler is either left attached or never detached.
-				this.form.btnCmOxycuttingEnableMacro.Click += CmOxycuttingEnableMacroClick;
-				this.form.btnCmOxycuttingDisableMacro.Click += CmOxycuttingDisableMacroClick;
+				this.form.btnCmOxycuttingEnableMacro.Click += BtnOxycutting_Click;
+				this.form.btnCmOxycuttingDisableMacro.Click += BtnBench_Click;
 				this.form.btnCmOxycuttingEnableMacroDefault.Click += CmOxycuttingEnableMacroDefaultClick;
 				this.form.btnCmOxycuttingDisableMacroDefault.Click += CmOxycuttingDisableMacroDefaultClick;
 			}
@@ -227,29 +227,29 @@ namespace Jalvavel.Forms.Plm
 			this.form.btnDumpMemory.Click -= btnDumpMemory_Click;
 			this.form.btnRefresh.Click -= BtnRefreshClick;
 			this.form.bsWsRow.ListChanged -= WorkstationRow_ListChanged;
-			this.form.btnImportMacros.Click -= BtnImportMacrosClick;
+			this.form.btnImportMacros.Click -= btnLoadMacroC35_Click;
 			
-			this.form.btnImportTrad.Click -= BtnImportTradClick;
+			this.form.btnImportTrad.Click -= tsbAnnuler_Click;
 			
 			
-			this.form.btnFunction.Click -= BtnFunctionClick;
-			this.form.btnDeleteXlsFile.Click -= BtnDeleteXlsFileClick;
+			this.form.btnFunction.Click -= buttonXSetOpenXLSX_Click;
+			this.form.btnDeleteXlsFile.Click -= buttonXClearXLSX_Click;
 			this.form.btnRemove.Click -= buttonX5_Click;
 			this.form.lvWorkstationTooling.DoubleClick -= buttonX5_Click;
 			this.form.btnInsert.Click -= buttonX4_Click;
 			this.form.lvTooling.DoubleClick -= buttonX4_Click;
-			this.form.dbstbExport.UserControlTypeBeforeOpen -= BtnUserControlTypeBeforeOpen;
-			this.form.dbstbExport.Load -= BtnUserControlOnLoad;
-			this.form.dbstbExport.Enter -= BtnExportEnter;
+			this.form.dbstbExport.UserControlTypeBeforeOpen -= FormWorkstationManager_DataBaseBeforeOpen;
+			this.form.dbstbExport.Load -= FormWorkstationManager_ExportRowAsConfig;
+			this.form.dbstbExport.Enter -= FormWorkstationManager_CommandExport;
 			
 			this.form.btnImportParamset.Click -= BtnImportPalettizyngConfigClick;
-			this.form.dgvUnloadingZone.ClickBtnNew -= DgvUnloadingZoneClickBtnNew;
-			this.form.dbstbTypeSuivi.Enter -= BtnTypeSuiviEnter;
+			this.form.dgvUnloadingZone.ClickBtnNew -= WsZone_NewRowEvent;
+			this.form.dbstbTypeSuivi.Enter -= FormWorkstationManager_CommandType;
 			
 			this.form.btnDDDExtractSnap.Click -= BtnDDDExtractSnapClick;
 			
 			
-			this.form.dgvPlateGap.DataGridViewKeyPressDelete -= DgvPlateGapValidating;
+			this.form.dgvPlateGap.DataGridViewKeyPressDelete -= PlateGap_Delete_Click;
 			this.form.btnRemovePlateGap.Click -= btnRemovePlateGap_Click;
 			this.form.btnResetDateGap.Click -= BtnResetDateGapClick;
 			
@@ -268,12 +268,12 @@ namespace Jalvavel.Forms.Plm
 			this.form.btn3DCompareTechnoParams.Click -= Btn3DCompareTechnoParams;
 			
 			this.form.tsGeneral.SelectedTabChanging -= tbxMain_TabStripTabChanging;
-			this.form.dgvWsCutParamset.ClickBtnNew -= DgvWsCutParamsetClickBtnNew;
-			this.form.dgvWsHoleParamset.ClickBtnNew -= DgvWsHoleParamsetClickBtnNew;
-			this.form.dgvWsWeldingTime.ClickBtnNew -= DgvWsWeldingTimeClickBtnNew;
-			this.form.dgvWsBench.ClickBtnNew -= DgvWsBenchClickBtnNew;
-			this.form.ecCle0.Enter -= EcCle0Enter;
-			this.form.ecCle1.Enter -= EcCle1Enter;
+			this.form.dgvWsCutParamset.ClickBtnNew -= WsCutParamsetTable_NewRowEvent;
+			this.form.dgvWsHoleParamset.ClickBtnNew -= WsHoleParamsetTable_NewRowEvent;
+			this.form.dgvWsWeldingTime.ClickBtnNew -= WsWeldingTime_NewRowEvent;
+			this.form.dgvWsBench.ClickBtnNew -= BtnAddWsBench_Click;
+			this.form.ecCle0.Enter -= OnCompanyQueryRequested;
+			this.form.ecCle1.Enter -= cleWorkstationId_MakeQuery;
 			this.form.ecCle1.CreateNewData -= EcCle1CreateNewData;
 			this.form.tbSearch.KeyDown -= TbSearchKeyDown;
 			this.form.btnSearch.Click -= BtnSearchClick;
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm
 			
 			this.form.dgvExport.CellBeginEdit -= dgvExport_CellBeginEdit;
 			this.form.dgvExport.CellValidated -= DgvExport_CellValidated;
-			this.form.dgvExport.ClickBtnNew -= DgvExport_ClickBtnNew;
+			this.form.dgvExport.ClickBtnNew -= dgvExport_RowsAdded;
 			
 			this.form.btnAdd.Click -= BtnAddClick;
 			this.form.btnAll.Click -= BtnAllClick;
@@ -310,7 +310,7 @@ namespace Jalvavel.Forms.Plm
 			this.form.dgvMacros.LoadDataAutoCompleted -= BindingSourceMac_LoadDataAutoCompleted;
 			this.form.dgvMacros.BeforeDelete -= BeforeDelete;
 			this.form.dgvMacros.CurrentCellDirtyStateChanged -= dgvMacros_CurrentCellDirtyStateChanged;
-			this.form.ctxMenuBarMacros.PopupOpen -= CtxMenuBarMacrosPopupOpen;
+			this.form.ctxMenuBarMacros.PopupOpen -= BtnADDMAC_Click;
 			
 			this.form.btnGetRobotFiles.Click -= btnGetRobotFiles_Click;
 			this.form.btnPostproConfig.Click -= btnPostproConfig_Click;
@@ -320,18 +320,18 @@ namespace Jalvavel.Forms.Plm
 			this.form.btnOptionImport.Click -= btnOptionImport_Click;
 			this.form.btnOptionExport.Click -= btnOptionExport_Click;
 			
-			this.form.btnImportPalettizingConfig.Click -= BtnImportPalettizingConfigClick;
+			this.form.btnImportPalettizingConfig.Click -= btnLaunch_Click;
 			this.form.btnGetPlateFiles.Click -= btnGetPlateFiles_Click;
 			
 			// These Enter handlers are not attached in HandleEvents. They may never have been
 			// created, so each one is checked for null before detaching.
-			if((m_lidMachineColumn2 != null)) m_lidMachineColumn2.Enter -= CbWsGears_Enter;
-			if((m_lidMachineColumn != null)) m_lidMachineColumn.Enter -= CbMacros_Enter;
+			if((m_lidMachineColumn2 != null)) m_lidMachineColumn2.Enter -= dgvWsCutParamset_SelectionChanged2;
+			if((m_lidMachineColumn != null)) m_lidMachineColumn.Enter -= dgvWsCutParamset_SelectionChanged;
 			
 			if(Param.MacroOxy)
 			{
-				this.form.btnCmOxycuttingEnableMacro.Click -= CmOxycuttingEnableMacroClick;
-				this.form.btnCmOxycuttingDisableMacro.Click -= CmOxycuttingDisableMacroClick;
+				this.form.btnCmOxycuttingEnableMacro.Click -= BtnOxycutting_Click;
+				this.form.btnCmOxycuttingDisableMacro.Click -= BtnBench_Click;
 				this.form.btnCmOxycuttingEnableMacroDefault.Click -= CmOxycuttingEnableMacroDefaultClick;
 				this.form.btnCmOxycuttingDisableMacroDefault.Click -= CmOxycuttingDisableMacroDefaultClick;
 			}

@@ -1,3 +1,6 @@
+using Ws_Storage = NormeLin.Plm.Ws_Storage;
+using WsLink = NormeLin.Plm.WsLink;
+using WsParam_Profile = NormeLin.Plm.WsParam_Profile;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -130,17 +133,17 @@ namespace Jalvavel.Forms.Plm
         private void wsParamCollection_NewRowInsertInDatabaseEvent(object sender, SPRowInsertInDatabaseEventArgs e)
 		{
             // Set foreign key for WsParam_Profile
-			foreach(WsParam_Profile.WsParam_Profile_Row pp in ppTable)
+			foreach(WsParam_Profile.WsParam_Profile_Row pp in m_wsParamProfileTable)
 				pp.WS_ID = m_currentWorkstation.WS_ID;
             
             // Set foreign key for Ws_Link
-            foreach (WsLink.WsLink_Row wl in wslTable)
+            foreach (WsLink.WsLink_Row wl in m_wsLinkTable)
                 wl.WS_ID = m_currentWorkstation.WS_ID;
             
             // The storage table may be null, so it is checked first. The profile and link tables
             // are used without a check.
-            if (stockTable != null)
-                foreach (Ws_Storage.Ws_Storage_Row ws in stockTable)
+            if (m_wsStorageTable != null)
+                foreach (Ws_Storage.Ws_Storage_Row ws in m_wsStorageTable)
                     ws.WS_ID = m_currentWorkstation.WS_ID;
         }
 
@@ -176,9 +179,9 @@ namespace Jalvavel.Forms.Plm
             {
                 // If no image is stored, the icon of the selected type is used. This only happens
                 // when the selected index is within ptc.
-                if (Form.cbSelectType.SelectedIndex >= 0 && Form.cbSelectType.SelectedIndex < ptc.Count)
+                if (Form.cbSelectType.SelectedIndex >= 0 && Form.cbSelectType.SelectedIndex < m_workstationTypes.Count)
                 {
-                    plmImage = Image.FromHbitmap(ptc[Form.cbSelectType.SelectedIndex].Icon32.ToBitmap().GetHbitmap());
+                    plmImage = Image.FromHbitmap(m_workstationTypes[Form.cbSelectType.SelectedIndex].Icon32.ToBitmap().GetHbitmap());
                 }
                 else
                     plmImage = null;

@@ -23,18 +23,18 @@ namespace Jalvavel.Forms.Plm
                 {
                     ValvoNia.Base.WorkstationType.WorkstationType r = this.m_workstationTypes[base.Form.cbSelectType.SelectedIndex];
 
-                    this.gbh();
+                    this.setPlmWorkstationImage();
                     // The property explorer is built before the next line reads its node count, so
                     // the parameter tab is shown only when it has at least one node.
                     this.m_paramExplorer.BuildPropertyExplorer();
                     base.Form.tiParam.Visible = this.m_paramExplorer.Nodes.Count > 0;
-                    base.Form.tiWsCutParamset.Visible = this.ggv(r);
+                    base.Form.tiWsCutParamset.Visible = this.IsCuttingWorkstation(r);
                     // The unload zone tab always follows the cut paramset tab, so the data of both
                     // is kept or dropped together further down.
                     base.Form.tiUnloadZone.Visible = base.Form.tiWsCutParamset.Visible;
 
-                    base.Form.tiWsHoleParamset.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r) && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive;
-                    base.Form.btnImportParamset.Enabled = this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && !this.gfs(r);
+                    base.Form.tiWsHoleParamset.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r) && r.Type != WsType.LaserMachine && r.Type != WsType.PaintingAdditive;
+                    base.Form.btnImportParamset.Enabled = this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && !this.IsMachineFront(r);
                     // Traditional import is allowed under exactly the same conditions as paramset
                     // import.
                     base.Form.btnImportTrad.Enabled = base.Form.btnImportParamset.Enabled;
@@ -46,16 +46,16 @@ namespace Jalvavel.Forms.Plm
                     // laser machines; gal takes their place only for a laser machine without a
                     // profile tab.
                     bool showMeasures = !profile && r.Type != WsType.LaserMachine;
-                    this.gak.Visible = showMeasures;
-                    this.gaj.Visible = showMeasures;
-                    this.gai.Visible = showMeasures;
-                    this.gah.Visible = showMeasures;
-                    this.gag.Visible = showMeasures;
-                    this.gal.Visible = !profile && r.Type == WsType.LaserMachine;
+                    this.m_cutMeasureColumn5.Visible = showMeasures;
+                    this.m_cutMeasureColumn4.Visible = showMeasures;
+                    this.m_cutMeasureColumn3.Visible = showMeasures;
+                    this.m_cutMeasureColumn2.Visible = showMeasures;
+                    this.m_cutMeasureColumn1.Visible = showMeasures;
+                    this.m_cutMeasureColumn6.Visible = !profile && r.Type == WsType.LaserMachine;
 
-                    base.Form.pnlContractor.Visible = ValvoNia.Base.Param.SubContracting && this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                    base.Form.pnlContractor.Visible = ValvoNia.Base.Param.SubContracting && this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
                     base.Form.tiRemonte.Visible = this.m_formMode == FormWorkstationMode.Workstation && (r.Type == WsType.Punch || r.Type == WsType.PlasmaCutting || r.Type == WsType.TubeCutting || r.Type == WsType.LaserCutting || r.Type == WsType.Drilling || r.Type == WsType.PunchPressCombined || r.Type == WsType.Machining || r.Type == WsType.LaserMachine || r.Type == WsType.TubeBlanking);
-                    base.Form.tiWsWeldingTime.Visible = this.geh(r);
+                    base.Form.tiWsWeldingTime.Visible = this.TypeIsInFormMode(r);
 
                     bool plateNesting = this.m_formMode == FormWorkstationMode.Workstation && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.PlateNesting) && (r.Type == WsType.PlasmaCutting || r.Type == WsType.LaserCutting);
                     bool plateGap = false;
@@ -102,28 +102,28 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (!base.Form.btnRscEditor.Enabled)
                         {
-                            base.Form.btnRscEditor.Enabled = this.fzo && this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && r.Type == WsType.TubeCutting;
+                            base.Form.btnRscEditor.Enabled = this.m_rscEditor3DEnabled && this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && r.Type == WsType.TubeCutting;
                         }
                     }
                     else if (!base.Form.btn3DRscEditor.Enabled)
                     {
-                        base.Form.btn3DRscEditor.Enabled = this.fzo && this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && r.Type == WsType.TubeCutting;
+                        base.Form.btn3DRscEditor.Enabled = this.m_rscEditor3DEnabled && this.m_formMode == FormWorkstationMode.Workstation && this.m_getAllFunction.bModification && r.Type == WsType.TubeCutting;
                     }
 
                     // Without the ProductionManager module these controls keep whatever state they
                     // had; tiExport is still read below either way.
                     if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
                     {
-                        base.Form.gpCnc.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.lblExport.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.dbstbExport.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.lblWsAlias.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.dbstbWsAlias.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.lblTypeSuivi.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.dbstbTypeSuivi.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.lblEnd.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.chbEnd.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
-                        base.Form.tiExport.Visible = ValvoNia.Base.Param.GestionWsMultiExport && this.m_formMode == FormWorkstationMode.Workstation && !this.gfs(r);
+                        base.Form.gpCnc.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.lblExport.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.dbstbExport.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.lblWsAlias.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.dbstbWsAlias.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.lblTypeSuivi.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.dbstbTypeSuivi.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.lblEnd.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.chbEnd.Visible = this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
+                        base.Form.tiExport.Visible = ValvoNia.Base.Param.GestionWsMultiExport && this.m_formMode == FormWorkstationMode.Workstation && !this.IsMachineFront(r);
                         base.Form.chbBundle.Visible = this.m_formMode == FormWorkstationMode.Workstation && (r.Type == WsType.Plate || r.Type == WsType.PaintingAdditive);
                         base.Form.lblBundle.Visible = base.Form.chbBundle.Visible;
                         // When the bundle checkbox is hidden its value is forced: 1 for a laser
@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     if (base.Form.tiWsCutParamset.Visible)
                     {
-                        this.gdr();
+                        this.InitFormDataGridViewWsCut();
                     }
                     else if (this.m_wsCutParamsetTable != null)
                     {
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     if (base.Form.tiWsTreatment.Visible)
                     {
-                        this.gds();
+                        this.InitFormDataGridViewWsTreat();
                     }
                     else if (this.m_wsTreatmentCnwTable != null)
                     {
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     if (base.Form.tiWsPainting.Visible)
                     {
-                        this.gdt();
+                        this.InitFormDataGridViewWsPainting();
                     }
                     else if (this.m_wsPaintingCnwTable != null)
                     {
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     if (base.Form.tiWsWeldingTime.Visible)
                     {
-                        this.gej();
+                        this.SetDataGridView();
                     }
                     else if (this.m_wsWeldingTimeTable != null)
                     {
@@ -217,23 +217,23 @@ namespace Jalvavel.Forms.Plm
                     // Tooling applies only to Ws mode with a type for which gfs is false;
                     // otherwise the link is reset to DBNull and the tab hidden, yet shipping still
                     // calls gcf with true.
-                    if (!this.gfs(r) && this.m_formMode == FormWorkstationMode.Workstation)
+                    if (!this.IsMachineFront(r) && this.m_formMode == FormWorkstationMode.Workstation)
                     {
                         base.Form.tiTooling.Visible = true;
-                        this.gcf(true);
+                        this.Set_SigfoxControls_Visibility(true);
                     }
                     else
                     {
                         this.m_currentWorkstation.LNK_ID = DBNull.Value;
-                        this.gce();
+                        this.deleteAllToolings();
                         base.Form.tiTooling.Visible = false;
                         if (r.Type == WsType.Shipping)
                         {
-                            this.gcf(true);
+                            this.Set_SigfoxControls_Visibility(true);
                         }
                         else
                         {
-                            this.gcf(false);
+                            this.Set_SigfoxControls_Visibility(false);
                         }
                     }
                     // A hidden end checkbox is cleared so it cannot keep a value the user cannot
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     if (base.Form.tiPlateBizLen.Visible)
                     {
-                        this.gdw();
+                        this.ShowPlateBizLen();
                     }
                     else if (this.m_wsPlateBizLenExclTable != null)
                     {
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     if (base.Form.tiPlateGap.Visible)
                     {
-                        this.gef();
+                        this.InitGapTable();
                     }
                     else if (this.m_wsPlateGapTable != null)
                     {
@@ -283,16 +283,16 @@ namespace Jalvavel.Forms.Plm
                     }
 
                     // Storage depends on gay for the selected type and is shown only in Ws mode.
-                    base.Form.tiStorage.Visible = this.m_formMode == FormWorkstationMode.Workstation && this.gay(r.Type);
+                    base.Form.tiStorage.Visible = this.m_formMode == FormWorkstationMode.Workstation && this.HasStorage(r.Type);
                 }
                 else
                 {
-                    this.gbh();
+                    this.setPlmWorkstationImage();
                 }
             }
             catch
             {
-                this.gbh();
+                this.setPlmWorkstationImage();
             }
         }
 

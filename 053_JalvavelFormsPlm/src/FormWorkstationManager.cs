@@ -583,7 +583,7 @@ namespace Jalvavel.Forms.Plm
             }
             // The handler runs only once the window handle exists. Work that needs a real window
             // belongs there, not in this constructor.
-            Form.HandleCreated += ggh;
+            Form.HandleCreated += Form_HandleCreated;
 
             // Reading the detected engine version can throw ActcutNotFoundException when the
             // engine is absent. In that case the error is logged, the cut machine button keeps its
@@ -712,7 +712,7 @@ namespace Jalvavel.Forms.Plm
             // with the designer ones.
             Form.dgvParamProfile.ScaleCoumnsAndRows();
 
-            gen();
+            CreatecmMacColumn();
             #endregion
 
             // The macros grid gets its context menu last, after the rest of the setup.

@@ -14,6 +14,8 @@ namespace Jalvavel.Forms.Plm {
 		Departement = 2000,
 
 		// Other-version member: the mode of a workstation being created (only cut, bending, machined-part and gussetting types may then be chosen); own value (chosen).
-		New = 3000
+		New = 3000,
+		// Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+		Undefined = 3001
 	}
 }

@@ -80,4 +80,9 @@ public static partial class Param
     // number and puts back when the new carriage is abandoned; no piece shows its value (chosen: named after itself, as
     // 137's package counter Fields.PrmValuePkgCounter).
     public const string CstParamctrlauto = "CstParamctrlauto";
+
+    // The post-processor options section that 053's workstation screen copies a chosen section into (chosen: named after itself),
+    // and the trace that its machine macro search calls when a result cannot be read (no piece shows what it writes).
+    public const string iniSectionPostproInWork = "iniSectionPostproInWork";
+    public static void TrcMsg() => throw new NotImplementedException("Param.TrcMsg: the trace routine is in no part.");
 }

@@ -42,6 +42,10 @@ namespace Jalvavel.Solrozo.Base.Enums
         EditResource = 51,
         Edit3DParameters = 52,
         Edit3DInfo = 53,
-        Edit3D = 54
+        Edit3D = 54,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        Execute = 55,
+        New = 56,
+        Quit = 57
     }
 }

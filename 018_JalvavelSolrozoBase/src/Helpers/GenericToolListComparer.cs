@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Solrozo.Base.Model;
@@ -118,6 +119,12 @@ namespace Jalvavel.Solrozo.Base.Helpers {
             // CompareTo orders them alike.
             this.toolList1.Sort();
             this.toolList2.Sort();
+        }
+
+        /// <summary>Saves the compared list (053's workstation screen calls it after a successful compare; another version's member, whose work no part shows).</summary>
+        public void Save()
+        {
+            throw new NotImplementedException("GenericToolListComparer.Save: the saving of a compared tool list is in no part.");
         }
     }
 }

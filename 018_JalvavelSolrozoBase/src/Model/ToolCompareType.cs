@@ -38,5 +38,7 @@ namespace Jalvavel.Solrozo.Base.Model
         TypeDiameterOneOption,
         // Other-version member that the 4.1.0 CAM wrapper (067) gives the tools it reads from a machine; own value (chosen).
         MainCode,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        ToolName = 15
     }
 }

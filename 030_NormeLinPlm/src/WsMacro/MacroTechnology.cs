@@ -13,6 +13,10 @@ namespace NormeLin.Plm.WsMacro
         Totem,
         Format,
         Cnc,
-        PhLis
+        PhLis,
+        // Other-version technologies that 053's workstation screen (its margin buttons, FormWorkstationManager piece 19) sets; own values (chosen).
+        Robot,
+        StrypyLaser,
+        Stozza
     }
 }

@@ -7,7 +7,7 @@ namespace NormeLin.Plm.WsPath
     /// Row wrapper for a workstation path. Each property reads or writes the column of the same
     /// name.
     /// </summary>
-    public class WsPath_Row : Row
+    public partial class WsPath_Row : Row
     {
         public object WSP_ID { get { return this["WSP_ID"]; } set { this["WSP_ID"] = value; } }
         public object WSP_NAM { get { return this["WSP_NAM"]; } set { this["WSP_NAM"] = value; } }

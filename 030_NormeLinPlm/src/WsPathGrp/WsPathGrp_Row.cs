@@ -10,7 +10,7 @@ namespace NormeLin.Plm.WsPathGrp
     /// <summary>
     /// Row of a workstation path group: group, workstation, order and the WSG_USI flag.
     /// </summary>
-    public class WsPathGrp_Row : Row
+    public partial class WsPathGrp_Row : Row
     {
         #region Setters and Getters
 

@@ -7,7 +7,7 @@ namespace NormeLin.Plm.WsTool
     /// Row wrapper for a workstation–tool link. Each property reads or writes the column of the
     /// same name in the underlying DataRow.
     /// </summary>
-    public class WsTool_Row : Row
+    public partial class WsTool_Row : Row
     {
         public object WS_ID { get { return this["WS_ID"]; } set { this["WS_ID"] = value; } }
         public object TOL_ID { get { return this["TOL_ID"]; } set { this["TOL_ID"] = value; } }

@@ -14,6 +14,8 @@ namespace NormeLin.Plm.WsTool
         // and the way (WSTOOL_ID_WAY: named after itself, chosen).
         public const string WSTOOL_WS = "WS_ID";
         public const string WSTOOL_ID_WAY = "WSTOOL_ID_WAY";
+        // The tooling column (WsTool_Row.TOL_ID) that 053's workstation screen reads deleted tooling links by.
+        public const string WSTOOL_TOL = "TOL_ID";
         /// <summary>
         /// Constructor
         /// </summary>

@@ -6,8 +6,6 @@ using DevComponents.DotNetBar.Schedule;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 
-using DlhSoft.ProjectData.GanttChart.WinForms.Controls;
-using DlhSoft.ProjectData.GanttChart.Controls;
 
 using ValvoNia.UI;
 

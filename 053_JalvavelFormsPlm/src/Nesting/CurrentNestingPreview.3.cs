@@ -10,10 +10,8 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ElnoRa.Data.Properties;
-using ValvoNia.Base.Win;
 using ElnoRa;
 using NormeLin.Base;
-using Jalvavel.Forms.Plm.Nesting.OptimizeCuttingView;
 using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Processes.Api.Model;
 using NormeLin.Base.Treatment;
@@ -26,32 +24,32 @@ namespace Jalvavel.Forms.Plm.Nesting
         #region Events
         public event SelectedIndexChangedEventHandler SelectedIndexChanged
         {
-            add { yet += value; }
-            remove { yet -= value; }
+            add { selectedIndexChangedHandler += value; }
+            remove { selectedIndexChangedHandler -= value; }
         }
 
         public event ChangeStockRequiredEventHandler ChangeStockRequired
         {
-            add { yeu += value; }
-            remove { yeu -= value; }
+            add { changeStockRequiredHandler += value; }
+            remove { changeStockRequiredHandler -= value; }
         }
         #endregion Events
 
         #region Methods
         public void ShowComposition()
         {
-            yfd.Checked = true;
+            buttonItem1.Checked = true;
         }
 
         public void ShowGeneral()
         {
-            yff.Checked = true;
+            buttonItem2.Checked = true;
         }
 
         internal void UpdateIdentScrap()
         {
             UpdateDecimals(lblIdentScrap);
-            UpdateDecimals(ygs);
+            UpdateDecimals(tbIdentScrap);
         }
 
         /// <summary>
@@ -70,13 +68,13 @@ namespace Jalvavel.Forms.Plm.Nesting
         public void ChangeDisplayUnit(Unite displayUnit)
         {
             // Setting the same unit again does nothing, which skips a full refresh of every tree.
-            if (ydy != displayUnit)
+            if (unit != displayUnit)
             {
-                ydy = displayUnit;
+                unit = displayUnit;
 
-                ydw.SP_Unite = GetCurrentUnit;
+                unitConverter.SP_Unite = GetCurrentUnit;
                 // ydt is kept in step with the fields so that later conversions use the new unit.
-                ydt = GetCurrentUnit;
+                displayedUnit = GetCurrentUnit;
                 tbmLength.SP_Unite = GetCurrentUnit;
                 tbmWidth.SP_Unite = GetCurrentUnit;
                 tbmSc.SP_Unite = GetCurrentUnit;
@@ -105,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void OnPanelPaint(object sender, PaintEventArgs e)
         {
             // With DropState.Hide nothing is drawn, and the panel paints as normal.
-            if (yde != DropState.Hide)
+            if (dropState != DropState.Hide)
             {
                 DrawAoutPanel(e);
                 DrawPanelDropState(e);
@@ -116,9 +114,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Invalidate only when the highlight state actually changes, so repeated DragOver
             // events do not repaint on every mouse move.
-            if (ydd)
+            if (isDropHover)
             {
-                ydd = false;
+                isDropHover = false;
                 this.Invalidate();
             }
             OnPanelDragDrop(e);
@@ -126,9 +124,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnPanelDragOver(object sender, DragEventArgs e)
         {
-            if (!ydd)
+            if (!isDropHover)
             {
-                ydd = true;
+                isDropHover = true;
                 this.Invalidate();
             }
             OnPanelDragOver(e);
@@ -136,18 +134,18 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnPanelDragLeave(object sender, EventArgs e)
         {
-            if (ydd)
+            if (isDropHover)
             {
-                ydd = false;
+                isDropHover = false;
                 this.Invalidate();
             }
         }
 
         private void OnCurrentDrgend(object sender, DragEventArgs e)
         {
-            if (!ydd)
+            if (!isDropHover)
             {
-                ydd = true;
+                isDropHover = true;
                 this.Invalidate();
             }
         }
@@ -179,7 +177,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         if (Convert.ToInt32(e.Value) == 2)
                         {
                             Image image = Resources.affaires_catalogue.ToBitmap();
-                            Size imageSize = ydb.Get(image.Size);
+                            Size imageSize = dpiManager.Get(image.Size);
                             if (imageSize != image.Size)
                                 image = image.ResizeImage(imageSize);
                             ((DevComponents.AdvTree.AdvTree)sender).FindNodeByDataKey(e.ListItem).Cells[1].Images.Image = image;
@@ -241,9 +239,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             // value also counts as 0), BAR_ISO is DBNull, the target is the root level, and the
             // item comes either from a grid selection or from this same tree.
             e.AllowDrop =
-                yds &&
-                ydh.NBM_FIN_ICON.ToInt32(0) == 0 &&
-                ydh?.NestBarRow?.BAR_ISO == DBNull.Value &&
+                canDrop &&
+                nestingBarRow.NBM_FIN_ICON.ToInt32(0) == 0 &&
+                nestingBarRow?.NestBarRow?.BAR_ISO == DBNull.Value &&
                 e.ParentNode == null &&
                 (e.DragNode.DataKey is System.Windows.Forms.DataGridViewSelectedRowCollection || sender as AdvTree == tvChildRows);
             // The row check runs only after the main rule passes, so any drag that does not
@@ -266,15 +264,15 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Same as the main tree's rule, except that BAR_ISO is not checked and the tree
             // compared against is tvChildRowsAileInf.
             e.AllowDrop =
-                yds &&
-                ydh.NBM_FIN_ICON.ToInt32(0) == 0 &&
+                canDrop &&
+                nestingBarRow.NBM_FIN_ICON.ToInt32(0) == 0 &&
                 e.ParentNode == null &&
                 (e.DragNode.DataKey is System.Windows.Forms.DataGridViewSelectedRowCollection || sender as AdvTree == tvChildRowsAileInf);
 
             // This lower tree also needs the dragged row to pass IsT() and BAR_QTY to be exactly
             // 1. The null check comes first, so IsT() is never called on a null row.
             if (e.AllowDrop)
-                e.AllowDrop = (nestDetRow != null ? nestDetRow.IsT() : false) && nestDetRow != null && ydh.BAR_QTY.ToInt32(0) == 1;
+                e.AllowDrop = (nestDetRow != null ? nestDetRow.IsT() : false) && nestDetRow != null && nestingBarRow.BAR_QTY.ToInt32(0) == 1;
         }
 
         #endregion Events Methods

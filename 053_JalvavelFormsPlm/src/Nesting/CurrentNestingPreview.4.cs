@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (e.Nodes != null)
                 {
                     //V12 : on ne peut déplacer que les barres non pres pour profilé
-                    int BAR_SPLIT = ydh.BAR_R90.ToInt32(0);
+                    int BAR_SPLIT = nestingBarRow.BAR_R90.ToInt32(0);
                     // With BAR_R90 equal to 1, every dragged row must allow automatic 90-degree
                     // rotation; the first node is checked here even for a single-node drop, which
                     // the loop below does not cover.
@@ -102,13 +102,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // ydv stays true until the drop or the reorder completes; ydo records whether the
                 // drop came from outside this list, and ydq keeps the original index for a
                 // same-list move.
-                this.ydv = true;
-                this.ydo = false;
-                this.ydq = -1;
+                this.isLoading = true;
+                this.isModified = false;
+                this.stepValue = -1;
 
                 //on désactive la clé primaire pour pouvoir réordonner
-                this.ydc = ((DataTable)this.ydh.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey;
-                ((DataTable)this.ydh.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = null;
+                this.dataColumns = ((DataTable)this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey;
+                ((DataTable)this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = null;
 
                 // The primary key is removed before this point and restored only on the cross-list
                 // success path or in NodeDragDropped; an exception or cancel in between leaves it
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // NodeDragDropped.
                     if (e.Nodes[0].TreeControl == null || e.Nodes[0].TreeControl != obj)
                     {
-                        this.ydo = true;
+                        this.isModified = true;
                         NormeLin.Plm.Nestdet.Nestdet_Row[] elms = new NormeLin.Plm.Nestdet.Nestdet_Row[e.Nodes.Length];
                         for (i = 0; i < e.Nodes.Length; i++)
                         {
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     if (e2.Cancel == false)
                                     {
                                         //suppression
-                                        this.ydh.ChildRows.Remove(item);
+                                        this.nestingBarRow.ChildRows.Remove(item);
                                     }
                                     else
                                     {
@@ -186,21 +186,21 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // the upper list, is SUP.
                             if (object.ReferenceEquals(tvChildRows, tvChildRowsAileInf))
                                 flange = ValvoNia.Base.Enums.Flange.INF;
-                            this.ydh.AddRangePart(elms, no, flange, -1);
+                            this.nestingBarRow.AddRangePart(elms, no, flange, -1);
 
                             // The drop is cancelled after the parts are added, so the tree does
                             // not move its nodes too; the lists follow the data through
                             // AddRangePart.
                             e.Cancel = true;
                             this.OnPartDragDrop(e);
-                            this.ydv = false;
+                            this.isLoading = false;
 
-                            ((DataTable)this.ydh.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = this.ydc;
-                            this.ydc = null;
+                            ((DataTable)this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = this.dataColumns;
+                            this.dataColumns = null;
 
                             // Quantities are checked only once the primary key is back, since the
                             // check runs on the restored table.
-                            this.ydh.CheckItemsQtyUnitaire();
+                            this.nestingBarRow.CheckItemsQtyUnitaire();
 
                             tvChildRows.SelectedIndex = no;
                             this.OnSelectedIndexChanged(false, tvChildRows);
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // Kept so NodeDragDropped can skip the notch update when the node ends up
                         // where it started.
-                        this.ydq = e.Nodes[0].TreeControl.Nodes.IndexOf(e.Nodes[0]);
+                        this.stepValue = e.Nodes[0].TreeControl.Nodes.IndexOf(e.Nodes[0]);
                     }
                 }
 
@@ -233,10 +233,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             int index = e.Node.Index;
             // This step only runs for a same-list move; after a cross-list drop ydo is true and
             // only the key and selection are restored.
-            if (!this.ydo)
+            if (!this.isModified)
             {
                 //on met à jour l'ordre des éléments
-                this.ydh.ClearSousBarre();
+                this.nestingBarRow.ClearSousBarre();
                 for (int i = 0; i < tvChildRows.Nodes.Count; i++)
                 {
                     OptimizeCuttingItem i_item = (tvChildRows.Nodes[i].DataKey as OptimizeCuttingItem);
@@ -245,36 +245,36 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
 
                 //on refait le calcul des longueurs
-                this.ydh.SuspendComputing = true;
+                this.nestingBarRow.SuspendComputing = true;
                 // Computing stays suspended while the order is applied, so the lengths are worked
                 // out once by ComputeLength at the end, not on each change.
-                this.ydh.UpdateOrderItem();
-                this.ydh.SuspendComputing = false;
+                this.nestingBarRow.UpdateOrderItem();
+                this.nestingBarRow.SuspendComputing = false;
 
                 //rafale des notchs
-                if (this.ydh.NestBarRow.BAR_NOTCH.ToInt32(0) == 3 ||
-                    this.ydh.NestBarRow.BAR_NOTCH.ToInt32(0) == 2 ||
-                    this.ydh.NestBarRow.BAR_SAWING_MACRO.ToInt32(0) > 0 ||
-                    (this.ydh.LinearNestingParameters != null &&
-                     (this.ydh.LinearNestingParameters.AlveolBeamDefinition != null || this.ydh.LinearNestingParameters.CommonCut)))
+                if (this.nestingBarRow.NestBarRow.BAR_NOTCH.ToInt32(0) == 3 ||
+                    this.nestingBarRow.NestBarRow.BAR_NOTCH.ToInt32(0) == 2 ||
+                    this.nestingBarRow.NestBarRow.BAR_SAWING_MACRO.ToInt32(0) > 0 ||
+                    (this.nestingBarRow.LinearNestingParameters != null &&
+                     (this.nestingBarRow.LinearNestingParameters.AlveolBeamDefinition != null || this.nestingBarRow.LinearNestingParameters.CommonCut)))
                 {
                     // Notches depend on each part's neighbours, so they are rebuilt only when the
                     // node actually changed position.
-                    if (index != this.ydq)
-                        this.ydh.UpdateNotchAuto();
+                    if (index != this.stepValue)
+                        this.nestingBarRow.UpdateNotchAuto();
                 }
 
             }
 
             //on réactive la clé primaire 
-            ((DataTable)this.ydh.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = this.ydc;
-            this.ydc = null;
-            this.ydv = false;
+            ((DataTable)this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = this.dataColumns;
+            this.dataColumns = null;
+            this.isLoading = false;
 
             tvChildRows.SelectedIndex = index;
             this.OnSelectedIndexChanged(true, tvChildRows);
 
-            this.ydh.ComputeLength(false, false);
+            this.nestingBarRow.ComputeLength(false, false);
         }
 
         /// <summary>
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void tvChildRows_KeyDown(object sender, KeyEventArgs e)
         {
             // Nothing is deleted while yel is set.
-            if (!this.yel)
+            if (!this.isRefreshing)
             {
                 BindingSource tv = (sender as AdvTree).DataSource as BindingSource;
                 if (tv != null && tv.Current != null)
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                                         // Removing the item from ChildRows removes its node, since
                                         // the list is bound to it.
-                                        this.ydh.ChildRows.Remove(msi);
+                                        this.nestingBarRow.ChildRows.Remove(msi);
 
                                         //refresh
                                         if (index - 1 >= 0)
@@ -350,8 +350,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             e.ColumnHeader.Name = e.ColumnHeader.DataFieldName;
 
             //libellés
-            if (this.ydr.ContainsKey(e.ColumnHeader.DataFieldName))
-                e.ColumnHeader.Text = this.ydr[e.ColumnHeader.DataFieldName];
+            if (this.columnMap.ContainsKey(e.ColumnHeader.DataFieldName))
+                e.ColumnHeader.Text = this.columnMap[e.ColumnHeader.DataFieldName];
 
             switch (e.ColumnHeader.DataFieldName)
             {
@@ -379,7 +379,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         e.ColumnHeader.Width.AutoSize = false;
                         // The residue columns have a fixed, scaled width instead of auto size, so
                         // their width does not follow their content.
-                        e.ColumnHeader.MinimumWidth = ydb.GetX(23);
+                        e.ColumnHeader.MinimumWidth = dpiManager.GetX(23);
                         e.ColumnHeader.Width.Absolute = e.ColumnHeader.MinimumWidth;
                         e.ColumnHeader.Editable = false;
                     }

@@ -12,6 +12,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
+    using Traduction = ValvoNia.Base.Traduction;
 
     public partial class CurrentNestingPreview : SpUserControl, SOLVEVANReadOnly
     {
@@ -27,7 +28,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             // The trimmed text before the edit is kept so that the completed edit can tell whether
             // the value really changed.
-            ydp = e.Cell.Text.Trim();
+            separator = e.Cell.Text.Trim();
         }
 
         private void advTree_AfterCellEditComplete(object sender, CellEditEventArgs e)
@@ -35,17 +36,17 @@ namespace Jalvavel.Forms.Plm.Nesting
             // The row change is raised only when the trimmed text differs, so opening and closing
             // an editor without typing does nothing. The stored text is cleared afterwards for the
             // next edit.
-            if (ydp != e.NewText.Trim())
+            if (separator != e.NewText.Trim())
             {
                 OnChildRowChanged();
             }
-            ydp = null;
+            separator = null;
         }
 
         private void advTree_BeforeCellEdit(object sender, CellEditEventArgs e)
         {
             OptimizeCuttingItem item = e.Cell.Parent.DataKey as OptimizeCuttingItem;
-            bool inHandling = ydh != null && ydh.IsInHandling;
+            bool inHandling = nestingBarRow != null && nestingBarRow.IsInHandling;
             // Editing is refused while the bar is being handled, and for fields the row marks as
             // read-only.
             e.Cancel = inHandling || ((OptimizeCuttingViewRow)item).IsReadOnlyProperty(e.Cell.ColumnHeader.DataFieldName);
@@ -68,11 +69,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void btnResetRib_Click(object sender, EventArgs e)
         {
-            ydh.InitRibMax();
-            ydh.ComputeLength(false, false);
+            nestingBarRow.InitRibMax();
+            nestingBarRow.ComputeLength(false, false);
             // After the rib maxima are restored and lengths recomputed, the reset button stays
             // disabled until something changes again.
-            yft.Enabled = false;
+            buttonX2.Enabled = false;
         }
 
         private void btnEnable_Click(object sender, EventArgs e)
@@ -89,18 +90,18 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The recompute flag is reset on each opening so that only a computation made during
             // this showing triggers a length update on close.
-            ycz = false;
-            ycy = NestingBarRow.GetOptimizeCuttingTrimCutSubBar();
-            if (ycy != null)
+            isBusy = false;
+            optimizeCutting = NestingBarRow.GetOptimizeCuttingTrimCutSubBar();
+            if (optimizeCutting != null)
             {
-                ycy.Computed += new EventHandler(trimCutBar_Computed);
-                yda.LoadBar(ycy);
+                optimizeCutting.Computed += new EventHandler(trimCutBar_Computed);
+                secondaryParametersPanel.LoadBar(optimizeCutting);
             }
         }
 
         private void flyoutTrimCut_FlyoutShowing(object sender, FlyoutShowingEventArgs e)
         {
-            if (ycy != null)
+            if (optimizeCutting != null)
             {
                 e.Cancel = false;
                 return;
@@ -111,35 +112,35 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void flyoutTrimCut_FlyoutClosed(object sender, FormClosedEventArgs e)
         {
-            yda.LoadBar(null);
+            secondaryParametersPanel.LoadBar(null);
             // The handler is detached on every close, so each opening attaches it exactly once.
-            ycy.Computed -= new EventHandler(trimCutBar_Computed);
-            if (ycz)
+            optimizeCutting.Computed -= new EventHandler(trimCutBar_Computed);
+            if (isBusy)
             {
                 // The parent bar lengths are recomputed only if the sub-bar was computed while the
                 // flyout was open.
                 NestingBarRow.ComputeLength(false, false);
-                ycz = false;
+                isBusy = false;
             }
         }
 
         private void trimCutBar_Computed(object sender, EventArgs e)
         {
-            ycz = true;
+            isBusy = true;
         }
 
         private void bindingSource_CurrentChanged(object sender, EventArgs e)
         {
-            OptimizeCuttingItem item = yfo.Current as OptimizeCuttingItem;
-            yem.SetItem(item);
+            OptimizeCuttingItem item = bsAileSup.Current as OptimizeCuttingItem;
+            nestingPreviewHelper.SetItem(item);
         }
 
         private void RefreshCommonCutVisibility()
         {
             bool visible = false;
-            if (ydh != null)
+            if (nestingBarRow != null)
             {
-                visible = !ydh.WS_ID.IsNullOrDbNull() && ydh.CommonCut;
+                visible = !nestingBarRow.WS_ID.IsNullOrDbNull() && nestingBarRow.CommonCut;
             }
             else
             {
@@ -148,22 +149,22 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (partCommonCutPicker.Visible != visible)
             {
                 partCommonCutPicker.Visible = visible;
-                yfp.Refresh();
+                toolBar.Refresh();
             }
             yit();
         }
 
         private void RefreshScrap()
         {
-            if (ydh != null)
+            if (nestingBarRow != null)
             {
                 // Scrap percentage is the scrap length over the stock length, rounded to two
                 // places; for example 150 over 6000 gives 2.5. A stock length of zero yields
                 // infinity or NaN rather than an exception, because the division is on doubles.
-                double scrapPercent = Math.Round(ydh.NestBarRow.BAR_CHU.ToDouble(0d) / ydh.NestDorrevikRow.NST_LEN.ToDouble(0d) * 100d, 2);
+                double scrapPercent = Math.Round(nestingBarRow.NestBarRow.BAR_CHU.ToDouble(0d) / nestingBarRow.NestDorrevikRow.NST_LEN.ToDouble(0d) * 100d, 2);
                 // A small tolerance keeps rounding noise near zero from turning the label red;
                 // only scrap below -0.1 counts as negative.
-                if (ydh.NestBarRow.BAR_CHU.ToDouble(0d) < -0.1)
+                if (nestingBarRow.NestBarRow.BAR_CHU.ToDouble(0d) < -0.1)
                 {
                     lblScrap.ForeColor = Color.DarkRed;
                 }
@@ -171,64 +172,64 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     lblScrap.ForeColor = Color.Green;
                 }
-                lblScrap.Text = string.Format("", new object[] { Traduction.TradWord(""), ydw.SetVal(ydh.NestBarRow.BAR_CHU.ToDouble(0d)), ydw.sLibUnit(), scrapPercent.ToString() });
-                if (ydh.BarScrapOversize())
+                lblScrap.Text = string.Format("", new object[] { Traduction.TradWord(""), unitConverter.SetVal(nestingBarRow.NestBarRow.BAR_CHU.ToDouble(0d)), unitConverter.sLibUnit(), scrapPercent.ToString() });
+                if (nestingBarRow.BarScrapOversize())
                 {
-                    ygz.Visible = true;
-                    ygz.Tooltip = Traduction.TradWord("");
+                    buttonItem5.Visible = true;
+                    buttonItem5.Tooltip = Traduction.TradWord("");
                 }
                 else
                 {
-                    ygz.Visible = false;
-                    ygz.Tooltip = string.Empty;
+                    buttonItem5.Visible = false;
+                    buttonItem5.Tooltip = string.Empty;
                 }
             }
             else
             {
                 lblScrap.Text = string.Empty;
-                ygz.Visible = false;
-                ygz.Tooltip = string.Empty;
+                buttonItem5.Visible = false;
+                buttonItem5.Tooltip = string.Empty;
             }
-            yfp.RecalcLayout();
+            toolBar.RecalcLayout();
         }
 
         private void bindingSource_ListChanged(object sender, ListChangedEventArgs e)
         {
             abn context = new abn();
             context.ykl = this;
-            ydx.InvokeMethod(new MethodInvoker(context.ykm));
+            multiThreading.InvokeMethod(new MethodInvoker(context.ykm));
             if (dbstbWorkstation.Enabled)
             {
                 abo itemContext = new abo();
                 itemContext.ykp = context;
                 itemContext.item = null;
-                if (yfo.Count > 0)
+                if (bsAileSup.Count > 0)
                 {
-                    itemContext.item = yfo[0] as OptimizeCuttingItem;
+                    itemContext.item = bsAileSup[0] as OptimizeCuttingItem;
                 }
                 else
                 {
                     // With an empty bound list, the first item of the other source is used to pick
                     // the workstation.
-                    itemContext.item = yfz[0] as OptimizeCuttingItem;
+                    itemContext.item = bsAileInf[0] as OptimizeCuttingItem;
                 }
                 if (itemContext.item != null)
                 {
-                    ydx.InvokeMethod(new MethodInvoker(itemContext.ykq));
+                    multiThreading.InvokeMethod(new MethodInvoker(itemContext.ykq));
                 }
             }
             if (dbstbWorkstation.Enabled)
             {
                 // When nothing is left to nest and the bar is not being handled, a follow-up
                 // action is queued through the invoker.
-                if (ydh != null && ydh.GetNestBarLeftQty() <= 0 && !ydh.IsInHandling)
+                if (nestingBarRow != null && nestingBarRow.GetNestBarLeftQty() <= 0 && !nestingBarRow.IsInHandling)
                 {
-                    ydx.InvokeMethod(new MethodInvoker(context.ykn));
+                    multiThreading.InvokeMethod(new MethodInvoker(context.ykn));
                 }
             }
             // Packet totals are shown only for bundles whose type is 1 or more.
-            context.gestPacket = ydh != null && ydh.BundleRow != null && ydh.BundleRow.BDL_TYP.ToInt32(0) >= 1;
-            ydx.InvokeMethod(new MethodInvoker(context.yko));
+            context.gestPacket = nestingBarRow != null && nestingBarRow.BundleRow != null && nestingBarRow.BundleRow.BDL_TYP.ToInt32(0) >= 1;
+            multiThreading.InvokeMethod(new MethodInvoker(context.yko));
             if (context.gestPacket)
             {
                 RefreshPacket();
@@ -237,18 +238,18 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void iiQuantity_ValueChanged(object sender, EventArgs e)
         {
-            if (ydh != null)
+            if (nestingBarRow != null)
             {
                 yjm(false);
                 // The cap is the remaining nesting quantity, further lowered to the packet size
                 // when a packet size is set and smaller; for example 12 remaining with packets of
                 // 5 caps the value at 5. A cap of zero or less leaves the value untouched.
-                int maxQuantity = ydh.GetMaxNestingQuantity();
+                int maxQuantity = nestingBarRow.GetMaxNestingQuantity();
                 if (maxQuantity <= 0)
                 {
                     return;
                 }
-                int nbBarPacket = ydh.NbBarPacket;
+                int nbBarPacket = nestingBarRow.NbBarPacket;
                 if (nbBarPacket > 0 && nbBarPacket < maxQuantity)
                 {
                     maxQuantity = nbBarPacket;
@@ -265,17 +266,17 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The spin button is enabled only while the quantity is below the remaining quantity,
             // ignoring the packet cap applied on edit.
-            iiQuantity.ButtonCustom.Enabled = ydh != null && iiQuantity.Value < ydh.GetMaxNestingQuantity();
+            iiQuantity.ButtonCustom.Enabled = nestingBarRow != null && iiQuantity.Value < nestingBarRow.GetMaxNestingQuantity();
         }
 
         private void RefreshPacket()
         {
-            if (ydh.BundleRow != null && ydh.BundleRow.BDL_TYP.ToInt32(0) >= 1)
+            if (nestingBarRow.BundleRow != null && nestingBarRow.BundleRow.BDL_TYP.ToInt32(0) >= 1)
             {
                 gpPacket.Visible = true;
                 int nbBar = 0;
-                NestBar_Table nestBarTable = ydh.OptimizeCuttingViewTable.NestBarTable;
-                NestBar_Row[] rows = nestBarTable.Select("" + ydh.BundleRow.BDL_ID);
+                NestBar_Table nestBarTable = nestingBarRow.OptimizeCuttingViewTable.NestBarTable;
+                NestBar_Row[] rows = nestBarTable.Select("" + nestingBarRow.BundleRow.BDL_ID);
                 for (int i = 0; i < rows.Length; i++)
                 {
                     // The packet bar count is the sum of one field over every nest bar row of the
@@ -283,7 +284,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     nbBar += rows[i][""].ToInt32(0);
                 }
                 iiNbBar.Value = nbBar;
-                iiNbBarMaxPacket.Value = ydh.NbBarPacket;
+                iiNbBarMaxPacket.Value = nestingBarRow.NbBarPacket;
                 return;
             }
             gpPacket.Visible = false;
@@ -291,14 +292,14 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DrawDropImage(PaintEventArgs e)
         {
-            if (yde != DropState.Nothing && yds)
+            if (dropState != DropState.None && canDrop)
             {
-                Image image = yex.Images[""];
-                if (ydd)
+                Image image = imageList.Images[""];
+                if (isDropHover)
                 {
-                    image = yex.Images[""];
+                    image = imageList.Images[""];
                 }
-                Size imageSize = ydb.Get(image.Size);
+                Size imageSize = dpiManager.Get(image.Size);
                 if (imageSize != image.Size)
                 {
                     // The image is resized only when the scaled size differs from its native size.
@@ -315,19 +316,19 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DrawDropText(PaintEventArgs e)
         {
-            if (yde != DropState.Nothing && yds)
+            if (dropState != DropState.None && canDrop)
             {
                 // A drop state other than stock or part draws a null string.
                 string text = null;
-                if (yde == DropState.StockElement)
+                if (dropState == DropState.StockElement)
                 {
-                    text = ydf;
+                    text = savedText;
                 }
-                else if (yde == DropState.PartElement)
+                else if (dropState == DropState.PartElement)
                 {
-                    text = ydg;
+                    text = savedCaption;
                 }
-                Rectangle clientRectangle = yew.ClientRectangle;
+                Rectangle clientRectangle = pnlDrop.ClientRectangle;
                 RectangleF bounds = new RectangleF(clientRectangle.X, clientRectangle.Y, clientRectangle.Width, clientRectangle.Height);
                 Font font = new Font(this.Font.FontFamily, 10f, FontStyle.Bold | FontStyle.Italic);
                 StringFormat format = new StringFormat();
@@ -335,7 +336,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 format.LineAlignment = StringAlignment.Center;
                 format.Trimming = StringTrimming.EllipsisWord;
                 format.FormatFlags = StringFormatFlags.LineLimit;
-                e.Graphics.DrawString(text, font, new SolidBrush(yew.Style.ForeColor.Color), bounds, format);
+                e.Graphics.DrawString(text, font, new SolidBrush(pnlDrop.Style.ForeColor.Color), bounds, format);
             }
         }
     }

@@ -16,6 +16,7 @@ using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Data;
 using Jalvavel.Processes.Api.Model;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -25,23 +26,23 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Does nothing when the type is unchanged, so the layout and grid bindings are rebuilt
             // only on a real switch.
-            if (ydi != nestingType)
+            if (this.nestingType != nestingType)
             {
-                ydi = nestingType;
-                if (ydi == NestingType.Bar)
+                this.nestingType = nestingType;
+                if (this.nestingType == NestingType.Bar)
                 {
                     lblWidth.Visible = false;
                     tbmWidth.Visible = false;
                     // For bars the width field is hidden and the scrap label and field move into
                     // its slot, leaving no gap.
                     lblIdentScrap.Location = new Point(lblWidth.Location.X, lblWidth.Location.Y);
-                    ygs.Location = new Point(tbmWidth.Location.X, tbmWidth.Location.Y);
+                    tbIdentScrap.Location = new Point(tbmWidth.Location.X, tbmWidth.Location.Y);
                 }
-                else if (ydi == NestingType.IsoPlatine)
+                else if (this.nestingType == NestingType.Plate)
                 {
                     lblWidth.Visible = true;
                     tbmWidth.Visible = true;
-                    yfj.Size = new Size(yfj.Size.Width, 257);
+                    groupPanel1.Size = new Size(groupPanel1.Size.Width, 257);
                 }
                 // Both grids are unbound before their display members change, and rebound only if
                 // yit left them a non-empty member list.
@@ -49,9 +50,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 tvChildRows.DataSource = null;
                 yit();
                 if (tvChildRowsAileInf.DisplayMembers != string.Empty)
-                    tvChildRowsAileInf.DataSource = yfz;
+                    tvChildRowsAileInf.DataSource = bsAileInf;
                 if (tvChildRows.DisplayMembers != string.Empty)
-                    tvChildRows.DataSource = yfo;
+                    tvChildRows.DataSource = bsAileSup;
             }
         }
 
@@ -61,34 +62,34 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void yit()
         {
-            if (ydi == NestingType.IsoPlatine)
+            if (nestingType == NestingType.Plate)
             {
-                tvChildRows.DisplayMembers = GetFields(NestingType.IsoPlatine, false, false, false);
+                tvChildRows.DisplayMembers = GetFields(NestingType.Plate, false, false, false);
                 tvChildRowsAileInf.DisplayMembers = "";
-                yfp.Visible = false;
+                toolBar.Visible = false;
                 return;
             }
-            if (ydi == NestingType.Bar)
+            if (nestingType == NestingType.Bar)
             {
                 // Only the bar's main grid follows the common-cut picker and the milling and 3D
                 // options; the lower grid always uses the plain bar columns.
-                tvChildRows.DisplayMembers = GetFields(NestingType.Bar, partCommonCutPicker.Visible, ydh.GroupMillingParts, ydh.Is3DCuttingIso);
+                tvChildRows.DisplayMembers = GetFields(NestingType.Bar, partCommonCutPicker.Visible, nestingBarRow.GroupMillingParts, nestingBarRow.Is3DCuttingIso);
                 tvChildRowsAileInf.DisplayMembers = GetFields(NestingType.Bar, false, false, false);
-                yfp.Visible = true;
+                toolBar.Visible = true;
                 return;
             }
             tvChildRows.DisplayMembers = "";
             tvChildRowsAileInf.DisplayMembers = "";
-            yfp.Visible = false;
+            toolBar.Visible = false;
         }
 
         private void yiu(object sender, EventArgs e)
         {
-            bool isCreated = ydh.BAR_STATE == BarState.Created;
+            bool isCreated = nestingBarRow.BAR_STATE == BarState.Created;
             bool withoutHaunchT = false;
             bool withHaunch = false;
             List<int> partIds = new List<int>();
-            foreach (OptimizeCuttingItem item in ydh.ChildRows)
+            foreach (OptimizeCuttingItem item in nestingBarRow.ChildRows)
             {
                 // The same part can appear on several placed items; only the first occurrence is
                 // counted, so each part id is sent once to the workstation query.
@@ -111,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // built from an empty id list.
             if (partIds.Count > 0)
             {
-                dbstbWorkstation.Requete = Ws_Factory.RequeteWorkstationForTypeAndPart(CurrentCompany.ID, ydi, partIds, withoutHaunchT, withHaunch, ((OptimizeCuttingViewRow)ydh).BAR_QTY.ToInt32(0));
+                dbstbWorkstation.Requete = Ws_Factory.RequeteWorkstationForTypeAndPart(CurrentCompany.ID, nestingType, partIds, withoutHaunchT, withHaunch, ((OptimizeCuttingViewRow)nestingBarRow).BAR_QTY.ToInt32(0));
                 return;
             }
             dbstbWorkstation.Requete = "";
@@ -147,11 +148,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (propertyName == aps.aicm(371307))
             {
-                yjd(iiQuantity);
+                _SetActive(iiQuantity);
             }
             else if (propertyName == aps.aicm(371269))
             {
-                yjd(iiQuantity);
+                _SetActive(iiQuantity);
             }
             else if (propertyName == aps.aicm(371277))
             {
@@ -173,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The notch group is shown only for notch mode 3; a null value counts as 0 and
                 // hides it.
-                grpPnlNotch.Visible = ydh.BAR_NOTCH.ToInt32(0) == 3;
+                grpPnlNotch.Visible = nestingBarRow.BAR_NOTCH.ToInt32(0) == 3;
             }
             else if (propertyName == aps.aicm(371333))
             {
@@ -181,14 +182,14 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (propertyName == aps.aicm(371356))
             {
-                if (ydh != null)
-                    ygq.DataSource = ydh.KerfList;
+                if (nestingBarRow != null)
+                    bsKerf.DataSource = nestingBarRow.KerfList;
                 else
-                    ygq.DataSource = null;
+                    bsKerf.DataSource = null;
             }
             else if (propertyName == aps.aicm(371429))
             {
-                yjd(cbR90);
+                _SetActive(cbR90);
             }
             else if (propertyName == aps.aicm(371085))
             {
@@ -200,27 +201,27 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (propertyName == aps.aicm(371181))
             {
-                cbTechno.Enabled = ydh != null && ydh.CanChangeTechno;
+                cbTechno.Enabled = nestingBarRow != null && nestingBarRow.CanChangeTechno;
             }
             else if (propertyName == aps.aicm(371381))
             {
                 // Changing this property clears the bundle, lot and the optional column, the last
                 // only if the table has it.
                 yjf();
-                ((NestBar_Base_Row)ydh.NestBarRow).BDL_ID = DBNull.Value;
-                if (((DataTable)ydh.NestBarRow.Table.GetTable()).Columns.Contains(aps.aicm(371197)))
-                    ydh.NestBarRow[aps.aicm(371197)] = DBNull.Value;
-                ((NestBar_Base_Row)ydh.NestBarRow).LOT_ORD = DBNull.Value;
-                yjd(yfn);
-                yjd(tbmSL);
+                ((NestBar_Base_Row)nestingBarRow.NestBarRow).BDL_ID = DBNull.Value;
+                if (((DataTable)nestingBarRow.NestBarRow.Table.GetTable()).Columns.Contains(aps.aicm(371197)))
+                    nestingBarRow.NestBarRow[aps.aicm(371197)] = DBNull.Value;
+                ((NestBar_Base_Row)nestingBarRow.NestBarRow).LOT_ORD = DBNull.Value;
+                _SetActive(checkBoxX1);
+                _SetActive(tbmSL);
                 yik();
             }
             else if (propertyName == aps.aicm(371343))
             {
                 // Forced parameters are editable only when the value is above zero; null counts as
                 // 0.
-                lblPrmForc.Enabled = ((OptimizeCuttingViewRow)ydh).BAR_FORC_PRM.ToInt32(0) > 0;
-                cbForcPrm.Enabled = ((OptimizeCuttingViewRow)ydh).BAR_FORC_PRM.ToInt32(0) > 0;
+                lblPrmForc.Enabled = ((OptimizeCuttingViewRow)nestingBarRow).BAR_FORC_PRM.ToInt32(0) > 0;
+                cbForcPrm.Enabled = ((OptimizeCuttingViewRow)nestingBarRow).BAR_FORC_PRM.ToInt32(0) > 0;
             }
         }
 
@@ -251,19 +252,19 @@ namespace Jalvavel.Forms.Plm.Nesting
             bool visible;
             // The lower grid is shown whenever it has rows; otherwise only when yeh is set, the
             // stock row satisfies IsI() and there is a T split or a haunch.
-            if (ydh != null && ydh.ChildRowsAileInf.Count > 0)
+            if (nestingBarRow != null && nestingBarRow.ChildRowsAileInf.Count > 0)
             {
                 visible = true;
             }
-            else if (yeh && ydh != null && ydh.NestDorrevikRow.IsI())
+            else if (gestionT && nestingBarRow != null && nestingBarRow.NestDorrevikRow.IsI())
             {
-                visible = ydh.SplitT != SplitT.None || ydh.NestingHaunch;
+                visible = nestingBarRow.SplitT != SplitT.No || nestingBarRow.NestingHaunch;
             }
             else
             {
                 visible = false;
             }
-            ygc.Visible = visible;
+            panelEx1.Visible = visible;
             tvChildRowsAileInf.Visible = visible;
             // The second panel collapses whenever the lower grid is hidden, so the main grid takes
             // the space.
@@ -273,7 +274,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void yjb()
         {
             // A null monitor list is treated like an empty one.
-            bool hasMonitorRows = ydh != null && ydh.NestBarMonitorRows != null && ydh.NestBarMonitorRows.Count > 0;
+            bool hasMonitorRows = nestingBarRow != null && nestingBarRow.NestBarMonitorRows != null && nestingBarRow.NestBarMonitorRows.Count > 0;
             // If the monitor view is checked while no monitor rows remain, the general view is
             // shown before its button is hidden.
             if (!hasMonitorRows && ygg.Checked)
@@ -282,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (ygg.Visible != hasMonitorRows)
             {
                 ygg.Visible = hasMonitorRows;
-                yfb.ShowMoreButtons();
+                navigationPane.ShowMoreButtons();
             }
         }
 
@@ -295,34 +296,34 @@ namespace Jalvavel.Forms.Plm.Nesting
                 dgvSuiviProd.Columns.Clear();
                 // The image column depends on the nesting type; every type other than bar uses the
                 // plate image.
-                if (ydi == NestingType.Bar)
-                    ydz = SP_DataGridViewColumn.AddImageColumn(aps.aicm(374018), SP_ImageColumnType.NestingBar, true, Traduction.TradWord(aps.aicm(374094)));
+                if (nestingType == NestingType.Bar)
+                    imageColumn = SP_DataGridViewColumn.AddImageColumn(aps.aicm(374018), SP_ImageColumnType.NestingBar, true, Traduction.TradWord(aps.aicm(374094)));
                 else
-                    ydz = SP_DataGridViewColumn.AddImageColumn(aps.aicm(374018), SP_ImageColumnType.NestingPlate, true, Traduction.TradWord(aps.aicm(374094)));
-                yea = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(aps.aicm(374178), aps.aicm(374248), aps.aicm(374214), Ws_Factory.RequeteWorkstationForType(CurrentCompany.ID, ydi), (SOLVEVAN_Table)ydm, 0);
+                    imageColumn = SP_DataGridViewColumn.AddImageColumn(aps.aicm(374018), SP_ImageColumnType.NestingPlate, true, Traduction.TradWord(aps.aicm(374094)));
+                searchTextBoxColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(aps.aicm(374178), aps.aicm(374248), aps.aicm(374214), Ws_Factory.RequeteWorkstationForType(CurrentCompany.ID, nestingType), (SOLVEVAN_Table)wsTable, 0);
                 // Workstations in this column are picked from the query only and are not created
                 // from typed text.
-                yea.AutoCreation = false;
-                yeb = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(374217), aps.aicm(374225), true, 80);
-                yeb.HeaderText = Traduction.TradWord(aps.aicm(373782));
-                yec = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373818), aps.aicm(374225), true, 120);
-                yec.HeaderText = Traduction.TradWord(aps.aicm(373809));
-                yef = new LongTimeSpanEditColumn();
-                yef.DataPropertyName = aps.aicm(373791);
-                yef.Name = aps.aicm(373791);
-                yef.HeaderText = Traduction.TradWord(aps.aicm(373803));
-                yed = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373796), aps.aicm(374225), true, 120);
-                yed.HeaderText = Traduction.TradWord(aps.aicm(373775));
-                yee = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373766), aps.aicm(374225), true, 120);
-                yee.HeaderText = Traduction.TradWord(aps.aicm(373863));
+                searchTextBoxColumn.AutoCreation = false;
+                firstColumn = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(374217), aps.aicm(374225), true, 80);
+                firstColumn.HeaderText = Traduction.TradWord(aps.aicm(373782));
+                secondColumn = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373818), aps.aicm(374225), true, 120);
+                secondColumn.HeaderText = Traduction.TradWord(aps.aicm(373809));
+                timeSpanColumn = new LongTimeSpanEditColumn();
+                timeSpanColumn.DataPropertyName = aps.aicm(373791);
+                timeSpanColumn.Name = aps.aicm(373791);
+                timeSpanColumn.HeaderText = Traduction.TradWord(aps.aicm(373803));
+                thirdColumn = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373796), aps.aicm(374225), true, 120);
+                thirdColumn.HeaderText = Traduction.TradWord(aps.aicm(373775));
+                fourthColumn = SP_DataGridViewColumn.AddTextBoxColumn(aps.aicm(373766), aps.aicm(374225), true, 120);
+                fourthColumn.HeaderText = Traduction.TradWord(aps.aicm(373863));
                 // Columns are added in this order, which sets their display order in the grid.
-                dgvSuiviProd.Columns.Add(ydz);
-                dgvSuiviProd.Columns.Add(yea);
-                dgvSuiviProd.Columns.Add(yeb);
-                dgvSuiviProd.Columns.Add(yec);
-                dgvSuiviProd.Columns.Add(yef);
-                dgvSuiviProd.Columns.Add(yed);
-                dgvSuiviProd.Columns.Add(yee);
+                dgvSuiviProd.Columns.Add(imageColumn);
+                dgvSuiviProd.Columns.Add(searchTextBoxColumn);
+                dgvSuiviProd.Columns.Add(firstColumn);
+                dgvSuiviProd.Columns.Add(secondColumn);
+                dgvSuiviProd.Columns.Add(timeSpanColumn);
+                dgvSuiviProd.Columns.Add(thirdColumn);
+                dgvSuiviProd.Columns.Add(fourthColumn);
             }
         }
     }

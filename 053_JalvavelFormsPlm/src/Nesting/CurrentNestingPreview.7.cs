@@ -12,16 +12,10 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Plm.CommonCut;
-using NormeLin.Plm.Machine;
-using NormeLin.Plm.MaterialCatalog;
-using NormeLin.Plm.MaterialCatalog.DB;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestBar_Tool;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.Orders;
-using NormeLin.Plm.Workstation;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Plm.Nesting;
 using Jalvavel.Forms.Plm.Plan;
@@ -32,26 +26,14 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ValvoNia.Base.Constants;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Types;
-using NormeLin.Plm.Contact;
-using NormeLin.Plm.ContactView;
-using NormeLin.Plm.Plm_Session;
-using NormeLin.Plm.TaskView;
-using NormeLin.Plm.Tools;
-using Jalvavel.Forms.Plm.Ship.FormPackageManager;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Api.Calculate;
-using Jalvavel.Processes.Api.Config;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Base.Plugins;
-using Jalvavel.Processes.Base.Scopes;
-using Jalvavel.Processes.Plm.ProcessWorkstation;
-using Jalvavel.Processes.Plm.ProcessWorkstation.Material;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -69,11 +51,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// Starts empty so that with no bound data the tree is only cleared and no nodes are
 			// added.
 			DataRow[] dataRows = new DataRow[0];
-			if (this.ydh != null)
+			if (this.nestingBarRow != null)
 			{
-				NestBar_Tool_Table toolTable = this.ydh.OptimizeCuttingViewTable.NestbarToolTable;
+				NestBar_Tool_Table toolTable = this.nestingBarRow.OptimizeCuttingViewTable.NestbarToolTable;
 				string filter = global::aps.aicm(375898);
-				object bAR_ID = this.ydh.NestBarRow.BAR_ID;
+				object bAR_ID = this.nestingBarRow.NestBarRow.BAR_ID;
 				// When BAR_ID is null the filter ends with nothing appended after it.
 				dataRows = toolTable.SelectDataRows(filter + ((bAR_ID != null) ? bAR_ID.ToString() : null), global::aps.aicm(375793));
 			}
@@ -122,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				{
 					// Default size text, which is the diameter in the user's unit. Canon
 					// geometries build their own text below.
-					string sLibUnit = this.ydw.SetVal(current.BAT_DIA.ToDouble(0.0)) + global::aps.aicm(375397) + this.ydw.sLibUnit();
+					string sLibUnit = this.unitConverter.SetVal(current.BAT_DIA.ToDouble(0.0)) + global::aps.aicm(375397) + this.unitConverter.sLibUnit();
 					ToolType enumType = current.BAT_TYP.ToEnumType<ToolType>();
 					if (enumType == ToolType.IN || enumType == ToolType.PrefRayon || enumType == ToolType.Grabber || enumType == ToolType.HighPressureWater || enumType == ToolType.MagneticCrab)
 					{
@@ -141,7 +123,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							cell.Text = string.Format(global::aps.aicm(375416), Traduction.TradWord(global::aps.aicm(375362)));
 							// The radius is half the stored diameter, so a diameter of 10 is shown
 							// as 5.
-							cell.Text += string.Format(global::aps.aicm(375376), Traduction.TradWord(global::aps.aicm(375385)), this.ydw.SetVal(current.BAT_DIA.ToDouble(0.0) / 2.0) + this.ydw.sLibUnit());
+							cell.Text += string.Format(global::aps.aicm(375376), Traduction.TradWord(global::aps.aicm(375385)), this.unitConverter.SetVal(current.BAT_DIA.ToDouble(0.0) / 2.0) + this.unitConverter.sLibUnit());
 							// Length and width are written here as raw numbers, without SetVal or
 							// a unit suffix.
 							cell.Text += string.Format(global::aps.aicm(375376), Traduction.TradWord(global::aps.aicm(375391)), current.BAT_LEN.ToDouble(0.0));
@@ -152,7 +134,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							cell.Text += string.Format(global::aps.aicm(375376), Traduction.TradWord(global::aps.aicm(375407)), sLibUnit);
 							// sLibUnit is reused to hold the length. This is done only after the
 							// diameter has been written.
-							sLibUnit = this.ydw.SetVal(current.BAT_LEN.ToDouble(0.0)) + global::aps.aicm(375397) + this.ydw.sLibUnit();
+							sLibUnit = this.unitConverter.SetVal(current.BAT_LEN.ToDouble(0.0)) + global::aps.aicm(375397) + this.unitConverter.sLibUnit();
 							cell.Text += string.Format(global::aps.aicm(375376), Traduction.TradWord(global::aps.aicm(375391)), sLibUnit);
 							break;
 						}
@@ -185,13 +167,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// </summary>
 		private void BindPickers(SortableBindingList<OptimizeCuttingItem> childRows)
 		{
-			if (this.yek != childRows)
+			if (this.childItems != childRows)
 			{
-				BindingSource dataSource = this.yfo;
+				BindingSource dataSource = this.bsAileSup;
 				// Any list other than ChildRowsAileInf falls back to yfo.
-				if (childRows == this.ydh.ChildRowsAileInf)
+				if (childRows == this.nestingBarRow.ChildRowsAileInf)
 				{
-					dataSource = this.yfz;
+					dataSource = this.bsAileInf;
 				}
 				this.partRetPicker.DataBindings.Clear();
 				this.partRetPicker.DataBindings.Add("Text", dataSource, "BAR_VAL", true, DataSourceUpdateMode.OnPropertyChanged);
@@ -201,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				this.partRetPicker.DataBindings.Add("RetKeyField", dataSource, "MTL_RID", true, DataSourceUpdateMode.OnPropertyChanged);
 				this.partCommonCutPicker.DataBindings.Clear();
 				this.partCommonCutPicker.DataBindings.Add("Text", dataSource, "BAR_CCU", true, DataSourceUpdateMode.OnPropertyChanged);
-				this.yek = childRows;
+				this.childItems = childRows;
 			}
 		}
 
@@ -246,7 +228,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		private void UpdateChildRows(bool value = false)
 		{
-			SP_DataTable table = this.ydh.OptimizeCuttingViewTable.NestItemTable.GetTable();
+			SP_DataTable table = this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable();
 			// When neither tree has focus, the lower tree is the one used.
 			AdvTree tree = this.tvChildRows.Focused ? this.tvChildRows : this.tvChildRowsAileInf;
 			this.yjs(table);
@@ -257,25 +239,25 @@ namespace Jalvavel.Forms.Plm.Nesting
 		protected virtual void OnPanelDragDrop(DragEventArgs e)
 		{
 			// Drag events are passed on only while yds is set.
-			if (this.yen != null && this.yds)
+			if (this.dragEnterHandler != null && this.canDrop)
 			{
-				this.yen(this, e);
+				this.dragEnterHandler(this, e);
 			}
 		}
 
 		protected virtual void OnPanelDragOver(DragEventArgs e)
 		{
-			if (this.yeo != null && this.yds)
+			if (this.dragDropHandler != null && this.canDrop)
 			{
-				this.yeo(this, e);
+				this.dragDropHandler(this, e);
 			}
 		}
 
 		protected virtual void OnPartDragDrop(TreeDragDropEventArgs e)
 		{
-			if (this.yep != null && this.yds)
+			if (this.treeDragDropHandler != null && this.canDrop)
 			{
-				this.yep(this.tvChildRows, e);
+				this.treeDragDropHandler(this.tvChildRows, e);
 			}
 			// A part drop always raises the changed event, even when no handler took the drop.
 			this.OnChildRowChanged();
@@ -283,17 +265,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		protected virtual void OnChildRowRemoving(ChildRowRemovingEventArgs e)
 		{
-			if (this.yeq != null)
+			if (this.childRowRemovingHandler != null)
 			{
-				this.yeq(this, e);
+				this.childRowRemovingHandler(this, e);
 			}
 		}
 
 		protected virtual void OnChildRowRemoved(ChildRowRemovedEventArgs e)
 		{
-			if (this.yer != null)
+			if (this.childRowRemovedHandler != null)
 			{
-				this.yer(this, e);
+				this.childRowRemovedHandler(this, e);
 			}
 			this.OnChildRowChanged();
 		}
@@ -306,10 +288,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 			if (treeControl == this.tvChildRows)
 			{
 				num = this.tvChildRows.SelectedIndex;
-				if (num >= 0 && this.ydh != null)
+				if (num >= 0 && this.nestingBarRow != null)
 				{
-					this.BindPickers(this.ydh.ChildRowsAileSup);
-					this.tvChildRows.Readonly = this.ydh.IsInHandling;
+					this.BindPickers(this.nestingBarRow.ChildRowsAileSup);
+					this.tvChildRows.Readonly = this.nestingBarRow.IsInHandling;
 				}
 			}
 			else
@@ -318,73 +300,73 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// ChildRows as one list. With 4 upper nodes, lower index 1 gives 5. With no lower
 				// selection (-1) the result is 3, which is the last upper row.
 				num = this.tvChildRows.Nodes.Count + this.tvChildRowsAileInf.SelectedIndex;
-				if (num >= 0 && this.ydh != null)
+				if (num >= 0 && this.nestingBarRow != null)
 				{
-					this.BindPickers(this.ydh.ChildRowsAileInf);
+					this.BindPickers(this.nestingBarRow.ChildRowsAileInf);
 				}
 			}
 			// An index past ChildRows gives a null item, but the event can still carry the index.
-			if (num > -1 && this.ydh != null && num < this.ydh.ChildRows.Count)
+			if (num > -1 && this.nestingBarRow != null && num < this.nestingBarRow.ChildRows.Count)
 			{
-				optimizeCuttingItem = this.ydh.ChildRows[num];
+				optimizeCuttingItem = this.nestingBarRow.ChildRows[num];
 			}
 			// The event fires only when the index changes and ydv is clear, or when it is forced.
 			// ydu keeps the last index that was reported.
-			if ((this.ydu != num && !this.ydv) || updateforced)
+			if ((this.selectedIndex != num && !this.isLoading) || updateforced)
 			{
-				this.ydu = num;
-				if (this.yet != null)
+				this.selectedIndex = num;
+				if (this.selectedIndexChangedHandler != null)
 				{
-					this.yet(this, new SelectedIndexChangedEventArgs(optimizeCuttingItem, num));
+					this.selectedIndexChangedHandler(this, new SelectedIndexChangedEventArgs(optimizeCuttingItem, num));
 				}
 			}
 		}
 
 		protected virtual void OnChildRowChanged()
 		{
-			if (this.yes != null)
+			if (this.changedHandler != null)
 			{
-				this.yes(this, new EventArgs());
+				this.changedHandler(this, new EventArgs());
 			}
 		}
 
 		protected virtual void OnChangeStockRequired()
 		{
-			if (this.yeu != null && this.ydh != null)
+			if (this.changeStockRequiredHandler != null && this.nestingBarRow != null)
 			{
-				this.yeu(this, new ChangeStockRequiredEventArgs(this.ydh));
+				this.changeStockRequiredHandler(this, new ChangeStockRequiredEventArgs(this.nestingBarRow));
 			}
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && this.yev != null)
+			if (disposing && this.components != null)
 			{
-				this.yev.Dispose();
+				this.components.Dispose();
 			}
 			// The Enter handler is removed on every Dispose call, not only when disposing is true.
 			this.dbstbWorkstation.Enter -= this.yiu;
-			if (this.yem != null)
+			if (this.nestingPreviewHelper != null)
 			{
-				this.yem.Dispose();
-				this.yem = null;
+				this.nestingPreviewHelper.Dispose();
+				this.nestingPreviewHelper = null;
 			}
 			base.Dispose(disposing);
 		}
 
 		public void SetReadOnly(bool value)
 		{
-			this.yel = value;
+			this.isRefreshing = value;
 			this.partRetPicker.SetReadOnly(value);
 			// yem is used without a null check, so this must not run after Dispose has set it to
 			// null.
-			this.yem.SetReadOnly(value);
+			((SOLVEVANReadOnly)this.nestingPreviewHelper).SetReadOnly(value);
 			// Only entering read-only mode hides yfp and calls yiz. Leaving read-only mode does
 			// not restore them here.
 			if (value)
 			{
-				this.yiz(this.yew, false);
-				this.yfp.Visible = false;
+				this.yiz(this.pnlDrop, false);
+				this.toolBar.Visible = false;
 			}
 		}
 	}

@@ -26,15 +26,15 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <param name="e"></param>
         private void PlpFicheNestingView_PropChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (ydh != null && dbstbWorkstation.ValeurCleInt != null)
+            if (nestingBarRow != null && dbstbWorkstation.ValeurCleInt != null)
             {
                 // The flag is raised only while BAR_FORC_PRM is reset, so that this one change
                 // notifies the table.
-                ydh.OptimizeCuttingViewTable.NestBarTable.bRaisePropertyChanged = true;
+                nestingBarRow.OptimizeCuttingViewTable.NestBarTable.bRaisePropertyChanged = true;
                 // Any property change clears the forced value, but only once a workstation has
                 // been chosen.
-                ydh.BAR_FORC_PRM = 0;
-                ydh.OptimizeCuttingViewTable.NestBarTable.bRaisePropertyChanged = false;
+                nestingBarRow.BAR_FORC_PRM = 0;
+                nestingBarRow.OptimizeCuttingViewTable.NestBarTable.bRaisePropertyChanged = false;
             }
         }
 
@@ -110,11 +110,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The row and column counts are seeded from the machine packet only when the
                 // manual panel is first shown, so values the operator already typed are kept.
-                if (ygt.Visible != bSaisiPointUneFois)
+                if (btnUpdateDimPacket.Visible != bSaisiPointUneFois)
                 {
                     int iColPacket = 1;
                     int iLgPacket = 1;
-                    ydh.ProfileRow.GetColLgPacket(ydh.BAR_QTY.ToInt32(0), ydh.CncPacketWidth, ydh.CncPacketHeight, ydh.CncPacketImbU, ref iColPacket, ref iLgPacket);
+                    nestingBarRow.ProfileRow.GetColLgPacket(nestingBarRow.BAR_QTY.ToInt32(0), nestingBarRow.CncPacketWidth, nestingBarRow.CncPacketHeight, nestingBarRow.CncPacketImbU, ref iColPacket, ref iLgPacket);
                     iiColPacket.Value = iColPacket;
                     iiLgPacket.Value = iLgPacket;
                 }
@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             tbWidthPacket.ReadOnly = !bSaisiPointUneFois;
             tbHeightPacket.ReadOnly = !bSaisiPointUneFois;
-            ygt.Visible = bSaisiPointUneFois;
+            btnUpdateDimPacket.Visible = bSaisiPointUneFois;
         }
 
         /// <summary>
@@ -136,10 +136,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // A manual width edit marks the bundle dimensions as manual. While the fields are
                 // read-only, changes made by the code leave the flag unchanged.
-                ydh.BundleRow.BDL_DIM_MAN = 1;
+                nestingBarRow.BundleRow.BDL_DIM_MAN = 1;
             }
 
-            ygw.SetError(ygu, "");
+            errorProvider.SetError(ygu, "");
         }
 
         /// <summary>
@@ -149,29 +149,29 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <param name="e"></param>
         private void btnValidePointUneFois_Click(object sender, EventArgs e)
         {
-            ygw.SetError(ygu, "");
+            errorProvider.SetError(ygu, "");
             // The grid must hold every bar: for example, 3 columns x 4 rows = 12 places for up to
             // 12 bars.
             if (iiColPacket.Value * iiLgPacket.Value >= iiNbBar.Value)
             {
                 double dWidthPacket = 0d;
                 double dHeightPacket = 0d;
-                ydh.ProfileRow.GetDimPacket(ydh.BAR_QTY.ToInt32(0), iiLgPacket.Value, iiColPacket.Value, ydh.CncPacketWidth, ydh.CncPacketImbU, ref dWidthPacket, ref dHeightPacket);
+                nestingBarRow.ProfileRow.GetDimPacket(nestingBarRow.BAR_QTY.ToInt32(0), iiLgPacket.Value, iiColPacket.Value, nestingBarRow.CncPacketWidth, nestingBarRow.CncPacketImbU, ref dWidthPacket, ref dHeightPacket);
 
                 // The computed bundle has to stay strictly inside the machine packet. A size equal
                 // to the limit is also rejected.
-                if (dWidthPacket >= ydh.CncPacketWidth || dHeightPacket >= ydh.CncPacketHeight)
+                if (dWidthPacket >= nestingBarRow.CncPacketWidth || dHeightPacket >= nestingBarRow.CncPacketHeight)
                 {
-                    ygw.SetError(ygu, ValvoNia.Base.Traduction.TradWord("Longueur trop petite"));
+                    errorProvider.SetError(ygu, ValvoNia.Base.Traduction.TradWord("Longueur trop petite"));
                     return;
                 }
 
-                ydh.BDL_WDT = dWidthPacket;
-                ydh.BDL_HEI = dHeightPacket;
+                nestingBarRow.BDL_WDT = dWidthPacket;
+                nestingBarRow.BDL_HEI = dHeightPacket;
             }
             else
             {
-                ygw.SetError(ygu, ValvoNia.Base.Traduction.TradWord("La combinaison ligne/colonne ne permet pas de coucher la totalité des profilés dans la navette."));
+                errorProvider.SetError(ygu, ValvoNia.Base.Traduction.TradWord("La combinaison ligne/colonne ne permet pas de coucher la totalité des profilés dans la navette."));
             }
         }
 
@@ -232,11 +232,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <param name="e"></param>
         private void iiQuantity_ValueChanged(object sender, EventArgs e)
         {
-            if (ydh != null)
+            if (nestingBarRow != null)
             {
                 // Whatever value is entered, it is replaced by the maximum quantity the nesting
                 // allows.
-                iiQuantity.Value = ydh.GetMaxNestingQuantity();
+                iiQuantity.Value = nestingBarRow.GetMaxNestingQuantity();
             }
         }
         #endregion
@@ -285,16 +285,16 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <param name="iOptOrder"></param>
         private void BeforeChangeOrder(SP_DataTable iOptOrder)
         {
-            ydv = true;
-            ydo = false;
+            isLoading = true;
+            isModified = false;
             // The primary key is saved and removed so the ITM_ORD values can briefly collide while
             // they are renumbered. OnChangeOrder puts it back, so these two calls must always run
             // as a pair.
-            ydc = iOptOrder.PrimaryKey;
+            dataColumns = iOptOrder.PrimaryKey;
             iOptOrder.PrimaryKey = null;
             // Stops recalculation while the order is rewritten. OnChangeOrder turns it back on
             // before the notch update.
-            ydh.SuspendComputing = true;
+            nestingBarRow.SuspendComputing = true;
         }
 
         /// <summary>
@@ -305,25 +305,25 @@ namespace Jalvavel.Forms.Plm.Nesting
             int iNbVal = xLsv.SelectedIndex;
             int iCount = xLsv.Nodes.Count;
             int iNbrVal = -1;
-            ydh.UpdateOrderItem();
-            ydh.SuspendComputing = false;
+            nestingBarRow.UpdateOrderItem();
+            nestingBarRow.SuspendComputing = false;
             // Notches are only recalculated for bars whose result depends on part order (notching
             // modes 2 and 3, a sawing macro, alveolar beams or a common cut), and only when the
             // selection differs from ydq.
-            if ((ydh.NestBarRow.BAR_NOTCH.ToInt32(0) == 3
-                || ydh.NestBarRow.BAR_NOTCH.ToInt32(0) == 2
-                || ydh.NestBarRow.BAR_SAWING_MACRO.ToInt32(0) > 0
-                || (ydh.LinearNestingParameters != null && (ydh.LinearNestingParameters.AlveolBeamDefinition != null || ydh.LinearNestingParameters.CommonCut)))
-                && iNbVal != ydq)
+            if ((nestingBarRow.NestBarRow.BAR_NOTCH.ToInt32(0) == 3
+                || nestingBarRow.NestBarRow.BAR_NOTCH.ToInt32(0) == 2
+                || nestingBarRow.NestBarRow.BAR_SAWING_MACRO.ToInt32(0) > 0
+                || (nestingBarRow.LinearNestingParameters != null && (nestingBarRow.LinearNestingParameters.AlveolBeamDefinition != null || nestingBarRow.LinearNestingParameters.CommonCut)))
+                && iNbVal != stepValue)
             {
-                ydh.UpdateNotchAuto();
+                nestingBarRow.UpdateNotchAuto();
             }
 
             // The primary key is restored before the selection moves, so the selection change
             // below already sees a keyed table.
-            iOptOrder.PrimaryKey = ydc;
-            ydc = null;
-            ydv = false;
+            iOptOrder.PrimaryKey = dataColumns;
+            dataColumns = null;
+            isLoading = false;
 
             switch (bitRequest)
             {
@@ -354,7 +354,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             OnSelectedIndexChanged(true, xLsv);
             // Lengths are recomputed last, after the new order and notches are in place.
-            ydh.ComputeLength(false, false);
+            nestingBarRow.ComputeLength(false, false);
         }
         #endregion
         #endregion

@@ -25,124 +25,124 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // Size and margin inputs stay editable only while a non-null item is not cut to
                 // length, still has quantity left to nest, is not in handling and is not a 3D ISO
                 // cut.
-                tbmLength.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && ydh.Is3DCuttingIso == false;
-                tbmLength.SP_Unite = ydt;
+                tbmLength.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && nestingBarRow.Is3DCuttingIso == false;
+                tbmLength.SP_Unite = displayedUnit;
             }
             else if (ctrl == tbmWidth)
             {
-                tbmWidth.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && ydh.Is3DCuttingIso == false;
-                tbmWidth.SP_Unite = ydt;
+                tbmWidth.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && nestingBarRow.Is3DCuttingIso == false;
+                tbmWidth.SP_Unite = displayedUnit;
             }
             else if (ctrl == tbmSc)
             {
-                tbmSc.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && ydh.Is3DCuttingIso == false;
+                tbmSc.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && nestingBarRow.Is3DCuttingIso == false;
             }
             else if (ctrl == tbmSL)
             {
                 // On Laser this input is always disabled; on Punching it is enabled only when the
                 // ydn view filtered to the workstation has no rows, which depends on _SetTechno
                 // having run first.
-                tbmSL.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && (yeg != WsType.Laser && yeg != WsType.Punching || yeg == WsType.Punching && ydn.Count == 0) && ydh.Is3DCuttingIso == false;
+                tbmSL.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && (workstationType != WsType.Laser && workstationType != WsType.Punch || workstationType == WsType.Punch && dataView.Count == 0) && nestingBarRow.Is3DCuttingIso == false;
             }
             else if (ctrl == tbmSp)
             {
-                tbmSp.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && ydh.Is3DCuttingIso == false;
+                tbmSp.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && nestingBarRow.Is3DCuttingIso == false;
             }
             else if (ctrl == tbmSrs)
             {
-                tbmSrs.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && ydh.Is3DCuttingIso == false;
+                tbmSrs.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && nestingBarRow.Is3DCuttingIso == false;
             }
-            else if (ctrl == yfn)
+            else if (ctrl == checkBoxX1)
             {
-                yfn.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && yeg != WsType.Laser && ydh.Is3DCuttingIso == false;
+                checkBoxX1.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && workstationType != WsType.Laser && nestingBarRow.Is3DCuttingIso == false;
             }
-            else if (ctrl == yfm)
+            else if (ctrl == dbEnumComboBox1)
             {
-                yfm.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && ydh.Is3DCuttingIso == false;
+                dbEnumComboBox1.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && nestingBarRow.Is3DCuttingIso == false;
             }
             else if (ctrl == tbmRibMax)
             {
                 // Unlike the inputs above, the rib maximum input does not check Is3DCuttingIso.
-                tbmRibMax.Enabled = ydh is object && ydh.IsCutToLength == false && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false;
+                tbmRibMax.Enabled = nestingBarRow is object && nestingBarRow.IsCutToLength == false && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false;
             }
-            else if (ctrl == yft)
+            else if (ctrl == buttonX2)
             {
-                if (ydh is null)
+                if (nestingBarRow is null)
                 {
-                    yft.Enabled = false;
-                    yft.Tooltip = null;
+                    buttonX2.Enabled = false;
+                    buttonX2.Tooltip = null;
                 }
                 else
                 {
                     // Editable only when the item's rib maximum differs from its profile's value;
                     // the tooltip shows the profile value in the current unit.
-                    yft.Enabled = ydh.IsCutToLength == false && ydh.GetBarRibMax() != ydh.GetProfileRibMax();
-                    yft.Tooltip = string.Format("Valeur spécifique pour cette nappe (profil '{0}' : {1}{2}).", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Enums.StockType.Profile), ydw.SetVal(ydh.GetProfileRibMax()), ydw.sLibUnit());
+                    buttonX2.Enabled = nestingBarRow.IsCutToLength == false && nestingBarRow.GetBarRibMax() != nestingBarRow.GetProfileRibMax();
+                    buttonX2.Tooltip = string.Format("Valeur spécifique pour cette nappe (profil '{0}' : {1}{2}).", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Enums.StockType.Profile), unitConverter.SetVal(nestingBarRow.GetProfileRibMax()), unitConverter.sLibUnit());
                 }
             }
             else if (ctrl == iiQuantity)
             {
                 // BarUnit items keep a fixed quantity, so the input is read-only and the up/down
                 // arrows are hidden whenever it is read-only.
-                iiQuantity.IsInputReadOnly = ydh is null || ydh.GetNestBarLeftQty() <= 0 || ydh.IsInHandling == true || ydh.BarUnit;
+                iiQuantity.IsInputReadOnly = nestingBarRow is null || nestingBarRow.GetNestBarLeftQty() <= 0 || nestingBarRow.IsInHandling == true || nestingBarRow.BarUnit;
                 iiQuantity.ShowUpDown = !iiQuantity.IsInputReadOnly;
             }
-            else if (ctrl == yfs)
+            else if (ctrl == buttonX1)
             {
-                if (ydi == NestingType.StockOptimize)
+                if (nestingType == NestingType.StockOptimize)
                 {
-                    yfs.Visible = ydh is object && ydh.IsCutToLength == false;
+                    buttonX1.Visible = nestingBarRow is object && nestingBarRow.IsCutToLength == false;
                     // While the item is in handling, this input stays enabled only if its nesting
                     // stock row has NST_LCK equal to 3, read as 0 when it cannot be converted.
-                    yfs.Enabled = ydh is object && ydh.GetNestBarLeftQty() > 0 && (ydh.IsInHandling == false || (object)ydh.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((Data.Plm.Neststk.Neststk_Base_Row)ydh.NestDorrevikRow).NST_LCK, 0) == 3) && ydh.Is3DCuttingIso == false;
+                    buttonX1.Enabled = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && (nestingBarRow.IsInHandling == false || (object)nestingBarRow.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((Data.Plm.Neststk.Neststk_Base_Row)nestingBarRow.NestDorrevikRow).NST_LCK, 0) == 3) && nestingBarRow.Is3DCuttingIso == false;
                 }
-                else if (ydi == NestingType.NestingOptimize)
+                else if (nestingType == NestingType.NestingOptimize)
                 {
                     // In NestingOptimize mode this input is hidden for Block, SBP, SBO and SAS
                     // stock types; other modes leave it unchanged.
-                    yfs.Visible = ydh is object && ydh.StockType != StockType.Block && ydh.StockType != StockType.SBP && ydh.StockType != StockType.SBO && ydh.StockType != StockType.SAS;
-                    yfs.Enabled = ydh is object && ydh.GetNestBarLeftQty() > 0 && (ydh.IsInHandling == false || (object)ydh.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((Data.Plm.Neststk.Neststk_Base_Row)ydh.NestDorrevikRow).NST_LCK, 0) == 3);
+                    buttonX1.Visible = nestingBarRow is object && nestingBarRow.StockType != StockType.Block && nestingBarRow.StockType != StockType.SBP && nestingBarRow.StockType != StockType.SBO && nestingBarRow.StockType != StockType.SAS;
+                    buttonX1.Enabled = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && (nestingBarRow.IsInHandling == false || (object)nestingBarRow.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((Data.Plm.Neststk.Neststk_Base_Row)nestingBarRow.NestDorrevikRow).NST_LCK, 0) == 3);
                 }
             }
             else if (ctrl == lblIdentScrap)
             {
                 // Reads ydh.NestBarRow without a null check, so NestBarRow must exist whenever ydh
                 // is set.
-                lblIdentScrap.Visible = ydh is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(ydh.NestBarRow.BAR_ID, 0) > 0 && ydi == NestingType.StockOptimize;
+                lblIdentScrap.Visible = nestingBarRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0) > 0 && nestingType == NestingType.StockOptimize;
             }
-            else if (ctrl == ygs)
+            else if (ctrl == tbIdentScrap)
             {
-                ygs.Visible = ydh is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(ydh.NestBarRow.BAR_ID, 0) > 0 && ydi == NestingType.StockOptimize;
-                if (ygs.Visible)
-                    ygs.Text = ValvoNia.Base.Tools.ConversionFunctions.ConvertToBase(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(ydh.NestBarRow.BAR_ID, 0), 36);
+                tbIdentScrap.Visible = nestingBarRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0) > 0 && nestingType == NestingType.StockOptimize;
+                if (tbIdentScrap.Visible)
+                    tbIdentScrap.Text = ValvoNia.Base.Tools.ConversionFunctions.ConvertToBase(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0), 36);
                 else
-                    ygs.Text = null;
+                    tbIdentScrap.Text = null;
             }
             else if (ctrl == cbR90)
             {
                 // Besides the item rules, yel must be false and the rotation must be allowed,
                 // updatable and not already forced.
-                cbR90.Enabled = yel == false && ydh is object && ydh.AllowR90 == true && ydh.CanUpdateR90() == true && ydh.GetNestBarLeftQty() > 0 && ydh.IsInHandling == false && ydh.R90Forced == false && ydh.Is3DCutting == false;
+                cbR90.Enabled = isRefreshing == false && nestingBarRow is object && nestingBarRow.AllowR90 == true && nestingBarRow.CanUpdateR90() == true && nestingBarRow.GetNestBarLeftQty() > 0 && nestingBarRow.IsInHandling == false && nestingBarRow.R90Forced == false && nestingBarRow.Is3DCutting == false;
             }
-            else if (ctrl == yfp)
+            else if (ctrl == toolBar)
             {
                 // Hidden controls are also disabled, so this input is enabled only when it is
                 // visible and the item is not a 3D ISO cut.
-                var loc_visible = ydh is object && ydh.GetNestBarLeftQty() > 0 && ydi == NestingType.StockOptimize;
-                yfp.Visible = loc_visible;
-                yfp.Enabled = loc_visible && ydh.Is3DCuttingIso == false;
+                var loc_visible = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && nestingType == NestingType.StockOptimize;
+                toolBar.Visible = loc_visible;
+                toolBar.Enabled = loc_visible && nestingBarRow.Is3DCuttingIso == false;
             }
             else if (ctrl == dgvSuiviProd)
             {
-                dgvSuiviProd.ReadOnly = ydh is null || ydh.GetNestBarLeftQty() <= 0 || ydh.IsInHandling == true;
+                dgvSuiviProd.ReadOnly = nestingBarRow is null || nestingBarRow.GetNestBarLeftQty() <= 0 || nestingBarRow.IsInHandling == true;
             }
-            else if (ctrl == yfa)
+            else if (ctrl == tbComment)
             {
-                yfa.ReadOnly = ydh is null || ydh.GetNestBarLeftQty() <= 0 || ydh.IsInHandling == true;
+                tbComment.ReadOnly = nestingBarRow is null || nestingBarRow.GetNestBarLeftQty() <= 0 || nestingBarRow.IsInHandling == true;
             }
             else if (ctrl == dbTypologie)
             {
-                dbTypologie.ReadOnly = ydh is null || ydh.GetNestBarLeftQty() <= 0 || ydh.IsInHandling == true;
+                dbTypologie.ReadOnly = nestingBarRow is null || nestingBarRow.GetNestBarLeftQty() <= 0 || nestingBarRow.IsInHandling == true;
             }
         }
         private void _SetMacroMilling()
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Once the field is visible it stays visible even if the distance later drops to zero.
             // When shown, it is aligned to the technology row. This method reads ydh with no null
             // check, so it needs a current item.
-            if (ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(ydh.CNC_DIST_MACRO_MILLING, 0) > 0 || tbDistMacroMilling.Visible == true)
+            if (ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(nestingBarRow.CNC_DIST_MACRO_MILLING, 0) > 0 || tbDistMacroMilling.Visible == true)
             {
                 lblDistMacroMilling.Visible = true;
                 tbDistMacroMilling.Visible = true;
@@ -169,31 +169,31 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void _SetTechno()
         {
-            if (ydh is object && ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(ydh.WS_ID) == false)
+            if (nestingBarRow is object && ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(nestingBarRow.WS_ID) == false)
             {
-                var wsRow = ydh.OptimizeCuttingViewTable.WsTable.FindPrimaryKey(ydh.WS_ID);
+                var wsRow = nestingBarRow.OptimizeCuttingViewTable.WsTable.FindPrimaryKey(nestingBarRow.WS_ID);
                 if (wsRow is object)
                 {
                     // An unrecognised WS_TYP maps to Other, which hides the punching technology
                     // controls.
-                    yeg = (WsType)ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType(wsRow.WS_TYP, typeof(WsType), WsType.Other);
+                    workstationType = (WsType)ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType(wsRow.WS_TYP, typeof(WsType), WsType.Other);
                     // The view is built once and is refiltered on each call for the current
                     // workstation.
-                    if (ydn is null)
-                        ydn = new DataView(ydh.OptimizeCuttingViewTable.WsCutParamsetTable.GetTable());
-                    ydn.RowFilter = "WS_ID=" + wsRow.WS_ID?.ToString();
+                    if (dataView is null)
+                        dataView = new DataView(nestingBarRow.OptimizeCuttingViewTable.WsCutParamsetTable.GetTable());
+                    dataView.RowFilter = "WS_ID=" + wsRow.WS_ID?.ToString();
                 }
             }
             else
-                yeg = WsType.Other;
+                workstationType = WsType.Other;
 
             // The technology and amperage controls are shown only on Punching, and technology can
             // be changed only when the item allows it.
-            if (yeg == WsType.Punching)
+            if (workstationType == WsType.Punch)
             {
                 lblTechnologie.Visible = true;
                 cbTechno.Visible = true;
-                cbTechno.Enabled = ydh is object && ydh.CanChangeTechno;
+                cbTechno.Enabled = nestingBarRow is object && nestingBarRow.CanChangeTechno;
                 CbAmperage.Visible = true;
                 lblAmperage.Visible = true;
             }

@@ -22,10 +22,12 @@ using ValvoNia.Base.WorkstationType;
 using NormeLin.Plm.Ws;
 using ElnoRa.Data;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Machine;
 using Jalvavel.Processes.Api.Model;
 using ElnoRa;
 using NormeLin.Base.Treatment;
+using SpIntegerInput = ElnoRa.SpIntegerInput;
+using SpComboBox = ElnoRa.SpComboBox;
+using ErrorProvider = ElnoRa.ErrorProvider;
 
 
 namespace Jalvavel.Forms.Plm.Nesting
@@ -147,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // reachable.
                     if(nestingBarRow != null)
                     {
-                        nestingBarRow.Disposing -= NestingBarRow_Disposing;
+                        nestingBarRow.Disposing -= yiv;
                         nestingBarRow.PropertyChanged -= NestingBarRow_PropertyChanged;
                         nestingBarRow.NestDorrevikRow.PropertyChanged -= NestDorrevikRow_PropertyChanged;
                         nestingBarRow.NestbarDrillChanged -= NestingBarRow_NestbarChanged;
@@ -168,7 +170,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         this.nestingBarRow = value;
                         // The Disposing handler is attached first so the panel learns when the row
                         // goes away and can drop its reference.
-                        this.nestingBarRow.Disposing += NestingBarRow_Disposing;
+                        this.nestingBarRow.Disposing += yiv;
                         this.nestingBarRow.PropertyChanged += NestingBarRow_PropertyChanged;
                         this.nestingBarRow.NestbarDrillChanged += NestingBarRow_NestbarChanged;
                         this.nestingBarRow.NestbarToolChanged += NestingBarRow_NestbarChanged;
@@ -187,7 +189,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // returns early while the row is null, so this order matters for the drop
                         // panel to switch to stock text.
                         this.DropState = DropState.None;
-                        SetTypeOptimizing(nestingBarRow.OptimizeCuttingViewTable.NestingType);
+                        yis(nestingBarRow.OptimizeCuttingViewTable.NestingType);
                         // Binding is suspended while the kerf list and the row are swapped in, so
                         // bound controls do not read a half-set data source.
                         bsNestingBar.SuspendBinding();
@@ -207,25 +209,25 @@ namespace Jalvavel.Forms.Plm.Nesting
                         OnSelectedIndexChanged(true, tvChildRows);
                         RefreshChildRowsState();
                         UpdateTvOutils();
-                        UpdateControlVisibility(tbmLength);
-                        UpdateControlVisibility(tbmWidth);
-                        UpdateControlVisibility(tbmSc);
-                        UpdateControlVisibility(tbmSL);
-                        UpdateControlVisibility(tbmSp);
-                        UpdateControlVisibility(tbmSrs);
-                        UpdateControlVisibility(checkBoxX1);
-                        UpdateControlVisibility(dbEnumComboBox1);
-                        UpdateControlVisibility(tbmRibMax);
-                        UpdateControlVisibility(iiQuantity);
-                        UpdateControlVisibility(dgvSuiviProd);
-                        UpdateControlVisibility(toolBar);
-                        UpdateControlVisibility(cbR90);
-                        UpdateControlVisibility(tbComment);
-                        UpdateControlVisibility(buttonX2);
-                        UpdateControlVisibility(buttonX1);
-                        UpdateControlVisibility(lblIdentScrap);
-                        UpdateControlVisibility(tbIdentScrap);
-                        UpdateControlVisibility(dbTypologie);
+                        _SetActive(tbmLength);
+                        _SetActive(tbmWidth);
+                        _SetActive(tbmSc);
+                        _SetActive(tbmSL);
+                        _SetActive(tbmSp);
+                        _SetActive(tbmSrs);
+                        _SetActive(checkBoxX1);
+                        _SetActive(dbEnumComboBox1);
+                        _SetActive(tbmRibMax);
+                        _SetActive(iiQuantity);
+                        _SetActive(dgvSuiviProd);
+                        _SetActive(toolBar);
+                        _SetActive(cbR90);
+                        _SetActive(tbComment);
+                        _SetActive(buttonX2);
+                        _SetActive(buttonX1);
+                        _SetActive(lblIdentScrap);
+                        _SetActive(tbIdentScrap);
+                        _SetActive(dbTypologie);
                         // Returning a part is allowed only when some bar quantity is left and the
                         // bar is not being handled; the null test is redundant in this branch but
                         // keeps the rule self-contained.
@@ -241,7 +243,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // In the empty state isLoading guards the rebinding to type placeholders,
                         // the same way as when a row is loaded.
                         isLoading = true;
-                        SetTypeOptimizing(NestingType.Single);
+                        yis(NestingType.None);
                         // DropState is set while nestingBarRow still holds the old row; once the
                         // field is null the setter would ignore the change, so this must come
                         // before the assignment below.
@@ -380,7 +382,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private WorkstationTypeCollection workstationTypes;
         private SortableBindingList<OptimizeCuttingItem> childItems;
         private bool isRefreshing;
-        private NestingPreviewHelper nestingPreviewHelper;
+        private ControlAppearanceMediator nestingPreviewHelper;
         private DragEventHandler dragEnterHandler;
         private DragEventHandler dragDropHandler;
         private TreeDragDropEventHandler treeDragDropHandler;

@@ -54,9 +54,8 @@ namespace Jalvavel.Forms.Plm.Nesting
         internal ButtonItem btnCollapse;
         private PanelEx panelEx;
         private ButtonItem buttonItem1;
-#if NESTING_REPEATED_MEMBERS // repeats the field of the same name in TvMef.2.cs, which starts it at Mef; one copy is built
-        private ModeTvMef mode;
-#endif
+        // Repeats the field mode of TvMef.2.cs (which starts it at Mef): renamed so that one copy is built; nothing reads this one.
+        private ModeTvMef repeatedMode;
         #endregion
 
         #region Events

@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Ship
       }
       _packageStatusTable = PackageStatus_Factory.GetByPkgIds(selectedPackages.Select((Package_Row pkgRow) => pkgRow.PKG_ID.ToInt32(0)).ToList());
       SpDatabase.Add((SOLVEVAN_Table)_packageStatusTable);
-      DateTime? lastStatusDate = rui(selectedPackages, _packageStatusTable);
+      DateTime? lastStatusDate = SetDateTimeEmployee(selectedPackages, _packageStatusTable);
       DateTime now = DateTime.Now;
       // When the latest recorded status date is already past, the proposed date becomes now; a
       // future or missing date is kept, and a missing one then falls back to now. For example, a
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Ship
         // accepted as valid.
         if (_packageTypeTable.GetTable().Rows.Find(pkgRow.PKG_TYP_ID) == null)
         {
-          _packageTypeTable = rvc();
+          _packageTypeTable = getPackageTypeTable();
           result = false;
         }
       }
@@ -236,8 +236,8 @@ namespace Jalvavel.Forms.Plm.Ship
       // The preview control is created once, on the first call, and reused afterwards.
       if (base.Form.pnlPreview.Controls.Count == 0)
       {
-        base.Form.pnlPreview.Controls.Add(rwv());
-        rxj();
+        base.Form.pnlPreview.Controls.Add(create2DControl());
+        ReloadCameraPosition();
       }
     }
 
@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm.Ship
         // creation process is not missed.
         using (FormProcess formProcess = new FormProcess(createNewPackageProcess, false, true, false, false))
         {
-          formProcess.RunWorkerCompleted += rxm;
+          formProcess.RunWorkerCompleted += OnLevelPackageWorkerCompleted;
           formProcess.RunWorkerAsync(createNewPackageProcessArgs);
         }
       }
@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
           // The completion handler is attached before starting so the delete result is always
           // handled.
-          formProcess.RunWorkerCompleted += rxo;
+          formProcess.RunWorkerCompleted += OnLevelPackageRefreshCompleted;
           formProcess.RunWorkerAsync(deleteEmptyPackageProcessArgs);
         }
       }

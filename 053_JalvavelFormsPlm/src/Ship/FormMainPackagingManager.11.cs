@@ -1,5 +1,6 @@
 using ElnoRa;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base;
 using NormeLin.Plm;
@@ -19,8 +20,8 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Locks every package of the current element. Editing continues only when the lock is
             // acquired.
-            LockRequete = new Data.Base.Lock.LockRequete($"Jalvavel.Forms.Plm.ShpMainPackaging.tsBtnSave_Click", Data.Plm.Ship.Package.Package_Factory.GetLockPackagesByComIdQuery(Element.ID), form.Name);
-            if (LockRequete.Add(true))
+            _packageLock = new NormeLin.Base.Lock.LockRequete($"Jalvavel.Forms.Plm.ShpMainPackaging.tsBtnSave_Click", NormeLin.Plm.Ship.Package.Package_Factory.GetLockPackagesByComIdQuery(_currentElement.ID), form.Name);
+            if (_packageLock.Add(true))
             {
                 // Binding updates and the column-change handler are suspended so that
                 // PackageControl can rewrite rows without triggering per-cell reactions. The menu
@@ -28,7 +29,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 SuspendBindingNormeLinBase = true;
                 Package_Table.RowDataColumnChange -= Package_Table_RowDataColumnChange;
                 ControlMenuSPageLevel(false);
-                PackageControl packageControl = new PackageControl(Element.ID)
+                PackageControl packageControl = new PackageControl(_currentElement.ID)
                 {
                     PackageTable = this.Package_Table
                 };
@@ -49,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // in edit mode.
                 if (!form.tsBtnSave.Enabled && !form.dgvPackages.EditGrid)
                 {                                       
-                    PackageNumberControl(form.dgvPackages.CurrentRow.DataBoundItem as Data.Plm.Ship.Package.Package_Row);
+                    PackageNumberControl(form.dgvPackages.CurrentRow.DataBoundItem as NormeLin.Plm.Ship.Package.Package_Row);
                     ControlPackage();
                 }
 
@@ -69,7 +70,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // An element without a positive ID is treated as having no data, so every grid action
             // stays off whatever the user's rights are.
-            bool data = Element.ID > 0;
+            bool data = _currentElement.ID > 0;
             form.dgvPackages.AllowDrop = data && Function.bModification;
             form.dgvPackages.AllowUserToAddRows = data && Function.bCreation;
             form.dgvPackages.CanEditGrid= data && Function.bModification;
@@ -79,18 +80,18 @@ namespace Jalvavel.Forms.Plm.Ship
         {            
             // Package edits need a pending or prepared package. Site packages additionally need
             // one of the two LGT permissions.
-            bool access = Function != null && Package_Row != null && Package_Row.IsPendingOrPrepared();
+            bool access = Function != null && _currentPackageRow != null && _currentPackageRow.IsPendingOrPrepared();
             if (access)
             {
-                access = (Package_Row.IsSitePackage() && IsPermissionLGTAvTechFunction()) || (Package_Row.IsSitePackage() && IsPermissionLGTAvMecFunction()) || !Package_Row.IsSitePackage();
+                access = (_currentPackageRow.IsSitePackage() && IsPermissionLGTAvTechFunction()) || (_currentPackageRow.IsSitePackage() && IsPermissionLGTAvMecFunction()) || !_currentPackageRow.IsSitePackage();
             }
             form.dgvComposition.AllowDrop = Function.bModification && access;
             form.dgvAssemblies.AllowDrop = form.dgvComposition.AllowDrop;
             form.dgvParts.AllowDrop = form.dgvComposition.AllowDrop;
-            form.dgvComposition.CanEditGrid = SourcePackage_Row == null && Package_Row != null;
+            form.dgvComposition.CanEditGrid = SourcePackage_Row == null && _currentPackageRow != null;
             // Once any composition line has no free-product ID (SFP_ID 0 or empty), adding rows is
             // blocked. In that case EnableButtonNewInBar is left unchanged.
-            if (PackageDet_Table != null && PackageDet_Table.Any(p => p.SFP_ID.ToInt32(0) == 0))
+            if (_packageDetTable != null && _packageDetTable.Any(p => p.SFP_ID.ToInt32(0) == 0))
             {
                 form.dgvComposition.AllowUserToAddRows = false;
             } else
@@ -99,7 +100,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 form.dgvComposition.EnableButtonNewInBar = form.dgvComposition.AllowUserToAddRows;
             }
             
-            form.dgvComposition.AllowUserToDeleteRows = Function.bDelete && access && Package_Row != null;
+            form.dgvComposition.AllowUserToDeleteRows = Function.bDelete && access && _currentPackageRow != null;
             ControlMenuComposition();
             form.btnSetQty.Enabled = Function.bModification && access;
             // The production button depends only on the tab, not on rights.
@@ -119,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // in the current row's cell. An empty cell counts as 0.
                 int quantitycom = quantity < 0 ? GetQuantityJob() + form.dgvComposition.CurrentRow.Cells[global::aps.aicm(326237)].Value.ToInt32(0) : quantity;
                 //Get data
-                Data.Plm.Ship.PackageDet.PackageDet_Row packageDet = form.dgvComposition.CurrentRow.DataBoundItem as Data.Plm.Ship.PackageDet.PackageDet_Row;
+                NormeLin.Plm.Ship.PackageDet.PackageDet_Row packageDet = form.dgvComposition.CurrentRow.DataBoundItem as NormeLin.Plm.Ship.PackageDet.PackageDet_Row;
                 //control form
 
                 int modify = quantitycom;
@@ -154,16 +155,16 @@ namespace Jalvavel.Forms.Plm.Ship
                         int num = formShpSetQuantity.Quantity - packageDet.PKG_DET_QTY.ToInt32(0);
                         packageDet.PKG_DET_QTY = formShpSetQuantity.Quantity;
 
-                        Data.Plm.Ship.PackageComponentView.PackageComponentView_Row packageComponentViewRow = null; ;
-                        Data.Plm.Ship.PackageComponentView.PackageComponentView_Table packageComponentViewtable = null;
+                        NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Row packageComponentViewRow = null; ;
+                        NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table packageComponentViewtable = null;
                         if (packageDet.IsAssembly())
                         {
 
                             // For an assembly, the matching view row comes from the assembly view,
                             // while the parts are recalculated against the part table.
                             packageComponentViewRow = PackageAssemblyView_Table.FindRow(packageDet.GetAssemblyFilter());
-                            packageComponentViewtable = PackageDet_Table.PartTable;
-                            Data.Plm.Ship.PackageDet.PackageDet_Row[] assemblyParts = PackageDet_Table.Select(p => IsComponentOfAssembly(p, packageComponentViewRow));
+                            packageComponentViewtable = _packageDetTable.PartTable;
+                            NormeLin.Plm.Ship.PackageDet.PackageDet_Row[] assemblyParts = _packageDetTable.Select(p => IsComponentOfAssembly(p, packageComponentViewRow));
                             if (assemblyParts != null && assemblyParts.Any())
                             {
                                 // The ratio compares the new assembly quantity with the proposed
@@ -173,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                 double ratio = (double)packageDet.PKG_DET_QTY.ToInt32(0) / (double)quantitycom;
                                 if (ratio > 0d)
                                 {
-                                    foreach (Data.Plm.Ship.PackageDet.PackageDet_Row part in assemblyParts)
+                                    foreach (NormeLin.Plm.Ship.PackageDet.PackageDet_Row part in assemblyParts)
                                     {
                                         // partNum is computed before the part's quantity is
                                         // overwritten, because it is the difference from the old
@@ -195,7 +196,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                         else if (packageDet.IsPart())
                         {                            
-                            Data.Plm.Ship.PackageComponentView.PackageComponentView_Table packreview = null;
+                            NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Table packreview = null;
                             if (_filter == MainShippingFilter.MefFilter && PackageCmPartView_Table != null)
                             {
                                 packreview = PackageCmPartView_Table;
@@ -209,13 +210,13 @@ namespace Jalvavel.Forms.Plm.Ship
                             // For a part, the package is recalculated against the assembly table.
                             // With the MEF filter, the CM part view is used if it exists;
                             // otherwise the regular part view is used.
-                            packageComponentViewtable = PackageDet_Table.AssemblyTable;
+                            packageComponentViewtable = _packageDetTable.AssemblyTable;
                         }
                         else
                         {
                             if (packageDet.IsFreeProduct())
                             {
-                                Data.Plm.Ship.ShippingFreeProduct.ShippingFreeProduct_Row sfp = PackageDet_Table.ShippingFreeProductTable.FindPrimaryKey(packageDet.SFP_ID.ToInt32(0));
+                                NormeLin.Plm.Ship.ShippingFreeProduct.ShippingFreeProduct_Row sfp = _packageDetTable.ShippingFreeProductTable.FindPrimaryKey(packageDet.SFP_ID.ToInt32(0));
                                 if (sfp != null)
                                 {
                                     sfp.SFP_QTY = formShpSetQuantity.Quantity;
@@ -225,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                 // reached.
                                 if (formShpSetQuantity.Quantity == 0)
                                 {
-                                    PackageDet_Table.ShippingFreeProductTable.Remove(sfp);
+                                    _packageDetTable.ShippingFreeProductTable.Remove(sfp);
                                 }
                             }
                         }
@@ -233,18 +234,18 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             // The view total moves by the change in one package times the number
                             // of packages. For example, num 2 with PKG_QTY 3 adds 6.
-                            packageComponentViewRow.PKG_DET_QTY = packageComponentViewRow.PKG_DET_QTY.ToInt32(0) + num * Package_Row.PKG_QTY.ToInt32(0);
+                            packageComponentViewRow.PKG_DET_QTY = packageComponentViewRow.PKG_DET_QTY.ToInt32(0) + num * _currentPackageRow.PKG_QTY.ToInt32(0);
                             ME2CalculatePackage(packageComponentViewtable, packageDet.DWG_ID.ToInt32(0), packageDet.ASS_ID.ToInt32(0), packageComponentViewRow.FAS_ID.ToInt32(0), packageComponentViewRow.JOB_ID.ToInt32(0), num);
                         }
 
-                        if (Package_Row != null)
+                        if (_currentPackageRow != null)
                         {
                             // The weight is the change times the unit weight PDS. The second value
                             // uses the view row's PDS_BRUT when a view row was found, and
                             // otherwise falls back to PDS.
                             double wei = (double)num * packageDet.PDS.ToDouble(0);
                             double ne = (double)num * (packageComponentViewRow != null ? packageComponentViewRow.PDS_BRUT.ToDouble(0) : packageDet.PDS.ToDouble(0));
-                            Package_Row.UpdateWeight(ne, wei);
+                            _currentPackageRow.UpdateWeight(ne, wei);
                         }
                     }
                     else

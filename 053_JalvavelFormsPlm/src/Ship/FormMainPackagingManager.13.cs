@@ -27,8 +27,8 @@ namespace Jalvavel.Forms.Plm.Ship
 		private string sagCaptiomForm()
 		{
 			string caption = "SAG_";
-			this.rtn(ref caption);
-			this.rto(ref caption);
+			this.UpdateFilter(ref caption);
+			this.UpdateExplorerFilter(ref caption);
 			return caption;
 		}
 
@@ -571,7 +571,7 @@ namespace Jalvavel.Forms.Plm.Ship
 							{
 								// Without Solve the weights of each row are only accumulated and
 								// applied to the selected package once, after the loop.
-								Tuple<double, double> componentWeight = this.rtm(vbvb.pcvRow, -1);
+								Tuple<double, double> componentWeight = this.UpdateShippingQty(vbvb.pcvRow, -1);
 								vbvb.sam.netWgtDelta += componentWeight.Item1;
 								vbvb.sam.grossWgtDelta += componentWeight.Item2;
 							}
@@ -589,7 +589,7 @@ namespace Jalvavel.Forms.Plm.Ship
 								if (num6 == 0)
 								{
 									List<PackageComponentView_Row> bradavanPlr2 = array.ToList<PackageComponentView_Row>();
-									this.rtk(bradavanPlr2, DragDropEffects.Copy, -1);
+									this.UpdateShippingQty(bradavanPlr2, DragDropEffects.Copy, -1);
 								}
 							}
 						}

@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base;
+using Traduction = ValvoNia.Base.Traduction;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Single;

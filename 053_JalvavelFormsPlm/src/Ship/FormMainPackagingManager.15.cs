@@ -4,6 +4,10 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 
 using Jalvavel.Forms.Data;
 using ElnoRa;
@@ -242,9 +246,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // the same key, so the two strings must match.
             _previewControl.Options.LoadFromLocalSettings("2DCOMPO", true, true, true);
             if (opt != null)
-                _representationParam2D = opt.RepresentationOptions;
-            if (_representationParam2D == null)
-                _representationParam2D = new Representation2DOptions();
+                _representation2DOptions = opt.RepresentationOptions;
+            if (_representation2DOptions == null)
+                _representation2DOptions = new Representation2DOptions();
 
             _previewControl.Initialize();
             _previewControl.AddManager(ManagerType.ManagerLayout2D);
@@ -301,7 +305,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         // Representation options are picked by the profile section derived from
                         // the part's PRF_CAT, so parts with different profiles are drawn with
                         // different settings.
-                        _previewControl.Options.RepresentationOptions = _representationParam2D.GetByProfil(CamConverter.ToProfileSection(((Part_Row)selectedObject).PRF_CAT));
+                        _previewControl.Options.RepresentationOptions = _representation2DOptions.GetByProfil(CamConverter.ToProfileSection(((Part_Row)selectedObject).PRF_CAT));
                     }
                 }
 

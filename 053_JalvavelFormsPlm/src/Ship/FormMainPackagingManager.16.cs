@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // The focused control is recorded on every call, even when the preview panel is hidden
             // or there is no viewer.
             _oldActiveControl_Preview = Form.ActiveControl;
-            if ((preview != null)
+            if ((_previewControl != null)
                 && (form.pnlPreview.Visible))
             {
                 _loadPreview(index);
@@ -125,11 +125,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (!form.pnlPreview.Visible)
             {
-                preview.Deactivate();
+                _previewControl.Deactivate();
                 return;
             }
 
-            if (preview == null)
+            if (_previewControl == null)
                 return;
 
             // The thread is created before the part lookup but started only on one branch. On the
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Ship
             Part_Row _partRow = Part_Factory.GetById(id, false, false, false, null).FirstOrDefault();
             if (_partRow == null)
             {
-                preview.Deactivate();
+                _previewControl.Deactivate();
                 return;
             }
            
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else
             {
-                preview.Deactivate();
+                _previewControl.Deactivate();
             }
         }
 
@@ -173,14 +173,14 @@ namespace Jalvavel.Forms.Plm.Ship
             // with a row that may be changing.
             if (Form.dgvAssemblies.IsProcessing)
             {
-                preview.Deactivate();
+                _previewControl.Deactivate();
                 return;
             }
 
             if (!form.pnlPreview.Visible)
                 return;
 
-            if (preview == null)
+            if (_previewControl == null)
                 return;
 
             Thread _th = new Thread(new ParameterizedThreadStart(TreatDisplayPackageAssembly));
@@ -217,7 +217,7 @@ namespace Jalvavel.Forms.Plm.Ship
             try
             {
                 SuspendBindingNormeLinBase = true;
-                _formShippingFreeProductManager = new FormShippingFreeProductManager(PackageRow.PKG_ID.ToInt32(), true);
+                _formShippingFreeProductManager = new FormShippingFreeProductManager(_currentPackageRow.PKG_ID.ToInt32(), true);
 
                 try
                 {
@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // after the rights are set, so the bindings no longer point at a package row
                     // while the editor works on the same package. The package id has already been
                     // read for the constructor just above.
-                    PackageRow = null;
+                    _currentPackageRow = null;
 
                     _formShippingFreeProductManager.SetDroits(new Function()
                     {
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Without a current package there is nothing to remove contents from, so deleting
             // composition rows is turned off. It is not turned back on here when a package is
             // selected again.
-            if (PackageRow == null)
+            if (_currentPackageRow == null)
             {
                 form.dgvComposition.AllowUserToDeleteRows = false;
             }
@@ -366,13 +366,13 @@ namespace Jalvavel.Forms.Plm.Ship
         private void SaveCameraPosition()
         {
             string _configuration = null;
-            if (preview != null)
+            if (_previewControl != null)
             {
                 // The configuration is captured before Deactivate so that it reflects the camera
                 // currently shown.
-                _configuration = preview.GetConfiguration();
+                _configuration = _previewControl.GetConfiguration();
                 {
-                    preview.Deactivate();
+                    _previewControl.Deactivate();
                 }
                 // The third argument is passed as true here and in the matching GetAttribute call.
                 SpConfiguration.SetAttribute(this.PARAM_VISUALISATION, _configuration, true);
@@ -385,7 +385,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void ReloadCameraPosition()
         {
-            if (preview != null)
+            if (_previewControl != null)
             {
                 object _cameraAttribute = SpConfiguration.GetAttribute(this.PARAM_CAMERA, true);
                 // A missing or empty stored value leaves the viewer's current camera unchanged.
@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // screen never fails because of a bad saved camera.
                     try
                     {
-                        preview.LoadConfiguration(_camera);
+                        _previewControl.LoadConfiguration(_camera);
                         Log.WriteLog(LogEventType.Information, "Warning", "Camera", "");
                     }
                     catch

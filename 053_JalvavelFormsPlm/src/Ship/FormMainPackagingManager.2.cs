@@ -29,33 +29,33 @@ namespace Jalvavel.Forms.Plm.Ship
 
       // One handler serves the MEF, any and project filter buttons, so it has to work out from the
       // sender which filter was asked for; a new filter button needs that handler to recognise it.
-      form.btnMefFilter.Click += this.BtnNewFilter_Click;
+      form.btnMefFilter.Click += this.FmFilterClick;
       // Refresh reruns the current filter instead of opening a new one, which is why it takes a
       // different handler from the filter buttons.
-      form.btnRefresh.Click += this.RuntimeFilter_Click;
-      form.btnAnyFilter.Click += this.BtnNewFilter_Click;
-      form.btnProjectFilter.Click += this.BtnNewFilter_Click;
+      form.btnRefresh.Click += this.ReloadPackages;
+      form.btnAnyFilter.Click += this.FmFilterClick;
+      form.btnProjectFilter.Click += this.FmFilterClick;
       form.btnSetQty.Click += new System.EventHandler(this.BtnClick_SetQty);
       form.btnEdition.Click += new System.EventHandler(this.btnEdit_Click);
-      form.btnFind.Click += new System.EventHandler(this.BtnControl_Click);
+      form.btnFind.Click += new System.EventHandler(this.PackagingSearch);
 
       form.tsBtnSave.EnabledChanged += this.TsBtnSave_EnabledChanged;
 
 
       // Background workers raise DoWork on a pool thread and RunWorkerCompleted on the thread that
       // started them, so control access belongs in the completed handlers only.
-      form.bgwStateString.DoWork += this.BgwStateString_DoWork;
-      form.bgwStateString.RunWorkerCompleted += this.BgwStateString_RunWorkerCompleted;
+      form.bgwStateString.DoWork += this.rsq;
+      form.bgwStateString.RunWorkerCompleted += this.rss;
 
-      form.shipExplorer.BeginLoad += this.ShipExplorer_BeginLoad;
-      form.shipExplorer.SelectionChanged += this.ShipExplorer_SelectionChanged;
+      form.shipExplorer.BeginLoad += this.rsx;
+      form.shipExplorer.SelectionChanged += this.rsw;
       // A double click on a tree node goes through the same path as a selection change, so both
       // gestures load the same content.
-      form.shipExplorer.NodeDoubleClick += this.ShipExplorer_SelectionChanged;
-      form.shipExplorer.EndLoad += this.ShipExplorer_EndLoad;
+      form.shipExplorer.NodeDoubleClick += this.rsw;
+      form.shipExplorer.EndLoad += this.rsy;
 
-      form.bgwTreeSelection.DoWork += this.BgwTreeSelection_DoWork;
-      form.bgwTreeSelection.RunWorkerCompleted += this.BgwTreeSelection_RunWorkerCompleted;
+      form.bgwTreeSelection.DoWork += this.rst;
+      form.bgwTreeSelection.RunWorkerCompleted += this.rsu;
 
       // Parts, composition and assemblies share one Enter handler, while packages has its own; a
       // change to the shared handler affects all three grids.
@@ -64,15 +64,15 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvPackages.DataGridViewKeyPressEnter += this.DgvPackages_DataGridViewKeyPressEnter;
       form.dgvAssemblies.DataGridViewKeyPressEnter += this.dgvEdit_DataGridViewKeyPressEnter;
 
-      form.dgvPackages.CellDoubleClick += this.DgvPackages_CellDoubleClick;
+      form.dgvPackages.CellDoubleClick += this.FmCellContentChangedPackage;
       // The composition grid's double click is attached further down to this same handler, so it
       // must cope with rows from parts, assemblies and composition.
-      form.dgvParts.CellDoubleClick += this.DgvCell_DoubleClick;
-      form.dgvAssemblies.CellDoubleClick += this.DgvCell_DoubleClick;
+      form.dgvParts.CellDoubleClick += this.Grid_CellDoubleClick;
+      form.dgvAssemblies.CellDoubleClick += this.Grid_CellDoubleClick;
 
       // The level link is only wired on parts and assemblies, not on composition or packages.
-      form.dgvParts.CellContentClick += this.DgvCell_LevelLink;
-      form.dgvAssemblies.CellContentClick += this.DgvCell_LevelLink;
+      form.dgvParts.CellContentClick += this.FmCellContentChanged;
+      form.dgvAssemblies.CellContentClick += this.FmCellContentChanged;
 
       form.btnLevelPackage.MouseDown += this.MetroTileLevel_MouseDown;
       form.btnControl.Click += this.ShowButtonControl;
@@ -82,37 +82,37 @@ namespace Jalvavel.Forms.Plm.Ship
       // separate handlers further down; keep the three in line when status rules change.
       form.btnCmStatusPending.Click += this.BtnSendToNtotificare_Click;
 
-      form.dgvProjectFilter.LoadingDataAuto += this.dgvLoadingDataAuto;
-      form.dgvProjectFilter.LoadDataAutoCompleted += this.dgvLoadDataAutoCompleted;
-      form.dgvProjectFilter.BeginLoadDataAuto += this.dgvBeginLoadDataAuto;
+      form.dgvProjectFilter.LoadingDataAuto += this.projects_LoadingDataAuto;
+      form.dgvProjectFilter.LoadDataAutoCompleted += this.projects_LoadDataAutoCompleted;
+      form.dgvProjectFilter.BeginLoadDataAuto += this.projects_BeginLoadDataAuto;
 
       form.dgvMefFilter.BeginLoadDataAuto += this.DgvMefFilter_BeginLoadDataAuto;
-      form.dgvMefFilter.LoadingDataAuto += this.DgvMefFilter_LoadingDataAuto;
-      form.dgvMefFilter.LoadDataAutoCompleted += this.DgvMefFilter_LoadDataAutoCompleted;
+      form.dgvMefFilter.LoadingDataAuto += this.LoadingFabJobs;
+      form.dgvMefFilter.LoadDataAutoCompleted += this.LoadFabJobsCompleted;
 
       form.dgvPackages.CellBeginEdit += this.dgvPackages_CellBeginEdit;
       form.dgvPackages.CellEndEdit += this.dgvPackages_CellEndEdit;
-      form.dgvPackages.CellFormatting += this.DgvCell_Formatting;
-      form.dgvPackages.ClickBtnNew += this.DgvPackage_ClickBtnNew;
+      form.dgvPackages.CellFormatting += this.FmFormatting;
+      form.dgvPackages.ClickBtnNew += this.CreatePackage;
 
-      form.dgvPackages.EndRowsRemoved += this.dgvPackages_After_DeleteRow;
+      form.dgvPackages.EndRowsRemoved += this.dgvPackages_EndRemoved;
       // UserDeletingRow fires before the row goes and EndRowsRemoved after, so a cancel in the
       // deleting handler keeps the after-delete handler from running.
-      form.dgvPackages.UserDeletingRow += this.dgvGeneric_UserDeletingRow;
+      form.dgvPackages.UserDeletingRow += this.dgvPackages_UserDeletingRow;
 
 
-      form.dgvComposition.CellBeginEdit += this.DgvCell_BeginEdit;
-      form.dgvComposition.CellEndEdit += this.DgvCompoosition_CellEndEdit;
-      form.dgvComposition.CellDoubleClick += this.DgvCell_DoubleClick;
-      form.dgvComposition.CellFormatting += this.DgvCell_Formatting;
+      form.dgvComposition.CellBeginEdit += this.dgvComposition_CellBeginEdit;
+      form.dgvComposition.CellEndEdit += this.dgvComposition_CellEndEdit;
+      form.dgvComposition.CellDoubleClick += this.Grid_CellDoubleClick;
+      form.dgvComposition.CellFormatting += this.FmFormatting;
 
       form.dgvComposition.ClickBtnNew += this.DgvComposition_ClickBtnNew;
 
      
       // Drag and drop is split across grids: parts and assemblies start drags and handle DragOver,
       // and only composition takes the drop.
-      form.dgvComposition.DragOver += this.DgvCompostion_DragOver;
-      form.dgvComposition.DragDrop += this.DgvCompostion_DragDrop;
+      form.dgvComposition.DragOver += this.FmEditManagerDragOver;
+      form.dgvComposition.DragDrop += this.dgvPackages_DragDrop;
 
       // ClickEditGrid on the composition grid is routed to a handler named for the
       // rows-added-before step, so that handler runs when the edit button is pressed.
@@ -122,88 +122,88 @@ namespace Jalvavel.Forms.Plm.Ship
 
       form.dgvComposition.Load += this.dgvComposition_Load;
 
-      form.dgvComposition.EndRowsRemoved += this.dgvComposition_DeleteRow;
+      form.dgvComposition.EndRowsRemoved += this.dataGridViewCompositions_EndRemovedEvent;
       // BeforeDelete on composition runs ahead of EndRowsRemoved, the place to check a deletion
       // before the rows leave the grid.
-      form.dgvComposition.BeforeDelete += this.dgvComposition_BeforeDelete;
+      form.dgvComposition.BeforeDelete += this.dataGridViewCompositions_CellBeginEdit;
 
       // Each auto-loading grid takes a begin, loading and completed trio; adding a grid needs all
       // three wired here and removed in UnhandleEvents.
-      form.dgvComposition.BeginLoadDataAuto += this.DgvComposition_BeginLoadDataAuto;
-      form.dgvComposition.LoadingDataAuto += this.DgvComposition_LoadingDataAuto;
-      form.dgvComposition.LoadDataAutoCompleted += this.DgvComposition_LoadDataAutoCompleted;
+      form.dgvComposition.BeginLoadDataAuto += this.DatabaseCompositions_BeginLoadData;
+      form.dgvComposition.LoadingDataAuto += this.LoadingCompositions;
+      form.dgvComposition.LoadDataAutoCompleted += this.compositions_LoadDataAutoCompleted;
 
 
       
-      form.dgvComposition.CurrentRowChanged += this.DgvComposition_CurrentRowChanged;
+      form.dgvComposition.CurrentRowChanged += this.PositionChanged_PackageDetTable;
 
-      form.dgvPackages.BeginLoadDataAuto += this.DgvPackages_BeginLoadDataAuto;
-      form.dgvPackages.LoadingDataAuto += this.DgvPackages_LoadingDataAuto;
-      form.dgvPackages.LoadDataAutoCompleted += this.DgvPackages_LoadDataAutoCompleted;
+      form.dgvPackages.BeginLoadDataAuto += this.Packages_BeginLoadData;
+      form.dgvPackages.LoadingDataAuto += this.LoadingPackages;
+      form.dgvPackages.LoadDataAutoCompleted += this.LoadPackagesCompleted;
 
 
-      form.dgvParts.BeginLoadDataAuto += this.DgvParts_BeginLoadDataAuto;
-      form.dgvParts.LoadingDataAuto += this.DgvParts_LoadingDataAuto;
-      form.dgvParts.LoadDataAutoCompleted += this.DgvParts_LoadDataAutoCompleted;
-      form.dgvParts.CellFormatting += this.DgvCell_Formatting;
+      form.dgvParts.BeginLoadDataAuto += this.rsg;
+      form.dgvParts.LoadingDataAuto += this.rsh;
+      form.dgvParts.LoadDataAutoCompleted += this.rsi;
+      form.dgvParts.CellFormatting += this.FmFormatting;
       form.dgvParts.Load += this.DgvParts_Load;
-      form.dgvParts.CurrentRowChanged += this.DgvParts_CurrentRowChanged;
+      form.dgvParts.CurrentRowChanged += this.PositionChanged_PartPackageDetTable;
 
       // The assemblies grid registers LoadingDataAuto before BeginLoadDataAuto, which makes no
       // difference since each event has its own list.
-      form.dgvAssemblies.LoadingDataAuto += this.DgvAssemblies_LoadingDataAuto;
+      form.dgvAssemblies.LoadingDataAuto += this.assemblies_LoadingData;
       form.dgvAssemblies.DataGridViewDragStart += this.dgvDragStart;
-      form.dgvAssemblies.DragOver += this.DgvDragOver;
+      form.dgvAssemblies.DragOver += this.FmDragOver;
       form.dgvAssemblies.Load += this.dgvAssemblies_Load;
-      form.dgvAssemblies.CurrentRowChanged += this.DgvAssemblies_CurrentRowChanged;
-      form.dgvAssemblies.CellFormatting += this.DgvCell_Formatting;
-      form.dgvAssemblies.BeginLoadDataAuto += this.DgvAssemblies_BeginLoadDataAuto;
-      form.dgvAssemblies.LoadDataAutoCompleted += this.DgvAssemblies_LoadDataAutoCompleted;
+      form.dgvAssemblies.CurrentRowChanged += this.PositionChanged_AssemblyPackageDetTable;
+      form.dgvAssemblies.CellFormatting += this.FmFormatting;
+      form.dgvAssemblies.BeginLoadDataAuto += this.assemblies_BeginLoadData;
+      form.dgvAssemblies.LoadDataAutoCompleted += this.assemblies_LoadDataAutoCompleted;
 
       form.dgvParts.DataGridViewDragStart += this.dgvDragStart;
-      form.dgvParts.DragOver += this.DgvDragOver;
+      form.dgvParts.DragOver += this.FmDragOver;
 
       form.btnBarCodeInput.Click += this.BtnBarCodeInput_Click;
 
       // Current-item changes on the binding sources fire on any position or value change, so their
       // handlers run again when the underlying lists are reloaded.
-      form.bsFabJobTable.CurrentItemChanged += this.BsFabJobTable_CurrentItemChanged;
+      form.bsFabJobTable.CurrentItemChanged += this.rsm;
 
-      form.bsPackageTable.CurrentItemChanged += this.BsPackageTable_CurrentItemChanged;
-      form.bsPackageDetTable.CurrentItemChanged += this.BsPackageDetTable_CurrentItemChanged;
+      form.bsPackageTable.CurrentItemChanged += this.rsn;
+      form.bsPackageDetTable.CurrentItemChanged += this.rso;
 
 
-      form.bsProject.CurrentItemChanged += this.BsProject_CurrentItemChanged;
+      form.bsProject.CurrentItemChanged += this.rsl;
 
-      form.projectMgrStateFilterSelector.ValueChanged += ProjectMgrStateFilterSelector_ValueChanged;
+      form.projectMgrStateFilterSelector.ValueChanged += Plm_ProjectMgrStateFilterChanged;
 
       form.spTabStrip1.SelectedTabChanged += this.spTabStrip1_SelectedTabChanged;
       // SelectedTabChanging comes before SelectedTabChanged and is the point where a tab switch
       // can still be stopped.
       form.spTabStrip1.SelectedTabChanging += this.spTabStrip1_SelectedTabChanging;
 
-      form.btnProduction.Click += this.BtnProduction_Click;
+      form.btnProduction.Click += this.FmProductionClick;
       form.btnCmStatusPrepared.Click += this.cmbMenuStatus_Click;
       form.btnCmStatusChecked.Click += this.BtnCmStatusChecked_Click;
 
-      form.cmbPackages.PopupOpen += this.CmbPackages_PopupOpen;
-      form.cmbProject.PopupOpen += this.CmbProject_PopupOpen;
+      form.cmbPackages.PopupOpen += this.FmItemMenuOpen;
+      form.cmbProject.PopupOpen += this.FmRootsMenuOpen;
 
       // Creating and deleting empty packages go through separate context items, each with its own
       // handler.
-      form.btnCmbNewEmptyPackages.Click += this.BtnCmbNewEmptyPackages_Click;
-      form.btnCmbDeleteEmptyPackages.Click += this.BtnCmbDeleteEmptyPackages_Click;
+      form.btnCmbNewEmptyPackages.Click += this.QuantityChanged;
+      form.btnCmbDeleteEmptyPackages.Click += this.TabCaptionChanged;
 
-      form.barManager.ActiveDockContainerChanged += this.BarManager_ActiveDockContainerChanged;
+      form.barManager.ActiveDockContainerChanged += this.ActiveTabChanged_DockSite;
 
       
 
 
-      _progressMonitor.DataReqired += this.DataReqired_LoadingCell;
+      _progressMonitor.DataReqired += this.PlmFormInterface_OnBeforeDataRequired;
       _progressMonitor.ProgressCompleted += this._shippingProgressMonitorManager_ProgressCompleted;
 
-      _lateLoadingManager.DataRequired += this._lateLoadingManager_DataRequired;
-      _lateLoadingManager.EndLoad += this._lateLoadingManager_EndLoad;
+      _lateLoadingManager.DataRequired += this.PlmFormInterface_OnLateLoadingDataRequiredEigen;
+      _lateLoadingManager.EndLoad += this.PlmFormInterface_OnPostLateLoadingDataRequiredEigen;
      
     }
 
@@ -216,40 +216,40 @@ namespace Jalvavel.Forms.Plm.Ship
     {
       base.UnhandleEvents();
 
-      form.btnMefFilter.Click -= this.BtnNewFilter_Click;
-      form.btnRefresh.Click -= this.RuntimeFilter_Click;
-      form.btnAnyFilter.Click -= this.BtnNewFilter_Click;
-      form.btnProjectFilter.Click -= this.BtnNewFilter_Click;
+      form.btnMefFilter.Click -= this.FmFilterClick;
+      form.btnRefresh.Click -= this.ReloadPackages;
+      form.btnAnyFilter.Click -= this.FmFilterClick;
+      form.btnProjectFilter.Click -= this.FmFilterClick;
       // A new EventHandler built here still removes the one added earlier, because delegate
       // equality compares target object and method rather than instance identity.
       form.btnSetQty.Click -= new System.EventHandler(this.BtnClick_SetQty);
       form.btnEdition.Click -= new System.EventHandler(this.btnEdit_Click);
-      form.btnFind.Click -= new System.EventHandler(this.BtnControl_Click);
+      form.btnFind.Click -= new System.EventHandler(this.PackagingSearch);
 
       form.tsBtnSave.EnabledChanged -= this.TsBtnSave_EnabledChanged;
 
 
-      form.bgwStateString.DoWork -= this.BgwStateString_DoWork;
-      form.bgwStateString.RunWorkerCompleted -= this.BgwStateString_RunWorkerCompleted;
+      form.bgwStateString.DoWork -= this.rsq;
+      form.bgwStateString.RunWorkerCompleted -= this.rss;
 
-      form.shipExplorer.SelectionChanged -= this.ShipExplorer_SelectionChanged;
-      form.shipExplorer.NodeDoubleClick -= this.ShipExplorer_SelectionChanged;
-      form.shipExplorer.EndLoad -= this.ShipExplorer_EndLoad;
+      form.shipExplorer.SelectionChanged -= this.rsw;
+      form.shipExplorer.NodeDoubleClick -= this.rsw;
+      form.shipExplorer.EndLoad -= this.rsy;
 
-      form.bgwTreeSelection.DoWork -= this.BgwTreeSelection_DoWork;
-      form.bgwTreeSelection.RunWorkerCompleted -= this.BgwTreeSelection_RunWorkerCompleted;
+      form.bgwTreeSelection.DoWork -= this.rst;
+      form.bgwTreeSelection.RunWorkerCompleted -= this.rsu;
 
       form.dgvParts.DataGridViewKeyPressEnter -= this.dgvEdit_DataGridViewKeyPressEnter;
       form.dgvComposition.DataGridViewKeyPressEnter -= this.dgvEdit_DataGridViewKeyPressEnter;
       form.dgvPackages.DataGridViewKeyPressEnter -= this.DgvPackages_DataGridViewKeyPressEnter;
       form.dgvAssemblies.DataGridViewKeyPressEnter -= this.dgvEdit_DataGridViewKeyPressEnter;
 
-      form.dgvPackages.CellDoubleClick -= this.DgvPackages_CellDoubleClick;
-      form.dgvParts.CellDoubleClick -= this.DgvCell_DoubleClick;
-      form.dgvAssemblies.CellDoubleClick -= this.DgvCell_DoubleClick;
+      form.dgvPackages.CellDoubleClick -= this.FmCellContentChangedPackage;
+      form.dgvParts.CellDoubleClick -= this.Grid_CellDoubleClick;
+      form.dgvAssemblies.CellDoubleClick -= this.Grid_CellDoubleClick;
 
-      form.dgvParts.CellContentClick -= this.DgvCell_LevelLink;
-      form.dgvAssemblies.CellContentClick -= this.DgvCell_LevelLink;
+      form.dgvParts.CellContentClick -= this.FmCellContentChanged;
+      form.dgvAssemblies.CellContentClick -= this.FmCellContentChanged;
 
       form.btnLevelPackage.MouseDown -= this.MetroTileLevel_MouseDown;
       form.btnControl.Click -= this.ShowButtonControl;
@@ -257,32 +257,32 @@ namespace Jalvavel.Forms.Plm.Ship
 
       form.btnCmStatusPending.Click -= this.BtnSendToNtotificare_Click;
 
-      form.dgvProjectFilter.LoadingDataAuto -= this.dgvLoadingDataAuto;
-      form.dgvProjectFilter.LoadDataAutoCompleted -= this.dgvLoadDataAutoCompleted;
-      form.dgvProjectFilter.BeginLoadDataAuto -= this.dgvBeginLoadDataAuto;
+      form.dgvProjectFilter.LoadingDataAuto -= this.projects_LoadingDataAuto;
+      form.dgvProjectFilter.LoadDataAutoCompleted -= this.projects_LoadDataAutoCompleted;
+      form.dgvProjectFilter.BeginLoadDataAuto -= this.projects_BeginLoadDataAuto;
 
       form.dgvMefFilter.BeginLoadDataAuto -= this.DgvMefFilter_BeginLoadDataAuto;
-      form.dgvMefFilter.LoadingDataAuto -= this.DgvMefFilter_LoadingDataAuto;
-      form.dgvMefFilter.LoadDataAutoCompleted -= this.DgvMefFilter_LoadDataAutoCompleted;
+      form.dgvMefFilter.LoadingDataAuto -= this.LoadingFabJobs;
+      form.dgvMefFilter.LoadDataAutoCompleted -= this.LoadFabJobsCompleted;
 
       form.dgvPackages.CellBeginEdit -= this.dgvPackages_CellBeginEdit;
       form.dgvPackages.CellEndEdit -= this.dgvPackages_CellEndEdit;
-      form.dgvPackages.CellFormatting -= this.DgvCell_Formatting;
-      form.dgvPackages.ClickBtnNew -= this.DgvPackage_ClickBtnNew;
+      form.dgvPackages.CellFormatting -= this.FmFormatting;
+      form.dgvPackages.ClickBtnNew -= this.CreatePackage;
 
-      form.dgvPackages.EndRowsRemoved -= this.dgvPackages_After_DeleteRow;
-      form.dgvPackages.UserDeletingRow -= this.dgvGeneric_UserDeletingRow;
+      form.dgvPackages.EndRowsRemoved -= this.dgvPackages_EndRemoved;
+      form.dgvPackages.UserDeletingRow -= this.dgvPackages_UserDeletingRow;
 
 
-      form.dgvComposition.CellBeginEdit -= this.DgvCell_BeginEdit;
-      form.dgvComposition.CellEndEdit -= this.DgvCompoosition_CellEndEdit;
-      form.dgvComposition.CellDoubleClick -= this.DgvCell_DoubleClick;
-      form.dgvComposition.CellFormatting -= this.DgvCell_Formatting;
+      form.dgvComposition.CellBeginEdit -= this.dgvComposition_CellBeginEdit;
+      form.dgvComposition.CellEndEdit -= this.dgvComposition_CellEndEdit;
+      form.dgvComposition.CellDoubleClick -= this.Grid_CellDoubleClick;
+      form.dgvComposition.CellFormatting -= this.FmFormatting;
 
       form.dgvComposition.ClickBtnNew -= this.DgvComposition_ClickBtnNew;
      
-      form.dgvComposition.DragOver -= this.DgvCompostion_DragOver;
-      form.dgvComposition.DragDrop -= this.DgvCompostion_DragDrop;
+      form.dgvComposition.DragOver -= this.FmEditManagerDragOver;
+      form.dgvComposition.DragDrop -= this.dgvPackages_DragDrop;
 
       form.dgvComposition.ClickEditGrid -= this.DgvComposition_CellEditRowsAddedBefore;
 
@@ -290,75 +290,75 @@ namespace Jalvavel.Forms.Plm.Ship
 
       form.dgvComposition.Load -= this.dgvComposition_Load;
 
-      form.dgvComposition.EndRowsRemoved -= this.dgvComposition_DeleteRow;
-      form.dgvComposition.BeforeDelete -= this.dgvComposition_BeforeDelete;
+      form.dgvComposition.EndRowsRemoved -= this.dataGridViewCompositions_EndRemovedEvent;
+      form.dgvComposition.BeforeDelete -= this.dataGridViewCompositions_CellBeginEdit;
 
-      form.dgvComposition.BeginLoadDataAuto -= this.DgvComposition_BeginLoadDataAuto;
-      form.dgvComposition.LoadingDataAuto -= this.DgvComposition_LoadingDataAuto;
-      form.dgvComposition.LoadDataAutoCompleted -= this.DgvComposition_LoadDataAutoCompleted;
+      form.dgvComposition.BeginLoadDataAuto -= this.DatabaseCompositions_BeginLoadData;
+      form.dgvComposition.LoadingDataAuto -= this.LoadingCompositions;
+      form.dgvComposition.LoadDataAutoCompleted -= this.compositions_LoadDataAutoCompleted;
 
      
-      form.dgvComposition.CurrentRowChanged -= this.DgvComposition_CurrentRowChanged;
+      form.dgvComposition.CurrentRowChanged -= this.PositionChanged_PackageDetTable;
 
-      form.dgvPackages.BeginLoadDataAuto -= this.DgvPackages_BeginLoadDataAuto;
-      form.dgvPackages.LoadingDataAuto -= this.DgvPackages_LoadingDataAuto;
-      form.dgvPackages.LoadDataAutoCompleted -= this.DgvPackages_LoadDataAutoCompleted;
+      form.dgvPackages.BeginLoadDataAuto -= this.Packages_BeginLoadData;
+      form.dgvPackages.LoadingDataAuto -= this.LoadingPackages;
+      form.dgvPackages.LoadDataAutoCompleted -= this.LoadPackagesCompleted;
 
 
-      form.dgvParts.BeginLoadDataAuto -= this.DgvParts_BeginLoadDataAuto;
-      form.dgvParts.LoadingDataAuto -= this.DgvParts_LoadingDataAuto;
-      form.dgvParts.LoadDataAutoCompleted -= this.DgvParts_LoadDataAutoCompleted;
-      form.dgvParts.CellFormatting -= this.DgvCell_Formatting;
+      form.dgvParts.BeginLoadDataAuto -= this.rsg;
+      form.dgvParts.LoadingDataAuto -= this.rsh;
+      form.dgvParts.LoadDataAutoCompleted -= this.rsi;
+      form.dgvParts.CellFormatting -= this.FmFormatting;
       form.dgvParts.Load -= this.DgvParts_Load;
-      form.dgvParts.CurrentRowChanged -= this.DgvParts_CurrentRowChanged;
+      form.dgvParts.CurrentRowChanged -= this.PositionChanged_PartPackageDetTable;
 
-      form.dgvAssemblies.LoadingDataAuto -= this.DgvAssemblies_LoadingDataAuto;
+      form.dgvAssemblies.LoadingDataAuto -= this.assemblies_LoadingData;
       form.dgvAssemblies.DataGridViewDragStart -= this.dgvDragStart;
-      form.dgvAssemblies.DragOver -= this.DgvDragOver;
+      form.dgvAssemblies.DragOver -= this.FmDragOver;
       form.dgvAssemblies.Load -= this.dgvAssemblies_Load;
-      form.dgvAssemblies.CurrentRowChanged -= this.DgvAssemblies_CurrentRowChanged;
-      form.dgvAssemblies.CellFormatting -= this.DgvCell_Formatting;
-      form.dgvAssemblies.BeginLoadDataAuto -= this.DgvAssemblies_BeginLoadDataAuto;
-      form.dgvAssemblies.LoadDataAutoCompleted -= this.DgvAssemblies_LoadDataAutoCompleted;
+      form.dgvAssemblies.CurrentRowChanged -= this.PositionChanged_AssemblyPackageDetTable;
+      form.dgvAssemblies.CellFormatting -= this.FmFormatting;
+      form.dgvAssemblies.BeginLoadDataAuto -= this.assemblies_BeginLoadData;
+      form.dgvAssemblies.LoadDataAutoCompleted -= this.assemblies_LoadDataAutoCompleted;
 
       form.dgvParts.DataGridViewDragStart -= this.dgvDragStart;
-      form.dgvParts.DragOver -= this.DgvDragOver;
+      form.dgvParts.DragOver -= this.FmDragOver;
 
       form.btnBarCodeInput.Click -= this.BtnBarCodeInput_Click;
 
-      form.bsFabJobTable.CurrentItemChanged -= this.BsFabJobTable_CurrentItemChanged;
+      form.bsFabJobTable.CurrentItemChanged -= this.rsm;
 
-      form.bsPackageTable.CurrentItemChanged -= this.BsPackageTable_CurrentItemChanged;
-      form.bsPackageDetTable.CurrentItemChanged -= this.BsPackageDetTable_CurrentItemChanged;
+      form.bsPackageTable.CurrentItemChanged -= this.rsn;
+      form.bsPackageDetTable.CurrentItemChanged -= this.rso;
 
 
-      form.bsProject.CurrentItemChanged -= this.BsProject_CurrentItemChanged;
+      form.bsProject.CurrentItemChanged -= this.rsl;
 
-      form.projectMgrStateFilterSelector.ValueChanged -= ProjectMgrStateFilterSelector_ValueChanged;
+      form.projectMgrStateFilterSelector.ValueChanged -= Plm_ProjectMgrStateFilterChanged;
 
       form.spTabStrip1.SelectedTabChanged -= this.spTabStrip1_SelectedTabChanged;
       form.spTabStrip1.SelectedTabChanging -= this.spTabStrip1_SelectedTabChanging;
 
-      form.btnProduction.Click -= this.BtnProduction_Click;
+      form.btnProduction.Click -= this.FmProductionClick;
       form.btnCmStatusPrepared.Click -= this.cmbMenuStatus_Click;
       form.btnCmStatusChecked.Click -= this.BtnCmStatusChecked_Click;
 
-      form.cmbPackages.PopupOpen -= this.CmbPackages_PopupOpen;
-      form.cmbProject.PopupOpen -= this.CmbProject_PopupOpen;
+      form.cmbPackages.PopupOpen -= this.FmItemMenuOpen;
+      form.cmbProject.PopupOpen -= this.FmRootsMenuOpen;
 
-      form.btnCmbNewEmptyPackages.Click -= this.BtnCmbNewEmptyPackages_Click;
-      form.btnCmbDeleteEmptyPackages.Click -= this.BtnCmbDeleteEmptyPackages_Click;
+      form.btnCmbNewEmptyPackages.Click -= this.QuantityChanged;
+      form.btnCmbDeleteEmptyPackages.Click -= this.TabCaptionChanged;
 
-      form.barManager.ActiveDockContainerChanged -= this.BarManager_ActiveDockContainerChanged;
+      form.barManager.ActiveDockContainerChanged -= this.ActiveTabChanged_DockSite;
 
 
       // These removals pair with the ron and ros subscriptions at the end of HandleEvents; keep
       // both lists in step when adding or renaming handlers.
-      _progressMonitor.DataReqired -= this.DataReqired_LoadingCell;
+      _progressMonitor.DataReqired -= this.PlmFormInterface_OnBeforeDataRequired;
       _progressMonitor.ProgressCompleted -= this._shippingProgressMonitorManager_ProgressCompleted;
 
-      _lateLoadingManager.DataRequired -= this._lateLoadingManager_DataRequired;
-      _lateLoadingManager.EndLoad -= this._lateLoadingManager_EndLoad;
+      _lateLoadingManager.DataRequired -= this.PlmFormInterface_OnLateLoadingDataRequiredEigen;
+      _lateLoadingManager.EndLoad -= this.PlmFormInterface_OnPostLateLoadingDataRequiredEigen;
 
     }
     #endregion HandleEvent

@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Read again after the save prompt, because the prompt may have cleared the pending
             // edits.
-            if (!this.form.tsBtnCancel.Enabled) this.rua();
+            if (!this.form.tsBtnCancel.Enabled) this.LockPackages();
         }
 
         private void FmLibraryManagerTreePreview(object sender, MouseEventArgs e)
@@ -55,9 +55,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (this.form.spTabStrip1.SelectedTab != this.form.btnLevelPackage)
                     if (!string.IsNullOrWhiteSpace(this.form.btnLevelPackage.SelectedElement))
                     {
-                        this.rvx();
-                        this.rtv();
-                        this.rvo(false);
+                        this.LoadPackagingFilterView();
+                        this.UpdatePanelsVisibility();
+                        this.UpdateView(false);
                     }
         }
 
@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // The current element and the dependent views are reset before switching filters, so
             // no stale selection carries over to the new mode.
             this._currentElement = global::ValvoNia.Base.Element.Null;
-            this.rvi();
+            this.ResetTables();
 
             if (sender == this.form.btnAnyFilter)
             {
@@ -90,12 +90,12 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (this.form.spTabStrip1.SelectedTab != this.form.btnLevelPackage)
                     this.form.spTabStrip1.SelectedTab = this.form.btnLevelPackage;
                 else
-                    this.rvo(false);
+                    this.UpdateView(false);
             }
             else
             {
-                this.rvx();
-                this.rvw();
+                this.LoadPackagingFilterView();
+                this.LoadUnLoadBsPackageDetTable();
 
                 if (sender == this.form.btnProjectFilter)
                 {
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (this.form.spTabStrip1.SelectedTab != this.form.btnLevelFilter)
                     this.form.spTabStrip1.SelectedTab = this.form.btnLevelFilter;
                 else
-                    this.rvo(false);
+                    this.UpdateView(false);
             }
 
             this.form.spTabStrip1.Refresh();
@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // sender that is not a ButtonItem stores null.
             this._btnDocCollections = sender as ButtonItem;
 
-            this.rvv();
+            this.ReloadTree();
         }
 
         #endregion
@@ -179,20 +179,20 @@ namespace Jalvavel.Forms.Plm.Ship
             // Only the Detached and Assempty states trigger a status change. Any other state does
             // nothing beyond the save prompt.
             if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Detached)
-                this.rug(PackageStatus.Detached);
+                this.StatusBtnClickDelegator(PackageStatus.Detached);
             else if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Assempty)
-                this.rug(PackageStatus.Assempty);
+                this.StatusBtnClickDelegator(PackageStatus.Assempty);
         }
 
         private void FmChangeAnyFilter1(object sender, EventArgs e)
         {
-            this.rtr(PackageStatus.Detached);
+            this.ChangeSelectedPackagesStatus(PackageStatus.Detached);
         }
 
 
         private void FmChangeProjectFilter1(object sender, EventArgs e)
         {
-            this.rtr(PackageStatus.Assempty);
+            this.ChangeSelectedPackagesStatus(PackageStatus.Assempty);
         }
 
         private void FmProductionClick(object sender, EventArgs e)
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Once production is checked, the button is locked so it cannot be toggled back.
             if (this.form.btnProduction.Checked)
                 this.form.btnProduction.Enabled = false;
-            this.ruz();
+            this.updateProductionProgress();
         }
 
         #endregion
@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (!this.form.tsBtnSave.Enabled)
                 if (!this.form.dgvComposition.EditGrid)
                     if (this._initialPackageRow == null)
-                        this.rvl(sender, e);
+                        this.Grid_CellDoubleClick(sender, e);
         }
 
         private void FmCellContentChanged(object sender, DataGridViewCellEventArgs e)
@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 int? descriptionColumn = senderGrid.Columns["Description_Str"]?.Index;
 
                 if (column == descriptionColumn)
-                    this.rvl(sender, e);
+                    this.Grid_CellDoubleClick(sender, e);
             }
         }
 
@@ -271,7 +271,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (senderDataGridView.SelectedRows.Count <= 0) return;
                 // A drag starts only when the grid has selected rows and that grid passes the
                 // check.
-                if (!this.rtq(senderDataGridView)) return;
+                if (!this.RunRefreshRoutines(senderDataGridView)) return;
                 senderDataGridView.DoDragDrop(senderDataGridView.SelectedRows, DragDropEffects.All);
             }
         }
@@ -326,7 +326,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void FmValidateAction(object sender, EventArgs e)
         {
-            this.rvl(sender, null);
+            this.Grid_CellDoubleClick(sender, null);
         }
 
         private void FmEditManagerDragOver(object sender, DragEventArgs e)

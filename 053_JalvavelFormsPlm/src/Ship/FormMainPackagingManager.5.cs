@@ -44,9 +44,9 @@ namespace Jalvavel.Forms.Plm.Ship
             if (_packageComponenents.Count > 0)
             {
                 //Assegna tutti i componenti al package
-                rtk(_packageComponenents, e.Effect, -1);
+                UpdateShippingQty(_packageComponenents, e.Effect, -1);
 
-                rws();
+                displayPackWeight();
             }
         }
 
@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (form.dgvPackages.Columns[e.ColumnIndex].Name == global::aps.aicm(317926))
                 {
-                    rwc(form.dgvPackages.Rows[e.RowIndex].DataBoundItem as Package_Row);
+                    CurrentPackageRowChanged(form.dgvPackages.Rows[e.RowIndex].DataBoundItem as Package_Row);
 
                     int _newQty = form.dgvPackages.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToInt32(0);
                     Package_Table _packages = Package_Factory.GetById(_currentPackageRow.PKG_ID.ToInt32(0), null);
@@ -245,12 +245,12 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                 }
 
-                rwe(form.dgvComposition.Rows[e.RowIndex].DataBoundItem as PackageDet_Row);
+                CurrentPackageDetRowChanged(form.dgvComposition.Rows[e.RowIndex].DataBoundItem as PackageDet_Row);
 
                 int _newQty = ObjectExtensions.ToInt32(_previousValue, 0);
                 // The ceiling is the quantity before the edit plus what ruj returns: with rpc "4"
                 // and ruj() 3, a typed 10 is clamped to 7.
-                int _maxQty = ObjectExtensions.ToInt32(_registryKey, 0) + ruj();
+                int _maxQty = ObjectExtensions.ToInt32(_registryKey, 0) + CalcParentRowCountForPart();
 
                 //La qty non può superare quella disponibile
                 if (_newQty > _maxQty)
@@ -259,21 +259,21 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The old quantity is written back before ruf applies the new one, so ruf starts
                 // from the value held before the edit.
                 _currentPackageDetRow.PKG_DET_QTY = _registryKey;
-                ruf(_newQty);
-                rul();
-                rum();
+                SaveQtyComponent(_newQty);
+                SetFilterRootQtyTable();
+                SetFilterPackageComponenetViewTable();
             }
         }
 
         private void dgvComposition_CellChanged(object sender, DataGridViewCellEventArgs e)
         {
-            rub();
+            EditOrderPackage();
         }
 
         private void RefreshPackages_Click(object sender, System.EventArgs e)
         {
-            rvj();
-            rvk();
+            ResetRow();
+            OpenFormPackage();
         }
 
         private void IgnoredEvent(object sender, System.EventArgs e)
@@ -289,9 +289,9 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // rvj runs only when rns exists and is empty after the removal.
                 if (_packageTable != null && _packageTable.Count == 0)
-                    rvj();
+                    ResetRow();
 
-                rwl();
+                asyncRun();
             }
         }
 
@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void dgvComposition_DE(object sender, System.EventArgs e)
         {
-            rub();
+            EditOrderPackage();
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void RefreshControls(object sender, System.EventArgs e)
         {
-            rwi();
+            refreshForm();
         }
 
         private void btnProduction_CheckedChangedComposition(object sender, System.EventArgs e)
@@ -350,12 +350,12 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void QuantityChanged(object sender, System.EventArgs e)
         {
-            rtw();
+            CreateNewPackages();
         }
 
         private void TabCaptionChanged(object sender, System.EventArgs e)
         {
-            rtx();
+            DeleteEmptyPackages();
         }
 
         /// <summary>
@@ -364,9 +364,9 @@ namespace Jalvavel.Forms.Plm.Ship
         private void spTabStrip1_SelectedTabChanged(object sender, SelectedTabChangedEventArgs e)
         {
             // The steps run in this order on every tab change: rvo(false), then rtv, then rws.
-            rvo(false);
-            rtv();
-            rws();
+            UpdateView(false);
+            UpdatePanelsVisibility();
+            displayPackWeight();
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 _resetEventA.Reset();
 
             _fillRowInfo = true;
-            rwi();
+            refreshForm();
         }
 
         /// <summary>
@@ -394,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void projects_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
-            Project_Table _rt = rvd();
+            Project_Table _rt = GetProjects();
 
             if (_rt != null)
                 _rt.Filter = e.Filter.Value;
@@ -414,18 +414,18 @@ namespace Jalvavel.Forms.Plm.Ship
             // only once.
             if (_searchElementId >= 0)
             {
-                rwa(_searchElementId);
+                SearchPackageTableGrid(_searchElementId);
                 _searchElementId = -1;
             }
             else if (_initialPackageRow != null)
             {
-                rwa(_initialPackageRow.COM_ID.ToInt32(0));
+                SearchPackageTableGrid(_initialPackageRow.COM_ID.ToInt32(0));
                 // Selecting a project from rpp also switches to the package tab.
                 form.spTabStrip1.SelectedTab = Form.btnLevelPackage;
             }
 
-            rwi();
-            rwk();
+            refreshForm();
+            agregateAssemblies();
 
             //Eventualmente riattiva il semaforo sbloccato per forzare l'avanzamento
             if (_resetEventA != null)
@@ -435,7 +435,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void packages_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
             _fillRowInfo = true;
-            rwi();
+            refreshForm();
         }
 
         #endregion Event Handlers

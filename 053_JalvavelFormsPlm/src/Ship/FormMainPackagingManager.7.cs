@@ -29,14 +29,14 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void rsg(object sender, BeginLoadDataAutoEventArgs e)
         {
-            SOLVEVAN_Table spTable = rus();
+            SOLVEVAN_Table spTable = getCurrentComponentView();
             if (spTable != null)
             {
                 this.SpDatabase.Remove(spTable);
             }
             this._fillRowInfo = true;
             this._secondaryFlag = true;
-            this.rwi();
+            this.refreshForm();
         }
 
         private void rsh(object sender, LoadingDataAutoEventArgs e)
@@ -69,7 +69,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     mefId = _pafProjectId;
                 }
 
-                if (rvf())
+                if (IsAnAssembledPackage())
                 {
                     this._packageComponentViewTable2 = PackageComponentView_Factory.GetPartsByMefIdWithSite(mefId, specialPackQuantity);
                     dataSource = _packageComponentViewTable2;
@@ -101,11 +101,11 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void rsi(object sender, LoadDataAutoCompletedEventArgs e)
         {
-            SOLVEVAN_Table spTable = rus();
+            SOLVEVAN_Table spTable = getCurrentComponentView();
             if (spTable != null)
             {
                 this.SpDatabase.Add(spTable);
-                spTable.Filter = this.ruq();
+                spTable.Filter = this.sagCaptiomForm();
                 if (this.form.btnProduction.Checked && this._progressMonitor != null)
                 {
                     System.Collections.IList list = (System.Collections.IList)spTable;
@@ -114,9 +114,9 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             this._fillRowInfo = false;
             this._secondaryFlag = false;
-            this.rwi();
-            this.rvq();
-            this.rwu();
+            this.refreshForm();
+            this.LoadBsPackageDetTable();
+            this.changeShipPartPanelSize();
         }
 
         private void rsj(object sender, DataColumnChangeEventArgs e)
@@ -124,8 +124,8 @@ namespace Jalvavel.Forms.Plm.Ship
             // Only a change to WS_ID triggers a refresh; other column edits are ignored here.
             if (e.Column.ColumnName.ToUpperInvariant() == "WS_ID")
             {
-                ruc(true);
-                rue();
+                ControlMenuSPageLevel(true);
+                ControlMenuPackages();
             }
         }
 
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 PackageDet_Row packageDetRow = e.Row as PackageDet_Row;
                 if (packageDetRow != null)
                 {
-                    this.rvn(this._currentPackageRow, new PackageDet_Row[]
+                    this.SynchronizeQuantity(this._currentPackageRow, new PackageDet_Row[]
                     {
                         packageDetRow
                     });
@@ -178,10 +178,10 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             if (element != this._currentElement)
             {
-                this.rwl();
+                this.asyncRun();
                 this.form.btnLevelComposition.SelectedElement = "";
-                this.rvx();
-                this.rvw();
+                this.LoadPackagingFilterView();
+                this.LoadUnLoadBsPackageDetTable();
             }
         }
 
@@ -203,9 +203,9 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             if (element != this._currentElement)
             {
-                this.rwl();
-                this.rvx();
-                this.rvw();
+                this.asyncRun();
+                this.LoadPackagingFilterView();
+                this.LoadUnLoadBsPackageDetTable();
             }
         }
 
@@ -216,14 +216,14 @@ namespace Jalvavel.Forms.Plm.Ship
                 return;
             }
             // Package selection changes raised while the grid is processing are ignored.
-            this.rwc(this.form.bsPackageTable.Current as Package_Row);
+            this.CurrentPackageRowChanged(this.form.bsPackageTable.Current as Package_Row);
         }
 
         private void rso(object sender, EventArgs e)
         {
             if (!this.form.dgvComposition.IsProcessing)
             {
-                this.rwe(this.form.bsPackageDetTable.Current as PackageDet_Row);
+                this.CurrentPackageDetRowChanged(this.form.bsPackageDetTable.Current as PackageDet_Row);
             }
             // rob follows the current composition row even while the grid is processing, and is
             // null when the current item is not a PackageDet_Row.
@@ -237,7 +237,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void rsq(object sender, DoWorkEventArgs e)
         {
-            e.Result = this.ruw();
+            e.Result = this.getWeightStatusText();
         }
 
         private void rss(object sender, RunWorkerCompletedEventArgs e)
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition)
             {
-                this.rvo(false);
+                this.UpdateView(false);
             }
             else
             {
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this._lastPosition = 0;
             if (this._filter != MainShippingFilter.AnyFilter && this._currentElement.ID != args.FilterId)
             {
-                this.rwa(args.FilterId);
+                this.SearchPackageTableGrid(args.FilterId);
             }
 
             if (args.TypeData == TvShipDataType.Package)
@@ -301,10 +301,10 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                     // If rwb returns false, roe keeps the package id and the view is reloaded so
                     // that package can be picked up.
-                    if (!this.rwb(args.CarId))
+                    if (!this.SearchPackageTable(args.CarId))
                     {
                         this._execTestPosition = args.PkgId;
-                        this.rvo(false);
+                        this.UpdateView(false);
                         return;
                     }
                 }
@@ -314,12 +314,12 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (args.TypeData == TvShipDataType.Site)
                 {
                     this._lastPosition = args.SiteId;
-                    this.rvo(false);
+                    this.UpdateView(false);
                     return;
                 }
                 if (this.form.shipExplorer.SelectedNode is IFilterNode && (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition || this.form.spTabStrip1.SelectedTab == this.form.btnLevelPackage))
                 {
-                    this.rvo(false);
+                    this.UpdateView(false);
                 }
             }
         }
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void rsx(object sender, EventArgs e)
         {
             this._previewFlag = true;
-            this.rwj();
+            this.refreshButton();
         }
 
         private void rsy(object sender, EventArgs e)
@@ -371,7 +371,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
             }
             this._previewFlag = false;
-            this.rwj();
+            this.refreshButton();
         }
 
         private void rsz(object sender, EventArgs e)
@@ -382,7 +382,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 if (!this.form.shipExplorer.IsLoading)
                 {
-                    this.rvv();
+                    this.ReloadTree();
                     return;
                 }
             }

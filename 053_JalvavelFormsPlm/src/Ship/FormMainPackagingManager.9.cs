@@ -2,6 +2,7 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Lock;
 using NormeLin.Plm.Assembly;
@@ -137,7 +138,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // before the worker has finished.
                     if (packageComponentViewRowArray.Count > 900)
                     {
-                        rwn();
+                        addLog();
                         this.form.bgwfAddToCompo.RunWorkerAsync(Tuple.Create(packageComponentViewRowArray, strMessage, strLockRequest));
                         isCancelled = true;
                     }
@@ -145,7 +146,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         // Below that limit the same work runs at once through rve, which returns
                         // the cancel state.
-                        isCancelled = rve(packageComponentViewRowArray, strMessage, strLockRequest, false);
+                        isCancelled = addComponentsToPackage(packageComponentViewRowArray, strMessage, strLockRequest, false);
                     }
                 }
                 else
@@ -156,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // ruk runs only when something was really applied on this thread.
                 if (!isCancelled)
                 {
-                    ruk();
+                    FormPackageManager_ItemFilterListChanged();
                 }
             }
 
@@ -263,7 +264,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
 
                     // rwg receives units (boxes times PKG_QTY), not boxes.
-                    rwg(this._packagePartViewTable, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this._currentPackageRow.PKG_QTY.ToInt32(), -1);
+                    UpdateTableAfterOperatiorOnPackage(this._packagePartViewTable, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this._currentPackageRow.PKG_QTY.ToInt32(), -1);
                 }
                 else
                 {
@@ -285,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         // not recorded a second time through rnv.
                         if (!packageComponentViewRow.IsProduct() || this._packageDetTable.FindAss(packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), -1, -1) == null)
                         {
-                            rwg(this._packageAssemblyViewTable, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this._currentPackageRow.PKG_QTY.ToInt32(), -1);
+                            UpdateTableAfterOperatiorOnPackage(this._packageAssemblyViewTable, packageComponentViewRow.DWG_ID.ToInt32(), packageComponentViewRow.ASS_ID.ToInt32(), packageComponentViewRow.FAS_ID.ToInt32(), packageComponentViewRow.JOB_ID.ToInt32(), nbBox * this._currentPackageRow.PKG_QTY.ToInt32(), -1);
                         }
                     }
                 }

@@ -9,9 +9,25 @@ namespace Jalvavel.Forms.Plm.Ship
         {
         }
 
-        /// <summary>The 2D representation options the main piece keeps (_representation2DOptions, left null); no piece reads it.</summary>
-        private sealed class Representation2DOptions
+        /// <summary>The closure of addComponentsToPackage (.13): the manager and the net/gross weight deltas its rows add up.</summary>
+        private sealed class va
         {
+            internal FormMainPackagingManager sal;
+            internal double netWgtDelta;
+            internal double grossWgtDelta;
+        }
+
+        /// <summary>The per-row closure of addComponentsToPackage (.13): its outer closure and the row.</summary>
+        private sealed class vb
+        {
+            internal va sam;
+            internal NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Row pcvRow;
+
+            /// <summary>The row's work run on the form's thread when solving; no piece shows its body, so it throws.</summary>
+            internal void san()
+            {
+                throw new System.NotImplementedException("FormMainPackagingManager.vb.san: the closure's body is in no piece");
+            }
         }
     }
 }

@@ -28,6 +28,7 @@ using Jalvavel.Forms.Plm.Ship.Search;
 using Jalvavel.Forms.Plm.Stock.Contexts;
 using Jalvavel.Processes.Base.BackendApi;
 using Control = System.Windows.Forms.Control;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
@@ -253,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             base.AfterSave();
 
-            rtu();
+            ReleaseDetailLocks();
             if (this.form.dgvPackages.EditGrid)
                 this.form.dgvPackages.EditGrid = false;
 
@@ -279,7 +280,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 NormeLin.Plm.Ship.Commons.PackageEltMgr.ClearMefParts();
             }
-            rue();
+            ControlMenuPackages();
         }
         protected override void AfterOpenAndNew()
         {
@@ -292,11 +293,11 @@ namespace Jalvavel.Forms.Plm.Ship
             // Tables passed to the constructor are reused. They are loaded here only when the
             // caller gave none.
             if (_projectTable == null)
-                _projectTable = rvd();
+                _projectTable = GetProjects();
             if (_packageTypeTable == null)
-                _packageTypeTable = rvc();
+                _packageTypeTable = getPackageTypeTable();
             #endregion
-            rwf();
+            LoadPackageTypeTable();
         }
 
         #region Alla chiusura
@@ -308,7 +309,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             try
             {
-                rtt();
+                ReleaseLocks();
 
                 if (this.form.bgwTreeSelection.IsBusy)
                     this.form.bgwTreeSelection.CancelAsync();
@@ -326,9 +327,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (this._scanDockPanel != null)
                     this._scanDockPanel.VisibilityChanged -= rsz;
 
-                rxi();
+                SaveCameraPosition();
 
-                rwo();
+                removeLog();
                 AbortResultSelection();
 
                 this.form.projectMgrStateFilterSelector.SaveLastSelectionUser(this.form.Name + aps.aicm(315647), false);
@@ -340,7 +341,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The shared package element manager and final cleanup always run, even when a
                 // step above has thrown.
                 NormeLin.Plm.Ship.Commons.PackageEltMgr.Clear();
-                rvi();
+                ResetTables();
             }
             base.BeforeClose();
         }
@@ -463,14 +464,14 @@ namespace Jalvavel.Forms.Plm.Ship
             base.Cancel();
 
             if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelPackage)
-                rtu();
+                ReleaseDetailLocks();
             else if (this.form.bsPackageTable.Current != null)
-                rwc(this.form.bsPackageTable.Current as Package_Row);
+                CurrentPackageRowChanged(this.form.bsPackageTable.Current as Package_Row);
 
             if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelPackageDesign)
-                rva();
+                updateProductionProgressCompo();
             else if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelPackageAssembly)
-                ruk();
+                FormPackageManager_ItemFilterListChanged();
 
         }
         #endregion

@@ -9,6 +9,8 @@ namespace Jalvavel.Processes.Plm.Cnc
         Postpro,
         Transmission,
         PostproNew,
-        TransmissionNew
+        TransmissionNew,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        Unknown = 5
     }
 }

@@ -36,7 +36,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                                                                        t.TOM_CAT.ToString().Trim().ToUpper() == profile.CP.Trim().ToUpper());
 
                 if (toolMillRow != null)
-                    SetToolMillValuesToCoping(coping, toolMillRow, coping.Type == Fnc.FncMacroType.Mill);
+                    SetToolMillValuesToCoping(coping, toolMillRow, coping.Type == Jalvavel.Fnc.FncMacroType.Mill);
                 else
                 {
                     if (defaultTs != null)
@@ -56,7 +56,7 @@ namespace Jalvavel.Processes.Plm.Minosse
         /// its tool column is not null or DBNull; otherwise the macro keeps its current values for
         /// that set.
         /// </summary>
-        public static void SetToolMillValuesToCoping(this Fnc.PartBlock.CopeBlock coping, ToolMill_Row toolMillRow, bool isMilling)
+        public static void SetToolMillValuesToCoping(this Jalvavel.Fnc.PartBlock.CopeBlock coping, ToolMill_Row toolMillRow, bool isMilling)
         {
             if (!toolMillRow.TOM_TOOL1.IsNullOrDbNull())
             {

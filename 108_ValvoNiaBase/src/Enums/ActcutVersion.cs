@@ -92,5 +92,7 @@ public enum ActcutVersion
     Version_2022 = 10059,
     // Other-version name that 053's offcut screen (FormPlateOffcutsManager) compares the detected version with (the version whose
     // offcut geometry it refreshes and creates through the engine); no part pins its value (chosen).
-    ACTCUT = 10060
+    ACTCUT = 10060,
+    // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+    Von2000 = 10061
 }

@@ -1487,6 +1487,8 @@ namespace ValvoNia.Base.Enums
         NestingStockExportThirdParty = 49,
         // Other-version link type for which 023's interface service runs its process in the machine-to-machine context; own value (chosen).
         ManualFilmingStation = 50,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        TimeNCost = 51
     };
 
     /// <summary>
@@ -1892,6 +1894,9 @@ namespace ValvoNia.Base.Enums
         None = 16,
         // Other-version member: the single-phase Gebhardt machine, which takes a bar's parts in reverse order (082's MinosseNestingMacroChecking); own value (chosen).
         GebhardtSinglePhase = 17,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        Rensaren = 18,
+        XblaCNC = 19
     }
 
     /// <summary>

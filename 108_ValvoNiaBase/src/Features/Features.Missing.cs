@@ -67,5 +67,7 @@ namespace ValvoNia.Base
         public static readonly Feature SOLLAVIOInterface = new Feature("SOLLAVIOInterface", "SOLLAVIOInterface", "");
         /// <summary>The Excel steel stock import (087): the link reads its feature info under it (or under StandardERPInterface) and refuses its options without either.</summary>
         public static readonly Feature EXCELStockImport = new Feature("EXCELStockImport", "EXCELStockImport", "");
+        /// <summary>The plate files timer of the workstation screen (053 FormWorkstationManager: the plate files button needs it).</summary>
+        public static readonly Feature TTSTimer = new Feature("TTSTimer", "TTSTimer", "");
     }
 }

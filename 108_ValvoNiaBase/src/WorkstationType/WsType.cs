@@ -205,5 +205,17 @@ namespace ValvoNia.Base.WorkstationType
         Storage = 4137,
         // Other-version member: the sawing centre that 053's workstations feedback screen shows the bar-name column for, with Saw; own value (chosen).
         SawingCenter = 4138,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        BAR_CUTTING_WS = 4194305,
+        BAR_SECTION_CUTTING_WS = 4194306,
+        CuttingMachine = 4194307,
+        PaintRobot = 4194308,
+        PA_PARK = 4194309,
+        Cutter = 4194310,
+        ErectionLine = 4194311,
+        // Other-version members that 053's workflow base manager (FormWorkflowBaseManager) names: the container kind it keeps
+        // out of the side lists and the layout, and the link workstation whose layout opens by the site's update right; own values (chosen).
+        Container = 4139,
+        LinkWS = 4140,
     }
 }

@@ -103,5 +103,11 @@ namespace Jalvavel.Fnc.Tools
 
 			return res;
 		}
+
+		/// <summary>Saves the compared list (053's workstation screen calls it after a successful compare; another version's member, whose work no part shows).</summary>
+		public void Save()
+		{
+		    throw new NotImplementedException("FncToolListComparer.Save: the saving of a compared tool list is in no part.");
+		}
 	}
 }

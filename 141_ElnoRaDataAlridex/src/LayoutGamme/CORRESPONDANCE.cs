@@ -73,7 +73,19 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         Filled = 7,
         Process = 8,
         // Other-version member that 053's workstation path screen (FormWsPathManager) opens a path read-only in; own value (chosen).
-        Path = 9
+        Path = 9,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        NcData = 16,
+        // Other-version modes that 053's workflow base manager (FormWorkflowBaseManager) reads its form's Mode against (Edit: the
+        // transparent layout and the stock table; DataEntry: change tracking, multi-select, the stock panel; Simulation: only
+        // the used workstations; Layout: the tooling right and the machining menu; Print: the layout written back to the
+        // company; Global: the connection menu's loop, mandatory, formula and delete items); own values (chosen).
+        Edit = 10,
+        DataEntry = 11,
+        Simulation = 12,
+        Layout = 13,
+        Print = 14,
+        Global = 15
     }
 
     public delegate void WorkstationCancelEventHandler(object sender, WorkstationCancelEventArgs e);

@@ -15,7 +15,9 @@ namespace Jalvavel.RabbitMQ.Helper
         LogMonitoring,
         IdleNoReply,
         // Other-version state that Jalvavel.Processes.Plm's FeedbackProcess (082) sets; own value at the end (chosen).
-        Enabled
+        Enabled,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        InError = 6
     }
        
         /// <summary>

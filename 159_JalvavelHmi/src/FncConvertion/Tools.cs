@@ -41,31 +41,31 @@ namespace Jalvavel.Hmi.FncConvertion
                 case ToolType.PUNCH_19:
                 case ToolType.PUNCH_POINT:
                     // The punch row always receives the punch table, never the drill table.
-                    fncToolFileRow = new FncToolFileRowPunch(FncToolType.Punch, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
+                    fncToolFileRow = new FncToolFileRowPunch(FncToolType.Punching, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
                     HmiAttributes2FncFileRowPunch(fncToolFileRow, tool, punchTable);
                     break;
                 case ToolType.DRILL_31:
                 case ToolType.DRILL_32:
                 case ToolType.DRILL_33:
-                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Drill, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
+                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Drilling, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
                     HmiAttributes2FncFileRowPunchDrill(fncToolFileRow, tool, drillTable);
                     break;
                 case ToolType.DEBURR:
                 case ToolType.DEBURR_36:
-                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Deburr, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
+                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Deburring, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
                     HmiAttributes2FncFileRowPunchDrill(fncToolFileRow, tool, drillTable);
                     break;
                 case ToolType.FLARE:
-                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Flare, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
+                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Countersink, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
                     HmiAttributes2FncFileRowPunchDrill(fncToolFileRow, tool, drillTable);
                     break;
                 case ToolType.BORE:
                     // A bore is costed as a plain drill rather than getting its own FNC type.
-                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Drill, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
+                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Drilling, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
                     HmiAttributes2FncFileRowPunchDrill(fncToolFileRow, tool, drillTable);
                     break;
                 case ToolType.POINT:
-                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Point, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
+                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Pointing, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
                     HmiAttributes2FncFileRowPunchDrill(fncToolFileRow, tool, drillTable);
                     break;
                 // Pockets and mills are all costed as router tools.
@@ -82,7 +82,7 @@ namespace Jalvavel.Hmi.FncConvertion
                     break;
                 case ToolType.TAP:    
                 case ToolType.TAP_71:
-                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Tap, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
+                    fncToolFileRow = new FncToolFileRowDrill(FncToolType.Tapping, tool.Code.ToString(), tool.Type.ToString(), tool.Mat);
                     HmiAttributes2FncFileRowPunchDrill(fncToolFileRow, tool, drillTable);
                     break;
                 default:
@@ -252,11 +252,11 @@ namespace Jalvavel.Hmi.FncConvertion
             switch (hmiMatType)
             {
                 case MaterialType.  StainlessSteel:
-                    return FncMaterialCode.Iox;
+                    return FncMaterialCode.StainlessSteel;
                 case MaterialType.Aluminum:
-                    return FncMaterialCode.Ala;
+                    return FncMaterialCode.Aluminium;
                 default:
-                    return FncMaterialCode.Fer;
+                    return FncMaterialCode.MildSteel;
             }
         }
 

@@ -15,6 +15,9 @@ namespace Jalvavel.Hmi.Models
     /// prints as empty in ToString.
     /// </summary>
     public string RensarenVersion { get; set; }
+    // The XBlade CNC and CPS versions that 053's workstation screen shows beside the Rensaren one (another version's members).
+    public string XBladeCncVersion { get; set; }
+    public string XBladeCPSVersion { get; set; }
     public string MachineName { get; set; } = string.Empty;
     public string PlantName { get; set; } = string.Empty;
     public string DefaultCulture { get; set; } = string.Empty;

@@ -10,5 +10,7 @@ namespace Jalvavel.Processes.ProgramManager
         // Jalvavel.Run's (150) window that shows the run's log; chosen.
         Log,
         // Other-version member that the backup-to-steel screen (143) runs its process with; chosen.
-        Music }
+        Music,
+        // Other-version member the workstation screen (053 FormWorkstationManager) names; chosen.
+        InsideApps }
 }

@@ -126,6 +126,12 @@ namespace DevComponents.DotNetBar
         /// may cancel it; an entry shows the sub-item's text (and check), a click on it clicks the sub-item,
         /// and closing the menu raises PopupClose.
         /// </summary>
+        /// <summary>Opens the item's menu at the given screen point (as Popup).</summary>
+        public void PopupMenu(Point p)
+        {
+            Popup(p);
+        }
+
         public void Popup(Point p)
         {
             PopupOpenEventArgs e = new PopupOpenEventArgs();

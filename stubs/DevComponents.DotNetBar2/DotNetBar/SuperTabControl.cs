@@ -1,7 +1,7 @@
 // Stand-in for DevComponents.DotNetBar.SuperTabControl of the DevComponents DotNetBar control library
 // (not served by any registry): a tabbed container; it keeps its tab items in order, shows a button per
 // visible tab in a strip along the top, shows only the selected tab's AttachedControl, and raises SelectedTabChanging
-// (which may cancel) and SelectedTabChanged when the selection changes.
+// (which may cancel) and SelectedTabChanged when the selection changes; TabsVisible shows or hides the strip.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -28,6 +28,22 @@ namespace DevComponents.DotNetBar
         public SubItemsCollection Tabs { get; }
 
         public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
+
+        /// <summary>Whether the tab strip shows.</summary>
+        public bool TabsVisible
+        {
+            get { return _tabsVisible; }
+            set { _tabsVisible = value; _strip.Visible = value; }
+        }
+
+        private bool _tabsVisible = true;
+
+        /// <summary>Rebuilds the strip and lays the control out again.</summary>
+        public void RecalcLayout()
+        {
+            RefreshStrip();
+            PerformLayout();
+        }
 
         public bool ReorderTabsEnabled { get; set; } = true;
 

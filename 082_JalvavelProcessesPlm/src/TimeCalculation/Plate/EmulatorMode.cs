@@ -11,5 +11,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
         ExtractSnapshots,
         // Other-version member that TimeEmulationProcess names; own value (chosen).
         Emulator,
+        // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+        InitializeProgram = 3
     }
 }

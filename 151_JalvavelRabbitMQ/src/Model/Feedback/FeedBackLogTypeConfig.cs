@@ -38,6 +38,10 @@ namespace Jalvavel.RabbitMQ.Model.Feedback
 			RTM = 3,
 			Pendant = 4,
 			IO = 5,
+			// Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
+			ModifyNomenclatureFTP = 6,
+			ModifyNomenclatureDB = 7,
+			ReRunProgrameTask = 8
 		}
 
 		/// <summary>

@@ -11,5 +11,14 @@ namespace Jalvavel.Hmi.Gateway.Model
     [DataContract(Name = "MachineParameter")]
     public class MachineParameter
     {
+        // The members 053's workstation screen copies into its parameter-set rows (WSPP_CAT/VAL/V_MIN/V_MAX); types chosen.
+        [DataMember(Name = "Category")]
+        public string Category { get; set; }
+        [DataMember(Name = "Value")]
+        public string Value { get; set; }
+        [DataMember(Name = "MinimumValue")]
+        public string MinimumValue { get; set; }
+        [DataMember(Name = "MaximumValue")]
+        public string MaximumValue { get; set; }
     }
 }

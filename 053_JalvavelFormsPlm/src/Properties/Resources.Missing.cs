@@ -1,0 +1,27 @@
+// The texts of the workstation screen (FormWorkstationManager and its WSManager piece) in the part's resource table, written from
+// those callers. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
+namespace Jalvavel.Forms.Plm.Properties
+{
+    internal partial class Resources
+    {
+        internal static string WSPRM_SIMULATION => ResourceManager.GetString("WSPRM_SIMULATION", trf);
+        internal static string WSPRM_IP_ADDRESS => ResourceManager.GetString("WSPRM_IP_ADDRESS", trf);
+        internal static string WSPRM_RESOURCESPATH => ResourceManager.GetString("WSPRM_RESOURCESPATH", trf);
+        internal static string CHISEL_POSITION_TABLE => ResourceManager.GetString("CHISEL_POSITION_TABLE", trf);
+        internal static string EMISSION_PROFILE_LOOKUP_TABLE => ResourceManager.GetString("EMISSION_PROFILE_LOOKUP_TABLE", trf);
+        internal static string INDIVIDUAL_CONSTRAIN_TABLE => ResourceManager.GetString("INDIVIDUAL_CONSTRAIN_TABLE", trf);
+        internal static string PLATE_TABLE => ResourceManager.GetString("PLATE_TABLE", trf);
+        internal static string AVERAGE_PROFILE => ResourceManager.GetString("AVERAGE_PROFILE", trf);
+        internal static string CYCLE_GAP_PROFILE => ResourceManager.GetString("CYCLE_GAP_PROFILE", trf);
+        internal static string ALR_COLUMN_LOGIN => ResourceManager.GetString("ALR_COLUMN_LOGIN", trf);
+        internal static string ALR_COLUMN_IMAGE => ResourceManager.GetString("ALR_COLUMN_IMAGE", trf);
+        internal static string WS_NATUREL => ResourceManager.GetString("WS_NATUREL", trf);
+        internal static string ALR_FIELD_NATUREL => ResourceManager.GetString("ALR_FIELD_NATUREL", trf);
+        internal static string ALR_TITLE_NATUREL => ResourceManager.GetString("ALR_TITLE_NATUREL", trf);
+        internal static string ALR_COLUMN_FRANCAIS => ResourceManager.GetString("ALR_COLUMN_FRANCAIS", trf);
+        internal static string ALR_TITLE_FRANCAIS => ResourceManager.GetString("ALR_TITLE_FRANCAIS", trf);
+        internal static string ALR_COLUMN_TRADUIT => ResourceManager.GetString("ALR_COLUMN_TRADUIT", trf);
+        internal static string ALR_TITLE_TRADUIT => ResourceManager.GetString("ALR_TITLE_TRADUIT", trf);
+        internal static string in_li => ResourceManager.GetString("in_li", trf);
+    }
+}
