@@ -23,6 +23,10 @@ namespace ElnoRa {
         // Other-version member that 053's analysis stock-tracking designer (FormStockTracking) sets on its tree panel; own value (chosen).
         IfMdiDockTop = 8,
         // Other-version member that 053's workstations feedback designer (FormWorkstationsFeedback) sets on its seven chart panels; own value (chosen).
-        Set = 9
+        Set = 9,
+        // Other-version members that 053's plan screens' designers (FormPlanBase: CurrentSide; FormProductionPlan: Fill; FormProvisionalPlan: ByName) set on their panels; own values (chosen).
+        CurrentSide = 10,
+        Fill = 11,
+        ByName = 12
     }
 }

@@ -185,6 +185,8 @@ namespace ElnoRa
         Check,
         Show,
         Edit,
-        Image_http
+        Image_http,
+        // the image columns of 053's plan screens (FormProductionPlanManager: critical path, monitoring, maintenance; FormProvisionalPlanManager: remark bell, has-contract), other-version members; the cell draws no icon for them (chosen)
+        Value40, Value9, Value30, AlertBell, ImageHasContract
     }
 }

@@ -21,6 +21,10 @@ using ValvoNia.UI;
 using ElnoRa.Data.Alridex.Plan.TimeLineViewSync;
 using ElnoRa.Data.Alridex.Plan.Load;
 using ValvoNia.Base.Enums;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
+using Jalvavel.Forms.Printing;
+using Licensing = VelviLor;
 
 namespace Jalvavel.Forms.Plm.Plan
 {
@@ -902,23 +906,23 @@ namespace Jalvavel.Forms.Plm.Plan
 
         private void btnPlanning_Click(object sender, EventArgs e)
         {
-            Core.UI.Log.WriteLogClickButton(this.form.btnPlanning);
+            ValvoNia.UI.Log.WriteLogClickButton(this.form.btnPlanning);
         }
 
         private void btnWorkload_Click(object sender, EventArgs e)
         {
-            Core.UI.Log.WriteLogClickButton(this.form.btnWorkload);
+            ValvoNia.UI.Log.WriteLogClickButton(this.form.btnWorkload);
         }
 
         private void btnLinkTimeLineScroll_Click(object sender, EventArgs e)
         {
-            Core.UI.Log.WriteLogClickButton(this.form.btnLinkTimeLineScroll);
+            ValvoNia.UI.Log.WriteLogClickButton(this.form.btnLinkTimeLineScroll);
             this.timeLineViewSycnManager.Enabled = this.form.btnLinkTimeLineScroll.Checked;
         }
 
         private void tsBtnPrint_Click(object sender, EventArgs e)
         {
-            Core.UI.Log.WriteLogClickButton(this.form.tsBtnPrint);
+            ValvoNia.UI.Log.WriteLogClickButton(this.form.tsBtnPrint);
             PlanBaseView view = this.GetSelectedView();
 
             using (FormPrintPreviewManager fm = new FormPrintPreviewManager())
@@ -967,7 +971,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
         private void editTaskBtn_Click(object sender, EventArgs e)
         {
-            Core.UI.Log.WriteLogClickButton(this.form.btnEditPlP);
+            ValvoNia.UI.Log.WriteLogClickButton(this.form.btnEditPlP);
 
             if (this.form.dgvProject.CurrentRow != null)
             {
@@ -1264,7 +1268,7 @@ namespace Jalvavel.Forms.Plm.Plan
                 return;
 
             // Jumping to the task is enabled only when the item's row is visible.
-            TaskItemRowTaskItem item = assignment.ParentTask.Item as TaskItemRowTaskItem;
+            TaskItemRowTaskItem item = assignment.ParentTask.TaskItem as TaskItemRowTaskItem;
             if (item != null)
                 this.itemScheduleViewContextMenuGotoAllocatedTask.IsEnabled = item.Row.IsVisible;
         }
@@ -1302,10 +1306,10 @@ namespace Jalvavel.Forms.Plm.Plan
 
             Task_Row taskRow = null;
 
-            if (task.Item is TaskRowTaskItem)
-                taskRow = ((TaskRowTaskItem)task.Item).Row;
-            else if (task.Item is TaskItemRowTaskItem)
-                taskRow = this.mTaskTable.FindPrimaryKey(new Object[] { ((TaskItemRowTaskItem)task.Item).Row.TSK_ID });
+            if (task.TaskItem is TaskRowTaskItem)
+                taskRow = ((TaskRowTaskItem)task.TaskItem).Row;
+            else if (task.TaskItem is TaskItemRowTaskItem)
+                taskRow = this.mTaskTable.FindPrimaryKey(new Object[] { ((TaskItemRowTaskItem)task.TaskItem).Row.TSK_ID });
 
             if (taskRow == null)
                 return;

@@ -16,7 +16,12 @@ using NormeLin.Plm.Plan.Task;
 using NormeLin.Plm.Plan.TaskItem;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.Nomenclatures;
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
+using Log = ValvoNia.UI.Log;
+using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using ValvoNia.Base.Extensions;
 using Jalvavel.Forms.Plm.WorkResource;
 using System;
 using System.Collections.Generic;
@@ -69,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Plan
         /// positive value restricts it to that fabrication job.
         /// </summary>
         public FormProductionPlanManager(int mefId)
-            : base(PlanningProjectMode.NoLinkToMnf_Lvl)
+            : base(PlanningProjectMode.Production)
         {
             #region Filtre
             Form.dgvFilterProject.EditGrid = false;
@@ -503,7 +508,7 @@ namespace Jalvavel.Forms.Plm.Plan
                                     try
                                     {
 
-                                        if (data.Item1 == MefBuilderMode.Operation)
+                                        if (data.Item1 == MefBuilderMode.FabricationJob)
                                         {
                                             planningManager = new MefPlanningManager();
                                         }
@@ -593,13 +598,13 @@ namespace Jalvavel.Forms.Plm.Plan
                 {
 
                     ReportContext = new ReportContext();
-                    ReportContext.ReportModule = ValvoNia.Base.TradCombos.ReportModule.PRODUCTION_PLANNING;
+                    ReportContext.ReportModule = ValvoNia.Base.TradCombos.ReportModule.Planification;
                     Function = new Function();
                     Function.bModification = true;
                     Function.TypeFunction = typeof(FormReportManager);
                     Function.Parameter = new object[] { ReportContext };
                     ReportContext.UserId = CurrentUser.ID;
-                    ReportContext.AddParam("COM_ID", "COM_ID", ReportParamType.Number).Value = cpyId;
+                    ReportContext.AddParam("COM_ID", "COM_ID", ReportParamType.Integer).Value = cpyId;
                     SendRibbonDroitManager(Function);
                 }
             }
@@ -649,7 +654,7 @@ namespace Jalvavel.Forms.Plm.Plan
                                         {
                                             planningManager = new NestingPlanningManager();
                                         }
-                                        else if (mode == PlanningProjectBindingType.Mef)
+                                        else if (mode == PlanningProjectBindingType.FabJob)
                                         {
                                             planningManager = new MefPlanningManager();
                                         }
@@ -932,9 +937,9 @@ namespace Jalvavel.Forms.Plm.Plan
             {                
                 DlhSoft.Windows.Data.Task task = context as DlhSoft.Windows.Data.Task;
                 if(task != null)
-                if (task.Item is TaskItemRowTaskItem)
+                if (task.TaskItem is TaskItemRowTaskItem)
                 {
-                    TaskItemRowTaskItem count = task.Item as TaskItemRowTaskItem;
+                    TaskItemRowTaskItem count = task.TaskItem as TaskItemRowTaskItem;
                     this.FormGanttChartTaskListViewLockMenuItem.Visibility = System.Windows.Visibility.Visible;
                     this.FormGanttChartTaskListViewLockMenuItem.IsChecked = count.LockTask;
                     this.FormGanttChartTaskListViewLockMenuItem.IsEnabled = !count.InternalLockTask;
@@ -995,7 +1000,7 @@ namespace Jalvavel.Forms.Plm.Plan
                 DlhSoft.Windows.Data.Task t = context as DlhSoft.Windows.Data.Task;
                 if (t != null)
                 {
-                    TaskItemRowTaskItem task = t.Item as TaskItemRowTaskItem;
+                    TaskItemRowTaskItem task = t.TaskItem as TaskItemRowTaskItem;
                     if (task != null)
                     {
                         this.FormScheduleChartResourceListViewCalendarMenuItem.IsChecked = task.LockTask;
@@ -1042,7 +1047,7 @@ namespace Jalvavel.Forms.Plm.Plan
                     DlhSoft.Windows.Data.Task parent = assignment.ParentTask;
                     // Assignments whose parent task does not wrap a TaskItemRowTaskItem are
                     // ignored and land in neither list.
-                    TaskItemRowTaskItem task = parent.Item as TaskItemRowTaskItem;
+                    TaskItemRowTaskItem task = parent.TaskItem as TaskItemRowTaskItem;
                     if (task != null)
                         if (task.LockTask == false)
                         {
@@ -1096,7 +1101,7 @@ namespace Jalvavel.Forms.Plm.Plan
             if (assignment != null)
                 if (assignment.ParentTask != null)
                 {
-                    TaskItemRowTaskItem task = assignment.ParentTask.Item as TaskItemRowTaskItem;
+                    TaskItemRowTaskItem task = assignment.ParentTask.TaskItem as TaskItemRowTaskItem;
                     task.LockTask = !task.LockTask;
                 }
         }
@@ -1108,7 +1113,7 @@ namespace Jalvavel.Forms.Plm.Plan
             DlhSoft.Windows.Data.Task task = ((System.Windows.Controls.ContextMenu)(this.FormGanttChartTaskListViewLockMenuItem.Parent)).DataContext as DlhSoft.Windows.Data.Task;
             if (task != null)
             {
-                TaskItemRowTaskItem item = task.Item as TaskItemRowTaskItem;
+                TaskItemRowTaskItem item = task.TaskItem as TaskItemRowTaskItem;
                 item.LockTask = !item.LockTask;
             }
         }

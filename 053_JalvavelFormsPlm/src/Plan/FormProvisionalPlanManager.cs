@@ -12,6 +12,7 @@ using NormeLin.Base.Project;
 using NormeLin.Plm.Plan.PlanningProject;
 using NormeLin.Plm.Plan.Task;
 using NormeLin.Plm.Plan.TaskItem;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Plan
 {
@@ -43,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Plan
         /// Constructeur.
         /// </summary>
         public FormProvisionalPlanManager()
-            : base(PlanningProjectMode.Validated)
+            : base(PlanningProjectMode.Provisional)
         {
             m_FunctionProject = CurrentUser.GetFunctionByType(typeof(FormPlanningProjectComposerManager));
             m_Function = CurrentUser.GetFunctionByType(this.GetType());
@@ -216,7 +217,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
                 if (Param.Contract)
                 {
-                    m_ColumnContract.Requete = Contract_Factory.sRequeteGetAllWithoutType1();
+                    m_ColumnContract.Requete = Contract_Factory.sRequeteGetAllWithoutType1(false);
                     m_ColumnContract.ModeRequete = true;
                     m_ColumnContract.SPTable = contractTable;
                 }
@@ -234,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Plan
         protected override void OnLevelChanged(PlanBaseView oldView, PlanBaseView newView)
         {
             // The composer button is enabled only in the list view.
-            Form.btnPlanningProjectBuilder.Enabled = newView == PlanBaseView.List ? true : false;
+            Form.btnPlanningProjectBuilder.Enabled = newView == PlanBaseView.Project ? true : false;
 
             base.OnLevelChanged(oldView, newView);
         }

@@ -14,6 +14,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Plan
 {
@@ -430,14 +432,14 @@ namespace Jalvavel.Forms.Plm.Plan
 
             Form.dgvProject.Columns.Add(column = SP_DataGridViewColumn.AddImageColumn(
                 "icoDetails",
-                SP_ImageColumnType.Project,
+                SP_ImageColumnType.ViewDetails,
                 true,
                 Traduction.TradWord("Afficher les détails")));
             column.Frozen = true;
 
             Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "COM_NUM",
-                Project_Row.c_nomTable,
+                Project_Table.TABLE_NAME,
                 true,
                 true,
                 true));
@@ -447,34 +449,34 @@ namespace Jalvavel.Forms.Plm.Plan
             if (Param.GestionAffaireClient)
                 Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                     "CPY_NAM_CLI",
-                    Project_Row.c_nomTable));
+                    Project_Table.TABLE_NAME));
 
             Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "COM_DS1",
-                Project_Row.c_nomTable));
+                Project_Table.TABLE_NAME));
 
             Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "POURCENTAGE_FOURNITURE_999",
-                Project_Row.c_nomTable));
+                Project_Table.TABLE_NAME));
 
             Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "PERCENTGROUP",
-                Project_Row.c_nomTable));
+                Project_Table.TABLE_NAME));
 
             Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn(
                 "TheoricWeight",
-                Project_Row.c_nomTable,
+                Project_Table.TABLE_NAME,
                 Traduction.TradWord("Poids théorique"), Param.Unite, MeasurementType.Weight,
                 true));
             Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn(
                 "Weight",
-                Project_Row.c_nomTable,
+                Project_Table.TABLE_NAME,
                 Traduction.TradWord("Poids"), Param.Unite, MeasurementType.Weight,
                 true));
 
             Form.dgvProject.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "Buy_Weight",
-                Project_Row.c_nomTable,
+                Project_Table.TABLE_NAME,
                 true,
                 Traduction.TradWord("Poids achat")));
 
@@ -487,7 +489,7 @@ namespace Jalvavel.Forms.Plm.Plan
             column100.Round = true;
             column100.MinimumWidth = 120;
             column100.ActiveTooltip = true;
-            column100.TooltipType = SPTooltipMessageColumn.WeightFG;
+            column100.TooltipType = SPTooltipMessageColumn.Value;
             ((DataGridViewColumn)column100).Name = ("PercentWeight");
             ((DataGridViewColumn)column100).HeaderText = Traduction.TradWord("Poids");
             ((DataGridViewColumn)column100).Frozen = false;
@@ -508,27 +510,27 @@ namespace Jalvavel.Forms.Plm.Plan
             Form.dgvContract.AllowUserToResizeRows = false;
             Form.dgvContract.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "CNT_NUM",
-                Contract_Row.c_nomTable,
+                NormeLin.Base.S.SQL.DAT.CON.TABLE,
                 true, true, true));
             Form.dgvContract.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "CNT_DS1",
-                Contract_Row.c_nomTable,
+                NormeLin.Base.S.SQL.DAT.CON.TABLE,
                 true, true, true));
 
             Form.dgvContract.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn(
                 "TheoricWeight",
-                Contract_Row.c_nomTable,
+                NormeLin.Base.S.SQL.DAT.CON.TABLE,
                 Traduction.TradWord("Poids théorique"), Param.Unite, MeasurementType.Weight,
                 true));
             Form.dgvContract.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn(
                 "Weight",
-                Contract_Row.c_nomTable,
+                NormeLin.Base.S.SQL.DAT.CON.TABLE,
                 Traduction.TradWord("Poids"), Param.Unite, MeasurementType.Weight,
                 true));
 
             Form.dgvContract.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "Buy_Weight",
-                Contract_Row.c_nomTable,
+                NormeLin.Base.S.SQL.DAT.CON.TABLE,
                 true,
                 Traduction.TradWord("Poids achat")));
 
@@ -538,7 +540,7 @@ namespace Jalvavel.Forms.Plm.Plan
             column100.Round = true;
             column100.MinimumWidth = 120;
             column100.ActiveTooltip = true;
-            column100.TooltipType = SPTooltipMessageColumn.WeightFG;
+            column100.TooltipType = SPTooltipMessageColumn.Value;
             ((DataGridViewColumn)column100).Name = "Contract_Weight";
             ((DataGridViewColumn)column100).HeaderText = Traduction.TradWord("Poids");
             ((DataGridViewColumn)column100).Frozen = false;
@@ -559,12 +561,12 @@ namespace Jalvavel.Forms.Plm.Plan
             Form.dgvDrawing.AllowUserToResizeRows = false;
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "DWG_NUM",
-                Drawing_Base_Row.c_nomTable,
+                Drawing_Table.DefaultTableName,
                 true, true, true));
 
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn(
                 "Weight",
-                Drawing_Base_Row.c_nomTable,
+                Drawing_Table.DefaultTableName,
                 Traduction.TradWord("Poids théorique"), Param.Unite, MeasurementType.Weight,
                 true));
 
@@ -572,39 +574,39 @@ namespace Jalvavel.Forms.Plm.Plan
             // that it stays visible while scrolling.
             if (Param.bQuantitePlan)
             {
-                Form.dgvDrawing.Columns.Add(dataGridViewColumn = SP_DataGridViewColumn.AddIntegerInputColumn("DWG_QTE_PDS", Drawing_Base_Row.c_nomTable, false));
+                Form.dgvDrawing.Columns.Add(dataGridViewColumn = SP_DataGridViewColumn.AddIntegerInputColumn("DWG_QTE_PDS", Drawing_Table.DefaultTableName, false));
                 dataGridViewColumn.Frozen = true;
             }
 
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "DWG_DS1",
-                Drawing_Base_Row.c_nomTable));
+                Drawing_Table.DefaultTableName));
 
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "DWG_INFO_1",
-                Drawing_Base_Row.c_nomTable));
+                Drawing_Table.DefaultTableName));
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "DWG_INFO_2",
-                Drawing_Base_Row.c_nomTable));
+                Drawing_Table.DefaultTableName));
 
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "DWG_INFO_3",
-                Drawing_Base_Row.c_nomTable, false, true, SysDiagTpType.StringEx));
+                Drawing_Table.DefaultTableName, false, true));
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "PERCENTGROUP",
-                Drawing_Base_Row.c_nomTable, false, true, SysDiagTpType.StringEx));
+                Drawing_Table.DefaultTableName, false, true));
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "DWG_FOURNITURE",
-                Drawing_Base_Row.c_nomTable, false, true, SysDiagTpType.StringEx));
+                Drawing_Table.DefaultTableName, false, true));
 
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn(
                 "TheoricWeight",
-                Drawing_Base_Row.c_nomTable,
+                Drawing_Table.DefaultTableName,
                 Traduction.TradWord("Poids théorique"), Param.Unite, MeasurementType.Weight,
                 true));
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxMesureColumn(
                 "Weight",
-                Drawing_Base_Row.c_nomTable,
+                Drawing_Table.DefaultTableName,
                 Traduction.TradWord("Poids"), Param.Unite, MeasurementType.Weight,
                 true));
 
@@ -614,7 +616,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
             Form.dgvDrawing.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(
                 "Buy_Weight",
-                Drawing_Base_Row.c_nomTable,
+                Drawing_Table.DefaultTableName,
                 true,
                 Traduction.TradWord("Poids achat")));
 
@@ -625,7 +627,7 @@ namespace Jalvavel.Forms.Plm.Plan
             column100.Round = true;
             column100.MinimumWidth = 120;
             column100.ActiveTooltip = true;
-            column100.TooltipType = SPTooltipMessageColumn.WeightFG;
+            column100.TooltipType = SPTooltipMessageColumn.Value;
             ((DataGridViewColumn)column100).Name = "DrawingWeight";
             ((DataGridViewColumn)column100).HeaderText = Traduction.TradWord("Poids");
             ((DataGridViewColumn)column100).Frozen = false;

@@ -321,9 +321,16 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        /// <summary>The dock container item last reported active; null when none is.</summary>
+        public DockContainerItem ActiveDockContainerItem { get; private set; }
+
         /// <summary>Reports that a dock container item became active or inactive.</summary>
         protected virtual void OnActiveDockContainerChanged(ActiveDockContainerChangedEventArgs e)
         {
+            if (e.IsActive)
+                ActiveDockContainerItem = e.Item;
+            else if (ActiveDockContainerItem == e.Item)
+                ActiveDockContainerItem = null;
             ActiveDockContainerChanged?.Invoke(this, e);
         }
     }

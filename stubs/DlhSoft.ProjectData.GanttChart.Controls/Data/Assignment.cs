@@ -13,5 +13,8 @@ namespace DlhSoft.Windows.Data
         public Task Task { get; private set; }
 
         public Resource Resource { get; private set; }
+
+        /// <summary>The task the resource is assigned to.</summary>
+        public Task ParentTask { get { return Task; } }
     }
 }

@@ -41,6 +41,20 @@ namespace DlhSoft.Windows.Data
             return allocations;
         }
 
+        /// <summary>The assignments of the resource: one for each item of its task managers that is assigned to it.</summary>
+        public IEnumerable<Assignment> Assignments
+        {
+            get
+            {
+                var assignments = new List<Assignment>();
+                if (Manager == null || ResourceItem == null) return assignments;
+                foreach (TaskManager taskManager in Manager.TaskManagers)
+                    foreach (TaskItem item in taskManager.TaskItems)
+                        if (UnitsOf(item) > 0) assignments.Add(new Assignment(new Task(item), this));
+                return assignments;
+            }
+        }
+
         private double UnitsOf(TaskItem item)
         {
             foreach (ResourceAssignmentItem assignment in item.Assignments)

@@ -13,6 +13,9 @@ namespace DlhSoft.Windows.Data
 
         public TaskItem TaskItem { get; private set; }
 
+        /// <summary>The indentation of its item (0 for a top-level task).</summary>
+        public int Indentation { get { return TaskItem == null ? 0 : TaskItem.Indentation; } }
+
         /// <summary>The start of its item; setting it moves the item, whose finish follows from its effort.</summary>
         public DateTime Start { get { return TaskItem.Start; } set { TaskItem.Start = value; } }
 

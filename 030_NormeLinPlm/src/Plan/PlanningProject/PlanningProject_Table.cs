@@ -6,7 +6,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
     /// <summary>
     /// Table of planning project rows.
     /// </summary>
-    public class PlanningProject_Table : Table<PlanningProject_Row>
+    public partial class PlanningProject_Table : Table<PlanningProject_Row>
     {
         public PlanningProject_Table(SP_DataTable dt) : base(dt) { }
         public PlanningProject_Table() : base() { }

@@ -16,7 +16,7 @@ namespace ElnoRa.Data.Alridex.Plan.Gantt
     /// </summary>
     [Description("Wrapper WPF de l'objet \"WpfGanttChartTaskListView\".")]
     [DesignTimeVisible(true)]
-    public class GanttChartTaskListView : ElnoRa.Data.TimeLineView<WpfGanttChartTaskListView>, IPrintable, ElnoRa.Data.Alridex.Plan.TimeLineViewSync.ITimeLineViewSyncControl
+    public partial class GanttChartTaskListView : ElnoRa.Data.TimeLineView<WpfGanttChartTaskListView>, IPrintable, ElnoRa.Data.Alridex.Plan.TimeLineViewSync.ITimeLineViewSyncControl
     {
         #region Properties 
 

@@ -18,7 +18,7 @@ namespace ElnoRa.Data.Alridex.Plan.Load
     /// </summary>
     [Description("Wrapper WPF de l'objet \"WpfScheduleChartResourceListView\".")]
     [DesignTimeVisible(true)]
-    public class LoadChartResourceListView : TimeLineView<WpfLoadChartResourceListView>, ICustomTradItem, IPrintable, ITimeLineViewSyncControl
+    public partial class LoadChartResourceListView : TimeLineView<WpfLoadChartResourceListView>, ICustomTradItem, IPrintable, ITimeLineViewSyncControl
     {
         #region Local properties
 
