@@ -19,9 +19,6 @@ namespace DevComponents.DotNetBar
             get { return popupContainerControl ?? (popupContainerControl = new PopupContainerControl()); }
         }
 
-        protected void OnPopupContainerLoad() { PopupContainerLoad?.Invoke(this, EventArgs.Empty); }
-        protected void OnPopupContainerUnload() { PopupContainerUnload?.Invoke(this, EventArgs.Empty); }
-
         /// <summary>Raises PopupClose (ButtonItem calls it when its menu closes).</summary>
         protected void OnPopupClose()
         {
