@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NormeLin.Plm.Bundle;
-using NormeLin.Plm.Ful;
 using Jalvavel.Forms.Data.Plm;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Production;
@@ -10,7 +9,6 @@ using ValvoNia.Base.Enums;
 using NormeLin.Plm.NestBar;
 using System.Windows.Forms;
 using Jalvavel.Processes.Plm.Production;
-using ValvoNia.UI.Controls;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nesting;
 

@@ -10,7 +10,7 @@ namespace Jalvavel.Forms.Plm.Production
 	/// <summary>
 	/// Gère la feuille FormSendToProduction
 	/// </summary>
-	public sealed partial class FormSendToProductionManager : Jalvavel.Forms.FormWorkflowBaseManager<FormSendToProduction>
+	public sealed partial class FormSendToProductionManager : Jalvavel.Forms.Plm.FormWorkflowBaseManager<FormSendToProduction>
 	{
 		//==================================================
 		#region Events

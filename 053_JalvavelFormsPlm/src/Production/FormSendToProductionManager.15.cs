@@ -2,7 +2,7 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data.Plm;
-using static ValvoNia.Base.Enums;
+using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Forms.Plm.Production
 {

@@ -1,20 +1,16 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
-using DlhSoft.ProjectData;
 using Newtonsoft.Json;
 using Jalvavel.Solrozo.Base;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Messages;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;
-using Jalvavel.Processes.Generic;
 using Jalvavel.Processes.Plm;
-using Jalvavel.RabbitMQ.Producers;
 using Jalvavel.Forms.Plm.Nesting;
 using System.Windows.Forms;
 

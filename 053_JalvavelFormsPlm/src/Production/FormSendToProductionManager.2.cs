@@ -1,7 +1,6 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Data;
 using DevComponents.DotNetBar.SuperGrid;
 using ElnoRa;
 using ElnoRa.Graphics;
@@ -24,7 +23,7 @@ using System.Xml;
 
 namespace Jalvavel.Forms.Plm.Production
 {
-    public sealed partial class FormSendToProductionManager : Jalvavel.Forms.FormWorkflowBaseManager<FormSendToProduction>
+    public sealed partial class FormSendToProductionManager : Jalvavel.Forms.Plm.FormWorkflowBaseManager<FormSendToProduction>
     {
         /// <summary>
         /// Rewrites one matching element of the settings XML so that it carries only a fixed set of

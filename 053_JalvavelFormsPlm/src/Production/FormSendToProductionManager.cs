@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Production
 		
 		private bool wsh;
 		
-		private Representation2DOptions wsi;
+		private ValvoNia.Cad.Graphics.Options.Representation2DOptions wsi;
 		
 		private readonly bool wsj;
 		
