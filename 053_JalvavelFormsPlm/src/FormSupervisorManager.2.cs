@@ -13,7 +13,6 @@ using ValvoNia.UI;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Production;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Hmi.Webview;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Production;

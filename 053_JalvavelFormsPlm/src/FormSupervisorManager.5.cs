@@ -15,7 +15,6 @@ using Jalvavel.Forms.Plm.Production;
 using Jalvavel.Logic;
 using ZalneBex;
 using ZalneBex.Enums;
-using Jalvavel.Processes.Plm.Ws;
 
 namespace Jalvavel.Forms.Plm
 {

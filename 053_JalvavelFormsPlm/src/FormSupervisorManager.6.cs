@@ -15,10 +15,8 @@ using NormeLin.Plm.Feedback.ViewWsWorkload;
 using NormeLin.Plm.Production;
 using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using NormeLin.Base.Lock;
-using TeldaRia.Interface;
 using DevComponents.DotNetBar.SuperGrid;
 using NormeLin;
-using Jalvavel.Forms.Plm.PartTool;
 
 namespace Jalvavel.Forms.Plm
 {
