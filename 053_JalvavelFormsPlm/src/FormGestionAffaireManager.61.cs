@@ -72,55 +72,6 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        public static List<Drawing_Row> GetDrawingsStatusToChangeFromProjectStatus(Project_Row project, Drawing_Table drawingTable)
-        {
-            List<Drawing_Row> bradavanToReturn = new List<Drawing_Row>();
-            DrawingStatus projectStatus = project.COM_CAT.ToEnumType(DrawingStatus.None);
-
-            // An aborted project pulls every drawing not yet aborted, whatever its current status.
-            if(projectStatus == DrawingStatus.Abort)
-            {
-                bradavanToReturn = drawingTable
-                    .Where(dwgRow => dwgRow.DWG_CATint != (int)DrawingStatus.Abort)
-                    .ToList();
-            }
-            else
-            {
-                // On save the current value may differ from the one loaded; the original version
-                // is what the project left, so drawings still at that old status follow the
-                // project too.
-                DrawingStatus initialProjectStatus = project.DataRow["COM_CAT", System.Data.DataRowVersion.Original].ToEnumType(DrawingStatus.None);
-
-                // With one drawing no filter is set, so the single drawing always follows the
-                // project. With several, only drawings at or above the new status (but below
-                // Abort) or still at the old project status are taken; leaving Delivered skips the
-                // filter.
-                if (drawingTable.Count > 1 && initialProjectStatus != DrawingStatus.Delivered)
-                {
-                    // The expression reads as (DWG_CAT >= new AND DWG_CAT < Abort) OR DWG_CAT =
-                    // old, since AND binds tighter than OR. Example with new = 3, old = 2:
-                    // drawings at 2 and from 3 up to below Abort match.
-                    drawingTable.Filter = string.Format("DWG_CAT >= {0} AND DWG_CAT < {1} OR DWG_CAT = {2}",
-                        (int)projectStatus, (int)DrawingStatus.Abort, (int)initialProjectStatus);
-                }
-                if (drawingTable.Count > 0)
-                {
-                    bradavanToReturn = drawingTable
-                        .Where(dwgRow => dwgRow.DWG_CATint != (int)DrawingStatus.Abort)
-                        .ToList();
-                }
-                // Delivery removes the part graphics of the whole project and flags its parts for
-                // a graphics update; this runs while the drawing list is being worked out, not
-                // when it is applied.
-                if (projectStatus == DrawingStatus.Delivered)
-                {
-                    PartGraphics_Factory.DeleteByComId(project.COM_ID.ToInt32(0));
-                    Part_Factory.SetPartGraphicsUpdate(project.COM_ID.ToInt32(0));      
-                }
-            }
-            return bradavanToReturn;
-        }
-
         private void SetDrawingStatus(List<Drawing_Row> selectedProcessUnitRows)
         {
             // Every project is judged against the first selected drawing only, so all selected

@@ -92,7 +92,7 @@ public partial class FormProjectManager : FormStandardManager<FormProject>, ILoc
 				((Table<Drawing_Status_Evol_Row>)drawingTable.DrawingStatusEvolTable).GetTable().Columns["DSE_NXT_DWG_STS"].AllowDBNull = true;
 				// Drawings selected from the project's status are moved to the project's category,
 				// then drawings are saved before their status history rows.
-				foreach (Drawing_Row item in GetDrawingsStatusToChangeFromProjectStatus(projectRow, drawingTable))
+				foreach (Drawing_Row item in FormGestionAffaireManager.GetDrawingsStatusToChangeFromProjectStatus(projectRow, drawingTable))
 				{
 					item.DWG_CAT = projectRow.COM_CATint;
 				}

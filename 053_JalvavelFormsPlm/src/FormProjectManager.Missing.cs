@@ -23,12 +23,6 @@ namespace Jalvavel.Forms.Plm
             GeneratePieChart();
         }
 
-        /// <summary>The affair screen's manager holds it (FormGestionAffaireManager, out of the build); it comes with that screen.</summary>
-        private static List<Drawing_Row> GetDrawingsStatusToChangeFromProjectStatus(Project_Row project, Drawing_Table drawingTable)
-        {
-            throw new NotImplementedException("FormGestionAffaireManager.GetDrawingsStatusToChangeFromProjectStatus: the affair screen is not in the build");
-        }
-
         private void eme() { throw new NotImplementedException("FormProjectManager.eme: the standard-type change routine is in no piece"); }
         private void ejr() { throw new NotImplementedException("FormProjectManager.ejr: the routine run before a unit change is in no piece"); }
         private void ejs() { throw new NotImplementedException("FormProjectManager.ejs: the routine run before a unit change is in no piece"); }
