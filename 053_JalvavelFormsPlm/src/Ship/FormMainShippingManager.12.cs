@@ -57,8 +57,8 @@ namespace Jalvavel.Forms.Plm.Ship
                     // A saved filter id (_filterId) overrides the id of the filter element when
                     // the two differ.
                     var mefId = slz.ID;
-                    if ((_filterId > 0) && (mefId != _filterId)) 
-                        mefId = _filterId;
+                    if ((sob > 0) && (mefId != sob)) 
+                        mefId = sob;
 
                     if (UseSiteParts())
                     {
@@ -124,8 +124,8 @@ namespace Jalvavel.Forms.Plm.Ship
                         comId = slz.ID;
                         // A saved project id (_filterIdProject) overrides the filter element id
                         // when the two differ.
-                        if ((_filterIdProject > 0) && (comId != _filterIdProject))
-                            comId = _filterIdProject;
+                        if ((soc > 0) && (comId != soc))
+                            comId = soc;
                     }
                     else if (sly == MainShippingFilter.CustomerFilter)
                         cliId = slz.ID;
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 case MainShippingFilter.MefFilter:
                     mefId = slz.ID;
-                    if ((_filterId > 0) && (mefId != _filterId)) mefId = _filterId;
+                    if ((sob > 0) && (mefId != sob)) mefId = sob;
 
                     if (snf != null)
                         locations = snf.Locations;
@@ -277,8 +277,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 
                 case MainShippingFilter.ProjectFilter:
                     projectId = slz.ID;
-                    if ((_filterIdProject > 0) && (projectId != _filterIdProject))
-                        projectId = _filterIdProject;
+                    if ((soc > 0) && (projectId != soc))
+                        projectId = soc;
                         
                     if (snf != null)
                         locations = snf.Locations;

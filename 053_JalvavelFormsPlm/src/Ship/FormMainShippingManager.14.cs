@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // shipment compete for the same key.
                 LockKey key = LockKey.Key(row.SHP_ID.ToString());
                 // Deletion is cancelled unless the row lock is acquired.
-                e.Cancel = !soj.Add(key, LockType.M01_StdRow);
+                e.Cancel = !soj.Add(key, LockType.Modification);
                 return;
             }
 

@@ -192,7 +192,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		}
 		else
 		{
-			slz.Set("");
+			slz.Set("", value);
 			form.btnLevelFilter.SelectedElement = "";
 		}
 		if (element != slz)
@@ -223,7 +223,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			}
 			else
 			{
-				slz.Set("");
+				slz.Set("", value);
 				form.btnLevelFilter.SelectedElement = "";
 			}
 			if (element != slz)
@@ -252,7 +252,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			}
 			else
 			{
-				slz.Set("");
+				slz.Set("", value);
 				form.btnLevelFilter.SelectedElement = "";
 			}
 			if (element != slz)
@@ -279,7 +279,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			}
 			else
 			{
-				slz.Set("");
+				slz.Set("", value);
 				form.btnLevelFilter.SelectedElement = "";
 			}
 			if (element != slz)

@@ -165,8 +165,8 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 shippingId = slz.ID;
                 // A positive _filterMefId takes precedence over the selected filter element.
-                if (this._filterMefId > 0 && shippingId != this._filterMefId)
-                    shippingId = this._filterMefId;
+                if (this.sob > 0 && shippingId != this.sob)
+                    shippingId = this.sob;
                 dvData = QueriesFactory.GetShipmentCompositionDataMonitorByMefId(shippingId);
             }
             else
@@ -244,8 +244,8 @@ namespace Jalvavel.Forms.Plm.Ship
             if (this.sly == MainShippingFilter.MefFilter)
             {
                 shippingId = this.slz.ID;
-                if (this._filterMefId > 0 && shippingId != this._filterMefId)
-                    shippingId = this._filterMefId;
+                if (this.sob > 0 && shippingId != this.sob)
+                    shippingId = this.sob;
                 dvData = QueriesFactory.GetPartsDataMonitorByMefId(shippingId);
             }
             else

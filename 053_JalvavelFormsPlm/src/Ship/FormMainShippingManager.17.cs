@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 break;
               }
               // The result is true only when the current load is still in Creation status.
-              flag = carriageRow.CAR_STA.ToEnumType<PackageStatus>() == PackageStatus.Creation;
+              flag = carriageRow.CAR_STA.ToEnumType<PackageStatus>() == PackageStatus.Pending;
               break;
             }
           }

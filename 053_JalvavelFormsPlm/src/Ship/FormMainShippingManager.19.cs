@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             detRow = smr.FindRow(partKey);
                             // With the by-assembly view single parts are not counted, so nothing
                             // is transferred.
-                            if (Param.PackageComponentsView != PackageComponentsView.ByAssembly)
+                            if (Param.PackageComponentsView != PackageComponentsView.Assemblies)
                             {
                                 // Recherche d'un ensemble avec le même dwgId et assId
                                 if (!scv.IsProduct() || smr.FindAss(scv.DWG_ID.ToInt32(), scv.ASS_ID.ToInt32(), -1, -1) == null)
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                             detRow = smr.FindRow(partKey);
 
-                            if (Param.PackageComponentsView != PackageComponentsView.ByAssembly)
+                            if (Param.PackageComponentsView != PackageComponentsView.Assemblies)
                             {
                                 if (smu != null)
                                 {

@@ -88,9 +88,9 @@ namespace Jalvavel.Forms.Plm.Ship
             base.AfterOpenAndNew();
             ReportLoadingProgress(-1, global::aps.aic(Jalvavel.Edition.Base.Block.ShippingActive));
             smj = Country_Factory.GetAll();
-            smg = GetProjectTable();
-            smo = GetVehicleTable();
-            smp = GetVehicleClassTable();
+            smg = GetShippingProjects();
+            smo = GetVehicles();
+            smp = GetVehicleClasses();
             sop = Company_Factory.GetCity(CurrentCompany.ID);
             snc = PackageType_Factory.GetByCpyId(CurrentCompany.ID);
             InitializeAfterOpen();
@@ -295,7 +295,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                 // When the child window applied a status, the pending status
                                 // change on sne is rolled back, but only if it differs from the
                                 // original value.
-                                if (sne != null && sne.CAR_STA_Int != sne.DataRow[CAR_STA, DataRowVersion.Original].ToInt32(0)) sne.DataRow.RejectChanges();
+                                if (sne != null && sne.CAR_STA_Int != sne.DataRow["CAR_STA", DataRowVersion.Original].ToInt32(0)) sne.DataRow.RejectChanges();
                             }
                         }
                         else

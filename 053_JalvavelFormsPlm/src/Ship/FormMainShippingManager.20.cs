@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             // The carriage must exist and be in Packing for both its package status and its
             // carriage status.
-            list.Add(() => this.sne.CAR_ID > 0);
+            list.Add(() => this.sne.CAR_ID.ToInt32(0) > 0);
             list.Add(() => this.sne.PKG_STA_Int == (int)CarriagePackingStates.Packing);
             list.Add(() => this.sne.CAR_STA_Int == (int)CarriagePackingStates.Packing);
             list.Add(() => this.sne.CAR_STA_Int == (int)CarriagePackingStates.Packing);
@@ -503,7 +503,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 base.SuspendBindingNormeLinBase = true;
                 this.SetControlButtonsState(false);
-                sml.RowDataColumnChange -= suq;
+                sml.RowDataColumnChange -= Carriage_RowDataColumnChange;
                 CarriageControl carriageControl = new CarriageControl(ids);
                 carriageControl.Completed += formMain_DataLoadingComplete;
                 carriageControl.Start();
@@ -522,7 +522,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 base.SuspendBindingNormeLinBase = true;
                 this.SetControlButtonsState(false);
-                smq.RowDataColumnChange -= sus;
+                smq.RowDataColumnChange -= ShipmentTable_RowDataColumnChange;
                 var availables = this.GetCheckedShipmentIds();
                 // When syf returns null, null is passed to ShipmentControl instead of an empty
                 // set.

@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void ThreadPackaging(PackagingSearchResultArgs args)
         {
-            var _ = new ThreadPackagingClass
+            var _ = new PackagingSearchClosure
                     {
                         manager = this,
                         args = args
@@ -312,7 +312,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // create the worker object but never run it.
             if(this.sod == null)
             {
-                sod = new Thread(() => _.Run())
+                sod = new Thread(() => _.ApplySearchResult())
                                 {
                                     Priority     = ThreadPriority.Normal
                                 };
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void ThreadPackagingRunProcess(PackagingSearchResultArgs args)
         {
-            ThreadPackagingRunProcessClass _ = new ThreadPackagingRunProcessClass
+            PackagingResultClosure _ = new PackagingResultClosure
                                                {
                                                    manager = this,
                                                    args    = args
@@ -337,24 +337,24 @@ namespace Jalvavel.Forms.Plm.Ship
                 return;
             }
 
-            ThreadPackagingRunProcessStepClass step = new ThreadPackagingRunProcessStepClass
+            PackagingLevelClosure step = new PackagingLevelClosure
                                                       {
-                                                          process = _
+                                                          owner = _
                                                       };
             step.configPanels = false;
-            this.InvokeMethod(new MethodInvoker(_.Prepare));
+            this.InvokeMethod(new MethodInvoker(_.ApplyProjectFilter));
 
             if(this.snu != null)
             {
                 WaitHandle.WaitAny(new WaitHandle[]{this.snu}, 10000);
             }
-            this.InvokeMethod(new MethodInvoker(step.LoadControl));
+            this.InvokeMethod(new MethodInvoker(step.SelectCarriageLevel));
 
             if(this.snt != null)
             {
                 WaitHandle.WaitAny(new WaitHandle[]{this.snt}, 10000);
             }
-            this.InvokeMethod(new MethodInvoker(step.LoadPanels));
+            this.InvokeMethod(new MethodInvoker(step.SelectShipmentLevel));
 
             if(this.snv != null)
             {
@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Component panels load only when there is a package, or both a drawing and an
             // assembly; with only one of DWG_ID or ASS_ID above zero, components are skipped.
             step.loadCompo = args.PKG_ID > 0 || (args.DWG_ID > 0 && args.ASS_ID > 0);
-            this.InvokeMethod(new MethodInvoker(step.LoadComponentPanels));
+            this.InvokeMethod(new MethodInvoker(step.SelectCompositionLevel));
 
             if(this.snw != null)
             {
@@ -372,11 +372,11 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             if(step.loadCompo)
             {
-                this.InvokeMethod(new MethodInvoker(_.LoadComponents));
+                this.InvokeMethod(new MethodInvoker(_.SelectCompositionRow));
             }
             if(step.configPanels)
             {
-                this.InvokeMethod(new MethodInvoker(_.ConfigurePanels));
+                this.InvokeMethod(new MethodInvoker(_.RefreshAfterSearch));
             }
 
             // The handles are cleared after a run so the next run skips any wait whose handle was

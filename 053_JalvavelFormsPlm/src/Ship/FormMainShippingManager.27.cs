@@ -56,8 +56,8 @@ namespace Jalvavel.Forms.Plm.Ship
                         messageImage = SP_Message_Image.Warning;
                     }
 
-                    if (status == PackageStatus.Preparing) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320092));
-                    else if (status == PackageStatus.Expedition) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320185));
+                    if (status == PackageStatus.Pending) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320092));
+                    else if (status == PackageStatus.Sent) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320185));
                     else if (status == PackageStatus.Delivered) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319997));
                     else if (status == PackageStatus.Unknown) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319552)) + GetPackageStatus(PackageStatus.Unknown);
                     
@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                     statusRow.EMP_ID = setEmpForm.EmployeeId;
                                     statusRow.CAS_DAT = setEmpForm.StatusDate;
                                     
-                                    if (status == PackageStatus.Expedition)
+                                    if (status == PackageStatus.Sent)
                                     {
                                         // The actual departure takes the confirmed status date,
                                         // not the clock time.

@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			string success = "";
 			switch (status)
 			{
-				case PackageStatus.EnPreparation:
+				case PackageStatus.Pending:
 					success = "In progress";
 					break;
 

@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			string comment = null;
 			// Moving to Preparation always asks for confirmation; Prepared is applied without
 			// asking; any other status leaves the result at None and does nothing.
-			if (status == PackageStatus.Preparation)
+			if (status == PackageStatus.Pending)
 			{
 				comment += Traduction.TradWord("261966") + this.GetPackageStatus(PackageStatus.Created) + Environment.NewLine;
 				flagConfirm = true;
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     DialogResult dialogResult = DialogResult.Yes;
                     // The question is asked only when a selected shipment is invalid and the
                     // target is Preparation; otherwise the change goes ahead directly.
-                    if (comment != null && status == PackageStatus.Preparation)
+                    if (comment != null && status == PackageStatus.Pending)
                     {
                         comment += Traduction.TradWord("261954");
                         dialogResult = ElnoRa.MessageBox.Show(Traduction.TradWord("261972"), Traduction.TradWord("261981"), image, MessageBoxButtons.YesNo);

@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (snf != null)
             {
-                if (Param.PackageAutoNumMode == ValvoNia.Base.Enums.PackageAutoNumMode.Manual)
+                if (Param.PackageAutoNumMode == ValvoNia.Base.Enums.PackageAutoNumMode.Disabled)
                 {
                     using (FormSubcontractingShipmentCopyManager frm = new FormSubcontractingShipmentCopyManager(snf, CopyMode.ToShipment, sob))
                     {

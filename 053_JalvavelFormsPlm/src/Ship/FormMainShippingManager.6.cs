@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Forwards the values currently selected in the project state selector; the cast
             // assumes this handler is only wired to a ProjectManagerStateFilterSelector, otherwise
             // projStateFilter is null and the call throws.
-            OnStateFilterParameters_Changed(projStateFilter.GetSelectedValues());
+            FilterProjectsByState(projStateFilter.GetSelectedValues());
         }
 
         #region Button Action
@@ -348,7 +348,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void OnFind_Click(object sender, EventArgs e)
         {
-            Core.UI.Log.WriteLogClickButton(Form.btnFind);
+            ValvoNia.UI.Log.WriteLogClickButton(Form.btnFind);
             // The search opens only when ForceUserToSave returns true.
             if (ForceUserToSave())
             {

@@ -142,10 +142,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 case ShowDirectionResult.EmptyCarriage:
                     MessageBox.Show(Traduction.TradWord("Shipping_show_route_empty_carriage"), Form.Titre, SP_Message_Image.Information, System.Windows.Forms.MessageBoxButtons.OK);
                     break;
-                case ShowDirectionResult.EmptyCity:
+                case ShowDirectionResult.MissingCompanyAddress:
                     MessageBox.Show(Traduction.TradWord("Shipping_show_route_no_destination"), Form.Titre, SP_Message_Image.Information, System.Windows.Forms.MessageBoxButtons.OK);
                     break;
-                case ShowDirectionResult.MissingInformation:
+                case ShowDirectionResult.Undefined:
                     MessageBox.Show(Traduction.TradWord("Shipping_show_route_destination_undefined"), Form.Titre, SP_Message_Image.Information, System.Windows.Forms.MessageBoxButtons.OK);
                     break;
             }
@@ -202,12 +202,12 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (Form.carriageStateFilterSelector.GetSelectedValues().Length < 1)
             {
-                var value = new[] { CarriageStateFilter.None };
+                var value = new[] { CarriageStateFilter.Any };
                 Form.carriageStateFilterSelector.SetSelectedValues(value);
             }
 
             if (Form.carriageStateFilterSelector.GetSelectedValues().Length > 1)
-                if (Form.carriageStateFilterSelector.GetSelectedValues().Contains(CarriageStateFilter.None))
+                if (Form.carriageStateFilterSelector.GetSelectedValues().Contains(CarriageStateFilter.Any))
                     Form.carriageStateFilterSelector.Value = Form.carriageStateFilterSelector.GetSelectedValues()[0];
 
 

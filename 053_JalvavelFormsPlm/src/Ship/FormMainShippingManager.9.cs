@@ -17,6 +17,7 @@ using Jalvavel.Forms.Data;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Ship
 {

@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (live == null)
                 return;
 
-            using (var shipments = new DataView(snf.GetTable()))
+            using (var shipments = new DataView(snf.DataRow.Table))
             {
                 shipments.RowFilter = "SHP_ID = " + live.SHP_ID.ToInt32();
                 // Nothing is changed unless the id matches exactly one loaded shipment.

@@ -1,9 +1,17 @@
 // The main shipping screen's manager (FormMainShippingManager): members its pieces call and no piece of this version
 // declares, written from their callers. What no piece shows the work of is declared and throws.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Threading;
 using System.Windows.Forms;
+using NormeLin.Base.Lock;
+using NormeLin.Plm.Ship.Carriage;
+using NormeLin.Plm.Ship.Commons;
+using NormeLin.Plm.Ship.Shipment;
+using NormeLin.Plm.Ship.ShipmentComponentView;
 using NormeLin.Plm.Ship.ShipmentDet;
+using ValvoNia.Base.Enums;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
@@ -97,6 +105,241 @@ namespace Jalvavel.Forms.Plm.Ship
         private void showNotSupportedFileMessage() { throw NotShown(nameof(showNotSupportedFileMessage)); }
         private void loadPartPreview(object obj) { throw NotShown(nameof(loadPartPreview)); }
 
+        // State the other-version pieces (.7, .12, .16, .22, .Events) read and write and no piece of this version declares
+        // (each with the type its use shows; object where only a null test is made). Nothing sets them but those pieces.
+        private bool _Exporting, _HasOpeningErrors, _applyParamsJOB, _loadingParts, _loadingProductionParts, _validation;
+        private bool _generatingTask, _isSiteRegister, _liveChanged, _liveFiltering, _loading, bFormAdding;
+        private int _KeyId, _currentShipmentId, _customerLiveId, _projectLiveId, _levelFilterShp, _filterCustomerId;
+        private int _suppressAvailableShipmentSearch;
+        private int _partCount = -1; // .12 takes the first loaded count while it is -1
+        private System.Data.DataView _TempView;
+        private object _activeFilter, _disabledTabsPointingByUrl;
+        private readonly List<int> _carIdWarning = new List<int>();
+        private Carriage_Row _carriageFilter;
+        private Shipment_Row _shippingFilter;
+        private ShipmentComponentView_Table _dtParts, _dtPartsWithSite, _dtOriginEditParts, _dtProductionParts;
+        private ShipmentComponentView_Table _tblByPartParts, _tblByPartComponents, _tblByAssemblyParts, _tblByAssemblyComponents;
+        private ShipmentComponentView_Table _tblByCarriage, _tblByShipment;
+        private ManualResetEvent _filterSync, _filterProductionSync;
+        private LockManager _lockManager;
+        private string _oldCarriageValue;
+
+        // Routines the other-version pieces call and no piece of this version holds (their work is in no piece).
+        private void AfterCarriageLevelLoad() { throw NotShown(nameof(AfterCarriageLevelLoad)); }
+        private void AfterFilterLevelLoad() { throw NotShown(nameof(AfterFilterLevelLoad)); }
+        private void ApplyCarriageFilter() { throw NotShown(nameof(ApplyCarriageFilter)); }
+        private void ApplyFilter() { throw NotShown(nameof(ApplyFilter)); }
+        private void BeforeLevelLoad() { throw NotShown(nameof(BeforeLevelLoad)); }
+        private void ChangeEditButtonPn() { throw NotShown(nameof(ChangeEditButtonPn)); }
+        private void ClearImportState() { throw NotShown(nameof(ClearImportState)); }
+        private void ClearManualSelection() { throw NotShown(nameof(ClearManualSelection)); }
+        private void DefineSlashedBarColumns() { throw NotShown(nameof(DefineSlashedBarColumns)); }
+        private void DefineSlashedPackageColumns() { throw NotShown(nameof(DefineSlashedPackageColumns)); }
+        private void DefineSlashedPartColumns() { throw NotShown(nameof(DefineSlashedPartColumns)); }
+        private void DisableComposition() { throw NotShown(nameof(DisableComposition)); }
+        private void EraseFilter() { throw NotShown(nameof(EraseFilter)); }
+        private void InitializeAfterOpen() { throw NotShown(nameof(InitializeAfterOpen)); }
+        private void LoadDataInSubDataGridShippingFreeProducts() { throw NotShown(nameof(LoadDataInSubDataGridShippingFreeProducts)); }
+        private void LoadShipmentDetails() { throw NotShown(nameof(LoadShipmentDetails)); }
+        private void LookForManualUpdate() { throw NotShown(nameof(LookForManualUpdate)); }
+        private void OnRowLeave_dgvNewCarriage() { throw NotShown(nameof(OnRowLeave_dgvNewCarriage)); }
+        private void OnSelectionChanged_dgvParts() { throw NotShown(nameof(OnSelectionChanged_dgvParts)); }
+        private void RefreshAfterSave() { throw NotShown(nameof(RefreshAfterSave)); }
+        private void RefreshCompositionAfterCancel() { throw NotShown(nameof(RefreshCompositionAfterCancel)); }
+        private void RefreshPackages() { throw NotShown(nameof(RefreshPackages)); }
+        private void ReloadCarriageAndPackagesOrShipments() { throw NotShown(nameof(ReloadCarriageAndPackagesOrShipments)); }
+        private void ReloadCarriagesWithoutSaveToVerySimpleInfoForListView() { throw NotShown(nameof(ReloadCarriagesWithoutSaveToVerySimpleInfoForListView)); }
+        private void ReloadComposition() { throw NotShown(nameof(ReloadComposition)); }
+        private void ReloadShipmentDets() { throw NotShown(nameof(ReloadShipmentDets)); }
+        private void ReloadShipments() { throw NotShown(nameof(ReloadShipments)); }
+        private void ReloadShipmentsAfterCancel() { throw NotShown(nameof(ReloadShipmentsAfterCancel)); }
+        private void ReloadView() { throw NotShown(nameof(ReloadView)); }
+        private void RestoreAfterCancel() { throw NotShown(nameof(RestoreAfterCancel)); }
+        private void SaveCarriageAndPackagesOrShipments() { throw NotShown(nameof(SaveCarriageAndPackagesOrShipments)); }
+        private void SaveNotCarriageAndPackages() { throw NotShown(nameof(SaveNotCarriageAndPackages)); }
+        private void SelectFirstRowOfSubDataGridShippingFreeProduct() { throw NotShown(nameof(SelectFirstRowOfSubDataGridShippingFreeProduct)); }
+        private void SelectRow_dgvParts() { throw NotShown(nameof(SelectRow_dgvParts)); }
+        private void SetCompositionButtonsState() { throw NotShown(nameof(SetCompositionButtonsState)); }
+        private void ShowCarriageEditabuleFieldsInformationInForm() { throw NotShown(nameof(ShowCarriageEditabuleFieldsInformationInForm)); }
+        private void ShowComposition() { throw NotShown(nameof(ShowComposition)); }
+        private void ShowPackagingCaption() { throw NotShown(nameof(ShowPackagingCaption)); }
+        private void ShowShipmentEditabuleFieldsInformationInForm() { throw NotShown(nameof(ShowShipmentEditabuleFieldsInformationInForm)); }
+        private void ShowShipments() { throw NotShown(nameof(ShowShipments)); }
+        private void ShowShipmentsButtonCaption() { throw NotShown(nameof(ShowShipmentsButtonCaption)); }
+        private void ShowShipping() { throw NotShown(nameof(ShowShipping)); }
+        private void ShowSimplifiedCarriageManagement() { throw NotShown(nameof(ShowSimplifiedCarriageManagement)); }
+        private void SimulateClickTabCarriagesInCaseTabShipmentHasBeenSelectedForceInitBdCarriages() { throw NotShown(nameof(SimulateClickTabCarriagesInCaseTabShipmentHasBeenSelectedForceInitBdCarriages)); }
+        private void UpdateAuthorization_dgvCarriages() { throw NotShown(nameof(UpdateAuthorization_dgvCarriages)); }
+        private void UpdateGridViewGenProd() { throw NotShown(nameof(UpdateGridViewGenProd)); }
+        private void UpdateGridViewParts() { throw NotShown(nameof(UpdateGridViewParts)); }
+        private void UpdateLoadingState() { throw NotShown(nameof(UpdateLoadingState)); }
+        private void pnClose() { throw NotShown(nameof(pnClose)); }
+        private void pnEditRow() { throw NotShown(nameof(pnEditRow)); }
+        private bool CanAddShipment() { throw NotShown(nameof(CanAddShipment)); }
+        private bool CanDragParts() { throw NotShown(nameof(CanDragParts)); }
+        private bool CanEditShipments() { throw NotShown(nameof(CanEditShipments)); }
+        private bool CanMoveFromCarriage() { throw NotShown(nameof(CanMoveFromCarriage)); }
+        private bool CanMoveToCarriage() { throw NotShown(nameof(CanMoveToCarriage)); }
+        private bool CanReadShipmentBarcode() { throw NotShown(nameof(CanReadShipmentBarcode)); }
+        private bool CheckIfManageMode() { throw NotShown(nameof(CheckIfManageMode)); }
+        private bool CheckShipmentRemoval() { throw NotShown(nameof(CheckShipmentRemoval)); }
+        private bool CompositionHasChanged() { throw NotShown(nameof(CompositionHasChanged)); }
+        private bool IsAssignmentMode() { throw NotShown(nameof(IsAssignmentMode)); }
+        private bool IsCmControlAllowed() { throw NotShown(nameof(IsCmControlAllowed)); }
+        private bool IsExceptionFilter() { throw NotShown(nameof(IsExceptionFilter)); }
+        private bool IsOpenSiteShipment() { throw NotShown(nameof(IsOpenSiteShipment)); }
+        private bool IsToBeFilteredOutByCarriage() { throw NotShown(nameof(IsToBeFilteredOutByCarriage)); }
+        private bool ShipmentDetsHaveChanged() { throw NotShown(nameof(ShipmentDetsHaveChanged)); }
+        private bool ShipmentsHaveChanged() { throw NotShown(nameof(ShipmentsHaveChanged)); }
+        private bool ShowAllPartToCustomer() { throw NotShown(nameof(ShowAllPartToCustomer)); }
+        private bool UseSiteParts() { throw NotShown(nameof(UseSiteParts)); }
+        private bool isCompositionActive() { throw NotShown(nameof(isCompositionActive)); }
+        private bool isTreeVisible() { throw NotShown(nameof(isTreeVisible)); }
+        private bool packageBarsVisible() { throw NotShown(nameof(packageBarsVisible)); }
+        private bool packagePartsVisible() { throw NotShown(nameof(packagePartsVisible)); }
+        private bool _tsClosingManager() { throw NotShown(nameof(_tsClosingManager)); }
+        private bool IsMassFieldReadOnly() { throw NotShown(nameof(IsMassFieldReadOnly)); }
+        private bool ValidDisableBtnDelete() { throw NotShown(nameof(ValidDisableBtnDelete)); }
+        private bool AddSelectedItemsToShip(List<IDetRow> items, string first, string second, bool inBackground) { throw NotShown(nameof(AddSelectedItemsToShip)); }
+        private bool CarriageRowHasChangesExceptChangesToRemarkClosed(Carriage_Row carriage) { throw NotShown(nameof(CarriageRowHasChangesExceptChangesToRemarkClosed)); }
+        private bool IsTableLockedForKeyByOther(int key) { throw NotShown(nameof(IsTableLockedForKeyByOther)); }
+        private bool TryLock(LockType lockType) { throw NotShown(nameof(TryLock)); }
+        private void ReleaseLock(LockType lockType) { throw NotShown(nameof(ReleaseLock)); }
+        private bool TableUnlock(LockType lockType) { throw NotShown(nameof(TableUnlock)); }
+        private void ChangeStatusPackages(PackageStatus status) { throw NotShown(nameof(ChangeStatusPackages)); }
+        private void RevertStatusShipments(PackageStatus status) { throw NotShown(nameof(RevertStatusShipments)); }
+        private void SendToCustomerFifo(PackageStatus status) { throw NotShown(nameof(SendToCustomerFifo)); }
+        private void CancelCarriageAndPackagesOrShipmentEdit(int carId) { throw NotShown(nameof(CancelCarriageAndPackagesOrShipmentEdit)); }
+        private void DeleteImportedShipmentDetOfCarriageToImportFromListView(int shpId) { throw NotShown(nameof(DeleteImportedShipmentDetOfCarriageToImportFromListView)); }
+        private void NavigateToCurrentCarriageShipment(int carId) { throw NotShown(nameof(NavigateToCurrentCarriageShipment)); }
+        private void SetCarriageFilterToListView(int carId) { throw NotShown(nameof(SetCarriageFilterToListView)); }
+        private void SetFilter(int id) { throw NotShown(nameof(SetFilter)); }
+        private void SelectShipmentRow(int shpId) { throw NotShown(nameof(SelectShipmentRow)); }
+        private void SelectShipCompRow(int shpDetId) { throw NotShown(nameof(SelectShipCompRow)); }
+        private void RefreshData(bool reload) { throw NotShown(nameof(RefreshData)); }
+        private void SetAndInitBindingSourceCarriages(bool filterByCarriage) { throw NotShown(nameof(SetAndInitBindingSourceCarriages)); }
+        private void SetMode(bool mode) { throw NotShown(nameof(SetMode)); }
+        private void LoadCarriage(Carriage_Row carriage) { throw NotShown(nameof(LoadCarriage)); }
+        private void SetCarriageToImport(Carriage_Row carriage) { throw NotShown(nameof(SetCarriageToImport)); }
+        private void SetShipmentsContextMenu(object menu) { throw NotShown(nameof(SetShipmentsContextMenu)); }
+        private void DefineCombinedPackageComponentColumns(object columns) { throw NotShown(nameof(DefineCombinedPackageComponentColumns)); }
+        private void TransferComponentQty(ShipmentComponentView_Table table, int dwgId, int assId, int fasId, int jobId, int qty) { throw NotShown(nameof(TransferComponentQty)); }
+        private void GetProcessComponents(ShipmentComponentView_Table table, int dwgId, int assId, int fasId, int jobId, int qty) { throw NotShown(nameof(GetProcessComponents)); }
+        private string ApplyShippingFilters() { throw NotShown(nameof(ApplyShippingFilters)); }
+        private string FilterCarriage() { throw NotShown(nameof(FilterCarriage)); }
+        private string FilterPartCondition() { throw NotShown(nameof(FilterPartCondition)); }
+        private string ValidateQtyPkg() { throw NotShown(nameof(ValidateQtyPkg)); }
+        private string parsePreviewConfigration(string configuration) { throw NotShown(nameof(parsePreviewConfigration)); }
+        private int GetLevel1Id() { throw NotShown(nameof(GetLevel1Id)); }
+        private int GetMefWsId() { throw NotShown(nameof(GetMefWsId)); }
+        private int? GetSelectedIndex() { throw NotShown(nameof(GetSelectedIndex)); }
+        private List<int> GetSelectedCarriageIds() { throw NotShown(nameof(GetSelectedCarriageIds)); }
+        private List<int> GetSelectedShipmentIds() { throw NotShown(nameof(GetSelectedShipmentIds)); }
+        private NormeLin.SOLVEVAN_Table GetPartsDataTable() { throw NotShown(nameof(GetPartsDataTable)); }
+        private NormeLin.SOLVEVAN_Table GetProductionPartsDataTable() { throw NotShown(nameof(GetProductionPartsDataTable)); }
+        private ShipmentDet_Table GetShipmentDetTable_ShipmentDetGrid() { throw NotShown(nameof(GetShipmentDetTable_ShipmentDetGrid)); }
+        private object UpdateShip() { throw NotShown(nameof(UpdateShip)); }
+        private void ShowStockCentral(bool show) { throw NotShown(nameof(ShowStockCentral)); }
+        private void Drop(DataGridViewSelectedRowCollection rows) { throw NotShown(nameof(Drop)); }
+        // .29's slot after tbi: the step the preview runs on the parts grid's thread; no piece holds it.
+        private void tcc() { throw NotShown(nameof(tcc)); }
+
+        // The user settings the filter buttons are saved under (.28: PersistCheckedFilters writes them, InitDisplayFilter reads
+        // them back, -1 meaning never saved) and the preview configuration's (.30); their names did not come: each its own
+        // name (chosen). The on/off values are the ones InitDisplayFilter reads back (== 1 is checked).
+        private const string AttributeFilterPreselectAny = nameof(AttributeFilterPreselectAny);
+        private const string AttributeFilterPreselectProject = nameof(AttributeFilterPreselectProject);
+        private const string AttributeFilterPreselectCustomer = nameof(AttributeFilterPreselectCustomer);
+        private const string AttributeFilterPreselectMef = nameof(AttributeFilterPreselectMef);
+        private const string AttributeFilterPreselectSubcontractor = nameof(AttributeFilterPreselectSubcontractor);
+        private const string AttributeFilterPreselectShowIncomingCarriage = nameof(AttributeFilterPreselectShowIncomingCarriage);
+        private const string AttributeFilterPreselectCarriageState = nameof(AttributeFilterPreselectCarriageState);
+
+        private static class Module
+        {
+            internal const string AttributOn = "1";
+            internal const string AttributOff = "0";
+        }
+
+        private static class SpLibraryMainAttributes
+        {
+            internal const string glPreviewConfiguration = nameof(glPreviewConfiguration);
+        }
+
+        // Texts, clauses and names the pieces read from tables that did not come with the commit (ApsLnks: .10's log texts, detail
+        // clauses and the mass column; PlmServicesMsg: .18's lock names and clauses). Each is read by its entry name from the
+        // table of its own name, as ApsIn_NP_ENTITIES; no table came, so a read fails there. No text is written in their place.
+        private static class ApsLnks
+        {
+            internal static string CAUGHT_EXCEPTION => Entry(nameof(ApsLnks), nameof(CAUGHT_EXCEPTION));
+            internal static string FORMS => Entry(nameof(ApsLnks), nameof(FORMS));
+            internal static string SPQ_MASS => Entry(nameof(ApsLnks), nameof(SPQ_MASS));
+            internal static string EQUALS_SHP_DET_ID => Entry(nameof(ApsLnks), nameof(EQUALS_SHP_DET_ID));
+            internal static string EQUALS_ORD_ID => Entry(nameof(ApsLnks), nameof(EQUALS_ORD_ID));
+            internal static string EQUALS_OTV_ID => Entry(nameof(ApsLnks), nameof(EQUALS_OTV_ID));
+            internal static string SP_SHP_ID => Entry(nameof(ApsLnks), nameof(SP_SHP_ID));
+            internal static string WHERE_SHP_ID_IN => Entry(nameof(ApsLnks), nameof(WHERE_SHP_ID_IN));
+            internal static string AND_SP_ROW_STATE_NOT_DELETED_SHP => Entry(nameof(ApsLnks), nameof(AND_SP_ROW_STATE_NOT_DELETED_SHP));
+        }
+
+        private static class PlmServicesMsg
+        {
+            internal static string PLM_SHP_SHPMNT_VRRR => Entry(nameof(PlmServicesMsg), nameof(PLM_SHP_SHPMNT_VRRR));
+            internal static string PLM_SHP_SHPMNT_VRRR_CND1 => Entry(nameof(PlmServicesMsg), nameof(PLM_SHP_SHPMNT_VRRR_CND1));
+            internal static string PLM_SHP_SHPMNT_VRRR_CND2 => Entry(nameof(PlmServicesMsg), nameof(PLM_SHP_SHPMNT_VRRR_CND2));
+            internal static string PLM_SHP_SHPMNT_VRRR_CND3 => Entry(nameof(PlmServicesMsg), nameof(PLM_SHP_SHPMNT_VRRR_CND3));
+            internal static string PLM_SHP_SHPMNT_VRRR_CND4 => Entry(nameof(PlmServicesMsg), nameof(PLM_SHP_SHPMNT_VRRR_CND4));
+            internal static string PLM_SHP_SHPMNT_VRRR_CND5 => Entry(nameof(PlmServicesMsg), nameof(PLM_SHP_SHPMNT_VRRR_CND5));
+        }
+
+        private static string Entry(string table, string name)
+        {
+            return new System.Resources.ResourceManager("Jalvavel.Forms.Plm.Ship." + table, typeof(FormMainShippingManager).Assembly)
+                .GetString(name, System.Globalization.CultureInfo.CurrentUICulture);
+        }
+
+        // Names of another version whose values no piece shows: the composition grid's column names (.14), the detail kind of a
+        // sub-assembly line (.14), the component search clauses (.22) and the shipment and carriage states of .20; each read throws.
+        private static class CTypeCol
+        {
+            internal static class package_content_view
+            {
+                internal static string LENGTH_Col => throw NotShown(nameof(LENGTH_Col));
+                internal static string WIDTH_Col => throw NotShown(nameof(WIDTH_Col));
+                internal static string PROFILE_LENGTH_Col => throw NotShown(nameof(PROFILE_LENGTH_Col));
+                internal static string WORK_ORDER_Col => throw NotShown(nameof(WORK_ORDER_Col));
+            }
+        }
+
+        private static class DetailKind
+        {
+            internal static object SubAssembly => throw NotShown(nameof(SubAssembly));
+        }
+
+        private static class ModelConstants
+        {
+            internal static string FilterByPartComponents => throw NotShown(nameof(FilterByPartComponents));
+            internal static string FilterByPartParts => throw NotShown(nameof(FilterByPartParts));
+            internal static string FilterByAssemblyComponents => throw NotShown(nameof(FilterByAssemblyComponents));
+            internal static string FilterByAssemblyParts => throw NotShown(nameof(FilterByAssemblyParts));
+        }
+
+        private static class ShipmentStates
+        {
+            internal static int Progress => throw NotShown(nameof(Progress));
+            internal static int Done => throw NotShown(nameof(Done));
+        }
+
+        private static class CarriagePackingStates
+        {
+            internal static int Packing => throw NotShown(nameof(Packing));
+            internal static int Prepared => throw NotShown(nameof(Prepared));
+        }
+        private DateTime? GetEarliestDateTimeForStatus(List<Shipment_Row> shipments, NormeLin.Plm.Ship.ShipmentStatus.ShipmentStatus_Table statuses) { throw NotShown(nameof(GetEarliestDateTimeForStatus)); }
+        private void OnShippingPlanning_SpDisposing(object sender, EventArgs e) { throw NotShown(nameof(OnShippingPlanning_SpDisposing)); }
+        private void _FormRibbonDroitManager_SpDisposing(object sender, EventArgs e) { throw NotShown(nameof(_FormRibbonDroitManager_SpDisposing)); }
+        private void OnSearchPackagingCompleted(Search.PackagingSearchResultArgs args) { throw NotShown(nameof(OnSearchPackagingCompleted)); }
+
         private static NotImplementedException NotShown(string name)
         {
             return new NotImplementedException(name + ": no piece of this version holds its work");
@@ -121,6 +364,58 @@ namespace Jalvavel.Forms.Plm.Ship
             internal bool beforeSave;
             internal int carId;
             internal DialogResult dr;
+        }
+    }
+}
+
+// Members of the shipping explorer tree and of the part's Strings that only this manager calls (DbTvShipExplorer and Strings
+// are to be made partial when the manager comes in).
+namespace Jalvavel.Forms.Plm.Ship
+{
+    public partial class DbTvShipExplorer
+    {
+        /// <summary>The node the user selected (a filter, carriage or MEF node); no tree is loaded here, so none is.</summary>
+        public DevComponents.AdvTree.Node SelectedNode { get; private set; }
+
+        /// <summary>Raised when a load of the tree starts and ends, and when a node is selected or double-clicked (the main shipping screen reloads its level then).</summary>
+        public event System.EventHandler BeginLoad;
+        public event System.EventHandler EndLoad;
+        public event NodeShipExplorerEventHandler SelectionChanged;
+        public event NodeShipExplorerEventHandler NodeDoubleClick;
+
+        /// <summary>
+        /// Loads the tree for a filter level (or for one customer's or project's live shipments), with the carriage states to
+        /// show (null: all) and whether incoming carriages show (the main shipping screen). The tree's loading is in no piece,
+        /// so each throws.
+        /// </summary>
+        public void LoadTree(ValvoNia.Base.Element element, MainShippingFilter filter, ElnoRa.Data.Alridex.Ship.CarriageStateFilter[] states, bool showIncomingCarriages)
+        {
+            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: no piece holds the tree's loading");
+        }
+
+        public void LoadTree(ValvoNia.Base.Element element, int customerId, int projectId, ElnoRa.Data.Alridex.Ship.CarriageStateFilter[] states, bool showIncomingCarriages)
+        {
+            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: no piece holds the tree's loading");
+        }
+    }
+}
+
+namespace Jalvavel.Forms.Plm
+{
+    internal static partial class Strings
+    {
+        // The search clauses (string.Format patterns) the main shipping manager's quantity check finds its component rows with (s33, shp).
+        internal static class FormManagerShippingValidateQtyPackage
+        {
+            internal static string DWG_IDASS_IDFAS_IDJOB_ID => Get(nameof(DWG_IDASS_IDFAS_IDJOB_ID));
+            internal static string DWG_IDASS_IDPCE_IDFAS_IDJOB_ID => Get(nameof(DWG_IDASS_IDPCE_IDFAS_IDJOB_ID));
+            internal static string DWG_IDASS_IDPCE_IDLMF_IDMEF_ID => Get(nameof(DWG_IDASS_IDPCE_IDLMF_IDMEF_ID));
+            internal static string DWG_IDASS_IDPCE_IDLMF_IDWS_ID => Get(nameof(DWG_IDASS_IDPCE_IDLMF_IDWS_ID));
+            internal static string PCS_ID => Get(nameof(PCS_ID));
+            internal static string PCS_IDBAR_ID => Get(nameof(PCS_IDBAR_ID));
+            internal static string PCS_IDLMF_ID => Get(nameof(PCS_IDLMF_ID));
+
+            private static string Get(string name) => ResourceManager.GetString(nameof(FormManagerShippingValidateQtyPackage) + "_" + name, Culture);
         }
     }
 }
