@@ -23,7 +23,7 @@ namespace ElnoRa.Data.Alridex
     /// Class de gestion d'affichage de progression de chargement d'un table.<br />
     /// Méthodes :   SetProgress, IsInProgress, AbordLoading, Dispose
     /// </summary>
-    public class ShippingProgressMonitorManager : IDisposable
+    public partial class ShippingProgressMonitorManager : IDisposable
     {
         /// <summary>
         /// Delegate d'appel de Marquee

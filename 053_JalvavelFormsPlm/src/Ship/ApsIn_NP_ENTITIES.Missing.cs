@@ -8,8 +8,8 @@ namespace Jalvavel.Forms.Plm.Ship
     /// Written piece (no part holds it): the names of a saved grid layout that FormMainPackagingManager's
     /// ReplaceCountControlAttributes reads: the control tag and its name attribute, the count column's name, its 33
     /// attribute names and the 10 values it sets. Their texts did not come with the commit: each is read by its entry
-    /// name from the table "ApsIn_NP_ENTITIES" (no table came either: a .resx with empty entries goes beside this file
-    /// when the manager comes in; until then a read fails there). Nothing calls the rewrite yet.
+    /// name from the table "ApsIn_NP_ENTITIES" (the table beside this file, ApsIn_NP_ENTITIES.Missing.resx, holds the
+    /// entries read here with empty values). Nothing calls the rewrite yet.
     /// </summary>
     internal static class ApsIn_NP_ENTITIES
     {

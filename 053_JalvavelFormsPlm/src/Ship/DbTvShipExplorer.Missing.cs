@@ -23,5 +23,35 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             IsLoading = false;
         }
+
+        /// <summary>Raised when a tree load starts (the packaging screen holds its preview meanwhile).</summary>
+        public event System.EventHandler BeginLoad;
+
+        /// <summary>Raised when a tree load ends (the packaging screen then selects the searched project's filter node).</summary>
+        public event System.EventHandler EndLoad;
+
+        /// <summary>Raised when a node is selected, with the node's data (type, filter, carriage, package ids).</summary>
+        public event NodeShipExplorerEventHandler SelectionChanged;
+
+        /// <summary>Raised when a node is double-clicked (the screens handle it as a selection).</summary>
+        public event NodeShipExplorerEventHandler NodeDoubleClick;
+
+        /// <summary>The tree's root node, null until a tree is loaded; its nodes are the filter nodes, found by name.</summary>
+        public DevComponents.AdvTree.Node RootNode { get; private set; }
+
+        /// <summary>The selected node (a filter, carriage, MEF or workstation node), null for none; the screens set it to a found filter node.</summary>
+        public DevComponents.AdvTree.Node SelectedNode { get; set; }
+
+        /// <summary>Loads the tree of the element for the screen's filter (the packaging screen's default tree). No piece shows the tree's loading, so it throws.</summary>
+        public void LoadTree(ValvoNia.Base.Element element, MainShippingFilter filter)
+        {
+            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: the tree's loading is in no piece");
+        }
+
+        /// <summary>Loads the tree of the element centred on the searched project and the PAF project (the packaging screen opened on an id). No piece shows the tree's loading, so it throws.</summary>
+        public void LoadTree(ValvoNia.Base.Element element, int searchProjectId, int pafProjectId)
+        {
+            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: the tree's loading is in no piece");
+        }
     }
 }

@@ -14,7 +14,7 @@ using DevComponents.DotNetBar.SuperGrid;
 namespace Jalvavel.Forms.Plm.Ship
 {
     [DesignTimeVisible(false)]
-    public class FormMainPackaging : FormStandard
+    public partial class FormMainPackaging : FormStandard
     {
         #region Fields
 

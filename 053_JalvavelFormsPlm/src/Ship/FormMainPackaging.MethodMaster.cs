@@ -52,17 +52,17 @@ namespace Jalvavel.Forms.Plm.Ship
                 // failure skips the rest and unloads the detail binding instead.
                 if (_currentPackageRow != null)
                 {
-                    _packageLock = new LockRequete(NormeLin.Base.Lock.Helpers.Carriage, Carriage_Factory.GetLockCarriagesByPkgIdQuery(_currentPackageRow.PKG_ID.ToInt32(0)), this.Form.Name);
+                    _packageLock = new LockRequete(global::aps.aicm(312824), Carriage_Factory.GetLockCarriagesByPkgIdQuery(_currentPackageRow.PKG_ID.ToInt32(0)), this.Form.Name);
                     // Ajout Lock
-                    if (!Lock_Factory.bHasLockTableForUserComputer(NormeLin.Base.Lock.Helpers.Carriage))
+                    if (!Lock_Factory.bHasLockTableForUserComputer(global::aps.aicm(312824), ValvoNia.Base.Enums.LockFlag.Requete))
                     {
                         bFail = _packageLock.Add() == false;
                     }
                     if (!bFail)
                     {
-                        _packageDetLock = new LockRequete(NormeLin.Base.Lock.Helpers.Shipment, Shipment_Factory.GetLockShipmentsByPkgIdQuery(_currentPackageRow.PKG_ID.ToInt32(0)), this.Form.Name);
+                        _packageDetLock = new LockRequete(global::aps.aicm(312354), Shipment_Factory.GetLockShipmentsByPkgIdQuery(_currentPackageRow.PKG_ID.ToInt32(0)), this.Form.Name);
                         // Ajout Lock
-                        if (!Lock_Factory.bHasLockTableForUserComputer(NormeLin.Base.Lock.Helpers.Shipment))
+                        if (!Lock_Factory.bHasLockTableForUserComputer(global::aps.aicm(312354), ValvoNia.Base.Enums.LockFlag.Requete))
                         {
                             bFail = _packageDetLock.Add() == false;
                         }
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // has both a drawing and an assembly.
                 InvokeMethod(new MethodInvoker(delegate ()
                 {
-                    this.form.spTabStrip1.SetTab(this.form.btnLevelChoose);
+                    this.form.spTabStrip1.SelectedTab = this.form.btnLevelFilter;
                 }));
                 if (_resetEventB != null)
                 {
@@ -256,7 +256,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
                 InvokeMethod(new MethodInvoker(delegate ()
                 {
-                    this.form.spTabStrip2.SetTab(this.form.btnLevelPackage);
+                    this.form.spTabStrip1.SelectedTab = this.form.btnLevelPackage;
                 }));
                 if (_resetEventC != null)
                 {
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     InvokeMethod(new MethodInvoker(delegate ()
                     {
-                        this.form.spTabStrip2.SetTab(this.form.btnLevelChoose);
+                        this.form.spTabStrip1.SelectedTab = this.form.btnLevelComposition;
                     }));
                 }
             }
@@ -279,7 +279,7 @@ namespace Jalvavel.Forms.Plm.Ship
             string filtExpression = "";
             int rowIndex = -1;
 
-            BindingSource bsPackageTable = GetPackageBindingSource(ref filtExpression);
+            BindingSource bsPackageTable = GetFilterBindingSource(ref filtExpression);
             if (bsPackageTable != null && bsPackageTable.Count > 0)
             {
                 if (nPkgID > 0)
@@ -391,7 +391,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (_packageTypeTable != null)
             {
-                ((ElnoRa.Data.DbSearchTextBoxColumn)form.dgvPackages.Columns[NormeLin.Plm.Ship.PackageType.PackageType.PKG_TYP_LABEL]).SPTable = _packageTypeTable;
+                ((ElnoRa.Data.DbSearchTextBoxColumn)form.dgvPackages.Columns[NormeLin.Plm.Ship.PackageType.PackageType_Table.PKG_TYP_NAM]).SPTable = _packageTypeTable;
             }
         }
 

@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Ship
       if (selectedPackages.Any((Package_Row pkgRow) => pkgRow.IsInvalid()))
       {
         text8 = Traduction.TradWord("Des éléments sélectionnés sont déjà Confirmés (Validé). Il se peut que vous ne soyez pas autorisés à faire un changement de statut.") + Environment.NewLine;
-        iD = SP_Message_Image.Question_Information;
+        iD = SP_Message_Image.Question;
       }
       DialogResult dialogResult = DialogResult.Yes;
       // The confirmation is asked only when some selected package is already invalid and the

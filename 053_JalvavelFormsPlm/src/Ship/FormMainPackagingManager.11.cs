@@ -27,11 +27,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 // PackageControl can rewrite rows without triggering per-cell reactions. The menu
                 // is disabled while it runs.
                 SuspendBindingNormeLinBase = true;
-                Package_Table.RowDataColumnChange -= Package_Table_RowDataColumnChange;
+                _packageTable.RowDataColumnChange -= rsj;
                 ControlMenuSPageLevel(false);
                 PackageControl packageControl = new PackageControl(_currentElement.ID)
                 {
-                    PackageTable = this.Package_Table
+                    PackageTable = this._packageTable
                 };
 
                 // The handler is attached before Start so that the completion event cannot be
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Ship
             form.dgvComposition.AllowDrop = Function.bModification && access;
             form.dgvAssemblies.AllowDrop = form.dgvComposition.AllowDrop;
             form.dgvParts.AllowDrop = form.dgvComposition.AllowDrop;
-            form.dgvComposition.CanEditGrid = SourcePackage_Row == null && _currentPackageRow != null;
+            form.dgvComposition.CanEditGrid = _initialPackageRow == null && _currentPackageRow != null;
             // Once any composition line has no free-product ID (SFP_ID 0 or empty), adding rows is
             // blocked. In that case EnableButtonNewInBar is left unchanged.
             if (_packageDetTable != null && _packageDetTable.Any(p => p.SFP_ID.ToInt32(0) == 0))
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 form.dgvComposition.AllowUserToAddRows = false;
             } else
             {
-                form.dgvComposition.AllowUserToAddRows = Function.bModification && access && _filter != MainShippingFilter.MefFilter && SourcePackage_Row == null;
+                form.dgvComposition.AllowUserToAddRows = Function.bModification && access && _filter != MainShippingFilter.MefFilter && _initialPackageRow == null;
                 form.dgvComposition.EnableButtonNewInBar = form.dgvComposition.AllowUserToAddRows;
             }
             
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                             // For an assembly, the matching view row comes from the assembly view,
                             // while the parts are recalculated against the part table.
-                            packageComponentViewRow = PackageAssemblyView_Table.FindRow(packageDet.GetAssemblyFilter());
+                            packageComponentViewRow = _packageAssemblyViewTable.FindRow(packageDet.GetAssemblyFilter());
                             packageComponentViewtable = _packageDetTable.PartTable;
                             NormeLin.Plm.Ship.PackageDet.PackageDet_Row[] assemblyParts = _packageDetTable.Select(p => IsComponentOfAssembly(p, packageComponentViewRow));
                             if (assemblyParts != null && assemblyParts.Any())
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                         // Unlike partNum, this stores the ratio product without
                                         // truncation.
                                         part.PKG_DET_QTY = ratio * part.QTY.ToInt32(0);
-                                        ME2CalculatePackagePiece(packageComponentViewtable, part.DWG_ID.ToInt32(0), part.ASS_ID.ToInt32(0), part.FAS_ID.ToInt32(0), part.JOB_ID.ToInt32(0), partNum, part.PCE_ID.ToInt32(0));
+                                        UpdateArticleTableAfterOperatiorOnPackage(packageComponentViewtable, part.DWG_ID.ToInt32(0), part.ASS_ID.ToInt32(0), part.FAS_ID.ToInt32(0), part.JOB_ID.ToInt32(0), partNum, part.PCE_ID.ToInt32(0));
                                     }
                                 }
                             }
@@ -204,7 +204,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             }
                             else
                             {                                
-                                packreview = PackagePartView_Table;
+                                packreview = _packagePartViewTable;
                                 packageComponentViewRow = packreview.FindRow(packageDet.GetPartFilter(false));
                             }
                             // For a part, the package is recalculated against the assembly table.
@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             // The view total moves by the change in one package times the number
                             // of packages. For example, num 2 with PKG_QTY 3 adds 6.
                             packageComponentViewRow.PKG_DET_QTY = packageComponentViewRow.PKG_DET_QTY.ToInt32(0) + num * _currentPackageRow.PKG_QTY.ToInt32(0);
-                            ME2CalculatePackage(packageComponentViewtable, packageDet.DWG_ID.ToInt32(0), packageDet.ASS_ID.ToInt32(0), packageComponentViewRow.FAS_ID.ToInt32(0), packageComponentViewRow.JOB_ID.ToInt32(0), num);
+                            UpdateTableAfterOperatiorOnPackage(packageComponentViewtable, packageDet.DWG_ID.ToInt32(0), packageDet.ASS_ID.ToInt32(0), packageComponentViewRow.FAS_ID.ToInt32(0), packageComponentViewRow.JOB_ID.ToInt32(0), num);
                         }
 
                         if (_currentPackageRow != null)

@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 return;
 
             var strPacketNameConcat = "";
-            var messageImage = SP_Message_Image.InterrogationPoint;
+            var messageImage = SP_Message_Image.Question;
             var isInvalidRow = false;
             var dialogResult = DialogResult.None;
 
@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 isInvalidRow = true;
                 strPacketNameConcat = Traduction.TradWord("Warning: Package must have a component(s) !") + Environment.NewLine;
-                messageImage = SP_Message_Image.SpBlue;
+                messageImage = SP_Message_Image.Warning;
             }
 
             // Moving to Ready always asks for confirmation. Moving to Started proceeds without
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     return dateTimeEmp;    
                 
                 var strInFilter = string.Join(", ", selectedPkgRows.Select(pkgRow => $"'{pkgRow.PKG_ID}'"));
-                var strDescFilter = string.Format("{0} {1}",PackageStatus_Row.PKS_DATColumn,SortOrder.Descending);
+                var strDescFilter = string.Format("{0} {1}",nameof(PackageStatus_Row.PKS_DAT),SortOrder.Descending);
 
                 if (bsPackageStatus == null)
                 {
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             catch (Exception ex)
             {
-                Logger.Log(ValvoNia.Base.Enums.LogEventType.Error, "Error at set dateTime employee: " + ex.Message);
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "Error at set dateTime employee: " + ex.Message);
             }
 
             return dateTimeEmp;
@@ -273,12 +273,12 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void SetFilterPackageComponenetViewTable()
         {
-            var packageComponentViewTable = GetPackageComponentViewTable();
+            var packageComponentViewTable = getCurrentComponentView();
 
             if (packageComponentViewTable == null)
                 return;
 
-            string strFilter = GetPackageCompViewFilter();
+            string strFilter = GetAllComponentFilter();
 
             if (packageComponentViewTable.Filter != strFilter)
             {
@@ -304,10 +304,10 @@ namespace Jalvavel.Forms.Plm.Ship
                     filterColumn = null;
                     return null;
                 case MainShippingFilter.ProjectFilter:
-                    filterColumn = PackageComponentView_Row.PRJ_IDColumn;
+                    filterColumn = nameof(PackageComponentView_Row.COM_ID);
                     return this.Form.bsProject;
                 case MainShippingFilter.MefFilter:
-                    filterColumn = PackageComponentView_Row.JOB_IDColumn;
+                    filterColumn = nameof(PackageComponentView_Row.JOB_ID);
                     return this.Form.bsFabJobTable;
                 default:
                     return null;

@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void updateProductionProgressCompo()
 		{
-			if (Param.PackageComponentsView != PackageComponentsView.sgil)
+			if (Param.PackageComponentsView != PackageComponentsView.Assemblies)
 			{
 				int num;
 				if (this.form.dgvParts.Columns.Contains("PartProductionProgress"))
@@ -327,7 +327,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 			}
 			// Assembly progress is skipped under the MEF filter or the MEF components view.
-			if (_filter != MainShippingFilter.MefFilter && Param.PackageComponentsView != PackageComponentsView.mef)
+			if (_filter != MainShippingFilter.MefFilter && Param.PackageComponentsView != PackageComponentsView.Parts)
 			{
 				int num3;
 				if (this.form.dgvAssemblies.Columns.Contains("AssemblyProductionProgress"))

@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // Status dates in the package form cannot go earlier than the limit derived from
                 // the selected rows.
-                minDate = GetEarliestAllowedDateTimeForStatus(selectedRows, _packageStatusTable); 
+                minDate = SetDateTimeEmployee(selectedRows, _packageStatusTable); 
                 fm.EarliestAllowedDateTimeForStatus = minDate;  
                 OpenModalManagedForm(fm, false);
                 // Unsubscribed after the modal closes so the manager does not keep the handler
@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // so an assigned empty table is not reloaded.
                 if (!valCls.ValueOfDbAssigned)
                 {
-                    valCls.PkgDetTable = GetDetails(true);
+                    valCls.PkgDetTable = getPackageDetTable(true);
                 }
             }
             if(valCls.PkgDetTable != null  && valCls.PkgDetTable.Count > 0)
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                 // Only package detail rows pass their own id; other detail rows
                                 // pass 0.
                                 if (_lastDetRow is PackageDet_Row) mefId = (_lastDetRow as PackageDet_Row).PKG_DET_ID.ToInt32(0); 
-                                ShipHelper.OpenDetRowForm(_lastDetRow, OpenModalManagedForm, mefId, editingMode: true, showMefMode: true);
+                                ShipHelper.OpenDetRowForm(_lastDetRow, OpenModalManagedForm, mefId, canModifyComposition: true, isPackage: true);
                             }
                         }
                     }
@@ -197,7 +197,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 fm = new FormShpScanningBarCodeManager(
                 _projectTable, _currentPackageRow, _packageDetTable,
                 _filter == MainShippingFilter.MefFilter ? _packageComponentViewTable : null);
-                fm.AddDetRows += OnAddDetRows;
+                fm.AddDetRows += GenerateWeeding;
                 fm.Load();
                 // OK saves what the scan added; any other result drops the pending changes.
                 if (fm.ShowDialog() == DialogResult.OK)
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm.Ship
             finally
             {
                 // Handler and button state are reset even if scanning threw.
-                if (fm != null) fm.AddDetRows -= OnAddDetRows;
+                if (fm != null) fm.AddDetRows -= GenerateWeeding;
                 form.btnBarCodeInput.Checked = false;
                 if (SuspendBindingNormeLinBase) SuspendBindingNormeLinBase = false;
             }
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         pComRow.PKG_DET_QTY = pComRow.PKG_DET_QTY.ToInt32(0) - (pDetRow.PKG_DET_QTY.ToInt32(0) * _currentPackageRow.PKG_QTY.ToInt32(0));
                         // The sibling table is corrected with the negated per-package quantity;
                         // for assemblies it is the second component table, for parts the first.
-                        UpdatePackageCompView(PCompMain_tbl, pDetRow.DWG_ID.ToInt32(0), pDetRow.ASS_ID.ToInt32(0), pComRow.FAS_ID.ToInt32(0), pComRow.JOB_ID.ToInt32(0), (pDetRow.PKG_DET_QTY.ToInt32(0) * -1), -1);
+                        UpdateTableAfterOperatiorOnPackage(PCompMain_tbl, pDetRow.DWG_ID.ToInt32(0), pDetRow.ASS_ID.ToInt32(0), pComRow.FAS_ID.ToInt32(0), pComRow.JOB_ID.ToInt32(0), (pDetRow.PKG_DET_QTY.ToInt32(0) * -1), -1);
                     }
 
                     if (pRow != null)

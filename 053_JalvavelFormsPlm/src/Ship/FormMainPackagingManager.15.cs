@@ -152,11 +152,11 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <param name="e"></param>
         private void bgwfAddToCompo_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            Tuple<List<PackageComponentView.PackageComponentView_Row>, string, string> arg = e.Argument as Tuple<List<PackageComponentView.PackageComponentView_Row>, string, string>;
+            Tuple<List<NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Row>, string, string> arg = e.Argument as Tuple<List<NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Row>, string, string>;
             // The return value of addToCompo becomes e.Cancel, so a cancelled run reaches
             // RunWorkerCompleted with Cancelled set. The argument must be this exact tuple type:
             // any other type yields null here and the next access throws inside the worker.
-            e.Cancel = this.addToCompo(arg.Item1, arg.Item2, arg.Item3, true);
+            e.Cancel = this.addComponentsToPackage(arg.Item1, arg.Item2, arg.Item3, true);
         }
 
         /// <summary>
@@ -215,16 +215,16 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The title shows the translated label and the row count of the binding source, for
             // example "Composants (12)". It is updated only while the panel is visible.
-            if (_assemblyPanel != null)
-                if (_assemblyPanel.DockPanel.Visible)
-                    _assemblyPanel.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Composants"), form.bsAssemblies.Count);
+            if (_mefDockPanel != null)
+                if (_mefDockPanel.DockPanel.Visible)
+                    _mefDockPanel.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Composants"), form.bsAssemblies.Count);
         }
 
         private void changeShipPartPanelSize()
         {
-            if (_partsPanel != null)
-                if (_partsPanel.DockPanel.Visible)
-                    _partsPanel.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Articles"), form.bsParts.Count);
+            if (_varPanel != null)
+                if (_varPanel.DockPanel.Visible)
+                    _varPanel.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Articles"), form.bsParts.Count);
         }
         #endregion
 
@@ -251,16 +251,16 @@ namespace Jalvavel.Forms.Plm.Ship
                 _representation2DOptions = new Representation2DOptions();
 
             _previewControl.Initialize();
-            _previewControl.AddManager(ManagerType.ManagerLayout2D);
-            _previewControl.AddManager(ManagerType.ManagerShaded2D);
-            _previewControl.CreateViewports(ViewportType.Layout, ManagerType.ManagerLayout2D, string.Empty, 0, string.Empty, string.Empty);
+            _previewControl.AddManager(ManagerType.Autocad2DModeler);
+            _previewControl.AddManager(ManagerType.Opengl2D);
+            _previewControl.CreateViewports(ViewportType.Layout, ManagerType.Autocad2DModeler, string.Empty, 0, string.Empty, string.Empty);
             // This setting selects between a single layout viewport and a left/right pair. The
             // shaded manager always gets four viewports.
             if (Param.PreviewEyeshot2D)
-                _previewControl.CreateViewports(ViewportType.Single, ManagerType.ManagerLayout2D, string.Empty, 0, string.Empty, string.Empty);
+                _previewControl.CreateViewports(ViewportType.OneViewport, ManagerType.Autocad2DModeler, string.Empty, 0, string.Empty, string.Empty);
             else
-                _previewControl.CreateViewports(ViewportType.LeftRight, ManagerType.ManagerLayout2D, string.Empty, 0, string.Empty, string.Empty);
-            _previewControl.CreateViewports(ViewportType.FourViewports, ManagerType.ManagerShaded2D, string.Empty, 0, string.Empty, string.Empty);
+                _previewControl.CreateViewports(ViewportType.Twos, ManagerType.Autocad2DModeler, string.Empty, 0, string.Empty, string.Empty);
+            _previewControl.CreateViewports(ViewportType.Fours, ManagerType.Opengl2D, string.Empty, 0, string.Empty, string.Empty);
 
             return _previewControl;
         }
@@ -319,21 +319,21 @@ namespace Jalvavel.Forms.Plm.Ship
                     // thread, because this method can be reached from another thread.
                     _multiThreading.InvokeMethod(new MethodInvoker(() =>
                     {
-                        _previewControl.ViewportLayout.SetView(Jalvavel.Graphics.StandardView.Isometric);
-                        _previewControl.ZoomFit();
+                        _previewControl.SetView1(ValvoNia.Cad.Graphics.ViewType._3D);
+                        _previewControl.ActivateZoomFit();
                     }));
                     _multiThreading = null;
                     // Geometry is pushed through displayDelegate only when is2D is false.
                     // Otherwise only the view and zoom are reset.
                     if (!is2D)
-                        _previewControl.Invoke(displayDelegate, new object[] { g });
+                        _previewControl.Invoke(new Action<Jalvavel.Graphics.GraphicsObject>(setGraphics), new object[] { g });
                 }
                 else
                 {
                     // Without geometry, for a null selection or a row of another type, the engine
                     // is reloaded to clear the previous drawing.
                     _multiThreading = new MultiThreading(form.dgvParts);
-                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.ClearGraphics(); }));
                     _multiThreading = null;
                 }
 
@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (_previewControl != null)
                 {
                     _multiThreading = new MultiThreading(form.dgvParts);
-                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.ClearGraphics(); }));
                     _multiThreading = null;
                 }
             }
@@ -381,17 +381,17 @@ namespace Jalvavel.Forms.Plm.Ship
                     _multiThreading = new MultiThreading(form.dgvAssemblies);
                     _multiThreading.InvokeMethod(new MethodInvoker(() =>
                     {
-                        _previewControl.ViewportLayout.SetView(Jalvavel.Graphics.StandardView.Isometric);
-                        _previewControl.ZoomFit();
+                        _previewControl.SetView1(ValvoNia.Cad.Graphics.ViewType._3D);
+                        _previewControl.ActivateZoomFit();
                     }));
                     _multiThreading = null;
                     if (!is2D)
-                        _previewControl.Invoke(displayDelegate, new object[] { g });
+                        _previewControl.Invoke(new Action<Jalvavel.Graphics.GraphicsObject>(setGraphics), new object[] { g });
                 }
                 else
                 {
                     _multiThreading = new MultiThreading(form.dgvAssemblies);
-                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.ClearGraphics(); }));
                     _multiThreading = null;
                 }
 
@@ -401,7 +401,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (_previewControl != null)
                 {
                     _multiThreading = new MultiThreading(form.dgvAssemblies);
-                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.Reload3DEngine(); }));
+                    _multiThreading.InvokeMethod(new MethodInvoker(() => { _previewControl.ClearGraphics(); }));
                     _multiThreading = null;
                 }
             }

@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm.Ship
         { 
             // The focused control is recorded on every call, even when the preview panel is hidden
             // or there is no viewer.
-            _oldActiveControl_Preview = Form.ActiveControl;
+            _activeControl = Form.ActiveControl;
             if ((_previewControl != null)
                 && (form.pnlPreview.Visible))
             {
@@ -134,7 +134,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // The thread is created before the part lookup but started only on one branch. On the
             // other paths it is simply dropped unstarted.
-            Thread _th = new Thread(new ParameterizedThreadStart(TreatDisplayPackagePart));
+            Thread _th = new Thread(new ParameterizedThreadStart(displayGeometryPart));
             
             Part_Row _partRow = Part_Factory.GetById(id, false, false, false, null).FirstOrDefault();
             if (_partRow == null)
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (_previewControl == null)
                 return;
 
-            Thread _th = new Thread(new ParameterizedThreadStart(TreatDisplayPackageAssembly));
+            Thread _th = new Thread(new ParameterizedThreadStart(displayGeometryAssembly));
 
             Assembly_Row _assRow = Assembly_Factory.GetById(id, false).FirstOrDefault();
             if (_assRow == null)
@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                     );
 
-                    PackageDetRow = null;
+                    _currentPackageDetRow = null;
 
                     // If the editor has no free-product row for this package, it is never shown
                     // and nothing is saved. It is still disposed in the finally below.
@@ -347,11 +347,11 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                         return;
                     }
-                    if (e.Item.Name == this.form.btnLevelAssembly.Name)
+                    if (e.Item.Name == this.form.pnlAssemblies.Name)
                     {
                         DisplayPackagePreview(1);
                     }
-                    if (e.Item.Name == this.form.btnLevelPart.Name)
+                    if (e.Item.Name == this.form.pnlParts.Name)
                     {
                         DisplayPackagePreview(2);
                     }

@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // filtering, so the call is skipped.
             if (ValvoNia.Base.Param.DrawingStatus &&
                 this.form.projectMgrStateFilterSelector.GetSelectedValues().Count() > 0 &&
-                (ValvoNia.Base.Enums.DrawingStatus)this.form.projectMgrStateFilterSelector.GetSelectedValues().First() != ValvoNia.Base.Enums.DrawingStatus.Any)
+                (ValvoNia.Base.Enums.DrawingStatus)this.form.projectMgrStateFilterSelector.GetSelectedValues().First() != ValvoNia.Base.Enums.DrawingStatus.AllStatus)
             {
                 this.ApplyDocumentStateFilter();
             }
@@ -245,10 +245,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 this.form.icHorizontal.Enabled = !_blockOnEnteredId;
                 // The handler is called directly with the button as sender, so the same logic runs
                 // as when the user toggles it.
-                Filter_CheckedChanged(this.form.btnMefFilter, new EventArgs());
+                FmFilterClick(this.form.btnMefFilter, new EventArgs());
                 return;
             }
-            Filter_CheckedChanged(this.form.btnProjectFilter, new EventArgs());
+            FmFilterClick(this.form.btnProjectFilter, new EventArgs());
         }
         /// <summary>
         /// Completion handler for the level-package worker. On failure it shows the error and
@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void ActivateMarking()
         {
-            _previewControl.Activate(ManagerType.Marking, true);
+            _previewControl.Activate(ManagerType.PartDrafter, true);
         }
         /// <summary>
         /// Deactivate takes no tool type. Deactivating marking, cancelling it, and the matching
@@ -332,7 +332,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void ActivateAnnotation()
         {
-            _previewControl.Activate(ManagerType.Annotation, true);
+            _previewControl.Activate(ManagerType.Anotation, true);
         }
         /// <summary>
         /// Turns off the active tool, whether it is annotation or marking.

@@ -35,11 +35,11 @@ namespace Jalvavel.Forms.Plm.Ship
       form.btnRefresh.Click += this.ReloadPackages;
       form.btnAnyFilter.Click += this.FmFilterClick;
       form.btnProjectFilter.Click += this.FmFilterClick;
-      form.btnSetQty.Click += new System.EventHandler(this.BtnClick_SetQty);
-      form.btnEdition.Click += new System.EventHandler(this.btnEdit_Click);
+      form.btnSetQty.Click += new System.EventHandler(this.dgvComposition_DE);
+      form.btnEdition.Click += new System.EventHandler(this.RefreshPackages_Click);
       form.btnFind.Click += new System.EventHandler(this.PackagingSearch);
 
-      form.tsBtnSave.EnabledChanged += this.TsBtnSave_EnabledChanged;
+      form.tsBtnSave.EnabledChanged += this.RefreshControls;
 
 
       // Background workers raise DoWork on a pool thread and RunWorkerCompleted on the thread that
@@ -59,10 +59,10 @@ namespace Jalvavel.Forms.Plm.Ship
 
       // Parts, composition and assemblies share one Enter handler, while packages has its own; a
       // change to the shared handler affects all three grids.
-      form.dgvParts.DataGridViewKeyPressEnter += this.dgvEdit_DataGridViewKeyPressEnter;
-      form.dgvComposition.DataGridViewKeyPressEnter += this.dgvEdit_DataGridViewKeyPressEnter;
-      form.dgvPackages.DataGridViewKeyPressEnter += this.DgvPackages_DataGridViewKeyPressEnter;
-      form.dgvAssemblies.DataGridViewKeyPressEnter += this.dgvEdit_DataGridViewKeyPressEnter;
+      form.dgvParts.DataGridViewKeyPressEnter += this.FmValidateAction;
+      form.dgvComposition.DataGridViewKeyPressEnter += this.FmValidateAction;
+      form.dgvPackages.DataGridViewKeyPressEnter += this.FmValidateAction;
+      form.dgvAssemblies.DataGridViewKeyPressEnter += this.FmValidateAction;
 
       form.dgvPackages.CellDoubleClick += this.FmCellContentChangedPackage;
       // The composition grid's double click is attached further down to this same handler, so it
@@ -74,19 +74,19 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvParts.CellContentClick += this.FmCellContentChanged;
       form.dgvAssemblies.CellContentClick += this.FmCellContentChanged;
 
-      form.btnLevelPackage.MouseDown += this.MetroTileLevel_MouseDown;
-      form.btnControl.Click += this.ShowButtonControl;
-      form.btnCmControl.Click += this.ShowButtonControl;
+      form.btnLevelPackage.MouseDown += this.FmLibraryManagerTreePreview;
+      form.btnControl.Click += this.FmLibraryManagerPreview;
+      form.btnCmControl.Click += this.FmLibraryManagerPreview;
 
       // The pending status item calls a handler of its own, while prepared and checked use
       // separate handlers further down; keep the three in line when status rules change.
-      form.btnCmStatusPending.Click += this.BtnSendToNtotificare_Click;
+      form.btnCmStatusPending.Click += this.FmStatusMenuItemClick1;
 
       form.dgvProjectFilter.LoadingDataAuto += this.projects_LoadingDataAuto;
       form.dgvProjectFilter.LoadDataAutoCompleted += this.projects_LoadDataAutoCompleted;
       form.dgvProjectFilter.BeginLoadDataAuto += this.projects_BeginLoadDataAuto;
 
-      form.dgvMefFilter.BeginLoadDataAuto += this.DgvMefFilter_BeginLoadDataAuto;
+      form.dgvMefFilter.BeginLoadDataAuto += this.packages_BeginLoadDataAuto;
       form.dgvMefFilter.LoadingDataAuto += this.LoadingFabJobs;
       form.dgvMefFilter.LoadDataAutoCompleted += this.LoadFabJobsCompleted;
 
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvComposition.CellDoubleClick += this.Grid_CellDoubleClick;
       form.dgvComposition.CellFormatting += this.FmFormatting;
 
-      form.dgvComposition.ClickBtnNew += this.DgvComposition_ClickBtnNew;
+      form.dgvComposition.ClickBtnNew += this.Action_NbPkt_0;
 
      
       // Drag and drop is split across grids: parts and assemblies start drags and handle DragOver,
@@ -116,11 +116,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
       // ClickEditGrid on the composition grid is routed to a handler named for the
       // rows-added-before step, so that handler runs when the edit button is pressed.
-      form.dgvComposition.ClickEditGrid += this.DgvComposition_CellEditRowsAddedBefore;
+      form.dgvComposition.ClickEditGrid += this.dgvComposition_UpdateNewButton;
 
-      form.dgvPackages.CurrentRowChanged += this.DgvPackages_CurrentRowChanged;
+      form.dgvPackages.CurrentRowChanged += this.DgvPackages_SelectionChanged;
 
-      form.dgvComposition.Load += this.dgvComposition_Load;
+      form.dgvComposition.Load += this.btnProduction_CheckedChangedComposition;
 
       form.dgvComposition.EndRowsRemoved += this.dataGridViewCompositions_EndRemovedEvent;
       // BeforeDelete on composition runs ahead of EndRowsRemoved, the place to check a deletion
@@ -146,22 +146,22 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvParts.LoadingDataAuto += this.rsh;
       form.dgvParts.LoadDataAutoCompleted += this.rsi;
       form.dgvParts.CellFormatting += this.FmFormatting;
-      form.dgvParts.Load += this.DgvParts_Load;
+      form.dgvParts.Load += this.btnProduction_CheckedChangedParts;
       form.dgvParts.CurrentRowChanged += this.PositionChanged_PartPackageDetTable;
 
       // The assemblies grid registers LoadingDataAuto before BeginLoadDataAuto, which makes no
       // difference since each event has its own list.
       form.dgvAssemblies.LoadingDataAuto += this.assemblies_LoadingData;
-      form.dgvAssemblies.DataGridViewDragStart += this.dgvDragStart;
-      form.dgvAssemblies.DragOver += this.FmDragOver;
-      form.dgvAssemblies.Load += this.dgvAssemblies_Load;
+      form.dgvAssemblies.DataGridViewDragStart += this.FmDragOver;
+      form.dgvAssemblies.DragOver += this.FmDragEnter;
+      form.dgvAssemblies.Load += this.btnProduction_CheckedChangedAssemblies;
       form.dgvAssemblies.CurrentRowChanged += this.PositionChanged_AssemblyPackageDetTable;
       form.dgvAssemblies.CellFormatting += this.FmFormatting;
       form.dgvAssemblies.BeginLoadDataAuto += this.assemblies_BeginLoadData;
       form.dgvAssemblies.LoadDataAutoCompleted += this.assemblies_LoadDataAutoCompleted;
 
-      form.dgvParts.DataGridViewDragStart += this.dgvDragStart;
-      form.dgvParts.DragOver += this.FmDragOver;
+      form.dgvParts.DataGridViewDragStart += this.FmDragOver;
+      form.dgvParts.DragOver += this.FmDragEnter;
 
       form.btnBarCodeInput.Click += this.BtnBarCodeInput_Click;
 
@@ -183,8 +183,8 @@ namespace Jalvavel.Forms.Plm.Ship
       form.spTabStrip1.SelectedTabChanging += this.spTabStrip1_SelectedTabChanging;
 
       form.btnProduction.Click += this.FmProductionClick;
-      form.btnCmStatusPrepared.Click += this.cmbMenuStatus_Click;
-      form.btnCmStatusChecked.Click += this.BtnCmStatusChecked_Click;
+      form.btnCmStatusPrepared.Click += this.FmChangeAnyFilter1;
+      form.btnCmStatusChecked.Click += this.FmChangeProjectFilter1;
 
       form.cmbPackages.PopupOpen += this.FmItemMenuOpen;
       form.cmbProject.PopupOpen += this.FmRootsMenuOpen;
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 
       _progressMonitor.DataReqired += this.PlmFormInterface_OnBeforeDataRequired;
-      _progressMonitor.ProgressCompleted += this._shippingProgressMonitorManager_ProgressCompleted;
+      _progressMonitor.ProgressCompleted += this.ProgressMonitorManager_DataRowStateChanged;
 
       _lateLoadingManager.DataRequired += this.PlmFormInterface_OnLateLoadingDataRequiredEigen;
       _lateLoadingManager.EndLoad += this.PlmFormInterface_OnPostLateLoadingDataRequiredEigen;
@@ -222,11 +222,11 @@ namespace Jalvavel.Forms.Plm.Ship
       form.btnProjectFilter.Click -= this.FmFilterClick;
       // A new EventHandler built here still removes the one added earlier, because delegate
       // equality compares target object and method rather than instance identity.
-      form.btnSetQty.Click -= new System.EventHandler(this.BtnClick_SetQty);
-      form.btnEdition.Click -= new System.EventHandler(this.btnEdit_Click);
+      form.btnSetQty.Click -= new System.EventHandler(this.dgvComposition_DE);
+      form.btnEdition.Click -= new System.EventHandler(this.RefreshPackages_Click);
       form.btnFind.Click -= new System.EventHandler(this.PackagingSearch);
 
-      form.tsBtnSave.EnabledChanged -= this.TsBtnSave_EnabledChanged;
+      form.tsBtnSave.EnabledChanged -= this.RefreshControls;
 
 
       form.bgwStateString.DoWork -= this.rsq;
@@ -239,10 +239,10 @@ namespace Jalvavel.Forms.Plm.Ship
       form.bgwTreeSelection.DoWork -= this.rst;
       form.bgwTreeSelection.RunWorkerCompleted -= this.rsu;
 
-      form.dgvParts.DataGridViewKeyPressEnter -= this.dgvEdit_DataGridViewKeyPressEnter;
-      form.dgvComposition.DataGridViewKeyPressEnter -= this.dgvEdit_DataGridViewKeyPressEnter;
-      form.dgvPackages.DataGridViewKeyPressEnter -= this.DgvPackages_DataGridViewKeyPressEnter;
-      form.dgvAssemblies.DataGridViewKeyPressEnter -= this.dgvEdit_DataGridViewKeyPressEnter;
+      form.dgvParts.DataGridViewKeyPressEnter -= this.FmValidateAction;
+      form.dgvComposition.DataGridViewKeyPressEnter -= this.FmValidateAction;
+      form.dgvPackages.DataGridViewKeyPressEnter -= this.FmValidateAction;
+      form.dgvAssemblies.DataGridViewKeyPressEnter -= this.FmValidateAction;
 
       form.dgvPackages.CellDoubleClick -= this.FmCellContentChangedPackage;
       form.dgvParts.CellDoubleClick -= this.Grid_CellDoubleClick;
@@ -251,17 +251,17 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvParts.CellContentClick -= this.FmCellContentChanged;
       form.dgvAssemblies.CellContentClick -= this.FmCellContentChanged;
 
-      form.btnLevelPackage.MouseDown -= this.MetroTileLevel_MouseDown;
-      form.btnControl.Click -= this.ShowButtonControl;
-      form.btnCmControl.Click -= this.ShowButtonControl;
+      form.btnLevelPackage.MouseDown -= this.FmLibraryManagerTreePreview;
+      form.btnControl.Click -= this.FmLibraryManagerPreview;
+      form.btnCmControl.Click -= this.FmLibraryManagerPreview;
 
-      form.btnCmStatusPending.Click -= this.BtnSendToNtotificare_Click;
+      form.btnCmStatusPending.Click -= this.FmStatusMenuItemClick1;
 
       form.dgvProjectFilter.LoadingDataAuto -= this.projects_LoadingDataAuto;
       form.dgvProjectFilter.LoadDataAutoCompleted -= this.projects_LoadDataAutoCompleted;
       form.dgvProjectFilter.BeginLoadDataAuto -= this.projects_BeginLoadDataAuto;
 
-      form.dgvMefFilter.BeginLoadDataAuto -= this.DgvMefFilter_BeginLoadDataAuto;
+      form.dgvMefFilter.BeginLoadDataAuto -= this.packages_BeginLoadDataAuto;
       form.dgvMefFilter.LoadingDataAuto -= this.LoadingFabJobs;
       form.dgvMefFilter.LoadDataAutoCompleted -= this.LoadFabJobsCompleted;
 
@@ -279,16 +279,16 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvComposition.CellDoubleClick -= this.Grid_CellDoubleClick;
       form.dgvComposition.CellFormatting -= this.FmFormatting;
 
-      form.dgvComposition.ClickBtnNew -= this.DgvComposition_ClickBtnNew;
+      form.dgvComposition.ClickBtnNew -= this.Action_NbPkt_0;
      
       form.dgvComposition.DragOver -= this.FmEditManagerDragOver;
       form.dgvComposition.DragDrop -= this.dgvPackages_DragDrop;
 
-      form.dgvComposition.ClickEditGrid -= this.DgvComposition_CellEditRowsAddedBefore;
+      form.dgvComposition.ClickEditGrid -= this.dgvComposition_UpdateNewButton;
 
-      form.dgvPackages.CurrentRowChanged -= this.DgvPackages_CurrentRowChanged;
+      form.dgvPackages.CurrentRowChanged -= this.DgvPackages_SelectionChanged;
 
-      form.dgvComposition.Load -= this.dgvComposition_Load;
+      form.dgvComposition.Load -= this.btnProduction_CheckedChangedComposition;
 
       form.dgvComposition.EndRowsRemoved -= this.dataGridViewCompositions_EndRemovedEvent;
       form.dgvComposition.BeforeDelete -= this.dataGridViewCompositions_CellBeginEdit;
@@ -309,20 +309,20 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvParts.LoadingDataAuto -= this.rsh;
       form.dgvParts.LoadDataAutoCompleted -= this.rsi;
       form.dgvParts.CellFormatting -= this.FmFormatting;
-      form.dgvParts.Load -= this.DgvParts_Load;
+      form.dgvParts.Load -= this.btnProduction_CheckedChangedParts;
       form.dgvParts.CurrentRowChanged -= this.PositionChanged_PartPackageDetTable;
 
       form.dgvAssemblies.LoadingDataAuto -= this.assemblies_LoadingData;
-      form.dgvAssemblies.DataGridViewDragStart -= this.dgvDragStart;
-      form.dgvAssemblies.DragOver -= this.FmDragOver;
-      form.dgvAssemblies.Load -= this.dgvAssemblies_Load;
+      form.dgvAssemblies.DataGridViewDragStart -= this.FmDragOver;
+      form.dgvAssemblies.DragOver -= this.FmDragEnter;
+      form.dgvAssemblies.Load -= this.btnProduction_CheckedChangedAssemblies;
       form.dgvAssemblies.CurrentRowChanged -= this.PositionChanged_AssemblyPackageDetTable;
       form.dgvAssemblies.CellFormatting -= this.FmFormatting;
       form.dgvAssemblies.BeginLoadDataAuto -= this.assemblies_BeginLoadData;
       form.dgvAssemblies.LoadDataAutoCompleted -= this.assemblies_LoadDataAutoCompleted;
 
-      form.dgvParts.DataGridViewDragStart -= this.dgvDragStart;
-      form.dgvParts.DragOver -= this.FmDragOver;
+      form.dgvParts.DataGridViewDragStart -= this.FmDragOver;
+      form.dgvParts.DragOver -= this.FmDragEnter;
 
       form.btnBarCodeInput.Click -= this.BtnBarCodeInput_Click;
 
@@ -340,8 +340,8 @@ namespace Jalvavel.Forms.Plm.Ship
       form.spTabStrip1.SelectedTabChanging -= this.spTabStrip1_SelectedTabChanging;
 
       form.btnProduction.Click -= this.FmProductionClick;
-      form.btnCmStatusPrepared.Click -= this.cmbMenuStatus_Click;
-      form.btnCmStatusChecked.Click -= this.BtnCmStatusChecked_Click;
+      form.btnCmStatusPrepared.Click -= this.FmChangeAnyFilter1;
+      form.btnCmStatusChecked.Click -= this.FmChangeProjectFilter1;
 
       form.cmbPackages.PopupOpen -= this.FmItemMenuOpen;
       form.cmbProject.PopupOpen -= this.FmRootsMenuOpen;
@@ -355,7 +355,7 @@ namespace Jalvavel.Forms.Plm.Ship
       // These removals pair with the ron and ros subscriptions at the end of HandleEvents; keep
       // both lists in step when adding or renaming handlers.
       _progressMonitor.DataReqired -= this.PlmFormInterface_OnBeforeDataRequired;
-      _progressMonitor.ProgressCompleted -= this._shippingProgressMonitorManager_ProgressCompleted;
+      _progressMonitor.ProgressCompleted -= this.ProgressMonitorManager_DataRowStateChanged;
 
       _lateLoadingManager.DataRequired -= this.PlmFormInterface_OnLateLoadingDataRequiredEigen;
       _lateLoadingManager.EndLoad -= this.PlmFormInterface_OnPostLateLoadingDataRequiredEigen;

@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         _packageDetTable.ShippingFreeProductTable = ShippingFreeProduct_Factory.GetByIdPackage(_currentPackageRow.PKG_ID.ToInt32());
                     }
                 }
-                RefreshPackageDetailList();
+                LoadBsPackageDetTable();
                 if(_currentPackageDetRow != null)
                 {
                     // Binding is suspended while the detail row is updated from the ad hoc
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // Passes false to RefreshPackageList, unlike the reload action, which passes
                     // true.
-                    RefreshPackageList(false);
+                    UpdateView(false);
                     if (_currentPackageRow != null)
                     {
                         UpdatePackageWeights();
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
 
                         FormPackageManager childManager = (FormPackageManager)managedForm;
-                        childManager.SetCle0(cleLabel, cleId, forceModeSelection:true);
+                        childManager.SetCle0(cleLabel, cleId, lockValue:true);
 
                         if (_currentPackageRow != null)
                         {
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // The handler is detached before disposing, so that closing during disposal
                     // does not call SearchManagerDisposed again.
-                    _searchManager.FormClosed -= new System.Windows.Forms.FormClosedEventHandler(SearchManagerDisposed);
+                    _searchManager.FormClosed -= new System.Windows.Forms.FormClosedEventHandler(FormPackagingSearchManagerManagerFormClosed);
                     _searchManager.Dispose();
                     _searchManager = null;
                 }
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 ResetPackageSelection();
                 PackageEltMgr.Clear();
                 _previewFlag2 = true;
-                RefreshPackageList(true);
+                UpdateView(true);
             }
         }
         
@@ -354,7 +354,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     if (!CurrentRowIsMatching(-1))
                     {
-                        RefreshPackageDetailList();
+                        LoadBsPackageDetTable();
                         SetForCurrentRow();
                     }
                 }
@@ -418,8 +418,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The search manager is created once and reused. It is released only in Dispose.
                 if (_searchManager == null)
                 {
-                    _searchManager = new FormPackagingSearchManager(_packageTypeTable, ApplySearch);
-                    _searchManager.FormClosed += new System.Windows.Forms.FormClosedEventHandler(SearchManagerDisposed);
+                    _searchManager = new FormPackagingSearchManager(_packageTypeTable, ExecuteSearch);
+                    _searchManager.FormClosed += new System.Windows.Forms.FormClosedEventHandler(FormPackagingSearchManagerManagerFormClosed);
                     _searchManager.Load();
                 }
                 _searchManager.ShowDialog();

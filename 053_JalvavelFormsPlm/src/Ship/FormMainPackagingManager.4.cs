@@ -178,21 +178,21 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Only the Detached and Assempty states trigger a status change. Any other state does
             // nothing beyond the save prompt.
-            if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Detached)
-                this.StatusBtnClickDelegator(PackageStatus.Detached);
-            else if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Assempty)
-                this.StatusBtnClickDelegator(PackageStatus.Assempty);
+            if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Prepared)
+                this.StatusBtnClickDelegator(PackageStatus.Prepared);
+            else if (this._currentPackageRow.PKG_STA_Int == (int) PackageStatus.Checked)
+                this.StatusBtnClickDelegator(PackageStatus.Checked);
         }
 
         private void FmChangeAnyFilter1(object sender, EventArgs e)
         {
-            this.ChangeSelectedPackagesStatus(PackageStatus.Detached);
+            this.ChangeSelectedPackagesStatus(PackageStatus.Prepared);
         }
 
 
         private void FmChangeProjectFilter1(object sender, EventArgs e)
         {
-            this.ChangeSelectedPackagesStatus(PackageStatus.Assempty);
+            this.ChangeSelectedPackagesStatus(PackageStatus.Checked);
         }
 
         private void FmProductionClick(object sender, EventArgs e)

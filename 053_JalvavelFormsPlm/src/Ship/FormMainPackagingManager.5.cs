@@ -317,7 +317,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 _lockKey = LockKey.Key(_row.PKG_ID.ToString());
                 // Deletion goes ahead only if roy grants an Advanced lock on the package; a failed
                 // lock cancels the delete.
-                e.Cancel = !_productionLockManager.Add(_lockKey, LockType.Advanced);
+                e.Cancel = !_productionLockManager.Add(_lockKey, LockType.Suppression);
                 return;
             }
 

@@ -87,8 +87,8 @@ namespace Jalvavel.Forms.Plm.Ship
 		/// </summary>
 		private void Packages_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			if (mrePackages != null)
-				mrePackages.Reset();
+			if (_resetEventA != null)
+				_resetEventA.Reset();
 
 			isPackagesChanged = true;
 			if (_packageTable != null)
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 			// Picks the package query from the cached filter kind. An unknown kind gives a null
 			// source.
-			switch (cachFilter)
+			switch (_filter)
 			{
 				case MainShippingFilter.AnyFilter:
 					dtloPackages = Package_Factory.GetByCpyId(CurrentCompany.ID);
@@ -119,15 +119,15 @@ namespace Jalvavel.Forms.Plm.Ship
 					// otherwise the whole element is loaded.
 					if (explorer?.FilterName == Resources.Language.ALL_PROJECTS && explorer?.ParentId == jobId)
 					{
-						dtloPackages = Package_Factory.GetByJobId(jobId, explorer.FilterId);
+						dtloPackages = Package_Factory.GetByJobId(jobId, explorer.FilterId, -1);
 					}
 					else if (explorer?.FilterName == Resources.Language.ALL_PREPARATION_DRAWINGS && explorer?.ParentId == jobId)
 					{
 						dtloPackages = Package_Factory.GetByJobId(jobId, -1, explorer.FilterId);
 					}
-					else if (cachPackageRow != null)
+					else if (_initialPackageRow != null)
 					{
-						dtloPackages = Package_Factory.GetById(cachPackageRow.PKG_ID.ToInt32(0));
+						dtloPackages = Package_Factory.GetById(_initialPackageRow.PKG_ID.ToInt32(0));
 					}
 					else
 					{
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				if (filter != null)
 					dtloPackages.Filter = filter;
-				dtloPackages.PackageTypeTable = spPackageType;
+				dtloPackages.PackageTypeTable = _packageTypeTable;
 			}
 			
 			e.DataSource = dtloPackages;
@@ -183,14 +183,14 @@ namespace Jalvavel.Forms.Plm.Ship
 				SetPackageVal(pkgId);
 				pkgId = -1;
 			}
-			else if (cachPackageRow != null)
+			else if (_initialPackageRow != null)
 			{
-				SetPackageVal(cachPackageRow.PKG_ID.ToInt32(0));
+				SetPackageVal(_initialPackageRow.PKG_ID.ToInt32(0));
 				Form.spTabStrip1.SelectedTab = Form.btnLevelComposition;
 			}
 			
-			if (mPackagesManager != null)
-				mPackagesManager.StartLoading(_packageTable);
+			if (_progressMonitor != null)
+				_progressMonitor.SetProgress(_packageTable);
 			else
 				Form.dgvPackages.Refresh();
 			Form.bsPackageTable.ResetCurrentItem();
@@ -199,8 +199,8 @@ namespace Jalvavel.Forms.Plm.Ship
 			UpdateMainPackages();
 			// The wait handle is signalled only after the screen and flags are updated, so waiters
 			// see a finished state.
-			if (mrePackages != null)
-				mrePackages.Set();
+			if (_resetEventA != null)
+				_resetEventA.Set();
 		}
 
 		#endregion
@@ -215,8 +215,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		void DatabaseCompositions_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			if (mreCompositions != null)
-				mreCompositions.Reset();
+			if (_resetEventB != null)
+				_resetEventB.Reset();
 
 			// Detaches the delete hook from the old detail table before it leaves SpDatabase, so
 			// deletions on the old table no longer fire into this form.
@@ -265,8 +265,8 @@ namespace Jalvavel.Forms.Plm.Ship
 			isPackagesChanged = false;
 			UpdateMainPackages();
 
-			if (mreCompositions != null)
-				mreCompositions.Set();
+			if (_resetEventB != null)
+				_resetEventB.Set();
 		}
 		#endregion
 
@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			// parameter when no package is selected. It is set on the factory, which is static, so
 			// it affects every later assembly load.
 			if(_currentPackageRow != null)
-				PackageComponentView_Factory.shpTypWgt = _currentPackageRow.PKG_TYP_WGT.ToEnumType(WeightType.Text);
+				PackageComponentView_Factory.shpTypWgt = _currentPackageRow.PKG_TYP_WGT.ToEnumType(WeightType.Net);
 			else
 				PackageComponentView_Factory.shpTypWgt = Param.ShpWeightType;
 

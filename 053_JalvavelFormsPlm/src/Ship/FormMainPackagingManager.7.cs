@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // and the global parameter applies only with no package.
             if (_currentPackageRow != null)
             {
-                PackageComponentView_Factory.shpTypWgt = ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType<WeightType>(_currentPackageRow.PKG_TYP_WGT, WeightType.NET);
+                PackageComponentView_Factory.shpTypWgt = ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType<WeightType>(_currentPackageRow.PKG_TYP_WGT, WeightType.Net);
             }
             else
             {

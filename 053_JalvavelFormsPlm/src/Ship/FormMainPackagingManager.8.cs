@@ -77,8 +77,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // The lambda captures pKeyFilters, so the query runs later with the set built
                 // above.
-                e.Data.Add(pdgvProjectFilter.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetProjectNestedAssemblyDataMonitor1(pKeyFilters, o.Connection)));
-                e.ProgressType.Add(pdgvProjectFilter.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.Nested);
+                e.Data.Add(pdgvProjectFilter.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o, p) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetProjectNestedAssemblyDataMonitor1(pKeyFilters, e.Connection)));
+                e.ProgressType.Add(pdgvProjectFilter.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.Materiel);
                 // Superpose is set only for the nested project and MEF views, not for assemblies,
                 // parts or package contents.
                 e.Superpose.Add(pdgvProjectFilter.ProgressDataPropertyName, true);
@@ -92,9 +92,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 var dgvMefFilter = this.form.dgvMefFilter.Columns["Sp.Forms.Plm.Ship.FormMainPackaging.dgvMefFilter"] as ElnoRa.ProgressMonitorColumn;
 
                 // Keyed on the current company rather than on any row of the table.
-                e.Data.Add(dgvMefFilter.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetMefAssemblyToPackNestedAssemblyDataMonitor(ValvoNia.Base.CurrentCompany.ID, o.Connection)));
+                e.Data.Add(dgvMefFilter.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o, p) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetMefAssemblyToPackNestedAssemblyDataMonitor(ValvoNia.Base.CurrentCompany.ID, e.Connection)));
 
-                e.ProgressType.Add(dgvMefFilter.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.Nested);
+                e.ProgressType.Add(dgvMefFilter.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.Materiel);
                 e.Superpose.Add(dgvMefFilter.ProgressDataPropertyName, true);
 
                 return;
@@ -110,8 +110,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 // is taken as the project key for the whole assembly query, with 0 when it cannot
                 // be converted.
                 var pProjectKey = pPackageAssemblyView_Table[0].COM_ID.ToInt32(0);
-                e.Data.Add(pdgvAssemblies.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o1) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetAssemblyDataMonitorByProject(pProjectKey, o1.Connection)));
-                e.ProgressType.Add(pdgvAssemblies.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.AutoDetect);
+                e.Data.Add(pdgvAssemblies.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o1, p) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetAssemblyDataMonitorByProject(pProjectKey, e.Connection)));
+                e.ProgressType.Add(pdgvAssemblies.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.Materiel);
                 #endregion
                 return;
             }
@@ -123,9 +123,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 var pdgvParts = this.form.dgvParts.Columns["Sp.Forms.Plm.Ship.FormMainPackaging.dgvParts"] as ElnoRa.ProgressMonitorColumn;
                 var dataMonitorView = default(DataView);
 
-                if (this._mainShippingFilter == MainShippingFilter.MefFilter)
+                if (this._filter == MainShippingFilter.MefFilter)
                 {                    
-                    int pMefId = this._selectedProduct.ID;
+                    int pMefId = this._currentElement.ID;
                     // The last-package MEF id replaces the selected product only when that option
                     // is on and the id is positive.
                     if (this._partsFilterOnSelectedAssemblyWithLastPackageQty && this._mefId > 0)
@@ -138,12 +138,12 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
                 else
                 {
-                    var pSelectedProductKey = this._selectedProduct.ID;
+                    var pSelectedProductKey = this._currentElement.ID;
                     dataMonitorView = NormeLin.Plm.Ship.Commons.QueriesFactory.GetPartsDataMonitorByComId(pSelectedProductKey, e.Connection);
                 }                                              
 
-                e.Data.Add(pdgvParts.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o) => dataMonitorView));
-                e.ProgressType.Add(pdgvParts.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.AutoDetect);
+                e.Data.Add(pdgvParts.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o, p) => dataMonitorView));
+                e.ProgressType.Add(pdgvParts.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.Materiel);
                 #endregion                
                 return;
             }
@@ -153,9 +153,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 #region Load PackageMonitorView
                 var pdgvPackageComposition = this.form.dgvComposition.Columns["Sp.Forms.Plm.Ship.FormMainPackaging.dgvPackageComposition"] as ElnoRa.ProgressMonitorColumn;
 
-                e.Data.Add(pdgvPackageComposition.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetPackageAssemblyCompositionDataMonitor()));
+                e.Data.Add(pdgvPackageComposition.ProgressDataPropertyName, new ElnoRa.Data.Alridex.LoadView((s, o, p) => NormeLin.Plm.Ship.Todo.TodoQueriesFactory.GetPackageAssemblyCompositionDataMonitor()));
 
-                e.ProgressType.Add(pdgvPackageComposition.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.AutoDetect);
+                e.ProgressType.Add(pdgvPackageComposition.ProgressDataPropertyName, Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.Materiel);
 
                 return;
                 #endregion                
@@ -170,9 +170,9 @@ namespace Jalvavel.Forms.Plm.Ship
             }
 
             var ret = default(System.Data.DataView);
-            if (_mainShippingFilter == MainShippingFilter.MefFilter)
+            if (_filter == MainShippingFilter.MefFilter)
             {
-                var pMefId = this._selectedProduct.ID;
+                var pMefId = this._currentElement.ID;
                 // A positive _mefId that differs from the selected product takes precedence; 0 or
                 // less keeps the selected product id.
                 if (_mefId > 0 && pMefId != this._mefId)
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else
             {
-                var pPackageAssemblyKey = this._selectedProduct.ID;
+                var pPackageAssemblyKey = this._currentElement.ID;
                 // Same rule for the general assembly: a positive value overrides the selected
                 // product key.
                 if (_generalAssemblyPackageQtyForAssembliesProduct > 0 && pPackageAssemblyKey != this._generalAssemblyPackageQtyForAssembliesProduct)
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void ProgressMonitorManager_DataRowStateChanged(object sender, IList e)
         {
             // Production stays disabled while any progress row is still loading.
-            this.form.btnProduction.Enabled = ! this._progressMonitorManager.IsInProgress();
+            this.form.btnProduction.Enabled = ! this._progressMonitor.IsInProgress();
         }
         private void PlmFormInterface_OnLateLoadingDataRequiredEigen(object sender, ElnoRa.Data.Alridex.LateLoadingDataRequiredEventArgs e)
         {           
@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // removed.
             var pRows = rowsMix.Select(dr => dr as NormeLin.Plm.Ship.PackageComponentView.PackageComponentView_Row).ToList();
             // The array overload always copies, with a default quantity of 1.
-            return GenerateWeeding(pRows, DragDropEffects.Copy, pQty);
+            return UpdateShippingQty(pRows, DragDropEffects.Copy, pQty);
         }
 
         private void UpdateProjectTableViewFilter()
@@ -286,9 +286,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
 
                 var pFilters = new List<String>();
-                if (!string.IsNullOrWhiteSpace(this._projectListTable.Filter))
+                if (!string.IsNullOrWhiteSpace(this._projectTable.Filter))
                 {
-                    pFilters = this._projectListTable.Filter.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Select(clause => clause.Trim()).ToList();
+                    pFilters = this._projectTable.Filter.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Select(clause => clause.Trim()).ToList();
                 }
 
                 // Only the first clause that mentions COM_STATUT is dropped, so a second matching
@@ -318,8 +318,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // Clauses are rejoined with ";" because that is the separator the split above
                 // expects; an empty list gives an empty filter string.
-                this._projectListTable.Filter = string.Join(";", pFilters);
-                ((Table<Project_Row>)this._projectListTable).SetFilteredPropertyList(new string[] { filteredProperty });
+                this._projectTable.Filter = string.Join(";", pFilters);
+                ((Table<Project_Row>)this._projectTable).SetFilteredPropertyList(new string[] { filteredProperty });
 
                 #endregion
             }
@@ -328,8 +328,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 // On any failure the table filter and the filtered property list are both cleared,
                 // so the project list falls back to unfiltered rather than keeping a half-applied
                 // filter.
-                this._projectListTable.RemoveFilter();
-                ((Table<Project_Row>)this._projectListTable).SetFilteredPropertyList((String[])null);
+                this._projectTable.RemoveFilter();
+                ((Table<Project_Row>)this._projectTable).SetFilteredPropertyList((String[])null);
                 MessageBox.Show(exc);
             }
             finally

@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Ship
         UnitConverter _unitConverter;
         ButtonItem _btnDocCollections; // Pulsante di apertura menu collezioni documenti
 
-        MainShippingFilter _filter = MainShippingFilter.RccFilter;
+        MainShippingFilter _filter = MainShippingFilter.AnyFilter;
         Element _currentElement;
         bool _fillRowInfo = false; //flag per far partire la valorizzazione dei campi RowError e Info
         bool _pendingFlag = false;
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // backend connection.
                 if (object.ReferenceEquals(_stockContext, null))
                 {
-                    _stockContext = new Jalvavel.Forms.Plm.Stock.Contexts.StockContext(GetNewBackendApiCallerBaseInfo(), new Jalvavel.Processes.Base.BackendApi.BackendApiCallerStockMgr(PlmContext, Processes.Base.BackendApi.ContributorRole.ProductionOperator), PlmContext.CpyId, PlmContext.UserId);
+                    _stockContext = new Jalvavel.Forms.Plm.Stock.Contexts.StockContext(GetNewBackendApiCallerBaseInfo(), new Jalvavel.Processes.Base.BackendApi.BackendApiCallerStockMgr(PlmContext, Processes.Base.BackendApi.ContributorRole.Employee), PlmContext.CpyId, PlmContext.UserId);
                 }
                 return _stockContext;
             }
@@ -417,12 +417,12 @@ namespace Jalvavel.Forms.Plm.Ship
 
 
             if (_currentPackageRow != null)
-                rpx();
+                UpdatePackageWeights();
 
             // Only a package that is already Modified is checked against the fabjob list. New,
             // unchanged or deleted rows are skipped.
             if (_currentPackageRow != null && _currentPackageRow.State == DataRowState.Modified)
-                _currentPackageRow.Check(false, PackageCheckingType.CheckFabjobList, this._packageDetTable, null);
+                _currentPackageRow.Check(false, PackageCheckingType.COMPO_LINES, this._packageDetTable, null);
 
             // The destock set is rebuilt on every save from the package tab. Each save starts
             // empty, so packages from an earlier save are never offered again.
@@ -435,7 +435,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // picked up. Packages that were reopened during this edit are the ones offered
                     // for destock. A null table gives null, and nothing is collected.
                     var rrows = this._packageTable?.SelectDataRows(string.Format("{0}in({1},{2},{3})",
-                        NormeLin.Plm.Ship.Package.Package_Table.MODULE,
+                        NormeLin.Plm.Ship.Package.Package_Table.PKG_STA,
                         PackageStatus.PKG_Undefined,
                         PackageStatus.PKG_Opened,
                         PackageStatus.PKG_PartiallyOpened), "", System.Data.DataViewRowState.ModifiedCurrent);
@@ -468,9 +468,9 @@ namespace Jalvavel.Forms.Plm.Ship
             else if (this.form.bsPackageTable.Current != null)
                 CurrentPackageRowChanged(this.form.bsPackageTable.Current as Package_Row);
 
-            if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelPackageDesign)
+            if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition)
                 updateProductionProgressCompo();
-            else if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelPackageAssembly)
+            else if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition)
                 FormPackageManager_ItemFilterListChanged();
 
         }

@@ -9,6 +9,8 @@ namespace Jalvavel.Forms.Plm.Ship
 		ProjectFilter = 0,
 		CustomerFilter = 1,
 		MefFilter = 2,
-		Subcontractor = 3
+		Subcontractor = 3,
+		// Other-version filter that the main packaging manager reads as the shipping-charge (carriage) filter of its package editor and report; own value (chosen).
+		PackagingFilter = 4
 	}
 }

@@ -44,5 +44,16 @@ namespace Jalvavel.Forms.Plm {
                 return (System.Drawing.Icon)ResourceManager.GetObject("SHIPPING_Package", resourceCulture);
             }
         }
+
+        /// <summary>The explorer node names the main packaging manager (FormMainPackagingManager) compares a filter node's name with, read by name (their entries did not come).</summary>
+        internal static class Language {
+            internal static string ALL_PROJECTS => ResourceManager.GetString("ALL_PROJECTS", resourceCulture);
+            internal static string ALL_PREPARATION_DRAWINGS => ResourceManager.GetString("ALL_PREPARATION_DRAWINGS", resourceCulture);
+        }
+
+        /// <summary>The title-extension format the main packaging manager gives the package editor, read by name (its entry did not come).</summary>
+        internal static class AppPlm {
+            internal static string FormPackaging_TitreExtensionTech => ResourceManager.GetString("FormPackaging_TitreExtensionTech", resourceCulture);
+        }
     }
 }

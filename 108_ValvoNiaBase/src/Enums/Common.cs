@@ -2645,7 +2645,9 @@ namespace ValvoNia.Base.Enums
         Empty = 0,    // Paquet vide
         Parts = 1,     // Paquet de pièces
         Assemblies = 2,     // Paquet d'ensembles
-        Product = 3     // Paquet produit
+        Product = 3,     // Paquet produit
+        // Other-version composition that 053's main packaging manager gives a package holding a free-product line; own value (chosen).
+        Mixed = 4 // chosen
     }
 
     /// <summary>
@@ -2737,6 +2739,12 @@ namespace ValvoNia.Base.Enums
         BahnCAR_Apply_Comp = -27,
         // Other-version status: entry into the warehouse in progress, which 057's package feedback export sets once a package went to SAP as a handling unit; own value (chosen).
         InProgress_Entry = -28, // chosen
+        // Other-version statuses that 053's main packaging manager sets and compares: the restart steps of its status items (Ready, Started) and the opened states its destock pick-up filters on (PKG_Undefined, PKG_Opened, PKG_PartiallyOpened); own values (chosen).
+        Ready = -29, // chosen
+        Started = -30, // chosen
+        PKG_Undefined = -31, // chosen
+        PKG_Opened = -32, // chosen
+        PKG_PartiallyOpened = -33, // chosen
         ModifiedSinceImport = 0x20000000,
         UndefinedLabourTime = 0x40000000,
         FlowTntError = unchecked((int)0x80000000)

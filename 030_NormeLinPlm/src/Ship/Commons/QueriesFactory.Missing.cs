@@ -103,5 +103,38 @@ namespace NormeLin.Plm.Ship.Commons
         {
             throw new NotSupportedException("QueriesFactory.GetPackageCompositionDataMonitorByComId: its body did not come with the commit");
         }
+
+        // The other-version queries that 053's main packaging manager (FormMainPackagingManager) reads its progress columns
+        // and last workstations with; their text did not come with the commit.
+
+        /// <summary>The production state of a MEF's parts (the packaging screen's parts grid under the MEF filter).</summary>
+        public static DataView GetPartsDataMonitorByMefId(int mefId, NormeLin.ConnectionFlavorBase connection = null)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPartsDataMonitorByMefId: its body did not come with the commit");
+        }
+
+        /// <summary>The production state of a project's parts (the packaging screen's parts grid).</summary>
+        public static DataView GetPartsDataMonitorByComId(int comId, NormeLin.ConnectionFlavorBase connection = null)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPartsDataMonitorByComId: its body did not come with the commit");
+        }
+
+        /// <summary>The production state of a MEF's package composition (the packaging screen's composition grid).</summary>
+        public static DataView GetPackageCompositionDataMonitorByMefId(int mefId, NormeLin.ConnectionFlavorBase connection = null)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPackageCompositionDataMonitorByMefId: its body did not come with the commit");
+        }
+
+        /// <summary>The delivery state of a company's packages (the packaging screen's package grid, loaded late).</summary>
+        public static DataView GetPackagesLiv(int cpyId, NormeLin.ConnectionFlavorBase connection = null)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPackagesLiv: its body did not come with the commit");
+        }
+
+        /// <summary>The last workstation a part or assembly went through (the packaging screen's workstation cell).</summary>
+        public static DataTable GetPartLastWS(bool isAssembly, int pceId, int dwgId, int assId, int mefId)
+        {
+            throw new NotSupportedException("QueriesFactory.GetPartLastWS: its body did not come with the commit");
+        }
     }
 }

@@ -4,7 +4,7 @@ namespace Jalvavel.Forms.Plm.Ship.Search
     /// Carries the identifiers of a picked packaging search result back to the calling screen; ints
     /// default to zero.
     /// </summary>
-    public class PackagingSearchResultArgs
+    public partial class PackagingSearchResultArgs
     {
         public int COM_ID { get; set; }
         public int DWG_ID { get; set; }
