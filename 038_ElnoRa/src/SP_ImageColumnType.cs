@@ -187,6 +187,8 @@ namespace ElnoRa
         Edit,
         Image_http,
         // the image columns of 053's plan screens (FormProductionPlanManager: critical path, monitoring, maintenance; FormProvisionalPlanManager: remark bell, has-contract), other-version members; the cell draws no icon for them (chosen)
-        Value40, Value9, Value30, AlertBell, ImageHasContract
+        Value40, Value9, Value30, AlertBell, ImageHasContract,
+        // the status column of 053's part-selection control (SelectionPart), another version's member; the cell draws no icon for it (chosen)
+        SP_IMAGE_DOCUMENT
     }
 }

@@ -72,10 +72,10 @@ namespace Jalvavel.Forms.Plm
                                 }
 
                                 //parcours toutes les données déclarée pour le selectPart
-                                for (int y = Table.Count - 1; y >= 0; y--)
+                                for (int y = lastTableResult.Count - 1; y >= 0; y--)
                                 {
                                     //si l'affaire correspond
-                                    if (Table[y].COM_NAM.Trim() == oldValue.Trim())
+                                    if (lastTableResult[y].COM_NAM.Trim() == oldValue.Trim())
                                     {
                                         //si on l'enleve
                                         if (thisUpdateData.Remove)
@@ -84,10 +84,10 @@ namespace Jalvavel.Forms.Plm
                                             saveNeed = true;
 
                                             //met a jour le compteur
-                                            selectInfo.NbPartSelect--;
+                                            selctInfo.NbPartSelect--;
 
                                             //puis la retire de la sélection
-                                            Table.RemoveAt(y);
+                                            lastTableResult.RemoveAt(y);
                                         }
                                         else
                                         {
@@ -95,10 +95,10 @@ namespace Jalvavel.Forms.Plm
                                             if (thisUpdateData.NeedExport)
                                             {
                                                 //si nomenclature non créé
-                                                if (Table[y].LAN_ID == DBNull.Value || Convert.ToInt32(Table[y].LAN_ID) == -1)
+                                                if (lastTableResult[y].LAN_ID == DBNull.Value || Convert.ToInt32(lastTableResult[y].LAN_ID) == -1)
                                                 {
                                                     //acquisition les informations de la sélection
-                                                    ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Nop, -1, ProjectGuid.Null, "");
+                                                    ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
 
                                                     // A positive update ID is passed on as the project
                                                     // id. Zero or a negative ID falls back to -1, the
@@ -116,28 +116,28 @@ namespace Jalvavel.Forms.Plm
                                                     // Convert.ToInt32 throws on DBNull, so DWG_ID,
                                                     // ASS_ID and PCE_ID must all be filled in on any row
                                                     // that reaches this point.
-                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Detail, Convert.ToInt32(Table[y].DWG_ID), ProjectGuid.Null, "");
-                                                    ContractElement assemblyContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Assembly, Convert.ToInt32(Table[y].ASS_ID), ProjectGuid.Null, "");
-                                                    ContractElement partContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Part, Convert.ToInt32(Table[y].PCE_ID), ProjectGuid.Null, "");
+                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Drawing, Convert.ToInt32(lastTableResult[y].DWG_ID), ProjectGuid.Null, "");
+                                                    ContractElement assemblyContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Assembly, Convert.ToInt32(lastTableResult[y].ASS_ID), ProjectGuid.Null, "");
+                                                    ContractElement partContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Part, Convert.ToInt32(lastTableResult[y].PCE_ID), ProjectGuid.Null, "");
 
 
 
                                                     // The contract is built at Part level with the
                                                     // project element set to Nop, so the part is asked
                                                     // for again by its drawing, assembly and part ids.
-                                                    ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.Nop);
+                                                    ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.None);
                                                     bradavanSelectionContract.Add(odfContract);
 
                                                 }
                                                 //si en cours de sélectinoner
-                                                else if (bradavanExportIDToDelete.IndexOf(Convert.ToInt32(Table[y].LAN_ID)) == -1)
+                                                else if (bradavanExportIDToDelete.IndexOf(Convert.ToInt32(lastTableResult[y].LAN_ID)) == -1)
                                                 {
                                                     // on référence l'id pour faire la suppression
-                                                    bradavanExportIDToDelete.Add(Convert.ToInt32(Table[y].LAN_ID));
+                                                    bradavanExportIDToDelete.Add(Convert.ToInt32(lastTableResult[y].LAN_ID));
                                                 }
 
                                                 //met à jour le compteur de la sélection
-                                                selectInfo.NbPartSelect--;
+                                                selctInfo.NbPartSelect--;
 
                                                 // Whether the row went for reselection or was queued
                                                 // for export deletion, it leaves the table in both
@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm
                                                 saveNeed = true;
 
                                                 //retire les données de la liste des parts sélectionné
-                                                Table.RemoveAt(y);
+                                                lastTableResult.RemoveAt(y);
 
                                             }
                                             else
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm
                                                 {
                                                     //cherche l'update data
                                                     if (thisUpdateData.BradavanProperty[x].PropertyName == "COM_NAM")
-                                                        Table[y].COM_NAM = thisUpdateData.BradavanProperty[x].Value.ToString();
+                                                        lastTableResult[y].COM_NAM = thisUpdateData.BradavanProperty[x].Value.ToString();
                                                 }
                                             }
                                         }
@@ -168,14 +168,14 @@ namespace Jalvavel.Forms.Plm
                             // removed one.
                             break;
                         // détail
-                        case global::ValvoNia.Base.Enums.Level.Detail:
+                        case global::ValvoNia.Base.Enums.Level.Drawing:
                             {
                                 // The filter is built by joining the number onto the text, so ID
                                 // must be numeric for the expression to parse. Despite the Detail
                                 // level, the match is made on PRO_ID.
-                                DataRow[] bradavanRow = Table.SelectDataRows("PRO_ID = " + thisUpdateData.ID);
+                                DataRow[] bradavanRow = lastTableResult.SelectDataRows("PRO_ID = " + thisUpdateData.ID);
                                 // These rows were copied out of the table before the loop began,
-                                // so Table.Remove inside the loop does not upset the walk through
+                                // so lastTableResult.Remove inside the loop does not upset the walk through
                                 // the array.
                                 for (int x = 0; x < bradavanRow.Length; x++)
                                 {
@@ -199,10 +199,10 @@ namespace Jalvavel.Forms.Plm
                                             // and never checked against zero, so it stays correct
                                             // only while every table row was counted when it was
                                             // added.
-                                            selectInfo.NbPartSelect--;
+                                            selctInfo.NbPartSelect--;
                                             // Remove is given the wrapped Select_Part_Row, not the
                                             // SP_DataRow that Select returned.
-                                            Table.Remove(row);
+                                            lastTableResult.Remove(row);
                                         }
                                         else
                                         {
@@ -213,12 +213,12 @@ namespace Jalvavel.Forms.Plm
                                                 if (row.LAN_ID == DBNull.Value || Convert.ToInt32(row.LAN_ID) == -1)
                                                 {
                                                     //acquisition les informations de la sélection
-                                                   ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Nop, -1, ProjectGuid.Null, "");
+                                                   ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
 
                                                    // This level leaves the project id at -1; the row's
                                                    // PRO_ID is not put into the contract.
                                                    ContractElement guideContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Project, -1, ProjectGuid.Null, "");
-                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Detail, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
+                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Drawing, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
                                                    ContractElement assemblyContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Assembly, Convert.ToInt32(row.ASS_ID), ProjectGuid.Null, "");
                                                    ContractElement partContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Part, Convert.ToInt32(row.PCE_ID), ProjectGuid.Null, "");
 
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm
                                                     // Made the same way as the Project-level contract,
                                                     // so all reselection requests from this method share
                                                     // one shape.
-                                                    ContractElementDef odfContract = new ContractElementDef(projectContract,guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.Nop);
+                                                    ContractElementDef odfContract = new ContractElementDef(projectContract,guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.None);
                                                     bradavanSelectionContract.Add(odfContract);
                                                 }
                                                 //si en cours de sélectinoner
@@ -235,12 +235,12 @@ namespace Jalvavel.Forms.Plm
                                                     bradavanExportIDToDelete.Add(Convert.ToInt32(row.LAN_ID));
 
                                                 //met a jour les compteurs
-                                                selectInfo.NbPartSelect--;
+                                                selctInfo.NbPartSelect--;
                                                 // saveNeed is set so the removal is written back in
                                                 // the single FactorySave after every update has been
                                                 // handled.
                                                 saveNeed = true;
-                                                Table.Remove(row);
+                                                lastTableResult.Remove(row);
                                             }
                                             else
                                             {
@@ -279,7 +279,7 @@ namespace Jalvavel.Forms.Plm
                                     filter = "DWG_ID = " + thisUpdateData.ID.ToString();
 
                                 //récupère les rows
-                                DataRow[] bradavanRow = Table.SelectDataRows(filter);
+                                DataRow[] bradavanRow = lastTableResult.SelectDataRows(filter);
 
                                 // A removed assembly takes its rows out directly. No reselection
                                 // contract and no export deletion come from this path.
@@ -295,8 +295,8 @@ namespace Jalvavel.Forms.Plm
                                         if (row != null)
                                         {
                                             saveNeed = true;
-                                            selectInfo.NbPartSelect--;
-                                            Table.Remove(row);
+                                            selctInfo.NbPartSelect--;
+                                            lastTableResult.Remove(row);
                                         }
                                     }
                                 }
@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm
                             else
                             {
                                 //sélectionne les rows
-                                DataRow[] bradavanRow = Table.SelectDataRows("DWG_ID = " + thisUpdateData.ID);
+                                DataRow[] bradavanRow = lastTableResult.SelectDataRows("DWG_ID = " + thisUpdateData.ID);
                                 // This null check and the ones like it are harmless: the loop also
                                 // copes with an empty array.
                                 if (bradavanRow != null)
@@ -324,18 +324,18 @@ namespace Jalvavel.Forms.Plm
                                                 if (row.LAN_ID == DBNull.Value || Convert.ToInt32(row.LAN_ID) == -1)
                                                 {
                                                     //acquisition les informations de la sélection
-                                                    ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Nop, -1, ProjectGuid.Null, "");
+                                                    ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
 
                                                     // The reselection request carries no project; the
                                                     // part is found again through its drawing, assembly
                                                     // and part ids.
                                                     ContractElement guideContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Project, -1, ProjectGuid.Null, "");
-                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Detail, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
+                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Drawing, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
                                                     ContractElement assemblyContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Assembly, Convert.ToInt32(row.ASS_ID), ProjectGuid.Null, "");
                                                     ContractElement partContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Part, Convert.ToInt32(row.PCE_ID), ProjectGuid.Null, "");
 
 
-                                                    ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.Nop);
+                                                    ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.None);
                                                     bradavanSelectionContract.Add(odfContract);
                                                 }
                                                 //si en cours de sélectinoner
@@ -344,9 +344,9 @@ namespace Jalvavel.Forms.Plm
                                                     bradavanExportIDToDelete.Add(Convert.ToInt32(row.LAN_ID));
 
                                                 //met a jour les compteurs
-                                                selectInfo.NbPartSelect--;
+                                                selctInfo.NbPartSelect--;
                                                 saveNeed = true;
-                                                Table.Remove(row);
+                                                lastTableResult.Remove(row);
 
                                             }
                                             else
@@ -385,7 +385,7 @@ namespace Jalvavel.Forms.Plm
                                     filter = "ASS_ID = " + thisUpdateData.ID.ToString();
 
                                 //récupère les rows
-                                DataRow[] bradavanRow = Table.SelectDataRows(filter);
+                                DataRow[] bradavanRow = lastTableResult.SelectDataRows(filter);
                                 // Every row under this ASS_ID is removed, so removing a Part
                                 // clears all selected rows that share its assembly id.
                                 if (bradavanRow != null)
@@ -402,8 +402,8 @@ namespace Jalvavel.Forms.Plm
                                             if (row != null)
                                             {
                                                 saveNeed = true;
-                                                selectInfo.NbPartSelect--;
-                                                Table.Remove(row);
+                                                selctInfo.NbPartSelect--;
+                                                lastTableResult.Remove(row);
                                             }
                                         }
                                     }
@@ -412,7 +412,7 @@ namespace Jalvavel.Forms.Plm
                             else
                             {
                                 //sélectionne les rows
-                                DataRow[] bradavanRow = Table.SelectDataRows("ASS_ID = " + thisUpdateData.ID);
+                                DataRow[] bradavanRow = lastTableResult.SelectDataRows("ASS_ID = " + thisUpdateData.ID);
                                 // When the update is not a removal, rows are matched on ASS_ID
                                 // alone, whatever IDParent holds.
                                 if (bradavanRow != null)
@@ -432,17 +432,17 @@ namespace Jalvavel.Forms.Plm
                                                 if (row.LAN_ID == DBNull.Value || Convert.ToInt32(row.LAN_ID) == -1)
                                                 {
                                                     //acquisition les informations de la sélection
-                                                    ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Nop, -1, ProjectGuid.Null, "");
+                                                    ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
 
                                                     // Matches the Assembly-level contract, keeping the
                                                     // reselection shape the same across levels.
                                                     ContractElement guideContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Project, -1, ProjectGuid.Null, "");
-                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Detail, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
+                                                    ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Drawing, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
                                                     ContractElement assemblyContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Assembly, Convert.ToInt32(row.ASS_ID), ProjectGuid.Null, "");
                                                     ContractElement partContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Part, Convert.ToInt32(row.PCE_ID), ProjectGuid.Null, "");
 
 
-                                                    ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.Nop);
+                                                    ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, partContract, global::ValvoNia.Base.Enums.Level.Part, global::ValvoNia.Base.Enums.TopLevel.None);
                                                     bradavanSelectionContract.Add(odfContract);
 
                                                 }
@@ -452,9 +452,9 @@ namespace Jalvavel.Forms.Plm
                                                     bradavanExportIDToDelete.Add(Convert.ToInt32(row.LAN_ID));
 
                                                 //met a jour les compteurs
-                                                selectInfo.NbPartSelect--;
+                                                selctInfo.NbPartSelect--;
                                                 saveNeed = true;
-                                                Table.Remove(row);
+                                                lastTableResult.Remove(row);
                                             }
                                             else
                                             {
@@ -571,7 +571,7 @@ namespace Jalvavel.Forms.Plm
                                                             {
                                                                 // Only a local alias of Table, used for the check
                                                                 // below.
-                                                                Select_Part_Table dtselectPartRow = Table;
+                                                                Select_Part_Table dtselectPartRow = lastTableResult;
 
                                                                 //si plat
                                                                 if (row["IsAllFlat"].ToInt32(0) > 0)
@@ -589,12 +589,12 @@ namespace Jalvavel.Forms.Plm
                                                                 // The old row weight is taken off before it is
                                                                 // overwritten. Doing it afterwards would take away
                                                                 // the new weight and leave the total wrong.
-                                                                selectInfo.Poids = selectInfo.Poids - row.Poids;
+                                                                selctInfo.Poids = selctInfo.Poids - row.Poids;
                                                                 row.Poids = Convert.ToDouble(thisUpdateData.BradavanProperty[y].Value) * row.KEYD_QTY * row.KEYR_QTY;
-                                                                // Adding the new weight back keeps selectInfo.Poids
+                                                                // Adding the new weight back keeps selctInfo.Poids
                                                                 // equal to the sum of Poids over the rows, provided
                                                                 // it started that way.
-                                                                selectInfo.Poids = selectInfo.Poids + row.Poids;
+                                                                selctInfo.Poids = selctInfo.Poids + row.Poids;
 
                                                             }
                                                             break;
@@ -605,7 +605,7 @@ namespace Jalvavel.Forms.Plm
                                                             {
                                                                 // Only a local alias of Table, as in the density
                                                                 // case.
-                                                                Select_Part_Table dtselectPartRow = Table;
+                                                                Select_Part_Table dtselectPartRow = lastTableResult;
 
                                                                 //si plat
                                                                 if (row["IsAllFlat"].ToInt32(0) > 0)
@@ -620,13 +620,13 @@ namespace Jalvavel.Forms.Plm
                                                                 }
 
                                                                 // Take away before overwriting, so
-                                                                // selectInfo.Surface stays the sum of the rows'
+                                                                // selctInfo.Surface stays the sum of the rows'
                                                                 // Surface values.
-                                                                selectInfo.Surface = selectInfo.Surface - row.Surface;
+                                                                selctInfo.Surface = selctInfo.Surface - row.Surface;
                                                                 row.Surface = Convert.ToDouble(thisUpdateData.BradavanProperty[y].Value) * row.KEYD_QTY * row.KEYR_QTY;
                                                                 // Add the new value back, so the total stays equal
                                                                 // to the sum over the rows.
-                                                                selectInfo.Surface = selectInfo.Surface + row.Surface;
+                                                                selctInfo.Surface = selctInfo.Surface + row.Surface;
 
                                                             }
                                                             break;
@@ -651,7 +651,7 @@ namespace Jalvavel.Forms.Plm
                                 // numeric for the DataTable expression to parse.
                                 filter = "ASS_ID = " + thisUpdateData.ID + " AND DWG_ID = " + thisUpdateData.IDParent;
                                 //sélectionne les ids
-                                DataRow[] bradavanRow = Table.SelectDataRows(filter);
+                                DataRow[] bradavanRow = lastTableResult.SelectDataRows(filter);
                                 if (bradavanRow != null)
                                 {
                                     for (int x = 0; x < bradavanRow.Length; x++)
@@ -671,8 +671,8 @@ namespace Jalvavel.Forms.Plm
                                                 if (thisUpdateData.Remove)
                                                 {
                                                     saveNeed = true;
-                                                    selectInfo.NbPartSelect--;
-                                                    Table.Remove(row);
+                                                    selctInfo.NbPartSelect--;
+                                                    lastTableResult.Remove(row);
                                                 }
                                                 else
                                                 {
@@ -683,12 +683,12 @@ namespace Jalvavel.Forms.Plm
                                                         if (row.LAN_ID == DBNull.Value || Convert.ToInt32(row.LAN_ID) == -1)
                                                         {
                                                             //acquisition les informations de la sélection
-                                                            ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Nop, -1, ProjectGuid.Null, "");
+                                                            ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
 
                                                             // Same contract pattern as the other levels, but
                                                             // with an extra pre-process element.
                                                             ContractElement guideContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Project, -1, ProjectGuid.Null, "");
-                                                            ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Detail, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
+                                                            ContractElement detailContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Drawing, Convert.ToInt32(row.DWG_ID), ProjectGuid.Null, "");
                                                             ContractElement assemblyContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Assembly, Convert.ToInt32(row.ASS_ID), ProjectGuid.Null, "");
                                                             // PRE_ID is placed in a Part-level element.
                                                             // Convert.ToInt32 throws if PRE_ID is DBNull.
@@ -699,7 +699,7 @@ namespace Jalvavel.Forms.Plm
                                                             // This overload takes the pre-process element before
                                                             // the part, and declares the PreProcess level so the
                                                             // request is answered at that depth.
-                                                            ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, preprocessContract, partContract, global::ValvoNia.Base.Enums.Level.PreProcess, global::ValvoNia.Base.Enums.TopLevel.Nop);
+                                                            ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, preprocessContract, partContract, global::ValvoNia.Base.Enums.Level.PreProcess, global::ValvoNia.Base.Enums.TopLevel.None);
                                                             bradavanSelectionContract.Add(odfContract);
 
                                                         }
@@ -710,11 +710,11 @@ namespace Jalvavel.Forms.Plm
                                                         bradavanExportIDToDelete.Add(Convert.ToInt32(row.LAN_ID));
 
                                                     //met a jour les compteurs
-                                                    selectInfo.NbPartSelect--;
+                                                    selctInfo.NbPartSelect--;
                                                     // Matches the other levels: any row taken out marks
                                                     // the table for one save at the end.
                                                     saveNeed = true;
-                                                    Table.Remove(row);
+                                                    lastTableResult.Remove(row);
                                                 }
                                             }
                                         }
@@ -729,7 +729,7 @@ namespace Jalvavel.Forms.Plm
                             {
                                 // The Exportation level matches on KEY_ID, the quantity key, not
                                 // on any drawing, assembly or part id.
-                                DataRow[] qty = Table.SelectDataRows("KEY_ID = " + thisUpdateData.ID);
+                                DataRow[] qty = lastTableResult.SelectDataRows("KEY_ID = " + thisUpdateData.ID);
                                 if (qty != null)
                                 {
                                     //update les informations
@@ -766,10 +766,10 @@ namespace Jalvavel.Forms.Plm
                                                     // Lowered for each row, although NbPartSelect is set
                                                     // back to 0 further down whenever any export id was
                                                     // queued.
-                                                    selectInfo.NbPartSelect--;
+                                                    selctInfo.NbPartSelect--;
                                                     saveNeed = true;
                                                     //la retire de la sélection
-                                                    Table.Remove(selectPartRow);
+                                                    lastTableResult.Remove(selectPartRow);
                                                 }
                                                 else
                                                 {
@@ -799,27 +799,27 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Backwards for the same reason as the Project loop: RemoveAt shifts the rows
                     // that follow.
-                    for (int y = Table.Count - 1; y >= 0; y--)
+                    for (int y = lastTableResult.Count - 1; y >= 0; y--)
                     {
                         //si le pre process est exportable
-                        if (Table[y].PRE_ID != DBNull.Value && bradavanExportIDToDelete.IndexOf(Convert.ToInt32(Table[y].PRE_ID)) >= 0)
+                        if (lastTableResult[y].PRE_ID != DBNull.Value && bradavanExportIDToDelete.IndexOf(Convert.ToInt32(lastTableResult[y].PRE_ID)) >= 0)
                         {
                             //met la sortie à jours
                             saveNeed = true;
                             //supprime les informations
-                            Table.RemoveAt(y);
+                            lastTableResult.RemoveAt(y);
                         }
                     }
 
                     // met à jour les compteurs
-                    selectInfo.NbPartSelect = 0;
+                    selctInfo.NbPartSelect = 0;
 
                     // One Exportation contract is made for each distinct queued id; the loop keeps
                     // the order in which the ids were queued.
                     foreach (int id in bradavanExportIDToDelete)
                     {
                         //création d'un object contrat qui n'est pas utilisé, but d'économiser des tests 
-                        ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Nop, -1, ProjectGuid.Null, "");
+                        ContractElement projectContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
                         // The first four elements are fixed placeholders; only the export element
                         // carries the id.
                         ContractElement guideContract = new ContractElement(global::ValvoNia.Base.Enums.Level.Project, -1, ProjectGuid.Null, "");
@@ -832,7 +832,7 @@ namespace Jalvavel.Forms.Plm
 
                         // This definition is declared at Exportation level, so the id is read from
                         // the fifth element.
-                        ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, exportContract, global::ValvoNia.Base.Enums.Level.Exportation, global::ValvoNia.Base.Enums.TopLevel.Unknown);
+                        ContractElementDef odfContract = new ContractElementDef(projectContract, guideContract, detailContract, assemblyContract, exportContract, global::ValvoNia.Base.Enums.Level.Exportation, global::ValvoNia.Base.Enums.TopLevel.None);
                         bradavanSelectionContractSpeciale.Add(odfContract);
                     }
                 }
@@ -843,16 +843,16 @@ namespace Jalvavel.Forms.Plm
             if (saveNeed == true)
             {
                 //sauvegarde la portion de la sélection des part
-                Table.FactorySave(true);
+                lastTableResult.FactorySave(true);
             }
 
             //met a jour
-            isResettingGrid = true;
+            isRefreshing = true;
             // Reset with false refreshes the values only, not the metadata. The flag set around it
             // lets grid handlers ignore the events this refresh raises.
-            this.slcp_grd.ResetBindings(false);
+            this.bindingSource.ResetBindings(false);
             // Cleared straight after, so later user actions on the grid are handled as usual.
-            isResettingGrid = false;
+            isRefreshing = false;
 
             // on envoi l'event de sélection
             if (bradavanSelectionContract.Count > 0 || bradavanSelectionContractSpeciale.Count > 0)
@@ -868,27 +868,27 @@ namespace Jalvavel.Forms.Plm
             {
 
                 //vérifie que soit selectionne 
-                if (cb_grouped.Checked)
+                if (ckbSelectAll.Checked)
                 {
                     // With grouping on, the totals and the display are refreshed by UpdateGroup;
                     // the _valide fields are not copied here.
-                    UpdateGroup();
+                    frz();
                 }
                 else
                 {
                     // Only when nothing is sent for reselection are the working totals copied into
                     // their _valide fields. When contracts were sent, the _valide values are left
                     // as they were.
-                    selectInfo.Poids_Valide = selectInfo.Poids;
-                    selectInfo.NbPartNonExportable_valide = selectInfo.NbPartNonExportable;
-                    selectInfo.NbPartNestingImpossible_valide = selectInfo.NbPartNestingImpossible;
-                    selectInfo.NbPartNoCut_valide = selectInfo.NbPartNoCut;
+                    selctInfo.Poids_Valide = selctInfo.Poids;
+                    selctInfo.NbPartNonExportable_valide = selctInfo.NbPartNonExportable;
+                    selctInfo.NbPartNestingImpossible_valide = selctInfo.NbPartNestingImpossible;
+                    selctInfo.NbPartNoCut_valide = selctInfo.NbPartNoCut;
                     // Surface is copied last with the others, just before the control is refreshed
                     // from the _valide fields.
-                    selectInfo.Surface_Valide = selectInfo.Surface;
+                    selctInfo.Surface_Valide = selctInfo.Surface;
 
                     //met a jour le control de la sélection
-                    UpdateSelectInfoControl();
+                    fry();
                 }
             }
         }

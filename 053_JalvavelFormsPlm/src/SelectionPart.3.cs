@@ -49,35 +49,35 @@ namespace Jalvavel.Forms.Plm
 		{
 			InitializeComponent();
 
-			fnk = new AffectToolingsProcess();
+			affectToolingsProcess = new AffectToolingsProcess();
 
 			// Licence
 			HaveLicence();
 
-			fni = new MultiThreading(this);
-			fnj = new ConfigForm();
+			multiThreading = new MultiThreading(this);
+			configForm = new ConfigForm();
 
 			// Gestion des unites
-			fnn = new UnitConverter(2, DecimalSeparator.Dot, Param.Unite, MeasurementType.Volume);
-			fno = new UnitConverter(2, DecimalSeparator.Dot, Param.Unite, MeasurementType.Area);
+			unitConverter = new UnitConverter(2, DecimalSeparator.Dot, Param.Unite, MeasurementType.Volume);
+			secondaryUnitConverter = new UnitConverter(2, DecimalSeparator.Dot, Param.Unite, MeasurementType.Area);
 
-			fob = CurrentUser.GetFunctionByType(typeof(FormLinearNestingManager));
-			foc = CurrentUser.GetFunctionByType(typeof(FormPlateNestingManager));
-			fod = CurrentUser.GetFunctionByType(typeof(FormImbricationManager));
-			foe = CurrentUser.GetFunctionByType(typeof(FormSendToProductionManager));
-			fof = CurrentUser.GetFunctionByType(typeof(ExportSelectManager));
+			accessFunction = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager");
+			editFunction = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Nesting.FormPlateNestingManager");
+			deleteFunction = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Nesting.FormImbricationManager");
+			camFunction = CurrentUser.GetFunctionByFullName("Jalvavel.Forms.Plm.Production.FormSendToProductionManager");
+			exportFunction = CurrentUser.GetFunctionByType(typeof(ExportSelectManager));
 
 			// Gestion des droits
-			fnw = Manager.HaveAutorisation(Features.AnyNesting) && ((fob != null && fob.bCreation) || (foc != null && foc.bCreation)) && fod != null && fod.bCreation;
+			isSelecting = Manager.HaveAutorisation(Features.AnyNesting) && ((accessFunction != null && accessFunction.bCreation) || (editFunction != null && editFunction.bCreation)) && deleteFunction != null && deleteFunction.bCreation;
 			// Production rights need the production licence, modification on the
 			// send-to-production function and creation on the imbrication function; if either
 			// function is missing the flag is false.
-			fnx = Manager.HaveAutorisation(Features.ProductionManager) && !(foe == null || !foe.bModification || fod == null || !fod.bCreation);
-			fny = ModuleManager.Manager.HaveModule(Features.AnyNesting) && fod != null && fod.bCreation;
+			isSorting = Manager.HaveAutorisation(Features.ProductionManager) && !(camFunction == null || !camFunction.bModification || deleteFunction == null || !deleteFunction.bCreation);
+			isEditing = ModuleManager.Manager.HaveModule(Features.AnyNesting) && deleteFunction != null && deleteFunction.bCreation;
 
 			// Export only needs the function to exist for this user; its individual rights are not
 			// checked.
-			fnz = fof != null;
+			isClosing = exportFunction != null;
 
 			InitConfigSelectMenu();
 			InitSelectionView();
@@ -121,12 +121,12 @@ namespace Jalvavel.Forms.Plm
 		private void btnAddFilterSelection_Click(object sender, EventArgs e)
 		{
 			// Nothing is saved while no selection has been run.
-			if (fmz == null)
+			if (selectionRow == null)
 			{
 				return;
 			}
 
-			fnj.Save();
+			configForm.Save();
 
 			InitFilter();
 		}
@@ -146,13 +146,13 @@ namespace Jalvavel.Forms.Plm
 
 				row.SetInFiltreSelection(filtreSelection);
 
-				fne = true;
+				isInitialized = true;
 
 				// The ID is copied after loading the row so that the delete dialog can tell which
 				// saved filter is active.
 				filtreSelection.ID = Convert.ToInt32(row.SFI_ID);
 
-				fpf.Checked = true;
+				ckbSelectAll.Checked = true;
 
 				SelectAndFilter();
 			}
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm
 
 			frm.Dispose();
 
-			LoadFilterMenu();
+			ResetFilters();
 
 			// An ID of int.MinValue after the dialog means the active filter was deleted, so the
 			// selection falls back to an empty filter and the view is reset.
@@ -178,16 +178,16 @@ namespace Jalvavel.Forms.Plm
 
 				SelectAndFilter();
 
-				fpf.Checked = false;
+				ckbSelectAll.Checked = false;
 
 				ResetFilterView();
 			}
 
 			// Ignore reruns the selection only when the filter checkbox is still on; OK always
 			// refreshes it.
-			if (result == DialogResult.OK || (result == DialogResult.Ignore && fpf.Checked))
+			if (result == DialogResult.OK || (result == DialogResult.Ignore && ckbSelectAll.Checked))
 			{
-				if (fpf.Checked)
+				if (ckbSelectAll.Checked)
 				{
 					btnSelect_Click(this, new EventArgs());
 				}

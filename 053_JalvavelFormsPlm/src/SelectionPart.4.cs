@@ -12,6 +12,8 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.Base.Log;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -24,78 +26,78 @@ namespace Jalvavel.Forms.Plm
             bool toggleFilter = true;
             // While the switch is checked the grid shows only valid parts, so this branch goes
             // back to the full list and makes every valid total equal its whole-list total.
-            if (fpf.Checked)
+            if (ckbSelectAll.Checked)
             {
                 // The flag is set after rows are removed from the grid, so the list is passed to
-                // fsa before it is shown again.
-                if (fnf)
+                // Selection before it is shown again.
+                if (isLoaded)
                 {
-                    fsa(fna);
+                    Selection(lastTableResult);
                 }
-                foreach (Select_Part_Row row in fna)
+                foreach (Select_Part_Row row in lastTableResult)
                 {
                     // The row quantities are reset only when PceNotInMef is 1; with any other
                     // value they are left untouched.
-                    if (fnd.PceNotInMef == 1)
+                    if (filtreSelection.PceNotInMef == 1)
                     {
                         row.SetUnfiltedQuantity();
                     }
                 }
-                // fnl stays true while the data source is swapped so the grid's change events skip
+                // isRefreshing stays true while the data source is swapped so the grid's change events skip
                 // the recount and the save.
-                fnl = true;
-                Log.WriteLine(LogEventType.Information, string.Format("Ouvrages sélectionnés x{0}", fna.Count));
-                fpl.DataSource = fna;
-                Log.WriteLine(LogEventType.Information, string.Format("Chargement des ouvrages x{0}", fpl.Count));
-                fnl = false;
+                isRefreshing = true;
+                Log.WriteLine(LogEventType.Information, string.Format("Ouvrages sélectionnés x{0}", lastTableResult.Count));
+                bindingSource.DataSource = lastTableResult;
+                Log.WriteLine(LogEventType.Information, string.Format("Chargement des ouvrages x{0}", bindingSource.Count));
+                isRefreshing = false;
                 // With all parts shown, no part counts as invalid and each valid total is a copy
                 // of its whole-list total.
-                fnc.NbPartInvalide = 0;
-                fnc.Poids_Valide = fnc.Poids;
-                fnc.Surface_Valide = fnc.Surface;
-                fnc.NbPartNestingImpossible_valide = fnc.NbPartNestingImpossible;
-                fnc.NbPartNonExportable_valide = fnc.NbPartNonExportable;
-                fnc.NbPartNoCut_valide = fnc.NbPartNoCut;
+                selctInfo.NbPartInvalide = 0;
+                selctInfo.Poids_Valide = selctInfo.Poids;
+                selctInfo.Surface_Valide = selctInfo.Surface;
+                selctInfo.NbPartNestingImpossible_valide = selctInfo.NbPartNestingImpossible;
+                selctInfo.NbPartNonExportable_valide = selctInfo.NbPartNonExportable;
+                selctInfo.NbPartNoCut_valide = selctInfo.NbPartNoCut;
             }
-            else if (!fne)
+            else if (!isInitialized)
             {
-                if (fnf)
+                if (isLoaded)
                 {
-                    fsa(fnb);
+                    Selection(tableResult);
                 }
-                fnl = true;
-                Log.WriteLine(LogEventType.Information, string.Format("Ouvrages sélectionnés valides x{0}", fnb.Count));
-                fpl.DataSource = fnb;
-                Log.WriteLine(LogEventType.Information, string.Format("Chargement des ouvrages x{0}", fpl.Count));
-                fnl = false;
+                isRefreshing = true;
+                Log.WriteLine(LogEventType.Information, string.Format("Ouvrages sélectionnés valides x{0}", tableResult.Count));
+                bindingSource.DataSource = tableResult;
+                Log.WriteLine(LogEventType.Information, string.Format("Chargement des ouvrages x{0}", bindingSource.Count));
+                isRefreshing = false;
                 // For example, 120 selected parts of which 100 are valid gives 20 invalid.
-                fnc.NbPartInvalide = fnc.NbPartSelect - fnb.Count;
+                selctInfo.NbPartInvalide = selctInfo.NbPartSelect - tableResult.Count;
                 // The valid totals are zeroed and then summed again over the valid rows only, so
                 // earlier values cannot be counted twice.
-                fnc.Surface_Valide = 0;
-                fnc.Poids_Valide = 0;
-                fnc.NbPartNoCut_valide = 0;
-                fnc.NbPartNonExportable_valide = 0;
-                fnc.NbPartNestingImpossible_valide = 0;
-                foreach (Select_Part_Row row in fnb)
+                selctInfo.Surface_Valide = 0;
+                selctInfo.Poids_Valide = 0;
+                selctInfo.NbPartNoCut_valide = 0;
+                selctInfo.NbPartNonExportable_valide = 0;
+                selctInfo.NbPartNestingImpossible_valide = 0;
+                foreach (Select_Part_Row row in tableResult)
                 {
-                    if (fnd.PceNotInMef == 1)
+                    if (filtreSelection.PceNotInMef == 1)
                     {
                         row.SetFiltredQuantity(null);
                     }
-                    fnc.Poids_Valide = fnc.Poids_Valide + row.Poids;
-                    fnc.Surface_Valide = fnc.Surface_Valide + row.Surface;
+                    selctInfo.Poids_Valide = selctInfo.Poids_Valide + row.Poids;
+                    selctInfo.Surface_Valide = selctInfo.Surface_Valide + row.Surface;
                     if (row.PartNoCut)
                     {
-                        fnc.NbPartNoCut_valide++;
+                        selctInfo.NbPartNoCut_valide++;
                     }
                     if (row.PartNonExportable)
                     {
-                        fnc.NbPartNonExportable_valide++;
+                        selctInfo.NbPartNonExportable_valide++;
                     }
                     if (row.PartNestingImpossible)
                     {
-                        fnc.NbPartNestingImpossible_valide++;
+                        selctInfo.NbPartNestingImpossible_valide++;
                     }
                 }
                 Refresh();
@@ -108,41 +110,41 @@ namespace Jalvavel.Forms.Plm
             }
             if (toggleFilter)
             {
-                fpf.Checked = !fpf.Checked;
+                ckbSelectAll.Checked = !ckbSelectAll.Checked;
                 fry();
             }
-            frw();
-            // fnf is cleared after every path, so fsa runs again only after the next row removal.
-            fnf = false;
-            frs();
+            SetTooltipFilter();
+            // isLoaded is cleared after every path, so Selection runs again only after the next row removal.
+            isLoaded = false;
+            ResetEdition();
         }
 
         void ButtonItem_Click(object sender, EventArgs e)
         {
-            fsc();
+            DeleteSelectTable();
         }
 
         void SelectionPart_Load(object sender, EventArgs e)
         {
             SP_Traduction.TradControlRecursive(this);
             SetupControlsProperties();
-            fnj.Init();
-            fru();
+            configForm.Init();
+            ResetFilters();
             SetFirstTab();
-            // fns is set last, after translation, setup and the first tab are in place.
-            fns = true;
+            // modeLocked is set last, after translation, setup and the first tab are in place.
+            modeLocked = true;
         }
 
         void TabStrip_SelectedTabChanged(object sender, TabStripTabChangedEventArgs e)
         {
-            if (e.NewTab == foz)
+            if (e.NewTab == tabParts)
             {
-                ActiveControl = fpk;
+                ActiveControl = gcPart;
                 ActiveControl.Focus();
             }
-            else if (e.NewTab == fpa)
+            else if (e.NewTab == tabSelection)
             {
-                ActiveControl = fpj;
+                ActiveControl = txtFilter;
                 ActiveControl.Focus();
             }
         }
@@ -191,38 +193,38 @@ namespace Jalvavel.Forms.Plm
         void Grid_CurrentRowChanged(object sender, EventArgs e)
         {
             Select_Part_Row row = null;
-            if (fpk.CurrentRow != null && fpk.CurrentRow.DataBoundItem != null)
+            if (gcPart.CurrentRow != null && gcPart.CurrentRow.DataBoundItem != null)
             {
-                row = fpk.CurrentRow.DataBoundItem as Select_Part_Row;
+                row = gcPart.CurrentRow.DataBoundItem as Select_Part_Row;
             }
             OnCurrentRowChanged(row);
         }
 
         void Grid_BeginRemove(object sender, CancelEventArgs e)
         {
-            if (fpk.AllowUserToDeleteRows)
+            if (gcPart.AllowUserToDeleteRows)
             {
-                fpk.EnableWaitAnim = true;
-                // foa stays true from the start of a removal until the grid reports its end.
-                foa = true;
+                gcPart.EnableWaitAnim = true;
+                // isDeleting stays true from the start of a removal until the grid reports its end.
+                isDeleting = true;
             }
         }
 
         void Grid_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)
         {
-            fnf = true;
-            fpk.EnableWaitAnim = false;
-            foa = false;
+            isLoaded = true;
+            gcPart.EnableWaitAnim = false;
+            isDeleting = false;
             // Recounting and saving are skipped while the data source is being swapped.
-            if (!fnl)
+            if (!isRefreshing)
             {
                 fry();
-                frs();
-                fna.FactorySave(true);
+                ResetEdition();
+                lastTableResult.FactorySave(true);
                 Select_Part_Row row = null;
-                if (fpk.CurrentRow != null && fpk.CurrentRow.DataBoundItem != null)
+                if (gcPart.CurrentRow != null && gcPart.CurrentRow.DataBoundItem != null)
                 {
-                    row = fpk.CurrentRow.DataBoundItem as Select_Part_Row;
+                    row = gcPart.CurrentRow.DataBoundItem as Select_Part_Row;
                 }
                 OnCurrentRowChanged(row);
             }
@@ -230,11 +232,11 @@ namespace Jalvavel.Forms.Plm
 
         void Grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (!fnl)
+            if (!isRefreshing)
             {
                 fry();
-                frs();
-                fna.FactorySave(true);
+                ResetEdition();
+                lastTableResult.FactorySave(true);
             }
         }
 
@@ -251,34 +253,34 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                SelectInfo added = Select_Part_Factory.AddToSelectionTable(fng, fmz,
-                    fna, false, Param.GestionProduit);
-                // fng[0] is read without a check, so the selection must hold at least one element.
-                fnm = fng[0].SelectedTopLevel == ValvoNia.Base.Enums.TopLevel.TopLevel;
-                fne = added.NbPartAdd > 0;
-                fnc.NbPartAdd = added.NbPartAdd;
-                fnc.NbPartDejaSelect = added.NbPartDejaSelect;
+                SelectInfo added = Select_Part_Factory.AddToSelectionTable(contractElements, selectionRow,
+                    lastTableResult, false, Param.GestionProduit);
+                // contractElements[0] is read without a check, so the selection must hold at least one element.
+                isFiltering = contractElements[0].SelectedTopLevel == ValvoNia.Base.Enums.TopLevel.TopLevel;
+                isInitialized = added.NbPartAdd > 0;
+                selctInfo.NbPartAdd = added.NbPartAdd;
+                selctInfo.NbPartDejaSelect = added.NbPartDejaSelect;
                 // The whole-list counts, weight and area add up across drops, while the counts of
                 // added, already selected and invalid parts hold only the latest add.
-                fnc.NbPartSelect = fnc.NbPartSelect + added.NbPartSelect;
-                fnc.Poids = fnc.Poids + added.Poids;
+                selctInfo.NbPartSelect = selctInfo.NbPartSelect + added.NbPartSelect;
+                selctInfo.Poids = selctInfo.Poids + added.Poids;
                 // After an add, every valid total is reset to its whole-list total; the valid-only
                 // recount happens again when the filter runs.
-                fnc.Poids_Valide = fnc.Poids;
-                fnc.Surface = fnc.Surface + added.Surface;
-                fnc.Surface_Valide = fnc.Surface;
-                fnc.NbPartNestingImpossible = fnc.NbPartNestingImpossible + added.NbPartNestingImpossible;
-                fnc.NbPartNestingImpossible_valide = fnc.NbPartNestingImpossible;
-                fnc.NbPartNonExportable = fnc.NbPartNonExportable + added.NbPartNonExportable;
-                fnc.NbPartNonExportable_valide = fnc.NbPartNonExportable;
-                fnc.NbPartNoCut = fnc.NbPartNoCut + added.NbPartNoCut;
-                fnc.NbPartNoCut_valide = fnc.NbPartNoCut;
-                fnc.NbPartInvalide = added.NbPartInvalide;
+                selctInfo.Poids_Valide = selctInfo.Poids;
+                selctInfo.Surface = selctInfo.Surface + added.Surface;
+                selctInfo.Surface_Valide = selctInfo.Surface;
+                selctInfo.NbPartNestingImpossible = selctInfo.NbPartNestingImpossible + added.NbPartNestingImpossible;
+                selctInfo.NbPartNestingImpossible_valide = selctInfo.NbPartNestingImpossible;
+                selctInfo.NbPartNonExportable = selctInfo.NbPartNonExportable + added.NbPartNonExportable;
+                selctInfo.NbPartNonExportable_valide = selctInfo.NbPartNonExportable;
+                selctInfo.NbPartNoCut = selctInfo.NbPartNoCut + added.NbPartNoCut;
+                selctInfo.NbPartNoCut_valide = selctInfo.NbPartNoCut;
+                selctInfo.NbPartInvalide = added.NbPartInvalide;
                 foreach (SelectMessage message in added.BradavanSelectMessage)
                 {
-                    fnc.BradavanSelectMessage.Add(message);
+                    selctInfo.BradavanSelectMessage.Add(message);
                 }
-                frs();
+                ResetEdition();
             }
             catch (SP_SQLDatabaseException ex)
             {
@@ -291,13 +293,13 @@ namespace Jalvavel.Forms.Plm
             if (e.Error == null)
             {
                 // List change events are turned back on and then a single reset rebinds the grid
-                // once, under fnl so the change handlers do not save.
-                fpl.RaiseListChangedEvents = true;
-                fnl = true;
-                fpl.ResetBindings(false);
-                fnl = false;
+                // once, under isRefreshing so the change handlers do not save.
+                bindingSource.RaiseListChangedEvents = true;
+                isRefreshing = true;
+                bindingSource.ResetBindings(false);
+                isRefreshing = false;
                 // If the filter is on, the valid-only view is rebuilt for the newly added rows.
-                if (fpf.Checked)
+                if (ckbSelectAll.Checked)
                 {
                     frz();
                 }
@@ -306,9 +308,9 @@ namespace Jalvavel.Forms.Plm
                     fry();
                 }
                 // Messages from any drop so far switch the panel to the message tab.
-                if (fnc.BradavanSelectMessage.Count > 0)
+                if (selctInfo.BradavanSelectMessage.Count > 0)
                 {
-                    foy.SelectedTab = fpa;
+                    tabStrip.SelectedTab = tabSelection;
                 }
             }
             else
@@ -317,7 +319,7 @@ namespace Jalvavel.Forms.Plm
             }
             // The wait animation is stopped and OnSelectEnd is raised whether the add worked or
             // failed.
-            fpk.EnableWaitAnim = false;
+            gcPart.EnableWaitAnim = false;
             OnSelectEnd();
         }
     }

@@ -26,6 +26,10 @@ using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.SelectPart;
 using ElnoRa;
 using ElnoRa.Graphics;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.Base.Log;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using ProgressChangedEventArgs = System.ComponentModel.ProgressChangedEventArgs;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -38,30 +42,30 @@ namespace Jalvavel.Forms.Plm
 
 		private void SendToNesting()
 		{
-			if (this.fna.Count > 0)
+			if (this.lastTableResult.Count > 0)
 			{
 				bool cancel = false;
 				List<int> removedIndexes = new List<int>();
 				List<Select_Part_Row> removedRows = new List<Select_Part_Row>();
-				if (this.fpf.Checked)
+				if (this.ckbSelectAll.Checked)
 				{
 					// Keeping only checked rows with none checked leaves nothing to send, so the
 					// method stops before any row is removed or saved.
-					if (this.fnb.Count <= 0)
+					if (this.tableResult.Count <= 0)
 					{
 						return;
 					}
-					foreach (Select_Part_Row row in this.fna)
+					foreach (Select_Part_Row row in this.lastTableResult)
 					{
-						if (this.fnb.Contains(row))
+						if (this.tableResult.Contains(row))
 						{
 							row.BOO_ACT = 1;
 						}
 						else
 						{
-							// Removal is deferred because changing fna while the foreach walks it
+							// Removal is deferred because changing lastTableResult while the foreach walks it
 							// would throw. A copy is kept so the row can be put back at the end.
-							removedIndexes.Add(this.fna.IndexOf(row));
+							removedIndexes.Add(this.lastTableResult.IndexOf(row));
 							removedRows.Add(this.CopyRow(row));
 						}
 					}
@@ -70,17 +74,17 @@ namespace Jalvavel.Forms.Plm
 					// row.
 					for (int i = removedIndexes.Count - 1; i >= 0; i--)
 					{
-						this.fna.RemoveAt(removedIndexes[i]);
+						this.lastTableResult.RemoveAt(removedIndexes[i]);
 					}
-					this.fna.FactorySave(true);
+					this.lastTableResult.FactorySave(true);
 				}
 				cancel = false;
 				
 				List<int> selectionIds = new List<int>
 				{
-					this.fmz.SLC_ID.ToInt32(0)
+					this.selectionRow.SLC_ID.ToInt32(0)
 				};
-				this.fnk.Run(new AffectToolingsArgs(Jalvavel.Global.Settings.中文(82024), Jalvavel.Global.Settings.中文(82036), selectionIds, null));
+				this.affectToolingsProcess.Run(new AffectToolingsArgs(Jalvavel.Global.Settings.中文(82024), Jalvavel.Global.Settings.中文(82036), selectionIds, null));
                 if (UsinageStandard == true ||  UsinageFinition == true || UsinageTraitement == true || UsinageAssemblage > 0)
                 {
                     CheckProfileGroup r = new CheckProfileGroup(Jalvavel.Global.Settings.中文(82024), Jalvavel.Global.Settings.中文(82036), selectionIds, null);
@@ -90,9 +94,9 @@ namespace Jalvavel.Forms.Plm
                     }
                     r.Dispose();
                 }
-				if (this.fpt.Checked || this.fpb.Checked || this.fpc.Checked || this.fpo.Checked || this.fpn.Checked)
+				if (this.btnOptions.Checked || this.btnAdd.Checked || this.btnRemove.Checked || this.btnCancelCam.Checked || this.btnBuildCam.Checked)
 				{
-					DataTable mefQtyTable = NormeLin.Plm.Select_Part.Select_Part_Factory.GetMefQtyTable(this.fmz.SLC_ID.ToInt32(-1), Param.MefCheckingMode);
+					DataTable mefQtyTable = NormeLin.Plm.Select_Part.Select_Part_Factory.GetMefQtyTable(this.selectionRow.SLC_ID.ToInt32(-1), Param.MefCheckingMode);
 					for (int j = 0; j < mefQtyTable.Rows.Count; j++)
 					{
 						DataRow mefRow = mefQtyTable.Rows[j];
@@ -103,7 +107,7 @@ namespace Jalvavel.Forms.Plm
 							mefRow[Jalvavel.Global.Settings.中文(85931)],
 							mefRow[Jalvavel.Global.Settings.中文(85682)]
 						});
-						DataRow[] rows = this.fna.SelectDataRows(constraint);
+						DataRow[] rows = this.lastTableResult.SelectDataRows(constraint);
 						if (rows != null)
 						{
 							for (int k = 0; k < rows.Length; k++)
@@ -126,7 +130,7 @@ namespace Jalvavel.Forms.Plm
 											remainingRow.SLC_QTY = partRow.MaxQty - partRow.MefQty;
 											remainingRow.MefQty = partRow.MefQty;
 											remainingRow.MaxQty = partRow.MaxQty;
-											this.fna.NewRow(remainingRow);
+											this.lastTableResult.NewRow(remainingRow);
 											partRow.SLC_QTY = partRow.SLC_QTY.ToInt32(0) - remainingRow.SLC_QTY.ToInt32(0);
 											partRow.MefQty = partRow.SLC_QTY.ToInt32(0);
 											partRow.MaxQty = partRow.MefQty;
@@ -144,10 +148,10 @@ namespace Jalvavel.Forms.Plm
 													unitRow.SLC_QTY = 1;
 													unitRow.MaxQty = partRow.MaxQty;
 													unitRow.MefQty = partRow.MefQty;
-													this.fna.NewRow(unitRow);
+													this.lastTableResult.NewRow(unitRow);
 												}
 											}
-											this.fne = true;
+											this.isInitialized = true;
 										}
 										else
 										{
@@ -158,58 +162,58 @@ namespace Jalvavel.Forms.Plm
 							}
 						}
 					}
-					this.fpk.Refresh();
+					this.gcPart.Refresh();
 					// Records that the check quantities are now stored on the rows, so they can be
 					// cleared later.
-					this.fnt = true;
+					this.isUpdating = true;
 					if (cancel)
 					{
-						this.fna.FactorySave(true);
+						this.lastTableResult.FactorySave(true);
 						// Change notifications are switched off while the dialog edits the rows,
 						// then set back to their previous state rather than to true.
-						bool raisePropertyChanged = this.fna.bRaisePropertyChanged;
-						this.fna.bRaisePropertyChanged = false;
-						FormCheckMebQuantityManager formCheckMebQuantityManager = new FormCheckMebQuantityManager(this.fmz.SLC_ID.ToInt32(-1), this.fna, Param.MefCheckingMode);
+						bool raisePropertyChanged = this.lastTableResult.bRaisePropertyChanged;
+						this.lastTableResult.bRaisePropertyChanged = false;
+						FormCheckMebQuantityManager formCheckMebQuantityManager = new FormCheckMebQuantityManager(this.selectionRow.SLC_ID.ToInt32(-1), this.lastTableResult, Param.MefCheckingMode);
 						formCheckMebQuantityManager.Load();
 						// Only an explicit Cancel stops the send. Any other result continues with
 						// the adjusted rows.
 						cancel = (formCheckMebQuantityManager.ShowDialog() == DialogResult.Cancel);
 						formCheckMebQuantityManager.Dispose();
-						this.fna.bRaisePropertyChanged = raisePropertyChanged;
+						this.lastTableResult.bRaisePropertyChanged = raisePropertyChanged;
 					}
 				}
-				else if (this.fnt)
+				else if (this.isUpdating)
 				{
-					for (int l = 0; l < this.fna.Count; l++)
+					for (int l = 0; l < this.lastTableResult.Count; l++)
 					{
-						Select_Part_Row resetRow = this.fna[l];
+						Select_Part_Row resetRow = this.lastTableResult[l];
 						if (resetRow != null)
 						{
 							resetRow.MaxQty = -1;
 							resetRow.MefQty = -1;
 						}
 					}
-					this.fnt = false;
+					this.isUpdating = false;
 				}
-				if (!cancel && this.fna.Count > 0)
+				if (!cancel && this.lastTableResult.Count > 0)
 				{
 					if (Param.GestionGuid)
 					{
-						if (this.fna.ManageInternalGuid())
+						if (this.lastTableResult.ManageInternalGuid())
 						{
 							SelectPartGuidProcess selectPartGuidProcess = new SelectPartGuidProcess();
-							SelectPartGuidProcessArgs args = new SelectPartGuidProcessArgs((int)this.fmz.SLC_ID, this.fna, this.fnd.PceNotInMef == 1);
+							SelectPartGuidProcessArgs args = new SelectPartGuidProcessArgs((int)this.selectionRow.SLC_ID, this.lastTableResult, this.filtreSelection.PceNotInMef == 1);
 							selectPartGuidProcess.Run(args);
 						}
 					}
-					// -1 means no cutting job. A job is only created when fpb, fpc and fpo are all
+					// -1 means no cutting job. A job is only created when btnAdd, btnRemove and btnCancelCam are all
 					// unchecked. A negative id shows a warning, and OptimizeCutting then goes
 					// straight to export because it needs a positive id.
-					this.fnp = -1;
-					if (!this.fpb.Checked && !this.fpc.Checked && !this.fpo.Checked)
+					this.sLength = -1;
+					if (!this.btnAdd.Checked && !this.btnRemove.Checked && !this.btnCancelCam.Checked)
 					{
-						this.fnp = NormeLin.Plm.Select_Part.Select_Part_Factory.SelectToMef(this.fmz.SLC_ID.ToInt32(-1), null);
-						if (this.fnp < 0)
+						this.sLength = NormeLin.Plm.Select_Part.Select_Part_Factory.SelectToMef(this.selectionRow.SLC_ID.ToInt32(-1), null);
+						if (this.sLength < 0)
 						{
 							ElnoRa.MessageBox.Show(Traduction.TradWord(Jalvavel.Global.Settings.中文(85645)), Traduction.TradWord(Jalvavel.Global.Settings.中文(85736)), SP_Message_Image.Warning);
 						}
@@ -223,17 +227,17 @@ namespace Jalvavel.Forms.Plm
 				{
 					foreach (Select_Part_Row removedRow in removedRows)
 					{
-						this.fna.Add(removedRow);
+						this.lastTableResult.Add(removedRow);
 					}
-					this.fna.FactorySave(true);
-					this.fpk.Refresh();
+					this.lastTableResult.FactorySave(true);
+					this.gcPart.Refresh();
 				}
 			}
 		}
 
 		private Select_Part_Row CopyRow(Select_Part_Row source)
 		{
-			return new Select_Part_Row(this.fna.GetTable())
+			return new Select_Part_Row(this.lastTableResult.GetTable())
 			{
 				SLC_ID = source.SLC_ID,
 				DWG_ID = source.DWG_ID,
@@ -279,9 +283,9 @@ namespace Jalvavel.Forms.Plm
 		{
 			// Optimisation runs only with a created job. Export then continues from the
 			// ActionEnded callback instead of here.
-			if (this.fpc.Checked && this.fnp > 0)
+			if (this.btnRemove.Checked && this.sLength > 0)
 			{
-				MefActionEventArgs mefActionEventArgs = new MefActionEventArgs(this.fnp, Param.MefNamePrefix + this.fmz.SLC_ID.ToString());
+				MefActionEventArgs mefActionEventArgs = new MefActionEventArgs(this.sLength, Param.MefNamePrefix + this.selectionRow.SLC_ID.ToString());
 				mefActionEventArgs.ActionEnded += new EventHandler(this.OptimizeCuttingEnded);
 				this.OnStartOptimizeCutting(mefActionEventArgs);
 				return;
@@ -291,11 +295,11 @@ namespace Jalvavel.Forms.Plm
 
 		private void OptimizeCuttingEnded(object sender, EventArgs e)
 		{
-			Nesting_Table byMefIdSansProvisoire = Nesting_Factory.GetByMefIdSansProvisoire(this.fnp);
+			Nesting_Table byMefIdSansProvisoire = Nesting_Factory.GetByMefIdSansProvisoire(this.sLength);
 			if (byMefIdSansProvisoire.Count > 0)
 			{
-				// fnq keeps its previous value when no nesting is found for the job.
-				this.fnq = Convert.ToInt32(byMefIdSansProvisoire[0][Jalvavel.Global.Settings.中文(85213)]);
+				// sWidth keeps its previous value when no nesting is found for the job.
+				this.sWidth = Convert.ToInt32(byMefIdSansProvisoire[0][Jalvavel.Global.Settings.中文(85213)]);
 			}
 			this.StartExport();
 		}
@@ -303,26 +307,26 @@ namespace Jalvavel.Forms.Plm
 		private void StartExport()
 		{
 			ExportSelectManager exportSelectManager = null;
-			if (this.fpn.Checked || this.fox.Checked)
+			if (this.btnBuildCam.Checked || this.btnTools.Checked)
 			{
-				// exportSelectManager stays null when only fox is checked, so the worker only
+				// exportSelectManager stays null when only btnTools is checked, so the worker only
 				// builds.
 				this.OnStartBuildCam();
-				if (this.fpn.Checked)
+				if (this.btnBuildCam.Checked)
 				{
 					SelectionPart.eh exportContext = new SelectionPart.eh();
 					exportContext.defaultExportParams = new DefaultExportParameters
 					{
-						SelectionId = (int)this.fmz.SLC_ID,
-						NestingIdList = new List<int> { this.fnq }
+						SelectionId = (int)this.selectionRow.SLC_ID,
+						NestingIdList = new List<int> { this.sWidth }
 					};
-					if (this.fnu)
+					if (this.isBuildingCam)
 					{
 						exportSelectManager = new ExportSelectManager(exportContext.defaultExportParams, LinkType.CamSelect);
 					}
 					else
 					{
-						exportSelectManager = new ExportSelectManager(exportContext.defaultExportParams, this.fnv, new LinkType[]
+						exportSelectManager = new ExportSelectManager(exportContext.defaultExportParams, this.isCancelling, new LinkType[]
 						{
 							LinkType.Cam,
 							LinkType.CamSelect
@@ -331,10 +335,10 @@ namespace Jalvavel.Forms.Plm
 					exportSelectManager.Exported += exportContext.fsj;
 					exportSelectManager.Load();
 				}
-				this.fpm.RunWorkerAsync(exportSelectManager);
+				this.backgroundWorker.RunWorkerAsync(exportSelectManager);
 				return;
 			}
-			this.fri(null);
+			this.OnSelectionValidated(null);
 		}
 
 		private void BuildWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -344,20 +348,20 @@ namespace Jalvavel.Forms.Plm
 			Thread.CurrentThread.CurrentCulture = ValvoNia.Base.Variables.Culture;
 			exportContext.exportSelect = (e.Argument as ExportSelectManager);
 			NormeLin.Plm.CamBuild.CamBuilder camBuilder = this.CreateCamBuilder();
-			camBuilder.ProgressChanged += this.fsf;
+			camBuilder.ProgressChanged += this.Process_ProgressChanged;
 			// The second argument is true only when no cutting job exists.
-			camBuilder.Build(false, this.fnp < 0);
-			camBuilder.ProgressChanged -= this.fsf;
+			camBuilder.Build(false, this.sLength < 0);
+			camBuilder.ProgressChanged -= this.Process_ProgressChanged;
 			// Cleared after the build so a later run does not reuse this job id.
-			this.fnp = -1;
-			if (this.fpn.Checked && exportContext.exportSelect != null)
+			this.sLength = -1;
+			if (this.btnBuildCam.Checked && exportContext.exportSelect != null)
 			{
 				// A single link is exported directly on the worker thread. With several links, the
 				// manager is passed as the result so the completed handler can deal with them on
 				// the UI thread.
 				if (exportContext.exportSelect.BradavanLinkRow.Count == 1)
 				{
-					exportContext.exportSelect.ExportList(new ExportThreadingManager(this.fpm, this));
+					exportContext.exportSelect.ExportList(new ExportThreadingManager(this.backgroundWorker, this));
 					InvokeExtensions.InvokeMethod(this, new MethodInvoker(exportContext.fsk));
 					exportContext.exportSelect = null;
 				}
@@ -371,22 +375,22 @@ namespace Jalvavel.Forms.Plm
 		private void BuildWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			// Forces the progress display to 100 before the export result is handled.
-			this.fsf(this, new ProgressChangedEventArgs(100, Jalvavel.Global.Settings.中文(84790)));
-			this.fri(e.Result as ExportSelectManager);
+			this.Process_ProgressChanged(this, new ProgressChangedEventArgs(100, Jalvavel.Global.Settings.中文(84790)));
+			this.OnSelectionValidated(e.Result as ExportSelectManager);
 		}
 
 		private NormeLin.Plm.CamBuild.CamBuilder CreateCamBuilder()
 		{
 			// A job id of 0 or more builds from the cutting job. Otherwise the build covers the
 			// whole selection.
-			if (this.fnp >= 0)
+			if (this.sLength >= 0)
 			{
-				return new CamBuilderFabricationJob(this.fnp)
+				return new CamBuilderFabricationJob(this.sLength)
 				{
-					Bar = this.fpc.Checked
+					Bar = this.btnRemove.Checked
 				};
 			}
-			return new CamBuilderSelect((int)this.fmz.SLC_ID, false);
+			return new CamBuilderSelect((int)this.selectionRow.SLC_ID, false);
 		}
 
 		#endregion

@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnSelectionValidated(Jalvavel.Forms.Data.Plm.ExportSelectManager elink)
         {
-            if (fpn.Checked)
+            if (btnBuildCam.Checked)
             {
                 // The export dialog only opens when there is more than one link row; with zero or
                 // one row it is skipped.
@@ -40,26 +40,26 @@ namespace Jalvavel.Forms.Plm
                     elink = null;
                 }
 
-                // When fnu is set, the drawing, nesting and job status updates are skipped here.
-                if (!fnu) //2478 export interface
+                // When isBuildingCam is set, the drawing, nesting and job status updates are skipped here.
+                if (!isBuildingCam) //2478 export interface
                 {
-                    Select_Part_Factory.UpdateDrawingToProduction((int)fmz.SLC_ID);
+                    Select_Part_Factory.UpdateDrawingToProduction((int)selectionRow.SLC_ID);
 
-                    if (fnp > 0)
+                    if (sLength > 0)
                     {
                         // -1 means no nesting id is known yet, so it is read from the first row
-                        // returned for fnp; an empty result would throw here.
-                        if (fnq == -1)
-                            fnq = Convert.ToInt32(Nesting_Factory.GetByMefIdSansProvisoire(fnp)[0][global::aps.aicm(84838)]);
+                        // returned for sLength; an empty result would throw here.
+                        if (sWidth == -1)
+                            sWidth = Convert.ToInt32(Nesting_Factory.GetByMefIdSansProvisoire(sLength)[0][global::aps.aicm(84838)]);
 
-                        Nesting_Factory.UpdateNestingToProduction(fnq);
-                        Fabjob_Factory.UpdateFabjobStatus(fnp);
+                        Nesting_Factory.UpdateNestingToProduction(sWidth);
+                        Fabjob_Factory.UpdateFabjobStatus(sLength);
                     }
                 }
             }
 
-            // CAM end is flagged only when fnp is positive and fpc or fpo is checked.
-            this.OnEndBuildCam(fnp > 0 && (fpc.Checked || fpo.Checked));
+            // CAM end is flagged only when sLength is positive and btnRemove or btnCancelCam is checked.
+            this.OnEndBuildCam(sLength > 0 && (btnRemove.Checked || btnCancelCam.Checked));
 
             // Both branches call sendPrintShopDrawings; when PrintBeforeShopDrawing is set,
             // printBeforeShopDrawing runs later in OnEditionEnded instead of here.
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm
 
         private void printBeforeShopDrawing()
         {
-            if (fox.Checked)
+            if (btnTools.Checked)
             {
                 CompletionShopDrawingsStart();
             }
@@ -86,15 +86,15 @@ namespace Jalvavel.Forms.Plm
 
 
         /// <summary>
-        /// Either path ends in OnEditionEnded, so the chain continues whether fpd is checked or
+        /// Either path ends in OnEditionEnded, so the chain continues whether btnClear is checked or
         /// not.
         /// </summary>
         private void sendPrintShopDrawings()
         {
-            if (fpd.Checked)
+            if (btnClear.Checked)
             {
                 // A missing SLC_ID becomes -1 through ToInt32(-1).
-                SelectionActionEventArgs eventArgs = new SelectionActionEventArgs(((Selection_Row)fmz).SLC_ID.ToInt32(-1));
+                SelectionActionEventArgs eventArgs = new SelectionActionEventArgs(((Selection_Row)selectionRow).SLC_ID.ToInt32(-1));
                 eventArgs.ActionEnded += new EventHandler(OnEditionEnded);
                 OnStartEdition(eventArgs);
             }
@@ -119,17 +119,17 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Sending requires fpo and a positive fnp; otherwise the end handler is called directly so
+        /// Sending requires btnCancelCam and a positive sLength; otherwise the end handler is called directly so
         /// the selection is still processed.
         /// </summary>
         private void ImpressionPlansProductions()
         {
 
-            if (fpo.Checked && fnp > 0)
+            if (btnCancelCam.Checked && sLength > 0)
             {
                 // The name passed is Param.MefNamePrefix followed by the selection id, e.g. prefix
                 // "S" and id 12 give "S12".
-                MefActionEventArgs eventArgs = new MefActionEventArgs(fnp, Param.MefNamePrefix + (((Selection_Row)fmz).SLC_ID).ToString());
+                MefActionEventArgs eventArgs = new MefActionEventArgs(sLength, Param.MefNamePrefix + (((Selection_Row)selectionRow).SLC_ID).ToString());
                 eventArgs.ActionEnded += OnSendToProductionEnded;
                 OnStartSendToProduction(eventArgs);
             }
@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm
 
         private void OnSendToProductionEnded(object sender, EventArgs e)
         {
-            // When bVideSelectionAction is false, fnh is copied before ProcessSend and put back
+            // When bVideSelectionAction is false, contractElementDefs is copied before ProcessSend and put back
             // afterwards, so the selection survives the send.
             if (Param.bVideSelectionAction)
             {
@@ -150,14 +150,14 @@ namespace Jalvavel.Forms.Plm
             else
             {
                 ContractElementDefCollection elements = new ContractElementDefCollection();
-                foreach (var item in fnh)
+                foreach (var item in contractElementDefs)
                 {
                     elements.Add(item);
                 }
                 ProcessSend();
-                // A new set replaces fnh before AddToSelection, so the copied elements are added
+                // A new set replaces contractElementDefs before AddToSelection, so the copied elements are added
                 // into an empty set.
-                fnh = new HashSet<ContractElementDef>();
+                contractElementDefs = new HashSet<ContractElementDef>();
                 AddToSelection(elements);
             }
         }
@@ -167,48 +167,48 @@ namespace Jalvavel.Forms.Plm
 
         private void ResetSelectionButtonAction()
         {
-            SetButtonStatus(fpb, fmx == ProjectManagerMode.ProjectManager);
-            SetButtonStatus(fpc, fmx == ProjectManagerMode.ProjectManager);
-            SetButtonStatus(fpn, CheckProductionExportSpec());
-            SetButtonStatus(fpo, ((fmx == ProjectManagerMode.ProjectManager) && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager)) || fmx == ProjectManagerMode.ProductionManager);
+            SetButtonVisible(btnAdd, mode == ProjectManagerMode.ProjectManager);
+            SetButtonVisible(btnRemove, mode == ProjectManagerMode.ProjectManager);
+            SetButtonVisible(btnBuildCam, CheckProductionExportSpec());
+            SetButtonVisible(btnCancelCam, ((mode == ProjectManagerMode.ProjectManager) && ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager)) || mode == ProjectManagerMode.ProductionManager);
         }
 
         private void SetButtonActionAvailable()
         {
-            // fpn is disabled when fpo is checked, fnr is set, or non-exportable parts exist
-            // without fnu; otherwise fnz decides.
-            SetButtonAvailable(fpn, fpo.Checked || fnr || (!fnu && fnc.NbPartNonExportable_valide != 0) ? false : fnz);
-            SetButtonAvailable(fpb, !(fpo.Checked || fnr || !fny || fnc.NbPartNestingImpossible_valide != 0 || fnc.NbPartNoCut_valide != 0));
-            SetButtonAvailable(fpc, !(fpo.Checked || fnr || !fnw || fnc.NbPartNestingImpossible_valide != 0 || fnc.NbPartNoCut_valide != 0));
+            // btnBuildCam is disabled when btnCancelCam is checked, readOnly is set, or non-exportable parts exist
+            // without isBuildingCam; otherwise isClosing decides.
+            SetButtonEnabled(btnBuildCam, btnCancelCam.Checked || readOnly || (!isBuildingCam && selctInfo.NbPartNonExportable_valide != 0) ? false : isClosing);
+            SetButtonEnabled(btnAdd, !(btnCancelCam.Checked || readOnly || !isEditing || selctInfo.NbPartNestingImpossible_valide != 0 || selctInfo.NbPartNoCut_valide != 0));
+            SetButtonEnabled(btnRemove, !(btnCancelCam.Checked || readOnly || !isSelecting || selctInfo.NbPartNestingImpossible_valide != 0 || selctInfo.NbPartNoCut_valide != 0));
 
-            SetButtonAvailable(fox, !fpo.Checked);
-            SetButtonAvailable(fpd, !fpo.Checked);
+            SetButtonEnabled(btnTools, !btnCancelCam.Checked);
+            SetButtonEnabled(btnClear, !btnCancelCam.Checked);
 
-            // fpo is exclusive: it is only available when no other action is checked and no part
+            // btnCancelCam is exclusive: it is only available when no other action is checked and no part
             // is nesting-impossible or no-cut.
-            var available = (!fpb.Checked && !fpn.Checked && !fox.Checked && !fpd.Checked && !fpc.Checked && fnx && fnc.NbPartNestingImpossible_valide == 0 && fnc.NbPartNoCut_valide == 0);
-            SetButtonAvailable(fpo, available && !fnr);
+            var available = (!btnAdd.Checked && !btnBuildCam.Checked && !btnTools.Checked && !btnClear.Checked && !btnRemove.Checked && isSorting && selctInfo.NbPartNestingImpossible_valide == 0 && selctInfo.NbPartNoCut_valide == 0);
+            SetButtonEnabled(btnCancelCam, available && !readOnly);
         }
 
         /// <summary>
-        /// Sets fnu and fnv as side effects; they are only ever set to true here, never reset.
+        /// Sets isBuildingCam and isCancelling as side effects; they are only ever set to true here, never reset.
         /// </summary>
         private bool CheckProductionExportSpec()
         {
-            if (fmx == ProjectManagerMode.ProductionManager)
+            if (mode == ProjectManagerMode.ProductionManager)
             {
                 if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
                 {
                     if (NormeLin.Base.Link.Link_Factory.HaveProjectExportSpecCurrentCompany())
                     {
-                        fnv = true;
+                        isCancelling = true;
                         return true;
                     }
                     return false;
                 }
                 return false;
             }
-            else if (fmx == ProjectManagerMode.ProjectManager)
+            else if (mode == ProjectManagerMode.ProjectManager)
             {
                 // Without the ProductionManager module, export is always allowed in ProjectManager
                 // mode.
@@ -216,13 +216,13 @@ namespace Jalvavel.Forms.Plm
                     return true;
 
                 if (NormeLin.Base.Link.Link_Factory.HaveProjectExportInterfaceCurrentCompany())
-                    fnu = true;
+                    isBuildingCam = true;
 
                 if (NormeLin.Base.Link.Link_Factory.HaveProjectExportSpecCurrentCompany())
-                    fnv = true;
+                    isCancelling = true;
 
                 // An export interface with no export spec blocks the export.
-                if (fnu && !fnv)
+                if (isBuildingCam && !isCancelling)
                     return false;
             }
             return true;
@@ -232,12 +232,12 @@ namespace Jalvavel.Forms.Plm
         private void ResetEdition()
         {
             SetButtonActionAvailable();
-            ((BaseItem)fpe).Enabled = fpb.Checked || fpn.Checked || fox.Checked || fpd.Checked || fpc.Checked || fpo.Checked;
+            ((BaseItem)btnRefresh).Enabled = btnAdd.Checked || btnBuildCam.Checked || btnTools.Checked || btnClear.Checked || btnRemove.Checked || btnCancelCam.Checked;
         }
 
         private void ResetFilters()
         {
-            ((System.Collections.CollectionBase)((BaseItem)fpf).SubItems).Clear();
+            ((System.Collections.CollectionBase)((BaseItem)ckbSelectAll).SubItems).Clear();
 
             // The reader is always closed and disposed in finally, even if building an item
             // throws.
@@ -251,10 +251,10 @@ namespace Jalvavel.Forms.Plm
 
                     ((BaseItem)item).CanCustomize = false;
 
-                    ((BaseItem)fpf).SubItems.AddRange(new BaseItem[] { item });
+                    ((BaseItem)ckbSelectAll).SubItems.AddRange(new BaseItem[] { item });
                     ((BaseItem)item).Text = reader[global::aps.aicm(84921)].ToString();
                     ((BaseItem)item).Tag = reader[global::aps.aicm(84914)].ToString();
-                    ((BaseItem)item).Click += FilterItem_Click;
+                    ((BaseItem)item).Click += btnConfigSelect_Click;
 
                 }
             }
@@ -267,19 +267,19 @@ namespace Jalvavel.Forms.Plm
 
         private void SetTooltipFilter()
         {
-            if (fpf.Checked)
+            if (ckbSelectAll.Checked)
             {
-                if (fnd.Name != string.Empty)
-                    ((BaseItem)fpf).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84865)) + global::aps.aicm(84882) + fnd.Name;
+                if (filtreSelection.Name != string.Empty)
+                    ((BaseItem)ckbSelectAll).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84865)) + global::aps.aicm(84882) + filtreSelection.Name;
                 else
-                    ((BaseItem)fpf).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84865));
+                    ((BaseItem)ckbSelectAll).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84865));
             }
             else
             {
-                if (fnd.Name != string.Empty)
-                    ((BaseItem)fpf).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84884)) + global::aps.aicm(84882) + fnd.Name;
+                if (filtreSelection.Name != string.Empty)
+                    ((BaseItem)ckbSelectAll).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84884)) + global::aps.aicm(84882) + filtreSelection.Name;
                 else
-                    ((BaseItem)fpf).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84884));
+                    ((BaseItem)ckbSelectAll).Tooltip = ValvoNia.Base.Traduction.TradWord(global::aps.aicm(84884));
             }
         }
     }

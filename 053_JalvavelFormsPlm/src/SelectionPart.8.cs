@@ -32,91 +32,91 @@ namespace Jalvavel.Forms.Plm
 		}
 		private void ShowFicheDebit()
 		{
-			ElnoRa.FicheDebit.Show(Path.Combine(ValvoNia.Base.Variables.TempDirectory, ValvoNia.Base.Variables.TempExportCamFileName));
+			FicheDebit.Show(Path.Combine(ValvoNia.Base.Variables.TempDirectory, ValvoNia.Base.Variables.TempExportCamFileName));
 		}
 
 		private void DeleteSelectTable()
 		{
-			this.fpk.EnableWaitAnim = true;
+			this.gcPart.EnableWaitAnim = true;
 
-			this.fnl = true;
+			this.isRefreshing = true;
 
-			this.foa = true;
+			this.isDeleting = true;
 
-			this.fnb.Clear();
+			this.tableResult.Clear();
 
 			this.SuspendLayout();
 
-			this.fpl.SuspendBinding();
+			this.bindingSource.SuspendBinding();
 
 			//## Suppression des données de la table de sélection
 
-			this.fna.Delete(false);
+			this.lastTableResult.Delete(false);
 
 			// Saves the deletions before binding resumes, so the grid is rebound to the emptied
 			// table.
-			this.fna.FactorySave(true);
+			this.lastTableResult.FactorySave(true);
 
-			this.fpl.ResumeBinding();
+			this.bindingSource.ResumeBinding();
 
 			// Passing false rebinds the list without re-reading the column schema.
-			this.fpl.ResetBindings(false);
+			this.bindingSource.ResetBindings(false);
 
 			this.ResumeLayout();
 
-			this.fnb.Clear();
+			this.tableResult.Clear();
 
 			//## Envoyer le statistique vide
 
-			this.fnc.ReInitialise();
+			this.selctInfo.ReInitialise();
 
-			this.fpj.Clear();
+			this.txtFilter.Clear();
 
-			this.fnm = false;
+			this.isFiltering = false;
 
 			// The flags set at the start are still true here, so handlers of the selection change
 			// see the reset as in progress.
 			this.OnSelectChange();
 
-			this.foa = false;
+			this.isDeleting = false;
 
-			this.fnl = false;
+			this.isRefreshing = false;
 
-			this.fpk.EnableWaitAnim = false;
+			this.gcPart.EnableWaitAnim = false;
 
 			this.OnCurrentRowChanged(null);
 
-			this.UpdateSelectInformation();
+			this.fry();
 
 			// The set is replaced only when the parameter is off; otherwise its contents outlive
 			// the clear.
 			if (!ValvoNia.Base.Param.bVideSelectionAction)
-				this.fnh = new HashSet<ValvoNia.Base.ContractElementDef>();
+				this.contractElementDefs = new HashSet<ValvoNia.Base.ContractElementDef>();
 		}
 
 		private void InitSelectTable()
 		{
 			// Raised for the whole rebuild and lowered just before OnSelectReinitialized, so that
 			// event sees the new, empty table.
-			this.fnl = true;
+			this.isRefreshing = true;
 
-			this.fmy = null;
+			this.selectionTable = null;
 
-			this.fna = new NormeLin.Plm.Select_Part.Select_Part_Table();
+			this.lastTableResult = new NormeLin.Plm.Select_Part.Select_Part_Table();
 
-			this.fpl.DataSource = this.fna;
+			this.bindingSource.DataSource = this.lastTableResult;
 
-			this.fnb.Clear();
+			this.tableResult.Clear();
 
-			this.fnc.ReInitialise();
+			this.selctInfo.ReInitialise();
 
-			this.fpj.Clear();
+			this.txtFilter.Clear();
 
-			this.fnm = false;
+			this.isFiltering = false;
 
 			this.SetupControlsProperties();
 
-			this.fnl = false;
+			this.isRefreshing = false;
 
 			this.OnSelectReinitialized();
 		}
@@ -126,23 +126,23 @@ namespace Jalvavel.Forms.Plm
 			// Translates the state text before leaving the worker thread; a non-string state
 			// reaches TradWord as null.
 			ProgressChangedEventArgs progressChangedEventArgs = new ProgressChangedEventArgs(e.ProgressPercentage, ValvoNia.Base.Traduction.TradWord(e.UserState as string));
-			// Raises OnProgressChanged through fni rather than on the calling thread.
-			this.fni.InvokeMethod(new MethodInvoker(() => this.OnProgressChanged(progressChangedEventArgs)));
+			// Raises OnProgressChanged through multiThreading rather than on the calling thread.
+			this.multiThreading.InvokeMethod(new MethodInvoker(() => this.OnProgressChanged(progressChangedEventArgs)));
 		}
 
 		internal void SetupControlsProperties()
 		{
-			// The settings section depends on both the control name and fmx, so each combination
+			// The settings section depends on both the control name and mode, so each combination
 			// keeps its own button states.
-			this.fnj.Section = this.Name + " " + this.fmx.ToString();
-			this.fnj.AddPropertyControl("buttonpierceautopos", typeof(bool), this.fpb, "Defaut");
-			this.fnj.AddPropertyControl("buttoncornerautopos", typeof(bool), this.fpc, "Defaut");
-			this.fnj.AddPropertyControl("buttonnoautopos", typeof(bool), this.fpd, "Defaut");
-			this.fnj.AddPropertyControl("buttonanglechange", typeof(bool), this.fox, "Defaut");
-			this.fnj.AddPropertyControl("buttontubenullchange", typeof(bool), this.fpn, "Defaut");
-			this.fnj.AddPropertyControl("buttonsetting6", typeof(bool), this.fpo, "Defaut");
-			this.fnj.AddPropertyControl("buttonsetting7", typeof(bool), this.fpt, "Defaut");
-			this.fnj.AddProperty("paveBmtAuto", typeof(bool), false);
+			this.configForm.Section = this.Name + " " + this.mode.ToString();
+			this.configForm.AddPropertyControl("buttonpierceautopos", typeof(bool), this.btnAdd, "Defaut");
+			this.configForm.AddPropertyControl("buttoncornerautopos", typeof(bool), this.btnRemove, "Defaut");
+			this.configForm.AddPropertyControl("buttonnoautopos", typeof(bool), this.btnClear, "Defaut");
+			this.configForm.AddPropertyControl("buttonanglechange", typeof(bool), this.btnTools, "Defaut");
+			this.configForm.AddPropertyControl("buttontubenullchange", typeof(bool), this.btnBuildCam, "Defaut");
+			this.configForm.AddPropertyControl("buttonsetting6", typeof(bool), this.btnCancelCam, "Defaut");
+			this.configForm.AddPropertyControl("buttonsetting7", typeof(bool), this.btnOptions, "Defaut");
+			this.configForm.AddProperty("paveBmtAuto", typeof(bool), false);
 		}
 		#endregion
 
@@ -150,16 +150,16 @@ namespace Jalvavel.Forms.Plm
 
 		protected override void Dispose(bool disposing)
 		{
-			// fou and fow are disposed on every call, including the finalizer path, while fot is
+			// barMain and barTools are disposed on every call, including the finalizer path, while components is
 			// disposed only when disposing is true.
-			this.fou.Dispose();
-			this.fow.Dispose();
+			this.barMain.Dispose();
+			this.barTools.Dispose();
 
 			if (disposing)
 			{
-				if (this.fot != null)
+				if (this.components != null)
 				{
-					this.fot.Dispose();
+					this.components.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -172,8 +172,8 @@ namespace Jalvavel.Forms.Plm
 		}
 		protected virtual void OnSelectChange()
 		{
-			if (this.foj != null)
-				this.foj(this, new System.EventArgs());
+			if (this.SelectChange != null)
+				this.SelectChange(this, new System.EventArgs());
 		}
 		protected virtual void OnSelectReinitialized()
 		{
@@ -182,16 +182,16 @@ namespace Jalvavel.Forms.Plm
 		}
 		protected virtual void OnStartBuildCam()
 		{
-			if (this.foh != null)
+			if (this.StartBuildCam != null)
 			{
-				var param = new ElnoRa.ProgressBarEventArgs(fna.Count, 5, false);
-				foh(this, param);
+				var param = new ElnoRa.ProgressBarEventArgs(lastTableResult.Count, 5, false);
+				StartBuildCam(this, param);
 			}
 		}
 		protected virtual void OnEndBuildCam(bool openAsking)
 		{
-			if (this.foi != null)
-				this.foi(this, new EndGenerateCamArgs(openAsking));
+			if (this.EndBuildCam != null)
+				this.EndBuildCam(this, new EndGenerateCamArgs(openAsking));
 		}
 		protected virtual void OnSelectStart()
 		{
@@ -205,8 +205,8 @@ namespace Jalvavel.Forms.Plm
 		}
 		protected virtual void OnCurrentRowChanged(NormeLin.Plm.Select_Part.Select_Part_Row SelectPartRow)
 		{
-			if (this.fog != null)
-				this.fog(this, new SelectionPartCurrentRowChangedEventArgs(SelectPartRow));
+			if (this.CurrentRowChanged != null)
+				this.CurrentRowChanged(this, new SelectionPartCurrentRowChangedEventArgs(SelectPartRow));
 		}	
 		protected virtual void OnNormeLinGridViewClic(ElnoRa.NormeLinGridViewClicEventArgs e)
 		{

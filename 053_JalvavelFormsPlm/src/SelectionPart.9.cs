@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm
 
         public void SetFirstTab()
         {
-            this.foy.SelectedTab = this.foz;
+            this.tabStrip.SelectedTab = this.tabParts;
         }
 
         public void AddToSelection(ContractElementDefCollection bradavanElement)
@@ -49,50 +49,50 @@ namespace Jalvavel.Forms.Plm
             {
                 // Calls made while the worker is busy are dropped whole, including the element
                 // bookkeeping below.
-                if (this.fpi.IsBusy == false)
+                if (this.spBackgroundWorker.IsBusy == false)
                 {
-                    fng = bradavanElement;
+                    contractElements = bradavanElement;
                     if (Param.bVideSelectionAction == false)
                     {
                         foreach (ContractElementDef element in bradavanElement)
                         {
-                            // Duplicates are skipped, so each element is held once in fnh.
-                            if (fnh.Any(x => x == element) == false)
+                            // Duplicates are skipped, so each element is held once in contractElementDefs.
+                            if (contractElementDefs.Any(x => x == element) == false)
                             {
-                                fnh.Add(element);
+                                contractElementDefs.Add(element);
                             }
 
                         }
                     }
 
                     // The selection is created and saved once, on first use, so its SLC_ID exists
-                    // before parts are bound to it and the grid can attach to fna.
-                    if (fmy == null)
+                    // before parts are bound to it and the grid can attach to lastTableResult.
+                    if (selectionTable == null)
                     {
-                        fmy = Selection_Factory.GetById(-1);
-                        fmz = new Selection_Row(fmy.GetTable());
+                        selectionTable = Selection_Factory.GetById(-1);
+                        selectionRow = new Selection_Row(selectionTable.GetTable());
 
-                        fmy.NewRow(fmz);
+                        selectionTable.NewRow(selectionRow);
 
-                        fmy.FactorySave(true);
+                        selectionTable.FactorySave(true);
 
-                        Select_Part_Factory.SetById(fna, (int)fmz.SLC_ID);
+                        Select_Part_Factory.SetById(lastTableResult, (int)selectionRow.SLC_ID);
 
-                        this.fpl.DataSource = fna;
+                        this.bindingSource.DataSource = lastTableResult;
 
-                        this.fna.OnBeforeDeleteRow += new BeforeDeleteRow(select_Part_Table_OnBeforeDeleteRow);
+                        this.lastTableResult.OnBeforeDeleteRow += new BeforeDeleteRow(select_Part_Table_OnBeforeDeleteRow);
                     }
 
                     // A background fill runs when the grid is empty, or when the first element's
-                    // top level is Part while fnm is set, or Assembly while fnm is clear;
+                    // top level is Part while isFiltering is set, or Assembly while isFiltering is clear;
                     // otherwise elements are only recorded.
-                    if (fna.Count == 0 || ((fng[0].SelectedTopLevel == Core.Base.Enums.TopLevel.Part && fnm) || (fnm == false && fng[0].SelectedTopLevel == Core.Base.Enums.TopLevel.Assembly)))
+                    if (lastTableResult.Count == 0 || ((contractElements[0].SelectedTopLevel == ValvoNia.Base.Enums.TopLevel.Part && isFiltering) || (isFiltering == false && contractElements[0].SelectedTopLevel == ValvoNia.Base.Enums.TopLevel.Assembly)))
                     {
-                        fpk.EnableWaitAnim = true;
-                        // List-change events stay off while the worker fills fna.
-                        this.fpl.RaiseListChangedEvents = false;
+                        gcPart.EnableWaitAnim = true;
+                        // List-change events stay off while the worker fills lastTableResult.
+                        this.bindingSource.RaiseListChangedEvents = false;
                         OnSelectStart();
-                        this.fpi.RunWorkerAsync(fna);
+                        this.spBackgroundWorker.RunWorkerAsync(lastTableResult);
                     }
                 }
             }

@@ -9,444 +9,444 @@ namespace Jalvavel.Forms.Plm
             this.components = new global::System.ComponentModel.Container();
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(SelectionPart));
             global::System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new global::System.Windows.Forms.DataGridViewCellStyle();
-            this.mainBar = new global::DevComponents.DotNetBar.Bar();
-            this.imageListToolBar = new global::System.Windows.Forms.ImageList(this.components);
-            this.itemToggleFilter = new global::DevComponents.DotNetBar.ItemContainer();
-            this.lIBLOCNomTb = new global::DevComponents.DotNetBar.LabelItem();
-            this.iTbNom = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemRafraichir = new global::DevComponents.DotNetBar.ItemContainer();
-            this.lIBLOCRafraichir = new global::DevComponents.DotNetBar.LabelItem();
-            this.iTBRafraichir = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemExport = new global::DevComponents.DotNetBar.ItemContainer();
-            this.lIBOCExport = new global::DevComponents.DotNetBar.LabelItem();
-            this.iTBExport = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemImport = new global::DevComponents.DotNetBar.ItemContainer();
-            this.iTBImport = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemContainerSearch = new global::DevComponents.DotNetBar.ItemContainer();
-            this.labelItemLocSearch = new global::DevComponents.DotNetBar.LabelItem();
-            this.iTBLOCSearch = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemColonne = new global::DevComponents.DotNetBar.ItemContainer();
-            this.lIBLOCColonne = new global::DevComponents.DotNetBar.LabelItem();
-            this.iTBColonne = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemCopier = new global::DevComponents.DotNetBar.ItemContainer();
-            this.lIBLOCCopier = new global::DevComponents.DotNetBar.LabelItem();
-            this.iTBCopier = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemItemSelectionner = new global::DevComponents.DotNetBar.ButtonItem();
-            this.ExplorerBar = new global::DevComponents.DotNetBar.Bar();
-            this.itemAction1 = new global::DevComponents.DotNetBar.ItemContainer();
-            this.iTBAction1 = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemAction2 = new global::DevComponents.DotNetBar.ItemContainer();
-            this.iTBAction2 = new global::DevComponents.DotNetBar.ButtonItem();
-            this.itemTerminer = new global::DevComponents.DotNetBar.ItemContainer();
-            this.itemFermer = new global::DevComponents.DotNetBar.ButtonItem();
-            this.tabStrip1 = new global::DevComponents.DotNetBar.TabStrip();
-            this.tabSText = new global::DevComponents.DotNetBar.TabItem(this.components);
-            this.dGVListe = new global::ElnoRa.SP_DataGridView();
-            this.bSListe = new global::System.Windows.Forms.BindingSource(this.components);
-            this.tabSGraph = new global::DevComponents.DotNetBar.TabItem(this.components);
-            this.textBoxText = new global::ElnoRa.SPTextBox();
-            this.panelExMain = new global::DevComponents.DotNetBar.PanelEx();
-            this.backgroundWorkerLoadBlocs = new global::ValvoNia.UI.SpBackgroundWorker(this.components);
-            this.bckLoadGraphePossesseur = new global::System.ComponentModel.BackgroundWorker();
-            ((global::System.ComponentModel.ISupportInitialize)(this.mainBar)).BeginInit();
-            ((global::System.ComponentModel.ISupportInitialize)(this.ExplorerBar)).BeginInit();
-            ((global::System.ComponentModel.ISupportInitialize)(this.dGVListe)).BeginInit();
-            ((global::System.ComponentModel.ISupportInitialize)(this.bSListe)).BeginInit();
-            this.panelExMain.SuspendLayout();
+            this.barMain = new global::DevComponents.DotNetBar.Bar();
+            this.imageList = new global::System.Windows.Forms.ImageList(this.components);
+            this.containerMain = new global::DevComponents.DotNetBar.ItemContainer();
+            this.lblCount = new global::DevComponents.DotNetBar.LabelItem();
+            this.btnMain = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerButtons = new global::DevComponents.DotNetBar.ItemContainer();
+            this.lblCountValue = new global::DevComponents.DotNetBar.LabelItem();
+            this.btnTools = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerOptions = new global::DevComponents.DotNetBar.ItemContainer();
+            this.lblSelected = new global::DevComponents.DotNetBar.LabelItem();
+            this.btnAdd = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerActions = new global::DevComponents.DotNetBar.ItemContainer();
+            this.btnRemove = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerInfo = new global::DevComponents.DotNetBar.ItemContainer();
+            this.lblSelectedValue = new global::DevComponents.DotNetBar.LabelItem();
+            this.btnClear = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerCount = new global::DevComponents.DotNetBar.ItemContainer();
+            this.lblQuantity = new global::DevComponents.DotNetBar.LabelItem();
+            this.btnRefresh = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerSelected = new global::DevComponents.DotNetBar.ItemContainer();
+            this.lblQuantityValue = new global::DevComponents.DotNetBar.LabelItem();
+            this.ckbSelectAll = new global::DevComponents.DotNetBar.ButtonItem();
+            this.btnConfig = new global::DevComponents.DotNetBar.ButtonItem();
+            this.barTools = new global::DevComponents.DotNetBar.Bar();
+            this.containerQuantity = new global::DevComponents.DotNetBar.ItemContainer();
+            this.btnBuildCam = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerWeight = new global::DevComponents.DotNetBar.ItemContainer();
+            this.btnCancelCam = new global::DevComponents.DotNetBar.ButtonItem();
+            this.containerStatus = new global::DevComponents.DotNetBar.ItemContainer();
+            this.btnOptions = new global::DevComponents.DotNetBar.ButtonItem();
+            this.tabStrip = new global::DevComponents.DotNetBar.TabStrip();
+            this.tabParts = new global::DevComponents.DotNetBar.TabItem(this.components);
+            this.gcPart = new global::ElnoRa.SP_DataGridView();
+            this.bindingSource = new global::System.Windows.Forms.BindingSource(this.components);
+            this.tabSelection = new global::DevComponents.DotNetBar.TabItem(this.components);
+            this.txtFilter = new global::ElnoRa.SPTextBox();
+            this.panelMain = new global::DevComponents.DotNetBar.PanelEx();
+            this.spBackgroundWorker = new global::ValvoNia.UI.SpBackgroundWorker(this.components);
+            this.backgroundWorker = new global::System.ComponentModel.BackgroundWorker();
+            ((global::System.ComponentModel.ISupportInitialize)(this.barMain)).BeginInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.barTools)).BeginInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.gcPart)).BeginInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
+            this.panelMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mainBar
             // 
-            this.mainBar.BackColor = global::System.Drawing.Color.Transparent;
-            this.mainBar.ColorScheme.BarBackground = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.mainBar.ColorScheme.BarBackground2 = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.mainBar.ColorScheme.ItemBackground = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.mainBar.ColorScheme.ItemBackground2 = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.mainBar.ColorScheme.ItemDesignTimeBorder = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.mainBar.ColorScheme.MenuBorder = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.mainBar.Dock = global::System.Windows.Forms.DockStyle.Right;
-            this.mainBar.DockOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
-            this.mainBar.DockSide = global::DevComponents.DotNetBar.eDockSide.Document;
-            this.mainBar.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F);
-            this.mainBar.Images = this.imageListToolBar;
-            this.mainBar.IsMaximized = false;
-            this.mainBar.Items.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.itemToggleFilter,
-            this.itemRafraichir,
-            this.itemExport,
-            this.itemContainerSearch,
-            this.itemColonne,
-            this.itemCopier,
-            this.itemItemSelectionner});
-            this.mainBar.Location = new global::System.Drawing.Point(662, 0);
-            this.mainBar.Margin = new global::System.Windows.Forms.Padding(0);
-            this.mainBar.Name = "mainBar";
-            this.mainBar.PaddingLeft = 3;
-            this.mainBar.RoundCorners = false;
-            this.mainBar.Size = new global::System.Drawing.Size(70, 344);
-            this.mainBar.Stretch = true;
-            this.mainBar.Style = global::DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.mainBar.TabIndex = 4;
-            this.mainBar.TabStop = false;
+            this.barMain.BackColor = global::System.Drawing.Color.Transparent;
+            this.barMain.ColorScheme.BarBackground = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barMain.ColorScheme.BarBackground2 = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barMain.ColorScheme.ItemBackground = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barMain.ColorScheme.ItemBackground2 = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barMain.ColorScheme.ItemDesignTimeBorder = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barMain.ColorScheme.MenuBorder = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barMain.Dock = global::System.Windows.Forms.DockStyle.Right;
+            this.barMain.DockOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
+            this.barMain.DockSide = global::DevComponents.DotNetBar.eDockSide.Document;
+            this.barMain.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.barMain.Images = this.imageList;
+            this.barMain.IsMaximized = false;
+            this.barMain.Items.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.containerMain,
+            this.containerButtons,
+            this.containerOptions,
+            this.containerInfo,
+            this.containerCount,
+            this.containerSelected,
+            this.btnConfig});
+            this.barMain.Location = new global::System.Drawing.Point(662, 0);
+            this.barMain.Margin = new global::System.Windows.Forms.Padding(0);
+            this.barMain.Name = "mainBar";
+            this.barMain.PaddingLeft = 3;
+            this.barMain.RoundCorners = false;
+            this.barMain.Size = new global::System.Drawing.Size(70, 344);
+            this.barMain.Stretch = true;
+            this.barMain.Style = global::DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.barMain.TabIndex = 4;
+            this.barMain.TabStop = false;
             // 
             // imageListToolBar
             // 
-            this.imageListToolBar.ImageStream = ((global::System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListToolBar.ImageStream")));
-            this.imageListToolBar.TransparentColor = global::System.Drawing.Color.Transparent;
-            this.imageListToolBar.Images.SetKeyName(0, "icons8-eteindre.png");
+            this.imageList.ImageStream = ((global::System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListToolBar.ImageStream")));
+            this.imageList.TransparentColor = global::System.Drawing.Color.Transparent;
+            this.imageList.Images.SetKeyName(0, "icons8-eteindre.png");
             // 
             // itemToggleFilter
             // 
-            this.itemToggleFilter.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemToggleFilter.BeginGroup = true;
-            this.itemToggleFilter.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemToggleFilter.ItemSpacing = 2;
-            this.itemToggleFilter.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemToggleFilter.Name = "itemToggleFilter";
-            this.itemToggleFilter.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.lIBLOCNomTb,
-            this.iTbNom});
-            this.itemToggleFilter.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemToggleFilter.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerMain.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerMain.BeginGroup = true;
+            this.containerMain.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerMain.ItemSpacing = 2;
+            this.containerMain.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerMain.Name = "itemToggleFilter";
+            this.containerMain.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.lblCount,
+            this.btnMain});
+            this.containerMain.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerMain.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // lIBLOCNomTb
             // 
-            this.lIBLOCNomTb.ItemAlignment = global::DevComponents.DotNetBar.eItemAlignment.Center;
-            this.lIBLOCNomTb.Name = "lIBLOCNomTb";
-            this.lIBLOCNomTb.Tooltip = "Afficher/Cacher le filtre des blocs";
-            this.lIBLOCNomTb.Width = 20;
+            this.lblCount.ItemAlignment = global::DevComponents.DotNetBar.eItemAlignment.Center;
+            this.lblCount.Name = "lIBLOCNomTb";
+            this.lblCount.Tooltip = "Afficher/Cacher le filtre des blocs";
+            this.lblCount.Width = 20;
             // 
             // iTbNom
             // 
-            this.iTbNom.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTbNom.Icon")));
-            this.iTbNom.ImageFixedSize = new global::System.Drawing.Size(32, 32);
-            this.iTbNom.Name = "iTbNom";
-            this.iTbNom.Tooltip = "Afficher/Cacher le filtre des blocs";
-            this.iTbNom.CheckedChanged += new global::System.EventHandler(this.ViewToolBar);
-            this.iTbNom.Click += new global::System.EventHandler(this.ToggleToolBarClick);
+            this.btnMain.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTbNom.Icon")));
+            this.btnMain.ImageFixedSize = new global::System.Drawing.Size(32, 32);
+            this.btnMain.Name = "iTbNom";
+            this.btnMain.Tooltip = "Afficher/Cacher le filtre des blocs";
+            this.btnMain.CheckedChanged += new global::System.EventHandler(this._menuItemLabelLink_CheckedChanged);
+            this.btnMain.Click += new global::System.EventHandler(this._menuItemLabelLink_Click);
             // 
             // itemRafraichir
             // 
-            this.itemRafraichir.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemRafraichir.BeginGroup = true;
-            this.itemRafraichir.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemRafraichir.ItemSpacing = 2;
-            this.itemRafraichir.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemRafraichir.Name = "itemRafraichir";
-            this.itemRafraichir.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.lIBLOCRafraichir,
-            this.iTBRafraichir});
-            this.itemRafraichir.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemRafraichir.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerButtons.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerButtons.BeginGroup = true;
+            this.containerButtons.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerButtons.ItemSpacing = 2;
+            this.containerButtons.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerButtons.Name = "itemRafraichir";
+            this.containerButtons.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.lblCountValue,
+            this.btnTools});
+            this.containerButtons.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerButtons.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // lIBLOCRafraichir
             // 
-            this.lIBLOCRafraichir.Name = "lIBLOCRafraichir";
-            this.lIBLOCRafraichir.Tooltip = "Recharger de la base les blocs affichés";
-            this.lIBLOCRafraichir.Width = 20;
+            this.lblCountValue.Name = "lIBLOCRafraichir";
+            this.lblCountValue.Tooltip = "Recharger de la base les blocs affichés";
+            this.lblCountValue.Width = 20;
             // 
             // iTBRafraichir
             // 
-            this.iTBRafraichir.BeginGroup = true;
-            this.iTBRafraichir.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBRafraichir.Icon")));
-            this.iTBRafraichir.Name = "iTBRafraichir";
-            this.iTBRafraichir.Tooltip = "Recharger de la base les blocs affichés";
-            this.iTBRafraichir.CheckedChanged += new global::System.EventHandler(this.ViewToolBar);
-            this.iTBRafraichir.Click += new global::System.EventHandler(this.ToggleToolBarClick);
+            this.btnTools.BeginGroup = true;
+            this.btnTools.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBRafraichir.Icon")));
+            this.btnTools.Name = "iTBRafraichir";
+            this.btnTools.Tooltip = "Recharger de la base les blocs affichés";
+            this.btnTools.CheckedChanged += new global::System.EventHandler(this._menuItemLabelLink_CheckedChanged);
+            this.btnTools.Click += new global::System.EventHandler(this._menuItemLabelLink_Click);
             // 
             // itemExport
             // 
-            this.itemExport.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemExport.BeginGroup = true;
-            this.itemExport.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemExport.ItemSpacing = 2;
-            this.itemExport.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemExport.Name = "itemExport";
-            this.itemExport.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.lIBOCExport,
-            this.iTBExport});
-            this.itemExport.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemExport.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerOptions.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerOptions.BeginGroup = true;
+            this.containerOptions.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerOptions.ItemSpacing = 2;
+            this.containerOptions.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerOptions.Name = "itemExport";
+            this.containerOptions.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.lblSelected,
+            this.btnAdd});
+            this.containerOptions.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerOptions.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // lIBOCExport
             // 
-            this.lIBOCExport.Name = "lIBOCExport";
-            this.lIBOCExport.Tooltip = "Afficher/Cacher le menu d\'export";
-            this.lIBOCExport.Width = 20;
+            this.lblSelected.Name = "lIBOCExport";
+            this.lblSelected.Tooltip = "Afficher/Cacher le menu d\'export";
+            this.lblSelected.Width = 20;
             // 
             // iTBExport
             // 
-            this.iTBExport.BeginGroup = true;
-            this.iTBExport.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBExport.Icon")));
-            this.iTBExport.Name = "iTBExport";
-            this.iTBExport.Tooltip = "Afficher/Cacher le menu d\'export";
-            this.iTBExport.CheckedChanged += new global::System.EventHandler(this.ViewToolBar);
-            this.iTBExport.Click += new global::System.EventHandler(this.ToggleToolBarClick);
+            this.btnAdd.BeginGroup = true;
+            this.btnAdd.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBExport.Icon")));
+            this.btnAdd.Name = "iTBExport";
+            this.btnAdd.Tooltip = "Afficher/Cacher le menu d\'export";
+            this.btnAdd.CheckedChanged += new global::System.EventHandler(this._menuItemLabelLink_CheckedChanged);
+            this.btnAdd.Click += new global::System.EventHandler(this._menuItemLabelLink_Click);
             // 
             // itemImport
             // 
-            this.itemImport.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemImport.BeginGroup = true;
-            this.itemImport.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemImport.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
-            this.itemImport.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemImport.Name = "itemImport";
-            this.itemImport.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.iTBImport});
-            this.itemImport.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemImport.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerActions.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerActions.BeginGroup = true;
+            this.containerActions.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerActions.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
+            this.containerActions.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerActions.Name = "itemImport";
+            this.containerActions.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.btnRemove});
+            this.containerActions.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerActions.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // iTBImport
             // 
-            this.iTBImport.BeginGroup = true;
-            this.iTBImport.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBImport.Icon")));
-            this.iTBImport.Name = "iTBImport";
-            this.iTBImport.Tooltip = "Importer la liste des blocs";
-            this.iTBImport.Click += new global::System.EventHandler(this.BtClickImport);
+            this.btnRemove.BeginGroup = true;
+            this.btnRemove.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBImport.Icon")));
+            this.btnRemove.Name = "iTBImport";
+            this.btnRemove.Tooltip = "Importer la liste des blocs";
+            this.btnRemove.Click += new global::System.EventHandler(this.BtClickImport);
             // 
             // itemContainerSearch
             // 
-            this.itemContainerSearch.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemContainerSearch.BeginGroup = true;
-            this.itemContainerSearch.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemContainerSearch.ItemSpacing = 2;
-            this.itemContainerSearch.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemContainerSearch.Name = "itemContainerSearch";
-            this.itemContainerSearch.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.labelItemLocSearch,
-            this.iTBLOCSearch});
-            this.itemContainerSearch.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemContainerSearch.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerInfo.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerInfo.BeginGroup = true;
+            this.containerInfo.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerInfo.ItemSpacing = 2;
+            this.containerInfo.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerInfo.Name = "itemContainerSearch";
+            this.containerInfo.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.lblSelectedValue,
+            this.btnClear});
+            this.containerInfo.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerInfo.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // labelItemLocSearch
             // 
-            this.labelItemLocSearch.Name = "labelItemLocSearch";
-            this.labelItemLocSearch.Tooltip = "Rechercher";
-            this.labelItemLocSearch.Width = 20;
+            this.lblSelectedValue.Name = "labelItemLocSearch";
+            this.lblSelectedValue.Tooltip = "Rechercher";
+            this.lblSelectedValue.Width = 20;
             // 
             // iTBLOCSearch
             // 
-            this.iTBLOCSearch.BeginGroup = true;
-            this.iTBLOCSearch.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBLOCSearch.Icon")));
-            this.iTBLOCSearch.Name = "iTBLOCSearch";
-            this.iTBLOCSearch.Tooltip = "Rechercher";
-            this.iTBLOCSearch.CheckedChanged += new global::System.EventHandler(this.ViewToolBar);
-            this.iTBLOCSearch.Click += new global::System.EventHandler(this.ToggleToolBarClick);
+            this.btnClear.BeginGroup = true;
+            this.btnClear.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBLOCSearch.Icon")));
+            this.btnClear.Name = "iTBLOCSearch";
+            this.btnClear.Tooltip = "Rechercher";
+            this.btnClear.CheckedChanged += new global::System.EventHandler(this._menuItemLabelLink_CheckedChanged);
+            this.btnClear.Click += new global::System.EventHandler(this._menuItemLabelLink_Click);
             // 
             // itemColonne
             // 
-            this.itemColonne.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemColonne.BeginGroup = true;
-            this.itemColonne.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemColonne.ItemSpacing = 2;
-            this.itemColonne.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemColonne.Name = "itemColonne";
-            this.itemColonne.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.lIBLOCColonne,
-            this.iTBColonne});
-            this.itemColonne.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemColonne.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerCount.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerCount.BeginGroup = true;
+            this.containerCount.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerCount.ItemSpacing = 2;
+            this.containerCount.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerCount.Name = "itemColonne";
+            this.containerCount.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.lblQuantity,
+            this.btnRefresh});
+            this.containerCount.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerCount.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // lIBLOCColonne
             // 
-            this.lIBLOCColonne.Name = "lIBLOCColonne";
-            this.lIBLOCColonne.Tooltip = "Afficher/Cacher les colonnes";
-            this.lIBLOCColonne.Width = 20;
+            this.lblQuantity.Name = "lIBLOCColonne";
+            this.lblQuantity.Tooltip = "Afficher/Cacher les colonnes";
+            this.lblQuantity.Width = 20;
             // 
             // iTBColonne
             // 
-            this.iTBColonne.BeginGroup = true;
-            this.iTBColonne.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBColonne.Icon")));
-            this.iTBColonne.Name = "iTBColonne";
-            this.iTBColonne.Tooltip = "Afficher/Cacher les colonnes";
-            this.iTBColonne.CheckedChanged += new global::System.EventHandler(this.ViewToolBar);
-            this.iTBColonne.Click += new global::System.EventHandler(this.ToggleToolBarClick);
+            this.btnRefresh.BeginGroup = true;
+            this.btnRefresh.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBColonne.Icon")));
+            this.btnRefresh.Name = "iTBColonne";
+            this.btnRefresh.Tooltip = "Afficher/Cacher les colonnes";
+            this.btnRefresh.CheckedChanged += new global::System.EventHandler(this._menuItemLabelLink_CheckedChanged);
+            this.btnRefresh.Click += new global::System.EventHandler(this._menuItemLabelLink_Click);
             // 
             // itemCopier
             // 
-            this.itemCopier.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemCopier.BeginGroup = true;
-            this.itemCopier.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemCopier.ItemSpacing = 2;
-            this.itemCopier.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemCopier.Name = "itemCopier";
-            this.itemCopier.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.lIBLOCCopier,
-            this.iTBCopier});
-            this.itemCopier.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemCopier.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerSelected.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerSelected.BeginGroup = true;
+            this.containerSelected.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerSelected.ItemSpacing = 2;
+            this.containerSelected.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerSelected.Name = "itemCopier";
+            this.containerSelected.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.lblQuantityValue,
+            this.ckbSelectAll});
+            this.containerSelected.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerSelected.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // lIBLOCCopier
             // 
-            this.lIBLOCCopier.Name = "lIBLOCCopier";
-            this.lIBLOCCopier.Tooltip = "Copier le tableau";
-            this.lIBLOCCopier.Width = 20;
+            this.lblQuantityValue.Name = "lIBLOCCopier";
+            this.lblQuantityValue.Tooltip = "Copier le tableau";
+            this.lblQuantityValue.Width = 20;
             // 
             // iTBCopier
             // 
-            this.iTBCopier.BeginGroup = true;
-            this.iTBCopier.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBCopier.Icon")));
-            this.iTBCopier.Name = "iTBCopier";
-            this.iTBCopier.Tooltip = "Copier le tableau";
-            this.iTBCopier.CheckedChanged += new global::System.EventHandler(this.ViewToolBar);
-            this.iTBCopier.Click += new global::System.EventHandler(this.ToggleToolBarClick);
+            this.ckbSelectAll.BeginGroup = true;
+            this.ckbSelectAll.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBCopier.Icon")));
+            this.ckbSelectAll.Name = "iTBCopier";
+            this.ckbSelectAll.Tooltip = "Copier le tableau";
+            this.ckbSelectAll.CheckedChanged += new global::System.EventHandler(this._menuItemLabelLink_CheckedChanged);
+            this.ckbSelectAll.Click += new global::System.EventHandler(this._menuItemLabelLink_Click);
             // 
             // itemItemSelectionner
             // 
-            this.itemItemSelectionner.BeginGroup = true;
-            this.itemItemSelectionner.Enabled = false;
-            this.itemItemSelectionner.Icon = ((global::System.Drawing.Icon)(resources.GetObject("itemItemSelectionner.Icon")));
-            this.itemItemSelectionner.ItemAlignment = global::DevComponents.DotNetBar.eItemAlignment.Far;
-            this.itemItemSelectionner.Name = "itemItemSelectionner";
-            this.itemItemSelectionner.Tooltip = "Mettre à jour";
-            this.itemItemSelectionner.Click += new global::System.EventHandler(this.Selectionner);
+            this.btnConfig.BeginGroup = true;
+            this.btnConfig.Enabled = false;
+            this.btnConfig.Icon = ((global::System.Drawing.Icon)(resources.GetObject("itemItemSelectionner.Icon")));
+            this.btnConfig.ItemAlignment = global::DevComponents.DotNetBar.eItemAlignment.Far;
+            this.btnConfig.Name = "itemItemSelectionner";
+            this.btnConfig.Tooltip = "Mettre à jour";
+            this.btnConfig.Click += new global::System.EventHandler(this.btnSelect_Click);
             // 
             // ExplorerBar
             // 
-            this.ExplorerBar.BackColor = global::System.Drawing.Color.Transparent;
-            this.ExplorerBar.ColorScheme.BarBackground = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.ExplorerBar.ColorScheme.BarBackground2 = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.ExplorerBar.Dock = global::System.Windows.Forms.DockStyle.Left;
-            this.ExplorerBar.DockOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
-            this.ExplorerBar.DockSide = global::DevComponents.DotNetBar.eDockSide.Document;
-            this.ExplorerBar.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F);
-            this.ExplorerBar.IsMaximized = false;
-            this.ExplorerBar.Items.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.itemImport,
-            this.itemAction1,
-            this.itemAction2,
-            this.itemTerminer});
-            this.ExplorerBar.Location = new global::System.Drawing.Point(0, 0);
-            this.ExplorerBar.Name = "ExplorerBar";
-            this.ExplorerBar.PaddingRight = 3;
-            this.ExplorerBar.RoundCorners = false;
-            this.ExplorerBar.Size = new global::System.Drawing.Size(54, 344);
-            this.ExplorerBar.Stretch = true;
-            this.ExplorerBar.Style = global::DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.ExplorerBar.TabIndex = 3;
-            this.ExplorerBar.TabStop = false;
+            this.barTools.BackColor = global::System.Drawing.Color.Transparent;
+            this.barTools.ColorScheme.BarBackground = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barTools.ColorScheme.BarBackground2 = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.barTools.Dock = global::System.Windows.Forms.DockStyle.Left;
+            this.barTools.DockOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
+            this.barTools.DockSide = global::DevComponents.DotNetBar.eDockSide.Document;
+            this.barTools.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F);
+            this.barTools.IsMaximized = false;
+            this.barTools.Items.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.containerActions,
+            this.containerQuantity,
+            this.containerWeight,
+            this.containerStatus});
+            this.barTools.Location = new global::System.Drawing.Point(0, 0);
+            this.barTools.Name = "ExplorerBar";
+            this.barTools.PaddingRight = 3;
+            this.barTools.RoundCorners = false;
+            this.barTools.Size = new global::System.Drawing.Size(54, 344);
+            this.barTools.Stretch = true;
+            this.barTools.Style = global::DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.barTools.TabIndex = 3;
+            this.barTools.TabStop = false;
             // 
             // itemAction1
             // 
-            this.itemAction1.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemAction1.BeginGroup = true;
-            this.itemAction1.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemAction1.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
-            this.itemAction1.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemAction1.Name = "itemAction1";
-            this.itemAction1.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.iTBAction1});
-            this.itemAction1.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemAction1.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerQuantity.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerQuantity.BeginGroup = true;
+            this.containerQuantity.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerQuantity.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
+            this.containerQuantity.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerQuantity.Name = "itemAction1";
+            this.containerQuantity.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.btnBuildCam});
+            this.containerQuantity.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerQuantity.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // iTBAction1
             // 
-            this.iTBAction1.BeginGroup = true;
-            this.iTBAction1.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBAction1.Icon")));
-            this.iTBAction1.Name = "iTBAction1";
-            this.iTBAction1.Tooltip = "Action 1";
-            this.iTBAction1.Click += new global::System.EventHandler(this.BtAction1Click);
+            this.btnBuildCam.BeginGroup = true;
+            this.btnBuildCam.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBAction1.Icon")));
+            this.btnBuildCam.Name = "iTBAction1";
+            this.btnBuildCam.Tooltip = "Action 1";
+            this.btnBuildCam.Click += new global::System.EventHandler(this.BtAction1Click);
             // 
             // itemAction2
             // 
-            this.itemAction2.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemAction2.BeginGroup = true;
-            this.itemAction2.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemAction2.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
-            this.itemAction2.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemAction2.Name = "itemAction2";
-            this.itemAction2.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.iTBAction2});
-            this.itemAction2.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemAction2.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerWeight.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerWeight.BeginGroup = true;
+            this.containerWeight.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerWeight.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
+            this.containerWeight.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerWeight.Name = "itemAction2";
+            this.containerWeight.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.btnCancelCam});
+            this.containerWeight.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerWeight.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // iTBAction2
             // 
-            this.iTBAction2.BeginGroup = true;
-            this.iTBAction2.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBAction2.Icon")));
-            this.iTBAction2.Name = "iTBAction2";
-            this.iTBAction2.Tooltip = "Action 2";
-            this.iTBAction2.Click += new global::System.EventHandler(this.BtAction2Click);
+            this.btnCancelCam.BeginGroup = true;
+            this.btnCancelCam.Icon = ((global::System.Drawing.Icon)(resources.GetObject("iTBAction2.Icon")));
+            this.btnCancelCam.Name = "iTBAction2";
+            this.btnCancelCam.Tooltip = "Action 2";
+            this.btnCancelCam.Click += new global::System.EventHandler(this.BtAction2Click);
             // 
             // itemTerminer
             // 
-            this.itemTerminer.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemTerminer.BeginGroup = true;
-            this.itemTerminer.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.itemTerminer.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
-            this.itemTerminer.MinimumSize = new global::System.Drawing.Size(50, 0);
-            this.itemTerminer.Name = "itemTerminer";
-            this.itemTerminer.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
-            this.itemFermer});
-            this.itemTerminer.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.itemTerminer.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerStatus.BackgroundStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerStatus.BeginGroup = true;
+            this.containerStatus.HorizontalItemAlignment = global::DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.containerStatus.LayoutOrientation = global::DevComponents.DotNetBar.eOrientation.Vertical;
+            this.containerStatus.MinimumSize = new global::System.Drawing.Size(50, 0);
+            this.containerStatus.Name = "itemTerminer";
+            this.containerStatus.SubItems.AddRange(new global::DevComponents.DotNetBar.BaseItem[] {
+            this.btnOptions});
+            this.containerStatus.TitleMouseOverStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.containerStatus.TitleStyle.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
             // 
             // itemFermer
             // 
-            this.itemFermer.Icon = ((global::System.Drawing.Icon)(resources.GetObject("itemFermer.Icon")));
-            this.itemFermer.Name = "itemFermer";
-            this.itemFermer.Tooltip = "Fermer le menu rapide";
-            this.itemFermer.Click += new global::System.EventHandler(this.BtFermer);
+            this.btnOptions.Icon = ((global::System.Drawing.Icon)(resources.GetObject("itemFermer.Icon")));
+            this.btnOptions.Name = "itemFermer";
+            this.btnOptions.Tooltip = "Fermer le menu rapide";
+            this.btnOptions.Click += new global::System.EventHandler(this.BtFermer);
             // 
             // tabStrip1
             // 
-            this.tabStrip1.AutoHideSystemBox = true;
-            this.tabStrip1.AutoSelectAttachedControl = true;
-            this.tabStrip1.CanReorderTabs = false;
-            this.tabStrip1.CloseButtonVisible = false;
-            this.tabStrip1.ColorScheme.TabBackground = global::System.Drawing.Color.Transparent;
-            this.tabStrip1.ColorScheme.TabBackground2 = global::System.Drawing.Color.Transparent;
-            this.tabStrip1.ColorScheme.TabItemBackground = global::System.Drawing.Color.Transparent;
-            this.tabStrip1.ColorScheme.TabItemBackground2 = global::System.Drawing.Color.Transparent;
-            this.tabStrip1.ColorScheme.TabItemHotBackgroundColorBlend.AddRange(new global::DevComponents.DotNetBar.BackgroundColorBlend[] {
+            this.tabStrip.AutoHideSystemBox = true;
+            this.tabStrip.AutoSelectAttachedControl = true;
+            this.tabStrip.CanReorderTabs = false;
+            this.tabStrip.CloseButtonVisible = false;
+            this.tabStrip.ColorScheme.TabBackground = global::System.Drawing.Color.Transparent;
+            this.tabStrip.ColorScheme.TabBackground2 = global::System.Drawing.Color.Transparent;
+            this.tabStrip.ColorScheme.TabItemBackground = global::System.Drawing.Color.Transparent;
+            this.tabStrip.ColorScheme.TabItemBackground2 = global::System.Drawing.Color.Transparent;
+            this.tabStrip.ColorScheme.TabItemHotBackgroundColorBlend.AddRange(new global::DevComponents.DotNetBar.BackgroundColorBlend[] {
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(253)))), ((int)(((byte)(235))))), 0F),
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(236)))), ((int)(((byte)(168))))), 0.45F),
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(218)))), ((int)(((byte)(89))))), 0.45F),
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(230)))), ((int)(((byte)(141))))), 1F)});
-            this.tabStrip1.ColorScheme.TabItemSelectedBackgroundColorBlend.AddRange(new global::DevComponents.DotNetBar.BackgroundColorBlend[] {
+            this.tabStrip.ColorScheme.TabItemSelectedBackgroundColorBlend.AddRange(new global::DevComponents.DotNetBar.BackgroundColorBlend[] {
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.White, 0F),
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(254))))), 0.45F),
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(254))))), 0.45F),
             new global::DevComponents.DotNetBar.BackgroundColorBlend(global::System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(254))))), 1F)});
-            this.tabStrip1.Dock = global::System.Windows.Forms.DockStyle.Bottom;
-            this.tabStrip1.FixedTabSize = new global::System.Drawing.Size(150, 0);
-            this.tabStrip1.ForeColor = global::System.Drawing.Color.Black;
-            this.tabStrip1.Location = new global::System.Drawing.Point(54, 322);
-            this.tabStrip1.Margin = new global::System.Windows.Forms.Padding(0);
-            this.tabStrip1.Name = "tabStrip1";
-            this.tabStrip1.SelectedTab = this.tabSText;
-            this.tabStrip1.SelectedTabFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F, global::System.Drawing.FontStyle.Bold);
-            this.tabStrip1.ShowFocusRectangle = false;
-            this.tabStrip1.Size = new global::System.Drawing.Size(608, 22);
-            this.tabStrip1.Style = global::DevComponents.DotNetBar.eTabStripStyle.Office2007Dock;
-            this.tabStrip1.TabIndex = 7;
-            this.tabStrip1.TabLayoutType = global::DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;
-            this.tabStrip1.Tabs.Add(this.tabSText);
-            this.tabStrip1.Tabs.Add(this.tabSGraph);
-            this.tabStrip1.SelectedTabChanged += new global::DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.TabStrip1SelectedTabChanged);
+            this.tabStrip.Dock = global::System.Windows.Forms.DockStyle.Bottom;
+            this.tabStrip.FixedTabSize = new global::System.Drawing.Size(150, 0);
+            this.tabStrip.ForeColor = global::System.Drawing.Color.Black;
+            this.tabStrip.Location = new global::System.Drawing.Point(54, 322);
+            this.tabStrip.Margin = new global::System.Windows.Forms.Padding(0);
+            this.tabStrip.Name = "tabStrip1";
+            this.tabStrip.SelectedTab = this.tabParts;
+            this.tabStrip.SelectedTabFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F, global::System.Drawing.FontStyle.Bold);
+            this.tabStrip.ShowFocusRectangle = false;
+            this.tabStrip.Size = new global::System.Drawing.Size(608, 22);
+            this.tabStrip.Style = global::DevComponents.DotNetBar.eTabStripStyle.Office2007Dock;
+            this.tabStrip.TabIndex = 7;
+            this.tabStrip.TabLayoutType = global::DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;
+            this.tabStrip.Tabs.Add(this.tabParts);
+            this.tabStrip.Tabs.Add(this.tabSelection);
+            this.tabStrip.SelectedTabChanged += new global::DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.TabStrip_SelectedTabChanged);
             // 
             // tabSText
             // 
-            this.tabSText.AttachedControl = this.dGVListe;
-            this.tabSText.Name = "tabSText";
-            this.tabSText.Text = "Text";
+            this.tabParts.AttachedControl = this.gcPart;
+            this.tabParts.Name = "tabSText";
+            this.tabParts.Text = "Text";
             // 
             // dGVListe
             // 
-            this.dGVListe.AllowDrop = true;
-            this.dGVListe.AllowExpandButtons = false;
-            this.dGVListe.AllowUserToAddRows = false;
-            this.dGVListe.AllowUserToChangeEditGrid = true;
-            this.dGVListe.AllowUserToDeleteRows = true;
-            this.dGVListe.AllowUserToResizeColumns = true;
-            this.dGVListe.AllowUserToResizeRows = false;
-            this.dGVListe.AutoGenerateColumns = false;
-            this.dGVListe.BackgroundColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.dGVListe.CanEditGrid = true;
-            this.dGVListe.CanShowToolBar = true;
-            this.dGVListe.ColumnHeaderVisible = true;
-            this.dGVListe.DataMember = "";
-            this.dGVListe.DataSource = this.bSListe;
+            this.gcPart.AllowDrop = true;
+            this.gcPart.AllowExpandButtons = false;
+            this.gcPart.AllowUserToAddRows = false;
+            this.gcPart.AllowUserToChangeEditGrid = true;
+            this.gcPart.AllowUserToDeleteRows = true;
+            this.gcPart.AllowUserToResizeColumns = true;
+            this.gcPart.AllowUserToResizeRows = false;
+            this.gcPart.AutoGenerateColumns = false;
+            this.gcPart.BackgroundColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.gcPart.CanEditGrid = true;
+            this.gcPart.CanShowToolBar = true;
+            this.gcPart.ColumnHeaderVisible = true;
+            this.gcPart.DataMember = "";
+            this.gcPart.DataSource = this.bindingSource;
             dataGridViewCellStyle1.Alignment = global::System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = global::System.Drawing.SystemColors.Window;
             dataGridViewCellStyle1.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -454,101 +454,101 @@ namespace Jalvavel.Forms.Plm
             dataGridViewCellStyle1.SelectionBackColor = global::System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = global::System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle1.WrapMode = global::System.Windows.Forms.DataGridViewTriState.False;
-            this.dGVListe.DefaultCellStyle = dataGridViewCellStyle1;
-            this.dGVListe.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            this.dGVListe.EditGrid = false;
-            this.dGVListe.EnableButtonNewInBar = true;
-            this.dGVListe.EnableButtonSupprInBar = true;
-            this.dGVListe.EnableWaitAnim = false;
-            this.dGVListe.GridColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(200)))), ((int)(((byte)(200)))), ((int)(((byte)(200)))));
-            this.dGVListe.Location = new global::System.Drawing.Point(54, 0);
-            this.dGVListe.Margin = new global::System.Windows.Forms.Padding(4);
-            this.dGVListe.MultiSelect = true;
-            this.dGVListe.Name = "dGVListe";
-            this.dGVListe.RowHeadersVisible = false;
-            this.dGVListe.SaveConfig = true;
-            this.dGVListe.ShowColumnContextMenu = true;
-            this.dGVListe.ShowToolBar = false;
-            this.dGVListe.Size = new global::System.Drawing.Size(608, 322);
-            this.dGVListe.SortString = null;
-            this.dGVListe.StringAlphaNumeric = true;
-            this.dGVListe.SupportFiltering = false;
-            this.dGVListe.TabIndex = 11;
-            this.dGVListe.TradContext = 0;
-            this.dGVListe.VirtualMode = false;
-            this.dGVListe.CurrentRowChanged += new global::System.EventHandler(this.dGVListe_CurrentRowChanged);
-            this.dGVListe.CellEndEdit += new global::System.Windows.Forms.DataGridViewCellEventHandler(this.DGVListeCellEndEdit);
-            this.dGVListe.DragDrop += new global::System.Windows.Forms.DragEventHandler(this.dGVList_DragDrop);
-            this.dGVListe.DragOver += new global::System.Windows.Forms.DragEventHandler(this.dGVList_DragOver);
-            this.dGVListe.EndRowsRemoved += new global::ElnoRa.NormeLinGridViewEndRemovedEventHandler(this.DGVListeEndRowsRemoved);
-            this.dGVListe.DataGridViewClic += new global::ElnoRa.NormeLinGridViewClicEventHandler(this.DGVListeDataGridViewClic);
+            this.gcPart.DefaultCellStyle = dataGridViewCellStyle1;
+            this.gcPart.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.gcPart.EditGrid = false;
+            this.gcPart.EnableButtonNewInBar = true;
+            this.gcPart.EnableButtonSupprInBar = true;
+            this.gcPart.EnableWaitAnim = false;
+            this.gcPart.GridColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(200)))), ((int)(((byte)(200)))), ((int)(((byte)(200)))));
+            this.gcPart.Location = new global::System.Drawing.Point(54, 0);
+            this.gcPart.Margin = new global::System.Windows.Forms.Padding(4);
+            this.gcPart.MultiSelect = true;
+            this.gcPart.Name = "dGVListe";
+            this.gcPart.RowHeadersVisible = false;
+            this.gcPart.SaveConfig = true;
+            this.gcPart.ShowColumnContextMenu = true;
+            this.gcPart.ShowToolBar = false;
+            this.gcPart.Size = new global::System.Drawing.Size(608, 322);
+            this.gcPart.SortString = null;
+            this.gcPart.StringAlphaNumeric = true;
+            this.gcPart.SupportFiltering = false;
+            this.gcPart.TabIndex = 11;
+            this.gcPart.TradContext = 0;
+            this.gcPart.VirtualMode = false;
+            this.gcPart.CurrentRowChanged += new global::System.EventHandler(this.Grid_CurrentRowChanged);
+            this.gcPart.CellEndEdit += new global::System.Windows.Forms.DataGridViewCellEventHandler(this.Grid_CellValueChanged);
+            this.gcPart.DragDrop += new global::System.Windows.Forms.DragEventHandler(this.SelectionPart_DragDrop);
+            this.gcPart.DragOver += new global::System.Windows.Forms.DragEventHandler(this.SelectionPart_DragEnter);
+            this.gcPart.EndRowsRemoved += new global::ElnoRa.NormeLinGridViewEndRemovedEventHandler(this.Grid_EndRemoved);
+            this.gcPart.DataGridViewClic += new global::ElnoRa.NormeLinGridViewClicEventHandler(this.Grid_Clic);
             // 
             // tabSGraph
             // 
-            this.tabSGraph.AttachedControl = this.textBoxText;
-            this.tabSGraph.Name = "tabSGraph";
-            this.tabSGraph.Text = "Graph";
+            this.tabSelection.AttachedControl = this.txtFilter;
+            this.tabSelection.Name = "tabSGraph";
+            this.tabSelection.Text = "Graph";
             // 
             // textBoxText
             // 
-            this.textBoxText.Border.Class = "TextBoxBorder";
-            this.textBoxText.Border.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
-            this.textBoxText.DisabledBackColor = global::System.Drawing.Color.White;
-            this.textBoxText.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            this.textBoxText.FocusHighlightColor = global::System.Drawing.SystemColors.Control;
-            this.textBoxText.FocusHighlightEnabled = true;
-            this.textBoxText.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.textBoxText.Location = new global::System.Drawing.Point(54, 0);
-            this.textBoxText.Multiline = true;
-            this.textBoxText.Name = "textBoxText";
-            this.textBoxText.ReadOnly = true;
-            this.textBoxText.ScrollBars = global::System.Windows.Forms.ScrollBars.Both;
-            this.textBoxText.Size = new global::System.Drawing.Size(608, 322);
-            this.textBoxText.TabIndex = 10;
+            this.txtFilter.Border.Class = "TextBoxBorder";
+            this.txtFilter.Border.CornerType = global::DevComponents.DotNetBar.eCornerType.Square;
+            this.txtFilter.DisabledBackColor = global::System.Drawing.Color.White;
+            this.txtFilter.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.txtFilter.FocusHighlightColor = global::System.Drawing.SystemColors.Control;
+            this.txtFilter.FocusHighlightEnabled = true;
+            this.txtFilter.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 8.25F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.txtFilter.Location = new global::System.Drawing.Point(54, 0);
+            this.txtFilter.Multiline = true;
+            this.txtFilter.Name = "textBoxText";
+            this.txtFilter.ReadOnly = true;
+            this.txtFilter.ScrollBars = global::System.Windows.Forms.ScrollBars.Both;
+            this.txtFilter.Size = new global::System.Drawing.Size(608, 322);
+            this.txtFilter.TabIndex = 10;
             // 
             // panelExMain
             // 
-            this.panelExMain.CanvasColor = global::System.Drawing.SystemColors.Control;
-            this.panelExMain.ColorSchemeStyle = global::DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.panelExMain.Controls.Add(this.dGVListe);
-            this.panelExMain.Controls.Add(this.textBoxText);
-            this.panelExMain.Controls.Add(this.tabStrip1);
-            this.panelExMain.Controls.Add(this.mainBar);
-            this.panelExMain.Controls.Add(this.ExplorerBar);
-            this.panelExMain.DisabledBackColor = global::System.Drawing.Color.Empty;
-            this.panelExMain.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            this.panelExMain.Location = new global::System.Drawing.Point(0, 0);
-            this.panelExMain.Name = "panelExMain";
-            this.panelExMain.Size = new global::System.Drawing.Size(732, 344);
-            this.panelExMain.Style.Alignment = global::System.Drawing.StringAlignment.Center;
-            this.panelExMain.Style.BackColor1.ColorSchemePart = global::DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            this.panelExMain.Style.BorderColor.ColorSchemePart = global::DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            this.panelExMain.Style.ForeColor.ColorSchemePart = global::DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.panelExMain.Style.GradientAngle = 90;
-            this.panelExMain.TabIndex = 10;
+            this.panelMain.CanvasColor = global::System.Drawing.SystemColors.Control;
+            this.panelMain.ColorSchemeStyle = global::DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.panelMain.Controls.Add(this.gcPart);
+            this.panelMain.Controls.Add(this.txtFilter);
+            this.panelMain.Controls.Add(this.tabStrip);
+            this.panelMain.Controls.Add(this.barMain);
+            this.panelMain.Controls.Add(this.barTools);
+            this.panelMain.DisabledBackColor = global::System.Drawing.Color.Empty;
+            this.panelMain.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.panelMain.Location = new global::System.Drawing.Point(0, 0);
+            this.panelMain.Name = "panelExMain";
+            this.panelMain.Size = new global::System.Drawing.Size(732, 344);
+            this.panelMain.Style.Alignment = global::System.Drawing.StringAlignment.Center;
+            this.panelMain.Style.BackColor1.ColorSchemePart = global::DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.panelMain.Style.BorderColor.ColorSchemePart = global::DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.panelMain.Style.ForeColor.ColorSchemePart = global::DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.panelMain.Style.GradientAngle = 90;
+            this.panelMain.TabIndex = 10;
             // 
             // backgroundWorkerLoadBlocs
             // 
-            this.backgroundWorkerLoadBlocs.WorkerSupportsCancellation = false;
-            this.backgroundWorkerLoadBlocs.DoWork += new global::System.ComponentModel.DoWorkEventHandler(this.BackgroundWorkerLoadBlocsDoWork);
-            this.backgroundWorkerLoadBlocs.RunWorkerCompleted += new global::System.ComponentModel.RunWorkerCompletedEventHandler(this.BackgroundWorkerLoadBlocsRunWorkerCompleted);
+            this.spBackgroundWorker.WorkerSupportsCancellation = false;
+            this.spBackgroundWorker.DoWork += new global::System.ComponentModel.DoWorkEventHandler(this.SelectionWorker_DoWork);
+            this.spBackgroundWorker.RunWorkerCompleted += new global::System.ComponentModel.RunWorkerCompletedEventHandler(this.SelectionWorker_RunWorkerCompleted);
             // 
             // bckLoadGraphePossesseur
             // 
-            this.bckLoadGraphePossesseur.DoWork += new global::System.ComponentModel.DoWorkEventHandler(this.BckLoadGraphePossesseurDoWork);
-            this.bckLoadGraphePossesseur.RunWorkerCompleted += new global::System.ComponentModel.RunWorkerCompletedEventHandler(this.BckLoadGraphePossesseurRunWorkerCompleted);
+            this.backgroundWorker.DoWork += new global::System.ComponentModel.DoWorkEventHandler(this.BuildWorker_DoWork);
+            this.backgroundWorker.RunWorkerCompleted += new global::System.ComponentModel.RunWorkerCompletedEventHandler(this.BuildWorker_RunWorkerCompleted);
             // 
             // SelectionPart
             // 
-            this.Controls.Add(this.panelExMain);
+            this.Controls.Add(this.panelMain);
             this.Name = "SelectionPart";
             this.Size = new global::System.Drawing.Size(732, 344);
-            this.Load += new global::System.EventHandler(this.PnlLoad);
-            ((global::System.ComponentModel.ISupportInitialize)(this.mainBar)).EndInit();
-            ((global::System.ComponentModel.ISupportInitialize)(this.ExplorerBar)).EndInit();
-            ((global::System.ComponentModel.ISupportInitialize)(this.dGVListe)).EndInit();
-            ((global::System.ComponentModel.ISupportInitialize)(this.bSListe)).EndInit();
-            this.panelExMain.ResumeLayout(false);
+            this.Load += new global::System.EventHandler(this.SelectionPart_Load);
+            ((global::System.ComponentModel.ISupportInitialize)(this.barMain)).EndInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.barTools)).EndInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.gcPart)).EndInit();
+            ((global::System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
+            this.panelMain.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

@@ -85,7 +85,7 @@ public partial class SelectionPart : SpUserControl
     public int NbPartInSelectPart
     {
         // Counts every part in the selection list, whatever the select-all checkbox holds.
-        get { return fna.Count; }
+        get { return lastTableResult.Count; }
     }
 
     /// <summary>
@@ -93,9 +93,9 @@ public partial class SelectionPart : SpUserControl
     /// </summary>
     public int NbPartSelect
     {
-        // When the select-all box is checked the count comes from fnb, otherwise from fna, so the
+        // When the select-all box is checked the count comes from tableResult, otherwise from lastTableResult, so the
         // result depends on that checkbox state at the moment of reading.
-        get { return ckbSelectAll.Checked ? fnb.Count : fna.Count; }
+        get { return ckbSelectAll.Checked ? tableResult.Count : lastTableResult.Count; }
     }
 
     #endregion NbPartSelect
@@ -132,7 +132,7 @@ public partial class SelectionPart : SpUserControl
     /// <summary>
     /// Application de ReadOnly a la SelectionPart     
     /// </summary>
-    public bool ReadOnly { get { return readOnly; } set { readOnly = value; SetReadOnly(); } }
+    public bool ReadOnly { get { return readOnly; } set { readOnly = value; SetButtonActionAvailable(); } }
 
     #endregion ReadOnly
 
@@ -155,7 +155,7 @@ public partial class SelectionPart : SpUserControl
             {
                 // The field is stored before SetMode is called, so SetMode sees the new mode.
                 mode = value;
-                SetMode();
+                ResetSelectionButtonAction();
             }
         }
     }

@@ -96,5 +96,25 @@ namespace NormeLin.Plm.Select_Part
         {
             throw new NotSupportedException("Select_Part_Factory.GetPartToolInfosBySelectId: its body did not come with the commit");
         }
+
+        /// <summary>
+        /// 053's part-selection control (SelectionPart) reads the jobs' quantities of a selection under the company's job checking
+        /// mode, marks the selection's drawings as sent to production, and reads the keys of the selection's parts that its
+        /// filter keeps (SLC_ID, PRJ_ID, SLT_ID, KEYP_ID, KEYR_ID, PLT_USR_INF_3); no piece shows their queries, so they throw.
+        /// </summary>
+        public static System.Data.DataTable GetMefQtyTable(int iIdSelection, ValvoNia.Base.Enums.MefCheckingMode mode)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetMefQtyTable: its body did not come with the commit");
+        }
+
+        public static void UpdateDrawingToProduction(int iIdSelection)
+        {
+            throw new NotSupportedException("Select_Part_Factory.UpdateDrawingToProduction: its body did not come with the commit");
+        }
+
+        public static System.Data.Common.DbDataReader GetReaderSelectFilter(object iIdSelection, FiltreSelection filter)
+        {
+            throw new NotSupportedException("Select_Part_Factory.GetReaderSelectFilter: its body did not come with the commit");
+        }
     }
 }

@@ -1314,6 +1314,10 @@ namespace ValvoNia.Base.Enums
         Greenware = 174,
         // Other-version member: the level of a project's contract element in 082's GenerateReportPartMonitor; own value.
         Position = 175, // chosen
+        // Other-version levels of the part-selection control's updates (053 SelectionPart.10: a pre-process element, an export and its operation); own values (chosen).
+        PreProcess = 176,
+        Exportation = 177,
+        Operation = 178,
     };
 
     /// <summary>
@@ -1488,7 +1492,12 @@ namespace ValvoNia.Base.Enums
         // Other-version link type for which 023's interface service runs its process in the machine-to-machine context; own value (chosen).
         ManualFilmingStation = 50,
         // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
-        TimeNCost = 51
+        TimeNCost = 51,
+        // Other-version export kinds that the part-selection control (053 SelectionPart) opens its CAM export with; own values (chosen).
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Cam = 52,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        CamSelect = 53
     };
 
     /// <summary>

@@ -15,6 +15,9 @@ namespace ValvoNia.Base.Enums
         // Other-version names that NormeLin.Plm (030: Part.Factory.Part.cs) reads; no part gives their values: chosen.
         TopLevel = 5,
         // Other-version name that 141's copy dialogs (FrmAssemblyCopie, FrmPartCopie, FrmDrawingCopie) accept a selection under (no top level); own value (chosen).
-        None = 6
+        None = 6,
+        // Other-version (Core.Base) top levels that 053's part-selection control (SelectionPart.9) compares a dropped element's top level with; own values (chosen).
+        Part = 7,
+        Assembly = 8
     }
 }

@@ -126,6 +126,12 @@ namespace DevComponents.DotNetBar
         /// <summary>The size of the images the bar's items show.</summary>
         public eBarImageSize ImageSize { get; set; }
 
+        /// <summary>The colours the bar is painted with.</summary>
+        public ColorScheme ColorScheme { get; set; } = new ColorScheme();
+
+        /// <summary>The image list its items' image indexes point into, or null.</summary>
+        public System.Windows.Forms.ImageList Images { get; set; }
+
         public eBackgroundImagePosition BackgroundImagePosition { get; set; }
 
         /// <summary>Whether the bar keeps its place across (horizontal) or along (vertical) its dock site; the stand-in's bars are not dragged, so these only hold the setting.</summary>

@@ -43,6 +43,22 @@ namespace DevComponents.DotNetBar
 
         public Color TabPanelBorder { get; set; } = SystemColors.ControlDark;
 
+        public Color TabItemBackground { get; set; } = SystemColors.Control;
+
+        public Color TabItemBackground2 { get; set; } = Color.Empty;
+
+        public Color BarBackground { get; set; } = SystemColors.Control;
+
+        public Color BarBackground2 { get; set; } = Color.Empty;
+
+        public Color ItemBackground { get; set; } = Color.Empty;
+
+        public Color ItemBackground2 { get; set; } = Color.Empty;
+
+        public Color ItemDesignTimeBorder { get; set; } = Color.Empty;
+
+        public Color MenuBorder { get; set; } = SystemColors.ControlDark;
+
         /// <summary>The colour of a hexadecimal RGB text ("RRGGBB", with or without a leading #); an empty text gives Color.Empty.</summary>
         public static Color GetColor(string rgb)
         {

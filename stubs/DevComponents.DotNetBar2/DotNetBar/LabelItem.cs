@@ -21,6 +21,9 @@ namespace DevComponents.DotNetBar
             Text = text;
         }
 
+        /// <summary>The index of the image the label shows from its bar's image list; -1 for none.</summary>
+        public int ImageIndex { get; set; } = -1;
+
         /// <summary>The font of the label's text, or null for the bar's font.</summary>
         public Font Font { get; set; }
 
