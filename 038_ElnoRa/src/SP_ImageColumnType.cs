@@ -189,6 +189,8 @@ namespace ElnoRa
         // the image columns of 053's plan screens (FormProductionPlanManager: critical path, monitoring, maintenance; FormProvisionalPlanManager: remark bell, has-contract), other-version members; the cell draws no icon for them (chosen)
         Value40, Value9, Value30, AlertBell, ImageHasContract,
         // the status column of 053's part-selection control (SelectionPart), another version's member; the cell draws no icon for it (chosen)
-        SP_IMAGE_DOCUMENT
+        SP_IMAGE_DOCUMENT,
+        // the image column of 053's nesting preview (CurrentNestingPreview: the monitor grid of a bar or a plate nesting), other-version members; the cell draws no icon for them (chosen)
+        NestingBar, NestingPlate
     }
 }

@@ -153,5 +153,10 @@ namespace Jalvavel.Forms.Plm
         internal static string Departments => ResourceManager.GetString("Departments", Culture);
         internal static string UndefinedResources => ResourceManager.GetString("UndefinedResources", Culture);
         internal static string ResourcesSelection => ResourceManager.GetString("ResourcesSelection", Culture);
+
+        // The refused-drop messages of the nesting preview (Nesting/CurrentNestingPreview.4: a part that cannot turn 90 degrees,
+        // parts of different workstations) (s33, nsb).
+        internal static string HMI_0000 => ResourceManager.GetString("HMI_0000", Culture);
+        internal static string HMI_0001 => ResourceManager.GetString("HMI_0001", Culture);
     }
 }

@@ -11,5 +11,7 @@ namespace NormeLin.Plm.LinearNesting
         NotchValue,
         SawingMacro,
         ESTx155Macro,
+        // Other-version member: the break kind that 053's nesting preview (CurrentNestingPreview.TestIfHide) shows a part for; own value (chosen).
+        Break,
     }
 }

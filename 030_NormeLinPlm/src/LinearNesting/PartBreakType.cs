@@ -15,6 +15,8 @@ namespace NormeLin.Plm.LinearNesting
         // Other-version member that LinearNestingList and BeamResult name; own value (chosen).
         None = 6,
         // Other-version member that OptimizeCutting names for an end that is not machined; own value (chosen).
-        NotMachined = 7
+        NotMachined = 7,
+        // Other-version member: the end kind (chamfer, drilling, inclined) that 053's nesting preview (CurrentNestingPreview.TestIfHide) shows a part for; own value (chosen).
+        ChainfreinPercageIncline = 8
     }
 }

@@ -105,8 +105,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             // With DropState.Hide nothing is drawn, and the panel paints as normal.
             if (dropState != DropState.Hide)
             {
-                DrawAoutPanel(e);
-                DrawPanelDropState(e);
+                DrawDropImage(e);
+                DrawDropText(e);
             }
         }
 
@@ -176,7 +176,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // size differs. Any other value leaves an empty cell.
                         if (Convert.ToInt32(e.Value) == 2)
                         {
-                            Image image = Resources.affaires_catalogue.ToBitmap();
+                            Image image = global::ElnoRa.Data.Properties.Resources.affaires_catalogue.ToBitmap();
                             Size imageSize = dpiManager.Get(image.Size);
                             if (imageSize != image.Size)
                                 image = image.ResizeImage(imageSize);

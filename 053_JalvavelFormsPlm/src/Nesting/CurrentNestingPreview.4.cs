@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         if (nestdet_row != null && nestdet_row.AutoRotation90(BAR_SPLIT == 1) == false)
                         {
                             e.Cancel = true;
-                            throw new InvalidOperationException(NormeLin.Plm.Nestdet.Strings.HMI_0000);
+                            throw new InvalidOperationException(Strings.HMI_0000);
                         }
                     }
 
@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 if (nestdet_row != null && nestdet_row.AutoRotation90(BAR_SPLIT == 1) == false)
                                 {
                                     e.Cancel = true;
-                                    throw new InvalidOperationException(NormeLin.Plm.Nestdet.Strings.HMI_0000);
+                                    throw new InvalidOperationException(Strings.HMI_0000);
                                 }
                             }
 
@@ -181,11 +181,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 no = ((BindingSource)tvChildRows.DataSource).Count;
 
                             //on détermine sur quelle liste on a ajouté
-                            ValvoNia.Base.Enums.Flange flange = ValvoNia.Base.Enums.Flange.SUP;
+                            ValvoNia.Base.Enums.Flange flange = ValvoNia.Base.Enums.Flange.Sup;
                             // Only the lower-flange tree maps to INF; any other target, including
                             // the upper list, is SUP.
                             if (object.ReferenceEquals(tvChildRows, tvChildRowsAileInf))
-                                flange = ValvoNia.Base.Enums.Flange.INF;
+                                flange = ValvoNia.Base.Enums.Flange.Inf;
                             this.nestingBarRow.AddRangePart(elms, no, flange, -1);
 
                             // The drop is cancelled after the parts are added, so the tree does
@@ -415,7 +415,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void tvChildRows_PrepareCellEditor(object a, PrepareCellEditorEventArgs b)
         {
-            if (b.EditedCell.ColumnHeader.DataFieldName == OptimizeCuttingView.NBRE_residue_requested_Col)
+            if (b.EditedCell.ColumnHeader.DataFieldName == Jalvavel.Computing.Plm.FlatBarFeedComputing.ComputingParameter.NBRE_residue_requested_Col)
             {
                 var o_iteim = b.EditedCell.Parent.DataKey as NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingItem;
 
@@ -428,7 +428,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // yjp decides whether this item's quantity is read-only; the spin buttons are
                     // hidden when it is.
-                    editor.IsInputReadOnly = this.yjp(o_iteim);
+                    editor.IsInputReadOnly = TestIfHide(o_iteim);
                     editor.ShowUpDown = !editor.IsInputReadOnly;
 
                     if (editor.IsInputReadOnly == false)
@@ -446,7 +446,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 editor.Location = new Point(editor.Location.X - 4, editor.Location.Y - 4);
                 editor.Size = new Size(b.EditedCell.Bounds.Size.Width + 6, b.EditedCell.Bounds.Size.Height + 2);
             }
-            else if (b.EditedCell.ColumnHeader.DataFieldName == OptimizeCuttingView.NBRE_final_residue_Col)
+            else if (b.EditedCell.ColumnHeader.DataFieldName == Jalvavel.Computing.Plm.FlatBarFeedComputing.ComputingParameter.NBRE_final_residue_Col)
             {
                 // The final residue accepts 0 or more; nothing is set when the editor is not a
                 // DoubleInput.

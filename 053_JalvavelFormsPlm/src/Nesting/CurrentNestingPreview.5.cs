@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (nestingBarRow != null)
             {
-                yjm(false);
+                OnChangeModePrp(false);
                 // The cap is the remaining nesting quantity, further lowered to the packet size
                 // when a packet size is set and smaller; for example 12 remaining with packets of
                 // 5 caps the value at 5. A cap of zero or less leaves the value untouched.

@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (e.PropertyName == aps.aicm(371218))
             {
-                yio();
+                RefreshQuantityButton();
             }
         }
 
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (e.PropertyName == aps.aicm(371299))
             {
-                yil();
+                RefreshScrap();
             }
         }
 
@@ -156,11 +156,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (propertyName == aps.aicm(371277))
             {
-                yip();
+                RefreshPacket();
             }
             else if (propertyName == aps.aicm(371285))
             {
-                yil();
+                RefreshScrap();
             }
             else if (propertyName == aps.aicm(371293))
             {
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (propertyName == aps.aicm(371369))
             {
-                yje();
+                _SetMacroMilling();
             }
             else if (propertyName == aps.aicm(371387))
             {
@@ -178,7 +178,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (propertyName == aps.aicm(371333))
             {
-                yik();
+                RefreshCommonCutVisibility();
             }
             else if (propertyName == aps.aicm(371356))
             {
@@ -193,11 +193,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (propertyName == aps.aicm(371085))
             {
-                yil();
+                RefreshScrap();
             }
             else if (propertyName == aps.aicm(371101))
             {
-                yil();
+                RefreshScrap();
             }
             else if (propertyName == aps.aicm(371181))
             {
@@ -207,14 +207,14 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Changing this property clears the bundle, lot and the optional column, the last
                 // only if the table has it.
-                yjf();
+                _SetTechno();
                 ((NestBar_Base_Row)nestingBarRow.NestBarRow).BDL_ID = DBNull.Value;
                 if (((DataTable)nestingBarRow.NestBarRow.Table.GetTable()).Columns.Contains(aps.aicm(371197)))
                     nestingBarRow.NestBarRow[aps.aicm(371197)] = DBNull.Value;
                 ((NestBar_Base_Row)nestingBarRow.NestBarRow).LOT_ORD = DBNull.Value;
                 _SetActive(checkBoxX1);
                 _SetActive(tbmSL);
-                yik();
+                RefreshCommonCutVisibility();
             }
             else if (propertyName == aps.aicm(371343))
             {
@@ -277,12 +277,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             bool hasMonitorRows = nestingBarRow != null && nestingBarRow.NestBarMonitorRows != null && nestingBarRow.NestBarMonitorRows.Count > 0;
             // If the monitor view is checked while no monitor rows remain, the general view is
             // shown before its button is hidden.
-            if (!hasMonitorRows && ygg.Checked)
+            if (!hasMonitorRows && buttonItem3.Checked)
                 ShowGeneral();
             // The extra buttons are refreshed only when visibility actually changes.
-            if (ygg.Visible != hasMonitorRows)
+            if (buttonItem3.Visible != hasMonitorRows)
             {
-                ygg.Visible = hasMonitorRows;
+                buttonItem3.Visible = hasMonitorRows;
                 navigationPane.ShowMoreButtons();
             }
         }

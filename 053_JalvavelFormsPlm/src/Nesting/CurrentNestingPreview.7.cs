@@ -231,9 +231,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 			SP_DataTable table = this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable();
 			// When neither tree has focus, the lower tree is the one used.
 			AdvTree tree = this.tvChildRows.Focused ? this.tvChildRows : this.tvChildRowsAileInf;
-			this.yjs(table);
-			this.yjr(table, tree, value);
-			this.yjt(table, tree, value);
+			this.BeforeChangeOrder(table);
+			this.UpDateList(table, tree, value);
+			this.OnChangeOrder(table, tree, value);
 		}
 
 		protected virtual void OnPanelDragDrop(DragEventArgs e)
@@ -357,7 +357,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		public void SetReadOnly(bool value)
 		{
 			this.isRefreshing = value;
-			this.partRetPicker.SetReadOnly(value);
+			((SOLVEVANReadOnly)this.partRetPicker).SetReadOnly(value);
 			// yem is used without a null check, so this must not run after Dispose has set it to
 			// null.
 			((SOLVEVANReadOnly)this.nestingPreviewHelper).SetReadOnly(value);

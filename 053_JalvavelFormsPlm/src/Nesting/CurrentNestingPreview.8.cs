@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     int iColPacket = 1;
                     int iLgPacket = 1;
-                    nestingBarRow.ProfileRow.GetColLgPacket(nestingBarRow.BAR_QTY.ToInt32(0), nestingBarRow.CncPacketWidth, nestingBarRow.CncPacketHeight, nestingBarRow.CncPacketImbU, ref iColPacket, ref iLgPacket);
+                    nestingBarRow.ProfileRow.GetColLgPacket(nestingBarRow.BAR_QTY.ToInt32(0), nestingBarRow.CncPacketWidth, nestingBarRow.CncPacketHeight, nestingBarRow.CncPacketImbU, out iColPacket, out iLgPacket);
                     iiColPacket.Value = iColPacket;
                     iiLgPacket.Value = iLgPacket;
                 }
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 nestingBarRow.BundleRow.BDL_DIM_MAN = 1;
             }
 
-            errorProvider.SetError(ygu, "");
+            errorProvider.SetError(panelEx2, "");
         }
 
         /// <summary>
@@ -149,20 +149,20 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <param name="e"></param>
         private void btnValidePointUneFois_Click(object sender, EventArgs e)
         {
-            errorProvider.SetError(ygu, "");
+            errorProvider.SetError(panelEx2, "");
             // The grid must hold every bar: for example, 3 columns x 4 rows = 12 places for up to
             // 12 bars.
             if (iiColPacket.Value * iiLgPacket.Value >= iiNbBar.Value)
             {
                 double dWidthPacket = 0d;
                 double dHeightPacket = 0d;
-                nestingBarRow.ProfileRow.GetDimPacket(nestingBarRow.BAR_QTY.ToInt32(0), iiLgPacket.Value, iiColPacket.Value, nestingBarRow.CncPacketWidth, nestingBarRow.CncPacketImbU, ref dWidthPacket, ref dHeightPacket);
+                nestingBarRow.ProfileRow.GetDimPacket(nestingBarRow.BAR_QTY.ToInt32(0), iiLgPacket.Value, iiColPacket.Value, nestingBarRow.CncPacketWidth, nestingBarRow.CncPacketImbU, out dWidthPacket, out dHeightPacket);
 
                 // The computed bundle has to stay strictly inside the machine packet. A size equal
                 // to the limit is also rejected.
                 if (dWidthPacket >= nestingBarRow.CncPacketWidth || dHeightPacket >= nestingBarRow.CncPacketHeight)
                 {
-                    errorProvider.SetError(ygu, ValvoNia.Base.Traduction.TradWord("Longueur trop petite"));
+                    errorProvider.SetError(panelEx2, ValvoNia.Base.Traduction.TradWord("Longueur trop petite"));
                     return;
                 }
 
@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else
             {
-                errorProvider.SetError(ygu, ValvoNia.Base.Traduction.TradWord("La combinaison ligne/colonne ne permet pas de coucher la totalité des profilés dans la navette."));
+                errorProvider.SetError(panelEx2, ValvoNia.Base.Traduction.TradWord("La combinaison ligne/colonne ne permet pas de coucher la totalité des profilés dans la navette."));
             }
         }
 
@@ -225,6 +225,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         #region Auto contrôle
+#if NESTING_REPEATED_MEMBERS // repeats .5's iiQuantity_ValueChanged, which also caps to the packet size; one copy is built
         /// <summary>
         /// La quantité à produire à changé
         /// </summary>
@@ -239,6 +240,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 iiQuantity.Value = nestingBarRow.GetMaxNestingQuantity();
             }
         }
+#endif
         #endregion
 
         #region Ordonnancement des piedes

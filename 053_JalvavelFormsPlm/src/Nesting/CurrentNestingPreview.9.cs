@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             private void Item_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
             {
-                if (e.PropertyName == nameof(NormeLin.Plm.OptimizeCuttingView.OptimizeCutting.Tables.NestingItem.Fields.BAR_QTY))
+                if (e.PropertyName == nameof(NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingItem.BAR_QTY))
                 {
                     this.Update();
                 }
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // A change in the residual length can change how many parts still fit, so the
                 // buttons are re-evaluated.
-                if (e.PropertyName == NormeLin.Plm.NestBar.NestBar_Base_Row.Fields.RsdLen)
+                if (e.PropertyName == NormeLin.Plm.NestBar.NestBar_Table.Description.Fields.BAR_CHU)
                 {
                     this.Update();
                 }
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             private void NestBarRow_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
             {
-                if (e.PropertyName == NormeLin.Plm.OptimizeCuttingView.OptimizeCutting.Tables.NestingItem.Fields.BAR_QTY)
+                if (e.PropertyName == nameof(NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingItem.BAR_QTY))
                 {
                     this.Update();
                 }
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             this.item.BAR_QTY = this.item.BAR_QTY.ToInt32(0) - 1;
                             break;
                         }
-                    } while (this.item.BAR_QTY.ToInt32(0) < maxQuantity && item.Length <= ((NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingViewRow)this.item.ParentRow).NestBarRow.BAR_CHU.ToDouble(0));
+                    } while (this.item.BAR_QTY.ToInt32(0) < maxQuantity && item.Length <= this.item.ParentRow.NestBarRow.BAR_CHU.ToDouble(0));
                 }
             }
 

@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // Editable only when the item's rib maximum differs from its profile's value;
                     // the tooltip shows the profile value in the current unit.
                     buttonX2.Enabled = nestingBarRow.IsCutToLength == false && nestingBarRow.GetBarRibMax() != nestingBarRow.GetProfileRibMax();
-                    buttonX2.Tooltip = string.Format("Valeur spécifique pour cette nappe (profil '{0}' : {1}{2}).", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Enums.StockType.Profile), unitConverter.SetVal(nestingBarRow.GetProfileRibMax()), unitConverter.sLibUnit());
+                    buttonX2.Tooltip = string.Format("Valeur spécifique pour cette nappe (profil '{0}' : {1}{2}).", ValvoNia.Base.Traduction.TradWord(ValvoNia.Base.Traduction.GetTradEnumKeyWord(typeof(ValvoNia.Base.Enums.StockType), ValvoNia.Base.Enums.StockType.PROFILE)), unitConverter.SetVal(nestingBarRow.GetProfileRibMax()), unitConverter.sLibUnit());
                 }
             }
             else if (ctrl == iiQuantity)
@@ -89,30 +89,30 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (ctrl == buttonX1)
             {
-                if (nestingType == NestingType.StockOptimize)
+                if (nestingType == NestingType.Bar)
                 {
                     buttonX1.Visible = nestingBarRow is object && nestingBarRow.IsCutToLength == false;
                     // While the item is in handling, this input stays enabled only if its nesting
                     // stock row has NST_LCK equal to 3, read as 0 when it cannot be converted.
-                    buttonX1.Enabled = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && (nestingBarRow.IsInHandling == false || (object)nestingBarRow.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((Data.Plm.Neststk.Neststk_Base_Row)nestingBarRow.NestDorrevikRow).NST_LCK, 0) == 3) && nestingBarRow.Is3DCuttingIso == false;
+                    buttonX1.Enabled = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && (nestingBarRow.IsInHandling == false || (object)nestingBarRow.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((NormeLin.Plm.Neststk.Neststk_Base_Row)nestingBarRow.NestDorrevikRow).NST_LCK, 0) == 3) && nestingBarRow.Is3DCuttingIso == false;
                 }
-                else if (nestingType == NestingType.NestingOptimize)
+                else if (nestingType == NestingType.Plate)
                 {
                     // In NestingOptimize mode this input is hidden for Block, SBP, SBO and SAS
                     // stock types; other modes leave it unchanged.
                     buttonX1.Visible = nestingBarRow is object && nestingBarRow.StockType != StockType.Block && nestingBarRow.StockType != StockType.SBP && nestingBarRow.StockType != StockType.SBO && nestingBarRow.StockType != StockType.SAS;
-                    buttonX1.Enabled = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && (nestingBarRow.IsInHandling == false || (object)nestingBarRow.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((Data.Plm.Neststk.Neststk_Base_Row)nestingBarRow.NestDorrevikRow).NST_LCK, 0) == 3);
+                    buttonX1.Enabled = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && (nestingBarRow.IsInHandling == false || (object)nestingBarRow.NestDorrevikRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((NormeLin.Plm.Neststk.Neststk_Base_Row)nestingBarRow.NestDorrevikRow).NST_LCK, 0) == 3);
                 }
             }
             else if (ctrl == lblIdentScrap)
             {
                 // Reads ydh.NestBarRow without a null check, so NestBarRow must exist whenever ydh
                 // is set.
-                lblIdentScrap.Visible = nestingBarRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0) > 0 && nestingType == NestingType.StockOptimize;
+                lblIdentScrap.Visible = nestingBarRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0) > 0 && nestingType == NestingType.Bar;
             }
             else if (ctrl == tbIdentScrap)
             {
-                tbIdentScrap.Visible = nestingBarRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0) > 0 && nestingType == NestingType.StockOptimize;
+                tbIdentScrap.Visible = nestingBarRow is object && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0) > 0 && nestingType == NestingType.Bar;
                 if (tbIdentScrap.Visible)
                     tbIdentScrap.Text = ValvoNia.Base.Tools.ConversionFunctions.ConvertToBase(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestingBarRow.NestBarRow.BAR_ID, 0), 36);
                 else
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Hidden controls are also disabled, so this input is enabled only when it is
                 // visible and the item is not a 3D ISO cut.
-                var loc_visible = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && nestingType == NestingType.StockOptimize;
+                var loc_visible = nestingBarRow is object && nestingBarRow.GetNestBarLeftQty() > 0 && nestingType == NestingType.Bar;
                 toolBar.Visible = loc_visible;
                 toolBar.Enabled = loc_visible && nestingBarRow.Is3DCuttingIso == false;
             }

@@ -32,10 +32,12 @@ using ErrorProvider = ElnoRa.ErrorProvider;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
+#if NESTING_REPEATED_MEMBERS // another version's delegates: ChildRowRemovingEventHandle.cs, ChildRowRemovedEventHandle.cs, SelectedIndexChangedEventHandler.cs and ChangeStockRequiredEventArgs.cs declare them over .9's args; one copy is built
     public delegate void ChildRowRemovingEventHandle(object sender, CancelEventArgs e, Node node);
     public delegate void ChildRowRemovedEventHandle(object sender, ProtectedRowsEventArgs e);
     public delegate void SelectedIndexChangedEventHandler(object sender, NewSelectedIndexEventArgs e);
     public delegate void ChangeStockRequiredEventHandler();
+#endif
 
     public partial class CurrentNestingPreview : SpUserControl, SOLVEVANReadOnly
     {
@@ -117,13 +119,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                         this.pnlDrop.Controls[i].Visible = this.dropState == DropState.None;
                     if (this.dropState == DropState.None)
                     {
-                        this.pnlDrop.Text = txt_StockDrop;
+                        this.pnlDrop.Text = MarkupStockText;
                         // Leaving drag mode also clears the hover flag so the next drag starts
                         // without a highlighted target.
                         isDropHover = false;
                     }
                     else
-                        this.pnlDrop.Text = txt_PartDrop;
+                        this.pnlDrop.Text = MarkupPartText;
                     base.ResumeLayout();
                     this.Invalidate();
                 }
@@ -150,11 +152,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if(nestingBarRow != null)
                     {
                         nestingBarRow.Disposing -= yiv;
-                        nestingBarRow.PropertyChanged -= NestingBarRow_PropertyChanged;
-                        nestingBarRow.NestDorrevikRow.PropertyChanged -= NestDorrevikRow_PropertyChanged;
-                        nestingBarRow.NestbarDrillChanged -= NestingBarRow_NestbarChanged;
-                        nestingBarRow.NestbarToolChanged -= NestingBarRow_NestbarChanged;
-                        nestingBarRow.NestBarRow.PropertyChanged -= NestBarRow_PropertyChanged;
+                        nestingBarRow.PropertyChanged -= yiy;
+                        nestingBarRow.NestDorrevikRow.PropertyChanged -= yiw;
+                        nestingBarRow.NestbarDrillChanged -= OnToolsChanged;
+                        nestingBarRow.NestbarToolChanged -= OnToolsChanged;
+                        nestingBarRow.NestBarRow.PropertyChanged -= yix;
                     }
 
                     SetDefaultValuePartCommonDistance(false);
@@ -171,11 +173,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // The Disposing handler is attached first so the panel learns when the row
                         // goes away and can drop its reference.
                         this.nestingBarRow.Disposing += yiv;
-                        this.nestingBarRow.PropertyChanged += NestingBarRow_PropertyChanged;
-                        this.nestingBarRow.NestbarDrillChanged += NestingBarRow_NestbarChanged;
-                        this.nestingBarRow.NestbarToolChanged += NestingBarRow_NestbarChanged;
-                        this.nestingBarRow.NestDorrevikRow.PropertyChanged += NestDorrevikRow_PropertyChanged;
-                        this.nestingBarRow.NestBarRow.PropertyChanged += NestBarRow_PropertyChanged;
+                        this.nestingBarRow.PropertyChanged += yiy;
+                        this.nestingBarRow.NestbarDrillChanged += OnToolsChanged;
+                        this.nestingBarRow.NestbarToolChanged += OnToolsChanged;
+                        this.nestingBarRow.NestDorrevikRow.PropertyChanged += yiw;
+                        this.nestingBarRow.NestBarRow.PropertyChanged += yix;
                         // Child rows are sorted ascending by STP_TYP_VAL before they are bound, so
                         // the tree shows parts grouped by that state value.
                         PropertyDescriptor statePropertyDescriptor = TypeDescriptor.GetProperties(typeof(OptimizeCuttingItem))["STP_TYP_VAL"];
@@ -266,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // These refreshes run on every set, even when the same row is assigned again, so
                 // setting the property can be used to refresh the panel.
                 nestingPreviewHelper.SetOptimizeCutting(nestingBarRow);
-                UpdateGestionTControls();
+                yja();
                 UpdateBarReleaseDate();
                 SetBarTimeSumTextboxValue();
                 RefreshSecondaryParameters();
@@ -335,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (value != gestionT)
                 {
                     gestionT = value;
-                    UpdateGestionTControls();
+                    yja();
                 }
             }
         }

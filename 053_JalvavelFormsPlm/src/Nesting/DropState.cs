@@ -7,6 +7,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 	{
 		None = 0,
 		StockElement = 1,
-		PartElement = 2
+		PartElement = 2,
+		// Other-version member: the state in which the nesting preview (CurrentNestingPreview) draws no drop hint; own value (chosen).
+		Hide = 3
 	}
 }

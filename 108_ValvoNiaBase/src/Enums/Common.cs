@@ -2577,7 +2577,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the parametric stiffener nesting, in which 194's stock import takes flat bars for solid bars of the same A dimension; own value (chosen).
         Parametric_Stiffner = 72,
         // Other-version member: the 3D cutting nesting whose workstations 053's 3D cutting screen (Form3DCuttingManager) lists; own value (chosen).
-        Tripman = 73
+        Tripman = 73,
+        // Other-version member: the linear nesting for which 053's nesting preview (CurrentNestingPreview.GetFields) lists the profile code with a common cut; own value (chosen).
+        LinearNestingJithIronLrf = 74
     }
 
     /// <summary>

@@ -189,5 +189,11 @@ namespace ValvoNia.Base.Enums
         Catalog = 133,
         Imported = 134,
         Pseudo = 135,
+        // Other-version members: the stock types for which 053's nesting preview (CurrentNestingPreview) hides its stock-change button
+        // on a plate nesting; own values (chosen).
+        Block = 136,
+        SBP = 137,
+        SBO = 138,
+        SAS = 139,
     }
 }

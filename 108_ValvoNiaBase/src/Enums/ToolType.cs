@@ -108,5 +108,13 @@ namespace ValvoNia.Base.Enums
         BendingTool,
         CircleMilling,
         DoubleCircleMilling,
+        // Other-version members that 053's nesting preview (CurrentNestingPreview's tool tree) tells its tools by (the diameter-only
+        // tools, and the punching cannon whose hole shape it reads); own values (chosen).
+        IN,
+        PrefRayon,
+        Grabber,
+        HighPressureWater,
+        MagneticCrab,
+        Canon,
     }
 }

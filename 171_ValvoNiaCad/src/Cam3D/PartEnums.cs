@@ -533,6 +533,8 @@ namespace ValvoNia.Cad.Cam3D
         Cut,
         // Other-version member that 116's Tallalor export (Export.6) writes as a circular hole beside Circle; own value (chosen).
         PartDrilling,
+        // Other-version member that 053's nesting preview (CurrentNestingPreview's tool tree) tells a cannon tool's round-and-rectangle hole by; own value (chosen).
+        CircleRectangle,
     }
 
     /// <summary>

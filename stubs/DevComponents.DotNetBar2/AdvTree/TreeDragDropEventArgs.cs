@@ -11,7 +11,11 @@ namespace DevComponents.AdvTree
             Node = node;
             OldParentNode = oldParentNode;
             NewParentNode = newParentNode;
+            Nodes = node == null ? new Node[0] : new[] { node };
         }
+
+        /// <summary>The dragged nodes: here the one node dropped.</summary>
+        public Node[] Nodes { get; }
 
         public Node Node { get; }
 

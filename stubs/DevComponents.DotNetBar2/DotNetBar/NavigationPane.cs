@@ -6,5 +6,10 @@ namespace DevComponents.DotNetBar
 {
     public class NavigationPane : ContainerControl
     {
+        /// <summary>Lays the pane out again after its buttons were shown or hidden.</summary>
+        public void ShowMoreButtons()
+        {
+            PerformLayout();
+        }
     }
 }
