@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Log = ValvoNia.Base.Log;
 using System.ComponentModel;
 
 using DevComponents.AdvTree;
@@ -88,64 +89,64 @@ namespace Jalvavel.Forms.Plm.Production
         {
             base.UnhandleEvents();
 
-            Form.dgvPart.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(dgvPart_DataGridViewDragStart);
+            Form.dgvPart.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(dgvPart_MouseDown);
 
             // These handlers are detached only under the same parameter conditions used when
             // attaching them.
             if (Param.PartChecking)
             {
-                Form.dgvPart.BeforeSuperTooltipShow -= new BeforeSuperTooltipShowEventHandler(dgvPart_BeforeSuperTooltipShow);
+                Form.dgvPart.BeforeSuperTooltipShow -= new BeforeSuperTooltipShowEventHandler(wtr);
             }
 
             Form.dgvPart.ProcessEnded -= new EventHandler(dgvPart_ProcessEnded);
-            Form.dgvPart.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(dgvPart_SelectionChanged);
-            ((Control)Form.dgvPart).QueryContinueDrag -= new QueryContinueDragEventHandler(dgvPart_QueryContinueDrag);
+            Form.dgvPart.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(wtq);
+            ((Control)Form.dgvPart).QueryContinueDrag -= new QueryContinueDragEventHandler(tvOptimizeCutting_QueryContinueDrag);
             Form.tvOptimizeCutting.UnselectEntities -= new EventHandler(OptimizeCutting_UnselectEntities);
-            Form.tvBundle.SelectedIndexChanged -= new EventHandler(tvBundle_SelectedIndexChanged);
+            Form.tvBundle.SelectedIndexChanged -= new EventHandler(tvBundle_AfterNodeSelect);
             Form.tvBundle.BeforeNodeDragStart -= new AdvTreeNodeCancelEventHandler(tvBundle_BeforeNodeDragStart);
-            Form.btnVentilationPart.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(btnVentilationPart_PopupLoading);
-            Form.btnVentilationPart.VentilationRowClic -= new VentilationRowClicEventHandler(btnVentilationPart_VentilationRowClic);
+            Form.btnVentilationPart.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(OnPopupLoading);
+            Form.btnVentilationPart.VentilationRowClic -= new VentilationRowClicEventHandler(Ventilation_RowClic);
             Form.tvOptimizeCutting.EndLoading -= new EventHandler(tvOptimizeCutting_EndLoading);           
             Form.tvOptimizeCutting.NestingDoubleClick -= new EventHandler(tvOptimizeCutting_NestingDoubleClick);
-            _receptionButtonExport.RunLink -= new RunLinkEventHandler(_receptionButtonExport_RunLink);
+            wrt.RunLink -= new RunLinkEventHandler(wtu);
 
             if (Param.SubContracting)
             {
-                Form.btnSubContracting.Click -= new EventHandler(btnSubContracting_Click);
+                Form.btnSubContracting.Click -= new EventHandler(ButtonItemSubContractingClick);
             }
 
-            Form.btnAction.Click -= new EventHandler(btnAction_Click);
-            Form.btnWorkLoad.Click -= new EventHandler(btnWorkLoad_Click);
-            Form.btnRefresh.Click -= new EventHandler(btnRefresh_Click);
+            Form.btnAction.Click -= new EventHandler(OnActionClick);
+            Form.btnWorkLoad.Click -= new EventHandler(OnWorkLoadClick);
+            Form.btnRefresh.Click -= new EventHandler(FormWorkflowSTP_btnRefreshPart_Click);
             Form.btnTempCalc.Click -= new EventHandler(btnTempCalc_Click);
             Form.tvBundle.BeginLoading -= new EventHandler(tvBundle_BeginLoading);
             Form.tvBundle.EndLoading -= new EventHandler(tvBundle_EndLoading);
-            Form.btnExport.Click -= new EventHandler(btnExport_Click);
-            Form.btnFabError.Click -= new EventHandler(btnFabError_Click);
+            Form.btnExport.Click -= new EventHandler(OnExportClick);
+            Form.btnFabError.Click -= new EventHandler(OnFabErrorClick);
             Form.tvOptimizeCutting.EntityChanged -= new EntityChangedEventHandler(OptimizeCutting_UpdatePreview);
             Form.tvOptimizeCutting.UpdatePreviewPanel -= new EventHandler(OptimizeCutting_UpdatePreviewPanel);
             Form.tvOptimizeCutting.BeginLoading -= new EventHandler(tvOptimizeCutting_BeginLoading);
-            Form.tvOptimizeCutting.SelectedIndexChanged -= new EventHandler(OptimizeCutting_SelectedIndexChanged);
-            Form.tvOptimizeCutting.SelectionChanged -= new EventHandler(OptimizeCutting_SelectionChanged);
-            Form.btnOpenMef.Click -= new EventHandler(btnOpenMef_Click);
-            Form.btnMefPlan.Click -= new EventHandler(btnMefPlan_Click);
-            Form.btnMefShipping.Click -= new EventHandler(btnMefShipping_Click);
-            Form.btn3DCutting.Click -= new EventHandler(btn3DCutting_Click);
-            Form.btnTools.Click -= new EventHandler(btnTools_Click);
-            Form.btnLinearNesting.Click -= new EventHandler(btnLinearNesting_Click);
-            Form.btnPlateNesting.Click -= new EventHandler(btnPlateNesting_Click);
-            Form.btnEdition.Click -= new EventHandler(btnEdition_Click);
+            Form.tvOptimizeCutting.SelectedIndexChanged -= new EventHandler(tvOptimizeCutting_AfterNodeSelect);
+            Form.tvOptimizeCutting.SelectionChanged -= new EventHandler(TvOptimizeCuttingSelectNestedPartChanged);
+            Form.btnOpenMef.Click -= new EventHandler(OnOpenMefClick);
+            Form.btnMefPlan.Click -= new EventHandler(OnMefPlanningClick);
+            Form.btnMefShipping.Click -= new EventHandler(OnMefShippingClick);
+            Form.btn3DCutting.Click -= new EventHandler(wty);
+            Form.btnTools.Click -= new EventHandler(OnToolsClick);
+            Form.btnLinearNesting.Click -= new EventHandler(wtw);
+            Form.btnPlateNesting.Click -= new EventHandler(wtx);
+            Form.btnEdition.Click -= new EventHandler(wtz);
 
-            form.stcLayout.SelectedTabChanged -= new EventHandler<SuperTabStripSelectedTabChangedEventArgs>(stcLayout_SelectedTabChanged);
-            this.form.barManager.ActiveDockContainerChanged -= new ActiveDockContainerChangedEventHandler(barManager_ActiveDockContainerChanged);
-            this.form.dbSearchButtonItemManager.DataRequired -= new DataRequiredEventHandler(dbSearchButtonItemManager_DataRequired);
-            this.form.dbSearchButtonItemManager.ElementClic -= new ElementClicEventHandler(dbSearchButtonItemManager_ElementClic);
-            layoutManager.InnerControlDragStart -= new EventHandler(layoutManager_InnerControlDragStart);
-            layoutManager.CurrentWorkstationChanged -= new EventHandler(layoutManager_CurrentWorkstationChanged);
-            layoutManager.InnerControlDragOver -= new DragEventHandler(layoutManager_InnerControlDragOver);
-            layoutManager.InnerControlDragDrop -= new DragEventHandler(layoutManager_InnerControlDragDrop);
-            layoutManager.InnerControlQueryContinueDrag -= new QueryContinueDragEventHandler(layoutManager_InnerControlQueryContinueDrag);
-            Form.bsNestdetViewTable.CurrentItemChanged -= new EventHandler(bsNestdetViewTable_CurrentItemChanged);
+            form.stcLayout.SelectedTabChanged -= new EventHandler<SuperTabStripSelectedTabChangedEventArgs>(TabControlPnlCadViewer_SelectedTabChanged);
+            this.form.barManager.ActiveDockContainerChanged -= new EventHandler<ActiveDockContainerChangedEventArgs>(DockContainerItem_ActiveDockContainerChanged);
+            this.form.dbSearchButtonItemManager.DataRequired -= new DbSearchButtonItemManager.DataRequiredEventHandler(ctsDataRequired);
+            this.form.dbSearchButtonItemManager.ElementClic -= new DbSearchButtonItemManager.ElementClicEventHandler(ctsElementClicked);
+            layoutManager.InnerControlDragStart -= new EventHandler(form_InnerControlDragStart);
+            layoutManager.CurrentWorkstationChanged -= new EventHandler(layout_CurrentWorkstationChanged);
+            layoutManager.InnerControlDragOver -= new DragEventHandler(dgvPart_DragOver);
+            layoutManager.InnerControlDragDrop -= new DragEventHandler(wwn);
+            layoutManager.InnerControlQueryContinueDrag -= new QueryContinueDragEventHandler(form_QueryContinueDrag);
+            Form.bsNestdetViewTable.CurrentItemChanged -= new EventHandler(bsNestdetViewTable_CurrentChanged);
         }
 
         protected override void Open(string Key)
@@ -154,13 +155,13 @@ namespace Jalvavel.Forms.Plm.Production
 
             // The lock is taken only for an existing job (positive id); a new or unset job opens
             // without one.
-            if (_mefId > 0)
+            if (wre > 0)
             {
                 FermetureSurAutreSaisie = true;
 
                 // The lock key is built from the job id, so two screens cannot edit the same job
                 // at once.
-                Verrou = LockFonction.AddVerrou(Form.Name, "lkKey.mef=", LockKey.Key(_mefId.ToString()), ref _verrou);
+                Verrou = LockFonction.AddVerrou(Form.Name, "lkKey.mef=", LockKey.Key(wre.ToString()), out wrw);
             }
         }
 
@@ -172,35 +173,35 @@ namespace Jalvavel.Forms.Plm.Production
 
             Nesting_Table nestingTable;
 
-            if (_mefId > 0)
+            if (wre > 0)
             {
-                _fabjobTable = Fabjob_Factory.GetById(_mefId);
+                wro = Fabjob_Factory.GetById(wre);
 
-                nestingTable = Nesting_Factory.GetByMefId(_mefId);
+                nestingTable = Nesting_Factory.GetByMefId(wre);
 
                 // A nesting whose NES_DORREVIK converts to 2 is treated as subcontracted; the whole
                 // group counts as subcontracted only when every nesting is. With no nestings (null
-                // table) _groupIsSub stays null and is read as false.
-                _groupIsSub = nestingTable?.All(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
+                // table) wsk stays null and is read as false.
+                wsk = nestingTable?.All(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
 
                 // When the whole group is subcontracted, the mixed-group flag is forced to false,
                 // so the two flags are never both true.
-                if (_groupIsSub.GetValueOrDefault())
+                if (wsk.GetValueOrDefault())
                 {
-                    _isSubContractGroup = false;
+                    wsl = false;
                 }
                 else
                 {
                     // Mixed case: at least one nesting is subcontracted but not all. Null when the
                     // table is null.
-                    _isSubContractGroup = nestingTable?.Any(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
+                    wsl = nestingTable?.Any(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
                 }
             }
             else
             {
                 // Without a job id, jobs are loaded by cpyId instead; a value that cannot be
                 // converted becomes 0.
-                _fabjobTable = Fabjob_Factory.GetByCpyId(cpyId.ToInt32(0));
+                wro = Fabjob_Factory.GetByCpyId(cpyId.ToInt32(0));
             }
 
             // Tables are loaded through InvokeMethod, after the job tables above have been read.
@@ -215,15 +216,15 @@ namespace Jalvavel.Forms.Plm.Production
 
             // Production data is rolled back before the part view is rebuilt, so the view reflects
             // the restored state.
-            _productionManager.ProcessProductionData.Cancel();
+            wsd.ProcessProductionData.Cancel();
 
-            _nestDetViewTable.Build(false);
+            wqt.Build(false);
 
-            _nestDetViewTable.UpdatePartError();
+            wqt.UpdatePartError();
 
             // Each production entity is reset after the rollback so its cached state matches the
             // restored data.
-            foreach (Production_Entity_Row prodEntityRow in _productionManager.ProcessProductionData.ProductionEntityTable)
+            foreach (Production_Entity_Row prodEntityRow in wsd.ProcessProductionData.ProductionEntityTable)
             {
                 prodEntityRow.ProductionEntity.Reset();
             }
@@ -241,11 +242,11 @@ namespace Jalvavel.Forms.Plm.Production
             wsPathViewTable.GrpFabFilter = null;
             workstationViewTable.GrpFabFilter = null;
 
-            if (_currentRow != null)
+            if (wrr != null)
             {
                 // Both views are filtered to the current row's group; if it is not found the
                 // filter stays null.
-                GrpFab_Row grpFabRow = wsPathViewTable.GrpFabTable.FindPrimaryKey(new object[] { _currentRow.GRP_ID });
+                GrpFab_Row grpFabRow = wsPathViewTable.GrpFabTable.FindPrimaryKey(new object[] { wrr.GRP_ID });
 
                 wsPathViewTable.GrpFabFilter = grpFabRow;
                 workstationViewTable.GrpFabFilter = grpFabRow;
@@ -253,8 +254,8 @@ namespace Jalvavel.Forms.Plm.Production
 
             // Both trees reload every entity for the job and company, discarding unsaved layout
             // edits.
-            Form.tvOptimizeCutting.RefreshImbrication(_mefId, cpyId, FilterMode.Any, -1, false);
-            Form.tvBundle.RefreshImbrication(_mefId, cpyId, FilterMode.Any, -1, false);
+            Form.tvOptimizeCutting.RefreshImbrication(wre, cpyId, FilterMode.Any, -1, false);
+            Form.tvBundle.RefreshImbrication(wre, cpyId, FilterMode.Any, -1, false);
             Form.tvProductionWorkflow.ResetBinding();
         }
 
@@ -268,38 +269,38 @@ namespace Jalvavel.Forms.Plm.Production
             SpDatabase.dbcExecAfterLastTable.Clear();
 
             // Cleared before saving so that AfterSave only sees the bars inserted by this save.
-            _productionManager.ProcessProductionData.BradavanNestBarInsert.Clear();
+            wsd.ProcessProductionData.BradavanNestBarInsert.Clear();
 
             if (_nestingModified)
             {
                 // When nesting changed, stored processing times for this job are deleted before
                 // any table is written, so they cannot survive alongside the new layout.
-                SpDatabase.dbcExecBeforeFirstTable.Add(ProcessingTtsTime_Factory.GetCommandDeleteProcessingTTSTimeForMEF(_mefId));
+                SpDatabase.dbcExecBeforeFirstTable.Add(ProcessingTtsTime_Factory.GetCommandDeleteProcessingTTSTimeForMEF(wre));
 
             }
 
-            if (_nestItem != null && _nestItem.GetTableChanges().Rows.Count > 0)
+            if (wqm != null && wqm.GetTableChanges().Rows.Count > 0)
             {
                 // Order changes are accepted only after all tables are written, and only if the
                 // nest items really have pending row changes.
-                SpDatabase.dbcExecAfterLastTable.Add(NestItem_Factory.GetCommandForAcceptOrderModificationForMef(_mefId));
+                SpDatabase.dbcExecAfterLastTable.Add(NestItem_Factory.GetCommandForAcceptOrderModificationForMef(wre));
             }
 
-            if (_productionManager.BradavanPcsIdExport.Count > 0)
+            if (wsd.BradavanPcsIdExport.Count > 0)
             {
                 // Export monitoring counters are decreased for the parts queued for export before
                 // the processing run.
-                new FabdetMonitorManager(_productionManager.ProcessProductionData.FabdetMonitorTable,
-                    _productionManager.ProcessProductionData.ProcessingFabdetAlreadyExport).
-                    DecreaseExportMonitorProcessing(_productionManager.BradavanPcsIdExport);
+                new FabdetMonitorManager(wsd.ProcessProductionData.FabdetMonitorTable,
+                    wsd.ProcessProductionData.ProcessingFabdetAlreadyExport).
+                    DecreaseExportMonitorProcessing(wsd.BradavanPcsIdExport);
             }
 
             // Bundle and packet consistency is checked before part-level processing runs.
-            _productionManager.ProcessProductionData.CheckBundlePacket();
+            wsd.ProcessProductionData.CheckBundlePacket();
 
             ProcessProcessingFabdet processProcessingFabdet = new ProcessProcessingFabdet
             {
-                ProcessProductionData = _productionManager.ProcessProductionData
+                ProcessProductionData = wsd.ProcessProductionData
             };
 
             // A failure in part processing shows the error and cancels the save; the base handler
@@ -334,12 +335,12 @@ namespace Jalvavel.Forms.Plm.Production
 
             btnDisplayWorkload(true);
 
-            _productionManager.ClearDataExport();
+            wsd.ClearDataExport();
 
             // Linear stock is refreshed only when this save inserted bars.
-            if (_productionManager.ProcessProductionData.BradavanNestBarInsert.Count > 0)
+            if (wsd.ProcessProductionData.BradavanNestBarInsert.Count > 0)
             {
-                updateNestbar(_productionManager.ProcessProductionData.BradavanNestBarInsert);
+                updateNestbar(wsd.ProcessProductionData.BradavanNestBarInsert);
             }
 
             enableDisplayToolButton();
@@ -348,8 +349,8 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 // Subcontracting is enabled only for an unchecked job (MEF_CHECK converts to 0)
                 // that has at least one processing row with a positive WS_CON.
-                form.btnSubContracting.Enabled = _fabjobRow.MEF_CHECK.ToInt32(0) == 0
-                                                && _productionManager.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
+                form.btnSubContracting.Enabled = wrp.MEF_CHECK.ToInt32(0) == 0
+                                                && wsd.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
             }
         }
 

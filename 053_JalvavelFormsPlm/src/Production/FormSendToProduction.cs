@@ -84,15 +84,15 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 ((ElnoRa.SP_ImageColumn)this.dgvPart.Columns[SpLanguage.NestdetEntityChecked]).TypeColumn = (ElnoRa.SP_ImageColumnType.Image | ElnoRa.SP_ImageColumnType.Parameter | ElnoRa.SP_ImageColumnType.NotModifiable);
             }
-            ElnoRa.SP_DataGridViewTextBoxColumn cWwref = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(SpSqlFieldName.NestdetEntityWwref, SqlTranslateKeyClass.Table.NestdetEntity);
+            System.Windows.Forms.DataGridViewTextBoxColumn cWwref = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(SpSqlFieldName.NestdetEntityWwref, SqlTranslateKeyClass.Table.NestdetEntity);
             cWwref.HeaderText = ValvoNia.Base.Traduction.TradWord(SpLanguage.Ref);
             dgvPart.Columns.Add(cWwref);
 
-            ElnoRa.SP_DataGridViewTextBoxColumn c1_Designation = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(SpSqlFieldName.Designation_1, SqlTranslateKeyClass.Table.NestdetEntity);
+            System.Windows.Forms.DataGridViewTextBoxColumn c1_Designation = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(SpSqlFieldName.Designation_1, SqlTranslateKeyClass.Table.NestdetEntity);
             c1_Designation.HeaderText = ValvoNia.Base.Traduction.TradWord(SpLanguage.Designation);
             dgvPart.Columns.Add(c1_Designation);
 
-            ElnoRa.SP_DataGridViewTextBoxColumn cFilPath = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(SpSqlFieldName.NestdetEntityFilPath, SqlTranslateKeyClass.Table.NestdetEntity);
+            System.Windows.Forms.DataGridViewTextBoxColumn cFilPath = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(SpSqlFieldName.NestdetEntityFilPath, SqlTranslateKeyClass.Table.NestdetEntity);
             cFilPath.HeaderText = ValvoNia.Base.Traduction.TradWord(SpLanguage.FileName);
             dgvPart.Columns.Add(cFilPath);
 
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Production
             this.ilDock = new System.Windows.Forms.ImageList(this.components);
             this.btnLinearNesting = new DevComponents.DotNetBar.ButtonItem();
             this.btnPlateNesting = new DevComponents.DotNetBar.ButtonItem();
-            this.dbSearchButtonItemManager = new Jalvavel.Forms.Data.DbSearchButtonItemManager(this.components);
+            this.dbSearchButtonItemManager = new DbSearchButtonItemManager(this.components);
             this.btn3DCutting = new DevComponents.DotNetBar.ButtonItem();
             this.btnSimulation = new DevComponents.DotNetBar.ButtonItem();
             this.btnEdition = new DevComponents.DotNetBar.ButtonItem();

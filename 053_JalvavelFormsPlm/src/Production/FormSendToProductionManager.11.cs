@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Production
                 {
                     if (wqq != null && wqq.Count > 0)
                     {
-                        DataRow[] dtRowProcessing = wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.PDE_ID_NAME}={pe.PDE_ID.ToInt32(0)}");
+                        DataRow[] dtRowProcessing = wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)}");
                         foreach (DataRow element in dtRowProcessing)
                         {
                             Handling_Row handlingRow = wqq.SelectFirst($"{Handling_Row.PRC_ID_NAME}={element[Processing_Row.PRC_ID_NAME].ToInt32(0)}");
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Production
                         // up.
                         if (strMessAssembly == string.Empty && row.PcsIdSrc == null)
                         {
-                            if (wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.PDE_ID_NAME}={pe.PDE_ID.ToInt32(0)} AND {Processing_Row.WSPN_ID_NAME}={row.BradavanInt[0].ToInt32(0)}").Length == 0)
+                            if (wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)} AND {Processing_Row.WSPN_ID_NAME}={row.BradavanInt[0].ToInt32(0)}").Length == 0)
                             {
                                 strMessAssembly = Traduction.TradWord("An Assembly cannot be treated") + " : " + Traduction.TradWord("Invalid workstation dependency");
                             }
@@ -445,7 +445,7 @@ namespace Jalvavel.Forms.Plm.Production
         /// Starts dragging a workstation's items. On the main layout, a Site workstation needs
         /// CAN_REMOVE equal to 1 in siteRight.
         /// </summary>
-        private void dgvPart_MouseDown(object sender, EventArgs e)
+        private void form_InnerControlDragStart(object sender, EventArgs e)
         {
             if ((wre > 0))
             {

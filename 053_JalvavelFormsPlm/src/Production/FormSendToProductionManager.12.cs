@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Production
                         if (e.Effect == DragDropEffects.Copy)
                         {
                             wtq(base.Form.dgvPart, EventArgs.Empty);
-                            wwe(wse, -1, wsIdDest, false, true);
+                            MoveProductionEntity(wse, -1, wsIdDest, false, true);
                             wqt.Build();
                         }
                     }
@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Production
                                 foreach (Nestdet_Row nestdetRow in nestdetViewRow.ChildRows)
                                 {
                                     var entityRow = wsd.ProcessProductionData.ProductionEntityTable
-                                        .GetProductionEntityRow(ProductionEntityType.PART, nestdetRow.NED_ID.ToInt32());
+                                        .GetProductionEntityRow(ProductionEntityType.Part, nestdetRow.NED_ID.ToInt32());
                                     if (entityRow != null && entityRow.ProductionEntity.GetQuantityOnWs(wsIdSource) > 0)
                                     {
                                         quantity += entityRow.ProductionEntity.GetQuantityOnWs(wsIdSource);
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm.Production
 
                             // The move goes ahead only when the check returns an empty list for
                             // these entities and stations.
-                            if (wwk(entities, wsIdDest, wsIdSource).Count == 0)
+                            if (CheckWsCanReceiveEntityUser(entities, wsIdDest, wsIdSource).Count == 0)
                             {
                                 // The quantity dialog is shown only for a move of more than one
                                 // unit that isn't a bundle; copies and bundles always take the
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Production
                                             // Bundles moved in a single block also need their
                                             // bundle data moved between the stations; the per-unit
                                             // branch above does no such step.
-                                            wwg(productionEntity_Bundle, wsIdSource, wsIdDest);
+                                            MoveRelatedBundles(productionEntity_Bundle, wsIdSource, wsIdDest);
                                         }
                                     }
 
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Production
                                 // destination.
                                 if (isBundle && wrl != null && wrl.NestingType == NestingType.BUNDLE)
                                 {
-                                    wwe(wse, -1, wsIdDest, true);
+                                    MoveProductionEntity(wse, -1, wsIdDest, true);
                                 }
                             }
                         }
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm.Production
                             }
                         }
 
-                        wwe(wse, -1, wsIdDest);
+                        MoveProductionEntity(wse, -1, wsIdDest);
                     }
                     else if (base.Form.tvBundle.SelectedNode != null && e.Data.GetDataPresent(base.Form.tvBundle.SelectedNode.GetType()))
                     {
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm.Production
                             }
                         }
 
-                        wwe(wse, -1, wsIdDest);
+                        MoveProductionEntity(wse, -1, wsIdDest);
                         if (flag)
                         {
                             // Every bundle that has no tree node yet gets one, and its bars are
@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm.Production
                                     var index = wsd.ProcessProductionData.NestingTable.FindPrimaryKey(item4.NES_ID);
                                     nodeWithBundle = base.Form.tvBundle.AddNodeBundle(index, item4);
                                     var productionEntity_Bundle3 = wsd.ProcessProductionData.ProductionEntityTable
-                                        .GetProductionEntityRow(ProductionEntityType.BUNDLE, item4.BDL_ID.ToInt32()).ProductionEntity as ProductionEntity_Bundle;
+                                        .GetProductionEntityRow(ProductionEntityType.Bundle, item4.BDL_ID.ToInt32()).ProductionEntity as ProductionEntity_Bundle;
                                     // The production entity found for the bundle ID must be
                                     // attached to this exact bundle row; any mismatch is thrown as
                                     // an error instead of attaching bars to the wrong node.
@@ -351,7 +351,7 @@ namespace Jalvavel.Forms.Plm.Production
                             num5 = GetSelectedLayout().CurrentWorksation.WorkstationViewRow.WS_ID.ToInt32(-1);
                         }
 
-                        var list3 = wwk(list2, wsIdDest, num5);
+                        var list3 = CheckWsCanReceiveEntityUser(list2, wsIdDest, num5);
                         // Entities returned by the check are skipped; the loop runs only when at
                         // least one selected entity is not in that returned list.
                         if (list3.Count != list2.Count)
@@ -422,9 +422,9 @@ namespace Jalvavel.Forms.Plm.Production
                             }
 
                             // Bundle follow-up runs only when the first entry in wse is a nesting.
-                            if (flag2 && wse.Count > 0 && wse[0].PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.NESTING)
+                            if (flag2 && wse.Count > 0 && wse[0].PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.Nesting)
                             {
-                                wwe(wse, num5, wsIdDest, true);
+                                MoveProductionEntity(wse, num5, wsIdDest, true);
                             }
                         }
                     }
@@ -433,7 +433,7 @@ namespace Jalvavel.Forms.Plm.Production
                     // and finishes by putting the wait cursor set at the start back to an arrow.
                     wqt.UpdatePartError();
                     workstationViewTable.UpdateProgressMonitor();
-                    wwc(sender);
+                    RefreshProductionEntities(sender);
                     base.Form.tvProductionWorkflow.ResetBinding();
                     base.Form.processProductionTreeView.RefreshData();
                     workstation.Cursor = Cursors.Arrow;

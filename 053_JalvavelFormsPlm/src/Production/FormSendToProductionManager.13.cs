@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			// Only while a job is loaded, a drop or an Escape ends the drag without a target, so
 			// the workstation filter set for the checked group is turned off again.
-			if (m_MefId > 0
+			if (wre > 0
 				&& (e.Action == System.Windows.Forms.DragAction.Drop
 					|| e.Action == System.Windows.Forms.DragAction.Cancel)
 				)
@@ -41,13 +41,13 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			// Either nesting table may not be loaded yet, so each is checked before its metadata
 			// is cleared.
-			if (m_NestdetTable != null)
+			if (wqg != null)
 			{
-				m_NestdetTable.MetaDataManager.ClearMetaData();
+				wqg.MetaDataManager.ClearMetaData();
 			}
-			if (m_nestBarTable != null)
+			if (wql != null)
 			{
-				m_nestBarTable.MetaDataManager.ClearMetaData();
+				wql.MetaDataManager.ClearMetaData();
 			}
 		}
 
@@ -55,10 +55,10 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			// Disposes the time calculation process once and nulls the field, so a second call
 			// does nothing.
-			if (m_TimeCalculationProcess != null)
+			if (wru != null)
 			{
-				m_TimeCalculationProcess.Dispose();
-				m_TimeCalculationProcess = null;
+				wru.Dispose();
+				wru = null;
 			}
 		}
 
@@ -113,43 +113,43 @@ namespace Jalvavel.Forms.Plm.Production
 
 			// Each panel field is reset before lookup, so a panel whose control has no dock
 			// properties stays null instead of keeping an old value.
-			m_pnlList = null;
+			wqu = null;
 			var spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.previewControl);
 			if (spProperties != null)
 			{
-				if (m_pnlList == null)
+				if (wqu == null)
 				{
-					m_pnlList = spProperties.DockPanel;
+					wqu = spProperties.DockPanel;
 					// The handler is attached each time the form is shown. Showing it again
 					// without detaching adds a second subscription.
-					m_pnlList.VisibilityChanged += m_pnlList_VisibilityChanged;
+					wqu.VisibilityChanged += PnlCadViewerDockPanel_VisibleChanged;
 				}
 			}
 
-			m_pnlEntity = null;
+			wqv = null;
 			spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.pnlEntity);
 			if (spProperties != null)
 			{
-				if (m_pnlEntity == null)
+				if (wqv == null)
 				{
-					m_pnlEntity = spProperties.DockPanel;
+					wqv = spProperties.DockPanel;
 				}
 			}
 
-			m_pnlProcess = null;
+			wqw = null;
 			spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.pnlProcess);
 			if (spProperties != null)
 			{
-				m_pnlProcess = spProperties.DockPanel;
+				wqw = spProperties.DockPanel;
 			}
 
-			m_pnlWorkstation = null;
+			wqx = null;
 			spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.stcLayout);
 			if (spProperties != null)
 			{
-				if (m_pnlWorkstation == null)
+				if (wqx == null)
 				{
-					m_pnlWorkstation = spProperties.DockPanel;
+					wqx = spProperties.DockPanel;
 				}
 			}
 
@@ -178,8 +178,8 @@ namespace Jalvavel.Forms.Plm.Production
 
 			base.FormVisible();
 
-			m_ProcessProductionData =
-				new NormeLin.Plm.Production.ProcessProductionManager(m_MefId, 
+			wsd =
+				new NormeLin.Plm.Production.ProcessProductionManager(wre, 
 					SpDatabase, 
 					new Jalvavel.Processes.Plm.HanchAutoMarkManager());
 
@@ -187,21 +187,21 @@ namespace Jalvavel.Forms.Plm.Production
 			{
 				// The workstation and tooling tables must be handed over before
 				// InitStartWorkstation, which works from this data.
-				m_ProcessProductionData.ProcessProductionData.WsTable = wsTable;
-				m_ProcessProductionData.ProcessProductionData.WstoolTable = wsToolTable;
-				m_ProcessProductionData.ProcessProductionData.ToolingTable = toolingTable;
-				m_ProcessProductionData.ProcessProductionData.GrpWsToolRemovedTable = grpWstoolRemovedTable;
+				wsd.ProcessProductionData.WsTable = wsTable;
+				wsd.ProcessProductionData.WstoolTable = wsToolTable;
+				wsd.ProcessProductionData.ToolingTable = toolingTable;
+				wsd.ProcessProductionData.GrpWsToolRemovedTable = grpWstoolRemovedTable;
 				InitStartWorkstation(null);
 
 				// With no job id, time, subcontracting and grid setup are all skipped and only
 				// AfterFormLoaded runs.
-				if (m_MefId > 0)
+				if (wre > 0)
 				{
-					if (m_ProcessProductionData.ProcessProductionData.ProcessingTable.Count > 0)
+					if (wsd.ProcessProductionData.ProcessingTable.Count > 0)
 					{
 						// Time counts as present only when the PCS_TIM total is above 0. Rows with
 						// an empty value add 0.
-						if (m_ProcessProductionData.ProcessProductionData.ProcessingTable.Sum(rw => rw.PCS_TIM.ToDouble(0)) > 0)
+						if (wsd.ProcessProductionData.ProcessingTable.Sum(rw => rw.PCS_TIM.ToDouble(0)) > 0)
 						{
 							m_HasTime = true;
 						}
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.Production
 					{
 						// Subcontracting is offered only while MEF_CHECK is 0 and at least one
 						// processing row has a WS_CON above 0.
-						Form.btnSubContracting.Enabled = m_MefRow.MEF_CHECK.ToInt32(0) == 0 && m_ProcessProductionData.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
+						Form.btnSubContracting.Enabled = wrp.MEF_CHECK.ToInt32(0) == 0 && wsd.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
 					}
 					// The time calculator is shared through a static property, so it is created
 					// only if no earlier screen has set it.
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm.Production
 					{
 						if (!IsFormDesigning())
 						{
-							NormeLin.Plm.Production.ProductionEntity.TimeCalculator = new Jalvavel.Processes.Plm.TimeCalculation.TimeCalculationProcess(m_MefId, m_ProcessProductionData, null);
+							NormeLin.Plm.Production.ProductionEntity.TimeCalculator = new Jalvavel.Processes.Plm.TimeCalculation.TimeCalculationProcess(wre, wsd, null);
 						}
 					}
 
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm.Production
 						{
 							InvokeMethod(new MethodInvoker(() =>
 							{
-								GoTempCalc();
+								CalculateProcessingTimes();
 							}));
 						}
 					}
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Production
 				InvokeMethod(new MethodInvoker(AfterFormLoaded));
 
 				// Progress is reported as 100 to close the loading message on success.
-				ReportLoadingProgress(100);//Fin Decompte chargement
+				ReportLoadingProgress(100, null);//Fin Decompte chargement
 			}
 
 			catch (Exception ex)
@@ -273,23 +273,23 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			base.HandleEvents();
 
-			Form.dgvPart.SelectionChanged += dgvPart_SelectionChanged;
+			Form.dgvPart.SelectionChanged += wtq;
 
 			// The tooltip handler is attached only when part checking is on.
 			if (ValvoNia.Base.Param.PartChecking)
 			{
-				Form.dgvPart.BeforeSuperTooltipShow += dgvPart_BeforeSuperTooltipShow;
+				Form.dgvPart.BeforeSuperTooltipShow += wtr;
 			}
 
-			Form.dgvPart.DataGridViewDragStart += dgridPart_DataGridViewDragStart;
-			Form.dgvPart.QueryContinueDrag += dgvPart_QueryContinueDrag;
+			Form.dgvPart.DataGridViewDragStart += dgvPart_MouseDown;
+			Form.dgvPart.QueryContinueDrag += tvOptimizeCutting_QueryContinueDrag;
 			Form.dgvPart.ProcessEnded += new EventHandler(dgvPart_ProcessEnded);
 
 			Form.tvOptimizeCutting.DragDropEnabled = true;
-			Form.tvOptimizeCutting.UnselectEntities += layout_UnselectedAllComponents;
-			Form.tvOptimizeCutting.SelectedIndexChanged += tvOptimizeCutting_SelectedIndexChanged;
+			Form.tvOptimizeCutting.UnselectEntities += OptimizeCutting_UnselectEntities;
+			Form.tvOptimizeCutting.SelectedIndexChanged += tvOptimizeCutting_AfterNodeSelect;
 			Form.tvOptimizeCutting.NestingDoubleClick += new EventHandler(tvOptimizeCutting_NestingDoubleClick);
-			Form.tvOptimizeCutting.BeforeNodeDragStart += nestWorkspaceView_BeforeDragStarting;
+			Form.tvOptimizeCutting.BeforeNodeDragStart += tvOptimizeCutting_BeforeNodeDragStart;
 			// The click handler is attached only when subcontracting is on, matching the Enabled
 			// rule in FormVisible.
 			if (ValvoNia.Base.Param.SubContracting)
@@ -298,65 +298,65 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 
 
-			Form.tvOptimizeCutting.SelectionChanged += tvOptimizingCutting_SelectionChanged;
-			Form.tvOptimizeCutting.EntityChanged += tvOptimizeCutting_EntityChanged;
-			Form.tvOptimizeCutting.UpdatePreviewPanel += tvOptimizeCutting_UpdatePreviewPanel;
+			Form.tvOptimizeCutting.SelectionChanged += TvOptimizeCuttingSelectNestedPartChanged;
+			Form.tvOptimizeCutting.EntityChanged += OptimizeCutting_UpdatePreview;
+			Form.tvOptimizeCutting.UpdatePreviewPanel += OptimizeCutting_UpdatePreviewPanel;
 
 			Form.tvOptimizeCutting.BeginLoading += tvOptimizeCutting_BeginLoading;
 			Form.tvOptimizeCutting.EndLoading += tvOptimizeCutting_EndLoading;
 
 			Form.tvBundle.DragDropEnabled = true;
 			Form.tvBundle.BeginLoading += tvBundle_BeginLoading;
-			Form.tvBundle.EndLoading += tvBundleEndLoading;
-			Form.tvBundle.SelectedIndexChanged += tvBundle_SelectedIndexChanged;
+			Form.tvBundle.EndLoading += tvBundle_EndLoading;
+			Form.tvBundle.SelectedIndexChanged += tvBundle_AfterNodeSelect;
 			Form.tvBundle.BeforeNodeDragStart += tvBundle_BeforeNodeDragStart;
 
 			layoutManager.InnerControlDragStart += new EventHandler(form_InnerControlDragStart);
-			layoutManager.InnerControlDragDrop += new DragEventHandler(layout_InnerControlDragDrop);
-			layoutManager.InnerControlDragOver += new DragEventHandler(layout_InnerControlDragOver);
+			layoutManager.InnerControlDragDrop += new DragEventHandler(wwn);
+			layoutManager.InnerControlDragOver += new DragEventHandler(dgvPart_DragOver);
 			layoutManager.InnerControlQueryContinueDrag += form_QueryContinueDrag;
-			Form.btnLinearNesting.Click += btnLinearNesting_Click;
-			Form.btnPlateNesting.Click += btnPlateNesting_Click;
-			Form.barManager.ActiveDockContainerChanged += form_ActiveDockContainerChanged;
-			Form.bsNestdetViewTable.CurrentItemChanged += bsNestdetViewTable_CurrentItemChanged;
-			Form.btnTempCalc.Click += new EventHandler(goTempCalc_Click);
+			Form.btnLinearNesting.Click += wtw;
+			Form.btnPlateNesting.Click += wtx;
+			Form.barManager.ActiveDockContainerChanged += DockContainerItem_ActiveDockContainerChanged;
+			Form.bsNestdetViewTable.CurrentItemChanged += bsNestdetViewTable_CurrentChanged;
+			Form.btnTempCalc.Click += new EventHandler(btnTempCalc_Click);
 			layoutManager.CurrentWorkstationChanged += layout_CurrentWorkstationChanged;
-			Form.btn3DCutting.Click += btn3DCutting_Click;
-			Form.btnTools.Click += btnTools_Click;
-			Form.btnRefresh.Click += btnRefresh_Click;
-            Form.btnVentilationPart.PopupLoading += btnVentilationPart_PopupLoading;
-            Form.btnVentilationPart.VentilationRowClic += btnVentilationPart_VentilationRowClic;
+			Form.btn3DCutting.Click += wty;
+			Form.btnTools.Click += OnToolsClick;
+			Form.btnRefresh.Click += FormWorkflowSTP_btnRefreshPart_Click;
+            Form.btnVentilationPart.PopupLoading += OnPopupLoading;
+            Form.btnVentilationPart.VentilationRowClic += Ventilation_RowClic;
 
             // Double-clicking a part cell is only wired in tech debug mode or for that user flag.
             if (ValvoNia.Base.Variables.IsModeDebugTech || ValvoNia.Base.CurrentUser.IsUserSelbeRel)
 			{
-				Form.dgvPart.CellDoubleClick += dataGridViewPart_CellDoubleClick;
+				Form.dgvPart.CellDoubleClick += dgvPart_RowDoubleClick;
 			}
 
-			Form.btnWorkLoad.Click += buttonItemWorkload_Click;
-			Form.btnOpenMef.Click += ButtonOpenMefClick;
+			Form.btnWorkLoad.Click += OnWorkLoadClick;
+			Form.btnOpenMef.Click += OnOpenMefClick;
 
-			Form.btnExport.Click += ButtonItemExportClick;
-			Form.btnEdition.Click += new EventHandler(buttonItemEditionClick_Click);
+			Form.btnExport.Click += OnExportClick;
+			Form.btnEdition.Click += new EventHandler(wtz);
 
-			Form.btnAction.Click += buttonItem4NewActions_Click;
-			Form.btnFabError.Click += buttonItemFabError_Click;
-			Form.btnMefPlan.Click += buttonItemMef2Plan_Click;
+			Form.btnAction.Click += OnActionClick;
+			Form.btnFabError.Click += OnFabErrorClick;
+			Form.btnMefPlan.Click += OnMefPlanningClick;
 
-			Form.btnMefShipping.Click += buttonItemMef2Shipping_Click;
+			Form.btnMefShipping.Click += OnMefShippingClick;
 
-			Form.dbSearchButtonItemManager.ElementClic += new ElementClicEventHandler(dbSearchButtonItemManager_ElementClic);
-            Form.dbSearchButtonItemManager.DataRequired += new DataRequiredEventHandler(dbSearchButtonItemManager_DataRequired);
-            Form.stcLayout.SelectedTabChanged += stcLayout_SelectedTabChanged;
+			Form.dbSearchButtonItemManager.ElementClic += new DbSearchButtonItemManager.ElementClicEventHandler(ctsElementClicked);
+            Form.dbSearchButtonItemManager.DataRequired += new DbSearchButtonItemManager.DataRequiredEventHandler(ctsDataRequired);
+            Form.stcLayout.SelectedTabChanged += TabControlPnlCadViewer_SelectedTabChanged;
 
-            Form.tabStripEntity.SelectedTabChanged += tabStripEntity_SelectedTabChanged;
+            Form.tabStripEntity.SelectedTabChanged += TabStrip_SelectedTabChanged;
 
-            Form.processProductionTreeView.ProductionEntityChanged += ProductionTreeViewProcessView_ProductionEntityChanged;
-			Form.processProductionTreeView.StartDisplayWs += ProductionTreeView_StartDisplayWs;
-			Form.processProductionTreeView.PerformDisplayWs += ProductionTreeView_PerformDisplayWs;
-			Form.processProductionTreeView.StopDisplayWs += ProductionTreeView_StopDisplayWs;
+            Form.processProductionTreeView.ProductionEntityChanged += ActCutEntityChanged;
+			Form.processProductionTreeView.StartDisplayWs += ctsLayout_StartProcess;
+			Form.processProductionTreeView.PerformDisplayWs += ctsLayout_PerformProcess;
+			Form.processProductionTreeView.StopDisplayWs += ctsLayout_EndProcess;
 
-			m_blbBtnExport.RunLink += m_blbBtnExport_RunLink;
+			wrt.RunLink += wtu;
 		}
 
         #endregion HandleEvents
@@ -368,7 +368,7 @@ namespace Jalvavel.Forms.Plm.Production
 			// on saved job data.
 			if (ForceUserToSave())
 			{
-				NormeLin.Plm.Fabjob.Fabjob_Row row = m_MefRow;
+				NormeLin.Plm.Fabjob.Fabjob_Row row = wrp;
 				if (row != null)
 				{
 					var mefId = row.MEF_ID.ToInt32(0);
@@ -386,12 +386,12 @@ namespace Jalvavel.Forms.Plm.Production
 
 					function.bModification = true;
 
-					m_frmSubContracting = SendRibbonDroitManager(function);
-					if (m_frmSubContracting != null)
+					wrs = SendRibbonDroitManager(function);
+					if (wrs != null)
 					{
 						// The form may be null if SendRibbonDroitManager does not open it, so the
 						// disposing handler is attached only when a form came back.
-						m_frmSubContracting.SpDisposing += new EventHandler(formSubContraManager_SpDisposing);
+						wrs.SpDisposing += new EventHandler(formSubContraManager_SpDisposing);
 					}
 				}
 			}

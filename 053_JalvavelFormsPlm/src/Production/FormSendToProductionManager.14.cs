@@ -104,16 +104,16 @@ namespace Jalvavel.Forms.Plm.Production
                         Form.previewControl = null;
                     }
                 }
-                wwr();
+                ReleaseTimeProcess();
                 // The shared static time calculator is cleared so it stops pointing at this screen
                 // once the screen is gone.
                 ProductionEntity.TimeCalculator = null;
 
                 if (wqt != null)
                 {
-                    // The ErrorRow handler is removed before disposal, so wvf no longer receives
+                    // The ErrorRow handler is removed before disposal, so ErrorRow_ListChanged no longer receives
                     // list change notifications.
-                    wqt.ErrorRow.ListChanged -= this.wvf;
+                    wqt.ErrorRow.ListChanged -= this.ErrorRow_ListChanged;
                     wqt.Dispose();
                     wqt = null;
                 }

@@ -413,7 +413,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void nodeBonDebit_Click(object sender, EventArgs e)
         {
-            wvu(sender as NodeBonDebit);
+            ctsLayout_ObjectClicked(sender as NodeBonDebit);
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace Jalvavel.Forms.Plm.Production
             Production_Entity_Row _production_Entity_Row;
             if (nodeBundleMef != null)
             {
-                _production_Entity_Row = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Barbundle, nodeBundleMef.BdlId);
+                _production_Entity_Row = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.BarBundle, nodeBundleMef.BdlId);
                 if (_production_Entity_Row != null)
                 {
                     wse.Add(_production_Entity_Row.ProductionEntity);
@@ -500,11 +500,11 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         /// <summary>
-        /// wvm receives null when the current item is not a NestDetViewRow or the list is empty.
+        /// GrpFabTableView_SelectedChanged receives null when the current item is not a NestDetViewRow or the list is empty.
         /// </summary>
         private void bsNestdetViewTable_CurrentChanged(object sender, EventArgs e)
         {
-            wvm(Form.bsNestdetViewTable.Current as NestDetViewRow);
+            GrpFabTableView_SelectedChanged(Form.bsNestdetViewTable.Current as NestDetViewRow);
         }
     }
 }

@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Production
 				wsg = wqo.Count > 0;
 				wqt.Build(false);
 				workstationViewTable.UpdateProgressMonitor();
-				wwc(sender);
+				RefreshProductionEntities(sender);
 				base.Form.tvProductionWorkflow.ResetBinding();
 				base.Form.processProductionTreeView.RefreshData();
 				base.Form.tvBundle.RefreshImbrication(wsd.ProcessProductionData.BundleTable, wsd.ProcessProductionData.OptimizeCuttingViewTable);
@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm.Production
 				// stops it.
 				if (wre > 0 && !base.ForceUserToSave())
 				{
-					wvp(wqy, NestingType.Linear);
+					ExecuteLinearNesting(wqy, NestingType.Linear);
 				}
 			}
 			catch (Exception ex)
@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Plm.Production
 			{
 				if (wre > 0 && !base.ForceUserToSave())
 				{
-					wvp(wqz, NestingType.Plate);
+					ExecuteLinearNesting(wqz, NestingType.Plate);
 				}
 			}
 			catch (Exception ex)
@@ -367,7 +367,7 @@ namespace Jalvavel.Forms.Plm.Production
 			{
 				if (wre > 0 && !base.ForceUserToSave())
 				{
-					wvq(wrd);
+					ExecuteFabricFunction(wrd);
 				}
 			}
 			catch (Exception ex)

@@ -22,6 +22,7 @@ using Jalvavel.Processes.Plm.Production;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Log = ValvoNia.UI.Log;
 using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Production
@@ -52,19 +53,19 @@ namespace Jalvavel.Forms.Plm.Production
                     // The count is taken before the filter is applied so the two counts can be
                     // compared. If the filter removes any rows, not every nesting is included, and
                     // the export must not be treated as covering the whole job.
-                    int countNestings = nestingTable.Count;
-                    // The filter applied here stays on nestingTable while the export dialog reads
+                    int countNestings = wqh.Count;
+                    // The filter applied here stays on wqh while the export dialog reads
                     // the table. It is cleared again only on the normal path below. An exception
                     // skips that reset and leaves the filter in place.
-                    nestingTable.Filter = string.Format(global::aps.aicm(379980), 2);
-                    bool tousNestings = countNestings != nestingTable.Count;
+                    wqh.Filter = string.Format(global::aps.aicm(379980), 2);
+                    bool tousNestings = countNestings != wqh.Count;
 
-                    using (FormExportProductionManager formManager = new FormExportProductionManager(new Element(fabJobRow.MEF_NAM.ToTrim(), fabJobRow.MEF_ID.ToInt32())))
+                    using (FormExportProductionManager formManager = new FormExportProductionManager(new Element(wrp.MEF_NAM.ToTrim(), wrp.MEF_ID.ToInt32())))
                     {
                         // Rows start unchecked, so the user must pick what to export.
                         formManager.DefaultCheckState = false;
-                        formManager.NestingTable = this.nestingTable;
-                        formManager.NestdetTable = this.nestdetTable;
+                        formManager.NestingTable = this.wqh;
+                        formManager.NestdetTable = this.wqg;
                         formManager.Load();
                         if (formManager.ShowDialog() == DialogResult.OK)
                         {
@@ -131,13 +132,13 @@ namespace Jalvavel.Forms.Plm.Production
                             }
                             // Protocol link timing for this job is refreshed whenever the dialog
                             // was confirmed, even if the export produced nothing.
-                            updateProtocolLinkPpsTime(new HashSet<int>() { fabJobRow.MEF_ID.ToInt32() });
+                            updateProtocolLinkPpsTime(new HashSet<int>() { wrp.MEF_ID.ToInt32() });
                             // May be passed null when nothing was exported or the export state
                             // check failed.
                             UpdateExportedProcessingState(exportedProcessingIds);
                         }
                     }
-                    nestingTable.Filter = null;
+                    wqh.Filter = null;
                 }
             }
             catch (Exception ex)
@@ -159,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Production
                 // The button works as a toggle, and the detail view is rebuilt to show or hide
                 // fabrication errors according to the new state.
                 Form.btnFabError.Checked = !Form.btnFabError.Checked;
-                this.nestDetTableView.Build(Form.btnFabError.Checked);
+                this.wqt.Build(Form.btnFabError.Checked);
             }
             catch (Exception ex)
             {
@@ -212,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Production
                     // Workload data is loaded once, on the first time the button is switched on.
                     // Later toggles reuse the same table, which is never reloaded while the form
                     // is open.
-                    if (this._dtWsWorkload == null)
+                    if (this.wrx == null)
                     {
                         // The ids follow the current contents of wsTable. Workstations added after
                         // the first load are not in the workload table.
@@ -221,11 +222,11 @@ namespace Jalvavel.Forms.Plm.Production
                         {
                             idsWs[i] = this.wsTable[i].WS_ID.ToInt32();
                         }
-                        this._dtWsWorkload = ViewWsWorkload.ViewWsWorkload_Factory.GetByCpyId(cpyId, idsWs);
-                        this.SpDatabase.Add(this._dtWsWorkload);
+                        this.wrx = NormeLin.Plm.Feedback.ViewWsWorkload.ViewWsWorkload_Factory.GetByCpyId(cpyId, idsWs);
+                        this.SpDatabase.Add(this.wrx);
                         // Links workload rows to workstation rows through WS_ID, so the
                         // workstation view can show each workstation's load.
-                        this.SpDatabase.AddDependency(this._dtWsWorkload, new string[] { "WS_ID" }, this.wsTable, new string[] { "WS_ID" }, "WS_WorkLoad_FK");
+                        this.SpDatabase.AddDependency(this.wrx, new string[] { "WS_ID" }, this.wsTable, new string[] { "WS_ID" }, "WS_WorkLoad_FK");
                     }
                 }
                 // The filters and progress display are refreshed whether the toggle turned on or
@@ -255,16 +256,16 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 // A job id of zero or less means no job is loaded, and the button then does
                 // nothing.
-                if (fabjobId > 0)
+                if (wre > 0)
                 {
                     FormFabJobManager formMef = new FormFabJobManager();
-                    formMef.FabJobRow = this.fabJobRow;
+                    formMef.FabJobRow = this.wrp;
                     // FermetureSurAutreSaisie is set to true, deletion of the job and adding parts
                     // are turned off, and the current row and table are shared with the child
                     // screen.
                     formMef.FermetureSurAutreSaisie = true;
                     formMef.CanDeleteMEF = false;
-                    formMef.FabJobTable = this.fabjobTable;
+                    formMef.FabJobTable = this.wro;
                     formMef.CanAddPart = false;
                     OpenModalManagedForm(formMef, false);
                 }
@@ -285,20 +286,20 @@ namespace Jalvavel.Forms.Plm.Production
 
             try
             {
-                if (fabjobId > 0)
+                if (wre > 0)
                 {
-                    if (this.ribbonFunctionZonePlan != null)
+                    if (this.actLogicMefShipping != null)
                     {
                         if (this.ForceUserToSave())
                         {
                             // The job id is attached to the ribbon function only for this one
                             // dispatch and is cleared right after, so a later dispatch does not
                             // carry it along.
-                            this.ribbonFunctionZonePlan.Parameter = new object[] { fabjobId };
+                            this.actLogicMefShipping.Parameter = new object[] { wre };
                             this.RefreshBinding();
                             // Envoie du paramètre vers le routing
-                            this.SendRibbonDroitManager(this.ribbonFunctionZonePlan);
-                            this.ribbonFunctionZonePlan.Parameter = null;
+                            this.SendRibbonDroitManager(this.actLogicMefShipping);
+                            this.actLogicMefShipping.Parameter = null;
                         }
                     }
                 }
@@ -319,32 +320,32 @@ namespace Jalvavel.Forms.Plm.Production
 
             try
             {
-                if (fabjobId > 0)
+                if (wre > 0)
                 {
-                    if (this.ribbonFunctionZonePlanning != null)
+                    if (this.actLogicMefPlan != null)
                     {
                         if (this.ForceUserToSave())
                         {
                             // The wait cursor is put back only on the normal path. If an exception
                             // is thrown, the cursor stays as a wait cursor.
                             Form.Cursor = Cursors.WaitCursor;
-                            ProdPlanType prodPlanType = Fabjob_Factory.GetProdPlanType(fabjobId);
+                            ProdPlanType prodPlanType = Fabjob_Factory.GetProdPlanType(wre);
 
                             switch (prodPlanType)
                             {
-                                case ProdPlanType.byMef:
+                                case ProdPlanType.FabJob:
 
                                     using (MefPlanningManager pManager = new MefPlanningManager())
                                     {
-                                        pManager.CheckPlanning(this.fabJobRow);
+                                        pManager.CheckPlanning(this.wrp);
                                     }
                                     break;
 
                                 // Provisional nestings are excluded, and each remaining nesting
                                 // has its planning checked on its own.
-                                case ProdPlanType.byNesting:
+                                case ProdPlanType.Nesting:
 
-                                    Nesting_Table dtNesting = Nesting_Factory.GetByMefIdSansProvisoire(fabjobId);
+                                    Nesting_Table dtNesting = Nesting_Factory.GetByMefIdSansProvisoire(wre);
                                     if (dtNesting.Count > 0)
                                     {
                                         using (NestingPlanningManager pManager = new NestingPlanningManager())
@@ -362,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Production
 
                                     using (MefPlanningManager pManager = new MefPlanningManager())
                                     {
-                                        pManager.CheckPlanning(this.fabJobRow);
+                                        pManager.CheckPlanning(this.wrp);
                                     }
                                     break;
 
@@ -373,12 +374,12 @@ namespace Jalvavel.Forms.Plm.Production
                             }
 
                             // On évite que le paramètre repasse d'abord sur un autre gestionnaire.
-                            this.ribbonFunctionZonePlanning.Parameter = new object[] { fabjobId };
+                            this.actLogicMefPlan.Parameter = new object[] { wre };
                             RefreshBinding();
                             // Envoie du paramètre vers la planification.
-                            this.SendRibbonDroitManager(this.ribbonFunctionZonePlanning);
+                            this.SendRibbonDroitManager(this.actLogicMefPlan);
 
-                            this.ribbonFunctionZonePlanning.Parameter = null;
+                            this.actLogicMefPlan.Parameter = null;
                             Form.Cursor = Cursors.Arrow;
                         }
                     }
@@ -402,7 +403,7 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 if (this.ForceUserToSave())
                 {
-                    using (FormToolingForMefManager fManager = new FormToolingForMefManager(this.fabjobId))
+                    using (FormToolingForMefManager fManager = new FormToolingForMefManager(this.wre))
                     {
                         fManager.Load();
                         fManager.ShowDialog();
@@ -438,13 +439,13 @@ namespace Jalvavel.Forms.Plm.Production
             e.Element = this.GetSelectedElement();
             // The popup gets a null job id when no job is loaded (id zero or less), instead of an
             // invalid id.
-            if (this.fabjobId <= 0)
+            if (this.wre <= 0)
             {
                 e.MefId = null;
             }
             else
             {
-                e.MefId = fabjobId;
+                e.MefId = wre;
             }
         }
         #endregion public function

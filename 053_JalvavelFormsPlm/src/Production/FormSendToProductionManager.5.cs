@@ -25,6 +25,7 @@ using Jalvavel.Forms.Plm.Nesting;
 using Jalvavel.Processes.Plm.Production;
 using DevComponents.DotNetBar.Rendering;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Cad;
 using ValvoNia.UI.Cad;
 using NormeLin.Base;
@@ -73,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Production
     /// </summary>
     private bool CheckExport()
     {
-      if (_nestBarTable != null && _nestBarTable.SelectDataRows("HasNestDetRows = false").Length > 0)
+      if (wql != null && wql.SelectDataRows("HasNestDetRows = false").Length > 0)
       {
         if (MessageBox.Show(
                 Traduction.TradWord(
@@ -89,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Production
         }
       }
 
-      if (_sendToProdManager != null && _sendToProdManager.HaveUncheckedBars())
+      if (wsd != null && wsd.HaveUncheckedBars())
       {
         if (MessageBox.Show(
           Traduction.TradWord("Certaines tôles ne sont pas cochées voulez-vous le faire ?", "Some bars are not checked, do you want to do it ?"),
@@ -105,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Production
       // or less no bar is tested.
       if (Param.MebTolerance > 0)
       {
-        if (_sendToProdManager != null && _sendToProdManager.HaveNegativeBarRemnantInTolerance())
+        if (wsd != null && wsd.HaveNegativeBarRemnantInTolerance())
         {
           if (MessageBox.Show(
              Traduction.TradWord(
@@ -125,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Production
       {
         if (_wsDaf != null && _wsDaf.Count > 0)
         {
-          if (_nestdetTable != null && _nestdetTable.SelectDataRows("ASS_OPE = 1").Length > 0)
+          if (wqg != null && wqg.SelectDataRows("ASS_OPE = 1").Length > 0)
           {
             if (MessageBox.Show(
               Traduction.TradWord(
@@ -162,7 +163,7 @@ namespace Jalvavel.Forms.Plm.Production
 
     private void RunExport()
     {
-      Log.WriteLog(LogEventType.UserInfo,"Lancement de la manager d'export");
+      Log.WriteLog(LogEventType.ActionUser,"Lancement de la manager d'export");
         // Set before the process runs and set back to false only when the result reports a failed
         // state. A null result therefore leaves it true.
         _exported = true;
@@ -181,19 +182,19 @@ namespace Jalvavel.Forms.Plm.Production
 
           ExportToProductionArgs w_exp2dArgs = new ExportToProductionArgs();
           w_exp2dArgs.ExportThreadingManager = new ExportThreadingManager(w_form);
-          w_exp2dArgs.NestingTable = _nestingTable;
-          w_exp2dArgs.NestdetTable = _nestdetTable;
-          w_exp2dArgs.MefName = _selectedFabjob.MEF_NAM.ToString().Trim();
+          w_exp2dArgs.NestingTable = wqh;
+          w_exp2dArgs.NestdetTable = wqg;
+          w_exp2dArgs.MefName = wrp.MEF_NAM.ToString().Trim();
           w_exp2dArgs.EntireMef = true;
-          w_exp2dArgs.MefId = _idMef;
+          w_exp2dArgs.MefId = wre;
           w_exp2dArgs.PrintShopDrawing = true;
           w_exp2dArgs.RunExports = true;
-          Log.WriteLog(LogEventType.UserInfo,"Export2d (form): start processing");
+          Log.WriteLog(LogEventType.ActionUser,"Export2d (form): start processing");
           w_form.RunWorkerAsync(w_exp2dArgs);
           // The result is read straight after RunWorkerAsync inside the using block. This assumes
           // the process form has finished its work by the time the call returns.
           ExportToProductionResult w_resultExport = w_expToProd.RunParam.Result;
-          Log.WriteLog(LogEventType.UserInfo,"Export2d (form): End processing");
+          Log.WriteLog(LogEventType.ActionUser,"Export2d (form): End processing");
 
           if (w_resultExport != null)
           {
@@ -219,7 +220,7 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         //Dans tous les cas des exports sont lancé donc on met a jour les infos
-        Update(new HashSet<int>() { _idMef });
+        Update(new HashSet<int>() { wre });
         // This runs after Update for the current fabrication job, so the status written here is
         // applied after the refresh and not replaced by it.
         UpdateExportedProcessingState(w_resultExportedProcessing);
@@ -239,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Production
 
       foreach (int w_idProc in exportedProcessing)
       {
-        Processing_Row w_row = _sendToProdManager.ProcessProductionData.ProcessingTable.FindPrimaryKey(w_idProc);
+        Processing_Row w_row = wsd.ProcessProductionData.ProcessingTable.FindPrimaryKey(w_idProc);
         // Binding is suspended around each single field write and turned back on straight after
         // it.
         SuspendBindingNormeLinBase = true;
@@ -250,9 +251,9 @@ namespace Jalvavel.Forms.Plm.Production
 
     private void ProjectLoadForm_ProgressChanged(object a_sender, ProgressChangedEventArgs a_e)
     {
-      if (_projectLoadForm != null)
+      if (wrv != null)
       {
-        _projectLoadForm.ReportProgress(a_e.ProgressPercentage, a_e.UserState);
+        wrv.ReportProgress(a_e.ProgressPercentage, a_e.UserState);
       }
     }
     #endregion
@@ -270,13 +271,13 @@ namespace Jalvavel.Forms.Plm.Production
 
         if (w_row != null)
         {
-          ContractElement e0 = new ContractElement(Level.Aff, null),
-                          e1 = new ContractElement(Level.Fam, null),
-                          e2 = new ContractElement(Level.Lot, w_row.DWG_ID.ToInt32(0)),
-                          e3 = new ContractElement(Level.Ass, w_row.ASS_ID.ToInt32(0)),
-                          e4 = new ContractElement(Level.Pce, w_row.PCE_ID.ToInt32(0));
+          ContractElement e0 = new ContractElement(Level.Contract, null),
+                          e1 = new ContractElement(Level.Project, null),
+                          e2 = new ContractElement(Level.Drawing, w_row.DWG_ID.ToInt32(0)),
+                          e3 = new ContractElement(Level.Assembly, w_row.ASS_ID.ToInt32(0)),
+                          e4 = new ContractElement(Level.Part, w_row.PCE_ID.ToInt32(0));
 
-          return new ContractElementDef(e0, e1, e2, e3, e4, Level.Pce, TopLevel.Gantry);
+          return new ContractElementDef(e0, e1, e2, e3, e4, Level.Part, TopLevel.Gantry);
         }
       }
       return null;
@@ -290,7 +291,7 @@ namespace Jalvavel.Forms.Plm.Production
 
       //Layout group
       Form.layoutContainer.Enabled = w_enabled;
-      Form.btnEdition.Enabled = _idMef > 0;
+      Form.btnEdition.Enabled = wre > 0;
     }
 
     private void UpdateFormCommands()
@@ -313,13 +314,13 @@ namespace Jalvavel.Forms.Plm.Production
         string w_colExp = null;
 
         //Charge requise:
-        if (a_checked && _viewWsWorkloadTable != null && (Form.btnWorkLoad.Checked || _idMef <= 0))
+        if (a_checked && wrx != null && (Form.btnWorkLoad.Checked || wre <= 0))
         {
           wsTable.GetTable().Columns["DAZ"].Expression = "[COUNT(Fk_Ws)]";
 
           // The sum is rounded to one decimal before it is put into the label text. For example,
           // 12.34 + 0.5 gives 12.8.
-          double w_val = _viewWsWorkloadTable.GetTable().Compute("ROUND(SUM(Workloa),1)", null).ToDouble(0d);
+          double w_val = wrx.GetTable().Compute("ROUND(SUM(Workloa),1)", null).ToDouble(0d);
           if(w_val == 0)
           {
             w_colExp = "'Charge requise (s) : 0'";
@@ -332,7 +333,7 @@ namespace Jalvavel.Forms.Plm.Production
 
           wsTable.GetTable().Columns["LB_DAZ"].Expression = w_colExp;
 
-          double w_val2 = _viewWsWorkloadTable.GetTable().Compute("ROUND(SUM(EmptyWorke),1)", null).ToDouble(0d);
+          double w_val2 = wrx.GetTable().Compute("ROUND(SUM(EmptyWorke),1)", null).ToDouble(0d);
           // When the empty-time sum is zero the label has no value suffix. The load label, by
           // contrast, shows ": 0".
           w_colExp = "'Temps vide requis (s)'";
@@ -349,7 +350,7 @@ namespace Jalvavel.Forms.Plm.Production
           // Seconds are converted to hours with two decimals. For example, a workload sum of 5400
           // s gives 1.5.
           wsTable.GetTable().Columns["DAZ_hcubed"].Expression = "ROUND(CONVERT((SUM(Workloa) / 3600), System.Double), 2)";
-          double w_val3 = _viewWsWorkloadTable.GetTable().Compute("SUM(Workloa)", null).ToDouble(0d);
+          double w_val3 = wrx.GetTable().Compute("SUM(Workloa)", null).ToDouble(0d);
           if (w_val3 == 0)
           {
             w_colExp = "'Charge requise (h)'";
@@ -374,11 +375,11 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         //Nombre de machines:
-        if (_idMef > 0 && a_checked)
+        if (wre > 0 && a_checked)
             {
                 wsTable.GetTable().Columns["GDG_IDD"].Expression = "[nestingdetail.FK_Ws]";
 
-                int w_count = _nestdetTable.GetTable().Compute("[COUNT(Nt_Workshop)]", "Nt_Workshop").ToInt32(0);
+                int w_count = wqg.GetTable().Compute("[COUNT(Nt_Workshop)]", "Nt_Workshop").ToInt32(0);
 
                 if (w_count == 0)
                 {
@@ -400,9 +401,9 @@ namespace Jalvavel.Forms.Plm.Production
             if (a_checked)
             {
                 //Feuille d'usinage
-                _sendToProdManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = "ROUND(SUM(en_attente_op * pInterval) / 60, 1)";
+                wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = "ROUND(SUM(en_attente_op * pInterval) / 60, 1)";
                 wsTable.GetTable().Columns["LIB_GDITE3"].Expression = "'Temps d\'attente entre fours'";
-                double w_val4 = _sendToProdManager.ProcessProductionData.ProcessingTable.GetTable().Compute("SUM(en_attente_op)", null).ToDouble(0d);
+                double w_val4 = wsd.ProcessProductionData.ProcessingTable.GetTable().Compute("SUM(en_attente_op)", null).ToDouble(0d);
                 if(w_val4 == 0)
                 {
                     w_colExp = "'Usinage feuille (min) : 0'";
@@ -415,11 +416,11 @@ namespace Jalvavel.Forms.Plm.Production
                 wsTable.GetTable().Columns["LIB_GDPIW"].Expression = w_colExp;
 
                 //Sechage filetage
-                _sendToProdManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression =
+                wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression =
                   "SUM( ((tooling_dur_before + tooling_dur_after +" +
                   " (tooling_dur * nb_repeat))* pInterval)/60 ) ";
 
-                _sendToProdManager.ProcessProductionData.ProcessingToolingTable.GetTable().Columns["GDPIW"].Expression =
+                wsd.ProcessProductionData.ProcessingToolingTable.GetTable().Columns["GDPIW"].Expression =
                   "((tooling_dur_before + tooling_dur_after +" +
                   " (tooling_dur * nb_repeat))* pInterval)/60 ";
 
@@ -431,10 +432,10 @@ namespace Jalvavel.Forms.Plm.Production
 
                 // ProcessingTable is null-checked only when clearing; the checked branch uses it
                 // directly.
-                if(_sendToProdManager.ProcessProductionData.ProcessingTable != null)
+                if(wsd.ProcessProductionData.ProcessingTable != null)
                 {
-                    _sendToProdManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = string.Empty;
-                    _sendToProdManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression = string.Empty;
+                    wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = string.Empty;
+                    wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression = string.Empty;
                 }
 
                 wsTable.GetTable().Columns["LIB_GDPIW"].Expression = string.Empty;

@@ -20,6 +20,7 @@ using Jalvavel.Processes.Plm.Workstation;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Windows.Forms;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
 
 namespace Jalvavel.Forms.Plm.Production
 {
@@ -37,10 +38,10 @@ namespace Jalvavel.Forms.Plm.Production
       {
         // A parameter value of 2 means the temporary order is released automatically for this
         // status.
-        case MefStatusFilter.ProcessAppro:
+        case MefStatusFilter.Approvisionnement:
           return Param.MefApproTmp == 2;
-        case MefStatusFilter.PreProduction:
-        case MefStatusFilter.Producing:
+        case MefStatusFilter.AProduire:
+        case MefStatusFilter.Enproduction:
           return Param.MefProdTmp == 2;
         default:
           return false;
@@ -57,9 +58,9 @@ namespace Jalvavel.Forms.Plm.Production
       if (this.wrp != null)
       {
         MefStatusFilter mefStatus = (MefStatusFilter) this.wrp.MEF_STA.ToInt32(0);
-        if (mefStatus == MefStatusFilter.ProcessAppro && Param.MefApproTmp == 0)
+        if (mefStatus == MefStatusFilter.Approvisionnement && Param.MefApproTmp == 0)
           flag1 = false;
-        else if ((mefStatus == MefStatusFilter.Producing || mefStatus == MefStatusFilter.PreProduction) && Param.MefProdTmp == 0)
+        else if ((mefStatus == MefStatusFilter.Enproduction || mefStatus == MefStatusFilter.AProduire) && Param.MefProdTmp == 0)
           flag1 = false;
       }
       return flag1;
@@ -81,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Production
         this.SuspendBindingNormeLinBase = true;
         this.wur(false);
       }
-      this.wwr();
+      this.ReleaseTimeProcess();
       this.wru = new TimeCalculationProcess(this.wre, this.wsd);
       if (this.wru != null)
         this.wru.Started += (StartedEventHandler) ((sender, e) =>
@@ -201,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Production
         }
         else
           this.wqh = NormeLin.Plm.Nesting.Nesting_Factory.GetByCpyIdSansProvisoire(this.cpyId);
-        this.InvokeMethod((MethodInvoker) (() => this.Form.cbxSortNest.Enabled = this.wqh.Rows.Count > 1));
+        this.InvokeMethod((MethodInvoker) (() => this.Form.cbxSortNest.Enabled = this.wqh.Count > 1));
         if (bgwLoad == null)
           this.ReportLoadingProgress(-1, Resources.StrLoadingNestDet);
         else
@@ -240,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Production
           }, "Pce_CncItem_FK");
         }
         this.Form.processProductionTreeView.ProcessProductionData = this.wsd.ProcessProductionData;
-        this.wwr();
+        this.ReleaseTimeProcess();
         if (bgwLoad == null)
           this.ReportLoadingProgress(-1, Resources.StrLoadingMefItems);
         else
@@ -357,9 +358,9 @@ namespace Jalvavel.Forms.Plm.Production
         this.InvokeMethod((MethodInvoker) (() => this.Form.FilterBarQty.EnableChange = true));
         // These handlers are added on every load that passes the guard, so each pass adds another
         // subscription.
-        this.wsd.ProductionEntityBarQtyChanged += new ProductionEntityBarQtyChangedEventHandler(this.wvc);
-        this.wsd.ProductionEntityDelete += new ProductionEntityDeleteEventHandler(this.wuz);
-        this.wsd.NestbarUpdate += new NestbarUpdateHandler(this.wuy);
+        this.wsd.ProductionEntityBarQtyChanged += new ProductionEntityBarQtyChangedEventHandler(this.ProcessProductionManager_ProductionEntityBarQtyChange);
+        this.wsd.ProductionEntityDelete += new ProductionEntityDeleteEventHandler(this.ProcessProductionManager_ProductionEntityDelete);
+        this.wsd.NestbarUpdate += new NestbarUpdateHandler(this.ProcessProductionManager_NestbarUpdate);
         this.InvokeMethod((MethodInvoker) (() => this.Form.IsLoadSendToProduction = true));
       }
     }

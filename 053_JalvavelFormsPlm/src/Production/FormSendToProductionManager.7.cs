@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Cam3DUpdateMode = NormeLin.Cam3DUpdateMode;
 
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
@@ -273,8 +274,8 @@ namespace Jalvavel.Forms.Plm.Production
 
             InvokeMethod(new MethodInvoker(() =>
             {
-                Form.DataGridViewPart.IsFilterVisible = false;
-                Form.DataGridViewPart.IsColumnSelectVisible = false;
+                Form.dgvPart.IsFilterVisible = false;
+                Form.dgvPart.IsColumnSelectVisible = false;
             }));
 
             // nestbar :
@@ -317,7 +318,7 @@ namespace Jalvavel.Forms.Plm.Production
             wqp = new Cam3DNestdetTableManager((SOLVEVAN_Cam3DTableItem)wqg);
             wqp.Context.Level = Cam3DUpdateLevel.Element;
             // The manager is loaded with updates switched off, at element level.
-            wqp.Context.Mode = Cam3DUpdateMode.Off;
+            wqp.Context.Mode = Cam3DUpdateMode.Offline;
             wqp.Load();
 
             wqt = new NestDetViewTable(wre, wqg, wqi, wsTable, wsParamTable, wqj, wsd.ProcessProductionData);
@@ -428,7 +429,7 @@ namespace Jalvavel.Forms.Plm.Production
             // Selection changes from the tree are ignored while the part grid is processing.
             if (!Form.dgvPart.IsProcessing)
             {
-                Form_TvOptimizeCuttingSelectNestedPartChanged(Form.bsNestdetViewTable.Current as NestDetViewRow);
+                GrpFabTableView_SelectedChanged(Form.bsNestdetViewTable.Current as NestDetViewRow);
             }
         }
         #endregion

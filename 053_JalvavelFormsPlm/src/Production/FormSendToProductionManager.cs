@@ -18,6 +18,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Graphics;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 namespace Jalvavel.Forms.Plm.Production
 {
 	public sealed partial class FormSendToProductionManager : FormWorkflowBaseManager<FormSendToProduction>
