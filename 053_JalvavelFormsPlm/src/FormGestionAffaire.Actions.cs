@@ -17,6 +17,7 @@ using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.ProgressMonitor;
 using static ValvoNia.Base.Traduction;
+using ProgressBarLevel = NormeLin.Base.Enums.ProgressBarLevel;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -328,8 +329,8 @@ namespace Jalvavel.Forms.Plm
 
                     // The view's progress is refreshed only after the calculation process has
                     // finished.
-                    if(ctw != null)
-                        ctw.SetProgress(_selectedProject, false);
+                    if(progressMonitor != null)
+                        progressMonitor.SetProgress(_selectedProject, false);
 
                     base.SuspendBindingNormeLinBase = false;
                 }

@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm
             // whatever value it already had.
             if (!Param.DisplayToolingCod)
             {
-                cuh = Tooling_Factory.GetToolingWithCodOrderByTolCor();
+                toolingTable = Tooling_Factory.GetToolingWithCodOrderByTolCor();
             }
             #endregion
 

@@ -47,8 +47,8 @@ namespace Jalvavel.Forms.Plm
 				}
 				// The result is kept in cuf because the PartView_Table branch reuses it; a part
 				// view requested before any Part_Table load gets no details.
-				cuf = Part_Factory.GetAdditionalsInformationsForParts(pceIds, e.Connection);
-				DataView download = new DataView(cuf.ToTable());
+				filterView = Part_Factory.GetAdditionalsInformationsForParts(pceIds, e.Connection);
+				DataView download = new DataView(filterView.ToTable());
 				AddDetails(e, download);
 				// The same DataView is registered under both part_documents and part_defects, so
 				// both sub-tables read one shared view built from one query.
@@ -57,15 +57,15 @@ namespace Jalvavel.Forms.Plm
 
 				// Starts the next loading step only from the Part_Table branch, after the part
 				// view has been added to e.Data, so it runs only when parts were loaded.
-				cuc.StartLoading(partViewTable);
+				drawingLateLoading.StartLoading(partViewTable);
 			}
 			else if (e.Table is PartView_Table)
 			{
 				// Skipped while cuf is null, that is before the first Part_Table load; this branch
 				// never queries the database.
-				if (cuf != null)
+				if (filterView != null)
 				{
-					AddDetails(e, new DataView(cuf.ToTable()));
+					AddDetails(e, new DataView(filterView.ToTable()));
 				}
 			}
 			else if (e.Table is AssemblyView_Table)

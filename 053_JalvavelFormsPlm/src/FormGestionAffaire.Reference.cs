@@ -16,6 +16,7 @@ using Jalvavel.Processes.Plm.PartAction;
 using NormeLin.Base;
 using NormeLin.Base.Project;
 using Jalvavel.Forms.Base;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -81,9 +82,9 @@ namespace Jalvavel.Forms.Plm
             {
                 // An unchecked filter button clears the filter, since the empty string is passed.
                 var filter = "";
-                if (this.form.dgvAssembly.BtnApplyFilter.Checked)
+                if (this.form.dgvAssembly.btnApplyFilter.Checked)
                 {
-                    filter = this.form.dgvAssembly.BtnApplyFilter.Filter.Value;
+                    filter = this.form.dgvAssembly.btnApplyFilter.Filter.Value;
                 }
                 this.form.dgvAssembly.SetFilterString(filter, null);
             }
@@ -95,8 +96,8 @@ namespace Jalvavel.Forms.Plm
             {
                 string commercialFilter = string.Empty;
 
-                if (this.form.dgvContract.BtnApplyFilter.Checked)
-                    commercialFilter = this.form.dgvContract.BtnApplyFilter.Filter.Value;
+                if (this.form.dgvContract.btnApplyFilter.Checked)
+                    commercialFilter = this.form.dgvContract.btnApplyFilter.Filter.Value;
 
                 // #27227
                 this.form.bsContractTable.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(ValvoNia.Base.Param.FilterSeparator, cty, commercialFilter);
@@ -256,7 +257,7 @@ namespace Jalvavel.Forms.Plm
                     // dla runs for the assembly level even when the options dialog was cancelled,
                     // as long as at least one id was collected.
                     if (level == ValvoNia.Base.Enums.Level.Assembly)
-                        dla();
+                        ReloadCurrentLevel();
                 }
             }
 
@@ -315,7 +316,7 @@ namespace Jalvavel.Forms.Plm
             // cos is set only when asked and is never cleared here; RefreshDisplay is the method
             // that resets it to false.
             if (lockSuspend)
-                this.cos = true;
+                this.loaded = true;
 
             multiThreading.InvokeMethod(new MethodInvoker(RefreshDisplayFromResize));
         }
@@ -323,7 +324,7 @@ namespace Jalvavel.Forms.Plm
         public void RefreshDisplay()
         {
             // The suspend lock is released before the refresh is queued.
-            this.cos = false;
+            this.loaded = false;
             new ValvoNia.UI.MultiThreading(this.form).InvokeMethod(new MethodInvoker(RefreshDisplayFunction));
         }
 
@@ -369,7 +370,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Clearing the reference lets the next component search open a new form instead of
             // reusing a closed one.
-            cuj = null;
+            componentSearchManager = null;
         }
 
         /// <param name="sender"></param>
@@ -426,11 +427,11 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnGotFocus_PreviewControl()
         {
-            if (cot == null)
+            if (activeControl == null)
                 return;
 
-            if (!cot.Focused)
-                cot.Focus();
+            if (!activeControl.Focused)
+                activeControl.Focus();
         }
 
         private void OnEnterPreviewControl3D()
@@ -450,11 +451,11 @@ namespace Jalvavel.Forms.Plm
 
         private void OnGotFocus_PreviewControl3D()
         {
-            if (cot == null)
+            if (activeControl == null)
                 return;
 
-            if (!cot.Focused)
-                cot.Focus();
+            if (!activeControl.Focused)
+                activeControl.Focus();
         }
 
         private void OnEnterPreviewControlBRep()
@@ -500,7 +501,7 @@ namespace Jalvavel.Forms.Plm
 
         private void RefreshDisplayFunction()
         {
-            dex();
+            EnableTimer();
         }
         #endregion
     }

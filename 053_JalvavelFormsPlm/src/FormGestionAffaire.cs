@@ -7,6 +7,7 @@ using ElnoRa.Data;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Data.Alridex.ProjectManager;
 using ValvoNia.UI;
+using SpDoubleInput = ElnoRa.SpDoubleInput;
 
 namespace Jalvavel.Forms.Plm
 {

@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm
 			// first selected row; a non-numeric value there makes Convert.ToInt32 throw.
 			if (dho(sender) && activeGrid.SelectedRow.Count > 0)
 			{
-				dms(currentLevel, new Element(activeGrid.SelectedRow[0].Cells[cqp].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(activeGrid.SelectedRow[0].Cells[cqo].Value.ToString())), false);
+				EditLevel(currentLevel, new Element(activeGrid.SelectedRow[0].Cells[sortText].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(activeGrid.SelectedRow[0].Cells[filterText].Value.ToString())), false);
 			}
 		}
 
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					// Selected locked projects are passed on with the translated Unlocked status
 					// and the value 40.
-					drg(selectedProjects, DrawingStatus.Unlocked.GetTrad(), 40);
+					ChangeStatusProject(selectedProjects, DrawingStatus.Unlocked.GetTrad(), 40);
 				}
 			}
 		}
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				if (selectedDrawings.Count > 0)
 				{
-					dae(selectedDrawings, DrawingStatus.Unlocked.GetTrad(), 40);
+					DrawingStatusClick(selectedDrawings, DrawingStatus.Unlocked.GetTrad(), 40);
 				}
 			}
 		}
@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseJobDet))
 			{
-				dpw(sender, new EventArgs());
+				dgvPhaseJobDet_EditClick(sender, new EventArgs());
 			}
 		}
 
@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseJob))
 			{
-				dpp(sender, new EventArgs());
+				dgvPhaseJob_EditClick(sender, new EventArgs());
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (dho(((FormGestionAffaire)base.Form).btnEditerPhasePhase))
 			{
-				dpk(sender, new EventArgs());
+				dgvPhasePhase_EditClick(sender, new EventArgs());
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseProject))
 			{
-				dpe(sender, new EventArgs());
+				dgvPhaseProject_EditClick(sender, new EventArgs());
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseContract))
 			{
-				doz(sender, new EventArgs());
+				dgvPhaseContract_EditClick(sender, new EventArgs());
 			}
 		}
 
@@ -292,14 +292,14 @@ namespace Jalvavel.Forms.Plm
 					&& !((FormGestionAffaire)base.Form).dgvProject.EditGrid)
 				{
 					FrmProjectCopie frmProjectCopie = new FrmProjectCopie();
-					frmProjectCopie.ShowContract = ctg;
+					frmProjectCopie.ShowContract = previewLoaded;
 					frmProjectCopie.SelectElement(contractElement, projectElement);
 					if (frmProjectCopie.ShowDialog() == DialogResult.OK)
 					{
 						// Both calls run only after the dialog is confirmed with OK, so a
 						// cancelled copy leaves the screen as it was.
-						dla();
-						dnk();
+						ReloadCurrentLevel();
+						RefreshTrees();
 					}
 					((Control)activeGrid).Focus();
 				}

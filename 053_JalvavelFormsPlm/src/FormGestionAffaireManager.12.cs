@@ -42,8 +42,8 @@ namespace Jalvavel.Forms.Plm
                             d.SelectElement(this.GetElementsContractData(true, null));
                             if (d.ShowDialog() == DialogResult.OK)
                             {
-                                this.dla();
-                                this.dnk();
+                                this.ReloadCurrentLevel();
+                                this.RefreshTrees();
                             }
                             this.activeGrid.Focus();
                         }
@@ -66,8 +66,8 @@ namespace Jalvavel.Forms.Plm
                             d.SelectElement(this.GetElementsContractData(true, null));
                             if (d.ShowDialog() == DialogResult.OK)
                             {
-                                this.dla();
-                                this.dnk();
+                                this.ReloadCurrentLevel();
+                                this.RefreshTrees();
                             }
                             this.activeGrid.Focus();
                         }
@@ -99,8 +99,8 @@ namespace Jalvavel.Forms.Plm
                                         d.SelectElement(contractElements);
                                         if (d.ShowDialog() == DialogResult.OK)
                                         {
-                                            this.dla();
-                                            this.dnk();
+                                            this.ReloadCurrentLevel();
+                                            this.RefreshTrees();
                                         }
                                     }
                                     this.activeGrid.Focus();
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm
                                 this.cqg = Element.Null;
                                 this.SuspendBindingNormeLinBase = true;
                                 this.partViewTable.RemoveFromDataBase();
-                                this.dmq();
+                                this.OuvrirEditionPiece();
                                 this.partViewTable.AddToDatabase(this.SpDatabase);
                                 this.SuspendBindingNormeLinBase = false;
                                 return;
@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             // Only the part-level button sets this flag before the selection is
                             // rebuilt.
-                            if (sender == this.Form.btnAddProductInPart) { this.cqw = true; }
+                            if (sender == this.Form.btnAddProductInPart) { this.searchPending = true; }
                             this.Select(Level.Part, this.contractElement.Clone(), drawingElement, assemblyElement, partElement, Element.Null, false);
                         }
                         catch { }

@@ -28,7 +28,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using static Jalvavel.Logic.FileFactory;
 
 namespace Jalvavel.Forms.Plm
 {

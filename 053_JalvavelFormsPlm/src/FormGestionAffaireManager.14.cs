@@ -1,7 +1,4 @@
 using DevComponents.DotNetBar.SuperGrid;
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.ProjectData.GanttChart.Controls.Editors;
-using DlhSoft.ProjectData.Models;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.UI;
@@ -20,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -31,7 +29,7 @@ namespace Jalvavel.Forms.Plm
         {
             // The component check needs the 3D engine. The method returns before
             // SuspendBindingNormeLinBase is set, so the flag is not left on.
-            if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"),"Vérification des pièces",Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
+            if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"),"Vérification des pièces",ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
             // Binding to the data base stays suspended while the selection is read and the check
             // starts, and it is switched back on at the end of every path past this guard.
             this.SuspendBindingNormeLinBase = true;         
@@ -50,13 +48,13 @@ namespace Jalvavel.Forms.Plm
                 }
                 // When nothing usable is selected, no check dialog is opened at all.
                 if (Rows.Count > 0)
-                    CheckPart(Enums.CheckPartLevel.Project, Rows.ToArray(), e.Filter);
+                    CheckPart(ValvoNia.Base.Enums.CheckPartLevel.Project, Rows.ToArray(), e.Filter);
             }
             this.SuspendBindingNormeLinBase = false;
         }
         private void OnCheckDrawing(object sender, CheckPartsEventArgs e)
         {
-            if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"), "Vérification des pièces", Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
+            if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"), "Vérification des pièces", ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
             this.SuspendBindingNormeLinBase = true;
             if (Level == ValvoNia.Base.Enums.Level.Drawing && Form.dgvDrawing.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
@@ -70,13 +68,13 @@ namespace Jalvavel.Forms.Plm
                             Rows.Add(drawing);
                 }
                 if (Rows.Count > 0)
-                    CheckPart(Enums.CheckPartLevel.Drawing, Rows.ToArray(), e.Filter);
+                    CheckPart(ValvoNia.Base.Enums.CheckPartLevel.Drawing, Rows.ToArray(), e.Filter);
             }
             this.SuspendBindingNormeLinBase = false;
         }
         private void OnCheckAssembly(object sender, CheckPartsEventArgs e)
         {
-            if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"), "Vérification des pièces", Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
+            if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"), "Vérification des pièces", ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
             this.SuspendBindingNormeLinBase = true;
             if (Level == ValvoNia.Base.Enums.Level.Assembly && Form.dgvAssembly.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
@@ -89,7 +87,7 @@ namespace Jalvavel.Forms.Plm
                             Rows.Add(drawing.GetAssemblyRow());
                 }
                 if (Rows.Count > 0)
-                    CheckPart(Enums.CheckPartLevel.Assembly, Rows.ToArray(), e.Filter);
+                    CheckPart(ValvoNia.Base.Enums.CheckPartLevel.Assembly, Rows.ToArray(), e.Filter);
             }
             this.SuspendBindingNormeLinBase = false;
         }
@@ -195,7 +193,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // This return comes before SuspendBindingNormeLinBase is set, so the flag never
                     // stays on when the 3D engine is off.
-                    if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Vous ne pouvez pas synchroniser cette famille de relation dans ce mode"), "Synchronisation", Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
+                    if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Vous ne pouvez pas synchroniser cette famille de relation dans ce mode"), "Synchronisation", ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
                     this.SuspendBindingNormeLinBase = true;
 
                     if (PartRelation != null && PartList != null)
@@ -227,7 +225,7 @@ namespace Jalvavel.Forms.Plm
                             }  
                             if (Rows.Count > 0)
                             {
-                                CheckPart(Enums.CheckPartLevel.Part, Rows.ToArray(), Enums.CheckPartFilter.None);
+                                CheckPart(ValvoNia.Base.Enums.CheckPartLevel.Part, Rows.ToArray(), ValvoNia.Base.Enums.CheckPartFilter.None);
                             }
                         }
                     }
@@ -240,14 +238,14 @@ namespace Jalvavel.Forms.Plm
                     // the filter.
                     switch (Level)
                     {
-                        case Enums.Level.Project:
-                            Form.btnCheckProject.RaiseCheckPart(Enums.CheckPartFilter.SyncTitreBloc);
+                        case ValvoNia.Base.Enums.Level.Project:
+                            Form.btnCheckProject.RaiseCheckPart(ValvoNia.Base.Enums.CheckPartFilter.SyncTitreBloc);
                             break;
-                        case Enums.Level.Drawing:
-                            Form.btnCheckDrawing.RaiseCheckPart(Enums.CheckPartFilter.SyncTitreBloc);
+                        case ValvoNia.Base.Enums.Level.Drawing:
+                            Form.btnCheckDrawing.RaiseCheckPart(ValvoNia.Base.Enums.CheckPartFilter.SyncTitreBloc);
                             break;
-                        case Enums.Level.Assembly:
-                            Form.btnCheckAssembly.RaiseCheckPart(Enums.CheckPartFilter.SyncTitreBloc);
+                        case ValvoNia.Base.Enums.Level.Assembly:
+                            Form.btnCheckAssembly.RaiseCheckPart(ValvoNia.Base.Enums.CheckPartFilter.SyncTitreBloc);
                             break;
                         default:
                             break;

@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm
 						partView_Row.PCE_DORREVIK = Convert.ToInt32(!@boolean).ToString();
 					}
 				}
-				dnr();
+				LoadPartAdditionals();
 			}
 		}
 
@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm
 					// Any value other than the default goes back to 0, not just 3.
 					currentPartView.PCE_DORREVIK = 0;
 				}
-				dnr();
+				LoadPartAdditionals();
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				// Runs only when there was nothing left to save, because the early return above
 				// skips it.
-				dnq();
+				LoadAdditionals();
 			}
 			catch (Exception ex)
 			{
@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Plm
                         }
                         // The refresh runs only after the user confirms the split. Cancelling the
                         // dialog skips it.
-                        dnr();
+                        LoadPartAdditionals();
                     }
                 }
                 base.SuspendBindingNormeLinBase = false;

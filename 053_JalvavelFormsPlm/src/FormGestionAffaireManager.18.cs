@@ -56,9 +56,9 @@ namespace Jalvavel.Forms.Plm
 
                     // The child form is kept in cug so that ChildForm_SpDisposing can react when
                     // it closes; if no form is returned, no handler is attached.
-                    cug = SendRibbonDroitManager(f);
-                    if (cug != null)
-                        cug.SpDisposing +=
+                    managedForm = SendRibbonDroitManager(f);
+                    if (managedForm != null)
+                        managedForm.SpDisposing +=
                             ChildForm_SpDisposing; // message retour
                 }
             }
@@ -115,9 +115,9 @@ namespace Jalvavel.Forms.Plm
                             currentProject.Name, partViewRow, partViewTable,
                             bIsChildOfSelectedCodeAssembly
                         };
-                        cug = SendRibbonDroitManager(function);
-                        if (cug != null)
-                            cug.SpDisposing +=
+                        managedForm = SendRibbonDroitManager(function);
+                        if (managedForm != null)
+                            managedForm.SpDisposing +=
                                 ChildForm_SpDisposing; // message retour
                     }
                 }

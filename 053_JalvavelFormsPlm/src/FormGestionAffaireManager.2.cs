@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm
                     importItem.Tag = subItem.Tag;
                     this.Form.btnImport.SubItems.AddRange(new[] { importItem });
 
-                    importItem.Click += this.ddf;
+                    importItem.Click += this.bar2ItemProfilArchive;
                 }
                 #endregion
                 // The import button is added to the translation exceptions only when it exists
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm
                 );
             }
 
-            cux = VelviLor.Manager.HaveAutorisation(Features._3DCutting);
+            refreshSuspended = VelviLor.Manager.HaveAutorisation(Features._3DCutting);
 
             this.Form.btnPartCreatePRS.Text =
                 T.St(R.CreateNew) + P.Sp + T.St(R.Standard);
@@ -235,36 +235,36 @@ namespace Jalvavel.Forms.Plm
             this.preview = null;
             this.cadPreview = null;
 
-            this.cst = new ct(this.dfd);
+            this.cst = new ct(this.SetPreviewGraphics);
 
-            this.csw = new cu(this.dfe);
+            this.csw = new cu(this.SetCadPreviewDataSource);
 
             // The five main grids share one filter handler for both the check change and the popup
             // close. The project phase grid uses separate handlers for each. The other phase grids
             // enable filtering without a handler here.
             this.Form.dgvContract.SupportFiltering = true;
-            this.Form.dgvContract.BtnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvContract.BtnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvContract.btnApplyFilter.CheckedChanged += this.dqy;
+            this.Form.dgvContract.btnApplyFilter.PopupClose += this.dqy;
 
             this.Form.dgvProject.SupportFiltering = true;
-            this.Form.dgvProject.BtnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvProject.BtnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvProject.btnApplyFilter.CheckedChanged += this.dqy;
+            this.Form.dgvProject.btnApplyFilter.PopupClose += this.dqy;
 
             this.Form.dgvDrawing.SupportFiltering = true;
-            this.Form.dgvDrawing.BtnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvDrawing.BtnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvDrawing.btnApplyFilter.CheckedChanged += this.dqy;
+            this.Form.dgvDrawing.btnApplyFilter.PopupClose += this.dqy;
 
             this.Form.dgvAssembly.SupportFiltering = true;
-            this.Form.dgvAssembly.BtnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvAssembly.BtnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvAssembly.btnApplyFilter.CheckedChanged += this.dqy;
+            this.Form.dgvAssembly.btnApplyFilter.PopupClose += this.dqy;
 
             this.Form.dgvPart.SupportFiltering = true;
-            this.Form.dgvPart.BtnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvPart.BtnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvPart.btnApplyFilter.CheckedChanged += this.dqy;
+            this.Form.dgvPart.btnApplyFilter.PopupClose += this.dqy;
 
             this.Form.dgvPhaseProject.SupportFiltering = true;
-            this.Form.dgvPhaseProject.BtnApplyFilter.CheckedChanged += this.drc;
-            this.Form.dgvPhaseProject.BtnApplyFilter.PopupClose += this.drb;
+            this.Form.dgvPhaseProject.btnApplyFilter.CheckedChanged += this.dgvPhaseProjecvisibilitychanged;
+            this.Form.dgvPhaseProject.btnApplyFilter.PopupClose += this.drb;
 
             this.Form.dgvPhaseContract.SupportFiltering = true;
             this.Form.dgvPhasePhase.SupportFiltering = true;
@@ -274,7 +274,7 @@ namespace Jalvavel.Forms.Plm
             #region Gestion du docspace de l'éditeur
             this.explorerDockPanel = null;
             this.propertiesDockPanel = null;
-            this.ctb = null;
+            this.historyDockPanel = null;
             this.previewDockPanel = null;
             #endregion
 
@@ -303,9 +303,9 @@ namespace Jalvavel.Forms.Plm
             this.Form.dgvPhaseJobDet.SP_ContextMenuName = R.Detail;
             this.lockManager = null;
 
-            this.cqv = "";
+            this.lastSearch = "";
             // cqv is cleared before dnh runs so that dnh starts from an empty value.
-            this.dnh();
+            this.BuildColumns();
 
             #region Initialisation des Valeurs par defaut du PartView
             this.gridEditing = false;
@@ -315,8 +315,8 @@ namespace Jalvavel.Forms.Plm
             // The contract setting decides which grid acts as the top-level grid, together with
             // its matching phase grid. When contracts are off, the project grids take that role
             // and the contract buttons are hidden.
-            this.ctg = Param.Contract;
-            if (this.ctg) {
+            this.previewLoaded = Param.Contract;
+            if (this.previewLoaded) {
                 this.activeGrid = this.Form.dgvContract;
                 this.lastGrid = this.Form.dgvPhaseContract;
             } else {
@@ -324,9 +324,9 @@ namespace Jalvavel.Forms.Plm
                 this.lastGrid = this.Form.dgvPhaseProject;
             }
 
-            this.Form.btnContract.Visible = this.ctg;
+            this.Form.btnContract.Visible = this.previewLoaded;
 
-            this.Form.btnPhaseContract.Visible = this.ctg;
+            this.Form.btnPhaseContract.Visible = this.previewLoaded;
 
             this.contractElement = new Element();
             this.projectElement = new Element();
@@ -339,16 +339,16 @@ namespace Jalvavel.Forms.Plm
             this.drawingFilterElement = new Element();
             this.assemblyFilterElement = new Element();
             this.partFilterElement = new Element();
-            this.crk = new Element();
-            this.crl = new Element();
-            this.crm = new Element();
-            this.crn = new Element();
-            this.cro = new Element();
-            this.crq = new Element();
-            this.crr = new Element();
-            this.crs = new Element();
-            this.crt = new Element();
-            this.cru = new Element();
+            this.phaseViewElement = new Element();
+            this.jobViewElement = new Element();
+            this.jobDetViewElement = new Element();
+            this.toolingElement = new Element();
+            this.statusViewElement = new Element();
+            this.menuContractElement = new Element();
+            this.menuProjectElement = new Element();
+            this.menuDrawingElement = new Element();
+            this.menuAssemblyElement = new Element();
+            this.menuPartElement = new Element();
 
             #region Recherche du type de niveau
             this.currentLevel = Level.Part;
@@ -424,10 +424,10 @@ namespace Jalvavel.Forms.Plm
             // The progress monitor is created only in production mode. In project mode ctw is
             // never assigned here, so its use must be guarded.
             if (this.mode == ProjectManagerMode.ProductionManager) {
-                this.ctw = new ElnoRa.Data.Alridex.ProgressMonitorManager(
+                this.progressMonitor = new ElnoRa.Data.Alridex.ProgressMonitorManager(
                     this.Form
                 );
-                this.ctw.DataReqired += this.dmg;
+                this.progressMonitor.DataReqired += this.OpenFormLoad;
             }
 
             // Outside debug mode, having the part manager module switches off the Tekla link in
@@ -472,23 +472,23 @@ namespace Jalvavel.Forms.Plm
 
             // All 3D cutting add/remove buttons follow the single licence check made earlier into
             // cux.
-            this.Form.btnProject3DCuttingAdd.Visible = this.cux;
-            this.Form.btnProject3DCuttingRemove.Visible = this.cux;
+            this.Form.btnProject3DCuttingAdd.Visible = this.refreshSuspended;
+            this.Form.btnProject3DCuttingRemove.Visible = this.refreshSuspended;
 
-            this.Form.btnDrawing3DCuttingAdd.Visible = this.cux;
-            this.Form.btnDrawing3DCuttingRemove.Visible = this.cux;
+            this.Form.btnDrawing3DCuttingAdd.Visible = this.refreshSuspended;
+            this.Form.btnDrawing3DCuttingRemove.Visible = this.refreshSuspended;
 
-            this.Form.btnAssembly3DCuttingAdd.Visible = this.cux;
-            this.Form.btnAssembly3DCuttingRemove.Visible = this.cux;
+            this.Form.btnAssembly3DCuttingAdd.Visible = this.refreshSuspended;
+            this.Form.btnAssembly3DCuttingRemove.Visible = this.refreshSuspended;
 
-            this.Form.btnPart3DCuttingAdd.Visible = this.cux;
-            this.Form.btnPart3DCuttingRemove.Visible = this.cux;
+            this.Form.btnPart3DCuttingAdd.Visible = this.refreshSuspended;
+            this.Form.btnPart3DCuttingRemove.Visible = this.refreshSuspended;
 
             // Three late-loading managers are created with the same arguments, one per deferred
             // load.
-            this.cuc = new LateLoadingManager(this.Form, false);
-            this.cud = new LateLoadingManager(this.Form, false);
-            this.cue = new LateLoadingManager(this.Form, false);
+            this.drawingLateLoading = new LateLoadingManager(this.Form, false);
+            this.assemblyLateLoading = new LateLoadingManager(this.Form, false);
+            this.partLateLoading = new LateLoadingManager(this.Form, false);
 
             #region Optionnal Phase Status
             // The phase status button is shown only when the default phase status converts to a
@@ -516,25 +516,25 @@ namespace Jalvavel.Forms.Plm
         public event EventHandler SelectedContractChanged {
             add {
                 EventHandler current;
-                EventHandler selectedContractChanged = this.cuy;
+                EventHandler selectedContractChanged = this.contractChangedHandler;
                 do {
                     current = selectedContractChanged;
                     EventHandler combined = (EventHandler)Delegate.Combine(current, value);
                     // CompareExchange returns the value that was in the field. If it differs from
                     // current, another thread changed the delegate, and the loop repeats with that
                     // newer value.
-                    selectedContractChanged = Interlocked.CompareExchange(ref this.cuy, combined, current);
+                    selectedContractChanged = Interlocked.CompareExchange(ref this.contractChangedHandler, combined, current);
                 } while (selectedContractChanged != current);
             }
             remove {
                 EventHandler current;
-                EventHandler selectedContractChanged = this.cuy;
+                EventHandler selectedContractChanged = this.contractChangedHandler;
                 do {
                     current = selectedContractChanged;
                     // Removing a handler that was never added leaves the delegate unchanged, so
                     // the swap succeeds on the first pass.
                     EventHandler reduced = (EventHandler)Delegate.Remove(current, value);
-                    selectedContractChanged = Interlocked.CompareExchange(ref this.cuy, reduced, current);
+                    selectedContractChanged = Interlocked.CompareExchange(ref this.contractChangedHandler, reduced, current);
                 } while (selectedContractChanged != current);
             }
         }

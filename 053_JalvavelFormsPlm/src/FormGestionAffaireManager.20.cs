@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm
                 // when the user holds modification rights.
                 if (projectFunction != null && projectFunction.bModification && currentLevel == Level.PART_FATHER && drawingElement.ID > 0)
                 {
-                    der();
+                    ClearSelectionMetaData();
                     Function function = new Function
                     {
                         TypeFunction = typeof(FormProjectViewerManager)
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm
                 // both csc and cymerel are set and cymerel grants modification.
                 if (csc != null && partFunction != null && partFunction.bModification && currentLevel == Level.ASSEMBLY_FATHER && partElement.ID > 0)
                 {
-                    der();
+                    ClearSelectionMetaData();
                     // Built from csc with creation and deletion turned off, so the assembly window
                     // can only view or edit.
                     Function function = new Function(csc);
@@ -136,7 +136,7 @@ namespace Jalvavel.Forms.Plm
                 // never during program shutdown.
                 if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && currentLevel == Level.ASSEMBLY_FATHER && !SpFormRibbonDroitManager.ProgramClosing)
                 {
-                    dla();
+                    ReloadCurrentLevel();
                 }
 
                 // Unsubscribes before the further refresh so the closed window's handler list does
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm
                 // The refresh runs only while the program is still open.
                 if (!SpFormRibbonDroitManager.ProgramClosing)
                 {
-                    dex();
+                    EnableTimer();
                 }
             }
         }
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm
                 // level.
                 if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && (currentLevel == Level.PROJECT || currentLevel == Level.PART_FATHER) && !SpFormRibbonDroitManager.ProgramClosing)
                 {
-                    dla();
+                    ReloadCurrentLevel();
                 }
 
                 formProjectViewerManager.SpDisposing -= ProjectViewerManager_SpDisposing;
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm
 
                     base.SuspendBindingNormeLinBase = false;
                     // Refreshes after deletion so removed input data no longer shows.
-                    dex();
+                    EnableTimer();
                 }
             }
             catch (Exception ex)
@@ -246,13 +246,13 @@ namespace Jalvavel.Forms.Plm
                         }
 
                         base.SuspendBindingNormeLinBase = false;
-                        dex();
+                        EnableTimer();
                     }
                 }
 
                 // dnq runs whether or not the dialog was confirmed, so it also follows a cancelled
                 // analysis.
-                dnq();
+                LoadAdditionals();
             }
             catch (Exception ex)
             {
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm
                             }
 
                             base.SuspendBindingNormeLinBase = false;
-                            dex();
+                            EnableTimer();
                         }
                     }
                 }
@@ -312,11 +312,11 @@ namespace Jalvavel.Forms.Plm
                     }
 
                     base.SuspendBindingNormeLinBase = false;
-                    dex();
+                    EnableTimer();
                 }
 
                 // Runs in both branches, including after a cancelled debug dialog.
-                dnq();
+                LoadAdditionals();
             }
             catch (Exception ex)
             {

@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm
 									}
 								}
 								base.SuspendBindingNormeLinBase = false;
-								dex();
+								EnableTimer();
 							}
 						}
 						finally
@@ -104,11 +104,11 @@ namespace Jalvavel.Forms.Plm
 							}
 						}
 						base.SuspendBindingNormeLinBase = false;
-						dex();
+						EnableTimer();
 					}
 					// This runs after both branches, including when the debug dialog was
 					// cancelled.
-					dnq();
+					LoadAdditionals();
 				}
 			}
 			catch (Exception exception)
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm
 									}
 								}
 								base.SuspendBindingNormeLinBase = false;
-								dex();
+								EnableTimer();
 							}
 						}
 						finally
@@ -184,9 +184,9 @@ namespace Jalvavel.Forms.Plm
 							}
 						}
 						base.SuspendBindingNormeLinBase = false;
-						dex();
+						EnableTimer();
 					}
-					dnq();
+					LoadAdditionals();
 				}
 			}
 			catch (Exception exception)
@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm
 									}
 								}
 								base.SuspendBindingNormeLinBase = false;
-								dex();
+								EnableTimer();
 							}
 						}
 						finally
@@ -262,9 +262,9 @@ namespace Jalvavel.Forms.Plm
 							}
 						}
 						base.SuspendBindingNormeLinBase = false;
-						dex();
+						EnableTimer();
 					}
-					dnq();
+					LoadAdditionals();
 				}
 			}
 			catch (Exception exception)
@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm
 						}
 					}
 					base.SuspendBindingNormeLinBase = false;
-					dex();
+					EnableTimer();
 				}
 			}
 			catch (Exception exception)
@@ -334,7 +334,7 @@ namespace Jalvavel.Forms.Plm
 						}
 					}
 					base.SuspendBindingNormeLinBase = false;
-					dnq();
+					LoadAdditionals();
 				}
 			}
 			catch (Exception exception)
@@ -365,7 +365,7 @@ namespace Jalvavel.Forms.Plm
 							// The handler is attached before the process starts so that checks
 							// across several assemblies reach this form, and it is detached once
 							// the result has been handled.
-							addErectionMarksAssemblyAction.MultiAssemblyChecking += new AssemblyActionBase.MultiAssemblyCheckEventHandler(this.czy);
+							addErectionMarksAssemblyAction.MultiAssemblyChecking += new AssemblyActionBase.MultiAssemblyCheckEventHandler(this.ActionAssembly_MultiAssemblyChecking);
 							FormProcess formProcess = new FormProcess(addErectionMarksAssemblyAction, false, true, false, false);
 							try
 							{
@@ -384,7 +384,7 @@ namespace Jalvavel.Forms.Plm
 									// details.
 									ElnoRa.MessageBox.Show(Traduction.TradWord(global::aps.aicm(111656)), Traduction.TradWord(global::aps.aicm(111679)), SP_Message_Image.Warning, text, text2);
 								}
-								addErectionMarksAssemblyAction.MultiAssemblyChecking -= new AssemblyActionBase.MultiAssemblyCheckEventHandler(this.czy);
+								addErectionMarksAssemblyAction.MultiAssemblyChecking -= new AssemblyActionBase.MultiAssemblyCheckEventHandler(this.ActionAssembly_MultiAssemblyChecking);
 							}
 							finally
 							{
@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm
 							base.SuspendBindingNormeLinBase = false;
 						}
 						// This refresh runs even when the options dialog was cancelled.
-						dnq();
+						LoadAdditionals();
 					}
 					finally
 					{
@@ -447,7 +447,7 @@ namespace Jalvavel.Forms.Plm
 							// This extra step runs only when the screen is at project level.
 							if (this.currentLevel == Level.Project)
 							{
-								dla();
+								ReloadCurrentLevel();
 							}
 						}
 					}

@@ -127,17 +127,17 @@ namespace Jalvavel.Forms.Plm
             if (projectElement != null && base.Form.dgvProject.SelectedRow.Count > 0)
             {
                 base.Form.UseWaitCursor = true;
-                ctn = new BackGroundWorkerForm(false, false, false);
-                ctn.WorkerReportsProgress = true;
-                ctn.WorkerSupportsCancellation = true;
-                ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1722;");
+                duplicateWorker = new BackGroundWorkerForm(false, false, false);
+                duplicateWorker.WorkerReportsProgress = true;
+                duplicateWorker.WorkerSupportsCancellation = true;
+                duplicateWorker.Text = Cbm.Escape("1t1o0ouomjbb0iq;1722;");
                 // The structural-model work runs in dbb on the worker, so the UI thread does not
                 // block while the link opens.
-                ctn.DoWork += dbb;
+                duplicateWorker.DoWork += dbb;
                 multiThreading = new MultiThreading(base.Form.dgvProject);
-                ctn.RunWorkerAsync();
-                ctn.Dispose();
-                ctn = null;
+                duplicateWorker.RunWorkerAsync();
+                duplicateWorker.Dispose();
+                duplicateWorker = null;
                 multiThreading = null;
                 base.Form.UseWaitCursor = false;
             }
@@ -149,13 +149,13 @@ namespace Jalvavel.Forms.Plm
             try
             {
                 // A progress value of -1 is reported before any work starts.
-                ctn.ReportProgress(-1);
+                duplicateWorker.ReportProgress(-1);
                 // Cancellation is checked before and after dbq, which may be slow. A null link
                 // stops the work silently.
-                if (!ctn.CancellationPending && (teklaLink = dbq()) != null && !ctn.CancellationPending)
+                if (!duplicateWorker.CancellationPending && (teklaLink = GetTeklaLinkManager()) != null && !duplicateWorker.CancellationPending)
                 {
                     string projectName = null;
-                    if (!ctn.CancellationPending)
+                    if (!duplicateWorker.CancellationPending)
                     {
                         // The project is matched in the structural model by COM_SRC, not by its
                         // display name.
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm
                         return;
                     }
 
-                    if (!ctn.CancellationPending)
+                    if (!duplicateWorker.CancellationPending)
                     {
                         // The model window is shown only when the project was actually found and
                         // selected.
@@ -190,15 +190,15 @@ namespace Jalvavel.Forms.Plm
             if (projectElement != null && base.Form.dgvProject.SelectedRow.Count > 0)
             {
                 base.Form.UseWaitCursor = true;
-                ctn = new BackGroundWorkerForm(false, false, false);
-                ctn.WorkerReportsProgress = true;
-                ctn.WorkerSupportsCancellation = true;
-                ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1725;");
-                ctn.DoWork += dbd;
+                duplicateWorker = new BackGroundWorkerForm(false, false, false);
+                duplicateWorker.WorkerReportsProgress = true;
+                duplicateWorker.WorkerSupportsCancellation = true;
+                duplicateWorker.Text = Cbm.Escape("1t1o0ouomjbb0iq;1725;");
+                duplicateWorker.DoWork += dbd;
                 multiThreading = new MultiThreading(base.Form.dgvProject);
-                ctn.RunWorkerAsync();
-                ctn.Dispose();
-                ctn = null;
+                duplicateWorker.RunWorkerAsync();
+                duplicateWorker.Dispose();
+                duplicateWorker = null;
                 multiThreading = null;
                 base.Form.UseWaitCursor = false;
             }
@@ -209,11 +209,11 @@ namespace Jalvavel.Forms.Plm
             TeklaLinkManager teklaLink = null;
             try
             {
-                ctn.ReportProgress(-1);
-                if (!ctn.CancellationPending && (teklaLink = dbq()) != null && !ctn.CancellationPending)
+                duplicateWorker.ReportProgress(-1);
+                if (!duplicateWorker.CancellationPending && (teklaLink = GetTeklaLinkManager()) != null && !duplicateWorker.CancellationPending)
                 {
                     string projectName = null;
-                    if (!ctn.CancellationPending)
+                    if (!duplicateWorker.CancellationPending)
                     {
                         projectName = currentProject.COM_SRC.ToString();
                     }
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm
                         return;
                     }
 
-                    if (!ctn.CancellationPending)
+                    if (!duplicateWorker.CancellationPending)
                     {
                         // This filters the model rather than selecting the project. The window
                         // appears only if the filter succeeds.
@@ -245,15 +245,15 @@ namespace Jalvavel.Forms.Plm
             if (projectElement != null && base.Form.dgvDrawing.SelectedRow.Count > 0)
             {
                 base.Form.UseWaitCursor = true;
-                ctn = new BackGroundWorkerForm(false, false, false);
-                ctn.WorkerReportsProgress = true;
-                ctn.WorkerSupportsCancellation = true;
-                ctn.Text = Cbm.Escape("1t1o0ouomjbb0iq;1721;");
-                ctn.DoWork += dbf;
+                duplicateWorker = new BackGroundWorkerForm(false, false, false);
+                duplicateWorker.WorkerReportsProgress = true;
+                duplicateWorker.WorkerSupportsCancellation = true;
+                duplicateWorker.Text = Cbm.Escape("1t1o0ouomjbb0iq;1721;");
+                duplicateWorker.DoWork += dbf;
                 multiThreading = new MultiThreading(base.Form.dgvDrawing);
-                ctn.RunWorkerAsync();
-                ctn.Dispose();
-                ctn = null;
+                duplicateWorker.RunWorkerAsync();
+                duplicateWorker.Dispose();
+                duplicateWorker = null;
                 multiThreading = null;
                 base.Form.UseWaitCursor = false;
             }
@@ -264,10 +264,10 @@ namespace Jalvavel.Forms.Plm
             TeklaLinkManager teklaLink = null;
             try
             {
-                ctn.ReportProgress(-1);
+                duplicateWorker.ReportProgress(-1);
                 // Unlike dbb and dbd, there is no second cancellation check right after dbq. The
                 // check before the loop covers it.
-                if (!ctn.CancellationPending && (teklaLink = dbq()) != null)
+                if (!duplicateWorker.CancellationPending && (teklaLink = GetTeklaLinkManager()) != null)
                 {
                     int i;
                     NormeLin.Plm.Drawing.Drawing_Row drawing;
@@ -277,7 +277,7 @@ namespace Jalvavel.Forms.Plm
                     string projectName = currentProject.COM_SRC.ToString();
                     string[] drawingNames = null;
 
-                    if (!ctn.CancellationPending)
+                    if (!duplicateWorker.CancellationPending)
                     {
                         // The array is sized to the selection, and names keep the grid's selection
                         // order.
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm
                         return;
                     }
 
-                    if (!ctn.CancellationPending)
+                    if (!duplicateWorker.CancellationPending)
                     {
                         // Phases are matched inside the given project. The window is shown only if
                         // the selection succeeds.

@@ -80,8 +80,8 @@ namespace Jalvavel.Forms.Plm
                                 // This assigns the shared drawingRow field, so after the loop it
                                 // holds the last selected drawing. The assembly handlers later
                                 // read it as the source phase.
-                                drawingRow = (NormeLin.Plm.Drawing.Drawing_Row)Form.dgvDrawing.SelectedRow[j].DataBoundItem;
-                                strBuilderPhasesName[j] = ((string)drawingRow.DWG_NAM).ToString();
+                                currentDrawing = (NormeLin.Plm.Drawing.Drawing_Row)Form.dgvDrawing.SelectedRow[j].DataBoundItem;
+                                strBuilderPhasesName[j] = ((string)currentDrawing.DWG_NAM).ToString();
                             }
                         }
                         else
@@ -149,8 +149,8 @@ namespace Jalvavel.Forms.Plm
                         // The source phase is left empty unless a drawing row was set by an
                         // earlier drawing action and the node ID is not -1. The linked application
                         // then gets an empty string rather than a stale name.
-                        if (drawingRow != null && m_htk_node.ID != -1)
-                            strBuilderFromPhaseName = ((string)drawingRow.DWG_NAM).ToString();
+                        if (currentDrawing != null && m_htk_node.ID != -1)
+                            strBuilderFromPhaseName = ((string)currentDrawing.DWG_NAM).ToString();
 
                         String[] strBuilderToPhaseName = null;
                         if (m_worker.CancellationPending == false)
@@ -160,8 +160,8 @@ namespace Jalvavel.Forms.Plm
                             {
                                 // This assigns the shared assemblyRow field, which keeps the last
                                 // selected assembly after the loop.
-                                assemblyRow = (NormeLin.Plm.AssemblyView.AssemblyView_Row)Form.dgvAssembly.SelectedRow[I].DataBoundItem;
-                                strBuilderToPhaseName[I] = ((string)assemblyRow.ASS_NAM).ToString();
+                                currentAssemblyView = (NormeLin.Plm.AssemblyView.AssemblyView_Row)Form.dgvAssembly.SelectedRow[I].DataBoundItem;
+                                strBuilderToPhaseName[I] = ((string)currentAssemblyView.ASS_NAM).ToString();
                             }
                         }
                         else
@@ -225,8 +225,8 @@ namespace Jalvavel.Forms.Plm
                         String strBuilderFromPhaseName = String.Empty;
                         // This follows the same rule as the select handler: the source phase is
                         // empty without a drawing row or when the node ID is -1.
-                        if (drawingRow != null && m_htk_node.ID != -1)
-                            strBuilderFromPhaseName = ((string)drawingRow.DWG_NAM).ToString();
+                        if (currentDrawing != null && m_htk_node.ID != -1)
+                            strBuilderFromPhaseName = ((string)currentDrawing.DWG_NAM).ToString();
 
                         String[] strBuilderToPhaseName = null;
                         if (m_worker.CancellationPending == false)
@@ -234,8 +234,8 @@ namespace Jalvavel.Forms.Plm
                             strBuilderToPhaseName = new String[Form.dgvAssembly.SelectedRow.Count];
                             for (int I = 0; I < Form.dgvAssembly.SelectedRow.Count; I++)
                             {
-                                assemblyRow = (NormeLin.Plm.AssemblyView.AssemblyView_Row)Form.dgvAssembly.SelectedRow[I].DataBoundItem;
-                                strBuilderToPhaseName[I] = ((string)assemblyRow.ASS_NAM).ToString();
+                                currentAssemblyView = (NormeLin.Plm.AssemblyView.AssemblyView_Row)Form.dgvAssembly.SelectedRow[I].DataBoundItem;
+                                strBuilderToPhaseName[I] = ((string)currentAssemblyView.ASS_NAM).ToString();
                             }
                         }
                         else

@@ -33,16 +33,16 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                ctn.ReportProgress(-1);
+                duplicateWorker.ReportProgress(-1);
                 // Cancellation is checked before each costly step (connecting, building names,
                 // calling the model), so a cancel stops the work before the next call into the CAD
                 // link.
-                if (!ctn.CancellationPending)
+                if (!duplicateWorker.CancellationPending)
                 {
                     TeklaLinkManager manager = this.GetTeklaLinkManager();
                     if (manager != null)
                     {
-                        if (!ctn.CancellationPending)
+                        if (!duplicateWorker.CancellationPending)
                         {
                             String modelName = currentProject.COM_SRC.ToString();
                             // Stays empty when there is no current drawing row or its ID is -1, so
@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm
                                 assemblyName = currentAssemblyView.ASS_NAM.ToString();
                             }
                             String[] partNames = null;
-                            if (!ctn.CancellationPending)
+                            if (!duplicateWorker.CancellationPending)
                             {
                                 // One slot per selected row, in selection order. With three
                                 // selected parts the array has three names.
@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm
                             // Show is called only when the model reports that the selection
                             // succeeded. A failed or cancelled selection leaves the CAD window as
                             // it was.
-                            if ((!ctn.CancellationPending) && (manager.SelectPartsByName(modelName, drawingName, assemblyName, partNames)))
+                            if ((!duplicateWorker.CancellationPending) && (manager.SelectPartsByName(modelName, drawingName, assemblyName, partNames)))
                             {
                                 manager.Show();
                             }
@@ -100,14 +100,14 @@ namespace Jalvavel.Forms.Plm
             {
                 this.Form.UseWaitCursor = true;
                 multiThreading = new MultiThreading(this.Form.dgvPart);
-                ctn = new BackGroundWorkerForm(false, false, false);
-                ctn.Text = aps.aicm(111038);
-                ctn.WorkerSupportsCancellation = true;
-                ctn.WorkerReportsProgress = true;
-                ctn.DoWork += FilterPartsInTekla_DoWork;
-                ctn.RunWorkerAsync();
-                ctn.Dispose();
-                ctn = null;
+                duplicateWorker = new BackGroundWorkerForm(false, false, false);
+                duplicateWorker.Text = aps.aicm(111038);
+                duplicateWorker.WorkerSupportsCancellation = true;
+                duplicateWorker.WorkerReportsProgress = true;
+                duplicateWorker.DoWork += FilterPartsInTekla_DoWork;
+                duplicateWorker.RunWorkerAsync();
+                duplicateWorker.Dispose();
+                duplicateWorker = null;
                 multiThreading = null;
                 this.Form.UseWaitCursor = false;
             }
@@ -120,13 +120,13 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                ctn.ReportProgress(-1);
-                if (!ctn.CancellationPending)
+                duplicateWorker.ReportProgress(-1);
+                if (!duplicateWorker.CancellationPending)
                 {
                     TeklaLinkManager manager = this.GetTeklaLinkManager();
                     if (manager != null)
                     {
-                        if (!ctn.CancellationPending)
+                        if (!duplicateWorker.CancellationPending)
                         {
                             String modelName = currentProject.COM_SRC.ToString();
                             String drawingName = String.Empty;
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm
                                 assemblyName = currentAssemblyView.ASS_NAM.ToString();
                             }
                             String[] partNames = null;
-                            if (!ctn.CancellationPending)
+                            if (!duplicateWorker.CancellationPending)
                             {
                                 partNames = new String[this.Form.dgvPart.SelectedRow.Count];
                                 for (Int32 index = 0; index < this.Form.dgvPart.SelectedRow.Count; index++)
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm
                                     partNames[index] = partRow.PCE_NAM.ToString();
                                 }
                             }
-                            if ((!ctn.CancellationPending) && (manager.FilterPartsByName(modelName, drawingName, assemblyName, partNames)))
+                            if ((!duplicateWorker.CancellationPending) && (manager.FilterPartsByName(modelName, drawingName, assemblyName, partNames)))
                             {
                                 manager.Show();
                             }
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The manager gets the running worker form so it can report progress and see a
                 // cancel.
-                manager = new TeklaLinkManager(ctn);
+                manager = new TeklaLinkManager(duplicateWorker);
                 if (manager.LoadLibrary())
                 {
                     if (manager.Connect())
@@ -228,7 +228,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     // Runs only if the rebuild did not throw, so the view is refreshed after the
                     // 3D data changed.
-                    this.dla();
+                    this.ReloadCurrentLevel();
                 }
                 catch (Exception ex)
                 {
@@ -257,7 +257,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         process.RunWorkerAsync();
                     }
-                    this.dla();
+                    this.ReloadCurrentLevel();
                 }
                 catch (Exception ex)
                 {
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         process.RunWorkerAsync();
                     }
-                    this.dla();
+                    this.ReloadCurrentLevel();
                 }
                 catch (Exception ex)
                 {
@@ -311,7 +311,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         process.RunWorkerAsync();
                     }
-                    this.dla();
+                    this.ReloadCurrentLevel();
                 }
                 catch (Exception ex)
                 {

@@ -149,11 +149,11 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Afficher / Cacher Structure
         /// </summary>
-        private void dcg(object sender, EventArgs e) => this.deu(!base.Form.btnShowArbre.Checked);
+        private void dcg(object sender, EventArgs e) => this.ShowAttributePanel(!base.Form.btnShowArbre.Checked);
         /// <summary>
         /// Afficher / Cacher Règle choix
         /// </summary>
-        private void dch(object sender, EventArgs e) => this.dev(!base.Form.btnShowSelection.Checked);
+        private void dch(object sender, EventArgs e) => this.ShowEdition(!base.Form.btnShowSelection.Checked);
         /// <summary>
         /// Afficher / Cacher Aperçu
         /// </summary>
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm
                 // The redraw runs only when the activated viewport shows the facade display.
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
-                    this.dex();
+                    this.EnableTimer();
                 }
             }
         }
@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm
                 var viewport = this.preview.GetCurrentManager().GetActivatedViewport();
                 if (viewport != null && viewport.DisplayType == DisplayType.ViewportFacade)
                 {
-                    this.dex();
+                    this.EnableTimer();
                 }
             }
         }

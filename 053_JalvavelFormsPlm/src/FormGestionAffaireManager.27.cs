@@ -19,7 +19,6 @@ using NormeLin.Plm.AssemblyView;
 using ValvoNia.Cad;
 using ValvoNia.UI.Cad;
 using Jalvavel.Processes;
-using static Jalvavel.Forms.Base.FormGanttPlanning;
 using ZalneBex;
 using Jalvavel.Forms.Plm.Plan;
 using ValvoNia.Single;
@@ -51,13 +50,13 @@ namespace Jalvavel.Forms.Plm
         {
             // The phases toggle is refused while edits are pending (save enabled), except that a
             // project opened at document level is always blocked here.
-            if (this.topLevel != TopLevel.Document || Base.Form.tsBtnSave.Enabled == false)
+            if (this.topLevel != TopLevel.Document || base.Form.tsBtnSave.Enabled == false)
             {
-                Base.Form.btnShowPhases.Checked = !Base.Form.btnShowPhases.Checked;
+                base.Form.btnShowPhases.Checked = !base.Form.btnShowPhases.Checked;
                 // Apply the new checked state before showing or hiding the phase tab, which is
                 // driven by that same state.
                 ApplyShowPhases();
-                ShowHideTabItemPhase(Base.Form.PhaseTabItem, Base.Form.btnShowPhases.Checked);
+                ShowHideTabItemPhase(base.Form.PhaseTabItem, base.Form.btnShowPhases.Checked);
             }
         }
 
@@ -65,31 +64,31 @@ namespace Jalvavel.Forms.Plm
         {
             // The nesting and archived-projects toggles only change while nothing is waiting to be
             // saved.
-            if (Base.Form.tsBtnSave.Enabled == false)            
-                Base.Form.btnNestingQuantity.Checked = !Base.Form.btnNestingQuantity.Checked;            
+            if (base.Form.tsBtnSave.Enabled == false)            
+                base.Form.btnNestingQuantity.Checked = !base.Form.btnNestingQuantity.Checked;            
         }        
 
         private void BtnArcdProjectsClick(object sender, EventArgs e)
         {
-            if (Base.Form.tsBtnSave.Enabled == false)
-                Base.Form.btnArcdProjects.Checked = !Base.Form.btnArcdProjects.Checked;
+            if (base.Form.tsBtnSave.Enabled == false)
+                base.Form.btnArcdProjects.Checked = !base.Form.btnArcdProjects.Checked;
         }
 
         private void BtnAssemblyVentilationErrorClick(object sender, EventArgs e)
         {
             // Error lookups fall back to id -1 when the key is missing, and the PCE_ERR_IMP flag
             // is treated as true only when it equals 1 (missing counts as 0).
-            Base.Form.btnAssemblyVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.AssemblyView, this.currentAssemblyView.ASS_ID.ToInt32(-1), this.currentAssemblyView.PCE_ERR_IMP.ToInt32(0) == 1, false));
+            base.Form.btnAssemblyVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.AssemblyView, this.currentAssemblyView.ASS_ID.ToInt32(-1), this.currentAssemblyView.PCE_ERR_IMP.ToInt32(0) == 1, false));
         }
 
         private void BtnDrawingVentilationErrorClick(object sender, EventArgs e)
         {
-            Base.Form.btnDrawingVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Drawing, this.currentDrawing.DWG_ID.ToInt32(-1), this.currentDrawing.PCE_ERR_IMP.ToInt32(0) == 1, false));
+            base.Form.btnDrawingVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Drawing, this.currentDrawing.DWG_ID.ToInt32(-1), this.currentDrawing.PCE_ERR_IMP.ToInt32(0) == 1, false));
         }
 
         private void BtnProjectVentilationErrorClick(object sender, EventArgs e)
         {
-            Base.Form.btnProjectVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Project, this.currentProject.COM_ID.ToInt32(-1), this.currentProject.PCE_ERR_IMP.ToInt32(0) == 1, false));
+            base.Form.btnProjectVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Project, this.currentProject.COM_ID.ToInt32(-1), this.currentProject.PCE_ERR_IMP.ToInt32(0) == 1, false));
         }
 
         private void BtnFixMissingDataClick(object sender, EventArgs e)
@@ -153,11 +152,11 @@ namespace Jalvavel.Forms.Plm
         }
         private void BtnContractClick(object sender, EventArgs e)
         {   
-            if (Base.Form.tsBtnSave.Enabled == false)
+            if (base.Form.tsBtnSave.Enabled == false)
             {
                 // The contract button acts only on the contract tab and dispatches the finish
                 // action matching the current level; any other level does nothing.
-                if (Base.Form.tabStripGeneral.SelectedTab == Base.Form.ContratTabItem)
+                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem)
                 {
                     switch (this.currentLevel)
                     {
@@ -191,7 +190,7 @@ namespace Jalvavel.Forms.Plm
         
         private void BtnPhaseComposerClick(object selectedObject, EventArgs e)
         {
-            if (Base.Form.tsBtnSave.Enabled == false)
+            if (base.Form.tsBtnSave.Enabled == false)
             {
                 // Material, family and treatment data are refreshed before the phase composer
                 // opens so it works on current values.
@@ -269,7 +268,7 @@ namespace Jalvavel.Forms.Plm
 
         private void BtnMaterialTreatmentFamilyManagerClick(object sender, EventArgs e)
         {
-            if (Base.Form.tsBtnSave.Enabled == false)
+            if (base.Form.tsBtnSave.Enabled == false)
             {
                 refreshMatFamilyTreatment();
                 Function func = new Function();

@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm
         {
             // The drawing is opened through BeginInvoke, so it runs after the current click
             // handler has returned, and only while cpc is false.
-            if ((this.cpc == false))
+            if ((this.loading == false))
             {
                 this.Form.BeginInvoke(new OpenDessin(this.TableOpenInNomenclature));
             }
@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Loading starts only while scheduling is checked; otherwise only the shown
                     // period changes.
-                    this.cue.StartLoading(this.GetSchedulingPeriod().Item2);
+                    this.partLateLoading.StartLoading(this.GetSchedulingPeriod().Item2);
                 }
             }
         }
@@ -377,7 +377,7 @@ namespace Jalvavel.Forms.Plm
             // opened over unsaved changes.
             secondaryContractExplorer.Enabled = !this.Form.tsBtnSave.Enabled;
             secondaryContractExplorer.MultiSelect = true;
-            secondaryContractExplorer.Contract = this.ctg;
+            secondaryContractExplorer.Contract = this.previewLoaded;
             secondaryContractExplorer.NodeDoubleClick += this.tbxExplorateur_NodeDoubleClick;
             secondaryContractExplorer.SelectionChanged += this.tbxExplorateur_SelectionChanged;
             secondaryContractExplorer.CpyId = CurrentCompany.ID;

@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				else
 				{
-					dnp();
+					LoadToolingFlags();
 					partSelection.UsinageStandard = ctr;
 					partSelection.UsinageTraitement = cts;
 					partSelection.UsinageFinition = ctt;
@@ -126,13 +126,13 @@ namespace Jalvavel.Forms.Plm
 		}
 		private void ddu(object a, System.EventArgs b)
 		{
-			dja(a, b);
+			HandleSelectionChanged(a, b);
 		}
 
 		void ddv()
 		{
-			cpc = true;
-			dex();
+			loading = true;
+			EnableTimer();
 		}
 		bool ddw()
 		{
@@ -194,11 +194,11 @@ namespace Jalvavel.Forms.Plm
 						case ValvoNia.Base.Enums.Level.Edition:
 							if (ValvoNia.Base.Param.DrawingStatus)
 							{
-								dde(a, new System.EventArgs());
+								bar2ItemRefresh(a, new System.EventArgs());
 							}
 							break;
 						case ValvoNia.Base.Enums.Level.Base:
-							dde(a, new System.EventArgs());
+							bar2ItemRefresh(a, new System.EventArgs());
 							break;
 					}
 				}
@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm
 			// ctp is a one-shot request, reset after dev(false) runs.
 			if (ctp)
 			{
-				dev(false);
+				ShowEdition(false);
 				ctp = false;
 			}
 		}
@@ -243,10 +243,10 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (csg != null)
 			{
-				der();
+				ClearSelectionMetaData();
 				// Kept until the production screen is disposed, where NotifyActionEnded is called
 				// once and the field is cleared.
-				cvg = b;
+				OnDisposing = b;
 				csg.Parameter = new object[]{b.MefId };
 				ElnoRa.ManagedForm f = base.SendRibbonDroitManager(csg);
 				if (f != null)
@@ -261,12 +261,12 @@ namespace Jalvavel.Forms.Plm
 		}
 		void SendToProductionFormDisposed(object a, System.EventArgs b)
 		{
-			if (cvg != null)
+			if (OnDisposing != null)
 			{
-				cvg.NotifyActionEnded();
-				cvg = null;
+				OnDisposing.NotifyActionEnded();
+				OnDisposing = null;
 			}
-			dla();
+			ReloadCurrentLevel();
 		}
 
 		/// <summary>
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			// These arguments are kept so NotifyActionEnded can run when the nesting screen is
 			// disposed.
-			cve = b;
+			lastMefAction = b;
 
 			ValvoNia.Base.Enums.NestingType type = ValvoNia.Base.Enums.NestingType.Suiveur;
 			Nesting_Table t = null;
@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Plm
 					{
 						frm.Parameter = new object[]{b.MefId};
 					}
-					der();
+					ClearSelectionMetaData();
 					ElnoRa.ManagedForm f = base.SendRibbonDroitManager(frm);
 					if (f != null)
 					{
@@ -352,21 +352,21 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		void NestingFormDisposed(object a, System.EventArgs b)
 		{
-			if (cve != null)
+			if (lastMefAction != null)
 			{
-				cve.NotifyActionEnded();
-				cve = null;
+				lastMefAction.NotifyActionEnded();
+				lastMefAction = null;
 			}
-			dde(Form.btnActualiser, new System.EventArgs());
+			bar2ItemRefresh(Form.btnActualiser, new System.EventArgs());
 		}
 		void SelectionPartStartEdition(object a, SelectionActionEventArgs b)
 		{
 			ValvoNia.Base.Function f = null;
 			Jalvavel.Edition.ReportContext rapport;
 
-			der();
+			ClearSelectionMetaData();
 			// Kept until the report screen is disposed so the edition action is ended then.
-			cvf = b;
+			lastSelectionAction = b;
 			rapport = new Jalvavel.Edition.ReportContext();
 			rapport.AddParam("CompanyId", "Société", Jalvavel.Edition.ReportParamType.Code).Value = ValvoNia.Base.CurrentCompany.ID;
 			rapport.AddParam("SelectionParam", "SelectionLabel", Jalvavel.Edition.ReportParamType.Code).Value = b.SlcId;
@@ -394,10 +394,10 @@ namespace Jalvavel.Forms.Plm
 		}
 		void ReportFormDisposed(object a, System.EventArgs b)
 		{
-			if (cvf != null)
+			if (lastSelectionAction != null)
 			{
-				cvf.NotifyActionEnded();
-				cvf = null;
+				lastSelectionAction.NotifyActionEnded();
+				lastSelectionAction = null;
 			}
 		}
 		#endregion

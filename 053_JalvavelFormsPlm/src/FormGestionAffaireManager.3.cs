@@ -54,10 +54,10 @@ namespace Jalvavel.Forms.Plm
                             break;
                         }
                         // The cache is released and set to null so the next load builds it again.
-                        if (selectedProjects != null && selectedProjects.Count > 0) { drk(selectedProjects); selectedProjects = null; } // Clear Project List Cache if not modified
+                        if (selectedProjects != null && selectedProjects.Count > 0) { UpdateDrawingsStatusFromProjects(selectedProjects); selectedProjects = null; } // Clear Project List Cache if not modified
                         // The selection refresh is hooked up only when the part selection already
                         // holds parts, and cpd records that a refresh is pending.
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && projectTable != null) { projectTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && projectTable != null) { projectTable.NeedUpdateSelection += dqu; refreshing = true; }
                         break;
                     case Level.Drawing:
                         if (dss() == false)
@@ -65,9 +65,9 @@ namespace Jalvavel.Forms.Plm
                             e.Cancel = true;
                             break;
                         }
-                        if (selectedDrawings != null && selectedDrawings.Count > 0) { drl(selectedDrawings); selectedDrawings = null; } // Clear Drawing List Cache if not modified
+                        if (selectedDrawings != null && selectedDrawings.Count > 0) { SetDrawingStatus(selectedDrawings); selectedDrawings = null; } // Clear Drawing List Cache if not modified
 
-                        cur = null;
+                        pendingJobs = null;
                         // Only drawings that are modified and still present are checked. A drawing
                         // goes into cur only if its DWG_NAME changed, and cur stays null when no
                         // drawing was renamed.
@@ -77,8 +77,8 @@ namespace Jalvavel.Forms.Plm
                             Drawing_Row dRow = drRows[index].ToSpRow<Drawing_Row>();
                             if (dRow.IsFieldUpdate(nameof(dRow.DWG_NAME)))
                             {
-                                if (cur == null) cur = new HashSet<ProjectEntity>();
-                                cur.Add(dRow.ToProjectEntity(true));
+                                if (pendingJobs == null) pendingJobs = new HashSet<ProjectEntity>();
+                                pendingJobs.Add(dRow.ToProjectEntity(true));
                             }
                         }
 
@@ -96,18 +96,18 @@ namespace Jalvavel.Forms.Plm
                             if (rows.Length > 0) db.dbcExecAfterLastTable.Add(Assembly_Factory.DeletePartAndAssemblyUnUsed(projectElement.ID));
                         }
 
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && drawingTable != null) { drawingTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && drawingTable != null) { drawingTable.NeedUpdateSelection += dqu; refreshing = true; }
 
                         // Templated copies are reloaded only when cuu holds entries. All of them
                         // are assumed to share the first entry's project name, and their drawing
                         // ids are collected into a set so duplicates are passed once.
-                        if (cuu == null || cuu.Count == 0) break;
-                        var nameDwgTemp = cuu.First().ProjectName;
-                        var Ids = cuu.Select(ent => ent.DrawingId).ToHashSet();
-                        cuv = Drawing_Factory.GetTemplatedDrawings(nameDwgTemp, Ids);
+                        if (pendingStatuses == null || pendingStatuses.Count == 0) break;
+                        var nameDwgTemp = pendingStatuses.First().ProjectName;
+                        var Ids = pendingStatuses.Select(ent => ent.DrawingId).ToHashSet();
+                        drawingLookupTable = Drawing_Factory.GetTemplatedDrawings(nameDwgTemp, Ids);
                         break;
                     case Level.Part:
-                        cuq = null;
+                        pendingPhases = null;
                         // cuq is rebuilt on every save from the parts whose PART_NAME changed and
                         // is passed to the templated-part lookup below. When no part was renamed
                         // it is null.
@@ -117,25 +117,25 @@ namespace Jalvavel.Forms.Plm
                             Part_Row prt = pRows[index].ToSpRow<Part_Row>();
                             if (prt.IsFieldUpdate(nameof(prt.PART_NAME)))
                             {
-                                if (cuq == null) cuq = new HashSet<ProjectEntity>();
-                                cuq.Add(prt.ToProjectEntity(true));
+                                if (pendingPhases == null) pendingPhases = new HashSet<ProjectEntity>();
+                                pendingPhases.Add(prt.ToProjectEntity(true));
                             }
                         }
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && partViewTable != null) { partViewTable.AddNeedUpdate(); partViewTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && partViewTable != null) { partViewTable.AddNeedUpdate(); partViewTable.NeedUpdateSelection += dqu; refreshing = true; }
 
                         // The production alert handler is attached only when the
                         // AlertPartProduction parameter is on.
                         if (Param.AlertPartProduction == true) partViewTable.GetPartTable().PartUpdateProduction += dqv;
 
-                        if (cul == null || cul.Count == 0) break;
-                        var nameTemp = cul.First().ProjectName;
-                        var idsPrt = cul.Select(ent => ent.PartId).ToHashSet();
+                        if (pendingProjects == null || pendingProjects.Count == 0) break;
+                        var nameTemp = pendingProjects.First().ProjectName;
+                        var idsPrt = pendingProjects.Select(ent => ent.PartId).ToHashSet();
                         // All of cul is assumed to share the first entry's project name. The part
                         // ids are collected into a set so duplicates are passed once.
-                        cum = Part_Factory.GetTemplatedParts(nameTemp, idsPrt, cuq);
+                        partTable = Part_Factory.GetTemplatedParts(nameTemp, idsPrt, pendingPhases);
                         break;
                     case Level.Assembly:
-                        cup = null;
+                        pendingParts = null;
                         // Only assemblies whose ASM_NAME changed go into cup, which stays null
                         // when none were renamed. cup is passed to the templated-assembly lookup
                         // below.
@@ -145,21 +145,21 @@ namespace Jalvavel.Forms.Plm
                             Assembly_Row asm = aRows[index].ToSpRow<Assembly_Row>();
                             if (asm.IsFieldUpdate(nameof(asm.ASM_NAME)))
                             {
-                                if (cup == null) cup = new HashSet<ProjectEntity>();
-                                cup.Add(asm.ToProjectEntity(true));
+                                if (pendingParts == null) pendingParts = new HashSet<ProjectEntity>();
+                                pendingParts.Add(asm.ToProjectEntity(true));
                             }
                         }
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && assemblyViewTable != null) { assemblyViewTable.AddNeedUpdate(); assemblyViewTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && assemblyViewTable != null) { assemblyViewTable.AddNeedUpdate(); assemblyViewTable.NeedUpdateSelection += dqu; refreshing = true; }
 
                         // The machining settings are copied onto the assembly table before the
                         // templated assemblies are loaded.
-                        dnp();
+                        LoadToolingFlags();
                         assemblyViewTable.GetAssemblyTable().UsinageStandard = ctr;
                         assemblyViewTable.GetAssemblyTable().UsinageAssemblage = ctu;
-                        if (cuo == null || cuo.Count == 0) break;
-                        var nameAssyTemp = cuo.First().ProjectName;
-                        var assysId = cuo.Select(ent => ent.AssemblyId).ToHashSet();
-                        cus = Assembly_Factory.GetTemplatedAssemblies(nameAssyTemp, assysId, cup);
+                        if (pendingAssemblies == null || pendingAssemblies.Count == 0) break;
+                        var nameAssyTemp = pendingAssemblies.First().ProjectName;
+                        var assysId = pendingAssemblies.Select(ent => ent.AssemblyId).ToHashSet();
+                        assemblyTable = Assembly_Factory.GetTemplatedAssemblies(nameAssyTemp, assysId, pendingParts);
                         break;
                 }
             }
@@ -168,13 +168,13 @@ namespace Jalvavel.Forms.Plm
                 switch (openLevel)
                 {
                     case Level.Phase:
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && phaseTable != null) { phaseTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && phaseTable != null) { phaseTable.NeedUpdateSelection += dqu; refreshing = true; }
                         break;
                     case Level.Job:
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobTable != null) { jobTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobTable != null) { jobTable.NeedUpdateSelection += dqu; refreshing = true; }
                         break;
                     case Level.JobDet:
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobDetTable != null) { jobDetTable.NeedUpdateSelection += dqu; cpd = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobDetTable != null) { jobDetTable.NeedUpdateSelection += dqu; refreshing = true; }
                         if (jobDetTable != null)
                         {
                             foreach (JobDet_Row row in jobDetTable)
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
                                 // the user separately, and the answer sets e.Cancel, so every
                                 // over-quantity row is confirmed before the base save runs. A
                                 // missing or unparsable LAN_QTY or LAN_ID is read as 0.
-                                if (row.LAN_QTY.ToInt32(0) > JobDet_Factory.GetMaxQtyForJobDet(row, crl.ID, row.LAN_ID.ToInt32(0)))
+                                if (row.LAN_QTY.ToInt32(0) > JobDet_Factory.GetMaxQtyForJobDet(row, jobViewElement.ID, row.LAN_ID.ToInt32(0)))
                                     e.Cancel = Controls.MessageBox.Show(Traduction.TradWord("La quantité demandée est supérieure à l'ordre du passage machine. Voulez vous valider quand même ?"), Traduction.TradWord("Message"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                             }
                         }

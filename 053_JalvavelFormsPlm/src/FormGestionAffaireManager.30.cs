@@ -18,43 +18,43 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         Control CreateSelectionTree()
         {
-            _DBtvContractExplorer = new DBtvContractExplorer
+            contractExplorer = new DBtvContractExplorer
             {
                 Size = new Size(215, 603),
                 Name = "DBtvContractExplorer1",
                 TabIndex = 0,
             };
-            _DBtvContractExplorer.Contract = true;
-            _DBtvContractExplorer.CpyId = -1;
-            _DBtvContractExplorer.AllowDrag = true;
-            _DBtvContractExplorer.AllowDrop = true;
-            _DBtvContractExplorer.IncludeArchived = Form.btnArcdProjects.Checked;
-            _DBtvContractExplorer.Cursor = Cursors.Arrow;
-            _DBtvContractExplorer.Dock = DockStyle.Fill;
-            _DBtvContractExplorer.Location = new Point(0, 0);
+            contractExplorer.Contract = true;
+            contractExplorer.CpyId = -1;
+            contractExplorer.AllowDrag = true;
+            contractExplorer.AllowDrop = true;
+            contractExplorer.IncludeArchived = Form.btnArcdProjects.Checked;
+            contractExplorer.Cursor = Cursors.Arrow;
+            contractExplorer.Dock = DockStyle.Fill;
+            contractExplorer.Location = new Point(0, 0);
             // The tree stays disabled while unsaved edits exist, which is shown by an enabled save
             // button.
-            _DBtvContractExplorer.Enabled = !Form.tsBtnSave.Enabled;
-            _DBtvContractExplorer.MultiSelect = true;
-            _DBtvContractExplorer.Contract = _TreeContractMode;
-            _DBtvContractExplorer.NodeClick += new NodeClickEventHandler(TreeManager_NodeClick);
-            _DBtvContractExplorer.NodeKeyDown += new NodeKeyDownEventHandler(TreeManager_KeyDown);
-            _DBtvContractExplorer.NodeDoubleClick += new NodeClickEventHandler(TreeManager_NodeDoubleClick);
-            _DBtvContractExplorer.NodeDrop += new NodeDropEventHandler(TreeManager_NodeDrop);
-            _DBtvContractExplorer.SelectionChanged += new NodeClickEventHandler(TreeManager_SelectionChanged);
+            contractExplorer.Enabled = !Form.tsBtnSave.Enabled;
+            contractExplorer.MultiSelect = true;
+            contractExplorer.Contract = _TreeContractMode;
+            contractExplorer.NodeClick += new NodeClickEventHandler(TreeManager_NodeClick);
+            contractExplorer.NodeKeyDown += new NodeKeyDownEventHandler(TreeManager_KeyDown);
+            contractExplorer.NodeDoubleClick += new NodeClickEventHandler(TreeManager_NodeDoubleClick);
+            contractExplorer.NodeDrop += new NodeDropEventHandler(TreeManager_NodeDrop);
+            contractExplorer.SelectionChanged += new NodeClickEventHandler(TreeManager_SelectionChanged);
             // Filters the tree to the current company.
-            _DBtvContractExplorer.CpyId = ValvoNia.Base.CurrentCompany.ID;
+            contractExplorer.CpyId = ValvoNia.Base.CurrentCompany.ID;
 
             // Copy actions on each tree level require creation rights; a missing function grants
             // none.
-            _DBtvContractExplorer.AllowCopyProject = projectFunction != null && projectFunction.bCreation;
-            _DBtvContractExplorer.AllowCopyDrawing = drawingFunction != null && drawingFunction.bCreation;
-            _DBtvContractExplorer.AllowCopyAssembly = assemblyFunction != null && assemblyFunction.bCreation;
-            _DBtvContractExplorer.AllowCopyPart = partFunction != null && partFunction.bCreation;
+            contractExplorer.AllowCopyProject = projectFunction != null && projectFunction.bCreation;
+            contractExplorer.AllowCopyDrawing = drawingFunction != null && drawingFunction.bCreation;
+            contractExplorer.AllowCopyAssembly = assemblyFunction != null && assemblyFunction.bCreation;
+            contractExplorer.AllowCopyPart = partFunction != null && partFunction.bCreation;
 
             SetTreeEditAccess();
 
-            return _DBtvContractExplorer;
+            return contractExplorer;
         }
         /// <summary>
         /// Unhooks every handler before disposing, so events no longer reach this manager, then
@@ -62,15 +62,15 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void EndPartSelection()
         {
-            if (_DBtvContractExplorer != null)
+            if (contractExplorer != null)
             {
-                _DBtvContractExplorer.NodeClick -= new NodeClickEventHandler(TreeManager_NodeClick);
-                _DBtvContractExplorer.NodeKeyDown -= new NodeKeyDownEventHandler(TreeManager_KeyDown);
-                _DBtvContractExplorer.SelectionChanged -= new NodeClickEventHandler(TreeManager_SelectionChanged);
-                _DBtvContractExplorer.NodeDoubleClick -= new NodeClickEventHandler(TreeManager_NodeDoubleClick);
-                _DBtvContractExplorer.NodeDrop -= new NodeDropEventHandler(TreeManager_NodeDrop);
-                _DBtvContractExplorer.Dispose();
-                _DBtvContractExplorer = null;
+                contractExplorer.NodeClick -= new NodeClickEventHandler(TreeManager_NodeClick);
+                contractExplorer.NodeKeyDown -= new NodeKeyDownEventHandler(TreeManager_KeyDown);
+                contractExplorer.SelectionChanged -= new NodeClickEventHandler(TreeManager_SelectionChanged);
+                contractExplorer.NodeDoubleClick -= new NodeClickEventHandler(TreeManager_NodeDoubleClick);
+                contractExplorer.NodeDrop -= new NodeDropEventHandler(TreeManager_NodeDrop);
+                contractExplorer.Dispose();
+                contractExplorer = null;
             }
         }
         /// <summary>
@@ -97,13 +97,13 @@ namespace Jalvavel.Forms.Plm
             // an edit in progress is not replaced by another element.
             if ((Form.tabStripGeneral.SelectedTab == Form.ContratTabItem) && !GetEditMode())
             {
-                Enums.Level level = currentLevel;
+                ValvoNia.Base.Enums.Level level = currentLevel;
                 // A contract chosen in the tree is shown through the project level.
-                if (e.SelectedLevel == Enums.Level.Contract)
+                if (e.SelectedLevel == ValvoNia.Base.Enums.Level.Contract)
                 {
-                    if ((currentLevel != Enums.Level.Project) || (currentLevel != Enums.Level.Contract))
+                    if ((currentLevel != ValvoNia.Base.Enums.Level.Project) || (currentLevel != ValvoNia.Base.Enums.Level.Contract))
                     {
-                        level = Enums.Level.Project;
+                        level = ValvoNia.Base.Enums.Level.Project;
                     }
                 }
                 Select(
@@ -126,41 +126,41 @@ namespace Jalvavel.Forms.Plm
         }
         void TreeManager_NodeDrop(object sender, NodeDropEventArgs e)
         {
-            Enums.Level sourceLevelSelected;
+            ValvoNia.Base.Enums.Level sourceLevelSelected;
             // The dropped node's level is read from the destination definition; it decides which
             // current view, if any, shows the changed children.
             sourceLevelSelected = e.ContractElementDefDest.GetSelectedElement().Level;
 
             // A drop that resolves to no level affects the top of the tree: in contract mode that
             // refreshes only a contract view, otherwise only a project view.
-            if ((_TreeContractMode) && (int)sourceLevelSelected == (int)Enums.Level.None)
+            if ((_TreeContractMode) && (int)sourceLevelSelected == (int)ValvoNia.Base.Enums.Level.None)
             {
-                if (currentLevel == Enums.Level.Contract)
+                if (currentLevel == ValvoNia.Base.Enums.Level.Contract)
                 {   
                     ReloadSelection();
                 }
             }
-            else if ((!_TreeContractMode) && (int)sourceLevelSelected == (int)Enums.Level.None)
+            else if ((!_TreeContractMode) && (int)sourceLevelSelected == (int)ValvoNia.Base.Enums.Level.None)
             {
-                if (currentLevel == Enums.Level.Project)
+                if (currentLevel == ValvoNia.Base.Enums.Level.Project)
                 {
                     ReloadSelection();
                 }
             }
-            else if (sourceLevelSelected == Enums.Level.Contract && currentLevel == Enums.Level.Project)
+            else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Contract && currentLevel == ValvoNia.Base.Enums.Level.Project)
             {
                 if (currentLevel1.ID == e.ContractElementDefDest.Level1.ID)
                 {
                     ReloadSelection();
                 }
             }
-            else if (sourceLevelSelected == Enums.Level.Project && currentLevel == Enums.Level.Drawing)
+            else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Project && currentLevel == ValvoNia.Base.Enums.Level.Drawing)
             {
                 if (currentLevel1.ID == e.ContractElementDefDest.Level1.ID && currentLevel2.ID == e.ContractElementDefDest.Level2.ID) {
                 ReloadSelection();
                 }
             }
-            else if (sourceLevelSelected == Enums.Level.Drawing && currentLevel == Enums.Level.Assembly)
+            else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Drawing && currentLevel == ValvoNia.Base.Enums.Level.Assembly)
             {
                 if (
                     currentLevel1.ID == e.ContractElementDefDest.Level1.ID &&
@@ -170,7 +170,7 @@ namespace Jalvavel.Forms.Plm
                     ReloadSelection();
                 }
             }
-            else if (sourceLevelSelected == Enums.Level.Assembly && currentLevel == Enums.Level.Part)
+            else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Assembly && currentLevel == ValvoNia.Base.Enums.Level.Part)
             {
                 if (
                 currentLevel1.ID == e.ContractElementDefDest.Level1.ID &&
@@ -190,14 +190,14 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void ClearSelectionMetaData()
         {
-            Enums.Level level = Enums.Level.None;
+            ValvoNia.Base.Enums.Level level = ValvoNia.Base.Enums.Level.None;
             try
             {
-                if (currentTopLevel == Enums.TopLevel.Contract)
+                if (currentTopLevel == ValvoNia.Base.Enums.TopLevel.Contract)
                 {
                     level = currentLevel;
-                    if (level == Enums.Level.Assembly) SelectedAssembly.ClearMetaData();
-                    else if (level == Enums.Level.Part) SelectedPart.ClearMetaData();
+                    if (level == ValvoNia.Base.Enums.Level.Assembly) SelectedAssembly.ClearMetaData();
+                    else if (level == ValvoNia.Base.Enums.Level.Part) SelectedPart.ClearMetaData();
                 }
             }
             catch (Exception ex) { Log.WriteLog(ex, "", "", false); }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DlhSoft.ProjectData.GanttChart.WPF;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
@@ -50,7 +49,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Captured before any preview work so focus can go back to the same control at the
             // end. Loading into a viewer can take focus away from the grid.
-            cot = Form.ActiveControl;
+            activeControl = Form.ActiveControl;
             // The preview runs only when the viewer matching the current mode exists: csu when
             // Display3DUseBReps is set, css otherwise. With neither, the method only restores
             // focus.
@@ -58,7 +57,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // When cpc is false, the source depends on the selected tab and the level in cpi.
                 // When it is true, the part comes from csr or cpv.
-                if (!cpc)
+                if (!loading)
                 {
                     // On the phase tab there is nothing to preview, so the display is suspended.
                     if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
@@ -297,9 +296,9 @@ namespace Jalvavel.Forms.Plm
             }
             // Focus is restored only when csm is null. This matches the rule in the workers, which
             // suspend the display only under the same condition.
-            if (csm == null)
-                if (cot != null)
-                    cot.Focus();
+            if (fullScreenManager == null)
+                if (activeControl != null)
+                    activeControl.Focus();
         }
         /// <summary>
         /// Runs on a worker thread. A null or non-assembly argument clears css, and any exception
@@ -329,7 +328,7 @@ namespace Jalvavel.Forms.Plm
                         multiThreading = null;
                         // If cso is set, geometry is not handed to the viewer, but the step above
                         // still runs.
-                        if (!cso)
+                        if (!explorerVisible)
                             preview.Invoke(cst, go);
                     }
                     else
@@ -381,7 +380,7 @@ namespace Jalvavel.Forms.Plm
                         // dth for assemblies.
                         multiThreading.InvokeMethod(dtd);
                         multiThreading = null;
-                        if (!cso)
+                        if (!explorerVisible)
                             cadPreview.Invoke(csw, gd);
                     }
                     else
@@ -409,7 +408,7 @@ namespace Jalvavel.Forms.Plm
             }
             // This runs after success, clearing or failure alike. It is marshalled to the form
             // because SuspendDisplay touches controls.
-            if (csm == null)
+            if (fullScreenManager == null)
                 MultiThreading.InvokeMethod(Form, () => { SuspendDisplay(false); });
 
         }
@@ -442,7 +441,7 @@ namespace Jalvavel.Forms.Plm
                         multiThreading = new MultiThreading(Form.dgvAssembly);
                         multiThreading.InvokeMethod(dsz);
                         multiThreading = null;
-                        if (!cso)
+                        if (!explorerVisible)
                             preview.Invoke(cst, gd);
                     }
                     else
@@ -469,7 +468,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
             // Same closing rule as DisplayPart_3D: suspend on the UI thread only when csm is null.
-            if (csm == null)
+            if (fullScreenManager == null)
                 MultiThreading.InvokeMethod(Form, () => { SuspendDisplay(false); });
         }
     }

@@ -18,6 +18,7 @@ using Jalvavel.Forms.Plm.Ship;
 using ElnoRa.Design;
 using ValvoNia.Single;
 using ZalneBex.Enums;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -100,20 +101,20 @@ namespace Jalvavel.Forms.Plm
             #endregion
 
             #region Bottom
-            this.ctb = new ElnoRa.DockPanel(GetBarManager(), "Selection", Traduction.TradWord("Contrat/Projet"));
-            this.ctb.Initialize(2, DevComponents.DotNetBar.eOrientation.Horizontal);
+            this.historyDockPanel = new ElnoRa.DockPanel(GetBarManager(), "Selection", Traduction.TradWord("Contrat/Projet"));
+            this.historyDockPanel.Initialize(2, DevComponents.DotNetBar.eOrientation.Horizontal);
 
             // Minimum height of the selection panel. A restored size below this is raised to it,
             // and the default layout uses it directly.
             int panelHeight = 265;
 
-            this.ctb.CanDockFullScreen = true;
-            this.ctb.DockFullScreen += new EventHandler(DoDockFullScreenHandler);
-            this.ctb.UndockFullScreen += new EventHandler(ResetDockFullScreenHandler);
+            this.historyDockPanel.CanDockFullScreen = true;
+            this.historyDockPanel.DockFullScreen += new EventHandler(DoDockFullScreenHandler);
+            this.historyDockPanel.UndockFullScreen += new EventHandler(ResetDockFullScreenHandler);
 
-            if (ctb.HasBeenReloaded)
+            if (historyDockPanel.HasBeenReloaded)
             {
-                this.Form.btnShowSelection.Checked = this.ctb.DockItem.Visible;
+                this.Form.btnShowSelection.Checked = this.historyDockPanel.DockItem.Visible;
 
                 // The attribute is parsed as an integer and any non-zero value counts as true. For
                 // example "1" disables the toggle and "0" leaves it alone. A non-numeric value
@@ -125,22 +126,22 @@ namespace Jalvavel.Forms.Plm
                         this.Form.btnShowSelection.Enabled = false;
                 }
 
-                this.ctb.SetDockPanelSize(GetSizeBottom());
+                this.historyDockPanel.SetDockPanelSize(GetSizeBottom());
 
                 // Only the height is corrected. For example a saved 800x120 becomes 800x265, and
                 // the width is kept.
-                if (this.ctb.Size.Height < panelHeight)
-                    this.ctb.SetDockPanelSize(new System.Drawing.Size(this.ctb.Size.Width, panelHeight));
+                if (this.historyDockPanel.Size.Height < panelHeight)
+                    this.historyDockPanel.SetDockPanelSize(new System.Drawing.Size(this.historyDockPanel.Size.Width, panelHeight));
             }
             else
             {
-                this.ctb.CanDockLeft = false;
-                this.ctb.CanDockRight = false;
-                this.ctb.CanDockTop = false;
-                this.ctb.CanDockBottom = true;
-                this.ctb.DockBottom();
+                this.historyDockPanel.CanDockLeft = false;
+                this.historyDockPanel.CanDockRight = false;
+                this.historyDockPanel.CanDockTop = false;
+                this.historyDockPanel.CanDockBottom = true;
+                this.historyDockPanel.DockBottom();
                 // Default size of the selection panel: 250 wide, panelHeight tall.
-                this.ctb.SetDockPanelSize(new System.Drawing.Size(250, panelHeight));
+                this.historyDockPanel.SetDockPanelSize(new System.Drawing.Size(250, panelHeight));
             }
 
             Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Bottom.", "");
@@ -198,8 +199,8 @@ namespace Jalvavel.Forms.Plm
             this.propertiesDockPanel.DockItem.Control.Controls.Add(GetPropertiesControl());
             Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création propriétés", "");
 
-            this.ctb.DockItem.Control.Controls.Clear();
-            this.ctb.DockItem.Control.Controls.Add(GetSelectionControl());
+            this.historyDockPanel.DockItem.Control.Controls.Clear();
+            this.historyDockPanel.DockItem.Control.Controls.Add(GetSelectionControl());
             Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création sélection", "");
 
             this.previewDockPanel.DockItem.Control.Controls.Clear();
@@ -227,11 +228,11 @@ namespace Jalvavel.Forms.Plm
                 {
                     DockPanel myDockpanel = (DockPanel)a;
 
-                    if (csm == null)
+                    if (fullScreenManager == null)
                     {
-                        csm = new FormFullScreenManager(this.Form);
-                        csm.Load();
-                        csm.Show();
+                        fullScreenManager = new FormFullScreenManager(this.Form);
+                        fullScreenManager.Load();
+                        fullScreenManager.Show();
                     }
 
                     if (myDockpanel != null)
@@ -246,7 +247,7 @@ namespace Jalvavel.Forms.Plm
                             else if (name == "Preview")
                                 this.Form.btnShowPreview.Enabled = false;
 
-                            csm.AddDockPanel(myDockpanel, this.csn);
+                            fullScreenManager.AddDockPanel(myDockpanel, this.fullScreen);
                         }
                     }
                 }
@@ -290,10 +291,10 @@ namespace Jalvavel.Forms.Plm
                     // regardless of that check.
                     myDockpanel.DockItem.Selected = true;
 
-                    if (csm != null)
+                    if (fullScreenManager != null)
                     {
-                        if (csm.NbDockPanels == 0)
-                            csm = null;
+                        if (fullScreenManager.NbDockPanels == 0)
+                            fullScreenManager = null;
                     }
                 }
             }

@@ -102,7 +102,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		{
 			// The column is shown only when both dgy().Item1 and the scheduling button are on. Any
 			// other combination hides it.
-			if (this.dgy().Item1 && base.Form.btnScheduling.Checked)
+			if (this.GetSchedulingTarget().Item1 && base.Form.btnScheduling.Checked)
 			{
 				// The string indexer returns null for an unknown column name, so the Contains
 				// check prevents a NullReferenceException on grids without this column.
@@ -182,7 +182,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		// refresh handler, as if btnActualiser had been clicked.
 		if (sender is BarFilterItem barFilterItem && !string.IsNullOrEmpty(barFilterItem.VirtualFilter.SqlValue))
 		{
-			this.dde(base.Form.btnActualiser, new EventArgs());
+			this.bar2ItemRefresh(base.Form.btnActualiser, new EventArgs());
 		}
 	}
 

@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm {
 
         private void dgj(DataGridViewRow atResult) {
             if (atResult == null) {
-                this.dgp(-1, "");
+                this.OnDrawingElementChangedEvent(-1, "");
             }
             else {
                 Object value = atResult.Cells["DRI_ID"].Value;
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm {
 
                     // The drawing row is cached before dgp runs, so dgp can see it.
                     this.currentDrawing = atResult.DataBoundItem as Drawing_Row;
-                    this.dgp(num, id);
+                    this.OnDrawingElementChangedEvent(num, id);
                 }
             }
         }
@@ -144,14 +144,14 @@ namespace Jalvavel.Forms.Plm {
                         AssViewId = AssemblyViewRowSelected.AssemblyViewRowPere.ASS_ID.ToInt32(-1);
                     }
 
-                    this.dgq(AssViewId, guid, AssName);
+                    this.OnAssemblyElementChangedEvent(AssViewId, guid, AssName);
                 }
                 else {
-                    this.dgq(-1, ProjectGuid.Null, "");
+                    this.OnAssemblyElementChangedEvent(-1, ProjectGuid.Null, "");
                 }
             }
             else {
-                this.dgq(-1, ProjectGuid.Null, "");
+                this.OnAssemblyElementChangedEvent(-1, ProjectGuid.Null, "");
             }
         }
 
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm {
             if (atResult == null) {
                 // -1 and (PartsOfPRS)(-1) serve as the "nothing selected" values for every part
                 // argument.
-                this.dgr(-1, ProjectGuid.Null, "", -1, (PartsOfPRS)(-1));
+                this.OnPartElementChangedEvent(-1, ProjectGuid.Null, "", -1, (PartsOfPRS)(-1));
             }
             else {
                 PartView_Row PartViewRowSelected = atResult.DataBoundItem as PartView_Row;
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm {
                         }
                     }
 
-                    this.dgr(rowPceId, ProjectGuid.Null, rowCode, rowParentPceCode,
+                    this.OnPartElementChangedEvent(rowPceId, ProjectGuid.Null, rowCode, rowParentPceCode,
                         partsOfPRS);
                 }
             }
@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm {
         /// </summary>
         private void dgm(DataGridViewRow atResult) {
             if (atResult != null) {
-                this.dgs();
+                this.OnProductElementChangedEvent();
             }
         }
 
@@ -228,27 +228,27 @@ namespace Jalvavel.Forms.Plm {
 
                 // The lower levels are reset only when ctg is set. Otherwise only the contract
                 // state changes.
-                if (this.ctg) {
+                if (this.previewLoaded) {
                     if (atResult == -1) {
-                        this.dnf(Level.CONTRACT, null);
+                        this.SelectByName(Level.CONTRACT, null);
                     }
                     else {
-                        this.dnf(Level.CONTRACT, bsResult);
+                        this.SelectByName(Level.CONTRACT, bsResult);
                     }
 
                     // Levels are reset top-down before their binding sources are detached, so each
                     // reset sees its parent already cleared. dsh runs last, once every list is
                     // empty.
                     this.dgo(-1, "");
-                    this.dgp(-1, "");
-                    this.dgq(-1, ProjectGuid.Null, "");
-                    this.dgr(-1, ProjectGuid.Null, "", -1, (PartsOfPRS)(-1));
+                    this.OnDrawingElementChangedEvent(-1, "");
+                    this.OnAssemblyElementChangedEvent(-1, ProjectGuid.Null, "");
+                    this.OnPartElementChangedEvent(-1, ProjectGuid.Null, "", -1, (PartsOfPRS)(-1));
                     base.Form.bsAssemblyViewTable.DataSource = null;
                     base.Form.bsPartViewTable.DataSource = null;
                     base.Form.bsProductViewTable.DataSource = null;
                     base.Form.bsProjectTable.DataSource = null;
                     base.Form.bsDrawingTable.DataSource = null;
-                    this.dsh();
+                    this.OnContractChanged();
                 }
             }
         }
@@ -295,22 +295,22 @@ namespace Jalvavel.Forms.Plm {
 
                 // An id of -1 means no project, so dnf gets null instead of a name.
                 if (projectFilter.id == -1) {
-                    this.dnf(Level.PROJECT, null);
+                    this.SelectByName(Level.PROJECT, null);
                 }
                 else {
-                    this.dnf(Level.PROJECT, proName);
+                    this.SelectByName(Level.PROJECT, proName);
                 }
 
 
                 // Project changes clear drawing, assembly and part, but not the contract.
-                this.dgp(-1, "");
-                this.dgq(-1, ProjectGuid.Null, "");
-                this.dgr(-1, ProjectGuid.Null, "", -1, (PartsOfPRS)(-1));
+                this.OnDrawingElementChangedEvent(-1, "");
+                this.OnAssemblyElementChangedEvent(-1, ProjectGuid.Null, "");
+                this.OnPartElementChangedEvent(-1, ProjectGuid.Null, "", -1, (PartsOfPRS)(-1));
                 base.Form.bsAssemblyViewTable.DataSource = null;
                 base.Form.bsPartViewTable.DataSource = null;
                 base.Form.bsProductViewTable.DataSource = null;
                 base.Form.bsDrawingTable.DataSource = null;
-                this.dsi();
+                this.OnProjectChanged();
             }
         }
 

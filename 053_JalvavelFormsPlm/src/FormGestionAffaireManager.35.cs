@@ -106,11 +106,11 @@ namespace Jalvavel.Forms.Plm
 
                 // A null name clears the drawing entry. Any other id shows the drawing name.
                 if (id == -1)
-                    dnf(ValvoNia.Base.Enums.Level.Drawing, null);
+                    SelectByName(ValvoNia.Base.Enums.Level.Drawing, null);
                 else
-                    dnf(ValvoNia.Base.Enums.Level.Drawing, name);
+                    SelectByName(ValvoNia.Base.Enums.Level.Drawing, name);
 
-                dsj();
+                OnMissionChanged();
             }
         }
 
@@ -137,14 +137,14 @@ namespace Jalvavel.Forms.Plm
 
                 if (id == -1)
                 {
-                    dnf(ValvoNia.Base.Enums.Level.Assembly, null);
+                    SelectByName(ValvoNia.Base.Enums.Level.Assembly, null);
                     currentAssemblyView = null;
                 }
                 else
                 {
                     // cpq is dereferenced here without a null check, so a project must be loaded
                     // before any non-empty assembly id arrives.
-                    dmy(ValvoNia.Base.Enums.Level.Assembly, name, cqc);
+                    SetHierarchy(ValvoNia.Base.Enums.Level.Assembly, name, cqc);
 
                     // cps is rebuilt from the store when the grid did not supply it, that is, off
                     // the assembly level or when the grid has no current row.
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm
                             currentAssemblyView = null;
                     }
                 }
-                dsk();
+                OnPhaseChanged();
             }
         }
 
@@ -180,11 +180,11 @@ namespace Jalvavel.Forms.Plm
                     RefreshSelectedPartRow();
 
                 if (id != -1)
-                    dmy(ValvoNia.Base.Enums.Level.Part, name, cqd);
+                    SetHierarchy(ValvoNia.Base.Enums.Level.Part, name, cqd);
                 else
-                    dnf(ValvoNia.Base.Enums.Level.Part, null);
+                    SelectByName(ValvoNia.Base.Enums.Level.Part, null);
 
-                dsl();
+                OnMountingElementChanged();
             }
         }
 
@@ -198,14 +198,14 @@ namespace Jalvavel.Forms.Plm
             {
                 if (Form.dgvProduct.CurrentRow != null)
                 {
-                    cpu = (PartView_Row)Form.dgvProduct.CurrentRow.DataBoundItem;
+                    previousPartView = (PartView_Row)Form.dgvProduct.CurrentRow.DataBoundItem;
                     // A missing or non-numeric PCE_ID becomes 0, and the guid is not set in this
                     // branch.
-                    cqb.Set(cpu.PRD_NAME.ToString(), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(cpu.PCE_ID, 0));
+                    cqb.Set(previousPartView.PRD_NAME.ToString(), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(previousPartView.PCE_ID, 0));
                     return;
                 }
             }
-            cpu = null;
+            previousPartView = null;
             cqb.Set(string.Empty, ProjectGuid.Null, -1);
         }
 
@@ -219,21 +219,21 @@ namespace Jalvavel.Forms.Plm
             {
                 if (Form.dgvPart.CurrentRow != null)
                 {
-                    if (cpc)
-                        cpc = false;
+                    if (loading)
+                        loading = false;
                     // The handler is moved from the old row to the new one, so only the current
                     // part row raises dff. Detaching first stops the same row from receiving
                     // duplicate subscriptions.
                     if (currentPartView != null)
-                        currentPartView.PropertyChanged -= new PropertyChangedEventHandler(dff);
+                        currentPartView.PropertyChanged -= new PropertyChangedEventHandler(PartView_PropertyChanged);
                     currentPartView = (PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem;
                     if (currentPartView != null)
-                        currentPartView.PropertyChanged += new PropertyChangedEventHandler(dff);
-                    dex();
+                        currentPartView.PropertyChanged += new PropertyChangedEventHandler(PartView_PropertyChanged);
+                    EnableTimer();
                     return;
                 }
                 currentPartView = null;
-                dex();
+                EnableTimer();
             }
         }
 
@@ -246,16 +246,16 @@ namespace Jalvavel.Forms.Plm
             if (Form.dgvAssembly.CurrentRow != null)
             {
                 if (currentAssemblyView != null)
-                    currentAssemblyView.PropertyChanged -= new PropertyChangedEventHandler(dfg);
+                    currentAssemblyView.PropertyChanged -= new PropertyChangedEventHandler(AssemblyView_PropertyChanged);
                 currentAssemblyView = (AssemblyView_Row)Form.dgvAssembly.CurrentRow.DataBoundItem;
                 if (currentAssemblyView != null)
-                    currentAssemblyView.PropertyChanged += new PropertyChangedEventHandler(dfg);
+                    currentAssemblyView.PropertyChanged += new PropertyChangedEventHandler(AssemblyView_PropertyChanged);
                 currentPartView = null;
-                dex();
+                EnableTimer();
                 return;
             }
             currentAssemblyView = null;
-            dex();
+            EnableTimer();
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm
                             {
                                 if (currentPartView.RowIsPartOfSubAssembly)
                                 {
-                                    dgf(Convert.ToInt32(currentPartView.ParentRow.PCE_ID));
+                                    SelectPart(Convert.ToInt32(currentPartView.ParentRow.PCE_ID));
                                 }
                             }
                         }
@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Plm
                         switch (currentLevel)
                         {
                             case Level.Project:
-                                if (ctg)
+                                if (previewLoaded)
                                     switchRow = contractFilterElement.ID != contractElement.ID;
                                 break;
                             case Level.Drawing:
@@ -336,7 +336,7 @@ namespace Jalvavel.Forms.Plm
                                 Form.btnDrawing.Checked = false;
                                 Form.btnAssembly.Checked = false;
                                 Form.btnPart.Checked = false;
-                                dla();
+                                ReloadCurrentLevel();
                                 break;
                             case Level.Project:
                                 activeGrid = Form.dgvProject;
@@ -351,7 +351,7 @@ namespace Jalvavel.Forms.Plm
                                 Form.btnDrawing.Checked = false;
                                 Form.btnAssembly.Checked = false;
                                 Form.btnPart.Checked = false;
-                                dla();
+                                ReloadCurrentLevel();
                                 break;
                             case Level.Drawing:
                                 // The drawing, assembly and part levels need a project (cpx.ID !=
@@ -374,7 +374,7 @@ namespace Jalvavel.Forms.Plm
                                     Form.btnDrawing.Checked = true;
                                     Form.btnAssembly.Checked = false;
                                     Form.btnPart.Checked = false;
-                                    dla();
+                                    ReloadCurrentLevel();
                                 }
                                 break;
                             case Level.Assembly:
@@ -393,7 +393,7 @@ namespace Jalvavel.Forms.Plm
                                     Form.btnDrawing.Checked = false;
                                     Form.btnAssembly.Checked = true;
                                     Form.btnPart.Checked = false;
-                                    dla();
+                                    ReloadCurrentLevel();
                                 }
 
                                 break;
@@ -413,27 +413,27 @@ namespace Jalvavel.Forms.Plm
                                     Form.btnDrawing.Checked = false;
                                     Form.btnAssembly.Checked = false;
                                     Form.btnPart.Checked = true;
-                                    dla();
+                                    ReloadCurrentLevel();
                                 }
                                 break;
                         }
                     }
                     // Only the contract, project and drawing levels refresh here. The assembly and
                     // part levels refresh through their row-refresh methods.
-                    cpc = false;
+                    loading = false;
                     switch (level)
                     {
                         case ValvoNia.Base.Enums.Level.Contract:
                         case ValvoNia.Base.Enums.Level.Drawing:
                         case ValvoNia.Base.Enums.Level.Project:
-                            dex();
+                            EnableTimer();
                             break;
                     }
                     // Level-specific state and the state filter are updated only on a real level
                     // change. The filter is enabled only on the project and contract levels.
                     if (isEditSwitch == true)
                     {
-                        dsm();
+                        OnPartChanged();
                         Form.ProjectManagerStateFilterSelector.Enabled = level == Level.Project || level == Level.Contract;
                     }
                 }

@@ -23,22 +23,22 @@ namespace Jalvavel.Forms.Plm
       bool drawingSelected = this.drawingElement.ID != -1;
       bool assemblySelected = this.assemblyElement.ID != -1;
       bool partSelected = this.partElement.ID != -1;
-      bool phaseProjectSelected = this.crl.ID != -1;
-      bool phaseJobSelected = this.crn.ID != -1;
+      bool phaseProjectSelected = this.jobViewElement.ID != -1;
+      bool phaseJobSelected = this.toolingElement.ID != -1;
       // tsBtnSave being enabled is treated as "pending edits": tab switching is locked until they
       // are saved or discarded.
       this.Form.tabStripGeneral.Enabled = !this.Form.tsBtnSave.Enabled;
       // New assembly rows need a selected drawing that also has a non-empty name.
-      this.Form.dgvAssembly.AllowUserToAddRows = drawingSelected && !this.ctd && this.drawingElement.Name != "";
+      this.Form.dgvAssembly.AllowUserToAddRows = drawingSelected && !this.docking && this.drawingElement.Name != "";
       // New part rows are only offered while cqc equals ProjectGuid.Null.
-      this.Form.dgvPart.AllowUserToAddRows = assemblySelected && !this.ctd && this.cqc == ProjectGuid.Null;
-      this.Form.dgvPhaseJob.AllowUserToAddRows = !this.ctd;
-      this.Form.dgvPhasePhase.AllowUserToAddRows = !this.ctd;
-      this.Form.dgvPhaseJobDet.AllowUserToAddRows = !this.ctd;
+      this.Form.dgvPart.AllowUserToAddRows = assemblySelected && !this.docking && this.cqc == ProjectGuid.Null;
+      this.Form.dgvPhaseJob.AllowUserToAddRows = !this.docking;
+      this.Form.dgvPhasePhase.AllowUserToAddRows = !this.docking;
+      this.Form.dgvPhaseJobDet.AllowUserToAddRows = !this.docking;
       bool pendingChanges = this.Form.tsBtnSave.Enabled;
       // The drawing button needs a part-level selection on the contract tab, no pending edits, and
       // a row that is neither a product nor a custom profile.
-      if (partSelected && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !pendingChanges && !this.ctd && this.currentLevel == Level.Part && this.currentPartView != null && !this.currentPartView.RowIsProduct && !this.currentPartView.IsCustomProfile)
+      if (partSelected && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !pendingChanges && !this.docking && this.currentLevel == Level.Part && this.currentPartView != null && !this.currentPartView.RowIsProduct && !this.currentPartView.IsCustomProfile)
       {
         // Non-standard project types are checked against the csf rights, while standard types and
         // a null cpq fall back to the cymerel rights.
@@ -71,12 +71,12 @@ namespace Jalvavel.Forms.Plm
       if (!this.Form.tsBtnSave.Enabled && this.topLevel == TopLevel.Drawing && (this.currentLevel == Level.Project && this.projectElement.ID != -1 || this.currentLevel == Level.Drawing && this.drawingElement.ID != -1 || this.currentLevel == Level.Assembly && this.assemblyElement.ID != -1 || this.currentLevel == Level.Part && this.partElement.ID != -1))
         canSelectElements = true;
       else if (this.topLevel == TopLevel.Phase)
-        canSelectElements = this.openLevel == Level.Project && this.crl.ID != -1 || this.openLevel == Level.Phase && this.crm.ID != -1 || this.openLevel == Level.Job && this.crn.ID != -1;
+        canSelectElements = this.openLevel == Level.Project && this.jobViewElement.ID != -1 || this.openLevel == Level.Phase && this.jobDetViewElement.ID != -1 || this.openLevel == Level.Job && this.toolingElement.ID != -1;
       else
         canSelectElements = false;
       this.Form.btnSelectElements.Enabled = canSelectElements;
       this.Form.btnActualiser.Enabled = !this.Form.tsBtnSave.Enabled;
-      this.Form.btnPhaseBuilder.Enabled = !this.Form.tsBtnSave.Enabled && this.drm().ID != -1 && this.cse != null;
+      this.Form.btnPhaseBuilder.Enabled = !this.Form.tsBtnSave.Enabled && this.UpPanelRightStatus().ID != -1 && this.cse != null;
       this.Form.btnShowPhases.Enabled = this.topLevel != TopLevel.Phase || !this.Form.tsBtnSave.Enabled;
       this.Form.btnImport.Enabled = !this.Form.tsBtnSave.Enabled;
       bool canCopy = false;
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm
       }
       this.Form.btnCopie.Enabled = canCopy;
       this.Form.btnTransmittalBuilder.Enabled = ValvoNia.Base.Param.BlueprintManagement && this.projectElement != null && this.projectElement.ID > 0;
-      this.Form.ProjectManagerStateFilterSelector.Enabled = !this.Form.tsBtnSave.Enabled && (this.currentLevel == Level.Project || this.currentLevel == Level.Contract) && !this.dnm();
+      this.Form.ProjectManagerStateFilterSelector.Enabled = !this.Form.tsBtnSave.Enabled && (this.currentLevel == Level.Project || this.currentLevel == Level.Contract) && !this.IsAnyLoaderBusy();
     }
 
     /// <summary>
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm
       this.Form.btnEditerContract.Enabled = this.dho(this.Form.btnEditerContract);
       // Contract analysis exists only in ProductionManager mode and is otherwise hidden as well as
       // disabled.
-      this.Form.btnContractAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.dhm(this.Form.btnContractAnalysis);
+      this.Form.btnContractAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.Checker(this.Form.btnContractAnalysis);
       this.Form.btnContractAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
     }
   }

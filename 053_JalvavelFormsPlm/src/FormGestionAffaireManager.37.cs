@@ -35,56 +35,56 @@ namespace Jalvavel.Forms.Plm
             Form.btnProjectTools.Enabled = dho(Form.btnProjectTools);
             Form.btnProjectStatus.Enabled = dho(Form.btnProjectStatus);
             Form.btnCreationRevision.Enabled = dho(Form.btnCreationRevision);
-            Form.btnCheckProject.Visible = dhm(Form.btnCheckProject);
-            Form.btnProjectVentilationError.Visible = dhm(Form.btnProjectVentilationError);
-            Form.btnProjectTekla.Visible = dhm(Form.btnProjectTekla);
-            Form.btnProjectRefresh3D.Visible = dhm(Form.btnProjectRefresh3D);
+            Form.btnCheckProject.Visible = Checker(Form.btnCheckProject);
+            Form.btnProjectVentilationError.Visible = Checker(Form.btnProjectVentilationError);
+            Form.btnProjectTekla.Visible = Checker(Form.btnProjectTekla);
+            Form.btnProjectRefresh3D.Visible = Checker(Form.btnProjectRefresh3D);
             Form.btnProjectRefresh3D.Enabled = dho(Form.btnProjectRefresh3D);
-            Form.btnProjectDraw.Visible = dhm(Form.btnProjectDraw);
+            Form.btnProjectDraw.Visible = Checker(Form.btnProjectDraw);
             Form.btnProjectDraw.Enabled = dho(Form.btnProjectDraw);
-            Form.btnProjectTransmittals.Visible = dhm(Form.btnProjectTransmittals);
-            Form.btnProjectArcM.Visible = dhm(Form.btnProjectArcM);
-            Form.btnProjectProduction.Enabled = dhm(Form.btnProjectProduction);
+            Form.btnProjectTransmittals.Visible = Checker(Form.btnProjectTransmittals);
+            Form.btnProjectArcM.Visible = Checker(Form.btnProjectArcM);
+            Form.btnProjectProduction.Enabled = Checker(Form.btnProjectProduction);
             // In modes other than ProductionManager this starts false, but line 95 reassigns it
             // unconditionally.
-            Form.btnProjectSubcontracting.Visible = mode == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectSubcontracting);
-            Form.btnProjectShipping.Visible = dhm(Form.btnProjectShipping);
+            Form.btnProjectSubcontracting.Visible = mode == ProjectManagerMode.ProductionManager && Checker(Form.btnProjectSubcontracting);
+            Form.btnProjectShipping.Visible = Checker(Form.btnProjectShipping);
             // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
             // decides whether it is enabled.
-            Form.btnProjectAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && dhm(Form.btnProjectAnalysis);
+            Form.btnProjectAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && Checker(Form.btnProjectAnalysis);
             Form.btnProjectAnalysis.Visible = mode == ProjectManagerMode.ProductionManager;
             Form.btnRecomputeProjectProgress.Visible = mode == ProjectManagerMode.ProductionManager;
             Form.btnProjectContourAnalysis.Enabled = dho(Form.btnProjectContourAnalysis);
             Form.btnProjectGoToContract.Enabled = dho(Form.btnProjectGoToContract);
-            Form.btnProjectGoToContract.Visible = dhm(Form.btnProjectGoToContract);
-            Form.btnBuildPartGuidProject.Visible = dhm(Form.btnBuildPartGuidProject);
-            Form.btnProjectCheckTubes.Visible = dhm(Form.btnProjectCheckTubes);
-            Form.btnProjectCheckAngles.Visible = dhm(Form.btnProjectCheckAngles);
-            Form.btnProjectProcessTooling.Visible = dhm(Form.btnProjectProcessTooling);
-            Form.btnProjectAffectToolings.Visible = dhm(Form.btnProjectAffectToolings);
-            Form.btnProjectAddMark.Visible = dhm(Form.btnProjectAddMark);
-            Form.btnProjectDeleteMark.Visible = dhm(Form.btnProjectDeleteMark);
-            Form.btnProjectAddScribing.Visible = dhm(Form.btnProjectAddScribing);
-            Form.btnProjectDeleteScribing.Visible = dhm(Form.btnProjectDeleteScribing);
-            Form.btnProjectDrilling.Visible = dhm(Form.btnProjectDrilling);
-            Form.btnProjectChamfer.Visible = dhm(Form.btnProjectChamfer);
-            Form.btnProjectCutting.Visible = dhm(Form.btnProjectCutting);
-            Form.btnProjectMacro.Visible = dhm(Form.btnProjectMacro);
-            Form.btnProjectConvertToScribing.Visible = dhm(Form.btnProjectConvertToScribing);
-            Form.btnProjectAddScribingToEdge.Visible = dhm(Form.btnProjectAddScribingToEdge);
-            Form.btnProjectAddWeldingSymbols.Visible = dhm(Form.btnProjectAddWeldingSymbols);
-            Form.btnProjectDeleteWeldingSymbols.Visible = dhm(Form.btnProjectDeleteWeldingSymbols);
-            Form.btnProjectAddErectionMark.Visible = dhm(Form.btnProjectAddErectionMark);
-            Form.btnProjectDeleteErectionMark.Visible = dhm(Form.btnProjectDeleteErectionMark);
-            Form.btnProjectProbingAssign.Visible = dhm(Form.btnProjectProbingAssign);
-            Form.btnProductInProject.Visible = dhm(Form.btnProductInProject);
+            Form.btnProjectGoToContract.Visible = Checker(Form.btnProjectGoToContract);
+            Form.btnBuildPartGuidProject.Visible = Checker(Form.btnBuildPartGuidProject);
+            Form.btnProjectCheckTubes.Visible = Checker(Form.btnProjectCheckTubes);
+            Form.btnProjectCheckAngles.Visible = Checker(Form.btnProjectCheckAngles);
+            Form.btnProjectProcessTooling.Visible = Checker(Form.btnProjectProcessTooling);
+            Form.btnProjectAffectToolings.Visible = Checker(Form.btnProjectAffectToolings);
+            Form.btnProjectAddMark.Visible = Checker(Form.btnProjectAddMark);
+            Form.btnProjectDeleteMark.Visible = Checker(Form.btnProjectDeleteMark);
+            Form.btnProjectAddScribing.Visible = Checker(Form.btnProjectAddScribing);
+            Form.btnProjectDeleteScribing.Visible = Checker(Form.btnProjectDeleteScribing);
+            Form.btnProjectDrilling.Visible = Checker(Form.btnProjectDrilling);
+            Form.btnProjectChamfer.Visible = Checker(Form.btnProjectChamfer);
+            Form.btnProjectCutting.Visible = Checker(Form.btnProjectCutting);
+            Form.btnProjectMacro.Visible = Checker(Form.btnProjectMacro);
+            Form.btnProjectConvertToScribing.Visible = Checker(Form.btnProjectConvertToScribing);
+            Form.btnProjectAddScribingToEdge.Visible = Checker(Form.btnProjectAddScribingToEdge);
+            Form.btnProjectAddWeldingSymbols.Visible = Checker(Form.btnProjectAddWeldingSymbols);
+            Form.btnProjectDeleteWeldingSymbols.Visible = Checker(Form.btnProjectDeleteWeldingSymbols);
+            Form.btnProjectAddErectionMark.Visible = Checker(Form.btnProjectAddErectionMark);
+            Form.btnProjectDeleteErectionMark.Visible = Checker(Form.btnProjectDeleteErectionMark);
+            Form.btnProjectProbingAssign.Visible = Checker(Form.btnProjectProbingAssign);
+            Form.btnProductInProject.Visible = Checker(Form.btnProductInProject);
             // Tools visibility is derived from its sub-items. It must come after the dhm
             // assignments above so the count reflects this popup's state.
             Form.btnProjectTools.Visible = Form.btnProjectTools.VisibleSubItems > 0;
             // The status submenu is filled only when enabled. ProjectActionsPopupClose clears it
             // again, so each opening rebuilds it from scratch.
             if (Form.btnProjectStatus.Enabled)
-                dre();
+                showBtnStatusProject();
 
             if (Form.btnProjectVentilationError.Visible)
             {
@@ -159,13 +159,13 @@ namespace Jalvavel.Forms.Plm
             }
             Form.btnUnlockDrawing.Visible = dho(Form.btnUnlockDrawing);
             Form.btnCopierDrawing.Enabled = dho(Form.btnCopierDrawing);
-            Form.btnCheckDrawing.Visible = dhm(Form.btnCheckDrawing);
-            Form.btnDrawingVentilationError.Visible = dhm(Form.btnDrawingVentilationError);
-            Form.btnDrawingTekla.Visible = dhm(Form.btnDrawingTekla);
-            Form.btnDrawingTeklaFilter.Visible = dhm(Form.btnDrawingTeklaFilter);
-            Form.btnDrawingRefresh3D.Visible = dhm(Form.btnDrawingRefresh3D);
-            Form.btnDrawingDraw.Visible = dhm(Form.btnDrawingDraw);
-            Form.btnDrawingProduction.Enabled = dhm(Form.btnDrawingProduction);
+            Form.btnCheckDrawing.Visible = Checker(Form.btnCheckDrawing);
+            Form.btnDrawingVentilationError.Visible = Checker(Form.btnDrawingVentilationError);
+            Form.btnDrawingTekla.Visible = Checker(Form.btnDrawingTekla);
+            Form.btnDrawingTeklaFilter.Visible = Checker(Form.btnDrawingTeklaFilter);
+            Form.btnDrawingRefresh3D.Visible = Checker(Form.btnDrawingRefresh3D);
+            Form.btnDrawingDraw.Visible = Checker(Form.btnDrawingDraw);
+            Form.btnDrawingProduction.Enabled = Checker(Form.btnDrawingProduction);
             Form.btnDrawingRefresh3D.Enabled = dho(Form.btnDrawingRefresh3D);
             Form.btnDrawingDraw.Enabled = dho(Form.btnDrawingDraw);
             Form.btnDrawingTools.Enabled = dho(Form.btnDrawingTools);
@@ -173,35 +173,35 @@ namespace Jalvavel.Forms.Plm
             Form.btnDrawingContourAnalysis.Enabled = dho(Form.btnDrawingContourAnalysis);
             // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
             // decides whether it is enabled.
-            Form.btnDrawingAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && dhm(Form.btnDrawingAnalysis);
+            Form.btnDrawingAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && Checker(Form.btnDrawingAnalysis);
             Form.btnDrawingAnalysis.Visible = mode == ProjectManagerMode.ProductionManager;
-            Form.btnBuildPartGuidDrawing.Visible = dhm(Form.btnBuildPartGuidDrawing);
-            Form.btnDrawingCheckTubes.Visible = dhm(Form.btnDrawingCheckTubes);
-            Form.btnDrawingCheckAngles.Visible = dhm(Form.btnDrawingCheckAngles);
-            Form.btnDrawingAddMark.Visible = dhm(Form.btnDrawingAddMark);
-            Form.btnDrawingDeleteMark.Visible = dhm(Form.btnDrawingDeleteMark);
-            Form.btnDrawingAddScribing.Visible = dhm(Form.btnDrawingAddScribing);
-            Form.btnDrawingDeleteScribing.Visible = dhm(Form.btnDrawingDeleteScribing);
-            Form.btnDrawingProcessTooling.Visible = dhm(Form.btnDrawingProcessTooling);
-            Form.btnDrawingDrilling.Visible = dhm(Form.btnDrawingDrilling);
-            Form.btnDrawingChamfer.Visible = dhm(Form.btnDrawingChamfer);
-            Form.btnDrawingCutting.Visible = dhm(Form.btnDrawingCutting);
-            Form.btnDrawingMacro.Visible = dhm(Form.btnDrawingMacro);
-            Form.btnDrawingConvertToScribing.Visible = dhm(Form.btnDrawingConvertToScribing);
-            Form.btnDrawingAddScribingToEdge.Visible = dhm(Form.btnDrawingAddScribingToEdge);
-            Form.btnDrawingAddWeldingSymbols.Visible = dhm(Form.btnDrawingAddWeldingSymbols);
-            Form.btnDrawingDeleteWeldingSymbols.Visible = dhm(Form.btnDrawingDeleteWeldingSymbols);
-            Form.btnDrawingAddErectionMark.Visible = dhm(Form.btnDrawingAddErectionMark);
-            Form.btnDrawingDeleteErectionMark.Visible = dhm(Form.btnDrawingDeleteErectionMark);
-            Form.btnDrawingProbingAssign.Visible = dhm(Form.btnDrawingProbingAssign);
-            Form.btnProductInDrawing.Visible = dhm(Form.btnProductInDrawing);
+            Form.btnBuildPartGuidDrawing.Visible = Checker(Form.btnBuildPartGuidDrawing);
+            Form.btnDrawingCheckTubes.Visible = Checker(Form.btnDrawingCheckTubes);
+            Form.btnDrawingCheckAngles.Visible = Checker(Form.btnDrawingCheckAngles);
+            Form.btnDrawingAddMark.Visible = Checker(Form.btnDrawingAddMark);
+            Form.btnDrawingDeleteMark.Visible = Checker(Form.btnDrawingDeleteMark);
+            Form.btnDrawingAddScribing.Visible = Checker(Form.btnDrawingAddScribing);
+            Form.btnDrawingDeleteScribing.Visible = Checker(Form.btnDrawingDeleteScribing);
+            Form.btnDrawingProcessTooling.Visible = Checker(Form.btnDrawingProcessTooling);
+            Form.btnDrawingDrilling.Visible = Checker(Form.btnDrawingDrilling);
+            Form.btnDrawingChamfer.Visible = Checker(Form.btnDrawingChamfer);
+            Form.btnDrawingCutting.Visible = Checker(Form.btnDrawingCutting);
+            Form.btnDrawingMacro.Visible = Checker(Form.btnDrawingMacro);
+            Form.btnDrawingConvertToScribing.Visible = Checker(Form.btnDrawingConvertToScribing);
+            Form.btnDrawingAddScribingToEdge.Visible = Checker(Form.btnDrawingAddScribingToEdge);
+            Form.btnDrawingAddWeldingSymbols.Visible = Checker(Form.btnDrawingAddWeldingSymbols);
+            Form.btnDrawingDeleteWeldingSymbols.Visible = Checker(Form.btnDrawingDeleteWeldingSymbols);
+            Form.btnDrawingAddErectionMark.Visible = Checker(Form.btnDrawingAddErectionMark);
+            Form.btnDrawingDeleteErectionMark.Visible = Checker(Form.btnDrawingDeleteErectionMark);
+            Form.btnDrawingProbingAssign.Visible = Checker(Form.btnDrawingProbingAssign);
+            Form.btnProductInDrawing.Visible = Checker(Form.btnProductInDrawing);
             // Tools visibility is derived from its sub-items. It must come after the dhm
             // assignments above so the count reflects this popup's state.
             Form.btnDrawingTools.Visible = Form.btnDrawingTools.VisibleSubItems > 0;
             // The status submenu is filled only when enabled. DrawingActionsPopupClose clears it
             // again, so each opening rebuilds it from scratch.
             if (Form.btnDrawingStatus.Enabled)
-                drd();
+                showBtnStatusDrawing();
 
             if (Form.btnDrawingVentilationError.Visible)
             {

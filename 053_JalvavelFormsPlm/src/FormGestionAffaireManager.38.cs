@@ -16,59 +16,59 @@ public sealed partial class FormGestionAffaireManager :
     /// </summary>
     private void onPopUpOpenEditionMenu(object sender, PopupOpenEventArgs arg)
     {
-        this.Form.btnEditerAssembly.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnEditerAssembly);
+        this.Form.btnEditerAssembly.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnEditerAssembly);
         // The edit caption is only rewritten when the button is enabled; with no cpq or an
         // unlocked archive it shows word 64, otherwise word 133.
         if (this.Form.btnEditerAssembly.Enabled)
             this.Form.btnEditerAssembly.Text = this.currentProject == null || !this.currentProject.ArcLocked ? this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(64 /*0x40*/) : this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(133);
-        this.Form.btnCopierAssembly.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnCopierAssembly);
-        this.Form.btnAssemblyRefresh3D.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyRefresh3D);
-        this.Form.btnAssemblyDraw.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyDraw);
-        this.Form.btnAssemblyTools.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
-        this.Form.btnVentilationAssembly.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnVentilationAssembly);
+        this.Form.btnCopierAssembly.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnCopierAssembly);
+        this.Form.btnAssemblyRefresh3D.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyRefresh3D);
+        this.Form.btnAssemblyDraw.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyDraw);
+        this.Form.btnAssemblyTools.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
+        this.Form.btnVentilationAssembly.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnVentilationAssembly);
         // FromArchive is left unchanged when cpq is null or the button is disabled.
         if (this.Form.btnVentilationAssembly.Enabled && this.currentProject != null)
             this.Form.btnVentilationAssembly.FromArchive = this.currentProject.ArcMoved;
-        this.Form.btnCheckAssembly.Visible = this.VisibleButton(this.Form.btnCheckAssembly);
-        this.Form.btnAssemblyVentilationError.Visible = this.VisibleButton(this.Form.btnAssemblyVentilationError);
-        this.Form.btnValidateAssembly.Visible = this.VisibleButton(this.Form.btnValidateAssembly);
-        this.Form.btnAssemblyWelding.Visible = this.VisibleButton(this.Form.btnAssemblyWelding);
-        this.Form.btnAssemblyTekla.Visible = this.VisibleButton(this.Form.btnAssemblyTekla);
-        this.Form.btnAssemblyTeklaFilter.Visible = this.VisibleButton(this.Form.btnAssemblyTeklaFilter);
-        this.Form.btnAssemblyRefresh3D.Visible = this.VisibleButton(this.Form.btnAssemblyRefresh3D);
-        this.Form.btnAssemblyDraw.Visible = this.VisibleButton(this.Form.btnAssemblyDraw);
+        this.Form.btnCheckAssembly.Visible = this.Checker(this.Form.btnCheckAssembly);
+        this.Form.btnAssemblyVentilationError.Visible = this.Checker(this.Form.btnAssemblyVentilationError);
+        this.Form.btnValidateAssembly.Visible = this.Checker(this.Form.btnValidateAssembly);
+        this.Form.btnAssemblyWelding.Visible = this.Checker(this.Form.btnAssemblyWelding);
+        this.Form.btnAssemblyTekla.Visible = this.Checker(this.Form.btnAssemblyTekla);
+        this.Form.btnAssemblyTeklaFilter.Visible = this.Checker(this.Form.btnAssemblyTeklaFilter);
+        this.Form.btnAssemblyRefresh3D.Visible = this.Checker(this.Form.btnAssemblyRefresh3D);
+        this.Form.btnAssemblyDraw.Visible = this.Checker(this.Form.btnAssemblyDraw);
         // This item is enabled or disabled from VisibleButton rather than hidden, so it stays in
         // the menu even when VisibleButton returns false.
-        this.Form.btnAssemblyProduction.Enabled = this.VisibleButton(this.Form.btnAssemblyProduction);
+        this.Form.btnAssemblyProduction.Enabled = this.Checker(this.Form.btnAssemblyProduction);
         this.Form.btnAssemblyExportCam3D.Visible = ValvoNia.Base.Variables.IsModeDebug && ValvoNia.Base.Variables.IsModeDebugTech;
         // Enabled follows the rights of btnAssemblyTools, not of this button, while its visibility
         // depends only on both debug flags being set together.
-        this.Form.btnAssemblyExportCam3D.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
-        this.Form.btnAssemblyPRS.Visible = this.VisibleButton(this.Form.btnAssemblyPRS);
-        this.Form.btnAssemblyContourAnalysis.Enabled = this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyContourAnalysis);
+        this.Form.btnAssemblyExportCam3D.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
+        this.Form.btnAssemblyPRS.Visible = this.Checker(this.Form.btnAssemblyPRS);
+        this.Form.btnAssemblyContourAnalysis.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyContourAnalysis);
         // Enabled needs both ProductionManager mode and VisibleButton; Visible below needs only
         // the mode, so outside that mode the item is both hidden and disabled.
-        this.Form.btnAssemblyAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.VisibleButton(this.Form.btnAssemblyAnalysis);
+        this.Form.btnAssemblyAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.Checker(this.Form.btnAssemblyAnalysis);
         this.Form.btnAssemblyAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
-        this.Form.btnBuildPartGuidAssembly.Visible = this.VisibleButton(this.Form.btnBuildPartGuidAssembly);
-        this.Form.btnAssemblyCheckTubes.Visible = this.VisibleButton(this.Form.btnAssemblyCheckTubes);
-        this.Form.btnAssemblyCheckAngles.Visible = this.VisibleButton(this.Form.btnAssemblyCheckAngles);
-        this.Form.btnAssemblyAddMark.Visible = this.VisibleButton(this.Form.btnAssemblyAddMark);
-        this.Form.btnAssemblyDeleteMark.Visible = this.VisibleButton(this.Form.btnAssemblyDeleteMark);
-        this.Form.btnAssemblyAddScribing.Visible = this.VisibleButton(this.Form.btnAssemblyAddScribing);
-        this.Form.btnAssemblyDeleteScribing.Visible = this.VisibleButton(this.Form.btnAssemblyDeleteScribing);
-        this.Form.btnAssemblyProcessTooling.Visible = this.VisibleButton(this.Form.btnAssemblyProcessTooling);
-        this.Form.btnAssemblyDrilling.Visible = this.VisibleButton(this.Form.btnAssemblyDrilling);
-        this.Form.btnAssemblyChamfer.Visible = this.VisibleButton(this.Form.btnAssemblyChamfer);
-        this.Form.btnAssemblyCutting.Visible = this.VisibleButton(this.Form.btnAssemblyCutting);
-        this.Form.btnAssemblyMacro.Visible = this.VisibleButton(this.Form.btnAssemblyMacro);
-        this.Form.btnAssemblyConvertToScribing.Visible = this.VisibleButton(this.Form.btnAssemblyConvertToScribing);
-        this.Form.btnAssemblyAddScribingToEdge.Visible = this.VisibleButton(this.Form.btnAssemblyAddScribingToEdge);
-        this.Form.btnAssemblyAddWeldingSymbols.Visible = this.VisibleButton(this.Form.btnAssemblyAddWeldingSymbols);
-        this.Form.btnAssemblyDeleteWeldingSymbols.Visible = this.VisibleButton(this.Form.btnAssemblyDeleteWeldingSymbols);
-        this.Form.btnAssemblyAddErectionMark.Visible = this.VisibleButton(this.Form.btnAssemblyAddErectionMark);
-        this.Form.btnAssemblyDeleteErectionMark.Visible = this.VisibleButton(this.Form.btnAssemblyDeleteErectionMark);
-        this.Form.btnAssemblyProbingAssign.Visible = this.VisibleButton(this.Form.btnAssemblyProbingAssign);
+        this.Form.btnBuildPartGuidAssembly.Visible = this.Checker(this.Form.btnBuildPartGuidAssembly);
+        this.Form.btnAssemblyCheckTubes.Visible = this.Checker(this.Form.btnAssemblyCheckTubes);
+        this.Form.btnAssemblyCheckAngles.Visible = this.Checker(this.Form.btnAssemblyCheckAngles);
+        this.Form.btnAssemblyAddMark.Visible = this.Checker(this.Form.btnAssemblyAddMark);
+        this.Form.btnAssemblyDeleteMark.Visible = this.Checker(this.Form.btnAssemblyDeleteMark);
+        this.Form.btnAssemblyAddScribing.Visible = this.Checker(this.Form.btnAssemblyAddScribing);
+        this.Form.btnAssemblyDeleteScribing.Visible = this.Checker(this.Form.btnAssemblyDeleteScribing);
+        this.Form.btnAssemblyProcessTooling.Visible = this.Checker(this.Form.btnAssemblyProcessTooling);
+        this.Form.btnAssemblyDrilling.Visible = this.Checker(this.Form.btnAssemblyDrilling);
+        this.Form.btnAssemblyChamfer.Visible = this.Checker(this.Form.btnAssemblyChamfer);
+        this.Form.btnAssemblyCutting.Visible = this.Checker(this.Form.btnAssemblyCutting);
+        this.Form.btnAssemblyMacro.Visible = this.Checker(this.Form.btnAssemblyMacro);
+        this.Form.btnAssemblyConvertToScribing.Visible = this.Checker(this.Form.btnAssemblyConvertToScribing);
+        this.Form.btnAssemblyAddScribingToEdge.Visible = this.Checker(this.Form.btnAssemblyAddScribingToEdge);
+        this.Form.btnAssemblyAddWeldingSymbols.Visible = this.Checker(this.Form.btnAssemblyAddWeldingSymbols);
+        this.Form.btnAssemblyDeleteWeldingSymbols.Visible = this.Checker(this.Form.btnAssemblyDeleteWeldingSymbols);
+        this.Form.btnAssemblyAddErectionMark.Visible = this.Checker(this.Form.btnAssemblyAddErectionMark);
+        this.Form.btnAssemblyDeleteErectionMark.Visible = this.Checker(this.Form.btnAssemblyDeleteErectionMark);
+        this.Form.btnAssemblyProbingAssign.Visible = this.Checker(this.Form.btnAssemblyProbingAssign);
         // Must run after all the tool sub-items above have had Visible set, since VisibleSubItems
         // counts them; if no tool command is visible, the whole tools entry is hidden instead of
         // opening an empty submenu.
@@ -98,6 +98,6 @@ public sealed partial class FormGestionAffaireManager :
         }
         // Enabled only when shipping is shown, a shipping licence is present and the user's rights
         // allow it; any one failing disables the item.
-        this.Form.btnExpeditionVentilationAssembly.Enabled = this.Form.btnExpeditionVentilationAssembly.ShowShipping && this.Form.btnExpeditionVentilationAssembly.HaveShippingLicence && this.AllowedButton((DevComponents.DotNetBar.BaseItem) this.Form.btnExpeditionVentilationAssembly);
+        this.Form.btnExpeditionVentilationAssembly.Enabled = this.Form.btnExpeditionVentilationAssembly.ShowShipping && this.Form.btnExpeditionVentilationAssembly.HaveShippingLicence && this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnExpeditionVentilationAssembly);
     }
 }

@@ -26,114 +26,114 @@ namespace Jalvavel.Forms.Plm
         /// <param name="e"></param>
         private void btnPartPopup_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPart.Enabled = this.accessButton(this.Form.btnEditerPart);
+            this.Form.btnEditerPart.Enabled = this.dho(this.Form.btnEditerPart);
 
             if (this.Form.btnEditerPart.Enabled)
                 this.Form.btnEditerPart.Text = Traduction.TradWord(project != null && project.ArcLocked ? "Consulter la pièce" : "Editer la pièce");
 
-            this.Form.btnCopierPart.Enabled = this.accessButton(this.Form.btnCopierPart);
-            this.Form.btnPartTools.Enabled = this.accessButton(this.Form.btnPartTools);
-            this.Form.btnVentilationPart.Enabled = this.accessButton(this.Form.btnVentilationPart);
-            this.Form.btnPartRefresh3D.Enabled = this.accessButton(this.Form.btnPartRefresh3D);
-            this.Form.btnPartDraw.Enabled = this.accessButton(this.Form.btnPartDraw);
-            this.Form.btnVentilationProduct.Enabled = this.accessButton(this.Form.btnVentilationProduct);
+            this.Form.btnCopierPart.Enabled = this.dho(this.Form.btnCopierPart);
+            this.Form.btnPartTools.Enabled = this.dho(this.Form.btnPartTools);
+            this.Form.btnVentilationPart.Enabled = this.dho(this.Form.btnVentilationPart);
+            this.Form.btnPartRefresh3D.Enabled = this.dho(this.Form.btnPartRefresh3D);
+            this.Form.btnPartDraw.Enabled = this.dho(this.Form.btnPartDraw);
+            this.Form.btnVentilationProduct.Enabled = this.dho(this.Form.btnVentilationProduct);
             // The archive flag is only passed on when the item is enabled and a project is loaded;
             // otherwise it keeps its previous value.
             if (this.Form.btnVentilationPart.Enabled && project != null)
                 this.Form.btnVentilationPart.FromArchive = project.ArcMoved;
 
-            this.Form.btnMasterPart.Enabled = this.accessButton(this.Form.btnMasterPart);
+            this.Form.btnMasterPart.Enabled = this.dho(this.Form.btnMasterPart);
 
-            this.Form.btnBarInTwo.Enabled = this.accessButton(this.Form.btnBarInTwo);
-            this.Form.btnCutToLength.Enabled = this.accessButton(this.Form.btnCutToLength);
-            this.Form.btnPartDeleteInput.Enabled = this.accessButton(this.Form.btnPartDeleteInput);
-            this.Form.btnPartDrafterDessin.Enabled = this.accessButton(this.Form.btnPartDrafterDessin);
-            this.Form.btnPartDrafterLeadCut.Enabled = this.accessButton(this.Form.btnPartDrafterLeadCut);
+            this.Form.btnBarInTwo.Enabled = this.dho(this.Form.btnBarInTwo);
+            this.Form.btnCutToLength.Enabled = this.dho(this.Form.btnCutToLength);
+            this.Form.btnPartDeleteInput.Enabled = this.dho(this.Form.btnPartDeleteInput);
+            this.Form.btnPartDrafterDessin.Enabled = this.dho(this.Form.btnPartDrafterDessin);
+            this.Form.btnPartDrafterLeadCut.Enabled = this.dho(this.Form.btnPartDrafterLeadCut);
             // The CAM 3D and DDX exports are shown only when both debug modes are on, yet Enabled
             // still follows the access right, so an enabled item can stay hidden.
             this.Form.btnPartExportCam3D.Visible = Variables.IsModeDebug && Variables.IsModeDebugTech;
-            this.Form.btnPartExportCam3D.Enabled = this.accessButton(this.Form.btnPartExportCam3D);
-            this.Form.btnPartCam3DCopy.Visible = this.accessButtonVisible(this.form.btnPartCam3DCopy);
-            this.Form.btnPartCam3DCopy.Enabled = this.accessButton(this.Form.btnPartCam3DCopy);
+            this.Form.btnPartExportCam3D.Enabled = this.dho(this.Form.btnPartExportCam3D);
+            this.Form.btnPartCam3DCopy.Visible = this.Checker(this.form.btnPartCam3DCopy);
+            this.Form.btnPartCam3DCopy.Enabled = this.dho(this.Form.btnPartCam3DCopy);
             this.Form.btnPartExportDDX.Visible = Variables.IsModeDebug && Variables.IsModeDebugTech;
-            this.Form.btnPartExportDDX.Enabled = this.accessButton(this.Form.btnPartExportDDX);
-            this.Form.btnPartContourAnalysis.Enabled = this.accessButton(this.Form.btnPartContourAnalysis);
+            this.Form.btnPartExportDDX.Enabled = this.dho(this.Form.btnPartExportDDX);
+            this.Form.btnPartContourAnalysis.Enabled = this.dho(this.Form.btnPartContourAnalysis);
             // Analysis is enabled only in production manager mode, and this uses the visibility
             // right, not accessButton, so the enabled rule differs from most items.
-            this.Form.btnPartAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && this.accessButtonVisible(this.Form.btnPartAnalysis);
-            this.Form.btnAddProductInPart.Visible = this.accessButtonVisible(this.Form.btnAddProductInPart);
-            this.Form.btnAddProductInPart.Enabled = this.accessButton(this.Form.btnAddProductInPart);
+            this.Form.btnPartAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && this.Checker(this.Form.btnPartAnalysis);
+            this.Form.btnAddProductInPart.Visible = this.Checker(this.Form.btnAddProductInPart);
+            this.Form.btnAddProductInPart.Enabled = this.dho(this.Form.btnAddProductInPart);
 
-            this.Form.btnPartTeklaFilter.Visible = this.accessButtonVisible(this.Form.btnPartTeklaFilter);
+            this.Form.btnPartTeklaFilter.Visible = this.Checker(this.Form.btnPartTeklaFilter);
 
             // Surcharge label and field both take their visibility and enabled state from the
             // rights of diMajoration, not from their own.
-            this.Form.cciMajoration.Visible = this.accessButtonVisible(this.Form.diMajoration);
-            this.Form.lblCmMaj.Visible = this.accessButtonVisible(this.Form.diMajoration);
-            this.Form.lblCmMaj.Enabled = this.accessButton(this.Form.diMajoration);
-            this.Form.btnPartRefresh3D.Visible = this.accessButtonVisible(this.Form.btnPartRefresh3D);
-            this.Form.btnPartDraw.Visible = this.accessButtonVisible(this.Form.btnPartDraw);
-            this.Form.btnPartTekla.Visible = this.accessButtonVisible(this.Form.btnPartTekla);
+            this.Form.cciMajoration.Visible = this.Checker(this.Form.diMajoration);
+            this.Form.lblCmMaj.Visible = this.Checker(this.Form.diMajoration);
+            this.Form.lblCmMaj.Enabled = this.dho(this.Form.diMajoration);
+            this.Form.btnPartRefresh3D.Visible = this.Checker(this.Form.btnPartRefresh3D);
+            this.Form.btnPartDraw.Visible = this.Checker(this.Form.btnPartDraw);
+            this.Form.btnPartTekla.Visible = this.Checker(this.Form.btnPartTekla);
             // Production items use the visibility right for Enabled, so a user who may see them
             // may also use them.
-            this.Form.btnPartProduction.Enabled = this.accessButtonVisible(this.Form.btnPartProduction);
-            this.Form.btnProductionPartDetails.Enabled = this.accessButtonVisible(this.Form.btnProductionPartDetails);
-            this.Form.cciMajoration.Enabled = this.accessButton(this.Form.diMajoration);
-            this.Form.btnPartProcessTooling.Visible = this.accessButtonVisible(this.Form.btnPartProcessTooling);
-            this.Form.btnPartAddMark.Visible = this.accessButtonVisible(this.Form.btnPartAddMark);
-            this.Form.btnRenamePartForAssembly.Visible = this.accessButtonVisible(this.Form.btnRenamePartForAssembly);
-            this.Form.btnPartCheckAngles.Visible = this.accessButtonVisible(this.Form.btnPartCheckAngles);
-            this.Form.btnDeleteSubAssemblyComponents.Visible = this.accessButtonVisible(this.Form.btnDeleteSubAssemblyComponents);
-            this.Form.btnSubAssemblyIpe.Visible = this.accessButtonVisible(this.Form.btnSubAssemblyIpe);
-            this.Form.btnPartCutting.Visible = this.accessButtonVisible(this.Form.btnPartCutting);
-            this.Form.btnPartMacro.Visible = this.accessButtonVisible(this.Form.btnPartMacro);
-            this.Form.btnPartStartSimulation.Visible = this.accessButtonVisible(this.Form.btnPartStartSimulation);
-            this.Form.btnPartCreatePRS.Enabled = this.accessButton(this.Form.btnPartCreatePRS);
-            this.Form.btnPartCreatePRS.Visible = this.accessButtonVisible(this.Form.btnPartCreatePRS);
-            this.Form.btnPartEditPRS.Enabled = this.accessButton(this.Form.btnPartEditPRS);
-            this.Form.btnPartEditPRS.Visible = this.accessButtonVisible(this.Form.btnPartEditPRS);
-            this.Form.btnPartTransform.Enabled = this.accessButton(this.Form.btnPartTransform);
-            this.Form.btnPartTransform.Visible = this.accessButtonVisible(this.Form.btnPartTransform);
-            this.Form.btnPartFlip.Visible = this.accessButtonVisible(this.Form.btnPartFlip);
-            this.Form.btnPartFlipX.Visible = this.accessButtonVisible(this.Form.btnPartFlipX);
-            this.Form.btnPartFlipY.Visible = this.accessButtonVisible(this.Form.btnPartFlipY);
-            this.Form.btnPartFlipZ.Visible = this.accessButtonVisible(this.Form.btnPartFlipZ);
-            this.Form.btnPartRotate90.Visible = this.accessButtonVisible(this.Form.btnPartRotate90);
-            this.Form.btnPartRotate180.Visible = this.accessButtonVisible(this.Form.btnPartRotate180);
-            this.Form.btnPartRotate270.Visible = this.accessButtonVisible(this.Form.btnPartRotate270);
-            this.Form.btnPartConvertToScribing.Visible = this.accessButtonVisible(this.Form.btnPartConvertToScribing);
-            this.Form.btnPartAddScribingToEdge.Visible = this.accessButtonVisible(this.Form.btnPartAddScribingToEdge);
-            this.Form.btnPartReverseAngle.Visible = this.accessButtonVisible(this.Form.btnPartReverseAngle);
-            this.Form.btnBarInTwo.Visible = this.accessButtonVisible(this.Form.btnBarInTwo);
-            this.Form.btnPartDeleteMark.Visible = this.accessButtonVisible(this.Form.btnPartDeleteMark);
-            this.Form.btnPartDrilling.Visible = this.accessButtonVisible(this.Form.btnPartDrilling);
-            this.Form.btnPartChamfer.Visible = this.accessButtonVisible(this.Form.btnPartChamfer);
-            this.Form.btnPartCheckTubes.Visible = this.accessButtonVisible(this.Form.btnPartCheckTubes);
-            this.Form.btnPartProbingAssign.Visible = this.accessButtonVisible(this.Form.btnPartProbingAssign);
-            this.Form.btnPartAffectToolingsByShortcode.Visible = this.accessButtonVisible(this.Form.btnPartAffectToolingsByShortcode);
-            this.Form.btnConvertDoubleCuts.Visible = this.accessButtonVisible(this.Form.btnConvertDoubleCuts);
-            this.Form.btnSubAssemblyUnfold.Visible = this.accessButtonVisible(this.Form.btnSubAssemblyUnfold);
-            this.Form.btnSubAssemblySplit.Visible = this.accessButtonVisible(this.Form.btnSubAssemblySplit);
-            this.Form.btnStretchPart.Visible = this.accessButtonVisible(this.Form.btnStretchPart);
-            this.Form.btnCheckPart.Visible = this.accessButtonVisible(this.Form.btnCheckPart);
-            this.Form.btnFixPart.Visible = this.accessButtonVisible(this.Form.btnFixPart);
-            this.Form.btnValidatePart.Visible = this.accessButtonVisible(this.Form.btnValidatePart);
-            this.Form.btnConvertDoubleCutsToCopingMacro.Visible = this.accessButtonVisible(this.Form.btnConvertDoubleCutsToCopingMacro);
-            this.Form.btnConvertDoubleCutsToSawMacro.Visible = this.accessButtonVisible(this.Form.btnConvertDoubleCutsToSawMacro);
-            this.Form.btnDeletePartGuid.Visible = this.accessButtonVisible(this.Form.btnDeletePartGuid);
-            this.Form.btnFlatStdConvert.Visible = this.accessButtonVisible(this.Form.btnFlatStdConvert);
-            this.Form.btnPlateConvert.Visible = this.accessButtonVisible(this.Form.btnPlateConvert);
-            this.Form.btnPartPRS.Enabled = this.accessButton(this.Form.btnPartPRS);
-            this.Form.btnPartPRS.Visible = this.accessButtonVisible(this.Form.btnPartPRS);
+            this.Form.btnPartProduction.Enabled = this.Checker(this.Form.btnPartProduction);
+            this.Form.btnProductionPartDetails.Enabled = this.Checker(this.Form.btnProductionPartDetails);
+            this.Form.cciMajoration.Enabled = this.dho(this.Form.diMajoration);
+            this.Form.btnPartProcessTooling.Visible = this.Checker(this.Form.btnPartProcessTooling);
+            this.Form.btnPartAddMark.Visible = this.Checker(this.Form.btnPartAddMark);
+            this.Form.btnRenamePartForAssembly.Visible = this.Checker(this.Form.btnRenamePartForAssembly);
+            this.Form.btnPartCheckAngles.Visible = this.Checker(this.Form.btnPartCheckAngles);
+            this.Form.btnDeleteSubAssemblyComponents.Visible = this.Checker(this.Form.btnDeleteSubAssemblyComponents);
+            this.Form.btnSubAssemblyIpe.Visible = this.Checker(this.Form.btnSubAssemblyIpe);
+            this.Form.btnPartCutting.Visible = this.Checker(this.Form.btnPartCutting);
+            this.Form.btnPartMacro.Visible = this.Checker(this.Form.btnPartMacro);
+            this.Form.btnPartStartSimulation.Visible = this.Checker(this.Form.btnPartStartSimulation);
+            this.Form.btnPartCreatePRS.Enabled = this.dho(this.Form.btnPartCreatePRS);
+            this.Form.btnPartCreatePRS.Visible = this.Checker(this.Form.btnPartCreatePRS);
+            this.Form.btnPartEditPRS.Enabled = this.dho(this.Form.btnPartEditPRS);
+            this.Form.btnPartEditPRS.Visible = this.Checker(this.Form.btnPartEditPRS);
+            this.Form.btnPartTransform.Enabled = this.dho(this.Form.btnPartTransform);
+            this.Form.btnPartTransform.Visible = this.Checker(this.Form.btnPartTransform);
+            this.Form.btnPartFlip.Visible = this.Checker(this.Form.btnPartFlip);
+            this.Form.btnPartFlipX.Visible = this.Checker(this.Form.btnPartFlipX);
+            this.Form.btnPartFlipY.Visible = this.Checker(this.Form.btnPartFlipY);
+            this.Form.btnPartFlipZ.Visible = this.Checker(this.Form.btnPartFlipZ);
+            this.Form.btnPartRotate90.Visible = this.Checker(this.Form.btnPartRotate90);
+            this.Form.btnPartRotate180.Visible = this.Checker(this.Form.btnPartRotate180);
+            this.Form.btnPartRotate270.Visible = this.Checker(this.Form.btnPartRotate270);
+            this.Form.btnPartConvertToScribing.Visible = this.Checker(this.Form.btnPartConvertToScribing);
+            this.Form.btnPartAddScribingToEdge.Visible = this.Checker(this.Form.btnPartAddScribingToEdge);
+            this.Form.btnPartReverseAngle.Visible = this.Checker(this.Form.btnPartReverseAngle);
+            this.Form.btnBarInTwo.Visible = this.Checker(this.Form.btnBarInTwo);
+            this.Form.btnPartDeleteMark.Visible = this.Checker(this.Form.btnPartDeleteMark);
+            this.Form.btnPartDrilling.Visible = this.Checker(this.Form.btnPartDrilling);
+            this.Form.btnPartChamfer.Visible = this.Checker(this.Form.btnPartChamfer);
+            this.Form.btnPartCheckTubes.Visible = this.Checker(this.Form.btnPartCheckTubes);
+            this.Form.btnPartProbingAssign.Visible = this.Checker(this.Form.btnPartProbingAssign);
+            this.Form.btnPartAffectToolingsByShortcode.Visible = this.Checker(this.Form.btnPartAffectToolingsByShortcode);
+            this.Form.btnConvertDoubleCuts.Visible = this.Checker(this.Form.btnConvertDoubleCuts);
+            this.Form.btnSubAssemblyUnfold.Visible = this.Checker(this.Form.btnSubAssemblyUnfold);
+            this.Form.btnSubAssemblySplit.Visible = this.Checker(this.Form.btnSubAssemblySplit);
+            this.Form.btnStretchPart.Visible = this.Checker(this.Form.btnStretchPart);
+            this.Form.btnCheckPart.Visible = this.Checker(this.Form.btnCheckPart);
+            this.Form.btnFixPart.Visible = this.Checker(this.Form.btnFixPart);
+            this.Form.btnValidatePart.Visible = this.Checker(this.Form.btnValidatePart);
+            this.Form.btnConvertDoubleCutsToCopingMacro.Visible = this.Checker(this.Form.btnConvertDoubleCutsToCopingMacro);
+            this.Form.btnConvertDoubleCutsToSawMacro.Visible = this.Checker(this.Form.btnConvertDoubleCutsToSawMacro);
+            this.Form.btnDeletePartGuid.Visible = this.Checker(this.Form.btnDeletePartGuid);
+            this.Form.btnFlatStdConvert.Visible = this.Checker(this.Form.btnFlatStdConvert);
+            this.Form.btnPlateConvert.Visible = this.Checker(this.Form.btnPlateConvert);
+            this.Form.btnPartPRS.Enabled = this.dho(this.Form.btnPartPRS);
+            this.Form.btnPartPRS.Visible = this.Checker(this.Form.btnPartPRS);
             // Visibility depends only on the production manager mode, while Enabled above also
             // needs the access right; in other modes the item is both hidden and disabled.
             this.Form.btnPartAnalysis.Visible = mode == ProjectManagerMode.ProductionManager;
-            this.Form.btnRotationPossibilities.Visible = this.accessButtonVisible(this.Form.btnRotationPossibilities);
-            this.Form.btnPlateOffcutConvert.Visible = this.accessButtonVisible(this.Form.btnPlateOffcutConvert);
-            this.Form.btnAngleConvert.Visible = this.accessButtonVisible(this.Form.btnAngleConvert);
-            this.Form.btnShortenPart.Visible = this.accessButtonVisible(this.Form.btnShortenPart);
-            this.Form.btnBuildPartGuid.Visible = this.accessButtonVisible(this.Form.btnBuildPartGuid);
-            this.Form.btnBuildPartGuid.Enabled = this.accessButton(this.Form.btnBuildPartGuid);
+            this.Form.btnRotationPossibilities.Visible = this.Checker(this.Form.btnRotationPossibilities);
+            this.Form.btnPlateOffcutConvert.Visible = this.Checker(this.Form.btnPlateOffcutConvert);
+            this.Form.btnAngleConvert.Visible = this.Checker(this.Form.btnAngleConvert);
+            this.Form.btnShortenPart.Visible = this.Checker(this.Form.btnShortenPart);
+            this.Form.btnBuildPartGuid.Visible = this.Checker(this.Form.btnBuildPartGuid);
+            this.Form.btnBuildPartGuid.Enabled = this.dho(this.Form.btnBuildPartGuid);
             // Runs after every child item of the tools menu has had its visibility set, so the
             // parent is hidden when the user can see none of its entries; moving it earlier would
             // read stale child visibility.
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
             // The shipping item needs shipping shown, a shipping licence and the access right; the
             // cheap flags are checked first and short-circuit the access call.
             this.Form.btnVentilationShippingPart.Enabled = this.Form.btnVentilationShippingPart.ShowShipping && this.Form.btnVentilationShippingPart.HaveShippingLicence
-                && this.accessButton(this.Form.btnVentilationShippingPart);
+                && this.dho(this.Form.btnVentilationShippingPart);
         }
 
         /// <summary>
@@ -195,12 +195,12 @@ namespace Jalvavel.Forms.Plm
         {
             // The product grid menu only refreshes the product ventilation item; the part menu
             // sets the same item too, so both menus use the same rule.
-            this.Form.btnVentilationProduct.Enabled = this.accessButton(this.Form.btnVentilationProduct);
+            this.Form.btnVentilationProduct.Enabled = this.dho(this.Form.btnVentilationProduct);
         }
 
         private void btnEditerPhaseContract_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseContract.Enabled = this.accessButton(this.Form.btnEditerPhaseContract);
+            this.Form.btnEditerPhaseContract.Enabled = this.dho(this.Form.btnEditerPhaseContract);
             // Phase analysis items are shown only in production manager mode, whatever the user's
             // rights.
             this.Form.btnPhaseContractAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
@@ -208,23 +208,23 @@ namespace Jalvavel.Forms.Plm
 
         private void btnEditerPhaseProject_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseProject.Enabled = this.accessButton(this.Form.btnEditerPhaseProject);
+            this.Form.btnEditerPhaseProject.Enabled = this.dho(this.Form.btnEditerPhaseProject);
             this.Form.btnPhaseProjectAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
         }
 
         private void btnEditerPhasePhase_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhasePhase.Enabled = this.accessButton(this.Form.btnEditerPhasePhase);
+            this.Form.btnEditerPhasePhase.Enabled = this.dho(this.Form.btnEditerPhasePhase);
             this.Form.btnPhasePhaseAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
         }
         private void btnEditerPhaseJob_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseJob.Enabled = this.accessButton(this.Form.btnEditerPhaseJob);
+            this.Form.btnEditerPhaseJob.Enabled = this.dho(this.Form.btnEditerPhaseJob);
             this.Form.btnPhaseJobAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
-            this.Form.btnStatusPhaseJob.Enabled = this.accessButton(this.Form.btnStatusPhaseJob);
+            this.Form.btnStatusPhaseJob.Enabled = this.dho(this.Form.btnStatusPhaseJob);
             // Job analysis is enabled by rights but shown only in production manager mode, so the
             // two properties are set independently.
-            this.Form.btnPhaseJobAnalysis.Enabled = this.accessButton(this.Form.btnPhaseJobAnalysis);
+            this.Form.btnPhaseJobAnalysis.Enabled = this.dho(this.Form.btnPhaseJobAnalysis);
 
             // The status item's content is refreshed only when the user may change the status,
             // which avoids the work for a disabled entry.
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm
 
         private void btnEditerPhaseJobDet_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseJobDet.Enabled = this.accessButton(this.Form.btnEditerPhaseJobDet);
+            this.Form.btnEditerPhaseJobDet.Enabled = this.dho(this.Form.btnEditerPhaseJobDet);
         }
     }
 }

@@ -28,61 +28,61 @@ namespace Jalvavel.Forms.Plm
 		{
 			switch (topLevel)
 			{
-				case Enums.TopLevel.PEntity:
+				case ValvoNia.Base.Enums.TopLevel.PEntity:
 					switch (currentLevel)
 					{
-						case Enums.Level.Project:
+						case ValvoNia.Base.Enums.Level.Project:
 
 							if (projectTable != null)
 							{
-								if (cpd)
+								if (refreshing)
 								{
 									// Each level detaches dqu only while cpd is set, then clears
 									// cpd, so a second save never removes the handler twice and
 									// the flag stays in step with the subscription.
 									projectTable.NeedUpdateSelection -= dqu;
-									cpd = false;
+									refreshing = false;
 								}
 							}
 							cwj();
 							break;
 
-						case Enums.Level.Drawing:
+						case ValvoNia.Base.Enums.Level.Drawing:
 
 							if (drawingTable != null)
 							{
-								if (cpd)
+								if (refreshing)
 								{
 									drawingTable.NeedUpdateSelection -= dqu;
-									cpd = false;
+									refreshing = false;
 								}
 							}
 							cwj();
 							// The master list takes precedence: when both master and assembly
 							// lists hold entries, only the master update runs.
-							if (cuu != null && cuu.Count > 0)
+							if (pendingStatuses != null && pendingStatuses.Count > 0)
 							{
-								dse(cuu, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master);
+								UpdateFabEnvGroups(pendingStatuses, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master);
 							}
-							else if (cut != null && cut.Count > 0)
+							else if (pendingJobDets != null && pendingJobDets.Count > 0)
 							{
-								dse(cut, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly);
+								UpdateFabEnvGroups(pendingJobDets, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly);
 							}
 
 							break;
 
-						case Enums.Level.Assembly:
+						case ValvoNia.Base.Enums.Level.Assembly:
 
 							if (assemblyViewTable != null)
 							{
-								if (cpd)
+								if (refreshing)
 								{
 									assemblyViewTable.DeleteNeedUpdate();
 									assemblyViewTable.NeedUpdateSelection -= dqu;
-									cpd = false;
+									refreshing = false;
 								}
 							}
-							dgu();
+							RefreshSelectedAssemblyRow();
 
 							if (currentAssemblyView != null)
 							{
@@ -94,27 +94,27 @@ namespace Jalvavel.Forms.Plm
 								}
 							}
 
-							if (cuo != null && cuo.Count > 0)
+							if (pendingAssemblies != null && pendingAssemblies.Count > 0)
 							{
-								dsf(cuo, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master, -1, false);
+								dsf(pendingAssemblies, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master, -1, false);
 							}
-							else if (cun != null && cun.Count > 0)
+							else if (pendingDrawings != null && pendingDrawings.Count > 0)
 							{
 								// When no assembly reference is held, -1 is passed in place of an
 								// ID.
-								dsf(cun, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly, drawingElement?.ID ?? -1, false);
+								dsf(pendingDrawings, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly, drawingElement?.ID ?? -1, false);
 							}
 
 							break;
 
-						case Enums.Level.Part:
+						case ValvoNia.Base.Enums.Level.Part:
 							if (partViewTable != null)
 							{
-								if (cpd)
+								if (refreshing)
 								{
 									partViewTable.DeleteNeedUpdate();
 									partViewTable.NeedUpdateSelection -= dqu;
-									cpd = false;
+									refreshing = false;
 								}
 							}
 							if (Param.AlertPartProduction)
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm
 									}
 								}
 							}
-							dgt();
+							RefreshSelectedPartRow();
 							if (currentPartView != null)
 							{
 								if (Convert.ToInt32(currentPartView.PCE_ID.ToString()) != -1)
@@ -155,58 +155,58 @@ namespace Jalvavel.Forms.Plm
 									partElement.Set(currentPartView.PCE_NAM.ToString(), Core.Base.ProjectGuid.Null, Convert.ToInt32(currentPartView.PCE_ID.ToString()));
 								}
 							}
-							if (cul != null && cul.Count > 0)
+							if (pendingProjects != null && pendingProjects.Count > 0)
 							{
-								dsg(cul, -1, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master);
+								UpdateGrpsPrtls(pendingProjects, -1, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master);
 							}
-							else if (cuk != null && cuk.Count > 0)
+							else if (pendingContracts != null && pendingContracts.Count > 0)
 							{
 								// A list holding only null entries is skipped, so a non-empty list
 								// of nulls does not start an assembly update.
-								if (!cuk.All(pr => pr == null))
+								if (!pendingContracts.All(pr => pr == null))
 								{
-									dsg(cuk, assemblyElement?.ID ?? -1, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly);
+									UpdateGrpsPrtls(pendingContracts, assemblyElement?.ID ?? -1, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly);
 								}
 							}
-							dnr();
+							LoadPartAdditionals();
 							break;
 					}
 					break;
 
-				case Enums.TopLevel.Phase:
+				case ValvoNia.Base.Enums.TopLevel.Phase:
 					switch (openLevel)
 					{
-						case Enums.Level.Phase:
+						case ValvoNia.Base.Enums.Level.Phase:
 
 							if (phaseTable != null)
 							{
-								if (cpd)
+								if (refreshing)
 								{
 									phaseTable.NeedUpdateSelection -= dqu;
-									cpd = false;
+									refreshing = false;
 								}
 							}
 							break;
 
-						case Enums.Level.Job:
+						case ValvoNia.Base.Enums.Level.Job:
 							if (jobTable != null)
 							{
-								if (cpd)
+								if (refreshing)
 								{
 									jobTable.NeedUpdateSelection -= dqu;
-									cpd = false;
+									refreshing = false;
 								}
 							}
 							break;
 
-						case Enums.Level.JobDet:
+						case ValvoNia.Base.Enums.Level.JobDet:
 
 							if (jobDetTable != null)
 							{
-								if (cpd)
+								if (refreshing)
 								{
 									jobDetTable.NeedUpdateSelection -= dqu;
-									cpd = false;
+									refreshing = false;
 								}
 							}
 							break;
@@ -215,10 +215,10 @@ namespace Jalvavel.Forms.Plm
 			}
 			// Shared cleanup for every level runs after the per-level switch, so the hooks are
 			// already detached before the pending edits and locks are cleared.
-			cuv = null;
+			drawingLookupTable = null;
 			crb.Clear();
 			lockManager.Clear();
-			dnk();
+			RefreshTrees();
 			Form.Focus();
 			drw();
 		}
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			switch (currentLevel)
 			{
-				case Enums.Level.Contract:
+				case ValvoNia.Base.Enums.Level.Contract:
 
 					if (Form.dgvContract.CurrentRow != null)
 					{
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm
 					}
 					break;
 
-				case Enums.Level.Project:
+				case ValvoNia.Base.Enums.Level.Project:
 
 					if (Form.dgvProject.CurrentRow != null)
 					{
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm
 
 					break;
 
-				case Enums.Level.Drawing:
+				case ValvoNia.Base.Enums.Level.Drawing:
 
 					if (Form.dgvDrawing.CurrentRow != null)
 					{
@@ -256,7 +256,7 @@ namespace Jalvavel.Forms.Plm
 
 					break;
 
-				case Enums.Level.Assembly:
+				case ValvoNia.Base.Enums.Level.Assembly:
 
 					if (Form.dgvAssembly.CurrentRow != null)
 					{
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm
 					}
 					break;
 
-				case Enums.Level.Part:
+				case ValvoNia.Base.Enums.Level.Part:
 
 					if (Form.dgvPart.CurrentRow != null)
 					{
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			switch (currentLevel)
 			{
-				case Enums.Level.Contract:
+				case ValvoNia.Base.Enums.Level.Contract:
 
 					Form.bsContractTable.ResetBindings(false);
 					if (Form.dgvContract.Rows.Count > cqs && cqs > 0)
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm
 					}
 					break;
 
-				case Enums.Level.Project:
+				case ValvoNia.Base.Enums.Level.Project:
 
 					Form.bsProjectTable.ResetBindings(false);
 					if (Form.dgvProject.Rows.Count > cqs && cqs > 0)
@@ -321,7 +321,7 @@ namespace Jalvavel.Forms.Plm
 					cwj();
 					break;
 
-				case Enums.Level.Drawing:
+				case ValvoNia.Base.Enums.Level.Drawing:
 					Form.bsDrawingTable.ResetBindings(false);
 					if (Form.dgvDrawing.Rows.Count > cqs && cqs > 0)
 					{
@@ -334,7 +334,7 @@ namespace Jalvavel.Forms.Plm
 					cwj();
 					break;
 
-				case Enums.Level.Assembly:
+				case ValvoNia.Base.Enums.Level.Assembly:
 					// Unlike the contract, project and drawing levels, assembly and part do not
 					// reset their binding source before the selection is restored.
 					if (Form.dgvAssembly.Rows.Count > cqs && cqs > 0)
@@ -347,7 +347,7 @@ namespace Jalvavel.Forms.Plm
 					}
 					break;
 
-				case Enums.Level.Part:
+				case ValvoNia.Base.Enums.Level.Part:
 					if (Form.dgvPart.Rows.Count > cqs && cqs >= 0)
 					{
 						Form.dgvPart.CurrentCell = Form.dgvPart.Rows[cqs].Cells["csInfoPartFirst"];
@@ -363,30 +363,30 @@ namespace Jalvavel.Forms.Plm
 							lockManager.AssemblyLock.SetTypeLock(LockType.SetDirty);
 						}
 					}
-					dgt();
+					RefreshSelectedPartRow();
 					break;
 			}
 			// The phase binding is reset independently of the top-level grid, using the phase
 			// level held in cre.
 			switch (openLevel)
 			{
-				case Enums.Level.Contract:
+				case ValvoNia.Base.Enums.Level.Contract:
 					Form.bsPhaseContract.ResetBindings(false);
 					break;
 
-				case Enums.Level.Project:
+				case ValvoNia.Base.Enums.Level.Project:
 					Form.bsPhaseProject.ResetBindings(false);
 					break;
 
-				case Enums.Level.Phase:
+				case ValvoNia.Base.Enums.Level.Phase:
 					Form.bsPhasePhase.ResetBindings(false);
 					break;
 
-				case Enums.Level.Job:
+				case ValvoNia.Base.Enums.Level.Job:
 					Form.bsPhaseJob.ResetBindings(false);
 					break;
 
-				case Enums.Level.JobDet:
+				case ValvoNia.Base.Enums.Level.JobDet:
 					Form.bsPhaseJobDet.ResetBindings(false);
 					break;
 			}
@@ -394,13 +394,13 @@ namespace Jalvavel.Forms.Plm
 			selectedProjects = null;
 			crb.Clear();
 			lockManager.Clear();
-			cum = null;
-			cuu = null;
-			cuo = null;
-			cus = null;
-			cul = null;
-			cun = null;
-			cuk = null;
+			partTable = null;
+			pendingStatuses = null;
+			pendingAssemblies = null;
+			assemblyTable = null;
+			pendingProjects = null;
+			pendingDrawings = null;
+			pendingContracts = null;
 		}
 
 		protected override void BeforeClose()
@@ -419,13 +419,13 @@ namespace Jalvavel.Forms.Plm
 				}
 			}
 
-			if (ctw != null)
+			if (progressMonitor != null)
 			{
-				ctw.Dispose();
-				ctw = null;
+				progressMonitor.Dispose();
+				progressMonitor = null;
 			}
 
-			dkw();
+			SaveSelection();
 
 			if (partSelection != null)
 			{
@@ -454,30 +454,30 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		protected override void FormVisible()
 		{
-			currentLevel = Enums.Level.Part;
+			currentLevel = ValvoNia.Base.Enums.Level.Part;
 
 			// csk and csl stay false while the starting views are built and are set to true once
 			// that setup is done.
 			csk = false;
 			csl = false;
-			openLevel = Enums.Level.JobDet;
-			if (ctg)
+			openLevel = ValvoNia.Base.Enums.Level.JobDet;
+			if (previewLoaded)
 			{
-				dgw(Enums.Level.Contract, false);
-				dny(Enums.Level.Contract);
-				cpj = Enums.Level.Contract;
+				OnLevelChangedEvent(ValvoNia.Base.Enums.Level.Contract, false);
+				RetrieveAdditionalLevelDataJobDet(ValvoNia.Base.Enums.Level.Contract);
+				previousLevel = ValvoNia.Base.Enums.Level.Contract;
 			}
 			else
 			{
-				dgw(Enums.Level.Project, false);
-				dny(Enums.Level.Project);
-				cpj = Enums.Level.Project;
+				OnLevelChangedEvent(ValvoNia.Base.Enums.Level.Project, false);
+				RetrieveAdditionalLevelDataJobDet(ValvoNia.Base.Enums.Level.Project);
+				previousLevel = ValvoNia.Base.Enums.Level.Project;
 			}
 
 			Form.btnCreationRevision.Visible = Param.GestionRevision;
 			Form.btnCreationRevision.Enabled = projectFunction != null && projectFunction.bModification;
 			csl = true;
-			cui = Core.Base.Module.ModuleManager.Manager.HaveModule(Features.PlateNesting);
+			toolingLoaded = Core.Base.Module.ModuleManager.Manager.HaveModule(Features.PlateNesting);
 			csk = true;
 			if (Param.bPhase)
 			{
@@ -506,14 +506,14 @@ namespace Jalvavel.Forms.Plm
 				csg = CurrentUser.GetFunctionByType(typeof(Forms.Plm.Production.FormSendToProductionManager));
 			}
 
-			dkx();
+			InitializeSelection();
 
-			dmn(Form.PhaseTabItem, Form.btnShowPhases.Checked);
-			dnk();
+			ProcessColoringTabFill(Form.PhaseTabItem, Form.btnShowPhases.Checked);
+			RefreshTrees();
 			drw();
 			// The filter handler is attached at the end of the method, so the setup above does not
 			// trigger it. Each call adds another subscription, since nothing shown removes it.
-			Form.dgvProject.BtnApplyFilter.CheckedChanged += dga;
+			Form.dgvProject.btnApplyFilter.CheckedChanged += BarSearchStudyID_ItemEdited;
 		}
 
 		#endregion " Private Methode "

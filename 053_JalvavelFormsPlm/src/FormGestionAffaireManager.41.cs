@@ -10,13 +10,13 @@ namespace Jalvavel.Forms.Plm
     {
         private void dhp()
         {
-            this.dgx();
+            this.UpdateButtonStates();
         }
         private void dhq(object sender, System.EventArgs e)
         {
             // The open is posted with BeginInvoke so that it runs after the current grid event
             // finishes, not inside it.
-            if (!this.cpc)
+            if (!this.loading)
             {
                 ((System.Windows.Forms.Control)this.Form).BeginInvoke(new FormGestionAffaireManager.OpenDessin(dhr));
             }
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm
                                                 this.SuspendBindingNormeLinBase = false;
                                                 // Runs after binding is resumed, so it sees the data
                                                 // as changed by the drawing dialog.
-                                                this.dnq();
+                                                this.LoadAdditionals();
                                                 if (this.Form.btnShowPreview.Checked)
                                                 {
                                                     if (!ValvoNia.Base.Param.Display3DUseBReps)
@@ -165,13 +165,13 @@ namespace Jalvavel.Forms.Plm
         }
         private void dhs(object sender, System.EventArgs e)
         {
-            dmm();
+            UpdateMessageForState();
         }
         private void dht(object sender, System.EventArgs e)
         {
-            this.dmm();
-            this.cpc = false;
-            this.dex();
+            this.UpdateMessageForState();
+            this.loading = false;
+            this.EnableTimer();
         }
         private void dhu(object sender, System.EventArgs e)
         {
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm
                         elementsContractData = this.GetElementsContractData(true, null);
                     }
                     // Runs before DoDragDrop, because that call blocks until the drop ends.
-                    this.dfh();
+                    this.ShowSelectionPanel();
                     ((System.Windows.Forms.Control)source).DoDragDrop(elementsContractData, System.Windows.Forms.DragDropEffects.Copy);
                 }
             }
@@ -204,11 +204,11 @@ namespace Jalvavel.Forms.Plm
         {
             if ((sender as ElnoRa.SP_DataGridView) == this.Form.dgvProduct)
             {
-                this.cxg(sender, e);
+                this.BtnAddProductInPart_Click(sender, e);
             }
             else
             {
-                this.dmp(this.currentLevel);
+                this.Initialize(this.currentLevel);
             }
         }
         private void dhw(object sender, System.EventArgs e)
@@ -262,12 +262,12 @@ namespace Jalvavel.Forms.Plm
                     editerBtn = this.Form.btnEditerProject;
                 }
                 // For a grid not listed above, editerBtn stays null when it is passed on.
-                this.cws(editerBtn, e);
+                this.OpenSelectedElement(editerBtn, e);
             }
         }
         private void dhx(object sender, System.EventArgs e)
         {
-            this.dfv(this.Form.dgvContract.EditGrid);
+            this.SetBoolCellReadOnly(this.Form.dgvContract.EditGrid);
         }
         private void dhy(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
@@ -307,22 +307,22 @@ namespace Jalvavel.Forms.Plm
         {
             // This flag mutes the refresh while rows are loaded in bulk. The same guard appears in
             // each added/removed handler.
-            if (this.cth == false)
+            if (this.closingRequested == false)
             {
-                this.dmm();
+                this.UpdateMessageForState();
             }
         }
         private void dia(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
         {
-            if (this.cth == false)
+            if (this.closingRequested == false)
             {
-                this.dmm();
+                this.UpdateMessageForState();
             }
         }
         private void dib(object sender, ElnoRa.NormeLinGridViewClicEventArgs e)
         {
-            this.cpc = false;
-            this.dex();
+            this.loading = false;
+            this.EnableTimer();
         }
         private void dic(object sender, System.EventArgs e)
         {
@@ -379,7 +379,7 @@ namespace Jalvavel.Forms.Plm
         }
         private void did(object sender, System.EventArgs e)
         {
-            this.dfw(this.Form.dgvProject.EditGrid);
+            this.SetBoolCellContractReadOnly(this.Form.dgvProject.EditGrid);
         }
         private void die(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
@@ -426,16 +426,16 @@ namespace Jalvavel.Forms.Plm
         }
         private void dif(object sender, System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
         {
-            if (this.cth == false)
+            if (this.closingRequested == false)
             {
-                this.dmm();
+                this.UpdateMessageForState();
             }
         }
         private void dig(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
         {
-            if (this.cth == false)
+            if (this.closingRequested == false)
             {
-                this.dmm();
+                this.UpdateMessageForState();
             }
         }
         private void dih(object sender, ElnoRa.NormeLinGridViewClicEventArgs e)
@@ -457,8 +457,8 @@ namespace Jalvavel.Forms.Plm
             }
             // Resetting this flag lets later cell events open the drawing again. The click
             // handlers above do the same.
-            this.cpc = false;
-            this.dex();
+            this.loading = false;
+            this.EnableTimer();
         }
     }
 }

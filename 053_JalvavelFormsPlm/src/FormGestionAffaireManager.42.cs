@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm
                         if (_projectByGrid != null)
                         {
                             //Si le projet en cours est le même, ne rien faire
-                            if (_currentProject_Row != null && !_currentProject_Row.IsDelete && (int)_currentProject_Row.COM_ID == (int)_projectByGrid.COM_ID)
+                            if (currentProject != null && !currentProject.IsDelete && (int)currentProject.COM_ID == (int)_projectByGrid.COM_ID)
                             {
                                 // Re-entering the row of the current project does nothing. A
                                 // deleted current project still goes through a full change.
@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm
                             ChangeCurrentProject(Form.dgvProject.CurrentRow);
                             // The archive lock is applied only after a real change and reads the
                             // newly current project.
-                            ApplyProjectArchiveLock(_currentProject_Row.ArcLocked);
+                            ApplyProjectArchiveLock(currentProject.ArcLocked);
                         }
                         return; //ne rien faire fin de sub
                     }
@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Deleting is allowed only when the lock manager approves it for this drawing in
                 // the current context. Rows not bound to a Drawing_Row are always kept.
-                e.Cancel = !_lockManager.CanDeleteContractElement(Level.DrawingLevel, _CurrentProjectConfig.ID, _CurrentDrawingConfig.ID, System.Convert.ToInt32(drawing_Row.DWG_ID), _CurrentPreparation.ID, _CurrentRule.ID);
+                e.Cancel = !lockManager.CanDeleteContractElement(Level.DrawingLevel, _CurrentProjectConfig.ID, _CurrentDrawingConfig.ID, System.Convert.ToInt32(drawing_Row.DWG_ID), _CurrentPreparation.ID, _CurrentRule.ID);
                 return;
             }
             e.Cancel = true;
@@ -271,12 +271,12 @@ namespace Jalvavel.Forms.Plm
 
                 // The current row is taken and subscribed to only when none is held yet, so
                 // clicking again does not add a second handler.
-                if (_currentAssemblyView_Row == null)
+                if (currentAssemblyView == null)
                 {
-                    _currentAssemblyView_Row = (NormeLin.Plm.AssemblyView.AssemblyView_Row)Form.dgvAssembly.CurrentRow.DataBoundItem;
-                    if (_currentAssemblyView_Row != null)
+                    currentAssemblyView = (NormeLin.Plm.AssemblyView.AssemblyView_Row)Form.dgvAssembly.CurrentRow.DataBoundItem;
+                    if (currentAssemblyView != null)
                     {
-                        _currentAssemblyView_Row.PropertyChanged += _currentAssemblyView_Row_AFV_MARK_PropertyChanged;
+                        currentAssemblyView.PropertyChanged += _currentAssemblyView_Row_AFV_MARK_PropertyChanged;
                     }
                 }
             }
@@ -291,7 +291,7 @@ namespace Jalvavel.Forms.Plm
                     // began.
                     if (_PreviousAssemblyLockId == Form.dgvAssembly.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())
                     {
-                        _lockManager.CancelCurrentLock();
+                        lockManager.CancelCurrentLock();
                     }
                 }
             }
@@ -333,13 +333,13 @@ namespace Jalvavel.Forms.Plm
                             // never enters edit mode without a lock.
                             LockKey key = LockKey.Key(_CurrentProjectConfig.ID.ToString(), _CurrentDrawingConfig.ID.ToString(), _CurrentAssemblyConfig.ID.ToString(), _CurrentPreparation.ID.ToString(), Form.dgvAssembly.Rows[e.RowIndex].Cells[Res.Plm_name_AFV_AssemblyKey].Value.ToString());
                             //Verifie si il n'est pas possible de blocker le lock
-                            if (!_lockManager.Add(key)) //Ajouter le verrou
+                            if (!lockManager.Add(key)) //Ajouter le verrou
                             {
                                 e.Cancel = true; // Mettre fin
                             }
-                            else if (!_selectedAssemblyLockIndex.Contains(_lockManager.CurrentLock.ID))
+                            else if (!_selectedAssemblyLockIndex.Contains(lockManager.CurrentLock.ID))
                             {
-                                _selectedAssemblyLockIndex.Add(_lockManager.CurrentLock.ID);
+                                _selectedAssemblyLockIndex.Add(lockManager.CurrentLock.ID);
                             }
                             else
                             {

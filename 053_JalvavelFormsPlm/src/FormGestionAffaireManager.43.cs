@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm
         {
             // CheckingDoubleNomen runs only when cth is false, so rows added while cth is set are
             // not checked.
-            if (!cth) {
+            if (!closingRequested) {
                 CheckingDoubleNomen();
             }
         }
@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm
         private void AssemblyOnRowsUserDeleted(object sender, NormeLinGridViewEndRemovedEventArgs e)
         {
             // Same guard as for added rows: deletions made while cth is set are not checked.
-            if (!cth) {
+            if (!closingRequested) {
                 CheckingDoubleNomen();
             }
         }
@@ -142,8 +142,8 @@ namespace Jalvavel.Forms.Plm
         {
             // cpc makes the refresh happen once per click; it is cleared first so a re-entrant
             // click does not refresh twice.
-            if (cpc) {
-                cpc = false;
+            if (loading) {
+                loading = false;
                 RefreshAfterClick();
             }
         }
@@ -187,9 +187,9 @@ namespace Jalvavel.Forms.Plm
         {
             // A null profile gives -1, so the group search is still built for the current company.
             if (((Part_Base_Row)currentPartView.GetPartRow()).PRF_ID != DBNull.Value) {
-                cra.Requete = GrpFab_Factory.sRequeteGrpFabForCompanyAndProfile(CurrentCompany.ID, Convert.ToInt32(((Part_Base_Row)currentPartView.GetPartRow()).PRF_ID));
+                searchColumn.Requete = GrpFab_Factory.sRequeteGrpFabForCompanyAndProfile(CurrentCompany.ID, Convert.ToInt32(((Part_Base_Row)currentPartView.GetPartRow()).PRF_ID));
             } else {
-                cra.Requete = GrpFab_Factory.sRequeteGrpFabForCompanyAndProfile(CurrentCompany.ID, -1);
+                searchColumn.Requete = GrpFab_Factory.sRequeteGrpFabForCompanyAndProfile(CurrentCompany.ID, -1);
             }
         }
 
@@ -227,7 +227,7 @@ namespace Jalvavel.Forms.Plm
                 // Double-click opens an element only when the grid is not in edit mode and nothing
                 // is waiting to be saved; header clicks (RowIndex -1) are ignored.
                 if (!Form.tsBtnSave.Enabled && e.RowIndex >= 0) {
-                    SelectElement(currentLevel, new Element(activeGrid.Rows[e.RowIndex].Cells[cqp].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(activeGrid.Rows[e.RowIndex].Cells[cqo].Value.ToString())), false);
+                    SelectElement(currentLevel, new Element(activeGrid.Rows[e.RowIndex].Cells[sortText].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(activeGrid.Rows[e.RowIndex].Cells[filterText].Value.ToString())), false);
                 }
             }
         }
@@ -261,8 +261,8 @@ namespace Jalvavel.Forms.Plm
             // Clicking a cell whose value equals cqv, while crc is false, releases the current
             // lock, since the value has been put back.
             if (Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null) {
-                if (crc == false) {
-                    if (cqv == Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) {
+                if (statusHistoryLoaded == false) {
+                    if (lastSearch == Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) {
                         this.lockManager.CancelCurrentLock();
                     }
                 }
@@ -364,15 +364,15 @@ namespace Jalvavel.Forms.Plm
                 // In cqu mode, choosing a steel grade different from cqv marks the part's profile
                 // group as forced.
                 if (Form.dgvPart.Columns[e.ColumnIndex].Name == DbSearchTextBoxColumn.COLUMN_NUANCEACIER) {
-                    if (cqv != Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())
+                    if (lastSearch != Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())
                         ((PartView_Row)Form.dgvPart.Rows[e.RowIndex].DataBoundItem).GetPartRow().GrpProfilForced = true;
                 }
             }
             // Same lock release as the product grid: coming back to the value in cqv cancels the
             // current lock.
             if (Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null) {
-                if (crc == false) {
-                    if (cqv == Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) {
+                if (statusHistoryLoaded == false) {
+                    if (lastSearch == Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) {
                         this.lockManager.CancelCurrentLock();
                     }
                 }

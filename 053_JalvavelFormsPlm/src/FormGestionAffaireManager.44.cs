@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm
 
             // crc is reset on every edit start so a stale "already locked" flag from a previous
             // cell never carries over.
-            this.crc = false;
+            this.statusHistoryLoaded = false;
 
             // Verrouillage
             if (!this.Form.dgvPart.Rows[e.RowIndex].IsNewRow)
@@ -73,11 +73,11 @@ namespace Jalvavel.Forms.Plm
                                 // The value before editing is kept in cqv; a null or DBNull cell
                                 // is stored as an empty string so later comparisons never meet
                                 // null.
-                                this.cqv = this.Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                                this.lastSearch = this.Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                             }
                             else
                             {
-                                this.cqv = "";
+                                this.lastSearch = "";
                             }
 
                             // The lock key is built from the four context IDs plus the row's
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm
                                 }
                                 else
                                 {
-                                    this.crc = true;
+                                    this.statusHistoryLoaded = true;
                                 }
 
                                 if (this.dataSetLoaded)
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm
             // Variables
             LockState lockState = default(LockState);
 
-            this.crc = false;
+            this.statusHistoryLoaded = false;
 
             // Verrouillage
             if (!this.Form.dgvProduct.Rows[e.RowIndex].IsNewRow)
@@ -275,11 +275,11 @@ namespace Jalvavel.Forms.Plm
                             if (this.Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null
                                 && this.Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != DBNull.Value)
                             {
-                                this.cqv = this.Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                                this.lastSearch = this.Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
                             }
                             else
                             {
-                                this.cqv = "";
+                                this.lastSearch = "";
                             }
 
                             LockKey lockKey = LockKey.Key(this.contractElement.ID.ToString(), this.projectElement.ID.ToString(), this.drawingElement.ID.ToString(), this.assemblyElement.ID.ToString(), this.Form.dgvProduct.Rows[e.RowIndex].Cells[KeyResources.sAIRActivitePce].Value.ToString());
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm
                                 }
                                 else
                                 {
-                                    this.crc = true;
+                                    this.statusHistoryLoaded = true;
                                 }
                             }
                         }
@@ -338,25 +338,25 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void djo(Object sender, DataGridViewRowsAddedEventArgs e)
         {
-            if (!this.cth)
+            if (!this.closingRequested)
             {
-                this.dmm();
+                this.UpdateMessageForState();
             }
         }
 
         private void djp(Object sender, DataGridViewRowsAddedEventArgs e)
         {
-            if (!this.cth)
+            if (!this.closingRequested)
             {
-                this.dmm();
+                this.UpdateMessageForState();
             }
         }
 
         private void djq(Object sender, NormeLinGridViewEndRemovedEventArgs e)
         {
-            if (!this.cth)
+            if (!this.closingRequested)
             {
-                this.dmm();
+                this.UpdateMessageForState();
             }
         }
 
@@ -393,9 +393,9 @@ namespace Jalvavel.Forms.Plm
 
         private void djt(Object sender, NormeLinGridViewClicEventArgs e)
         {
-            if (this.cpc)
+            if (this.loading)
             {
-                this.dgt();
+                this.RefreshSelectedPartRow();
             }
 
             // Clicking the 3D cut column toggles the flag on the current part, only when grid
@@ -513,7 +513,7 @@ namespace Jalvavel.Forms.Plm
                                         }
                                         else
                                         {
-                                            this.dex();
+                                            this.EnableTimer();
                                         }
                                     }
                                     else

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DlhSoft.ProjectData;
 using ElnoRa;
 using ElnoRa.Graphics;
 using ValvoNia.Base;
@@ -160,17 +159,17 @@ namespace Jalvavel.Forms.Plm
                     );
                 }
 
-                dkd(Level.Project, contractElement);
-                dkd(Level.Affaire, projectElement);
-                dkd(Level.Ensemble, drawingElement);
-                dkd(Level.Piece, assemblyElement);
+                SaveContext(Level.Project, contractElement);
+                SaveContext(Level.Affaire, projectElement);
+                SaveContext(Level.Ensemble, drawingElement);
+                SaveContext(Level.Piece, assemblyElement);
 
                 // A row that belongs to a sub-assembly is saved through its parent part's name and
                 // ID rather than through cqa, so that the parent is what gets reselected on the
                 // next opening. The project GUID is left as ProjectGuid.Null.
                 if (currentPartView is null || !currentPartView.RowIsPartOfSubAssembly)
                 {
-                    dkd(Level.SousEnsemble, partElement);
+                    SaveContext(Level.SousEnsemble, partElement);
                 }
                 else
                 {
@@ -179,20 +178,20 @@ namespace Jalvavel.Forms.Plm
                         ProjectGuid.Null,
                         Convert.ToInt32(currentPartView.ParentRow.PCE_ID.ToString())
                     );
-                    dkd(Level.SousEnsemble, parentElement);
+                    SaveContext(Level.SousEnsemble, parentElement);
                 }
 
-                dke(Level.Project, crk);
-                dke(Level.Affaire, crl);
-                dke(Level.Phase, crm);
-                dke(Level.SousPhase, crn);
-                dke(Level.Tache, cro);
-                dkm(previewDockPanel.Size);
-                dkn(ctb.Size);
-                dko(explorerDockPanel.Size);
-                dkp(propertiesDockPanel.Size);
-                dkl();
-                dki();
+                SaveNominalContext(Level.Project, phaseViewElement);
+                SaveNominalContext(Level.Affaire, jobViewElement);
+                SaveNominalContext(Level.Phase, jobDetViewElement);
+                SaveNominalContext(Level.SousPhase, toolingElement);
+                SaveNominalContext(Level.Tache, statusViewElement);
+                SaveAffairePreviewCameraSize(previewDockPanel.Size);
+                SaveNomenclaturePreviewCameraSize(historyDockPanel.Size);
+                SaveGroupementPreviewCameraSize(explorerDockPanel.Size);
+                SaveGroupementAssemblyPreviewCameraSize(propertiesDockPanel.Size);
+                SavePreviewCameraConfiguration();
+                SaveLayout();
 
                 // The deformed and machined flags live on the options object for "GestionAffaire".
                 // The other preview flags are static properties of GraphicOptions shared under
@@ -273,7 +272,7 @@ namespace Jalvavel.Forms.Plm
                 // marks this window.
                 base.GetBarManager().ParentForm.SuspendLayout();
                 base.GetBarManager().SuspendLayout = true;
-                csn = true;
+                fullScreen = true;
 
                 var graphicOptions = CadSettings.GraphicOptions.GetGraphicOptions("GestionAffaire", true, true);
 
@@ -287,10 +286,10 @@ namespace Jalvavel.Forms.Plm
                 base.Form.btnPreviewPartsShowDeformed.Checked = graphicOptions.Viewport3D.ShowDeformedSolids;
                 base.Form.btnPreviewPartsShowMachined.Checked = graphicOptions.Viewport3D.ShowMachinedSolids;
 
-                dkh();
-                dfq();
-                dfr();
-                dkj();
+                RestoreLayout();
+                CreateDocks();
+                CreateContent();
+                LoadDisplayConfiguration();
 
                 var partSplitPosition = SpConfiguration.GetAttribute("GestionAffairePartSplitPosition", true);
                 base.Form.splitPnlPart.SplitPosition = partSplitPosition.ToInt32(0);
@@ -300,9 +299,9 @@ namespace Jalvavel.Forms.Plm
 
                 // Full-screen docking is applied only when csm exists, and it happens inside a
                 // separate suspend and resume on csm's bar manager.
-                if (csm is not null)
+                if (fullScreenManager is not null)
                 {
-                    csm.GetBarManager().SuspendLayout = true;
+                    fullScreenManager.GetBarManager().SuspendLayout = true;
 
                     var getAttribute3 = SpConfiguration.GetAttribute("GestionAffaireFullScreenPhasesTopLevel", true);
                     if (!string.IsNullOrEmpty(getAttribute3))
@@ -311,7 +310,7 @@ namespace Jalvavel.Forms.Plm
                         // panel in full screen, and an empty attribute leaves the panel docked.
                         if (Convert.ToBoolean(Convert.ToInt32(getAttribute3)))
                         {
-                            ctb.DockToFullScreen();
+                            historyDockPanel.DockToFullScreen();
                         }
                     }
 
@@ -324,18 +323,18 @@ namespace Jalvavel.Forms.Plm
                         }
                     }
 
-                    csm.GetBarManager().SuspendLayout = false;
-                    csm.GetBarManager().ParentForm.ResumeLayout();
+                    fullScreenManager.GetBarManager().SuspendLayout = false;
+                    fullScreenManager.GetBarManager().ParentForm.ResumeLayout();
                 }
 
-                csn = false;
+                fullScreen = false;
 
-                var topLevelSelected = dkb();
-                var projectLevelSelected = dkf(Level.Project);
-                var affaireProjectSelected = dkf(Level.Affaire);
-                var ensembleProjectSelected = dkf(Level.Ensemble);
-                var pieceProjectSelected = dkf(Level.Piece);
-                var sousEnsembleProjectSelected = dkf(Level.SousEnsemble);
+                var topLevelSelected = GetContextLevel();
+                var projectLevelSelected = LoadContext(Level.Project);
+                var affaireProjectSelected = LoadContext(Level.Affaire);
+                var ensembleProjectSelected = LoadContext(Level.Ensemble);
+                var pieceProjectSelected = LoadContext(Level.Piece);
+                var sousEnsembleProjectSelected = LoadContext(Level.SousEnsemble);
 
                 if (Param.DrawingStatus)
                 {
@@ -364,7 +363,7 @@ namespace Jalvavel.Forms.Plm
                                     if (sousEnsembleProjectSelected != null)
                                     {
                                         var currentContractLevelMax = Contract_Factory.GetContractLevelMax(
-                                            ctg,
+                                            previewLoaded,
                                             CurrentCompany.ID,
                                             projectLevelSelected.ID,
                                             affaireProjectSelected.ID,
@@ -384,9 +383,9 @@ namespace Jalvavel.Forms.Plm
                                             topLevelSelected = currentContractLevelMax;
                                         }
 
-                                        if (topLevelSelected < cpj)
+                                        if (topLevelSelected < previousLevel)
                                         {
-                                            topLevelSelected = cpj;
+                                            topLevelSelected = previousLevel;
                                         }
 
                                         // Each saved element below the maximum level is replaced
@@ -434,12 +433,12 @@ namespace Jalvavel.Forms.Plm
 
                 // The phase tree reuses Level values at its own depths: Phase, then SousPhase,
                 // then Tache.
-                phasesLevelError = dkc();
-                projectPhaseError = dkg(Level.Project);
-                affairePhaseError = dkg(Level.Affaire);
-                ensemblePhaseError = dkg(Level.Phase);
-                piecePhaseError = dkg(Level.SousPhase);
-                sousEnsemblePhaseError = dkg(Level.Tache);
+                phasesLevelError = GetNominalContextLevel();
+                projectPhaseError = LoadNominalContext(Level.Project);
+                affairePhaseError = LoadNominalContext(Level.Affaire);
+                ensemblePhaseError = LoadNominalContext(Level.Phase);
+                piecePhaseError = LoadNominalContext(Level.SousPhase);
+                sousEnsemblePhaseError = LoadNominalContext(Level.Tache);
 
                 if (phasesLevelError != Level.None)
                 {
@@ -454,7 +453,7 @@ namespace Jalvavel.Forms.Plm
                                     if (sousEnsemblePhaseError != null)
                                     {
                                         var currentContractLevelMax = Contract_Factory.GetPhaseLevelMax(
-                                            ctg,
+                                            previewLoaded,
                                             CurrentCompany.ID,
                                             projectPhaseError.ID,
                                             affairePhaseError.ID,
@@ -472,9 +471,9 @@ namespace Jalvavel.Forms.Plm
                                             phasesLevelError = currentContractLevelMax;
                                         }
 
-                                        if (phasesLevelError < cpj)
+                                        if (phasesLevelError < previousLevel)
                                         {
-                                            phasesLevelError = cpj;
+                                            phasesLevelError = previousLevel;
                                         }
 
                                         switch (currentContractLevelMax)
@@ -548,7 +547,7 @@ namespace Jalvavel.Forms.Plm
                         base.Form.tabStripGeneral.SelectedTab = base.Form.ContratTabItem;
                         this.csl = true;
                         this.csk = true;
-                        dla();
+                        ReloadCurrentLevel();
                         break;
 
                     case TopLevel.Phase:
@@ -561,7 +560,7 @@ namespace Jalvavel.Forms.Plm
                         base.Form.tabStripGeneral.SelectedTab = base.Form.PhaseTabItem;
                         this.csl = true;
                         this.csk = true;
-                        dqe();
+                        PreselectionPhase();
                         break;
                 }
 
@@ -569,7 +568,7 @@ namespace Jalvavel.Forms.Plm
                 // the company.
                 if (base.Form.btnShowPhases.Checked && !Param.bPhase)
                 {
-                    this.dcp(this, new EventArgs());
+                    this.BtnShowPhasesClick(this, new EventArgs());
                 }
 
                 Log.WriteLog(LogEventType.Information, "InitializeSelectionEnd", "EditionProjetManager", "");

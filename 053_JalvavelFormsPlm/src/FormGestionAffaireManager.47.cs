@@ -35,22 +35,22 @@ namespace Jalvavel.Forms.Plm
 			}
 			if (Param.Contract)
 			{
-				this.dro(this.form.dgvContract);
+				this.InitDgvForms(this.form.dgvContract);
 			}
-			this.dro(this.form.dgvProject);
-			this.dro(this.form.dgvDrawing);
-			this.dro(this.form.dgvAssembly);
-			this.dro(this.form.dgvPart);
+			this.InitDgvForms(this.form.dgvProject);
+			this.InitDgvForms(this.form.dgvDrawing);
+			this.InitDgvForms(this.form.dgvAssembly);
+			this.InitDgvForms(this.form.dgvPart);
 			// The handlers come off before the tables are removed from SpDatabase. Otherwise the
 			// removal and the later Clear would raise ListChanged and delete-row events into this
 			// manager while it reloads.
-			this.cth = true;
+			this.closingRequested = true;
 			if (this.partViewTable != null)
 			{
-				this.partViewTable.MasterPartChanging -= new MasterPartChangingEventHandler(this.dmh);
-				this.partViewTable.RenameSubAssemblyElement -= new RenameSubAssemblyElementEventHandler(this.dmi);
-				this.partViewTable.SelectFlatStdSolution -= new FlatStdSelectSolutionEventHandler(this.dmk);
-				this.partViewTable.Products.ListChanged -= new ListChangedEventHandler(this.dmj);
+				this.partViewTable.MasterPartChanging -= new MasterPartChangingEventHandler(this.MasterPartChanging);
+				this.partViewTable.RenameSubAssemblyElement -= new RenameSubAssemblyElementEventHandler(this.PartNeedsRenaming);
+				this.partViewTable.SelectFlatStdSolution -= new FlatStdSelectSolutionEventHandler(this.FlatStdNeedSelectSolution);
+				this.partViewTable.Products.ListChanged -= new ListChangedEventHandler(this.ItemChanged);
 				this.partViewTable.ListChanged -= new ListChangedEventHandler(this.dlw);
 				this.partViewTable.GetPartTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlu);
 			}
@@ -87,9 +87,9 @@ namespace Jalvavel.Forms.Plm
 			this.form.bgwLoadPhasePhase.CancelAsync(false);
 			this.form.bgwLoadPhaseJob.CancelAsync(false);
 			this.form.bgwLoadPhaseJobDet.CancelAsync(false);
-			if (this.ctw != null)
+			if (this.progressMonitor != null)
 			{
-				this.ctw.AbordLoading();
+				this.progressMonitor.AbordLoading();
 			}
 			this.activeGrid.EnableWaitAnim = true;
 			this.OnStartProgressBar(eProgressItemType.Marquee);
@@ -108,8 +108,8 @@ namespace Jalvavel.Forms.Plm
 			this.drawingFilterElement.Set(this.drawingElement.Name, ProjectGuid.Null, this.drawingElement.ID);
 			this.assemblyFilterElement.Set(this.assemblyElement.Name, ProjectGuid.Null, this.assemblyElement.ID);
 			this.partFilterElement.Set(this.partElement.Name, ProjectGuid.Null, this.partElement.ID);
-			this.cqv = "";
-			this.ctd = false;
+			this.lastSearch = "";
+			this.docking = false;
 			if (this.lockManager != null)
 			{
 				this.lockManager.Clear();
@@ -121,8 +121,8 @@ namespace Jalvavel.Forms.Plm
 			case Level.Contract:
 				// Only this level removes the previous lock visualisation before replacing cte. It
 				// also starts loading without taking a lock of its own.
-				this.cqo = global::aps.aicm(311893);
-				this.cqp = global::aps.aicm(311974);
+				this.filterText = global::aps.aicm(311893);
+				this.sortText = global::aps.aicm(311974);
 				if (this.lockManager != null)
 				{
 					this.lockManager.DeleteLockVisualisation();
@@ -132,8 +132,8 @@ namespace Jalvavel.Forms.Plm
 				this.form.bgwLoadContract.RunWorkerAsync();
 				break;
 			case Level.Project:
-				this.cqo = global::aps.aicm(311991);
-				this.cqp = global::aps.aicm(311998);
+				this.filterText = global::aps.aicm(311991);
+				this.sortText = global::aps.aicm(311998);
 				this.lockManager = new LockManager(base.Name, global::aps.aicm(311942));
 				this.lockManager.CanIgnore = false;
 				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, -1, -1, -1, -1, TopLevel.Assembly))
@@ -142,14 +142,14 @@ namespace Jalvavel.Forms.Plm
 				}
 				else
 				{
-					this.ctd = true;
+					this.docking = true;
 					this.form.bsProjectTable.DataSource = null;
 					this.EndLoading();
 				}
 				break;
 			case Level.Drawing:
-				this.cqo = global::aps.aicm(311950);
-				this.cqp = global::aps.aicm(311957);
+				this.filterText = global::aps.aicm(311950);
+				this.sortText = global::aps.aicm(311957);
 				this.lockManager = new LockManager(base.Name, global::aps.aicm(311965));
 				this.lockManager.CanIgnore = false;
 				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, this.projectElement.ID, -1, -1, -1, TopLevel.Assembly))
@@ -158,15 +158,15 @@ namespace Jalvavel.Forms.Plm
 				}
 				else
 				{
-					this.ctd = true;
+					this.docking = true;
 					this.form.bsDrawingTable.DataSource = null;
 					this.EndLoading();
 				}
 				break;
 			case Level.Assembly:
 				this.activeGrid.EnableButtonNewInBar = (this.drawingElement.ID != -1);
-				this.cqo = global::aps.aicm(312037);
-				this.cqp = global::aps.aicm(312044);
+				this.filterText = global::aps.aicm(312037);
+				this.sortText = global::aps.aicm(312044);
 				this.lockManager = new LockManager(base.Name, global::aps.aicm(312052));
 				this.lockManager.CanIgnore = false;
 				// The lock key carries the IDs down to the current level and -1 for each level
@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				else
 				{
-					this.ctd = true;
+					this.docking = true;
 					this.form.bsAssemblyViewTable.DataSource = null;
 					this.EndLoading();
 				}
@@ -193,8 +193,8 @@ namespace Jalvavel.Forms.Plm
 					dataGridViewColumn.Visible = (this.assemblyElement == null || !(this.assemblyElement.ID > 0));
 				}
 				this.activeGrid.EnableButtonNewInBar = (this.assemblyElement.ID != -1);
-				this.cqo = global::aps.aicm(312015);
-				this.cqp = global::aps.aicm(315158);
+				this.filterText = global::aps.aicm(312015);
+				this.sortText = global::aps.aicm(315158);
 				this.lockManager = new LockManager(base.Name, global::aps.aicm(311505));
 				this.lockManager.CanIgnore = false;
 				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, -1, TopLevel.Assembly))
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				else
 				{
-					this.ctd = true;
+					this.docking = true;
 					this.form.bsPartViewTable.DataSource = null;
 					this.form.bsProductViewTable.DataSource = null;
 					this.EndLoading();
@@ -323,8 +323,8 @@ namespace Jalvavel.Forms.Plm
 		{
 			GC.Collect();
 			GC.Collect();
-			this.cth = false;
-			this.dmm();
+			this.closingRequested = false;
+			this.UpdateMessageForState();
 			this.activeGrid.EditGrid = false;
 			this.activeGrid.Cursor = Cursors.Arrow;
 			this.activeGrid.EnableWaitAnim = false;
@@ -346,19 +346,19 @@ namespace Jalvavel.Forms.Plm
 			}
 			this.activeGrid.Refresh();
 			this.form.dgvProduct.Refresh();
-			this.dgx();
+			this.UpdateButtonStates();
 			// A deferred rebuild flagged by cqw, only for parts under an assembly top level.
 			// Binding is suspended so the table swap out of and back into SpDatabase does not fire
 			// grid updates halfway through.
-			if (this.currentLevel == Level.Part && this.topLevel == TopLevel.Assembly && this.cqw)
+			if (this.currentLevel == Level.Part && this.topLevel == TopLevel.Assembly && this.searchPending)
 			{
 				this.cqg = Element.Null;
 				base.SuspendBindingNormeLinBase = true;
 				this.partViewTable.RemoveFromDataBase();
-				this.dmq();
+				this.OuvrirEditionPiece();
 				this.partViewTable.AddToDatabase(this.SpDatabase);
 				base.SuspendBindingNormeLinBase = false;
-				this.cqw = false;
+				this.searchPending = false;
 			}
 		}
 
@@ -367,9 +367,9 @@ namespace Jalvavel.Forms.Plm
 			string filter = string.Empty;
 			// The checked state is read from the project grid's button, but the filter value is
 			// read from the contract grid.
-			if (((ButtonItem)this.form.dgvProject.BtnApplyFilter).Checked)
+			if (((ButtonItem)this.form.dgvProject.btnApplyFilter).Checked)
 			{
-				filter = this.form.dgvContract.BtnApplyFilter.VirtualFilter.SqlValue;
+				filter = this.form.dgvContract.btnApplyFilter.VirtualFilter.SqlValue;
 			}
 			// cty is prefixed to the user's filter. contractFilter keeps this version, without the
 			// company clause, for the query.

@@ -78,9 +78,9 @@ namespace Jalvavel.Forms.Plm
 				activeGrid.EditGrid = false;
 				Form.dgvContract.Columns["col-cnt_ncl"].Visible = false;
 
-				if (ctw != null)
+				if (progressMonitor != null)
 				{
-					ctw.SetProgress(e.Result as IList, false);
+					progressMonitor.SetProgress(e.Result as IList, false);
 				}
 
 				DisplayAdditionnalsInformations(Form.dgvContract, Form.btnAdditionalsInformations.Checked);
@@ -103,16 +103,16 @@ namespace Jalvavel.Forms.Plm
 		private void pmmProjectGridProgress_DoWork(object sender, DoWorkEventArgs e)
 		{
 			string vrfWhere = string.Empty;
-			if (Form.dgvProject.BtnApplyFilter.Checked)
+			if (Form.dgvProject.btnApplyFilter.Checked)
 			{
-				vrfWhere = Form.dgvProject.BtnApplyFilter.VirtualFilter.SqlValue;
+				vrfWhere = Form.dgvProject.btnApplyFilter.VirtualFilter.SqlValue;
 			}
 			vrfWhere = StringFunctions.JoinIgnoreNull(" AND ", new string[] { cty, vrfWhere });
 			Project_Table table = null;
 			// The contract ID -1 is passed when the list is not restricted by contract or when the
 			// selected contract has the ID -1, so projects are loaded without a contract
 			// condition.
-			if (ctg && contractElement.ID != -1)
+			if (previewLoaded && contractElement.ID != -1)
 			{
 				table = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, contractElement.ID, false, Form.btnArcdProjects.Checked, vrfWhere, Param.PartChecking, true, this.Form.btnNestingQuantity.Checked);
 			}
@@ -163,15 +163,15 @@ namespace Jalvavel.Forms.Plm
 					if (Module.ModuleManager.Manager.HaveModule(Features.AnyNesting))
 						Form.dgvProject.Columns["col-prj_chk_nesting_qte"].Visible = Form.btnNestingQuantity.Checked;
 
-					if (ctw != null)
+					if (progressMonitor != null)
 					{
-						ctw.SetProgress(e.Result as IList, false);
+						progressMonitor.SetProgress(e.Result as IList, false);
 					}
 
 					DisplayAdditionnalsInformations(Form.dgvProject, this.form.btnAdditionalsInformations.Checked);
 					DisplaySchedulingPeriod(Form.dgvProject);
 					ProjectMonitoringInitialisation();
-					cud.StartLoading(projectTable);
+					assemblyLateLoading.StartLoading(projectTable);
 
 					// Scheduling data loads only when a scheduling period applies and the
 					// Scheduling button is checked; monitoring through cud always loads.
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm
 					{
 						if (Form.btnScheduling.Checked)
 						{
-							cue.StartLoading(projectTable);
+							partLateLoading.StartLoading(projectTable);
 						}
 					}
 				}
@@ -264,22 +264,22 @@ namespace Jalvavel.Forms.Plm
 					clmPhase.Visible = this.Form.btnShowPhases.Checked && (Convert.ToInt32(currentProject.COM_BOO_PHASE) == 1);
 				}
 
-				if (ctw != null)
+				if (progressMonitor != null)
 				{
-					ctw.SetProgress(e.Result as IList, false);
+					progressMonitor.SetProgress(e.Result as IList, false);
 				}
 
 				DisplayAdditionnalsInformations(Form.dgvDrawing, this.form.btnAdditionalsInformations.Checked);
 				DisplaySchedulingPeriod(Form.dgvDrawing);
 				DrawingMonitoringInitialisation();
-				cud.StartLoading(drawingTable);
+				assemblyLateLoading.StartLoading(drawingTable);
 
 				var results = this.HaveDisplaySchedulingPeriod();
 				if (results.Item1)
 				{
 					if (Form.btnScheduling.Checked)
 					{
-						cue.StartLoading(drawingTable);
+						partLateLoading.StartLoading(drawingTable);
 					}
 				}
 			}
@@ -358,9 +358,9 @@ namespace Jalvavel.Forms.Plm
 						}
 					}
 
-					if (ctw != null)
+					if (progressMonitor != null)
 					{
-						ctw.SetProgress(e.Result as IList, false);
+						progressMonitor.SetProgress(e.Result as IList, false);
 					}
 					DisplayAdditionnalsInformations(Form.dgvAssembly, this.form.btnAdditionalsInformations.Checked);
 					AssemblyMonitoringInitialisation();
@@ -368,7 +368,7 @@ namespace Jalvavel.Forms.Plm
 					// Monitoring for assemblies loads only in product management mode.
 					if (Param.GestionProduit)
 					{
-						cud.StartLoading(assemblyViewTable);
+						assemblyLateLoading.StartLoading(assemblyViewTable);
 					}
 				}
 			}

@@ -21,6 +21,7 @@ using NormeLin.Plm.Production;
 using Jalvavel.Processes.Plm.ProgressMonitor;
 using Jalvavel.Forms.Data;
 using Jalvavel.Processes.Base;
+using ProgressBarLevel = NormeLin.Base.Enums.ProgressBarLevel;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -90,7 +91,7 @@ namespace Jalvavel.Forms.Plm
                     e.ProgressType.Add(SyntaxeSharp.T("Sp7abb54dd"), Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
                 }
             }
-            else if ((e.Table is NormeLin.Plm.Drawing.Drawing_Table) && (_ProjectRow.ArcLocked == false))
+            else if ((e.Table is NormeLin.Plm.Drawing.Drawing_Table) && (currentProject.ArcLocked == false))
             {
                 e.Index.Add("", SyntaxeSharp.T("Sp9be777b3"));
                 ElnoRa.Data.Alridex.LoadView view;
@@ -98,7 +99,7 @@ namespace Jalvavel.Forms.Plm
                 e.Data.Add("", view);
                 e.ProgressType.Add("", Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
             }
-            else if ((e.Table is AssemblyView_Table) && (_ProjectRow.ArcLocked == false))
+            else if ((e.Table is AssemblyView_Table) && (currentProject.ArcLocked == false))
             {
                 e.Index.Add("", SyntaxeSharp.T("Sp9333ba7d"));
                 ElnoRa.Data.Alridex.LoadView view;
@@ -106,7 +107,7 @@ namespace Jalvavel.Forms.Plm
                 e.Data.Add("", view);
                 e.ProgressType.Add("", Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
             }
-            else if ((e.Table is PartView_Table) && (_ProjectRow.ArcLocked == false))
+            else if ((e.Table is PartView_Table) && (currentProject.ArcLocked == false))
             {
                 e.Index.Add("", SyntaxeSharp.T("Spa40e5eed"));
 
@@ -140,17 +141,17 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void MasterPartChanging(object sender, NormeLin.Plm.PartView.MasterPartChangingEventArgs e)
         {
-            if (_ProjectRow != null)
+            if (currentProject != null)
             {
-                if (CompareFunctions.NullOrDbNull(_ProjectRow.COM_ORI) == false)
+                if (CompareFunctions.NullOrDbNull(currentProject.COM_ORI) == false)
                 {
                     // The warning only applies to projects whose COM_ORI is 2 and whose selected
                     // assembly has the same USR_IDC as the project.
-                    if (_ProjectRow.COM_ORI.ToInt32(0) == 2)
+                    if (currentProject.COM_ORI.ToInt32(0) == 2)
                     {
                         if (_AssemblyViewRow != null)
                         {
-                            if (_AssemblyViewRow.USR_IDC.ToString() == _ProjectRow.USR_IDC.ToString())
+                            if (_AssemblyViewRow.USR_IDC.ToString() == currentProject.USR_IDC.ToString())
                             {
                                 if (ElnoRa.MessageBox.Show(Traduction.TradWord("SpChangerAffairePhase"),
                                                             "SPEED", ValvoNia.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OKCancel) == DialogResult.Cancel)

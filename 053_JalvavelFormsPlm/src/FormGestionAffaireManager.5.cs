@@ -17,16 +17,20 @@ namespace Jalvavel.Forms.Plm
         Jalvavel.Processes.Plm.PartAction.IPartActionContext,
         Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
     {
+#if AFFAIR_REPEATED_MEMBERS // repeats the main piece's fields of the same name (same types); one copy is built
         private FormProductSelect productSelectForm;
         private FormFullScreenManager fullScreenManager = null;
+#endif
         private bool isDisposed = false;
         private ElnoRa.Graphics.Preview.PreviewControl previewControl;
         private ValvoNia.UI.Cad.Preview.PreviewControl cadPreviewControl;
         private ElnoRa.DockPanel mainDockPanel;
         private ElnoRa.DockPanel secondaryDockPanel;
         private ElnoRa.DockPanel documentDockPanel;
+#if AFFAIR_REPEATED_MEMBERS // repeats the main piece's fields of the same name (same types); one copy is built
         private ElnoRa.DockPanel previewDockPanel;
         private ProgressMonitorManager progressMonitor;
+#endif
 
         /// <summary>
         /// Tears the window down only when the base dispose succeeds; returns false and logs a

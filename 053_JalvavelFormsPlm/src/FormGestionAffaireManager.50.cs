@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             else if (managedForm is FormPartProductManager)
                             {
-                                managedForm.SetCle1(cpf.ToString());
+                                managedForm.SetCle1(selectedIndex.ToString());
                             }
                             else
                             {
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm
                             break;
                         case ValvoNia.Base.Enums.Level.Plan:
                         case ValvoNia.Base.Enums.Level.Drawing:
-                            managedForm.SetCle0(crl.Name, crl.ID);
+                            managedForm.SetCle0(jobViewElement.Name, jobViewElement.ID);
                             if (cqg != null)
                             {
                                 managedForm.SetCle1(cqg.Name, cqg.ID);
@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm
 
                 if (productSelectForm.ShowDialog(Form) == DialogResult.OK)
                 {
-                    cpf = productSelectForm.SelectedProduct.ID;
+                    selectedIndex = productSelectForm.SelectedProduct.ID;
                 }
                 else
                 {
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm
 
             var frm = new FormPartProductManager();
             frm.FermetureSurAutreSaisie = true;
-            frm.PartViewRow = cpu;
+            frm.PartViewRow = previousPartView;
             frm.SelectedContract = contractElement.ID;
             frm.SelectedProject = projectElement.ID;
             frm.SelectedAssembly = assemblyElement.ID;
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm
             frm.PartViewTable = partViewTable;
             // The part's quantity is read before editing so a change can be detected afterwards.
             // It is -1 when no part row is selected.
-            var quantity = cpu == null ? -1 : cpu.KEYR_QTY.ToInt32(0);
+            var quantity = previousPartView == null ? -1 : previousPartView.KEYR_QTY.ToInt32(0);
 
             Project_Row peropr = null;
             {
@@ -304,10 +304,10 @@ namespace Jalvavel.Forms.Plm
                 function.Parameter = new object[] { e };
                 // The returned manager can be null. The dispose handler is only attached when a
                 // form was actually opened.
-                cug = SendRibbonDroitManager(function);
-                if (cug != null)
+                managedForm = SendRibbonDroitManager(function);
+                if (managedForm != null)
                 {
-                    cug.SpDisposing += SpFormGestionAffaire_SpDisposing;
+                    managedForm.SpDisposing += SpFormGestionAffaire_SpDisposing;
                 }
             }
             catch (Exception ex)

@@ -35,12 +35,12 @@ namespace Jalvavel.Forms.Plm
 			{
 				// The grid edit mode is turned off for the time of the modal editor and turned
 				// back on at the end only if it was on before.
-				bool editGrid = gestionControl.EditGrid;
+				bool editGrid = activeGrid.EditGrid;
 				if (editGrid)
 				{
-					gestionControl.EditGrid = false;
+					activeGrid.EditGrid = false;
 				}
-				gestionControl.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+				activeGrid.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 				// Binding to SpDatabase stays suspended while the editor runs and is resumed once
 				// the switch is done. A break in any case still gets here, so the cursor and the
 				// grid edit mode are always restored.
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm
 							// shown if the editor ends on a different contract than this one.
 							int num = contractElement.ID;
 							FormContractManager formContractManager = new FormContractManager();
-							formContractManager.SetDroits(GetRights(gestionControl.Function));
+							formContractManager.SetDroits(GetRights(activeGrid.Function));
 							formContractManager.FermetureSurAutreSaisie = true;
 							formContractManager.SelectedContract = contractElement.ID;
 							formContractManager.SelectedProject = projectElement.ID;
@@ -65,17 +65,17 @@ namespace Jalvavel.Forms.Plm
 							formContractManager.SelectedPart = partElement.ID;
 							formContractManager.ContractTable = contractTable;
 							formContractManager.CpyId = CurrentCompany.ID;
-							if (contractRow != null)
+							if (currentContract != null)
 							{
 								// The handler is attached only while the modal form is open and is
 								// removed right after it closes, so edits made elsewhere never
 								// reach OnContractRowPropertyChanged.
-								contractRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnContractRowPropertyChanged);
+								currentContract.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnContractRowPropertyChanged);
 							}
 							base.OpenModalManagedForm(formContractManager, true, GetModalOptions(level));
-							if (contractRow != null)
+							if (currentContract != null)
 							{
-								contractRow.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnContractRowPropertyChanged);
+								currentContract.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnContractRowPropertyChanged);
 							}
 							if (formContractManager.SelectedContract != contractElement.ID)
 							{
@@ -106,8 +106,8 @@ namespace Jalvavel.Forms.Plm
 								// project. It is -1 when the contract row cannot be found.
 								if (contractElement?.ID != -1)
 								{
-									contractRow = Contract_Factory.GetById(contractElement.ID).GetFirst();
-									formProjectManager.SelectedCustomer = (contractRow == null) ? (-1) : contractRow.CLI_ID.ToInt32(-1);
+									currentContract = Contract_Factory.GetById(contractElement.ID).GetFirst();
+									formProjectManager.SelectedCustomer = (currentContract == null) ? (-1) : currentContract.CLI_ID.ToInt32(-1);
 								}
 								if (projectFunction != null && projectFunction.bCreation)
 								{
@@ -129,11 +129,11 @@ namespace Jalvavel.Forms.Plm
 									break;
 								}
 							}
-							else if (projectRow != null && projectRow.ArcLocked)
+							else if (currentProject != null && currentProject.ArcLocked)
 							{
 								formProjectManager.SetDroits(new Function());
 							}
-							else if (projectRow != null && Exts.ToEnumType<ProjectTypeStd>(projectRow.COM_STD) != ProjectTypeStd.Normal)
+							else if (currentProject != null && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) != ProjectTypeStd.Normal)
 							{
 								formProjectManager.SetDroits((standardProjectFunction == null) ? new Function() : standardProjectFunction);
 							}
@@ -152,28 +152,28 @@ namespace Jalvavel.Forms.Plm
 							// exactly once.
 							if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 							{
-								projectTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-								selectionUpdateSubscribed = true;
+								projectTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								refreshing = true;
 							}
 							formProjectManager.Projecttable = projectTable;
-							if (projectRow != null)
+							if (currentProject != null)
 							{
-								formProjectManager.FromArchive = projectRow.ArcMoved;
+								formProjectManager.FromArchive = currentProject.ArcMoved;
 							}
 							formProjectManager.ContractChanged += new ContractChangedEventHandler(OnProjectContractChanged);
-							if (projectRow != null)
+							if (currentProject != null)
 							{
-								projectRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnProjectRowPropertyChanged);
+								currentProject.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnProjectRowPropertyChanged);
 							}
 							base.OpenModalManagedForm(formProjectManager, true, GetModalOptions(level));
-							if (projectRow != null)
+							if (currentProject != null)
 							{
-								projectRow.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnProjectRowPropertyChanged);
+								currentProject.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnProjectRowPropertyChanged);
 							}
-							if (selectionUpdateSubscribed)
+							if (refreshing)
 							{
-								projectTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-								selectionUpdateSubscribed = false;
+								projectTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								refreshing = false;
 							}
 							if (formProjectManager.SelectedProject != projectElement.ID)
 							{
@@ -210,13 +210,13 @@ namespace Jalvavel.Forms.Plm
 							}
 							// The project button icon reflects the archive lock first. The plain
 							// lock is only shown when drawing status handling is on.
-							if (projectRow != null)
+							if (currentProject != null)
 							{
-								if (projectRow.ArcLocked)
+								if (currentProject.ArcLocked)
 								{
 									base.Form.btnProject.Icon = new System.Drawing.Icon(Resource.Archivage_archive, 22, 22);
 								}
-								else if (Param.DrawingStatus && projectRow.Locked)
+								else if (Param.DrawingStatus && currentProject.Locked)
 								{
 									base.Form.btnProject.Icon = new System.Drawing.Icon(Resource.Project_Locked, 22, 22);
 								}
@@ -239,35 +239,35 @@ namespace Jalvavel.Forms.Plm
 							}
 							int num = drawingElement.ID;
 							FormDrawingManager formDrawingManager = new FormDrawingManager();
-							formDrawingManager.SetDroits(GetRights(gestionControl.Function));
+							formDrawingManager.SetDroits(GetRights(activeGrid.Function));
 							formDrawingManager.FermetureSurAutreSaisie = true;
 							formDrawingManager.SelectedContract = contractElement.ID;
 							formDrawingManager.SelectedProject = projectElement.ID;
 							formDrawingManager.SelectedDrawing = drawingElement.ID;
 							formDrawingManager.SelectedAssembly = assemblyElement.ID;
 							formDrawingManager.SelectedPart = partElement.ID;
-							formDrawingManager.DrawingRow = drawingRow;
-							formDrawingManager.ShowFeedbackTypTable = Exts.ToEnumType<PlanProjectType>(projectRow.COM_PLAN_MGT_LVL, PlanProjectType.None) == PlanProjectType.Feedback;
+							formDrawingManager.DrawingRow = currentDrawing;
+							formDrawingManager.ShowFeedbackTypTable = Exts.ToEnumType<PlanProjectType>(currentProject.COM_PLAN_MGT_LVL, PlanProjectType.None) == PlanProjectType.Feedback;
 							if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 							{
-								drawingTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-								selectionUpdateSubscribed = true;
+								drawingTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								refreshing = true;
 							}
 							formDrawingManager.Drawingtable = drawingTable;
-							formDrawingManager.FromArchive = projectRow.ArcMoved;
-							if (drawingRow != null)
+							formDrawingManager.FromArchive = currentProject.ArcMoved;
+							if (currentDrawing != null)
 							{
-								drawingRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnDrawingRowPropertyChanged);
+								currentDrawing.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnDrawingRowPropertyChanged);
 							}
 							base.OpenModalManagedForm(formDrawingManager, true, GetModalOptions(level));
-							if (drawingRow != null)
+							if (currentDrawing != null)
 							{
-								drawingRow.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnDrawingRowPropertyChanged);
+								currentDrawing.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnDrawingRowPropertyChanged);
 							}
-							if (selectionUpdateSubscribed)
+							if (refreshing)
 							{
-								drawingTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-								selectionUpdateSubscribed = false;
+								drawingTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								refreshing = false;
 							}
 							if (formDrawingManager.SelectedDrawing != drawingElement.ID)
 							{
@@ -283,9 +283,9 @@ namespace Jalvavel.Forms.Plm
 							}
 							if (Param.DrawingStatus)
 							{
-								if (drawingRow != null)
+								if (currentDrawing != null)
 								{
-									if (drawingRow.Locked)
+									if (currentDrawing.Locked)
 									{
 										base.Form.btnDrawing.Icon = new System.Drawing.Icon(Resource.Project_Locked, 22, 22);
 									}
@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Plm
 								UpdateTemplatedDrawings(templatedDrawingsToUpdate, TemplatedUpdateMode.UpdateAll);
 								break;
 							}
-							if (formDrawingManager.IsNew && Exts.ToEnumType<ProjectTypeStd>(projectRow.COM_STD) == ProjectTypeStd.STD)
+							if (formDrawingManager.IsNew && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.STD)
 							{
 								UpdateTemplatedDrawings(new HashSet<ProjectEntity>
 								{
@@ -356,9 +356,9 @@ namespace Jalvavel.Forms.Plm
 									// archived nor locked under drawing status handling. Otherwise
 									// an empty Function makes the editor read-only. The same rule
 									// is used for every assembly and part editor below.
-									if ((Param.DrawingStatus == false || projectRow.Locked == false) && projectRow.ArcLocked == false)
+									if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
 									{
-										var fnc = new Function(GetRights(gestionControl.Function));
+										var fnc = new Function(GetRights(activeGrid.Function));
 										wcm.SetDroits(fnc);
 									}
 									else
@@ -389,8 +389,8 @@ namespace Jalvavel.Forms.Plm
 							{
 								var iadNbr = assemblyElement.ID;
 								var f1 = new FormAssemblyManager();
-								if ((Param.DrawingStatus == false || projectRow.Locked == false) && projectRow.ArcLocked == false)
-									f1.SetDroits(GetRights(gestionControl.Function));
+								if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
+									f1.SetDroits(GetRights(activeGrid.Function));
 								else
 									f1.SetDroits(new Function());
 								f1.FermetureSurAutreSaisie = true;
@@ -402,24 +402,24 @@ namespace Jalvavel.Forms.Plm
 								if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 								{
 									assemblyViewTable.AddNeedUpdate();
-									assemblyViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-									selectionUpdateSubscribed = true;
+									assemblyViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+									refreshing = true;
 								}
 								f1.AssemblyViewTable = assemblyViewTable;
-								f1.AssemblyViewRow = assemblyViewRow;
-								f1.FromArchive = projectRow.ArcMoved;
+								f1.AssemblyViewRow = currentAssemblyView;
+								f1.FromArchive = currentProject.ArcMoved;
 								assemblyViewTable.RemoveFromDataBase(SpDatabase);
 								// The quantity before editing. When it changes on a templated
 								// assembly, the current drawing is passed so that its
 								// standard-project copies are updated too. Otherwise -1 is passed.
-								var nbrFromChild = (assemblyViewRow == null) ? (-1) : assemblyViewRow.KEYD_QTY.ToInt32(0);
+								var nbrFromChild = (currentAssemblyView == null) ? (-1) : currentAssemblyView.KEYD_QTY.ToInt32(0);
 								base.OpenModalManagedForm(f1, true, GetModalOptions(level));
 								assemblyViewTable.AddToDatabase(SpDatabase);
-								if (selectionUpdateSubscribed)
+								if (refreshing)
 								{
 									assemblyViewTable.DeleteNeedUpdate();
-									assemblyViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-									selectionUpdateSubscribed = false;
+									assemblyViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+									refreshing = false;
 								}
 								if (f1.SelectedAssembly != assemblyElement.ID)
 								{
@@ -444,7 +444,7 @@ namespace Jalvavel.Forms.Plm
 								{
 									UpdateTemplatedAssemblies(templatedAssembliesToUpdate, TemplatedUpdateMode.UpdateAll, -1);
 								}
-								else if (f1.IsNew && Exts.ToEnumType<ProjectTypeStd>(projectRow.COM_STD) == ProjectTypeStd.STD )
+								else if (f1.IsNew && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.STD )
 								{
 									var prj = f1.GetAssemblyViewRow().GetAssemblyRow().ToProjectEntity();
 									prj.ProjectName = projectElement.Name;
@@ -493,13 +493,13 @@ namespace Jalvavel.Forms.Plm
 									// Before the group editor opens, the current row is refreshed.
 									// Sub-assembly rows reload their part row, and other rows are
 									// marked out of date.
-									if (partViewRow.RowIsSubAssembly)
+									if (currentPartView.RowIsSubAssembly)
 									{
-										partViewRow.ReloadPartRow(true);
+										currentPartView.ReloadPartRow(true);
 									}
 									else
 									{
-										partViewRow.IsOutOfDate(true);
+										currentPartView.IsOutOfDate(true);
 									}
 								}
 								var kvpList = new SortableBindingList<PartView_Row>();
@@ -513,9 +513,9 @@ namespace Jalvavel.Forms.Plm
 								if (kvpList.Count > 0)
 								{
 									var wcm = new FormPartMultiModifManager();
-									if ((Param.DrawingStatus == false || projectRow.Locked == false) && projectRow.ArcLocked == false)
+									if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
 									{
-										var fnc = new Function(GetRights(gestionControl.Function));
+										var fnc = new Function(GetRights(activeGrid.Function));
 										wcm.SetDroits(fnc);
 									}
 									else
@@ -525,18 +525,18 @@ namespace Jalvavel.Forms.Plm
 									if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 									{
 										partViewTable.AddNeedUpdate();
-										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-										selectionUpdateSubscribed = true;
+										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										refreshing = true;
 									}
 									wcm.PartViewTable = partViewTable;
-									wcm.FromArchive = projectRow.ArcMoved;
+									wcm.FromArchive = currentProject.ArcMoved;
 									base.OpenModalManagedForm(wcm, true, GetModalOptions(level));
-									gestionControl.Cursor = System.Windows.Forms.Cursors.Arrow;
-									if (selectionUpdateSubscribed)
+									activeGrid.Cursor = System.Windows.Forms.Cursors.Arrow;
+									if (refreshing)
 									{
 										partViewTable.DeleteNeedUpdate();
-										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-										selectionUpdateSubscribed = false;
+										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										refreshing = false;
 									}
 									if (wcm.TemplatedPartChanged)
 									{
@@ -555,7 +555,7 @@ namespace Jalvavel.Forms.Plm
 								// element, when asked to through openProductPart. A product
 								// assembly row always opens it.
 								bool canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing = editedElement.ID >= 0;
-								bool isAssemblyAndCanBeOpenAsSpecialPart = assemblyViewRow != null && assemblyViewRow.RowIsProductAssembly;
+								bool isAssemblyAndCanBeOpenAsSpecialPart = currentAssemblyView != null && currentAssemblyView.RowIsProductAssembly;
 								bool isProductAndCanBeOpenAsSpecialPart = openProductPart && clickedPartViewRow != null && clickedPartViewRow.RowIsProduct;
 								if (canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing && isProductAndCanBeOpenAsSpecialPart || isAssemblyAndCanBeOpenAsSpecialPart)
 								{
@@ -564,8 +564,8 @@ namespace Jalvavel.Forms.Plm
 								else
 								{
 									var f1 = new FormPartManager();
-									if ((Param.DrawingStatus == false || projectRow.Locked == false) && projectRow.ArcLocked == false)
-										f1.SetDroits(new Function(GetRights(gestionControl.Function)));
+									if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
+										f1.SetDroits(new Function(GetRights(activeGrid.Function)));
 									else
 										f1.SetDroits(new Function());
 									f1.FermetureSurAutreSaisie = true;
@@ -577,22 +577,22 @@ namespace Jalvavel.Forms.Plm
 									if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 									{
 										partViewTable.AddNeedUpdate();
-										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-										selectionUpdateSubscribed = true;
+										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										refreshing = true;
 									}
 									f1.PartViewTable = partViewTable;
-									f1.PartViewRow = partViewRow;
-									f1.FromArchive = projectRow.ArcMoved;
+									f1.PartViewRow = currentPartView;
+									f1.FromArchive = currentProject.ArcMoved;
 									// The quantity before editing. If it changes, the assembly ID
 									// is passed so that the quantities in standard-project copies
 									// follow. Otherwise -1 is passed.
-									var qtyFromParent = (partViewRow == null) ? (-1) : partViewRow.KEYR_QTY.ToInt32(0);
+									var qtyFromParent = (currentPartView == null) ? (-1) : currentPartView.KEYR_QTY.ToInt32(0);
 									base.OpenModalManagedForm(f1, true, GetModalOptions(level));
-									if (selectionUpdateSubscribed)
+									if (refreshing)
 									{
 										partViewTable.DeleteNeedUpdate();
-										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedSelectionUpdate);
-										selectionUpdateSubscribed = false;
+										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										refreshing = false;
 									}
 									// A result of -1 means there is no part any more, so the row
 									// and the part selection are reset instead of changed.
@@ -601,7 +601,7 @@ namespace Jalvavel.Forms.Plm
 										ChangePart(f1.SelectedPart);
 									else if (f1.SelectedPart == -1)
 									{
-										partViewRow = null;
+										currentPartView = null;
 										SetSelectedPart(-1, ProjectGuid.Null, "", -1, PartsOfPRS.Nothing );
 									}
 									if (f1.OpenDrawing())
@@ -644,18 +644,18 @@ namespace Jalvavel.Forms.Plm
 							UpdatePartButtons();
 							// Keeps partElement in step with the row after the refresh. A row with
 							// PCE_ID -1 has no stored part, so it is skipped.
-							if (partViewRow != null && Convert.ToInt32(partViewRow.PCE_ID.ToString()) != -1)
+							if (currentPartView != null && Convert.ToInt32(currentPartView.PCE_ID.ToString()) != -1)
 							{
-								partElement.Set(partViewRow.PCE_NAM.ToString(), ProjectGuid.Null, Convert.ToInt32(partViewRow.PCE_ID.ToString()));
+								partElement.Set(currentPartView.PCE_NAM.ToString(), ProjectGuid.Null, Convert.ToInt32(currentPartView.PCE_ID.ToString()));
 							}
 							break;
 						}
 				}
 				base.SuspendBindingNormeLinBase = false;
-				gestionControl.Cursor = System.Windows.Forms.Cursors.Arrow;
+				activeGrid.Cursor = System.Windows.Forms.Cursors.Arrow;
 				if (editGrid)
 				{
-					gestionControl.EditGrid = true;
+					activeGrid.EditGrid = true;
 				}
 			}
 			RefreshToolbar();

@@ -127,12 +127,12 @@ namespace Jalvavel.Forms.Plm
                         _formContrat.bDroitModification = false;
                         _formContrat.FermetureSurAutreSaisie = true;
                         _formContrat.DisableBtnDelete = true;
-                        _formContrat.SelectedContract = crk.ID;
+                        _formContrat.SelectedContract = phaseViewElement.ID;
                         _formContrat.ContractTable = contractLookupTable;
                         OpenModalManagedForm(_formContrat, true, GetLevelString(uLevel));
                         // SetContract runs only when the picker's choice differs from crk.ID, so
                         // reselecting the current contract triggers no reload.
-                        if (_formContrat.SelectedContract != crk.ID)
+                        if (_formContrat.SelectedContract != phaseViewElement.ID)
                             SetContract(_formContrat.SelectedContract);
                         // The tab move compares against cpw.ID saved before the dialog, not
                         // crk.ID, so it follows what was selected when the picker opened.
@@ -149,8 +149,8 @@ namespace Jalvavel.Forms.Plm
                         _formProjet.bDroitModification = false;
                         _formProjet.FermetureSurAutreSaisie = true;
                         _formProjet.DisableBtnDelete = true;
-                        _formProjet.SelectedContract = crk.ID;
-                        _formProjet.SelectedProject = crl.ID;
+                        _formProjet.SelectedContract = phaseViewElement.ID;
+                        _formProjet.SelectedProject = jobViewElement.ID;
                         _formProjet.Projecttable = projectLookupTable;
                         // The selection-update handler is attached only while parts are selected
                         // in csr, and cpd records it so the same handler is detached after the
@@ -158,7 +158,7 @@ namespace Jalvavel.Forms.Plm
                         if (partSelection != null && partSelection.NbPartInSelectPart > 0)
                         {
                             projectLookupTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                            cpd = true;
+                            refreshing = true;
                         }
                         _formProjet.bPhaseLancement = true;
                         _formProjet.ContractChanged += _formProjet_ContractChanged;
@@ -170,13 +170,13 @@ namespace Jalvavel.Forms.Plm
                             _formProjet.SetDroits(projectFunction);
                         OpenModalManagedForm(_formProjet, true, GetLevelString(uLevel));
                         {
-                            if (cpd)
+                            if (refreshing)
                             {
                                 projectLookupTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                                cpd = false;
+                                refreshing = false;
                             }
                         }
-                        if (_formProjet.SelectedProject != crl.ID)
+                        if (_formProjet.SelectedProject != jobViewElement.ID)
                             SetProject(_formProjet.SelectedProject);
                         if (_formProjet.SelectedProject != _saveProj)
                         {
@@ -188,28 +188,28 @@ namespace Jalvavel.Forms.Plm
                     case Level.Phase:
                         // Phase and job pickers need a selected project; with crl.ID of -1 nothing
                         // opens.
-                        if (crl.ID != -1)
+                        if (jobViewElement.ID != -1)
                         {
-                            var saveID = crm.ID;
+                            var saveID = jobDetViewElement.ID;
                             FormPhaseManager _FormPhase = new FormPhaseManager();
                             _FormPhase.SetDroits(Form.dgvPhasePhase.Function);
                             _FormPhase.FermetureSurAutreSaisie = true;
-                            _FormPhase.SelectedProject = crl.ID;
-                            _FormPhase.SelectedPhase = crm.ID;
+                            _FormPhase.SelectedProject = jobViewElement.ID;
+                            _FormPhase.SelectedPhase = jobDetViewElement.ID;
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
                                     phaseTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                                    cpd = true;
+                                    refreshing = true;
                                 }
                             _FormPhase.PhaseTable = phaseTable;
                             OpenModalManagedForm(_FormPhase, true, GetLevelString(uLevel));
-                            if (cpd)
+                            if (refreshing)
                             {
                                 phaseTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                                cpd = false;
+                                refreshing = false;
                             }
-                            if (_FormPhase.SelectedPhase != crm.ID)
+                            if (_FormPhase.SelectedPhase != jobDetViewElement.ID)
                                 SetPhase(_FormPhase.SelectedPhase);
                             if (_FormPhase.SelectedPhase != saveID)
                             {
@@ -220,29 +220,29 @@ namespace Jalvavel.Forms.Plm
                         break;
 
                     case Level.Job:
-                        if (crl.ID != -1)
+                        if (jobViewElement.ID != -1)
                         {
-                            var saveID = crn.ID;
+                            var saveID = toolingElement.ID;
                             FormJobManager _FormJob = new FormJobManager();
                             _FormJob.SetDroits(Form.dgvPhaseJob.Function);
                             _FormJob.FermetureSurAutreSaisie = true;
-                            _FormJob.SelectedProject = crl.ID;
-                            _FormJob.SelectedPhase = crm.ID;
-                            _FormJob.SelectedJob = crn.ID;
+                            _FormJob.SelectedProject = jobViewElement.ID;
+                            _FormJob.SelectedPhase = jobDetViewElement.ID;
+                            _FormJob.SelectedJob = toolingElement.ID;
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
                                     jobTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                                    cpd = true;
+                                    refreshing = true;
                                 }
                             _FormJob.JobTable = jobTable;
                             OpenModalManagedForm(_FormJob, true, GetLevelString(uLevel));
-                            if (cpd)
+                            if (refreshing)
                             {
                                 jobTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                                cpd = false;
+                                refreshing = false;
                             }
-                            if (_FormJob.SelectedJob != crn.ID)
+                            if (_FormJob.SelectedJob != toolingElement.ID)
                                 SetJob(_FormJob.SelectedJob);
                             if (_FormJob.SelectedJob != saveID)
                             {
@@ -255,18 +255,18 @@ namespace Jalvavel.Forms.Plm
                     case Level.JobDet:
                         // The job detail picker needs a selected job; with crn.ID of -1 nothing
                         // opens.
-                        if (crn.ID != -1)
+                        if (toolingElement.ID != -1)
                         {
                             var _formJobDet = new FormJobDetManager();
                             _formJobDet.SetDroits(Form.dgvPhaseJobDet.Function);
                             _formJobDet.FermetureSurAutreSaisie = true;
-                            _formJobDet.JOB_ID = crn.ID;
-                            _formJobDet.COM_ID = crl.ID;
+                            _formJobDet.JOB_ID = toolingElement.ID;
+                            _formJobDet.COM_ID = jobViewElement.ID;
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
                                     jobDetTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                                    cpd = true;
+                                    refreshing = true;
                                 }
                             _formJobDet.JobDetTable = jobDetTable;
                             // With a parent element the picker is preselected on that key;
@@ -276,14 +276,14 @@ namespace Jalvavel.Forms.Plm
                             else
                                 _formJobDet.ecCle0_KeySelected(this, new KeySelectedEventArgs(Traduction.TradWord(Titre)));
                             OpenModalManagedForm(_formJobDet, true, GetLevelString(uLevel));
-                            if (cpd)
+                            if (refreshing)
                             {
                                 jobDetTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
-                                cpd = false;
+                                refreshing = false;
                             }
                             // The job detail picker reports a language id; a different one is
                             // applied through SetLangChange.
-                            if (_formJobDet.LAN_ID != cro.ID)
+                            if (_formJobDet.LAN_ID != statusViewElement.ID)
                                 SetLangChange(_formJobDet.LAN_ID);
                             // The job detail grid is refreshed from its current row even when
                             // nothing changed in the picker.
@@ -311,13 +311,13 @@ namespace Jalvavel.Forms.Plm
                 case Level.Job:
                     // Without a selected phase (crm.ID of -1), the phase name is replaced by a
                     // different separator constant.
-                    if (crm.ID != -1)
+                    if (jobDetViewElement.ID != -1)
                         _RC = Form.btnPhaseJob.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhasePhase.SelectedElement + Const.txtSEPARATORMSG47;
                     else
                         _RC = Form.btnPhaseJob.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG49;
                     break;
                 case Level.JobDet:
-                    if (crm.ID != -1)
+                    if (jobDetViewElement.ID != -1)
                         _RC = Form.btnPhaseJobDet.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhasePhase.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseJob.SelectedElement + Const.txtSEPARATORMSG47;
                     else
                         _RC = Form.btnPhaseJobDet.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG49 + Form.btnPhaseJob.SelectedElement + Const.txtSEPARATORMSG47;

@@ -59,13 +59,13 @@ namespace Jalvavel.Forms.Plm
                 {
                     case Level.Contract:
                         dgn(Contract.ID, Contract.Name);
-                        dgw(level, forceUpdate);
+                        OnLevelChangedEvent(level, forceUpdate);
                         // dgb only runs when the level on entry was already Contract.
-                        if (curXLevel == Level.Contract) dgb(Contract.ID);
+                        if (curXLevel == Level.Contract) SelectContract(Contract.ID);
                         dgo(Project.ID, Project.Name);
-                        dgp(Drawing.ID, Drawing.Name);
-                        dgq(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        dgr(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
+                        OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
                         break;
 
                     case Level.Project:
@@ -73,14 +73,14 @@ namespace Jalvavel.Forms.Plm
                         // captured on entry.
                         if (curXLevel == Level.Project)
                         {
-                            if (curXContract == contractElement) dgc(Project.ID);
+                            if (curXContract == contractElement) SelectProject(Project.ID);
                         }
                         dgn(Contract.ID, Contract.Name);
                         dgo(Project.ID, Project.Name);
-                        dgw(level, forceUpdate);
-                        dgp(Drawing.ID, Drawing.Name);
-                        dgq(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        dgr(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnLevelChangedEvent(level, forceUpdate);
+                        OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
+                        OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
                         break;
 
                     case Level.Drawing:
@@ -90,15 +90,15 @@ namespace Jalvavel.Forms.Plm
                         {
                             if (curXContract == contractElement)
                             {
-                                if (curXProject == projectElement) dgd(Drawing.ID);
+                                if (curXProject == projectElement) SelectAssemblyDessin(Drawing.ID);
                             }
                         }
                         dgn(Contract.ID, Contract.Name);
                         dgo(Project.ID, Project.Name);
-                        dgp(Drawing.ID, Drawing.Name);
-                        dgw(level, forceUpdate);
-                        dgq(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        dgr(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
+                        OnLevelChangedEvent(level, forceUpdate);
+                        OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
                         break;
 
                     case Level.Assembly:
@@ -110,25 +110,25 @@ namespace Jalvavel.Forms.Plm
                             {
                                 if (curXProject == projectElement)
                                 {
-                                    if (curXDrawing == drawingElement) dge(Assembly.ID);
+                                    if (curXDrawing == drawingElement) SelectAssembly(Assembly.ID);
                                 }
                             }
                         }
                         dgn(Contract.ID, Contract.Name);
                         dgo(Project.ID, Project.Name);
-                        dgp(Drawing.ID, Drawing.Name);
-                        dgq(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        dgw(level, forceUpdate);
-                        dgr(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
+                        OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
+                        OnLevelChangedEvent(level, forceUpdate);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
                         break;
 
                     case Level.Part:
                         dgn(Contract.ID, Contract.Name);
                         dgo(Project.ID, Project.Name);
-                        dgp(Drawing.ID, Drawing.Name);
-                        dgq(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        dgr(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
-                        dgw(level, forceUpdate);
+                        OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
+                        OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnLevelChangedEvent(level, forceUpdate);
                         // Unlike the other branches, this comparison runs after every setter and
                         // dgw. dgf therefore only runs if none of those calls replaced cpw, cpx,
                         // cpy or cpz.
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm
                                 {
                                     if (curXDrawing == drawingElement)
                                     {
-                                        if (curXAssembly == assemblyElement) dgf(Part.ID);
+                                        if (curXAssembly == assemblyElement) SelectPart(Part.ID);
                                     }
                                 }
                             }
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Any exception from the calls above is absorbed, and dgw is called again with cpj
                 // and no forced update.
-                dgw(cpj, false);
+                OnLevelChangedEvent(previousLevel, false);
             }
         }
 
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm
                 if (currentLevel == Level.Assembly && assemblyView_Row != null && assemblyView_Row.HaveInternalGuid) guid = ProjectGuid.Parse(((object)assemblyView_Row.InternalGuid).ToString());
                 // With productDataGridView, the element is built from the cqo cell alone, with no
                 // guid or cqp name.
-                ContractElement element = productDataGridView != null ? new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[cqo].Value)) : new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[cqo].Value), guid, dataGridViewRow.Cells[cqp].Value.ToString());
+                ContractElement element = productDataGridView != null ? new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[filterText].Value)) : new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[filterText].Value), guid, dataGridViewRow.Cells[sortText].Value.ToString());
                 switch (currentLevel)
                 {
                     case Level.Project:

@@ -37,6 +37,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Jalvavel.Forms.Plm.Nesting;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -285,7 +286,7 @@ namespace Jalvavel.Forms.Plm
 			BuildViewColumns.Part(base.Form.dgvPart, mode, true, base.Form.dgvProduct);
 			// Must run after the part columns are built, otherwise the lookup returns null. The
 			// cast also yields null if that column is not a DbSearchTextBoxColumn.
-			this.cra = base.Form.dgvPart.Columns[global::aps.aicm(296061)] as DbSearchTextBoxColumn;
+			this.searchColumn = base.Form.dgvPart.Columns[global::aps.aicm(296061)] as DbSearchTextBoxColumn;
 			// Phase grids get columns only when phases are enabled; otherwise they stay without
 			// columns.
 			if (Param.bPhase)
@@ -502,7 +503,7 @@ namespace Jalvavel.Forms.Plm
 					// displayed.
 					if (partViewTable.Count > 0)
 					{
-						this.cuc.StartLoading(partViewTable.GetPartTable());
+						this.drawingLateLoading.StartLoading(partViewTable.GetPartTable());
 					}
 				}
 			}

@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.btnAdditionalsInformations.Checked)
                 if (assemblyViewTable != null)
                     if (assemblyViewTable.Count > 0)
-                        cuc.StartLoading(assemblyViewTable);
+                        drawingLateLoading.StartLoading(assemblyViewTable);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.btnAdditionalsInformations.Checked)
                 if (drawingTable != null)
                     if (drawingTable.Count > 0)
-                        cuc.StartLoading(drawingTable);
+                        drawingLateLoading.StartLoading(drawingTable);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.btnAdditionalsInformations.Checked)
                 if (projectTable != null)
                     if (projectTable.Count > 0)
-                        cuc.StartLoading(projectTable);
+                        drawingLateLoading.StartLoading(projectTable);
         }
 
         /// <summary>
@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.btnAdditionalsInformations.Checked)
                 if (contractTable != null)
                     if (contractTable.Count > 0)
-                        cuc.StartLoading(contractTable);
+                        drawingLateLoading.StartLoading(contractTable);
         }
 
         #region Phase Management
@@ -92,7 +92,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.btnAdditionalsInformations.Checked)
                 if (phaseTable != null)
                     if (phaseTable.Count > 0)
-                        cuc.StartLoading(phaseTable);
+                        drawingLateLoading.StartLoading(phaseTable);
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.btnAdditionalsInformations.Checked)
                 if (jobTable != null)
                     if (jobTable.Count > 0)
-                        cuc.StartLoading(jobTable);
+                        drawingLateLoading.StartLoading(jobTable);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (lastGrid.Validate())
             {
-                if (!dno())
+                if (!IsPhaseLoaderBusy())
                 {
                     if (Param.bPhase)
                     {
@@ -134,19 +134,19 @@ namespace Jalvavel.Forms.Plm
                                     // ctg is set and the project ID differs from its counterpart;
                                     // with ctg false, staying on this level never refreshes the
                                     // database cache.
-                                    bSelectionChange = ctg && crq.ID != crk.ID;
+                                    bSelectionChange = previewLoaded && menuContractElement.ID != phaseViewElement.ID;
                                     break;
                                 case Level.ProjectManagerPhaseForm:
                                     // Each deeper level compares one more pair of IDs, so a change
                                     // anywhere above the current level also counts as a selection
                                     // change.
-                                    bSelectionChange = crq.ID != crk.ID || crr.ID != crl.ID;
+                                    bSelectionChange = menuContractElement.ID != phaseViewElement.ID || menuProjectElement.ID != jobViewElement.ID;
                                     break;
                                 case Level.ProjectManagerJobForm:
-                                    bSelectionChange = crq.ID != crk.ID || crr.ID != crl.ID || crs.ID != crm.ID;
+                                    bSelectionChange = menuContractElement.ID != phaseViewElement.ID || menuProjectElement.ID != jobViewElement.ID || menuDrawingElement.ID != jobDetViewElement.ID;
                                     break;
                                 case Level.ProjectManagerJobDetForm:
-                                    bSelectionChange = crq.ID != crk.ID || crr.ID != crl.ID || crs.ID != crm.ID || crt.ID != crn.ID;
+                                    bSelectionChange = menuContractElement.ID != phaseViewElement.ID || menuProjectElement.ID != jobViewElement.ID || menuDrawingElement.ID != jobDetViewElement.ID || menuAssemblyElement.ID != toolingElement.ID;
                                     break;
                             }
 
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm
                                         Form.btnPhaseJob.Checked = false;
                                         Form.btnPhaseJobDet.Checked = false;
 
-                                        dqe();
+                                        PreselectionPhase();
                                         break;
                                     case Level.ProjectManagerEnginForm:
                                         lastGrid = Form.dgvPhaseProject;
@@ -200,13 +200,13 @@ namespace Jalvavel.Forms.Plm
                                         Form.btnPhaseJob.Checked = false;
                                         Form.btnPhaseJobDet.Checked = false;
 
-                                        dqe();
+                                        PreselectionPhase();
                                         break;
                                     case Level.ProjectManagerPhaseForm:
                                         // The phase and job levels are entered only when crl holds
                                         // a real element; an ID of -1 stands for no selection, and
                                         // the screen then stays on its current level.
-                                        if (crl.ID != -1)
+                                        if (jobViewElement.ID != -1)
                                         {
                                             lastGrid = Form.dgvPhasePhase;
                                             openLevel = Selector;
@@ -223,11 +223,11 @@ namespace Jalvavel.Forms.Plm
                                             Form.btnPhaseJob.Checked = false;
                                             Form.btnPhaseJobDet.Checked = false;
 
-                                            dqe();
+                                            PreselectionPhase();
                                         }
                                         break;
                                     case Level.ProjectManagerJobForm:
-                                        if (crl.ID != -1)
+                                        if (jobViewElement.ID != -1)
                                         {
                                             lastGrid = Form.dgvPhaseJob;
                                             openLevel = Selector;
@@ -244,13 +244,13 @@ namespace Jalvavel.Forms.Plm
                                             Form.btnPhaseJob.Checked = true;
                                             Form.btnPhaseJobDet.Checked = false;
 
-                                            dqe();
+                                            PreselectionPhase();
                                         }
                                         break;
                                     case Level.ProjectManagerJobDetForm:
                                         // The job-detail level requires crn, not crl, to be
                                         // selected; when it is -1 the level is not entered.
-                                        if (crn.ID != -1)
+                                        if (toolingElement.ID != -1)
                                         {
                                             lastGrid = Form.dgvPhaseJobDet;
                                             openLevel = Selector;
@@ -270,18 +270,18 @@ namespace Jalvavel.Forms.Plm
                                             ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = openedProject.COM_UNI.ToEnumType<Unite>();
                                             ((SPTextBoxMesureColumn)Form.dgvPhaseJobDet.Columns[""]).Unite = openedProject.COM_UNI.ToEnumType<Unite>();
 
-                                            dqe();
+                                            PreselectionPhase();
                                         }
                                         break;
                                 }
                             }
                             // Reset whether or not the level switch took place.
-                            cpc = false;
+                            loading = false;
 
                             // The job-detail level is left out here, so dex() runs only for the
                             // four upper levels.
                             if (Selector == Level.ProjectManagerCustomerForm || Selector == Level.ProjectManagerEnginForm || Selector == Level.ProjectManagerPhaseForm || Selector == Level.ProjectManagerJobForm)
-                                dex();
+                                EnableTimer();
 
                             // The state filter is meaningful only on the project grid, so it is
                             // enabled there and disabled on every other level.
@@ -354,7 +354,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (openLevel == Level.ProjectManagerCustomerForm)
                 {
-                    dol(Form.dgvPhaseContract.CurrentRow);
+                    UpdateContractByPhase(Form.dgvPhaseContract.CurrentRow);
                 }
             }
         }
@@ -365,7 +365,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (openLevel == Level.ProjectManagerEnginForm)
                 {
-                    dom(Form.dgvPhaseProject.CurrentRow);
+                    UpdateProjectByContract(Form.dgvPhaseProject.CurrentRow);
                 }
             }
         }
@@ -376,7 +376,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (openLevel == Level.ProjectManagerPhaseForm)
                 {
-                    don(Form.dgvPhasePhase.CurrentRow);
+                    UpdatePhaseByProject(Form.dgvPhasePhase.CurrentRow);
                 }
             }
         }
@@ -387,7 +387,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (openLevel == Level.ProjectManagerJobForm)
                 {
-                    doo(Form.dgvPhaseJob.CurrentRow);
+                    UpdateJobByPhase(Form.dgvPhaseJob.CurrentRow);
                 }
             }
         }
@@ -398,7 +398,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (openLevel == Level.ProjectManagerJobDetForm)
                 {
-                    dop(Form.dgvPhaseJobDet.CurrentRow);
+                    JobDet_SelectionChanged(Form.dgvPhaseJobDet.CurrentRow);
                 }
             }
         }
@@ -425,7 +425,7 @@ namespace Jalvavel.Forms.Plm
                         // still called explicitly, so the row is handled even when the event is
                         // suppressed by cqr.
                         Form.dgvPhaseContract.CurrentCell = Form.dgvPhaseContract.Rows[iCount].Cells["CUS_COD"];
-                        dol(Form.dgvPhaseContract.CurrentRow);
+                        UpdateContractByPhase(Form.dgvPhaseContract.CurrentRow);
                         return;
                     }
                     iCount++;
@@ -433,7 +433,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.dgvPhaseContract.Rows.Count > 0)
             {
                 Form.dgvPhaseContract.CurrentCell = Form.dgvPhaseContract.Rows[0].Cells["CUS_COD"];
-                dol(Form.dgvPhaseContract.CurrentRow);
+                UpdateContractByPhase(Form.dgvPhaseContract.CurrentRow);
             }
         }
 
@@ -450,7 +450,7 @@ namespace Jalvavel.Forms.Plm
                     if (Convert.ToInt32(Form.dgvPhaseProject.Rows[iCount].Cells["COM_COD"].FormattedValue.ToString()) == ID)
                     {
                         Form.dgvPhaseProject.CurrentCell = Form.dgvPhaseProject.Rows[iCount].Cells["COM_COD"];
-                        dom(Form.dgvPhaseProject.CurrentRow);
+                        UpdateProjectByContract(Form.dgvPhaseProject.CurrentRow);
                         return;
                     }
                     iCount++;
@@ -458,7 +458,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.dgvPhaseProject.Rows.Count > 0)
             {
                 Form.dgvPhaseProject.CurrentCell = Form.dgvPhaseProject.Rows[0].Cells["COM_COD"];
-                dom(Form.dgvPhaseProject.CurrentRow);
+                UpdateProjectByContract(Form.dgvPhaseProject.CurrentRow);
             }
         }
 
@@ -475,7 +475,7 @@ namespace Jalvavel.Forms.Plm
                     if (Convert.ToInt32(Form.dgvPhasePhase.Rows[iCount].Cells["PRJ_COD"].FormattedValue.ToString()) == ID)
                     {
                         Form.dgvPhasePhase.CurrentCell = Form.dgvPhasePhase.Rows[iCount].Cells["PRJ_COD"];
-                        don(Form.dgvPhasePhase.CurrentRow);
+                        UpdatePhaseByProject(Form.dgvPhasePhase.CurrentRow);
                         return;
                     }
                     iCount++;
@@ -483,7 +483,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.dgvPhasePhase.Rows.Count > 0)
             {
                 Form.dgvPhasePhase.CurrentCell = Form.dgvPhasePhase.Rows[0].Cells["PRJ_COD"];
-                don(Form.dgvPhasePhase.CurrentRow);
+                UpdatePhaseByProject(Form.dgvPhasePhase.CurrentRow);
             }
         }
 
@@ -500,7 +500,7 @@ namespace Jalvavel.Forms.Plm
                     if (ValvoNia.Base.Tools.ConversionFunctions.StringToInt(Form.dgvPhaseJob.Rows[iCount].Cells["JOB_COD"].FormattedValue.ToString()) == ID)
                     {
                         Form.dgvPhaseJob.CurrentCell = Form.dgvPhaseJob.Rows[iCount].Cells["JOB_COD"];
-                        doo(Form.dgvPhaseJob.CurrentRow);
+                        UpdateJobByPhase(Form.dgvPhaseJob.CurrentRow);
                         return;
                     }
                     iCount++;
@@ -508,7 +508,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.dgvPhaseJob.Rows.Count > 0)
             {
                 Form.dgvPhaseJob.CurrentCell = Form.dgvPhaseJob.Rows[0].Cells["JOB_COD"];
-                doo(Form.dgvPhaseJob.CurrentRow);
+                UpdateJobByPhase(Form.dgvPhaseJob.CurrentRow);
             }
         }
         #endregion

@@ -216,13 +216,13 @@ namespace Jalvavel.Forms.Plm
                         name = "";
                     }
 
-                    DoUpdateJob(id, name, idJobStatus);
+                    SelectJob(id, name, idJobStatus);
                 }
             }
             else
             {
                 //Null
-                DoUpdateJob(-1, "", -1);
+                SelectJob(-1, "", -1);
             }
         }
         //jobDetail --> JobDetRow
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm
                     // The job id is converted via its string form, so a DBNull JOB_ID throws here.
                     int idDwg = System.Convert.ToInt32(idValue.ToString());
 
-                    DoUpdateJobDet(idDwg, str);
+                    SelectJobDet(idDwg, str);
                     // The cast to JobDet_Row throws if the grid is bound to another row type; it
                     // yields null only when nothing is bound.
                     currentJobDet = (JobDet_Row)dataGridViewRow.DataBoundItem;
@@ -314,7 +314,7 @@ namespace Jalvavel.Forms.Plm
                         Form.dgvPhaseJobDet.Columns[aps.aicm(298147)].Visible = false;
                         // The weight is recomputed only when a part is selected, after the flag is
                         // set.
-                        cpc = true;
+                        loading = true;
                         RefreshWeight();
                     }
                 }
@@ -324,18 +324,18 @@ namespace Jalvavel.Forms.Plm
                 // Clearing the current job detail before the update keeps the stored item from
                 // pointing at a row that is no longer selected.
                 currentJobDet = null;
-                DoUpdateJobDet(-1, ""); //JOB_ID
+                SelectJobDet(-1, ""); //JOB_ID
             }
         }
         private void DoUpdateContract(int contractId, string contractName)
         {
             // Reselecting the same contract is a no-op, so re-entering the handler from a grid
             // refresh does not wipe the lower levels.
-            if (crk.ID != contractId)
+            if (phaseViewElement.ID != contractId)
             {
                 // The selection record is updated before the cascade, so the nested DoUpdate calls
                 // see the new contract.
-                crk.Set(contractName, ProjectGuid.Null, contractId);
+                phaseViewElement.Set(contractName, ProjectGuid.Null, contractId);
 
                 if (contractId == -1)
                 {
@@ -353,8 +353,8 @@ namespace Jalvavel.Forms.Plm
                 // level already at -1 skips its own cascade, so the resets stay cheap.
                 DoUpdateProject(-1, "");
                 DoUpdatePhase(-1, "");
-                DoUpdateJob(-1, "", -1);
-                DoUpdateJobDet(-1, "");
+                SelectJob(-1, "", -1);
+                SelectJobDet(-1, "");
 
                 // Detaching the lower grids' data sources keeps rows from the previous contract
                 // from staying visible.
@@ -370,9 +370,9 @@ namespace Jalvavel.Forms.Plm
         private void DoUpdateProject(int projectId, string projectName)
         {
             // As with the contract, an unchanged project id skips the whole cascade.
-            if (crl.ID != projectId)
+            if (jobViewElement.ID != projectId)
             {
-                crl.Set(projectName, ProjectGuid.Null, projectId);
+                jobViewElement.Set(projectName, ProjectGuid.Null, projectId);
 
                 // When the project grid itself drives the change, its bound row is reused;
                 // otherwise the project is fetched by id, which also runs for -1.
@@ -405,8 +405,8 @@ namespace Jalvavel.Forms.Plm
                 // A project change resets phase, job and job detail, but never the contract above
                 // it.
                 DoUpdatePhase(-1, "");
-                DoUpdateJob(-1, "", -1);
-                DoUpdateJobDet(-1, "");
+                SelectJob(-1, "", -1);
+                SelectJobDet(-1, "");
 
                 Form.bsPhasePhase.DataSource = null;
                 Form.bsPhaseJob.DataSource = null;
@@ -418,9 +418,9 @@ namespace Jalvavel.Forms.Plm
         private void DoUpdatePhase(int phaseId, string phaseCode)
         {
             // An unchanged phase id skips the reset of the job and job-detail levels.
-            if (crm.ID != phaseId)
+            if (jobDetViewElement.ID != phaseId)
             {
-                crm.Set(phaseCode, ProjectGuid.Null, phaseId);
+                jobDetViewElement.Set(phaseCode, ProjectGuid.Null, phaseId);
 
                 if (phaseId == -1)
                 {
@@ -435,8 +435,8 @@ namespace Jalvavel.Forms.Plm
 
                 // Only the levels beneath the phase are reset; project and contract are left as
                 // they are.
-                DoUpdateJob(-1, "", -1);
-                DoUpdateJobDet(-1, "");
+                SelectJob(-1, "", -1);
+                SelectJobDet(-1, "");
 
                 Form.bsPhaseJob.DataSource = null;
                 Form.bsPhaseJobDet.DataSource = null;

@@ -23,12 +23,12 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	/// </summary>
 	private void SelectJob(int jobId, string jobName, int extra = -1)
 	{
-		if (crn.ID != jobId)
+		if (toolingElement.ID != jobId)
 		{
-			crn.Set(jobName, ProjectGuid.Null, jobId, extra);
+			toolingElement.Set(jobName, ProjectGuid.Null, jobId, extra);
 			if (jobId == -1)
 			{
-				dnz(Level.Job, null);
+				RetrieveSelectedPhaseElement(Level.Job, null);
 			}
 			else
 			{
@@ -36,7 +36,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 				// and the job level is refreshed.
 				SelectJobDet(-1, "");
 				base.Form.bsPhaseJobDet.DataSource = null;
-				dnz(Level.Job, jobName);
+				RetrieveSelectedPhaseElement(Level.Job, jobName);
 			}
 			dhp();
 		}
@@ -48,16 +48,16 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	/// </summary>
 	private void SelectJobDet(int jobDetId, string jobDetName)
 	{
-		if (cro.ID != jobDetId)
+		if (statusViewElement.ID != jobDetId)
 		{
-			cro.Set(jobDetName, ProjectGuid.Null, jobDetId);
+			statusViewElement.Set(jobDetName, ProjectGuid.Null, jobDetId);
 			if (jobDetId == -1)
 			{
-				dnz(Level.JobDet, null);
+				RetrieveSelectedPhaseElement(Level.JobDet, null);
 			}
 			else
 			{
-				dnz(Level.JobDet, jobDetName);
+				RetrieveSelectedPhaseElement(Level.JobDet, jobDetName);
 			}
 			dhp();
 		}
@@ -74,7 +74,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 			ContractElementDefCollection elementsPhaseData = GetElementsPhaseData();
 			if (lastGrid.SelectedRow.Count > 0)
 			{
-				dfh();
+				ShowSelectionPanel();
 				lastGrid.DoDragDrop(elementsPhaseData, DragDropEffects.Copy);
 			}
 		}
@@ -86,9 +86,9 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	/// </summary>
 	private void dgvPhaseContract_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
@@ -98,7 +98,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		// unsaved changes pending.
 		if (CurrentUser.GetFunctionByType(typeof(FormContractManager)).bModification && !((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmw(Level.Contract, crk);
+			ModifArborescence(Level.Contract, phaseViewElement);
 		}
 	}
 
@@ -106,7 +106,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (!((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmv(Level.Contract);
+			ModifArborescence(Level.Contract);
 		}
 	}
 
@@ -134,17 +134,17 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhaseContract_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
 	private void dgvPhaseProject_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
@@ -152,7 +152,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (!((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmv(Level.Project);
+			ModifArborescence(Level.Project);
 		}
 	}
 
@@ -168,7 +168,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (CurrentUser.GetFunctionByType(typeof(FormProjectManager)).bModification && !((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmw(Level.Project, crl);
+			ModifArborescence(Level.Project, jobViewElement);
 		}
 	}
 
@@ -188,17 +188,17 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhaseProject_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
 	private void dgvPhasePhase_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
@@ -208,7 +208,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		// screen's.
 		if (base.Form.dgvPhasePhase.Function.bModification && !((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmw(Level.Phase, crm);
+			ModifArborescence(Level.Phase, jobDetViewElement);
 		}
 	}
 
@@ -224,7 +224,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (!((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmv(Level.Phase);
+			ModifArborescence(Level.Phase);
 		}
 	}
 
@@ -244,17 +244,17 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhasePhase_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
 	private void dgvPhaseJob_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
@@ -270,7 +270,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (!((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmv(Level.Job);
+			ModifArborescence(Level.Job);
 		}
 	}
 
@@ -278,7 +278,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (base.Form.dgvPhaseJob.Function.bModification && !((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmw(Level.Job, crn);
+			ModifArborescence(Level.Job, toolingElement);
 		}
 	}
 
@@ -298,9 +298,9 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhaseJob_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
@@ -308,7 +308,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (base.Form.dgvPhaseJobDet.Function.bModification && !((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmw(Level.JobDet, cro);
+			ModifArborescence(Level.JobDet, statusViewElement);
 		}
 	}
 
@@ -316,7 +316,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	{
 		if (!((DevComponents.DotNetBar.BaseItem)base.Form.tsBtnSave).Enabled)
 		{
-			dmv(Level.JobDet);
+			ModifArborescence(Level.JobDet);
 		}
 	}
 
@@ -331,9 +331,9 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhaseJobDet_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 
@@ -347,7 +347,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		if (base.Form.dgvPhaseJobDet.Function.bCreation && e.Data.GetDataPresent(typeof(ContractElementDefCollection)))
 		{
 			ContractElementDefCollection contractElementDefCollection = e.Data.GetData(typeof(ContractElementDefCollection)) as ContractElementDefCollection;
-			if (contractElementDefCollection != null && contractElementDefCollection.HaveSameLevel() && contractElementDefCollection.Count > 0 && contractElementDefCollection[0].SelectedLevel != Level.Contract && contractElementDefCollection[0].SelectedLevel != Level.Project && contractElementDefCollection[0].SelectedLevel != Level.Job && contractElementDefCollection[0].SelectedLevel != Level.JobDet && contractElementDefCollection[0].SelectedLevel != Level.None && contractElementDefCollection[0].SelectedLevel != Level.Phase && contractElementDefCollection[0].Level2.ID == crl.ID)
+			if (contractElementDefCollection != null && contractElementDefCollection.HaveSameLevel() && contractElementDefCollection.Count > 0 && contractElementDefCollection[0].SelectedLevel != Level.Contract && contractElementDefCollection[0].SelectedLevel != Level.Project && contractElementDefCollection[0].SelectedLevel != Level.Job && contractElementDefCollection[0].SelectedLevel != Level.JobDet && contractElementDefCollection[0].SelectedLevel != Level.None && contractElementDefCollection[0].SelectedLevel != Level.Phase && contractElementDefCollection[0].Level2.ID == jobViewElement.ID)
 			{
 				// An empty job accepts any of these levels; otherwise the first existing line
 				// fixes what the job holds and only the matching kind may be added.
@@ -434,7 +434,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		{
 			paramLancement = ParamLancement.Model;
 		}
-		dataTable = Job_Factory.GetJobDetPossible(crl.ID, crn.ID, paramLancement, contractElementDefCollection, false, true);
+		dataTable = Job_Factory.GetJobDetPossible(jobViewElement.ID, toolingElement.ID, paramLancement, contractElementDefCollection, false, true);
 		for (int i = 0; i < dataTable.Rows.Count; i++)
 		{
 			drawingId = System.Convert.ToInt32(dataTable.Rows[i]["DWG_ID"]);
@@ -455,7 +455,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 				jobDet_Row = new JobDet_Row(jobDetTable.GetTable());
 				jobDet_Row.LAN_QTY = dataTable.Rows[i]["LAN_QTY"];
 				jobDet_Row["RTG_NOM"] = dataTable.Rows[i]["RTG_NOM"];
-				jobDet_Row.JOB_ID = crn.ID;
+				jobDet_Row.JOB_ID = toolingElement.ID;
 				jobDet_Row.DWG_ID = drawingId;
 				if (paramLancement != 0)
 				{
@@ -497,9 +497,9 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhaseJobDet_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)
 	{
-		if (!cti)
+		if (!saving)
 		{
-			dmm();
+			UpdateMessageForState();
 		}
 	}
 }

@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm
                 ClearHighlightedRows(Form.dgvPhaseJob);
                 ClearHighlightedRows(Form.dgvPhaseJobDet);
 
-                cti = true;
+                saving = true;
                 // Every level's worker is cancelled before a new load begins, so a slower load
                 // from an earlier level cannot finish afterwards and overwrite the grid for the
                 // new level.
@@ -83,11 +83,11 @@ namespace Jalvavel.Forms.Plm
 
                 // Each held selection keeps its name and ID but loses its GUID, so the reselect
                 // step after loading can match rows by ID once the table is rebuilt.
-                crq.Set(crk.Name, ProjectGuid.Null, crk.ID);
-                crr.Set(crl.Name, ProjectGuid.Null, crl.ID);
-                crs.Set(crm.Name, ProjectGuid.Null, crm.ID);
-                crt.Set(crn.Name, ProjectGuid.Null, crn.ID);
-                cru.Set(cro.Name, ProjectGuid.Null, cro.ID);
+                menuContractElement.Set(phaseViewElement.Name, ProjectGuid.Null, phaseViewElement.ID);
+                menuProjectElement.Set(jobViewElement.Name, ProjectGuid.Null, jobViewElement.ID);
+                menuDrawingElement.Set(jobDetViewElement.Name, ProjectGuid.Null, jobDetViewElement.ID);
+                menuAssemblyElement.Set(toolingElement.Name, ProjectGuid.Null, toolingElement.ID);
+                menuPartElement.Set(statusViewElement.Name, ProjectGuid.Null, statusViewElement.ID);
 
                 // The shared database object is emptied so that each level starts with only the
                 // table its completed handler adds.
@@ -96,8 +96,8 @@ namespace Jalvavel.Forms.Plm
                 SpDatabase.dbcExecAfterLastTable.Clear();
                 SpDatabase.dbcExecBeforeFirstTable.Clear();
 
-                cqv = string.Empty;
-                ctd = false;
+                lastSearch = string.Empty;
+                docking = false;
 
                 // The previous level's locks are released by clearing the old manager before a new
                 // one is created for the target level.
@@ -126,13 +126,13 @@ namespace Jalvavel.Forms.Plm
                             // contract is obtained. When it is refused, the grid is emptied, the
                             // flag is raised, and loading is finished at once so the wait cursor
                             // and progress bar are still reset.
-                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, -1, -1, -1, -1, TopLevel.Contract))
+                            if (lockManager.SetLockVisualisation(openLevel, phaseViewElement.ID, -1, -1, -1, -1, TopLevel.Contract))
                             {
                                 Form.bgwLoadPhaseProject.RunWorkerAsync();
                             }
                             else
                             {
-                                ctd = true;
+                                docking = true;
                                 Form.bsPhaseProject.DataSource = null;
                                 PostloadingPhase();
                             }
@@ -145,13 +145,13 @@ namespace Jalvavel.Forms.Plm
 
                             lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_PHASE_LOCK);
 
-                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, crl.ID, -1, -1, -1, TopLevel.Contract))
+                            if (lockManager.SetLockVisualisation(openLevel, phaseViewElement.ID, jobViewElement.ID, -1, -1, -1, TopLevel.Contract))
                             {
                                 Form.bgwLoadPhasePhase.RunWorkerAsync();
                             }
                             else
                             {
-                                ctd = true;
+                                docking = true;
                                 Form.bsPhasePhase.DataSource = null;
                                 PostloadingPhase();
                             }
@@ -166,13 +166,13 @@ namespace Jalvavel.Forms.Plm
 
                             // The IDs passed grow with the depth: contract only, then contract and
                             // project, then contract, project and phase. Unused positions are -1.
-                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract))
+                            if (lockManager.SetLockVisualisation(openLevel, phaseViewElement.ID, jobViewElement.ID, jobDetViewElement.ID, -1, -1, TopLevel.Contract))
                             {
                                 Form.bgwLoadPhaseJob.RunWorkerAsync();
                             }
                             else
                             {
-                                ctd = true;
+                                docking = true;
                                 Form.bsPhaseJob.DataSource = null;
                                 PostloadingPhase();
                             }
@@ -190,13 +190,13 @@ namespace Jalvavel.Forms.Plm
 
                             // The && operator short-circuits, so the job key is added only after
                             // the visualisation lock succeeds.
-                            if (lockManager.SetLockVisualisation(openLevel, crk.ID, crl.ID, crm.ID, -1, -1, TopLevel.Contract) && lockManager.Add(LockKey.Key(crn.ID.ToString())))
+                            if (lockManager.SetLockVisualisation(openLevel, phaseViewElement.ID, jobViewElement.ID, jobDetViewElement.ID, -1, -1, TopLevel.Contract) && lockManager.Add(LockKey.Key(toolingElement.ID.ToString())))
                             {
                                 Form.bgwLoadPhaseJobDet.RunWorkerAsync();
                             }
                             else
                             {
-                                ctd = true;
+                                docking = true;
                                 Form.bsPhaseJobDet.DataSource = null;
                                 PostloadingPhase();
                             }
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void PostloadingPhase()
         {
-            cti = false;
+            saving = false;
 
             UpdateCommands();
 
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm
 
             // The ID is read before the binding source gets the new table, because rebinding can
             // move the current row and change the held selection.
-            int id = crk.ID;
+            int id = phaseViewElement.ID;
 
             Form.bsPhaseContract.DataSource = contractLookupTable;
 
@@ -260,8 +260,8 @@ namespace Jalvavel.Forms.Plm
 
             Form.dgvPhaseContract.Columns[Field_Cell_Mrk.Name].Visible = false;
 
-            if (ctw != null)
-                ctw.SetProgress((IList)e.Result, false);
+            if (progressMonitor != null)
+                progressMonitor.SetProgress((IList)e.Result, false);
 
             PostloadingPhase();
         }
@@ -272,9 +272,9 @@ namespace Jalvavel.Forms.Plm
             // empty.
             string virtualFilter = string.Empty;
 
-            if (Form.dgvPhaseProject.BtnApplyFilter.Checked)
+            if (Form.dgvPhaseProject.btnApplyFilter.Checked)
             {
-                virtualFilter = Form.dgvPhaseProject.BtnApplyFilter.VirtualFilter.SqlValue;
+                virtualFilter = Form.dgvPhaseProject.btnApplyFilter.VirtualFilter.SqlValue;
             }
 
             virtualFilter = StringFunctions.JoinIgnoreNull(CHR_AND, cty, virtualFilter);
@@ -283,9 +283,9 @@ namespace Jalvavel.Forms.Plm
 
             // When the flag is false, projects are fetched for every contract of the company, with
             // -1 as the contract ID, not just the selected contract.
-            if (ctg)
+            if (previewLoaded)
             {
-                ProjectResult = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, crk.ID, true, Form.btnArcdProjects.Checked, virtualFilter, false, false, false);
+                ProjectResult = Project_Factory.GetByCntIdAndCpyId(CurrentCompany.ID, phaseViewElement.ID, true, Form.btnArcdProjects.Checked, virtualFilter, false, false, false);
             }
             else
             {
@@ -312,16 +312,16 @@ namespace Jalvavel.Forms.Plm
 
             string Filter = string.Empty;
 
-            if (Form.dgvPhaseProject.BtnApplyFilter.Checked)
+            if (Form.dgvPhaseProject.btnApplyFilter.Checked)
             {
                 // This filter is read from the dgvProject grid, while the checked state is read
                 // from dgvPhaseProject.
-                Filter = Form.dgvProject.BtnApplyFilter.Filter.Value;
+                Filter = Form.dgvProject.btnApplyFilter.Filter.Value;
             }
 
             SpDatabase.Add(projectLookupTable);
 
-            int id = crl.ID;
+            int id = jobViewElement.ID;
 
             Form.bsPhaseProject.DataSource = projectLookupTable;
             Form.bsPhaseProject.Filter = Filter;
@@ -333,8 +333,8 @@ namespace Jalvavel.Forms.Plm
 
             Form.dgvPhaseProject.Columns[Field_Cell_Mrk.Name].Visible = false;
 
-            if (ctw != null)
-                ctw.SetProgress((IList)e.Result, false);
+            if (progressMonitor != null)
+                progressMonitor.SetProgress((IList)e.Result, false);
 
             // Scheduling data is loaded only when the program column is shown and scheduling is
             // switched on.
@@ -342,7 +342,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (Form.btnScheduling.Checked)
                 {
-                    cue.StartLoading(projectLookupTable);
+                    partLateLoading.StartLoading(projectLookupTable);
                 }
             }
 
@@ -350,7 +350,7 @@ namespace Jalvavel.Forms.Plm
         }
         void OnBgwLoadPhasePhaseDoWork(object sender, DoWorkEventArgs e)
         {
-            e.Result = Phase_Factory.GetByProjectId(crl.ID);
+            e.Result = Phase_Factory.GetByProjectId(jobViewElement.ID);
         }
         void OnBgwLoadPhasePhaseRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm
 
             SpDatabase.Add(phaseTable);
 
-            int id = crm.ID;
+            int id = jobDetViewElement.ID;
 
             Form.bsPhasePhase.DataSource = phaseTable;
 
@@ -381,14 +381,14 @@ namespace Jalvavel.Forms.Plm
             DisplaySchedulingPeriod(Form.dgvPhasePhase);
             SelectPhaseRow();
 
-            if (ctw != null)
-                ctw.SetProgress((IList)e.Result, false);
+            if (progressMonitor != null)
+                progressMonitor.SetProgress((IList)e.Result, false);
 
             if (DisplayProgramProject().Item1)
             {
                 if (Form.btnScheduling.Checked)
                 {
-                    cue.StartLoading(phaseTable);
+                    partLateLoading.StartLoading(phaseTable);
                 }
             }
 
@@ -396,13 +396,13 @@ namespace Jalvavel.Forms.Plm
         }
         void OnBgwLoadPhaseJobDoWork(object sender, DoWorkEventArgs e)
         {
-            int id = crm.ID;
+            int id = jobDetViewElement.ID;
 
             // A phase ID of -1 means no phase is chosen, so every job of the project is loaded.
             if (id != -1)
-                e.Result = Job_Factory.GetByFasId(crm.ID);
+                e.Result = Job_Factory.GetByFasId(jobDetViewElement.ID);
             else
-                e.Result = Job_Factory.GetByProjectId(crl.ID);
+                e.Result = Job_Factory.GetByProjectId(jobViewElement.ID);
         }
         void OnBgwLoadPhaseJobRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -422,7 +422,7 @@ namespace Jalvavel.Forms.Plm
 
             SpDatabase.Add(jobTable);
 
-            int idJob = crn.ID;
+            int idJob = toolingElement.ID;
 
             Form.bsPhaseJob.DataSource = jobTable;
 
@@ -437,14 +437,14 @@ namespace Jalvavel.Forms.Plm
             DisplaySchedulingPeriod(Form.dgvPhaseJob);
             SelectJob();
 
-            if (ctw != null)
-                ctw.SetProgress((IList)e.Result, false);
+            if (progressMonitor != null)
+                progressMonitor.SetProgress((IList)e.Result, false);
 
             if (DisplayProgramProject().Item1)
             {
                 if (Form.btnScheduling.Checked)
                 {
-                    cue.StartLoading(jobTable);
+                    partLateLoading.StartLoading(jobTable);
                 }
             }
 
@@ -452,7 +452,7 @@ namespace Jalvavel.Forms.Plm
         }
         void OnBgwLoadPhaseJobDetDoWork(object sender, DoWorkEventArgs e)
         {
-            e.Result = JobDet_Factory.GetByJobIdForDataGrid(crn.ID);
+            e.Result = JobDet_Factory.GetByJobIdForDataGrid(toolingElement.ID);
         }
         #endregion
 

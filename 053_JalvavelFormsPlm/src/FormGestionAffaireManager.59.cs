@@ -37,12 +37,12 @@ namespace Jalvavel.Forms.Plm
 			SpDatabase.Add(jobDetTable);
 			// The ID is read before the grid is rebound, so dok can bring the same detail row back
 			// into focus after the reload.
-			int jobDetId = cro.ID;
+			int jobDetId = statusViewElement.ID;
 			base.Form.bsPhaseJobDet.DataSource = jobDetTable;
-			dok(jobDetId);
+			JobDet_LocalOnNumItemChanged(jobDetId);
 			lastGrid.SetColumnRecherche(base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303503)]);
 			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303584)].Visible = false;
-			dqf();
+			PostloadingPhase();
 		}
 
 		private void dqq(bool editable)
@@ -108,10 +108,10 @@ namespace Jalvavel.Forms.Plm
 			// These are captured before the do* calls, because those calls can change cre and
 			// crk..crn. The comparisons below need the values from before this selection.
 			Level previousLevel = openLevel;
-			Element previousContract = crk;
-			Element previousProject = crl;
-			Element previousPhase = crm;
-			Element previousJob = crn;
+			Element previousContract = phaseViewElement;
+			Element previousProject = jobViewElement;
+			Element previousPhase = jobDetViewElement;
+			Element previousJob = toolingElement;
 			base.Form.SuspendLayout();
 			try
 			{
@@ -121,72 +121,72 @@ namespace Jalvavel.Forms.Plm
 				switch (level)
 				{
 				case Level.CT_Contract:
-					doq(Contract.ID, Contract.Name);
-					dny(level);
+					DoUpdateContract(Contract.ID, Contract.Name);
+					RetrieveAdditionalLevelDataJobDet(level);
 					// A contract is only reloaded when the level was already CT_Contract. Any
 					// other earlier level is left to dny.
 					if (previousLevel == Level.CT_Contract)
 					{
-						dog(Contract.ID);
+						RetrieveCurrentRowPhaseContractValid(Contract.ID);
 					}
-					dor(Project.ID, Project.Name);
-					dos(Phase.ID, Phase.Name);
-					dot(Job.ID, Job.Name, -1);
-					dou(JobDet.ID, JobDet.Name);
+					DoUpdateProject(Project.ID, Project.Name);
+					DoUpdatePhase(Phase.ID, Phase.Name);
+					SelectJob(Job.ID, Job.Name, -1);
+					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
 				case Level.CT_Project:
-					doq(Contract.ID, Contract.Name);
-					dor(Project.ID, Project.Name);
-					dny(level);
-					if (previousLevel == Level.CT_Project && previousContract == crk)
+					DoUpdateContract(Contract.ID, Contract.Name);
+					DoUpdateProject(Project.ID, Project.Name);
+					RetrieveAdditionalLevelDataJobDet(level);
+					if (previousLevel == Level.CT_Project && previousContract == phaseViewElement)
 					{
-						doh(Project.ID);
+						RetrieveCurrentRowPhaseProjectValid(Project.ID);
 					}
-					dos(Phase.ID, Phase.Name);
-					dot(Job.ID, Job.Name, -1);
-					dou(JobDet.ID, JobDet.Name);
+					DoUpdatePhase(Phase.ID, Phase.Name);
+					SelectJob(Job.ID, Job.Name, -1);
+					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
 				case Level.CT_Phase:
-					doq(Contract.ID, Contract.Name);
-					dor(Project.ID, Project.Name);
-					dos(Phase.ID, Phase.Name);
-					dny(level);
-					if (previousLevel == Level.CT_Phase && previousContract == crk && previousProject == crl)
+					DoUpdateContract(Contract.ID, Contract.Name);
+					DoUpdateProject(Project.ID, Project.Name);
+					DoUpdatePhase(Phase.ID, Phase.Name);
+					RetrieveAdditionalLevelDataJobDet(level);
+					if (previousLevel == Level.CT_Phase && previousContract == phaseViewElement && previousProject == jobViewElement)
 					{
-						doi(Phase.ID);
+						RetrieveCurrentRowPhasePhaseValid(Phase.ID);
 					}
-					dot(Job.ID, Job.Name, -1);
-					dou(JobDet.ID, JobDet.Name);
+					SelectJob(Job.ID, Job.Name, -1);
+					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
 				case Level.CT_Job:
-					doq(Contract.ID, Contract.Name);
-					dor(Project.ID, Project.Name);
-					dos(Phase.ID, Phase.Name);
-					dot(Job.ID, Job.Name, -1);
-					dny(level);
-					if (previousLevel == Level.CT_Job && previousContract == crk && previousProject == crl && previousPhase == crm)
+					DoUpdateContract(Contract.ID, Contract.Name);
+					DoUpdateProject(Project.ID, Project.Name);
+					DoUpdatePhase(Phase.ID, Phase.Name);
+					SelectJob(Job.ID, Job.Name, -1);
+					RetrieveAdditionalLevelDataJobDet(level);
+					if (previousLevel == Level.CT_Job && previousContract == phaseViewElement && previousProject == jobViewElement && previousPhase == jobDetViewElement)
 					{
-						doj(Job.ID);
+						RetrieveCurrentRowPhaseJobValid(Job.ID);
 					}
-					dou(JobDet.ID, JobDet.Name);
+					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
 				case Level.CT_JobDet:
-					doq(Contract.ID, Contract.Name);
-					dor(Project.ID, Project.Name);
-					dos(Phase.ID, Phase.Name);
-					dot(Job.ID, Job.Name, -1);
-					dou(JobDet.ID, JobDet.Name);
-					dny(level);
-					if (previousLevel == Level.CT_JobDet && previousContract == crk && previousProject == crl && previousPhase == crm && previousJob == crn)
+					DoUpdateContract(Contract.ID, Contract.Name);
+					DoUpdateProject(Project.ID, Project.Name);
+					DoUpdatePhase(Phase.ID, Phase.Name);
+					SelectJob(Job.ID, Job.Name, -1);
+					SelectJobDet(JobDet.ID, JobDet.Name);
+					RetrieveAdditionalLevelDataJobDet(level);
+					if (previousLevel == Level.CT_JobDet && previousContract == phaseViewElement && previousProject == jobViewElement && previousPhase == jobDetViewElement && previousJob == toolingElement)
 					{
-						dok(JobDet.ID);
+						JobDet_LocalOnNumItemChanged(JobDet.ID);
 					}
 					break;
 				}
 			}
 			catch
 			{
-				dny(cpj);
+				RetrieveAdditionalLevelDataJobDet(previousLevel);
 			}
 			base.Form.ResumeLayout();
 		}
@@ -197,7 +197,7 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void dqr(object sender, NodeClickEventArgs e)
 		{
-			if (base.Form.tabStripGeneral.SelectedTab == base.Form.PhaseTabItem && !dno())
+			if (base.Form.tabStripGeneral.SelectedTab == base.Form.PhaseTabItem && !IsPhaseLoaderBusy())
 			{
 				Level level = openLevel;
 				if (e.SelectedLevel == Level.CT_Contract && (openLevel != Level.CT_Project || openLevel != Level.CT_Contract))
@@ -224,11 +224,11 @@ namespace Jalvavel.Forms.Plm
 
 		public ContractElementDefCollection GetElementsPhaseData()
 		{
-			ContractElement contract = new ContractElement(Level.CT_Contract, crk.ID, ProjectGuid.Null, crk.Name);
-			ContractElement project = new ContractElement(Level.CT_Project, crl.ID, ProjectGuid.Null, crl.Name);
-			ContractElement phase = new ContractElement(Level.CT_Phase, crm.ID, ProjectGuid.Null, crm.Name);
-			ContractElement job = new ContractElement(Level.CT_Job, crn.ID, ProjectGuid.Null, crn.Name);
-			ContractElement jobDet = new ContractElement(Level.CT_JobDet, cro.ID, ProjectGuid.Null, cro.Name);
+			ContractElement contract = new ContractElement(Level.CT_Contract, phaseViewElement.ID, ProjectGuid.Null, phaseViewElement.Name);
+			ContractElement project = new ContractElement(Level.CT_Project, jobViewElement.ID, ProjectGuid.Null, jobViewElement.Name);
+			ContractElement phase = new ContractElement(Level.CT_Phase, jobDetViewElement.ID, ProjectGuid.Null, jobDetViewElement.Name);
+			ContractElement job = new ContractElement(Level.CT_Job, toolingElement.ID, ProjectGuid.Null, toolingElement.Name);
+			ContractElement jobDet = new ContractElement(Level.CT_JobDet, statusViewElement.ID, ProjectGuid.Null, statusViewElement.Name);
 			ContractElementDef item = null;
 			ContractElementDefCollection collection = new ContractElementDefCollection();
 			// One definition is built per selected grid row. The row's element replaces the
@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (e.SelectedPart.ID > 0 && base.Form.sP_Dessin1.PartViewRow.IsTemplatePart())
 			{
-				dsg(new HashSet<Jalvavel.Processes.Base.Nesting.ProjectEntity>
+				UpdateGrpsPrtls(new HashSet<Jalvavel.Processes.Base.Nesting.ProjectEntity>
 				{
 					TemplatedEntitiesExtensions.ToProjectEntity(base.Form.sP_Dessin1.PartViewRow.GetPartRow(), false)
 				}, -1, TemplatedUpdateMode.Default);
@@ -311,7 +311,7 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void dqx()
 		{
-			BarFilterItem filterItem = base.Form.dgvProject.BtnApplyFilter;
+			BarFilterItem filterItem = base.Form.dgvProject.btnApplyFilter;
 			if (contractExplorer != null)
 			{
 				string text = string.Empty;
@@ -334,11 +334,11 @@ namespace Jalvavel.Forms.Plm
 		private void dqy(object sender, EventArgs e)
 		{
 			bool flag = false;
-			if (base.Form.dgvContract.btnApplyFilter.Checked && contractTable != null && contractTable.VirtualFilter != base.Form.dgvContract.BtnApplyFilter.VirtualFilter.SqlValue)
+			if (base.Form.dgvContract.btnApplyFilter.Checked && contractTable != null && contractTable.VirtualFilter != base.Form.dgvContract.btnApplyFilter.VirtualFilter.SqlValue)
 			{
 				flag = true;
 			}
-			if (base.Form.dgvDrawing.btnApplyFilter.Checked && drawingTable != null && drawingTable.VirtualFilter != base.Form.dgvDrawing.BtnApplyFilter.VirtualFilter.SqlValue)
+			if (base.Form.dgvDrawing.btnApplyFilter.Checked && drawingTable != null && drawingTable.VirtualFilter != base.Form.dgvDrawing.btnApplyFilter.VirtualFilter.SqlValue)
 			{
 				flag = true;
 			}
@@ -347,14 +347,14 @@ namespace Jalvavel.Forms.Plm
 			if (base.Form.dgvProject.btnApplyFilter.Checked && projectTable != null)
 			{
 				dqx();
-				if (projectTable.VirtualFilter != base.Form.dgvProject.BtnApplyFilter.VirtualFilter.SqlValue)
+				if (projectTable.VirtualFilter != base.Form.dgvProject.btnApplyFilter.VirtualFilter.SqlValue)
 				{
 					flag = true;
 				}
 			}
 			if (flag)
 			{
-				dla();
+				ReloadCurrentLevel();
 			}
 			else
 			{
@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void dqz()
 		{
-			BarFilterItem filterItem = base.Form.dgvPhaseProject.BtnApplyFilter;
+			BarFilterItem filterItem = base.Form.dgvPhaseProject.btnApplyFilter;
 			if (secondaryContractExplorer != null)
 			{
 				string text = string.Empty;
@@ -389,9 +389,9 @@ namespace Jalvavel.Forms.Plm
 			if (projectLookupTable != null)
 			{
 				dqz();
-				if (projectLookupTable.VirtualFilter != base.Form.dgvPhaseProject.BtnApplyFilter.VirtualFilter.SqlValue)
+				if (projectLookupTable.VirtualFilter != base.Form.dgvPhaseProject.btnApplyFilter.VirtualFilter.SqlValue)
 				{
-					dqe();
+					PreselectionPhase();
 				}
 			}
 		}

@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm
 
             // Phase data is reloaded only when the filter now applied differs from the one used
             // for the last load.
-            if (_DataProject.VirtualFilter != this.Form.dgvPhaseProject.BtnApplyFilter.VirtualFilter.SqlValue)
+            if (_DataProject.VirtualFilter != this.Form.dgvPhaseProject.btnApplyFilter.VirtualFilter.SqlValue)
                 LoadPhaseProjectData();
         }
 

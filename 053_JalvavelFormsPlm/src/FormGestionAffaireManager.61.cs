@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm
             // also needs the phase flag of the project to be set.
             if (Form.tsBtnSave.Enabled == false)
             {
-                if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem) { status_Element = crl;}
+                if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem) { status_Element = jobViewElement;}
                 else
                 {
                     if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)

@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm
 			}
 			else if (object.ReferenceEquals(dgv, base.Form.dgvProject))
 			{
-				Function projectFunction = drn();
+				Function projectFunction = GetFunctionStatus();
 				dgv.Function = projectFunction;
 				dgv.CanEditGrid = false;
 			}
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				// Reset before the checks so cqx ends up true only when one of the lock branches
 				// below is taken.
-				cqx = false;
+				drawingGridLocked = false;
 				// For project types other than BookOfArc, locks are ignored. The grid gets full
 				// create, modify and delete rights only when csf allows modification, and no
 				// rights otherwise.
@@ -68,12 +68,12 @@ namespace Jalvavel.Forms.Plm
 				}
 				else if (currentProject != null && currentProject.ArcLocked)
 				{
-					cqx = true;
+					drawingGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else if (Param.DrawingStatus && currentProject != null && currentProject.Locked)
 				{
-					cqx = true;
+					drawingGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else
@@ -92,7 +92,7 @@ namespace Jalvavel.Forms.Plm
 			}
 			else if (object.ReferenceEquals(dgv, base.Form.dgvAssembly))
 			{
-				cqy = false;
+				assemblyGridLocked = false;
 				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function2 = new Function();
@@ -106,12 +106,12 @@ namespace Jalvavel.Forms.Plm
 				}
 				else if (currentProject != null && currentProject.ArcLocked)
 				{
-					cqy = true;
+					assemblyGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else if (Param.DrawingStatus && ((currentProject != null && currentProject.Locked) || (currentDrawing != null && currentDrawing.Locked)))
 				{
-					cqy = true;
+					assemblyGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else
@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm
 			}
 			else if (object.ReferenceEquals(dgv, base.Form.dgvPart))
 			{
-				cqz = false;
+				partGridLocked = false;
 				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function3 = new Function();
@@ -141,12 +141,12 @@ namespace Jalvavel.Forms.Plm
 				}
 				else if (currentProject != null && currentProject.ArcLocked)
 				{
-					cqz = true;
+					partGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else if (Param.DrawingStatus && ((currentProject != null && currentProject.Locked) || (currentDrawing != null && currentDrawing.Locked)))
 				{
-					cqz = true;
+					partGridLocked = true;
 					dgv.Function = new Function();
 				}
 				else
@@ -260,15 +260,15 @@ namespace Jalvavel.Forms.Plm
 				switch (level)
 				{
 				case Level.Contract:
-					return (level, base.Form.dgvContract, dna(level));
+					return (level, base.Form.dgvContract, GetSelectedIds(level));
 				case Level.Project:
-					return (level, base.Form.dgvProject, dna(level));
+					return (level, base.Form.dgvProject, GetSelectedIds(level));
 				case Level.Drawing:
-					return (level, base.Form.dgvDrawing, dna(level));
+					return (level, base.Form.dgvDrawing, GetSelectedIds(level));
 				case Level.Assembly:
-					return (level, base.Form.dgvAssembly, dna(level));
+					return (level, base.Form.dgvAssembly, GetSelectedIds(level));
 				case Level.Part:
-					return (level, base.Form.dgvPart, dna(level));
+					return (level, base.Form.dgvPart, GetSelectedIds(level));
 				}
 			}
 			else if (object.ReferenceEquals(base.Form.tabStripGeneral.SelectedTab, base.Form.PhaseTabItem))
@@ -280,13 +280,13 @@ namespace Jalvavel.Forms.Plm
 				switch (level)
 				{
 				case Level.Contract:
-					return (level, base.Form.dgvPhaseContract, dna(level));
+					return (level, base.Form.dgvPhaseContract, GetSelectedIds(level));
 				case Level.Project:
-					return (level, base.Form.dgvPhaseProject, dna(level));
+					return (level, base.Form.dgvPhaseProject, GetSelectedIds(level));
 				case Level.Phase:
-					return (level, base.Form.dgvPhasePhase, dna(level));
+					return (level, base.Form.dgvPhasePhase, GetSelectedIds(level));
 				case Level.Job:
-					return (level, base.Form.dgvPhaseJob, dna(level));
+					return (level, base.Form.dgvPhaseJob, GetSelectedIds(level));
 				}
 			}
 			// Thrown for any other tab, or for a level that has no grid on the selected tab, such

@@ -179,8 +179,8 @@ namespace Jalvavel.Forms.Plm
             {
                 // On the phase tab the parent project comes from crl rather than cpx, so each tab
                 // keeps its own current project.
-                var comId = this.crl.ID;
-                var phaId = this.crm.ID;
+                var comId = this.jobViewElement.ID;
+                var phaId = this.jobDetViewElement.ID;
                 int[] phas = ids;
                 if (phas.Length > 0)
                 {
@@ -205,9 +205,9 @@ namespace Jalvavel.Forms.Plm
             {
                 // Job filters are scoped to the current project and phase. With one selection, the
                 // selected id is used only when the current job ID is not positive.
-                var comId = this.crl.ID;
-                var phaId = this.crm.ID;
-                var jobId = this.crn.ID;
+                var comId = this.jobViewElement.ID;
+                var phaId = this.jobDetViewElement.ID;
+                var jobId = this.toolingElement.ID;
                 int[] jobs = ids;
                 if (jobs.Length > 0)
                 {
@@ -269,10 +269,10 @@ namespace Jalvavel.Forms.Plm
                     function.Parameter = new object[] { filter };
                     // The ribbon manager may return null when the analyzer cannot be opened, so
                     // the disposing handler is hooked only on a real instance.
-                    this.cug = base.SendRibbonDroitManager(function);
-                    if (this.cug != null)
+                    this.managedForm = base.SendRibbonDroitManager(function);
+                    if (this.managedForm != null)
                     {
-                        this.cug.SpDisposing += this.cvh;
+                        this.managedForm.SpDisposing += this.OnChildFormDisposing;
                     }
                 }
             }
@@ -316,20 +316,20 @@ namespace Jalvavel.Forms.Plm
                         // The top level must be set before the refresh and focus calls, because
                         // FocusActiveGrid and the view refreshes branch on it.
                         this.topLevel = TopLevel.Contract;
-                        this.dla();
+                        this.ReloadCurrentLevel();
                         this.activeGrid.Focus();
                     }
                     else if (this.form.tabStripGeneral.SelectedTab == this.form.PhaseTabItem)
                     {
                         // When switching to the phase tab, dex runs before the top level changes
                         // to Phase.
-                        this.dex();
+                        this.EnableTimer();
                         this.topLevel = TopLevel.Phase;
-                        this.dqe();
+                        this.PreselectionPhase();
                         this.lastGrid.Focus();
                     }
                 }
-                this.dgx();
+                this.UpdateButtonStates();
             }
         }
 
@@ -348,14 +348,14 @@ namespace Jalvavel.Forms.Plm
                 if ((this.openLevel == Level.Project) || (this.openLevel == Level.Contrat) || this.openLevel == Level.Phase
                     || this.openLevel == Level.PhaseJob || this.openLevel == Level.PhaseJobDtl)
                 {
-                    this.dqe();
+                    this.PreselectionPhase();
                 }
             }
             else if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem)
             {
                 if ((this.currentLevel == Level.Project) || (this.currentLevel == Level.Contrat))
                 {
-                    this.dla();
+                    this.ReloadCurrentLevel();
                 }
             }
             this.contractExplorer.AfficheArbre();
@@ -475,7 +475,7 @@ namespace Jalvavel.Forms.Plm
                 // data; hiding only redraws cqq.
                 if (this.form.btnShowPhases.Checked == true)
                 {
-                    this.dla();
+                    this.ReloadCurrentLevel();
                 }
                 else
                 {

@@ -42,6 +42,7 @@ using ElnoRa.Data.Alridex;
 using Jalvavel.Processes.Plm.AssemblyAction;
 using Jalvavel.Forms.Plm.Production;
 using ElnoRa.Data;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -97,12 +98,12 @@ namespace Jalvavel.Forms.Plm
                         // later use of the same function starts without a stale Id.
                         functionSTP.Parameter = new object[] { assemblyId };
 
-                        cug = SendRibbonDroitManager(functionSTP);
+                        managedForm = SendRibbonDroitManager(functionSTP);
 
                         // The callback is attached only when a window was actually returned; it
                         // runs when that window is disposed.
-                        if (cug != null)
-                            cug.SpDisposing += new EventHandler(OncallBackClikchoiceButton);
+                        if (managedForm != null)
+                            managedForm.SpDisposing += new EventHandler(OncallBackClikchoiceButton);
 
                         functionSTP.Parameter = null;
                     }
@@ -228,7 +229,7 @@ namespace Jalvavel.Forms.Plm
                         p.DrawingId = drawingElement.ID;
                         p.DrawingName = drawingElement.Name;
                     }
-                enttityCreator = new TemplatedAssembliesUpdater(fatherProjects.ToArray(), toCreate, topLevelId, cus, cup);
+                enttityCreator = new TemplatedAssembliesUpdater(fatherProjects.ToArray(), toCreate, topLevelId, assemblyTable, pendingParts);
                 enttityCreator.Initialize();
                 //<remarque>
                 //Et on montre celui s'affichant à l'utilisateur
@@ -236,7 +237,7 @@ namespace Jalvavel.Forms.Plm
                 if (enttityCreator.TemplatedAssembliesTable != null && enttityCreator.TemplatedAssembliesTable.Count > 0)
                 {
                     enttityCreator.OnlyWeldsUpdate = weldsOnly;
-                    FormTemplatedAssembliesManager templatedForm = new FormTemplatedAssembliesManager(enttityCreator) { QtyUpdate = cuw };
+                    FormTemplatedAssembliesManager templatedForm = new FormTemplatedAssembliesManager(enttityCreator) { QtyUpdate = refreshPending };
                     templatedForm.Load();
                     templatedForm.ShowDialog(this.form);
                 }
@@ -252,9 +253,9 @@ namespace Jalvavel.Forms.Plm
             {
                 form.Enabled = true;
                 form.Cursor = Cursors.Default;
-                cun = null;
-                cuo = null;
-                cus = null;
+                pendingDrawings = null;
+                pendingAssemblies = null;
+                assemblyTable = null;
             }
         }
         private void UpdateGrpsPrtls(HashSet<ProjectEntity> childrenProject = null, int topLevelId = -1, TemplatedUpdateMode toCreate = TemplatedUpdateMode.PreviewAll)
@@ -275,7 +276,7 @@ namespace Jalvavel.Forms.Plm
                         p.AssemblyId = assemblyElement.ID;
                         p.AssemblyName = assemblyElement.Name;
                     }
-                var enttityCreator = new TemplatedPartsUpdater(childrenProject.ToArray(), topLevelId, toCreate, cum, cuq);
+                var enttityCreator = new TemplatedPartsUpdater(childrenProject.ToArray(), topLevelId, toCreate, partTable, pendingPhases);
                 enttityCreator.Initialize();
                 //<remarque>
                 //Et on montre celui s'affichant à l'utilisateur
@@ -307,9 +308,9 @@ namespace Jalvavel.Forms.Plm
             {
                 form.Enabled = true;
                 form.Cursor = Cursors.Default;
-                cuk = null;
-                cul = null;
-                cum = null;
+                pendingContracts = null;
+                pendingProjects = null;
+                partTable = null;
             }
         }
         #region Evenements
@@ -321,7 +322,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Each change event is raised before the context menu is re-evaluated, so subscribers
             // can update state that the menu enabling reads.
-            cuy?.Invoke(this, new EventArgs());
+            contractChangedHandler?.Invoke(this, new EventArgs());
             EnabledContextualMenu();
         }
         /// <summary>
@@ -329,7 +330,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnProjectChanged()
         {
-            cuz?.Invoke(this, new EventArgs());
+            projectChangedHandler?.Invoke(this, new EventArgs());
             EnabledContextualMenu();
         }
         /// <summary>
@@ -337,7 +338,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnMissionChanged()
         {
-            cva?.Invoke(this, new EventArgs());
+            drawingChangedHandler?.Invoke(this, new EventArgs());
             EnabledContextualMenu();
         }
         /// <summary>
@@ -345,7 +346,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnPhaseChanged()
         {
-            cvb?.Invoke(this, new EventArgs());
+            assemblyChangedHandler?.Invoke(this, new EventArgs());
             EnabledContextualMenu();
         }
         /// <summary>
@@ -353,7 +354,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnMountingElementChanged()
         {
-            cvc?.Invoke(this, new EventArgs());
+            partChangedHandler?.Invoke(this, new EventArgs());
             EnabledContextualMenu();
         }
         /// <summary>
@@ -361,7 +362,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnPartChanged()
         {
-            cvd?.Invoke(this, new EventArgs());
+            phaseChangedHandler?.Invoke(this, new EventArgs());
             EnabledContextualMenu();
         }
 
@@ -421,11 +422,11 @@ namespace Jalvavel.Forms.Plm
             if (form.bsProjectTable != null)
             {
                 string filter = string.Empty;
-                if (form.dgvProject.BtnApplyFilter.Checked)
+                if (form.dgvProject.btnApplyFilter.Checked)
                 {
                     // The user filter applies only while the filter button is checked; otherwise
                     // only the fixed filter remains.
-                    filter = form.dgvProject.BtnApplyFilter.Filter.Value;
+                    filter = form.dgvProject.btnApplyFilter.Filter.Value;
                 }
                 // The fixed filter and the user filter are joined with an empty separator, so the
                 // fixed filter must carry its own connective for the result to parse, and null
@@ -442,9 +443,9 @@ namespace Jalvavel.Forms.Plm
             if (form.bsPartViewTable != null)
             {
                 string filter = string.Empty;
-                if (form.dgvPart.BtnApplyFilter.Checked)
+                if (form.dgvPart.btnApplyFilter.Checked)
                 {
-                    filter = form.dgvPart.BtnApplyFilter.Filter.Value;
+                    filter = form.dgvPart.btnApplyFilter.Filter.Value;
                 }
                 // The part grid takes only the user filter; an empty string clears it.
                 form.dgvPart.SetFilterString(filter, null, true);

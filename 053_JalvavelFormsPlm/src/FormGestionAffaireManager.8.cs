@@ -19,17 +19,17 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         protected override void OnDisposing()
         {
-            if (cuc != null)
+            if (drawingLateLoading != null)
             {
-                cuc.Dispose();
+                drawingLateLoading.Dispose();
             }
-            if (cud != null)
+            if (assemblyLateLoading != null)
             {
-                cud.Dispose();
+                assemblyLateLoading.Dispose();
             }
-            if (cue != null)
+            if (partLateLoading != null)
             {
-                cue.Dispose();
+                partLateLoading.Dispose();
             }
             base.OnDisposing();
         }
@@ -39,8 +39,8 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnChildFormDisposing(object sender, System.EventArgs e)
         {
-            cug.SpDisposing -= new EventHandler(OnChildFormDisposing);
-            cug = null;
+            managedForm.SpDisposing -= new EventHandler(OnChildFormDisposing);
+            managedForm = null;
             // Only a FormBuildPRSManager or FormMainShippingManager child triggers the reload; any
             // other child just releases the reference.
             if (sender is Jalvavel.Forms.Plm.BuildPRS.FormBuildPRSManager || sender is FormMainShippingManager)
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm
                 // levels keep their current rows.
                 if (currentLevel == Level.Part)
                 {
-                    dla();
+                    ReloadCurrentLevel();
                 }
             }
         }
@@ -131,12 +131,12 @@ namespace Jalvavel.Forms.Plm
             // changes with pending edits. dnn must also return false.
             if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
             {
-                if ((!dnn() ? 0 : 1) == 0)
+                if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
                 {
                     ((Control)Form.dgvContract).Size = ((Control)Form.pnlPrincipal).Size;
                     // The target grid is first sized to pnlPrincipal so it fills the main panel
                     // before dgw switches to it.
-                    dgw(Level.Contract, false);
+                    OnLevelChangedEvent(Level.Contract, false);
                     ((Control)activeGrid).Focus();
                 }
             }
@@ -145,10 +145,10 @@ namespace Jalvavel.Forms.Plm
         {
             if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
             {
-                if ((!dnn() ? 0 : 1) == 0)
+                if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
                 {
                     ((Control)Form.dgvProject).Size = ((Control)Form.pnlPrincipal).Size;
-                    dgw(Level.Project, false);
+                    OnLevelChangedEvent(Level.Project, false);
                     ((Control)activeGrid).Focus();
                 }
             }
@@ -157,10 +157,10 @@ namespace Jalvavel.Forms.Plm
         {
             if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
             {
-                if ((!dnn() ? 0 : 1) == 0)
+                if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
                 {
                     ((Control)Form.dgvDrawing).Size = ((Control)Form.pnlPrincipal).Size;
-                    dgw(Level.Drawing, false);
+                    OnLevelChangedEvent(Level.Drawing, false);
                     ((Control)activeGrid).Focus();
                 }
             }
@@ -169,10 +169,10 @@ namespace Jalvavel.Forms.Plm
         {
             if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
             {
-                if ((!dnn() ? 0 : 1) == 0)
+                if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
                 {
                     ((Control)Form.dgvAssembly).Size = ((Control)Form.pnlPrincipal).Size;
-                    dgw(Level.Assembly, false);
+                    OnLevelChangedEvent(Level.Assembly, false);
                     ((Control)activeGrid).Focus();
                 }
             }
@@ -181,10 +181,10 @@ namespace Jalvavel.Forms.Plm
         {
             if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
             {
-                if ((!dnn() ? 0 : 1) == 0)
+                if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
                 {
                     ((Control)Form.dgvPart).Size = ((Control)Form.pnlPrincipal).Size;
-                    dgw(Level.Part, false);
+                    OnLevelChangedEvent(Level.Part, false);
                     ((Control)activeGrid).Focus();
                 }
             }
@@ -193,55 +193,55 @@ namespace Jalvavel.Forms.Plm
         {
             // Planning levels check dno first, then the save state; both must be false before dny
             // runs.
-            if ((!dno() ? 0 : 1) == 0)
+            if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
-                    dny(Level.Contract);
+                    RetrieveAdditionalLevelDataJobDet(Level.Contract);
                     ((Control)lastGrid).Focus();
                 }
             }
         }
         private void ShowPlanningProjectLevel(object sender, EventArgs e)
         {
-            if ((!dno() ? 0 : 1) == 0)
+            if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
-                    dny(Level.Project);
+                    RetrieveAdditionalLevelDataJobDet(Level.Project);
                     ((Control)lastGrid).Focus();
                 }
             }
         }
         private void ShowPlanningPhaseLevel(object sender, EventArgs e)
         {
-            if ((!dno() ? 0 : 1) == 0)
+            if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
-                    dny(Level.Phase);
+                    RetrieveAdditionalLevelDataJobDet(Level.Phase);
                     ((Control)lastGrid).Focus();
                 }
             }
         }
         private void ShowPlanningSubPhaseLevel(object sender, EventArgs e)
         {
-            if ((!dno() ? 0 : 1) == 0)
+            if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
-                    dny(Level.SubPhase);
+                    RetrieveAdditionalLevelDataJobDet(Level.SubPhase);
                     ((Control)lastGrid).Focus();
                 }
             }
         }
         private void ShowPlanningOperationLevel(object sender, EventArgs e)
         {
-            if ((!dno() ? 0 : 1) == 0)
+            if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
-                    dny(Level.Operation);
+                    RetrieveAdditionalLevelDataJobDet(Level.Operation);
                     ((Control)lastGrid).Focus();
                 }
             }
@@ -252,55 +252,55 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnProjectResetMouseClick(object sender, MouseEventArgs e)
         {
-            if ((!dnn() ? 0 : 1) == 0)
+            if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && currentLevel == Level.Project && contractElement.ID != -1)
                 {
                     // Passing -1 with an empty name clears the selection; dla then reloads the
                     // grid and drw refreshes the screen, in that order.
                     dgn(-1, "");
-                    dla();
+                    ReloadCurrentLevel();
                     drw();
                 }
             }
         }
         private void OnDrawingResetMouseClick(object sender, MouseEventArgs e)
         {
-            if ((!dnn() ? 0 : 1) == 0)
+            if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
             {
                 // The drawing reset applies at every level except Drawing, and only when a drawing
                 // is selected.
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && currentLevel != Level.Drawing && drawingElement.ID != -1)
                 {
-                    dgp(-1, "");
-                    dla();
+                    OnDrawingElementChangedEvent(-1, "");
+                    ReloadCurrentLevel();
                     drw();
                 }
             }
         }
         private void OnAssemblyResetMouseClick(object sender, MouseEventArgs e)
         {
-            if ((!dnn() ? 0 : 1) == 0)
+            if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
             {
                 // Like the drawing reset, this is skipped at assembly level itself;
                 // ProjectGuid.Null clears the identifier together with the -1 ID.
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && currentLevel != Level.Assembly && assemblyElement.ID != -1)
                 {
-                    dgq(-1, ProjectGuid.Null, "");
-                    dla();
+                    OnAssemblyElementChangedEvent(-1, ProjectGuid.Null, "");
+                    ReloadCurrentLevel();
                     drw();
                 }
             }
         }
         private void OnPlanningProjectResetMouseClick(object sender, MouseEventArgs e)
         {
-            if ((!dnn() ? 0 : 1) == 0)
+            if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
             {
                 // The planning reload uses dqe instead of dla, since it acts on the planning grid.
-                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel == Level.Project && crk.ID != -1)
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel == Level.Project && phaseViewElement.ID != -1)
                 {
-                    doq(-1, "");
-                    dqe();
+                    DoUpdateContract(-1, "");
+                    PreselectionPhase();
                     drw();
                 }
             }
@@ -308,12 +308,12 @@ namespace Jalvavel.Forms.Plm
         private void OnPlanningPhaseResetMouseClick(object sender, MouseEventArgs e)
         {
             // The phase reset is gated on dno rather than dnn, unlike the project reset above it.
-            if ((!dno() ? 0 : 1) == 0)
+            if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
-                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel != Level.Phase && crm.ID != -1)
+                if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel != Level.Phase && jobDetViewElement.ID != -1)
                 {
-                    dos(-1, "");
-                    dqe();
+                    DoUpdatePhase(-1, "");
+                    PreselectionPhase();
                     drw();
                 }
             }

@@ -19,24 +19,24 @@ namespace Jalvavel.Forms.Plm
     /// </summary>
     private void cwe(object sender, EventArgs e)
     {
-      if (!dno())
+      if (!IsPhaseLoaderBusy())
       {
         switch (openLevel)
         {
           case Level.MatP3:
-            if (ctg)
+            if (previewLoaded)
             {
-              cvs(sender, e);
+              ShowPlanningContractLevel(sender, e);
             }
             break;
           case Level.SSASSEMBLE:
-            cvt(sender, e);
+            ShowPlanningProjectLevel(sender, e);
             break;
           case Level.SPECIAL:
-            cvu(sender, e);
+            ShowPlanningPhaseLevel(sender, e);
             break;
           case Level.Composant:
-            cvv(sender, e);
+            ShowPlanningSubPhaseLevel(sender, e);
             break;
         }
       }
@@ -48,21 +48,21 @@ namespace Jalvavel.Forms.Plm
     /// </summary>
     private void cwf(object sender, EventArgs e)
     {
-      if (!dno())
+      if (!IsPhaseLoaderBusy())
       {
         switch (openLevel)
         {
           case Level.PRODUIT:
-            cvt(sender, e);
+            ShowPlanningProjectLevel(sender, e);
             break;
           case Level.MatP3:
-            cvu(sender, e);
+            ShowPlanningPhaseLevel(sender, e);
             break;
           case Level.SSASSEMBLE:
-            cvv(sender, e);
+            ShowPlanningSubPhaseLevel(sender, e);
             break;
           case Level.SPECIAL:
-            cvw(sender, e);
+            ShowPlanningOperationLevel(sender, e);
             break;
         }
       }
@@ -73,24 +73,24 @@ namespace Jalvavel.Forms.Plm
     /// </summary>
     private void cwg(object sender, EventArgs e)
     {
-      if (!dnn())
+      if (!IsContractLoaderBusy())
       {
         switch (currentLevel)
         {
           case Level.MatP3:
-            if (ctg)
+            if (previewLoaded)
             {
-              cvn(sender, e);
+              ShowContractLevel(sender, e);
             }
             break;
           case Level.Piece:
-            cvo(sender, e);
+            ShowProjectLevel(sender, e);
             break;
           case Level.MateL3:
-            cvp(sender, e);
+            ShowDrawingLevel(sender, e);
             break;
           case Level.PRODUCT:
-            cvq(sender, e);
+            ShowAssemblyLevel(sender, e);
             break;
         }
       }
@@ -98,21 +98,21 @@ namespace Jalvavel.Forms.Plm
 
     private void cwh(object sender, EventArgs e)
     {
-      if (!dnn())
+      if (!IsContractLoaderBusy())
       {
         switch (currentLevel)
         {
           case Level.PRODUIT:
-            cvo(sender, e);
+            ShowProjectLevel(sender, e);
             break;
           case Level.MatP3:
-            cvp(sender, e);
+            ShowDrawingLevel(sender, e);
             break;
           case Level.Piece:
-            cvq(sender, e);
+            ShowAssemblyLevel(sender, e);
             break;
           case Level.MateL3:
-            cvr(sender, e);
+            ShowPartLevel(sender, e);
             break;
         }
       }
@@ -177,13 +177,13 @@ namespace Jalvavel.Forms.Plm
         switch (currentLevel)
         {
           case Level.MatP3:
-            cxx(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
+            OnCheckPart(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
             break;
           case Level.Piece:
-            cxy(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
+            OnCheckDrawing(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
             break;
           case Level.MateL3:
-            cya(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
+            OnCheckAssembly(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
             break;
           case Level.PRODUCT:
             cyc(this, new EventArgs());

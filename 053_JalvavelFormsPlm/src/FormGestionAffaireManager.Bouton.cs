@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm
             try
             {
                 // The handler goes on only when dhm accepts this button.
-                if (this.dhm(Form.btnSubAssemblyIpe))
+                if (this.Checker(Form.btnSubAssemblyIpe))
                 {
 
                     // Sub-assembly breakdown is only offered when pre-assembly is enabled, the
@@ -61,15 +61,15 @@ namespace Jalvavel.Forms.Plm
 
                                             mt = new MultiThreading(Form.dgvPart);
 
-                                            ctl = new BackGroundWorkerForm(false, false, false);
-                                            ctl.Text = "Traitement en cours...";
-                                            ctl.DoWork += new System.ComponentModel.DoWorkEventHandler(dbw);
-                                            ctl.WorkerReportsProgress = true;
-                                            ctl.WorkerSupportsCancellation = true;
+                                            nestingWorker = new BackGroundWorkerForm(false, false, false);
+                                            nestingWorker.Text = "Traitement en cours...";
+                                            nestingWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(BuildPlateSubAssemblyDoWork);
+                                            nestingWorker.WorkerReportsProgress = true;
+                                            nestingWorker.WorkerSupportsCancellation = true;
 
                                             // The options chosen in the breakdown dialog are
                                             // handed to dbw as the worker argument.
-                                            ctl.RunWorkerAsync(formBeamBreakDownManager.Options);
+                                            nestingWorker.RunWorkerAsync(formBeamBreakDownManager.Options);
 
 
                                         }
@@ -78,11 +78,11 @@ namespace Jalvavel.Forms.Plm
                                             // The handler is removed and the worker form disposed
                                             // as soon as RunWorkerAsync returns or throws. ctl is
                                             // set to null so a later click starts from a new form.
-                                            if (ctl != null)
+                                            if (nestingWorker != null)
                                             {
-                                                ctl.DoWork -= new System.ComponentModel.DoWorkEventHandler(dbw);
-                                                ctl.Dispose();
-                                                ctl = null;
+                                                nestingWorker.DoWork -= new System.ComponentModel.DoWorkEventHandler(BuildPlateSubAssemblyDoWork);
+                                                nestingWorker.Dispose();
+                                                nestingWorker = null;
                                             }
 
                                             mt = null;
@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                if (this.dhm(Form.btnSubAssemblyUnfold))
+                if (this.Checker(Form.btnSubAssemblyUnfold))
                 {
                     if (Param.bPreAssemblage && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
                     {
@@ -140,26 +140,26 @@ namespace Jalvavel.Forms.Plm
 
                                     mt = new MultiThreading(Form.dgvPart);
 
-                                    ctl = new BackGroundWorkerForm(false, false, false);
-                                    ctl.DoWork += new System.ComponentModel.DoWorkEventHandler(dbx);
-                                    ctl.WorkerReportsProgress = true;
-                                    ctl.WorkerSupportsCancellation = true;
+                                    nestingWorker = new BackGroundWorkerForm(false, false, false);
+                                    nestingWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(UnfoldSubAssemblyDoWork);
+                                    nestingWorker.WorkerReportsProgress = true;
+                                    nestingWorker.WorkerSupportsCancellation = true;
 
-                                    ctl.Text = "Dépliage sous ensemble...";
+                                    nestingWorker.Text = "Dépliage sous ensemble...";
 
                                     // The unfold worker takes no argument, unlike the breakdown
                                     // worker, which gets the dialog options.
-                                    ctl.RunWorkerAsync();
+                                    nestingWorker.RunWorkerAsync();
 
 
                                 }
                                 finally
                                 {
-                                    if (ctl != null)
+                                    if (nestingWorker != null)
                                     {
-                                        ctl.DoWork -= new System.ComponentModel.DoWorkEventHandler(dbx);
-                                        ctl.Dispose();
-                                        ctl = null;
+                                        nestingWorker.DoWork -= new System.ComponentModel.DoWorkEventHandler(UnfoldSubAssemblyDoWork);
+                                        nestingWorker.Dispose();
+                                        nestingWorker = null;
                                     }
 
                                     mt = null;
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     // This runs for the assembly level even when the options dialog was cancelled.
                     if (enumLevel.Value == Level.Assembly)
-                        this.dla();
+                        this.ReloadCurrentLevel();
                 }
             }
         }
@@ -284,15 +284,15 @@ namespace Jalvavel.Forms.Plm
                             // non-short-circuit & gives the same result here as && because both
                             // sides are plain booleans.
                             if (eInvoke == Level.Affaire & flag)
-                                this.dde(Form.btnActualiser, new EventArgs());
+                                this.bar2ItemRefresh(Form.btnActualiser, new EventArgs());
                             else if (flag)
-                                this.dla();
+                                this.ReloadCurrentLevel();
                             // dnq and dex run after either refresh, and only after a completed
                             // run.
                             if (flag)
                             {
-                                this.dnq();
-                                this.dex();
+                                this.LoadAdditionals();
+                                this.EnableTimer();
                             }
                         }
                     }
@@ -367,7 +367,7 @@ namespace Jalvavel.Forms.Plm
                             backGroundWorkerForm.Text = "Construction des identifiants pièces...";
                             backGroundWorkerForm.WorkerReportsProgress = true;
                             backGroundWorkerForm.WorkerSupportsCancellation = true;
-                            backGroundWorkerForm.DoWork += new System.ComponentModel.DoWorkEventHandler(dby);
+                            backGroundWorkerForm.DoWork += new System.ComponentModel.DoWorkEventHandler(SetNestingShapeDoWork);
                             try
                             {
                                 backGroundWorkerForm.RunWorkerAsync();
@@ -376,14 +376,14 @@ namespace Jalvavel.Forms.Plm
                             {
                                 // The handler is removed even if RunWorkerAsync throws, so a later
                                 // click does not attach dby twice.
-                                backGroundWorkerForm.DoWork -= new System.ComponentModel.DoWorkEventHandler(dby);
+                                backGroundWorkerForm.DoWork -= new System.ComponentModel.DoWorkEventHandler(SetNestingShapeDoWork);
                                 mt = null;
                             }
                         }
                     }
                     // The screen is refreshed after both the single and the multi-part paths,
                     // unless a missing quantity stopped the handler first.
-                    this.dde(Form.btnActualiser, new EventArgs());
+                    this.bar2ItemRefresh(Form.btnActualiser, new EventArgs());
                 }
                 catch (Exception ex)
                 {

@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm
             if (A_1.Cancelled ||
               A_1.Error != null)
             {
-                dlf();
+                EndLoading();
                 return;
             }
             // These cached tables are dropped before the new part table is bound, so a later
@@ -58,20 +58,20 @@ namespace Jalvavel.Forms.Plm
             partViewTable = A_1.Result as PartView_Table;
             // Handlers are attached before the options are set and the grids are bound, so edits
             // and deletions made from then on are recorded in the templated-entity sets.
-            partViewTable.MasterPartChanging += new MasterPartChangingEventHandler(dmh);
-            partViewTable.RenameSubAssemblyElement += new RenameSubAssemblyElementEventHandler(dmi);
-            partViewTable.SelectFlatStdSolution += new FlatStdSelectSolutionEventHandler(dmk);
-            partViewTable.Products.ListChanged += new ListChangedEventHandler(dmj);
+            partViewTable.MasterPartChanging += new MasterPartChangingEventHandler(MasterPartChanging);
+            partViewTable.RenameSubAssemblyElement += new RenameSubAssemblyElementEventHandler(PartNeedsRenaming);
+            partViewTable.SelectFlatStdSolution += new FlatStdSelectSolutionEventHandler(FlatStdNeedSelectSolution);
+            partViewTable.Products.ListChanged += new ListChangedEventHandler(ItemChanged);
             partViewTable.ListChanged += new ListChangedEventHandler(dlw);
             partViewTable.GetPartTable().OnBeforeDeleteRow += new BeforeDeleteRow(dlu);
-            dnp();
+            LoadToolingFlags();
             partViewTable.UsinageStandard = ctr;
             partViewTable.UsinageAssemblage = ctu;
             partViewTable.GetPartTable().UsinageStandard = ctr;
             partViewTable.GetPartTable().UsinageTraitement = cts;
             partViewTable.GetPartTable().UsinageFinition = ctt;
             partViewTable.GetPartTable().DsGrpProfilAuto = dataSet;
-            partViewTable.GetPartTable().ToolingTableCod = cuh;
+            partViewTable.GetPartTable().ToolingTableCod = toolingTable;
             // A part table may have no assembly table, and in that case only the part-level
             // options are applied.
             if (partViewTable.GetAssemblyTable() != null)
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm
             }
             dso();
             gridEditing = false;
-            dgf(partFilterElement.ID);
+            SelectPart(partFilterElement.ID);
             activeGrid.SetColumnRecherche(activeGrid.Columns["CPY_Name"]);
             (base.Form.dgvPart.Columns["Part_DsGrpProfilAuto"] as DbSearchTextBoxColumn).ModeRequete = true;
             (base.Form.dgvPart.Columns["Part_DsGrpProfilAuto"] as DbSearchTextBoxColumn).Requete = NormeLin.Plm.GrpFab.GrpFab_Factory.sRequeteGrpFabForCompany(Convert.ToInt32(currentProject.CPY_ID));
@@ -144,12 +144,12 @@ namespace Jalvavel.Forms.Plm
                 base.Form.dgvPart.Columns["PartNestingInstances_NestingInstanceName"].Visible = base.Form.btnNestingQuantity.Checked;
             // The loaded rows are passed on as an IList, which works because the result is the
             // same table bound above.
-            if (ctw != null)
-                ctw.SetProgress((IList)A_1.Result, false);
+            if (progressMonitor != null)
+                progressMonitor.SetProgress((IList)A_1.Result, false);
             DisplayAdditionnalsInformations(base.Form.dgvPart, form.btnAdditionalsInformations.Checked);
-            dnr();
-            dle();
-            dlf();
+            LoadPartAdditionals();
+            UpdatePartPanelLayout();
+            EndLoading();
         }
 
         private void dlq(
@@ -160,9 +160,9 @@ namespace Jalvavel.Forms.Plm
             // and, being a set, ignores repeated deletions of the same entity.
             if (A_1.Row is Drawing_Row row && row.IsTemplateDrawing())
             {
-                if (cuu == null)
-                    cuu = new HashSet<ProjectEntity>();
-                cuu.Add(row.ToProjectEntity(false));
+                if (pendingStatuses == null)
+                    pendingStatuses = new HashSet<ProjectEntity>();
+                pendingStatuses.Add(row.ToProjectEntity(false));
             }
         }
 
@@ -181,11 +181,11 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The flag is only ever raised here, never cleared, so once one templated
                     // drawing changes this property it stays set for the rest of the session.
-                    if (!cuw && A_1.PropertyDescriptor.Name == global::aps.aicm(322541))
-                        cuw = true;
-                    if (cut == null)
-                        cut = new HashSet<ProjectEntity>();
-                    cut.Add(row.ToProjectEntity(false));
+                    if (!refreshPending && A_1.PropertyDescriptor.Name == global::aps.aicm(322541))
+                        refreshPending = true;
+                    if (pendingJobDets == null)
+                        pendingJobDets = new HashSet<ProjectEntity>();
+                    pendingJobDets.Add(row.ToProjectEntity(false));
                 }
             }
         }
@@ -201,17 +201,17 @@ namespace Jalvavel.Forms.Plm
                 AssemblyView_Row row = assemblyViewTable[A_1.NewIndex];
                 if (row != null && row.IsTemplateAssembly())
                 {
-                    if (!cuw && A_1.PropertyDescriptor.Name == global::aps.aicm(322496))
-                        cuw = true;
-                    if (cun == null)
-                        cun = new HashSet<ProjectEntity>();
+                    if (!refreshPending && A_1.PropertyDescriptor.Name == global::aps.aicm(322496))
+                        refreshPending = true;
+                    if (pendingDrawings == null)
+                        pendingDrawings = new HashSet<ProjectEntity>();
                     ProjectEntity entity = row.GetAssemblyRow().ToProjectEntity(false);
                     // Removing the entity before re-adding it replaces any equal entry already in
                     // the set with the instance built from the current row state, since
                     // HashSet.Add keeps the existing element when an equal one is present.
                     if (row.GetAssemblyRow().IsFieldUpdate(global::aps.aicm(322160)))
-                        cun.Remove(entity);
-                    cun.Add(entity);
+                        pendingDrawings.Remove(entity);
+                    pendingDrawings.Add(entity);
                 }
             }
         }
@@ -224,9 +224,9 @@ namespace Jalvavel.Forms.Plm
             // assembly in the assembly table.
             if (A_1.Row is KeyDwg_Row keyDwgRow && assemblyViewTable.GetAssemblyTable().FindPrimaryKey(new object[1] { keyDwgRow.ASS_ID.ToInt32() }) is Assembly_Row assemblyRow && assemblyRow.IsTemplateAssembly())
             {
-                if (cuo == null)
-                    cuo = new HashSet<ProjectEntity>();
-                cuo.Add(assemblyRow.ToProjectEntity(false));
+                if (pendingAssemblies == null)
+                    pendingAssemblies = new HashSet<ProjectEntity>();
+                pendingAssemblies.Add(assemblyRow.ToProjectEntity(false));
             }
         }
 
@@ -236,9 +236,9 @@ namespace Jalvavel.Forms.Plm
         {
             if (A_1.Row is Part_Row row && row.IsTemplatePart())
             {
-                if (cul == null)
-                    cul = new HashSet<ProjectEntity>();
-                cul.Add(row.ToProjectEntity(false));
+                if (pendingProjects == null)
+                    pendingProjects = new HashSet<ProjectEntity>();
+                pendingProjects.Add(row.ToProjectEntity(false));
             }
         }
 
@@ -253,9 +253,9 @@ namespace Jalvavel.Forms.Plm
                 PartView_Row row = partViewTable[A_1.NewIndex];
                 if (row != null && row.IsTemplatePart())
                 {
-                    if (cuk == null)
-                        cuk = new HashSet<ProjectEntity>();
-                    cuk.Add(row.GetPartRow().ToProjectEntity(false));
+                    if (pendingContracts == null)
+                        pendingContracts = new HashSet<ProjectEntity>();
+                    pendingContracts.Add(row.GetPartRow().ToProjectEntity(false));
                 }
             }
         }

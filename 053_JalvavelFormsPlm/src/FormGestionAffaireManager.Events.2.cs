@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // Re-selecting the row that is already loaded causes no reload; a missing
                         // current part or part row forces one.
-                        if (this.cpu == null || this.cpu.GetPartRow() == null || this.cpu.PCE_ID != row.PCE_ID)
+                        if (this.previousPartView == null || this.previousPartView.GetPartRow() == null || this.previousPartView.PCE_ID != row.PCE_ID)
                         {
                             this.dgm(this.form.dgvProduct.CurrentRow);
                         }
@@ -58,22 +58,22 @@ namespace Jalvavel.Forms.Plm
         private void dgvProduct_PopupLoading_Temp(Object sender, PopupLoadingEventArgs e)
         {
             // Location and contract pickers pass false to dng, while the site picker passes true.
-            e.Element = this.dng(false);
+            e.Element = this.GetContractElementDef(false);
         }
 
         private void dgvEtat_SearchControl_Emplacement_PopupLoading(object sender, PopupLoadingEventArgs e)
         {
-            e.Element = this.dng(false);
+            e.Element = this.GetContractElementDef(false);
         }
 
         private void dgvEtat_SearchControl_Site_PopupLoading(object sender, PopupLoadingEventArgs e)
         {
-            e.Element = this.dng(true);
+            e.Element = this.GetContractElementDef(true);
         }
 
         private void dgvEtat_SearchControl_Contrat_PopupLoading(object sender, PopupLoadingEventArgs e)
         {
-            e.Element = this.dng(false);
+            e.Element = this.GetContractElementDef(false);
         }
 
         #endregion
@@ -323,14 +323,14 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Full screen is reopened only when a dock string was saved and no full-screen
                     // manager exists yet, so a second call does not create another one.
-                    if(!string.IsNullOrEmpty(dockString) && this.csm == null)
+                    if(!string.IsNullOrEmpty(dockString) && this.fullScreenManager == null)
                     {
-                        this.csm = new FormFullScreenManager(this.form);
+                        this.fullScreenManager = new FormFullScreenManager(this.form);
 
                         // The manager is loaded and shown before the dock string is applied.
-                        this.csm.Load();
-                        this.csm.Show();
-                        this.csm.SetDockString(dockString);
+                        this.fullScreenManager.Load();
+                        this.fullScreenManager.Show();
+                        this.fullScreenManager.SetDockString(dockString);
                     }
                 }
             }
@@ -348,10 +348,10 @@ namespace Jalvavel.Forms.Plm
                 SpConfiguration.SetAttribute(@"PriroBex.MdiOverrides/FormGestionAffaire-BarManager", base.GetBarManager().Definition, true);
             }
 
-            if(this.csm != null)
+            if(this.fullScreenManager != null)
             {
                 SpConfiguration.SetAttribute(@"PriroBex.MdiOverrides/FormGestionAffaire-OpenFullScreen", Convert.ToString(1), true);
-                SpConfiguration.SetAttribute(@"Session/FormFullScreen-DockString", this.csm.GetDockString(), true);
+                SpConfiguration.SetAttribute(@"Session/FormFullScreen-DockString", this.fullScreenManager.GetDockString(), true);
 
                 // When full screen is on, the hide flags are only set to "1" and never cleared
                 // here. They are reset to "0" only when full screen is closed.
@@ -360,7 +360,7 @@ namespace Jalvavel.Forms.Plm
                     SpConfiguration.SetAttribute(@"Session/FormFullScreen-HideBottom", Convert.ToString(1), true);
                 }
 
-                if(this.ctb.IsFullScreen)
+                if(this.historyDockPanel.IsFullScreen)
                 {
                     SpConfiguration.SetAttribute(@"Session/FormFullScreen-HideTop", Convert.ToString(1), true);
                 }
@@ -391,7 +391,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if(!Param.Display3DUseBReps)
                 {
-                    configuration = this.dkk(SpConfiguration.GetAttribute(@"PriroBex.Autres/Files", true));
+                    configuration = this.ResetViewportLayout(SpConfiguration.GetAttribute(@"PriroBex.Autres/Files", true));
                     this.preview.LoadConfiguration(configuration);
                     Log.WriteLog(LogEventType.Trace, @"LoadDisplayConfiguration", "CadConfiguration", "");
                 }
@@ -401,7 +401,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if(Param.Display3DUseBReps)
                 {
-                    configuration = this.dkk(SpConfiguration.GetAttribute(@"PriroBex.Autres/Files", true));
+                    configuration = this.ResetViewportLayout(SpConfiguration.GetAttribute(@"PriroBex.Autres/Files", true));
 
                     // The BReps viewer skips an empty configuration and ignores load errors, while
                     // the other viewer gets the value unchecked.

@@ -416,10 +416,10 @@ namespace Jalvavel.Forms.Plm
 					};
 					// SendRibbonDroitManager can return null, and the closed handler is only
 					// attached when a form was actually opened.
-					this.cug = this.SendRibbonDroitManager(FctOuverture);
-					if(this.cug != null) 
+					this.managedForm = this.SendRibbonDroitManager(FctOuverture);
+					if(this.managedForm != null) 
 					{
-						this.cug.SpDisposing += new System.EventHandler(this.SubContractingClosed);
+						this.managedForm.SpDisposing += new System.EventHandler(this.SubContractingClosed);
 					} 
 				} 
 				else 

@@ -48,6 +48,7 @@ using Jalvavel.Processes.Base.Nesting;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.PartAction;
 using TeldaRia;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 
 #endregion
 

@@ -48,10 +48,10 @@ namespace Jalvavel.Forms.Plm
                 // Standard holds only for projects whose COM_STD maps to NationalShipbuilding.
                 // With no project row it is false, which disables every shorten, stretch and
                 // sub-assembly action.
-                var Standard = projectRow is null ? false : projectRow.COM_STD.ToEnumType<ProjectTypeStd>()== ProjectTypeStd.NationalShipbuilding;
+                var Standard = currentProject is null ? false : currentProject.COM_STD.ToEnumType<ProjectTypeStd>()== ProjectTypeStd.NationalShipbuilding;
                 // This is true only when both the current part row and the part editor exist. Part
                 // branches test it before they read partRow fields or call the editor.
-                var ProjectEnabled = partRow is null || partEditor is null ? false : true;
+                var ProjectEnabled = currentPartView is null || partEditor is null ? false : true;
                 // This is true only when the standard function exists and allows modification. It
                 // gates every drilling, chamfer, cutting, macro, check, draw and rotate action at
                 // drawing, assembly and part level.
@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm
                 // unsaved edits exist, because the Save button is enabled in that state.
                 if (pObject == base.Form.btnCheckProject)
                 {
-                    if (projectRow != null && projectRow.Locked) return false;
+                    if (currentProject != null && currentProject.Locked) return false;
                     if (Param.PartChecking == false  || base.Form.tsBtnSave.Enabled) return false;
 
                     // The rights come from the national or the standard function, depending on the
@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false) return false;
                     if (base.Form.tsBtnSave.Enabled) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -91,7 +91,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false) return false;
                     if (Standard == false) return false;
-                    return projectRow != null && !projectRow.ArcLocked && standardFunction != null && standardFunction.bModification;
+                    return currentProject != null && !currentProject.ArcLocked && standardFunction != null && standardFunction.bModification;
                 }
 
                 // This is the same rule as adding scribing, written with the pending-save test
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm
                     if (IsPartFunction == false) return false;
                     if (base.Form.tsBtnSave.Enabled == false)
                     {
-                        if (projectRow != null && projectRow.ArcLocked) return false;
+                        if (currentProject != null && currentProject.ArcLocked) return false;
                         if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                         if (standardFunction == null) return false;
                         return standardFunction.bModification;
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm
                     if (!(Param.Welds &&
                         base.Form.tsBtnSave.Enabled == false 
                         && ProductionManager)) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm
                     if (IsPartFunction == false) return false;
                     if (!(Param.Welds &&
                         base.Form.tsBtnSave.Enabled == false && ProductionManager)) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -136,14 +136,14 @@ namespace Jalvavel.Forms.Plm
                 // apply.
                 if (pObject == base.Form.btnProjectAddMark)
                 {
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
                 }
                 if (pObject == base.Form.btnProjectDeleteMark)
                 {
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectProcessTooling)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectAffectToolings)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectDrilling)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectChamfer)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectCutting)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectMacro)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -199,7 +199,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectCheckTubes)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectCheckAngles)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -217,19 +217,19 @@ namespace Jalvavel.Forms.Plm
                 // as NotChecked.
                 if (pObject == base.Form.btnProjectVentilationError)
                 {
-                    if (projectRow == null || projectRow.ArcLocked) return false;
+                    if (currentProject == null || currentProject.ArcLocked) return false;
                     // The && operator binds tighter than ||. So PartChecking gates only the
                     // check-state test, not the import-error test.
-                    return projectRow.PCE_ERR_IMP.ToInt32() == 1 ||
+                    return currentProject.PCE_ERR_IMP.ToInt32() == 1 ||
                            Param.PartChecking &&
-                           projectRow.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
+                           currentProject.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
                 }
                 // Production needs exactly one selected project and modification rights on the
                 // project grid.
                 if (pObject == base.Form.btnProjectProduction)
                 {
-                    if (projectRow != null && base.Form.dgvProject.Function.bModification && base.Form.dgvProject.SelectedRow.Count == 1)
-                        return projectRow.ArcLocked == false;
+                    if (currentProject != null && base.Form.dgvProject.Function.bModification && base.Form.dgvProject.SelectedRow.Count == 1)
+                        return currentProject.ArcLocked == false;
 
                     return false;
                 }
@@ -237,7 +237,7 @@ namespace Jalvavel.Forms.Plm
                 // archive-locked, and only when archiving is set to part level.
                 if (pObject == base.Form.btnProjectArcM)
                 {
-                    if(projectRow != null&&projectRow.ArcLocked==false&&IsNational()==false)
+                    if(currentProject != null&&currentProject.ArcLocked==false&&IsNational()==false)
                         return Param.ArcManagement == ArchiveManagement.PartArchiving;
 
                     return false;                   
@@ -246,7 +246,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false)return false
 ;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -255,7 +255,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectAddScribingToEdge)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return  nationalFunction != null&& nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return  standardFunction.bModification;
@@ -264,11 +264,11 @@ namespace Jalvavel.Forms.Plm
                 // Analysis is tied to the grid level in view. A project needs the project level
                 // and at least one selected row.
                 if (pObject == base.Form.btnProjectAnalysis)
-                    return currentLevel == Level.ProjectDataSet && projectRow != null &&
+                    return currentLevel == Level.ProjectDataSet && currentProject != null &&
                            base.Form.dgvProject.SelectedRow.Count > 0;
 
                 if (pObject == base.Form.btnProjectSubcontracting)
-                    return currentLevel == Level.ProjectDataSet && projectRow != null &&
+                    return currentLevel == Level.ProjectDataSet && currentProject != null &&
                            base.Form.dgvProject.SelectedRow.Count == 1;
 
                 // Shipping depends only on the licensed module. Selection and locks play no part.
@@ -279,14 +279,14 @@ namespace Jalvavel.Forms.Plm
                 // Going to a contract also requires the canGoToContract flag and a single selected
                 // project.
                 if (pObject == base.Form.btnProjectGoToContract)
-                    return canGoToContract && currentLevel == Level.ProjectDataSet && projectRow != null &&
+                    return canGoToContract && currentLevel == Level.ProjectDataSet && currentProject != null &&
                            base.Form.dgvProject.SelectedRow.Count == 1;
 
 
                 if (pObject == base.Form.btnProjectDraw)
                 {
                     if (IsPartFunction == false) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -295,7 +295,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false) return false;
                     if (base.Form.tsBtnSave.Enabled) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false) return false;
                     if (base.Form.tsBtnSave.Enabled) return false;
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -312,12 +312,12 @@ namespace Jalvavel.Forms.Plm
                 // Transmittals need blueprint management, a single selection and modification
                 // rights on the project grid.
                 if (pObject == base.Form.btnProjectTransmittals)
-                    return projectRow != null && base.Form.dgvProject.Function.bModification &&
+                    return currentProject != null && base.Form.dgvProject.Function.bModification &&
                            base.Form.dgvProject.SelectedRow.Count == 1 && Param.BlueprintManagement;
 
                 if (pObject == base.Form.btnProjectProbingAssign)
                 {
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     if (IsNational()) return nationalFunction != null && nationalFunction.bModification;
                     if (standardFunction == null) return false;
                     return standardFunction.bModification;
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm
 
                 if (pObject == base.Form.btnContractAnalysis)
                     return currentLevel == Level.None &&
-                           contractRow != null && base.Form.dgvContract.SelectedRow.Count > 0;
+                           currentContract != null && base.Form.dgvContract.SelectedRow.Count > 0;
 
                 // One selected drawing is checked only when it is not a product, which means
                 // BOO_PRODUCT is 0. Several selected drawings are always accepted.
@@ -338,7 +338,7 @@ namespace Jalvavel.Forms.Plm
                         base.Form.tsBtnSave.Enabled == false &&
                         base.Form.dgvPart.Function.bModification &&
                         (base.Form.dgvDrawing.SelectedRow.Count > 1
-                         || (base.Form.dgvDrawing.SelectedRow.Count == 1 && drawingRow.BOO_PRODUCT.ToInt32() == 0));
+                         || (base.Form.dgvDrawing.SelectedRow.Count == 1 && currentDrawing.BOO_PRODUCT.ToInt32() == 0));
 
 
                 // Drawing marks depend only on the part grid's modification right.
@@ -360,7 +360,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false) return false;
                     if (Standard == false) return false;
-                    return projectRow != null && !projectRow.ArcLocked && standardFunction != null && standardFunction.bModification;
+                    return currentProject != null && !currentProject.ArcLocked && standardFunction != null && standardFunction.bModification;
                 }
 
                 if (pObject == base.Form.btnDrawingDeleteScribing)
@@ -402,17 +402,17 @@ namespace Jalvavel.Forms.Plm
                 // check-state rule applies as at project level.
                 if (pObject == base.Form.btnDrawingVentilationError)
                 {
-                    if (drawingRow == null || projectRow.ArcLocked) return false;
-                    return drawingRow.PCE_ERR_IMP.ToInt32() == 1 ||
+                    if (currentDrawing == null || currentProject.ArcLocked) return false;
+                    return currentDrawing.PCE_ERR_IMP.ToInt32() == 1 ||
                            Param.PartChecking &&
-                           drawingRow.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
+                           currentDrawing.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
                 }
 
                 // Production is offered for a single drawing only, and it needs the drawing grid's
                 // function to exist with modification rights.
                 if (pObject == base.Form.btnDrawingProduction)
                 {
-                    if (drawingRow != null && base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bModification &&
+                    if (currentDrawing != null && base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bModification &&
                         base.Form.dgvDrawing.SelectedRow.Count == 1) return true;
                     return false;
                 }
@@ -422,33 +422,33 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnDrawingDrilling)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnDrawingChamfer)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnDrawingCutting)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnDrawingMacro)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
 
                 if (pObject == base.Form.btnDrawingCheckTubes)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnDrawingCheckAngles)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnDrawingConvertToScribing)
                 {
@@ -480,7 +480,7 @@ namespace Jalvavel.Forms.Plm
                     return base.Form.tsBtnSave.Enabled == false && base.Form.dgvPart.Function.bModification;
                 }
                 if (pObject == base.Form.btnDrawingAnalysis)
-                    return currentLevel == Level.DrawingDataSet && drawingRow != null &&
+                    return currentLevel == Level.DrawingDataSet && currentDrawing != null &&
                            base.Form.dgvDrawing.SelectedRow.Count > 0;
 
                 if (pObject == base.Form.btnDrawingProbingAssign)
@@ -495,7 +495,7 @@ namespace Jalvavel.Forms.Plm
                         base.Form.tsBtnSave.Enabled == false &&
                         base.Form.dgvPart.Function.bModification &&
                         (base.Form.dgvAssembly.SelectedRow.Count > 1
-                         || (base.Form.dgvAssembly.SelectedRow.Count == 1 && assemblyRow.BOO_PRODUCT.ToInt32() == 0));
+                         || (base.Form.dgvAssembly.SelectedRow.Count == 1 && currentAssemblyView.BOO_PRODUCT.ToInt32() == 0));
 
 
                 if (pObject == base.Form.btnAssemblyAddMark)
@@ -513,14 +513,14 @@ namespace Jalvavel.Forms.Plm
                     if (IsPartFunction == false) return false;
                     var enable = false;
 
-                    if (assemblyRow != null)
+                    if (currentAssemblyView != null)
                     {
                         // With GUID management on, the row or its parent is checked. Otherwise
                         // only the assembly row itself is checked.
                         if (Param.GestionGuid)
-                            enable = AddScribingAssemblyAction.CheckAssemblyRow(assemblyRow.GetAssemblyRowOrParent());
+                            enable = AddScribingAssemblyAction.CheckAssemblyRow(currentAssemblyView.GetAssemblyRowOrParent());
                         else
-                            enable = AddScribingAssemblyAction.CheckAssemblyRow(assemblyRow.GetAssemblyRow());
+                            enable = AddScribingAssemblyAction.CheckAssemblyRow(currentAssemblyView.GetAssemblyRow());
                     }
 
                     return base.Form.dgvPart.Function.bModification  &&
@@ -539,12 +539,12 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false || ProductionManager == false) return false;
                     var enable = false;
-                    if (assemblyRow != null)
+                    if (currentAssemblyView != null)
                     {
                         if (Param.GestionGuid)
-                            enable = AddWeldingSymbolsAssemblyAction.CheckAssemblyRow(assemblyRow.GetAssemblyRowOrParent());
+                            enable = AddWeldingSymbolsAssemblyAction.CheckAssemblyRow(currentAssemblyView.GetAssemblyRowOrParent());
                         else
-                            enable = AddWeldingSymbolsAssemblyAction.CheckAssemblyRow(assemblyRow.GetAssemblyRow());
+                            enable = AddWeldingSymbolsAssemblyAction.CheckAssemblyRow(currentAssemblyView.GetAssemblyRow());
                     }
 
                     // In this expression, & evaluates both sides for the single-selection case.
@@ -572,10 +572,10 @@ namespace Jalvavel.Forms.Plm
 
                 if (pObject == base.Form.btnAssemblyVentilationError)
                 {
-                    if (assemblyRow == null || projectRow.ArcLocked) return false;
-                    return assemblyRow.PCE_ERR_IMP.ToInt32() == 1 ||
+                    if (currentAssemblyView == null || currentProject.ArcLocked) return false;
+                    return currentAssemblyView.PCE_ERR_IMP.ToInt32() == 1 ||
                            Param.PartChecking &&
-                           assemblyRow.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
+                           currentAssemblyView.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
                 }
 
                 // Validation needs an assembly context row. For one selected assembly, that
@@ -584,9 +584,9 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (base.Form.tsBtnSave.Enabled == false &&
                         base.Form.dgvAssembly.Function.bModification
-                        && assemblyRow != null
+                        && currentAssemblyView != null
                         && assemblyContextRow != null
-                        && (base.Form.dgvAssembly.SelectedRow.Count > 1 || (base.Form.dgvAssembly.SelectedRow.Count == 1 && assemblyRow.IsInvalidAssembly())))
+                        && (base.Form.dgvAssembly.SelectedRow.Count > 1 || (base.Form.dgvAssembly.SelectedRow.Count == 1 && currentAssemblyView.IsInvalidAssembly())))
                         return true;
 
                     return false;
@@ -596,7 +596,7 @@ namespace Jalvavel.Forms.Plm
                 // assembly grid allows modification.
                 if (pObject == base.Form.btnAssemblyProduction)
                 {
-                    if (assemblyRow != null && assemblyContextRow != null && base.Form.dgvAssembly.Function.bModification && base.Form.dgvAssembly.SelectedRow.Count == 1)
+                    if (currentAssemblyView != null && assemblyContextRow != null && base.Form.dgvAssembly.Function.bModification && base.Form.dgvAssembly.SelectedRow.Count == 1)
                         return  true ;
 
                     return false;
@@ -605,33 +605,33 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnAssemblyDrilling)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnAssemblyChamfer)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnAssemblyCutting)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnAssemblyMacro)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
 
                 if (pObject == base.Form.btnAssemblyCheckTubes)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnAssemblyCheckAngles)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
                 if (pObject == base.Form.btnAssemblyConvertToScribing)
                 {
@@ -650,7 +650,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false) return false;
                     if (Standard == false) return false;
-                    return projectRow != null && !projectRow.ArcLocked && standardFunction != null && standardFunction.bModification;
+                    return currentProject != null && !currentProject.ArcLocked && standardFunction != null && standardFunction.bModification;
                 }
 
                 if (pObject == base.Form.btnAssemblyDraw)
@@ -664,7 +664,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnAssemblyWelding)
                 {
                     if (IsPartFunction == false) return false;
-                    return Param.Welds && assemblyRow != null;
+                    return Param.Welds && currentAssemblyView != null;
                 }
 
                 // This export needs the WeldingExport module, and both a project and a drawing
@@ -682,12 +682,12 @@ namespace Jalvavel.Forms.Plm
                     if (IsPartFunction == false) return false;
                     var enable = false;
 
-                    if (assemblyRow != null)
+                    if (currentAssemblyView != null)
                     {
                         if (Param.GestionGuid)
-                            enable = AddErectionMarksAssemblyAction.CheckAssemblyRow(assemblyRow.GetAssemblyRowOrParent());
+                            enable = AddErectionMarksAssemblyAction.CheckAssemblyRow(currentAssemblyView.GetAssemblyRowOrParent());
                         else
-                            enable = AddErectionMarksAssemblyAction.CheckAssemblyRow(assemblyRow.GetAssemblyRow());
+                            enable = AddErectionMarksAssemblyAction.CheckAssemblyRow(currentAssemblyView.GetAssemblyRow());
                     }
 
                     return base.Form.dgvPart.Function.bModification &&
@@ -701,7 +701,7 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 if (pObject == base.Form.btnAssemblyAnalysis)
-                    return currentLevel == Level.ProductionDataSet && assemblyRow != null &&
+                    return currentLevel == Level.ProductionDataSet && currentAssemblyView != null &&
                            base.Form.dgvAssembly.SelectedRow.Count > 0;
 
                 if (pObject == base.Form.btnAssemblyProbingAssign)
@@ -723,7 +723,7 @@ namespace Jalvavel.Forms.Plm
                             Standard && 
                             ProjectEnabled && 
                             (base.Form.dgvPart.SelectedRow.Count > 1 || 
-                             (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildPlateSubAssembly(partRow) && partRow.IsComplex == false && partRow.IsCustomProfile == false));
+                             (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildPlateSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false));
                 }
 
                 if (pObject == base.Form.btnSubAssemblyUnfold)
@@ -734,7 +734,7 @@ namespace Jalvavel.Forms.Plm
                             Standard &&
                             ProjectEnabled && 
                             (base.Form.dgvPart.SelectedRow.Count > 1 || 
-                             (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanUnfoldSubAssembly(partRow) && partRow.IsComplex == false && partRow.IsCustomProfile == false));
+                             (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanUnfoldSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false));
                 }
 
                 // Splitting allows only a single selected part. Several selected parts are never
@@ -745,7 +745,7 @@ namespace Jalvavel.Forms.Plm
                     return dgvPartfunction &&
                            Standard &&
                            ProjectEnabled &&
-                           (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildSplittedProfileSubAssembly(partRow) && partRow.IsComplex == false && partRow.IsCustomProfile == false);
+                           (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildSplittedProfileSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false);
                 }
 
                 // Stretching reads partRow before the selection count, so it relies on
@@ -758,15 +758,15 @@ namespace Jalvavel.Forms.Plm
                            && IsPartFunction 
                            && Standard 
                            && ProjectEnabled
-                           && partRow.RowIsProduct == false
-                           && partRow.IsComplex == false
-                           && partRow.IsCustomProfile == false
+                           && currentPartView.RowIsProduct == false
+                           && currentPartView.IsComplex == false
+                           && currentPartView.IsCustomProfile == false
                            &&(base.Form.dgvPart.SelectedRow.Count > 1|| 
                               (base.Form.dgvPart.SelectedRow.Count == 1 
-                               && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.TjH 
-                               && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.IpeA 
-                               && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.IpnA 
-                               && partRow.RowIsPartOfSubAssemblyOrSubAssembly == false));
+                               && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.TjH 
+                               && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.IpeA 
+                               && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.IpnA 
+                               && currentPartView.RowIsPartOfSubAssemblyOrSubAssembly == false));
                 }
                 if (pObject == base.Form.btnShortenPart)
                 {
@@ -774,14 +774,14 @@ namespace Jalvavel.Forms.Plm
                            && IsPartFunction 
                            && Standard
                            && ProjectEnabled 
-                           && partRow.IsComplex == false 
-                           && partRow.IsCustomProfile == false
+                           && currentPartView.IsComplex == false 
+                           && currentPartView.IsCustomProfile == false
                            && (base.Form.dgvPart.SelectedRow.Count > 1 
                                || (base.Form.dgvPart.SelectedRow.Count == 1 
-                                   && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.TjH 
-                                   && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.IpeA
-                                   && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.IpnA
-                                   && partRow.RowIsPartOfSubAssemblyOrSubAssembly == false));
+                                   && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.TjH 
+                                   && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.IpeA
+                                   && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.IpnA
+                                   && currentPartView.RowIsPartOfSubAssemblyOrSubAssembly == false));
                 }
 
                 // This is offered only at the part-profile level with a valid part selected. One
@@ -792,8 +792,8 @@ namespace Jalvavel.Forms.Plm
                            Param.bPreAssemblage && 
                            currentLevel == Level.PartProfile &&
                            partElement.ID != -1 &&
-                           (partRow != null && partRow.IsComplex == false && partRow.IsCustomProfile == false && 
-                            (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.RowIsSubAssembly)));
+                           (currentPartView != null && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false && 
+                            (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsSubAssembly)));
 
                 // The three bulk GUID build buttons share one rule. They need GUID management, a
                 // standard project and no pending save.
@@ -805,34 +805,34 @@ namespace Jalvavel.Forms.Plm
                 // that already have a GUID.
                 if (pObject == base.Form.btnBuildPartGuid)
                     return IsPartFunction && base.Form.tsBtnSave.Enabled == false &&
-                           Param.GestionGuid && base.Form.dgvPart.Function.bModification && partRow != null && partRow.RowIsPartOfSubAssembly == false &&
-                           partRow.RowIsProduct == false && partRow.RowHaveGUID == false && partRow.BOO_GUID.ToString() != NormeLin.Base.Enum.Guid.Empty.ToString()
+                           Param.GestionGuid && base.Form.dgvPart.Function.bModification && currentPartView != null && currentPartView.RowIsPartOfSubAssembly == false &&
+                           currentPartView.RowIsProduct == false && currentPartView.RowHaveGUID == false && currentPartView.BOO_GUID.ToString() != NormeLin.Base.Enum.Guid.Empty.ToString()
                            && Standard;
 
                 // Deleting is refused once the part's GUID marker equals the deleted value.
                 if (pObject == base.Form.btnDeletePartGuid)
                     return IsPartFunction && base.Form.tsBtnSave.Enabled == false &&
-                           Param.GestionGuid && base.Form.dgvPart.Function.bModification && partRow != null && partRow.RowIsPartOfSubAssembly == false &&
-                           partRow.RowIsProduct == false && partRow.BOO_GUID.ToString() != NormeLin.Base.Enum.Guid.KDeleted.ToString();
+                           Param.GestionGuid && base.Form.dgvPart.Function.bModification && currentPartView != null && currentPartView.RowIsPartOfSubAssembly == false &&
+                           currentPartView.RowIsProduct == false && currentPartView.BOO_GUID.ToString() != NormeLin.Base.Enum.Guid.KDeleted.ToString();
 
                 if (pObject == base.Form.btnFlatStdConvert)
                     return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification 
                                           && (base.Form.dgvPart.SelectedRow.Count > 1 || 
-                                              (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildFlatStd(partRow)));
+                                              (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildFlatStd(currentPartView)));
 
                 if (pObject == base.Form.btnPlateConvert)
-                    return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildPlate(partRow)));
+                    return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildPlate(currentPartView)));
 
                 // Converting to an offcut also needs the plateOffcutEnabled flag. A single part
                 // must be a plate.
                 if (pObject == base.Form.btnPlateOffcutConvert)
                     return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification && plateOffcutEnabled
                            && (base.Form.dgvPart.SelectedRow.Count > 1 ||
-                               (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.IsPlate()));
+                               (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.IsPlate()));
 
                 if (pObject == base.Form.btnAngleConvert)
                     return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification && Param.bPreAssemblage &&
-                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildAngle(partRow)));
+                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildAngle(currentPartView)));
 
 
                 // A single part is checked only when it is not a product, has no import error, and
@@ -842,8 +842,8 @@ namespace Jalvavel.Forms.Plm
                     if (IsPartFunction == false) return false;
                     return Param.PartChecking && base.Form.tsBtnSave.Enabled == false && base.Form.dgvPart.Function.bModification && ProjectEnabled
                            && (base.Form.dgvPart.SelectedRow.Count > 1 ||
-                               (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.RowIsProduct == false &&
-                                partRow.PCE_ERR_IMP.ToInt32() != 1 && !Project_Row.ExcludedCategoryForPartChecking.Contains(partRow.PRF_CAT.ToProfileCategory())));
+                               (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsProduct == false &&
+                                currentPartView.PCE_ERR_IMP.ToInt32() != 1 && !Project_Row.ExcludedCategoryForPartChecking.Contains(currentPartView.PRF_CAT.ToProfileCategory())));
                 }
                 // Fixing needs a single part to be invalid and free of any import error.
                 if (pObject == base.Form.btnFixPart)
@@ -852,7 +852,7 @@ namespace Jalvavel.Forms.Plm
                     return Param.PartChecking && base.Form.tsBtnSave.Enabled == false &&
                            base.Form.dgvPart.Function.bModification && ProjectEnabled
                            && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 &&
-                               partRow.PCE_ERR_IMP.ToInt32() != 1 && partRow.IsInvalidPart()));
+                               currentPartView.PCE_ERR_IMP.ToInt32() != 1 && currentPartView.IsInvalidPart()));
                 }
 
 
@@ -863,7 +863,7 @@ namespace Jalvavel.Forms.Plm
                     if (base.Form.tsBtnSave.Enabled == false
                         && base.Form.dgvPart.Function.bModification
                         && ProjectEnabled
-                        && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.IsInvalidPart()))) return true;
+                        && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.IsInvalidPart()))) return true;
 
                     return false;
                 }
@@ -874,27 +874,27 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (ProjectEnabled == false) return false;
                     return base.Form.dgvPart.Function.bModification &&
-                           partRow.IsComplex == false && partRow.IsCustomProfile == false && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && !partRow.HasAutoMark()));
+                           currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && !currentPartView.HasAutoMark()));
                 }
                 if (pObject == base.Form.btnPartDeleteMark)
                 {
                     if (ProjectEnabled == false) return false;
-                    return base.Form.dgvPart.Function.bModification && partRow.IsComplex == false && partRow.IsCustomProfile == false &&
-                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.HasAutoMark()));
+                    return base.Form.dgvPart.Function.bModification && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false &&
+                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.HasAutoMark()));
                 }
                 // Tooling is refused when the analysis state is exactly NotValid or exactly Valid.
                 if (pObject == base.Form.btnPartProcessTooling)
                 {
                     if (IsPartFunction == false) return false;
-                    return ProjectEnabled && partRow.PCE_ANL.ToInt32() != (int)Analysis.NotValid &&
-                           partRow.PCE_ANL.ToInt32() != (int)Analysis.Valid && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.RowIsProduct == false));
+                    return ProjectEnabled && currentPartView.PCE_ANL.ToInt32() != (int)Analysis.NotValid &&
+                           currentPartView.PCE_ANL.ToInt32() != (int)Analysis.Valid && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsProduct == false));
                 }
                 // Production is offered for a single non-product part, and only in production
                 // mode.
                 if (pObject == base.Form.btnPartProduction)
                 {
                     if (ProjectEnabled == false) return false;
-                    if (partRow.RowIsProduct == false && productionMode && base.Form.dgvPart.SelectedRow.Count == 1)
+                    if (currentPartView.RowIsProduct == false && productionMode && base.Form.dgvPart.SelectedRow.Count == 1)
                         return true;
 
                     return false;
@@ -903,7 +903,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProductionPartDetails)
                 {
                     if (ProjectEnabled == false) return false;
-                    if (Param.bPreAssemblage && partRow.RowIsProduct == false && productionMode && base.Form.dgvPart.SelectedRow.Count == 1)
+                    if (Param.bPreAssemblage && currentPartView.RowIsProduct == false && productionMode && base.Form.dgvPart.SelectedRow.Count == 1)
                         return true;
 
                     return false;
@@ -914,42 +914,42 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnPartDrilling)
                 {
                     if (IsPartFunction == false) return false;
-                    return (projectRow != null && projectRow.ArcLocked == false && DrawingLocked) &&
-                           (partRow != null && partRow.IsComplex == false || partRow == null);
+                    return (currentProject != null && currentProject.ArcLocked == false && DrawingLocked) &&
+                           (currentPartView != null && currentPartView.IsComplex == false || currentPartView == null);
                 }
                 if (pObject == base.Form.btnPartChamfer)
                 {
                     if (IsPartFunction == false) return false;
                     // The precedence here is ((row present && not complex && not custom && IPE
                     // section) || no row). The IPE test applies only when a row is present.
-                    return (projectRow != null && projectRow.ArcLocked == false && DrawingLocked) &&
-                           (partRow != null && partRow.IsComplex == false && partRow.IsCustomProfile == false &&
-                            partRow.PRF_CAT.ToProfileSection() == SectionType.IPE || partRow == null);
+                    return (currentProject != null && currentProject.ArcLocked == false && DrawingLocked) &&
+                           (currentPartView != null && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false &&
+                            currentPartView.PRF_CAT.ToProfileSection() == SectionType.IPE || currentPartView == null);
                 }
                 if (pObject == base.Form.btnPartCutting)
                 {
                     if (IsPartFunction == false) return false;
-                    return (projectRow != null && projectRow.ArcLocked == false && DrawingLocked) &&
-                           (partRow != null && partRow.IsComplex == false && partRow.IsCustomProfile == false || partRow == null);
+                    return (currentProject != null && currentProject.ArcLocked == false && DrawingLocked) &&
+                           (currentPartView != null && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false || currentPartView == null);
                 }
                 if (pObject == base.Form.btnPartMacro)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked &&
-                           (partRow != null && partRow.IsComplex == false && partRow.IsCustomProfile == false || partRow == null);
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked &&
+                           (currentPartView != null && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false || currentPartView == null);
                 }
                 if (pObject == base.Form.btnPartDraw)
                 {
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked;
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked;
                 }
 
                 // A single part must be a non-product of the TUBE category.
                 if (pObject == base.Form.btnPartCheckTubes)
                 {
                     if (IsPartFunction == false) return false;
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked &&
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked &&
                            (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 &&
-                       partRow != null && partRow.RowIsProduct == false && partRow.PRF_CAT.ToProfileCategory() == Profile_Category.TUBE));
+                       currentPartView != null && currentPartView.RowIsProduct == false && currentPartView.PRF_CAT.ToProfileCategory() == Profile_Category.TUBE));
                 }
                 if (pObject == base.Form.btnPartCheckAngles)
                 {
@@ -957,98 +957,98 @@ namespace Jalvavel.Forms.Plm
                     // Only the L and LI categories count as angles for this check.
                     var categories = new HashSet<Profile_Category> { Profile_Category.L, Profile_Category.LI };
 
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked &&
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked &&
                                (base.Form.dgvPart.SelectedRow.Count > 1 ||
-                   (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null && partRow.RowIsProduct == false &&
-                    partRow.IsComplex == false && partRow.IsCustomProfile == false && categories.Contains(partRow.PRF_CAT.ToProfileCategory())));
+                   (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null && currentPartView.RowIsProduct == false &&
+                    currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false && categories.Contains(currentPartView.PRF_CAT.ToProfileCategory())));
 
                 }
                 if (pObject == base.Form.btnPartTransform)
                 {
                     if (ProjectEnabled == false) return false;
                     return base.Form.dgvPart.Function.bModification
-                           && partRow != null && partRow.IsComplex == false && partRow.IsCustomProfile == false;
+                           && currentPartView != null && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false;
                 }
                 // Flipping excludes the Angle section and the IpeA and IpnA categories. It does
                 // not look at the selection count.
                 if (pObject == base.Form.btnPartFlip)
                 {
                     if (ProjectEnabled == false) return false;
-                    return base.Form.dgvPart.Function.bModification && partRow != null
-                            && partRow.PRF_CAT.ToProfileSection() != SectionType.Angle
-                            && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.IpeA
-                            && partRow.PRF_CAT.ToProfileCategory() != Profile_Category.IpnA;
+                    return base.Form.dgvPart.Function.bModification && currentPartView != null
+                            && currentPartView.PRF_CAT.ToProfileSection() != SectionType.Angle
+                            && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.IpeA
+                            && currentPartView.PRF_CAT.ToProfileCategory() != Profile_Category.IpnA;
                 }
                 // The flip axes each allow their own set of sections for a single part. Several
                 // selected parts are always accepted.
                 if (pObject == base.Form.btnPartFlipX)
                 {
                     if (ProjectEnabled == false) return false;
-                    return base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null &&
-                (partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur
-                || partRow.PRF_CAT.ToProfileSection() == SectionType.IPE
-                || partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondExterieur)));
+                    return base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null &&
+                (currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur
+                || currentPartView.PRF_CAT.ToProfileSection() == SectionType.IPE
+                || currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondExterieur)));
                 }
                 if (pObject == base.Form.btnPartFlipY)
                 {
                     if (ProjectEnabled == false) return false;
-                    return base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null &&
-                   (partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur
-                || partRow.PRF_CAT.ToProfileSection() == SectionType.IPE
-                || partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondExterieur
-                || partRow.PRF_CAT.ToProfileSection() == SectionType.Plate
-                || partRow.PRF_CAT.ToProfileSection() == SectionType.TJ
-                || partRow.PRF_CAT.ToProfileSection() == SectionType.Profile)));
+                    return base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null &&
+                   (currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur
+                || currentPartView.PRF_CAT.ToProfileSection() == SectionType.IPE
+                || currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondExterieur
+                || currentPartView.PRF_CAT.ToProfileSection() == SectionType.Plate
+                || currentPartView.PRF_CAT.ToProfileSection() == SectionType.TJ
+                || currentPartView.PRF_CAT.ToProfileSection() == SectionType.Profile)));
 
                 }
                 if (pObject == base.Form.btnPartFlipZ)
                 {
                     if (ProjectEnabled == false) return false;
-                    return base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null &&
-                                           partRow.PRF_CAT.ToProfileSection() != SectionType.IPE
-                                        && partRow.PRF_CAT.ToProfileSection() != SectionType.Angle
-                                        && partRow.PRF_CAT.ToProfileSection() != SectionType.Plate));
+                    return base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null &&
+                                           currentPartView.PRF_CAT.ToProfileSection() != SectionType.IPE
+                                        && currentPartView.PRF_CAT.ToProfileSection() != SectionType.Angle
+                                        && currentPartView.PRF_CAT.ToProfileSection() != SectionType.Plate));
                 }
                 if (pObject == base.Form.btnPartReverseAngle)
                 {
                     if (ProjectEnabled == false) return false;
                     return base.Form.dgvPart.Function.bModification &&
-                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null && partRow.PRF_CAT.ToProfileSection() == SectionType.Angle));
+                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null && currentPartView.PRF_CAT.ToProfileSection() == SectionType.Angle));
                 }
                 // The rotations apply to a single non-product part of the TJ, Profile or IPE
                 // section. Rotation possibilities apply to IPE only.
                 if (pObject == base.Form.btnPartRotate90)
                 {
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked &&
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked &&
                         (base.Form.dgvPart.SelectedRow.Count > 1 ||
-                    (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null && partRow.RowIsProduct == false &&
-                    (partRow.PRF_CAT.ToProfileSection() == SectionType.TJ ||
-                    partRow.PRF_CAT.ToProfileSection() == SectionType.Profile ||
-                    partRow.PRF_CAT.ToProfileSection() == SectionType.IPE)));
+                    (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null && currentPartView.RowIsProduct == false &&
+                    (currentPartView.PRF_CAT.ToProfileSection() == SectionType.TJ ||
+                    currentPartView.PRF_CAT.ToProfileSection() == SectionType.Profile ||
+                    currentPartView.PRF_CAT.ToProfileSection() == SectionType.IPE)));
                 }
                 if (pObject == base.Form.btnPartRotate180)
                 {
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked &&
-                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null && partRow.RowIsProduct == false &&
-                (partRow.PRF_CAT.ToProfileSection() == SectionType.TJ ||
-                partRow.PRF_CAT.ToProfileSection() == SectionType.Profile ||
-                partRow.PRF_CAT.ToProfileSection() == SectionType.IPE)));
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked &&
+                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null && currentPartView.RowIsProduct == false &&
+                (currentPartView.PRF_CAT.ToProfileSection() == SectionType.TJ ||
+                currentPartView.PRF_CAT.ToProfileSection() == SectionType.Profile ||
+                currentPartView.PRF_CAT.ToProfileSection() == SectionType.IPE)));
 
                 }
                 if (pObject == base.Form.btnPartRotate270)
                 {
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked &&
-                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null && partRow.RowIsProduct == false &&
-                (partRow.PRF_CAT.ToProfileSection() == SectionType.TJ ||
-                partRow.PRF_CAT.ToProfileSection() == SectionType.Profile ||
-                partRow.PRF_CAT.ToProfileSection() == SectionType.IPE)));
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked &&
+                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null && currentPartView.RowIsProduct == false &&
+                (currentPartView.PRF_CAT.ToProfileSection() == SectionType.TJ ||
+                currentPartView.PRF_CAT.ToProfileSection() == SectionType.Profile ||
+                currentPartView.PRF_CAT.ToProfileSection() == SectionType.IPE)));
 
                 }
                 if (pObject == base.Form.btnRotationPossibilities)
                 {
-                    return projectRow != null && projectRow.ArcLocked == false && DrawingLocked &&
-                               (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow != null && partRow.RowIsProduct == false &&
-                    partRow.PRF_CAT.ToProfileSection() == SectionType.IPE));
+                    return currentProject != null && currentProject.ArcLocked == false && DrawingLocked &&
+                               (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView != null && currentPartView.RowIsProduct == false &&
+                    currentPartView.PRF_CAT.ToProfileSection() == SectionType.IPE));
                 }
                 // Simulation needs exactly one part, the local 3D robot option, and a yes from the
                 // simulator for the part's PCE_ID. A missing id is passed as -1.
@@ -1056,21 +1056,21 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (IsPartFunction == false) return false;
                     return base.Form.dgvPart.SelectedRow.Count == 1 && Variables.LocalSettings.GlobalOptions.UseSimulationRobot3D &&  
-                           partRow != null &&
-                           MinosseRobotSimulation.CanUseForPart(partRow.GetPartRow().PCE_ID.ToInt32(-1), out _);
+                           currentPartView != null &&
+                           MinosseRobotSimulation.CanUseForPart(currentPartView.GetPartRow().PCE_ID.ToInt32(-1), out _);
                 }
                 if (pObject == base.Form.btnPartConvertToScribing)
                 {
                     if (IsPartFunction == false) return false;
-                    return ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.RowIsProduct == false)) &&
-                           partRow.IsComplex == false && partRow.IsCustomProfile == false;
+                    return ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsProduct == false)) &&
+                           currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false;
                 }
 
                 if (pObject == base.Form.btnPartAddScribingToEdge)
                 {
                     if (IsPartFunction == false) return false;
-                    return ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partRow.RowIsProduct == false)) &&
-                           partRow.IsComplex == false && partRow.IsCustomProfile == false;
+                    return ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsProduct == false)) &&
+                           currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false;
                 }
 
                 // Renaming needs an assembly context, and a single part that is neither a product
@@ -1078,62 +1078,62 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnRenamePartForAssembly)
                     return IsPartFunction && ProjectEnabled && assemblyElement != Element.Null &&
                            base.Form.dgvPart.Function.bModification &&
-                           base.Form.dgvPart.SelectedRow.Count == 1 && partRow.RowIsProduct == false &&
-                           partRow.RowIsPartOfSubAssembly == false;
+                           base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsProduct == false &&
+                           currentPartView.RowIsPartOfSubAssembly == false;
 
                 if (pObject == base.Form.btnPartCam3DCopy)
                 {
                     // This copy is available only in technical debug mode, with a project, drawing
                     // and assembly selected.
-                    return partRow != null && Variables.IsModeDebugTech && partRow.RowIsPartOfSubAssembly == false && ProjectSelected && DrawingSelected && AssemblySelected;
+                    return currentPartView != null && Variables.IsModeDebugTech && currentPartView.RowIsPartOfSubAssembly == false && ProjectSelected && DrawingSelected && AssemblySelected;
                 }
                 if (pObject == base.Form.btnPartAnalysis)
-                    return currentLevel == Level.PartProfile && partRow != null &&
-                           base.Form.dgvPart.SelectedRow.Count > 0 && partRow.IsComplex == false && partRow.IsCustomProfile == false;
+                    return currentLevel == Level.PartProfile && currentPartView != null &&
+                           base.Form.dgvPart.SelectedRow.Count > 0 && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false;
 
                 // Splitting a bar in two is enabled only when DeltaMebBarInTwo is greater than 0.
                 // A value of 0 or less disables it.
                 if (pObject == base.Form.btnBarInTwo)
-                    return Param.DeltaMebBarInTwo > 0 && base.Form.dgvPart.Function.bModification && partRow != null && partRow.RowIsPartOfSubAssembly == false &&
-                           partRow.RowIsProduct == false && partRow.IsComplex == false && partRow.IsCustomProfile == false;
+                    return Param.DeltaMebBarInTwo > 0 && base.Form.dgvPart.Function.bModification && currentPartView != null && currentPartView.RowIsPartOfSubAssembly == false &&
+                           currentPartView.RowIsProduct == false && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false;
 
                 if (pObject == base.Form.btnPartProbingAssign)
                     return  ProjectEnabled && base.Form.dgvPart.Function.bModification &&
-                           base.Form.dgvPart.SelectedRow.Count > 0 && partRow.IsComplex == false &&
-                           partRow.IsCustomProfile == false;
+                           base.Form.dgvPart.SelectedRow.Count > 0 && currentPartView.IsComplex == false &&
+                           currentPartView.IsCustomProfile == false;
 
                 // The three double-cut conversions share a section list. For a single part, it
                 // must be an inner round, a hollow inner round or a TJ section.
                 if (pObject == base.Form.btnConvertDoubleCuts)
                     return ProjectEnabled && base.Form.dgvPart.Function.bModification &&
                            (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 &&
-                           partRow != null &&
-                           (partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur ||
-                            partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieurCreux ||
-                            partRow.PRF_CAT.ToProfileSection() == SectionType.TJ)));
+                           currentPartView != null &&
+                           (currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur ||
+                            currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieurCreux ||
+                            currentPartView.PRF_CAT.ToProfileSection() == SectionType.TJ)));
 
                 if (pObject == base.Form.btnConvertDoubleCutsToCopingMacro)
                     return ProjectEnabled && base.Form.dgvPart.Function.bModification &&
                            (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 &&
-                           partRow != null &&
-                           (partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur ||
-                            partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieurCreux ||
-                            partRow.PRF_CAT.ToProfileSection() == SectionType.TJ)));
+                           currentPartView != null &&
+                           (currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur ||
+                            currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieurCreux ||
+                            currentPartView.PRF_CAT.ToProfileSection() == SectionType.TJ)));
 
                 if (pObject == base.Form.btnConvertDoubleCutsToSawMacro)
                     return  ProjectEnabled && base.Form.dgvPart.Function.bModification &&
                            (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 &&
-                           partRow != null &&
-                           (partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur ||
-                            partRow.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieurCreux ||
-                            partRow.PRF_CAT.ToProfileSection() == SectionType.TJ)));
+                           currentPartView != null &&
+                           (currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieur ||
+                            currentPartView.PRF_CAT.ToProfileSection() == SectionType.ProfileRondInterieurCreux ||
+                            currentPartView.PRF_CAT.ToProfileSection() == SectionType.TJ)));
 
                 // This is enabled either by a current part that is a PRS, or by a selected
                 // assembly whose name is not empty.
                 if (pObject == base.Form.btnPartPRS)
                     return Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation &&
-                           (partRow.IsNullOrDbNull() == false && partRow.RowIsPRS || assemblyElement.ID!=-1&&assemblyElement.Name!="") &&
-                           (partRow != null && partRow.IsComplex == false && partRow.IsCustomProfile == false || partRow == null);
+                           (currentPartView.IsNullOrDbNull() == false && currentPartView.RowIsPRS || assemblyElement.ID!=-1&&assemblyElement.Name!="") &&
+                           (currentPartView != null && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false || currentPartView == null);
 
                 // Creation needs an assembly with an id other than -1 and a name that is not
                 // empty.
@@ -1143,40 +1143,40 @@ namespace Jalvavel.Forms.Plm
 
                 if (pObject == base.Form.btnPartEditPRS)
                     return Param.bPreAssemblage && base.Form.dgvPart.Function.bCreation &&
-                           partRow.IsNullOrDbNull() == false && partRow.RowIsPRS;
+                           currentPartView.IsNullOrDbNull() == false && currentPartView.RowIsPRS;
 
                 if (pObject == base.Form.btnPartAffectToolingsByShortcode)
-                    return partRow != null && 
-                           partRow.IsComplex == false && partRow.IsCustomProfile == false;
+                    return currentPartView != null && 
+                           currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false;
 
                 if (pObject == base.Form.btnPartConvertToVariableChamfers)
                     return ProjectEnabled && base.Form.dgvPart.Function.bModification
-                           && (base.Form.dgvPart.SelectedRow.Count > 0) && partRow != null
-                           && partRow.IsComplex == false && partRow.IsCustomProfile == false
-                           && partRow.PRF_CAT.ToProfileSection()== SectionType.IPE;
+                           && (base.Form.dgvPart.SelectedRow.Count > 0) && currentPartView != null
+                           && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false
+                           && currentPartView.PRF_CAT.ToProfileSection()== SectionType.IPE;
 
                 // The external link needs the local link option and a project whose origin maps to
                 // the linked source; a missing origin counts as Internal. Part, assembly and
                 // drawing need at least one selected row.
                 if (pObject == base.Form.btnPartTekla)
                 {
-                    return base.Form.dgvPart.SelectedRow.Count > 0 && ProjectSelected && projectRow != null && projectRow.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvPart.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
                 if (pObject == base.Form.btnAssemblyTekla)
                 {
-                    return base.Form.dgvAssembly.SelectedRow.Count > 0 && ProjectSelected && projectRow != null && projectRow.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvAssembly.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
                 if (pObject == base.Form.btnDrawingTekla)
                 {
-                    return base.Form.dgvDrawing.SelectedRow.Count > 0 && ProjectSelected && projectRow != null && projectRow.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvDrawing.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
                 // At project level, zero or one selected row is accepted.
                 if (pObject == base.Form.btnProjectTekla)
                 {
-                    return base.Form.dgvProject.SelectedRow.Count <= 1 && ProjectSelected && projectRow != null && projectRow.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvProject.SelectedRow.Count <= 1 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
 
@@ -1194,7 +1194,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnProjectRefresh3D || pObject == base.Form.btnDrawingRefresh3D ||pObject==base.Form.btnAssemblyRefresh3D||
                     pObject==base.Form.btnPartRefresh3D)
                 {
-                    if (projectRow != null && projectRow.ArcLocked) return false;
+                    if (currentProject != null && currentProject.ArcLocked) return false;
                     return true;
                 }
                 // Any control not matched above lands here. The exception is caught below and

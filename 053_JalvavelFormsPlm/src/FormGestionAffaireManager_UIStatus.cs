@@ -27,11 +27,11 @@ namespace Jalvavel.Forms.Plm
                 bool hasProduct = this.form.dgvProduct.SelectedRow.Count != 0;
                 // These reads keep the selection accessors evaluated on every call even though
                 // their values are discarded; removing them skips whatever those getters do.
-                _ = crk.ID;
-                _ = crl.ID;
-                _ = crm.ID;
-                _ = crn.ID;
-                _ = cro.ID;
+                _ = phaseViewElement.ID;
+                _ = jobViewElement.ID;
+                _ = jobDetViewElement.ID;
+                _ = toolingElement.ID;
+                _ = statusViewElement.ID;
                 // cph is reset on every call so a value computed for an earlier drawing or
                 // assembly button cannot leak into another button's result.
                 cph = false;
@@ -44,23 +44,23 @@ namespace Jalvavel.Forms.Plm
                 }
                 else if (item == base.Form.btnEditerProject)
                 {
-                    return hasProject && !ctd && !base.Form.tsBtnSave.Enabled;
+                    return hasProject && !docking && !base.Form.tsBtnSave.Enabled;
                 }
                 else if (item == base.Form.btnEditerDrawing)
                 {
                     // The drawing can only be edited when its DWG_NAM holds a non-blank value;
                     // DBNull, null and whitespace-only names all disable the button, and the null
                     // check on cpr comes first so the field reads cannot throw.
-                    return hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && currentDrawing != null && currentDrawing.DWG_NAM != System.DBNull.Value && currentDrawing.DWG_NAM != null && currentDrawing.DWG_NAM.ToString().Trim() != "";
+                    return hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && currentDrawing != null && currentDrawing.DWG_NAM != System.DBNull.Value && currentDrawing.DWG_NAM != null && currentDrawing.DWG_NAM.ToString().Trim() != "";
                 }
                 else if (item == base.Form.btnEditerAssembly)
                 {
                     // Product assemblies are excluded from the generic assembly editor.
-                    return hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && currentAssemblyView != null && !currentAssemblyView.RowIsProductAssembly;
+                    return hasAssembly && !docking && !base.Form.tsBtnSave.Enabled && currentAssemblyView != null && !currentAssemblyView.RowIsProductAssembly;
                 }
                 else if (item == base.Form.btnEditerPart)
                 {
-                    return hasPart && !ctd && !base.Form.tsBtnSave.Enabled;
+                    return hasPart && !docking && !base.Form.tsBtnSave.Enabled;
                 }
                 else if (item == base.Form.btnEditerPhaseContract)
                 {
@@ -87,21 +87,21 @@ namespace Jalvavel.Forms.Plm
                     // Project actions require creation rights on the project grid and an unlocked
                     // project; the unlock button below uses the same conditions with the lock test
                     // inverted, so exactly one of the two sets is enabled for a selected project.
-                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && currentProject != null && !currentProject.Locked;
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !docking && !base.Form.tsBtnSave.Enabled && currentProject != null && !currentProject.Locked;
                 }
                 else if (item == base.Form.btnUnlockProject)
                 {
-                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && currentProject != null && currentProject.Locked;
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !docking && !base.Form.tsBtnSave.Enabled && currentProject != null && currentProject.Locked;
                 }
                 else if (item == base.Form.btnUnlockDrawing)
                 {
-                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && currentDrawing != null && currentDrawing.Locked;
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && currentDrawing != null && currentDrawing.Locked;
                 }
                 else if (item == base.Form.btnProjectContourAnalysis)
                 {
                     // Technical debug mode enables contour analysis regardless of the
                     // ContourAnalysis parameter.
-                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !ctd && !base.Form.tsBtnSave.Enabled && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                    return base.Form.dgvProject.Function != null && base.Form.dgvProject.Function.bCreation && hasProject && !docking && !base.Form.tsBtnSave.Enabled && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
                 }
                 else if (item == base.Form.btnCopierDrawing || item == base.Form.btnDrawingTools || item == base.Form.btnDrawingRefresh3D || item == base.Form.btnDrawingStatus || item == base.Form.btnDrawingDraw)
                 {
@@ -111,77 +111,77 @@ namespace Jalvavel.Forms.Plm
                     if (ValvoNia.Base.Param.GestionProduit)
                         cph = drawingElement.Name == "" && drawingElement.ID > 0;
 
-                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && (drawingElement.Name != "" || cph);
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && (drawingElement.Name != "" || cph);
                 }
                 else if (item == base.Form.btnDrawingContourAnalysis)
                 {
                     // Contour analysis, unlike the other drawing actions, always needs a non-empty
                     // name; the cph exception does not apply.
-                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !ctd && !base.Form.tsBtnSave.Enabled && drawingElement.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && drawingElement.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
                 }
                 else if (item == base.Form.btnCopierAssembly || item == base.Form.btnAssemblyTools || item == base.Form.btnAssemblyRefresh3D || item == base.Form.btnAssemblyDraw)
                 {
                     if (ValvoNia.Base.Param.GestionProduit)
                         cph = assemblyElement.Name == "" && assemblyElement.ID > 0;
 
-                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && (assemblyElement.Name != "" || cph);
+                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !docking && !base.Form.tsBtnSave.Enabled && (assemblyElement.Name != "" || cph);
                 }
                 else if (item == base.Form.btnAssemblyContourAnalysis)
                 {
-                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !ctd && !base.Form.tsBtnSave.Enabled && assemblyElement.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
+                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !docking && !base.Form.tsBtnSave.Enabled && assemblyElement.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
                 }
                 else if (item == base.Form.btnPartDraw)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct;
                 }
                 else if (item == base.Form.btnPartDrafterDessin)
                 {
                     // Drafter tools apply only to real parts at Level3, never to products or
                     // custom profiles; lead cut and delete-input additionally exclude
                     // sub-assemblies, and delete-input also excludes complex parts.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && !currentPartView.IsCustomProfile && currentLevel == ValvoNia.Base.Enums.Level.Level3;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && !currentPartView.IsCustomProfile && currentLevel == ValvoNia.Base.Enums.Level.Level3;
                 }
 
                 else if (item == base.Form.btnPartDrafterLeadCut)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && !currentPartView.IsCustomProfile && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !currentPartView.RowIsSubAssembly;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && !currentPartView.IsCustomProfile && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !currentPartView.RowIsSubAssembly;
                 }
                 else if (item == base.Form.btnPartDeleteInput)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !currentPartView.RowIsSubAssembly && !currentPartView.IsComplex && !currentPartView.IsCustomProfile;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !currentPartView.RowIsSubAssembly && !currentPartView.IsComplex && !currentPartView.IsCustomProfile;
                 }
                 else if (item == base.Form.btnPartRefresh3D)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3;
                 }
 
                 else if (item == this.form.btnPartContourAnalysis)
                 {
                     // The negated pair reads as "debug mode or ContourAnalysis enabled", the same
                     // rule as the other contour analysis buttons.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !(!ValvoNia.Base.Variables.IsModeDebugTech && !ValvoNia.Base.Param.ContourAnalysis) && !currentPartView.RowIsSubAssembly;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && !(!ValvoNia.Base.Variables.IsModeDebugTech && !ValvoNia.Base.Param.ContourAnalysis) && !currentPartView.RowIsSubAssembly;
                 }
 
                 else if (item == this.form.btnPartExportCam3D || item == this.form.btnPartCam3DCopy || item == this.form.btnPartExportDDX)
                 {
                     // CAM and DDX export need PCE_ANL to be non-zero; a null or unparsable value
                     // converts to 0 and disables them.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && currentPartView.PCE_ANL.ToInt32(0) != 0;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && currentLevel == ValvoNia.Base.Enums.Level.Level3 && currentPartView.PCE_ANL.ToInt32(0) != 0;
                 }
 
                 else if (item == base.Form.btnCopierPart)
                 {
                     // A part belonging to a sub-assembly can be copied only when more than one row
                     // is selected.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && (!currentPartView.RowIsPartOfSubAssembly || base.Form.dgvPart.SelectedRow.Count > 1);
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && (!currentPartView.RowIsPartOfSubAssembly || base.Form.dgvPart.SelectedRow.Count > 1);
                 }
                 else if (item == base.Form.btnPartTools)
                 {
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && base.Form.dgvPart.SelectedRow.Count >= 1 && currentPartView.PCE_ANL.ToInt32(0) != 0;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && !currentPartView.RowIsProduct && base.Form.dgvPart.SelectedRow.Count >= 1 && currentPartView.PCE_ANL.ToInt32(0) != 0;
                 }
                 else if (item == base.Form.btnVentilationAssembly || item == base.Form.btnExpeditionVentilationAssembly)
                 {
-                    return hasAssembly && !ctd;
+                    return hasAssembly && !docking;
                 }
                 else if (item == base.Form.btnPartProduction)
                 {
@@ -196,18 +196,18 @@ namespace Jalvavel.Forms.Plm
                 }
                 else if (item == base.Form.btnVentilationPart || item == base.Form.btnVentilationShippingPart)
                 {
-                    return hasPart && !ctd;
+                    return hasPart && !docking;
                 }
                 else if (item == base.Form.btnVentilationProduct || item == base.Form.btnVentilationProductShipping)
                 {
-                    return hasProduct && !ctd;
+                    return hasProduct && !docking;
                 }
                 else if (item == base.Form.btnMasterPart)
                 {
                     // The cheap permission and lock checks run first; the level and sub-assembly
                     // membership checks run only if those pass. cpq is read without a null check
                     // here.
-                    bool bok = base.Form.dgvAssembly.Function.bModification && hasAssembly && hasPart && !ctd && !currentProject.Locked && !currentProject.ArcLocked;
+                    bool bok = base.Form.dgvAssembly.Function.bModification && hasAssembly && hasPart && !docking && !currentProject.Locked && !currentProject.ArcLocked;
                     if (bok)
                         bok = currentLevel == ValvoNia.Base.Enums.Level.Level3 && partElement.ID != -1 && currentPartView != null && currentPartView.RowIsPartOfSubAssembly && assemblyElement.ID != -1 && !currentPartView.RowIsProduct;
                     return bok;
@@ -216,20 +216,20 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Adding a product or a surcharge needs at least one of a project, drawing or
                     // assembly selected, not a specific part.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && (hasProject || hasDrawing || hasAssembly) && !ctd && !base.Form.tsBtnSave.Enabled;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bCreation && (hasProject || hasDrawing || hasAssembly) && !docking && !base.Form.tsBtnSave.Enabled;
                 }
                 else if (item == base.Form.btnCutToLength)
                 {
                     // Cut-to-length is limited to parts whose stock type, defaulting to 0 when
                     // unset, is Profile or PlateCustom.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.PlateCustom);
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.PlateCustom);
                 }
                 else if (item == base.Form.btnBarInTwo)
                 {
                     // Splitting a bar requires an even KEYR_QTY so the quantity divides into two
                     // equal halves; for example 4 passes and 3 does not. A missing quantity
                     // converts to 0, which is even.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !ctd && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && !currentPartView.IsPlate() && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<Core.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Section) && currentPartView.KEYR_QTY.ToInt32(0) % 2 == 0;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && !currentPartView.IsPlate() && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<Core.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Section) && currentPartView.KEYR_QTY.ToInt32(0) % 2 == 0;
                 }
                 else if (item == base.Form.btnCreationRevision)
                 {
@@ -241,11 +241,11 @@ namespace Jalvavel.Forms.Plm
                 {
                     // A GUID can only be built when the button is visible and MEF_STATUS is
                     // exactly 0; a missing status converts to -1 and disables the button.
-                    return base.Form.btnBuildPartGuid.Visible && hasPart && !ctd && !base.Form.tsBtnSave.Enabled && currentPartView != null && currentPartView.MEF_STATUS.ToInt32(-1) == 0;
+                    return base.Form.btnBuildPartGuid.Visible && hasPart && !docking && !base.Form.tsBtnSave.Enabled && currentPartView != null && currentPartView.MEF_STATUS.ToInt32(-1) == 0;
                 }
                 else if (item == base.Form.btnProjectGoToContract)
                 {
-                    return hasProject && !ctd && !base.Form.tsBtnSave.Enabled;
+                    return hasProject && !docking && !base.Form.tsBtnSave.Enabled;
                 }
                 else if (item == base.Form.btnPartPRS)
                 {
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Phase-job analysis is available only in production-manager mode and only
                     // while the selected production phase is not finished.
-                    return (mode == ProjectManagerMode.ProductionManager && crn.State != Core.Plm.GestionProduit.ProductionPhaseState.Terminer);
+                    return (mode == ProjectManagerMode.ProductionManager && toolingElement.State != Core.Plm.GestionProduit.ProductionPhaseState.Terminer);
                 }
                 else
                     throw new System.InvalidOperationException();

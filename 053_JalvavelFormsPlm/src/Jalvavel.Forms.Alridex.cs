@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm {
                         multiThreading.InvokeMethod(new MethodInvoker(this.dtk));
                         multiThreading = null;
                         // While cso is true the model is loaded but not pushed to the viewer.
-                        if ((cso == false)) {
+                        if ((explorerVisible == false)) {
                             cadPreview.Invoke(cst, new object[] { b });
                         }
                     }
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm {
 
         private void PartView_PropertyChanged(object a, PropertyChangedEventArgs b) {
             if ((b.PropertyName == global::aps.aicm(153617))) {
-                this.dex();
+                this.EnableTimer();
             }
             else {
                 if ((b.PropertyName == global::aps.aicm(153715))) {
@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm {
 
         private void AssemblyView_PropertyChanged(object a, PropertyChangedEventArgs b) {
             if ((b.PropertyName == global::aps.aicm(153670))) {
-                this.dex();
+                this.EnableTimer();
             }
             else {
                 if ((b.PropertyName == global::aps.aicm(153680))) {
@@ -149,13 +149,13 @@ namespace Jalvavel.Forms.Plm {
                 // tell the panel was opened by the drag.
                 if ((this.Form.btnShowSelection.Checked == false)) {
                     ctp = true;
-                    this.dev(true);
+                    this.ShowEdition(true);
                 }
-                DevComponents.DotNetBar.Bar a = this.GetBarManager().GetItemBar(this.ctb.DockItem);
+                DevComponents.DotNetBar.Bar a = this.GetBarManager().GetItemBar(this.historyDockPanel.DockItem);
                 // The dock container is selected only if the bar holds items; AutoHide is then
                 // cleared so the panel stays open while the drag continues.
                 if ((a.Items.Count > 0)) {
-                    a.SelectedDockContainerItem = this.ctb.DockItem;
+                    a.SelectedDockContainerItem = this.historyDockPanel.DockItem;
                 }
                 a.AutoHide = false;
                 partSelection.SetFirstTab();
@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm {
             this.refreshTimer = new System.Timers.Timer(200);
             this.refreshTimer.AutoReset = false;
             this.refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
-            this.csy = new cs(dey);
+            this.csy = new cs(PrViewSelection);
             this.preview = new ElnoRa.Graphics.Preview.PreviewControl();
             this.preview.Options.LoadFromLocalSettings(global::aps.aicm(153737), true, true, true);
             this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.Dimensioning = false;
@@ -246,7 +246,7 @@ namespace Jalvavel.Forms.Plm {
             this.refreshTimer = new System.Timers.Timer(200);
             this.refreshTimer.AutoReset = false;
             this.refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
-            this.csy = new cs(dey);
+            this.csy = new cs(PrViewSelection);
             this.cadPreview = new ValvoNia.UI.Cad.Preview.PreviewControl(global::aps.aicm(157540));
             // Graphics options are loaded under the control's own name, so each named viewer keeps
             // separate settings.
