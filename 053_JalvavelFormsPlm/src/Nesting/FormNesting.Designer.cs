@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.iiGroup = new ValvoNia.UI.SpIntegerInput();
             this.btnLock = new DevComponents.DotNetBar.ButtonItem();
             this.btnUnLock = new DevComponents.DotNetBar.ButtonItem();
-            this.btnVentilationPart = new VentilationButton();
+            this.btnVentilationPart = new ElnoRa.Data.Alridex.VentilationButton();
             this.btnCut = new DevComponents.DotNetBar.ButtonItem();
             this.btnEdition = new DevComponents.DotNetBar.ButtonItem();
             this.ilDockImage = new System.Windows.Forms.ImageList(this.components);
@@ -724,7 +724,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         internal DevComponents.DotNetBar.ButtonItem btnSetUnitMetric;
         internal DevComponents.DotNetBar.ButtonItem btnSetUnitImperial;
         internal DevComponents.DotNetBar.ButtonItem btnSetUnitDefault;
-        internal VentilationButton btnVentilationPart;
+        internal ElnoRa.Data.Alridex.VentilationButton btnVentilationPart;
         internal DevComponents.DotNetBar.ButtonItem btnExportDorrevik;
         internal DevComponents.DotNetBar.ButtonItem btnCut;
         internal DevComponents.DotNetBar.ButtonItem btnExportDDX;

@@ -22,6 +22,8 @@ using Jalvavel.Processes;
 using Jalvavel.Processes.Base.Nesting;
 using Jalvavel.Processes.Plm.Pni;
 using Jalvavel.Processes.Plm.Stock;
+using Constants = Jalvavel.Pni.Constants;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

@@ -20,8 +20,6 @@ using NormeLin.Plm.NestItem;
 using NormeLin.Plm.OptimizeCuttingView;
 using ValvoNia.Base.Module;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.FreSubPrice;
-using NormeLin.Plm.FreSubBras;
 using System.Collections.Generic;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Nesting_Gap;
@@ -30,6 +28,8 @@ using NormeLin.Plm.Nesting_Revision;
 using NormeLin.Plm.Bundle;
 using NormeLin.Plm.Ws;
 using Jalvavel.Processes.Plm.Stock;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.FormVisible();
             this.InvokeMethod(new MethodInvoker(FormVisibleCompleted));
             stopwatch.Stop();
-            Log.WriteLog(LogEventType.performanceStats, "FormVisible Time Elapsed (ms): " + stopwatch.ElapsedMilliseconds, "", "");
+            Log.WriteLog(LogEventType.Performance, "FormVisible Time Elapsed (ms): " + stopwatch.ElapsedMilliseconds, "", "");
         }
 
         protected override void Delete(System.ComponentModel.CancelEventArgs e)
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (e.Cancel == false)
             {
-                Log.WriteLog(LogEventType.performanceStats, "FormNestingManager.Delete nes_id : " + nestingRow.NES_ID + " mef_id : " + nestingRow.MEF_ID, "", "");
+                Log.WriteLog(LogEventType.Performance, "FormNestingManager.Delete nes_id : " + nestingRow.NES_ID + " mef_id : " + nestingRow.MEF_ID, "", "");
                 int lngMefID = nestingRow.MEF_ID.ToInt32(0);
                 int lngNesID = nestingRow.NES_ID.ToInt32(0);
          
@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // Binding is suspended while the child tables are cleared and deleted, so the
                 // grids do not refresh on every row change. Binding is resumed after the nesting
                 // and workstation-part tables are deleted.
-                aauw = true;
+                flag6 = true;
                 this.bsOptimizeCutting.SuspendBinding();
                 this.bsPart.SuspendBinding();
                 this.bsStock.SuspendBinding();
@@ -196,15 +196,15 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.BuildColumnsDgvPart();
             this.BuildColumndgvOptimizeCutting();
             base.Form.dockingExtenderManager.AddDocumentDockSite();
-            // A job ID (iMef) takes priority over a voucher number (aaug). When neither is
+            // A job ID (iMef) takes priority over a voucher number (nesBon). When neither is
             // positive, no key is preselected.
             if (iMef > 0)
             {
-                form.ecCle0.SelectKey(aauc,iMef);
+                form.ecCle0.SelectKey(mefName,iMef);
             }
-            else if(aaug > 0)
+            else if(nesBon > 0)
             {
-                form.ecCle0.SelectKey(aaug.ToString(), Nesting_Factory.GetIdNestingByNumBon(aaug, CurrentCompany.ID));
+                form.ecCle0.SelectKey(nesBon.ToString(), Nesting_Factory.GetIdNestingByNumBon(nesBon, CurrentCompany.ID));
             }
         }
 
@@ -227,14 +227,14 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void cbSelectWorkstation_SelectedIndexChanged(object sender, EventArgs e)
         {
             bool cancel = false;
-            // Ignored while aauf is set, and when the selected item is not a Ws_Row.
-            if (!aauf && form.cbSelectWorkstation.SelectedIndex >= 0)
+            // Ignored while flag2 is set, and when the selected item is not a Ws_Row.
+            if (!flag2 && form.cbSelectWorkstation.SelectedIndex >= 0)
             {
                
                 Ws_Row y = form.cbSelectWorkstation.SelectedItem as Ws_Row;
                 if (y != null)
                 {
-                    Log.WriteLog(LogEventType.debug, "combo changed " + y.WS_ID, "", "");
+                    Log.WriteLog(LogEventType.Debug, "combo changed " + y.WS_ID, "", "");
                     cancel = false;
                     // Listeners may cancel the change. When they do, no part changes workstation.
                     OnBeforeWsChanging(y.WS_ID.ToInt32(0),y.WS_NAM.ToStringValue(),ref cancel);

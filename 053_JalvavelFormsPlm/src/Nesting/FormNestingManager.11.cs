@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnbtnSelectBarMaterialClick(object sender, EventArgs e)
         {
-            if (this.aavh)
+            if (this.flag11)
             {
                 return;
             }
@@ -255,15 +255,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // The flag is raised around the programmatic selection so the
                             // index-changed handling can tell it apart from a user choice; it is
                             // lowered right after.
-                            this.aauf = true;
+                            this.flag2 = true;
                             ((FormNesting)base.Form).cbSelectWorkstation.SelectedIndex = i;
-                            this.aauf = false;
+                            this.flag2 = false;
                             break;
                         }
                     }
                 }
                 bool flag2 = false;
-                this.aava = false;
+                this.flag8 = false;
                 bool flag3 = false;
                 HashSet<int> hashSetForPriorities = new HashSet<int>();
                 foreach (Nestdet_Row nd2 in ponctualPartRow)
@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         flag2 = true;
                         if (nd2.NED_CTL.ToInt32(0) == 1)
                         {
-                            this.aava = true;
+                            this.flag8 = true;
                         }
                     }
                     else if (this.nestingType == NestingType.Manual && Param.DeltaMebBarInTwo > 0.01 && nd2.QTY_USE.ToInt32(0).Equals(0) && nd2.NED_QTY.ToInt32(0) % 2 == 0)
@@ -288,7 +288,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                 }
 
-                if (this.aava)
+                if (this.flag8)
                 {
                     ((FormNesting)base.Form).btnDelCutToLength.Text = Traduction.TradWord(aps.aicm(432810));
                 }

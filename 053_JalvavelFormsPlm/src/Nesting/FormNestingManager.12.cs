@@ -2,35 +2,22 @@ using ValvoNia.Base;
 using ValvoNia.Base.Traductions;
 using ValvoNia.UI;
 using NormeLin.Base;
-using NormeLin.Base.Col;
-using NormeLin.Base.Col.Actions;
-using NormeLin.Base.List;
-using NormeLin.Base.Path;
-using NormeLin.Plm.BarSawing;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nestdet;
-using Jalvavel.Processes.Plm.Lengthwise;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ElnoRa;
-using ElnoRa.Commands;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm.PlateNesting;
-using Jalvavel.Forms.Plm.Lengthwise;
-using Jalvavel.Hmi.Drawings;
-using ValvoNia.Base.Plm.Cue;
 using System.Windows.Forms;
-using ValvoNia.UI.Drawing;
-using Jalvavel.Processes.Cad;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.OptimizeCutting;
-using ValvoNia.Base.Plm.QuantityFabricated;
-using ValvoNia.Base.Plm.Structure;
-using ValvoNia.Common.PlateNesting;
+using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.UI.Log;
+using Core = ValvoNia;
 namespace Jalvavel.Forms.Plm.Nesting
 {
     public abstract partial class FormNestingManager<T> : Jalvavel.Forms.Data.FormStandardManager<T> where T : FormNesting
@@ -48,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 NormeLin.Plm.Nestdet.Nestdet_Row row = dgvPart.SelectedRow[0].DataBoundItem as NormeLin.Plm.Nestdet.Nestdet_Row;
                 if (row != null)
                 {
-                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug01, "Ouverture de la pièce n°" + row.PCE_ID, "", "");
+                    ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "Ouverture de la pièce n°" + row.PCE_ID, "", "");
 
                     FormPartManager formPart = new FormPartManager();
                     ValvoNia.Base.Function fonction = new ValvoNia.Base.Function();
@@ -136,9 +123,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void dgv_UserDeletedRow(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
         {
-            foreach (var cuttingToDelete in aaus)
+            foreach (var cuttingToDelete in optimizeCuttings)
             {
-                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug01, "Initialisation du POA de la chute n°" + cuttingToDelete.NestBarRow.BAR_ID, "", "");
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, "Initialisation du POA de la chute n°" + cuttingToDelete.NestBarRow.BAR_ID, "", "");
 
                 // Computing is re-enabled before the updates below so that they actually
                 // recompute.
@@ -155,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             // The queue is emptied so the next deletion starts clean.
-            aaus.Clear();
+            optimizeCuttings.Clear();
 
             abbb();
             // The stock progress view is optional, so it is refreshed only when present.
@@ -184,10 +171,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // A parent cutting is queued only once, however many of its items are deleted. Its
                 // own computing stays suspended until dgv_UserDeletedRow processes the queue.
-                if (aaus.IndexOf(cuttingItem.ParentRow) == -1)
+                if (optimizeCuttings.IndexOf(cuttingItem.ParentRow) == -1)
                 {
                     cuttingItem.ParentRow.SuspendComputing = true;
-                    aaus.Add(cuttingItem.ParentRow);
+                    optimizeCuttings.Add(cuttingItem.ParentRow);
                     // Returning here lets the grid delete the item row normally.
                     return;
                 }
@@ -199,9 +186,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // The whole cutting is going away, so it must leave the queue. Otherwise the
                     // post-delete pass would recompute a cutting that no longer exists.
-                    if (aaus.IndexOf(cutting) >= 0)
+                    if (optimizeCuttings.IndexOf(cutting) >= 0)
                     {
-                        aaus.Remove(cutting);
+                        optimizeCuttings.Remove(cutting);
                     }
 
                     #region Ajout pour suppression de chutes en UpdateGrid
@@ -328,9 +315,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         void Dgv_EndRemoved(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
         {
-            // While either grid is processing or aaun is set, the refresh is skipped. This avoids
+            // While either grid is processing or multiThreading is set, the refresh is skipped. This avoids
             // recomputing progress on every row of a batch operation.
-            bool isBusy = dgvOptimizeCutting.IsProcessing || aaun != null || dgvPart.IsProcessing;
+            bool isBusy = dgvOptimizeCutting.IsProcessing || multiThreading != null || dgvPart.IsProcessing;
 
             if (!isBusy)
             {

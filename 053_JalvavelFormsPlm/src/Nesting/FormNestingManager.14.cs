@@ -10,7 +10,6 @@ using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nestwspart;
 using NormeLin.Plm.Ws;
-using Jalvavel.Forms.Base.Interface;
 using Jalvavel.Forms.Data;
 using Jalvavel.Edition;
 using Jalvavel.Hmi;
@@ -55,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			if (dgvPart.SelectedRow.Count > 0)
 			{
-				ValvoNia.Base.Log.WriteLog(LogEventType.BUTTON, "Modification des parametres pour les parts séléctionnées", "", "");
+				ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, "Modification des parametres pour les parts séléctionnées", "", "");
 
 				SortableBindingList<Nestdet_Row> bradavanNestDetRows = new SortableBindingList<Nestdet_Row>();
 
@@ -169,9 +168,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			// This guard stops CommonPPI from running again while it is already applying
 			// parameters. It is cleared again at the end of the method.
-			if (!aaui)
+			if (!flag4)
 			{
-				aaui = true;
+				flag4 = true;
 
 				{
 					List<string> nestdetUids = new List<string>();
@@ -338,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						OnPlateOffcutReload(nestdetUids);
 					}
 					
-					aaui = false;
+					flag4 = false;
 				}
 			}
 
@@ -349,7 +348,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// </summary>
 		private void ShowPreview(object sender, EventArgs e)
 		{
-			ValvoNia.Base.Log.WriteLog(LogEventType.BUTTON, "Affiche le panel de la preview", "", "");
+			ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, "Affiche le panel de la preview", "", "");
 
 			ShowPreviewPanel(this.form.btnShowPreview.Checked);
 		}
@@ -380,7 +379,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// skipped.
 				if (databoundItem.PCE_DORREVIK.ToInt32() == 1)
 				{
-					if (aava)
+					if (flag8)
 						databoundItem.NED_CTL_DISABLE = 1;
 					else
 						databoundItem.NED_CTL_DISABLE = 0;

@@ -8,43 +8,29 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.Filters;
 using NormeLin.Base.Lock;
-using NormeLin.Base.MaterialUnit;
-using NormeLin.Base.MaxNumber;
-using NormeLin.Base.Preferences;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.Drawing;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nesting;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.PopUp;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm.Nesting;
 
-using ElnoRa.Data.Alridex.Fabdet;
-using ElnoRa.Data.Alridex.Nestdet;
-using ElnoRa.Data.Alridex.Nestdet.Collection;
 
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.KeyDwg;
-using NormeLin.Base.Revision;
 using NormeLin.Base.Material;
-using NormeLin.Base.Nums;
-using NormeLin.Gesdoc.Frame;
-using NormeLin.Plm.Code;
-using NormeLin.Plm.PartAss;
 using NormeLin.Plm.PartView;
 using NormeLin.Plm.Ws;
-using Jalvavel.Forms.Plm.Nesting.Temp;
 using NormeLin.Base.Treatment;
 
 using NormeLin.Base.Project;
 using NormeLin.Base.MaterialEquality;
 using System.Data;
-using Jalvavel.Processes.Plm.Plate;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -85,7 +71,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 AddAdditionalQtyProcessResult result = null;
                                 // The process works on the in-memory fabdet and nestdet tables.
                                 // The saves that follow write its changes.
-                                using (AddAdditionalQtyProcess process = new AddAdditionalQtyProcess(nestdetrow, fabdetTable, nestdetTable, form.NewQuantity, aaue, aasx, aasy))
+                                using (AddAdditionalQtyProcess process = new AddAdditionalQtyProcess(nestdetrow, fabdetTable, nestdetTable, form.NewQuantity, storedId, projectTable, drawingTable))
                                 {
                                     if (process != null)
                                     {
@@ -246,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             {
                                 // When the lock is held elsewhere, the refusal is only logged and
                                 // the user sees no message.
-                                ValvoNia.Base.Log.WriteLog(LogEventType.Attention, "Impossible de bloquer les lignes.");
+                                ValvoNia.Base.Log.WriteLog(LogEventType.Warning, "Impossible de bloquer les lignes.");
                             }
                         }
                         else
@@ -289,12 +275,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 using (FormAddNestDetCatalogManager form = new FormAddNestDetCatalogManager(nestdetTable, profileTable, materialTable, treatmentTable, workStationTable, nestingRow.NES_ID.ToInt32(0), fabdetTable, nestingRow.MEF_ID.ToInt32(0), nestingType, GetMaterialEquivTable(), GetProfileEquivTable(), materialEqualityTable))
                 {
-                    form.NewNestdetBeforeClose += FormAddNestDet_NewNestdetBeforeClose;
+                    form.NewNestdetBeforeClose += FormAddNestDetCatalog_NewNestdetBeforeClose;
                     form.Load();
                     form.ShowDialog();
                     // The handler is attached a second time here, after the dialog has already
                     // closed; the form is disposed right after.
-                    form.NewNestdetBeforeClose += FormAddNestDet_NewNestdetBeforeClose;
+                    form.NewNestdetBeforeClose += FormAddNestDetCatalog_NewNestdetBeforeClose;
                 }
             }
         }
@@ -302,7 +288,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <summary>
         /// Reports new lines to OnNestdetAdded only when at least one GUID was created.
         /// </summary>
-        private void FormAddNestDet_NewNestdetBeforeClose(object sender, NewNestdetEventArgs e)
+        private void FormAddNestDetCatalog_NewNestdetBeforeClose(object sender, NewNestdetEventArgs e)
         {
             if (e.NewGuid.Count > 0)
                 OnNestdetAdded(e.NewGuid.ToArray(), false);

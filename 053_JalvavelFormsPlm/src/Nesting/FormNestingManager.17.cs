@@ -6,7 +6,6 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.DDX;
 using ValvoNia.Services.Cad.Converters;
 using ValvoNia.UI;
-using ValvoNia.UI.Cam3D.Selection;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
@@ -23,6 +22,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
+using StockType = Jalvavel.Pni.StockType;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -403,7 +405,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // The quantity is set to 999 for every bar length added from the length
                         // table.
                         ii.Quantity = 999;
-                        ii.StockType = StockType.Standard;
+                        ii.StockType = StockType.Stock;
 
                         // The weight is computed from the profile weight, a density of 7.85, the
                         // bar length and PRF_A, then converted to the unit set in parameters.
@@ -428,7 +430,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // stored rows.
             if (ForceUserToSave())
             {
-                using (FormNestingPriorityManager manager = new FormNestingPriorityManager(this.nestdetTable, this.fabdetTable, aaue))
+                using (FormNestingPriorityManager manager = new FormNestingPriorityManager(this.nestdetTable, this.fabdetTable, storedId))
                 {
                     manager.Load();
                     manager.ShowDialog();

@@ -16,6 +16,7 @@ using NormeLin.Plm.StockView;
 using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Forms.Plm.Stock;
 using ZalneBex;
+using Log = ValvoNia.UI.Log;
 
 
 
@@ -142,7 +143,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             Log.WriteLog(LogEventType.DATABASEUPDATE, "Consult/Edit workstation list", "", "");
             var f = new Jalvavel.Forms.Plm.Ws.FormWorkstationManager();
-            f.SetDroits(aaub);
+            f.SetDroits(mefFunction);
             f.DisableBtnNextDbInput = true;
             this.OpenModalManagedForm(f, false);
             var ret = f.FormRetour();
@@ -155,14 +156,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                 OnFormWorkstationManagerClosed(ret.ValCle.ToInt32(0));
             }
 
-            aavi = Param.ComplexPartManagement || (Solrozo.Base.Helpers.ActcutManager.DetectedVersion == SolrozoCuttingType.UNAVAILABLE && ExportSolrozoNestingButtonEnabled(true));
+            tubeNestingEnabled = Param.ComplexPartManagement || (Solrozo.Base.Helpers.ActcutManager.DetectedVersion == SolrozoCuttingType.UNAVAILABLE && ExportSolrozoNestingButtonEnabled(true));
             // The three tube buttons always share one visibility, so checking one of them is
             // enough to detect a change.
-            if (aavi != this.form.btnDocViewerTube.Visible)
+            if (tubeNestingEnabled != this.form.btnDocViewerTube.Visible)
             {
-                this.form.btnNestingTube.Visible = aavi;
-                this.form.btnPathFinderTube.Visible = aavi;
-                this.form.btnDocViewerTube.Visible = aavi;
+                this.form.btnNestingTube.Visible = tubeNestingEnabled;
+                this.form.btnPathFinderTube.Visible = tubeNestingEnabled;
+                this.form.btnDocViewerTube.Visible = tubeNestingEnabled;
             }
         }
 

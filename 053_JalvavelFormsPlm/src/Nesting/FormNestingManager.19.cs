@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void btnSawImbricationAuto_Click(object a, System.EventArgs b)
         {
-            ValvoNia.Base.Log.WriteLog(LogEventType.BTN, "FormNestingManager.btnSawImbricationAuto_Click", "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, "FormNestingManager.btnSawImbricationAuto_Click", "", "");
             // The "not totally nested" filter is switched off while auto-nesting runs. The finally
             // block turns it back on only when it was on before, so the user's choice is kept even
             // when ImbricationAuto throws.
@@ -144,11 +144,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             try
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.BTN, "FormNestingManager.btnCalculateBars_Click", "", "");
-                // aaun holds a MultiThreading bound to dgvOptimizeCutting for the duration of the
+                ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, "FormNestingManager.btnCalculateBars_Click", "", "");
+                // multiThreading holds a MultiThreading bound to dgvOptimizeCutting for the duration of the
                 // calculation, and is cleared afterwards. It is not cleared when an exception is
                 // thrown.
-                aaun = new ValvoNia.UI.MultiThreading((System.Windows.Forms.Control)dgvOptimizeCutting);
+                multiThreading = new ValvoNia.UI.MultiThreading((System.Windows.Forms.Control)dgvOptimizeCutting);
                 using (BackGroundWorkerForm backGroundWorkerForm =
                        new BackGroundWorkerForm(false, false, false))
                 {
@@ -159,10 +159,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                         tvNestingProgressStock.SuspendComputing();
                     backGroundWorkerForm.Text = Jalvavel.Processes.Plm.Global.lgValidationBaguetteLongueur;
                     ((BackgroundWorker)backGroundWorkerForm).WorkerSupportsCancellation = true;
-                    ((BackgroundWorker)backGroundWorkerForm).DoWork += new DoWorkEventHandler(CalculateBars_DoWork);
+                    ((BackgroundWorker)backGroundWorkerForm).DoWork += new DoWorkEventHandler(ValidatePackageQty_DoWork);
                     ((BackgroundWorker)backGroundWorkerForm).WorkerReportsProgress = true;
                     ((BackgroundWorker)backGroundWorkerForm).RunWorkerCompleted +=
-                        new RunWorkerCompletedEventHandler(CalculateBars_RunWorkerCompleted);
+                        new RunWorkerCompletedEventHandler(ValidatePackageQty_RunWorkerCompleted);
                     try
                     {
                         // The handlers are detached in finally right after RunWorkerAsync returns.
@@ -173,13 +173,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                     finally
                     {
-                        ((BackgroundWorker)backGroundWorkerForm).DoWork -= new DoWorkEventHandler(CalculateBars_DoWork);
+                        ((BackgroundWorker)backGroundWorkerForm).DoWork -= new DoWorkEventHandler(ValidatePackageQty_DoWork);
                         ((BackgroundWorker)backGroundWorkerForm).RunWorkerCompleted -=
-                            new RunWorkerCompletedEventHandler(CalculateBars_RunWorkerCompleted);
+                            new RunWorkerCompletedEventHandler(ValidatePackageQty_RunWorkerCompleted);
                     }
                 }
 
-                aaun = null;
+                multiThreading = null;
             }
 
             catch (System.Exception ex)
@@ -192,7 +192,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             int num1 = default;
             // The log entry uses the name btnGenerateSawOrder_Click, not this handler's name.
-            ValvoNia.Base.Log.WriteLog(LogEventType.BTN, "FormNestingManager.btnGenerateSawOrder_Click", "", "");
+            ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, "FormNestingManager.btnGenerateSawOrder_Click", "", "");
             if (selectedOptimizeCutting != null)
             {
                 // A NST_ID that is missing or not a number turns into 0, and that value is passed
@@ -206,21 +206,21 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void btnLinkOptions_Click(object a, System.EventArgs b)
         {
-            if ((object)aaup != null)
+            if ((object)linkExportRow != null)
             {
                 Jalvavel.Processes.Api.Link.LinkDllLoader dllLoader =
                     Jalvavel.Processes.Api.Link.LinkDllLoader.GetDllLoader(
                         ValvoNia.Base.Tools.StringFunctions.AddSlashToDirectory(
-                            ValvoNia.Base.Variables.InterfaceFolder) + ((object)aaup.LNK_DLL).ToString());
+                            ValvoNia.Base.Variables.InterfaceFolder) + ((object)linkExportRow.LNK_DLL).ToString());
                 ValvoNia.Base.Enums.LinkType type =
                     (ValvoNia.Base.Enums.LinkType)ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType(
-                        (object)aaup.LNK_TYP,
+                        (object)linkExportRow.LNK_TYP,
                         typeof(ValvoNia.Base.Enums.LinkType),
                         (object)default(ValvoNia.Base.Enums.LinkType));
                 Jalvavel.Processes.Api.Model.Link.ILinkImport linkImport = (Jalvavel.Processes.Api.Model.Link.ILinkImport)null;
                 Jalvavel.Processes.Api.Link.LinkTypeObject[] linkTypeObjectArray =
                     dllLoader.LinkObjectCollection.GetItems(type,
-                        ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)aaup.LNK_DLL_ORD, -1));
+                        ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)linkExportRow.LNK_DLL_ORD, -1));
                 if (linkTypeObjectArray != null && linkTypeObjectArray.Length != 0)
                 {
                     linkImport =
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // The stored options are loaded before the configuration dialog opens.
                             // Only errors from showing the dialog are caught here. Errors from
                             // loading the DLL or deserializing the options go to the caller.
-                            configOptions.DeserializeOptions(((object)aaup.LNK_OPT).ToString());
+                            configOptions.DeserializeOptions(((object)linkExportRow.LNK_OPT).ToString());
                             try
                             {
                                 configOptions.ShowConfigOption();
@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 ShowCurrentNestingBar();
                 if (!(dgvOptimizeCutting.CurrentRow.DataBoundItem is NormeLin.Plm.OptimizeCuttingView.OptimizeCutting))
                     return;
-                ValvoNia.Base.Log.WriteLog(LogEventType.BTN, "FormNestingManager.btnLlightEmplacement_Click", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, "FormNestingManager.btnLlightEmplacement_Click", "", "");
                 optimizeCutting =
                     (NormeLin.Plm.OptimizeCuttingView.OptimizeCutting)dgvOptimizeCutting.CurrentRow.DataBoundItem;
                 int num = 1;
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             try
             {
-                ValvoNia.Base.Log.WriteLog(LogEventType.BTN, "FormNestingManager.btnGotoStockLocation_Click", "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.ActionUser, "FormNestingManager.btnGotoStockLocation_Click", "", "");
                 // -1 is passed here with no bar or bundle behind it. What LightEmplacement does
                 // with -1 is decided there.
                 int num = -1;

@@ -24,10 +24,10 @@ namespace Jalvavel.Forms.Plm.Nesting
       this.storageTable = NormeLin.Base.Storage.Storage_Factory.GetForCompany(CurrentCompany.ID);
       this.locationTable = NormeLin.Base.Location.Location_Factory.GetAll();
 
-      // Permissions are applied only when aata is set; otherwise existing rights stay unchanged.
-      if (this.aata != null)
+      // Permissions are applied only when nestingFunction is set; otherwise existing rights stay unchanged.
+      if (this.nestingFunction != null)
       {
-        this.SetDroits(this.aata);
+        this.SetDroits(this.nestingFunction);
       }
     }
   }

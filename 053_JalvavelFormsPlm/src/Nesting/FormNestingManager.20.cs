@@ -352,16 +352,16 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // selected.
                 var optimizeCutting = dgvOptimizeCutting.SelectedRow[0].DataBoundItem as OptimizeCutting;
 
-                // aavh is held true during loading so that handlers reacting to combo changes can
+                // flag11 is held true during loading so that handlers reacting to combo changes can
                 // tell the change came from this load; it is reset afterwards.
-                aavh = true;
+                flag11 = true;
                 // The combo is visible but disabled when the row is not an OptimizeCutting or the
                 // loader reports failure; the base loader always fails.
                 if (optimizeCutting == null || !LoadCbSelectBarMaterial(Form.cbSelectBarMaterial, optimizeCutting))
                 {
                     Form.cbSelectBarMaterial.Enabled = false;
                 }
-                aavh = false;
+                flag11 = false;
             }
         }
 

@@ -1,3 +1,4 @@
+using Core = ValvoNia;
 namespace Jalvavel.Forms.Plm.Nesting
 {
     using DevComponents.DotNetBar;
@@ -7,36 +8,16 @@ namespace Jalvavel.Forms.Plm.Nesting
     using ValvoNia.Base.Configuration;
     using ValvoNia.Base.Exceptions;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Logging;
     using ValvoNia.UI;
     using NormeLin;
     using NormeLin.Base;
     using NormeLin.Base.EnumTable;
-    using NormeLin.Base.FieldCategory;
-    using NormeLin.Base.HistoricStep;
-    using NormeLin.Base.Indicator;
     using NormeLin.Base.Lock;
-    using NormeLin.Base.ProjectTask;
-    using NormeLin.Base.Score;
-    using NormeLin.Cn.Document;
-    using NormeLin.Cn.User;
-    using NormeLin.Controls;
-    using NormeLin.Plm.DocItem;
-    using NormeLin.Plm.Manfab;
-    using NormeLin.Plm.Mat;
     using NormeLin.Plm.Nestdet;
     using NormeLin.Plm.Nesting;
     using NormeLin.Plm.Nestwspart;
     using NormeLin.Plm.Neststk;
     using NormeLin.Plm.NestItem;
-    using NormeLin.Plm.OfPdt;
-    using NormeLin.Plm.Or;
-    using NormeLin.Plm.PerformanceCriteria;
-    using NormeLin.Plm.Purchase;
-    using NormeLin.Plm.Rat;
-    using NormeLin.Plm.Wkpdt;
-    using NormeLin.PowerInput;
-    using NormeLin.Sp1Model;
     using Jalvavel.Forms.Data;
     using System;
     using System.Collections.Generic;
@@ -107,11 +88,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <param name="e"></param>
         private void OnBeforeSave(object sender, System.EventArgs e)
         {
-            // Before a save, aazj runs inside the current database transaction, and only when the
-            // aavm flag is set.
-            if (this.aavm)
+            // Before a save, UpdateNestingStock runs inside the current database transaction, and only when the
+            // flag13 flag is set.
+            if (this.flag13)
             {
-                aazj(true, SpDatabase.TransactionScopeToken);
+                UpdateNestingStock(true, SpDatabase.TransactionScopeToken);
             }
         }
 
@@ -122,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <param name="e"></param>
         private void OnAfterSave(object sender, System.EventArgs e)
         {
-            if (this.aauw == false)
+            if (this.flag6 == false)
             {
                 abal();
             }
@@ -143,10 +124,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             // The new nesting id is copied into both query parameters, when those queries exist,
             // and into every detail, stock and part row. This makes the child rows point to the
             // nesting record as it is inserted.
-            if (this.aatz != null)
-                this.aatz.Parameters[global::aps.aicm(484756)].Value = ((NormeLin.Plm.Nesting.Nesting_Base_Row)this.nestingRow).NES_ID;
-            if (this.aaua != null)
-                this.aaua.Parameters[global::aps.aicm(484756)].Value = ((NormeLin.Plm.Nesting.Nesting_Base_Row)this.nestingRow).NES_ID;
+            if (this.command1 != null)
+                this.command1.Parameters[global::aps.aicm(484756)].Value = ((NormeLin.Plm.Nesting.Nesting_Base_Row)this.nestingRow).NES_ID;
+            if (this.command2 != null)
+                this.command2.Parameters[global::aps.aicm(484756)].Value = ((NormeLin.Plm.Nesting.Nesting_Base_Row)this.nestingRow).NES_ID;
             Nestdet_Row nestdet_Row = this.nestdetTable.GetFirst();
             while (nestdet_Row != null)
             {
@@ -179,9 +160,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnNestdetDeleteRow(object sender, NormeLin.SPDeleteRowEventArgs e)
         {
-            // Nothing is done while events are disabled on the detail table or while the aaud flag
+            // Nothing is done while events are disabled on the detail table or while the flag1 flag
             // is set.
-            if (this.aaud == false && this.nestdetTable.DisableEvent == false)
+            if (this.flag1 == false && this.nestdetTable.DisableEvent == false)
             {
                 Nestdet_Row nestdet_Row = e.Row as Nestdet_Row;
                 // Rows with a zero or unreadable quantity skip all removal handling, and so does a
@@ -221,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     }
                                 }
                             }
-                            else if (this.aauw == false)
+                            else if (this.flag6 == false)
                             {
                                 Nestdet_Table nestdet_Table = this.nestdetTable;
                                 string rowFilter = global::aps.aicm(484811) + ((NormeLin.Plm.Nestdet.Nestdet_Base_Row)nestdet_Row).NED_ID;
@@ -254,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         if (nestdet_Row != null && ValvoNia.Base.Extensions.ObjectExtensions.IsNullOrDbNull((object)((NormeLin.Plm.Nestdet.Nestdet_Base_Row)nestdet_Row).RAT_NED_ID) == false)
                         {
-                            aavr();
+                            UpdatePartMasterOrFinished();
                         }
                         else if (nestdet_Row != null && nestdet_Row.COM_STD.ToEnumType<Core.Base.Enums.ProjectTypeStd>() != Core.Base.Enums.ProjectTypeStd.Bureau_d_études)
                         {
@@ -282,7 +263,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             if (this.nestdetTable.SelectDataRows(global::aps.aicm(484391) + ((NormeLin.Plm.Nestdet.Nestdet_Base_Row)nestdet_Row).PCE_ID).Length == 1)
                             {
                                 Lock foundLock = null;
-                                foreach (Lock current in this.aaum)
+                                foreach (Lock current in this.locks)
                                 {
                                     if (current.Key.Key5 == ((NormeLin.Plm.Nestdet.Nestdet_Base_Row)nestdet_Row).PCE_ID.ToString())
                                     {
@@ -299,7 +280,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 else
                                 {
                                     LockFonction.DelVerrou(foundLock);
-                                    this.aaum.Remove(foundLock);
+                                    this.locks.Remove(foundLock);
                                 }
                             }
                             // Looks for a matching row in the provisional table so the removed
@@ -328,15 +309,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 nestdet_Row4 = NormeLin.Plm.Nestdet.Nestdet_Factory.CopyNestDetRow(this.nestdetTableProvisoire, nestdet_Row);
                                 // The provisional nesting id is looked up once for the MEF_ID and
                                 // then kept; a negative value means it has not been fetched yet.
-                                if (this.aaue < 0)
+                                if (this.storedId < 0)
                                 {
-                                    this.aaue = Nesting_Factory.GetIdNestingProvisoireForMef(Convert.ToInt32(this.nestingRow.MEF_ID));
+                                    this.storedId = Nesting_Factory.GetIdNestingProvisoireForMef(Convert.ToInt32(this.nestingRow.MEF_ID));
                                 }
-                                ((NormeLin.Plm.Nestdet.Nestdet_Base_Row)nestdet_Row4).NES_ID = this.aaue;
+                                ((NormeLin.Plm.Nestdet.Nestdet_Base_Row)nestdet_Row4).NES_ID = this.storedId;
                                 this.nestdetTableProvisoire.NewRow((NormeLin.Row)nestdet_Row4);
                             }
                         }
-                        this.aaur = null;
+                        this.partBarState = null;
                     }
                 }
             }
@@ -376,11 +357,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private Enum_Table GetCachedEnumTable()
         {
-            if (this.aatc == null)
+            if (this.enumTable == null)
             {
-                this.aatc = NormeLin.Base.EnumTable.Enum_Factory.GetByIdSortByVal(52);
+                this.enumTable = NormeLin.Base.EnumTable.Enum_Factory.GetByIdSortByVal(52);
             }
-            return this.aatc;
+            return this.enumTable;
         }
     }
 }

@@ -18,6 +18,9 @@ using Jalvavel.Processes.Base.Link;
 using NormeLin.Base.Link;
 using Jalvavel.Processes.Api.Link;
 using NormeLin.Base.Country;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -25,7 +28,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 	{
 		private void NestdetTable_DeleteRow(object sender, SPDeleteRowEventArgs e)
 		{
-			if (!this.aaud)
+			if (!this.flag1)
 			{
 				Nestdet_Row rowPrevNestDet = null;
 				Nestdet_Row deleteRow = e.Row as Nestdet_Row;
@@ -65,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							if (LockFonction.AddVerrou(LockType.Unique, this.Name, "PcePlan", LockKey.Key("PCE_ID", "PCE_ID", "PCE_ID", "PCE_ID", deleteRow.PCE_ID.ToString()), false, ref Lock_, null, null, null) == Verrou.Set)
 							{
 								// Locks kept here are released in UnlockNesting.
-								this.aaum.Add(Lock_);
+								this.locks.Add(Lock_);
 							}
 							else
 							{
@@ -98,7 +101,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					}
 				}
 				// Cleared on every pass, including when the delete was cancelled.
-				this.aaur = null;
+				this.partBarState = null;
 			}
 		}
 
@@ -168,10 +171,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 				clause = "PCE_ID=" + paramText;
 			}
 
-			this.aaul = new LockRequete("Nesting_Table", clause, this.Name);
+			this.lockRequete = new LockRequete("Nesting_Table", clause, this.Name);
 
 			// The form lock state follows whether the nesting lock could be taken.
-			if (!this.aaul.Add(true))
+			if (!this.lockRequete.Add(true))
 			{
 				base.Verrou = Verrou.Unset;
 			}
@@ -183,21 +186,21 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		private void UnlockNesting()
 		{
-			if (this.aaul != null)
+			if (this.lockRequete != null)
 			{
-				if ((this.aaul.IsSet))
+				if ((this.lockRequete.IsSet))
 				{
-					this.aaul.Delete();
+					this.lockRequete.Delete();
 				}
 			}
 
-			if ((this.aaum != null))
+			if ((this.locks != null))
 			{
-				foreach (Lock Lock_ in this.aaum)
+				foreach (Lock Lock_ in this.locks)
 				{
 					LockFonction.DelVerrou(Lock_);
 				}
-				this.aaum.Clear();
+				this.locks.Clear();
 			}
 
 		}
@@ -332,46 +335,46 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// returned from any run are kept.
 				if (savingNest)
 				{
-					updateStock.BradavanNestingAppro = this.aauy;
-					updateStock.BradavanReservedProject = this.aauz;
+					updateStock.BradavanNestingAppro = this.idList;
+					updateStock.BradavanReservedProject = this.stringList;
 				}
-				updateStock.NestdetExeClassTable = this.aatb;
+				updateStock.NestdetExeClassTable = this.dtCache;
 				// Tree refreshes are held back during the update and run once at the end when one
 				// was requested.
-				this.aaty.Suspend = true;
+				this.optimizeCuttingManager.Suspend = true;
 				updateStock.Start();
 
 				// Once set, the export flag stays true until it is cleared elsewhere.
-				if (!this.aauq)
+				if (!this.flag5)
 				{
-					this.aauq = updateStock.NeedExport;
+					this.flag5 = updateStock.NeedExport;
 				}
 
 				if (updateStock.BradavanNestingAppro != null)
 				{
-					this.aauy = updateStock.BradavanNestingAppro;
+					this.idList = updateStock.BradavanNestingAppro;
 				}
 
 				if (updateStock.BradavanReservedProject != null)
 				{
-					this.aauz = updateStock.BradavanReservedProject;
+					this.stringList = updateStock.BradavanReservedProject;
 				}
 
 				if (updateStock.NestdetExeClassTable != null)
 				{
 					// The returned table is stored only if none was held yet; an existing one is
 					// kept.
-					if (this.aatb == null)
+					if (this.dtCache == null)
 					{
-						this.aatb = updateStock.NestdetExeClassTable;
+						this.dtCache = updateStock.NestdetExeClassTable;
 					}
 				}
 
-				if (this.aaty.NeedRefreshsuspend)
+				if (this.optimizeCuttingManager.NeedRefreshsuspend)
 				{
-					this.aaty.Refresh();
+					this.optimizeCuttingManager.Refresh();
 				}
-				this.aaty.Suspend = false;
+				this.optimizeCuttingManager.Suspend = false;
 			}
 			else
 			{

@@ -71,28 +71,28 @@ namespace Jalvavel.Forms.Plm.Nesting
             UpdateStockPlmNesting upd = new UpdateStockPlmNesting(this.NestingContext, trSaved);
 
             upd.DeleteEmpty = deleteEmpty;
-            upd.DeleteNesting = this.aauw;
-            if (aauw)
+            upd.DeleteNesting = this.flag6;
+            if (flag6)
             {
                 int i = 0;
                 upd.OptimizeCuttingViewTable = optimizeCuttingViewTable;
                 upd.OptimizeCuttingViewTable.OptimizeCuttingList.Clear();
-                // When aauw is set, the NestDorrevik rows are captured as (DWG_ID, WS_TYP, LNE_ID)
+                // When flag6 is set, the NestDorrevik rows are captured as (DWG_ID, WS_TYP, LNE_ID)
                 // before the update. The array gets one slot per row, so i never exceeds its
-                // length. Otherwise the aast captured earlier is passed unchanged.
-                this.aast = new Tuple<int, StockType, int>[optimizeCuttingViewTable.NestDorrevikTable.Count];
+                // length. Otherwise the stockTuples captured earlier is passed unchanged.
+                this.stockTuples = new Tuple<int, StockType, int>[optimizeCuttingViewTable.NestDorrevikTable.Count];
                 foreach (Neststk_Row row in this.optimizeCuttingViewTable.NestDorrevikTable)
                 {
 
-                    aast[i] = new Tuple<int, StockType,int>(((Row)row)["DWG_ID"].ToInt32(0), ((Row)row)["WS_TYP"].ToEnumType<StockType>(), ((Row)row)["LNE_ID"].ToInt32());
+                    stockTuples[i] = new Tuple<int, StockType,int>(((Row)row)["DWG_ID"].ToInt32(0), ((Row)row)["WS_TYP"].ToEnumType<StockType>(), ((Row)row)["LNE_ID"].ToInt32());
                     i++;
                 }
-                upd.DeletedNestDorrevikInfos = aast;
+                upd.DeletedNestDorrevikInfos = stockTuples;
             }
             else
             {
                 upd.OptimizeCuttingViewTable = optimizeCuttingViewTable;
-                upd.DeletedNestDorrevikInfos = aast;
+                upd.DeletedNestDorrevikInfos = stockTuples;
             }
             DateTime provisionalDate = DateTime.Now;
             // The production date of the job is used only when exactly one fabjob row exists and
@@ -106,11 +106,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             upd.StockViewTable = stockViewTable;
             upd.ProvisionalDate = provisionalDate;
             upd.Completed += Upd_Completed;
-            // aaty is suspended only while Start runs. The handler detaches itself on completion,
+            // optimizeCuttingManager is suspended only while Start runs. The handler detaches itself on completion,
             // so repeated syncs do not pile up handlers.
-            aaty.Suspend = true;
+            optimizeCuttingManager.Suspend = true;
             upd.Start();
-            aaty.Suspend = false;
+            optimizeCuttingManager.Suspend = false;
         }
 
         private void Upd_Completed(object sender, RunWorkerCompletedEventArgs e)
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void RepartirPieces(bool bProvisoire, int niveau)
         {
             List<int> pces = new List<int>();
-            aaud = true;
+            flag1 = true;
             foreach (var selectRows in dgvPart.SelectedRow)
             {
                 var nestdetRow = ((DataGridViewRow)selectRows).DataBoundItem as Nestdet_Row;
@@ -153,9 +153,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             nestdetTable.Filter = string.Empty;
             if (pces.Count > 0)
                 BtnRepartirClick(pces, niveau, bProvisoire);
-            aavr();
+            UpdatePartMasterOrFinished();
             nestdetTable.Filter = sav;
-            aaud = false;
+            flag1 = false;
         }
 
         private void BtnRepartirClick(List<int> bradavan, int niveau, bool bProvisoire)
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 {
                                     Nestdet_Row newNestdetRow = new Nestdet_Row((DataTable)tbl.GetTable());
                                     nestdetSource = ((SP_DataRow)dv[0].Row).Row as Nestdet_Row;
-                                    newNestdetRow = AddAdditionalQtyProcess.SetPropertiesFromNestdet(niveau, bProvisoire, tbl, addedNests, bradavanNewPartGuids, fabdetRow, newNestdetRow, nestdetSource, aaue, aasx, aasy);
+                                    newNestdetRow = AddAdditionalQtyProcess.SetPropertiesFromNestdet(niveau, bProvisoire, tbl, addedNests, bradavanNewPartGuids, fabdetRow, newNestdetRow, nestdetSource, storedId, projectTable, drawingTable);
                                     // When the source row holds no more than what is left, its
                                     // whole quantity moves to the new row and the source is
                                     // removed. The loop then picks the next matching row. Example:

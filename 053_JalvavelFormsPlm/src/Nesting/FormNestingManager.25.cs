@@ -10,7 +10,6 @@ using NormeLin.Base.Material;
 using NormeLin.Base.Material_Cod;
 using NormeLin.Plm;
 using NormeLin.Plm.LinearNesting;
-using NormeLin.Plm.Packages;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.WsCutParamset;
@@ -26,10 +25,8 @@ using NormeLin.Base.ProfileEquality;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Nesting;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
-using ValvoNia.UI.Graphics;
 using ValvoNia.Services.Cad;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
@@ -37,10 +34,11 @@ using DevComponents.DotNetBar.SuperGrid;
 using Microsoft.Web.WebView2.WinForms;
 using Jalvavel.Edition;
 using ZalneBex;
-using ZalneBex.Enums.CodeLabel;
 using Jalvavel.RabbitMQ;
 using System.ComponentModel;
 using Jalvavel.Forms.Data;
+using Log = ValvoNia.UI.Log;
+using static ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -96,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // The preview is refreshed only while the stock tree panel is the active dock.
                 if (activeDock == config_TreeViewStockControlDockPanel)
                 {
-                    Log.WriteLog(LogEventType.Log, "selectedNeststkRow = treeView_Select");
+                    Log.WriteLog(LogEventType.Trace, "selectedNeststkRow = treeView_Select");
                     UpdatePreviewPanel();
                 }
             }
@@ -114,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         if (activeDock == config_TreeViewStockControlDockPanel)
                         {
-                            Log.WriteLog(LogEventType.Log, "BsStock_ListChanged ItemChanged");
+                            Log.WriteLog(LogEventType.Trace, "BsStock_ListChanged ItemChanged");
                             UpdatePreviewPanel();
                         }
                     }
@@ -127,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     selectedNeststkRow = (treeViewStock.BsStock != null && treeViewStock.BsStock.Current != null) ? ((StockViewRow)treeViewStock.BsStock.Current).NestDorrevikRow : null;
                     if (activeDock == config_TreeViewStockControlDockPanel)
                     {
-                        Log.WriteLog(LogEventType.Log, "selectedNeststkRow = BsStock_ListChanged");
+                        Log.WriteLog(LogEventType.Trace, "selectedNeststkRow = BsStock_ListChanged");
                         UpdatePreviewPanel();
                     }
                 }
@@ -135,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         /// <summary>
-        /// The column's table and aatp.SPTable are set only when the grid column exists. The
+        /// The column's table and searchColumn1.SPTable are set only when the grid column exists. The
         /// preview panels receive the value even when it is null.
         /// </summary>
         void SetProfileTable(Profile_Table value)
@@ -146,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (dgvPartPrfIdColumn != null)
                 {
                     dgvPartPrfIdColumn.SPTable = profileTable;
-                    aatp.SPTable = profileTable;
+                    searchColumn1.SPTable = profileTable;
                 }
             }
             if (currentNestingPreviewPanel != null)
@@ -170,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if(dgvPartMatIdColumn != null)
                 {
                     dgvPartMatIdColumn.SPTable = materialTable;
-                    aatq.SPTable = materialTable;
+                    searchColumn2.SPTable = materialTable;
                 }
             }
         }
@@ -182,7 +180,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (dgvPartTrtIdColumn != null)
                 {
                     dgvPartTrtIdColumn.SPTable = treatmentTable;
-                    aatr.SPTable = treatmentTable;
+                    searchColumn3.SPTable = treatmentTable;
                 }
             }
         }
@@ -216,7 +214,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (dgvPartWsIdColumn != null)
                 {
                     dgvPartWsIdColumn.SPTable = workStationTable;
-                    aats.SPTable = workStationTable;
+                    searchColumn4.SPTable = workStationTable;
                 }
                 if (form.cbSelectWorkstation != null)
                 {
@@ -283,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // assigned to the view table.
                 optimizeCuttingViewTable.CheckBars();
             }
-            aaur = null;
+            partBarState = null;
             if (gestionTObject != null) { gestionTObject.WsParamTable = wsParamTable; }
         }
 
@@ -363,11 +361,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // rib differs from the bar's.
                             if ((optimizeCutting.NBM_FIN_ICON.ToInt32(0) == 0) && optimizeCutting.GetProfileRibMax() != optimizeCutting.GetBarRibMax())
                             {
-                               // Both calls go through aaun.InvokeMethod rather than running
+                               // Both calls go through multiThreading.InvokeMethod rather than running
                                // directly on the worker thread, and they run in this order: the
                                // used part list is fixed before the dot list is built from it.
-                               aaun.InvokeMethod(() => optimizeCutting.FixUsedPartListEndFolding());
-                               aaun.InvokeMethod(() => optimizeCutting.BuildDotList(true));
+                               multiThreading.InvokeMethod(() => optimizeCutting.FixUsedPartListEndFolding());
+                               multiThreading.InvokeMethod(() => optimizeCutting.BuildDotList(true));
                             }
                         }
                     }

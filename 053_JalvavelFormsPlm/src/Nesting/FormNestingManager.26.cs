@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm.Nesting 
 {
@@ -146,11 +147,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 				ElnoRa.DockPanel dockPanel = (ElnoRa.DockPanel)sender;
 				// The full-screen window is created on first use and reused while it still holds
 				// panels.
-				if (aavb == null)
+				if (fullScreenManager == null)
 				{
-					aavb = new FormFullScreenManager(Form);
-					aavb.Load();
-					aavb.Show();
+					fullScreenManager = new FormFullScreenManager(Form);
+					fullScreenManager.Load();
+					fullScreenManager.Show();
 				}
 				if (dockPanel != null && !dockPanel.Visible)
 				{
@@ -161,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					}
 					// A panel is moved only when it is hidden, so a visible panel is not taken
 					// from the main form.
-					aavb.AddDockPanel(dockPanel, aavc);
+					fullScreenManager.AddDockPanel(dockPanel, flag9);
 				}
 			}
 		}
@@ -186,12 +187,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// The tab is reselected so the panel becomes active again when it returns.
 				dockPanel.DockItem.Selected = true;
 
-				if (aavb != null)
+				if (fullScreenManager != null)
 				{
 					// The window reference is dropped once it holds no panels, so the next Enter
 					// creates a new one.
-					if (aavb.NbDockPanels == 0)
-						aavb = null;
+					if (fullScreenManager.NbDockPanels == 0)
+						fullScreenManager = null;
 				}
 			}
 		}
@@ -206,16 +207,16 @@ namespace Jalvavel.Forms.Plm.Nesting
 			camBuilderNesting.ProgressChanged -= ExporterProgressChanged;
 			if (e.Argument is Jalvavel.Forms.Data.Plm.ExportSelectManager exportSelectManager)
 			{
-				exportSelectManager.ExportList(new Jalvavel.Forms.Data.Link.ExportThreadingManager(aaut));
+				exportSelectManager.ExportList(new Jalvavel.Forms.Data.Link.ExportThreadingManager(backgroundWorkerForm2));
 			}
 		}
 
 		private void ExporterProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
-			// Progress is relayed only while the worker aaut is set.
-			if (aaut != null)
+			// Progress is relayed only while the worker backgroundWorkerForm2 is set.
+			if (backgroundWorkerForm2 != null)
 			{
-				aaut.ReportProgress(e.ProgressPercentage, e.UserState);
+				backgroundWorkerForm2.ReportProgress(e.ProgressPercentage, e.UserState);
 			}
 		}
 

@@ -25,12 +25,12 @@ namespace Jalvavel.Forms.Plm.Nesting
         protected virtual global::System.Windows.Forms.Control BuildPreviewControl()
         {
             Preview2DOptions opts;
-            this.aatg = new System.Timers.Timer(200);
+            this.timer = new System.Timers.Timer(200);
             // With AutoReset off the timer fires once per Start; PreviewTimerElapsed restarts it
             // itself when it has to wait.
-            this.aatg.AutoReset = false;
-            this.aatg.Elapsed += PreviewTimerElapsed;
-            this.aath = PreviewPanelUpdating;
+            this.timer.AutoReset = false;
+            this.timer.Elapsed += PreviewTimerElapsed;
+            this.nestingHelper = PreviewPanelUpdating;
             this.preview = new PreviewControl();
             this.preview.Options.LoadFromLocalSettings("Preview2D", true, true, true);
             // Company-level settings take priority; if they are missing or hold no representation
@@ -59,23 +59,23 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             try
             {
-                if (this.preview != null && this.aatg != null)
+                if (this.preview != null && this.timer != null)
                 {
-                    this.aatg.Stop();
+                    this.timer.Stop();
                     // The field is read again after Stop because DisposePreviewControl can set it
                     // to null from the UI thread while this handler is running.
-                    if (this.aatg == null)
+                    if (this.timer == null)
                         return;
                     // While the form's background load is busy, the timer is restarted instead of
                     // drawing, so the refresh is retried every 200 ms until loading finishes.
                     if (this.Form != null)
                         if (this.Form.bgwfLoad.IsBusy)
                         {
-                            this.aatg.Start();
+                            this.timer.Start();
                             return;
                         }
-                    if (this.aath != null)
-                        this.preview.Invoke(this.aath);
+                    if (this.nestingHelper != null)
+                        this.preview.Invoke(this.nestingHelper);
                 }
             }
             catch { }
@@ -90,8 +90,8 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (this.preview != null)
             {
-                this.aatg.Elapsed -= PreviewTimerElapsed;
-                this.aatg = null;
+                this.timer.Elapsed -= PreviewTimerElapsed;
+                this.timer = null;
                 this.preview.Options.SaveToLocalSettings("Preview2D", true, true, true);
                 this.preview.Dispose();
                 this.preview = null;
@@ -192,7 +192,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (this.treeViewStock != null)
             {
                 this.treeViewStock.FilterRequired -= OnFilterRequired;
-                this.treeViewStock.BsStockCurrentChanged -= TvStockCurrentChanged;
+                this.treeViewStock.BsStockCurrentChanged -= treeViewStock_StockSelectionChanged;
                 this.treeViewStock.BsStockListChanged -= BsStockListChanged;
                 this.treeViewStock.Dispose();
                 this.treeViewStock = null;
@@ -245,10 +245,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                 this.dgvPart.ShowColumnContextMenu = true;
                 this.dgvPart.TabIndex = 1;
                 this.dgvPart.VirtualMode = false;
-                this.dgvPart.ClickBtnNew += BtnNew_Click;
-                this.dgvPart.UserDeletingRow += DgvPart_UserDeletingRow;
-                this.dgvPart.CellDoubleClick += DgvPart_CellDoubleClick;
-                this.dgvPart.EndRowsRemoved += DgvPart_EndRowsRemoved;
+                this.dgvPart.ClickBtnNew += Btn_New;
+                this.dgvPart.UserDeletingRow += Dgv_UserDeletingRow;
+                this.dgvPart.CellDoubleClick += dgvPart_CellDoubleClick;
+                this.dgvPart.EndRowsRemoved += Dgv_EndRemoved;
                 this.dgvPart.Dock = DockStyle.Fill;
                 this.dgvPart.SupportFiltering = false;
                 this.dgvPart.SP_ContextMenuName = "cmMenuNestingParameters";

@@ -2,11 +2,9 @@ using DevComponents.DotNetBar;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex.CuttingEditor;
-using ElnoRa.Dialog;
 using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Idx;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.Tools;
@@ -15,8 +13,8 @@ using Jalvavel.Forms.Plm.Plan;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static NormeLin.Base.Tools.SolrozoTools;
 using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -35,10 +33,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (dgvPart != null)
             {
                 dgvPartNedLockColumn = SP_DataGridViewColumn.AddImageColumn("NestingNedLockStatus",
-                    SP_ImageColumnType.StandardLock, true, Traduction.TradWord("Verrouillage"));
+                    SP_ImageColumnType.NestdetLock, true, Traduction.TradWord("Verrouillage"));
                 dgvPartNedLockColumn.Frozen = true;
                 dgvPartStdProjectColumn = SP_DataGridViewColumn.AddImageColumn("PceStdProject",
-                    SP_ImageColumnType.StandardProject, true, Traduction.TradWord("Projet standard"));
+                    SP_ImageColumnType.StdProject, true, Traduction.TradWord("Projet standard"));
                 dgvPartStdProjectColumn.Frozen = true;
                 dgvPartComNamColumn = SP_DataGridViewColumn.AddTextBoxColumn("PceProject",
                     "Tx250", true);
@@ -61,14 +59,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (VelviLor.Manager.HaveAutorisation(Features._3DCutting))
                     {
                         dgv3DCuttingColumn = SP_DataGridViewColumn.AddImageColumn("Pce3DCutting",
-                            SP_ImageColumnType.Cutting3D, true);
+                            SP_ImageColumnType.Part3DCutting, true);
                         dgv3DCuttingColumn.Frozen = false;
                         dgv3DCuttingColumn.ToolTipText = Traduction.TradWord("Découpe 3D");
                         dgv3DCuttingColumn.Name = "Pce3DCutting";
                         dgv3DCuttingColumn.SortMode = DataGridViewColumnSortMode.Automatic;
 
                         status3DCutting = SP_DataGridViewColumn.AddImageColumn("Pce3DCuttingStatus",
-                            SP_ImageColumnType.Cutting3DStatus, true);
+                            SP_ImageColumnType.PartExport3DStatus, true);
                         status3DCutting.ToolTipText = Traduction.TradWord("Statut");
                         status3DCutting.Frozen = false;
                         status3DCutting.Name = "Pce3DCuttingStatus";
@@ -212,7 +210,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // a different property depending on that setting.
                 dgvPartPcePdsColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn(
                     NormeLin.Base.Tools.PartWeight.GetFieldName(Param.CpyWeightType),
-                    "Tx50", "Mx100", MeasurementType.WEIGHT, true);
+                    "Tx50", "Mx100", MeasurementType.Poids, true);
                 DgvPartAddColumn(dgvPartPcePdsColumn);
 
                 DataGridViewColumn pceR180LenCol = SP_DataGridViewColumn.AddTextBoxColumn("PceR180Len",
@@ -293,12 +291,12 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (dgvPart != null)
             {
-                dgvPart.CellDoubleClick -= new DataGridViewCellEventHandler(this.DgvPartCellDoubleClick);
+                dgvPart.CellDoubleClick -= new DataGridViewCellEventHandler(this.dgvPart_CellDoubleClick);
                 dgvPart.ProcessEnded -= new System.EventHandler(this.DgvPartProcessEndedHandler);
-                dgvPart.UserDeletingRow -= new DataGridViewRowCancelEventHandler(this.DgvPartUserDeletingRow);
-                dgvPart.CellDoubleClick -= new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvPartCellDoubleClick);
-                dgvPart.ClickBtnNew -= new BtnNewClickEventHandler(this.DgvPartClickBtnNew);
-                dgvPart.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(this.DgvPartEndRowsRemoved);
+                dgvPart.UserDeletingRow -= new DataGridViewRowCancelEventHandler(this.Dgv_UserDeletingRow);
+                dgvPart.CellDoubleClick -= new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPart_CellDoubleClick);
+                dgvPart.ClickBtnNew -= new BtnNewClickEventHandler(this.Btn_New);
+                dgvPart.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(this.Dgv_EndRemoved);
                 dgvPart.FilterChanged -= new System.EventHandler(this.DgvPartFilterChanged);
                 dgvPart.Dispose();
                 dgvPart = null;
@@ -367,7 +365,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 this.dgvOptimizeCutting.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvOptimizeCuttingCellDoubleClick);
                 this.dgvOptimizeCutting.ProcessEnded += new System.EventHandler(this.DgvOptimizeCuttingProcessEndedHandler);
                 this.dgvOptimizeCutting.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.DgvOptimizeCuttingUserDeletingRow);
-                this.dgvOptimizeCutting.EndRowsRemoved += new ElnoRa.NormeLinGridViewEndRemovedEventHandler(this.DgvOptimizeCuttingEndRowsRemoved);
+                this.dgvOptimizeCutting.EndRowsRemoved += new ElnoRa.NormeLinGridViewEndRemovedEventHandler(this.dgv_UserDeletedRow);
                 this.dgvOptimizeCutting.DataGridViewKeyPressEnter += new ElnoRa.DataGridViewKeyPressEnterEventHandler(this.DgvOptimizeCuttingKeyPressEnter);
                 this.dgvOptimizeCutting.AllowExpandButtons = true;
                 // The context menu bar comes from the form cast to FormNesting, which the type

@@ -6,6 +6,8 @@ using NormeLin.Plm.LinearNesting;
 using Jalvavel.Forms.Data;
 using System;
 using System.Windows.Forms;
+using Core = ValvoNia;
+using static ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -26,45 +28,45 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (dgvOptimizeCutting != null)
             {
                 #region Colonnes du plan de débit
-                aati = ElnoRa.SP_DataGridViewColumn.AddImageColumn("optimized_sm_8", SP_ImageColumnType.CNC, true, TradWord("Production des profilés"));
-                dgvOptimizeCuttingNstLckColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("theme_icon_locked_16", SP_ImageColumnType.BLOCKED, true, TradWord("Production des profilés"));
-                dgvOptimizeCuttingNstTypColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("theme_icon_prefix_16", SP_ImageColumnType.NST_PREFIX, true, TradWord("Type de nesting"));
-                aatj = ElnoRa.SP_DataGridViewColumn.AddImageColumn("theme_icon_qty_url_16", SP_ImageColumnType.CONTROLE_SESSION, true, TradWord("OF"));
-                aatk = ElnoRa.SP_DataGridViewColumn.AddImageColumn("art_length_l_16", SP_ImageColumnType.LONGER_BAR, true, TradWord("Sélectionner une barre plus longue"));
-                // aatl is assigned only for LINEAIRE. It is added to the grid further down under
+                imageColumn1 = ElnoRa.SP_DataGridViewColumn.AddImageColumn("optimized_sm_8", SP_ImageColumnType.CNC, true, TradWord("Production des profilés"));
+                dgvOptimizeCuttingNstLckColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("theme_icon_locked_16", SP_ImageColumnType.NstLock, true, TradWord("Production des profilés"));
+                dgvOptimizeCuttingNstTypColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("theme_icon_prefix_16", SP_ImageColumnType.NestingType, true, TradWord("Type de nesting"));
+                imageColumn2 = ElnoRa.SP_DataGridViewColumn.AddImageColumn("theme_icon_qty_url_16", SP_ImageColumnType.CONTROLE_SESSION, true, TradWord("OF"));
+                imageColumn3 = ElnoRa.SP_DataGridViewColumn.AddImageColumn("art_length_l_16", SP_ImageColumnType.LONGER_BAR, true, TradWord("Sélectionner une barre plus longue"));
+                // imageColumn4 is assigned only for LINEAIRE. It is added to the grid further down under
                 // the same condition, so the two checks must stay in step.
-                if (nestingType == NestingType.LINEAIRE)
+                if (nestingType == NestingType.Bar)
                 {
-                    aatl = ElnoRa.SP_DataGridViewColumn.AddImageColumn("optimized_sm_16", SP_ImageColumnType.RICUPERATION_BACK, true, TradWord("OPTIMISEE"));
+                    imageColumn4 = ElnoRa.SP_DataGridViewColumn.AddImageColumn("optimized_sm_16", SP_ImageColumnType.RICUPERATION_BACK, true, TradWord("OPTIMISEE"));
                 }
                 // IndentNextColumnText makes the node column indent the text of the column that
-                // follows it in display order. That column is aato, so aato must stay directly
-                // after aatm in the add calls.
-                aatm = ElnoRa.SP_DataGridViewColumn.AddNodeColumn();
-                aatm.IndentNextColumnText = true;
+                // follows it in display order. That column is gridColumn2, so gridColumn2 must stay directly
+                // after nodeColumn in the add calls.
+                nodeColumn = ElnoRa.SP_DataGridViewColumn.AddNodeColumn();
+                nodeColumn.IndentNextColumnText = true;
 
-                aatn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("REV_NO", SP_ImageColumnType.REVISION_NO, true, TradWord("Révision"));
-                aato = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("LARTICLE_INDICE", "SIZE_4", true);
+                gridColumn1 = ElnoRa.SP_DataGridViewColumn.AddImageColumn("REV_NO", SP_ImageColumnType.REVISION_NO, true, TradWord("Révision"));
+                gridColumn2 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("LARTICLE_INDICE", "SIZE_4", true);
                 // Forcing the value type to string keeps this column's values as text rather than
                 // letting the grid infer a numeric type.
-                aato.ValueType = typeof(string);
-                aatp = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("PFL_ID", "LPF_CODE_CADOR", "DESIGNATION_P", NormeLin.Base.Profile.Profile_Factory.RequeteSelect(false), profileTable, 0);
-                aatq = (DbSearchTextBoxColumn)ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("CMT_ID", "CMT_CODE", "CMT_FULLNAME", NormeLin.Base.Material.Material_Factory.RequeteSelect(false), materialTable, 0);
-                aatr = (DbSearchTextBoxColumn)ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TRT_ID", "TRT_CODE", "", NormeLin.Base.Treatment.Treatment_Factory.RequeteSelect(false), treatmentTable, 0);
+                gridColumn2.ValueType = typeof(string);
+                searchColumn1 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("PFL_ID", "LPF_CODE_CADOR", "DESIGNATION_P", NormeLin.Base.Profile.Profile_Factory.RequeteSelect(false), profileTable, 0);
+                searchColumn2 = (DbSearchTextBoxColumn)ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("CMT_ID", "CMT_CODE", "CMT_FULLNAME", NormeLin.Base.Material.Material_Factory.RequeteSelect(false), materialTable, 0);
+                searchColumn3 = (DbSearchTextBoxColumn)ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TRT_ID", "TRT_CODE", "", NormeLin.Base.Treatment.Treatment_Factory.RequeteSelect(false), treatmentTable, 0);
                 // The workstation lookup is filtered by the current company and the nesting type,
                 // so its list changes with both.
-                aats = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("WS_ID", "WS_CODE", "WS_NAME", NormeLin.Plm.Ws.Ws_Factory.RequeteWorkstationForType(CurrentCompany.ID, nestingType), workStationTable, 0);
-                aatt = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("LPF_LON_COUPE", "SIZE_4", false);
-                aatt.HeaderText = TradWord("Longueur");
-                aatu = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("LPF_LONGUEUR_PROFILE", "SIZE", "Unite");
-                aatu.Unite = ValvoNia.Base.Param.Unite;
+                searchColumn4 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("WS_ID", "WS_CODE", "WS_NAME", NormeLin.Plm.Ws.Ws_Factory.RequeteWorkstationForType(CurrentCompany.ID, nestingType), workStationTable, 0);
+                integerColumn = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("LPF_LON_COUPE", "SIZE_4", false);
+                integerColumn.HeaderText = TradWord("Longueur");
+                measureColumn1 = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("LPF_LONGUEUR_PROFILE", "SIZE", "Unite");
+                measureColumn1.Unite = ValvoNia.Base.Param.Unite;
 
-                // aatv is assigned only for SURFACIQUE. It is added under the same condition
+                // measureColumn2 is assigned only for SURFACIQUE. It is added under the same condition
                 // further down.
-                if (nestingType == NestingType.SURFACIQUE)
+                if (nestingType == NestingType.Plate)
                 {
-                    aatv = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("WIDTH_CODE", "SIZE", "Unite");
-                    aatv.Unite = ValvoNia.Base.Param.Unite;
+                    measureColumn2 = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("WIDTH_CODE", "SIZE", "Unite");
+                    measureColumn2.Unite = ValvoNia.Base.Param.Unite;
                 }
 
                 dgvOptimizeCuttingBarChuColumn = (SPTextBoxMesureColumn)ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("LEOT_PAS_COUPE", "SIZE_4", "Unite");
@@ -77,7 +79,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 string headerTextdgvOptimizeCuttingBarChuColumn = TradWord("Chutes");
                 // This conditional collapses to a plain test of whether Unite is not METRIC. Any
                 // unit other than METRIC is treated as ANGLIUS.
-                if (((dgvOptimizeCuttingBarChuColumn.Unite == Unite.METRIC) ? Unite.METRIC : Unite.ANGLIUS) == Unite.ANGLIUS)
+                if (((dgvOptimizeCuttingBarChuColumn.Unite == Unite.Metric) ? Unite.Metric : Unite.Imperial) == Unite.Imperial)
                 {
                     // The "(pouce)" suffix is added only when the unit is not METRIC and
                     // Param.UniteDefaut is set. Otherwise the header stays as the bare translated
@@ -95,13 +97,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                 dgvOptimizeCuttingRiblonColumn.VideSiZero = true;
                 dgvOptimizeCuttingRiblonColumn.Unite = Param.Unite;
                 // Unlike the offcut column, this column sets its measurement type to METERS.
-                dgvOptimizeCuttingRiblonColumn.Type = Core.Base.Enums.MeasurementType.METERS;
+                dgvOptimizeCuttingRiblonColumn.Type = Core.Base.Enums.MeasurementType.Meter;
 
                 #region permet de modifier l'entête de la colonne en fonçtion du parametre des Unitées : Metric (mm) ou Anglius (inch)
                 string headerTextdgvOptimizeCuttingRiblonColumn = TradWord("Ribons");
                 // This uses the same unit test as the offcut header above: any non-METRIC unit
                 // counts as ANGLIUS.
-                if (((dgvOptimizeCuttingRiblonColumn.Unite == Unite.METRIC) ? Unite.METRIC : Unite.ANGLIUS) == Unite.ANGLIUS)
+                if (((dgvOptimizeCuttingRiblonColumn.Unite == Unite.Metric) ? Unite.Metric : Unite.Imperial) == Unite.Imperial)
                 {
                     if (Param.UniteDefaut)
                     {
@@ -116,61 +118,61 @@ namespace Jalvavel.Forms.Plm.Nesting
                 dgvOptimizeCuttingBarChuPercentageColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("COUPE_LEOT_PAS_COUPE", "SIZE_4");
                 dgvOptimizeCuttingBarChuPercentageColumn.HeaderText = ValvoNia.Base.Traduction.TradWord("Chutes") + " (%)";
                 dgvOptimizeCuttingBarChuPercentageColumn.VideSiZero = true;
-                dgvOptimizeCuttingBarChuPercentageColumn.Type = Core.Base.Enums.MeasurementType.PERCENTAGE;
+                dgvOptimizeCuttingBarChuPercentageColumn.Type = Core.Base.Enums.MeasurementType.Pourcentage;
 
                 dgvOptimizeCuttingBarRibPercentageColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("COUPE_LEOT_RUBAN", "SIZE_4");
                 dgvOptimizeCuttingBarRibPercentageColumn.HeaderText = ValvoNia.Base.Traduction.TradWord("Ribons") + " (%)";
                 dgvOptimizeCuttingBarRibPercentageColumn.VideSiZero = true;
-                dgvOptimizeCuttingBarRibPercentageColumn.Type = Core.Base.Enums.MeasurementType.PERCENTAGE;
+                dgvOptimizeCuttingBarRibPercentageColumn.Type = Core.Base.Enums.MeasurementType.Pourcentage;
 
-                aatw = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("LEOT_COMMENTAIRE", "SIZE_4");
+                textColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("LEOT_COMMENTAIRE", "SIZE_4");
 
-                // aatd is the lookup source here and also decides, further down, whether this
+                // nestbarTypeTable is the lookup source here and also decides, further down, whether this
                 // column is shown at all.
-                aatx = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TYP_ID", "SOPetite", "code_sp", aatd, 0);
-                aatx.HeaderText = ValvoNia.Base.Traduction.TradWord("Nesting type");
+                searchColumn5 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TYP_ID", "SOPetite", "code_sp", nestbarTypeTable, 0);
+                searchColumn5.HeaderText = ValvoNia.Base.Traduction.TradWord("Nesting type");
                 #endregion
 
                 #region Ajoute de tous colonnes au DataGridView du plan de débit
-                // This sets the display order. aati comes first and aatl comes second when
-                // present, followed by the lock and type columns. aatk is placed before aatj, the
+                // This sets the display order. imageColumn1 comes first and imageColumn4 comes second when
+                // present, followed by the lock and type columns. imageColumn3 is placed before imageColumn2, the
                 // reverse of their creation order.
-                DgvOptimizeCuttingAddColumn(aati);
-                if (nestingType == NestingType.LINEAIRE)
+                DgvOptimizeCuttingAddColumn(imageColumn1);
+                if (nestingType == NestingType.Bar)
                 {
-                    DgvOptimizeCuttingAddColumn(aatl);
+                    DgvOptimizeCuttingAddColumn(imageColumn4);
                 }
                 DgvOptimizeCuttingAddColumn(dgvOptimizeCuttingNstLckColumn);
                 DgvOptimizeCuttingAddColumn(dgvOptimizeCuttingNstTypColumn);
-                DgvOptimizeCuttingAddColumn(aatk);
-                DgvOptimizeCuttingAddColumn(aatj);
-                DgvOptimizeCuttingAddColumn(aatm);
-                // aato must follow aatm directly because aatm indents the text of the next column.
-                DgvOptimizeCuttingAddColumn(aato);
-                DgvOptimizeCuttingAddColumn(aatn);
-                DgvOptimizeCuttingAddColumn(aatp);
-                DgvOptimizeCuttingAddColumn(aatq);
-                DgvOptimizeCuttingAddColumn(aatr);
-                DgvOptimizeCuttingAddColumn(aats);
-                DgvOptimizeCuttingAddColumn(aatt);
-                DgvOptimizeCuttingAddColumn(aatu);
-                if (nestingType == NestingType.SURFACIQUE)
+                DgvOptimizeCuttingAddColumn(imageColumn3);
+                DgvOptimizeCuttingAddColumn(imageColumn2);
+                DgvOptimizeCuttingAddColumn(nodeColumn);
+                // gridColumn2 must follow nodeColumn directly because nodeColumn indents the text of the next column.
+                DgvOptimizeCuttingAddColumn(gridColumn2);
+                DgvOptimizeCuttingAddColumn(gridColumn1);
+                DgvOptimizeCuttingAddColumn(searchColumn1);
+                DgvOptimizeCuttingAddColumn(searchColumn2);
+                DgvOptimizeCuttingAddColumn(searchColumn3);
+                DgvOptimizeCuttingAddColumn(searchColumn4);
+                DgvOptimizeCuttingAddColumn(integerColumn);
+                DgvOptimizeCuttingAddColumn(measureColumn1);
+                if (nestingType == NestingType.Plate)
                 {
-                    DgvOptimizeCuttingAddColumn(aatv);
+                    DgvOptimizeCuttingAddColumn(measureColumn2);
                 }
                 DgvOptimizeCuttingAddColumn(dgvOptimizeCuttingBarChuColumn);
                 DgvOptimizeCuttingAddColumn(dgvOptimizeCuttingBarChuPercentageColumn);
                 DgvOptimizeCuttingAddColumn(dgvOptimizeCuttingRiblonColumn);
                 DgvOptimizeCuttingAddColumn(dgvOptimizeCuttingBarRibPercentageColumn);
-                DgvOptimizeCuttingAddColumn(aatw);
-                // The nesting-type column is added only when aatd holds at least one entry. With
-                // an empty aatd the column is built but never added to the grid.
-                if (aatd.Count > 0)
+                DgvOptimizeCuttingAddColumn(textColumn);
+                // The nesting-type column is added only when nestbarTypeTable holds at least one entry. With
+                // an empty nestbarTypeTable the column is built but never added to the grid.
+                if (nestbarTypeTable.Count > 0)
                 {
-                    DgvOptimizeCuttingAddColumn(aatx);
+                    DgvOptimizeCuttingAddColumn(searchColumn5);
                 }
 
-                if (nestingType == NestingType.LINEAIRE)
+                if (nestingType == NestingType.Bar)
                 {
                     ElnoRa.Data.Alridex.CuttingEditor.CuttingEditorColumn optimizationBarCuttingEditorColumn = new ElnoRa.Data.Alridex.CuttingEditor.CuttingEditorColumn();
                     // For these editor columns the DataPropertyName and the Name are the same
@@ -220,7 +222,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 dgvOptimizeCutting.ProcessEnded -= DgvOptimizeCuttingProcessEndedHandler;
                 dgvOptimizeCutting.UserDeletingRow -= DgvOptimizeCuttingUserDeletingRow;
-                dgvOptimizeCutting.EndRowsRemoved -= DgvOptimizeCuttingRowsRemoved;
+                dgvOptimizeCutting.EndRowsRemoved -= dgv_UserDeletedRow;
                 dgvOptimizeCutting.DataGridViewKeyPressEnter -= DgvOptimizeCuttingKeyDown;
 
                 // The handlers are removed before Dispose, so no handler of this form is called
@@ -233,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <summary>
         /// Creates the panel for all nestings only once and returns that same instance on later
         /// calls. Properties and handlers are set only at creation, so later changes to
-        /// profileTable, aaty or nestingType do not reach an existing panel.
+        /// profileTable, optimizeCuttingManager or nestingType do not reach an existing panel.
         /// </summary>
         protected virtual Control BuildGeneralNestingInfoControl()
         {
@@ -244,7 +246,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 generalNestingPreviewPanel.Name = "generalNestingPreviewPanel";
                 generalNestingPreviewPanel.Dock = DockStyle.Fill;
                 generalNestingPreviewPanel.ProfileTable = profileTable;
-                generalNestingPreviewPanel.OptimizeCuttingManager = aaty;
+                generalNestingPreviewPanel.OptimizeCuttingManager = optimizeCuttingManager;
                 generalNestingPreviewPanel.NestingType = nestingType;
                 // These two subscriptions must be removed in DisposeGeneralNestingInfoControl.
                 // Otherwise the panel would keep a reference to this form.
@@ -285,8 +287,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 currentNestingPreviewPanel.Dock = DockStyle.Fill;
                 currentNestingPreviewPanel.ProfileTable = profileTable;
                 // Drag and drop onto the panel is allowed only for LINEAIRE nesting.
-                currentNestingPreviewPanel.CanDrop = (nestingType == NestingType.LINEAIRE);
-                currentNestingPreviewPanel.SelectedIndexChanged += CurrentNestingPreviewPanel_SelectedIndexChanged;
+                currentNestingPreviewPanel.CanDrop = (nestingType == NestingType.Bar);
+                currentNestingPreviewPanel.SelectedIndexChanged += previewPanel_SelectedIndexChanged;
                 // GestionT is true only when GetGestionT returns RETOUR.
                 currentNestingPreviewPanel.GestionT = (GetGestionT() == PartBarState.RETOUR);
                 #endregion
@@ -302,7 +304,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (currentNestingPreviewPanel != null)
             {
-                currentNestingPreviewPanel.SelectedIndexChanged -= CurrentNestingPreviewPanel_SelectedIndexChanged;
+                currentNestingPreviewPanel.SelectedIndexChanged -= previewPanel_SelectedIndexChanged;
                 currentNestingPreviewPanel.Dispose();
                 currentNestingPreviewPanel = null;
             }

@@ -15,42 +15,27 @@ using DevComponents.Schedule.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.GDD;
 using ValvoNia.Cad;
 using ValvoNia.Cn;
-using ValvoNia.Cn.TcpIp;
 using ValvoNia.Single;
 using ValvoNia.UI;
 using NormeLin;
-using NormeLin.Base.Machine;
 using NormeLin.Base.Material;
-using NormeLin.Base.OretemperatureProfile;
 using NormeLin.Base.Param;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Storage;
-using NormeLin.Base.Ton;
-using NormeLin.Base.WorkingCanvasDefinition;
 using NormeLin.Plm.Bundle;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.LinearCut;
 using NormeLin.Plm.LinearNesting;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestDorrevikRab;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.NestItem;
-using NormeLin.Plm.NestDorrevikMng;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Pdp;
-using NormeLin.Plm.Pds;
-using NormeLin.Plm.Pdy;
-using NormeLin.Plm.PlanningSigma;
-using NormeLin.Plm.PlpLis;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Reservation;
-using NormeLin.Plm.Stock;
 using NormeLin.Plm.StockView;
 using NormeLin.Plm.Ws;
 using Jalvavel.Forms.Data;
@@ -58,29 +43,8 @@ using Jalvavel.Logic;
 using ZalneBex;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Stock;
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.ProjectData.GanttChart.Controls.Gantt;
-using ZalneBexs.Plm.Production;
-using ZalneBexs.Plm.Nestings.Command;
-using Jalvavel.Logic.Plm.Nesting.Command;
-using Jalvavel.Processes.Hmi.PlcCnc;
-using NormeLin.Plm.Mef;
-using Jalvavel.Forms.Plm.ProductionPlan;
-using Jalvavel.Hmi.PlcCnc;
-using Jalvavel.Logic.Plm.Nesting;
-using Jalvavel.Forms.Plm.QualityControl;
-using Jalvavel.Forms.UI;
-using ZalneBexs.Plm;
-using Jalvavel.Logic.Plm.Ws;
-using ZalneBexs.Plm.Quality;
-using Jalvavel.Processes.Plm.Puppis;
-using Jalvavel.Device.Printers.Rpt;
-using Jalvavel.Processes.Solrozo;
-using Jalvavel.Device.Machines.Data;
-using NormeLin.Base.Client;
-using NormeLin.Plm.Pdc.W;
-using NormeLin.Plm.Pdc;
-using NormeLin.Plm.Order;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -263,7 +227,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                         lastBarId = barId;
                                     }
                                     barId = nestItemDataRow["<445822>", version].ToInt32();
-                                    productionEntityRow = productionEntityTable.GetProductionEntityRow(ProductionEntityType.NestDet, nestItemDataRow["<445765>", version].ToInt32());
+                                    productionEntityRow = productionEntityTable.GetProductionEntityRow(ProductionEntityType.Nestdet, nestItemDataRow["<445765>", version].ToInt32());
                                     if (productionEntityRow != null)
                                         productionEntityRow.PDE_BOO_NEED_CHECK = 1;
                                 }
@@ -330,7 +294,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             if ((nestdetRow.State == DataRowState.Modified && nestdetRow.IsFieldUpdate("<445392>"))
                                 || (nestdetRow.State == DataRowState.Added && nestdetRow.NED_CTL_DISABLE.ToInt32() == 1))
                             {
-                                productionEntityRow = productionEntityTable.GetProductionEntityRow(ProductionEntityType.NestDet, nestdetRow.NED_ID.ToInt32());
+                                productionEntityRow = productionEntityTable.GetProductionEntityRow(ProductionEntityType.Nestdet, nestdetRow.NED_ID.ToInt32());
                                 if (productionEntityRow != null)
                                     productionEntityRow.PDE_BOO_NEED_CHECK = 1;
                                 needProdCheckNesting = true;
@@ -453,10 +417,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // The shot blasting setup is loaded once, and gestBundle is set from it. An empty
             // result turns off bundle handling for the rest of the form's life.
-            if (shotBlastingBeforeCuttingTable == null)
+            if (dtWsShotBlastingBefore == null)
             {
-                shotBlastingBeforeCuttingTable = Ws_Factory.GetShotBlastingBeforeCutting(null);
-                gestBundle = shotBlastingBeforeCuttingTable.Rows.Count > 0;
+                dtWsShotBlastingBefore = Ws_Factory.GetShotBlastingBeforeCutting(null);
+                gestBundle = dtWsShotBlastingBefore.Rows.Count > 0;
             }
 
             if (gestBundle)
@@ -480,7 +444,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 using (BackGroundWorkerForm backGroundWorkerForm = new BackGroundWorkerForm(false, false, false))
                 {
                     backGroundWorkerForm.Text = "<448122>";
-                    using (BundleCreator bundleCreator = new BundleCreator(optimizeCuttingViewTable, shotBlastingBeforeCuttingTable, dtStockageWsCut, bundleWsTable, bundleTable, storageTable.Count > 0, false, true))
+                    using (BundleCreator bundleCreator = new BundleCreator(optimizeCuttingViewTable, dtWsShotBlastingBefore, dtStockageWsCut, bundleWsTable, bundleTable, storageTable.Count > 0, false, true))
                     {
                         bundleCreator.ProgressChanged += (sender, args) => ReportBundleProgress(backGroundWorkerForm, args);
                         backGroundWorkerForm.DoWork += (sender, args) => RunBundleCreator(bundleCreator, args);

@@ -10,7 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using ValvoNia.Base;
-using ValvoNia.UI.Extensions;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -18,10 +18,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 	{
 		void derivedManager_DockTabChange(object sender, ActiveDockContainerChangedEventArgs e)
 		{
-			// Only a panel that has just become inactive is handled; the aaux flag, a repeat of
+			// Only a panel that has just become inactive is handled; the flag7 flag, a repeat of
 			// the current panel and the graphic dock item are ignored so the preview is not
 			// rebuilt for them.
-			if (!e.IsActive && e.Item != null && !aaux && activeDock != e.Item.Name && e.Item.Name != config_GraphicControlDockItem)
+			if (!e.IsActive && e.Item != null && !flag7 && activeDock != e.Item.Name && e.Item.Name != config_GraphicControlDockItem)
 			{
 				// Moving between the current nesting info panel and the imbrication tree keeps the
 				// preview but changes its selected item; any other move rebuilds the preview.
@@ -58,13 +58,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		/// <summary>
 		/// Layout stays suspended while docks are restored so panels are not laid out once per
-		/// step; aavc is raised for the whole load and cleared at the end.
+		/// step; flag9 is raised for the whole load and cleared at the end.
 		/// </summary>
 		protected virtual void LoadConfigFile()
 		{
 			GetBarManager().ParentForm.SuspendLayout();
 			GetBarManager().SuspendLayout = true;
-			aavc = true;
+			flag9 = true;
 
 			LoadDockLayout();
 			LoadDockPanels();
@@ -82,9 +82,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 			// The full-screen window only exists if LoadDockLayout created it from the saved flag,
 			// so panel full-screen states are restored only in that case.
-			if (aavb != null)
+			if (fullScreenManager != null)
 			{
-				aavb.GetBarManager().SuspendLayout = true;
+				fullScreenManager.GetBarManager().SuspendLayout = true;
 
 				string tmp = SpConfiguration.GetAttribute("config_NestingGraphicControlDockIsFullScreen", true);
 				// Flags are stored as "0" or "1"; a non-numeric value makes Convert.ToInt32 throw,
@@ -97,11 +97,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 				tmp = SpConfiguration.GetAttribute("config_GeneralNestingInfoDockPanelIsFullScreen", true);
 				if (!string.IsNullOrEmpty(tmp) && Convert.ToBoolean(Convert.ToInt32(tmp))) GeneralNestingInfoDockPanel.DockToFullScreen();
 
-				aavb.GetBarManager().SuspendLayout = false;
-				aavb.GetBarManager().ParentForm.ResumeLayout();
+				fullScreenManager.GetBarManager().SuspendLayout = false;
+				fullScreenManager.GetBarManager().ParentForm.ResumeLayout();
 			}
 
-			aavc = false;
+			flag9 = false;
 		}
 		protected virtual void SaveConfigFile()
 		{
@@ -110,28 +110,28 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 			if (previewControlDockPanel != null)
 			{
-				SetApercuPanelSize(config_ApercuPanelSize, previewControlDockPanel.Size);
+				SaveDockPanelSize(config_ApercuPanelSize, previewControlDockPanel.Size);
 				SetPreviewPanelDockString();
 			}
 			if (treeViewStockControlDockPanel != null)
 			{
-				SetApercuPanelSize(config_TreeViewStockPanelSize, treeViewStockControlDockPanel.Size);
+				SaveDockPanelSize(config_TreeViewStockPanelSize, treeViewStockControlDockPanel.Size);
 			}
 			if (treeViewImbricationControlDockPanel != null)
 			{
-				SetApercuPanelSize(config_TreeViewImbricationPanelSize, treeViewImbricationControlDockPanel.Size);
+				SaveDockPanelSize(config_TreeViewImbricationPanelSize, treeViewImbricationControlDockPanel.Size);
 			}
 			if (partControlDockPanel != null)
 			{
-				SetApercuPanelSize(config_partPanelSize, partControlDockPanel.Size);
+				SaveDockPanelSize(config_partPanelSize, partControlDockPanel.Size);
 			}
 			if (bundleControlDockPanel != null)
 			{
-				SetApercuPanelSize(config_BundleControlDockPanel, bundleControlDockPanel.Size);
+				SaveDockPanelSize(config_BundleControlDockPanel, bundleControlDockPanel.Size);
 			}
 			if (nestingProgressStateDockPanel != null)
 			{
-				SetApercuPanelSize(config_NestingProgressStateDockPanel, nestingProgressStateDockPanel.Size);
+				SaveDockPanelSize(config_NestingProgressStateDockPanel, nestingProgressStateDockPanel.Size);
 			}
 			if (tvNestingProgress != null)
 			{
@@ -183,12 +183,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 					// string is not empty, and only if it is not already open.
 					if (!string.IsNullOrEmpty(isFullScreen) && Convert.ToBoolean(Convert.ToInt32(isFullScreen)) && !string.IsNullOrEmpty(fullScreenDockString))
 					{
-						if (aavb == null)
+						if (fullScreenManager == null)
 						{
-							aavb = new FormFullScreenManager((UserControl)Form);
-							aavb.Load();
-							aavb.Show();
-							aavb.SetDockString(fullScreenDockString);
+							fullScreenManager = new FormFullScreenManager((UserControl)Form);
+							fullScreenManager.Load();
+							fullScreenManager.Show();
+							fullScreenManager.SetDockString(fullScreenDockString);
 						}
 					}
 				}
@@ -209,10 +209,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 			// When no full-screen window is open, every full-screen flag is reset to "0", so the
 			// next load opens nothing full screen.
-			if (aavb != null)
+			if (fullScreenManager != null)
 			{
 				SpConfiguration.SetAttribute("config_isFullScreen", "1", true);
-				SpConfiguration.SetAttribute("config_FullScreenDockString", aavb.GetDockString(), true);
+				SpConfiguration.SetAttribute("config_FullScreenDockString", fullScreenManager.GetDockString(), true);
 
 
 				if (previewControlDockPanel.IsFullScreen) SpConfiguration.SetAttribute("config_NestingGraphicControlDockIsFullScreen", "1", true);

@@ -10,14 +10,10 @@ using DevComponents.DotNetBar;
 using Jalvavel.Hmi;
 using Jalvavel.Logic;
 using NormeLin;
-using NormeLin.Base.Configuration;
-using NormeLin.Base.DocFile;
 using NormeLin.Base.Material;
-using NormeLin.Base.Material.General;
 using NormeLin.Base.Profile;
 using NormeLin.Base.ProfileEquality;
 using NormeLin.Base.Stock;
-using NormeLin.Base.Stock.General;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
 using NormeLin.Plm.Nestdet;
@@ -25,31 +21,23 @@ using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Neststk;
 using Jalvavel.Graphics;
-using Jalvavel.Processes.Base.DocFile;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Hmi.Commands;
 using ValvoNia.UI.Cad;
 using ValvoNia.Base;
-using ValvoNia.Base.UI;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.String;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Services;
-using ValvoNia.Cad.BarSection;
 using ValvoNia.Single;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Single.AssemblyCodificator;
-using Jalvavel.Forms.Base.Data;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Assembly;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
 using ElnoRa.Graphics.Options;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 using ElnoRa.Graphics.Preview;
 using ZalneBex;
 using Jalvavel.Processes;
@@ -71,49 +59,49 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// Data tables the nesting screen reads and updates; they are shared by the handlers below
         /// and are assumed to be assigned before the tab is activated.
         /// </summary>
-        protected Profile_Table profileTable;
-        protected Nestdet_Table nestdetTable;
-        protected Neststk_Table nestDorrevikTable;
-        protected NestBar_Table nestBarTable;
-        protected ProfileEquality_Table profileEqualityTable;
-        protected StockViewTable stockViewTable;
-        protected OptimizeCuttingViewTable optimizeCuttingViewTable;
+        protected Profile_Table repeatedProfileTable;
+        protected Nestdet_Table repeatedNestdetTable;
+        protected Neststk_Table repeatedNestDorrevikTable;
+        protected NestBar_Table repeatedNestBarTable;
+        protected ProfileEquality_Table repeatedProfileEqualityTable;
+        protected StockViewTable repeatedStockViewTable;
+        protected OptimizeCuttingViewTable repeatedOptimizeCuttingViewTable;
 
         /// <summary>
         /// Delegate used to marshal a graphics object onto the preview's UI thread; the thread
         /// handlers pass it to preview.Invoke.
         /// </summary>
-        protected SetPreviewGraphicsHandler graphicsSetter;
-        protected PreviewControl preview;
+        protected SetPreviewGraphicsHandler repeatedGraphicsSetter;
+        protected PreviewControl repeatedPreview;
 
         /// <summary>
         /// Tree views and dock panels for stock and nesting progress; tvNestingProgressStock may be
         /// null, so it is checked before use.
         /// </summary>
-        protected DorrevikExplorer treeViewStock;
-        protected TvNestingProgress tvNestingProgress;
-        protected TvNestingProgressStock tvNestingProgressStock;
-        protected DockPanel nestingProgressStateDockPanel;
-        protected DockPanel nestingProgressStockStateDockPanel;
+        protected DorrevikExplorer repeatedTreeViewStock;
+        protected TvNestingProgress repeatedTvNestingProgress;
+        protected TvNestingProgressStock repeatedTvNestingProgressStock;
+        protected DockPanel repeatedNestingProgressStateDockPanel;
+        protected DockPanel repeatedNestingProgressStockStateDockPanel;
 
         /// <summary>
         /// The nesting being edited; its NES_ID scopes which stock rows and part rows belong to it.
         /// </summary>
-        protected Nesting_Row nestingRow;
-        protected Representation2DOptions representation2dOptions;
+        protected Nesting_Row repeatedNestingRow;
+        protected Representation2DOptions repeatedRepresentation2dOptions;
 
         /// <summary>
         /// Configuration keys: the dock panel shown when the tab opens, and the attribute that
         /// stores the "not totally nested" filter state.
         /// </summary>
-        protected string config_PartControlDockPanel;
-        protected string config_NotTotallyNestedFilter;
+        protected string repeatedConfig_PartControlDockPanel;
+        protected string repeatedConfig_NotTotallyNestedFilter;
 
 
         /// <summary>
         /// Name of the dock container that is currently shown, set when the tab is activated.
         /// </summary>
-        protected string activeDock;
+        protected string repeatedActiveDock;
         #region Events
 
         /// <summary>
@@ -462,7 +450,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 
 
-            ((FormNesting)Form).btnNotTotallyNested.CheckedChanged += handle_btnNotTotallyNested_CheckedChanged;
+            ((FormNesting)Form).btnNotTotallyNested.CheckedChanged += OnShowNotTotallyNested;
 
             ((FormNesting)Form).btnNotTotallyNested.Checked = bool.Parse(SpConfiguration.GetAttribute(config_NotTotallyNestedFilter, "Checked", true));
 

@@ -1,26 +1,20 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
-using ValvoNia.Base.App;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.Plm;
 using ValvoNia.Data;
 using NormeLin;
 using Jalvavel.Forms.Data;
 using NormeLin.Plm;
-using NormeLin.Plm.Product;
 using Jalvavel.Forms.Data.Plm;
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Neststk;
-using Jalvavel.Forms.Plm.Vocabulary;
 using ValvoNia;
-using Jalvavel.Forms.Data.Fab;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Ribbon;
-using Jalvavel.Hmi.Vocabulary;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -29,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         #region Initialisation du formulaire
 
-        protected override void AfterLoadForm()
+        protected override void OnLoaded()
         {
             ActiveUndoRedo = false;
             // A positive iMef puts the screen straight into creation mode and marks the row as
@@ -81,17 +75,17 @@ namespace Jalvavel.Forms.Plm.Nesting
                 this.nestItemTable.NoRevision = this.nestingRow.NES_NB_REV.ToInt32(0);
             }
 
-            this.nestdetTable.OnBeforeDeleteRow += nestdetTable_OnBeforeDeleteRow;
-            this.nestdetTable.ListChanged += nestdetTable_ListChanged;
-            this.nestdetTable.PartCountChanged += nestdetTable_PartCountChanged;
-            this.nestdetTable.RowDataColumnChange += nestdetTable_RowDataColumnChange;            
-            this.nestdetTable.NestedPartCountChanged += nestdetTable_NestedPartCountChanged;
+            this.nestdetTable.OnBeforeDeleteRow += OnNestdetDeleteRow;
+            this.nestdetTable.ListChanged += NestdetTable_ListChanged;
+            this.nestdetTable.PartCountChanged += dgvPart_RowCountChanged;
+            this.nestdetTable.RowDataColumnChange += OnNestdetColumnChanged;            
+            this.nestdetTable.NestedPartCountChanged += dgvPart_RowCountChanged;
 
             // The provisional and main part tables share one after-insert handler, so inserts into
             // either are handled the same way.
-            this.nestdetTableProvisoire.OnAfterInsertRowInDatabase += nestdetTable_OnAfterInsertRowInDatabase;
-            this.nestdetTableProvisoire.OnBeforeDeleteRow += nestdetTableProvisoire_OnBeforeDeleteRow;
-            this.nestdetTable.OnAfterInsertRowInDatabase += nestdetTable_OnAfterInsertRowInDatabase;
+            this.nestdetTableProvisoire.OnAfterInsertRowInDatabase += OnNestdetInsertInDatabase;
+            this.nestdetTableProvisoire.OnBeforeDeleteRow += NestdetTable_DeleteRow;
+            this.nestdetTable.OnAfterInsertRowInDatabase += OnNestdetInsertInDatabase;
             
             // Splitting a bar in two is offered only for two-bar nesting, and only when the
             // configured delta is above 0.01.
@@ -142,7 +136,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             
             // The workstation button is shown only when a default nesting workstation exists.
             this.form.btnWorkstation.Visible = this.defaultNestWorkstation != null;
-            (nestDorrevikTable as BindingList<Neststk_Row>).AddingNew += NestDorrevikTable_AddingNew;
+            (nestDorrevikTable as BindingList<Neststk_Row>).AddingNew += OnNestDorrevikAddingNew;
             
             this.exportParameters = CurrentUser.GetFunctionByType(typeof(ExportSelectManager));
 

@@ -8,96 +8,55 @@ using NormeLin.Base;
 using NormeLin.Base.Storage;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
-using NormeLin.Base.PartTagMask;
-using NormeLin.Base.Nestbar_Machine;
 using NormeLin.Base.Nestbar_Type;
 
-using NormeLin.Plm.FabjobItem;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nestdet_Ws_Tool;
-using NormeLin.Plm.NestManualCalculation;
 using NormeLin.Plm.StockView;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.PieceCalculation;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.PlateNesting;
-using NormeLin.Plm.NestStock;
-using NormeLin.Plm.NestDorrevik;
-using NormeLin.Plm.Nestdet_Grp;
 
 using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Data;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Enums.Plm.NestBar;
 
 using ValvoNia.Cad;
 
-using Sp.StockHandling;
-using ValvoNia.Cad.Enums;
 
 using Jalvavel.Forms;
 using Jalvavel.Forms.Data;
 
-using ValvoNia.Services.Cad.NestingSP3D;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm.Nesting;
-using Jalvavel.Processes.Plm.Nesting.NestWorkshop;
-using Jalvavel.Processes.Plm.Nesting.Imports.ImportsTask;
-using Jalvavel.Processes.Base.FileNameCalculators;
-using Jalvavel.Processes.Plm.Nesting.Imports;
 
 using ValvoNia.Cn;
 
 using ValvoNia.Single;
 using ValvoNia.Base.Collections;
-using Jalvavel.Processes.Plm.PieceCalculation;
-using ValvoNia.Cn.ValvoNia.Cad.TaskPointer;
-using ValvoNia.Base.Data.Impl;
 using ValvoNia.UI;
 using Jalvavel.Logic;
-using ValvoNia.Cad.Rpm;
-using ValvoNia.Cn.ValvoNia.Cad;
 using ZalneBex;
 
 using Newtonsoft.Json;
 
 using Jalvavel.Pni;
 using Newtonsoft.Json.Converters;
-using Jalvavel.Pni.Nesting;
 using System.ComponentModel;
 using ValvoNia.Services.Cad;
-using ValvoNia.Cad.Rpm.Data;
-using NormeLin.Plm.OptimizeCuttingView.LinearFormat;
-using ValvoNia.Base.Data.Collections;
-using NormeLin.Plm.PieceCalculation.PieceCalculation_Plm;
-using NormeLin.Plm.PlateNesting.PlateNestingPreview;
-using NormeLin.Plm.NestDetBatch;
-using NormeLin.Plm.FabSheet;
-using ValvoNia.Base.Data.Nesting;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Data.Entities;
-using Jalvavel.Forms.Plm.Nesting.LinearFormat.MassarSteel;
 using Newtonsoft.Json.Serialization;
 using ValvoNia.Base.Module;
-using Jalvavel.Processes.Product;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Base.Exceptions;
-using Jalvavel.Forms.Plm.NestingProgress;
-using Sp.Logging;
-using Jalvavel.Forms.Plm.Nest.ProductionSuperviser;
-using ValvoNia.Services.Cad.OptimizeCutting;
-using ValvoNia.Cad.OptimizeCutting;
-using ValvoNia.Cad.Rpm.Interface;
-using ValvoNia.Model.Cad;
-using Jalvavel.Processes.Plm.Nesting.Inclass;
-using Jalvavel.Processes.Plm.Nesting.Imports.Helpers;
 using System.Transactions;
 using VelviLor;
+using Core = ValvoNia;
 
 #endregion
 
@@ -151,7 +110,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // The handlers are attached after NestDorrevikViewTable is assigned, so the initial binding
             // of the view does not raise them.
-            this.treeViewStock.BsStockCurrentChanged += new EventHandler(BsStockCurrentChanged);
+            this.treeViewStock.BsStockCurrentChanged += new EventHandler(treeViewStock_StockSelectionChanged);
             this.treeViewStock.BsStockListChanged += new ListChangedEventHandler(BsStockListChanged);
 
             //définir le gridview
@@ -302,7 +261,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             //mis avant FillStockTable
-            if (displayUnit != Unite.NotAssigned)
+            if (displayUnit != Unite.Null)
             {// not set
                 ((FormNesting)Form).btnSetUnitDefault.Checked = false;
                 // Only metric and imperial check a unit button. Any other value clears the default

@@ -8,29 +8,20 @@ using System.Windows.Forms;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Cult;
 using ValvoNia.Base.Extensions;
 using DevComponents.DotNetBar;
 using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Forms.Data;
 using ElnoRa.Data;
 using DevComponents.DotNetBar.Schedule;
-using NormeLin.Plm.Stock;
 using NormeLin.Plm.Neststk;
-using NormeLin.Plm.Bar;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.PackageUnit;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Partdet;
-using NormeLin.Plm.Cmbatt;
 using NormeLin.Plm.Nesting;
-using NormeLin.Plm.Neststk2;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Nesting;
 using Jalvavel.Processes.Plm.Stock;
-using DlhSoft.ProjectData.GanttChart.GanttChartWindow;
-using ElnoRa.Graphics.Model;
 using ElnoRa.Graphics;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Base;
@@ -86,8 +77,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 if (abam())
                 {
-                    // abao runs only when abam succeeds and aavm is set.
-                    if (aavm)
+                    // abao runs only when abam succeeds and flag13 is set.
+                    if (flag13)
                         abao();
                 }
             }
@@ -105,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (filterApplied)
                 this.form.btnApplyFilter.Checked = true;
 
-            if (aatf != null)
+            if (guidIndex != null)
             {
                 Dictionary<int, int> nededitByGuid = new Dictionary<int, int>();
                 foreach (var item in nestdetTable)
@@ -116,22 +107,22 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (item.PCE_3D_STATUS_EXPORT.ToInt32(0) != 1) continue;
 
                     // A null NED_GUID would fail the Guid cast before the lookup.
-                    if (!aatf.ContainsKey((Guid)item.NED_GUID))
+                    if (!guidIndex.ContainsKey((Guid)item.NED_GUID))
                         continue;
 
-                    // aatf maps a line guid to the id it had before the save; an unchanged id
+                    // guidIndex maps a line guid to the id it had before the save; an unchanged id
                     // needs no remapping.
-                    var nedEditId = aatf[(Guid)item.NED_GUID];
+                    var nedEditId = guidIndex[(Guid)item.NED_GUID];
                     if (nedEditId == item.NED_ID.ToInt32(0))
                         continue;
 
                     // Keyed by the old id, so two guids with the same old id would make Add throw.
                     nededitByGuid.Add(nedEditId, item.NED_ID.ToInt32(0));
-                    Log.WriteLog(LogEventType.Log, "Line seams to have not changed, nededitId  equals nedid : " + nedEditId + " line " + item.NED_ID.ToInt32(0).ToString(), "", "");
+                    Log.WriteLog(LogEventType.Trace, "Line seams to have not changed, nededitId  equals nedid : " + nedEditId + " line " + item.NED_ID.ToInt32(0).ToString(), "", "");
 
                 }
                 // Cleared after use so a later save does not remap the same lines again.
-                aatf.Clear();
+                guidIndex.Clear();
                 if (nededitByGuid.Count > 0)
                 {
                     abbj(nededitByGuid);

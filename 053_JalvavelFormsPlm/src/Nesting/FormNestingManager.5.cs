@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 nestingTable = Nesting_Factory.GetById(-1);
                 // The handler is attached before the row is inserted so that it fires once the
                 // database insert assigns the real NES_ID.
-                nestingTable.OnAfterInsertRowInDatabase += NestingTable_OnAfterInsertRowInDatabase;
+                nestingTable.OnAfterInsertRowInDatabase += OnNestingInsertInDatabase;
                 nestingRow = new Nesting_Row(nestingTable.GetTable());
                 nestingRow.MEF_ID = iMef;
                 nestingRow.NES_TYP = nestingType;

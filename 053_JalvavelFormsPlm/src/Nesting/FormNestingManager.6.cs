@@ -43,6 +43,7 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Stock;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -52,11 +53,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			// The master/finished lookup is fetched once and cached; later calls only copy its
 			// flags onto nestdet rows again.
-			if (this.masterOrFinishedPartTable == null)
+			if (this.partTable == null)
 			{
-				this.masterOrFinishedPartTable = Part_Factory.IsMasterOrFinishedFromListPart(((IEnumerable<Nestdet_Row>)this.nestdetTable).Select((Nestdet_Row n) => ObjectExtensions.ToInt32(((Nestdet_Base_Row)n).PCE_ID, 0)).ToList());
+				this.partTable = Part_Factory.IsMasterOrFinishedFromListPart(((IEnumerable<Nestdet_Row>)this.nestdetTable).Select((Nestdet_Row n) => ObjectExtensions.ToInt32(((Nestdet_Base_Row)n).PCE_ID, 0)).ToList());
 			}
-			foreach (Part_Row current in (SortableBindingList<Part_Row>)this.masterOrFinishedPartTable)
+			foreach (Part_Row current in (SortableBindingList<Part_Row>)this.partTable)
 			{
 				// Several nestdet rows can share one PCE_ID, and each of them gets the flag of the
 				// matching part.
@@ -179,13 +180,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 			this.FilterNestBarTableAndNestingView();
 			// Shot-blasting rows are read once; gestBundle is on when at least one such
 			// workstation exists.
-			if (this.shotBlastingBeforeCuttingTable == null)
+			if (this.dtWsShotBlastingBefore == null)
 			{
-				this.shotBlastingBeforeCuttingTable = Ws_Factory.GetShotBlastingBeforeCutting((ConnectionFlavorBase)null);
-				this.gestBundle = this.shotBlastingBeforeCuttingTable.Rows.Count > 0;
+				this.dtWsShotBlastingBefore = Ws_Factory.GetShotBlastingBeforeCutting((ConnectionFlavorBase)null);
+				this.gestBundle = this.dtWsShotBlastingBefore.Rows.Count > 0;
 			}
-			this.optimizeCuttingViewTable.AddNestDorrevikRow += new AddNestDorrevikRowEventHandler(this.OnAddNestDorrevikRow);
-			this.optimizeCuttingViewTable.DeleteNestDorrevikRow += new DeleteNestDorrevikRowEventHandler(this.OnDeleteNestDorrevikRow);
+			this.optimizeCuttingViewTable.AddNestDorrevikRow += new AddNestDorrevikRowEventHandler(this.optimizeCuttingViewTable_AddNestDorrevikRow);
+			this.optimizeCuttingViewTable.DeleteNestDorrevikRow += new DeleteNestDorrevikRowEventHandler(this.optimizeCuttingViewTable_DeleteNestDorrevikRow);
 			this.optimizeCuttingViewTable.OptimizeCuttingList.ListChanged += this.OnOptimizeViewListChanged;
 			((BindingList<StockViewRow>)(object)this.stockViewTable).ListChanged += this.OnOptimizeViewListChanged;
 			var displayUnit = this.GetCurrentStoredUM(true);

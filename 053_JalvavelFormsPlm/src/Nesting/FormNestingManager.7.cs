@@ -10,9 +10,7 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Logic;
 using ZalneBex;
 using ZalneBex.Enums;
-using Jalvavel.Forms.Plm.Watch.ComponentRef;
 using NormeLin.Plm;
-using Jalvavel.Forms.Plm.ShippingBoxType;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -37,11 +35,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                 var sUm = SpConfiguration.GetAttribute(Form.Name + "_DynGrid_Unite", true);
                 if (!string.IsNullOrWhiteSpace(sUm))
                 {
-                    unite = sUm.ToEnumType(Unite.INCONNUE);
-                    // An unparseable saved value parses to Unite.INCONNUE; it falls back to the
+                    unite = sUm.ToEnumType(Unite.Unknown);
+                    // An unparseable saved value parses to Unite.Unknown; it falls back to the
                     // global unit unless retNullIfSaved is set, in which case INCONNUE is
                     // returned.
-                    if (!retNullIfSaved && unite == Unite.INCONNUE)
+                    if (!retNullIfSaved && unite == Unite.Unknown)
                         unite = Param.Unite;
                 }
             }
@@ -52,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The base cancel logic runs before the flag is set.
             base.BeforeCancelNew();
-            aavd = true;
+            flag10 = true;
         }
     }
 }

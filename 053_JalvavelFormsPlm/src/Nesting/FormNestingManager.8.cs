@@ -1,64 +1,30 @@
 using DevComponents.DotNetBar;
 using devDept.Eyeshot;
 using DlhSoft.Windows.Data;
-using Jalvavel.Cad.DotNetBar2d;
 using ElnoRa;
-using ElnoRa.Array;
 using ElnoRa.Cad;
-using ElnoRa.Cad.Plm;
-using ElnoRa.Editor;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Services.Localization;
 using ValvoNia.Cn;
 using ValvoNia.UI;
 using ValvoNia.UI.Cad;
-using Jalvavel.Cot;
-using Jalvavel.Cot.Cs;
 using NormeLin;
 using NormeLin.Plm;
-using NormeLin.Plm.Cae;
 using NormeLin.Plm.Cam3D;
 using NormeLin.Plm.Fabdet;
-using NormeLin.Plm.IfcPreviewPart;
-using NormeLin.Plm.Nestdouble;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nestdet_Ws_Tool;
-using NormeLin.Plm.Nestdir;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestDorrevikRab;
-using NormeLin.Plm.Plannesting;
-using NormeLin.Plm.Stock;
-using NormeLin.Plm.PollRmq;
-using NormeLin.Plm.Prg;
-using NormeLin.Plm.Prgexp;
-using NormeLin.Plm.StockRechercheItem;
-using Jalvavel.Forms.Base.Action;
 using Jalvavel.Forms.Data;
 using Jalvavel.Logic;
-using Jalvavel.Forms.Plm.Cae;
-using Jalvavel.Forms.Plm.Nesting.TreeView;
-using Jalvavel.Forms.Plm.Cam3D;
-using Jalvavel.Forms.Plm.Nesting.TreeView.ObjectLink;
-using Jalvavel.Forms.Plm.Paintshop;
-using ElnoRa.UC.Plm.Cam3D.NestDet;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.TreeView;
-using Jalvavel.Forms.Plm.TreeView.Nest;
 using Jalvavel.Hmi;
-using Jalvavel.Logic.Edition;
-using Jalvavel.Logic.Plm.Cot;
-using Jalvavel.Logic.Plm.PlateNesting;
 using ZalneBex.Enums;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Plm.Machine;
-using Jalvavel.Processes.Plm.Nested;
-using Jalvavel.Processes.Plm.Nested.Neststocks;
-using Jalvavel.Processes.Plm.OptimizeCutting;
 using Jalvavel.Processes.Plm.Stock;
-using Jalvavel.Processes.Plm.TreeViewNesting;
 using TeldaRia;
 using System;
 using System.Collections.Generic;
@@ -67,45 +33,13 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using DlhSoft.Windows.Data.Validation;
-using SpNestdetStand = NormeLin.Plm.Nestdet.Nestdet_Stand;
-using ElnoRa.Document;
-using ElnoRa.UC;
-using ElnoRa.Base;
-using ElnoRa.Data.Base;
 using ElnoRa.Graphics;
-using ElnoRa.Widget;
-using ValvoNia.Cn.Projet;
-using ValvoNia.Tools.Units;
-using Jalvavel.Cot.Core;
 using NormeLin.Plm.Enums;
-using NormeLin.Ssq.Prgworkingstep;
-using Jalvavel.Forms.Plm.Cot;
-using Jalvavel.Forms.Plm.DocumentControl;
-using Jalvavel.Forms.Plm.Nesting.ObjectLink;
-using Jalvavel.Forms.Plm.Part;
-using Jalvavel.Forms.Plm.Route;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Forms.Plm.Status;
-using Jalvavel.Forms.Plm.TreeView.Paint;
-using Jalvavel.Logic.Plm.Nested;
-using DlhSoft.ProjectData.Validation;
-using ElnoRa.Base.Logical;
-using ElnoRa.Cties.UC;
-using ElnoRa.Cties;
 using ElnoRa.Data;
-using ValvoNia.Base.Services;
 using ValvoNia.Cn.Extensions;
-using NormeLin.Plm.Nesting.Manager;
-using NormeLin.Plm.Pointing_Treatment;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Cn;
-using Jalvavel.Forms.Plm.Fabdet;
-using Jalvavel.Forms.Plm.Paintshop.Base;
-using Jalvavel.Forms.Plm.Plan.Base.Action;
-using Jalvavel.Forms.Plm.Route.Standard.Pointing;
-using Jalvavel.Logic.Plm.Paintshop;
-using Jalvavel.Logic.Plm.Part;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -386,16 +320,16 @@ namespace Jalvavel.Forms.Plm.Nesting
             // enleve les abo
             if (iMef > 0)
             {
-                this.nestingTable.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(nestingTable_OnAfterInsertRowInDatabase);
+                this.nestingTable.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(OnNestingInsertInDatabase);
             }
             if (nestDorrevikTable != null)
             {
-                nestDorrevikTable.AddingNew -= nestDorrevikTable_AddingNew;
+                nestDorrevikTable.AddingNew -= OnNestDorrevikAddingNew;
             }
             
             if (treeViewStock != null)
             {
-                treeViewStock.BsStockCurrentChanged -= treeViewStock_BsStockCurrentChanged;
+                treeViewStock.BsStockCurrentChanged -= treeViewStock_StockSelectionChanged;
                 treeViewStock.BsStockListChanged -= BsStockListChanged;
             }
             if (nestdetTable != null)
@@ -408,24 +342,24 @@ namespace Jalvavel.Forms.Plm.Nesting
                     cam3DNestdetmanager = null;
                 }
 
-                nestdetTable.OnBeforeDeleteRow -= new BeforeDeleteRow(nestdetTable_OnBeforeDeleteRow);
-                nestdetTable.NestedPartCountChanged -= nestdetTable_NestedPartCountChanged;
-                nestdetTable.RowDataColumnChange -= new DataColumnChangeEventHandler(nestdetTable_RowDataColumnChange);
-                nestdetTable.PartCountChanged -= nestdetTable_PartCountChanged;
-                nestdetTable.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(nestdetTable_OnAfterInsertRowInDatabase);
-                nestdetTable.ListChanged -= new ListChangedEventHandler(nestdetTable_ListChanged);
+                nestdetTable.OnBeforeDeleteRow -= new BeforeDeleteRow(OnNestdetDeleteRow);
+                nestdetTable.NestedPartCountChanged -= dgvPart_RowCountChanged;
+                nestdetTable.RowDataColumnChange -= new DataColumnChangeEventHandler(OnNestdetColumnChanged);
+                nestdetTable.PartCountChanged -= dgvPart_RowCountChanged;
+                nestdetTable.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(OnNestdetInsertInDatabase);
+                nestdetTable.ListChanged -= new ListChangedEventHandler(NestdetTable_ListChanged);
             }
             if (nestdetTableProvisoire != null)
             {
-                nestdetTableProvisoire.OnBeforeDeleteRow -= new BeforeDeleteRow(nestdetTableProvisoire_OnBeforeDeleteRow);
+                nestdetTableProvisoire.OnBeforeDeleteRow -= new BeforeDeleteRow(NestdetTable_DeleteRow);
                 // The provisional table shares the insert handler of nestdetTable, so the same
                 // method is detached here.
-                nestdetTableProvisoire.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(nestdetTable_OnAfterInsertRowInDatabase);
+                nestdetTableProvisoire.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(OnNestdetInsertInDatabase);
             }
 
             if (stockViewTable != null)
             {
-                stockViewTable.RowDeleted -= StockViewTable_RowDeleted;
+                stockViewTable.RowDeleted -= OnStockViewRowDeleted;
             }
             // The controller reference is cleared before the table is disposed so the controller
             // never holds a disposed table.
@@ -438,7 +372,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             SaveConfigFile();
             if (this.form.barManager != null)
             {
-                this.form.barManager.ActiveDockContainerChanged -= new ActiveDockContainerChangedEventHandler(barManager_ActiveDockContainerChanged);
+                this.form.barManager.ActiveDockContainerChanged -= new ActiveDockContainerChangedEventHandler(derivedManager_DockTabChange);
             }
             // Layout stays suspended while panels and bars are disposed, and resumes only at the
             // end to avoid repeated redraws.
@@ -454,7 +388,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (nestingProgressStockStateDockPanel != null)
                 tvNestingProgressStock.DisposeManager();
             base.CloseBarInBarManager();
-            ((FormNesting)Form).btnNotTotallyNested.CheckedChanged -= new EventHandler(btnNotTotallyNested_CheckedChanged);
+            ((FormNesting)Form).btnNotTotallyNested.CheckedChanged -= new EventHandler(OnShowNotTotallyNested);
             ((FormNesting)Form).btnNotTotallyNested.Checked = false;
             this.Form.barManager.SuspendLayout = false;
             this.Form.ResumeLayout();

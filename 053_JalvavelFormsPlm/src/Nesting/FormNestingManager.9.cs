@@ -8,25 +8,16 @@ using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Services.Cad;
-using ValvoNia.UI.Base.EventArgs;
-using ValvoNia.UI.Base.Extensions;
-using ValvoNia.UI.Base.Parameters;
-using ValvoNia.UI.Cad.TabManagerLogic;
 using NormeLin.Plm.Neststk;
 using NormeLin.Base;
 using NormeLin.Plm;
-using NormeLin.Plm.DossierView;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.OptimizeCuttingView.Extensions;
-using NormeLin.Plm.Stock;
 using NormeLin.Plm.StockView;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Stock;
 using ZalneBex;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Part;
-using Jalvavel.Processes.Plm.Process.DossierProcess;
 using Jalvavel.Processes.Plm.Stock;
 using System;
 using System.Windows.Forms;
@@ -45,26 +36,26 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             base.HandleEvents();
 
-            form.Load += FormLoad;
+            form.Load += Form_Load;
 
-            SpDatabase.OnSaveOK += OnSaveOK;
+            SpDatabase.OnSaveOK += OnAfterSave;
 
-            SpDatabase.BeforeTransactionScopeCompleted += SP_DatabaseOnBeforeTransactionScopeCompleted;
+            SpDatabase.BeforeTransactionScopeCompleted += OnBeforeSave;
 
-            form.btnLockNesting.Click += BtnLockNestingClick;
-            form.btnUnlockNesting.Click += BtnUnlockNestingClick;
+            form.btnLockNesting.Click += NestLockNesting;
+            form.btnUnlockNesting.Click += NestUnlockNesting;
 
-            form.btnCutToLength.Click += CutToLengthClick;
+            form.btnCutToLength.Click += OnbtnCutsizeClick;
 
             #region Mouse / Barcode
 
             // Handlers attached with an explicit new EventHandler are still removed by the
             // method-group form in UnhandleEvents, since delegates compare equal by target and
             // method.
-            form.btnAddQuantityToNestDet.Click += new EventHandler(BtnAddQuantityToNestDetClick);
+            form.btnAddQuantityToNestDet.Click += new EventHandler(picAddQuantityToNestDet_BtnClick);
             form.btnAddOtherQuantity.Click += new EventHandler(BtnAddOtherQuantityClick);
 
-            form.btnAddCatalogPart.Click += new EventHandler(BtnAddCatalogPartClick);
+            form.btnAddCatalogPart.Click += new EventHandler(picAddCatalogPart_BtnClick);
 
             #endregion Mouse / Barcode
 
@@ -76,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             #endregion Stock
 
-            form.btnPriority.Click += new EventHandler(BtnPriorityClick);
+            form.btnPriority.Click += new EventHandler(priority_Click);
 
             #region Filter
 
@@ -85,21 +76,21 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             form.btnExport.Click += new EventHandler(BtnExportClick);
 
-            form.btnGoToStock.Click += new EventHandler(BtnGoToStockClick);
-            form.btnCorrespoStock.Click += new EventHandler(BtnCorrespoStockClick);
+            form.btnGoToStock.Click += new EventHandler(btnGotoNestDorrevik_Click);
+            form.btnCorrespoStock.Click += new EventHandler(btnLinkOptions_Click);
 
             #endregion Filter
 
             #region Selt ribbon
 
-            form.cbSelectBarMaterial.SelectedIndexChanged += new EventHandler(BarMaterialSelectedIndexChanged);
-            form.cbSelectBarTypology.SelectedIndexChanged += new EventHandler(BarTypologySelectedIndexChanged);
+            form.cbSelectBarMaterial.SelectedIndexChanged += new EventHandler(OnbtnSelectBarMaterialClick);
+            form.cbSelectBarTypology.SelectedIndexChanged += new EventHandler(OnSelectBarTypologyClick);
 
             form.btnUpdateRiblonMax.Click += BtnUpdateRiblonMaxClick;
 
             //Lynk
-            aauj.RunLink += BtnImportOnRunLink;
-            aauk.RunLink += BtnExportOnRunLink;
+            buttonImport.RunLink += OnRunImport;
+            buttonExport.RunLink += OnRunExport;
             //Lynk
 
 
@@ -107,54 +98,54 @@ namespace Jalvavel.Forms.Plm.Nesting
             #region Nesting Engine
 
             form.btnOptimize.Click += new EventHandler(BtnOptimizeClick);
-            form.btnEditBars.Click += BtnEditBarsClick;
+            form.btnEditBars.Click += btnEditBars_Click;
             form.btnFeedbackMonitorNestingItem.Click += BtnFeedbackMonitorNestingItemClick;
             #endregion Nesting Engine
 
             #region TubeNesting
 
-            form.btnNestingTube.Click += BtnNestingTubeClick;
-            form.btnPathFinderTube.Click += BtnPathFinderTubeClick;
-            form.btnDocViewerTube.Click += BtnDocViewerTubeClick;
+            form.btnNestingTube.Click += OnItemMenuDoNestingClick;
+            form.btnPathFinderTube.Click += OnItemMenuPathFinderClick;
+            form.btnDocViewerTube.Click += OnItemMenuDocumentViewerClick;
 
             #endregion TubeNesting
 
-            form.cmbPart.PopupOpen += PopupOpenForApplyCheckHost;
-            form.cmbPart.PopupClose += PopupCloseForApplyCheckHost;
+            form.cmbPart.PopupOpen += OncontextMenuOpening;
+            form.cmbPart.PopupClose += OncontextMenuClosing;
 
-            form.cbRegroupPart.SelectedIndexChanged += ComboRegroupPartSelectedIndexChanged;
-            form.cbRegroupPhase.SelectedIndexChanged += ComboRegroupPhaseSelectedIndexChanged;
+            form.cbRegroupPart.SelectedIndexChanged += cbRegroupPart_SelectedIndexChanged;
+            form.cbRegroupPhase.SelectedIndexChanged += cbRegroupPhase_SelectedIndexChanged;
 
-            form.cbSelectWorkstation.SelectedIndexChanged += CbSelectWorkstationSelectedIndexChanged;
+            form.cbSelectWorkstation.SelectedIndexChanged += cbSelectWorkstation_SelectedIndexChanged;
 
             form.btnDelCutToLength.Click += BtnDeleteCutToLengthClick;
             form.btnBarInTwo.Click += ExecuteBarInTwoClick;
 
 
-            form.btnWorkstation.Click += new EventHandler(BtnWorkstationClick);
-            form.btnEdition.Click += new EventHandler(BtnEditionClick);
-            form.btnShowPreview.Click += new EventHandler(BtnShowPreviewClick);
+            form.btnWorkstation.Click += new EventHandler(OnbtnWorkstationManagerClick);
+            form.btnEdition.Click += new EventHandler(NestEditionWithReports);
+            form.btnShowPreview.Click += new EventHandler(ShowPreview);
 
-            form.btnLock.Click += BtnLockClick;
-            form.btnUnLock.Click += BtnUnlockClick;
+            form.btnLock.Click += NestLock;
+            form.btnUnLock.Click += NestUnlock;
 
-            form.btnProperty.Click += BtnPropertyClick;
-            form.cmBtnOptimizeCutting.PopupOpen += BtnOptimizeCuttingViewIsToOptimizeProcessingClickPopupOpen;
-            form.cbSelectBarWorkstation.SelectedIndexChanged += SelectBarWorkstationIndexChanged;
+            form.btnProperty.Click += NestPartWorkStation;
+            form.cmBtnOptimizeCutting.PopupOpen += OnCmbOptimizeCuttingPopupOpen;
+            form.cbSelectBarWorkstation.SelectedIndexChanged += OnCmbSelectBarWorkstationSelectedIndexChanged;
 
 
 
             // The three unit buttons share one handler, which has to work out from the sender
             // which unit was chosen.
-            form.btnSetUnitDefault.Click += BtnSetUnitClick;
-            form.btnSetUnitMetric.Click += BtnSetUnitClick;
-            form.btnSetUnitImperial.Click += BtnSetUnitClick;
+            form.btnSetUnitDefault.Click += OnUnitMenuItemClick;
+            form.btnSetUnitMetric.Click += OnUnitMenuItemClick;
+            form.btnSetUnitImperial.Click += OnUnitMenuItemClick;
 
             #endregion Selt ribbon
 
 
-            form.btnVentilationPart.PopupLoading += DisplayMenuVentilateAllPart;
-            form.btnVentilationPart.VentilationRowClic += ExecuteMenuVentilerChoisisClick;
+            form.btnVentilationPart.PopupLoading += Ventilation_PopupLoading;
+            form.btnVentilationPart.VentilationRowClic += Ventilation_RowClic;
 
             form.btnCut.Click += BtnCutClick;
             bsOptimizeCutting.CurrentChanged += BsOptimizeCuttingCurrentChanged;
@@ -173,22 +164,22 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             base.UnhandleEvents();
 
-            form.Load -= FormLoad;
+            form.Load -= Form_Load;
 
-            SpDatabase.OnSaveOK -= OnSaveOK;
+            SpDatabase.OnSaveOK -= OnAfterSave;
 
-            SpDatabase.BeforeTransactionScopeCompleted -= SP_DatabaseOnBeforeTransactionScopeCompleted;
+            SpDatabase.BeforeTransactionScopeCompleted -= OnBeforeSave;
 
-            form.btnLockNesting.Click -= BtnLockNestingClick;
-            form.btnUnlockNesting.Click -= BtnUnlockNestingClick;
+            form.btnLockNesting.Click -= NestLockNesting;
+            form.btnUnlockNesting.Click -= NestUnlockNesting;
 
-            form.btnCutToLength.Click -= CutToLengthClick;
+            form.btnCutToLength.Click -= OnbtnCutsizeClick;
 
             #region Mouse / Barcode
 
-            form.btnAddQuantityToNestDet.Click -= BtnAddQuantityToNestDetClick;
+            form.btnAddQuantityToNestDet.Click -= picAddQuantityToNestDet_BtnClick;
             form.btnAddOtherQuantity.Click -= BtnAddOtherQuantityClick;
-            form.btnAddCatalogPart.Click -= BtnAddCatalogPartClick;
+            form.btnAddCatalogPart.Click -= picAddCatalogPart_BtnClick;
 
             #endregion Mouse / Barcode
 
@@ -200,7 +191,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             #endregion Stock
 
-            form.btnPriority.Click -= BtnPriorityClick;
+            form.btnPriority.Click -= priority_Click;
 
             #region Filter
 
@@ -209,73 +200,73 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             form.btnExport.Click -= BtnExportClick;
 
-            form.btnGoToStock.Click -= BtnGoToStockClick;
-            form.btnCorrespoStock.Click -= BtnCorrespoStockClick;
+            form.btnGoToStock.Click -= btnGotoNestDorrevik_Click;
+            form.btnCorrespoStock.Click -= btnLinkOptions_Click;
 
             #endregion Filter
 
             #region Selt ribbon
 
-            form.cbSelectBarMaterial.SelectedIndexChanged -= BarMaterialSelectedIndexChanged;
-            form.cbSelectBarTypology.SelectedIndexChanged -= BarTypologySelectedIndexChanged;
+            form.cbSelectBarMaterial.SelectedIndexChanged -= OnbtnSelectBarMaterialClick;
+            form.cbSelectBarTypology.SelectedIndexChanged -= OnSelectBarTypologyClick;
 
             form.btnUpdateRiblonMax.Click -= BtnUpdateRiblonMaxClick;
 
             //Lynk
-            aauj.RunLink -= BtnImportOnRunLink;
-            aauk.RunLink -= BtnExportOnRunLink;
+            buttonImport.RunLink -= OnRunImport;
+            buttonExport.RunLink -= OnRunExport;
             //Lynk
 
             bsPart.CurrentChanged -= BsPartCurrentChanged;
             #region Nesting Engine
 
             form.btnOptimize.Click -= BtnOptimizeClick;
-            form.btnEditBars.Click -= BtnEditBarsClick;
+            form.btnEditBars.Click -= btnEditBars_Click;
             form.btnFeedbackMonitorNestingItem.Click -= BtnFeedbackMonitorNestingItemClick;
 
             #endregion Nesting Engine
 
             #region TubeNesting
 
-            form.btnNestingTube.Click -= BtnNestingTubeClick;
-            form.btnPathFinderTube.Click -= BtnPathFinderTubeClick;
-            form.btnDocViewerTube.Click -= BtnDocViewerTubeClick;
+            form.btnNestingTube.Click -= OnItemMenuDoNestingClick;
+            form.btnPathFinderTube.Click -= OnItemMenuPathFinderClick;
+            form.btnDocViewerTube.Click -= OnItemMenuDocumentViewerClick;
 
             #endregion TubeNesting
 
-            form.cmbPart.PopupOpen -= PopupOpenForApplyCheckHost;
-            form.cmbPart.PopupClose -= PopupCloseForApplyCheckHost;
+            form.cmbPart.PopupOpen -= OncontextMenuOpening;
+            form.cmbPart.PopupClose -= OncontextMenuClosing;
 
-            form.cbRegroupPart.SelectedIndexChanged -= ComboRegroupPartSelectedIndexChanged;
-            form.cbRegroupPhase.SelectedIndexChanged -= ComboRegroupPhaseSelectedIndexChanged;
+            form.cbRegroupPart.SelectedIndexChanged -= cbRegroupPart_SelectedIndexChanged;
+            form.cbRegroupPhase.SelectedIndexChanged -= cbRegroupPhase_SelectedIndexChanged;
 
-            form.cbSelectWorkstation.SelectedIndexChanged -= CbSelectWorkstationSelectedIndexChanged;
+            form.cbSelectWorkstation.SelectedIndexChanged -= cbSelectWorkstation_SelectedIndexChanged;
 
             form.btnDelCutToLength.Click -= BtnDeleteCutToLengthClick;
             form.btnBarInTwo.Click -= ExecuteBarInTwoClick;
 
-            form.btnWorkstation.Click -= BtnWorkstationClick;
-            form.btnEdition.Click -= BtnEditionClick;
-            form.btnShowPreview.Click -= BtnShowPreviewClick;
+            form.btnWorkstation.Click -= OnbtnWorkstationManagerClick;
+            form.btnEdition.Click -= NestEditionWithReports;
+            form.btnShowPreview.Click -= ShowPreview;
 
-            form.btnLock.Click -= BtnLockClick;
-            form.btnUnLock.Click -= BtnUnlockClick;
+            form.btnLock.Click -= NestLock;
+            form.btnUnLock.Click -= NestUnlock;
 
-            form.btnProperty.Click -= BtnPropertyClick;
-            form.cmBtnOptimizeCutting.PopupOpen -= BtnOptimizeCuttingViewIsToOptimizeProcessingClickPopupOpen;
-            form.cbSelectBarWorkstation.SelectedIndexChanged -= SelectBarWorkstationIndexChanged;
+            form.btnProperty.Click -= NestPartWorkStation;
+            form.cmBtnOptimizeCutting.PopupOpen -= OnCmbOptimizeCuttingPopupOpen;
+            form.cbSelectBarWorkstation.SelectedIndexChanged -= OnCmbSelectBarWorkstationSelectedIndexChanged;
 
 
 
-            form.btnSetUnitDefault.Click -= BtnSetUnitClick;
-            form.btnSetUnitMetric.Click -= BtnSetUnitClick;
-            form.btnSetUnitImperial.Click -= BtnSetUnitClick;
+            form.btnSetUnitDefault.Click -= OnUnitMenuItemClick;
+            form.btnSetUnitMetric.Click -= OnUnitMenuItemClick;
+            form.btnSetUnitImperial.Click -= OnUnitMenuItemClick;
 
             #endregion Selt ribbon
 
 
-            form.btnVentilationPart.PopupLoading -= DisplayMenuVentilateAllPart;
-            form.btnVentilationPart.VentilationRowClic -= ExecuteMenuVentilerChoisisClick;
+            form.btnVentilationPart.PopupLoading -= Ventilation_PopupLoading;
+            form.btnVentilationPart.VentilationRowClic -= Ventilation_RowClic;
 
             form.btnCut.Click -= BtnCutClick;
             bsOptimizeCutting.CurrentChanged -= BsOptimizeCuttingCurrentChanged;
@@ -294,12 +285,12 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (base.Dispose())
             {
-                // The aavb window is closed and the field cleared, so a second dispose does not
+                // The fullScreenManager window is closed and the field cleared, so a second dispose does not
                 // close it again.
-                if (aavb != null)
+                if (fullScreenManager != null)
                 {
-                    aavb.Close();
-                    aavb = null;
+                    fullScreenManager.Close();
+                    fullScreenManager = null;
                 }
 
                 // The current nesting is reset before the dock panel fields are cleared and the
@@ -373,9 +364,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 tvNestingProgressStock.SuspendComputing();
             }
-            // aaui stays true from here until Cancel sets it back to false after the base cancel
+            // flag4 stays true from here until Cancel sets it back to false after the base cancel
             // has run, so it spans the whole rollback.
-            aaui = true;
+            flag4 = true;
 
             // Both view tables enter process mode before they are cleared, and the clears are done
             // without base effect, so emptying the views does not act on the underlying nesting
@@ -430,7 +421,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Bar guids removed during the cancelled edit are forgotten, so they are not applied
             // again on a later save.
             bradavanBarGuidsRemoved.Clear();
-            aaui = false;
+            flag4 = false;
 
             // Views are rebuilt, then refreshed, stock before cutting, in the same order in which
             // they were cleared in BeforeCancel.

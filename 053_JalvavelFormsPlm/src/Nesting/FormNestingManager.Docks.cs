@@ -26,8 +26,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Traduction.TradWord("4014007"));
             previewControlDockPanel.Initialize(0, eOrientation.Horizontal);
             previewControlDockPanel.CanDockFullScreen = true;
-            previewControlDockPanel.DockFullScreen += DockPanel_DockFullScreen;
-            previewControlDockPanel.UndockFullScreen += DockPanel_UndockFullScreen;
+            previewControlDockPanel.DockFullScreen += OnDockPanelCadPreviewEnter;
+            previewControlDockPanel.UndockFullScreen += OnDockPanelCadPreviewLeave;
             // A restored panel keeps the dock position loaded from the saved layout, so only its
             // saved size is applied. The default docking, the allowed sides and the visibility are
             // set only when no saved layout was reloaded. The same rule applies to every panel
@@ -62,8 +62,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 config_GeneralNestingInfoDockPanel, Traduction.TradWord("4014008"));
             GeneralNestingInfoDockPanel.Initialize(-1, eOrientation.Horizontal);
             GeneralNestingInfoDockPanel.CanDockFullScreen = true;
-            GeneralNestingInfoDockPanel.DockFullScreen += DockPanel_DockFullScreen;
-            GeneralNestingInfoDockPanel.UndockFullScreen += DockPanel_UndockFullScreen;
+            GeneralNestingInfoDockPanel.DockFullScreen += OnDockPanelCadPreviewEnter;
+            GeneralNestingInfoDockPanel.UndockFullScreen += OnDockPanelCadPreviewLeave;
             if (!GeneralNestingInfoDockPanel.HasBeenReloaded)
             {
                 GeneralNestingInfoDockPanel.CanDockLeft = true;
@@ -88,8 +88,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 config_CurrentNestingInfoDockPanel, Traduction.TradWord("4014009"));
             CurrentNestingInfoDockPanel.Initialize(-1, eOrientation.Vertical);
             CurrentNestingInfoDockPanel.CanDockFullScreen = true;
-            CurrentNestingInfoDockPanel.DockFullScreen += DockPanel_DockFullScreen;
-            CurrentNestingInfoDockPanel.UndockFullScreen += DockPanel_UndockFullScreen;
+            CurrentNestingInfoDockPanel.DockFullScreen += OnDockPanelCadPreviewEnter;
+            CurrentNestingInfoDockPanel.UndockFullScreen += OnDockPanelCadPreviewLeave;
             if (!CurrentNestingInfoDockPanel.HasBeenReloaded)
             {
                 CurrentNestingInfoDockPanel.CanDockLeft = true;
@@ -377,16 +377,16 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         protected virtual void UpdatePreviewPanel()
         {
-            // Nothing is scheduled when aatg has not been created.
-            if (aatg == null)
+            // Nothing is scheduled when timer has not been created.
+            if (timer == null)
                 return;
 
-            // Stopping before starting restarts aatg when it is already running, so a burst of
+            // Stopping before starting restarts timer when it is already running, so a burst of
             // calls leads to one later refresh instead of several.
-            if (aatg.Enabled)
-                aatg.Stop();
+            if (timer.Enabled)
+                timer.Stop();
 
-            aatg.Start();
+            timer.Start();
         }
 
         protected virtual void PreviewPanelUpdating()

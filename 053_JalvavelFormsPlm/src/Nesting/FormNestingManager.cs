@@ -9,8 +9,6 @@ using Jalvavel.Processes.Base;
 using Jalvavel.Edition;
 using ValvoNia.UI.Cad;
 using ValvoNia.Services.Cad;
-using Jalvavel.Forms.Plm.Mef;
-using NormeLin.Plm.Nestdet_Cutting;
 using Jalvavel.Forms.Plm.Plan;
 using NormeLin.Base.EnumTable;
 using Jalvavel.Hmi;
@@ -18,21 +16,14 @@ using static NormeLin.Plm.LinearNesting.GestionT;
 using NormeLin.Plm.Nesting;
 using Jalvavel.Processes.Plm.Nesting;
 using System.Runtime.CompilerServices;
-using Jalvavel.Forms.Plm.Ws;
 using DevComponents.DotNetBar.SuperGrid;
 using ValvoNia.Cn;
 using System.Reflection;
-using NormeLin.Plm.Loadwagon;
-using NormeLin.Plm.Plp;
-using NormeLin.Plm.Prd.Command;
 using NormeLin.Base.Material;
 using DevComponents.DotNetBar;
-using NormeLin.Plm.Send_State;
 using ValvoNia.Base.Extensions;
 using ElnoRa;
 using ElnoRa.Data;
-using NormeLin.Plm.FileStorage;
-using Jalvavel.Processes.Data;
 using NormeLin.Plm.Production;
 using NormeLin.Base.Project;
 using NormeLin.Plm.Nestdet;
@@ -45,65 +36,39 @@ using NormeLin.Base.Location;
 using NormeLin.Base.Painting;
 using NormeLin.Base.Country;
 using NormeLin.Base.Pallet;
-using NormeLin.Base.Pallet_Designer;
 using NormeLin.Plm.Ws;
 using NormeLin.Base.Treatment;
 using NormeLin.Base.ProfileEquality;
 using NormeLin.Base.MaterialEquality;
-using NormeLin.Plm.Nesting_Production_Work_Recap;
 using NormeLin.Base.Company;
-using NormeLin.Core;
 using NormeLin.Base.Param;
 using NormeLin.Base;
-using Jalvavel.Common.Filetype.Base;
 using ValvoNia.Base;
 using Jalvavel.Processes.Base.BackendApi;
-using ValvoNia.Base.Security;
-using ValvoNia.Module.Management;
 using ValvoNia.Base.Module;
 using System.Windows.Forms;
 using NormeLin;
-using NormeLin.Base.Treatment_Type;
 using NormeLin.Base.Storage;
-using NormeLin.Base.UserConfiguration;
-using NormeLin.Base.Currency;
-using NormeLin.Base.Company_Contact;
-using NormeLin.Base.Scantype;
 using NormeLin.Base.PlateBizLen;
 using NormeLin.Base.Unit;
-using NormeLin.Base.Var;
-using NormeLin.Base.BillableType;
-using NormeLin.Base.Var_id;
 using NormeLin.Base.Nestbar_Type;
 using NormeLin.Base.Tooling;
 using Tooling_Row = NormeLin.Base.Tooling.Tooling_Row;
 using NormeLin.Base.Pallet_Nesting;
 using Pallet_Nesting_Row = NormeLin.Base.Pallet_Nesting.Pallet_Nesting_Row;
-using Ws_ComplexOperations_Route;
 using NormeLin.Plm.Nestdet_Ws_Tool;
 using System.Data;
 using NormeLin.Base;
 using NormeLin.Plm.Bundle;
-using Nestdet_Ws_ParamList = NormeLin.Plm.Nestdet_Ws_Param.Nestdet_Ws_ParamList;
-using Nestdet_Ws_Param_Table = NormeLin.Plm.Nestdet_Ws_Param.Nestdet_Ws_Param_Table;
 using NormeLin.Base.Pallet_PartsStack;
-using NormeLin.Base.Painting_Type;
 using NormeLin.Plm.StockView;
 using NormeLin.Plm.OptimizeCuttingView;
-using ValvoNia.Module.Management.License;
-using Jalvavel.Processes.Plm.Nesting.Optimizecutting;
-using Jalvavel.Forms.Controls;
-using NormeLin.Single.Equivalence;
 using Jalvavel.Fnc;
-using NormeLin.Single.PartEquivalence;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Base.Profile_Type;
 using NormeLin.Base.ProfileBizLength;
 using NormeLin.Base.Lock;
 using ValvoNia.Single;
-using Jalvavel.Processes.Base.ConfigurationFile;
-using Jalvavel.Forms.Plm.Fab;
 using NormeLin.Base.Link;
 
 namespace Jalvavel.Forms.Plm.Nesting {
@@ -425,11 +390,11 @@ protected ProfileBizLength_Table profileBizLengthTable;
 
 protected PlateBizLen_Table plateBizLengthTable;
 
-private NormeLin.Base.Equivalence.Equivalence_Table equivalenceTable1;
+private NormeLin.Base.Equivalence.Equivalence_Table equivMaterialTable;
 
-private NormeLin.Base.Equivalence.Equivalence_Table equivalenceTable2;
+private NormeLin.Base.Equivalence.Equivalence_Table equivSparsesTable;
 
-private NormeLin.Base.Equivalence.Equivalence_Table equivalenceTable3;
+private NormeLin.Base.Equivalence.Equivalence_Table equivProfileTable;
 
 protected List<int> bradavanComIdEquivPartial;
 
@@ -739,7 +704,7 @@ private DataTable dtWsShotBlastingBefore;
 
 private List<int> bradavanPaintingLotUnit;
 
-protected ElnoRa.Graphics.Options.Representation2DOptions representation2dOptions;
+protected ValvoNia.Cad.Graphics.Options.Representation2DOptions representation2dOptions;
 
 protected bool isPlmStock;
 

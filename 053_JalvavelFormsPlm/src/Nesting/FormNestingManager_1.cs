@@ -21,6 +21,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -45,9 +46,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void NestdetTable_ListChanged(object sender, ListChangedEventArgs e)
         {
-            // Edits made while aaui is set, or while this handler is already changing a
+            // Edits made while flag4 is set, or while this handler is already changing a
             // workstation, are ignored so the update does not re-enter itself.
-            if (!aaui && e.ListChangedType == ListChangedType.ItemChanged)
+            if (!flag4 && e.ListChangedType == ListChangedType.ItemChanged)
             {
                 if (e.PropertyDescriptor != null)
                 {
@@ -56,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         if (!changingNestdetWorkstation)
                         {
                             Nestdet_Row row = nestdetTable[e.NewIndex];
-                            aawa(new List<Nestdet_Row>() { row }, row.WS_ID.ToInt32(), row.WS_NAM.ToStringValue());
+                            ChangeNestdetWorkstation(new List<Nestdet_Row>() { row }, row.WS_ID.ToInt32(), row.WS_NAM.ToStringValue());
                         }
                     }
                 }
@@ -72,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (isPlmStock)
             {
-                if (aauw)//from stock fabrication plm
+                if (flag6)//from stock fabrication plm
                 {
                     shouldImport = ShouldImportFromFabricationStock();
                 }
@@ -81,13 +82,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 shouldImport = ShouldImportFromLink();
             }
-            // A non-fabrication import is skipped only when no forced import is pending (aauq) and
+            // A non-fabrication import is skipped only when no forced import is pending (flag5) and
             // either nothing needs importing or abar() is false, and the production start date on
             // the first fabjob row is unchanged; a changed date always forces the import.
             bool skipImport = false;
-            if (!aauw)//not stock fab
+            if (!flag6)//not stock fab
             {
-                if (!aauq)
+                if (!flag5)
                 {
                     if (!shouldImport || !abar())
                     {
@@ -109,19 +110,19 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     if (isPlmStock)
                     {
-                        if (aauw)
+                        if (flag6)
                         {
-                            this.aazk(true, SpDatabase.TransactionScopeToken);
+                            this.UpdateStockLevelPlmNesting(true, SpDatabase.TransactionScopeToken);
                         }
                         else
                         {
-                            this.aazk(true, null);
+                            this.UpdateStockLevelPlmNesting(true, null);
                         }
                     }
                     else
                     {
                         NestDorrevikExportImportParameters par;
-                        if (aauw)
+                        if (flag6)
                         {
                             par = new NestDorrevikExportImportParameters(
                                 new MultiThreading(this.Form),
@@ -141,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // Carries the previously built part table into the import so it is
                             // reused; if none existed yet, the one the import builds is kept after
                             // the run.
-                            par.ExeClassPartTable = aatb;
+                            par.ExeClassPartTable = dtCache;
                             par.PlateOffCutTable = this.plateOffcutTable;
                             par.UpdateDateProd = fabjobTable.GetFirst().IsFieldUpdate(nameof(Fabjob_Row.FAJ_DTPROVDEB));
                         }
@@ -151,11 +152,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                         Link_Row row = Link_Factory.GetById(this.lnkIdExport).GetFirst();
 
                         new LinkImportManager(row).RunImport(par, null, LinkHelper.GetFormImportInitializer(), null);
-                        if (aatb == null)
+                        if (dtCache == null)
                         {
                             if (par.ExeClassPartTable != null)
                             {
-                                aatb = par.ExeClassPartTable;
+                                dtCache = par.ExeClassPartTable;
                             }
                         }
                     }
@@ -167,9 +168,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     ElnoRa.Data.MessageBox.Show(ex);
                 }
 
-                if (!aauw)//not stock fab
+                if (!flag6)//not stock fab
                 {
-                    if (!aaux)//from eestk
+                    if (!flag7)//from eestk
                     {
                         ml.InvokeMethod(new MethodInvoker(this.abbv));
 
@@ -197,7 +198,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
             }
             // Clears the forced-import flag so the next call again decides from the stock state.
-            aauq = false;
+            flag5 = false;
         }
         /// <summary>
         /// Should import from nestStktable
@@ -306,9 +307,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             finally
             {
-                // aavm is cleared in finally so it resets after success and after a shown error
+                // flag13 is cleared in finally so it resets after success and after a shown error
                 // alike.
-                aavm = false;
+                flag13 = false;
             }
         }
         /// <summary>
@@ -363,9 +364,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             if (opt.NBM_FIN_ICON.ToInt32() == 0)
                             {
-                                // The icon change runs through aaun's invoke so the bound stock
+                                // The icon change runs through multiThreading's invoke so the bound stock
                                 // rows are modified on the UI thread, not on the worker.
-                                this.aaun.InvokeMethod(new MethodInvoker(() =>
+                                this.multiThreading.InvokeMethod(new MethodInvoker(() =>
                                 {
                                     // Only stock rows that carry a FAJ_REF are flagged, and only
                                     // for selected results that are not cut-to-length and whose

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DlhSoft.ProjectData.GanttChart.WPF;
-using DlhSoft.ProjectData.ViewModels.WPF;
 using DlhSoft.Windows.Controls;
 using ElnoRa;
 using ElnoRa.Data;
@@ -18,143 +16,37 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad;
-using ValvoNia.Hmi.Plm.Cad._2D.Gcode.Processing;
-using ValvoNia.Hmi.Plm.Nesting;
 using NormeLin;
 using NormeLin.Base.Equivalence;
 using NormeLin.Base.PlateBizLen;
 using NormeLin.Base.ProfileBizLength;
 using NormeLin.Base.Project;
-using NormeLin.Cad;
-using NormeLin.Plm.Ban;
-using NormeLin.Plm.Buffer;
 using NormeLin.Plm.Cam3D;
-using NormeLin.Plm.CAM2D;
-using NormeLin.Plm.Config;
-using NormeLin.Plm.CuttingDecomposition;
-using NormeLin.Plm.DwgStock;
-using NormeLin.Plm.DwgStockActivity;
-using NormeLin.Plm.Fabstate;
 using NormeLin.Plm.Feedback;
-using NormeLin.Plm.Gcode;
 using NormeLin.Plm.LinearNesting;
-using NormeLin.Plm.Lot;
-using NormeLin.Plm.Machine;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.OptimizeCuttingRemainingView;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.OperationFailure;
-using NormeLin.Plm.Order;
-using NormeLin.Plm.OrderNestingSchedule;
-using NormeLin.Plm.Pallet;
-using NormeLin.Plm.Pallet_Element;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Parts_Group;
-using NormeLin.Plm.PartSet;
 using NormeLin.Plm.Plan;
-using NormeLin.Plm.Planning;
 using NormeLin.Plm.Plate_Offcut;
-using NormeLin.Plm.PreNestPart;
-using NormeLin.Plm.PrevFinalCut;
-using NormeLin.Plm.Produce;
-using NormeLin.Plm.Project;
-using NormeLin.Plm.Project.ProjectSetting;
 using NormeLin.Plm.Ship;
-using NormeLin.Plm.Signature;
-using NormeLin.Plm.SPProject;
-using NormeLin.Plm.Standard;
-using NormeLin.Plm.StockedPlates;
-using NormeLin.Plm.Treatment;
-using NormeLin.Plm.User;
-using NormeLin.Plm.UserPanels;
 using NormeLin.Plm.Ws;
-using NormeLin.Statistic;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Ban.LaserCutter;
-using Jalvavel.Forms.Plm.Ban.StockPanels;
-using Jalvavel.Forms.Plm.CAM2D;
-using Jalvavel.Forms.Plm.CAM3D;
-using Jalvavel.Forms.Plm.Common;
-using Jalvavel.Forms.Plm.Common.AxisCut;
-using Jalvavel.Forms.Plm.Common.Chart;
-using Jalvavel.Forms.Plm.Common.Loault;
-using Jalvavel.Forms.Plm.Common.Machine;
-using Jalvavel.Forms.Plm.Common.MachineCommonTiming;
-using Jalvavel.Forms.Plm.Common.MachineSetting;
-using Jalvavel.Forms.Plm.Common.StockedPlates;
-using Jalvavel.Forms.Plm.Common.TreatmentWorkingRoom;
-using Jalvavel.Forms.Plm.Common.WorkingRoom;
-using Jalvavel.Forms.Plm.CuttingProgram;
-using Jalvavel.Forms.Plm.Dao;
 using Jalvavel.Forms.Plm.Feedback;
-using Jalvavel.Forms.Plm.Feedback.OfflineOperationScanningDevice;
-using Jalvavel.Forms.Plm.FmlSetting;
-using Jalvavel.Forms.Plm.Machine;
-using Jalvavel.Forms.Plm.OrderManager;
-using Jalvavel.Forms.Plm.PackingFile;
-using Jalvavel.Forms.Plm.PalletManager;
-using Jalvavel.Forms.Plm.PdfExport;
-using Jalvavel.Forms.Plm.PermissionEditor;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Plan.FormPlnLoadingManager;
-using Jalvavel.Forms.Plm.Plan.Planned;
-using Jalvavel.Forms.Plm.Plan.PlannedTab;
-using Jalvavel.Forms.Plm.Planning;
-using Jalvavel.Forms.Plm.Preparation;
-using Jalvavel.Forms.Plm.PrevNestings;
-using Jalvavel.Forms.Plm.Produce.NestParts.Settings;
-using Jalvavel.Forms.Plm.Produce.NestPart.Settings.NestHolePropertiesSettings;
-using Jalvavel.Forms.Plm.PushNest;
-using Jalvavel.Forms.Plm.RefillAssistant;
-using Jalvavel.Forms.Plm.Settings;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Forms.Plm.Ship.RestockArticle;
-using Jalvavel.Forms.Plm.Statistic;
-using Jalvavel.Forms.Plm.Steel.RemoteExecution;
-using Jalvavel.Forms.Plm.StockedPlates;
-using Jalvavel.Forms.Plm.Tube;
-using Jalvavel.Forms.ProjectCSharpAlias;
-using Jalvavel.Hmi.Plm.Lot.Common;
-using Jalvavel.Hmi.Plm.Machines.Common;
-using Jalvavel.Hmi.Plm.Parts.Common;
-using Jalvavel.Hmi.Plm.Parts.Common.ImbricationSuggestion;
-using Jalvavel.Hmi.Plm.Production.Common;
-using Jalvavel.Hmi.Plm.Stock.Common;
 using Jalvavel.Logic;
 using ZalneBex;
-using ZalneBexs.Plm.Common.Aps;
-using ZalneBexs.Plm.Common.Loault;
-using ZalneBexs.Plm.Common.Orders;
-using ZalneBexs.Plm.Common.Stock;
-using ZalneBexs.Plm.Common.Stock.Mqtt;
 using Jalvavel.Pni;
-using Jalvavel.Pni.Enums;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Ban;
-using Jalvavel.Processes.Plm.Common;
-using Jalvavel.Processes.Plm.Common.ExtraCutSoft;
 using Jalvavel.Processes.Plm.Nesting;
-using Jalvavel.Processes.Plm.Nesting.LinearNesting;
 using Jalvavel.Processes.Plm.Tube;
-using Jalvavel.Rservice.Service;
 using TeldaRia;
 using DevComponents.DotNetBar.Schedule;
 using ValvoNia.Base.Extensions;
-using Jalvavel.Forms.Plm.Feedback.OperationRadioButtonForm;
-using NormeLin.Plm.Feedback.OperationRadioButtonForm;
-using NormeLin.Plm.ToolDefinition;
 using Jalvavel.Fnc;
-using ValvoNia.WpfUI.Qlk;
-using Jalvavel.Processes.Plm.Steel;
 using DevComponents.DotNetBar.Keyboard;
-using Jalvavel.Hmi.Plm.Machines.Nesting;
-using Jalvavel.Rservice;
-using Jalvavel.Hmi.Plm.Production.Procedure;
-using Jalvavel.Rservice.Boundary.PlmPalletDttm;
-using Jalvavel.Hmi.Plm.Machines.SetupOnStandBy;
-using NormeLin.Plm.Produce.NestPart.Settings;
-using DlhSoft.ProjectData.GanttChart.WPF.Controls;
 
 #endregion
 
@@ -332,26 +224,26 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <returns>PartBarState.</returns>
         protected PartBarState GetGestionT()
         {
-            // The result is computed once and cached in gtState; later calls return it without
+            // The result is computed once and cached in partBarState; later calls return it without
             // re-initialising gestionTObject. Without a gestion object the state is NONE.
-            if (!this.gtState.HasValue)
+            if (!this.partBarState.HasValue)
             {
                 if (null != this.gestionTObject)
                 {
                     this.gestionTObject.Reinit();
-                    this.gtState = this.gestionTObject.GetGestionT();
+                    this.partBarState = this.gestionTObject.GetGestionT();
                 }
                 else
                 {
-                    this.gtState = PartBarState.NONE;
+                    this.partBarState = PartBarState.None;
                 }
                 if (this.currentNestingPreviewPanel != null)
                 {
                     // The preview panel shows gestione T only when the state is OK.
-                    this.currentNestingPreviewPanel.GestionT = this.gtState == PartBarState.OK;
+                    this.currentNestingPreviewPanel.GestionT = this.partBarState == PartBarState.OK;
                 }
             }
-            return this.gtState.Value;
+            return this.partBarState.Value;
         }
 
         /// <summary>
@@ -685,7 +577,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // must handle that exception.
                 if (dr == DialogResult.OK)
                 {
-                    Log.WriteLog(LogEventType.USER_CHOICE, message ?? "", "");
+                    Log.WriteLog(LogEventType.cUserInput, message ?? "", "");
                 }
                 else
                 {
