@@ -9,6 +9,8 @@ using TeldaRia;
 using System.Drawing;
 using System.Windows.Forms;
 using Jalvavel.Processes.Base;
+using ValvoNia.Base.Extensions;
+using Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment;
 
 namespace Jalvavel.Forms.Plm
 {

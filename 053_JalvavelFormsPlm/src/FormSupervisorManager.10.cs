@@ -50,63 +50,63 @@ namespace Jalvavel.Forms.Plm
         protected override void HandleEvents()
         {            
             base.HandleEvents();
-            this.Form.btnShowPreview.CheckedChanged += this.btnShowPreview_CheckedChanged;
+            this.Form.btnShowPreview.CheckedChanged += this.HidePreviewInvoker;
             // The tooltip handler is attached only when Param.PartChecking is set, and
             // UnhandleEvents tests the same flag to remove it. The flag has to hold the same value
             // at both points for the pair to match.
             if (Param.PartChecking)
             {
-                this.Form.dgvPart.BeforeSuperTooltipShow += this.dgvPart_BeforeSuperTooltipShow;
+                this.Form.dgvPart.BeforeSuperTooltipShow += this._dgvPart_CellMouseHover;
             }
-            this.Form.dgvPart.SelectionChanged += this.dgvPart_SelectionChanged;
-            this.Form.dgvPart.QueryContinueDrag += this.DgvPart_QueryContinueDrag;
+            this.Form.dgvPart.SelectionChanged += this.OnDgvPartSelectionChanged;
+            this.Form.dgvPart.QueryContinueDrag += this._layoutContainer_QueryContinueDrag;
             this.Form.dgvPart.ProcessEnded += this.DgvPart_ProcessEnded;
-            this.Form.tvOptimizeCutting.BeginLoading += this.TvOptimizeCutting_BeginLoading;
-            this.Form.tvOptimizeCutting.EndLoading += this.TvOptimizeCutting_EndLoading;
+            this.Form.tvOptimizeCutting.BeginLoading += this._ntOpFsonTab_AfterExpand;
+            this.Form.tvOptimizeCutting.EndLoading += this._ntOpFsonTab_AfterCollapse;
             this.Form.tvOptimizeCutting.BeforeNodeDragStart += this.TvOptimizeCutting_BeforeNodeDragStart;
             this.Form.tvOptimizeCutting.DragDropEnabled = true;
-            this.Form.tvOptimizeCutting.EntityChanged += this.TvOptimizeCutting_EntityChanged;
+            this.Form.tvOptimizeCutting.EntityChanged += this._checkOptimization_EntityChanged;
             this.Form.tvOptimizeCutting.UpdatePreviewPanel += this.TvOptimizeCutting_UpdatePreviewPanel;
             this.Form.tvOptimizeCutting.UnselectEntities += this.TvOptimizeCutting_UnselectEntities;
-            this.Form.tvOptimizeCutting.SelectedIndexChanged += this.TvOptimizeCutting_SelectedIndexChanged;
-            this.Form.tvBundle.BeginLoading += this.TvBundle_BeginLoading;
-            this.Form.tvBundle.EndLoading += this.TvBundle_EndLoading;
+            this.Form.tvOptimizeCutting.SelectedIndexChanged += this._tvOptimizeCutting_Click;
+            this.Form.tvBundle.BeginLoading += this._ntBundleFsonTab_AfterExpand;
+            this.Form.tvBundle.EndLoading += this._ntBundleFsonTab_AfterCollapse;
             this.Form.tvBundle.DragDropEnabled = true;
-            this.Form.tvBundle.SelectedIndexChanged += this.TvBundle_SelectedIndexChanged;
+            this.Form.tvBundle.SelectedIndexChanged += this._layoutContainer_AfterNodeSelect;
             this.Form.tvBundle.BeforeNodeDragStart += this.TvBundle_BeforeNodeDragStart;
-            this.Form.btnFabError.Click += this.btnFabError_Click;
+            this.Form.btnFabError.Click += this._btnFabError_Click;
 
-            this.Form.btnRefresh.Click += this.btnRefresh_Click;
+            this.Form.btnRefresh.Click += this._btnRefresh_Click;
             this.Form.supervisorWsInfoControl1.tsGeneral.SelectedTabChanged += this.TsGeneral_SelectedTabChanged;
             this.Form.btnSupervisorWeb.Click += this.btnSupervisorWeb_Click;
             this.layoutManager.CurrentWorkstationChanged += this.layoutManager_CurrentWorkstationChanged;
-            this.Form.barManager.ActiveDockContainerChanged += this.barManager_ActiveDockContainerChanged;
-            this.Form.tsMain.SelectedTabChanged += this.tsMain_SelectedTabChanged;
-            this.Form.tsMain.SelectedTabChanging += this.tsMain_SelectedTabChanging;
+            this.Form.barManager.ActiveDockContainerChanged += this.OnDockContainerActivated;
+            this.Form.tsMain.SelectedTabChanged += this.OnMainTabChanged;
+            this.Form.tsMain.SelectedTabChanging += this.btnZSizeControlClic;
 
-            this.Form.processProductionTreeView.StartDisplayWs += this.ProcessProductionTreeView_StartDisplayWs;
-            this.Form.processProductionTreeView.PerformDisplayWs += this.ProcessProductionTreeView_PerformDisplayWs;
-            this.Form.processProductionTreeView.StopDisplayWs += this.ProcessProductionTreeView_StopDisplayWs;
-            this.Form.processProductionTreeView.ProductionEntityChanged += this.ProcessProductionTreeView_ProductionEntityChanged;
-            this.Form.tabStripEntity.SelectedTabChanged += this.TabStripEntity_SelectedTabChanged;
-            this.Form.bsNestdetViewTable.CurrentItemChanged += this.CurrentNestItemChanged;
-            this.Form.sgBookmark.ColumnHeaderDoubleClick += this.SgBookmark_ColumnHeaderDoubleClick;
-            this.Form.sgBookmark.CellClick += this.SgBookmark_CellClick;
-            this.Form.sgBookmark.CellMouseEnter += this.SgBookmark_CellMouseEnter;
-            this.Form.sgBookmark.CellMouseLeave += this.SgBookmark_CellMouseLeave;
-            this.Form.sgBookmark.ColumnMoved += this.SgBookmark_ColumnMoved;
-            this.Form.supervisorWsInfoControl1.FileLockRemoved += this.SupervisorWsBenchConsumeControl_FileLockRemoved;
-            this.Form.bgwfLoad.RunWorkerCompleted += this.Bgwf_RunWorkerCompleted;
+            this.Form.processProductionTreeView.StartDisplayWs += this.OnSetProgressBarWorkstation;
+            this.Form.processProductionTreeView.PerformDisplayWs += this.OnProgressBarSiteEvent;
+            this.Form.processProductionTreeView.StopDisplayWs += this.OnEndprgbar;
+            this.Form.processProductionTreeView.ProductionEntityChanged += this.UpdateDisplayInformations;
+            this.Form.tabStripEntity.SelectedTabChanged += this.OnTabStripTabChanged;
+            this.Form.bsNestdetViewTable.CurrentItemChanged += this._bsNestdetViewTable_CurrentChanged;
+            this.Form.sgBookmark.ColumnHeaderDoubleClick += this.OnBookmarkColumnHeaderDoubleClick;
+            this.Form.sgBookmark.CellClick += this.OnBookmarkCellClick;
+            this.Form.sgBookmark.CellMouseEnter += this.CompareListTabManager_ToolTipPopupShowingExpired;
+            this.Form.sgBookmark.CellMouseLeave += this.CompareListTabManager_ToolTipPopupShowing;
+            this.Form.sgBookmark.ColumnMoved += this.OnBookmarkColumnMoved;
+            this.Form.supervisorWsInfoControl1.FileLockRemoved += this.OnUnlockFileRequested;
+            this.Form.bgwfLoad.RunWorkerCompleted += this.OnLoadDefaultWorkCompleted;
             // A new MultiThreading helper bound to the form is created on every call, replacing
-            // any earlier instance held in bdb.
-            this.bdb = new ValvoNia.UI.MultiThreading(this.Form);
-            this.Form.btnUnlock.Click += this.ButtonItemUnlock_Click;
-            // bcd is a shared field. Its Elapsed handler is removed again in UnhandleEvents so it
+            // any earlier instance held in multiThreading.
+            this.multiThreading = new ValvoNia.UI.MultiThreading(this.Form);
+            this.Form.btnUnlock.Click += this.OnUnlockBookmarkClick;
+            // timerLoadingModel is a shared field. Its Elapsed handler is removed again in UnhandleEvents so it
             // stops calling RefreshWorkstationInfo after the screen closes.
-            bcd.Elapsed += this.RefreshWorkstationInfo;
-            this.Form.stcLayout.SelectedTabChanged += this.stcLayout_SelectedTabChanged;
-            this.Form.dbSearchButtonItemManager.DataRequired += this.DbSearchButtonItemManager_DataRequired;
-            this.Form.dbSearchButtonItemManager.ElementClic += this.DbSearchButtonItemManager_ElementClic;
+            timerLoadingModel.Elapsed += this.RefreshWorkstationInfo;
+            this.Form.stcLayout.SelectedTabChanged += this.OnTabChanged;
+            this.Form.dbSearchButtonItemManager.DataRequired += this.OnDataRequired;
+            this.Form.dbSearchButtonItemManager.ElementClic += this.OnNewEntity_Clicked;
         }
 
         /// <summary>
@@ -116,54 +116,54 @@ namespace Jalvavel.Forms.Plm
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
-            this.Form.btnShowPreview.CheckedChanged -= this.btnShowPreview_CheckedChanged;
+            this.Form.btnShowPreview.CheckedChanged -= this.HidePreviewInvoker;
             if (Param.PartChecking)
             {
-                this.Form.dgvPart.BeforeSuperTooltipShow -= this.dgvPart_BeforeSuperTooltipShow;
+                this.Form.dgvPart.BeforeSuperTooltipShow -= this._dgvPart_CellMouseHover;
             }
-            this.Form.dgvPart.SelectionChanged -= this.dgvPart_SelectionChanged;
-            this.Form.dgvPart.QueryContinueDrag -= this.DgvPart_QueryContinueDrag;
+            this.Form.dgvPart.SelectionChanged -= this.OnDgvPartSelectionChanged;
+            this.Form.dgvPart.QueryContinueDrag -= this._layoutContainer_QueryContinueDrag;
             this.Form.dgvPart.ProcessEnded -= this.DgvPart_ProcessEnded;
-            this.Form.tvOptimizeCutting.BeginLoading -= this.TvOptimizeCutting_BeginLoading;
-            this.Form.tvOptimizeCutting.EndLoading -= this.TvOptimizeCutting_EndLoading;
+            this.Form.tvOptimizeCutting.BeginLoading -= this._ntOpFsonTab_AfterExpand;
+            this.Form.tvOptimizeCutting.EndLoading -= this._ntOpFsonTab_AfterCollapse;
             this.Form.tvOptimizeCutting.BeforeNodeDragStart -= this.TvOptimizeCutting_BeforeNodeDragStart;
-            this.Form.tvOptimizeCutting.EntityChanged -= this.TvOptimizeCutting_EntityChanged;
+            this.Form.tvOptimizeCutting.EntityChanged -= this._checkOptimization_EntityChanged;
             this.Form.tvOptimizeCutting.UpdatePreviewPanel -= this.TvOptimizeCutting_UpdatePreviewPanel;
             this.Form.tvOptimizeCutting.UnselectEntities -= this.TvOptimizeCutting_UnselectEntities;
-            this.Form.tvOptimizeCutting.SelectedIndexChanged -= this.TvOptimizeCutting_SelectedIndexChanged;
-            this.Form.tvBundle.BeginLoading -= this.TvBundle_BeginLoading;
-            this.Form.tvBundle.EndLoading -= this.TvBundle_EndLoading;
-            this.Form.tvBundle.SelectedIndexChanged -= this.TvBundle_SelectedIndexChanged;
+            this.Form.tvOptimizeCutting.SelectedIndexChanged -= this._tvOptimizeCutting_Click;
+            this.Form.tvBundle.BeginLoading -= this._ntBundleFsonTab_AfterExpand;
+            this.Form.tvBundle.EndLoading -= this._ntBundleFsonTab_AfterCollapse;
+            this.Form.tvBundle.SelectedIndexChanged -= this._layoutContainer_AfterNodeSelect;
             this.Form.tvBundle.BeforeNodeDragStart -= this.TvBundle_BeforeNodeDragStart;
-            this.Form.btnFabError.Click -= this.btnFabError_Click;
+            this.Form.btnFabError.Click -= this._btnFabError_Click;
 
-            this.Form.btnRefresh.Click -= this.btnRefresh_Click;
+            this.Form.btnRefresh.Click -= this._btnRefresh_Click;
             this.Form.supervisorWsInfoControl1.tsGeneral.SelectedTabChanged -= this.TsGeneral_SelectedTabChanged;
             this.Form.btnSupervisorWeb.Click -= this.btnSupervisorWeb_Click;
             this.layoutManager.CurrentWorkstationChanged -= this.layoutManager_CurrentWorkstationChanged;
-            this.Form.barManager.ActiveDockContainerChanged -= this.barManager_ActiveDockContainerChanged;
-            this.Form.tsMain.SelectedTabChanged -= this.tsMain_SelectedTabChanged;
-            this.Form.tsMain.SelectedTabChanging -= this.tsMain_SelectedTabChanging;
+            this.Form.barManager.ActiveDockContainerChanged -= this.OnDockContainerActivated;
+            this.Form.tsMain.SelectedTabChanged -= this.OnMainTabChanged;
+            this.Form.tsMain.SelectedTabChanging -= this.btnZSizeControlClic;
 
-            this.Form.processProductionTreeView.StartDisplayWs -= this.ProcessProductionTreeView_StartDisplayWs;
-            this.Form.processProductionTreeView.PerformDisplayWs -= this.ProcessProductionTreeView_PerformDisplayWs;
-            this.Form.processProductionTreeView.StopDisplayWs -= this.ProcessProductionTreeView_StopDisplayWs;
-            this.Form.bsNestdetViewTable.CurrentItemChanged -= this.CurrentNestItemChanged;
-            this.Form.sgBookmark.ColumnHeaderDoubleClick -= this.SgBookmark_ColumnHeaderDoubleClick;
-            this.Form.sgBookmark.CellClick -= this.SgBookmark_CellClick;
-            this.Form.sgBookmark.CellMouseEnter -= this.SgBookmark_CellMouseEnter;
-            this.Form.sgBookmark.CellMouseLeave -= this.SgBookmark_CellMouseLeave;
-            this.Form.sgBookmark.ColumnMoved -= this.SgBookmark_ColumnMoved;
-            this.Form.supervisorWsInfoControl1.FileLockRemoved -= this.SupervisorWsBenchConsumeControl_FileLockRemoved;
-            this.Form.bgwfLoad.RunWorkerCompleted -= this.Bgwf_RunWorkerCompleted;
-            this.Form.btnUnlock.Click -= this.ButtonItemUnlock_Click;
-            bcd.Elapsed -= this.RefreshWorkstationInfo;
-            this.Form.stcLayout.SelectedTabChanged -= this.stcLayout_SelectedTabChanged;
-            this.Form.dbSearchButtonItemManager.DataRequired -= this.DbSearchButtonItemManager_DataRequired;
-            this.Form.dbSearchButtonItemManager.ElementClic -= this.DbSearchButtonItemManager_ElementClic;
+            this.Form.processProductionTreeView.StartDisplayWs -= this.OnSetProgressBarWorkstation;
+            this.Form.processProductionTreeView.PerformDisplayWs -= this.OnProgressBarSiteEvent;
+            this.Form.processProductionTreeView.StopDisplayWs -= this.OnEndprgbar;
+            this.Form.bsNestdetViewTable.CurrentItemChanged -= this._bsNestdetViewTable_CurrentChanged;
+            this.Form.sgBookmark.ColumnHeaderDoubleClick -= this.OnBookmarkColumnHeaderDoubleClick;
+            this.Form.sgBookmark.CellClick -= this.OnBookmarkCellClick;
+            this.Form.sgBookmark.CellMouseEnter -= this.CompareListTabManager_ToolTipPopupShowingExpired;
+            this.Form.sgBookmark.CellMouseLeave -= this.CompareListTabManager_ToolTipPopupShowing;
+            this.Form.sgBookmark.ColumnMoved -= this.OnBookmarkColumnMoved;
+            this.Form.supervisorWsInfoControl1.FileLockRemoved -= this.OnUnlockFileRequested;
+            this.Form.bgwfLoad.RunWorkerCompleted -= this.OnLoadDefaultWorkCompleted;
+            this.Form.btnUnlock.Click -= this.OnUnlockBookmarkClick;
+            timerLoadingModel.Elapsed -= this.RefreshWorkstationInfo;
+            this.Form.stcLayout.SelectedTabChanged -= this.OnTabChanged;
+            this.Form.dbSearchButtonItemManager.DataRequired -= this.OnDataRequired;
+            this.Form.dbSearchButtonItemManager.ElementClic -= this.OnNewEntity_Clicked;
 
             // This handler is removed here, but HandleEvents does not attach it.
-            layoutManager.InnerControlDragOver -= this.LayoutManager_InnerControlDragOver;
+            layoutManager.InnerControlDragOver -= this.UpdateDisplayInformations;
         }
 
         public override bool IsSupervisor
@@ -178,7 +178,7 @@ namespace Jalvavel.Forms.Plm
         {
             get
             {
-                return this.bda;
+                return this.isProcessLoading;
             }
         }
 
@@ -208,18 +208,18 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Teardown order: bcl is stopped first, then the close preparation, the base close and the
+        /// Teardown order: timerDisplay is stopped first, then the close preparation, the base close and the
         /// clearing run. Locks and the saved layout are handled afterwards.
         /// </summary>
         protected override void BeforeClose()
         {
-            this.bcl.Stop();
+            this.timerDisplay.Stop();
             this.PrepareClose();
             base.BeforeClose();
             this.ClearAfterClose();
-            // The hovered bookmark row is reset only when bcs has at least one cell. The reset is
+            // The hovered bookmark row is reset only when grRExternalSetUp has at least one cell. The reset is
             // routed through InvokeMethod rather than called directly.
-            if (this.bcs != null && this.bcs.Cells != null && this.bcs.Cells.Count > 0)
+            if (this.grRExternalSetUp != null && this.grRExternalSetUp.Cells != null && this.grRExternalSetUp.Cells.Count > 0)
             {
                 this.InvokeMethod(() =>
                 {
@@ -228,10 +228,10 @@ namespace Jalvavel.Forms.Plm
             }
             // The field is nulled right after DelVerrou, so a second pass through BeforeClose does
             // not release the same lock again.
-            if (this.bdk != null)
+            if (this.currentLock != null)
             {
-                LockFonction.DelVerrou(this.bdk);
-                this.bdk = null;
+                LockFonction.DelVerrou(this.currentLock);
+                this.currentLock = null;
             }
 
             if (this.Form.supervisorLayout.dotNetBarManagerSupervisorLayout != null)
@@ -271,7 +271,7 @@ namespace Jalvavel.Forms.Plm
                     // FindById is dereferenced directly, so every id passed in must already be
                     // present in wsTable. A WS_ID that does not convert to an int is looked up as
                     // 0.
-                    ws_Row.WS_BKMRK = wsTable.FindById(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(ws_Row.WS_ID, 0)).WS_BKMRK;
+                    ws_Row.WS_BKMRK = base.wsTable.FindById(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(ws_Row.WS_ID, 0)).WS_BKMRK;
                 }
                 ws_Table.FactorySave();
             }
@@ -324,13 +324,13 @@ namespace Jalvavel.Forms.Plm
                 // TimeCalculator is static on ProductionEntity. Clearing it here detaches it from
                 // this screen for all production entities.
                 NormeLin.Plm.Production.ProductionEntity.TimeCalculator = null;
-                if (this.bbz != null)
+                if (this.nestDetViewTable != null)
                 {
-                    // The ListChanged handler is detached before bbz is disposed, and the field is
+                    // The ListChanged handler is detached before nestDetViewTable is disposed, and the field is
                     // then nulled so a later Dispose skips this block.
-                    this.bbz.ErrorRow.ListChanged -= this.SchedulerBundleErrorRow_ListChanged;
-                    bbz.Dispose();
-                    this.bbz = null;
+                    this.nestDetViewTable.ErrorRow.ListChanged -= this.OnErrorRowListChanged;
+                    nestDetViewTable.Dispose();
+                    this.nestDetViewTable = null;
                 }
             }
             return a;
@@ -363,30 +363,30 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Drops the cached bench table for this workstation from bdt, along with each of its bench
-        /// ids from bdu, then redraws the layout. Without this, the cached data for the workstation
+        /// Drops the cached bench table for this workstation from wsBenchTables, along with each of its bench
+        /// ids from wsBenchDatas, then redraws the layout. Without this, the cached data for the workstation
         /// would be used again.
         /// </summary>
         protected override void RefreshWs(ElnoRa.Data.Alridex.LayoutGamme.Workstation workstation)
         {
-            if (this.bdt != null)
+            if (this.wsBenchTables != null)
             {
                 NormeLin.Plm.WsBench.WsBench_Table wsBench_Table = null;
-                if (this.bdt.TryGetValue(workstation.WorkstationItem.WsId, out wsBench_Table) && wsBench_Table != null && wsBench_Table.Count > 0)
+                if (this.wsBenchTables.TryGetValue(workstation.WorkstationItem.WsId, out wsBench_Table) && wsBench_Table != null && wsBench_Table.Count > 0)
                 {
                     HashSet<int> benchIds = (from row in wsBench_Table
                                              select ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.WSB_ID, 0)).ToHashSet<int>();
-                    if (this.bdu != null)
+                    if (this.wsBenchDatas != null)
                     {
                         foreach (int current in benchIds)
                         {
-                            this.bdu.Remove(current);
+                            this.wsBenchDatas.Remove(current);
                         }
                     }
                 }
-                // The workstation entry is removed from bdt even when it had no benches or a null
+                // The workstation entry is removed from wsBenchTables even when it had no benches or a null
                 // table.
-                this.bdt.Remove(workstation.WorkstationItem.WsId);
+                this.wsBenchTables.Remove(workstation.WorkstationItem.WsId);
             }
             this.RefreshLayout(this.Form.layout);
         }
@@ -397,7 +397,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void ShowBookmarkColumn(ElnoRa.Data.Alridex.LayoutGamme.ItemList.WorkstationItem a)
         {
-            DevComponents.DotNetBar.SuperGrid.GridColumn gridColumn = this.GetBookmarkColumn(a.WsId);
+            DevComponents.DotNetBar.SuperGrid.GridColumn gridColumn = this.GetGridColumnByWsId(a.WsId);
             if (gridColumn != null)
             {
                 gridColumn.Visible = a.IsBookmarked;

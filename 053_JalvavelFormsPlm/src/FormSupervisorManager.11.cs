@@ -12,29 +12,29 @@ namespace Jalvavel.Forms.Plm
 
         private void bhh()
         {
-            Form.bsWsTable.DataSource = wsTable;
+            Form.bsWsTable.DataSource = base.wsTable;
             Form.tvProductionWorkflow.ResetBinding();
         }
 
         private void bhi()
         {
             Form.layout.UnSelectAll(true);
-            bdd = true;
-            bey();
+            isBarLoading = true;
+            UpdateLayoutContainerEnabled();
         }
 
         private void bhj()
         {
-            Form.bsNestdetViewTable.DataSource = bbz;
+            Form.bsNestdetViewTable.DataSource = nestDetViewTable;
             // The fab error button is shown only while the bound table has error rows.
-            Form.btnFabError.Visible = bbz.ErrorRow.Count > 0;
-            bdd = false;
-            bey();
+            Form.btnFabError.Visible = nestDetViewTable.ErrorRow.Count > 0;
+            isBarLoading = false;
+            UpdateLayoutContainerEnabled();
         }
 
         private void bhk()
         {
-            bfu(null, false);
+            UpdateDisplayedInfos(null, false);
         }
 
         private void bhl()
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm
 
         private void bhm()
         {
-            foreach (GridCellButton cell in bcs.Cells)
+            foreach (GridCellButton cell in grRExternalSetUp.Cells)
             {
                 // Both the edit and render controls are cast without a null check, so every button
                 // cell must use MyGridButtonXEditControl; any other control throws here.
@@ -59,8 +59,8 @@ namespace Jalvavel.Forms.Plm
                 renderControl.StretchBehavior = StretchBehavior.Both;
 
                 // Each call adds another handler, so running this twice on the same cells makes
-                // one click remove run bgp more than once.
-                cell.ClickRemove += bgp;
+                // one click remove run GridCellExpandHandler_OnMouseDown more than once.
+                cell.ClickRemove += GridCellExpandHandler_OnMouseDown;
             }
         }
 
@@ -79,14 +79,14 @@ namespace Jalvavel.Forms.Plm
 
         private void bhp()
         {
-            // The bar tab stays hidden when bbx is null or empty.
-            Form.tiBar.Visible = bbx != null && bbx.Count > 0;
+            // The bar tab stays hidden when nestBarTable is null or empty.
+            Form.tiBar.Visible = nestBarTable != null && nestBarTable.Count > 0;
             Application.DoEvents();
         }
 
         private void bhq()
         {
-            workstationViewTable.SetInfoDisplay(bdp, false);
+            workstationViewTable.SetInfoDisplay(ProductionEntities, false);
         }
 
         private void bhr()
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm
             // change, so the handler is called directly with a code-sourced event to refresh the
             // part view.
             if (Form.tabStripEntity.SelectedTab == Form.tiPart)
-                bfh(this, new TabStripTabChangedEventArgs(Form.tiPart,
+                OnTabStripTabChanged(this, new TabStripTabChangedEventArgs(Form.tiPart,
                     Form.tiPart, eEventSource.Code));
             else
                 Form.tabStripEntity.SelectedTab = Form.tiPart;

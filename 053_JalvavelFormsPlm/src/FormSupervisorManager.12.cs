@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
                 var nbProcessed = 0;
                 var wsItemCount = workstationItems.Count;
                 // Under the bookmark filter, the count covers only bookmarked items.
-                if (IsSelectedFilterBookmarked())
+                if (IsBookmarkTabSelected())
                 {
                     wsItemCount = workstationItems.Count(wsItem => wsItem.IsBookmarked);
                 }
@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm
 
                     // Under the bookmark filter, items that are not bookmarked are skipped before
                     // any flag or status is touched.
-                    if (IsSelectedFilterBookmarked())
+                    if (IsBookmarkTabSelected())
                     {
                         if (!wsItem.IsBookmarked)
                         {
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm
                                         // workstation-specific table is tried first, then the
                                         // generic table. A miss is cached as an empty string so
                                         // the tables are not queried again for the same key.
-                                        if (!mParamStructAlarmMsg.ContainsKey(key))
+                                        if (!bch.ContainsKey(key))
                                         {
                                             var tWsAlarm = Trad_Ws_Alr_Factory
                                                           .GetAlarmDescription(wsRow.WS_ID.ToInt32(0),
@@ -196,22 +196,22 @@ namespace Jalvavel.Forms.Plm
                                                           .FirstOrDefault();
                                             if (tWsAlarm != null)
                                             {
-                                                mParamStructAlarmMsg.Add(key, tWsAlarm.TWA_DES.ToString().Trim());
+                                                bch.Add(key, tWsAlarm.TWA_DES.ToString().Trim());
                                             }
                                             else
                                             {
                                                 var tAlarm = Trad_Alr_Factory.GetAlarmDescription(alarm.Key, alarm.Value).FirstOrDefault();
                                                 if (tAlarm != null)
                                                 {
-                                                    mParamStructAlarmMsg.Add(key, tAlarm.TALR_DES.ToString().Trim());
+                                                    bch.Add(key, tAlarm.TALR_DES.ToString().Trim());
                                                 }
                                                 else
                                                 {
-                                                    mParamStructAlarmMsg.Add(key, string.Empty);
+                                                    bch.Add(key, string.Empty);
                                                 }
                                             }
                                         }
-                                        wsItem.WSSupervisorData.AlarmTooltip = mParamStructAlarmMsg[key];
+                                        wsItem.WSSupervisorData.AlarmTooltip = bch[key];
                                         wsItem.WSSupervisorData.AlarmImage = Form.ilBookmarkGrid.Images["alarm"];
                                         wsItem.WSSupervisorData.Alarm = $"{alarm.Key}_{alarm.Value}";
                                     }
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm
                                         {
                                             wsItem.WSSupervisorData.Status = WsItemStatus.Online;
                                             var key = $"{wsRow.WS_ID}_{message.Key}_{message.Value}";
-                                            if (!mParamStructAlarmMsg.ContainsKey(key))
+                                            if (!bch.ContainsKey(key))
                                             {
                                                 var tWsAlarm = Trad_Ws_Alr_Factory
                                                               .GetMessageDescription(wsRow.WS_ID.ToInt32(0),
@@ -235,22 +235,22 @@ namespace Jalvavel.Forms.Plm
                                                               .FirstOrDefault();
                                                 if (tWsAlarm != null)
                                                 {
-                                                    mParamStructAlarmMsg.Add(key, tWsAlarm.TWA_DES.ToString().Trim());
+                                                    bch.Add(key, tWsAlarm.TWA_DES.ToString().Trim());
                                                 }
                                                 else
                                                 {
                                                     var tAlarm = Trad_Alr_Factory.GetMessageDescription(message.Key, message.Value).FirstOrDefault();
                                                     if (tAlarm != null)
                                                     {
-                                                        mParamStructAlarmMsg.Add(key, tAlarm.TALR_DES.ToString().Trim());
+                                                        bch.Add(key, tAlarm.TALR_DES.ToString().Trim());
                                                     }
                                                     else
                                                     {
-                                                        mParamStructAlarmMsg.Add(key, string.Empty);
+                                                        bch.Add(key, string.Empty);
                                                     }
                                                 }
                                             }
-                                            wsItem.WSSupervisorData.AlarmTooltip = mParamStructAlarmMsg[key];
+                                            wsItem.WSSupervisorData.AlarmTooltip = bch[key];
                                             wsItem.WSSupervisorData.AlarmImage = Form.ilBookmarkGrid.Images["message"];
                                             wsItem.WSSupervisorData.Alarm = $"{message.Key}_{message.Value}";
                                         }
@@ -408,7 +408,7 @@ namespace Jalvavel.Forms.Plm
                         var monitoringArgs = new RensarenSupervisorReaderArgs()
                         {
                             Language = Variables.Langue,
-                            DicAlarmMsg = this.mParamStructAlarmMsg,
+                            DicAlarmMsg = bch,
                             WsArgs = localRensarenWsArgs.ToArray(),
                         };
 
@@ -422,7 +422,7 @@ namespace Jalvavel.Forms.Plm
                                 // Maps a batch result back to its grid item by WS_ID.
                                 var wsItem = workstationItems.First(s =>
                                 {
-                                    return s.WorkstationViewRow.WS_ID.ToInt32(0) == monitorWsItem.IdWs;
+                                    return s.WorkstationViewRow.WS_ID.ToInt32(0) == monitorWsItem.WsId;
                                 });
 
                                 if (wsItem != null)
@@ -465,7 +465,7 @@ namespace Jalvavel.Forms.Plm
                         var monitoringArgs = new CutliteSupervisorReaderArgs()
                         {
                             Language = Variables.Langue,
-                            DicAlarmMsg = this.mParamStructAlarmMsg,
+                            DicAlarmMsg = bch,
                             WsArgs = localCutliteWsArgs.ToArray(),
                         };
 
@@ -476,7 +476,7 @@ namespace Jalvavel.Forms.Plm
                             foreach (var monitorWsItem in monitoringResult.WsItems)
                             {
                                 Console.WriteLine(string.Format("{0} Update Workstation... {1}", DateTime.Now, monitorWsItem.Name));
-                                var wsItem = workstationItems.First(s => s.WorkstationViewRow.WS_ID.ToInt32(0) == monitorWsItem.IdWs);
+                                var wsItem = workstationItems.First(s => s.WorkstationViewRow.WS_ID.ToInt32(0) == monitorWsItem.WsId);
                                 if (wsItem != null)
                                 {
                                     if (!string.IsNullOrWhiteSpace(monitorWsItem.Alarm))

@@ -17,6 +17,8 @@ using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Production;
 using System;
+using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.UI.Log;
 
 
 namespace Jalvavel.Forms.Plm
@@ -48,12 +50,12 @@ namespace Jalvavel.Forms.Plm
                     // without children keeps the previous options.
                     var ned_Rows = row.ChildRows;
                     if (ned_Rows != null && ned_Rows.Count > 0)
-                        Form.previewControl.Options.RepresentationOptions = _representation2DOptions.GetByProfil(ned_Rows[0].PRF_CAT.ToProfileSection());
+                        Form.previewControl.Options.RepresentationOptions = m_RepresentationOptions.GetByProfil(ned_Rows[0].PRF_CAT.ToProfileSection());
 
                     // Graphics are still pushed even when null; SetGraphics ignores a null graph,
                     // so the old preview stays visible.
                     if (Form.previewControl != null)
-                        Form.previewControl.Invoke(_setGraphicsDelegate, graph);
+                        Form.previewControl.Invoke(loadPreview, graph);
                 }
             }
             catch { }
@@ -117,16 +119,16 @@ namespace Jalvavel.Forms.Plm
         private void _tvOptimizeCutting_Click(object sender, EventArgs e)
         {
             // Each click rebuilds the print selection from scratch, so an empty click clears it.
-            _currentBarreTole = Form.tvOptimizeCutting.CurrentOptimizeCuttingNode;
-            _currentItem = Form.tvOptimizeCutting.CurrentOptimizeCuttingItemNode;
-            _productEntities.Clear();
-            if (_currentBarreTole != null)
+            nestingManager = Form.tvOptimizeCutting.CurrentOptimizeCuttingNode;
+            nodeItemBarreTole = Form.tvOptimizeCutting.CurrentOptimizeCuttingItemNode;
+            ProductionEntities.Clear();
+            if (nestingManager != null)
             {
                 // Cut bars are looked up by bar id; a bar without a production entity adds nothing
                 // but still refreshes printing.
-                var prodEntity = _processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.ProductionEntityType_BarreTole, _currentBarreTole.BarId);
+                var prodEntity = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nestingManager.BarId);
                 if (prodEntity != null)
-                    _productEntities.Add(prodEntity.ProductionEntity);
+                    ProductionEntities.Add(prodEntity.ProductionEntity);
             }
             PrintManagementPlm_Update();
         }
@@ -138,7 +140,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Collapsing the optimisation section clears the loading flag and re-enables the
             // entity tabs that expanding it disabled.
-            _isLoading = false;
+            isPartLoading = false;
             UpdateLayoutContainerEnabled();
             Form.tabStripEntity.Enabled = true;
         }
@@ -151,7 +153,7 @@ namespace Jalvavel.Forms.Plm
         {
             // While the optimisation section is expanded, the layout panel and the entity tabs are
             // both disabled.
-            _isLoading = true;
+            isPartLoading = true;
             UpdateLayoutContainerEnabled();
             Form.tabStripEntity.Enabled = false;
         }
@@ -175,7 +177,7 @@ namespace Jalvavel.Forms.Plm
 
         private void _ntBundleFsonTab_AfterCollapse(object sender, System.EventArgs e)
         {
-            _desableShowPlane = false;
+            isBookmarkLoading = false;
             UpdateLayoutContainerEnabled();
 
             // The bundle tab is shown only when the bundle tree has nodes.
@@ -190,7 +192,7 @@ namespace Jalvavel.Forms.Plm
 
         private void _ntBundleFsonTab_AfterExpand(object sender, System.EventArgs e)
         {
-            _desableShowPlane = true;
+            isBookmarkLoading = true;
             UpdateLayoutContainerEnabled();
 
             Form.tabStripEntity.Enabled = true;
@@ -204,13 +206,13 @@ namespace Jalvavel.Forms.Plm
         private void _layoutContainer_AfterNodeSelect(object sender, System.EventArgs e)
         {
             // The selection is cleared first so that a non-bundle node leaves nothing to print.
-            _productEntities.Clear();
+            ProductionEntities.Clear();
             var node = Form.tvBundle.SelectedNode as NodeBundleMef;
             if (node != null)
             {
-                var prodEntity = _processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.ProductionEntityType_Bundle, node.BdlId);
+                var prodEntity = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bundle, node.BdlId);
                 if (prodEntity != null)
-                    _productEntities.Add(prodEntity.ProductionEntity);
+                    ProductionEntities.Add(prodEntity.ProductionEntity);
             }
             PrintManagementPlm_Update();
         }
@@ -253,17 +255,17 @@ namespace Jalvavel.Forms.Plm
        {
         // Clicks during grid processing or a reload are ignored, so a half-built grid is never
         // read.
-        if((Form.dgvPart.IsProcessing == false) && (_isReloading == false))
+        if((Form.dgvPart.IsProcessing == false) && (isBarLoading == false))
             {
-                _productEntities.Clear();
+                ProductionEntities.Clear();
                 // Every selected part row can own several nest details; each detail with a
                 // production entity is added, so one row may add several entities.
                 foreach (var row in Form.dgvPart.SelectedRow)
                     foreach (var ned in (((System.Windows.Forms.DataGridViewRow)(row)).DataBoundItem as NestDetViewRow).ChildRows)
                     {
-                        var prodEntity = _processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.ProductionEntityType_Nest, ((Nestdet_Base_Row)(ned)).NED_ID.ToInt32());
+                        var prodEntity = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, ((Nestdet_Base_Row)(ned)).NED_ID.ToInt32());
                         if (prodEntity != null)
-                            _productEntities.Add(prodEntity.ProductionEntity);
+                            ProductionEntities.Add(prodEntity.ProductionEntity);
                     }
                 PrintManagementPlm_Update();
             }
@@ -338,7 +340,7 @@ namespace Jalvavel.Forms.Plm
                 // The button state is toggled by hand and the table rebuilt with the new state, so
                 // the checked state and the filter stay in step.
                 Form.btnFabError.Checked = !Form.btnFabError.Checked;
-                _nestDetViewTable.Build(Form.btnFabError.Checked);
+                nestDetViewTable.Build(Form.btnFabError.Checked);
             }
             catch (Exception ex)
             {
@@ -386,7 +388,7 @@ namespace Jalvavel.Forms.Plm
             // The layout panel is enabled only while no optimisation section is expanded, no
             // bundle section is expanded and no reload is running; any one of the three flags
             // disables it.
-            Form.layoutContainer.Enabled = !_isLoading && !_isReloading && !_desableShowPlane;
+            Form.layoutContainer.Enabled = !isPartLoading && !isBarLoading && !isBookmarkLoading;
         }
 
         #endregion

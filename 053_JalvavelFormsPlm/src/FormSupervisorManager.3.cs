@@ -49,22 +49,22 @@ namespace Jalvavel.Forms.Plm
 
         private void UpdateWorkloadExpressions(bool withWorkload)
         {
-            if (wsTable != null)
+            if (base.wsTable != null)
             {
                 if (ShowWorkload)
                 {
                     string com = null;
 
-                    if (withWorkload && bdl != null)
+                    if (withWorkload && wsWorkloadTable != null)
                     {
                         // The ratio is an ADO.NET column expression, so it is re-evaluated per row
                         // from that row's total workload and workload minutes whenever either
                         // changes.
-                        wsTable.Table.Columns[WS.WORKLOAD_RATIO].Expression = $"{SV.TOTAL_WORKLOAD} / {WS.WORKLOAD_MINUTES}";
+                        base.wsTable.GetTable().Columns[WS.WORKLOAD_RATIO].Expression = $"{SV.TOTAL_WORKLOAD} / {WS.WORKLOAD_MINUTES}";
 
                         // Summed once here and baked into the expressions below as a literal, so
-                        // later changes in bdl are not reflected until this method runs again.
-                        double totalWorkload = bdl.Table.Compute($"SUM({SV.TOTAL_WORKLOAD})", null).ToDouble(0d);
+                        // later changes in wsWorkloadTable are not reflected until this method runs again.
+                        double totalWorkload = wsWorkloadTable.GetTable().Compute($"SUM({SV.TOTAL_WORKLOAD})", null).ToDouble(0d);
 
                         // With no workload at all the real workload column is set to NULL rather
                         // than to the full sum of workload minutes.
@@ -73,13 +73,13 @@ namespace Jalvavel.Forms.Plm
                         else
                             com = $"SUM(CONVERT({WS.WORKLOAD_MINUTES}, System.Int32)) - {totalWorkload}";
 
-                        wsTable.Table.Columns[SV.REAL_WORKLOAD].Expression = com;
+                        base.wsTable.GetTable().Columns[SV.REAL_WORKLOAD].Expression = com;
 
-                        wsTable.Table.Columns[SV.OPERATOR_RATIO].Expression = SV.OPERATOR_RATIO_EXPRESSION;
+                        base.wsTable.GetTable().Columns[SV.OPERATOR_RATIO].Expression = SV.OPERATOR_RATIO_EXPRESSION;
 
                         // The takt time is converted to a string and then to a double, so the sum
                         // works whatever the stored type of the column is.
-                        double wst = bdl.Table.Compute($"SUM(CONVERT(CONVERT({WS.NET_TAKT_TIME}, System.String), System.Double))", null).ToDouble();
+                        double wst = wsWorkloadTable.GetTable().Compute($"SUM(CONVERT(CONVERT({WS.NET_TAKT_TIME}, System.String), System.Double))", null).ToDouble();
 
                         // A zero sum would mean division by zero inside the expression, so the
                         // column is set to NULL instead.
@@ -88,47 +88,47 @@ namespace Jalvavel.Forms.Plm
                         else
                             com = "NULL";
 
-                        wsTable.Table.Columns[SV.OPERATOR].Expression = com;
+                        base.wsTable.GetTable().Columns[SV.OPERATOR].Expression = com;
 
-                        wsTable.Table.Columns[SV.TAKT_TIME_RATIO].Expression = SV.TAKT_TIME_RATIO_EXPRESSION;
+                        base.wsTable.GetTable().Columns[SV.TAKT_TIME_RATIO].Expression = SV.TAKT_TIME_RATIO_EXPRESSION;
 
                         // This computes the same sum as the one above, but it is embedded
                         // unrounded into the efficiency expression.
-                        double sum = bdl.Table.Compute("SUM(CONVERT(CONVERT(WS_NET_TAKT_TIME, System.String), System.Double))", null).ToDouble();
+                        double sum = wsWorkloadTable.GetTable().Compute("SUM(CONVERT(CONVERT(WS_NET_TAKT_TIME, System.String), System.Double))", null).ToDouble();
 
                         if (sum == 0)
                             com = "NULL";
                         else
                             com = $"({totalWorkload}) / {sum}";
 
-                        wsTable.Table.Columns[SV.EFFICIENCY].Expression = com;
+                        base.wsTable.GetTable().Columns[SV.EFFICIENCY].Expression = com;
                     }
                     else
                     {
-                        wsTable.Table.Columns[WS.WORKLOAD_RATIO].Expression = string.Empty;
-                        wsTable.Table.Columns[SV.REAL_WORKLOAD].Expression = string.Empty;
-                        wsTable.Table.Columns[SV.OPERATOR_RATIO].Expression = string.Empty;
-                        wsTable.Table.Columns[SV.OPERATOR].Expression = string.Empty;
-                        wsTable.Table.Columns[SV.TAKT_TIME_RATIO].Expression = string.Empty;
-                        wsTable.Table.Columns[SV.EFFICIENCY].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[WS.WORKLOAD_RATIO].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.REAL_WORKLOAD].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.OPERATOR_RATIO].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.OPERATOR].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.TAKT_TIME_RATIO].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.EFFICIENCY].Expression = string.Empty;
                     }
 
                     // The percentage columns are cleared on every call, whichever branch ran
                     // above.
-                    wsTable.Table.Columns[SV.REAL_WORKLOAD_PERCENTAGE].Expression = string.Empty;
-                    wsTable.Table.Columns[SV.WORKLOAD_PERCENTAGE].Expression = string.Empty;
+                    base.wsTable.GetTable().Columns[SV.REAL_WORKLOAD_PERCENTAGE].Expression = string.Empty;
+                    base.wsTable.GetTable().Columns[SV.WORKLOAD_PERCENTAGE].Expression = string.Empty;
 
-                    // The production expressions depend only on withWorkload, not on bdl being
+                    // The production expressions depend only on withWorkload, not on wsWorkloadTable being
                     // loaded.
                     if (withWorkload)
                     {
                         // This is set on the processing table first, because the ratio and the sum
                         // below read from its columns.
-                        bdo.ProcessProductionData.ProcessingTable.Table.Columns[SV.PROCESS_PRODUCTION_WORKLOAD].Expression = $"{SV.TOTAL_TIME} / {SV.PRODUCTION_TIME}";
+                        processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns[SV.PROCESS_PRODUCTION_WORKLOAD].Expression = $"{SV.TOTAL_TIME} / {SV.PRODUCTION_TIME}";
 
-                        wsTable.Table.Columns[SV.PRODUCTION_WORKLOAD_RATIO].Expression = SV.PRODUCTION_WORKLOAD_RATIO_EXPRESSION;
+                        base.wsTable.GetTable().Columns[SV.PRODUCTION_WORKLOAD_RATIO].Expression = SV.PRODUCTION_WORKLOAD_RATIO_EXPRESSION;
                     
-                        double total = bdo.ProcessProductionData.ProcessingTable.Table.Compute($"SUM({SV.TOTAL_TIME})", null).ToDouble();
+                        double total = processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Compute($"SUM({SV.TOTAL_TIME})", null).ToDouble();
 
                         // When no processing time is recorded, the production real workload is set
                         // to NULL instead of being the plain sum of workload minutes.
@@ -137,27 +137,27 @@ namespace Jalvavel.Forms.Plm
                         else
                             com = $"SUM(CONVERT({WS.WORKLOAD_MINUTES}, System.Int32)) - {total}";
 
-                        wsTable.Table.Columns[SV.PRODUCTION_REAL_WORKLOAD].Expression = com;
+                        base.wsTable.GetTable().Columns[SV.PRODUCTION_REAL_WORKLOAD].Expression = com;
                         
-                        bdo.ProcessProductionData.ProcessingTable.Table.Columns[SV.PRODUCTION_WORKLOAD_TIME].Expression = "WS_NET_TAKT_TIME * PR_PRODUCTION_TIME";
+                        processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns[SV.PRODUCTION_WORKLOAD_TIME].Expression = "WS_NET_TAKT_TIME * PR_PRODUCTION_TIME";
                         // This expression divides by takt time times declared quantity, so a zero
                         // in either one yields an infinite or invalid value for that row.
-                        wsTable.Table.Columns[SV.PRODUCTION_CALIBER].Expression = $"{SV.TOTAL_TIME} / (WS_NET_TAKT_TIME * PRF_DECLARED_QUANTITY)";
+                        base.wsTable.GetTable().Columns[SV.PRODUCTION_CALIBER].Expression = $"{SV.TOTAL_TIME} / (WS_NET_TAKT_TIME * PRF_DECLARED_QUANTITY)";
                     }
                     else
                     {
-                        wsTable.Table.Columns[SV.PRODUCTION_CALIBER].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.PRODUCTION_CALIBER].Expression = string.Empty;
                         
                         // The clearing path checks the processing table for null, whereas the
                         // setting path above assumes it exists.
-                        if (bdo.ProcessProductionData.ProcessingTable != null)
+                        if (processProductionManager.ProcessProductionData.ProcessingTable != null)
                         {
-                            bdo.ProcessProductionData.ProcessingTable.Table.Columns[SV.PROCESS_PRODUCTION_WORKLOAD].Expression = string.Empty;
-                            bdo.ProcessProductionData.ProcessingTable.Table.Columns[SV.PRODUCTION_WORKLOAD_TIME].Expression = string.Empty;
+                            processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns[SV.PROCESS_PRODUCTION_WORKLOAD].Expression = string.Empty;
+                            processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns[SV.PRODUCTION_WORKLOAD_TIME].Expression = string.Empty;
                         }
 
-                        wsTable.Table.Columns[SV.PRODUCTION_REAL_WORKLOAD].Expression = string.Empty;
-                        wsTable.Table.Columns[SV.PRODUCTION_WORKLOAD_RATIO].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.PRODUCTION_REAL_WORKLOAD].Expression = string.Empty;
+                        base.wsTable.GetTable().Columns[SV.PRODUCTION_WORKLOAD_RATIO].Expression = string.Empty;
                     }
                 }
             }
@@ -194,23 +194,23 @@ namespace Jalvavel.Forms.Plm
                     wsItemList.Add(new WorkstationItem(wsViewRow));
             }
 
-            // This runs before bck is replaced, on both the filled and the empty paths.
-            bgz();
+            // This runs before workstationItems is replaced, on both the filled and the empty paths.
+            DetachWorkstationItems();
 
             if (wsItemList != null && wsItemList.Count > 0)
             {
                 // Items are ordered by BookmarkIndex so the grid follows the bookmark order.
-                bck = new ObservableCollection<WorkstationItem>(wsItemList.OrderBy(wi => wi.BookmarkIndex));
+                workstationItems = new ObservableCollection<WorkstationItem>(wsItemList.OrderBy(wi => wi.BookmarkIndex));
 
                 // Every item in the collection is subscribed, and later adds or removes are
                 // tracked in OnWorkstationItemsChanged.
-                bck.CollectionChanged += OnWorkstationItemsChanged;
+                workstationItems.CollectionChanged += OnWorkstationItemsChanged;
 
-                foreach (WorkstationItem wsItem in bck)
+                foreach (WorkstationItem wsItem in workstationItems)
                     wsItem.PropertyChanged += OnWorkstationItemPropertyChanged;
             }
             else
-                bck = new ObservableCollection<WorkstationItem>();
+                workstationItems = new ObservableCollection<WorkstationItem>();
         }
 
         private void OnWorkstationItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -245,54 +245,54 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The cell is located by reference to the workstation item, not by matching
                     // values.
-                    cell = bcm.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
+                    cell = grRWorkCenterDescription.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
 
                     if (cell != null)
                         InvokeMethod(() => cell.Update());
                 }
                 else if (e.PropertyName is WorkloadItem.OPERATOR_NAME_STRING)
                 {
-                    cell = bcn.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
+                    cell = grRWorkCenterCode.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
 
                     if (cell != null)
                         InvokeMethod(() => cell.Update());
                 }
                 else if (e.PropertyName is WorkloadItem.FIRST_LEVEL_NAME_STRING)
                 {
-                    cell = bco.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
+                    cell = grRMachineNumber.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
 
                     if (cell != null)
                         InvokeMethod(() => cell.Update());
                 }
                 else if (e.PropertyName is WorkloadItem.SECOND_LEVEL_NAME_STRING)
                 {
-                    cell = bcp.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
+                    cell = grRWorkCenterType.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
 
                     if (cell != null)
                         InvokeMethod(() => cell.Update());
                 }
                 else if (e.PropertyName is WorkloadItem.THIRD_LEVEL_NAME_STRING)
                 {
-                    cell = bcq.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
+                    cell = grRWorkCenterSubType.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
 
                     if (cell != null)
                         InvokeMethod(() => cell.Update());
                 }
                 else if (e.PropertyName is WorkloadItem.FOURTH_LEVEL_NAME_STRING)
                 {
-                    cell = bcr.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
+                    cell = grRExternalArticle.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
 
                     if (cell != null)
                         InvokeMethod(() => cell.Update());
                 }
                 else if (e.PropertyName is WorkloadItem.TOTAL_WORKLOAD_PERCENTAGE_NAME_STRING)
                 {
-                    cell = bcm.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
+                    cell = grRWorkCenterDescription.Cells.FirstOrDefault(c => ReferenceEquals(c.DataItem, wsi));
                     if (cell != null)
                     {
-                        // The percentage lives in the bcu row, in the same column as the workload
-                        // cell found in bcm.
-                        cell = bcu.Cells[cell.ColumnIndex];
+                        // The percentage lives in the grIdn_ListingProgramExecution row, in the same column as the workload
+                        // cell found in grRWorkCenterDescription.
+                        cell = grIdn_ListingProgramExecution.Cells[cell.ColumnIndex];
 
                         InvokeMethod(() => cell.Update());
                     }
@@ -309,19 +309,19 @@ namespace Jalvavel.Forms.Plm
 
             // The -1 argument is passed as is to both the factory call and the view table
             // constructor.
-            bbt = Nestdet_Factory.GetByMefIdWithOtherFields(cpyId, -1, bdo.ProcessProductionData.CurrentProcessingIds);
-            bbt.AddIndex(new string[] { NESTDET.WORKSTATION_ID, NESTDET.PROCESSING_ID, NESTDET.FORMAT_LEVEL_ID, NESTDET.ITEM_ID });
+            nestdetTable = Nestdet_Factory.GetByMefIdWithOtherFields(cpyId, -1, processProductionManager.ProcessProductionData.CurrentProcessingIds);
+            nestdetTable.AddIndex(new string[] { NESTDET.WORKSTATION_ID, NESTDET.PROCESSING_ID, NESTDET.FORMAT_LEVEL_ID, NESTDET.ITEM_ID });
             // Limits the metadata manager to 50 entries.
-            bbt.MetaDataManager.MaxCount = 50;
+            nestdetTable.MetaDataManager.MaxCount = 50;
             // The table is registered with SpDatabase before the view table wraps it.
-            SpDatabase.Add(bbt);
+            SpDatabase.Add(nestdetTable);
 
-            bbz = new NestDetViewTable(-1, bbt, bbv, wsTable, wsParamTable, bbw, bdo.ProcessProductionData);
+            nestDetViewTable = new NestDetViewTable(-1, nestdetTable, partToolTable, base.wsTable, wsParamTable, wsHoleParamsetTable, processProductionManager.ProcessProductionData);
 
             // Subscribing to the error list keeps the fabrication error button's visibility in
             // sync with the error count.
-            if (bbz != null)
-                bbz.ErrorRow.ListChanged += OnErrorRowListChanged;
+            if (nestDetViewTable != null)
+                nestDetViewTable.ErrorRow.ListChanged += OnErrorRowListChanged;
 
             InvokeMethod(bhj);
         }
@@ -332,8 +332,8 @@ namespace Jalvavel.Forms.Plm
 
         private void OnErrorRowListChanged(object sender, ListChangedEventArgs e)
         {
-            if (bbz != null)
-                Form.btnFabError.Visible = bbz.ErrorRow.Count > 0;
+            if (nestDetViewTable != null)
+                Form.btnFabError.Visible = nestDetViewTable.ErrorRow.Count > 0;
         }
 
         private void OnDockContainerActivated(object sender, ActiveDockContainerChangedEventArgs e)
@@ -354,7 +354,7 @@ namespace Jalvavel.Forms.Plm
                 // it is not yet shown.
                 if (!ShowWorkload)
                 {
-                    bda = true;
+                    isProcessLoading = true;
 
                     LoadWorkload();
                 }

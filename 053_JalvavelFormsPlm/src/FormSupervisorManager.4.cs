@@ -60,22 +60,22 @@ namespace Jalvavel.Forms.Plm
         {
             // Acts only when the selected part row actually changes, so a repeated selection of
             // the same row does not refilter or repaint.
-            if (bdi != row)
+            if (nodePart != row)
             {
                 // Without a loaded path table there is nothing to filter, so the change is ignored
-                // and bdi keeps its previous row.
+                // and nodePart keeps its previous row.
                 if (wsPathViewTable != null) 
                 {
                     // Painting is suspended while both filters are reassigned so the layout is
                     // redrawn once with consistent filters, not after each assignment.
                     GetSelectedLayout().SuspendPainting = true;
-                    bdi = row;
-                    if (bdi != null)
+                    nodePart = row;
+                    if (nodePart != null)
                     {
                         // The path table and the workstation table get the same GrpFab row, so
                         // both views show only what belongs to the selected part's group; a null
                         // lookup result clears both filters.
-                        GrpFab_Row render = wsPathViewTable.GrpFabTable.FindPrimaryKey(bdi.GRP_ID);
+                        GrpFab_Row render = wsPathViewTable.GrpFabTable.FindPrimaryKey(nodePart.GRP_ID);
                         wsPathViewTable.GrpFabFilter = render;
                         workstationViewTable.GrpFabFilter = render;
                     }
@@ -97,12 +97,12 @@ namespace Jalvavel.Forms.Plm
         private void OnDataRequired(object sender, Jalvavel.Forms.Plm.Production.DataRequiredEventArgs e)
         {
             // With no source data the caller receives null rather than an empty table.
-            if (bbu != null)
+            if (nestingTable != null)
             {
                 System.Data.DataTable filtredDataTable = null;
                 // The view copies only the matching rows into a new table; when the button is
                 // neither nesting type no filter is set and every row is returned.
-                using (System.Data.DataView dataView = new System.Data.DataView(bbu.GetTable()))
+                using (System.Data.DataView dataView = new System.Data.DataView(nestingTable.GetTable()))
                 {
                     if (e.ButtonItem == Form.btnPlateNesting) dataView.RowFilter = COL.NTG_TYP + " = " + (int)NestingType.Plate;
                     else if (e.ButtonItem == Form.btnLinearNesting) dataView.RowFilter = COL.NTG_TYP + " = " + (int)NestingType.Linear;
@@ -136,22 +136,22 @@ namespace Jalvavel.Forms.Plm
 
         private void UpdateSelectedGraph(ElnoRa.Data.Alridex.LayoutGamme.Layout layout)
         {
-            if (bbz != null)
+            if (nestDetViewTable != null)
             {
                 Form.btnFabError.Checked = false;
                 layout.Cursor = Cursors.WaitCursor;
                 RefreshLayoutSelection();
-                // bdn stays true until the filter and tree workstation are set, which makes
+                // isLayoutLoaded stays true until the filter and tree workstation are set, which makes
                 // LayoutPainting skip its repaint in between; LayoutPainting is then called once
-                // after bdn is reset.
-                bdn = true;
+                // after isLayoutLoaded is reset.
+                isLayoutLoaded = true;
                 if (layout.CurrentWorksation != null)
                 {
                     if (layout.CurrentWorksation.WorkstationItem != null)
-                        bbz.FilterWsId = layout.CurrentWorksation.WorkstationItem.WorkstationViewRow.WS_ID.ToInt32(-1);
-                    else bbz.FilterWsId = -1;
+                        nestDetViewTable.FilterWsId = layout.CurrentWorksation.WorkstationItem.WorkstationViewRow.WS_ID.ToInt32(-1);
+                    else nestDetViewTable.FilterWsId = -1;
                 }
-                else bbz.FilterWsId = -1;
+                else nestDetViewTable.FilterWsId = -1;
 
                 if (layout.CurrentWorksation == null || layout.CurrentWorksation.WorkstationItem == null)
                             Form.processProductionTreeView.WsId = -1;
@@ -159,16 +159,16 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (layout.CurrentWorksation.WorkstationItem.WorkstationViewRow.DisplayedInfo != null)
                     {
-                        if (bdp != null && bdp.Count > 0)
-                            Form.processProductionTreeView.DefaultSelectedProductionEntity = bdp[0];
+                        if (ProductionEntities != null && ProductionEntities.Count > 0)
+                            Form.processProductionTreeView.DefaultSelectedProductionEntity = ProductionEntities[0];
                     }
                             
                     // The tree is reassigned only when no info is displayed or the workstation
                     // differs, so re-selecting the same workstation keeps its current tree.
-                    if (layout.CurrentWorksation.WorkstationItem.WorkstationViewRow.DisplayedInfo == null || bbz.FilterWsId != Form.processProductionTreeView.WsId)
-                        Form.processProductionTreeView.WsId = bbz.FilterWsId;
+                    if (layout.CurrentWorksation.WorkstationItem.WorkstationViewRow.DisplayedInfo == null || nestDetViewTable.FilterWsId != Form.processProductionTreeView.WsId)
+                        Form.processProductionTreeView.WsId = nestDetViewTable.FilterWsId;
                 }
-                bdn = false;
+                isLayoutLoaded = false;
                 LayoutPainting();
                 Form.layout.Cursor = Cursors.Arrow;
                 // With no workstation the info panel is cleared and hidden; otherwise it shows the
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     var item = new DoWorkEventHandler((sender, e) =>
                     {
-                        Form.supervisorWsInfoControl1.Update(layout.CurrentWorksation.WorkstationItem);
+                        Form.supervisorWsInfoControl1.Update(layout.CurrentWorksation.WorkstationItem, superTooltip);
                     });
 
                     // The handler is attached only for this run and detached right after
@@ -216,14 +216,14 @@ namespace Jalvavel.Forms.Plm
                     return;
                 }
             }
-            Form.supervisorWsInfoControl1.Update(workstationItem, bcz);
+            Form.supervisorWsInfoControl1.Update(workstationItem, superTooltip);
         }
 
         private void LayoutPainting()
         {
-            if (!bdn)
+            if (!isLayoutLoaded)
             {
-                workstationViewTable.SetInfoDisplay(bdp, true);
+                workstationViewTable.SetInfoDisplay(ProductionEntities, true);
             }
         }
 
@@ -234,27 +234,27 @@ namespace Jalvavel.Forms.Plm
         {
             // The displayed entity list is rebuilt from the selected tab's node handler, so
             // entries from the previous tab are discarded first.
-            bdp.Clear();
+            ProductionEntities.Clear();
             if (Form.tabStripEntity.SelectedTab == Form.tiBundle)
             {
-                // The bundle tree is loaded only once; ClearResources resets bdr so the next
+                // The bundle tree is loaded only once; ClearResources resets isSynthesisLoaded so the next
                 // display reloads it.
-                if (!bdr)
+                if (!isSynthesisLoaded)
                 {
                     Console.WriteLine(string.Format("Bundle tree refresh {0}", DateTime.Now));
                     Form.tvBundle.RefreshImbrication(-1, cpyId, FilterMode.Any, -1, false);
-                    bdr = true;
+                    isSynthesisLoaded = true;
                 }
                 bundle_node_selected(obj, new EventArgs());
             }
             else if (Form.tabStripEntity.SelectedTab == Form.tiBar)
             {
-                // Same one-time load for the cutting tree, reset through bds.
-                if (!bds)
+                // Same one-time load for the cutting tree, reset through isAlertLoaded.
+                if (!isAlertLoaded)
                 {
                     Console.WriteLine(string.Format("Cutting tree refresh {0}", DateTime.Now));
                     Form.tvOptimizeCutting.RefreshImbrication(-1, cpyId, FilterMode.Any, -1, false);
-                    bds = true;
+                    isAlertLoaded = true;
                 }
                 bar_node_selected(obj, new EventArgs());
             }
@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm
             var pe = e.ProductionEntity;
             // An entity already in the displayed list is not reselected, which avoids looping
             // between the tree and the entity views.
-            if (pe != null && bdp.IndexOf(pe) < 0)
+            if (pe != null && ProductionEntities.IndexOf(pe) < 0)
             {
                 var pdeType = (ProductionEntityType)pe.PDE_TYP.ToInt32(0);
                 switch (pdeType)
@@ -285,12 +285,12 @@ namespace Jalvavel.Forms.Plm
                         Form.tvBundle.Focus();
                         Form.tvBundle.SelectNodeBundle(pe.PDE_KEY_1.ToInt32(0));
                         break;
-                    case ProductionEntityType.OptimBarLinear:
+                    case ProductionEntityType.Bar:
                         Form.tabStripEntity.SelectedTab = Form.tiBar;
                         Form.tvOptimizeCutting.Focus();
                         Form.tvOptimizeCutting.SelectNodeBarId(pe.PDE_KEY_1.ToInt32(0));
                         break;
-                    case ProductionEntityType.NestingPart:
+                    case ProductionEntityType.Part:
                         Form.tabStripEntity.SelectedTab = Form.tiPart;
                         Form.dgvPart.ClearSelection();
                         // A grid row is matched when any of its child nestdet rows has the entity
@@ -331,22 +331,22 @@ namespace Jalvavel.Forms.Plm
 
         private void ClearMetaData()
         {
-            if (bbt != null)
+            if (nestdetTable != null)
             {
-                bbt.MetaDataManager.ClearMetaData();
+                nestdetTable.MetaDataManager.ClearMetaData();
             }
-            if (bbx != null)
+            if (nestBarTable != null)
             {
-                bbx.MetaDataManager.ClearMetaData();
+                nestBarTable.MetaDataManager.ClearMetaData();
             }
         }
 
         private void DisposeTimeProcess()
         {
-            if (bdj != null)
+            if (timeCalculationProcess != null)
             {
-                bdj.Dispose();
-                bdj = null;
+                timeCalculationProcess.Dispose();
+                timeCalculationProcess = null;
             }
         }
 
@@ -354,15 +354,15 @@ namespace Jalvavel.Forms.Plm
         {
             // Cached results and the tree-loaded flags are reset together so the next display
             // reloads both trees from scratch.
-            bdu = null;
-            bdt = null;
-            bds = false;
-            bdr = false;
+            wsBenchDatas = null;
+            wsBenchTables = null;
+            isAlertLoaded = false;
+            isSynthesisLoaded = false;
             Form.tvBundle.Nodes.Clear();
             Form.tvOptimizeCutting.Nodes.Clear();
-            // When bcy is set the load runs synchronously on this thread and the background worker
+            // When usernameOK is set the load runs synchronously on this thread and the background worker
             // is not used.
-            if (bcy)
+            if (usernameOK)
             {
                 nestbundle_Loaded(this, new DoWorkEventArgs(null));
                 return;

@@ -15,6 +15,8 @@ using Jalvavel.Forms.Plm.Production;
 using Jalvavel.Logic;
 using ZalneBex;
 using ZalneBex.Enums;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -28,7 +30,7 @@ namespace Jalvavel.Forms.Plm
             InvokeMethod(new MethodInvoker(bhk));
             bgk();
             // Bookmark
-            if ((bck?.Count(wi => wi.IsBookmarked) ?? 0) == 0)
+            if ((workstationItems?.Count(wi => wi.IsBookmarked) ?? 0) == 0)
                 InvokeMethod(new MethodInvoker(bhl));
             else
             {
@@ -37,14 +39,14 @@ namespace Jalvavel.Forms.Plm
             }
 
             // Workstation items are reloaded only when requested, otherwise only variables are updated
-            if (bcy)
+            if (usernameOK)
                 bgi();
            
-            if (bck?.Count > 0)
+            if (workstationItems?.Count > 0)
             {
                 // Update variables of WorkstationItem from the workstation table
                 var table = Ws_Factory.GetByCpyId(CurrentCompany.ID, false, false, false, false);
-                foreach (var wsItem in bck)
+                foreach (var wsItem in workstationItems)
                 {
                     // Returns null when the workstation is no longer in the company's table, and
                     // the next line then throws.
@@ -56,7 +58,7 @@ namespace Jalvavel.Forms.Plm
                     // in the Tag of the first row's cell. A cell with a null Tag also matches, so
                     // an untagged cell is claimed and tagged below. The (int) cast assumes every
                     // non-null Tag in that row is an int.
-                    var gridCell = bcm.Cells.FirstOrDefault(c => (int)c.Tag == wsItem.WsId || c.Tag == null);
+                    var gridCell = grRWorkCenterDescription.Cells.FirstOrDefault(c => (int)c.Tag == wsItem.WsId || c.Tag == null);
                     DevComponents.DotNetBar.SuperGrid.GridCell cell5, cell6, cell8, cell9, cell10, cell11, cell12;
                     GridCellWithToolTip cell13;
                     DevComponents.DotNetBar.SuperGrid.GridCell cell14;
@@ -69,17 +71,17 @@ namespace Jalvavel.Forms.Plm
                     if (gridCell != null)
                     {
                         int column = gridCell.ColumnIndex;
-                        cell5 = bcn.Cells[column];
-                        cell6 = bcr.Cells[column];
-                        cell12 = bcu.Cells[column];
-                        cell8 = bco.Cells[column];
-                        cell9 = bcp.Cells[column];
-                        cell10 = bcq.Cells[column];
-                        cell11 = bct.Cells[column];
-                        cell16 = bcs.Cells[column] as GridCellButton;
-                        cell13 = bcv.Cells[column] as GridCellWithToolTip;
-                        cell15 = bcx.Cells[column] as GridCellWithToolTip;
-                        cell14 = bcw.Cells[column];
+                        cell5 = grRWorkCenterCode.Cells[column];
+                        cell6 = grRExternalArticle.Cells[column];
+                        cell12 = grIdn_ListingProgramExecution.Cells[column];
+                        cell8 = grRMachineNumber.Cells[column];
+                        cell9 = grRWorkCenterType.Cells[column];
+                        cell10 = grRWorkCenterSubType.Cells[column];
+                        cell11 = grRExternalLaunch.Cells[column];
+                        cell16 = grRExternalSetUp.Cells[column] as GridCellButton;
+                        cell13 = grRIdn_PrecisionMarking.Cells[column] as GridCellWithToolTip;
+                        cell15 = grRIdn_MarkingSetInformations.Cells[column] as GridCellWithToolTip;
+                        cell14 = grRIdn_TypePrecisionMarking.Cells[column];
                     }
                     else
                     {
@@ -103,9 +105,9 @@ namespace Jalvavel.Forms.Plm
                     if (wsItem.WSSupervisorData.LastElementTooltip.Trim().Length > 0)
                     {
                         tooltip.BodyText = wsItem.WSSupervisorData.LastElementTooltip;
-                        bcz.SetSuperTooltip(cell15, tooltip);                   
+                        superTooltip.SetSuperTooltip(cell15, tooltip);                   
                     }
-                    else bcz.SetSuperTooltip(cell15, null);
+                    else superTooltip.SetSuperTooltip(cell15, null);
                     
                     // Without an image, the text is centred. With an image, the text moves to the
                     // bottom so it sits under the centred image. A reused cell keeps its old
@@ -170,9 +172,9 @@ namespace Jalvavel.Forms.Plm
                     // The same explicit clearing as for the last element tooltip is applied to the
                     // production check cell.
                     if (tooltip.BodyText != string.Empty)
-                        bcz.SetSuperTooltip(cell13, tooltip);
+                        superTooltip.SetSuperTooltip(cell13, tooltip);
                     else
-                        bcz.SetSuperTooltip(cell13, null);
+                        superTooltip.SetSuperTooltip(cell13, null);
 
                     cell16.Value = Traduction.TradWord(TradDef.Validate_);
                     cell16.CellStyles.Default.Padding = new DevComponents.DotNetBar.SuperGrid.Style.Padding(15, 5, 15, 5);
@@ -183,28 +185,28 @@ namespace Jalvavel.Forms.Plm
                     if (blank)
                     {
                         // Gantt Tab
-                        bcs.Cells.Add(cell16);
-                        bcm.Cells.Add(gridCell);
+                        grRExternalSetUp.Cells.Add(cell16);
+                        grRWorkCenterDescription.Cells.Add(gridCell);
                         // Supervision Tab
-                        bcr.Cells.Add(cell6);
-                        bcn.Cells.Add(cell5);
-                        bco.Cells.Add(cell8);
-                        bcp.Cells.Add(cell9);
-                        bcq.Cells.Add(cell10);
-                        bct.Cells.Add(cell11);
-                        bcu.Cells.Add(cell12);
-                        bcv.Cells.Add(cell13);
-                        bcw.Cells.Add(cell14);
-                        bcx.Cells.Add(cell15);
+                        grRExternalArticle.Cells.Add(cell6);
+                        grRWorkCenterCode.Cells.Add(cell5);
+                        grRMachineNumber.Cells.Add(cell8);
+                        grRWorkCenterType.Cells.Add(cell9);
+                        grRWorkCenterSubType.Cells.Add(cell10);
+                        grRExternalLaunch.Cells.Add(cell11);
+                        grIdn_ListingProgramExecution.Cells.Add(cell12);
+                        grRIdn_PrecisionMarking.Cells.Add(cell13);
+                        grRIdn_TypePrecisionMarking.Cells.Add(cell14);
+                        grRIdn_MarkingSetInformations.Cells.Add(cell15);
                     }
                 }
             }
 
             // Sort
-            if (bcy)
+            if (usernameOK)
             {
                 InvokeMethod(new MethodInvoker(bhm));
-                bcy = false;
+                usernameOK = false;
             }
             bgl();
         }

@@ -37,80 +37,80 @@ namespace Jalvavel.Forms.Plm
             GC.Collect();
             GC.Collect();
             var loadStep = 0;
-            Log.WriteLog(LogEventType.Memory, "Supervisor data loading, step " + loadStep.ToString(), "", "");
+            Log.WriteLog(LogEventType.Debug, "Supervisor data loading, step " + loadStep.ToString(), "", "");
             SuspendBindingNormeLinBase = true;
 
-            if (bdk != null)
+            if (currentLock != null)
             {
                 // The lock held on the previous data is released before that data is dropped, and
                 // the reference is cleared so it is not released twice.
-                LockFonction.DelVerrou(bdk);
-                bdk = null;
+                LockFonction.DelVerrou(currentLock);
+                currentLock = null;
             }
             #region release old data
 
             // Reload mode stays off while tables are released and rebuilt. It is turned back on
             // only once every table is in place.
             SetReloadData(false);
-            if (bbz != null)
+            if (nestDetViewTable != null)
             {
                 // The handler is detached before disposal so the released error list no longer
                 // calls back into this manager.
-                bbz.ErrorRow.ListChanged -= ErrorRow_ListChanged;
-                bbz.Dispose();
-                bbz = null;
+                nestDetViewTable.ErrorRow.ListChanged -= OnErrorRowListChanged;
+                nestDetViewTable.Dispose();
+                nestDetViewTable = null;
             }
 
             // The process data is emptied here and refilled by LoadForSupervisor further down.
-            bdo.Clear();
+            processProductionManager.Clear();
 
-            if (bdl != null)
+            if (wsWorkloadTable != null)
             {
                 // The workload view is removed only if it is still registered in SpDatabase.
-                if (SpDatabase.Contains(bdl))
+                if (SpDatabase.Contains(wsWorkloadTable))
                 {
-                    SpDatabase.Remove(bdl);
-                    bdl = null;
+                    SpDatabase.Remove(wsWorkloadTable);
+                    wsWorkloadTable = null;
                 }               
             }
 
-            if (bbx != null)
+            if (nestBarTable != null)
             {
-                SpDatabase.Remove(bbx);
-                bbx = null;
+                SpDatabase.Remove(nestBarTable);
+                nestBarTable = null;
             }
 
-            if (bby != null)
+            if (nestItemTable != null)
             {
-                SpDatabase.Remove(bby);
-                bby = null;
+                SpDatabase.Remove(nestItemTable);
+                nestItemTable = null;
             }
 
-            if (bbt != null)
+            if (nestdetTable != null)
             {
-                SpDatabase.Remove(bbt);
-                bbt = null;
+                SpDatabase.Remove(nestdetTable);
+                nestdetTable = null;
             }
 
             #endregion
             #region report avancement
-            InvokeMethod(ClearWorkstationItems);
-            // bdm is true only when at least one group row has cpy_id -1. A null or empty result
+            InvokeMethod(ClearWsItem);
+            // isWorkloadLoaded is true only when at least one group row has cpy_id -1. A null or empty result
             // gives false.
-            var groupwaycpy = bbs.SelectDataRows(string.Format("cpy_id={0}", -1));
+            var groupwaycpy = wsTable.SelectDataRows(string.Format("cpy_id={0}", -1));
 
-            bdm = groupwaycpy != null && groupwaycpy.Length > 0;
+            isWorkloadLoaded = groupwaycpy != null && groupwaycpy.Length > 0;
 
             ReportLoadingProgress(-1, Traduction.TradWord(9250));
             Console.WriteLine($"1 - Load Nesting table : {DateTime.Now}");
             #endregion report avancement
             #region Nesting
             InvokeMethod(Application.DoEvents);
-            bbu = Nesting_Factory.GetByCpyIdSansProvisoire(cpyId);
+            nestingTable = Nesting_Factory.GetByCpyIdSansProvisoire(cpyId);
 
             ReportLoadingProgress(-1, Traduction.TradWord(9181));
             Console.WriteLine($"2 - Load Nestdet table : {DateTime.Now}");
-            InvokeMethod(LoadNestdetData);
+            InvokeMethod(LoadNestingDetails);
 
             ReportLoadingProgress(-1, Traduction.TradWord(9379));
             Console.WriteLine($"3 - Load Nestbar Table : {DateTime.Now}");
@@ -119,10 +119,10 @@ namespace Jalvavel.Forms.Plm
             #region paramétrages
 
             InvokeMethod(Application.DoEvents);
-            bbw = WsHoleParamset_Factory.GetByCpyId(cpyId);
+            wsHoleParamsetTable = WsHoleParamset_Factory.GetByCpyId(cpyId);
             // The composite index on ws_id and schedule_hole_idx serves lookups by workstation and
             // hole slot.
-            bbw.AddIndex(new[] { WsHoleParamset_Table.WsHoleParamsetTable.ws_id, WsHoleParamset_Table.WsHoleParamsetTable.schedule_hole_idx });
+            wsHoleParamsetTable.AddIndex(new[] { WsHoleParamset_Table.WsHoleParamsetTable.ws_id, WsHoleParamset_Table.WsHoleParamsetTable.schedule_hole_idx });
             ReportLoadingProgress(-1, Traduction.TradWord(9420));
             Console.WriteLine($"5 - Load Workstation paramters table : {DateTime.Now}");
 
@@ -131,19 +131,19 @@ namespace Jalvavel.Forms.Plm
             #region PROCESS    
 
             InvokeMethod(Application.DoEvents);
-            bdo.LoadForSupervisor();
+            processProductionManager.LoadForSupervisor();
 
             if (ShowWorkload)
             {
                 // When workload is shown, processing rows are tied to workstation rows through
                 // ws_id so that changes trigger the ShowWorkLoad update.
-                SpDatabase.AddDependency(bdo.ProcessProductionData.ProcessingTable, new[] { WsProcessing_Table.WsProcessingTable.ws_id }, wsTable, new[] { Ws_Table.WsTable.ws_id }, ModifDepedancy.ShowWorkLoad);
+                SpDatabase.AddDependency(processProductionManager.ProcessProductionData.ProcessingTable, new[] { WsProcessing_Table.WsProcessingTable.ws_id }, base.wsTable, new[] { Ws_Table.WsTable.ws_id }, ModifDepedancy.ShowWorkLoad);
             }
 
             // The nestbar table comes from the process data, so this must follow
             // LoadForSupervisor. At most 20 entries are kept in its metadata.
-            bbx = bdo.ProcessProductionData.NestbarTable;
-            bbx.MetaDataManager.MaxCount = 20;
+            nestBarTable = processProductionManager.ProcessProductionData.NestbarTable;
+            nestBarTable.MetaDataManager.MaxCount = 20;
 
             InvokeMethod(ReorgAfterLoad);
             #endregion
@@ -152,24 +152,24 @@ namespace Jalvavel.Forms.Plm
 
             // Part tools are fetched only for the processing ids loaded above, so this step
             // depends on LoadForSupervisor having run.
-            bbv = PartTool_Factory.GetForProcessingList(bdo.ProcessProductionData.CurrentProcessingIds);
-            bbv.AddIndex(new[] { CPartTool.m_processingId, CPartTool.m_toolIndex });
-            bdo.ProcessProductionData.PartToolTable = bbv;
+            partToolTable = PartTool_Factory.GetForProcessingList(processProductionManager.ProcessProductionData.CurrentProcessingIds);
+            partToolTable.AddIndex(new[] { CPartTool.m_processingId, CPartTool.m_toolIndex });
+            processProductionManager.ProcessProductionData.PartToolTable = partToolTable;
 
             #endregion PartTool
 
-            workstationViewTable.SetProcessTable(bdo.ProcessProductionData);
+            workstationViewTable.SetProcessTable(processProductionManager.ProcessProductionData);
             RefreshWorkstationView();
 
             // The current tables are assigned to the process data before it is handed to the tree
             // view, which reads them.
-            bdo.ProcessProductionData.NestdetTable = bbt;
-            bdo.ProcessProductionData.NestbarTable = bbx;
-            bdo.ProcessProductionData.NestingTable = bbu;
-            bdo.ProcessProductionData.NestItemTable = bby;
-            bdo.ProcessProductionData.WsTable = wsTable;
+            processProductionManager.ProcessProductionData.NestdetTable = nestdetTable;
+            processProductionManager.ProcessProductionData.NestbarTable = nestBarTable;
+            processProductionManager.ProcessProductionData.NestingTable = nestingTable;
+            processProductionManager.ProcessProductionData.NestItemTable = nestItemTable;
+            processProductionManager.ProcessProductionData.WsTable = base.wsTable;
 
-            Form.processProductionTreeView.ProcessProductionData = bdo.ProcessProductionData;
+            Form.processProductionTreeView.ProcessProductionData = processProductionManager.ProcessProductionData;
             UpdateProcessData();
 
             ReportLoadingProgress(-1, Traduction.TradWord(103));
@@ -180,9 +180,9 @@ namespace Jalvavel.Forms.Plm
                 // The workload view is registered and linked to workstations by ws_id, so
                 // workstation changes trigger InitSchedule. This happens only when workload is
                 // shown.
-                bdl = ViewWsWorkload_Factory.GetByCpyId(cpyId, null);
-                SpDatabase.Add(bdl);
-                SpDatabase.AddDependency(bdl, new[] { Ws_Table.WsTable.ws_id }, wsTable, new[] { Ws_Table.WsTable.ws_id }, ModifDepedancy.InitSchedule);
+                wsWorkloadTable = ViewWsWorkload_Factory.GetByCpyId(cpyId, null);
+                SpDatabase.Add(wsWorkloadTable);
+                SpDatabase.AddDependency(wsWorkloadTable, new[] { Ws_Table.WsTable.ws_id }, base.wsTable, new[] { Ws_Table.WsTable.ws_id }, ModifDepedancy.InitSchedule);
             }
             InvokeMethod(AddChildrenNodeBookMark);            
             
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm
         private WorkstationItem GetWorkstationItem(int wsId)
         {
             // Returns null when the item list is null or has no item for this workstation.
-            return bck?.FirstOrDefault(w => w.Workstation.WsId == wsId);
+            return workstationItems?.FirstOrDefault(w => w.Workstation.WsId == wsId);
         }
 
         private void ClearWsItem()
@@ -231,12 +231,12 @@ namespace Jalvavel.Forms.Plm
 
             // AddWorkstationItem returns the next free column index, which is passed along to the
             // next item.
-            if (bck != null && bck.Count > 0)
+            if (workstationItems != null && workstationItems.Count > 0)
             {
                 int index = 0;
-                foreach (var workstationItem in bck)
+                foreach (var workstationItem in workstationItems)
                 {
-                    index = AddWorkstationItem(workstationItem, index);
+                    index = AddWorkstation(workstationItem, index);
                 }
             }
             // Detail rows use 68 pixels and compact rows use 40.
@@ -245,75 +245,75 @@ namespace Jalvavel.Forms.Plm
 
             #region GridRow definition
 
-            bcs.RowHeight = smallHeight;
-            bcs.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRExternalSetUp.RowHeight = smallHeight;
+            grRExternalSetUp.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
 
-            bcm.RowHeight = height;
-            bcm.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcm.RowHeaderText = Traduction.TradWord(9219);
+            grRWorkCenterDescription.RowHeight = height;
+            grRWorkCenterDescription.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRWorkCenterDescription.RowHeaderText = Traduction.TradWord(9219);
 
-            bcr.RowHeight = height;
-            bcr.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcr.RowHeaderText = Traduction.TradWord(9331);
+            grRExternalArticle.RowHeight = height;
+            grRExternalArticle.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRExternalArticle.RowHeaderText = Traduction.TradWord(9331);
 
-            bct.RowHeight = height;
-            bct.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bct.RowHeaderText = Traduction.TradWord(9233);
+            grRExternalLaunch.RowHeight = height;
+            grRExternalLaunch.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRExternalLaunch.RowHeaderText = Traduction.TradWord(9233);
 
-            bcn.RowHeight = height;
-            bcn.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcn.RowHeaderText = Traduction.TradWord(9235);
+            grRWorkCenterCode.RowHeight = height;
+            grRWorkCenterCode.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRWorkCenterCode.RowHeaderText = Traduction.TradWord(9235);
 
-            bco.RowHeight = smallHeight;
-            bco.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bco.RowHeaderText = Traduction.TradWord(9240);
+            grRMachineNumber.RowHeight = smallHeight;
+            grRMachineNumber.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRMachineNumber.RowHeaderText = Traduction.TradWord(9240);
 
-            bcp.RowHeight = smallHeight;
-            bcp.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcp.RowHeaderText = Traduction.TradWord(9027);
+            grRWorkCenterType.RowHeight = smallHeight;
+            grRWorkCenterType.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRWorkCenterType.RowHeaderText = Traduction.TradWord(9027);
 
-            bcq.RowHeight = smallHeight;
-            bcq.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcq.RowHeaderText = Traduction.TradWord(9281);
+            grRWorkCenterSubType.RowHeight = smallHeight;
+            grRWorkCenterSubType.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRWorkCenterSubType.RowHeaderText = Traduction.TradWord(9281);
 
-            bcu.RowHeight = height;
-            bcu.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcu.RowHeaderText = Traduction.TradWord(17296);
+            grIdn_ListingProgramExecution.RowHeight = height;
+            grIdn_ListingProgramExecution.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grIdn_ListingProgramExecution.RowHeaderText = Traduction.TradWord(17296);
 
-            bcv.RowHeight = height;
-            bcv.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcv.RowHeaderText = Traduction.TradWord(32470);
+            grRIdn_PrecisionMarking.RowHeight = height;
+            grRIdn_PrecisionMarking.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRIdn_PrecisionMarking.RowHeaderText = Traduction.TradWord(32470);
 
-            bcw.RowHeight = height;
-            bcw.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcw.RowHeaderText = Traduction.TradWord(9212);
+            grRIdn_TypePrecisionMarking.RowHeight = height;
+            grRIdn_TypePrecisionMarking.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRIdn_TypePrecisionMarking.RowHeaderText = Traduction.TradWord(9212);
 
-            bcx.RowHeight = height;
-            bcx.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
-            bcx.RowHeaderText = Traduction.TradWord(31765);
+            grRIdn_MarkingSetInformations.RowHeight = height;
+            grRIdn_MarkingSetInformations.CellStyles.Default.Alignment = DevComponents.DotNetBar.SuperGrid.Style.Alignment.MiddleCenter;
+            grRIdn_MarkingSetInformations.RowHeaderText = Traduction.TradWord(31765);
 
             #endregion GridRow definition
 
             #region Add Grid Row
 
             // on le spere à avoir l'ordre des colonnes, et l'ordre des lignes maintenant, on ajoute les lignes
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcm);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcr);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcn);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bco);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcp);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcq);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bct);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcu);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcw);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcx);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcv);
-            Form.sgBookmark.PrimaryGrid.Rows.Add(bcs);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRWorkCenterDescription);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRExternalArticle);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRWorkCenterCode);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRMachineNumber);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRWorkCenterType);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRWorkCenterSubType);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRExternalLaunch);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grIdn_ListingProgramExecution);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRIdn_TypePrecisionMarking);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRIdn_MarkingSetInformations);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRIdn_PrecisionMarking);
+            Form.sgBookmark.PrimaryGrid.Rows.Add(grRExternalSetUp);
             #endregion Add Grid Row
 
-            // The rows were cleared before being added, so bcu, added eighth, gets index 7. bci is
+            // The rows were cleared before being added, so grIdn_ListingProgramExecution, added eighth, gets index 7. bci is
             // only valid after this sequence.
-            bci = bcu.Index;
+            bci = grIdn_ListingProgramExecution.Index;
         }
         #endregion Private method
     }

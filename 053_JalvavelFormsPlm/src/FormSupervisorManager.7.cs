@@ -33,20 +33,20 @@ namespace Jalvavel.Forms.Plm {
 	public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<FormSupervisor> {
 
         /// <summary>
-        /// Builds the supervisor display data for each item in bck. It does nothing when bck is
+        /// Builds the supervisor display data for each item in workstationItems. It does nothing when workstationItems is
         /// null or empty, and the log lines at the start and end are written either way.
         /// </summary>
         private void LoadWorkstationSupervisorData() {
             GC.Collect();
 			GC.Collect();
 			Console.WriteLine($"{DateTime.Now} - Getting the data to display the [WSSupervisorData] on the workstation items...");
-			if (bck != null && bck.Count > 0) {
+			if (workstationItems != null && workstationItems.Count > 0) {
                 // The unfinished production rows for every workstation are fetched in a single
                 // query, keyed by workstation id, so the loop below only does dictionary lookups.
-                Dictionary<int, List<DataRow>> dicFbkTems = CheckingProduction_Factory.GetNotTerminatedWithWSAndBreak(new HashSet<int>(bck.Select(ws => ws.WsId)));
+                Dictionary<int, List<DataRow>> dicFbkTems = CheckingProduction_Factory.GetNotTerminatedWithWSAndBreak(new HashSet<int>(workstationItems.Select(ws => ws.WsId)));
 				InvokeMethod(() => {
 				});
-				foreach (WorkstationItem ws in bck) {
+				foreach (WorkstationItem ws in workstationItems) {
 					Console.WriteLine($"{DateTime.Now} - Assembling supervisor data of the workstation " + ((BaseItem)ws).Name);
 
 					#region Overload
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm {
 					else ws.WSSupervisorData.StatusImage = Form.ilBookmarkGrid.Images["SUPERVISOR_IMAGE_STATUS_PING"];
 					// Status, program, capacity and bar length are always reset here, so these
 					// values are never carried over from an earlier load.
-					ws.WSSupervisorData.Status = WsItemStatus.Undefined;
+					ws.WSSupervisorData.Status = WsItemStatus.Unknow;
 					ws.WSSupervisorData.Program = String.Empty;
 					ws.WSSupervisorData.Capacity = Single.MinValue;
 					ws.WSSupervisorData.BarLength = 0;

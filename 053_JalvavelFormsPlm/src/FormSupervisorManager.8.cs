@@ -22,6 +22,8 @@ using Jalvavel.Hmi;
 using Jalvavel.Hmi.Gateway.Model;
 using Jalvavel.Logic.Services.Melbevan;
 using Jalvavel.Processes.Plm;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm;
 
@@ -34,32 +36,32 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
     /// </summary>
     private void ReadFileTask()
     {
-        if (bce != null)
+        if (loadingTask != null)
         {
-            if (bce.Status == TaskStatus.Running)
+            if (loadingTask.Status == TaskStatus.Running)
             {
-                if (bcf != null)
+                if (loadingCancellationTokenSource != null)
                 {
-                    bcf.Cancel();
-                    Task.WaitAny(new []{bce}, TimeSpan.FromSeconds(2));
+                    loadingCancellationTokenSource.Cancel();
+                    Task.WaitAny(new []{loadingTask}, TimeSpan.FromSeconds(2));
                 }
             }
         }
-        bcf = new CancellationTokenSource();
-        bcg = bcf.Token;
+        loadingCancellationTokenSource = new CancellationTokenSource();
+        loadingCancellationToken = loadingCancellationTokenSource.Token;
 
         // The task is created unstarted so the continuation and the started notification are in
         // place before any work runs. Without this order a fast read could finish before
         // ReadFileTaskCompleted was attached.
-        bce = new Task(ReadTxtFile, bcg);
-        bce.ContinueWith(ReadFileTaskCompleted);
+        loadingTask = new Task(ReadTxtFile, loadingCancellationToken);
+        loadingTask.ContinueWith(ReadFileTaskCompleted);
         InvokeMethod(ReadFileTaskStarted);
         Console.WriteLine($"[{DateTime.Now}] -> FormSupervisorManager: ReadFileTask() - start");
-        bce.Start();
+        loadingTask.Start();
     }
 
     /// <summary>
-    /// Fills the per-bench piece lists in bdu for one workstation and rebuilds a tab for each
+    /// Fills the per-bench piece lists in wsBenchDatas for one workstation and rebuilds a tab for each
     /// bench. Rensaren and XBlade CNCs are read through HmiHelper in one call, and other machines
     /// through MelbevanApi one bench at a time. A workstation with no benches leaves the tabs
     /// unchanged.
@@ -103,7 +105,7 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
                     string benchLabel = row.WSB_LIB.ToString();
                     TabItem ti = base.Form.supervisorWsInfoControl1.tsGeneral.Tabs[benchLabel];
                     SP_DataGridView dgv = (SP_DataGridView)ti.AttachedControl;
-                    bdb.InvokeMethod(() => { dgv.ReDraw(); });
+                    multiThreading.InvokeMethod(() => { dgv.ReDraw(); });
                 }
 
                 HmiHelper hmiHelper = new HmiHelper(wsIpAddress);
@@ -132,9 +134,9 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
                             // stored, as in PatchProfileName.
                             wsBenchData.Profile = PatchProfileName(wsBenchData.Profile, Param.Unite);
 
-                            // This indexer throws if bdu has no list for the bench id yet. Unlike
+                            // This indexer throws if wsBenchDatas has no list for the bench id yet. Unlike
                             // the Melbevan branch, this branch never creates the lists.
-                            bdu[key].Add(wsBenchData);
+                            wsBenchDatas[key].Add(wsBenchData);
                         }
                     }
                 }
@@ -166,14 +168,14 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
                     SP_DataGridView dgvBench = (SP_DataGridView)ti.AttachedControl;
                     int wsBenchId = row.WSB_ID.ToInt32();
 
-                    if (bdu == null)
-                        bdu = new Dictionary<int, SortableBindingList<WSBenchData>>();
+                    if (wsBenchDatas == null)
+                        wsBenchDatas = new Dictionary<int, SortableBindingList<WSBenchData>>();
 
                     SortableBindingList<WSBenchData> listBench;
 
                     // A bench that already has a list is not read again, so its pieces are kept
-                    // until bdu is cleared elsewhere.
-                    if (!bdu.TryGetValue(wsBenchId, out listBench))
+                    // until wsBenchDatas is cleared elsewhere.
+                    if (!wsBenchDatas.TryGetValue(wsBenchId, out listBench))
                     {
                         listBench = new SortableBindingList<WSBenchData>();
 
@@ -204,7 +206,7 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
                                 listBench.Add(GetWsBenchData(element));
                             // The list is stored only after a successful read. If the connection
                             // is missing, the bench stays absent and is retried on the next call.
-                            bdu[wsBenchId] = listBench;
+                            wsBenchDatas[wsBenchId] = listBench;
                         }
                         else if (!mitroApiErr)
                         {
@@ -312,7 +314,7 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
             StartAngle = citem.Rai,    
             EndAngle = citem.Raf,     
             Profile = citem.Prf,     
-            Cnw = citem.Cnw,     
+            Cnw = (int)citem.Cnw,     
             Project = citem.Project,     
             Drawing = citem.Drawing,     
             Assembly = citem.Assembly,    
@@ -336,7 +338,7 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
     {
         // Only in millimetres does a leading "M" (either case) get removed, for example "M45"
         // becomes "45". Other units and null names are returned unchanged.
-        if (profileName?.StartsWith("M", StringComparison.InvariantCultureIgnoreCase) == true && unit == Unite.Millimetri)
+        if (profileName?.StartsWith("M", StringComparison.InvariantCultureIgnoreCase) == true && unit == Unite.Mm)
         {
             return profileName.Substring(1);
         }
@@ -353,19 +355,19 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
             return;
 
         GridCellButton gridCellButton = sender as GridCellButton;
-        WorkstationItem wi = GetFromListWorkstationItemById(((GridElement)gridCellButton.GridColumn).Tag.ToInt32());
+        WorkstationItem wi = GetWorkstationItem(((GridElement)gridCellButton.GridColumn).Tag.ToInt32());
 
         if (wi != null)
         {
             wi.WorkstationViewRow.RemoveBookmark();
             ((GridElement)gridCellButton.GridColumn).Visible = false;
-            AddToCompareList(new HashSet<int> { wi.WsId });
+            SaveBookmarks(new HashSet<int> { wi.WsId });
 
             // Without the workload view, the grid bookmark is removed once no workstation remains
             // bookmarked.
             if (!ShowWorkload)
             {
-                if (!bck.Any(item => item.IsBookmarked))
+                if (!workstationItems.Any(item => item.IsBookmarked))
                     InvokeMethod(() => { base.Form.supervisorGridControl1.RemoveBookMark(); });
                 return;
             }
@@ -383,9 +385,9 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
     void CompareListTabManager_ToolTipPopupShowing(object sender, GridCellEventArgs e)
     {
         // Hide current pop-up
-        if (bcc != null)
-            bcc.HideToolTipMethod();
-        bcd.Stop();
+        if (cellWithToolTip != null)
+            cellWithToolTip.HideToolTipMethod();
+        timerLoadingModel.Stop();
     }
 
     /// <summary>
@@ -394,9 +396,9 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
     /// </summary>
     void CompareListTabManager_ToolTipPopupShowingExpired(object sender, GridCellEventArgs e)
     {
-        bcc = e.GridCell as GridCellWithToolTip;
-        bcd.Start();
-        bcd.SynchronizingObject = base.Form;
+        cellWithToolTip = e.GridCell as GridCellWithToolTip;
+        timerLoadingModel.Start();
+        timerLoadingModel.SynchronizingObject = base.Form;
     }
 
     /// <summary>
@@ -404,8 +406,8 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
     /// </summary>
     void CompareListTabManager_PopupTimerExpired(object sender, EventArgs e)
     {
-        bcd.Stop();
-        if (bcc != null)
-            bcc.ShowToolTip();
+        timerLoadingModel.Stop();
+        if (cellWithToolTip != null)
+            cellWithToolTip.ShowToolTip();
     }
 }

@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Columns whose Tag does not resolve to a workstation item are ignored, so only
                 // workstation columns are renumbered.
-                var wsRow = bgh(((object)column.Tag).ToInt32(0))?.WorkstationViewRow.WsRow;
+                var wsRow = GetWorkstationItem(((object)column.Tag).ToInt32(0))?.WorkstationViewRow.WsRow;
                 if (wsRow != null)
                 {
                     // A negative bookmark value marks a workstation that is not bookmarked; it
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm
             // Nothing is saved when no bookmarked workstation was found.
             if (changedWsIds.Count > 0)
             {
-                bhe(changedWsIds);
+                SaveBookmarks(changedWsIds);
             }
         }
         private void OnBookmarkColumnHeaderDoubleClick(object sender, GridColumnHeaderDoubleClickEventArgs e)
@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm
             // A negative column index is not a real grid column and is skipped.
             if (e.GridColumn.ColumnIndex > -1)
             {
-                var wsRow = bgh(((object)e.GridColumn.Tag).ToInt32(0))?.WorkstationViewRow.WsRow;
+                var wsRow = GetWorkstationItem(((object)e.GridColumn.Tag).ToInt32(0))?.WorkstationViewRow.WsRow;
                 if (wsRow != null)
                 {
                     // With the workload view the workstation opens in the layout; otherwise its
@@ -117,7 +117,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // The cell is kept so the unlock menu command knows which lock file and
                         // column to act on.
-                        bcj = e.GridCell;
+                        selectedBookmarkCell = e.GridCell;
                         Form.cmBtnBookmark.Popup(Control.MousePosition);
                     }
                 }
@@ -130,7 +130,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // On success the cached lock state of the matching workstation is cleared so the
                 // view stops showing it as locked.
-                var item = bck.FirstOrDefault(filter.bkt);
+                var item = workstationItems.FirstOrDefault(filter.bkt);
                 if (item != null)
                 {
                     item.WSSupervisorData.LockFileImage = null;
@@ -141,17 +141,17 @@ namespace Jalvavel.Forms.Plm
         }
         private void OnUnlockBookmarkClick(object sender, EventArgs e)
         {
-            if (bcj != null)
+            if (selectedBookmarkCell != null)
             {
                 // An empty or missing Tag means the cell holds no lock file, so there is nothing
                 // to unlock.
-                if (bcj.Tag != null && ((object)bcj.Tag).ToString().Length > 0)
+                if (selectedBookmarkCell.Tag != null && ((object)selectedBookmarkCell.Tag).ToString().Length > 0)
                 {
-                    if (ConfirmAndUnlockFile(((object)bcj.Tag).ToString()))
+                    if (ConfirmAndUnlockFile(((object)selectedBookmarkCell.Tag).ToString()))
                     {
                         // The workstation is found through the column Tag, as the columns map one
                         // to one to workstations.
-                        var item = bgh(((object)Form.sgBookmark.PrimaryGrid.Columns[bcj.ColumnIndex].Tag).ToInt32(0));
+                        var item = GetWorkstationItem(((object)Form.sgBookmark.PrimaryGrid.Columns[selectedBookmarkCell.ColumnIndex].Tag).ToInt32(0));
                         if (item != null)
                         {
                             item.WSSupervisorData.LockFileImage = null;
@@ -198,15 +198,15 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void DetachWorkstationItems()
         {
-            if (bck != null)
+            if (workstationItems != null)
             {
                 {
-                    var enumerator = bck.GetEnumerator();
+                    var enumerator = workstationItems.GetEnumerator();
                     try
                     {
                         while (enumerator.MoveNext())
                         {
-                            enumerator.Current.PropertyChanged -= bfd;
+                            enumerator.Current.PropertyChanged -= OnWorkstationItemPropertyChanged;
                         }
                     }
                     finally
@@ -217,8 +217,8 @@ namespace Jalvavel.Forms.Plm
                         }
                     }
                 }
-                bck.CollectionChanged -= bfc;
-                bck = null;
+                workstationItems.CollectionChanged -= OnWorkstationItemsChanged;
+                workstationItems = null;
             }
         }
         private bool IsBookmarkTabSelected()
@@ -231,10 +231,10 @@ namespace Jalvavel.Forms.Plm
             // delay never starts it.
             if (Param.SupervisorAutoRefresh == true && Param.SupervisorAutoRefreshDelay > 0)
             {
-                bcl.Tick += bia;
+                timerDisplay.Tick += BookmarkTimer_Tick;
                 // The delay setting is in minutes; 5 gives 5 * 60 * 1000 = 300000 ms.
-                bcl.Interval = Param.SupervisorAutoRefreshDelay * 60 * 1000;
-                bcl.Start();
+                timerDisplay.Interval = Param.SupervisorAutoRefreshDelay * 60 * 1000;
+                timerDisplay.Start();
             }
         }
         /// <summary>
@@ -244,14 +244,14 @@ namespace Jalvavel.Forms.Plm
         private WsBench_Table GetWsBenchTable(int wsId)
         {
             WsBench_Table benchTable;
-            if ((bdt == null ? 0 : 1) == 0)
+            if ((wsBenchTables == null ? 0 : 1) == 0)
             {
-                bdt = new Dictionary<int, WsBench_Table>();
+                wsBenchTables = new Dictionary<int, WsBench_Table>();
             }
-            if ((bdt.TryGetValue(wsId, out benchTable) ? 1 : 0) == 0)
+            if ((wsBenchTables.TryGetValue(wsId, out benchTable) ? 1 : 0) == 0)
             {
                 benchTable = WsBench_Factory.GetByWsId(wsId);
-                bdt[wsId] = benchTable;
+                wsBenchTables[wsId] = benchTable;
             }
             return benchTable;
         }
@@ -264,19 +264,19 @@ namespace Jalvavel.Forms.Plm
         }
         protected override void FormVisible()
         {
-            InvokeMethod(new MethodInvoker(bib));
+            InvokeMethod(new MethodInvoker(ShowBookmarkTab));
             base.FormVisible();
             // The production manager is created after the base form is visible and before the
             // steps that follow.
-            bdo = new ProcessProductionManager(0, SpDatabase, new HanchAutoMarkManager());
-            InvokeMethod(new MethodInvoker(bic));
+            processProductionManager = new ProcessProductionManager(0, SpDatabase, new HanchAutoMarkManager());
+            InvokeMethod(new MethodInvoker(ResetWorkflowBinding));
             ReportLoadingProgress(100, global::aps.aicm(4157));
-            InvokeMethod(new MethodInvoker(bid));
+            InvokeMethod(new MethodInvoker(ApplySupervisorLayout));
             // The workstation view table is built only when the workload view is off.
             if (!ShowWorkload)
             {
-                workstationViewTable = new WorkstationViewTable(cpyId, wsTable, wsToolTable, toolingTable, wsParamTable, grpWstoolRemovedTable, false);
-                bfb();
+                workstationViewTable = new WorkstationViewTable(cpyId, base.wsTable, wsToolTable, toolingTable, wsParamTable, grpWstoolRemovedTable, false);
+                LoadWorkstationItems();
                 bgc();
             }
         }

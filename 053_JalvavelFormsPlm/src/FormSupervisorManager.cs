@@ -32,6 +32,9 @@ using ElnoRa.Data.Alridex.LayoutGamme.ItemList;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar;
 using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
+using Traduction = ValvoNia.Base.Traduction;
+using Variables = ValvoNia.Base.Variables;
+using NestingType = ValvoNia.Base.Enums.NestingType;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -63,7 +66,7 @@ namespace Jalvavel.Forms.Plm
         private bool isBookmarkLoading;
         private NodeBarreTole nestingManager;
         private NodeItemBarreTole nodeItemBarreTole;
-        private loadPreviewGraphicsInvoker loadPreview;
+        private GraphicsObjectHandler loadPreview;
         private NestDetViewRow nodePart;
         private TimeCalculationProcess timeCalculationProcess;
         private NormeLin.Base.Lock.Lock currentLock;
@@ -110,7 +113,7 @@ namespace Jalvavel.Forms.Plm
             this.threadLoadingEnabled = true;
             // The preview control is left out of the recursive translation of control texts.
             this.SetTradControlRecursifException(Form.previewControl);
-            loadPreview = loadPreviewGraphics;
+            loadPreview = SetGraphics;
 			InitializeSupervisorManager();
 
 			Form.sgBookmark.PrimaryGrid.RowHeaderWidth = 150;
@@ -189,32 +192,32 @@ namespace Jalvavel.Forms.Plm
 				
 				this.Form.previewControl.Initialize();
 				
-				this.Form.previewControl.AddManager(ManagerType.Manager2DPreview);
-				this.Form.previewControl.AddManager(ManagerType.ManagerNestingDialog);
-				this.Form.previewControl.AddManager(ManagerType.ManagerCadPreviewWithMouseConfigurationAdv);
+				this.Form.previewControl.AddManager(ManagerType.PartPreview);
+				this.Form.previewControl.AddManager(ManagerType.PlateNestingPreview);
+				this.Form.previewControl.AddManager(ManagerType.BarNestingPreview);
 
 				// Each manager gets its own viewports, created after Initialize and AddManager;
 				// Param.PreviewEyeshot2D chooses between the Eyeshot 2D plan and the CAD plan for
 				// the 2D and nesting previews.
-				this.Form.previewControl.CreateViewports(ViewportType.PreviewParallel, ManagerType.Manager2DPreview);
+				this.Form.previewControl.CreateViewports(ViewportType.Solid3D, ManagerType.PartPreview);
 				if (Param.PreviewEyeshot2D)
 				{
-                    this.Form.previewControl.CreateViewports(ViewportType.Preview2DPlan, ManagerType.Manager2DPreview);
+                    this.Form.previewControl.CreateViewports(ViewportType.Solid2D, ManagerType.PartPreview);
                 }
 				else
 				{
-					this.Form.previewControl.CreateViewports(ViewportType.CADPlan, ManagerType.Manager2DPreview);
+					this.Form.previewControl.CreateViewports(ViewportType.CAD, ManagerType.PartPreview);
                 }
-				this.Form.previewControl.CreateViewports(ViewportType.Parallel, ManagerType.ManagerNestingDialog);
+				this.Form.previewControl.CreateViewports(ViewportType.Solid3D, ManagerType.PlateNestingPreview);
 				if (Param.PreviewEyeshot2D)
 				{
-                    this.Form.previewControl.CreateViewports(ViewportType.Preview2DPlan, ManagerType.ManagerNestingDialog);
+                    this.Form.previewControl.CreateViewports(ViewportType.Solid2D, ManagerType.PlateNestingPreview);
                 }
 				else
 				{
-					this.Form.previewControl.CreateViewports(ViewportType.CADPlan, ManagerType.ManagerNestingDialog);
+					this.Form.previewControl.CreateViewports(ViewportType.CAD, ManagerType.PlateNestingPreview);
                 }
-				this.Form.previewControl.CreateViewports(ViewportType.CADIsometric, ManagerType.ManagerCadPreviewWithMouseConfigurationAdv);
+				this.Form.previewControl.CreateViewports(ViewportType.CAD, ManagerType.BarNestingPreview);
             }
 
             #endregion Preview 2D
@@ -310,12 +313,12 @@ namespace Jalvavel.Forms.Plm
 				// The thread is created before the null check but is started only when a part is
 				// selected; activation happens on the UI thread and the load runs on the new
 				// thread.
-				Thread loadPartPreview = new Thread(new ParameterizedThreadStart(loadPartPreviewInvoker));
+				Thread loadPartPreview = new Thread(new ParameterizedThreadStart(GetPopulatePreview));
 				if (nodePart != null)
 				{
 					try
 					{
-						this.Form.previewControl.Activate(ManagerType.Manager2DPreview,true);
+						this.Form.previewControl.Activate(ManagerType.PartPreview,true);
 						loadPartPreview.Start(nodePart);
 					}
 					catch { }
@@ -347,16 +350,16 @@ namespace Jalvavel.Forms.Plm
 						// preview.
 						switch (nestingType)
 						{
-							case NestingType.cNstNrhDtl:
-								this.Form.previewControl.Activate(ManagerType.ManagerNestingDialog, true);
+							case NestingType.Tole:
+								this.Form.previewControl.Activate(ManagerType.PlateNestingPreview, true);
 								previewByNestingType.Start(nestingManager);
 								break;
-							case NestingType.cNstHlgNstByDorrevikLgt:
-								this.Form.previewControl.Activate(ManagerType.ManagerCadPreviewWithMouseConfigurationAdv, true);
+							case NestingType.Barre:
+								this.Form.previewControl.Activate(ManagerType.BarNestingPreview, true);
 								previewByNestingType.Start(nestingManager);
 								break;
 
-							case NestingType.cNstAllNst:
+							case NestingType.None:
 							default:
 								this.Form.previewControl.Deactivate();
 								break;

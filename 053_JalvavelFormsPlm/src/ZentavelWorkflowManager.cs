@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
         private void StartRefresh()
         {
             Form.btnRefresh.Enabled = false;
-            OnStartProgressBar(bck.Count, false);
+            OnStartProgressBar(workstationItems.Count, false);
         }
 
         private void QuitForm()
@@ -69,7 +69,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void BookmarkTimer_Tick(object sender, EventArgs e)
         {
-            bcl.Stop();
+            timerDisplay.Stop();
             // Returning here leaves the timer stopped, so bookmark refresh ends once the form is
             // gone.
             if (Form == null)
@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm
             if (Form.btnRefresh.Enabled)
                 bgc();
 
-            bcl.Start();
+            timerDisplay.Start();
         }
 
         #region 动作
@@ -262,17 +262,17 @@ namespace Jalvavel.Forms.Plm
         #endregion
 
         /// <summary>
-        /// Each cell in bcs is cast to GridCellButton; a cell of another type throws here.
+        /// Each cell in grRExternalSetUp is cast to GridCellButton; a cell of another type throws here.
         /// </summary>
         private void DetachRemoveHandlers()
         {
-            foreach (GridCell cell in bcs.Cells)
+            foreach (GridCell cell in grRExternalSetUp.Cells)
                 ((GridCellButton)cell).ClickRemove -=
                     new System.
                         Windows.
                         Forms.
                         MouseEventHandler(
-                        bgp);
+                        GridCellExpandHandler_OnMouseDown);
         }
 
         /// <summary>
