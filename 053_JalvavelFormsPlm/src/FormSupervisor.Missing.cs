@@ -2,7 +2,7 @@
 // piece and ZentavelWorkflowManager), with only the controls the manager reads: the main tab strip (workload and bookmark
 // tabs) with the workflow buttons, the bookmark grid and its image list, the entity tabs (parts, bars, bundles) with the
 // part grid and the two nesting trees, the process and workstation-info panels, the 2D preview, the dock layout
-// SupervisorLayout, the load worker and the binding sources.
+// SupervisorLayout, the workload grid, the load worker and the binding sources.
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -28,6 +28,7 @@ namespace Jalvavel.Forms.Plm
         internal ButtonItem btnRefresh;
         internal ButtonItem btnUnlock;
         internal ButtonItem btnSupervisorWeb;
+        internal SupervisorGridControl supervisorGridControl1;
         internal ButtonItem btnShowPreview;
         internal ButtonItem btnFabError;
         internal ButtonItem btnLinearNesting;
@@ -71,6 +72,7 @@ namespace Jalvavel.Forms.Plm
             btnRefresh = new ButtonItem();
             btnUnlock = new ButtonItem();
             btnSupervisorWeb = new ButtonItem();
+            supervisorGridControl1 = new SupervisorGridControl { Dock = DockStyle.Fill };
             btnShowPreview = new ButtonItem { AutoCheckOnClick = true, Checked = true };
             btnFabError = new ButtonItem();
             btnLinearNesting = new ButtonItem();
@@ -120,6 +122,7 @@ namespace Jalvavel.Forms.Plm
             pnlPrincipal.Controls.Add(pnlSupervisorWsInfoControl);
             pnlPrincipal.Controls.Add(previewControl);
             pnlPrincipal.Controls.Add(sgBookmark);
+            pnlPrincipal.Controls.Add(supervisorGridControl1);
             pnlPrincipal.Controls.Add(supervisorLayout);
             pnlPrincipal.Controls.Add(tsMain);
         }

@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm
                                     // Blade and feed data are read only for saw workstations.
                                     // Other types keep their previous saw fields.
                                     if (wsItem.WorkstationViewRow != null &&
-                                        wsItem.WorkstationViewRow.WS_TYP.ToInt32(-1) == (int)WorkstationType.WsType.Saw)
+                                        wsItem.WorkstationViewRow.WS_TYP.ToInt32(-1) == (int)ValvoNia.Base.WorkstationType.WsType.Saw)
                                     {
                                         var sawInfo = melbevanApi.ReadSawInfo();
                                         wsItem.WSSupervisorData.BladeBladeRotationSpeed = sawInfo.BladeRotationSpeed;
@@ -319,7 +319,7 @@ namespace Jalvavel.Forms.Plm
 
                             var wsArg = new RensarenSupervisorReaderWsArgs();
                             wsArg.WsId = wsRow.WS_ID.ToInt32(0);
-                            wsArg.WsType = wsRow.WS_TYP.ToEnumType<WorkstationType.WsType>();
+                            wsArg.WsType = wsRow.WS_TYP.ToEnumType<ValvoNia.Base.WorkstationType.WsType>();
                             wsArg.WsIpAddress = wsRow.WS_IP_ADDRESS.ToStringValue(null);
                             wsArg.WsNam = wsRow.WS_NAM.ToString();
                             localRensarenWsArgs.Add(wsArg);
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm
 
                             var wsArg = new CutliteSupervisorReaderWsArgs();
                             wsArg.WsId = wsRow.WS_ID.ToInt32(0);
-                            wsArg.WsType = wsRow.WS_TYP.ToEnumType<WorkstationType.WsType>();
+                            wsArg.WsType = wsRow.WS_TYP.ToEnumType<ValvoNia.Base.WorkstationType.WsType>();
                             wsArg.WsIpAddress = wsRow.WS_IP_ADDRESS.ToStringValue(null);
                             wsArg.WsNam = wsRow.WS_NAM.ToString();
                             localCutliteWsArgs.Add(wsArg);

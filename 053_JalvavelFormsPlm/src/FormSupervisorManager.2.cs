@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm
         private void _dgvPart_CellMouseHover(object sender, ICellSupperToolTip e)
         {
             // Problem tooltips are built only when part checking is enabled.
-            if (Core.Base.Param.PartChecking == false)
+            if (ValvoNia.Base.Param.PartChecking == false)
                 return;
 
             try

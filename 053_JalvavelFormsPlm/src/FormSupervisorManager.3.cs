@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm
                 wsItemList = new List<WorkstationItem>();
 
                 foreach (WorkstationViewRow wsViewRow in workstationViewTable)
-                    wsItemList.Add(new WorkstationItem(wsViewRow));
+                    wsItemList.Add(new WorkstationItem(wsViewRow, null));
             }
 
             // This runs before workstationItems is replaced, on both the filled and the empty paths.

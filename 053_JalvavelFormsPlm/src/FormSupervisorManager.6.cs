@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm
             wsHoleParamsetTable = WsHoleParamset_Factory.GetByCpyId(cpyId);
             // The composite index on ws_id and schedule_hole_idx serves lookups by workstation and
             // hole slot.
-            wsHoleParamsetTable.AddIndex(new[] { WsHoleParamset_Table.WsHoleParamsetTable.ws_id, WsHoleParamset_Table.WsHoleParamsetTable.schedule_hole_idx });
+            wsHoleParamsetTable.AddIndex(new[] { WsHoleParamsetTable.ws_id, WsHoleParamsetTable.schedule_hole_idx });
             ReportLoadingProgress(-1, Traduction.TradWord(9420));
             Console.WriteLine($"5 - Load Workstation paramters table : {DateTime.Now}");
 
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // When workload is shown, processing rows are tied to workstation rows through
                 // ws_id so that changes trigger the ShowWorkLoad update.
-                SpDatabase.AddDependency(processProductionManager.ProcessProductionData.ProcessingTable, new[] { WsProcessing_Table.WsProcessingTable.ws_id }, base.wsTable, new[] { Ws_Table.WsTable.ws_id }, ModifDepedancy.ShowWorkLoad);
+                SpDatabase.AddDependency(processProductionManager.ProcessProductionData.ProcessingTable, new[] { Ws_Cols.WS_ID }, base.wsTable, new[] { Ws_Cols.WS_ID }, ModifDepedancy.ShowWorkLoad);
             }
 
             // The nestbar table comes from the process data, so this must follow
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm
                 // shown.
                 wsWorkloadTable = ViewWsWorkload_Factory.GetByCpyId(cpyId, null);
                 SpDatabase.Add(wsWorkloadTable);
-                SpDatabase.AddDependency(wsWorkloadTable, new[] { Ws_Table.WsTable.ws_id }, base.wsTable, new[] { Ws_Table.WsTable.ws_id }, ModifDepedancy.InitSchedule);
+                SpDatabase.AddDependency(wsWorkloadTable, new[] { Ws_Cols.WS_ID }, base.wsTable, new[] { Ws_Cols.WS_ID }, ModifDepedancy.InitSchedule);
             }
             InvokeMethod(AddChildrenNodeBookMark);            
             
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm
         private WorkstationItem GetWorkstationItem(int wsId)
         {
             // Returns null when the item list is null or has no item for this workstation.
-            return workstationItems?.FirstOrDefault(w => w.Workstation.WsId == wsId);
+            return workstationItems?.FirstOrDefault(w => w.WsId == wsId);
         }
 
         private void ClearWsItem()

@@ -105,7 +105,7 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
                     string benchLabel = row.WSB_LIB.ToString();
                     TabItem ti = base.Form.supervisorWsInfoControl1.tsGeneral.Tabs[benchLabel];
                     SP_DataGridView dgv = (SP_DataGridView)ti.AttachedControl;
-                    multiThreading.InvokeMethod(() => { dgv.ReDraw(); });
+                    multiThreading.InvokeMethod(() => { dgv.Refresh(); });
                 }
 
                 HmiHelper hmiHelper = new HmiHelper(wsIpAddress);
@@ -228,7 +228,7 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
                             // The tab and its grid are enabled only when a piece list exists for
                             // the bench.
                             ti.AttachedControl.Enabled = ti.Enabled = (listBench != null);
-                            dgvBench.ReDraw();
+                            dgvBench.Refresh();
                         });
                     }
                 }

@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				if (m_RepresentationOptions == null)
 				{
-					m_RepresentationOptions = new Representation2DOptions(RepresentationMode.SymbolicRepresentation);
+					m_RepresentationOptions = new Representation2DOptions(RepresentationMode.Default);
 				}
 				
 				this.Form.previewControl.Initialize();

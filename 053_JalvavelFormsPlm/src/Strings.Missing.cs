@@ -4,7 +4,7 @@ namespace Jalvavel.Forms.Plm
     /// The texts of this part read by their names from its Strings resource (whose .resx did not come with the commit: a
     /// read fails until it is there), as 051's and 130's Strings do. FormFoldingManager names its lock with one.
     /// </summary>
-    internal static class Strings
+    internal static partial class Strings
     {
         private static global::System.Resources.ResourceManager resourceMan;
 

@@ -52,5 +52,7 @@ namespace ElnoRa.Graphics
         Wait = 1 << 28,
         Machine = 1 << 29,
         Workshop = 1 << 30,
+        // (s33, shp) other-version member: the manager 053's main shipping 2D preview adds; the last free bit (chosen).
+        Graphics = 1 << 31,
     }
 }

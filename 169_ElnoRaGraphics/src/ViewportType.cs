@@ -46,5 +46,8 @@ namespace ElnoRa.Graphics
         // Other-version layouts (two and four views) that 085's preview window creates; left out of All, bits of their own: chosen.
         Twos = 1 << 26,
         Fours = 1 << 27,
+        // (s33, shp) other-version members: the centred and the pdf viewport 053's main shipping 2D preview creates; own bits (chosen).
+        Center = 1 << 28,
+        Pdf = 1 << 29,
     }
 }

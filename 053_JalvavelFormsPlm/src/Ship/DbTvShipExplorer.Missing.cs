@@ -7,7 +7,7 @@ namespace Jalvavel.Forms.Plm.Ship
     /// The tree of carriages, shipments and filters that the shipping, packaging, stock-tracking and inventory screens
     /// dock on their left. The designers set its state filter (a SQL clause, null for none) and whether carriage nodes show.
     /// </summary>
-    public class DbTvShipExplorer : UserControl
+    public partial class DbTvShipExplorer : UserControl
     {
         /// <summary>The state clause the screens pass to the tree (null: no state filter).</summary>
         public string Filter { get; set; }

@@ -15,7 +15,7 @@ namespace Jalvavel.Forms.Plm.Ship
     /// dropped onto another form.
     /// </summary>
     [System.ComponentModel.DesignTimeVisible(false)]
-    public class FormMainShipping : FormStandard
+    public partial class FormMainShipping : FormStandard
     {
         private System.ComponentModel.IContainer components;
         private DevComponents.DotNetBar.PanelEx pnlFilter;

@@ -193,11 +193,11 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// The factory's shared weight type must be set before any component query runs; it
 				// comes from the selected shipment, or defaults to WTP when none is selected.
-				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.WTP);
+				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.Net);
 			}
 			else
 			{
-				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = WeightType.WTP;
+				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = WeightType.Net;
 			}
 			if (sly == MainShippingFilter.MefFilter)
 			{

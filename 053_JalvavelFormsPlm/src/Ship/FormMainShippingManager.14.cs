@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The drop goes ahead only if the manager-level lock is obtained. Otherwise it is
             // ignored without a message, and the dragged rows stay where they were.
-            if (TryLock(LockType.M00_StdMan))
+            if (TryLock(LockType.Standard))
             {
                 DataGridViewSelectedRowCollection rowCollection = e.Data.GetData(typeof(DataGridViewSelectedRowCollection)) as DataGridViewSelectedRowCollection;
 

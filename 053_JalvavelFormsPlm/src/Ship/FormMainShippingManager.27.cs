@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     if (status == PackageStatus.Pending) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320092));
                     else if (status == PackageStatus.Sent) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(320185));
                     else if (status == PackageStatus.Delivered) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319997));
-                    else if (status == PackageStatus.Unknown) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319552)) + GetPackageStatus(PackageStatus.Unknown);
+                    else if (status == PackageStatus.Undefined) msg += ValvoNia.Base.Traduction.TradWord(aps.aicm(319552)) + GetPackageStatus(PackageStatus.Undefined);
                     
                     if (ElnoRa.MessageBox.Show(msg, ValvoNia.Base.Traduction.TradWord(aps.aicm(323410)), messageImage, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {

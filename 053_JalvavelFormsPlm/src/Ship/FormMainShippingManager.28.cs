@@ -263,11 +263,11 @@ namespace Jalvavel.Forms.Plm.Ship
 					success = "In progress";
 					break;
 
-				case PackageStatus.Termine:
+				case PackageStatus.ProcessingDone:
 					success = "Done";
 					break;
 
-				case PackageStatus.EnPause:
+				case PackageStatus.OnHold:
 					success = "On hold";
 					break;
 

@@ -220,8 +220,8 @@ namespace Jalvavel.Forms.Plm.Ship
             
             this.sot.Initialize();
             this.sot.AddManager(ManagerType.Graphics);
-            this.sot.AddManager(ManagerType.Legend);
-            this.sot.CreateViewports(ViewportType.Dual, ManagerType.Graphics);
+            this.sot.AddManager(ManagerType.Anotation);
+            this.sot.CreateViewports(ViewportType.Twos, ManagerType.Graphics);
             // The setting decides whether the graphics manager gets a centered viewport or a
             // single one.
             if (Param.PreviewEyeshot2D)
@@ -230,9 +230,9 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else
             {
-                this.sot.CreateViewports(ViewportType.Unique, ManagerType.Graphics);
+                this.sot.CreateViewports(ViewportType.OneViewport, ManagerType.Graphics);
             }
-            this.sot.CreateViewports(ViewportType.Pdf, ManagerType.Legend);
+            this.sot.CreateViewports(ViewportType.Pdf, ManagerType.Anotation);
             return this.sot;
         }
         
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         gph = ((NormeLin.Plm.Part.Part_Base_Row)((NormeLin.Plm.Part.Part_Row)data)).Graphics;
                         // The representation options follow the part's profile section, read as a
                         // rectangle section.
-                        this.sot.Options.RepresentationOptions = this.soy.GetByProfil(((NormeLin.Plm.Part.Part_Row)data).PRF_CAT.ToProfileSection(SectionType.Rectangle));
+                        this.sot.Options.RepresentationOptions = this.soy.GetByProfil(((NormeLin.Plm.Part.Part_Row)data).PRF_CAT.ToProfileSection(SectionType.Rectangular));
                     }
                 }
 

@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     try
                     {
                         sot.LoadConfiguration(configuration);
-                        Log.WriteLog(LogEventType.Source, form.Language.GetString(Strings.Variabletype), form.Language.GetString(NormeLin.Plm.Compatibility.Messages.LoadingConfigurationFile), "");
+                        Log.WriteLog(LogEventType.Source, Strings.ResourceManager.GetString(Strings.Variabletype), Strings.ResourceManager.GetString(NormeLin.Plm.Compatibility.Messages.LoadingConfigurationFile), "");
                     }
                     catch { }
                 }

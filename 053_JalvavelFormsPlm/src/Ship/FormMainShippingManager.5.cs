@@ -279,11 +279,11 @@ namespace Jalvavel.Forms.Plm.Ship
             try
             {
                 string clause = null;
-                var filteredProperty = nameof(Project.state);
+                var filteredProperty = "COM_STATUT";
 
                 if (!selectedValue.IsNull())
                 {
-                    clause = $"{filteredProperty} IN " + selectedValue.ToStringClause() + " ";
+                    clause = $"{filteredProperty} IN (" + selectedValue.ToStringClause() + ") ";
                 }
 
                 var clauses = new List<string>();

@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     kId = snf.COM_ID.ToInt32(0);
 
                 if (kId != -1 && Param.DrawingStatus && sly == MainShippingFilter.ProjectFilter)
-                    Form.projectMgrStateFilterSelector.SaveLastSelectionUser(SpDefMap.EntityDefMap[ProjectTableDef.Name].FULL_NAME(), false);
+                    Form.projectMgrStateFilterSelector.SaveLastSelectionUser(Form.Name + "_ProjectMgrStateFilter", false);
 
                 // The parameter order (key, filter, package types, projects, has-key flag) must
                 // match what the packaging manager reads.
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (canOpen)
             {
-                lock1 = Lock_Factory.IsTableLockedForKeyByOther(Carriage_Row.TableName, sne.CAR_ID.ToString());
+                lock1 = Lock_Factory.IsTableLockedForKeyByOther("CARRIAGE", sne.CAR_ID.ToString());
                 canOpen = !lock1;
             }
 
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 var lisShippingIdAssociate = Shipment_Factory.GetShpIdsByCarId(sne.CAR_ID.ToInt32(0));
                 if (lisShippingIdAssociate.Count > 0)
                 {
-                    lock1 = Lock_Factory.IsTableLockedForKeyByOther(Shipment_Row.TableName, lisShippingIdAssociate);
+                    lock1 = Lock_Factory.IsTableLockedForKeyByOther("SHP_ID", lisShippingIdAssociate);
                     canOpen = !lock1;
                 }
                 else

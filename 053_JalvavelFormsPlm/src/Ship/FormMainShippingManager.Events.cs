@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm.Ship
             else
                 DefineSlashedPackageColumns();
 
-            if (ValvoNia.Base.Param.PackageComponentsView == PackageComponentsView.Combined)
+            if (ValvoNia.Base.Param.PackageComponentsView == PackageComponentsView.Both)
                 DefineCombinedPackageComponentColumns(null);
             else
             {

@@ -11,7 +11,11 @@ using NormeLin.Plm.Ship.Commons;
 using NormeLin.Plm.Ship.Shipment;
 using NormeLin.Plm.Ship.ShipmentComponentView;
 using NormeLin.Plm.Ship.ShipmentDet;
+using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
+using ElnoRa;
+using NormeLin.Plm.Ship.PackageView;
 
 namespace Jalvavel.Forms.Plm.Ship
 {
@@ -108,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Ship
         // State the other-version pieces (.7, .12, .16, .22, .Events) read and write and no piece of this version declares
         // (each with the type its use shows; object where only a null test is made). Nothing sets them but those pieces.
         private bool _Exporting, _HasOpeningErrors, _applyParamsJOB, _loadingParts, _loadingProductionParts, _validation;
-        private bool _generatingTask, _isSiteRegister, _liveChanged, _liveFiltering, _loading, bFormAdding;
+        private bool _generatingTask, _isSiteRegister, _liveChanged, _liveFiltering, _loading;
         private int _KeyId, _currentShipmentId, _customerLiveId, _projectLiveId, _levelFilterShp, _filterCustomerId;
         private int _suppressAvailableShipmentSearch;
         private int _partCount = -1; // .12 takes the first loaded count while it is -1
@@ -299,7 +303,7 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
         // Names of another version whose values no piece shows: the composition grid's column names (.14), the detail kind of a
-        // sub-assembly line (.14), the component search clauses (.22) and the shipment and carriage states of .20; each read throws.
+        // sub-assembly line (.14), the component search clauses (.22) and the carriage packing states (swu below); each read throws.
         private static class CTypeCol
         {
             internal static class package_content_view
@@ -324,12 +328,6 @@ namespace Jalvavel.Forms.Plm.Ship
             internal static string FilterByAssemblyParts => throw NotShown(nameof(FilterByAssemblyParts));
         }
 
-        private static class ShipmentStates
-        {
-            internal static int Progress => throw NotShown(nameof(Progress));
-            internal static int Done => throw NotShown(nameof(Done));
-        }
-
         private static class CarriagePackingStates
         {
             internal static int Packing => throw NotShown(nameof(Packing));
@@ -339,6 +337,112 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnShippingPlanning_SpDisposing(object sender, EventArgs e) { throw NotShown(nameof(OnShippingPlanning_SpDisposing)); }
         private void _FormRibbonDroitManager_SpDisposing(object sender, EventArgs e) { throw NotShown(nameof(_FormRibbonDroitManager_SpDisposing)); }
         private void OnSearchPackagingCompleted(Search.PackagingSearchResultArgs args) { throw NotShown(nameof(OnSearchPackagingCompleted)); }
+
+        // .20 (left out: its sxa is another version's body) holds the routines below, which the built pieces call (swu .15,
+        // swx .cs, swz .8/.31, sxb .31, sxa .cs); written here from its bodies (the sibling), sxa from .31's closure vr.
+
+        // The MEF association of the carriage before its save (carId > 0) or of the selected one (-1): the loader's Completed
+        // handler is vr's (it opens FormAssociateMefManager and calls sxb); the answer is vr's dr.
+        private DialogResult sxa(int carId = -1)
+        {
+            var closure = new vr { tfr = this, beforeSave = carId > 0, carId = carId, dr = DialogResult.OK };
+            if (this.sne != null)
+            {
+                base.SuspendBindingNormeLinBase = true;
+                if (closure.carId == -1)
+                    closure.carId = this.sne.CAR_ID.ToInt32(0);
+                var loader = new MefAssociationDataLoader(CurrentCompany.ID, closure.carId);
+                loader.Completed += closure.OnMefSearchCompleted;
+                loader.Load();
+            }
+            return closure.dr;
+        }
+
+        // Whether the rows selected in dgvSource may be moved into the carriage (.20's PKG_STA_Int: the carriage's package
+        // status, CAR_CHK).
+        private bool swu(SP_DataGridViewX dgvSource)
+        {
+            var list = new List<Func<bool>>();
+            bool anyPackage = false;
+            foreach (DataGridViewRow row in dgvSource.SelectedRows)
+            {
+                if (row.DataBoundItem is PackageView_Row)
+                    anyPackage = true;
+                if (row.DataBoundItem is ShipmentComponentView_Row view && !view.IsAssembly()
+                    && view.IsProduct() && this.smr.FindAss(view.DWG_ID.ToInt32(0), view.ASS_ID.ToInt32(0)) != null)
+                    return false;
+            }
+            list.Add(() => this.sne.CAR_ID.ToInt32(0) > 0);
+            list.Add(() => this.sne.CAR_CHK.ToInt32(0) == (int)CarriagePackingStates.Packing);
+            list.Add(() => this.sne.CAR_STA_Int == (int)CarriagePackingStates.Packing);
+            if (Param.PackageManagement)
+                list.Add(() => anyPackage);
+            foreach (Func<bool> func in list)
+                if (!func())
+                    return false;
+            return true;
+        }
+
+        // Clears both lock-suppression holders, then releases every lock the screen holds.
+        private void swx()
+        {
+            this.soi?.Clear();
+            this.soj?.Clear();
+            this.swy();
+        }
+
+        private void swy()
+        {
+            this.soh?.Clear();
+            this.soi?.RemoveLockSuppression();
+            this.soj?.RemoveLockSuppression();
+            if (this.sok != null && this.sok.Count > 0)
+            {
+                foreach (var lock_ in this.sok)
+                    if (lock_ != null && lock_.IsSet)
+                        lock_.Delete();
+                this.sok.Clear();
+            }
+            this.sol.Clear();
+        }
+
+        // The five panels' visibility from the mode, the selected tab and the content, the bar-code button, and the preview
+        // created on the first call.
+        private void swz()
+        {
+            this.spd = this.form.spDockingExtender.GetSpDockProperties(form.pnlPackages);
+            this.spe = this.form.spDockingExtender.GetSpDockProperties(form.pnlAssemblies);
+            this.spf = this.form.spDockingExtender.GetSpDockProperties(form.pnlParts);
+            this.spg = this.form.spDockingExtender.GetSpDockProperties(form.pnlAvailableShipments);
+            this.sph = this.form.spDockingExtender.GetSpDockProperties(form.pnlBars);
+            bool composition = !this.IsShipmentTabSelected() && form.spTabStrip1.SelectedTab == form.btnLevelComposition;
+            bool hasParts = composition && this.IsParent();
+            spd.DockPanel.SetVisibility(composition && Param.PackageManagement);
+            spe.DockPanel.SetVisibility(composition && Param.PackageComponentsView != PackageComponentsView.On && !hasParts);
+            spf.DockPanel.SetVisibility(composition && (this.IsAssemblyMenuSelected()
+                ? (this.GetBindingSource() is ShipmentComponentView_Table table && table.Count > 0)
+                : this.UseFilter()));
+            spg.DockPanel.SetVisibility(this.IsShipmentTabSelected() && IsDetailGridAllowed());
+            sph.DockPanel.SetVisibility(hasParts);
+            form.btnBarCodeInput.Enabled = (this.sly == MainShippingFilter.Subcontractor || this.sly == MainShippingFilter.AnyFilter
+                || this.sly == MainShippingFilter.MefFilter)
+                && this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && this.snf != null && this.snf.IsPendingOrPrepared();
+            this.SetCheckButtonsState();
+            if (this.form.pnlPreview.Controls.Count == 0)
+            {
+                this.form.pnlPreview.Controls.Add(InitPreviewShp2D());
+                this.loadPreviewConfigration();
+            }
+        }
+
+        // Restores the binding, drops the MEF association view and turns the control buttons back on.
+        private void sxb()
+        {
+            if (base.SuspendBindingNormeLinBase)
+                base.SuspendBindingNormeLinBase = false;
+            this.soe = null;
+            this.SetControlButtonsState(true);
+        }
 
         private static NotImplementedException NotShown(string name)
         {
@@ -368,21 +472,11 @@ namespace Jalvavel.Forms.Plm.Ship
     }
 }
 
-// Members of the shipping explorer tree and of the part's Strings that only this manager calls (DbTvShipExplorer and Strings
-// are to be made partial when the manager comes in).
+// Members of the shipping explorer tree and of the part's Strings that only this manager calls.
 namespace Jalvavel.Forms.Plm.Ship
 {
     public partial class DbTvShipExplorer
     {
-        /// <summary>The node the user selected (a filter, carriage or MEF node); no tree is loaded here, so none is.</summary>
-        public DevComponents.AdvTree.Node SelectedNode { get; private set; }
-
-        /// <summary>Raised when a load of the tree starts and ends, and when a node is selected or double-clicked (the main shipping screen reloads its level then).</summary>
-        public event System.EventHandler BeginLoad;
-        public event System.EventHandler EndLoad;
-        public event NodeShipExplorerEventHandler SelectionChanged;
-        public event NodeShipExplorerEventHandler NodeDoubleClick;
-
         /// <summary>
         /// Loads the tree for a filter level (or for one customer's or project's live shipments), with the carriage states to
         /// show (null: all) and whether incoming carriages show (the main shipping screen). The tree's loading is in no piece,
@@ -404,6 +498,9 @@ namespace Jalvavel.Forms.Plm
 {
     internal static partial class Strings
     {
+        // The name .30 reads its preview-configuration log line's kind by (another version's key; its own name, chosen).
+        internal const string Variabletype = nameof(Variabletype);
+
         // The search clauses (string.Format patterns) the main shipping manager's quantity check finds its component rows with (s33, shp).
         internal static class FormManagerShippingValidateQtyPackage
         {
@@ -418,4 +515,12 @@ namespace Jalvavel.Forms.Plm
             private static string Get(string name) => ResourceManager.GetString(nameof(FormManagerShippingValidateQtyPackage) + "_" + name, Culture);
         }
     }
+}
+
+// The hidden text .2 shows while the screen loads: it is read by a licence block of another version, not by an id, so
+// nothing can be handed on to ResourceStrings: the read throws (no text is written in its place).
+internal static partial class aps
+{
+  public static string aic(Jalvavel.Edition.Base.Block block) =>
+    throw new System.NotSupportedException("aps.aic(" + block + "): a hidden string with no id (not in the commit)");
 }

@@ -35,6 +35,9 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         ProgressTime = 107, // chosen
         ProgressNbrTime = 108, // chosen
         // Other-version member that 053's alarms/messages screen gives its workstation column's alarm/message bar; own value (chosen).
-        PositiveInductor = 109 // chosen
+        PositiveInductor = 109, // chosen
+        // (s33, shp) other-version kinds 053's main shipping manager gives its progress columns; own values (chosen).
+        ProgressMonitor = 110,
+        Progress = 111
     }
 }

@@ -1318,6 +1318,7 @@ namespace ValvoNia.Base.Enums
         PreProcess = 176,
         Exportation = 177,
         Operation = 178,
+        ContractTested = 179, // chosen (s33, shp)
     };
 
     /// <summary>
@@ -1570,7 +1571,11 @@ namespace ValvoNia.Base.Enums
         // The names 117's stock import (Bit IxveNia) takes its whole-database lock under (the service run and the
         // options screen's inventory run), so that a second run is refused while one is under way: a blocking lock.
         DB = Block,
-        BASE = Block
+        BASE = Block,
+        // (s33, shp) other-version lock kinds 053's main shipping manager takes and releases; own values (chosen).
+        Check = 8,
+        CarriageAndPackage = 9,
+        NotCarriageAndPackage = 10
     }
 
     /// <summary>
@@ -1814,6 +1819,8 @@ namespace ValvoNia.Base.Enums
         CadApp = Error,
         // Other-version name that 082's PlateNestingTechnosChecker logs each correction it made at (and counts from its runner's messages); own value (chosen).
         Fixed = 99,
+        // (s33, shp) other-version member 053's main shipping manager logs its loaded preview configuration at; own value (chosen).
+        Source = 100,
     }
 
     /// <summary>
@@ -2645,7 +2652,17 @@ namespace ValvoNia.Base.Enums
     {
         Assemblies = 0,
         Parts = 1,
-        Both = 2
+        Both = 2,
+        // (s33, shp) other-version views the main shipping manager reads; none of the three above means the same; chosen values
+        Globally = 3,
+        Count = 4,
+        Weight = 5,
+        NoComp = 6,
+        StandAndAssemblyWithComponent = 7,
+        Hide = 8,
+        On = 9,
+        OnlyComponentsFilteredByPackage = 10,
+        OnlyComponentsBySubcontractor = 11
     }
 
     /// <summary>
@@ -2756,6 +2773,13 @@ namespace ValvoNia.Base.Enums
         PKG_Undefined = -31, // chosen
         PKG_Opened = -32, // chosen
         PKG_PartiallyOpened = -33, // chosen
+        // (s33, shp) other-version statuses the main shipping manager sets; chosen values (no bit is free for the flag)
+        CsmShippingPackageStatusToDo = -34,
+        CsmShippingPackageStatusInProgress = -35,
+        CsmShippingPackageStatusPrinted = -36,
+        CsmShippingPackageStatusStockOut = -37,
+        CsmShippingPackageStatusShipOut = -38,
+        IndependantByCompatibleMode = -39,
         ModifiedSinceImport = 0x20000000,
         UndefinedLabourTime = 0x40000000,
         FlowTntError = unchecked((int)0x80000000)

@@ -25,6 +25,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that NormeLin.Plm's GestionT names; own value (chosen).
         AnPlm = 9,
         // Other-version member that NormeLin.Plm's Drawing_Row tests (a template project); own value (chosen).
-        TemplateProject = 10
+        TemplateProject = 10,
+        // (s33, shp) other-version kinds 053's main shipping manager keeps out of its project check; own values (chosen).
+        InternalExit = 11,
+        Trace = 12
     }
 }

@@ -40,5 +40,7 @@ namespace ValvoNia.Base.Enums
         SectionTextures,
         // Other-version member: the solid view in which 053's 3D cutting screen previews a solid part; own value (chosen).
         Solid,
+        // (s33, shp) other-version member: the mode 053's main shipping manager builds its 2D preview options with; own value (chosen).
+        Colored,
     }
 }

@@ -45,6 +45,15 @@ namespace ElnoRa.Data.Alridex.Production
         /// <summary>Whether a supervisor screen (rather than the send-to-production dialog) shows the view.</summary>
         public bool CalledBySupervisor { get; private set; }
 
+        /// <summary>Raised when the showing of a workstation starts (with the number of steps), at each step and at its end;
+        /// the supervisor drives its progress bar with them. No piece shows the showing, so nothing raises them yet.</summary>
+        public event StartDisplayWsEventHandler StartDisplayWs;
+        public event EventHandler PerformDisplayWs;
+        public event EventHandler StopDisplayWs;
+
+        /// <summary>Raised when another production entity is selected in the tree.</summary>
+        public event ProductionEntityChangedEventHandler ProductionEntityChanged;
+
         public void SetCalledBySupervisor()
         {
             CalledBySupervisor = true;

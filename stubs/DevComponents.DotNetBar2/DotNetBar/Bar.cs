@@ -209,6 +209,30 @@ namespace DevComponents.DotNetBar
 
         public eDotNetBarStyle Style { get; set; }
 
+        /// <summary>The bar as XML: its name, caption, visibility and dock tabs (as DotNetBarManager.Definition writes each bar).</summary>
+        public string Definition
+        {
+            get
+            {
+                var document = new System.Xml.XmlDocument();
+                System.Xml.XmlElement element = document.CreateElement("bar");
+                document.AppendChild(element);
+                element.SetAttribute("name", Name);
+                element.SetAttribute("text", Text);
+                element.SetAttribute("visible", Visible ? "1" : "0");
+                foreach (BaseItem item in Items)
+                {
+                    if (!(item is DockContainerItem))
+                        continue;
+                    System.Xml.XmlElement tab = document.CreateElement("item");
+                    tab.SetAttribute("name", item.Name);
+                    tab.SetAttribute("text", item.Text);
+                    element.AppendChild(tab);
+                }
+                return document.OuterXml;
+            }
+        }
+
         public bool TabNavigation { get; set; }
 
         public void RecalcLayout()

@@ -13,6 +13,18 @@ namespace DevComponents.DotNetBar
             _owner = owner;
         }
 
+        /// <summary>The tab of that name, or null.</summary>
+        public TabItem this[string name]
+        {
+            get
+            {
+                foreach (TabItem tab in this)
+                    if (tab.Name == name)
+                        return tab;
+                return null;
+            }
+        }
+
         protected override void InsertItem(int index, TabItem item)
         {
             base.InsertItem(index, item);

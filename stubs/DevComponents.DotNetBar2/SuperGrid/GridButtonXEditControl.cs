@@ -8,6 +8,9 @@ namespace DevComponents.DotNetBar.SuperGrid
     {
         public GridCell EditorCell { get; private set; }
 
+        /// <summary>How the button is stretched to fill its cell.</summary>
+        public StretchBehavior StretchBehavior { get; set; }
+
         public virtual void InitializeContext(GridCell cell, CellVisualStyle style)
         {
             EditorCell = cell;

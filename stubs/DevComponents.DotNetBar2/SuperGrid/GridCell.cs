@@ -45,6 +45,18 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool ReadOnly { get; set; }
 
+        /// <summary>The data item of the cell's row.</summary>
+        public object DataItem => GridRow?.DataItem;
+
+        /// <summary>The index of the cell's row among its panel's rows; -1 until the cell is in a row.</summary>
+        public int RowIndex => GridRow?.RowIndex ?? -1;
+
+        /// <summary>Asks the grid to show the cell's value again.</summary>
+        public void Update()
+        {
+            InvalidateRender();
+        }
+
         public bool AllowEdit { get; set; } = true;
 
         /// <summary>The text the cell's info image shows as a tip.</summary>
@@ -81,6 +93,9 @@ namespace DevComponents.DotNetBar.SuperGrid
         public void EndEdit()
         {
         }
+
+        /// <summary>The control that draws the cell: the stand-in draws with the cell's editor.</summary>
+        public IGridCellEditControl RenderControl => EditControl;
 
         /// <summary>The editor type that draws the cell.</summary>
         public Type RenderType { get; set; }

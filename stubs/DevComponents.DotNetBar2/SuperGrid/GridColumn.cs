@@ -6,7 +6,7 @@ using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace DevComponents.DotNetBar.SuperGrid
 {
-    public class GridColumn
+    public class GridColumn : GridElement
     {
         public GridColumn()
         {
@@ -22,6 +22,14 @@ namespace DevComponents.DotNetBar.SuperGrid
         public string Text { get; set; } = "";
 
         public string HeaderText { get; set; }
+
+        /// <summary>The tip shown over the column's header.</summary>
+        public string ToolTip { get; set; }
+
+        /// <summary>The column's place in the display order (-1: at its index).</summary>
+        public int DisplayIndex { get; set; } = -1;
+
+        public ColumnHeaderVisualStyles HeaderStyles { get; } = new ColumnHeaderVisualStyles();
 
         /// <summary>The name of the data item's property the column shows.</summary>
         public string DataPropertyName { get; set; }

@@ -10,5 +10,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public bool Visible { get; set; } = true;
 
         public int RowHeight { get; set; }
+
+        public int MinRowHeight { get; set; }
     }
 }

@@ -10,6 +10,10 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public Point LocationRelative { get; set; }
 
+        public object Tag { get; set; }
+
+        public bool Visible { get; set; } = true;
+
         /// <summary>Asks the grid to draw the element again.</summary>
         public virtual void InvalidateRender()
         {

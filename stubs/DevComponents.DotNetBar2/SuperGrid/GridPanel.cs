@@ -17,6 +17,20 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public bool MultiSelect { get; set; } = true;
 
+        public bool AllowEdit { get; set; } = true;
+
+        public bool AllowRowResize { get; set; }
+
+        public bool AllowSelection { get; set; } = true;
+
+        public RelativeSelection InitialSelection { get; set; } = RelativeSelection.Primary;
+
+        public bool ShowColumnHeader { get; set; } = true;
+
+        public bool ShowRowHeaders { get; set; } = true;
+
+        public SortLevel SortLevel { get; set; } = SortLevel.Root;
+
         public string Name { get; set; }
 
         public bool AllowRowDelete { get; set; } = true;

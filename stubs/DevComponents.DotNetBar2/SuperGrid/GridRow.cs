@@ -15,11 +15,15 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public int RowIndex { get; internal set; } = -1;
 
+        /// <summary>The row's index among its panel's rows (as RowIndex).</summary>
+        public int Index => RowIndex;
+
+        /// <summary>The text shown in the row's header.</summary>
+        public string RowHeaderText { get; set; }
+
         public bool ShowCheckBox { get; set; }
 
         public int RowHeight { get; set; }
-
-        public object Tag { get; set; }
 
         /// <summary>The data-source item the row shows; the stand-in binds no data source, so rows it makes hold none.</summary>
         public object DataItem { get; set; }

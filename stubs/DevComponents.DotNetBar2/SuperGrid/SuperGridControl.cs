@@ -32,5 +32,17 @@ namespace DevComponents.DotNetBar.SuperGrid
         public string LicenseKey { get; set; }
 
         public event EventHandler<GridGetCellRangesEventArgs> GetCellRanges;
+
+        /// <summary>Raised on a click on a cell. The stand-in draws no cells, so no click reaches it.</summary>
+        public event EventHandler<GridCellClickEventArgs> CellClick;
+
+        public event EventHandler<GridCellEventArgs> CellMouseEnter;
+
+        public event EventHandler<GridCellEventArgs> CellMouseLeave;
+
+        public event EventHandler<GridColumnHeaderDoubleClickEventArgs> ColumnHeaderDoubleClick;
+
+        /// <summary>Raised after a column was moved to another display position.</summary>
+        public event EventHandler<GridColumnEventArgs> ColumnMoved;
     }
 }

@@ -5,6 +5,8 @@ namespace NormeLin.Plm.Ship.Carriage
         Success,
         MissingCompanyAddress,
         MissingShipmentAddress,
-        Undefined
+        Undefined,
+        // (s33, shp) other-version member: 053's main shipping manager shows a message for it (no carriage); own value (chosen).
+        EmptyCarriage
     }
 }

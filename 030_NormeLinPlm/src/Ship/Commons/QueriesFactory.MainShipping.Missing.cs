@@ -122,11 +122,5 @@ namespace NormeLin.Plm.Ship.Commons
         {
             throw new NotSupportedException("QueriesFactory.GetProjectWeight: its body did not come with the commit");
         }
-
-        /// <summary>The last workstation a part or assembly went through (the main shipping screen's composition tooltip).</summary>
-        public static DataTable GetPartLastWS(bool isAssembly, int pceId, int dwgId, int assId, int mefId)
-        {
-            throw new NotSupportedException("QueriesFactory.GetPartLastWS: its body did not come with the commit");
-        }
     }
 }

@@ -8,7 +8,7 @@ namespace NormeLin.Plm.Ship.Commons
     /// The pattern queries and weight look-ups of the shipping screens. Their text did not come with the
     /// commit: each form throws NotSupportedException when reached.
     /// </summary>
-    public static class QueriesFactory
+    public static partial class QueriesFactory
     {
         /// <summary>Command timeout of the shipment detail queries: the connection manager's default.</summary>
         public const int DefaultCommandTimeout = ConnexionManager.DefaultCommandTimeout;
@@ -53,7 +53,7 @@ namespace NormeLin.Plm.Ship.Commons
             throw new NotSupportedException("QueriesFactory.GetSdOfMef: its body did not come with the commit");
         }
 
-        public static DataView GetShipmentsListDrawing(ConnectionMsSql cnxObject, HashSet<int> shpIds)
+        public static DataView GetShipmentsListDrawing(ConnectionFlavorBase cnxObject, HashSet<int> shpIds)
         {
             throw new NotSupportedException("QueriesFactory.GetShipmentsListDrawing: its body did not come with the commit");
         }
@@ -131,7 +131,7 @@ namespace NormeLin.Plm.Ship.Commons
             throw new NotSupportedException("QueriesFactory.GetPackagesLiv: its body did not come with the commit");
         }
 
-        /// <summary>The last workstation a part or assembly went through (the packaging screen's workstation cell).</summary>
+        /// <summary>The last workstation a part or assembly went through (the packaging screen's workstation cell, the main shipping screen's composition tooltip).</summary>
         public static DataTable GetPartLastWS(bool isAssembly, int pceId, int dwgId, int assId, int mefId)
         {
             throw new NotSupportedException("QueriesFactory.GetPartLastWS: its body did not come with the commit");

@@ -18,7 +18,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme.ItemList
     /// all computed properties never notify, so bound displays see their new values only when they
     /// refresh for some other reason.
     /// </summary>
-    public class WSSupervisorData : INotifyPropertyChanged
+    public partial class WSSupervisorData : INotifyPropertyChanged
     {
         #region Fields
 

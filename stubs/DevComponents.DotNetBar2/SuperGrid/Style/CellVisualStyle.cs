@@ -14,6 +14,21 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
 
         public Tbool AllowMultiLine { get; set; }
 
+        /// <summary>The image drawn in the cell, where ImageAlignment places it; null draws none.</summary>
+        public Image Image { get; set; }
+
+        public Alignment ImageAlignment { get; set; }
+
+        /// <summary>The space kept around the image.</summary>
+        public Padding ImagePadding { get; set; }
+
+        /// <summary>The space kept between the cell's border and its content.</summary>
+        public Padding Padding { get; set; }
+
+        public BorderColor BorderColor { get; set; }
+
+        public Thickness BorderThickness { get; set; }
+
         /// <summary>A new style with the same colours, font, alignment and background colours.</summary>
         public CellVisualStyle Copy()
         {
