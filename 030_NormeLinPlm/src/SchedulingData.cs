@@ -12,7 +12,7 @@ namespace NormeLin.Plm
     /// <summary>
     /// Table
     /// </summary>
-    public class Scheduling_Table : Table<Scheduling_Row>
+    public partial class Scheduling_Table : Table<Scheduling_Row>
     {
       
 
@@ -176,7 +176,7 @@ WHERE {c_idCommFil} AND {c_idDwgFil} AND {c_jobFil} AND {c_idFasFil}
         "WS_ID={this.WS_ID}, " +
         "PCS_ID={this.PCS_ID}, " +
         "SCH_QTY={this.SCH_QTY}")]
-    public class Scheduling_Row : Row
+    public partial class Scheduling_Row : Row
     {
         public object SCH_ID
         {

@@ -3,7 +3,7 @@
 /// hands the id on to the ResourceStrings runtime linked into this project. Some tables pass the
 /// text shown beside the id as a second argument; the lookup still goes by the id alone.
 /// </summary>
-internal static class lm
+internal static partial class lm
 {
   public static string iwe(int id) => ResourceStrings.Get(id);
 

@@ -191,6 +191,8 @@ namespace ElnoRa
         // the status column of 053's part-selection control (SelectionPart), another version's member; the cell draws no icon for it (chosen)
         SP_IMAGE_DOCUMENT,
         // the image column of 053's nesting preview (CurrentNestingPreview: the monitor grid of a bar or a plate nesting), other-version members; the cell draws no icon for them (chosen)
-        NestingBar, NestingPlate
+        NestingBar, NestingPlate,
+        // the bar-state column of 053's workload scheduling grids (FormWorkloadSchedulingManager), another version's member; the cell draws no icon for it (chosen)
+        TranchingRowsStatus
     }
 }

@@ -20,7 +20,6 @@ using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.StockView;
 using NormeLin.Plm.Nesting;
 using NormeLin.Base.Storage;
-using Jalvavel.Logic.Plm.Stock;
 using Jalvavel.Processes.Api.Model;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
@@ -58,9 +57,9 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       get
       {
-        if (yrr == null)
-          yrr = Project_Factory.GetByCpyId(CurrentCompany.ID, true);
-        return yrr;
+        if (_projects == null)
+          _projects = Project_Factory.GetByCpyId(CurrentCompany.ID, true);
+        return _projects;
       }
       
     }
@@ -68,9 +67,9 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       get
       {
-        if (yrs == null)
-          yrs = Drawing_Factory.GetAll();
-        return yrs;
+        if (_drawings == null)
+          _drawings = Drawing_Factory.GetAll();
+        return _drawings;
       }
       
     }
@@ -78,8 +77,8 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       set
       {
-        yrn = value;
-        ysi.MaterialTable = yrn;
+        _materials = value;
+        tvStockExp.MaterialTable = _materials;
       }
       
     }
@@ -87,16 +86,16 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       set
       {
-        yro = value;
-        ysi.ProfileTable = yro;
+        _profiles = value;
+        tvStockExp.ProfileTable = _profiles;
       }
     }
     public Treatment_Table TreatmentTable
     {
       set
       {
-        yrp = value;
-        ysi.TreatmentTable = yrp;
+        _treatments = value;
+        tvStockExp.TreatmentTable = _treatments;
       }
       
     }
@@ -104,56 +103,56 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       set
       {
-        yrq = value;
-        ysi.CountryTable = yrq;
-        if (yrh != null)
-          yrh.SPTable = yrq;
+        _countries = value;
+        tvStockExp.CountryTable = _countries;
+        if (_colPreAllocation2 != null)
+          _colPreAllocation2.SPTable = _countries;
       }
     }
     // Source Table for in the warehouse explorer
     public StockViewTable NestDorrevikViewTable
     {
-      get { return ypt; }
+      get { return _stockTable; }
       // Assigning the same table again does nothing; a new table gets a fresh BindingSource shared
       // by the tree and the grid.
       set
       {
-        if (ypt != value)
+        if (_stockTable != value)
         {
-          ypt = value;
-          if (ypt != null)
+          _stockTable = value;
+          if (_stockTable != null)
           {
-            ypr = new BindingSource();
+            _bsNestdet = new BindingSource();
             // ListChanged is hooked before DataSource is set, so the reset raised by binding
             // reaches the handler.
-            ypr.ListChanged += new ListChangedEventHandler(mBsStock_ListChanged);
-            ypr.DataSource = ypt;
-            ysi.DataSource = ypr;
-            this.DataGridView.DataSource = ypr;
-            ypr.CurrentChanged += new EventHandler(mBsStock_CurrentChanged);
-            ypp = ypt.NestingRow;
-            if (ypp != null)
+            _bsNestdet.ListChanged += new ListChangedEventHandler(OnBsStockListChanged);
+            _bsNestdet.DataSource = _stockTable;
+            tvStockExp.DataSource = _bsNestdet;
+            this.DataGridView.DataSource = _bsNestdet;
+            _bsNestdet.CurrentChanged += new EventHandler(RaiseBsStockCurrentChanged);
+            _defaultRow = _stockTable.NestingRow;
+            if (_defaultRow != null)
             {
               // With a nesting row, the material, treatment and profile lists are limited to that
               // nesting's ID; without one, only rows with no MAT_DELETED value are offered.
-              yqf.Requete = Material_Factory.RequestGetForNesting(Convert.ToInt32(ypp.NES_ID));
-              yqg.Requete = Treatment_Factory.RequestGetForNesting(Convert.ToInt32(ypp.NES_ID));
-              yqe.Requete = Profile_Factory.RequestGetForNesting(Convert.ToInt32(ypp.NES_ID));
+              _colMaterial.Requete = Material_Factory.RequestGetForNesting(Convert.ToInt32(_defaultRow.NES_ID));
+              _colTreatment.Requete = Treatment_Factory.RequestGetForNesting(Convert.ToInt32(_defaultRow.NES_ID));
+              _colDescription.Requete = Profile_Factory.RequestGetForNesting(Convert.ToInt32(_defaultRow.NES_ID));
             }
             else
             {
-              yqf.Requete = "(MAT_DELETED IS NULL)";
-              yqg.Requete = "(MAT_DELETED IS NULL)";
-              yqe.Requete = "(MAT_DELETED IS NULL)";
+              _colMaterial.Requete = "(MAT_DELETED IS NULL)";
+              _colTreatment.Requete = "(MAT_DELETED IS NULL)";
+              _colDescription.Requete = "(MAT_DELETED IS NULL)";
             }
           }
           else
           {
             // Clearing to null only detaches the existing BindingSource, leaving its handlers and
             // bound views in place; clearing before any table was bound throws.
-            if (ypr != null)
+            if (_bsNestdet != null)
             {
-              ypr.DataSource = null;
+              _bsNestdet.DataSource = null;
             }
             else
             {
@@ -163,8 +162,8 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
       }
     }
-    public SP_DataGridView DataGridView { get { return ysl; } }
-    private NestingType mNestingType = NestingType.ExportCrate;
+    public SP_DataGridView DataGridView { get { return normeLinGridView1; } }
+    private NestingType mNestingType = NestingType.Bar;
     public NestingType NestingType
     {
       get
@@ -178,73 +177,73 @@ namespace Jalvavel.Forms.Plm.Nesting
         if (mNestingType != value)
         {
           mNestingType = value;
-          ysi.NestingType = mNestingType;
+          tvStockExp.NestingType = mNestingType;
         }
         // These columns are read-only on new rows in every mode.
-        ysl.SetNewRowReadOnlyProperty(new string[] { "NS_LENGTH", "NS_WIDTH", "NS_HEIGHT", "NS_WEIGHT", "ST_COUNTRY", "NS_SUPPLIER", "SLP_DESIGNATION" });
+        normeLinGridView1.SetNewRowReadOnlyProperty(new string[] { "NS_LENGTH", "NS_WIDTH", "NS_HEIGHT", "NS_WEIGHT", "ST_COUNTRY", "NS_SUPPLIER", "SLP_DESIGNATION" });
 
-        if (mNestingType == NestingType.ExportCrate)
+        if (mNestingType == NestingType.Bar)
         {
           // In ExportCrate mode, whether material and treatment are distinct comes from Param, and
           // material name is required only when material is distinct.
-          ypv = Param.MebDistinctMaterial;
-          ypw = Param.MebDistinctTreatment;
+          _isLoaded = Param.MebDistinctMaterial;
+          _isManual = Param.MebDistinctTreatment;
 
-          if (ypv)
-            ysl.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_MATERIAL_NAME", "ST_HEIGHT", "NS_CODE_BAR" });
+          if (_isLoaded)
+            normeLinGridView1.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_MATERIAL_NAME", "ST_HEIGHT", "NS_CODE_BAR" });
           else
-            ysl.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_HEIGHT", "NS_CODE_BAR" });
+            normeLinGridView1.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_HEIGHT", "NS_CODE_BAR" });
         }
-        else if (mNestingType == NestingType.Rack)
+        else if (mNestingType == NestingType.Plate)
         {
           // Rack mode always treats material as distinct and also requires ST_ID_MNR.
-          ypv = true;
-          ypw = false;
+          _isLoaded = true;
+          _isManual = false;
 
-          if (ypv)
-            ysl.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_MATERIAL_NAME", "ST_HEIGHT", "ST_ID_MNR", "NS_CODE_BAR" });
+          if (_isLoaded)
+            normeLinGridView1.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_MATERIAL_NAME", "ST_HEIGHT", "ST_ID_MNR", "NS_CODE_BAR" });
           else
-            ysl.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_HEIGHT", "ST_ID_MNR", "NS_CODE_BAR" });
+            normeLinGridView1.SetNewRowChampObligatoire(new string[] { "NS_NAME", "ST_HEIGHT", "ST_ID_MNR", "NS_CODE_BAR" });
         }       
         else
         {
-          ypv = false;
-          ypw = false;
+          _isLoaded = false;
+          _isManual = false;
           // Other modes have no required fields on new rows.
-          ysl.SetNewRowChampObligatoire(null);
+          normeLinGridView1.SetNewRowChampObligatoire(null);
         }
-        if (yqk != null)
-          yqk.Visible = (mNestingType == NestingType.Rack);
-        btnBuildRaboutage.Visible = mNestingType == NestingType.ExportCrate;
-        if (yqx != null)
-          yqx.Visible = (mNestingType == NestingType.Rack);
-        if (yra != null)
-          yra.Visible = (mNestingType == NestingType.Rack);
-        if (yqz != null)
-          yqz.Visible = (mNestingType == NestingType.Rack);
+        if (_colMass != null)
+          _colMass.Visible = (mNestingType == NestingType.Plate);
+        btnBuildRaboutage.Visible = mNestingType == NestingType.Bar;
+        if (_colLastmoddat != null)
+          _colLastmoddat.Visible = (mNestingType == NestingType.Plate);
+        if (_colBBoxDx != null)
+          _colBBoxDx.Visible = (mNestingType == NestingType.Plate);
+        if (_colProofNo != null)
+          _colProofNo.Visible = (mNestingType == NestingType.Plate);
       }
     }
     public Nestdet_Table NestDetTable
     {
-      get { return ypu; }
+      get { return _nestdetTable; }
       set
       {
-        if (ypu != value)
+        if (_nestdetTable != value)
         {
-          ypu = value;
+          _nestdetTable = value;
         }
       }
     }
     public Storage_Table StorageTable
     {
-      get { return yrl; }
+      get { return _storages; }
       set
       {
-        yrl = value;
-        ysi.StorageTable = yrl;
-        // A null table leaves yrk at its previous value.
-        if (yrl != null)
-          yrk = yrl.Count > 0;
+        _storages = value;
+        tvStockExp.StorageTable = _storages;
+        // A null table leaves _stockLoaded at its previous value.
+        if (_storages != null)
+          _stockLoaded = _storages.Count > 0;
       }
     }
     public Location_Table LocationTable
@@ -253,69 +252,69 @@ namespace Jalvavel.Forms.Plm.Nesting
       {
         // Loaded once on first read and cached; the constructor reads it, so the load happens at
         // construction.
-        if (yrm == null)
-          yrm = Location_Factory.GetLocationWithStorage(CurrentCompany.ID);
-        return yrm;
+        if (_locations == null)
+          _locations = Location_Factory.GetLocationWithStorage(CurrentCompany.ID);
+        return _locations;
       }
     }
     public BindingSource BsStock
     {
-      get { return ypr; }
+      get { return _bsNestdet; }
     }
     public int LnkIDExport
     {
-      get { return yrt; }
-      set { yrt = value; }
+      get { return _nextFlag; }
+      set { _nextFlag = value; }
     }
 
     public bool TvStockMultiSelect
     {
       set
       {
-        if (this.ysi.MultiSelect != value)
-          this.ysi.MultiSelect = value;
+        if (this.tvStockExp.MultiSelect != value)
+          this.tvStockExp.MultiSelect = value;
       }
-      get { return this.ysi.MultiSelect; }
+      get { return this.tvStockExp.MultiSelect; }
     }
     public bool MultiEdit
     {
-      get { return ypn; }
+      get { return _readOnly; }
     }
     public MultiStockItem MultiStockItem
     {
-      get { return ypo; }
+      get { return _selectedPart; }
     }
     public bool AllowMaterialChangeOnStockView
     {
-      set { yrx = value; }
-      get { return yrx; }
+      set { _initializing = value; }
+      get { return _initializing; }
     }
     public StockType? DefaultStockType
     {
-      set { ysg = value; }
-      get { return ysg; }
+      set { _stockType = value; }
+      get { return _stockType; }
     }
 
     public DorrevikExplorer()
     {
       InitializeComponent();
-      this.ysl.SP_ContextMenuBar = ysn;
-      this.ysl.SP_ContextMenuName = "Plan";
-      this.ysj.SelectedTab = ysk;
+      this.normeLinGridView1.SP_ContextMenuBar = contextMenuBar1;
+      this.normeLinGridView1.SP_ContextMenuName = "Plan";
+      this.tabStrip1.SelectedTab = tabItem1;
       // The field starts as ExportCrate, so assigning Stock here takes the change branch and
       // passes the mode to the tree.
-      this.NestingType = NestingType.Stock;
-      this.ysi.ProjectTable = this.ProjectTable;
-      this.ysi.DrawingTable = this.DrawingTable;
-      this.ysi.LocationTable = this.LocationTable;
-      this.ysi.StorageTable = this.StorageTable;
-      // yrw is true only when supplies management is licensed, the company manages stock, and
+      this.NestingType = NestingType.None;
+      this.tvStockExp.ProjectTable = this.ProjectTable;
+      this.tvStockExp.DrawingTable = this.DrawingTable;
+      this.tvStockExp.LocationTable = this.LocationTable;
+      this.tvStockExp.StorageTable = this.StorageTable;
+      // _resetSelected is true only when supplies management is licensed, the company manages stock, and
       // StockLinkId is zero or less.
       if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement) && ValvoNia.Base.CurrentCompany.StockManagement)
-        yrw = ValvoNia.Base.Param.StockLinkId <= 0;
+        _resetSelected = ValvoNia.Base.Param.StockLinkId <= 0;
       else
-        yrw = false;
-      ysw.Visible = yrw;
+        _resetSelected = false;
+      buttonItem9.Visible = _resetSelected;
       SetToPrevDisp();
     }
 

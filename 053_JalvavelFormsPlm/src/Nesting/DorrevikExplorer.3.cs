@@ -22,28 +22,28 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void InitEvents()
         {
-            _dorrevikSearch.ToolBarVisibleChanged += _dorrevikSearch_ToolBarVisibleChanged;
-            _dgdv1.Load += SP_DataGridView1_Load;
-            _dgdv1.CellBeginEdit += _dgdv1_CellBeginEdit;
-            _dorrevikSearch.NestDorrevikDoubleClick += _dorrevikSearch_NestDorrevikDoubleClick;
+            tvStockExp.ToolBarVisibleChanged += _dorrevikSearch_ToolBarVisibleChanged;
+            normeLinGridView1.Load += SP_DataGridView1_Load;
+            normeLinGridView1.CellBeginEdit += _dgdv1_CellBeginEdit;
+            tvStockExp.NestDorrevikDoubleClick += _dorrevikSearch_NestDorrevikDoubleClick;
             contextMenuBar1.PopupOpen += contextMenu_PopupOpen;
-            _dgdv1.ShowToolBarChanged += _dgdv1_ShowToolBarChanged;
-            _dgdv1.DataGridViewDragStart += _dgdv1_DataGridViewDragStart;
+            normeLinGridView1.ShowToolBarChanged += _dgdv1_ShowToolBarChanged;
+            normeLinGridView1.DataGridViewDragStart += _dgdv1_DataGridViewDragStart;
             btnPasteDorrevik.Click += btnPasteDorrevik_Click;
             btnCopyDorrevik.Click += btnCopyDorrevik_Click;
             btnConsole.Click += btnConsole_Click;
-            _dgdv1.QueryContinueDrag += _dgdv1_QueryContinueDrag;
-            _dgdv1.CellEndEdit += _dgdv1_CellEndEdit;
+            normeLinGridView1.QueryContinueDrag += _dgdv1_QueryContinueDrag;
+            normeLinGridView1.CellEndEdit += _dgdv1_CellEndEdit;
             btnCopyRaboutage.Click += btnCopyRaboutage_Click;
             btnOpen.Click += btnOpen_Click;
-            _dorrevikSearch.BeforeNodeDragStart += _dorrevikSearch_BeforeNodeDragStart;
-            _dgdv1.DataGridViewKeyPressEnter += _dgdv1_DataGridViewKeyPressEnter;
-            _dgdv1.ClickBtnNew += _dgdv1_ClickBtnNew;
-            _dorrevikSearch.BtnAddClic += BtnAdd;
-            _dgdv1.CellDoubleClick += _dgdv1_CellDoubleClick;
-            _dgdv1.SelectionChanged += _dgdv1_SelectionChanged;
+            tvStockExp.BeforeNodeDragStart += _dorrevikSearch_BeforeNodeDragStart;
+            normeLinGridView1.DataGridViewKeyPressEnter += _dgdv1_DataGridViewKeyPressEnter;
+            normeLinGridView1.ClickBtnNew += _dgdv1_ClickBtnNew;
+            tvStockExp.BtnAddClic += BtnAdd;
+            normeLinGridView1.CellDoubleClick += _dgdv1_CellDoubleClick;
+            normeLinGridView1.SelectionChanged += _dgdv1_SelectionChanged;
             btnNewCount.Click += btnNewCount_Click;
-            _dorrevikSearch.QueryContinueDrag += _dorrevikSearch_QueryContinueDrag;
+            tvStockExp.QueryContinueDrag += _dorrevikSearch_QueryContinueDrag;
         }
 
         /// <summary>
@@ -52,28 +52,28 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void RemoveEvents()
         {
-            _dorrevikSearch.ToolBarVisibleChanged -= _dorrevikSearch_ToolBarVisibleChanged;
-            _dgdv1.QueryContinueDrag -= _dgdv1_QueryContinueDrag;
+            tvStockExp.ToolBarVisibleChanged -= _dorrevikSearch_ToolBarVisibleChanged;
+            normeLinGridView1.QueryContinueDrag -= _dgdv1_QueryContinueDrag;
             btnCopyDorrevik.Click -= btnCopyDorrevik_Click;
-            _dgdv1.ClickBtnNew -= _dgdv1_ClickBtnNew;
-            _dorrevikSearch.NestDorrevikDoubleClick -= _dorrevikSearch_NestDorrevikDoubleClick;
+            normeLinGridView1.ClickBtnNew -= _dgdv1_ClickBtnNew;
+            tvStockExp.NestDorrevikDoubleClick -= _dorrevikSearch_NestDorrevikDoubleClick;
             btnCopyRaboutage.Click -= btnCopyRaboutage_Click;
-            _dgdv1.SelectionChanged -= _dgdv1_SelectionChanged;
-            _dgdv1.DataGridViewDragStart -= _dgdv1_DataGridViewDragStart;
-            _dgdv1.Load -= SP_DataGridView1_Load;
+            normeLinGridView1.SelectionChanged -= _dgdv1_SelectionChanged;
+            normeLinGridView1.DataGridViewDragStart -= _dgdv1_DataGridViewDragStart;
+            normeLinGridView1.Load -= SP_DataGridView1_Load;
             btnNewCount.Click -= btnNewCount_Click;
-            _dgdv1.DataGridViewKeyPressEnter -= _dgdv1_DataGridViewKeyPressEnter;
+            normeLinGridView1.DataGridViewKeyPressEnter -= _dgdv1_DataGridViewKeyPressEnter;
             btnPasteDorrevik.Click -= btnPasteDorrevik_Click;
-            _dorrevikSearch.QueryContinueDrag -= _dorrevikSearch_QueryContinueDrag;
-            _dorrevikSearch.BeforeNodeDragStart -= _dorrevikSearch_BeforeNodeDragStart;
+            tvStockExp.QueryContinueDrag -= _dorrevikSearch_QueryContinueDrag;
+            tvStockExp.BeforeNodeDragStart -= _dorrevikSearch_BeforeNodeDragStart;
             contextMenuBar1.PopupOpen -= contextMenu_PopupOpen;
-            _dgdv1.ShowToolBarChanged -= _dgdv1_ShowToolBarChanged;
+            normeLinGridView1.ShowToolBarChanged -= _dgdv1_ShowToolBarChanged;
             btnConsole.Click -= btnConsole_Click;
-            _dgdv1.CellDoubleClick -= _dgdv1_CellDoubleClick;
-            _dgdv1.CellBeginEdit -= _dgdv1_CellBeginEdit;
-            _dgdv1.CellEndEdit -= _dgdv1_CellEndEdit;
+            normeLinGridView1.CellDoubleClick -= _dgdv1_CellDoubleClick;
+            normeLinGridView1.CellBeginEdit -= _dgdv1_CellBeginEdit;
+            normeLinGridView1.CellEndEdit -= _dgdv1_CellEndEdit;
             btnOpen.Click -= btnOpen_Click;
-            _dorrevikSearch.BtnAddClic -= BtnAdd;
+            tvStockExp.BtnAddClic -= BtnAdd;
         }
 
         /// <summary>
@@ -83,17 +83,17 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void _dorrevikSearch_ToolBarVisibleChanged(object sender, EventArgs e)
         {
             if (!_isLoading)
-                _dgdv1.ShowToolBar = _dorrevikSearch.ToolBarVisible;
+                normeLinGridView1.ShowToolBar = tvStockExp.ToolBarVisible;
         }
 
         private void BtnAdd(object sender, EventArgs e)
         {
-            ManageAdd(State.New);
+            OpenNestDorrevikManager(ContextMenu.New);
         }
 
         private void _dorrevikSearch_NestDorrevikDoubleClick(object sender, EventArgs e)
         {
-            ManageAdd(State.Open);
+            OpenNestDorrevikManager(ContextMenu.Open);
         }
 
         /// <summary>
@@ -114,22 +114,22 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void _dgdv1_ShowToolBarChanged(object sender, EventArgs e)
         {
             if (!_isLoading)
-                _dorrevikSearch.ToolBarVisible = _dgdv1.ShowToolBar;
+                tvStockExp.ToolBarVisible = normeLinGridView1.ShowToolBar;
         }
 
         private void _dgdv1_DataGridViewKeyPressEnter(object sender, EventArgs e)
         {
-            ManageAdd(State.Open);
+            OpenNestDorrevikManager(ContextMenu.Open);
         }
 
         private void _dgdv1_ClickBtnNew(object sender, EventArgs e)
         {
-            ManageAdd(State.New);
+            OpenNestDorrevikManager(ContextMenu.New);
         }
 
         private void _dgdv1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            ManageAdd(State.Open);
+            OpenNestDorrevikManager(ContextMenu.Open);
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void SP_DataGridView1_Load(object sender, EventArgs e)
         {
             _isLoading = true;
-            _dorrevikSearch.ToolBarVisible = _dgdv1.ShowToolBar;
+            tvStockExp.ToolBarVisible = normeLinGridView1.ShowToolBar;
         }
 
         /// <summary>
@@ -163,16 +163,16 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (e.ColumnIndex == _dbsPrf.Index)
             {
-                _dbsPrf.Requete = Project_Factory.RequestGetByNesId(_nst.NES_ID.ToInt32(0));
+                _dbsPrf.Requete = Project_Factory.RequestGetByNesId(_defaultRow.NES_ID.ToInt32(0));
             }
             else if (Param.DrawingReservation == true)
             {
                 if (e.ColumnIndex == _dbsDraw.Index)
                 {
                     // Filters the drawings by the COM_ID of the row being edited.
-                    var irw = _bds.Current as StockViewRow;
+                    var irw = _bsNestdet.Current as StockViewRow;
                     _dbsDraw.Requete = Drawing_Factory.RequestDrawingForNesting(
-                        _nst.NES_ID.ToInt32(0), irw.COM_ID.ToInt32(-1));
+                        _defaultRow.NES_ID.ToInt32(0), irw.COM_ID.ToInt32(-1));
                 }
             }
         }
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (_pasteEvent)
             {
-                StockViewRow SelectedRow = _bds.Current as StockViewRow;
+                StockViewRow SelectedRow = _bsNestdet.Current as StockViewRow;
                 if (SelectedRow is null)
                     throw new InvalidOperationException();
                 BdLock(SelectedRow.PRF_ID.ToString());
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void Raboutage_Click(object sender, EventArgs e)
         {
-            ManageAdd(State.NewRaboutage);
+            OpenNestDorrevikManager(ContextMenu.NewRaboutage);
         }
 
         /// <summary>
@@ -220,9 +220,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void CopyRows(object sender, EventArgs e)
         {
-            for (int i = 0; i < _dgdv1.SelectedRow.Count; i++)
+            for (int i = 0; i < normeLinGridView1.SelectedRow.Count; i++)
             {
-                if (_dgdv1.SelectedRow[i].DataBoundItem is StockViewRow irw && irw != null)
+                if (normeLinGridView1.SelectedRow[i].DataBoundItem is StockViewRow irw && irw != null)
                 {
                     if (irw.NestDorrevikRow.NST_LCK.ToInt32(0) == 1)
                         irw.NestDorrevikRow.NST_LCK = "<unreadable>";
@@ -235,9 +235,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void PasteRows(object sender, EventArgs e)
         {
-            for (int i = 0; i < _dgdv1.SelectedRow.Count; i++)
+            for (int i = 0; i < normeLinGridView1.SelectedRow.Count; i++)
             {
-                if (_dgdv1.SelectedRow[i].DataBoundItem is StockViewRow irw && irw != null)
+                if (normeLinGridView1.SelectedRow[i].DataBoundItem is StockViewRow irw && irw != null)
                 {
                     if (irw.NestDorrevikRow.NST_LCK.ToInt32(0) == 0)
                         irw.NestDorrevikRow.NST_LCK = "<unreadable>";
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void Open(object sender, EventArgs e)
         {
-            ManageAdd(State.Open);
+            OpenNestDorrevikManager(ContextMenu.Open);
         }
 
         /// <summary>
@@ -256,9 +256,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void CopyStock(object sender, EventArgs e)
         {
-            for (int i = 0; i < _dgdv1.SelectedRow.Count; i++)
+            for (int i = 0; i < normeLinGridView1.SelectedRow.Count; i++)
             {
-                if (_dgdv1.SelectedRow[i].DataBoundItem is StockItem sttm && sttm != null)
+                if (normeLinGridView1.SelectedRow[i].DataBoundItem is StockItem sttm && sttm != null)
                 {
                     sttm.AddNewCopyRow();
                 }

@@ -11,6 +11,7 @@ using ZalneBex.Enums;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Model;
 using System;
+using Traduction = ValvoNia.Base.Traduction;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -26,12 +27,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 			bool canExplode = false;
 			bool isUnused = false;
 			bool isSingleUnused = false;
-			bool isLinear = ypq==NestingType.Linear;
-			StockViewRow[] selectedRows = yuq();
+			bool isLinear = mNestingType==NestingType.Linear;
+			StockViewRow[] selectedRows = GetSelectedStockViewRow();
 			bool canReset = false;
-			if(isLinear&&ysl.SelectedRow.Count==1)
+			if(isLinear&&normeLinGridView1.SelectedRow.Count==1)
 			{
-				var row = ysl.SelectedRow[0].DataBoundItem as StockViewRow;
+				var row = normeLinGridView1.SelectedRow[0].DataBoundItem as StockViewRow;
 				// Reset needs a stock GUID and a used quantity of zero.
 				canReset=(row!=null&&(row.NST_GUID.ToStringValue(null)!=null)&&row.NST_USED_QTY.ToInt32(0)==0);
 				isSingleUnused=(row!=null&&row.NST_USED_QTY.ToInt32(0)==0);
@@ -52,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					}
 				}
 				isUnused=(row!=null&&row.NST_USED_QTY.ToInt32(0)==0);
-			} else if (isLinear&&ysl.SelectedRow.Count>0)
+			} else if (isLinear&&normeLinGridView1.SelectedRow.Count>0)
 			{
 				// With several rows selected, only the unused flag is computed: it holds when no
 				// selected row has a used quantity above zero. Reset, explode and the single-row
@@ -60,33 +61,33 @@ namespace Jalvavel.Forms.Plm.Nesting
 				isUnused = !selectedRows.Any(stockViewRow=>stockViewRow.NST_USED_QTY.ToInt32(0)>0);
 			}
 
-			yur();
+			UpdateButton();
 			string unlockText = Traduction.TradWord("UNLOCK");
 			btnUnLock.ImageIndex=2;
 			// A translation such as "UNLOCK" is shown as "Unlock".
 			btnUnLock.Text=unlockText[0].ToString().ToUpper()+unlockText.Substring(1).ToLower();
 			// A lock value below 2 counts as unlocked. One such row in the selection is enough to
-			// enable lock, unlock and raboutage, unless yrv is set.
+			// enable lock, unlock and raboutage, unless _ongoingFilter is set.
 			bool hasUnlocked = selectedRows.Any(stockViewRow=>stockViewRow.NST_LCK.ToInt32(0)<2);
-			btnLock.Enabled=hasUnlocked&&!yrv;
-			btnUnLock.Enabled=hasUnlocked&&!yrv;
-			btnBuildRaboutage.Enabled=hasUnlocked&&!yrv;
-			ysr.Visible=isLinear;
-			ysr.Enabled=canReset;
-			yst.Visible=isLinear;
-			yst.Enabled=isSingleUnused;
-			yss.Visible=isLinear;
-			yss.Enabled=canExplode;
-			ysu.Visible=isLinear;
-			ysv.Visible=isLinear;
-			ysu.Enabled=isUnused;
-			ysv.Enabled=isUnused;
-			ysp.Enabled=(ysl.SelectedRow.Count>0);
+			btnLock.Enabled=hasUnlocked&&!_ongoingFilter;
+			btnUnLock.Enabled=hasUnlocked&&!_ongoingFilter;
+			btnBuildRaboutage.Enabled=hasUnlocked&&!_ongoingFilter;
+			buttonItem4.Visible=isLinear;
+			buttonItem4.Enabled=canReset;
+			buttonItem6.Visible=isLinear;
+			buttonItem6.Enabled=isSingleUnused;
+			buttonItem5.Visible=isLinear;
+			buttonItem5.Enabled=canExplode;
+			buttonItem7.Visible=isLinear;
+			buttonItem8.Visible=isLinear;
+			buttonItem7.Enabled=isUnused;
+			buttonItem8.Enabled=isUnused;
+			buttonItem2.Enabled=(normeLinGridView1.SelectedRow.Count>0);
 		}
 
 		void OnFirstActionClick(object sender, EventArgs e)
 		{
-			ysc?.Invoke(sender, e);
+			DrafterButtonClick?.Invoke(sender, e);
 		}
 
 		void OnSecondActionClick(object sender, EventArgs e)
@@ -99,49 +100,49 @@ namespace Jalvavel.Forms.Plm.Nesting
 		}
 		void OnSetPriority(object sender, EventArgs e)
 		{
-			if(ypt!=null&&ysl.SelectedRow.Count>0)
+			if(_stockTable!=null&&normeLinGridView1.SelectedRow.Count>0)
 			{
-				var rows = yuq();
-				ypt.SetPriority(rows);
+				var rows = GetSelectedStockViewRow();
+				_stockTable.SetPriority(rows);
 			}
 		}
 
 		void OnRemovePriorities(object sender, EventArgs e)
 		{
-			if(ypt!=null&&ysl.SelectedRow.Count>0)
+			if(_stockTable!=null&&normeLinGridView1.SelectedRow.Count>0)
 			{
-				var rows = yuq();
-				ypt.RemovePriorities(rows);
+				var rows = GetSelectedStockViewRow();
+				_stockTable.RemovePriorities(rows);
 			}
 		}
 
 		void OnConvertToPurchase(object sender, EventArgs e)
 		{
-			if(ypt!=null&&ysl.SelectedRow.Count>0)
+			if(_stockTable!=null&&normeLinGridView1.SelectedRow.Count>0)
 			{
-				var rows = yuq();
-				ypt.ConvertToPurchase(rows);
+				var rows = GetSelectedStockViewRow();
+				_stockTable.ConvertToPurchase(rows);
 			}
 		}
 
-		void OpenNestDorrevikManager(abq mode)
+		void OpenNestDorrevikManager(ContextMenu mode)
 		{
-			if(ypp==null)
+			if(_defaultRow==null)
 			{
-				// NES_ID is read from ypp further down.
+				// NES_ID is read from _defaultRow further down.
 				throw new InvalidOperationException();
 			}
-			if(!ysl.EditGrid)
+			if(!normeLinGridView1.EditGrid)
 			{
 				List<StockItem> multiItems = new List<StockItem>();
-				if(mode!=abq.NewRaboutage)
+				if(mode!=ContextMenu.NewRaboutage)
 				{
 					// The multi-bar editor is used only when more than one row is selected on the
-					// ysk tab. Rows that are cut-to-length, have child rows or have a LNK_ID are
+					// tabItem1 tab. Rows that are cut-to-length, have child rows or have a LNK_ID are
 					// left out. If none remain, the single editor opens instead.
-					if(ysj.SelectedTab==ysk&&ysl.SelectedRow.Count>1)
+					if(tabStrip1.SelectedTab==tabItem1&&normeLinGridView1.SelectedRow.Count>1)
 					{
-						foreach(DataGridViewRow gridRow in ysl.SelectedRow)
+						foreach(DataGridViewRow gridRow in normeLinGridView1.SelectedRow)
 						{
 							if(gridRow.DataBoundItem is StockItem)
 							{
@@ -163,18 +164,18 @@ namespace Jalvavel.Forms.Plm.Nesting
 					try
 					{
 						MultiStockItem multiStockItem = new MultiStockItem(multiItems);
-						ypo=multiStockItem;
-						// With ypn set, GetProfileRequest skips the current-row lookup, since
+						_selectedPart=multiStockItem;
+						// With _readOnly set, GetProfileRequest skips the current-row lookup, since
 						// several bars are edited at once.
-						ypn=true;
-						yrx=true;
+						_readOnly=true;
+						_initializing=true;
 						using(var frmMulti = new FormNestDorrevikMultiManager(multiStockItem))
 						{
 							frmMulti.Load();
 							frmMulti.DbstbProfile.Enter+=DbstbProfile_Enter;
 							frmMulti.DbstbMaterial.Enter+=DbstbMaterial_Enter;
 							frmMulti.DbstbTreatment.Enter+=DbstbTreatment_Enter;
-							frmMulti.Nestingtype=ypq;
+							frmMulti.Nestingtype=mNestingType;
 							frmMulti.ShowDialog();
 							frmMulti.DbstbTreatment.Enter-=DbstbTreatment_Enter;
 							frmMulti.DbstbProfile.Enter-=DbstbProfile_Enter;
@@ -185,29 +186,29 @@ namespace Jalvavel.Forms.Plm.Nesting
 					{
 						// This also runs after the early return, so the multi-edit state is always
 						// cleared.
-						ypn=false;
-						ypo=null;
-						yrx=false;
+						_readOnly=false;
+						_selectedPart=null;
+						_initializing=false;
 					}
 				}
 				try
 				{
 					// This stays off while the editor is open and is set back after the dialog
 					// closes.
-					ypt.DeleteEmptyButtWelding=false;
-					yrx=true;
-					using(FormNestDorrevikManager fen = new FormNestDorrevikManager(ypr, yrt, DefaultStockType))
+					_stockTable.DeleteEmptyButtWelding=false;
+					_initializing=true;
+					using(FormNestDorrevikManager fen = new FormNestDorrevikManager(_bsNestdet, _nextFlag, DefaultStockType))
 					{
-						fen.Nestingtype=ypq;
-						fen.SetDroits(ysl.Function);
-						fen.NesId=Convert.ToInt32(ypp.NES_ID);
+						fen.Nestingtype=mNestingType;
+						fen.SetDroits(normeLinGridView1.Function);
+						fen.NesId=Convert.ToInt32(_defaultRow.NES_ID);
 						// --- Chargement de la liste des rabouts sélectionnés si besoin
 
 						List<StockItem> rabouts = null;
-						if(mode==abq.NewRaboutage&&ysj.SelectedTab==ysk&&ysl.SelectedRow.Count>0)
+						if(mode==ContextMenu.NewRaboutage&&tabStrip1.SelectedTab==tabItem1&&normeLinGridView1.SelectedRow.Count>0)
 						{
 							rabouts=new List<StockItem>();
-							foreach(DataGridViewRow gridRow in ysl.SelectedRow)
+							foreach(DataGridViewRow gridRow in normeLinGridView1.SelectedRow)
 							{
 								StockItem item = gridRow.DataBoundItem as StockItem;
 								// Raboutage candidates must be unlocked, have a positive quantity,
@@ -224,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 								}
 							}
 						}
-						fen.StorageTable=yrl;
+						fen.StorageTable=_storages;
 						fen.LocationTable=LocationTable;
 						// --- Chargement et modification
 						fen.Load();
@@ -233,11 +234,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 						fen.DbstbProfile.Enter+=DbstbProfile_Enter;
 						fen.DbstbTreatment.Enter+=DbstbTreatment_Enter;
 						fen.DbstbProfile.Leave+=DbstbProfile_Leave;
-						if(mode==abq.New)
+						if(mode==ContextMenu.New)
 						{
 							fen.New();
 						}
-						else if(mode==abq.NewRaboutage)
+						else if(mode==ContextMenu.NewRaboutage)
 						{
 							fen.AddNewRaboutage(rabouts);
 						}
@@ -247,10 +248,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 						fen.DbstbTreatment.Enter-=DbstbTreatment_Enter;
 						fen.DbstbProfile.Leave-=DbstbProfile_Leave;
 					}
-					ypt.DeleteEmptyButtWelding=true;
+					_stockTable.DeleteEmptyButtWelding=true;
 				} finally
 				{
-					yrx=false;
+					_initializing=false;
 				}
 			}
 		}
@@ -266,18 +267,18 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			if(sender is DBSearchTextBox textBox)
 			{
-				yuh(textBox.ValeurCle);
+				ApplyProfileFilter(textBox.ValeurCle);
 			}
 		}
 
 		void DbstbTreatment_Enter(object sender, EventArgs e)
 		{
-			(sender as DBSearchTextBox).Requete=yuj();
+			(sender as DBSearchTextBox).Requete=RequestGetTreatmentForIdList();
 		}
 
 		void DbstbMaterial_Enter(object sender, EventArgs e)
 		{
-			(sender as DBSearchTextBox).Requete=yui();
+			(sender as DBSearchTextBox).Requete=RequestGetMaterialForIdList();
 		}
 
 		string GetProfileRequest()
@@ -286,11 +287,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 			object treatmentId = null;
 			bool profileFilterRequired = true;
 
-			if(!ypn)
+			if(!_readOnly)
 			{
 				// Outside multi-bar editing, the current row must be a stock row to supply profile
 				// and treatment ids.
-				if(!(ypr.Current is StockViewRow currentRow))
+				if(!(_bsNestdet.Current is StockViewRow currentRow))
 				{
 					throw new InvalidOperationException();
 				}
@@ -309,8 +310,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// With no filter required, the event is not raised and the id list is cleared.
 				filterArgs.IdCollection=null;
 			}
-			yru=filterArgs.IsEquivProfilExists();
-			return Profile_Factory.RequestGetForIdList(yut(filterArgs.GetIdCollectionSubstitute()), ypq, !ValvoNia.Base.Param.UniteDefaut&&Jalvavel.Forms.Plm.Stock.StockInterfaceHelper.HasPlmStock());
+			_refreshNeeded=filterArgs.IsEquivProfilExists();
+			return Profile_Factory.RequestGetForIdList(FilterDatasetChangementEtat(filterArgs.GetIdCollectionSubstitute()), mNestingType, !ValvoNia.Base.Param.UniteDefaut&&Jalvavel.Forms.Plm.Stock.StockInterfaceHelper.HasPlmStock());
 		}
 	}
 }

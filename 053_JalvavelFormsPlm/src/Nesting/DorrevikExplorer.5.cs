@@ -4,22 +4,15 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using ElnoRa.Data;
 using ValvoNia.Base;
-using NormeLin.Base.Configure;
-using NormeLin.Base.Configure.ProfileView;
 using NormeLin.Base.Material;
-using NormeLin.Base.PersistanceObject;
 using NormeLin.Base.Treatment;
 using NormeLin.Plm;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.Base.Rules;
-using Jalvavel.Processes.Base.Rules.Profile;
 using Jalvavel.Processes.Plm;
 
-using Jalvavel.Processes.Plm.Measurement;
 using Jalvavel.Processes.Plm.Nesting;
-using Jalvavel.Processes.Plm.Slice;
 using ZalneBex.Plm;
 using StockViewRow = NormeLin.Plm.StockView.StockViewRow;
 
@@ -30,15 +23,15 @@ namespace Jalvavel.Forms.Plm.Nesting
 		private void ApplyProfileFilter(string valeurCle)
 		{          
 			// fill profile
-            if (!yru)
+            if (!_refreshNeeded)
             {
                 // Throws if the current item is not a StockViewRow.
-                if ((this.ypr.Current is StockViewRow) == false)
+                if ((this._bsNestdet.Current is StockViewRow) == false)
                 {
                     throw new InvalidOperationException();
                 }
-                FilterRequiredEventArgs l_ev = new FilterRequiredEventArgs(FilteredItem.Profile, (this.ypr.Current as StockViewRow).PRF_ID, (this.ypr.Current as StockViewRow).MAT_ID, (this.ypr.Current as StockViewRow).TRT_ID);
-                if ((this.ypr.Current as StockViewRow).ProfileFilterRequired == true)
+                FilterRequiredEventArgs l_ev = new FilterRequiredEventArgs(FilteredItem.Profile, (this._bsNestdet.Current as StockViewRow).PRF_ID, (this._bsNestdet.Current as StockViewRow).MAT_ID, (this._bsNestdet.Current as StockViewRow).TRT_ID);
+                if ((this._bsNestdet.Current as StockViewRow).ProfileFilterRequired == true)
                 {
                     // The handler fills l_ev, so it must run before the equivalents are read.
                     OnFilterRequired(l_ev);
@@ -53,8 +46,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // profile. Unparsable ids are stored as -1.
                     if (!(string.IsNullOrEmpty(valeurAffectee)))
                     {
-                        (this.ypr.Current as StockViewRow).PRF_ID_ORIGIN_PART = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(valeurAffectee, -1);
-                        (this.ypr.Current as StockViewRow).PRF_ID = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(valeurCle, -1);
+                        (this._bsNestdet.Current as StockViewRow).PRF_ID_ORIGIN_PART = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(valeurAffectee, -1);
+                        (this._bsNestdet.Current as StockViewRow).PRF_ID = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(valeurCle, -1);
 
                     }
                 }
@@ -67,22 +60,22 @@ namespace Jalvavel.Forms.Plm.Nesting
 			System.Object l_value_mat_id = null;
 			System.Object l_value_trt_id = null;
 
-			// Defaults to true so that, when ypn is set, the filter event is still raised with
+			// Defaults to true so that, when _readOnly is set, the filter event is still raised with
 			// null ids.
 			bool l_ismaterialfilterrequired = true;
 
-			if (!ypn)
+			if (!_readOnly)
 			{
-				if ((this.ypr.Current is StockViewRow) == false)
+				if ((this._bsNestdet.Current is StockViewRow) == false)
 				{
 					throw new InvalidOperationException();
 				}
 
-				l_value_prf_id = (this.ypr.Current as StockViewRow).PRF_ID;
-				l_value_mat_id = (this.ypr.Current as StockViewRow).MAT_ID;
-				l_value_trt_id = (this.ypr.Current as StockViewRow).TRT_ID;
+				l_value_prf_id = (this._bsNestdet.Current as StockViewRow).PRF_ID;
+				l_value_mat_id = (this._bsNestdet.Current as StockViewRow).MAT_ID;
+				l_value_trt_id = (this._bsNestdet.Current as StockViewRow).TRT_ID;
 
-				l_ismaterialfilterrequired = (this.ypr.Current as StockViewRow).MaterialFilterRequired;
+				l_ismaterialfilterrequired = (this._bsNestdet.Current as StockViewRow).MaterialFilterRequired;
 			}
 			FilterRequiredEventArgs l_ev = new FilterRequiredEventArgs(FilteredItem.Material, l_value_prf_id, l_value_mat_id, l_value_trt_id);
 			if (l_ismaterialfilterrequired == true)
@@ -104,16 +97,16 @@ namespace Jalvavel.Forms.Plm.Nesting
 			System.Object l_value_mat_id = null;
 			System.Object l_value_trt_id = null;
 
-			if (!ypn)
+			if (!_readOnly)
 			{
-				if ((this.ypr.Current is StockViewRow) == false)
+				if ((this._bsNestdet.Current is StockViewRow) == false)
 				{
 					throw new InvalidOperationException();
 				}
 
-				l_value_prf_id = (this.ypr.Current as StockViewRow).PRF_ID;
-				l_value_mat_id = (this.ypr.Current as StockViewRow).MAT_ID;
-				l_value_trt_id = (this.ypr.Current as StockViewRow).TRT_ID;
+				l_value_prf_id = (this._bsNestdet.Current as StockViewRow).PRF_ID;
+				l_value_mat_id = (this._bsNestdet.Current as StockViewRow).MAT_ID;
+				l_value_trt_id = (this._bsNestdet.Current as StockViewRow).TRT_ID;
 			}
 			FilterRequiredEventArgs l_ev = new FilterRequiredEventArgs(FilteredItem.Treatment, l_value_prf_id, l_value_mat_id, l_value_trt_id);
 			// Unlike materials, treatments always raise the filter event.

@@ -7,12 +7,8 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Files;
 using ValvoNia.Base.Module;
-using ValvoNia.Base.Text;
-using ValvoNia.Base.Xml;
 using ValvoNia.UI;
-using ValvoNia.UI.Nesting;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Country;
@@ -25,6 +21,7 @@ using NormeLin.Plm.Drawing;
 using NormeLin.Plm.StockView;
 using Jalvavel.Fnc;
 using System;
+using Traduction = ValvoNia.Base.Traduction;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -44,231 +41,231 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 			#region Colonnes
 
-			this.ypx = ElnoRa.SP_DataGridViewColumn.AddNodeColumn();
-			this.ypx.IndentNextColumnText = true;
+			this._colLevel = ElnoRa.SP_DataGridViewColumn.AddNodeColumn();
+			this._colLevel.IndentNextColumnText = true;
 
-			this.ypy = ElnoRa.SP_DataGridViewColumn.AddImageColumn("", ElnoRa.SP_ImageColumnType.LockState, true, Traduction.TradWord("locked"));
-			this.yqi = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ContentState", ElnoRa.SP_ImageColumnType.ContentState, true, Traduction.TradWord("content state"));
-			this.yqj = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Value", ElnoRa.SP_ImageColumnType.Image, true, Traduction.TradWord("icons"));
+			this._colInfo = ElnoRa.SP_DataGridViewColumn.AddImageColumn("", ElnoRa.SP_ImageColumnType.NstLock, true, Traduction.TradWord("locked"));
+			this._colDy = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ContentState", ElnoRa.SP_ImageColumnType.StockState, true, Traduction.TradWord("content state"));
+			this._colThickness = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Value", ElnoRa.SP_ImageColumnType.image, true, Traduction.TradWord("icons"));
 
-			this.yqe = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ProName", "Product", "ProCod", "product code", this.yro, 0);
+			this._colDescription = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ProName", "Product", "ProCod", "product code", this._profiles, 0);
 			// Overrides the binding and column name set by the factory, so the column binds to
 			// ProNam.
-			this.yqe.DataPropertyName = "ProNam";
-			this.yqe.Name = "ProNam";
-			this.yqe.ValueType = typeof(string);
-			this.yqf = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TransformName", "Transform", "TransformCode", "TransformCode", this.yrn, 0);
-			this.yqg = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TreatmentName", "Treatment", "TreatmentCode", "Treatment code", this.yrp, 0);
+			this._colDescription.DataPropertyName = "ProNam";
+			this._colDescription.Name = "ProNam";
+			this._colDescription.ValueType = typeof(string);
+			this._colMaterial = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TransformName", "Transform", "TransformCode", "TransformCode", this._materials, 0);
+			this._colTreatment = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TreatmentName", "Treatment", "TreatmentCode", "Treatment code", this._treatments, 0);
 
-			this.ypz = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Reference", "Reference");
-			this.ypz.ReadOnly = true;
-			this.ypz.HeaderText = Traduction.TradWord("Reference");
-			this.yqa = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Project", "Reference");
-			this.yqa.ReadOnly = true;
-			this.yqa.HeaderText = Traduction.TradWord("Place");
+			this._colNb = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Reference", "Reference");
+			this._colNb.ReadOnly = true;
+			this._colNb.HeaderText = Traduction.TradWord("Reference");
+			this._colMaxStockInLocation = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Project", "Reference");
+			this._colMaxStockInLocation.ReadOnly = true;
+			this._colMaxStockInLocation.HeaderText = Traduction.TradWord("Place");
 
-			this.yqb = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ProName", "Project", "ProNum", "ProNum", this.ProjectTable, 0);
+			this._colPart = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("ProName", "Project", "ProNum", "ProNum", this.ProjectTable, 0);
 
 			if (Param.DrawingReservation)
 			{
-				this.yqc = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("DraName", "Drawing", "DraCod", "Drawing", this.DrawingTable, 0);
+				this.Project = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("DraName", "Drawing", "DraCod", "Drawing", this.DrawingTable, 0);
 			}
 
-			this.yqh = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("Length", "Reference");
-			this.yqh.DataPropertyUniteName = "Unite";
-			this.yqh.Unite = Param.Unite;
-			this.yqk = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("Width", "Reference");
-			this.yqk.DataPropertyUniteName = "Unite";
-			this.yqk.Unite = Param.Unite;
+			this._colDx = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("Length", "Reference");
+			this._colDx.DataPropertyUniteName = "Unite";
+			this._colDx.Unite = Param.Unite;
+			this._colMass = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("Width", "Reference");
+			this._colMass.DataPropertyUniteName = "Unite";
+			this._colMass.Unite = Param.Unite;
 			// Width is still added to the grid so it stays bound, but it starts hidden.
-			this.yqk.Visible = false;
+			this._colMass.Visible = false;
 			this.quantityColumn = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("Quantity", "Reference", false);
 			((IntegerInputColumn)this.quantityColumn).MinValue = 1;
-			this.yqd = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("Nesting", "Reference", false);
-			this.yqd.HeaderText = Traduction.TradWord("Needed");
+			this._colRev = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("Nesting", "Reference", false);
+			this._colRev.HeaderText = Traduction.TradWord("Needed");
 
-			this.yql = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("StatusCode", "Reference");
-			this.yql.ReadOnly = true;
-			this.yql.HeaderText = Traduction.TradWord("StatusCode");
+			this._colOrderedQty = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("StatusCode", "Reference");
+			this._colOrderedQty.ReadOnly = true;
+			this._colOrderedQty.HeaderText = Traduction.TradWord("StatusCode");
 			var CollectionStatus = NormeLin.Base.Param.Param_Factory.GetDrawingStatusCollection();
 			ElnoRa.SP_Traduction.TradProjectStatusTypeCollection(CollectionStatus, false);
-			this.yqm = ElnoRa.SP_DataGridViewColumn.AddCollectionLookupColumn("Status", "Reference", CollectionStatus, "Text", "Value");
-			this.yqm.ReadOnly = true;
-			this.yqm.HeaderText = Traduction.TradWord("Status");
-			this.yqn = ElnoRa.SP_DataGridViewColumn.AddDateTimeColumn("Date", "Reference");
+			this._colReceivedQty = ElnoRa.SP_DataGridViewColumn.AddCollectionLookupColumn("Status", "Reference", CollectionStatus, "Text", "Value");
+			this._colReceivedQty.ReadOnly = true;
+			this._colReceivedQty.HeaderText = Traduction.TradWord("Status");
+			this._colDate = ElnoRa.SP_DataGridViewColumn.AddDateTimeColumn("Date", "Reference");
 			// Appends a 24-hour time to the current culture's short date pattern. For example,
 			// "M/d/yyyy" becomes "M/d/yyyy HH:mm".
-			this.yqn.CustomFormat = string.Format("{0} HH:mm", Core.Base.Variables.Culture.DateTimeFormat.ShortDatePattern);
-			this.yqn.ReadOnly = true;
-			this.yqn.HeaderText = Traduction.TradWord("Scrap date");
+			this._colDate.CustomFormat = string.Format("{0} HH:mm", ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern);
+			this._colDate.ReadOnly = true;
+			this._colDate.HeaderText = Traduction.TradWord("Scrap date");
 
-			this.yra = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("Thickness", "");
-			this.yra.VideSiZero = false;
-			this.yra.DataPropertyUniteName = "Unite";
-			this.yra.Type = MeasurementType.Length;
-			this.yra.AffichageUnite = true;
-			this.yra.ReadOnly = true;
-			this.yra.DataPropertyName = "Thickness";
+			this._colBBoxDx = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("Thickness", "");
+			this._colBBoxDx.VideSiZero = false;
+			this._colBBoxDx.DataPropertyUniteName = "Unite";
+			this._colBBoxDx.Type = MeasurementType.Length;
+			this._colBBoxDx.AffichageUnite = true;
+			this._colBBoxDx.ReadOnly = true;
+			this._colBBoxDx.DataPropertyName = "Thickness";
 
 			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement) && ValvoNia.Base.CurrentCompany.StockManagement && Param.StockLinkId <= 0)
 			{
-				this.yqq = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Storage", "Reference");
-				this.yqq.ReadOnly = true;
-				this.yqq.HeaderText = Traduction.TradWord("Storage");
-				this.yqp = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Location", "Reference");
-				this.yqp.ReadOnly = true;
-				this.yqp.HeaderText = Traduction.TradWord("Location");
+				this._colDxOr = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Storage", "Reference");
+				this._colDxOr.ReadOnly = true;
+				this._colDxOr.HeaderText = Traduction.TradWord("Storage");
+				this._colActualStock = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Location", "Reference");
+				this._colActualStock.ReadOnly = true;
+				this._colActualStock.HeaderText = Traduction.TradWord("Location");
 			}
 			else
 			{
-				// When yrk is false, storage and location are plain text columns bound to the
+				// When _stockLoaded is false, storage and location are plain text columns bound to the
 				// cached names, and no search lookup is attached.
-				if (this.yrk == false)
+				if (this._stockLoaded == false)
 				{
-					this.yqq = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("StrNam", "Reference");
-					this.yqp = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("LocNam", "Reference");
+					this._colDxOr = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("StrNam", "Reference");
+					this._colActualStock = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("LocNam", "Reference");
 				}
 				else
 				{
 					// The editable storage column drives StorageColumn_ValueChanged, which keeps
 					// the row's location consistent with its storage.
-					this.yqr = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("NestDorrevikRowStorageNam", "Storage", "STR_NAM", NormeLin.Base.Storage.Storage_Factory.RequestStorageForCompany(ValvoNia.Base.CurrentCompany.ID), this.yrl, 0);
-					this.yqr.ValueChanged += new EventHandler(this.StorageColumn_ValueChanged);
+					this._colEmplacementInitial = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("NestDorrevikRowStorageNam", "Storage", "STR_NAM", NormeLin.Base.Storage.Storage_Factory.RequestStorageForCompany(ValvoNia.Base.CurrentCompany.ID), this._storages, 0);
+					this._colEmplacementInitial.ValueChanged += new EventHandler(this.StorageColumn_ValueChanged);
 					// Location search rows include their storage, so the handler can compare a
 					// location's STR_ID with the row's storage.
-					this.yqs = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("NestDorrevikRowLocationNam", "Location", "LOC_NAM", NormeLin.Base.Location.Location_Factory.GetRequestLocationWithStorageForCompany(ValvoNia.Base.CurrentCompany.ID), this.LocationTable, 0);
-					this.yqs.Enter += new EventHandler(this.yun);
-					this.yqs.ValueChanged += new EventHandler(this.yum);
+					this._colDrawingAssociated = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("NestDorrevikRowLocationNam", "Location", "LOC_NAM", NormeLin.Base.Location.Location_Factory.GetRequestLocationWithStorageForCompany(ValvoNia.Base.CurrentCompany.ID), this.LocationTable, 0);
+					this._colDrawingAssociated.Enter += new EventHandler(this.OnBsStockCurrentChanged);
+					this._colDrawingAssociated.ValueChanged += new EventHandler(this.OnBsStockAddingNew);
 				}
 			}
 			// Comments are limited to 60 characters; the other free-text fields below are limited
 			// to 31.
-			this.yqt = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Conmments", "Reference");
-			this.yqt.MaxInputLength = 60;
+			this._colToInspect = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Conmments", "Reference");
+			this._colToInspect.MaxInputLength = 60;
 
-			this.yqu = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("RefInfo", "Reference");
-			this.yqu.MaxInputLength = 31;
-			this.yqv = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("RefNum", "Reference");
-			this.yqv.MaxInputLength = 31;
-			this.yqw = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Commande", "Reference");
-			this.yqw.MaxInputLength = 31;
+			this._colToinspect2 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("RefInfo", "Reference");
+			this._colToinspect2.MaxInputLength = 31;
+			this._colCaractInspe = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("RefNum", "Reference");
+			this._colCaractInspe.MaxInputLength = 31;
+			this._colLastreclcom = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Commande", "Reference");
+			this._colLastreclcom.MaxInputLength = 31;
 
-			this.yrb = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RequestNeedDate", "Reference", false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
-			this.yrb.AllowEmptyState = true;
-			this.yrc = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RequestDate", "Reference", false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
-			this.yrc.AllowEmptyState = true;
-			this.yrd = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RequestProcessingDate", "Reference", false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
-			this.yrd.AllowEmptyState = true;
-			this.yrd.HeaderText = Traduction.TradWord("Processing date");
-			this.yre = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("RequestProcessingBy", "Reference");
-			this.yre.MaxInputLength = 31;
-			this.yre.HeaderText = Traduction.TradWord("Processed by");
+			this._colAcceptationDate = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RequestNeedDate", "Reference", false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
+			this._colAcceptationDate.AllowEmptyState = true;
+			this._colPredictedDate = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RequestDate", "Reference", false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
+			this._colPredictedDate.AllowEmptyState = true;
+			this._colArrivalDate = ElnoRa.SP_DataGridViewColumn.AddDateTimeInputColumn("RequestProcessingDate", "Reference", false, false, false, DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.DateSelector);
+			this._colArrivalDate.AllowEmptyState = true;
+			this._colArrivalDate.HeaderText = Traduction.TradWord("Processing date");
+			this._colDaysLeft = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("RequestProcessingBy", "Reference");
+			this._colDaysLeft.MaxInputLength = 31;
+			this._colDaysLeft.HeaderText = Traduction.TradWord("Processed by");
 
-			this.yrf = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Cost", "Reference");
-			this.yrf.MaxInputLength = 31;
-			this.yrf.HeaderText = Traduction.TradWord("Cost");
-			this.yrg = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Weight", "Reference");
-			this.yrg.MaxInputLength = 31;
-			this.yrg.HeaderText = Traduction.TradWord("Weight");
-			this.yrh = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("OriginCountryCouNam", "Origin country", "OriginCountryCouCod", "Country code", this.yrq, 0);
-			this.yrh.HeaderText = Traduction.TradWord("Origin country");
-			this.yri = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("AcoNum", "Reference");
-			this.yri.MaxInputLength = 31;
-			this.yri.HeaderText = Traduction.TradWord("Order number");
-			this.yrj = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("AcoQty", "Reference");
-			this.yrj.VideSiZero = false;
-			this.yrj.DataPropertyUniteName = "Unite";
-			this.yrj.Type = Core.Base.Enums.MeasurementType.Unknown;
-			this.yrj.AffichageUnite = true;
-			this.yrj.ReadOnly = true;
-			this.yrj.DataPropertyName = "AcoQty";
-			this.yrj.HeaderText = Traduction.TradWord("Order qty");
+			this._colProductionOrder = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Cost", "Reference");
+			this._colProductionOrder.MaxInputLength = 31;
+			this._colProductionOrder.HeaderText = Traduction.TradWord("Cost");
+			this._colIDType = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Weight", "Reference");
+			this._colIDType.MaxInputLength = 31;
+			this._colIDType.HeaderText = Traduction.TradWord("Weight");
+			this._colPreAllocation2 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("OriginCountryCouNam", "Origin country", "OriginCountryCouCod", "Country code", this._countries, 0);
+			this._colPreAllocation2.HeaderText = Traduction.TradWord("Origin country");
+			this._colDyOr = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("AcoNum", "Reference");
+			this._colDyOr.MaxInputLength = 31;
+			this._colDyOr.HeaderText = Traduction.TradWord("Order number");
+			this._colBBoxDy = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn("AcoQty", "Reference");
+			this._colBBoxDy.VideSiZero = false;
+			this._colBBoxDy.DataPropertyUniteName = "Unite";
+			this._colBBoxDy.Type = MeasurementType.Autre;
+			this._colBBoxDy.AffichageUnite = true;
+			this._colBBoxDy.ReadOnly = true;
+			this._colBBoxDy.DataPropertyName = "AcoQty";
+			this._colBBoxDy.HeaderText = Traduction.TradWord("Order qty");
 
-			this.yqz = ElnoRa.SP_DataGridViewColumn.AddNullableIntegerInputColumn("JobNumber", "Reference", false);
-			this.yqz.HeaderText = Traduction.TradWord("Job Number");
-			this.yqz.AllowEmptyState = true;
+			this._colProofNo = ElnoRa.SP_DataGridViewColumn.AddNullableIntegerInputColumn("JobNumber", "Reference", false);
+			this._colProofNo.HeaderText = Traduction.TradWord("Job Number");
+			this._colProofNo.AllowEmptyState = true;
 			// Job number starts hidden and may be left empty.
-			this.yqz.Visible = false;
+			this._colProofNo.Visible = false;
 
-			this.yqo = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("CompanyName", "Reference");
-			this.yqo.ReadOnly = true;
-			this.yqo.HeaderText = Traduction.TradWord("Company");
+			this._colCompliant = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("CompanyName", "Reference");
+			this._colCompliant.ReadOnly = true;
+			this._colCompliant.HeaderText = Traduction.TradWord("Company");
 
 			#endregion
 
 			// Display
-			this.ysl.Columns.Clear();
+			this.normeLinGridView1.Columns.Clear();
 			// Columns are displayed in the order they are added. The three image columns come
 			// before the node column.
-			this.ysl.Columns.Add(this.ypy);
-			this.ysl.Columns.Add(this.yqi);
-			this.ysl.Columns.Add(this.yqj);
-			this.ysl.Columns.Add(this.ypx);
+			this.normeLinGridView1.Columns.Add(this._colInfo);
+			this.normeLinGridView1.Columns.Add(this._colDy);
+			this.normeLinGridView1.Columns.Add(this._colThickness);
+			this.normeLinGridView1.Columns.Add(this._colLevel);
 
-			this.ysl.Columns.Add(this.yqe);
-			this.ysl.Columns.Add(this.yqf);
-			this.ysl.Columns.Add(this.yqg);
+			this.normeLinGridView1.Columns.Add(this._colDescription);
+			this.normeLinGridView1.Columns.Add(this._colMaterial);
+			this.normeLinGridView1.Columns.Add(this._colTreatment);
 			// Repeats the stock-management test from the column creation above. It must stay in
-			// sync, because ypz and yqa are only created under it, and adding a column that was
+			// sync, because _colNb and _colMaxStockInLocation are only created under it, and adding a column that was
 			// never created throws ArgumentNullException.
 			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement) && ValvoNia.Base.CurrentCompany.StockManagement && Param.StockLinkId <= 0)
 			{
-				// Only one reference column is shown: ypz when stock is managed per job, otherwise
-				// yqa.
-				if (Param.StockLevel == StockLevelManagement.Job)
-					this.ysl.Columns.Add(this.ypz);
+				// Only one reference column is shown: _colNb when stock is managed per job, otherwise
+				// _colMaxStockInLocation.
+				if (Param.StockLevel == StockLevelManagement.Project)
+					this.normeLinGridView1.Columns.Add(this._colNb);
 				else
-					this.ysl.Columns.Add(this.yqa);
+					this.normeLinGridView1.Columns.Add(this._colMaxStockInLocation);
 			}
 			else
 			{
-				this.ysl.Columns.Add(this.yqb);
+				this.normeLinGridView1.Columns.Add(this._colPart);
 			}
-			// yqc exists only when drawing reservation is on, so adding it needs the same guard.
+			// Project exists only when drawing reservation is on, so adding it needs the same guard.
 			if (Param.DrawingReservation)
-				this.ysl.Columns.Add(this.yqc);
-			this.ysl.Columns.Add(this.yqh);
-			this.ysl.Columns.Add(this.yqk);
-			this.ysl.Columns.Add(this.quantityColumn);
-			this.ysl.Columns.Add(this.yqd);
+				this.normeLinGridView1.Columns.Add(this.Project);
+			this.normeLinGridView1.Columns.Add(this._colDx);
+			this.normeLinGridView1.Columns.Add(this._colMass);
+			this.normeLinGridView1.Columns.Add(this.quantityColumn);
+			this.normeLinGridView1.Columns.Add(this._colRev);
 			// Status, status code and scrap date are only created under stock management, so they
 			// are only added then.
 			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement) && ValvoNia.Base.CurrentCompany.StockManagement && Param.StockLinkId <= 0)
 			{
-				this.ysl.Columns.Add(this.yql);
-				this.ysl.Columns.Add(this.yqm);
-				this.ysl.Columns.Add(this.yqn);
+				this.normeLinGridView1.Columns.Add(this._colOrderedQty);
+				this.normeLinGridView1.Columns.Add(this._colReceivedQty);
+				this.normeLinGridView1.Columns.Add(this._colDate);
 			}
-			this.ysl.Columns.Add(this.yra);
-			this.ysl.Columns.Add(this.yqz);
+			this.normeLinGridView1.Columns.Add(this._colBBoxDx);
+			this.normeLinGridView1.Columns.Add(this._colProofNo);
 
-			// This condition must stay the exact complement of the one that creates yqr and yqs.
-			// Those columns exist only when yrk is true and stock management is off; in every
-			// other case yqq and yqp were created instead.
-			if (this.yrk == false || (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement) && ValvoNia.Base.CurrentCompany.StockManagement && Param.StockLinkId <= 0))
+			// This condition must stay the exact complement of the one that creates _colEmplacementInitial and _colDrawingAssociated.
+			// Those columns exist only when _stockLoaded is true and stock management is off; in every
+			// other case _colDxOr and _colActualStock were created instead.
+			if (this._stockLoaded == false || (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement) && ValvoNia.Base.CurrentCompany.StockManagement && Param.StockLinkId <= 0))
 			{
-				this.ysl.Columns.Add(this.yqq);
-				this.ysl.Columns.Add(this.yqp);
+				this.normeLinGridView1.Columns.Add(this._colDxOr);
+				this.normeLinGridView1.Columns.Add(this._colActualStock);
 			}
 			else
 			{
-				this.ysl.Columns.Add(this.yqr);
-				this.ysl.Columns.Add(this.yqs);
+				this.normeLinGridView1.Columns.Add(this._colEmplacementInitial);
+				this.normeLinGridView1.Columns.Add(this._colDrawingAssociated);
 			}
-			this.ysl.Columns.Add(this.yqt);
+			this.normeLinGridView1.Columns.Add(this._colToInspect);
 
-			this.ysl.Columns.Add(this.yqu);
-			this.ysl.Columns.Add(this.yqv);
-			this.ysl.Columns.Add(this.yqw);
-			this.ysl.Columns.Add(this.yrb);
-			this.ysl.Columns.Add(this.yrc);
-			this.ysl.Columns.Add(this.yrd);
-			this.ysl.Columns.Add(this.yre);
-			this.ysl.Columns.Add(this.yrf);
-			this.ysl.Columns.Add(this.yrg);
-			this.ysl.Columns.Add(this.yrh);
-			this.ysl.Columns.Add(this.yri);
-			this.ysl.Columns.Add(this.yrj);
+			this.normeLinGridView1.Columns.Add(this._colToinspect2);
+			this.normeLinGridView1.Columns.Add(this._colCaractInspe);
+			this.normeLinGridView1.Columns.Add(this._colLastreclcom);
+			this.normeLinGridView1.Columns.Add(this._colAcceptationDate);
+			this.normeLinGridView1.Columns.Add(this._colPredictedDate);
+			this.normeLinGridView1.Columns.Add(this._colArrivalDate);
+			this.normeLinGridView1.Columns.Add(this._colDaysLeft);
+			this.normeLinGridView1.Columns.Add(this._colProductionOrder);
+			this.normeLinGridView1.Columns.Add(this._colIDType);
+			this.normeLinGridView1.Columns.Add(this._colPreAllocation2);
+			this.normeLinGridView1.Columns.Add(this._colDyOr);
+			this.normeLinGridView1.Columns.Add(this._colBBoxDy);
 
 			// Last modification date is bound, read-only and sortable, but hidden by default.
 			DateTimeColumn lastModificationDateColumn = new DateTimeColumn();
@@ -278,26 +275,26 @@ namespace Jalvavel.Forms.Plm.Nesting
 			lastModificationDateColumn.HeaderText = Traduction.TradWord("Last modification");
 			lastModificationDateColumn.Name = "LastModificationDate";
 			lastModificationDateColumn.Visible = false;
-			this.ysl.Columns.Add(lastModificationDateColumn);
+			this.normeLinGridView1.Columns.Add(lastModificationDateColumn);
 
-			this.yqx = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("NestDorrevikOwner", "Reference", true);
-			this.yqx.HeaderText = Traduction.TradWord("Owner");
-			this.yqx.Visible = true;
-			this.ysl.Columns.Add(this.yqx);
-			this.yqy = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("NestDorrevikLastModificationUserNam", "Reference", true);
-			this.yqy.HeaderText = Traduction.TradWord("Last user");
-			this.yqy.Visible = true;
-			this.ysl.Columns.Add(this.yqy);
+			this._colLastmoddat = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("NestDorrevikOwner", "Reference", true);
+			this._colLastmoddat.HeaderText = Traduction.TradWord("Owner");
+			this._colLastmoddat.Visible = true;
+			this.normeLinGridView1.Columns.Add(this._colLastmoddat);
+			this._colProof = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("NestDorrevikLastModificationUserNam", "Reference", true);
+			this._colProof.HeaderText = Traduction.TradWord("Last user");
+			this._colProof.Visible = true;
+			this.normeLinGridView1.Columns.Add(this._colProof);
 
 			DataGridViewTextBoxColumn levelColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("Lv", "Reference", true, false, false);
 			levelColumn.HeaderText = Traduction.TradWord("Level");
-			this.ysl.Columns.Add(levelColumn);
+			this.normeLinGridView1.Columns.Add(levelColumn);
 			// The company column is only useful when more than one company record exists.
 			if (NormeLin.Base.Company.Company_Factory.NbEnregistrement() > 1)
-				this.ysl.Columns.Add(this.yqo);
+				this.normeLinGridView1.Columns.Add(this._colCompliant);
 
 			// Contextual menu
-			this.ysl.ShowColumnContextMenu = true;
+			this.normeLinGridView1.ShowColumnContextMenu = true;
 
 		}
 		#endregion
@@ -308,16 +305,16 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			// Acts only when the current item is a StockViewRow; with no current row, or another
 			// item type, the edit changes nothing.
-			var NkD_Rk_Strk = this.ypr.Current as StockViewRow;
+			var NkD_Rk_Strk = this._bsNestdet.Current as StockViewRow;
 
 			if (NkD_Rk_Strk != null)
 			{
 				// Storage id changed , reset location and name
 				if (NkD_Rk_Strk.STR_ID != DBNull.Value)
 				{
-					// Refreshes the cached storage name from yrl. If the id is not found there,
+					// Refreshes the cached storage name from _storages. If the id is not found there,
 					// the previous name stays as it is.
-					Storage_Row NkD_Wk_Str = this.yrl.FindPrimaryKey(NkD_Rk_Strk.STR_ID);
+					Storage_Row NkD_Wk_Str = this._storages.FindPrimaryKey(NkD_Rk_Strk.STR_ID);
 					if (NkD_Wk_Str != null)
 						NkD_Rk_Strk.NestDorrevikRow.STR_NAM = NkD_Wk_Str.STR_NAM;
 					if (NkD_Rk_Strk.LOC_ID != DBNull.Value)

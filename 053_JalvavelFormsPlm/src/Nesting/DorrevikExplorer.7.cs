@@ -1,4 +1,5 @@
 using System;
+using ValvoNia.Base.Extensions;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -10,7 +11,6 @@ using NormeLin.Base.Location;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.StockView;
-using NormeLin.Plm.Stock;
 using Jalvavel.Forms.Plm.Stock;
 using ZalneBex.Enums.Nesting;
 using Jalvavel.Processes.Api.Model;
@@ -21,20 +21,20 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         private void OnBsStockAddingNew(object sender, EventArgs e)
         {
-            if (bsStock.Current is StockViewRow svr)
+            if (_bsNestdet.Current is StockViewRow svr)
             {
                 if (svr.LOC_ID != DBNull.Value)
                 {
                     var loc = LocationTable.FindPrimaryKey(svr.LOC_ID);
                     if (loc != null)
                     {
-                        svr.NestDorrevikRow.LOC_NAM = loc[Location_Table.LOC_NAMColumn];
+                        svr.NestDorrevikRow.LOC_NAM = loc[Location_Table.Description.Fields.LOC_NAM];
                         // The storage is filled from the location only when none is set, so an
                         // existing storage is kept.
                         if (svr.STR_ID == DBNull.Value)
                         {
                             svr.STR_ID = loc.STR_ID;
-                            svr.NestDorrevikRow.STR_NAM = loc[Location_Table.STORAGEColumn];
+                            svr.NestDorrevikRow.STR_NAM = loc[NormeLin.Plm.Neststk.Neststk_Row.NestDorrevikCol.STR_NAM];
                         }
                     }
                 }
@@ -48,11 +48,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnBsStockCurrentChanged(object sender, EventArgs e)
         {
-            if (bsStock.Current is StockViewRow svr)
+            if (_bsNestdet.Current is StockViewRow svr)
             {
                 // Without a storage, the location picker offers locations across the company's
                 // storages. With one, it is limited to that storage.
-                sbcLocationColumn.Requete = svr.NestDorrevikRow.STR_ID == DBNull.Value
+                _colDrawingAssociated.Requete = svr.NestDorrevikRow.STR_ID == DBNull.Value
                     ? Location_Factory.GetRequestLocationWithStorageForCompany(CurrentCompany.ID)
                     : Location_Factory.GetRequestLocationForStorage(svr.NestDorrevikRow.STR_ID.ToInt32());
             }
@@ -61,7 +61,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void OnBsStockListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
             if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded)
-                if (bsStock.List[e.NewIndex] is StockViewRow svr)
+                if (_bsNestdet.List[e.NewIndex] is StockViewRow svr)
                 {
                     {
                         FilterRequiredEventArgs args = null;
@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 if (args.IdEquivCollection.ContainsKey(id)) //l'id est substituable
                                     svr.PRF_ID = args.IdEquivCollection[id].ToInt32(-1);
                                 else if (Stock.StockInterfaceHelper.HasPlmStock())
-                                    svr.PRF_ID = _BsProfile.GetProfileForStock(id.ToInt32());
+                                    svr.PRF_ID = _profiles.GetProfileForStock(id.ToInt32());
                                 else
                                     svr.PRF_ID = id.ToInt32(-1); // ici on a deja un id de stockview retourne par la methode d'enumeration
                                 
@@ -96,8 +96,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                         // Material is narrowed only for PartSeq nesting, or for Cross nesting when
                         // MebDistinctMaterial is set.
-                        if (_NestingType == NestingType.PartSeq ||
-                            (_NestingType == NestingType.Cross && ValvoNia.Base.Param.MebDistinctMaterial))
+                        if (mNestingType == NestingType.Plate ||
+                            (mNestingType == NestingType.Bar && ValvoNia.Base.Param.MebDistinctMaterial))
                         {
                             // The material filter is keyed on the origin profile, not on the
                             // possibly substituted PRF_ID.
@@ -135,17 +135,17 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (e == null)
                 throw new ArgumentNullException();
-            // The ids are computed from bsStock.Current, not from any row passed in. Without a
+            // The ids are computed from _bsNestdet.Current, not from any row passed in. Without a
             // nestdet table or a current StockViewRow, this throws.
-            if (_TableNestdet == null || !(bsStock.Current is StockViewRow svr))
+            if (_nestdetTable == null || !(_bsNestdet.Current is StockViewRow svr))
                 throw new InvalidOperationException();
 
             if (e.FilteredItem == FilteredItem.Profile)
-                e.IdCollection = svr.GetFilterId(_TableNestdet, NestdetColumns.PRF_ID);
+                e.IdCollection = svr.GetFilterId(_nestdetTable, NormeLin.Plm.Neststk.Neststk_Row.NestDorrevikCol.PRF_ID);
             else if (e.FilteredItem == FilteredItem.Material)
-                e.IdCollection = svr.GetFilterId(_TableNestdet, NestdetColumns.MAT_ID);
+                e.IdCollection = svr.GetFilterId(_nestdetTable, NormeLin.Plm.Neststk.Neststk_Row.NestDorrevikCol.MAT_ID);
             else if (e.FilteredItem == FilteredItem.Treatment)
-                e.IdCollection = svr.GetFilterId(_TableNestdet, NestdetColumns.TRT_ID);
+                e.IdCollection = svr.GetFilterId(_nestdetTable, NormeLin.Plm.Neststk.Neststk_Row.NestDorrevikCol.TRT_ID);
 
             // Handlers may replace IdCollection. It must still be non-null afterwards, and it
             // stays untouched if FilteredItem matches none of the three branches.
@@ -167,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private StockViewRow[] GetSelectedStockViewRow()
         {
-            return gvStock.SelectedRow.OfType<DataGridViewRow>()
+            return normeLinGridView1.SelectedRow.OfType<DataGridViewRow>()
                 .Where(dgvr => dgvr.DataBoundItem != null && dgvr.DataBoundItem is StockViewRow)
                 .Select(dgvr => (StockViewRow)dgvr.DataBoundItem)
                 .ToArray();
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             var deleteButtonEnabled = true;
             var importedButtonEnabled = true;
-            if (_ReadOnly)
+            if (_ongoingFilter)
             {
                 deleteButtonEnabled = false;
                 importedButtonEnabled = false;
@@ -186,9 +186,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             // In read-only mode no row is examined, and both buttons stay disabled.
             if (importedButtonEnabled)
             {
-                if (gvStock.SelectedRow.Count > 0)
+                if (normeLinGridView1.SelectedRow.Count > 0)
                 {
-                    foreach (DataGridViewRow dgvr in gvStock.SelectedRow)
+                    foreach (DataGridViewRow dgvr in normeLinGridView1.SelectedRow)
                     {
                         if (dgvr.DataBoundItem is StockViewRow svr)
                         {
@@ -196,18 +196,18 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // it is Undefined with NST_LCK equal to 3. Every selected row must
                             // qualify.
                             deleteButtonEnabled = deleteButtonEnabled &&
-                                                  (_StockEditable &&
-                                                   (svr.NST_TYP.ToEnumType<StockType>() == StockType.Cache ||
-                                                    svr.NST_TYP.ToEnumType<StockType>() == StockType.Undefined &&
+                                                  (_allowEdit &&
+                                                   (svr.NST_TYP.ToEnumType<StockType>() == StockType.Virtual ||
+                                                    svr.NST_TYP.ToEnumType<StockType>() == StockType.None &&
                                                     svr.NST_LCK.ToInt32() == 3));
-                            var cleImpEnabled = _StockEditable && svr.NST_CLEIMP.ToInt32() > 0;
+                            var cleImpEnabled = _allowEdit && svr.NST_CLEIMP.ToInt32() > 0;
 
                             // A row counts as imported if it has a link id, or a file name, or a
                             // non-zero import origin equal to Cad.
                             var imported = svr.LNK_ID.ToInt32(-1) > 0 ||
                                            svr.NST_FILENAME != DBNull.Value ||
                                            svr.NST_IMP.ToInt32() > 0 &&
-                                           svr.NST_IMP.ToEnumType<NestingStockImportOrigin>() == NestingStockImportOrigin.Cad;
+                                           svr.NST_IMP.ToEnumType<NestingStockImportOrigin>() == NestingStockImportOrigin.Imported;
                             // Import stays enabled only while every selected row is imported or
                             // has a positive NST_CLEIMP.
                             if (imported || cleImpEnabled)
@@ -225,22 +225,22 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
             }
 
-            bButtonCheckAllImported.Enabled = importedButtonEnabled;
-            bButtonClearCheckImported.Enabled = deleteButtonEnabled;
+            buttonItem1.Enabled = importedButtonEnabled;
+            buttonItem3.Enabled = deleteButtonEnabled;
         }
 
         public void SetReadOnly(bool value)
         {
-            _ReadOnly = value;
+            _ongoingFilter = value;
             if (value)
             {
                 // Only the read-only case replaces the grid's Function. Clearing read-only leaves
                 // the current one in place.
                 var function = new Function();
-                gvStock.Function = function;
+                normeLinGridView1.Function = function;
             }
 
-            _GanttChart.SetReadOnly(value);
+            normeLinGridView1.SetReadOnly(value);
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         public void Initialize()
         {
-            ChargerCustomGvColumn();
+            DesignTable();
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             var minIndex = -1;
             // All rows are deselected first, so only rows of this nestst stay selected. When none
             // match, nothing is selected and scrolling is unchanged.
-            foreach (DataGridViewRow row in gvStock.Rows)
+            foreach (DataGridViewRow row in normeLinGridView1.Rows)
             {
                 if (row.Selected)
                     row.Selected = false; //deselectionne les lignes
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // Scrolls to the topmost matching row.
             if (minIndex >= 0)
-                gvStock.FirstDisplayedScrollingRowIndex = minIndex;
+                normeLinGridView1.FirstDisplayedScrollingRowIndex = minIndex;
         }
 
         #region dispose

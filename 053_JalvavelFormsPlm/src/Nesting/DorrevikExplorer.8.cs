@@ -17,94 +17,94 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void InitializeComponent()
         {
-            this.ysh = new Container();
+            this.components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(DorrevikExplorer));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.ysi = new TvDbDorrevikExplorer();
-            this.ysj = new DevComponents.DotNetBar.TabStrip();
-            this.ysk = new DevComponents.DotNetBar.TabItem(this.ysh);
-            this.ysl = new SP_DataGridView();
-            this.ysm = new DevComponents.DotNetBar.TabItem(this.ysh);
-            this.ysn = new DevComponents.DotNetBar.ContextMenuBar();
-            this.yso = new DevComponents.DotNetBar.ButtonItem();
-            this.ysp = new DevComponents.DotNetBar.ButtonItem();
+            this.tvStockExp = new TvDbDorrevikExplorer();
+            this.tabStrip1 = new DevComponents.DotNetBar.TabStrip();
+            this.tabItem1 = new DevComponents.DotNetBar.TabItem(this.components);
+            this.normeLinGridView1 = new SP_DataGridView();
+            this.tabItem2 = new DevComponents.DotNetBar.TabItem(this.components);
+            this.contextMenuBar1 = new DevComponents.DotNetBar.ContextMenuBar();
+            this.buttonItem1 = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItem2 = new DevComponents.DotNetBar.ButtonItem();
             this.btnBuildRaboutage = new DevComponents.DotNetBar.ButtonItem();
-            this.ysq = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItem3 = new DevComponents.DotNetBar.ButtonItem();
             this.btnLock = new DevComponents.DotNetBar.ButtonItem();
             this.btnUnLock = new DevComponents.DotNetBar.ButtonItem();
-            this.ysr = new DevComponents.DotNetBar.ButtonItem();
-            this.yst = new DevComponents.DotNetBar.ButtonItem();
-            this.yss = new DevComponents.DotNetBar.ButtonItem();
-            this.ysu = new DevComponents.DotNetBar.ButtonItem();
-            this.ysv = new DevComponents.DotNetBar.ButtonItem();
-            this.ysw = new DevComponents.DotNetBar.ButtonItem();
-            this.ysx = new ImageList(this.ysh);
-            ((ISupportInitialize)(this.ysl)).BeginInit();
-            ((ISupportInitialize)(this.ysn)).BeginInit();
+            this.buttonItem4 = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItem6 = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItem5 = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItem7 = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItem8 = new DevComponents.DotNetBar.ButtonItem();
+            this.buttonItem9 = new DevComponents.DotNetBar.ButtonItem();
+            this.imageList1 = new ImageList(this.components);
+            ((ISupportInitialize)(this.normeLinGridView1)).BeginInit();
+            ((ISupportInitialize)(this.contextMenuBar1)).BeginInit();
             this.SuspendLayout();
             // 
             // tvDb
             // 
-            this.ysi.DataSource = null;
-            this.ysi.Dock = DockStyle.Fill;
-            this.ysi.DrawingTable = null;
-            this.ysi.Location = new Point(0, 23);
-            this.ysi.LocationTable = null;
-            this.ysi.Margin = new Padding(0);
-            this.ysi.MultiSelect = false;
-            this.ysi.Name = "tvDb";
-            this.ysi.NestingType = NestingType.Nesting;
-            this.ysi.ProjectTable = null;
-            this.ysi.Size = new Size(466, 342);
-            this.ysi.StorageTable = null;
-            this.ysi.TabIndex = 0;
-            this.ysi.ToolBarVisible = false;
+            this.tvStockExp.DataSource = null;
+            this.tvStockExp.Dock = DockStyle.Fill;
+            this.tvStockExp.DrawingTable = null;
+            this.tvStockExp.Location = new Point(0, 23);
+            this.tvStockExp.LocationTable = null;
+            this.tvStockExp.Margin = new Padding(0);
+            this.tvStockExp.MultiSelect = false;
+            this.tvStockExp.Name = "tvDb";
+            this.tvStockExp.NestingType = NestingType.Nesting;
+            this.tvStockExp.ProjectTable = null;
+            this.tvStockExp.Size = new Size(466, 342);
+            this.tvStockExp.StorageTable = null;
+            this.tvStockExp.TabIndex = 0;
+            this.tvStockExp.ToolBarVisible = false;
             // 
             // tabControl
             // 
-            this.ysj.AutoHideSystemBox = true;
-            this.ysj.AutoSelectAttachedControl = true;
-            this.ysj.CanReorderTabs = false;
-            this.ysj.CloseButtonOnTabsAlwaysDisplayed = false;
-            this.ysj.CloseButtonVisible = false;
-            this.ysj.Dock = DockStyle.Top;
-            this.ysj.ForeColor = Color.Black;
-            this.ysj.Location = new Point(0, 0);
-            this.ysj.Name = "tabControl";
-            this.ysj.SelectedTab = this.ysk;
-            this.ysj.SelectedTabFont = new System.Drawing.Font("Segoe UI", 8.25F, FontStyle.Bold);
-            this.ysj.ShowFocusRectangle = false;
-            this.ysj.Size = new Size(466, 23);
-            this.ysj.Style = DevComponents.DotNetBar.eTabStripStyle.Flat;
-            this.ysj.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Bottom;
-            this.ysj.TabIndex = 1;
-            this.ysj.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;
-            this.ysj.Tabs.Add(this.ysm);
-            this.ysj.Tabs.Add(this.ysk);
-            this.ysj.Text = "tabControl";
+            this.tabStrip1.AutoHideSystemBox = true;
+            this.tabStrip1.AutoSelectAttachedControl = true;
+            this.tabStrip1.CanReorderTabs = false;
+            this.tabStrip1.CloseButtonOnTabsAlwaysDisplayed = false;
+            this.tabStrip1.CloseButtonVisible = false;
+            this.tabStrip1.Dock = DockStyle.Top;
+            this.tabStrip1.ForeColor = Color.Black;
+            this.tabStrip1.Location = new Point(0, 0);
+            this.tabStrip1.Name = "tabControl";
+            this.tabStrip1.SelectedTab = this.tabItem1;
+            this.tabStrip1.SelectedTabFont = new System.Drawing.Font("Segoe UI", 8.25F, FontStyle.Bold);
+            this.tabStrip1.ShowFocusRectangle = false;
+            this.tabStrip1.Size = new Size(466, 23);
+            this.tabStrip1.Style = DevComponents.DotNetBar.eTabStripStyle.Flat;
+            this.tabStrip1.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Bottom;
+            this.tabStrip1.TabIndex = 1;
+            this.tabStrip1.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.FixedWithNavigationBox;
+            this.tabStrip1.Tabs.Add(this.tabItem2);
+            this.tabStrip1.Tabs.Add(this.tabItem1);
+            this.tabStrip1.Text = "tabControl";
             // 
             // tabItemInformation
             // 
-            this.ysk.AttachedControl = this.ysl;
-            this.ysk.Icon = ((Icon)(resources.GetObject("tabItemInformation.Icon")));
-            this.ysk.Name = "tabItemInformation";
-            this.ysk.Text = "Info";
+            this.tabItem1.AttachedControl = this.normeLinGridView1;
+            this.tabItem1.Icon = ((Icon)(resources.GetObject("tabItemInformation.Icon")));
+            this.tabItem1.Name = "tabItemInformation";
+            this.tabItem1.Text = "Info";
             // 
             // normeLinGridView1
             // 
-            this.ysl.AllowExpandButtons = false;
-            this.ysl.AllowUserToAddRows = true;
-            this.ysl.AllowUserToChangeEditGrid = true;
-            this.ysl.AllowUserToDeleteRows = true;
-            this.ysl.AllowUserToResizeColumns = true;
-            this.ysl.AllowUserToResizeRows = false;
-            this.ysl.AutoGenerateColumns = false;
-            this.ysl.BackgroundColor = Color.FromArgb(255, 255, 255);
-            this.ysl.CanEditGrid = true;
-            this.ysl.CanShowToolBar = true;
-            this.ysl.ColumnHeaderVisible = true;
-            this.ysl.DataMember = "";
-            this.ysl.DataSource = null;
+            this.normeLinGridView1.AllowExpandButtons = false;
+            this.normeLinGridView1.AllowUserToAddRows = true;
+            this.normeLinGridView1.AllowUserToChangeEditGrid = true;
+            this.normeLinGridView1.AllowUserToDeleteRows = true;
+            this.normeLinGridView1.AllowUserToResizeColumns = true;
+            this.normeLinGridView1.AllowUserToResizeRows = false;
+            this.normeLinGridView1.AutoGenerateColumns = false;
+            this.normeLinGridView1.BackgroundColor = Color.FromArgb(255, 255, 255);
+            this.normeLinGridView1.CanEditGrid = true;
+            this.normeLinGridView1.CanShowToolBar = true;
+            this.normeLinGridView1.ColumnHeaderVisible = true;
+            this.normeLinGridView1.DataMember = "";
+            this.normeLinGridView1.DataSource = null;
             dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = Color.FromArgb(255, 255, 255);
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Segoe UI", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -112,78 +112,78 @@ namespace Jalvavel.Forms.Plm.Nesting
             dataGridViewCellStyle2.SelectionBackColor = SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = Color.Black;
             dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
-            this.ysl.DefaultCellStyle = dataGridViewCellStyle2;
-            this.ysl.Dock = DockStyle.Fill;
-            this.ysl.EditGrid = false;
-            this.ysl.EnableButtonNewInBar = true;
-            this.ysl.EnableButtonSupprInBar = true;
-            this.ysl.EnableWaitAnim = false;
-            this.ysl.GridColor = Color.FromArgb(200, 200, 200);
-            this.ysl.Location = new Point(0, 23);
-            this.ysl.Margin = new Padding(0);
-            this.ysl.MultiSelect = true;
-            this.ysl.Name = "dvgLinkChart";
-            this.ysl.RowHeadersVisible = true;
-            this.ysl.SaveConfig = true;
-            this.ysl.ShowColumnContextMenu = true;
-            this.ysl.ShowToolBar = false;
-            this.ysl.Size = new Size(466, 342);
-            this.ysl.SortString = null;
-            this.ysl.StringAlphaNumeric = true;
-            this.ysl.SupportFiltering = false;
-            this.ysl.SupportMove = false;
-            this.ysl.TabIndex = 2;
-            this.ysl.TradContext = 0;
-            this.ysl.VirtualMode = false;
+            this.normeLinGridView1.DefaultCellStyle = dataGridViewCellStyle2;
+            this.normeLinGridView1.Dock = DockStyle.Fill;
+            this.normeLinGridView1.EditGrid = false;
+            this.normeLinGridView1.EnableButtonNewInBar = true;
+            this.normeLinGridView1.EnableButtonSupprInBar = true;
+            this.normeLinGridView1.EnableWaitAnim = false;
+            this.normeLinGridView1.GridColor = Color.FromArgb(200, 200, 200);
+            this.normeLinGridView1.Location = new Point(0, 23);
+            this.normeLinGridView1.Margin = new Padding(0);
+            this.normeLinGridView1.MultiSelect = true;
+            this.normeLinGridView1.Name = "dvgLinkChart";
+            this.normeLinGridView1.RowHeadersVisible = true;
+            this.normeLinGridView1.SaveConfig = true;
+            this.normeLinGridView1.ShowColumnContextMenu = true;
+            this.normeLinGridView1.ShowToolBar = false;
+            this.normeLinGridView1.Size = new Size(466, 342);
+            this.normeLinGridView1.SortString = null;
+            this.normeLinGridView1.StringAlphaNumeric = true;
+            this.normeLinGridView1.SupportFiltering = false;
+            this.normeLinGridView1.SupportMove = false;
+            this.normeLinGridView1.TabIndex = 2;
+            this.normeLinGridView1.TradContext = 0;
+            this.normeLinGridView1.VirtualMode = false;
             // 
             // tabItem1
             // 
-            this.ysm.AttachedControl = this.ysi;
-            this.ysm.CloseButtonVisible = false;
-            this.ysm.Icon = ((Icon)(resources.GetObject("tabItem1.Icon")));
-            this.ysm.Name = "tabItem1";
-            this.ysm.Text = "*";
+            this.tabItem2.AttachedControl = this.tvStockExp;
+            this.tabItem2.CloseButtonVisible = false;
+            this.tabItem2.Icon = ((Icon)(resources.GetObject("tabItem1.Icon")));
+            this.tabItem2.Name = "tabItem1";
+            this.tabItem2.Text = "*";
             // 
             // contextMenuBar1
             // 
-            this.ysn.AntiAlias = true;
-            this.ysn.Font = new System.Drawing.Font("Segoe UI", 9F);
-            this.ysn.Images = this.ysx;
-            this.ysn.IsMaximized = false;
-            this.ysn.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-                this.yso});
-            this.ysn.Location = new Point(98, 114);
-            this.ysn.Name = "contextMenuBar1";
-            this.ysn.Size = new Size(142, 27);
-            this.ysn.Stretch = true;
-            this.ysn.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.ysn.TabIndex = 0;
-            this.ysn.TabStop = false;
-            this.ysn.Text = "Notre Dame";
+            this.contextMenuBar1.AntiAlias = true;
+            this.contextMenuBar1.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.contextMenuBar1.Images = this.imageList1;
+            this.contextMenuBar1.IsMaximized = false;
+            this.contextMenuBar1.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+                this.buttonItem1});
+            this.contextMenuBar1.Location = new Point(98, 114);
+            this.contextMenuBar1.Name = "contextMenuBar1";
+            this.contextMenuBar1.Size = new Size(142, 27);
+            this.contextMenuBar1.Stretch = true;
+            this.contextMenuBar1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.contextMenuBar1.TabIndex = 0;
+            this.contextMenuBar1.TabStop = false;
+            this.contextMenuBar1.Text = "Notre Dame";
             // 
             // btnGroup
             // 
-            this.yso.AutoExpandOnClick = true;
-            this.yso.Name = "btnGroup";
-            this.yso.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.ysp,
+            this.buttonItem1.AutoExpandOnClick = true;
+            this.buttonItem1.Name = "btnGroup";
+            this.buttonItem1.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.buttonItem2,
             this.btnBuildRaboutage,
-            this.ysq,
-            this.ysw,
+            this.buttonItem3,
+            this.buttonItem9,
             this.btnLock,
             this.btnUnLock,
-            this.ysr,
-            this.yst,
-            this.yss,
-            this.ysu,
-            this.ysv,
+            this.buttonItem4,
+            this.buttonItem6,
+            this.buttonItem5,
+            this.buttonItem7,
+            this.buttonItem8,
             });
             // 
             // btnUnGroup
             // 
-            this.ysp.Name = "btnUnGroup";
-            this.ysp.Text = "Déga";
-            this.ysp.Click += new System.EventHandler(this.BtnUnGroup_Click);
+            this.buttonItem2.Name = "btnUnGroup";
+            this.buttonItem2.Text = "Déga";
+            this.buttonItem2.Click += new System.EventHandler(this.BtnUnGroup_Click);
             // 
             // btnBuildRaboutage
             // 
@@ -193,10 +193,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             // 
             // btnDelete
             // 
-            this.ysq.Name = "btnDelete";
-            this.ysq.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlShiftD);
-            this.ysq.Text = "Supp";
-            this.ysq.Click += new System.EventHandler(this.BtnDelete_Click);
+            this.buttonItem3.Name = "btnDelete";
+            this.buttonItem3.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlShiftD);
+            this.buttonItem3.Text = "Supp";
+            this.buttonItem3.Click += new System.EventHandler(this.BtnDelete_Click);
             // 
             // btnLock
             // 
@@ -217,60 +217,60 @@ namespace Jalvavel.Forms.Plm.Nesting
             // 
             // btnOptimization
             // 
-            this.ysr.BeginGroup = true;
-            this.ysr.Name = "btnOptimization";
-            this.ysr.Text = "Optimiser";
+            this.buttonItem4.BeginGroup = true;
+            this.buttonItem4.Name = "btnOptimization";
+            this.buttonItem4.Text = "Optimiser";
             // 
             // btnReState
             // 
-            this.yst.Name = "btnReState";
-            this.yst.Text = "Nouvel état";
+            this.buttonItem6.Name = "btnReState";
+            this.buttonItem6.Text = "Nouvel état";
             // 
             // btnRaboutage
             // 
-            this.yss.BeginGroup = true;
-            this.yss.Name = "btnRaboutage";
-            this.yss.Text = "Raboutage";
+            this.buttonItem5.BeginGroup = true;
+            this.buttonItem5.Name = "btnRaboutage";
+            this.buttonItem5.Text = "Raboutage";
             // 
             // btnCopy
             // 
-            this.ysu.BeginGroup = true;
-            this.ysu.Name = "btnCopy";
-            this.ysu.Text = "Dupliquer";
+            this.buttonItem7.BeginGroup = true;
+            this.buttonItem7.Name = "btnCopy";
+            this.buttonItem7.Text = "Dupliquer";
             // 
             // btnCreateCopyWO
             // 
-            this.ysv.Name = "btnCreateCopyWO";
-            this.ysv.Text = "Dupliquer sans ordo.";
+            this.buttonItem8.Name = "btnCreateCopyWO";
+            this.buttonItem8.Text = "Dupliquer sans ordo.";
             // 
             // btnMove
             // 
-            this.ysw.BeginGroup = true;
-            this.ysw.Name = "btnMove";
-            this.ysw.Text = "Déplacer";
+            this.buttonItem9.BeginGroup = true;
+            this.buttonItem9.Name = "btnMove";
+            this.buttonItem9.Text = "Déplacer";
             // 
             // il16
             // 
-            this.ysx.ImageStream = ((ImageListStreamer)(resources.GetObject("il16.ImageStream")));
-            this.ysx.TransparentColor = Color.Transparent;
-            this.ysx.Images.SetKeyName(0, "IMAGE_12.ico");
-            this.ysx.Images.SetKeyName(1, "barcode-186.ico");
-            this.ysx.Images.SetKeyName(2, "barcode-178.ico");
+            this.imageList1.ImageStream = ((ImageListStreamer)(resources.GetObject("il16.ImageStream")));
+            this.imageList1.TransparentColor = Color.Transparent;
+            this.imageList1.Images.SetKeyName(0, "IMAGE_12.ico");
+            this.imageList1.Images.SetKeyName(1, "barcode-186.ico");
+            this.imageList1.Images.SetKeyName(2, "barcode-178.ico");
             //
             // Contrôles ajoutés
             //
-            Controls.Add(this.ysn);
-            Controls.Add(this.ysi);
-            Controls.Add(this.ysl);
-            Controls.Add(this.ysj);
+            Controls.Add(this.contextMenuBar1);
+            Controls.Add(this.tvStockExp);
+            Controls.Add(this.normeLinGridView1);
+            Controls.Add(this.tabStrip1);
             // 
             // DorrevikExplorer
             // 
             this.Margin = new Padding(0);
             this.Name = "DorrevikExplorer";
             this.Size = new Size(466, 365);
-            ((ISupportInitialize)(this.ysl)).EndInit();
-            ((ISupportInitialize)(this.ysn)).EndInit();
+            ((ISupportInitialize)(this.normeLinGridView1)).EndInit();
+            ((ISupportInitialize)(this.contextMenuBar1)).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -305,7 +305,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 foreach (var code in hashCodes)
                 {
-                    ids.Add(yro.GetProfileForStock(code.ToInt32(0)).ToString());
+                    ids.Add(_profiles.GetProfileForStock(code.ToInt32(0)).ToString());
                 }
             }
 

@@ -14,6 +14,7 @@ using NormeLin.Base.Profile;
 using NormeLin.Base.Treatment;
 using NormeLin.Base.Project;
 using ValvoNia.Base.Enums;
+using DateTimeInputColumn = DevComponents.DotNetBar.Controls.DataGridViewDateTimeInputColumn;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

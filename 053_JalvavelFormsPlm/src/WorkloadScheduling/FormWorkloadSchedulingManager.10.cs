@@ -7,9 +7,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
     using NormeLin.Plm;
     using System.Windows;
     using NormeLin.Plm.Feedback;
-    using pFeedbackXLS = Jalvavel.Processes.Plm.Feedback.Feedback;
     using ValvoNia.Base.Properties;
-    using NormeLin.Plm.Order;
     using FormResources = Resources;
     using Jalvavel.Processes.Plm.Feedback;
     using Jalvavel.Forms.Data;

@@ -22,6 +22,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Math = System.Math;
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
 {
@@ -37,11 +38,11 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             this.Form.tiDetails.Visible = true;
             this.Form.tiSummary.Visible = true;
-            this.Form.tiBundles.Visible = kts;
+            this.Form.tiBundles.Visible = _hasBundle;
         }
         private void SetGUIVisibility(WeekNumber weekNumber = null, bool returningBack = false)
         {
-            switch (ktw)
+            switch (_workloadSchedulingDisplayMode)
             {
                 case WorkloadSchedulingDisplayMode.Day:
                     this.Form.workloadSchedulingDay.Visible = true;
@@ -93,7 +94,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
                     // DoDragDrop blocks until the drop finishes, so the partial-quantity step
                     // below runs only after the schedule has handled the dragged list.
-                    if (ktw == WorkloadSchedulingDisplayMode.Day)
+                    if (_workloadSchedulingDisplayMode == WorkloadSchedulingDisplayMode.Day)
                         this.Form.workloadSchedulingDay.DoDragDrop(list, DragDropEffects.Copy);
                     else
                         this.Form.workloadSchedulingWeek.DoDragDrop(list, DragDropEffects.Copy);
@@ -141,7 +142,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 {
                     // Rows that carry an already scheduled ProductionItem are not taken from the
                     // list while the day view is showing.
-                    if (ktw == WorkloadSchedulingDisplayMode.Day)
+                    if (_workloadSchedulingDisplayMode == WorkloadSchedulingDisplayMode.Day)
                         return null;
 
                     result = new WorkloadSchedulingResourceArgs
@@ -282,12 +283,12 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         WorkloadSchedulingResource GetWorkloadSchedulingResource(WorkloadSchedulingResourceArgs args, int id)
         {
             WorkloadSchedulingResource result = null;
-            result = ktv.Find(r => r.Id == id);
+            result = _workloadSchedulingResources.Find(r => r.Id == id);
             if (result == null)
             {
                 // The name is matched in upper case, so names differing only in case are treated
                 // as the same; when several match, the first in ktv wins.
-                result = ktv.FirstOrDefault(r => r.GetName().ToUpper() == args.Name.ToUpper());
+                result = _workloadSchedulingResources.FirstOrDefault(r => r.GetName().ToUpper() == args.Name.ToUpper());
                 if (result != null)
                 {
                     // The args name is replaced with the resource's own spelling, so later name
@@ -301,7 +302,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         void dataGridView_LoadData(object sender, List<ProductionItem> list)
         {
             // When ktx is set the reload is ignored and the current grid rows are left untouched.
-            if (ktx)
+            if (_monitoringRun)
                 return;
 
             // The grid is always cleared first, so a null or empty list leaves it empty.

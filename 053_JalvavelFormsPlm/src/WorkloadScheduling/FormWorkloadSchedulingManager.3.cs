@@ -12,6 +12,7 @@ using ElnoRa.Data.Alridex.Plan;
 using Jalvavel.Forms.Data;
 using NormeLin.Plm;
 using NormeLin;
+using static ValvoNia.UI.Constants;
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
 {
@@ -48,7 +49,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                                 item.OriginalProductionItem.ToDelete = true;
                             }
                             productionItems.Add(item);
-                            this.kwg(productionItems);
+                            this.updateSchedulingSubscribers(productionItems);
                             this.kur();
                             this.kuq(Enumerable.First<ProductionItem>(items));
                             // When a split left the original in place, that original's day is
@@ -63,8 +64,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             // With no original to fall back on, the item is handled directly
                             // through kwe, and the whole incoming list is passed to kwg on each
                             // pass of the loop.
-                            this.kwe(item, false);
-                            this.kwg(items);
+                            this.UpdateEntityGridRow(item, false);
+                            this.updateSchedulingSubscribers(items);
                             this.kur();
                             this.kuq(Enumerable.First<ProductionItem>(items));
                         }
@@ -80,12 +81,12 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// </summary>
         private void kul(object sender, CancelEventArgs e)
         {
-            if (this.ktx)
+            if (this._monitoringRun)
             {
                 e.Cancel = true;
                 return;
             }
-            this.ktx = true;
+            this._monitoringRun = true;
             List<ProductionItem> productionItems = new List<ProductionItem>();
             if (base.Form.spdgvEntities.SelectedRow.Count > 0)
             {
@@ -95,7 +96,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     // is removed part way.
                     if (((ProductionItem)dataGridViewRow.Tag).IsReadOnly)
                     {
-                        this.ktx = false;
+                        this._monitoringRun = false;
                         e.Cancel = true;
                         return;
                     }
@@ -111,12 +112,12 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // the rows are removed.
             if (productionItems.Count > 0)
             {
-                this.kwg(productionItems);
+                this.updateSchedulingSubscribers(productionItems);
                 this.kur();
                 this.kuq(Enumerable.First<ProductionItem>(productionItems));
                 return;
             }
-            this.ktx = false;
+            this._monitoringRun = false;
             e.Cancel = true;
         }
 
@@ -156,9 +157,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// </summary>
         private void kun(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            if (this.ktx)
+            if (this._monitoringRun)
             {
-                if (this.ktw == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day)
+                if (this._workloadSchedulingDisplayMode == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day)
                 {
                     base.Form.workloadSchedulingDay.UpdateGridContent(null, new DateTime?(base.Form.periodToolBar1.StartDate));
                 }
@@ -166,7 +167,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 {
                     base.Form.workloadSchedulingWeek.UpdateGridContent(null, false);
                 }
-                this.ktx = false;
+                this._monitoringRun = false;
             }
         }
 
@@ -178,7 +179,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             WeekNumber weekNumber = WeekNumber.GetWeekNumber(base.Form.periodToolBar1.StartDate);
             base.Form.lblWeekNumber.Text = weekNumber.Number.ToString();
-            if (this.ktw == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day)
+            if (this._workloadSchedulingDisplayMode == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day)
             {
                 base.Form.workloadSchedulingWeek.UpdateGridContent(weekNumber, false);
                 base.Form.workloadSchedulingDay.UpdateGridContent(weekNumber, new DateTime?(base.Form.periodToolBar1.StartDate));
@@ -206,9 +207,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     this.kus(productionItem, false);
                 }
             }
-            this.kwg(items);
+            this.updateSchedulingSubscribers(items);
             this.kur();
-            if (this.ktw == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day)
+            if (this._workloadSchedulingDisplayMode == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day)
             {
                 base.Form.workloadSchedulingDay.UpdateGridContent(null, new DateTime?(base.Form.periodToolBar1.StartDate));
             }
@@ -226,8 +227,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         private void kuq(ProductionItem item)
         {
             List<ProductionItem> productionItems = item.ResourceArgs.WorkloadSchedulingResource.GetProductionItems(item.DayOfWeek);
-            this.kuj(this, productionItems);
-            if (this.ktw == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Week)
+            this.dataGridView_LoadData(this, productionItems);
+            if (this._workloadSchedulingDisplayMode == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Week)
             {
                 base.Form.workloadSchedulingWeek.RefreshCellAndSetColor(item);
             }
@@ -239,13 +240,13 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// </summary>
         private void kur()
         {
-            base.Form.bsParts.DataSource = new Data.PartTable(this.ktr);
-            base.Form.bsBars.DataSource = new Data.BarTable(this.ktq);
-            if (!this.kts)
+            base.Form.bsParts.DataSource = new Data.PartTable(this._materialTbl);
+            base.Form.bsBars.DataSource = new Data.BarTable(this._famillyProductTbl);
+            if (!this._hasBundle)
             {
-                base.Form.bsBundles.DataSource = new Data.BundleTable(this.ktp);
+                base.Form.bsBundles.DataSource = new Data.BundleTable(this._ganttDataTbl);
             }
-            this.kvz();
+            this.FilterGrouping();
         }
 
         /// <summary>
@@ -257,7 +258,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             item.ResourceArgs.WorkloadSchedulingResource.RemoveProductItem(item);
             if (!onlyRemoveFromList)
             {
-                this.kwe(item, true);
+                this.UpdateEntityGridRow(item, true);
                 item.ResourceArgs.ProcessingQty = 0.0;
             }
         }
@@ -278,7 +279,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     {
                         FormWorkloadSchedulingManager.lc lc = new FormWorkloadSchedulingManager.lc();
                         lc.updatedItem = enumerator.Current;
-                        WorkloadSchedulingResource workloadSchedulingResource = Enumerable.FirstOrDefault<WorkloadSchedulingResource>(this.ktv, new Func<WorkloadSchedulingResource, bool>(lc.kxp));
+                        WorkloadSchedulingResource workloadSchedulingResource = Enumerable.FirstOrDefault<WorkloadSchedulingResource>(this._workloadSchedulingResources, new Func<WorkloadSchedulingResource, bool>(lc.kxp));
                         if (workloadSchedulingResource != null)
                         {
                             List<ProductionItem> productionItems = workloadSchedulingResource.GetProductionItems(lc.updatedItem.Item3);
@@ -296,9 +297,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             });
                             // The filter is assigned only when it differs, so the view is not
                             // re-filtered on every tuple that shares the same key.
-                            if (this.ktu.Filter != text)
+                            if (this._schedulingTbl.Filter != text)
                             {
-                                this.ktu.Filter = text;
+                                this._schedulingTbl.Filter = text;
                             }
                             List<ProductionItem> list2 = new List<ProductionItem>();
                             using (List<ProductionItem>.Enumerator enumerator2 = list.GetEnumerator())
@@ -313,7 +314,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                                     if (!list2.Contains(ld.productionItem))
                                     {
                                         int num = list.IndexOf(ld.productionItem);
-                                        List<Scheduling_Row> list3 = Enumerable.ToList<Scheduling_Row>(this.ktu.Select(string.Format(aps.aicm(168214), ld.productionItem.ResourceArgs.ProcessingId, ld.productionItem.ProcessingQty)));
+                                        List<Scheduling_Row> list3 = Enumerable.ToList<Scheduling_Row>(this._schedulingTbl.Select(string.Format(aps.aicm(168214), ld.productionItem.ResourceArgs.ProcessingId, ld.productionItem.ProcessingQty)));
                                         // A single matching row takes the item's index directly.
                                         // For example, an item at position 3 in the day list sets
                                         // SCH_ORD to 3.
@@ -379,17 +380,17 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// </summary>
         private void kuu(object sender, ProductionItem item)
         {
-            if (item == null || this.ktx)
+            if (item == null || this._monitoringRun)
             {
                 return;
             }
             if (base.Form.periodToolBar1.PeriodSelector.Value == CalendarView.Week)
             {
                 base.Form.periodToolBar1.PeriodSelector.Value = CalendarView.Day;
-                this.ktw = FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day;
+                this._workloadSchedulingDisplayMode = FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day;
                 // The display mode is set before the dates change, so that kuo refreshes in day
                 // order and the day grid holds the item when SelectRow runs.
-                this.kuf(null, false);
+                this.SetGUIVisibility(null, false);
                 base.Form.periodToolBar1.StartDate = item.Date.Date;
                 base.Form.periodToolBar1.EndDate = item.Date.Date;
                 this.kuo();

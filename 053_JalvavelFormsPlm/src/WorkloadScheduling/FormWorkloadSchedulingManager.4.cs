@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // more than one unit can be scheduled.
             if (productionItem.ResourceArgs.AnyPartialQty != true && maxProcessingQuantity > 1)
                 Form.btnQuantity.Visible = true;
-            var processing = schedule.Select().FirstOrDefault(q => Equals(q.WS_ID, Form.workloadSchedulingDay.LastProductionItemClicked.WS_ID));
+            var processing = _schedulingTbl.Select().FirstOrDefault(q => Equals(q.WS_ID, Form.workloadSchedulingDay.LastProductionItemClicked.ResourceArgs.WorkloadSchedulingResource.Id));
             // A scheduled quantity below 1 is already a fraction, so splitting is always offered
             // for it.
             if (processing.SCH_QTY.ToDouble(0) < 1)
@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             }
             // Partial scheduling is offered only when no other non-suspended row shares this
             // item's order, task, process and workload.
-            if (!schedule.Select().Any(q => Equals(q.PR_ID, processing.PR_ID) && Equals(q.PR_TASK_ID, processing.PR_TASK_ID) && Equals(q.PROC_ID, processing.PROC_ID) && Equals(q.PR_WORKLOAD, processing.PR_WORKLOAD) && !Equals(q.WS_ID, processing.WS_ID) &&
+            if (!_schedulingTbl.Select().Any(q => Equals(q.PR_ID, processing.PR_ID) && Equals(q.PR_TASK_ID, processing.PR_TASK_ID) && Equals(q.PROC_ID, processing.PROC_ID) && Equals(q.PR_WORKLOAD, processing.PR_WORKLOAD) && !Equals(q.WS_ID, processing.WS_ID) &&
             (Scheduling_Table.ProcessingStatus)(int)q.STATUS != Scheduling_Table.ProcessingStatus.Suspended))
                 Form.btnPartial.Visible = true;
         }
@@ -75,13 +75,13 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             switch (LastProductionItemClicked.ProcessingType)
             {
                 case WorkloadSchedulingDay.ProcessingTypeSchedule.Part:
-                    productionTable = part;
+                    productionTable = _materialTbl;
                     break;
                 case WorkloadSchedulingDay.ProcessingTypeSchedule.Bar:
-                    productionTable = bar;
+                    productionTable = _famillyProductTbl;
                     break;
                 case WorkloadSchedulingDay.ProcessingTypeSchedule.Bundle:
-                    productionTable = bundleDt;
+                    productionTable = _ganttDataTbl;
                     break;
             }
 
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             if (e.productionItem is null) return;
             List<ProductionItem> productionItems;
-            var newOperation = workloadResourceMachines.FirstOrDefault(q => q.GetId() == e.workCenterId);
+            var newOperation = _workloadSchedulingResources.FirstOrDefault(q => q.Id == e.workCenterId);
             if (newOperation == null) return;
 
             e.productionItem.ResourceArgs.WorkloadSchedulingResource = newOperation;
@@ -173,8 +173,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // The view is narrowed to the target work centre's rows plus the rows for the item's
             // own day. Reassigning Filter only on change avoids refreshing the view unnecessarily.
             string filter = $"WS_ID = {e.weekDay} OR (Year = '{e.productionItem.Year}' AND WeekNumber = {e.productionItem.WeekNumber} AND DayOfWeek = {(int)e.productionItem.DayOfWeek})";
-            if (schedule.Filter != filter)
-                schedule.Filter = filter;
+            if (_schedulingTbl.Filter != filter)
+                _schedulingTbl.Filter = filter;
 
             productionItems = newOperation.GetProductionItems(e.productionItem.DayOfWeek)?.Where(q => q.ResourceArgs.ProcessingType == e.productionItem.ResourceArgs.ProcessingType).ToList();
             if (productionItems == null) return;
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // order.
             int index = productionItems.IndexOf(e.productionItem);
 
-            List<Scheduling_Row> rows = schedule.Select(string.Format("PR_ID = {0} AND PR_TASK_ID = {1}", e.productionItem.ResourceArgs.ProcessingId, e.productionItem.ProcessingQty)).ToList();
+            List<Scheduling_Row> rows = _schedulingTbl.Select(string.Format("PR_ID = {0} AND PR_TASK_ID = {1}", e.productionItem.ResourceArgs.ProcessingId, e.productionItem.ProcessingQty)).ToList();
 
             if (rows.Count == 1)
             {
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
             Form.spdgvEntities.Rows.Clear();
             UpdateProductioEntityHtml(e.productionItem);
-            if (workloadSchedulingDisplayMode == default)
+            if (_workloadSchedulingDisplayMode == default)
                 Form.workloadSchedulingDay.UpdateGridContent(null, Form.periodToolBar1.StartDate);
         }
 
@@ -231,15 +231,15 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
             if (Form.tsBtnCancel.Enabled == false)
             {
-                using var manager = new FormConfigureWorkloadSchedulingFilterManager(part, bar, bundleDt)
+                using var manager = new FormConfigureWorkloadSchedulingFilterManager(_materialTbl, _famillyProductTbl, _ganttDataTbl)
                 {
-                    WorkloadSchedulingFilter = WorkloadSchedulingFilter
+                    WorkloadSchedulingFilter = _workloadSchedulingFilter
                 };
                 manager.Load();
 
                 if (manager.ShowDialog() == DialogResult.OK)
                 {
-                    WorkloadSchedulingFilter = manager.WorkloadSchedulingFilter;
+                    _workloadSchedulingFilter = manager.WorkloadSchedulingFilter;
                     // A newly configured filter is switched on, then applied through the same path
                     // as the toggle button.
                     if (!Form.btnApplyFilter.Checked)
@@ -256,8 +256,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
             if (Form.tsBtnCancel.Enabled == false)
             {
-                WorkloadSchedulingFilter.SetFilterApply(Form.btnApplyFilter.Checked);
-                ApplyFilter();
+                _workloadSchedulingFilter.SetFilterApply(Form.btnApplyFilter.Checked);
+                UpdateFilterResources();
                 return;
             }
 

@@ -11,6 +11,7 @@ using Jalvavel.Hmi;
 using Jalvavel.Processes.Plm;
 using System;
 using System.Windows.Forms;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
@@ -24,24 +25,24 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             // While kto is true, the body is skipped so a programmatic flip of the button does not
             // run this logic again.
-            if (!kto)
+            if (!_isOff)
             {
                 // With no scheduling options, the click is undone by flipping Checked back; kto
                 // guards that flip.
                 if (!HasFormulaireSchedulingOptions())
                 {
-                    kto = true;
+                    _isOff = true;
 
                     Form.btnScheduling.Checked = !Form.btnScheduling.Checked;
 
-                    kto = false;
+                    _isOff = false;
                 }
             }
         }
 
         void UnsentProcessingStripItem_Click(object sender, EventArgs e)
         {
-            if (!kto)
+            if (!_isOff)
             {
                 // With no scheduling options, the toggle is reverted and UpdateBtnChecked is
                 // skipped. When kto is true, the revert check is bypassed and the buttons are
@@ -59,7 +60,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         void FabjobPlannedStripItem_Click(object sender, EventArgs e)
         {
 
-            if (!kto)
+            if (!_isOff)
             {
                 // Same rule as the unsent-processing button: revert without options, otherwise
                 // refresh the button states.
@@ -84,16 +85,16 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // enabled and the dialog is skipped, so the filter never changes over unsaved edits.
             if (!Form.tsBtnCancel.Enabled)
             {
-                using (FormConfigureFeedbackTypeFilterManager manager = new FormConfigureFeedbackTypeFilterManager(ktm))
+                using (FormConfigureFeedbackTypeFilterManager manager = new FormConfigureFeedbackTypeFilterManager(_feedbackTypeTbl))
                 {
                     // The dialog starts from the current selection and only replaces it on OK;
                     // Cancel keeps ktn unchanged.
-                    manager.SelectedFeedbackType = ktn;
+                    manager.SelectedFeedbackType = _feedbackTypeIdList;
                     manager.Load();
 
                     if (manager.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
-                        ktn = manager.SelectedFeedbackType;
+                        _feedbackTypeIdList = manager.SelectedFeedbackType;
                         UpdateBtnChecked();
                     }
                 }
@@ -107,7 +108,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         void FeedbackTypeChooserItem_Update()
         {
             // Shows selected count over total, e.g. 2 of 5 gives "Feedback type (2 / 5)".
-            Form.btnFeedbackType.Text = string.Format("Feedback type ({0} / {1})", ktn.Count, ktm.Count);
+            Form.btnFeedbackType.Text = string.Format("Feedback type ({0} / {1})", _feedbackTypeIdList.Count, _feedbackTypeTbl.Count);
             Form.btnFeedbackType.Refresh();
         }
 
@@ -134,7 +135,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             Form.spdgvParts.Columns.Add(objColumn);
 
             // The trailing columns continue from the position after the grid-specific ones.
-            AddLastColumns(Form.spdgvParts, intPosition);
+            AddPlanningColumns(Form.spdgvParts, intPosition);
         }
 
         /// <summary>
@@ -162,7 +163,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             objSubColumn.DisplayIndex = intPosition++;
             Form.spdgvBars.Columns.Add(objSubColumn);
 
-            AddLastColumns(Form.spdgvBars, intPosition);
+            AddPlanningColumns(Form.spdgvBars, intPosition);
         }
 
         /// <summary>
@@ -214,7 +215,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             objColumn.HeaderText = Traduction.TradWord("MO Received");
             Form.spdgvBundles.Columns.Add(objColumn);
 
-            AddLastColumns(Form.spdgvBundles, intPosition);
+            AddPlanningColumns(Form.spdgvBundles, intPosition);
         }
 
         /// <summary>

@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // block here changes where it shows on screen.
             int iColumnIndex = 0;
 
-            DataGridViewColumn RedlIssueColumn = SP_DataGridViewColumn.AddImageColumn("RedlIssueCol", SP_ImageColumnType.Flag, true);
+            DataGridViewColumn RedlIssueColumn = SP_DataGridViewColumn.AddImageColumn("RedlIssueCol", SP_ImageColumnType.AnyPartialQty, true);
             RedlIssueColumn.DisplayIndex = iColumnIndex++;
             base.Form.spdgvEntities.Columns.Add(RedlIssueColumn);
 
@@ -336,7 +336,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// </summary>
         private void LoadSchedulingFeedbackTypes()
         {
-            ktm = NormeLin.Plm.Feedback.Feedback_Type.Feedback_Type_Factory.GetForScheduling(ValvoNia.Base.CurrentCompany.ID, null);
+            _feedbackTypeTbl = NormeLin.Plm.Feedback.Feedback_Type.Feedback_Type_Factory.GetForScheduling(ValvoNia.Base.CurrentCompany.ID, null);
         }
     }
 }

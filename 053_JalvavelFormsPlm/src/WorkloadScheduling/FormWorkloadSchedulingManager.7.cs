@@ -22,17 +22,17 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         //-----------------------------------------------------------------------------
         void LoadFormData()
         {
-            ktt = Ws_Factory.GetByCpyId(CurrentCompany.ID, true, false, false, true);
+            _wsTbl = Ws_Factory.GetByCpyId(CurrentCompany.ID, true, false, false, true);
 
-            ktt.Filter = "WS_ID IS NOT LIKE 159";
+            _wsTbl.Filter = "WS_ID IS NOT LIKE 159";
 
-            kua = ktt.Count();
+            _notSecondSaveId = _wsTbl.Count();
 
             // ---
 
-            if (ktt?.Count > 0)
+            if (_wsTbl?.Count > 0)
             {
-                ktv = new List<WorkloadSchedulingResource>();
+                _workloadSchedulingResources = new List<WorkloadSchedulingResource>();
 
                 var wk = WeekNumber.GetWeekNumber(base.Form.periodToolBar1.StartDate);
 
@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     // Throws if a hierarchy entry has no matching station in ktt;
                     // GetWSHierarchyList builds its entries only from ktt, so every entry should
                     // match.
-                    var fdbTypId = ktt.FirstOrDefault(ws => ws.WS_ID.ToInt32() == wmWsi.Item2).FDB_TYP_ID.ToInt32(0);
+                    var fdbTypId = _wsTbl.FirstOrDefault(ws => ws.WS_ID.ToInt32() == wmWsi.Item2).FDB_TYP_ID.ToInt32(0);
 
                     int typ = -1;
 
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     {
                         // A feedback type that is missing from ktm, or a station with no positive
                         // FDB_TYP_ID, gives the resource type -1.
-                        var fdbTyp = ktm.FirstOrDefault(ft => ft.FDB_TYP_ID.ToInt32(0) == fdbTypId);
+                        var fdbTyp = _feedbackTypeTbl.FirstOrDefault(ft => ft.FDB_TYP_ID.ToInt32(0) == fdbTypId);
 
                         typ = fdbTyp == null ? -1 : fdbTyp.FDB_TYP_COU.ToInt32(-1);
                     }
@@ -115,12 +115,12 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
                     // ---
 
-                    ktv.Add(base.Form.workloadSchedulingDay.AddResource(wmWsi.Item1, wmWsi.Item2, wmWsi.Item3, wk, typ, typCol, noTypCol, isSpl));
+                    _workloadSchedulingResources.Add(base.Form.workloadSchedulingDay.AddResource(wmWsi.Item1, wmWsi.Item2, wmWsi.Item3, wk, typ, typCol, noTypCol, isSpl));
                 }
 
                 // ---
 
-                foreach (var wmWsi in ktv)
+                foreach (var wmWsi in _workloadSchedulingResources)
                 {
                     // The week view is filled from the day resources already built, so both views
                     // share the same resources and order.
@@ -134,9 +134,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             // Top-level stations have alias 0. They are ordered by feedback type, and a missing
             // type sorts last through Int32.MaxValue, then by name.
-            var parents = ktt.Where(ws => ws.WS_ALIAS.ToInt32(0) == 0).OrderBy(ws => ws.FDB_TYP_ID.ToInt32(Int32.MaxValue)).ThenBy(ws => ws.WS_NAM.ToString()).ToList();
+            var parents = _wsTbl.Where(ws => ws.WS_ALIAS.ToInt32(0) == 0).OrderBy(ws => ws.FDB_TYP_ID.ToInt32(Int32.MaxValue)).ThenBy(ws => ws.WS_NAM.ToString()).ToList();
 
-            var orphans = ktt.Where(ws => !parents.Contains(ws)).OrderBy(ws => ws.WS_NAM.ToString()).ToList();
+            var orphans = _wsTbl.Where(ws => !parents.Contains(ws)).OrderBy(ws => ws.WS_NAM.ToString()).ToList();
 
             if (orphans != null && orphans.Count > 0)
             {
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
             // This grouping is built after the promotion loop, so it groups children by their
             // final alias value.
-            var colOrphans = ktt.Where(ws => ws.WS_ALIAS.ToInt32(0) != 0).GroupBy(ws => ws.WS_ALIAS.ToInt32(0)).ToDictionary(g => g.Key, g => g.OrderBy(ws => ws.WS_NAM.ToString()).ToList());
+            var colOrphans = _wsTbl.Where(ws => ws.WS_ALIAS.ToInt32(0) != 0).GroupBy(ws => ws.WS_ALIAS.ToInt32(0)).ToDictionary(g => g.Key, g => g.OrderBy(ws => ws.WS_NAM.ToString()).ToList());
 
             var result = new List<ValueTuple<string, int, int>>();
 
@@ -191,12 +191,12 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         //-----------------------------------------------------------------------------
         void LoadSchedulingData(WeekNumber wkn)
         {
-            ktu = Scheduling_Factory.GetScheduling(CurrentCompany.ID, wkn);
+            _schedulingTbl = Scheduling_Factory.GetScheduling(CurrentCompany.ID, wkn);
 
             // The schedule is registered with SpDatabase before its filter is cleared.
-            SpDatabase.Add(ktu);
+            SpDatabase.Add(_schedulingTbl);
 
-            ktu.Filter = null;
+            _schedulingTbl.Filter = null;
         }
 
         //-----------------------------------------------------------------------------
@@ -227,28 +227,28 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // ---
 
             base.Form.bsParts.DataSource = null;
-            ktr = Processing_Factory.GetSchedulingPartProcessings(CurrentCompany.ID, year, weeK, notSnd, stp);
-            base.Form.bsParts.DataSource = new PartTable(ktr);
+            _materialTbl = Processing_Factory.GetSchedulingPartProcessings(CurrentCompany.ID, year, weeK, notSnd, stp);
+            base.Form.bsParts.DataSource = new PartTable(_materialTbl);
 
             // ---
 
             base.Form.bsBars.DataSource = null;
-            ktq = Processing_Factory.GetSchedulingBarProcessings(CurrentCompany.ID, year, weeK, notSnd, stp);
-            base.Form.bsBars.DataSource = new BarTable(ktq);
+            _famillyProductTbl = Processing_Factory.GetSchedulingBarProcessings(CurrentCompany.ID, year, weeK, notSnd, stp);
+            base.Form.bsBars.DataSource = new BarTable(_famillyProductTbl);
 
             // ---
 
-            if (kts)
+            if (_hasBundle)
             {
                 base.Form.bsBundles.DataSource = null;
-                ktp = Processing_Factory.GetSchedulingBundleProcessings(CurrentCompany.ID, year, weeK, notSnd, stp);
-                base.Form.bsBundles.DataSource = new BundleTable(ktp);
+                _ganttDataTbl = Processing_Factory.GetSchedulingBundleProcessings(CurrentCompany.ID, year, weeK, notSnd, stp);
+                base.Form.bsBundles.DataSource = new BundleTable(_ganttDataTbl);
             }
             else
             {
                 // When kts is false, ktp is loaded by processing id -1 and is not bound to
                 // bsBundles.
-                ktp = Processing_Factory.GetByPcsId(-1).GetDataTable() as SP_DataTable;
+                _ganttDataTbl = Processing_Factory.GetByPcsId(-1).GetDataTable() as SP_DataTable;
             }
         }
     }

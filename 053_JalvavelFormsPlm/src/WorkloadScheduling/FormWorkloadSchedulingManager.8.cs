@@ -17,6 +17,7 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.WorkloadScheduling.Data;
 using Jalvavel.Hmi;
 using ZalneBex.Enums;
+using Traduction = ValvoNia.Base.Traduction;
 
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
@@ -27,7 +28,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             UpdateFeedbackFilter();
 
-            string strfilter = WorkloadSchedulingFilter.GetFilterString(true);
+            string strfilter = _workloadSchedulingFilter.GetFilterString(true);
             string strFilterIdFeedbackRow = BuildFilterFeedback();
 
             string strBarFilter;
@@ -56,7 +57,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // The bundles filter is applied only when isDeleted is set; otherwise bsBundles keeps
             // its previous filter.
             if (Form.bsBundles.Filter != strTubesFilter)
-                if (isDeleted)
+                if (_hasBundle)
                     Form.bsBundles.Filter = strTubesFilter;
 
             // Must run after the three filters are set, because the summary reads the filtered
@@ -81,7 +82,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         private void UpdateFilterResources()
         {
             bool atLeastOnce = false;
-            string strWsFilter = WorkloadSchedulingFilter.GetWsFilterString(true);
+            string strWsFilter = _workloadSchedulingFilter.GetWsFilterString(true);
 
             // With no job filter, "(ws = 'everything')" is used in place of a fab job clause; the
             // feedback clause is still appended after it.
@@ -95,13 +96,13 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
             // schedulingRows is narrowed to the job filter here; LoadGantt later replaces this
             // filter per year, week and machine.
-            schedulingRows.Filter = string.IsNullOrEmpty(strWsFilter) ? null : strWsFilter;
+            _schedulingTbl.Filter = string.IsNullOrEmpty(strWsFilter) ? null : strWsFilter;
             
             // A resource stays visible only if at least one filtered summary row has it as
             // ActiveMachineId.
-            foreach (WorkloadSchedulingResource resource in actifResources)
+            foreach (WorkloadSchedulingResource resource in _workloadSchedulingResources)
             {
-                bool hasWork = wsRowDisplaySummary.Any(ws => ws.ActiveMachineId == resource.Id);
+                bool hasWork = wsRowDisplaySummary.Any(ws => ws.WS_ID.ToInt32(0) == resource.Id);
                 if (resource.SetVisibleStatus(hasWork))
                     atLeastOnce = true;
             } 
@@ -114,7 +115,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 Form.workloadSchedulingWeek.ResourcesVisibleStatusUpdate();
             }
             
-            Refresh(null, false);
+            SetGUIVisibility(null, false);
         }
 
         private string BuildFilterFeedback()
@@ -123,17 +124,17 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
             // All feedbacks selected means no filter; an empty selection yields "[FEEDBACK_ID] IN
             // (0)", restricting rows to FEEDBACK_ID 0.
-            if (listIdFeedback.Count == feedById.Count || listIdFeedback.Count <= 0)
+            if (_feedbackTypeIdList.Count == _feedbackTypeTbl.Count || _feedbackTypeIdList.Count <= 0)
             {
-                if (listIdFeedback.Count == 0)
+                if (_feedbackTypeIdList.Count == 0)
                     strFilter = "[FEEDBACK_ID] IN (0)";
             }
-            else if (listIdFeedback.Contains(-1) && listIdFeedback.Count == 1)
+            else if (_feedbackTypeIdList.Contains(-1) && _feedbackTypeIdList.Count == 1)
                 strFilter = "";
-            else if (listIdFeedback.Contains(-1) && listIdFeedback.Count > 1)
-                strFilter = "FEEDBACK_ID IN (" + string.Join(",", listIdFeedback) + ")";
+            else if (_feedbackTypeIdList.Contains(-1) && _feedbackTypeIdList.Count > 1)
+                strFilter = "FEEDBACK_ID IN (" + string.Join(",", _feedbackTypeIdList) + ")";
             else
-                strFilter = "[FEEDBACK_ID] IN (" + string.Join(",", listIdFeedback) + ")";
+                strFilter = "[FEEDBACK_ID] IN (" + string.Join(",", _feedbackTypeIdList) + ")";
 
             return strFilter;
         }
@@ -142,13 +143,13 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             // Each distinct (year, week) pair is processed once, e.g. rows from week 12 and 13 of
             // one year give two periods.
-            var listPeriod = schedulingRows.Select(sch => new ValueTuple<int, int>(sch.SCH_YEAR.ToInt32(), sch.SCH_WEEK.ToInt32())).Distinct().ToList();
+            var listPeriod = _schedulingTbl.Select(sch => new ValueTuple<int, int>(sch.SCH_YEAR.ToInt32(), sch.SCH_WEEK.ToInt32())).Distinct().ToList();
 
             foreach (ValueTuple<int, int> period in listPeriod)
             {
                 WeekNumber week = WeekNumber.GetWeekNumber(period.Item1, period.Item2);
 
-                foreach (var resource in actifResources)
+                foreach (var resource in _workloadSchedulingResources)
                 {
                     // Hidden resources are skipped, so items are added only to machines that have
                     // filtered work.
@@ -158,22 +159,22 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     // After this loop schedulingRows is left filtered on the last period and
                     // machine handled.
                     string filascheduling = $"[SCH_YEAR] = {period.Item1} AND [SCH_WEEK] = {period.Item2} AND [MAC_ID] = {resource.Id}";
-                    if (schedulingRows.Filter != filascheduling)
-                        schedulingRows.Filter = filascheduling;
+                    if (_schedulingTbl.Filter != filascheduling)
+                        _schedulingTbl.Filter = filascheduling;
 
                     // An empty week for this machine is skipped before SetSelectedWeek, so the
                     // resource's selected week does not change for it.
-                    if (schedulingRows.Count <= 0)
+                    if (_schedulingTbl.Count <= 0)
                         continue;
 
                     resource.SetSelectedWeek(week);
 
                     // New tables over the id dictionaries are created for each period and machine
                     // pair.
-                    var partTable = new PartTable(partsById);
-                    var barTable = new BarTable(tubesById);
-                    var bundleTable = new BundleTable(tasksById);
-                    foreach (Scheduling_Row row in schedulingRows)
+                    var partTable = new PartTable(_materialTbl);
+                    var barTable = new BarTable(_famillyProductTbl);
+                    var bundleTable = new BundleTable(_ganttDataTbl);
+                    foreach (Scheduling_Row row in _schedulingTbl)
                     {
                         // A PCS_ID of 0 has no processing to look up, so the row is skipped.
                         if (row.PCS_ID.ToInt32() == 0)
@@ -268,17 +269,17 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             // The cached scheduling table is removed from SpDatabase first, so LoadDetailTableWeek
             // loads it again instead of reusing stale rows.
-            if (SpDatabase.Contains(schedulingRows))
-                SpDatabase.Remove(schedulingRows);
+            if (SpDatabase.Contains(_schedulingTbl))
+                SpDatabase.Remove(_schedulingTbl);
 
             WeekNumber weeknumber = WeekNumber.GetWeekNumber(Form.periodToolBar1.StartDate);
-            LoadDetailTableWeek(weeknumber);
+            LoadSchedulingData(weeknumber);
             RefreshAsCalendarView();
             // Filtering comes before LoadGantt, which reads the refreshed schedulingRows and
             // resource visibility.
             FilterGrouping();
             LoadGantt();
-            Refresh(weeknumber, true);
+            SetGUIVisibility(weeknumber, true);
         }
 
         private void SetProductItem(ProductionItem newItem, bool addNewItem = false)
@@ -290,13 +291,13 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             switch (newItem.ProcessingType)
             {
                 case WorkloadSchedulingDay.ProcessingTypeSchedule.Bar:
-                    SpsetProductItem(tubesById, newItem, addNewItem);
+                    SpsetProductItem(_famillyProductTbl, newItem, addNewItem);
                     break;
                 case WorkloadSchedulingDay.ProcessingTypeSchedule.Bundle:
-                    SpsetProductItem(tasksById, newItem, addNewItem);
+                    SpsetProductItem(_ganttDataTbl, newItem, addNewItem);
                     break;
                 case WorkloadSchedulingDay.ProcessingTypeSchedule.Part:
-                    SpsetProductItem(partsById, newItem, addNewItem);
+                    SpsetProductItem(_materialTbl, newItem, addNewItem);
                     break;
                 // Types other than bar, bundle and part are left unchanged.
                 default:

@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             dr[global::aps.aicm(179942)] = false;
 
                             // only partial qty is checked
-                            foreach (NormeLin.Plm.Scheduling_Row s in ktu.Select().Where(x =>
+                            foreach (NormeLin.Plm.Scheduling_Row s in _schedulingTbl.Select().Where(x =>
                             !string.IsNullOrEmpty(x["SCH_QTY"].ToString()) && // check if value is null
                             x["SCH_QTY"].ToDouble() % 1 != 0 && // check if value is different from integer
                             x["WS_ID"].ToInt32(0) == productionItem.SCH_ID))
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             else
                             {
                                 //only partial qty is checked
-                                foreach (NormeLin.Plm.Scheduling_Row s in ktu.Select().Where(x =>
+                                foreach (NormeLin.Plm.Scheduling_Row s in _schedulingTbl.Select().Where(x =>
                                 !string.IsNullOrEmpty(x["SCH_QTY"].ToString()) && // check if value is null
                                 x["SCH_QTY"].ToDouble() % 1 != 0 && // check if value is different from integer
                                 x["WS_ID"].ToInt32(0) == productionItem.ResourceArgs.WorkloadSchedulingResource.Id))
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                                 // Only the first schedule row for that year, week, day and
                                 // resource is compared; with no match the partial flag keeps its
                                 // current value.
-                                Scheduling_Row correctScheduling = ktu.Select(filter).FirstOrDefault();
+                                Scheduling_Row correctScheduling = _schedulingTbl.Select(filter).FirstOrDefault();
 
                                 // if correct Scheduling is Not null i can check validity of rows
                                 if (correctScheduling != null)
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         private void updateSchedulingSubscribers(List<ProductionItem> updatedProductionItems)
         {
             Scheduling_Row ss;
-            if (ktu == null) return;
+            if (_schedulingTbl == null) return;
 
             var schedulingItems = updatedProductionItems.Where(s => s.ResourceArgs?.WorkloadSchedulingResource != null)
             .GroupBy(pi => new { pi.Year, pi.WeekNumber, ResourceId = pi.ResourceArgs.WorkloadSchedulingResource.Id, Added = pi.ProcessingQty > 0})
@@ -160,13 +160,13 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 string filter = $@"SCH_YEAR = {criteria.Key.Year} AND SCH_WEEK = {criteria.Key.WeekNumber} AND WS_ID = {criteria.Key.ResourceId}";
                 // The filter limits ktu to the group's week and resource, so the Select calls
                 // below only search that slice. It is reassigned only when it differs.
-                if (ktu.Filter != filter) ktu.Filter = filter;
+                if (_schedulingTbl.Filter != filter) _schedulingTbl.Filter = filter;
                 WorkloadSchedulingResource workloadRecource = null;
                 List<ProductionItem> productionItems = null;
                 DayOfWeek? currentDoW = default;
                 if (criteria.Key.Added)
                 {
-                    workloadRecource = ktv.FirstOrDefault(rsc => rsc.Id == criteria.Key.ResourceId);
+                    workloadRecource = _workloadSchedulingResources.FirstOrDefault(rsc => rsc.Id == criteria.Key.ResourceId);
                     // Groups that add quantity whose resource is not in ktv are skipped entirely.
                     if (workloadRecource == null) continue;
                 }
@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 {
                     // The day is part of the lookup key here but not the year; the year comes only
                     // from the active filter.
-                    Scheduling_Row existingScheduling = ktu.Select(
+                    Scheduling_Row existingScheduling = _schedulingTbl.Select(
                             $@"PCS_ID = {productionItem.ResourceArgs.ProcessingId} AND 
                             SCH_WEEK = {productionItem.WeekNumber} AND
                             SCH_DAY = {(int)productionItem.DayOfWeek} AND 
@@ -183,11 +183,11 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     {
                         // With a scheduling already attached, the row is found by processing id
                         // alone, whatever its day.
-                        existingScheduling = ktu.FirstOrDefault(s => s.PCS_ID.ToInt32(0) == productionItem.ResourceArgs.ProcessingId);
+                        existingScheduling = _schedulingTbl.FirstOrDefault(s => s.PCS_ID.ToInt32(0) == productionItem.ResourceArgs.ProcessingId);
                     }
                     if (!criteria.Key.Added)
                     {
-                        if (existingScheduling != null) ktu.Remove(existingScheduling);
+                        if (existingScheduling != null) _schedulingTbl.Remove(existingScheduling);
                     }
                     else
                     {
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                                     // A moved item that is not flagged for deletion keeps its
                                     // schedule row: only its date and resource fields are updated,
                                     // and its quantity and order are left as they are.
-                                    Scheduling_Row row = ktu.FirstOrDefault(s => s.SCH_ID == productionItem.ResourceArgs.Scheduling.SCH_ID);
+                                    Scheduling_Row row = _schedulingTbl.FirstOrDefault(s => s.SCH_ID == productionItem.ResourceArgs.Scheduling.SCH_ID);
                                     if (row == null) continue;
                                     row.SCH_YEAR = productionItem.Year;
                                     row.SCH_WEEK = productionItem.WeekNumber;
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                                 }
                             }
 
-                            ss = new Scheduling_Row((DataTable)ktu.GetTable());
+                            ss = new Scheduling_Row((DataTable)_schedulingTbl.GetTable());
                             ss.PCS_ID = productionItem.ResourceArgs.ProcessingId;
                             ss.SCH_YEAR = productionItem.Year;
                             ss.SCH_WEEK = productionItem.WeekNumber;
@@ -234,14 +234,14 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             ss.SCH_ORD = order;
                             ss.SCH_DAT = productionItem.Date;
                             ss.WS_ID = productionItem.ResourceArgs.WorkloadSchedulingResource.Id;
-                            ktu.NewRow(ss);
+                            _schedulingTbl.NewRow(ss);
                             productionItem.ResourceArgs.SetScheduling(ss);
 
                             if (productionItem.OriginalProductionItem != null)
                             {
                                 if (productionItem.OriginalProductionItem.ToDelete) // elemento that must be removed
                                 {
-                                    Scheduling_Row sch = ktu.Select().FirstOrDefault(s => s.SCH_ID == productionItem.ResourceArgs.Scheduling.SCH_ID);
+                                    Scheduling_Row sch = _schedulingTbl.Select().FirstOrDefault(s => s.SCH_ID == productionItem.ResourceArgs.Scheduling.SCH_ID);
                                     if (sch != null)
                                     {
                                         if (productionItem.OriginalProductionItem.ToDelete)
@@ -250,9 +250,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                                             // lie outside the current week or resource, then
                                             // restored so the lookups for the rest of the group
                                             // still work.
-                                            ktu.Filter = "";
-                                            ktu.Remove(sch);
-                                            ktu.Filter = filter;
+                                            _schedulingTbl.Filter = "";
+                                            _schedulingTbl.Remove(sch);
+                                            _schedulingTbl.Filter = filter;
                                         }
                                     }
                                 }

@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             Form.periodToolBar1.SetFormatDateOnly();
             // Only the day and week views are handled in PeriodSelectorOnValueChanged, so the
             // other calendar views are hidden.
-            Form.periodSelector.HideButton(CalendarView.None);
+            Form.periodSelector.HideButton(CalendarView.Null);
             Form.periodSelector.HideButton(CalendarView.Fortnight);
             Form.periodSelector.HideButton(CalendarView.Month);
             // The first day of the week comes from the current week's first date, so the toolbar
@@ -100,73 +100,73 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             base.HandleEvents();
             Form.periodToolBar1.NextButtonClick += PeriodToolBarOnButtonClick;
             Form.periodToolBar1.PreviousButtonClick += PeriodToolBarOnButtonClick;
-            Form.spdgvEntities.CellFormatting += SpdgvEntities_CellFormatting;
-            Form.workloadSchedulingWeek.ProductionItemsDaySelected += WorkloadSchedulingWeekOnProductionItemsDaySelected;
-            Form.btnApplyFilter.Click += ApplyFilterButtonOnClick;
-            Form.btnScheduling.CheckedChanged += SchedulingButtonOnCheckedChanged;
-            Form.workloadSchedulingDay.ResourceMoved += WorkloadSchedulingDayOnResourceMoved;
-            Form.workloadSchedulingDay.ItemResourceChanged += WorkloadSchedulingDayOnItemResourceChanged;
-            Form.btnPartial.Click += BtnPartial_Click;
-            Form.btnQuantity.Click += BtnQuantity_Click;
-            Form.btnUnsentProcessing.Click += BtnUnsentProcessing_Click;
-            Form.btnFeedbackType.Click += BtnFeedbackType_Click;
+            Form.spdgvEntities.CellFormatting += kum;
+            Form.workloadSchedulingWeek.ProductionItemsDaySelected += dataGridView_LoadData;
+            Form.btnApplyFilter.Click += BtnFilter_Click;
+            Form.btnScheduling.CheckedChanged += SchedulingStripItem_Click;
+            Form.workloadSchedulingDay.ResourceMoved += kut;
+            Form.workloadSchedulingDay.ItemResourceChanged += Schedule_UpdateValue;
+            Form.btnPartial.Click += cm_ChangeQty_Click;
+            Form.btnQuantity.Click += cm_Quantity_Click;
+            Form.btnUnsentProcessing.Click += UnsentProcessingStripItem_Click;
+            Form.btnFeedbackType.Click += FeedbackTypeChooserItem_Click;
             // The day and week views share the same handlers, so selecting, adding and removing
             // items behave the same in both modes.
-            Form.workloadSchedulingDay.ProductionItemsDaySelected += WorkloadSchedulingWeekOnProductionItemsDaySelected;
-            Form.workloadSchedulingWeek.ProductionItemsAdded += WorkloadSchedulingWeekOnProductionItemsAdded;
-            Form.workloadSchedulingDay.ProductionItemsAdded += WorkloadSchedulingWeekOnProductionItemsAdded;
+            Form.workloadSchedulingDay.ProductionItemsDaySelected += dataGridView_LoadData;
+            Form.workloadSchedulingWeek.ProductionItemsAdded += kuk;
+            Form.workloadSchedulingDay.ProductionItemsAdded += kuk;
             // Refresh goes through the same handler as the previous and next buttons, so it also
             // asks the user to save pending edits first.
             Form.btnRefresh.Click += PeriodToolBarOnButtonClick;
             Form.periodSelector.ValueChanged += PeriodSelectorOnValueChanged;
-            Form.workloadSchedulingDay.ProductionItemsRemoved += WorkloadSchedulingWeekOnProductionItemsRemoved;
-            Form.spdgvEntities.BeforeDelete += SpdgvEntities_BeforeDelete;
-            Form.spdgvEntities.RowsRemoved += SpdgvEntities_RowsRemoved;
+            Form.workloadSchedulingDay.ProductionItemsRemoved += kup;
+            Form.spdgvEntities.BeforeDelete += kul;
+            Form.spdgvEntities.RowsRemoved += kun;
             Form.periodToolBar1.StartDateChanged += PeriodToolBarOnStartDateChanged;
-            Form.btnConfigureFilter.Click += BtnConfigureWorkloadSchedulingFilter;
-            Form.spdgvBundles.DataGridViewDragStart += SpdgvBundle_DataGridViewDragStart;
-            Form.spdgvEntities.DataGridViewDragStart += SpdgvBundle_DataGridViewDragStart;
-            Form.spdgvParts.DataGridViewDragStart += SpdgvBundle_DataGridViewDragStart;
-            Form.spdgvBars.DataGridViewDragStart += SpdgvBundle_DataGridViewDragStart;
-            Form.workloadSchedulingWeek.ProductionItemsDoubleClick += WorkloadSchedulingWeekOnProductionItemsDoubleClick;
-            Form.biMenuItems.PopupOpen += BiMenuItems_PopupOpen;
-            Form.btnFabjobPlanned.Click += BtnFabjobPlanned_Click;
+            Form.btnConfigureFilter.Click += BtnConfigureFilter_Click;
+            Form.spdgvBundles.DataGridViewDragStart += dataGridView_MouseDown;
+            Form.spdgvEntities.DataGridViewDragStart += dataGridView_MouseDown;
+            Form.spdgvParts.DataGridViewDragStart += dataGridView_MouseDown;
+            Form.spdgvBars.DataGridViewDragStart += dataGridView_MouseDown;
+            Form.workloadSchedulingWeek.ProductionItemsDoubleClick += kuu;
+            Form.biMenuItems.PopupOpen += cmMenu_Opening;
+            Form.btnFabjobPlanned.Click += FabjobPlannedStripItem_Click;
         }
 
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
-            Form.workloadSchedulingWeek.ProductionItemsDoubleClick -= WorkloadSchedulingWeekOnProductionItemsDoubleClick;
-            Form.biMenuItems.PopupOpen -= BiMenuItems_PopupOpen;
-            Form.btnUnsentProcessing.Click -= BtnUnsentProcessing_Click;
-            Form.spdgvBundles.DataGridViewDragStart -= SpdgvBundle_DataGridViewDragStart;
-            Form.spdgvEntities.DataGridViewDragStart -= SpdgvBundle_DataGridViewDragStart;
-            Form.btnApplyFilter.Click -= ApplyFilterButtonOnClick;
-            Form.btnScheduling.CheckedChanged -= SchedulingButtonOnCheckedChanged;
+            Form.workloadSchedulingWeek.ProductionItemsDoubleClick -= kuu;
+            Form.biMenuItems.PopupOpen -= cmMenu_Opening;
+            Form.btnUnsentProcessing.Click -= UnsentProcessingStripItem_Click;
+            Form.spdgvBundles.DataGridViewDragStart -= dataGridView_MouseDown;
+            Form.spdgvEntities.DataGridViewDragStart -= dataGridView_MouseDown;
+            Form.btnApplyFilter.Click -= BtnFilter_Click;
+            Form.btnScheduling.CheckedChanged -= SchedulingStripItem_Click;
             Form.btnRefresh.Click -= PeriodToolBarOnButtonClick;
             Form.periodSelector.ValueChanged -= PeriodSelectorOnValueChanged;
-            Form.workloadSchedulingDay.ProductionItemsAdded -= WorkloadSchedulingWeekOnProductionItemsAdded;
-            Form.workloadSchedulingDay.ProductionItemsRemoved -= WorkloadSchedulingWeekOnProductionItemsRemoved;
-            Form.spdgvEntities.BeforeDelete -= SpdgvEntities_BeforeDelete;
-            Form.spdgvEntities.RowsRemoved -= SpdgvEntities_RowsRemoved;
+            Form.workloadSchedulingDay.ProductionItemsAdded -= kuk;
+            Form.workloadSchedulingDay.ProductionItemsRemoved -= kup;
+            Form.spdgvEntities.BeforeDelete -= kul;
+            Form.spdgvEntities.RowsRemoved -= kun;
             Form.periodToolBar1.StartDateChanged -= PeriodToolBarOnStartDateChanged;
-            Form.btnConfigureFilter.Click -= BtnConfigureWorkloadSchedulingFilter;
+            Form.btnConfigureFilter.Click -= BtnConfigureFilter_Click;
             
-            Form.workloadSchedulingWeek.ProductionItemsDaySelected -= WorkloadSchedulingWeekOnProductionItemsDaySelected;
-            Form.workloadSchedulingWeek.ProductionItemsAdded -= WorkloadSchedulingWeekOnProductionItemsAdded;
+            Form.workloadSchedulingWeek.ProductionItemsDaySelected -= dataGridView_LoadData;
+            Form.workloadSchedulingWeek.ProductionItemsAdded -= kuk;
             
-            Form.spdgvParts.DataGridViewDragStart -= SpdgvBundle_DataGridViewDragStart;
-            Form.spdgvBars.DataGridViewDragStart -= SpdgvBundle_DataGridViewDragStart;
-            Form.spdgvEntities.CellFormatting -= SpdgvEntities_CellFormatting;
-            Form.workloadSchedulingDay.ProductionItemsDaySelected -= WorkloadSchedulingWeekOnProductionItemsDaySelected;
+            Form.spdgvParts.DataGridViewDragStart -= dataGridView_MouseDown;
+            Form.spdgvBars.DataGridViewDragStart -= dataGridView_MouseDown;
+            Form.spdgvEntities.CellFormatting -= kum;
+            Form.workloadSchedulingDay.ProductionItemsDaySelected -= dataGridView_LoadData;
             Form.periodToolBar1.NextButtonClick -= PeriodToolBarOnButtonClick;
             Form.periodToolBar1.PreviousButtonClick -= PeriodToolBarOnButtonClick;
-            Form.workloadSchedulingDay.ResourceMoved -= WorkloadSchedulingDayOnResourceMoved;
-            Form.workloadSchedulingDay.ItemResourceChanged -= WorkloadSchedulingDayOnItemResourceChanged;
-            Form.btnPartial.Click -= BtnPartial_Click;
-            Form.btnQuantity.Click -= BtnQuantity_Click;
-            Form.btnFeedbackType.Click -= BtnFeedbackType_Click;
-            Form.btnFabjobPlanned.Click -= BtnFabjobPlanned_Click;
+            Form.workloadSchedulingDay.ResourceMoved -= kut;
+            Form.workloadSchedulingDay.ItemResourceChanged -= Schedule_UpdateValue;
+            Form.btnPartial.Click -= cm_ChangeQty_Click;
+            Form.btnQuantity.Click -= cm_Quantity_Click;
+            Form.btnFeedbackType.Click -= FeedbackTypeChooserItem_Click;
+            Form.btnFabjobPlanned.Click -= FabjobPlannedStripItem_Click;
         }
         #endregion
 
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
             _hasBundle = Bundle_Factory.GetExistAnyBundle();
 
-            FeedbackTypeTable_Load();
+            LoadSchedulingFeedbackTypes();
             // Rebuilt on each open, so selections from an earlier open do not carry over.
             _feedbackTypeIdList = new List<int>();
 
@@ -252,16 +252,16 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 }
             }
 
-            Fill_FilterFeebackType();
+            FeedbackTypeChooserItem_Update();
 
             GanttInit();
-            WorkloadSchedulingResources_Init();
+            LoadFormData();
             FamillyProduct_Fill();
             Material_Fill();
             Scheduling_Init();
 
             // Force un refresh de la plage Ws pour initialiser le planning.
-            WorkloadSchedulingCalculationAndView_Refresh();
+            ReloadScheduling();
             UnsentProcessingInit();
 
             // Week view is forced on every open; the day view is never restored from the settings.
@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             }
 
             // Rebuilds the plan from the stored data once the in-memory items are gone.
-            WorkloadSchedulingCalculationAndView_Refresh();
+            ReloadScheduling();
         }
         #endregion
 
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     r.ClearProductionItems();
                 }
 
-                WorkloadSchedulingCalculationAndView_Refresh();
+                ReloadScheduling();
             }
             else
             {
@@ -355,7 +355,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 _workloadSchedulingDisplayMode = WorkloadSchedulingDisplayMode.Day;
                 // The view is redrawn in day mode before the selected date is read, so the toolbar
                 // dates follow the day picked in the week view.
-                WorkloadSchedulingView_Refresh(null, false);
+                SetGUIVisibility(null, false);
                 selectedDay = Form.workloadSchedulingWeek.SelectedDate();
                 // With no day selected in the week view, the toolbar keeps its current dates.
                 if (selectedDay != null)
@@ -368,7 +368,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             else if (Form.periodToolBar1.PeriodSelector.Value == CalendarView.Week)
             {
                 _workloadSchedulingDisplayMode = WorkloadSchedulingDisplayMode.Week;
-                WorkloadSchedulingView_Refresh(null, false);
+                SetGUIVisibility(null, false);
             }
             ToolBar_Refresh();
         }

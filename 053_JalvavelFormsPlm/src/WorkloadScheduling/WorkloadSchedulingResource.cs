@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
 {
-    public class WorkloadSchedulingResource
+    public partial class WorkloadSchedulingResource
     {
         private Guid uid = Guid.NewGuid();
         private Owner owner;

@@ -5,7 +5,7 @@ using System;
 
 namespace Jalvavel.Forms.Plm.WorkloadScheduling
 {
-    public class WorkloadSchedulingResourceArgs
+    public partial class WorkloadSchedulingResourceArgs
     {
         public string Name { get; set; }
         public string ProcessingName { get; set; }

@@ -2586,7 +2586,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the 3D cutting nesting whose workstations 053's 3D cutting screen (Form3DCuttingManager) lists; own value (chosen).
         Tripman = 73,
         // Other-version member: the linear nesting for which 053's nesting preview (CurrentNestingPreview.GetFields) lists the profile code with a common cut; own value (chosen).
-        LinearNestingJithIronLrf = 74
+        LinearNestingJithIronLrf = 74,
+        // Other-version member: the computed nesting sessions, whose mode 141's part ventilation (VentilationTable) leaves out and shows only the quantity of; own value (chosen).
+        Calcul = 75
     }
 
     /// <summary>

@@ -22,6 +22,8 @@ namespace ElnoRa.Data.Alridex.Plan
         WorkWeek = 5,
         Agenda = 6,
         WeekViewFixed = 7,
+        // Other-version member that 053's workload scheduling manager (FormWorkloadSchedulingManager) hides on its period selector; own value (chosen).
+        Fortnight = 8,
     }
 
     /// <summary>

@@ -19,6 +19,9 @@ namespace DevComponents.DotNetBar
 
         public Image Image { get; set; }
 
+        /// <summary>The index of the item's image in its container's image list; -1 when none.</summary>
+        public int ImageIndex { get; set; } = -1;
+
         /// <summary>The look the item is drawn in; the stand-in draws every style alike.</summary>
         public eDotNetBarStyle Style { get; set; }
 
@@ -38,6 +41,9 @@ namespace DevComponents.DotNetBar
         public string KeyTips { get; set; } = "";
 
         public bool AutoExpandOnClick { get; set; }
+
+        /// <summary>Whether the menu opens when the mouse moves over the item; the stand-in opens no menu on hover, so this only holds the setting.</summary>
+        public bool AutoExpandMenuItem { get; set; }
 
         /// <summary>Whether the item's text underlines its access key; the stand-in draws no access keys.</summary>
         public bool AccessKeyEnabled { get; set; } = true;

@@ -81,6 +81,10 @@ namespace DevComponents.DotNetBar
         CtrlShiftS,
         CtrlShiftB,
         // The centring button's shortcut on 053's tool-path screen (FormToolPath).
-        CtrlB
+        CtrlB,
+        // The delete, lock and unlock items of 053's stock explorer (DorrevikExplorer).
+        CtrlShiftD,
+        CtrlL,
+        CtrlU
     }
 }

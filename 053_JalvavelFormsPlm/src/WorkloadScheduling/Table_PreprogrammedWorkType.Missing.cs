@@ -1,0 +1,8 @@
+// Column names of Table_PreprogrammedWorkType that the workload scheduling manager's grids bind to, written from their caller (no query here gives them): each its own name, chosen.
+namespace Jalvavel.Forms.Plm.WorkloadScheduling
+{
+    internal static class Table_PreprogrammedWorkType
+    {
+        public const string Name = nameof(Name);
+    }
+}
