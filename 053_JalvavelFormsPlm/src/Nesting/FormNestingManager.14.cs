@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						{
 							// A mismatch on material clears only the material default. The profile
 							// test below still runs for the same row.
-							if ((firstRowHasSubstitution & NestdetSubstitutionType.OfMaterial) == NestdetSubstitutionType.OfMaterial
+							if ((firstRowHasSubstitution & NestdetSubstitutionType.Material) == NestdetSubstitutionType.Material
 								&& (!firstMatId.HasValue || nestdetRow.MAT_ID.ToInt32() == firstMatId.Value))
 							{
 								firstMatId = nestdetRow.MAT_ID.ToInt32();
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 								firstMatId = null;
 							}
-							if ((firstRowHasSubstitution & NestdetSubstitutionType.OfNestProfile) == NestdetSubstitutionType.OfNestProfile
+							if ((firstRowHasSubstitution & NestdetSubstitutionType.Profile) == NestdetSubstitutionType.Profile
 								&& (!firstPrfId.HasValue || nestdetRow.PRF_ID.ToInt32() == firstPrfId.Value))
 							{
 								firstPrfId = nestdetRow.PRF_ID.ToInt32();
@@ -323,7 +323,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					// Only laser nestings go through this path. The rows are updated, then
 					// announced, then saved, and only then are the plate offcuts reloaded, so the
 					// reload reads the saved state.
-					if (nestdetUids?.Count > 0 && nestingType == NestingType.Laser)
+					if (nestdetUids?.Count > 0 && nestingType == NestingType.Plate)
 					{
 						nestdetTable
 							.Where(x => nestdetUids.Contains(x.GetId()))
@@ -463,21 +463,21 @@ namespace Jalvavel.Forms.Plm.Nesting
 					{
 						reportManagerWithFilter.TypeFunction = typeof(FormReportManager);
 						ReportContext reportContext = new ReportContext();
-						if (nestingType == NestingType.Laser)
+						if (nestingType == NestingType.Plate)
 						{
-							reportContext.ReportModule = ReportModule.LaserNestEdition;
+							reportContext.ReportModule = ReportModule.PlateNesting;
 						}
 						else if (nestingType == NestingType.Cutting)
 						{
-							reportContext.ReportModule = ReportModule.CuttingNestEdition;
+							reportContext.ReportModule = ReportModule.LinearNesting;
 						}
 						// The nesting id is passed as the report's @NES_ID parameter.
-						reportContext.AddParam("@NES_ID", "NES_ID", ReportParamType.Int).Value = nestingRow.NES_ID.ToInt32();
+						reportContext.AddParam("@NES_ID", "NES_ID", ReportParamType.Integer).Value = nestingRow.NES_ID.ToInt32();
 						reportContext.UserId = CurrentUser.ID;
 						// For example, a laser nesting with NES_BON 12 gives the pattern
 						// "Nesting\Laser - NST_12".
 						reportContext.FilePattern = string.Format(@"Nesting\{0} - NST_{1}", nestingType, nestingRow.NES_BON);
-						reportContext.AddParam("@MEF_ID", "Technique", ReportParamType.Int).Value = nestingRow.MEF_ID.ToInt32();
+						reportContext.AddParam("@MEF_ID", "Technique", ReportParamType.Integer).Value = nestingRow.MEF_ID.ToInt32();
 						reportManagerWithFilter.Parameter = new object[] { reportContext };
 						reportManagerWithFilter.bModification = true;
 					}

@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 exportPniParams.ExportFolderPath = Path.GetTempPath();
                 exportPniParams.ExportFilename = "export.pni";
                 exportPniParams.ExportStock = true;
-                exportPniParams.PartExportFormat = Jalvavel.Pni.PartExportFormat.Dstv;
+                exportPniParams.PartExportFormat = Jalvavel.Pni.PartExportFormat.DSTV;
                 exportPniParams.Note2BarName = false;
                 exportPniParams.WithPreview = false;
 
@@ -399,7 +399,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                         var profCat = (Profile_Category)Enum.Parse(typeof(Profile_Category), pl[0].PRF_CAT.ToString());
 
-                        ii.Length.UOM = UOM.Millimeter;
+                        ii.Length.UOM = UOM.MILLIMETER;
                         ii.Length.Value = ppp.PBL_LEN.ToDouble(0);
 
                         // The quantity is set to 999 for every bar length added from the length

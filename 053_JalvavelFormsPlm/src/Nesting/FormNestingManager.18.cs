@@ -141,8 +141,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         void OnbtnWorkstationManagerClick(object sender, System.EventArgs e)
         {
-            Log.WriteLog(LogEventType.DATABASEUPDATE, "Consult/Edit workstation list", "", "");
-            var f = new Jalvavel.Forms.Plm.Ws.FormWorkstationManager();
+            Log.WriteLog(LogEventType.UPDATE, "Consult/Edit workstation list", "", "");
+            var f = new Jalvavel.Forms.Plm.FormWorkstationManager();
             f.SetDroits(mefFunction);
             f.DisableBtnNextDbInput = true;
             this.OpenModalManagedForm(f, false);
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 OnFormWorkstationManagerClosed(ret.ValCle.ToInt32(0));
             }
 
-            tubeNestingEnabled = Param.ComplexPartManagement || (Solrozo.Base.Helpers.ActcutManager.DetectedVersion == SolrozoCuttingType.UNAVAILABLE && ExportSolrozoNestingButtonEnabled(true));
+            tubeNestingEnabled = Param.ComplexPartManagement || (Solrozo.Base.Helpers.ActcutManager.DetectedVersion == ActcutVersion.ActcutUnknown && ExportSolrozoNestingButtonEnabled(true));
             // The three tube buttons always share one visibility, so checking one of them is
             // enough to detect a change.
             if (tubeNestingEnabled != this.form.btnDocViewerTube.Visible)
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         void OnbtnNestedPartsClick(object sender, System.EventArgs e)
         {
-            Log.WriteLog(LogEventType.DATABASEUPDATE, "Set nested row", "", "");
+            Log.WriteLog(LogEventType.UPDATE, "Set nested row", "", "");
             var bw = new BackGroundWorkerForm(false, false, false);
             try
             {
@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         void OnbtnCutsizeClick(object sender, System.EventArgs e)
         {
-            Log.WriteLog(LogEventType.DATABASEUPDATE, "Progress & Computing cut sizes", "", "");
+            Log.WriteLog(LogEventType.UPDATE, "Progress & Computing cut sizes", "", "");
             var bw = new BackGroundWorkerForm(false, false, false);
             try
             {

@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						if (this.nestdetTable.SelectDataRows("PCE_ID=" + deleteRow.PCE_ID).Length == 0)
 						{
 							Lock Lock_ = null;
-							if (LockFonction.AddVerrou(LockType.Unique, this.Name, "PcePlan", LockKey.Key("PCE_ID", "PCE_ID", "PCE_ID", "PCE_ID", deleteRow.PCE_ID.ToString()), false, ref Lock_, null, null, null) == Verrou.Set)
+							if (LockFonction.AddVerrou(LockType.Unique, this.Name, "PcePlan", LockKey.Key("PCE_ID", "PCE_ID", "PCE_ID", "PCE_ID", deleteRow.PCE_ID.ToString()), false, ref Lock_, null, null, null) == Verrou.LockOk)
 							{
 								// Locks kept here are released in UnlockNesting.
 								this.locks.Add(Lock_);
@@ -176,11 +176,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// The form lock state follows whether the nesting lock could be taken.
 			if (!this.lockRequete.Add(true))
 			{
-				base.Verrou = Verrou.Unset;
+				base.Verrou = Verrou.BloqueEnEcriture;
 			}
 			else
 			{
-				base.Verrou = Verrou.Set;
+				base.Verrou = Verrou.Modifiable;
 			}
 		}
 

@@ -305,7 +305,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 cam3DNestdetmanager.Dispose();
                 cam3DNestdetmanager = new Cam3DNestdetTableManager(nestdetTable);
-                cam3DNestdetmanager.Context.Level = Cam3DUpdateLevel.FullLoad;
+                cam3DNestdetmanager.Context.Level = Cam3DUpdateLevel.Full;
                 cam3DNestdetmanager.Load();
                 OnPartGroupingChanged(bradavanNewPartGuids, bradavanDeletedPartGuids);
             }

@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                                         var result = (Jalvavel.Processes.Plm.Nesting.SplitNestdetProcessResult)(object)openForm.RunWorkerAsync();
 
                                         //On recrée les résultats du split
-                                        NormeLin.Plm.Nestdet.Nestdet_Table splitedNestiteRows = NormeLin.Plm.Nestdet.Nestdet_Factory.GetNestDetTableForNesting(this.nestingRow.MEF_ID.ToInt32(0), ValvoNia.Base.Enums.NestingType.Prod, this.nestingType, this.nestingRow.NES_ID.ToInt32(0), false, true);
+                                        NormeLin.Plm.Nestdet.Nestdet_Table splitedNestiteRows = NormeLin.Plm.Nestdet.Nestdet_Factory.GetNestDetTableForNesting(this.nestingRow.MEF_ID.ToInt32(0), ValvoNia.Base.Enums.NestingType.Production, this.nestingType, this.nestingRow.NES_ID.ToInt32(0), false, true);
                                         NormeLin.Plm.Nestdet.Nestdet_Row[] rowsAdded = this.nestdetTableProvisoire.AddRowFromTable(splitedNestiteRows, false, row => row.EXT_ID == nestdetRow.EXT_ID);
 
                                         //On retire les lignes ajoutées de la table provisoire

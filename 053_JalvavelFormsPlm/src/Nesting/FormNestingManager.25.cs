@@ -221,8 +221,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                     form.cbSelectWorkstation.Items.Clear();
                     if (form.cbSelectWorkstation != null)
                     {
-                        form.cbSelectWorkstation.ComboBoxEx.ValueMember = WsRow.MemberNames.WS_ID;
-                        form.cbSelectWorkstation.ComboBoxEx.DisplayMember = WsRow.MemberNames.WS_DES;
+                        form.cbSelectWorkstation.ComboBoxEx.ValueMember = NormeLin.Plm.Ws.Ws_Table.Description.Fields.WS_ID;
+                        form.cbSelectWorkstation.ComboBoxEx.DisplayMember = NormeLin.Plm.Ws.Ws_Table.Description.Fields.WS_DES;
                     }
 
                     // Only workstations whose WS_NEST reads as 1 are offered for selection. A
@@ -241,13 +241,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 if (form.cbSelectBarWorkstation != null)
                 {
-                    form.cbSelectBarWorkstation.ComboBoxEx.ValueMember = WsRow.MemberNames.WS_ID;
-                    form.cbSelectBarWorkstation.ComboBoxEx.DisplayMember = WsRow.MemberNames.WS_DES;
+                    form.cbSelectBarWorkstation.ComboBoxEx.ValueMember = NormeLin.Plm.Ws.Ws_Table.Description.Fields.WS_ID;
+                    form.cbSelectBarWorkstation.ComboBoxEx.DisplayMember = NormeLin.Plm.Ws.Ws_Table.Description.Fields.WS_DES;
                 }
                 if (Form.cbSelectBarMaterial != null)
                 {
-                    Form.cbSelectBarMaterial.ComboBoxEx.ValueMember = MaterialRow.MemberNames.MAT_ID;
-                    Form.cbSelectBarMaterial.ComboBoxEx.DisplayMember = MaterialRow.MemberNames.MAT_DES;
+                    Form.cbSelectBarMaterial.ComboBoxEx.ValueMember = NormeLin.Base.Material.Material_Table.Description.Fields.MAT_ID;
+                    Form.cbSelectBarMaterial.ComboBoxEx.DisplayMember = NormeLin.Base.Material.Material_Table.Description.Fields.MAT_DES;
                 }
             }
 

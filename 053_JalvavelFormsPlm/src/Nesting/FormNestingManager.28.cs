@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 dgvPart.CellDoubleClick -= new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvPart_CellDoubleClick);
                 dgvPart.ClickBtnNew -= new BtnNewClickEventHandler(this.Btn_New);
                 dgvPart.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(this.Dgv_EndRemoved);
-                dgvPart.FilterChanged -= new System.EventHandler(this.DgvPartFilterChanged);
+                dgvPart.FilterChanged -= new System.EventHandler(this.DgvPart_FilterChanged);
                 dgvPart.Dispose();
                 dgvPart = null;
             }
@@ -362,7 +362,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 this.dgvOptimizeCutting.TabIndex = 1;
                 this.dgvOptimizeCutting.VirtualMode = false;
                 this.dgvOptimizeCutting.SupportFiltering = false;
-                this.dgvOptimizeCutting.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvOptimizeCuttingCellDoubleClick);
+                this.dgvOptimizeCutting.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DgvOptimizeCuttingCurrentCellChanged);
                 this.dgvOptimizeCutting.ProcessEnded += new System.EventHandler(this.DgvOptimizeCuttingProcessEndedHandler);
                 this.dgvOptimizeCutting.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.DgvOptimizeCuttingUserDeletingRow);
                 this.dgvOptimizeCutting.EndRowsRemoved += new ElnoRa.NormeLinGridViewEndRemovedEventHandler(this.dgv_UserDeletedRow);

@@ -218,12 +218,12 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (dgvOptimizeCutting != null)
             {
-                dgvOptimizeCutting.CellDoubleClick -= SelectWs;
+                dgvOptimizeCutting.CellDoubleClick -= DgvOptimizeCuttingCurrentCellChanged;
 
                 dgvOptimizeCutting.ProcessEnded -= DgvOptimizeCuttingProcessEndedHandler;
                 dgvOptimizeCutting.UserDeletingRow -= DgvOptimizeCuttingUserDeletingRow;
                 dgvOptimizeCutting.EndRowsRemoved -= dgv_UserDeletedRow;
-                dgvOptimizeCutting.DataGridViewKeyPressEnter -= DgvOptimizeCuttingKeyDown;
+                dgvOptimizeCutting.DataGridViewKeyPressEnter -= DgvOptimizeCuttingKeyPressEnter;
 
                 // The handlers are removed before Dispose, so no handler of this form is called
                 // during or after disposal.

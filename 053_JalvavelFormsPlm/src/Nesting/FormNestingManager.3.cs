@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         nestingRow.NES_BON = Param_Factory.UpdateCompteurParam(CurrentCompany.ID, "PLM/NESTING");
 
                     SetLblInfos(Traduction.TradWord("Génération de la Feuille") + " " + nestingRow.NES_BON, true /*writeLog*/);
-                    deletedDatas = new DeletedData(Traduction.TradWord("Génération de la Feuille"), nestingRow.NES_BON.ToString(), null, null);
+                    deletedData = new DeletedData(Traduction.TradWord("Génération de la Feuille"), nestingRow.NES_BON.ToString(), null, null);
                     Log.WriteLog(LogEventType.Information, "Génère la Feuille " + nestingRow.NES_BON.ToInt32());
                 }
 
@@ -425,8 +425,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (gestBundle)
             {
-                if (bundleWsTable == null)
-                    bundleWsTable = GetBundleWsTable();
+                if (bradavanPaintingLotUnit == null)
+                    bradavanPaintingLotUnit = GetPaintingLotUnits();
 
                 // Processing and binding are suspended, and the cutting source is set to a type
                 // instead of the table, so the regrouping does not refresh the grids and the
@@ -444,7 +444,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 using (BackGroundWorkerForm backGroundWorkerForm = new BackGroundWorkerForm(false, false, false))
                 {
                     backGroundWorkerForm.Text = "<448122>";
-                    using (BundleCreator bundleCreator = new BundleCreator(optimizeCuttingViewTable, dtWsShotBlastingBefore, dtStockageWsCut, bundleWsTable, bundleTable, storageTable.Count > 0, false, true))
+                    using (BundleCreator bundleCreator = new BundleCreator(optimizeCuttingViewTable, dtWsShotBlastingBefore, dtStockageWsCut, bradavanPaintingLotUnit, bundleTable, storageTable.Count > 0, false, true))
                     {
                         bundleCreator.ProgressChanged += (sender, args) => ReportBundleProgress(backGroundWorkerForm, args);
                         backGroundWorkerForm.DoWork += (sender, args) => RunBundleCreator(bundleCreator, args);

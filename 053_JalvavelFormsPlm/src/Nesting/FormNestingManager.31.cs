@@ -446,7 +446,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // Event handlers are attached here on every activation. If the tab is activated again
             // without detaching, the handler runs more than once.
-            Form.barManager.ActiveDockContainerChanged += handle_ActiveSideBarItemCommonChanged;
+            Form.barManager.ActiveDockContainerChanged += derivedManager_DockTabChange;
 
 
 

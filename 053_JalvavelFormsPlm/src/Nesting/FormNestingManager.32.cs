@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using ValvoNia.Data;
 using NormeLin;
@@ -142,7 +143,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             form.btnAddQuantityToNestDet.Visible = true;
             
-            Form.btnPriority.Visible = Param.ProdPriorityMode != ModePriority.None;            
+            Form.btnPriority.Visible = Param.ProdPriorityMode != ProdPriorityMode.None;            
 
             bool exportAvailable = ModuleManager.Manager.HaveModule(Features.ProductionManager);
             // The export button is the reverse of the production manager module: shown only when

@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // whenever the form is not read-only.
             if (Form is FormLinearNesting)
             {
-                if (Licensing.Manager.HaveAutorisation(Core.Base.Features.ManualSectionNesting))
+                if (ModuleManager.Manager.HaveModule(Core.Base.Features.ManualSectionNesting))
                     ((FormNesting)Form).btnAuto.Enabled = false;
                 else
                     ((FormNesting)Form).btnAuto.Enabled = !isReadOnly;

@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 nestingRow = new Nesting_Row(nestingTable.GetTable());
                 nestingRow.MEF_ID = iMef;
                 nestingRow.NES_TYP = nestingType;
-                nestingRow.NES_STA = DrawingStatus.Tout;
+                nestingRow.NES_STA = DrawingStatus.AllStatus;
 
                 nestingTable.NewRow(nestingRow);
 
@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // below the highest status found by GetMaxNesStaOtherMef. This does not
                         // apply when the nesting status is Tout or that highest status is Pli. The
                         // previous rights are kept in lFunctionSave.
-                        if (nesSta < (int)drawingStatus && nestingRow.NES_STA.ToEnumType<DrawingStatus>() != DrawingStatus.Tout && drawingStatus != DrawingStatus.Pli)
+                        if (nesSta < (int)drawingStatus && nestingRow.NES_STA.ToEnumType<DrawingStatus>() != DrawingStatus.AllStatus && drawingStatus != DrawingStatus.Pli)
                         {
                             lFunctionSave = base.Function;
                             base.SetDroits(new Function());
@@ -411,11 +411,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // after this point remains to run.
                 if (lockPceIdCopie.Add(true))
                 {
-                    Verrou = Verrou.Lock;
+                    Verrou = Verrou.Modifiable;
                 }
                 else
                 {
-                    Verrou = Verrou.Read;
+                    Verrou = Verrou.BloqueEnEcriture;
                     return;
                 }
             }

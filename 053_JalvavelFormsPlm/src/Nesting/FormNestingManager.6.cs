@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// here; saved rows are left alone.
 				if (ObjectExtensions.ToInt32((object)((Neststk_Base_Row)currentItem).NST_ID, 0) <= 0)
 				{
-					StockImport.TryReleaseLock(ObjectExtensions.ToEnumType<StockType>((object)((Neststk_Base_Row)currentItem).NST_TYP), ((object)currentItem.NST_CLEIMP).ToString());
+					Jalvavel.Processes.Plm.Stock.StockImport.TryReleaseLock(ObjectExtensions.ToEnumType<StockType>((object)((Neststk_Base_Row)currentItem).NST_TYP), ((object)currentItem.NST_CLEIMP).ToString());
 				}
 			}
 		}
@@ -271,7 +271,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							}
 						}
 						// The extra profiles from the reader are added only in T1 mode.
-						if (this.GetGestionT() == PartBarState.T1)
+						if (this.GetGestionT() == PartBarState.T)
 						{
 							DbDataReader reader = Profile_Factory.drProfileTForI(ObjectExtensions.ToInt32((object)profileId, 0), (ConnectionFlavorBase)null);
 							try

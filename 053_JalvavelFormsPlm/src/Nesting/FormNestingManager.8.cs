@@ -372,7 +372,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             SaveConfigFile();
             if (this.form.barManager != null)
             {
-                this.form.barManager.ActiveDockContainerChanged -= new ActiveDockContainerChangedEventHandler(derivedManager_DockTabChange);
+                this.form.barManager.ActiveDockContainerChanged -= new EventHandler<ActiveDockContainerChangedEventArgs>(derivedManager_DockTabChange);
             }
             // Layout stays suspended while panels and bars are disposed, and resumes only at the
             // end to avoid repeated redraws.

@@ -1,5 +1,5 @@
-// FormNestingManager: fields that the manager's pieces of another version set and read but that no piece declares; written from
-// those pieces (each is only a holder; its work is in the callers named below).
+// FormNestingManager: fields, handlers and routines that the manager's pieces (some of another version) use but that no piece
+// declares; written from those pieces. Fields are holders; a routine whose work no piece shows throws NotImplementedException.
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -46,5 +46,159 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool skipStockCleanup;
         private bool mustnotyfiWebview;
         private bool stockImportDone;
+            // .9: handlers HandleEvents attaches and UnhandleEvents detaches; no piece holds their bodies.
+        private void BtnAddOtherQuantityClick(object sender, EventArgs e) { throw new NotImplementedException("the other-quantity button's work is in no piece"); }
+        private void BtnExportDDXClick(object sender, EventArgs e) { throw new NotImplementedException("the DDX stock export is in no piece"); }
+        private void BtnImportDDXClick(object sender, EventArgs e) { throw new NotImplementedException("the DDX stock import is in no piece"); }
+        private void BtnStockClick(object sender, EventArgs e) { throw new NotImplementedException("the stock button's work is in no piece"); }
+        private void BtnConfigureFilterClick(object sender, EventArgs e) { throw new NotImplementedException("the filter button's work is in no piece"); }
+        private void BtnExportClick(object sender, EventArgs e) { throw new NotImplementedException("the export button's work is in no piece"); }
+        private void BtnUpdateRiblonMaxClick(object sender, EventArgs e) { throw new NotImplementedException("the ribbon max update is in no piece"); }
+        private void BsPartCurrentChanged(object sender, EventArgs e) { throw new NotImplementedException("the part selection's follow-up is in no piece"); }
+        private void BtnOptimizeClick(object sender, EventArgs e) { throw new NotImplementedException("the optimize button's work is in no piece"); }
+        private void BtnFeedbackMonitorNestingItemClick(object sender, EventArgs e) { throw new NotImplementedException("the feedback monitor item's work is in no piece"); }
+        private void BtnDeleteCutToLengthClick(object sender, EventArgs e) { throw new NotImplementedException("the cut-to-length delete is in no piece"); }
+        private void ExecuteBarInTwoClick(object sender, EventArgs e) { throw new NotImplementedException("the bar-in-two cut is in no piece"); }
+        private void BtnCutClick(object sender, EventArgs e) { throw new NotImplementedException("the cut button's work is in no piece"); }
+        private void BsOptimizeCuttingCurrentChanged(object sender, EventArgs e) { throw new NotImplementedException("the cutting selection's follow-up is in no piece"); }
+        private void BtnFeedbackMonitorNestingClick(object sender, EventArgs e) { throw new NotImplementedException("the feedback monitor's work is in no piece"); }
+        private void BtnAutoClick(object sender, EventArgs e) { throw new NotImplementedException("the auto button's work is in no piece"); }
+
+        // .9/.16/.18/.33: view refreshes and the current nesting's reset that the pieces call; no piece shows their work.
+        protected virtual void ResetCurrentNesting() { throw new NotImplementedException("the current nesting's reset is in no piece"); }
+        protected virtual void RefreshCurrentNesting() { throw new NotImplementedException("the current nesting's refresh is in no piece"); }
+        protected virtual void RefreshStockView() { throw new NotImplementedException("the stock view's refresh is in no piece"); }
+        protected virtual void RefreshOptimizeCuttingView() { throw new NotImplementedException("the cutting view's refresh is in no piece"); }
+        protected virtual void RefreshBarsView() { throw new NotImplementedException("the bars view's refresh is in no piece"); }
+        protected virtual void RefreshPrimaryView() { throw new NotImplementedException("the primary view's refresh is in no piece"); }
+        protected virtual void RefreshNestingTreeviewStock() { throw new NotImplementedException("the stock progress tree's refresh is in no piece"); }
+        protected virtual void RefreshNestingView() { throw new NotImplementedException("the nesting view's refresh is in no piece"); }
+        // .10: the part/phase grouping combos' change; .5: the operation quantities after production; .8: the web view's notice.
+        private void ChangeRegroup(bool isPart, int index) { throw new NotImplementedException("the grouping change is in no piece"); }
+        private void AjustOperationQty(NormeLin.Plm.Nestdet.Nestdet_Table table, NormeLin.Plm.Production.Production_Entity_Table productionEntities) { throw new NotImplementedException("the operation quantity adjustment is in no piece"); }
+        private void NotifyChangedDataInBrowser() { throw new NotImplementedException("the browser notice is in no piece"); }
+
+        // .10: a number written into a DataTable.Select filter.
+        private static string SQLNumber(int value) { return value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
+
+        // .14 (CommonPPI): a part/workstation setting from the row's value, the dialog's TriState value (1 checked, 0 unchecked,
+        // 2 the parts differ: left as they are, FormPropPartImbManager) and the part's automatic allowance (a new row's value).
+        private static object GetNestingSettingsParameter(object current, int dialogValue, bool autoValue)
+        {
+            if (dialogValue != 2)
+                return dialogValue;
+            if (current == null || current == DBNull.Value)
+                return autoValue ? 1 : 0;
+            return current;
+        }
+            // Routines the pieces call that no piece holds; their work is shown nowhere, so each throws.
+        // .10: the unloaded stock's release.
+        protected virtual void FreeUnloadStock(Jalvavel.Processes.Plm.Stock.StockImportRunArgs args) { throw new NotImplementedException("the unloaded stock's release is in no piece"); }
+        // .10: the part selection command's row update.
+        private void UpdateSelectedNestdetRow(NormeLin.Plm.Nestdet.Nestdet_Row row) { throw new NotImplementedException("the part selection command's row update is in no piece"); }
+        // .10: the work after the form shows.
+        protected virtual void FormVisibleCompleted() { throw new NotImplementedException("the work after the form shows is in no piece"); }
+        // .10: the bundle table's load.
+        protected virtual void LoadBundleTable() { throw new NotImplementedException("the bundle table's load is in no piece"); }
+        // .14: the saved part row's reload.
+        private void UpdateNestdetRow(NormeLin.Plm.Nestdet.Nestdet_Row row) { throw new NotImplementedException("the saved part row's reload is in no piece"); }
+        // .16: the primary view's colours.
+        protected virtual void ApplyForColorPrimary() { throw new NotImplementedException("the primary view's colours is in no piece"); }
+        // .16: the bars view's colours.
+        protected virtual void ApplyForColorBars() { throw new NotImplementedException("the bars view's colours is in no piece"); }
+        // .18: the technical row's selection.
+        protected virtual void SelectTechnicalRow() { throw new NotImplementedException("the technical row's selection is in no piece"); }
+        // .19: one row's package quantity check.
+        private void ValidatePackageQtyForRow(NormeLin.Plm.Nestdet.Nestdet_Row row) { throw new NotImplementedException("one row's package quantity check is in no piece"); }
+        // .19: the history's fill.
+        protected virtual void FillHistoric() { throw new NotImplementedException("the history's fill is in no piece"); }
+        // .19: the stock history's fill.
+        protected virtual void FillHistoricInStock() { throw new NotImplementedException("the stock history's fill is in no piece"); }
+        // .3: the stock change test.
+        protected virtual bool IsStockModified() { throw new NotImplementedException("the stock change test is in no piece"); }
+        // .3: the stock load test.
+        protected virtual bool IsStockLoaded() { throw new NotImplementedException("the stock load test is in no piece"); }
+        // .3: the stock view change test.
+        protected virtual bool IsStockViewModified() { throw new NotImplementedException("the stock view change test is in no piece"); }
+        // .3: the stock view rebuild test.
+        protected virtual bool CanRebuildStockView() { throw new NotImplementedException("the stock view rebuild test is in no piece"); }
+        // .3: the stock's load.
+        protected virtual void LoadStock(bool reload) { throw new NotImplementedException("the stock's load is in no piece"); }
+        // .33: the stock table's fill.
+        protected virtual void FillStockTable(bool reload) { throw new NotImplementedException("the stock table's fill is in no piece"); }
+        // .8: the other part table's load.
+        private void EnsureNestdetTableOtherLoaded() { throw new NotImplementedException("the other part table's load is in no piece"); }
+        // .8: the designer tracking's release.
+        private void UntrackAllControlDesigner() { throw new NotImplementedException("the designer tracking's release is in no piece"); }
+        // .Docks: the progress panel's visibility follow-up.
+        private void VisibilityChanged(object sender, EventArgs e) { throw new NotImplementedException("the progress panel's visibility follow-up is in no piece"); }
+        // .cs: the bundle data's load.
+        protected virtual void LoadBundleData() { throw new NotImplementedException("the bundle data's load is in no piece"); }
+            // .6 reads these once on open (AfterOpenAndNew) and hands them to InitializeNestingOptions on the UI thread; .32 (OnLoaded)
+        // reads them to show the DDX and tube buttons and to fill the part/phase grouping combos.
+        private bool isDDXEnabled;
+        private bool isTubeCuttingEnabled;
+        private NormeLin.ParamEnum paramEnumRegroupPart;
+        private NormeLin.ParamEnum paramEnumRegroupPhase;
+        private void InitializeNestingOptions(bool isDDXEnabled, bool isTubeCuttingEnabled, NormeLin.ParamEnum paramEnumRegroupPart, NormeLin.ParamEnum paramEnumRegroupPhase)
+        {
+            this.isDDXEnabled = isDDXEnabled;
+            this.isTubeCuttingEnabled = isTubeCuttingEnabled;
+            this.paramEnumRegroupPart = paramEnumRegroupPart;
+            this.paramEnumRegroupPhase = paramEnumRegroupPhase;
+        }
+        // .27/.28: the part grid filter's follow-up.
+        private void DgvPart_FilterChanged(object sender, EventArgs e) { throw new NotImplementedException("the part grid filter's follow-up is in no piece"); }
+        // .28/.29: the cutting grid's Enter key.
+        private void DgvOptimizeCuttingKeyPressEnter(object sender, EventArgs e) { throw new NotImplementedException("the cutting grid's Enter key is in no piece"); }
+        // .6: the display unit's application.
+        private void ApplyDisplayUnit(ValvoNia.Base.Enums.Unite displayUnit) { throw new NotImplementedException("the display unit's application is in no piece"); }
+        // .6: the bar table and nesting view filter.
+        private void FilterNestBarTableAndNestingView() { throw new NotImplementedException("the bar table and nesting view filter is in no piece"); }
+        // .10: the stock import's end.
+        private void FinaliseStockImport() { throw new NotImplementedException("the stock import's end is in no piece"); }
+        // .28: the part grid's end-of-process handling.
+        protected virtual void HandleDgvPartProcessEnded(object sender, EventArgs e) { throw new NotImplementedException("the part grid's end-of-process handling is in no piece"); }
+        // .28: the cutting grid's end-of-process handling.
+        protected virtual void HandleDgvOptimizeCuttingProcessEnded(object sender, EventArgs e) { throw new NotImplementedException("the cutting grid's end-of-process handling is in no piece"); }
+        // .28: the shared update after a grid process.
+        protected virtual void UpdateAfterProcessEnded() { throw new NotImplementedException("the shared update after a grid process is in no piece"); }
+        // .6: the tube cutting test.
+        protected virtual bool IsTubeCuttingEnabled() { throw new NotImplementedException("the tube cutting test is in no piece"); }
+        // .11: the group value's follow-up.
+        private void OnCmbPartValueChanged(object sender, EventArgs e) { throw new NotImplementedException("the group value's follow-up is in no piece"); }
+        // .18: the cut-to-length worker.
+        private void OnCutsizeWorking(object sender, System.ComponentModel.DoWorkEventArgs e) { throw new NotImplementedException("the cut-to-length worker is in no piece"); }
+        // .18: the cut-to-length worker's end.
+        private void OnCutsizeCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) { throw new NotImplementedException("the cut-to-length worker's end is in no piece"); }
+        // .6: the cutting and stock views' change follow-up.
+        private void OnOptimizeViewListChanged(object sender, System.ComponentModel.ListChangedEventArgs e) { throw new NotImplementedException("the cutting and stock views' change follow-up is in no piece"); }
+        // .28: the workstation column's enter.
+        private void dgvPartWsIdColumn_Enter(object sender, EventArgs e) { throw new NotImplementedException("the workstation column's enter is in no piece"); }
+            // .cs (BradavanPaintingLotUnit, read once and cached; .3 hands it to the BundleCreator): the painting lot units' read.
+        private List<int> GetPaintingLotUnits() { throw new NotImplementedException("the painting lot units' read is in no piece"); }
+        // .3: the bundle generation run on the background form's worker, its progress handed on to that form.
+        private void RunBundleCreator(NormeLin.Plm.LinearNesting.BundleCreator bundleCreator, System.ComponentModel.DoWorkEventArgs e) { bundleCreator.Generate(); }
+        private void ReportBundleProgress(Jalvavel.Forms.BackGroundWorkerForm backGroundWorkerForm, Jalvavel.Processes.ProgressChangedEventArgs e) { backGroundWorkerForm.ReportProgress(e.Percent, e.StatusText); }
+            // .5: the provisional parts' tool type synchronisation.
+        private void SynchronizeToolType() { throw new NotImplementedException("the provisional parts' tool type synchronisation is in no piece"); }
+        // .19: the storage location's light.
+        private void LightEmplacement(int location) { throw new NotImplementedException("the storage location's light is in no piece"); }
+        // .16: the work run on the UI thread after the PNI layout.
+        private void MKBradavan() { throw new NotImplementedException("the work run on the UI thread after the PNI layout is in no piece"); }
+        // .32: the nesting type's setup.
+        protected virtual void typeNestingChanged() { throw new NotImplementedException("the nesting type's setup is in no piece"); }
+        // .33: the cost display unit's switch.
+        private void SwitchUnitDisplayCost(ValvoNia.Base.Enums.Unite unit) { throw new NotImplementedException("the cost display unit's switch is in no piece"); }
+        // PniImport: the PNI production nesting integration worker.
+        private void PniProductionNestingIntegration(object sender, System.ComponentModel.DoWorkEventArgs e) { throw new NotImplementedException("the PNI production nesting integration worker is in no piece"); }
+            // .14: the setup-workstation list handed to the part settings dialog.
+        private NormeLin.Base.EnumTable.Enum_Table GetEnumSetupWorkstation() { throw new NotImplementedException("the setup-workstation list is in no piece"); }
+            // .16: the PNI export's project and material read.
+        private List<Jalvavel.Processes.Base.Nesting.ProjectEntity> LoadMaterialProperties(Jalvavel.Pni.ProductionNestingIntegration pni) { throw new NotImplementedException("the PNI export's project and material read is in no piece"); }
+        // .16: the PNI export's temporary layout.
+        private bool CreateLayoutTmp(Jalvavel.Pni.ProductionNestingIntegration pni, List<Jalvavel.Processes.Base.Nesting.ProjectEntity> project) { throw new NotImplementedException("the PNI export's temporary layout is in no piece"); }
+        // .18: the authorized workstations' query.
+        private void InitAuthorizedWsQuery(NormeLin.Plm.Ws.Ws_Table authorizableMachines, int selectedWsId) { throw new NotImplementedException("the authorized workstations' query is in no piece"); }
     }
 }

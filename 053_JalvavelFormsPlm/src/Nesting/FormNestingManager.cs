@@ -126,7 +126,7 @@ this.form.btnCorrespoStock.Visible = linkExportRow != null && linkExportRow.LNK_
 if (ValvoNia.Base.Param.DisplayToolingCod) {
 toolingTable = Tooling_Factory.GetToolingWithCodOrderByTolCor();
 }
-base.Form.btnVentilationPart.VentilationButtonType = ElnoRa.Data.Alridex.VentilationType.Nesting;
+base.Form.btnVentilationPart.VentilationButtonType = ElnoRa.Data.Alridex.VentilationType.NestingVentilation;
 // Unit selection is offered only when no default unit is enforced.
 base.Form.btnSetUnit.Visible = !ValvoNia.Base.Param.UniteDefaut;
 // Stock is handled by this screen only when the supplies module is licensed, the company manages

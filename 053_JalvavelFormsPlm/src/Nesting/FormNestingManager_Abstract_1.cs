@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (this.dgvPart.SelectedRow[0].DataBoundItem is Nestdet_Row nestdetRow)
                 {
                     var lvl0ContractElement = new ContractElement(Level.ALL, null);
-                    var lvl1ContractElement = new ContractElement(Level.CONTRACT, null);
+                    var lvl1ContractElement = new ContractElement(Level.Contract, null);
                     var lvl2ContractElement = new ContractElement(Level.DWG, nestdetRow.DWG_ID.ToInt32());
                     var lvl3ContractElement = new ContractElement(Level.ASS, nestdetRow.ASS_ID.ToInt32());
                     var lvl4ContractElement = new ContractElement(Level.PCE, nestdetRow.PCE_ID.ToInt32());
@@ -292,7 +292,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Only MEB and MET nestings are supported; any other type throws, as does every caller
             // of this method.
-            if (this.nestingType == NestingType.MEB) return Param.MebDistinctMaterial;
+            if (this.nestingType == NestingType.Meb) return Param.MebDistinctMaterial;
             if (this.nestingType == NestingType.MET) return Param.MetDistinctMaterial;
             throw new InvalidOperationException();
         }
@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <exception cref="System.InvalidOperationException"></exception>
         protected bool DistinctTreatment()
         {
-            if (this.nestingType == NestingType.MEB) return Param.MebDistinctTreatment;
+            if (this.nestingType == NestingType.Meb) return Param.MebDistinctTreatment;
             // MET nestings never distinguish treatment.
             if (this.nestingType == NestingType.MET) return false;
             throw new InvalidOperationException();
@@ -325,7 +325,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // ALL level for the whole nestdet table.
             this.cam3DNestdetmanager.Dispose();
             this.cam3DNestdetmanager = new Cam3DNestdetTableManager(this.nestdetTable);
-            this.cam3DNestdetmanager.Context.Level = Cam3DUpdateLevel.ALL;
+            this.cam3DNestdetmanager.Context.Level = Cam3DUpdateLevel.All;
             this.cam3DNestdetmanager.Load();
         }
 
@@ -560,7 +560,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     ElnoRa.MessageBox.Show(
                         message,
                         title,
-                        SP_Message_Image.INFORMATION,
+                        SP_Message_Image.Information,
                         MessageBoxButtons.OK);
 
                     return false;
@@ -569,7 +569,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 DialogResult dr = ElnoRa.MessageBox.Show(
                     message,
                     title,
-                    SP_Message_Image.INFORMATION,
+                    SP_Message_Image.Information,
                     MessageBoxButtons.OKCancel);
 
                 // Confirming the deletion logs the user's choice and falls through to return true;
