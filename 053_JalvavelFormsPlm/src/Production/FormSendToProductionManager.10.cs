@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Production
                 for (int relatedNestBarIndex = 0; relatedNestBarIndex < relatedResults.Length; relatedNestBarIndex++)
                 {
                     var relatedNestbarRowId = relatedResults[relatedNestBarIndex];
-                    var relatedNestbarRow = this.wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.NestHeader, relatedNestbarRowId);
+                    var relatedNestbarRow = this.wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.NestBar, relatedNestbarRowId);
 
                     if (relatedNestbarRow?.ProductionEntity is null)
                     {

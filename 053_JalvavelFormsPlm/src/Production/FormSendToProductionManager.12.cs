@@ -208,12 +208,12 @@ namespace Jalvavel.Forms.Plm.Production
                                             // Moving onto a station in wqr sets export status 2,
                                             // moving off one keeps NED_STA 1, and any other move
                                             // sets the export status back to 0.
-                                            if (wqr.Any(ws => ws.WS_ID == wsIdDest))
+                                            if (wqr.Any(ws => ws.WS_ID.ToInt32(0) == wsIdDest))
                                             {
                                                 childRow.NED_STA = 1;
                                                 childRow.PCE_3D_STATUS_EXPORT = 2;
                                             }
-                                            else if (wqr.Any(ws => ws.WS_ID == wsIdSource))
+                                            else if (wqr.Any(ws => ws.WS_ID.ToInt32(0) == wsIdSource))
                                             {
                                                 childRow.NED_STA = 1;
                                             }
@@ -390,7 +390,7 @@ namespace Jalvavel.Forms.Plm.Production
                                     {
                                         if (nestdetRow.PCE_3D_CUT.ToInt32() != 0)
                                         {
-                                            if (wqr.Any(ws => ws.WS_ID == wsIdDest))
+                                            if (wqr.Any(ws => ws.WS_ID.ToInt32(0) == wsIdDest))
                                             {
                                                 nestdetRow.PCE_3D_STATUS_EXPORT = 2;
                                             }

@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Production
 		private void SetNestingStockChangeType(HashSet<int> nestings)
 		{
 			// Skipped in the designer, where no database lookup should run.
-			if (App.DesignMode) return;
+			if (IsFormDesigning()) return;
 			// A null or empty set does nothing. Otherwise the factory call below always runs, even
 			// when no stock nesting is found.
 			if (nestings != null && nestings.Any())
@@ -375,7 +375,7 @@ namespace Jalvavel.Forms.Plm.Production
 
 					ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter sousTraitanceFilter;
 
-					sousTraitanceFilter = ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.DrawingList;
+					sousTraitanceFilter = ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Fabjob;
 
 
 					var function = new Function();

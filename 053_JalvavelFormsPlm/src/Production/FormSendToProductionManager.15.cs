@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Production
                     {
                         // Any status other than DrawingSigned or EnNesting, including -1 for a
                         // missing or unknown MEF_STA, disables both export and action.
-                        case var i when status != DrawingStatus.DrawingSigned && status != DrawingStatus.EnNesting:
+                        case var i when status != DrawingStatus.DrawnFinalRelease && status != DrawingStatus.Nested:
                             isExportEnabled = false;
                             isActionEnabled = false;
                             break;
@@ -92,10 +92,10 @@ namespace Jalvavel.Forms.Plm.Production
             this.Form.btnTools.Visible = this.wre > 0;
             this.Form.btnWorkLoad.Visible = this.wre > 0;
             this.Form.btnEdition.Visible = this.wre > 0;
-            this.Form.btnOpenMef.Visible = this.wre > 0 && this.actLogicOpenMef != null;
-            this.Form.btnMefShipping.Visible = this.wre > 0 && this.actLogicMefShipping != null;
+            this.Form.btnOpenMef.Visible = this.wre > 0 && this.wra != null;
+            this.Form.btnMefShipping.Visible = this.wre > 0 && this.wrb != null;
             // This overrides the debug visibility set at the top of the method.
-            this.Form.btnMefPlan.Visible = this.wre > 0 && this.actLogicMefPlan != null;
+            this.Form.btnMefPlan.Visible = this.wre > 0 && this.wrc != null;
             this.Form.btnTempCalc.Visible = this.wre > 0;
         }
 

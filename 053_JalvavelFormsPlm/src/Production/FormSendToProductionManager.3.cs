@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm.Production
 					true
 				}
 			};
-			IEnumerator enumerator = base.Form.dgvPart.Rows.GetEnumerator();
+			IEnumerator enumerator = ((IEnumerable)base.Form.dgvPart.Rows).GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
@@ -388,7 +388,7 @@ namespace Jalvavel.Forms.Plm.Production
 					ReportContext reportContext = new ReportContext();
 					reportContext.ReportModule = ReportModule.ModuleFailure;
 					reportContext.UserId = CurrentUser.ID;
-					reportContext.AddParam("NumDoss", "Numéros de dossier", ReportParamType.Numeric).Value = wre;
+					reportContext.AddParam("NumDoss", "Numéros de dossier", ReportParamType.Integer).Value = wre;
 					// Report file name: "dem-FAB-" followed by MEF_NAM. Because MEF_NAM is passed
 					// as a string, the 00000 format does not pad it.
 					reportContext.FilePattern = string.Format("dem-{0}-{1:00000}", "FAB", wrp.MEF_NAM.ToString());

@@ -288,18 +288,18 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 if (wre > 0)
                 {
-                    if (this.actLogicMefShipping != null)
+                    if (this.wrb != null)
                     {
                         if (this.ForceUserToSave())
                         {
                             // The job id is attached to the ribbon function only for this one
                             // dispatch and is cleared right after, so a later dispatch does not
                             // carry it along.
-                            this.actLogicMefShipping.Parameter = new object[] { wre };
+                            this.wrb.Parameter = new object[] { wre };
                             this.RefreshBinding();
                             // Envoie du paramètre vers le routing
-                            this.SendRibbonDroitManager(this.actLogicMefShipping);
-                            this.actLogicMefShipping.Parameter = null;
+                            this.SendRibbonDroitManager(this.wrb);
+                            this.wrb.Parameter = null;
                         }
                     }
                 }
@@ -322,7 +322,7 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 if (wre > 0)
                 {
-                    if (this.actLogicMefPlan != null)
+                    if (this.wrc != null)
                     {
                         if (this.ForceUserToSave())
                         {
@@ -374,12 +374,12 @@ namespace Jalvavel.Forms.Plm.Production
                             }
 
                             // On évite que le paramètre repasse d'abord sur un autre gestionnaire.
-                            this.actLogicMefPlan.Parameter = new object[] { wre };
+                            this.wrc.Parameter = new object[] { wre };
                             RefreshBinding();
                             // Envoie du paramètre vers la planification.
-                            this.SendRibbonDroitManager(this.actLogicMefPlan);
+                            this.SendRibbonDroitManager(this.wrc);
 
-                            this.actLogicMefPlan.Parameter = null;
+                            this.wrc.Parameter = null;
                             Form.Cursor = Cursors.Arrow;
                         }
                     }

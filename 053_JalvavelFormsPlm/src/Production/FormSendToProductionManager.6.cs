@@ -91,14 +91,14 @@ namespace Jalvavel.Forms.Plm.Production
          {
            // With a background worker, only the start of the communication step is reported, as
            // progress 2 without text.
-           if (this.wru == null || e.State != ProcessState.Started || !(e.StateDescription == Resources.StrCommunicationWIip))
+           if (this.wru == null || e.State != ProcessState.Started || !(e.StatusText == Resources.StrCommunicationWIip))
              return;
            bgwLoad.ReportProgress(2);
          }
-         else if (e.StateDescription == Resources.StrCommunicationWIip)
+         else if (e.StatusText == Resources.StrCommunicationWIip)
            this.ReportLoadingProgress(2, Resources.StrCommunicationWIip);
          else
-           this.ReportLoadingProgress(2, e.StateDescription);
+           this.ReportLoadingProgress(2, e.StatusText);
        });
       // An empty processing table calculates nothing, yet the order is still marked calculated
       // below.
@@ -213,16 +213,16 @@ namespace Jalvavel.Forms.Plm.Production
         this.wqi = NormeLin.Plm.PartTool.PartTool_Factory.GetByMefId(this.wre);
         this.wqi.AddIndex(Literals.PrtTolId, "MagStoIndex");
         this.wqj = NormeLin.Plm.WsHoleParamset.WsHoleParamset_Factory.GetByCpyId(this.cpyId);
-        this.wqj.AddIndex(Literals.WsId, Literals.MaCnfId);
+        this.wqj.AddIndex(NormeLin.Plm.Production.Ws_Cols.WS_ID, Literals.MaCnfId);
         this.wsd.Load();
         // The dependency ties processing rows to workstations by WS_ID so saves follow the key
         // order.
         SpDatabase.AddDependency((SOLVEVAN_Table) this.wsd.ProcessProductionData.ProcessingTable, new string[1]
         {
-          Literals.WsId
+          NormeLin.Plm.Production.Ws_Cols.WS_ID
         }, (SOLVEVAN_Table) this.wsTable, new string[1]
         {
-          Literals.WsId
+          NormeLin.Plm.Production.Ws_Cols.WS_ID
         }, "FK_wib_pde");
         this.wsd.ProcessProductionData.PartToolTable = this.wqi;
         this.workstationViewTable.SetProcessTable(this.wsd.ProcessProductionData);
@@ -343,15 +343,15 @@ namespace Jalvavel.Forms.Plm.Production
           SpDatabase.Add((SOLVEVAN_Table) this.wrx);
           SpDatabase.AddDependency((SOLVEVAN_Table) this.wrx, new string[1]
           {
-            Literals.WsId
+            NormeLin.Plm.Production.Ws_Cols.WS_ID
           }, (SOLVEVAN_Table) this.wsTable, new string[1]
           {
-            Literals.WsId
+            NormeLin.Plm.Production.Ws_Cols.WS_ID
           }, "FK_vws_ws");
           this.InvokeMethod((MethodInvoker) (() => this.LoadWorkstationView()));
         }
         // Workstations of the 3D type are read once and kept for later loads.
-        if (Module.ModuleManager.Manager.HaveModule(Features._3DCutting) && this.wqr == null)
+        if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features._3DCutting) && this.wqr == null)
           this.wqr = NormeLin.Plm.Ws.Ws_Factory.GetWsWithParamValue(ValvoNia.Base.CurrentCompany.ID, Literals.WsStuType, Literals._3do, true);
         this.wur(true);
         this.InvokeMethod((MethodInvoker) (() => this.Form.FilterBarQty.Enabled = true));

@@ -237,7 +237,7 @@ namespace Jalvavel.Forms.Plm.Production
                                     // The new item node copies the display fields of the existing
                                     // item node but takes its quantity and NED_ID from the nest
                                     // item row.
-                                    var nodeItemCopy = new NodeItemBarreTole(nodeItem.Project, nodeItem.Part, nodeItem.Drawing, nodeItem.Assembly, nodeItem.Customer, nestItemRow.QUANTITY.ToString(), nodeItem.Length, nodeItem.Width, nodeItem.Unit, nodeItem.Phase, nodeItem.Job, nestItemRow.NED_ID.ToInt32());
+                                    var nodeItemCopy = new NodeItemBarreTole(nodeItem.Project, nodeItem.Part, nodeItem.Drawing, nodeItem.Assembly, nodeItem.Customer, nestItemRow.ITM_QTY.ToString(), nodeItem.Length, nodeItem.Width, nodeItem.Unit, nodeItem.Phase, nodeItem.Job, nestItemRow.NED_ID.ToInt32());
                                     node.Nodes.Add(nodeItemCopy);
                                 }
                             }
@@ -289,8 +289,8 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 wqm = NestItem_Factory.GetByMefId(wre);
                 SpDatabase.Add(wqm);
-                SpDatabase.AddDependency(wqm, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnBAR_ID }, wql, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnBAR_ID }, AppResources.NormeLin_NestBar_NestBar_Table);
-                SpDatabase.AddDependency(wqm, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnNDE_ID }, wql, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnBAR_ID }, AppResources.NormeLin_NestItem_NestItem_Table_Nesting_Table);
+                SpDatabase.AddDependency(wqm, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, wql, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, AppResources.NormeLin_NestBar_NestBar_Table);
+                SpDatabase.AddDependency(wqm, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnNDE_ID }, wql, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, AppResources.NormeLin_NestItem_NestItem_Table_Nesting_Table);
             }
 
             wqg = Nestdet_Factory.GetByMefIdWithOtherFields(cpyId, wre, null);

@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Production
             // Walks a reversed snapshot so entities can be removed from bradavanPde while iterating. An
             // entity with substitutes is replaced by those substitutes and remembered in
             // bradavanPdeSubstituted, so its substitutes can be reverted later.
-            foreach (ProductionEntity pde in bradavanPde.ToArray().Reverse()) if (pde.BradavanSubstitute.Count > 0) { bradavanPde.AddRange(pde.BradavanSubstitute); bradavanPdeSubstituted.Add(pde); bradavanPde.Remove(pde); }
+            foreach (ProductionEntity pde in Enumerable.Reverse(bradavanPde.ToArray())) if (pde.BradavanSubstitute.Count > 0) { bradavanPde.AddRange(pde.BradavanSubstitute); bradavanPdeSubstituted.Add(pde); bradavanPde.Remove(pde); }
             Dictionary< ProductionEntity , int> qtyModified = null;
             if (changeQtyPartToProcessBar)
             {
@@ -142,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Production
 								{
 									// Normal nestings finish the part directly. Other types depend
 									// on the destination workstation and the routing threads.
-									if (nestdetRow[Nestdet_Row.NED_TYP_NAME].ToEnumType<NestingType>() == NestingType.Normal)
+									if (nestdetRow[NormeLin.Plm.Production.Nestdet_Cols.NED_TYP].ToEnumType<NestingType>() == NestingType.Normal)
 										nestdetRow.NED_STA = (int)ActcutState.Finished;
 									else
 									{
