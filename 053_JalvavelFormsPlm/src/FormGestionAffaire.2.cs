@@ -35,9 +35,9 @@ namespace Jalvavel.Forms.Plm
             bar1.Dispose();
             // The container is released only on an explicit Dispose call and only if it was
             // created.
-            if (disposing && (cnk != null))
+            if (disposing && (components != null))
             {
-                cnk.Dispose();
+                components.Dispose();
             }
             // Called last so the base form's teardown runs after this form's own components are
             // released.

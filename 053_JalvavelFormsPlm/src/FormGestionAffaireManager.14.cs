@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm
             this.SuspendBindingNormeLinBase = true;         
             // The check runs only on the contract tab, at project level and with at least one row
             // selected. In any other case the method only toggles the suspend flag.
-            if (Level == ValvoNia.Base.Enums.Level.Project && Form.dgvProject.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            if (currentLevel == ValvoNia.Base.Enums.Level.Project && Form.dgvProject.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
                 List<NormeLin.Row> Rows = new List<NormeLin.Row>();
                 // The selection is walked from last to first, so the rows reach CheckPart in
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"), "Vérification des pièces", ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
             this.SuspendBindingNormeLinBase = true;
-            if (Level == ValvoNia.Base.Enums.Level.Drawing && Form.dgvDrawing.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            if (currentLevel == ValvoNia.Base.Enums.Level.Drawing && Form.dgvDrawing.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
                 List<NormeLin.Row> Rows = new List<NormeLin.Row>();
                 for (Int32 i = Form.dgvDrawing.SelectedRow.Count - 1; i >= 0; i--)
@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!LocalSettings.GraphicOptions.Activate3DEngine) { ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La Vérification des composants ne fonctionne pas dans ce mode"), "Vérification des pièces", ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK); return; }
             this.SuspendBindingNormeLinBase = true;
-            if (Level == ValvoNia.Base.Enums.Level.Assembly && Form.dgvAssembly.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            if (currentLevel == ValvoNia.Base.Enums.Level.Assembly && Form.dgvAssembly.SelectedRow.Count > 0 && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
                 List<NormeLin.Row> Rows = new List<NormeLin.Row>();
                 for (Int32 i = Form.dgvAssembly.SelectedRow.Count - 1; i >= 0; i--)
@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm
         {
             this.SuspendBindingNormeLinBase = true;
 
-            if (Level == ValvoNia.Base.Enums.Level.Assembly && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem && AssemblyRelation != null && AssemblyList != null)
+            if (currentLevel == ValvoNia.Base.Enums.Level.Assembly && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem && AssemblyRelation != null && AssemblyList != null)
             {
                 if (Form.dgvAssembly.SelectedRow.Count > 0)
                 {
@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm
         {
             this.SuspendBindingNormeLinBase = true;
 
-            if (Level == ValvoNia.Base.Enums.Level.Part && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem && PartRelation != null && PartList != null &&  Form.dgvPart.SelectedRow.Count > 0)
+            if (currentLevel == ValvoNia.Base.Enums.Level.Part && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem && PartRelation != null && PartList != null &&  Form.dgvPart.SelectedRow.Count > 0)
             {
                 MultiThreading = new MultiThreading(this.Form.dgvPart);
                 TabPrtSynchroWs = new BackGroundWorkerForm(false, false, false);
@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm
             List<NormeLin.Row> Rows = new List<NormeLin.Row>();
             if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
-                if (Level == ValvoNia.Base.Enums.Level.Part)
+                if (currentLevel == ValvoNia.Base.Enums.Level.Part)
                 {
                     // This return comes before SuspendBindingNormeLinBase is set, so the flag never
                     // stays on when the 3D engine is off.
@@ -260,13 +260,13 @@ namespace Jalvavel.Forms.Plm
             // The search form is created once and reused. Later openings keep the Select2 and
             // SelectPhase2 it was built with, the phases checkbox state and whether the phase tab
             // was active at that time. Only Load runs again on each opening.
-            if (SearchForm == null)
+            if (componentSearchManager == null)
             {
-                SearchForm = new FormComponentSearchManager(this.Select2, this.SelectPhase2, this.Form.btnShowPhases.Checked, Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem);
-                SearchForm.OnFormClosed += OnCloseSearch;
+                componentSearchManager = new FormComponentSearchManager(this.Select2, this.SelectPhase2, this.Form.btnShowPhases.Checked, Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem);
+                componentSearchManager.OnFormClosed += OnCloseSearch;
             }
-            SearchForm.Load();
-            SearchForm.ShowDialog();
+            componentSearchManager.Load();
+            componentSearchManager.ShowDialog();
         }
     }
 }

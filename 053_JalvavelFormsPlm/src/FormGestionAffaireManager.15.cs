@@ -21,7 +21,7 @@ namespace Jalvavel.Forms.Plm
 		private void btnCutToLength_Click(object sender, EventArgs e)
 		{
 			// Only runs at the Piece level; any other level leaves the rows untouched.
-			if (!dho(base.Form.btnCutToLength) || currentLevel != ValvoNia.Base.Enums.Level.Piece)
+			if (!dho(base.Form.btnCutToLength) || currentLevel != ValvoNia.Base.Enums.Level.Part)
 			{
 				return;
 			}
@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnBarInTwo_Click(object sender, EventArgs e)
 		{
-			if (!dho(base.Form.btnBarInTwo) || currentLevel != ValvoNia.Base.Enums.Level.Piece)
+			if (!dho(base.Form.btnBarInTwo) || currentLevel != ValvoNia.Base.Enums.Level.Part)
 			{
 				return;
 			}
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm
 					return;
 				}
 				// The dialog is seeded from the current row, not from the whole selection.
-				if (currentLevel != ValvoNia.Base.Enums.Level.Piece || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
+				if (currentLevel != ValvoNia.Base.Enums.Level.Part || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
 				{
 					return;
 				}
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				// cpq is checked even for a single selection, since the multi-row branch reads its
 				// unit.
-				if ((currentLevel != ValvoNia.Base.Enums.Level.Piece) || ((partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null) || (currentProject == null))
+				if ((currentLevel != ValvoNia.Base.Enums.Level.Part) || ((partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null) || (currentProject == null))
 				{
 					return;
 				}
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     return;
                 }
-                if (currentLevel != ValvoNia.Base.Enums.Level.Piece || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
+                if (currentLevel != ValvoNia.Base.Enums.Level.Part || (partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null)
                 {
                     return;
                 }

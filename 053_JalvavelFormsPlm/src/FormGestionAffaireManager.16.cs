@@ -63,8 +63,8 @@ namespace Jalvavel.Forms.Plm
                                                 (ValvoNia.Base.Traduction.TradWord("012d4474-cef3-480b-8358-b45cf78f9631")
                                                 , ValvoNia.Base.Traduction.TradWord("8070d721-ee5c-4202-a729-32629f916319")
                                                 , SP_Message_Image.Warning
-                                                , message.top
-                                                , message.footer);
+                                                , message.Title
+                                                , message.SubTitle);
                                         }
                                     }
                                 }
@@ -119,8 +119,8 @@ namespace Jalvavel.Forms.Plm
                                                 (ValvoNia.Base.Traduction.TradWord("25998e48-0b4b-4425-9e0c-475a6d00249a")
                                                 , ValvoNia.Base.Traduction.TradWord("02db8100-6140-44aa-9169-5df1eb36d8f0")
                                                 , SP_Message_Image.Warning
-                                                , message.top
-                                                , message.footer);
+                                                , message.Title
+                                                , message.SubTitle);
                                         }
                                     }
                                 }
@@ -170,8 +170,8 @@ namespace Jalvavel.Forms.Plm
                                         (ValvoNia.Base.Traduction.TradWord("89a37c98-8c27-450c-a1d7-72e9b64ffbd3")
                                         , ValvoNia.Base.Traduction.TradWord("34d24515-48d4-46e9-8297-24022080c645")
                                         , ValvoNia.Base.Enums.SP_Message_Image.Warning
-                                        , message.top
-                                        , message.footer);
+                                        , message.Title
+                                        , message.SubTitle);
                                 }
                             }
                         }

@@ -117,7 +117,7 @@ namespace Jalvavel.Forms.Plm
                 affectToolingsByShortCodeForm.Load();
                 if (affectToolingsByShortCodeForm.ShowDialog() == DialogResult.OK)
                 {
-                    SelectedElementLevel selectedElementLevel = this.SelectedElementLevelWithoutConfig();
+                    SelectedElementLevel selectedElementLevel = this.GetSelectedLevel();
 
                     string shortCode = SpConfiguration.GetAttribute(XmlNodeName.SHORT_CODE_SELECTED, true);
                     // An empty or whitespace-only value is passed on unchanged. Only a non-blank
@@ -229,7 +229,7 @@ namespace Jalvavel.Forms.Plm
                 // Drilling, chamfer and cutting all act on the current selection without
                 // configuration level. Each one applies the table edited in its dialog through a
                 // part action bound to this context.
-                using var drillingForm = new ProjectManager.PartAction.FormDrillingManager(this.SelectedElementLevelWithoutConfig());
+                using var drillingForm = new ProjectManager.PartAction.FormDrillingManager(this.GetSelectedLevel());
                 drillingForm.Load();
                 if (drillingForm.ShowDialog() == DialogResult.OK)
                 {
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     return;
                 }
-                using var chamferForm = new ProjectManager.PartAction.FormChamferManager(this.SelectedElementLevelWithoutConfig());
+                using var chamferForm = new ProjectManager.PartAction.FormChamferManager(this.GetSelectedLevel());
                 chamferForm.Load();
                 if (chamferForm.ShowDialog() == DialogResult.OK)
                 {
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     return;
                 }
-                using var cuttingForm = new ProjectManager.PartAction.FormCuttingManager(this.SelectedElementLevelWithoutConfig());
+                using var cuttingForm = new ProjectManager.PartAction.FormCuttingManager(this.GetSelectedLevel());
                 cuttingForm.Load();
                 if (cuttingForm.ShowDialog() == DialogResult.OK)
                 {

@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                if (currentLevel == Level.AssemblyCode)
+                if (currentLevel == Level.Assembly)
                 {
                     // The guard checks cpz, but cpy.ID is passed on to the loader unchecked.
                     if (projectElement.ID > 0 && assemblyElement.ID > 0)

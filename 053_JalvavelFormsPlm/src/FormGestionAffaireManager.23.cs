@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // A null COM_SRC makes ToString throw, and the exception is reported by
                         // the catch below.
-                        string strBuilderFile = ((string)project.COM_SRC).ToString();
+                        string strBuilderFile = ((string)currentProject.COM_SRC).ToString();
                         string[] strBuilderPhasesName = null;
 
                         if (m_worker.CancellationPending == false)
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm
                     TeklaLinkManager m_Tek = InitDefault();
                     if (m_Tek != null)
                     {
-                        String strBuilderFile = ((string)project.COM_SRC).ToString();
+                        String strBuilderFile = ((string)currentProject.COM_SRC).ToString();
                         String strBuilderFromPhaseName = String.Empty;
                         // The source phase is left empty unless a drawing row was set by an
                         // earlier drawing action and the node ID is not -1. The linked application
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm
                     TeklaLinkManager m_Tek = InitDefault();
                     if (m_Tek != null)
                     {
-                        String strBuilderFile = ((string)project.COM_SRC).ToString();
+                        String strBuilderFile = ((string)currentProject.COM_SRC).ToString();
                         String strBuilderFromPhaseName = String.Empty;
                         // This follows the same rule as the select handler: the source phase is
                         // empty without a drawing row or when the node ID is -1.

@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm
             // result, another type or an empty dictionary show nothing.
             if (e.Result is Dictionary<Int32, Int32> failures && failures.Count > 0)
             {
-                Controls.MessageBox.Show(Traduction.TradWord("Certaines mises à jour n'ont pas pu être effectuées, Merci de resauvegarder l'affaire."), Traduction.TradWord("Affaire à sauvegarder"));
+                ElnoRa.MessageBox.Show(Traduction.TradWord("Certaines mises à jour n'ont pas pu être effectuées, Merci de resauvegarder l'affaire."), Traduction.TradWord("Affaire à sauvegarder"));
             }
         }
         /// <summary>
@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Plm
             }
             catch (Exception ex)
             {
-                Controls.Data.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
         /// <summary>
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm
             }
             catch (Exception ex)
             {
-                Controls.Data.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
             }
         }
         /// <summary>

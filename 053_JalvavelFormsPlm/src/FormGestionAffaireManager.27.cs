@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Error lookups fall back to id -1 when the key is missing, and the PCE_ERR_IMP flag
             // is treated as true only when it equals 1 (missing counts as 0).
-            base.Form.btnAssemblyVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.AssemblyView, this.currentAssemblyView.ASS_ID.ToInt32(-1), this.currentAssemblyView.PCE_ERR_IMP.ToInt32(0) == 1, false));
+            base.Form.btnAssemblyVentilationError.LoadDataTable(Part_Factory.GetPartError(Level.Assembly, this.currentAssemblyView.ASS_ID.ToInt32(-1), this.currentAssemblyView.PCE_ERR_IMP.ToInt32(0) == 1, false));
         }
 
         private void BtnDrawingVentilationErrorClick(object sender, EventArgs e)
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm
                         case Level.Drawing:
                             BtnFinishDrawingClick(this, new EventArgs());
                             break;
-                        case Level.AssemblyView:
+                        case Level.Assembly:
                             BtnFinishAssemblyViewClick(this, new EventArgs());
                             break;
                         case Level.Part:

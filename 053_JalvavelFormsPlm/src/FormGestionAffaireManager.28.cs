@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     else
                     {
-                        Controls.MessageBox.Show(Traduction.TradWord(global::aps.aicm(152664)), Traduction.TradWord(global::aps.aicm(152767)), SP_Message_Image.Warning);
+                        ElnoRa.MessageBox.Show(Traduction.TradWord(global::aps.aicm(152664)), Traduction.TradWord(global::aps.aicm(152767)), SP_Message_Image.Warning);
                     }
                 }
             }
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm
             switch (a)
             {
                 case ButtonItem bi:
-                    if (bi.Tag is Controls.Function_Form ff)
+                    if (bi.Tag is ElnoRa.Function_Form ff)
                     {
                         // The selection is reset to level 1 with empty elements before the import
                         // control is created, so a cancelled or empty import leaves nothing
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm
                 }
                 catch (Exception ex)
                 {
-                    Controls.MessageBox.Show(ex);
+                    ElnoRa.MessageBox.Show(ex);
                 }
                 finally
                 {
@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm
                                     }
                                     catch (Exception ex)
                                     {
-                                        Controls.MessageBox.Show(ex);
+                                        ElnoRa.MessageBox.Show(ex);
                                     }
                                     finally
                                     {
@@ -341,15 +341,15 @@ namespace Jalvavel.Forms.Plm
         {
             // GetSchedulingPeriod is called again for each item, so the period shown and the
             // period loaded come from separate calls.
-            if (this.GetSchedulingPeriod().Item1 == true)
+            if (this.GetSchedulingTarget().Item1 == true)
             {
-                this.DisplaySchedulingPeriod(this.GetSchedulingPeriod().Item3);
+                this.DisplaySchedulingPeriod(this.GetSchedulingTarget().Item3);
 
                 if (this.Form.btnScheduling.Checked == true)
                 {
                     // Loading starts only while scheduling is checked; otherwise only the shown
                     // period changes.
-                    this.partLateLoading.StartLoading(this.GetSchedulingPeriod().Item2);
+                    this.partLateLoading.StartLoading(this.GetSchedulingTarget().Item2);
                 }
             }
         }

@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm
                                 // over-quantity row is confirmed before the base save runs. A
                                 // missing or unparsable LAN_QTY or LAN_ID is read as 0.
                                 if (row.LAN_QTY.ToInt32(0) > JobDet_Factory.GetMaxQtyForJobDet(row, jobViewElement.ID, row.LAN_ID.ToInt32(0)))
-                                    e.Cancel = Controls.MessageBox.Show(Traduction.TradWord("La quantité demandée est supérieure à l'ordre du passage machine. Voulez vous valider quand même ?"), Traduction.TradWord("Message"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
+                                    e.Cancel = ElnoRa.MessageBox.Show(Traduction.TradWord("La quantité demandée est supérieure à l'ordre du passage machine. Voulez vous valider quand même ?"), Traduction.TradWord("Message"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                             }
                         }
                         break;

@@ -137,48 +137,48 @@ namespace Jalvavel.Forms.Plm
             {
                 if (currentLevel == ValvoNia.Base.Enums.Level.Contract)
                 {   
-                    ReloadSelection();
+                    ReloadCurrentLevel();
                 }
             }
             else if ((!_TreeContractMode) && (int)sourceLevelSelected == (int)ValvoNia.Base.Enums.Level.None)
             {
                 if (currentLevel == ValvoNia.Base.Enums.Level.Project)
                 {
-                    ReloadSelection();
+                    ReloadCurrentLevel();
                 }
             }
             else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Contract && currentLevel == ValvoNia.Base.Enums.Level.Project)
             {
-                if (currentLevel1.ID == e.ContractElementDefDest.Level1.ID)
+                if (contractElement.ID == e.ContractElementDefDest.Level1.ID)
                 {
-                    ReloadSelection();
+                    ReloadCurrentLevel();
                 }
             }
             else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Project && currentLevel == ValvoNia.Base.Enums.Level.Drawing)
             {
-                if (currentLevel1.ID == e.ContractElementDefDest.Level1.ID && currentLevel2.ID == e.ContractElementDefDest.Level2.ID) {
-                ReloadSelection();
+                if (contractElement.ID == e.ContractElementDefDest.Level1.ID && projectElement.ID == e.ContractElementDefDest.Level2.ID) {
+                ReloadCurrentLevel();
                 }
             }
             else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Drawing && currentLevel == ValvoNia.Base.Enums.Level.Assembly)
             {
                 if (
-                    currentLevel1.ID == e.ContractElementDefDest.Level1.ID &&
-                    currentLevel2.ID == e.ContractElementDefDest.Level2.ID &&
-                    currentLevel3.ID == e.ContractElementDefDest.Level3.ID)
+                    contractElement.ID == e.ContractElementDefDest.Level1.ID &&
+                    projectElement.ID == e.ContractElementDefDest.Level2.ID &&
+                    drawingElement.ID == e.ContractElementDefDest.Level3.ID)
                 {
-                    ReloadSelection();
+                    ReloadCurrentLevel();
                 }
             }
             else if (sourceLevelSelected == ValvoNia.Base.Enums.Level.Assembly && currentLevel == ValvoNia.Base.Enums.Level.Part)
             {
                 if (
-                currentLevel1.ID == e.ContractElementDefDest.Level1.ID &&
-                currentLevel2.ID == e.ContractElementDefDest.Level2.ID &&
-                currentLevel3.ID == e.ContractElementDefDest.Level3.ID &&
-                currentLevel4.ID == e.ContractElementDefDest.Level4.ID)
+                contractElement.ID == e.ContractElementDefDest.Level1.ID &&
+                projectElement.ID == e.ContractElementDefDest.Level2.ID &&
+                drawingElement.ID == e.ContractElementDefDest.Level3.ID &&
+                assemblyElement.ID == e.ContractElementDefDest.Level4.ID)
                 {
-                    ReloadSelection();
+                    ReloadCurrentLevel();
                 }
             }
         }
@@ -212,13 +212,13 @@ namespace Jalvavel.Forms.Plm
         {
             if (!Form.btnShowPhases.Checked && Form.btnShowArbre.Checked)
             {
-                dpArbre.SetVisibility(true);
+                explorerDockPanel.SetVisibility(true);
             }
             else
             {
-                dpArbre.SetVisibility(false);
+                explorerDockPanel.SetVisibility(false);
             }
-            GetBarManager().GetItemBar(this.dpSelectionTableau.DockItem).RecalcLayout();
+            GetBarManager().GetItemBar(this.historyDockPanel.DockItem).RecalcLayout();
             
         }
 
@@ -231,14 +231,14 @@ namespace Jalvavel.Forms.Plm
             if (show)
             {
                 Form.btnShowArbre.Checked = true;
-                dpSelectionTableau.SetVisibility(true);
+                historyDockPanel.SetVisibility(true);
             }
             else
             {
                 Form.btnShowArbre.Checked = false;
-                dpSelectionTableau.SetVisibility(false);
+                historyDockPanel.SetVisibility(false);
             }
-            GetBarManager().GetItemBar(dpArbre.DockItem).RecalcLayout();
+            GetBarManager().GetItemBar(explorerDockPanel.DockItem).RecalcLayout();
             ShowArbre(); 
         }
         /// <summary>
@@ -250,14 +250,14 @@ namespace Jalvavel.Forms.Plm
             if (show)
             {
                 Form.btnShowSelection.Checked = true;
-                dpAttributes.SetVisibility(true);
+                propertiesDockPanel.SetVisibility(true);
             }
             else
             {
                 Form.btnShowSelection.Checked = false;
-                dpAttributes.SetVisibility(false);
+                propertiesDockPanel.SetVisibility(false);
             }
-            GetBarManager().GetItemBar(dpAttributes.DockItem).RecalcLayout();
+            GetBarManager().GetItemBar(propertiesDockPanel.DockItem).RecalcLayout();
             ShowAssemblyPanel();
         }
         /// <summary>

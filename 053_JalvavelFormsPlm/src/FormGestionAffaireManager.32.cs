@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Plm
                 this.explorerDockPanel.DockLeft();
             }
 
-            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Arbre.", "");
+            Log.WriteLog(LogEventType.Information, "Affaire", "Fenêtre Arbre.", "");
             #endregion
 
             #region Properties
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm
                 this.propertiesDockPanel.DockLeft();
             }
 
-            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Propriétés.", "");
+            Log.WriteLog(LogEventType.Information, "Affaire", "Fenêtre Propriétés.", "");
             #endregion
 
             #region Bottom
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm
                 this.historyDockPanel.SetDockPanelSize(new System.Drawing.Size(250, panelHeight));
             }
 
-            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Bottom.", "");
+            Log.WriteLog(LogEventType.Information, "Affaire", "Fenêtre Bottom.", "");
             #endregion
 
             #region Right
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm
                 this.previewDockPanel.DockBottom();
             }
 
-            Log.WriteLog(LogEventType.Informational, "Affaire", "Fenêtre Right.", "");
+            Log.WriteLog(LogEventType.Information, "Affaire", "Fenêtre Right.", "");
             #endregion
         }
 
@@ -193,15 +193,15 @@ namespace Jalvavel.Forms.Plm
         {
             this.explorerDockPanel.DockItem.Control.Controls.Clear();
             this.explorerDockPanel.DockItem.Control.Controls.Add(CreateTreeView());
-            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création arbre", "");
+            Log.WriteLog(LogEventType.Information, "FormGestionAffaireManager", "Création arbre", "");
 
             this.propertiesDockPanel.DockItem.Control.Controls.Clear();
             this.propertiesDockPanel.DockItem.Control.Controls.Add(GetPropertiesControl());
-            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création propriétés", "");
+            Log.WriteLog(LogEventType.Information, "FormGestionAffaireManager", "Création propriétés", "");
 
             this.historyDockPanel.DockItem.Control.Controls.Clear();
             this.historyDockPanel.DockItem.Control.Controls.Add(GetSelectionControl());
-            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création sélection", "");
+            Log.WriteLog(LogEventType.Information, "FormGestionAffaireManager", "Création sélection", "");
 
             this.previewDockPanel.DockItem.Control.Controls.Clear();
 
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm
             else
                 this.previewDockPanel.DockItem.Control.Controls.Add(GetPreviewControl());
 
-            Log.WriteLog(LogEventType.Informational, "FormGestionAffaireManager", "Création Preview control B-Rep", "");
+            Log.WriteLog(LogEventType.Information, "FormGestionAffaireManager", "Création Preview control B-Rep", "");
         }
 
         /// <summary>

@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm {
                 // Outside the contract level the row is fetched by id. At the contract level the
                 // grid's bound row is reused, and the cached rows below it are dropped so nothing
                 // stale survives from the previous contract.
-                if (this.currentLevel != Level.CONTRACT) {
+                if (this.currentLevel != Level.Contract) {
                     this.currentContract = Contract_Factory.GetById(atResult).GetFirst();
                 }
                 else {
@@ -230,10 +230,10 @@ namespace Jalvavel.Forms.Plm {
                 // state changes.
                 if (this.previewLoaded) {
                     if (atResult == -1) {
-                        this.SelectByName(Level.CONTRACT, null);
+                        this.SelectByName(Level.Contract, null);
                     }
                     else {
-                        this.SelectByName(Level.CONTRACT, bsResult);
+                        this.SelectByName(Level.Contract, bsResult);
                     }
 
                     // Levels are reset top-down before their binding sources are detached, so each
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm {
                 this.projectElement.Set(proName, ProjectGuid.Null, projectFilter.id);
                 // Only at the project level is the grid's current row used. Every other level
                 // looks the project up by id.
-                if (this.currentLevel == Level.PROJECT &&
+                if (this.currentLevel == Level.Project &&
                     base.Form.dgvProject.CurrentRow != null &&
                     base.Form.dgvProject.CurrentRow.DataBoundItem != null) {
                     Project_Row projectRow = base.Form.dgvProject.CurrentRow.DataBoundItem as Project_Row;
@@ -295,10 +295,10 @@ namespace Jalvavel.Forms.Plm {
 
                 // An id of -1 means no project, so dnf gets null instead of a name.
                 if (projectFilter.id == -1) {
-                    this.SelectByName(Level.PROJECT, null);
+                    this.SelectByName(Level.Project, null);
                 }
                 else {
-                    this.SelectByName(Level.PROJECT, proName);
+                    this.SelectByName(Level.Project, proName);
                 }
 
 

@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnEditerPart.Enabled = this.dho(this.Form.btnEditerPart);
 
             if (this.Form.btnEditerPart.Enabled)
-                this.Form.btnEditerPart.Text = Traduction.TradWord(project != null && project.ArcLocked ? "Consulter la pièce" : "Editer la pièce");
+                this.Form.btnEditerPart.Text = Traduction.TradWord(currentProject != null && currentProject.ArcLocked ? "Consulter la pièce" : "Editer la pièce");
 
             this.Form.btnCopierPart.Enabled = this.dho(this.Form.btnCopierPart);
             this.Form.btnPartTools.Enabled = this.dho(this.Form.btnPartTools);
@@ -39,8 +39,8 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnVentilationProduct.Enabled = this.dho(this.Form.btnVentilationProduct);
             // The archive flag is only passed on when the item is enabled and a project is loaded;
             // otherwise it keeps its previous value.
-            if (this.Form.btnVentilationPart.Enabled && project != null)
-                this.Form.btnVentilationPart.FromArchive = project.ArcMoved;
+            if (this.Form.btnVentilationPart.Enabled && currentProject != null)
+                this.Form.btnVentilationPart.FromArchive = currentProject.ArcMoved;
 
             this.Form.btnMasterPart.Enabled = this.dho(this.Form.btnMasterPart);
 

@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm
 								// only for rows that hold a real ID.
 								if (Convert.ToInt32(currentAssemblyView.ASS_ID.ToString()) != -1)
 								{
-									assemblyElement.Set(currentAssemblyView.ASS_NAM.ToString(), Core.Base.ProjectGuid.Null, Convert.ToInt32(currentAssemblyView.ASS_ID.ToString()));
+									assemblyElement.Set(currentAssemblyView.ASS_NAM.ToString(), ValvoNia.Base.ProjectGuid.Null, Convert.ToInt32(currentAssemblyView.ASS_ID.ToString()));
 								}
 							}
 
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (Convert.ToInt32(currentPartView.PCE_ID.ToString()) != -1)
 								{
-									partElement.Set(currentPartView.PCE_NAM.ToString(), Core.Base.ProjectGuid.Null, Convert.ToInt32(currentPartView.PCE_ID.ToString()));
+									partElement.Set(currentPartView.PCE_NAM.ToString(), ValvoNia.Base.ProjectGuid.Null, Convert.ToInt32(currentPartView.PCE_ID.ToString()));
 								}
 							}
 							if (pendingProjects != null && pendingProjects.Count > 0)
@@ -477,7 +477,7 @@ namespace Jalvavel.Forms.Plm
 			Form.btnCreationRevision.Visible = Param.GestionRevision;
 			Form.btnCreationRevision.Enabled = projectFunction != null && projectFunction.bModification;
 			csl = true;
-			toolingLoaded = Core.Base.Module.ModuleManager.Manager.HaveModule(Features.PlateNesting);
+			toolingLoaded = ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.PlateNesting);
 			csk = true;
 			if (Param.bPhase)
 			{
@@ -501,7 +501,7 @@ namespace Jalvavel.Forms.Plm
 			Form.btnPhaseBuilder.Visible = Form.btnShowPhases.Checked;
 			Form.btnPhaseBuilder.Enabled = false;
 
-			if (Core.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager))
+			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager))
 			{
 				csg = CurrentUser.GetFunctionByType(typeof(Forms.Plm.Production.FormSendToProductionManager));
 			}

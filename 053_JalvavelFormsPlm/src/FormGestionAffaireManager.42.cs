@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm
 
         private void dgvProject_RowEnter(object sender, EventArgs e)
         {
-            if (!_FormLoading && _editFormLevel == Level.ProjectLevel)
+            if (!loading && _editFormLevel == Level.Project)
             {
                 if (Form.dgvProject.CurrentRow != null)
                 {
@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Deleting is allowed only when the lock manager approves it for this drawing in
                 // the current context. Rows not bound to a Drawing_Row are always kept.
-                e.Cancel = !lockManager.CanDeleteContractElement(Level.DrawingLevel, _CurrentProjectConfig.ID, _CurrentDrawingConfig.ID, System.Convert.ToInt32(drawing_Row.DWG_ID), _CurrentPreparation.ID, _CurrentRule.ID);
+                e.Cancel = !lockManager.CanDeleteContractElement(Level.Drawing, projectElement.ID, drawingElement.ID, System.Convert.ToInt32(drawing_Row.DWG_ID), _CurrentPreparation.ID, _CurrentRule.ID);
                 return;
             }
             e.Cancel = true;
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm
 
         private void dgvDrawing_RowEnter(object sender, EventArgs e)
         {
-            if (!_FormLoading && _editFormLevel == Level.DrawingLevel)
+            if (!loading && _editFormLevel == Level.Drawing)
             {
                 if (Form.dgvDrawing.CurrentRow != null)
                 {
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm
                         if (_drawingByGrid != null)
                         {
                             //Si le dessin en cours est le même, ne rien faire
-                            if (_currentDrawing_Row != null && !_currentDrawing_Row.IsDelete && (int)_currentDrawing_Row.DWG_ID == (int)_drawingByGrid.DWG_ID)
+                            if (currentDrawing != null && !currentDrawing.IsDelete && (int)currentDrawing.DWG_ID == (int)_drawingByGrid.DWG_ID)
                             {
                                 // Re-entering the row of the current drawing does nothing. A
                                 // deleted current drawing still goes through a full change.
@@ -331,7 +331,7 @@ namespace Jalvavel.Forms.Plm
                             // preparation config IDs plus this row's assembly key. If the lock
                             // manager refuses it, the edit is cancelled, so a cell of a stored row
                             // never enters edit mode without a lock.
-                            LockKey key = LockKey.Key(_CurrentProjectConfig.ID.ToString(), _CurrentDrawingConfig.ID.ToString(), _CurrentAssemblyConfig.ID.ToString(), _CurrentPreparation.ID.ToString(), Form.dgvAssembly.Rows[e.RowIndex].Cells[Res.Plm_name_AFV_AssemblyKey].Value.ToString());
+                            LockKey key = LockKey.Key(projectElement.ID.ToString(), drawingElement.ID.ToString(), assemblyElement.ID.ToString(), _CurrentPreparation.ID.ToString(), Form.dgvAssembly.Rows[e.RowIndex].Cells[Res.Plm_name_AFV_AssemblyKey].Value.ToString());
                             //Verifie si il n'est pas possible de blocker le lock
                             if (!lockManager.Add(key)) //Ajouter le verrou
                             {
@@ -367,7 +367,7 @@ namespace Jalvavel.Forms.Plm
                 strFunction += Res.Plm_sql_AssemblyFunction_7 + Environment.NewLine;
                 // The drawing ID is appended as text. Only the category values go through
                 // parameters.
-                strFunction += Res.Plm_sql_AssemblyFunction_DrawingFilter + _CurrentDrawingConfig.ID.ToString();
+                strFunction += Res.Plm_sql_AssemblyFunction_DrawingFilter + drawingElement.ID.ToString();
 
                 List<object> list = new List<object>();
                 // j counts only the other rows, so the parameter names run without a gap at the

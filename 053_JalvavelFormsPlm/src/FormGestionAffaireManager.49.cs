@@ -77,23 +77,23 @@ namespace Jalvavel.Forms.Plm
 
                 ElnoRa.Data.Alridex.LoadView view;
                 view = new ElnoRa.Data.Alridex.LoadView(this.Form.ProjectProdMonitor);
-                e.Data.Add(SyntaxeSharp.T("Sp499ecfd6"), view);
-                e.Index.Add(SyntaxeSharp.T("Sp499ecfd6"), SyntaxeSharp.T("Sp2c6c0eeb"));
-                e.ProgressType.Add(SyntaxeSharp.T("Sp499ecfd6"), Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
+                e.Data.Add(Traduction.TradWord("Sp499ecfd6"), view);
+                e.Index.Add(Traduction.TradWord("Sp499ecfd6"), Traduction.TradWord("Sp2c6c0eeb"));
+                e.ProgressType.Add(Traduction.TradWord("Sp499ecfd6"), Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
                 // The supplier monitor is registered under its own key only when sub-contracting
                 // is enabled, next to the production monitor.
                 if (ValvoNia.Base.Param.SubContracting)
                 {
                     ElnoRa.Data.Alridex.LoadView view2;
                     view2 = new ElnoRa.Data.Alridex.LoadView(this.Form.ProjectSupplierMonitor);
-                    e.Index.Add(SyntaxeSharp.T("Sp7abb54dd"), SyntaxeSharp.T("Sp2c6c0eeb"));
-                    e.Data.Add(SyntaxeSharp.T("Sp7abb54dd"), view2);
-                    e.ProgressType.Add(SyntaxeSharp.T("Sp7abb54dd"), Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
+                    e.Index.Add(Traduction.TradWord("Sp7abb54dd"), Traduction.TradWord("Sp2c6c0eeb"));
+                    e.Data.Add(Traduction.TradWord("Sp7abb54dd"), view2);
+                    e.ProgressType.Add(Traduction.TradWord("Sp7abb54dd"), Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
                 }
             }
             else if ((e.Table is NormeLin.Plm.Drawing.Drawing_Table) && (currentProject.ArcLocked == false))
             {
-                e.Index.Add("", SyntaxeSharp.T("Sp9be777b3"));
+                e.Index.Add("", Traduction.TradWord("Sp9be777b3"));
                 ElnoRa.Data.Alridex.LoadView view;
                 view = new ElnoRa.Data.Alridex.LoadView(this.Form.DrawingSummaryControl);
                 e.Data.Add("", view);
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm
             }
             else if ((e.Table is AssemblyView_Table) && (currentProject.ArcLocked == false))
             {
-                e.Index.Add("", SyntaxeSharp.T("Sp9333ba7d"));
+                e.Index.Add("", Traduction.TradWord("Sp9333ba7d"));
                 ElnoRa.Data.Alridex.LoadView view;
                 view = new ElnoRa.Data.Alridex.LoadView(this.Form.AssemblySummary);
                 e.Data.Add("", view);
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm
             }
             else if ((e.Table is PartView_Table) && (currentProject.ArcLocked == false))
             {
-                e.Index.Add("", SyntaxeSharp.T("Spa40e5eed"));
+                e.Index.Add("", Traduction.TradWord("Spa40e5eed"));
 
                 ElnoRa.Data.Alridex.LoadView view;
                 view = new ElnoRa.Data.Alridex.LoadView(this.Form.PartSummary);
@@ -118,17 +118,17 @@ namespace Jalvavel.Forms.Plm
                 e.CheckSubRow.Add("", true);
                 e.ProgressType.Add("", Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
             }
-            else if ((e.Table is Phase_Table) && (_PhasePProjectRow != null) && (_PhasePProjectRow.ArcLocked == false))
+            else if ((e.Table is Phase_Table) && (openedProject != null) && (openedProject.ArcLocked == false))
             {
-                e.Index.Add("", SyntaxeSharp.T("Spa417c6c5"));
+                e.Index.Add("", Traduction.TradWord("Spa417c6c5"));
                 ElnoRa.Data.Alridex.LoadView view;
                 view = new ElnoRa.Data.Alridex.LoadView(this.Form.DispPhaseSummaryControl);
                 e.Data.Add("", view);
                 e.ProgressType.Add("", Jalvavel.Processes.Plm.ProgressMonitor.ProgressType.MonitorSpecific);
             }
-            else if ((e.Table is Job_Table) && (_PhasePProjectRow != null) && (_PhasePProjectRow.ArcLocked == false))
+            else if ((e.Table is Job_Table) && (openedProject != null) && (openedProject.ArcLocked == false))
             {
-                e.Index.Add("", SyntaxeSharp.T("Sp93a40053"));
+                e.Index.Add("", Traduction.TradWord("Sp93a40053"));
                 ElnoRa.Data.Alridex.LoadView view;
                 view = new ElnoRa.Data.Alridex.LoadView(this.Form.JobSummary);
                 e.Data.Add("", view);
@@ -149,9 +149,9 @@ namespace Jalvavel.Forms.Plm
                     // assembly has the same USR_IDC as the project.
                     if (currentProject.COM_ORI.ToInt32(0) == 2)
                     {
-                        if (_AssemblyViewRow != null)
+                        if (currentAssemblyView != null)
                         {
-                            if (_AssemblyViewRow.USR_IDC.ToString() == currentProject.USR_IDC.ToString())
+                            if (currentAssemblyView.USR_IDC.ToString() == currentProject.USR_IDC.ToString())
                             {
                                 if (ElnoRa.MessageBox.Show(Traduction.TradWord("SpChangerAffairePhase"),
                                                             "SPEED", ValvoNia.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
@@ -169,9 +169,9 @@ namespace Jalvavel.Forms.Plm
 
             // An existing soft lock is kept as is; failing to downgrade another lock type cancels
             // the change.
-            if (_LockManager.AssemblyLock.LockType != LockType.Soft)
+            if (lockManager.AssemblyLock.LockType != LockType.Soft)
             {
-                if (_LockManager.AssemblyLock.SetTypeLock(LockType.Soft) == false)
+                if (lockManager.AssemblyLock.SetTypeLock(LockType.Soft) == false)
                 {
                     e.Cancel = true;
                 }
@@ -237,11 +237,11 @@ namespace Jalvavel.Forms.Plm
             Level lvl;
             int c;
             String part = String.Empty;
-            if ((_DockPanelSelectPart != null) && (_DockPanelSelectPart.DockItem != null))
+            if ((historyDockPanel != null) && (historyDockPanel.DockItem != null))
             {
-                if (_DockPanelSelectPart.DockItem.Visible)
+                if (historyDockPanel.DockItem.Visible)
                 {
-                    part = " - " + SyntaxeSharp.T("Sp097e5b9d") + _PartList.NbPartSelect + " " + Traduction.TradWord("Spe7c98b46");
+                    part = " - " + Traduction.TradWord("Sp097e5b9d") + _PartList.NbPartSelect + " " + Traduction.TradWord("Spe7c98b46");
                 }
             }
             if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
@@ -251,20 +251,20 @@ namespace Jalvavel.Forms.Plm
                 {
                     // An unexpected level falls back to the contract-archive count.
                     default:
-                    case Level.ContractArchive:
+                    case Level.Contract:
                         c = Form.dgvContract.Rows.Count;
                         SetStateString(c.ToString() + " " + Traduction.TradWord("Sp2a734855") + part);
                         break;
                     case Level.Project:
                         int nbAff = 0;
-                        if (_ProjectTable != null)
+                        if (projectTable != null)
                         {
                             // With no virtual filter the loaded table is the full list; with a
                             // filter the total is fetched from the database, limited to the
                             // selected element only for admins with a real element id.
-                            if (_ProjectTable.VirtualFilter == String.Empty)
+                            if (projectTable.VirtualFilter == String.Empty)
                             {
-                                nbAff = _ProjectTable.GetTable().Rows.Count;
+                                nbAff = projectTable.GetTable().Rows.Count;
                             }
                             else
                             {
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm
 
                         // Shows visible grid rows against the total project count, e.g. 12 shown
                         // of 40.
-                        SetStateString(Form.dgvProject.Rows.Count.ToString() + " " + SyntaxeSharp.T("Spfc99c8e4") +
+                        SetStateString(Form.dgvProject.Rows.Count.ToString() + " " + Traduction.TradWord("Spfc99c8e4") +
                                        nbAff + " " + Traduction.TradWord("Sp124b40f3") + part);
                         break;
                     case Level.Drawing:
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm
                         // The product count is appended only when the product grid has rows.
                         if (Form.dgvProduct.Rows.Count > 0)
                         {
-                            txt += " - " + SyntaxeSharp.T("Sp9be63908") +
+                            txt += " - " + Traduction.TradWord("Sp9be63908") +
                                    Form.dgvProduct.Rows.Count.ToString() + " " + Traduction.TradWord("Sp699c90e6");
                         }
                         SetStateString(txt);
@@ -329,29 +329,29 @@ namespace Jalvavel.Forms.Plm
                 // Phase-tab levels other than those listed leave the status text unchanged.
                 switch (lvl)
                 {
-                    case Level.ContractArchive:
+                    case Level.Contract:
                         c = Form.dgvPhaseContract.Rows.Count;
                         SetStateString(c.ToString() + " " + Traduction.TradWord("Sp27ad57b7") + part);
                         break;
                     case Level.Project:
                         // Without a phase-side project table the status text is left unchanged.
-                        if (_PhaseProject != null)
+                        if (projectLookupTable != null)
                         {
-                            int nbAff = _PhaseProject.GetTable().Rows.Count;
+                            int nbAff = projectLookupTable.GetTable().Rows.Count;
 
-                            SetStateString(Form.dgvPhaseProject.Rows.Count.ToString() + " " + SyntaxeSharp.T("Spfc99c8e4") +
+                            SetStateString(Form.dgvPhaseProject.Rows.Count.ToString() + " " + Traduction.TradWord("Spfc99c8e4") +
                                            nbAff + " " + Traduction.TradWord("Sp0c8a6404") + part);
                         }
                         break;
-                    case Level.PhaseOperation:
+                    case Level.Phase:
                         c = Form.dgvPhasePhase.Rows.Count;
                         SetStateString(c.ToString() + " " + Traduction.TradWord("Sp97f35b23") + part);
                         break;
-                    case Level.PhaseJob:
+                    case Level.Job:
                         c = Form.dgvPhaseJob.Rows.Count;
                         SetStateString(c.ToString() + " " + Traduction.TradWord("Spb89b3c18") + part);
                         break;
-                    case Level.PhaseJobDetail:
+                    case Level.JobDet:
                         c = Form.dgvPhaseJobDet.Rows.Count;
                         SetStateString(c.ToString() + " " + Traduction.TradWord("Spdf46f642") + part);
                         break;
@@ -399,12 +399,12 @@ namespace Jalvavel.Forms.Plm
             // The phase summary is refreshed after the base close handling, for both phase-project
             // and project top levels.
             base.OnOpenFormClosed(formManager, managedForm);
-            if (_TopLevelState == TopLevel.PhaseProject)
+            if (topLevel == TopLevel.PhaseProject)
             {
                 //Refonte des phases - Rafraichir PhaseSummaryControl si on ouvre une affaire par menu session
                 InitializePhaseSummaryControl();
             }
-            else if (_TopLevelState == TopLevel.Project)
+            else if (topLevel == TopLevel.Project)
             {
                 //Refonte des phases - Rafraichir PhaseSummaryControl si on ferme la fiche d'une affaire ouverte dans session
                 InitializePhaseSummaryControl();

@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 // This call is modal, so everything below runs after the part editor has closed.
-                OpenModalManagedForm(frm, true, ToLevel(Level.Part));
+                OpenModalManagedForm(frm, true, GetSelectionLevelText(Level.Part));
             }
 
             // Task editing opens only when the editor ended on a real part that differs from the

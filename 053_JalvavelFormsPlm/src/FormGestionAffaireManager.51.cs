@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm
 				base.SuspendBindingNormeLinBase = true;
 				// The ID is copied into editedElement because later tests must see whether the
 				// edit started on a new item (-1), even after the selection has changed.
-				editedElement = new Element(element.Name, ProjectGuid.Null, element.ID);
+				cqg = new Element(element.Name, ProjectGuid.Null, element.ID);
 				switch (level)
 				{
 					case Level.Contract:
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm
 							// shown if the editor ends on a different contract than this one.
 							int num = contractElement.ID;
 							FormContractManager formContractManager = new FormContractManager();
-							formContractManager.SetDroits(GetRights(activeGrid.Function));
+							formContractManager.SetDroits(ValideFonction(activeGrid.Function));
 							formContractManager.FermetureSurAutreSaisie = true;
 							formContractManager.SelectedContract = contractElement.ID;
 							formContractManager.SelectedProject = projectElement.ID;
@@ -72,7 +72,7 @@ namespace Jalvavel.Forms.Plm
 								// reach OnContractRowPropertyChanged.
 								currentContract.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnContractRowPropertyChanged);
 							}
-							base.OpenModalManagedForm(formContractManager, true, GetModalOptions(level));
+							base.OpenModalManagedForm(formContractManager, true, GetSelectionLevelText(level));
 							if (currentContract != null)
 							{
 								currentContract.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnContractRowPropertyChanged);
@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								// The screen only moves to the next tab after a creation, not
 								// after editing an existing contract.
-								if (Param.NextTab && editedElement.ID == -1)
+								if (Param.NextTab && cqg.ID == -1)
 								{
 									NextTabFromContract(this, new EventArgs());
 								}
@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm
 							// order: normal, model, standard. Only the standard one limits the
 							// editor to standard projects. If none allows creation, the editor is
 							// not opened.
-							if (editedElement.ID == -1)
+							if (cqg.ID == -1)
 							{
 								// The customer of the selected contract is preset on the new
 								// project. It is -1 when the contract row cannot be found.
@@ -119,10 +119,10 @@ namespace Jalvavel.Forms.Plm
 									formProjectManager.BuildStdProjectOnly = false;
 									formProjectManager.SetDroits(modelProjectFunction);
 								}
-								else if (standardProjectFunction != null && standardProjectFunction.bCreation)
+								else if (projectFunction != null && projectFunction.bCreation)
 								{
 									formProjectManager.BuildStdProjectOnly = true;
-									formProjectManager.SetDroits(standardProjectFunction);
+									formProjectManager.SetDroits(projectFunction);
 								}
 								else
 								{
@@ -133,9 +133,9 @@ namespace Jalvavel.Forms.Plm
 							{
 								formProjectManager.SetDroits(new Function());
 							}
-							else if (currentProject != null && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) != ProjectTypeStd.Normal)
+							else if (currentProject != null && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) != ProjectTypeStd.Default)
 							{
-								formProjectManager.SetDroits((standardProjectFunction == null) ? new Function() : standardProjectFunction);
+								formProjectManager.SetDroits((projectFunction == null) ? new Function() : projectFunction);
 							}
 							else
 							{
@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								currentProject.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnProjectRowPropertyChanged);
 							}
-							base.OpenModalManagedForm(formProjectManager, true, GetModalOptions(level));
+							base.OpenModalManagedForm(formProjectManager, true, GetSelectionLevelText(level));
 							if (currentProject != null)
 							{
 								currentProject.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnProjectRowPropertyChanged);
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm
 								// is expected to hold a drawing and an assembly both named "_".
 								// Both are selected so the user lands on the part level. Any
 								// failure here leaves the selection as ChangeProject set it.
-								if (editedElement.ID == -1 && projectFunction != null && projectFunction.bCreation && Param.CreateDefaultPlan)
+								if (cqg.ID == -1 && projectFunction != null && projectFunction.bCreation && Param.CreateDefaultPlan)
 								{
 									try
 									{
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm
 							}
 							if (formProjectManager.SelectedProject != num)
 							{
-								if (Param.NextTab && editedElement.ID == -1)
+								if (Param.NextTab && cqg.ID == -1)
 								{
 									NextTabFromProject(this, new EventArgs());
 								}
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm
 							}
 							int num = drawingElement.ID;
 							FormDrawingManager formDrawingManager = new FormDrawingManager();
-							formDrawingManager.SetDroits(GetRights(activeGrid.Function));
+							formDrawingManager.SetDroits(ValideFonction(activeGrid.Function));
 							formDrawingManager.FermetureSurAutreSaisie = true;
 							formDrawingManager.SelectedContract = contractElement.ID;
 							formDrawingManager.SelectedProject = projectElement.ID;
@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								currentDrawing.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnDrawingRowPropertyChanged);
 							}
-							base.OpenModalManagedForm(formDrawingManager, true, GetModalOptions(level));
+							base.OpenModalManagedForm(formDrawingManager, true, GetSelectionLevelText(level));
 							if (currentDrawing != null)
 							{
 								currentDrawing.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(OnDrawingRowPropertyChanged);
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm
 							UpdateDrawingButtons();
 							if (formDrawingManager.SelectedDrawing != num)
 							{
-								if (Param.NextTab && editedElement.ID == -1)
+								if (Param.NextTab && cqg.ID == -1)
 								{
 									NextTabFromDrawing(this, new EventArgs());
 								}
@@ -296,12 +296,12 @@ namespace Jalvavel.Forms.Plm
 							// newly created drawing of an STD project, then changing a templated
 							// drawing that was edited. The same order is used for assemblies and
 							// parts.
-							if (templatedDrawingsToUpdate != null && templatedDrawingsToUpdate.Count > 0)
+							if (pendingDrawings != null && pendingDrawings.Count > 0)
 							{
-								UpdateTemplatedDrawings(templatedDrawingsToUpdate, TemplatedUpdateMode.UpdateAll);
+								UpdateTemplatedDrawings(pendingDrawings, TemplatedUpdateMode.UpdateAll);
 								break;
 							}
-							if (formDrawingManager.IsNew && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.STD)
+							if (formDrawingManager.IsNew && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.Standard)
 							{
 								UpdateTemplatedDrawings(new HashSet<ProjectEntity>
 								{
@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm
 						{
 							// A new assembly needs a selected drawing with a name. An existing one
 							// with an empty name is never opened.
-							if ((drawingElement.ID == -1 || string.IsNullOrEmpty(drawingElement.Name)) && editedElement.ID == -1)
+							if ((drawingElement.ID == -1 || string.IsNullOrEmpty(drawingElement.Name)) && cqg.ID == -1)
 							{
 								break;
 							}
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm
 							}
 							// Several selected rows on an existing assembly open the group editor.
 							// Product assemblies are left out of the group.
-							if (base.Form.dgvAssembly.SelectedRow.Count > 1 && editedElement.ID != -1)
+							if (base.Form.dgvAssembly.SelectedRow.Count > 1 && cqg.ID != -1)
 							{
 								var kvpList = new SortableBindingList<AssemblyView_Row>();
 								for (int i = 0; i < base.Form.dgvAssembly.SelectedRow.Count; i++)
@@ -358,7 +358,7 @@ namespace Jalvavel.Forms.Plm
 									// is used for every assembly and part editor below.
 									if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
 									{
-										var fnc = new Function(GetRights(activeGrid.Function));
+										var fnc = new Function(ValideFonction(activeGrid.Function));
 										wcm.SetDroits(fnc);
 									}
 									else
@@ -370,7 +370,7 @@ namespace Jalvavel.Forms.Plm
 									// is open and attached again afterwards. The two calls must
 									// stay paired around OpenModalManagedForm.
 									assemblyViewTable.RemoveFromDataBase(SpDatabase);
-									base.OpenModalManagedForm(wcm, true, GetModalOptions(level));
+									base.OpenModalManagedForm(wcm, true, GetSelectionLevelText(level));
 									assemblyViewTable.AddToDatabase(SpDatabase);
 									if (wcm.TemplatedAssemblyChanged)
 									{
@@ -380,7 +380,7 @@ namespace Jalvavel.Forms.Plm
 										{
 											var drw = drawingElement;
 											var drwid = ((drw == null) ? -1 : drw.ID);
-											UpdateTemplatedAssemblies(bradavan, TemplatedUpdateMode.Modify, drwid );
+											UpdateFabEnvGroups(bradavan, TemplatedUpdateMode.Modify, drwid );
 										}
 									}
 								}
@@ -390,7 +390,7 @@ namespace Jalvavel.Forms.Plm
 								var iadNbr = assemblyElement.ID;
 								var f1 = new FormAssemblyManager();
 								if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
-									f1.SetDroits(GetRights(activeGrid.Function));
+									f1.SetDroits(ValideFonction(activeGrid.Function));
 								else
 									f1.SetDroits(new Function());
 								f1.FermetureSurAutreSaisie = true;
@@ -413,7 +413,7 @@ namespace Jalvavel.Forms.Plm
 								// assembly, the current drawing is passed so that its
 								// standard-project copies are updated too. Otherwise -1 is passed.
 								var nbrFromChild = (currentAssemblyView == null) ? (-1) : currentAssemblyView.KEYD_QTY.ToInt32(0);
-								base.OpenModalManagedForm(f1, true, GetModalOptions(level));
+								base.OpenModalManagedForm(f1, true, GetSelectionLevelText(level));
 								assemblyViewTable.AddToDatabase(SpDatabase);
 								if (refreshing)
 								{
@@ -435,21 +435,21 @@ namespace Jalvavel.Forms.Plm
 								}
 								if (f1.SelectedAssembly != iadNbr)
 								{
-									if (Param.NextTab && editedElement.ID == -1)
+									if (Param.NextTab && cqg.ID == -1)
 									{
 										NextTabFromAssembly(this, new EventArgs());
 									}
 								}
-								if (templatedAssembliesToUpdate != null && templatedAssembliesToUpdate.Count > 0)
+								if (pendingAssemblies != null && pendingAssemblies.Count > 0)
 								{
-									UpdateTemplatedAssemblies(templatedAssembliesToUpdate, TemplatedUpdateMode.UpdateAll, -1);
+									UpdateFabEnvGroups(pendingAssemblies, TemplatedUpdateMode.UpdateAll, -1);
 								}
-								else if (f1.IsNew && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.STD )
+								else if (f1.IsNew && Exts.ToEnumType<ProjectTypeStd>(currentProject.COM_STD) == ProjectTypeStd.Standard )
 								{
 									var prj = f1.GetAssemblyViewRow().GetAssemblyRow().ToProjectEntity();
 									prj.ProjectName = projectElement.Name;
 									prj.Quantity = f1.GetAssemblyViewRow().KEYD_QTY.ToInt32(0);
-									UpdateTemplatedAssemblies(new HashSet<ProjectEntity>
+									UpdateFabEnvGroups(new HashSet<ProjectEntity>
 									{
 										prj
 									}, TemplatedUpdateMode.Add, -1);
@@ -466,7 +466,7 @@ namespace Jalvavel.Forms.Plm
 									{
 										drwNbrToUpdate = drawingElement.ID;
 									}
-									UpdateTemplatedAssemblies(new HashSet<ProjectEntity>
+									UpdateFabEnvGroups(new HashSet<ProjectEntity>
 									{
 										f1.AssemblyViewRow.GetAssemblyRow().ToProjectEntity()
 									}, TemplatedUpdateMode.Modify, drwNbrToUpdate );
@@ -479,16 +479,16 @@ namespace Jalvavel.Forms.Plm
 						}
 					case Level.Part:
 						{
-							if (assemblyElement.ID == -1 && editedElement.ID == -1)
+							if (assemblyElement.ID == -1 && cqg.ID == -1)
 							{
 								break;
 							}
 							// The part view table is detached for the whole part branch and only
 							// attached again, with RefreshParts, after whichever editor was used.
 							partViewTable.RemoveFromDataBase();
-							if (base.Form.dgvPart.SelectedRow.Count > 1 && editedElement.ID != -1)
+							if (base.Form.dgvPart.SelectedRow.Count > 1 && cqg.ID != -1)
 							{
-								if (editedElement.ID != -1)
+								if (cqg.ID != -1)
 								{
 									// Before the group editor opens, the current row is refreshed.
 									// Sub-assembly rows reload their part row, and other rows are
@@ -515,7 +515,7 @@ namespace Jalvavel.Forms.Plm
 									var wcm = new FormPartMultiModifManager();
 									if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
 									{
-										var fnc = new Function(GetRights(activeGrid.Function));
+										var fnc = new Function(ValideFonction(activeGrid.Function));
 										wcm.SetDroits(fnc);
 									}
 									else
@@ -530,7 +530,7 @@ namespace Jalvavel.Forms.Plm
 									}
 									wcm.PartViewTable = partViewTable;
 									wcm.FromArchive = currentProject.ArcMoved;
-									base.OpenModalManagedForm(wcm, true, GetModalOptions(level));
+									base.OpenModalManagedForm(wcm, true, GetSelectionLevelText(level));
 									activeGrid.Cursor = System.Windows.Forms.Cursors.Arrow;
 									if (refreshing)
 									{
@@ -544,7 +544,7 @@ namespace Jalvavel.Forms.Plm
 										var bradavan = kvp.ToHashSet();
 										if (bradavan != null && bradavan.Count > 0)
 										{
-											UpdateTemplatedParts(bradavan, -1, TemplatedUpdateMode.Modify );
+											UpdateGrpsPrtls(bradavan, -1, TemplatedUpdateMode.Modify );
 										}
 									}
 								}
@@ -554,7 +554,7 @@ namespace Jalvavel.Forms.Plm
 								// Product parts open the special editor only for an existing
 								// element, when asked to through openProductPart. A product
 								// assembly row always opens it.
-								bool canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing = editedElement.ID >= 0;
+								bool canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing = cqg.ID >= 0;
 								bool isAssemblyAndCanBeOpenAsSpecialPart = currentAssemblyView != null && currentAssemblyView.RowIsProductAssembly;
 								bool isProductAndCanBeOpenAsSpecialPart = openProductPart && clickedPartViewRow != null && clickedPartViewRow.RowIsProduct;
 								if (canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing && isProductAndCanBeOpenAsSpecialPart || isAssemblyAndCanBeOpenAsSpecialPart)
@@ -565,7 +565,7 @@ namespace Jalvavel.Forms.Plm
 								{
 									var f1 = new FormPartManager();
 									if ((Param.DrawingStatus == false || currentProject.Locked == false) && currentProject.ArcLocked == false)
-										f1.SetDroits(new Function(GetRights(activeGrid.Function)));
+										f1.SetDroits(new Function(ValideFonction(activeGrid.Function)));
 									else
 										f1.SetDroits(new Function());
 									f1.FermetureSurAutreSaisie = true;
@@ -587,7 +587,7 @@ namespace Jalvavel.Forms.Plm
 									// is passed so that the quantities in standard-project copies
 									// follow. Otherwise -1 is passed.
 									var qtyFromParent = (currentPartView == null) ? (-1) : currentPartView.KEYR_QTY.ToInt32(0);
-									base.OpenModalManagedForm(f1, true, GetModalOptions(level));
+									base.OpenModalManagedForm(f1, true, GetSelectionLevelText(level));
 									if (refreshing)
 									{
 										partViewTable.DeleteNeedUpdate();
@@ -602,18 +602,18 @@ namespace Jalvavel.Forms.Plm
 									else if (f1.SelectedPart == -1)
 									{
 										currentPartView = null;
-										SetSelectedPart(-1, ProjectGuid.Null, "", -1, PartsOfPRS.Nothing );
+										SetSelectedPart(-1, ProjectGuid.Null, "", -1, PartsOfPRS.Undefined );
 									}
 									if (f1.OpenDrawing())
 										OpenPartDrawing();
-									if (templatedPartsToUpdate != null && templatedPartsToUpdate.Count > 0)
-										UpdateTemplatedParts(templatedPartsToUpdate, -1, TemplatedUpdateMode.UpdateAll );
+									if (pendingParts != null && pendingParts.Count > 0)
+										UpdateGrpsPrtls(pendingParts, -1, TemplatedUpdateMode.UpdateAll );
 									else if (f1.IsNew && f1.PartViewRow.IsTemplatePart())
 									{
 										var prj = f1.PartViewRow.GetPartRow().ToProjectEntity();
 										prj.ProjectName = projectElement.Name;
 										prj.Quantity = f1.PartViewRow.GetPartQuantity().ToInt32(0);
-										UpdateTemplatedParts(new HashSet<ProjectEntity>
+										UpdateGrpsPrtls(new HashSet<ProjectEntity>
 										{
 											prj
 										}, -1, TemplatedUpdateMode.Add );
@@ -632,7 +632,7 @@ namespace Jalvavel.Forms.Plm
 										{
 											drwNbrToUpdate = assemblyElement.ID;
 										}
-										UpdateTemplatedParts(new HashSet<ProjectEntity>
+										UpdateGrpsPrtls(new HashSet<ProjectEntity>
 										{
 											f1.PartViewRow.GetPartRow().ToProjectEntity()
 										}, drwNbrToUpdate , TemplatedUpdateMode.Modify );

@@ -272,7 +272,7 @@ namespace Jalvavel.Forms.Plm
                             // With a parent element the picker is preselected on that key;
                             // otherwise only the translated title is passed.
                             if (cqg != null)
-                                _formJobDet.ecCle0_KeySelected(this, new Controls.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), cqg.ID.ToString()));
+                                _formJobDet.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), cqg.ID.ToString()));
                             else
                                 _formJobDet.ecCle0_KeySelected(this, new KeySelectedEventArgs(Traduction.TradWord(Titre)));
                             OpenModalManagedForm(_formJobDet, true, GetLevelString(uLevel));

@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm
                         dgo(Project.ID, Project.Name);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);
                         break;
 
                     case Level.Project:
@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm
                         OnLevelChangedEvent(level, forceUpdate);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);
                         break;
 
                     case Level.Drawing:
@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnLevelChangedEvent(level, forceUpdate);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);
                         break;
 
                     case Level.Assembly:
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
                         OnLevelChangedEvent(level, forceUpdate);
-                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);
                         break;
 
                     case Level.Part:
@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm
                         dgo(Project.ID, Project.Name);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
-                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.None);
+                        OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);
                         OnLevelChangedEvent(level, forceUpdate);
                         // Unlike the other branches, this comparison runs after every setter and
                         // dgw. dgf therefore only runs if none of those calls replaced cpw, cpx,

@@ -129,23 +129,23 @@ namespace Jalvavel.Forms.Plm
                             var bSelectionChange = false;
                             switch (openLevel)
                             {
-                                case Level.ProjectManagerEnginForm:
+                                case Level.Project:
                                     // At project level the selection counts as changed only when
                                     // ctg is set and the project ID differs from its counterpart;
                                     // with ctg false, staying on this level never refreshes the
                                     // database cache.
                                     bSelectionChange = previewLoaded && menuContractElement.ID != phaseViewElement.ID;
                                     break;
-                                case Level.ProjectManagerPhaseForm:
+                                case Level.Phase:
                                     // Each deeper level compares one more pair of IDs, so a change
                                     // anywhere above the current level also counts as a selection
                                     // change.
                                     bSelectionChange = menuContractElement.ID != phaseViewElement.ID || menuProjectElement.ID != jobViewElement.ID;
                                     break;
-                                case Level.ProjectManagerJobForm:
+                                case Level.Job:
                                     bSelectionChange = menuContractElement.ID != phaseViewElement.ID || menuProjectElement.ID != jobViewElement.ID || menuDrawingElement.ID != jobDetViewElement.ID;
                                     break;
-                                case Level.ProjectManagerJobDetForm:
+                                case Level.JobDet:
                                     bSelectionChange = menuContractElement.ID != phaseViewElement.ID || menuProjectElement.ID != jobViewElement.ID || menuDrawingElement.ID != jobDetViewElement.ID || menuAssemblyElement.ID != toolingElement.ID;
                                     break;
                             }
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm
                                     // toggle button, keeping the visible grid, the checked button
                                     // and cre in step; when adding a level, update all five grids
                                     // and buttons in every case.
-                                    case Level.ProjectManagerCustomerForm:
+                                    case Level.Contract:
                                         lastGrid = Form.dgvPhaseContract;
                                         openLevel = Selector;
 
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm
 
                                         PreselectionPhase();
                                         break;
-                                    case Level.ProjectManagerEnginForm:
+                                    case Level.Project:
                                         lastGrid = Form.dgvPhaseProject;
                                         openLevel = Selector;
 
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm
 
                                         PreselectionPhase();
                                         break;
-                                    case Level.ProjectManagerPhaseForm:
+                                    case Level.Phase:
                                         // The phase and job levels are entered only when crl holds
                                         // a real element; an ID of -1 stands for no selection, and
                                         // the screen then stays on its current level.
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm
                                             PreselectionPhase();
                                         }
                                         break;
-                                    case Level.ProjectManagerJobForm:
+                                    case Level.Job:
                                         if (jobViewElement.ID != -1)
                                         {
                                             lastGrid = Form.dgvPhaseJob;
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm
                                             PreselectionPhase();
                                         }
                                         break;
-                                    case Level.ProjectManagerJobDetForm:
+                                    case Level.JobDet:
                                         // The job-detail level requires crn, not crl, to be
                                         // selected; when it is -1 the level is not entered.
                                         if (toolingElement.ID != -1)
@@ -280,7 +280,7 @@ namespace Jalvavel.Forms.Plm
 
                             // The job-detail level is left out here, so dex() runs only for the
                             // four upper levels.
-                            if (Selector == Level.ProjectManagerCustomerForm || Selector == Level.ProjectManagerEnginForm || Selector == Level.ProjectManagerPhaseForm || Selector == Level.ProjectManagerJobForm)
+                            if (Selector == Level.Contract || Selector == Level.Project || Selector == Level.Phase || Selector == Level.Job)
                                 EnableTimer();
 
                             // The state filter is meaningful only on the project grid, so it is
@@ -289,7 +289,7 @@ namespace Jalvavel.Forms.Plm
                             {
                                 dhp();
 
-                                Form.ProjectManagerStateFilterSelector.Enabled = Selector == Level.ProjectManagerEnginForm;
+                                Form.ProjectManagerStateFilterSelector.Enabled = Selector == Level.Project;
                             }
                         }
                     }
@@ -305,10 +305,10 @@ namespace Jalvavel.Forms.Plm
         {
             switch (l)
             {
-                case Level.ProjectManagerCustomerForm:
+                case Level.Contract:
                     Form.btnPhaseContract.SelectedElement = IDElement;
                     break;
-                case Level.ProjectManagerEnginForm:
+                case Level.Project:
                     Form.btnPhaseProject.SelectedElement = IDElement;
                     // The project button icon has three states. Archived takes precedence over
                     // everything. The locked icon appears only when Param.DrawingStatus is on.
@@ -330,13 +330,13 @@ namespace Jalvavel.Forms.Plm
                         Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
 
                     break;
-                case Level.ProjectManagerPhaseForm:
+                case Level.Phase:
                     Form.btnPhasePhase.SelectedElement = IDElement;
                     break;
-                case Level.ProjectManagerJobForm:
+                case Level.Job:
                     Form.btnPhaseJob.SelectedElement = IDElement;
                     break;
-                case Level.ProjectManagerJobDetForm:
+                case Level.JobDet:
                     Form.btnPhaseJobDet.SelectedElement = IDElement;
                     break;
             }
@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!gridEditing)
             {
-                if (openLevel == Level.ProjectManagerCustomerForm)
+                if (openLevel == Level.Contract)
                 {
                     UpdateContractByPhase(Form.dgvPhaseContract.CurrentRow);
                 }
@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!gridEditing)
             {
-                if (openLevel == Level.ProjectManagerEnginForm)
+                if (openLevel == Level.Project)
                 {
                     UpdateProjectByContract(Form.dgvPhaseProject.CurrentRow);
                 }
@@ -374,7 +374,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!gridEditing)
             {
-                if (openLevel == Level.ProjectManagerPhaseForm)
+                if (openLevel == Level.Phase)
                 {
                     UpdatePhaseByProject(Form.dgvPhasePhase.CurrentRow);
                 }
@@ -385,7 +385,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!gridEditing)
             {
-                if (openLevel == Level.ProjectManagerJobForm)
+                if (openLevel == Level.Job)
                 {
                     UpdateJobByPhase(Form.dgvPhaseJob.CurrentRow);
                 }
@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!gridEditing)
             {
-                if (openLevel == Level.ProjectManagerJobDetForm)
+                if (openLevel == Level.JobDet)
                 {
                     JobDet_SelectionChanged(Form.dgvPhaseJobDet.CurrentRow);
                 }

@@ -341,12 +341,12 @@ namespace Jalvavel.Forms.Plm
                 {
                     // on efface le contrat
                     //Efface les infos liees au contract
-                    DoClearInfoContract(Level.Contract, null);
+                    RetrieveSelectedPhaseElement(Level.Contract, null);
                 }
                 else
                 {
                     // on affiche info du contrat
-                    DoClearInfoContract(Level.Contract, contractName);
+                    RetrieveSelectedPhaseElement(Level.Contract, contractName);
                 }
 
                 // Each lower level is reset to -1 first, then its binding source is cleared; a
@@ -395,11 +395,11 @@ namespace Jalvavel.Forms.Plm
                 {
                     // on efface le projet
                     //Efface les infos liees au projet
-                    DoClearInfoContract(Level.Project, null);
+                    RetrieveSelectedPhaseElement(Level.Project, null);
                 }
                 else
                 {
-                    DoClearInfoContract(Level.Project, projectName);
+                    RetrieveSelectedPhaseElement(Level.Project, projectName);
                 }
 
                 // A project change resets phase, job and job detail, but never the contract above
@@ -425,12 +425,12 @@ namespace Jalvavel.Forms.Plm
                 if (phaseId == -1)
                 {
                     // on efface la phase
-                    DoClearInfoContract(Level.Phase, null);
+                    RetrieveSelectedPhaseElement(Level.Phase, null);
                 }
                 else
                 {
                     // on affiche info de la phase
-                    DoClearInfoContract(Level.Phase, phaseCode);
+                    RetrieveSelectedPhaseElement(Level.Phase, phaseCode);
                 }
 
                 // Only the levels beneath the phase are reset; project and contract are left as

@@ -120,12 +120,12 @@ namespace Jalvavel.Forms.Plm
 				// level and every ancestor compared with == are the same as before.
 				switch (level)
 				{
-				case Level.CT_Contract:
+				case Level.Contract:
 					DoUpdateContract(Contract.ID, Contract.Name);
 					RetrieveAdditionalLevelDataJobDet(level);
 					// A contract is only reloaded when the level was already CT_Contract. Any
 					// other earlier level is left to dny.
-					if (previousLevel == Level.CT_Contract)
+					if (previousLevel == Level.Contract)
 					{
 						RetrieveCurrentRowPhaseContractValid(Contract.ID);
 					}
@@ -134,11 +134,11 @@ namespace Jalvavel.Forms.Plm
 					SelectJob(Job.ID, Job.Name, -1);
 					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
-				case Level.CT_Project:
+				case Level.Project:
 					DoUpdateContract(Contract.ID, Contract.Name);
 					DoUpdateProject(Project.ID, Project.Name);
 					RetrieveAdditionalLevelDataJobDet(level);
-					if (previousLevel == Level.CT_Project && previousContract == phaseViewElement)
+					if (previousLevel == Level.Project && previousContract == phaseViewElement)
 					{
 						RetrieveCurrentRowPhaseProjectValid(Project.ID);
 					}
@@ -146,38 +146,38 @@ namespace Jalvavel.Forms.Plm
 					SelectJob(Job.ID, Job.Name, -1);
 					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
-				case Level.CT_Phase:
+				case Level.Phase:
 					DoUpdateContract(Contract.ID, Contract.Name);
 					DoUpdateProject(Project.ID, Project.Name);
 					DoUpdatePhase(Phase.ID, Phase.Name);
 					RetrieveAdditionalLevelDataJobDet(level);
-					if (previousLevel == Level.CT_Phase && previousContract == phaseViewElement && previousProject == jobViewElement)
+					if (previousLevel == Level.Phase && previousContract == phaseViewElement && previousProject == jobViewElement)
 					{
 						RetrieveCurrentRowPhasePhaseValid(Phase.ID);
 					}
 					SelectJob(Job.ID, Job.Name, -1);
 					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
-				case Level.CT_Job:
+				case Level.Job:
 					DoUpdateContract(Contract.ID, Contract.Name);
 					DoUpdateProject(Project.ID, Project.Name);
 					DoUpdatePhase(Phase.ID, Phase.Name);
 					SelectJob(Job.ID, Job.Name, -1);
 					RetrieveAdditionalLevelDataJobDet(level);
-					if (previousLevel == Level.CT_Job && previousContract == phaseViewElement && previousProject == jobViewElement && previousPhase == jobDetViewElement)
+					if (previousLevel == Level.Job && previousContract == phaseViewElement && previousProject == jobViewElement && previousPhase == jobDetViewElement)
 					{
 						RetrieveCurrentRowPhaseJobValid(Job.ID);
 					}
 					SelectJobDet(JobDet.ID, JobDet.Name);
 					break;
-				case Level.CT_JobDet:
+				case Level.JobDet:
 					DoUpdateContract(Contract.ID, Contract.Name);
 					DoUpdateProject(Project.ID, Project.Name);
 					DoUpdatePhase(Phase.ID, Phase.Name);
 					SelectJob(Job.ID, Job.Name, -1);
 					SelectJobDet(JobDet.ID, JobDet.Name);
 					RetrieveAdditionalLevelDataJobDet(level);
-					if (previousLevel == Level.CT_JobDet && previousContract == phaseViewElement && previousProject == jobViewElement && previousPhase == jobDetViewElement && previousJob == toolingElement)
+					if (previousLevel == Level.JobDet && previousContract == phaseViewElement && previousProject == jobViewElement && previousPhase == jobDetViewElement && previousJob == toolingElement)
 					{
 						JobDet_LocalOnNumItemChanged(JobDet.ID);
 					}
@@ -200,13 +200,13 @@ namespace Jalvavel.Forms.Plm
 			if (base.Form.tabStripGeneral.SelectedTab == base.Form.PhaseTabItem && !IsPhaseLoaderBusy())
 			{
 				Level level = openLevel;
-				if (e.SelectedLevel == Level.CT_Contract && (openLevel != Level.CT_Project || openLevel != Level.CT_Contract))
+				if (e.SelectedLevel == Level.Contract && (openLevel != Level.Project || openLevel != Level.Contract))
 				{
-					level = Level.CT_Project;
+					level = Level.Project;
 				}
-				if (e.SelectedLevel == Level.CT_Phase && openLevel == Level.CT_JobDet)
+				if (e.SelectedLevel == Level.Phase && openLevel == Level.JobDet)
 				{
-					level = Level.CT_Job;
+					level = Level.Job;
 				}
 				SelectPhase(level, new Element(e.SelectedContractName, ProjectGuid.Null, e.SelectedContractID), new Element(e.SelectedProjectName, ProjectGuid.Null, e.SelectedProjectID), new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID), new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID), new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID));
 			}
@@ -224,11 +224,11 @@ namespace Jalvavel.Forms.Plm
 
 		public ContractElementDefCollection GetElementsPhaseData()
 		{
-			ContractElement contract = new ContractElement(Level.CT_Contract, phaseViewElement.ID, ProjectGuid.Null, phaseViewElement.Name);
-			ContractElement project = new ContractElement(Level.CT_Project, jobViewElement.ID, ProjectGuid.Null, jobViewElement.Name);
-			ContractElement phase = new ContractElement(Level.CT_Phase, jobDetViewElement.ID, ProjectGuid.Null, jobDetViewElement.Name);
-			ContractElement job = new ContractElement(Level.CT_Job, toolingElement.ID, ProjectGuid.Null, toolingElement.Name);
-			ContractElement jobDet = new ContractElement(Level.CT_JobDet, statusViewElement.ID, ProjectGuid.Null, statusViewElement.Name);
+			ContractElement contract = new ContractElement(Level.Contract, phaseViewElement.ID, ProjectGuid.Null, phaseViewElement.Name);
+			ContractElement project = new ContractElement(Level.Project, jobViewElement.ID, ProjectGuid.Null, jobViewElement.Name);
+			ContractElement phase = new ContractElement(Level.Phase, jobDetViewElement.ID, ProjectGuid.Null, jobDetViewElement.Name);
+			ContractElement job = new ContractElement(Level.Job, toolingElement.ID, ProjectGuid.Null, toolingElement.Name);
+			ContractElement jobDet = new ContractElement(Level.JobDet, statusViewElement.ID, ProjectGuid.Null, statusViewElement.Name);
 			ContractElementDef item = null;
 			ContractElementDefCollection collection = new ContractElementDefCollection();
 			// One definition is built per selected grid row. The row's element replaces the
@@ -241,16 +241,16 @@ namespace Jalvavel.Forms.Plm
 				Level level = openLevel;
 				switch (level)
 				{
-				case Level.CT_Project:
+				case Level.Project:
 					item = new ContractElementDef(contract, selected, phase, job, jobDet, openLevel, TopLevel.CT_Drawing);
 					break;
-				case Level.CT_Phase:
+				case Level.Phase:
 					item = new ContractElementDef(contract, project, selected, job, jobDet, openLevel, TopLevel.CT_Drawing);
 					break;
-				case Level.CT_Job:
+				case Level.Job:
 					item = new ContractElementDef(contract, project, phase, selected, jobDet, openLevel, TopLevel.CT_Drawing);
 					break;
-				case Level.CT_JobDet:
+				case Level.JobDet:
 					item = new ContractElementDef(contract, project, phase, job, selected, openLevel, TopLevel.CT_Drawing);
 					break;
 				}
@@ -261,11 +261,11 @@ namespace Jalvavel.Forms.Plm
 
 		private ContractElementDef dqt()
 		{
-			ContractElement contract = new ContractElement(Level.CT_Contract, contractElement);
-			ContractElement project = new ContractElement(Level.CT_Project, projectElement);
-			ContractElement drawing = new ContractElement(Level.CT_Drawing, drawingElement);
-			ContractElement assembly = new ContractElement(Level.CT_Assembly, assemblyElement);
-			ContractElement part = new ContractElement(Level.CT_Part, partElement);
+			ContractElement contract = new ContractElement(Level.Contract, contractElement);
+			ContractElement project = new ContractElement(Level.Project, projectElement);
+			ContractElement drawing = new ContractElement(Level.Drawing, drawingElement);
+			ContractElement assembly = new ContractElement(Level.Assembly, assemblyElement);
+			ContractElement part = new ContractElement(Level.Part, partElement);
 			return new ContractElementDef(contract, project, drawing, assembly, part, openLevel, TopLevel.CT_Drawing);
 		}
 

@@ -32,14 +32,14 @@ namespace Jalvavel.Forms.Plm
         private void dgvPhaseProjecvisibilitychanged(object sender, EventArgs e)
         {
 
-            if (_DataProject == null)
+            if (projectLookupTable == null)
                 return;
 
             ModisPhaseFilterProject();
 
             // Phase data is reloaded only when the filter now applied differs from the one used
             // for the last load.
-            if (_DataProject.VirtualFilter != this.Form.dgvPhaseProject.btnApplyFilter.VirtualFilter.SqlValue)
+            if (projectLookupTable.VirtualFilter != this.Form.dgvPhaseProject.btnApplyFilter.VirtualFilter.SqlValue)
                 LoadPhaseProjectData();
         }
 

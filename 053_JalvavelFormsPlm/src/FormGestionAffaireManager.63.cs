@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm
             // empty id array. For the project, phase and job levels an empty array gives null, but
             // a null array throws at the Length check.
             AnalysisFilterObject filter = null;
-            if (level == Level.Contrat)
+            if (level == Level.Contract)
             {
                 // A contract is only analysable when it has filter rows for the current company;
                 // without them the method returns null and the caller warns the user.
@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm
                     }
                 }
             }
-            else if (level == Level.PhaseJob)
+            else if (level == Level.Job)
             {
                 // Job filters are scoped to the current project and phase. With one selection, the
                 // selected id is used only when the current job ID is not positive.
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm
             AnalysisFilterObject filter = null;
             if (objss.Length > 0)
             {
-                if (level == Level.Contrat)
+                if (level == Level.Contract)
                 {
                     // No analyzer is opened while the save button is enabled, meaning there are
                     // unsaved edits; in that case the method silently does nothing.
@@ -345,15 +345,15 @@ namespace Jalvavel.Forms.Plm
             {
                 // Only the current level of the visible tab is checked. Refreshing at the other
                 // levels is left to the tree redraw below.
-                if ((this.openLevel == Level.Project) || (this.openLevel == Level.Contrat) || this.openLevel == Level.Phase
-                    || this.openLevel == Level.PhaseJob || this.openLevel == Level.PhaseJobDtl)
+                if ((this.openLevel == Level.Project) || (this.openLevel == Level.Contract) || this.openLevel == Level.Phase
+                    || this.openLevel == Level.Job || this.openLevel == Level.JobDet)
                 {
                     this.PreselectionPhase();
                 }
             }
             else if (this.form.tabStripGeneral.SelectedTab == this.form.ContratTabItem)
             {
-                if ((this.currentLevel == Level.Project) || (this.currentLevel == Level.Contrat))
+                if ((this.currentLevel == Level.Project) || (this.currentLevel == Level.Contract))
                 {
                     this.ReloadCurrentLevel();
                 }
@@ -388,7 +388,7 @@ namespace Jalvavel.Forms.Plm
             switch (this.topLevel)
             {
                 case TopLevel.Contract:
-                    if (this.currentLevel == Level.Contrat)
+                    if (this.currentLevel == Level.Contract)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvContract;
                         focused = this.form.dgvContract.Focus();
@@ -415,7 +415,7 @@ namespace Jalvavel.Forms.Plm
                     }
                     break;
                 case TopLevel.Phase:
-                    if (this.openLevel == Level.Contrat)
+                    if (this.openLevel == Level.Contract)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhaseContract;
                         focused = this.form.dgvPhaseContract.Focus();
@@ -430,12 +430,12 @@ namespace Jalvavel.Forms.Plm
                         this.form.ActiveControl = (Control)this.form.dgvPhasePhase;
                         focused = this.form.dgvPhasePhase.Focus();
                     }
-                    else if (this.openLevel == Level.PhaseJob)
+                    else if (this.openLevel == Level.Job)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhaseJob;
                         focused = this.form.dgvPhaseJob.Focus();
                     }
-                    else if (this.openLevel == Level.PhaseJobDtl)
+                    else if (this.openLevel == Level.JobDet)
                     {
                         this.form.ActiveControl = (Control)this.form.dgvPhaseJobDet;
                         focused = this.form.dgvPhaseJobDet.Focus();

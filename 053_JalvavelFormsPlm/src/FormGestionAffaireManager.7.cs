@@ -232,13 +232,13 @@ namespace Jalvavel.Forms.Plm
             // Click. Both must be detached, because the control and its button are separate event
             // sources.
             base.Form.btnProjectVentilationError.LoadData -= new EventHandler(BtnProjectVentilationErrorClick);
-            ((BaseItem)base.Form.btnProjectVentilationError.Button).Click -= new EventHandler(OnVentilationErrorClick);
+            ((BaseItem)base.Form.btnProjectVentilationError.Button).Click -= new EventHandler(BtnFixMissingDataClick);
             // Drawing ventilation error: LoadData on the control, then Click on its inner button.
             base.Form.btnDrawingVentilationError.LoadData -= new EventHandler(BtnDrawingVentilationErrorClick);
-            ((BaseItem)base.Form.btnDrawingVentilationError.Button).Click -= new EventHandler(OnVentilationErrorClick);
+            ((BaseItem)base.Form.btnDrawingVentilationError.Button).Click -= new EventHandler(BtnFixMissingDataClick);
             // Assembly ventilation error: LoadData on the control, then Click on its inner button.
             base.Form.btnAssemblyVentilationError.LoadData -= new EventHandler(BtnAssemblyVentilationErrorClick);
-            ((BaseItem)base.Form.btnAssemblyVentilationError.Button).Click -= new EventHandler(OnVentilationErrorClick);
+            ((BaseItem)base.Form.btnAssemblyVentilationError.Button).Click -= new EventHandler(BtnFixMissingDataClick);
             ((BaseItem)base.Form.btnPartTeklaSelect).Click -= new EventHandler(OnFilterSelectedPartsClick);
             ((BaseItem)base.Form.btnPartTeklaFilter).Click -= new EventHandler(FilterPartsInTekla_Click);
             ((BaseItem)base.Form.btnAssemblyTeklaSelect).Click -= new EventHandler(OnFilterAndSelectAssembliesClick);
@@ -344,15 +344,15 @@ namespace Jalvavel.Forms.Plm
             // attached.
             base.Form.btnAdditionalsInformations.CheckedChanged -= new EventHandler(btnAdditionalsInformations_CheckedChanged);
             ((BaseItem)base.Form.btnAdditionalsInformations).Click -= new EventHandler(bar1Item1AdditionalInformations);
-            ((BaseItem)base.Form.btnProjectAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnContractAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnDrawingAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnAssemblyAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnPartAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnPhaseProjectAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnPhaseContractAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnPhasePhaseAnalysis).Click -= new EventHandler(OnAnalysisClick);
-            ((BaseItem)base.Form.btnPhaseJobAnalysis).Click -= new EventHandler(OnAnalysisClick);
+            ((BaseItem)base.Form.btnProjectAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnContractAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnDrawingAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnAssemblyAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnPartAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnPhaseProjectAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnPhaseContractAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnPhasePhaseAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnPhaseJobAnalysis).Click -= new EventHandler(czi);
 
             ((BaseItem)base.Form.btnProjectSubcontracting).Click -= new EventHandler(btnSubcontracting_Click);
             ((BaseItem)base.Form.btnProjectShipping).Click -= new EventHandler(OnProjectShippingClick);
@@ -730,15 +730,15 @@ namespace Jalvavel.Forms.Plm
             // Each late loader has its handlers removed here, on the same instances as they were
             // attached to. Removing DataRequired stops further requests for data from reaching
             // this manager.
-            primaryLateLoader.DataRequired -= new LateLoadingDataRequiredEventHandler(OnPrimaryLateLoaderDataRequired);
+            drawingLateLoading.DataRequired -= new LateLoadingDataRequiredEventHandler(lateLoadingManager_OnLateLoadingDataRequired);
             // EndLoad uses the same delegate type as DataRequired.
-            primaryLateLoader.EndLoad -= new LateLoadingDataRequiredEventHandler(OnPrimaryLateLoaderEndLoad);
+            drawingLateLoading.EndLoad -= new LateLoadingDataRequiredEventHandler(lateLoadingManager_OnLateLoadingDataLoaded);
             // DataRequired and EndLoad handlers for the secondary late loader.
-            secondaryLateLoader.DataRequired -= new LateLoadingDataRequiredEventHandler(OnSecondaryLateLoaderDataRequired);
+            assemblyLateLoading.DataRequired -= new LateLoadingDataRequiredEventHandler(lateLoadingManager_AssemblyAdditionalsInformationsRequired);
             // EndLoad handler for the secondary late loader.
-            secondaryLateLoader.EndLoad -= new LateLoadingDataRequiredEventHandler(OnSecondaryLateLoaderEndLoad);
+            assemblyLateLoading.EndLoad -= new LateLoadingDataRequiredEventHandler(lateLoadingManager_AssemblyAdditionalsInformationsLoaded);
             // Only DataRequired is removed from the tertiary late loader.
-            tertiaryLateLoader.DataRequired -= new LateLoadingDataRequiredEventHandler(OnTertiaryLateLoaderDataRequired);
+            partLateLoading.DataRequired -= new LateLoadingDataRequiredEventHandler(lateLoadingManager_AdditionalsInformationsRequired);
         }
     }
 }

@@ -82,5 +82,136 @@ namespace Jalvavel.Forms.Plm
         {
             throw new NotImplementedException("the national-project test of another version: no piece shows it");
         }
+    
+
+        // The background workers and grid invokers of .23's grid filters, .14's component deletions and .Bouton's part
+        // runs (another version's readable pieces): each run creates, starts and disposes them.
+        private Jalvavel.Forms.BackGroundWorkerForm m_worker;
+        private Jalvavel.Forms.BackGroundWorkerForm TabPrtSynchroWs;
+        private Jalvavel.Forms.BackGroundWorkerForm TabAssemblySynchroWs;
+        private ValvoNia.UI.MultiThreading m_CtlMultiThreading;
+        private ValvoNia.UI.MultiThreading mt;
+
+        // The fore colours of the compare states (added, deleted, changed, quantity conflict) and of the drawings'
+        // priority status (almost done, on time, late); no piece sets them.
+        private System.Drawing.Color coy, coz, cpa, cpb;
+        private System.Drawing.Color _AlmostDoneColor, _OkColor, _NokColor;
+
+        // The preview refresh that the selection changes invoke on the preview controls, and the two setters the preview
+        // loads hand their geometry to (SetPreviewGraphics, SetCadPreviewDataSource).
+        private delegate void cs();
+        private cs csy;
+        private delegate void ct(Jalvavel.Graphics.GraphicsObject a);
+        private ct cst;
+        private delegate void cu(ValvoNia.Cad.Graphics.GraphicsData a);
+        private cu csw;
+
+        // The analysis buttons' handler (wired in .6, unwired in .7): no piece shows it.
+        private void czi(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("the analysis buttons' handler: no piece shows it");
+        }
+
+        // The texts, names and compare codes another version reads through classes no part holds; their values did not
+        // come, so each throws.
+        private static class Const
+        {
+            internal static string txtSEPARATOR => throw Missing();
+            internal static string txtSEPARATORMSG1 => throw Missing();
+            internal static string txtSEPARATORMSG19 => throw Missing();
+            internal static string txtSEPARATORMSG29 => throw Missing();
+            internal static string txtSEPARATORMSG42 => throw Missing();
+            internal static string txtSEPARATORMSG47 => throw Missing();
+            internal static string txtSEPARATORMSG49 => throw Missing();
+            internal static string txtOPENION2 => throw Missing();
+            internal static string txtCLOSEOPTION => throw Missing();
+        }
+
+        private static class R
+        {
+            internal static string ProjectProducation => throw Missing();
+            internal static string ProjectProject => throw Missing();
+            internal static string CreateNew => throw Missing();
+            internal static string ModifierLe => throw Missing();
+            internal static string Standard => throw Missing();
+            internal static string Contract => throw Missing();
+            internal static string Project => throw Missing();
+            internal static string Drawing => throw Missing();
+            internal static string Assembly => throw Missing();
+            internal static string Part => throw Missing();
+            internal static string Product => throw Missing();
+            internal static string Planning_OF => throw Missing();
+            internal static string Planning_Projet => throw Missing();
+            internal static string PlanningSQL => throw Missing();
+            internal static string Job => throw Missing();
+            internal static string Detail => throw Missing();
+        }
+
+        private static class T
+        {
+            internal static string St(string text) => throw Missing();
+        }
+
+        private static class P
+        {
+            internal static string Sp => throw Missing();
+        }
+
+        private static class KeyResources
+        {
+            internal static string sAIRActivitePce => throw Missing();
+            internal static string sPCE3DCut => throw Missing();
+            internal static string sPCEComment => throw Missing();
+            internal static string sPCEErrorImpState => throw Missing();
+            internal static string sPCEErrorState => throw Missing();
+            internal static string sPCETitle => throw Missing();
+            internal static string sPRFListType => throw Missing();
+            internal static string sParameter => throw Missing();
+            internal static string sPartRepitor => throw Missing();
+        }
+
+        private static class ResGettingPartColumnName
+        {
+            internal static string AssSptAllowsToGenerateSizes => throw Missing();
+            internal static string PartController => throw Missing();
+            internal static string PartLastCnc => throw Missing();
+            internal static string PrdHasStationBendCharPrf => throw Missing();
+            internal static string PrfBasUnvName => throw Missing();
+            internal static string PrfIsChuteWithSizes => throw Missing();
+            internal static string PrfXExtRef => throw Missing();
+            internal static string PrfXExtRefFormatted => throw Missing();
+            internal static string PrfYExtRef => throw Missing();
+            internal static string PrfYExtRefFormatted => throw Missing();
+            internal static string PrfZExtRef => throw Missing();
+            internal static string PrfZExtRefFormatted => throw Missing();
+        }
+
+        private static class ResGettingProductColumnName
+        {
+            internal static string NesTypeElement => throw Missing();
+            internal static string ProdEstimatedWeight => throw Missing();
+            internal static string ProdEstimatedWeightForPart => throw Missing();
+            internal static string ProdEstimatedWeightForPartFromImportPDM => throw Missing();
+        }
+
+        private static class ActionMerge
+        {
+            internal static string COMPARE_ADD => throw Missing();
+            internal static string COMPARE_DELETE => throw Missing();
+            internal static string COMPARE_EDIT => throw Missing();
+            internal static string COMPARE_QTY_CONFLICT => throw Missing();
+        }
+
+        // The hidden-string table .35 reads the production columns' names through (two numbers a call); it decodes
+        // nothing, and no piece shows which number is the id, so it throws.
+        private static class dad
+        {
+            internal static string gfc(int a, int b) => throw new NotImplementedException("dad.gfc: a hidden-string lookup of another version that did not come");
+        }
+
+        private static NotImplementedException Missing([System.Runtime.CompilerServices.CallerMemberName] string name = null)
+        {
+            return new NotImplementedException(name + ": a text or name of another version whose value did not come");
+        }
     }
 }

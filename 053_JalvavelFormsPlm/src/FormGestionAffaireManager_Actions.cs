@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm
                 var Standard = currentProject is null ? false : currentProject.COM_STD.ToEnumType<ProjectTypeStd>()== ProjectTypeStd.NationalShipbuilding;
                 // This is true only when both the current part row and the part editor exist. Part
                 // branches test it before they read partRow fields or call the editor.
-                var ProjectEnabled = currentPartView is null || partEditor is null ? false : true;
+                var ProjectEnabled = currentPartView is null || partViewTable is null ? false : true;
                 // This is true only when the standard function exists and allows modification. It
                 // gates every drilling, chamfer, cutting, macro, check, draw and rotate action at
                 // drawing, assembly and part level.
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm
                     // check-state test, not the import-error test.
                     return currentProject.PCE_ERR_IMP.ToInt32() == 1 ||
                            Param.PartChecking &&
-                           currentProject.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
+                           currentProject.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.CheckedAndError;
                 }
                 // Production needs exactly one selected project and modification rights on the
                 // project grid.
@@ -405,7 +405,7 @@ namespace Jalvavel.Forms.Plm
                     if (currentDrawing == null || currentProject.ArcLocked) return false;
                     return currentDrawing.PCE_ERR_IMP.ToInt32() == 1 ||
                            Param.PartChecking &&
-                           currentDrawing.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
+                           currentDrawing.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.CheckedAndError;
                 }
 
                 // Production is offered for a single drawing only, and it needs the drawing grid's
@@ -575,7 +575,7 @@ namespace Jalvavel.Forms.Plm
                     if (currentAssemblyView == null || currentProject.ArcLocked) return false;
                     return currentAssemblyView.PCE_ERR_IMP.ToInt32() == 1 ||
                            Param.PartChecking &&
-                           currentAssemblyView.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.InError;
+                           currentAssemblyView.PCE_CHK.ToEnumType(PartCheckState.NotChecked) == PartCheckState.CheckedAndError;
                 }
 
                 // Validation needs an assembly context row. For one selected assembly, that
@@ -723,7 +723,7 @@ namespace Jalvavel.Forms.Plm
                             Standard && 
                             ProjectEnabled && 
                             (base.Form.dgvPart.SelectedRow.Count > 1 || 
-                             (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildPlateSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false));
+                             (base.Form.dgvPart.SelectedRow.Count == 1 && partViewTable.CanBuildPlateSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false));
                 }
 
                 if (pObject == base.Form.btnSubAssemblyUnfold)
@@ -734,7 +734,7 @@ namespace Jalvavel.Forms.Plm
                             Standard &&
                             ProjectEnabled && 
                             (base.Form.dgvPart.SelectedRow.Count > 1 || 
-                             (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanUnfoldSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false));
+                             (base.Form.dgvPart.SelectedRow.Count == 1 && partViewTable.CanUnfoldSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false));
                 }
 
                 // Splitting allows only a single selected part. Several selected parts are never
@@ -745,7 +745,7 @@ namespace Jalvavel.Forms.Plm
                     return dgvPartfunction &&
                            Standard &&
                            ProjectEnabled &&
-                           (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildSplittedProfileSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false);
+                           (base.Form.dgvPart.SelectedRow.Count == 1 && partViewTable.CanBuildSplittedProfileSubAssembly(currentPartView) && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false);
                 }
 
                 // Stretching reads partRow before the selection count, so it relies on
@@ -818,10 +818,10 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnFlatStdConvert)
                     return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification 
                                           && (base.Form.dgvPart.SelectedRow.Count > 1 || 
-                                              (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildFlatStd(currentPartView)));
+                                              (base.Form.dgvPart.SelectedRow.Count == 1 && partViewTable.CanBuildFlatStd(currentPartView)));
 
                 if (pObject == base.Form.btnPlateConvert)
-                    return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildPlate(currentPartView)));
+                    return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partViewTable.CanBuildPlate(currentPartView)));
 
                 // Converting to an offcut also needs the plateOffcutEnabled flag. A single part
                 // must be a plate.
@@ -832,7 +832,7 @@ namespace Jalvavel.Forms.Plm
 
                 if (pObject == base.Form.btnAngleConvert)
                     return IsPartFunction && ProjectEnabled && base.Form.dgvPart.Function.bModification && Param.bPreAssemblage &&
-                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partEditor.CanBuildAngle(currentPartView)));
+                           (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && partViewTable.CanBuildAngle(currentPartView)));
 
 
                 // A single part is checked only when it is not a product, has no import error, and
@@ -1160,23 +1160,23 @@ namespace Jalvavel.Forms.Plm
                 // drawing need at least one selected row.
                 if (pObject == base.Form.btnPartTekla)
                 {
-                    return base.Form.dgvPart.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvPart.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.SelbeRelPLM) == ProjectOrigin.TeklaStructures
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
                 if (pObject == base.Form.btnAssemblyTekla)
                 {
-                    return base.Form.dgvAssembly.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvAssembly.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.SelbeRelPLM) == ProjectOrigin.TeklaStructures
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
                 if (pObject == base.Form.btnDrawingTekla)
                 {
-                    return base.Form.dgvDrawing.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvDrawing.SelectedRow.Count > 0 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.SelbeRelPLM) == ProjectOrigin.TeklaStructures
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
                 // At project level, zero or one selected row is accepted.
                 if (pObject == base.Form.btnProjectTekla)
                 {
-                    return base.Form.dgvProject.SelectedRow.Count <= 1 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.Internal) == ProjectOrigin.Tekla
+                    return base.Form.dgvProject.SelectedRow.Count <= 1 && ProjectSelected && currentProject != null && currentProject.COM_ORI.ToEnumType(ProjectOrigin.SelbeRelPLM) == ProjectOrigin.TeklaStructures
                                                                           && Variables.LocalSettings.GlobalOptions.UseTeklaLink;
                 }
 

@@ -222,14 +222,14 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Cut-to-length is limited to parts whose stock type, defaulting to 0 when
                     // unset, is Profile or PlateCustom.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.PlateCustom);
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == ValvoNia.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == ValvoNia.Base.Enums.PartDorrevik.PlateCustom);
                 }
                 else if (item == base.Form.btnBarInTwo)
                 {
                     // Splitting a bar requires an even KEYR_QTY so the quantity divides into two
                     // equal halves; for example 4 passes and 3 does not. A missing quantity
                     // converts to 0, which is even.
-                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && !currentPartView.IsPlate() && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<Core.Base.Enums.PartDorrevik>(0) == Core.Base.Enums.PartDorrevik.Section) && currentPartView.KEYR_QTY.ToInt32(0) % 2 == 0;
+                    return base.Form.dgvPart.Function != null && base.Form.dgvPart.Function.bModification && hasPart && !docking && currentPartView != null && !currentPartView.RowIsSubAssembly && !currentPartView.RowIsProduct && !currentPartView.IsPlate() && (currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == ValvoNia.Base.Enums.PartDorrevik.Profile || currentPartView.PCE_DORREVIK.ToEnumType<ValvoNia.Base.Enums.PartDorrevik>(0) == ValvoNia.Base.Enums.PartDorrevik.Section) && currentPartView.KEYR_QTY.ToInt32(0) % 2 == 0;
                 }
                 else if (item == base.Form.btnCreationRevision)
                 {

@@ -92,7 +92,7 @@ namespace Jalvavel.Forms.Plm.Production
                         DataRow[] dtRowProcessing = wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)}");
                         foreach (DataRow element in dtRowProcessing)
                         {
-                            Handling_Row handlingRow = wqq.SelectFirst($"{Handling_Row.PRC_ID_NAME}={element[Processing_Row.PRC_ID_NAME].ToInt32(0)}");
+                            Handling_Row handlingRow = wqq.SelectFirst($"{Handling_Cols.PCS_ID}={element[Processing_Cols.PCS_ID].ToInt32(0)}");
                             if (handlingRow != null)
                             {
                                 strMessAssembly = Traduction.TradWord("An Assembly cannot be treated") + " : " + Traduction.TradWord("Its cut has not been sent");
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Production
                         // up.
                         if (strMessAssembly == string.Empty && row.PcsIdSrc == null)
                         {
-                            if (wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)} AND {Processing_Row.WSPN_ID_NAME}={row.BradavanInt[0].ToInt32(0)}").Length == 0)
+                            if (wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)} AND {Ws_Cols.WS_ID}={row.BradavanInt[0].ToInt32(0)}").Length == 0)
                             {
                                 strMessAssembly = Traduction.TradWord("An Assembly cannot be treated") + " : " + Traduction.TradWord("Invalid workstation dependency");
                             }

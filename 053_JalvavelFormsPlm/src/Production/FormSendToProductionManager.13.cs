@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			ElnoRa.Data.Alridex.LayoutGamme.Layout l = sender as ElnoRa.Data.Alridex.LayoutGamme.Layout;
 
-			LayoutWorkstationSelectionChanged(l);
+			layout_ViewLoaded(l);
 		}
 
 		private void ClearMetadata()

@@ -436,7 +436,7 @@ namespace Jalvavel.Forms.Plm.Production
         /// <param name="e">Evénement.</param>
         void OnPopupLoading(object sender, PopupLoadingEventArgs e)
         {
-            e.Element = this.GetSelectedElement();
+            e.Element = this.GetContractElementSelectedRow();
             // The popup gets a null job id when no job is loaded (id zero or less), instead of an
             // invalid id.
             if (this.wre <= 0)

@@ -274,8 +274,8 @@ namespace Jalvavel.Forms.Plm.Production
 
             InvokeMethod(new MethodInvoker(() =>
             {
-                Form.dgvPart.IsFilterVisible = false;
-                Form.dgvPart.IsColumnSelectVisible = false;
+                Form.dgvPart.SupportFiltering = false;
+                Form.dgvPart.ShowColumnContextMenu = false;
             }));
 
             // nestbar :
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Production
             wsd.ProcessProductionData.NestItemTable = wqm;
 
             wqp = new Cam3DNestdetTableManager((SOLVEVAN_Cam3DTableItem)wqg);
-            wqp.Context.Level = Cam3DUpdateLevel.Element;
+            wqp.Context.Level = Cam3DUpdateLevel.Item;
             // The manager is loaded with updates switched off, at element level.
             wqp.Context.Mode = Cam3DUpdateMode.Offline;
             wqp.Load();
@@ -421,7 +421,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void TabControlPnlCadViewer_SelectedTabChanged(object sender, DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs e)
         {
-            NestdetPartCanvasLayout(GetSelectedLayout());
+            layout_ViewLoaded(GetSelectedLayout());
         }
 
         private void TvOptimizeCuttingSelectNestedPartChanged(object sender, EventArgs e)

@@ -321,7 +321,7 @@ namespace Jalvavel.Forms.Plm.Production
             if (Form.tabStripEntity.SelectedTab != Form.tiPart)
                 Form.tabStripEntity.SelectedTab = Form.tiPart;
 
-            RefreshLayout();
+            UpdateLayoutWorkflow();
 
             wrs.SpDisposing -= formFunction_SpDisposing;
         }

@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Plm.Production
                                 // quantity before the bundle history row is written.
                                 foreach (ProductionEntity pdeBundleRow in ((ProductionEntity_Bundle)pde).GetNewBundleToNewWay(idWsDest))
                                 {
-                                    Log.WriteLog(LogEventType.Ban, "Envoi dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pdeBundleRow.PDE_ID, "", "");
+                                    Log.WriteLog(LogEventType.Info, "Envoi dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pdeBundleRow.PDE_ID, "", "");
                                     wsd.MoveProductionEntity(pdeBundleRow, idWsSrc, idWsDest, pdeBundleRow.PDE_QTY.ToInt32(0), true);
                                 }
 
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Production
                         // short-circuit keeps the lookup off the null dictionary; otherwise the
                         // entity's full PDE_QTY is moved.
                         ProductionEntity pdeMoved = pde; int qlem = pde.PDE_QTY.ToInt32(0); bool qtyChanged = changeQtyPartToProcessBar == true && qtyModified.ContainsKey(pde) == true; if (qtyChanged) qlem = qtyModified[pde];
-                        Log.WriteLog(LogEventType.Ban, "Nouvelle pce dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pdeMoved.PDE_ID, "", "");
+                        Log.WriteLog(LogEventType.Info, "Nouvelle pce dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pdeMoved.PDE_ID, "", "");
                         isChangeEntity = true;
                         wsd.MoveProductionEntity(pdeMoved, idWsSrc, idWsDest, qlem, true, qtyChanged);
 
@@ -250,7 +250,7 @@ namespace Jalvavel.Forms.Plm.Production
                     }
                     else
                     {
-                        Log.WriteLog(LogEventType.Ban, "Déjà existant dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pde.PDE_ID, "", "");
+                        Log.WriteLog(LogEventType.Info, "Déjà existant dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pde.PDE_ID, "", "");
                     }
                 }
                 if (bradavanOkBar.Count > 0)

@@ -145,11 +145,6 @@ namespace Jalvavel.Forms.Plm.Production
             throw new NotImplementedException("CalculateLayoutSize: its work is in no piece");
         }
 
-        private void RefreshLayout()
-        {
-            throw new NotImplementedException("RefreshLayout: its work is in no piece");
-        }
-
         private void PrepareFunctionForm()
         {
             throw new NotImplementedException("PrepareFunctionForm: its work is in no piece");
@@ -285,11 +280,6 @@ namespace Jalvavel.Forms.Plm.Production
             throw new NotImplementedException("wux: its work is in no piece");
         }
 
-        private string wsx(string value)
-        {
-            throw new NotImplementedException("wsx: its work is in no piece");
-        }
-
         private void viewFilters(bool value)
         {
             throw new NotImplementedException("viewFilters: its work is in no piece");
@@ -353,11 +343,6 @@ namespace Jalvavel.Forms.Plm.Production
         private void OnError(Action doAfterError, Exception ex, bool value)
         {
             throw new NotImplementedException("OnError: its work is in no piece");
-        }
-
-        private void LayoutWorkstationSelectionChanged(ElnoRa.Data.Alridex.LayoutGamme.Layout layout)
-        {
-            throw new NotImplementedException("LayoutWorkstationSelectionChanged: its work is in no piece");
         }
 
         private void OptimizeCutting_UpdatePreview(object sender, Jalvavel.Forms.Plm.Nesting.EntityChangedEventArgs e)

@@ -461,13 +461,13 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			if (base.Form.previewControl != null)
 			{
-				string attribute = this.wsx(SpConfiguration.GetAttribute(global::aps.aicm(342722), true));
+				string attribute = this.gVarInfoProduction(SpConfiguration.GetAttribute(global::aps.aicm(342722), true));
 				if (!string.IsNullOrEmpty(attribute))
 				{
 					try
 					{
 						base.Form.previewControl.LoadConfiguration(attribute);
-						ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Application, global::aps.aicm(342318), global::aps.aicm(342326), "");
+						ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, global::aps.aicm(342318), global::aps.aicm(342326), "");
 					}
 					catch (Exception)
 					{
