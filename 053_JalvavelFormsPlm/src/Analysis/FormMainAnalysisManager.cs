@@ -22,6 +22,8 @@ using ValvoNia.UI;
 using Jalvavel.Forms.Plm.Analysis.Employee;
 using Jalvavel.Forms.Plm.Analysis.Workstation;
 using MessageBox = ElnoRa.MessageBox;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {
@@ -241,7 +243,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 				Function func = new Function();
 
 				ReportContext reportContext = new ReportContext();
-				reportContext.ReportModule = TradCombos.ReportModule.ANALYSIS;
+				reportContext.ReportModule = ValvoNia.Base.TradCombos.ReportModule.ProductionManager;
 				reportContext.UserId = CurrentUser.ID;
 				func.Parameter = new object[] { reportContext };
 				func.TypeFunction = typeof(FormReportManager);
@@ -383,7 +385,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 		private void btnAddDefaultDashboard_Click(object sender, System.EventArgs e)
 		{
 			if (this.Form.tsBtnSave.Enabled == false)
-				if (MessageBox.Show(Traduction.TradWord("Réinitialiser tous les tableaux de bord"), Traduction.TradWord(Form.Titre), Enums.SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
+				if (MessageBox.Show(Traduction.TradWord("Réinitialiser tous les tableaux de bord"), Traduction.TradWord(Form.Titre), ValvoNia.Base.Enums.SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.OK)
 				{
 					// Passing true here reloads the company's dashboards differently from the
 					// normal load in FormVisible, which passes false.
@@ -409,7 +411,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 					// reported as saved.
 					foreach (var control in Form.dashboardManagerControl.DashboardCollection)
 					{
-						foreach (var gadgetControl in control.GadgetCollection)
+						foreach (var gadgetControl in control.Gadgets)
 						{
 							string setting = GadgetSetting.Serialize(gadgetControl.GetSetting);
 
@@ -418,7 +420,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 					}
 
 					Form.dashboardManagerControl.Data.DashBoardGadget.FactorySave();
-					MessageBox.Show(Traduction.TradWord("La sauvegarde des tableaux de bords CAMERA a été effectué avec succès"), Traduction.TradWord("CAMERA"), Enums.SP_Message_Image.Information, MessageBoxButtons.OK);
+					MessageBox.Show(Traduction.TradWord("La sauvegarde des tableaux de bords CAMERA a été effectué avec succès"), Traduction.TradWord("CAMERA"), ValvoNia.Base.Enums.SP_Message_Image.Information, MessageBoxButtons.OK);
 
 				}
 				catch (Exception exception)

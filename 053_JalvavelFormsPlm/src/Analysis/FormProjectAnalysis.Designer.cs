@@ -10,6 +10,7 @@ using ElnoRa.Data.Alridex.ProjectManager;
 using ValvoNia.Base.Enums;
 using NormeLin.Plm.Enums;
 using Jalvavel.Forms.Data;
+using BaseItem = DevComponents.DotNetBar.BaseItem;
 
 namespace Jalvavel.Forms.Plm.Analysis
 {
@@ -1318,7 +1319,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             projectMgrStateFilterSelector.Name = global::aps.aicm(502425);
             projectMgrStateFilterSelector.ReadOnly = false;
             projectMgrStateFilterSelector.TitleMouseOverStyle.CornerType = eCornerType.Square;
-            projectMgrStateFilterSelector.Value = DrawingStatus.All;
+            projectMgrStateFilterSelector.Value = DrawingStatus.AllStatus;
             //
             // controlContainerItem1
             //

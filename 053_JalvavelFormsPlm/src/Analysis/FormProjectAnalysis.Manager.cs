@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         #region Methods Request()
         void Request_Search()
         {
-            bool isSingle = !afut.IsMultiple();
+            bool isSingle = !_analysisFilterObj.IsMultiple();
 
             this.Form.stiBars.Enabled             = true;
             this.Form.stiOperations.Enabled       = true;
@@ -66,10 +66,10 @@ namespace Jalvavel.Forms.Plm.Analysis
             }
             else if (Form.stcInfos.SelectedTab == Form.stiWs)
             {
-                // The argument order is afuv, the multiple ids, then the part kind as an int. The
+                // The argument order is _prjId, the multiple ids, then the part kind as an int. The
                 // workstation loader receives these as an untyped object array, so the order must
                 // match what it reads.
-                Form.projectWsAnalysisControl1.SpWorkstationLoad.Load(new Object[] { afuv, afut.MultipleIds, (int)PartKind });
+                Form.projectWsAnalysisControl1.SpWorkstationLoad.Load(new Object[] { _prjId, _analysisFilterObj.MultipleIds, (int)PartKind });
             }
             else if (Form.stcInfos.SelectedTab == Form.stiOperations)
             {
@@ -90,36 +90,36 @@ namespace Jalvavel.Forms.Plm.Analysis
             // A new worker is created only when none exists or the previous one has finished.
             // While one is busy, the request is dropped, and the running worker's result is used
             // instead.
-            if (afvn == null || !afvn.IsBusy)
+            if (_backgroundworker == null || !_backgroundworker.IsBusy)
             {
-                afvn = new BackgroundWorker();
-                afvn.WorkerReportsProgress = false;
-                afvn.DoWork += new DoWorkEventHandler(this.OnLoadRemnantMoreInfosWork);
-                afvn.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnLoadRemnantMoreInfosCompleted);
-                afvn.RunWorkerAsync();
+                _backgroundworker = new BackgroundWorker();
+                _backgroundworker.WorkerReportsProgress = false;
+                _backgroundworker.DoWork += new DoWorkEventHandler(this.OnLoadRemnantMoreInfosWork);
+                _backgroundworker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnLoadRemnantMoreInfosCompleted);
+                _backgroundworker.RunWorkerAsync();
             }
         }
 
         void OnLoadRemnantMoreInfosWork(object sender, DoWorkEventArgs e)
         {
-            afvo = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetRemnantRate(this.afut.ComId, this.afut.MefId);
+            qty = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetRemnantRate(this._analysisFilterObj.ComId, this._analysisFilterObj.MefId);
         }
 
         void OnLoadRemnantMoreInfosCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The rate is nullable. The info UI is shown only for a rate strictly above zero, so
             // null, zero and negative rates leave the panel unchanged.
-            if (afvo.HasValue && afvo.Value > 0)
+            if (qty.HasValue && qty.Value > 0)
             {
                 Form.InvokeMethod(LoadRemnantMoreInfosUi);
             }
             // The worker is captured first so it is disposed in the finally block even if
             // unhooking its handlers throws.
-            var bw = this.afvn;
+            var bw = this._backgroundworker;
             try
             {
-                this.afvn.DoWork -= new DoWorkEventHandler(this.OnLoadRemnantMoreInfosWork);
-                this.afvn.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(this.OnLoadRemnantMoreInfosCompleted);
+                this._backgroundworker.DoWork -= new DoWorkEventHandler(this.OnLoadRemnantMoreInfosWork);
+                this._backgroundworker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(this.OnLoadRemnantMoreInfosCompleted);
             }
             finally
             {
@@ -137,25 +137,25 @@ namespace Jalvavel.Forms.Plm.Analysis
 
 
             //Création d'une source d'Annulation qui sera commune à la Tache qui lance le Loader et la tache d'affichage unest.
-            if (this.afwa == null)
+            if (this.cancellationTokenSource == null)
             {
-                afwa = new CancellationTokenSource();
+                cancellationTokenSource = new CancellationTokenSource();
             }
 
             //Création d'un Evenment qui permet de rémondrer la tache d'affichage que la tache de chargement des données est terminer
             //(car le Collapse de branches n'est pas instantané il faudrait donc sette d'attendre pour envoyer le Refresh).
-            afwb = new ManualResetEvent(false);
+            manualResetEvent = new ManualResetEvent(false);
 
             //Tâche : Chargement  des données
             var taskPartToolingLoader = new Task<PartToolingProdLoaderResult>(() =>
             {
                 PartToolingProdLoaderResult result = null;
 
-                afwa.Cancel();
+                cancellationTokenSource.Cancel();
 
                 try
                 {
-                    CancellationToken c1 = afwa.Token;
+                    CancellationToken c1 = cancellationTokenSource.Token;
 
                     var loader = new PartToolingProdLoader(Data.applicationIdentification, Form.session);
                     loader.Completed += this.OnPartToolingProdComplete;
@@ -165,11 +165,11 @@ namespace Jalvavel.Forms.Plm.Analysis
 
                     result = loader.Compute(new Processes.Plm.Analysis.PartToolingProdLoaderArgs()
                     {
-                        CpyId              = afuv,
-                        FilterTypeParts    = afut.FilterTypeParts,
-                        FilterTypeSettings = afut.FilterTypeSettings,
-                        StepSetting        = afut.StepSetting,
-                        CplPartIds         = PartToolingMonitorTreeHelper.ApplyFilterTypeToParts(Form.session, afut.FilterTypeSettings, afut.ComId, afut.MefId),
+                        CpyId              = _prjId,
+                        FilterTypeParts    = _analysisFilterObj.FilterTypeParts,
+                        FilterTypeSettings = _analysisFilterObj.FilterTypeSettings,
+                        StepSetting        = _analysisFilterObj.StepSetting,
+                        CplPartIds         = PartToolingMonitorTreeHelper.ApplyFilterTypeToParts(Form.session, _analysisFilterObj.FilterTypeSettings, _analysisFilterObj.ComId, _analysisFilterObj.MefId),
                         CancellationToken  = c1
                     });
 
@@ -204,13 +204,13 @@ namespace Jalvavel.Forms.Plm.Analysis
                     // If cancellation was already requested, the display task returns without
                     // running the loader. The continuations still run afterwards, so the wait
                     // animation is always switched off.
-                    CancellationToken c = afwa.Token; 
+                    CancellationToken c = cancellationTokenSource.Token; 
                     if (c.IsCancellationRequested) return;
                     // The loader runs on the display task's thread. As a result, its Result is
                     // ready by the time the continuation reads it.
                     taskPartToolingLoader.RunSynchronously();
                 },
-                cancellationToken: afwa.Token
+                cancellationToken: cancellationTokenSource.Token
             );
 
             //Un seul thread pour l'affichage UI. 
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         void ShowPartToolinTaskResult(PartToolingProdLoaderResult result)
         {
 
-            CancellationToken c = this.afwa.Token;
+            CancellationToken c = this.cancellationTokenSource.Token;
             // Nodes are added only when the load was not cancelled and produced a result. The
             // steps after this block run in every case, so the wait animation and command state
             // are always reset.
@@ -260,8 +260,8 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         void OnPartToolingProdComplete(object sender, Processes.CompletedEventArgs e)
         {
-            // This signals that loading finished, releasing anything waiting on afwb.
-            if (this.afwb != null) this.afwb.Set();
+            // This signals that loading finished, releasing anything waiting on manualResetEvent.
+            if (this.manualResetEvent != null) this.manualResetEvent.Set();
         }
 
         void OnPartToolingProdLog(object sender, LogEventArgs e)
@@ -276,13 +276,13 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         void CancelTaskPartToolingProdLoader()
         {
-            if (this.afwa != null)
+            if (this.cancellationTokenSource != null)
             {
                 //Annulation de la tache : PartToolingLoader
-                this.afwa.Cancel();
+                this.cancellationTokenSource.Cancel();
                 // The event is also set on cancellation, so a waiter is released whether the load
                 // completed or was cancelled.
-                if (this.afwb != null) this.afwb.Set();
+                if (this.manualResetEvent != null) this.manualResetEvent.Set();
                 System.Console.WriteLine(NormeLin.Base.Base.Resources.apiJoueuseDeTrompette);
             }
             else
@@ -305,12 +305,12 @@ namespace Jalvavel.Forms.Plm.Analysis
             // The flag is cleared before the load starts, so a search arriving during the load
             // does not start a second one.
             this.afvk = false;
-            Form.bilanAnalysisControl1.StartLoad(new BilanAnalysisLoaderArgs() { CpyId = afuv , AnalysisFilterObject = this.afut });
+            Form.bilanAnalysisControl1.StartLoad(new BilanAnalysisLoaderArgs() { CpyId = _prjId , AnalysisFilterObject = this._analysisFilterObj });
         }
 
         void OnStartBilanProduction(object sender, EventArgs e)
         {
-            Form.bilanAnalysisControl1.StartBilanProductionLoad(new BilanAnalysisLoaderArgs() { CpyId = afuv, AnalysisFilterObject = this.afut });
+            Form.bilanAnalysisControl1.StartBilanProductionLoad(new BilanAnalysisLoaderArgs() { CpyId = _prjId, AnalysisFilterObject = this._analysisFilterObj });
         }
 
         void OnPartToolingMonitor_CollapseAll(object sender, EventArgs e)
@@ -347,9 +347,9 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // The Gantt chart is redrawn only when a different bar row is selected. The info panel
             // is refreshed on every call.
-            if (afve != row)
+            if (_projBarRow != row)
             {
-                afve = row;
+                _projBarRow = row;
                 UpdateGanttChartOfSelectedBar();
             }
             Request_RefreshInfoPanel(true);
@@ -358,9 +358,9 @@ namespace Jalvavel.Forms.Plm.Analysis
         void OnCastingRow_Changed(NormeLin.Plm.Analysis.Casting.Casting_Row row)
         {
             // The lots Gantt chart is redrawn only when the casting row actually changes.
-            if (afvf != row)
+            if (_castingRow != row)
             {
-                afvf = row;
+                _castingRow = row;
                 UpdateLotsGanttChartOfSelectedCasting();
             }
             Request_RefreshInfoPanel(true);
@@ -368,9 +368,9 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         void OnPartRow_Changed(ProjectPartAnalysis_Row row)
         {
-            if (afvg != row)
+            if (_projPartRow != row)
             {
-                afvg = row;
+                _projPartRow = row;
             }
             Request_RefreshInfoPanel(true);
         }
@@ -397,8 +397,8 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         void ResetCurrentRows()
         {
-            this.afve = null;
-            this.afvg = null;
+            this._projBarRow = null;
+            this._projPartRow = null;
         }
 
         void UpdateCommandsState()

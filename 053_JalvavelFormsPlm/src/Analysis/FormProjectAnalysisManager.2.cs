@@ -49,70 +49,70 @@ namespace Jalvavel.Forms.Plm.Analysis
             // The filter grid goes through three stages: BeginLoadDataAuto clears cached state,
             // LoadingDataAuto supplies the table, and LoadDataAutoCompleted runs after binding.
             base.Form.dgvFilter.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridView_LoadingDataAuto);
-            base.Form.dgvFilter.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridView_LoadDataAutoCompleted);
+            base.Form.dgvFilter.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(filterLoaded);
             base.Form.dgvFilter.BeginLoadDataAuto += DataGridView_BeginLoadDataAuto;
             this.Form.dgvFilter.SelectionChanged += new DataGridViewSelectionChangedEventHandler(DataGridView_SelectionChanged);
             this.Form.btnLevelFilter.MouseDown  += FormProjectAnalysisManager_MouseDown;
             Form.btnGenerateTracabilityFolder.Click += BtnGenerateTracabilityFolder_Click;
             this.Form.projectAnalysisFilterSelector.ValueChanged += FilterSelector_ValueChanged;
-            base.Form.projectBarAnalysisControl1.DgvBars.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewBars_LoadingDataAuto);
-            base.Form.projectBarAnalysisControl1.DgvBars.BeginLoadDataAuto += DataGridViewBars_BeginLoadDataAuto;
-            base.Form.projectBarAnalysisControl1.DgvBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewBars_LoadDataAutoCompleted);
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewFfcBars_LoadingDataAuto);
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.BeginLoadDataAuto += DataGridViewFfcBars_BeginLoadDataAuto;
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewFfcBars_LoadDataAutoCompleted);
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.CellDoubleClick += DataGridViewFfcBars_CellDoubleClick;
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.DataGridViewKeyPressEnter += DataGridViewFfcBars_DataGridViewKeyPressEnter;
-            base.Form.projectBarAnalysisControl1.DgvManBars.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridManBars_LoadingDataAuto);
-            base.Form.projectBarAnalysisControl1.DgvManBars.BeginLoadDataAuto += DataGridViewMans_BeginLoadDataAuto;
-            base.Form.projectBarAnalysisControl1.DgvManBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewMans_LoadDataAutoCompleted);
-            base.Form.projectBarAnalysisControl1.DgvManBars.CellDoubleClick += DataGridViewManBars_CellDoubleClick;
-            base.Form.projectBarAnalysisControl1.DgvManBars.DataGridViewKeyPressEnter += DataGridViewManBars_DataGridViewKeyPressEnter;
-            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.LoadCompleted += Tree_LoadCompleted;
-            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.AfterNodeSelect += NodeTree_AfterNodeSelect;
-            base.Form.stcInfos.SelectedTabChanged += StcInfos_SelectedTabChanged;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadingDataAuto += new LoadingDataAutoEventHandler(projectBarAnalysisLoadingDevice);
+            base.Form.projectBarAnalysisControl1.DgvBars.BeginLoadDataAuto += projectBarAnalysisBeginLoadingDevice;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(projectBarAnalysisLoaded);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadingDataAuto += new LoadingDataAutoEventHandler(tableFormManBarsLoadingDevice);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.BeginLoadDataAuto += tableFormManBarsLoadingDevice;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(tableFormManBarsLoaded);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.CellDoubleClick += OnFfcPointagesClick;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.DataGridViewKeyPressEnter += OnFfcPointagesClick;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadingDataAuto += new LoadingDataAutoEventHandler(formManBarsLoadingDevice);
+            base.Form.projectBarAnalysisControl1.DgvManBars.BeginLoadDataAuto += formManBarsBeginLoadingDevice;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(formManBarsLoaded);
+            base.Form.projectBarAnalysisControl1.DgvManBars.CellDoubleClick += OnManPointagesClick;
+            base.Form.projectBarAnalysisControl1.DgvManBars.DataGridViewKeyPressEnter += OnManPointagesClick;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.LoadCompleted += OnWorkstationLoadChanged;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.AfterNodeSelect += OnWorkstationNodeClick;
+            base.Form.stcInfos.SelectedTabChanged += OnTabChanged;
 
-            this.Form.dgvOperations.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewOperations_LoadingDataAuto);
-            this.Form.dgvOperations.BeginLoadDataAuto += DataGridViewOperations_BeginLoadDataAuto;
-            this.Form.dgvOperations.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewOperations_LoadDataAutoCompleted);
+            this.Form.dgvOperations.LoadingDataAuto += new LoadingDataAutoEventHandler(ClassDgvOperationsFeedback_LoadingDataAuto);
+            this.Form.dgvOperations.BeginLoadDataAuto += ClassDgvOperationsFeedback_BeginLoadDataAuto;
+            this.Form.dgvOperations.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(ClassDgvOperationsFeedback_LoadDataAutoCompleted);
 
             // Current item changes on the filter, bar, casting and part binding sources drive the
             // dependent panes. Selection changes are therefore handled both here and through the
             // grid SelectionChanged event.
             this.Form.bsFilter.CurrentItemChanged += new EventHandler(BsFilter_CurrentItemChanged);
             this.Form.projectBarAnalysisControl1.BsBars.CurrentItemChanged += bs_CurrentItemChanged;
-            this.Form.projectStockTrackingControl1.bsCasting.CurrentItemChanged += new EventHandler(bsCasting_CurrentItemChanged);
+            this.Form.projectStockTrackingControl1.BsCasting.CurrentItemChanged += new EventHandler(bsCasting_CurrentItemChanged);
             this.Form.bsParts.CurrentItemChanged += bs_CurrentItemChanged;
-            this.Form.btnRefresh.Click += BtnRefresh_Click;
+            this.Form.btnRefresh.Click += OnRefreshRequested;
 
             this.Form.dgvAssemblies.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.DataGridViewAssembly_CellFormatting);
-            this.Form.dgvAssemblies.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DataGridViewSubAssembly_BeginLoadDataAuto);
-            this.Form.dgvAssemblies.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewAssembly_LoadingDataAuto);
-            this.Form.dgvAssemblies.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewSubAssembly_LoadDataAutoCompleted);
+            this.Form.dgvAssemblies.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(assemblyAnalysisBeginLoadingDevice);
+            this.Form.dgvAssemblies.LoadingDataAuto += new LoadingDataAutoEventHandler(assemblyAnalysisLoadingDevice);
+            this.Form.dgvAssemblies.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(ClassDgvAssemblies_LoadDataAutoCompleted);
 
             this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(DataGridViewCasting_CellFormatting);
             this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DataGridViewPart_BeginLoadDataAuto);
             this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewItems_LoadingDataAuto);
             this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted += DataGridViewPart_LoadDataAutoCompleted;
 
-            Form.btnRemainWsLoad.Click += BtnRemainWsLoad_Click;
-            Form.btnUnsentWsLoad.Click += BtnUnsentWsLoad_Click;
+            Form.btnRemainWsLoad.Click += OnRemainWsLoadClick;
+            Form.btnUnsentWsLoad.Click += btnUnsentWsLoad_Click;
             Form.btnClearPartFilter.Click += BtnClearPartFilter_Click;
 
-            this.Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewPart_LoadingDataAuto);
-            this.Form.dgvParts.BeginLoadDataAuto += DataGridViewParts_BeginLoadDataAuto;
-            this.Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewParts_LoadDataAutoCompleted);
+            this.Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(projectPartAnalysisLoadingDevice);
+            this.Form.dgvParts.BeginLoadDataAuto += projectPartAnalysisBeginLoadingDevice;
+            this.Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(projectPartAnalysisLoaded);
             this.Form.dgvParts.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(DataGridViewPart_CellFormatting);
-            this.Form.dgvParts.CellDoubleClick += DataGridViewPart_CellDoubleClick;
+            this.Form.dgvParts.CellDoubleClick += dgvPartsCellDoubleClick;
             
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewCasting_LoadingDataAuto);
-            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto += DataGridViewCasting_BeginLoadDataAuto;
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(DataGridViewCasting_LoadDataAutoCompleted);
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto += new LoadingDataAutoEventHandler(ClassDgvStockTracking_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto += ClassDgvStockTracking_BeginLoadDataAuto;
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(ClassDgvStockTracking_LoadDataAutoCompleted);
             this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick += DataGridViewCasting_CellContentClick;
 
-            // afvr raises DataReqired when it needs data; ProjectMgrLoader_DataReqired answers it,
+            // ProgressMonitorManager raises DataReqired when it needs data; OnProgressMonitorDataRequired answers it,
             // and it is detached in UnhandleEvents like the control events.
-            this.afvr.DataReqired += ProjectMgrLoader_DataReqired;
+            this.ProgressMonitorManager.DataReqired += OnProgressMonitorDataRequired;
 
             Form.dbstbAssembly.PropertyChanged += Control_PropertyChanged;
             Form.dbstbDrawing.PropertyChanged += Control_PropertyChanged;
@@ -120,13 +120,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             Form.formFeebbackProdGantt.AppointmentDoubleClick += new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(Default_AppointmentDoubleClick);
             Form.tbPartSearch.KeyPress += TbPartSearch_KeyPress;
             Form.tbPartSearch.TextChanged += TbPartSearch_TextChanged;
-            Form.spTabStrip1.SelectedTabChanged += SpTabStrip1_SelectedTabChanged;
+            Form.spTabStrip1.SelectedTabChanged += spTabStrip1_SelectedTabChanged;
             // Both SelectedTabChanging and SelectedTabChanged are handled, so work can happen
             // before the tab switches as well as after it.
             Form.spTabStrip1.SelectedTabChanging += SpTabStrip1_SelectedTabChanging;
 
-            Form.btnExpand.Click += BtnExpand_Click;
-            Form.btnCollapse.Click += BtnCollapse_Click;
+            Form.btnExpand.Click += OnPartToolingMonitor_ExpandAll;
+            Form.btnCollapse.Click += OnPartToolingMonitor_CollapseAll;
             this.Form.bilanAnalysisControl1.BilanProductionReloadRequired += BilanAnalysisControl1_BilanProductionReloadRequired;
         }
 
@@ -143,67 +143,67 @@ namespace Jalvavel.Forms.Plm.Analysis
             // Removing with a fresh delegate instance still works, because delegates compare equal
             // when their target and method match, so the new wrappers remove what was added.
             base.Form.dgvFilter.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridView_LoadingDataAuto);
-            base.Form.dgvFilter.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridView_LoadDataAutoCompleted);
+            base.Form.dgvFilter.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(filterLoaded);
             base.Form.dgvFilter.BeginLoadDataAuto -= DataGridView_BeginLoadDataAuto;
             this.Form.dgvFilter.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(DataGridView_SelectionChanged);
             this.Form.btnLevelFilter.MouseDown  -= FormProjectAnalysisManager_MouseDown;
             Form.btnGenerateTracabilityFolder.Click -= BtnGenerateTracabilityFolder_Click;
             this.Form.projectAnalysisFilterSelector.ValueChanged -= FilterSelector_ValueChanged;
-            base.Form.projectBarAnalysisControl1.DgvBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewBars_LoadingDataAuto);
-            base.Form.projectBarAnalysisControl1.DgvBars.BeginLoadDataAuto -= DataGridViewBars_BeginLoadDataAuto;
-            base.Form.projectBarAnalysisControl1.DgvBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewBars_LoadDataAutoCompleted);
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewFfcBars_LoadingDataAuto);
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.BeginLoadDataAuto -= DataGridViewFfcBars_BeginLoadDataAuto;
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewFfcBars_LoadDataAutoCompleted);
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.CellDoubleClick -= DataGridViewFfcBars_CellDoubleClick;
-            base.Form.projectBarAnalysisControl1.DgvFfcBars.DataGridViewKeyPressEnter -= DataGridViewFfcBars_DataGridViewKeyPressEnter;
-            base.Form.projectBarAnalysisControl1.DgvManBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridManBars_LoadingDataAuto);
-            base.Form.projectBarAnalysisControl1.DgvManBars.BeginLoadDataAuto -= DataGridViewMans_BeginLoadDataAuto;
-            base.Form.projectBarAnalysisControl1.DgvManBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewMans_LoadDataAutoCompleted);
-            base.Form.projectBarAnalysisControl1.DgvManBars.CellDoubleClick -= DataGridViewManBars_CellDoubleClick;
-            base.Form.projectBarAnalysisControl1.DgvManBars.DataGridViewKeyPressEnter -= DataGridViewManBars_DataGridViewKeyPressEnter;
-            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.LoadCompleted -= Tree_LoadCompleted;
-            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.AfterNodeSelect -= NodeTree_AfterNodeSelect;
-            base.Form.stcInfos.SelectedTabChanged -= StcInfos_SelectedTabChanged;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(projectBarAnalysisLoadingDevice);
+            base.Form.projectBarAnalysisControl1.DgvBars.BeginLoadDataAuto -= projectBarAnalysisBeginLoadingDevice;
+            base.Form.projectBarAnalysisControl1.DgvBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(projectBarAnalysisLoaded);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(tableFormManBarsLoadingDevice);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.BeginLoadDataAuto -= tableFormManBarsLoadingDevice;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(tableFormManBarsLoaded);
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.CellDoubleClick -= OnFfcPointagesClick;
+            base.Form.projectBarAnalysisControl1.DgvFfcBars.DataGridViewKeyPressEnter -= OnFfcPointagesClick;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadingDataAuto -= new LoadingDataAutoEventHandler(formManBarsLoadingDevice);
+            base.Form.projectBarAnalysisControl1.DgvManBars.BeginLoadDataAuto -= formManBarsBeginLoadingDevice;
+            base.Form.projectBarAnalysisControl1.DgvManBars.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(formManBarsLoaded);
+            base.Form.projectBarAnalysisControl1.DgvManBars.CellDoubleClick -= OnManPointagesClick;
+            base.Form.projectBarAnalysisControl1.DgvManBars.DataGridViewKeyPressEnter -= OnManPointagesClick;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.LoadCompleted -= OnWorkstationLoadChanged;
+            base.Form.projectWsAnalysisControl1.SpWorkstationLoad.AfterNodeSelect -= OnWorkstationNodeClick;
+            base.Form.stcInfos.SelectedTabChanged -= OnTabChanged;
 
-            this.Form.dgvOperations.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewOperations_LoadingDataAuto);
-            this.Form.dgvOperations.BeginLoadDataAuto -= DataGridViewOperations_BeginLoadDataAuto;
-            this.Form.dgvOperations.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewOperations_LoadDataAutoCompleted);
+            this.Form.dgvOperations.LoadingDataAuto -= new LoadingDataAutoEventHandler(ClassDgvOperationsFeedback_LoadingDataAuto);
+            this.Form.dgvOperations.BeginLoadDataAuto -= ClassDgvOperationsFeedback_BeginLoadDataAuto;
+            this.Form.dgvOperations.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(ClassDgvOperationsFeedback_LoadDataAutoCompleted);
 
             this.Form.bsFilter.CurrentItemChanged -= new EventHandler(BsFilter_CurrentItemChanged);
             // bs_CurrentItemChanged is shared by BsBars and bsParts, so both must be detached
             // here; removing only one leaves the other still calling into this controller.
             this.Form.projectBarAnalysisControl1.BsBars.CurrentItemChanged -= new EventHandler(bs_CurrentItemChanged);
-            this.Form.projectStockTrackingControl1.bsCasting.CurrentItemChanged -= new EventHandler(bsCasting_CurrentItemChanged);
+            this.Form.projectStockTrackingControl1.BsCasting.CurrentItemChanged -= new EventHandler(bsCasting_CurrentItemChanged);
             this.Form.bsParts.CurrentItemChanged -= bs_CurrentItemChanged;
-            this.Form.btnRefresh.Click -= BtnRefresh_Click;
+            this.Form.btnRefresh.Click -= OnRefreshRequested;
 
             this.Form.dgvAssemblies.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(this.DataGridViewAssembly_CellFormatting);
-            this.Form.dgvAssemblies.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(DataGridViewSubAssembly_BeginLoadDataAuto);
-            this.Form.dgvAssemblies.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewAssembly_LoadingDataAuto);
-            this.Form.dgvAssemblies.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewSubAssembly_LoadDataAutoCompleted);
+            this.Form.dgvAssemblies.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(assemblyAnalysisBeginLoadingDevice);
+            this.Form.dgvAssemblies.LoadingDataAuto -= new LoadingDataAutoEventHandler(assemblyAnalysisLoadingDevice);
+            this.Form.dgvAssemblies.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(ClassDgvAssemblies_LoadDataAutoCompleted);
 
             this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(DataGridViewCasting_CellFormatting);
             this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(DataGridViewPart_BeginLoadDataAuto);
             this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewItems_LoadingDataAuto);
             this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted -= DataGridViewPart_LoadDataAutoCompleted;
 
-            Form.btnRemainWsLoad.Click -= BtnRemainWsLoad_Click;
-            Form.btnUnsentWsLoad.Click -= BtnUnsentWsLoad_Click;
+            Form.btnRemainWsLoad.Click -= OnRemainWsLoadClick;
+            Form.btnUnsentWsLoad.Click -= btnUnsentWsLoad_Click;
             Form.btnClearPartFilter.Click -= BtnClearPartFilter_Click;
 
-            this.Form.dgvParts.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewPart_LoadingDataAuto);
-            this.Form.dgvParts.BeginLoadDataAuto -= DataGridViewParts_BeginLoadDataAuto;
-            this.Form.dgvParts.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewParts_LoadDataAutoCompleted);
+            this.Form.dgvParts.LoadingDataAuto -= new LoadingDataAutoEventHandler(projectPartAnalysisLoadingDevice);
+            this.Form.dgvParts.BeginLoadDataAuto -= projectPartAnalysisBeginLoadingDevice;
+            this.Form.dgvParts.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(projectPartAnalysisLoaded);
             this.Form.dgvParts.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(DataGridViewPart_CellFormatting);
-            this.Form.dgvParts.CellDoubleClick -= DataGridViewPart_CellDoubleClick;
+            this.Form.dgvParts.CellDoubleClick -= dgvPartsCellDoubleClick;
             
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewCasting_LoadingDataAuto);
-            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(DataGridViewCasting_BeginLoadDataAuto);
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(DataGridViewCasting_LoadDataAutoCompleted);
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto -= new LoadingDataAutoEventHandler(ClassDgvStockTracking_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(ClassDgvStockTracking_BeginLoadDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(ClassDgvStockTracking_LoadDataAutoCompleted);
             this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick -= DataGridViewCasting_CellContentClick;
 
-            this.afvr.DataReqired -= ProjectMgrLoader_DataReqired;
+            this.ProgressMonitorManager.DataReqired -= OnProgressMonitorDataRequired;
 
             // Control_PropertyChanged is shared by dbstbAssembly and dbstbDrawing and has to be
             // removed from both.
@@ -213,11 +213,11 @@ namespace Jalvavel.Forms.Plm.Analysis
             Form.formFeebbackProdGantt.AppointmentDoubleClick -= new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(Default_AppointmentDoubleClick);
             Form.tbPartSearch.KeyPress -= TbPartSearch_KeyPress;
             Form.tbPartSearch.TextChanged -= TbPartSearch_TextChanged;
-            Form.spTabStrip1.SelectedTabChanged -= SpTabStrip1_SelectedTabChanged;
+            Form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
             Form.spTabStrip1.SelectedTabChanging -= SpTabStrip1_SelectedTabChanging;
 
-            Form.btnExpand.Click -= BtnExpand_Click;
-            Form.btnCollapse.Click -= BtnCollapse_Click;
+            Form.btnExpand.Click -= OnPartToolingMonitor_ExpandAll;
+            Form.btnCollapse.Click -= OnPartToolingMonitor_CollapseAll;
             this.Form.bilanAnalysisControl1.BilanProductionReloadRequired -= BilanAnalysisControl1_BilanProductionReloadRequired;
         }
 

@@ -11,6 +11,7 @@ using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Plm;
 using NormeLin.Plm.Analysis.ProjectBarAnalysis;
@@ -40,11 +41,11 @@ namespace Jalvavel.Forms.Plm.Analysis
         switch (Filter)
         {
           case ProjectAnalysisFilter.Project:
-            ProjectFilter_Table = e.DataSource as NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Table;
+            ProjectFilterTable = e.DataSource as NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Table;
 
-            if (this.ProjectFilter_Table!=null && this.progressMonitorManager!=null)
+            if (this.ProjectFilterTable!=null && this.ProgressMonitorManager!=null)
             {
-              this.progressMonitorManager.SetProgress(this.ProjectFilter_Table, false);
+              this.ProgressMonitorManager.SetProgress(this.ProjectFilterTable, false);
             }
 
             break;
@@ -82,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 {
                   // A row is reselected only if its FilterId is among the ids of the previously
                   // selected record. Rows whose bound item is not an IFilterRow are skipped.
-                  if (item != null && this.selectedRecord.MultipleIds.Contains(item.FilterId))
+                  if (item != null && this._analysisFilterObj.MultipleIds.Contains(item.FilterId))
                   {
                     row.Selected = true;
                   }
@@ -131,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
     private void projectBarAnalysisLoadingDevice(object sender, LoadingDataAutoEventArgs e)
     {
-      var projectBarForTreeControl = ProjectBarAnalysis_Factory.GetByObjId(this.ownerId, this.selectedRecord.MultipleIds, this.Filter);
+      var projectBarForTreeControl = ProjectBarAnalysis_Factory.GetByObjId(this._prjId, this._analysisFilterObj.MultipleIds, this.SelectedProjectAnalysisFilter);
 
       e.DataSource = projectBarForTreeControl;
     }
@@ -145,13 +146,13 @@ namespace Jalvavel.Forms.Plm.Analysis
       }
       else
       {
-        this.projectBarAnalysis_Table = e.DataSource as ProjectBarAnalysis_Table;
+        this.ProjectBarTable = e.DataSource as ProjectBarAnalysis_Table;
 
-        if (this.projectBarAnalysis_Table != null)
+        if (this.ProjectBarTable != null)
         {
-          if (this.progressMonitorManager != null)
+          if (this.ProgressMonitorManager != null)
           {
-            this.progressMonitorManager.SetProgress(projectBarAnalysis_Table, false);
+            this.ProgressMonitorManager.SetProgress(ProjectBarTable, false);
           }
         }
         else
@@ -174,9 +175,9 @@ namespace Jalvavel.Forms.Plm.Analysis
     private void tableFormManBarsLoadingDevice(object sender, LoadingDataAutoEventArgs e)
     {
       // No bar is current yet, so DataSource is left unassigned.
-      if (this.projectBarAnalysis_Row == null) return;
+      if (this._projBarRow == null) return;
 
-      var manBarsFeedbackForTreeControl = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetByBarId(this.projectBarAnalysis_Row.BAR_ID.ToInt32());
+      var manBarsFeedbackForTreeControl = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetByBarId(this._projBarRow.BAR_ID.ToInt32());
 
       e.DataSource = manBarsFeedbackForTreeControl;
     }
@@ -191,18 +192,18 @@ namespace Jalvavel.Forms.Plm.Analysis
       {
         // The previous feedback table is removed from SpDatabase before the new one replaces it,
         // so only the current bar's table stays registered.
-        if (this.feedbackFbkCsl_Table != null)
+        if (this.FeedbackTable != null)
         {
-          this.SpDatabase.Remove(this.feedbackFbkCsl_Table);
+          this.SpDatabase.Remove(this.FeedbackTable);
         }
 
-        this.feedbackFbkCsl_Table = e.DataSource as NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Table;
-        if (this.feedbackFbkCsl_Table != null)
+        this.FeedbackTable = e.DataSource as NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Table;
+        if (this.FeedbackTable != null)
         {
           // DeletePartForBar is set only on this per-bar table. The manual-bars table loaded below
           // does not set it.
-          this.feedbackFbkCsl_Table.DeletePartForBar = true;
-          this.SpDatabase.Add(this.feedbackFbkCsl_Table);
+          this.FeedbackTable.DeletePartForBar = true;
+          this.SpDatabase.Add(this.FeedbackTable);
         }
       }
 
@@ -228,7 +229,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
     private void formManBarsLoadingDevice(object sender, LoadingDataAutoEventArgs e)
     {
-      var manBarsFeedbackForTreeControl = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetManualBarsFeedbackByObjId(this.ownerId, this.selectedRecord.MultipleIds, this.Filter);
+      var manBarsFeedbackForTreeControl = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetManualBarsFeedbackByObjId(this._prjId, this._analysisFilterObj.MultipleIds, this.SelectedProjectAnalysisFilter);
 
       e.DataSource = manBarsFeedbackForTreeControl;
     }
@@ -244,15 +245,15 @@ namespace Jalvavel.Forms.Plm.Analysis
       }
       else
       {
-        if (this.feedbackFbkCslForManualBars_Table != null)
+        if (this.FeedbackTableAll != null)
         {
-          this.SpDatabase.Remove(this.feedbackFbkCslForManualBars_Table);
+          this.SpDatabase.Remove(this.FeedbackTableAll);
         }
 
-        this.feedbackFbkCslForManualBars_Table = e.DataSource as NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Table;
-        if (this.feedbackFbkCslForManualBars_Table != null)
+        this.FeedbackTableAll = e.DataSource as NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Table;
+        if (this.FeedbackTableAll != null)
         {
-          this.SpDatabase.Add(this.feedbackFbkCslForManualBars_Table);
+          this.SpDatabase.Add(this.FeedbackTableAll);
         }
       }
 
@@ -280,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
     private void projectPartAnalysisLoadingDevice(object sender, LoadingDataAutoEventArgs e)
     {
-      var dataTableProjectPartAnalysis = NormeLin.Plm.Analysis.ProjectPartAnalysis.ProjectPartAnalysis_Factory.GetNewPartAnalysis(this.ownerId, this.selectedRecord, this.Feedback_Type_Table);
+      var dataTableProjectPartAnalysis = NormeLin.Plm.Analysis.ProjectPartAnalysis.ProjectPartAnalysis_Factory.GetNewPartAnalysis(this._prjId, this._analysisFilterObj, this._feedbackTable);
 
       e.DataSource = dataTableProjectPartAnalysis;
     }
@@ -332,7 +333,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         // The feedback type is found by matching the column header text against
         // FDBTYPE_SHORT_NAME. Single quotes are doubled so a header containing ' cannot break the
         // filter expression. If no type matches, -1 is passed on.
-        var rows = ((NormeLin.Table<NormeLin.Plm.Feedback.Feedback_Type.Feedback_Type_Row>)this.Feedback_Type_Table).SelectDataRows("FDBTYPE_SHORT_NAME = '" +
+        var rows = ((NormeLin.Table<NormeLin.Plm.Feedback.Feedback_Type.Feedback_Type_Row>)this._feedbackTable).SelectDataRows("FDBTYPE_SHORT_NAME = '" +
                                                                         this.form.dgvParts.Columns[cell.ColumnIndex].HeaderText.Trim().Replace("'", "''") +
                                                                         "'");
 
@@ -345,7 +346,7 @@ namespace Jalvavel.Forms.Plm.Analysis
           feedbackType = rows[0]["FDBTYPE_ID"].ToInt32();
         }
 
-        var formPartProductionDetail = new FormPartProductionDetailManager(this.selectedRecord, this.ownerId, packageQty, rowStateOid, barId, feedbackType, messageTitle);
+        var formPartProductionDetail = new FormPartProductionDetailManager(this._analysisFilterObj, this._prjId, packageQty, rowStateOid, barId, feedbackType, messageTitle);
 
         // The detail form is disposed even when Load or ShowDialog throws.
         try
@@ -447,9 +448,9 @@ namespace Jalvavel.Forms.Plm.Analysis
     {
       // Assembly analysis is not loaded for the Customer filter. A null DataSource is returned
       // instead.
-      if (this.Filter != ProjectAnalysisFilter.Customer)
+      if (this.SelectedProjectAnalysisFilter != ProjectAnalysisFilter.Customer)
       {
-        var assemblyAnalysisDataTable = NormeLin.Plm.Analysis.AssemblyAnalysis.AssemblyAnalysis_Factory.GetAssemblyAnalysis(this.selectedRecord);
+        var assemblyAnalysisDataTable = NormeLin.Plm.Analysis.AssemblyAnalysis.AssemblyAnalysis_Factory.GetAssemblyAnalysis(this._analysisFilterObj);
 
         e.DataSource = assemblyAnalysisDataTable;
       }

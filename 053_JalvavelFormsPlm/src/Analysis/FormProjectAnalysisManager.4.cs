@@ -42,10 +42,10 @@ namespace Jalvavel.Forms.Plm.Analysis
 				bool flag2 = assemblyAnalysis_Table != null;
 				if (flag2)
 				{
-					bool flag3 = this.afvr != null;
+					bool flag3 = this.ProgressMonitorManager != null;
 					if (flag3)
 					{
-						this.afvr.SetProgress(assemblyAnalysis_Table, false);
+						this.ProgressMonitorManager.SetProgress(assemblyAnalysis_Table, false);
 					}
 				}
 				else
@@ -96,21 +96,21 @@ namespace Jalvavel.Forms.Plm.Analysis
 		private void ClassDgvOperationsFeedback_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
 		{
 			Operation_Table operation_Table = null;
-			switch (this.imnProjectAnalysisFilter)
+			switch (this.SelectedProjectAnalysisFilter)
 			{
 			// Project, All and any unlisted filter use the project query with the multiple ids;
-			// the phase and job queries take afut itself.
+			// the phase and job queries take _analysisFilterObj itself.
 			default:
-				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForProject(this.afut.MultipleIds);
+				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForProject(this._analysisFilterObj.MultipleIds);
 				break;
 			case ProjectAnalysisFilter.ContractZbId:
-				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForContract(this.afut.MultipleIds);
+				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForContract(this._analysisFilterObj.MultipleIds);
 				break;
 			case ProjectAnalysisFilter.PhaseZbId:
-				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForPhase(this.afut);
+				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForPhase(this._analysisFilterObj);
 				break;
 			case ProjectAnalysisFilter.JobZbId:
-				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForJob(this.afut);
+				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForJob(this._analysisFilterObj);
 				break;
 			}
 			e.DataSource = operation_Table;
@@ -126,9 +126,9 @@ namespace Jalvavel.Forms.Plm.Analysis
 			}
 			else
 			{
-				this.afvs = (e.DataSource as Operation_Table);
+				this._operationTable = (e.DataSource as Operation_Table);
 			}
-			// On error afvs keeps its previous table, so the changed handler and refresh work with
+			// On error _operationTable keeps its previous table, so the changed handler and refresh work with
 			// the old data rather than a cleared one.
 			this.ClassOperationsFeedback_Changed();
 			this.OperationUpdate();
@@ -144,30 +144,30 @@ namespace Jalvavel.Forms.Plm.Analysis
 		{
 			StockCastingProcess castingStockProcess = new StockCastingProcess();
 			StockCastingProcessArgs castingStockProcessArgs = new StockCastingProcessArgs();
-			castingStockProcessArgs.CpyId = this.afuv;
-			castingStockProcessArgs.IsStockPlm = this.afwc;
-			bool flag = !this.afwc;
+			castingStockProcessArgs.CpyId = this._prjId;
+			castingStockProcessArgs.IsStockPlm = this.IsStockManagementLink;
+			bool flag = !this.IsStockManagementLink;
 			if (flag)
 			{
-				// The stock link flag is set only when afwc is false; otherwise it keeps the
+				// The stock link flag is set only when IsStockManagementLink is false; otherwise it keeps the
 				// default from the args constructor.
 				castingStockProcessArgs.BranoLiaLink = Param.StockLinkId > 0;
 			}
-			castingStockProcessArgs.Filter = this.imnProjectAnalysisFilter;
+			castingStockProcessArgs.Filter = this.SelectedProjectAnalysisFilter;
 			// The translated "(indéfini)" text is passed along for the process to use as its label
 			// for undefined values.
 			castingStockProcessArgs.TradIndefini = Traduction.TradWord("(indéfini)");
-			ProjectAnalysisFilter projectAnalysisFilter = this.imnProjectAnalysisFilter;
+			ProjectAnalysisFilter projectAnalysisFilter = this.SelectedProjectAnalysisFilter;
 			// With the All filter only the first slot of the existing Ids is overwritten with
-			// afuv. Project through job filters replace the whole array with the multiple ids; any
+			// _prjId. Project through job filters replace the whole array with the multiple ids; any
 			// other filter leaves Ids as constructed.
 			if (projectAnalysisFilter == ProjectAnalysisFilter.All)
 			{
-				castingStockProcessArgs.Ids[0] = this.afuv;
+				castingStockProcessArgs.Ids[0] = this._prjId;
 			}
 			else if (projectAnalysisFilter >= ProjectAnalysisFilter.ProjectZbId && projectAnalysisFilter <= ProjectAnalysisFilter.JobZbId)
 			{
-				castingStockProcessArgs.Ids = this.afut.MultipleIds;
+				castingStockProcessArgs.Ids = this._analysisFilterObj.MultipleIds;
 			}
 			Casting_Table castingTable = castingStockProcess.Run(castingStockProcessArgs).CastingTable;
 			e.DataSource = castingTable;
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			string searchWord = null;
 			string supplier = null;
 			bool stockLink = Param.StockLinkId > 0;
-			Casting_Row rowFilter = this.afvf;
+			Casting_Row rowFilter = this._castingRow;
 			bool flag = rowFilter != null;
 			if (flag)
 			{
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 					searchWord = supplier = string.Empty;
 				}
 			}
-			e.DataSource = CastingItems_Factory.GetByAnalysisItemId(this.afuv, this.imnProjectAnalysisFilter, this.afut.MultipleIds, searchWord, supplier, stockLink);
+			e.DataSource = CastingItems_Factory.GetByAnalysisItemId(this._prjId, this.SelectedProjectAnalysisFilter, this._analysisFilterObj.MultipleIds, searchWord, supplier, stockLink);
 		}
 
 		private void ClassDgvStockTracking_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)

@@ -37,11 +37,11 @@ namespace Jalvavel.Forms.Plm.Analysis
             if (e.Node is WorkstationNode)
             {
                 workstationNode = (WorkstationNode)e.Node;
-                afvu = workstationNode;
+                _workstationSelected = workstationNode;
             }
             else
             {
-                afvu = null;
+                _workstationSelected = null;
             }
             // The tracked workstation is set before the refresh so that the refresh uses the new
             // selection.
@@ -60,11 +60,11 @@ namespace Jalvavel.Forms.Plm.Analysis
             if (((AdvTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).SelectedNode != null)
             {
                 WorkstationNode workstationNode = (WorkstationNode)((AdvTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).SelectedNode;
-                afvu = workstationNode;
+                _workstationSelected = workstationNode;
             }
             else
             {
-                afvu = null;
+                _workstationSelected = null;
             }
             afzk();
         }
@@ -76,55 +76,55 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private bool IsTaskFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.Task;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.Task;
         }
 
         private bool IsProjectFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.Project;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.Project;
         }
 
         private bool IsPartFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.Part;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.Part;
         }
 
         private bool IsSubPartFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.SubPart;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.SubPart;
         }
 
         private bool IsDrawingFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.Drawing;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.Drawing;
         }
 
         private bool IsAssemblyFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.Assembly;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.Assembly;
         }
 
         private bool IsPartLotFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.PartLot;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.PartLot;
         }
 
         private bool IsAssemblyLotFilter()
         {
-            return HasFilter() && aijb == ProjectAnalysisFilter.AssemblyLot;
+            return HasFilter() && SelectedProjectAnalysisFilter == ProjectAnalysisFilter.AssemblyLot;
         }
 
         private bool HasFilter()
         {
-            // Every Is...Filter check requires afvt to be set, so with no filter, all of them
+            // Every Is...Filter check requires _projectAnalysisFilter to be set, so with no filter, all of them
             // return false.
-            return afvt.HasValue;
+            return _projectAnalysisFilter.HasValue;
         }
 
         private void ApplyPartFilter()
         {
             string text;
-            if (afvd != null)
+            if (DataTableFilter != null)
             {
                 text = null;
                 List<string> list = new List<string>();
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 }
                 // A null filter clears any previous one, so emptying both boxes shows every part
                 // again.
-                afvd.DefaultView.RowFilter = text;
+                DataTableFilter.DefaultView.RowFilter = text;
                 // The part grid is refreshed after the view filter changes.
                 agal();
             }
@@ -171,23 +171,23 @@ namespace Jalvavel.Forms.Plm.Analysis
                 {
                     base.Form.dbstbAssembly.ModeRequete = true;
                 }
-                ProjectAnalysisFilter projectAnalysisFilter = aijb;
+                ProjectAnalysisFilter projectAnalysisFilter = SelectedProjectAnalysisFilter;
                 // Task and Project filters take the drawing and assembly lists from the project.
                 // PartLot only sets the drawing query and AssemblyLot only the assembly query,
                 // both from the contract. Any other filter keeps the previous queries.
                 if (projectAnalysisFilter == ProjectAnalysisFilter.Task || projectAnalysisFilter == ProjectAnalysisFilter.Project)
                 {
-                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForProject(afut.CurrentId, true);
-                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForProject(afut.CurrentId, true);
-                    base.Form.dbstbAssembly.Requete = Assembly_Factory.sRequeteAssemblyForProject(afut.CurrentId, true);
+                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForProject(_analysisFilterObj.CurrentId, true);
+                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForProject(_analysisFilterObj.CurrentId, true);
+                    base.Form.dbstbAssembly.Requete = Assembly_Factory.sRequeteAssemblyForProject(_analysisFilterObj.CurrentId, true);
                 }
                 else if (projectAnalysisFilter == ProjectAnalysisFilter.PartLot)
                 {
-                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForContract(afut.CurrentId);
+                    base.Form.dbstbDrawing.Requete = Drawing_Factory.sRequeteDrawingForContract(_analysisFilterObj.CurrentId);
                 }
                 else if (projectAnalysisFilter == ProjectAnalysisFilter.AssemblyLot)
                 {
-                    base.Form.dbstbAssembly.Requete = Assembly_Factory.sRequeteAssemblyForContract(afut.CurrentId);
+                    base.Form.dbstbAssembly.Requete = Assembly_Factory.sRequeteAssemblyForContract(_analysisFilterObj.CurrentId);
                 }
             }
         }
@@ -195,25 +195,25 @@ namespace Jalvavel.Forms.Plm.Analysis
         private Color GetProgressColor()
         {
             Feedback_Type_Table feedback_Type_Table;
-            if (!afvi.HasValue)
+            if (!colorWhenNotFound.HasValue)
             {
-                feedback_Type_Table = Feedback_Type_Factory.GetByCpyId(afuv);
+                feedback_Type_Table = Feedback_Type_Factory.GetByCpyId(_prjId);
                 if (feedback_Type_Table != null && feedback_Type_Table.Count > 0)
                 {
                     // First throws when the company has feedback types but none is of order
                     // Progress. The colour is cached after the first successful lookup.
-                    afvi = Color.FromArgb(feedback_Type_Table.First((Feedback_Type_Row fbkType) => fbkType.FDB_TYP_ORD.ToEnumType<Feedback_Type_Ord>() == Feedback_Type_Ord.Progress).FDB_TYP_COU.ToInt32(0));
+                    colorWhenNotFound = Color.FromArgb(feedback_Type_Table.First((Feedback_Type_Row fbkType) => fbkType.FDB_TYP_ORD.ToEnumType<Feedback_Type_Ord>() == Feedback_Type_Ord.Progress).FDB_TYP_COU.ToInt32(0));
                 }
             }
             // When the company has no feedback types, nothing is cached and the default colour is
             // returned. The lookup is then repeated on every call.
-            return afvi ?? Constants.DefaultProgressQuantityColor;
+            return colorWhenNotFound ?? Constants.DefaultProgressQuantityColor;
         }
 
         private BindingSource GetFilterBindingSource(ref string displayMember)
         {
             // PartLot and AssemblyLot both display the contract number.
-            switch (aijb)
+            switch (SelectedProjectAnalysisFilter)
             {
                 case ProjectAnalysisFilter.Task:
                     displayMember = "TSK_NAM";
@@ -238,25 +238,25 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // Editing is locked when several projects are selected, either as a non-empty id list
             // or as a multiple selection with a positive current id.
-            bool flag = (afut.IsMultiple() && afut.MultipleIds.Length != 0) || (afut.IsMultiple() && afut.CurrentId > 0);
-            bool flag2 = afvq == null;
+            bool flag = (_analysisFilterObj.IsMultiple() && _analysisFilterObj.MultipleIds.Length != 0) || (_analysisFilterObj.IsMultiple() && _analysisFilterObj.CurrentId > 0);
+            bool flag2 = function == null;
             // Without a permission object the grid flags are left untouched.
             if (!flag2)
             {
                 // Each grid right needs both a single-project selection and the matching
                 // permission.
-                base.Form.projectBarAnalysisControl1.DgvBars.AllowDrop = (!flag && afvq.bModification);
-                base.Form.projectBarAnalysisControl1.DgvBars.AllowUserToAddRows = (!flag && afvq.bCreation);
-                base.Form.projectBarAnalysisControl1.DgvBars.CanEditGrid = (!flag && afvq.bModification);
-                base.Form.projectBarAnalysisControl1.DgvBars.AllowUserToDeleteRows = (!flag && afvq.bDelete);
+                base.Form.projectBarAnalysisControl1.DgvBars.AllowDrop = (!flag && function.bModification);
+                base.Form.projectBarAnalysisControl1.DgvBars.AllowUserToAddRows = (!flag && function.bCreation);
+                base.Form.projectBarAnalysisControl1.DgvBars.CanEditGrid = (!flag && function.bModification);
+                base.Form.projectBarAnalysisControl1.DgvBars.AllowUserToDeleteRows = (!flag && function.bDelete);
             }
         }
 
         private void BuildColumns()
         {
             BuildProjectAnalysisColumns.Assemblies(base.Form.dgvAssemblies);
-            // afvt is nullable, so when no filter is set, the lot flag is false.
-            BuildProjectAnalysisColumns.Part(base.Form.dgvParts, afuw, false, afvt == ProjectAnalysisFilter.PartLot);
+            // _projectAnalysisFilter is nullable, so when no filter is set, the lot flag is false.
+            BuildProjectAnalysisColumns.Part(base.Form.dgvParts, afuw, false, _projectAnalysisFilter == ProjectAnalysisFilter.PartLot);
             BuildProjectAnalysisColumns.Operations(base.Form.dgvOperations);
             BuildProjectAnalysisColumns.Analysis(base.Form.projectBarAnalysisControl1.DgvBars, afuw);
             BuildProjectAnalysisColumns.Feedback(base.Form.projectBarAnalysisControl1.DgvManBars);
@@ -269,10 +269,10 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private void AddFeedbackQuantityColumns()
         {
-            afvh = Feedback_Type_Factory.GetByCpyId(afuv);
-            if (afvh != null && afvh.Count > 0)
+            _feedbackTable = Feedback_Type_Factory.GetByCpyId(_prjId);
+            if (_feedbackTable != null && _feedbackTable.Count > 0)
             {
-                foreach (Feedback_Type_Row feedback_Type_Row in afvh)
+                foreach (Feedback_Type_Row feedback_Type_Row in _feedbackTable)
                 {
                     Feedback_Type_Ord feedback_Type_Ord = feedback_Type_Row.FDB_TYP_ORD.ToEnumType<Feedback_Type_Ord>();
                     // Feedback types below order 5000 always get a column. Order 5000 gets one
@@ -282,9 +282,9 @@ namespace Jalvavel.Forms.Plm.Analysis
                     {
                         // The list is created lazily and only appended to, so calling this again
                         // adds a second set of columns.
-                        if (afvj == null)
+                        if (_dataGridCustomColumns == null)
                         {
-                            afvj = new List<DataGridViewColumn>();
+                            _dataGridCustomColumns = new List<DataGridViewColumn>();
                         }
                         DataGridViewColumn dataGridViewColumn = SP_DataGridViewColumn.AddTextBoxColumn("", "", true);
                         dataGridViewColumn.HeaderText = StringFunctions.ToTitleCase(feedback_Type_Row.FDB_TYP_NAM.ToString().ToLowerInvariant());
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                         // name for the column to fill.
                         dataGridViewColumn.DataPropertyName = $"Quantity{(int)feedback_Type_Ord}";
                         base.Form.dgvParts.Columns.Add(dataGridViewColumn);
-                        afvj.Add(dataGridViewColumn);
+                        _dataGridCustomColumns.Add(dataGridViewColumn);
                     }
                 }
             }

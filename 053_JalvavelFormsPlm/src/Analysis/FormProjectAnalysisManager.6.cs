@@ -16,7 +16,6 @@ using NormeLin.Plm.Analysis.JobFilter;
 using NormeLin.Plm.Analysis.PartFilter;
 using NormeLin.Plm.Analysis.PhaseFilter;
 using NormeLin.Plm.Analysis.ProjectFilter;
-using NormeLin.Plm.Conventions;
 using NormeLin.Plm.Enums;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.Nestdet;
@@ -25,11 +24,8 @@ using NormeLin.Plm.Nesting;
 using NormeLin.Plm.ProcessingTtsTime;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.Ws;
-using NormeLin.WorkStation;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.WorkstationManager;
-using Jalvavel.Logic.Plm;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Base;
 using Jalvavel.Processes.Plm;
@@ -72,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 if (b.Button == MouseButtons.Right)
                 {
-                    _projectAnalysisFilterObject.ResetSimpleIds();
+                    _analysisFilterObj.ResetSimpleIds();
                     RefreshMe();
                 }
             }
@@ -83,24 +79,24 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // The order id takes precedence over the contract id. When both are set, only the
             // order folder is generated. When neither is above zero, the worker does nothing.
-            if (_projectAnalysisFilterObject.ComId > 0)
+            if (_analysisFilterObj.ComId > 0)
             {
                 Jalvavel.Processes.Plm.Analysis.GenerateTracabilityFolder.GenerateForProject(
                     _prjId,
-                    _projectAnalysisFilterObject.ComId,
+                    _analysisFilterObj.ComId,
                     Param.AnalysExporteFolderTraceability,
                     Param.AnalyseRptTraceabilityId,
                     Param.AnlNumPattern,
                     _generateTracabilityWithSubfolders,
                     false);
             }
-            else if (_projectAnalysisFilterObject.CntId > 0)
+            else if (_analysisFilterObj.CntId > 0)
             {
                 // The contract variant takes no final flag. The order variant above passes false
                 // for it.
                 Jalvavel.Processes.Plm.Analysis.GenerateTracabilityFolder.GenerateForContract(
                     _prjId,
-                    _projectAnalysisFilterObject.CntId,
+                    _analysisFilterObj.CntId,
                     Param.AnalysExporteFolderTraceability,
                     Param.AnalyseRptTraceabilityId,
                     Param.AnlNumPattern,
@@ -149,8 +145,8 @@ namespace Jalvavel.Forms.Plm.Analysis
             // chosen, a traceability report id is set (greater than zero) and an export folder is
             // configured (non-empty). This matches the two branches that the generation worker can
             // take.
-            Form.btnGenerateTracabilityFolder.Enabled = (((_projectAnalysisFilterObject.ComId > 0)
-                || (_projectAnalysisFilterObject.CntId > 0))
+            Form.btnGenerateTracabilityFolder.Enabled = (((_analysisFilterObj.ComId > 0)
+                || (_analysisFilterObj.CntId > 0))
                 && (Param.AnalyseRptTraceabilityId > 0 && Param.AnalysExporteFolderTraceability.Length > 0));
         }
 
@@ -158,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
 
             SOLVEVAN_Table retVal = null;
-            ProjectAnalysisFilter sel = SelectedAnalysisFilter;
+            ProjectAnalysisFilter sel = SelectedProjectAnalysisFilter;
             // A filter value not listed in the switch leaves retVal null, and callers then receive
             // null.
             switch (sel)
@@ -197,35 +193,35 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // When searching by ids, the explicit ids are used. Otherwise the contracts are chosen
             // by the selected state filter values.
-            if (IsContractSearchByIds() == true) return NormeLin.Plm.Analysis.ContractFilter.ContractFilter_Factory.GetContractFilterTableByContractIds(_prjId, _projectAnalysisFilterObject.MultipleIds);
+            if (IsContractSearchByIds() == true) return NormeLin.Plm.Analysis.ContractFilter.ContractFilter_Factory.GetContractFilterTableByContractIds(_prjId, _analysisFilterObj.MultipleIds);
             else return NormeLin.Plm.Analysis.ContractFilter.ContractFilter_Factory.GetContractFilterTable(_prjId, Form.projectMgrStateFilterSelector.GetSelectedValues());
         }
 
         ProjectFilter_Table GetProjectFilter()
         {
-            if (IsProjectSearchByIds() == true) return NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Factory.GetProjectFilterTableByProjectIds(_prjId, _projectAnalysisFilterObject.MultipleIds);
-            else return NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Factory.GetProjectFilterTableByProjectStatus(_prjId, _projectAnalysisFilterObject.CntId, Form.projectMgrStateFilterSelector.GetSelectedValues(), MefArchiveStatusFilter.All, null, false);
+            if (IsProjectSearchByIds() == true) return NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Factory.GetProjectFilterTableByProjectIds(_prjId, _analysisFilterObj.MultipleIds);
+            else return NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Factory.GetProjectFilterTableByProjectStatus(_prjId, _analysisFilterObj.CntId, Form.projectMgrStateFilterSelector.GetSelectedValues(), MefArchiveStatusFilter.All, null, false);
         }
 
         DrawingFilter_Table GetDrawingFilter()
         {
             // The id-based drawing search is keyed on the order id, while the state-based search
             // is keyed on project, order and contract.
-            if (IsDrawingSearchByIds() == true) return NormeLin.Plm.Analysis.DrawingFilter.DrawingFilter_Factory.GetDrawingFilterTable(_projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.MultipleIds);
-            else return NormeLin.Plm.Analysis.DrawingFilter.DrawingFilter_Factory.GetDrawingFilterTable(_prjId, _projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.CntId, Form.projectMgrStateFilterSelector.GetSelectedValues());
+            if (IsDrawingSearchByIds() == true) return NormeLin.Plm.Analysis.DrawingFilter.DrawingFilter_Factory.GetDrawingFilterTable(_analysisFilterObj.ComId, _analysisFilterObj.MultipleIds);
+            else return NormeLin.Plm.Analysis.DrawingFilter.DrawingFilter_Factory.GetDrawingFilterTable(_prjId, _analysisFilterObj.ComId, _analysisFilterObj.CntId, Form.projectMgrStateFilterSelector.GetSelectedValues());
         }
 
         AssemblyFilter_Table GetAssemblyFilter()
         {
-            if (IsAssemblySearchByIds() == true) return NormeLin.Plm.Analysis.AssemblyFilter.AssemblyFilter_Factory.GetAssemblyFilterTable(_projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.DwgId, _projectAnalysisFilterObject.MultipleIds);
-            else return NormeLin.Plm.Analysis.AssemblyFilter.AssemblyFilter_Factory.GetAssemblyFilterTable(_prjId, _projectAnalysisFilterObject.DwgId, _projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.CntId, Form.projectMgrStateFilterSelector.GetSelectedValues());
+            if (IsAssemblySearchByIds() == true) return NormeLin.Plm.Analysis.AssemblyFilter.AssemblyFilter_Factory.GetAssemblyFilterTable(_analysisFilterObj.ComId, _analysisFilterObj.DwgId, _analysisFilterObj.MultipleIds);
+            else return NormeLin.Plm.Analysis.AssemblyFilter.AssemblyFilter_Factory.GetAssemblyFilterTable(_prjId, _analysisFilterObj.DwgId, _analysisFilterObj.ComId, _analysisFilterObj.CntId, Form.projectMgrStateFilterSelector.GetSelectedValues());
         }
 
         PartFilter_Table GetPartFilter()
         {
             // The state-based part search uses only the project and the selected states. The
             // order, drawing and assembly ids are not applied in that branch.
-            if (IsPartSearchByIds() == true) return NormeLin.Plm.Analysis.PartFilter.PartFilter_Factory.GetPartFilterTable(_projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.DwgId, _projectAnalysisFilterObject.AssId, _projectAnalysisFilterObject.MultipleIds);
+            if (IsPartSearchByIds() == true) return NormeLin.Plm.Analysis.PartFilter.PartFilter_Factory.GetPartFilterTable(_analysisFilterObj.ComId, _analysisFilterObj.DwgId, _analysisFilterObj.AssId, _analysisFilterObj.MultipleIds);
             else return NormeLin.Plm.Analysis.PartFilter.PartFilter_Factory.GetPartFilterTable(_prjId, Form.projectMgrStateFilterSelector.GetSelectedValues());
         }
 
@@ -233,75 +229,75 @@ namespace Jalvavel.Forms.Plm.Analysis
         PhaseFilter_Table GetPhaseFilter()
         {
             // Phase and job searches do not use the state filter selector in either branch.
-            if (IsPhaseSearchByIds() == true) return NormeLin.Plm.Analysis.PhaseFilter.PhaseFilter_Factory.GetPhaseFilterTable(_prjId, _projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.CntId, _projectAnalysisFilterObject.MultipleIds);
-            else return NormeLin.Plm.Analysis.PhaseFilter.PhaseFilter_Factory.GetPhaseFilterTable(_prjId, _projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.CntId);
+            if (IsPhaseSearchByIds() == true) return NormeLin.Plm.Analysis.PhaseFilter.PhaseFilter_Factory.GetPhaseFilterTable(_prjId, _analysisFilterObj.ComId, _analysisFilterObj.CntId, _analysisFilterObj.MultipleIds);
+            else return NormeLin.Plm.Analysis.PhaseFilter.PhaseFilter_Factory.GetPhaseFilterTable(_prjId, _analysisFilterObj.ComId, _analysisFilterObj.CntId);
         }
 
         JobFilter_Table GetJobFilter()
         {
-            if (IsJobSearchByIds() == true) return NormeLin.Plm.Analysis.JobFilter.JobFilter_Factory.GetJobFilterTable(_prjId, _projectAnalysisFilterObject.FasId, _projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.CntId, _projectAnalysisFilterObject.MultipleIds);
-            else return NormeLin.Plm.Analysis.JobFilter.JobFilter_Factory.GetJobFilterTable(_prjId, _projectAnalysisFilterObject.FasId, _projectAnalysisFilterObject.ComId, _projectAnalysisFilterObject.CntId);
+            if (IsJobSearchByIds() == true) return NormeLin.Plm.Analysis.JobFilter.JobFilter_Factory.GetJobFilterTable(_prjId, _analysisFilterObj.FasId, _analysisFilterObj.ComId, _analysisFilterObj.CntId, _analysisFilterObj.MultipleIds);
+            else return NormeLin.Plm.Analysis.JobFilter.JobFilter_Factory.GetJobFilterTable(_prjId, _analysisFilterObj.FasId, _analysisFilterObj.ComId, _analysisFilterObj.CntId);
         }
 
         FabjobFilter_Table GetFabjobFilter()
         {
 
-            if (IsFabjobSearchByIds() == true) return NormeLin.Plm.Analysis.FabjobFilter.FabjobFilter_Factory.GetFabjobFilterTable(_prjId, _projectAnalysisFilterObject.MultipleIds);
+            if (IsFabjobSearchByIds() == true) return NormeLin.Plm.Analysis.FabjobFilter.FabjobFilter_Factory.GetFabjobFilterTable(_prjId, _analysisFilterObj.MultipleIds);
             else return NormeLin.Plm.Analysis.FabjobFilter.FabjobFilter_Factory.GetFabjobFilterTable(_prjId, Form.projectMgrStateFilterSelector.GetSelectedValues(), MefArchiveStatusFilter.All, null, false);
 
         }
 
         void LoadWsAndTr()
         {
-            int[] sels = _projectAnalysisFilterObject.MultipleIds;
-            int filter = (int)SelectedAnalysisFilter;
+            int[] sels = _analysisFilterObj.MultipleIds;
+            int filter = (int)SelectedProjectAnalysisFilter;
             bool loadTracability = false;
             if (Form.projectWsAnalysisControl1.ProcessProductionTreeView.Visible == true)
             {
                 // The production tree is built only when it is visible, at least one id is
                 // selected and a workstation node is selected. In every other case,
                 // loadTracability stays false and the tree is cleared below.
-                if (sels != null && sels.Length > 0 && _selectedWsNode != null)
+                if (sels != null && sels.Length > 0 && _workstationSelected != null)
                 {
                     // Drop the previous nestbar table first so a stale one is never left attached
                     // when the tree is not rebuilt.
-                    _nestbarTable = null;
+                    NestBar_Table = null;
 
                     string title = null;
-                    Ws_Row row = ((SpWorkstationTree)Form.projectWsAnalysisControl1.SpWorkstationLoad).WsTable.FindById(_selectedWsNode.EntityId);
+                    Ws_Row row = ((SpWorkstationTree)Form.projectWsAnalysisControl1.SpWorkstationLoad).WsTable.FindById(_workstationSelected.EntityId);
                     if (row != null) title = row.WS_NAM.ToString();
                     Form.projectWsAnalysisControl1.ProcessProductionTreeView.SetTitle(title);
                     // A node with a single cell is not treated as a loadable workstation row, so
                     // the tree is cleared for it.
-                    if (_selectedWsNode.Cells.Count > 1)
+                    if (_workstationSelected.Cells.Count > 1)
                     {
                         // The manager is created lazily and reused afterwards. On reuse it is
                         // cleared before the new load.
-                        if (_processProductionManager == null) _processProductionManager = new ProcessProductionManager(new Jalvavel.Processes.Plm.HanchAutoMarkManager());
-                        else _processProductionManager.Clear();
+                        if (ProcessProductionManager == null) ProcessProductionManager = new ProcessProductionManager(new Jalvavel.Processes.Plm.HanchAutoMarkManager());
+                        else ProcessProductionManager.Clear();
 
                         // The nestdet and nesting tables are loaded once and kept across
                         // refreshes, because both are fetched per project rather than per
                         // selection. The nestbar table depends on the selected ids and filter, so
                         // it is fetched again on every call.
-                        if ((_nestdetTable == null))
+                        if ((Nestdet_Table == null))
                         {
-                            _nestdetTable = NormeLin.Plm.Nestdet.Nestdet_Factory.GetByMefIdWithOtherFields(_prjId, -1, null);
-                            _nestdetTable.AddIndex(nameof(NormeLin.Plm.Nestdet.Nestdet_Row.MEF_ID), nameof(NormeLin.Plm.Nestdet.Nestdet_Row.NOR_POS), R.WsNomenRef, R.MefOrgId);
-                            _nestingTable = NormeLin.Plm.Nesting.Nesting_Factory.GetByCpyIdSansProvisoire(_prjId);
+                            Nestdet_Table = NormeLin.Plm.Nestdet.Nestdet_Factory.GetByMefIdWithOtherFields(_prjId, -1, null);
+                            Nestdet_Table.AddIndex(nameof(NormeLin.Plm.Nestdet.Nestdet_Row.MEF_ID), nameof(NormeLin.Plm.Nestdet.Nestdet_Row.NOR_POS), R.WsNomenRef, R.MefOrgId);
+                            NestingTable = NormeLin.Plm.Nesting.Nesting_Factory.GetByCpyIdSansProvisoire(_prjId);
 
                         }
-                        _nestbarTable = NormeLin.Plm.NestBar.NestBar_Factory.GetByObjIds(sels, filter);
+                        NestBar_Table = NormeLin.Plm.NestBar.NestBar_Factory.GetByObjIds(sels, filter);
                         // The manager must be loaded before its ProcessProductionData is filled
                         // and handed to the tree view, so that the tables attach to the freshly
                         // loaded data.
-                        _processProductionManager.LoadByByObjIds(sels, filter);
-                        _processProductionManager.ProcessProductionData.NestdetTable = _nestdetTable;
-                        _processProductionManager.ProcessProductionData.NestbarTable = _nestbarTable;
-                        _processProductionManager.ProcessProductionData.NestingTable = _nestingTable;
-                        _processProductionManager.ProcessProductionData.WsTable = ((SpWorkstationTree)Form.projectWsAnalysisControl1.SpWorkstationLoad).WsTable;
-                        Form.projectWsAnalysisControl1.ProcessProductionTreeView.ProcessProductionData = _processProductionManager.ProcessProductionData;
-                        Form.projectWsAnalysisControl1.ProcessProductionTreeView.WsId = _selectedWsNode.EntityId;
+                        ProcessProductionManager.LoadByByObjIds(sels, filter);
+                        ProcessProductionManager.ProcessProductionData.NestdetTable = Nestdet_Table;
+                        ProcessProductionManager.ProcessProductionData.NestbarTable = NestBar_Table;
+                        ProcessProductionManager.ProcessProductionData.NestingTable = NestingTable;
+                        ProcessProductionManager.ProcessProductionData.WsTable = ((SpWorkstationTree)Form.projectWsAnalysisControl1.SpWorkstationLoad).WsTable;
+                        Form.projectWsAnalysisControl1.ProcessProductionTreeView.ProcessProductionData = ProcessProductionManager.ProcessProductionData;
+                        Form.projectWsAnalysisControl1.ProcessProductionTreeView.WsId = _workstationSelected.EntityId;
 
                         loadTracability = true;
                     }
@@ -315,7 +311,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // a previous selection.
             if (loadTracability == false)
             {
-                if (_processProductionManager != null) _processProductionManager.Clear();
+                if (ProcessProductionManager != null) ProcessProductionManager.Clear();
                 Form.projectWsAnalysisControl1.ProcessProductionTreeView.WsId = 0;
             }
         }
@@ -325,7 +321,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // State from the previous refresh is reset before branching: the Gantt focus is
             // cleared, both load buttons are disabled and the calendar selector is hidden. Each
             // tab branch re-enables only what it needs.
-            _focusStartAndDuration = null;
+            dateTimeLast = null;
             Form.btnRemainWsLoad.Enabled = false;
             Form.btnUnsentWsLoad.Enabled = false;
             Form.calendarViewSelector.Visible = false;
@@ -356,19 +352,19 @@ namespace Jalvavel.Forms.Plm.Analysis
                     // only after both are in place.
                     Form.formFeebbackProdGantt.SuspendLoading = true;
                     var assIds = new List<int>();
-                    foreach (Ws_Row wsrow in _wsTable)
+                    foreach (Ws_Row wsrow in WorkstationTable)
                     {
                         // The list is named assIds but holds workstation ids. ToInt32(0) is passed
                         // as the default for each workstation id.
                         assIds.Add(wsrow.WsId.ToInt32(0));
                     }
-                    _focusStartAndDuration = FeedbackFbkCsl_Factory.GetMinMaxDateDebForPart(Form.projectAnalysisFilterSelector.Value, _projectAnalysisFilterObject.MultipleIds, assIds.ToArray());
+                    dateTimeLast = FeedbackFbkCsl_Factory.GetMinMaxDateDebForPart(Form.projectAnalysisFilterSelector.Value, _analysisFilterObj.MultipleIds, assIds.ToArray());
                     // Operations are shown only for the Company and Project filters.
                     Form.formFeebbackProdGantt.ShowOperations = Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Company || Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Project;
 
-                    Form.formFeebbackProdGantt.Param = new WorkstationProjectResourcesDataParam(Form.projectAnalysisFilterSelector.Value, _projectAnalysisFilterObject.MultipleIds);
+                    Form.formFeebbackProdGantt.Param = new WorkstationProjectResourcesDataParam(Form.projectAnalysisFilterSelector.Value, _analysisFilterObj.MultipleIds);
                     // With no min/max dates returned, the Gantt keeps its current focus.
-                    if (_focusStartAndDuration != null) Form.formFeebbackProdGantt.FocusToDate(_focusStartAndDuration.Item1, _focusStartAndDuration.Item2);
+                    if (dateTimeLast != null) Form.formFeebbackProdGantt.FocusToDate(dateTimeLast.Item1, dateTimeLast.Item2);
                     Form.formFeebbackProdGantt.SuspendLoading = false;
                 }
 
@@ -380,7 +376,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     {
                         // The TTS view works on the single current id, not on MultipleIds. Its
                         // date range below is therefore also computed for that one id.
-                        int iId = _projectAnalysisFilterObject.CurrentId;
+                        int iId = _analysisFilterObj.CurrentId;
                         // TTS data is created the first time it is missing for this id, so that
                         // the Gantt has data to display.
                         if (ProcessingTtsTime_Factory.HaveDataForMef(iId) == false)
@@ -391,14 +387,14 @@ namespace Jalvavel.Forms.Plm.Analysis
                         Form.calendarViewSelector.Visible = true;
                         Form.formFeebbackProdGanttTts.SuspendLoading = true;
                         var assIds = new List<int>();
-                        foreach (Ws_Row wsrow in _wsTable)
+                        foreach (Ws_Row wsrow in WorkstationTable)
                         {
                             assIds.Add(wsrow.WsId.ToInt32(0));
                         }
-                        _focusStartAndDuration = FeedbackFbkCsl_Factory.GetMinMaxDateDebForPart(Form.projectAnalysisFilterSelector.Value, new int[] { iId }, assIds.ToArray());
+                        dateTimeLast = FeedbackFbkCsl_Factory.GetMinMaxDateDebForPart(Form.projectAnalysisFilterSelector.Value, new int[] { iId }, assIds.ToArray());
 
                         Form.formFeebbackProdGanttTts.Param = new WorkstationFabjobEntityResourcesDataParam(iId);
-                        if (_focusStartAndDuration != null) Form.formFeebbackProdGanttTts.FocusToDate(_focusStartAndDuration.Item1, _focusStartAndDuration.Item2);
+                        if (dateTimeLast != null) Form.formFeebbackProdGanttTts.FocusToDate(dateTimeLast.Item1, dateTimeLast.Item2);
                         Form.formFeebbackProdGanttTts.SuspendLoading = false;
                     }
                 }

@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 }
                 else if (Form.stcInfos.SelectedTab == Form.stiStockTracking)
                 {
-                    str = $"{Form.projectStockTrackingControl1.bsCasting.Count} {ValvoNia.Base.Traduction.TradWord("Lingotière(s) ")}";
+                    str = $"{Form.projectStockTrackingControl1.BsCasting.Count} {ValvoNia.Base.Traduction.TradWord("Lingotière(s) ")}";
                     str += $" {Form.projectStockTrackingControl1.BsCastingItems.Count} {ValvoNia.Base.Traduction.TradWord("Article(s)")}";
                 }
                 else if (Form.stcInfos.SelectedTab == Form.stiGantt)
@@ -108,12 +108,12 @@ namespace Jalvavel.Forms.Plm.Analysis
                     // The end is start plus duration. For example, a start of 08:00 plus a
                     // duration of 2.5 hours gives an end of 10:30. Both are formatted with the
                     // short date and short time patterns of the configured culture.
-                    if (_Duration != null)
+                    if (dateTimeLast != null)
                     {
-                        DateTime end = _Duration.Item1 + _Duration.Item2;
+                        DateTime end = dateTimeLast.Item1 + dateTimeLast.Item2;
 
                         str = string.Format("Début: {0}, Fin {1}",
-                            _Duration.Item1.ToString($"{ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern} {ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern}"),
+                            dateTimeLast.Item1.ToString($"{ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern} {ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern}"),
                             end.ToString($"{ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortDatePattern} {ValvoNia.Base.Variables.Culture.DateTimeFormat.ShortTimePattern}"));
                     }
                     else
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             String tableName = SourceType.Project.ToString();
 
-            if (e.Table is ProjectFilter.ProjectFilter_Table)
+            if (e.Table is NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Table)
             {
                 // The loader is deferred, so the ids come from the rows the monitor hands over at
                 // fetch time and not from the rows bound now.
@@ -186,11 +186,11 @@ namespace Jalvavel.Forms.Plm.Analysis
                 e.Index.Add(tableName, "Production");
                 e.Data.Add(tableName, view);
             }
-            else if (e.Table is ProjectBarAnalysis.ProjectBarAnalysis_Table)
+            else if (e.Table is NormeLin.Plm.Analysis.ProjectBarAnalysis.ProjectBarAnalysis_Table)
             {
                 // Bar analysis registers under the project table name, with real-time progress,
                 // and uses PB_POST_REQUIRE and PB_POST_DONE as maximum columns.
-                var view = new ProjectProdView((ProjectBarAnalysis.ProjectBarAnalysis_Table)e.Table);
+                var view = new ProjectProdView((NormeLin.Plm.Analysis.ProjectBarAnalysis.ProjectBarAnalysis_Table)e.Table);
 
                 e.Data.Add(tableName, new ElnoRa.Data.Alridex.LoadView(view.FetchData));
                 e.ProgressType.Add(tableName, ProgressType.RealTime);
@@ -206,10 +206,10 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 String assemblyTableName = SourceType.Assembly.ToString();
 
-                // This view is built eagerly from the current _Filter and feeds the NonCompound
+                // This view is built eagerly from the current _analysisFilterObj and feeds the NonCompound
                 // series. The assembly series below is instead fetched lazily from the loaded OAC
                 // ids.
-                var assProdView = NormeLin.Plm.Analysis.AssemblyAnalysis.AssemblyAnalysis_Factory.GetAssemblyProductionMonitor(_Filter);
+                var assProdView = NormeLin.Plm.Analysis.AssemblyAnalysis.AssemblyAnalysis_Factory.GetAssemblyProductionMonitor(_analysisFilterObj);
 
                 var view = new ElnoRa.Data.Alridex.LoadView(
                     (sourceList, rowList, partialLoad) =>
@@ -293,12 +293,12 @@ namespace Jalvavel.Forms.Plm.Analysis
         }
 
         /// <summary>
-        /// Switches the analysis level. The level is set on _Filter first, then the columns are
+        /// Switches the analysis level. The level is set on _analysisFilterObj first, then the columns are
         /// rebuilt, then the data source type is rebound, so later steps see the new level.
         /// </summary>
         private void OnProjectFilterItemClick(ProjectAnalysisFilter filter)
         {
-            _Filter.Level = filter;
+            _analysisFilterObj.Level = filter;
 
             Form.Titre = filter.GetDescription();
 
@@ -319,28 +319,28 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 case ProjectAnalysisFilter.Contract:
                     {
-                        _Filter.ResetForContract();
+                        _analysisFilterObj.ResetForContract();
                         Form.bsFilter.DataSource = typeof(ContractFilter.ContractFilter_Table);
                         Form.stiOperations.Visible = true;
                         break;
                     }
                 case ProjectAnalysisFilter.Drawing:
                     {
-                        _Filter.ResetForDrawing();
+                        _analysisFilterObj.ResetForDrawing();
                         Form.bsFilter.DataSource = typeof(DrawingFilter.DrawingFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Assembly:
                     {
-                        _Filter.ResetForAssembly();
+                        _analysisFilterObj.ResetForAssembly();
                         Form.bsFilter.DataSource = typeof(AssemblyFilter.AssemblyFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Part:
                     {
-                        _Filter.ResetForPart();
+                        _analysisFilterObj.ResetForPart();
                         Form.stiAssemblies.Visible = false;
                         Form.bsFilter.DataSource = typeof(PartFilter.PartFilter_Table);
                         Form.stiOperations.Visible = false;
@@ -348,21 +348,21 @@ namespace Jalvavel.Forms.Plm.Analysis
                     }
                 case ProjectAnalysisFilter.Fabjob:
                     {
-                        _Filter.ResetForFabjob();
+                        _analysisFilterObj.ResetForFabjob();
                         Form.bsFilter.DataSource = typeof(FabjobFilter.FabjobFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Phase:
                     {
-                        _Filter.ResetForPhase();
+                        _analysisFilterObj.ResetForPhase();
                         Form.bsFilter.DataSource = typeof(PhaseFilter.PhaseFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Job:
                     {
-                        _Filter.ResetForJob();
+                        _analysisFilterObj.ResetForJob();
                         Form.bsFilter.DataSource = typeof(JobFilter.JobFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
@@ -371,8 +371,8 @@ namespace Jalvavel.Forms.Plm.Analysis
                 case ProjectAnalysisFilter.Project:
                 default:
                     {
-                        _Filter.ResetForProject();
-                        Form.bsFilter.DataSource = typeof(ProjectFilter.ProjectFilter_Table);
+                        _analysisFilterObj.ResetForProject();
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Table);
                         Form.stiOperations.Visible = true;
                         break;
                     }
@@ -387,7 +387,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         private void OnShowTrackingIdDocs()
         {
             // Does nothing when no casting row is selected.
-            if (_CastingRow != null)
+            if (_castingRow != null)
             {
                 using (FormTrackingIdManager frmTrackingIdDocMgr = new FormTrackingIdManager())
                 {
@@ -409,7 +409,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     }
 
                     // The casting row is set after the rights, and before the form opens modally.
-                    frmTrackingIdDocMgr.CastingRow = _CastingRow;
+                    frmTrackingIdDocMgr.CastingRow = _castingRow;
 
                     OpenModalManagedForm(frmTrackingIdDocMgr);
                 }

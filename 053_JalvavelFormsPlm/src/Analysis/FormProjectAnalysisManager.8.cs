@@ -287,21 +287,21 @@ namespace Jalvavel.Forms.Plm.Analysis
       
         private void CheckVisibleColumnPartProject()
         {
-            // The project-level column is shown only when afut.IsMultiple() is true or
-            // afut.LevelIsContractOrFabjob() is true; the same rule is applied to the part,
+            // The project-level column is shown only when _analysisFilterObj.IsMultiple() is true or
+            // _analysisFilterObj.LevelIsContractOrFabjob() is true; the same rule is applied to the part,
             // assembly and operation grids.
-            bool bVisiblePerm = afut.IsMultiple() || afut.LevelIsContractOrFabjob();            
+            bool bVisiblePerm = _analysisFilterObj.IsMultiple() || _analysisFilterObj.LevelIsContractOrFabjob();            
             Form.dgvParts.Columns["PRT_CODE"].Visible =bVisiblePerm;
         }
 
         private void CheckVisibleColumnAssemblyProject()
         {
-                        bool bVisiblePerm = afut.IsMultiple() || afut.LevelIsContractOrFabjob();            
+                        bool bVisiblePerm = _analysisFilterObj.IsMultiple() || _analysisFilterObj.LevelIsContractOrFabjob();            
             Form.dgvAssemblies.Columns["ASS_RIMLEVEL"].Visible =bVisiblePerm;
         }
         private void CheckVisibleColumnOperationProject()
         {
-                        bool bVisiblePerm = afut.IsMultiple() || afut.LevelIsContractOrFabjob(); 
+                        bool bVisiblePerm = _analysisFilterObj.IsMultiple() || _analysisFilterObj.LevelIsContractOrFabjob(); 
             Form.dgvOperations.Columns["OPE_RIMLEVEL"].Visible =bVisiblePerm;
             
         }

@@ -41,12 +41,12 @@ namespace Jalvavel.Forms.Plm.Analysis
 
             public override string Name
             {
-                get { return StringResources.Get(553924); }
+                get { return ResourceStrings.Get(553924); }
             }
 
             public override string Text
             {
-                get { return StringResources.Get(553476); }
+                get { return ResourceStrings.Get(553476); }
             }
 
             protected override void OnRun(RunParam<SimulArgs, SimulResult> param)
@@ -65,11 +65,11 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // Only the first link row returned for the company is read; when there is none,
                 // lnkId stays -1 and the export parameters stay null, but a result is still
                 // produced with the empty database.
-                using (DbDataReader reader = Link_Factory.drLinkForCompany(cpyId, LinkType.FabJobSimulation, (ConnectionFlavorBase)null, new Tuple<string, string>(StringResources.Get(553487), StringResources.Get(553548))))
+                using (DbDataReader reader = Link_Factory.drLinkForCompany(cpyId, LinkType.FabJobSimulation, (ConnectionFlavorBase)null, new Tuple<string, string>(ResourceStrings.Get(553487), ResourceStrings.Get(553548))))
                 {
                     if (reader.Read())
                     {
-                        lnkId = Convert.ToInt32(reader[StringResources.Get(553550)]);
+                        lnkId = Convert.ToInt32(reader[ResourceStrings.Get(553550)]);
 
                         // The production manager must be loaded before its ProcessingTable is used
                         // as a dependency target below.
@@ -90,9 +90,9 @@ namespace Jalvavel.Forms.Plm.Analysis
 
                         // Indexes are added before the tables are used, so lookups by these key
                         // columns from the view table below can use them.
-                        wsHoleParamsetTable.AddIndex(new string[] { StringResources.Get(553557), StringResources.Get(553563) });
-                        partToolTable.AddIndex(new string[] { StringResources.Get(553635), StringResources.Get(553642) });
-                        nestdetTable.AddIndex(new string[] { StringResources.Get(553557), StringResources.Get(553257), StringResources.Get(553264), StringResources.Get(553635) });
+                        wsHoleParamsetTable.AddIndex(new string[] { ResourceStrings.Get(553557), ResourceStrings.Get(553563) });
+                        partToolTable.AddIndex(new string[] { ResourceStrings.Get(553635), ResourceStrings.Get(553642) });
+                        nestdetTable.AddIndex(new string[] { ResourceStrings.Get(553557), ResourceStrings.Get(553257), ResourceStrings.Get(553264), ResourceStrings.Get(553635) });
 
                         // Tables must be registered with the database before dependencies between
                         // them are declared.
@@ -112,13 +112,13 @@ namespace Jalvavel.Forms.Plm.Analysis
                         productionManager.ProcessProductionData.NestItemTable = nestItemTable;
 
                         // This dependency has an empty relation name, unlike the others.
-                        dataBase.AddDependency(processingTtsTimeTable, new string[] { StringResources.Get(553250) }, productionManager.ProcessProductionData.ProcessingTable, new string[] { StringResources.Get(553250) }, "");
-                        dataBase.AddDependency(productionManager.ProcessProductionData.ProcessingTable, new string[] { StringResources.Get(553557) }, wsTable, new string[] { StringResources.Get(553557) }, StringResources.Get(553650));
-                        dataBase.AddDependency(nestItemTable, new string[] { StringResources.Get(553606) }, nestdetTable, new string[] { StringResources.Get(553606) }, StringResources.Get(553613));
+                        dataBase.AddDependency(processingTtsTimeTable, new string[] { ResourceStrings.Get(553250) }, productionManager.ProcessProductionData.ProcessingTable, new string[] { ResourceStrings.Get(553250) }, "");
+                        dataBase.AddDependency(productionManager.ProcessProductionData.ProcessingTable, new string[] { ResourceStrings.Get(553557) }, wsTable, new string[] { ResourceStrings.Get(553557) }, ResourceStrings.Get(553650));
+                        dataBase.AddDependency(nestItemTable, new string[] { ResourceStrings.Get(553606) }, nestdetTable, new string[] { ResourceStrings.Get(553606) }, ResourceStrings.Get(553613));
                         // Item rows link to bar rows through two different item columns that both
                         // point at the same bar key, each under its own relation name.
-                        dataBase.AddDependency(nestItemTable, new string[] { StringResources.Get(553700) }, nestBarTable, new string[] { StringResources.Get(553700) }, StringResources.Get(553707));
-                        dataBase.AddDependency(nestItemTable, new string[] { StringResources.Get(553666) }, nestBarTable, new string[] { StringResources.Get(553700) }, StringResources.Get(553674));
+                        dataBase.AddDependency(nestItemTable, new string[] { ResourceStrings.Get(553700) }, nestBarTable, new string[] { ResourceStrings.Get(553700) }, ResourceStrings.Get(553707));
+                        dataBase.AddDependency(nestItemTable, new string[] { ResourceStrings.Get(553666) }, nestBarTable, new string[] { ResourceStrings.Get(553700) }, ResourceStrings.Get(553674));
 
                         NestDetViewTable nestDetViewTable = new NestDetViewTable(mefId, productionManager.ProcessProductionData.NestdetTable, productionManager.ProcessProductionData.PartToolTable, wsTable, wsParamTable, wsHoleParamsetTable, productionManager.ProcessProductionData);
                         // Elements are cleared right after construction, so the export starts from

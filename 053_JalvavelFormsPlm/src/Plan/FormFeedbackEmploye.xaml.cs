@@ -7,6 +7,7 @@ using DevComponents.DotNetBar;
 using ElnoRa.Data.Alridex.Plan;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Data;
+using BaseItem = DevComponents.DotNetBar.BaseItem;
 
 namespace Jalvavel.Forms.Plm.Plan
 {
@@ -234,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.Controls.Add(this.cmbCalendar);
             this.HelpId = 225;
             this.Name = "FormFeedbackEmploye";
-            this.PnlRechercheVisible = PnlRechercheStatus.Hidden;
+            this.PnlRechercheVisible = PnlRechercheStatus.Masque;
             this.Titre = "Feedback employés";
             this.Controls.SetChildIndex(this.toolBarDockSiteBottom, 0);
             this.Controls.SetChildIndex(this.toolBarDockSiteTop, 0);

@@ -10,6 +10,7 @@ using ElnoRa;
 using ElnoRa.Data.Alridex.Plan;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
 using NormeLin;
 using NormeLin.Plm.EmployeeActivity;
@@ -220,7 +221,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
                     EditActivity(e.Appointment, employeeActivityRow);
                 }
-                else if(e.ResourceType is not ResourceType.Machine)
+                else if(e.ResourceType is not ResourceType.Workstation)
                 {
                     FeedbackFbkCsl_Table feedbackFbkCslTable = FeedbackFbkCsl_Factory.GetById(e.Id);
 
@@ -314,7 +315,7 @@ namespace Jalvavel.Forms.Plm.Plan
                 formTimeManager.AllowEmptyState1 = true;
                 formTimeManager.SetTitle("");
                 formTimeManager.SetMessage(string.Format(Traduction.TradWord("{0} {1}"), employeeRow.EMP_NAME, employeeRow.EMP_1ST_NAME));
-                formTimeManager.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.BothVisible;
+                formTimeManager.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
                 if (formTimeManager.ShowDialog() != DialogResult.OK) return;
 
                 if (formTimeManager.ValueObject is not null)
@@ -345,7 +346,7 @@ namespace Jalvavel.Forms.Plm.Plan
                 formTimeManager.AllowEmptyState1 = true;
                 formTimeManager.SetTitle("");
                 formTimeManager.SetMessage(string.Format(Traduction.TradWord("{0} {1}"), employeeRow.EMP_NAME, employeeRow.EMP_1ST_NAME));
-                formTimeManager.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.BothVisible;
+                formTimeManager.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
                 if (formTimeManager.ShowDialog() != DialogResult.OK) return;
 
                 if (formTimeManager.ValueObject is not null)
@@ -366,7 +367,7 @@ namespace Jalvavel.Forms.Plm.Plan
                     if (EMA_DAT_OUT1 is not null)
                         employeeActivityRow.EMA_OUT_MANUAL = InformationSourceType.Manual;
                     else
-                        employeeActivityRow.EMA_OUT_MANUAL = InformationSourceType.Auto;
+                        employeeActivityRow.EMA_OUT_MANUAL = InformationSourceType.Automatic;
 
                     // The row is added to the tracked table first and then drawn on the calendar.
                     // Until a save, its appointment keeps a negative Id, which AfterSave resolves.
