@@ -4,7 +4,7 @@ namespace Jalvavel.Forms.Plm
     /// The texts of this part read by their names from its Strings resource (whose .resx did not come with the commit: a
     /// read fails until it is there), as 051's and 130's Strings do. FormFoldingManager names its lock with one.
     /// </summary>
-    internal static partial class Strings
+    internal static class Strings
     {
         private static global::System.Resources.ResourceManager resourceMan;
 
@@ -158,5 +158,22 @@ namespace Jalvavel.Forms.Plm
         // parts of different workstations) (s33, nsb).
         internal static string HMI_0000 => ResourceManager.GetString("HMI_0000", Culture);
         internal static string HMI_0001 => ResourceManager.GetString("HMI_0001", Culture);
+
+        // The name .30 reads its preview-configuration log line's kind by (another version's key; its own name, chosen).
+        internal const string Variabletype = nameof(Variabletype);
+
+        // The search clauses (string.Format patterns) the main shipping manager's quantity check finds its component rows with (s33, shp).
+        internal static class FormManagerShippingValidateQtyPackage
+        {
+            internal static string DWG_IDASS_IDFAS_IDJOB_ID => Get(nameof(DWG_IDASS_IDFAS_IDJOB_ID));
+            internal static string DWG_IDASS_IDPCE_IDFAS_IDJOB_ID => Get(nameof(DWG_IDASS_IDPCE_IDFAS_IDJOB_ID));
+            internal static string DWG_IDASS_IDPCE_IDLMF_IDMEF_ID => Get(nameof(DWG_IDASS_IDPCE_IDLMF_IDMEF_ID));
+            internal static string DWG_IDASS_IDPCE_IDLMF_IDWS_ID => Get(nameof(DWG_IDASS_IDPCE_IDLMF_IDWS_ID));
+            internal static string PCS_ID => Get(nameof(PCS_ID));
+            internal static string PCS_IDBAR_ID => Get(nameof(PCS_IDBAR_ID));
+            internal static string PCS_IDLMF_ID => Get(nameof(PCS_IDLMF_ID));
+
+            private static string Get(string name) => ResourceManager.GetString(nameof(FormManagerShippingValidateQtyPackage) + "_" + name, Culture);
+        }
     }
 }

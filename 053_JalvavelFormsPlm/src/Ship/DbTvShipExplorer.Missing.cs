@@ -7,7 +7,7 @@ namespace Jalvavel.Forms.Plm.Ship
     /// The tree of carriages, shipments and filters that the shipping, packaging, stock-tracking and inventory screens
     /// dock on their left. The designers set its state filter (a SQL clause, null for none) and whether carriage nodes show.
     /// </summary>
-    public partial class DbTvShipExplorer : UserControl
+    public class DbTvShipExplorer : UserControl
     {
         /// <summary>The state clause the screens pass to the tree (null: no state filter).</summary>
         public string Filter { get; set; }
@@ -52,6 +52,21 @@ namespace Jalvavel.Forms.Plm.Ship
         public void LoadTree(ValvoNia.Base.Element element, int searchProjectId, int pafProjectId)
         {
             throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: the tree's loading is in no piece");
+        }
+
+        /// <summary>
+        /// Loads the tree for a filter level (or for one customer's or project's live shipments), with the carriage states to
+        /// show (null: all) and whether incoming carriages show (the main shipping screen). The tree's loading is in no piece,
+        /// so each throws.
+        /// </summary>
+        public void LoadTree(ValvoNia.Base.Element element, MainShippingFilter filter, ElnoRa.Data.Alridex.Ship.CarriageStateFilter[] states, bool showIncomingCarriages)
+        {
+            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: no piece holds the tree's loading");
+        }
+
+        public void LoadTree(ValvoNia.Base.Element element, int customerId, int projectId, ElnoRa.Data.Alridex.Ship.CarriageStateFilter[] states, bool showIncomingCarriages)
+        {
+            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: no piece holds the tree's loading");
         }
     }
 }

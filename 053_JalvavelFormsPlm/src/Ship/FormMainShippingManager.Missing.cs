@@ -472,51 +472,6 @@ namespace Jalvavel.Forms.Plm.Ship
     }
 }
 
-// Members of the shipping explorer tree and of the part's Strings that only this manager calls.
-namespace Jalvavel.Forms.Plm.Ship
-{
-    public partial class DbTvShipExplorer
-    {
-        /// <summary>
-        /// Loads the tree for a filter level (or for one customer's or project's live shipments), with the carriage states to
-        /// show (null: all) and whether incoming carriages show (the main shipping screen). The tree's loading is in no piece,
-        /// so each throws.
-        /// </summary>
-        public void LoadTree(ValvoNia.Base.Element element, MainShippingFilter filter, ElnoRa.Data.Alridex.Ship.CarriageStateFilter[] states, bool showIncomingCarriages)
-        {
-            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: no piece holds the tree's loading");
-        }
-
-        public void LoadTree(ValvoNia.Base.Element element, int customerId, int projectId, ElnoRa.Data.Alridex.Ship.CarriageStateFilter[] states, bool showIncomingCarriages)
-        {
-            throw new System.NotImplementedException("DbTvShipExplorer.LoadTree: no piece holds the tree's loading");
-        }
-    }
-}
-
-namespace Jalvavel.Forms.Plm
-{
-    internal static partial class Strings
-    {
-        // The name .30 reads its preview-configuration log line's kind by (another version's key; its own name, chosen).
-        internal const string Variabletype = nameof(Variabletype);
-
-        // The search clauses (string.Format patterns) the main shipping manager's quantity check finds its component rows with (s33, shp).
-        internal static class FormManagerShippingValidateQtyPackage
-        {
-            internal static string DWG_IDASS_IDFAS_IDJOB_ID => Get(nameof(DWG_IDASS_IDFAS_IDJOB_ID));
-            internal static string DWG_IDASS_IDPCE_IDFAS_IDJOB_ID => Get(nameof(DWG_IDASS_IDPCE_IDFAS_IDJOB_ID));
-            internal static string DWG_IDASS_IDPCE_IDLMF_IDMEF_ID => Get(nameof(DWG_IDASS_IDPCE_IDLMF_IDMEF_ID));
-            internal static string DWG_IDASS_IDPCE_IDLMF_IDWS_ID => Get(nameof(DWG_IDASS_IDPCE_IDLMF_IDWS_ID));
-            internal static string PCS_ID => Get(nameof(PCS_ID));
-            internal static string PCS_IDBAR_ID => Get(nameof(PCS_IDBAR_ID));
-            internal static string PCS_IDLMF_ID => Get(nameof(PCS_IDLMF_ID));
-
-            private static string Get(string name) => ResourceManager.GetString(nameof(FormManagerShippingValidateQtyPackage) + "_" + name, Culture);
-        }
-    }
-}
-
 // The hidden text .2 shows while the screen loads: it is read by a licence block of another version, not by an id, so
 // nothing can be handed on to ResourceStrings: the read throws (no text is written in its place).
 internal static partial class aps
