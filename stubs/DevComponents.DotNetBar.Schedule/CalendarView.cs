@@ -72,6 +72,9 @@ namespace DevComponents.DotNetBar.Schedule
         /// <summary>The key of the selected owner (held; the stand-in selects no row by clicks).</summary>
         public string SelectedOwner { get; set; }
 
+        /// <summary>The index of the selected owner among the displayed owners; -1 when none is selected.</summary>
+        public int SelectedOwnerIndex => SelectedOwner == null ? -1 : DisplayedOwners.IndexOf(SelectedOwner);
+
         /// <summary>The items the program adds to the view itself.</summary>
         public CustomCalendarItemCollection CustomItems { get; } = new CustomCalendarItemCollection();
 

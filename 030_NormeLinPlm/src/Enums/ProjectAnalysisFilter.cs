@@ -47,5 +47,12 @@ namespace NormeLin.Plm.Enums
         Analytical = 37,
         CPT = 38,
         Subject = 39,
+        // (s34, ana) other-version levels 053's project analysis screen keeps beside Project/Contract in its switches (the task and
+        // lot lists, the sub-part and customer filters); own values (chosen), no table field given.
+        Task = 40, // chosen
+        SubPart = 41, // chosen
+        PartLot = 42, // chosen
+        AssemblyLot = 43, // chosen
+        Customer = 44, // chosen
     }
 }

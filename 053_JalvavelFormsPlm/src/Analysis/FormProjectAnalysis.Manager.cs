@@ -157,20 +157,16 @@ namespace Jalvavel.Forms.Plm.Analysis
                 {
                     CancellationToken c1 = cancellationTokenSource.Token;
 
-                    var loader = new PartToolingProdLoader(Data.applicationIdentification, Form.session);
+                    var loader = new PartToolingProdLoader();
                     loader.Completed += this.OnPartToolingProdComplete;
                     loader.Aborted += this.OnPartToolingProdAborted;
                     loader.Log += this.OnPartToolingProdLog;
-                    loader.Progress += this.OnPartToolingProdProgress;
+                    loader.ProgressChanged += this.OnPartToolingProdProgress;
 
-                    result = loader.Compute(new Processes.Plm.Analysis.PartToolingProdLoaderArgs()
+                    result = loader.Run(new Processes.Plm.Analysis.PartToolingProdLoaderArgs()
                     {
                         CpyId              = _prjId,
-                        FilterTypeParts    = _analysisFilterObj.FilterTypeParts,
-                        FilterTypeSettings = _analysisFilterObj.FilterTypeSettings,
-                        StepSetting        = _analysisFilterObj.StepSetting,
-                        CplPartIds         = PartToolingMonitorTreeHelper.ApplyFilterTypeToParts(Form.session, _analysisFilterObj.FilterTypeSettings, _analysisFilterObj.ComId, _analysisFilterObj.MefId),
-                        CancellationToken  = c1
+                        AnalysisFilterObject = _analysisFilterObj
                     });
 
                     // The handlers are detached after Compute so the loader's events no longer
@@ -178,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     loader.Completed -= this.OnPartToolingProdComplete;
                     loader.Aborted -= this.OnPartToolingProdAborted;
                     loader.Log -= this.OnPartToolingProdLog;
-                    loader.Progress -= this.OnPartToolingProdProgress;
+                    loader.ProgressChanged -= this.OnPartToolingProdProgress;
                     loader = null;
                 }
                 catch (OperationCanceledException ex)
@@ -283,11 +279,11 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // The event is also set on cancellation, so a waiter is released whether the load
                 // completed or was cancelled.
                 if (this.manualResetEvent != null) this.manualResetEvent.Set();
-                System.Console.WriteLine(NormeLin.Base.Base.Resources.apiJoueuseDeTrompette);
+                System.Console.WriteLine(Properties.Resources.apiJoueuseDeTrompette);
             }
             else
             {
-                System.Console.WriteLine(NormeLin.Base.Base.Resources.rjDeclarationsMensuelles);
+                System.Console.WriteLine(Properties.Resources.rjDeclarationsMensuelles);
 
             }
         }

@@ -85,15 +85,15 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.Form.bsParts.CurrentItemChanged += bs_CurrentItemChanged;
             this.Form.btnRefresh.Click += OnRefreshRequested;
 
-            this.Form.dgvAssemblies.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.DataGridViewAssembly_CellFormatting);
+            this.Form.dgvAssemblies.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.ClassDgvAssemblies_CellFormatting);
             this.Form.dgvAssemblies.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(assemblyAnalysisBeginLoadingDevice);
             this.Form.dgvAssemblies.LoadingDataAuto += new LoadingDataAutoEventHandler(assemblyAnalysisLoadingDevice);
             this.Form.dgvAssemblies.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(ClassDgvAssemblies_LoadDataAutoCompleted);
 
-            this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(DataGridViewCasting_CellFormatting);
-            this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(DataGridViewPart_BeginLoadDataAuto);
-            this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto += new LoadingDataAutoEventHandler(DataGridViewItems_LoadingDataAuto);
-            this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted += DataGridViewPart_LoadDataAutoCompleted;
+            this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(ClassDgvReceptions_CellFormatting);
+            this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto += new BeginLoadDataAutoEventHandler(ClassDgvStockTracking_BeginLoadDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto += new LoadingDataAutoEventHandler(ClassDgvStockTracking_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted += ClassDgvStockTracking_LoadDataAutoCompleted;
 
             Form.btnRemainWsLoad.Click += OnRemainWsLoadClick;
             Form.btnUnsentWsLoad.Click += btnUnsentWsLoad_Click;
@@ -102,13 +102,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.Form.dgvParts.LoadingDataAuto += new LoadingDataAutoEventHandler(projectPartAnalysisLoadingDevice);
             this.Form.dgvParts.BeginLoadDataAuto += projectPartAnalysisBeginLoadingDevice;
             this.Form.dgvParts.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(projectPartAnalysisLoaded);
-            this.Form.dgvParts.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(DataGridViewPart_CellFormatting);
+            this.Form.dgvParts.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(dgvPartsCellFormatting);
             this.Form.dgvParts.CellDoubleClick += dgvPartsCellDoubleClick;
             
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto += new LoadingDataAutoEventHandler(ClassDgvStockTracking_LoadingDataAuto);
-            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto += ClassDgvStockTracking_BeginLoadDataAuto;
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(ClassDgvStockTracking_LoadDataAutoCompleted);
-            this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick += DataGridViewCasting_CellContentClick;
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto += new LoadingDataAutoEventHandler(ClassDgvReceptions_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto += ClassDgvReceptions_BeginLoadDataAuto;
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted += new LoadDataAutoCompletedEventHandler(ClassDgvReceptions_LoadDataAutoCompleted);
+            this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick += ClassDgvReceptions_CellClick;
 
             // ProgressMonitorManager raises DataReqired when it needs data; OnProgressMonitorDataRequired answers it,
             // and it is detached in UnhandleEvents like the control events.
@@ -117,17 +117,17 @@ namespace Jalvavel.Forms.Plm.Analysis
             Form.dbstbAssembly.PropertyChanged += Control_PropertyChanged;
             Form.dbstbDrawing.PropertyChanged += Control_PropertyChanged;
             Form.projectMgrStateFilterSelector.ValueChanged += StateFilterSelector_ValueChanged;
-            Form.formFeebbackProdGantt.AppointmentDoubleClick += new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(Default_AppointmentDoubleClick);
-            Form.tbPartSearch.KeyPress += TbPartSearch_KeyPress;
-            Form.tbPartSearch.TextChanged += TbPartSearch_TextChanged;
+            Form.formFeebbackProdGantt.AppointmentDoubleClick += new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(ProdGantt_ItemMouseDoubleClick);
+            Form.tbPartSearch.KeyPress += SearchPlanningTextBox_KeyPress;
+            Form.tbPartSearch.TextChanged += SearchPlanningTextBox_TextChanged;
             Form.spTabStrip1.SelectedTabChanged += spTabStrip1_SelectedTabChanged;
             // Both SelectedTabChanging and SelectedTabChanged are handled, so work can happen
             // before the tab switches as well as after it.
-            Form.spTabStrip1.SelectedTabChanging += SpTabStrip1_SelectedTabChanging;
+            Form.spTabStrip1.SelectedTabChanging += ClassControl_StcInfos_SelectedTabChanging;
 
             Form.btnExpand.Click += OnPartToolingMonitor_ExpandAll;
             Form.btnCollapse.Click += OnPartToolingMonitor_CollapseAll;
-            this.Form.bilanAnalysisControl1.BilanProductionReloadRequired += BilanAnalysisControl1_BilanProductionReloadRequired;
+            this.Form.bilanAnalysisControl1.BilanProductionReloadRequired += OnStartBilanProduction;
         }
 
         /// <summary>
@@ -178,15 +178,15 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.Form.bsParts.CurrentItemChanged -= bs_CurrentItemChanged;
             this.Form.btnRefresh.Click -= OnRefreshRequested;
 
-            this.Form.dgvAssemblies.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(this.DataGridViewAssembly_CellFormatting);
+            this.Form.dgvAssemblies.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(this.ClassDgvAssemblies_CellFormatting);
             this.Form.dgvAssemblies.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(assemblyAnalysisBeginLoadingDevice);
             this.Form.dgvAssemblies.LoadingDataAuto -= new LoadingDataAutoEventHandler(assemblyAnalysisLoadingDevice);
             this.Form.dgvAssemblies.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(ClassDgvAssemblies_LoadDataAutoCompleted);
 
-            this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(DataGridViewCasting_CellFormatting);
-            this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(DataGridViewPart_BeginLoadDataAuto);
-            this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto -= new LoadingDataAutoEventHandler(DataGridViewItems_LoadingDataAuto);
-            this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted -= DataGridViewPart_LoadDataAutoCompleted;
+            this.Form.projectStockTrackingControl1.DgvCastings.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(ClassDgvReceptions_CellFormatting);
+            this.Form.projectStockTrackingControl1.DgvItems.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(ClassDgvStockTracking_BeginLoadDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadingDataAuto -= new LoadingDataAutoEventHandler(ClassDgvStockTracking_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvItems.LoadDataAutoCompleted -= ClassDgvStockTracking_LoadDataAutoCompleted;
 
             Form.btnRemainWsLoad.Click -= OnRemainWsLoadClick;
             Form.btnUnsentWsLoad.Click -= btnUnsentWsLoad_Click;
@@ -195,13 +195,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.Form.dgvParts.LoadingDataAuto -= new LoadingDataAutoEventHandler(projectPartAnalysisLoadingDevice);
             this.Form.dgvParts.BeginLoadDataAuto -= projectPartAnalysisBeginLoadingDevice;
             this.Form.dgvParts.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(projectPartAnalysisLoaded);
-            this.Form.dgvParts.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(DataGridViewPart_CellFormatting);
+            this.Form.dgvParts.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(dgvPartsCellFormatting);
             this.Form.dgvParts.CellDoubleClick -= dgvPartsCellDoubleClick;
             
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto -= new LoadingDataAutoEventHandler(ClassDgvStockTracking_LoadingDataAuto);
-            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(ClassDgvStockTracking_BeginLoadDataAuto);
-            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(ClassDgvStockTracking_LoadDataAutoCompleted);
-            this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick -= DataGridViewCasting_CellContentClick;
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadingDataAuto -= new LoadingDataAutoEventHandler(ClassDgvReceptions_LoadingDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.BeginLoadDataAuto -= new BeginLoadDataAutoEventHandler(ClassDgvReceptions_BeginLoadDataAuto);
+            this.Form.projectStockTrackingControl1.DgvCastings.LoadDataAutoCompleted -= new LoadDataAutoCompletedEventHandler(ClassDgvReceptions_LoadDataAutoCompleted);
+            this.Form.projectStockTrackingControl1.DgvCastings.CellContentClick -= ClassDgvReceptions_CellClick;
 
             this.ProgressMonitorManager.DataReqired -= OnProgressMonitorDataRequired;
 
@@ -210,15 +210,15 @@ namespace Jalvavel.Forms.Plm.Analysis
             Form.dbstbAssembly.PropertyChanged -= Control_PropertyChanged;
             Form.dbstbDrawing.PropertyChanged -= Control_PropertyChanged;
             Form.projectMgrStateFilterSelector.ValueChanged -= StateFilterSelector_ValueChanged;
-            Form.formFeebbackProdGantt.AppointmentDoubleClick -= new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(Default_AppointmentDoubleClick);
-            Form.tbPartSearch.KeyPress -= TbPartSearch_KeyPress;
-            Form.tbPartSearch.TextChanged -= TbPartSearch_TextChanged;
+            Form.formFeebbackProdGantt.AppointmentDoubleClick -= new ElnoRa.Data.Alridex.Plan.Schedule.ItemEventHandler(ProdGantt_ItemMouseDoubleClick);
+            Form.tbPartSearch.KeyPress -= SearchPlanningTextBox_KeyPress;
+            Form.tbPartSearch.TextChanged -= SearchPlanningTextBox_TextChanged;
             Form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
-            Form.spTabStrip1.SelectedTabChanging -= SpTabStrip1_SelectedTabChanging;
+            Form.spTabStrip1.SelectedTabChanging -= ClassControl_StcInfos_SelectedTabChanging;
 
             Form.btnExpand.Click -= OnPartToolingMonitor_ExpandAll;
             Form.btnCollapse.Click -= OnPartToolingMonitor_CollapseAll;
-            this.Form.bilanAnalysisControl1.BilanProductionReloadRequired -= BilanAnalysisControl1_BilanProductionReloadRequired;
+            this.Form.bilanAnalysisControl1.BilanProductionReloadRequired -= OnStartBilanProduction;
         }
 
         /// <summary>
@@ -230,10 +230,10 @@ namespace Jalvavel.Forms.Plm.Analysis
             base.FormVisible();
             // The tab selection goes through InvokeMethod rather than being called directly on the
             // control.
-            this.InvokeMethod(() => { Form.stcInfos.SelectTabItem(0); });
+            this.InvokeMethod(() => { Form.stcInfos.SelectedTabIndex = 0; });
             // Reports 100 only after the tab has been selected, so the progress report marks the
             // end of the visible setup.
-            this.ReportLoadingProgress(100);
+            this.ReportLoadingProgress(100, null);
         }
 
         /// <summary>
@@ -247,14 +247,14 @@ namespace Jalvavel.Forms.Plm.Analysis
             // casting name; a form derived from it gets nothing.
             if (managedForm.GetType() == typeof(FormTrackingIdManager))
             {
-                // When no casting row is current, afvp is null and the tracking form opens without
+                // When no casting row is current, _rProject is null and the tracking form opens without
                 // a key instead of throwing.
-                if (afvp != null)
+                if (_rProject != null)
                 {
                     // Passes the casting name through ToTrim and ToUpper before handing it over,
                     // so padding or letter case in the grid value does not change the key the
                     // tracking form receives.
-                    managedForm.SetCle0(afvp.CST_NAM.ToTrim().ToUpper());
+                    managedForm.SetCle0(_rProject.CST_NAM.ToTrim().ToUpper());
                 }
             }
         }
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // GetFilterTable may return null. In that case no filter is applied and the grid is
             // given a null data source rather than failing.
-            SOLVEVAN_Table table = GetFilterTable();
+            SOLVEVAN_Table table = GetFilterObjects();
             if (table != null)
             {
                 // Applies the grid's current filter to the table before binding, so the reloaded

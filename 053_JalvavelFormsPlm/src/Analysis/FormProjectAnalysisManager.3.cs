@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Analysis
       {
         multiSelect = true;
 
-        switch (Filter)
+        switch (SelectedProjectAnalysisFilter)
         {
           case ProjectAnalysisFilter.Project:
             ProjectFilterTable = e.DataSource as NormeLin.Plm.Analysis.ProjectFilter.ProjectFilter_Table;
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
             break;
           case ProjectAnalysisFilter.Contract:
-            ContractFilter_Table = e.DataSource as NormeLin.Plm.Analysis.ContractFilter.ContractFilter_Table;
+            ContractFilterTable = e.DataSource as NormeLin.Plm.Analysis.ContractFilter.ContractFilter_Table;
             break;
         }
       }
@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Analysis
               // The handler is detached while the saved selection is re-applied, so the selection
               // changes made here do not raise selectionChanged. The finally block reattaches it
               // only when it was detached, which is the multiSelect case.
-              Form.dgvFilter.SelectionChanged -= this.selectionChanged;
+              Form.dgvFilter.SelectionChanged -= DataGridView_SelectionChanged;
 
               Form.dgvFilter.ClearSelection();
 
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Analysis
           {
             if (multiSelect)
             {
-              Form.dgvFilter.SelectionChanged += this.selectionChanged;
+              Form.dgvFilter.SelectionChanged += DataGridView_SelectionChanged;
             }
           }
         }
@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
       // A double-click reacts only on data rows in the trailing feedback columns. Header clicks
       // give RowIndex -1 and are ignored.
-      if (e.ColumnIndex >= this.Form.dgvParts.Columns.Count - (this.ColumnsFeedback?.Count ?? 0) && e.RowIndex >= 0 && e.RowIndex < this.Form.dgvParts.Rows.Count)
+      if (e.ColumnIndex >= this.Form.dgvParts.Columns.Count - (this._dataGridCustomColumns?.Count ?? 0) && e.RowIndex >= 0 && e.RowIndex < this.Form.dgvParts.Rows.Count)
       {
         var cell = Form.dgvParts.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         // This repeats the column check from the outer condition, so on the paths that reach it it
         // does not return.
-        if (cell.ColumnIndex < this.form.dgvParts.Columns.Count - (this.ColumnsFeedback?.Count ?? 0) && rowIndex < this.form.dgvParts.Rows.Count)
+        if (cell.ColumnIndex < this.form.dgvParts.Columns.Count - (this._dataGridCustomColumns?.Count ?? 0) && rowIndex < this.form.dgvParts.Rows.Count)
         {
           return;
         }
@@ -392,7 +392,7 @@ namespace Jalvavel.Forms.Plm.Analysis
     /// </summary>
     private void dgvPartsCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
-      if (e.ColumnIndex >= this.Form.dgvParts.Columns.Count - (this.ColumnsFeedback?.Count ?? 0))
+      if (e.ColumnIndex >= this.Form.dgvParts.Columns.Count - (this._dataGridCustomColumns?.Count ?? 0))
       {
         if (e.RowIndex >= 0 && e.RowIndex < this.Form.dgvParts.Rows.Count)
         {

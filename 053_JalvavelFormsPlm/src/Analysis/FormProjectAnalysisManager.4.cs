@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 						// A negative value in "Real" is displayed as "----"; only the display text
 						// changes, and the bound value stays negative. The row bound checks above
 						// keep the indexer from being reached for rows outside the grid.
-						bool flag4 = base.Form.dgvAssemblies[e.ColumnIndex, e.RowIndex].Value.ToDouble() >= 0.0;
+						bool flag4 = base.Form.dgvAssemblies.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToDouble() >= 0.0;
 						if (!flag4)
 						{
 							e.Value = "----";
@@ -103,13 +103,13 @@ namespace Jalvavel.Forms.Plm.Analysis
 			default:
 				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForProject(this._analysisFilterObj.MultipleIds);
 				break;
-			case ProjectAnalysisFilter.ContractZbId:
+			case ProjectAnalysisFilter.Contract:
 				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForContract(this._analysisFilterObj.MultipleIds);
 				break;
-			case ProjectAnalysisFilter.PhaseZbId:
+			case ProjectAnalysisFilter.Phase:
 				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForPhase(this._analysisFilterObj);
 				break;
-			case ProjectAnalysisFilter.JobZbId:
+			case ProjectAnalysisFilter.Job:
 				operation_Table = FeedbackFbkCsl_Factory.GetOperationsFeedbackForJob(this._analysisFilterObj);
 				break;
 			}
@@ -161,11 +161,11 @@ namespace Jalvavel.Forms.Plm.Analysis
 			// With the All filter only the first slot of the existing Ids is overwritten with
 			// _prjId. Project through job filters replace the whole array with the multiple ids; any
 			// other filter leaves Ids as constructed.
-			if (projectAnalysisFilter == ProjectAnalysisFilter.All)
+			if (projectAnalysisFilter == ProjectAnalysisFilter.ALL)
 			{
 				castingStockProcessArgs.Ids[0] = this._prjId;
 			}
-			else if (projectAnalysisFilter >= ProjectAnalysisFilter.ProjectZbId && projectAnalysisFilter <= ProjectAnalysisFilter.JobZbId)
+			else if (projectAnalysisFilter >= ProjectAnalysisFilter.Project && projectAnalysisFilter <= ProjectAnalysisFilter.Job)
 			{
 				castingStockProcessArgs.Ids = this._analysisFilterObj.MultipleIds;
 			}
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 		{
 			// The selected casting is cleared before any checks, so a click on a header or another
 			// column leaves no casting selected.
-			this.afvp = null;
+			this._rProject = null;
 			if (e.RowIndex < 0 || e.ColumnIndex < 0)
 			{
 				return;
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 							bool flag5 = dataGridViewLinkCell.Value.ToTrim() != Traduction.TradWord("détails");
 							if (flag5)
 							{
-								this.afvp = (dataGridView.Rows[e.RowIndex].DataBoundItem as Casting_Row);
+								this._rProject = (dataGridView.Rows[e.RowIndex].DataBoundItem as Casting_Row);
 								this.ShowDetails();
 							}
 						}

@@ -45,13 +45,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             }
             // The tracked workstation is set before the refresh so that the refresh uses the new
             // selection.
-            afzk();
+            LoadWsAndTr();
         }
 
         private void OnWorkstationLoadChanged(object sender, EventArgs e)
         {
-            agaj();
-            agal();
+            UpdateCommandsState();
+            UpdateState();
             // Both load toggles are enabled again once the load has been recomputed.
             base.Form.btnRemainWsLoad.Enabled = true;
             base.Form.btnUnsentWsLoad.Enabled = true;
@@ -66,12 +66,12 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 _workstationSelected = null;
             }
-            afzk();
+            LoadWsAndTr();
         }
 
         private void OnTabChanged(object sender, SuperTabStripSelectedTabChangedEventArgs e)
         {
-            afzl();
+            RefreshMe();
         }
 
         private bool IsTaskFilter()
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // again.
                 DataTableFilter.DefaultView.RowFilter = text;
                 // The part grid is refreshed after the view filter changes.
-                agal();
+                UpdateState();
             }
         }
 
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             }
             // When the company has no feedback types, nothing is cached and the default colour is
             // returned. The lookup is then repeated on every call.
-            return colorWhenNotFound ?? Constants.DefaultProgressQuantityColor;
+            return colorWhenNotFound ?? ValvoNia.UI.Constants.DefaultProgressQuantityColor;
         }
 
         private BindingSource GetFilterBindingSource(ref string displayMember)
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             if (base.Form.tsBtnSave.Enabled)
             {
                 afvk = true;
-                afzl();
+                RefreshMe();
             }
         }
 

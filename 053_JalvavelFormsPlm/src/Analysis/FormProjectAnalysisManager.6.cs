@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     Param.AnalysExporteFolderTraceability,
                     Param.AnalyseRptTraceabilityId,
                     Param.AnlNumPattern,
-                    _generateTracabilityWithSubfolders,
+                    IsStockManagementLink,
                     false);
             }
             else if (_analysisFilterObj.CntId > 0)
@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     Param.AnalysExporteFolderTraceability,
                     Param.AnalyseRptTraceabilityId,
                     Param.AnlNumPattern,
-                    _generateTracabilityWithSubfolders);
+                    IsStockManagementLink);
             }
         }
 
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // collapsed.
             if (b.NewExpandedValue == true)
             {
-                btnTresorerie_Click();
+                RefreshCastingGrid();
 
             }
         }
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // Only a change of the selected ids reloads the date selector. Other property changes
             // of the filter object are ignored here.
-            if (b.PropertyName == nameof(AnalysisFilterObject.Ids))
+            if (b.PropertyName == nameof(AnalysisFilterObject.MultipleIds))
             {
                 LoadDateSelector();
             }
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 case ProjectAnalysisFilter.Project:
                     retVal = GetProjectFilter();
                     break;
-                case ProjectAnalysisFilter.Company:
+                case ProjectAnalysisFilter.Contract:
                     retVal = GetContractFilter();
                     break;
                 case ProjectAnalysisFilter.Drawing:
@@ -178,10 +178,10 @@ namespace Jalvavel.Forms.Plm.Analysis
                 case ProjectAnalysisFilter.Phase:
                     retVal = GetPhaseFilter();
                     break;
-                case ProjectAnalysisFilter.Operation:
+                case ProjectAnalysisFilter.Job:
                     retVal = GetJobFilter();
                     break;
-                case ProjectAnalysisFilter.PartAndOperations:
+                case ProjectAnalysisFilter.Fabjob:
                     retVal = GetFabjobFilter();
                     break;
             }
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 // The TTS Gantt tab is shown only for the part-and-operations filter, and only
                 // when the TTS simulation feature is licensed.
-                Form.stiGanttTts.Visible = Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.PartAndOperations && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.TTSSimulationInterface);
+                Form.stiGanttTts.Visible = Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Fabjob && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.TTSSimulationInterface);
                 Form.projectBarAnalysisControl1.Initialize();
                 Form.projectStockTrackingControl1.Initialize();
                 Form.projectWsAnalysisControl1.Initialize();
@@ -356,11 +356,11 @@ namespace Jalvavel.Forms.Plm.Analysis
                     {
                         // The list is named assIds but holds workstation ids. ToInt32(0) is passed
                         // as the default for each workstation id.
-                        assIds.Add(wsrow.WsId.ToInt32(0));
+                        assIds.Add(wsrow.WS_ID.ToInt32(0));
                     }
                     dateTimeLast = FeedbackFbkCsl_Factory.GetMinMaxDateDebForPart(Form.projectAnalysisFilterSelector.Value, _analysisFilterObj.MultipleIds, assIds.ToArray());
                     // Operations are shown only for the Company and Project filters.
-                    Form.formFeebbackProdGantt.ShowOperations = Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Company || Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Project;
+                    Form.formFeebbackProdGantt.ShowOperations = Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Contract || Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Project;
 
                     Form.formFeebbackProdGantt.Param = new WorkstationProjectResourcesDataParam(Form.projectAnalysisFilterSelector.Value, _analysisFilterObj.MultipleIds);
                     // With no min/max dates returned, the Gantt keeps its current focus.
@@ -368,7 +368,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     Form.formFeebbackProdGantt.SuspendLoading = false;
                 }
 
-                else if (Form.stcInfos.SelectedTab == Form.stiGanttTts && Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.PartAndOperations)
+                else if (Form.stcInfos.SelectedTab == Form.stiGanttTts && Form.projectAnalysisFilterSelector.Value == ProjectAnalysisFilter.Fabjob)
                 {
                     // The license is checked again here, not only through the tab's visibility set
                     // above.
@@ -389,7 +389,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                         var assIds = new List<int>();
                         foreach (Ws_Row wsrow in WorkstationTable)
                         {
-                            assIds.Add(wsrow.WsId.ToInt32(0));
+                            assIds.Add(wsrow.WS_ID.ToInt32(0));
                         }
                         dateTimeLast = FeedbackFbkCsl_Factory.GetMinMaxDateDebForPart(Form.projectAnalysisFilterSelector.Value, new int[] { iId }, assIds.ToArray());
 

@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // Default label, kept when ProjectAnalysisFilter matches none of the cases below.
             String filter = ValvoNia.Base.Traduction.TradWord("Article(s)");
 
-            switch (ProjectAnalysisFilter)
+            switch (SelectedProjectAnalysisFilter)
             {
                 case ProjectAnalysisFilter.Project: filter = ValvoNia.Base.Traduction.TradWord("projet"); break;
                 case ProjectAnalysisFilter.Contract: filter = ValvoNia.Base.Traduction.TradWord("Dossier"); break;
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     ValueColumnNames = new List<String>() { "PB_POST_REQUIRE" },
                 });
             }
-            else if (e.Table is AssemblyAnalysis.AssemblyAnalysis_Table)
+            else if (e.Table is NormeLin.Plm.Analysis.AssemblyAnalysis.AssemblyAnalysis_Table)
             {
                 String assemblyTableName = SourceType.Assembly.ToString();
 
@@ -224,7 +224,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
                         }
 
-                        return NormeLin.Plm.Analysis.AssemblyAnalysis.AssemblyAnalysis_Factory.GetAssemblyProductionMonitor(oacIds);
+                        return NormeLin.Plm.Analysis.AssemblyAnalysis.AssemblyAnalysis_Factory.GetAssemblyProductionMonitor(_analysisFilterObj);
                     });
 
                 String nonCompoundName = "NonCompound";
@@ -235,10 +235,10 @@ namespace Jalvavel.Forms.Plm.Analysis
                 e.CheckSubRow.Add(assemblyTableName, true);
                 // NonCompound is a second series on the same table. It measures
                 // ASSEMBLYPOSTTOBECOMPLETE against ASSEMBLYPOSTREQUIRED.
-                e.Data.Add(nonCompoundName, new ElnoRa.Data.Alridex.LoadView(assProdView.FetchData));
+                e.Data.Add(nonCompoundName, new ElnoRa.Data.Alridex.LoadView((sourceList, rowList, partialLoad) => assProdView));
                 e.DisplayInfos.Add(nonCompoundName, new ProgressMonitorDisplayInfo()
                 {
-                    Color = Core.UI.Constants.CompletelyProducedColor,
+                    Color = ValvoNia.UI.Constants.CompletelyProducedColor,
                     Name = ValvoNia.Base.Traduction.TradWord(nonCompoundName),
                     MaxColumnNames = new List<String>() { "ASSEMBLYPOSTREQUIRED" },
                     ValueColumnNames = new List<String>() { "ASSEMBLYPOSTTOBECOMPLETE" },
@@ -311,7 +311,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
             // Columns are rebuilt before the source type changes, so the grid is laid out for the
             // new level when the rebind happens.
-            BuildProjectAnalysisColumns.Filter(Form.dgvFilter, filter, _AnalysisDrawingsStatus);
+            BuildProjectAnalysisColumns.Filter(Form.dgvFilter, filter, drawingStatusCollection);
 
             // Each level resets the filter fields for that level and binds its table type. The
             // operations tab is shown only for Project and Contract.
@@ -320,21 +320,21 @@ namespace Jalvavel.Forms.Plm.Analysis
                 case ProjectAnalysisFilter.Contract:
                     {
                         _analysisFilterObj.ResetForContract();
-                        Form.bsFilter.DataSource = typeof(ContractFilter.ContractFilter_Table);
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.ContractFilter.ContractFilter_Table);
                         Form.stiOperations.Visible = true;
                         break;
                     }
                 case ProjectAnalysisFilter.Drawing:
                     {
                         _analysisFilterObj.ResetForDrawing();
-                        Form.bsFilter.DataSource = typeof(DrawingFilter.DrawingFilter_Table);
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.DrawingFilter.DrawingFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Assembly:
                     {
                         _analysisFilterObj.ResetForAssembly();
-                        Form.bsFilter.DataSource = typeof(AssemblyFilter.AssemblyFilter_Table);
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.AssemblyFilter.AssemblyFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
@@ -342,28 +342,28 @@ namespace Jalvavel.Forms.Plm.Analysis
                     {
                         _analysisFilterObj.ResetForPart();
                         Form.stiAssemblies.Visible = false;
-                        Form.bsFilter.DataSource = typeof(PartFilter.PartFilter_Table);
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.PartFilter.PartFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Fabjob:
                     {
                         _analysisFilterObj.ResetForFabjob();
-                        Form.bsFilter.DataSource = typeof(FabjobFilter.FabjobFilter_Table);
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.FabjobFilter.FabjobFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Phase:
                     {
                         _analysisFilterObj.ResetForPhase();
-                        Form.bsFilter.DataSource = typeof(PhaseFilter.PhaseFilter_Table);
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.PhaseFilter.PhaseFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }
                 case ProjectAnalysisFilter.Job:
                     {
                         _analysisFilterObj.ResetForJob();
-                        Form.bsFilter.DataSource = typeof(JobFilter.JobFilter_Table);
+                        Form.bsFilter.DataSource = typeof(NormeLin.Plm.Analysis.JobFilter.JobFilter_Table);
                         Form.stiOperations.Visible = false;
                         break;
                     }

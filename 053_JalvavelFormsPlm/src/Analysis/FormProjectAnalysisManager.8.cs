@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 ProjectAppointment pt = mgr.ProjectAppt;
                 try
                 {
-                    DataTable dtFeedback = FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetDetailsForProjectWSPlan(pt.Level, pt.ItemId, pt.WsId, pt.StartTime, pt.EndTime);
+                    DataTable dtFeedback = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetDetailsForProjectWSPlan(pt.Level, pt.ItemId, pt.WsId, pt.StartTime, pt.EndTime);
                     if (dtFeedback != null && dtFeedback.Rows.Count > 0)
                     {
                         nodes = new List<Node>();
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // the one with the same times.
                 Appointment appt =
                     Form.formFeebbackProdGantt.scheduleDotNetBar.CalendarModel.Appointments.FirstOrDefault(
-                        appointment => appointment.OwnerKey == ((ProjectAppointment)mgr.CurrentAppointment).WsId.ToString());
+                        appointment => appointment.OwnerKey == ((ProjectAppointment)mgr.ProjectAppt).WsId.ToString());
                 if (appt != null)
                 {
                     // The list is materialised before clearing selection so that changing

@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // Only the first link row returned for the company is read; when there is none,
                 // lnkId stays -1 and the export parameters stay null, but a result is still
                 // produced with the empty database.
-                using (DbDataReader reader = Link_Factory.drLinkForCompany(cpyId, LinkType.FabJobSimulation, (ConnectionFlavorBase)null, new Tuple<string, string>(ResourceStrings.Get(553487), ResourceStrings.Get(553548))))
+                using (DbDataReader reader = Link_Factory.drLinkForCompany(cpyId, LinkType.FabJobSimulationExport, (ConnectionFlavorBase)null, new Tuple<string, string>(ResourceStrings.Get(553487), ResourceStrings.Get(553548))))
                 {
                     if (reader.Read())
                     {

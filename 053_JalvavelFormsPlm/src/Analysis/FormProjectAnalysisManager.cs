@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // it.
             if (Param.PartChecking && projectAnalysisFilter.HasValue)
             {
-                if (_analysisFilterObj.MultipleIds != null && _analysisFilterObj.MultipleIds.Length > 0 && projectAnalysisFilter.Value == ProjectAnalysisFilter.Cast)
+                if (_analysisFilterObj.MultipleIds != null && _analysisFilterObj.MultipleIds.Length > 0 && projectAnalysisFilter.Value == ProjectAnalysisFilter.Fabjob)
                 {
                     // For the Cast level with several ids, update mode needs at least one fabjob
                     // with a positive MEF_CHK_PROD. A null value counts as 0 and so does not
@@ -206,13 +206,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             }
             // The key must match the one used in BeforeClose so the saved selection round-trips.
             // It is read here, before the drawing-status branch that applies it.
-            var SelectedItemTagValue = Form.projectMgrStateFilterSelector.GetLastSelectionUser(this.Form.Name + ValvoNia.Base.Convert.Decode64("X1R5cGU="));
+            var SelectedItemTagValue = Form.projectMgrStateFilterSelector.GetLastSelectionUser(this.Form.Name + Decode64("X1R5cGU="));
 
             if (Param.DrawingStatus)
             {
                 drawingStatusCollection = NormeLin.Base.Param.Param_Factory.GetDrawingStatusCollection();
                 SP_Traduction.TradProjectStatusTypeCollection(drawingStatusCollection);
-                Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.Object;
+                Form.projectMgrStateFilterSelector.Mode = ProjectManagerStateFilterSelectorMode.ProjectAnalysis;
                 Form.projectMgrStateFilterSelector.Visible = true;
                 Form.projectMgrStateFilterSelector.SetSelectedValues(SelectedItemTagValue);
             }
@@ -227,7 +227,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // A level given by the caller always takes precedence over the user's saved choice.
             if (!projectAnalysisFilter.HasValue)
             {
-                projectAnalysisFilter = Form.projectAnalysisFilterSelector.GetLastSelectionUser(this.Form.Name + ValvoNia.Base.Convert.Decode64("X0F1dEZpbA=="));
+                projectAnalysisFilter = Form.projectAnalysisFilterSelector.GetLastSelectionUser(this.Form.Name + Decode64("X0F1dEZpbA=="));
             }
 
             if (Param.Contract)
@@ -235,17 +235,17 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // This comparison relies on the enum's declared order. Any level above Prjid is
                 // only valid while the additional filters are shown, otherwise it falls back to
                 // Prjid. A missing value also falls back.
-                if (!projectAnalysisFilter.HasValue || (Form.projectAnalysisFilterSelector.AdditionalFiltersShown == false  && projectAnalysisFilter.Value > ProjectAnalysisFilter.Prjid))
+                if (!projectAnalysisFilter.HasValue || (Form.projectAnalysisFilterSelector.AdditionalFiltersShown == false  && projectAnalysisFilter.Value > ProjectAnalysisFilter.Project))
                 {
-                    projectAnalysisFilter = ProjectAnalysisFilter.Prjid;
+                    projectAnalysisFilter = ProjectAnalysisFilter.Project;
                 }
             }
             else
             {
                 // Without contracts, the ceiling and fallback are Cntid instead of Prjid.
-                if (!projectAnalysisFilter.HasValue || (Form.projectAnalysisFilterSelector.AdditionalFiltersShown == false && projectAnalysisFilter.Value > ProjectAnalysisFilter.Cntid))
+                if (!projectAnalysisFilter.HasValue || (Form.projectAnalysisFilterSelector.AdditionalFiltersShown == false && projectAnalysisFilter.Value > ProjectAnalysisFilter.Contract))
                 {
-                    projectAnalysisFilter = ProjectAnalysisFilter.Cntid;
+                    projectAnalysisFilter = ProjectAnalysisFilter.Contract;
                 }
             }
 
@@ -278,13 +278,13 @@ namespace Jalvavel.Forms.Plm.Analysis
             var array = new ValvoNia.Base.WorkstationType.WsType[]
            {
                 ValvoNia.Base.WorkstationType.WsType.Shearing,
-                ValvoNia.Base.WorkstationType.WsType.CAD,
+                ValvoNia.Base.WorkstationType.WsType.Cad,
                 ValvoNia.Base.WorkstationType.WsType.Building,
-                ValvoNia.Base.WorkstationType.WsType.Tooling,
+                ValvoNia.Base.WorkstationType.WsType.Tools,
                 ValvoNia.Base.WorkstationType.WsType.Cutting,
                 ValvoNia.Base.WorkstationType.WsType.Machining,
                 ValvoNia.Base.WorkstationType.WsType.Welding,
-                ValvoNia.Base.WorkstationType.WsType.Coating,
+                ValvoNia.Base.WorkstationType.WsType.PaintBooth,
                 ValvoNia.Base.WorkstationType.WsType.Bending,
                 ValvoNia.Base.WorkstationType.WsType.Finish,
                 ValvoNia.Base.WorkstationType.WsType.Msn
@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             Form.formFeebbackProdGantt.ResourcesData = loader;
             // The simulation Gantt only receives resources when the licence grants the feature.
             // Otherwise its ResourcesData stays as it was.
-            if (Licensing.Manager.HaveAutorisation(Features.TTSSimulationInterface))
+            if (VelviLor.Manager.HaveAutorisation(Features.TTSSimulationInterface))
             {
                 var loader2 = new WorkstationFabjobEntityResourcesData();
                 loader2.Load(WorkstationTable);
@@ -345,8 +345,8 @@ namespace Jalvavel.Forms.Plm.Analysis
                 // not saved over the user's own last choice.
                 if (!IsModeUpdate())
                 {
-                    Form.projectMgrStateFilterSelector.SaveLastSelectionUser(this.Form.Name + ValvoNia.Base.Convert.Decode64("X1R5cGU="));
-                    Form.projectAnalysisFilterSelector.SaveLastSelectionUser(this.Form.Name + ValvoNia.Base.Convert.Decode64("X0F1dEZpbA=="));
+                    Form.projectMgrStateFilterSelector.SaveLastSelectionUser(this.Form.Name + Decode64("X1R5cGU="));
+                    Form.projectAnalysisFilterSelector.SaveLastSelectionUser(this.Form.Name + Decode64("X0F1dEZpbA=="));
                 }
                 // Pending analysis loading is cancelled so it does not keep running against a
                 // closing form.

@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
                 SpDatabase.Add(resourceTable);
                 SpDatabase.Add(employeeTable);
-                SpDatabase.AddDependency(employeeTable, new string[] { NormeLin.Base.Employee.Employee_Row.EMP_IDDescriptor }, resourceTable, new string[] { Resource_Row.EMP_IDDescriptor }, NormeLin.Base.Employee.Employee_Row.EMP_FULL_NAMEDescriptor);
+                SpDatabase.AddDependency(employeeTable, new string[] { nameof(NormeLin.Base.Employee.Employee_Row.EMP_ID) }, resourceTable, new string[] { Resource_Row.EMP_IDDescriptor }, nameof(NormeLin.Base.Employee.Employee_Row.EMP_FULL_NAME));
 
                 tableData.LoadEmp(resourceTable);
 

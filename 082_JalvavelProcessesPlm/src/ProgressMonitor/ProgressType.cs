@@ -38,6 +38,10 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         PositiveInductor = 109, // chosen
         // (s33, shp) other-version kinds 053's main shipping manager gives its progress columns; own values (chosen).
         ProgressMonitor = 110,
-        Progress = 111
+        Progress = 111,
+        // (s34, ana) other-version kinds 053's project analysis screen gives its progress views (a percent with a bar, a real-time
+        // value); own values (chosen).
+        PercentWithBar = 112, // chosen
+        RealTime = 113, // chosen
     }
 }

@@ -2101,6 +2101,8 @@ namespace ValvoNia.Base.Enums
         Natural = 69, // chosen
         // Other-version member that 053's bundle-tracking screen (FormBundleTrackingManager) gives its unit converter; own value.
         Amount = 70, // chosen
+        // (s34, ana) other-version member: the unit type 053's project analysis screen gives its unit converter; own value (chosen).
+        MachinePart = 71, // chosen
     };
 
     /// <summary>

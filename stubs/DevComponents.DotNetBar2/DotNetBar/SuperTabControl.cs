@@ -67,6 +67,12 @@ namespace DevComponents.DotNetBar
         /// <summary>The look of the tabs (held).</summary>
         public eSuperTabStyle TabStyle { get; set; }
 
+        /// <summary>The fixed size of the tabs, 0 for a size that follows the text (held).</summary>
+        public Size FixedTabSize { get; set; }
+
+        /// <summary>The side of the control the tabs stand on (held; the stand-in shows them on top).</summary>
+        public eTabStripAlignment TabAlignment { get; set; } = eTabStripAlignment.Top;
+
         public event EventHandler<SuperTabStripSelectedTabChangingEventArgs> SelectedTabChanging;
 
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;

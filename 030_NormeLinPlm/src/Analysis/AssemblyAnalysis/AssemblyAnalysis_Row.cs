@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
     /// property is read-only to the grid and the row can never be deleted.
     /// </summary>
     [DebuggerDisplay("{this.DisplayName}, ASS_QTY={this.ASS_QTY}")]
-    public class AssemblyAnalysis_Row : Row, IExpandObject, IReadOnlyPropertyObject, SOLVEVAN_ProgressMonitorRow, IDisposable, INotifyPropertyChanged
+    public partial class AssemblyAnalysis_Row : Row, IExpandObject, IReadOnlyPropertyObject, SOLVEVAN_ProgressMonitorRow, IDisposable, INotifyPropertyChanged
     {
         private Dictionary<string, ProgressMonitorData> localProgressMonitor;
         protected bool isDisposed;

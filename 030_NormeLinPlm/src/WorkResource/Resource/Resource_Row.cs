@@ -11,7 +11,7 @@ namespace NormeLin.Plm.WorkResource.Resource
     /// Wraps a resource row and adds scheduling helpers plus an optional link to another row that
     /// follows changes to the time gap.
     /// </summary>
-    public class Resource_Row : Row
+    public partial class Resource_Row : Row
     {
         /// <summary>
         /// Row lié gestionnaire uniquement utilisé lors du changement du TIME_GAP
