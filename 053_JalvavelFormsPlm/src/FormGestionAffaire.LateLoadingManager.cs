@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				// The result is kept in cuf because the PartView_Table branch reuses it; a part
 				// view requested before any Part_Table load gets no details.
-				filterView = Part_Factory.GetAdditionalsInformationsForParts(pceIds, e.Connection);
+				filterView = Part_Factory.GetAdditionalsInformationsForParts(pceIds, (ConnectionMsSql)e.Connection);
 				DataView download = new DataView(filterView.ToTable());
 				AddDetails(e, download);
 				// The same DataView is registered under both part_documents and part_defects, so
@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(ass.ASS_ID.ToInt32(0));
 				}
 
-				var dv = NormeLin.Plm.Assembly.Assembly_Factory.GetAdditionalsInformationsForAssemblies(ids, e.Connection);
+				var dv = NormeLin.Plm.Assembly.Assembly_Factory.GetAdditionalsInformationsForAssemblies(ids, (ConnectionMsSql)e.Connection);
 				AddAdditionalsInformations(e, dv);
 				AddDetails(e, dv);
 			}
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(drawing.DWG_ID.ToInt32(0));
 				}
 
-				var dv = Drawing_Factory.GetAdditionalsInformationsForDrawings(ids, e.Connection);
+				var dv = Drawing_Factory.GetAdditionalsInformationsForDrawings(ids, (ConnectionMsSql)e.Connection);
 				AddAdditionalsInformations(e, dv);
 				AddDetails(e, dv);
 			}
@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(project.COM_ID.ToInt32(0));
 				}
 
-				var dv = Project_Factory.GetAdditionalsInformationsForProjects(ids, e.Connection);
+				var dv = Project_Factory.GetAdditionalsInformationsForProjects(ids, (ConnectionMsSql)e.Connection);
 				AddAdditionalsInformations(e, dv);
 				AddDetails(e, dv);
 
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm
 				// information.
 				if (this.IsExternalUser().Item1)
 				{
-					var periods = FbkTypPrdScd_Factory.GetSchedulingPeriodForProjects(ids, e.Connection);
+					var periods = FbkTypPrdScd_Factory.GetSchedulingPeriodForProjects(ids, (ConnectionMsSql)e.Connection);
 					AddSchedulingPeriods(e, periods);
 				}
 			}
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(contract.CNT_ID.ToInt32(0));
 				}
 
-				var dv = Contract_Factory.GetAdditionalsInformationsForContracts(ids, e.Connection);
+				var dv = Contract_Factory.GetAdditionalsInformationsForContracts(ids, (ConnectionMsSql)e.Connection);
 				AddAdditionalsInformations(e, dv);
 				AddDetails(e, dv);
 			}
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(job.JOB_ID.ToInt32(0));
 				}
 
-				var dv = Job_Factory.GetAdditionalsInformationsForJob(ids, e.Connection);
+				var dv = Job_Factory.GetAdditionalsInformationsForJob(ids, (ConnectionMsSql)e.Connection);
 				// Jobs get additional information but no details, unlike parts, assemblies,
 				// drawings, projects and contracts.
 				AddAdditionalsInformations(e, dv);
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(phase.FAS_ID.ToInt32(0));
 				}
 
-				var dv = Phase_Factory.GetAdditionalsInformationsForPhase(ids, e.Connection);
+				var dv = Phase_Factory.GetAdditionalsInformationsForPhase(ids, (ConnectionMsSql)e.Connection);
 				// Phases, like jobs, get additional information only.
 				AddAdditionalsInformations(e, dv);
 			}
@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm
 				// inside this branch.
 				if (this.IsExternalUser().Item1)
 				{
-					var dv = NormeLin.Plm.Feedback.FbkTypPrdScd.FbkTypPrdScd_Factory.GetSchedulingPeriodForDrawings(ids.ToList(), e.Connection);
+					var dv = NormeLin.Plm.Feedback.FbkTypPrdScd.FbkTypPrdScd_Factory.GetSchedulingPeriodForDrawings(ids.ToList(), (ConnectionMsSql)e.Connection);
 					AddSchedulingPeriods(e, dv);
 				}
 			}
@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Plm
 
 				if (this.IsExternalUser().Item1)
 				{
-					var dv = FbkTypPrdScd_Factory.GetSchedulingPeriodForProjects(ids.ToList(), e.Connection);
+					var dv = FbkTypPrdScd_Factory.GetSchedulingPeriodForProjects(ids.ToList(), (ConnectionMsSql)e.Connection);
 					AddSchedulingPeriods(e, dv);
 				}
 			}
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm
 
 				if (this.IsExternalUser().Item1)
 				{
-					var dv = FbkTypPrdScd_Factory.GetSchedulingPeriodForJobs(ids.ToList(), e.Connection);
+					var dv = FbkTypPrdScd_Factory.GetSchedulingPeriodForJobs(ids.ToList(), (ConnectionMsSql)e.Connection);
 					AddSchedulingPeriods(e, dv);
 				}
 			}
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm
 
 				if (this.IsExternalUser().Item1)
 				{
-					var dv = FbkTypPrdScd_Factory.GetSchedulingPeriodForPhases(ids.ToList(), e.Connection);
+					var dv = FbkTypPrdScd_Factory.GetSchedulingPeriodForPhases(ids.ToList(), (ConnectionMsSql)e.Connection);
 					AddSchedulingPeriods(e, dv);
 				}
 			}
@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(ass.ASS_ID.ToInt32(0));
 				}
 
-				var dv = NormeLin.Plm.Assembly.Assembly_Factory.GetAreProductsInAssembly(ids, e.Connection);
+				var dv = NormeLin.Plm.Assembly.Assembly_Factory.GetAreProductsInAssembly(ids, (ConnectionMsSql)e.Connection);
 				Add(e, dv);
 			}
 			else if (e.Table is Drawing_Table)
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(drawing.DWG_ID.ToInt32(0));
 				}
 
-				var dv = NormeLin.Plm.Drawing.Drawing_Factory.GetAreProductsInDrawing(ids, e.Connection);
+				var dv = NormeLin.Plm.Drawing.Drawing_Factory.GetAreProductsInDrawing(ids, (ConnectionMsSql)e.Connection);
 				Add(e, dv);
 			}
 			else if (e.Table is Project_Table)
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm
 					ids.Add(project.COM_ID.ToInt32(0));
 				}
 
-				var dv = Project_Factory.GetAreProductsInProject(ids, e.Connection);
+				var dv = Project_Factory.GetAreProductsInProject(ids, (ConnectionMsSql)e.Connection);
 				Add(e, dv);
 			}
 		}

@@ -131,13 +131,13 @@ namespace Jalvavel.Forms.Plm
                             case 20:
                                 // Returns true (stop loading) only when the user picks Cancel; OK
                                 // lets the change go on.
-                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le bon de commande est cloturé(E).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("Bon de commande"), ValvoNia.Base.Enums.SP_Message_Image.Warning_OK_Cancel, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
+                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le bon de commande est cloturé(E).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("Bon de commande"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                             // Gelé
                             case 60:
-                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le bon de commande est gelé(G).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("Bon de commande"), ValvoNia.Base.Enums.SP_Message_Image.Warning_OK_Cancel, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
+                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le bon de commande est gelé(G).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("Bon de commande"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                             // Non ouvert
                             case 70:
-                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le bon de commande n'a pas été ouvert(o).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("Bon de commande"), ValvoNia.Base.Enums.SP_Message_Image.Warning_OK_Cancel, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
+                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le bon de commande n'a pas été ouvert(o).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("Bon de commande"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                         }
                     }
                 }
@@ -166,13 +166,13 @@ namespace Jalvavel.Forms.Plm
                         {
                             // Clôturé
                             case 20:
-                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le dessin est cloturé(E).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("dessin"), ValvoNia.Base.Enums.SP_Message_Image.Warning_OK_Cancel, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
+                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le dessin est cloturé(E).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("dessin"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                             // Gelé
                             case 60:
-                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le dessin est gelé(G).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("dessin"), ValvoNia.Base.Enums.SP_Message_Image.Warning_OK_Cancel, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
+                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le dessin est gelé(G).\nLe mofidier ?"), ValvoNia.Base.Traduction.TradWord("dessin"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                             // Non ouvert
                             case 70:
-                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le dessin n'a pas été ouvert(o).\nle mofidier ?"), ValvoNia.Base.Traduction.TradWord("dessin"), ValvoNia.Base.Enums.SP_Message_Image.Warning_OK_Cancel, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
+                                return ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("Attention, le dessin n'a pas été ouvert(o).\nle mofidier ?"), ValvoNia.Base.Traduction.TradWord("dessin"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.Cancel;
                         }
                     }
                 }

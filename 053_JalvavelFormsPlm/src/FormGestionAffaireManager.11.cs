@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					// Selected locked projects are passed on with the translated Unlocked status
 					// and the value 40.
-					ChangeStatusProject(selectedProjects, DrawingStatus.Unlocked.GetTrad(), 40);
+					ChangeStatusProject(selectedProjects, DrawingStatus.AProduire.GetTrad(), 40);
 				}
 			}
 		}
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				if (selectedDrawings.Count > 0)
 				{
-					DrawingStatusClick(selectedDrawings, DrawingStatus.Unlocked.GetTrad(), 40);
+					DrawingStatusClick(selectedDrawings, DrawingStatus.AProduire.GetTrad(), 40);
 				}
 			}
 		}

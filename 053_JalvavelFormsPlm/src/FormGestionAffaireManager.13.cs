@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm
             RotationType rotationType = RotationType.None;
             if (dho(sender) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
-                if (currentLevel == Level.gestionaire)
+                if (currentLevel == Level.Part)
                 {
                     try
                     {
@@ -288,7 +288,7 @@ namespace Jalvavel.Forms.Plm
                 List<PartView_Row> pvrBradavan = new List<PartView_Row>();
 
 
-                if (currentLevel == Level.gestionaire)
+                if (currentLevel == Level.Part)
                 {
 
                     foreach (DataGridViewRow item in Form.dgvPart.SelectedRow)
@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm
                 List<PartView_Row> pvrBradavan = new List<PartView_Row>();
 
 
-                if (currentLevel == Level.gestionaire)
+                if (currentLevel == Level.Part)
                 {
 
 

@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm
                     NormeLin.Plm.Drawing.Drawing_Row drawing = Form.dgvDrawing.SelectedRow[i].DataBoundItem as NormeLin.Plm.Drawing.Drawing_Row;
                     // Drawings whose BOO_PRODUCT converts to 1 are left out of the check.
                     if (drawing != null)
-                        if (Extensions.ObjectExtensions.ToInt32(drawing.BOO_PRODUCT) != 1)
+                        if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drawing.BOO_PRODUCT) != 1)
                             Rows.Add(drawing);
                 }
                 if (Rows.Count > 0)
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     NormeLin.Plm.AssemblyView.AssemblyView_Row drawing = Form.dgvAssembly.SelectedRow[i].DataBoundItem as NormeLin.Plm.AssemblyView.AssemblyView_Row;
                     if (drawing != null)
-                        if (Extensions.ObjectExtensions.ToInt32(drawing.BOO_PRODUCT) != 1)
+                        if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drawing.BOO_PRODUCT) != 1)
                             Rows.Add(drawing.GetAssemblyRow());
                 }
                 if (Rows.Count > 0)
@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // MultiThreading wraps the assembly grid, so the background delete can reach
                     // the selected rows through it.
-                    MultiThreading = new MultiThreading(this.Form.dgvAssembly);
+                    m_CtlMultiThreading = new MultiThreading(this.Form.dgvAssembly);
                     TabAssemblySynchroWs = new BackGroundWorkerForm(false, false, false);
                     TabAssemblySynchroWs.Text = "Supprimer un composant en cours ...";
                     TabAssemblySynchroWs.WorkerSupportsCancellation = true;
@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm
                     // these fields still being set once this method has returned.
                     TabAssemblySynchroWs.Dispose();
                     TabAssemblySynchroWs = null;
-                    MultiThreading = null;
+                    m_CtlMultiThreading = null;
                 }
             }
 
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm
 
             if (currentLevel == ValvoNia.Base.Enums.Level.Part && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem && PartRelation != null && PartList != null &&  Form.dgvPart.SelectedRow.Count > 0)
             {
-                MultiThreading = new MultiThreading(this.Form.dgvPart);
+                m_CtlMultiThreading = new MultiThreading(this.Form.dgvPart);
                 TabPrtSynchroWs = new BackGroundWorkerForm(false, false, false);
                 TabPrtSynchroWs.Text = "Supprimer un composant en cours ...";
                 TabPrtSynchroWs.WorkerSupportsCancellation = true;
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm
                 // afterwards.
                 TabPrtSynchroWs.Dispose();
                 TabPrtSynchroWs = null;
-                MultiThreading = null;
+                m_CtlMultiThreading = null;
             }
             this.SuspendBindingNormeLinBase = false;
         }
@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Plm
                     // Levels other than Part send the title-block sync through the matching check
                     // button, so it takes the same path as a manual check, with SyncTitreBloc as
                     // the filter.
-                    switch (Level)
+                    switch (currentLevel)
                     {
                         case ValvoNia.Base.Enums.Level.Project:
                             Form.btnCheckProject.RaiseCheckPart(ValvoNia.Base.Enums.CheckPartFilter.SyncTitreBloc);
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm
             if (componentSearchManager == null)
             {
                 componentSearchManager = new FormComponentSearchManager(this.Select2, this.SelectPhase2, this.Form.btnShowPhases.Checked, Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem);
-                componentSearchManager.OnFormClosed += OnCloseSearch;
+                componentSearchManager.OnFormClosed += OnComponentSearchFormClosed;
             }
             componentSearchManager.Load();
             componentSearchManager.ShowDialog();

@@ -195,10 +195,10 @@ namespace Jalvavel.Forms.Plm
         {
             // Only runs when the check passes and the contract tab is selected; otherwise the
             // click does nothing and nothing is saved or refreshed.
-            if (this.CheckValide(sender) && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
+            if (this.dho(sender) && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
             {
                 // Conversion is offered only at the App level of cpi.
-                if (currentLevel == Level.App)
+                if (currentLevel == Level.Part)
                 {
                     try
                     {

@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
                 // receives null in that case.
                 List<int> TableIds = null;
                 ValvoNia.Base.Enums.Level Level;
-                Level? selectedLevel = this.SelectedLevel;
+                Level? selectedLevel = ((Jalvavel.Processes.Plm.PartAction.IPartActionContext)this).SelectedLevel;
                 // Value throws InvalidOperationException when no level is selected. The outer
                 // catch then shows it as an error message.
                 Level = selectedLevel.Value;
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm
                             ElnoRa.MessageBox.Show(
                                 ValvoNia.Base.Traduction.TradWord(TraductionFrance.PART_NOT_UPDATED),
                                 ValvoNia.Base.Traduction.TradWord(TraductionFrance.INFORMATION),
-                                ValvoNia.Base.Enums.SP_Message_Image.INFORMATION,
+                                ValvoNia.Base.Enums.SP_Message_Image.Information,
                                 affectToolingsByShortCodeProcess.GetMessage());
                         }
                     }

@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm
                     int id = projectRow.COM_ID.ToInt32();
                     Function f = new Function();
                     f.TypeFunction = typeof(FormMainShippingManager);
-                    var subcontractingFilter = SubcontractingFilter.FollowUp;
+                    var subcontractingFilter = SubcontractingFilter.Project;
                     // The order of the parameters matters: the follow-up filter goes first and the
                     // project id second, and the shipping manager reads them in that order.
                     f.Parameter = new object[]
@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm
                     managedForm = SendRibbonDroitManager(f);
                     if (managedForm != null)
                         managedForm.SpDisposing +=
-                            ChildForm_SpDisposing; // message retour
+                            OnChildFormDisposing; // message retour
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm
                         managedForm = SendRibbonDroitManager(function);
                         if (managedForm != null)
                             managedForm.SpDisposing +=
-                                ChildForm_SpDisposing; // message retour
+                                OnChildFormDisposing; // message retour
                     }
                 }
                 else

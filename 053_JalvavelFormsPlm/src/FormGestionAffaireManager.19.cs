@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm
 
                             var action = new AddWeldingSymbolsAssemblyAction(this, optionsManager.WeldingsOptions);
 
-                            action.MultiAssemblyChecking += Actions_MultiAssemblyChecking;
+                            action.MultiAssemblyChecking += ActionAssembly_MultiAssemblyChecking;
                             using (var formProcess = new FormProcess(action, false, true, false, false))
                             {
                                 // The message appears only when the result is an
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm
                                 }
                                 // The handler is detached before the action goes out of scope, so
                                 // a later click does not leave a second subscription on it.
-                                action.MultiAssemblyChecking -= Actions_MultiAssemblyChecking;
+                                action.MultiAssemblyChecking -= ActionAssembly_MultiAssemblyChecking;
                             }
 
                             SuspendBindingNormeLinBase = false;
@@ -206,7 +206,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The drafting window opens only at the Affaire level, with modification
                     // rights and a saved record (ID > 0).
-                    if (partFunction.bModification && currentLevel == Level.Affaire && partElement.ID > 0)
+                    if (partFunction.bModification && currentLevel == Level.Part && partElement.ID > 0)
                     {
                         PrepareOpeningForm();
                         oMenuPlan();
@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // The project viewer opens only at the Projet level, with modification
                         // rights on cry and a saved project (ID > 0).
-                        if (projectFunction.bModification && currentLevel == Level.Projet && projectElement.ID > 0)
+                        if (projectFunction.bModification && currentLevel == Level.Project && projectElement.ID > 0)
                         {
                             PrepareOpeningForm();
                             Function ProjectDetailFunction = new Function();

@@ -86,17 +86,17 @@ namespace Jalvavel.Forms.Plm
             // only mode 1 sets the production title and help id.
             if (mode == 0) {
                 #region ProjectManager
-                mode = ProjectManagerMode.ProjectManager;
+                this.mode = ProjectManagerMode.ProjectManager;
                 #endregion
             } else if (mode == 1) {
                 #region ProductionManager
-                mode = ProjectManagerMode.ProductionManager;
+                this.mode = ProjectManagerMode.ProductionManager;
                 Form.Titre = R.ProjectProducation;
                 this.Form.HelpId = 40;
                 #endregion
             } else if(mode == 2) {
                 #region ProjectManager
-                mode = ProjectManagerMode.ProjectManager;
+                this.mode = ProjectManagerMode.ProjectManager;
                 Form.Titre = R.ProjectProject;
                 #endregion
             } else {
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm
                 !ModuleManager.Manager.HaveModule(Features.PartManager));
 
             #region Gestion des preferences utilisateur
-            this.Form.btnArcdProjects.Visible = Param.ArcManagement == ArchiveManagement.WithZipManagement;
+            this.Form.btnArcdProjects.Visible = Param.ArcManagement == ArchiveManagement.Enabled;
             #endregion
 
             #region dgvContract
@@ -414,7 +414,7 @@ namespace Jalvavel.Forms.Plm
                 this.mode == ProjectManagerMode.ProductionManager;
 
             this.Form.btnEditerPriorites.Visible =
-                Param.ProdPriorityMode != PriorityMode.Off;
+                Param.ProdPriorityMode != ProdPriorityMode.None;
 
             // Priorities are shown according to the priority mode but can only be edited with
             // project-manager modification rights.

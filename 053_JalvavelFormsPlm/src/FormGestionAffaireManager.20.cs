@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm
                 base.SuspendBindingNormeLinBase = true;
                 // Only a part-level row (PART_FATHER) with a positive ID can be opened, and only
                 // when the user holds modification rights.
-                if (projectFunction != null && projectFunction.bModification && currentLevel == Level.PART_FATHER && drawingElement.ID > 0)
+                if (projectFunction != null && projectFunction.bModification && currentLevel == Level.Drawing && drawingElement.ID > 0)
                 {
                     ClearSelectionMetaData();
                     Function function = new Function
@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm
                 base.SuspendBindingNormeLinBase = true;
                 // The assembly opens only at ASSEMBLY_FATHER level with a positive ID and when
                 // both csc and cymerel are set and cymerel grants modification.
-                if (csc != null && partFunction != null && partFunction.bModification && currentLevel == Level.ASSEMBLY_FATHER && partElement.ID > 0)
+                if (csc != null && partFunction != null && partFunction.bModification && currentLevel == Level.Part && partElement.ID > 0)
                 {
                     ClearSelectionMetaData();
                     // Built from csc with creation and deletion turned off, so the assembly window
@@ -134,7 +134,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Reloads only when the contract tab is shown and the level is an assembly, and
                 // never during program shutdown.
-                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && currentLevel == Level.ASSEMBLY_FATHER && !SpFormRibbonDroitManager.ProgramClosing)
+                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && currentLevel == Level.Part && !SpFormRibbonDroitManager.ProgramClosing)
                 {
                     ReloadCurrentLevel();
                 }
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // The viewer is opened from part level, but a reload also happens at project
                 // level.
-                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && (currentLevel == Level.PROJECT || currentLevel == Level.PART_FATHER) && !SpFormRibbonDroitManager.ProgramClosing)
+                if (base.Form.tabStripGeneral.SelectedTab == base.Form.ContratTabItem && (currentLevel == Level.Project || currentLevel == Level.Drawing) && !SpFormRibbonDroitManager.ProgramClosing)
                 {
                     ReloadCurrentLevel();
                 }

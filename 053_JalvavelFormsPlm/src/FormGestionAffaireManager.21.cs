@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm
 								// Binding is suspended only while the process runs and is restored
 								// before the grid is refreshed.
 								base.SuspendBindingNormeLinBase = true;
-								formProcess = new FormProcess(new ContourAnalysisAction(this, ContourAnalysisMode.Analyse), false, true, false, false);
+								formProcess = new FormProcess(new ContourAnalysisAction(this, ContourAnalysisMode.RunAnalysis), false, true, false, false);
 								try
 								{
 									// The process form is disposed as soon as this call returns,
@@ -91,7 +91,7 @@ namespace Jalvavel.Forms.Plm
 					else
 					{
 						base.SuspendBindingNormeLinBase = true;
-						FormProcess formProcess2 = new FormProcess(new ContourAnalysisAction(this, ContourAnalysisMode.Analyse), false, true, false, false);
+						FormProcess formProcess2 = new FormProcess(new ContourAnalysisAction(this, ContourAnalysisMode.RunAnalysis), false, true, false, false);
 						try
 						{
 							formProcess2.RunWorkerAsync();

@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm
                     // known, the screen jumps straight to it.
                     if (contractElement != null && contractElement.ID != -1)
                     {
-                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, contractElement, new Element(), new Element(), new Element(), new Element(), false);
+                        Select(ValvoNia.Base.Enums.Level.Contract, contractElement, new Element(), new Element(), new Element(), new Element(), false);
                     }
 
                     else if (projectElement != null && projectElement.ID != -1)
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm
                         // cpw is rebuilt from that contract's name and ID with a null project
                         // GUID, so the jump targets the contract level.
                         contractElement.Set(currentContract.CNT_NAM.ToString(), ProjectGuid.Null, currentContract.CNT_ID.ToInt32());
-                        Select(ValvoNia.Base.Enums.Level.ProjectEdit, contractElement, new Element(), new Element(), new Element(), new Element(), false);
+                        Select(ValvoNia.Base.Enums.Level.Contract, contractElement, new Element(), new Element(), new Element(), new Element(), false);
                     }
                 }
             }

@@ -191,12 +191,12 @@ namespace Jalvavel.Forms.Plm
                     }
                     else
                     {
-                        ElnoRa.MessageBox.Show(Traduction.TradWord(aps.aicm(110675)), aps.aicm(110660), ValvoNia.Base.Enums.SP_Message_Image.Stop, MessageBoxButtons.OK);
+                        ElnoRa.MessageBox.Show(Traduction.TradWord(aps.aicm(110675)), aps.aicm(110660), ValvoNia.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
                     }
                 }
                 else
                 {
-                    ElnoRa.MessageBox.Show(Traduction.TradWord(aps.aicm(110766)), aps.aicm(110660), ValvoNia.Base.Enums.SP_Message_Image.Stop, MessageBoxButtons.OK);
+                    ElnoRa.MessageBox.Show(Traduction.TradWord(aps.aicm(110766)), aps.aicm(110660), ValvoNia.Base.Enums.SP_Message_Image.Error, MessageBoxButtons.OK);
                 }
             }
             return null;

@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm
 				var mode = (ConvertMode)paramTable[0];
 				var temp_0 = 0;
 
-				if (mode == ConvertMode.Plate)
+				if (mode == ConvertMode.FlatStdToPlate)
 				{
 					Log.WriteLog(LogEventType.Information, aps.aicm(110747), aps.aicm(110793));
 				}
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm
 						
 						// Only Standard and Plate do any work; any other mode only writes the
 						// start and end log lines, which use the non-plate messages.
-						if (mode == ConvertMode.Standard)
+						if (mode == ConvertMode.PlateToFlatStd)
 						{
 							// check if part can has standard recipe
 							if (this.partViewTable.CanBuildFlatStd(temp_data))
@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm
 							}
 						}
 
-						else if (mode == ConvertMode.Plate)
+						else if (mode == ConvertMode.FlatStdToPlate)
 						{
 							// Check if part can has plate recipe
 							if (this.partViewTable.CanBuildPlate(temp_data))
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm
 						}
 					}
 				}
-				if (mode == ConvertMode.Plate)
+				if (mode == ConvertMode.FlatStdToPlate)
 				{
 					Log.WriteLog(LogEventType.Information, aps.aicm(114455), aps.aicm(110793));
 				}
@@ -152,10 +152,10 @@ namespace Jalvavel.Forms.Plm
 		{
 			SubAssemblyOptions temp_onthefly_options = e.Argument as SubAssemblyOptions;
 			
-			// With no options passed in, options built from SubAssemblyTool.None are used.
+			// With no options passed in, options built from SubAssemblyTool.NONE are used.
 			if (temp_onthefly_options == null)
 			{
-				temp_onthefly_options = SubAssemblyOptions.FromParam(SubAssemblyTool.None);
+				temp_onthefly_options = SubAssemblyOptions.FromParam(SubAssemblyTool.NONE);
 			}
 			var temp_0 = 0;
 			for (int temp_index = this.Form.dgvPart.SelectedRow.Count - 1; temp_index >= 0; temp_index--)
@@ -366,7 +366,7 @@ namespace Jalvavel.Forms.Plm
 									up.ID = row.PCE_ID.ToInt32(0);
 									// Every queued part is exported at level ZEC and flagged as
 									// needing export.
-									up.Level = Level.ZEC;
+									up.Level = Level.Part;
 									up.NeedExport = true;
 									// We add the rows as a list
 									bradavan.Add(up);

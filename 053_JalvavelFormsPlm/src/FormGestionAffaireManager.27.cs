@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm
         {
             // The phases toggle is refused while edits are pending (save enabled), except that a
             // project opened at document level is always blocked here.
-            if (this.topLevel != TopLevel.Document || base.Form.tsBtnSave.Enabled == false)
+            if (this.topLevel != TopLevel.Phase || base.Form.tsBtnSave.Enabled == false)
             {
                 base.Form.btnShowPhases.Checked = !base.Form.btnShowPhases.Checked;
                 // Apply the new checked state before showing or hiding the phase tab, which is
@@ -104,9 +104,9 @@ namespace Jalvavel.Forms.Plm
         {
             List<int> idsToDelete = new List<int>();
 
-            PartActionMode partActionMode = PartActionMode.SelectedPart;
+            PartActionMode partActionMode = PartActionMode.Current;
             if (!isSelectedPart)
-                partActionMode = PartActionMode.SelectedParts;
+                partActionMode = PartActionMode.Selection;
 
             var selectedParts = context.GetSelectedItem(partActionMode);
             // A null selection leaves the id array empty, and the fix manager is still built and
@@ -204,7 +204,7 @@ namespace Jalvavel.Forms.Plm
                 // disposal and keyed on the current element.
                 if (manager != null)
                 {
-                    manager.SpDisposing += PhaseComposerDisposing;
+                    manager.SpDisposing += ComposerManager_SpDisposing;
                     manager.SetCle0(element.Name, element.ID);
                 }
             }
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm
 
         void BtnAjustementClick(object a, EventArgs b)
         {
-            if (this.Base.Form.tsBtnSave.Enabled == false)
+            if (base.Form.tsBtnSave.Enabled == false)
             {
                 // Manual feedback needs a project or a document row; without either nothing opens.
                 if (this.currentProject == null && this.openedProject == null)
@@ -224,12 +224,12 @@ namespace Jalvavel.Forms.Plm
 
                 // The parameter array is set only when the top level matches the loaded row.
                 // Otherwise the function is sent with no parameter.
-                if (this.topLevel == TopLevel.Project && this.currentProject != null)
+                if (this.topLevel == TopLevel.Contract && this.currentProject != null)
                 {
                     // Parameters are project id (0 when missing), project name, -1 and null.
                     func.Parameter = new object[] { this.currentProject.COM_ID.ToInt32(0), this.currentProject.COM_NAM.ToString(), -1, null };
                 }
-                else if (this.topLevel == TopLevel.Document && this.openedProject != null)
+                else if (this.topLevel == TopLevel.Phase && this.openedProject != null)
                 {
                     func.Parameter = new object[] { this.openedProject.COM_ID.ToInt32(0), this.openedProject.COM_NAM.ToString(), -1, null };
                 }
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm
 
         private void BtnEditionClick(object sender, EventArgs e)
         {
-            Log.WriteLogClickButton(this.Base.Form.btnEdition);
+            Log.WriteLogClickButton(base.Form.btnEdition);
 
             try
             {

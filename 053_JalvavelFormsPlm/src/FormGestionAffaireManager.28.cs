@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm
                         // The selection is reset to level 1 with empty elements before the import
                         // control is created, so a cancelled or empty import leaves nothing
                         // selected.
-                        this.Select(Level.Level1, this.contractElement, this.projectElement, new Element(), new Element(), new Element(), false);
+                        this.Select(Level.Project, this.contractElement, this.projectElement, new Element(), new Element(), new Element(), false);
 
                         if (ff.CreateUserControl() is Import.Objects.Import_Log ho)
                         {
@@ -111,8 +111,8 @@ namespace Jalvavel.Forms.Plm
                                 // The level is forced to Level0 before selecting the imported
                                 // contract and project, so the following Select and
                                 // DisplayStructure start from the contract level.
-                                this.currentLevel = Level.Level0;
-                                this.Select(Level.Level1, ho.ContractElement, ho.ProjectElement, new Element(), new Element(), new Element(), false);
+                                this.currentLevel = Level.Contract;
+                                this.Select(Level.Project, ho.ContractElement, ho.ProjectElement, new Element(), new Element(), new Element(), false);
                                 this.DisplayStructure();
                             }
                         }
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // Additional information is reloaded only on the contract tab at part
                         // level, the only view these results change.
-                        if (this.currentLevel == Level.Level4)
+                        if (this.currentLevel == Level.Part)
                         {
                             this.Load_ShipAdditionnalsInformations();
                         }
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
                 {
-                    if (this.currentLevel == Level.Level1)
+                    if (this.currentLevel == Level.Project)
                     {
                         if (this.Form.dgvProject.CurrentRow != null)
                         {
@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm
                     this.Form.btnPoidsSurface.Visible = Matprofupd_Factory.EnAttentePourCompanyCourante();
 
                     // Additional information is reloaded only at part level on the contract tab.
-                    if (this.currentLevel == Level.Level4)
+                    if (this.currentLevel == Level.Part)
                     {
                         if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
                         {
@@ -304,31 +304,31 @@ namespace Jalvavel.Forms.Plm
             // display state below is still updated.
             switch (this.currentLevel)
             {
-                case Level.Level4:
+                case Level.Part:
                     this.DisplayAdditionnalsInformations(this.Form.dgvPart, this.Form.btnAdditionalsInformations.Checked);
                     break;
 
-                case Level.Level3:
+                case Level.Assembly:
                     this.DisplayAdditionnalsInformations(this.Form.dgvAssembly, this.Form.btnAdditionalsInformations.Checked);
                     break;
 
-                case Level.Level2:
+                case Level.Drawing:
                     this.DisplayAdditionnalsInformations(this.Form.dgvDrawing, this.Form.btnAdditionalsInformations.Checked);
                     break;
 
-                case Level.Level1:
+                case Level.Project:
                     this.DisplayAdditionnalsInformations(this.Form.dgvProject, this.Form.btnAdditionalsInformations.Checked);
                     break;
 
-                case Level.Level0:
+                case Level.Contract:
                     this.DisplayAdditionnalsInformations(this.Form.dgvContract, this.Form.btnAdditionalsInformations.Checked);
                     break;
 
-                case Level.Level6:
+                case Level.Phase:
                     this.DisplayAdditionnalsInformations(this.Form.dgvPhasePhase, this.Form.btnAdditionalsInformations.Checked);
                     break;
 
-                case Level.Level7:
+                case Level.Job:
                     this.DisplayAdditionnalsInformations(this.Form.dgvPhaseJob, this.Form.btnAdditionalsInformations.Checked);
                     break;
 

@@ -368,9 +368,9 @@ namespace Jalvavel.Forms.Plm
 			// Kept until the report screen is disposed so the edition action is ended then.
 			lastSelectionAction = b;
 			rapport = new Jalvavel.Edition.ReportContext();
-			rapport.AddParam("CompanyId", "Société", Jalvavel.Edition.ReportParamType.Code).Value = ValvoNia.Base.CurrentCompany.ID;
-			rapport.AddParam("SelectionParam", "SelectionLabel", Jalvavel.Edition.ReportParamType.Code).Value = b.SlcId;
-			rapport.AddParam("OptionParam", Jalvavel.Edition.ReportParamType.Text).Value = "OptionValue";
+			rapport.AddParam("CompanyId", "Société", Jalvavel.Edition.ReportParamType.Integer).Value = ValvoNia.Base.CurrentCompany.ID;
+			rapport.AddParam("SelectionParam", "SelectionLabel", Jalvavel.Edition.ReportParamType.Integer).Value = b.SlcId;
+			rapport.AddParam("OptionParam", Jalvavel.Edition.ReportParamType.String).Value = "OptionValue";
 			// The draft report uses the assembly-method module and is run for the current company,
 			// user and selection id.
 			rapport.ReportModule = ValvoNia.Base.TradCombos.ReportModule.Assembly_Method_Draft;

@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         protected override void BeforeSave(System.ComponentModel.CancelEventArgs e)
         {
-            if (topLevel == TopLevel.Project)
+            if (topLevel == TopLevel.Contract)
             {
                 switch (currentLevel)
                 {
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm
                         for (int index = 0; index < drRows.Length; index++)
                         {
                             Drawing_Row dRow = drRows[index].ToSpRow<Drawing_Row>();
-                            if (dRow.IsFieldUpdate(nameof(dRow.DWG_NAME)))
+                            if (dRow.IsFieldUpdate(nameof(dRow.DWG_NAM)))
                             {
                                 if (pendingJobs == null) pendingJobs = new HashSet<ProjectEntity>();
                                 pendingJobs.Add(dRow.ToProjectEntity(true));
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm
                         for (var index = 0; index < pRows.Length; index++)
                         {
                             Part_Row prt = pRows[index].ToSpRow<Part_Row>();
-                            if (prt.IsFieldUpdate(nameof(prt.PART_NAME)))
+                            if (prt.IsFieldUpdate(nameof(prt.PCE_NAM)))
                             {
                                 if (pendingPhases == null) pendingPhases = new HashSet<ProjectEntity>();
                                 pendingPhases.Add(prt.ToProjectEntity(true));
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm
                         for (int index = 0; index < aRows.Length;index++)
                         {
                             Assembly_Row asm = aRows[index].ToSpRow<Assembly_Row>();
-                            if (asm.IsFieldUpdate(nameof(asm.ASM_NAME)))
+                            if (asm.IsFieldUpdate(nameof(asm.ASS_NAM)))
                             {
                                 if (pendingParts == null) pendingParts = new HashSet<ProjectEntity>();
                                 pendingParts.Add(asm.ToProjectEntity(true));
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm
                         break;
                 }
             }
-            if (topLevel == TopLevel.SelectPart)
+            if (topLevel == TopLevel.Phase)
             {
                 switch (openLevel)
                 {

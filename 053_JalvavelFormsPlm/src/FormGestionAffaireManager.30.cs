@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm
             // button.
             contractExplorer.Enabled = !Form.tsBtnSave.Enabled;
             contractExplorer.MultiSelect = true;
-            contractExplorer.Contract = _TreeContractMode;
+            contractExplorer.Contract = previewLoaded;
             contractExplorer.NodeClick += new NodeClickEventHandler(TreeManager_NodeClick);
             contractExplorer.NodeKeyDown += new NodeKeyDownEventHandler(TreeManager_KeyDown);
             contractExplorer.NodeDoubleClick += new NodeClickEventHandler(TreeManager_NodeDoubleClick);
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm
                 new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID), 
                 new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID), 
                 new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID),
-                force: false
+                forceUpdate: false
                 );
         }
         void TreeManager_SelectionChanged(object sender, NodeClickEventArgs e)
@@ -113,7 +113,7 @@ namespace Jalvavel.Forms.Plm
                     new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID),
                     new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID),
                     new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID),
-                    force: false
+                    forceUpdate: false
                     );
             }
         }
@@ -133,14 +133,14 @@ namespace Jalvavel.Forms.Plm
 
             // A drop that resolves to no level affects the top of the tree: in contract mode that
             // refreshes only a contract view, otherwise only a project view.
-            if ((_TreeContractMode) && (int)sourceLevelSelected == (int)ValvoNia.Base.Enums.Level.None)
+            if ((previewLoaded) && (int)sourceLevelSelected == (int)ValvoNia.Base.Enums.Level.None)
             {
                 if (currentLevel == ValvoNia.Base.Enums.Level.Contract)
                 {   
                     ReloadCurrentLevel();
                 }
             }
-            else if ((!_TreeContractMode) && (int)sourceLevelSelected == (int)ValvoNia.Base.Enums.Level.None)
+            else if ((!previewLoaded) && (int)sourceLevelSelected == (int)ValvoNia.Base.Enums.Level.None)
             {
                 if (currentLevel == ValvoNia.Base.Enums.Level.Project)
                 {
@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm
             ValvoNia.Base.Enums.Level level = ValvoNia.Base.Enums.Level.None;
             try
             {
-                if (currentTopLevel == ValvoNia.Base.Enums.TopLevel.Contract)
+                if (topLevel == ValvoNia.Base.Enums.TopLevel.Contract)
                 {
                     level = currentLevel;
                     if (level == ValvoNia.Base.Enums.Level.Assembly) SelectedAssembly.ClearMetaData();
@@ -279,11 +279,11 @@ namespace Jalvavel.Forms.Plm
             // No countdown is started while display is already allowed, or before the timer
             // exists.
             if (_displayAllowed) return;
-            if (_TimerLoad == null) return;
+            if (refreshTimer == null) return;
             // Stopping a running timer before starting it again restarts the countdown, so a burst
             // of calls ends in one delayed load instead of one per call.
-            if (_TimerLoad.Enabled) _TimerLoad.Stop();
-            _TimerLoad.Start();
+            if (refreshTimer.Enabled) refreshTimer.Stop();
+            refreshTimer.Start();
         }
         #endregion
 

@@ -336,7 +336,7 @@ namespace Jalvavel.Forms.Plm
                         multiThreading = new MultiThreading(Form.dgvAssembly);
                         multiThreading.InvokeMethod(() =>
                         {
-                            preview.Clean();
+                            preview.ClearGraphics();
                         });
                         multiThreading = null;
                     }
@@ -350,7 +350,7 @@ namespace Jalvavel.Forms.Plm
                     multiThreading = new MultiThreading(Form.dgvAssembly);
                     multiThreading.InvokeMethod(() =>
                     {
-                        preview.Clean();
+                        preview.ClearGraphics();
                     });
                     multiThreading = null;
                 }
@@ -388,7 +388,7 @@ namespace Jalvavel.Forms.Plm
                         multiThreading = new MultiThreading(Form.dgvPart);
                         multiThreading.InvokeMethod(() =>
                         {
-                            cadPreview.Clean();
+                            cadPreview.ClearDataSource();
                         });
                         multiThreading = null;
                     }
@@ -401,7 +401,7 @@ namespace Jalvavel.Forms.Plm
                     multiThreading = new MultiThreading(Form.dgvPart);
                     multiThreading.InvokeMethod(() =>
                     {
-                        cadPreview.Clean();
+                        cadPreview.ClearDataSource();
                     });
                     multiThreading = null;
                 }
@@ -449,7 +449,7 @@ namespace Jalvavel.Forms.Plm
                         multiThreading = new MultiThreading(Form.dgvPart);
                         multiThreading.InvokeMethod(() =>
                         {
-                            preview.Clean();
+                            preview.ClearGraphics();
                         });
                         multiThreading = null;
                     }
@@ -462,7 +462,7 @@ namespace Jalvavel.Forms.Plm
                     multiThreading = new MultiThreading(Form.dgvPart);
                     multiThreading.InvokeMethod(() =>
                     {
-                        preview.Clean();
+                        preview.ClearGraphics();
                     });
                     multiThreading = null;
                 }

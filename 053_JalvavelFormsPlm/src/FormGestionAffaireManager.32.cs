@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm
             if (explorerDockPanel.HasBeenReloaded)
             {
                 this.Form.btnShowArbre.Checked = this.explorerDockPanel.DockItem.Visible;
-                explorerDockPanel.SetDockPanelSize(GetSizeArbre());
+                explorerDockPanel.SetDockPanelSize(GetGroupementPreviewCameraSize());
             }
             else
             {
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm
                         this.Form.btnShowSelection.Enabled = false;
                 }
 
-                this.historyDockPanel.SetDockPanelSize(GetSizeBottom());
+                this.historyDockPanel.SetDockPanelSize(GetNomenclaturePreviewCameraSize());
 
                 // Only the height is corrected. For example a saved 800x120 becomes 800x265, and
                 // the width is kept.
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm
                         this.Form.btnShowPreview.Enabled = false;
                 }
 
-                previewDockPanel.SetDockPanelSize(GetSizePreview());
+                previewDockPanel.SetDockPanelSize(GetAffairePreviewCameraSize());
             }
             else
             {

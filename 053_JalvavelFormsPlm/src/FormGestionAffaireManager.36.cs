@@ -62,13 +62,13 @@ namespace Jalvavel.Forms.Plm
       this.Form.btnPhaseProject.Enabled = this.openLevel == Level.Project || !this.Form.tsBtnSave.Enabled;
       this.Form.btnPhasePhase.Enabled = (this.openLevel == Level.Phase || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
       this.Form.btnPhaseJob.Enabled = (this.openLevel == Level.Job || !this.Form.tsBtnSave.Enabled) & phaseProjectSelected;
-      this.Form.btnPhaseJobDet.Enabled = (this.openLevel == Level.JobDetail || !this.Form.tsBtnSave.Enabled) & phaseJobSelected;
+      this.Form.btnPhaseJobDet.Enabled = (this.openLevel == Level.JobDet || !this.Form.tsBtnSave.Enabled) & phaseJobSelected;
       // Scheduling is offered only when GetSchedulingTarget finds a grid for the current level.
       this.Form.btnScheduling.Enabled = !this.Form.tsBtnSave.Enabled && this.GetSchedulingTarget().Item1;
       bool canSelectElements;
       // The drawing tree checks for pending edits, but the phase branch does not; under the Phase
       // top level, selection depends only on the selected row.
-      if (!this.Form.tsBtnSave.Enabled && this.topLevel == TopLevel.Drawing && (this.currentLevel == Level.Project && this.projectElement.ID != -1 || this.currentLevel == Level.Drawing && this.drawingElement.ID != -1 || this.currentLevel == Level.Assembly && this.assemblyElement.ID != -1 || this.currentLevel == Level.Part && this.partElement.ID != -1))
+      if (!this.Form.tsBtnSave.Enabled && this.topLevel == TopLevel.Contract && (this.currentLevel == Level.Project && this.projectElement.ID != -1 || this.currentLevel == Level.Drawing && this.drawingElement.ID != -1 || this.currentLevel == Level.Assembly && this.assemblyElement.ID != -1 || this.currentLevel == Level.Part && this.partElement.ID != -1))
         canSelectElements = true;
       else if (this.topLevel == TopLevel.Phase)
         canSelectElements = this.openLevel == Level.Project && this.jobViewElement.ID != -1 || this.openLevel == Level.Phase && this.jobDetViewElement.ID != -1 || this.openLevel == Level.Job && this.toolingElement.ID != -1;
@@ -109,13 +109,13 @@ namespace Jalvavel.Forms.Plm
       bool flag = false;
       if (this.Form.btnScheduling.Visible)
       {
-        if (this.topLevel == TopLevel.Drawing && this.currentLevel == Level.Project)
+        if (this.topLevel == TopLevel.Contract && this.currentLevel == Level.Project)
         {
           flag = true;
           list = (IList) this.projectTable;
           grid = this.Form.dgvProject;
         }
-        else if (this.topLevel == TopLevel.Drawing && this.currentLevel == Level.Drawing && this.currentProject != null && ((object) this.currentProject.COM_PLAN_MGT_LVL).ToInt32(0) == 1)
+        else if (this.topLevel == TopLevel.Contract && this.currentLevel == Level.Drawing && this.currentProject != null && ((object) this.currentProject.COM_PLAN_MGT_LVL).ToInt32(0) == 1)
         {
           flag = true;
           list = (IList) this.drawingTable;

@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			switch (topLevel)
 			{
-				case ValvoNia.Base.Enums.TopLevel.PEntity:
+				case ValvoNia.Base.Enums.TopLevel.Contract:
 					switch (currentLevel)
 					{
 						case ValvoNia.Base.Enums.Level.Project:
@@ -96,13 +96,13 @@ namespace Jalvavel.Forms.Plm
 
 							if (pendingAssemblies != null && pendingAssemblies.Count > 0)
 							{
-								dsf(pendingAssemblies, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master, -1, false);
+								UpdateFabEnvGroups(pendingAssemblies, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Master, -1, false);
 							}
 							else if (pendingDrawings != null && pendingDrawings.Count > 0)
 							{
 								// When no assembly reference is held, -1 is passed in place of an
 								// ID.
-								dsf(pendingDrawings, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly, drawingElement?.ID ?? -1, false);
+								UpdateFabEnvGroups(pendingDrawings, Processes.Plm.TemplatedEntities.TemplatedUpdateMode.Assembly, drawingElement?.ID ?? -1, false);
 							}
 
 							break;

@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm
             NormeLin.Base.Contract.Contract_Row row = e.Row.DataBoundItem as NormeLin.Base.Contract.Contract_Row;
             if (row != null)
             {
-                e.Cancel = this.lockManager.CanDeleteContractElement(ValvoNia.Base.Enums.Level.Base,
+                e.Cancel = this.lockManager.CanDeleteContractElement(ValvoNia.Base.Enums.Level.Contract,
                     System.Convert.ToInt32(row.CNT_ID), this.projectElement.ID,
                     this.drawingElement.ID, this.assemblyElement.ID, this.partElement.ID) == false;
             }
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!this.gridEditing)
             {
-                if (this.currentLevel == ValvoNia.Base.Enums.Level.Base)
+                if (this.currentLevel == ValvoNia.Base.Enums.Level.Contract)
                 {
                     // No current row, or an unbound one, clears the dependent grids by passing
                     // null.

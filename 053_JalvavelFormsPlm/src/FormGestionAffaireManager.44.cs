@@ -86,7 +86,7 @@ namespace Jalvavel.Forms.Plm
                             LockKey lockKey = LockKey.Key(this.contractElement.ID.ToString(), this.projectElement.ID.ToString(), this.drawingElement.ID.ToString(), this.assemblyElement.ID.ToString(), this.Form.dgvPart.Rows[e.RowIndex].Cells[KeyResources.sAIRActivitePce].Value.ToString());
                             // When the lock cannot be taken the edit is cancelled, so the cell
                             // never enters edit mode and the row stays unchanged.
-                            if (!this.lockManager.Add(lockKey, ref lockState))
+                            if (!this.lockManager.Add(lockKey, out lockState))
                             {
                                 e.Cancel = true;
                             }
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm
                             }
 
                             LockKey lockKey = LockKey.Key(this.contractElement.ID.ToString(), this.projectElement.ID.ToString(), this.drawingElement.ID.ToString(), this.assemblyElement.ID.ToString(), this.Form.dgvProduct.Rows[e.RowIndex].Cells[KeyResources.sAIRActivitePce].Value.ToString());
-                            if (!this.lockManager.Add(lockKey, ref lockState))
+                            if (!this.lockManager.Add(lockKey, out lockState))
                                 e.Cancel = true;
                             else
                             {
@@ -311,7 +311,7 @@ namespace Jalvavel.Forms.Plm
             PartView_Row partViewRow = e.Row.DataBoundItem as PartView_Row;
             if (partViewRow != null)
             {
-                e.Cancel = !this.lockManager.CanDeleteContractElement(Level.Activite, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, Convert.ToInt32(partViewRow.PCE_ID));
+                e.Cancel = !this.lockManager.CanDeleteContractElement(Level.Part, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, Convert.ToInt32(partViewRow.PCE_ID));
             }
             else
             {
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm
             PartView_Row partViewRow = e.Row.DataBoundItem as PartView_Row;
             if (partViewRow != null)
             {
-                e.Cancel = !this.lockManager.CanDeleteContractElement(Level.Activite, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, Convert.ToInt32(partViewRow.PCE_ID));
+                e.Cancel = !this.lockManager.CanDeleteContractElement(Level.Part, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, this.assemblyElement.ID, Convert.ToInt32(partViewRow.PCE_ID));
             }
             else
             {
@@ -489,7 +489,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void djv(Object sender, EventArgs e)
         {
-            if (!this.gridEditing && this.currentLevel == Level.Activite)
+            if (!this.gridEditing && this.currentLevel == Level.Part)
             {
                 if (!this.Form.dgvPart.IsProcessing)
                 {

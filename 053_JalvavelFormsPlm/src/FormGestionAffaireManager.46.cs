@@ -95,11 +95,11 @@ namespace Jalvavel.Forms.Plm
                 }
                 catch
                 {
-                    result = TopLevel.Project;
+                    result = TopLevel.Contract;
                 }
                 return result;
             }
-            return TopLevel.Project;
+            return TopLevel.Contract;
         }
 
         private void SaveSelection()
@@ -520,7 +520,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (Param.bPhase == false)
                     {
-                        this.topLevel = TopLevel.Project;
+                        this.topLevel = TopLevel.Contract;
                     }
                 }
                 // Production is never restored as a starting view and always falls back to
@@ -528,7 +528,7 @@ namespace Jalvavel.Forms.Plm
                 // company settings.
                 if (this.topLevel == TopLevel.Production)
                 {
-                    this.topLevel = TopLevel.Project;
+                    this.topLevel = TopLevel.Contract;
                 }
 
                 // The tree for the tab that will be shown is selected last. Project selects the
@@ -537,7 +537,7 @@ namespace Jalvavel.Forms.Plm
                 // been chosen.
                 switch (this.topLevel)
                 {
-                    case TopLevel.Project:
+                    case TopLevel.Contract:
                         this.csl = false;
                         this.csk = false;
                         SelectPhase(phasesLevelError, projectPhaseError, affairePhaseError, ensemblePhaseError,

@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				materialId = Convert.ToInt32(this.currentDrawing.MAT_ID.ToString());
 			}
-			this.assemblyViewDefaults = new AssemblyView_DefaultValues(materialId, treatmentId, paintId, unite);
+			this.assemblyViewDefaults = new NormeLin.Plm.AssemblyView.AssemblyView_DefaultValues(materialId, treatmentId, paintId, unite);
 		}
 
 		/// <summary>

@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm
 						Form.dgvProject.Columns["col-prj_boo_phase"].Visible = Form.btnShowPhases.Checked;
 					}
 
-					if (Module.ModuleManager.Manager.HaveModule(Features.AnyNesting))
+					if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.AnyNesting))
 						Form.dgvProject.Columns["col-prj_chk_nesting_qte"].Visible = Form.btnNestingQuantity.Checked;
 
 					if (progressMonitor != null)
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm
 
 					// Scheduling data loads only when a scheduling period applies and the
 					// Scheduling button is checked; monitoring through cud always loads.
-					var results = this.HaveDisplaySchedulingPeriod();
+					var results = this.GetSchedulingTarget();
 					if (results.Item1)
 					{
 						if (Form.btnScheduling.Checked)
@@ -274,7 +274,7 @@ namespace Jalvavel.Forms.Plm
 				DrawingMonitoringInitialisation();
 				assemblyLateLoading.StartLoading(drawingTable);
 
-				var results = this.HaveDisplaySchedulingPeriod();
+				var results = this.GetSchedulingTarget();
 				if (results.Item1)
 				{
 					if (Form.btnScheduling.Checked)

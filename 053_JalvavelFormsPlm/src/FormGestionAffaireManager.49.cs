@@ -169,9 +169,9 @@ namespace Jalvavel.Forms.Plm
 
             // An existing soft lock is kept as is; failing to downgrade another lock type cancels
             // the change.
-            if (lockManager.AssemblyLock.LockType != LockType.Soft)
+            if (lockManager.AssemblyLock.LockType != LockType.Shared)
             {
-                if (lockManager.AssemblyLock.SetTypeLock(LockType.Soft) == false)
+                if (lockManager.AssemblyLock.SetTypeLock(LockType.Shared) == false)
                 {
                     e.Cancel = true;
                 }
@@ -399,12 +399,12 @@ namespace Jalvavel.Forms.Plm
             // The phase summary is refreshed after the base close handling, for both phase-project
             // and project top levels.
             base.OnOpenFormClosed(formManager, managedForm);
-            if (topLevel == TopLevel.PhaseProject)
+            if (topLevel == TopLevel.Phase)
             {
                 //Refonte des phases - Rafraichir PhaseSummaryControl si on ouvre une affaire par menu session
                 InitializePhaseSummaryControl();
             }
-            else if (topLevel == TopLevel.Project)
+            else if (topLevel == TopLevel.Contract)
             {
                 //Refonte des phases - Rafraichir PhaseSummaryControl si on ferme la fiche d'une affaire ouverte dans session
                 InitializePhaseSummaryControl();

@@ -85,11 +85,11 @@ namespace Jalvavel.Forms.Plm
                 secondaryDockPanel = null;
                 // Handlers are removed before the panel reference is dropped; the panels
                 // themselves are not disposed here.
-                documentDockPanel.DockFullScreen -= new EventHandler(OnDockFullScreen);
-                documentDockPanel.UndockFullScreen -= new EventHandler(OnUndockFullScreen);
+                documentDockPanel.DockFullScreen -= new EventHandler(DoDockFullScreenHandler);
+                documentDockPanel.UndockFullScreen -= new EventHandler(ResetDockFullScreenHandler);
                 documentDockPanel = null;
-                previewDockPanel.DockFullScreen -= new EventHandler(OnDockFullScreen);
-                previewDockPanel.UndockFullScreen -= new EventHandler(OnUndockFullScreen);
+                previewDockPanel.DockFullScreen -= new EventHandler(DoDockFullScreenHandler);
+                previewDockPanel.UndockFullScreen -= new EventHandler(ResetDockFullScreenHandler);
                 previewDockPanel = null;
                 if (productSelectForm is object)
                 {

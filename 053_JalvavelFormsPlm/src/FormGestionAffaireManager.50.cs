@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm
             base.OnOpenFormLoad(formManager, managedForm);
             switch (topLevel)
             {
-                case ValvoNia.Base.Enums.TopLevel.Client0:
+                case ValvoNia.Base.Enums.TopLevel.Contract:
                     switch (currentLevel)
                     {
                         case ValvoNia.Base.Enums.Level.Project:
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm
                     }
 
                     break;
-                case ValvoNia.Base.Enums.TopLevel.Client1:
+                case ValvoNia.Base.Enums.TopLevel.Phase:
                     switch (openLevel)
                     {
                         case ValvoNia.Base.Enums.Level.Project:
@@ -256,10 +256,10 @@ namespace Jalvavel.Forms.Plm
                 var entity = frm.PartViewRow.GetPartRow().ToProjectEntity(false);
                 entity.Quantity = frm.PartViewRow.GetPartQuantity().ToInt32(0);
                 entity.ProjectName = projectElement.Name;
-                ProcessTemplatedEntitiesUpdate(
+                UpdateGrpsPrtls(
                     new HashSet<ProjectEntity> { entity },
                     -1,
-                    TemplatedUpdateMode.New);
+                    TemplatedUpdateMode.Add);
                 return;
             }
 
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     updatedAssemblyId = assemblyElement.ID;
                 }
-                ProcessTemplatedEntitiesUpdate(
+                UpdateGrpsPrtls(
                     new HashSet<ProjectEntity> { frm.PartViewRow.GetPartRow().ToProjectEntity(false) },
                     updatedAssemblyId,
                     TemplatedUpdateMode.Update);

@@ -320,7 +320,7 @@ namespace Jalvavel.Forms.Plm
 								UpdateTemplatedDrawings(new HashSet<ProjectEntity>
 								{
 									formDrawingManager.DrawingRow.ToProjectEntity()
-								}, TemplatedUpdateMode.Modify);
+								}, TemplatedUpdateMode.Update);
 								break;
 							}
 							break;
@@ -380,7 +380,7 @@ namespace Jalvavel.Forms.Plm
 										{
 											var drw = drawingElement;
 											var drwid = ((drw == null) ? -1 : drw.ID);
-											UpdateFabEnvGroups(bradavan, TemplatedUpdateMode.Modify, drwid );
+											UpdateFabEnvGroups(bradavan, TemplatedUpdateMode.Update, drwid );
 										}
 									}
 								}
@@ -469,7 +469,7 @@ namespace Jalvavel.Forms.Plm
 									UpdateFabEnvGroups(new HashSet<ProjectEntity>
 									{
 										f1.AssemblyViewRow.GetAssemblyRow().ToProjectEntity()
-									}, TemplatedUpdateMode.Modify, drwNbrToUpdate );
+									}, TemplatedUpdateMode.Update, drwNbrToUpdate );
 									// Pending assembly entities are dropped once the change has
 									// been passed on.
 									pendingAssemblyEntities = null;
@@ -544,7 +544,7 @@ namespace Jalvavel.Forms.Plm
 										var bradavan = kvp.ToHashSet();
 										if (bradavan != null && bradavan.Count > 0)
 										{
-											UpdateGrpsPrtls(bradavan, -1, TemplatedUpdateMode.Modify );
+											UpdateGrpsPrtls(bradavan, -1, TemplatedUpdateMode.Update );
 										}
 									}
 								}
@@ -635,7 +635,7 @@ namespace Jalvavel.Forms.Plm
 										UpdateGrpsPrtls(new HashSet<ProjectEntity>
 										{
 											f1.PartViewRow.GetPartRow().ToProjectEntity()
-										}, drwNbrToUpdate , TemplatedUpdateMode.Modify );
+										}, drwNbrToUpdate , TemplatedUpdateMode.Update );
 									}
 								}
 							}

@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm
                         // dialog closes.
                         if (partSelection != null && partSelection.NbPartInSelectPart > 0)
                         {
-                            projectLookupTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                            projectLookupTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
                             refreshing = true;
                         }
                         _formProjet.bPhaseLancement = true;
@@ -172,7 +172,7 @@ namespace Jalvavel.Forms.Plm
                         {
                             if (refreshing)
                             {
-                                projectLookupTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                projectLookupTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
                                 refreshing = false;
                             }
                         }
@@ -199,14 +199,14 @@ namespace Jalvavel.Forms.Plm
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    phaseTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    phaseTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
                                     refreshing = true;
                                 }
                             _FormPhase.PhaseTable = phaseTable;
                             OpenModalManagedForm(_FormPhase, true, GetLevelString(uLevel));
                             if (refreshing)
                             {
-                                phaseTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                phaseTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
                                 refreshing = false;
                             }
                             if (_FormPhase.SelectedPhase != jobDetViewElement.ID)
@@ -232,14 +232,14 @@ namespace Jalvavel.Forms.Plm
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    jobTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    jobTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
                                     refreshing = true;
                                 }
                             _FormJob.JobTable = jobTable;
                             OpenModalManagedForm(_FormJob, true, GetLevelString(uLevel));
                             if (refreshing)
                             {
-                                jobTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                jobTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
                                 refreshing = false;
                             }
                             if (_FormJob.SelectedJob != toolingElement.ID)
@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    jobDetTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                    jobDetTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
                                     refreshing = true;
                                 }
                             _formJobDet.JobDetTable = jobDetTable;
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm
                             OpenModalManagedForm(_formJobDet, true, GetLevelString(uLevel));
                             if (refreshing)
                             {
-                                jobDetTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(NeedUpdateSelection);
+                                jobDetTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
                                 refreshing = false;
                             }
                             // The job detail picker reports a language id; a different one is

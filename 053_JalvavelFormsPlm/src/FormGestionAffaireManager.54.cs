@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm
 				if (currentContract.CNT_NAM is not null && (object)currentContract.CNT_NAM != DBNull.Value)
 				{
 					// Return here so the fallback text below does not overwrite the real name.
-					base.Form.btnContract.SelectedElement = ObjectExtensions.Trim(currentContract.CNT_NAM.ToString());
+					base.Form.btnContract.SelectedElement = currentContract.CNT_NAM.ToString().Trim();
 					return;
 				}
 
@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				if (currentProject.COM_NAM is not null && (object)currentProject.COM_NAM != DBNull.Value)
 				{
-					base.Form.btnProject.SelectedElement = ObjectExtensions.Trim(currentProject.COM_NAM.ToString());
+					base.Form.btnProject.SelectedElement = currentProject.COM_NAM.ToString().Trim();
 					return;
 				}
 
@@ -228,7 +228,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				if (currentDrawing.DWG_NAM is not null && (object)currentDrawing.DWG_NAM != DBNull.Value)
 				{
-					base.Form.btnDrawing.SelectedElement = ObjectExtensions.Trim(currentDrawing.DWG_NAM.ToString());
+					base.Form.btnDrawing.SelectedElement = currentDrawing.DWG_NAM.ToString().Trim();
 					return;
 				}
 

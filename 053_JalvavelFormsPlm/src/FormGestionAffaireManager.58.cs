@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm
 
                 switch (openLevel)
                 {
-                    case Level.Company:
+                    case Level.Contract:
                         {
                             crv = CST_GRD_CODE_PLM_SELECT_CONTRACT;
                             crw = CST_GRD_CODE_PLM_SELECT_CONTRACT_TITLE;
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm
                             Form.bgwLoadPhaseContract.RunWorkerAsync();
                             break;
                         }
-                    case Level.Contract:
+                    case Level.Project:
                         {
                             crv = CST_GRD_CODE_PLM_SELECT_PROJECT;
                             crw = CST_GRD_CODE_PLM_SELECT_PROJECT_TITLE;
@@ -138,7 +138,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             break;
                         }
-                    case Level.Project:
+                    case Level.Phase:
                         {
                             crv = CST_GRD_CODE_PLM_SELECT_PHASE;
                             crw = CST_GRD_CODE_PLM_SELECT_PHASE_TITLE;
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             break;
                         }
-                    case Level.Phase:
+                    case Level.Job:
                         {
                             crv = CST_GRD_CODE_PLM_SELECT_JOB;
                             crw = CST_GRD_CODE_PLM_SELECT_JOB_TITLE;
@@ -178,7 +178,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             break;
                         }
-                    case Level.Job:
+                    case Level.JobDet:
                         {
                             crv = CST_GRD_CODE_PLM_SELECT_JOBDET;
                             crw = CST_GRD_CODE_PLM_SELECT_JOBDET_TITLE;
@@ -338,7 +338,7 @@ namespace Jalvavel.Forms.Plm
 
             // Scheduling data is loaded only when the program column is shown and scheduling is
             // switched on.
-            if (DisplayProgramProject().Item1)
+            if (GetSchedulingTarget().Item1)
             {
                 if (Form.btnScheduling.Checked)
                 {
@@ -384,7 +384,7 @@ namespace Jalvavel.Forms.Plm
             if (progressMonitor != null)
                 progressMonitor.SetProgress((IList)e.Result, false);
 
-            if (DisplayProgramProject().Item1)
+            if (GetSchedulingTarget().Item1)
             {
                 if (Form.btnScheduling.Checked)
                 {
@@ -440,7 +440,7 @@ namespace Jalvavel.Forms.Plm
             if (progressMonitor != null)
                 progressMonitor.SetProgress((IList)e.Result, false);
 
-            if (DisplayProgramProject().Item1)
+            if (GetSchedulingTarget().Item1)
             {
                 if (Form.btnScheduling.Checked)
                 {

@@ -505,19 +505,19 @@ namespace Jalvavel.Forms.Plm
 			base.Form.bgwLoadPhaseJobDet.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.dqp);
 			// The project and drawing context menus also handle PopupClose. The other menus handle
 			// only PopupOpen.
-			base.Form.cmBtnContract.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.OnContractMenuPopupOpen);
-			base.Form.cmBtnProject.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.ProjectActionsPopupOpen);
+			base.Form.cmBtnContract.PopupOpen += new DotNetBarPopupEventHandler(this.OnContractMenuPopupOpen);
+			base.Form.cmBtnProject.PopupOpen += new DotNetBarPopupEventHandler(this.ProjectActionsPopupOpen);
 			base.Form.cmBtnProject.PopupClose += new EventHandler(this.ProjectActionsPopupClose);
-			base.Form.cmBtnDrawing.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.DrawingActionsPopupOpen);
+			base.Form.cmBtnDrawing.PopupOpen += new DotNetBarPopupEventHandler(this.DrawingActionsPopupOpen);
 			base.Form.cmBtnDrawing.PopupClose += new EventHandler(this.DrawingActionsPopupClose);
-			base.Form.cmBtnAssembly.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.onPopUpOpenEditionMenu);
-			base.Form.cmBtnPart.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.btnPartPopup_BeforePopupOpen);
-			base.Form.cmBtnProduct.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.btnAssemblyPopup_BeforePopupOpen);
-			base.Form.cmBtnPhaseContract.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.btnEditerPhaseContract_BeforePopupOpen);
-			base.Form.cmBtnPhaseProject.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.btnEditerPhaseProject_BeforePopupOpen);
-			base.Form.cmBtnPhasePhase.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.btnEditerPhasePhase_BeforePopupOpen);
-			base.Form.cmBtnPhaseJob.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.btnEditerPhaseJob_BeforePopupOpen);
-			base.Form.cmBtnPhaseJobDet.PopupOpen += new DotNetBarManager.PopupOpenEventHandler(this.btnEditerPhaseJobDet_BeforePopupOpen);
+			base.Form.cmBtnAssembly.PopupOpen += new DotNetBarPopupEventHandler(this.onPopUpOpenEditionMenu);
+			base.Form.cmBtnPart.PopupOpen += new DotNetBarPopupEventHandler(this.btnPartPopup_BeforePopupOpen);
+			base.Form.cmBtnProduct.PopupOpen += new DotNetBarPopupEventHandler(this.btnAssemblyPopup_BeforePopupOpen);
+			base.Form.cmBtnPhaseContract.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhaseContract_BeforePopupOpen);
+			base.Form.cmBtnPhaseProject.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhaseProject_BeforePopupOpen);
+			base.Form.cmBtnPhasePhase.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhasePhase_BeforePopupOpen);
+			base.Form.cmBtnPhaseJob.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhaseJob_BeforePopupOpen);
+			base.Form.cmBtnPhaseJobDet.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhaseJobDet_BeforePopupOpen);
 			base.Form.sP_Dessin1.CamChanged += new SP_Dessin.CamChangedEventHandler(this.dqw);
 			base.Form.btnPartAddMark.Click += new EventHandler(this.Button_Auto_Mark_Click);
 			base.Form.btnShortenProject.Click += new EventHandler(this.btnModeShortenLength_Click);

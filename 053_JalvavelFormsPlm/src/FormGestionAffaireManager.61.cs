@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm
                 if (CanDrawingStatusChangeProjectStatus(drawingRow, projectStatus))
                 {
                     selectedProjects.Add(projectTable.First());
-                    ChangeProjectStatus(new List<Project_Row>() { projectTable.First() }, drawingRow.DWG_CAT_LIB.ToString(), drawingRow.DWG_CATint);                                  
+                    ChangeStatusProject(new List<Project_Row>() { projectTable.First() }, drawingRow.DWG_CAT_LIB.ToString(), drawingRow.DWG_CATint);                                  
                 }
             }
         }

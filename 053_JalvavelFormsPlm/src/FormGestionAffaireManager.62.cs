@@ -317,13 +317,13 @@ namespace Jalvavel.Forms.Plm
 				// each saved with the same label.
 				if (ids.Length == 1)
 				{
-					context.AddIdListCriteria(filterDataType, addFilterConsult: true, ids[0]);
+					context.AddIdListCriteria(filterDataType, check: true, ids[0]);
 					idsParam.Value = ids[0];
 					context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(barcodeLabel, ids[0]));
 				}
 				else
 				{
-					context.AddIdListCriteria(filterDataType, addFilterConsult: true, ids);
+					context.AddIdListCriteria(filterDataType, check: true, ids);
 					foreach (int id in ids)
 					{
 						context.SavedIdsForBarcode.Add(new ValueTuple<string, int>(barcodeLabel, id));

@@ -31,8 +31,8 @@ namespace Jalvavel.Forms.Plm
             base.UnhandleEvents();
 
             ((BaseItem)base.Form.btnAssemblyExportCam3D).Click -= new EventHandler(btnAssemblyExportCam3D_Click);
-            ((BaseItem)base.Form.btnPartDefaultExportCam3D).Click -= new EventHandler(OnPartDefaultExportCam3DClick);
-            ((BaseItem)base.Form.btnPartCncExportCam3D).Click -= new EventHandler(OnPartCncExportCam3DClick);
+            ((BaseItem)base.Form.btnPartDefaultExportCam3D).Click -= new EventHandler(cwm);
+            ((BaseItem)base.Form.btnPartCncExportCam3D).Click -= new EventHandler(cwn);
             ((BaseItem)base.Form.btnPartExportDDX).Click -= new EventHandler(btnPartExportDDX_Click);
             ((BaseItem)base.Form.btnPartExportGxf).Click -= new EventHandler(btnPartExportGxf_Click);
             ((BaseItem)base.Form.btnPartCam3DCopy).Click -= new EventHandler(btnPartCam3DCopy_Click);
@@ -64,21 +64,21 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPartDrafterDessin).Click -= new EventHandler(BtnPartDrafterDessin_Click);
             ((BaseItem)base.Form.btnCopierPart).Click -= new EventHandler(BtnCopierPart_Click);
             ((BaseItem)base.Form.btnMasterPart).Click -= new EventHandler(BtnMasterPart_Click);
-            ((BaseItem)base.Form.btnDeleteSubAssemblyComponents).Click -= new EventHandler(OnDeleteSubAssemblyComponentsClick);
+            ((BaseItem)base.Form.btnDeleteSubAssemblyComponents).Click -= new EventHandler(cxk);
             // The part, shipping part and product shipping ventilation buttons all share
             // OnPartVentilationRowClic, so it is removed from each of them in turn.
             base.Form.btnVentilationPart.VentilationRowClic -= new VentilationRowClicEventHandler(HandleVentilationPartLevelTwoRowClicDgv);
             // OnPartVentilationPopupLoading serves the part, shipping part and product ventilation
             // buttons, so it is removed from each of them.
-            base.Form.btnVentilationPart.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(OnPartVentilationPopupLoading);
+            base.Form.btnVentilationPart.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(dgvEtat_SearchControl_Emplacement_PopupLoading);
             // The popup and row click removals for this button come in the reverse order from the
             // part button above. The order of removals does not matter, because each one only
             // touches its own event.
-            base.Form.btnVentilationShippingPart.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(OnPartVentilationPopupLoading);
+            base.Form.btnVentilationShippingPart.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(dgvEtat_SearchControl_Emplacement_PopupLoading);
             // Row click handler shared with the part ventilation button.
             base.Form.btnVentilationShippingPart.VentilationRowClic -= new VentilationRowClicEventHandler(HandleVentilationPartLevelTwoRowClicDgv);
             // Only the popup loading handler is removed from the product ventilation button.
-            base.Form.btnVentilationProduct.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(OnPartVentilationPopupLoading);
+            base.Form.btnVentilationProduct.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(dgvEtat_SearchControl_Site_PopupLoading);
             // The product shipping button uses its own popup loading handler but the shared part
             // row click handler.
             base.Form.btnVentilationProductShipping.PopupLoading -= new VentilationButton.PopupLoadingEventHandler(dgvEtat_SearchControl_Site_PopupLoading);
@@ -156,8 +156,8 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnBuildPartGuidAssembly).Click -= new EventHandler(btnBuildPartGuid_Click);
             ((BaseItem)base.Form.btnBuildPartGuid).Click -= new EventHandler(btnBuildPartGuid_Click_1);
             ((BaseItem)base.Form.btnDeletePartGuid).Click -= new EventHandler(btnSupprimer_Click);
-            ((BaseItem)base.Form.btnFlatStdConvert).Click -= new EventHandler(OnFlatStdConvertClick);
-            ((BaseItem)base.Form.btnPlateConvert).Click -= new EventHandler(OnPlateConvertClick);
+            ((BaseItem)base.Form.btnFlatStdConvert).Click -= new EventHandler(cxq);
+            ((BaseItem)base.Form.btnPlateConvert).Click -= new EventHandler(cxs);
             ((BaseItem)base.Form.btnPartFlipX).Click -= new EventHandler(btnTransformationIconButton_Click);
 
             ((BaseItem)base.Form.btnPartFlipY).Click -= new EventHandler(btnTransformationIconButton_Click);
@@ -176,10 +176,10 @@ namespace Jalvavel.Forms.Plm
             base.Form.btnCheckDrawing.CheckParts -= new CheckPartsEventHandler(OnCheckDrawing);
             // Assembly level CheckParts handler.
             base.Form.btnCheckAssembly.CheckParts -= new CheckPartsEventHandler(OnCheckAssembly);
-            ((BaseItem)base.Form.btnCheckPart).Click -= new EventHandler(OnCheckPartClick);
-            ((BaseItem)base.Form.btnFixPart).Click -= new EventHandler(OnFixPartClick);
-            ((BaseItem)base.Form.btnValidatePart).Click -= new EventHandler(OnValidatePartClick);
-            ((BaseItem)base.Form.btnValidateAssembly).Click -= new EventHandler(OnValidateAssemblyClick);
+            ((BaseItem)base.Form.btnCheckPart).Click -= new EventHandler(cyc);
+            ((BaseItem)base.Form.btnFixPart).Click -= new EventHandler(cyb);
+            ((BaseItem)base.Form.btnValidatePart).Click -= new EventHandler(cye);
+            ((BaseItem)base.Form.btnValidateAssembly).Click -= new EventHandler(cyd);
             ((BaseItem)base.Form.btnFindComponent).Click -= new EventHandler(OnComponentSearch);
             ((BaseItem)base.Form.btnCutToLength).Click -= new EventHandler(btnCutToLength_Click);
             ((BaseItem)base.Form.btnBarInTwo).Click -= new EventHandler(btnBarInTwo_Click);
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnDrawingProcessTooling).Click -= new EventHandler(event_editTooling);
             ((BaseItem)base.Form.btnAssemblyProcessTooling).Click -= new EventHandler(event_editTooling);
             ((BaseItem)base.Form.btnPartProcessTooling).Click -= new EventHandler(event_editTooling);
-            ((BaseItem)base.Form.btnPartStartSimulation).Click -= new EventHandler(OnPartStartSimulationClick);
+            ((BaseItem)base.Form.btnPartStartSimulation).Click -= new EventHandler(czv);
 
             ((BaseItem)base.Form.btnProjectDrilling).Click -= new EventHandler(OnChangeDrillingClick);
             ((BaseItem)base.Form.btnDrawingDrilling).Click -= new EventHandler(OnChangeDrillingClick);
@@ -308,13 +308,13 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnDrawingMacro).Click -= new EventHandler(eventPhaseMacro);
             ((BaseItem)base.Form.btnAssemblyMacro).Click -= new EventHandler(eventPhaseMacro);
             ((BaseItem)base.Form.btnPartMacro).Click -= new EventHandler(eventPhaseMacro);
-            ((BaseItem)base.Form.btnProjectProduction).Click -= new EventHandler(OnProjectProductionClick);
-            ((BaseItem)base.Form.btnDrawingProduction).Click -= new EventHandler(OnDrawingProductionClick);
-            ((BaseItem)base.Form.btnAssemblyProduction).Click -= new EventHandler(OnAssemblyProductionClick);
+            ((BaseItem)base.Form.btnProjectProduction).Click -= new EventHandler(czh);
+            ((BaseItem)base.Form.btnDrawingProduction).Click -= new EventHandler(czo);
+            ((BaseItem)base.Form.btnAssemblyProduction).Click -= new EventHandler(czp);
 
-            ((BaseItem)base.Form.btnPartProduction).Click -= new EventHandler(OnPartProductionClick);
-            ((BaseItem)base.Form.btnProductionPartDetails).Click -= new EventHandler(OnProductionPartDetailsClick);
-            ((BaseItem)base.Form.btnPartProductionTooling).Click -= new EventHandler(OnPartProductionToolingClick);
+            ((BaseItem)base.Form.btnPartProduction).Click -= new EventHandler(czq);
+            ((BaseItem)base.Form.btnProductionPartDetails).Click -= new EventHandler(czr);
+            ((BaseItem)base.Form.btnPartProductionTooling).Click -= new EventHandler(czt);
             ((BaseItem)base.Form.btnAssemblyAddErectionMark).Click -= new EventHandler(AddErectionMarksClick);
             ((BaseItem)base.Form.btnAssemblyDeleteErectionMark).Click -= new EventHandler(RemoveErectionMarksClick);
             ((BaseItem)base.Form.btnDrawingAddErectionMark).Click -= new EventHandler(AddErectionMarksClick);
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPartAutoProcessing).Click -= new EventHandler(tsBtnAutoProcess_Click);
             ((BaseItem)base.Form.btnProjectArcM).Click -= new EventHandler(OnbtnArchiving);
             ((BaseItem)base.Form.btnGrpProfilsProject).Click -= new EventHandler(bar2ItemCheckCurrentProjectProfil);
-            ((BaseItem)base.Form.btnAssemblyWelding).Click -= new EventHandler(OnAssemblyWeldingClick);
+            ((BaseItem)base.Form.btnAssemblyWelding).Click -= new EventHandler(czs);
             // The additional informations toggle has both CheckedChanged and Click handlers
             // attached.
             base.Form.btnAdditionalsInformations.CheckedChanged -= new EventHandler(btnAdditionalsInformations_CheckedChanged);
@@ -355,15 +355,15 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPhaseJobAnalysis).Click -= new EventHandler(czi);
 
             ((BaseItem)base.Form.btnProjectSubcontracting).Click -= new EventHandler(btnSubcontracting_Click);
-            ((BaseItem)base.Form.btnProjectShipping).Click -= new EventHandler(OnProjectShippingClick);
+            ((BaseItem)base.Form.btnProjectShipping).Click -= new EventHandler(czk);
             ((EnumSelectorItem<DrawingStatus>)base.Form.ProjectManagerStateFilterSelector).ValueChanged -= new EventHandler(ProjectManagerStateFilterSelector_SelectedIndexChanged);
             ((BaseItem)base.Form.btnProjectPreview).Click -= new EventHandler(btnRibbonProjectManagerProphile_Click);
             ((BaseItem)base.Form.btnDrawingPreview).Click -= new EventHandler(OpenProjectViewer_Click);
             ((BaseItem)base.Form.btnAssemblyAssCatAssign).Click -= new EventHandler(Button_Assign_Category_Without_Optimisation_NC_Click);
             ((BaseItem)base.Form.btnProjectAssCatAssign).Click -= new EventHandler(Button_Assign_Category_Without_Optimisation_NC_Click);
             ((BaseItem)base.Form.btnDrawingAssCatAssign).Click -= new EventHandler(Button_Assign_Category_Without_Optimisation_NC_Click);
-            ((BaseItem)base.Form.btnPartCreatePRS).Click -= new EventHandler(OnPartCreatePrsClick);
-            ((BaseItem)base.Form.btnPartEditPRS).Click -= new EventHandler(OnPartEditPrsClick);
+            ((BaseItem)base.Form.btnPartCreatePRS).Click -= new EventHandler(czl);
+            ((BaseItem)base.Form.btnPartEditPRS).Click -= new EventHandler(czm);
             ((BaseItem)base.Form.btnProjectAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
             ((BaseItem)base.Form.btnDrawingAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
             ((BaseItem)base.Form.btnAssemblyAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
@@ -702,19 +702,19 @@ namespace Jalvavel.Forms.Plm
             base.Form.bgwLoadPhaseJobDet.DoWork -= new DoWorkEventHandler(OnBgwLoadPhaseJobDetDoWork);
             // Completion handler for the phase job detail loader.
             base.Form.bgwLoadPhaseJobDet.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(dqp);
-            ((PopupItem)base.Form.cmBtnContract).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(OnContractMenuPopupOpen);
-            ((PopupItem)base.Form.cmBtnProject).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(ProjectActionsPopupOpen);
+            ((ButtonItem)base.Form.cmBtnContract).PopupOpen -= new DotNetBarPopupEventHandler(OnContractMenuPopupOpen);
+            ((ButtonItem)base.Form.cmBtnProject).PopupOpen -= new DotNetBarPopupEventHandler(ProjectActionsPopupOpen);
             ((PopupItem)base.Form.cmBtnProject).PopupClose -= new EventHandler(ProjectActionsPopupClose);
-            ((PopupItem)base.Form.cmBtnDrawing).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(DrawingActionsPopupOpen);
+            ((ButtonItem)base.Form.cmBtnDrawing).PopupOpen -= new DotNetBarPopupEventHandler(DrawingActionsPopupOpen);
             ((PopupItem)base.Form.cmBtnDrawing).PopupClose -= new EventHandler(DrawingActionsPopupClose);
-            ((PopupItem)base.Form.cmBtnAssembly).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(onPopUpOpenEditionMenu);
-            ((PopupItem)base.Form.cmBtnPart).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnPartPopup_BeforePopupOpen);
-            ((PopupItem)base.Form.cmBtnProduct).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnAssemblyPopup_BeforePopupOpen);
-            ((PopupItem)base.Form.cmBtnPhaseContract).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnEditerPhaseContract_BeforePopupOpen);
-            ((PopupItem)base.Form.cmBtnPhaseProject).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnEditerPhaseProject_BeforePopupOpen);
-            ((PopupItem)base.Form.cmBtnPhasePhase).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnEditerPhasePhase_BeforePopupOpen);
-            ((PopupItem)base.Form.cmBtnPhaseJob).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnEditerPhaseJob_BeforePopupOpen);
-            ((PopupItem)base.Form.cmBtnPhaseJobDet).PopupOpen -= new DotNetBarManager.PopupOpenEventHandler(btnEditerPhaseJobDet_BeforePopupOpen);
+            ((ButtonItem)base.Form.cmBtnAssembly).PopupOpen -= new DotNetBarPopupEventHandler(onPopUpOpenEditionMenu);
+            ((ButtonItem)base.Form.cmBtnPart).PopupOpen -= new DotNetBarPopupEventHandler(btnPartPopup_BeforePopupOpen);
+            ((ButtonItem)base.Form.cmBtnProduct).PopupOpen -= new DotNetBarPopupEventHandler(btnAssemblyPopup_BeforePopupOpen);
+            ((ButtonItem)base.Form.cmBtnPhaseContract).PopupOpen -= new DotNetBarPopupEventHandler(btnEditerPhaseContract_BeforePopupOpen);
+            ((ButtonItem)base.Form.cmBtnPhaseProject).PopupOpen -= new DotNetBarPopupEventHandler(btnEditerPhaseProject_BeforePopupOpen);
+            ((ButtonItem)base.Form.cmBtnPhasePhase).PopupOpen -= new DotNetBarPopupEventHandler(btnEditerPhasePhase_BeforePopupOpen);
+            ((ButtonItem)base.Form.cmBtnPhaseJob).PopupOpen -= new DotNetBarPopupEventHandler(btnEditerPhaseJob_BeforePopupOpen);
+            ((ButtonItem)base.Form.cmBtnPhaseJobDet).PopupOpen -= new DotNetBarPopupEventHandler(btnEditerPhaseJobDet_BeforePopupOpen);
             ((BaseItem)base.Form.tsBtnSave).EnabledChanged -= new EventHandler(tsBtnSave_EnabledChanged);
             // Detaching the tab change handler keeps tab switches that happen while the form is
             // torn down from running this manager's tab logic.

@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
-                    RetrieveAdditionalLevelDataJobDet(Level.SubPhase);
+                    RetrieveAdditionalLevelDataJobDet(Level.Job);
                     ((Control)lastGrid).Focus();
                 }
             }
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
                 {
-                    RetrieveAdditionalLevelDataJobDet(Level.Operation);
+                    RetrieveAdditionalLevelDataJobDet(Level.JobDet);
                     ((Control)lastGrid).Focus();
                 }
             }

@@ -23,19 +23,19 @@ namespace Jalvavel.Forms.Plm
       {
         switch (openLevel)
         {
-          case Level.MatP3:
+          case Level.Project:
             if (previewLoaded)
             {
               ShowPlanningContractLevel(sender, e);
             }
             break;
-          case Level.SSASSEMBLE:
+          case Level.Phase:
             ShowPlanningProjectLevel(sender, e);
             break;
-          case Level.SPECIAL:
+          case Level.Job:
             ShowPlanningPhaseLevel(sender, e);
             break;
-          case Level.Composant:
+          case Level.JobDet:
             ShowPlanningSubPhaseLevel(sender, e);
             break;
         }
@@ -52,16 +52,16 @@ namespace Jalvavel.Forms.Plm
       {
         switch (openLevel)
         {
-          case Level.PRODUIT:
+          case Level.Contract:
             ShowPlanningProjectLevel(sender, e);
             break;
-          case Level.MatP3:
+          case Level.Project:
             ShowPlanningPhaseLevel(sender, e);
             break;
-          case Level.SSASSEMBLE:
+          case Level.Phase:
             ShowPlanningSubPhaseLevel(sender, e);
             break;
-          case Level.SPECIAL:
+          case Level.Job:
             ShowPlanningOperationLevel(sender, e);
             break;
         }
@@ -77,19 +77,19 @@ namespace Jalvavel.Forms.Plm
       {
         switch (currentLevel)
         {
-          case Level.MatP3:
+          case Level.Project:
             if (previewLoaded)
             {
               ShowContractLevel(sender, e);
             }
             break;
-          case Level.Piece:
+          case Level.Drawing:
             ShowProjectLevel(sender, e);
             break;
-          case Level.MateL3:
+          case Level.Assembly:
             ShowDrawingLevel(sender, e);
             break;
-          case Level.PRODUCT:
+          case Level.Part:
             ShowAssemblyLevel(sender, e);
             break;
         }
@@ -102,16 +102,16 @@ namespace Jalvavel.Forms.Plm
       {
         switch (currentLevel)
         {
-          case Level.PRODUIT:
+          case Level.Contract:
             ShowProjectLevel(sender, e);
             break;
-          case Level.MatP3:
+          case Level.Project:
             ShowDrawingLevel(sender, e);
             break;
-          case Level.Piece:
+          case Level.Drawing:
             ShowAssemblyLevel(sender, e);
             break;
-          case Level.MateL3:
+          case Level.Assembly:
             ShowPartLevel(sender, e);
             break;
         }
@@ -176,16 +176,16 @@ namespace Jalvavel.Forms.Plm
       {
         switch (currentLevel)
         {
-          case Level.MatP3:
+          case Level.Project:
             OnCheckPart(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
             break;
-          case Level.Piece:
+          case Level.Drawing:
             OnCheckDrawing(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
             break;
-          case Level.MateL3:
+          case Level.Assembly:
             OnCheckAssembly(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
             break;
-          case Level.PRODUCT:
+          case Level.Part:
             cyc(this, new EventArgs());
             break;
         }
@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm
     {
       // The menu may open only for a saved MatP3 element (ID above zero) whose archive is not
       // locked; otherwise opening is cancelled.
-      if (currentLevel == Level.MatP3 && projectElement.ID > 0 && !currentProject.ArcLocked)
+      if (currentLevel == Level.Project && projectElement.ID > 0 && !currentProject.ArcLocked)
       {
         e.Cancel = false;
       }

@@ -95,9 +95,9 @@ namespace Jalvavel.Forms.Plm
                                             if (Form.dgvPart.CurrentRow != null)
                                             {
 
-                                                if (Form.dgvPart.CurrentRow.DataBoundItem is PartView.PartView_Row)
+                                                if (Form.dgvPart.CurrentRow.DataBoundItem is NormeLin.Plm.PartView.PartView_Row)
                                                 {
-                                                    if (!((PartView.PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem).RowIsPartOfSubAssembly)
+                                                    if (!((NormeLin.Plm.PartView.PartView_Row)Form.dgvPart.CurrentRow.DataBoundItem).RowIsPartOfSubAssembly)
                                                         iDernierElementSelect = Form.dgvPart.CurrentRow.Index;
 
                                                 }
@@ -343,7 +343,7 @@ namespace Jalvavel.Forms.Plm
                             List<int> list = new List<int>();
                             for (int num = Form.dgvPart.SelectedRow.Count - 1; num >= 0; num--)
                             {
-                                PartView.PartView_Row partView_Row = Form.dgvPart.SelectedRow[num].DataBoundItem as PartView.PartView_Row;
+                                NormeLin.Plm.PartView.PartView_Row partView_Row = Form.dgvPart.SelectedRow[num].DataBoundItem as NormeLin.Plm.PartView.PartView_Row;
                                 list.Add(ObjectExtensions.ToInt32(partView_Row.PCE_ID));
                             }
                             if (list != null && list.Count > 0)

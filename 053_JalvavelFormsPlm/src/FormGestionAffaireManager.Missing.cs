@@ -112,6 +112,145 @@ namespace Jalvavel.Forms.Plm
             throw new NotImplementedException("the analysis buttons' handler: no piece shows it");
         }
 
+        // The handlers .6 wires to these buttons (Click; CheckedChanged for the three toggles dsa..dsc) and .7 unwires:
+        // no piece shows their work, so each throws.
+        private void cwm(object sender, EventArgs e) => throw new NotImplementedException("btnPartDefaultExportCam3D's handler: no piece shows it");
+        private void cwn(object sender, EventArgs e) => throw new NotImplementedException("btnPartCncExportCam3D's handler: no piece shows it");
+        private void cxk(object sender, EventArgs e) => throw new NotImplementedException("btnDeleteSubAssemblyComponents's handler: no piece shows it");
+        private void cxq(object sender, EventArgs e) => throw new NotImplementedException("btnFlatStdConvert's handler: no piece shows it");
+        private void cxs(object sender, EventArgs e) => throw new NotImplementedException("btnPlateConvert's handler: no piece shows it");
+        private void cyb(object sender, EventArgs e) => throw new NotImplementedException("btnFixPart's handler: no piece shows it");
+        private void cyc(object sender, EventArgs e) => throw new NotImplementedException("btnCheckPart's handler: no piece shows it");
+        private void cyd(object sender, EventArgs e) => throw new NotImplementedException("btnValidateAssembly's handler: no piece shows it");
+        private void cye(object sender, EventArgs e) => throw new NotImplementedException("btnValidatePart's handler: no piece shows it");
+        private void czh(object sender, EventArgs e) => throw new NotImplementedException("btnProjectProduction's handler: no piece shows it");
+        private void czk(object sender, EventArgs e) => throw new NotImplementedException("btnProjectShipping's handler: no piece shows it");
+        private void czl(object sender, EventArgs e) => throw new NotImplementedException("btnPartCreatePRS's handler: no piece shows it");
+        private void czm(object sender, EventArgs e) => throw new NotImplementedException("btnPartEditPRS's handler: no piece shows it");
+        private void czo(object sender, EventArgs e) => throw new NotImplementedException("btnDrawingProduction's handler: no piece shows it");
+        private void czp(object sender, EventArgs e) => throw new NotImplementedException("btnAssemblyProduction's handler: no piece shows it");
+        private void czq(object sender, EventArgs e) => throw new NotImplementedException("btnPartProduction's handler: no piece shows it");
+        private void czr(object sender, EventArgs e) => throw new NotImplementedException("btnProductionPartDetails's handler: no piece shows it");
+        private void czs(object sender, EventArgs e) => throw new NotImplementedException("btnAssemblyWelding's handler: no piece shows it");
+        private void czt(object sender, EventArgs e) => throw new NotImplementedException("btnPartProductionTooling's handler: no piece shows it");
+        private void czv(object sender, EventArgs e) => throw new NotImplementedException("btnPartStartSimulation's handler: no piece shows it");
+        private void dsa(object sender, EventArgs e) => throw new NotImplementedException("btnShowSelection's handler: no piece shows it");
+        private void dsb(object sender, EventArgs e) => throw new NotImplementedException("btnNestingQuantity's handler: no piece shows it");
+        private void dsc(object sender, EventArgs e) => throw new NotImplementedException("btnArcdProjects's handler: no piece shows it");
+
+        // The sub-tables the late loader registers its views under (by name, e.Data.Add(SubTables.x.ToString(), view)).
+        private enum SubTables { part_documents, part_defects, additionalsinformations_products }
+
+        // The late loader's registrations of the details, additional-information and scheduling-period views: no piece
+        // shows which columns (property names) each registers, so each throws.
+        private void AddDetails(ElnoRa.Data.Alridex.LateLoadingDataRequiredEventArgs e, System.Data.DataView view)
+        {
+            throw new NotImplementedException("AddDetails: no piece shows the detail columns it registers");
+        }
+
+        private void AddAdditionalsInformations(ElnoRa.Data.Alridex.LateLoadingDataRequiredEventArgs e, System.Data.DataView view)
+        {
+            throw new NotImplementedException("AddAdditionalsInformations: no piece shows the columns it registers");
+        }
+
+        private void AddSchedulingPeriods(ElnoRa.Data.Alridex.LateLoadingDataRequiredEventArgs e, System.Data.DataView view)
+        {
+            throw new NotImplementedException("AddSchedulingPeriods: no piece shows the columns it registers");
+        }
+
+        // Whether the user is an external one (Item1): the late loader asks it before loading scheduling periods; no
+        // piece shows the test.
+        private Tuple<bool> IsExternalUser()
+        {
+            throw new NotImplementedException("IsExternalUser: no piece shows the test");
+        }
+
+        // The Tekla tree's node element the Tekla filters of .23 run on (ID -1: none); no piece sets it.
+        private Element m_htk_node;
+
+        // The hidden-string lookup .23 titles its Tekla filter workers through (SP.Tls.acag(id)): it hands the id on to
+        // the linked ResourceStrings and decodes nothing.
+        private static class SP
+        {
+            internal static class Tls
+            {
+                internal static string acag(int id) => ResourceStrings.Get(id);
+            }
+        }
+
+        // The completion handler of .18's production quantity feedback loads (ProductionQtyFeedbackDataLoader): no piece
+        // shows what it does with the result, so it throws.
+        private void QtyFeedbackDataLoader_Completed(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            throw new NotImplementedException("the quantity feedback load's completion: no piece shows it");
+        }
+
+        // The hidden-text decoder .22 titles its duplicate worker through (Cbm.Escape of an encoded string): its decoder is
+        // in no part, so it decodes nothing and throws.
+        private static class Cbm
+        {
+            internal static string Escape(string text) => throw new NotSupportedException("hidden text: its decoder is in no part");
+        }
+
+        // The refresh that runs after a load or a level reset (.4, .8, .29, .47), the project and drawing checks BeforeSave
+        // runs before saving (.3: false cancels the save), and the preview show/hide of the preview button (.26): no piece
+        // shows their work, so each throws.
+        private void drw() => throw new NotImplementedException("drw: the screen refresh after a load; no piece shows it");
+        private bool dsr() => throw new NotImplementedException("dsr: the project check before a save; no piece shows it");
+        private bool dss() => throw new NotImplementedException("dss: the drawing check before a save; no piece shows it");
+        private void dew(bool show) => throw new NotImplementedException("dew: the preview show/hide; no piece shows it");
+
+        // Routines of another version's readable pieces (.13, .16, .17, .18, .19, .23, .27, .28, .30, FormGestionAffaire.Actions) that
+        // no piece declares; their names say what they refresh or show, but no piece shows how, so each throws.
+        private void RefreshChildren() => throw Unshown();
+        private void UpdateValideStatus() => throw Unshown();
+        private void ReloadAllItems() => throw Unshown();
+        private void PrepareOpeningForm() => throw Unshown();
+        private void ResetAllGrids() => throw Unshown();
+        private void RefreshRibbonState() => throw Unshown();
+        private void ShowSelectionPart() => throw Unshown();
+        private void refreshMatFamilyTreatment() => throw Unshown();
+        private void ApplyShowPhases() => throw Unshown();
+        private void LoadCadMachiningOptions() => throw Unshown();
+        private void SetTreeEditAccess() => throw Unshown();
+        private void ShowAssemblyPanel() => throw Unshown();
+        private void RefreshEdition() => throw Unshown();
+        private void InvalidatePartPropertyControl() => throw Unshown();
+        private void RefreshPartPropertyControl() => throw Unshown();
+        private void RefreshPartProperties() => throw Unshown();
+        private void SendRefreshMessageModelChange() => throw Unshown();
+        private void ChangeNumberOfUrgentTasks() => throw Unshown();
+        private void TreeManager_NodeClick_Action() => throw Unshown();
+        private void Load_ShipAdditionnalsInformations() => throw Unshown();
+        private void DisplayStructure() => throw Unshown();
+        private void RefreshPhases() => throw Unshown();
+        private void InitializeContractExplorerMenu() => throw Unshown();
+        private void InitShortcutCommand() => throw Unshown();
+        private void UpdateAdditionnalsInformationsDisplay() => throw Unshown();
+        private bool IsRefreshDisabled() => throw Unshown();
+        private bool IsAdditionalsInformationsLocked() => throw Unshown();
+        private bool GetEditMode() => throw Unshown();
+        private Jalvavel.Forms.Plm.Tekla.TeklaLink.TeklaLinkManager InitDefault() => throw Unshown();
+        private void BtnFinishProjetClick(object sender, EventArgs e) => throw Unshown();
+        private void BtnFinishDrawingClick(object sender, EventArgs e) => throw Unshown();
+        private void BtnFinishAssemblyViewClick(object sender, EventArgs e) => throw Unshown();
+        private void BtnFinishNodeOrPartClick(object sender, EventArgs e) => throw Unshown();
+        private void BW_FilterSelectedParts_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
+        private Element GetCurrentElement() => throw Unshown();
+
+        // The state the multi-assembly check handler (FormGestionAffaire.Actions) builds: the event and the details text it
+        // gathers, and the dialog it shows them in on the form's thread, which no piece shows (it throws).
+        private sealed class MultiAssemblyCheckState
+        {
+            internal Jalvavel.Processes.Plm.AssemblyAction.AssemblyActionBase.MultiAssemblyCheckEventArgs e;
+            internal string details;
+
+            internal void ShowMultiAssemblyDetails()
+            {
+                throw new NotImplementedException("the multi-assembly details dialog: no piece shows it");
+            }
+        }
+
         // The texts, names and compare codes another version reads through classes no part holds; their values did not
         // come, so each throws.
         private static class Const
@@ -194,6 +333,24 @@ namespace Jalvavel.Forms.Plm
             internal static string ProdEstimatedWeightForPartFromImportPDM => throw Missing();
         }
 
+        private static class XmlNodeName
+        {
+            internal static string SHORT_CODE_SELECTED => throw Missing();
+            internal static string SHORT_CODE_ALWAYS_OVERRIDE => throw Missing();
+            internal static string AFFECT_ON_ACTIVITY => throw Missing();
+        }
+
+        private static class XmlValue
+        {
+            internal static string TRUE => throw Missing();
+        }
+
+        private static class TraductionFrance
+        {
+            internal static string PART_NOT_UPDATED => throw Missing();
+            internal static string INFORMATION => throw Missing();
+        }
+
         private static class ActionMerge
         {
             internal static string COMPARE_ADD => throw Missing();
@@ -207,6 +364,11 @@ namespace Jalvavel.Forms.Plm
         private static class dad
         {
             internal static string gfc(int a, int b) => throw new NotImplementedException("dad.gfc: a hidden-string lookup of another version that did not come");
+        }
+
+        private static NotImplementedException Unshown([System.Runtime.CompilerServices.CallerMemberName] string name = null)
+        {
+            return new NotImplementedException(name + ": a routine of another version that no piece shows");
         }
 
         private static NotImplementedException Missing([System.Runtime.CompilerServices.CallerMemberName] string name = null)

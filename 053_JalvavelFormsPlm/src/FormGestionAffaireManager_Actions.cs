@@ -264,11 +264,11 @@ namespace Jalvavel.Forms.Plm
                 // Analysis is tied to the grid level in view. A project needs the project level
                 // and at least one selected row.
                 if (pObject == base.Form.btnProjectAnalysis)
-                    return currentLevel == Level.ProjectDataSet && currentProject != null &&
+                    return currentLevel == Level.Project && currentProject != null &&
                            base.Form.dgvProject.SelectedRow.Count > 0;
 
                 if (pObject == base.Form.btnProjectSubcontracting)
-                    return currentLevel == Level.ProjectDataSet && currentProject != null &&
+                    return currentLevel == Level.Project && currentProject != null &&
                            base.Form.dgvProject.SelectedRow.Count == 1;
 
                 // Shipping depends only on the licensed module. Selection and locks play no part.
@@ -279,7 +279,7 @@ namespace Jalvavel.Forms.Plm
                 // Going to a contract also requires the canGoToContract flag and a single selected
                 // project.
                 if (pObject == base.Form.btnProjectGoToContract)
-                    return canGoToContract && currentLevel == Level.ProjectDataSet && currentProject != null &&
+                    return canGoToContract && currentLevel == Level.Project && currentProject != null &&
                            base.Form.dgvProject.SelectedRow.Count == 1;
 
 
@@ -480,7 +480,7 @@ namespace Jalvavel.Forms.Plm
                     return base.Form.tsBtnSave.Enabled == false && base.Form.dgvPart.Function.bModification;
                 }
                 if (pObject == base.Form.btnDrawingAnalysis)
-                    return currentLevel == Level.DrawingDataSet && currentDrawing != null &&
+                    return currentLevel == Level.Drawing && currentDrawing != null &&
                            base.Form.dgvDrawing.SelectedRow.Count > 0;
 
                 if (pObject == base.Form.btnDrawingProbingAssign)
@@ -701,7 +701,7 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 if (pObject == base.Form.btnAssemblyAnalysis)
-                    return currentLevel == Level.ProductionDataSet && currentAssemblyView != null &&
+                    return currentLevel == Level.Assembly && currentAssemblyView != null &&
                            base.Form.dgvAssembly.SelectedRow.Count > 0;
 
                 if (pObject == base.Form.btnAssemblyProbingAssign)
@@ -790,7 +790,7 @@ namespace Jalvavel.Forms.Plm
                     return base.Form.dgvPart.Function.bModification && 
                            IsPartFunction && 
                            Param.bPreAssemblage && 
-                           currentLevel == Level.PartProfile &&
+                           currentLevel == Level.Part &&
                            partElement.ID != -1 &&
                            (currentPartView != null && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false && 
                             (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsSubAssembly)));
@@ -1088,7 +1088,7 @@ namespace Jalvavel.Forms.Plm
                     return currentPartView != null && Variables.IsModeDebugTech && currentPartView.RowIsPartOfSubAssembly == false && ProjectSelected && DrawingSelected && AssemblySelected;
                 }
                 if (pObject == base.Form.btnPartAnalysis)
-                    return currentLevel == Level.PartProfile && currentPartView != null &&
+                    return currentLevel == Level.Part && currentPartView != null &&
                            base.Form.dgvPart.SelectedRow.Count > 0 && currentPartView.IsComplex == false && currentPartView.IsCustomProfile == false;
 
                 // Splitting a bar in two is enabled only when DeltaMebBarInTwo is greater than 0.

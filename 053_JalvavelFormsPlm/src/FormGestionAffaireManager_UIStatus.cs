@@ -1,5 +1,6 @@
 using DevComponents.DotNetBar;
 using ElnoRa.Data.Alridex;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm
 {

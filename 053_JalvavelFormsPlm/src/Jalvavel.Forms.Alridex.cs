@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm {
         /// </summary>
         private void LoadAssemblyPreview(object a) {
             try {
-                Thread.CurrentThread.CurrentCulture = Variables.Culture;
+                Thread.CurrentThread.CurrentCulture = ValvoNia.Base.Variables.Culture;
                 GraphicsModel b = null;
                 if (((a != null) 
                             && (a is Assembly_Row))) {

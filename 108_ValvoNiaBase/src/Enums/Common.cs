@@ -1319,6 +1319,19 @@ namespace ValvoNia.Base.Enums
         Exportation = 177,
         Operation = 178,
         ContractTested = 179, // chosen (s33, shp)
+        // Other-version levels that 053's affair screen uses as their own keys beside the readable ones (the context it saves and reloads: .46's switch on the contract level, the nominal (phase) context, .Events.2's SaveContext/SaveNominalContext keys); own values.
+        Affaire = 180, // chosen (s34, affb)
+        Ensemble = 181, // chosen (s34, affb)
+        Piece = 182, // chosen (s34, affb)
+        SousEnsemble = 183, // chosen (s34, affb)
+        SousPhase = 184, // chosen (s34, affb)
+        Tache = 185, // chosen (s34, affb)
+        Program = 186, // chosen (s34, affb)
+        Order = 187, // chosen (s34, affb)
+        Lot = 188, // chosen (s34, affb)
+        NominalContract = 189, // chosen (s34, affb)
+        NominalOrder = 190, // chosen (s34, affb)
+        NominalLot = 191, // chosen (s34, affb)
     };
 
     /// <summary>

@@ -914,5 +914,9 @@ namespace ValvoNia.Base.Enums
         I_Beam,
         Channel,
         Rolled_Beam,
+        // Other-version categories that 053's dimensioning options manager (FormDimensioningOptionManager) pairs with its codes l.16 and
+        // tu.15, beside L/LL and T/TU; own values (chosen).
+        LLL,
+        TUL,
     }
 }

@@ -10,8 +10,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 {
     public sealed class FormChamferManager : FormBaseDialogManager<FormChamfer>
     {
-        private Controls.Data.Plm.ChamferEditor.ChamferEditorColumn ChamferCamColumn;
-        private Controls.Data.Plm.ChamferEditor.ChamferEditorColumn ChamferCadColumn;
+        private ElnoRa.Data.Alridex.ChamferEditor.ChamferEditorColumn ChamferCamColumn;
+        private ElnoRa.Data.Alridex.ChamferEditor.ChamferEditorColumn ChamferCadColumn;
         private SelectedElementLevel selectedElementLevel;
         private CamChamfer_Table camChamferTable;
         private ChamferValue currentChamferValue;
@@ -26,23 +26,23 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             if (null == selectedElementLevel) throw new ArgumentNullException();
             // Only these four levels have a factory query in LoadForm; any other level is rejected
             // here rather than leaving the table null later.
-            if (selectedElementLevel.Level != Core.Base.Enums.Level.Part
-                && selectedElementLevel.Level != Core.Base.Enums.Level.Assembly
-                && selectedElementLevel.Level != Core.Base.Enums.Level.Drawing
-                && selectedElementLevel.Level != Core.Base.Enums.Level.Component) throw new ArgumentException();
+            if (selectedElementLevel.Level != ValvoNia.Base.Enums.Level.Part
+                && selectedElementLevel.Level != ValvoNia.Base.Enums.Level.Assembly
+                && selectedElementLevel.Level != ValvoNia.Base.Enums.Level.Drawing
+                && selectedElementLevel.Level != ValvoNia.Base.Enums.Level.Project) throw new ArgumentException();
             this.selectedElementLevel = selectedElementLevel;
 
             // OK stays off until LoadForm has bound data; the constructor runs before the form is
             // shown.
             Form.btnOk.Enabled = false;
 
-            ChamferCamColumn = new Controls.Data.Plm.ChamferEditor.ChamferEditorColumn();
+            ChamferCamColumn = new ElnoRa.Data.Alridex.ChamferEditor.ChamferEditorColumn();
             ChamferCamColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             // Each column binds by the identifier property, and Form_KeyDown matches these same
             // property names to pick which chamfer to copy.
             ChamferCamColumn.DataPropertyName = CamChamfer_DP.CHAMFER_CAM_ID_COLUMN;
             ChamferCamColumn.FillWeight = 50;
-            ChamferCamColumn.HeaderText = Business.Resources.Resources.CHAMFER_CAM;
+            ChamferCamColumn.HeaderText = Properties.Resources.CHAMFER_CAM;
             ChamferCamColumn.Name = "ChamferCamColumn";
             // The machining chamfer is display only; the design chamfer column is left editable.
             ChamferCamColumn.ReadOnly = true;
@@ -50,11 +50,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             ChamferCamColumn.SortMode = DataGridViewColumnSortMode.Automatic;
             Form.dgvData.Columns.Add(ChamferCamColumn);
 
-            ChamferCadColumn = new Controls.Data.Plm.ChamferEditor.ChamferEditorColumn();
+            ChamferCadColumn = new ElnoRa.Data.Alridex.ChamferEditor.ChamferEditorColumn();
             ChamferCadColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             ChamferCadColumn.DataPropertyName = CamChamfer_DP.CHAMFER_DEST_ID_COLUMN;
             ChamferCadColumn.FillWeight = 50;
-            ChamferCadColumn.HeaderText = Business.Resources.Resources.CHAMFER_CAD;
+            ChamferCadColumn.HeaderText = Properties.Resources.CHAMFER_CAD;
             ChamferCadColumn.Name = "ChamferCadColumn";
             ChamferCadColumn.SortMode = DataGridViewColumnSortMode.Automatic;
             Form.dgvData.Columns.Add(ChamferCadColumn);
@@ -63,9 +63,9 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         protected override void Trad()
         {
             base.Trad();
-            Form.Text = Core.Base.Traduction.TradWord(Form.Text);
-            ChamferCamColumn.HeaderText = Core.Base.Traduction.TradWord(ChamferCamColumn.HeaderText);
-            ChamferCadColumn.HeaderText = Core.Base.Traduction.TradWord(ChamferCadColumn.HeaderText);
+            Form.Text = ValvoNia.Base.Traduction.TradWord(Form.Text);
+            ChamferCamColumn.HeaderText = ValvoNia.Base.Traduction.TradWord(ChamferCamColumn.HeaderText);
+            ChamferCadColumn.HeaderText = ValvoNia.Base.Traduction.TradWord(ChamferCadColumn.HeaderText);
         }
 
         protected override void HandleEvents()
@@ -199,16 +199,16 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 {
                     switch (selectedElementLevel.Level)
                     {
-                        case Core.Base.Enums.Level.Component:
+                        case ValvoNia.Base.Enums.Level.Project:
                             item0 = CamChamfer_Factory.GetByComIdList(selectedElementLevel.ToArray());
                             break;
-                        case Core.Base.Enums.Level.Drawing:
+                        case ValvoNia.Base.Enums.Level.Drawing:
                             item0 = CamChamfer_Factory.GetByDwgIdList(selectedElementLevel.ToArray());
                             break;
-                        case Core.Base.Enums.Level.Assembly:
+                        case ValvoNia.Base.Enums.Level.Assembly:
                             item0 = CamChamfer_Factory.GetByAssIdList(selectedElementLevel.ToArray());
                             break;
-                        case Core.Base.Enums.Level.Part:
+                        case ValvoNia.Base.Enums.Level.Part:
                             item0 = CamChamfer_Factory.GetByPceIdList(selectedElementLevel.ToArray());
                             break;
                     }

@@ -7,7 +7,8 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam.ToolingValue;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.UI;
-using NormeLin.Plm.Business.Services;
+using Traduction = ValvoNia.Base.Traduction;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Plm.Nesting;
 using System;
@@ -33,12 +34,12 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
             // Only the company, drawing, assembly and part levels have a matching factory query in
             // LoadData. Any other level is rejected here.
-            if (selectedElementLevel.Level != Level.Plm_Company && selectedElementLevel.Level != Level.Plm_Dwg &&
-                selectedElementLevel.Level != Level.Plm_Assembly && selectedElementLevel.Level != Level.Plm_Piece)
+            if (selectedElementLevel.Level != Level.Project && selectedElementLevel.Level != Level.Drawing &&
+                selectedElementLevel.Level != Level.Assembly && selectedElementLevel.Level != Level.Part)
                 throw new ArgumentException();
 
             this.selectedElementLevel = selectedElementLevel;
-            var dgvName = new Controls.Data.Plm.MacroEditor.MacroEditorColumn()
+            var dgvName = new ElnoRa.Data.Alridex.MacroEditor.MacroEditorColumn()
             {
                 AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill,
                 DataPropertyName = Its.Business.Services.CamMacroExchangeService.ColumnDgvName,
@@ -51,7 +52,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
             Form.dgvData.Columns.Add(dgvName);
 
-            var dgvDescription = new Controls.Data.Plm.MacroEditor.MacroEditorColumn()
+            var dgvDescription = new ElnoRa.Data.Alridex.MacroEditor.MacroEditorColumn()
             {
                 AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill,
                 DataPropertyName = Its.Business.Services.CamMacroExchangeService.ColumnDgvDescription,
@@ -69,7 +70,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             {
                 bradavanFilter = new List<CamMacroTechnology>()
                 {
-                    CamMacroTechnology.Fold
+                    CamMacroTechnology.Bending
                 };
             }
 
@@ -174,16 +175,16 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 {
                     switch (selectedElementLevel.Level)
                     {
-                        case Level.Plm_Company:
+                        case Level.Project:
                             camMacroTable = NormeLin.Plm.CamMacro.CamMacro_Factory.GetByComIdList(selectedElementLevel.ToArray());
                             break;
-                        case Level.Plm_Dwg:
+                        case Level.Drawing:
                             camMacroTable = NormeLin.Plm.CamMacro.CamMacro_Factory.GetByDwgIdList(selectedElementLevel.ToArray());
                             break;
-                        case Level.Plm_Assembly:
+                        case Level.Assembly:
                             camMacroTable = NormeLin.Plm.CamMacro.CamMacro_Factory.GetByAssIdList(selectedElementLevel.ToArray());
                             break;
-                        case Level.Plm_Piece:
+                        case Level.Part:
                             camMacroTable = NormeLin.Plm.CamMacro.CamMacro_Factory.GetByPceIdList(selectedElementLevel.ToArray());
                             break;
                     }
@@ -255,10 +256,10 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         /// </summary>
         private bool IsValideCamMacroTechnologyFilter()
         {
-            var tooling = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Saw, null);
+            var tooling = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Scie, null);
            
             if (tooling <= 0)
-                tooling = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Unknown, null);
+                tooling = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.UnKnown, null);
 
             return tooling >= 0;
         }
