@@ -960,7 +960,16 @@ namespace Jalvavel.Solrozo.Base{
         LayedOut = 56,
         Imerman = 115,
         Standards = 116,
-        InsideSections = 117
+        InsideSections = 117,
+        // The stages 053's plate nesting manager (FormPlateNestingManager) reads and sets on a plate nesting (its parts defined,
+        // defined, recorded, its time emulation done, the plate sent to and imported from the nester); values of their own
+        // (chosen (s34, plt); it compares Stage >= DefinePieces, so the order counts).
+        DefinePieces = 180,
+        Defined = 181,
+        Recorded = 182,
+        TimeEmulationDone = 183,
+        Send_Plate = 184,
+        Import_Plate = 185
       }
       public enum OptimizeMethod {
         Normal,

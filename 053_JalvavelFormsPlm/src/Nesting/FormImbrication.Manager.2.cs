@@ -15,11 +15,8 @@ using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.ProjectManager;
-using Jalvavel.Forms.Plm.Robotics;
-using Jalvavel.Forms.Plm.ShapeOptimization.Utils;
 using ZalneBex;
 using Jalvavel.Processes;
-using Jalvavel.Processes.IHM;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.TimeCalculation;
 using MessageBox = ElnoRa.MessageBox;
@@ -302,14 +299,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     var sta = (MefStatusFilter)m_FabjobSelected.MEF_STA.ToInt32(0);
 
-                    if (sta == MefStatusFilter.Procurement)
+                    if (sta == MefStatusFilter.Approvisionnement)
                         if (Param.MefApproTmp == 2)
                             bDeleteOk = true;
 
                     // Produced and Production follow MefProdTmp, while Procurement follows
                     // MefApproTmp; any other status never allows deletion.
                     if (!bDeleteOk &&
-                        ((sta == MefStatusFilter.Produced) || (sta == MefStatusFilter.Production)) &&
+                        ((sta == MefStatusFilter.Termine) || (sta == MefStatusFilter.Enproduction)) &&
                         (Param.MefProdTmp == 2))
                         bDeleteOk = true;
                 }
@@ -327,12 +324,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                 var sta = (MefStatusFilter)fabjobSelected.MEF_STA.ToInt32(0);
                 // An order becomes deletable only when the setting for its status equals 0; other
                 // values of the same settings keep it locked.
-                if (sta == MefStatusFilter.Procurement)
+                if (sta == MefStatusFilter.Approvisionnement)
                     if (Param.MefApproTmp == 0)
                         fabjobSetuped = false;
 
                 if (fabjobSetuped &&
-                    ((sta == MefStatusFilter.Produced) || (sta == MefStatusFilter.Production)) &&
+                    ((sta == MefStatusFilter.Termine) || (sta == MefStatusFilter.Enproduction)) &&
                     (Param.MefProdTmp == 0))
                     fabjobSetuped = false;
             }
@@ -384,7 +381,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     // Any tree filter could hide the target order, so the filter is reset and
                     // m_FabID records which order to select once the list is reloaded.
-                    if (m_TvFilter != TvMefFilter.None)
+                    if (m_TvFilter != TvMefFilter.AnyFilter)
                     {
                         m_FabID = fabjob.ID;
                         ResetTreeViewFilter();
@@ -402,9 +399,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                             // The handler is detached while the filter is forced to All, so the
                             // change does not start a second reload; reloadMef covers it instead.
-                            Form.fabjobStateFilterSelector.ValueChanged -= FabjobStateFilterSelector_ValueChanged;
+                            Form.fabjobStateFilterSelector.ValueChanged -= OnFabjobStateFilterChanged;
                             Form.fabjobStateFilterSelector.Value = MefStatusFilter.All;
-                            Form.fabjobStateFilterSelector.ValueChanged += FabjobStateFilterSelector_ValueChanged;
+                            Form.fabjobStateFilterSelector.ValueChanged += OnFabjobStateFilterChanged;
 
                             reloadMef = true;
                         }
@@ -413,9 +410,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         m_FabID = fabjob.ID;
 
-                        Form.mefStateFilterSelector.ValueChanged -= mefStateFilterSelector_ValueChanged;
+                        Form.mefStateFilterSelector.ValueChanged -= OnMefStateFilterChanged;
                         Form.mefStateFilterSelector.Value = MefArchiveStatusFilter.All;
-                        Form.mefStateFilterSelector.ValueChanged += mefStateFilterSelector_ValueChanged;
+                        Form.mefStateFilterSelector.ValueChanged += OnMefStateFilterChanged;
 
                         reloadMef = true;
                     }

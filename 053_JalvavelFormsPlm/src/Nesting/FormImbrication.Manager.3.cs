@@ -6,9 +6,6 @@ using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base;
-using ValvoNia.Plm;
-using ValvoNia.Plm.Base;
-using ValvoNia.Plm.Enum;
 using NormeLin;
 using Jalvavel.Forms.Data;
 using NormeLin.Plm;
@@ -82,7 +79,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
         /// <summary>
-        /// Every navigation control follows the same rule: disabled while zsf is set or while Save
+        /// Every navigation control follows the same rule: disabled while isUpdating is set or while Save
         /// is enabled, so the selection cannot move with pending edits.
         /// </summary>
         private void RefreshControlsEnabled()
@@ -94,38 +91,38 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
         private void UpdateRefreshButtonEnabled()
         {
-            base.Form.btnRefresh.Enabled = this.zsf == false
+            base.Form.btnRefresh.Enabled = this.isUpdating == false
                                             && base.Form.tsBtnSave.Enabled == false;
         }
         private void UpdateTabStripEnabled()
         {
-            base.Form.spTabStrip1.Enabled = this.zsf == false
+            base.Form.spTabStrip1.Enabled = this.isUpdating == false
                                             && base.Form.tsBtnSave.Enabled == false;
         }
         private void UpdateFiltersEnabled()
         {
-            base.Form.btnCustomerFilter.Enabled = this.zsf == false
+            base.Form.btnCustomerFilter.Enabled = this.isUpdating == false
                                                     && base.Form.tsBtnSave.Enabled == false;
-            base.Form.btnAnyFilter.Enabled = this.zsf == false
+            base.Form.btnAnyFilter.Enabled = this.isUpdating == false
                                                 && base.Form.tsBtnSave.Enabled == false;
-            base.Form.btnProfileFilter.Enabled = this.zsf == false
+            base.Form.btnProfileFilter.Enabled = this.isUpdating == false
                                                     && base.Form.tsBtnSave.Enabled == false;
-            base.Form.btnProjectFilter.Enabled = this.zsf == false
+            base.Form.btnProjectFilter.Enabled = this.isUpdating == false
                                                     && base.Form.tsBtnSave.Enabled == false;
-            base.Form.btnStatusFilter.Enabled = this.zsf == false
+            base.Form.btnStatusFilter.Enabled = this.isUpdating == false
                                                     && base.Form.tsBtnSave.Enabled == false;
 
-            base.Form.mefStateFilterSelector.Enabled = this.zsf == false
+            base.Form.mefStateFilterSelector.Enabled = this.isUpdating == false
                                                         && base.Form.tsBtnSave.Enabled == false;
-            base.Form.fabjobStateFilterSelector.Enabled = this.zsf == false
+            base.Form.fabjobStateFilterSelector.Enabled = this.isUpdating == false
                                                             && base.Form.tsBtnSave.Enabled == false;
 		}
         private void UpdateMefExplorerEnabled()
         {
-            // ztv may still be null at this point, and then there is nothing to enable.
-            if (this.ztv != null)
+            // mefExplorer may still be null at this point, and then there is nothing to enable.
+            if (this.mefExplorer != null)
             {
-                this.ztv.Enabled = this.zsf == false
+                this.mefExplorer.Enabled = this.isUpdating == false
                                     && base.Form.tsBtnSave.Enabled == false;
             }
         }
@@ -145,33 +142,33 @@ namespace Jalvavel.Forms.Plm.Nesting
                 base.Form.bsFabJobTable.DataSource = fabjob.Table;
             }
 
-            this.zsl = fabjob;
+            this.currentFabjob = fabjob;
 
             Element metier = Element.Null;
 
             // Recalculating times needs a current job and is disabled when manual section nesting
             // is licensed.
-            base.Form.btnRecalcTimes.Enabled = (this.zsl != null) && !Licensing.Manager.HaveAutorisation(Features.ManualSectionNesting);
+            base.Form.btnRecalcTimes.Enabled = (this.currentFabjob != null) && !Licensing.Manager.HaveAutorisation(Features.ManualSectionNesting);
 
-            if (this.zsl != null)
+            if (this.currentFabjob != null)
             {
-                metier = new Element(this.zsl.MEF_NAM.ToString(), Convert.ToInt32(this.zsl.MEF_ID));
+                metier = new Element(this.currentFabjob.MEF_NAM.ToString(), Convert.ToInt32(this.currentFabjob.MEF_ID));
 
                 //droits des nouveaux menus
-                base.Form.btnMiseBarre.Enabled = this.zsg.bCreation;
-                base.Form.btnMiseTole.Enabled = this.zsh.bCreation;
+                base.Form.btnMiseBarre.Enabled = this.barFunction.bCreation;
+                base.Form.btnMiseTole.Enabled = this.plateFunction.bCreation;
             }
 
             // Job-dependent resets run only when the job identity changes, so reselecting a row of
             // the same job keeps the composition row, the composition filter and the detail
             // binding intact.
-            if (this.zsm != metier)
+            if (this.fabjobElement != metier)
             {
                 //image des niveaux
-                base.Form.btnLevelMef.Image = base.Form.ilFabjobStates.Images[(this.zsl == null) ? 0 : (this.zsl.MEF_DONE_ARCM).ToInt32(0)];
+                base.Form.btnLevelMef.Image = base.Form.ilFabjobStates.Images[(this.currentFabjob == null) ? 0 : (this.currentFabjob.MEF_DONE_ARCM).ToInt32(0)];
 
                 //premiere ligne composition non dispo
-                this.zsp = null;
+                this.currentNestdet = null;
 
                 // Binding to the table type instead of an instance clears the composition grid
                 // while keeping its column schema, so the grid stays laid out until detail rows
@@ -181,7 +178,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 //reset filtre composition
                 base.Form.btnLevelComposition.SelectedElement = "";
 
-                this.zsm = metier;
+                this.fabjobElement = metier;
 
                 aabv();
             }
@@ -197,68 +194,68 @@ namespace Jalvavel.Forms.Plm.Nesting
             Element lot = Element.Null;
             Element piece = Element.Null;
 
-            this.zsp = composition;
+            this.currentNestdet = composition;
 
             // With no row or no COM_NAM, every level stays Element.Null and the path is built from
             // those empty elements.
-            if (this.zsp != null
-                && this.zsp.COM_NAM != null)
+            if (this.currentNestdet != null
+                && this.currentNestdet.COM_NAM != null)
             {
-                compro = new Element(this.zsp.COM_NAM.ToString(), Convert.ToInt32(this.zsp.COM_ID));
+                compro = new Element(this.currentNestdet.COM_NAM.ToString(), Convert.ToInt32(this.currentNestdet.COM_ID));
 
-                if (this.zsp.DWG_ID != null && this.zsp.DWG_ID != DBNull.Value)
+                if (this.currentNestdet.DWG_ID != null && this.currentNestdet.DWG_ID != DBNull.Value)
                 {
-                    ensembleCom = new Element(this.zsp.DWG_NAM.ToString(), Convert.ToInt32(this.zsp.DWG_ID));
+                    ensembleCom = new Element(this.currentNestdet.DWG_NAM.ToString(), Convert.ToInt32(this.currentNestdet.DWG_ID));
                 }
 
-                if (this.zsp.ASS_ID != null && this.zsp.ASS_ID != DBNull.Value)
+                if (this.currentNestdet.ASS_ID != null && this.currentNestdet.ASS_ID != DBNull.Value)
                 {
-                    ensembleCli = new Element(this.zsp.ASS_NAM.ToString(), Convert.ToInt32(this.zsp.ASS_ID));
+                    ensembleCli = new Element(this.currentNestdet.ASS_NAM.ToString(), Convert.ToInt32(this.currentNestdet.ASS_ID));
                 }
 
-                if (this.zsp.FAS_ID != null && this.zsp.FAS_ID != DBNull.Value)
+                if (this.currentNestdet.FAS_ID != null && this.currentNestdet.FAS_ID != DBNull.Value)
                 {
-                    sousEnsemble = new Element(this.zsp.FAS_NAM.ToString(), Convert.ToInt32(this.zsp.FAS_ID));
+                    sousEnsemble = new Element(this.currentNestdet.FAS_NAM.ToString(), Convert.ToInt32(this.currentNestdet.FAS_ID));
                 }
 
-                if (this.zsp.JOB_ID != null && this.zsp.JOB_ID != DBNull.Value)
+                if (this.currentNestdet.JOB_ID != null && this.currentNestdet.JOB_ID != DBNull.Value)
                 {
-                    lot = new Element(this.zsp.JOB_NAM.ToString(), Convert.ToInt32(this.zsp.JOB_ID));
+                    lot = new Element(this.currentNestdet.JOB_NAM.ToString(), Convert.ToInt32(this.currentNestdet.JOB_ID));
                 }
 
-                piece = new Element(this.zsp.PCE_NAM.ToString(), Convert.ToInt32(this.zsp.PCE_ID));
+                piece = new Element(this.currentNestdet.PCE_NAM.ToString(), Convert.ToInt32(this.currentNestdet.PCE_ID));
             }
 
             // Each cached level is replaced with a clone only when it differs, so the cache never
             // shares an instance with the locals built above.
-            if (compro != this.zsq)
+            if (compro != this.projectElement)
             {
-                this.zsq = compro.Clone();
+                this.projectElement = compro.Clone();
             }
 
-            if (ensembleCom != this.zsr)
+            if (ensembleCom != this.customerElement)
             {
-                this.zsr = ensembleCom.Clone();
+                this.customerElement = ensembleCom.Clone();
             }
 
-            if (ensembleCli != this.zss)
+            if (ensembleCli != this.profileElement)
             {
-                this.zss = ensembleCli.Clone();
+                this.profileElement = ensembleCli.Clone();
             }
 
-            if (sousEnsemble != this.zst)
+            if (sousEnsemble != this.statusElement)
             {
-                this.zst = sousEnsemble.Clone();
+                this.statusElement = sousEnsemble.Clone();
             }
 
-            if (lot != this.zsu)
+            if (lot != this.nestdetElement)
             {
-                this.zsu = lot.Clone();
+                this.nestdetElement = lot.Clone();
             }
 
-            if (piece != this.zsv)
+            if (piece != this.fabdetElement)
             {
-                this.zsv = piece.Clone();
+                this.fabdetElement = piece.Clone();
             }
             // Path levels are joined with a backslash; the customer and client assembly levels are
             // always present, and NONE fills an absent one so every path has the same depth.
@@ -318,18 +315,18 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             Int32 position = -1;
 
-            if (fabjobId > 0 && this.zsk != null)
+            if (fabjobId > 0 && this.fabjobTable != null)
             {
-                Fabjob_Row fabjob = this.zsk.FindPrimaryKey(fabjobId);
+                Fabjob_Row fabjob = this.fabjobTable.FindPrimaryKey(fabjobId);
 
-                // The binding is pointed at zsk before the index is taken, because the position is
-                // an index into zsk.
-                if (base.Form.bsFabJobTable.DataSource != this.zsk)
+                // The binding is pointed at fabjobTable before the index is taken, because the position is
+                // an index into fabjobTable.
+                if (base.Form.bsFabJobTable.DataSource != this.fabjobTable)
                 {
-                    base.Form.bsFabJobTable.DataSource = this.zsk;
+                    base.Form.bsFabJobTable.DataSource = this.fabjobTable;
                 }
 
-                position = this.zsk.IndexOf(fabjob);
+                position = this.fabjobTable.IndexOf(fabjob);
             }
 
             if (position != -1)
@@ -382,7 +379,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
         private BindingSource GetMefBindingSource(out String key)
         {
-            if (this.ztg == TvMefFilter.Null)
+            if (this.mefFilter == TvMefFilter.AnyFilter)
             {
                 key = null;
 
@@ -390,21 +387,21 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
 
-            if (this.ztg == TvMefFilter.Profile)
+            if (this.mefFilter == TvMefFilter.ProfileFilter)
             {
                 key = Column.MEF_ID;
 
                 return base.Form.bsProfile;
             }
 
-            if (this.ztg == TvMefFilter.Project)
+            if (this.mefFilter == TvMefFilter.ProjectFilter)
             {
                 key = Column.MEF_ID;
 
                 return base.Form.bsProjects;
             }
 
-            if (this.ztg == TvMefFilter.Customer)
+            if (this.mefFilter == TvMefFilter.CustomerFilter)
             {
                 // The customer list is searched by COM_ID while every other list uses MEF_ID, so
                 // for this filter the id passed in is matched against the customer column.
@@ -413,7 +410,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 return base.Form.bsCustomer;
             }
 
-            if (this.ztg == TvMefFilter.State)
+            if (this.mefFilter == TvMefFilter.StatusFilter)
             {
                 key = Column.MEF_ID;
 

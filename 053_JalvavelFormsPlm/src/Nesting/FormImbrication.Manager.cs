@@ -23,29 +23,29 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             base.BeforeSave(e);
             // Reset first so that AfterSave starts only a task prepared during this save.
-            this.zuo = null;
+            this.loadingTask = null;
             if (!this.aacz())
             {
                 e.Cancel = true;
             }
             else
             {
-                if ((this.zue >= 0) || ModuleManager.Manager.HaveModule(Features.ProductionManager) || ModuleManager.Manager.HaveModule(Features.PlateNesting))
+                if ((this.stockLinkCount >= 0) || ModuleManager.Manager.HaveModule(Features.ProductionManager) || ModuleManager.Manager.HaveModule(Features.PlateNesting))
                 {
                     // Deleted rows can only be read through DataRowVersion.Original, which is why
                     // every field below is read that way.
-                    DataRow[] rowArray = this.zsk.SelectDataRows("", "", DataViewRowState.Deleted);
+                    DataRow[] rowArray = this.fabjobTable.SelectDataRows("", "", DataViewRowState.Deleted);
                     if (rowArray.Length > 0)
                     {
                         List<int> imbricationIdList = new List<int>();
-                        this.ztr = new List<Tuple<int, int>>();
+                        this.idPairs = new List<Tuple<int, int>>();
                         Dictionary<int, string> dictionary = new Dictionary<int, string>();
                         foreach (DataRow row in rowArray)
                         {
                             imbricationIdList.Add(row["MEF_ID", DataRowVersion.Original].ToInt32());
                             // Dictionary.Add throws if two deleted rows share the same MEF_ID.
                             dictionary.Add(row["MEF_ID", DataRowVersion.Original].ToInt32(), row["NESTING_INSTALLER", DataRowVersion.Original].ToString());
-                            this.ztr.Add(new Tuple<int, int>(row["MEF_ID", DataRowVersion.Original].ToInt32(), row["MEF_ID_FROM", DataRowVersion.Original].ToInt32()));
+                            this.idPairs.Add(new Tuple<int, int>(row["MEF_ID", DataRowVersion.Original].ToInt32(), row["MEF_ID_FROM", DataRowVersion.Original].ToInt32()));
                         }
                         if (imbricationIdList.Count > 0)
                         {
@@ -55,13 +55,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 cleaner.Initialize();
                                 // The task is created but not started. AfterSave starts it, so the
                                 // plate nesting cleanup runs only after the save has gone through.
-                                this.zuo = new Task(delegate {
+                                this.loadingTask = new Task(delegate {
                                     cleaner.Initialize();
                                 });
-                                if (this.zuo != null)
+                                if (this.loadingTask != null)
                                 {
                                     // aadl runs once the deferred cleanup task finishes.
-                                    this.zuo.ContinueWith(new Action<Task>(this.aadl));
+                                    this.loadingTask.ContinueWith(new Action<Task>(this.aadl));
                                 }
                                 if (ModuleManager.Manager.HaveModule(Features.Palletization))
                                 {
@@ -86,10 +86,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     }
                                 }
                             }
-                            if (this.zue >= 0)
+                            if (this.stockLinkCount >= 0)
                             {
-                                // Kept in ztq for later use. Only done when zue is zero or more.
-                                this.ztq = NormeLin.Plm.Nesting.Nesting_Factory.GetByMefIdSansProvisoire(imbricationIdList);
+                                // Kept in nestingTable for later use. Only done when stockLinkCount is zero or more.
+                                this.nestingTable = NormeLin.Plm.Nesting.Nesting_Factory.GetByMefIdSansProvisoire(imbricationIdList);
                             }
                             if (ModuleManager.Manager.HaveModule(Features.ProductionManager) && ValvoNia.Base.Param.MefRemovedUpdateWorkstation)
                             {
@@ -110,16 +110,16 @@ namespace Jalvavel.Forms.Plm.Nesting
                         }
                     }
                 }
-                if (this.zsn != null)
+                if (this.nestdetTable != null)
                 {
-                    DataRow[] rowArray2 = this.zsn.SelectDataRows("", "", DataViewRowState.Deleted);
+                    DataRow[] rowArray2 = this.nestdetTable.SelectDataRows("", "", DataViewRowState.Deleted);
                     if (rowArray2.Length > 0)
                     {
                         // Parts removed from the nest give their revised quantity back to the
                         // fabrication rows of the current MEF_ID that still have status MEFI.
-                        this.zso = NormeLin.Plm.Fabdet.Fabdet_Factory.GetByMefId(this.zsl.MEF_ID.ToInt32());
+                        this.fabdetTable = NormeLin.Plm.Fabdet.Fabdet_Factory.GetByMefId(this.currentFabjob.MEF_ID.ToInt32());
                         HashSet<int> set = new HashSet<int>();
-                        if ((this.zso != null) && (this.zso.Count > 0))
+                        if ((this.fabdetTable != null) && (this.fabdetTable.Count > 0))
                         {
                             foreach (DataRow row2 in rowArray2)
                             {
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // row holding 8 leaves that row at 3.
                                 while (num > 0)
                                 {
-                                    Fabdet_Row[] rowArray3 = this.zso.Select(this.GetPartFilter(num2, num3, num4) + " AND LFI_STATUS='MEFI'");
+                                    Fabdet_Row[] rowArray3 = this.fabdetTable.Select(this.GetPartFilter(num2, num3, num4) + " AND LFI_STATUS='MEFI'");
                                     if (rowArray3.Length == 0)
                                     {
                                         break;
@@ -156,27 +156,27 @@ namespace Jalvavel.Forms.Plm.Nesting
                             }
                             // When quantities changed, all edits are rejected. Only the rows that
                             // reached zero are then marked with LMF_MOD = 2.
-                            if (this.zso.IsUpdate())
+                            if (this.fabdetTable.IsUpdate())
                             {
-                                this.zso.RejectChanges();
+                                this.fabdetTable.RejectChanges();
                                 foreach (int num6 in set)
                                 {
-                                    Fabdet_Row row3 = this.zso.FindPrimaryKey(new object[] { num6 });
+                                    Fabdet_Row row3 = this.fabdetTable.FindPrimaryKey(new object[] { num6 });
                                     if (row3 != null)
                                     {
                                         row3.LMF_MOD = 2;
                                     }
                                 }
                             }
-                            if (this.zso.IsUpdate())
+                            if (this.fabdetTable.IsUpdate())
                             {
                                 // Remove before Add so the table is registered only once in
                                 // SpDatabase.
-                                if (base.SpDatabase.Contains(this.zso))
+                                if (base.SpDatabase.Contains(this.fabdetTable))
                                 {
-                                    base.SpDatabase.Remove(this.zso);
+                                    base.SpDatabase.Remove(this.fabdetTable);
                                 }
-                                base.SpDatabase.Add(this.zso);
+                                base.SpDatabase.Add(this.fabdetTable);
                             }
                         }
                     }
@@ -188,38 +188,38 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             base.AfterSave();
             // Unregister the tables added in BeforeSave so a later save does not send them again.
-            if ((this.zso != null) && base.SpDatabase.Contains(this.zso))
+            if ((this.fabdetTable != null) && base.SpDatabase.Contains(this.fabdetTable))
             {
-                base.SpDatabase.Remove(this.zso);
+                base.SpDatabase.Remove(this.fabdetTable);
             }
             if ((this.nestdetFileTable != null) && base.SpDatabase.Contains(this.nestdetFileTable))
             {
                 base.SpDatabase.Remove(this.nestdetFileTable);
             }
-            this.zsd.Clear();
+            this.lockManager.Clear();
             this.aacd();
             // zzy is refreshed only when the MEF level tab is not the one selected.
             if (base.Form.spTabStrip1.SelectedTab != base.Form.btnLevelMef)
             {
                 this.zzy(true, null);
             }
-            if (this.zuo != null)
+            if (this.loadingTask != null)
             {
                 // Start the cleanup that was deferred in BeforeSave, now that the save has
                 // completed.
-                this.zuo.Start();
+                this.loadingTask.Start();
             }
             this.aacm(true);
-            this.zur = null;
+            this.selectedFabjobs = null;
         }
 
         protected override void Cancel()
         {
             // Cancel clears the same state as AfterSave but never starts the deferred cleanup
             // task.
-            this.zsd.Clear();
+            this.lockManager.Clear();
             this.aacd();
-            this.zur = null;
+            this.selectedFabjobs = null;
         }
     }
 }

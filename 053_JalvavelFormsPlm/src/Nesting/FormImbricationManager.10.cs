@@ -1,4 +1,3 @@
-using SpDatabase = NormeLin.Database;
 using SpDatabaseEnums = NormeLin.Base.Enums;
 using System;
 using System.Collections.Generic;
@@ -8,51 +7,24 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Utilities;
-using ValvoNia.Base.Validation;
 using ValvoNia.Cn;
-using ElnoRa.Data.Alridex.Extensions;
 using ValvoNia.Single;
 using ValvoNia.Cad;
-using ValvoNia.Cad.Enums;
 using ValvoNia.UI.Cad;
 using ValvoNia.Services.Cad;
-using ValvoNia.Cad.Models;
-using ValvoNia.Cad.Viewer;
-using ValvoNia.Cad.Math;
 using ValvoNia.UI;
-using ValvoNia.UI.Views;
-using ValvoNia.UI.Views.Events;
-using ValvoNia.UI.Controls;
-using ValvoNia.UI.Zoom;
-using ValvoNia.UI.Graphics;
-using ValvoNia.UI.GraphicObject;
-using ValvoNia.UI.Visual;
-using ValvoNia.UI.Classification;
-using ValvoNia.UI.Loader;
-using ElnoRa.Data.Alridex.Kcd;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.Elt;
 using NormeLin.Base.Enums;
-using NormeLin.Base.Hr;
 using NormeLin.Base.Location;
 using NormeLin.Base.Material;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Storage;
 using NormeLin.Base.Treatment;
 using NormeLin.Plm;
-using NormeLin.Plm.AS;
-using NormeLin.Plm.Article;
-using NormeLin.Plm.ArticleFru;
-using NormeLin.Plm.ArticleLsd;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Isolation;
-using NormeLin.Plm.Kcd;
-using NormeLin.Plm.Loss;
 using NormeLin.Plm.Nesting;
-using NormeLin.Plm.Subcontracts;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsCutParamset;
 using NormeLin.Plm.WSPARAM;
@@ -60,13 +32,8 @@ using NormeLin.Plm.WsHoleParamset;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Array;
-using Jalvavel.Forms.Plm.Fabjob;
 using Jalvavel.Forms.Plm.Nesting;
-using Jalvavel.Forms.Plm.Nesting.Skeleton;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.ThreeDConfigurator;
-using Jalvavel.Forms.Plm.ThreeDViewer;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
 using ZalneBex;
 using Jalvavel.Processes;
@@ -76,29 +43,15 @@ using Jalvavel.Hmi;
 using System.Threading;
 using ZalneBex.Enums;
 using NormeLin.Plm.Drawing;
-using NormeLin.Plm.Imp;
-using Jalvavel.Processes.Base.Progress;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Plm.Imp;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.Editors;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using DevComponents.Editors.DateTimeAdv;
 using System.Linq;
-using CadIfm = ValvoNia.Cad.Matrix3;
-using SpCad = ValvoNia.Cad.Primitives;
-using SpPart = NormeLin.Plm.Articles.Part.Part;
-using DbArticle = NormeLin.VirtualTable.Plm.PartArticleTable.PartArticleTable;
-using NormeLin.VirtualTable.Plm.PartArticleTable;
-using NormeLin.Plm.Articles.Part;
 using ElnoRa.Data.Alridex.Plan;
-using Jalvavel.Logic.Plm;
 using DevComponents.DotNetBar.SuperGrid;
-using SpPartIfm = ValvoNia.Cad.Matrix3;
-using SpControlIfm = ValvoNia.Cad.Matrix3;
-using SpPartCad = ValvoNia.Cad.Primitives;
-using SpControlCad = ValvoNia.Cad.Primitives;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -204,17 +157,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 						}
 					}
 				}
-				else if (zsl != null
-					&& ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)zsl.MEF_CHECK), 0) == 1
-					&& ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)zsl.MEF_STA), 0) < 60)
+				else if (currentFabjob != null
+					&& ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)currentFabjob.MEF_CHECK), 0) == 1
+					&& ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)currentFabjob.MEF_STA), 0) < 60)
 				{
-					int mefId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)zsl.MEF_ID), 0);
+					int mefId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)currentFabjob.MEF_ID), 0);
 					if (ValvoNia.Base.Param.DrawingStatus && !ValvoNia.Base.Param.UpdateNestingStatusByDrawingStatus)
 					{
 						canUpdate = (int)NormeLin.Plm.Nesting.Nesting_Factory.GetMinStatusForMefId(mefId) >= (int)NormeLin.Plm.Fabdet.Fabdet_Factory.GetMaxNesStaOtherMef(mefId);
 					}
 
-					if (canUpdate && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)zsl.NES_CTRL), 0) == 1)
+					if (canUpdate && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)currentFabjob.NES_CTRL), 0) == 1)
 					{
 						nestingControlled = true;
 						canUpdate = false;
@@ -240,20 +193,20 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// With no accepted id, nothing is recalculated and only the lock is released.
 				if (mefIds.Count > 0)
 				{
-					UpdateStockNesting updateStock = new UpdateStockNesting(zue);
+					UpdateStockNesting updateStock = new UpdateStockNesting(stockLinkCount);
 					zwx();
-					updateStock.ProfileTable = zth;
-					updateStock.MaterialTable = zti;
-					updateStock.TreatmentTable = ztj;
+					updateStock.ProfileTable = filterProfileTable;
+					updateStock.MaterialTable = materialTable;
+					updateStock.TreatmentTable = treatmentTable;
 					updateStock.ProfileBizLengthTable = aaaj();
 					updateStock.PlateBizLenTable = aaak();
 					updateStock.BradavanMef = mefIds;
-					updateStock.WsTable = ztk;
-					updateStock.WsParamTable = ztn;
-					updateStock.WsCutParamSetTable = ztl;
-					updateStock.WsHoleParamSetTable = ztm;
-					updateStock.StorageTable = zul;
-					updateStock.LocationTable = zum;
+					updateStock.WsTable = wsTable;
+					updateStock.WsParamTable = wsParamTable;
+					updateStock.WsCutParamSetTable = wsCutParamsetTable;
+					updateStock.WsHoleParamSetTable = wsHoleParamsetTable;
+					updateStock.StorageTable = storageTable;
+					updateStock.LocationTable = locationTable;
 					// DeleteNotUsed is set, so the update is also allowed to remove stock entries
 					// the layouts no longer use.
 					updateStock.DeleteNotUsed = true;
@@ -311,8 +264,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 			List<Fabjob_Row> updatedMefs = new List<Fabjob_Row>();
 			foreach (int mefId in e.BradavanMefUpdate)
 			{
-				Fabjob_Row mef = zsk.FindPrimaryKey(mefId);
-				// Ids not found in zsk, or rows without MEF_CHECK at 1, are ignored. If none
+				Fabjob_Row mef = fabjobTable.FindPrimaryKey(mefId);
+				// Ids not found in fabjobTable, or rows without MEF_CHECK at 1, are ignored. If none
 				// remain, zwu is not called.
 				if (mef != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)mef.MEF_CHECK), 0) == 1)
 				{
@@ -336,11 +289,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// full reload is needed.
 			bool refresh = false;
 
-			if (ztv != null)
+			if (mefExplorer != null)
 			{
-				if (ztv.MefArchiveStateFilter != base.Form.mefStateFilterSelector.Value)
+				if (mefExplorer.MefArchiveStateFilter != base.Form.mefStateFilterSelector.Value)
 				{
-					ztv.MefArchiveStateFilter = base.Form.mefStateFilterSelector.Value;
+					mefExplorer.MefArchiveStateFilter = base.Form.mefStateFilterSelector.Value;
 					refresh = true;
 				}
 			}
@@ -352,13 +305,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			bool refresh = false;
 
-			if (ztv != null)
+			if (mefExplorer != null)
 			{
 				MefStatusFilter[] statusFilter = base.Form.fabjobStateFilterSelector.GetSelectedValues();
 				// Arrays are compared by reference here, not by content.
-				if (ztv.FabjobStatusFilter != statusFilter)
+				if (mefExplorer.FabjobStatusFilter != statusFilter)
 				{
-					ztv.FabjobStatusFilter = statusFilter;
+					mefExplorer.FabjobStatusFilter = statusFilter;
 					refresh = true;
 				}
 			}

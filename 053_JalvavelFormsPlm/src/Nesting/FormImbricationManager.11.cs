@@ -18,6 +18,7 @@ using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Nestdet;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Data;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting {
     public sealed partial class FormImbricationManager : FormStandardManager<FormImbrication> {
@@ -144,8 +145,8 @@ namespace Jalvavel.Forms.Plm.Nesting {
         /// cleared.
         /// </summary>
         private void DisplayFilter(bool lockTimerRefresh = false) {
-            var filterButton = form.dgvMef.BtnApplyFilter;
-            if (ztv != null) {
+            var filterButton = form.dgvMef.btnApplyFilter;
+            if (mefExplorer != null) {
                 string sqlFilter = string.Empty;
 
                 if (filterButton.Checked) {
@@ -160,25 +161,25 @@ namespace Jalvavel.Forms.Plm.Nesting {
                 // When asked, the tree's filter refresh is suspended around the assignment and
                 // then resumed.
                 if (lockTimerRefresh) {
-                    this.ztv.SuspendFilterRefresh = true;
+                    this.mefExplorer.SuspendFilterRefresh = true;
                 }
-                this.ztv.Filter = sqlFilter;
+                this.mefExplorer.Filter = sqlFilter;
                 if (lockTimerRefresh) {
-                    this.ztv.SuspendFilterRefresh = false;
+                    this.mefExplorer.SuspendFilterRefresh = false;
                 }
             }
         }
 
         /// <summary>
         /// LoadComposition(false, null) runs unless the job tab is entered from the composition or
-        /// nesting tab while zsk is non-null. Only that case takes the full reload path below.
+        /// nesting tab while fabjobTable is non-null. Only that case takes the full reload path below.
         /// </summary>
         private void Tc_SelectedTabChanged(object sender, SelectedTabChangedEventArgs e) {
             bool lockTimerMefExplorer = false;
 
             if (e.NewTab == form.btnLevelMef) {
                 if (e.OldTab == form.btnLevelComposition || e.OldTab == form.btnLevelImbrication) {
-                    if (zsk == null) {
+                    if (fabjobTable == null) {
                         lockTimerMefExplorer = true;
                     }
                 } else {
@@ -213,9 +214,9 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
 
         private void Dgvin_CurrentRowChanged(object sender, EventArgs e) {
-            // Ignored while the composition grid is processing or zsf is set, so rebinding does
+            // Ignored while the composition grid is processing or isUpdating is set, so rebinding does
             // not fire position handling.
-            if (!form.dgvComposition.IsProcessing && !zsf) {
+            if (!form.dgvComposition.IsProcessing && !isUpdating) {
                 Bsnd_PositionChanged(form.bsFabDetTable.Current as Nestdet_Row);
             }
         }
@@ -228,79 +229,79 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
 
         /// <summary>
-        /// The next four handlers share one pattern. They snapshot ztf, point it at the current
+        /// The next four handlers share one pattern. They snapshot filterElement, point it at the current
         /// customer, status, project or profile, and clear it to ("", -1) when there is no row or
         /// the id is -1. The job binding source is reset only when the filter changed.
         /// </summary>
         private void Bscu_CurrentItemChanged(object sender, EventArgs e) {
-            Element newFilter = ztf.Clone();
+            Element newFilter = filterElement.Clone();
 
             int? customerId = -1;
             var row = form.bsCustomer.Current as NormeLin.Base.Customer.Customer_Row;
             // A null or non-numeric CLI_ID maps to -1 and is treated like having no selection.
             if (row != null && (customerId = row.CLI_ID.ToInt32(-1)) != -1) {
                 string customer = row.CLI_NAM.ToString();
-                ztf.Set(customer, (int)customerId);
+                filterElement.Set(customer, (int)customerId);
                 form.btnLevelFilter.SelectedElement = customer;
             } else {
-                ztf.Set("", -1);
+                filterElement.Set("", -1);
                 form.btnLevelFilter.SelectedElement = "";
             }
             // This comparison uses Element's != operator. Resetting DataSource to the type empties
             // the bound job list.
-            if (newFilter != ztf)
+            if (newFilter != filterElement)
                 form.bsFabJobTable.DataSource = typeof(Fabjob_Table);
         }
 
         private void Statut_CurrentItemChanged(object sender, EventArgs e) {
-            Element newFilter = ztf.Clone();
+            Element newFilter = filterElement.Clone();
 
             int? statutId = -1;
             var row = form.bsStatut.Current as System.Data.DataRowView;
             if (row != null && (statutId = row.Row["STS_ID"].ToInt32(-1)) != -1) {
                 string statut = row.Row["STS_ALL"].ToString();
-                ztf.Set(statut, (int)statutId);
+                filterElement.Set(statut, (int)statutId);
                 form.btnLevelFilter.SelectedElement = statut;
             } else {
-                ztf.Set("", -1);
+                filterElement.Set("", -1);
                 form.btnLevelFilter.SelectedElement = "";
             }
-            if (newFilter != ztf)
+            if (newFilter != filterElement)
                 form.bsFabJobTable.DataSource = typeof(Fabjob_Table);
         }
 
         private void Bsp_CurrentItemChanged(object sender, EventArgs e) {
-            Element newFilter = ztf.Clone();
+            Element newFilter = filterElement.Clone();
 
             int? companyId = -1;
             var row = form.bsProjects.Current as NormeLin.Base.Project.Project_Row;
             if (row != null && (companyId = row.COM_ID.ToInt32(-1)) != -1) {
                 string company = row.COM_NAM.ToString();
-                ztf.Set(company, (int)companyId);
+                filterElement.Set(company, (int)companyId);
                 form.btnLevelFilter.SelectedElement = company;
             } else {
-                ztf.Set("", -1);
+                filterElement.Set("", -1);
                 form.btnLevelFilter.SelectedElement = "";
             }
 
-            if (newFilter != ztf)
+            if (newFilter != filterElement)
                 form.bsFabJobTable.DataSource = typeof(Fabjob_Table);
         }
 
         private void Bsp_CurrentItemChanged1(object sender, EventArgs e) {
-            Element newFilter = ztf.Clone();
+            Element newFilter = filterElement.Clone();
 
             int? profilId = -1;
             var row = form.bsProfile.Current as Profile_Row;
             if (row != null && (profilId = row.PRF_ID.ToInt32(-1)) != -1) {
                 string profil = row.PRF_NAM.ToString();
-                ztf.Set(profil, (int)profilId);
+                filterElement.Set(profil, (int)profilId);
                 form.btnLevelFilter.SelectedElement = profil;
             } else {
-                ztf.Set("", -1);
+                filterElement.Set("", -1);
                 form.btnLevelFilter.SelectedElement = "";
             }
-            if (newFilter != ztf)
+            if (newFilter != filterElement)
                 form.bsFabJobTable.DataSource = typeof(Fabjob_Table);
         }
 
@@ -310,11 +311,11 @@ namespace Jalvavel.Forms.Plm.Nesting {
 
         private void BtnReloadNestingVentilation_Click(object sender, EventArgs e) {
             // Works only when exactly one composition row is selected. The job id falls back to -1
-            // when zsl is null.
+            // when currentFabjob is null.
             if (form.dgvComposition.SelectedRow.Count == 1) {
                 int iFabId = -1;
-                if (zsl != null) {
-                    iFabId = zsl.MEF_ID.ToInt32(-1);
+                if (currentFabjob != null) {
+                    iFabId = currentFabjob.MEF_ID.ToInt32(-1);
                 }
 
                 var row = form.dgvComposition.SelectedRow[0].DataBoundItem as Nestdet_Row;
@@ -325,34 +326,34 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
 
         private void MefExplorer_Click_TreeMef(object sender, NodeMefExplorerEventArgs e) {
-            // When ztg is not -1 and the clicked node carries a different filter id, the filter is
+            // When mefFilter is not -1 and the clicked node carries a different filter id, the filter is
             // reapplied, and the composition is reloaded unless the filter tab is showing.
-            if ((int)ztg != -1) {
-                if (ztf.ID != e.FilterId) {
+            if ((int)mefFilter != -1) {
+                if (filterElement.ID != e.FilterId) {
                     backgroundWeirdBusinessRules(e.FilterId);
                     if (form.spTabStrip1.SelectedTab != form.btnLevelFilter)
-                        LoadComposition(false, ztv);
+                        LoadComposition(false, mefExplorer);
                 }
             }
             if (e.TypeData == MefTypeData.Mef) {
-                // A null or non-numeric MEF_ID on zsl counts as 0 in this branch and as -1 in the
+                // A null or non-numeric MEF_ID on currentFabjob counts as 0 in this branch and as -1 in the
                 // nesting-detail branch below.
-                if (zsl == null || zsl.MEF_ID.ToInt32(0) != e.MefID) {
+                if (currentFabjob == null || currentFabjob.MEF_ID.ToInt32(0) != e.MefID) {
                     // Looks the job up directly only when auto-selection fails and the job tab is
                     // not active.
                     if (!AutoSelectCurrentEntity(e.MefID) && form.spTabStrip1.SelectedTab != form.btnLevelMef) {
                         RowPositionFab(Fabjob_Factory.GetByMefId(e.MefID, false).GetFirst());
                     }
                     if (form.spTabStrip1.SelectedTab == form.btnLevelComposition) {
-                        LoadComposition(false, ztv);
+                        LoadComposition(false, mefExplorer);
                     } else {
                         if (form.spTabStrip1.SelectedTab == form.btnLevelImbrication) {
-                            LoadComposition(false, ztv);
+                            LoadComposition(false, mefExplorer);
                         }
                     }
                 }
             } else if (e.TypeData == MefTypeData.NestDet) {
-                if (zsl == null || zsl.MEF_ID.ToInt32(-1) != e.MefID) {
+                if (currentFabjob == null || currentFabjob.MEF_ID.ToInt32(-1) != e.MefID) {
                     if (!AutoSelectCurrentEntity(e.MefID) && form.spTabStrip1.SelectedTab != form.btnLevelMef) {
                         RowPositionFab(Fabjob_Factory.GetByMefId(e.MefID, false).GetFirst());
                     }
@@ -362,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                         form.spTabStrip1.SelectedTab = form.btnLevelImbrication;
                         return;
                     }
-                    LoadComposition(false, ztv);
+                    LoadComposition(false, mefExplorer);
                     return;
                 } else if (form.spTabStrip1.SelectedTab != form.btnLevelImbrication) {
                     form.spTabStrip1.SelectedTab = form.btnLevelImbrication;

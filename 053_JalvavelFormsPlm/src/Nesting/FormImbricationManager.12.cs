@@ -1,47 +1,15 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Schedule;
-using Jalvavel.Base.Core;
-using Jalvavel.Business.Core.Utility.Base;
-using Jalvavel.Business.Data.Base.Customers;
-using Jalvavel.Business.Data.Base.Instance;
-using Jalvavel.Business.Data.Base.Profiles;
-using Jalvavel.Business.Data.Plm.Fabjob;
-using Jalvavel.Business.Data.Plm.Job.Imbrications;
-using Jalvavel.Business.Data.Plm.Job.Operations;
-using Jalvavel.Business.Data.Plm.Job.Part;
-using Jalvavel.Business.Data.Plm.Project;
-using Jalvavel.Business.Data.Stock.Items;
-using Jalvavel.Business.Logic;
-using Jalvavel.Business.Logic.Base.Instance;
-using Jalvavel.Business.Logic.Base.Modules;
-using Jalvavel.Business.Tst;
 using ElnoRa;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.PlateBizLen;
-using NormeLin.Base.ProfBti;
 using NormeLin.Base.ProfileBizLength;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Job.Imbrications;
-using NormeLin.Plm.Job.Operations;
-using NormeLin.Plm.Job.Parts;
-using NormeLin.Plm.Project;
 using Jalvavel.Forms.Data;
 using ZalneBex.Enums;
-using ZalneBexs.Data.Base.Customers;
-using ZalneBexs.Data.Base.Instances;
-using ZalneBexs.Data.Base.Profiles;
-using ZalneBexs.Data.Plm.FabJobs;
-using ZalneBexs.Data.Plm.Imbrications;
-using ZalneBexs.Data.Plm.Operation;
-using ZalneBexs.Data.Plm.Projects;
-using ZalneBexs.Data.Stock.Item;
-using Jalvavel.Processes.Base.Instance;
-using Jalvavel.Processes.Base.Modules;
-using Jalvavel.Processes.Plm.Fabjob;
-using Jalvavel.Toollys;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -60,14 +28,14 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // A filter tree selection from a different filter reloads the nesting tree for that
             // filter before any navigation, so the lookups below see its nodes.
-            if (ztg != TvMefFilter.None && ztf.ID != e.FilterId)
+            if (mefFilter != TvMefFilter.AnyFilter && filterElement.ID != e.FilterId)
                 RefreshTvImbrication(e.FilterId);
 
             if (e.TypeData == MefTypeData.MefData)
             {
                 // Only when the clicked job differs from the current row (or none is loaded) is
                 // the job grid reloaded; a missing MEF_ID reads as -1 and so never matches.
-                if (zsl == null || zsl.MEF_ID.ToInt32(-1) != e.MefID)
+                if (currentFabjob == null || currentFabjob.MEF_ID.ToInt32(-1) != e.MefID)
                 {
                     // The job is fetched and loaded only if it is not already in the grid and the
                     // job level is not showing, since that level loads its own grid on selection.
@@ -91,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (e.TypeData == MefTypeData.NestingData)
             {
-                if (zsl == null || zsl.MEF_ID.ToInt32(-1) != e.MefID)
+                if (currentFabjob == null || currentFabjob.MEF_ID.ToInt32(-1) != e.MefID)
                 {
                     if (CheckMefIdLoaded(e.MefID) == false && Form.spTabStrip1.SelectedTab != Form.btnLevelMef)
                         LoadMefFilter(Fabjob_Factory.GetByMefId(e.MefID,false).GetFirst());
@@ -162,17 +130,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnClick_btnFilter(object sender, EventArgs e)
         {
-            zsz = Form.tvImbrication.CurrentOptimizeCuttingNode;
-            zta = Form.tvImbrication.CurrentOptimizeCuttingItemNode;
+            currentBarNode = Form.tvImbrication.CurrentOptimizeCuttingNode;
+            currentBarItemNode = Form.tvImbrication.CurrentOptimizeCuttingItemNode;
         }
 
         private void OnClick_btnCancelManager(object sender, EventArgs e)
         {
-            zsf = false;
+            isUpdating = false;
             RefreshWorkflowRoute();
 
-            if (zvb != null)
-                zvb.Focus();
+            if (focusedControl != null)
+                focusedControl.Focus();
 
             EnableNavigation(true);
         }
@@ -180,10 +148,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void OnClick_btnExecManager(object sender, EventArgs e)
         {
             // Pending loading is aborted before the route is refreshed in execution mode.
-            if (zud != null)
-                zud.AbordLoading();
+            if (progressMonitorManager != null)
+                progressMonitorManager.AbordLoading();
 
-            zsf = true;
+            isUpdating = true;
             RefreshWorkflowRoute();
         }
 
@@ -206,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         foreach (var storedTim in dicDurationCast)
                         {
                             // Jobs no longer present in the loaded table are skipped.
-                            Fabjob_Row currentRow = zsk.FindPrimaryKey(storedTim.Key);
+                            Fabjob_Row currentRow = fabjobTable.FindPrimaryKey(storedTim.Key);
                             if (currentRow != null)
                                 currentRow.MEF_TIM = storedTim.Value;
                         }
@@ -229,16 +197,16 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The flag blocks navigation reloads entirely, so tab changes made while it is set
             // have no effect.
-            if (zut)
+            if (isLocked)
                 return;
 
-            zvb = focusControl;
+            focusedControl = focusControl;
 
             // The nesting tree load is cancelled and the current nodes cleared before switching,
             // so a stale load cannot fill the new level.
             Form.tvImbrication.CancelLoading();
-            zsz = null;
-            zta = null;
+            currentBarNode = null;
+            currentBarItemNode = null;
 
             #region tabMef
             if (Form.spTabStrip1.SelectedTab == Form.btnLevelFilter)
@@ -257,12 +225,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                 LoadCompositionFilter();
                 // The control action is enabled only for a loaded job whose MEF_CHECK is 1; null
                 // or unreadable values count as 0.
-                Form.btnControl.Enabled = zsl != null && zsl.MEF_CHECK.ToInt32(0) == 1;
+                Form.btnControl.Enabled = currentFabjob != null && currentFabjob.MEF_CHECK.ToInt32(0) == 1;
             }
             else if (Form.spTabStrip1.SelectedTab == Form.btnLevelImbrication)
             {
                 LoadMefImbrication();
-                Form.btnControl.Enabled = zsl != null && zsl.MEF_CHECK.ToInt32(0) == 1;
+                Form.btnControl.Enabled = currentFabjob != null && currentFabjob.MEF_CHECK.ToInt32(0) == 1;
             }
             #endregion
 
@@ -305,12 +273,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void LoadMefImbrication()
         {
-            zsz = null;
-            zta = null;
+            currentBarNode = null;
+            currentBarItemNode = null;
             bool stock;
 
             // With no job selected, -1 is passed as the job id.
-            int mefId = zsl != null ? zsl.MEF_ID.ToInt32(-1) : -1;
+            int mefId = currentFabjob != null ? currentFabjob.MEF_ID.ToInt32(-1) : -1;
             // Without the supplies module or company stock management, the stock toggle button
             // decides; otherwise stock is always included.
             if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.SuppliesManagement) == false || CurrentCompany.StockManagement == false)
@@ -324,33 +292,33 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // The active filter button selects the filter mode; every mode but Any passes the
             // current filter id, and Any passes -1. If no button matches, the tree is left as is.
-            if (zte == Form.btnAnyFilter)
+            if (selectedButton == Form.btnAnyFilter)
             {
                 Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Any, -1, stock);
             }
-            else if (zte == Form.btnProfileFilter)
+            else if (selectedButton == Form.btnProfileFilter)
             {
-                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Profil, ztf.ID, stock);
+                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Profil, filterElement.ID, stock);
             }
-            else if (zte == Form.btnProjectFilter)
+            else if (selectedButton == Form.btnProjectFilter)
             {
-                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Project, ztf.ID, stock);
+                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Project, filterElement.ID, stock);
             }
-            else if (zte == Form.btnCustomerFilter)
+            else if (selectedButton == Form.btnCustomerFilter)
             {
-                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Customer, ztf.ID, stock);
+                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Customer, filterElement.ID, stock);
             }
-            else if (zte == Form.btnStatusFilter)
+            else if (selectedButton == Form.btnStatusFilter)
             {
-                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Status, ztf.ID, stock);
+                Form.tvImbrication.RefreshImbrication(mefId, CurrentCompany.ID, FilterMode.Status, filterElement.ID, stock);
             }
         }
 
         private void RefreshTvImbrication()
         {
             // The tree is only reloaded once it exists.
-            if (ztv != null)
-                ztv.LoadTree(zsc, ztg, CurrentFilterId);
+            if (mefExplorer != null)
+                mefExplorer.LoadTree(companyElement, mefFilter, CurrentFilterId);
         }
 
         private void LoadMefNodeImbrication(NodeBonDebit node)
@@ -363,9 +331,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // A locked job opens the sheet read-only by removing create, delete and modify
                     // rights from this copy of the function, leaving the node's own rights
                     // unchanged.
-                    if (zsl != null)
+                    if (currentFabjob != null)
                     {
-                        if (zsl.IsLock())
+                        if (currentFabjob.IsLock())
                         {
                             func.bCreation = false;
                             func.bDelete = false;
@@ -378,10 +346,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     CurrentEditNpsRow();
 
-                    zsw = SendRibbonDroitManager(func);
-                    if (zsw != null)
+                    childForm = SendRibbonDroitManager(func);
+                    if (childForm != null)
                     {
-                        zsw.SpDisposing += OnDisposing_EmbeddedImbricationForm;
+                        childForm.SpDisposing += OnDisposing_EmbeddedImbricationForm;
                         func.Parameter = null;
                     }
                 }
@@ -414,26 +382,26 @@ namespace Jalvavel.Forms.Plm.Nesting
         private ProfileBizLength_Table GetProfileBizLengthList()
         {
             // Loaded once per company on first use and cached afterwards.
-            if (zto == null)
+            if (profileBizLengthTable == null)
             {
-                zto = ProfileBizLength_Factory.GetByCPY_ID(CurrentCompany.ID);
+                profileBizLengthTable = ProfileBizLength_Factory.GetByCPY_ID(CurrentCompany.ID);
             }
 
-            return zto;
+            return profileBizLengthTable;
         }
 
         private PlateBizLen_Table GetListPlateBizLen()
         {
-            if (ztp == null)
+            if (plateBizLenTable == null)
             {
-                ztp = PlateBizLen_Factory.GetByCpyId(CurrentCompany.ID);
+                plateBizLenTable = PlateBizLen_Factory.GetByCpyId(CurrentCompany.ID);
             }
 
-            return ztp;
+            return plateBizLenTable;
         }
         private void OpenFabjobManager()
         {
-            if (zsl != null)
+            if (currentFabjob != null)
             {
                 // The job editor opens only while saving is possible and the job grid is not in
                 // edit mode, so the editor does not compete with unsaved grid input.
@@ -442,7 +410,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (Form.dgvMef.EditGrid == false)
                     {
                         FormFabJobManager modal = new FormFabJobManager();
-                        if (zsl.IsLock())
+                        if (currentFabjob.IsLock())
                         {
                             // A locked job is opened with an empty rights set.
                             modal.SetDroits(new Function());
@@ -453,15 +421,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                         }
 
                         modal.FermetureSurAutreSaisie = true;
-                        modal.FabJobTable = zsk;
-                        modal.FabJobRow = zsl;
-                        modal.LnkIdExport = zue;
+                        modal.FabJobTable = fabjobTable;
+                        modal.FabJobRow = currentFabjob;
+                        modal.LnkIdExport = stockLinkCount;
                         modal.CanAddPart = Function != null && Function.bModification;
 
                         OpenModalManagedForm(modal, true, Traduction.TradWord("Gestion de Fiche"));
                         // The job route is reloaded only when the editor reports changes.
                         if (modal.NeedRefresh == true)
-                            LoadFabjobRoute(zsl, true);
+                            LoadFabjobRoute(currentFabjob, true);
                     }
                 }
             }
@@ -475,7 +443,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // This dereferences the current job, so it assumes a job is loaded in technical
                 // debug mode.
-                formManager.SetTitleExtension(string.Format(" - [{0}]", zsl.MEF_ID.ToString()));
+                formManager.SetTitleExtension(string.Format(" - [{0}]", currentFabjob.MEF_ID.ToString()));
             }
 
             // A part editor opened from a single selected composition row keeps its keys as they
@@ -487,7 +455,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             managedForm.SetCle0(CurrentCompany.Name, CurrentCompany.ID);
             // The job keys require a loaded job row.
-            managedForm.SetCle1(zsl.MEF_NAM.ToString(), Convert.ToInt32(zsl.MEF_ID));
+            managedForm.SetCle1(currentFabjob.MEF_NAM.ToString(), Convert.ToInt32(currentFabjob.MEF_ID));
         }
         #endregion
     }

@@ -22,6 +22,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     using NormeLin.Plm.Neststk;
     using ValvoNia.Base.Configuration;
     using Jalvavel.Forms.Data;
+    using NestingType = ValvoNia.Base.Enums.NestingType;
 
     #region FormImbricationManager
 
@@ -32,21 +33,21 @@ namespace Jalvavel.Forms.Plm.Nesting
         #region 方法:Control GetExplorerNestDorrevik()
 
         /// <summary>
-        /// Creates the explorer lazily on first call and caches it in ztv, so later calls return
+        /// Creates the explorer lazily on first call and caches it in mefExplorer, so later calls return
         /// the same control and its handlers are attached only once.
         /// </summary>
         private System.Windows.Forms.Control GetExplorerNestDorrevik()
         {
-            if (this.ztv == null)
+            if (this.mefExplorer == null)
             {
-                this.ztv = new ElnoRa.Data.Alridex.DbTvMefExplorer();
+                this.mefExplorer = new ElnoRa.Data.Alridex.DbTvMefExplorer();
                 // explorerNestDorrevik
-                this.ztv.NodeDoubleClick += (s, e) => this.zzp(s, e);
-                this.ztv.SelectionChanged += (s, e) => this.zzo(s, e);
-                this.ztv.Dock = System.Windows.Forms.DockStyle.Fill;
-                this.ztv.Name = "explorerNestDorrevik";
+                this.mefExplorer.NodeDoubleClick += (s, e) => this.OnDoubleClickTvSelectedMef(s, e);
+                this.mefExplorer.SelectionChanged += (s, e) => this.MefExplorer_Click_TreeMef(s, e);
+                this.mefExplorer.Dock = System.Windows.Forms.DockStyle.Fill;
+                this.mefExplorer.Name = "explorerNestDorrevik";
             }
-            return this.ztv;
+            return this.mefExplorer;
         }
         #endregion
         #endregion
@@ -59,11 +60,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void SetPreviewVisibility(bool visible)
         {
-            this.ztw.SetVisibility(visible);
+            this.mainDockPanel.SetVisibility(visible);
             this.UpdatePreviewInfos();
             // The dock bar layout is recalculated after the visibility and title change so the bar
             // resizes to fit the new content.
-            base.GetBarManager().GetItemBar(this.ztw.DockItem).RecalcLayout();
+            base.GetBarManager().GetItemBar(this.mainDockPanel.DockItem).RecalcLayout();
         }
         #endregion
 
@@ -73,8 +74,8 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void SetToolVisibility(bool visible)
         {
-            this.ztx.SetVisibility(visible);
-            base.GetBarManager().GetItemBar(this.ztx.DockItem).RecalcLayout();
+            this.secondaryDockPanel.SetVisibility(visible);
+            base.GetBarManager().GetItemBar(this.secondaryDockPanel.DockItem).RecalcLayout();
         }
         #endregion
 
@@ -84,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void UpdatePreviewInfos()
         {
-            if (this.ztu != null)
+            if (this.previewControl != null)
             {
                 // Always sets the default title and deactivates the view first, so a level with no
                 // preview of its own keeps that state; the Mef level returns right after this.
@@ -103,8 +104,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 else
                 {
-                    this.ztw.Text = Traduction.TradWord("没有特定显示");
-                    this.ztu.Deactivate();
+                    this.mainDockPanel.Text = Traduction.TradWord("没有特定显示");
+                    this.previewControl.Deactivate();
                 }
             }
         }
@@ -116,8 +117,8 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void UpdateToleInfos()
         {
-            this.ztw.Text = Traduction.TradWord("板件");
-            this.ztu.Deactivate();
+            this.mainDockPanel.Text = Traduction.TradWord("板件");
+            this.previewControl.Deactivate();
         }
         #endregion
 
@@ -127,22 +128,22 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void UpdateCompositionInfos()
         {
-            this.ztw.Text = Traduction.TradWord("拼装") + " [ " + Traduction.TradWord("显示") + " ]";
+            this.mainDockPanel.Text = Traduction.TradWord("拼装") + " [ " + Traduction.TradWord("显示") + " ]";
             // Loading runs only while the preview dock is visible, so a hidden panel never starts
             // a load thread.
-            if (this.ztw.DockItem.Visible)
+            if (this.mainDockPanel.DockItem.Visible)
             {
-                // zsp is passed as the thread argument; with no current selection the view is only
+                // currentNestdet is passed as the thread argument; with no current selection the view is only
                 // deactivated.
-                if (this.zsp != null)
+                if (this.currentNestdet != null)
                 {
                     try
                     {
                         Thread thread = new Thread(new ParameterizedThreadStart(this.LoadCompositionGraphics));
                         // The view is activated with the selection manager before the worker
                         // starts, so it is ready when the loaded graphics arrive through Invoke.
-                        this.ztu.Activate(ManagerType.SelectionManager, true);
-                        thread.Start(this.zsp);
+                        this.previewControl.Activate(ManagerType.SelectionManager, true);
+                        thread.Start(this.currentNestdet);
                     }
                     catch
                     {
@@ -150,12 +151,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 else
                 {
-                    this.ztu.Deactivate();
+                    this.previewControl.Deactivate();
                 }
             }
             else
             {
-                this.ztu.Deactivate();
+                this.previewControl.Deactivate();
             }
         }
         #endregion
@@ -166,31 +167,31 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void UpdateImbricationInfos()
         {
-            this.ztw.Text = Traduction.TradWord("图形预览") + " [" + Traduction.TradWord("重要性 显示") + "]";
-            if (this.ztw.DockItem.Visible)
+            this.mainDockPanel.Text = Traduction.TradWord("图形预览") + " [" + Traduction.TradWord("重要性 显示") + "]";
+            if (this.mainDockPanel.DockItem.Visible)
             {
                 // The thread is created before the nesting type is known but started only for
                 // Linear or Plan; for any other type it is never started.
                 Thread thread = new Thread(new ParameterizedThreadStart(this.LoadImbricationGraphics));
-                if (this.zsz != null)
+                if (this.currentBarNode != null)
                 {
                     try
                     {
-                        switch (this.zsz.NestingType)
+                        switch (this.currentBarNode.NestingType)
                         {
                             case NestingType.Linear:
                                 // The manager depends on the nesting type: Linear uses the
                                 // representation manager and Plan uses the plan representation
                                 // manager.
-                                this.ztu.Activate(ManagerType.RepresentationManager, true);
-                                thread.Start(this.zsz);
+                                this.previewControl.Activate(ManagerType.RepresentationManager, true);
+                                thread.Start(this.currentBarNode);
                                 break;
                             case NestingType.Plan:
-                                this.ztu.Activate(ManagerType.PlanRepresentationManager, true);
-                                thread.Start(this.zsz);
+                                this.previewControl.Activate(ManagerType.PlanRepresentationManager, true);
+                                thread.Start(this.currentBarNode);
                                 break;
                             default:
-                                this.ztu.Deactivate();
+                                this.previewControl.Deactivate();
                                 break;
                         }
                     }
@@ -200,12 +201,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 else
                 {
-                    this.ztu.Deactivate();
+                    this.previewControl.Deactivate();
                 }
             }
             else
             {
-                this.ztu.Deactivate();
+                this.previewControl.Deactivate();
             }
         }
         #endregion
@@ -223,15 +224,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Thread.CurrentThread.CurrentCulture = Variables.Culture;
                 if (value != null && value is Nestdet_Row)
                 {
-                    if (this.ztu != null)
+                    if (this.previewControl != null)
                     {
                         Nestdet_Row bi = (Nestdet_Row)value;
                         lp = bi.Graphics;
-                        this.ztu.Options.RepresentationOptions = this.zuu.GetByProfil(bi.PRF_CAT.ToProfileSection());
-                        // This runs on a worker thread, so the graphics are passed to ztu through
-                        // Invoke to apply them on the control's own thread; ztt is the delegate
+                        this.previewControl.Options.RepresentationOptions = this.representation2DOptions.GetByProfil(bi.PRF_CAT.ToProfileSection());
+                        // This runs on a worker thread, so the graphics are passed to previewControl through
+                        // Invoke to apply them on the control's own thread; helper is the delegate
                         // that is run there.
-                        this.ztu.Invoke(this.ztt, lp);
+                        this.previewControl.Invoke(this.helper, lp);
                     }
                 }
             }
@@ -268,17 +269,17 @@ namespace Jalvavel.Forms.Plm.Nesting
                             {
                                 // Only the first matching row is used to pick the profile section.
                                 Neststk_Row bi = x[0];
-                                // Unlike the composition path, this runs without checking ztu for
+                                // Unlike the composition path, this runs without checking previewControl for
                                 // null and relies on the catch below to absorb the exception.
-                                this.ztu.Options.RepresentationOptions = this.zuu.GetByProfil(bi.PRF_CAT.ToProfileSection());
+                                this.previewControl.Options.RepresentationOptions = this.representation2DOptions.GetByProfil(bi.PRF_CAT.ToProfileSection());
                             }
                         }
                     }
-                    if (this.ztu != null)
+                    if (this.previewControl != null)
                     {
                         // lp stays null when the node has no NestBar row, and the preview setter
                         // then keeps the previous graphics rather than clearing them.
-                        this.ztu.Invoke(this.ztt, lp);
+                        this.previewControl.Invoke(this.helper, lp);
                     }
                 }
             }
@@ -299,7 +300,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // A null graphics object leaves the current view content unchanged.
                 if (graphics != null)
                 {
-                    this.ztu.Graphics = graphics;
+                    this.previewControl.Graphics = graphics;
                 }
             }
             catch
@@ -318,7 +319,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void LoadViewConfiguration()
         {
-            if (this.ztu != null)
+            if (this.previewControl != null)
             {
                 // The setting is read and then passed through aabu; an empty result skips loading,
                 // and a configuration the view cannot load is ignored.
@@ -328,7 +329,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     try
                     {
-                        this.ztu.LoadConfiguration(newValue);
+                        this.previewControl.LoadConfiguration(newValue);
                     }
                     catch
                     {
@@ -349,12 +350,12 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void SaveViewConfiguration()
         {
-            if (this.ztu != null)
+            if (this.previewControl != null)
             {
                 // The configuration is read before Deactivate so the saved state matches what the
                 // active view was showing.
-                string configuration = this.ztu.GetConfiguration();
-                this.ztu.Deactivate();
+                string configuration = this.previewControl.GetConfiguration();
+                this.previewControl.Deactivate();
                 SpConfiguration.SetAttribute("Cnf_ImbricationView_LoadConfiguration", configuration, true);
             }
         }

@@ -4,23 +4,19 @@ using ElnoRa.Data;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Hmi;
-using ValvoNia.Hmi.Enums;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Production;
-using Jalvavel.Edition.Plm;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
 using Jalvavel.Logic;
 using ZalneBex;
-using ZalneBex.Plm.Fabjob;
-using ZalneBex.Plm.Manufacturing;
 using System;
 using System.Collections;
 using System.Windows.Forms;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -28,17 +24,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 	{
 		private void aabv()
 		{
-			if (zuz != null)
+			if (currentMefIdChanged != null)
 			{
-				zuz(this, new EventArgs());
+				currentMefIdChanged(this, new EventArgs());
 			}
 		}
 
 		private void aabw()
 		{
-			if (zva != null)
+			if (currentLmfIdChanged != null)
 			{
-				zva(this, new EventArgs());
+				currentLmfIdChanged(this, new EventArgs());
 			}
 		}
 
@@ -56,17 +52,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 			// aacf runs before any button state is set here.
 			aacf();
-			// The ventilation error button needs part checking on, a current zsl, and a PCE_CHK of
+			// The ventilation error button needs part checking on, a current currentFabjob, and a PCE_CHK of
 			// Warning; unknown values map to Unknown and hide it.
-			base.Form.btnFabJobVentilationError.Visible = ((Param.PartChecking && zsl != null && (PartCheckState)zsl.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.Unknown) == PartCheckState.Warning) ? true : false);
+			base.Form.btnFabJobVentilationError.Visible = ((Param.PartChecking && currentFabjob != null && (PartCheckState)currentFabjob.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.Unknown) == PartCheckState.Warning) ? true : false);
 			base.Form.btnFabjobAnalysis.Enabled = (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager) && base.Form.dgvMef.SelectedRow.Count > 0);
 			// Analysis is shown only with the ProductionManager module and enabled only when
 			// something is selected.
 			base.Form.btnFabjobAnalysis.Visible = ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager);
 			((BaseItem)base.Form.btnUnlock).Visible = false;
-			// A null zsl makes the comparison false, hiding the button.
-			base.Form.btnControlInfo.Visible = (zsl?.MEF_CHK_PROD.ToInt32(0) > 0);
-			((BaseItem)base.Form.btnMergeMef).Visible = (base.Form.dgvMef.SelectedRow.Count > 1 && zug == null);
+			// A null currentFabjob makes the comparison false, hiding the button.
+			base.Form.btnControlInfo.Visible = (currentFabjob?.MEF_CHK_PROD.ToInt32(0) > 0);
+			((BaseItem)base.Form.btnMergeMef).Visible = (base.Form.dgvMef.SelectedRow.Count > 1 && linkRow == null);
 			if (((BaseItem)base.Form.btnMergeMef).Visible)
 			{
 				int num = -1;

@@ -17,19 +17,15 @@ using NormeLin;
 using NormeLin.Base;
 using NormeLin.Base.Lock;
 using NormeLin.Base.Param;
-using NormeLin.Base.Steel;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Machine;
-using NormeLin.Plm.Matord;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Part;
 using Jalvavel.Fnc;
 using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.MefBuilder;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Plm.Nesting;
 using TeldaRia;
-using ZalneBex.Enums.Plm.Company;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.Forms.Plm.Nesting;
 
@@ -52,19 +48,19 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
         // Production is sent before the builder form is requested, so the ribbon values it
         // receives reflect that step.
         SendToInProduction();
-        zsw = SendRibbonDroitManager(datasetTypeAndParam);
+        childForm = SendRibbonDroitManager(datasetTypeAndParam);
 
-        if (zsw != null)
+        if (childForm != null)
         {
-            zsw.SpDisposing += formErrors_SpDisposing;
-            if (zsw is FormMefBuilderManager formMefBuilderManager)
+            childForm.SpDisposing += formErrors_SpDisposing;
+            if (childForm is FormMefBuilderManager formMefBuilderManager)
             {
                 // The machining values are filled first, then copied into the builder form.
                 SetValueForRibbonDroit();
-                formMefBuilderManager.UsinageStandard = ztz;
-                formMefBuilderManager.UsinageTraitement = zua;
-                formMefBuilderManager.UsinageFinition = zub;
-                formMefBuilderManager.UsinageAssemblage = zuc;
+                formMefBuilderManager.UsinageStandard = isRefreshing;
+                formMefBuilderManager.UsinageTraitement = isSelecting;
+                formMefBuilderManager.UsinageFinition = isEditing;
+                formMefBuilderManager.UsinageAssemblage = selectedIndex;
             }
         }
     }
@@ -146,7 +142,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
         {
             var status = (DrawingStatus)button.Tag.ToInt32();
             var bradavanMefIds = new HashSet<int>();
-            zur = new List<Fabjob_Row>();
+            selectedFabjobs = new List<Fabjob_Row>();
             foreach (DataGridViewRow selectedRow in Form.dgvMef.SelectedRow)
             {
                 if (selectedRow.DataBoundItem is not Fabjob_Row fabjobRow)
@@ -159,7 +155,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
                     fabjobRow.MEF_STA.ToInt32() == (int)DrawingStatus.Archive)
                     continue;
 
-                zur.Add(fabjobRow);
+                selectedFabjobs.Add(fabjobRow);
                 bradavanMefIds.Add(fabjobRow.MEF_ID.ToInt32());
             }
 
@@ -173,13 +169,13 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
                 {
                     // Moving to a production or archive status passes the eligible rows through
                     // CheckForQtyArchive, so the rows changed can be fewer than those selected.
-                    bradavanSelection = CheckForQtyArchive(zur);
+                    bradavanSelection = CheckForQtyArchive(selectedFabjobs);
                     break;
                 }
 
                 default:
                 {
-                    bradavanSelection = zur;
+                    bradavanSelection = selectedFabjobs;
                     break;
                 }
             }
@@ -198,11 +194,11 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
     )
     {
         // The lock covers every row about to change; if it cannot be taken, no status is touched
-        // and zus is left null so StatusChangeFinish has nothing to release.
-        zus = new LockRequete("Fabjob", bradavanMefFabJob.Select(fabjobRow=>fabjobRow.MEF_ID.ToInt32()), Name);
-        if (!zus.Add(true))
+        // and lockRequest is left null so StatusChangeFinish has nothing to release.
+        lockRequest = new LockRequete("Fabjob", bradavanMefFabJob.Select(fabjobRow=>fabjobRow.MEF_ID.ToInt32()), Name);
+        if (!lockRequest.Add(true))
         {
-            zus = null;
+            lockRequest = null;
             return;
         }
 
@@ -239,12 +235,12 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
     private void StatusChangeFinish()
     {
-        if (zus != null)
+        if (lockRequest != null)
         {
-            // Releases the lock taken in ChangeStatus; zus is cleared so a second call does
+            // Releases the lock taken in ChangeStatus; lockRequest is cleared so a second call does
             // nothing.
-            zus.Delete();
-            zus = null;
+            lockRequest.Delete();
+            lockRequest = null;
         }
     }
     /// <summary>
@@ -269,7 +265,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
             if (plateMMC == null)
                 continue;
 
-            if (zsm != null && plateMMC.MEF_ID.ToInt32() == zsm.ID)
+            if (fabjobElement != null && plateMMC.MEF_ID.ToInt32() == fabjobElement.ID)
             {
                 currentFabjobRow = plateMMC;
             }
@@ -301,15 +297,15 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
             }
         }
 
-        Form.btnSendToProduction.Enabled = canControl == false && zsm != null &&
-                                      zsm.ID > 0 && zsi != null &&
+        Form.btnSendToProduction.Enabled = canControl == false && fabjobElement != null &&
+                                      fabjobElement.ID > 0 && fabjobFunction != null &&
                                       isUniqueSelection;
         Form.btnSendToProductionRub.Enabled = Form.btnSendToProduction.Enabled;
-        // When zsm's row is not in the selection, it is looked up by primary key so the
+        // When fabjobElement's row is not in the selection, it is looked up by primary key so the
         // in-production check still has a row.
-        if (currentFabjobRow == null && zsm != null && zsk != null)
+        if (currentFabjobRow == null && fabjobElement != null && fabjobTable != null)
         {
-            currentFabjobRow = zsk.FindPrimaryKey(new object[] { zsm.ID });
+            currentFabjobRow = fabjobTable.FindPrimaryKey(new object[] { fabjobElement.ID });
         }
 
         // Export is allowed for unvalidated layouts when the user has neither production licence,
@@ -319,7 +315,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
                            !VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.ProductionViewer)) ||
                           (currentFabjobRow != null &&
                            currentFabjobRow.MEF_PCS.ToInt32() == (int)MefInProduction.YES));
-        Form.btnExport.Enabled = canExport && zsm != null && zsm.ID > 0 && zsj != null &&
+        Form.btnExport.Enabled = canExport && fabjobElement != null && fabjobElement.ID > 0 && nestingFunction != null &&
                                  isUniqueSelection && !stocked;
 
         Form.btnExportRub.Enabled = Form.btnExport.Enabled;
@@ -338,17 +334,17 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
     {
         // The error entry is shown only when part checking is on and the current part is in
         // critical state.
-        Form.btnCompositionVentilationError.Visible = Param.PartChecking && zsp != null &&
-                                                 zsp.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.NONE) is PartCheckState.CRITICAL;
+        Form.btnCompositionVentilationError.Visible = Param.PartChecking && currentNestdet != null &&
+                                                 currentNestdet.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.NONE) is PartCheckState.CRITICAL;
 
         // Debug queries are offered only to the internal user, checked both on the user and on the
         // protected name.
-        if (CurrentUser.IsUserSelbeRel && Variables.ProtectUserNameIsSelbeRel() && zsp!=null)
+        if (CurrentUser.IsUserSelbeRel && Variables.ProtectUserNameIsSelbeRel() && currentNestdet!=null)
         {
             var debugInfo = $@"Database: {ConnexionManager.PlmMain.DbConnection.Database}, 
-Fabjob_Base : SELECT DISTINCT * FROM FABJOB WHERE MEF_ID = {zsp.NED_ID};
-Nestdet : SELECT DISTINCT * FROM NESTDET WHERE MEF_ID = {zsp.NED_ID};
-Part_Base : SELECT DISTINCT PAR.* FROM PART PAR JOIN NESTDET NED ON PAR.PAR_ID = NED.PAR_ID AND NED.MEF_ID = {zsp.NED_ID};";
+Fabjob_Base : SELECT DISTINCT * FROM FABJOB WHERE MEF_ID = {currentNestdet.NED_ID};
+Nestdet : SELECT DISTINCT * FROM NESTDET WHERE MEF_ID = {currentNestdet.NED_ID};
+Part_Base : SELECT DISTINCT PAR.* FROM PART PAR JOIN NESTDET NED ON PAR.PAR_ID = NED.PAR_ID AND NED.MEF_ID = {currentNestdet.NED_ID};";
 
             SP_DataGridView.CreateOrUpdateDebugInfoButton(sender, debugInfo);
         }

@@ -23,6 +23,10 @@ using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
+using Traduction = ValvoNia.Base.Traduction;
+using Usinage = ValvoNia.Base.Enums.Usinage;
+using Variables = ValvoNia.Base.Variables;
 
 
 namespace Jalvavel.Forms.Plm.Nesting
@@ -69,16 +73,16 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void LoadStateToolbar()
         {
             #region Load state toolbar
-            // Lookups run only once per instance; later calls reuse the cached results until zty
+            // Lookups run only once per instance; later calls reuse the cached results until isLoading
             // is reset.
-            if (!this.zty)
+            if (!this.isLoading)
             {
                 //Outils
-                this.ztz = ToolStd_Factory.HasRow(CurrentCompany.ID);
-                this.zua = Treatment_Tooling_Factory.HasRow(CurrentCompany.ID);
-                this.zub = Painting_Tooling_Factory.HasRow(CurrentCompany.ID);
-                this.zuc = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Imbrication);
-                this.zty = true;
+                this.isRefreshing = ToolStd_Factory.HasRow(CurrentCompany.ID);
+                this.isSelecting = Treatment_Tooling_Factory.HasRow(CurrentCompany.ID);
+                this.isEditing = Painting_Tooling_Factory.HasRow(CurrentCompany.ID);
+                this.selectedIndex = Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.Imbrication);
+                this.isLoading = true;
             }
             #endregion
         }
@@ -99,19 +103,19 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Imbrication
             this.Form.btnCompositionVentilationError.LoadDataTable(
-                 Part_Factory.GetPartError(Level.Nesting, this.zsv.ID, SearchMode: false, HideNoProductionPart: false)
+                 Part_Factory.GetPartError(Level.Nesting, this.fabdetElement.ID, SearchMode: false, HideNoProductionPart: false)
             );
         }
 
         /// <summary>
-        /// The error list for the order is looked up by zsl.MEF_ID, so zsl must be set before this
+        /// The error list for the order is looked up by currentFabjob.MEF_ID, so currentFabjob must be set before this
         /// runs.
         /// </summary>
         private void OnLoadPartErrorFabJob(object sender, EventArgs e)
         {
             // Ordre de fabrication
             this.Form.btnFabJobVentilationError.LoadDataTable(
-                Part_Factory.GetPartError(Level.FabJob, this.zsl.MEF_ID.ToInt32(), SearchMode: false, HideNoProductionPart: false)
+                Part_Factory.GetPartError(Level.FabJob, this.currentFabjob.MEF_ID.ToInt32(), SearchMode: false, HideNoProductionPart: false)
             );
         }
 
@@ -127,11 +131,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (id <= 0)
                 {
                     string title = Traduction.TradWord("Erreur");
-                    ElnoRa.MessageBox.Show(Traduction.TradWord("Aucun ordre de fabrication sélectionné.") + "\r\n\r\n", title, image: ValvoNia.Base.Enums.SP_Message_Image.Stop);
+                    ElnoRa.MessageBox.Show(Traduction.TradWord("Aucun ordre de fabrication sélectionné.") + "\r\n\r\n", title, image: ValvoNia.Base.Enums.SP_Message_Image.Error);
                     return;
                 }
 
-                this.zsw = base.SendRibbonDroitManager(new Function()
+                this.childForm = base.SendRibbonDroitManager(new Function()
                 {
                     TypeFunction = typeof(Jalvavel.Forms.Plm.Ship.FormMainShippingManager),
                     bModification = true,
@@ -140,9 +144,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // The handler is only hooked when a form was opened, so its closing can be
                 // tracked.
-                if (this.zsw != null)
+                if (this.childForm != null)
                 {
-                    this.zsw.SpDisposing += OnFormMainShippingManagerArgsCancel;
+                    this.childForm.SpDisposing += OnFormMainShippingManagerArgsCancel;
                 }
 
             }
@@ -152,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // While this flag is set the status bar is left untouched, so text from an earlier
             // state stays visible.
-            if (this.zsf)
+            if (this.isUpdating)
             {
                 return;
             }
@@ -162,33 +166,33 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelMef)
             {
-                // The total is only recomputed on request; otherwise the last value of zun is
+                // The total is only recomputed on request; otherwise the last value of refreshCounter is
                 // shown again, which may belong to another filter or tab.
                 if (bCalculateLineCount)
                 {
-                    if (this.zsk != null)
+                    if (this.fabjobTable != null)
                     {
-                        if (this.zte == this.Form.btnAnyFilter)
+                        if (this.selectedButton == this.Form.btnAnyFilter)
                         {
                             // -1 for an id means that criterion is not applied; only the id of the
                             // active filter is passed and the others stay at -1.
-                            this.zun = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: -1, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: -1, StatusID: -1);
                         }
-                        else if (this.zte == this.Form.btnProfileFilter)
+                        else if (this.selectedButton == this.Form.btnProfileFilter)
                         {
-                            this.zun = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: ztf.ID, ProjectID: -1, CustomerID: -1, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: filterElement.ID, ProjectID: -1, CustomerID: -1, StatusID: -1);
                         }
-                        else if (this.zte == this.Form.btnProjectFilter)
+                        else if (this.selectedButton == this.Form.btnProjectFilter)
                         {
-                            this.zun = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: ztf.ID, CustomerID: -1, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: filterElement.ID, CustomerID: -1, StatusID: -1);
                         }
-                        else if (this.zte == this.Form.btnCustomerFilter)
+                        else if (this.selectedButton == this.Form.btnCustomerFilter)
                         {
-                            this.zun = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: ztf.ID, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: filterElement.ID, StatusID: -1);
                         }
-                        else if (this.zte == this.Form.btnStatusFilter)
+                        else if (this.selectedButton == this.Form.btnStatusFilter)
                         {
-                            this.zun = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: -1, StatusID: ztf.ID);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: -1, StatusID: filterElement.ID);
                         }
                         else
                         {
@@ -201,36 +205,36 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // -1 in the status text means no data source is loaded, so no total is
                         // known.
-                        this.zun = -1;
+                        this.refreshCounter = -1;
                     }
                 }
-                if (this.zsa != null)
+                if (this.lastRefreshDate != null)
                 {
                     // Date and time follow the application culture, not the culture of the thread.
                     string strFormat = $"{Variables.Culture.DateTimeFormat.ShortDatePattern} {Variables.Culture.DateTimeFormat.LongTimePattern}";
                     string stText = "[ {0} ligne(s) sur {1} ] {2} [ {3} ]";
-                    base.SetStateString(stText: string.Format(stText, this.Form.dgvMef.Rows.Count, this.zun, Traduction.TradWord("Ordre de Fabrication"),
-                                        this.zsa.Value.ToString(strFormat)));
+                    base.SetStateString(stText: string.Format(stText, this.Form.dgvMef.Rows.Count, this.refreshCounter, Traduction.TradWord("Ordre de Fabrication"),
+                                        this.lastRefreshDate.Value.ToString(strFormat)));
                 }
                 else
                 {
-                    base.SetStateString(stText: string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvMef.Rows.Count, this.zun, Traduction.TradWord("Ordre de Fabrication")));
+                    base.SetStateString(stText: string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvMef.Rows.Count, this.refreshCounter, Traduction.TradWord("Ordre de Fabrication")));
                 }
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelComposition)
             {
-                if (this.zsn != null)
+                if (this.nestdetTable != null)
                 {
                     // The total is the row count of the loaded table, while the first number is
                     // the grid's visible rows, so the two differ when the grid filters or adds a
                     // new row.
-                    this.zun = this.zsn.GetTable().Rows.Count;
+                    this.refreshCounter = this.nestdetTable.GetTable().Rows.Count;
                 }
                 else
                 {
-                    this.zun = -1;
+                    this.refreshCounter = -1;
                 }
-                base.SetStateString(stText: string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvComposition.Rows.Count, this.zun, Traduction.TradWord("composition de l'imbrication")));
+                base.SetStateString(stText: string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvComposition.Rows.Count, this.refreshCounter, Traduction.TradWord("composition de l'imbrication")));
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelImbrication)
             {
@@ -254,9 +258,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void UpdateLastSelectedTabPage()
         {
-            if (this.zsn != null)
+            if (this.nestdetTable != null)
             {
-                this.zsn.MetaDataManager.ClearMetaData();
+                this.nestdetTable.MetaDataManager.ClearMetaData();
             }
             // Two collections in a row after clearing the metadata, so objects freed by finalizers
             // in the first pass can be reclaimed by the second.
@@ -270,18 +274,18 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Runs only when an export link id is set (greater than zero) and the nesting
             // parameter source is loaded; otherwise the click does nothing.
-            if (this.zue > 0)
+            if (this.stockLinkCount > 0)
             {
-                if (this.ztq != null)
+                if (this.nestingTable != null)
                 {
                     try
                     {
-                        NestDorrevikExportImportParameters nestDorrevikExportImportParameters = new NestDorrevikExportImportParameters(new MultiThreading(this.Form), this.ztq);
-                        LinkImportManager fm = new LinkImportManager(Link_Factory.GetById(this.zue).GetFirst());
+                        NestDorrevikExportImportParameters nestDorrevikExportImportParameters = new NestDorrevikExportImportParameters(new MultiThreading(this.Form), this.nestingTable);
+                        LinkImportManager fm = new LinkImportManager(Link_Factory.GetById(this.stockLinkCount).GetFirst());
                         fm.RunImport(nestDorrevikExportImportParameters, null, LinkHelper.GetFormImportInitializer(), DllFile.GetDllFileInitializer());
                         // The deleted list is attached after RunImport returns, so the import
                         // itself runs without it.
-                        nestDorrevikExportImportParameters.DeletedMefIdStaList = this.ztr;
+                        nestDorrevikExportImportParameters.DeletedMefIdStaList = this.idPairs;
                     }
                     catch (Exception ex)
                     {
@@ -295,23 +299,23 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         #region Methode_Generic
         /// <summary>
-        /// Creates the import plug-in only once and caches it in zuf; a null result is not cached,
+        /// Creates the import plug-in only once and caches it in getDataInterface; a null result is not cached,
         /// so a later call tries again.
         /// </summary>
         private IGetDataInterface GetImbricationTaskLink()
         {
-            if (zuf == null)
+            if (getDataInterface == null)
             {
-                if (this.zug != null)
+                if (this.linkRow != null)
                 {
                     //Chargement de la dll
                     LinkDllLoader dlf = LinkDllLoader.GetDllLoader(StringFunctions.AddSlashToDirectory(Variables.InterfaceFolder)
-                        + this.zug.LNK_DLL.ToString());
+                        + this.linkRow.LNK_DLL.ToString());
                     if (dlf != null)
                     {
                         // An unknown or empty type falls back to NotSpecified instead of failing.
-                        LinkType linkType = (LinkType)this.zug.LNK_TYP.ToEnumType(typeof(LinkType), defaultValue: LinkType.NotSpecified);
-                        LinkTypeObject[] lot = dlf.LinkObjectCollection.GetItems(linkType, this.zug.LNK_DLL_ORD.ToInt32());
+                        LinkType linkType = (LinkType)this.linkRow.LNK_TYP.ToEnumType(typeof(LinkType), defaultValue: LinkType.NotSpecified);
+                        LinkTypeObject[] lot = dlf.LinkObjectCollection.GetItems(linkType, this.linkRow.LNK_DLL_ORD.ToInt32());
                         ILinkImport li;
 
                         if (lot != null)
@@ -322,17 +326,17 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 li = lot[0].GetInstance() as ILinkImport;
                                 if (li != null)
                                 {
-                                    // If the instance does not implement IGetDataInterface, zuf
+                                    // If the instance does not implement IGetDataInterface, getDataInterface
                                     // stays null, and the call below on it fails.
-                                    zuf = li as IGetDataInterface;
-                                    ((ILinkDataImport)zuf).LinkData = this.zug;
+                                    getDataInterface = li as IGetDataInterface;
+                                    ((ILinkDataImport)getDataInterface).LinkData = this.linkRow;
                                 }
                             }
                         }
                     }
                 }
             }
-            return zuf;
+            return getDataInterface;
         }
         /// <summary>
         /// Builds a filter joined with AND from the ids; zero or negative ids are left out.
@@ -366,11 +370,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void OnDataGridViewRowEnter()
         {
 
-            if (this.zsl != null)
+            if (this.currentFabjob != null)
             {
                 // A locked fabrication order gets an empty Function, so the composition grid gets
                 // none of the rights from base.Function.
-                if (this.zsl.IsLock())
+                if (this.currentFabjob.IsLock())
                 {
                     this.Form.dgvComposition.Function = new Function();
                 }
@@ -379,7 +383,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     this.Form.dgvComposition.Function = base.Function;
                     // Adding, deleting and the New button are only allowed with no filter active,
                     // and never more than the grid already allowed; editing is always off.
-                    this.Form.dgvComposition.AllowUserToAddRows = this.Form.dgvComposition.AllowUserToAddRows && this.zte == this.Form.btnAnyFilter;
+                    this.Form.dgvComposition.AllowUserToAddRows = this.Form.dgvComposition.AllowUserToAddRows && this.selectedButton == this.Form.btnAnyFilter;
                     this.Form.dgvComposition.EnableButtonNewInBar = this.Form.dgvComposition.AllowUserToAddRows;
                     this.Form.dgvComposition.AllowUserToDeleteRows = this.Form.dgvComposition.AllowUserToAddRows;
                     this.Form.dgvComposition.EditGrid = false;
@@ -390,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             else
             {
                 this.Form.dgvComposition.Function = base.Function;
-                this.Form.dgvComposition.AllowUserToAddRows = this.Form.dgvComposition.AllowUserToAddRows && this.zte == this.Form.btnAnyFilter;
+                this.Form.dgvComposition.AllowUserToAddRows = this.Form.dgvComposition.AllowUserToAddRows && this.selectedButton == this.Form.btnAnyFilter;
                 this.Form.dgvComposition.EnableButtonNewInBar = this.Form.dgvComposition.AllowUserToAddRows;
                 this.Form.dgvComposition.AllowUserToDeleteRows = this.Form.dgvComposition.AllowUserToAddRows;
                 this.Form.dgvComposition.EditGrid = false;
@@ -405,7 +409,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Resets to the "any" filter: no element, only the any button checked, the filter tab
             // hidden and no tree filter.
-            this.ztf = Element.Null;
+            this.filterElement = Element.Null;
 
             this.Form.btnAnyFilter.Checked = true;
             this.Form.btnProfileFilter.Checked = false;
@@ -419,7 +423,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.Form.tsFilter.SelectedTab = this.Form.tiAnyFilter;
 
-            this.ztg = TvMefFilter.None;
+            this.mefFilter = TvMefFilter.AnyFilter;
         }
 
         #endregion

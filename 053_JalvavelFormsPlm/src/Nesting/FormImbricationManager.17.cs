@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             if (!AddNewRta())
                             {
                                 NormeLin.Plm.Nesting.Nesting_Table nestingTable =
-                                    NormeLin.Plm.Nesting.Nesting_Factory.GetByMefId(this.zsm.ID);
+                                    NormeLin.Plm.Nesting.Nesting_Factory.GetByMefId(this.fabjobElement.ID);
                                 // Keeps the count taken before filtering. After the filter below,
                                 // an equal count means every nesting has NES_TYP 2, and the whole
                                 // job is then exported as flat bar.
@@ -58,13 +58,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                                 bool allFlatBar = nestingFlatBarCount == nestingTable.Count;
 
-                                using (FormExportProductionManager formExport = new FormExportProductionManager(zsm))
+                                using (FormExportProductionManager formExport = new FormExportProductionManager(fabjobElement))
                                 {
                                     formExport.DefaultCheckState = false;
                                     formExport.NestingTable = nestingTable;
                                     formExport.NestdetTable =
                                         NormeLin.Plm.Nestdet.Nestdet_Factory.GetByMefIdWithOtherFields(
-                                            CurrentCompany.ID, this.zsm.ID, null);
+                                            CurrentCompany.ID, this.fabjobElement.ID, null);
                                     formExport.Load();
                                     
                                     if (formExport.ShowDialog() == DialogResult.OK)
@@ -111,10 +111,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                                         
                                         // Refreshes the tabs for this job only, after the export
                                         // has changed its CAM and production state.
-                                        var xx = new HashSet<int>() {zsm.ID};
+                                        var xx = new HashSet<int>() {fabjobElement.ID};
                                         FillTabsAfterCamRun(xx);
 
-                                        List<Fabjob_Row> fabJobs = this.GetFabJobRow(new int[] {this.zsm.ID});
+                                        List<Fabjob_Row> fabJobs = this.GetFabJobRow(new int[] {this.fabjobElement.ID});
 
                                         if (fabJobs != null && fabJobs.Count > 0)
                                         {
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 else
                 {
-                    Log.WriteLog(LogEventType.TechnicalTrace,
+                    Log.WriteLog(LogEventType.Trace,
                                  "FormImbricationManager_ExportToProduction_StartExport", "", "");
                     if (AddNewRta())
                     {
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
 
                     ExportSelectManager exportSelectManager = new ExportSelectManager(
-                        new FabricationJobExportParameters(this.zsm.ID, this.zsm.Name, null),
+                        new FabricationJobExportParameters(this.fabjobElement.ID, this.fabjobElement.Name, null),
                         new LinkType[] {LinkType.Cnc, LinkType.Machine});
                     exportSelectManager.Load();
 
@@ -154,29 +154,29 @@ namespace Jalvavel.Forms.Plm.Nesting
                         workerArgument = exportSelectManager;
                     }
 
-                    // zse is kept in a field so MefExportStateWork and the progress handler can
+                    // backgroundWorkerForm is kept in a field so MefExportStateWork and the progress handler can
                     // reach it. It is cleared in the finally block, so progress arriving after
                     // disposal is dropped by the null check.
-                    zse = new BackGroundWorkerForm(false, false, false);
-                    zse.TradStatusText = false;
+                    backgroundWorkerForm = new BackGroundWorkerForm(false, false, false);
+                    backgroundWorkerForm.TradStatusText = false;
                     try
                     {
-                        zse.Text = "Fabrication job export";
-                        zse.DoWork += MefExportStateWork;
-                        zse.WorkerSupportsCancellation = false;
-                        zse.WorkerReportsProgress = true;
-                        zse.RunWorkerAsync(workerArgument);
+                        backgroundWorkerForm.Text = "Fabrication job export";
+                        backgroundWorkerForm.DoWork += MefExportStateWork;
+                        backgroundWorkerForm.WorkerSupportsCancellation = false;
+                        backgroundWorkerForm.WorkerReportsProgress = true;
+                        backgroundWorkerForm.RunWorkerAsync(workerArgument);
                     }
                     finally
                     {
                         // Unhooks and disposes as soon as RunWorkerAsync returns. The code after
                         // this point relies on that call having finished the build.
-                        zse.DoWork -= MefExportStateWork;
-                        zse.Dispose();
-                        zse = null;
+                        backgroundWorkerForm.DoWork -= MefExportStateWork;
+                        backgroundWorkerForm.Dispose();
+                        backgroundWorkerForm = null;
                     }
 
-                    Nesting_Table nestings = NormeLin.Plm.Nesting.Nesting_Factory.GetByMefId(this.zsm.ID);
+                    Nesting_Table nestings = NormeLin.Plm.Nesting.Nesting_Factory.GetByMefId(this.fabjobElement.ID);
                     // Only nestings with a positive NES_TYP are marked as sent to production; a
                     // missing or unreadable type counts as 0 and is skipped.
                     foreach (Nesting_Row nesting in nestings.Where(n => n.NES_TYP.ToInt32(0) > 0))
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         NormeLin.Plm.Nesting.Nesting_Factory.UpdateNestingToProduction(nesting.NES_ID.ToInt32(0));
                     }
 
-                    FillTabsAfterCamRun(new HashSet<int>() {zsm.ID});
+                    FillTabsAfterCamRun(new HashSet<int>() {fabjobElement.ID});
 
                     if (showExportSelect)
                     {
@@ -203,11 +203,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private bool CheckSelectedDgvMef(bool showAdvCrtDorrevik)
         {
-            Log.WriteLog(LogEventType.TechnicalTrace, "FormImbricationManager_CheckSelectedDgvMef", "", "");
+            Log.WriteLog(LogEventType.Trace, "FormImbricationManager_CheckSelectedDgvMef", "", "");
             if (this.Form.dgvMef.SelectedRow.Count == 1 &&
-                this.zsj != null &&
-                this.zsm != null &&
-                this.zsm.ID > 0)
+                this.nestingFunction != null &&
+                this.fabjobElement != null &&
+                this.fabjobElement.ID > 0)
             {
                 var rw = this.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row;
                 if (rw != null)
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool AddNewRta()
         {
             NestBar_Table
-                nst = NormeLin.Plm.NestBar.NestBar_Factory.GetUncheckedBarsByMefId(this.zsm.ID);
+                nst = NormeLin.Plm.NestBar.NestBar_Factory.GetUncheckedBarsByMefId(this.fabjobElement.ID);
             if (nst != null)
             {
                 if (nst.Count > 0 && MessageBox.Show(Traduction.TradWord("This mef contains unchecked bars.\r\nWould you like to apply bar optimization before?"), Traduction.TradWord("Warning"), SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.No)
@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // it is skipped.
             if (Param.MebTolerance > 0)
             {
-                if (NormeLin.Plm.NestBar.NestBar_Factory.HasNegativeBarRemnantInToleranceByMefId(this.zsm.ID) && MessageBox.Show(Traduction.TradWord("There are negative remainders that are not within the tolerance.\r\nAre you sure you want to generate this report?"), Traduction.TradWord("Warning"), SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.No)
+                if (NormeLin.Plm.NestBar.NestBar_Factory.HasNegativeBarRemnantInToleranceByMefId(this.fabjobElement.ID) && MessageBox.Show(Traduction.TradWord("There are negative remainders that are not within the tolerance.\r\nAre you sure you want to generate this report?"), Traduction.TradWord("Warning"), SP_Message_Image.Question, MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     return true;
                 }
@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // only when at least one workshop has PCK_SIGN_ACTIVE_AS set to YES.
                     if (NormeLin.Plm.Nestdet.Nestdet_Factory.GetByMefIdWithOtherFields(
                         ValvoNia.Base.CurrentCompany.ID, 
-                        this.zsm.ID, null)
+                        this.fabjobElement.ID, null)
                         .SelectDataRows("PCP_PICEXT LIKE '%.AS'").Length != 0)
                     {
                         if (MessageBox.Show(
@@ -327,7 +327,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void MefExportStateWork(object sender, DoWorkEventArgs e)
         {
-            CamBuilderFabricationJob camBuild = new CamBuilderFabricationJob(zsm.ID) { Bar = true };
+            CamBuilderFabricationJob camBuild = new CamBuilderFabricationJob(fabjobElement.ID) { Bar = true };
             camBuild.ProgressChanged += MefExportStateRepportProgress;
             camBuild.Build(false, false);
             // Unhooks the handler so that a build object that stays alive no longer holds this
@@ -338,15 +338,15 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (exportSelectManager != null)
             {
-                exportSelectManager.ExportList(new ExportThreadingManager(zse));
+                exportSelectManager.ExportList(new ExportThreadingManager(backgroundWorkerForm));
             }
         }
 
         private void MefExportStateRepportProgress(object sender, ProgressChangedEventArgs e)
         {
-            if (this.zse != null)
+            if (this.backgroundWorkerForm != null)
             {
-                this.zse.ReportProgress(e.ProgressPercentage, e.UserState);
+                this.backgroundWorkerForm.ReportProgress(e.ProgressPercentage, e.UserState);
             }
         }
         #endregion
@@ -355,13 +355,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void ArchiveMef()
         {
-            Log.WriteLog(LogEventType.TechnicalTrace, "FormImbricationManager_ArchiveMef", "", "");
+            Log.WriteLog(LogEventType.Trace, "FormImbricationManager_ArchiveMef", "", "");
             if (this.CheckSelectedDgvMef(false))
             {
-                int mefId = this.zsm.ID;
+                int mefId = this.fabjobElement.ID;
                 try
                 {
-                    Log.WriteLog(LogEventType.TechnicalTrace, "FormImbricationManager_ArchiveMef_StartExport", "", "");
+                    Log.WriteLog(LogEventType.Trace, "FormImbricationManager_ArchiveMef_StartExport", "", "");
                     
                     // Throws ImportExportLicenceException when the interface export limit is
                     // reached. That exception is caught below and shown as a licence message.
@@ -380,7 +380,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                         ExportToProductionArgs args = new ExportToProductionArgs();
                         args.MefId = mefId;
-                        args.MefName = this.zsm.Name.ToString().Trim();
+                        args.MefName = this.fabjobElement.Name.ToString().Trim();
                         args.NestingTable = NormeLin.Plm.Nesting.Nesting_Factory.GetByMefId(mefId);
                         args.NestdetTable =
                             NormeLin.Plm.Nestdet.Nestdet_Factory.GetByMefIdWithOtherFields(ValvoNia.Base.CurrentCompany.ID, mefId,
@@ -389,7 +389,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // shop drawings, whatever the nesting types are.
                         args.EntireMef = true;
 
-                        Log.WriteLog(LogEventType.TechnicalTrace,
+                        Log.WriteLog(LogEventType.Trace,
                                      "FormImbricationManager_ArchiveMef_StartRunExportThread", "", "");
 
                         args.RunExports = true;
@@ -447,7 +447,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 return;
             }
 
-            ProcessProductionManager manager = new ProcessProductionManager(this.zsm.ID, this.SpDatabase, new Jalvavel.Processes.Plm.HanchAutoMarkManager());
+            ProcessProductionManager manager = new ProcessProductionManager(this.fabjobElement.ID, this.SpDatabase, new Jalvavel.Processes.Plm.HanchAutoMarkManager());
             manager.Load();
 
             foreach (int processingId in exportedProcessing)

@@ -11,7 +11,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Language;
 using ValvoNia.Base.Module;
 using NormeLin;
 using NormeLin.Base;
@@ -36,11 +35,11 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
     /// </summary>
     private bool ValidatePartList()
     {
-        if ((this.zur == null ? 0 : 1) == 0 || this.zur.Count <= 0)
+        if ((this.selectedFabjobs == null ? 0 : 1) == 0 || this.selectedFabjobs.Count <= 0)
         {
             return false;
         }
-        foreach (var fabJob in this.zur)
+        foreach (var fabJob in this.selectedFabjobs)
         {
             if (((Row)fabJob).RowInternalState != DataRowState.Modified)
             {
@@ -75,25 +74,25 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
         var list = new FilterStringList();
         // The "any" filter adds no condition, so an empty list means no restriction. If none of
         // the four filter buttons matches either, the list also comes back empty.
-        if (this.zte == this.Form.btnAnyFilter)
+        if (this.selectedButton == this.Form.btnAnyFilter)
         {
             return list;
         }
-        else if (this.zte == this.Form.btnProfileFilter)
+        else if (this.selectedButton == this.Form.btnProfileFilter)
         {
-            list.Add("Profile=" + this.ztf.ID);
+            list.Add("Profile=" + this.filterElement.ID);
         }
-        else if (this.zte == this.Form.btnProjectFilter)
+        else if (this.selectedButton == this.Form.btnProjectFilter)
         {
-            list.Add("Project=" + this.ztf.ID);
+            list.Add("Project=" + this.filterElement.ID);
         }
-        else if (this.zte == this.Form.btnCustomerFilter)
+        else if (this.selectedButton == this.Form.btnCustomerFilter)
         {
-            list.Add("Customer=" + this.ztf.ID);
+            list.Add("Customer=" + this.filterElement.ID);
         }
-        else if (this.zte == this.Form.btnStatusFilter)
+        else if (this.selectedButton == this.Form.btnStatusFilter)
         {
-            list.Add("Status=" + this.ztf.ID);
+            list.Add("Status=" + this.filterElement.ID);
         }
         return list;
     }
@@ -108,9 +107,9 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
     private void TryToSetProgressAll()
     {
-        if (this.zud != null && this.zsk != null)
+        if (this.progressMonitorManager != null && this.fabjobTable != null)
         {
-            this.zud.SetProgress(this.zsk, true);
+            this.progressMonitorManager.SetProgress(this.fabjobTable, true);
         }
     }
 
@@ -146,7 +145,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
     /// <summary>
     /// Returns null when the query finds none of the ids. Otherwise it returns the rows added to
-    /// zsk, after refreshing their progress when showProgress is set.
+    /// fabjobTable, after refreshing their progress when showProgress is set.
     /// </summary>
     private Fabjob_Row[] AddProduction(IEnumerable<int> rdoIds, bool showProgress = true)
     {
@@ -164,7 +163,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
             var hashRemoveRdoId = new HashSet<int>();
             foreach (var id in rdoIds)
             {
-                if (this.zsk.FindPrimaryKey(id) != null)
+                if (this.fabjobTable.FindPrimaryKey(id) != null)
                     hashRemoveRdoId.Remove(id);
             }
 
@@ -183,13 +182,13 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
                 return null;
             }
             // The rows are added first, so the progress refresh below runs on rows already held in
-            // zsk.
-            var addedRows = this.zsk.AddRowFromTable(dataTable, false, null);
+            // fabjobTable.
+            var addedRows = this.fabjobTable.AddRowFromTable(dataTable, false, null);
             if (showProgress)
             {
-                if (this.zud != null)
+                if (this.progressMonitorManager != null)
                 {
-                    this.zud.SetProgress(addedRows, false);
+                    this.progressMonitorManager.SetProgress(addedRows, false);
                 }
             }
             return addedRows;
@@ -255,9 +254,9 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
         }
         if (showProgress)
         {
-            if (this.zud != null && hashedEditedMef.Count > 0)
+            if (this.progressMonitorManager != null && hashedEditedMef.Count > 0)
             {
-                this.zud.SetProgress(hashedEditedMef, false);
+                this.progressMonitorManager.SetProgress(hashedEditedMef, false);
             }
         }
         this.SuspendBindingNormeLinBase = false;

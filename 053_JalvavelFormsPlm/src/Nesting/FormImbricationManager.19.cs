@@ -14,24 +14,18 @@ namespace Jalvavel.Forms.Plm.Nesting
     using NormeLin.Plm.Nesting;
     using NormeLin.Plm.Production;
     using Jalvavel.Forms.Data;
-    using Jalvavel.Forms.Graphics;
-    using Jalvavel.Forms.Plm.Met;
     using Jalvavel.Graphics;
     using VelviLor;
     using Jalvavel.Processes;
-    using Jalvavel.Processes.Generic;
     using Jalvavel.Processes.Plm;
     using Jalvavel.Processes.Plm.Met;
     using Jalvavel.Processes.Plm.Nesting;
     using Jalvavel.Processes.Plm.ProgressMonitor;
-    using Jalvavel.Shopfloor;
     using System;
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
     using System.Threading.Tasks;
-    using UIOld;
-    using FANC_ENUM = PriroBex.Utility.Enums.ValidationType;
     using PROD_ENUM = NormeLin.Base.Enums.ProgressBarLevel;
 
     public sealed partial class FormImbricationManager : FormStandardManager<FormImbrication>
@@ -109,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The null-conditional call lets the completion run without throwing when nothing is
             // held.
-            this.zuo?.Dispose();
+            this.loadingTask?.Dispose();
         }
 
         private void UpdateImbricationProfilesQty()

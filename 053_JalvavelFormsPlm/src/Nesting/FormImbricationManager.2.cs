@@ -7,8 +7,6 @@ using NormeLin.Base.Location;
 using NormeLin.Base.Profile;
 using NormeLin.Base.Storage;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Mef;
-using NormeLin.Plm.Process;
 using Jalvavel.Edition;
 using Jalvavel.Forms.Data;
 using TeldaRia;
@@ -135,50 +133,50 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Form.btnFabJobVentilationError.LoadData -= this.btnFabJobVentilationError_LoadData;
             this.Form.btnCompositionVentilationError.LoadData -= btnCompositionVentilationError_LoadData;
 
-            this.Form.dgvMef.EndRowsRemoved -= dtgListImbrication_EndRemovedRows;
-            this.Form.dgvMef.RowsAdded -= dgvMef_RowsAdd;
+            this.Form.dgvMef.EndRowsRemoved -= grdNesting_CompletedRowUserDeleting;
+            this.Form.dgvMef.RowsAdded -= DgvMef_RowsAdded;
 
-            this.buttonImport.RunLink -= buttonImport_RunLink;
+            this.buttonImport.RunLink -= OnLinkClickedMef;
 
 
-            this.Form.dgvComposition.RowsRemoved -= this.dgvListAvancementPhase_RowsRemoved;
+            this.Form.dgvComposition.RowsRemoved -= this.DgvComposition_RowsRemoved;
 
 
             // Several filter buttons share one click handler, so each one is detached separately
             // below.
-            this.Form.btnCustomerFilter.Click -= btnFiltre_Click;
+            this.Form.btnCustomerFilter.Click -= FilterButton_Click;
             this.Form.btnStock.Click -= btnStock_Click;                                                                                 
-            this.Form.btnStatusFilter.Click -= btnFiltre_Click;
+            this.Form.btnStatusFilter.Click -= FilterButton_Click;
 
             this.Form.btnAction.Click -= btnAction_Click;
 
             this.Form.btnSubcontracting.Click -= btnSubcontracting_Click;
 
-            this.Form.btnMefProdPriorities.Click -= btnMefProdPriorities_Click;
+            this.Form.btnMefProdPriorities.Click -= OnMefPrioritiesClick;
             this.Form.btnDeletePart.Click -= btnDeletePart_Click;
             this.Form.btnRecomputeFabjobProgress.Click -= btnRecomputeFabjobProgress_Click;
             this.Form.btnControlInfo.Click -= btnControlInfo_Click;
-            this.Form.btnFindComponent.Click -= btnFindComponent_Click;
+            this.Form.btnFindComponent.Click -= ComponentSearchTool_Click;
             this.Form.btnDeletePartNotNestedDelete.Click -= btnDeletePartNotNested_Click;
             this.Form.btnDeletePartNotNestedAddToNewMef.Click -= btnDeletePartNotNested_Click;
             this.Form.btnDeletePartNotNestedAddToExistingMef.Click -= btnDeletePartNotNested_Click;
-            this.Form.btnShowPreview.Click -= btnShowPreview_Click;
-            this.Form.btnShowTree.Click -= btnShowTree_Click;
+            this.Form.btnShowPreview.Click -= ShowPreview_Click;
+            this.Form.btnShowTree.Click -= ShowTree_Click;
             this.Form.btnEdition.Click -= btnEdition_Click;
             this.Form.btnPartSynch.Click -= btnPartSynch_Click;
 
-            this.Form.btnMiseBarre.Click -= btnMiseBarre_Click;
-            this.Form.btnMiseTole.Click -= btnMiseTole_Click;
+            this.Form.btnMiseBarre.Click -= CreateBookNesting;
+            this.Form.btnMiseTole.Click -= CreateLaserNesting;
             this.Form.btnLevelFilter.MouseDown -= btnLevelFilter_MouseDown;
             this.Form.btnLevelMef.MouseDown -= btnLevelMef_MouseDown;
             this.Form.btnLevelComposition.Click -= btnLevelComposition_Click;
-            this.Form.btnRefresh.Click -= btnRefresh_Click;
+            this.Form.btnRefresh.Click -= OnRefreshClick;
             this.Form.btnStartManFeedback.Click -= btnStartManFeedback_Click;
-            this.Form.btnSendToProduction.Click -= btnSendToProduction_Click;
+            this.Form.btnSendToProduction.Click -= OnLaunchProductionClick;
             this.Form.btnSendToProductionRub.Click -= btnSendToProductionRub_Click;
             this.Form.cmMef.PopupOpen -= cmbMef_Opening;
             this.Form.cmMef.PopupClose -= cmbMef_Closing;
-            this.Form.btncmbComposition.PopupOpen -= btncmbComposition_Opening;
+            this.Form.btncmbComposition.PopupOpen -= VisibilityManagePopupOpen;
             this.Form.btnExport.Click -= btnExport_Click;
             this.Form.btnExportRub.Click -= btnExportRub_Click;
             this.Form.btnActionRub.Click -= btnAction_Click;
@@ -187,33 +185,33 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Form.dgvProfileFilter.BeginLoadDataAuto -= dgvProfileFilter_BeginLoadData;
             this.Form.dgvProfileFilter.LoadingDataAuto -= dgvProfileFilter_LoadingData;
             this.Form.dgvProjectFilter.BeginLoadDataAuto -= dgvProjectFilter_BeginLoadDataAuto;
-            this.Form.dgvProjectFilter.LoadingDataAuto -= dgvProjectFilter_LoadingData;
-            this.Form.dgvProjectFilter.LoadDataAutoCompleted -= dgvProjectFilter_LoadDataAutoCompleted;
+            this.Form.dgvProjectFilter.LoadingDataAuto -= cmbFabjobsGrid_LoadingData;
+            this.Form.dgvProjectFilter.LoadDataAutoCompleted -= cmbFabjobsGrid_LoadDataCompleted;
             this.Form.dgvCustomerFilter.BeginLoadDataAuto -= dgvCustomerFilter_BeginLoadDataAuto;
-            this.Form.dgvCustomerFilter.LoadingDataAuto -= dgvCustomerFilter_LoadingDataAuto;
-            this.Form.dgvCustomerFilter.LoadDataAutoCompleted -= dgvCustomerFilter_LoadDataAutoCompleted;
-            this.Form.dgvMef.CellDoubleClick -= dgvLb_DoubleClick;
-            this.Form.dgvMef.BeginLoadDataAuto -= dtgListImbrication_BeginLoadData;
-            this.Form.dgvMef.LoadingDataAuto -= dgvMef_LoadingDataAuto;
-            this.Form.dgvMef.LoadDataAutoCompleted -= dgvMef_LoadingDataAutoCompleted;
-            this.Form.dgvMef.BtnApplyFilter.CheckedChanged -= BtnApplyFilter_CheckedChanged;
+            this.Form.dgvCustomerFilter.LoadingDataAuto -= cmbCustomersGrid_LoadingData;
+            this.Form.dgvCustomerFilter.LoadDataAutoCompleted -= cmbCustomersGrid_LoadDataCompleted;
+            this.Form.dgvMef.CellDoubleClick -= DgvMef_CellDoubleClick;
+            this.Form.dgvMef.BeginLoadDataAuto -= cmbNestingsGrid_BeforeLoadingData;
+            this.Form.dgvMef.LoadingDataAuto -= cmbNestingsGrid_LoadingData;
+            this.Form.dgvMef.LoadDataAutoCompleted -= SdtFabjobTable_DataCompleted;
+            this.Form.dgvMef.btnApplyFilter.CheckedChanged -= BtnApplyFilter_CheckedChanged;
             this.Form.dgvMef.ProcessEnded -= dgvMef_ProcessEnded;
-            this.Form.dgvMef.RowsRemoved -= dgvMef_RowsRemoved;
-            (this.Form.dgvMef.BtnApplyFilter as DevComponents.DotNetBar.ButtonItem).PopupClose -= dgvMef_BtnApplyFilter_PopupClose;
+            this.Form.dgvMef.RowsRemoved -= DgvMef_RowsRemoved;
+            (this.Form.dgvMef.btnApplyFilter as DevComponents.DotNetBar.ButtonItem).PopupClose -= dgvMef_BtnApplyFilter_PopupClose;
             this.Form.dgvMef.DataGridViewKeyPressEnter -= dgvMef_KeyPressEnter;
-            this.Form.dgvMef.UserDeletingRow -= dgvMef_UserDeletingRow;
+            this.Form.dgvMef.UserDeletingRow -= grdNesting_RowUserDeletingCancel;
             
 
-            this.Form.dgvComposition.BeginLoadDataAuto -= dtgListAvancementPhase_BeginLoadData;
-            this.Form.dgvComposition.LoadingDataAuto -= dtgListAvancementPhase_LoadingData;
-            this.Form.dgvComposition.LoadDataAutoCompleted -= dtgListAvancementPhase_LoadingCompleted;
+            this.Form.dgvComposition.BeginLoadDataAuto -= SdtFabJobDetTable_BeginLoading;
+            this.Form.dgvComposition.LoadingDataAuto -= SdtFabJobDetTable_DataRequired;
+            this.Form.dgvComposition.LoadDataAutoCompleted -= SdtFabJobDetTable_DataCompleted;
             this.Form.dgvComposition.DataGridViewKeyPressEnter -= dtgListAvancementPhase_KeyPressEnter;
-            this.Form.dgvComposition.RowsAdded -= this.dgvListAvancementPhase_RowsAdded;
+            this.Form.dgvComposition.RowsAdded -= this.DgvComposition_RowsAdded;
             this.Form.dgvComposition.ClickBtnNew -= dgvListAvancementPhase_ClickBtnNew;
-            this.Form.dgvComposition.CellDoubleClick -= dgvListAvancementPhase_DoubleClick;
+            this.Form.dgvComposition.CellDoubleClick -= DgvComposition_CellDoubleClick;
 
             this.Form.tsBtnSave.EnabledChanged -= tsBtnSave_EnabledChanged;
-            this.Form.bsFabDetTable.CurrentChanged -= bsFabDetTable_CurrentChanged;
+            this.Form.bsFabDetTable.CurrentChanged -= Dgvin_CurrentRowChanged;
 
 
             this.Form.tvImbrication.BeginLoading -= tvImbrication_BeginLoading;
@@ -224,34 +222,34 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Form.tvImbrication.NestingDoubleClick -= tvImbrication_NestingDoubleClick;
             this.Form.btnUnlock.Click -= btnUnlock_Click;
 
-            this.Form.bsCustomer.CurrentItemChanged -= bsCustomer_CurrentChanged;
-            this.Form.bsStatut.CurrentItemChanged -= bsStatut_CurrentChanged;
-            this.Form.bsFabJobTable.CurrentItemChanged -= bsFabJobTable_CurrentChanged;
-            this.Form.bsProfile.CurrentItemChanged -= bsProfile_CurrentChanged;
-            this.Form.bsProjects.CurrentItemChanged -= bsProjects_CurrentChanged;
+            this.Form.bsCustomer.CurrentItemChanged -= Bscu_CurrentItemChanged;
+            this.Form.bsStatut.CurrentItemChanged -= Statut_CurrentItemChanged;
+            this.Form.bsFabJobTable.CurrentItemChanged -= Dg_RowPositionChanged;
+            this.Form.bsProfile.CurrentItemChanged -= Bsp_CurrentItemChanged1;
+            this.Form.bsProjects.CurrentItemChanged -= Bsp_CurrentItemChanged;
 
-            this.Form.btnNesting.VentilationRowClic -= btnNesting_VentilationRowClic;
+            this.Form.btnNesting.VentilationRowClic -= dgvLevelMef_VentilationRowClic;
             this.Form.btnNesting.LoadData -= btnNesting_LoadData;
 
             this.Form.btnControl.Click -= btnControl_Click;
-            this.Form.btnCheckPart.Click -= btnCheckPart_Click;
+            this.Form.btnCheckPart.Click -= OnCheckPartsClick;
             this.Form.btnControlMef.Click -= btnCheckControlMef_Click;
             // Removal mirrors the subscription branch: with drawing status on, only the fabjob
             // state selector was hooked; otherwise the mef state selector and the terminated and
             // archived buttons were.
             if (Param.DrawingStatus)
             {
-                this.Form.fabjobStateFilterSelector.ValueChanged -= fabJobStateFilterSelector_ValueChanged;
+                this.Form.fabjobStateFilterSelector.ValueChanged -= OnFabjobStateFilterChanged;
             }
             else
             {
-                this.Form.mefStateFilterSelector.ValueChanged -= mefStateFilterSelector_ValueChanged;
-                this.Form.btnDeclareTerminated.Click -= btnDeclareTerminated_Click;
-                this.Form.btnDeclareArchived.Click -= btnDeclareArchived_Click;
+                this.Form.mefStateFilterSelector.ValueChanged -= OnMefStateFilterChanged;
+                this.Form.btnDeclareTerminated.Click -= OnDeclareTerminatedClick;
+                this.Form.btnDeclareArchived.Click -= OnDeclareArchivedClick;
             }
             
 
-            this.Form.btnMergeMef.Click -= btnMergeMef_Click;
+            this.Form.btnMergeMef.Click -= OnMergeMefClick;
 
             this.Form.btnSaveMef.Click -= btnSaveMef_Click;
             this.Form.btnRestoreMef.Click -= btnRestoreMef_Click;
@@ -261,11 +259,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             // case in which it was attached.
             if (IsStockTypeChangeEnabled) this.Form.btnAcceptStockTypeChange.Click -= btnAcceptStockTypeChange_Click;
 
-            this.Form.btnAnyFilter.Click -= btnFiltre_Click;
-            this.Form.btnProfileFilter.Click -= btnFiltre_Click;
-            this.Form.btnProjectFilter.Click -= btnFiltre_Click;
+            this.Form.btnAnyFilter.Click -= FilterButton_Click;
+            this.Form.btnProfileFilter.Click -= FilterButton_Click;
+            this.Form.btnProjectFilter.Click -= FilterButton_Click;
 
-            this.Form.spTabStrip1.SelectedTabChanging -= spTabStrip1_SelectedTabChanging;
+            this.Form.spTabStrip1.SelectedTabChanging -= Frm_TabsStrip1_BeforeTabSelect;
             this.Form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
             // The save notification handler is detached only for a non-negative session id, the
             // same condition under which it is expected to have been attached.
@@ -275,7 +273,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Form.btnMEFBuilder.Click -= btnMEFBuilder_Click;
 
             this.Form.btnAdditionalsInformations.CheckedChanged -= OnAdditionalInformationsChanged;
-            this.Form.btnAdditionalsInformations.Click -= btnAdditionalInformation_Click;
+            this.Form.btnAdditionalsInformations.Click -= BtnAdditionalsInformation_Click;
             // The shipping button handler depends on the same flag here as when it was attached.
             if (isDeveloppeur2) this.Form.btnShipping.Click -= btnShipping_Click;
         }
@@ -303,8 +301,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // Explorer handlers are removed before the explorer is disposed, so no node or
                     // selection event can reach this manager once it is torn down.
-                    this.dbTvMefExplorer.NodeDoubleClick -= dbTvMefExplorer_NodeDoubleClick;
-                    this.dbTvMefExplorer.SelectionChanged -= dbTvMefExplorer_SelectionChanged;
+                    this.dbTvMefExplorer.NodeDoubleClick -= OnDoubleClickTvSelectedMef;
+                    this.dbTvMefExplorer.SelectionChanged -= MefExplorer_Click_TreeMef;
 
                     ((System.ComponentModel.IComponent)this.dbTvMefExplorer).Dispose();
                 }

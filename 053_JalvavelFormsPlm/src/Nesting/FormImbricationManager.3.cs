@@ -41,17 +41,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 
     private void cmbFabjobsGrid_LoadDataCompleted(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
     {
-      ztc = e.DataSource as Project_Table;
-      zsf = false;
+      projectTable = e.DataSource as Project_Table;
+      isUpdating = false;
       RefreshNestingNeedRefreshStock();
 
-      if (zud != null)
-        zud.SetProgress(ztc, false);
-      // Focus is returned to zvb when it exists, and the grid is told not to take focus itself.
-      if (zvb != null)
+      if (progressMonitorManager != null)
+        progressMonitorManager.SetProgress(projectTable, false);
+      // Focus is returned to focusedControl when it exists, and the grid is told not to take focus itself.
+      if (focusedControl != null)
       {
         e.ForceGridFocus = false;
-        zvb.Focus();
+        focusedControl.Focus();
       }
 
       UpdateGridLabelButton(true);
@@ -60,9 +60,9 @@ namespace Jalvavel.Forms.Plm.Nesting
     private void cmbFabjobsGrid_BeforeLoadingData(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
     {
       UpdateNestingStockControlStatus();
-      // zsf marks a load in progress; it is set before RefreshNestingNeedRefreshStock here and
+      // isUpdating marks a load in progress; it is set before RefreshNestingNeedRefreshStock here and
       // cleared in the completed handlers, so that refresh sees the loading state.
-      zsf = true;
+      isUpdating = true;
       RefreshNestingNeedRefreshStock();
     }
 
@@ -81,17 +81,17 @@ namespace Jalvavel.Forms.Plm.Nesting
     private void cmbCustomersGrid_LoadDataCompleted(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
     {
 
-      ztd = e.DataSource as Customer_Table;
-      zsf = false;
+      customerTable = e.DataSource as Customer_Table;
+      isUpdating = false;
       RefreshNestingNeedRefreshStock();
 
-      if (zud != null)
-        zud.SetProgress(ztd, false);
+      if (progressMonitorManager != null)
+        progressMonitorManager.SetProgress(customerTable, false);
 
-      if (zvb != null)
+      if (focusedControl != null)
       {
         e.ForceGridFocus = false;
-        zvb.Focus();
+        focusedControl.Focus();
       }
       UpdateGridLabelButton(true);
     }
@@ -108,16 +108,16 @@ namespace Jalvavel.Forms.Plm.Nesting
     private void AccrodionLeftList_BeforeLoadingData(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
     {
       UpdateNestingStockControlStatus();
-      zsf = true;
+      isUpdating = true;
       RefreshNestingNeedRefreshStock();
     }
 
     private void AccrodionLeftList_CompletedLoadingData(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
     {
-      zsf = false;
+      isUpdating = false;
       RefreshNestingNeedRefreshStock();
-      if (zvb != null)
-        zvb.Focus();
+      if (focusedControl != null)
+        focusedControl.Focus();
       UpdateGridLabelButton(true);
     }
 
@@ -136,29 +136,29 @@ namespace Jalvavel.Forms.Plm.Nesting
         {          
           if(Fabjob_Factory.HasProcessingMonitorMan(dataRow.MEF_ID.ToInt32(0)))
           {
-            ElnoRa.MessageBox.Show(dataRow.MEF_NAM.ToString().Trim() + " - " + Traduction.TradWord("Vous ne pouvez pas supprimer ce CAO."), Traduction.TradWord("Stop"), SP_Message_Image.warning, System.Windows.Forms.MessageBoxButtons.OK);
+            ElnoRa.MessageBox.Show(dataRow.MEF_NAM.ToString().Trim() + " - " + Traduction.TradWord("Vous ne pouvez pas supprimer ce CAO."), Traduction.TradWord("Stop"), SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK);
             e.Cancel = true;
             return;
           }            
         }
 
-        // The confirmation is asked only while zup is true; once the user accepts, zup is cleared
+        // The confirmation is asked only while isTaskRunning is true; once the user accepts, isTaskRunning is cleared
         // so a multi-row delete asks once, and the row-deleting completion handler sets it back to
         // true for the next delete.
-        if (dataRow.MEF_ID.ToInt32(0) > 0 && zup)
+        if (dataRow.MEF_ID.ToInt32(0) > 0 && isTaskRunning)
         {
 
           if (Fabjob_Factory.HasMonitor(dataRow.MEF_ID.ToInt32(0)))
           {
             if (ElnoRa.MessageBox.Show(Traduction.TradWord("Ce CAO a déjà des contrôles rattachés. Continuer ?"), Traduction.TradWord("Attention"),
-              ValvoNia.Base.Enums.SP_Message_Image.warning, System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK)
+              ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OKCancel) != System.Windows.Forms.DialogResult.OK)
             {
               e.Cancel = true;
               return;
             }
             else
             {
-              zup = false;
+              isTaskRunning = false;
             }
           }
         }
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         LockKey lockKey;
         // on verrouille la fiche
         lockKey = NormeLin.Base.Lock.LockKey.Key(dataRow.MEF_ID.ToString());
-        e.Cancel = !zsd.Add(lockKey, ValvoNia.Base.Enums.LockType.Automatic);
+        e.Cancel = !lockManager.Add(lockKey, ValvoNia.Base.Enums.LockType.Automatic);
       }
       else
         e.Cancel = true;
@@ -176,7 +176,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
     private void grdNesting_CompletedRowUserDeleting(object sender, NormeLinGridViewEndRemovedEventArgs e)
     {
-      zup = true;
+      isTaskRunning = true;
     }
 
     private void cmbNestingsGrid_BeforeLoadingData(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
@@ -184,13 +184,13 @@ namespace Jalvavel.Forms.Plm.Nesting
       UpdateNestingStockControlStatus();
       // A running progress load is aborted before the nesting grid reloads, so it does not report
       // against data being replaced.
-      if (zud != null)
-        zud.AbordLoading();
-      zsf = true;
+      if (progressMonitorManager != null)
+        progressMonitorManager.AbordLoading();
+      isUpdating = true;
       RefreshNestingNeedRefreshStock();
     }
 
-    private void cmbNestingsGrid_CancelThreadLoading(object sender, NormeLinGridView.CancelThreadLoadingEventArgs e)
+    private void cmbNestingsGrid_CancelThreadLoading(object sender, ElnoRa.NormeLinGridView.CancelThreadLoadingEventArgs e)
     {
       ConnexionManager.PlmMain.CancelThreadCommand(e.Thread);
     }
@@ -206,7 +206,7 @@ namespace Jalvavel.Forms.Plm.Nesting
           // Nestings flagged as needing a stock refresh are pushed to the factory before the jobs
           // are read, so the list reflects the updated stock; rows with a missing NES_ID become 0
           // through ToInt32(0).
-          DataTable lsRefreshTable = zuf.GetTable("NestingNeedRefreshStock", null);
+          DataTable lsRefreshTable = getDataInterface.GetTable("NestingNeedRefreshStock", null);
           if (lsRefreshTable != null)
           {
             List<int> lsNestingIds = new List<int>();
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm.Nesting
               Nesting_Factory.UpdateNestingNeedRefreshStock(lsNestingIds);
             // The done action is sent even when the table has no rows, so the flag set is cleared
             // in every case where a table was returned.
-            zuf.ProcessAction("NestingNeedRefreshStockDone");
+            getDataInterface.ProcessAction("NestingNeedRefreshStockDone");
           }
         }
       }
@@ -233,32 +233,32 @@ namespace Jalvavel.Forms.Plm.Nesting
       // checked; a checked but disabled button counts as off.
       bool lsNestingNeedUpdateStockAcquisition = Form.btnStockControl.Enabled && Form.btnStockControl.Checked;
 
-      // Exactly one filter button selects which id slot gets ztf.ID: profile, project, customer,
-      // then status; -1 in a slot means no filter on it. If zte matches none of these buttons,
+      // Exactly one filter button selects which id slot gets filterElement.ID: profile, project, customer,
+      // then status; -1 in a slot means no filter on it. If selectedButton matches none of these buttons,
       // dtJobs stays null.
-      if (ReferenceEquals(zte, Form.btnAnyFilter))
+      if (ReferenceEquals(selectedButton, Form.btnAnyFilter))
         dtJobs = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID,
           e.VirtualFilter.SqlValue, -1, -1, -1, -1, true, true, lsProductionScheduling,
           Form.mefStateFilterSelector.Value, fbjGetFilter, null, lsNestingNeedUpdateStockAcquisition);
       else
-        if (ReferenceEquals(zte, Form.btnProfileFilter))
+        if (ReferenceEquals(selectedButton, Form.btnProfileFilter))
           dtJobs = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID,
-            e.VirtualFilter.SqlValue, ztf.ID, -1, -1, -1, true, true, lsProductionScheduling,
+            e.VirtualFilter.SqlValue, filterElement.ID, -1, -1, -1, true, true, lsProductionScheduling,
             Form.mefStateFilterSelector.Value, fbjGetFilter, null, lsNestingNeedUpdateStockAcquisition);
         else
-          if (ReferenceEquals(zte, Form.btnProjectFilter))
+          if (ReferenceEquals(selectedButton, Form.btnProjectFilter))
             dtJobs = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID,
-              e.VirtualFilter.SqlValue, -1, ztf.ID, -1, -1, true, true, lsProductionScheduling,
+              e.VirtualFilter.SqlValue, -1, filterElement.ID, -1, -1, true, true, lsProductionScheduling,
               Form.mefStateFilterSelector.Value, fbjGetFilter, null, lsNestingNeedUpdateStockAcquisition);
           else
-            if (ReferenceEquals(zte, Form.btnCustomerFilter))
+            if (ReferenceEquals(selectedButton, Form.btnCustomerFilter))
               dtJobs = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID,
-                e.VirtualFilter.SqlValue, -1, -1, ztf.ID, -1, true, true, lsProductionScheduling,
+                e.VirtualFilter.SqlValue, -1, -1, filterElement.ID, -1, true, true, lsProductionScheduling,
                 Form.mefStateFilterSelector.Value, fbjGetFilter, null, lsNestingNeedUpdateStockAcquisition);
             else
-              if (ReferenceEquals(zte, Form.btnStatusFilter))
+              if (ReferenceEquals(selectedButton, Form.btnStatusFilter))
                 dtJobs = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID,
-                  e.VirtualFilter.SqlValue, -1, -1, -1, ztf.ID, true, true, lsProductionScheduling,
+                  e.VirtualFilter.SqlValue, -1, -1, -1, filterElement.ID, true, true, lsProductionScheduling,
                   Form.mefStateFilterSelector.Value, fbjGetFilter, null, lsNestingNeedUpdateStockAcquisition);
 
       // The grid binds STATUSID, XYID, NOA_ID and STATUSLIB, so they are added as empty strings

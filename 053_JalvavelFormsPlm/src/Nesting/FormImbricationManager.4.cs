@@ -6,7 +6,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin.Base.Lock;
-using NormeLin.Base.Resources;
 using NormeLin.Plm.Fabjob;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
@@ -21,6 +20,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MessageBox = ElnoRa.Data.MessageBox;
+using Log = ValvoNia.UI.Log;
 
 #pragma warning disable
 namespace Jalvavel.Forms.Plm.Nesting
@@ -65,12 +65,12 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         /// <summary>
-        /// The filter buttons behave as a radio group: exactly one of the five is checked, and zte
+        /// The filter buttons behave as a radio group: exactly one of the five is checked, and selectedButton
         /// remembers the last one so a repeated click does nothing.
         /// </summary>
         private void FilterButton_Click(object sender, EventArgs e)
         {
-            if (zte == sender)
+            if (selectedButton == sender)
             {
                 return;
             }
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     ((ButtonItem)Form.btnLevelFilter).Icon = Resources.DATA_Profiles;
                     Form.btnLevelFilter.LevelText = "Profils";
                     Form.tsFilter.SelectedTab = Form.tiProfileFilter;
-                    ztg = TvMefFilter.ByProfile;
+                    mefFilter = TvMefFilter.ProfileFilter;
                 }
                 else if (sender == Form.btnProjectFilter)
                 {
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     ((ButtonItem)Form.btnLevelFilter).Icon = Resources.LISTS_TABS_Project;
                     Form.btnLevelFilter.LevelText = "Projet";
                     Form.tsFilter.SelectedTab = Form.tiProjectFilter;
-                    ztg = TvMefFilter.ByProject;
+                    mefFilter = TvMefFilter.ProjectFilter;
                 }
                 else if (sender == Form.btnCustomerFilter)
                 {
@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     ((ButtonItem)Form.btnLevelFilter).Icon = Resources.customer;
                     Form.btnLevelFilter.LevelText = "Client";
                     Form.tsFilter.SelectedTab = Form.tiCustomerFilter;
-                    ztg = TvMefFilter.ByEndUser;
+                    mefFilter = TvMefFilter.CustomerFilter;
                 }
                 else if (sender == Form.btnStatusFilter)
                 {
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     ((ButtonItem)Form.btnLevelFilter).Icon = Resources.Status;
                     Form.btnLevelFilter.LevelText = "Etat";
                     Form.tsFilter.SelectedTab = Form.tiStatusFilter;
-                    ztg = TvMefFilter.ByStatus;
+                    mefFilter = TvMefFilter.StatusFilter;
                 }
                 ((BaseItem)Form.btnLevelFilter).Visible = true;
                 // Same rule as for the any-filter branch: select the tab to trigger the reload, or
@@ -156,13 +156,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             ((Control)Form.spTabStrip1).Refresh();
             // Recorded after the switch so the next click on the same button is ignored by the
             // check at the top.
-            zte = sender as ButtonItem;
+            selectedButton = sender as ButtonItem;
             aaah();
             // The four stock columns follow the stock toggle each time the filter changes.
-            zuh.Visible = Form.btnStock.Checked;
-            zui.Visible = Form.btnStock.Checked;
-            zuj.Visible = Form.btnStock.Checked;
-            zuk.Visible = Form.btnStock.Checked;
+            stockColumn.Visible = Form.btnStock.Checked;
+            storageColumn.Visible = Form.btnStock.Checked;
+            locationColumn.Visible = Form.btnStock.Checked;
+            stockQuantityColumn.Visible = Form.btnStock.Checked;
         }
 
         private void btnPartSynch_Click(object sender, EventArgs e)
@@ -213,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 return;
             }
-            if (zsl != null)
+            if (currentFabjob != null)
             {
                 Function function = new Function();
                 function.TypeFunction = typeof(FormFeedbackManualManager);
@@ -224,8 +224,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     -1,
                     null,
-                    zsl.MEF_ID.ToInt32(0),
-                    zsl.MEF_NAM.ToString()
+                    currentFabjob.MEF_ID.ToInt32(0),
+                    currentFabjob.MEF_NAM.ToString()
                 };
                 SendRibbonDroitManager(function);
             }
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             try
             {
                 // On the job level with no row given, the grid selection decides which jobs are
-                // locked; elsewhere the current job zsl is used.
+                // locked; elsewhere the current job currentFabjob is used.
                 if (Form.spTabStrip1.SelectedTab == Form.btnLevelMef && fabjob_Row == null)
                 {
                     if (Form.dgvMef.SelectedRow.Count == 1)
@@ -326,17 +326,17 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     if (fabjob_Row != null)
                     {
-                        zsl = fabjob_Row;
+                        currentFabjob = fabjob_Row;
                     }
-                    if (zsl != null && zsl.MEF_CHECK.ToInt32(0) == 1)
+                    if (currentFabjob != null && currentFabjob.MEF_CHECK.ToInt32(0) == 1)
                     {
                         lockRequete = new LockRequete("MEFLevel", Fabjob_Factory.GetLockRequestFabjob(new List<int>
                         {
-                            zsl.MEF_ID.ToInt32(0)
+                            currentFabjob.MEF_ID.ToInt32(0)
                         }), ((Control)Form).Name);
                         if (lockRequete.Add(true))
                         {
-                            list.Add(zsl);
+                            list.Add(currentFabjob);
                         }
                     }
                 }

@@ -3,13 +3,11 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using ElnoRa;
 using ElnoRa.Data.Alridex;
-using ElnoRa.Plm;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Module;
-using ValvoNia.Read2D;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Base.Link;
@@ -19,7 +17,6 @@ using NormeLin.Base.Treatment;
 using NormeLin.Plm;
 using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.Fabjob;
-using NormeLin.Plm.Link;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.WsCutParamset;
@@ -27,33 +24,23 @@ using NormeLin.Plm.WSPARAM;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WsHoleParamset;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.Barcode;
-using Jalvavel.Forms.Data.Common;
 using Jalvavel.Forms.Data.Link;
-using Jalvavel.Forms.Data.OptimizationProduction.Cutting;
 using Jalvavel.Forms.Plm.MefBuilder;
-using Jalvavel.Forms.Plm.MefSelection;
 using Jalvavel.Forms.Plm.Nesting.MefManualChecking;
-using Jalvavel.Forms.Plm.View;
-using Jalvavel.Forms.Plm.WorkSheetParams;
-using Jalvavel.Forms.Plm.Ws;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
-using Jalvavel.Processes.Api.Optimization.Cutting;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Link;
-using Jalvavel.Processes.Plm.Misc;
 using Jalvavel.Processes.Plm.Nesting;
-using Jalvavel.Processes.Plm.Ws;
 using TeldaRia;
-using Jalvavel.Stl3d;
-using Jalvavel.Stl3d.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using MessageBox = ElnoRa.MessageBox;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -67,11 +54,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// </summary>
 		private void RunMefUpdate(List<Fabjob_Row> bradavanFabjob, bool restart = true)
 		{
-			// Suspends zud for the whole update. The finally block releases it on every path,
+			// Suspends progressMonitorManager for the whole update. The finally block releases it on every path,
 			// including errors and the early exits taken through flag.
-			if (this.zud != null)
+			if (this.progressMonitorManager != null)
 			{
-				this.zud.Suspend = true;
+				this.progressMonitorManager.Suspend = true;
 			}
 			// flag is set when the update is refused or the review dialog is cancelled. It stops
 			// the production check and the final aadh refresh.
@@ -107,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					// including the usi part.
 					if (bradavanMefUsi.Count > 0 && Fabdet_Factory.FabdetWithoutGrpProfil(bradavanMefUsi))
 					{
-						MessageBox.Show(Traduction.TradWord(1302u), Traduction.TradWord(1840u), SP_Message_Image.Error);
+						MessageBox.Show(Traduction.TradWord(1302), Traduction.TradWord(1840), SP_Message_Image.Error);
 						flag = true;
 					}
 					if (!flag)
@@ -128,17 +115,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 					// The usi settings and reference tables must be in place before the review
 					// form and the process read updateMef.
 					aaci();
-					updateMef.UsiStandard = ztz;
-					updateMef.UsiTraitement = zua;
-					updateMef.UsiFinition = zub;
-					updateMef.UsiAssemblage = zuc;
+					updateMef.UsiStandard = isRefreshing;
+					updateMef.UsiTraitement = isSelecting;
+					updateMef.UsiFinition = isEditing;
+					updateMef.UsiAssemblage = selectedIndex;
 					LoadReferenceTables();
-					updateMef.ProfileTable = zth;
-					updateMef.MaterialTable = zti;
-					updateMef.TreatmentTable = ztj;
-					updateMef.WsTable = ztk;
-					updateMef.WsParamTable = ztn;
-					updateMef.WsCutParamSetTable = ztl;
+					updateMef.ProfileTable = filterProfileTable;
+					updateMef.MaterialTable = materialTable;
+					updateMef.TreatmentTable = treatmentTable;
+					updateMef.WsTable = wsTable;
+					updateMef.WsParamTable = wsParamTable;
+					updateMef.WsCutParamSetTable = wsCutParamsetTable;
 					// Manual review only applies when a nesting update is present. If the review
 					// form cancels itself during Load, neither the dialog nor the rejected list is
 					// used.
@@ -171,7 +158,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					}
 					updateMef.UpdateVerifGrp -= OnUpdateVerifGrp;
 					updateMef.DataExport -= OnDataExport;
-					// Reloads the orders first, so zsk reflects the result of the update. An id
+					// Reloads the orders first, so fabjobTable reflects the result of the update. An id
 					// still found is added to the check list once. If it was already listed and
 					// ended in error, it is dropped. An id no longer found is dropped.
 					if (updateMef.BradavanMefNesting != null && ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
@@ -183,7 +170,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							while (enumerator.MoveNext())
 							{
 								int current = enumerator.Current;
-								if (zsk.FindPrimaryKey(current) != null)
+								if (fabjobTable.FindPrimaryKey(current) != null)
 								{
 									if (list.IndexOf(current) < 0)
 									{
@@ -240,9 +227,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 			finally
 			{
-				if (this.zud != null)
+				if (this.progressMonitorManager != null)
 				{
-					this.zud.Suspend = false;
+					this.progressMonitorManager.Suspend = false;
 				}
 				// The tables are refreshed only when the run was not cancelled or refused.
 				if (!flag)
@@ -253,17 +240,17 @@ namespace Jalvavel.Forms.Plm.Nesting
 		}
 
 		/// <summary>
-		/// Raised from the worker thread, so all UI work is marshalled through zsb. btnSaveMef.Tag
+		/// Raised from the worker thread, so all UI work is marshalled through multiThreading. btnSaveMef.Tag
 		/// keeps the event args for the save button. btnSaveRefresh's IsMarq is turned off and then
 		/// back on so the marquee restarts. DoEvents lets the UI repaint while the worker waits.
 		/// </summary>
 		private void OnUpdateVerifGrp(object sender, UpdateMefVerifGrpEventArgs e)
 		{
-			zsb.InvokeMethod(delegate
+			multiThreading.InvokeMethod(delegate
 			{
 				base.Form.btnSaveRefresh.IsMarq = false;
 				base.Form.btnSaveMef.Tag = e;
-				string str = TradGrp(zsb, aapd(e.Groupable));
+				string str = TradGrp(multiThreading, aapd(e.Groupable));
 				aaph(e.Mef, e.Fab, e.Variante, BindingHelper.GetTraduction(e.ErreurMef, e.ErreurMefDico), e.F1, str);
 				base.Form.btnSaveRefresh.Visible = true;
 				base.Form.btnSaveRefresh.IsMarq = true;
@@ -295,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				{
 					NestDorrevikExportImportParameters nestDorrevikExportImportParameters2 = new NestDorrevikExportImportParameters(new MultiThreading(base.Form), e.NestingTableDelete)
 					{
-						DeletedMefIdStaList = ztr ?? (ztr = new List<Tuple<int, int>>())
+						DeletedMefIdStaList = idPairs ?? (idPairs = new List<Tuple<int, int>>())
 					};
 					linkImportManager.RunImport(nestDorrevikExportImportParameters2, null, LinkHelper.GetFormImportInitializer(), ElnoRa.Link.DllFile.GetDllFileInitializer());
 				}
@@ -327,33 +314,33 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// </summary>
 		private void LoadReferenceTables()
 		{
-			if (zth == null)
+			if (filterProfileTable == null)
 			{
-				zth = Profile_Factory.GetAll();
+				filterProfileTable = Profile_Factory.GetAll();
 			}
-			if (zti == null)
+			if (materialTable == null)
 			{
-				zti = Material_Factory.GetAll();
+				materialTable = Material_Factory.GetAll();
 			}
-			if (ztj == null)
+			if (treatmentTable == null)
 			{
-				ztj = Treatment_Factory.GetAll();
+				treatmentTable = Treatment_Factory.GetAll();
 			}
-			if (ztk == null)
+			if (wsTable == null)
 			{
-				ztk = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.CutOut);
+				wsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.CutOut);
 			}
-			if (ztl == null)
+			if (wsCutParamsetTable == null)
 			{
-				ztl = WsCutParamset_Factory.GetAll();
+				wsCutParamsetTable = WsCutParamset_Factory.GetAll();
 			}
-			if (ztm == null)
+			if (wsHoleParamsetTable == null)
 			{
-				ztm = WsHoleParamset_Factory.GetByCpyId(CurrentCompany.ID);
+				wsHoleParamsetTable = WsHoleParamset_Factory.GetByCpyId(CurrentCompany.ID);
 			}
-			if (ztn == null)
+			if (wsParamTable == null)
 			{
-				ztn = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.CutOut);
+				wsParamTable = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.CutOut);
 			}
 		}
 
@@ -391,7 +378,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			if (ForceUserToSave())
 			{
-				OpenNestingCreation(sender, zsg, ValvoNia.Base.Enums.NestingType.Book);
+				OpenNestingCreation(sender, barFunction, ValvoNia.Base.Enums.NestingType.Bar);
 			}
 		}
 
@@ -399,7 +386,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			if (ForceUserToSave())
 			{
-				OpenNestingCreation(sender, zsh, ValvoNia.Base.Enums.NestingType.Laser);
+				OpenNestingCreation(sender, plateFunction, ValvoNia.Base.Enums.NestingType.Plate);
 			}
 		}
 
@@ -407,48 +394,48 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			// Nothing happens without a current row or a creation right. After zxp reloads the
 			// row, a changed or missing MEF_ID means the selection moved, and creation stops.
-			if (zsl != null)
+			if (currentFabjob != null)
 			{
-				int num = zsl.MEF_ID.ToInt32(0);
+				int num = currentFabjob.MEF_ID.ToInt32(0);
 				if (function != null && function.bCreation)
 				{
-					if (zsl.IsLock())
+					if (currentFabjob.IsLock())
 					{
-						MessageBox.Show(Traduction.TradWord(310351u), "", SP_Message_Image.Warning);
+						MessageBox.Show(Traduction.TradWord(310351), "", SP_Message_Image.Warning);
 						return;
 					}
-					zxp(sender, zsl, true, false);
-					if (zsl == null || num != zsl.MEF_ID.ToInt32(0))
+					zxp(sender, currentFabjob, true, false);
+					if (currentFabjob == null || num != currentFabjob.MEF_ID.ToInt32(0))
 					{
-						MessageBox.Show(Traduction.TradWord(310719u), "", SP_Message_Image.Warning);
+						MessageBox.Show(Traduction.TradWord(310719), "", SP_Message_Image.Warning);
 					}
-					else if (zsl != null && zsl.PCE_CHK.ToInt32(0) != 2)
+					else if (currentFabjob != null && currentFabjob.PCE_CHK.ToInt32(0) != 2)
 					{
-						if (zsl.MEF_CHECK.ToInt32(0) != 1)
+						if (currentFabjob.MEF_CHECK.ToInt32(0) != 1)
 						{
-							bool onlyLinked = zsl.MEF_PCS.ToInt32(0) > 0;
-							Nestdet_Table nestDetTableForNesting = Nestdet_Factory.GetNestDetTableForNesting(Convert.ToInt32(zsl.MEF_ID), ValvoNia.Base.Enums.NestingType.CutOut, nestingType, -1, usableToGenerate: true, !onlyLinked);
+							bool onlyLinked = currentFabjob.MEF_PCS.ToInt32(0) > 0;
+							Nestdet_Table nestDetTableForNesting = Nestdet_Factory.GetNestDetTableForNesting(Convert.ToInt32(currentFabjob.MEF_ID), ValvoNia.Base.Enums.NestingType.CutOut, nestingType, -1, usableToGenerate: true, !onlyLinked);
 							if (nestDetTableForNesting.Count <= 0)
 							{
-								MessageBox.Show(Traduction.TradWord(310684u), "", SP_Message_Image.Warning);
+								MessageBox.Show(Traduction.TradWord(310684), "", SP_Message_Image.Warning);
 								return;
 							}
 							// Parameter is set only for the call that opens the nesting form and
 							// is cleared straight afterwards.
-							function.Parameter = new object[3] { zsl.MEF_ID, zsl.MEF_NAM, nestDetTableForNesting };
+							function.Parameter = new object[3] { currentFabjob.MEF_ID, currentFabjob.MEF_NAM, nestDetTableForNesting };
 
 							aaco();
-							zsw = SendRibbonDroitManager(function);
-							if (zsw != null)
+							childForm = SendRibbonDroitManager(function);
+							if (childForm != null)
 							{
-								zsw.SpDisposing += OnNestingFormDisposing;
+								childForm.SpDisposing += OnNestingFormDisposing;
 							}
 							function.Parameter = null;
 						}
 					}
-					else if (zsl != null)
+					else if (currentFabjob != null)
 					{
-						MessageBox.Show(Traduction.TradWord(310133u), Traduction.TradWord(310149u), SP_Message_Image.Error);
+						MessageBox.Show(Traduction.TradWord(310133), Traduction.TradWord(310149), SP_Message_Image.Error);
 					}
 				}
 			}
@@ -456,7 +443,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		/// <summary>
 		/// Saving is allowed again and views are refreshed when the nesting form closes. The
-		/// handler unsubscribes itself, and zsw is released.
+		/// handler unsubscribes itself, and childForm is released.
 		/// </summary>
 		private void OnNestingFormDisposing(object sender, EventArgs e)
 		{
@@ -469,8 +456,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 			{
 				form.icHorizontal.Enabled = true;
 			}
-			zsw.SpDisposing -= OnNestingFormDisposing;
-			zsw = null;
+			childForm.SpDisposing -= OnNestingFormDisposing;
+			childForm = null;
 		}
 	}
 }

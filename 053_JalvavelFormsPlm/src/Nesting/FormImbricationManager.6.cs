@@ -9,6 +9,8 @@ using ElnoRa;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Data;
+using Log = ValvoNia.UI.Log;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -24,18 +26,18 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // Only LASER and FLAMME have a panel; any other type leaves functionlocal null and
                 // the click does nothing.
                 NestingType type = (NestingType)Convert.ToInt32(e.Row["MEF_TYP"]);
-                if (type == NestingType.LASER)
-                    functionlocal = zsg;
+                if (type == NestingType.Plate)
+                    functionlocal = barFunction;
                 else if (type == NestingType.FLAMME)
-                    functionlocal = zsh;
+                    functionlocal = plateFunction;
 
                 if (functionlocal != null)
                 {
                     functionlocal.Parameter = new object[] { Convert.ToInt32(e.Row["MEF_ID"]) };
                     CloseRightMenu();
-                    zsw = SendRibbonDroitManager(functionlocal);
-                    if (zsw != null)
-                        zsw.SpDisposing += new EventHandler(menu_SpDisposing);
+                    childForm = SendRibbonDroitManager(functionlocal);
+                    if (childForm != null)
+                        childForm.SpDisposing += new EventHandler(menu_SpDisposing);
                     functionlocal.Parameter = null;
                 }
             }
@@ -47,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void ButtonItemMefGenerationDouble_MouseEnter(object a, MouseEventArgs b)
         {
-            if (zte == Form.btnAnyFilter) return;
+            if (selectedButton == Form.btnAnyFilter) return;
             if (b.Button != MouseButtons.Right) return;
             if (Form.spTabStrip1.SelectedTab == Form.btnLevelMef) return;
             Form.bsFabJobTable.DataSource = typeof(Fabjob_Table);
@@ -60,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void ButtonItemMefGenerationDouble_MouseLeave(object a, MouseEventArgs b)
         {
-            if (zte == Form.btnAnyFilter) return;
+            if (selectedButton == Form.btnAnyFilter) return;
             if (b.Button != MouseButtons.Right) return;
             if (Form.spTabStrip1.SelectedTab == Form.btnLevelFilter) return;
             btnFilterOrVentilation_Click(Form.btnAnyFilter, new EventArgs());
@@ -78,13 +80,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void button_ExportTestClick(object sender, EventArgs e)
         {
-            // The rubber-band action needs exactly one selected row, zsj set and a positive zsm
+            // The rubber-band action needs exactly one selected row, nestingFunction set and a positive fabjobElement
             // ID. It runs only after the user saves and when it is not blocked.
             if (Form.dgvMef.SelectedRow.Count == 1)
             {
-                if (zsj != null)
+                if (nestingFunction != null)
                 {
-                    if (zsm != null && zsm.ID > 0)
+                    if (fabjobElement != null && fabjobElement.ID > 0)
                     {
                         Log.WriteLogClickButton(Form.btnActionRub);
                         try
@@ -124,15 +126,15 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (Form.btnSendToProduction.Enabled == false) return;
             if (Form.dgvMef.SelectedRow.Count != 1) return;
-            if (zsi == null) return;
-            if (zsm == null) return;
-            if (zsm.ID <= 0) return;
+            if (fabjobFunction == null) return;
+            if (fabjobElement == null) return;
+            if (fabjobElement.ID <= 0) return;
 
             Fabjob_Row row = Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row;
             if (row == null) return;
 
             // si appel met a jour quelque part !!!!!
-            int lastMefID = zsl.MEF_ID.ToInt32(0);
+            int lastMefID = currentFabjob.MEF_ID.ToInt32(0);
 
             try
             {
@@ -154,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             //Fonctionnement anormal, relance des trans(fabjobLast a déja été changé)
-            if (zsl == null || lastMefID != zsl.MEF_ID.ToInt32(0))
+            if (currentFabjob == null || lastMefID != currentFabjob.MEF_ID.ToInt32(0))
             {
                 ElnoRa.MessageBox.Show(Traduction.TradWord("Erreur lors de la préparation pour envoyer en production."), "", SP_Message_Image.Warning);
             }
@@ -172,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // debug-only confirmation above was accepted.
                 if (row.MEF_CHECK.ToInt32(0) != 1 || deleteDimensionsControl == true)
                 {
-                    Function f = new Function(zsi);
+                    Function f = new Function(fabjobFunction);
                     // delete creation, modification
                     if (row.MEF_STA.ToInt32(0) >= 60)
                     {
@@ -182,9 +184,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                     f.Parameter = new object[] { row.MEF_ID.ToInt32(-1) };
                     CloseRightMenu();
-                    zsw = SendRibbonDroitManager(f);
-                    if (zsw != null)
-                        zsw.SpDisposing += new EventHandler(menu_SpDisposing);
+                    childForm = SendRibbonDroitManager(f);
+                    if (childForm != null)
+                        childForm.SpDisposing += new EventHandler(menu_SpDisposing);
                     // Parameter is cleared once the panel has been requested, so the next use of
                     // this Function does not carry this job's ID. The same pattern appears in the
                     // row click handler.
@@ -193,13 +195,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (row != null)
             {
-                ElnoRa.MessageBox.Show(Traduction.TradWord("Une erreur c'est produite. Pour relancer le calcul, faites une modification dans la fiche que vous souhaitez imbriquer."), Traduction.TradWord("Erreur GAMMA"), SP_Message_Image.Stop);
+                ElnoRa.MessageBox.Show(Traduction.TradWord("Une erreur c'est produite. Pour relancer le calcul, faites une modification dans la fiche que vous souhaitez imbriquer."), Traduction.TradWord("Erreur GAMMA"), SP_Message_Image.Error);
             }
         }
 
         /// <summary>
         /// Returns true when parts were exported or a dimension check was removed. A job ID of 0 or
-        /// less, or a job other than zsm when exporting checked parts, returns false without doing
+        /// less, or a job other than fabjobElement when exporting checked parts, returns false without doing
         /// anything.
         /// </summary>
         private bool fabjob_OpenClick(object a, Fabjob_Row fabjob, bool bExportCheckedParts = true, bool ignoreVerification = false)
@@ -209,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             int mef_idexport = fabjob.MEF_ID.ToInt32(-1);
             if (mef_idexport <= 0)
                 return bExport;
-            if (zsm.ID != mef_idexport && bExportCheckedParts == true)
+            if (fabjobElement.ID != mef_idexport && bExportCheckedParts == true)
                 return bExport;
 
             // The split export runs only with no import error, PCE_CHK not DBNull, and

@@ -22,6 +22,7 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.ProgressMonitor;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -186,13 +187,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnShowMefWarningsClick(object a, EventArgs b)
         {
-            // Warnings are listed only for a single selected row and only when zsm has a positive
+            // Warnings are listed only for a single selected row and only when fabjobElement has a positive
             // ID.
-            if (Form.dgvMef.SelectedRow.Count != 1 || !(zsm != null) || zsm.ID <= 0)
+            if (Form.dgvMef.SelectedRow.Count != 1 || !(fabjobElement != null) || fabjobElement.ID <= 0)
                 return;
             Fabjob_Row dataBoundItem = Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row;
-            // Part rows are fetched by zsm's ID, while the header text uses the selected grid row.
-            Fabdet_Table byMefId = Fabdet_Factory.GetByMefId(zsm.ID);
+            // Part rows are fetched by fabjobElement's ID, while the header text uses the selected grid row.
+            Fabdet_Table byMefId = Fabdet_Factory.GetByMefId(fabjobElement.ID);
             string text = Traduction.TradWord("Ce bois est associé à") + " : " + dataBoundItem.MEF_NAM + Environment.NewLine;
             // Any positive launch or production flag adds its line, not only a value of 1.
             if (dataBoundItem.MEF_USI.ToInt32(0) > 0)

@@ -31,10 +31,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The four stock columns always follow the toggle state, and data is reloaded only
                 // when showing them.
-                this.zuh.Visible = this.Form.btnStock.Checked;
-                this.zui.Visible = this.Form.btnStock.Checked;
-                this.zuj.Visible = this.Form.btnStock.Checked;
-                this.zuk.Visible = this.Form.btnStock.Checked;
+                this.stockColumn.Visible = this.Form.btnStock.Checked;
+                this.storageColumn.Visible = this.Form.btnStock.Checked;
+                this.locationColumn.Visible = this.Form.btnStock.Checked;
+                this.stockQuantityColumn.Visible = this.Form.btnStock.Checked;
                 if (this.Form.btnStock.Checked)
                 {
                     this.zzy(false, null);
@@ -48,9 +48,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 if (this.Form.dgvMef.SelectedRow.Count == 1)
                 {
-                    // With one selected row the dialog uses zsm, not the row data, so zsm is
+                    // With one selected row the dialog uses fabjobElement, not the row data, so fabjobElement is
                     // expected to hold the current job.
-                    using (FormBackupMefManager formImbricationHistoriqueMefManager = new FormBackupMefManager(this.zsm.ID, this.zsm.Name))
+                    using (FormBackupMefManager formImbricationHistoriqueMefManager = new FormBackupMefManager(this.fabjobElement.ID, this.fabjobElement.Name))
                     {
                         formImbricationHistoriqueMefManager.Load();
                         formImbricationHistoriqueMefManager.ShowDialog();
@@ -144,9 +144,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 f.bModification = true;
                 // The returned form is kept and its SpDisposing is hooked so zxf runs when it
                 // closes; a null return means no form was opened.
-                this.zsw = this.SendRibbonDroitManager(f);
-                if (this.zsw != null)
-                    this.zsw.SpDisposing += this.zxf;
+                this.childForm = this.SendRibbonDroitManager(f);
+                if (this.childForm != null)
+                    this.childForm.SpDisposing += this.zxf;
             }
         }
 
@@ -175,9 +175,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                         f.Parameter = new object[] { filter, idMef };
                         f.bModification = true;
-                        this.zsw = this.SendRibbonDroitManager(f);
-                        if (this.zsw != null)
-                            this.zsw.SpDisposing += this.zxf;
+                        this.childForm = this.SendRibbonDroitManager(f);
+                        if (this.childForm != null)
+                            this.childForm.SpDisposing += this.zxf;
                     }
                 }
             }

@@ -1,37 +1,17 @@
 using DevComponents.DotNetBar;
 using ElnoRa;
-using ElnoRa.Data.Base;
 using ElnoRa.Data.Alridex;
 using ElnoRa.Graphics;
 using ElnoRa.Graphics.Preview;
-using ElnoRa.Graphics.Primitives;
 using ValvoNia.Base;
-using ValvoNia.Base.Add_Ins.FrontGenerator;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Variables;
-using ValvoNia.Data.Interfaces.Base.Add_Ins;
-using ValvoNia.UI.Base;
-using ValvoNia.UI.Security;
+using static ValvoNia.Base.Variables;
 using NormeLin.Base;
 using NormeLin.Base.Enums;
-using NormeLin.Base.Plm;
-using NormeLin.Base.Plm.Rows;
-using Jalvavel.Forms.Base.Configuration;
-using Jalvavel.Forms.Base.Enums;
-using Jalvavel.Forms.Plm.KM;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.PWG;
 using Jalvavel.Forms.Plm.Ship;
-using Jalvavel.Logic.Base.Handles;
-using ZalneBex.Data.Base.Plm.GenerationFront;
 using Jalvavel.Pni.Base;
-using Jalvavel.Processes.Base.BL.Banking;
-using Jalvavel.Processes.Base.BL.Personnes;
-using Jalvavel.Processes.Base.DL.AVIEW;
-using Jalvavel.Processes.Base.Extensions;
-using Jalvavel.Processes.Base.Files;
-using Jalvavel.Processes.Plm.PWG;
-using Jalvavel.Processes.Plm.Upgrade.Forms;
+using static Jalvavel.Processes.Base.Files;
 using System;
 using System.Drawing;
 
@@ -56,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // The "any" key is read with a default of -1 only to tell whether the filter keys were
             // ever stored; while it is absent, the filter buttons keep their designer states and
-            // zte is not assigned.
+            // selectedButton is not assigned.
             if (ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_any", true).ToInt32(-1) != -1)
             {
                 // Each key counts as checked only when it reads as the integer 1; any other value
@@ -67,14 +47,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Form.btnCustomerFilter.Checked = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_cust", true).ToInt32(0) == 1;
                 Form.btnStatusFilter.Checked = ValvoNia.Base.Configuration.SpConfiguration.GetAttribute("NestingManager_UsageFilter_stat", true).ToInt32(0) == 1;
 
-                // zte takes the first checked button in the order any, profile, project, customer,
+                // selectedButton takes the first checked button in the order any, profile, project, customer,
                 // status. If none is checked, it falls through to the status button.
-                zte = Form.btnAnyFilter.Checked ? Form.btnAnyFilter : Form.btnProfileFilter.Checked ? Form.btnProfileFilter : Form.btnProjectFilter.Checked ? Form.btnProjectFilter : Form.btnCustomerFilter.Checked ? Form.btnCustomerFilter : Form.btnStatusFilter;
+                selectedButton = Form.btnAnyFilter.Checked ? Form.btnAnyFilter : Form.btnProfileFilter.Checked ? Form.btnProfileFilter : Form.btnProjectFilter.Checked ? Form.btnProjectFilter : Form.btnCustomerFilter.Checked ? Form.btnCustomerFilter : Form.btnStatusFilter;
             }
 
-            // zut is held true while the stored selections are written back to the controls, and
+            // isLocked is held true while the stored selections are written back to the controls, and
             // is cleared before zzy(true) runs.
-            zut = true;
+            isLocked = true;
 
             if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.KeepFabjobManagerConfig)
             {
@@ -84,7 +64,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Form.btnAdditionalsInformations.Checked = !string.IsNullOrEmpty(memberDefaultSelection) && memberDefaultSelection.Trim() == "Customer";
             }
 
-            // The level tab is shown only when a specific filter is active. Its icon, text, ztg
+            // The level tab is shown only when a specific filter is active. Its icon, text, mefFilter
             // and filter tab follow the first of profile, project, customer or status that is
             // checked.
             if (!Form.btnAnyFilter.Checked)
@@ -96,28 +76,28 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.DATA_Profiles;
                     Form.btnLevelFilter.LevelText = "Filtre Profilé";
-                    ztg = TvMefFilter.Profile;
+                    mefFilter = TvMefFilter.ProfileFilter;
                     Form.tsFilter.SelectedTab = Form.tiProfileFilter;
                 }
                 else if (Form.btnProjectFilter.Checked)
                 {
                     Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.LISTS_TABS_Project;
                     Form.btnLevelFilter.LevelText = "Filtre Projet";
-                    ztg = TvMefFilter.Project;
+                    mefFilter = TvMefFilter.ProjectFilter;
                     Form.tsFilter.SelectedTab = Form.tiProjectFilter;
                 }
                 else if (Form.btnCustomerFilter.Checked)
                 {
                     Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.customer;
                     Form.btnLevelFilter.LevelText = "Filtre Client";
-                    ztg = TvMefFilter.Customer;
+                    mefFilter = TvMefFilter.CustomerFilter;
                     Form.tsFilter.SelectedTab = Form.tiCustomerFilter;
                 }
                 else if (Form.btnStatusFilter.Checked)
                 {
                     Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.Status;
                     Form.btnLevelFilter.LevelText = "Filtre Status";
-                    ztg = TvMefFilter.Status;
+                    mefFilter = TvMefFilter.StatusFilter;
                     Form.tsFilter.SelectedTab = Form.tiStatusFilter;
                 }
             }
@@ -140,9 +120,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     Form.mefStateFilterSelector.Value = MefArchiveStatusFilter.None;
                 }
 
-                // ztv must receive the same state the selector shows, so this is assigned after
+                // mefExplorer must receive the same state the selector shows, so this is assigned after
                 // both branches above have set the selector.
-                ztv.MefArchiveStateFilter = Form.mefStateFilterSelector.Value;
+                mefExplorer.MefArchiveStateFilter = Form.mefStateFilterSelector.Value;
             }
             else
             {
@@ -150,7 +130,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Form.fabjobStateFilterSelector.SetSelectedValues(Form.fabjobStateFilterSelector.GetLastSelectionUser("FabjobManager/FabjobManager/"));    
             }
 
-            zut = false;
+            isLocked = false;
             zzy(true);
 
 
@@ -176,8 +156,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // These keys must match the ones read through loadDockPanelSize in
             // createMainDockPanels.
-            saveDockPanelSize("dockPreviewW", ztw.Size);
-            saveDockPanelSize("dockTreeW", ztx.Size);
+            saveDockPanelSize("dockPreviewW", mainDockPanel.Size);
+            saveDockPanelSize("dockTreeW", secondaryDockPanel.Size);
 
             if (Param.DrawingStatus==false)
             {
@@ -239,43 +219,43 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void createMainDockPanels()
         {
 
-            ztw = new Controls.DockPanel(GetBarManager(), "dockPreview", Traduction.TradWord("Aperçu"));
-            ztw.Initialize((int)ElnoRa.DockPreference.RightPreferred, eOrientation.Horizontal);
+            mainDockPanel = new Controls.DockPanel(GetBarManager(), "dockPreview", Traduction.TradWord("Aperçu"));
+            mainDockPanel.Initialize((int)ElnoRa.DockPreference.RightPreferred, eOrientation.Horizontal);
 
             // HasBeenReloaded means the panel was found in the restored bar definition, so its
             // visibility and saved size are reapplied. Otherwise it is docked for the first time,
             // at the bottom only.
-            if (ztw.HasBeenReloaded)
+            if (mainDockPanel.HasBeenReloaded)
             {
-                Form.btnShowPreview.Checked = ztw.DockItem.Visible;
-                ztw.SetDockPanelSize(loadDockPanelSize("dockPreviewW"));
+                Form.btnShowPreview.Checked = mainDockPanel.DockItem.Visible;
+                mainDockPanel.SetDockPanelSize(loadDockPanelSize("dockPreviewW"));
             }
             else
             {
-                ztw.CanDockLeft = false;
-                ztw.CanDockTop = false;
-                ztw.CanDockBottom = true;
-                ztw.CanDockRight = false;
-                ztw.DockBottom(null);
+                mainDockPanel.CanDockLeft = false;
+                mainDockPanel.CanDockTop = false;
+                mainDockPanel.CanDockBottom = true;
+                mainDockPanel.CanDockRight = false;
+                mainDockPanel.DockBottom(null);
             }
 
-            ztx = new Controls.DockPanel(GetBarManager(), "dockTree", Traduction.TradWord("Arbre"));
-            ztx.Initialize((int)ElnoRa.DockPreference.LeftPreferred, eOrientation.Vertical);
+            secondaryDockPanel = new Controls.DockPanel(GetBarManager(), "dockTree", Traduction.TradWord("Arbre"));
+            secondaryDockPanel.Initialize((int)ElnoRa.DockPreference.LeftPreferred, eOrientation.Vertical);
 
             // The tree follows the same rule as the preview, but on first use it is docked on the
             // left and may dock only left or right.
-            if (ztx.HasBeenReloaded)
+            if (secondaryDockPanel.HasBeenReloaded)
             {
-                Form.btnShowTree.Checked = ztx.DockItem.Visible;
-                ztx.SetDockPanelSize(loadDockPanelSize("dockTreeW"));
+                Form.btnShowTree.Checked = secondaryDockPanel.DockItem.Visible;
+                secondaryDockPanel.SetDockPanelSize(loadDockPanelSize("dockTreeW"));
             }
             else
             {
-                ztx.CanDockLeft = true;
-                ztx.CanDockTop = false;
-                ztx.CanDockBottom = false;
-                ztx.CanDockRight = true;
-                ztx.DockLeft(null);
+                secondaryDockPanel.CanDockLeft = true;
+                secondaryDockPanel.CanDockTop = false;
+                secondaryDockPanel.CanDockBottom = false;
+                secondaryDockPanel.CanDockRight = true;
+                secondaryDockPanel.DockLeft(null);
             }
         }
 
@@ -285,10 +265,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void injectPanels()
         {
-            ztw.DockItem.Control = create2DPreview();
-            ztx.DockItem.Control = aabh();
-            GetBarManager().GetItemBar(ztw.DockItem).RecalcLayout();
-            GetBarManager().GetItemBar(ztx.DockItem).RecalcLayout();
+            mainDockPanel.DockItem.Control = create2DPreview();
+            secondaryDockPanel.DockItem.Control = aabh();
+            GetBarManager().GetItemBar(mainDockPanel.DockItem).RecalcLayout();
+            GetBarManager().GetItemBar(secondaryDockPanel.DockItem).RecalcLayout();
         }
 
         /// <summary>
@@ -338,76 +318,76 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // The preview is built only once. Later calls return the same instance until
             // destroy2DPreview clears it.
-            if (ztu == null)
+            if (previewControl == null)
             {
-                ztu = new PreviewControl();
+                previewControl = new PreviewControl();
 
-                ztu.Options.LoadFromLocalSettings("PreviewControlOptions", true, true, true);
+                previewControl.Options.LoadFromLocalSettings("PreviewControlOptions", true, true, true);
 
-                // When the company has no usable 2D options, zuu falls back to an Immediat
+                // When the company has no usable 2D options, representation2DOptions falls back to an Immediat
                 // representation.
                 previewOptions = ElnoRa.Graphics.Options.Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
 
                 if (previewOptions != null)
                 {
-                    zuu = previewOptions.RepresentationOptions;
+                    representation2DOptions = previewOptions.RepresentationOptions;
                 }
 
-                if (zuu == null)
+                if (representation2DOptions == null)
                 {
-                    zuu = new ElnoRa.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Immediat);
+                    representation2DOptions = new ElnoRa.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Immediat);
                 }
 
-                ztu.Initialize();
+                previewControl.Initialize();
 
-                ztu.DoubleClick += aabt;
+                previewControl.DoubleClick += aabt;
 
                 // Managers are added before any viewport is created, because each CreateViewports
                 // call names the manager it binds to.
-                ztu.AddManager(ManagerType.SpPreviewManager);
-                ztu.AddManager(ManagerType.Manager3D);
-                ztu.AddManager(ManagerType.RepresentationManager);
+                previewControl.AddManager(ManagerType.SpPreviewManager);
+                previewControl.AddManager(ManagerType.Manager3D);
+                previewControl.AddManager(ManagerType.RepresentationManager);
 
-                ztu.CreateViewports(ViewportType.AnyInformations, ManagerType.SpPreviewManager, "", DataType.None, "", ""); // attention ordre de création
+                previewControl.CreateViewports(ViewportType.AnyInformations, ManagerType.SpPreviewManager, "", DataType.None, "", ""); // attention ordre de création
 
                 // PreviewEyeshot2D moves both the preview-manager and the 3D-manager main
                 // viewports onto the secondary layout.
                 if (Param.PreviewEyeshot2D)
                 {
-                    ztu.CreateViewports(ViewportType.MainComponentSecondaryLayout, ManagerType.SpPreviewManager, "", DataType.None, "", "");
+                    previewControl.CreateViewports(ViewportType.MainComponentSecondaryLayout, ManagerType.SpPreviewManager, "", DataType.None, "", "");
                 }
                 else
                 {
-                    ztu.CreateViewports(ViewportType.MainComponentMainLayout, ManagerType.SpPreviewManager, "", DataType.None, "", "");
+                    previewControl.CreateViewports(ViewportType.MainComponentMainLayout, ManagerType.SpPreviewManager, "", DataType.None, "", "");
                 }
 
                 if (Param.PreviewEyeshot2D)
                 {
-                    ztu.CreateViewports(ViewportType.MainComponentSecondaryLayout, ManagerType.Manager3D, "", DataType.None, "", "");
+                    previewControl.CreateViewports(ViewportType.MainComponentSecondaryLayout, ManagerType.Manager3D, "", DataType.None, "", "");
                 }
                 else
                 {
-                    ztu.CreateViewports(ViewportType.MainComponentMainLayout, ManagerType.Manager3D, "", DataType.None, "", "");
+                    previewControl.CreateViewports(ViewportType.MainComponentMainLayout, ManagerType.Manager3D, "", DataType.None, "", "");
                 }
 
-                ztu.CreateViewports(ViewportType.SecondaryComponentMainLayout, ManagerType.Manager3D, "", DataType.None, "", "");
-                ztu.CreateViewports(ViewportType.Representation2D, ManagerType.RepresentationManager, "", DataType.None, "", "");
+                previewControl.CreateViewports(ViewportType.SecondaryComponentMainLayout, ManagerType.Manager3D, "", DataType.None, "", "");
+                previewControl.CreateViewports(ViewportType.Representation2D, ManagerType.RepresentationManager, "", DataType.None, "", "");
             }
 
-            return ztu;
+            return previewControl;
         }
 
         private void destroy2DPreview()
         {
-            ztu.DoubleClick -= aabt;
+            previewControl.DoubleClick -= aabt;
             // The options are saved under the same key that create2DPreview loads from, so they
             // must be saved before the control is disposed.
-            ztu.Options.SaveToLocalSettings("PreviewControlOptions", true, true, true);
+            previewControl.Options.SaveToLocalSettings("PreviewControlOptions", true, true, true);
 
-            if (ztu != null)
+            if (previewControl != null)
             {
-                ztu.Dispose();
-                ztu = null;
+                previewControl.Dispose();
+                previewControl = null;
             }
         }
 

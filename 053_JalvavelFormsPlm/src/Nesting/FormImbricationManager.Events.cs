@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // Nesting data is requested only once a filter button is active; the extra
                     // filter from aada is appended only when it holds at least one entry.
-                    if (zte != null)
+                    if (selectedButton != null)
                     {
                         FilterStringList tempFilterList = aada();
                         if (tempFilterList != null && tempFilterList.Count > 0)
@@ -159,54 +159,54 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Action_Quit();
                 return;
             }
-            if (zsk != null)
+            if (fabjobTable != null)
             {
-                SpDatabase.Remove(zsk);
+                SpDatabase.Remove(fabjobTable);
             }
             // The previous fabjob table is unregistered from SpDatabase before the new one is
             // taken, so only the most recent load stays attached; a data source that is not a
-            // Fabjob_Table leaves zsk null and nothing registered.
-            zsk = e.DataSource as global::NormeLin.Plm.Fabjob.Fabjob_Table;
-            if (zsk != null)
+            // Fabjob_Table leaves fabjobTable null and nothing registered.
+            fabjobTable = e.DataSource as global::NormeLin.Plm.Fabjob.Fabjob_Table;
+            if (fabjobTable != null)
             {
-                SpDatabase.Add(zsk);
+                SpDatabase.Add(fabjobTable);
             }
-            // zsf is set to true in BeginLoading and cleared here, so the RowsAdded and
+            // isUpdating is set to true in BeginLoading and cleared here, so the RowsAdded and
             // RowsRemoved handlers ignore the grid churn caused by the load itself.
-            zsf = false;
-            DataRow[] temp = zsk.SelectDataRows(Fabjob_Row.NBR + @" > 0");
+            isUpdating = false;
+            DataRow[] temp = fabjobTable.SelectDataRows(Fabjob_Row.NBR + @" > 0");
             // Recalculating control is possible only when at least one job has NBR greater than 0.
             base.Form.btnControl.Enabled = temp.Length > 0;
             // Recalculating times needs at least one job and is disabled when the
             // ManualSectionNesting authorisation is held.
-            base.Form.btnRecalcTimes.Enabled = zsk.Count > 0 && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.ManualSectionNesting) == false;
+            base.Form.btnRecalcTimes.Enabled = fabjobTable.Count > 0 && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.ManualSectionNesting) == false;
             aaan();
-            // A pending value in zsx is consumed once after the load completes, then reset to -1
-            // so a later reload does not repeat it; zsy likewise switches to the imbrication tab
+            // A pending value in mefId is consumed once after the load completes, then reset to -1
+            // so a later reload does not repeat it; openedFromMef likewise switches to the imbrication tab
             // only once.
-            if (zsx > 0)
+            if (mefId > 0)
             {
-                aaau(zsx);
-                zsx = -1;
-                if (zsy)
+                aaau(mefId);
+                mefId = -1;
+                if (openedFromMef)
                 {
-                    zsy = false;
+                    openedFromMef = false;
                     base.Form.spTabStrip1.SelectedTab = base.Form.btnLevelImbrication;
                 }
             }
-            if (zud != null)
+            if (progressMonitorManager != null)
             {
-                zud.SetProgress(zsk, false);
+                progressMonitorManager.SetProgress(fabjobTable, false);
             }
-            if (zvb != null)
+            if (focusedControl != null)
             {
-                // When zvb is set it keeps the focus, and the grid is told not to take it.
+                // When focusedControl is set it keeps the focus, and the grid is told not to take it.
                 e.ForceGridFocus = false;
-                zvb.Focus();
+                focusedControl.Focus();
             }
             // The completion time is recorded after the table is in place, so it marks when the
             // shown data was loaded, not when loading started.
-            zsa = System.DateTime.Now;
+            lastRefreshDate = System.DateTime.Now;
             aacm(true);
             aacf();
             DisplayAdditionnalsInformations(base.Form.dgvMef, this.form.btnAdditionalsInformations.Checked);
@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Row changes refresh the view only outside a load and only while the MEF tab is
             // shown.
-            if (!zsf
+            if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelMef)
             {
                 aacm(false);
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DgvMef_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            if (!zsf
+            if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelMef)
             {
                 aacm(false);
@@ -274,17 +274,17 @@ namespace Jalvavel.Forms.Plm.Nesting
         #region Event - loadfabjobTable (Called by FormStandardManager)
 
         /// <summary>
-        /// Any loading still running on zud is aborted before the flag is raised, so results of an
+        /// Any loading still running on progressMonitorManager is aborted before the flag is raised, so results of an
         /// earlier request do not overlap the new one.
         /// </summary>
         private void SdtFabJobDetTable_BeginLoading(object sender, BeginLoadDataAutoEventArgs e)
         {
             aacn();
-            if (zud != null)
+            if (progressMonitorManager != null)
             {
-                zud.AbordLoading();
+                progressMonitorManager.AbordLoading();
             }
-            zsf = true;
+            isUpdating = true;
             aaan();
         }
 
@@ -292,26 +292,26 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // -1 is passed when no fabjob row is selected or its MEF_ID cannot be converted.
             int mefId = -1;
-            if (zsl != null)
+            if (currentFabjob != null)
             {
-                mefId = zsl.MEF_ID.ToInt32(-1);
+                mefId = currentFabjob.MEF_ID.ToInt32(-1);
             }
             NormeLin.Plm.Nestdet.Nestdet_Table temp = null;
             DataTable tempDataTable;
 
-            // The active filter button chooses which single argument carries ztf.ID; -1 marks
+            // The active filter button chooses which single argument carries filterElement.ID; -1 marks
             // every other criterion as unused. The profile, customer and status filters also pass
             // the current company.
-            if (zte == base.Form.btnAnyFilter)
+            if (selectedButton == base.Form.btnAnyFilter)
                 temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, -1, -1, -1, -1, -1);
-            else if (zte == base.Form.btnProfileFilter)
-                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, ztf.ID, -1, -1, CurrentCompany.ID, -1);
-            else if (zte == base.Form.btnProjectFilter)
-                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, -1, ztf.ID, -1, -1, -1);
-            else if (zte == base.Form.btnCustomerFilter)
-                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, -1, -1, ztf.ID, CurrentCompany.ID, -1);
-            else if (zte == base.Form.btnStatusFilter)
-                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, -1, -1, -1, CurrentCompany.ID, ztf.ID);
+            else if (selectedButton == base.Form.btnProfileFilter)
+                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, filterElement.ID, -1, -1, CurrentCompany.ID, -1);
+            else if (selectedButton == base.Form.btnProjectFilter)
+                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, -1, filterElement.ID, -1, -1, -1);
+            else if (selectedButton == base.Form.btnCustomerFilter)
+                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, -1, -1, filterElement.ID, CurrentCompany.ID, -1);
+            else if (selectedButton == base.Form.btnStatusFilter)
+                temp = Nestdet_Factory.GetAllNestDetForMefId(mefId, -1, -1, -1, CurrentCompany.ID, filterElement.ID);
 
             // Every row gets TIME_MEF set to an empty string and AcceptChanges, so the added
             // column never shows the rows as modified and nothing is queued for saving by this
@@ -340,28 +340,28 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // As with the fabjob table, only the latest nesting detail table stays registered in
             // SpDatabase.
-            if (zsn != null)
+            if (nestdetTable != null)
             {
-                SpDatabase.Remove(zsn);
+                SpDatabase.Remove(nestdetTable);
             }
-            zsn = e.DataSource as global::NormeLin.Plm.Nestdet.Nestdet_Table;
-            if (zsn != null)
+            nestdetTable = e.DataSource as global::NormeLin.Plm.Nestdet.Nestdet_Table;
+            if (nestdetTable != null)
             {
-                SpDatabase.Add(zsn);
+                SpDatabase.Add(nestdetTable);
             }
-            zsf = false;
+            isUpdating = false;
             // Columns are hidden after the grid is bound, because the check reads the grid cells,
             // not the table.
             HideEmptyCompositionColumns();
             aaan();
-            if (zud != null && zsn != null)
+            if (progressMonitorManager != null && nestdetTable != null)
             {
-                zud.SetProgress(zsn, false);
+                progressMonitorManager.SetProgress(nestdetTable, false);
             }
-            if (zvb != null)
+            if (focusedControl != null)
             {
                 e.ForceGridFocus = false;
-                zvb.Focus();
+                focusedControl.Focus();
             }
             aacm(true);
             aaat(base.Form.bsFabDetTable.Current as Nestdet_Row);
@@ -421,7 +421,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void DgvComposition_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             // Same rule as the MEF grid, but for the composition tab.
-            if (!zsf
+            if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelComposition)
             {
                 aacm(false);
@@ -430,7 +430,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DgvComposition_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            if (!zsf
+            if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelComposition)
             {
                 aacm(false);

@@ -1,6 +1,5 @@
 using DevComponents.DotNetBar.Schedule;
 using ElnoRa.Data.Alridex;
-using Jalvavel.Converters.Data;
 using ValvoNia.Base;
 using ValvoNia.Cad;
 using ValvoNia.Services;
@@ -11,11 +10,7 @@ using Jalvavel.Forms.Data;
 using Jalvavel.Forms.Plm.Documentation;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.Production;
-using ZalneBex.Data.Base;
-using ZalneBex.Data.Plm;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Services.Plm;
-using Jalvavel.Published.Plm.Contracts;
 using TeldaRia;
 using System;
 using System.Runtime.Serialization.Json;
@@ -26,42 +21,20 @@ using ElnoRa;
 using ElnoRa.Data;
 
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Errors;
-using ValvoNia.Graphics;
-using ValvoNia.Graphics.Wind;
 using ValvoNia.Services;
 using ValvoNia.UI;
 using ValvoNia.UI.Cad;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Base.Results;
-using NormeLin.Base.Results.Producer;
 using NormeLin.Plm;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Data.UI.Cad;
 using Jalvavel.Forms.Plm.Documentation;
 using Jalvavel.Forms.Plm.Feedback;
 using Jalvavel.Forms.Plm.Production;
-using Jalvavel.Logic.Hmi.Plm;
-using Jalvavel.Logic.Plm;
-using ZalneBex.Data.Base;
-using ZalneBex.Data.Plm;
-using ZalneBex.Entities.Documentation;
-using ZalneBex.Graphics;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Hmi.Plm;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Services.Cad;
-using Jalvavel.Processes.Services.Plm;
-using Jalvavel.Published.Plm.Contracts;
 using TeldaRia;
-using TeldaRia.Classes.Cad.PK2D;
-using TeldaRia.Classes.Cad.PK2DConstant;
-using TeldaRia.Classes.Eyeshot;
-using TeldaRia.Classes.Plm;
-using Eyeshot = TeldaRia.Classes.Eyeshot;
-using Eyeshot2D = TeldaRia.Classes.Eyeshot2D;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -88,13 +61,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             #endregion
 
             #region Binding sources
-            base.Form.bsFabDetTable.CurrentChanged += bsFabDetTable_CurrentChanged;
-            base.Form.bsProfile.CurrentItemChanged += bsProfile_CurrentItemChanged;
-            base.Form.bsProjects.CurrentItemChanged += bsProjects_CurrentItemChanged;
-            base.Form.bsCustomer.CurrentItemChanged += bsCustomer_CurrentItemChanged;
-            base.Form.bsStatut.CurrentItemChanged += bsStatut_CurrentItemChanged;
+            base.Form.bsFabDetTable.CurrentChanged += Dgvin_CurrentRowChanged;
+            base.Form.bsProfile.CurrentItemChanged += Bsp_CurrentItemChanged1;
+            base.Form.bsProjects.CurrentItemChanged += Bsp_CurrentItemChanged;
+            base.Form.bsCustomer.CurrentItemChanged += Bscu_CurrentItemChanged;
+            base.Form.bsStatut.CurrentItemChanged += Statut_CurrentItemChanged;
 
-            base.Form.bsFabJobTable.CurrentItemChanged += bsFabJobTable_CurrentItemChanged;
+            base.Form.bsFabJobTable.CurrentItemChanged += Dg_RowPositionChanged;
 
             #endregion
 
@@ -102,31 +75,31 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.tsBtnSave.EnabledChanged += tsBtnSave_EnabledChanged;
 
             base.Form.spTabStrip1.SelectedTabChanged += SpTabStrip1_SelectedTabChanged;
-            base.Form.spTabStrip1.SelectedTabChanging += SpTabStrip1_SelectedTabChanging;
+            base.Form.spTabStrip1.SelectedTabChanging += Frm_TabsStrip1_BeforeTabSelect;
             base.Form.btnNesting.LoadData += btnNesting_LoadData;
             // The nesting button raises its own event when a ventilation row is clicked, in
             // addition to LoadData.
-            base.Form.btnNesting.VentilationRowClic += BtnNesting_VentilationRowClic1;
-            base.Form.btnRefresh.Click += btnRefresh_Click;
+            base.Form.btnNesting.VentilationRowClic += dgvLevelMef_VentilationRowClic;
+            base.Form.btnRefresh.Click += OnRefreshClick;
 			
             // All five filter buttons share one handler, which has to tell them apart by sender.
-            base.Form.btnAnyFilter.Click += BtnFilter_Click;
-            base.Form.btnProfileFilter.Click += BtnFilter_Click;
-            base.Form.btnProjectFilter.Click += BtnFilter_Click;
-            base.Form.btnCustomerFilter.Click += BtnFilter_Click;
-            base.Form.btnStatusFilter.Click += BtnFilter_Click;
+            base.Form.btnAnyFilter.Click += FilterButton_Click;
+            base.Form.btnProfileFilter.Click += FilterButton_Click;
+            base.Form.btnProjectFilter.Click += FilterButton_Click;
+            base.Form.btnCustomerFilter.Click += FilterButton_Click;
+            base.Form.btnStatusFilter.Click += FilterButton_Click;
 
 			base.Form.btnLevelFilter.MouseDown += BtnLevelFilter_MouseDown;
             base.Form.btnLevelMef.MouseDown += BtnLevelMef_MouseDown;
             base.Form.btnLevelComposition.Click += BtnLevelComposition_Click;
-            base.Form.btnShowTree.Click += BtnShowTree_Click;
+            base.Form.btnShowTree.Click += ShowTree_Click;
 			
             base.Form.btnPartSynch.Click += BtnPartSynch_Click;
-            base.Form.btnShowPreview.Click += btnShowPreview_Click;
+            base.Form.btnShowPreview.Click += ShowPreview_Click;
             // The main and the Rub variants of the action button share one handler.
             base.Form.btnAction.Click += btnAction_Click;
             base.Form.btnActionRub.Click += btnAction_Click;
-            base.Form.btnCheckPart.Click += BtnCheckPart_Click;
+            base.Form.btnCheckPart.Click += OnCheckPartsClick;
             base.Form.btnControl.Click += BtnControl_Click;
             base.Form.btnControlMef.Click += btnControlMef_Click;
             base.Form.btnSubcontracting.Click += BtnSubcontracting_Click;
@@ -137,9 +110,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnDeletePartNotNestedAddToNewMef.Click += BtndeletePartNotNested_Click;
             base.Form.btnDeletePartNotNestedAddToExistingMef.Click += BtndeletePartNotNested_Click;
             base.Form.btnRecomputeFabjobProgress.Click += BtnRecomputeFabjobProgress_Click;
-            base.Form.btnMergeMef.Click += btnMergeMef_Click;
-            base.Form.btnMiseBarre.Click += BtnMiseBarre_Click;
-            base.Form.btnMiseTole.Click += BtnMiseTole_Click;
+            base.Form.btnMergeMef.Click += OnMergeMefClick;
+            base.Form.btnMiseBarre.Click += CreateBookNesting;
+            base.Form.btnMiseTole.Click += CreateLaserNesting;
             base.Form.btnExport.Click += btnExport_Click;
             base.Form.btnExportRub.Click += btnExportRub_Click;
             base.Form.btnStock.Click += btnStock_Click;
@@ -154,31 +127,31 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnStartManFeedback.Click += BtnStartManFeedback_Click;
             base.Form.btnSaveMef.Click += BtnSaveMef_Click;
             base.Form.btnMEFBuilder.Click += btnMefBuiler_Click;
-            base.Form.btnFindComponent.Click += BtnFindComponent_Click;
+            base.Form.btnFindComponent.Click += ComponentSearchTool_Click;
 
             // The MEF context menu is handled on both open and close, so state prepared on open
             // can be undone on close.
             base.Form.cmMef.PopupOpen += CmMef_PopupOpen;
             base.Form.cmMef.PopupClose += CmMef_PopupClose;
-            base.Form.btncmbComposition.PopupOpen += BtncmbComposition_PopupOpen;
+            base.Form.btncmbComposition.PopupOpen += VisibilityManagePopupOpen;
 
 			// The drawing mode picks one of two state filters. Only the selector matching
 			// Param.DrawingStatus gets a handler, so the other one stays inert if it is shown.
 			if (Param.DrawingStatus)
 			{
-				base.Form.fabjobStateFilterSelector.ValueChanged += FabjobStateFilterSelector_ValueChanged;
+				base.Form.fabjobStateFilterSelector.ValueChanged += OnFabjobStateFilterChanged;
 			}
 			else
 			{
 				// Declaring a nesting terminated or archived is only wired outside drawing mode.
 				// In drawing mode these buttons raise no handler here.
-				base.Form.mefStateFilterSelector.ValueChanged += MefStateFilterSelector_ValueChanged;
-				base.Form.btnDeclareTerminated.Click += BtnDeclareTerminated_Click;
-				base.Form.btnDeclareArchived.Click += BtnDeclareArchived_Click;
+				base.Form.mefStateFilterSelector.ValueChanged += OnMefStateFilterChanged;
+				base.Form.btnDeclareTerminated.Click += OnDeclareTerminatedClick;
+				base.Form.btnDeclareArchived.Click += OnDeclareArchivedClick;
 			}
 
 			base.Form.btnUnlock.Click += BtnUnlock_Click;
-			base.Form.btnSendToProduction.Click += BtnSendToProduction_Click;
+			base.Form.btnSendToProduction.Click += OnLaunchProductionClick;
 			base.Form.btnSendToProductionRub.Click += btnSendToProductionRub_Click;
 			base.Form.btnRestoreMef.Click += BtnRestoreMef_Click;
 			base.Form.btnFabjobAnalysis.Click += BtnFabjobAnalysis_Click;
@@ -195,81 +168,81 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Each auto-loading grid follows the same cycle: BeginLoadDataAuto, then
             // LoadingDataAuto, then LoadDataAutoCompleted. The handlers are expected to run in
             // that order.
-            base.Form.dgvComposition.BeginLoadDataAuto += this.dgvComposition_BeginLoadDataAuto;
-            base.Form.dgvComposition.LoadingDataAuto += this.dgvComposition_LoadingDataAuto;
-            base.Form.dgvComposition.LoadDataAutoCompleted += this.dgvComposition_LoadDataAutoCompleted;
-            base.Form.dgvComposition.CellDoubleClick += this.dgvComposition_CellDoubleClick;
-            base.Form.dgvComposition.RowsRemoved += this.dgvComposition_RowsRemoved;
+            base.Form.dgvComposition.BeginLoadDataAuto += this.SdtFabJobDetTable_BeginLoading;
+            base.Form.dgvComposition.LoadingDataAuto += this.SdtFabJobDetTable_DataRequired;
+            base.Form.dgvComposition.LoadDataAutoCompleted += this.SdtFabJobDetTable_DataCompleted;
+            base.Form.dgvComposition.CellDoubleClick += this.DgvComposition_CellDoubleClick;
+            base.Form.dgvComposition.RowsRemoved += this.DgvComposition_RowsRemoved;
             base.Form.dgvComposition.ClickBtnNew += this.dgvComposition_ClickBtnNew;
             base.Form.dgvComposition.DataGridViewKeyPressEnter += this.dgvComposition_DataGridViewKeyPressEnter;
-            base.Form.dgvComposition.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dgvComposition_RowsAdded);
+            base.Form.dgvComposition.RowsAdded += new DataGridViewRowsAddedEventHandler(this.DgvComposition_RowsAdded);
             #endregion
 
             #region Filter datagridview
 
             // The customer filter's LoadingDataAuto is attached further down, so its handler is
             // added after the other two.
-            base.Form.dgvCustomerFilter.LoadDataAutoCompleted += this.dgvCustomerFilter_LoadDataAutoCompleted;
+            base.Form.dgvCustomerFilter.LoadDataAutoCompleted += this.cmbCustomersGrid_LoadDataCompleted;
             base.Form.dgvCustomerFilter.BeginLoadDataAuto += this.dgvCustomerFilter_BeginLoadDataAuto;
 
-            base.Form.dgvProjectFilter.LoadingDataAuto += this.dgvProjectFilter_LoadingDataAuto;
-            base.Form.dgvProjectFilter.LoadDataAutoCompleted += this.dgvProjectFilter_LoadDataAutoCompleted;
+            base.Form.dgvProjectFilter.LoadingDataAuto += this.cmbFabjobsGrid_LoadingData;
+            base.Form.dgvProjectFilter.LoadDataAutoCompleted += this.cmbFabjobsGrid_LoadDataCompleted;
             base.Form.dgvProjectFilter.BeginLoadDataAuto += this.dgvProjectFilter_BeginLoadDataAuto;
 
             base.Form.dgvProfileFilter.LoadDataAutoCompleted += this.dgvProfileFilter_LoadDataAutoCompleted;
-            base.Form.dgvProfileFilter.BeginLoadDataAuto += this.dgvProfileFilter_BeginLoadDataAuto;
+            base.Form.dgvProfileFilter.BeginLoadDataAuto += this.dgvProfileFilter_BeginLoadData;
 
-            base.Form.dgvCustomerFilter.LoadingDataAuto += this.dgvCustomerFilter_LoadingDataAuto;
+            base.Form.dgvCustomerFilter.LoadingDataAuto += this.cmbCustomersGrid_LoadingData;
 
-            base.Form.dgvStatusFilter.LoadingDataAuto += this.dgvStatusFilter_LoadingDataAuto;
-            base.Form.dgvStatusFilter.LoadDataAutoCompleted += this.dgvStatusFilter_LoadDataAutoCompleted;
-            base.Form.dgvStatusFilter.BeginLoadDataAuto += this.dgvStatusFilter_BeginLoadDataAuto;
+            base.Form.dgvStatusFilter.LoadingDataAuto += this.AccrodionLeftList_LoadingData;
+            base.Form.dgvStatusFilter.LoadDataAutoCompleted += this.AccrodionLeftList_CompletedLoadingData;
+            base.Form.dgvStatusFilter.BeginLoadDataAuto += this.AccrodionLeftList_BeforeLoadingData;
 
             // EndRowsRemoved is attached as well as RowsRemoved, so per-row work and end-of-batch
             // work can be kept apart.
-            base.Form.dgvMef.EndRowsRemoved += this.dgvMef_EndRowsRemoved;
-            base.Form.dgvProfileFilter.LoadingDataAuto += this.dgvProfileFilter_LoadingDataAuto;
+            base.Form.dgvMef.EndRowsRemoved += this.grdNesting_CompletedRowUserDeleting;
+            base.Form.dgvProfileFilter.LoadingDataAuto += this.dgvProfileFilter_LoadingData;
 
-            base.Form.dgvMef.RowsRemoved += this.dgvMef_RowsRemoved;            
+            base.Form.dgvMef.RowsRemoved += this.DgvMef_RowsRemoved;            
             // The MEF grid's apply-filter button is handled when its popup closes and when its
             // checked state changes.
-            base.Form.dgvMef.BtnApplyFilter.PopupClose += this.BtnApplyFilter_PopupClose;
-            base.Form.dgvMef.RowsAdded += this.dgvMef_RowsAdded;
-            base.Form.dgvMef.BtnApplyFilter.CheckedChanged += this.BtnApplyFilter_CheckedChanged;
+            base.Form.dgvMef.btnApplyFilter.PopupClose += this.BtnApplyFilter_PopupClose;
+            base.Form.dgvMef.RowsAdded += this.DgvMef_RowsAdded;
+            base.Form.dgvMef.btnApplyFilter.CheckedChanged += this.BtnApplyFilter_CheckedChanged;
             base.Form.dgvMef.ProcessEnded += this.dgvMef_ProcessEnded;
 
-            base.Form.dgvMef.LoadingDataAuto += this.dgvMef_LoadingDataAuto;
-            base.Form.dgvMef.LoadDataAutoCompleted += this.dgvMef_LoadDataAutoCompleted;
+            base.Form.dgvMef.LoadingDataAuto += this.cmbNestingsGrid_LoadingData;
+            base.Form.dgvMef.LoadDataAutoCompleted += this.SdtFabjobTable_DataCompleted;
             base.Form.dgvMef.DataGridViewKeyPressEnter += this.dgvMef_DataGridViewKeyPressEnter;
-            base.Form.dgvMef.UserDeletingRow += this.dgvMef_UserDeletingRow;
-            base.Form.dgvMef.BeginLoadDataAuto += this.dgvMef_BeginLoadDataAuto;
-            base.Form.dgvMef.CellDoubleClick += this.dgvMef_CellDoubleClick;
+            base.Form.dgvMef.UserDeletingRow += this.grdNesting_RowUserDeletingCancel;
+            base.Form.dgvMef.BeginLoadDataAuto += this.cmbNestingsGrid_BeforeLoadingData;
+            base.Form.dgvMef.CellDoubleClick += this.DgvMef_CellDoubleClick;
             // Cancelling the MEF grid's background load has its own handler.
-            base.Form.dgvMef.CancelThreadLoading += this.dgvMef_CancelThreadLoading;
-            // RunLink on zts is wired here together with the grid events.
-            zts.RunLink += Zts_RunLink;
+            base.Form.dgvMef.CancelThreadLoading += this.cmbNestingsGrid_CancelThreadLoading;
+            // RunLink on buttonImport is wired here together with the grid events.
+            buttonImport.RunLink += OnLinkClickedMef;
             #endregion
           
-            // The save notification is subscribed only when zue is zero or above. A negative zue
+            // The save notification is subscribed only when stockLinkCount is zero or above. A negative stockLinkCount
             // leaves Db_OnSaveOK unattached, so saves made through SpDatabase do not reach this
             // manager.
-            if (zue >= 0)
+            if (stockLinkCount >= 0)
             {
                 // SpDatabase is static, so this subscription keeps a reference to this manager
                 // after the form closes unless it is removed elsewhere.
                 SpDatabase.OnSaveOK += Db_OnSaveOK;
             }
-            base.Form.btnMefProdPriorities.Click += BtnMefProdPriorities_Click;
+            base.Form.btnMefProdPriorities.Click += OnMefPrioritiesClick;
             base.Form.btnFabJobVentilationError.LoadData += BtnFabJobVentilationError_LoadData;
             base.Form.btnCompositionVentilationError.LoadData += BtnCompositionVentilationError_LoadData;
             base.Form.btnEdition.Click += btnEdition_Click;
-            // zuv supplies data on demand while its loading is deferred. DataRequired asks for a
+            // lateLoadingManager supplies data on demand while its loading is deferred. DataRequired asks for a
             // batch and EndLoad signals that loading is over.
-            zuv.DataRequired += LateLoadingManager_DataRequired;
-            zuv.EndLoad += LateLoadingManager_EndLoad;
+            lateLoadingManager.DataRequired += LateLoadingManager_DataRequired;
+            lateLoadingManager.EndLoad += LateLoadingManager_EndLoad;
 
-            // The shipping button is wired only when zuy is true. Otherwise a click does nothing.
-            if (zuy)
+            // The shipping button is wired only when isDirty is true. Otherwise a click does nothing.
+            if (isDirty)
 			{
                 base.Form.btnShipping.Click += BtnShipping_Click;
             }

@@ -35,6 +35,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -67,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool openedFromMef;
         private NodeBarreTole currentBarNode;
         private NodeItemBarreTole currentBarItemNode;
-        private Profile_Table profileTable;
+        private Profile_Table repeatedProfileTable;
         private Project_Table projectTable;
         private Customer_Table customerTable;
         private ButtonItem selectedButton;
@@ -85,9 +86,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         private Nesting_Table nestingTable;
         protected NestdetFile_Table nestdetFileTable;
         private List<Tuple<int, int>> idPairs;
-        private ButtonImport buttonImport;
+        private ButtonImport repeatedButtonImport;
         private acp helper;
-        private PreviewControl previewControl;
+        private PreviewControl repeatedPreviewControl;
         private DbTvMefExplorer mefExplorer;
         private ElnoRa.DockPanel mainDockPanel;
         private ElnoRa.DockPanel secondaryDockPanel;
@@ -96,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool isSelecting;
         private bool isEditing;
         private int selectedIndex;
-        private ElnoRa.Data.Alridex.ProgressMonitorManager progressMonitorManager;
+        private ElnoRa.Data.Alridex.ProgressMonitorManager repeatedProgressMonitorManager;
         private int stockLinkCount;
         private IGetDataInterface getDataInterface;
         private Link_Row linkRow;
@@ -113,14 +114,14 @@ namespace Jalvavel.Forms.Plm.Nesting
         private List<Fabjob_Row> selectedFabjobs;
         private LockRequete lockRequest;
         private bool isLocked;
-        private Representation2DOptions representation2DOptions;
+        private ValvoNia.Cad.Graphics.Options.Representation2DOptions representation2DOptions;
         private LateLoadingManager lateLoadingManager;
         private readonly bool useStockControl;
         private bool isInitialized;
         private bool isDirty;
         private EventHandler currentMefIdChanged;
         private EventHandler currentLmfIdChanged;
-        private Control focusedControl;
+        private Control repeatedFocusedControl;
 
         private bool UseStockControl
         {

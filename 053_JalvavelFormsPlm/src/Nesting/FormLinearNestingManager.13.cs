@@ -5,8 +5,8 @@ using System;
 using System.IO;
 using Jalvavel.Solrozo.Base.Model;
 using ElnoRa.Graphics;
-using ValvoNia.Base.Databinding;
 using ValvoNia.Base.Enums;
+using Usinage = ValvoNia.Base.Enums.Usinage;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Remoting.Interfaces;
 using ValvoNia.Base.Tools;
@@ -30,6 +30,7 @@ using Jalvavel.Forms.Plm._3DCutting;
 using ZalneBex;
 using Jalvavel.Processes.Plm.CadFile;
 using NormeLin.Plm.WSPARAM;
+using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

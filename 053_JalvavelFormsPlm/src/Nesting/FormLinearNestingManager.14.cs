@@ -9,27 +9,20 @@ using Newtonsoft.Json.Linq;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Structures;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Nesting;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Graphics.Options;
 using ValvoNia.Services.Cad.Modeler;
-using ValvoNia.UI.Cad.WinForms.Controls;
 using NormeLin;
-using NormeLin.Plm.NST;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.WSPARAM;
-using Jalvavel.Forms.Plm.DialogBoxes;
-using Jalvavel.Hmi.WebView;
-using Jalvavel.Logic.Plm.Nesting.ProcessManager;
 using ZalneBex;
 using ZalneBex.Enums;
-using Jalvavel.Pni.Common;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.CadFile;
 using CadOptions = ValvoNia.Cad.Graphics.Options;
+using ToolingType = ValvoNia.Cad.Cam3D.ToolingType;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

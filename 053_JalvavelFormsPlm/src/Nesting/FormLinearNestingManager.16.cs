@@ -17,6 +17,7 @@ using ElnoRa.Graphics;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Processes.Plm;
+using Core = ValvoNia;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

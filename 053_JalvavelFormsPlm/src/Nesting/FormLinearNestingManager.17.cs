@@ -10,8 +10,6 @@ using DevComponents.DotNetBar.Schedule;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 
-using DlhSoft.ProjectData.GanttChart.Controls;
-using DlhSoft.ProjectData.PertChart.LightWPF.Controls;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
@@ -26,7 +24,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Properties;
 using ValvoNia.Base.Tools;
 using ValvoNia.UI;
-using ValvoNia.UI.Helpers;
 using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm;
@@ -38,13 +35,14 @@ using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Forms;
 using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Tube;
 using ZalneBex.Enums;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm.Tube;
-using Jalvavel.Processes.Service;
 
 using File = System.IO.File;
+using Directory = System.IO.Directory;
+using Log = ValvoNia.UI.Log;
+using Math = System.Math;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

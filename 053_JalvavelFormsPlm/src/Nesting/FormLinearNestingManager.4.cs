@@ -12,18 +12,13 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.UI;
 using NormeLin;
-using NormeLin.AdoNet;
 using NormeLin.Plm;
 using NormeLin.Plm.Nestdet;
-using Jalvavel.Forms.Plm.Nesting.View;
-using Jalvavel.Forms.Plm.Nesting.NestingType.Linear.Auto;
 using Jalvavel.Forms.Plm.Nesting.LinearAuto;
 using ElnoRa;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.OptimizeCuttingView;
-using Jalvavel.Forms.Plm.Nesting.NestingType.Linear.View;
 using Jalvavel.Forms.Plm.Stock;
-using NormeLin.Plm.App;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

@@ -8,7 +8,6 @@ using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Plm.Matliste;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
 using Jalvavel.Graphics;

@@ -8,57 +8,34 @@ using ValvoNia.Base.Enums;
 using ZalneBex.Enums;
 using ValvoNia.UI;
 using ValvoNia.UI.Enums;
-using ValvoNia.Single.Interfaces;
-using Jalvavel.Forms.Single;
 
 using Jalvavel.Forms;
 using NormeLin;
 using ElnoRa.Data;
-using ElnoRa.Data.Files;
-using NormeLin.Base.Sql;
-using NormeLin.Files.Tables;
 using NormeLin.Plm;
-using NormeLin.Plm.Stock;
-using NormeLin.Plm.Task;
-using NormeLin.Plm.Toolpath;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Ws;
-using NormeLin.Plm.Nst;
-using NormeLin.Plm.OptimizeCutting;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.Mat;
-using NormeLin.Plm.Mat_Family;
-using NormeLin.Plm.Tec;
-using Jalvavel.Forms.Plm.Task;
-using Jalvavel.Forms.Plm.OptimizeCutting;
 using Jalvavel.Processes.Plm;
-using ElnoRa.Data.Alridex.OptimizeCutting;
-using Jalvavel.Forms.Base.PropGrid;
-using Jalvavel.Forms.Plm.Interface.WorkStation;
-using Jalvavel.Forms.Plm.NestBar;
 
 using NormeLin.Plm.Plate_Offcut;
-using DlhSoft.ProjectData.GanttChart;
 
 using NormeLin.Base.Lock;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Helpers;
 using System.Windows.Forms;
-using Jalvavel.Forms.Base.PalletGrid;
 using NormeLin.Base;
-using ValvoNia.UI.Resources;
 using ValvoNia.UI.Cad.Forms;
 using ValvoNia.UI.Cad.Controls;
 using ValvoNia.Base.Utils;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Controls;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Contract;
-using ValvoNia.Base.Contract.Contracts;
 using System.Linq;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

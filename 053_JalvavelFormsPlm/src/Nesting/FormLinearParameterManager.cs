@@ -3,6 +3,7 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using ElnoRa;
 using ElnoRa.Data;
+using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Enums;
@@ -16,13 +17,11 @@ using NormeLin;
 using NormeLin.Base.Profile;
 using NormeLin.Base.ProfileBizLength;
 using NormeLin.Base.ProfileEquality;
-using NormeLin.ENum;
 using NormeLin.Plm.LinearAuto;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Select_Part;
 using Jalvavel.Forms;
-using Jalvavel.Forms.Plm.Auto_Linear;
 using Jalvavel.Forms.Plm.Stock;
 using ZalneBex;
 using Jalvavel.Processes;
@@ -86,15 +85,15 @@ namespace Jalvavel.Forms.Plm.Nesting
             PriorityNestingCollection c = PriorityNestingCollection.GetAll();
             c.DoTrad();
 
-            form.cbSamePriority.DisplayMember = CoreData.ColLibelle;
-            form.cbSamePriority.ValueMember = CoreData.ColCode;
+            form.cbSamePriority.DisplayMember = TradComboListItem.TradTextConstant;
+            form.cbSamePriority.ValueMember = TradComboListItem.ValueConstant;
             form.cbSamePriority.DataSource = c;
 
             RemnantTypeCollection d = RemnantTypeCollection.GetAll();
             d.DoTrad();
 
-            form.cbRemnant.DisplayMember = CoreData.ColLibelle;
-            form.cbRemnant.ValueMember = CoreData.ColCode;
+            form.cbRemnant.DisplayMember = TradComboListItem.TradTextConstant;
+            form.cbRemnant.ValueMember = TradComboListItem.ValueConstant;
             form.cbRemnant.DataSource = d;
 
             // Initialisation du mode
@@ -198,7 +197,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             TypeApproCollection typeAppro = TypeApproCollection.GetAll();
             typeAppro.DoTrad();
-            Form.cbSelectType.DisplayMember = CoreData.ColLibelle;
+            Form.cbSelectType.DisplayMember = TradComboListItem.TradTextConstant;
             Form.cbSelectType.ValueMember = "Value";
             Form.cbSelectType.DataSource = typeAppro;
 
@@ -240,7 +239,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 DataRow dr = activeProfileTable.NewRow();
                                 dr[CoreData.ColCode] = n;
                                 dr[CoreData.ColLibelle] = h.PRF_NAM;
-                                if (Core.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.SuppliesManagement))
+                                if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.SuppliesManagement))
                                 {
                                     if (CurrentCompany.StockManagement)
                                     {
@@ -279,7 +278,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     //Recuperer une fois les profiles et longueurs nécessaires
                                     foreach (ProfileBizLength_Row ligne in ProfileBizLengthTable.GetLongueurCommerciale(h))
                                     {
-                                        ProfileBizLength_Row newRow = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne);
+                                        ProfileBizLength_Row newRow = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne, false);
                                         newRow.PBL_PRF_PRE = h.PRF_NAM.ToString().Trim();
                                         newRow.PBL_ACT = 1;
                                         // When the working unit differs from the profile's unit
@@ -294,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                 Profile_Row aux = profileTable.FindPrimaryKey((int)equality);
                                                 if (aux != null)
                                                 {
-                                                    ProfileBizLength_Row newRow2 = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne);
+                                                    ProfileBizLength_Row newRow2 = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne, false);
                                                     newRow2.PBL_PRF_PRE = aux.PRF_NAM.ToString().Trim();
                                                     newRow2.PBL_ACT = 1;
 
@@ -339,7 +338,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                     //recuperer une fois les profiles et longueurs nécessaires
                                                     foreach (ProfileBizLength_Row ligne in ProfileBizLengthTable.GetLongueurCommerciale(h))
                                                     {
-                                                        ProfileBizLength_Row newRow = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne);
+                                                        ProfileBizLength_Row newRow = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne, false);
 
                                                         newRow.PBL_PRF_PRE = h.PRF_NAM.ToString().Trim();
                                                         newRow.PBL_ACT = 1;
@@ -1129,7 +1128,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 linearParameter.Mode = 0;
             }
             linearParameter.StockPriority = form.stockPriority.Priority;
-            if (linearParameter.Mode == MebAutoMode.Stock)
+            if (linearParameter.Mode == MebAutoMode.Automatic)
             {
                 if (linearParameter.CutParts)
                 {
@@ -1218,7 +1217,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // at least one of the two starts checked with bundle stock.
             if (form.chbLocationPriority.Checked)
             {
-                linearParameter.BundleStockNesting = BundleStockNesting.Location;
+                linearParameter.BundleStockNesting = BundleStockNesting.Warehouse;
             }
             else
             {

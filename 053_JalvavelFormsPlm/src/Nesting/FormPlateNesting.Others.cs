@@ -10,7 +10,6 @@ using NormeLin.Plm;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestBar_Tool;
-using NormeLin.Plm.NestBarCompo;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.Neststk;
@@ -27,13 +26,13 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using Jalvavel.Processes.Plm.Met.PlateNesting;
 using ValvoNia.UI;
-using NormeLin.Plm.Plm;
 using Jalvavel.Hmi;
-using Jalvavel.Processes.Plm.Met.OptimizeCutting;
 using NormeLin.Plm.Bundle;
-using NormeLin.Plm.BundleContent;
+using Variables = ValvoNia.Base.Variables;
+using Traduction = ValvoNia.Base.Traduction;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -61,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			// Only Biz-length or offcut stock follows the plate's used quantity.
 			// ChangeStockQuantity is called only when the value actually differs.
-			if (ncv.NestDorrevikRow.IsBizLength() || ncv.NestDorrevikRow.NST_TYP.ToEnumType<StockType>() == StockType.Offcut)
+			if (ncv.NestDorrevikRow.IsBizLength() || ncv.NestDorrevikRow.NST_TYP.ToEnumType<StockType>() == StockType.Chute_stock)
 			{
 				if (ncv.NestDorrevikRow.NST_QTY.ToInt32(0) != nb.StockPlate.UsedQuantity)
 				{

@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             try
             {
-                if (abjt != null)
+                if (drafterPartCreator != null)
                 {
                     PreviewDeactivate();
 
@@ -204,11 +204,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // reloads the editor.
                         base.SuspendBindingNormeLinBase = true;
                     }
-                    abjt.Mode = _mode;
-                    abjt.NestdetUids = nestdetUids;
-                    abjt.Overwrite = true;
+                    drafterPartCreator.Mode = _mode;
+                    drafterPartCreator.NestdetUids = nestdetUids;
+                    drafterPartCreator.Overwrite = true;
 
-                    using (var procForm = new FormProcess(abjt, false, false, false, false))
+                    using (var procForm = new FormProcess(drafterPartCreator, false, false, false, false))
                     {
                         procForm.TradStatusText = false;
                         procForm.RunWorkerAsync();
@@ -243,9 +243,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The clamp report is shown even if generation threw, using the parts generated so
                 // far.
-                if (abjt != null)
+                if (drafterPartCreator != null)
                 {
-                    ShowClampReport(abjt.GetPartListGenerated(nestdetUids));
+                    ShowClampReport(drafterPartCreator.GetPartListGenerated(nestdetUids));
                 }
 
                 if (bMustLoad)
@@ -273,8 +273,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void UnlockButtons()
         {
-            // Despite the method name, this sets abke and disables every nester-related button.
-            abke = true;
+            // Despite the method name, this sets isCreatePLateNestActivated and disables every nester-related button.
+            isCreatePLateNestActivated = true;
             Form.btnNester.Enabled = false;
             Form.btnPathFinder.Enabled = false;
             Form.btnDocViewer.Enabled = false;

@@ -81,7 +81,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				text = materialData.GetFileBaseName();
 				nesterApplicationProxy.Obj.MaterialData = materialData;
 				abkt = string.Empty;
-				nesterApplicationProxy.Error += abpl;
+				nesterApplicationProxy.Error += AddDebugMessage;
 			}
 			else
 			{
@@ -110,7 +110,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			{
 				// The handler is detached after the run so that repeated calls do not stack
 				// subscriptions.
-				nesterApplicationProxy.Error -= abpl;
+				nesterApplicationProxy.Error -= AddDebugMessage;
 			}
 			// With force set, bar data is regenerated even when the engine left the nesting
 			// unchanged.
@@ -121,14 +121,14 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				try
 				{
 					dgvOptimizeCutting.OnProcessStarting();
-					abkg = true;
+					_scrapValidation = true;
 					List<MaterialData> list = new List<MaterialData> { materialData };
 					Stopwatch stopwatch = new Stopwatch();
 					stopwatch.Start();
 					((IAgiApplication)agiApplicationProxy.Obj).ReadAgiFiles(list, SolrozoPathHelper.GetMetResulPath(), CurrentUser.Name.Trim(), true, SolrozoHelper.ForceBarExplosion());
-					Log.WriteLog(LogEventType.Event, $"Durée de la génération Agi : {stopwatch.Elapsed.TotalMilliseconds}ms", "");
-					abmw(list);
-					abkg = false;
+					Log.WriteLog(LogEventType.ApplicationEvent, $"Durée de la génération Agi : {stopwatch.Elapsed.TotalMilliseconds}ms", "");
+					ApplyNestings(list);
+					_scrapValidation = false;
 					dgvOptimizeCutting.OnProcessEnding();
 					FocusOptimizeCuttingTab();
 					if (ActcutManager.DetectedVersion == ActcutVersion.Solrozo12 && force)
@@ -148,7 +148,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				{
 					((Row)nestingRow).DATM = DateTime.Now;
 				}
-				this.aiiz.BackupAgiFile(materialData);
+				this.agiFiManager.BackupAgiFile(materialData);
 				if (ActcutManager.DetectedVersion == ActcutVersion.Solrozo12)
 				{
 					Action_Save();
@@ -186,7 +186,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 					}
 				}
 				// When nothing changed, the backup copy is restored.
-				this.aiiz.RestoreBackup(materialData);
+				this.agiFiManager.RestoreBackup(materialData);
 			}
 			// Messages gathered during the run are shown once and then cleared so they are not
 			// shown again.
@@ -260,8 +260,8 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				// path.
 				text = GetSelectedBarGuids(materialData);
 				abkt = string.Empty;
-				pathFinderApplicationProxy.Error += abpm;
-				pathFinderApplicationProxy.SolrozoMessage += abpn;
+				pathFinderApplicationProxy.Error += ShowDebug;
+				pathFinderApplicationProxy.SolrozoMessage += TestMachineLoadingStatus;
 			}
 			else
 			{
@@ -280,17 +280,17 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			}
 			if (ActcutManager.DetectedVersion == ActcutVersion.Solrozo12)
 			{
-				pathFinderApplicationProxy.SolrozoMessage -= abpn;
-				pathFinderApplicationProxy.Error -= abpm;
+				pathFinderApplicationProxy.SolrozoMessage -= TestMachineLoadingStatus;
+				pathFinderApplicationProxy.Error -= ShowDebug;
 			}
 			if (!nestingInfosListComparer.IsEqual(text) || force)
 			{
 				abkn = true;
-				if (aboh(materialData, NestingStage.DefinePieces, -1) || forceSave)
+				if (UpdateStage(materialData, NestingStage.DefinePieces, -1) || forceSave)
 				{
 					Action_Save();
 				}
-				this.aiiz.BackupAgiFile(materialData);
+				this.agiFiManager.BackupAgiFile(materialData);
 				if (ActcutManager.DetectedVersion == ActcutVersion.Solrozo12)
 				{
 					flag = true;
@@ -299,7 +299,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			}
 			else
 			{
-				this.aiiz.RestoreBackup(materialData);
+				this.agiFiManager.RestoreBackup(materialData);
 			}
 			if (abkt != string.Empty)
 			{

@@ -16,39 +16,23 @@ using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.IO;
 using ValvoNia.Cad;
-using ValvoNia.Enums.Comparer;
-using ValvoNia.Enums.Comparer.ATG.Models;
 using ValvoNia.UI;
 using NormeLin.Plm;
-using NormeLin.Plm.CdeDocsQuery;
-using NormeLin.Plm.DetectedParts;
-using NormeLin.Plm.MEF;
-using NormeLin.Plm.OptimizedCutting;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.OrdProd;
-using NormeLin.Plm.ProcessParameter;
-using NormeLin.Plm.STP_CDE_DOC;
 using NormeLin.Plm.WSPARAM;
 using Jalvavel.Forms.Base;
-using Jalvavel.Forms.Plm.CMT;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Plan.MachineLoadEditor;
-using Jalvavel.Forms.Plm.Plan.Optimize;
-using Jalvavel.Forms.Plm.Plan.Queue;
 using Jalvavel.Forms.Plm.Plan.TaskEditor;
 using VelviLor;
-using VelviLor.Plm;
 using Jalvavel.Logic;
 using ZalneBex;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.Plan.MachineLoadEditor;
-using Jalvavel.Processes.Plm.Plan.Optimize;
 using Jalvavel.Processes.Plm.TimeCalculation.Plate;
-using Jalvavel.Processes.Services;
-using TeldaRia.Interfaces;
 using Img = Jalvavel.Forms.Plm.Properties.Resources;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -198,7 +182,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // The stage is written as TimeEmulationDone; the save inside this branch only
                     // runs when that update succeeds.
-                    if (UpdateNestingStage(material, SolrozoConstants.PlateNesting.NestingStage.TimeEmulationDone, -1))
+                    if (UpdateStage(material, SolrozoConstants.PlateNesting.NestingStage.TimeEmulationDone, -1))
                     {
                         // The CNC player time is recomputed here only for versions other than
                         // Autocut2020.

@@ -11,43 +11,23 @@ using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Base.Schedulers;
-using ElnoRa.Data.Dock;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.UI.Alert;
 using NormeLin.Plm;
 using NormeLin.Plm.Enums;
-using NormeLin.Plm.FabCosts;
 using NormeLin.Plm.Fabjob;
 using NormeLin.Plm.Feedback.FeedbackFbkCsl;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.PlateNesting;
-using NormeLin.Plm.PlateNestingView;
 using NormeLin.Plm.Production;
-using NormeLin.Plm.Ssd.SsdCui;
-using NormeLin.Plm.Ssd.SsdSpr;
-using Jalvavel.Forms.Data.Plm.Dialog;
-using Jalvavel.Forms.Plm.CounterSinks_SuperGrid;
-using Jalvavel.Forms.Plm.Estimating;
-using Jalvavel.Forms.Plm.Nesting.Standard;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Plm.Utils;
-using Jalvavel.Hmi.Helpers;
 using VelviLor;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Plm.Manager;
-using Jalvavel.Logic.Plm.Production;
-using Jalvavel.Logic.Ssd;
 using ZalneBex;
 using ZalneBex.Enums;
-using ZalneBex.Interfaces.Plm.Estimating;
-using TeldaRia.Plm;
-using TeldaRia.Pni;
-using TeldaRia.Prd;
-using TeldaRia.Ssd;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -232,12 +212,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void Between_Task_Failed()
         {
-            if (this.tasks != null)
+            if (this.orderedTasks != null)
             {
                 this.ListView_InViewSelectionChanged2();
                 // Only tasks that have not started yet are started here; tasks that are already
                 // running or finished are left as they are.
-                List<Task> list = this.tasks.Where<Task>((Task t) => t.Status
+                List<Task> list = this.orderedTasks.Where<Task>((Task t) => t.Status
 
                 == TaskStatus.WaitingForActivation || t.Status == TaskStatus.Created).ToList<Task>();
                 list.ForEach(delegate (Task t)
@@ -247,7 +227,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // The continuation waits for every task in the list, including ones that had
                 // already finished, and is marshalled to the calling synchronization context, so
                 // this method has to be called from the UI thread.
-                Task.Factory.ContinueWhenAll(this.tasks.ToArray(), new Action<Task[]>(this.Between_Task_Failed2), Task.Factory.CancellationToken, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
+                Task.Factory.ContinueWhenAll(this.orderedTasks.ToArray(), new Action<Task[]>(this.Between_Task_Failed2), Task.Factory.CancellationToken, TaskContinuationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
     }

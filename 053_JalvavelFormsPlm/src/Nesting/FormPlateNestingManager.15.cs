@@ -8,6 +8,7 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DlhSoft.Windows.Controls;
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
@@ -25,32 +26,28 @@ using NormeLin.Plm.PlateNesting;
 using Jalvavel.Forms.Plm.Plan;
 using Jalvavel.Forms;
 using Jalvavel.Fnc;
-using Jalvavel.Processes.Plm.CentralFile;
-using Jalvavel.Processes.Plm.Nestdet;
-using Jalvavel.Processes.Plm.PlateNesting;
 using TeldaRia;
 using Function = ValvoNia.Base.Function;
 using Image = System.Drawing.Image;
 using Point = System.Drawing.Point;
 using Exception = System.Exception;
 using MessageBox = ElnoRa.MessageBox;
-using NormeLin.Plm.Position;
 using System.Data.Common;
-using TeldaRia.Protocol;
 using Newtonsoft.Json.Linq;
 using NormeLin.Plm.Enums;
-using NormeLin.Plm.Process;
+using Traduction = ValvoNia.Base.Traduction;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
 	public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesting>
 	{
         /// <summary>
-        /// Returns early when abke is set; otherwise recomputes which toolbar buttons are enabled.
+        /// Returns early when isCreatePLateNestActivated is set; otherwise recomputes which toolbar buttons are enabled.
         /// </summary>
         private void ForceUpdateFromSp()
         {
-            if (abke)
+            if (isCreatePLateNestActivated)
                 return;
 
             #region ---> FilterNavigator <---
@@ -95,7 +92,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             Form.btnImportOffcuts.Enabled = Form.btnManageOffcuts.Enabled = isEnabled;
             #endregion
 
-            Form.btnPlateOffcutsManager.Enabled = abku != null;
+            Form.btnPlateOffcutsManager.Enabled = _funcPlateOffcut != null;
         }
 
 		/// <summary>
@@ -121,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // V1000 reports GUIDs instead of part ids, so they are mapped through
                         // nestdetTable; other versions return ids directly from the result path.
-                        if (ActcutManager.DetectedVersion == ActcutVersion.V1000)
+                        if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                         {
                             var agiPartsUsed = agi.Obj.GetPartsUsedInAgi(nestingRow.NES_BON.ToInt32(0), forceRefresh ? md.GetRootName() : null);
                             agiParts = ConvertCurrentGuidToPlmId(agiName: forceRefresh ? md.GetRootName() : null, partsGuidUsed: agiPartsUsed, nestdetTable: nestdetTable);
@@ -160,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // they are left out of the equivalence candidates below.
                 if (agiParts != null && forceRefresh)
                 {
-                    if (ActcutManager.DetectedVersion == ActcutVersion.V1000)
+                    if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                     {
                         // For V1000 the material keeps only parts absent from every AGI; for other
                         // versions the current AGI parts are appended to the full list without

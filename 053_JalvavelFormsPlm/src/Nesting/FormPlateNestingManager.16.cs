@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Jalvavel.Solrozo.Base;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using Jalvavel.Solrozo.Base.Model;
 using ValvoNia.Base;
 using ValvoNia.Base.Collections;
-using ValvoNia.Base.Comparers;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using NormeLin;
@@ -16,9 +15,7 @@ using NormeLin.Plm.Neststk;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Plate_Offcut;
 using NormeLin.Plm.PlateNesting;
-using NormeLin.Plm.Profil;
 using Jalvavel.Forms.Plm.Nesting.Actcut;
-using Jalvavel.Logic.Plm.Actcut;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -38,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     var optimizeCutting = optimizeCuttingViewTable.OptimizeCuttingList
                         .OrderBy(oc => oc.BAR_GUID.ToString()).ThenBy(oc => oc.BAR_IDT.ToInt32(0))
                         .FirstOrDefault(oc => plateNesting.ID == oc.BAR_PLA_ID);
-                    if (optimizeCutting != null && optimizeCutting.BAR_STAGE.ToEnumType<NestingStage>() == NestingStage.Approved)
+                    if (optimizeCutting != null && optimizeCutting.BAR_STAGE.ToEnumType<NestingStage>() == NestingStage.Validated)
                     {
                         // Only offcuts tied to the bar of an approved cutting are reconciled;
                         // other stages leave offcuts untouched.

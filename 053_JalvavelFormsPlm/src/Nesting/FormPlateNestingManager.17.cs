@@ -86,7 +86,7 @@ private void ShowExceptions(System.Collections.Generic.List<System.Exception> ex
 /// </summary>
 private void UpdateAgiStockIds() {
 			System.Collections.Generic.List<NormeLin.Plm.NestBar.NestBar_Row> nestBarRows;
-			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.ELE_PROG_NEST, "", "", "");
+			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, "", "", "");
 			if (nestDorrevikTable != null && nestDorrevikTable.Count > 0) {
 				if (Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion != ValvoNia.Base.Enums.ActcutVersion.Unknown) {
 					System.Collections.Generic.Dictionary<int, int> stockIds = new System.Collections.Generic.Dictionary<int, int>();
@@ -95,9 +95,9 @@ private void UpdateAgiStockIds() {
 						// Only rows of stock type Stock or Offcut are synced; a negative Tag marks
 						// a provisional stock id that has not yet been replaced by the row's
 						// NST_ID.
-						if (stockRow.NST_TYP.ToEnumType<ValvoNia.Base.Enums.StockType>() == ValvoNia.Base.Enums.StockType.Stock || stockRow.NST_TYP.ToEnumType<ValvoNia.Base.Enums.StockType>() == ValvoNia.Base.Enums.StockType.Offcut) {
+						if (stockRow.NST_TYP.ToEnumType<ValvoNia.Base.Enums.StockType>() == ValvoNia.Base.Enums.StockType.Stock || stockRow.NST_TYP.ToEnumType<ValvoNia.Base.Enums.StockType>() == ValvoNia.Base.Enums.StockType.Chute_stock) {
 							if (stockRow.Tag.ToInt32() < 0) {
-								ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.ELE_PROG_NEST, string.Format("NCNesting.SyncedUnesting : Translate material nest. stock id ({0} => {1})", stockRow.Tag.ToInt32(), stockRow.NST_ID.ToInt32()), "", "");
+								ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, string.Format("NCNesting.SyncedUnesting : Translate material nest. stock id ({0} => {1})", stockRow.Tag.ToInt32(), stockRow.NST_ID.ToInt32()), "", "");
 								// Maps each provisional id to its saved NST_ID, for example -3 =>
 								// 1542. A duplicate negative Tag makes Dictionary.Add throw, which
 								// this method does not catch.
@@ -110,12 +110,12 @@ private void UpdateAgiStockIds() {
 					}
 					if (stockIds.Count > 0) {
 						System.Collections.Generic.List<Jalvavel.Solrozo.Base.Model.MaterialData> materials = new System.Collections.Generic.List<Jalvavel.Solrozo.Base.Model.MaterialData>();
-						// A single material in abkf limits the update to that material; otherwise
-						// the list returned by abnm is used.
-						if (abkf != null) {
-							materials.Add(abkf);
+						// A single material in _materialOfActiveNesting limits the update to that material; otherwise
+						// the list returned by GetMaterialData is used.
+						if (_materialOfActiveNesting != null) {
+							materials.Add(_materialOfActiveNesting);
 						} else {
-							materials = abnm();
+							materials = GetMaterialData();
 						}
 						try {
 							using (Jalvavel.Solrozo.Base.Interfaces.AgiApplicationProxy proxy = new Jalvavel.Solrozo.Base.Interfaces.AgiApplicationProxy(Jalvavel.Solrozo.Base.Helpers.ActcutManager.GetAgiApplicationInstance(null))) {
@@ -156,13 +156,13 @@ private void UpdateAgiStockIds() {
 						}
 						return;
 					} else {
-						ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.ELE_PROG_NEST, "No more matching stock " + "<belvofen://mat?exereference=_PlateNesting&args=true>" + "Go to material nesting" + "</belvofen>", "", "");
+						ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, "No more matching stock " + "<belvofen://mat?exereference=_PlateNesting&args=true>" + "Go to material nesting" + "</belvofen>", "", "");
 						return;
 					}
 				}
 			}
 			// Reached when there are no stock rows or no nesting tool version was detected.
-			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.ELE_PROG_NEST, "No more matching stock " + "<belvofen://mat?exereference=_PlateNesting&args=true>" + "Go to material nesting" + "</belvofen>", "", "");
+			ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Trace, "No more matching stock " + "<belvofen://mat?exereference=_PlateNesting&args=true>" + "Go to material nesting" + "</belvofen>", "", "");
 		}
 		
 		
@@ -241,13 +241,13 @@ private bool IsFormClosed() {
 /// Nulling each field after disposal means a second call disposes nothing twice.
 /// </summary>
 private void DisposeHelpers() {
-			if (this.abjt != null) {
-				this.abjt.Dispose();
-				this.abjt = null;
+			if (this.drafterPartCreator != null) {
+				this.drafterPartCreator.Dispose();
+				this.drafterPartCreator = null;
 			}
-			if (this.abju != null) {
-				this.abju.Dispose();
-				this.abju = null;
+			if (this.agiFiManager != null) {
+				this.agiFiManager.Dispose();
+				this.agiFiManager = null;
 			}
 		}
 	}

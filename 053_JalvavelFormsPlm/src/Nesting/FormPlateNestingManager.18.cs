@@ -17,6 +17,7 @@ using NormeLin.Plm.OptimizeCuttingView;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -25,14 +26,14 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void WaitForNestingAndAutoFlagAlertEnd()
         {
             Log.WriteLog(LogEventType.Debug, $"{nameof(FormPlateNestingManager)}.{nameof(WaitForNestingAndAutoFlagAlertEnd)}");
-            if (abjx != null)
+            if (orderedTasks != null)
             {
-                if (abjx.Count > 0)
+                if (orderedTasks.Count > 0)
                 {
-                    Log.WriteLog(LogEventType.Debug, $"Waiting for {abjx.Count} tasks...");
+                    Log.WriteLog(LogEventType.Debug, $"Waiting for {orderedTasks.Count} tasks...");
 
                     // This will block this thread until all tasks are completed or the timeout is reached
-                    if (Task.WaitAll(abjx.ToArray(), 120000))
+                    if (Task.WaitAll(orderedTasks.ToArray(), 120000))
                     {
                         Log.WriteLog(LogEventType.Debug, "All tasks completed");
                     }
@@ -45,14 +46,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // swallowed so the list is still cleared below.
                     try
                     {
-                        foreach (var task in abjx)
+                        foreach (var task in orderedTasks)
                         {
                             Log.WriteLog(LogEventType.Debug, $"Task n°{task.Id} : status {task.Status}");
                         }
                     }
                     catch { }
                     // Cleared so a later call does not wait again on the same tasks.
-                    abjx = null;
+                    orderedTasks = null;
                 }
             }
             Log.WriteLog(LogEventType.Debug, $"End of WaitForNestingAndAutoFlagAlertEnd");

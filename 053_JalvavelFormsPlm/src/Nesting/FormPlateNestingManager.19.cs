@@ -11,25 +11,19 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ElnoRa;
 using Jalvavel.Solrozo.Base.Model;
-using ValvoNia.Base.Sql;
 using NormeLin.Plm.Bundle;
 using NormeLin.Plm.NestBar;
-using NormeLin.Plm.NestDet;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.OptimizeCuttingView;
-using NormeLin.Plm.ParameterValue;
-using Jalvavel.Forms.Data.GridForm;
-using Jalvavel.Forms.Data.ObjectManager;
-using Jalvavel.Utils.Evaluation;
 using NormeLin.Plm.Plate_Offcut;
 using Jalvavel.Solrozo.Base.Helpers;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.PlateNesting;
-using Jalvavel.Forms.Plm.Cutting;
 using Jalvavel.Forms.Base;
 using System.IO;
 using TeldaRia;
 using MessageBox = ElnoRa.MessageBox;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -128,7 +122,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         
                         if (plateOffcut != null)
                         {
-                            Log.WriteLog(LogEventType.Normal, $"Delete offcut (OFC_ID = {plateOffcut.PLO_ID})");
+                            Log.WriteLog(LogEventType.Info, $"Delete offcut (OFC_ID = {plateOffcut.PLO_ID})");
                             // The bar link is cleared before deletion, because an offcut can be
                             // tied to other bars.
                             plateOffcut.BAR_ID = DBNull.Value;
@@ -151,7 +145,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         }
                         else
                         {
-                            Log.WriteLog(LogEventType.Normal, $"No plateOffcut");
+                            Log.WriteLog(LogEventType.Info, $"No plateOffcut");
                         }
                     }
                 }
@@ -228,9 +222,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // From here bradavanMaterialData holds only the current workshop's materials;
                     // DoImbrication and SolvePathFinder work on that subset, not on the full list.
                     bradavanMaterialData = dicMtdByBygId[wsId];
-                    // abkf is reset for each workshop before its nesting runs, so nothing set
+                    // _materialOfActiveNesting is reset for each workshop before its nesting runs, so nothing set
                     // during one workshop is left for the next.
-                    abkf = null;
+                    _materialOfActiveNesting = null;
 
                     Task<List<PlateNesting>> taskNest = new Task<List<PlateNesting>>(() =>
                     {
@@ -242,7 +236,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         var taskRemFilesNotSolved = new Task(lsob =>
                         {
                             Guid uid = Guid.NewGuid();
-                            Log.WriteLog(LogEventType.Normal, $"Thread Remove FilesNotSolved Start id = {uid}");
+                            Log.WriteLog(LogEventType.Info, $"Thread Remove FilesNotSolved Start id = {uid}");
                             Stopwatch sw = new Stopwatch();
                             sw.Start();
 
@@ -253,7 +247,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             foreach (var strName in (List<string>)lsob)
                             {
                                 inputFile = strName + ".inp";
-                                Log.WriteLog(LogEventType.Normal, $"Search File '{inputFile}' (Risk Non Solved) id = {uid}");
+                                Log.WriteLog(LogEventType.Info, $"Search File '{inputFile}' (Risk Non Solved) id = {uid}");
 
                                 // Concaténation C:\MET\BDEE\MET_OFFCUTS\*.inp pour chaque offcuts existant
                                 string[] inpFilesNotSolved = Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), inputFile);
@@ -263,19 +257,19 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 foreach (var item in inpFilesNotSolved)
                                 {
                                     var itemName = inpFilesNotSolved[index];
-                                    Log.WriteLog(LogEventType.Normal, $"Remove File '{itemName}' id = {uid}");
+                                    Log.WriteLog(LogEventType.Info, $"Remove File '{itemName}' id = {uid}");
 
                                     //Suppression des fichiers
                                     if (SolrozoHelper.TryDeleteFile(itemName))
                                     {
-                                        Log.WriteLog(LogEventType.Normal, "File Removed: " + itemName);
+                                        Log.WriteLog(LogEventType.Info, "File Removed: " + itemName);
                                     }
 
                                     index++;
                                 }
 
                             }
-                            Log.WriteLog(LogEventType.Normal, $"Thread Remove FilesNotSolved Total Time {sw.Elapsed.TotalMilliseconds} (ms) id = {uid}");
+                            Log.WriteLog(LogEventType.Info, $"Thread Remove FilesNotSolved Total Time {sw.Elapsed.TotalMilliseconds} (ms) id = {uid}");
                             sw.Stop();
                         }, new List<string>(lsBarStringName));
                         // The removal task is handed to tsaRetardDeBand and only started there, so

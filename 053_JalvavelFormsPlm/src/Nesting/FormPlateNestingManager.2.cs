@@ -21,6 +21,8 @@ using ValvoNia.Base.Extensions;
 using System.Linq;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
+using MessageBox = ElnoRa.MessageBox;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -185,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// <returns></returns>
 		private bool ValidateResultFilePath(IEnumerable<string> pathList, out string message)
 		{
-			Log.WriteLog(Enums.LogEventType.Information, "FormPlateNestingManager.ValidateResultFilePath");
+			Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, "FormPlateNestingManager.ValidateResultFilePath");
 			message = string.Empty;
 			List<string> pathErrorList = new List<string>();
 			if (pathList != null)
@@ -214,7 +216,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						continue;
 					}
 
-					Log.WriteLog(Enums.LogEventType.Information, $"{(char)160}File path validation successfully : {path}");
+					Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, $"{(char)160}File path validation successfully : {path}");
 				}
 			}
 			else
@@ -269,7 +271,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// <param name="e"></param>
 		private void btnResult_Click(object sender, EventArgs e)
 		{
-			Log.WriteLog(Enums.LogEventType.Information, "FormPlateNestingManager.btnResult_Click");
+			Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, "FormPlateNestingManager.btnResult_Click");
 
 			if (Form.tsBtnCancel.Enabled == true) { ForceUserToSave(); }
 
@@ -306,7 +308,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		private void btnRefresh_Click(object sender, EventArgs e)
 		{
-			Log.WriteLog(Enums.LogEventType.Information, "btnRefresh_Click");
+			Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, "btnRefresh_Click");
 
 			if (Form.tsBtnCancel.Enabled == true) { ForceUserToSave(); }
 
@@ -320,7 +322,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			PlateScrap_Table newPlateScrapTable = null;
 
-			Log.WriteLog(Enums.LogEventType.Information, "FormPlateNestingManager.btnStockEdit_Click");
+			Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, "FormPlateNestingManager.btnStockEdit_Click");
 
 			if (Form.tsBtnCancel.Enabled == true) { ForceUserToSave(); }
 			// The user may refuse to save; with edits still pending, the offcut editor is not
@@ -373,7 +375,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							}
 							catch (FileNotFoundException ex)
 							{
-								MessageBox.Show(Traduction.TradWord("Erreur inconnue"), Form.Titre, Enums.SP_Message_Image.Error, ex.Message);
+								MessageBox.Show(Traduction.TradWord("Erreur inconnue"), Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.Error, ex.Message);
 							}
 							catch (Exception ex)
 							{
@@ -386,7 +388,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					}
 					else
 					{
-						MessageBox.Show(Traduction.TradWord("Erreur inconnue"), Form.Titre, Enums.SP_Message_Image.Error, path);
+						MessageBox.Show(Traduction.TradWord("Erreur inconnue"), Form.Titre, ValvoNia.Base.Enums.SP_Message_Image.Error, path);
 						return;
 					}
 				}

@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		private void ApplyNestingResults(List<MaterialData> materials, bool fromAgiFiles, bool save)
 		{
 			List<PlateNesting> plateNestings = null;
-			abmw(materials);
+			ApplyNestings(materials);
 			bool datesChanged = false;
 			foreach (MaterialData material in materials)
 			{
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				{
 					// On V10, rows with a negative NST_ID are saved before denesting, so denesting
 					// does not run against rows that have not been saved yet.
-					if (ActcutManager.DetectedVersion == ActcutVersion.V10 && nestDorrevikTable.Any(item => item.NST_ID.ToInt32() < 0))
+					if (ActcutManager.DetectedVersion == ActcutVersion.V10000 && nestDorrevikTable.Any(item => item.NST_ID.ToInt32() < 0))
 					{
 						Action_Save();
 					}
@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		private void DeleteNestingFiles(List<MaterialData> materials)
 		{
-			if (ActcutManager.DetectedVersion == ActcutVersion.V10)
+			if (ActcutManager.DetectedVersion == ActcutVersion.V10000)
 			{
 				BackGroundWorkerForm backGroundWorkerForm = new BackGroundWorkerForm(false, false, false)
 				{
@@ -180,21 +180,21 @@ namespace Jalvavel.Forms.Plm.Nesting
 		protected override void HandleEvents()
 		{
 			base.HandleEvents();
-			base.Form.btnManageOffcuts.Click += abmi;
-			base.Form.btnToolPath.Click += ablk;
+			base.Form.btnManageOffcuts.Click += btnOffCutsManager_Click;
+			base.Form.btnToolPath.Click += btToolPath_Click;
 			base.Form.btnPalletization.Click += abll;
-			base.Form.btnPlateOffcutsManager.Click += abmj;
+			base.Form.btnPlateOffcutsManager.Click += btnFolderManaging_Click;
 			base.Form.btnUpdateReport.Click += ablp;
-			base.Form.btnPartDrafter.Click += ablg;
+			base.Form.btnPartDrafter.Click += OnOpenIniFile;
 			base.Form.btnDocViewerPrintAll.Click += abmf;
-			base.Form.btnRegenerateDpr.Click += ablu;
+			base.Form.btnRegenerateDpr.Click += DgvPartRowActionDrafterAddSelectedRowButton;
 			base.Form.btnStandardGaps.Click += abml;
 			base.Form.btnNestingDrafter.Click += ablo;
 			base.Form.btnDocViewer.Click += abme;
-			base.Form.btnOpenIniFolder.Click += ablv;
-			base.Form.bgwfLoad.RunWorkerCompleted += abpe;
-			base.Form.btnImportOffcuts.Click += abmh;
-			base.Form.btnOpenDprFolder.Click += ablw;
+			base.Form.btnOpenIniFolder.Click += DgvPartRowActionOpenTreatmentRowButton;
+			base.Form.bgwfLoad.RunWorkerCompleted += WorkQueue_RunWorkerCompleted;
+			base.Form.btnImportOffcuts.Click += tsBtnUseOffCut_Click;
+			base.Form.btnOpenDprFolder.Click += gDrdDetailEdit_Click;
 			base.Form.btnPathFinder.Click += abmc;
 		}
 
@@ -205,20 +205,20 @@ namespace Jalvavel.Forms.Plm.Nesting
 		protected override void UnhandleEvents()
 		{
 			base.UnhandleEvents();
-			base.Form.btnManageOffcuts.Click -= abmi;
+			base.Form.btnManageOffcuts.Click -= btnOffCutsManager_Click;
 			base.Form.btnDocViewer.Click -= abme;
 			base.Form.btnStandardGaps.Click -= abml;
-			base.Form.btnToolPath.Click -= ablk;
-			base.Form.btnRegenerateDpr.Click -= ablu;
+			base.Form.btnToolPath.Click -= btToolPath_Click;
+			base.Form.btnRegenerateDpr.Click -= DgvPartRowActionDrafterAddSelectedRowButton;
 			base.Form.btnNestingDrafter.Click -= ablo;
 			base.Form.btnUpdateReport.Click -= ablp;
-			base.Form.btnImportOffcuts.Click -= abmh;
-			base.Form.bgwfLoad.RunWorkerCompleted -= abpe;
+			base.Form.btnImportOffcuts.Click -= tsBtnUseOffCut_Click;
+			base.Form.bgwfLoad.RunWorkerCompleted -= WorkQueue_RunWorkerCompleted;
 			base.Form.btnPathFinder.Click -= abmc;
-			base.Form.btnPlateOffcutsManager.Click -= abmj;
+			base.Form.btnPlateOffcutsManager.Click -= btnFolderManaging_Click;
 			base.Form.btnPalletization.Click -= abll;
 			base.Form.btnDocViewerPrintAll.Click -= abmf;
-			base.Form.btnPartDrafter.Click -= ablg;
+			base.Form.btnPartDrafter.Click -= OnOpenIniFile;
 		}
 
 		protected override void Open(string Key)

@@ -23,6 +23,7 @@ using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Processes;
 using Jalvavel.Processes.Plm.Met;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
 
 namespace Jalvavel.Forms.Plm.Nesting {
 

@@ -4,45 +4,26 @@ using ElnoRa.Data;
 using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.ExcelHandling;
-using ValvoNia.Services.Cad.CadExchanger;
-using ValvoNia.Services.Cad.GraphicRenderer;
-using ValvoNia.Services.Cad.Renderer;
-using ValvoNia.Services.Cad.RenderWindow;
 using NormeLin;
 using NormeLin.Base.Lock;
-using NormeLin.Base.Partition;
-using NormeLin.CNC_Machine;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.PlateNesting;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.CncImport;
 using Jalvavel.Forms.Plm.Documentation;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Logic.Plm;
-using Jalvavel.Logic_Optimized;
-using Jalvavel.Logic_Optimized.Cnc.Managers;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.DataChecker.PlateNesting;
-using Jalvavel.Processes.Plm.Nest.ThermalCutShapes;
-using Jalvavel.Processes.Plm.PhoenixBridge;
 using Jalvavel.RabbitMQ;
-using Jalvavel.RabbitMQ.PhoenixAnswer;
-using Jalvavel.RabbitMQ.PhoenixMessage;
-using TeldaRia.Models.EventArgsClasses;
-using TeldaRia.Models.EventArgsClasses.Nesting;
-using TeldaRia.Models.RabbitMQ;
-using TeldaRia.Models.RabbitMQ.Nesting;
-using TeldaRia.Models.RabbitMQ.Nesting.Answers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using SP_DataGridViewColumn = ElnoRa.SP_DataGridViewColumn;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -62,12 +43,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 // One GUID ties the start and end log entries of a single run together.
                 var guid = Guid.NewGuid();
-                Log.WriteLog(LogEventType.Normal, $"Echéancier -> Tasks finales Debut -> {guid}");
-                // The reload only happens when abjx is set. It is cleared first, so a re-entrant
+                Log.WriteLog(LogEventType.Info, $"Echéancier -> Tasks finales Debut -> {guid}");
+                // The reload only happens when orderedTasks is set. It is cleared first, so a re-entrant
                 // call made during the reload skips a second reload.
-                if (abjx != null)
+                if (orderedTasks != null)
                 {
-                    abjx = null;
+                    orderedTasks = null;
                     ReloadAfterSave();
                     RefreshAfterSave();
                     if (selectedOptimizeCutting != null)
@@ -79,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             graphicViewport.RefreshViewport(false);
                     }
                 }
-                Log.WriteLog(LogEventType.Normal, $"Echéancier -> Tasks finales Fin -> {guid}");
+                Log.WriteLog(LogEventType.Info, $"Echéancier -> Tasks finales Fin -> {guid}");
             }
             catch (Exception e)
             {
@@ -113,9 +94,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 (selectedOptimizeCutting as OptimizeCuttingViewRow).PropertyChanged -= SelectedOptimizeCuttingPropertyChangedHandler;
             }
             base.BeforeClose();
-            // Every lock in abkl is released after the base close logic has run, whether or not
+            // Every lock in lockRequestList is released after the base close logic has run, whether or not
             // the job was changed.
-            foreach (var verrou in abkl)
+            foreach (var verrou in lockRequestList)
                 LockFonction.DelVerrou(verrou);
             base.Form.btnNester.SubItems.Clear();
             if (nestDorrevikTable != null)
@@ -163,9 +144,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         protected override void BeforeOpenAndNew()
         {
-            // When abjs is false, opening or creating is cancelled. The exception type follows the
+            // When isNesterActive is false, opening or creating is cancelled. The exception type follows the
             // mode, so that the right action is the one aborted.
-            if (!abjs)
+            if (!isNesterActive)
             {
                 if (!base.bEnCreation)
                     throw new CancelOpenException("");
@@ -203,30 +184,30 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Added before the base columns are built, so this warning column comes ahead of the
             // base columns in the grid.
-            abjz = SP_DataGridViewColumn.AddImageColumn("nesteurRiblonWarningPngInvalide", SP_ImageColumnType.WarningForm, true, Traduction.TradWord("Pourcentage riblon"));
-            dgvOptimizeCutting.Columns.Add(abjz);
+            _materialImageColumn = SP_DataGridViewColumn.AddImageColumn("nesteurRiblonWarningPngInvalide", SP_ImageColumnType.WarningForm, true, Traduction.TradWord("Pourcentage riblon"));
+            dgvOptimizeCutting.Columns.Add(_materialImageColumn);
             base.BuildColumndgvOptimizeCutting();
-            abka = SP_DataGridViewColumn.AddImageColumn("nesteurBarChuWarningPngInvalide", SP_ImageColumnType.Warning, true, Traduction.TradWord("Pourcentage chute"));
+            _materialImageColumn_2 = SP_DataGridViewColumn.AddImageColumn("nesteurBarChuWarningPngInvalide", SP_ImageColumnType.Warning, true, Traduction.TradWord("Pourcentage chute"));
             // Inserted at a fixed index, so this relies on the base grid's column order; it must
             // run after base.BuildColumndgvOptimizeCutting() has added its columns.
-            dgvOptimizeCutting.Columns.Insert(3, abka);
-            abkb = SP_DataGridViewColumn.AddTextBoxMesureColumn("BarChuPct", "", "BarChuPct");
+            dgvOptimizeCutting.Columns.Insert(3, _materialImageColumn_2);
+            _materialUsageAreaColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn("BarChuPct", "", "BarChuPct");
             // Each insert uses the Index of the base riblon column, so this column sits just
             // before it and every later insert at the same index pushes the earlier ones right:
             // the final order is BarChuPct, Riblon, FreePieceLength. This only holds while the
             // base column is still in the grid.
-            dgvOptimizeCutting.Columns.Insert(dgvOptimizeCuttingRiblonColumn.Index, abkb);
-            abkb.VideSiZero = true;
-            abkb.Unite = Param.Unite;
-            abkb.HeaderText = Traduction.TradWord("Pourcentage chute");
-            abkd = SP_DataGridViewColumn.AddTextBoxMesureColumn("Riblon", "");
-            dgvOptimizeCutting.Columns.Insert(dgvOptimizeCuttingRiblonColumn.Index, abkd);
-            abkd.HeaderText = Traduction.TradWord("Riblon") + " (mm)";
-            abkd.VideSiZero = true;
-            abkc = SP_DataGridViewColumn.AddTextBoxMesureColumn("FreePieceLength", "");
-            dgvOptimizeCutting.Columns.Insert(dgvOptimizeCuttingRiblonColumn.Index, abkc);
-            abkc.HeaderText = Traduction.TradWord("Longueur pièces libres") + " (mm)";
-            abkc.VideSiZero = true;
+            dgvOptimizeCutting.Columns.Insert(dgvOptimizeCuttingRiblonColumn.Index, _materialUsageAreaColumn);
+            _materialUsageAreaColumn.VideSiZero = true;
+            _materialUsageAreaColumn.Unite = Param.Unite;
+            _materialUsageAreaColumn.HeaderText = Traduction.TradWord("Pourcentage chute");
+            _materialWithColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn("Riblon", "");
+            dgvOptimizeCutting.Columns.Insert(dgvOptimizeCuttingRiblonColumn.Index, _materialWithColumn);
+            _materialWithColumn.HeaderText = Traduction.TradWord("Riblon") + " (mm)";
+            _materialWithColumn.VideSiZero = true;
+            _materialLenghtColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn("FreePieceLength", "");
+            dgvOptimizeCutting.Columns.Insert(dgvOptimizeCuttingRiblonColumn.Index, _materialLenghtColumn);
+            _materialLenghtColumn.HeaderText = Traduction.TradWord("Longueur pièces libres") + " (mm)";
+            _materialLenghtColumn.VideSiZero = true;
             // The base percentage and riblon columns are removed only after they have served as
             // insertion anchors; removing them earlier would break the Index lookups above.
             dgvOptimizeCutting.Columns.Remove(dgvOptimizeCuttingBarChuColumn);
@@ -235,9 +216,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             dgvOptimizeCutting.Columns.Remove(dgvOptimizeCuttingBarRibPercentageColumn);
             // The riblon percentage is shown as plain text rather than a measure column and is
             // appended at the very end of the grid.
-            abjy = SP_DataGridViewColumn.AddTextBoxColumn("RibPct", "", true);
-            abjy.HeaderText = Traduction.TradWord("Pourcentage riblon");
-            dgvOptimizeCutting.Columns.Add(abjy);
+            _nestedPlateImageColumn = SP_DataGridViewColumn.AddTextBoxColumn("RibPct", "", true);
+            _nestedPlateImageColumn.HeaderText = Traduction.TradWord("Pourcentage riblon");
+            dgvOptimizeCutting.Columns.Add(_nestedPlateImageColumn);
         }
 
         protected override void DgvPartAddColumn(DataGridViewColumn dataGridViewColumn)

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {

@@ -16,7 +16,6 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Base.Tools;
 using NormeLin;
 using NormeLin.Base;
-using NormeLin.Plm.Bom;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.OptimizeCuttingView;
@@ -24,22 +23,13 @@ using NormeLin.Plm.PlateNesting;
 using Jalvavel.Forms.Data;
 using Jalvavel.Hmi;
 using Jalvavel.Logic;
-using Jalvavel.Logic.Services.Interfaces;
 using ElnoRa;
 using ElnoRa.Graphics;
-using NormeLin.Plm.AssemblyItem;
 using Jalvavel.Processes;
-using Jalvavel.Processes.Plm.Base.Helpers;
 using Jalvavel.Processes.Plm.Met;
-using Jalvavel.Forms.Plm.Base;
-using Jalvavel.Forms.Plm.Data;
-using Jalvavel.Forms.Plm.Nesting.Helpers;
-using Jalvavel.Forms.Plm.Helpers;
-using Jalvavel.Forms.Tools;
 using Jalvavel.Processes.Plm;
-using PlateNestingRow = NormeLin.Plm.PlateNesting.PlateNesting_Row;
 using OptimizeCutting = NormeLin.Plm.OptimizeCuttingView.OptimizeCutting;
-using OptimizeCuttingView = NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingView;
+using Math = System.Math;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -47,14 +37,14 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         private List<string> UpdateWsAgi(int plateNestinGateId, string plateNestingIndex, int newWsId, string newWsName, Dictionary<string, string> updatedPlateNames, bool interactive = true, List<MaterialData> agiMaterials = null, int nextMaterialCodId = -1)
         {
-            if (Plate == null)
+            if (agiFiManager == null)
                 return null;
 
             // Test validity.
             //--------------
 
             // Must test that the custom command(s) destination worksations actually contain parts matching the palte nesting worksation.
-            // E.g. A custom command for a plate cutting worsation will not be able to cut steel profiles.
+            // E.g. A custom command for a plate cutting worsation will not be AddToWaitingQueue to cut steel profiles.
             // Resulting files would be nonsense.
 
             List<string> missingCommand = null;
@@ -62,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // check, BAR_STAGE reset, file move and cleanup are then skipped.
             if (nextMaterialCodId == -1)
             {
-                missingCommand = Plate.CheckWsConfig(plateNestinGateId, plateNestingIndex, newWsId, newWsName);
+                missingCommand = agiFiManager.CheckWsConfig(plateNestinGateId, plateNestingIndex, newWsId, newWsName);
                 if (interactive)
                 {
                     // Cancel returns the list of missing settings before anything is changed. OK
@@ -85,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 agiMaterials = GetAgiMaterials();
                 // Sync statuses are cleared so only materials found locked in this run end up
                 // Modified.
-                agiMaterials.ForEach(m => m.AgiSyncFileStatus = AgiFileStatus.None);
+                agiMaterials.ForEach(m => m.AgiSyncFileStatus = AgiFileStatus.Undefined);
             }
 
             var agiMaterialsSaved = new List<string>();
@@ -122,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             MaterialName = ownMaterial.MaterialName,
                             Index = ownMaterial.Index,
                             NestingNumber = ownMaterial.NestingNumber,
-                            AgiSyncFileStatus = AgiFileStatus.None, // Key element of the solution.
+                            AgiSyncFileStatus = AgiFileStatus.Undefined, // Key element of the solution.
                             ProfileName = ownMaterial.ProfileName,
                             ProfileCategory = ownMaterial.ProfileCategory
                         };
@@ -188,7 +178,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 if (modifiedMat != default(MaterialData))
                                 {
                                     /// Check if exist
-                                    if (Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.v2018)
+                                    if (Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.Act2018)
                                     {
                                         var agiProxy = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance());
                                         if (agiProxy != null)
@@ -242,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     });
                 }
                 // Delete all the material that are no longer in use.
-                if (ActcutManager.DetectedVersion != ActcutVersion.v2018)
+                if (ActcutManager.DetectedVersion != ActcutVersion.Act2018)
                 {
                     // Cleanup runs only for versions other than 2018 and only when at least one
                     // name was collected. It is limited to the MEF_ID of the current nesting row.
@@ -262,7 +252,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 /// For bom cut item we must ensure every bomcut item is associed with each nestdet from the append list
                 ApplyPlateNestingWorkstationEdition(nestDetRowToUpdate.Select(nd => nd.NED_ID.ToInt32(default(int))).ToArray(), newWsId, null);
-                if (Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.v2018)
+                if (Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.Act2018)
                 {
                     RefreshPlateNestingMaterial(false);
                 }
@@ -287,7 +277,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // Files are regenerated under their existing names, so the renamed and
                         // moved materials keep their references.
-                        ExecutePlateNestingRows(nestDetResults, FileCreationMode.KeepName, false, false, true);
+                        ExecutePlateNestingRows(nestDetResults, FileCreationMode.Keep, false, false, true);
                     }
                     else
                     {
@@ -297,11 +287,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             #endregion  
 
-            if (Plate != null && agiMaterialsSaved.Count > 0)
+            if (agiFiManager != null && agiMaterialsSaved.Count > 0)
             {
                 if (!exclusiveAgiFileLocked)
                 {
-                    var isActcut2018 = Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.v2018;
+                    var isActcut2018 = Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.Act2018;
                     var currentAgiMaterials = GetAgiMaterials();
                     foreach (var mdSrc in materialsToMove)
                     {
@@ -337,9 +327,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                             MoveIndex(currentAgiMaterials, mdSrc.Index, mdDest.Index);
                             // The handler is attached only around ChangeWsAgi, so plate errors are
                             // collected into plateErrorMessage and shown once at the end.
-                            this.Plate.Error += OnPlateError;
-                            this.Plate.ChangeWsAgi(new List<MaterialData> { mdDest }, isActcut2018);
-                            this.Plate.Error -= OnPlateError;
+                            this.agiFiManager.Error += OnPlateError;
+                            this.agiFiManager.ChangeWsAgi(new List<MaterialData> { mdDest }, isActcut2018);
+                            this.agiFiManager.Error -= OnPlateError;
 
                             // We must find the nestbar to update the material
                             if (nextMaterialCodId == -1)
@@ -395,7 +385,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // the source files are merged into a material already on the new
                         // workstation, and the plate nestings are renamed under the destination
                         // prefix.
-                        this.Plate.MergeAgiFiles(mdRenamed, mdDest, mdRenamed.NedIds);
+                        this.agiFiManager.MergeAgiFiles(mdRenamed, mdDest, mdRenamed.NedIds);
                         int plateNestingNumber = (mdDest.PlateNestings?.Max(p => p.NestingNumber) ?? 0);
                         // The next free nesting number is one past the larger of the count of
                         // existing nestings and the highest number plus one, then one more. E.g. 4
@@ -444,7 +434,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 plateNestingNumber++;
                             }
                         }      
-                        if(Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.v2018)
+                        if(Enum.IsDefined(typeof(ActcutVersion), ActcutManager.DetectedVersion) && ActcutManager.DetectedVersion == ActcutVersion.Act2018)
                         {
                             var agiProxy = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance());
                             if (agiProxy != null&&md.Count>0)

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Jalvavel.Solrozo.Base.Helpers;
-using Jalvavel.Solrozo.Base.Manager;
 using Jalvavel.Solrozo.Base.Model;
 using ElnoRa;
 using ElnoRa.Graphics;
@@ -11,7 +10,6 @@ using ElnoRa.Graphics.Preview;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin;
-using NormeLin.Plm.Nestbar;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.WsHoleParamset;
 
@@ -130,20 +128,20 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // The Nester manager is added before viewports that reference it, and the Part
                     // manager before the side and iso part views.
-                    preview.AddManager(ManagerType.Nester);                              // ManagerNester
+                    preview.AddManager(ManagerType.PlateNestingPreview);                              // ManagerNester
 
-                    preview.CreateViewports(ViewportType.DefaultNester, ManagerType.Base, "");
+                    preview.CreateViewports(ViewportType.CAM2D, ManagerType.Base, "");
                     // The top view uses the 2D viewport when the Eyeshot 2D preview parameter is
                     // set.
                     if (!Param.PreviewEyeshot2D)
                         preview.CreateViewports(ViewportType.DefaultTop, ManagerType.Base, "");
                     else
-                        preview.CreateViewports(ViewportType.DefaultTop2D, ManagerType.Base, "");
+                        preview.CreateViewports(ViewportType.Solid2D, ManagerType.Base, "");
                     preview.CreateViewports(ViewportType.DefaultNester_Special, ManagerType.Dxfs, "");
-                    preview.CreateViewports(ViewportType.DefaultIso, ManagerType.Nester, "");
+                    preview.CreateViewports(ViewportType.Isometric, ManagerType.PlateNestingPreview, "");
                     preview.AddManager(ManagerType.Part);
-                    preview.CreateViewports(ViewportType.DefaultSide, ManagerType.Part, "");
-                    preview.CreateViewports(ViewportType.DefaultIso, ManagerType.Part, "");
+                    preview.CreateViewports(ViewportType.Right, ManagerType.Part, "");
+                    preview.CreateViewports(ViewportType.Isometric, ManagerType.Part, "");
                 }
             }
             return preview;
@@ -160,9 +158,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // gestion boutons explosion/fraisage pour les formes externes
                 treeViewStock.DrafterButtonClick += TreeViewStockControl_DrafterButtonClick;
-                treeViewStock.ExplodeButtonClick += TreeViewStockControl_ExplodeButtonClick;
-                treeViewStock.ExplodeButtonEnabledValueRequired += TreeViewStockControl_ExplodeButtonEnabledValueRequired;
-                treeViewStock.RotationChute90Click += TreeViewStockControl_RotationChute90Click;
+                treeViewStock.ExplodeButtonClick += ListTreatmentEvent;
+                treeViewStock.ExplodeButtonEnabledValueRequired += NestStockEvent;
+                treeViewStock.RotationChute90Click += RotateStockEvent;
 
               
                 treeViewStock.TvStockMultiSelect = true;
@@ -175,9 +173,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Events
                 treeViewStock.DrafterButtonClick -= TreeViewStockControl_DrafterButtonClick;
-                treeViewStock.ExplodeButtonClick -= TreeViewStockControl_ExplodeButtonClick;
-                treeViewStock.ExplodeButtonEnabledValueRequired -= TreeViewStockControl_ExplodeButtonEnabledValueRequired;
-                treeViewStock.RotationChute90Click -= TreeViewStockControl_RotationChute90Click;
+                treeViewStock.ExplodeButtonClick -= ListTreatmentEvent;
+                treeViewStock.ExplodeButtonEnabledValueRequired -= NestStockEvent;
+                treeViewStock.RotationChute90Click -= RotateStockEvent;
             }
             base.DisposeTreeViewStockControl();
         }
@@ -246,9 +244,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
 
                 // on recharge les données pour le tableau des percages
-                var oldFilterHolePara = pWsHoleParamset_Table.Filter;
-                pWsHoleParamset_Table = WsHoleParamset_Factory.GetByCpyId(CurrentCompany.ID);
-                pWsHoleParamset_Table.Filter = oldFilterHolePara;
+                var oldFilterHolePara = _wshpTable.Filter;
+                _wshpTable = WsHoleParamset_Factory.GetByCpyId(CurrentCompany.ID);
+                _wshpTable.Filter = oldFilterHolePara;
 
             }
 

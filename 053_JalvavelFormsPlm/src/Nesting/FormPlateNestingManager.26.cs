@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 });
                 // The production list column is added only when the detected Actcut version is
                 // VPPS.
-                if (Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion == Jalvavel.Solrozo.Base.Model.ActcutVersion.VPPS)
+                if (Jalvavel.Solrozo.Base.Helpers.ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.VPPS)
                 {
                     treeViewProductionItem.Columns.Add(new ColumnHeader()
                     {
@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // Failures while activating the preview or starting the thread are
                         // swallowed; the preview then keeps whatever it showed before.
-                        preview.Activate(ManagerType.Nesting, true);
+                        preview.Activate(ManagerType.PlateNestingPreview, true);
                         getPreviewThread.Start(selectedOptimizeCutting);
                     }
                     catch { }

@@ -15,25 +15,19 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
-using ValvoNia.UI.Class;
 using NormeLin.Base;
-using NormeLin.Classes;
-using NormeLin.Plm.Datadef;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.Nestdet_Defect;
-using NormeLin.Plm.Nestdet_Part_Dispatch;
 using NormeLin.Plm.Nestdet_Ws_Tool;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.Plate_Offcut;
-using NormeLin.Plm.Product;
-using NormeLin.Plm.Stock;
 using Jalvavel.Forms.Plm.Ship;
 using Jalvavel.Graphics;
-using Jalvavel.Logic.Plm.Met;
 using Jalvavel.Processes.Plm.Met;
 using NormeLin.Plm.OptimizeCuttingView;
 using ValvoNia.Single;
 using ElnoRa.Data;
+using Variables = ValvoNia.Base.Variables;
+using Log = ValvoNia.UI.Log;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -75,7 +69,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 Thread setRemainThread = new Thread((ThreadSetNeststkRemainPreviewGraphics));
                                 // The preview is switched to the indications manager before the
                                 // thread starts, so the graphics arrive in an active preview.
-                                preview.Activate(ManagerType.Indications, true);
+                                preview.Activate(ManagerType.Anotation, true);
                                 setRemainThread.Start(selectedNeststkRow);
                                 return;
                             }
@@ -173,7 +167,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
         private void RestoreBackupFiles()
         {
-            abju.RestoreAllBackupFiles();
+            agiFiManager.RestoreAllBackupFiles();
         }
 
         private void RunPlateNestingCleaner(object obj)
@@ -244,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void OnWorkerTasksCompleted(Task[] obj)
         {
             // The reference is cleared first, so later checks see that no worker set is running.
-            abjw = null;
+            waitingQueue = null;
 
             // When work is still pending, only the action bar is reset and the background task is
             // not started again.
@@ -275,9 +269,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 bsPart.ResumeBinding();
 
-                if (abkk >= 0)
+                if (nesId_Select_GridView >= 0)
                 {
-                    bsPart.Position = abkk;
+                    bsPart.Position = nesId_Select_GridView;
                 }
             }
         }

@@ -14,7 +14,6 @@ using ElnoRa.Graphics;
 using ValvoNia;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Events;
 using ValvoNia.Base.Extensions;
 using ValvoNia.UI.Cad;
 using NormeLin;
@@ -22,7 +21,6 @@ using NormeLin.Base.Profile;
 using NormeLin.Plm;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestBar_Tool;
-using NormeLin.Plm.NestBarView;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nestdet_Ws_Tool;
 using NormeLin.Plm.Neststk;
@@ -32,17 +30,12 @@ using NormeLin.Plm.Plate_Offcut;
 using NormeLin.Plm.PlateNesting;
 using NormeLin.Plm.StockView;
 using NormeLin.Plm.WsPlateGap;
-using Jalvavel.Forms.Data.Plm.Report;
 using Jalvavel.Forms.Plm.Plan;
-using Jalvavel.Forms.Report;
 using ZalneBex.Enums;
 using Jalvavel.Processes.Plm;
-using Jalvavel.Processes.Plm.PlateNesting;
-using Jalvavel.Processes.Plm.PlateNesting.CuttingOptimize;
-using Jalvavel.Processes.Plm.Reports;
-using Sp.Rabbitmq.Message;
 using TeldaRia;
 using Timer = System.Windows.Forms.Timer;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -561,7 +554,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             model2optimize.Facility.ToEnumType<CutMachineFacility>());
                     break;
             }
-            Logging.Engine(LogEventType.Vendor, "Schematic.exe " + "\"" + filePath + "\"");
+            Logging.Engine(LogEventType.Launch, "Schematic.exe " + "\"" + filePath + "\"");
             var currentRow = BaseApp.InputQueryWindow(
                 "--Schematic.exe " + "\"" + filePath + "\"" + "--Documentazione comando da questo esempio--");
             // Always returns false, whatever the query window returned.

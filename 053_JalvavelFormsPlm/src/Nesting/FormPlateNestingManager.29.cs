@@ -531,9 +531,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             /// </summary>
             internal List<PlateNesting> RunNesting()
             {
-                owner.abpp(bradavanMaterialData);
-                owner.abnk(bradavanMaterialData, null, true, frmPlateParameterMgr.PlateParameters);
-                return owner.abnq(bradavanMaterialData, frmPlateParameterMgr.PlateParameters.AuthorizedTime, frmPlateParameterMgr.PlateParameters.DoPathFinder);
+                owner.DeleteNestingFiles(bradavanMaterialData);
+                owner.RunAgiGeneration(bradavanMaterialData, null, true, frmPlateParameterMgr.PlateParameters);
+                return owner.RunAutoPlateNesting(bradavanMaterialData, frmPlateParameterMgr.PlateParameters.AuthorizedTime, frmPlateParameterMgr.PlateParameters.DoPathFinder);
             }
         }
 

@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         private void RotateStockEvent(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.ButtonAction, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
+            Log.WriteLog(LogEventType.ActionUser, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
 
             // Pending edits must be saved first; if the user keeps them unsaved, Cancel stays
             // enabled and the check below skips the whole action.
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void ListTreatmentEvent(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.ButtonAction, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
+            Log.WriteLog(LogEventType.ActionUser, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
 
             if (this.Form.tsBtnCancel.Enabled)
             {
@@ -343,7 +343,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DgvPartRowActionDrafterAddSelectedRowButton(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.ButtonAction, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
+            Log.WriteLog(LogEventType.ActionUser, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
 
             var nestingsList = new List<string>();
 
@@ -359,9 +359,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // Web service parameters left from an earlier request are cleared before the selected
             // parts are sent to the drafting tool.
-            this.abjt.ClearWsParam();
+            this.drafterPartCreator.ClearWsParam();
 
-            this.AskActcutService(nestingsList.ToArray(), FileCreationMode.Default, true, true, false);
+            this.AskActcutService(nestingsList.ToArray(), FileCreationMode.Normal, true, true, false);
 
             // Part tools are reloaded so the grid reflects the files just created.
             this.LoadPartTools();
@@ -369,7 +369,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DgvPartRowActionOpenTreatmentRowButton(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.ButtonAction, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
+            Log.WriteLog(LogEventType.ActionUser, ThisMethODNAME.ToCurrentMethodName(), string.Empty, string.Empty);
 
             // Opening a folder needs exactly one selected row with a bound item.
             if (this.dgvPart.SelectedRow.Count == 1 && this.dgvPart.SelectedRow[0].DataBoundItem != null)
@@ -380,11 +380,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     try
                     {
-                        Log.WriteLog(LogEventType.ButtonAction, ThisMethODNAME._09768257(21376), string.Empty, string.Empty);
+                        Log.WriteLog(LogEventType.ActionUser, ThisMethODNAME._09768257(21376), string.Empty, string.Empty);
 
                         // The folder of the part's ini file is opened; the path is quoted so
                         // folders containing spaces open as one argument.
-                        Process.Start(Path.GetDirectoryName(this.abjt.GetIniFilePath(nestDetRow)).DoubleQuotes());
+                        Process.Start(Path.GetDirectoryName(this.drafterPartCreator.GetIniFilePath(nestDetRow)).DoubleQuotes());
                     }
                     catch (Exception exc)
                     {
@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void gDrdDetailEdit_Click(object sender, EventArgs e)
         {
-            Log.WriteLog(LogEventType.ButtonAction, ThisMethODNAME._09768257(21700), string.Empty, string.Empty);
+            Log.WriteLog(LogEventType.ActionUser, ThisMethODNAME._09768257(21700), string.Empty, string.Empty);
 
             if (this.dgvPart.SelectedRow.Count == 1 && this.dgvPart.SelectedRow[0].DataBoundItem != null)
             {
@@ -406,11 +406,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     try
                     {
-                        Log.WriteLog(LogEventType.ButtonAction, ThisMethODNAME._09768257(21725), string.Empty, string.Empty);
+                        Log.WriteLog(LogEventType.ActionUser, ThisMethODNAME._09768257(21725), string.Empty, string.Empty);
 
                         // Same as the ini folder action, but for the folder holding the part's
                         // drafter file.
-                        Process.Start(Path.GetDirectoryName(this.abjt.GetDprFilePath(nestDetRow)).DoubleQuotes());
+                        Process.Start(Path.GetDirectoryName(this.drafterPartCreator.GetDprFilePath(nestDetRow)).DoubleQuotes());
                     }
                     catch (Exception exc)
                     {

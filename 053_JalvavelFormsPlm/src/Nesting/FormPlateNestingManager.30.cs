@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                             // negative on a late pass.
                             int waitTime = Math.Max(0, 30000 - (int)watcher.ElapsedMilliseconds);
                             ValvoNia.Base.Log.WriteLog(
-                                ValvoNia.Base.Enums.LogEventType.Diagnosis,
+                                ValvoNia.Base.Enums.LogEventType.Debug,
                                 string.Format("Space for the checking of workbench status[{0}ms] reged", waitTime),
                                 "",
                                 ""

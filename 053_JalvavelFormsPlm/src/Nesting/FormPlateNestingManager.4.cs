@@ -19,7 +19,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 	using Jalvavel.Solrozo.Base.Helpers;
 	using Jalvavel.Solrozo.Base.Interfaces;
 	using Jalvavel.Solrozo.Base.Model;
-	using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+	using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+	using PlateNestingHelper = NormeLin.Plm.PlateNesting.PlateNestingHelper;
 
 	public partial class FormPlateNestingManager : FormNestingManager<Jalvavel.Forms.Plm.Nesting.FormPlateNesting>
 	{
@@ -45,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 					// With Actcut 10, bars still in the Defined stage are also treated as already
 					// placed, so their offcuts are kept.
-					if ( ActcutManager.DetectedVersion == ActcutVersion.ACTCUT10 )
+					if ( ActcutManager.DetectedVersion == ActcutVersion.V10000 )
 					{
 						nestedBarIds.AddRange(	(
 									from	br	in	dtBarToNest
@@ -254,7 +255,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					// Maps existing offcuts so that UpdateAgi can carry them into the new offcuts.
 					existingOffcut = GetExistingOffcuts( optCuttings, materialData );
 
-					processIsActcut10 = ActcutManager.DetectedVersion == ActcutVersion.ACTCUT10;
+					processIsActcut10 = ActcutManager.DetectedVersion == ActcutVersion.V10000;
 
 					// Update Agi after computing
 					agiUpdater.UpdateAgi(	materialData

@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 try
                 {
-                    List<MaterialData> materialData = GetMaterialDataByMaterialNesting();
+                    List<MaterialData> materialData = GetMaterialData();
 
                     MaterialData md = materialData.Find(x => x.MaterialCodeId == (int)this.selectedOptimizeCutting.TMAT_ID);
 
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // movements are built, so those steps see the new plate.
                         AddOrEditPlate(md, nestBars);
 
-                        if (ActcutManager.DetectedVersion == ActcutManager.Version.v1000)
+                        if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                         {
                             Application.UseWaitCursor = true;
                         }
@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 this.selectedOptimizeCutting != null)
             {
                 // Retriveve MaterialData from NestBarTable
-                List<MaterialData> mda = GetMaterialDataByMaterialNesting();
+                List<MaterialData> mda = GetMaterialData();
 
                 // Retrieve MaterialData corresponding to selected Optimize cutting
                 List<MaterialData> mdToAddPreNesting = new List<MaterialData>();
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // With the v1000 detection, each material is refreshed right after its stock
                     // update. Other versions skip this and open a single document viewer for all
                     // materials below.
-                    if (ActcutManager.DetectedVersion == ActcutManager.Version.v1000)
+                    if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                     {
                         UpdateMaterialNestingAfterOptimizeCutting(md, false);
                     }
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // The document viewer receives the whole list at once, so it runs only once per
                 // click.
-                if (ActcutManager.DetectedVersion != ActcutManager.Version.v1000)
+                if (ActcutManager.DetectedVersion != ActcutVersion.v1000)
                 {
                     // Document viewer
                     DocViewerArgs docViewerArgs = new DocViewerArgs(mdToAddPreNesting, true);
@@ -172,12 +172,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (!Form.tsBtnCancel.Enabled)
             {
-                if (ActcutManager.DetectedVersion == ActcutManager.Version.v1000)
+                if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                 {
                     Application.UseWaitCursor = true;
                 }
 
-                List<MaterialData> materialData = GetMaterialDataByMaterialNesting();
+                List<MaterialData> materialData = GetMaterialData();
                 List<MaterialData> materialDataToPlate = new List<MaterialData>();
 
                 // Materials are ordered by Index and one entry is kept per distinct Index.
@@ -229,14 +229,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                     agiManager.UpdateAgi(md, stockTypeParam, false, false, rStockTemp, true, null,
                         bradavanMoveOutCausePPDict);
 
-                    if (ActcutManager.DetectedVersion == ActcutManager.Version.v1000)
+                    if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
                     {
                         // For a new plate, true is passed, while the edit path passes false.
                         UpdateMaterialNestingAfterOptimizeCutting(md, true);
                     }
                 }
 
-                if (ActcutManager.DetectedVersion != ActcutManager.Version.v1000)
+                if (ActcutManager.DetectedVersion != ActcutVersion.v1000)
                 {
                     // Document viewer
                     DocViewerArgs docViewerArgs = new DocViewerArgs(materialDataToPlate, true);
@@ -263,11 +263,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 FocusStockTab();
 
-                List<MaterialData> materialListMd = GetMaterialDataByMaterialNesting();
+                List<MaterialData> materialListMd = GetMaterialData();
 
                 // Walk backwards so that RemoveAt does not shift the entries still to be visited.
                 // Each material whose lock is held stays in the import list and its lock is kept
-                // in abkl. Any material whose lock cannot be obtained is dropped, so the importer
+                // in lockRequestList. Any material whose lock cannot be obtained is dropped, so the importer
                 // only sees locked materials.
                 for (int index = materialListMd.Count - 1; index >= 0; index--)
                 {
@@ -276,9 +276,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     Lock verr = null;
                     // Only a Possede result counts as holding the lock. Any other result removes
                     // the material from this import.
-                    if (LockFonction.AddVerrou(LockType.Production, Form.Name, "Plateaux2" + ((char)91).ToString() + "Edit" + ((char)93).ToString(), lockKey, false, ref verr) == ValvoNia.Base.Enums.Verrou.Possede)
+                    if (LockFonction.AddVerrou(LockType.Production, Form.Name, "Plateaux2" + ((char)91).ToString() + "Edit" + ((char)93).ToString(), lockKey, false, ref verr) == ValvoNia.Base.Enums.Verrou.LockOk)
                     {
-                        abkl.Add(verr);
+                        lockRequestList.Add(verr);
                     }
                     else
                     {
@@ -344,12 +344,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                     nestingRow.NES_BON.ToInt32(), GetCurrentStoredUM(false), false
                 };
 
-                abks = SendRibbonDroitManager(ribbonManager);
+                _managedForm = SendRibbonDroitManager(ribbonManager);
 
                 // The disposing handler is hooked only when the manager form was actually opened.
-                if (abks != null)
+                if (_managedForm != null)
                 {
-                    abks.SpDisposing += FPlateOffcutsManager_SpDisposing;
+                    _managedForm.SpDisposing += FPlateOffcutsManager_SpDisposing;
                 }
             }
         }
@@ -365,11 +365,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             // This check uses the Save button, whereas the other handlers check Cancel.
             if (!Form.tsBtnSave.Enabled)
             {
-                abks = SendRibbonDroitManager(abku);
+                _managedForm = SendRibbonDroitManager(_funcPlateOffcut);
 
-                if (abks != null)
+                if (_managedForm != null)
                 {
-                    abks.SpDisposing += FPlateOffcutsManager_SpDisposing;
+                    _managedForm.SpDisposing += FPlateOffcutsManager_SpDisposing;
                 }
             }
         }

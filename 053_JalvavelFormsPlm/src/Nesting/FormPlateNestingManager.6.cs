@@ -5,7 +5,6 @@ namespace Jalvavel.Forms.Plm.Nesting
     using ValvoNia.Base;
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
-    using ValvoNia.Base.Interfaces;
     using ValvoNia.Base.Module;
     using ValvoNia.UI.Cad;
     using NormeLin;
@@ -41,7 +40,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             int i;
             // The reload runs only when the closing space was the offcuts manager, because only it
             // can change which offcuts are available.
-            if (this.abks is FormPlateOffcutsManager)
+            if (this._managedForm is FormPlateOffcutsManager)
             {
                 i = 0;
             }
@@ -114,8 +113,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // Unsubscribe and clear the reference so a later offcut space can be attached without
             // this handler firing twice.
-            this.abks.SpDisposing -= this.OnFormPlateLeftoverSpaceDisposing;
-            this.abks = null;
+            this._managedForm.SpDisposing -= this.OnFormPlateLeftoverSpaceDisposing;
+            this._managedForm = null;
         }
 
         /// <summary>
@@ -210,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     uids.Add(r.ToSpRow<Nestdet_Row>().GetId());
                 }
 
-                this.able(new TaskFactory().StartNew(() => new NestdetAgiFileHandler().Create(uids, this)));
+                this.AddToWaitingQueue(new TaskFactory().StartNew(() => new NestdetAgiFileHandler().Create(uids, this)));
             }
 
             var nestBarRows = this.nestBarTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Added);
@@ -236,12 +235,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 if (pkgUids.Count > 0)
                 {
-                    this.able(new Task(() => new NestBarPkgFileHandler().CreateExport(pkgUids, this.nestingRow.NES_CODENEST.ToInt32(0))));
+                    this.AddToWaitingQueue(new Task(() => new NestBarPkgFileHandler().CreateExport(pkgUids, this.nestingRow.NES_CODENEST.ToInt32(0))));
                 }
             }
-            else if (this.abju != null)
+            else if (this.agiFiManager != null)
             {
-                this.able(new Task(this.abpz));
+                this.AddToWaitingQueue(new Task(this.abpz));
             }
         }
 
@@ -262,9 +261,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                     uids.Add(Convert.ToString(r["NED_GUID", DataRowVersion.Original]));
                 }
 
-                if (this.abjt == null)
+                if (this.drafterPartCreator == null)
                 {
-                    this.abjt = this.abnj(false);
+                    this.drafterPartCreator = this.Drafter(false);
                 }
 
                 NormeLin.Plm.Nestdet.Nestdet_Table nestDetTable = this.nestdetTable;
@@ -278,12 +277,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                 }
 
-                this.abld(new Task(() => new NestdetAgiFileHandler().Delete(uids, this)));
+                this.EnqueueTask(new Task(() => new NestdetAgiFileHandler().Delete(uids, this)));
             }
             else if (this.nestingRow.NES_ID.ToInt32(0) == 0)
             {
                 var uids = this.nestdetTable.Select(n => n.GetId());
-                this.abld(new Task(() => new NestdetAgiFileHandler().Delete(uids, this)));
+                this.EnqueueTask(new Task(() => new NestdetAgiFileHandler().Delete(uids, this)));
             }
 
             if (this.bradavanBarGuidsRemoved.Count > 0)
@@ -303,12 +302,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // A copy of the removed GUIDs is given to the task, so later changes to
                 // bradavanBarGuidsRemoved do not reach it.
-                this.abld(new Task(this.abqa, new List<string>(this.bradavanBarGuidsRemoved)));
+                this.EnqueueTask(new Task(this.abqa, new List<string>(this.bradavanBarGuidsRemoved)));
             }
 
             if (this.bEnCreation)
             {
-                this.abld(new Task(this.abqb));
+                this.EnqueueTask(new Task(this.abqb));
             }
         }
 

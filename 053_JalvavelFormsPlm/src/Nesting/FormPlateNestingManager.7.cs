@@ -7,44 +7,19 @@ namespace Jalvavel.Forms.Plm.Nesting
     using ValvoNia.Base.Enums;
     using ValvoNia.Base.Extensions;
     using ValvoNia.Cad;
-    using ValvoNia.Global;
-    using ValvoNia.Schedule;
-    using ValvoNia.UI.Agi;
     using ValvoNia.UI.Cad;
-    using ValvoNia.UI.Controls;
-    using ValvoNia.UI.Controls.Other;
-    using ValvoNia.UI.Edit;
     using ValvoNia.UI.Enums;
-    using ValvoNia.Validation;
     using NormeLin.Plm;
-    using NormeLin.Plm.Input.Filtro;
-    using NormeLin.Plm.InterfacePLP.AP.t023.m032;
     using NormeLin.Plm.NestBar;
     using NormeLin.Plm.Neststk;
     using NormeLin.Plm.Plate_Offcut;
     using NormeLin.Plm.PlateNesting;
-    using NormeLin.Plm.PlateNesting.DataTransfer;
-    using NormeLin.Plm.PlnOf;
-    using NormeLin.Plm.QtyPkg;
     using NormeLin.Plm.WsPlateGap;
-    using Jalvavel.Drw.Producibility;
     using Jalvavel.Edition;
-    using Jalvavel.Events.Plm;
     using Jalvavel.Forms.Plm;
     using Jalvavel.Forms.Plm.Plan;
-    using Jalvavel.Forms.Plm.UI;
-    using Jalvavel.HandleErrors;
-    using Jalvavel.Input;
-    using Jalvavel.Logic.Invoker;
     using ZalneBex.Enums;
-    using Jalvavel.Plugins;
-    using Jalvavel.Plugins.Plm;
     using Jalvavel.Processes.Plm.Met;
-    using Jalvavel.Processes.Plm.Plan;
-    using Jalvavel.Shared.Models;
-    using Jalvavel.UI.WebView2.Plm;
-    using Jalvavel.UI.WebView2.Plm.Nesting;
-    using Jalvavel.Utility.Plm.IFP;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -260,14 +235,14 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Each pending unit is committed only if it was created, so calling this with neither
             // one present does nothing.
-            if (this.abjt != null)
+            if (this.drafterPartCreator != null)
             {
-                this.abjt.Commit();
+                this.drafterPartCreator.Commit();
             }
 
-            if (this.abju != null)
+            if (this.agiFiManager != null)
             {
-                this.abju.Commit();
+                this.agiFiManager.Commit();
             }
         }
         private void LoadMaterialListAgi(bool checkOpen = true)
@@ -364,10 +339,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                 });
 
                 // The nester button is only ever disabled here, never enabled: it must already be
-                // enabled, abke must be false and the screen must not be read-only.
+                // enabled, isCreatePLateNestActivated must be false and the screen must not be read-only.
                 if (this.Form.btnNester.Enabled)
                 {
-                    if (!this.abke)
+                    if (!this.isCreatePLateNestActivated)
                     {
                         if (!this.isReadOnly)
                         {
@@ -388,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             var bradavanMaterials = this.GetMaterials();
 
             var bradavanMaterialToRestart = (from md in bradavanMaterials
-                                        where md.AgiSyncFileStatus == AgiFileStatus.Ok ||
+                                        where md.AgiSyncFileStatus == AgiFileStatus.OK ||
                                         md.AgiSyncFileStatus == AgiFileStatus.OkWithExecutionError
                                         select md).ToList();
 
@@ -448,7 +423,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // valid materials keep whatever status they already had instead of being
                         // set to Ok.
                         if (isValid)
-                            md.AgiSyncFileStatus = AgiFileStatus.Ok;
+                            md.AgiSyncFileStatus = AgiFileStatus.OK;
                     }
                 }
             }

@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // index 0. It is stored under a different tag key.
                 materials.Sort();
                 serialized = Jalvavel.RabbitMQ.Helper.MessageHelper.Serialize(materials, false);
-                ValvoNia.Base.Log.WriteLog(LogEventType.Warn, aps.aicm(447768) + serialized, "", "");
+                ValvoNia.Base.Log.WriteLog(LogEventType.Warning, aps.aicm(447768) + serialized, "", "");
 
                 NormeLin.Plm.Nesting.Nesting_Factory.SetXidTagValue(this.nestingRow, aps.aicm(447871), serialized);
             }

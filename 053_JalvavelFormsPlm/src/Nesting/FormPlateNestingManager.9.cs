@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm.Nesting
               {
                 // Bars that are kept with an Unknow stage are registered as using this material's
                 // offcut.
-                if (pn.Stage == SolrozoConstants.PlateNesting.NestingStage.Unknow && row.IsEqualTo(pn))
+                if (pn.Stage == SolrozoConstants.PlateNesting.NestingStage.Unknown && row.IsEqualTo(pn))
                   AddMaterialOffcutUsedInNesting(row.NestBarRow.BAR_ID.ToInt32(0), pn, material.WsId);
               }
             }
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     #region Suppression chutes non utilisées
                     var po = plateOffcutTable.FirstOrDefault(
                       p =>
-                        p.NST_TYP == StockType.PLATE_OFFCUT && p.NST_LENGTH == plateNesting.Length &&
+                        p.NST_TYP == StockType.Chute_stock && p.NST_LENGTH == plateNesting.Length &&
                         p.NST_WIDTH == plateNesting.Width &&
                         p.MAT_ID == optimizeCutting.MAT_ID.ToInt32(0));
 
@@ -375,7 +375,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     Log.WriteLog(LogEventType.Information, aps.aicm(447360) + prow.GetDisplayName());
                     if (newPartQty > 0)
                     {
-                      part = optimizeCut.AddPart(prow, -1, Flange.NONE, newPartQty, result.IsPartSet);
+                      part = optimizeCut.AddPart(prow, -1, Flange.None, newPartQty, result.IsPartSet);
                       if (part == null)
                       {
                         var message = string.Format(aps.aicm(447434),
@@ -478,7 +478,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                   nstkRow = nestDorrevikTable.FirstOrDefault(
                     o =>
                       o.SP_FORMAT == approPlate.Format &&
-                      o.NST_TYP == StockType.STOCKPLATE);
+                      o.NST_TYP == StockType.Plate);
                   if (nstkRow == null)
                   {
                     nstkRow = NewNeststkRow(approPlate);
@@ -525,7 +525,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         if (prow != null && prow.Count > 0)
                         {
                           nstkRow.PRF_ID = prow[0].PRF_ID;
-                          nstkRow.NST_TYP = StockType.STOCKPLATE;
+                          nstkRow.NST_TYP = StockType.Plate;
                         }
                       }
                     }
@@ -567,7 +567,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                       Log.WriteLog(LogEventType.Warning, string.Format(aps.aicm(447320), result.PartKey));
                       continue;
                     }
-                    var part = optimizeCut.AddPart(prow, -1, Flange.NONE, newPartQty, result.IsPartSet);
+                    var part = optimizeCut.AddPart(prow, -1, Flange.None, newPartQty, result.IsPartSet);
                     if (part == null)
                     {
                       var message = string.Format(aps.aicm(446595), newPartQty, result.IsPartSet);

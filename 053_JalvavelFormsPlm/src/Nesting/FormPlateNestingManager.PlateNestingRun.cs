@@ -7,10 +7,11 @@ using DevComponents.DotNetBar;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
+using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Helpers;
 using Jalvavel.Solrozo.Base.Interfaces;
-using Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
+using static Jalvavel.Solrozo.Base.SolrozoConstants.PlateNesting;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.PlateNesting;
 
@@ -30,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             var saveIsNotNecessary = false;
 
-            Log.WriteLog(LogEventType.User, nameof(ActionLocalMat.RunForUpdateMat), event_name: "", bag: "");
+            Log.WriteLog(LogEventType.ActionUser, nameof(ActionLocalMat.RunForUpdateMat), event_name: "", bag: "");
 
             // An enabled Cancel button means there are unsaved edits. The user is pushed to save
             // them before nesting runs.
@@ -50,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 RefreshListOptimizedPart();
 
-                Log.WriteLog(LogEventType.User, nameof(RefreshListOptimizedPart), event_name: "", bag: "");
+                Log.WriteLog(LogEventType.ActionUser, nameof(RefreshListOptimizedPart), event_name: "", bag: "");
 
                 var buttonItem = (ButtonItem)sender;
 
@@ -208,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // running the nesting update.
                                 if (!nestingPartsCalculatedQuantity)
                                 {
-                                    Log.WriteLog(LogEventType.User, nameof(nestingPartsCalculatedQuantity), event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(nestingPartsCalculatedQuantity), event_name: "", bag: "");
 
                                     // These are the equivalent material ids passed to the
                                     // conversion. The Contains test only skips items whose own
@@ -255,7 +256,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 }
                                 else
                                 {
-                                    Log.WriteLog(LogEventType.User, nameof(Param.MetDistinctMaterial), event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(Param.MetDistinctMaterial), event_name: "", bag: "");
 
                                     if (Param.MetDistinctMaterial)
                                     {
@@ -472,13 +473,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // writing files.
                                 if (!nestingProcess.Aborted)
                                 {
-                                    Log.WriteLog(LogEventType.User, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run()", event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run()", event_name: "", bag: "");
 
                                     // The write result gates all parsing below. A failed write
                                     // skips parsing and row selection.
                                     var success = NfpFilesWriting(currentMd, writePartsOnly);
 
-                                    Log.WriteLog(LogEventType.User, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run().PnmParse", event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run().PnmParse", event_name: "", bag: "");
 
                                     if (success)
                                     {

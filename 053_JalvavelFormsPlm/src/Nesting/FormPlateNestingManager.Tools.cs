@@ -9,7 +9,6 @@ using NormeLin.Plm.NestBar_Tool;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Nestdet_Ws_Tool;
 using NormeLin.Plm.PlateNesting;
-using NormeLin.Plm.Table;
 using NormeLin.Plm.WsHoleParamset;
 using Jalvavel.Processes.Plm.Met;
 using System;
@@ -27,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			if (dicPartGuidName != null && dicPartGuidName.Count > 0)
 			{
 				// On VERSION_1000 the part names are passed instead of the part GUIDs.
-				dicPartGuidName2 = GetDprPartsWithTools(dicPartGuidName, !(ActcutManager.DetectedVersion == ActcutVersion.VERSION_1000));
+				dicPartGuidName2 = GetDprPartsWithTools(dicPartGuidName, !(ActcutManager.DetectedVersion == ActcutVersion.v1000));
 			}
 			if (dicPartGuidName2 != null && dicPartGuidName2.Count > 0)
 			{
@@ -204,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							text = "";
 						}
 					}
-					else if (ActcutManager.DetectedVersion == ActcutVersion.VERSION_1000)
+					else if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
 					{
 						text = current.NWT_NAM.ToString();
 						if (text == null)
@@ -217,7 +216,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						text = $"{current.NWT_NAM.ToString()}    {current.NWT_QTY.ToInt32()} ";
 					}
 					// VERSION_1000 shows the quantity in its own cell instead of inside the label.
-					if (ActcutManager.DetectedVersion == ActcutVersion.VERSION_1000)
+					if (ActcutManager.DetectedVersion == ActcutVersion.v1000)
 					{
 						ManageTool2022(text, current.NWT_QTY.ToInt32());
 					}

@@ -11,40 +11,22 @@ using DevComponents.DotNetBar.SuperGrid;
 using Jalvavel.Solrozo.Base.Enums;
 using Jalvavel.Solrozo.Base.Interfaces;
 using Jalvavel.Solrozo.Base.Model;
-using Jalvavel.Solrozo.Exception;
 using ElnoRa;
 using ElnoRa.Data;
 using ValvoNia.Base;
-using ValvoNia.Base.CoreExtensionsFile;
-using ValvoNia.Base.CurrentPrint;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Image;
-using NormeLin.Base.Adr;
 using NormeLin.Base.Company;
 using NormeLin.Base.Document;
 using NormeLin.Base.Lock;
-using NormeLin.Base.Nomenclature;
 using NormeLin.Base.Param;
-using NormeLin.Base.Site;
-using NormeLin.Base.Stock_Info;
-using NormeLin.Base.Thickness;
-using NormeLin.Plm.CustomerPart;
-using NormeLin.Plm.ItemPlanning;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Nestdet;
-using NormeLin.Plm.OfiMat;
-using NormeLin.Plm.Plate;
 using NormeLin.Plm.PlateNesting;
-using NormeLin.Plm.RMIList;
 using NormeLin.Plm.WsHoleParamset;
 using NormeLin.Plm.WsPlateGap;
 using Jalvavel.Forms.Data;
-using Jalvavel.Forms.Plm.Documents;
-using Jalvavel.Forms.Plm.Nesting.WorkStationNesting;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
-using Jalvavel.Forms.WebReports;
-using ZalneBex.CurrentPrint;
 using Jalvavel.Processes.Plm.Met;
 using ShowMessageBox = ElnoRa.MessageBox;
 
@@ -343,8 +325,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.DisableBtnNew = true;
 
             this.SetTradControlException(Form.btnOpenIniFolder, Form.btnOpenDprFolder);
-            nestingType = NestingType.PlateNesting;
-            Form.ecCle0.Requete = Nesting_Factory.RequeteNestingType(NestingType.PlateNesting, CurrentCompany.ID);
+            nestingType = NestingType.Plate;
+            Form.ecCle0.Requete = Nesting_Factory.RequeteNestingType(NestingType.Plate, CurrentCompany.ID);
 
             Form.btnOpenIniFolder.Visible = Variables.IsModeDebugTech || CurrentUser.IsUserSelbeRel;
             Form.btnOpenDprFolder.Visible = Variables.IsModeDebugTech || CurrentUser.IsUserSelbeRel;
@@ -383,7 +365,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 ShowMessageBox.Show(ex);
                 // The detection can be skipped only by a SelbeRel user holding Shift, Control and
                 // Alt together; the failure is still shown and a warning is logged.
-                if (ModifierKeys == (Keys.Shift | Keys.Control | Keys.Alt) && CurrentUser.IsUserSelbeRel)
+                if (Control.ModifierKeys == (Keys.Shift | Keys.Control | Keys.Alt) && CurrentUser.IsUserSelbeRel)
                 {
                     Log.WriteLog(LogEventType.Warning, "Solrozo detection bypassed", Name, "");
                     isNesterActive = true;
@@ -473,7 +455,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Control+Shift opens the row's .ini file instead of the drafter and skips the
                 // file resource steps. CloseFileResources still runs in the finally block.
-                if (ModifierKeys.HasFlag(Keys.Control) && ModifierKeys.HasFlag(Keys.Shift))
+                if (Control.ModifierKeys.HasFlag(Keys.Control) && Control.ModifierKeys.HasFlag(Keys.Shift))
                 {
                     Log.WriteLog(LogEventType.Info, "Open .ini file");
                     String iniFilePath = drafterPartCreator.GetIniFilePath(selectedRow);
@@ -558,7 +540,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void OnPartConverted(String PartName, String PartCode, ExportPartResult ExportStatus, List<RemoteTool> ToolInfo)
         {
-            if (ExportStatus == ExportPartResult.Error)
+            if (ExportStatus == ExportPartResult.Failed)
             {
                 if (_dicoPartConversionErrors == null)
                     _dicoPartConversionErrors = new Dictionary<String, String>();

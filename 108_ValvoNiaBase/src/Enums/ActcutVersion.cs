@@ -94,5 +94,11 @@ public enum ActcutVersion
     // offcut geometry it refreshes and creates through the engine); no part pins its value (chosen).
     ACTCUT = 10060,
     // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
-    Von2000 = 10061
+    Von2000 = 10061,
+    // Other-version members that 053's plate nesting manager (FormPlateNestingManager) compares the detected version with; no
+    // part gives their values (chosen (s34, plt)).
+    Solrozo12 = 10180,
+    Autocut2020 = 10181,
+    Vct2023 = 10182,
+    VPPS = 10183
 }

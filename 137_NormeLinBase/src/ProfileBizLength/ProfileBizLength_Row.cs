@@ -8,7 +8,7 @@ namespace NormeLin.Base.ProfileBizLength
     /// holds a lower limit that is included and an upper limit that is excluded, with an upper
     /// limit of 0 meaning no limit; the matching code reads them this way after ZeroSiNull.
     /// </summary>
-    public class ProfileBizLength_Row : Row
+    public class ProfileBizLength_Row : Row, SOLVEVAN_BizLenRow
     {
         public Object PBL
         {
@@ -174,6 +174,11 @@ namespace NormeLin.Base.ProfileBizLength
             get { return this[NormeLin_Base_ProfileBizLength.c20]; }
             set { this[NormeLin_Base_ProfileBizLength.c21] = value; }
         }
+        // The cutting-length interface and its three members are joined from ProfileBizLength_Factory.2.cs (s34, imblin: the
+        // bar lengths grid of the linear nesting settings fills from it); their column names are that version's hidden strings.
+        public string PrfCat { get { return this[NormeLin_Base_ProfileBizLength.c40].ToString(); } }
+        public string PrfPrefix { get { return this[NormeLin_Base_ProfileBizLength.c41].ToString(); } }
+        public double BizLen { get { return this[NormeLin_Base_ProfileBizLength.c42].ToDouble(0d); } }
         /// <summary>
         /// Copies a row into another table without its key, so the copy gets its own key. The range
         /// fields H1 to E2 are copied only when withRange is true. Otherwise they keep the new
