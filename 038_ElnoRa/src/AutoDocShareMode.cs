@@ -27,6 +27,9 @@ namespace ElnoRa {
         // Other-version members that 053's plan screens' designers (FormPlanBase: CurrentSide; FormProductionPlan: Fill; FormProvisionalPlan: ByName) set on their panels; own values (chosen).
         CurrentSide = 10,
         Fill = 11,
-        ByName = 12
+        ByName = 12,
+        // (s34, sdp) Other-version members that 053's send-to-production designer (FormSendToProduction) sets on its panels; own values (chosen).
+        First = 13,
+        Last = 14
     }
 }

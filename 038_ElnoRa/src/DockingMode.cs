@@ -33,6 +33,8 @@ namespace ElnoRa {
         // Other-version member that 053's tool-path designer (FormToolPath) sets; own value (chosen).
         Free = 14,
         // Other-version member that 053's workstations feedback designer (FormWorkstationsFeedback) sets; own value (chosen).
-        DockingMode = 15
+        DockingMode = 15,
+        // (s34, sdp) Other-version member that 053's send-to-production designer (FormSendToProduction) sets; own value (chosen).
+        AutoHideButton = 16
     }
 }

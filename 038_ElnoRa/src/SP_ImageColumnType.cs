@@ -193,6 +193,13 @@ namespace ElnoRa
         // the image column of 053's nesting preview (CurrentNestingPreview: the monitor grid of a bar or a plate nesting), other-version members; the cell draws no icon for them (chosen)
         NestingBar, NestingPlate,
         // the bar-state column of 053's workload scheduling grids (FormWorkloadSchedulingManager), another version's member; the cell draws no icon for it (chosen)
-        TranchingRowsStatus
+        TranchingRowsStatus,
+        // (s34, nfm) the image columns of 053's base nesting manager (FormNestingManager: the part grid's guid, motif, text and R90 columns, the cutting grid's production, order, longer-bar, recovery and revision columns), other-version members; the cell draws no icon for them (chosen)
+        Text, Four, Candle, CNC, CONTROLE_SESSION, LONGER_BAR, RICUPERATION_BACK, REVISION_NO,
+        // (s34, sdp) the checked column of 053's send-to-production parts grid (FormSendToProduction), other-version members it ORs
+        // together, so they take bits above the listed members (chosen); the cell draws no icon for them
+        Parameter = 1 << 20,
+        NotModifiable = 1 << 21,
+        Image = 1 << 22
     }
 }

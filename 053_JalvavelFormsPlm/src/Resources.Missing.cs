@@ -15,5 +15,14 @@ namespace Jalvavel.Forms.Plm
         {
             get { return ResourceManager.GetString("FormProjectManager_ObtenirVerrou_Entité___Squelette__0_", resourceCulture); }
         }
+
+        // (s34, sdp) the loading and saving texts of the send-to-production screen (FormSendToProductionManager.6); their entries did not come either.
+        internal static string StrCommunicationWIip => ResourceManager.GetString("StrCommunicationWIip", resourceCulture);
+        internal static string StrLoadingNesting => ResourceManager.GetString("StrLoadingNesting", resourceCulture);
+        internal static string StrLoadingNestDet => ResourceManager.GetString("StrLoadingNestDet", resourceCulture);
+        internal static string StrLoadingMefItems => ResourceManager.GetString("StrLoadingMefItems", resourceCulture);
+        internal static string StrNoData => ResourceManager.GetString("StrNoData", resourceCulture);
+        internal static string StrLoading3DScene => ResourceManager.GetString("StrLoading3DScene", resourceCulture);
+        internal static string StrMessageSaving => ResourceManager.GetString("StrMessageSaving", resourceCulture);
     }
 }

@@ -14,6 +14,17 @@ namespace ElnoRa.Data.Alridex
         /// <summary>Raised when the part's CAM program text was changed in the dialog (the screen refreshes templated parts).</summary>
         public event CamChangedEventHandler CamChanged;
 
+        public SP_Dessin() { }
+
+        /// <summary>As a designer component (053's nesting form makes it on its components container).</summary>
+        public SP_Dessin(IContainer container)
+        {
+            container.Add(this);
+        }
+
+        /// <summary>The CAM program text the dialog starts from (053's nesting form's designer sets it).</summary>
+        public string StringCamBefore { get; set; }
+
         /// <summary>The window the dialog is shown over.</summary>
         public IntPtr ParentHandle { get; set; }
 

@@ -278,7 +278,7 @@ namespace Jalvavel.Processes
     /// <summary>
     /// Contient les arguments de process démarré.
     /// </summary>
-    public class StartedEventArgs : EventArgs
+    public partial class StartedEventArgs : EventArgs
     {
         /// <summary>
         /// Obtient le libellé de status.

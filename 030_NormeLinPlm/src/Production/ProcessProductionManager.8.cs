@@ -281,7 +281,7 @@ namespace NormeLin.Plm.Production
 	/// <summary>
 	/// Quantity of a route way, and how much of it has been used so far.
 	/// </summary>
-	public class WayQuantity
+	public partial class WayQuantity
 	{
 		#region Properties
 		private int m_Id;

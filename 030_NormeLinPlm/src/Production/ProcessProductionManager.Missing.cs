@@ -42,6 +42,13 @@ namespace NormeLin.Plm.Production
             throw new NotSupportedException("ProcessProductionManager.MoveProductionEntity: its body did not come with the commit");
         }
 
+        // Another version's four-argument move that 053's send-to-production screen calls; which reinit it stands for is
+        // shown nowhere (its callers pass both true and false to the five-argument one), so it throws.
+        public void MoveProductionEntity(ProductionEntity productionEntity, int wsIdSrc, int wsIdDest, int qty)
+        {
+            throw new NotImplementedException("ProcessProductionManager.MoveProductionEntity(4 arguments): its reinit is shown nowhere");
+        }
+
         private Dictionary<int, int> GetChildren(ProductionEntity productionEntity, int wsId, int qty, bool contractWsTo, bool contractWsFrom, List<int> bradavanWsExtStopDone, out List<int> bradavanProcessingFilter, ref Processing_Row processingRow)
         {
             throw new NotSupportedException("ProcessProductionManager.GetChildren: its body did not come with the commit");

@@ -10,6 +10,8 @@ namespace ZalneBex.Enums.Nesting
 		StockChange,
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
 		SendToNesting = 3,
-		Keep = 4
+		Keep = 4,
+		// (s34, sdp) Other-version member: the change 053's send-to-production screen marks the stock nestings of a moved job with; own value (chosen).
+		AddAsToBeCreated = 5
 	}
 }

@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         changedRows.Add(nestdetRow);
                         continue;
                     }
-                    if (nestdetRow.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Project) continue;
+                    if (nestdetRow.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard) continue;
                     if (nestdetRow.QTY_USE.ToInt32(0) != 0) continue;
                     if (nestdetRow.WS_ID.ToInt32(0) != wsId)
                         nestdetRow.WS_ID = wsId;

@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     isVisibleQuantityToValid = true;
                 }
                 // Rows are deduplicated by ID so a part selected twice is counted once.
-                if (!ponctualPartRow.Exists((Nestdet_Row r) => r.ID.Equals(partRow.ID)))
+                if (!ponctualPartRow.Exists((Nestdet_Row r) => r.NED_ID.Equals(partRow.NED_ID)))
                 {
                     ponctualPartRow.Add(partRow);
                 }

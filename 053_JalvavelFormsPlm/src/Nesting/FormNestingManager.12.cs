@@ -144,11 +144,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             // The queue is emptied so the next deletion starts clean.
             optimizeCuttings.Clear();
 
-            abbb();
+            nestingProgressStateDockPanel_VisibleChanged();
             // The stock progress view is optional, so it is refreshed only when present.
             if (tvNestingProgressStock != null)
             {
-                abbc();
+                NestingProgressStockStateDockPanel_VisibleChanged();
             }
         }
         #endregion
@@ -306,10 +306,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
 
-            abbb();
+            nestingProgressStateDockPanel_VisibleChanged();
             if (tvNestingProgressStock != null)
             {
-                abbc();
+                NestingProgressStockStateDockPanel_VisibleChanged();
             }
         }
 
@@ -321,10 +321,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (!isBusy)
             {
-                abbb();
+                nestingProgressStateDockPanel_VisibleChanged();
                 if (tvNestingProgressStock != null)
                 {
-                    abbc();
+                    NestingProgressStockStateDockPanel_VisibleChanged();
                 }
             }
         }

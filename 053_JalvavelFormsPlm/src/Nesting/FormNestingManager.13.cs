@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // Only in the Free bar state, profiles returned by drProfileTForI for the
                         // picked one also match. They go in as an IN list, e.g. " or PRF_ID IN
                         // (12, 14)".
-                        if (GetGestionT() == PartBarState.Free)
+                        if (GetGestionT() == PartBarState.T)
                         {
                             DbDataReader drprofile = Profile_Factory.drProfileTForI(ObjectExtensions.ToInt32(e.PrfId, 0), null);
                             try
@@ -292,7 +292,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // In the Free state, every nestdet row whose PRF_CAT starts with 'U' or 'Z'
                     // adds its profile id. This runs over the whole table, not only the filtered
                     // rows, and the related profiles from drProfileIForT are added as well.
-                    if (GetGestionT() == PartBarState.Free)
+                    if (GetGestionT() == PartBarState.T)
                     {
                         List<int> bradavanProfileId = new List<int>();
                         foreach (Nestdet_Row drnest in nestdetTable)
@@ -366,7 +366,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 }
                             }
                         }
-                        if (GetGestionT() == PartBarState.Free)
+                        if (GetGestionT() == PartBarState.T)
                         {
                             DbDataReader reader = Profile_Factory.drProfileTForI(ObjectExtensions.ToInt32(e.PrfId, 0), null);
                             try

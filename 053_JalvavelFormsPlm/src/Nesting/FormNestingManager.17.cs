@@ -267,7 +267,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // above.
                                 EwxConverter.WritePart(cam3D.ProjectStructure.Parts[0], alPathDdx, ewxConverterOptions);
                             }
-                            ValvoNia.Base.Log.WriteLog(LogEventType.DDX, messages.ToString());
+                            ValvoNia.Base.Log.WriteLog(LogEventType.ExportProcess, messages.ToString());
 
                             // Only the first enabled station's drilling program is started.
                             string pEdmon = Path.Combine(dataDDX.Rows[0]["WS_DDX_FOD"].ToString(), mag);

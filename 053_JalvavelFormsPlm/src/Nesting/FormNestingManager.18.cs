@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The dialog works on a copy of the filter. The stored filter is replaced only when
             // the user confirms with OK.
-            var nf = new Nesting.Config.FormConfigureNestingFilterManager(optimizeCuttingViewTable);
+            var nf = new FormConfigureNestingFilterManager(optimizeCuttingViewTable);
             try
             {
                 nf.NestingFilter = nestingFilter;

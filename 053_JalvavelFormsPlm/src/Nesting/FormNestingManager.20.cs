@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 nestingType != NestingType.VERTICAL_BAR_ROW)
             {
                 int bmckd = 0;
-                foreach (var selrow in this.dgvOptimizeCutting.SelectedRow)
+                foreach (System.Windows.Forms.DataGridViewRow selrow in this.dgvOptimizeCutting.SelectedRow)
                 {
                     if (selrow.DataBoundItem is OptimizeCutting)
                     {
@@ -142,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     Form.btnCheckNesting.Visible = optimizeCutting.CheckStateEnabled;
                     Form.btnValidateNesting.Visible = (!optimizeCutting.CheckStateEnabled &&
-                        optimizeCutting.CheckState == NestBarCheckState.READY_TO_PRODUCTION);
+                        optimizeCutting.CheckState == NestBarCheckState.CheckedAndValid);
                     Form.btnStartSimulation.Visible = (nestingType != NestingType.VERTICAL_BAR_ROW && Variables.LocalSettings.GlobalOptions.UseSimulationRobot3D
                         && MinosseRobotSimulation.CanUseForNesting(optimizeCutting));
 

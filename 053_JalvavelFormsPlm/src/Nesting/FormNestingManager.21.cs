@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // The chosen unit is stored in the configuration under a key derived from the form
                 // name, and then applied to the display.
                 SpConfiguration.SetAttribute(this.Form.Name + global::aps.aicm(484713), unit.ToString(), true);
-                this.abbg(unit);
+                this.UpdateUnitsTables(unit);
             }
         }
 
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // ToBeRemoved may return null, and the delete is then cancelled.
                             // Otherwise it returns the rows that go with this one, and the row
                             // itself may be among them.
-                            Nestdet_Row[] nestdet_RowS = nestdet_Row.ToBeRemoved(ref processedRowIds, new Action<int>(this.abbt));
+                            Nestdet_Row[] nestdet_RowS = nestdet_Row.ToBeRemoved(out processedRowIds, new Action<int>(this.FillNestdetTable));
                             if (nestdet_RowS == null)
                             {
                                 e.Cancel = true;

@@ -255,7 +255,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				}
 				else
 				{
-					Log.WriteLog(LogEventType.Reset, "StandardManagerFormLock", "", "");
+					Log.WriteLog(LogEventType.Trace, "StandardManagerFormLock", "", "");
 					NestDorrevikImportParameters parameters = new NestDorrevikImportParameters(new MultiThreading(base.Form), this.nestingRow,
 													this.nestingType, this.nestDorrevikTable,
 													this.profileTable, this.materialTable, this.treatmentTable,
@@ -308,7 +308,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					((FormNesting)this.form).btnNotTotallyNested.Checked = false;
 				}
 			}
-			Log.WriteLog(LogEventType.Reset, "Start Update Stock", "", "");
+			Log.WriteLog(LogEventType.Trace, "Start Update Stock", "", "");
 			// Stock is updated only when the nesting has rows and is not released; status 10
 			// counts as released only when drawing status is on.
 			if (this.nestdetTable.Count > 0 && (!Param.DrawingStatus || this.nestingRow.NES_STA.ToInt32(0) != 10))

@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             this.SpDatabase.AddDependency(this.nestDorrevikRabTable, new string[] { NormeLin.Plm.NestDorrevikRab.NestDorrevikRab.DORREVIK_ID }, this.nestDorrevikTable, new string[] { NormeLin.Plm.Neststk.Neststk.DORREVIK_ID }, NormeLin.Base.Res.Error_TranslatedID013);
             this.SpDatabase.AddDependency(this.nestDorrevikRabTable, new string[] { Neststk.DORREVIK_ID }, this.nestDorrevikTable, new string[] { Neststk.DORREVIK_ID }, NormeLin.Base.Res.Error_TranslatedID013);
             this.SpDatabase.AddDependency(this.nestItemTable, new string[] { NestBar.NP_ID }, this.nestBarTable, new string[] { NestBar.NP_ID }, NormeLin.Base.Res.Error_TranslatedID010);
-            this.SpDatabase.AddDependency(this.nestItemTable, new string[] { nestItem.NP_ID }, this.nestBarTable, new string[] { NestBar.NP_ID }, NormeLin.Base.Res.Error_TranslatedID010);
+            this.SpDatabase.AddDependency(this.nestItemTable, new string[] { NestBar.NP_ID }, this.nestBarTable, new string[] { NestBar.NP_ID }, NormeLin.Base.Res.Error_TranslatedID010);
             this.SpDatabase.AddDependency(this.nestItemTable, new string[] { Nestdet.NED_ID }, this.nestdetTable, new string[] { Nestdet.NED_ID }, NormeLin.Base.Res.Error_TranslatedID011);
             this.SpDatabase.AddDependency(this.nestdetFileTable, new string[] { Nestdet.NED_ID }, this.nestdetTable, new string[] { Nestdet.NED_ID }, NormeLin.Base.Res.Error_TranslatedID014);
 
@@ -280,10 +280,10 @@ namespace Jalvavel.Forms.Plm.Nesting {
 
             this.SpDatabase.AddDependency(this.nestItemTableVide, new string[] { Nestdet.NED_ID }, this.nestdetTableProvisoire, new string[] { Nestdet.NED_ID }, NormeLin.Base.Res.Error_TranslatedID011);
             this.SpDatabase.AddDependency(this.nestBarTable, new string[] { Neststk.DORREVIK_ID }, this.nestDorrevikTable, new string[] { Neststk.DORREVIK_ID }, NormeLin.Base.Res.Error_TranslatedID009);
-            this.SpDatabase.AddDependency(this.nestdetTable, new string[] { Nesting.NES_ID }, this.nestingTable, new string[] { Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID003);
-            this.SpDatabase.AddDependency(this.nestBarTable, new string[] { Nesting.NES_ID }, this.nestingTable, new string[] { Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID007);
-            this.SpDatabase.AddDependency(this.nestDorrevikTable, new string[] { Nesting.NES_ID }, this.nestingTable, new string[] { Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID008);
-            this.SpDatabase.AddDependency(this.nestwspartTable, new string[] { Nesting.NES_ID }, this.nestingTable, new string[] { Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID006);
+            this.SpDatabase.AddDependency(this.nestdetTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, this.nestingTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID003);
+            this.SpDatabase.AddDependency(this.nestBarTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, this.nestingTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID007);
+            this.SpDatabase.AddDependency(this.nestDorrevikTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, this.nestingTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID008);
+            this.SpDatabase.AddDependency(this.nestwspartTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, this.nestingTable, new string[] { NormeLin.Plm.Nesting.Nesting.NES_ID }, NormeLin.Base.Res.Error_TranslatedID006);
             this.SpDatabase.AddDependency(this.nestBarPbSuiviTable, new string[] { NestBar.NP_ID }, this.nestBarTable, new string[] { NestBar.NP_ID }, NormeLin.Base.Res.Error_TranslatedID005);
             this.SpDatabase.AddDependency(this.nestBarPbGrugeageTable, new string[] { NestBar.NP_ID }, this.nestBarTable, new string[] { NestBar.NP_ID }, NormeLin.Base.Res.Error_TranslatedID004);
             // These two links carry an empty message.

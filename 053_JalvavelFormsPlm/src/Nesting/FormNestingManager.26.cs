@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					{
 
 						case System.Data.DataRowState.Modified:
-                            if (nestBarRow.IsFieldUpdate(e => e.BAR_CHK))
+                            if (nestBarRow.IsFieldUpdate(nameof(nestBarRow.BAR_CHK)))
                             {
 								return true;
                             }
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 								// are not compared.
 								continue;
 							}
-							else if (nestBarRow.IsFieldUpdate(e => e.WS_ID))
+							else if (nestBarRow.IsFieldUpdate(nameof(nestBarRow.WS_ID)))
 							{
 								return true;
 							}
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		private void Exporter_DoWork(object sender, DoWorkEventArgs e)
 		{
 			// The CAM build runs without saving; the export that follows uses what it produced.
-			NormeLin.Plm.CamBuild.CamBuilderNesting camBuilderNesting = new NormeLin.Plm.CamBuild.CamBuilderNesting(nestingRow.NES_ID.ToInt32(0), 0, isRecalculExposedRatio: false);
+			NormeLin.Plm.CamBuild.CamBuilderNesting camBuilderNesting = new NormeLin.Plm.CamBuild.CamBuilderNesting(nestingRow.NES_ID.ToInt32(0), 0);
 			camBuilderNesting.ProgressChanged += ExporterProgressChanged;
 			camBuilderNesting.Build(withSave: false);
 			// The handler is detached so that repeated exports do not add the handler again.

@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // nestbarTypeTable is the lookup source here and also decides, further down, whether this
                 // column is shown at all.
-                searchColumn5 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TYP_ID", "SOPetite", "code_sp", nestbarTypeTable, 0);
+                searchColumn5 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TYP_ID", "SOPetite", "code_sp", nestbarTypeTable);
                 searchColumn5.HeaderText = ValvoNia.Base.Traduction.TradWord("Nesting type");
                 #endregion
 
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 currentNestingPreviewPanel.CanDrop = (nestingType == NestingType.Bar);
                 currentNestingPreviewPanel.SelectedIndexChanged += previewPanel_SelectedIndexChanged;
                 // GestionT is true only when GetGestionT returns RETOUR.
-                currentNestingPreviewPanel.GestionT = (GetGestionT() == PartBarState.RETOUR);
+                currentNestingPreviewPanel.GestionT = (GetGestionT() == PartBarState.T);
                 #endregion
             }
             return currentNestingPreviewPanel;

@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // change on the bar row alone only sets the nesting flag.
                                 if (optimizeCutting.NestDorrevikRow.IsFieldUpdate("<445341>") || optimizeCutting.NestDorrevikRow.IsFieldUpdate("<445412>"))
                                 {
-                                    productionEntityRow = productionEntityTable.GetProductionEntityRow(ProductionEntityType.NestDorrevik, optimizeCutting.NestDorrevikRow.NST_ID.ToInt32());
+                                    productionEntityRow = productionEntityTable.GetProductionEntityRow(ProductionEntityType.Stock, optimizeCutting.NestDorrevikRow.NST_ID.ToInt32());
                                     if (productionEntityRow != null)
                                         productionEntityRow.PDE_BOO_NEED_CHECK = 1;
                                 }

@@ -105,8 +105,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (!this.nestingAfterProduction)
             {
                 this.form.cbRegroupPart.ComboBoxEx.Items.Clear();
-                this.form.cbRegroupPart.ComboBoxEx.DisplayMember = MetaData.NME_TEXT;
-                this.form.cbRegroupPart.ComboBoxEx.ValueMember = MetaData.NME_VALUE;
+                this.form.cbRegroupPart.ComboBoxEx.DisplayMember = nameof(ParamEnumItem.TradText);
+                this.form.cbRegroupPart.ComboBoxEx.ValueMember = nameof(ParamEnumItem.Index);
                 foreach (ParamEnumItem paramEnumItem in paramEnumRegroupPart)
                 {
                     paramEnumItem.TradText = Traduction.TradWord(paramEnumItem.Text);
@@ -120,8 +120,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (Param.bPhase)
                 {
                     this.form.cbRegroupPhase.ComboBoxEx.Items.Clear();
-                    this.form.cbRegroupPhase.ComboBoxEx.DisplayMember = MetaData.NME_TEXT;
-                    this.form.cbRegroupPhase.ComboBoxEx.ValueMember = MetaData.NME_VALUE;
+                    this.form.cbRegroupPhase.ComboBoxEx.DisplayMember = nameof(ParamEnumItem.TradText);
+                    this.form.cbRegroupPhase.ComboBoxEx.ValueMember = nameof(ParamEnumItem.Index);
                     foreach (ParamEnumItem paramEnumItem in paramEnumRegroupPhase)
                     {
                         paramEnumItem.TradText = Traduction.TradWord(paramEnumItem.Text);

@@ -254,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 ((FormNesting)form).cbSelectBarTypology.ComboBoxEx.ValueMember = "ID";
                 ((FormNesting)form).cbSelectBarTypology.ComboBoxEx.DisplayMember = "TAG_VALUE";
 
-                foreach (Data.Base.Nestbar_Type.Nestbar_Type_Row row in nestbarTypeTable)
+                foreach (NormeLin.Base.Nestbar_Type.Nestbar_Type_Row row in nestbarTypeTable)
                 {
                     ((FormNesting)form).cbSelectBarTypology.Items.Add(row);
                 }

@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // batch. Otherwise the caller's table is reused as given.
                 if (tableEnter == null)
                 {
-                    nestdetTableProvisoire = Nestdet_Factory.GetNestDetTableForNesting(iMef, NestingType.None, nestingType, updateStatusProportional: true);
+                    nestdetTableProvisoire = Nestdet_Factory.GetNestDetTableForNesting(iMef, NestingType.None, nestingType);
                 }
                 else
                 {

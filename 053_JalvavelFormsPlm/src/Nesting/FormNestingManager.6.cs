@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			bool isPniOrigin = fabjobRow != null && fabjobRow.IsPniOrigin();
 			this.nestDorrevikTable.StorageTable = this.storageTable;
 			this.nestDorrevikTable.LocationTable = this.locationTable;
-			this.optimizeCuttingViewTable = new OptimizeCuttingViewTable(this.nestingRow, this.nestBarTable, this.nestDorrevikTable, this.nestItemTable, this.nestdetTable, this.wsParamTable, this.profileTable, this.materialTable, this.treatmentTable, this.workStationTable, this.wsCutParamsetTable, this.wsHoleParamsetTable, this.nestBarMonitorTable, this.processingTable, this.wsParamProfileTable, this.nestBarPbSuiviTable, this.nestBarPbGrugeageTable, this.bundleTable, this.nestBarDetailTable, this.nestbarToolTable, this.profileEqualityTable, isPniOrigin);
+			this.optimizeCuttingViewTable = new OptimizeCuttingViewTable(this.nestingRow, this.nestBarTable, this.nestDorrevikTable, this.nestItemTable, this.nestdetTable, this.wsParamTable, this.profileTable, this.materialTable, this.treatmentTable, this.workStationTable, this.wsCutParamsetTable, this.wsHoleParamsetTable, this.nestBarMonitorTable, this.processingTable, this.wsParamProfileTable, this.nestBarPbSuiviTable, this.nestBarPbGrugeageTable, this.bundleTable, this.toolingTable, this.nestbarToolTable, this.profileEqualityTable, isPniOrigin);
 			this.optimizeCuttingViewTable.GeneratePacket = true;
 			if (this.isPlmStock)
 			{

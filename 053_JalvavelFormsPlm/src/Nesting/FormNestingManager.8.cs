@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         protected override void BeforeClose()
         {
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Report, "FormNestingManager.BeforeClose()");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "FormNestingManager.BeforeClose()");
 
             isClosing = true;
 

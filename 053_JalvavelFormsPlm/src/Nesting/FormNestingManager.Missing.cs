@@ -200,5 +200,40 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool CreateLayoutTmp(Jalvavel.Pni.ProductionNestingIntegration pni, List<Jalvavel.Processes.Base.Nesting.ProjectEntity> project) { throw new NotImplementedException("the PNI export's temporary layout is in no piece"); }
         // .18: the authorized workstations' query.
         private void InitAuthorizedWsQuery(NormeLin.Plm.Ws.Ws_Table authorizableMachines, int selectedWsId) { throw new NotImplementedException("the authorized workstations' query is in no piece"); }
+        // .19: the ventilation button's popup element (its PopupLoading handler hands it on); no piece shows which element.
+        private ValvoNia.Base.ContractElementDef GetNestingVentilation() { throw new NotImplementedException("the nesting's ventilation element is in no piece"); }
+        // .29: the general preview's revision request and status change (no piece shows their work).
+        private void GeneralNestingPreviewPanel_CreateRevision(object sender, EventArgs e) { throw new NotImplementedException("the general preview's revision request is in no piece"); }
+        private void NestingStatusChangedButtons(object sender, EventArgs e) { throw new NotImplementedException("the buttons' update on a nesting status change is in no piece"); }
+
+        // PniImport: before the imported job is saved, its metadata is rebuilt from the imported parts with their starting
+        // points and written to the first job row's MEF_XID; as 082's PniJobImporter does on the same event.
+        private void OnFabjobCreatorBeforeSave(object obj, EventArgs args, List<Jalvavel.Processes.Base.Nesting.ProjectEntity> bradavanParts)
+        {
+            Jalvavel.Processes.Plm.Nesting.FabjobCreator fabjobCreator = (Jalvavel.Processes.Plm.Nesting.FabjobCreator)obj;
+            NormeLin.Plm.Fabjob.FabjobMetaData mdfabjob = new NormeLin.Plm.Fabjob.FabjobMetaData("METADATA");
+            NormeLin.Plm.Fabjob.Fabjob_Row fabjobRow = System.Linq.Enumerable.FirstOrDefault(fabjobCreator.FabjobTable);
+            NormeLin.Plm.Fabjob.FabjobMetaDataInfo fabjobInfo = System.Linq.Enumerable.FirstOrDefault(mdfabjob);
+
+            if (fabjobRow != null && mdfabjob != null)
+            {
+                fabjobInfo.Content = new List<ValvoNia.Base.Data.MetaDataItem>();
+                foreach (Jalvavel.Processes.Base.Nesting.ProjectEntity projectEntity in bradavanParts)
+                {
+                    fabjobInfo.Content.Add(new ValvoNia.Base.Data.PartEntityBase(projectEntity.PartId, projectEntity.StartingPoints));
+                }
+                fabjobRow.MEF_XID = NormeLin.Plm.Fabjob.FabjobMetaData.Serialize(mdfabjob);
+            }
+        }
+        // Fields of other versions that pieces only clear or test against null; no piece shows their type (object, chosen).
+        // .5: the tool-type cache cleared on reload; .33: the part and stock selections cleared on load; _Abstract_1: the
+        // nesting statistic the export button waits for; .32: the default nesting workstation the workstation button waits for.
+        private object toolTypeCache;
+        private object partSelection;
+        private object stockSelection;
+        private object statistic;
+        private object defaultNestWorkstation;
+        // .8: the nesting validation window, closed when the screen closes.
+        private System.Windows.Forms.Form formValidnest;
     }
 }

@@ -34,10 +34,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void StockRefreshWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            abbb();
+            nestingProgressStateDockPanel_VisibleChanged();
             if (tvNestingProgressStock != null)
             {
-                abbc();
+                NestingProgressStockStateDockPanel_VisibleChanged();
             }
         }
 
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 MultiThreading ml = new MultiThreading(this.treeViewStock);
 
-                ml.InvokeMethod(new MethodInvoker(this.abbu));
+                ml.InvokeMethod(new MethodInvoker(this.handle_SyncDorrevikDocBtnInvoker));
 
                 try
                 {
@@ -172,9 +172,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     if (!flag7)//from eestk
                     {
-                        ml.InvokeMethod(new MethodInvoker(this.abbv));
+                        ml.InvokeMethod(new MethodInvoker(this.handle_FreshStockDetail));
 
-                        ml.InvokeMethod(new MethodInvoker(this.abbw));
+                        ml.InvokeMethod(new MethodInvoker(this.handle_SyncDorrevikDocBtn_Click));
                     }
                 }
 
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             //If the status of nest is 2 nest can be modify 
-            if (nestingRow.NES_DORREVIK.ToEnumType<NestingStockChangeType>() == NestingStockChangeType.Created)
+            if (nestingRow.NES_DORREVIK.ToEnumType<NestingStockChangeType>() == NestingStockChangeType.StockChange)
             {
                 //If there is nest locked
                 if (!(nestDorrevikTable != null && nestDorrevikTable.Any(nst => nst.NST_LCK.ToEnumType<NestingStockLock>() == NestingStockLock.Locked || nst.NST_LCK.ToEnumType<NestingStockLock>() == NestingStockLock.Palettized)))

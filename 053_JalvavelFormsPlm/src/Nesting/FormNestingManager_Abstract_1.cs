@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (this.currentNestingPreviewPanel != null)
                 {
                     // The preview panel shows gestione T only when the state is OK.
-                    this.currentNestingPreviewPanel.GestionT = this.partBarState == PartBarState.OK;
+                    this.currentNestingPreviewPanel.GestionT = this.partBarState == PartBarState.T;
                 }
             }
             return this.partBarState.Value;

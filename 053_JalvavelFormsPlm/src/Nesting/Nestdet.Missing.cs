@@ -8,5 +8,6 @@ namespace NormeLin.Plm.Nestdet
         public const string PRF_SCO = "PRF_SCO"; // chosen
         public const string PRF_LGR = "PRF_LGR"; // chosen
         public const string PRF_STH = "PRF_STH"; // chosen
+        public const string NED_ID = "NED_ID"; // chosen: 030's Nestdet_Table key (the base nesting manager's evtLoadReport links by it)
     }
 }

@@ -9,7 +9,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [DebuggerNonUserCode]
-    internal class Resources
+    internal partial class Resources
     {
         private static System.Resources.ResourceManager resourceMan;
         private static CultureInfo resourceCulture;

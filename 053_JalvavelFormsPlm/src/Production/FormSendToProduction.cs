@@ -12,7 +12,7 @@ namespace Jalvavel.Forms.Plm.Production
     /// Écran de saisie des informations de production
     /// </summary>
     [System.ComponentModel.DesignTimeVisible(false)]
-    public class FormSendToProduction : FormWorkflowBase
+    public partial class FormSendToProduction : FormWorkflowBase
     {
         /// <summary>
         /// Owns the binding sources, tab items, image list and search manager created with it, so

@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm.Production
                     if (neststkRow == null)
                     {
                         nestItemRows =
-                            wsd.ProcessProductionData.NestItemTable.SelectDataRows(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID)) as NestItem_Row[];
+                            wsd.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
                         if (nestItemRows.Length > 0)
                         {
                             nestbarRowRoot = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(nestItemRows[0].BAR_ID);
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Plm.Production
 
                     if (node != null)
                     {
-                        var nestItemRows3 = wsd.ProcessProductionData.NestItemTable.SelectDataRows(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID)) as NestItem_Row[];
+                        var nestItemRows3 = wsd.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
 
                         foreach (var nestItemRow in nestItemRows3)
                         {
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm.Production
             wqg = Nestdet_Factory.GetByMefIdWithOtherFields(cpyId, wre, null);
 
             wqg.SetWorkstationFromGrpFab(wsPathViewTable.GrpFabTable);
-            wqg.AddIndex(NormeLin.Plm.Nestdet.Nestdet_Cols.ProjectId, NormeLin.Plm.Nestdet.Nestdet_Cols.PartId, NormeLin.Plm.Nestdet.Nestdet_Cols.DrawingId, NormeLin.Plm.Nestdet.Nestdet_Cols.AssemblyId);
+            wqg.AddIndex(NormeLin.Plm.Production.Nestdet_Cols.ProjectId, NormeLin.Plm.Production.Nestdet_Cols.PartId, NormeLin.Plm.Production.Nestdet_Cols.DrawingId, NormeLin.Plm.Production.Nestdet_Cols.AssemblyId);
             wqg.MetaDataManager.MaxCount = 400;
             SpDatabase.Add(wqg);
 

@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Production
             Nestdet_Table nestDet_Table =
                 Nestdet_Factory.GetNestDetTableForNesting(
                     wrp.MEF_ID.ToInt32(-1),
-                    NestingSourceType.Definition
+                    NestingType.Definition
                     , nestingType,
                     -1, true, false);
 

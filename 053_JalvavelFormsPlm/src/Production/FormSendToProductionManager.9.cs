@@ -143,17 +143,17 @@ namespace Jalvavel.Forms.Plm.Production
 									// Normal nestings finish the part directly. Other types depend
 									// on the destination workstation and the routing threads.
 									if (nestdetRow[NormeLin.Plm.Production.Nestdet_Cols.NED_TYP].ToEnumType<NestingType>() == NestingType.Normal)
-										nestdetRow.NED_STA = (int)ActcutState.Finished;
+										nestdetRow.NED_STA = (int)Jalvavel.Processes.Plm.Met.NestdetStatus.Traited;
 									else
 									{
 										// The 3D export status is only handled when the
 										// destination workstation exists and the detected version
 										// is Vd_2_5.
-										if (wsd.ProcessProductionData.WsTable.FindById(idWsDest) != null && ActcutManager.DetectedVersion == Jalvavel.Solrozo.Base.DetectedVersion.Vd_2_5)
+										if (wsd.ProcessProductionData.WsTable.FindById(idWsDest) != null && ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.Vd_2_5)
 										{
 											if (bradavanActCutWay.Any(ws => ws.WS_ID == idWsDest))
 											{
-												nestdetRow.NED_STA = (int)ActcutState.Finished;
+												nestdetRow.NED_STA = (int)Jalvavel.Processes.Plm.Met.NestdetStatus.Traited;
 												nestdetRow.PCE_3D_STATUS_EXPORT = (int)ActcutEnums.Status3DFilesExport.ServerNotIntegrated;
 											}
 											else
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm.Production
 												// Otherwise only the export is enabled.
 												if (bradavanActCutWay.Any(ws => ws.WS_LF == 1))
 												{
-													nestdetRow.NED_STA = (int)ActcutState.Finished;
+													nestdetRow.NED_STA = (int)Jalvavel.Processes.Plm.Met.NestdetStatus.Traited;
 													nestdetRow.PCE_3D_STATUS_EXPORT = (int)ActcutEnums.Status3DFilesExport.ServerNotIntegrated;
 												}
 												else	

@@ -199,39 +199,39 @@ namespace Jalvavel.Forms.Plm.Production
 				// Initialize must run before managers are added, and managers must exist before
 				// viewports are created for them.
 				base.Form.previewControl.Initialize();
-				base.Form.previewControl.AddManager(ManagerType.Cam3D);
-				base.Form.previewControl.AddManager(ManagerType.Cam2);
-				base.Form.previewControl.AddManager(ManagerType.Cam8);
+				base.Form.previewControl.AddManager(ManagerType.PartPreview);
+				base.Form.previewControl.AddManager(ManagerType.PlateNestingPreview);
+				base.Form.previewControl.AddManager(ManagerType.BarNestingPreview);
 				// Each manager gets its nesting template viewport plus one 2D viewport.
 				// PreviewEyeshot2D chooses the Eyeshot or the plain 2D flavour, the same way for
 				// all three managers.
-				base.Form.previewControl.CreateViewports(ViewportType.Cam3DNestingTemplate, ManagerType.Cam3D, "", DataType.None, "", "");
+				base.Form.previewControl.CreateViewports(ViewportType.Solid3D, ManagerType.PartPreview, "", DataType.None, "", "");
 				if (ValvoNia.Base.Param.PreviewEyeshot2D)
 				{
-					base.Form.previewControl.CreateViewports(ViewportType.Eyeshot2DNestingTemplate, ManagerType.Cam3D, "", DataType.None, "", "");
+					base.Form.previewControl.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.PartPreview, "", DataType.None, "", "");
 				}
 				else
 				{
-					base.Form.previewControl.CreateViewports(ViewportType.Preview2DNestingTemplate, ManagerType.Cam3D, "", DataType.None, "", "");
+					base.Form.previewControl.CreateViewports(ViewportType.Solid2D, ManagerType.PartPreview, "", DataType.None, "", "");
 				}
-				base.Form.previewControl.CreateViewports(ViewportType.Cam2NestingTemplate, ManagerType.Cam2, "", DataType.None, "", "");
+				base.Form.previewControl.CreateViewports(ViewportType.CAM2D, ManagerType.PlateNestingPreview, "", DataType.None, "", "");
 				if (ValvoNia.Base.Param.PreviewEyeshot2D)
 				{
-					base.Form.previewControl.CreateViewports(ViewportType.Eyeshot2DNestingTemplate, ManagerType.Cam2, "", DataType.None, "", "");
+					base.Form.previewControl.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.PlateNestingPreview, "", DataType.None, "", "");
 				}
 				else
 				{
-					base.Form.previewControl.CreateViewports(ViewportType.Preview2DNestingTemplate, ManagerType.Cam2, "", DataType.None, "", "");
+					base.Form.previewControl.CreateViewports(ViewportType.Solid2D, ManagerType.PlateNestingPreview, "", DataType.None, "", "");
 				}
-				base.Form.previewControl.CreateViewports(ViewportType.Cam8NestingTemplate, ManagerType.Cam8, "", DataType.None, "", "");
+				base.Form.previewControl.CreateViewports(ViewportType.Mesh3D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
 				if (ValvoNia.Base.Param.PreviewEyeshot2D)
 				{
-					base.Form.previewControl.CreateViewports(ViewportType.Eyeshot2DNestingTemplate, ManagerType.Cam8, "", DataType.None, "", "");
+					base.Form.previewControl.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
 					// This return only skips the plain 2D branch below. The Cam8 setup is already
 					// complete at this point.
 					return;
 				}
-				base.Form.previewControl.CreateViewports(ViewportType.Preview2DNestingTemplate, ManagerType.Cam8, "", DataType.None, "", "");
+				base.Form.previewControl.CreateViewports(ViewportType.Solid2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
 			}
 		}
 		
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Production
 			{
 				try
 				{
-					base.Form.previewControl.Activate(ManagerType.Cam3D, true);
+					base.Form.previewControl.Activate(ManagerType.PartPreview, true);
 					// Building the graphics runs on a worker thread so the UI does not stall. The
 					// result comes back through wrn.
 					new Thread(start).Start(this.wrr);
@@ -332,11 +332,11 @@ namespace Jalvavel.Forms.Plm.Production
 						switch (this.wrl.NestingType)
 						{
 							case ValvoNia.Base.Enums.NestingType.TwoD:
-								base.Form.previewControl.Activate(ManagerType.Cam2, true);
+								base.Form.previewControl.Activate(ManagerType.PlateNestingPreview, true);
 								new Thread(start).Start(this.wrl);
 								return;
 							case ValvoNia.Base.Enums.NestingType.ThreeD:
-								base.Form.previewControl.Activate(ManagerType.Cam8, true);
+								base.Form.previewControl.Activate(ManagerType.BarNestingPreview, true);
 								new Thread(start).Start(this.wrl);
 								return;
 							default:

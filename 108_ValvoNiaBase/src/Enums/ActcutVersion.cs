@@ -100,5 +100,10 @@ public enum ActcutVersion
     Solrozo12 = 10180,
     Autocut2020 = 10181,
     Vct2023 = 10182,
-    VPPS = 10183
+    VPPS = 10183,
+    // (s34, nfm) other-version name 053's base nesting manager compares with the plate nesting application's name (only its name is read); own value (chosen).
+    NEST = 10062,
+    // (s34, sdp) Other-version name that 053's send-to-production screen compares the detected version with (the version whose
+    // 3D cut parts a move to an Actcut workstation marks finished); no part pins its value (chosen).
+    Vd_2_5 = 10063
 }

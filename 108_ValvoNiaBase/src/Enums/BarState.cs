@@ -39,5 +39,7 @@ public enum BarState
     LaserCutManual = 28,
     Class = 29,
     // Other-version member that FabjobCreator (082) marks a web-split (T-splitting or haunch) bar with; own value (chosen).
-    VeloMini = 30
+    VeloMini = 30,
+    // (s34, nfm) other-version member: the bar state under which 053's base nesting manager keeps the bar workstation choice; own value (chosen).
+    ProducedInRealTime = 31
 }

@@ -283,7 +283,9 @@ namespace ValvoNia.Base.Enums
         CompanyValidated = 174,
         StudyInProgress = 175,
         ReadyToDelivery = 176,
-        Standing = 177
+        Standing = 177,
+        // (s34, nfm) other-version status: the highest drawing status under which 053's base nesting manager still sets the screen read-only by the nesting's status; own value (chosen).
+        Pli = 178
     }
 
     /// <summary>
@@ -2603,7 +2605,32 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the linear nesting for which 053's nesting preview (CurrentNestingPreview.GetFields) lists the profile code with a common cut; own value (chosen).
         LinearNestingJithIronLrf = 74,
         // Other-version member: the computed nesting sessions, whose mode 141's part ventilation (VentilationTable) leaves out and shows only the quantity of; own value (chosen).
-        Calcul = 75
+        Calcul = 75,
+        // (s34, nfm) other-version kinds the base nesting manager (053 FormNestingManager) branches on (its buttons, docks, columns
+        // and the auto-nesting save); own values (chosen).
+        VERTICAL_BAR_ROW = 76,
+        MEBM = 77,
+        AutoNestingAfterTask = 78,
+        POP = 79,
+        MET = 80,
+        BarRecursive = 81,
+        TwoBar = 82,
+        Transvers = 83,
+        PosCofrage = 84,
+        Packaging = 85,
+        LongitudinalCutting = 86,
+        Dtl = 87,
+        Carton = 88,
+        BRADAVAN = 89,
+        // (s34, sdp) Other-version members that 053's send-to-production screen compares its nesting rows and bars with (BUNDLE,
+        // Assembly) and switches its 2D/3D bar preview by (TwoD, ThreeD); own values (chosen).
+        BUNDLE = 90,
+        Assembly = 91,
+        TwoD = 92,
+        ThreeD = 93,
+        // (s34, sdp2) Other-version member (NestingSourceType.Definition): the source whose details 053's send-to-production
+        // screen loads for a new nesting of the job's definition; own value (chosen).
+        Definition = 94
     }
 
     /// <summary>

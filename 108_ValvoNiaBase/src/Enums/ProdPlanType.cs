@@ -13,6 +13,8 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Mise en fabrication")]
         FabJob = 1,
         [TradKeyWord("Imbrication")]
-        Nesting = 2
+        Nesting = 2,
+        // (s34, sdp) Other-version (mixed) plan type that 053's send-to-production screen switches on; own value (chosen).
+        mixte = 3
     }
 }

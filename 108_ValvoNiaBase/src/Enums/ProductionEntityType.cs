@@ -77,6 +77,10 @@ namespace ValvoNia.Base.Enums
         // Other-version kinds (production orders, their lines, checkings) whose jobs 085's current-jobs list (FormListCurrentProductionJobsManager) shows columns for; own values (chosen).
         PRODUCTIONORDER = 224,
         PRODUCTIONORDERLINE = 225,
-        PRODUCTIONCHECKING = 226
+        PRODUCTIONCHECKING = 226,
+        // (s34, nfm) other-version kind: the production entity of a bar's UST_ID, which 053's base nesting manager marks for checking; own value (chosen).
+        Ust = 227,
+        // (s34, sdp) Other-version kind that 053's send-to-production screen tests its selected entities for; own value (chosen).
+        FabricationPhase = 228
     }
 }

@@ -28,6 +28,11 @@ namespace ValvoNia.Base.Enums
         TemplateProject = 10,
         // (s33, shp) other-version kinds 053's main shipping manager keeps out of its project check; own values (chosen).
         InternalExit = 11,
-        Trace = 12
+        Trace = 12,
+        // (s34, nfm) other-version kinds 053's base nesting manager sorts part and stock lines by (COM_STD); own values (chosen).
+        Base = 13,
+        Material = 14,
+        Irump = 15,
+        Bureau_d_études = 16
     }
 }

@@ -42,5 +42,7 @@ namespace ValvoNia.Base.Enums
         Solid,
         // (s33, shp) other-version member: the mode 053's main shipping manager builds its 2D preview options with; own value (chosen).
         Colored,
+        // (s34, sdp) Other-version member: the default 2D representation of 053's send-to-production preview; own value (chosen).
+        RealSide,
     }
 }

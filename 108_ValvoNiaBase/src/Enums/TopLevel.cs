@@ -18,6 +18,8 @@ namespace ValvoNia.Base.Enums
         None = 6,
         // Other-version (Core.Base) top levels that 053's part-selection control (SelectionPart.9) compares a dropped element's top level with; own values (chosen).
         Part = 7,
-        Assembly = 8
+        Assembly = 8,
+        // (s34, sdp) Other-version top level that 053's send-to-production screen builds its part element definition with; own value (chosen).
+        Gantry = 9
     }
 }

@@ -38,6 +38,8 @@ namespace ValvoNia.Base.TradCombos
         NestingBar = 26,
         NestingPlateFab = 27,
         // Other-version module that the Minonix carriage export (060) prints its carriage slip under; own value (chosen).
-        CarriageOrder = 28
+        CarriageOrder = 28,
+        // (s34, sdp) Other-version module that 053's send-to-production screen prints its fabrication error report under; own value (chosen).
+        ModuleFailure = 29
     }
 }

@@ -85,7 +85,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         Simulation = 12,
         Layout = 13,
         Print = 14,
-        Global = 15
+        Global = 15,
+        // (s34, sdp) Other-version mode that 053's send-to-production form sets on itself; no piece reads it: own value (chosen).
+        Copy = 17
     }
 
     public delegate void WorkstationCancelEventHandler(object sender, WorkstationCancelEventArgs e);

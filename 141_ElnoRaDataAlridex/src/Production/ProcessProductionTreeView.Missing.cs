@@ -65,6 +65,19 @@ namespace ElnoRa.Data.Alridex.Production
             lblTitle.Text = title ?? string.Empty;
         }
 
+        // (s34, sdp) read and called by 053's send-to-production screen.
+        /// <summary>The tree's selected nodes.</summary>
+        public DevComponents.AdvTree.NodeCollection SelectedNodes
+        {
+            get { return tree.SelectedNodes; }
+        }
+
+        /// <summary>Shows the workstation's production again.</summary>
+        public void RefreshData()
+        {
+            DisplayWs();
+        }
+
         private void DisplayWs()
         {
             tree.Nodes.Clear();

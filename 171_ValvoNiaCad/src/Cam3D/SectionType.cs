@@ -295,5 +295,7 @@ namespace ValvoNia.Cad.Cam3D
 		ANGLE = 160,
 		BAR_LYR = 161,
 		BAR_HP = 162,
+		// (s34, sdp) Other-version member: the default section 053's send-to-production preview reads a nesting's profile category with; own value (chosen).
+		Real = 163,
 	}
 }

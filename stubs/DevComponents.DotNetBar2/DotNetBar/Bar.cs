@@ -18,6 +18,9 @@ namespace DevComponents.DotNetBar
         /// <summary>Raised before one of the bar's menus opens; a handler may cancel the opening (the stand-in opens no menu from the bar itself).</summary>
         public event DotNetBarManager.PopupOpenEventHandler PopupOpen;
 
+        /// <summary>Raised after one of the bar's menus closed (the stand-in opens no menu from the bar itself; 053's nesting screen attaches it).</summary>
+        public event System.EventHandler PopupClose;
+
         public BarBackgroundStyle BackgroundStyle { get; } = new BarBackgroundStyle();
 
         /// <summary>The colour of the line under a single-line bar (this stand-in keeps the setting only; 053's component search sets it).</summary>
@@ -73,6 +76,8 @@ namespace DevComponents.DotNetBar
         public Control DockedSite => Parent as DockSite;
 
         public bool AutoHideTabTextAlwaysVisible { get; set; }
+        /// <summary>Whether the bar animates when it hides (the stand-in draws no animation).</summary>
+        public bool AnimateHide { get; set; }
 
         /// <summary>Whether the bar's caption follows the text of its selected dock tab.</summary>
         public bool AutoSyncBarCaption { get; set; }

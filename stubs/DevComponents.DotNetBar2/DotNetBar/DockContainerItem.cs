@@ -53,6 +53,9 @@ namespace DevComponents.DotNetBar
         /// <summary>The control the tab hosts.</summary>
         public Control Control { get; set; }
 
+        /// <summary>Whether the control the tab hosts holds the focus.</summary>
+        public bool Focused => Control != null && Control.ContainsFocus;
+
         /// <summary>Selecting the tab makes it the selected tab of the bar that holds it.</summary>
         protected override void OnSelectedChanged()
         {

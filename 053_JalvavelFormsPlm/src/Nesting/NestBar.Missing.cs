@@ -1,0 +1,12 @@
+// NormeLin.Plm.NestBar.NestBar: a column-name class of another version that the base nesting manager's evtLoadReport (.24)
+// names the bar table's link column by; in no part, written from that caller. No table here gives an NP_ID column
+// (030's NestBar_Table.Description.Fields lists none), so the member throws.
+using System;
+
+namespace NormeLin.Plm.NestBar
+{
+    internal static class NestBar
+    {
+        internal static string NP_ID => throw new NotImplementedException("NestBar.NP_ID: no table here gives this column");
+    }
+}
