@@ -408,7 +408,7 @@ namespace Jalvavel.Forms.Plm
 
         private void OnEnterPreviewControl()
         {
-            this.preview.Activate(ElnoRa.Graphics.ManagerType.preview, true);
+            this.preview.Activate(ElnoRa.Graphics.ManagerType.PartPreview, true);
         }
 
         private void OnLeavePreviewControl()
@@ -436,7 +436,7 @@ namespace Jalvavel.Forms.Plm
 
         private void OnEnterPreviewControl3D()
         {
-            this.cadPreview.Activate(ValvoNia.UI.Cad.ManagerType.preview, true);
+            this.cadPreview.Activate(ValvoNia.UI.Cad.ManagerType.PartPreview, true);
         }
 
         private void OnLeavePreviewControl3D()
@@ -460,7 +460,7 @@ namespace Jalvavel.Forms.Plm
 
         private void OnEnterPreviewControlBRep()
         {
-            this.preview.Activate(ElnoRa.Graphics.ManagerType.brep, true);
+            this.preview.Activate(ElnoRa.Graphics.ManagerType.Graphics3DManager, true);
         }
 
         private void OnLeavePreviewControlBRep()
@@ -475,7 +475,7 @@ namespace Jalvavel.Forms.Plm
 
         private void OnEnterPreviewControl3DBRep()
         {
-            this.cadPreview.Activate(ValvoNia.UI.Cad.ManagerType.brep, true);
+            this.cadPreview.Activate(ValvoNia.UI.Cad.ManagerType.Graphics3DManager, true);
         }
 
         private void OnLeavePreviewControl3DBRep()

@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					// GXF export needs the Eyeshot viewport; when the graphic control has no such
 					// viewport, nothing is written and no message is shown.
-					ViewportEyeshot viewportEyeshot = ((GraphicControl)preview).GetViewport(ViewportType.Eyeshot) as ViewportEyeshot;
+					ViewportEyeshot viewportEyeshot = ((GraphicControl)preview).GetViewport(ViewportType.ViewportEyeshot3D) as ViewportEyeshot;
 					if (viewportEyeshot != null)
 					{
 						string filename = Path.Combine(Variables.TempDirectory, dataBoundItem.Name + aps.aicm(106312));

@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm
 
                         // The grid is reloaded after either branch so deleted rows disappear from
                         // the view.
-                        btnActualiser_Click(Form.btnActualiser, new System.EventArgs());
+                        bar2ItemRefresh(Form.btnActualiser, new System.EventArgs());
                     }
                     catch (Exception ex)
                     {
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm
                                         // still a plate; otherwise the Cam3D rotation is not
                                         // written back.
                                         if (camResult != null &&
-                                            camResult.type == CamEntitee.PLATE)
+                                            camResult.type == CamEntitee.CAM_PLATE)
                                         {
                                             currentPartView.GetPartRow().UpdateCam3DWithCam(camResult, false);
 
@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm
                             {
                                 // Bars and sheet-steel profiles use different axis combinations
                                 // for the same visible rotation than other profile categories.
-                                if (category == Profile_Category.BAR || category == Profile_Category.SHT_STL)
+                                if (category == Profile_Category.BAR || category == Profile_Category.SHEET)
                                 {
                                     rotationType = RotationType.Rx270Ry0Rz90;
                                 }
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             else if (sender == Form.btnPartRotate180)
                             {
-                                if (category == Profile_Category.BAR || category == Profile_Category.SHT_STL)
+                                if (category == Profile_Category.BAR || category == Profile_Category.SHEET)
                                 {
                                     rotationType = RotationType.Rx180Ry0Rz90;
                                 }
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm
                             }
                             else if (sender == Form.btnPartRotate270)
                             {
-                                if (category == Profile_Category.BAR || category == Profile_Category.SHT_STL)
+                                if (category == Profile_Category.BAR || category == Profile_Category.SHEET)
                                 {
                                     rotationType = RotationType.Rx90Ry0Rz90;
                                 }

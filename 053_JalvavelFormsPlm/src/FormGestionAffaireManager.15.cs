@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm
 					// Binding to the data base is suspended while the background process changes
 					// the data. It is switched back on after the process form is disposed.
 					base.SuspendBindingNormeLinBase = true;
-					using (FormProcess formProcess = new FormProcess(new RemoveAutoMarkPartAction(this), withUndoRedo: false, isMessageShow: true, isDisposable: false, isSearchInvisibleUserForm: false))
+					using (FormProcess formProcess = new FormProcess(new RemoveAutoMarkPartAction(this), false, true, false, false))
 					{
 						formProcess.RunWorkerAsync();
 					}
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm
 						formStretchPartManager.Load();
 						if (formStretchPartManager.ShowDialog() == DialogResult.OK)
 						{
-							using FormProcess formProcess = new FormProcess(new StretchPartAction(this, formStretchPartManager.StretchOption), withUndoRedo: false, isMessageShow: true, isDisposable: false, isSearchInvisibleUserForm: false);
+							using FormProcess formProcess = new FormProcess(new StretchPartAction(this, formStretchPartManager.StretchOption), false, true, false, false);
 							formProcess.RunWorkerAsync();
 						}
 					}
@@ -190,7 +190,7 @@ namespace Jalvavel.Forms.Plm
 						formShortenPartManager.Load();
 						if (formShortenPartManager.ShowDialog() == DialogResult.OK)
 						{
-							using FormProcess formProcess = new FormProcess(new ShortenPartAction(this, formShortenPartManager.ShortenOptions), withUndoRedo: false, isMessageShow: true, isDisposable: false, isSearchInvisibleUserForm: false);
+							using FormProcess formProcess = new FormProcess(new ShortenPartAction(this, formShortenPartManager.ShortenOptions), false, true, false, false);
 							formProcess.RunWorkerAsync();
 						}
 					}
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm
 						formShortenPartManager.Load();
 						if (formShortenPartManager.ShowDialog() == DialogResult.OK)
 						{
-							using FormProcess formProcess = new FormProcess(new ShortenPartAction(this, formShortenPartManager.ShortenOptions), withUndoRedo: false, isMessageShow: true, isDisposable: false, isSearchInvisibleUserForm: false);
+							using FormProcess formProcess = new FormProcess(new ShortenPartAction(this, formShortenPartManager.ShortenOptions), false, true, false, false);
 							formProcess.RunWorkerAsync();
 						}
 					}
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Plm
 						formShortenPartManager2.Load();
 						if (formShortenPartManager2.ShowDialog() == DialogResult.OK)
 						{
-							using FormProcess formProcess2 = new FormProcess(new ShortenPartAction(this, formShortenPartManager2.ShortenOptions), withUndoRedo: false, isMessageShow: true, isDisposable: false, isSearchInvisibleUserForm: false);
+							using FormProcess formProcess2 = new FormProcess(new ShortenPartAction(this, formShortenPartManager2.ShortenOptions), false, true, false, false);
 							formProcess2.RunWorkerAsync();
 						}
 					}
@@ -288,7 +288,7 @@ namespace Jalvavel.Forms.Plm
                     formSplitPartManager.Load();
                     if (formSplitPartManager.ShowDialog() == DialogResult.OK)
                     {
-                        using (FormProcess formProcess = new FormProcess(new SplitPartAction(this, formSplitPartManager.SplitOption), withUndoRedo: false, isMessageShow: true, isDisposable: false, isSearchInvisibleUserForm: false))
+                        using (FormProcess formProcess = new FormProcess(new SplitPartAction(this, formSplitPartManager.SplitOption), false, true, false, false))
                         {
                             formProcess.RunWorkerAsync();
                         }

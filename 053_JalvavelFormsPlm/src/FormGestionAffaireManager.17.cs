@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm
                     TableIds = new List<int>();
                     // A null result from the selection leaves TableIds as an empty list rather
                     // than null.
-                    var selectedIds = this.GetSelectedItem(PartActionMode.Pull);
+                    var selectedIds = ((IPartActionContext)this).GetSelectedItem(PartActionMode.Selection);
                     if (selectedIds != null)
                     {
                         foreach (var item in selectedIds)

@@ -279,7 +279,7 @@ namespace Jalvavel.Forms.Plm
                             FormProject = SendRibbonDroitManager(ProjectDetailFunction) as FormProjectViewerManager;
                             if (FormProject != null)
                             {
-                                FormProject.SpDisposing += new EventHandler(OnFormProjectSpDisposing);
+                                FormProject.SpDisposing += new EventHandler(ProjectViewerManager_SpDisposing);
                             }
                         }
                     }

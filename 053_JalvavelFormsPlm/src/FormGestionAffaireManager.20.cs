@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm
                     if (formContourAnalysisManager.ShowDialog() == DialogResult.OK)
                     {
                         base.SuspendBindingNormeLinBase = true;
-                        FormProcess formProcess = new FormProcess(new ContourAnalysisAction(this));
+                        FormProcess formProcess = new FormProcess(new ContourAnalysisAction(this, ValvoNia.Cad.Cam3D.ContourAnalysisAction.RunAnalysis));
                         using (formProcess)
                         {
                             formProcess.RunWorkerAsync();
@@ -291,7 +291,7 @@ namespace Jalvavel.Forms.Plm
                         if (formContourAnalysisManager.ShowDialog() == DialogResult.OK)
                         {
                             base.SuspendBindingNormeLinBase = true;
-                            formProcess = new FormProcess(new ContourAnalysisAction(this));
+                            formProcess = new FormProcess(new ContourAnalysisAction(this, ValvoNia.Cad.Cam3D.ContourAnalysisAction.RunAnalysis));
                             using (formProcess)
                             {
                                 formProcess.RunWorkerAsync();
@@ -305,7 +305,7 @@ namespace Jalvavel.Forms.Plm
                 else
                 {
                     base.SuspendBindingNormeLinBase = true;
-                    formProcess = new FormProcess(new ContourAnalysisAction(this));
+                    formProcess = new FormProcess(new ContourAnalysisAction(this, ValvoNia.Cad.Cam3D.ContourAnalysisAction.RunAnalysis));
                     using (formProcess)
                     {
                         formProcess.RunWorkerAsync();

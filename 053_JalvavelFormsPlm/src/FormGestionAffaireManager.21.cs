@@ -424,7 +424,7 @@ namespace Jalvavel.Forms.Plm
 				if (!this.Form.tsBtnSave.Enabled)
 				{
 					// When nothing is selected, -1 is passed in place of an ID.
-					FormPartSynchManager formPartSynchManager = new FormPartSynchManager(PartSynchMode.Standard, (projectElement != null) ? projectElement.ID : -1);
+					FormPartSynchManager formPartSynchManager = new FormPartSynchManager(PartSynchMode.Project, (projectElement != null) ? projectElement.ID : -1);
 					try
 					{
 						formPartSynchManager.Load();

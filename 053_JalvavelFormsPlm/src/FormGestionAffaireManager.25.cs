@@ -351,7 +351,7 @@ namespace Jalvavel.Forms.Plm
 							if (row.PCE_CHK.ToString() == aps.aicm(114308) || row.GetPartRow().PCE_ERR_IMP.ToInt32(0) == 1)
 							{
 								// We recheck if the part is validated or not
-								StatePart state = Part_Factory.ValidatePart(row.PCE_ID.ToInt32(0), row.GetPartRow().PCE_ERR_IMP.ToInt32(0) == 1);
+								PartCheckState state = Part_Factory.ValidatePart(row.PCE_ID.ToInt32(0), row.GetPartRow().PCE_ERR_IMP.ToInt32(0) == 1);
 
 								// We update the status of the particular part 
 								this.multiThreading.InvokeMethod(delegate ()

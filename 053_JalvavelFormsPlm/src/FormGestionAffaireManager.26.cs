@@ -29,6 +29,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using Traduction = ValvoNia.Base.Traduction;
+using LocalSettings = ValvoNia.Cad.LocalSettings;
 
 namespace Jalvavel.Forms.Plm
 {
@@ -53,7 +54,7 @@ namespace Jalvavel.Forms.Plm
                     context.Row = base.Form.dgvAssembly.SelectedRow[i].DataBoundItem as AssemblyView_Row;
                     // Only rows flagged as needing an assembly check are validated; a missing
                     // check state is read as NeverCheck and so is skipped.
-                    if (context.Row != null && context.Row.ASS_CHK.ToEnumType<PartCheckState>(PartCheckState.NeverCheck) == PartCheckState.AssemblyCheckNeeded)
+                    if (context.Row != null && context.Row.ASS_CHK.ToEnumType<PartCheckState>(PartCheckState.NotChecked) == PartCheckState.AssemblyCheckNeeded)
                     {
                         // Validation runs on the worker thread, while the result is applied
                         // through InvokeMethod so the grid row is updated from the UI side.
@@ -173,7 +174,7 @@ namespace Jalvavel.Forms.Plm
                 this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
                 // The stored options are reloaded for any manager type, but the viewport switch
                 // and redraw only apply to an assembly preview.
-                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.AssemblyPreview)
                 {
                     return;
                 }
@@ -198,7 +199,7 @@ namespace Jalvavel.Forms.Plm
             {
                 this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
                 // Only an assembly manager gets its preview viewport reselected and refreshed.
-                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.AssemblyPreview)
                 {
                     return;
                 }
@@ -221,7 +222,7 @@ namespace Jalvavel.Forms.Plm
             if (!Param.Display3DUseBReps && this.preview != null && this.preview.GetCurrentManager() != null)
             {
                 this.preview.Options.LoadFromLocalSettings("Preview", true, true, true);
-                if (this.preview.GetCurrentManager().ManagerType != ManagerType.Assembly)
+                if (this.preview.GetCurrentManager().ManagerType != ManagerType.AssemblyPreview)
                 {
                     return;
                 }

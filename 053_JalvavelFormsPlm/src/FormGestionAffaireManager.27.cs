@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm
                     func.TypeFunction = typeof(FormReportManager);
                     ReportContext model = new ReportContext();
                     model.UserId = CurrentUser.ID;
-                    model.ReportModule = TradCombos.ReportModule.FormationCoutPrefabrication;
+                    model.ReportModule = ValvoNia.Base.TradCombos.ReportModule.FormationCoutPrefabrication;
                     model = FillReportContext(model);
                     func.Parameter = new object[] { model };
                     func.bModification = true;

@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm
                                 // handler.
                                 if (this.SendRibbonDroitManager(rights) is FormProjectComposerManager f)
                                 {
-                                    f.SpDisposing += this.Destory;
+                                    f.SpDisposing += this.ComposerManager_SpDisposing;
                                 }
                             }
                         }
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm
             // handler has returned, and only while cpc is false.
             if ((this.loading == false))
             {
-                this.Form.BeginInvoke(new OpenDessin(this.TableOpenInNomenclature));
+                this.Form.BeginInvoke(new OpenDessin(this.dhr));
             }
         }
 
@@ -378,8 +378,8 @@ namespace Jalvavel.Forms.Plm
             secondaryContractExplorer.Enabled = !this.Form.tsBtnSave.Enabled;
             secondaryContractExplorer.MultiSelect = true;
             secondaryContractExplorer.Contract = this.previewLoaded;
-            secondaryContractExplorer.NodeDoubleClick += this.tbxExplorateur_NodeDoubleClick;
-            secondaryContractExplorer.SelectionChanged += this.tbxExplorateur_SelectionChanged;
+            secondaryContractExplorer.NodeDoubleClick += this.TreeManager_NodeDoubleClick;
+            secondaryContractExplorer.SelectionChanged += this.TreeManager_SelectionChanged;
             secondaryContractExplorer.CpyId = CurrentCompany.ID;
 
             this.InitializeContractExplorerMenu();
@@ -395,8 +395,8 @@ namespace Jalvavel.Forms.Plm
         {
             if (secondaryContractExplorer != null)
             {
-                secondaryContractExplorer.NodeDoubleClick -= this.tbxExplorateur_NodeDoubleClick;
-                secondaryContractExplorer.SelectionChanged -= this.tbxExplorateur_SelectionChanged;
+                secondaryContractExplorer.NodeDoubleClick -= this.TreeManager_NodeDoubleClick;
+                secondaryContractExplorer.SelectionChanged -= this.TreeManager_SelectionChanged;
 
                 secondaryContractExplorer.Dispose(); secondaryContractExplorer = null;
             }

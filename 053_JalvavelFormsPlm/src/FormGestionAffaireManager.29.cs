@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm
 
 				partSelection.StartOptimizeCutting -= new MefActionEventHandler(SelectionPartStartOptimizeCutting);
 				partSelection.StartEdition -= new SelectionActionEventHandler(SelectionPartStartEdition);
-				partSelection.StartSendToProduction -= new Jalvavel.Processes.Plm.MefActionEventHandler(SelectionPartStartSendToProduction);
+				partSelection.StartSendToProduction -= new MefActionEventHandler(SelectionPartStartSendToProduction);
 
 				partSelection.Dispose();
 				partSelection = null;
@@ -246,7 +246,7 @@ namespace Jalvavel.Forms.Plm
 				ClearSelectionMetaData();
 				// Kept until the production screen is disposed, where NotifyActionEnded is called
 				// once and the field is cleared.
-				OnDisposing = b;
+				pendingSendToProduction = b;
 				csg.Parameter = new object[]{b.MefId };
 				ElnoRa.ManagedForm f = base.SendRibbonDroitManager(csg);
 				if (f != null)
@@ -261,10 +261,10 @@ namespace Jalvavel.Forms.Plm
 		}
 		void SendToProductionFormDisposed(object a, System.EventArgs b)
 		{
-			if (OnDisposing != null)
+			if (pendingSendToProduction != null)
 			{
-				OnDisposing.NotifyActionEnded();
-				OnDisposing = null;
+				pendingSendToProduction.NotifyActionEnded();
+				pendingSendToProduction = null;
 			}
 			ReloadCurrentLevel();
 		}

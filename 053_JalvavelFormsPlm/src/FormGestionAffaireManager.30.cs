@@ -196,8 +196,8 @@ namespace Jalvavel.Forms.Plm
                 if (topLevel == ValvoNia.Base.Enums.TopLevel.Contract)
                 {
                     level = currentLevel;
-                    if (level == ValvoNia.Base.Enums.Level.Assembly) SelectedAssembly.ClearMetaData();
-                    else if (level == ValvoNia.Base.Enums.Level.Part) SelectedPart.ClearMetaData();
+                    if (level == ValvoNia.Base.Enums.Level.Assembly) assemblyViewTable.ClearMetaData();
+                    else if (level == ValvoNia.Base.Enums.Level.Part) partViewTable.ClearMetaData();
                 }
             }
             catch (Exception ex) { Log.WriteLog(ex, "", "", false); }
@@ -265,8 +265,8 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void ShowEdition(bool show)
         {
-            dpControls.SetVisibility(show);
-            GetBarManager().GetItemBar(dpControls.DockItem).RecalcLayout();
+            historyDockPanel.SetVisibility(show);
+            GetBarManager().GetItemBar(historyDockPanel.DockItem).RecalcLayout();
             EnableTimer();
             RefreshEdition();
         }

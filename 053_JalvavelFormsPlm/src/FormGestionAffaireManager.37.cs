@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     if (currentDrawing != null)
                     {
-                        var sHookText = string.Format(global::aps.aicm(162198), ConnexionManager.PlmMain.DbConnection.Database, currentDrawing.DWG_ID, currentDrawing.DWG_ID, currentDrawing.DWG_ID);
+                        var sHookText = string.Format(global::aps.aicm(162198), ConnexionManager.PlmMain.Connection.Database, currentDrawing.DWG_ID, currentDrawing.DWG_ID, currentDrawing.DWG_ID);
                         SP_DataGridView.CreateOrUpdateDebugInfoButton(sender, sHookText);
                     }
                 }

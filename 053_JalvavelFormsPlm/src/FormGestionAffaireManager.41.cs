@@ -61,7 +61,7 @@ namespace Jalvavel.Forms.Plm
                                                     {
                                                         if (ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
-                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.CamEyeshote)).
+                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.EyeshotCam2D)).
                                                                 AuthorizeRefresh = false;
                                                         }
                                                         else
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm
                                                         if (!ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
                                                             ((ValvoNia.UI.Cad.Viewports.VGraphic.ViewportVGraphic2D)((ValvoNia.UI.Cad.Controls.GraphicControl)this.cadPreview).GetViewport(
-                                                                ValvoNia.Cad.Graphics.DisplayType.View2D, ValvoNia.UI.Cad.ModellerType.None)).SuspendRefresh = true;
+                                                                ValvoNia.Cad.Graphics.DisplayType.Display2D, ValvoNia.UI.Cad.ModellerType.Unknown)).SuspendRefresh = true;
                                                         }
                                                     }
                                                 }
@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm
                                                     {
                                                         if (ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
-                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.CamEyeshote)).
+                                                            ((ElnoRa.Graphics.Preview.PartPreview.PartPreviewEyeshotCam2DViewport)((ElnoRa.Graphics.GraphicControl)this.preview).GetViewport(ElnoRa.Graphics.ViewportType.EyeshotCam2D)).
                                                                 AuthorizeRefresh = true;
                                                         }
                                                         else
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm
                                                         if (!ValvoNia.Base.Param.PreviewEyeshot2D)
                                                         {
                                                             ((ValvoNia.UI.Cad.Viewports.VGraphic.ViewportVGraphic2D)((ValvoNia.UI.Cad.Controls.GraphicControl)this.cadPreview).GetViewport(
-                                                                ValvoNia.Cad.Graphics.DisplayType.View2D, ValvoNia.UI.Cad.ModellerType.None)).SuspendRefresh = false;
+                                                                ValvoNia.Cad.Graphics.DisplayType.Display2D, ValvoNia.UI.Cad.ModellerType.Unknown)).SuspendRefresh = false;
                                                             ((System.Windows.Forms.Control)this.cadPreview).Refresh();
                                                         }
                                                     }
@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm
                                                     {
                                                         tempcam.Write(camString);
                                                     }
-                                                    ElnoRa.FicheDebit.Show(temp_cam);
+                                                    FicheDebit.Show(temp_cam);
                                                 }
                                             }
                                         }
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm
                     ValvoNia.Base.ContractElementDefCollection elementsContractData;
                     // Only the part grid passes itself as the source. Every other grid passes
                     // null, which lets the element data be built from the current selection.
-                    if (source.Name == SpGrids.dgvPart)
+                    if (source.Name == Form.dgvPart.Name)
                     {
                         elementsContractData = this.GetElementsContractData(true, source);
                     }
@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Plm
                     if (NormeLin.Base.Contract.Contract_Factory.HasFeedback(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.CNT_ID, 0)))
                     {
                         if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(Properties.SpText.GestionAffaireTxtdeleteContract),
-                                ValvoNia.Base.Traduction.TradWord(SpText.Title.SpConfirmation), ValvoNia.Base.Enums.SP_Message_Image.Interrogation,
+                                ValvoNia.Base.Traduction.TradWord(Properties.SpText.Title.SpConfirmation), ValvoNia.Base.Enums.SP_Message_Image.Interrogation,
                                 MessageBoxButtons.OKCancel) != DialogResult.OK)
                         {
                             e.Cancel = true;

@@ -448,11 +448,11 @@ namespace Jalvavel.Forms.Plm
                         // The import-error flag picks which problem list the row reports.
                         if (partViewRow.PCE_ERR_IMP.ToInt32(0) == 1)
                         {
-                            partViewRow.PartPbManagerMode = PartPbManagerMode.Mode2;
+                            partViewRow.PartPbManagerMode = PartPbManagerMode.ErrorImport;
                         }
                         else
                         {
-                            partViewRow.PartPbManagerMode = PartPbManagerMode.Mode1;
+                            partViewRow.PartPbManagerMode = PartPbManagerMode.ErrorPart;
                         }
 
                         tooltipInfo.BodyText = partViewRow.GetProblemText();

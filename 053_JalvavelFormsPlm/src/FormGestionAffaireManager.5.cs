@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm
                 CloseViewers();
                 if (ValvoNia.Base.Param.Display3DUseBReps)
                 {
-                    CadPreviewCleanUp();
+                    UnloadPreview();
                 }
                 else
                 {

@@ -214,11 +214,11 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (currentProject.ArcLocked)
 								{
-									base.Form.btnProject.Icon = new System.Drawing.Icon(Resource.Archivage_archive, 22, 22);
+									base.Form.btnProject.Icon = new System.Drawing.Icon(Properties.Resource.Archivage_archive, 22, 22);
 								}
 								else if (Param.DrawingStatus && currentProject.Locked)
 								{
-									base.Form.btnProject.Icon = new System.Drawing.Icon(Resource.Project_Locked, 22, 22);
+									base.Form.btnProject.Icon = new System.Drawing.Icon(Properties.Resource.Project_Locked, 22, 22);
 								}
 							}
 							break;
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Plm
 								{
 									if (currentDrawing.Locked)
 									{
-										base.Form.btnDrawing.Icon = new System.Drawing.Icon(Resource.Project_Locked, 22, 22);
+										base.Form.btnDrawing.Icon = new System.Drawing.Icon(Properties.Resource.Project_Locked, 22, 22);
 									}
 								}
 							}

@@ -438,7 +438,7 @@ namespace Jalvavel.Forms.Plm
 				cts = NormeLin.Base.Treatment_Tooling.Treatment_Tooling_Factory.HasRow(CurrentCompany.ID);
 				ctt = NormeLin.Base.Painting_Tooling.Painting_Tooling_Factory.HasRow(CurrentCompany.ID);
 				// Only laser tooling is read here.
-				ctu = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.LASER);
+				ctu = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.DecoupeLaser);
 				ctq = true;
 			}
 		}

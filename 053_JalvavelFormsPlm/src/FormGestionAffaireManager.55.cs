@@ -315,19 +315,19 @@ namespace Jalvavel.Forms.Plm
                     // Otherwise, including when crp is null, the plain project icon is used.
                     if (openedProject != null)
                         if (openedProject.ArcLocked)
-                            Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.Archivage_archive, new System.Drawing.Size(22, 22));
+                            Form.btnPhaseProject.Icon = new System.Drawing.Icon(Properties.Resource.Archivage_archive, new System.Drawing.Size(22, 22));
                         else
                             if (Param.DrawingStatus)
                         {
                             if (openedProject.Locked)
-                                Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.Project_Locked, new System.Drawing.Size(22, 22));
+                                Form.btnPhaseProject.Icon = new System.Drawing.Icon(Properties.Resource.Project_Locked, new System.Drawing.Size(22, 22));
                             else
-                                Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
+                                Form.btnPhaseProject.Icon = new System.Drawing.Icon(Properties.Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
                         }
                         else
-                            Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
+                            Form.btnPhaseProject.Icon = new System.Drawing.Icon(Properties.Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
                     else
-                        Form.btnPhaseProject.Icon = new System.Drawing.Icon(Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
+                        Form.btnPhaseProject.Icon = new System.Drawing.Icon(Properties.Resource.LISTS_TABS_Project, new System.Drawing.Size(22, 22));
 
                     break;
                 case Level.Phase:

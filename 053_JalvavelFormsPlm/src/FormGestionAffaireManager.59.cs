@@ -242,16 +242,16 @@ namespace Jalvavel.Forms.Plm
 				switch (level)
 				{
 				case Level.Project:
-					item = new ContractElementDef(contract, selected, phase, job, jobDet, openLevel, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, selected, phase, job, jobDet, openLevel, TopLevel.Phase);
 					break;
 				case Level.Phase:
-					item = new ContractElementDef(contract, project, selected, job, jobDet, openLevel, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, project, selected, job, jobDet, openLevel, TopLevel.Phase);
 					break;
 				case Level.Job:
-					item = new ContractElementDef(contract, project, phase, selected, jobDet, openLevel, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, project, phase, selected, jobDet, openLevel, TopLevel.Phase);
 					break;
 				case Level.JobDet:
-					item = new ContractElementDef(contract, project, phase, job, selected, openLevel, TopLevel.CT_Drawing);
+					item = new ContractElementDef(contract, project, phase, job, selected, openLevel, TopLevel.Phase);
 					break;
 				}
 				collection.Add(item);
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm
 			ContractElement drawing = new ContractElement(Level.Drawing, drawingElement);
 			ContractElement assembly = new ContractElement(Level.Assembly, assemblyElement);
 			ContractElement part = new ContractElement(Level.Part, partElement);
-			return new ContractElementDef(contract, project, drawing, assembly, part, openLevel, TopLevel.CT_Drawing);
+			return new ContractElementDef(contract, project, drawing, assembly, part, openLevel, TopLevel.Contract);
 		}
 
 		/// <summary>

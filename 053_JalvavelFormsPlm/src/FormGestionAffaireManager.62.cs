@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm
 			{
 			case 0:
 				// The label is null here, so barcode entries built from it carry a null label.
-				return new ValueTuple<FilterDataType, string, string>(FilterDataType.Unknown, "", null);
+				return new ValueTuple<FilterDataType, string, string>(FilterDataType.NULL, "", null);
 			case 1:
 				return new ValueTuple<FilterDataType, string, string>(FilterDataType.Project, ("pgde_labProject" ?? "Etiquette projets"), ("#Projet#" ?? "Projets"));
 			case 2:

@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm
                 if (filter != null)
                 {
                     var function = new Function();
-                    function.TypeFunction = typeof(FormProjectAnalysisManager);
+                    function.TypeFunction = typeof(Analysis.FormProjectAnalysisManager);
                     function.bModification = true;
                     function.Parameter = new object[] { filter };
                     // The ribbon manager may return null when the analyzer cannot be opened, so

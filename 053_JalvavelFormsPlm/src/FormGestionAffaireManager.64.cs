@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm
             }
             else if (e.TopLevel == VentilationRowClicTopLevel.Phase)
             {
-                SelectPhase(Level.AssemblyPhase, contractElement, projectElement, e.Level1, e.Level2, new Element());
+                SelectPhase(Level.Job, contractElement, projectElement, e.Level1, e.Level2, new Element());
                 form.tabStripGeneral.SelectedTab = form.PhaseTabItem;
             }
             else if (e.TopLevel == VentilationRowClicTopLevel.Part)
@@ -142,7 +142,7 @@ namespace Jalvavel.Forms.Plm
             }
             if (e.TopLevel == VentilationRowClicTopLevel.Phase)
             {
-                SelectPhase(Level.AssemblyPhase, contractElement, projectElement, e.Level1, e.Level2, new Element());
+                SelectPhase(Level.Job, contractElement, projectElement, e.Level1, e.Level2, new Element());
                 form.tabStripGeneral.SelectedTab = form.PhaseTabItem;
             }
             else if (e.TopLevel == VentilationRowClicTopLevel.Drawing)

@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnAddProductInPart).Click -= new EventHandler(BtnAddProductInPart_Click);
             ((BaseItem)base.Form.btnProductInProject).Click -= new EventHandler(BtnAddProductInPart_Click);
             ((BaseItem)base.Form.btnProductInDrawing).Click -= new EventHandler(BtnAddProductInPart_Click);
-            ((NumericInputBase)base.Form.diMajoration).ValueChanged -= new EventHandler(ApplyMajorationToSelectedProducts);
+            base.Form.diMajoration.ValueChanged -= new EventHandler(ApplyMajorationToSelectedProducts);
             ((BaseItem)base.Form.btnSubAssemblyIpe).Click -= new EventHandler(btnSubAssemblyIpe_Click);
             ((BaseItem)base.Form.btnSubAssemblyUnfold).Click -= new EventHandler(btnSubAssemblyUnfold_Click);
             ((BaseItem)base.Form.btnBuildPartGuidProject).Click -= new EventHandler(btnBuildPartGuid_Click);
@@ -722,7 +722,7 @@ namespace Jalvavel.Forms.Plm
             // focusTrackedControl is a field of this manager, not a member of base.Form. It must
             // hold the same control instance that got the Enter handler, or this removal finds
             // nothing to remove.
-            focusTrackedControl.Enter -= new EventHandler(OnFocusTrackedControlEnter);
+            searchColumn.Enter -= new EventHandler(HandleGrpFabColumnSearching);
             // The drawing control's camera change event is detached so camera updates no longer
             // reach this manager.
             base.Form.sP_Dessin1.CamChanged -= new SP_Dessin.CamChangedEventHandler(dqw);

@@ -14,6 +14,7 @@ using Jalvavel.Processes.Plm.PartAction;
 using Jalvavel.Processes.Plm.PartAction.Actions;
 using Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction;
 using Jalvavel.Processes.Plm.RotationAnalyse.Settings;
+using FormMacroManager = Jalvavel.Forms.Plm.ProjectManager.PartAction.FormMacroManager;
 namespace Jalvavel.Forms.Plm
 {
 	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, Processes.Plm.PartAction.IPartActionContext, Processes.Plm.AssemblyAction.IAssemblyActionContext

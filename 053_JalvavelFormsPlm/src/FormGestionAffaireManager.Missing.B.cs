@@ -274,6 +274,12 @@ namespace Jalvavel.Forms.Plm
         private void LoadSelectedTabInformation(DevComponents.DotNetBar.TabItem tab, Level level) => throw NotInPiece();
         private void SubContractingClosed(object sender, EventArgs e) => throw NotInPiece();
 
+        // (s34, affb2) other-version overloads the pieces call beside this version's (.49's Initialize(level), .54's SelectByName,
+        // .58's job-grid load); no piece shows their work.
+        private void Initialize(Level level, Element element, bool flag) => throw NotInPiece();
+        private void Select(Level level, string name, ProjectGuid guid) => throw NotInPiece();
+        private void SelectJob() => throw NotInPiece();
+
         private static NotImplementedException NotInPiece([System.Runtime.CompilerServices.CallerMemberName] string name = null)
         {
             return new NotImplementedException(name + ": a member of another version that no piece holds");

@@ -238,6 +238,59 @@ namespace Jalvavel.Forms.Plm
         private void BW_FilterSelectedParts_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
         private Element GetCurrentElement() => throw Unshown();
 
+        // (s34, affa2) more routines of other-version readable pieces that no piece declares or shows: the delete worker (.13), the
+        // rename-for-assembly completion (.17), the templated change of a template assembly (.18), the grid loaders of the drawing,
+        // plan and project tabs after a filter change (.19), the plan screen's disposing (.19), the phase tab show/hide and the
+        // report context (.27), the synchronisation workers and the part sync (.14), the shipping-pack calculation worker
+        // (FormGestionAffaire.Actions), and the 3D drawing, drawer, viewers and preview releases of the closing (.5). Each throws.
+        private void fnDelete_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
+        private void OnRenamePartForAssemblyCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) => throw Unshown();
+        private void RaiseTemplatedChange(HashSet<Jalvavel.Processes.Base.Nesting.ProjectEntity> entities) => throw Unshown();
+        private void DrawingManager(int id, string name) => throw Unshown();
+        private void PlanManager(int id, string name) => throw Unshown();
+        private void ProjectAndAffairsManager(object sender, EventArgs e) => throw Unshown();
+        private void OnFormPlanSpDisposing(object sender, EventArgs e) => throw Unshown();
+        private void ShowHideTabItemPhase(DevComponents.DotNetBar.TabItem tabItem, bool show) => throw Unshown();
+        private Jalvavel.Edition.ReportContext FillReportContext(Jalvavel.Edition.ReportContext model) => throw Unshown();
+        private void Synchro_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) => throw Unshown();
+        private void TabAssemblySynchroWS_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
+        private void TabPrtSynchroWS_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
+        private void OnSynchroPart(object sender, bool assembly) => throw Unshown();
+        private void Get_SynchroTitreBlocList(List<NormeLin.Row> rows, NormeLin.Plm.PartView.PartView_Row part) => throw Unshown();
+        private void OnCalculateListShipPackDoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
+        private void UnDraw3D() => throw Unshown();
+        private void CloseDrawer() => throw Unshown();
+        private void CloseViewers() => throw Unshown();
+        private void PreviewCleanUp() => throw Unshown();
+
+        // The component relations and lists the synchronisation deletes run over (.14 tests them before starting its workers);
+        // no piece sets them, so those deletes do not start.
+        private object PartRelation;
+        private object PartList;
+        private object AssemblyRelation;
+        private object AssemblyList;
+
+        // The part-shape routines the convert workers of .25 call on the form's thread for each selected part (nesting shape,
+        // shape); no piece shows them, so each throws.
+        private static void SetNestingShape(NormeLin.Plm.PartView.PartView_Row row) => throw Unshown();
+        private static void SetShape(NormeLin.Plm.PartView.PartView_Row row) => throw Unshown();
+
+        // The closure of .26's assembly check worker (dcc): the row, the check state Assembly_Factory.ValidateAssembly gave,
+        // and dvy, which applies it to the grid row on the form's thread; no piece shows how, so dvy throws.
+        private sealed class dl
+        {
+            internal NormeLin.Plm.AssemblyView.AssemblyView_Row Row;
+            internal ValvoNia.Base.Enums.PartCheckState state;
+            internal void dvy() => throw new NotImplementedException("dl.dvy: the assembly check result's display; no piece shows it");
+        }
+
+        // The send-to-production action kept until the production screen is disposed (.29 names it OnDisposing, which is also the
+        // name of a method of this class; renamed at its four uses, s34, affa2).
+        private MefActionEventArgs pendingSendToProduction;
+
+        // The flag that holds the load timer back while the display is allowed (.30's EnableTimer); no piece sets it.
+        private bool _displayAllowed;
+
         // The state the multi-assembly check handler (FormGestionAffaire.Actions) builds: the event and the details text it
         // gathers, and the dialog it shows them in on the form's thread, which no piece shows (it throws).
         private sealed class MultiAssemblyCheckState

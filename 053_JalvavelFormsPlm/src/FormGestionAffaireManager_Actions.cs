@@ -886,8 +886,8 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnPartProcessTooling)
                 {
                     if (IsPartFunction == false) return false;
-                    return ProjectEnabled && currentPartView.PCE_ANL.ToInt32() != (int)Analysis.NotValid &&
-                           currentPartView.PCE_ANL.ToInt32() != (int)Analysis.Valid && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsProduct == false));
+                    return ProjectEnabled && currentPartView.PCE_ANL.ToInt32() != (int)PartAnalysis.NotValid &&
+                           currentPartView.PCE_ANL.ToInt32() != (int)PartAnalysis.Valid && base.Form.dgvPart.Function.bModification && (base.Form.dgvPart.SelectedRow.Count > 1 || (base.Form.dgvPart.SelectedRow.Count == 1 && currentPartView.RowIsProduct == false));
                 }
                 // Production is offered for a single non-product part, and only in production
                 // mode.

@@ -1,4 +1,5 @@
 using Variables = ValvoNia.Base.Variables;
+using Representation2DOptions = ValvoNia.Cad.Graphics.Options.Representation2DOptions;
 namespace Jalvavel.Forms.Plm {
     using System;
     using System.Drawing;
@@ -227,18 +228,18 @@ namespace Jalvavel.Forms.Plm {
             this.preview.Initialize();
             this.preview.DoubleClick += new EventHandler(this.dhq);
             this.preview.ViewportOptionsChanged += new ElnoRa.Graphics.ViewportEventHandler(PreviewControl_ViewportOptionsChanged);
-            this.preview.AddManager(ElnoRa.Graphics.ManagerType.Viewports);
-            this.preview.AddManager(ElnoRa.Graphics.ManagerType.FreeHand);
+            this.preview.AddManager(ElnoRa.Graphics.ManagerType.PartPreview);
+            this.preview.AddManager(ElnoRa.Graphics.ManagerType.Anotation);
             // Viewport order matters: the fixed, fit-to-model viewport is created first, then a
             // layout or maximized one depending on Param.PreviewEyeshot2D, then the free-hand one.
-            this.preview.CreateViewports((ElnoRa.Graphics.ViewportType.NoManip | ElnoRa.Graphics.ViewportType.FitToModel), ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
+            this.preview.CreateViewports((ElnoRa.Graphics.ViewportType.NoManip | ElnoRa.Graphics.ViewportType.FitToModel), ElnoRa.Graphics.ManagerType.PartPreview, "", ElnoRa.Graphics.DataType.Object, "", "");
             if (Param.PreviewEyeshot2D) {
-                this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.LayoutViewport, ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
+                this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.EyeshotCam2D, ElnoRa.Graphics.ManagerType.PartPreview, "", ElnoRa.Graphics.DataType.Object, "", "");
             }
             else {
-                this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.Maximized, ElnoRa.Graphics.ManagerType.Viewports, "", ElnoRa.Graphics.DataType.Object, "", "");
+                this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.CAM2D, ElnoRa.Graphics.ManagerType.PartPreview, "", ElnoRa.Graphics.DataType.Object, "", "");
             }
-            this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.FitToModel, ElnoRa.Graphics.ManagerType.FreeHand, "", ElnoRa.Graphics.DataType.Object, "", "");
+            this.preview.CreateViewports(ElnoRa.Graphics.ViewportType.FitToModel, ElnoRa.Graphics.ManagerType.Anotation, "", ElnoRa.Graphics.DataType.Object, "", "");
             return this.preview;
         }
 
@@ -254,16 +255,16 @@ namespace Jalvavel.Forms.Plm {
             this.cadPreview.Initialize();
             this.cadPreview.DoubleClick += new EventHandler(this.dhq);
             this.cadPreview.ViewportOptionsChanged += new ValvoNia.UI.Cad.Events.ViewportEventHandler(CadPreviewControl_ViewportOptionsChanged);
-            this.cadPreview.AddManager(ValvoNia.UI.Cad.ManagerType.Viewports);
+            this.cadPreview.AddManager(ValvoNia.UI.Cad.ManagerType.Viewport);
             // Param.PreviewEyeshot2D selects the modeller for the solid viewport; the wireframe
             // viewport always uses Eyeshot3D.
             if (Param.PreviewEyeshot2D) {
-                this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Solids, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
+                this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewport, ValvoNia.Cad.Graphics.DisplayType.Display3D, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
             }
             else {
-                this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Solids, ValvoNia.UI.Cad.ModellerType.Aps3D, "");
+                this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewport, ValvoNia.Cad.Graphics.DisplayType.Display3D, ValvoNia.UI.Cad.ModellerType.Aps3D, "");
             }
-            this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewports, ValvoNia.Cad.Graphics.DisplayType.Wireframe, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
+            this.cadPreview.CreateViewports(ValvoNia.UI.Cad.ManagerType.Viewport, ValvoNia.Cad.Graphics.DisplayType.Wireframe, ValvoNia.UI.Cad.ModellerType.Eyeshot3D, "");
             return this.cadPreview;
         }
 

@@ -24,5 +24,16 @@ namespace Jalvavel.Forms.Plm
         internal static string StrNoData => ResourceManager.GetString("StrNoData", resourceCulture);
         internal static string StrLoading3DScene => ResourceManager.GetString("StrLoading3DScene", resourceCulture);
         internal static string StrMessageSaving => ResourceManager.GetString("StrMessageSaving", resourceCulture);
+        // (s34, affa2) the affair screen's (FormGestionAffaireManager.13, held out): the entity name it tests the project lock
+        // under and the title of its part-deletion worker; read by name, as above (the entries did not come).
+        internal static string _PROJECT
+        {
+            get { return ResourceManager.GetString("_PROJECT", resourceCulture); }
+        }
+
+        internal static string PartSuppression
+        {
+            get { return ResourceManager.GetString("PartSuppression", resourceCulture); }
+        }
     }
 }

@@ -85,4 +85,6 @@ public static partial class Param
     // and the trace that its machine macro search calls when a result cannot be read (no piece shows what it writes).
     public const string iniSectionPostproInWork = "iniSectionPostproInWork";
     public static void TrcMsg() => throw new NotImplementedException("Param.TrcMsg: the trace routine is in no part.");
+    // The separator 053's affair screen joins its contract-grid filters with (s34, affa2); its value did not come.
+    public static string FilterSeparator => throw new NotSupportedException("Param.FilterSeparator: its value did not come with the commit");
 }

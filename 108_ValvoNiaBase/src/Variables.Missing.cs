@@ -107,5 +107,9 @@ namespace ValvoNia.Base
         // The temporary CAM file 082's WeldedBeamManager writes an assembly's parts into for the rounding tool it starts (which
         // writes TempImportCamFileName back); nothing shows its name (chosen, beside TempExportCamFileName).
         public static string TempExportPRSCamFileName => "EXPORT_PRS0.CAM";
+        // The two temporary Cam3D files 053's affair screen exports a part to (SaveTo, then the text written, read back and parsed
+        // as a check); nothing shows their names (chosen, s34, affa2, beside TempExportCamFileName).
+        public static string TempExportCam3DFileName => "EXPORT0.CAM3D";
+        public static string TempExportCam3DFileName2 => "EXPORT1.CAM3D";
     }
 }

@@ -21,7 +21,7 @@ namespace ElnoRa.Data
     /// </summary>
     [ToolboxItem(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class DbSearchTextBoxColumn : DataGridViewColumn, IFormattedValueSortingColumn, SolveVanDataGridViewDataColumn
+    public partial class DbSearchTextBoxColumn : DataGridViewColumn, IFormattedValueSortingColumn, SolveVanDataGridViewDataColumn
     {
         /// <summary>
         /// Indique le modèle de cellule de la colonne.

@@ -66,6 +66,10 @@ namespace ElnoRa.Data.Alridex
         Phase,
         Nesting,
         Shipping,
+        // (s34, affb2) other-version row kinds the affair screen's ventilation handlers take (a drawing row opens its drawing state,
+        // a part row its assembly's send to production); own values (chosen).
+        Drawing = 5,
+        Part = 6,
     }
 
     public enum VentilationRowType

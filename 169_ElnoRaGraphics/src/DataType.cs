@@ -30,5 +30,7 @@ namespace ElnoRa.Graphics
         Project = 16,
         // Other-version data that 085's preview window shows in its workshop views; a value of its own: chosen.
         ProductionTime = 17,
+        // (s34, affb2) other-version data the affair screen creates its preview viewports for; a value of its own: chosen.
+        Object = 18,
     }
 }

@@ -49,5 +49,8 @@ namespace ElnoRa.Graphics
         // (s33, shp) other-version members: the centred and the pdf viewport 053's main shipping 2D preview creates; own bits (chosen).
         Center = 1 << 28,
         Pdf = 1 << 29,
+        // (s34, affa2) other-version members: the fast part and assembly viewports 053's affair screen selects after a preview option changes; the two last free bits (chosen).
+        SinglePartFastPreview = 1 << 30,
+        SinglePartAssemblyFastPreview = unchecked((int)(1u << 31)),
     }
 }

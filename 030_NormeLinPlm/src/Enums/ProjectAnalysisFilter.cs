@@ -54,5 +54,7 @@ namespace NormeLin.Plm.Enums
         PartLot = 42, // chosen
         AssemblyLot = 43, // chosen
         Customer = 44, // chosen
+        // (s34, affb2) other-version level the affair screen opens the analysis at from the phase tab's job grid; own value (chosen), no table field given.
+        PhaseJob = 45, // chosen
     }
 }

@@ -6,6 +6,8 @@ namespace Jalvavel.Processes.Plm.PartAction
     public enum PartActionMode
     {
         Selection,
-        Current
+        Current,
+        // (s34, affb2) other-version mode the affair screen runs a part action in; own value (chosen).
+        Pull = 2
     }
 }

@@ -22,6 +22,8 @@ namespace Jalvavel.Processes.Plm.PartAction
 
         internal static string ChangeDrilling => ResourceManager.GetString("ChangeDrilling", Culture);
 
+        internal static string ChangeMacro => ResourceManager.GetString("ChangeMacro", Culture); // (s34, affb2) ChangeMacroPartAction's description
+
         internal static string ChangeToolingProcess => ResourceManager.GetString("ChangeToolingProcess", Culture);
 
         internal static string LabelCancel => ResourceManager.GetString("LabelCancel", Culture);

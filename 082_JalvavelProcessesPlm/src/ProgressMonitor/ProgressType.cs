@@ -43,5 +43,7 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         // value); own values (chosen).
         PercentWithBar = 112, // chosen
         RealTime = 113, // chosen
+        // (s34, affb2) other-version kind the affair screen gives its progress columns (each monitor's own progress); own value (chosen).
+        MonitorSpecific = 114, // chosen
     }
 }

@@ -6,6 +6,8 @@ namespace Jalvavel.Processes.Plm.SynchPart
     public enum PartSynchMode
     {
         Project,
-        Fabjob
+        Fabjob,
+        // (s34, affb2) other-version mode the affair screen's part synchronisation names; own value (chosen).
+        Standard = 2
     }
 }

@@ -10,6 +10,12 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
         Delete,
         // Other-version modes that 053's templated drawings manager titles its window by (FormTemplatedDrawingsManager.Trad); the updaters have no branch for them; chosen.
         Gallery,
-        UpdateGallery
+        UpdateGallery,
+        // Other-version modes the affair screen passes (FormGestionAffaireManager's pieces); the updaters have no branch for them; chosen (s34, affa2).
+        Master,
+        Assembly,
+        PreviewAll,
+        UpdateAll,
+        Default
     }
 }

@@ -13,6 +13,9 @@ namespace ValvoNia.Base.Enums
         // Other-version member that 141's copy dialogs (FrmContractCopie, FrmPartCopie) read parts with; own value (chosen).
         None = 7,
         // Other-version member that Jalvavel.Processes.Plm's check-part wrapper (082 AutoProcessing) checks a part action's parts under; own value (chosen).
-        Caleconnage = 8
+        Caleconnage = 8,
+        // Other-version filters 053's affair screen checks parts with (its schematic check buttons and its title-block synchronisation); own values (chosen, s34, affa2).
+        eSchematic = 9,
+        SyncTitreBloc = 10
     }
 }

@@ -128,6 +128,8 @@ namespace ValvoNia.Base.Enums
         ToProduce = 2,
         // Other-version member: the default phase status under which 053's job grid (BuildViewColumns.Job) leaves out its status column; own value (chosen).
         Waiting = 3,
+        // (s34, affb2) other-version member: internal management of the phase status, under which the affair screen refuses its phase-status button; own value (chosen).
+        GestionInterne = 4,
     }
 
     /// <summary>
@@ -1334,6 +1336,15 @@ namespace ValvoNia.Base.Enums
         NominalContract = 189, // chosen (s34, affb)
         NominalOrder = 190, // chosen (s34, affb)
         NominalLot = 191, // chosen (s34, affb)
+        // Other-version level that 053's affair screen (FormGestionAffaireManager.29's end-of-CAM switch on the contract tab) keys beside Base; own value.
+        Edition = 192, // chosen (s34, affa2)
+        Base = 193, // chosen (s34, affa2)
+        // (s34, affb2) other-version levels the affair screen keeps as their own case labels beside the readable ones (.57's drag-drop Plain/Model, .50's AssemblySet: a join would repeat a label; .31's Construct/Grade, no geometry); own values.
+        Plain = 194, // chosen (s34, affb2)
+        Model = 195, // chosen (s34, affb2)
+        AssemblySet = 196, // chosen (s34, affb2)
+        Construct = 197, // chosen (s34, affb2)
+        Grade = 198, // chosen (s34, affb2)
     };
 
     /// <summary>
@@ -1590,7 +1601,9 @@ namespace ValvoNia.Base.Enums
         // (s33, shp) other-version lock kinds 053's main shipping manager takes and releases; own values (chosen).
         Check = 8,
         CarriageAndPackage = 9,
-        NotCarriageAndPackage = 10
+        NotCarriageAndPackage = 10,
+        // Other-version lock kind 053's affair screen sets on the assembly lock once an assembly is edited; own value (chosen, s34, affa2).
+        SetDirty = 11
     }
 
     /// <summary>
@@ -1836,6 +1849,8 @@ namespace ValvoNia.Base.Enums
         Fixed = 99,
         // (s33, shp) other-version member 053's main shipping manager logs its loaded preview configuration at; own value (chosen).
         Source = 100,
+        // (s34, affb2) other-version member the affair screen's actions log their start at; own value (chosen).
+        IncludeActionName = 101,
     }
 
     /// <summary>
@@ -2630,7 +2645,9 @@ namespace ValvoNia.Base.Enums
         ThreeD = 93,
         // (s34, sdp2) Other-version member (NestingSourceType.Definition): the source whose details 053's send-to-production
         // screen loads for a new nesting of the job's definition; own value (chosen).
-        Definition = 94
+        Definition = 94,
+        // Other-version member: the follower nesting, for which 053's affair screen opens the nesting screen FormImbricationManager (creation right needed); own value (chosen, s34, affa2).
+        Suiveur = 155
     }
 
     /// <summary>
@@ -2862,7 +2879,9 @@ namespace ValvoNia.Base.Enums
         NE_Nbr_Qte_Pdt = 6,
         // Launch levels of another version that NormeLin.Plm's JobDet_Factory names; own values (chosen).
         Launch = 7,
-        Nothing = 8
+        Nothing = 8,
+        // (s34, affb2) other-version launch level the affair screen's job-line drop takes for a part-level drop (its mapping is shifted by one); own value (chosen).
+        Model = 9
     }
 
     /// <summary>
@@ -2960,6 +2979,9 @@ namespace ValvoNia.Base.Enums
         Solid,
         // Other-version member: the analysis 057's SAP production-order import gives its linear profiles; own value (chosen).
         Plane,
+        // (s34, affb2) other-version states the affair screen refuses the tooling process at (the analysis found the part not valid, or valid already); own values (chosen).
+        NotValid = 28,
+        Valid = 29,
     };
 
     /// <summary>
@@ -3038,7 +3060,11 @@ namespace ValvoNia.Base.Enums
         Assembly = 25,
         PartAssembly = 26,
         // The name Jalvavel.Processes.Plm's PartActionBase (082) resets an element's part-check state to once a part changed, as UnChecked.
-        No = UnChecked
+        No = UnChecked,
+        // Other-version assembly check state that 053's affair screen reads from ASS_CHK (the assembly check still to run); own value (chosen, s34, affa2).
+        AssemblyCheckNeeded = 27,
+        // (s34, affb2) other-version state the affair screen's part check sets (a part never to check); own value (chosen).
+        NeverCheck = 28
     };
 
 
@@ -3385,7 +3411,11 @@ namespace ValvoNia.Base.Enums
         // Not-stockable part that NormeLin.Plm's PartView_Row (another version) clears on a quantity change; own value (chosen).
         NotStockable,
         // Other-version member that 082's Pni parts import gives a part cut from a bar; own value (chosen).
-        DORREVIK = 5
+        DORREVIK = 5,
+        // (s34, affb2) other-version kinds (a profile, a custom plate, a section) the affair screen's part buttons test PCE_DORREVIK for; own values (chosen).
+        Profile = 6,
+        PlateCustom = 7,
+        Section = 8
     }
 
     /// <summary>
@@ -3464,7 +3494,10 @@ namespace ValvoNia.Base.Enums
         // stages of its cascade; its Job case is taken by this version's Job); own values (chosen).
         Phases = 114,
         Cluster = 115,
-        Order = 116
+        Order = 116,
+        // (s34, affb2) other-version members the affair screen reads a project's COM_PLAN_MGT_LVL with (None its default, Feedback the feedback-type plan); own values (chosen).
+        None = 117,
+        Feedback = 118
     }
     /// <summary>
     /// Valeur du type de format de la date du temps passé sur la colonne TpsPassé pour les plans

@@ -33,6 +33,12 @@ namespace ValvoNia.Base.Enums
         Base = 13,
         Material = 14,
         Irump = 15,
-        Bureau_d_études = 16
+        Bureau_d_études = 16,
+        // (s34, affb2) other-version project kinds the affair screen tests (detail and book-of-arc projects, project/supervision/base kinds, national shipbuilding); own values (chosen).
+        Detail = 17,
+        BookOfArc = 18,
+        Project = 19,
+        Supervision = 20,
+        NationalShipbuilding = 21
     }
 }

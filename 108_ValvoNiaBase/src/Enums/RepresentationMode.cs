@@ -44,5 +44,7 @@ namespace ValvoNia.Base.Enums
         Colored,
         // (s34, sdp) Other-version member: the default 2D representation of 053's send-to-production preview; own value (chosen).
         RealSide,
+        // (s34, affb2) other-version member: the mode the affair screen builds its 2D preview options with; own value (chosen).
+        Editable,
     }
 }

@@ -20,6 +20,8 @@ namespace ValvoNia.Base.Enums
         Part = 7,
         Assembly = 8,
         // (s34, sdp) Other-version top level that 053's send-to-production screen builds its part element definition with; own value (chosen).
-        Gantry = 9
+        Gantry = 9,
+        // (s34, affb2) other-version top level the affair screen never restores as its starting view (it falls back to the contract tab); own value (chosen).
+        Production = 10
     }
 }

@@ -48,6 +48,8 @@ namespace NormeLin.Base.Enums
         Fabrication = 48,
         FabricationDetail = 49,
         ProjectSection = 50,
-        Mef = 51
+        Mef = 51,
+        // (s34, affb2) other-version level: the short progress computation the affair screen runs after a production change; own value (chosen).
+        Succinct = 52
     }
 }

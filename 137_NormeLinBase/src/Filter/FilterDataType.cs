@@ -57,6 +57,8 @@ namespace NormeLin.Base.Filter
         // Other-version name that the Minonix carriage export (060) builds its report filter with; own value (chosen).
         None = 48,
         // Other-version name that Jalvavel.Edition's report filter control (196: ReportFilterControl.cs) shows its PGC node for; own value (chosen).
-        PGC = 49
+        PGC = 49,
+        // (s34, affb2) other-version type the affair screen's phase-tab filter gives its task level; own value (chosen).
+        Task = 50
     }
 }

@@ -10,7 +10,7 @@ namespace NormeLin.Base.Lock
     /// Holds one lock request on a table, keyed by a Guid made in the constructor. The target is
     /// exactly one of a query, a list of table-valued records or a list of ids.
     /// </summary>
-    public class LockRequete
+    public partial class LockRequete
     {
         public LockType Lock_Type => lockType;
 

@@ -151,5 +151,24 @@ namespace ValvoNia.UI.Cad.Controls
                 }
             }
         }
+
+        /// <summary>
+        /// (s34, affb2) The current manager's first viewport of the given display type and modeller, from its tabs (053's affair
+        /// screen suspends its 2D viewport's refresh through it); null when none matches. Written from its callers.
+        /// </summary>
+        public IGraphicViewport GetViewport(DisplayType displayType, ModellerType modellerType)
+        {
+            GraphicManager manager = GetCurrentManager();
+            if (manager?.Tabs != null)
+            {
+                foreach (GraphicTab tab in manager.Tabs.Values)
+                {
+                    IGraphicViewport viewport = tab.GetViewport(displayType, modellerType);
+                    if (viewport != null)
+                        return viewport;
+                }
+            }
+            return null;
+        }
     }
 }

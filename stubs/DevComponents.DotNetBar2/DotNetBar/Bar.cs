@@ -152,6 +152,9 @@ namespace DevComponents.DotNetBar
 
         public bool CanAutoHide { get; set; } = true;
 
+        /// <summary>Whether the docked bar is in auto-hide state (held; the stand-in's bars stay shown).</summary>
+        public bool AutoHide { get; set; }
+
         /// <summary>The border drawn around the bar while it is docked.</summary>
         public eBorderType DockedBorderStyle { get; set; }
 

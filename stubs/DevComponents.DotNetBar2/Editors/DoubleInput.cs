@@ -74,6 +74,13 @@ namespace DevComponents.Editors
             set { Text = Math.Max(MinValue, Math.Min(MaxValue, value)).ToString(DisplayFormat, CultureInfo.CurrentCulture); }
         }
 
+        /// <summary>The value as an object: null while the box is empty; null or DBNull empties it, a number sets Value.</summary>
+        public object ValueObject
+        {
+            get { return Text.Length == 0 ? null : (object)Value; }
+            set { if (value == null || value is DBNull) Text = ""; else Value = Convert.ToDouble(value, CultureInfo.CurrentCulture); }
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);

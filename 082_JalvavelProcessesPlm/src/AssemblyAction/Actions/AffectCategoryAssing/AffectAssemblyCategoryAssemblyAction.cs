@@ -35,7 +35,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions.AffectCategoryAssing
             // Only the profile-category column is requested, since the category is derived from
             // the parts' PRF_CAT.
             _partTable = Part_Factory.GetPartInfoForAssembly(level, new HashSet<int> { elementId },
-                (int)(Core.Base.Enums.PartReaderResultColumn.Prf_Cat));
+                Core.Base.Enums.PartReaderResultColumn.Prf_Cat);
             base.OnLoadData(level, elementId);
         }
 

@@ -1,0 +1,25 @@
+// FormGestionAffaire: the affair screen's designer part, InitializeComponent, came in no piece (FormGestionAffaire.2.cs calls
+// it); written from the form's declarations as FormWorkstation.Missing.cs is. Its controls are the fields FormGestionAffaire.cs declares.
+using System;
+using System.ComponentModel;
+using System.Reflection;
+
+namespace Jalvavel.Forms.Plm
+{
+    public sealed partial class FormGestionAffaire
+    {
+        /// <summary>
+        /// Creates every control and component field the form declares (the designer code that laid them out did not come),
+        /// so that the manager's reads and event wiring find them.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new Container();
+            foreach (FieldInfo field in typeof(FormGestionAffaire).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+            {
+                if (field.GetValue(this) == null && typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract && field.FieldType.GetConstructor(Type.EmptyTypes) != null)
+                    field.SetValue(this, Activator.CreateInstance(field.FieldType));
+            }
+        }
+    }
+}
