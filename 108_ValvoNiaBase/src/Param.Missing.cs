@@ -87,4 +87,9 @@ public static partial class Param
     public static void TrcMsg() => throw new NotImplementedException("Param.TrcMsg: the trace routine is in no part.");
     // The separator 053's affair screen joins its contract-grid filters with (s34, affa2); its value did not come.
     public static string FilterSeparator => throw new NotSupportedException("Param.FilterSeparator: its value did not come with the commit");
+
+    // (s34, nfm2) Read by 053's base nesting manager: the company's preferred materials list it splits into ids, and the message it
+    // asks with when a nesting's parts are in error; their values did not come with the commit.
+    public static string DefaultPreferMatmaSuex => throw new NotSupportedException("Param.DefaultPreferMatmaSuex: its value did not come with the commit");
+    public static string MsgNestingDetailError => throw new NotSupportedException("Param.MsgNestingDetailError: its text did not come with the commit");
 }

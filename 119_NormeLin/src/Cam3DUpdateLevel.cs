@@ -199,5 +199,8 @@ namespace NormeLin
         Part,
         // Other-version level that 053's project viewer loads a project's Cam3D at outside production (its toolings and more); own value at the end (chosen).
         OperationsAndVoices,
+        // (s34, nfm2) Other-version levels that 053's base nesting manager loads its nest details' Cam3D at (management data; its standard load beside Full); own values at the end (chosen).
+        Management,
+        Standard,
 	}
 }

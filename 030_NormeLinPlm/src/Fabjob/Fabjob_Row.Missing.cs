@@ -7,5 +7,8 @@ namespace NormeLin.Plm.Fabjob
     public partial class Fabjob_Row
     {
         public static string NES_BON_QTY_UNITName => throw new NotImplementedException("Fabjob_Row.NES_BON_QTY_UNITName: no query gives this column");
+
+        // (s34, nfm2) The job's provisional start date, whose change 053's base nesting manager tests by its name; no query gives it.
+        public object FAJ_DTPROVDEB => throw new NotImplementedException("Fabjob_Row.FAJ_DTPROVDEB: no query gives this column");
     }
 }

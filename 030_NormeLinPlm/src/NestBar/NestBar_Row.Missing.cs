@@ -22,5 +22,14 @@ namespace NormeLin.Plm.NestBar
         public static string NamePropName => throw new NotImplementedException("NestBar_Row.NamePropName: a column no query of this tree gives");
         public static string QtyConsomItemPropName => throw new NotImplementedException("NestBar_Row.QtyConsomItemPropName: a column no query of this tree gives");
         public static string PropNameId => throw new NotImplementedException("NestBar_Row.PropNameId: a column no query of this tree gives");
+
+        // (s34, nfm2) The bar mark 053's base nesting manager matches a reloaded bar by; no table or query of this tree gives it.
+        public object NST_REP => throw new NotImplementedException("NST_REP: no table or query of this tree gives the bar's mark column");
+
+        // (s34, nfm2) Columns whose change 053's base nesting manager tests by their names (the user's end date, the bar's
+        // maximum quantity); no table or query of this tree gives them.
+        public object USER_END_DATE => throw new NotImplementedException("USER_END_DATE: no table or query of this tree gives that column");
+
+        public object NST_MAX_QTY => throw new NotImplementedException("NST_MAX_QTY: no table or query of this tree gives that column");
     }
 }

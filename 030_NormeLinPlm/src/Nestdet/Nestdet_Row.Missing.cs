@@ -9,5 +9,13 @@ namespace NormeLin.Plm.Nestdet
         public object MEF_ID => throw new NotImplementedException("MEF_ID: no nesting detail query of this version gives that column");
 
         public object NOR_POS => throw new NotImplementedException("NOR_POS: no nesting detail query of this version gives that column");
+
+        // (s34, nfm2) Read by 053's base nesting manager (the split rows' external id, the part link GUID it matches the job's
+        // parts by, the linear nesting profile id): no nesting detail query of this version gives these columns.
+        public object EXT_ID => throw new NotImplementedException("EXT_ID: no nesting detail query of this version gives that column");
+
+        public object NED_LNK_GUID_PTE => throw new NotImplementedException("NED_LNK_GUID_PTE: no nesting detail query of this version gives that column");
+
+        public object IdLinearNestingProfil => throw new NotImplementedException("IdLinearNestingProfil: no nesting detail query of this version gives that column");
     }
 }

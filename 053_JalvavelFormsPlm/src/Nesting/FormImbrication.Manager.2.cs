@@ -142,16 +142,16 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // On any tab other than the order level, only the current order is used, and
                     // it never gets a revision review.
-                    if (m_FabjobSelected != null)
+                    if (currentFabjob != null)
                     {
-                        lockRequest = new LockRequete("RevisionOnCalculateNestingList", Fabjob_Factory.GetLockRequestFabjob(new List<int> { m_FabjobSelected.MEF_ID.ToInt32(0) }), Form.Name);
+                        lockRequest = new LockRequete("RevisionOnCalculateNestingList", Fabjob_Factory.GetLockRequestFabjob(new List<int> { currentFabjob.MEF_ID.ToInt32(0) }), Form.Name);
                         if (lockRequest.Add(true))
                         {
                             if (bradavanMefs == null) bradavanMefs = new List<int>();
-                            bradavanMefs.Add(m_FabjobSelected.MEF_ID.ToInt32(0));
+                            bradavanMefs.Add(currentFabjob.MEF_ID.ToInt32(0));
 
-                            if (m_FabjobSelected.MEF_CHECK.ToInt32(0) == 1)
-                                bradavanFabjob.Add(m_FabjobSelected);
+                            if (currentFabjob.MEF_CHECK.ToInt32(0) == 1)
+                                bradavanFabjob.Add(currentFabjob);
                         }
                     }
                 }
@@ -229,15 +229,15 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Late loading needs both the button checked and the table built; a null table means
             // the grid has not been filled yet.
             if (Form.btnAdditionalsInformations.Checked)
-                if (m_FabjobGroupTable != null)
-                    m_LateLoadingManager.StartLoading(m_FabjobGroupTable);
+                if (fabjobTable != null)
+                    lateLoadingManager.StartLoading(fabjobTable);
         }
 
         private void LoadNestDetailInfos()
         {
             if (Form.btnAdditionalsInformations.Checked)
-                if (m_NestDetTable != null)
-                    m_LateLoadingManager.StartLoading(m_NestDetTable);
+                if (nestdetTable != null)
+                    lateLoadingManager.StartLoading(nestdetTable);
         }
 
         public void DisplayAdditionnalsInformations(SP_DataGridView dataGridView, bool bVisible)
@@ -265,12 +265,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void ReCalculate()
         {
-            if (m_FabjobSelected == null)
+            if (currentFabjob == null)
                 return;
 
             // Unlike RecalculateItem, this path takes no lock and runs no nesting check before
             // recalculating the current order.
-            FormProcess process = new FormProcess(new MultiTimeCalcProcess(new List<Int32> { m_FabjobSelected.MEF_ID.ToInt32(0) }, true), false, true, false, false);
+            FormProcess process = new FormProcess(new MultiTimeCalcProcess(new List<Int32> { currentFabjob.MEF_ID.ToInt32(0) }, true), false, true, false, false);
 
             try
             {
@@ -294,10 +294,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             // time (MEF_TIM <= 0) and the setting for its status equals 2.
             bool bDeleteOk = false;
 
-            if (m_FabjobSelected != null)
-                if (m_FabjobSelected.MEF_TIM.ToDouble(0d) <= 0d)
+            if (currentFabjob != null)
+                if (currentFabjob.MEF_TIM.ToDouble(0d) <= 0d)
                 {
-                    var sta = (MefStatusFilter)m_FabjobSelected.MEF_STA.ToInt32(0);
+                    var sta = (MefStatusFilter)currentFabjob.MEF_STA.ToInt32(0);
 
                     if (sta == MefStatusFilter.Approvisionnement)
                         if (Param.MefApproTmp == 2)
@@ -380,22 +380,22 @@ namespace Jalvavel.Forms.Plm.Nesting
                     bool reloadMef = false;
 
                     // Any tree filter could hide the target order, so the filter is reset and
-                    // m_FabID records which order to select once the list is reloaded.
-                    if (m_TvFilter != TvMefFilter.AnyFilter)
+                    // mefId records which order to select once the list is reloaded.
+                    if (mefFilter != TvMefFilter.AnyFilter)
                     {
-                        m_FabID = fabjob.ID;
+                        mefId = fabjob.ID;
                         ResetTreeViewFilter();
                         reloadMef = true;
 
-                        if (m_FilterButton != (ButtonItem)Form.btnAnyFilter)
-                            m_FilterButton = (ButtonItem)Form.btnAnyFilter;
+                        if (selectedButton != (ButtonItem)Form.btnAnyFilter)
+                            selectedButton = (ButtonItem)Form.btnAnyFilter;
                     }
 
                     if (Param.DrawingStatus)
                     {
                         if (!Form.fabjobStateFilterSelector.GetSelectedValues().Contains(MefStatusFilter.All))
                         {
-                            m_FabID = fabjob.ID;
+                            mefId = fabjob.ID;
 
                             // The handler is detached while the filter is forced to All, so the
                             // change does not start a second reload; reloadMef covers it instead.
@@ -408,7 +408,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                     else if (Form.mefStateFilterSelector.Value != MefArchiveStatusFilter.All)
                     {
-                        m_FabID = fabjob.ID;
+                        mefId = fabjob.ID;
 
                         Form.mefStateFilterSelector.ValueChanged -= OnMefStateFilterChanged;
                         Form.mefStateFilterSelector.Value = MefArchiveStatusFilter.All;
@@ -421,11 +421,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // here when that tab is already showing.
                     if (Form.spTabStrip1.SelectedTab != Form.btnLevelMef)
                         Form.spTabStrip1.SelectedTab = Form.btnLevelMef;
-                    else if (reloadMef) LoadMef(false, null);
+                    else if (reloadMef) SelectLevelNav(false, null);
 
-                    // When no filter reset set m_FabID, the order is visible already and is
+                    // When no filter reset set mefId, the order is visible already and is
                     // selected straight in the tree.
-                    if (m_FabID <= -1)
+                    if (mefId <= -1)
                         SelectFirstNode(fabjob.ID);
                 }
             }

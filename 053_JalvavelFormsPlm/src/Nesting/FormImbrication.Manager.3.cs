@@ -6,6 +6,7 @@ using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Data.Alridex;
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin;
 using Jalvavel.Forms.Data;
 using NormeLin.Plm;
@@ -61,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 if (row != null)
                 {
-                    Log.WriteLog(Enums.LogEventType.ConsultationPieceSief, "Consultation de " + row.PCE_ID, "", "");
+                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.ConsultationPieceSief, "Consultation de " + row.PCE_ID, "", "");
 
                     Function droits = new Function();
                     
@@ -148,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // Recalculating times needs a current job and is disabled when manual section nesting
             // is licensed.
-            base.Form.btnRecalcTimes.Enabled = (this.currentFabjob != null) && !Licensing.Manager.HaveAutorisation(Features.ManualSectionNesting);
+            base.Form.btnRecalcTimes.Enabled = (this.currentFabjob != null) && !VelviLor.Manager.HaveAutorisation(Features.ManualSectionNesting);
 
             if (this.currentFabjob != null)
             {

@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // zzy is refreshed only when the MEF level tab is not the one selected.
             if (base.Form.spTabStrip1.SelectedTab != base.Form.btnLevelMef)
             {
-                this.zzy(true, null);
+                this.SelectLevelNav(true, null);
             }
             if (this.loadingTask != null)
             {
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // completed.
                 this.loadingTask.Start();
             }
-            this.aacm(true);
+            this.OnLoadStateString(true);
             this.selectedFabjobs = null;
         }
 

@@ -215,7 +215,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					// The false argument asks for no full refresh.
 					if (base.Form.btnStock.Checked && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelMef)
 					{
-						zzy(false, null);
+						SelectLevelNav(false, null);
 					}
 				}
 			}
@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		private void OnRefreshClick(object sender, EventArgs e)
 		{
-			zzy(true, null);
+			SelectLevelNav(true, null);
 		}
 
 		private void OnMefPrioritiesClick(object sender, EventArgs e)
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 			if (updatedMefs.Count > 0)
 			{
-				zwu(updatedMefs, true);
+				RunMefUpdate(updatedMefs, true);
 			}
 		}
 
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				}
 			}
 
-			zzy(refresh, null);
+			SelectLevelNav(refresh, null);
 		}
 
 		private void OnFabjobStateFilterChanged(object sender, EventArgs e)
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				}
 			}
 
-			zzy(refresh, null);
+			SelectLevelNav(refresh, null);
 		}
 
 		private void OnDeclareTerminatedClick(object sender, EventArgs e)
@@ -358,7 +358,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						{
 							mef.Status = DrawingStatus.ApplicationFinished;
 							// A finished layout is forced back to the active archive state.
-							mef.StatusArchive = MefArchiveStatus.Actif;
+							mef.StatusArchive = MefArchiveStatus.InProgress;
 							mefIds.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((object)mef.MEF_ID), 0));
 						}
 
@@ -394,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 								case DrawingStatus.PreparationOk:
 								case DrawingStatus.Sent:
 								case DrawingStatus.ApplicationFinished:
-									tmpMef.Status = DrawingStatus.Archived;
+									tmpMef.Status = DrawingStatus.Archive;
 									tmpMef.StatusArchive = MefArchiveStatus.Archived;
 									break;
 							}

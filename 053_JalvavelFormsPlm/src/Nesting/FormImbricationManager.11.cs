@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                     int[] ids = form.dgvMef.SelectedRow.OfType<DataGridViewRow>().Select(dgvr => ((Fabjob_Row)dgvr.DataBoundItem).MEF_ID.ToInt32(0)).ToArray();
 
                     ReportContext reportContext = new ReportContext();
-                    reportContext.ReportModule = ReportModule.NestingModule;
+                    reportContext.ReportModule = ReportModule.NestingBar;
                     reportContext.UserId = CurrentUser.ID;
 
                     function.TypeFunction = typeof(FormReportManager);
@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
 
         /// <summary>
-        /// LoadComposition(false, null) runs unless the job tab is entered from the composition or
+        /// SelectLevelNav(false, null) runs unless the job tab is entered from the composition or
         /// nesting tab while fabjobTable is non-null. Only that case takes the full reload path below.
         /// </summary>
         private void Tc_SelectedTabChanged(object sender, SelectedTabChangedEventArgs e) {
@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                 lockTimerMefExplorer = true;
             }
             if (lockTimerMefExplorer) {
-                LoadComposition(false, null);
+                SelectLevelNav(false, null);
             } else {
                 SuspendUi(true);
                 UpdateNestdetData();
@@ -217,7 +217,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             // Ignored while the composition grid is processing or isUpdating is set, so rebinding does
             // not fire position handling.
             if (!form.dgvComposition.IsProcessing && !isUpdating) {
-                Bsnd_PositionChanged(form.bsFabDetTable.Current as Nestdet_Row);
+                SetCurrentComposition(form.bsFabDetTable.Current as Nestdet_Row);
             }
         }
 
@@ -330,12 +330,12 @@ namespace Jalvavel.Forms.Plm.Nesting {
             // reapplied, and the composition is reloaded unless the filter tab is showing.
             if ((int)mefFilter != -1) {
                 if (filterElement.ID != e.FilterId) {
-                    backgroundWeirdBusinessRules(e.FilterId);
+                    RefreshTvImbrication(e.FilterId);
                     if (form.spTabStrip1.SelectedTab != form.btnLevelFilter)
-                        LoadComposition(false, mefExplorer);
+                        SelectLevelNav(false, mefExplorer);
                 }
             }
-            if (e.TypeData == MefTypeData.Mef) {
+            if (e.TypeData == MefTypeData.Fabjob) {
                 // A null or non-numeric MEF_ID on currentFabjob counts as 0 in this branch and as -1 in the
                 // nesting-detail branch below.
                 if (currentFabjob == null || currentFabjob.MEF_ID.ToInt32(0) != e.MefID) {
@@ -345,14 +345,14 @@ namespace Jalvavel.Forms.Plm.Nesting {
                         RowPositionFab(Fabjob_Factory.GetByMefId(e.MefID, false).GetFirst());
                     }
                     if (form.spTabStrip1.SelectedTab == form.btnLevelComposition) {
-                        LoadComposition(false, mefExplorer);
+                        SelectLevelNav(false, mefExplorer);
                     } else {
                         if (form.spTabStrip1.SelectedTab == form.btnLevelImbrication) {
-                            LoadComposition(false, mefExplorer);
+                            SelectLevelNav(false, mefExplorer);
                         }
                     }
                 }
-            } else if (e.TypeData == MefTypeData.NestDet) {
+            } else if (e.TypeData == MefTypeData.Nesting) {
                 if (currentFabjob == null || currentFabjob.MEF_ID.ToInt32(-1) != e.MefID) {
                     if (!AutoSelectCurrentEntity(e.MefID) && form.spTabStrip1.SelectedTab != form.btnLevelMef) {
                         RowPositionFab(Fabjob_Factory.GetByMefId(e.MefID, false).GetFirst());
@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                         form.spTabStrip1.SelectedTab = form.btnLevelImbrication;
                         return;
                     }
-                    LoadComposition(false, mefExplorer);
+                    SelectLevelNav(false, mefExplorer);
                     return;
                 } else if (form.spTabStrip1.SelectedTab != form.btnLevelImbrication) {
                     form.spTabStrip1.SelectedTab = form.btnLevelImbrication;

@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (mefFilter != TvMefFilter.AnyFilter && filterElement.ID != e.FilterId)
                 RefreshTvImbrication(e.FilterId);
 
-            if (e.TypeData == MefTypeData.MefData)
+            if (e.TypeData == MefTypeData.Fabjob)
             {
                 // Only when the clicked job differs from the current row (or none is loaded) is
                 // the job grid reloaded; a missing MEF_ID reads as -1 and so never matches.
@@ -39,8 +39,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // The job is fetched and loaded only if it is not already in the grid and the
                     // job level is not showing, since that level loads its own grid on selection.
-                    if (CheckMefIdLoaded(e.MefID) == false && Form.spTabStrip1.SelectedTab != Form.btnLevelMef)
-                        LoadMefFilter(Fabjob_Factory.GetByMefId(e.MefID,false).GetFirst());
+                    if (AutoSelectCurrentEntity(e.MefID) == false && Form.spTabStrip1.SelectedTab != Form.btnLevelMef)
+                        RowPositionFab(Fabjob_Factory.GetByMefId(e.MefID,false).GetFirst());
 
                     // Changing the tab raises the level load itself; when the tab is already
                     // selected no change event fires, so the level is reloaded explicitly without
@@ -57,12 +57,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                         Form.spTabStrip1.SelectedTab = Form.btnLevelComposition;
                 }
             }
-            else if (e.TypeData == MefTypeData.NestingData)
+            else if (e.TypeData == MefTypeData.Nesting)
             {
                 if (currentFabjob == null || currentFabjob.MEF_ID.ToInt32(-1) != e.MefID)
                 {
-                    if (CheckMefIdLoaded(e.MefID) == false && Form.spTabStrip1.SelectedTab != Form.btnLevelMef)
-                        LoadMefFilter(Fabjob_Factory.GetByMefId(e.MefID,false).GetFirst());
+                    if (AutoSelectCurrentEntity(e.MefID) == false && Form.spTabStrip1.SelectedTab != Form.btnLevelMef)
+                        RowPositionFab(Fabjob_Factory.GetByMefId(e.MefID,false).GetFirst());
 
                     // Same navigation as the composition case, targeting the nesting level
                     // instead.
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                 }
             }
-            else if (e.TypeData == MefTypeData.None)
+            else if (e.TypeData == MefTypeData.Filter)
             {
                 // No job data: go back to the job level, reloading it directly when it is already
                 // the selected tab.
@@ -318,7 +318,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The tree is only reloaded once it exists.
             if (mefExplorer != null)
-                mefExplorer.LoadTree(companyElement, mefFilter, CurrentFilterId);
+                mefExplorer.LoadTree(companyElement, mefFilter, filterElement.ID);
         }
 
         private void LoadMefNodeImbrication(NodeBonDebit node)
@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     childForm = SendRibbonDroitManager(func);
                     if (childForm != null)
                     {
-                        childForm.SpDisposing += OnDisposing_EmbeddedImbricationForm;
+                        childForm.SpDisposing += OnNestingFormDisposing;
                         func.Parameter = null;
                     }
                 }

@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 this.previewControl.Activate(ManagerType.RepresentationManager, true);
                                 thread.Start(this.currentBarNode);
                                 break;
-                            case NestingType.Plan:
+                            case NestingType.Plate:
                                 this.previewControl.Activate(ManagerType.PlanRepresentationManager, true);
                                 thread.Start(this.currentBarNode);
                                 break;

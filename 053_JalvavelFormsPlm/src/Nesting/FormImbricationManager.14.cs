@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// translated format string.
 				if (Variables.ProtectUserNameIsSelbeRel() && base.Form.dgvMef.SelectedRow.Count == 1)
 				{
-					string text = string.Format(TradWord(24231), ConnexionManager.PlmMain.DbConnection.Database, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID);
+					string text = string.Format(ValvoNia.Base.Traduction.TradWord(24231), ConnexionManager.PlmMain.Connection.Database, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID, (base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row).MEF_ID);
 					SP_DataGridView.CreateOrUpdateDebugInfoButton(sender, text);
 				}
 			}
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			aacf();
 			// The ventilation error button needs part checking on, a current currentFabjob, and a PCE_CHK of
 			// Warning; unknown values map to Unknown and hide it.
-			base.Form.btnFabJobVentilationError.Visible = ((Param.PartChecking && currentFabjob != null && (PartCheckState)currentFabjob.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.Unknown) == PartCheckState.Warning) ? true : false);
+			base.Form.btnFabJobVentilationError.Visible = ((Param.PartChecking && currentFabjob != null && (PartCheckState)currentFabjob.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.Null) == PartCheckState.Warning) ? true : false);
 			base.Form.btnFabjobAnalysis.Enabled = (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager) && base.Form.dgvMef.SelectedRow.Count > 0);
 			// Analysis is shown only with the ProductionManager module and enabled only when
 			// something is selected.
@@ -115,8 +115,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 					Fabjob_Row fabjob_Row2 = base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row;
 					if (fabjob_Row2 != null)
 					{
-						((BaseItem)base.Form.btnDeclareTerminated).Visible = (fabjob_Row2.Status == DrawingStatus.FabJob_Ending || fabjob_Row2.Status == DrawingStatus.FabJob_Lanched || fabjob_Row2.Status == DrawingStatus.FabJob_PartiallyLanched || fabjob_Row2.Status == DrawingStatus.FabJob_PartiallyDeliverable);
-						if (fabjob_Row2.Status == DrawingStatus.FabJob_Terminated || fabjob_Row2.Status == DrawingStatus.FabJob_New)
+						((BaseItem)base.Form.btnDeclareTerminated).Visible = (fabjob_Row2.Status == DrawingStatus.FabJob_Ending || fabjob_Row2.Status == DrawingStatus.AProduire || fabjob_Row2.Status == DrawingStatus.FabJob_PartiallyLanched || fabjob_Row2.Status == DrawingStatus.FabJob_PartiallyDeliverable);
+						if (fabjob_Row2.Status == DrawingStatus.Termine || fabjob_Row2.Status == DrawingStatus.FabJob_New)
 						{
 							((BaseItem)base.Form.btnUnlock).Visible = true;
 						}
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					foreach (DataGridViewRow item in base.Form.dgvMef.SelectedRow)
 					{
 						Fabjob_Row fabjob_Row3 = item.DataBoundItem as Fabjob_Row;
-						if (fabjob_Row3 == null || (fabjob_Row3.Status != DrawingStatus.FabJob_Terminated && fabjob_Row3.Status != DrawingStatus.FabJob_New))
+						if (fabjob_Row3 == null || (fabjob_Row3.Status != DrawingStatus.Termine && fabjob_Row3.Status != DrawingStatus.FabJob_New))
 						{
 							flag = false;
 							break;
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						((BaseItem)base.Form.btnUnlock).Visible = true;
 					}
 				}
-				if (Param.ArcManagement == ArchiveManagement.Active)
+				if (Param.ArcManagement == ArchiveManagement.Enabled)
 				{
 					// Archive for one row is allowed from the same statuses as terminate, plus
 					// terminated; for several rows it is always shown.
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						Fabjob_Row fabjob_Row4 = base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row;
 						if (fabjob_Row4 != null)
 						{
-							((BaseItem)base.Form.btnDeclareArchived).Visible = (fabjob_Row4.Status == DrawingStatus.FabJob_Ending || fabjob_Row4.Status == DrawingStatus.FabJob_Lanched || fabjob_Row4.Status == DrawingStatus.FabJob_PartiallyLanched || fabjob_Row4.Status == DrawingStatus.FabJob_PartiallyDeliverable || fabjob_Row4.Status == DrawingStatus.FabJob_Terminated);
+							((BaseItem)base.Form.btnDeclareArchived).Visible = (fabjob_Row4.Status == DrawingStatus.FabJob_Ending || fabjob_Row4.Status == DrawingStatus.AProduire || fabjob_Row4.Status == DrawingStatus.FabJob_PartiallyLanched || fabjob_Row4.Status == DrawingStatus.FabJob_PartiallyDeliverable || fabjob_Row4.Status == DrawingStatus.Termine);
 						}
 						else
 						{

@@ -52,7 +52,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
         if (childForm != null)
         {
-            childForm.SpDisposing += formErrors_SpDisposing;
+            childForm.SpDisposing += OnNestingFormDisposing;
             if (childForm is FormMefBuilderManager formMefBuilderManager)
             {
                 // The machining values are filled first, then copied into the builder form.
@@ -78,7 +78,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
                 if (selectedRow.DataBoundItem is not Fabjob_Row fabjobRow)
                     continue;
 
-                if (fabjobRow.MEF_STA.ToInt32() != (int)DrawingStatus.ReadyForProduction &&
+                if (fabjobRow.MEF_STA.ToInt32() != (int)DrawingStatus.AProduire &&
                     fabjobRow.MEF_STA.ToInt32()!=(int)DrawingStatus.InProductionQualityControl)
                 {
                     // The collection is fetched once and then narrowed by each selected row's
@@ -123,7 +123,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
                 if (selectedRow.DataBoundItem is not Fabjob_Row fabjobRow)
                     continue;
 
-                if(fabjobRow.Status is DrawingStatus.Archive or DrawingStatus.ReadyForProduction)
+                if(fabjobRow.Status is DrawingStatus.Archive or DrawingStatus.AProduire)
                     continue;
 
                 archiveCancel = false;
@@ -150,7 +150,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
                 // Rows already ready for production, in quality control or archived are skipped,
                 // matching the rows that contributed no filter when the menu was built.
-                if (fabjobRow.MEF_STA.ToInt32() == (int)DrawingStatus.ReadyForProduction ||
+                if (fabjobRow.MEF_STA.ToInt32() == (int)DrawingStatus.AProduire ||
                     fabjobRow.MEF_STA.ToInt32() == (int)DrawingStatus.InProductionQualityControl ||
                     fabjobRow.MEF_STA.ToInt32() == (int)DrawingStatus.Archive)
                     continue;
@@ -163,7 +163,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
             switch (status)
             {
-                case DrawingStatus.ReadyForProduction:
+                case DrawingStatus.AProduire:
                 case DrawingStatus.InProductionQualityControl:
                 case DrawingStatus.Archive:
                 {
@@ -212,12 +212,12 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
             // Archive and ready for production both mark the row to be archived, whereas quality
             // control only queues cleanup below.
-            if (status is DrawingStatus.Archive or DrawingStatus.ReadyForProduction)
+            if (status is DrawingStatus.Archive or DrawingStatus.AProduire)
             {
                 fabjobRow.StatusArchive =MefArchiveStatus.ToArchive;
             }
 
-            if (status is DrawingStatus.ReadyForProduction or DrawingStatus.Archive
+            if (status is DrawingStatus.AProduire or DrawingStatus.Archive
                 or DrawingStatus.InProductionQualityControl)
             {
                 bradavanToDelete.Add(fabjobRow.MEF_ID.ToInt32());
@@ -272,7 +272,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
             // One validated or archived row among the selection locks controls for the whole
             // selection, so the loop stops at the first one.
-            if (plateMMC.Status is DrawingStatus.ReadyForProduction or DrawingStatus.Archive) // validé ou archivé
+            if (plateMMC.Status is DrawingStatus.AProduire or DrawingStatus.Archive) // validé ou archivé
             {
                 canControl = true;
                 break;
@@ -335,13 +335,13 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
         // The error entry is shown only when part checking is on and the current part is in
         // critical state.
         Form.btnCompositionVentilationError.Visible = Param.PartChecking && currentNestdet != null &&
-                                                 currentNestdet.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.NONE) is PartCheckState.CRITICAL;
+                                                 currentNestdet.PCE_CHK.ToEnumType(typeof(PartCheckState), PartCheckState.None) is PartCheckState.Error;
 
         // Debug queries are offered only to the internal user, checked both on the user and on the
         // protected name.
         if (CurrentUser.IsUserSelbeRel && Variables.ProtectUserNameIsSelbeRel() && currentNestdet!=null)
         {
-            var debugInfo = $@"Database: {ConnexionManager.PlmMain.DbConnection.Database}, 
+            var debugInfo = $@"Database: {ConnexionManager.PlmMain.Connection.Database}, 
 Fabjob_Base : SELECT DISTINCT * FROM FABJOB WHERE MEF_ID = {currentNestdet.NED_ID};
 Nestdet : SELECT DISTINCT * FROM NESTDET WHERE MEF_ID = {currentNestdet.NED_ID};
 Part_Base : SELECT DISTINCT PAR.* FROM PART PAR JOIN NESTDET NED ON PAR.PAR_ID = NED.PAR_ID AND NED.MEF_ID = {currentNestdet.NED_ID};";

@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         return;
                     }
 
-                    this.ReloadData(true, null);
+                    this.SelectLevelNav(true, null);
                 }
                 catch (Exception ex)
                 {
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Ordre de fabrication
             this.Form.btnFabJobVentilationError.LoadDataTable(
-                Part_Factory.GetPartError(Level.FabJob, this.currentFabjob.MEF_ID.ToInt32(), SearchMode: false, HideNoProductionPart: false)
+                Part_Factory.GetPartError(Level.Job, this.currentFabjob.MEF_ID.ToInt32(), SearchMode: false, HideNoProductionPart: false)
             );
         }
 
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // Uses the first selected row; a DBNull id becomes 0 and is rejected below.
                 var id = this.Form.dgvMef.SelectedRow.OfType<DataGridViewRow>()
-                    .Select(dgvr => ((Fabjob_Row)dgvr.DataBoundItem).MEF_ID.ToInt32(DefaultValueWhenDBNull: 0))
+                    .Select(dgvr => ((Fabjob_Row)dgvr.DataBoundItem).MEF_ID.ToInt32(0))
                     .FirstOrDefault();
                 if (id <= 0)
                 {
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // tracked.
                 if (this.childForm != null)
                 {
-                    this.childForm.SpDisposing += OnFormMainShippingManagerArgsCancel;
+                    this.childForm.SpDisposing += OnNestingFormDisposing;
                 }
 
             }
@@ -176,23 +176,23 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             // -1 for an id means that criterion is not applied; only the id of the
                             // active filter is passed and the others stay at -1.
-                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: -1, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, prfId: -1, comId: -1, cliId: -1, nestSta: -1);
                         }
                         else if (this.selectedButton == this.Form.btnProfileFilter)
                         {
-                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: filterElement.ID, ProjectID: -1, CustomerID: -1, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, prfId: filterElement.ID, comId: -1, cliId: -1, nestSta: -1);
                         }
                         else if (this.selectedButton == this.Form.btnProjectFilter)
                         {
-                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: filterElement.ID, CustomerID: -1, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, prfId: -1, comId: filterElement.ID, cliId: -1, nestSta: -1);
                         }
                         else if (this.selectedButton == this.Form.btnCustomerFilter)
                         {
-                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: filterElement.ID, StatusID: -1);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, prfId: -1, comId: -1, cliId: filterElement.ID, nestSta: -1);
                         }
                         else if (this.selectedButton == this.Form.btnStatusFilter)
                         {
-                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, ProfileID: -1, ProjectID: -1, CustomerID: -1, StatusID: filterElement.ID);
+                            this.refreshCounter = Fabjob_Factory.NbMef(CurrentCompany.ID, prfId: -1, comId: -1, cliId: -1, nestSta: filterElement.ID);
                         }
                         else
                         {
@@ -213,12 +213,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // Date and time follow the application culture, not the culture of the thread.
                     string strFormat = $"{Variables.Culture.DateTimeFormat.ShortDatePattern} {Variables.Culture.DateTimeFormat.LongTimePattern}";
                     string stText = "[ {0} ligne(s) sur {1} ] {2} [ {3} ]";
-                    base.SetStateString(stText: string.Format(stText, this.Form.dgvMef.Rows.Count, this.refreshCounter, Traduction.TradWord("Ordre de Fabrication"),
+                    base.SetStateString(string.Format(stText, this.Form.dgvMef.Rows.Count, this.refreshCounter, Traduction.TradWord("Ordre de Fabrication"),
                                         this.lastRefreshDate.Value.ToString(strFormat)));
                 }
                 else
                 {
-                    base.SetStateString(stText: string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvMef.Rows.Count, this.refreshCounter, Traduction.TradWord("Ordre de Fabrication")));
+                    base.SetStateString(string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvMef.Rows.Count, this.refreshCounter, Traduction.TradWord("Ordre de Fabrication")));
                 }
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelComposition)
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     this.refreshCounter = -1;
                 }
-                base.SetStateString(stText: string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvComposition.Rows.Count, this.refreshCounter, Traduction.TradWord("composition de l'imbrication")));
+                base.SetStateString(string.Format("[ {0} ligne(s) sur {1} ] {2}", this.Form.dgvComposition.Rows.Count, this.refreshCounter, Traduction.TradWord("composition de l'imbrication")));
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelImbrication)
             {

@@ -64,7 +64,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
                 continue;
             }
             // True only when the user picks Cancel, so OK lets the save go on.
-            return (Controls.MessageBox.Show(message, Traduction.TradWord("Enregistrement"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel);
+            return (ElnoRa.MessageBox.Show(message, Traduction.TradWord("Enregistrement"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel);
         }
         return false;
     }

@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // When the status lookup returns false, no filtering is done and every input job is
             // kept.
-            if (!Fabjob_Factory.GetCheckingProductionStatus(mefIdBradavan, ref statusDict))
+            if (!Fabjob_Factory.GetCheckingProductionStatus(mefIdBradavan, out statusDict))
             {
                 resBradavan = bradavan;
             }

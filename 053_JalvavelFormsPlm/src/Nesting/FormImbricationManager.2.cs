@@ -55,16 +55,16 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void dgvProfileFilter_BeginLoadData(object sender, BeginLoadDataAutoEventArgs e)
         {
-            PrepareFilterLoading();
+            UpdateNestingStockControlStatus();
             isDeveloppeur = true;
-            UpdateFilterState();
+            RefreshControlsEnabled();
         }
 
         private void dgvProfileFilter_LoadingData(object sender, LoadingDataAutoEventArgs e)
         {
             // Profiles are read for the current company, restricted by the selected mef state and
             // the selected fabjob states, using the current loading mode.
-            Profile_Table profiles = Profile_Factory.GetMefProfile(CurrentCompany.ID, this.Form.mefStateFilterSelector.Value, this.Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), ProfileLoadingMode);
+            Profile_Table profiles = Profile_Factory.GetMefProfile(CurrentCompany.ID, this.Form.mefStateFilterSelector.Value, this.Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), IsStockControlChecked);
             // The grid's text filter is applied to the freshly loaded table before it becomes the
             // data source.
             profiles.Filter = e.Filter.Value;
@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // The loading flag is cleared before refreshing the filter state, the reverse of the
             // begin handler.
             isDeveloppeur = false;
-            UpdateFilterState();
+            RefreshControlsEnabled();
 
             // Progress is only pushed when a progress monitor exists.
             if (progressMonitorManager != null) progressMonitorManager.SetProgress(profileTable, false);
@@ -98,9 +98,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void dgvProjectFilter_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
-            PrepareFilterLoading();
+            UpdateNestingStockControlStatus();
             isDeveloppeur = true;
-            UpdateFilterState();
+            RefreshControlsEnabled();
         }
 
         #endregion
@@ -130,8 +130,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.Form.tvImbrication.EntityChanged -=this.tvImbrication_EntityChanged;
             this.Form.tvImbrication.UpdatePreviewPanel -= this.tvImbrication_UpdatePreviewPanel;
-            this.Form.btnFabJobVentilationError.LoadData -= this.btnFabJobVentilationError_LoadData;
-            this.Form.btnCompositionVentilationError.LoadData -= btnCompositionVentilationError_LoadData;
+            this.Form.btnFabJobVentilationError.LoadData -= this.OnLoadPartErrorFabJob;
+            this.Form.btnCompositionVentilationError.LoadData -= OnLoadPartErrorComposition;
 
             this.Form.dgvMef.EndRowsRemoved -= grdNesting_CompletedRowUserDeleting;
             this.Form.dgvMef.RowsAdded -= DgvMef_RowsAdded;
@@ -145,21 +145,21 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Several filter buttons share one click handler, so each one is detached separately
             // below.
             this.Form.btnCustomerFilter.Click -= FilterButton_Click;
-            this.Form.btnStock.Click -= btnStock_Click;                                                                                 
+            this.Form.btnStock.Click -= zxy;                                                                                 
             this.Form.btnStatusFilter.Click -= FilterButton_Click;
 
             this.Form.btnAction.Click -= btnAction_Click;
 
-            this.Form.btnSubcontracting.Click -= btnSubcontracting_Click;
+            this.Form.btnSubcontracting.Click -= zyc;
 
             this.Form.btnMefProdPriorities.Click -= OnMefPrioritiesClick;
-            this.Form.btnDeletePart.Click -= btnDeletePart_Click;
-            this.Form.btnRecomputeFabjobProgress.Click -= btnRecomputeFabjobProgress_Click;
-            this.Form.btnControlInfo.Click -= btnControlInfo_Click;
+            this.Form.btnDeletePart.Click -= BtnDeletePart_Click;
+            this.Form.btnRecomputeFabjobProgress.Click -= BtnRecomputeFabjobProgress_Click;
+            this.Form.btnControlInfo.Click -= BtnControlInfo_Click;
             this.Form.btnFindComponent.Click -= ComponentSearchTool_Click;
-            this.Form.btnDeletePartNotNestedDelete.Click -= btnDeletePartNotNested_Click;
-            this.Form.btnDeletePartNotNestedAddToNewMef.Click -= btnDeletePartNotNested_Click;
-            this.Form.btnDeletePartNotNestedAddToExistingMef.Click -= btnDeletePartNotNested_Click;
+            this.Form.btnDeletePartNotNestedDelete.Click -= BtndeletePartNotNested_Click;
+            this.Form.btnDeletePartNotNestedAddToNewMef.Click -= BtndeletePartNotNested_Click;
+            this.Form.btnDeletePartNotNestedAddToExistingMef.Click -= BtndeletePartNotNested_Click;
             this.Form.btnShowPreview.Click -= ShowPreview_Click;
             this.Form.btnShowTree.Click -= ShowTree_Click;
             this.Form.btnEdition.Click -= btnEdition_Click;
@@ -167,15 +167,15 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.Form.btnMiseBarre.Click -= CreateBookNesting;
             this.Form.btnMiseTole.Click -= CreateLaserNesting;
-            this.Form.btnLevelFilter.MouseDown -= btnLevelFilter_MouseDown;
-            this.Form.btnLevelMef.MouseDown -= btnLevelMef_MouseDown;
-            this.Form.btnLevelComposition.Click -= btnLevelComposition_Click;
+            this.Form.btnLevelFilter.MouseDown -= BtnLevelFilter_MouseDown;
+            this.Form.btnLevelMef.MouseDown -= BtnLevelMef_MouseDown;
+            this.Form.btnLevelComposition.Click -= BtnLevelComposition_Click;
             this.Form.btnRefresh.Click -= OnRefreshClick;
-            this.Form.btnStartManFeedback.Click -= btnStartManFeedback_Click;
+            this.Form.btnStartManFeedback.Click -= btnFeedbackManual_Click;
             this.Form.btnSendToProduction.Click -= OnLaunchProductionClick;
-            this.Form.btnSendToProductionRub.Click -= btnSendToProductionRub_Click;
-            this.Form.cmMef.PopupOpen -= cmbMef_Opening;
-            this.Form.cmMef.PopupClose -= cmbMef_Closing;
+            this.Form.btnSendToProductionRub.Click -= ButtonItemSendToProd_Click;
+            this.Form.cmMef.PopupOpen -= aaby;
+            this.Form.cmMef.PopupClose -= CmMef_PopupClose;
             this.Form.btncmbComposition.PopupOpen -= VisibilityManagePopupOpen;
             this.Form.btnExport.Click -= btnExport_Click;
             this.Form.btnExportRub.Click -= btnExportRub_Click;
@@ -197,17 +197,17 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Form.dgvMef.btnApplyFilter.CheckedChanged -= BtnApplyFilter_CheckedChanged;
             this.Form.dgvMef.ProcessEnded -= dgvMef_ProcessEnded;
             this.Form.dgvMef.RowsRemoved -= DgvMef_RowsRemoved;
-            (this.Form.dgvMef.btnApplyFilter as DevComponents.DotNetBar.ButtonItem).PopupClose -= dgvMef_BtnApplyFilter_PopupClose;
-            this.Form.dgvMef.DataGridViewKeyPressEnter -= dgvMef_KeyPressEnter;
+            (this.Form.dgvMef.btnApplyFilter as DevComponents.DotNetBar.ButtonItem).PopupClose -= BtnApplyFilter_PopupClose;
+            this.Form.dgvMef.DataGridViewKeyPressEnter -= dgvMef_DataGridViewKeyPressEnter;
             this.Form.dgvMef.UserDeletingRow -= grdNesting_RowUserDeletingCancel;
             
 
             this.Form.dgvComposition.BeginLoadDataAuto -= SdtFabJobDetTable_BeginLoading;
             this.Form.dgvComposition.LoadingDataAuto -= SdtFabJobDetTable_DataRequired;
             this.Form.dgvComposition.LoadDataAutoCompleted -= SdtFabJobDetTable_DataCompleted;
-            this.Form.dgvComposition.DataGridViewKeyPressEnter -= dtgListAvancementPhase_KeyPressEnter;
+            this.Form.dgvComposition.DataGridViewKeyPressEnter -= dgvComposition_DataGridViewKeyPressEnter;
             this.Form.dgvComposition.RowsAdded -= this.DgvComposition_RowsAdded;
-            this.Form.dgvComposition.ClickBtnNew -= dgvListAvancementPhase_ClickBtnNew;
+            this.Form.dgvComposition.ClickBtnNew -= dgvComposition_ClickBtnNew;
             this.Form.dgvComposition.CellDoubleClick -= DgvComposition_CellDoubleClick;
 
             this.Form.tsBtnSave.EnabledChanged -= tsBtnSave_EnabledChanged;
@@ -216,11 +216,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.Form.tvImbrication.BeginLoading -= tvImbrication_BeginLoading;
             this.Form.tvImbrication.EndLoading -= tvImbrication_EndLoading;
-            this.Form.tvImbrication.SelectedIndexChanged -= tvImbrication_SelectedIndexChanged;
+            this.Form.tvImbrication.SelectedIndexChanged -= TvImbrication_SelectedIndexChanged;
 
-            this.Form.tvImbrication.UnselectEntities -= tvImbrication_UnselectEntities;
+            this.Form.tvImbrication.UnselectEntities -= TvImbrication_UnselectEntities;
             this.Form.tvImbrication.NestingDoubleClick -= tvImbrication_NestingDoubleClick;
-            this.Form.btnUnlock.Click -= btnUnlock_Click;
+            this.Form.btnUnlock.Click -= zyd;
 
             this.Form.bsCustomer.CurrentItemChanged -= Bscu_CurrentItemChanged;
             this.Form.bsStatut.CurrentItemChanged -= Statut_CurrentItemChanged;
@@ -229,11 +229,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Form.bsProjects.CurrentItemChanged -= Bsp_CurrentItemChanged;
 
             this.Form.btnNesting.VentilationRowClic -= dgvLevelMef_VentilationRowClic;
-            this.Form.btnNesting.LoadData -= btnNesting_LoadData;
+            this.Form.btnNesting.LoadData -= BtnReloadNestingVentilation_Click;
 
-            this.Form.btnControl.Click -= btnControl_Click;
+            this.Form.btnControl.Click -= BtnControl_Click;
             this.Form.btnCheckPart.Click -= OnCheckPartsClick;
-            this.Form.btnControlMef.Click -= btnCheckControlMef_Click;
+            this.Form.btnControlMef.Click -= btnControlMef_Click;
             // Removal mirrors the subscription branch: with drawing status on, only the fabjob
             // state selector was hooked; otherwise the mef state selector and the terminated and
             // archived buttons were.
@@ -251,31 +251,31 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.Form.btnMergeMef.Click -= OnMergeMefClick;
 
-            this.Form.btnSaveMef.Click -= btnSaveMef_Click;
-            this.Form.btnRestoreMef.Click -= btnRestoreMef_Click;
-            this.Form.btnFabjobAnalysis.Click -= btnFabjobAnalysis_Click;
-            this.Form.btnRecalcTimes.Click -= btnRecalcTimes_Click;
+            this.Form.btnSaveMef.Click -= zxz;
+            this.Form.btnRestoreMef.Click -= zya;
+            this.Form.btnFabjobAnalysis.Click -= zyb;
+            this.Form.btnRecalcTimes.Click -= RecalculateItem;
             // This button handler is only removed when stock type change is enabled, matching the
             // case in which it was attached.
-            if (IsStockTypeChangeEnabled) this.Form.btnAcceptStockTypeChange.Click -= btnAcceptStockTypeChange_Click;
+            if (CanCommandEditFabjobType) this.Form.btnAcceptStockTypeChange.Click -= BtnAcceptStockTypeChange_Click;
 
             this.Form.btnAnyFilter.Click -= FilterButton_Click;
             this.Form.btnProfileFilter.Click -= FilterButton_Click;
             this.Form.btnProjectFilter.Click -= FilterButton_Click;
 
             this.Form.spTabStrip1.SelectedTabChanging -= Frm_TabsStrip1_BeforeTabSelect;
-            this.Form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
+            this.Form.spTabStrip1.SelectedTabChanged -= SpTabStrip1_SelectedTabChanged;
             // The save notification handler is detached only for a non-negative session id, the
             // same condition under which it is expected to have been attached.
-            if (sessionId >= 0) SpDatabase.OnSaveOK -= SpDatabase_OnSaveOK;
-            this.lateLoading.DataRequired -= lateLoading_DataRequired;
-            this.lateLoading.EndLoad -= lateLoading_EndLoad;
-            this.Form.btnMEFBuilder.Click -= btnMEFBuilder_Click;
+            if (sessionId >= 0) SpDatabase.OnSaveOK -= Db_OnSaveOK;
+            this.lateLoading.DataRequired -= LateLoadingManager_DataRequired;
+            this.lateLoading.EndLoad -= LateLoadingManager_EndLoad;
+            this.Form.btnMEFBuilder.Click -= btnMefBuiler_Click;
 
-            this.Form.btnAdditionalsInformations.CheckedChanged -= OnAdditionalInformationsChanged;
+            this.Form.btnAdditionalsInformations.CheckedChanged -= btnAdditionalsInformations_CheckedChanged;
             this.Form.btnAdditionalsInformations.Click -= BtnAdditionalsInformation_Click;
             // The shipping button handler depends on the same flag here as when it was attached.
-            if (isDeveloppeur2) this.Form.btnShipping.Click -= btnShipping_Click;
+            if (isDeveloppeur2) this.Form.btnShipping.Click -= BtnShipping_Click;
         }
 
         protected override void OnDisposing()

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     private void cmbFabjobsGrid_LoadingData(object sender, ElnoRa.LoadingDataAutoEventArgs e)
     {
       Project_Table ldProjects = Project_Factory.GetProjectWithoutStandardWithNestingInfo(CurrentCompany.ID,
-        Form.mefStateFilterSelector.Value, Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), HaveMachineProgramsModule);
+        Form.mefStateFilterSelector.Value, Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), IsStockControlChecked);
 
       ldProjects.Filter = e.Filter.Value;
       e.DataSource = ldProjects;
@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       projectTable = e.DataSource as Project_Table;
       isUpdating = false;
-      RefreshNestingNeedRefreshStock();
+      RefreshControlsEnabled();
 
       if (progressMonitorManager != null)
         progressMonitorManager.SetProgress(projectTable, false);
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         focusedControl.Focus();
       }
 
-      UpdateGridLabelButton(true);
+      OnLoadStateString(true);
     }
 
     private void cmbFabjobsGrid_BeforeLoadingData(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.Nesting
       // isUpdating marks a load in progress; it is set before RefreshNestingNeedRefreshStock here and
       // cleared in the completed handlers, so that refresh sees the loading state.
       isUpdating = true;
-      RefreshNestingNeedRefreshStock();
+      RefreshControlsEnabled();
     }
 
     #endregion
@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     private void cmbCustomersGrid_LoadingData(object sender, ElnoRa.LoadingDataAutoEventArgs e)
     {
       Customer_Table ldCustomers = Customer_Factory.GetAllWithNestingInfo(CurrentCompany.ID, 
-        Form.mefStateFilterSelector.Value, Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), HaveMachineProgramsModule);
+        Form.mefStateFilterSelector.Value, Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), IsStockControlChecked);
       ldCustomers.Filter = e.Filter.Value;
       e.DataSource = ldCustomers;
     }
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
       customerTable = e.DataSource as Customer_Table;
       isUpdating = false;
-      RefreshNestingNeedRefreshStock();
+      RefreshControlsEnabled();
 
       if (progressMonitorManager != null)
         progressMonitorManager.SetProgress(customerTable, false);
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         e.ForceGridFocus = false;
         focusedControl.Focus();
       }
-      UpdateGridLabelButton(true);
+      OnLoadStateString(true);
     }
 
     #endregion
@@ -102,23 +102,23 @@ namespace Jalvavel.Forms.Plm.Nesting
     private void AccrodionLeftList_LoadingData(object sender, ElnoRa.LoadingDataAutoEventArgs e)
     {
       e.DataSource = NormeLin.Plm.Nesting.Nesting_Factory.GetDistinctStatus(CurrentCompany.ID,
-        Form.mefStateFilterSelector.Value, Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), HaveMachineProgramsModule);
+        Form.mefStateFilterSelector.Value, Form.fabjobStateFilterSelector.GetSelectedValues().ToList(), IsStockControlChecked);
     }
 
     private void AccrodionLeftList_BeforeLoadingData(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
     {
       UpdateNestingStockControlStatus();
       isUpdating = true;
-      RefreshNestingNeedRefreshStock();
+      RefreshControlsEnabled();
     }
 
     private void AccrodionLeftList_CompletedLoadingData(object sender, ElnoRa.LoadDataAutoCompletedEventArgs e)
     {
       isUpdating = false;
-      RefreshNestingNeedRefreshStock();
+      RefreshControlsEnabled();
       if (focusedControl != null)
         focusedControl.Focus();
-      UpdateGridLabelButton(true);
+      OnLoadStateString(true);
     }
 
     private void grdNesting_RowUserDeletingCancel(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Nesting
       if (progressMonitorManager != null)
         progressMonitorManager.AbordLoading();
       isUpdating = true;
-      RefreshNestingNeedRefreshStock();
+      RefreshControlsEnabled();
     }
 
     private void cmbNestingsGrid_CancelThreadLoading(object sender, ElnoRa.NormeLinGridView.CancelThreadLoadingEventArgs e)
@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
       try
       {
-        if (GetDataInterface() != null)
+        if (GetImbricationTaskLink() != null)
         {
           // Nestings flagged as needing a stock refresh are pushed to the factory before the jobs
           // are read, so the list reflects the updated stock; rows with a missing NES_ID become 0

@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             if (sender == Form.btnAnyFilter)
             {
-                aacs();
+                ResetTreeViewFilter();
                 // Changing the selected tab raises the tab strip's own refresh path; when the tab
                 // is already selected no event fires, so zzy is called directly instead.
                 if (Form.spTabStrip1.SelectedTab != Form.btnLevelMef)
@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 else
                 {
-                    zzy(false, null);
+                    SelectLevelNav(false, null);
                 }
             }
             else
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 else
                 {
-                    zzy(false, null);
+                    SelectLevelNav(false, null);
                 }
             }
             ((Control)Form.spTabStrip1).Refresh();
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                     // With no current job, -1 is passed so the synchronisation screen opens
                     // without a job preselected.
-                    using (FormPartSynchManager formPartSynchManager = new FormPartSynchManager(PartSynchMode.WorkshopManager, (fabjob_Row != null) ? fabjob_Row.MEF_ID.ToInt32(0) : -1))
+                    using (FormPartSynchManager formPartSynchManager = new FormPartSynchManager(PartSynchMode.Fabjob, (fabjob_Row != null) ? fabjob_Row.MEF_ID.ToInt32(0) : -1))
                     {
                         formPartSynchManager.Load();
                         if (formPartSynchManager.ShowDialog() == DialogResult.OK)
@@ -344,7 +344,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // Editing runs while the lock is still held; it is released in the finally
                     // block afterwards.
-                    zwu(list, true);
+                    RunMefUpdate(list, true);
                 }
             }
             catch

@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 			if (wsTable == null)
 			{
-				wsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.CutOut);
+				wsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.Cutting);
 			}
 			if (wsCutParamsetTable == null)
 			{
@@ -340,7 +340,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 			if (wsParamTable == null)
 			{
-				wsParamTable = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.CutOut);
+				wsParamTable = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, ValvoNia.Base.Enums.NestingType.Cutting);
 			}
 		}
 
@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			if (!base.Form.tsBtnSave.Enabled)
 			{
-				zzy(true, null);
+				SelectLevelNav(true, null);
 			}
 		}
 
@@ -366,12 +366,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		private void ShowPreview_Click(object sender, EventArgs e)
 		{
-			aabi(base.Form.btnShowPreview.Checked);
+			SetPreviewVisibility(base.Form.btnShowPreview.Checked);
 		}
 
 		private void ShowTree_Click(object sender, EventArgs e)
 		{
-			aabj(base.Form.btnShowTree.Checked);
+			SetToolVisibility(base.Form.btnShowTree.Checked);
 		}
 
 		private void CreateBookNesting(object sender, EventArgs e)
@@ -404,7 +404,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						MessageBox.Show(Traduction.TradWord(310351), "", SP_Message_Image.Warning);
 						return;
 					}
-					zxp(sender, currentFabjob, true, false);
+					fabjob_OpenClick(sender, currentFabjob, true, false);
 					if (currentFabjob == null || num != currentFabjob.MEF_ID.ToInt32(0))
 					{
 						MessageBox.Show(Traduction.TradWord(310719), "", SP_Message_Image.Warning);
@@ -414,7 +414,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						if (currentFabjob.MEF_CHECK.ToInt32(0) != 1)
 						{
 							bool onlyLinked = currentFabjob.MEF_PCS.ToInt32(0) > 0;
-							Nestdet_Table nestDetTableForNesting = Nestdet_Factory.GetNestDetTableForNesting(Convert.ToInt32(currentFabjob.MEF_ID), ValvoNia.Base.Enums.NestingType.CutOut, nestingType, -1, usableToGenerate: true, !onlyLinked);
+							Nestdet_Table nestDetTableForNesting = Nestdet_Factory.GetNestDetTableForNesting(Convert.ToInt32(currentFabjob.MEF_ID), ValvoNia.Base.Enums.NestingType.Cutting, nestingType, -1, usableToGenerate: true, !onlyLinked);
 							if (nestDetTableForNesting.Count <= 0)
 							{
 								MessageBox.Show(Traduction.TradWord(310684), "", SP_Message_Image.Warning);
@@ -450,7 +450,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			aadb(allowSaving: true);
 			if (sender is FormMefBuilderManager || base.Form.spTabStrip1.SelectedTab != base.Form.btnLevelMef)
 			{
-				zzy(true, null);
+				SelectLevelNav(true, null);
 			}
 			if (!form.icHorizontal.Enabled)
 			{

@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     CloseRightMenu();
                     childForm = SendRibbonDroitManager(functionlocal);
                     if (childForm != null)
-                        childForm.SpDisposing += new EventHandler(menu_SpDisposing);
+                        childForm.SpDisposing += new EventHandler(OnNestingFormDisposing);
                     functionlocal.Parameter = null;
                 }
             }
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (b.Button != MouseButtons.Right) return;
             if (Form.spTabStrip1.SelectedTab == Form.btnLevelMef) return;
             Form.bsFabJobTable.DataSource = typeof(Fabjob_Table);
-            LoadFabjobList(false, null);
+            SelectLevelNav(false, null);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (selectedButton == Form.btnAnyFilter) return;
             if (b.Button != MouseButtons.Right) return;
             if (Form.spTabStrip1.SelectedTab == Form.btnLevelFilter) return;
-            btnFilterOrVentilation_Click(Form.btnAnyFilter, new EventArgs());
+            FilterButton_Click(Form.btnAnyFilter, new EventArgs());
         }
 
         private void ButtonItemQuickMef_Click(object a, EventArgs b)
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     CloseRightMenu();
                     childForm = SendRibbonDroitManager(f);
                     if (childForm != null)
-                        childForm.SpDisposing += new EventHandler(menu_SpDisposing);
+                        childForm.SpDisposing += new EventHandler(OnNestingFormDisposing);
                     // Parameter is cleared once the panel has been requested, so the next use of
                     // this Function does not carry this job's ID. The same pattern appears in the
                     // row click handler.

@@ -62,14 +62,14 @@ namespace Jalvavel.Forms.Plm.Nesting
 						if (Processing_Factory.HaveProcess(fabjob_Row.MEF_ID.ToInt32(0), CurrentCompany.ID))
 						{
 							fabjob_Row.MEF_CHK_PROD = 2;
-							this.zwu(new List<Fabjob_Row>
+							this.RunMefUpdate(new List<Fabjob_Row>
 							{
 								fabjob_Row
 							}, true);
 						}
 						else
 						{
-							if (this.zxp(sender, fabjob_Row, false, false))
+							if (this.fabjob_OpenClick(sender, fabjob_Row, false, false))
 							{
 								// A row that zxp detached or deleted is skipped, so it never
 								// becomes a candidate and is never refreshed.
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 										fabjobToExport.NES_CTRL = 1;
 									}
 								}
-								this.zwu(bradavanFabjobToExport, true);
+								this.RunMefUpdate(bradavanFabjobToExport, true);
 							}
 						}
 						if (refreshMefIds != null && refreshMefIds.Count > 0)
@@ -354,7 +354,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						Fabjob_Row fabjob_Row = base.Form.dgvMef.SelectedRow[i].DataBoundItem as Fabjob_Row;
 						// The result of zxp is ignored here, unlike in DeleteNotNestedPart; only
 						// the production check flag decides which jobs are cleaned.
-						this.zxp(sender, fabjob_Row, true, false);
+						this.fabjob_OpenClick(sender, fabjob_Row, true, false);
 						if (fabjob_Row != null)
 						{
 							if (fabjob_Row.MEF_CHK_PROD.ToInt32(0) == 0)

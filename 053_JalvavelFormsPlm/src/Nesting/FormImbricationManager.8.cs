@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // Rows with MEF_CHECK set to 1 are passed on before the production calculation
                     // runs. The full selection is passed afterwards.
                     if (checkedRows.Count > 0)
-                        zwu(checkedRows, true);
+                        RunMefUpdate(checkedRows, true);
                     // Production is recalculated at order level for every selected id, whether or
                     // not the order is checked.
                     FormProcess process = new FormProcess(new CalcProdProgress(NormeLin.Base.Enums.ProgressBarLevel.Mef, null)
@@ -176,7 +176,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     NormeLin.Plm.NestBar.NestBar_Factory.UpdateBarNeedRecalcForMef(intList);
                     if (ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionManager))
                         Fabjob_Factory.UpdateFabjobNeedCheckProductionMef(intList);
-                    zwu(fabjobRowList, true);
+                    RunMefUpdate(fabjobRowList, true);
                 }
             }
             finally
@@ -261,7 +261,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Nesting_Table nestingByMefIdList = Nesting_Factory.GetAllNestingByMefIdList(intList);
                 // The check for estimate-type nestings comes before the production and part
                 // checks, so every nesting must be final before anything else is tested.
-                if (nestingByMefIdList.Any(nesting => nesting.NES_TYP.ToEnumType<NestingType>() == NestingType.Estimation))
+                if (nestingByMefIdList.Any(nesting => nesting.NES_TYP.ToEnumType<NestingType>() == NestingType.Provisoire))
                     throw new ApplicationException("Il y a encore des imbrications de type estimative, vous devez toutes les rendre définitives avant de confirmer.");
                 if (nestingByMefIdList != null && nestingByMefIdList.Count > 0)
                 {

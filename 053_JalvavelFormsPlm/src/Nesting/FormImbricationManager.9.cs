@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 this.stockQuantityColumn.Visible = this.Form.btnStock.Checked;
                 if (this.Form.btnStock.Checked)
                 {
-                    this.zzy(false, null);
+                    this.SelectLevelNav(false, null);
                 }
             }
         }
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // new jobs does not discard unsaved changes.
                             if (this.Form.tsBtnSave.Enabled == false)
                             {
-                                this.zzy(true, null);
+                                this.SelectLevelNav(true, null);
                             }
                         }
                     }
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // Every selected row is cast directly to Fabjob_Row, and a missing MEF_ID becomes
                 // 0.
                 Int32[] bradavanMefId = this.Form.dgvMef.SelectedRow.OfType<DataGridViewRow>().Select(dgvr => ((Fabjob_Row)dgvr.DataBoundItem).MEF_ID.ToInt32(0)).ToArray();
-                analysisFilter.Level = ProjectAnalysisFilter.Selection;
+                analysisFilter.Level = ProjectAnalysisFilter.Fabjob;
                 if (bradavanMefId.Length > 1)
                 {
                     analysisFilter.AddRange(bradavanMefId);
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // closes; a null return means no form was opened.
                 this.childForm = this.SendRibbonDroitManager(f);
                 if (this.childForm != null)
-                    this.childForm.SpDisposing += this.zxf;
+                    this.childForm.SpDisposing += this.OnNestingFormDisposing;
             }
         }
 
@@ -163,12 +163,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // missing value counts as 0 through ToInt32(0) and opens subcontracting.
                     if (mefrow.MEF_CHECK.ToInt32(0) == 1)
                     {
-                        this.zwu(new List<Fabjob_Row> { mefrow }, true);
+                        this.RunMefUpdate(new List<Fabjob_Row> { mefrow }, true);
                     }
                     if (mefrow.MEF_CHECK.ToInt32(0) == 0)
                     {
                         var idMef = mefrow.MEF_ID.ToInt32(0);
-                        SubcontractingFilter filter = SubcontractingFilter.CnOrderLineAndMefFilter;
+                        SubcontractingFilter filter = SubcontractingFilter.Fabjob;
 
                         Function f = new Function();
                         f.TypeFunction = typeof(global::Jalvavel.Forms.Plm.Subcontracting.FormSubContractingManager);
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         f.bModification = true;
                         this.childForm = this.SendRibbonDroitManager(f);
                         if (this.childForm != null)
-                            this.childForm.SpDisposing += this.zxf;
+                            this.childForm.SpDisposing += this.OnNestingFormDisposing;
                     }
                 }
             }

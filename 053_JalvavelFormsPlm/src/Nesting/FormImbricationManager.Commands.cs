@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             // isLocked is held true while the stored selections are written back to the controls, and
-            // is cleared before zzy(true) runs.
+            // is cleared before SelectLevelNav(true) runs.
             isLocked = true;
 
             if (ValvoNia.Base.Variables.LocalSettings.GlobalOptions.KeepFabjobManagerConfig)
@@ -74,28 +74,28 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 if (Form.btnProfileFilter.Checked)
                 {
-                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.DATA_Profiles;
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Nesting.Resources.DATA_Profiles;
                     Form.btnLevelFilter.LevelText = "Filtre Profilé";
                     mefFilter = TvMefFilter.ProfileFilter;
                     Form.tsFilter.SelectedTab = Form.tiProfileFilter;
                 }
                 else if (Form.btnProjectFilter.Checked)
                 {
-                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.LISTS_TABS_Project;
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Nesting.Resources.LISTS_TABS_Project;
                     Form.btnLevelFilter.LevelText = "Filtre Projet";
                     mefFilter = TvMefFilter.ProjectFilter;
                     Form.tsFilter.SelectedTab = Form.tiProjectFilter;
                 }
                 else if (Form.btnCustomerFilter.Checked)
                 {
-                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.customer;
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Nesting.Resources.customer;
                     Form.btnLevelFilter.LevelText = "Filtre Client";
                     mefFilter = TvMefFilter.CustomerFilter;
                     Form.tsFilter.SelectedTab = Form.tiCustomerFilter;
                 }
                 else if (Form.btnStatusFilter.Checked)
                 {
-                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Resources.Status;
+                    Form.btnLevelFilter.Icon = Jalvavel.Forms.Plm.Nesting.Resources.Status;
                     Form.btnLevelFilter.LevelText = "Filtre Status";
                     mefFilter = TvMefFilter.StatusFilter;
                     Form.tsFilter.SelectedTab = Form.tiStatusFilter;
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             isLocked = false;
-            zzy(true);
+            SelectLevelNav(true);
 
 
             bool isStock = false;
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void createMainDockPanels()
         {
 
-            mainDockPanel = new Controls.DockPanel(GetBarManager(), "dockPreview", Traduction.TradWord("Aperçu"));
+            mainDockPanel = new ElnoRa.DockPanel(GetBarManager(), "dockPreview", Traduction.TradWord("Aperçu"));
             mainDockPanel.Initialize((int)ElnoRa.DockPreference.RightPreferred, eOrientation.Horizontal);
 
             // HasBeenReloaded means the panel was found in the restored bar definition, so its
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 mainDockPanel.DockBottom(null);
             }
 
-            secondaryDockPanel = new Controls.DockPanel(GetBarManager(), "dockTree", Traduction.TradWord("Arbre"));
+            secondaryDockPanel = new ElnoRa.DockPanel(GetBarManager(), "dockTree", Traduction.TradWord("Arbre"));
             secondaryDockPanel.Initialize((int)ElnoRa.DockPreference.LeftPreferred, eOrientation.Vertical);
 
             // The tree follows the same rule as the preview, but on first use it is docked on the
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void injectPanels()
         {
             mainDockPanel.DockItem.Control = create2DPreview();
-            secondaryDockPanel.DockItem.Control = aabh();
+            secondaryDockPanel.DockItem.Control = GetExplorerNestDorrevik();
             GetBarManager().GetItemBar(mainDockPanel.DockItem).RecalcLayout();
             GetBarManager().GetItemBar(secondaryDockPanel.DockItem).RecalcLayout();
         }
@@ -335,7 +335,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 if (representation2DOptions == null)
                 {
-                    representation2DOptions = new ElnoRa.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Immediat);
+                    representation2DOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Immediat);
                 }
 
                 previewControl.Initialize();

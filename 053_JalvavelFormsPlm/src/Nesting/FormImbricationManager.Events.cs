@@ -180,13 +180,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Recalculating times needs at least one job and is disabled when the
             // ManualSectionNesting authorisation is held.
             base.Form.btnRecalcTimes.Enabled = fabjobTable.Count > 0 && VelviLor.Manager.HaveAutorisation(ValvoNia.Base.Features.ManualSectionNesting) == false;
-            aaan();
+            RefreshControlsEnabled();
             // A pending value in mefId is consumed once after the load completes, then reset to -1
             // so a later reload does not repeat it; openedFromMef likewise switches to the imbrication tab
             // only once.
             if (mefId > 0)
             {
-                aaau(mefId);
+                SelectMef(mefId);
                 mefId = -1;
                 if (openedFromMef)
                 {
@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // The completion time is recorded after the table is in place, so it marks when the
             // shown data was loaded, not when loading started.
             lastRefreshDate = System.DateTime.Now;
-            aacm(true);
+            OnLoadStateString(true);
             aacf();
             DisplayAdditionnalsInformations(base.Form.dgvMef, this.form.btnAdditionalsInformations.Checked);
             zyq();
@@ -219,12 +219,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DgvMef_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            aaal();
+            OpenFabjobManager();
         }
 
         private void DgvMef_DoubleClick(object sender, EventArgs e)
         {
-            aaal();
+            OpenFabjobManager();
         }
 
         private void DgvMef_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelMef)
             {
-                aacm(false);
+                OnLoadStateString(false);
             }
         }
 
@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelMef)
             {
-                aacm(false);
+                OnLoadStateString(false);
             }
         }
         #endregion Event - dgvMef (Called by FormStandardManager)
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void SdtFabjobTable_FabjobRowSelectedChanged(object sender, EventArgs e)
         {
-            aaas(base.Form.bsFabJobTable.Current as Fabjob_Row);
+            SetCurrentFabjob(base.Form.bsFabJobTable.Current as Fabjob_Row);
         }
 
         #endregion Event - FabjobRowSelectedChanged (Called by FormStandardManager)
@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 progressMonitorManager.AbordLoading();
             }
             isUpdating = true;
-            aaan();
+            RefreshControlsEnabled();
         }
 
         private void SdtFabJobDetTable_DataRequired(object sender, LoadingDataAutoEventArgs e)
@@ -353,7 +353,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Columns are hidden after the grid is bound, because the check reads the grid cells,
             // not the table.
             HideEmptyCompositionColumns();
-            aaan();
+            RefreshControlsEnabled();
             if (progressMonitorManager != null && nestdetTable != null)
             {
                 progressMonitorManager.SetProgress(nestdetTable, false);
@@ -363,8 +363,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 e.ForceGridFocus = false;
                 focusedControl.Focus();
             }
-            aacm(true);
-            aaat(base.Form.bsFabDetTable.Current as Nestdet_Row);
+            OnLoadStateString(true);
+            SetCurrentComposition(base.Form.bsFabDetTable.Current as Nestdet_Row);
             DisplayAdditionnalsInformations(base.Form.dgvComposition, this.form.btnAdditionalsInformations.Checked);
             zyr();
         }
@@ -410,12 +410,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void DgvComposition_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            aaam();
+            OpenPartManager();
         }
 
         private void DgvComposition_DoubleClick(object sender, EventArgs e)
         {
-            aaam();
+            OpenPartManager();
         }
 
         private void DgvComposition_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
@@ -424,7 +424,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelComposition)
             {
-                aacm(false);
+                OnLoadStateString(false);
             }
         }
 
@@ -433,14 +433,14 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (!isUpdating
                 && base.Form.spTabStrip1.SelectedTab == base.Form.btnLevelComposition)
             {
-                aacm(false);
+                OnLoadStateString(false);
             }
         }
         #endregion Event - dgvComposition (Called by FormStandardManager)
 
         private void OnReloadRequested(object sender, EventArgs e)
         {
-            zzy(false, null);
+            SelectLevelNav(false, null);
         }
 
         private void SpDatabase_SaveError(object sender, NormeLinBaseSaveErrorEventArgs e)

@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             base.Form.spTabStrip1.SelectedTabChanged += SpTabStrip1_SelectedTabChanged;
             base.Form.spTabStrip1.SelectedTabChanging += Frm_TabsStrip1_BeforeTabSelect;
-            base.Form.btnNesting.LoadData += btnNesting_LoadData;
+            base.Form.btnNesting.LoadData += BtnReloadNestingVentilation_Click;
             // The nesting button raises its own event when a ventilation row is clicked, in
             // addition to LoadData.
             base.Form.btnNesting.VentilationRowClic += dgvLevelMef_VentilationRowClic;
@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnLevelComposition.Click += BtnLevelComposition_Click;
             base.Form.btnShowTree.Click += ShowTree_Click;
 			
-            base.Form.btnPartSynch.Click += BtnPartSynch_Click;
+            base.Form.btnPartSynch.Click += btnPartSynch_Click;
             base.Form.btnShowPreview.Click += ShowPreview_Click;
             // The main and the Rub variants of the action button share one handler.
             base.Form.btnAction.Click += btnAction_Click;
@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnCheckPart.Click += OnCheckPartsClick;
             base.Form.btnControl.Click += BtnControl_Click;
             base.Form.btnControlMef.Click += btnControlMef_Click;
-            base.Form.btnSubcontracting.Click += BtnSubcontracting_Click;
+            base.Form.btnSubcontracting.Click += zyc;
             base.Form.btnDeletePart.Click += BtnDeletePart_Click;
             // The three "part not nested" commands (delete, add to a new MEF, add to an existing
             // MEF) share one handler, which has to branch on sender.
@@ -115,23 +115,23 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnMiseTole.Click += CreateLaserNesting;
             base.Form.btnExport.Click += btnExport_Click;
             base.Form.btnExportRub.Click += btnExportRub_Click;
-            base.Form.btnStock.Click += btnStock_Click;
+            base.Form.btnStock.Click += zxy;
             // The additional information button has both a CheckedChanged and a Click handler.
             // Both fire on a user click, so each must cope with the other's effect.
             base.Form.btnAdditionalsInformations.CheckedChanged += btnAdditionalsInformations_CheckedChanged;
-            base.Form.btnAdditionalsInformations.Click += new EventHandler(this.BtnAdditionalsInformations_Click);
+            base.Form.btnAdditionalsInformations.Click += new EventHandler(this.BtnAdditionalsInformation_Click);
             base.Form.tvImbrication.SelectedIndexChanged += TvImbrication_SelectedIndexChanged;
             base.Form.tvImbrication.UnselectEntities += TvImbrication_UnselectEntities;
             base.Form.btnRefreshStock.Click += BtnRefreshStock_Click;
             base.Form.btnStockControl.Click += BtnStockControl_Click;
-            base.Form.btnStartManFeedback.Click += BtnStartManFeedback_Click;
-            base.Form.btnSaveMef.Click += BtnSaveMef_Click;
+            base.Form.btnStartManFeedback.Click += btnFeedbackManual_Click;
+            base.Form.btnSaveMef.Click += zxz;
             base.Form.btnMEFBuilder.Click += btnMefBuiler_Click;
             base.Form.btnFindComponent.Click += ComponentSearchTool_Click;
 
             // The MEF context menu is handled on both open and close, so state prepared on open
             // can be undone on close.
-            base.Form.cmMef.PopupOpen += CmMef_PopupOpen;
+            base.Form.cmMef.PopupOpen += aaby;
             base.Form.cmMef.PopupClose += CmMef_PopupClose;
             base.Form.btncmbComposition.PopupOpen += VisibilityManagePopupOpen;
 
@@ -150,14 +150,14 @@ namespace Jalvavel.Forms.Plm.Nesting
 				base.Form.btnDeclareArchived.Click += OnDeclareArchivedClick;
 			}
 
-			base.Form.btnUnlock.Click += BtnUnlock_Click;
+			base.Form.btnUnlock.Click += zyd;
 			base.Form.btnSendToProduction.Click += OnLaunchProductionClick;
-			base.Form.btnSendToProductionRub.Click += btnSendToProductionRub_Click;
-			base.Form.btnRestoreMef.Click += BtnRestoreMef_Click;
-			base.Form.btnFabjobAnalysis.Click += BtnFabjobAnalysis_Click;
+			base.Form.btnSendToProductionRub.Click += ButtonItemSendToProd_Click;
+			base.Form.btnRestoreMef.Click += zya;
+			base.Form.btnFabjobAnalysis.Click += zyb;
 
 			base.Form.btnControlInfo.Click += BtnControlInfo_Click;
-			base.Form.btnRecalcTimes.Click += BtnRecalcTimes_Click;
+			base.Form.btnRecalcTimes.Click += RecalculateItem;
 			// The stock type change is only accepted when the user may edit the fabjob type.
 			// Without that right the button has no handler.
 			if (CanCommandEditFabjobType)
@@ -233,8 +233,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 SpDatabase.OnSaveOK += Db_OnSaveOK;
             }
             base.Form.btnMefProdPriorities.Click += OnMefPrioritiesClick;
-            base.Form.btnFabJobVentilationError.LoadData += BtnFabJobVentilationError_LoadData;
-            base.Form.btnCompositionVentilationError.LoadData += BtnCompositionVentilationError_LoadData;
+            base.Form.btnFabJobVentilationError.LoadData += OnLoadPartErrorFabJob;
+            base.Form.btnCompositionVentilationError.LoadData += OnLoadPartErrorComposition;
             base.Form.btnEdition.Click += btnEdition_Click;
             // lateLoadingManager supplies data on demand while its loading is deferred. DataRequired asks for a
             // batch and EndLoad signals that loading is over.

@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The handler is detached before Dispose so no data request reaches a disposed
                 // monitor while the form closes.
-                this.progressMonitorManager.DataReqired -= new DataReqiredEventHandler(this.zvv);
+                this.progressMonitorManager.DataReqired -= new DataReqiredEventHandler(this.SdtFabjobTable_DataRequired);
                 this.progressMonitorManager.Dispose();
             }
             // Pending tree loading is cancelled before the final close step, so background work

@@ -71,7 +71,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
             }
             catch ( Exception e2 )
             {
-                Controls.MessageBox.Show( e2 );
+                ElnoRa.MessageBox.Show( e2 );
             }
         }
          
@@ -80,18 +80,18 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
     private void OnExportPartCompleted( string nom, string machineName, ExportPartResult result, List<RemoteTool> tools )
     {
          
-        if ( result == ExportPartResult.Done )
+        if ( result == ExportPartResult.Success )
         {
             Log.WriteLog( LogEventType.Debug, aps.aicm( 398984 ) + nom + aps.aicm( 399077 ), aps.aicm( 399103 ) );
-            Controls.MessageBox.Show( Traduction.TradWord( aps.aicm( 399060 ) ) + aps.aicm( 399068 ) + machineName + aps.aicm( 399068 ) + Traduction.TradWord( aps.aicm( 398624 ) ), Traduction.TradWord( aps.aicm( 398641 ) ), SP_Message_Image.Information );
+            ElnoRa.MessageBox.Show( Traduction.TradWord( aps.aicm( 399060 ) ) + aps.aicm( 399068 ) + machineName + aps.aicm( 399068 ) + Traduction.TradWord( aps.aicm( 398624 ) ), Traduction.TradWord( aps.aicm( 398641 ) ), SP_Message_Image.Information );
         }
         else if ( result == ExportPartResult.Failed )
         {
             Log.WriteLog( LogEventType.Debug, aps.aicm( 398984 ) + nom + aps.aicm( 398619 ), aps.aicm( 399103 ) );
             // The failure box is shown only when no output lines were collected.
-            if ( this.aagi == string.Empty )
+            if ( this._sum == string.Empty )
             {
-                Controls.MessageBox.Show( Traduction.TradWord( aps.aicm( 399060 ) ) + aps.aicm( 399068 ) + Traduction.TradWord( aps.aicm( 398805 ) ), Traduction.TradWord( aps.aicm( 398641 ) ), SP_Message_Image.Information );
+                ElnoRa.MessageBox.Show( Traduction.TradWord( aps.aicm( 399060 ) ) + aps.aicm( 399068 ) + Traduction.TradWord( aps.aicm( 398805 ) ), Traduction.TradWord( aps.aicm( 398641 ) ), SP_Message_Image.Information );
             }
         }
          
@@ -102,7 +102,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
          
         // Each output line is appended after a line break, so the collected text begins with an
         // empty line.
-        this.aagi = this.aagi + Environment.NewLine + line;
+        this._sum = this._sum + Environment.NewLine + line;
         Console.WriteLine( line );
          
     }
@@ -117,15 +117,15 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
                 // A response that fails to deserialize is reported and not added, and the list is
                 // created on the first valid response.
                 NestingTubeEditResponse item = NestingTubeEditResponse.Deserialize( data );
-                if ( this.aagj == null )
+                if ( this._tubeEditResponses == null )
                 {
-                    this.aagj = new List<NestingTubeEditResponse>();
+                    this._tubeEditResponses = new List<NestingTubeEditResponse>();
                 }
-                this.aagj.Add( item );
+                this._tubeEditResponses.Add( item );
             }
             catch ( Exception e )
             {
-                Controls.MessageBox.Show( e );
+                ElnoRa.MessageBox.Show( e );
             }
         }
          
@@ -141,13 +141,13 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
             base.Form.btnEditCurrentNesting.Checked = show;
             // Returns early when neither the edit state nor the allow-part state has changed, so
             // the filter is not rebuilt needlessly.
-            if ( this.aafn == show && this.aafo == base.Form.btnAllowPart.Checked )
+            if ( this._isForceOFFCUTIN == show && this._isUpdatingStock == base.Form.btnAllowPart.Checked )
             {
                 return;
             }
-            this.aafn = show;
-            this.aafo = base.Form.btnAllowPart.Checked;
-            if ( this.aafn )
+            this._isForceOFFCUTIN = show;
+            this._isUpdatingStock = base.Form.btnAllowPart.Checked;
+            if ( this._isForceOFFCUTIN )
             {
                 this.ApplyEditNestingFilter();
                 this.nestdetTable.SetFilteredPropertyList( new string[]{ aps.aicm( 398547 ) } );

@@ -103,10 +103,10 @@ namespace Jalvavel.Forms.Plm.Nesting {
                 }
             }
 
-            if (aafo)
+            if (_isUpdatingStock)
                 errorMsg += $"\nRemanant total utilisable : {row.LinearNestingManager.GetValidRemmain() + Param.MebTolerance:F2}";
             errorMsg += "\n\n";
-            if (GetGestionT() == PartBarState.GestionT)
+            if (GetGestionT() == PartBarState.T)
             {
                 // The T/I section runs for bars that are not regrouped, that come from a haunch
                 // nesting, or that have no parts.
@@ -288,7 +288,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             if (ExportSolrozoNestingButtonEnabled(false)) {
                 // Workstations whose WPM_N is 9999 are listed as having no Solrozo machine. The note
                 // is marked as non-priority.
-                var results = aagc.Where(ws => ws.WPM_N.ToString() == "9999").Select(ws => ws.WS_ID.ToInt32(0)).ToList();
+                var results = _wsParamTableCopy.Where(ws => ws.WPM_N.ToString() == "9999").Select(ws => ws.WS_ID.ToInt32(0)).ToList();
                 if (results != null && results.Count > 0)
                 {
                     string msgSolrozo = $"Sans machine Solrozo sur {string.Join(", ", results)}";
@@ -327,11 +327,11 @@ namespace Jalvavel.Forms.Plm.Nesting {
         private NormeLin.SP_DataTable GetCorrespondanceTAndI() {
             // The correspondence table is loaded once and reused. A null result is fetched again
             // on the next call.
-            if (aafs == null) {
-                aafs = Profile_Factory.GetCorrespondanceTAndI();
+            if (_stockSourceTable == null) {
+                _stockSourceTable = Profile_Factory.GetCorrespondanceTAndI();
             }
 
-            return aafs;
+            return _stockSourceTable;
         }
 
         private void GestionTThread(object sender, DoWorkEventArgs e) {

@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         void LoadBundleNestingItemsTable()
         {
             // Bind Bundle -> Nestings are from Nesting table directly
-            aafu = Bundle_Nestitem_Factory.GetByNesId(nestingRow.NES_ID.ToInt32());
+            _bundleNestitemTable = Bundle_Nestitem_Factory.GetByNesId(nestingRow.NES_ID.ToInt32());
         }
         void LoadBundleNestingTables()
         {
@@ -43,12 +43,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 #endif
             {
                 // Bind Bundle -> Nestings are from Nesting table directly
-                aafw = Bundle_Nesting_Factory.GetByNesId(nestingRow.NES_ID.ToInt32());
+                _bundleNestingTable = Bundle_Nesting_Factory.GetByNesId(nestingRow.NES_ID.ToInt32());
 
                 // Append records to write data back to SpDatabase
-                SpDatabase.Insert(aafw, nestingTable);
-                SpDatabase.AddDependency(aafw, new string[] { "NES_ID" }, nestingTable, new string[] { "NES_ID" }, nameof(SpDatabase.OpType.Dependent));
-                SpDatabase.AddDependency(nestDorrevikTable, new string[] { "NES_DORREVIK_ID" }, aafw, new string[] { "NES_DORREVIK_ID" }, nameof(SpDatabase.OpType.Dependent));
+                SpDatabase.Insert(_bundleNestingTable, nestingTable);
+                SpDatabase.AddDependency(_bundleNestingTable, new string[] { "NES_ID" }, nestingTable, new string[] { "NES_ID" }, nameof(SpDatabase.OpType.Dependent));
+                SpDatabase.AddDependency(nestDorrevikTable, new string[] { "NES_DORREVIK_ID" }, _bundleNestingTable, new string[] { "NES_DORREVIK_ID" }, nameof(SpDatabase.OpType.Dependent));
             }
         }
 
@@ -58,10 +58,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (Param.BundleStock)
 #endif
             {
-                if (aafv == null)
-                    aafv = BundleStock_Factory.GetByCpyId(CurrentCompany.ID);
+                if (_bundleStockTable == null)
+                    _bundleStockTable = BundleStock_Factory.GetByCpyId(CurrentCompany.ID);
             }
-            return aafv;
+            return _bundleStockTable;
         }
         #endregion
 
@@ -90,16 +90,16 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (Param.BundleStock)
 #endif
             {
-                if (aafw == null) return;
+                if (_bundleNestingTable == null) return;
 
-                if (aafx) return;
-                aafx = true;
+                if (_isDragging) return;
+                _isDragging = true;
                 try
                 {
                     Jalvavel.Processes.Plm.Nesting.BundleNestingGenerator generator = new Jalvavel.Processes.Plm.Nesting.BundleNestingGenerator
                     {
                         OptimizeCuttingViewTable = optimizeCuttingViewTable,
-                        BundleNestingTable = aafw,
+                        BundleNestingTable = _bundleNestingTable,
                         BundleStockTable = GetBundleStock(),
                     };
                     using (FormProcess form = new FormProcess(generator, false, true, false, false))
@@ -118,45 +118,45 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 finally
                 {
-                    aafx = false;
+                    _isDragging = false;
                 }
 
-                tvBundleStock.LoadTv(optimizeCuttingViewTable, aafw, storageTable);
+                tvBundleStock.LoadTv(optimizeCuttingViewTable, _bundleNestingTable, storageTable);
             }
         }
         private void optimizeCuttingViewTable_NestDorrevikRowChanged(object sender, OptimizeCuttingNestDorrevikRowChangedEventArgs e)
         {
-            if (aafx) return;
+            if (_isDragging) return;
             if (e.OldValue.BDS_ID != DBNull.Value)
-                ResetBundleNesting.ResetBundleStock(e.OldValue, GetBundleStock(), optimizeCuttingViewTable, aafw);
+                ResetBundleNesting.ResetBundleStock(e.OldValue, GetBundleStock(), optimizeCuttingViewTable, _bundleNestingTable);
             if (e.NewValue.BDS_ID != DBNull.Value)
-                ResetBundleNesting.ResetBundleStock(e.NewValue, GetBundleStock(), optimizeCuttingViewTable, aafw);
+                ResetBundleNesting.ResetBundleStock(e.NewValue, GetBundleStock(), optimizeCuttingViewTable, _bundleNestingTable);
             SummarizeCutting();
             stockViewTable.BuildTable(false);
         }
         private void optimizeCuttingViewTable_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)
         {
-            if (!aafy) return;
-            if (aafx) return;
+            if (!_isDropping) return;
+            if (_isDragging) return;
 
-            aafy = false;
+            _isDropping = false;
             SummarizeCutting();
             stockViewTable.BuildTable(false);
         }
         private void optimizeCuttingViewTable_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            if (aafx) return;
-            aafx = true;
+            if (_isDragging) return;
+            _isDragging = true;
             try
             {
                 if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemDeleted)
                 {
-                    aafy = true;
+                    _isDropping = true;
                     OptimizeCutting l = optimizeCuttingViewTable.RemovedItem as OptimizeCutting;
                     if (l == null) return; // No any old value
                     if (l.NestDorrevikRow == null) return; // No any old value
                     if (l.NestDorrevikRow.BDS_ID == DBNull.Value) return; // No any old value
-                    ResetBundleNesting.ResetBundleStock(l.NestDorrevikRow, GetBundleStock(), optimizeCuttingViewTable, aafw);
+                    ResetBundleNesting.ResetBundleStock(l.NestDorrevikRow, GetBundleStock(), optimizeCuttingViewTable, _bundleNestingTable);
                 }
                 else if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemChanged)
                 {
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     {
                                         if (l.NestDorrevikRow.BDS_ID != DBNull.Value)
                                         {
-                                            ResetBundleNesting.ResetBundleStock(l.NestDorrevikRow, GetBundleStock(), optimizeCuttingViewTable, aafw);
+                                            ResetBundleNesting.ResetBundleStock(l.NestDorrevikRow, GetBundleStock(), optimizeCuttingViewTable, _bundleNestingTable);
                                             SummarizeCutting();
                                             stockViewTable.BuildTable(false);
                                         }
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             finally
             {
-                aafx = false;
+                _isDragging = false;
             }
         }
         #endregion

@@ -129,19 +129,19 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     switch (usinage)
                     {
-                        case Usinage.Cut:
+                        case Usinage.Coupe:
                             convertOptions.AddCuts = false;
                             break;
-                        case Usinage.Hole:
+                        case Usinage.Percage:
                             convertOptions.AddHoles = false;
                             break;
-                        case Usinage.Copping:
+                        case Usinage.Grugeage:
                             convertOptions.AddCoping = false;
                             break;
                         case Usinage.Marquage:
                             convertOptions.AddMarkingTexts = false;
                             break;
-                        case Usinage.Rainurage:
+                        case Usinage.Scribing:
                             convertOptions.AddScribings = false;
                             break;
                     }
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
 
                 string dealName = "";
-                Solrozo3DFileType fileType = Solrozo3DFileType.NONE;
+                Solrozo3DFileType fileType = Solrozo3DFileType.Undefined;
                 // Parts with analysis _8 always get an NPS step file, whatever the workstation
                 // parameters.
                 if (part.PCE_ANL.ToEnumType<PartAnalysis>() != PartAnalysis._8)
@@ -216,20 +216,20 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                             if (createCutProfileForLesser)
                             {
-                                dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.NPS.GetAttribute<FileFormatAttribute>().Format);
+                                dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.Step.GetAttribute<FileFormatAttribute>().Format);
                                 fileType = _GenerateStepFile(part, convertOptions, dealName, options3D, usinagesListForMaterial);
                             }
                             else
                             {
                                 if (nestdetCompo != null)
                                 {
-                                    dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.DSTV.GetAttribute<FileFormatAttribute>().Format);
+                                    dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.Dstv.GetAttribute<FileFormatAttribute>().Format);
                                     
                                     // Here only a return value of 1 counts as success. The branch
                                     // below accepts anything other than -1.
                                     if(Part3DCuttingHelper.GenerateDSTVFile(nestdetCompo, dealName, usinagesListForMaterial) == 1)
                                     {
-                                        fileType = Solrozo3DFileType.DSTV;
+                                        fileType = Solrozo3DFileType.Dstv;
                                     }
                                 }
                             }
@@ -245,10 +245,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                             if (nestdet == null)
                                 continue;
 
-                            dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.DSTV.GetAttribute<FileFormatAttribute>().Format);
+                            dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.Dstv.GetAttribute<FileFormatAttribute>().Format);
                             if (Part3DCuttingHelper.GenerateDSTVFile(nestdet, dealName, usinagesListForMaterial) != -1)
                             {
-                                fileType = Solrozo3DFileType.DSTV;
+                                fileType = Solrozo3DFileType.Dstv;
                             }
                             else
                             {
@@ -256,7 +256,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             }
                         }
                         // A part for which no file was produced gets no NestPart.
-                        if(fileType == Solrozo3DFileType.NONE)
+                        if(fileType == Solrozo3DFileType.Undefined)
                         {
                             continue;
                         }
@@ -264,13 +264,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                     else
                     {
                         //Normal Kubotan strategy ---> DPR   file inside a NPS
-                        dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.NPS.GetAttribute<FileFormatAttribute>().Format);
+                        dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.Step.GetAttribute<FileFormatAttribute>().Format);
                         fileType = _GenerateStepFile(part, convertOptions, dealName, options3D, usinagesListForMaterial);
                     }
                 }
                 else
                 {
-                    dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.NPS.GetAttribute<FileFormatAttribute>().Format);
+                    dealName = Path.Combine(dstvFolder, part.COM_ID + convertOptions.FileSuffix + part.Name + Solrozo3DFileType.Step.GetAttribute<FileFormatAttribute>().Format);
                     fileType = _GenerateStepFile(part, convertOptions, dealName, options3D, usinagesListForMaterial);
                 }
                 

@@ -38,19 +38,19 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             var ret = new List<Usinage>();
             bool isEnabled = false;
-            // The list stays empty unless the workstation appears in aagc or is flagged true in
-            // aagf. A missing aagf, an absent key or a false flag all count as not enabled.
-            if (aagc?.Any(ws => ws.ID_WS == wsId) != true
-                && (aagf == null || !aagf.TryGetValue(wsId, out isEnabled) || !isEnabled)) return ret;
+            // The list stays empty unless the workstation appears in _wsParamTableCopy or is flagged true in
+            // _tubeEditStates. A missing _tubeEditStates, an absent key or a false flag all count as not enabled.
+            if (_wsParamTableCopy?.Any(ws => ws.WS_ID.ToInt32(0) == wsId) != true
+                && (_tubeEditStates == null || !_tubeEditStates.TryGetValue(wsId, out isEnabled) || !isEnabled)) return ret;
 
             // Each disabled capability adds its kind once, so the list holds no duplicates and
             // keeps this order.
-            if (!aiix.IsDrillingEnabled(wsId)) ret.Add(Usinage.Perçage);
-            if (!aiix.IsMarkingEnabled(wsId)) ret.Add(Usinage.Traçage);
-            if (!aiix.IsScribingEnabled(wsId)) ret.Add(Usinage.Rainurage);
-            if (!aiix.IsCuttingEnabled(wsId)) ret.Add(Usinage.Découpe);
-            if (!aiix.IsCopingEnabled(wsId)) ret.Add(Usinage.Coupe);
-            if (!aiix.IsContourEnabled(wsId)) ret.Add(Usinage.Gravure);
+            if (!ParamGetter.IsDrillingEnabled(wsId)) ret.Add(Usinage.Percage);
+            if (!ParamGetter.IsMarkingEnabled(wsId)) ret.Add(Usinage.Marquage);
+            if (!ParamGetter.IsScribingEnabled(wsId)) ret.Add(Usinage.Scribing);
+            if (!ParamGetter.IsCuttingEnabled(wsId)) ret.Add(Usinage.Coupe);
+            if (!ParamGetter.IsCopingEnabled(wsId)) ret.Add(Usinage.Coupe);
+            if (!ParamGetter.IsContourEnabled(wsId)) ret.Add(Usinage.Contour);
             return ret;
         }
 
@@ -103,13 +103,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     {
                                         switch (usage)
                                         {
-                                            case Usinage.Gravure:
+                                            case Usinage.Contour:
                                                 {
                                                     // Engraving is not removed like the other toolings;
                                                     // each external contour gets one of its values set
                                                     // to its own length instead, and the contour stays
                                                     // on the part.
-                                                    pp.GetToolings().OfType<PartContour>().Where(tl => tl.Type == PartContourType.External)
+                                                    pp.GetToolings().OfType<PartContour>().Where(tl => tl.Type == PartContourType.Outline)
                                                         .ToList()
                                                         .ForEach(tl =>
                                                         {
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                         ;
                                                     break;
                                                 }
-                                            case Usinage.Perçage:
+                                            case Usinage.Percage:
                                                 {
                                                     // ToList() takes a snapshot of the matches before
                                                     // they are queued for removal.
@@ -129,9 +129,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                         ;
                                                     break;
                                                 }
-                                            case Usinage.Traçage:
+                                            case Usinage.Marquage:
                                                 {
-                                                    pp.GetToolings().Where(tl => tl.ToolingType == ToolingType.Mark)
+                                                    pp.GetToolings().Where(tl => tl.ToolingType == ToolingType.Marking)
                                                         .ToList()
                                                         .ForEach(tl => toolingToRemove.Add(tl))
                                                         ;
@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                         ;
                                                     break;
                                                 }
-                                            case Usinage.Rainurage:
+                                            case Usinage.Scribing:
                                                 {
                                                     pp.GetToolings().Where(tl => tl.ToolingType == ToolingType.Scribing)
                                                         .ToList()
@@ -198,10 +198,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                     ms.Close();
                     // Both branches report Brep once the stream has content, including the STEP
                     // conversion branch.
-                    return Solrozo3DFileType.Brep;
+                    return Solrozo3DFileType.Step;
                 }
 
-                return Solrozo3DFileType.Unknown;
+                return Solrozo3DFileType.Undefined;
             }
             finally
             {

@@ -805,7 +805,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             catch (Exception ex)
             {
-                Controls.MessageBox.Show(ex);
+                ElnoRa.MessageBox.Show(ex);
                 Action_Cancel();
                 throw new OperationCanceledException();
             }

@@ -35,11 +35,11 @@ namespace Jalvavel.Forms.Plm.Nesting
       {
         // Handlers are detached before the base disposes the panel, so no events reach this
         // manager after the panel is gone.
-        this.currentNestingPreviewPanel.PanelDragOver -= new DragEventHandler(this.panelDragOver);
-        this.currentNestingPreviewPanel.ChildRowRemoving -= new ChildRowRemovingEventHandle(this.panel_ChildRowRemoving);
-        this.currentNestingPreviewPanel.tvChildRows.DragDrop -= new DragEventHandler(this.panel_DragDrop);
-        this.currentNestingPreviewPanel.PanelDragDrop -= new DragEventHandler(this.panel_PanelDragDrop);
-        this.currentNestingPreviewPanel.ChangeStockRequired -= new ChangeStockRequiredEventHandler(this.currentNestingPreviewPanel_ChangeStockRequired);
+        this.currentNestingPreviewPanel.PanelDragOver -= new DragEventHandler(this.FormLinearNestingManager_dgvOptimizeCutting_DragEnter);
+        this.currentNestingPreviewPanel.ChildRowRemoving -= new ChildRowRemovingEventHandle(this.nestbar_Task_ChildRowRemoving);
+        this.currentNestingPreviewPanel.tvChildRows.DragDrop -= new DragEventHandler(this.formLinearCutting_refresh_DragDrop);
+        this.currentNestingPreviewPanel.PanelDragDrop -= new DragEventHandler(this.FormLinearNestingManager_dgvOptimizeCutting_DragDrop);
+        this.currentNestingPreviewPanel.ChangeStockRequired -= new ChangeStockRequiredEventHandler(this.optimizeCutting_ChangeStockRequired);
       }
       base.DisposeCurrentNestingPreviewPanel();
     }
@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       if (this.treeViewStock != null)
       {
-        this.treeViewStock.DragStart -= new EventHandler(this.treeViewStock_DragStart);
+        this.treeViewStock.DragStart -= new EventHandler(this.treeViewStock_MouseDown);
         ((Control) this.treeViewStock).QueryContinueDrag -= new QueryContinueDragEventHandler(this.treeViewStock_QueryContinueDrag);
       }
       base.DisposeTreeViewStockControl();
@@ -65,38 +65,38 @@ namespace Jalvavel.Forms.Plm.Nesting
 
     protected override void HandleEvents()
     {
-      ((BaseItem) this.Form.btnEditCurrentNesting).Click += new EventHandler(this.btnEditCurrentNesting_Click);
-      ((BaseItem) this.Form.btnLinearOffcutsManager).Click += new EventHandler(this.btnLinearOffcutsManager_Click);
-      ((BaseItem) this.Form.btnAllowPart).Click += new EventHandler(this.btnAllowPart_Click);
+      ((BaseItem) this.Form.btnEditCurrentNesting).Click += new EventHandler(this.formLinearNesting_btnEditCurrentNesting_Click);
+      ((BaseItem) this.Form.btnLinearOffcutsManager).Click += new EventHandler(this.CuttingLayoutCommand);
+      ((BaseItem) this.Form.btnAllowPart).Click += new EventHandler(this.formLinearNesting_btnAllowPart_Click);
       // Row deletion in the cutting grid is intercepted so a handler can cancel it.
       this.dgvOptimizeCutting.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.DgvOptimizeCuttingUserDeletingRow);
-      ((BaseItem) this.Form.btnValidateNesting).Click += new EventHandler(this.btnValidateNesting_Click);
-      ((BaseItem) this.Form.btnDDX).Click += new EventHandler(this.btnDDX_Click);
-      ((BaseItem) this.Form.btnPartDrafter).Click += new EventHandler(this.btnPartDrafter_Click);
-      ((BaseItem) this.Form.btnStartSimulation).Click += new EventHandler(this.btnStartSimulation_Click);
-      ((BaseItem) this.Form.btnImportOffcuts).Click += new EventHandler(this.btnImportOffcuts_Click);
+      ((BaseItem) this.Form.btnValidateNesting).Click += new EventHandler(this.formLinearNesting_btnValidateNesting_Click);
+      ((BaseItem) this.Form.btnDDX).Click += new EventHandler(this.OpenNestBarFile_Click);
+      ((BaseItem) this.Form.btnPartDrafter).Click += new EventHandler(this.GenerateCuttingLayoutCorridor);
+      ((BaseItem) this.Form.btnStartSimulation).Click += new EventHandler(this.formLinearNesting_btnRobotSimulation_Click);
+      ((BaseItem) this.Form.btnImportOffcuts).Click += new EventHandler(this.ImportOffcut);
       // The base handlers are attached between the local ones, and UnhandleEvents mirrors this by
       // also calling the base in the middle.
       base.HandleEvents();
-      ((BaseItem) this.Form.btnCheckNesting).Click += new EventHandler(this.btnCheckNesting_Click);
-      ((BaseItem) this.Form.btnOrder).Click += new EventHandler(this.btnOrder_Click);
-      ((BaseItem) this.Form.btnToolPath).Click += new EventHandler(this.btnToolPath_Click);
+      ((BaseItem) this.Form.btnCheckNesting).Click += new EventHandler(this.formLinearNesting_btnCheckNesting_Click);
+      ((BaseItem) this.Form.btnOrder).Click += new EventHandler(this.formLinearNesting_btnLauchBarOrder_Click);
+      ((BaseItem) this.Form.btnToolPath).Click += new EventHandler(this.ToolPathManagerForOptimizeCutting);
     }
 
     protected override void UnhandleEvents()
     {
-      ((BaseItem) this.Form.btnEditCurrentNesting).Click -= new EventHandler(this.btnEditCurrentNesting_Click);
-      ((BaseItem) this.Form.btnToolPath).Click -= new EventHandler(this.btnToolPath_Click);
-      ((BaseItem) this.Form.btnCheckNesting).Click -= new EventHandler(this.btnCheckNesting_Click);
-      ((BaseItem) this.Form.btnDDX).Click -= new EventHandler(this.btnDDX_Click);
-      ((BaseItem) this.Form.btnLinearOffcutsManager).Click -= new EventHandler(this.btnLinearOffcutsManager_Click);
-      ((BaseItem) this.Form.btnStartSimulation).Click -= new EventHandler(this.btnStartSimulation_Click);
-      ((BaseItem) this.Form.btnPartDrafter).Click -= new EventHandler(this.btnPartDrafter_Click);
-      ((BaseItem) this.Form.btnOrder).Click -= new EventHandler(this.btnOrder_Click);
-      ((BaseItem) this.Form.btnImportOffcuts).Click -= new EventHandler(this.btnImportOffcuts_Click);
-      ((BaseItem) this.Form.btnValidateNesting).Click -= new EventHandler(this.btnValidateNesting_Click);
+      ((BaseItem) this.Form.btnEditCurrentNesting).Click -= new EventHandler(this.formLinearNesting_btnEditCurrentNesting_Click);
+      ((BaseItem) this.Form.btnToolPath).Click -= new EventHandler(this.ToolPathManagerForOptimizeCutting);
+      ((BaseItem) this.Form.btnCheckNesting).Click -= new EventHandler(this.formLinearNesting_btnCheckNesting_Click);
+      ((BaseItem) this.Form.btnDDX).Click -= new EventHandler(this.OpenNestBarFile_Click);
+      ((BaseItem) this.Form.btnLinearOffcutsManager).Click -= new EventHandler(this.CuttingLayoutCommand);
+      ((BaseItem) this.Form.btnStartSimulation).Click -= new EventHandler(this.formLinearNesting_btnRobotSimulation_Click);
+      ((BaseItem) this.Form.btnPartDrafter).Click -= new EventHandler(this.GenerateCuttingLayoutCorridor);
+      ((BaseItem) this.Form.btnOrder).Click -= new EventHandler(this.formLinearNesting_btnLauchBarOrder_Click);
+      ((BaseItem) this.Form.btnImportOffcuts).Click -= new EventHandler(this.ImportOffcut);
+      ((BaseItem) this.Form.btnValidateNesting).Click -= new EventHandler(this.formLinearNesting_btnValidateNesting_Click);
       base.UnhandleEvents();
-      ((BaseItem) this.Form.btnAllowPart).Click -= new EventHandler(this.btnAllowPart_Click);
+      ((BaseItem) this.Form.btnAllowPart).Click -= new EventHandler(this.formLinearNesting_btnAllowPart_Click);
       this.dgvOptimizeCutting.UserDeletingRow -= new DataGridViewRowCancelEventHandler(this.DgvOptimizeCuttingUserDeletingRow);
     }
 
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
         // This handler is added on every save that reaches this point and is never removed here,
         // so repeated saves attach it again.
-        this.nestBarTable.OnAfterInsertRowInDatabase += new AfterInsertRowInDatabase(this.nestBarTable_OnAfterInsertRowInDatabase);
+        this.nestBarTable.OnAfterInsertRowInDatabase += new AfterInsertRowInDatabase(this.optimizeCuttingView1_SPRowInsertInDatabase);
       }
       // The production order is exported only for bars removed during this session.
       if (!e.Cancel && this.bradavanBarGuidsRemoved.Count > 0 && this.ExportSolrozoNestingButtonEnabled(false))
@@ -175,8 +175,8 @@ namespace Jalvavel.Forms.Plm.Nesting
           {
             // New bars create scrap only when there is a positive remnant within the size
             // tolerance.
-            if (((OptimizeCuttingViewRow) optimizeCutting).BAR_CHU.ToDouble(0.0) > 0.0 && this.CheckScrapSizeTolerence(optimizeCutting))
-              this.CreateScrapFromOptimizeCutting(optimizeCutting);
+            if (((OptimizeCuttingViewRow) optimizeCutting).BAR_CHU.ToDouble(0.0) > 0.0 && this.IsOffcutUsable(optimizeCutting))
+              this.CreateOffcut(optimizeCutting);
           }
           else if (optimizeCutting.Row.State == DataRowState.Modified)
           {
@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 e.Cancel = true;
                 return;
               }
-              if (((OptimizeCuttingViewRow) optimizeCutting).BAR_CHU.ToDouble(0.0) > 0.0 && this.CheckScrapSizeTolerence(optimizeCutting))
+              if (((OptimizeCuttingViewRow) optimizeCutting).BAR_CHU.ToDouble(0.0) > 0.0 && this.IsOffcutUsable(optimizeCutting))
               {
                 // Round the offcut length down to a whole multiple of StockScrapSizeIncrement.
                 // Example: with an increment of 50 and a remnant of 1237, the remainder is 37, so
@@ -223,8 +223,8 @@ namespace Jalvavel.Forms.Plm.Nesting
               }
             }
             // A modified bar with no linked offcut yet gets one, using the same rule as a new bar.
-            if (origine == null && ((OptimizeCuttingViewRow) optimizeCutting).BAR_CHU.ToDouble(0.0) > 0.0 && this.CheckScrapSizeTolerence(optimizeCutting))
-              this.CreateScrapFromOptimizeCutting(optimizeCutting);
+            if (origine == null && ((OptimizeCuttingViewRow) optimizeCutting).BAR_CHU.ToDouble(0.0) > 0.0 && this.IsOffcutUsable(optimizeCutting))
+              this.CreateOffcut(optimizeCutting);
           }
         }
         foreach (PlateOffcut_Row tableRow in this.plateOffcutTable)

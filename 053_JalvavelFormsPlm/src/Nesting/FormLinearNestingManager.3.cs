@@ -64,7 +64,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
         offcut.PRF_ID = optimizeCutting.PRF_ID;
         offcut.MAT_ID = optimizeCutting.MAT_ID;
         offcut.TRT_ID = optimizeCutting.TRT_ID;
-        offcut.PlateOffcutStatus = PlateOffcutStatus.Available;
+        offcut.PlateOffcutStatus = PlateOffcutStatus.Stock;
         offcut.PLO_CST = optimizeCutting.NST_CST;
 
         double remainder = 0d;
@@ -88,12 +88,12 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
         // deletions are cleared, and sub-bar order is recomputed on every plan.
         if (GetGestionT() != PartBarState.Nest)
         {
-            nestBarTable.OnAfterInsertRowInDatabase -= NestBar_OnAfterInsertRowInDatabase;
+            nestBarTable.OnAfterInsertRowInDatabase -= optimizeCuttingView1_SPRowInsertInDatabase;
             optimizeCuttingViewTable.BradavanSousBarreDelete.Clear();
             foreach (var v in optimizeCuttingViewTable.OptimizeCuttingList) v.SetSubBarOrd();
         }
 
-        if (aafu != null) SpDatabase.Remove(aafu);
+        if (_bundleNestitemTable != null) SpDatabase.Remove(_bundleNestitemTable);
 
         RefreshHiddenBarsBradavanAndLabel();
     }
@@ -105,14 +105,14 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
     protected override void BeforeCancel()
     {
         BeforeCancel(false);
-        aafx = true;
+        _isDragging = true;
         base.BeforeCancel();
-        aafx = false;
+        _isDragging = false;
         if (ExportSolrozoNestingButtonEnabled(false))
         {
             // Bars with an ID of zero or less have not been stored in the database. Their GUIDs
             // are collected once each, after the cancel has run.
-            aaga =
+            _messages =
                 nestBarTable?.Where(bar => bar.BAR_ID.ToInt32() <= 0).Select(bar => bar.BAR_GUID.ToString()).Distinct().ToList();
         }
 
@@ -132,7 +132,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
     {
         dgvPart.SetFilterString(string.Empty, null, false);
 
-        if (nestingRow != null) nestingRow.PropertyChanged -= NestRow_PropertyChanged;
+        if (nestingRow != null) nestingRow.PropertyChanged -= nestingPropertiesCtrl_PropertyChanged;
 
         if (selectedOptimizeCutting != null)
         {
@@ -144,9 +144,9 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
 
         if (Param.BundleStock)
         {
-            dgvOptimizeCutting.EndRowsRemoved -= dgvOptimizeCutting_EndRowsRemoved;
-            optimizeCuttingViewTable.OptimizeCuttingList.ListChanged -= OptimizeCuttingList_ListChanged;
-            optimizeCuttingViewTable.OptimizeCuttingNestDorrevikRowChanged -= OptimizeCuttingViewTable_OptimizeCuttingNestDorrevikRowChanged;
+            dgvOptimizeCutting.EndRowsRemoved -= optimizeCuttingViewTable_EndRemoved;
+            optimizeCuttingViewTable.OptimizeCuttingList.ListChanged -= optimizeCuttingViewTable_ListChanged;
+            optimizeCuttingViewTable.OptimizeCuttingNestDorrevikRowChanged -= optimizeCuttingViewTable_NestDorrevikRowChanged;
         }
 
         // The import offcut lock is released only after the base close has run, and only when
@@ -180,7 +180,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
 
         // This is the value used when no plan is selected. When a plan is selected, it is replaced
         // below.
-        form.btnNestingTube.Enabled = !isReadOnly && (aagb || NoPlanScrapButtonEnabled());
+        form.btnNestingTube.Enabled = !isReadOnly && (_isSaving || NoPlanScrapButtonEnabled());
         if (selectedOptimizeCutting != null)
         {
             form.btnEditCurrentNesting.Enabled = !isReadOnly && !selectedOptimizeCutting.IsCutToLength ? !ToolPathButtonVisible() : false;
@@ -218,12 +218,12 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
     {
         base.SelectedOptimizeCuttingPropertyChangedHandler(sender, e);
         // Property changes matter here only while the current nesting is being edited.
-        if (!form.btnEditCurrentNesting.Checked || aafr) return;
+        if (!form.btnEditCurrentNesting.Checked || _isBundleLoaded) return;
 
         // Because && binds tighter than ||, each parameter check applies only to the property name
         // beside it. A stock length change always triggers the refresh.
         if (e.PropertyName == TableConst.NbStockLength
-            || e.PropertyName == TableConst.NbScrapSizeIncrement && aafo
+            || e.PropertyName == TableConst.NbScrapSizeIncrement && _isUpdatingStock
             || e.PropertyName == TableConst.NbNestingPaintingAfterCut
             || Param.MebRegroupPainting && e.PropertyName == TableConst.MatMebNeedPainting
             || (Param.MebRegroupTreatment || Param.MebTreatmentBeforeCut) && e.PropertyName == TableConst.PaiNbNesting)

@@ -10,6 +10,7 @@ using ElnoRa.Graphics;
 using ValvoNia.Base.Configuration;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using ValvoNia.UI;
 using NormeLin;
 using NormeLin.Plm;
@@ -31,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         // Auto ON
         protected override bool ImbricationAuto()
         {
-            aafr = true;
+            _isBundleLoaded = true;
 
             // On switch en mode Bloqué si besoin 
             // Afin de supprimer ou garder les NESTDET sélectionné dans la grille
@@ -56,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // Si oui, on detecte les debits complexes pour les enlever temporairement
                     // sinon, on les laisse comme des items classique lineaire.
 
-                    var x3D = aagc.Where(ws => ws.WPM_N.ToString() == "X3D").Select(ws => ws.WS_ID.ToInt32(0)).ToList();
+                    var x3D = _wsParamTableCopy.Where(ws => ws.WPM_N.ToString() == "X3D").Select(ws => ws.WS_ID.ToInt32(0)).ToList();
                     // Complex parts are only set aside when at least one workstation uses X3D.
                     // Otherwise nedIdComplexPart stays null and every part is nested as a plain
                     // linear item.
@@ -66,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                         // Complex parts are detected as rows without a material (MAT_ID of 0 or
                         // null) that still have a positive quantity.
-                        foreach (var nestdet in this.nestdetTable.Where(n => (n.MAT_ID == 0 || n.MAT_ID == null) && n.NED_QTY > 0))
+                        foreach (var nestdet in this.nestdetTable.Where(n => (n.MAT_ID.ToInt32() == 0 || n.MAT_ID == null) && n.NED_QTY.ToDouble() > 0))
                                 nedIdComplexPart.Add(nestdet.NED_ID.ToInt32(0));
                     }
                 }
@@ -86,9 +87,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                         frm.NestDorrevikTable = nestDorrevikTable;
 
 
-                    if (GetGestionT() == NormeLin.Plm.LinearNesting.PartBarState.G)
+                    if (GetGestionT() == NormeLin.Plm.LinearNesting.PartBarState.T)
                     {
-                        frm.ProfileT_I = GetProfileITable();
+                        frm.ProfileT_I = GetCorrespondanceTAndI();
                     }
 
                     frm.Load();
@@ -134,15 +135,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                         if (frm.LinearParameter.PrioNotFinishedPart)
                         {
                             // On charge la table des piéces sortis pour les prioriser en piéces dispo
-                            if (aaft == null)
-                                aaft = NormeLin.Plm.Fabdet.Fabdet_Factory.GetDataTablePartFinishedForMef(nestingRow.MEF_ID.ToInt32(0));
+                            if (_offcutSourceTable == null)
+                                _offcutSourceTable = NormeLin.Plm.Fabdet.Fabdet_Factory.GetDataTablePartFinishedForMef(nestingRow.MEF_ID.ToInt32(0));
                         }
                         Jalvavel.Forms.Plm.Nesting.LinearAuto.LinearAutoContainer autoContainer = new Jalvavel.Forms.Plm.Nesting.LinearAuto.LinearAutoContainer();
 
                         autoContainer.LinearAuto.BradavanMaterialEquality = this.bradavanMaterialEquality;
 
                         autoContainer.LinearAuto.WsparamTable = this.wsParamTable;
-                        autoContainer.LinearAuto.PartFinished = aaft;
+                        autoContainer.LinearAuto.PartFinished = _offcutSourceTable;
                         autoContainer.LinearAuto.NestdetTable = this.nestdetTable;
                         autoContainer.LinearAuto.NbRevision = nestingRow.NES_NB_REV.ToInt32(0);
                         autoContainer.LinearAuto.MaterialTable = this.materialTable;
@@ -151,16 +152,16 @@ namespace Jalvavel.Forms.Plm.Nesting
                         autoContainer.LinearAuto.DtActiveProfile = frm.DtActiveProfile;
                         autoContainer.LinearAuto.LinearParameter = frm.LinearParameter;
                         autoContainer.LinearAuto.EquivalenceProfilTable = GetProfileEquivTable();
-                        autoContainer.LinearAuto.ProfileT_I = GetProfileITable();
+                        autoContainer.LinearAuto.ProfileT_I = GetCorrespondanceTAndI();
 
                         autoContainer.LinearAuto.WsTable = this.workStationTable;
                         autoContainer.LinearAuto.NedIdComplexPart = nedIdComplexPart;
                         autoContainer.LinearAuto.EquivalenceMaterialTable = GetMaterialEquivTable();
-                        autoContainer.LinearAuto.DtPartOKForPacket = aafz;
+                        autoContainer.LinearAuto.DtPartOKForPacket = _dtPartOKForPacket;
                         autoContainer.LinearAuto.WsCutParamSetTable = wsCutParamsetTable;
                         autoContainer.LinearAuto.StockViewTable = this.stockViewTable; // Pour les équivalences
                         autoContainer.LinearAuto.OptimizecuttingViewTable = this.optimizeCuttingViewTable;
-                        autoContainer.LinearAuto.BundleStockTable = GetBundleStockTable(); 
+                        autoContainer.LinearAuto.BundleStockTable = GetBundleStock(); 
                         autoContainer.LinearAuto.HasPlmStock = Jalvavel.Forms.Plm.Stock.StockInterfaceHelper.HasPlmStock();
                         autoContainer.LinearAuto.WsHoleParamSetTable = wsHoleParamsetTable;
 
@@ -217,7 +218,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Param.Unite = oldUm;
             }
 
-            aafr = false;
+            _isBundleLoaded = false;
             // The run counts as successful only if the dialog was confirmed or the light mode was
             // used.
             return result == DialogResult.OK;
@@ -232,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             base.LoadConfigFile();
 
-            string sValue = SpConfiguration.GetAttribute(aagh, true);
+            string sValue = SpConfiguration.GetAttribute(_analyze, true);
             if (!string.IsNullOrEmpty(sValue))
             {
                 // Only the exact value "_modeDev" checks the button; any other non-empty value
@@ -246,7 +247,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // The value is stored as "True" or "False", and LoadConfigFile checks it only against
             // "_modeDev", so saving a checked button does not restore it as checked on the next
             // load.
-            SpConfiguration.SetAttribute(aagh, Form.btnAllowPart.Checked.ToString(), true);
+            SpConfiguration.SetAttribute(_analyze, Form.btnAllowPart.Checked.ToString(), true);
 
             base.SaveConfigFile();
         }
@@ -265,11 +266,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (ExportSolrozoNestingButtonEnabled())
             {
-                this.aagk = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ImagePrecisionColumn", SP_ImageColumnType.ClipboardEdit, true, ValvoNia.Base.Traduction.TradWord("Imprecision"));
+                this._imageColumn = ElnoRa.SP_DataGridViewColumn.AddImageColumn("ImagePrecisionColumn", SP_ImageColumnType.ClipboardEdit, true, ValvoNia.Base.Traduction.TradWord("Imprecision"));
 
                 // The imprecision column goes at index 4, so the base columns must already exist,
                 // which is why the base build runs first.
-                dgvOptimizeCutting.Columns.Insert(4, this.aagk);
+                dgvOptimizeCutting.Columns.Insert(4, this._imageColumn);
             }
         }
 
@@ -406,7 +407,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // The graphics preview is drawn on a separate thread, started only
                             // after the viewports have been arranged on the calling thread.
                             threadA = new System.Threading.Thread(ThreadSetOptimizeCuttingPreviewGraphics);
-                            this.preview.Activate(ManagerType.Graphic);
+                            this.preview.Activate(ManagerType.Graphics);
 
                             if (ExportSolrozoNestingButtonEnabled())
                             {

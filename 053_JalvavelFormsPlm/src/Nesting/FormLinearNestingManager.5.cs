@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         protected override void UpdateCurrentNestingPreviewPanel()
         {
-            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.SubRoutineCall, "UpdateCurrentNestingPreviewPanel intern", "", "");
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.FunctionCall, "UpdateCurrentNestingPreviewPanel intern", "", "");
             UpdateNestingsPreviewPanel();
         }
 
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     try
                     {
                         preview.LoadConfiguration(config);
-                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.SubRoutineCall, "GetPreviewPanelDockString", "DockString is loaded", "");
+                        ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.FunctionCall, "GetPreviewPanelDockString", "DockString is loaded", "");
                     }
                     catch { }
                 }
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Cancel();
             if (Param.BundleStock)
             {
-                tvBundleStock.LoadTv(optimizeCuttingViewTable, aafw, storageTable);
+                tvBundleStock.LoadTv(optimizeCuttingViewTable, _bundleNestingTable, storageTable);
             }
             // Quantities that cannot be converted count as 0, so those rows are removed too. The
             // matches are collected into an array first, so removing them does not change a
@@ -143,12 +143,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // deletions.
                 nestdetTable.AcceptChanges();
             }
-            // Export runs only when it is enabled and aaga holds at least one entry.
+            // Export runs only when it is enabled and _messages holds at least one entry.
             if (ExportSolrozoNestingButtonEnabled())
             {
-                if (aaga != null && aaga.Count > 0)
+                if (_messages != null && _messages.Count > 0)
                 {
-                    FormFnc_Export(aaga);
+                    FormFnc_Export(_messages);
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         /// <summary>
-        /// With forceReset, aagc is cleared so the next call queries the workstation parameters
+        /// With forceReset, _wsParamTableCopy is cleared so the next call queries the workstation parameters
         /// again. Otherwise the cached result is reused.
         /// </summary>
         protected override bool ExportSolrozoNestingButtonEnabled(bool forceReset = false)
@@ -195,12 +195,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (forceReset)
             {
                 //Reset datas to force reload
-                aagc = null;
+                _wsParamTableCopy = null;
             }
 
             WsparamTable_ManualSimu();
 
-            return aagb || WsHasManualSimuExported();
+            return _isSaving || WsHasManualSimuExported();
         }
 
         protected override void OnFormWorkstationManagerClosed(int wsId)
@@ -208,24 +208,24 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.OnFormWorkstationManagerClosed(wsId);
 
             //Reset datas to force reload
-            if (aagm != null)
-                aagm = null;
+            if (_wsParamGetter != null)
+                _wsParamGetter = null;
         }
 
         /// <summary>
-        /// With forceReset, aage is cleared, which recomputes aagd and aagf on the next call.
+        /// With forceReset, _wsParamTableBackup is cleared, which recomputes _hasWsParamChanged and _tubeEditStates on the next call.
         /// </summary>
         protected bool Is3DCuttingEnabled(bool forceReset = false)
         {
             if (forceReset)
             {
                 //Reset datas to force reload
-                aage = null;
+                _wsParamTableBackup = null;
             }
 
             WsparamTable_ManualSimu();
 
-            return aagd;
+            return _hasWsParamChanged;
         }
 
         #endregion Methods
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <returns></returns>
         private bool InterneWsHasManualSimuExported(int wsId)
         {
-            return aagb && aagc.FirstOrDefault(ws => ws.WS_ID.ToInt32(0) == wsId) != null;
+            return _isSaving && _wsParamTableCopy.FirstOrDefault(ws => ws.WS_ID.ToInt32(0) == wsId) != null;
         }
 
         /// <summary>
@@ -248,43 +248,43 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private WSPARAM_Table WsparamTable_ManualSimu()
         {
-            if (aagc == null)
+            if (_wsParamTableCopy == null)
             {
-                aagc = WSPARAM_Factory.GetParamNam("P_BNDL_TSF_TO");
-                if (aagc == null)
+                _wsParamTableCopy = WSPARAM_Factory.GetParamNam("P_BNDL_TSF_TO");
+                if (_wsParamTableCopy == null)
                 {
                     //Create the table
-                    aagc = new WSPARAM_Table();
+                    _wsParamTableCopy = new WSPARAM_Table();
                 }
 
                 //At least one WS has this parameter
-                aagb = aagc.Any(ws => ws.WPM_N.ToString() == "P_BNDL_TSF_TO");
+                _isSaving = _wsParamTableCopy.Any(ws => ws.WPM_N.ToString() == "P_BNDL_TSF_TO");
             }
-            if (aage == null)
+            if (_wsParamTableBackup == null)
             {
-                // On other versions aage becomes an empty table. aagd and aagf are left untouched
+                // On other versions _wsParamTableBackup becomes an empty table. _hasWsParamChanged and _tubeEditStates are left untouched
                 // in that case.
                 if (ActcutManager.DetectedVersion == ActcutManager.ActcutVersion.v2)
                 {
-                    aage = WSPARAM_Factory.GetParamNam("P_3DCUTTING");
-                    if (aage == null)
-                        aage = new WSPARAM_Table();
+                    _wsParamTableBackup = WSPARAM_Factory.GetParamNam("P_3DCUTTING");
+                    if (_wsParamTableBackup == null)
+                        _wsParamTableBackup = new WSPARAM_Table();
 
                     //All characteristics are the same for all workstations
-                    aagd = aage.Any(ws => ws.WPM_N.ToString() == "P_3DCUTTING");
+                    _hasWsParamChanged = _wsParamTableBackup.Any(ws => ws.WPM_N.ToString() == "P_3DCUTTING");
 
                     //Reset
-                    aagf = new Dictionary<int, bool>();
+                    _tubeEditStates = new Dictionary<int, bool>();
 
-                    if (aagd)
+                    if (_hasWsParamChanged)
                     {
-                        foreach (WSPARAM_Row ws in aage)
+                        foreach (WSPARAM_Row ws in _wsParamTableBackup)
                         {
                             if (ws.WPM_N.ToString() == "P_3DCUTTING")
                             {
                                 // Each workstation starts at false. Adding a duplicate WS_ID would
                                 // throw.
-                                aagf.Add(ws.WS_ID.ToInt32(0), false);
+                                _tubeEditStates.Add(ws.WS_ID.ToInt32(0), false);
                             }
                         }
 
@@ -292,16 +292,16 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             if (ws.WPM_N.ToString() == "P_3DCUTTING")
                             {
-                                aagf[ws.WS_ID.ToInt32(0)] = true;
+                                _tubeEditStates[ws.WS_ID.ToInt32(0)] = true;
                             }
                         }
                     }
                 }
                 else
-                    aage = new WSPARAM_Table();
+                    _wsParamTableBackup = new WSPARAM_Table();
             }
 
-            return aagc;
+            return _wsParamTableCopy;
         }
 
         #endregion Functions

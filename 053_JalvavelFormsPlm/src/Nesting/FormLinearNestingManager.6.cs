@@ -51,14 +51,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // Fully used or over-used lines (quantity minus used at zero or below) are never
                 // nested. For example, NED_QTY 5 with QTY_USE 5 gives 0 and the row is skipped.
                 if (remaining <= 0) continue;
-                // A workstation qualifies when aagc has an MPR_TP row for it, or when aagf maps it
+                // A workstation qualifies when _wsParamTableCopy has an MPR_TP row for it, or when _tubeEditStates maps it
                 // to true. Rows on any other workstation are left out of nesting.
-                if ((aagc == null ||
-                     !aagc.Any(dr =>
+                if ((_wsParamTableCopy == null ||
+                     !_wsParamTableCopy.Any(dr =>
                          dr.WS_ID == wsIdAndPceId.wsId &&
                          dr.MPR_TP == MprManagementEnum.MPR_TP)) &&
-                    !(aagf != null &&
-                      aagf.TryGetValue(wsIdAndPceId.wsId, out var mprAmperage) &&
+                    !(_tubeEditStates != null &&
+                      _tubeEditStates.TryGetValue(wsIdAndPceId.wsId, out var mprAmperage) &&
                       mprAmperage))
                     continue;
                 if (!bradavanWsLines.ContainsKey(wsIdAndPceId.wsId))
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Nesting file rows that point to the deleted nestdet ids are deleted too, so the save
             // does not leave file rows without a parent.
             var nestFileRows = nestdetFileTable.Where(row => nestResultParams.nestdetIds
-                    .Contains(row.NED_ID)).ToList();
+                    .Contains(row.NED_ID.ToInt32())).ToList();
             nestFileRows.ForEach(row => row.DataRow.Delete());
         }
 

@@ -16,7 +16,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         protected override void DoPathFinderTube()
         {
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Function, "Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager.DoPathFinderTube", "", "");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.TraceFunction, "Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager.DoPathFinderTube", "", "");
             if (dgvOptimizeCutting.SelectedRow.Count == 1 && dgvOptimizeCutting.SelectedRow[ 0] != null)
             {
                 var selectedOptimizeCutting = this.dgvOptimizeCutting.SelectedRow[ 0].DataBoundItem as NormeLin.Plm.OptimizeCuttingView.OptimizeCutting;
@@ -78,21 +78,21 @@ namespace Jalvavel.Forms.Plm.Nesting
                         }
                         else
                         {
-                            // A workstation marked true in aagf keeps the existing program name. A
+                            // A workstation marked true in _tubeEditStates keeps the existing program name. A
                             // missing key or a null map leaves KeepSolrozoProgramName untouched.
-                            if (this.aagf != null && this.aagf.TryGetValue(materialData.WsId, out var keepSolrozo) && keepSolrozo)
+                            if (this._tubeEditStates != null && this._tubeEditStates.TryGetValue(materialData.WsId, out var keepSolrozo) && keepSolrozo)
                             {
                                 materialData.KeepSolrozoProgramName = true;
                             }
                             var cutterApp = new Jalvavel.Solrozo.Base.Interfaces.NesterApplicationProxy( Jalvavel.Solrozo.Base.Helpers.ActcutManager.GetNesterApplicationInstance(( selectedOptimizeCutting.WS_NAM).ToString()));
                             cutterApp.Obj.Is3DCutting = true;
                             cutterApp.Obj.MaterialData = materialData;
-                            cutterApp.Error += this.cutterApp_Error;
-                            cutterApp.SolrozoMessage += this.cutterApp_SolrozoMessage;
-                            // aagi is cleared before the run so that only messages raised during
+                            cutterApp.Error += this.OnExportOutputLine;
+                            cutterApp.SolrozoMessage += this.OnNestingTubeEditData;
+                            // _sum is cleared before the run so that only messages raised during
                             // this run decide the outcome below; a non-empty value after the run
                             // skips saving entirely.
-                            aagi = string.Empty;
+                            _sum = string.Empty;
                             // A 32-bit process calls Run on the nester directly; a 64-bit process
                             // goes through WaitRunSolrozoProcess with the same quoted bar GUID, so
                             // both paths must be kept in step when the arguments change.
@@ -107,12 +107,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // The handlers are detached right after the run so a later run on
                             // another bar does not fire them twice. If Run throws, the catch below
                             // is reached without detaching them.
-                            cutterApp.Error -= this.cutterApp_Error;
-                            cutterApp.SolrozoMessage -= this.cutterApp_SolrozoMessage;
-                            if (aagi != string.Empty)
+                            cutterApp.Error -= this.OnExportOutputLine;
+                            cutterApp.SolrozoMessage -= this.OnNestingTubeEditData;
+                            if (_sum != string.Empty)
                             {
-                                ElnoRa.MessageBox.Show(aagi, ValvoNia.Base.Traduction.TradWord("33889 : Gestion nomenclature"));
-                                aagi = string.Empty;
+                                ElnoRa.MessageBox.Show(_sum, ValvoNia.Base.Traduction.TradWord("33889 : Gestion nomenclature"));
+                                _sum = string.Empty;
                             }
                             else
                             {
@@ -121,16 +121,16 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     var logInfo = "Linear Cutting result OK for Bar " + barGuid + ".";
                                     ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, logInfo, "Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager.DoPathFinderTube", "");
                                     // Edit responses are applied only when the bar's nesting is
-                                    // still present and aagj holds a response for this bar. aagj
+                                    // still present and _tubeEditResponses holds a response for this bar. _tubeEditResponses
                                     // is cleared afterwards whenever that nesting is present, so
                                     // stale responses never carry over to the next bar.
                                     if (materialData != null && materialData.PlateNestings != null && materialData.PlateNestings.FirstOrDefault( pn => pn.BarGuid == barGuid) != null)
                                     {
-                                        if (this.aagj.Any( response => response.BarGuid == barGuid))
+                                        if (this._tubeEditResponses.Any( response => response.BarGuid == barGuid))
                                         {
                                             ApplyNestingTubeEditResponses(materialData, selectedOptimizeCutting);
                                         }
-                                        aagj.Clear();
+                                        _tubeEditResponses.Clear();
                                     }
                                     base.Action_Save();
                                     UpdateCurrentOptimizeCutting();
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
         protected override void DoDocViewerTube()
         {
-            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Function, "Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager.DoDocViewerTube", "", "");
+            ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.TraceFunction, "Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager.DoDocViewerTube", "", "");
             // Several bars can be shown together. Each bar GUID is added once even if more rows
             // point to the same bar, and rows without a bar or refused by CanShowDocViewerTube are
             // left out.
@@ -188,21 +188,21 @@ namespace Jalvavel.Forms.Plm.Nesting
         protected override void OnNestdetWsChanged(int wsId, string wsName, System.Collections.Generic.List<NormeLin.Plm.Nestdet.Nestdet_Row> bradavanNestdetRow)
         {
             // The base handler runs first, and its row changes are then inspected by state below.
-            // When aagd is false, only the base behaviour applies.
+            // When _hasWsParamChanged is false, only the base behaviour applies.
             base.OnNestdetWsChanged(wsId, wsName, bradavanNestdetRow);
-            if (!this.aagd)
+            if (!this._hasWsParamChanged)
             {
                 return;
             }
             // Programs are cleared only when the switch parameter
             // MO_CN_USE_NEXTING_ID_TO_CHANGE_WS is present.
-            if (this.aage.Any( ws => (ws.WPM_N).ToString() == "MO_CN_USE_NEXTING_ID_TO_CHANGE_WS"))
+            if (this._wsParamTableBackup.Any( ws => (ws.WPM_N).ToString() == "MO_CN_USE_NEXTING_ID_TO_CHANGE_WS"))
             {
                 if (bradavanNestdetRow != null && bradavanNestdetRow.Count > 0)
                 {
                     // These are the workstations whose program ids are based on the workstation
                     // id. A part leaving one of them makes its program invalid.
-                    var wsIds = this.aage.Where( ws => (ws.WPM_N).ToString() == "MO_CN_PRG2_NEXTING_ID_BASED_ON_WS_ID").Select( ws => ws.WS_ID.ToInt32(default(System.Int32))).ToList();
+                    var wsIds = this._wsParamTableBackup.Where( ws => (ws.WPM_N).ToString() == "MO_CN_PRG2_NEXTING_ID_BASED_ON_WS_ID").Select( ws => ws.WS_ID.ToInt32(default(System.Int32))).ToList();
                     var nestdetIds = new System.Collections.Generic.List<int>();
                     foreach (var row in bradavanNestdetRow)
                     {

@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         private void formLinearNesting_DgvPart_MouseDoubleClick(object sender, EventArgs e)
         {
-            if (aafn && dgvPart.SelectedRow.Count > 0 && currentNestingPreviewPanel != null)
+            if (_isForceOFFCUTIN && dgvPart.SelectedRow.Count > 0 && currentNestingPreviewPanel != null)
             {
                 // A bar that is cut to length takes no more parts, so a double-click then does
                 // nothing.
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // The new cutting is assumed to be the last grid row. The cut-length cell is
                     // focused so the user can enter the length straight away.
                     dgvOptimizeCutting.CurrentCell = dgvOptimizeCutting.Rows[dgvOptimizeCutting.Rows.Count - 1].Cells[nameof(NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingView.LongueurCoupe)];
-                    SetEditCurrentNesting(true);
+                    ShowEditCurrentNesting(true);
                     ShowDockContainerItem(config_CurrentNestingInfoDockPanel);
                 }
             }
@@ -150,15 +150,15 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (oci_formLinearCutting_dgCurrentNesting != null && oci_formLinearCutting_dgCurrentNesting.ParentRow != null)
                 bsOptimizeCutting.Position = optimizeCuttingViewTable.IndexOf((OptimizeCuttingViewRow)oci_formLinearCutting_dgCurrentNesting.ParentRow);
 
-            if (aagb)
+            if (_isSaving)
             {
                 var focusedNesting = currentNestingPreviewPanel?.NestingBarRow;
                 object barIso = focusedNesting?.NestBarRow.BAR_ISO;
                 // Removal is refused only for a bar with a BAR_ISO value, and only while the PLC
-                // progress parameter is "1". This check runs only when aagb is set.
+                // progress parameter is "1". This check runs only when _isSaving is set.
                 if (barIso != (object)DBNull.Value) // CoupeIso
                 {
-                    if (aagc != null && aagc.Any(p => p.PRM_ETI == ConstParamAvancementParametrePLC && p.PRM_VAL == "1"))
+                    if (_wsParamTableCopy != null && _wsParamTableCopy.Any(p => p.PRM_ETI == ConstParamAvancementParametrePLC && p.PRM_VAL == "1"))
                     {
                         e.Cancel = true;
                         return;
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             ValvoNia.UI.Log.WriteLogClickButton(Form.btnEditCurrentNesting);
             // Toggles edit mode, so the new state is the opposite of the button's checked state.
-            SetEditCurrentNesting(!form.btnEditCurrentNesting.Checked);
+            ShowEditCurrentNesting(!form.btnEditCurrentNesting.Checked);
         }
 
         private void formLinearNesting_btnAllowPart_Click(object sender, EventArgs e)
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             ValvoNia.UI.Log.WriteLogClickButton(Form.btnAllowPart);
             // Keeps the current edit state and reapplies it, which refreshes whatever depends on
             // the allow-part setting.
-            SetEditCurrentNesting(form.btnEditCurrentNesting.Checked);
+            ShowEditCurrentNesting(form.btnEditCurrentNesting.Checked);
         }
 
         private void formLinearNesting_btnCheckNesting_Click(object sender, EventArgs e)
@@ -244,14 +244,14 @@ namespace Jalvavel.Forms.Plm.Nesting
             ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, nameof(formLinearNesting_btnLauchBarOrder_Click), "", "");
             DataTable dtWSShotBlastingBefore = DtWSShotBlastingBefore;
             // The list of shot-blasting-after-cutting workstations is loaded once and then cached
-            // in aafq.
-            if (aafq == null) aafq = NormeLin.Plm.Ws.Ws_Factory.GetShotBlastingAfterCutting();
+            // in _stockDataTable.
+            if (_stockDataTable == null) _stockDataTable = NormeLin.Plm.Ws.Ws_Factory.GetShotBlastingAfterCutting();
 
-            if (aafq.Rows.Count > 0)
+            if (_stockDataTable.Rows.Count > 0)
             {
                 // The bundle item table is needed only when a post-cut shot-blasting workstation
                 // exists.
-                if (aafu == null)
+                if (_bundleNestitemTable == null)
                     InitBundleNestItemTable();
             }
 
@@ -261,7 +261,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // no post-cut shot-blasting, nothing opens.
             if (optimizeCuttingViewTable.Count > 1
                 || (gestBundle && optimizeCuttingViewTable.Count == 1 && optimizeCuttingViewTable[0].BAR_QTY.ToInt32(0) > 1)
-                || (aafq.Rows.Count > 0 && optimizeCuttingViewTable.Count > 0))
+                || (_stockDataTable.Rows.Count > 0 && optimizeCuttingViewTable.Count > 0))
             {
                 ValvoNia.Base.Enums.Unite lastSelectedUm = Param.Unite;
                 try
@@ -271,7 +271,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     Param.Unite = GetCurrentStoredUM(false);
 
                     SuspendBindingNormeLinBase = true;
-                    using (FormBarOrderManager formManager = new FormBarOrderManager(optimizeCuttingViewTable, dtWSShotBlastingBefore, bundleTable, aafq, aafu))
+                    using (FormBarOrderManager formManager = new FormBarOrderManager(optimizeCuttingViewTable, dtWSShotBlastingBefore, bundleTable, _stockDataTable, _bundleNestitemTable))
                     {
                         formManager.BradavanPaintingUnit = BradavanPaintingLotUnit;
                         formManager.StorageWsCutTable = dtStockageWsCut;

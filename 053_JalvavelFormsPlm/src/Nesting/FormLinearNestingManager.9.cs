@@ -144,14 +144,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                             try
                             {
                                 drafterAppProxy.Obj.SetCurrentMachine(currentPsWorkstationItems.WS_NAM.ToStringValue());
-                                drafterAppProxy.Error += HandlerActcutError;
-                                drafterAppProxy.PartConverted += HandlerPartConverted;
+                                drafterAppProxy.Error += OnExportOutputLine;
+                                drafterAppProxy.PartConverted += OnExportPartCompleted;
 
                                 var arguments = currentPsWorkstationItems.NED_ID.ToString() + " /UpdateXproData";
-                                // aagi collects error text from HandlerActcutError during the run.
+                                // _sum collects error text from OnExportOutputLine during the run.
                                 // It is cleared first so an error from an earlier run is not shown
                                 // again.
-                                aagi = string.Empty;
+                                _sum = string.Empty;
 
                                 // A 64-bit process goes through ActcutManager.WaitRunSolrozoProcess
                                 // with the arguments in double quotes. Otherwise the drafter's Run
@@ -168,14 +168,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // The handlers are detached here only on the normal path. If the
                                 // run throws, the proxy is disposed in the finally block with them
                                 // still attached.
-                                drafterAppProxy.Error -= HandlerActcutError;
-                                drafterAppProxy.PartConverted -= HandlerPartConverted;
+                                drafterAppProxy.Error -= OnExportOutputLine;
+                                drafterAppProxy.PartConverted -= OnExportPartCompleted;
 
                                 #region gestion erreur
-                                if (this.aagi != string.Empty)
+                                if (this._sum != string.Empty)
                                 {
-                                    ElnoRa.MessageBox.Show(this.aagi, Traduction.TradWord("Error"));
-                                    aagi = string.Empty;
+                                    ElnoRa.MessageBox.Show(this._sum, Traduction.TradWord("Error"));
+                                    _sum = string.Empty;
                                 }
                                 #endregion gestion erreur
                             }
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 optimizeCuttingFunction.TypeFunction = typeof(FormPlateOffcutsManager);
 
-                aagg = this.SendRibbonDroitManager(optimizeCuttingFunction);
+                _managedForm = this.SendRibbonDroitManager(optimizeCuttingFunction);
             }
         }
 

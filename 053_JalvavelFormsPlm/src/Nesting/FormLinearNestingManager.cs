@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Nesting
       RefreshNestingState();
       // Subscribed only after RefreshNestingState, so the initial refresh does not also raise the
       // change handler.
-      nestingRow.PropertyChanged += new PropertyChangedEventHandler(this.NestingRow_PropertyChanged);
+      nestingRow.PropertyChanged += new PropertyChangedEventHandler(this.nestingPropertiesCtrl_PropertyChanged);
       // Loading the bundle stock controls is marshalled onto the UI thread, since this method may
       // run off it.
       base.InvokeMethod(new System.Windows.Forms.MethodInvoker(this.LoadBundleStockControls));
@@ -172,9 +172,9 @@ namespace Jalvavel.Forms.Plm.Nesting
       {
         if (tvBundleStock != null)
           tvBundleStock.LoadTv(this.optimizeCuttingViewTable, _bundleNestingTable, storageTable);
-        dgvOptimizeCutting.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.DgvOptimizeCutting_EndRowsRemoved);
-        this.optimizeCuttingViewTable.OptimizeCuttingList.ListChanged += new ListChangedEventHandler(this.OptimizeCuttingList_ListChanged);
-        this.optimizeCuttingViewTable.OptimizeCuttingNestDorrevikRowChanged += new OptimizeCuttingNestDorrevikRowChangedEventHandler(this.OptimizeCuttingViewTable_NestDorrevikRowChanged);
+        dgvOptimizeCutting.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.optimizeCuttingViewTable_EndRemoved);
+        this.optimizeCuttingViewTable.OptimizeCuttingList.ListChanged += new ListChangedEventHandler(this.optimizeCuttingViewTable_ListChanged);
+        this.optimizeCuttingViewTable.OptimizeCuttingNestDorrevikRowChanged += new OptimizeCuttingNestDorrevikRowChangedEventHandler(this.optimizeCuttingViewTable_NestDorrevikRowChanged);
       }
       // The parts allowed in a packet are loaded only when this parameter is present, since only
       // then do they act as a limit.
@@ -224,19 +224,19 @@ namespace Jalvavel.Forms.Plm.Nesting
         if (preview != null)
         {
           preview.AddManager(ManagerType.Part);
-          preview.CreateViewports(ViewportType.NestingInfo, ManagerType.Nesting, "", DataType.None, "", "");
+          preview.CreateViewports(ViewportType.NestingInfo, ManagerType.BarNestingPreview, "", DataType.None, "", "");
           // The 2D viewer type follows the PreviewEyeshot2D parameter, the same way for the
           // nesting and for the part.
           if (Param.PreviewEyeshot2D)
-            preview.CreateViewports(ViewportType.Eyeshot2D, ManagerType.Nesting, "", DataType.None, "", "");
+            preview.CreateViewports(ViewportType.ViewportEyeshot2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
           else
-            preview.CreateViewports(ViewportType.Viewer2D, ManagerType.Nesting, "", DataType.None, "", "");
-          preview.CreateViewports(ViewportType.Info, ManagerType.Stock, "", DataType.None, "", "");
+            preview.CreateViewports(ViewportType.Solid2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
+          preview.CreateViewports(ViewportType.Info, ManagerType.NestingStockPreview, "", DataType.None, "", "");
           if (Param.PreviewEyeshot2D)
-            preview.CreateViewports(ViewportType.Eyeshot2D, ManagerType.Part, "", DataType.None, "", "");
+            preview.CreateViewports(ViewportType.ViewportEyeshot2D, ManagerType.Part, "", DataType.None, "", "");
           else
-            preview.CreateViewports(ViewportType.Viewer2D, ManagerType.Part, "", DataType.None, "", "");
-          preview.CreateViewports(ViewportType.Viewer3D, ManagerType.Part, "", DataType.None, "", "");
+            preview.CreateViewports(ViewportType.Solid2D, ManagerType.Part, "", DataType.None, "", "");
+          preview.CreateViewports(ViewportType.Solid3D, ManagerType.Part, "", DataType.None, "", "");
           // The document viewport is added only when Solrozo export or DDX is enabled.
           if (ExportSolrozoNestingButtonEnabled(false) || NormeLin.Plm.WSPARAM.WSPARAM_Factory.IsDDXEnabled())
             preview.CreateViewports(ViewportType.Document, ManagerType.Part, Traduction.TradWord("q\x0247\U000EBAF4q\x0C7D"), DataType.Document, "sО", "sО");
@@ -250,8 +250,8 @@ namespace Jalvavel.Forms.Plm.Nesting
       if (treeViewStock == null)
       {
         base.BuildTreeViewStockControl();
-        treeViewStock.DragStart += new EventHandler(this.TreeViewStock_DragStart);
-        treeViewStock.QueryContinueDrag += new QueryContinueDragEventHandler(this.TreeViewStock_QueryContinueDrag);
+        treeViewStock.DragStart += new EventHandler(this.treeViewStock_MouseDown);
+        treeViewStock.QueryContinueDrag += new QueryContinueDragEventHandler(this.treeViewStock_QueryContinueDrag);
       }
       return treeViewStock;
     }
@@ -295,11 +295,11 @@ namespace Jalvavel.Forms.Plm.Nesting
       if (currentNestingPreviewPanel == null)
       {
         base.BuildCurrentNestingInfoControl();
-        currentNestingPreviewPanel.PanelDragOver += new System.Windows.Forms.DragEventHandler(this.CurrentNestingPreviewPanel_PanelDragOver);
-        currentNestingPreviewPanel.PanelDragDrop += new System.Windows.Forms.DragEventHandler(this.CurrentNestingPreviewPanel_PanelDragDrop);
-        currentNestingPreviewPanel.ChildRowRemoving += new ChildRowRemovingEventHandle(this.CurrentNestingPreviewPanel_ChildRowRemoving);
-        currentNestingPreviewPanel.tvChildRows.DragDrop += new System.Windows.Forms.DragEventHandler(this.TvChildRows_DragDrop);
-        currentNestingPreviewPanel.ChangeStockRequired += new ChangeStockRequiredEventHandler(this.CurrentNestingPreviewPanel_ChangeStockRequired);
+        currentNestingPreviewPanel.PanelDragOver += new System.Windows.Forms.DragEventHandler(this.FormLinearNestingManager_dgvOptimizeCutting_DragEnter);
+        currentNestingPreviewPanel.PanelDragDrop += new System.Windows.Forms.DragEventHandler(this.FormLinearNestingManager_dgvOptimizeCutting_DragDrop);
+        currentNestingPreviewPanel.ChildRowRemoving += new ChildRowRemovingEventHandle(this.nestbar_Task_ChildRowRemoving);
+        currentNestingPreviewPanel.tvChildRows.DragDrop += new System.Windows.Forms.DragEventHandler(this.formLinearCutting_refresh_DragDrop);
+        currentNestingPreviewPanel.ChangeStockRequired += new ChangeStockRequiredEventHandler(this.optimizeCutting_ChangeStockRequired);
       }
       return currentNestingPreviewPanel;
     }

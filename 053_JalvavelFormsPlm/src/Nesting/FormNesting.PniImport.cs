@@ -219,13 +219,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                         prfIds.ToList().ForEach(prfId =>
                         {
                             //prepare datarow values
-                            var prfEquality = profileEqualityTable.FirstOrDefault(pe => pe.OriginalKey_ == prfId);
+                            var prfEquality = profileEqualityTable.FirstOrDefault(pe => pe.PRF_ID1.ToInt32() == prfId);
 
-                            var prf = profileTable.FindByKey(prfId);
+                            var prf = profileTable.FindPrimaryKey(prfId);
 
                             if (prf == null)
                             {
-                                Log.WriteLog("FormNesting - UpdateStockEvent ", string.Format("Profil < {0} > inexistant dans la table des profiles ", prfId));
+                                Log.WriteLog(LogEventType.Warning, string.Format("Profil < {0} > inexistant dans la table des profiles ", prfId), "FormNesting - UpdateStockEvent ");
                                 // This return only leaves the lambda, so a profile missing from
                                 // profileTable is logged and skipped while the others are still
                                 // handled.
@@ -235,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // The new row is filled from the profile, and from its equivalence
                             // when there is one. When there is no equivalence, CATEGORY and FAMILY
                             // are left unset.
-                            var row = profileTable.FindByKey(prfId).CreateChildByMeta(forAdding.dt);
+                            var row = profileTable.FindPrimaryKey(prfId).CreateChildByMeta(forAdding.dt);
                             if (prfEquality != null)
                             {
                                 row.SetValue(prfEquality.PRE_ATTRIB, "CATEGORY");

@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             // The lock key holds only ASS_ID, so two users cannot change the same
                             // assembly at once. The finally block releases the lock.
-                            if (LockFonction.AddVerrou(LockType.Table, Name, MaxNumTable.NK_GERE, LockKey.Key(LockKey._K, LockKey._K, LockKey._K, nestdetrow.ASS_ID.ToString(), LockKey._K), false, ref verrou) == Verrou.LockOk)
+                            if (LockFonction.AddVerrou(LockType.Table, Name, MaxNumTable.NK_GERE, LockKey.Key(LockKey._K, LockKey._K, LockKey._K, nestdetrow.ASS_ID.ToString(), LockKey._K), false, out verrou) == Verrou.LockOk)
                             {
                                 // Quantity of this part already placed in layouts other than the
                                 // current one, for the dialog's computation.

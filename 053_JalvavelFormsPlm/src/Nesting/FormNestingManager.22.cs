@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						if (this.nestdetTable.SelectDataRows("PCE_ID=" + deleteRow.PCE_ID).Length == 0)
 						{
 							Lock Lock_ = null;
-							if (LockFonction.AddVerrou(LockType.Unique, this.Name, "PcePlan", LockKey.Key("PCE_ID", "PCE_ID", "PCE_ID", "PCE_ID", deleteRow.PCE_ID.ToString()), false, ref Lock_, null, null, null) == Verrou.LockOk)
+							if (LockFonction.AddVerrou(LockType.Unique, this.Name, "PcePlan", LockKey.Key("PCE_ID", "PCE_ID", "PCE_ID", "PCE_ID", deleteRow.PCE_ID.ToString()), false, out Lock_, null, null, null) == Verrou.LockOk)
 							{
 								// Locks kept here are released in UnlockNesting.
 								this.locks.Add(Lock_);

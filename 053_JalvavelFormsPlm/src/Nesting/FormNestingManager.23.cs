@@ -45,12 +45,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The stock update is skipped only when DrawingStatus is on and the nesting is
                 // Done. Note that it always passes true as deleteEmpty, whatever the caller asked.
-                if (Param.DrawingStatus == false || ((Nesting_Base_Row)nestingRow).NES_STA.ToInt32() != (int)Nesting_Status.Done)
+                if (Param.DrawingStatus == false || ((Nesting_Base_Row)nestingRow).NES_STA.ToInt32() != (int)DrawingStatus.Termine)
                     UpdateStockLevelPlmNesting(true, trSaved);
             }
 
             #region Sauvegarde fourreau
-            if (((Nesting_Base_Row)nestingRow).NES_STA.ToInt32() == (int)Nesting_Status.Done)
+            if (((Nesting_Base_Row)nestingRow).NES_STA.ToInt32() == (int)DrawingStatus.Termine)
             {
                 if (Param.DrawingStatus)
                     ElnoRa.MessageBox.Show(Traduction.TradWord("sauvegarde du fourreau intemporelle"), Traduction.TradWord("Information"), SP_Message_Image.Information);

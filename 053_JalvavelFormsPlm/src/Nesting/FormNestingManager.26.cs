@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							{
 								return true;
 							}
-							else if (nestBarRow.IsFieldUpdate(e => e.USER_END_DATE))
+							else if (nestBarRow.IsFieldUpdate(nameof(nestBarRow.USER_END_DATE)))
                             {
                                 return true;
                             }
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						// NST_USED_QTY at zero or null the edit is ignored.
 						if (neststkRow.NST_USED_QTY.ToInt32(0) > 0)
 						{
-							if (neststkRow.IsFieldUpdate(e=>e.FLG_HIDE))
+							if (neststkRow.IsFieldUpdate(nameof(neststkRow.FLG_HIDE)))
 							{
 								return true;
 							}
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				System.Data.DataRow[] array = nestBarTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.ModifiedCurrent);
 				for (int i = 0; i < array.Length; i++)
 				{
-					if ((array[i].ToSpRow<NormeLin.Plm.NestBar.NestBar_Row>()).IsFieldUpdate(e => e.NST_MAX_QTY))
+					if ((array[i].ToSpRow<NormeLin.Plm.NestBar.NestBar_Row>()).IsFieldUpdate(nameof(NormeLin.Plm.NestBar.NestBar_Row.NST_MAX_QTY)))
 					{
 						flag = true;
 						break;
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				}
 				if (dockPanel != null && !dockPanel.Visible)
 				{
-					if (dockPanel.DockItem.Name == NormeLin.Plm.NestingType.TABLE.name)
+					if (dockPanel.DockItem.Name == previewControlDockPanel.DockItem.Name)
 					{
 						//On attend la fermeture du dockPanel
 						Form.btnShowPreview.Enabled = false;
@@ -176,7 +176,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				{
 					if (dockPanel.Visible)
 					{
-						if (dockPanel.DockItem.Name == NormeLin.Plm.NestingType.TABLE.name)
+						if (dockPanel.DockItem.Name == previewControlDockPanel.DockItem.Name)
 						{
 							//On attend la fermeture du dockPanel
 							Form.btnShowPreview.Enabled = true;

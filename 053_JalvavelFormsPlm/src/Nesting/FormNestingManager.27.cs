@@ -42,10 +42,10 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             if (this.representation2dOptions == null)
             {
-                this.representation2dOptions = new Representation2DOptions(RepresentationMode.Shaded);
+                this.representation2dOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(RepresentationMode.Shaded);
             }
             this.preview.Initialize();
-            this.preview.AddManager(ManagerType.Dimension);
+            this.preview.AddManager(ManagerType.PartDimensioning);
             this.preview.AddManager(ManagerType.Hatch);
             return this.preview;
         }

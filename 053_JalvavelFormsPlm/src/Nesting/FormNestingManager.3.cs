@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     bsStock.DataSource = null;
                     treeViewStock.NestDorrevikViewTable = null;
                     StockImportRunArgs stockImportRunArgs = new StockImportRunArgs(true, false);
-                    ImportStock(stockImportRunArgs);
+                    RunStockImport(stockImportRunArgs);
 
                     DataRow[] deletedStockRows = nestDorrevikTable.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Deleted);
                     // The array has one slot per deleted row. Rows with no stock type or a virtual

@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         protected override void OnLoaded()
         {
-            ActiveUndoRedo = false;
+            ActivateUndoRedo = false;
             // A positive iMef puts the screen straight into creation mode and marks the row as
             // modified.
             if (this.iMef > 0)

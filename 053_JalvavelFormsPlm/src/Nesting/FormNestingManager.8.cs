@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // When no sheet uses the part any more, the Fabdet row is marked deleted
                         // rather than removed, and its quantity is left as it was.
-                        fbd.LMF_MOD = FabdetStatut.Supprime.ToInt32();
+                        fbd.LMF_MOD = FabdetMod.Delete.ToInt32();
                     }
                     else if (qtyTotal < fbd.LMF_QTY.ToInt32())
                     {
@@ -134,7 +134,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // The id list is collected first so nwtTable is not changed while it is
                         // being enumerated.
-                        var idsToRemove = nwtTable.Where(r => r.NED_GUID.ToStringEx() == partGuid).Select(item => item.NWT_ID.ToInt32()).ToList();
+                        var idsToRemove = nwtTable.Where(r => r.NED_GUID.ToStringValue() == partGuid).Select(item => item.NWT_ID.ToInt32()).ToList();
                         foreach (var id in idsToRemove)
                         {
                             nwtTable.Remove(nwtTable.FindPrimaryKey(id));

@@ -460,7 +460,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // it, with the selected row passed as its argument. The drawing therefore
                         // runs off the UI thread on a preview that is already active.
                         var t = new System.Threading.Thread(ThreadSetNesdetPreviewGraphics);
-                        preview.Activate(ManagerType.Eyeshot, true);
+                        preview.Activate(ManagerType.EyeshotManager, true);
                         t.Start(selectedNesdetRow);
                     }
                     catch { }
@@ -490,7 +490,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         Log.WriteLog(LogEventType.Information, "FormNesting_Preview.UpdateStockPreviewPanel");
                         var t = new System.Threading.Thread(ThreadSetNeststkPreviewGraphics);
-                        preview.Activate(ManagerType.GeometryForm, true);
+                        preview.Activate(ManagerType.NestingStockPreview, true);
                         t.Start(selectedNeststkRow);
                     }
                     catch

@@ -83,14 +83,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                 shouldImport = ShouldImportFromLink();
             }
             // A non-fabrication import is skipped only when no forced import is pending (flag5) and
-            // either nothing needs importing or abar() is false, and the production start date on
+            // either nothing needs importing or HaveUpdated() is false, and the production start date on
             // the first fabjob row is unchanged; a changed date always forces the import.
             bool skipImport = false;
             if (!flag6)//not stock fab
             {
                 if (!flag5)
                 {
-                    if (!shouldImport || !abar())
+                    if (!shouldImport || !HaveUpdated())
                     {
                         if (!fabjobTable.GetFirst().IsFieldUpdate(nameof(Fabjob_Row.FAJ_DTPROVDEB)))
                         {
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // counts as zero changes.
             var tbl = this.nestDorrevikTable.GetChanges(false);
             if ((tbl?.Rows?.Count ?? 0) > 0) return true;
-            return abar();
+            return HaveUpdated();
         }
 
         /// <summary>

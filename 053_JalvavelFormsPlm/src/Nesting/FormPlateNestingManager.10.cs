@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // The lowest BAR_IDT among the rows is the base for numbering; the rows for
                 // repeats 1 to Multiplicity-1 are looked up at base+idx, and it falls back to 1
                 // when no row has one.
-                int baseIdx = this.optimizeCuttingViewTable.OptimizeCuttingList?.Where(oc => FieldBindingList.ObjectNotNullAndNotDbNull(oc.BAR_IDT))?.Min(oc => oc.BAR_IDT.ToInt32(0)) ?? 1;
+                int baseIdx = this.optimizeCuttingViewTable.OptimizeCuttingList?.Where(oc => ValvoNia.Base.Extensions.ObjectExtensions.IsNotNullOrDbNull(oc.BAR_IDT))?.Min(oc => oc.BAR_IDT.ToInt32(0)) ?? 1;
 
                 for (int idx = 1; idx < plateNesting.Multiplicity; idx++)
                 {
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // emptied of their parts but not removed.
             if (plateNesting.Multiplicity < optimizeCount)
             {
-                int barIdx = this.optimizeCuttingViewTable.OptimizeCuttingList?.Where(oc => FieldBindingList.ObjectNotNullAndNotDbNull(oc.BAR_IDT))?.Min(oc => oc.BAR_IDT.ToInt32(0)) ?? 1;
+                int barIdx = this.optimizeCuttingViewTable.OptimizeCuttingList?.Where(oc => ValvoNia.Base.Extensions.ObjectExtensions.IsNotNullOrDbNull(oc.BAR_IDT))?.Min(oc => oc.BAR_IDT.ToInt32(0)) ?? 1;
 
                 for (int idx = plateNesting.Multiplicity; idx < optimizeCount; idx++)
                 {
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void UpdatePartialQuantity(Neststk_Row neststkRow, int qty)
         {
-            if ((plateOffcutTable != null) && (plateOffcutTable.Count() > 0) && FieldBindingList.ObjectNotNullAndNotDbNull(neststkRow.PLO_ID))
+            if ((plateOffcutTable != null) && (plateOffcutTable.Count() > 0) && ValvoNia.Base.Extensions.ObjectExtensions.IsNotNullOrDbNull(neststkRow.PLO_ID))
             {
                 PlateOffcut_Row plateOffcutRow = plateOffcutTable.FirstOrDefault(row => row.PLO_ID == neststkRow.PLO_ID);
                 if (plateOffcutRow != null)

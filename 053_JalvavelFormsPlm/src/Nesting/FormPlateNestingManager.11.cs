@@ -161,9 +161,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void RunAgiGeneration(List<MaterialData> materials, List<int> plateIds, bool bRegenerate, PlateParameter plateParameter = null)
         {
-            if (agiGenerator != null)
+            if (agiFiManager != null)
             {
-                agiGenerator.PlateOffcutTable = plateOffcutTable;
+                agiFiManager.PlateOffcutTable = plateOffcutTable;
 
                 Fabjob_Row fabjob = fabjobTable.FirstOrDefault();
                 // The stock table is given to the generator only when there is no fab job or the
@@ -171,13 +171,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // carry over to a later run.
                 if (fabjob == null || !fabjob.IsPniOrigin())
                 {
-                    agiGenerator.NeststkTable = nestDorrevikTable;
+                    agiFiManager.NeststkTable = nestDorrevikTable;
                 }
 
-                agiGenerator.GenerateAgi(materials, plateIds, bRegenerate, plateParameter);
+                agiFiManager.GenerateAgi(materials, plateIds, bRegenerate, plateParameter);
 
-                agiGenerator.PlateOffcutTable = null;
-                agiGenerator.NeststkTable = null;
+                agiFiManager.PlateOffcutTable = null;
+                agiFiManager.NeststkTable = null;
             }
         }
 

@@ -313,7 +313,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				if (materialData.PlateNestings.Any((PlateNesting pn) => pn.Stage == NestingStage.DefinePieces))
 				{
 					Log.WriteLog(LogEventType.Information, "Action_AutoManualNesting, generate NestBar : " + materialData.PlateNestings.Count, "");
-					aboi(false, abkv, nestBarTable, true, materialData.GetRootName());
+					UpdateAgiFile(false, abkv, nestBarTable, true, materialData.GetRootName());
 				}
 			}
 		}

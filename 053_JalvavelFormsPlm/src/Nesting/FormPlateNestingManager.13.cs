@@ -48,10 +48,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                 var wsId = selectedOptimizeCutting.WS_ID.ToInt32();
                 var nesBon = nestingRow.NES_BON.ToInt32();
                 var mefId = nestingRow.MEF_ID.ToInt32();
-                var wsParam = wsParamTable.Where(r => r.WS_ID == wsId);
+                var wsParam = wsParamTable.Where(r => r.WS_ID.ToInt32(0) == wsId);
                 // Emulation only runs when the workstation's WPM_N flag is set and the TTSTimer
                 // feature is licensed; otherwise the method does nothing and logs nothing.
-                if (wsParam.Select(r => r.WPM_N.ToBoolean(false)).FirstOrDefault() && Licensing.Manager.HaveAutorisation(Features.TTSTimer))
+                if (wsParam.Select(r => r.WPM_N.ToBoolean(false)).FirstOrDefault() && VelviLor.Manager.HaveAutorisation(Features.TTSTimer))
                 {
                     Log.WriteLog(LogEventType.Information, $"WSNAME  : {wsId}");
                     // WPM_C holds the program directory for the workstation; when it is blank,
@@ -192,7 +192,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         Action_Save();
                     }
                     //Backup agi
-                    AgiFnc.BackupAgiFile(material);
+                    agiFiManager.BackupAgiFile(material);
 
 
                     // Autocut must be saved on exit
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         Action_Save();
                 }
                 else
-                    AgiFnc.RestoreBackup(material);
+                    agiFiManager.RestoreBackup(material);
 
                 RefreshSave();
             }

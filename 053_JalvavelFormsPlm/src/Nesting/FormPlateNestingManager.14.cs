@@ -53,8 +53,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                         var idx = dataRow["BarId"].ToInt32();
                         // Piece rows whose BarId has no cutting row for this material give no GUID
                         // and are skipped.
-                        var enumerable = barRows.Where(item => item.Row.BAR_ID == idx);
-                        var bar_guid = enumerable?.Select(item => item.Row.BAR_GUID.ToString()).FirstOrDefault();
+                        var enumerable = barRows.Where(item => item.NestBarRow.BAR_ID.ToInt32(0) == idx);
+                        var bar_guid = enumerable?.Select(item => item.NestBarRow.BAR_GUID.ToString()).FirstOrDefault();
                         if (!string.IsNullOrWhiteSpace(bar_guid))
                         {
                             // When the same bar GUID shows up in more than one piece row, the last
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // Ordering by GUID and then by BAR_IDT means that when several rows
                             // share a GUID, the comment comes from the row with the lowest
                             // BAR_IDT.
-                            var cutting = optimizeCuttingViewTable.OptimizeCuttingList.OrderBy(oc => oc.Row.BAR_GUID.ToString()).ThenBy(oc => oc.Row.BAR_IDT.ToInt32()).FirstOrDefault(barrow => barrow.Row.BAR_GUID.ToString().Equals(pn.Name));
+                            var cutting = optimizeCuttingViewTable.OptimizeCuttingList.OrderBy(oc => oc.NestBarRow.BAR_GUID.ToString()).ThenBy(oc => oc.NestBarRow.BAR_IDT.ToInt32()).FirstOrDefault(barrow => barrow.NestBarRow.BAR_GUID.ToString().Equals(pn.Name));
 
                             if (cutting != null) pn.Comment = cutting.Row.BAR_RMQ.ToString();
                         }
@@ -152,22 +152,22 @@ namespace Jalvavel.Forms.Plm.Nesting
                 result = new Dictionary<string, string>();
                 foreach (var oc in barRows)
                 {
-                    if (!result.ContainsKey(oc.Row.BAR_GUID.ToString()))
-                        result.Add(oc.Row.BAR_GUID.ToString(), oc.Row.BAR_IDT.ToInt32().ToString());
+                    if (!result.ContainsKey(oc.NestBarRow.BAR_GUID.ToString()))
+                        result.Add(oc.NestBarRow.BAR_GUID.ToString(), oc.NestBarRow.BAR_IDT.ToInt32().ToString());
                     else
                     {
-                        barId = oc.Row.BAR_GUID.ToString();
+                        barId = oc.NestBarRow.BAR_GUID.ToString();
                         // A bar GUID can appear on several cutting rows, so its identifiers are
                         // joined with dashes. For example, rows with BAR_IDT 3 and 7 give "3-7".
-                        result[barId] = result[barId] + "-" + oc.Row.BAR_IDT.ToInt32();
+                        result[barId] = result[barId] + "-" + oc.NestBarRow.BAR_IDT.ToInt32();
                     }
 
-                    var pn = materialData.PlateNestings?.Find(item => item.Name == oc.Row.BAR_GUID.ToString());
+                    var pn = materialData.PlateNestings?.Find(item => item.Name == oc.NestBarRow.BAR_GUID.ToString());
                     if (pn != null)
                     {
-                        if (pn.Name != oc.Row.BAR_GUID.ToString())
+                        if (pn.Name != oc.NestBarRow.BAR_GUID.ToString())
                         {
-                            pn.Name = oc.Row.BAR_GUID.ToString();
+                            pn.Name = oc.NestBarRow.BAR_GUID.ToString();
                         }
                     }
                 }

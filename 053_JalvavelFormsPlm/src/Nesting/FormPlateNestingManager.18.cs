@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             try
             {
-                solrozoStockManager.CopyAsBackup(material, DefaultStockType);
+                agiFiManager.CopyAsBackup(material, DefaultStockType);
             }
             catch (Exception ex)
             {
@@ -356,7 +356,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // The stock manager is updated only when the chosen stock id differs from the one
                 // in use before the dialog.
-                if (solrozoStockManager != null && currentNestingStockId != e.OptimizeCutting.NestDorrevikRow.NST_ID.ToInt32(0))
+                if (agiFiManager != null && currentNestingStockId != e.OptimizeCutting.NestDorrevikRow.NST_ID.ToInt32(0))
                 {
                     var materialToMove = GetAllMaterials().FirstOrDefault(o => o.MaterialReference == e.OptimizeCutting.NestDorrevikRow.NST_REF);
                     if (materialToMove != null)
@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         try
                         {
                             // Update AgiStock with new Dorrevik
-                            solrozoStockManager.UpdateAgiStock(materialToMove, currentNestingStockId, e.OptimizeCutting.NestDorrevikRow.NST_ID.ToInt32(0), currentNestingStockProcessedQuantity);
+                            agiFiManager.UpdateAgiStock(materialToMove, currentNestingStockId, e.OptimizeCutting.NestDorrevikRow.NST_ID.ToInt32(0), currentNestingStockProcessedQuantity);
 
                             // Set NestDorrevikFormat to DbNull to recalculate it
                             var nestDorrevikRowToUpdate = nestDorrevikTable.FindPrimaryKey(currentNestingStockId);

@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					{
 						// Denesting runs once for each material's root name, with the same abkv
 						// set and nestBarTable.
-						aboi(false, abkv, nestBarTable, applyDenesting: true, material.GetRootName());
+						UpdateAgiFile(false, abkv, nestBarTable, applyDenesting: true, material.GetRootName());
 					}
 				}
 				else

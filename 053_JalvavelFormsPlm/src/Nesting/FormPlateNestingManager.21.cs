@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                 if (drafterPartCreator != null) {
                     drafterPartCreator_RunException(drafterPartCreator.RunExceptions);
                 } else {
-                    Verrou = Verrou.Write;
+                    Verrou = Verrou.Modifiable;
                     Form.bgwfLoad.InvokMethod(() => formPlateNestingProperties.RefreshNesting());
                 }
 
@@ -198,9 +198,9 @@ namespace Jalvavel.Forms.Plm.Nesting {
                     }
                 }
 
-                ReportLoadingProgress(100);
+                ReportLoadingProgress(100, null);
             } else {
-                Verrou = Verrou.Write;
+                Verrou = Verrou.Modifiable;
                 Form.bgwfLoad.InvokMethod(() => formPlateNestingProperties.RefreshNesting());
             }
         }

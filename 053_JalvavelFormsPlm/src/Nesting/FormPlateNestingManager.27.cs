@@ -37,14 +37,14 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Tools are loaded only for a visible tool panel, a selected part with no error code
             // (NED_ERR null or 0), and a part that has a workstation assigned.
-            if (abki != null && abki.Visible && selectedNesdetRow != null && selectedNesdetRow.NED_ERR.ToInt32(0) == 0 && !selectedNesdetRow.WS_ID.IsNullOrDbNull())
+            if (tvTools != null && tvTools.Visible && selectedNesdetRow != null && selectedNesdetRow.NED_ERR.ToInt32(0) == 0 && !selectedNesdetRow.WS_ID.IsNullOrDbNull())
             {
                 // The wait animation stays on only while the tree loads. The panel is then
                 // disabled, whether or not the load finished normally.
-                abki.EnableWaitAnim = true;
+                tvTools.EnableWaitAnim = true;
                 LoadPartToolsTree();
-                abki.EnableWaitAnim = false;
-                abki.Enabled = false;
+                tvTools.EnableWaitAnim = false;
+                tvTools.Enabled = false;
             }
         }
 

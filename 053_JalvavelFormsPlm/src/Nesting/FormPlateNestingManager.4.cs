@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					processIsActcut10 = ActcutManager.DetectedVersion == ActcutVersion.V10000;
 
 					// Update Agi after computing
-					agiUpdater.UpdateAgi(	materialData
+					agiFiManager.UpdateAgi(	materialData
 							,	DefaultStockType
 							,	false
 							,	false

@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         Dictionary<int, string> bradavanMoveOutCausePPDict = BuildBradavanCauses(nestBars);
 
                         FormStockTypeSelect rStockTemp = null;
-                        agiManager.UpdateAgi(md, DefaultStockType, false, false, rStockTemp, true, null, bradavanMoveOutCausePPDict);
+                        agiFiManager.UpdateAgi(md, DefaultStockType, false, false, rStockTemp, true, null, bradavanMoveOutCausePPDict);
                         UpdateMaterialNesting(md, nestBars);
 
                         // The material nesting is refreshed a second time, after the optimized
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     Dictionary<int, string> bradavanMoveOutCausePPDict = BuildBradavanCauses(nestBars);
 
                     // Update agi & material
-                    agiManager.UpdateAgi(md, DefaultStockType, false, false, null, true, null, bradavanMoveOutCausePPDict);
+                    agiFiManager.UpdateAgi(md, DefaultStockType, false, false, null, true, null, bradavanMoveOutCausePPDict);
 
                     // With the v1000 detection, each material is refreshed right after its stock
                     // update. Other versions skip this and open a single document viewer for all
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             Function.Parameters.Module.PLM.ID + ".NEW_OUT_OF_STOCK_PARAM");
                     }
 
-                    agiManager.UpdateAgi(md, stockTypeParam, false, false, rStockTemp, true, null,
+                    agiFiManager.UpdateAgi(md, stockTypeParam, false, false, rStockTemp, true, null,
                         bradavanMoveOutCausePPDict);
 
                     if (ActcutManager.DetectedVersion == ActcutVersion.v1000)

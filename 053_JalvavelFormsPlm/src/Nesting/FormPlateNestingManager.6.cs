@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // A missing nesting id becomes -1 through ToInt32(-1); a null row gives an empty
                 // material name here, but the call still dereferences this.nestingRow.
-                this.plateOffcutTable = Plate_Offcut.PlateOffcut_Factory.GetForNestingAndAvailableOffcuts(CurrentCompany.ID, this.nestingRow.NES_ID.ToInt32(-1), false, materialName);
+                this.plateOffcutTable = NormeLin.Plm.Plate_Offcut.PlateOffcut_Factory.GetForNestingAndAvailableOffcuts(CurrentCompany.ID, this.nestingRow.NES_ID.ToInt32(-1), false, materialName);
 
                 SpDatabase.Add(this.plateOffcutTable);
 
@@ -338,7 +338,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 materialName = string.Empty;
             }
 
-            this.plateOffcutTable = Plate_Offcut.PlateOffcut_Factory.GetForNestingAndAvailableOffcuts(CurrentCompany.ID, this.nestingRow.NES_ID.ToInt32(-1), false, materialName);
+            this.plateOffcutTable = NormeLin.Plm.Plate_Offcut.PlateOffcut_Factory.GetForNestingAndAvailableOffcuts(CurrentCompany.ID, this.nestingRow.NES_ID.ToInt32(-1), false, materialName);
 
             SpDatabase.Add(this.plateOffcutTable);
 

@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                       p =>
                         p.NST_TYP == StockType.Chute_stock && p.NST_LENGTH == plateNesting.Length &&
                         p.NST_WIDTH == plateNesting.Width &&
-                        p.MAT_ID == optimizeCutting.MAT_ID.ToInt32(0));
+                        p.MAT_ID.ToInt32(0) == optimizeCutting.MAT_ID.ToInt32(0));
 
                     // Unused offcuts are only looked at when one with the same size and material
                     // exists and it matches this bar.
@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     var partsSuppr = new List<OptimizeCuttingItem>();
                     foreach (var item in optimizeCutting.ChildRows)
                     {
-                      var part = plateNesting.NestResults?.Find(nt => nt.PartKey == item.NestDetRow.NED_ID.ToInt32(0));
+                      var part = plateNesting.NestResults?.Find(nt => nt.PartKey.ToInt32(0) == item.NestDetRow.NED_ID.ToInt32(0));
                       if (part == null)
                       {
                         partsSuppr.Add(item);
@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                       var partIndex =
                         optimizeCutting.ChildRows.FirstOrDefault(
-                          np => np.NED_ID.ToInt32(0) == result.PartKey);
+                          np => np.NED_ID.ToInt32(0) == result.PartKey.ToInt32(0));
 
                       if (partIndex == null)
                       {
@@ -478,7 +478,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                   nstkRow = nestDorrevikTable.FirstOrDefault(
                     o =>
                       o.SP_FORMAT == approPlate.Format &&
-                      o.NST_TYP == StockType.Plate);
+                      o.NST_TYP.ToEnumType<StockType>() == StockType.Plate);
                   if (nstkRow == null)
                   {
                     nstkRow = NewNeststkRow(approPlate);

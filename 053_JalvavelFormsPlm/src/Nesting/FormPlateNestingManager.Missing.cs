@@ -79,4 +79,179 @@ namespace Jalvavel.Forms.Plm.Nesting
             public int idx;
         }
     }
+
+    // Routines and handlers of other versions that the pieces call or attach and no piece declares (s34, plt2): their work
+    // is in no piece, so each is declared with the form its callers show and throws.
+    public partial class FormPlateNestingManager
+    {
+        private void Action_Refresh() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void CheckPlateMet() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void CleanupResources() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ClearPreviewPicture() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void CloseFileResources() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ComputedPartSize() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void CreateMarkingPart() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void EnterViewState() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void GestionQuantitiesChanged() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void InitCboWorkstationList() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void InitializeSizeGridsPlate() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void LoadNestingDisplay() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void LoadPartToolsTree() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void MergeOutputFiles() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void OpenFileResources() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void OptimizeCuttingViewFirstMap() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void PrepareDrawPartTasks() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshAfterSave() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshFileResources() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshListOptimizedPart() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshNestingDisplay() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshPlateOffcutBinding() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshSave() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ReloadAfterSave() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ResetProgression() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ResetbarActionButtonBar() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RollBackTransfert() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ScheduleFinalTasks() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void SetGraphicsEnableFalse() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void StartBackgroundTask() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdatePalletFiles() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdatePartFiles() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void WaitGifStart() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void WaitGifStop() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void CallAutomaticNesting() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void BeginStockEdit() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void EndStockEdit() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ListView_InViewSelectionChanged2() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdateSelectedNestingPreviewPanel() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ApplyFilter() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void aboe() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abpi() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abpz() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abqb() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        // The handlers attached to the buttons' Click (.20: palletization, nesting drafter, report update, path finder, document
+        // viewer, print all, standard gaps), to the nester buttons (.7, .Others), to the offcut screen's SpDisposing and to the
+        // production-item tree's VisibleChanged (.26).
+        private void abll(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ablo(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ablp(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abmc(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abme(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abmf(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abml(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void Bi_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void bti_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void FPlateOffcutsManager_SpDisposing(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void _formVisiblePlateNestingPreview(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void FormQuoteOnRunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void OnImportCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void _Drafter_Started(object sender, Jalvavel.Processes.StartedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void _Drafter_ProgressChanged(object sender, Jalvavel.Processes.ProgressChangedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void DrafterPartCreatorCompleted(object sender, Jalvavel.Processes.CompletedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        // The continuations that run when the ordered tasks (.14) or the draw-part tasks (.21) end.
+        private void Between_Task_Failed2(Task[] tasks) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void DrawPartTasksCompleted(Task[] tasks) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool StillProcessing() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool isGeneratingCount() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool AllowUserToDeleteRows() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool ValidateWorkStationPrinting() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool ValidatePathContainsSpace(bool showMessage) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private List<PlateNesting> DoImbrication() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void AddDrillDef(int wsId, PlateNesting plateNesting, string barLocation, NormeLin.Plm.Neststk.Neststk_Row neststkRow, NormeLin.Plm.WsHoleParamset.WsHoleParamset_Table wsHoleParamsetTable) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void AddMaterialOffcutUsedInNesting(int barId, PlateNesting plateNesting, int wsId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void AddNewPlate(MaterialData materialData) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void AddOrEditPlate(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void AddPartToOptimizeCutting(NormeLin.Plm.OptimizeCuttingView.OptimizeCutting optimizeCutting, PlateNesting plateNesting, bool isShotBlastingBefore) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdateMaterialNesting(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdateMaterialNestingAfterOptimizeCutting(MaterialData materialData, bool value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private Dictionary<int, string> BuildBradavanCauses(List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ApplyNestdetMaterial(NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void DeleteBarNestFromNesting(int nesBonId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void EnableNestingControls(bool enabled) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ExecuteNestdetMatOperation(NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void LoadNesterMaterials(List<MaterialData> materials) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void LoadNestingEditor(bool updatePlateNesting) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void LoadNestingWithActcut(MaterialData material) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdateAgiFile(bool value, List<string> offcuts, NestBar_Table nestBarTable, bool applyDenesting, string rootName) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RemoveNestingSelectedList(List<NestBar_Row> nestBars, bool value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshOptimizedParts(bool value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshPlateNestingMaterial(bool value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void MergeNestBarMaterial(List<NestBar_Row> nestBars, bool value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdateStockPlateQty(NormeLin.Plm.Neststk.Neststk_Row neststkRow, int usedQuantity) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ChangeStockQuantity(NormeLin.Plm.Neststk.Neststk_Row neststkRow, int usedQuantity) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool DeleteOrArchivePlateOffcut(NormeLin.Plm.Plate_Offcut.PlateOffcut_Row plateOffcut, int value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool IsPlateOffcutRemovable(NormeLin.Plm.Plate_Offcut.PlateOffcut_Row plateOffcut, int value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool ValidateSelectedOffcutForDeletion(NormeLin.Plm.Plate_Offcut.PlateOffcut_Row plateOffcut, int value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool DeleteItem(NormeLin.Plm.Plate_Offcut.PlateOffcut_Row plateOffcut) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool MatchingPlateOffCut(PlateNesting plateNesting, NormeLin.Plm.OptimizeCuttingView.OptimizeCutting optimizeCutting) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool IsCuttingMatchingNesting(PlateNesting plateNesting, NormeLin.Plm.OptimizeCuttingView.OptimizeCutting optimizeCutting) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abqa(object barGuidsRemoved) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+
+        // .20's file-date filter over the nestings of a material (its closure): a nesting whose stored file date differs from the
+        // AGI file's date is updated, and the update sets the stored date to it (as .20's comments say; PlateNestingHelper's
+        // UpdateAgiFileDateUTC then writes the dates into the rows).
+        internal sealed class aho
+        {
+            public System.DateTime agiDateModif;
+            internal bool acas(PlateNesting plateNesting) => plateNesting.FileDateUTC != agiDateModif;
+            internal void acat(PlateNesting plateNesting) => plateNesting.FileDateUTC = agiDateModif;
+        }
+
+        // .20's name selector (its static closure): a plate nesting's name, the GUID of its bar (as .9 matches BAR_GUID to the
+        // name), which PlateNestingCleaner takes as its bar GUIDs.
+        private sealed class afv
+        {
+            public static readonly afv abqv = new afv();
+            internal string abxk(PlateNesting plateNesting) => plateNesting.Name;
+        }
+        private List<MaterialData> GetMaterials() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private List<MaterialData> GetAllMaterialData() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private List<MaterialData> GetAffectedMaterialData() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool IsSelectedOptimizeCuttingMaterial(MaterialData materialData) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private List<MaterialData> GetMaterialDataFromNestingFilterPossibleMaterial() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private string GetNestingFilePath(MaterialData materialData) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private DevComponents.DotNetBar.BaseItem GetNesterButton(MaterialData materialData) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private List<MaterialData> GetNestBarMessageBoxItems() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void DrafterPart(string[] nestdetUids, FileCreationMode mode) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void SolvePathFinder(List<MaterialData> materials, bool doPathFinder, bool value) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ShowHideInformationComponent(bool show, string text) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private NormeLin.Plm.Neststk.Neststk_Row NewNeststkRow(StockPlate stockPlate) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void GetAllPlateOffcutsThickness(int nesId, int nesBon, NormeLin.Plm.Plate_Offcut.PlateOffcut_Table plateOffcutTable) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private List<MaterialData> GetAgiMaterials() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void MoveIndex(List<MaterialData> materials, int sourceIndex, int destinationIndex) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void GenerateAgi(bool regenerate) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private int CheckBarVersions(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void AddColumnStatus(List<MaterialData> materials) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool PrintPlateNesting(System.Data.DataRow[] rows, Dictionary<string, string> nestLayoutsPlan) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private List<MaterialData> ParseDefects() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void PrepareNestBars(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdateNestingsFromAgi(MaterialData materialData, bool savedAgiIsNewer) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private Dictionary<string, string> GetExistingOffcuts(List<NormeLin.Plm.OptimizeCuttingView.OptimizeCutting> optimizeCuttings, MaterialData materialData) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool IsPlcParameterFilesWriteAccessible(List<string> jobList, out string message) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void LaunchPartListGenerated(Dictionary<string, string> partList) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ShowClampReport(Dictionary<string, string> partList) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void DrafterPartCreatorExceptionManager(List<System.Exception> exceptions) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void drafterPartCreator_RunException(List<System.Exception> exceptions) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void CreatePlateOffcut(int nesId, int nesBon, NormeLin.Plm.Plate_Offcut.PlateOffcut_Table plateOffcutTable) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private int NestingAndPartsRun(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool NfpFilesWriting(MaterialData materialData, bool writePartsOnly) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RecordMessageInJsonFile(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void MnmPnmParsing(MaterialData materialData, List<NestBar_Row> nestBars, bool hasAlreadyConvertedPlates, List<int> barIds) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void InitialOptimizedPart(MaterialData materialData, int mefId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ProcessOffcutRela(int nesId, int nesBon, NormeLin.Plm.Plate_Offcut.PlateOffcut_Table plateOffcutTable) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void PrepareFilesCutting(string[] nestdetGuids, FileCreationMode mode, bool value, bool value2, bool value3) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ExecutePlateNestingRows(string[] nestdetGuids, FileCreationMode mode, bool value, bool value2, bool value3) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private NormeLin.Plm.PlateOffcutDir.PlateOffcut_Table GetPlateOffcutDirTable(int nesBon) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private NormeLin.Plm.PlateOffcutDir.PlateOffcut_Table GetPlateOffcutDirTableActcut(int nesBon, string profileTypeId, List<string> visible) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private Jalvavel.Processes.Plm.Met.DrafterPartCreator GetNestingPartCreatorProcess(bool isFromPni) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void RefreshOptimizeCuttingDataRanges() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void ProcessNestingOrPartParseAnyError(string errorMessage) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void TreeViewStockControl_DrafterButtonClick(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void tableAdapter_OptimizeCuttingNestDorrevikRowChanged(object sender, NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingNestDorrevikRowChangedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void AddFileResources(Dictionary<string, string> partConversionErrors) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void tsaRetardDeBand(Task task) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void abom(List<System.Exception> exceptions) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private bool ablz(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void UpdateMaterialCodeToNestDetBar(NormeLin.Plm.Nestdet.Nestdet_Row nestDetRow, int plateNestingWsId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private System.Data.DataTable GetDtGestStockValues() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+    }
 }

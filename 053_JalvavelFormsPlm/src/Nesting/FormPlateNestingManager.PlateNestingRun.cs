@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             var saveIsNotNecessary = false;
 
-            Log.WriteLog(LogEventType.ActionUser, nameof(ActionLocalMat.RunForUpdateMat), event_name: "", bag: "");
+            Log.WriteLog(LogEventType.ActionUser, nameof(ActionLocalMat.RunForUpdateMat));
 
             // An enabled Cancel button means there are unsaved edits. The user is pushed to save
             // them before nesting runs.
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 RefreshListOptimizedPart();
 
-                Log.WriteLog(LogEventType.ActionUser, nameof(RefreshListOptimizedPart), event_name: "", bag: "");
+                Log.WriteLog(LogEventType.ActionUser, nameof(RefreshListOptimizedPart));
 
                 var buttonItem = (ButtonItem)sender;
 
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // running the nesting update.
                                 if (!nestingPartsCalculatedQuantity)
                                 {
-                                    Log.WriteLog(LogEventType.ActionUser, nameof(nestingPartsCalculatedQuantity), event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(nestingPartsCalculatedQuantity));
 
                                     // These are the equivalent material ids passed to the
                                     // conversion. The Contains test only skips items whose own
@@ -249,14 +249,14 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                                     // An aborted conversion ends the run. No files are written and
                                     // no cancel handling runs.
-                                    if (nestingProcess.Aborted)
+                                    if (agiFiManager.Aborted)
                                     {
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    Log.WriteLog(LogEventType.ActionUser, nameof(Param.MetDistinctMaterial), event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(Param.MetDistinctMaterial));
 
                                     if (Param.MetDistinctMaterial)
                                     {
@@ -423,11 +423,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     if (onlyParts
                                         || (value > 0))
                                     {
-                                        if (nestingProcess != null)
+                                        if (agiFiManager != null)
                                         {
                                             if (isMetProcessingInQueue)
                                             {
-                                                nestingProcess.UpdateAgi(currentMd,
+                                                agiFiManager.UpdateAgi(currentMd,
                                                     DefaultStockType,
                                                     true,
                                                     onlyParts,
@@ -453,11 +453,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     // collected, because the handler is detached right after.
                                     errorInProcessing = string.Empty;
 
-                                    nestingProcess.Error += ProcessNestingOrPartParseAnyError;
+                                    agiFiManager.Error += ProcessNestingOrPartParseAnyError;
 
                                     RecordMessageInJsonFile(currentMd, nestBarRowList);
 
-                                    nestingProcess.Error -= ProcessNestingOrPartParseAnyError;
+                                    agiFiManager.Error -= ProcessNestingOrPartParseAnyError;
 
                                     if(errorInProcessing != string.Empty)
                                     {
@@ -471,15 +471,15 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                                 // When nesting was aborted, the cancel action runs instead of
                                 // writing files.
-                                if (!nestingProcess.Aborted)
+                                if (!agiFiManager.Aborted)
                                 {
-                                    Log.WriteLog(LogEventType.ActionUser, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run()", event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run()");
 
                                     // The write result gates all parsing below. A failed write
                                     // skips parsing and row selection.
                                     var success = NfpFilesWriting(currentMd, writePartsOnly);
 
-                                    Log.WriteLog(LogEventType.ActionUser, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run().PnmParse", event_name: "", bag: "");
+                                    Log.WriteLog(LogEventType.ActionUser, nameof(SelectedMatPart) + ' ' + nameof(FormPlateNesting) + ".Run().PnmParse");
 
                                     if (success)
                                     {

@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			wsHoleParamsetTable.Filter = $"WSH_TYP ={wshTyp}";
 			foreach (GenericTool item3 in model.TurretToolList)
 			{
-				WsHoleParamset_Row toolCodeSolrozo = PlateNestingHelper.GetToolCodeSolrozo(wshTyp, wsHoleParamsetTable, item3, ref val);
+				WsHoleParamset_Row toolCodeSolrozo = PlateNestingHelper.GetToolCodeSolrozo(wshTyp, wsHoleParamsetTable, item3, out val);
 				NestBar_Tool_Row nestBar_Tool_Row = new NestBar_Tool_Row(nestbarToolTable.GetTable())
 				{
 					BAR_ID = barId,

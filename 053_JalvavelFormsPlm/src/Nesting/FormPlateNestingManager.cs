@@ -381,7 +381,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             #region GESTION DES MODULES
 
-            if (Core.Base.Module.ModuleManager.Manager.HaveModule(Features.Palletization))
+            if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.Palletization))
             {
                 Form.btnPalletization.Visible = true;
                 // Shown but disabled here; some other code must enable it.

@@ -23,7 +23,7 @@ using NormeLin.Plm.Ws;
 using Jalvavel.Processes.Plm.Nesting;
 
 namespace Jalvavel.Forms.Plm.Nesting {
-  public class FormPropPartImbManager : FormManager<FormPropPartImb> {
+  public partial class FormPropPartImbManager : FormManager<FormPropPartImb> {
     private Ws_Table workStationTable;
     private SortableBindingList<Nestdet_Row> bradavanPart;
     private DbSearchTextBoxColumn wsColumn;

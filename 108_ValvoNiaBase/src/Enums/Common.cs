@@ -287,7 +287,21 @@ namespace ValvoNia.Base.Enums
         ReadyToDelivery = 176,
         Standing = 177,
         // (s34, nfm) other-version status: the highest drawing status under which 053's base nesting manager still sets the screen read-only by the nesting's status; own value (chosen).
-        Pli = 178
+        Pli = 178,
+        // (s34, imb2) other-version statuses of 053's bar nesting screen (FormImbricationManager): the job statuses from which it declares a job
+        // terminated or archived (to authorise, prepared, sent, application finished), the quality control after production, the two statuses it
+        // counts as one (in forming, operated) and the job statuses its terminate/unlock/archive buttons show for; own values (chosen).
+        Authorization = 179,
+        PreparationOk = 180,
+        Sent = 181,
+        ApplicationFinished = 182,
+        InProductionQualityControl = 183,
+        InForming = 184,
+        Operated = 185,
+        FabJob_New = 186,
+        FabJob_PartiallyLanched = 187,
+        FabJob_PartiallyDeliverable = 188,
+        FabJob_Ending = 189
     }
 
     /// <summary>
@@ -1345,6 +1359,8 @@ namespace ValvoNia.Base.Enums
         AssemblySet = 196, // chosen (s34, affb2)
         Construct = 197, // chosen (s34, affb2)
         Grade = 198, // chosen (s34, affb2)
+        // Other-version level: the first level of the contract element 053's base nesting manager builds for a part row; own value.
+        ALL = 199, // chosen (s34, nfm2)
     };
 
     /// <summary>
@@ -1603,7 +1619,10 @@ namespace ValvoNia.Base.Enums
         CarriageAndPackage = 9,
         NotCarriageAndPackage = 10,
         // Other-version lock kind 053's affair screen sets on the assembly lock once an assembly is edited; own value (chosen, s34, affa2).
-        SetDirty = 11
+        SetDirty = 11,
+        // (s34, nfm2) other-version lock kinds 053's base nesting manager takes: a lock on a table's counter, a lock on one part's plan; own values (chosen).
+        Table = 12,
+        Unique = 13
     }
 
     /// <summary>

@@ -46,5 +46,7 @@ namespace ValvoNia.Base.Enums
         RealSide,
         // (s34, affb2) other-version member: the mode the affair screen builds its 2D preview options with; own value (chosen).
         Editable,
+        // (s34, nfm2) Other-version member: the 2D representation 053's base nesting manager builds its preview options with; own value (chosen).
+        Shaded,
     }
 }

@@ -28,5 +28,7 @@ public enum ContributorRole
     // another version's role (132's supplier import builds its BackendApiCallerStockMgr with it to send its supplier file); value chosen
     Reader = 11,
     // another version's role (053's StockInterfaceHelper builds its BackendApiCallerStockMgr with it when none is given; 085's LabelsManager too); value chosen
-    None = 12
+    None = 12,
+    // (s34, nfm2) another version's role (053's base nesting manager builds its BackendApiCallerNesting with it); value chosen
+    BuilderForNesting = 13
 }

@@ -1,0 +1,14 @@
+// Another version's column of the nesting stock row, written from its caller (053's base nesting manager filters its stock rows
+// and tests a change by name): no stock query of this version gives it, so reading it throws.
+using System;
+
+namespace NormeLin.Plm.Neststk
+{
+    public partial class Neststk_Row
+    {
+        public object EES_ID => throw new NotImplementedException("EES_ID: no nesting stock query of this version gives that column");
+
+        // The hidden flag whose change the manager tests by its name.
+        public object FLG_HIDE => throw new NotImplementedException("FLG_HIDE: no nesting stock query of this version gives that column");
+    }
+}

@@ -1,0 +1,43 @@
+// FormLinearNestingManager: members of the linear nesting manager that its pieces use and no piece declares. Written
+// from their callers (the pieces' other-version names that match no declared member), with the types their uses show.
+// A routine whose work no piece shows throws NotImplementedException.
+using System;
+using System.Collections.Generic;
+using Jalvavel.Solrozo.Base.Model;
+using NormeLin.Plm.OptimizeCuttingView;
+
+namespace Jalvavel.Forms.Plm.Nesting
+{
+    public partial class FormLinearNestingManager
+    {
+        // True only while the modal drag started from the part grid runs (.7); .3/.4/.12 skip their refresh meanwhile.
+        private bool aafp;
+
+        // Routines the pieces call whose work no piece shows.
+        private void RefreshNestingState() { throw new NotImplementedException("the nesting state's refresh is in no piece"); }
+        private void LoadBundleStockControls() { throw new NotImplementedException("the bundle stock controls' load is in no piece"); }
+        private void RefreshCutterBradavanAndCommonBarUsable() { throw new NotImplementedException("the usable bars' refresh is in no piece"); }
+        private void RefreshHiddenBarsBradavanAndLabel() { throw new NotImplementedException("the hidden bars' refresh is in no piece"); }
+        private bool NoPlanScrapButtonEnabled() { throw new NotImplementedException("the tube nesting button's rule is in no piece"); }
+        private bool CheckDisplayValidPathfinderButton() { throw new NotImplementedException("the path finder button's rule is in no piece"); }
+        private bool CheckDisplayValidDocViewerButton(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the document viewer button's rule is in no piece"); }
+        private bool WsHasManualSimuExported() { throw new NotImplementedException("the manual simulation export check is in no piece"); }
+        private void FormFnc_Export(List<string> barGuids) { throw new NotImplementedException("the bars' export is in no piece"); }
+        private void FormFnc_Export3D() { throw new NotImplementedException("the 3D cutting export is in no piece"); }
+        private void DeleteNestResult(List<int> nestdetIds) { throw new NotImplementedException("the nesting result's deletion is in no piece"); }
+        private void SwitchEditNestingInFormLinear(bool edit) { throw new NotImplementedException("the edit mode switch is in no piece"); }
+        private void TryCalculateEquipmentOptimizeCutting() { throw new NotImplementedException("the equipment calculation is in no piece"); }
+        private void InitBundleNestItemTable() { throw new NotImplementedException("the bundle nest item table's init is in no piece"); }
+        private bool HasLaser() { throw new NotImplementedException("the laser workstation check is in no piece"); }
+        private string OptimizeCuttingManagerToolPath() { throw new NotImplementedException("the cutting's tool path is in no piece"); }
+        private void CalculPartWorkstationItem() { throw new NotImplementedException("the parts-per-workstation calculation is in no piece"); }
+        private bool CanShowDocViewerTube(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the document viewer rule is in no piece"); }
+        private void ShowDocViewerTube(List<string> barGuids) { throw new NotImplementedException("the document viewer is in no piece"); }
+        private void ApplyNestingTubeEditResponses(MaterialData materialData, OptimizeCutting optimizeCutting) { throw new NotImplementedException("the tube edit responses' application is in no piece"); }
+        private bool AreThereAnyActcutFileForThisWorkstation(int wsId) { throw new NotImplementedException("the workstation's Actcut file check is in no piece"); }
+        private void DoTroughPath(List<string> barGuids) { throw new NotImplementedException("the path run over the bars is in no piece"); }
+        private void DeleteNestdetPrograms(List<int> nestdetIds) { throw new NotImplementedException("the parts' programs' deletion is in no piece"); }
+        private void ExportAltmaBarProductionOrderAndUpdateManufacturingFiles(List<string> barGuids) { throw new NotImplementedException("the removed bars' production order export is in no piece"); }
+        private void SynchronizeAxeDefinitions() { throw new NotImplementedException("the AXE definitions' synchronisation is in no piece"); }
+    }
+}
