@@ -21,5 +21,21 @@ namespace Jalvavel.Forms.Plm
                     field.SetValue(this, Activator.CreateInstance(field.FieldType));
             }
         }
+
+        // (s34, aff3) the summary views the manager's progress-monitor load (FormGestionAffaireManager.49) hands on as
+        // ElnoRa.Data.Alridex.LoadView, one a level; in no piece, and no piece shows their queries, so each throws.
+        internal System.Data.DataView ContractArcSummary(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+        internal System.Data.DataView ProjectProdMonitor(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+        internal System.Data.DataView ProjectSupplierMonitor(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+        internal System.Data.DataView DrawingSummaryControl(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+        internal System.Data.DataView AssemblySummary(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+        internal System.Data.DataView PartSummary(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+        internal System.Data.DataView DispPhaseSummaryControl(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+        internal System.Data.DataView JobSummary(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
+
+        private static NotImplementedException SummaryNotInPiece([System.Runtime.CompilerServices.CallerMemberName] string name = null)
+        {
+            return new NotImplementedException(name + ": a summary view of another version that no piece holds");
+        }
     }
 }

@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private Control CreateContractExplorertbxExplorateur()
         {
-            secondaryContractExplorer = new Controls.Data.Plm.DBtvContractExplorer(Controls.Data.Plm.DBtvContractExplorerType.Contract);
+            secondaryContractExplorer = new ElnoRa.Data.Alridex.DBtvContractExplorer(ElnoRa.Data.Alridex.DBtvContractExplorerType.ContractExplorer);
             secondaryContractExplorer.Contract = true;
             secondaryContractExplorer.AllowDrag = true;
             secondaryContractExplorer.Cursor = Cursors.Arrow;

@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (historyDockPanel.DockItem.Visible)
                 {
-                    part = " - " + Traduction.TradWord("Sp097e5b9d") + _PartList.NbPartSelect + " " + Traduction.TradWord("Spe7c98b46");
+                    part = " - " + Traduction.TradWord("Sp097e5b9d") + partSelection.NbPartSelect + " " + Traduction.TradWord("Spe7c98b46");
                 }
             }
             if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)

@@ -280,6 +280,12 @@ namespace Jalvavel.Forms.Plm
         private void Select(Level level, string name, ProjectGuid guid) => throw NotInPiece();
         private void SelectJob() => throw NotInPiece();
 
+        // (s34, aff3) .43's grid double-clicks open one element of a level (SelectElement), .63's project analysis reads the
+        // selected ids of a level (drp(level).Item3; only Item3 is read, the first two items are of no known type);
+        // no piece shows their work.
+        private void SelectElement(Level level, Element element, bool forceUpdate) => throw NotInPiece();
+        private ValueTuple<object, object, int[]> drp(Level level) => throw NotInPiece();
+
         private static NotImplementedException NotInPiece([System.Runtime.CompilerServices.CallerMemberName] string name = null)
         {
             return new NotImplementedException(name + ": a member of another version that no piece holds");

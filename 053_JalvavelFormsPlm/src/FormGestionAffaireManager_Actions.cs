@@ -806,7 +806,7 @@ namespace Jalvavel.Forms.Plm
                 if (pObject == base.Form.btnBuildPartGuid)
                     return IsPartFunction && base.Form.tsBtnSave.Enabled == false &&
                            Param.GestionGuid && base.Form.dgvPart.Function.bModification && currentPartView != null && currentPartView.RowIsPartOfSubAssembly == false &&
-                           currentPartView.RowIsProduct == false && currentPartView.RowHaveGUID == false && currentPartView.BOO_GUID.ToString() != NormeLin.Base.Enum.Guid.Empty.ToString()
+                           currentPartView.RowIsProduct == false && currentPartView.RowHaveGUID == false && currentPartView.BOO_GUID.ToString() != ValvoNia.Base.ProjectGuid.Null.ToString()
                            && Standard;
 
                 // Deleting is refused once the part's GUID marker equals the deleted value.

@@ -8,6 +8,18 @@ namespace ElnoRa.Data.Alridex
 {
     public class DBtvContractExplorer : UserControl
     {
+        /// <summary>The kind of tree (contracts or phases) it was built for; the affair screen's secondary explorer passes ContractExplorer.</summary>
+        private readonly DBtvContractExplorerType explorerType = DBtvContractExplorerType.ContractExplorer;
+
+        public DBtvContractExplorer()
+        {
+        }
+
+        public DBtvContractExplorer(DBtvContractExplorerType explorerType)
+        {
+            this.explorerType = explorerType;
+        }
+
         /// <summary>Raised when the selected node changes.</summary>
         public event NodeClickEventHandler SelectionChanged;
 

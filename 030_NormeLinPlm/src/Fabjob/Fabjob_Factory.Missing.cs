@@ -32,5 +32,13 @@ namespace NormeLin.Plm.Fabjob
         public static string RequestGetByCpyId(int cpyId, int mefId, string ProjectNameFilter, int prfId, int comId, int cliId, int nestSta, bool withProjectsList, bool withNestingsList, bool withPlanInfo,
             NormeLin.Base.Enums.MefArchiveStatusFilter mefStateFilter, ValvoNia.Base.Enums.MefStatusFilter[] mefStatusFilters)
             => throw new NotSupportedException("Fabjob_Factory.RequestGetByCpyId: its body did not come with the commit");
+
+        // (s34, imb3) the job and stock views by customer, with prices, that 053's bar nesting screen hands its progress monitor
+        // (its customer stock table and its subcontracting table); nothing in the tree shows their queries.
+        public static System.Data.DataView GetFabjobDataForCustomer_ForPrice_Plm(int cpyId, global::NormeLin.ConnectionFlavorBase connection)
+            => throw new NotSupportedException("Fabjob_Factory.GetFabjobDataForCustomer_ForPrice_Plm: its body did not come with the commit");
+
+        public static System.Data.DataView GetFabjobDataForCustomer_ForPrice_Stock(int cpyId, global::NormeLin.ConnectionFlavorBase connection)
+            => throw new NotSupportedException("Fabjob_Factory.GetFabjobDataForCustomer_ForPrice_Stock: its body did not come with the commit");
     }
 }

@@ -17,5 +17,8 @@ namespace NormeLin.Plm.Nestdet
         public object NED_LNK_GUID_PTE => throw new NotImplementedException("NED_LNK_GUID_PTE: no nesting detail query of this version gives that column");
 
         public object IdLinearNestingProfil => throw new NotImplementedException("IdLinearNestingProfil: no nesting detail query of this version gives that column");
+
+        // (s34, imb3) The name of the nesting-time column 053's bar nesting screen adds to its part table: no query names it.
+        public static string TIME_MEF => throw new NotImplementedException("Nestdet_Row.TIME_MEF: no nesting detail query of this version gives that column");
     }
 }

@@ -47,9 +47,9 @@ namespace Jalvavel.Forms.Plm.Nesting {
                     // criteria.
                     if (ids.Length > 0) {
                         if (ids.Length > 1)
-                            reportContext.AddIdListCriteria(NormeLin.Base.Filter.FilterDataType.MELID, true, ids);
+                            reportContext.AddIdListCriteria(NormeLin.Base.Filter.FilterDataType.Mef, true, ids);
                         else
-                            reportContext.AddParam("MEF_ID", "MEF ID", ReportParamType.CountIds_Mandatory).Value = ids[0];
+                            reportContext.AddParam("MEF_ID", "MEF ID", ReportParamType.Integer).Value = ids[0];
                     }
                     function.Parameter = new object[] { reportContext };
                     // PrepareEdition runs before the function is sent, so whatever it sets up is

@@ -142,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         Thread thread = new Thread(new ParameterizedThreadStart(this.LoadCompositionGraphics));
                         // The view is activated with the selection manager before the worker
                         // starts, so it is ready when the loaded graphics arrive through Invoke.
-                        this.previewControl.Activate(ManagerType.SelectionManager, true);
+                        this.previewControl.Activate(ManagerType.NestingPartPreview, true);
                         thread.Start(this.currentNestdet);
                     }
                     catch
@@ -183,11 +183,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // The manager depends on the nesting type: Linear uses the
                                 // representation manager and Plan uses the plan representation
                                 // manager.
-                                this.previewControl.Activate(ManagerType.RepresentationManager, true);
+                                this.previewControl.Activate(ManagerType.BarNestingPreview, true);
                                 thread.Start(this.currentBarNode);
                                 break;
                             case NestingType.Plate:
-                                this.previewControl.Activate(ManagerType.PlanRepresentationManager, true);
+                                this.previewControl.Activate(ManagerType.PlateNestingPreview, true);
                                 thread.Start(this.currentBarNode);
                                 break;
                             default:

@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Imbrication
             this.Form.btnCompositionVentilationError.LoadDataTable(
-                 Part_Factory.GetPartError(Level.Nesting, this.fabdetElement.ID, SearchMode: false, HideNoProductionPart: false)
+                 Part_Factory.GetPartError(Level.Fabdet, this.fabdetElement.ID, false)
             );
         }
 
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Ordre de fabrication
             this.Form.btnFabJobVentilationError.LoadDataTable(
-                Part_Factory.GetPartError(Level.Job, this.currentFabjob.MEF_ID.ToInt32(), SearchMode: false, HideNoProductionPart: false)
+                Part_Factory.GetPartError(Level.Job, this.currentFabjob.MEF_ID.ToInt32(), false)
             );
         }
 
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelFilter)
             {
-                base.SetStateString();
+                base.SetStateString(string.Empty);
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelMef)
             {
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (this.Form.spTabStrip1.SelectedTab == this.Form.btnLevelImbrication)
             {
-                base.SetStateString();
+                base.SetStateString(string.Empty);
             }
             else
             {
@@ -314,7 +314,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (dlf != null)
                     {
                         // An unknown or empty type falls back to NotSpecified instead of failing.
-                        LinkType linkType = (LinkType)this.linkRow.LNK_TYP.ToEnumType(typeof(LinkType), defaultValue: LinkType.NotSpecified);
+                        LinkType linkType = (LinkType)this.linkRow.LNK_TYP.ToEnumType(typeof(LinkType), defaultValue: LinkType.None);
                         LinkTypeObject[] lot = dlf.LinkObjectCollection.GetItems(linkType, this.linkRow.LNK_DLL_ORD.ToInt32());
                         ILinkImport li;
 

@@ -176,7 +176,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
             var haveProductionScheduling = ModuleManager.Manager.HaveModule(Features.ProductionScheduling);
             var dataTable = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID, null, -1, -1, -1, -1, true, true,
-                haveProductionScheduling, MefArchiveStatusFilter.NotSet, null, rdoIds, false);
+                haveProductionScheduling, MefArchiveStatusFilter.Undefined, null, rdoIds, false);
             if (dataTable.Count <= 0)
             {
                 return null;
@@ -223,7 +223,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
 
         var haveProductionScheduling = ModuleManager.Manager.HaveModule(Features.ProductionScheduling);
         var dataTable = Fabjob_Factory.GetFabJobWithInfoNesting(CurrentCompany.ID, null, -1, -1, -1, -1, true, true,
-            haveProductionScheduling, MefArchiveStatusFilter.NotSet, null,
+            haveProductionScheduling, MefArchiveStatusFilter.Undefined, null,
             mefRows.Where(mef => !mef.IsDelete).Select(mef => mef.MEF_ID.ToInt32()), false);
         foreach (var mef in mefRows)
         {
@@ -305,7 +305,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
         var up = new FormProcess(new SolrozoTubeDestructor(), false,true, showTabPage: false);
         try
         {
-            var param = new SolrozoTubeDestructorRunArgs(SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.RemovePart)
+            var param = new SolrozoTubeDestructorRunArgs(SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart)
             {
                 RemovedPartIdList = removedPartIdList
             };

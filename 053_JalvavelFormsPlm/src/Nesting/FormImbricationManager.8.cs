@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         return;
                     // The check covers the selected order rows as a list, with the RemoveAll
                     // filter.
-                    CheckPartArgs checkPartArgs = new CheckPartArgs(ValvoNia.Base.Enums.CheckPartLevel.BradavanRow, partsInError.ToArray(), ValvoNia.Base.Enums.CheckPartFilter.RemoveAll);
+                    CheckPartArgs checkPartArgs = new CheckPartArgs(ValvoNia.Base.Enums.CheckPartLevel.Mef, partsInError.ToArray(), ValvoNia.Base.Enums.CheckPartFilter.RemoveAll);
                     CheckPartProcess checkPartProcess = new CheckPartProcess();
                     FormProcess frm = new FormProcess(checkPartProcess, false, true, false, false);
                     try

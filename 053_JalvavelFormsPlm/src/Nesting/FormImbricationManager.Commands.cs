@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // call names the manager it binds to.
                 previewControl.AddManager(ManagerType.SpPreviewManager);
                 previewControl.AddManager(ManagerType.Manager3D);
-                previewControl.AddManager(ManagerType.RepresentationManager);
+                previewControl.AddManager(ManagerType.BarNestingPreview);
 
                 previewControl.CreateViewports(ViewportType.AnyInformations, ManagerType.SpPreviewManager, "", DataType.None, "", ""); // attention ordre de création
 
@@ -371,7 +371,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
 
                 previewControl.CreateViewports(ViewportType.SecondaryComponentMainLayout, ManagerType.Manager3D, "", DataType.None, "", "");
-                previewControl.CreateViewports(ViewportType.Representation2D, ManagerType.RepresentationManager, "", DataType.None, "", "");
+                previewControl.CreateViewports(ViewportType.CAM2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
             }
 
             return previewControl;

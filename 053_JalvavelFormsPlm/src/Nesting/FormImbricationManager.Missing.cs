@@ -144,6 +144,15 @@ namespace Jalvavel.Forms.Plm.Nesting
         // The profile quantities of the given jobs' nestings brought up to date (.19's UpdateImbricationProfilesQty() hands it the ids); no piece shows it.
         private void UpdateImbricationProfilesQty(System.Collections.Generic.List<int> mefIds) { throw new System.NotImplementedException("FormImbricationManager.UpdateImbricationProfilesQty: its body is in no piece"); }
 
+        // (s34, imb3) the progress monitor's data getters (141's LoadView) .Events hands its job and stock tables by project,
+        // customer and profile, and the section nestings' table: no piece shows their queries.
+        private System.Data.DataView GetFablobDataForProject_Plm(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetFablobDataForProject_Plm: its body is in no piece"); }
+        private System.Data.DataView GetFablobDataForProject_Stock(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetFablobDataForProject_Stock: its body is in no piece"); }
+        private System.Data.DataView GetFablobDataForCustomer_Plm(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetFablobDataForCustomer_Plm: its body is in no piece"); }
+        private System.Data.DataView GetFablobDataForProfiles_Plm(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetFablobDataForProfiles_Plm: its body is in no piece"); }
+        private System.Data.DataView GetFablobDataForProfiles_Stock(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetFablobDataForProfiles_Stock: its body is in no piece"); }
+        private System.Data.DataView GetImbricationDataForSection(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetImbricationDataForSection: its body is in no piece"); }
+
         // Column: the key column names .Manager.3's filter lists are searched by (in no part): each is the column's own name,
         // as 030's job and project tables name it (chosen).
         private static class Column

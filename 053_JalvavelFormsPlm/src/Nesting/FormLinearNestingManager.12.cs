@@ -47,8 +47,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // Append records to write data back to SpDatabase
                 SpDatabase.Insert(_bundleNestingTable, nestingTable);
-                SpDatabase.AddDependency(_bundleNestingTable, new string[] { "NES_ID" }, nestingTable, new string[] { "NES_ID" }, nameof(SpDatabase.OpType.Dependent));
-                SpDatabase.AddDependency(nestDorrevikTable, new string[] { "NES_DORREVIK_ID" }, _bundleNestingTable, new string[] { "NES_DORREVIK_ID" }, nameof(SpDatabase.OpType.Dependent));
+                SpDatabase.AddDependency(_bundleNestingTable, new string[] { "NES_ID" }, nestingTable, new string[] { "NES_ID" }, "Dependent");
+                SpDatabase.AddDependency(nestDorrevikTable, new string[] { "NES_DORREVIK_ID" }, _bundleNestingTable, new string[] { "NES_DORREVIK_ID" }, "Dependent");
             }
         }
 
@@ -162,10 +162,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     if (e.PropertyDescriptor != null)
                     {
-                        if (e.PropertyDescriptor.Name == OptimizeCuttingViewTable.NEST_DORREVIK_ROW)
+                        if (e.PropertyDescriptor.Name == nameof(OptimizeCutting.NestDorrevikRow))
                         {
                             OptimizeCutting l = optimizeCuttingViewTable[e.NewIndex] as OptimizeCutting;
-                            if (e.PropertyDescriptor.Name == OptimizeCuttingViewTable.NEST_DORREVIK_ROW)
+                            if (e.PropertyDescriptor.Name == nameof(OptimizeCutting.NestDorrevikRow))
                             {
                                 if (l != null)
                                 {

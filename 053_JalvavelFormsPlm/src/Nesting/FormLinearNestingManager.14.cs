@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                         .ForEach(tl =>
                                                         {
                                                             // hack: mets entièrement le contour en usinage.
-                                                            tl.SetValue(44, tl.Length);
+                                                            tl.SetValue(44, tl.Contour.Length);
                                                         })
                                                         ;
                                                     break;
@@ -169,8 +169,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 }
 
                                 Modeler3D.GetInstance().GetNewPartPreview(pp,
-                                    PreviewStyle.Models,
-                                    PreviewStreamFormat.StepPart, RepresentationMode.FlatPatterns, ms,
+                                    PreviewStyle._3D,
+                                    PreviewStreamFormat.STEP, RepresentationMode.Deploye, ms,
                                     viewOptions);
                             }
 

@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
       if (this.dgvPart != null)
       {
-        this.dgvPart.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(this.dgvPart_DataGridViewDragStart);
+        this.dgvPart.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(this.DgvPart_DataGridViewDragStart);
       }
       base.DisposeDgvPart();
     }
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Nesting
       }
       // The bar validation runs whenever bars must be nested, even if the save was already
       // cancelled above.
-      if (this.GetGestionT() != NormeLin.Plm.LinearNesting.PartBarState.NestNotNeeded)
+      if (this.GetGestionT() != NormeLin.Plm.LinearNesting.PartBarState.No)
       {
         using (BackGroundWorkerForm backGroundWorkerForm = new BackGroundWorkerForm(false, false, false))
         {
@@ -182,8 +182,8 @@ namespace Jalvavel.Forms.Plm.Nesting
           {
             // A flag that is 1 when the bar quantity differs from its Original row version. Only a
             // change in quantity or remnant length makes the linked offcut record need an update.
-            int num1 = ((NestBar_Base_Row) optimizeCutting.NestBarRow).BAR_QTY.ToInt32(0) != optimizeCutting.NestBarRow.DataRow[((NestBar_Base_Row) optimizeCutting.NestBarRow).GetColumnName((System.Enum) NestBar_Enum.BAR_QTY), DataRowVersion.Original].ToInt32(0) ? 1 : 0;
-            int num2 = ((NestBar_Base_Row) optimizeCutting.NestBarRow).BAR_CHU.ToDouble(0.0) != optimizeCutting.NestBarRow.DataRow[((NestBar_Base_Row) optimizeCutting.NestBarRow).GetColumnName((System.Enum) NestBar_Enum.BAR_CHU), DataRowVersion.Original].ToDouble(0.0) ? 1 : 0;
+            int num1 = ((NestBar_Base_Row) optimizeCutting.NestBarRow).BAR_QTY.ToInt32(0) != optimizeCutting.NestBarRow.DataRow["BAR_QTY", DataRowVersion.Original].ToInt32(0) ? 1 : 0;
+            int num2 = ((NestBar_Base_Row) optimizeCutting.NestBarRow).BAR_CHU.ToDouble(0.0) != optimizeCutting.NestBarRow.DataRow["BAR_CHU", DataRowVersion.Original].ToDouble(0.0) ? 1 : 0;
             if (origine != null && (num1 | num2) != 0)
             {
               // An offcut that is already partly consumed must not be resized or dropped. Save is

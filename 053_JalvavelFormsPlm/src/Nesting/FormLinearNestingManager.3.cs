@@ -86,7 +86,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
 
         // Outside the Nest state, the insert hook is dropped after saving, pending sub-bar
         // deletions are cleared, and sub-bar order is recomputed on every plan.
-        if (GetGestionT() != PartBarState.Nest)
+        if (GetGestionT() != PartBarState.T)
         {
             nestBarTable.OnAfterInsertRowInDatabase -= optimizeCuttingView1_SPRowInsertInDatabase;
             optimizeCuttingViewTable.BradavanSousBarreDelete.Clear();

@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         protected override void Cancel()
         {
             // The sub-bar deletion list is kept only in the nouvelle_barre state.
-            if (GetGestionT() != PartBarState.nouvelle_barre)
+            if (GetGestionT() != PartBarState.T)
                 optimizeCuttingViewTable.BradavanSousBarreDelete.Clear();
 
             base.Cancel();
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         protected override void Delete(CancelEventArgs e)
         {
-            if (GetGestionT() != PartBarState.nouvelle_barre)
+            if (GetGestionT() != PartBarState.T)
                 gestionTObject.Delete();
 
             //Reset export requested

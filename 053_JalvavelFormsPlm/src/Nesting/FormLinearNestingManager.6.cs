@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // to true. Rows on any other workstation are left out of nesting.
                 if ((_wsParamTableCopy == null ||
                      !_wsParamTableCopy.Any(dr =>
-                         dr.WS_ID == wsIdAndPceId.wsId &&
+                         dr.WS_ID.ToInt32(0) == wsIdAndPceId.wsId &&
                          dr.MPR_TP == MprManagementEnum.MPR_TP)) &&
                     !(_tubeEditStates != null &&
                       _tubeEditStates.TryGetValue(wsIdAndPceId.wsId, out var mprAmperage) &&
@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 var tubeCreator = new SolrozoTubeCreator();
                                 var runTubeCreatorArgs =
                                     new SolrozoTubeCreatorRunArgs(
-                                        SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.RETRIEVE_AMP_FROM_MAT_AND_PCE)
+                                        SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.AmperageCheck)
                                     {MaterialDataList = matData};
                                 var tubeCreatorResult = tubeCreator.Run(runTubeCreatorArgs);
 
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                            dockFill: false, allowLogging: true, canCancel: false, showAtStartup: false))
                                 {
                                     var alndtComputerArgs =
-                                        new SolrozoTubeCreatorRunArgs(SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.ADD_TUBE)
+                                        new SolrozoTubeCreatorRunArgs(SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.ImportTubes)
                                             {MaterialDataList = matData};
                                     process.LogEnabled = true;
                                     process.WorkerSupportsCancellation = false;
@@ -176,7 +176,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // Matches on MAT_ID only, so with several entries sharing a material the
                         // first one gets the amperage. FirstOrDefault returning null would throw
                         // on the assignment below.
-                        var mData = matData.FirstOrDefault(d => d.MAT_ID == selectedAmperage.Key.MAT_ID);
+                        var mData = matData.FirstOrDefault(d => d.MaterialId == selectedAmperage.Key.MaterialId);
                         mData.Amperage = selectedAmperage.Value;
                     }
 
@@ -250,7 +250,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 var nestdetRow = deletedRows[im];
                 nestResultParams.nestdetIds
-                   .Add(Convert.ToInt32(nestdetRow[nestdetTable.KeyColumn.ColumnName,
+                   .Add(Convert.ToInt32(nestdetRow[NormeLin.Plm.Nestdet.Nestdet.NED_ID,
                        DataRowVersion.Original]));
             }
 
@@ -292,7 +292,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     var nestdetRow = deletedRows[im];
                     bradavanNestdetIds
-                       .Add(Convert.ToInt32(nestdetRow[nestdetTable.KeyColumn.ColumnName,
+                       .Add(Convert.ToInt32(nestdetRow[NormeLin.Plm.Nestdet.Nestdet.NED_ID,
                            DataRowVersion.Original]));
                 }
 

@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     return;
 
                 //On met un verrou sur les plaques a ajouter
-                this.lockImportOffcut = new LockRequete(LockProd.Plm_Plateoffcut, nestingOffcutsToAdd.Select(plate => plate.PLO_ID.ToInt32()), Name);
+                this.lockImportOffcut = new LockRequete("PlateOffcut", nestingOffcutsToAdd.Select(plate => plate.PLO_ID.ToInt32()), Name);
                 // The lock covers every offcut returned as available, including ones already
                 // present in the stock table. When Add() does not return true, no stock row is
                 // added, but the plate offcut list below is still reloaded from the PLO_ID values
@@ -319,7 +319,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // The stock view is rebuilt only when at least one row was added, which avoids
                     // a rebuild when every offcut was already in stock.
                     if (ok)
-                        stockViewTable.BuildTable(autoSearch: false);
+                        stockViewTable.BuildTable();
                 }
 
                 // The reload only runs when at least one ID is known. With an empty set the

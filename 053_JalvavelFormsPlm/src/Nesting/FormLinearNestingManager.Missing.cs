@@ -39,5 +39,16 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void DeleteNestdetPrograms(List<int> nestdetIds) { throw new NotImplementedException("the parts' programs' deletion is in no piece"); }
         private void ExportAltmaBarProductionOrderAndUpdateManufacturingFiles(List<string> barGuids) { throw new NotImplementedException("the removed bars' production order export is in no piece"); }
         private void SynchronizeAxeDefinitions() { throw new NotImplementedException("the AXE definitions' synchronisation is in no piece"); }
+        // (s34, lin3) routines whose signatures their calls fix and whose work no piece shows.
+        private void BeforeCancel(bool cancelNew) { throw new NotImplementedException("the linear screen's own cancel step is in no piece"); }
+        private void syncBindingSource(bool refresh) { throw new NotImplementedException("the grids' pending edits push is in no piece"); }
+        private void DgvPart_DataGridViewDragStart(object sender, EventArgs e) { throw new NotImplementedException("the part grid's drag start is in no piece"); }
+        private void SaveInTread(List<NormeLin.Plm.Nestdet.Nestdet_Row> nestdetToRemove, NormeLin.Plm.Nestdet.Nestdet_Table nestdetTable) { throw new NotImplementedException("the threaded save of the nesting details is in no piece"); }
+        private List<MaterialData> GetWsMatData(Dictionary<int, HashSet<int>> wsLines, bool updateTableStocks) { throw new NotImplementedException("the workstations' tube material data is in no piece"); }
+        private List<MaterialData> GetExistingMaterialData(ValvoNia.Base.Tools.UnitConverter unitConverter) { throw new NotImplementedException("the existing tube material data is in no piece"); }
+        private void AddJsonFromPart(List<MaterialData> result, ValvoNia.Base.Tools.UnitConverter unitConverter, string rootDir, int plateIndex, int key, NormeLin.Plm.Part.Part_Table parts, MaterialData materialData, ref int stockIndex, bool updateTableStocks) { throw new NotImplementedException("the parts' tube data files are in no piece"); }
+        private void UpdateTableStocks(IEnumerable<MaterialData> materialDatas) { throw new NotImplementedException("the tube stock update is in no piece"); }
+        private string aaic(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the part grid's filter for a cutting is in no piece"); }
+        private void AddTubeOperation(List<MaterialData> materialDatas, Dictionary<MaterialData, List<Tuple<int, string>>> amperageCheck) { throw new NotImplementedException("the tube operations' addition is in no piece"); }
     }
 }

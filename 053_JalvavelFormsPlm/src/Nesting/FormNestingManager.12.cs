@@ -81,9 +81,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void NestingManager_EditPart(object sender, EventArgs e)
         {
-            // The edit-bars button is visible only when aaym allows it. In that case it is also
+            // The edit-bars button is visible only when bConditionMatrix allows it. In that case it is also
             // clicked straight away.
-            bool canEditBars = aaym();
+            bool canEditBars = bConditionMatrix();
             ((FormNesting)Form).btnEditBars.Visible = canEditBars;
             if (canEditBars)
             {

@@ -105,7 +105,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if (this.flag6 == false)
             {
-                abal();
+                ImportStock();
             }
         }
 

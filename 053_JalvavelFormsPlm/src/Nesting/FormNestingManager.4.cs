@@ -77,9 +77,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 if (abam())
                 {
-                    // abao runs only when abam succeeds and flag13 is set.
+                    // InitializeStock runs only when abam succeeds and flag13 is set.
                     if (flag13)
-                        abao();
+                        InitializeStock();
                 }
             }
             // false keeps the binding metadata and only rereads the stock values.
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 guidIndex.Clear();
                 if (nededitByGuid.Count > 0)
                 {
-                    abbj(nededitByGuid);
+                    LaunchTubeCreator(nededitByGuid);
                 }
             }
         }

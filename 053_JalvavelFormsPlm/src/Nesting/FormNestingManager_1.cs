@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // Only rows from the export link with a lock value below 9 count; without a
                     // positive link id no import is ever requested.
-                    result = this.nestDorrevikTable.SelectDataRows($"{nameof(Neststk_Row.LNK_ID)}={this.lnkIdExport} AND {nameof(Neststk_Row.NST_LCK)}<{9}").Length != 0 || abas();
+                    result = this.nestDorrevikTable.SelectDataRows($"{nameof(Neststk_Row.LNK_ID)}={this.lnkIdExport} AND {nameof(Neststk_Row.NST_LCK)}<{9}").Length != 0 || HasStockChanged();
                 }
             }
 

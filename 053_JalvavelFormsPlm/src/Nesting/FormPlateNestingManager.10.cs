@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // division drops any remainder. Example: Qty 7 over 3 plates gives 2 per
                         // plate.
                         int qty = item.Qty / plateNesting.Multiplicity;
-                        OptimizeCuttingItem newChild = optimizeCutting.AddPart(nestDetRow, -1, partQty: qty, isPartSet: item.IsPartSet);
+                        OptimizeCuttingItem newChild = optimizeCutting.AddPart(nestDetRow, -1, qty: qty, isPartSet: item.IsPartSet);
                         if (newChild != null)
                             newChild.BAR_QTY = qty;
                     }

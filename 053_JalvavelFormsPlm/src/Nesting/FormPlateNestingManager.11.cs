@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // BAR_ID and the destination workstation; when it equals the current code, the
                     // next material is set to the current one so it is never left stale from an
                     // earlier pass.
-                    int nextMaterial = Nestdet_Factory.GetDefaultMaterialForWS(nestdetTable.FirstOrDefault(det => det.BAR_ID == barRow.BAR_ID), _wsDest.WS_ID.ToInt32(0), 0);
+                    int nextMaterial = Nestdet_Factory.GetDefaultMaterialForWS(nestdetTable.FirstOrDefault(det => det.BAR_ID.ToInt32(0) == barRow.NestBarRow.BAR_ID.ToInt32(0)), _wsDest.WS_ID.ToInt32(0), 0);
                     if (material.MaterialCodeId != nextMaterial)
                         material.NextMaterialCodeId = nextMaterial;
                     else

@@ -86,7 +86,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             bgw.ButtomCustomVisible = true;
                                             bgw.ButtomCustomIcon = telsazoLauncher.Icon;
                                             bgw.ButtomCustomText = telsazoLauncher.Text;
-                                            bgw.ButtonCustomClick += (s, e) => telsazoLauncher.Launch();
+                                            bgw.ButtonCustomClick += (s, e) => telsazoLauncher.Run();
                                         }
                                         else
                                             Log.WriteLog(LogEventType.Information, "DMFICEP file not found in nesting launched by POU", LogStreams.DEBUG, "");

@@ -226,7 +226,7 @@ private bool CurrentIsNotOptimizeCuttingItem() {
 /// counts as 0.
 /// </summary>
 private bool HasNoMultipleBars(int nstId) {
-			var matches = this.optimizeCuttingViewTable.OptimizeCuttingList.Where(optimizeCutting => optimizeCutting.NST_ID == nstId);
+			var matches = this.optimizeCuttingViewTable.OptimizeCuttingList.Where(optimizeCutting => optimizeCutting.NestDorrevikRow.NST_ID.ToInt32(0) == nstId);
 			bool hasMultipleBars = matches.Any(match => match.BAR_QTY.ToInt32(0) > 1);
 			return !hasMultipleBars;
 		}

@@ -117,7 +117,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// second; if none ever load, this click never completes.
 			await Task.Factory.StartNew(() =>
 			{
-				while (OptimizeCuttingTable.WorkStationTable == null || OptimizeCuttingTable.WorkStationTable.Count == 0)
+				while (workStationTable == null || workStationTable.Count == 0)
 					Task.Delay(1000).Wait();
 			});
 

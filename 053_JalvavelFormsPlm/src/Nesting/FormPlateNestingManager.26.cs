@@ -145,11 +145,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // A single profile uses equality, two or more use IN; with profiles 4 and
                         // 9 the filter reads "<ProfileId> IN (4,9) ".
-                        profileTable.Filter = string.Format(ProfileRow.ProfileIdColumn.ColumnName + " = {0}", nestingFilter.ProfileList[0]);
+                        profileTable.Filter = string.Format(Profile_Table.PRF_ID + " = {0}", nestingFilter.ProfileList[0]);
                     }
                     else
                     {
-                        profileTable.Filter = ProfileRow.ProfileIdColumn.ColumnName + " IN (" + string.Join(",", nestingFilter.ProfileList) + ") ";
+                        profileTable.Filter = Profile_Table.PRF_ID + " IN (" + string.Join(",", nestingFilter.ProfileList) + ") ";
                     }
                 }
 

@@ -233,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         var nestDorrevikRowList = nestDorrevikViewRow.NestDorrevikRow.Explode();
 
                         var optimizeCuttingList = this.optimizeCuttingViewTable.OptimizeCuttingList
-                            .Where((cutting) => cutting.NST_ID.ToInt32() == nestDorrevikViewRow.NestDorrevikRow.NST_ID.ToInt32())
+                            .Where((cutting) => cutting.NestDorrevikRow.NST_ID.ToInt32() == nestDorrevikViewRow.NestDorrevikRow.NST_ID.ToInt32())
                             .ToList();
 
                         for (var i = default(int); i < optimizeCuttingList.Count - 1; i++)

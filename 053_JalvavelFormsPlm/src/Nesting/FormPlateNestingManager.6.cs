@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             cleaner.SetPartSubDir(this.nestingRow.MEF_ID.ToInt32(0));
             // Cleaning runs in the background and is not awaited, so the caller never waits on
             // file removal.
-            Task.Factory.StartNew(() => cleaner.Clean());
+            Task.Factory.StartNew(() => cleaner.Run());
 
             // The palletization cleaner runs only when that module is licensed.
             int i = (ModuleManager.Manager.HaveModule(Features.Palletization)) ? 0 : 1;
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (i == 0)
             {
                 PalettizingCleaner palettizingCleaner = new PalettizingCleaner(this.nestingRow.MEF_ID.ToInt32(0), this.nestingRow.NES_BON.ToString());
-                Task.Factory.StartNew(() => palettizingCleaner.Clean());
+                Task.Factory.StartNew(() => palettizingCleaner.Run());
             }
         }
 

@@ -84,6 +84,16 @@ namespace Jalvavel.Forms.Plm.Nesting
     // is in no piece, so each is declared with the form its callers show and throws.
     public partial class FormPlateNestingManager
     {
+        // The part binding's position, saved before its binding is suspended (FormPlateNesting.Others' bsPart_CurrentItemChanged).
+        private int currentBsPartPosition;
+        // Whether a stock row already has a nest (the explode button's state, .3's NestStockEvent): which rows count is in no piece.
+        private bool NestExists(int nstId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        // .7's stock refresh calls it on each material before reading its stock status: what it checks is in no piece.
+        private void ValidRefreshStockMaterialQty(MaterialData md) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        // .25's part-popup button states read it (the drafter buttons are off when it is set); where it comes from is in no piece.
+        private bool IsPlateNesting => throw new System.NotImplementedException("the plate nesting manager's member of another version: its source is in no piece");
+        // .PlateNestingRun's run parses the MNM results when it is set; which setting it reads is in no piece.
+        private bool isMnmParsingEnabled => throw new System.NotImplementedException("the plate nesting manager's member of another version: its source is in no piece");
         private void Action_Refresh() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void CheckPlateMet() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void CleanupResources() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");

@@ -280,7 +280,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				val2 = item3.Type;
 				// Circle tools keep the default type; a null type is treated as value 0 by
 				// GetValueOrDefault.
-				if (val2.GetValueOrDefault() != ToolType.CIRCLE)
+				if (val2.GetValueOrDefault() != ToolType.Drilling)
 				{
 					nestBar_Tool_Row.BAT_TYP = item3.Type;
 				}

@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
     using Log = ValvoNia.UI.Log;
     using Traduction = ValvoNia.Base.Traduction;
 
-    public sealed class FormPartSynchManager : FormBaseDialogManager<FormPartSynch>
+    public sealed partial class FormPartSynchManager : FormBaseDialogManager<FormPartSynch>
     {
         public const string PartSynchProjectStdFilterConfigName = "PartSynchProjectStdFilter";
         public const string PartSynchKeepAutoMarkConfigName = "PartSynchKeepAutoMark";

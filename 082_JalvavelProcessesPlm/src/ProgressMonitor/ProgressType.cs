@@ -45,5 +45,9 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         RealTime = 113, // chosen
         // (s34, affb2) other-version kind the affair screen gives its progress columns (each monitor's own progress); own value (chosen).
         MonitorSpecific = 114, // chosen
+        // (s34, imb3) other-version kinds 053's bar nesting screen gives its job, stock and section-nesting progress tables; own values (chosen).
+        Stock = 115, // chosen
+        Supply = 116, // chosen
+        SectionNesting = 117, // chosen
     }
 }

@@ -16,6 +16,8 @@ namespace ValvoNia.Base.Enums
         Caleconnage = 8,
         // Other-version filters 053's affair screen checks parts with (its schematic check buttons and its title-block synchronisation); own values (chosen, s34, affa2).
         eSchematic = 9,
-        SyncTitreBloc = 10
+        SyncTitreBloc = 10,
+        // (s34, imb3) other-version filter 053's bar nesting screen checks its selected jobs' parts under; own value (chosen).
+        RemoveAll = 11
     }
 }

@@ -1540,7 +1540,15 @@ namespace ValvoNia.Base.Enums
         [LinkTypeKind(LinkTypeKind.Export)]
         Cam = 52,
         [LinkTypeKind(LinkTypeKind.Export)]
-        CamSelect = 53
+        CamSelect = 53,
+        // (s34, imb3) other-version kinds of 053's bar nesting screen: the CNC and machine export links its export to production
+        // lists, and the links its import button lists; own values (chosen).
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Cnc = 54,
+        [LinkTypeKind(LinkTypeKind.Export)]
+        Machine = 55,
+        [LinkTypeKind(LinkTypeKind.Import)]
+        Nesting = 56
     };
 
     /// <summary>
@@ -1622,7 +1630,9 @@ namespace ValvoNia.Base.Enums
         SetDirty = 11,
         // (s34, nfm2) other-version lock kinds 053's base nesting manager takes: a lock on a table's counter, a lock on one part's plan; own values (chosen).
         Table = 12,
-        Unique = 13
+        Unique = 13,
+        // (s34, imb3) other-version lock kind 053's bar nesting screen takes on a job before its row is deleted; own value (chosen).
+        Automatic = 14
     }
 
     /// <summary>
@@ -1870,6 +1880,8 @@ namespace ValvoNia.Base.Enums
         Source = 100,
         // (s34, affb2) other-version member the affair screen's actions log their start at; own value (chosen).
         IncludeActionName = 101,
+        // (s34, imb3) other-version member 053's bar nesting screen logs a part's consultation at (its part viewer); own value (chosen).
+        ConsultationPieceSief = 102,
     }
 
     /// <summary>
@@ -2666,7 +2678,9 @@ namespace ValvoNia.Base.Enums
         // screen loads for a new nesting of the job's definition; own value (chosen).
         Definition = 94,
         // Other-version member: the follower nesting, for which 053's affair screen opens the nesting screen FormImbricationManager (creation right needed); own value (chosen, s34, affa2).
-        Suiveur = 155
+        Suiveur = 155,
+        // (s34, imb3) other-version member: the flame-cut nestings, whose rows 053's bar nesting screen opens in the plate screen; own value (chosen).
+        FLAMME = 125
     }
 
     /// <summary>

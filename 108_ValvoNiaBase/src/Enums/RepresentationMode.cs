@@ -48,5 +48,7 @@ namespace ValvoNia.Base.Enums
         Editable,
         // (s34, nfm2) Other-version member: the 2D representation 053's base nesting manager builds its preview options with; own value (chosen).
         Shaded,
+        // (s34, imb3) Other-version member: the 2D representation 053's bar nesting screen builds its preview options with; own value (chosen).
+        Immediat,
     }
 }

@@ -85,6 +85,7 @@ namespace DevComponents.DotNetBar
         // The delete, lock and unlock items of 053's stock explorer (DorrevikExplorer).
         CtrlShiftD,
         CtrlL,
-        CtrlU
+        CtrlU,
+        CtrlJ
     }
 }
