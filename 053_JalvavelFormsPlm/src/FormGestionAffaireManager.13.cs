@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm
                                 }
                                 else
                                 {
-                                    rotationType = RotationType.Rx0Ry0Rz90;
+                                    rotationType = RotationType.RotationZ90Positive;
                                 }
                             }
                             else if (sender == Form.btnPartRotate180)
@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Plm
                                 }
                                 else
                                 {
-                                    rotationType = RotationType.Rx0Ry0Rz270;
+                                    rotationType = RotationType.RotationZ90Negative;
                                 }
                             }
                             else if (sender == Form.btnPartFlipX)

@@ -87,8 +87,6 @@ namespace ValvoNia.Cad.Cam3D
 		Positive90,
 		Negative90,
 		// Other-version compositions (turns about X, Y, Z) that 053's affair screen's part rotate/flip buttons pass to TransformationPartAction; own values (chosen, s34, affa2).
-		Rx0Ry0Rz90,
-		Rx0Ry0Rz270,
 		Rx90Ry0Rz90,
 		Rx180Ry0Rz90,
 		Rx180Ry0Rz180,
