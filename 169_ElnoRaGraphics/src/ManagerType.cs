@@ -6,8 +6,9 @@ namespace ElnoRa.Graphics
     /// Graphic managers as flags; a manager is picked when all of its bits are set in the mask, so
     /// All must list every flag. Bits as in ValvoNia.UI.Cad.ManagerType.
     /// </summary>
+    // (s35) long: the other-version names that 053's screens ask for need bits past the 32nd (chosen).
     [Flags]
-    public enum ManagerType
+    public enum ManagerType : long
     {
         All = PartPreview | AssemblyPreview | BarNestingPreview | PlateNestingPreview | NestingPartPreview | NestingStockPreview | PartDimensioning | PartAutocad2D | PartDrafter | NestingRemain | ProjectPreview | SupervisorPreview | StepPreview | ProfilePreview,
 
@@ -53,6 +54,6 @@ namespace ElnoRa.Graphics
         Machine = 1 << 29,
         Workshop = 1 << 30,
         // (s33, shp) other-version member: the manager 053's main shipping 2D preview adds; the last free bit (chosen).
-        Graphics = 1 << 31,
+        Graphics = 1L << 31,
     }
 }

@@ -7,8 +7,9 @@ namespace ElnoRa.Graphics
     /// kind (GraphicControl.CreateViewports and CloseViewports take it as a mask). The bit values
     /// are chosen: no file pins them.
     /// </summary>
+    // (s35) long: the other-version names that 053's screens ask for need bits past the 32nd (chosen).
     [Flags]
-    public enum ViewportType
+    public enum ViewportType : long
     {
         Unknown = 0,
         Solid3D = 1 << 0,
@@ -51,6 +52,6 @@ namespace ElnoRa.Graphics
         Pdf = 1 << 29,
         // (s34, affa2) other-version members: the fast part and assembly viewports 053's affair screen selects after a preview option changes; the two last free bits (chosen).
         SinglePartFastPreview = 1 << 30,
-        SinglePartAssemblyFastPreview = unchecked((int)(1u << 31)),
+        SinglePartAssemblyFastPreview = 1L << 31,
     }
 }
