@@ -218,6 +218,13 @@ namespace ElnoRa
             set { apx.AllowUserToDeleteRows = value; }
         }
 
+        // (s35, pltc) the inner grid's header visual styles, which 053's plate nesting manager (.24) switches off while it edits the cuttings
+        public bool EnableHeadersVisualStyles
+        {
+            get { return apx.EnableHeadersVisualStyles; }
+            set { apx.EnableHeadersVisualStyles = value; }
+        }
+
         public bool ShowColumnContextMenu
         {
             get { return amq; }

@@ -200,6 +200,8 @@ namespace ElnoRa
         // together, so they take bits above the listed members (chosen); the cell draws no icon for them
         Parameter = 1 << 20,
         NotModifiable = 1 << 21,
-        Image = 1 << 22
+        Image = 1 << 22,
+        // (s35, pltc) the R90 hint column of 053's plate nesting manager's part grid (FormPlateNestingManager.22), another version's member; the cell draws no icon for it (chosen)
+        Shape = 380
     }
 }

@@ -55,5 +55,9 @@ namespace ElnoRa.Graphics
         Workshop = 1 << 30,
         // (s33, shp) other-version member: the manager 053's main shipping 2D preview adds; the last free bit (chosen).
         Graphics = 1L << 31,
+        // (s35, pltc) other-version managers of 053's plate nesting manager's preview (.25: the base manager of its 2D/top views and the
+        // DXF manager of the nester's special view); left out of All, bits of their own (chosen).
+        Base = 1L << 47,
+        Dxfs = 1L << 48,
     }
 }

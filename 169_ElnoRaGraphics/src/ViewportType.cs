@@ -53,5 +53,10 @@ namespace ElnoRa.Graphics
         // (s34, affa2) other-version members: the fast part and assembly viewports 053's affair screen selects after a preview option changes; the two last free bits (chosen).
         SinglePartFastPreview = 1 << 30,
         SinglePartAssemblyFastPreview = 1L << 31,
+        // (s35, pltc) other-version viewports of 053's plate nesting manager: the part viewport it refreshes (.22), the top view and the
+        // nester's special viewport it creates (.25); bits of their own (chosen).
+        Part = 1L << 47,
+        DefaultTop = 1L << 48,
+        DefaultNester_Special = 1L << 49,
     }
 }

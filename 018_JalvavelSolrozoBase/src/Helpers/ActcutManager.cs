@@ -20,7 +20,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
     /// <summary>
     /// Helper class to manage ActCAM versions
     /// </summary>
-    public static class ActcutManager
+    public static partial class ActcutManager
     {
         /// <summary>Hidden-string lookup of the context folder names (Context); it decodes nothing: the id goes to the ResourceStrings runtime linked into this project.</summary>
         internal static string Cont(int id) => ResourceStrings.Get(id);

@@ -17,7 +17,7 @@ namespace Jalvavel.Solrozo.Base.Model
     /// </summary>
     [Serializable]
     [DebuggerDisplay("{this.Index} : WsId={this.WsId}, WsName={this.WsName}, Thickness={this.Thickness}, MaterialCode={this.MaterialCode}, MaterialName={this.MaterialName}")]
-    public class MaterialData : MarshalByRefObject, IEquatable<MaterialData>, IEquatable<string>, IComparable<MaterialData>
+    public partial class MaterialData : MarshalByRefObject, IEquatable<MaterialData>, IEquatable<string>, IComparable<MaterialData>
     {
         /// <summary>
         /// Gets or sets whenever the material was manually edited by user or automatically via his profile table a.k.a material_code.txt

@@ -25,7 +25,7 @@ using static NormeLin.Plm.Plate_Offcut.PlateOffcut_Type;
 
 namespace NormeLin.Plm.Plate_Offcut
 {
-    public class PlateOffcut_Row : Row, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem, IReadOnlyPropertyObject, IMandatoryPropertyObject, SolveVanDataErrorInfo, System.ComponentModel.IDataErrorInfo
+    public partial class PlateOffcut_Row : Row, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem, IReadOnlyPropertyObject, IMandatoryPropertyObject, SolveVanDataErrorInfo, System.ComponentModel.IDataErrorInfo
     {
         #region Property
 

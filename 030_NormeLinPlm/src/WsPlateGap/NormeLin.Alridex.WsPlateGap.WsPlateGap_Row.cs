@@ -13,7 +13,7 @@ namespace NormeLin.Plm.WsPlateGap
     /// Gaps read as (left, right, top, bottom) in the debugger view.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("WS_ID={this.WS_ID}, MCTH_ID={this.MCTH_ID}, MCTH_THK={this.MCTH_THK}, MAT_COD_NAM={this.MAT_COD_NAM}, {this.WSPG_PART} | ({this.WSPG_LEFT}, {this.WSPG_RIGHT}, {this.WSPG_TOP}, {this.WSPG_BOTTOM})")]
-    public class WsPlateGap_Row : Row, IReadOnlyPropertyObject
+    public partial class WsPlateGap_Row : Row, IReadOnlyPropertyObject
     {
         #region Propriétés
 

@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			newRow.Tag = stockPlate.Id;
 			newRow.MAT_ID = stockPlate.MaterialId;
 			if (stockPlate.IsBizLength)
-				newRow.NST_IMP = (Int32)StockImplantationType.BizMaterial;
+				newRow.NST_IMP = (Int32)ZalneBex.Enums.Nesting.NestingStockImportOrigin.BusinessLength;
 			newRow.NST_WDT = stockPlate.Width;
 			newRow.NST_QTY = stockPlate.UsedQuantity;
 			nestDorrevikTable.NewRow(newRow);
@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			{
 				// Only BizMaterial stock rows whose Tag is a Ptl_Row with the same Id as the
 				// material file are flagged. A row with any other Tag is never flagged.
-				foreach (var oc in optimizeCuttingViewTable.OptimizeCuttingList.Where(elm => elm.NestDorrevikRow.NST_IMP.ToEnumType<StockImplantationType>() == StockImplantationType.BizMaterial).Where(ocv => (ocv.NestDorrevikRow?.Tag as Ptl_Row)?.Id == md.PtlId).ToList())
+				foreach (var oc in optimizeCuttingViewTable.OptimizeCuttingList.Where(elm => elm.NestDorrevikRow.NST_IMP.ToEnumType<ZalneBex.Enums.Nesting.NestingStockImportOrigin>() == ZalneBex.Enums.Nesting.NestingStockImportOrigin.BusinessLength).Where(ocv => (ocv.NestDorrevikRow?.Tag as Ptl_Row)?.Id == md.PtlId).ToList())
 					oc.BAR_NEED_RECALC = (Int32)NestBarNeedRecalculatedStatus.NeedRecalc;
 			}
 

@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             drafterPartCreator = GetNestingPartCreatorProcess(isFromPni);
             if (drafterPartCreator != null) {
                 var bradavanOptimizeItem = optimizeCuttingViewTable
-                    .Where(x => x.RecordState != RecordState.Deleted)
+                    .Where(x => (x as OptimizeCutting)?.Row.State != System.Data.DataRowState.Deleted)
                     .ToList();
 
                 // Collects the distinct detail ids already referenced by optimize rows; the

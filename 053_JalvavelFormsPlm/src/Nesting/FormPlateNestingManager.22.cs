@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // Added before the base columns are built, so this warning column comes ahead of the
             // base columns in the grid.
-            _materialImageColumn = SP_DataGridViewColumn.AddImageColumn("nesteurRiblonWarningPngInvalide", SP_ImageColumnType.WarningForm, true, Traduction.TradWord("Pourcentage riblon"));
+            _materialImageColumn = SP_DataGridViewColumn.AddImageColumn("nesteurRiblonWarningPngInvalide", SP_ImageColumnType.Warning, true, Traduction.TradWord("Pourcentage riblon"));
             dgvOptimizeCutting.Columns.Add(_materialImageColumn);
             base.BuildColumndgvOptimizeCutting();
             _materialImageColumn_2 = SP_DataGridViewColumn.AddImageColumn("nesteurBarChuWarningPngInvalide", SP_ImageColumnType.Warning, true, Traduction.TradWord("Pourcentage chute"));

@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // name was collected. It is limited to the MEF_ID of the current nesting row.
                     if (agiMaterialsSaved.Count > 0)
                     {
-                        using (var cleaner = new PlateNestingCleaner(agiMaterialsSaved, shutPhe: false, automaticallyTargetEachMaterialInternally: true))
+                        using (var cleaner = new PlateNestingCleaner(agiMaterialsSaved, onlyEmf: false, cleanAllExceptAgi: true))
                         {
                             cleaner.MefIdFilter = nestingRow.MEF_ID.ToInt32(0);
                             cleaner.Initialize();
@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     if (nextMaterialCodId != -1)
                     {
-                        nestDetRowToUpdate.ForEach(nestDet => nestDet.NED_AMP = nextMaterialCodId);
+                        nestDetRowToUpdate.ForEach(nestDet => nestDet.CALC_MAT_COD_ID = nextMaterialCodId);
                     }
                     else
                     {
@@ -270,9 +270,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // to all of them, so the collected nestdets are taken to share one
                         // material.
                         int defaultMatCodId = NormeLin.Plm.Nestdet.Nestdet_Factory.GetDefaultMaterialForWS(nestDetRowToUpdate.First(), 0, 0);
-                        nestDetRowToUpdate.ForEach(nestDet => nestDet.NED_AMP = defaultMatCodId);
+                        nestDetRowToUpdate.ForEach(nestDet => nestDet.CALC_MAT_COD_ID = defaultMatCodId);
                     }
-                    nestDetRowToUpdate.ForEach(nestDet => nestDet.NED_WS_ID = newWsId);
+                    nestDetRowToUpdate.ForEach(nestDet => nestDet.WS_ID = newWsId);
                     if (nextMaterialCodId == -1)
                     {
                         // Files are regenerated under their existing names, so the renamed and
@@ -402,7 +402,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 continue;
                             }
 
-                            var pnToUpdate = mdRenamed.PlateNestings.FirstOrDefault(p => p.Name == optimizeCutting.GetBarRootName());
+                            var pnToUpdate = mdRenamed.PlateNestings.FirstOrDefault(p => p.Name == optimizeCutting.GetPlateRootName());
                             if (pnToUpdate != null)
                             {
                                 string defaultAgiName = mdDest.GetBarPrefix() + plateNestingNumber.ToString("000");

@@ -105,7 +105,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (bradavanDeletedPartGuid != null && bradavanDeletedPartGuid.Count > 0)
             {
-                pDrafterPartCreator.Clean(bradavanDeletedPartGuid.ToArray(), FileCreationMode.WholeManager);
+                drafterPartCreator.Clean(bradavanDeletedPartGuid.ToArray(), FileCreationMode.WholeManager);
             }
         }
         protected override Control BuildDgvPart()
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Drops the cached plate gap table so the next access reflects the workstation
                 // settings that were just edited.
-                pWsPlateGap_Table = null;
+                _wspgTable = null;
 
                 var isManagerDirty = false;
                 Nestdet_Row nestdetRow;

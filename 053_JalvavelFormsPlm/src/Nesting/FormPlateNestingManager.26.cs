@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             // Items whose Profile is null compare against a null key, so they stay
                             // enabled only if some visible profile row also has a null key.
-                            if (!profileTable.Any(x => x.ForeginKey == item.Profile?.ForeginKey))
+                            if (!profileTable.Any(x => x.PRF_ID.ToInt32Nullable() == item.ProfileId))
                             {
                                 excludedMaterial.Add(item);
                             }
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // stands for no previous material, so no list entry is excluded unless one has id
                 // 0.
                 int _previous_fili_COD_ID = optimizeCutting?.ChildRows?.FirstOrDefault()?.NestDetRow?.CALC_MAT_COD_ID?.ToInt32() ?? 0;
-                var list_ = this.currentWorkstationMaterialGap.OrderBy(_opli_x => _opli_x.WSMG_PRIORITY)?.ThenBy(OPLE_t => OPLE_t.MAT_COD_NAM?.ToString()).Where(_opli_x => _opli_x.MAT_COD_ID != _previous_fili_COD_ID)?.ToList();
+                var list_ = this.currentWorkstationMaterialGap.OrderBy(_opli_x => _opli_x.WSMG_PRIORITY)?.ThenBy(OPLE_t => OPLE_t.MAT_COD_NAM?.ToString()).Where(_opli_x => _opli_x.MAT_COD_ID.ToInt32(0) != _previous_fili_COD_ID)?.ToList();
                 if (list_ != null && list_.Count() > 0)
                 {
                     list_.ForEach(_opli_x => cbSelectBarMaterial.Items.Add(_opli_x));
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.UpdateSelectedNestingPreviewPanel();
             if (this.preview != null)
             {
-                if (activeDock == _nestingPreviewControlDockPanelName)
+                if (activeDock == config_PartControlDockPanel)
                 {
                     Log.WriteLog(LogEventType.Information, "UpdatePartsPreviewPanel", "", "");
                     this.UpdatePartsPreviewPanel();

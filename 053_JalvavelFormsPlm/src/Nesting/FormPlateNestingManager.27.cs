@@ -121,9 +121,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // Offcut rows are matched on NST_ID, NST_YPOS and NST_QTY together, and only the
                 // first match is used; if no row matches, the preview is left unchanged.
-                var row = plateOffcutTable.Where(x => x.NST_ID == selectedNeststkRow.NST_ID &&
+                var row = plateOffcutTable.Where(x => x.PLO_NST_ID.ToInt32(0) == selectedNeststkRow.NST_ID.ToInt32(0) &&
                                                       x.NST_YPOS == selectedNeststkRow.NST_YPOS &&
-                                                      x.NST_QTY == selectedNeststkRow.NST_QTY)
+                                                      x.PLO_QTY.ToInt32(0) == selectedNeststkRow.NST_QTY.ToInt32(0))
                                           .FirstOrDefault();
                 if (row == null)
                     return;

@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 								// 255 is kept as the tool type when no hole-parameter row has the
 								// same name as the tool label.
 								int nWT_TYP = 255;
-								WsHoleParamset_Row wsHoleParamset_Row = wsHoleParamsetTable?.FirstOrDefault((WsHoleParamset_Row wsp) => wsp.WSH_NAM.ToString() == remoteTool.Libelle);
+								WsHoleParamset_Row wsHoleParamset_Row = wsHoleParamsetTable?.FirstOrDefault((WsHoleParamset_Row wsp) => wsp.WSH_DES.ToString() == remoteTool.Libelle);
 								if (wsHoleParamset_Row != null)
 								{
 									nWT_TYP = wsHoleParamset_Row.WSH_TYP.ToInt32();
