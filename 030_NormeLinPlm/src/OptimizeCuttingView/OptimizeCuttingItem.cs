@@ -33,7 +33,7 @@ using Math = System.Math;
 namespace NormeLin.Plm.OptimizeCuttingView
 {
     using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
-    public class OptimizeCuttingItem : OptimizeCuttingViewRow, IExpandChildObject, ILinearNestingItem, INotifyPropertyChanged, IGroupMacroItem
+    public partial class OptimizeCuttingItem : OptimizeCuttingViewRow, IExpandChildObject, ILinearNestingItem, INotifyPropertyChanged, IGroupMacroItem
     {
         #region constants
         public const string MillingMacroErrorLabel = "Macros incompatible";

@@ -12,7 +12,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     /// the view can bind to them uniformly; the base handles change notification, disposal and
     /// default read-only, delete and validation answers.
     /// </summary>
-    public abstract class OptimizeCuttingViewRow : IExpandObject, System.ComponentModel.INotifyPropertyChanged, System.IDisposable, IReadOnlyPropertyObject, System.ComponentModel.IDataErrorInfo
+    public abstract partial class OptimizeCuttingViewRow : IExpandObject, System.ComponentModel.INotifyPropertyChanged, System.IDisposable, IReadOnlyPropertyObject, System.ComponentModel.IDataErrorInfo
     {
         #region PropertyChanged
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;

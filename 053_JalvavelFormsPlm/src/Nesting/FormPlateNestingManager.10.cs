@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             //<< MultiPlate
 
-            int optimizeCount = this.optimizeCuttingViewTable.OptimizeCuttingList.Count(oc => oc.Wa_Identifier == neststkRow.Identifier);
+            int optimizeCount = this.optimizeCuttingViewTable.OptimizeCuttingList.Count(oc => oc.NestDorrevikRow.NST_ID.ToInt32(0) == neststkRow.NST_ID.ToInt32(0));
             // When there are more rows for this stock than the multiplicity, the surplus rows are
             // emptied of their parts but not removed.
             if (plateNesting.Multiplicity < optimizeCount)
@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             if ((plateOffcutTable != null) && (plateOffcutTable.Count() > 0) && ValvoNia.Base.Extensions.ObjectExtensions.IsNotNullOrDbNull(neststkRow.PLO_ID))
             {
-                PlateOffcut_Row plateOffcutRow = plateOffcutTable.FirstOrDefault(row => row.PLO_ID == neststkRow.PLO_ID);
+                PlateOffcut_Row plateOffcutRow = plateOffcutTable.FirstOrDefault(row => row.PLO_ID.ToInt32(0) == neststkRow.PLO_ID.ToInt32(0));
                 if (plateOffcutRow != null)
                 {
                     qty = plateOffcutRow.PLO_QTY.ToInt32(0) - neststkRow.NST_QTY.ToInt32(0);

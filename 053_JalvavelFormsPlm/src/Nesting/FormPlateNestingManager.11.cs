@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     continue;
 
                 //Find the destination WorkStation of the plate BAR
-                Ws_Row _wsDest = workStationTable.FirstOrDefault(ws => ws.WS_ID.ToInt32(0) == row.BAR_WS_ID.ToInt32(0));
+                Ws_Row _wsDest = workStationTable.FirstOrDefault(ws => ws.WS_ID.ToInt32(0) == row.WS_ID.ToInt32(0));
                 // A plate with no matching destination workstation is skipped with no message; the
                 // same happens further down when the source workstation or the material cannot be
                 // found.
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     AgiTransfer agiTransfer = new AgiTransfer(material.GetBarPrefix(), strMdname, _wsRow.WS_ID.ToInt32(0), _wsRow.WS_NAM.ToString(),
                         _wsDest.WS_ID.ToInt32(0), _wsDest.WS_NAM.ToString(), dicOCs);
 
-                    List<string> generationMessages = AgiGenerate(agiTransfer.SrcWsId, agiTransfer.SrcWsName, agiTransfer.DstWsId, agiTransfer.DstWsName,
+                    List<string> generationMessages = UpdateWsAgi(agiTransfer.SrcWsId, agiTransfer.SrcWsName, agiTransfer.DstWsId, agiTransfer.DstWsName,
                         agiTransfer.ListPlateId, false, listMaterial, -1);
                     abkp = false;
 

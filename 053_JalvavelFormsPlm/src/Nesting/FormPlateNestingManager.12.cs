@@ -27,8 +27,8 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 {
 	private List<PlateNesting> RunAutoPlateNesting(List<MaterialData> materials, int processOption, bool processFlag)
 	{
-		age state = new age();
-		state.abyw = this;
+		AutoPlateNestingScope state = new AutoPlateNestingScope();
+		state.owner = this;
 		state.plateNestings = null;
 		try
 		{
@@ -38,7 +38,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				FormProcess formProcess = new FormProcess(state.autoPlateNesting, false, true, false, false);
 				try
 				{
-					formProcess.RunWorkerCompleted += state.abyx;
+					formProcess.RunWorkerCompleted += state.OnAutoPlateNestingCompleted;
 					formProcess.RunWorkerAsync();
 					// The offcut list is read from the nesting object before that object is
 					// disposed below.
@@ -219,7 +219,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 		{
 			if (materialData.PlateNestings != null)
 			{
-				PlateNesting plateNesting = materialData.PlateNestings.FirstOrDefault((PlateNesting p) => p.Guid == nestingInfo.CutIdentifier);
+				PlateNesting plateNesting = materialData.PlateNestings.FirstOrDefault((PlateNesting p) => p.Key == nestingInfo.Code);
 				if (plateNesting != null)
 				{
 					// The nest file shares the plate nesting's name, with ".vmt" replaced by

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             var workOrderId = materialData.WsId;
             var pcsTable = Processing_Factory.GetPcsByMefAndWsId(this.nestingRow.MEF_ID.ToInt32(), workOrderId);
 
-            List<OptimizeCutting> barRows = optimizeCuttingViewTable.OptimizeCuttingList.Where(x => x.BAR_MAT == materialData.Id.ToString()).ToList();
+            List<OptimizeCutting> barRows = optimizeCuttingViewTable.OptimizeCuttingList.Where(x => x.GetPlateRootName() == materialData.GetRootName()).ToList();
             var barReststockDic = GetStatusByCuttingView(barRows, materialData);
 
             // This stays null when the work centre has no piece rows, and is sent as null.
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // BAR_IDT.
                             var cutting = optimizeCuttingViewTable.OptimizeCuttingList.OrderBy(oc => oc.NestBarRow.BAR_GUID.ToString()).ThenBy(oc => oc.NestBarRow.BAR_IDT.ToInt32()).FirstOrDefault(barrow => barrow.NestBarRow.BAR_GUID.ToString().Equals(pn.Name));
 
-                            if (cutting != null) pn.Comment = cutting.Row.BAR_RMQ.ToString();
+                            if (cutting != null) pn.Comment = cutting.NestBarRow.BAR_RMQ.ToString();
                         }
 
                         agiApplicationProxy.Obj.UpdateNestingInfo(materialData, SolrozoPathHelper.GetMetResulPath(), CurrentUser.Name.Trim(), barReststockDic, clbarDic);
@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (barRows == null)
             {
                 // When no bars are given, every bar of this material's nest code is used.
-                barRows = this.nestBarTable.Where(x => x.NST_CODE == materialData.Id.ToString()).ToList();
+                barRows = this.nestBarTable.Where(x => x.BAR_GUID.ToStringValue(string.Empty).StartsWith(materialData.GetBarPrefix())).ToList();
             }
             
             foreach (var barRow in barRows)

@@ -204,7 +204,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             #region ---> MatEquiv <---
 
-            var materialEquivalences = displayTfe ? PlateNestingHelper.GetEquivalences(GetNestingTable(), GetMaterialEquivTable(), savedTable, md) : null;
+            var materialEquivalences = displayTfe ? PlateNestingHelper.GetEquivalences(GetMaterialData(), base.GetMaterialEquivTable(), savedTable, md) : null;
 
             if (displayTfe && materialEquivalences != null && materialEquivalences.Count > 0)
             {
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 foreach (var guid in partsGuidUsed.PartsUsedInCurrentAgiList)
                 {
-                    var nedParts = nestdetTable.FirstOrDefault(n => n.NAT_GUID == guid);
+                    var nedParts = nestdetTable.FirstOrDefault(n => n.NED_GUID.ToString().Equals(guid, StringComparison.OrdinalIgnoreCase));
                     if (nedParts != null)
                     {
                         model.AddPartUsed(partId: nedParts.NED_ID.ToInt32(0), agiName);
@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 foreach (var guid in item.Value)
                 {
-                    var nedParts = nestdetTable.FirstOrDefault(n => n.NAT_GUID == guid);
+                    var nedParts = nestdetTable.FirstOrDefault(n => n.NED_GUID.ToString().Equals(guid, StringComparison.OrdinalIgnoreCase));
                     if (nedParts != null)
                     {
                         model.AddPartUsed(partId: nedParts.NED_ID.ToInt32(0), item.Key);

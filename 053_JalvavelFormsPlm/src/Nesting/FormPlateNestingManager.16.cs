@@ -34,13 +34,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // several cuttings belong to the same plate nesting: the first one is taken.
                     var optimizeCutting = optimizeCuttingViewTable.OptimizeCuttingList
                         .OrderBy(oc => oc.BAR_GUID.ToString()).ThenBy(oc => oc.BAR_IDT.ToInt32(0))
-                        .FirstOrDefault(oc => plateNesting.ID == oc.BAR_PLA_ID);
+                        .FirstOrDefault(oc => plateNesting.BarId == oc.NestBarRow.BAR_ID.ToInt32(0));
                     if (optimizeCutting != null && optimizeCutting.BAR_STAGE.ToEnumType<NestingStage>() == NestingStage.Validated)
                     {
                         // Only offcuts tied to the bar of an approved cutting are reconciled;
                         // other stages leave offcuts untouched.
                         var plateOffcuts = plateOffcutTable.Select(plateOffcut =>
-                                plateOffcut.BAR_ID.ToInt32(0) == optimizeCutting.BAR_ID.ToInt32(0));
+                                plateOffcut.BAR_ID.ToInt32(0) == optimizeCutting.NestBarRow.BAR_ID.ToInt32(0));
                         foreach (var plateOffcut in plateOffcuts)
                         {
                             if (plateOffcut != null)
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 // An offcut whose file no longer appears in the directory, or when
                                 // the directory could not be read, is treated as stale.
                                 if (plateOffcutDirTable == null ||
-                                    plateOffcutDirTable.FirstOrDefault(dir => dir.GUID.ToString() == plateOffcut.GUID.ToString()) == null)
+                                    plateOffcutDirTable.FirstOrDefault(dir => dir.GUID.ToString() == plateOffcut.PLO_GUID.ToString()) == null)
                                 {
                                     notInPlateOffcutDir = true;
                                 }
@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             // Reconciliation runs before the stage change so the helper sees the offcut table
             // already adjusted.
-            var result = PlateNestingHelper.UpdateStage(materialData, nestingStage, optimizeCuttingViewTable.OptimizeCuttingList.Select(oc => (NestBar_Row)oc).ToList(), nestbarToolTable, barId);
+            var result = PlateNestingHelper.UpdateStage(materialData, nestingStage, optimizeCuttingViewTable.OptimizeCuttingList.Select(oc => (NestBar_Row)oc.NestBarRow).ToList(), nestbarToolTable, barId);
             // The tool tree is refreshed only after a successful change to the recorded stage.
             if (nestingStage == NestingStage.Recorded && result)
             {
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             PlateOffcut_Row plateOffcut = null;
                             if (plateOffcutTable != null && plateOffcutTable.Count > 0)
                             {
-                                plateOffcut = plateOffcutTable.FirstOrDefault(po => po.GUID.ToString() == typedPlateOffcutDirRow.GUID.ToString() && po.BAR_ID.ToInt32(0) == barId);
+                                plateOffcut = plateOffcutTable.FirstOrDefault(po => po.PLO_GUID.ToString() == typedPlateOffcutDirRow.GUID.ToString() && po.BAR_ID.ToInt32(0) == barId);
                                 if (plateOffcut != null)
                                 {
                                     var timeSpan = plateOffcut.PLO_FILE_DAT.ToDateTime(true) - typedPlateOffcutDirRow.FILE_DAT.ToDateTime(true);
@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                         plateOffcut.PLO_CST = plateOffcutRow.PLO_CST;
                                         plateOffcut.PLO_GEO = plateOffcutRow.PLO_GEO;
                                         // Offcuts whose PLO_CDE changed are collected in ids.
-                                        if (plateOffcut.IsFieldUpdate(nameof(plateOffcut.PLO_CDE)))
+                                        if (plateOffcut.IsFieldUpdate(nameof(plateOffcut.PLO_COD)))
                                         {
                                             ids.Add(plateOffcut.PLO_ID.ToInt32(0));
                                         }

@@ -15,7 +15,7 @@ private NormeLin.Plm.PlateOffcutDir.PlateOffcut_Table ReadNestingOffcuts(int nes
 			NormeLin.Base.PlateScrap.PlateScrap_Table scraps;
 			System.Data.DataTable stockOffcuts;
 			NormeLin.Plm.PlateOffcutDir.PlateOffcut_Table offcuts = null;
-			using (Jalvavel.Processes.Plm.Met.PlateOffcutsReader reader = new Jalvavel.Processes.Plm.Met.PlateOffcutsReader(nestingId, Jalvavel.Processes.Plm.Met.PlateOffcutsReader.NesBonFilter.NesOnly)) {
+			using (Jalvavel.Processes.Plm.Met.PlateOffcutsReader reader = new Jalvavel.Processes.Plm.Met.PlateOffcutsReader(nestingId, Jalvavel.Processes.Plm.Met.PlateOffcutsReader.NesBonFilter.Only)) {
 				reader.Run();
 				if (reader.OffcutInfosList != null && reader.OffcutInfosList.Count > 0) {
 					scraps = NormeLin.Base.PlateScrap.PlateScrap_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
@@ -36,7 +36,7 @@ private NormeLin.Plm.PlateOffcutDir.PlateOffcut_Table ReadBoundingBoxOffcuts(int
 			System.Data.DataTable stockOffcuts;
 			NormeLin.Plm.PlateOffcutDir.PlateOffcut_Table offcuts = null;
 			using (Jalvavel.Processes.Plm.Met.PlateOffcutsReader reader = new Jalvavel.Processes.Plm.Met.PlateOffcutsReader(files)) {
-				reader.Filter = Jalvavel.Processes.Plm.Met.PlateOffcutsReader.NesBonFilter.BoundingBox;
+				reader.Filter = Jalvavel.Processes.Plm.Met.PlateOffcutsReader.NesBonFilter.FileList;
 				reader.PlateRootName = plateRootName;
 				reader.Run();
 				if (reader.OffcutInfosList != null && reader.OffcutInfosList.Count > 0) {
@@ -169,7 +169,7 @@ private void UpdateAgiStockIds() {
 private void CheckWaterjetThickness(NormeLin.Plm.Nestdet.Nestdet_Row nestdetRow) {
 			// The thickness is rounded to 3 decimals and compared for exact equality with THI_RNG,
 			// so 5.0004 matches a setting of 5 but 5.0006 does not.
-			if (this.WspgTable.FirstOrDefault(gap => Convert.ToDouble(gap.THI_RNG) == Math.Round(Convert.ToDouble(nestdetRow.NED_THI), 3)) != null) {
+			if (this.WspgTable.FirstOrDefault(gap => Convert.ToDouble(gap.MCTH_THK) == Math.Round(Convert.ToDouble(NormeLin.Plm.PlateNesting.NestingExtensions.GetThickness(nestdetRow)), 3)) != null) {
 				// Clears or sets only the MissingThicknessInWaterjetSettings flag, leaving other
 				// error bits in NED_ERR unchanged.
 				nestdetRow.NED_ERR = (nestdetRow.NED_ERR.ToEnumType<NormeLin.Plm.Nestdet.NestdetError>() & ~NormeLin.Plm.Nestdet.NestdetError.MissingThicknessInWaterjetSettings);
@@ -200,10 +200,10 @@ private void DgvPart_CellFormatting(object sender, System.Windows.Forms.DataGrid
 							if (propertyName == "PAR_DES" || propertyName == "PRD_ORD") {
 								// Bold when the designation was substituted; PAR_DES and PRD_ORD
 								// share this rule.
-								e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, (nestdetRow.HasSubstitutions() & NormeLin.Plm.Nestdet.SubstitutionTypes.Designation) == NormeLin.Plm.Nestdet.SubstitutionTypes.Designation ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Italic);
+								e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, (nestdetRow.HasSubstitutions() & NormeLin.Plm.Nestdet.NestdetSubstitutionType.Designation) == NormeLin.Plm.Nestdet.NestdetSubstitutionType.Designation ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Italic);
 							} else {
 								if (propertyName == "PAR_COD") {
-									e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, (nestdetRow.HasSubstitutions() & NormeLin.Plm.Nestdet.SubstitutionTypes.Code) == NormeLin.Plm.Nestdet.SubstitutionTypes.Code ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Italic);
+									e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, (nestdetRow.HasSubstitutions() & NormeLin.Plm.Nestdet.NestdetSubstitutionType.Code) == NormeLin.Plm.Nestdet.NestdetSubstitutionType.Code ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Italic);
 								}
 							}
 						}

@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
             }
 
-            FormSelectNestStockElementManager formSelect = new FormSelectNestStockElementManager(e.OptimizeCutting, GetProfileEquivTable(), GetMaterialEquivTable(), storageTable.Count > 0, isPlmStock, currentNestingStockProcessedQuantity);
+            FormSelectNestStockElementManager formSelect = new FormSelectNestStockElementManager(e.OptimizeCutting, GetProfileEquivTable(), base.GetMaterialEquivTable(), storageTable.Count > 0, isPlmStock, currentNestingStockProcessedQuantity);
             formSelect.Load();
 
             if (formSelect.ShowDialog() == DialogResult.OK)
@@ -358,7 +358,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // in use before the dialog.
                 if (agiFiManager != null && currentNestingStockId != e.OptimizeCutting.NestDorrevikRow.NST_ID.ToInt32(0))
                 {
-                    var materialToMove = GetAllMaterials().FirstOrDefault(o => o.MaterialReference == e.OptimizeCutting.NestDorrevikRow.NST_REF);
+                    var materialToMove = GetAllMaterialData().FirstOrDefault(o => o.MaterialReference == e.OptimizeCutting.NestDorrevikRow.NST_REF);
                     if (materialToMove != null)
                     {
                         try

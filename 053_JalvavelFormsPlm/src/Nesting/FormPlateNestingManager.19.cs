@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // Rows are sorted by bar GUID and then by BAR_IDT, so when several rows
                         // share a bar GUID the one with the lowest BAR_IDT is taken, and a
                         // non-numeric BAR_IDT counts as 0.
-                        var optiCuttin = optimizeCuttingViewTable.OptimizeCuttingList.OrderBy(oc => oc.BAR_GUID.ToString()).ThenBy(oc =>oc.BAR_IDT.ToInt32(0)).FirstOrDefault(oc => oc.BAR_GUID == pltTemp.BarGuId);
+                        var optiCuttin = optimizeCuttingViewTable.OptimizeCuttingList.OrderBy(oc => oc.BAR_GUID.ToString()).ThenBy(oc =>oc.BAR_IDT.ToInt32(0)).FirstOrDefault(oc => oc.BAR_GUID.ToString() == pltTemp.Name);
 
                         if (optiCuttin != null)
                         {
@@ -113,7 +113,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
                 foreach (PlateNesting gpNestingTemp in mtdTemp.PlateNestings)
                 {
-                    var optiCuttin = optimizeCuttingViewTable.OptimizeCuttingList.OrderBy(oc =>oc.BAR_GUID.ToString()).ThenBy(oc => oc.BAR_IDT.ToInt32(0)).FirstOrDefault(oc => oc.BAR_GUID == gpNestingTemp.BarGuId);
+                    var optiCuttin = optimizeCuttingViewTable.OptimizeCuttingList.OrderBy(oc =>oc.BAR_GUID.ToString()).ThenBy(oc => oc.BAR_IDT.ToInt32(0)).FirstOrDefault(oc => oc.BAR_GUID.ToString() == gpNestingTemp.Name);
 
                     if (optiCuttin != null)
                     {
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     // Cutting rows are matched to excluded profiles by comparing doubles exactly,
                     // so a thickness matches only when the two values are equal as doubles.
-                    List<OptimizeCutting> bradavanOptimizeCutting = optimizeCuttingViewTable.OptimizeCuttingList.Where(oc => thicknessesToExclude.Contains(oc.PRA_VAL_CUR.ToDouble())).ToList();
+                    List<OptimizeCutting> bradavanOptimizeCutting = optimizeCuttingViewTable.OptimizeCuttingList.Where(oc => thicknessesToExclude.Contains(oc.BAR_THK.ToDouble())).ToList();
                     if (bradavanOptimizeCutting != null && bradavanOptimizeCutting.Count > 0)
                     {
                         foreach (OptimizeCutting optiCut in bradavanOptimizeCutting)

@@ -164,8 +164,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                     #region Suppression chutes non utilisées
                     var po = plateOffcutTable.FirstOrDefault(
                       p =>
-                        p.NST_TYP == StockType.Chute_stock && p.NST_LENGTH == plateNesting.Length &&
-                        p.NST_WIDTH == plateNesting.Width &&
+                        p.NST_TYP.ToEnumType<StockType>() == StockType.Chute_stock && p.PLO_LEN.ToDouble(0) == plateNesting.UtilLength &&
+                        p.PLO_WDT.ToDouble(0) == plateNesting.UtilWidth &&
                         p.MAT_ID.ToInt32(0) == optimizeCutting.MAT_ID.ToInt32(0));
 
                     // Unused offcuts are only looked at when one with the same size and material
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                           // is compared against the number of child rows carrying that NED_ID
                           // rather than against BAR_QTY.
                           if (result.Qty > optimizeCutting.ChildRows.Count(
-                            f => f.GetRowValue(f.NED_ID, OptimizeCuttingItem.Columns.NED_ID).ToInt32(0) == result.PartKey))
+                            f => f.GetRowValue(f.NED_ID, OptimizeCuttingItem.Columns.NED_ID).ToInt32(0) == result.PartKey.ToInt32(0)))
                           {
                             onlyOnePart = true;
                             partsToBeRemoved.Add(Tuple.Create(optimizeCutting, plateNesting, result, partIndex));
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                           else if (result.Qty >=
                                    optimizeCutting.ChildRows.Count(
                                      f => f.GetRowValue(f.NED_ID, OptimizeCuttingItem.Columns.NED_ID).ToInt32() ==
-                                          result.PartKey))
+                                          result.PartKey.ToInt32(0)))
                           {
                             continue;
                           }
@@ -369,7 +369,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (isFabdetAuto)
                     {
                       newPartQty -= optimizeCut.ChildRows.Count(
-                        p => p.GetRowValue(p.NED_ID, OptimizeCuttingItem.Columns.NED_ID).ToInt32(0) == result.PartKey);
+                        p => p.GetRowValue(p.NED_ID, OptimizeCuttingItem.Columns.NED_ID).ToInt32(0) == result.PartKey.ToInt32(0));
                     }
 
                     Log.WriteLog(LogEventType.Information, aps.aicm(447360) + prow.GetDisplayName());
@@ -477,7 +477,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     continue;
                   nstkRow = nestDorrevikTable.FirstOrDefault(
                     o =>
-                      o.SP_FORMAT == approPlate.Format &&
+                      o.NST_FORMAT.ToStringValue(null) == approPlate.FormatReference &&
                       o.NST_TYP.ToEnumType<StockType>() == StockType.Plate);
                   if (nstkRow == null)
                   {
@@ -494,7 +494,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                   if (nstkRow == null)
                   {
                     // If no primary key matches, the identifier is tried as a purchase stock id.
-                    nstkRow = nestDorrevikTable.FirstOrDefault(o => o.DORREVIK_IDPURCH == plateNesting.FormatIdentifier.ToIntegerNull());
+                    nstkRow = nestDorrevikTable.FirstOrDefault(o => o.DORREVIK_IDPURCH == plateNesting.FormatIdentifier.ToInt32Nullable());
                   }
                   if (nstkRow == null)
                   {

@@ -1,0 +1,15 @@
+// Columns of another version's plate offcut row, written from their caller (053's plate nesting manager, .9 and .16):
+// PLO_GUID and PLO_COD are columns that this tree's offcut query gives (PlateOffcut_Factory: PLATE_OFFCUT.GUID AS PLO_GUID,
+// PLATE_OFFCUT.PLO_COD AS PLO_COD) and are read and written by name as the row's other columns; NST_TYP (the stock type of
+// another version's offcut row) no query of this tree gives, so reading it throws.
+using System;
+
+namespace NormeLin.Plm.Plate_Offcut
+{
+    public partial class PlateOffcut_Row
+    {
+        public object PLO_GUID { get { return this["PLO_GUID"]; } set { this["PLO_GUID"] = value; } }
+        public object PLO_COD { get { return this["PLO_COD"]; } set { this["PLO_COD"] = value; } }
+        public object NST_TYP => throw new NotSupportedException("NST_TYP: column in no part (no plate offcut query of this tree gives it)");
+    }
+}
