@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm
     }
 
     /// <summary>The workstation columns of the site/department rows (WS_ID as 082's EmployeeReader; the others chosen).</summary>
-    internal static class WsRow
+    internal static partial class WsRow
     {
         internal const string WS_ID = "WS_ID";
         internal const string WS_NAME = "WS_NAME";

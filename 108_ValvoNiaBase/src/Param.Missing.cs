@@ -92,4 +92,9 @@ public static partial class Param
     // asks with when a nesting's parts are in error; their values did not come with the commit.
     public static string DefaultPreferMatmaSuex => throw new NotSupportedException("Param.DefaultPreferMatmaSuex: its value did not come with the commit");
     public static string MsgNestingDetailError => throw new NotSupportedException("Param.MsgNestingDetailError: its text did not come with the commit");
+
+    // (s35, imb) Read by 053's bar nesting screen when it hands the jobs' progress monitor its data: whether the monitor is
+    // restricted by date, and the provisional production start it is then restricted from; their values did not come with the commit.
+    public static bool FilterOnDate => throw new NotSupportedException("Param.FilterOnDate: its value did not come with the commit");
+    public static DateTime StartPrevisionalProduction => throw new NotSupportedException("Param.StartPrevisionalProduction: its value did not come with the commit");
 }

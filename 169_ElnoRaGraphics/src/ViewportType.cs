@@ -58,5 +58,11 @@ namespace ElnoRa.Graphics
         Part = 1L << 47,
         DefaultTop = 1L << 48,
         DefaultNester_Special = 1L << 49,
+        // (s35, imb) other-version layouts that 053's bar nesting screen (FormImbricationManager.Commands) creates for its preview and 3D
+        // managers: an information viewport and the main/secondary component's main/secondary layouts; left out of All, bits of their own; chosen.
+        AnyInformations = 1L << 51,
+        MainComponentMainLayout = 1L << 52,
+        MainComponentSecondaryLayout = 1L << 53,
+        SecondaryComponentMainLayout = 1L << 54,
     }
 }

@@ -10,5 +10,11 @@ namespace NormeLin.Plm.Nestdet
         {
             throw new NotImplementedException("Nestdet_Table.SetSelectConsumptionProcedure: no piece shows the procedure's use nor what it selects");
         }
+
+        /// <summary>Another version's marking of a part line as nested (053's base nesting manager, FormNestingManager.18).</summary>
+        public void SetRowNested(Nestdet_Row row)
+        {
+            throw new NotImplementedException("Nestdet_Table.SetRowNested: no piece shows what marking a line as nested changes");
+        }
     }
 }

@@ -10,5 +10,10 @@ namespace NormeLin.Plm.Neststk
 
         // The hidden flag whose change the manager tests by its name.
         public object FLG_HIDE => throw new NotImplementedException("FLG_HIDE: no nesting stock query of this version gives that column");
+
+        // (s35, nfm) the job reference the base nesting manager picks the stock rows a cutting plan extends by (FormNestingManager_1).
+        public object FAJ_REF => throw new NotSupportedException("column in no part");
+        // (s35, nfm) the icon the base nesting manager sets on those stock rows (FormNestingManager_1).
+        public object NKO_ICON { get => throw new NotSupportedException("column in no part"); set => throw new NotSupportedException("column in no part"); }
     }
 }

@@ -1,7 +1,7 @@
 namespace Jalvavel.Forms.Plm.Nesting;
 
 [System.ComponentModel.DesignTimeVisible(false)]
-public sealed class FormImbrication : Jalvavel.Forms.Data.FormStandard
+public sealed partial class FormImbrication : Jalvavel.Forms.Data.FormStandard
 {
     private System.ComponentModel.IContainer components;
     internal ElnoRa.Data.ButtonLevel btnLevelImbrication;

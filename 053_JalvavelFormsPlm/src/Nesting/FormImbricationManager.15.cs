@@ -99,7 +99,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
             if (list != null && list.Count > 0)
             {
                 Form.btnStatusChange.SubItems.Clear();
-                list.TradProjectStatusTypeCollection();
+                SP_Traduction.TradProjectStatusTypeCollection(list);
 
                 foreach (var drawingStatus in list)
                 {

@@ -302,7 +302,7 @@ public sealed partial class FormImbricationManager : FormStandardManager<FormImb
     /// </summary>
     private void TryToCleanToolTube(List<int> removedPartIdList)
     {
-        var up = new FormProcess(new SolrozoTubeDestructor(), false,true, showTabPage: false);
+        var up = new FormProcess(new SolrozoTubeDestructor(), false,true);
         try
         {
             var param = new SolrozoTubeDestructorRunArgs(SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart)

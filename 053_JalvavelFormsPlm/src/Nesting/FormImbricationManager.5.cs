@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					};
 					// Runs hidden with logging on. A failure is reported to the user and does not
 					// stop the NeedRedo test.
-					using (FormProcess obj2 = new FormProcess(checkProductionMef, visible: false))
+					using (FormProcess obj2 = new FormProcess(checkProductionMef))
 					{
 						obj2.LogEnabled = true;
 						try
@@ -414,7 +414,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						if (currentFabjob.MEF_CHECK.ToInt32(0) != 1)
 						{
 							bool onlyLinked = currentFabjob.MEF_PCS.ToInt32(0) > 0;
-							Nestdet_Table nestDetTableForNesting = Nestdet_Factory.GetNestDetTableForNesting(Convert.ToInt32(currentFabjob.MEF_ID), ValvoNia.Base.Enums.NestingType.Cutting, nestingType, -1, usableToGenerate: true, !onlyLinked);
+							Nestdet_Table nestDetTableForNesting = Nestdet_Factory.GetNestDetTableForNesting(Convert.ToInt32(currentFabjob.MEF_ID), ValvoNia.Base.Enums.NestingType.Cutting, nestingType, -1, true, !onlyLinked);
 							if (nestDetTableForNesting.Count <= 0)
 							{
 								MessageBox.Show(Traduction.TradWord(310684), "", SP_Message_Image.Warning);

@@ -160,5 +160,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             public const string MEF_ID = "MEF_ID";
             public const string COM_ID = "COM_ID";
         }
+
+        // (s35, imb) the routines .5's group-check handler (OnUpdateVerifGrp) shows another version's check results with: the grouping
+        // text (TradGrp, read through the screen's MultiThreading), the groupable value it is read from (aapd) and the routine that
+        // shows the job, fabrication, variant, error text and F1 with it (aaph). In no piece; the argument types are chosen (object:
+        // the event args' members they take are of another version, see 082's UpdateMefVerifGrpEventArgs.Missing.cs).
+        private string TradGrp(global::ValvoNia.UI.MultiThreading threading, object groupable) { throw new System.NotImplementedException("FormImbricationManager.TradGrp: its body is in no piece"); }
+        private object aapd(object groupable) { throw new System.NotImplementedException("FormImbricationManager.aapd: its body is in no piece"); }
+        private void aaph(object mef, object fab, object variante, string erreur, object f1, string grp) { throw new System.NotImplementedException("FormImbricationManager.aaph: its body is in no piece"); }
     }
 }

@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // Profile ids of zero or less and the default plate id are excluded. The
                     // HashSet keeps each profile once, even when many nestdet rows share it.
-                    HashSet<int> prfIds = new HashSet<int>(nestdetTable.Where(nd => nd.PRF_ID.ToInt32() > 0 && nd.PRF_ID.ToInt32() != Constants.DefaultPlate.Item1).Select(nd => nd.PRF_ID.ToInt32()));
+                    HashSet<int> prfIds = new HashSet<int>(nestdetTable.Where(nd => nd.PRF_ID.ToInt32() > 0 && nd.PRF_ID.ToInt32() != Param.DefaultPrfAutoPlateMetricId).Select(nd => nd.PRF_ID.ToInt32()));
 
                     if (prfIds.Any())
                     {
@@ -242,11 +242,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 row.SetValue(prfEquality.PRE_POSTATTRIB, "FAMILY");
                             }
                             row.SetValue(prf.PRF_SHAPE, "TYPE");
-                            row.SetValue(prf.PRF_HEIGHT, "HEIGHT");
-                            row.SetValue(prf.PRF_WIDTH, "WIDTH");
+                            row.SetValue(prf.PRF_H, "HEIGHT");
+                            row.SetValue(prf.PRF_B, "WIDTH");
                             row.SetValue(prf.PRF_LENGTH, "LENGTH");
-                            row.SetValue(prf.PRF_LABEL, "LABEL");
-                            row.SetValue(prf.PRF_COMMENT, "COMMENT");
+                            row.SetValue(prf.PRF_NAM, "LABEL");
+                            row.SetValue(prf.PRF_DES, "COMMENT");
                         });
                         if (profilesWithoutEquality?.Count > 0)
                         {

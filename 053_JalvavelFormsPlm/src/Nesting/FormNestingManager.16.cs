@@ -295,13 +295,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             // Every nested part must have a matching order part; one missing order
                             // aborts the export.
-                            OrderPart itemOrd = pni.OrderParts.Find((OrderPart p) => nestedPart.OrderID == p.OrderID);
+                            OrderPart itemOrd = pni.OrderParts.Find((OrderPart p) => p.IsEqualTo(nestedPart));
                             if (itemOrd == null)
                                 throw new Exception(global::aps.aicm(478793));
                             
                             // Order parts are deduplicated by OrderID, so a part nested several
                             // times is exported once.
-                            if (listOrderParts.Find((OrderPart p) => itemOrd.OrderID == p.OrderID) == null)
+                            if (listOrderParts.Find((OrderPart p) => itemOrd == p) == null)
                             {
                                 listOrderParts.Add(itemOrd);
                             }

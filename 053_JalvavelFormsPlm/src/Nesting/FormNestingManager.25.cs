@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        void backGroundWorkerForm_DoWork(object sender, DoWorkEventArgs e)
+        protected void backGroundWorkerForm_DoWork(object sender, DoWorkEventArgs e)
         {
             BackGroundWorkerForm backGroundWorkerForm = (BackGroundWorkerForm)sender;
             int lastProgressPercentage = 0;

@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// The CAM build runs without saving; the export that follows uses what it produced.
 			NormeLin.Plm.CamBuild.CamBuilderNesting camBuilderNesting = new NormeLin.Plm.CamBuild.CamBuilderNesting(nestingRow.NES_ID.ToInt32(0), 0);
 			camBuilderNesting.ProgressChanged += ExporterProgressChanged;
-			camBuilderNesting.Build(withSave: false);
+			camBuilderNesting.Build(false, false);
 			// The handler is detached so that repeated exports do not add the handler again.
 			camBuilderNesting.ProgressChanged -= ExporterProgressChanged;
 			if (e.Argument is Jalvavel.Forms.Data.Plm.ExportSelectManager exportSelectManager)

@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.treeViewStock.NestDorrevikViewTable = this.stockViewTable;
 
-            this.optimizeCuttingGrid.OptimizeCuttingViewTable = this.optimizeCuttingViewTable;
+            this.optimizeCuttingManager.OptimizeCuttingViewTable = this.optimizeCuttingViewTable;
 
             // The handlers are attached after NestDorrevikViewTable is assigned, so the initial binding
             // of the view does not raise them.
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // view shows the summed part quantities.
             this.nestdetTable.UseSumAuto();
             this.RefreshNestingView();
-            this.fabjobLinkPanel.Refresh(LinkType.Fabjob);
+            this.fabjobLinkPanel.Refresh(LinkType.FabricationJobExport);
             this.nestingLinkPanel.Refresh(LinkType.Nesting);
             // The export button is hidden when the nesting link panel offers no export entries.
             this.nestingLinkPanel.BtnExport.Visible = this.nestingLinkPanel.BtnExport.SubItems.Count > 0;

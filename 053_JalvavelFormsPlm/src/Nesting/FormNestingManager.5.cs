@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     InvokeMethod(() =>
                     {
-                        PromptTypedRow prompt = new PromptTypedRow(Param.MsgNestingDetailError, "", IconMessageBox.Warning, true, DialogBoxButton.OKCancel, fabjobTable.DescribeTable(), true);
+                        PromptTypedRow prompt = new PromptTypedRow(Param.MsgNestingDetailError, "", MessageBoxIcon.Warning, true, MessageBoxButtons.OKCancel, fabjobTable.DescribeTable(), true);
 
                         if (prompt.ShowDialog() == DialogResult.OK)
                         {

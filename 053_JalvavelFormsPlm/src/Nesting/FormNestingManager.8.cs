@@ -265,8 +265,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                             dbStock.Add(nestDorrevikRabTable);
                             // Two dependencies are declared on NST_ID: one with no action and one
                             // with cascade.
-                            dbStock.AddDependency(nestDorrevikRabTable, new string[] { _PlmSchema.NestDorrevikRab.NST_ID }, nestDorrevikTable, new string[] { _PlmSchema.Neststk.NST_ID }, Jalvavel.Utils.Database.cnl._NoActionFk);
-                            dbStock.AddDependency(nestDorrevikRabTable, new string[] { _PlmSchema.Neststk.NST_ID }, nestDorrevikTable, new string[] { _PlmSchema.Neststk.NST_ID }, Jalvavel.Utils.Database.cnl._CascadeFk);
+                            dbStock.AddDependency(nestDorrevikRabTable, new string[] { nameof(NestDorrevikRab_Row.NST_ID) }, nestDorrevikTable, new string[] { Neststk_Table.Description.Fields.NST_ID }, Jalvavel.Utils.Database.cnl._NoActionFk);
+                            dbStock.AddDependency(nestDorrevikRabTable, new string[] { Neststk_Table.Description.Fields.NST_ID }, nestDorrevikTable, new string[] { Neststk_Table.Description.Fields.NST_ID }, Jalvavel.Utils.Database.cnl._CascadeFk);
                         }
 
                         dbStock.Save();
@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             // The controller reference is cleared before the table is disposed so the controller
             // never holds a disposed table.
-            optimizeCuttingViewController.OptimizeCuttingViewTable = null;
+            optimizeCuttingManager.OptimizeCuttingViewTable = null;
             optimizeCuttingViewTable.Dispose();
             optimizeCuttingViewTable = null;
             UntrackAllControlDesigner();

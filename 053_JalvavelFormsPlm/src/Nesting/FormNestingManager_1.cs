@@ -373,7 +373,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     // NBM_FIN_ICON is 0.
                                     foreach (var item in opt.GetExtendedRows(r => !r.IsNull(nameof(Neststk_Row.FAJ_REF))).Select(r => (StockViewRow)r.GetExtendedRow(typeof(StockViewTable))))
                                     {
-                                        item.Stock.NKO_ICON = 2;
+                                        item.NestDorrevikRow.NKO_ICON = 2;
                                     }
 
                                 }));

@@ -10,3 +10,14 @@ namespace NormeLin.Plm.NestBar
         internal static string NP_ID => throw new NotImplementedException("NestBar.NP_ID: no table here gives this column");
     }
 }
+
+// (s35, nfm) Nestbar: another version's name class of the bar table that the plate nesting manager's workstation close
+// (FormPlateNestingManager.25) builds its subquery with; in no part, written from that caller: the names of 030's NESTBAR table.
+namespace Jalvavel.Forms.Plm.Nesting
+{
+    internal static class Nestbar
+    {
+        internal const string TABLE_NAME = NormeLin.Plm.NestBar.NestBar_Table.Description.Name;
+        internal const string WS_ID_FIELD = NormeLin.Plm.NestBar.NestBar_Table.Description.Fields.WS_ID;
+    }
+}

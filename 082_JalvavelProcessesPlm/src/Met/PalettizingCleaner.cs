@@ -8,7 +8,7 @@ using Jalvavel.Solrozo.Base.Helpers;
 
 namespace Jalvavel.Processes.Plm.Met
 {
-    class PalettizingCleaner : ApplicationProcess, IDisposable
+    partial class PalettizingCleaner : ApplicationProcess, IDisposable
     {
         public override string Name
         {

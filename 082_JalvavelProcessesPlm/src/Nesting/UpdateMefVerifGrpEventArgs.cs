@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Jalvavel.Processes.Plm.Nesting
 {
-    public class UpdateMefVerifGrpEventArgs : EventArgs
+    public partial class UpdateMefVerifGrpEventArgs : EventArgs
     {
         #region Attributes
 

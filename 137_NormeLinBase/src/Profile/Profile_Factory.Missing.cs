@@ -15,5 +15,14 @@ namespace NormeLin.Base.Profile
         {
             throw new NotSupportedException("Profile_Factory.ml: its body did not come with the commit");
         }
+
+        /// <summary>
+        /// Another version's select query of the profiles that 053's base nesting manager gives its cutting grid's profile
+        /// search column (FormNestingManager.29, columns PFL_ID/LPF_CODE_CADOR/DESIGNATION_P that no query here gives).
+        /// </summary>
+        public static string RequeteSelect(bool value)
+        {
+            throw new NotImplementedException("Profile_Factory.RequeteSelect: another version's query; no piece shows it");
+        }
     }
 }

@@ -29,7 +29,7 @@ namespace NormeLin.Base.Profile
     /// Classe décrivant une ligne de la table Profile
     /// </summary>
     [DebuggerDisplay("PRF_NAM={this.PRF_NAM}")]
-    public class Profile_Row : Row, IProfileDim, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_Cam3DItem
+    public partial class Profile_Row : Row, IProfileDim, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_Cam3DItem
     {
         // The owner-company column FabjobCreator (082) indexes its cached rows by; other version (chosen: the tree's name for a row's company).
         public const string OWNER_CPY_ID_FIELD_NAME = "CPY_ID";

@@ -8,7 +8,7 @@ using Jalvavel.Logic.Objects;
 namespace NormeLin.Base.ProfileEquality
 {
     [System.Diagnostics.DebuggerDisplay("PRF_ID1={this.PRF_ID1}, PRF_ID2={this.PRF_ID2}, PRF_NAM1={this.PRF_NAM1}, PRF_NAM2={this.PRF_NAM2}")]
-    public class ProfileEquality_Row : NormeLin.Row, ValvoNia.Base.Data.IMandatoryPropertyObject, System.ComponentModel.IDataErrorInfo
+    public partial class ProfileEquality_Row : NormeLin.Row, ValvoNia.Base.Data.IMandatoryPropertyObject, System.ComponentModel.IDataErrorInfo
     {
         /// <summary>
         /// Any value that does not parse as an integer, including null, is stored as null, so the

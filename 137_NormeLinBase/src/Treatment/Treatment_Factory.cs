@@ -12,7 +12,7 @@ namespace NormeLin.Base.Treatment
     /// <summary>
     /// Le constructeur de la classe objet. 
     /// </summary>
-    public static class Treatment_Factory
+    public static partial class Treatment_Factory
     {
         private static DbDataAdapter adptr;
 
