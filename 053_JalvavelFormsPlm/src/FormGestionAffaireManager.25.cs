@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm
 								MultiThreading.InvokeMethod(this.Form, delegate ()
 								{
 									var temp_datasource = this.Form.dgvPart.DataSource as DataViewBinding;
-									this.partViewTable.BuildFlatStd(temp_data, temp_datasource);
+									this.partViewTable.BuildFlatStd(temp_data, FlatStdConverterParams.FromParams());
 								});
 							}
 						}

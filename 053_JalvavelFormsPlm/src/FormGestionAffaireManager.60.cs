@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm
 
 
 
-            if (this.currentProject.ProjectStatusEvolTable == null)
+            if (((ProjectData.Project_Table)this.currentProject.Table).ProjectStatusEvolTable == null)
             {
                 // The history table is loaded for project -1, so it is an empty schema-shaped
                 // table that new history rows can be added to.
@@ -217,10 +217,10 @@ namespace Jalvavel.Forms.Plm
                 listProjectStatusEvol.GetTable().Columns[ProjectDataStatusEvol.Project_Status_Evol_Cols.COM_DATEOFCHANGE.ToString()].AllowDBNull = true;
                 listProjectStatusEvol.GetTable().Columns[ProjectDataStatusEvol.Project_Status_Evol_Cols.COM_NAME.ToString()].AllowDBNull = true;
 
-                this.currentProject.ProjectStatusEvolTable = listProjectStatusEvol;
+                ((ProjectData.Project_Table)this.currentProject.Table).ProjectStatusEvolTable = listProjectStatusEvol;
                 // Registering the table with SpDatabase is done only once, because the null check
                 // above skips this block after the first status change.
-                SpDatabase.Add(this.currentProject.ProjectStatusEvolTable);
+                SpDatabase.Add(((ProjectData.Project_Table)this.currentProject.Table).ProjectStatusEvolTable);
             }
 
             foreach (ProjectData.Project_Row dataProjectRow in data)
@@ -233,7 +233,7 @@ namespace Jalvavel.Forms.Plm
             }
 
             // The view is refreshed only after every row has its new status.
-            OnSurfaceChanged(Core.Base.Enums.Level.Down, this.Form.btnProject.SelectedElement);
+            OnSurfaceChanged(ValvoNia.Base.Enums.Level.Down, this.Form.btnProject.SelectedElement);
         }
 
         #endregion

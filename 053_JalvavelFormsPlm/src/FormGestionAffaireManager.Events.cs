@@ -246,7 +246,7 @@ namespace Jalvavel.Forms.Plm
 						TubesCheckingPartActionArgs actionArgs = new  TubesCheckingPartActionArgs();
 						// The lambda captures SettingsForm, so it must run before SettingsForm is
 						// disposed in the finally block below.
-						actionArgs.ToolingPriorityForPart = x => this.GetToolingPriorityForPart(SettingsForm, ToolingProcess.Saw, x);
+						actionArgs.ToolingPriorityForPart = x => this.GetToolingPriorityForPart(SettingsForm, ValvoNia.Base.WorkstationType.WsType.Saw, x);
 						this.SuspendBindingNormeLinBase = true;
 						FormProcess FrmActions = new FormProcess(new TubesCheckingPartAction(this, actionArgs, null), false, true, false, false);
 						try
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm
 					if(SettingsForm.ShowDialog() == System.Windows.Forms.DialogResult.OK) 
 					{
 						AnglesCheckingPartActionArgs actionArgs = new  AnglesCheckingPartActionArgs();
-						actionArgs.ToolingPriorityForPart = x => this.GetToolingPriorityForPart(SettingsForm, ToolingProcess.Saw, x);
+						actionArgs.ToolingPriorityForPart = x => this.GetToolingPriorityForPart(SettingsForm, ValvoNia.Base.WorkstationType.WsType.Saw, x);
 						this.SuspendBindingNormeLinBase = true;
 						FormProcess FrmActions = new FormProcess(new AnglesCheckingPartAction(this, actionArgs, null), false, true, false, false);
 						try

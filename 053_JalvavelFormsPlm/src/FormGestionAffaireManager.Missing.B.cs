@@ -286,6 +286,46 @@ namespace Jalvavel.Forms.Plm
         private void SelectElement(Level level, Element element, bool forceUpdate) => throw NotInPiece();
         private ValueTuple<object, object, int[]> drp(Level level) => throw NotInPiece();
 
+        // (s35, aff) .60's project status menu refreshes the view below the project once every row has its new status
+        // (OnSurfaceChanged of another version, with the project button's element); no piece shows that refresh.
+        private void OnSurfaceChanged(Level level, string element) => throw NotInPiece();
+
+        /// <summary>
+        /// (s35, aff) The tooling priority that the tubes and angles checks (.Events) give a part from the rotation-priority
+        /// dialog's settings, as the automatic processing does from the company's (082 AutoProcessingProcess, tubes and
+        /// angles checks): a square tube takes SquareTube, another M profile Tube, an equal angle EqualAngle, another L
+        /// profile Angle; no settings, or another profile, give none. Both callers pass the saw; no piece shows another
+        /// process's priority, so any other throws.
+        /// </summary>
+        private Jalvavel.Processes.Plm.RotationAnalyse.ToolingPriority GetToolingPriorityForPart(Jalvavel.Forms.Plm.ProjectManager.RotationChecking.FormRotationPriorityManager settingsForm, ValvoNia.Base.WorkstationType.WsType process, ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
+        {
+            if (process != ValvoNia.Base.WorkstationType.WsType.Saw)
+                throw NotInPiece();
+            var settings = settingsForm.Settings;
+            if (settings == null)
+                return null;
+            Jalvavel.Processes.Plm.RotationAnalyse.Settings.RotationSettings rotation = null;
+            var profile = part.GetProfile();
+            if (profile is ValvoNia.Cad.Cam3D.BaseData.M_Profile tube)
+                rotation = tube.IsSquareTube() ? settings.SquareTube : settings.Tube;
+            else if (profile is ValvoNia.Cad.Cam3D.BaseData.L_Profile angle)
+                rotation = angle.IsEqualAngle() ? settings.EqualAngle : settings.Angle;
+            return rotation?.ToProcessSettings();
+        }
+
+        // (s35, aff) .64's column toggles name the project grid's old-projects column and the nesting quantity column by
+        // nameof of another version's members; no table of this tree shows those columns (the grids name theirs by hidden
+        // strings), so the toggles find none. Read only through nameof.
+        private static class View_ProjectRow
+        {
+            internal static object NearUninitialized => throw NotInPiece();
+        }
+
+        private static class Table
+        {
+            internal static object QuantityNesting => throw NotInPiece();
+        }
+
         private static NotImplementedException NotInPiece([System.Runtime.CompilerServices.CallerMemberName] string name = null)
         {
             return new NotImplementedException(name + ": a member of another version that no piece holds");

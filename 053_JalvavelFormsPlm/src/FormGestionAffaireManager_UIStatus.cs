@@ -277,7 +277,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Phase-job analysis is available only in production-manager mode and only
                     // while the selected production phase is not finished.
-                    return (mode == ProjectManagerMode.ProductionManager && toolingElement.State != Core.Plm.GestionProduit.ProductionPhaseState.Terminer);
+                    return (mode == ProjectManagerMode.ProductionManager && toolingElement.State != ValvoNia.Plm.GestionProduit.ProductionPhaseState.Terminer);
                 }
                 else
                     throw new System.InvalidOperationException();

@@ -127,5 +127,14 @@ namespace Jalvavel.Forms.Plm
         {
             throw new NotImplementedException("SelectionPart: the designer's close button has no handler in any piece");
         }
+
+        /// <summary>
+        /// (s35, aff) Exports the validated parts' levels to the warehouse: the affair screen's validate worker hands it the
+        /// validated parts, each at the part level and flagged NeedExport. Another version's member; no piece shows its work.
+        /// </summary>
+        public void ExportListenForExportWarehouse(System.Collections.Generic.List<NormeLin.Base.EventClass.UpdateData> updates)
+        {
+            throw new NotImplementedException("SelectionPart.ExportListenForExportWarehouse: no piece shows the warehouse export");
+        }
     }
 }

@@ -32,9 +32,9 @@ namespace Jalvavel.Processes.Plm {
         /// same element is imported once and the first description wins.
         /// </summary>
         protected override void OnRun(RunParam<List<GedImportDescription>, object> param) {
-            this.OnLog(LogEventType.InformationMessage, String.Empty);
-            this.OnLog(LogEventType.InformationMessage, $"{Traduction.TradWord("Démarrage")} :");
-            this.OnLog(LogEventType.InformationMessage, String.Empty);
+            this.OnLog(LogEventType.Information, String.Empty);
+            this.OnLog(LogEventType.Information, $"{Traduction.TradWord("Démarrage")} :");
+            this.OnLog(LogEventType.Information, String.Empty);
             var dicoGidByLevelIdPath = new Dictionary<Level, Dictionary<int, Dictionary<String, GedImportDescription>>>();
             foreach (var elt in param.Args) {
                 Dictionary<int, Dictionary<String, GedImportDescription>> dicoIdPath = null;
@@ -60,28 +60,28 @@ namespace Jalvavel.Processes.Plm {
                     dicoPath.Add(elt.Path, elt);
             }
 
-            this.OnLog(LogEventType.InformationMessage, $"Chargement des documents à importer :");
+            this.OnLog(LogEventType.Information, $"Chargement des documents à importer :");
             List<GedImportDescription> gidsByChunk = new List<GedImportDescription>();
             foreach (var kpLdIdPath in dicoGidByLevelIdPath) {
 
-                this.OnLog(LogEventType.InformationMessage, String.Empty);
+                this.OnLog(LogEventType.Information, String.Empty);
 
                 switch (kpLdIdPath.Key) {
                     case Level.Project:
-                        this.OnLog(LogEventType.InformationMessage, $"{Traduction.TradWord("Projets")} :");
+                        this.OnLog(LogEventType.Information, $"{Traduction.TradWord("Projets")} :");
                         break;
                     case Level.DocLink:
-                        this.OnLog(LogEventType.InformationMessage, $"{Traduction.TradWord("Documents")} :");
+                        this.OnLog(LogEventType.Information, $"{Traduction.TradWord("Documents")} :");
                         break;
                     case Level.Drawing:
-                        this.OnLog(LogEventType.InformationMessage, $"{Traduction.TradWord("Plans")} :");
+                        this.OnLog(LogEventType.Information, $"{Traduction.TradWord("Plans")} :");
                         break;
                     case Level.Part:
-                        this.OnLog(LogEventType.InformationMessage, $"{Traduction.TradWord("Articles")} :");
+                        this.OnLog(LogEventType.Information, $"{Traduction.TradWord("Articles")} :");
                         break;
                 }
 
-                this.OnLog(LogEventType.InformationMessage, String.Empty);
+                this.OnLog(LogEventType.Information, String.Empty);
 
                 int filesByChunkCount = 0;
                 int fileCount = 0;
@@ -111,10 +111,10 @@ namespace Jalvavel.Processes.Plm {
 
                 // For example, 25 files in three batches with the middle one failing logs "15 ok /
                 // 25".
-                this.OnLog(LogEventType.InformationMessage, $"{Traduction.TradWord("Chargement terminé")} - {filesByChunkCount} ok / {fileCount} :");
-                this.OnLog(LogEventType.InformationMessage, String.Empty);
-                this.OnLog(LogEventType.InformationMessage, $"Chargement des documents à importer :");
-                this.OnLog(LogEventType.InformationMessage, String.Empty);
+                this.OnLog(LogEventType.Information, $"{Traduction.TradWord("Chargement terminé")} - {filesByChunkCount} ok / {fileCount} :");
+                this.OnLog(LogEventType.Information, String.Empty);
+                this.OnLog(LogEventType.Information, $"Chargement des documents à importer :");
+                this.OnLog(LogEventType.Information, String.Empty);
             }
         }
 
@@ -153,9 +153,9 @@ namespace Jalvavel.Processes.Plm {
                               select dr;
 
                         foreach (var dr in dtDocsByElt) {
-                            var docNum = dr[Document_Row.DOC_NUM].ToInt32(-1);
-                            if (!docNumToBeRemoved.Contains(docNum))
-                                docNumToBeRemoved.Add(docNum);
+                            var rowDocNum = dr[Document_Table.DOC_NUM].ToInt32(-1);
+                            if (!docNumToBeRemoved.Contains(rowDocNum))
+                                docNumToBeRemoved.Add(rowDocNum);
                         }
 
                         // Quotes are doubled because the values go into a DataTable.Select filter
@@ -166,7 +166,7 @@ namespace Jalvavel.Processes.Plm {
 
                         if (drs != null) {
                             for (int i = 0; i < drs.Length; i++) {
-                                int dlkId = drs[i][DocLink_Row.DLK_ID].ToInt32(-1);
+                                int dlkId = drs[i][DocLink_Table.DLK_ID].ToInt32(-1);
                                 if (!dlkIdsToBeRemoved.Contains(dlkId))
                                     dlkIdsToBeRemoved.Add(dlkId);
                             }
@@ -183,7 +183,7 @@ namespace Jalvavel.Processes.Plm {
 
                     // Links depend on documents through DOC_NUM, so document rows are saved first
                     // and the link rows pick up the numbers the documents end up with.
-                    db.AddDependency(tDlk, new String[] { NormeLin.Base.Document.Document_Row.DOC_NUM }, tDoc, new String[] { NormeLin.Base.Document.Document_Row.DOC_NUM });
+                    db.AddDependency(tDlk, new String[] { NormeLin.Base.Document.Document_Table.DOC_NUM }, tDoc, new String[] { NormeLin.Base.Document.Document_Table.DOC_NUM });
 
                     // The deletes run before any table is written, so old rows are gone before the
                     // replacements are inserted; links are deleted before the documents they point

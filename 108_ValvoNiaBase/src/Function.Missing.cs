@@ -45,5 +45,18 @@ namespace ValvoNia.Base
         {
             AlternativeProtectKeys.Add(feature);
         }
+
+        // (s35, plta) The module parameter prefix of another version that 053's plate nesting manager reads as
+        // Function.Parameters.Module.PLM.ID (the PLM module's id, before ".NEW_OUT_OF_STOCK_PARAM"): its value is in no part.
+        public static class Parameters
+        {
+            public static class Module
+            {
+                public static class PLM
+                {
+                    public static string ID => throw new System.NotSupportedException("the PLM module's id of another version: its value is in no part");
+                }
+            }
+        }
     }
 }

@@ -111,5 +111,8 @@ namespace ValvoNia.Base
         // as a check); nothing shows their names (chosen, s34, affa2, beside TempExportCamFileName).
         public static string TempExportCam3DFileName => "EXPORT0.CAM3D";
         public static string TempExportCam3DFileName2 => "EXPORT1.CAM3D";
+        // (s35, aff) The restitution file 053's Import object (the CAM import log's base) deletes before a project restitution;
+        // its comment gives a .json under the temp folder, nothing shows its name, so it throws.
+        public static string RestitutionFileName => throw new System.NotSupportedException("Variables.RestitutionFileName: the restitution file's name is in no part");
     }
 }

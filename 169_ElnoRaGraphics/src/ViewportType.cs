@@ -53,6 +53,9 @@ namespace ElnoRa.Graphics
         // (s34, affa2) other-version members: the fast part and assembly viewports 053's affair screen selects after a preview option changes; the two last free bits (chosen).
         SinglePartFastPreview = 1 << 30,
         SinglePartAssemblyFastPreview = 1L << 31,
+        // (s35, aff) other-version members: the fixed (no manipulation) and fit-to-model viewports 053's affair screen preview creates on its part preview and annotation managers; bits of their own: chosen.
+        NoManip = 1L << 32,
+        FitToModel = 1L << 33,
         // (s35, pltc) other-version viewports of 053's plate nesting manager: the part viewport it refreshes (.22), the top view and the
         // nester's special viewport it creates (.25); bits of their own (chosen).
         Part = 1L << 47,

@@ -31,5 +31,11 @@ namespace NormeLin.Plm.NestBar
         public object USER_END_DATE => throw new NotImplementedException("USER_END_DATE: no table or query of this tree gives that column");
 
         public object NST_MAX_QTY => throw new NotImplementedException("NST_MAX_QTY: no table or query of this tree gives that column");
+
+        // (s35, plta) Columns 053's plate nesting manager reads (the bar's location date, the material key string it matches
+        // a material by); no table or query of this tree gives them.
+        public object BAR_LOC_DATE => throw new NotSupportedException("column in no part");
+
+        public string PRIMARY_KEY_STRING => throw new NotSupportedException("column in no part");
     }
 }

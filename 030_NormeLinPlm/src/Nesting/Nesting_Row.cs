@@ -13,7 +13,7 @@ namespace NormeLin.Plm.Nesting
     /// Représente une ligne de la table <see cref="Nesting_Table"/>.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("NES_ID={this.NES_ID}, NES_BON={this.NES_BON}, MEF_ID={this.MEF_ID}")]
-    public class Nesting_Row : Nesting_Base_Row, SOLVEVAN_Cam3DItem
+    public partial class Nesting_Row : Nesting_Base_Row, SOLVEVAN_Cam3DItem
     {
         #region Object
         /// <summary>

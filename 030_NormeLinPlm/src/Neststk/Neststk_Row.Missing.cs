@@ -15,5 +15,10 @@ namespace NormeLin.Plm.Neststk
         public object FAJ_REF => throw new NotSupportedException("column in no part");
         // (s35, nfm) the icon the base nesting manager sets on those stock rows (FormNestingManager_1).
         public object NKO_ICON { get => throw new NotSupportedException("column in no part"); set => throw new NotSupportedException("column in no part"); }
+        // (s35, plta) Columns 053's plate nesting manager reads after an offcut's stock quantity changes (the stock's QP id,
+        // the offcut stock in relation); no nesting stock query of this version gives them.
+        public object QP_ID => throw new NotSupportedException("column in no part");
+
+        public object STOCK_INREL => throw new NotSupportedException("column in no part");
     }
 }

@@ -61,5 +61,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
         public void FixUsedPartListEndFolding() => throw new NotImplementedException("OptimizeCutting.FixUsedPartListEndFolding: another version's routine; no piece shows it");
         public void BuildDotList(bool value) => throw new NotImplementedException("OptimizeCutting.BuildDotList: another version's routine; no piece shows it");
         public System.Collections.Generic.IEnumerable<System.Data.DataRow> GetExtendedRows(Func<System.Data.DataRow, bool> predicate) => throw new NotImplementedException("OptimizeCutting.GetExtendedRows: another version's routine; no piece shows it");
+
+        // (s35, plta) Columns of another version's cutting row that 053's plate nesting manager reads: no table or query of
+        // this tree gives them (the layout document's link, the material code id, the DOP id, the material's key string).
+        public NES_LAYOUT_DOC_Row NLR_GUID_DOC_Nav => throw new NotSupportedException("column in no part");
+        public object TMAT_ID => throw new NotSupportedException("column in no part");
+        public object DOP_ID => throw new NotSupportedException("column in no part");
+        public string PRIMARY_KEY_STRING => throw new NotSupportedException("column in no part");
     }
 }

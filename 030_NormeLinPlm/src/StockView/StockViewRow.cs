@@ -17,7 +17,7 @@ using NormeLin.Plm.PlateNesting;
 
 namespace NormeLin.Plm.StockView
 {
-    public abstract class StockViewRow : IDisposable,
+    public abstract partial class StockViewRow : IDisposable,
         IMandatoryPropertyObject, INotifyPropertyChanged, IReadOnlyPropertyObject,
         IExpandObject, IDataErrorInfo
     {

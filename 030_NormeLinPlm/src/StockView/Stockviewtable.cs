@@ -19,7 +19,7 @@ using NormeLin.Plm.NestDorrevikRab;
 using NormeLin.Plm.Nesting;
 using SP_DataRow = NormeLin.SP_DataRow;
 namespace NormeLin.Plm.StockView;
-public class StockViewTable : SortableExpandBindingList<StockViewRow, StockItem, StockItemRab>, IDisposable, IBindingListView, IBindingList, IList, ICollection, IEnumerable
+public partial class StockViewTable : SortableExpandBindingList<StockViewRow, StockItem, StockItemRab>, IDisposable, IBindingListView, IBindingList, IList, ICollection, IEnumerable
 {
 	private bool strNoDelEmptyButtWeld = true;
 	private Neststk_Table neststkTable;

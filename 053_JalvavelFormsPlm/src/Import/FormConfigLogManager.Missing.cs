@@ -14,5 +14,18 @@ namespace Jalvavel.Forms.Plm.Import
         {
             throw new NotImplementedException("FormConfigLogManager: no piece shows the import log screen's work");
         }
+
+        // (s35, aff) The Import folder's CAM import log (Import/Objects/LinkManagerCam, its link's id and row with the import
+        // result) and project restitution (Import/Objects/Import: id -1, a new "Restitution" link row, the zip files to
+        // restore) open the log with this constructor, then read the import's id and the imported contract and project
+        // once it closes; no piece shows the screen's work, so opening it throws, as do the read-backs.
+        public FormConfigLogManager(int importId, NormeLin.Base.Link.Link_Row linkRow, ILinkImportResult linkImportResult, string[] zipFilesToRestore, bool restitution)
+        {
+            throw new NotImplementedException("FormConfigLogManager: no piece shows the import log screen's work");
+        }
+
+        public int ImportId => throw new NotImplementedException("FormConfigLogManager.ImportId: no piece shows the import log screen's work");
+        public ValvoNia.Base.Element ContractElement => throw new NotImplementedException("FormConfigLogManager.ContractElement: no piece shows the import log screen's work");
+        public ValvoNia.Base.Element ProjectElement => throw new NotImplementedException("FormConfigLogManager.ProjectElement: no piece shows the import log screen's work");
     }
 }

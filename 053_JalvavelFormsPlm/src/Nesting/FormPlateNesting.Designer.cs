@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace Jalvavel.Forms.Plm.Nesting;
 
 [DesignTimeVisible(false)]
-public class FormPlateNesting : FormNesting
+public partial class FormPlateNesting : FormNesting
 {
     private IContainer components;
 

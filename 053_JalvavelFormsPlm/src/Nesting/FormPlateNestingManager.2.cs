@@ -344,7 +344,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							c.PLO_LEN == nestDorrevikViewRow.NST_LEN &&
 							c.PLO_WDT == nestDorrevikViewRow.NST_WDT &&
 							string.Equals(c.PLO_ORDMAT, nestDorrevikViewRow.NST_ORD_MAT) &&
-							c.PLO_MAT_ID == nestDorrevikViewRow.TkvNestingTableBRow.NST_MAT_ID);
+							c.MAT_ID == nestDorrevikViewRow.MAT_ID);
 						if (plateScrap != null)
 						{
 							WaitGifStart();

@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             // Each material is added once thanks to the set, even when several
                             // cutting lines use the same bar.
-                            materialList.Add(nestingsList.Find((material) => material.Id == optimizeCuttingList[i].BAR_GUID));
+                            materialList.Add(nestingsList.Find((material) => material.Id.Equals(optimizeCuttingList[i].BAR_GUID)));
 
                             optimizeCuttingList[i].SetStockItem(nestDorrevikRowList[i]);
                         }
@@ -361,7 +361,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // parts are sent to the drafting tool.
             this.drafterPartCreator.ClearWsParam();
 
-            this.AskActcutService(nestingsList.ToArray(), FileCreationMode.Normal, true, true, false);
+            this.Generate(nestingsList.ToArray(), FileCreationMode.Normal, true, true, false);
 
             // Part tools are reloaded so the grid reflects the files just created.
             this.LoadPartTools();

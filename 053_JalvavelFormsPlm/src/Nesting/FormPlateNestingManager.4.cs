@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					List<NestBar_Row>	barToNest = ( from	br	in	nestBarTable
 													where	br.BAR_LOC != null
 				                                        	&& br.BAR_LOC_DATE == null
-				                                        	&& br.MAT_ID == materialData.GetMaterialId() 
+				                                        	&& ValvoNia.Base.Extensions.ObjectExtensions.ToInt32Nullable(br.MAT_ID) == materialData.MaterialId 
 																&& ! br.IsDelete
 				                                        select	br
 				                                    ).ToList<NestBar_Row>();
@@ -213,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					if ( Param.MetDistinctMaterial && Param.EquivNuance )
 					{
 						DialogResult	choice;
-						choice = ShowMetDistinctETNuanceForm( materialData, true, out impPOLOrdonate, false );
+						choice = NuanceEquivalenceManagement( materialData, true, out impPOLOrdonate, false );
 						if ( choice == DialogResult.Cancel )
 							return;
 					}

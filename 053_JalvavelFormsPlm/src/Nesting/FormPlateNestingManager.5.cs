@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // on to the stock movement update.
                         Dictionary<int, string> bradavanMoveOutCausePPDict = BuildBradavanCauses(nestBars);
 
-                        FormStockTypeSelect rStockTemp = null;
+                        Dictionary<string, string> rStockTemp = null;
                         agiFiManager.UpdateAgi(md, DefaultStockType, false, false, rStockTemp, true, null, bradavanMoveOutCausePPDict);
                         UpdateMaterialNesting(md, nestBars);
 
@@ -151,8 +151,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (ActcutManager.DetectedVersion != ActcutVersion.v1000)
                 {
                     // Document viewer
-                    DocViewerArgs docViewerArgs = new DocViewerArgs(mdToAddPreNesting, true);
-                    using var docViewerProcess = new DocViewerProcess();
+                    Jalvavel.Processes.Plm.Import.Objects.DocViewerArgs docViewerArgs = new Jalvavel.Processes.Plm.Import.Objects.DocViewerArgs(mdToAddPreNesting, true);
+                    using var docViewerProcess = new Jalvavel.Processes.Plm.Import.Objects.DocViewerProcess();
                     using var formQuote = new FormProcess(docViewerProcess, false, true, false, false);
                     formQuote.RunWorkerCompleted += FormQuoteOnRunWorkerCompleted;
                     formQuote.RunWorkerAsync(docViewerArgs);
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     Dictionary<int, string> bradavanMoveOutCausePPDict = BuildBradavanCauses(nestBars);
 
-                    FormStockTypeSelect rStockTemp = null;
+                    Dictionary<string, string> rStockTemp = null;
                     // When the stock is not PLM stock, the default StockType value is what goes to
                     // UpdateAgi.
                     StockType stockTypeParam = default(StockType);
@@ -239,8 +239,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (ActcutManager.DetectedVersion != ActcutVersion.v1000)
                 {
                     // Document viewer
-                    DocViewerArgs docViewerArgs = new DocViewerArgs(materialDataToPlate, true);
-                    using var docViewerProcess = new DocViewerProcess();
+                    Jalvavel.Processes.Plm.Import.Objects.DocViewerArgs docViewerArgs = new Jalvavel.Processes.Plm.Import.Objects.DocViewerArgs(materialDataToPlate, true);
+                    using var docViewerProcess = new Jalvavel.Processes.Plm.Import.Objects.DocViewerProcess();
                     using var formQuote = new FormProcess(docViewerProcess, false, true, false, false);
                     formQuote.RunWorkerCompleted += FormQuoteOnRunWorkerCompleted;
                     formQuote.RunWorkerAsync(docViewerArgs);
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     Lock verr = null;
                     // Only a Possede result counts as holding the lock. Any other result removes
                     // the material from this import.
-                    if (LockFonction.AddVerrou(LockType.Production, Form.Name, "Plateaux2" + ((char)91).ToString() + "Edit" + ((char)93).ToString(), lockKey, false, ref verr) == ValvoNia.Base.Enums.Verrou.LockOk)
+                    if (LockFonction.AddVerrou(LockType.Production, Form.Name, "Plateaux2" + ((char)91).ToString() + "Edit" + ((char)93).ToString(), lockKey, false, out verr) == ValvoNia.Base.Enums.Verrou.LockOk)
                     {
                         lockRequestList.Add(verr);
                     }

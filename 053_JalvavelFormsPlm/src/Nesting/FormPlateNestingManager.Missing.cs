@@ -263,5 +263,27 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool ablz(MaterialData materialData, List<NestBar_Row> nestBars) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void UpdateMaterialCodeToNestDetBar(NormeLin.Plm.Nestdet.Nestdet_Row nestDetRow, int plateNestingWsId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private System.Data.DataTable GetDtGestStockValues() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+
+        // (s35, plta) Members of other versions that .2-.8 use and no piece declares.
+        // The cutting rows whose layout documents the print gathers (.2 reads Length, enumerates and casts each to
+        // OptimizeCutting: an array of them; chosen); no piece fills it, so the print gathers none.
+        private NormeLin.Plm.OptimizeCuttingView.OptimizeCutting[] nestLayoutsDocs;
+        // The materials of the AGI's plate nestings, among which .3's stock explosion finds each cutting's material.
+        private List<MaterialData> GetAgiPlateNestings() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        // The distinct-material and nuance equivalence dialog of a MET material (.4, .5: Cancel stops the run; the out flag is
+        // whether the POL is ordered); the dialog is in no part.
+        private System.Windows.Forms.DialogResult NuanceEquivalenceManagement(MaterialData md, bool value, out bool impPOLOrdonate, bool value2) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its dialog is in no part");
+        // Queues a task (.7 after a stock quantity change); which of the manager's queues it uses is in no piece.
+        private void TaskManager(Task task) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        // The column names of another version's cutting view that the print filters by (.2: OptimizeCuttingView.COLUMNS.STA_ID
+        // + " = 1"): the status column's own name, as this tree's stock rows name it (STA_ID; chosen). Nested in the manager so
+        // that it does not hide the OptimizeCuttingView namespace alias of the folder's other files.
+        private static class OptimizeCuttingView
+        {
+            internal static class COLUMNS
+            {
+                internal const string STA_ID = "STA_ID";
+            }
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace Jalvavel.Processes.Plm.Met
     /// <summary>
     ///     Processus d'import de l'intitulé de chutes.
     /// </summary>
-    public class PlateOffcutsImporter : ApplicationProcess
+    public partial class PlateOffcutsImporter : ApplicationProcess
     {
         /// <summary>
         /// Table des dimensions de chutes réutilisables

@@ -1361,6 +1361,8 @@ namespace ValvoNia.Base.Enums
         Grade = 198, // chosen (s34, affb2)
         // Other-version level: the first level of the contract element 053's base nesting manager builds for a part row; own value.
         ALL = 199, // chosen (s34, nfm2)
+        Down = 300, // chosen (s35, aff): the levels below, which the affair screen's project status menu refreshes
+        DocLink = 301, // chosen (s35, aff): the document-link level 082's document import (GedImportProcess) sorts its files under
     };
 
     /// <summary>
@@ -1632,7 +1634,9 @@ namespace ValvoNia.Base.Enums
         Table = 12,
         Unique = 13,
         // (s34, imb3) other-version lock kind 053's bar nesting screen takes on a job before its row is deleted; own value (chosen).
-        Automatic = 14
+        Automatic = 14,
+        // (s35, plta) other-version lock kind 053's plate nesting manager takes on each material before its offcuts are imported; own value (chosen).
+        Production = 340
     }
 
     /// <summary>

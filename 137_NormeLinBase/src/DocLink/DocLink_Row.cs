@@ -13,7 +13,7 @@ namespace NormeLin.Base.DocLink
     /// rows apart while stepping.
     /// </summary>
     [DebuggerDisplay("DLK_TBL_NAM={this.DLK_TBL_NAM}, DLK_KEY1={this.DLK_KEY1}, DOC_NUM={this.DOC_NUM}")]
-    public class DocLink_Row : Row
+    public partial class DocLink_Row : Row
     {
         #region Properties
 

@@ -30,6 +30,9 @@ namespace DevComponents.DotNetBar
         /// <summary>The icon the label shows beside its text, or null.</summary>
         public Icon Icon { get; set; }
 
+        /// <summary>The image the label shows beside its text, or null (053's plate nesting screen shows a button's image).</summary>
+        public Image Image { get; set; }
+
         /// <summary>Where the icon stands against the text (053's packaging screen sets Top).</summary>
         public eImagePosition ImagePosition { get; set; }
 

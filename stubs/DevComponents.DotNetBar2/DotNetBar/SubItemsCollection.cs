@@ -66,6 +66,13 @@ namespace DevComponents.DotNetBar
             return true;
         }
 
+        /// <summary>Takes each of the items out; items the collection does not hold are ignored.</summary>
+        public void RemoveRange(BaseItem[] items)
+        {
+            foreach (BaseItem item in items)
+                Remove(item);
+        }
+
         public void CopyTo(BaseItem[] array, int index)
         {
             List.CopyTo(array, index);

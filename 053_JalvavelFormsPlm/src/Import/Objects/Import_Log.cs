@@ -7,6 +7,8 @@ using ValvoNia.Base.Enums;
 using Jalvavel.Forms.Data.Link;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Base;
+using ValvoNia.Base.Extensions;
+using LinkHelper = Jalvavel.Forms.Data.Link.LinkHelper;
 
 
 namespace Jalvavel.Forms.Plm.Import.Objects

@@ -9,6 +9,7 @@ using ElnoRa;
 using ElnoRa.Data;
 using NormeLin;
 using Jalvavel.Forms.Base;
+using Directory = System.IO.Directory;
 
 namespace Jalvavel.Forms.Plm.Import.Objects
 {

@@ -47,7 +47,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             var isValid = false;
             ActionAssemblyRowResult result = ActionAssemblyRowResult.NotUpdated;
             if (Assembly_Factory.HasToolings(assemblyRow.ASS_ID.ToInt32(), (int)PartToolType.PartRemoveWeldingSymbols) &&
-                Assembly_Factory.HasScribings(assemblyRow.ASS_ID.ToInt32(), (int)PartScribingType.WeldingSymbols))
+                Assembly_Factory.HasScribings(assemblyRow.ASS_ID.ToInt32(), (int)PartScribingType.Welding))
             {
                 try
                 {
@@ -64,7 +64,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                 var partRow = partRows[0];
                                 // isValid is set here for each part, but the later assignment
                                 // after the loop overwrites it whenever no exception is thrown.
-                                OnInvokeMethod(() => isValid = partRow.DeleteScribings(PartScribingType.WeldingSymbols));
+                                OnInvokeMethod(() => isValid = partRow.DeleteScribings(PartScribingType.Welding));
                                 // The tool list is rebuilt from scratch, so tools left over from
                                 // the removed markings do not stay in it.
                                 partRow.BradavanUsi = new System.Collections.Generic.List<int>();

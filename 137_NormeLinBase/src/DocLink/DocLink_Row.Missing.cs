@@ -1,0 +1,14 @@
+// The column names of another version that 082's document import (GedImportProcess) reads on the DocLink rows its
+// element query returns (DocLink_Row.TABLE_NAM/ELEMENT_ID/DOC_PATH, static): that query's text is hidden and no table of
+// this tree shows those columns, so each throws. Written from that caller (s35, aff).
+using System;
+
+namespace NormeLin.Base.DocLink
+{
+    public partial class DocLink_Row
+    {
+        public static string TABLE_NAM => throw new NotSupportedException("DocLink_Row.TABLE_NAM: column in no part");
+        public static string ELEMENT_ID => throw new NotSupportedException("DocLink_Row.ELEMENT_ID: column in no part");
+        public static string DOC_PATH => throw new NotSupportedException("DocLink_Row.DOC_PATH: column in no part");
+    }
+}
