@@ -149,7 +149,7 @@ namespace Jalvavel.Processes.Plm {
                         // element is left alone.
                         System.Collections.Generic.IEnumerable<System.Data.DataRow> dtDocsByElt
                             = from dr in dtDoc.AsEnumerable()
-                              where dr[Document_Row.TABLE_NAM].ToString() == tableName && dr[Document_Row.ELEMENT_ID].ToString() == id && dr[Document_Row.DOC_PATH].ToString().Trim() == fileName
+                              where dr[nameof(Document_Row.DLK_TBL_NAM)].ToString() == tableName && dr[nameof(Document_Row.DLK_KEY1)].ToString() == id && dr[nameof(Document_Row.DOC_NAM_ORIG)].ToString().Trim() == fileName
                               select dr;
 
                         foreach (var dr in dtDocsByElt) {
@@ -162,7 +162,7 @@ namespace Jalvavel.Processes.Plm {
                         // string; the id is numeric text and needs no escaping.
                         var filterTableName = tableName?.Replace("'", "''");
                         var filterFileName = fileName?.Replace("'", "''");
-                        System.Data.DataRow[] drs = dtDocLinks.Select($"{DocLink_Row.TABLE_NAM} = '{filterTableName}' AND {DocLink_Row.ELEMENT_ID} = '{id}' AND {DocLink_Row.DOC_PATH} = '{filterFileName}'");
+                        System.Data.DataRow[] drs = dtDocLinks.Select($"{nameof(DocLink_Row.DLK_TBL_NAM)} = '{filterTableName}' AND {nameof(DocLink_Row.DLK_KEY1)} = '{id}' AND {DocLink_Row.DOC_PATH} = '{filterFileName}'");
 
                         if (drs != null) {
                             for (int i = 0; i < drs.Length; i++) {

@@ -1,10 +1,15 @@
 // FormConfigLogManager: the import log screen's manager over its form FormConfigLog, which the affair screen opens after
 // its CAM 3D file check (FormGestionAffaireManager.9: the import options and the check's link result, then Load and
 // ShowDialog); in no part, written from that caller. No piece shows its work, so opening it throws.
+// (s35, imp) The Import folder's objects open it too: the CAM link manager (LinkManagerCam: the link's id and row, the import
+// result, then ImportId/ContractElement/ProjectElement read after the dialog closes) and the project restitution (Import: id -1,
+// a new "Restitution" link row, the zip files to restore, restitution mode). No piece shows these either: they throw.
 using System;
 using Jalvavel.Forms;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Plm.Import.ImportManager;
+using NormeLin.Base.Link;
+using ValvoNia.Base;
 
 namespace Jalvavel.Forms.Plm.Import
 {

@@ -110,7 +110,7 @@ namespace Jalvavel.Processes.Plm.Stock
                         for (var i = 0; i < rows.Length; i++)
                         {
                             var row = rows[i];
-                            TryReleaseLock((StockType)row[NormeLin.Plm.Neststk.Neststk_.NestDorrevik_Typ.n, DataRowVersion.Original].ToInt32(), row[NormeLin.Plm.Neststk.Neststk_.NestDorrevik_Cleimp.n, DataRowVersion.Original].ToString());
+                            TryReleaseLock((StockType)row[Neststk_Table.Description.Fields.NST_TYP, DataRowVersion.Original].ToInt32(), row[Neststk_Table.Description.Fields.NST_CLEIMP, DataRowVersion.Original].ToString());
                         }
                     }
                     return;
@@ -130,17 +130,17 @@ namespace Jalvavel.Processes.Plm.Stock
 
                 if (_equivalenceProfile != null)
                 {
-                    var rows = _equivalenceProfile.SelectDataRows(Equivalence_.CurrentValue.n + " = " + row.PRF_ID + " and " + Equivalence_.CurrentMaterialID.n + " = " + row.MAT_ID 
-                        + " and " + Equivalence_.CurrentMaterialID.n + " = " + row.MAT_ID);
+                    var rows = _equivalenceProfile.SelectDataRows(Equivalence_Column._NOMENCLATURE_ID1 + " = " + row.PRF_ID + " and " + Equivalence_Column._ID_MATERIAU + " = " + row.MAT_ID 
+                        + " and " + Equivalence_Column._ID_MATERIAU + " = " + row.MAT_ID);
                     for (var i = 0; i < rows.Length; i++)
                     {
                         var dr = rows[i];
 
                         // The lookup skips null substitutes and IDs already present, so every
                         // profile ID is listed once.
-                        if (dr[Equivalence_.SubValue.n] != DBNull.Value && proIDs.IndexOf(dr[Equivalence_.SubValue.n].ToInt32()) < 0)
+                        if (dr[Equivalence_Column._NOMENCLATURE_ID2] != DBNull.Value && proIDs.IndexOf(dr[Equivalence_Column._NOMENCLATURE_ID2].ToInt32()) < 0)
                         {
-                            proIDs.Add(dr[Equivalence_.SubValue.n].ToInt32());
+                            proIDs.Add(dr[Equivalence_Column._NOMENCLATURE_ID2].ToInt32());
                         }
                     }
                 }
@@ -150,20 +150,20 @@ namespace Jalvavel.Processes.Plm.Stock
 
                 if (_profileEqualityTable != null && _profileEqualityTable.Count > 0)
                 {
-                    var rows = _profileEqualityTable.SelectDataRows(ProfileEquality_.Pre.n + " = " + row.PRF_ID + " or " + ProfileEquality_.Next.n + " = " + row.PRF_ID);
+                    var rows = _profileEqualityTable.SelectDataRows(ProfileEquality_.Pre + " = " + row.PRF_ID + " or " + ProfileEquality_.Next + " = " + row.PRF_ID);
                     for (var i = 0; i < rows.Length; i++)
                     {
                         var dr = rows[i];
                         int id;
                         // An equality row links two profiles in one direction only. Whichever side
                         // matches the part, the other side is the equivalent.
-                        if (dr[ProfileEquality_.Pre.n].ToInt32() == row.PRF_ID.ToInt32())
+                        if (dr[ProfileEquality_.Pre].ToInt32() == row.PRF_ID.ToInt32())
                         {
-                            id = dr[ProfileEquality_.Next.n].ToInt32();
+                            id = dr[ProfileEquality_.Next].ToInt32();
                         }
                         else
                         {
-                            id = dr[ProfileEquality_.Pre.n].ToInt32();
+                            id = dr[ProfileEquality_.Pre].ToInt32();
                         }
                         if (proIDs.IndexOf(id) < 0)
                         {
@@ -196,24 +196,24 @@ namespace Jalvavel.Processes.Plm.Stock
 
                     if (_equivalenceMaterial != null)
                     {
-                        var rows = _equivalenceMaterial.SelectDataRows(Equivalence_.CurrentMaterialID.n + " = " + row.MAT_ID);
+                        var rows = _equivalenceMaterial.SelectDataRows(Equivalence_Column._ID_MATERIAU + " = " + row.MAT_ID);
                         for (var i = 0; i < rows.Length; i++)
                         {
                             var dr = rows[i];
                             
-                            if (dr[Equivalence_.SubValue.n] != DBNull.Value)
+                            if (dr[Equivalence_Column._NOMENCLATURE_ID2] != DBNull.Value)
                             {
                                 // Material equivalents are paired only with the part's own
                                 // profile. A combination of an equivalent profile with an
                                 // equivalent material is never searched.
-                                var art = new StockArt(row.PRF_ID.ToInt32(), dr[Equivalence_.SubValue.n].ToInt32());
+                                var art = new StockArt(row.PRF_ID.ToInt32(), dr[Equivalence_Column._NOMENCLATURE_ID2].ToInt32());
                                 if (articles.IndexOf(art) < 0)
                                 {
                                     articles.Add(art);
                                 }
                             }
                             
-                            matIDs.Add(row.PRF_ID.ToString().Trim() + "-" + dr[Equivalence_.SubValue.n].ToString().Trim());
+                            matIDs.Add(row.PRF_ID.ToString().Trim() + "-" + dr[Equivalence_Column._NOMENCLATURE_ID2].ToString().Trim());
                         }
                     }
                     #endregion
@@ -268,10 +268,10 @@ namespace Jalvavel.Processes.Plm.Stock
                 foreach (var rowID in iDs)
                 {
                     // Only the first contract found for a project is used.
-                    var row = distinctResult.Select(Project_Base_.CompanyId.n + " = " + rowID).FirstOrDefault();
+                    var row = distinctResult.Select(Project_Factory.KeyName + " = " + rowID).FirstOrDefault();
                     if (row != null)
                     {
-                        checkIDs.Add(row[Project_.CNT_ID.n].ToInt32());
+                        checkIDs.Add(row[Project_.CNT_ID].ToInt32());
                     }
                 }
                 
@@ -326,7 +326,7 @@ namespace Jalvavel.Processes.Plm.Stock
                         {
                             foreach (DataRow row in table.Rows)
                             {
-                                ids.Add(row[Nesting_.NES_ID.n].ToInt32());
+                                ids.Add(row[NormeLin.Plm.Nesting.Nesting.NES_ID].ToInt32());
                             }
                         }
                     }
@@ -341,79 +341,79 @@ namespace Jalvavel.Processes.Plm.Stock
             var dt = View_StockLevel_Factory.GetStockImport(StockOtherCompanies ? -1 : CurrentCompany.ID, nestingID, checkIDs.ToList(), ids, _stockOtherProjects, _stockOtherNestings, _stockOtherCompanies);
             foreach (var art in articles)
             {
-                string filter = View_StockLevel_.PRF_ID.n + " = " + art.PrfID;
+                string filter = View_StockLevel_.PRF_ID + " = " + art.PrfID;
                 // Zero or negative material and treatment IDs add no condition, so they act as
                 // wildcards.
                 if (art.MatID > 0)
                 {
-                    filter += " and " + View_StockLevel_.MAT_ID.n + " = " + art.MatID;
+                    filter += " and " + View_StockLevel_.MAT_ID + " = " + art.MatID;
                 }
                 if (art.TrtID > 0)
                 {
-                    filter += " and " + View_StockLevel_.TRT_ID.n + " = " + art.TrtID;
+                    filter += " and " + View_StockLevel_.TRT_ID + " = " + art.TrtID;
                 }
                 var finder = dt.Select(filter);
                 foreach (var rows in finder)
                 {
                     var st = new NestDorrevikImp();
 
-                    st.NST_GUID = rows[View_StockLevel_.NST_GUID.n];
-                    st.NST_CER = rows[View_StockLevel_.NST_CER.n];
-                    st.NST_STR = rows[View_StockLevel_.NST_STR.n];
-                    st.STR_NAM = rows[View_StockLevel_.STR_NAM.n];
-                    st.PLO_ID = rows[View_StockLevel_.PLO_ID.n];
-                    st.PLO_PDS = rows[View_StockLevel_.PLO_PDS.n];
+                    st.NST_GUID = rows[View_StockLevel_.NST_GUID];
+                    st.NST_CER = rows[View_StockLevel_.NST_CER];
+                    st.NST_STR = rows[View_StockLevel_.NST_STR];
+                    st.STR_NAM = rows[View_StockLevel_Table.STR_NAM];
+                    st.PLO_ID = rows[View_StockLevel_Table.PLO_ID];
+                    st.PLO_PDS = rows[View_StockLevel_Table.PLO_PDS];
                     // The unit comes from the process parameters, not from the stock row.
                     st.NST_UNI = (int)Param.Unite;
-                    st.NST_CLEIMP = rows[View_StockLevel_.NST_CLEIMP.n];
-                    st.NST_LOC = rows[View_StockLevel_.NST_LOC.n];
-                    st.LOC_NAM = rows[View_StockLevel_.LOC_NAM.n];
-                    st.NST_QTY = rows[View_StockLevel_.NST_QTY.n];
-                    st.NST_CST = rows[View_StockLevel_.NST_CST.n];
-                    st.MAT_ID = rows[View_StockLevel_.MAT_ID.n];
-                    st.TRT_ID = rows[View_StockLevel_.TRT_ID.n];
-                    st.NST_LEN = rows[View_StockLevel_.NST_LEN.n];
-                    st.NST_WDT = rows[View_StockLevel_.NST_WDT.n];
-                    st.CNT_ID = rows[View_StockLevel_.CNT_ID.n];
-                    st.CNT_NAM = rows[View_StockLevel_.CNT_NAM.n];
-                    st.NST_REF = rows[View_StockLevel_.NST_REF.n];
-                    st.CTY_ID = rows[View_StockLevel_.CTY_ID.n];
-                    st.PRF_ID = rows[View_StockLevel_.PRF_ID.n];
-                    st.COM_ID = rows[View_StockLevel_.COM_ID.n];
-                    st.COM_NAM = rows[View_StockLevel_.COM_NAM.n];
-                    st.NST_ORD = rows[View_StockLevel_.NST_ORD.n];
-                    st.NST_SUP = rows[View_StockLevel_.NST_SUP.n];
+                    st.NST_CLEIMP = rows[View_StockLevel_.NST_CLEIMP];
+                    st.NST_LOC = rows[View_StockLevel_.NST_LOC];
+                    st.LOC_NAM = rows[View_StockLevel_Table.LOC_NAM];
+                    st.NST_QTY = rows[View_StockLevel_.NST_QTY];
+                    st.NST_CST = rows[View_StockLevel_.NST_CST];
+                    st.MAT_ID = rows[View_StockLevel_.MAT_ID];
+                    st.TRT_ID = rows[View_StockLevel_.TRT_ID];
+                    st.NST_LEN = rows[View_StockLevel_.NST_LEN];
+                    st.NST_WDT = rows[View_StockLevel_.NST_WDT];
+                    st.CNT_ID = rows[View_StockLevel_Table.CNT_ID];
+                    st.CNT_NAM = rows[View_StockLevel_Table.CNT_NAM];
+                    st.NST_REF = rows[View_StockLevel_.NST_REF];
+                    st.CTY_ID = rows[View_StockLevel_.CTY_ID];
+                    st.PRF_ID = rows[View_StockLevel_.PRF_ID];
+                    st.COM_ID = rows[View_StockLevel_Table.COM_ID];
+                    st.COM_NAM = rows[View_StockLevel_Table.COM_NAM];
+                    st.NST_ORD = rows[View_StockLevel_.NST_ORD];
+                    st.NST_SUP = rows[View_StockLevel_.NST_SUP];
 
                     // A row is flagged as coming from another contract or project only when its ID
                     // is outside the set of this job's parts.
                     if (Param.StockLevel == StockLevelManagement.None)
                     {
-                        if (!checkIDs.Contains(rows[View_StockLevel_.CNT_ID.n].ToInt32()))
+                        if (!checkIDs.Contains(rows[View_StockLevel_Table.CNT_ID].ToInt32()))
                         {
-                            st.OTHER_CNT_ID = rows[View_StockLevel_.CNT_ID.n];
+                            st.OTHER_CNT_ID = rows[View_StockLevel_Table.CNT_ID];
                         }
                     }
                     else
                     {
-                        if (!iDs.Contains(rows[View_StockLevel_.COM_ID.n].ToInt32()))
+                        if (!iDs.Contains(rows[View_StockLevel_Table.COM_ID].ToInt32()))
                         {
-                            st.OTHER_COM_ID = rows[View_StockLevel_.COM_ID.n];
+                            st.OTHER_COM_ID = rows[View_StockLevel_Table.COM_ID];
                         }
                     }
                     // Stock already assigned to a different nesting is kept but flagged with that
                     // nesting's data, so the user can see the conflict.
-                    if (rows[View_StockLevel_.NES_ID.n].ToInt32() > 0 && rows[View_StockLevel_.NES_ID.n].ToInt32() != nestingID)
+                    if (rows[View_StockLevel_.NES_ID].ToInt32() > 0 && rows[View_StockLevel_.NES_ID].ToInt32() != nestingID)
                     {
-                        st.OTHER_NES_ID = rows[View_StockLevel_.NES_ID.n];
-                        st.OTHER_NES_BON = rows[View_StockLevel_.NES_BON.n];
-                        st.OTHER_NES_STA = rows[View_StockLevel_.NES_STA.n];
-                        st.OTHER_NES_MEF_DAT_PROD = rows[View_StockLevel_.MEF_DAT_PROD.n];
+                        st.OTHER_NES_ID = rows[View_StockLevel_.NES_ID];
+                        st.OTHER_NES_BON = rows[View_StockLevel_.NES_BON];
+                        st.OTHER_NES_STA = rows[View_StockLevel_.NES_STA];
+                        st.OTHER_NES_MEF_DAT_PROD = rows[View_StockLevel_.MEF_DAT_PROD];
                     }
 
-                    if (StockOtherCompanies && rows[View_StockLevel_.COM_ID.n].ToInt32() != CurrentCompany.ID)
+                    if (StockOtherCompanies && rows[View_StockLevel_Table.COM_ID].ToInt32() != CurrentCompany.ID)
                     {
-                        st.OTHER_CPY_ID = rows[View_StockLevel_.COM_ID.n];
-                        st.OTHER_CPY_NAM = rows[View_StockLevel_.CPY_NAM.n];
+                        st.OTHER_CPY_ID = rows[View_StockLevel_Table.COM_ID];
+                        st.OTHER_CPY_NAM = rows[View_StockLevel_.CPY_NAM];
                     }
 
                     // The board file name is derived from the GUID, for example "abc" gives
@@ -424,7 +424,7 @@ namespace Jalvavel.Processes.Plm.Stock
                     }
                     // The status key becomes the stock type that selects the lock key. An unlisted
                     // key leaves NST_TYP unset.
-                    var val = rows[View_StockLevel_.STA_KEY.n].ToString();
+                    var val = rows[View_StockLevel_.STA_KEY].ToString();
                     switch (val)
                     {
                         case "A":
@@ -444,7 +444,7 @@ namespace Jalvavel.Processes.Plm.Stock
                             break;
 
                         case "O":
-                            st.NST_TYP = (int)StockType.Order;
+                            st.NST_TYP = (int)StockType.Commande;
                             break;
 
                         case "C":
@@ -452,7 +452,7 @@ namespace Jalvavel.Processes.Plm.Stock
                             break;
 
                         case "SC":
-                            st.NST_TYP = (int)StockType.Supply;
+                            st.NST_TYP = (int)StockType.Approvisionnement;
                             break;
 
                         case "AC":
@@ -460,12 +460,12 @@ namespace Jalvavel.Processes.Plm.Stock
                             break;
                     }
 
-                    var num = rows[View_StockLevel_.NES_DAT_LOC_MOD.n].ToInt32Nullable();
+                    var num = rows[View_StockLevel_.NES_DAT_LOC_MOD].ToInt32Nullable();
 
                     // Each found row is locked as it is read. A failed lock keeps the row but
                     // records the lock message in IMP_ERR. Locks taken here are freed later
                     // through the release modes of OnRun.
-                    if (!CheckManualStock(st.NST_TYP.ToEnumType<StockType>(), rows[View_StockLevel_.NST_CLEIMP.n].ToString(), num))
+                    if (!CheckManualStock(st.NST_TYP.ToEnumType<StockType>(), rows[View_StockLevel_.NST_CLEIMP].ToString(), num))
                     {
                         st.IMP_ERR = _lockMessage;
                     }
@@ -509,7 +509,7 @@ namespace Jalvavel.Processes.Plm.Stock
             if (!string.IsNullOrEmpty(itemType))
             {
                 var msgResult = LockFonction.AddVerrou(Name, itemType, itemId, OnActionAsking);
-                return msgResult == Verrou.Ok;
+                return msgResult == Verrou.LockOk;
             }
             return false;
         }
@@ -529,7 +529,7 @@ namespace Jalvavel.Processes.Plm.Stock
                 // Restrain and Supply share one lock key, so locking one of them blocks the other
                 // for the same NST_CLEIMP.
                 case StockType.Restrain:
-                case StockType.Supply:
+                case StockType.Approvisionnement:
                     resutl = NormeLin.Plm.Neststk.Neststk.KEYCL_NESTCC + NormeLin.Plm.Neststk.Neststk.HES_SEP_ID + "0";
                     break;
                 case StockType.Ascending:
@@ -541,7 +541,7 @@ namespace Jalvavel.Processes.Plm.Stock
                 case StockType.Unsold:
                     resutl = NormeLin.Plm.Neststk.Neststk.KEYCL_NESTINV + NormeLin.Plm.Neststk.Neststk.HES_SEP_ID + "0";
                     break;
-                case StockType.Order:
+                case StockType.Commande:
                 case StockType.Sale:
                     break;
             }
@@ -555,7 +555,7 @@ namespace Jalvavel.Processes.Plm.Stock
         /// </summary>
         internal static void OnActionAsking(object sender, LockActionAskingEventArgs e)
         {
-            e.Result = LockMessageResult.No; // Ne pas permettre la réutilisation du contenu d'un profil bloqué.
+            e.Result = LockMessageResult.Cancel; // Ne pas permettre la réutilisation du contenu d'un profil bloqué.
             _lockMessage = e.Message;
         }
     }

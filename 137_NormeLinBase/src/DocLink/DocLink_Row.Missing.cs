@@ -1,14 +1,11 @@
-// The column names of another version that 082's document import (GedImportProcess) reads on the DocLink rows its
-// element query returns (DocLink_Row.TABLE_NAM/ELEMENT_ID/DOC_PATH, static): that query's text is hidden and no table of
-// this tree shows those columns, so each throws. Written from that caller (s35, aff).
 using System;
 
 namespace NormeLin.Base.DocLink
 {
+    // A column name of another version's document links, written from its caller (082's GedImportProcess filters the links
+    // that GetByElements gives by it, against a file's name); no table of this tree shows a path column on a link, so it throws.
     public partial class DocLink_Row
     {
-        public static string TABLE_NAM => throw new NotSupportedException("DocLink_Row.TABLE_NAM: column in no part");
-        public static string ELEMENT_ID => throw new NotSupportedException("DocLink_Row.ELEMENT_ID: column in no part");
-        public static string DOC_PATH => throw new NotSupportedException("DocLink_Row.DOC_PATH: column in no part");
+        public static string DOC_PATH => throw new NotImplementedException("DocLink_Row.DOC_PATH: no table of this tree shows a document link's path column");
     }
 }

@@ -9,7 +9,7 @@ using ValvoNia.Base.Extensions;
 namespace NormeLin.Base.Document
 {
 	[System.Diagnostics.DebuggerDisplay("DOC_NUM={this.DOC_NUM}, DOC_NAM={this.DOC_NAM}")]
-	public partial class Document_Row : Row
+	public class Document_Row : Row
 	{
 		#region "Properties"
 		#region "DB_ELECTRONIC_DOCUMENT_MANAGEMENT"
