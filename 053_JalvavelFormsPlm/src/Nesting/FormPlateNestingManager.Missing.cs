@@ -6,6 +6,11 @@ using System.Threading.Tasks;
 using Jalvavel.Solrozo.Base.Model;
 using ElnoRa;
 using NormeLin.Plm.NestBar;
+using System.ComponentModel;
+using Jalvavel.Forms;
+using Jalvavel.Solrozo.Base.Interfaces;
+using System.Windows.Forms;
+using NormeLin.Plm.WsPlateGap;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -78,6 +83,59 @@ namespace Jalvavel.Forms.Plm.Nesting
             public afw abyh;
             public int idx;
         }
+
+        // FormPlateNestingManager (pltb, s35): members of the plate nesting manager that its pieces .9 to .19 call and no piece declares.
+        // Written from their callers, with the types their uses show.
+        // The viewer run of OpenDocViewerForPlateMachiningAndWaitClosing (.13): the work .29's DocViewerScope.RunDocViewer does
+        // with the same three values (progress -1, the viewer run with the quoted arguments, progress 100).
+        private void OpenAndWaitCloseDocViewer(BackGroundWorkerForm bgwProcess, DocViewerApplicationProxy docViewer, string args)
+        {
+            new DocViewerScope { bgwProcess = bgwProcess, docViewer = docViewer, args = args }.RunDocViewer(null, null);
+        }
+
+        // The CNC player time of the nest bars, recomputed after the viewer's time emulation (.13); the second argument's
+        // type no use shows (object, chosen). Its work is in no piece.
+        private void UpdateCncPlayerTime(bool interactive, object materials, NormeLin.Plm.NestBar.NestBar_Table nestBars) => throw new System.NotImplementedException("the plate nesting manager's UpdateCncPlayerTime: its work is in no piece");
+
+        // FormPlateNestingManager (s35, pltc): members that the pieces .20 to .27, .PlateNestingRun, .Tools and FormPlateNesting.Others use
+        // and no piece declares. Written from their callers, with the types their uses need (chosen where no use shows more); routines
+        // whose work no piece shows throw NotImplementedException.
+        private const string NoPiece = "the plate nesting manager's routine of another version: its work is in no piece";
+
+        // Cleared by .22 before CleanupResources and by .23 before the workstation optimisation is updated; nothing reads them
+        // (object: no use shows more, chosen).
+        private object abkh;
+        private object abkw;
+
+        // The data manager .Others hands to the recalculation (RecalcPlateNestingRunArgs.PlateNestingDataManager); no piece
+        // creates one, so it stays null and 082's AgiFileCreator makes its own, as it does for a null manager.
+        private NormeLin.Plm.PlateNesting.PlateNestingDataManager dataManager;
+
+        // The current workstation's plate gaps per material code, the choices .26 lists in the bar material combo (the base
+        // reads the combo's item back as a WsPlateGap_Row, FormNestingManager.11). No piece fills it: the combo stays empty.
+        private List<WsPlateGap_Row> currentWorkstationMaterialGap;
+
+        // The properties panel .21 refreshes after the drafter run; no piece creates it.
+        private FormPlateNestingProperties formPlateNestingProperties => throw new System.NotImplementedException("the plate nesting properties panel of another version: it is in no piece");
+
+        private sealed class FormPlateNestingProperties
+        {
+            public void RefreshNesting() => throw new System.NotImplementedException("the plate nesting properties panel of another version: it is in no piece");
+        }
+
+        // The GUID of the part whose tools .Tools' LoadTvTools lists; no piece shows its source.
+        private string Id => throw new System.NotImplementedException("the part whose tools are listed: its source is in no piece");
+
+        // Workstation and material changes (.23, .24, .25); the null arguments' types are in no use (object, chosen).
+        private void UpdateWsOptimization(int[] nedIds, int wsId, object value) => throw new System.NotImplementedException(NoPiece);
+        private void ChangeBarWorkstation(int oldWsId, string oldWsName, int newWsId, string newWsName, Dictionary<string, string> guidWithNames, bool value, object value2, int newMatCodId) => throw new System.NotImplementedException(NoPiece);
+        private void MoveAgiMaterial(int barId, object value, int wsId) => throw new System.NotImplementedException(NoPiece);
+        private void ApplyPlateNestingWorkstationEdition(int[] nedIds, int wsId, object value) => throw new System.NotImplementedException(NoPiece);
+        private void LoadMatCadValues(int[] nedIds, object value, int matId) => throw new System.NotImplementedException(NoPiece);
+
+        // The material conversion steps of the plate nesting run (.PlateNestingRun).
+        private DialogResult PartsConversionPossbilityCheckInMetCaseWithoutIcamRicam(MaterialData materialData, bool nestingPartsCalculatedQuantity, out bool onlyParts, bool value) => throw new System.NotImplementedException(NoPiece);
+        private void ProcessPartsConversionInIcamCase(List<MaterialData> materials, List<int> equivMatIds, bool convertParts) => throw new System.NotImplementedException(NoPiece);
     }
 
     // Routines and handlers of other versions that the pieces call or attach and no piece declares (s34, plt2): their work
