@@ -202,6 +202,10 @@ namespace ElnoRa
         NotModifiable = 1 << 21,
         Image = 1 << 22,
         // (s35, pltc) the R90 hint column of 053's plate nesting manager's part grid (FormPlateNestingManager.22), another version's member; the cell draws no icon for it (chosen)
-        Shape = 380
+        Shape = 380,
+        // (s35, lin) the nesting-type marker column and the imprecision column of 053's linear nesting manager's cutting grid
+        // (FormLinearNestingManager), other-version members; the cell draws no icon for them (chosen)
+        IMAGE24 = 420,
+        ClipboardEdit = 421
     }
 }

@@ -202,5 +202,10 @@ namespace NormeLin
         // (s34, nfm2) Other-version levels that 053's base nesting manager loads its nest details' Cam3D at (management data; its standard load beside Full); own values at the end (chosen).
         Management,
         Standard,
+        // (s35, lin) Other-version levels that 053's linear nesting manager ORs together to load its split nest details' Cam3D
+        // (location, contact, state); own values apart so that their OR (444) names no member (chosen).
+        NodeLocation = 420,
+        NodeContact = 424,
+        NodeState = 432,
 	}
 }

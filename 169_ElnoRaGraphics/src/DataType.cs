@@ -32,5 +32,7 @@ namespace ElnoRa.Graphics
         ProductionTime = 17,
         // (s34, affb2) other-version data the affair screen creates its preview viewports for; a value of its own: chosen.
         Object = 18,
+        // (s35, lin) other-version data the linear nesting screen (053: FormLinearNestingManager) creates its document viewport for; a value of its own: chosen.
+        Document = 420,
     }
 }

@@ -67,5 +67,15 @@ namespace ElnoRa.Graphics
         MainComponentMainLayout = 1L << 52,
         MainComponentSecondaryLayout = 1L << 53,
         SecondaryComponentMainLayout = 1L << 54,
+        // (s35, lin) other-version members: the nesting-information, information and document viewports 053's linear nesting
+        // screen (FormLinearNestingManager) creates, and the cut, label, cut-list and part-plan previews it shows or hides by the
+        // cutting's kind; left out of All, bits of their own (chosen).
+        NestingInfo = 1L << 56,
+        Info = 1L << 57,
+        Document = 1L << 58,
+        CutPreview = 1L << 59,
+        PieceLabelPreview = 1L << 60,
+        CutListPreview = 1L << 61,
+        PartPlanPreview = 1L << 62,
     }
 }

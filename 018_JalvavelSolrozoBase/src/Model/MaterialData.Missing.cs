@@ -66,5 +66,10 @@ namespace Jalvavel.Solrozo.Base.Model
 
         // The bar filter .PlateNestingRun hands to Where over the nest bar rows (the bars of this material/profile couple).
         public bool FilterByItemByCoupleMatprofComp(object nestBarRow) => throw new System.NotImplementedException("the material's bar filter of another version: its rule is in no piece");
+
+        // A routine of another version of the material data, written from its caller (053's linear nesting manager looks for an existing
+        // tube material by workstation, profile and material); the material data holds no profile id and no piece shows the test, so
+        // it throws.
+        public bool IsSameParameter(int key, int profileId, int materialId) { throw new NotImplementedException("MaterialData.IsSameParameter: the test is in no piece"); }
     }
 }

@@ -56,7 +56,7 @@ namespace NormeLin.Plm.LinearAuto
             return item.Guid;
         }
     }
-    public class CutPartDef
+    public partial class CutPartDef
     {
         private LinearNestingItemAuto item;
         private Nestdet.Nestdet_Row part;

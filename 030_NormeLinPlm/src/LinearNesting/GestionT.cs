@@ -29,7 +29,7 @@ namespace NormeLin.Plm.LinearNesting
     /// Works out the bar cutting mode and creates or deletes sub-bar parts for a nesting or a
     /// fabrication job, reporting progress as it goes.
     /// </summary>
-    public class GestionT
+    public partial class GestionT
     {
         public delegate void ProgressEventHandler(object sender, ProgressEventArgs e);
 

@@ -20,5 +20,9 @@ namespace NormeLin.Plm.Nestdet
 
         // (s34, imb3) The name of the nesting-time column 053's bar nesting screen adds to its part table: no query names it.
         public static string TIME_MEF => throw new NotImplementedException("Nestdet_Row.TIME_MEF: no nesting detail query of this version gives that column");
+
+        // Another version's column of the nest detail row, written from its caller (053's linear nesting manager finds a part's
+        // per-workstation item by its workstation name): no nest detail query of this version gives it, so reading it throws.
+        public object WST_NAM => throw new NotSupportedException("Nestdet_Row.WST_NAM: column in no part");
     }
 }

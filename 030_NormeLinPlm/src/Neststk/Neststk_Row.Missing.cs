@@ -29,5 +29,9 @@ namespace NormeLin.Plm.Neststk
         // Neststk_Row (s35, pltc): another version's column of the nesting stock row that 053's plate nesting manager (.27) matches an
         // offcut by, written from that caller: no query or table of this version gives it, so reading it throws.
         public object NST_YPOS => throw new System.NotSupportedException("column in no part");
+
+        // Another version's column of the nesting stock row, written from its caller (053's linear nesting manager looks for a stock row
+        // tied to a deleted offcut's bar): no stock query of this version gives it, so reading it throws.
+        public object BAR_ID => throw new NotSupportedException("Neststk_Row.BAR_ID: column in no part");
     }
 }

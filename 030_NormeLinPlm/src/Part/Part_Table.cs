@@ -31,7 +31,7 @@ using System.Reflection;
 
 namespace NormeLin.Plm.Part
 {
-    public class Part_Table : Part_Base_Table<Part_Row>
+    public partial class Part_Table : Part_Base_Table<Part_Row>
     {
         #region Properties
 

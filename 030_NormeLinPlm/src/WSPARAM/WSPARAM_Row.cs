@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace NormeLin.Plm.WSPARAM
 {
     [System.Diagnostics.DebuggerDisplay("WS_ID={this.WS_ID}, WPL_NAM={this.WPL_NAM}, WPL_DES={this.WPL_DES}")]
-    public class WSPARAM_Row : Row
+    public partial class WSPARAM_Row : Row
     {
         public object WS_ID { get => this["WS_ID"]; set => this["WS_ID"] = value; }
         public object WPL_ID { get => this["WPL_ID"]; set => this["WPL_ID"] = value; }

@@ -1,7 +1,7 @@
 namespace Jalvavel.Forms.Plm.Nesting
 {
    [System.ComponentModel.DesignTimeVisible(false)]
-   public class FormLinearNesting : FormNesting
+   public partial class FormLinearNesting : FormNesting
     {
         private System.ComponentModel.IContainer components = null;
 

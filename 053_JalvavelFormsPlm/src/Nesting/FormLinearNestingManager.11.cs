@@ -343,12 +343,12 @@ namespace Jalvavel.Forms.Plm.Nesting {
                 // touched from the form's thread. The wait cursor is restored even if the
                 // processing throws.
                 base.InvokeMethod((MethodInvoker) delegate {
-                    ((NestingManager) base.Form).Cursor = System.Windows.Forms.Cursors.WaitCursor;
+                    ((FormLinearNesting) base.Form).Cursor = System.Windows.Forms.Cursors.WaitCursor;
                     try {
-                        ((NestingManager) base.Form).sendingObject = sender;
+                        ((FormLinearNesting) base.Form).sendingObject = sender;
                         gestionTObject.ExecuteGestionT();
                     } finally {
-                        ((NestingManager) base.Form).Cursor = System.Windows.Forms.Cursors.Default;
+                        ((FormLinearNesting) base.Form).Cursor = System.Windows.Forms.Cursors.Default;
                     }
                 });
             } finally {

@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         this.ExportAltmaBarProductionOrderAndUpdateManufacturingFiles(this.bradavanBarGuidsRemoved);
       // 3D cutting definitions are synchronised only when the AXE file version is detected and 3D
       // cutting is enabled.
-      if (!e.Cancel && ActcutManager.DetectedVersion == ActcutFileVersion.AXE)
+      if (!e.Cancel && ActcutManager.DetectedVersion == ActcutVersion.AXE)
       {
         if (this.Is3DCuttingEnabled(false))
           this.SynchronizeAxeDefinitions();
@@ -170,7 +170,7 @@ namespace Jalvavel.Forms.Plm.Nesting
           OptimizeCutting optimizeCutting = optimizeCuttingViewRow;
           // The offcut record is found from the bar it came from. When there is no match, origine
           // is null and a new scrap may be created instead.
-          PlateOffcut_Row origine = this.plateOffcutTable.Where<PlateOffcut_Row>((Func<PlateOffcut_Row, bool>) (po => po.BAR_ID.ToInt32(0) == optimizeCutting.BAR_ID_Origine.ToInt32(0))).FirstOrDefault<PlateOffcut_Row>();
+          PlateOffcut_Row origine = this.plateOffcutTable.Where<PlateOffcut_Row>((Func<PlateOffcut_Row, bool>) (po => po.BAR_ID.ToInt32(0) == optimizeCutting.NestBarRow.BAR_ID.ToInt32(0))).FirstOrDefault<PlateOffcut_Row>();
           if (optimizeCutting.Row.State == DataRowState.Added)
           {
             // New bars create scrap only when there is a positive remnant within the size

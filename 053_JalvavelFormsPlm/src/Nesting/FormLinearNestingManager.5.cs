@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 gestionTObject.Delete();
 
             //Reset export requested
-            if (!e.Cancel && ActcutManager.DetectedVersion == ActcutManager.ActcutVersion.v2)
+            if (!e.Cancel && ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.v2)
             {
                 if (Is3DCuttingEnabled())
                 {
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Delete(e);
 
             // The 3D export runs only if the base delete did not set e.Cancel.
-            if (!e.Cancel && ActcutManager.DetectedVersion == ActcutManager.ActcutVersion.v2)
+            if (!e.Cancel && ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.v2)
             {
                 if (Is3DCuttingEnabled())
                 {
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // On other versions _wsParamTableBackup becomes an empty table. _hasWsParamChanged and _tubeEditStates are left untouched
                 // in that case.
-                if (ActcutManager.DetectedVersion == ActcutManager.ActcutVersion.v2)
+                if (ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.v2)
                 {
                     _wsParamTableBackup = WSPARAM_Factory.GetParamNam("P_3DCUTTING");
                     if (_wsParamTableBackup == null)

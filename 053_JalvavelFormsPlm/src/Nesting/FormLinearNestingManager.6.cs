@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // nothing silently.
                     switch (ActcutManager.DetectedVersion)
                     {
-                        case ActcutManager.ActcutVersion.V100:
+                        case ActcutVersion.V100:
                             var matData = GetWsMatData(bradavanWsLines, false);
                             if (matData == null || matData.Count == 0)
                             {
@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     return;
 
                                 using (var process = new FormProcess(tubeCreator,
-                                           dockFill: false, allowLogging: true, canCancel: false, showAtStartup: false))
+                                           logMode: true))
                                 {
                                     var alndtComputerArgs =
                                         new SolrozoTubeCreatorRunArgs(SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.ImportTubes)
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             switch (ActcutManager.DetectedVersion)
             {
-                case ActcutManager.ActcutVersion.V100:
+                case ActcutVersion.V100:
                     // Deleted rows are read before saving. Their key has to come from the Original
                     // version, because the Current version of a deleted row cannot be read.
                     deletedRows =
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             switch (ActcutManager.DetectedVersion)
             {
-                case ActcutManager.ActcutVersion.V100:
+                case ActcutVersion.V100:
                     Log.WriteLog(LogEventType.Info, "FormLinearNestingManager.DoNestingLaserVersion21");
                     DoTroughPath(bradavanPGM);
                     break;

@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             materialData.WsName = ( selectedOptimizeCutting.WS_NAM).ToString();
                             if (materialData.PlateNestings != null)
                             {
-                                var plateNesting = materialData.PlateNestings.FirstOrDefault( pn => pn.BarGuid == barGuid);
+                                var plateNesting = materialData.PlateNestings.FirstOrDefault( pn => pn.Key == barGuid);
                                 if (plateNesting != null)
                                 {
                                     plateNesting.BarId = ( selectedOptimizeCutting.NestBarRow.BAR_ID).ToInt32(default(System.Int32));
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     // still present and _tubeEditResponses holds a response for this bar. _tubeEditResponses
                                     // is cleared afterwards whenever that nesting is present, so
                                     // stale responses never carry over to the next bar.
-                                    if (materialData != null && materialData.PlateNestings != null && materialData.PlateNestings.FirstOrDefault( pn => pn.BarGuid == barGuid) != null)
+                                    if (materialData != null && materialData.PlateNestings != null && materialData.PlateNestings.FirstOrDefault( pn => pn.Key == barGuid) != null)
                                     {
                                         if (this._tubeEditResponses.Any( response => response.BarGuid == barGuid))
                                         {

@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     // The new cutting is assumed to be the last grid row. The cut-length cell is
                     // focused so the user can enter the length straight away.
-                    dgvOptimizeCutting.CurrentCell = dgvOptimizeCutting.Rows[dgvOptimizeCutting.Rows.Count - 1].Cells[nameof(NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingView.LongueurCoupe)];
+                    dgvOptimizeCutting.CurrentCell = dgvOptimizeCutting.Rows[dgvOptimizeCutting.Rows.Count - 1].Cells["LongueurCoupe"];
                     ShowEditCurrentNesting(true);
                     ShowDockContainerItem(config_CurrentNestingInfoDockPanel);
                 }
@@ -158,7 +158,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // progress parameter is "1". This check runs only when _isSaving is set.
                 if (barIso != (object)DBNull.Value) // CoupeIso
                 {
-                    if (_wsParamTableCopy != null && _wsParamTableCopy.Any(p => p.PRM_ETI == ConstParamAvancementParametrePLC && p.PRM_VAL == "1"))
+                    if (_wsParamTableCopy != null && _wsParamTableCopy.Any(p => p.WPL_NAM.ToStringValue() == ConstParamAvancementParametrePLC && p.WPM_C.ToStringValue() == "1"))
                     {
                         e.Cancel = true;
                         return;

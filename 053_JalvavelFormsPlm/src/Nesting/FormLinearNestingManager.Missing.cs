@@ -50,5 +50,17 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void UpdateTableStocks(IEnumerable<MaterialData> materialDatas) { throw new NotImplementedException("the tube stock update is in no piece"); }
         private string aaic(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the part grid's filter for a cutting is in no piece"); }
         private void AddTubeOperation(List<MaterialData> materialDatas, Dictionary<MaterialData, List<Tuple<int, string>>> amperageCheck) { throw new NotImplementedException("the tube operations' addition is in no piece"); }
+        // (s35, lin) members whose types their uses fix (chosen where said) and whose work no piece shows.
+        // The nesting grids' builds the constructors run (by bar, by part): every open stops there.
+        private void BuildDgvNestingLoop() { throw new NotImplementedException("the nesting grid's build by bar is in no piece"); }
+        private void BuildDgvNestingPart() { throw new NotImplementedException("the nesting grid's build by part is in no piece"); }
+        // The obfuscated step PrepareLinearNesting runs after setting the key query (obfuscated name kept).
+        private void aaia(bool value) { throw new NotImplementedException("the linear nesting's preparation step is in no piece"); }
+        // The tube material data of the workstations; the call passes null (parameter type chosen as GetWsMatData's).
+        private List<MaterialData> GetMaterialDatas(Dictionary<int, HashSet<int>> wsLines) { throw new NotImplementedException("the tube material data is in no piece"); }
+        // The parts' per-workstation items that CalculPartWorkstationItem fills; type chosen from its use (a nest detail row is taken from it).
+        private List<NormeLin.Plm.Nestdet.Nestdet_Row> dgvPartWorkstationItems;
+        // The name of the PLC progress parameter of the workstations (a WSPARAM name): in no part.
+        private static string ConstParamAvancementParametrePLC => throw new NotSupportedException("the PLC progress parameter's name is in no part");
     }
 }

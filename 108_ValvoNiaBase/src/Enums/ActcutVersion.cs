@@ -105,5 +105,11 @@ public enum ActcutVersion
     NEST = 10062,
     // (s34, sdp) Other-version name that 053's send-to-production screen compares the detected version with (the version whose
     // 3D cut parts a move to an Actcut workstation marks finished); no part pins its value (chosen).
-    Vd_2_5 = 10063
+    Vd_2_5 = 10063,
+    // (s35, lin) Other-version names that 053's linear nesting manager compares the detected version with (v2: the version that
+    // resets and exports 3D cuts on delete; V100: the tube nesting version; AXE: the version whose AXE definitions it synchronises
+    // on save); no part pins their values (chosen, lin's block 420-439 past 10000, after the known versions).
+    v2 = 10420,
+    V100 = 10421,
+    AXE = 10422
 }

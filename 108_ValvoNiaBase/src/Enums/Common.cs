@@ -3019,6 +3019,8 @@ namespace ValvoNia.Base.Enums
         // (s34, affb2) other-version states the affair screen refuses the tooling process at (the analysis found the part not valid, or valid already); own values (chosen).
         NotValid = 28,
         Valid = 29,
+        // (s35, lin) other-version state: the STEP-analysed part that 053's linear nesting manager converts whole to a STEP file; own value (chosen).
+        Step = 420,
     };
 
     /// <summary>

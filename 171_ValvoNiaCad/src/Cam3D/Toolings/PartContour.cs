@@ -20,7 +20,7 @@ using System.Linq;
 namespace ValvoNia.Cad.Cam3D.Toolings
 {
 	[System.Diagnostics.DebuggerDisplay("ID={this.id} | {this.itemType} [Count={this.Count}, Type={this.toolingType}, Plane={this.Plane}, Type={this.type}]")]
-	public class PartContour : PartTooling, IEquatable<PartContour>
+	public partial class PartContour : PartTooling, IEquatable<PartContour>
 	{
 		#region Fields
 
