@@ -27,10 +27,17 @@ namespace Jalvavel.Forms.Plm
     }
 
     /// <summary>The workstation columns of the site/department rows (WS_ID as 082's EmployeeReader; the others chosen).</summary>
-    internal static partial class WsRow
+    internal static class WsRow
     {
         internal const string WS_ID = "WS_ID";
         internal const string WS_NAME = "WS_NAME";
         internal const string WST_ID = "WST_ID";
+
+        // Another version's column names of a workstation row: the base nesting manager (FormNestingManager.25) offers only the
+        // workstations whose WS_NEST reads 1. No table or query of this tree gives WS_NEST, so it throws.
+        internal static class MemberNames
+        {
+            internal static string WS_NEST => throw new System.NotSupportedException("column in no part");
+        }
     }
 }
