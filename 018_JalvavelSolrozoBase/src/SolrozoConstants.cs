@@ -963,7 +963,7 @@ namespace Jalvavel.Solrozo.Base{
         InsideSections = 117,
         // The stages 053's plate nesting manager (FormPlateNestingManager) reads and sets on a plate nesting (its parts defined,
         // defined, recorded, its time emulation done, the plate sent to and imported from the nester); values of their own
-        // (chosen (s34, plt); it compares Stage >= DefinePieces, so the order counts).
+        // (chosen; it compares Stage >= DefinePieces, so the order counts).
         DefinePieces = 180,
         Defined = 181,
         Recorded = 182,

@@ -28,7 +28,7 @@ namespace ElnoRa {
         CurrentSide = 10,
         Fill = 11,
         ByName = 12,
-        // (s34, sdp) Other-version members that 053's send-to-production designer (FormSendToProduction) sets on its panels; own values (chosen).
+        // Other-version members that 053's send-to-production designer (FormSendToProduction) sets on its panels; own values (chosen).
         First = 13,
         Last = 14
     }

@@ -34,7 +34,7 @@ namespace ElnoRa {
         Free = 14,
         // Other-version member that 053's workstations feedback designer (FormWorkstationsFeedback) sets; own value (chosen).
         DockingMode = 15,
-        // (s34, sdp) Other-version member that 053's send-to-production designer (FormSendToProduction) sets; own value (chosen).
+        // Other-version member that 053's send-to-production designer (FormSendToProduction) sets; own value (chosen).
         AutoHideButton = 16
     }
 }

@@ -218,7 +218,7 @@ namespace ElnoRa
             set { apx.AllowUserToDeleteRows = value; }
         }
 
-        // (s35, pltc) the inner grid's header visual styles, which 053's plate nesting manager (.24) switches off while it edits the cuttings
+        // The inner grid's header visual styles, which 053's plate nesting manager (.24) switches off while it edits the cuttings
         public bool EnableHeadersVisualStyles
         {
             get { return apx.EnableHeadersVisualStyles; }
@@ -482,12 +482,12 @@ namespace ElnoRa
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Bar SP_HistBar { get; set; }
 
-        /// <summary>(s34, affb2) Whether the grid shows its trailing new-entry row (053's affair screen leaves it out of its row counts).</summary>
+        /// <summary> Whether the grid shows its trailing new-entry row (053's affair screen leaves it out of its row counts).</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool HaveNewRow => apx.NewRowIndex >= 0;
 
-        /// <summary>(s34, affb2) Another version's debug-info button that 053's affair screen gives a grid for the publisher's own users; no piece shows it.</summary>
+        /// <summary> Another version's debug-info button that 053's affair screen gives a grid for the publisher's own users; no piece shows it.</summary>
         public static void CreateOrUpdateDebugInfoButton(object grid, string hookText)
         {
             throw new NotImplementedException("SP_DataGridView.CreateOrUpdateDebugInfoButton: no piece shows the debug-info button");

@@ -194,16 +194,16 @@ namespace ElnoRa
         NestingBar, NestingPlate,
         // the bar-state column of 053's workload scheduling grids (FormWorkloadSchedulingManager), another version's member; the cell draws no icon for it (chosen)
         TranchingRowsStatus,
-        // (s34, nfm) the image columns of 053's base nesting manager (FormNestingManager: the part grid's guid, motif, text and R90 columns, the cutting grid's production, order, longer-bar, recovery and revision columns), other-version members; the cell draws no icon for them (chosen)
+        // The image columns of 053's base nesting manager (FormNestingManager: the part grid's guid, motif, text and R90 columns, the cutting grid's production, order, longer-bar, recovery and revision columns), other-version members; the cell draws no icon for them (chosen)
         Text, Four, Candle, CNC, CONTROLE_SESSION, LONGER_BAR, RICUPERATION_BACK, REVISION_NO,
-        // (s34, sdp) the checked column of 053's send-to-production parts grid (FormSendToProduction), other-version members it ORs
+        // The checked column of 053's send-to-production parts grid (FormSendToProduction), other-version members it ORs
         // together, so they take bits above the listed members (chosen); the cell draws no icon for them
         Parameter = 1 << 20,
         NotModifiable = 1 << 21,
         Image = 1 << 22,
-        // (s35, pltc) the R90 hint column of 053's plate nesting manager's part grid (FormPlateNestingManager.22), another version's member; the cell draws no icon for it (chosen)
+        // The R90 hint column of 053's plate nesting manager's part grid (FormPlateNestingManager.22), another version's member; the cell draws no icon for it (chosen)
         Shape = 380,
-        // (s35, lin) the nesting-type marker column and the imprecision column of 053's linear nesting manager's cutting grid
+        // The nesting-type marker column and the imprecision column of 053's linear nesting manager's cutting grid
         // (FormLinearNestingManager), other-version members; the cell draws no icon for them (chosen)
         IMAGE24 = 420,
         ClipboardEdit = 421

@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        // (s34, aff3) the summary views the manager's progress-monitor load (FormGestionAffaireManager.49) hands on as
+        // The summary views the manager's progress-monitor load (FormGestionAffaireManager.49) hands on as
         // ElnoRa.Data.Alridex.LoadView, one a level; in no piece, and no piece shows their queries, so each throws.
         internal System.Data.DataView ContractArcSummary(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
         internal System.Data.DataView ProjectProdMonitor(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();

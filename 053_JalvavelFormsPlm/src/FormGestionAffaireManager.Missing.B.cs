@@ -1,4 +1,4 @@
-// FormGestionAffaireManager (second file, s34 affb): the fields, texts and routines that only the manager's pieces
+// FormGestionAffaireManager (second file): the fields, texts and routines that only the manager's pieces
 // .31 to .65, .Bouton, .Event(s), _Actions, _UIStatus and Jalvavel.Forms.Alridex.cs use and that no piece declares,
 // written from their callers. Fields that the pieces both set and read hold their value; those only read, and the
 // routines whose work no piece shows, throw.
@@ -274,24 +274,24 @@ namespace Jalvavel.Forms.Plm
         private void LoadSelectedTabInformation(DevComponents.DotNetBar.TabItem tab, Level level) => throw NotInPiece();
         private void SubContractingClosed(object sender, EventArgs e) => throw NotInPiece();
 
-        // (s34, affb2) other-version overloads the pieces call beside this version's (.49's Initialize(level), .54's SelectByName,
+        // Other-version overloads the pieces call beside this version's (.49's Initialize(level),.54's SelectByName,
         // .58's job-grid load); no piece shows their work.
         private void Initialize(Level level, Element element, bool flag) => throw NotInPiece();
         private void Select(Level level, string name, ProjectGuid guid) => throw NotInPiece();
         private void SelectJob() => throw NotInPiece();
 
-        // (s34, aff3) .43's grid double-clicks open one element of a level (SelectElement), .63's project analysis reads the
+        //.43's grid double-clicks open one element of a level (SelectElement),.63's project analysis reads the
         // selected ids of a level (drp(level).Item3; only Item3 is read, the first two items are of no known type);
         // no piece shows their work.
         private void SelectElement(Level level, Element element, bool forceUpdate) => throw NotInPiece();
         private ValueTuple<object, object, int[]> drp(Level level) => throw NotInPiece();
 
-        // (s35, aff) .60's project status menu refreshes the view below the project once every row has its new status
+        //.60's project status menu refreshes the view below the project once every row has its new status
         // (OnSurfaceChanged of another version, with the project button's element); no piece shows that refresh.
         private void OnSurfaceChanged(Level level, string element) => throw NotInPiece();
 
         /// <summary>
-        /// (s35, aff) The tooling priority that the tubes and angles checks (.Events) give a part from the rotation-priority
+        /// The tooling priority that the tubes and angles checks (.Events) give a part from the rotation-priority
         /// dialog's settings, as the automatic processing does from the company's (082 AutoProcessingProcess, tubes and
         /// angles checks): a square tube takes SquareTube, another M profile Tube, an equal angle EqualAngle, another L
         /// profile Angle; no settings, or another profile, give none. Both callers pass the saw; no piece shows another
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm
             return rotation?.ToProcessSettings();
         }
 
-        // (s35, aff) .64's column toggles name the project grid's old-projects column and the nesting quantity column by
+        //.64's column toggles name the project grid's old-projects column and the nesting quantity column by
         // nameof of another version's members; no table of this tree shows those columns (the grids name theirs by hidden
         // strings), so the toggles find none. Read only through nameof.
         private static class View_ProjectRow

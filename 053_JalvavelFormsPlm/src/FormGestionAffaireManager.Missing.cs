@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm
         private void BW_FilterSelectedParts_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
         private Element GetCurrentElement() => throw Unshown();
 
-        // (s34, affa2) more routines of other-version readable pieces that no piece declares or shows: the delete worker (.13), the
+        // More routines of other-version readable pieces that no piece declares or shows: the delete worker (.13), the
         // rename-for-assembly completion (.17), the templated change of a template assembly (.18), the grid loaders of the drawing,
         // plan and project tabs after a filter change (.19), the plan screen's disposing (.19), the phase tab show/hide and the
         // report context (.27), the synchronisation workers and the part sync (.14), the shipping-pack calculation worker
@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         // The send-to-production action kept until the production screen is disposed (.29 names it OnDisposing, which is also the
-        // name of a method of this class; renamed at its four uses, s34, affa2).
+        // name of a method of this class; renamed at its four uses).
         private MefActionEventArgs pendingSendToProduction;
 
         // The flag that holds the load timer back while the display is allowed (.30's EnableTimer); no piece sets it.

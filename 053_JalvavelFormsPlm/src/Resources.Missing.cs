@@ -16,7 +16,7 @@ namespace Jalvavel.Forms.Plm
             get { return ResourceManager.GetString("FormProjectManager_ObtenirVerrou_Entité___Squelette__0_", resourceCulture); }
         }
 
-        // (s34, sdp) the loading and saving texts of the send-to-production screen (FormSendToProductionManager.6); their entries did not come either.
+        // The loading and saving texts of the send-to-production screen (FormSendToProductionManager.6); their entries did not come either.
         internal static string StrCommunicationWIip => ResourceManager.GetString("StrCommunicationWIip", resourceCulture);
         internal static string StrLoadingNesting => ResourceManager.GetString("StrLoadingNesting", resourceCulture);
         internal static string StrLoadingNestDet => ResourceManager.GetString("StrLoadingNestDet", resourceCulture);
@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm
         internal static string StrNoData => ResourceManager.GetString("StrNoData", resourceCulture);
         internal static string StrLoading3DScene => ResourceManager.GetString("StrLoading3DScene", resourceCulture);
         internal static string StrMessageSaving => ResourceManager.GetString("StrMessageSaving", resourceCulture);
-        // (s34, affa2) the affair screen's (FormGestionAffaireManager.13, held out): the entity name it tests the project lock
+        // The affair screen's (FormGestionAffaireManager.13, held out): the entity name it tests the project lock
         // under and the title of its part-deletion worker; read by name, as above (the entries did not come).
         internal static string _PROJECT
         {

@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// (s35, aff) Exports the validated parts' levels to the warehouse: the affair screen's validate worker hands it the
+        /// Exports the validated parts' levels to the warehouse: the affair screen's validate worker hands it the
         /// validated parts, each at the part level and flagged NeedExport. Another version's member; no piece shows its work.
         /// </summary>
         public void ExportListenForExportWarehouse(System.Collections.Generic.List<NormeLin.Base.EventClass.UpdateData> updates)

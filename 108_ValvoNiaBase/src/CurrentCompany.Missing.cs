@@ -17,7 +17,7 @@ public static partial class CurrentCompany
     public static string Prefix => throw new NotSupportedException("CurrentCompany.Prefix: its value did not come with the commit");
     public static string Suffix => throw new NotSupportedException("CurrentCompany.Suffix: its value did not come with the commit");
 
-    // (s33, shp) The local-settings name 053's main shipping screen loads and saves its 2D preview options under (another
+    // The local-settings name 053's main shipping screen loads and saves its 2D preview options under (another
     // version's member); its own name (chosen), so that the load reads what the save wrote.
     public static string LocalSettingsSendPos => nameof(LocalSettingsSendPos);
 }

@@ -152,7 +152,7 @@ namespace ValvoNia.Base
         }
 
         /// <summary>
-        /// (s31) Sets the element from a search result's identifier, as another version of 053's subcontracting screen
+        /// Sets the element from a search result's identifier, as another version of 053's subcontracting screen
         /// does; no piece shows what an identifier holds, so it throws.
         /// </summary>
         public void SetIdentifier(object identifier)

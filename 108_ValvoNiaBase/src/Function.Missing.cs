@@ -46,7 +46,7 @@ namespace ValvoNia.Base
             AlternativeProtectKeys.Add(feature);
         }
 
-        // (s35, plta) The module parameter prefix of another version that 053's plate nesting manager reads as
+        // The module parameter prefix of another version that 053's plate nesting manager reads as
         // Function.Parameters.Module.PLM.ID (the PLM module's id, before ".NEW_OUT_OF_STOCK_PARAM"): its value is in no part.
         public static class Parameters
         {

@@ -14,7 +14,7 @@ namespace ValvoNia.Base
 
         public static bool operator >(Measurement left, Measurement right) => left.ToMetric() > right.ToMetric();
 
-        // (s27) 085's LabelsManager prints a remnant label when the expected remnant length reaches the maximum (>=); C# takes <= with it.
+        // 085's LabelsManager prints a remnant label when the expected remnant length reaches the maximum (>=); C# takes <= with it.
         public static bool operator >=(Measurement left, Measurement right) => left.ToMetric() >= right.ToMetric();
 
         public static bool operator <=(Measurement left, Measurement right) => left.ToMetric() <= right.ToMetric();

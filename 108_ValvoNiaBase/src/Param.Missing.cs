@@ -85,15 +85,15 @@ public static partial class Param
     // and the trace that its machine macro search calls when a result cannot be read (no piece shows what it writes).
     public const string iniSectionPostproInWork = "iniSectionPostproInWork";
     public static void TrcMsg() => throw new NotImplementedException("Param.TrcMsg: the trace routine is in no part.");
-    // The separator 053's affair screen joins its contract-grid filters with (s34, affa2); its value did not come.
+    // The separator 053's affair screen joins its contract-grid filters with; its value did not come.
     public static string FilterSeparator => throw new NotSupportedException("Param.FilterSeparator: its value did not come with the commit");
 
-    // (s34, nfm2) Read by 053's base nesting manager: the company's preferred materials list it splits into ids, and the message it
+    // Read by 053's base nesting manager: the company's preferred materials list it splits into ids, and the message it
     // asks with when a nesting's parts are in error; their values did not come with the commit.
     public static string DefaultPreferMatmaSuex => throw new NotSupportedException("Param.DefaultPreferMatmaSuex: its value did not come with the commit");
     public static string MsgNestingDetailError => throw new NotSupportedException("Param.MsgNestingDetailError: its text did not come with the commit");
 
-    // (s35, imb) Read by 053's bar nesting screen when it hands the jobs' progress monitor its data: whether the monitor is
+    // Read by 053's bar nesting screen when it hands the jobs' progress monitor its data: whether the monitor is
     // restricted by date, and the provisional production start it is then restricted from; their values did not come with the commit.
     public static bool FilterOnDate => throw new NotSupportedException("Param.FilterOnDate: its value did not come with the commit");
     public static DateTime StartPrevisionalProduction => throw new NotSupportedException("Param.StartPrevisionalProduction: its value did not come with the commit");

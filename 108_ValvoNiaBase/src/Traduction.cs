@@ -171,7 +171,7 @@ namespace ValvoNia.Base
 			return TradWord(key, defaultValue, true);
 		}
 
-		// (s31) The form of another version that 053's subcontracting screen calls: its French key with the English and
+		// The form of another version that 053's subcontracting screen calls: its French key with the English and
 		// Spanish texts; the key is looked up as the two-text form does, the English text being the default.
 		public static string TradWord(string key, string englishText, string spanishText) => TradWord(key, englishText);
 
@@ -181,7 +181,7 @@ namespace ValvoNia.Base
 		// The same form with a default, which ElnoRa.Graphics' menu (169: GraphicMenu) calls.
 		public static string TradWord(int key, int defaultValue) => TradWord(key.ToString(CultureInfo.InvariantCulture), defaultValue.ToString(CultureInfo.InvariantCulture));
 
-		// The form with a default text, which 053's internal movement screen (FormStockInternalMovementManager) calls (s27 a052).
+		// The form with a default text, which 053's internal movement screen (FormStockInternalMovementManager) calls.
 		public static string TradWord(int key, string defaultValue) => TradWord(key.ToString(CultureInfo.InvariantCulture), defaultValue);
 		#endregion
 

@@ -108,10 +108,10 @@ namespace ValvoNia.Base
         // writes TempImportCamFileName back); nothing shows its name (chosen, beside TempExportCamFileName).
         public static string TempExportPRSCamFileName => "EXPORT_PRS0.CAM";
         // The two temporary Cam3D files 053's affair screen exports a part to (SaveTo, then the text written, read back and parsed
-        // as a check); nothing shows their names (chosen, s34, affa2, beside TempExportCamFileName).
+        // as a check); nothing shows their names (chosen, beside TempExportCamFileName).
         public static string TempExportCam3DFileName => "EXPORT0.CAM3D";
         public static string TempExportCam3DFileName2 => "EXPORT1.CAM3D";
-        // (s35, aff) The restitution file 053's Import object (the CAM import log's base) deletes before a project restitution;
+        // The restitution file 053's Import object (the CAM import log's base) deletes before a project restitution;
         // its comment gives a .json under the temp folder, nothing shows its name, so it throws.
         public static string RestitutionFileName => throw new System.NotSupportedException("Variables.RestitutionFileName: the restitution file's name is in no part");
     }

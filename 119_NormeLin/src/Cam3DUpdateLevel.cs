@@ -199,10 +199,10 @@ namespace NormeLin
         Part,
         // Other-version level that 053's project viewer loads a project's Cam3D at outside production (its toolings and more); own value at the end (chosen).
         OperationsAndVoices,
-        // (s34, nfm2) Other-version levels that 053's base nesting manager loads its nest details' Cam3D at (management data; its standard load beside Full); own values at the end (chosen).
+        // Other-version levels that 053's base nesting manager loads its nest details' Cam3D at (management data; its standard load beside Full); own values at the end (chosen).
         Management,
         Standard,
-        // (s35, lin) Other-version levels that 053's linear nesting manager ORs together to load its split nest details' Cam3D
+        // Other-version levels that 053's linear nesting manager ORs together to load its split nest details' Cam3D
         // (location, contact, state); own values apart so that their OR (444) names no member (chosen).
         NodeLocation = 420,
         NodeContact = 424,

@@ -66,7 +66,7 @@ namespace ElnoRa.Data.Alridex
         Phase,
         Nesting,
         Shipping,
-        // (s34, affb2) other-version row kinds the affair screen's ventilation handlers take (a drawing row opens its drawing state,
+        // Other-version row kinds the affair screen's ventilation handlers take (a drawing row opens its drawing state,
         // a part row its assembly's send to production); own values (chosen).
         Drawing = 5,
         Part = 6,

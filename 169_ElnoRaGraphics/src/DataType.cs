@@ -30,9 +30,9 @@ namespace ElnoRa.Graphics
         Project = 16,
         // Other-version data that 085's preview window shows in its workshop views; a value of its own: chosen.
         ProductionTime = 17,
-        // (s34, affb2) other-version data the affair screen creates its preview viewports for; a value of its own: chosen.
+        // Other-version data the affair screen creates its preview viewports for; a value of its own: chosen.
         Object = 18,
-        // (s35, lin) other-version data the linear nesting screen (053: FormLinearNestingManager) creates its document viewport for; a value of its own: chosen.
+        // Other-version data the linear nesting screen (053: FormLinearNestingManager) creates its document viewport for; a value of its own: chosen.
         Document = 420,
     }
 }

@@ -15,7 +15,7 @@ namespace ElnoRa.Graphics
         Display3D = 2,
         DisplayAll = Display2D | Display3D,
         DisplayImage = 4,
-        // (s34, affa2) other-version member: the front-view display 053's affair screen redraws after a preview option changes; own value (chosen).
+        // Other-version member: the front-view display 053's affair screen redraws after a preview option changes; own value (chosen).
         ViewportFacade = 8,
     }
 }

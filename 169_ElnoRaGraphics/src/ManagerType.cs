@@ -6,7 +6,7 @@ namespace ElnoRa.Graphics
     /// Graphic managers as flags; a manager is picked when all of its bits are set in the mask, so
     /// All must list every flag. Bits as in ValvoNia.UI.Cad.ManagerType.
     /// </summary>
-    // (s35) long: the other-version names that 053's screens ask for need bits past the 32nd (chosen).
+    // Long: the other-version names that 053's screens ask for need bits past the 32nd (chosen).
     [Flags]
     public enum ManagerType : long
     {
@@ -53,16 +53,16 @@ namespace ElnoRa.Graphics
         Wait = 1 << 28,
         Machine = 1 << 29,
         Workshop = 1 << 30,
-        // (s33, shp) other-version member: the manager 053's main shipping 2D preview adds; the last free bit (chosen).
+        // Other-version member: the manager 053's main shipping 2D preview adds; the last free bit (chosen).
         Graphics = 1L << 31,
-        // (s35, nfm) other-version member: the hatch manager the base nesting manager's preview (053 FormNestingManager.27) adds after
+        // Other-version member: the hatch manager the base nesting manager's preview (053 FormNestingManager.27) adds after
         // PartDimensioning; no manager of this version has it (left out of All), a bit of its own: chosen.
         Hatch = 1L << 35,
-        // (s35, pltc) other-version managers of 053's plate nesting manager's preview (.25: the base manager of its 2D/top views and the
+        // Other-version managers of 053's plate nesting manager's preview (.25: the base manager of its 2D/top views and the
         // DXF manager of the nester's special view); left out of All, bits of their own (chosen).
         Base = 1L << 47,
         Dxfs = 1L << 48,
-        // (s35, imb) other-version managers that 053's bar nesting screen (FormImbricationManager.Commands) adds to its preview: the preview
+        // Other-version managers that 053's bar nesting screen (FormImbricationManager.Commands) adds to its preview: the preview
         // manager and the 3D manager; no manager of this version has them (left out of All), bits of their own; chosen.
         SpPreviewManager = 1L << 51,
         Manager3D = 1L << 52,

@@ -7,7 +7,7 @@ namespace ElnoRa.Graphics
     /// kind (GraphicControl.CreateViewports and CloseViewports take it as a mask). The bit values
     /// are chosen: no file pins them.
     /// </summary>
-    // (s35) long: the other-version names that 053's screens ask for need bits past the 32nd (chosen).
+    // Long: the other-version names that 053's screens ask for need bits past the 32nd (chosen).
     [Flags]
     public enum ViewportType : long
     {
@@ -47,27 +47,27 @@ namespace ElnoRa.Graphics
         // Other-version layouts (two and four views) that 085's preview window creates; left out of All, bits of their own: chosen.
         Twos = 1 << 26,
         Fours = 1 << 27,
-        // (s33, shp) other-version members: the centred and the pdf viewport 053's main shipping 2D preview creates; own bits (chosen).
+        // Other-version members: the centred and the pdf viewport 053's main shipping 2D preview creates; own bits (chosen).
         Center = 1 << 28,
         Pdf = 1 << 29,
-        // (s34, affa2) other-version members: the fast part and assembly viewports 053's affair screen selects after a preview option changes; the two last free bits (chosen).
+        // Other-version members: the fast part and assembly viewports 053's affair screen selects after a preview option changes; the two last free bits (chosen).
         SinglePartFastPreview = 1 << 30,
         SinglePartAssemblyFastPreview = 1L << 31,
-        // (s35, aff) other-version members: the fixed (no manipulation) and fit-to-model viewports 053's affair screen preview creates on its part preview and annotation managers; bits of their own: chosen.
+        // Other-version members: the fixed (no manipulation) and fit-to-model viewports 053's affair screen preview creates on its part preview and annotation managers; bits of their own: chosen.
         NoManip = 1L << 32,
         FitToModel = 1L << 33,
-        // (s35, pltc) other-version viewports of 053's plate nesting manager: the part viewport it refreshes (.22), the top view and the
+        // Other-version viewports of 053's plate nesting manager: the part viewport it refreshes (.22), the top view and the
         // nester's special viewport it creates (.25); bits of their own (chosen).
         Part = 1L << 47,
         DefaultTop = 1L << 48,
         DefaultNester_Special = 1L << 49,
-        // (s35, imb) other-version layouts that 053's bar nesting screen (FormImbricationManager.Commands) creates for its preview and 3D
+        // Other-version layouts that 053's bar nesting screen (FormImbricationManager.Commands) creates for its preview and 3D
         // managers: an information viewport and the main/secondary component's main/secondary layouts; left out of All, bits of their own; chosen.
         AnyInformations = 1L << 51,
         MainComponentMainLayout = 1L << 52,
         MainComponentSecondaryLayout = 1L << 53,
         SecondaryComponentMainLayout = 1L << 54,
-        // (s35, lin) other-version members: the nesting-information, information and document viewports 053's linear nesting
+        // Other-version members: the nesting-information, information and document viewports 053's linear nesting
         // screen (FormLinearNestingManager) creates, and the cut, label, cut-list and part-plan previews it shows or hides by the
         // cutting's kind; left out of All, bits of their own (chosen).
         NestingInfo = 1L << 56,

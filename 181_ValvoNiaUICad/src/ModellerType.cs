@@ -21,7 +21,7 @@ namespace ValvoNia.UI.Cad
         OcctAndEyeshot = 1 << 6,
         Brep = 1 << 7,
         Viewport = 1 << 8,
-        // (s34, affb2) other-version modellers the affair screen's B-rep preview asks for (Eyeshot's and APS's 3D); bits of their own: chosen.
+        // Other-version modellers the affair screen's B-rep preview asks for (Eyeshot's and APS's 3D); bits of their own: chosen.
         Eyeshot3D = 1 << 9,
         Aps3D = 1 << 10,
     }

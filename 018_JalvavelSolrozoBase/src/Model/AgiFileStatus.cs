@@ -14,7 +14,7 @@ namespace Jalvavel.Solrozo.Base.Model
         Newer,
         // The statuses 053's plate nesting manager (FormPlateNestingManager) gives a material's AGI file (modified, queued for
         // generation, in error or of the queue type in error, generated with execution errors, in or out of sync with its
-        // files, waiting for the automatic explosion or its check); values of their own (chosen (s34, plt)).
+        // files, waiting for the automatic explosion or its check); values of their own (chosen).
         Modified = 180,
         Queued = 181,
         Error = 182,

@@ -25,7 +25,7 @@ namespace Jalvavel.Solrozo.Base.Model
         New,
         SaveNewSubject,
         Working,
-        // (s35, pltc) other-version modes that 053's plate nesting manager gives its part creator (.21 Add for a new nesting,
+        // Other-version modes that 053's plate nesting manager gives its part creator (.21 Add for a new nesting,
         // .23 Cutting, .25 WholeManager/WholeAuto/Auto); own values (chosen).
         Add = 380,
         Cutting = 381,

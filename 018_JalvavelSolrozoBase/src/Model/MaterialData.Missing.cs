@@ -14,7 +14,7 @@ namespace Jalvavel.Solrozo.Base.Model
         public string ARTVAR => throw new NotSupportedException("MaterialData.ARTVAR: no piece fills it");
         public string MaterialReference => throw new NotSupportedException("MaterialData.MaterialReference: no piece fills it");
 
-        // Members of another version's MaterialData that 053's plate nesting manager reads (s35, plta), written from those callers.
+        // Members of another version's MaterialData that 053's plate nesting manager reads, written from those callers.
         // No piece of this tree sets or computes them (the material's key with its tube dimensions, its stock state, its id, its
         // path and its remaining quantity), so each read throws; the types are those the callers' uses need (chosen).
         // The material's key (.7 names the nester button by its Description and shows its DIAMETER x WALL_THICKNESS x LENGTH).
@@ -55,7 +55,7 @@ namespace Jalvavel.Solrozo.Base.Model
             public int STOCK_INREL { get; set; }
         }
 
-        // MaterialData (s35, pltc): members of another version that 053's plate nesting manager reads (FormPlateNesting.Others: PtlId,
+        // MaterialData: members of another version that 053's plate nesting manager reads (FormPlateNesting.Others: PtlId,
         // .26: ProfileId, .PlateNestingRun: FilterByItemByCoupleMatprofComp), written from those callers. No piece of this version
         // gives their source or rule, so each throws.
         // The id of the PTL row the material's file stands for (compared with a stock row's Ptl_Row tag).

@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Enums
         TopFlange = 1,
         BottomFlange = 2,
         BackWeb = 3,
-        // Other-version member: the default of 053's affair screen's partsOfPrs field (read nowhere); own value (chosen, s34, affa2).
+        // Other-version member: the default of 053's affair screen's partsOfPrs field (read nowhere); own value (chosen).
         All = 4,
     }
 }

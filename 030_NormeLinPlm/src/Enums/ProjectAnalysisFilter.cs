@@ -47,14 +47,14 @@ namespace NormeLin.Plm.Enums
         Analytical = 37,
         CPT = 38,
         Subject = 39,
-        // (s34, ana) other-version levels 053's project analysis screen keeps beside Project/Contract in its switches (the task and
+        // Other-version levels 053's project analysis screen keeps beside Project/Contract in its switches (the task and
         // lot lists, the sub-part and customer filters); own values (chosen), no table field given.
         Task = 40, // chosen
         SubPart = 41, // chosen
         PartLot = 42, // chosen
         AssemblyLot = 43, // chosen
         Customer = 44, // chosen
-        // (s34, affb2) other-version level the affair screen opens the analysis at from the phase tab's job grid; own value (chosen), no table field given.
+        // Other-version level the affair screen opens the analysis at from the phase tab's job grid; own value (chosen), no table field given.
         PhaseJob = 45, // chosen
     }
 }

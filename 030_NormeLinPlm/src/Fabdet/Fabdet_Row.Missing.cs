@@ -20,7 +20,7 @@ namespace NormeLin.Plm.Fabdet
 
         public static string GuidUserName => throw new NotImplementedException("Fabdet_Row.GuidUserName: no query gives this column");
 
-        // (s34, nfm2) The part link GUID 053's base nesting manager matches a job part to its nesting details by; no query gives it.
+        // The part link GUID 053's base nesting manager matches a job part to its nesting details by; no query gives it.
         public object LMF_GUID => throw new NotImplementedException("Fabdet_Row.LMF_GUID: no query gives this column");
     }
 }

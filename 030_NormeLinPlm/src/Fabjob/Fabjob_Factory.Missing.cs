@@ -33,7 +33,7 @@ namespace NormeLin.Plm.Fabjob
             NormeLin.Base.Enums.MefArchiveStatusFilter mefStateFilter, ValvoNia.Base.Enums.MefStatusFilter[] mefStatusFilters)
             => throw new NotSupportedException("Fabjob_Factory.RequestGetByCpyId: its body did not come with the commit");
 
-        // (s34, imb3) the job and stock views by customer, with prices, that 053's bar nesting screen hands its progress monitor
+        // The job and stock views by customer, with prices, that 053's bar nesting screen hands its progress monitor
         // (its customer stock table and its subcontracting table); nothing in the tree shows their queries.
         public static System.Data.DataView GetFabjobDataForCustomer_ForPrice_Plm(int cpyId, global::NormeLin.ConnectionFlavorBase connection)
             => throw new NotSupportedException("Fabjob_Factory.GetFabjobDataForCustomer_ForPrice_Plm: its body did not come with the commit");
@@ -41,7 +41,7 @@ namespace NormeLin.Plm.Fabjob
         public static System.Data.DataView GetFabjobDataForCustomer_ForPrice_Stock(int cpyId, global::NormeLin.ConnectionFlavorBase connection)
             => throw new NotSupportedException("Fabjob_Factory.GetFabjobDataForCustomer_ForPrice_Stock: its body did not come with the commit");
 
-        // (s35, imb) the jobs' monitor view that 053's bar nesting screen hands its progress monitor (its job table): the company's
+        // The jobs' monitor view that 053's bar nesting screen hands its progress monitor (its job table): the company's
         // jobs of the given workshop table, from a provisional production start when one is given. The three arguments it passes as
         // null show no type (object chosen; the last one a connection, as the other getters end). Nothing shows its query.
         public static System.Data.DataView GetFabjobMonitor(object arg1, object arg2, int cpyId, AtelierTable atelierTable, DateTime? startDate, object arg6, global::NormeLin.ConnectionFlavorBase connection)

@@ -8,10 +8,10 @@ namespace NormeLin.Plm.Fabjob
     {
         public static string NES_BON_QTY_UNITName => throw new NotImplementedException("Fabjob_Row.NES_BON_QTY_UNITName: no query gives this column");
 
-        // (s34, nfm2) The job's provisional start date, whose change 053's base nesting manager tests by its name; no query gives it.
+        // The job's provisional start date, whose change 053's base nesting manager tests by its name; no query gives it.
         public object FAJ_DTPROVDEB => throw new NotImplementedException("Fabjob_Row.FAJ_DTPROVDEB: no query gives this column");
 
-        // (s34, imb3) The column names 053's bar nesting screen filters its job table by: the job state, the column of the
+        // The column names 053's bar nesting screen filters its job table by: the job state, the column of the
         // jobs table (U_MANUFACTORING_PROCESS) this tree's queries give (chosen); the job count, which no query gives.
         public const string MEF_STATE = "MEF_STATE";
 

@@ -23,16 +23,16 @@ namespace NormeLin.Plm.NestBar
         public static string QtyConsomItemPropName => throw new NotImplementedException("NestBar_Row.QtyConsomItemPropName: a column no query of this tree gives");
         public static string PropNameId => throw new NotImplementedException("NestBar_Row.PropNameId: a column no query of this tree gives");
 
-        // (s34, nfm2) The bar mark 053's base nesting manager matches a reloaded bar by; no table or query of this tree gives it.
+        // The bar mark 053's base nesting manager matches a reloaded bar by; no table or query of this tree gives it.
         public object NST_REP => throw new NotImplementedException("NST_REP: no table or query of this tree gives the bar's mark column");
 
-        // (s34, nfm2) Columns whose change 053's base nesting manager tests by their names (the user's end date, the bar's
+        // Columns whose change 053's base nesting manager tests by their names (the user's end date, the bar's
         // maximum quantity); no table or query of this tree gives them.
         public object USER_END_DATE => throw new NotImplementedException("USER_END_DATE: no table or query of this tree gives that column");
 
         public object NST_MAX_QTY => throw new NotImplementedException("NST_MAX_QTY: no table or query of this tree gives that column");
 
-        // (s35, plta) Columns 053's plate nesting manager reads (the bar's location date, the material key string it matches
+        // Columns 053's plate nesting manager reads (the bar's location date, the material key string it matches
         // a material by); no table or query of this tree gives them.
         public object BAR_LOC_DATE => throw new NotSupportedException("column in no part");
 

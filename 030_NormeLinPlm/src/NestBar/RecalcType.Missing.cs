@@ -5,7 +5,7 @@ namespace NormeLin.Plm.NestBar
     /// <summary>The recalculation a bar needs (NestBar_Row.BAR_NEED_RECALC).</summary>
     public enum RecalcType
     {
-        /// <summary>Chosen (s34, sdp2): 1, the code 030 sets on a bar moved onto another cutting workstation and reads back ("BAR_NEED_RECALC=1").</summary>
+        /// <summary>Chosen: 1, the code 030 sets on a bar moved onto another cutting workstation and reads back ("BAR_NEED_RECALC=1").</summary>
         bundles_and_bar_production = 1
     }
 }

@@ -18,7 +18,7 @@ namespace NormeLin.Plm.NestItem
         public const string BAR_IDS_S = __Enum.BAR_IDS;
         public const string NED_ID_S = __Enum.NED_ID;
         public const string ITM_QTY_S = __Enum.ITM_QTY;
-        // The bar guid column name 053's send-to-production screen filters nest items by (chosen (s34, sdp2): NestBar's BAR_GUID).
+        // The bar guid column name 053's send-to-production screen filters nest items by (chosen: NestBar's BAR_GUID).
         public const string BAR_GUID_NAME = "BAR_GUID";
         public override object ITM_ORD
         {

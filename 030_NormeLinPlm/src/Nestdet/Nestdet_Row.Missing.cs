@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Nestdet
 
         public object NOR_POS => throw new NotImplementedException("NOR_POS: no nesting detail query of this version gives that column");
 
-        // (s34, nfm2) Read by 053's base nesting manager (the split rows' external id, the part link GUID it matches the job's
+        // Read by 053's base nesting manager (the split rows' external id, the part link GUID it matches the job's
         // parts by, the linear nesting profile id): no nesting detail query of this version gives these columns.
         public object EXT_ID => throw new NotImplementedException("EXT_ID: no nesting detail query of this version gives that column");
 
@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Nestdet
 
         public object IdLinearNestingProfil => throw new NotImplementedException("IdLinearNestingProfil: no nesting detail query of this version gives that column");
 
-        // (s34, imb3) The name of the nesting-time column 053's bar nesting screen adds to its part table: no query names it.
+        // The name of the nesting-time column 053's bar nesting screen adds to its part table: no query names it.
         public static string TIME_MEF => throw new NotImplementedException("Nestdet_Row.TIME_MEF: no nesting detail query of this version gives that column");
 
         // Another version's column of the nest detail row, written from its caller (053's linear nesting manager finds a part's

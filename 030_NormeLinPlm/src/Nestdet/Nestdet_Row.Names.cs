@@ -81,7 +81,7 @@ namespace NormeLin.Plm.Nestdet {
             set { this["NED_TYPD"] = value; }
         }
         // Another version's nesting mode column and 3D robot workflow column that 053's send-to-production screen reads
-        // (chosen (s34, sdp2): the column of its own name; null where the row has no such column, as PCE_3D_CUT).
+        // (chosen: the column of its own name; null where the row has no such column, as PCE_3D_CUT).
         public const string NESTING_MODE = "NESTING_MODE";
         public object PCE_3D_ROBOT
         {

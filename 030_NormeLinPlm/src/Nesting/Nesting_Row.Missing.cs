@@ -1,4 +1,4 @@
-// (s35, plta) A column of another version's nesting row that 053's plate nesting manager reads (the nesting code its package
+// A column of another version's nesting row that 053's plate nesting manager reads (the nesting code its package
 // export takes): no table or query of this tree gives it, so reading it throws.
 using System;
 

@@ -11,11 +11,11 @@ namespace NormeLin.Plm.Neststk
         // The hidden flag whose change the manager tests by its name.
         public object FLG_HIDE => throw new NotImplementedException("FLG_HIDE: no nesting stock query of this version gives that column");
 
-        // (s35, nfm) the job reference the base nesting manager picks the stock rows a cutting plan extends by (FormNestingManager_1).
+        // The job reference the base nesting manager picks the stock rows a cutting plan extends by (FormNestingManager_1).
         public object FAJ_REF => throw new NotSupportedException("column in no part");
-        // (s35, nfm) the icon the base nesting manager sets on those stock rows (FormNestingManager_1).
+        // The icon the base nesting manager sets on those stock rows (FormNestingManager_1).
         public object NKO_ICON { get => throw new NotSupportedException("column in no part"); set => throw new NotSupportedException("column in no part"); }
-        // (s35, plta) Columns 053's plate nesting manager reads after an offcut's stock quantity changes (the stock's QP id,
+        // Columns 053's plate nesting manager reads after an offcut's stock quantity changes (the stock's QP id,
         // the offcut stock in relation); no nesting stock query of this version gives them.
         public object QP_ID => throw new NotSupportedException("column in no part");
 
@@ -26,7 +26,7 @@ namespace NormeLin.Plm.Neststk
         // The purchase stock id (the type its one use needs: int?, chosen).
         public int? DORREVIK_IDPURCH => throw new NotSupportedException("DORREVIK_IDPURCH: column in no part");
 
-        // Neststk_Row (s35, pltc): another version's column of the nesting stock row that 053's plate nesting manager (.27) matches an
+        // Neststk_Row: another version's column of the nesting stock row that 053's plate nesting manager (.27) matches an
         // offcut by, written from that caller: no query or table of this version gives it, so reading it throws.
         public object NST_YPOS => throw new System.NotSupportedException("column in no part");
 

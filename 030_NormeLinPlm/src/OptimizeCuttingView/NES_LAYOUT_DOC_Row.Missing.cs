@@ -1,4 +1,4 @@
-// (s35, plta) The nesting layout document row of another version that a cutting row links to (OptimizeCutting.NLR_GUID_DOC_Nav),
+// The nesting layout document row of another version that a cutting row links to (OptimizeCutting.NLR_GUID_DOC_Nav),
 // written from its caller (053's plate nesting print): only the document GUID it reads; no table of this tree gives it.
 using System;
 

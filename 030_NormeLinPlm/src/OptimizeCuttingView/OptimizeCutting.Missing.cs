@@ -56,13 +56,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
         private static bool IsGroupMacroCandidate(ValvoNia.Cad.Cam3D.Toolings.PartMacro gpd) => throw new NotSupportedException("OptimizeCutting.IsGroupMacroCandidate: its body did not come with the commit");
         private bool jbl => throw new NotSupportedException("OptimizeCutting.jbl: its body did not come with the commit");
         private OptimizeCuttingItem workstationBarItemTo => throw new NotSupportedException("OptimizeCutting.workstationBarItemTo: its body did not come with the commit");
-        // (s35, nfm) other-version routines 053's base nesting manager runs on a cutting plan (FormNestingManager.25: the end-folding
+        // Other-version routines 053's base nesting manager runs on a cutting plan (FormNestingManager.25: the end-folding
         // rebuild; FormNestingManager_1: the stock rows the plan extends, as rows of a table (chosen)); no piece shows their work.
         public void FixUsedPartListEndFolding() => throw new NotImplementedException("OptimizeCutting.FixUsedPartListEndFolding: another version's routine; no piece shows it");
         public void BuildDotList(bool value) => throw new NotImplementedException("OptimizeCutting.BuildDotList: another version's routine; no piece shows it");
         public System.Collections.Generic.IEnumerable<System.Data.DataRow> GetExtendedRows(Func<System.Data.DataRow, bool> predicate) => throw new NotImplementedException("OptimizeCutting.GetExtendedRows: another version's routine; no piece shows it");
 
-        // (s35, plta) Columns of another version's cutting row that 053's plate nesting manager reads: no table or query of
+        // Columns of another version's cutting row that 053's plate nesting manager reads: no table or query of
         // this tree gives them (the layout document's link, the material code id, the DOP id, the material's key string).
         public NES_LAYOUT_DOC_Row NLR_GUID_DOC_Nav => throw new NotSupportedException("column in no part");
         public object TMAT_ID => throw new NotSupportedException("column in no part");

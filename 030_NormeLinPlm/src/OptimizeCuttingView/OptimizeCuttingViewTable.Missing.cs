@@ -36,7 +36,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             throw new NotImplementedException("OptimizeCuttingViewTable(bars only): no piece shows where this form takes the nesting row, stock, items and details its caller reads");
         }
 
-        // (s35, plta) Routines of another version that 053's plate nesting manager calls on the view: the rows of a status
+        // Routines of another version that 053's plate nesting manager calls on the view: the rows of a status
         // filter that its print sends (which table they are selected from is in no piece), and a material's stock status
         // (2: pieces or offcuts in several iterations, as its caller reads it; how it is computed is in no piece).
         public System.Data.DataRow[] Select(string filterExpression) => throw new NotImplementedException("OptimizeCuttingViewTable.Select: which table the rows are selected from is in no piece");

@@ -76,7 +76,7 @@ namespace NormeLin.Plm.Production
     {
         public const string NDT_ID = "NDT_ID";
         public const string NED_TYP = "NED_TYP";
-        // (s34, sdp2) Another version's index names of the details (053's send-to-production screen indexes them by project,
+        // Another version's index names of the details (053's send-to-production screen indexes them by project,
         // part, drawing and assembly): the Nestdet row's own columns (chosen).
         public const string ProjectId = "COM_ID";
         public const string PartId = "PCE_ID";

@@ -1,4 +1,4 @@
-// (s35, plta) A column of another version's stock view row that 053's plate nesting manager reads (the stock's ordered
+// A column of another version's stock view row that 053's plate nesting manager reads (the stock's ordered
 // material): no table or query of this tree gives it, so reading it throws.
 using System;
 

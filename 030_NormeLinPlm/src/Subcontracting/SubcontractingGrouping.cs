@@ -31,7 +31,7 @@ namespace NormeLin.Plm.Subcontracting
         PhysicalFile = 103,
         File = 104,
 
-        // (s31) groupings another version of the subcontracting screen names; chosen values
+        // Groupings another version of the subcontracting screen names; chosen values
         Cpy = 105,
         Note = 106,
         CodeArticle = 107,

@@ -7,7 +7,7 @@ namespace NormeLin.Plm.Subcontracting
     public class SubcontractingPart_SubItem : SubcontractingPart_Row, IExpandChildObject, IEquatable<SubcontractingPart_SubItem>
     {
         /// <summary>
-        /// (s31) The column another version of the subcontracting screen watches for changes; no query here gives it,
+        /// The column another version of the subcontracting screen watches for changes; no query here gives it,
         /// so a read throws.
         /// </summary>
         [System.ComponentModel.Browsable(false)]

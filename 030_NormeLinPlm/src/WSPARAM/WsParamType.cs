@@ -30,7 +30,7 @@ namespace NormeLin.Plm.WSPARAM
         Text = 13,
         // The KPI target of another version that 141's WorkstationFeedbackKpiFactory reads a parameter row by; GetValue lists no column for it.
         Target = 14, // chosen
-        // (s34, sdp) Other-version members that 053's send-to-production screen reads a user flag (USER) and the machine gap (WSPARAM) by; GetValue lists no column for them.
+        // Other-version members that 053's send-to-production screen reads a user flag (USER) and the machine gap (WSPARAM) by; GetValue lists no column for them.
         USER = 15, // chosen
         WSPARAM = 16, // chosen
     }

@@ -20,7 +20,7 @@ namespace NormeLin.Plm.Ws
         public object ws_nm { get { throw new System.NotImplementedException("Ws_Row.ws_nm: another version's column; no query of this tree gives it"); } }
 
         // Another version's workflow column that 053's send-to-production screen matches a part's 3D robot against (chosen
-        // (s34, sdp2): the column of its own name, read as WS_ID is).
+        //: the column of its own name, read as WS_ID is).
         public object WKF_ID { get { return this["WKF_ID"]; } }
     }
 }

@@ -11,9 +11,9 @@ namespace ZalneBex.Enums.Nesting
 		// Other-version members that Jalvavel.Logic's stock services (Services/Stock) name; own values (chosen).
 		SendToNesting = 3,
 		Keep = 4,
-		// (s34, sdp) Other-version member: the change 053's send-to-production screen marks the stock nestings of a moved job with; own value (chosen).
+		// Other-version member: the change 053's send-to-production screen marks the stock nestings of a moved job with; own value (chosen).
 		AddAsToBeCreated = 5,
-		// (s34, imb3) Other-version member: the change 053's bar nesting screen marks the stock nestings of deleted job rows with; own value (chosen).
+		// Other-version member: the change 053's bar nesting screen marks the stock nestings of deleted job rows with; own value (chosen).
 		RowDeleted = 6
 	}
 }

@@ -35,7 +35,7 @@ namespace ZalneBex.Enums.Nesting
 		// StockMovementService.ManageRemnants (chosen)
 		AddedRemnantNest = 25,
 		AdditionnedPlateOffcutNest = 26,
-		// (s34, nfm2) other-version members 053's base nesting manager tests a nesting's stock rows for (locked, palletized); own values (chosen).
+		// Other-version members 053's base nesting manager tests a nesting's stock rows for (locked, palletized); own values (chosen).
 		Locked = 27,
 		Palettized = 28
 	}

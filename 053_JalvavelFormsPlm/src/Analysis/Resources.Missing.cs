@@ -1,5 +1,5 @@
 // The icons and images of the bundle-tracking screen's designer (FormBundleTracking) and the texts the project analysis screen's
-// part-toolings loader writes on cancelling (FormProjectAnalysis.Manager, s34) in the part's resource table, written from those callers. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
+// part-toolings loader writes on cancelling (FormProjectAnalysis.Manager) in the part's resource table, written from those callers. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
 namespace Jalvavel.Forms.Plm.Properties
 {
     internal partial class Resources

@@ -1,7 +1,7 @@
 // FormConfigLogManager: the import log screen's manager over its form FormConfigLog, which the affair screen opens after
 // its CAM 3D file check (FormGestionAffaireManager.9: the import options and the check's link result, then Load and
 // ShowDialog); in no part, written from that caller. No piece shows its work, so opening it throws.
-// (s35, imp) The Import folder's objects open it too: the CAM link manager (LinkManagerCam: the link's id and row, the import
+// The Import folder's objects open it too: the CAM link manager (LinkManagerCam: the link's id and row, the import
 // result, then ImportId/ContractElement/ProjectElement read after the dialog closes) and the project restitution (Import: id -1,
 // a new "Restitution" link row, the zip files to restore, restitution mode). No piece shows these either: they throw.
 using System;
@@ -20,7 +20,7 @@ namespace Jalvavel.Forms.Plm.Import
             throw new NotImplementedException("FormConfigLogManager: no piece shows the import log screen's work");
         }
 
-        // (s35, aff) The Import folder's CAM import log (Import/Objects/LinkManagerCam, its link's id and row with the import
+        // The Import folder's CAM import log (Import/Objects/LinkManagerCam, its link's id and row with the import
         // result) and project restitution (Import/Objects/Import: id -1, a new "Restitution" link row, the zip files to
         // restore) open the log with this constructor, then read the import's id and the imported contract and project
         // once it closes; no piece shows the screen's work, so opening it throws, as do the read-backs.

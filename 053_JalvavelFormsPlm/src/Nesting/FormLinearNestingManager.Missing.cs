@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void DeleteNestdetPrograms(List<int> nestdetIds) { throw new NotImplementedException("the parts' programs' deletion is in no piece"); }
         private void ExportAltmaBarProductionOrderAndUpdateManufacturingFiles(List<string> barGuids) { throw new NotImplementedException("the removed bars' production order export is in no piece"); }
         private void SynchronizeAxeDefinitions() { throw new NotImplementedException("the AXE definitions' synchronisation is in no piece"); }
-        // (s34, lin3) routines whose signatures their calls fix and whose work no piece shows.
+        // Routines whose signatures their calls fix and whose work no piece shows.
         private void BeforeCancel(bool cancelNew) { throw new NotImplementedException("the linear screen's own cancel step is in no piece"); }
         private void syncBindingSource(bool refresh) { throw new NotImplementedException("the grids' pending edits push is in no piece"); }
         private void DgvPart_DataGridViewDragStart(object sender, EventArgs e) { throw new NotImplementedException("the part grid's drag start is in no piece"); }
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void UpdateTableStocks(IEnumerable<MaterialData> materialDatas) { throw new NotImplementedException("the tube stock update is in no piece"); }
         private string aaic(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the part grid's filter for a cutting is in no piece"); }
         private void AddTubeOperation(List<MaterialData> materialDatas, Dictionary<MaterialData, List<Tuple<int, string>>> amperageCheck) { throw new NotImplementedException("the tube operations' addition is in no piece"); }
-        // (s35, lin) members whose types their uses fix (chosen where said) and whose work no piece shows.
+        // Members whose types their uses fix (chosen where said) and whose work no piece shows.
         // The nesting grids' builds the constructors run (by bar, by part): every open stops there.
         private void BuildDgvNestingLoop() { throw new NotImplementedException("the nesting grid's build by bar is in no piece"); }
         private void BuildDgvNestingPart() { throw new NotImplementedException("the nesting grid's build by part is in no piece"); }

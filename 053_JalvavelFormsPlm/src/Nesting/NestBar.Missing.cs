@@ -11,7 +11,7 @@ namespace NormeLin.Plm.NestBar
     }
 }
 
-// (s35, nfm) Nestbar: another version's name class of the bar table that the plate nesting manager's workstation close
+// Nestbar: another version's name class of the bar table that the plate nesting manager's workstation close
 // (FormPlateNestingManager.25) builds its subquery with; in no part, written from that caller: the names of 030's NESTBAR table.
 namespace Jalvavel.Forms.Plm.Nesting
 {

@@ -1,4 +1,4 @@
-// (s35, plta) The handler of another version that exports the package files of a plate nesting's added bars, written from its
+// The handler of another version that exports the package files of a plate nesting's added bars, written from its
 // caller (FormPlateNestingManager's saving tasks): only the routine it queues; its work is in no piece, so it throws.
 using System;
 using System.Collections.Generic;

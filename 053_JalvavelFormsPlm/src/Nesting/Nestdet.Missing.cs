@@ -9,6 +9,6 @@ namespace NormeLin.Plm.Nestdet
         public const string PRF_LGR = "PRF_LGR"; // chosen
         public const string PRF_STH = "PRF_STH"; // chosen
         public const string NED_ID = "NED_ID"; // chosen: 030's Nestdet_Table key (the base nesting manager's evtLoadReport links by it)
-        public const string NES_ID_FIELD = "NES_ID"; // (s35, nfm) chosen: the nesting column of 030's NESTDET rows (the plate manager's workstation close, FormPlateNestingManager.25)
+        public const string NES_ID_FIELD = "NES_ID"; // Chosen: the nesting column of 030's NESTDET rows (the plate manager's workstation close, FormPlateNestingManager.25)
     }
 }

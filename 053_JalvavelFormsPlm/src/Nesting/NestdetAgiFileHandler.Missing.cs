@@ -1,4 +1,4 @@
-// (s35, plta) The handler of another version that makes and deletes the AGI files of a plate nesting's parts, written from its
+// The handler of another version that makes and deletes the AGI files of a plate nesting's parts, written from its
 // caller (FormPlateNestingManager's saving tasks): only the two routines it queues, with the forms its calls show; their work
 // is in no piece, so each throws.
 using System;

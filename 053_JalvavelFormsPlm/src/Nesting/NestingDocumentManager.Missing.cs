@@ -1,4 +1,4 @@
-// (s35, plta) The nesting documents' manager of another version, written from its caller (the plate nesting manager's print):
+// The nesting documents' manager of another version, written from its caller (the plate nesting manager's print):
 // only the layout file path of a layout document; where the files are kept is in no piece, so it throws.
 using System;
 using NormeLin.Plm.OptimizeCuttingView;

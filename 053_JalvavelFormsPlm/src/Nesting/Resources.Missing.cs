@@ -6,7 +6,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     internal partial class Resources
     {
         internal static string confirmDeleteOffcutPlateGestionTitle => ResourceManager.GetString("confirmDeleteOffcutPlateGestionTitle", resourceCulture);
-        // (s34, imb2) the bar nesting manager's empty-choice text; read by name as above.
+        // The bar nesting manager's empty-choice text; read by name as above.
         internal static string NONE => ResourceManager.GetString("NONE", resourceCulture);
     }
 }

@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's texts (tab title, tree column) and table/column names of the nesting tables.
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's texts (tab title, tree column) and table/column names of the nesting tables.
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

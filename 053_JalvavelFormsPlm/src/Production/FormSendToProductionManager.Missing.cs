@@ -3,7 +3,7 @@
 // GraphicsObject to wsu on the UI thread (the same signature as wsu).
 // The fields below are the plain state flags and list of other builds' pieces, each set and read there.
 // The routines below are called by the pieces but their work is in no piece: each is declared with the
-// signature its callers give and throws (s33, sdp2), except IsFormDesigning (the tree's design-time test).
+// signature its callers give and throws, except IsFormDesigning (the tree's design-time test).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -47,9 +47,9 @@ namespace Jalvavel.Forms.Plm.Production
         private bool _haveActivateProcessing => throw new NotImplementedException("_haveActivateProcessing: no piece sets it");
         private bool _haveDeactivateProcessing => throw new NotImplementedException("_haveDeactivateProcessing: no piece sets it");
         private bool _haveSelectDeactivateProcessing => throw new NotImplementedException("_haveSelectDeactivateProcessing: no piece sets it");
-        // (s34, sdp) the DAF workshop list .5 counts before its assembly warning; no piece fills it (its element type is shown nowhere).
+        // The DAF workshop list.5 counts before its assembly warning; no piece fills it (its element type is shown nowhere).
         private System.Collections.ICollection _wsDaf => throw new NotImplementedException("_wsDaf: no piece fills the DAF workshop list");
-        // (s34, sdp2) another build's workstations of the Actcut way .9 checks a moved part's destination against (their WS_ID and
+        // Another build's workstations of the Actcut way.9 checks a moved part's destination against (their WS_ID and
         // WS_LF); no piece fills it.
         private IEnumerable<(int WS_ID, int WS_LF)> bradavanActCutWay => throw new NotImplementedException("bradavanActCutWay: no piece fills the Actcut way's workstations");
 

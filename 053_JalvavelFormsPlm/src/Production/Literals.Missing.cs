@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's column, index and parameter names (part tools, hole parameter sets, nest items, workstation parameters).
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's column, index and parameter names (part tools, hole parameter sets, nest items, workstation parameters).
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's local-settings keys (the preview options the screen saves on closing).
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's local-settings keys (the preview options the screen saves on closing).
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

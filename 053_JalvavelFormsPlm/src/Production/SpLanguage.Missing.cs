@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's translation keys of the parts grid's headers and tooltip (read through Traduction.TradWord and as a column name).
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's translation keys of the parts grid's headers and tooltip (read through Traduction.TradWord and as a column name).
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's column names of the parts grid (NestdetEntity); no table this tree holds shows those columns.
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's column names of the parts grid (NestdetEntity); no table this tree holds shows those columns.
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's table keys of its column helper (SqlTranslateKeyClass.Table).
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's table keys of its column helper (SqlTranslateKeyClass.Table).
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

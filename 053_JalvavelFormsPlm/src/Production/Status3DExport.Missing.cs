@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's 3D export states stored in NESTDET.PCE_3D_STATUS_EXPORT; no piece gives their codes.
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's 3D export states stored in NESTDET.PCE_3D_STATUS_EXPORT; no piece gives their codes.
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

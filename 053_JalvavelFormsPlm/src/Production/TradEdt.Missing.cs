@@ -1,4 +1,4 @@
-// Written (s34, sdp) from its callers, the send-to-production screen (FormSendToProduction*): another build's texts of the send-to-production messages (TradEdt.TradFormSendToProd).
+// Written from its callers, the send-to-production screen (FormSendToProduction*): another build's texts of the send-to-production messages (TradEdt.TradFormSendToProd).
 // No part holds the class; each member throws.
 namespace Jalvavel.Forms.Plm.Production
 {

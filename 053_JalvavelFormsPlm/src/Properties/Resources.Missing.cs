@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Properties
         // The chamfer dialog's two column headers (FormChamferManager read them from the text table Business.Resources.Resources, in no part; s34).
         internal static string CHAMFER_CAM => ResourceManager.GetString("CHAMFER_CAM", trf);
         internal static string CHAMFER_CAD => ResourceManager.GetString("CHAMFER_CAD", trf);
-        // (s35, plta) The images of the plate nesting manager's nester buttons (a chosen offcut, a warning, the tooltip icon), read by
+        // The images of the plate nesting manager's nester buttons (a chosen offcut, a warning, the tooltip icon), read by
         // their names as the generated image members are; their entries did not come with the commit.
         internal static System.Drawing.Bitmap iconfinder_icon_5_117495 => (System.Drawing.Bitmap)ResourceManager.GetObject("iconfinder_icon_5_117495", trf);
         internal static System.Drawing.Bitmap iconfinder_icon_22_117478 => (System.Drawing.Bitmap)ResourceManager.GetObject("iconfinder_icon_22_117478", trf);

@@ -6,7 +6,7 @@ namespace Jalvavel.Forms.Plm.Stock
 {
     internal static partial class BuildStockColumns
     {
-        // Options and Bookings moved unchanged to BuildStockColumns.9.cs (s25 a052d).
+        // Options and Bookings moved unchanged to BuildStockColumns.9.cs.
 
         /// <summary>
         /// Builds the per-article options grid with its own function. No status, target or

@@ -25,13 +25,13 @@ namespace Jalvavel.Forms.Plm.Stock
             return GetDisplayUnit(displayUnit);
         }
 
-        // (s27 a052) The internal movement screen's (FormStockInternalMovementManager) column keys under hidden names, written from
+        // The internal movement screen's (FormStockInternalMovementManager) column keys under hidden names, written from
         // its callers: mcg, the cell whose double-click reopens a row's bookings, is the destination booked quantity; mci, the
         // edit that resets OnlyMoveNonbooked and checks the bookings again ("a new quantity"), is the moved quantity.
         internal const string mcg = nameof(ViewModels.StockInternalMovementViewModel.DestinationBookedQuantity);
         internal const string mci = nameof(ViewModels.StockInternalMovementViewModel.DestinationQuantity);
 
-        // (s27 d052) The price enquiry lines builder's (PriceEnquiryDetails, moved from .15) column names and formats of another version,
+        // The price enquiry lines builder's (PriceEnquiryDetails, moved from.15) column names and formats of another version,
         // in no part and with no id to hand on: each read throws, so the lines grid stops at run there (as LibSpLng's texts).
         private static string CDX => throw new NotSupportedException("BuildStockColumns.CDX: its value did not come with the commit");
         private static string E102_Rev => throw new NotSupportedException("BuildStockColumns.E102_Rev: its value did not come with the commit");
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private static string PriceH2O => throw new NotSupportedException("BuildStockColumns.PriceH2O: its value did not come with the commit");
         private static string YYYYMMDD => throw new NotSupportedException("BuildStockColumns.YYYYMMDD: its value did not come with the commit");
 
-        // (s30 k052p) the price enquiries list builder's (PriceEnquiries, piece .15) column names and formats of another version, in
+        // The price enquiries list builder's (PriceEnquiries, piece.15) column names and formats of another version, in
         // no part and with no id to hand on: each read throws, as the lines builder's above (its first column already reads CDX).
         private static string CreationDate => throw new NotSupportedException("BuildStockColumns.CreationDate: its value did not come with the commit");
         private static string M253_Devise => throw new NotSupportedException("BuildStockColumns.M253_Devise: its value did not come with the commit");

@@ -1,7 +1,7 @@
 namespace Jalvavel.Forms.Plm.Stock
 {
     // The stock grid's column names that the options/bookings column builders (BuildStockColumns.Options/Bookings) bind and name
-    // their columns by; in no part (another version's names). Each holds the name after its COL_ prefix (chosen), as ModelDb's (s25 a052d).
+    // their columns by; in no part (another version's names). Each holds the name after its COL_ prefix (chosen), as ModelDb's.
     internal static class DtbStocks
     {
         internal const string COL_ARTICLE_NAME = "ARTICLE_NAME";

@@ -1,7 +1,7 @@
 namespace Jalvavel.Forms.Plm.Stock
 {
     // The frame mode whose name the stock options screen (FormStockOptionsManager) gives its grid's context menu; in no part
-    // (another version's enum), written with the one member it reads (s25 a052d).
+    // (another version's enum), written with the one member it reads.
     internal enum FramesMode
     {
         Plm

@@ -3,7 +3,7 @@ using System;
 namespace Jalvavel.Forms.Plm.Stock
 {
     // A hidden-text holder of another version that the stock options/bookings column builders (BuildStockColumns.Options/Bookings) read;
-    // in no part and with no id to hand on: each text read throws (s25 a052d).
+    // in no part and with no id to hand on: each text read throws.
     internal static class LibSpFormPlm
     {
         internal static string statut => throw new NotSupportedException();

@@ -1,7 +1,7 @@
 namespace Jalvavel.Forms.Plm.Stock
 {
     // Written from its callers: another version's order-line table class in no part, whose name and column names the order lines column builder (BuildStockColumns.OrderDetails, piece .6)
-    // reads through nameof only; each member holds its own name (chosen) (s29 f052o).
+    // reads through nameof only; each member holds its own name (chosen).
     internal static class MO_LigneCommande
     {
         internal const string Statut = nameof(Statut);

@@ -1,7 +1,7 @@
 namespace Jalvavel.Forms.Plm.Stock
 {
     // Written from its callers: another version's grid column keys in no part, the column names the order lines column builder (BuildStockColumns.OrderDetails, piece .6)
-    // creates its columns under (it renames most of them after); each holds its own name (chosen) (s29 f052o).
+    // creates its columns under (it renames most of them after); each holds its own name (chosen).
     internal static class SP_DataGridViewColumnKeys
     {
         internal const string CodeArticle = nameof(CodeArticle);

@@ -1,4 +1,4 @@
-// The day view of the workload scheduling screen (WorkloadSchedulingDay, in no part), written from its callers: the form places it; the slot length and the processing kinds the resources and production items use; (s33) the members its manager reads: the calendar the resources draw on, AddResource (a resource on that calendar, its moves relayed), the item events, and the grid routines whose work no piece shows (they throw).
+// The day view of the workload scheduling screen (WorkloadSchedulingDay, in no part), written from its callers: the form places it; the slot length and the processing kinds the resources and production items use; the members its manager reads: the calendar the resources draw on, AddResource (a resource on that calendar, its moves relayed), the item events, and the grid routines whose work no piece shows (they throw).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// The week view of the workload scheduling screen (WorkloadSchedulingWeek, in no part), written from its callers: the form places it; (s33) the members its manager reads: the resources it lists (those of the day view), the item events, and the grid routines whose work no piece shows (they throw).
+// The week view of the workload scheduling screen (WorkloadSchedulingWeek, in no part), written from its callers: the form places it; the members its manager reads: the resources it lists (those of the day view), the item events, and the grid routines whose work no piece shows (they throw).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

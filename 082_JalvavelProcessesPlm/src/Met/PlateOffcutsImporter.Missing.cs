@@ -1,4 +1,4 @@
-// (s35, plta) The constructor of another version that 053's plate nesting manager calls to import the offcuts of the locked
+// The constructor of another version that 053's plate nesting manager calls to import the offcuts of the locked
 // materials, written from its caller: each argument goes to the field of the same meaning (the nesting's MEF, id and
 // number, the materials to process, the part, stock and offcut tables, whether its own offcuts may be imported, the
 // material equalities); the parameterless form stays for the callers that set the properties.

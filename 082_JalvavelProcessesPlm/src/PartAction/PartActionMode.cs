@@ -7,7 +7,7 @@ namespace Jalvavel.Processes.Plm.PartAction
     {
         Selection,
         Current,
-        // (s34, affb2) other-version mode the affair screen runs a part action in; own value (chosen).
+        // Other-version mode the affair screen runs a part action in; own value (chosen).
         Pull = 2
     }
 }

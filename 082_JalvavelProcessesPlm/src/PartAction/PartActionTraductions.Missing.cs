@@ -20,11 +20,11 @@ namespace Jalvavel.Processes.Plm.PartAction
 
         internal static global::System.Globalization.CultureInfo Culture { get; set; }
 
-        internal static string ChangeCutting => ResourceManager.GetString("ChangeCutting", Culture); // (s34, aff3) ChangeCuttingPartAction's description
+        internal static string ChangeCutting => ResourceManager.GetString("ChangeCutting", Culture); // ChangeCuttingPartAction's description
 
         internal static string ChangeDrilling => ResourceManager.GetString("ChangeDrilling", Culture);
 
-        internal static string ChangeMacro => ResourceManager.GetString("ChangeMacro", Culture); // (s34, affb2) ChangeMacroPartAction's description
+        internal static string ChangeMacro => ResourceManager.GetString("ChangeMacro", Culture); // ChangeMacroPartAction's description
 
         internal static string ChangeToolingProcess => ResourceManager.GetString("ChangeToolingProcess", Culture);
 

@@ -36,16 +36,16 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
         ProgressNbrTime = 108, // chosen
         // Other-version member that 053's alarms/messages screen gives its workstation column's alarm/message bar; own value (chosen).
         PositiveInductor = 109, // chosen
-        // (s33, shp) other-version kinds 053's main shipping manager gives its progress columns; own values (chosen).
+        // Other-version kinds 053's main shipping manager gives its progress columns; own values (chosen).
         ProgressMonitor = 110,
         Progress = 111,
-        // (s34, ana) other-version kinds 053's project analysis screen gives its progress views (a percent with a bar, a real-time
+        // Other-version kinds 053's project analysis screen gives its progress views (a percent with a bar, a real-time
         // value); own values (chosen).
         PercentWithBar = 112, // chosen
         RealTime = 113, // chosen
-        // (s34, affb2) other-version kind the affair screen gives its progress columns (each monitor's own progress); own value (chosen).
+        // Other-version kind the affair screen gives its progress columns (each monitor's own progress); own value (chosen).
         MonitorSpecific = 114, // chosen
-        // (s34, imb3) other-version kinds 053's bar nesting screen gives its job, stock and section-nesting progress tables; own values (chosen).
+        // Other-version kinds 053's bar nesting screen gives its job, stock and section-nesting progress tables; own values (chosen).
         Stock = 115, // chosen
         Supply = 116, // chosen
         SectionNesting = 117, // chosen

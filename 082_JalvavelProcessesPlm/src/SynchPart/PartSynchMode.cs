@@ -7,7 +7,7 @@ namespace Jalvavel.Processes.Plm.SynchPart
     {
         Project,
         Fabjob,
-        // (s34, affb2) other-version mode the affair screen's part synchronisation names; own value (chosen).
+        // Other-version mode the affair screen's part synchronisation names; own value (chosen).
         Standard = 2
     }
 }

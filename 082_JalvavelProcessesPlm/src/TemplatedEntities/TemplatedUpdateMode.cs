@@ -11,7 +11,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
         // Other-version modes that 053's templated drawings manager titles its window by (FormTemplatedDrawingsManager.Trad); the updaters have no branch for them; chosen.
         Gallery,
         UpdateGallery,
-        // Other-version modes the affair screen passes (FormGestionAffaireManager's pieces); the updaters have no branch for them; chosen (s34, affa2).
+        // Other-version modes the affair screen passes (FormGestionAffaireManager's pieces); the updaters have no branch for them; chosen.
         Master,
         Assembly,
         PreviewAll,

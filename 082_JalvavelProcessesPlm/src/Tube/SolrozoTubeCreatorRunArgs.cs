@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.Tube
             /// aggiornamento riferimento nel 3D
             /// </summary>
             Update3DReference = 64,
-            // (s34, nfm2) other-version command: the one 053's base nesting manager runs the tube creator with for an order's lines; a bit of its own (chosen).
+            // Other-version command: the one 053's base nesting manager runs the tube creator with for an order's lines; a bit of its own (chosen).
             CREATE_PROGRAM_OF_ORDER = 128,
         }
 

@@ -96,17 +96,17 @@ public enum ActcutVersion
     // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
     Von2000 = 10061,
     // Other-version members that 053's plate nesting manager (FormPlateNestingManager) compares the detected version with; no
-    // part gives their values (chosen (s34, plt)).
+    // part gives their values (chosen).
     Solrozo12 = 10180,
     Autocut2020 = 10181,
     Vct2023 = 10182,
     VPPS = 10183,
-    // (s34, nfm) other-version name 053's base nesting manager compares with the plate nesting application's name (only its name is read); own value (chosen).
+    // Other-version name 053's base nesting manager compares with the plate nesting application's name (only its name is read); own value (chosen).
     NEST = 10062,
-    // (s34, sdp) Other-version name that 053's send-to-production screen compares the detected version with (the version whose
+    // Other-version name that 053's send-to-production screen compares the detected version with (the version whose
     // 3D cut parts a move to an Actcut workstation marks finished); no part pins its value (chosen).
     Vd_2_5 = 10063,
-    // (s35, lin) Other-version names that 053's linear nesting manager compares the detected version with (v2: the version that
+    // Other-version names that 053's linear nesting manager compares the detected version with (v2: the version that
     // resets and exports 3D cuts on delete; V100: the tube nesting version; AXE: the version whose AXE definitions it synchronises
     // on save); no part pins their values (chosen, lin's block 420-439 past 10000, after the known versions).
     v2 = 10420,

@@ -13,7 +13,7 @@ namespace ValvoNia.Base.Enums
         EncryCollect = Enabled,
         // Other-version mode under which 082's message checkers (MessageCheckers) also count the download services; own value (chosen).
         VPLManager = 2,
-        // (s34, affb2) other-version mode: archiving at part level, under which the affair screen offers its archive button; own value (chosen).
+        // Other-version mode: archiving at part level, under which the affair screen offers its archive button; own value (chosen).
         PartArchiving = 3
     }
 }

@@ -40,6 +40,6 @@ public enum BarState
     Class = 29,
     // Other-version member that FabjobCreator (082) marks a web-split (T-splitting or haunch) bar with; own value (chosen).
     VeloMini = 30,
-    // (s34, nfm) other-version member: the bar state under which 053's base nesting manager keeps the bar workstation choice; own value (chosen).
+    // Other-version member: the bar state under which 053's base nesting manager keeps the bar workstation choice; own value (chosen).
     ProducedInRealTime = 31
 }

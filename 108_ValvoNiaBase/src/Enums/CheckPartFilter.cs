@@ -14,10 +14,10 @@ namespace ValvoNia.Base.Enums
         None = 7,
         // Other-version member that Jalvavel.Processes.Plm's check-part wrapper (082 AutoProcessing) checks a part action's parts under; own value (chosen).
         Caleconnage = 8,
-        // Other-version filters 053's affair screen checks parts with (its schematic check buttons and its title-block synchronisation); own values (chosen, s34, affa2).
+        // Other-version filters 053's affair screen checks parts with (its schematic check buttons and its title-block synchronisation); own values (chosen).
         eSchematic = 9,
         SyncTitreBloc = 10,
-        // (s34, imb3) other-version filter 053's bar nesting screen checks its selected jobs' parts under; own value (chosen).
+        // Other-version filter 053's bar nesting screen checks its selected jobs' parts under; own value (chosen).
         RemoveAll = 11
     }
 }

@@ -128,7 +128,7 @@ namespace ValvoNia.Base.Enums
         ToProduce = 2,
         // Other-version member: the default phase status under which 053's job grid (BuildViewColumns.Job) leaves out its status column; own value (chosen).
         Waiting = 3,
-        // (s34, affb2) other-version member: internal management of the phase status, under which the affair screen refuses its phase-status button; own value (chosen).
+        // Other-version member: internal management of the phase status, under which the affair screen refuses its phase-status button; own value (chosen).
         GestionInterne = 4,
     }
 
@@ -286,9 +286,9 @@ namespace ValvoNia.Base.Enums
         StudyInProgress = 175,
         ReadyToDelivery = 176,
         Standing = 177,
-        // (s34, nfm) other-version status: the highest drawing status under which 053's base nesting manager still sets the screen read-only by the nesting's status; own value (chosen).
+        // Other-version status: the highest drawing status under which 053's base nesting manager still sets the screen read-only by the nesting's status; own value (chosen).
         Pli = 178,
-        // (s34, imb2) other-version statuses of 053's bar nesting screen (FormImbricationManager): the job statuses from which it declares a job
+        // Other-version statuses of 053's bar nesting screen (FormImbricationManager): the job statuses from which it declares a job
         // terminated or archived (to authorise, prepared, sent, application finished), the quality control after production, the two statuses it
         // counts as one (in forming, operated) and the job statuses its terminate/unlock/archive buttons show for; own values (chosen).
         Authorization = 179,
@@ -1336,33 +1336,33 @@ namespace ValvoNia.Base.Enums
         PreProcess = 176,
         Exportation = 177,
         Operation = 178,
-        ContractTested = 179, // chosen (s33, shp)
+        ContractTested = 179, // chosen
         // Other-version levels that 053's affair screen uses as their own keys beside the readable ones (the context it saves and reloads: .46's switch on the contract level, the nominal (phase) context, .Events.2's SaveContext/SaveNominalContext keys); own values.
-        Affaire = 180, // chosen (s34, affb)
-        Ensemble = 181, // chosen (s34, affb)
-        Piece = 182, // chosen (s34, affb)
-        SousEnsemble = 183, // chosen (s34, affb)
-        SousPhase = 184, // chosen (s34, affb)
-        Tache = 185, // chosen (s34, affb)
-        Program = 186, // chosen (s34, affb)
-        Order = 187, // chosen (s34, affb)
-        Lot = 188, // chosen (s34, affb)
-        NominalContract = 189, // chosen (s34, affb)
-        NominalOrder = 190, // chosen (s34, affb)
-        NominalLot = 191, // chosen (s34, affb)
+        Affaire = 180, // chosen
+        Ensemble = 181, // chosen
+        Piece = 182, // chosen
+        SousEnsemble = 183, // chosen
+        SousPhase = 184, // chosen
+        Tache = 185, // chosen
+        Program = 186, // chosen
+        Order = 187, // chosen
+        Lot = 188, // chosen
+        NominalContract = 189, // chosen
+        NominalOrder = 190, // chosen
+        NominalLot = 191, // chosen
         // Other-version level that 053's affair screen (FormGestionAffaireManager.29's end-of-CAM switch on the contract tab) keys beside Base; own value.
-        Edition = 192, // chosen (s34, affa2)
-        Base = 193, // chosen (s34, affa2)
-        // (s34, affb2) other-version levels the affair screen keeps as their own case labels beside the readable ones (.57's drag-drop Plain/Model, .50's AssemblySet: a join would repeat a label; .31's Construct/Grade, no geometry); own values.
-        Plain = 194, // chosen (s34, affb2)
-        Model = 195, // chosen (s34, affb2)
-        AssemblySet = 196, // chosen (s34, affb2)
-        Construct = 197, // chosen (s34, affb2)
-        Grade = 198, // chosen (s34, affb2)
+        Edition = 192, // chosen
+        Base = 193, // chosen
+        // Other-version levels the affair screen keeps as their own case labels beside the readable ones (.57's drag-drop Plain/Model,.50's AssemblySet: a join would repeat a label;.31's Construct/Grade, no geometry); own values.
+        Plain = 194, // chosen
+        Model = 195, // chosen
+        AssemblySet = 196, // chosen
+        Construct = 197, // chosen
+        Grade = 198, // chosen
         // Other-version level: the first level of the contract element 053's base nesting manager builds for a part row; own value.
-        ALL = 199, // chosen (s34, nfm2)
-        Down = 300, // chosen (s35, aff): the levels below, which the affair screen's project status menu refreshes
-        DocLink = 301, // chosen (s35, aff): the document-link level 082's document import (GedImportProcess) sorts its files under
+        ALL = 199, // chosen
+        Down = 300, // chosen: the levels below, which the affair screen's project status menu refreshes
+        DocLink = 301, // chosen: the document-link level 082's document import (GedImportProcess) sorts its files under
     };
 
     /// <summary>
@@ -1543,7 +1543,7 @@ namespace ValvoNia.Base.Enums
         Cam = 52,
         [LinkTypeKind(LinkTypeKind.Export)]
         CamSelect = 53,
-        // (s34, imb3) other-version kinds of 053's bar nesting screen: the CNC and machine export links its export to production
+        // Other-version kinds of 053's bar nesting screen: the CNC and machine export links its export to production
         // lists, and the links its import button lists; own values (chosen).
         [LinkTypeKind(LinkTypeKind.Export)]
         Cnc = 54,
@@ -1624,18 +1624,18 @@ namespace ValvoNia.Base.Enums
         // options screen's inventory run), so that a second run is refused while one is under way: a blocking lock.
         DB = Block,
         BASE = Block,
-        // (s33, shp) other-version lock kinds 053's main shipping manager takes and releases; own values (chosen).
+        // Other-version lock kinds 053's main shipping manager takes and releases; own values (chosen).
         Check = 8,
         CarriageAndPackage = 9,
         NotCarriageAndPackage = 10,
-        // Other-version lock kind 053's affair screen sets on the assembly lock once an assembly is edited; own value (chosen, s34, affa2).
+        // Other-version lock kind 053's affair screen sets on the assembly lock once an assembly is edited; own value (chosen).
         SetDirty = 11,
-        // (s34, nfm2) other-version lock kinds 053's base nesting manager takes: a lock on a table's counter, a lock on one part's plan; own values (chosen).
+        // Other-version lock kinds 053's base nesting manager takes: a lock on a table's counter, a lock on one part's plan; own values (chosen).
         Table = 12,
         Unique = 13,
-        // (s34, imb3) other-version lock kind 053's bar nesting screen takes on a job before its row is deleted; own value (chosen).
+        // Other-version lock kind 053's bar nesting screen takes on a job before its row is deleted; own value (chosen).
         Automatic = 14,
-        // (s35, plta) other-version lock kind 053's plate nesting manager takes on each material before its offcuts are imported; own value (chosen).
+        // Other-version lock kind 053's plate nesting manager takes on each material before its offcuts are imported; own value (chosen).
         Production = 340
     }
 
@@ -1880,11 +1880,11 @@ namespace ValvoNia.Base.Enums
         CadApp = Error,
         // Other-version name that 082's PlateNestingTechnosChecker logs each correction it made at (and counts from its runner's messages); own value (chosen).
         Fixed = 99,
-        // (s33, shp) other-version member 053's main shipping manager logs its loaded preview configuration at; own value (chosen).
+        // Other-version member 053's main shipping manager logs its loaded preview configuration at; own value (chosen).
         Source = 100,
-        // (s34, affb2) other-version member the affair screen's actions log their start at; own value (chosen).
+        // Other-version member the affair screen's actions log their start at; own value (chosen).
         IncludeActionName = 101,
-        // (s34, imb3) other-version member 053's bar nesting screen logs a part's consultation at (its part viewer); own value (chosen).
+        // Other-version member 053's bar nesting screen logs a part's consultation at (its part viewer); own value (chosen).
         ConsultationPieceSief = 102,
     }
 
@@ -2166,7 +2166,7 @@ namespace ValvoNia.Base.Enums
         Natural = 69, // chosen
         // Other-version member that 053's bundle-tracking screen (FormBundleTrackingManager) gives its unit converter; own value.
         Amount = 70, // chosen
-        // (s34, ana) other-version member: the unit type 053's project analysis screen gives its unit converter; own value (chosen).
+        // Other-version member: the unit type 053's project analysis screen gives its unit converter; own value (chosen).
         MachinePart = 71, // chosen
     };
 
@@ -2656,7 +2656,7 @@ namespace ValvoNia.Base.Enums
         LinearNestingJithIronLrf = 74,
         // Other-version member: the computed nesting sessions, whose mode 141's part ventilation (VentilationTable) leaves out and shows only the quantity of; own value (chosen).
         Calcul = 75,
-        // (s34, nfm) other-version kinds the base nesting manager (053 FormNestingManager) branches on (its buttons, docks, columns
+        // Other-version kinds the base nesting manager (053 FormNestingManager) branches on (its buttons, docks, columns
         // and the auto-nesting save); own values (chosen).
         VERTICAL_BAR_ROW = 76,
         MEBM = 77,
@@ -2672,18 +2672,18 @@ namespace ValvoNia.Base.Enums
         Dtl = 87,
         Carton = 88,
         BRADAVAN = 89,
-        // (s34, sdp) Other-version members that 053's send-to-production screen compares its nesting rows and bars with (BUNDLE,
+        // Other-version members that 053's send-to-production screen compares its nesting rows and bars with (BUNDLE,
         // Assembly) and switches its 2D/3D bar preview by (TwoD, ThreeD); own values (chosen).
         BUNDLE = 90,
         Assembly = 91,
         TwoD = 92,
         ThreeD = 93,
-        // (s34, sdp2) Other-version member (NestingSourceType.Definition): the source whose details 053's send-to-production
+        // Other-version member (NestingSourceType.Definition): the source whose details 053's send-to-production
         // screen loads for a new nesting of the job's definition; own value (chosen).
         Definition = 94,
-        // Other-version member: the follower nesting, for which 053's affair screen opens the nesting screen FormImbricationManager (creation right needed); own value (chosen, s34, affa2).
+        // Other-version member: the follower nesting, for which 053's affair screen opens the nesting screen FormImbricationManager (creation right needed); own value (chosen).
         Suiveur = 155,
-        // (s34, imb3) other-version member: the flame-cut nestings, whose rows 053's bar nesting screen opens in the plate screen; own value (chosen).
+        // Other-version member: the flame-cut nestings, whose rows 053's bar nesting screen opens in the plate screen; own value (chosen).
         FLAMME = 125
     }
 
@@ -2751,7 +2751,7 @@ namespace ValvoNia.Base.Enums
         Assemblies = 0,
         Parts = 1,
         Both = 2,
-        // (s33, shp) other-version views the main shipping manager reads; none of the three above means the same; chosen values
+        // Other-version views the main shipping manager reads; none of the three above means the same; chosen values
         Globally = 3,
         Count = 4,
         Weight = 5,
@@ -2871,7 +2871,7 @@ namespace ValvoNia.Base.Enums
         PKG_Undefined = -31, // chosen
         PKG_Opened = -32, // chosen
         PKG_PartiallyOpened = -33, // chosen
-        // (s33, shp) other-version statuses the main shipping manager sets; chosen values (no bit is free for the flag)
+        // Other-version statuses the main shipping manager sets; chosen values (no bit is free for the flag)
         CsmShippingPackageStatusToDo = -34,
         CsmShippingPackageStatusInProgress = -35,
         CsmShippingPackageStatusPrinted = -36,
@@ -2917,7 +2917,7 @@ namespace ValvoNia.Base.Enums
         // Launch levels of another version that NormeLin.Plm's JobDet_Factory names; own values (chosen).
         Launch = 7,
         Nothing = 8,
-        // (s34, affb2) other-version launch level the affair screen's job-line drop takes for a part-level drop (its mapping is shifted by one); own value (chosen).
+        // Other-version launch level the affair screen's job-line drop takes for a part-level drop (its mapping is shifted by one); own value (chosen).
         Model = 9
     }
 
@@ -3016,10 +3016,10 @@ namespace ValvoNia.Base.Enums
         Solid,
         // Other-version member: the analysis 057's SAP production-order import gives its linear profiles; own value (chosen).
         Plane,
-        // (s34, affb2) other-version states the affair screen refuses the tooling process at (the analysis found the part not valid, or valid already); own values (chosen).
+        // Other-version states the affair screen refuses the tooling process at (the analysis found the part not valid, or valid already); own values (chosen).
         NotValid = 28,
         Valid = 29,
-        // (s35, lin) other-version state: the STEP-analysed part that 053's linear nesting manager converts whole to a STEP file; own value (chosen).
+        // Other-version state: the STEP-analysed part that 053's linear nesting manager converts whole to a STEP file; own value (chosen).
         Step = 420,
     };
 
@@ -3100,9 +3100,9 @@ namespace ValvoNia.Base.Enums
         PartAssembly = 26,
         // The name Jalvavel.Processes.Plm's PartActionBase (082) resets an element's part-check state to once a part changed, as UnChecked.
         No = UnChecked,
-        // Other-version assembly check state that 053's affair screen reads from ASS_CHK (the assembly check still to run); own value (chosen, s34, affa2).
+        // Other-version assembly check state that 053's affair screen reads from ASS_CHK (the assembly check still to run); own value (chosen).
         AssemblyCheckNeeded = 27,
-        // (s34, affb2) other-version state the affair screen's part check sets (a part never to check); own value (chosen).
+        // Other-version state the affair screen's part check sets (a part never to check); own value (chosen).
         NeverCheck = 28
     };
 
@@ -3451,7 +3451,7 @@ namespace ValvoNia.Base.Enums
         NotStockable,
         // Other-version member that 082's Pni parts import gives a part cut from a bar; own value (chosen).
         DORREVIK = 5,
-        // (s34, affb2) other-version kinds (a profile, a custom plate, a section) the affair screen's part buttons test PCE_DORREVIK for; own values (chosen).
+        // Other-version kinds (a profile, a custom plate, a section) the affair screen's part buttons test PCE_DORREVIK for; own values (chosen).
         Profile = 6,
         PlateCustom = 7,
         Section = 8
@@ -3534,7 +3534,7 @@ namespace ValvoNia.Base.Enums
         Phases = 114,
         Cluster = 115,
         Order = 116,
-        // (s34, affb2) other-version members the affair screen reads a project's COM_PLAN_MGT_LVL with (None its default, Feedback the feedback-type plan); own values (chosen).
+        // Other-version members the affair screen reads a project's COM_PLAN_MGT_LVL with (None its default, Feedback the feedback-type plan); own values (chosen).
         None = 117,
         Feedback = 118
     }

@@ -14,7 +14,7 @@ namespace ValvoNia.Base.Enums
         FabJob = 1,
         [TradKeyWord("Imbrication")]
         Nesting = 2,
-        // (s34, sdp) Other-version (mixed) plan type that 053's send-to-production screen switches on; own value (chosen).
+        // Other-version (mixed) plan type that 053's send-to-production screen switches on; own value (chosen).
         mixte = 3
     }
 }

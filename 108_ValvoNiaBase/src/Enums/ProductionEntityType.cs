@@ -78,9 +78,9 @@ namespace ValvoNia.Base.Enums
         PRODUCTIONORDER = 224,
         PRODUCTIONORDERLINE = 225,
         PRODUCTIONCHECKING = 226,
-        // (s34, nfm) other-version kind: the production entity of a bar's UST_ID, which 053's base nesting manager marks for checking; own value (chosen).
+        // Other-version kind: the production entity of a bar's UST_ID, which 053's base nesting manager marks for checking; own value (chosen).
         Ust = 227,
-        // (s34, sdp) Other-version kind that 053's send-to-production screen tests its selected entities for; own value (chosen).
+        // Other-version kind that 053's send-to-production screen tests its selected entities for; own value (chosen).
         FabricationPhase = 228
     }
 }

@@ -918,9 +918,9 @@ namespace ValvoNia.Base.Enums
         // tu.15, beside L/LL and T/TU; own values (chosen).
         LLL,
         TUL,
-        // Other-version category that 053's affair screen turns bars by (beside SHT_STL -> SHEET); own value (chosen, s34, affa2).
+        // Other-version category that 053's affair screen turns bars by (beside SHT_STL -> SHEET); own value (chosen).
         BAR,
-        // (s34, affb2) other-version categories the affair screen's part actions test (the TJ, IPE-A and IPN-A beams kept out of the
+        // Other-version categories the affair screen's part actions test (the TJ, IPE-A and IPN-A beams kept out of the
         // chamfer and cope actions, LI beside L among the angles); own values (chosen).
         TjH,
         IpeA,

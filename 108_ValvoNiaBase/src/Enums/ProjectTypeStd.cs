@@ -26,15 +26,15 @@ namespace ValvoNia.Base.Enums
         AnPlm = 9,
         // Other-version member that NormeLin.Plm's Drawing_Row tests (a template project); own value (chosen).
         TemplateProject = 10,
-        // (s33, shp) other-version kinds 053's main shipping manager keeps out of its project check; own values (chosen).
+        // Other-version kinds 053's main shipping manager keeps out of its project check; own values (chosen).
         InternalExit = 11,
         Trace = 12,
-        // (s34, nfm) other-version kinds 053's base nesting manager sorts part and stock lines by (COM_STD); own values (chosen).
+        // Other-version kinds 053's base nesting manager sorts part and stock lines by (COM_STD); own values (chosen).
         Base = 13,
         Material = 14,
         Irump = 15,
         Bureau_d_études = 16,
-        // (s34, affb2) other-version project kinds the affair screen tests (detail and book-of-arc projects, project/supervision/base kinds, national shipbuilding); own values (chosen).
+        // Other-version project kinds the affair screen tests (detail and book-of-arc projects, project/supervision/base kinds, national shipbuilding); own values (chosen).
         Detail = 17,
         BookOfArc = 18,
         Project = 19,

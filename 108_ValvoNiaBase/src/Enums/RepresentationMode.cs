@@ -40,15 +40,15 @@ namespace ValvoNia.Base.Enums
         SectionTextures,
         // Other-version member: the solid view in which 053's 3D cutting screen previews a solid part; own value (chosen).
         Solid,
-        // (s33, shp) other-version member: the mode 053's main shipping manager builds its 2D preview options with; own value (chosen).
+        // Other-version member: the mode 053's main shipping manager builds its 2D preview options with; own value (chosen).
         Colored,
-        // (s34, sdp) Other-version member: the default 2D representation of 053's send-to-production preview; own value (chosen).
+        // Other-version member: the default 2D representation of 053's send-to-production preview; own value (chosen).
         RealSide,
-        // (s34, affb2) other-version member: the mode the affair screen builds its 2D preview options with; own value (chosen).
+        // Other-version member: the mode the affair screen builds its 2D preview options with; own value (chosen).
         Editable,
-        // (s34, nfm2) Other-version member: the 2D representation 053's base nesting manager builds its preview options with; own value (chosen).
+        // Other-version member: the 2D representation 053's base nesting manager builds its preview options with; own value (chosen).
         Shaded,
-        // (s34, imb3) Other-version member: the 2D representation 053's bar nesting screen builds its preview options with; own value (chosen).
+        // Other-version member: the 2D representation 053's bar nesting screen builds its preview options with; own value (chosen).
         Immediat,
     }
 }

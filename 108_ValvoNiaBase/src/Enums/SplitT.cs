@@ -14,7 +14,7 @@ namespace ValvoNia.Base.Enums
         // Other-version members that NormeLin.Plm's OptimizeCuttingView/WorkstationView/StockView/WorkResource pieces name; own values (chosen).
         Half = 5,
         Regular = 6,
-        // (s35, lin) Other-version member: the regrouped bars whose T/I section 053's linear nesting manager skips; own value (chosen).
+        // Other-version member: the regrouped bars whose T/I section 053's linear nesting manager skips; own value (chosen).
         Regroup = 420,
     }
 }

@@ -196,7 +196,7 @@ namespace ValvoNia.Base.Enums
         SBO = 138,
         SAS = 139,
         // Other-version stock kinds that 082's StockImport gives a found stock row by its status key (A, R, S, PO, C, AC) and
-        // locks by; no piece shows their stored numbers (its Supply and Order are Approvisionnement and Commande); chosen (s35, stk).
+        // locks by; no piece shows their stored numbers (its Supply and Order are Approvisionnement and Commande); chosen.
         Unsold = 440,
         Available = 441,
         Restrain = 442,

@@ -19,9 +19,9 @@ namespace ValvoNia.Base.Enums
         // Other-version (Core.Base) top levels that 053's part-selection control (SelectionPart.9) compares a dropped element's top level with; own values (chosen).
         Part = 7,
         Assembly = 8,
-        // (s34, sdp) Other-version top level that 053's send-to-production screen builds its part element definition with; own value (chosen).
+        // Other-version top level that 053's send-to-production screen builds its part element definition with; own value (chosen).
         Gantry = 9,
-        // (s34, affb2) other-version top level the affair screen never restores as its starting view (it falls back to the contract tab); own value (chosen).
+        // Other-version top level the affair screen never restores as its starting view (it falls back to the contract tab); own value (chosen).
         Production = 10
     }
 }

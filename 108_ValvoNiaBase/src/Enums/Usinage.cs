@@ -447,7 +447,7 @@ namespace ValvoNia.Base.Enums
         HEAT_TREATMENT_TYPE_D,
         ANNEALING,
         NITRIDED,
-        // (s35, imb) other-version correspondence: the nesting tooling whose correspondence 053's bar nesting screen looks up for its
+        // Other-version correspondence: the nesting tooling whose correspondence 053's bar nesting screen looks up for its
         // toolbar (FormImbricationManager.16: Tooling_Factory.GetToolingForCorrespondance); own value (chosen, from the imb block).
         Imbrication = 400,
     }

@@ -1,5 +1,5 @@
 // ValvoNia.Base.TaskQueue is named by Jalvavel.RabbitMQ (151) and the interface services (023, 093) and held by
-// no part; written here with the members that its callers use (s25: GetState, for 093's web API).
+// no part; written here with the members that its callers use (GetState, for 093's web API).
 using System;
 using System.Collections.Concurrent;
 using System.Threading;

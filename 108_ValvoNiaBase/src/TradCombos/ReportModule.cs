@@ -39,9 +39,9 @@ namespace ValvoNia.Base.TradCombos
         NestingPlateFab = 27,
         // Other-version module that the Minonix carriage export (060) prints its carriage slip under; own value (chosen).
         CarriageOrder = 28,
-        // (s34, sdp) Other-version module that 053's send-to-production screen prints its fabrication error report under; own value (chosen).
+        // Other-version module that 053's send-to-production screen prints its fabrication error report under; own value (chosen).
         ModuleFailure = 29,
-        // Other-version modules that 053's affair screen prints its prefabrication cost report and its assembly method drafts under; own values (chosen, s34, affa2).
+        // Other-version modules that 053's affair screen prints its prefabrication cost report and its assembly method drafts under; own values (chosen).
         FormationCoutPrefabrication = 30,
         Assembly_Method_Draft = 31
     }

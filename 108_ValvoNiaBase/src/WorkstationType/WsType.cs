@@ -217,7 +217,7 @@ namespace ValvoNia.Base.WorkstationType
         // out of the side lists and the layout, and the link workstation whose layout opens by the site's update right; own values (chosen).
         Container = 4139,
         LinkWS = 4140,
-        // (s34, ana) other-version members: the building, finish and Msn workstation kinds 053's project analysis screen loads as
+        // Other-version members: the building, finish and Msn workstation kinds 053's project analysis screen loads as
         // Gantt resources; own values (chosen).
         Building = 4141, // chosen
         Finish = 4142, // chosen

@@ -11,7 +11,7 @@ namespace NormeLin.Base.DocLink
         public const string colUSE_ENT = "USE_ENT"; // chosen
 
         /// <summary>
-        /// (s35, aff) The link id column's name, which 082's document import reads on the link rows its element query returns
+        /// The link id column's name, which 082's document import reads on the link rows its element query returns
         /// (DocLink_Row.DLK_ID of another version, a static name; this tree's row reads the column under a hidden name), so it throws.
         /// </summary>
         public static string DLK_ID => throw new NotSupportedException("DocLink_Table.DLK_ID: the column's name is hidden");

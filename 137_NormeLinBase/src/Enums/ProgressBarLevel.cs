@@ -49,7 +49,7 @@ namespace NormeLin.Base.Enums
         FabricationDetail = 49,
         ProjectSection = 50,
         Mef = 51,
-        // (s34, affb2) other-version level: the short progress computation the affair screen runs after a production change; own value (chosen).
+        // Other-version level: the short progress computation the affair screen runs after a production change; own value (chosen).
         Succinct = 52
     }
 }

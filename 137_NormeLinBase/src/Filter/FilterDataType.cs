@@ -58,7 +58,7 @@ namespace NormeLin.Base.Filter
         None = 48,
         // Other-version name that Jalvavel.Edition's report filter control (196: ReportFilterControl.cs) shows its PGC node for; own value (chosen).
         PGC = 49,
-        // (s34, affb2) other-version type the affair screen's phase-tab filter gives its task level; own value (chosen).
+        // Other-version type the affair screen's phase-tab filter gives its task level; own value (chosen).
         Task = 50
     }
 }

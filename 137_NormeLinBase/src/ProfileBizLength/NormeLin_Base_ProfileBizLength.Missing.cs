@@ -6,7 +6,7 @@ namespace NormeLin.Base.ProfileBizLength
     /// Written piece (no part holds it): the hidden-strings class that ProfileBizLength_Factory.2.cs (another version of the
     /// factory and row) reads its SQL, parameter and column names from. Its texts are not in the tree and no id shows which
     /// text each member is, so each member the build reads throws when read; nothing is decoded here.
-    /// Only the members of the routines joined into the built factory and row (GetByCPY_ID, GetTblEmptyWithPrfNam, PBL_DIS; s34: PrfCat/PrfPrefix/BizLen) are declared.
+    /// Only the members of the routines joined into the built factory and row (GetByCPY_ID, GetTblEmptyWithPrfNam, PBL_DIS; PrfCat/PrfPrefix/BizLen) are declared.
     /// </summary>
     internal static class NormeLin_Base_ProfileBizLength
     {

@@ -86,7 +86,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         Layout = 13,
         Print = 14,
         Global = 15,
-        // (s34, sdp) Other-version mode that 053's send-to-production form sets on itself; no piece reads it: own value (chosen).
+        // Other-version mode that 053's send-to-production form sets on itself; no piece reads it: own value (chosen).
         Copy = 17
     }
 

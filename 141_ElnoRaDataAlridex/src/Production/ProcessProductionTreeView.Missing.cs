@@ -65,7 +65,7 @@ namespace ElnoRa.Data.Alridex.Production
             lblTitle.Text = title ?? string.Empty;
         }
 
-        // (s34, sdp) read and called by 053's send-to-production screen.
+        // Read and called by 053's send-to-production screen.
         /// <summary>The tree's selected nodes.</summary>
         public DevComponents.AdvTree.NodeCollection SelectedNodes
         {

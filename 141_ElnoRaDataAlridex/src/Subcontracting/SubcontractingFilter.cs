@@ -19,7 +19,7 @@ namespace ElnoRa.Data.Alridex.Subcontracting
         [Description("Sous-traitant")]
         Subcontractor = 3,
 
-        // (s31) the filter another version of the subcontracting screen names by its key MAR_ID; chosen value
+        // The filter another version of the subcontracting screen names by its key MAR_ID; chosen value
         MARMAT = 4,
     }
 }

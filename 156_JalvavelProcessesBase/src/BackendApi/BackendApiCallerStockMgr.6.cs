@@ -20,7 +20,7 @@ namespace Jalvavel.Processes.Base.BackendApi
     {
         #region PriceEnquiries
 
-        // CreateOrdersFromPriceResponses moved unchanged to BackendApiCallerStockMgr.PriceEnquiry.cs (s26 a052b).
+        // CreateOrdersFromPriceResponses moved unchanged to BackendApiCallerStockMgr.PriceEnquiry.cs.
 
         /// <summary>
         /// Get suppliers for price enquiries
@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             });
         }
 
-        // SavePriceResponsesForEnquiry, ImportPriceResponses and AutoSelectPriceResponses moved to BackendApiCallerStockMgr.PriceEnquiry.cs (s27 a052).
+        // SavePriceResponsesForEnquiry, ImportPriceResponses and AutoSelectPriceResponses moved to BackendApiCallerStockMgr.PriceEnquiry.cs.
         #endregion
 
         #region StockTraceability

@@ -100,7 +100,7 @@ namespace Jalvavel.Processes.Base.BackendApi
         }
         #endregion
 
-        // GetStockToTerm moved unchanged to BackendApiCallerStockMgr.ToTerm.cs (s26 a052).
+        // GetStockToTerm moved unchanged to BackendApiCallerStockMgr.ToTerm.cs.
 
         #region Supplier
         /// <summary>

@@ -29,6 +29,6 @@ public enum ContributorRole
     Reader = 11,
     // another version's role (053's StockInterfaceHelper builds its BackendApiCallerStockMgr with it when none is given; 085's LabelsManager too); value chosen
     None = 12,
-    // (s34, nfm2) another version's role (053's base nesting manager builds its BackendApiCallerNesting with it); value chosen
+    // Another version's role (053's base nesting manager builds its BackendApiCallerNesting with it); value chosen
     BuilderForNesting = 13
 }

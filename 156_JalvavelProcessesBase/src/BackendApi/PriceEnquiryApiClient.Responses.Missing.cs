@@ -5,7 +5,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
     // The NSwag-generated price response requests that piece .4's synchronous forms run did not come with the commit:
     // written on the back-end's routes (177's PriceEnquiryController, api/sp/backend/stock/priceenquiries/suppliers,
-    // priceresponses/save, priceresponses/import and priceresponses/createorder; s27: priceresponses/autoselect).
+    // priceresponses/save, priceresponses/import and priceresponses/createorder; priceresponses/autoselect).
     public partial class PriceEnquiryApiClient
     {
         public virtual System.Threading.Tasks.Task<IEnumerable<PriceEnquirySupplierDto>> GetSuppliersForPriceEnquiriesAsync(bool withSupplierName, IEnumerable<int> priceEnquiryIds, System.Threading.CancellationToken cancellationToken)
@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             return SendAsync<string>(_httpClient, "POST", "api/sp/backend/stock/priceresponses/createorder", priceEnquirySupplierList, cancellationToken);
         }
 
-        // (s27 a052) The automatic selection of the best responses (177's priceresponses/autoselect: the selection in the body, the
+        // The automatic selection of the best responses (177's priceresponses/autoselect: the selection in the body, the
         // route's fixed answer text back), and its synchronous form, as piece .4 gives the others.
         public virtual System.Threading.Tasks.Task<string> AutoSelectPriceResponsesAsync(PriceResponseAutoSelectionDto priceResponseAutoSelection, System.Threading.CancellationToken cancellationToken)
         {

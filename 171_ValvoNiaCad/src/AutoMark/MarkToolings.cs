@@ -26,7 +26,7 @@ namespace ValvoNia.Cad.AutoMark {
         // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
         CornerChamfer = 1024,
         PlateAutomark = 2048,
-        // Other-version flags that 053's affair screen sets together for its automark run; own values (chosen, s34, affa2).
+        // Other-version flags that 053's affair screen sets together for its automark run; own values (chosen).
         Tipa = 4096,
         Tipa2D = 8192,
         Tipa3D = 16384,

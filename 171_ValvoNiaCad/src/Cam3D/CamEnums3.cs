@@ -110,7 +110,7 @@ namespace ValvoNia.Cad.Cam3D
         Database = 4,
         // Other-version member that 116's CAM3D import opens its files as; own value (chosen).
         MsObjectType_Check = 5,
-        // Other-version member that 053's affair screen saves, writes and reloads its exported Cam3D files with (every object); own value (chosen, s34, affa2).
+        // Other-version member that 053's affair screen saves, writes and reloads its exported Cam3D files with (every object); own value (chosen).
         All = 6,
     }
 
@@ -372,7 +372,7 @@ namespace ValvoNia.Cad.Cam3D
         LeadcutsToMacros = 5,
         MacrosToLeadcuts = 6,
         RemoveContourNumbers = 7,
-        // Other-version modes that 053's affair screen runs the contour action in (its repair and simplify buttons); own values (chosen, s34, affa2).
+        // Other-version modes that 053's affair screen runs the contour action in (its repair and simplify buttons); own values (chosen).
         Repair = 8,
         Simplify = 9
     }

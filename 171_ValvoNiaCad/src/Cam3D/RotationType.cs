@@ -86,7 +86,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) turns the bar by; own values (chosen).
 		Positive90,
 		Negative90,
-		// Other-version compositions (turns about X, Y, Z) that 053's affair screen's part rotate/flip buttons pass to TransformationPartAction; own values (chosen, s34, affa2).
+		// Other-version compositions (turns about X, Y, Z) that 053's affair screen's part rotate/flip buttons pass to TransformationPartAction; own values (chosen).
 		Rx90Ry0Rz90,
 		Rx180Ry0Rz90,
 		Rx180Ry0Rz180,

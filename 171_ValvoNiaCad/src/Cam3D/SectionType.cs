@@ -295,9 +295,9 @@ namespace ValvoNia.Cad.Cam3D
 		ANGLE = 160,
 		BAR_LYR = 161,
 		BAR_HP = 162,
-		// (s34, sdp) Other-version member: the default section 053's send-to-production preview reads a nesting's profile category with; own value (chosen).
+		// Other-version member: the default section 053's send-to-production preview reads a nesting's profile category with; own value (chosen).
 		Real = 163,
-		// (s34, affb2) other-version sections the affair screen's part actions test (TJ beams, the inner, hollow inner and outer round
+		// Other-version sections the affair screen's part actions test (TJ beams, the inner, hollow inner and outer round
 		// profiles) and its preview passes (corrugated sheet); own values (chosen).
 		TJ = 164,
 		ProfileRondInterieur = 165,

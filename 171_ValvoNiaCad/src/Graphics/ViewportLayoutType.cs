@@ -34,7 +34,7 @@ namespace ValvoNia.Cad.Graphics
     // Other-version names that ValvoNia.Services.Cad (055: src/Modeler AssemblyPreviewConverter, PartDataComputer) asks the B-rep preview for; values of their own: chosen.
     Full = 8192,
     Double = 16384,
-    // (s34, affb2) other-version name: the wire-frame viewport the affair screen's B-rep preview adds; a value of its own: chosen.
+    // Other-version name: the wire-frame viewport the affair screen's B-rep preview adds; a value of its own: chosen.
     Wireframe = 32768,
   }
 

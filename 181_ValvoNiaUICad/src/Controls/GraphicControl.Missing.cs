@@ -153,7 +153,7 @@ namespace ValvoNia.UI.Cad.Controls
         }
 
         /// <summary>
-        /// (s34, affb2) The current manager's first viewport of the given display type and modeller, from its tabs (053's affair
+        /// The current manager's first viewport of the given display type and modeller, from its tabs (053's affair
         /// screen suspends its 2D viewport's refresh through it); null when none matches. Written from its callers.
         /// </summary>
         public IGraphicViewport GetViewport(DisplayType displayType, ModellerType modellerType)

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Analysis.Casting
 {
     public static class Casting_Factory
     {
-        // Another version's name of the casting's document-link column, which 053's analysis stock-tracking screen looks for in its grid; no query here gives it (s29, g054i).
+        // Another version's name of the casting's document-link column, which 053's analysis stock-tracking screen looks for in its grid; no query here gives it.
         public static string MEC_DOC_FKFieldName => throw new System.NotSupportedException("Casting_Factory.MEC_DOC_FKFieldName: no query here gives this column");
         static DbDataAdapter CastingAdapter;
         public static Casting_Table GetEmptyTable()

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Analysis.CastingItems
 {
     public static class CastingItems_Factory
     {
-        // Another version's name of the item's document-number column, which 053's analysis stock-tracking screen looks for in its grid; no query here gives it (s29, g054i).
+        // Another version's name of the item's document-number column, which 053's analysis stock-tracking screen looks for in its grid; no query here gives it.
         public static string TRI_DOC_NUMFieldName => throw new NotSupportedException("CastingItems_Factory.TRI_DOC_NUMFieldName: no query here gives this column");
         #region Private fields ...............................................
 

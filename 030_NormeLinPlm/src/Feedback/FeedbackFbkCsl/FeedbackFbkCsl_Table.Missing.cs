@@ -12,7 +12,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
         public static string COL_FBSL_END => throw new NotImplementedException("FeedbackFbkCsl_Table.COL_FBSL_END: another version's column; no query of this tree gives it");
         public static string COL_FBK_END => throw new NotImplementedException("FeedbackFbkCsl_Table.COL_FBK_END: another version's column; no query of this tree gives it");
 
-        // (s30 m055a) the column names of another version that 053's feedback screen (Plan/FormFeedbackProdManager) reads from
+        // The column names of another version that 053's feedback screen (Plan/FormFeedbackProdManager) reads from
         // GetDetailsForWSPlan to build the appointment detail lines; no query of this tree gives them, so they throw.
         public static string Csl_Type => throw new NotImplementedException("FeedbackFbkCsl_Table.Csl_Type: another version's column; no query of this tree gives it");
         public static string ProjectName => throw new NotImplementedException("FeedbackFbkCsl_Table.ProjectName: another version's column; no query of this tree gives it");

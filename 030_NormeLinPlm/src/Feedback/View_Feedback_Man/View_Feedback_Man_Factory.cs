@@ -24,7 +24,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 	/// </summary>
 	public static class View_Feedback_Man_Factory
 	{
-		// Another version's names of the next-process table's piece and project-reference columns, which 053's analysis stock-tracking screen reads; GetNextProcessWs's columns are hidden strings here (s29, g054i).
+		// Another version's names of the next-process table's piece and project-reference columns, which 053's analysis stock-tracking screen reads; GetNextProcessWs's columns are hidden strings here.
 		public static string PieceIndexFieldName => throw new NotSupportedException("View_Feedback_Man_Factory.PieceIndexFieldName: no query here gives this column");
 		public static string ReferenceAffaireFieldName => throw new NotSupportedException("View_Feedback_Man_Factory.ReferenceAffaireFieldName: no query here gives this column");
 		/// <summary>

@@ -32,7 +32,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             set { this["INPUT_WS"] = value; }
         }
 
-        // (s27) The CNC data the workstation's exporter returned for the entry, which 085's CncManager sets.
+        // The CNC data the workstation's exporter returned for the entry, which 085's CncManager sets.
         public object INPUT_CNC_DATA
         {
             get { return this["INPUT_CNC_DATA"]; }

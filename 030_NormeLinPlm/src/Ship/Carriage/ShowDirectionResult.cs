@@ -6,7 +6,7 @@ namespace NormeLin.Plm.Ship.Carriage
         MissingCompanyAddress,
         MissingShipmentAddress,
         Undefined,
-        // (s33, shp) other-version member: 053's main shipping manager shows a message for it (no carriage); own value (chosen).
+        // Other-version member: 053's main shipping manager shows a message for it (no carriage); own value (chosen).
         EmptyCarriage
     }
 }

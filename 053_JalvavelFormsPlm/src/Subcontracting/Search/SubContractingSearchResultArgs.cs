@@ -6,7 +6,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting.Search
     public class SubContractingSearchResultArgs
     {
         /// <summary>
-        /// (s31) The results one by one, as another version of the subcontracting screen opens them; the search here
+        /// The results one by one, as another version of the subcontracting screen opens them; the search here
         /// hands over one result's ids, so no piece fills a list: a read throws.
         /// </summary>
         public System.Collections.Generic.List<SubContractingSearchResult> Results => throw new System.NotImplementedException("SubContractingSearchResultArgs.Results: no piece fills the list of results");

@@ -18,7 +18,7 @@ namespace NormeLin.Base.Feedback.Feedback_Type
              FEEDBACK_NEST = 5002,
              // Other-version member that Jalvavel.Processes.Plm's BilanProductionLoader (082) reads the planned bar figures from; own value (chosen).
              BarPermanent = 5003,
-             // (s34, ana) other-version order: the feedback type whose colour 053's project analysis screen gives its progress; own value (chosen).
+             // Other-version order: the feedback type whose colour 053's project analysis screen gives its progress; own value (chosen).
              Progress = 6000 // chosen
     }
 }
