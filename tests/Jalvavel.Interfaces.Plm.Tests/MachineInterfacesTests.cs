@@ -21,7 +21,7 @@ using GekaExport = Jalvavel.Interfaces.Plm.Geka.Export.Export;
 
 namespace Jalvavel.Interfaces.Plm.Tests
 {
-    // The machine and vendor links of step B (issue 59, 059a's part). Each is listed by LinkDllLoader as the PLM lists it.
+    // The machine and vendor links. Each is listed by LinkDllLoader as the PLM lists it.
     // Building an import stops under Mono at its BackgroundImport's worker form (user32 GetActiveWindow); building an export
     // stops at its licence lookup (VelviLor.Manager, over the missing native Sentinel library). So the readers and writers
     // the links call are tested on small files made for them: the PCS reader (PcsFile), the SDS2 model layout the SDS2

@@ -11,7 +11,7 @@ using TallalorOptions = Jalvavel.Interfaces.Plm.Tallalor.ExportOptions;
 
 namespace Jalvavel.Interfaces.Plm.Tests
 {
-    // The Tallalor export (project export 21, whole since session 27) as the PLM lists it: building it stops at its
+    // The Tallalor export (project export 21) as the PLM lists it: building it stops at its
     // constructor's licence lookup (VelviLor.Manager, over the missing native Sentinel library). An export made without its
     // constructor holds no welding-export feature: it takes its stored options, and both its options screen and its run
     // refuse before anything is written.

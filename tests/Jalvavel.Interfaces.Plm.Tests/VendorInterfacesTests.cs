@@ -16,7 +16,7 @@ using TAssemblyItem = Jalvavel.Interfaces.Plm.Tallalor.Xml.TAssemblyItem;
 
 namespace Jalvavel.Interfaces.Plm.Tests
 {
-    // Step B's vendor links (issue 59, area 059b). The StruCAD import (project import 15) stops under Mono at its
+    // The vendor links. The StruCAD import (project import 15) stops under Mono at its
     // BackgroundImport's worker form (user32 GetActiveWindow), the NordaVan (project export 22) and KISS (3) exports at their
     // constructor's licence lookup (VelviLor.Manager, over the missing native Sentinel library). What the StruCAD import runs
     // for each file is read here: StrucadFile.ReadFile on a small part file.

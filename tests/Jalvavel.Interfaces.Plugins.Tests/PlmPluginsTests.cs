@@ -11,7 +11,7 @@ using LorbeviaExportOptions = Jalvavel.Interfaces.Lorbevia.FeedbackExport.Export
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // The plug-ins on the PLM screens and interfaces (issue 64): 074 (the stock Excel and nesting imports), 103 (Lorsaza import over 116's DSTV import), 087 (Sysaro:
+    // The plug-ins on the PLM screens and interfaces: 074 (the stock Excel and nesting imports), 103 (Lorsaza import over 116's DSTV import), 087 (Sysaro:
     // the Tecnoma feedback import; its Trumpf export and web API are out) and 021 (Lorbevia: its options; its stock import has
     // its own test file).
     public class PlmPluginsTests : IDisposable

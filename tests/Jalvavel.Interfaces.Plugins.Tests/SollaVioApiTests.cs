@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // 034 (issue 64): the SollaVio API plug-in. Its message layer (the XML request and response types), the API
+    // 034: the SollaVio API plug-in. Its message layer (the XML request and response types), the API
     // helper over 016's client, the stock import, the feedback export and the work-order job export are in; its job
     // imports are out.
     public class SollaVioApiTests

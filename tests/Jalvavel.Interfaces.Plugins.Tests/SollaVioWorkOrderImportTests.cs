@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
 {
-    // 034 (issue 64): the SollaVio job imports (over the API: FabJob; from a work-order file: ImpC). Building or running
+    // 034: the SollaVio job imports (over the API: FabJob; from a work-order file: ImpC). Building or running
     // them asks the licence manager first (native library, not here), so the tests stop at the loader and at the
     // work-order file the import reads.
     public class SollaVioWorkOrderImportTests

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Jalvavel.Processes.Base.Tests
 {
-    // The client pieces that came in in session 26, each called against a listener on this machine (a free port).
+    // The client pieces, each called against a listener on this machine (a free port).
     public class BackendApiTests
     {
         private sealed class Served

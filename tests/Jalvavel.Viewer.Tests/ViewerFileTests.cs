@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Jalvavel.Viewer.Tests
 {
-    // Issue #44: the rules of the viewer's file loader. (Reading a file's parts goes through ValvoNia.Cad's readers,
+    // The rules of the viewer's file loader. (Reading a file's parts goes through ValvoNia.Cad's readers,
     // which name their texts through hidden strings whose resource is not in the tree, so no format loads here.)
     public class ViewerFileTests
     {

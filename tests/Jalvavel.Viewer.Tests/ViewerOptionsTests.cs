@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Jalvavel.Viewer.Tests
 {
-    // Issue #44: the viewer keeps its options (unit, display, DSTV reading, dimensioning) in the user
+    // The viewer keeps its options (unit, display, DSTV reading, dimensioning) in the user
     // configuration and reads them back at the next start.
     [Collection("Configuration")]
     public class ViewerOptionsTests : IDisposable

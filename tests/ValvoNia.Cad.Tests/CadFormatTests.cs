@@ -11,7 +11,7 @@ using Xunit;
 
 namespace ValvoNia.Cad.Tests
 {
-    // Issue #9: the project's own readers and writers of text formats (DSTV, NCX, STEP attributes, GXF).
+    // The project's own readers and writers of text formats (DSTV, NCX, STEP attributes, GXF).
     public class CadFormatTests
     {
         // A DSTV NC part: the ST header (24 positional lines, one comment), one web hole and a closed web contour.

@@ -14,7 +14,7 @@ using Xunit;
 namespace ValvoNia.Cad.Tests
 {
     /// <summary>
-    /// Issue #8: macros applied to a beam. MacroService finds a macro's manager through the
+    /// Macros applied to a beam. MacroService finds a macro's manager through the
     /// macro_*.ini resources, which are not in the tree, so the tests take the manager registered
     /// under its drawing name from MacroService's own table and draw as GetGeometry2D does.
     /// </summary>

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Properties
         internal static string ALR_COLUMN_TRADUIT => ResourceManager.GetString("ALR_COLUMN_TRADUIT", trf);
         internal static string ALR_TITLE_TRADUIT => ResourceManager.GetString("ALR_TITLE_TRADUIT", trf);
         internal static string in_li => ResourceManager.GetString("in_li", trf);
-        // The chamfer dialog's two column headers (FormChamferManager read them from the text table Business.Resources.Resources, in no part; s34).
+        // The chamfer dialog's two column headers (FormChamferManager read them from the text table Business.Resources.Resources, in no part).
         internal static string CHAMFER_CAM => ResourceManager.GetString("CHAMFER_CAM", trf);
         internal static string CHAMFER_CAD => ResourceManager.GetString("CHAMFER_CAD", trf);
         // The images of the plate nesting manager's nester buttons (a chosen offcut, a warning, the tooltip icon), read by

@@ -174,7 +174,7 @@ namespace NormeLin.Base.ProfileBizLength
             get { return this[NormeLin_Base_ProfileBizLength.c20]; }
             set { this[NormeLin_Base_ProfileBizLength.c21] = value; }
         }
-        // The cutting-length interface and its three members are joined from ProfileBizLength_Factory.2.cs (s34, imblin: the
+        // The cutting-length interface and its three members are joined from ProfileBizLength_Factory.2.cs (the
         // bar lengths grid of the linear nesting settings fills from it); their column names are that version's hidden strings.
         public string PrfCat { get { return this[NormeLin_Base_ProfileBizLength.c40].ToString(); } }
         public string PrfPrefix { get { return this[NormeLin_Base_ProfileBizLength.c41].ToString(); } }
