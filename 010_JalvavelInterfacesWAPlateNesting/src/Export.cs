@@ -321,9 +321,9 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
 		{
 			this.outputDirectory = exportFolderPath;
 			var processIds = new List<int>();
-			for (int i = 0; i < valuesList.Count; i++)
+			foreach (var values in valuesList)
 			{
-				processIds.Add(valuesList[i].PcsId);
+				processIds.Add(values.PcsId);
 			}
 
 			var q = Processing_Factory.GetTypesForPcsIdList(processIds);

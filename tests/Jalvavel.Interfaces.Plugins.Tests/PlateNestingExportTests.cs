@@ -29,6 +29,21 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void A_run_on_two_process_ids_reads_them_all_and_goes_on_to_ask_the_plm_database_for_their_kinds()
+        {
+            var export = (ILinkPostPro)PluginLoader.Load(Plugin, LinkType.PostPro);
+            var values = new InputValuesList { new InputValues { PcsId = 4101 }, new InputValues { PcsId = 4102 } };
+
+            // The list is keyed by process id: every id is read, then the kinds of the transactions are read from the PLM
+            // database, which is not here.
+            System.Exception error = Record.Exception(() => export.Run(System.IO.Path.GetTempPath(), values, 1, null));
+
+            Assert.NotNull(error);
+            Assert.IsNotType<System.Collections.Generic.KeyNotFoundException>(error);
+            Assert.Contains("Processing_Factory.GetTypesForPcsIdList", error.StackTrace);
+        }
+
+        [Fact]
         public void The_options_screen_of_the_loaded_export_opens_on_its_options()
         {
             var export = (ILinkPostPro)PluginLoader.Load(Plugin, LinkType.PostPro);
