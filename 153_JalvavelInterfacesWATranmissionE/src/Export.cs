@@ -122,9 +122,10 @@ namespace Jalvavel.Interfaces.WA.Tranmission.Export
                 startIndex = input.IndexOf("(Informazioni relative UDC)");
                 if (startIndex >= 0)
                 {
-                    endIndex = input.IndexOf("::2", startIndex) + 2;
+                    endIndex = input.IndexOf("::2", startIndex);
                     if (endIndex >= 0)
                     {
+                        endIndex += 2;
                         strLotto = input.Substring(endIndex, input.IndexOf(")", endIndex) - endIndex);
                     }
                 }

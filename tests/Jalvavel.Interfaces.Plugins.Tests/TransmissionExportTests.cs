@@ -72,6 +72,18 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void A_piece_whose_block_has_no_lot_marker_gets_an_empty_lot_on_its_one_line()
+        {
+            var export = this.LoadExport();
+            string piece = Path.Combine(this.dir, "p1.btl");
+            File.WriteAllText(piece, "BTL5 PEZZO 4\r\n(Informazioni relative UDC)\r\n(LOTTO)\r\nG1 X10\r\n");
+
+            export.Run(piece, 12, 34, 1, 1, CodePage.Undefined);
+
+            Assert.Equal(new[] { "Pcs-Id 12 BarCode-Id 34 LottoBTL " }, File.ReadAllLines(Path.Combine(this.dir, "Elaborazioni_ctrl.pid")));
+        }
+
+        [Fact]
         public void A_batch_counts_down_clearing_the_last_batch_first_and_appending_each_piece()
         {
             File.WriteAllText(Path.Combine(this.dir, "Elaborazioni_ctrl.ldl"), "old batch\n");
