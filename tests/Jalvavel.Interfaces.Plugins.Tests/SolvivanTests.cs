@@ -29,8 +29,10 @@ namespace Jalvavel.Interfaces.Plugins.Tests
 
             import.Run(new[] { file }, null);
 
-            // The archive folder stands beside the file's folder; the file, read as no data, is neither sent nor moved.
-            Assert.True(Directory.Exists(Path.GetDirectoryName(file) + "archive"));
+            // The folder of the results and archived files is made inside the file's folder; the file, read as no data, is
+            // neither sent nor moved.
+            Assert.True(Directory.Exists(Path.Combine(Path.GetDirectoryName(file), ".doneFiles")));
+            Assert.False(Directory.Exists(Path.GetDirectoryName(file) + "archive"));
             Assert.True(File.Exists(file));
             Assert.False(File.Exists(Path.ChangeExtension(file, ".error")));
         }

@@ -60,10 +60,10 @@ namespace Jalvavel.Interfaces.Solvivan.StockFile2WebImport
                     foreach (var item in filePath)
                     {
                         string folder = Path.GetDirectoryName(item);
-                        // The archive folder name is the file's directory path with "archive"
-                        // appended, so it sits beside that directory rather than inside it; one is
-                        // created per distinct source directory before any file is read.
-                        var folder2 = folder + "archive";
+                        // The folder of the results and archived files (".doneFiles", inside the
+                        // file's directory); one is created per distinct source directory before
+                        // any file is read.
+                        var folder2 = Path.Combine(folder, ".doneFiles");
 #pragma warning disable CA1416,CA1514 // Overload `System.IO.Directory.Exists(string)` is unsupported on: 'maccatalyst'
                         if (!Directory.Exists(folder2))
                             Directory.CreateDirectory(folder2);
