@@ -38,6 +38,37 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void An_automatic_run_of_the_stock_file_link_takes_the_files_in_the_subfolders_of_its_folder()
+        {
+            string root = NewFolder();
+            string file = Write(root, "IN", "mov1.json", "{ not json");
+            var link = new AutomaticLink { DllName = PluginLoader.DllPath(Plugin), LinkDirectory = root, Options = "" };
+
+            new LinkImportManager(link).RunImport();
+
+            // The file in the folder's IN subfolder reached the run: its folder got the results folder.
+            Assert.True(Directory.Exists(Path.Combine(root, "IN", ".doneFiles")));
+            Assert.True(File.Exists(file));
+        }
+
+        // A stock file link set to run on its own over a folder, as its row in the PLM's link table gives it.
+        private sealed class AutomaticLink : ILinkData
+        {
+            public int Id => 1;
+            public string Name => "stock2web";
+            public LinkType LinkType => LinkType.FeedbackDataImport;
+            public string DllName { get; set; }
+            public int DllOrder => -1;
+            public bool IsAutomatic => true;
+            public string LinkDirectory { get; set; }
+            public object Options { get; set; }
+            public int CpyId => 1;
+            public System.Data.DataRowState State => System.Data.DataRowState.Unchanged;
+            public void SaveTable(bool bAcceptChanges) { }
+            public int UserId => 1;
+        }
+
+        [Fact]
         public void The_loader_finds_the_job_export_whose_building_stops_at_the_licence_manager()
         {
             AssertStopsAtLicenceManager(LinkType.FabricationJobExport, typeof(global::Jalvavel.Interfaces.Solvivan.JobExport.JobExport));

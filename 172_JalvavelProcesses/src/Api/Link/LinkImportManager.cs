@@ -125,9 +125,9 @@ namespace Jalvavel.Processes.Api.Link
                                                 if (!linkData.Options.NullOrDbNull())
                                                     iimport.DeserializeOptions(linkData.Options.ToString());
 
-                                                // Only the top level of the link directory is
-                                                // scanned; subfolders are ignored.
-                                                var filesinfo = ValvoNia.Base.Directory.GetFilesInfo(linkData.LinkDirectory, iimport.GetFileFilter(), SearchOption.TopDirectoryOnly);
+                                                // The subfolders of the link directory are scanned
+                                                // when the link looks in them, as the dialog does.
+                                                var filesinfo = ValvoNia.Base.Directory.GetFilesInfo(linkData.LinkDirectory, iimport.GetFileFilter(), iimport.LookInSubFolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
                                                 var listFIles = new List<string>();
 
                                                 for (int i = 0; i < filesinfo.Length; i++)
