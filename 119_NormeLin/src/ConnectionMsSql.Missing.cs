@@ -2,22 +2,26 @@ using System;
 
 namespace NormeLin
 {
-    // Transaction calls of another version that NormeLin.Plm's Bridador_Drawing makes; nothing in the tree shows their bodies.
+    // The transaction calls of another version that NormeLin.Plm's Bridador_Drawing makes around the load of its staging
+    // table: they are the begin, commit and rollback that ConnectionFlavorBase holds for the saving connection.
     public partial class ConnectionMsSql
     {
+        /// <summary>Begins the transaction of the saving connection (none is begun when one is already open).</summary>
         public void NewTrans()
         {
-            throw new NotSupportedException("ConnectionMsSql.NewTrans: its body did not come with the commit");
+            DebuteTransaction();
         }
 
+        /// <summary>Commits the open transaction; the connection is then without one.</summary>
         public void CommiTran()
         {
-            throw new NotSupportedException("ConnectionMsSql.CommiTran: its body did not come with the commit");
+            CommitTransaction();
         }
 
+        /// <summary>Rolls the open transaction back; with none open nothing is done.</summary>
         public void RollBackNewTrans()
         {
-            throw new NotSupportedException("ConnectionMsSql.RollBackNewTrans: its body did not come with the commit");
+            RollBackTransaction();
         }
     }
 }
