@@ -98,6 +98,7 @@ namespace Jalvavel.Logic.Tests
             public readonly List<IPurchaseRequest> RequestsCreated = new List<IPurchaseRequest>();
             public readonly List<PurchaseRequestDetail> LinesSaved = new List<PurchaseRequestDetail>();
             public TransactionStatus OuterStatus;
+            public INestingStockManager Manager;
 
             private sealed class Service : NestingStockService
             {
@@ -111,10 +112,16 @@ namespace Jalvavel.Logic.Tests
             }
 
             public Save(Neststk stored, NeststkDto asked, DateTime provisionalDate, params IBooking[] bookings)
+                : this(new[] { stored }, asked, provisionalDate, bookings)
+            {
+            }
+
+            // The stored rows of the nesting; the purchase request 70 (pending) holds the line 81 (6, not imported).
+            public Save(Neststk[] storedRows, NeststkDto asked, DateTime provisionalDate, params IBooking[] bookings)
             {
                 var nesting = InterfaceFake<INestingProvider>.Create(new Dictionary<string, Func<object[], object>>
                 {
-                    { "GetNestingStocks", a => new List<INeststk> { stored } },
+                    { "GetNestingStocks", a => storedRows.ToList<INeststk>() },
                     { "GetNestingBarsByNesIds", a => new List<INestBar>
                         {
                             new NestBar { Id = 1, NestingId = 5, Quantity = 3, NestDorrevikId = 100 },
@@ -123,7 +130,7 @@ namespace Jalvavel.Logic.Tests
                     { "UpdateNestingStocks", a => { RowsUpdated.AddRange((List<INeststk>)a[0]); return a[0]; } },
                     { "CreateNestingStocks", a => { ((List<INeststk>)a[0]).ForEach(n => n.Id = 201); RowsCreated.AddRange((List<INeststk>)a[0]); return a[0]; } },
                     { "UpdateNestingBars", a => { BarsUpdated.AddRange((List<INestBar>)a[0]); return null; } },
-                    { "ManageNestingStock", a => null }
+                    { "ManageNestingStock", a => { Manager = (INestingStockManager)a[0]; return null; } }
                 });
                 var order = InterfaceFake<IOrderService>.Create(new Dictionary<string, Func<object[], object>>
                 {
@@ -140,6 +147,11 @@ namespace Jalvavel.Logic.Tests
                 var purchase = InterfaceFake<IPurchaseRequestService>.Create(new Dictionary<string, Func<object[], object>>
                 {
                     { "HasAutoNumberPattern", a => true },
+                    { "GetPurchaseRequestsByDetailIdsPOCO", a => new List<IPurchaseRequest> { new PurchaseRequest { Id = 70, Status = ZalneBex.Enums.Stock.PurchaseRequestStatusValue.Pending } } },
+                    { "GetPurchaseRequestDetailByPurchaseRequestIdsPOCO", a => new List<IPurchaseRequestDetail>
+                        {
+                            new PurchaseRequestDetail { Id = 81, PurchaseRequestId = 70, Quantity = 6, ImportStatus = ZalneBex.Enums.Stock.ImportStatus.NotImported }
+                        } },
                     { "CreatePurchaseRequestPOCO", a => { var pur = (IPurchaseRequest)a[0]; pur.Id = 70; RequestsCreated.Add(pur); return pur; } },
                     { "SavePurchaseRequestDetailsPOCO", a => { var lines = (PurchaseRequestDetailList)a[1]; lines.ForEach(l => l.Id = 80); LinesSaved.AddRange(lines); return lines; } }
                 });
@@ -191,6 +203,29 @@ namespace Jalvavel.Logic.Tests
             Assert.Equal((6, (string)null), (save.RowsUpdated.Single().Quantity.Value, save.RowsUpdated.Single().OriginId));
             var created = save.RowsCreated.Single();
             Assert.Equal((4, "80", (int?)3), (created.Quantity.Value, created.OriginId, created.ProjectId));
+        }
+
+        // Row 100 holds a supply of 4 on no purchase line and row 101 a supply of 6 on the pending line 81, both for project
+        // 3; the nesting asks the 4 of row 100 for project 3.
+        [Fact]
+        public void A_supply_row_on_no_line_moves_onto_the_row_already_on_a_line_whose_line_grows()
+        {
+            var save = new Save(new[]
+                {
+                    new Neststk { Id = 100, NestingId = 5, Quantity = 4, StockType = StockType.Approvisionnement, ProjectId = 3 },
+                    new Neststk { Id = 101, NestingId = 5, Quantity = 6, StockType = StockType.Approvisionnement, ProjectId = 3, OriginId = "81" }
+                },
+                new NeststkDto { Id = 100, NestingId = 5, Quantity = 4, StockType = StockType.Approvisionnement, ProjectId = 3 }, DateTime.Today);
+
+            Assert.Equal(TransactionStatus.Active, save.OuterStatus);
+            // Row 100 is saved on its own first (it keeps its id), then the rows with row 101 holding the 10.
+            Assert.Equal(100, save.RowsUpdated[0].Id);
+            Assert.Equal(10, save.RowsUpdated.Last(r => r.Id == 101).Quantity.Value);
+            Assert.Empty(save.RowsCreated);
+            Assert.Empty(save.RequestsCreated);
+            // The line grows by the 4 and goes to the nesting stock manager; the bars follow row 101.
+            Assert.Equal(10d, save.Manager.PurchaseRequestDetailToUpdateKeyList[81].Quantity);
+            Assert.Equal(new[] { (1, 101), (2, 101) }, save.BarsUpdated.Select(b => (b.Id, b.NestDorrevikId.Value)).ToArray());
         }
 
         // Row 100 holds an offcut of 10 reserved by the nesting's own booking 500 (tracking 7); the nesting no longer uses it.

@@ -34,6 +34,15 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
+        /// .4's InsertThenSetIdToNestingStock: the row is saved at once through UpdateNeststk (a row with id 0 is created)
+        /// and takes the id it was saved under.
+        /// </summary>
+        private void InsertThenSetIdToNestingStock(INeststk neststk)
+        {
+            neststk.Id = UpdateNeststk(neststk).Id;
+        }
+
+        /// <summary>
         /// The company parameters SaveNestingStockList loads before reading them: LoadParameters takes configuration
         /// property names. No property of this version's company configuration is named AutomaticProductionAcceptance.
         /// </summary>
@@ -142,9 +151,13 @@ namespace Jalvavel.Logic.Services.Nesting
 
                         if (nstWithPud != null)
                         {
-                            // .4 moves the quantity onto the row on a line and then calls InsertThenSetIdToNestingStock
-                            // on the stored row, which no piece holds.
-                            throw new NotSupportedException("NestingStockService.ProcessIncomingStock: InsertThenSetIdToNestingStock (the stored row once its quantity moved onto a row on a line) is held by no piece");
+                            // The whole quantity joins the row on a line, whose line grows by it; the stored row is
+                            // only inserted to get its id.
+                            nstWithPud.Quantity += nstToProcess.Quantity;
+                            UpdatePurchaseRequestDetail(purToSave, pudToSave, pudToSave.Quantity + nstToProcess.Quantity.ToDouble(0));
+                            MoveNestBars(nstInDb.Id, nstWithPud);
+                            InsertThenSetIdToNestingStock(nstInDb);
+                            continue;
                         }
 
                         var pudNew = GetCreatePurchaseRowByNst(nstToProcess, purchase);
@@ -171,9 +184,14 @@ namespace Jalvavel.Logic.Services.Nesting
                     var restQuantity = nstInDb.Quantity.ToInt32(0) - nstToProcess.Quantity.ToInt32(0);
                     if (nstWithPud != null && newNst != null)
                     {
-                        // .4 puts the asked part on the row on a line and the rest on the free row, then calls
-                        // InsertThenSetIdToNestingStock on the stored row, which no piece holds.
-                        throw new NotSupportedException("NestingStockService.ProcessIncomingStock: InsertThenSetIdToNestingStock (the stored row once its quantity moved onto a row on a line) is held by no piece");
+                        // The asked part joins the row on a line and the rest the free row; the stored row is only
+                        // inserted to get its id.
+                        nstWithPud.Quantity += nstToProcess.Quantity;
+                        UpdatePurchaseRequestDetail(purToSave, pudToSave, pudToSave.Quantity + nstToProcess.Quantity.ToDouble(0));
+                        MoveNestBars(nstInDb.Id, nstWithPud);
+                        newNst.Quantity += restQuantity;
+                        InsertThenSetIdToNestingStock(nstInDb);
+                        continue;
                     }
 
                     if (nstWithPud != null)
