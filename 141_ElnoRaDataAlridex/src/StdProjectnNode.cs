@@ -24,6 +24,8 @@ using ZalneBex.Enums;
 
 namespace ElnoRa.Data.Alridex
 {
+    using MessageBox = ElnoRa.MessageBox;
+
     /// <summary>
     /// Tree node for one standard project. Its children are drawings (with assemblies and parts
     /// beneath them), plus an "All_Pkg" folder of packages and an "All_Shp" folder of shipments.
@@ -921,7 +923,7 @@ namespace ElnoRa.Data.Alridex
             {
                 foreach (var item in dicDrdFromDwgId)
                 {
-                    item.Value.DWG_CAT = DrawingStatus.Closed;
+                    item.Value.DWG_CAT = DrawingStatus.Termine;
                 }
             }
 
@@ -983,18 +985,18 @@ namespace ElnoRa.Data.Alridex
         #region Méthodes privées
 
         /// <summary>
-        /// Classifies a top-level child by its upper-cased Name: containing "ASSEMBLY" gives the
-        /// package kind, containing "PART" gives the shipment kind, and anything else is treated as
-        /// a drawing.
+        /// Classifies a top-level child by its upper-cased Name: the packages folder ("All_Pkg")
+        /// gives the package kind, the shipments folder ("All_Shp") the shipment kind, and anything
+        /// else is treated as a drawing.
         /// </summary>
         private int TestNodeKind(Node node)
         {
             string temp = node.Name.ToUpper();
 
-            if (temp.Contains("ASSEMBLY"))
+            if (temp.Contains("ALL_PKG"))
                 return NodeKindPackage;
 
-            if (temp.Contains("PART"))
+            if (temp.Contains("ALL_SHP"))
                 return NodeKindShipment;
 
             return NodeKindDrawing;

@@ -5,6 +5,9 @@ namespace NormeLin.Plm.Drawing
 {
     public static partial class Drawing_Factory
     {
+        /// <summary>The drawing code column, as a row filter names it (141's standard-project node looks a copied drawing up by it).</summary>
+        public const string DWG_NAM = "DWG_NAM";
+
         /// <summary>
         /// The delete command of the drawing adapter that Save sets. Its text did not come with the
         /// commit: it throws NotSupportedException when reached.

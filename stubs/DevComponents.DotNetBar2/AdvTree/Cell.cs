@@ -76,12 +76,23 @@ namespace DevComponents.AdvTree
 
         public bool Checked { get; set; }
 
-        /// <summary>The check box's three-state value; Checked follows it.</summary>
+        /// <summary>The check box's three-state value; Checked follows it. A row's first cell holds the row's own check box (its node's CheckState).</summary>
         public CheckState CheckState
         {
-            get => _checkState;
-            set { _checkState = value; Checked = value == CheckState.Checked; }
+            get => IsRowCell ? Parent.CheckState : _checkState;
+            set
+            {
+                if (IsRowCell)
+                    Parent.CheckState = value;
+                else
+                {
+                    _checkState = value;
+                    Checked = value == CheckState.Checked;
+                }
+            }
         }
+
+        private bool IsRowCell => Parent != null && Parent.Cells.Count > 0 && ReferenceEquals(Parent.Cells[0], this);
         private CheckState _checkState;
 
         public eCellEditorType EditorType { get; set; }

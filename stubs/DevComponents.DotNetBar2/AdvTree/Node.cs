@@ -148,6 +148,13 @@ namespace DevComponents.AdvTree
             set { Cells[0].HostedControl = value; }
         }
 
+        /// <summary>The DotNetBar item shown in the node's first cell (that cell's HostedItem).</summary>
+        public BaseItem HostedItem
+        {
+            get { return Cells[0].HostedItem; }
+            set { Cells[0].HostedItem = value; }
+        }
+
         /// <summary>Called when the node becomes the selected node of its tree.</summary>
         protected internal virtual void OnSelected(eTreeAction action)
         {
