@@ -1,14 +1,17 @@
 using System;
 using System.Data;
+using ValvoNia.Base.Extensions;
+using ValvoNia.Base.Profile;
 
 namespace NormeLin.Plm.LinearAuto
 {
-    // Members of NestDorrevikAuto whose callers show no body (which limit, profile test, storage columns).
+    // Members of NestDorrevikAuto whose callers show no body (which limit, storage columns), and its equal-angle test.
     public partial class NestDorrevikAuto
     {
         public double BAR_RIB_MAX => throw new NotSupportedException("NestDorrevikAuto.BAR_RIB_MAX: its body did not come with the commit");
 
-        public bool IsEqualAngle() => throw new NotSupportedException("NestDorrevikAuto.IsEqualAngle: its body did not come with the commit");
+        // An angle of equal legs (CamBuilder's test: an angle category, then ProfileHelper.IsEqualAngle on its dimensions).
+        public bool IsEqualAngle() => ProfileRow != null && ProfileRow.GetCategory().IsAngle() && ProfileHelper.IsEqualAngle(ProfileRow);
 
         public bool IsOkForStorage(int wsId, DataTable wsCutStorageTable) => throw new NotSupportedException("NestDorrevikAuto.IsOkForStorage: its body did not come with the commit");
 
