@@ -1,3 +1,4 @@
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -9,14 +10,17 @@ namespace GarteVia.API.Tests
         public void DiagnosticRouteRunsTheDiagnosticRepositories()
         {
             // The test controller is activated with DiagnosticService and its two repositories; the system checks run,
-            // the data checks stop at a resource of the diagnostic provider whose body did not come, and the service's
-            // failure entry then stops at a hidden string (ResourceStrings): the run goes that far.
+            // and the data checks, with no database settings in the caller's token, answer with the error of the missing
+            // connection parameters followed by the settings they found (empty).
             var response = Host.Send("GET", "/api/sp/backend/test/diag", null, Bearer());
 
-            Assert.Equal(500, response.Status);
-            string trace = (string)JObject.Parse(response.Body)["StackTrace"];
-            Assert.Contains("DiagnosticService.RunDiagnostics", trace);
-            Assert.Contains("ok.clk", trace);
+            Assert.Equal(200, response.Status);
+            var entries = JArray.Parse(response.Body);
+            Assert.StartsWith("Host name: ", (string)entries[0]["Message"]);
+            int server = entries.ToList().FindIndex(e => (string)e["Message"] == "Server: ");
+            Assert.True(server > 0, response.Body);
+            Assert.Equal(2, (int)entries[server - 1]["Status"]);
+            Assert.False(string.IsNullOrEmpty((string)entries[server - 1]["Message"]));
         }
     }
 }

@@ -1,14 +1,12 @@
-using System;
-
 namespace _TSC.global.global.global
 {
     /// <summary>
-    /// Written here: no part held it. The message texts ParamView_Factory names its first view with;
-    /// the resource did not come with the commit: reading a text throws.
+    /// Written here: no part held it. The names ParamView_Factory gives its first view (company 0, shown beside the
+    /// companies' own views), whose resource did not come with the commit: each its own name in words (chosen).
     /// </summary>
     internal static class BradavanResMsg
     {
-        internal static string GlobalCurrentConnection => throw new NotSupportedException("BradavanResMsg.GlobalCurrentConnection: its body did not come with the commit");
-        internal static string GlobalDefaultValue => throw new NotSupportedException("BradavanResMsg.GlobalDefaultValue: its body did not come with the commit");
+        internal static string GlobalCurrentConnection => "Global (current connection)";
+        internal static string GlobalDefaultValue => "Global (default value)";
     }
 }

@@ -1,19 +1,17 @@
-using System;
-
 namespace NormeLin.Base.Providers.Diag
 {
     /// <summary>
-    /// Message texts of the diagnostic provider. The resource did not come with the commit: reading a
-    /// text throws.
+    /// Message texts of the diagnostic provider, whose resource did not come with the commit: each its own name in words
+    /// (chosen); the installation version's text stands between the server's product version and the version number.
     /// </summary>
     internal static class Resources
     {
         internal static class ArkDataResources
         {
-            internal static string JSON_DIAG_CONNECTION => throw new NotSupportedException("Resources.ArkDataResources.JSON_DIAG_CONNECTION: its body did not come with the commit");
-            internal static string JSON_DIAG_DB_ARK_VERSION => throw new NotSupportedException("Resources.ArkDataResources.JSON_DIAG_DB_ARK_VERSION: its body did not come with the commit");
-            internal static string JSON_DIAG_MISSING_PARAM => throw new NotSupportedException("Resources.ArkDataResources.JSON_DIAG_MISSING_PARAM: its body did not come with the commit");
-            internal static string JSON_DIAG_NO_CONNECTION => throw new NotSupportedException("Resources.ArkDataResources.JSON_DIAG_NO_CONNECTION: its body did not come with the commit");
+            internal static string JSON_DIAG_CONNECTION => "Connected to the database";
+            internal static string JSON_DIAG_DB_ARK_VERSION => ", installation version ";
+            internal static string JSON_DIAG_MISSING_PARAM => "Database connection parameters missing";
+            internal static string JSON_DIAG_NO_CONNECTION => "No connection to the database";
         }
     }
 }
