@@ -4,7 +4,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 {
     // The contributor-rights call of the stock caller, moved here from its piece .6 (out: most of its calls go to clients
     // in no part) because 053's stock context (Stock/Contexts/StockContext) asks for the rights. Its client,
-    // ContributorApiClient, is in no part (ContributorApiClient.Missing.cs: the call throws).
+    // ContributorApiClient, is in no part: it is written on 177's rights route in ContributorApiClient.Missing.cs.
     internal partial class BackendApiCallerStockMgr
     {
         #region Contributor
