@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Reflection;
 using Jalvavel.Processes.Plm.Met;
 using Jalvavel.Solrozo.Base.Enums;
@@ -32,6 +34,24 @@ namespace Jalvavel.Processes.Plm.Tests
                 Dictionary<string, List<RemoteTool>> partTools = creator.GetPartListTools(null);
                 Assert.Single(partTools);
                 Assert.Same(tools, partTools["G1"]);
+            }
+        }
+
+        [Fact]
+        public void ANestingRowsIniFile_IsLookedForUnderTheRowsDrawingName()
+        {
+            // The plate nesting screen opens the folder of a row's INI file (DrafterPartCreator.GetIniFilePath, which
+            // asks this creator when the CAM program is the .NET one): the file is the row's drawing, named after the
+            // row's GUID, in the job's MET ini folder. The GUID's column name is a hidden string, so the lookup stops
+            // there.
+            var table = new DataTable();
+            table.Columns.Add("NED_GUID", typeof(Guid));
+            var row = new Nestdet_Row(table);
+
+            using (var creator = new DrafterSolrozoCamPartCreator(7, 0, new Nestdet_Table()))
+            {
+                var stop = Assert.Throws<TypeInitializationException>(() => creator.GetIniFilePath(row));
+                Assert.Contains("Nestdet_Row.get_NED_GUID", stop.StackTrace);
             }
         }
 

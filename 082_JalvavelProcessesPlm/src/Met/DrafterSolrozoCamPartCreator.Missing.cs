@@ -170,8 +170,14 @@ namespace Jalvavel.Processes.Plm.Met
         private void CheckAutoMarking(int wsId, string wsName, Cam3D cam3D, ref SolrozoCamDrafterToolingGrants grants) { throw new NotImplementedException(nameof(CheckAutoMarking)); }
         private List<NestPart> GetAvailableDprPaths(int wsId, int pceId) { throw new NotImplementedException(nameof(GetAvailableDprPaths)); }
         private void ReportException(Exception ex) { AddRunException(ex); }
-        // DrafterPartCreator asks it the INI file of a nesting row when the CAM program is the .NET one; nothing shows where it is.
-        public string GetIniFilePath(Nestdet_Row nestdetRow) { throw new NotImplementedException(nameof(GetIniFilePath)); }
+        // DrafterPartCreator asks it the INI file of a nesting row when the CAM program is the .NET one: as DrafterDprFileCreator
+        // gives it, the drawing's name with the .ini extension in the MET ini folder of the job.
+        public string GetIniFilePath(Nestdet_Row nestdetRow)
+        {
+            string path = System.IO.Path.ChangeExtension(this.GetDprFilePath(nestdetRow), ".ini");
+            string fileName = System.IO.Path.GetFileName(path);
+            return System.IO.Path.Combine(Jalvavel.Solrozo.Base.Helpers.SolrozoPathHelper.GetMetIniPath(MefId), fileName);
+        }
         #endregion
         #region Hole, milling and marking routines whose work nothing in the tree shows
         private bool IsBendablePart(int pceId, string cadFileName) { throw new NotImplementedException(nameof(IsBendablePart)); }
