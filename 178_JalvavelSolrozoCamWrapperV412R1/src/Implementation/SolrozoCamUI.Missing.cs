@@ -8,6 +8,7 @@ using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Solrozo.BaseUI.ErrorMessage;
 using Wpm.Implement.Manager;
+using SolrozoCAMConstants = Actcut.SolrozoCAMConstants.SolrozoCAMConstants;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 {
@@ -84,11 +85,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             _dictionaryResponseNestingId.TryRemove(id, out _);
         }
 
-        // The handling of the nestings a tube nesting edit created: no piece of this version shows it (its tube manager finds a
-        // bar's nestings by the tube's name), so it throws.
+        // Links the nestings the tube nesting edit created to their bar, as 4.1.1's twin does: each one gets the bar's guid in the
+        // name field that SolrozoCamTubeManager.FindNestingTube finds a bar's nestings by.
         private void UpdateNestingGuid(NestingTubeEditResponse nestingTubeEditResponse, string barGuid)
         {
-            throw new NotSupportedException("SolrozoCamUI.UpdateNestingGuid: no piece shows how the created tube nestings are handled");
+            IContext context = SolrozoCamHelper.ToContext(_solrozoCamContext.Context);
+            foreach (int nestingId in nestingTubeEditResponse.CreatedNestingIdList)
+            {
+                IEntity nesting = context.EntityManager.GetEntity(nestingId, SolrozoCAMConstants.FAMILY_3DCELLNESTINGTUBE);
+                if (nesting != null)
+                {
+                    nesting.SetFieldValue(SolrozoCAMConstants.FIELD_3DCELLNESTINGTUBE_NAME, barGuid);
+                    nesting.Save();
+                }
+            }
         }
 
         /// <summary>
