@@ -1,10 +1,12 @@
 // The members of FormStandardManager<T> that its pieces use and that no piece declares: the fields
-// behind its properties, buttons, keys and history, the ManagedForm members, and the routines
-// whose bodies did not come with the commit (these throw), and the modal opening of a sub-screen.
+// behind its properties, buttons, keys and history, the ManagedForm members, the routines whose bodies did not come
+// with the commit (written from FormStandardForApiManager's, or throwing where nothing shows their work), and the modal
+// opening of a sub-screen.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ElnoRa;
 using ElnoRa.Data;
@@ -215,19 +217,132 @@ namespace Jalvavel.Forms.Data
             Form.tsBtnDelete.Visible = visible;
         }
 
+        /// <summary>
+        /// Cancels the changes entered (the Cancel button, a delete over unsaved changes), as FormStandardForApiManager's
+        /// Action_Cancel does. A record being created is given up: the screen goes back to its keys, or closes when it
+        /// closes on another input or has no search panel. An existing record gets its data back. The control being
+        /// left is not validated on the way. The data is taken back on the cancel worker when there are more changed
+        /// rows than a save does inline (m_iModificationBulk), as Action_Save does.
+        /// </summary>
         protected void Action_Cancel()
         {
-            throw new NotImplementedException("FormStandardManager.Action_Cancel: its body did not come with the commit");
+            if (!Form.Enabled)
+                return;
+
+            bool causesValidation = false;
+            Control activeControl = Form.ActiveControl;
+            if (activeControl != null)
+            {
+                causesValidation = activeControl.CausesValidation;
+                activeControl.CausesValidation = false;
+            }
+
+            try
+            {
+                if (bEnCreation)
+                {
+                    BeforeCancelNew();
+                    CancelData();
+                    Enable_BtnSave(false);
+                    Enable_BtnCancel(false);
+                    if (Form.pnlRecherche.Visible && !Form.m_bFermetureSurAutreSaisie)
+                    {
+                        InitForm();
+                    }
+                    else
+                    {
+                        Action_Quit();
+                    }
+                    AfterCancelNew();
+                    if (Form == null)
+                        return;
+                }
+                else
+                {
+                    BeforeCancel();
+                    CancelData();
+                    if (_bindingSources != null)
+                        foreach (System.Windows.Forms.BindingSource bindingSource in _bindingSources)
+                            bindingSource.CancelEdit();
+                    Cancel();
+                }
+
+                Enable_BtnSave(false);
+                Enable_BtnCancel(false);
+                Form.errorProviderForm.ClearError();
+            }
+            finally
+            {
+                if (causesValidation && activeControl != null)
+                    activeControl.CausesValidation = true;
+            }
         }
 
+        private void CancelData()
+        {
+            if ((SpDatabase.GetRowsChangedCount() > m_iModificationBulk) || m_threadSaveEnabled)
+                Form.bgwfCancel.RunWorkerAsync();
+            else
+                SpDatabase.Cancel();
+        }
+
+        /// <summary>
+        /// The record load (on the load worker, or at once without it), as FormStandardForApiManager's OpenOrNew: the
+        /// record is opened or created from the keys, an opened record is locked for this screen (a created one is
+        /// locked once saved: Action_Save), the read-only state is set, the screen's own work after the opening runs,
+        /// then the record is shown with the keys locked and its binding sources collected.
+        /// </summary>
         private void ThreadForm()
         {
-            throw new NotImplementedException("FormStandardManager.ThreadForm (the record load): its body did not come with the commit");
+            ClearAndOpenNew();
+
+            if (LockStandard != null && LockStandard.Key != null && !bEnCreation)
+            {
+                _verrou = NormeLin.Base.Lock.LockFonction.AddVerrou(LockStandard.ProgramName, LockStandard.TableName, LockStandard.Key, out m_Lock);
+            }
+
+            bool canDelete = m_delete;
+            InvokeMethod(() =>
+            {
+                isReadOnly = GetReadOnlyState(ref canDelete);
+                if (isReadOnly)
+                    ChangeFormStatus(true);
+            });
+            AfterOpenAndNew();
+
+            InvokeMethod(() =>
+            {
+                Form.pnlPrincipal.Visible = true;
+                SetKeysEnabled(false);
+                SetBtnNewEnabled(false);
+                Enable_BtnPrint(!bEnCreation);
+                SetBtnDeleteEnabled(!bEnCreation && canDelete && !isReadOnly);
+                CollectRightConfirmationBindings();
+            });
+            FormVisible();
         }
 
+        /// <summary>
+        /// Opens or creates the record from the keys picked: a new key creates it under the name typed (with the
+        /// first key's id when there are two keys), another opens it by its key ids.
+        /// </summary>
         private void ahw()
         {
-            throw new NotImplementedException("FormStandardManager.ahw (open or new after a clear): its body did not come with the commit");
+            if (adq)
+            {
+                SetEnCreation();
+                if (!Form.m_ActiveKey2)
+                    New(m_StrValue0);
+                else
+                    New(adt, m_StrValue1);
+            }
+            else
+            {
+                if (!Form.m_ActiveKey2)
+                    Open(adt);
+                else
+                    Open(adt, adu);
+            }
         }
 
         private void agp(bool searchPanelVisible)
@@ -240,14 +355,62 @@ namespace Jalvavel.Forms.Data
             throw new NotImplementedException("FormStandardManager.DAutoCreation: its body did not come with the commit");
         }
 
+        /// <summary>
+        /// The screen is shown, as FormStandardForApiManager's load runs its activation: without a search panel the
+        /// record opens at once; otherwise the first key takes the focus and, when it is the company's key and one
+        /// company is in use, that company is chosen in it and hidden (the second key, if any, takes its place), as a
+        /// creation asked from the second key does. A failure closes the screen and is logged.
+        /// </summary>
         private void Form_Load(object sender, EventArgs e)
         {
-            throw new NotImplementedException("FormStandardManager.Form_Load: its body did not come with the commit");
+            try
+            {
+                Form.ActiveControl = Form.ecCle0;
+                Variables.sNameFormActive = Form.Name;
+                if (!Form.pnlRecherche.Visible)
+                {
+                    InitFormLoading();
+                    return;
+                }
+
+                if (Form.ecCle0.Table != ValvoNia.Base.Configuration.Constants.TableCompany || CurrentCompany.ID == ValvoNia.Base.Configuration.Constants.IdMultiSociete)
+                    return;
+
+                Form.ecCle0.SelectKey(CurrentCompany.Name, CurrentCompany.ID);
+                if (Form == null)
+                    return;
+
+                Form.ecCle0.Visible = false;
+                Form.lblCle0.Visible = false;
+                Form.lblInfos.Location = new Point(Form.lblCle1.Location.X, Form.lblCle1.Location.Y);
+                if (Form.m_ActiveKey2)
+                {
+                    Form.ecCle1.Location = new Point(Form.ecCle0.Location.X, Form.ecCle0.Location.Y);
+                    Form.lblCle1.Location = new Point(Form.lblCle0.Location.X, Form.lblCle0.Location.Y);
+                    Form.ecCle1.Text = "";
+                    Form.ActiveControl = Form.ecCle1;
+                }
+            }
+            catch (Exception ex)
+            {
+                Action_Quit();
+                Log.WriteLog(ex, "Form closing", "", false);
+            }
         }
 
+        /// <summary>
+        /// The record can be edited or not, as FormStandardForApiManager's read-only state: the main panel's controls
+        /// follow, and a record that cannot be edited offers no save, cancel or delete.
+        /// </summary>
         protected virtual void SetEditable(bool editable)
         {
-            throw new NotImplementedException("FormStandardManager.SetEditable: its body did not come with the commit");
+            _controlReadOnlyManager.ReadOnly = !editable;
+            if (!editable)
+            {
+                Enable_BtnSave(false);
+                Enable_BtnCancel(false);
+                SetBtnDeleteEnabled(false);
+            }
         }
 
         /// <summary>
