@@ -1,8 +1,12 @@
 // The nesting stock update's members that no piece holds, written from their callers (the offcut screen and the nesting screens call Start).
 using System;
 using System.ComponentModel;
+using System.Linq;
 using Jalvavel.Processes;
 using NormeLin.Plm.Nesting;
+using NormeLin.Plm.Neststk;
+using NormeLin.Plm.Plate_Offcut;
+using ValvoNia.Base.Extensions;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
@@ -32,9 +36,25 @@ namespace Jalvavel.Forms.Plm.Nesting
             throw new NotImplementedException("UpdateStockNesting.UpdateGestAnomaly: no piece shows the anomaly update without a link");
         }
 
+        /// <summary>
+        /// Once the nesting's cutting view is rebuilt, each offcut a stock row of the view draws on (its PLO_ID) is recounted
+        /// from that row, as the plate nesting screen's UpdatePartialQuantity does when it fills its view: used = the offcut's
+        /// quantity less the row's quantity plus the row's used quantity; available = quantity less used, never below 0. The
+        /// offcut table is then saved with the nesting.
+        /// </summary>
         private void UpdatePlateOffcutVolume(BackGroundWorkerForm backGroundWorkerForm)
         {
-            throw new NotImplementedException("UpdateStockNesting.UpdatePlateOffcutVolume: no piece shows how the offcut volumes are updated");
+            foreach (Neststk_Row neststkRow in this.optimizeCuttingViewTable.NestDorrevikTable)
+            {
+                if (neststkRow.PLO_ID.IsNullOrDbNull())
+                    continue;
+                PlateOffcut_Row plateOffcutRow = this.plateOffcutTable.FirstOrDefault(row => row.PLO_ID.ToInt32(0) == neststkRow.PLO_ID.ToInt32(0));
+                if (plateOffcutRow != null)
+                {
+                    plateOffcutRow.PLO_USED_QTY = plateOffcutRow.PLO_QTY.ToInt32(0) - neststkRow.NST_QTY.ToInt32(0) + neststkRow.NST_USED_QTY.ToInt32(0);
+                    plateOffcutRow.AVAILABLE_QTY = Math.Max(0, plateOffcutRow.PLO_QTY.ToInt32(0) - plateOffcutRow.PLO_USED_QTY.ToInt32(0));
+                }
+            }
         }
     }
 }
