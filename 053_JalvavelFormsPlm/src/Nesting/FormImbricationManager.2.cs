@@ -268,8 +268,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             // The save notification handler is detached only for a non-negative session id, the
             // same condition under which it is expected to have been attached.
             if (sessionId >= 0) SpDatabase.OnSaveOK -= Db_OnSaveOK;
-            this.lateLoading.DataRequired -= LateLoadingManager_DataRequired;
-            this.lateLoading.EndLoad -= LateLoadingManager_EndLoad;
+            this.lateLoadingManager.DataRequired -= LateLoadingManager_DataRequired;
+            this.lateLoadingManager.EndLoad -= LateLoadingManager_EndLoad;
             this.Form.btnMEFBuilder.Click -= btnMefBuiler_Click;
 
             this.Form.btnAdditionalsInformations.CheckedChanged -= btnAdditionalsInformations_CheckedChanged;
@@ -282,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             // The late loading helper is disposed before the base disposing runs; the null check
             // covers a manager that never created it.
-            if (lateLoading != null) lateLoading.Dispose();
+            if (lateLoadingManager != null) lateLoadingManager.Dispose();
             base.OnDisposing();
         }
 

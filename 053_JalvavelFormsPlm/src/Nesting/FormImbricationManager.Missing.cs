@@ -138,8 +138,33 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool CanCommandEditFabjobType => throw new System.NotImplementedException("FormImbricationManager.CanCommandEditFabjobType: no piece shows the right it reads");
 
         // The parameterless constructor the program opens the screen with (its Function names the type; FormImbricationManager(int)
-        // chains to it): in no piece, so what it sets (the comment of the (int) form speaks of mefId and openedFromMef) is not shown.
-        public FormImbricationManager() { throw new System.NotImplementedException("FormImbricationManager(): its constructor is in no piece"); }
+        // chains to it), written from what the pieces read and no piece sets: no job is pending (mefId -1, which the job grid's
+        // load consumes); the preview's worker threads hand their graphics to SetPreviewGraphics (helper); the rights of the
+        // screens it opens (the bar and plate nesting screens that OpenNestingCreation and the nesting grid open, and the
+        // send-to-production screen CreateOrModifyMef opens with the job's id); the import button (HandleEvents runs its links,
+        // AfterOpenAndNew fills it), as the nesting screens build theirs; the late loading of the grids (HandleEvents hooks its
+        // DataRequired and EndLoad, so EndLoad is raised), the progress monitor (BeforeClose unhooks its DataReqired from
+        // SdtFabjobTable_DataRequired), the screen's own thread invoker (.5) and the job locks the job grid takes before a
+        // delete (its table named after that grid, as the shipping screen names its carriage locks); save errors are shown
+        // (SpDatabase_SaveError). Not shown by any piece, so left unset: nestingFunction (export and action stay disabled), the
+        // four stock columns FormVisible shows (so the screen's display stops there) and the stock control flag.
+        public FormImbricationManager()
+        {
+            mefId = -1;
+            helper = new acp(SetPreviewGraphics);
+            barFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(FormLinearNestingManager));
+            plateFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(FormPlateNestingManager));
+            fabjobFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Production.FormSendToProductionManager));
+            buttonImport = new ElnoRa.Data.ButtonImport();
+            buttonImport.BtnImport = Form.btnImport;
+            buttonImport.CompanyId = ValvoNia.Base.CurrentCompany.ID;
+            lateLoadingManager = new ElnoRa.Data.Alridex.LateLoadingManager(Form, true);
+            progressMonitorManager = new ElnoRa.Data.Alridex.ProgressMonitorManager(Form);
+            progressMonitorManager.DataReqired += new ElnoRa.Data.Alridex.DataReqiredEventHandler(SdtFabjobTable_DataRequired);
+            multiThreading = new global::ValvoNia.UI.MultiThreading(Form);
+            lockManager = new global::NormeLin.Base.Lock.LockManager(Name, nameof(FormImbrication.dgvMef));
+            SpDatabase.OnSaveError += new global::NormeLin.SP_Database.SaveError(SpDatabase_SaveError);
+        }
 
         // The profile quantities of the given jobs' nestings brought up to date (.19's UpdateImbricationProfilesQty() hands it the ids); no piece shows it.
         private void UpdateImbricationProfilesQty(System.Collections.Generic.List<int> mefIds) { throw new System.NotImplementedException("FormImbricationManager.UpdateImbricationProfilesQty: its body is in no piece"); }

@@ -3,7 +3,8 @@
 // GraphicsObject to wsu on the UI thread (the same signature as wsu).
 // The fields below are the plain state flags and list of other builds' pieces, each set and read there.
 // The routines below are called by the pieces but their work is in no piece: each is declared with the
-// signature its callers give and throws (s33, sdp2), except IsFormDesigning (the tree's design-time test).
+// signature its callers give and throws, except IsFormDesigning (the tree's design-time test) and the
+// parameterless constructor, set up as the supervisor screen's.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -53,10 +54,31 @@ namespace Jalvavel.Forms.Plm.Production
         // WS_LF); no piece fills it.
         private IEnumerable<(int WS_ID, int WS_LF)> bradavanActCutWay => throw new NotImplementedException("bradavanActCutWay: no piece fills the Actcut way's workstations");
 
-        /// <summary>The constructor the (int mefId) one chains to; its set-up is in no piece.</summary>
+        /// <summary>
+        /// The constructor the (int mefId) one chains to, set up as the other workflow screen's (FormSupervisorManager): the
+        /// preview is left out of the translation, gets the delegate its worker threads hand their graphics through (wsu) and
+        /// is built (wsn); the routing groups (whose filter row .6 reads) are loaded for the company; the rights of the screens
+        /// the buttons open are read once (SetEnabledItems shows and enables the buttons by them: linear and plate nesting,
+        /// which ExecuteLinearNesting opens with the job's id, name and nesting details; the job, packaging and production
+        /// plan screens, opened with the job's id; the 3D cutting screen, which ExecuteFabricFunction opens with it); the
+        /// simulation button is the export button (as the nesting screen's), whose link run HandleEvents hands to wtu.
+        /// </summary>
         public FormSendToProductionManager()
         {
-            throw new NotImplementedException("FormSendToProductionManager(): the parameterless constructor's set-up is in no piece");
+            SetTradControlRecursifException(Form.previewControl);
+            wrn = new aaa(wsu);
+            wsn();
+            wse = new List<ProductionEntity>();
+            wqf = NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
+            wqy = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager));
+            wqz = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormPlateNestingManager));
+            wra = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormFabJobManager));
+            wrb = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Ship.FormPackageManager));
+            wrc = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Plan.FormProductionPlanManager));
+            wrd = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm._3DCutting.Form3DCuttingManager));
+            wrt = new ElnoRa.Data.ButtonExport();
+            wrt.BtnExport = Form.btnSimulation;
+            wrt.CompanyId = ValvoNia.Base.CurrentCompany.ID;
         }
 
         /// <summary>True at design time (the tree's LicenseManager test, as FormStandard's).</summary>
