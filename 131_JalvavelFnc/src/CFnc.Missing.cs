@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
@@ -7,12 +9,31 @@ using ValvoNia.Cad.Cam3D;
 namespace Jalvavel.Fnc
 {
     /// <summary>
-    /// The routines of CFnc whose bodies did not come with the commit: reading and writing the
-    /// file and converting it to CCam and Cam3D.
+    /// The routines of CFnc whose bodies did not come with the commit: reading the file and
+    /// converting it to CCam and Cam3D; its writing, written from its records' own Write.
     /// </summary>
     public partial class CFnc
     {
-        public string FileContent => throw new NotSupportedException("CFnc.FileContent: its body did not come with the commit");
+        /// <summary>
+        /// The text of the file: its materials, profiles, parts and bars in that order (FncEntitee's), each record as
+        /// its own Write gives it.
+        /// </summary>
+        public string FileContent
+        {
+            get
+            {
+                var sb = new StringBuilder();
+                foreach (var material in this.Materials)
+                    material.Write(sb);
+                foreach (var profile in this.Profiles)
+                    profile.Write(sb);
+                foreach (var part in this.Parts)
+                    part.Write(sb);
+                foreach (var bar in this.Bars)
+                    bar.Write(sb);
+                return sb.ToString();
+            }
+        }
 
         public bool IsValid => throw new NotSupportedException("CFnc.IsValid: its body did not come with the commit");
 
@@ -28,14 +49,16 @@ namespace Jalvavel.Fnc
             throw new NotSupportedException("CFnc.CloseFile: its body did not come with the commit");
         }
 
+        /// <summary>Writes the file to the path it was made for.</summary>
         public void Write()
         {
-            throw new NotSupportedException("CFnc.Write: its body did not come with the commit");
+            WriteTo(this.FilePath);
         }
 
+        /// <summary>Writes the file's text to fileName (Jalvavel.Processes.Plm's MinosseProgram hands the simulator its job this way).</summary>
         public void WriteTo(string fileName)
         {
-            throw new NotSupportedException("CFnc.WriteTo: its body did not come with the commit");
+            File.WriteAllText(fileName, this.FileContent);
         }
 
         public List<CCam> ConvertToCam()
