@@ -54,5 +54,20 @@ namespace Jalvavel.Logic.Tests
             Assert.Equal(2, approval.UserId);
             Assert.Equal(approvedAt, approval.ApprovalDateTime);
         }
+
+        [Fact]
+        public void A_production_change_for_an_order_that_does_not_exist_is_refused_with_a_business_error_naming_its_id()
+        {
+            var repository = InterfaceFake<IOrderRepository>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetOrdersByIds"] = a => new List<IOrder>(),
+            });
+
+            var refused = Assert.Throws<Jalvavel.Logic.Objects.Exceptions.LogicException>(() => new Service(repository, null, null)
+                .ProcessProductionChangeForOrder(77, null, new List<ZalneBex.Stock.IProcessProductionChangeDto> { new ZalneBex.Stock.ProcessProductionChangeDto { Id = 3 } }));
+
+            Assert.Equal(ZalneBex.Enums.ErrorCode.BusinessError, refused.ErrorCode);
+            Assert.Equal("Order with id 77 does not exist", refused.DetailedMessage);
+        }
     }
 }

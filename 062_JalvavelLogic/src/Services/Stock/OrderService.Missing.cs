@@ -35,60 +35,77 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of the order approval and production change (.10); the resource did not come with the commit: reading a text throws.
+        /// The texts of the order approval and production change (.10); the resource did not come with the commit: each
+        /// its own name in words (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class Res
         {
-            internal static string CannotApproveOrderAsMaxAmountIsNotAuthorized => throw new NotSupportedException("Res.CannotApproveOrderAsMaxAmountIsNotAuthorized: its text did not come with the commit");
-            internal static string ChoiceXIsUnavailableForOdtY => throw new NotSupportedException("Res.ChoiceXIsUnavailableForOdtY: its text did not come with the commit");
-            internal static string EntityIdXDoesNotExist => throw new NotSupportedException("Res.EntityIdXDoesNotExist: its text did not come with the commit");
-            internal static string NoOrderDetailsToProcess => throw new NotSupportedException("Res.NoOrderDetailsToProcess: its text did not come with the commit");
-            internal static string NoProcessMakerLogicOrderDetailChoiceXIdY => throw new NotSupportedException("Res.NoProcessMakerLogicOrderDetailChoiceXIdY: its text did not come with the commit");
-            internal static string OrderAlreadyApproved => throw new NotSupportedException("Res.OrderAlreadyApproved: its text did not come with the commit");
-            internal static string OrderApprovalIsNotEnableForCompanyX => throw new NotSupportedException("Res.OrderApprovalIsNotEnableForCompanyX: its text did not come with the commit");
-            internal static string OrderDetailWithIdXDoesNotExist => throw new NotSupportedException("Res.OrderDetailWithIdXDoesNotExist: its text did not come with the commit");
-            internal static string OrderDetailWithIdXIsNotToProcess => throw new NotSupportedException("Res.OrderDetailWithIdXIsNotToProcess: its text did not come with the commit");
-            internal static string OrderIsNotEmmited => throw new NotSupportedException("Res.OrderIsNotEmmited: its text did not come with the commit");
-            internal static string OrderNumberX => throw new NotSupportedException("Res.OrderNumberX: its text did not come with the commit");
-            internal static string OrderOrOrderDetailIdNeededToProcessProductionChange => throw new NotSupportedException("Res.OrderOrOrderDetailIdNeededToProcessProductionChange: its text did not come with the commit");
-            internal static string OrderUserIdMustBeDefined => throw new NotSupportedException("Res.OrderUserIdMustBeDefined: its text did not come with the commit");
-            internal static string OrderWithIdXAndDetailIdXHasNoDetailsToProcess => throw new NotSupportedException("Res.OrderWithIdXAndDetailIdXHasNoDetailsToProcess: its text did not come with the commit");
-            internal static string OrderWithIdXDoesNotExist => throw new NotSupportedException("Res.OrderWithIdXDoesNotExist: its text did not come with the commit");
-            internal static string UserWithIdXDoesNotExist => throw new NotSupportedException("Res.UserWithIdXDoesNotExist: its text did not come with the commit");
+            // {0} the order number, {1} the user, {2} the order amount, {3} the group's maximum
+            internal static string CannotApproveOrderAsMaxAmountIsNotAuthorized => "Order {0} cannot be approved by {1}: its amount {2} is above the group's maximum amount {3}";
+            internal static string ChoiceXIsUnavailableForOdtY => "Choice {0} is unavailable for order detail {1}";
+            internal static string EntityIdXDoesNotExist => "Entity with id {0} does not exist";
+            internal static string NoOrderDetailsToProcess => "No order details to process";
+            internal static string NoProcessMakerLogicOrderDetailChoiceXIdY => "No processing for choice {0} of order detail {1}";
+            // follows OrderNumberX and the order number
+            internal static string OrderAlreadyApproved => " is already approved";
+            internal static string OrderApprovalIsNotEnableForCompanyX => "Order approval is not enabled for company {0}";
+            internal static string OrderDetailWithIdXDoesNotExist => "Order detail with id {0} does not exist";
+            internal static string OrderDetailWithIdXIsNotToProcess => "Order detail with id {0} is not to be processed";
+            // follows OrderNumberX and the order number
+            internal static string OrderIsNotEmmited => " is not emitted: only emitted orders can be approved";
+            // the order number follows
+            internal static string OrderNumberX => "Order No. ";
+            internal static string OrderOrOrderDetailIdNeededToProcessProductionChange => "An order or order detail id is needed to process a production change";
+            internal static string OrderUserIdMustBeDefined => "The user id must be defined";
+            internal static string OrderWithIdXAndDetailIdXHasNoDetailsToProcess => "Order with id {0} and detail id {1} has no details to process";
+            internal static string OrderWithIdXDoesNotExist => "Order with id {0} does not exist";
+            internal static string UserWithIdXDoesNotExist => "User with id {0} does not exist";
         }
 
         /// <summary>
-        /// A text of the order approval (.10); the resource did not come with the commit: reading a text throws.
+        /// A text of the order approval (.10); the resource did not come with the commit: its name in words (chosen).
         /// </summary>
         private static class ResStock
         {
-            internal static string IncorrectOrderApprovalDateTime => throw new NotSupportedException("ResStock.IncorrectOrderApprovalDateTime: its text did not come with the commit");
+            internal static string IncorrectOrderApprovalDateTime => "Incorrect order approval date and time: {0}";
         }
 
         /// <summary>
-        /// The texts of SaveOrderAndDetails (.9); the resource did not come with the commit: reading a text throws.
+        /// The texts of SaveOrderAndDetails (.9); the resource did not come with the commit: each its own name in words
+        /// (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class SharedResource
         {
-            internal static string CantSaveOrder => throw new NotSupportedException("SharedResource.CantSaveOrder: its text did not come with the commit");
-            internal static string CantSaveOrderStatusHistory => throw new NotSupportedException("SharedResource.CantSaveOrderStatusHistory: its text did not come with the commit");
-            internal static string Object1WithId2WasExpectedButNotWasFoundInOrder => throw new NotSupportedException("SharedResource.Object1WithId2WasExpectedButNotWasFoundInOrder: its text did not come with the commit");
-            internal static string ObjectWithTypeAndIdNotFound => throw new NotSupportedException("SharedResource.ObjectWithTypeAndIdNotFound: its text did not come with the commit");
-            internal static string OrderWithIdNotFound => throw new NotSupportedException("SharedResource.OrderWithIdNotFound: its text did not come with the commit");
-            internal static string OrdersObjectName => throw new NotSupportedException("SharedResource.OrdersObjectName: its text did not come with the commit");
-            internal static string ParameterICantBeNull => throw new NotSupportedException("SharedResource.ParameterICantBeNull: its text did not come with the commit");
-            internal static string ProjectWithIdForDetailNotFound => throw new NotSupportedException("SharedResource.ProjectWithIdForDetailNotFound: its text did not come with the commit");
-            internal static string ProjectWithIdForNewDetailNotFound => throw new NotSupportedException("SharedResource.ProjectWithIdForNewDetailNotFound: its text did not come with the commit");
-            internal static string PurchaseRequestDetailObjectName => throw new NotSupportedException("SharedResource.PurchaseRequestDetailObjectName: its text did not come with the commit");
-            internal static string StockArticleObjectName => throw new NotSupportedException("SharedResource.StockArticleObjectName: its text did not come with the commit");
+            internal static string CantSaveOrder => "The order cannot be saved";
+            internal static string CantSaveOrderStatusHistory => "The order's status history cannot be saved";
+            // {0} the object's name, {1} its id
+            internal static string Object1WithId2WasExpectedButNotWasFoundInOrder => "{0} with id {1} was expected but was not found in the order";
+            // {0} the object's name, {1} its id
+            internal static string ObjectWithTypeAndIdNotFound => "{0} with id {1} not found";
+            internal static string OrderWithIdNotFound => "Order with id {0} not found";
+            internal static string OrdersObjectName => "Order";
+            internal static string ParameterICantBeNull => "The parameter cannot be null";
+            // {0} the project, {1} a new line, {2} its order detail, {3} the detail saved
+            internal static string ProjectWithIdForDetailNotFound => "Project with id {0} not found for this detail:{1}it belongs to order detail {2}, not to {3}";
+            internal static string ProjectWithIdForNewDetailNotFound => "Project with id {0} not found for the new detail";
+            internal static string PurchaseRequestDetailObjectName => "Purchase request detail";
+            internal static string StockArticleObjectName => "Stock article";
         }
 
         /// <summary>
-        /// The text lookup of .4; the resource did not come with the commit: reading a text through it throws.
+        /// The text lookup of .4 by key; the resource did not come with the commit: each key's text its name in words
+        /// (chosen).
         /// </summary>
         private static class Resources
         {
-            internal static string GetString(string name) => throw new NotSupportedException("Resources." + name + ": its text did not come with the commit");
+            internal static string GetString(string name)
+            {
+                switch (name)
+                {
+                    case StringConstants.ORDERDTO_NULL_EXCEPTION: return "The order is null";
+                    default: throw new NotSupportedException("Resources." + name + ": its text did not come with the commit");
+                }
+            }
             /// <summary>
             /// The item name that the dimension checks of SaveOrderDetails put in their messages, as BookingService names
             /// its bookings "Booking" and PurchaseRequestService its lines "PurchaseRequestDetail".
