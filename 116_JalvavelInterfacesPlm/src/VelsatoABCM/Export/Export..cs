@@ -1,28 +1,19 @@
 using System;
 
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Cad.Cam3D;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.ValueObject;
 using NormeLin.Plm;
 using VelviLor;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Plm.Command.Data;
 
 #region Using
 
 using System.Windows.Forms;
-using ValvoNia.Data.DataThread;
 using ValvoNia.UI;
 using ValvoNia.UI.Cad;
-using ValvoNia.UI.Data;
-using ValvoNia.UI.Data.Tools;
 using NormeLin;
-using NormeLin.PlmTX;
-using Jalvavel.Linq;
-using Jalvavel.Processes.Cnc2D.Data;
 
 #endregion
 
@@ -568,7 +559,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
             // The form is disposed even if Load or ShowDialog throws.
             try
             {
-                fom = new FormExportOptionsManager(bro, brr);
+                fom = new FormExportOptionsManager(_exportOptions, brr);
                 fom.Load();
                 r = fom.ShowDialog();
             }
@@ -590,33 +581,33 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                 var opt = options as ExportOptions;
                 if (opt == null)
                     throw new ArgumentOutOfRangeException();
-                bro = opt;
+                _exportOptions = opt;
             }
         }
 
         public LinkOptions GetOptions()
         {
-            return bro;
+            return _exportOptions;
         }
 
         public string SerializeOptions()
         {
-            return Jalvavel.Processes.Api.Link.LinkDllLoader.Serialize(bro);
+            return Jalvavel.Processes.Api.Link.LinkDllLoader.Serialize(_exportOptions);
         }
 
         public void DeserializeOptions(string xml)
         {
-            bro = Jalvavel.Processes.Api.Link.LinkDllLoader.Deserialize(xml, typeof(ExportOptions)) as ExportOptions;
+            _exportOptions = Jalvavel.Processes.Api.Link.LinkDllLoader.Deserialize(xml, typeof(ExportOptions)) as ExportOptions;
             // Unreadable or mismatched XML falls back to default options, so GetOptions is not
             // null after this call.
-            if (bro == null)
-                bro = new ExportOptions();
+            if (_exportOptions == null)
+                _exportOptions = new ExportOptions();
         }
 
         public bool CheckLicense()
         {
             // A missing licence object counts as unlicensed.
-            return brn != null && brn.IsValid;
+            return _licenseInfo != null && _licenseInfo.IsValid;
         }
 
         public void SetReadOnly(bool value)

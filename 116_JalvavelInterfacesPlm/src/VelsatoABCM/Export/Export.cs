@@ -21,16 +21,13 @@ using System.Linq;
 using NormeLin;
 using Jalvavel.Processes.Plm.Link;
 using ValvoNia.Cad.Cam3D.BaseData;
-using NormeLin.Plm.Bar;
 using NormeLin.Plm.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using NormeLin.Plm.Profile;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.Nesting;
-using NormeLin.Plm.LogEntry;
 using System.Globalization;
 
 namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
@@ -260,9 +257,9 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                         using (Cam3DNestBarTableManager manager=new Cam3DNestBarTableManager(nestBarTable))
                         {
                             int counter=0;
-                            // Level7 is set before Load, so rows are loaded at that update level
-                            // for CAM export.
-                            manager.Context.Level = Cam3DUpdateLevel.Level7;
+                            // The level is set before Load, so rows are loaded at that update level
+                            // for CAM export (another version's Level7: this tree's full model build).
+                            manager.Context.Level = Cam3DUpdateLevel.Complete;
                             manager.Load();
                             foreach (var barRowManager in manager.Rows)
                             {
@@ -337,7 +334,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
 
                         using (Cam3DPartTableManager manager = new Cam3DPartTableManager(dataTable))
                         {
-                            manager.Context.Level = Cam3DUpdateLevel.Level7;
+                            manager.Context.Level = Cam3DUpdateLevel.Complete;
                             manager.Load();
                             foreach (var partRow in manager.Rows)
                             {
@@ -353,7 +350,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                                     });
                                 }
                                 lineFinished++;
-                                Log.WriteLine(LogEventType.Verbose, VariablesPlm.Culture["USER_EXPORT_PART"] + ": " + partRow.SliRow.SLI_ID);
+                                Log.WriteLine(LogEventType.Verbose, Traduction.TradWord("USER_EXPORT_PART") + ": " + partRow.PartRow.PCE_ID);
                             }
                         }
                     }
