@@ -5,26 +5,32 @@ namespace Jalvavel.Logic.Services.Stock
     internal partial class DeliveryService
     {
         /// <summary>
-        /// The texts of the delivery checks and errors (.3, .5); the resource did not come with the commit: reading a text throws.
+        /// The texts of the delivery checks and errors (.3, .5); the resource did not come with the commit: each its own name
+        /// in words (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class GlobalRes
         {
-            internal static string ExceptionCannotFindCorrectOrderDetailProject => throw new NotSupportedException("GlobalRes.ExceptionCannotFindCorrectOrderDetailProject: its text did not come with the commit");
-            internal static string ExceptionDeliveryAmountName => throw new NotSupportedException("GlobalRes.ExceptionDeliveryAmountName: its text did not come with the commit");
-            internal static string ExceptionDeliveryDetailBase => throw new NotSupportedException("GlobalRes.ExceptionDeliveryDetailBase: its text did not come with the commit");
-            internal static string ExceptionDeliveryDetailName => throw new NotSupportedException("GlobalRes.ExceptionDeliveryDetailName: its text did not come with the commit");
-            internal static string ExceptionDeliveryLenghtName => throw new NotSupportedException("GlobalRes.ExceptionDeliveryLenghtName: its text did not come with the commit");
-            internal static string ExceptionDeliveryOrderDetailIsNotLinkedToGivenOrder => throw new NotSupportedException("GlobalRes.ExceptionDeliveryOrderDetailIsNotLinkedToGivenOrder: its text did not come with the commit");
-            internal static string ExceptionDeliveryPriceName => throw new NotSupportedException("GlobalRes.ExceptionDeliveryPriceName: its text did not come with the commit");
-            internal static string ExceptionDeliveryQuantityName => throw new NotSupportedException("GlobalRes.ExceptionDeliveryQuantityName: its text did not come with the commit");
-            internal static string ExceptionDeliveryWeightCalculation => throw new NotSupportedException("GlobalRes.ExceptionDeliveryWeightCalculation: its text did not come with the commit");
-            internal static string ExceptionDeliveryWidhtName => throw new NotSupportedException("GlobalRes.ExceptionDeliveryWidhtName: its text did not come with the commit");
-            internal static string ExceptionFabJobNotExistForNeststkIdNeeded => throw new NotSupportedException("GlobalRes.ExceptionFabJobNotExistForNeststkIdNeeded: its text did not come with the commit");
-            internal static string ExceptionOperationOnNonOpenedOrder1 => throw new NotSupportedException("GlobalRes.ExceptionOperationOnNonOpenedOrder1: its text did not come with the commit");
-            internal static string ExceptionOperationOnNonOpenedOrder2 => throw new NotSupportedException("GlobalRes.ExceptionOperationOnNonOpenedOrder2: its text did not come with the commit");
-            internal static string ExceptionOperationOnNonValidatedOrder2 => throw new NotSupportedException("GlobalRes.ExceptionOperationOnNonValidatedOrder2: its text did not come with the commit");
-            internal static string ExceptionOrderDetailNumberIsClosed => throw new NotSupportedException("GlobalRes.ExceptionOrderDetailNumberIsClosed: its text did not come with the commit");
-            internal static string ExceptionStockManagmentNoLocationError => throw new NotSupportedException("GlobalRes.ExceptionStockManagmentNoLocationError: its text did not come with the commit");
+            // {1} the order detail, {3} the contract, {5} the project, {7} the nesting, each after a new line
+            internal static string ExceptionCannotFindCorrectOrderDetailProject => "The order detail's project cannot be found:{0}order detail {1}{2}contract {3}{4}project {5}{6}nesting {7}{8}";
+            internal static string ExceptionDeliveryAmountName => "amount";
+            // {0} the detail's name, {1} its number, {2} the value's name
+            internal static string ExceptionDeliveryDetailBase => "{0} {1}: the {2} is not valid";
+            internal static string ExceptionDeliveryDetailName => "Delivery detail";
+            internal static string ExceptionDeliveryLenghtName => "length";
+            internal static string ExceptionDeliveryOrderDetailIsNotLinkedToGivenOrder => "The delivery's order detail ({0}) is not linked to the given order {1}";
+            internal static string ExceptionDeliveryPriceName => "price";
+            internal static string ExceptionDeliveryQuantityName => "quantity";
+            internal static string ExceptionDeliveryWeightCalculation => "weight calculation";
+            internal static string ExceptionDeliveryWidhtName => "width";
+            internal static string ExceptionFabJobNotExistForNeststkIdNeeded => "No fabrication job exists for nesting {0}";
+            // the order number follows
+            internal static string ExceptionOperationOnNonOpenedOrder1 => "Order No. ";
+            // follows ExceptionOperationOnNonOpenedOrder1 and the order number
+            internal static string ExceptionOperationOnNonOpenedOrder2 => " is not in progress";
+            // follows ExceptionOperationOnNonOpenedOrder1 and the order number
+            internal static string ExceptionOperationOnNonValidatedOrder2 => " is not validated";
+            internal static string ExceptionOrderDetailNumberIsClosed => "Order detail {0} is closed";
+            internal static string ExceptionStockManagmentNoLocationError => "No stock location is given";
         }
     }
 }

@@ -115,11 +115,12 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of ProcessInventory (.3); they did not come with the commit: reading one throws.
+        /// The texts of ProcessInventory (.3); they did not come with the commit: the validation error its name in words
+        /// (chosen); key_8434, a text known by its number only, throws.
         /// </summary>
         private static class Localization
         {
-            internal static string BusinessError_INVENTORY_SERVICE_PROCESS_INVENTORY_VALIDATION_ERROR => throw new NotSupportedException("Localization.BusinessError_INVENTORY_SERVICE_PROCESS_INVENTORY_VALIDATION_ERROR: its text did not come with the commit");
+            internal static string BusinessError_INVENTORY_SERVICE_PROCESS_INVENTORY_VALIDATION_ERROR => "The inventory did not pass its validation";
             internal static string key_8434 => throw new NotSupportedException("Localization.key_8434: its text did not come with the commit");
         }
     }

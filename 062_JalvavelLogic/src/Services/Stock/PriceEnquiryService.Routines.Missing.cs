@@ -33,30 +33,30 @@ namespace Jalvavel.Logic.Services.Stock
 
         #region Texts and names
 
-        /// <summary>The texts of the enquiry checks (.3); the resource did not come with the commit: reading a text throws.</summary>
+        /// <summary>The texts of the enquiry checks (.3); the resource did not come with the commit: each its own name in words (chosen).</summary>
         private static class Localization
         {
-            internal static string priceEnquiryCompany => throw new NotSupportedException("Localization.priceEnquiryCompany: its text did not come with the commit");
-            internal static string priceEnquiryInvalidCompanyId => throw new NotSupportedException("Localization.priceEnquiryInvalidCompanyId: its text did not come with the commit");
+            internal static string priceEnquiryCompany => "Price enquiry company";
+            internal static string priceEnquiryInvalidCompanyId => "The price enquiry's company {0} is not valid";
         }
 
-        /// <summary>The texts of the detail checks (.4); the resource did not come with the commit: reading a text throws.</summary>
+        /// <summary>The texts of the detail checks (.4); the resource did not come with the commit: each its own name in words (chosen).</summary>
         private static class LogicTexts
         {
-            internal static string EntityIdNotExist => throw new NotSupportedException("LogicTexts.EntityIdNotExist: its text did not come with the commit");
-            internal static string IdOfPriceEnquiryNotValid => throw new NotSupportedException("LogicTexts.IdOfPriceEnquiryNotValid: its text did not come with the commit");
+            internal static string EntityIdNotExist => "Price enquiry {0} does not exist";
+            internal static string IdOfPriceEnquiryNotValid => "The price enquiry id {0} is not valid";
         }
 
-        /// <summary>The texts of the detail steps (.13); the resource did not come with the commit: reading a text throws.</summary>
+        /// <summary>The texts of the detail steps (.13); the resource did not come with the commit: each its own name in words (chosen).</summary>
         private static class TextLocal
         {
-            internal static string PriceEnquiryDetail => throw new NotSupportedException("TextLocal.PriceEnquiryDetail: its text did not come with the commit");
-            internal static string PriceEnquiryDetailNotFound => throw new NotSupportedException("TextLocal.PriceEnquiryDetailNotFound: its text did not come with the commit");
-            internal static string PriceEnquiryDetailQuantityProductionModificationUnauthorized => throw new NotSupportedException("TextLocal.PriceEnquiryDetailQuantityProductionModificationUnauthorized: its text did not come with the commit");
-            internal static string PriceEnquiryForbiddenDetailChangesOnInvalid => throw new NotSupportedException("TextLocal.PriceEnquiryForbiddenDetailChangesOnInvalid: its text did not come with the commit");
-            internal static string PriceEnquiryHandlingErrorDetailWithEmptyWeightAndStockArticleId => throw new NotSupportedException("TextLocal.PriceEnquiryHandlingErrorDetailWithEmptyWeightAndStockArticleId: its text did not come with the commit");
-            internal static string PriceEnquiryHandlingErrorQuantityNullOrNegativeOrWordIdNull => throw new NotSupportedException("TextLocal.PriceEnquiryHandlingErrorQuantityNullOrNegativeOrWordIdNull: its text did not come with the commit");
-            internal static string PriceEnquiryRelatedPurchaseRequestNotFound => throw new NotSupportedException("TextLocal.PriceEnquiryRelatedPurchaseRequestNotFound: its text did not come with the commit");
+            internal static string PriceEnquiryDetail => "Price enquiry detail";
+            internal static string PriceEnquiryDetailNotFound => "Detail {0} of price enquiry {1} not found";
+            internal static string PriceEnquiryDetailQuantityProductionModificationUnauthorized => "The quantity of the detail of purchase request detail {0} cannot be changed: it matches neither its earlier nor its current quantity";
+            internal static string PriceEnquiryForbiddenDetailChangesOnInvalid => "Detail {0} (index {1}) is invalid: only its index can be changed";
+            internal static string PriceEnquiryHandlingErrorDetailWithEmptyWeightAndStockArticleId => "Detail {0} has neither a weight nor a stock article";
+            internal static string PriceEnquiryHandlingErrorQuantityNullOrNegativeOrWordIdNull => "The quantity of detail {0} is zero or negative";
+            internal static string PriceEnquiryRelatedPurchaseRequestNotFound => "Purchase request detail {0} of the price enquiry not found";
         }
 
         /// <summary>

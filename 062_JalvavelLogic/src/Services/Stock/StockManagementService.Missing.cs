@@ -174,18 +174,23 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of the stock article services (.3); the resource did not come with the commit: reading a text throws.
+        /// The texts of the stock article services (.3); the resource did not come with the commit: each its own name in
+        /// words (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class Language
         {
-            internal static string Error_OBJECT_NotDefined => throw new NotSupportedException("Language.Error_OBJECT_NotDefined: its text did not come with the commit");
-            internal static string Stock_Manage_NoIdDefined => throw new NotSupportedException("Language.Stock_Manage_NoIdDefined: its text did not come with the commit");
-            internal static string Stock_Manage_Pce_Exist => throw new NotSupportedException("Language.Stock_Manage_Pce_Exist: its text did not come with the commit");
-            internal static string Stock_Manage_Product_Exist => throw new NotSupportedException("Language.Stock_Manage_Product_Exist: its text did not come with the commit");
-            internal static string Stock_Manage_Profile_Exist => throw new NotSupportedException("Language.Stock_Manage_Profile_Exist: its text did not come with the commit");
-            internal static string Stock_Manage_StockArticleExist => throw new NotSupportedException("Language.Stock_Manage_StockArticleExist: its text did not come with the commit");
-            internal static string Stock_Manage_StockArticleNotFound => throw new NotSupportedException("Language.Stock_Manage_StockArticleNotFound: its text did not come with the commit");
-            internal static string ValuationUnitChangeExceptionMessage => throw new NotSupportedException("Language.ValuationUnitChangeExceptionMessage: its text did not come with the commit");
+            internal static string Error_OBJECT_NotDefined => "The object is not defined";
+            internal static string Stock_Manage_NoIdDefined => "No id is defined for the stock article ({0})";
+            // the description of an article of that part
+            internal static string Stock_Manage_Pce_Exist => "part {0}";
+            // the description of an article of that product
+            internal static string Stock_Manage_Product_Exist => "product {0}";
+            // the description of an article of that profile
+            internal static string Stock_Manage_Profile_Exist => "profile {0}, material {1}, treatment {2}, painting {3}";
+            // {0} the article, {1} its description
+            internal static string Stock_Manage_StockArticleExist => "Stock article {0} already exists for {1}";
+            internal static string Stock_Manage_StockArticleNotFound => "Stock article {0} not found";
+            internal static string ValuationUnitChangeExceptionMessage => "The valuation unit of a stock article cannot be changed";
         }
 
         /// <summary>

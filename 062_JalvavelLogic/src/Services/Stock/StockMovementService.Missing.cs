@@ -218,42 +218,58 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// A text of the storage checks (.15), looked up by its key; the texts did not come with the commit.
+        /// A text of the storage checks (.15), looked up by its key; the texts did not come with the commit: each key's its
+        /// name in words (chosen), with the placeholders its caller formats.
         /// </summary>
-        private static string ts(string key) => throw new NotSupportedException("StockMovementService.ts(" + key + "): its text did not come with the commit");
-
-        /// <summary>
-        /// The texts of the reassignment (.12); the resource did not come with the commit: reading a text throws.
-        /// </summary>
-        private static class Resources
+        private static string ts(string key)
         {
-            internal static string STC_EXP_RESERVE_WRONG_DATA => throw new NotSupportedException("Resources.STC_EXP_RESERVE_WRONG_DATA: its text did not come with the commit");
-            internal static string FB_EXP_RESERVE_WRONG_DATA => throw new NotSupportedException("Resources.FB_EXP_RESERVE_WRONG_DATA: its text did not come with the commit");
-            internal static string STC_INF_BOOKING_BARSTOCK_NOT_ASSIGNED => throw new NotSupportedException("Resources.STC_INF_BOOKING_BARSTOCK_NOT_ASSIGNED: its text did not come with the commit");
-            internal static string STC_INF_BOOKING_FROM_CN => throw new NotSupportedException("Resources.STC_INF_BOOKING_FROM_CN: its text did not come with the commit");
-            internal static string STC_INF_BOOKING_FROM_PE => throw new NotSupportedException("Resources.STC_INF_BOOKING_FROM_PE: its text did not come with the commit");
-            internal static string STC_INF_BOOKING_CREATED => throw new NotSupportedException("Resources.STC_INF_BOOKING_CREATED: its text did not come with the commit");
-            internal static string STC_INF_UPDATE_BOOKING_WITH_QUANTITY => throw new NotSupportedException("Resources.STC_INF_UPDATE_BOOKING_WITH_QUANTITY: its text did not come with the commit");
-            internal static string STC_INF_BOOKING_REALLOCATED => throw new NotSupportedException("Resources.STC_INF_BOOKING_REALLOCATED: its text did not come with the commit");
+            switch (key)
+            {
+                case "LengthGreaterStorage": return "The length {0} is greater than the storage's maximum length {1}";
+                case "WidthGreaterThanLenght": return "The width {0} is greater than the storage's maximum length {1}";
+                case "StorageInexist": return "{0} {1} does not exist";
+                case "Storage": return "Storage";
+                default: throw new NotSupportedException("StockMovementService.ts(" + key + "): its text did not come with the commit");
+            }
         }
 
         /// <summary>
-        /// The texts and field names of the internal movement checks (.6); they did not come with the commit: reading one
-        /// throws.
+        /// The texts of the reassignment (.12); the resource did not come with the commit: each its own name in words
+        /// (chosen), with the placeholders its caller formats.
+        /// </summary>
+        private static class Resources
+        {
+            internal static string STC_EXP_RESERVE_WRONG_DATA => "The stock information of the reservation is missing";
+            internal static string FB_EXP_RESERVE_WRONG_DATA => "The feedback bar stock of the reservation is missing";
+            internal static string STC_INF_BOOKING_BARSTOCK_NOT_ASSIGNED => "The bar stock is not assigned to a booking";
+            // the reference of a booking for a contract
+            internal static string STC_INF_BOOKING_FROM_CN => "contract {0}";
+            // the reference of a booking for a project
+            internal static string STC_INF_BOOKING_FROM_PE => "project {0}";
+            internal static string STC_INF_BOOKING_CREATED => "Booking created";
+            internal static string STC_INF_UPDATE_BOOKING_WITH_QUANTITY => "Booking {0} of tracking {1} for {2} updated to quantity {3}";
+            internal static string STC_INF_BOOKING_REALLOCATED => "Booking {0} of tracking {1} for {2} reallocated with quantity {3}";
+        }
+
+        /// <summary>
+        /// The texts and field names of the internal movement checks (.6); they did not come with the commit: each text its
+        /// own name in words (chosen), each field name the property it names.
         /// </summary>
         private static class Constant
         {
-            internal static string ALIAS_STOCKMOVEMENT_BOOKINGS => throw new NotSupportedException("Constant.ALIAS_STOCKMOVEMENT_BOOKINGS: its text did not come with the commit");
-            internal static string ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID => throw new NotSupportedException("Constant.ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID: its text did not come with the commit");
-            internal static string ALIAS_STOCKMOVEMENT_DATETIME => throw new NotSupportedException("Constant.ALIAS_STOCKMOVEMENT_DATETIME: its text did not come with the commit");
-            internal static string ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID => throw new NotSupportedException("Constant.ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID: its text did not come with the commit");
-            internal static string ALIAS_STOCKMOVEMENT_PLATEOFFCUTID => throw new NotSupportedException("Constant.ALIAS_STOCKMOVEMENT_PLATEOFFCUTID: its text did not come with the commit");
-            internal static string ALIAS_STOCKMOVEMENT_STOCKARTICLEID => throw new NotSupportedException("Constant.ALIAS_STOCKMOVEMENT_STOCKARTICLEID: its text did not come with the commit");
-            internal static string ALIAS_STOCKMOVEMENT_TRACKINGID => throw new NotSupportedException("Constant.ALIAS_STOCKMOVEMENT_TRACKINGID: its text did not come with the commit");
-            internal static string BOOKING_NOT_FOUND_ERROR_MESSAGE => throw new NotSupportedException("Constant.BOOKING_NOT_FOUND_ERROR_MESSAGE: its text did not come with the commit");
-            internal static string INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND => throw new NotSupportedException("Constant.INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND: its text did not come with the commit");
-            internal static string PROPERTY_NOT_DIFFERENT_FROM_OTHER_ERROR_MESSAGE => throw new NotSupportedException("Constant.PROPERTY_NOT_DIFFERENT_FROM_OTHER_ERROR_MESSAGE: its text did not come with the commit");
-            internal static string STOCK_INTERNAL_MOVEMENT_DATE_GREATER_THAN_NOW_ERROR_MESSAGE => throw new NotSupportedException("Constant.STOCK_INTERNAL_MOVEMENT_DATE_GREATER_THAN_NOW_ERROR_MESSAGE: its text did not come with the commit");
+            // the movement's field names, as its properties name them
+            internal static string ALIAS_STOCKMOVEMENT_BOOKINGS => "Bookings";
+            internal static string ALIAS_STOCKMOVEMENT_CURRENTLOCATIONID => "CurrentLocationId";
+            internal static string ALIAS_STOCKMOVEMENT_DATETIME => "Datetime";
+            internal static string ALIAS_STOCKMOVEMENT_DESTINATIONLOCATIONID => "DestinationLocationId";
+            internal static string ALIAS_STOCKMOVEMENT_PLATEOFFCUTID => "PlateOffcutId";
+            internal static string ALIAS_STOCKMOVEMENT_STOCKARTICLEID => "StockArticleId";
+            internal static string ALIAS_STOCKMOVEMENT_TRACKINGID => "TrackingId";
+            internal static string BOOKING_NOT_FOUND_ERROR_MESSAGE => "{0}: booking {1} not found";
+            // {0} the field, {1} its id
+            internal static string INTERNAL_MOVEMENT_ERROR_ENTITY_DONT_FIND => "{0} {1} not found";
+            internal static string PROPERTY_NOT_DIFFERENT_FROM_OTHER_ERROR_MESSAGE => "{0} must differ from {1} ({2})";
+            internal static string STOCK_INTERNAL_MOVEMENT_DATE_GREATER_THAN_NOW_ERROR_MESSAGE => "{0} {1} is later than now";
         }
 
         /// <summary>
@@ -271,10 +287,12 @@ namespace Jalvavel.Logic.Services.Stock
     }
 
     /// <summary>
-    /// The text of a key (StockMovementService.CheckLocation, another version's); the texts did not come with the commit.
+    /// The text of a key (StockMovementService.CheckLocation, another version's); the texts did not come with the commit: the
+    /// key's its name in words (chosen), the location's id following.
     /// </summary>
     internal static class StockMovementTextExtensions
     {
-        internal static string Translate(this string key) => throw new NotSupportedException("Translate(" + key + "): its text did not come with the commit");
+        internal static string Translate(this string key)
+            => key == "stock.location.nonExist" ? "The stock location does not exist: " : throw new NotSupportedException("Translate(" + key + "): its text did not come with the commit");
     }
 }

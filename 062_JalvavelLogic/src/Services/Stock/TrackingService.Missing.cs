@@ -49,49 +49,49 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The messages of the tracking checks; they did not come with the commit: reading one throws, except the item
-        /// name that the checks of PrepareTrackings put in their messages, named as BookingService names its bookings
+        /// The messages of the tracking checks; they did not come with the commit: each its own name in words (chosen), the
+        /// item name that the checks of PrepareTrackings put in their messages named as BookingService names its bookings
         /// "Booking".
         /// </summary>
         private static class ErrMsg
         {
             internal static string GL_ErrMsg_Dorrevik_StockCreaInvSeed_21004 => "Tracking";
-            internal static string GL_ErrMsg_Dorlafen_BadParameters_21327 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorlafen_BadParameters_21327: its text did not come with the commit");
-            internal static string GL_ErrMsg_Dorrevik_StockCreaTyp_21092 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorrevik_StockCreaTyp_21092: its text did not come with the commit");
-            internal static string GL_ErrMsg_Dorrevik_TrackingMis_20969 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorrevik_TrackingMis_20969: its text did not come with the commit");
-            internal static string GL_ErrMsg_Dorrevik_StockNotAllowProceedPrice_20747 => throw new NotSupportedException("ErrMsg.GL_ErrMsg_Dorrevik_StockNotAllowProceedPrice_20747: its text did not come with the commit");
+            internal static string GL_ErrMsg_Dorlafen_BadParameters_21327 => "Bad parameters";
+            internal static string GL_ErrMsg_Dorrevik_StockCreaTyp_21092 => "Tracking {0} not found";
+            internal static string GL_ErrMsg_Dorrevik_TrackingMis_20969 => "The tracking is missing";
+            internal static string GL_ErrMsg_Dorrevik_StockNotAllowProceedPrice_20747 => "The price of tracking {0} cannot be changed";
         }
 
         /// <summary>
-        /// The texts of the heat lines (.6); they did not come with the commit: reading one throws.
+        /// The texts of the heat lines (.6); they did not come with the commit: each its own name in words (chosen).
         /// </summary>
         private static class TranslationResourceService
         {
             internal static class CurrentLibraryTranslations
             {
-                internal static string TrackingLinesCantBeUpdated => throw new NotSupportedException("TranslationResourceService.TrackingLinesCantBeUpdated: its text did not come with the commit");
+                internal static string TrackingLinesCantBeUpdated => "The tracking line {0} cannot be updated: it does not exist";
             }
         }
 
         /// <summary>
-        /// Texts of another version; they did not come with the commit: reading one throws.
+        /// Texts of another version; they did not come with the commit: each its own name in words (chosen).
         /// </summary>
         private static class resxAnalysis
         {
-            internal static string CertificateDoNotExistsInDatabase => throw new NotSupportedException("resxAnalysis.CertificateDoNotExistsInDatabase: its text did not come with the commit");
-            internal static string AssignCertificateToOrder => throw new NotSupportedException("resxAnalysis.AssignCertificateToOrder: its text did not come with the commit");
+            internal static string CertificateDoNotExistsInDatabase => "Certificate {0} does not exist in the database";
+            internal static string AssignCertificateToOrder => "The certificate's supplier {0} is not the order's supplier {1}";
         }
 
         /// <summary>
-        /// Texts of another version; they did not come with the commit: reading one throws.
+        /// Texts of another version; they did not come with the commit: each its own name in words (chosen).
         /// </summary>
         private static class resxCommon
         {
-            internal static string ErrorTrackingCantBeNull => throw new NotSupportedException("resxCommon.ErrorTrackingCantBeNull: its text did not come with the commit");
+            internal static string ErrorTrackingCantBeNull => "The tracking cannot be null";
         }
 
         /// <summary>
-        /// Texts of another version; they did not come with the commit: reading one throws.
+        /// The translation keys of another version; their values did not come with the commit: reading one throws.
         /// </summary>
         private static class ObjectMultilanguageConstants
         {

@@ -5,21 +5,25 @@ namespace Jalvavel.Logic.Services.Stock.IO
     internal static partial class SupplierImport
     {
         /// <summary>
-        /// The texts of the supplier import's errors; the resource did not come with the commit: reading a text throws.
+        /// The texts of the supplier import's errors; the resource did not come with the commit: each its own name in words
+        /// (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class Resource
         {
-            internal static string AssignedValueIsWrong => throw new NotSupportedException("Resource.AssignedValueIsWrong: its text did not come with the commit");
-            internal static string Begin_fileContentIsNull => throw new NotSupportedException("Resource.Begin_fileContentIsNull: its text did not come with the commit");
-            internal static string Begin_fileNameIsNullOrEmpty => throw new NotSupportedException("Resource.Begin_fileNameIsNullOrEmpty: its text did not come with the commit");
-            internal static string Begin_supplierImportOptionsIsNull => throw new NotSupportedException("Resource.Begin_supplierImportOptionsIsNull: its text did not come with the commit");
-            internal static string ExcelDataTitle => throw new NotSupportedException("Resource.ExcelDataTitle: its text did not come with the commit");
-            internal static string ExcelParser_InvalidColumnCount => throw new NotSupportedException("Resource.ExcelParser_InvalidColumnCount: its text did not come with the commit");
-            internal static string ExcelParser_InvalidRowData => throw new NotSupportedException("Resource.ExcelParser_InvalidRowData: its text did not come with the commit");
-            internal static string ExcelParser_NonContinuousSupplierData => throw new NotSupportedException("Resource.ExcelParser_NonContinuousSupplierData: its text did not come with the commit");
-            internal static string ForSupplierImportOnly => throw new NotSupportedException("Resource.ForSupplierImportOnly: its text did not come with the commit");
-            internal static string Format => throw new NotSupportedException("Resource.Format: its text did not come with the commit");
-            internal static string XIsInvalid => throw new NotSupportedException("Resource.XIsInvalid: its text did not come with the commit");
+            internal static string AssignedValueIsWrong => "Wrong value";
+            internal static string Begin_fileContentIsNull => "The file's content is null";
+            internal static string Begin_fileNameIsNullOrEmpty => "The file name is null or empty";
+            internal static string Begin_supplierImportOptionsIsNull => "The supplier import options are null";
+            internal static string ExcelDataTitle => "Excel data";
+            // {0} the row's column count, {2} the count expected, {4} the row, {1} and {3} new lines
+            internal static string ExcelParser_InvalidColumnCount => "{0} columns in the row:{1}{2} expected{3}in row {4}";
+            // {0} the row's value count, {1} a new line, {2} the count expected
+            internal static string ExcelParser_InvalidRowData => "{0} values in the row:{1}{2} expected";
+            internal static string ExcelParser_NonContinuousSupplierData => "Row {0}: the supplier's data do not follow on";
+            // the file's extension follows
+            internal static string ForSupplierImportOnly => "For the supplier import only, not for the extension ";
+            internal static string Format => "Format";
+            internal static string XIsInvalid => "{0} in column {1} is invalid";
         }
 
         /// <summary>
