@@ -1,6 +1,8 @@
 // Stand-in for DevComponents.DotNetBar.Bar of the DevComponents DotNetBar control library
-// (not served by any registry): a tool, status or dock bar; it keeps its items in order, and an item that carries a control shows that control on the bar.
+// (not served by any registry): a tool, status or dock bar; it keeps its items in order and shows them in a row (an item that carries
+// a control shows that control, the others their image and text), and a click on an item clicks it.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -10,6 +12,7 @@ namespace DevComponents.DotNetBar
         public Bar()
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            SetStyle(ControlStyles.ResizeRedraw, true);
             Items = new SubItemsCollection(OnItemAdded);
         }
 
@@ -266,10 +269,109 @@ namespace DevComponents.DotNetBar
         {
             item.Owner = this;
             item.Click += (sender, e) => OnItemClick(item, e);
+            item.VisibleChanged += (sender, e) => Invalidate();
+            item.EnabledChanged += (sender, e) => Invalidate();
             if (item is ControlContainerItem container && container.Control != null && !Controls.Contains(container.Control))
                 Controls.Add(container.Control);
             if (item is DockContainerItem dock && dock.Control != null && !Controls.Contains(dock.Control))
                 Controls.Add(dock.Control);
+        }
+
+        /// <summary>
+        /// Lays the visible items out in a row, each as wide as its image and text (an item that carries a control, as its
+        /// control): the Far-aligned ones together at the right, the others from the left, each group in its order. The tabs
+        /// of a dock bar (DockContainerItem) show their controls and take no place in the row.
+        /// </summary>
+        private void LayoutItems()
+        {
+            int height = Math.Max(ClientSize.Height - 4, 0);
+            int left = 2;
+            int farWidth = 0;
+            foreach (BaseItem item in Items)
+            {
+                if (item.Visible && !(item is DockContainerItem) && item.ItemAlignment == eItemAlignment.Far)
+                    farWidth += ItemWidth(item) + ItemSpacing;
+            }
+            int right = ClientSize.Width - 2 - farWidth;
+            foreach (BaseItem item in Items)
+            {
+                if (!item.Visible || item is DockContainerItem)
+                    continue;
+                int width = ItemWidth(item);
+                if (item.ItemAlignment == eItemAlignment.Far)
+                {
+                    item.Bounds = new Rectangle(right, 2, width, height);
+                    right += width + ItemSpacing;
+                }
+                else
+                {
+                    item.Bounds = new Rectangle(left, 2, width, height);
+                    left += width + ItemSpacing;
+                }
+                if (item is ControlContainerItem container && container.Control != null)
+                    container.Control.Location = new Point(item.Bounds.Left, 2 + Math.Max((height - container.Control.Height) / 2, 0));
+            }
+        }
+
+        private int ItemWidth(BaseItem item)
+        {
+            if (item is ControlContainerItem container && container.Control != null)
+                return container.Control.Width;
+            return TextRenderer.MeasureText(item.Text ?? "", Font).Width + (ItemImage(item) != null ? 20 : 0) + 12;
+        }
+
+        private static Image ItemImage(BaseItem item)
+        {
+            ButtonItem button = item as ButtonItem;
+            return button == null ? null : button.Image ?? button.Icon?.ToBitmap();
+        }
+
+        /// <summary>Whether the bar draws the item itself (its image and text), rather than a control of its own.</summary>
+        private static bool IsDrawn(BaseItem item)
+        {
+            return item.Visible && !(item is DockContainerItem) && !(item is ControlContainerItem);
+        }
+
+        /// <summary>Draws the items that carry no control: a button in a raised frame (sunk while checked), its image, then its text.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            LayoutItems();
+            foreach (BaseItem item in Items)
+            {
+                if (!IsDrawn(item))
+                    continue;
+                Rectangle bounds = item.Bounds;
+                if (item is ButtonItem button)
+                    ControlPaint.DrawBorder3D(e.Graphics, bounds, button.Checked ? Border3DStyle.SunkenOuter : Border3DStyle.RaisedInner);
+                int left = bounds.Left + 6;
+                Image image = ItemImage(item);
+                if (image != null)
+                {
+                    e.Graphics.DrawImage(image, left, bounds.Top + (bounds.Height - 16) / 2, 16, 16);
+                    left += 20;
+                }
+                TextRenderer.DrawText(e.Graphics, item.Text, Font, new Rectangle(left, bounds.Top, Math.Max(bounds.Right - left, 0), bounds.Height),
+                    item.Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+            }
+        }
+
+        /// <summary>A left click on an enabled item the bar draws clicks it; a button with sub-items then opens them as a menu below it.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Button != MouseButtons.Left)
+                return;
+            LayoutItems();
+            foreach (BaseItem item in Items)
+            {
+                if (!IsDrawn(item) || !item.Enabled || !item.Bounds.Contains(e.Location))
+                    continue;
+                item.RaiseClick();
+                if (item is ButtonItem button && button.VisibleSubItems > 0)
+                    button.Popup(PointToScreen(new Point(item.Bounds.Left, item.Bounds.Bottom)));
+                return;
+            }
         }
 
         public bool IsMaximized { get; set; }
