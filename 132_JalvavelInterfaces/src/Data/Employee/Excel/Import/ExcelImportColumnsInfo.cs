@@ -66,6 +66,15 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
         /// </summary>
         public ExcelImportColumnsInfo()
         {
+            // The columns the import reads through the properties above (their texts and default columns chosen): the
+            // registration number and the name are required, the others are read only when ImportColumn is set.
+            Add(new ExcelImportColumnInfo("Id", "Matrícula", 0));
+            Add(new ExcelImportColumnInfo("Name", "Nome", 1));
+            Add(new ExcelImportColumnInfo("FirstName", "Primeiro nome", 2, false));
+            Add(new ExcelImportColumnInfo("Identification", "Número do crachá", 3, false));
+            Add(new ExcelImportColumnInfo("DateIn", "Data de admissão", 4, false));
+            Add(new ExcelImportColumnInfo("DateOut", "Data de demissão", 5, false));
+            Add(new ExcelImportColumnInfo("WorkstationList", "Postos de trabalho", 6, false));
             // Descriptions are user-facing Portuguese text shown for the column.
             Add(new ExcelImportColumnInfo("IdExtern", "Número identificador no sistema de origem", true));
             Add(new ExcelImportColumnInfo("KindOfWorkDayIn", "Jornada de Trabalho", true));

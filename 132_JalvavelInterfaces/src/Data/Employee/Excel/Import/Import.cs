@@ -34,7 +34,7 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
     /// not searched.
     /// </summary>
     [LinkObjectInfoAttribute(3)]
-    public class Import : BackgroundImport, IDataImport, ILinkImport, ILinkDataImport, ILinkObject, SOLVEVANReadOnly
+    public partial class Import : BackgroundImport, IDataImport, ILinkImport, ILinkDataImport, ILinkObject, SOLVEVANReadOnly
     {
 
         #region Private Field
@@ -103,7 +103,7 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
                 var employeeTable = Employee_Factory.GetAllWithCompanyAndWorkstationDetails(companyTable.GetTable(), wsTable.GetTable());
                 // The registration number is the primary key, which is what FindPrimaryKey looks
                 // up for each file row.
-                employeeTable.SetPrimaryKey(Employee_Table.KEMP_REG_NUM);
+                employeeTable.SetPrimaryKey(nameof(Employee_Row.EMP_REG_NUM));
                 // Registering the table with db makes db.Save below write every pending change in
                 // it.
                 db.Add(employeeTable);
@@ -246,7 +246,7 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
                                             // DateTime.Now is passed as the default value for the
                                             // date out. A read error is only logged and leaves the
                                             // previous value.
-                                            row.EMP_DAT_OUT= workBook.readDateTime(irow, _importOptions.ColumnSettings.DateOutColumnInfo.ColumnIndex, ValvoNia.Base.Xls.InterfaceFileFormat.Excel_OpenXml, "", DateTime.Now);
+                                            row.EMP_DAT_OUT= workBook.readDateTime(irow, _importOptions.ColumnSettings.DateOutColumnInfo.ColumnIndex, InterfaceFileFormat.Excel, "", DateTime.Now);
                                         }
                                         catch(Exception ex)
                                         {
@@ -262,7 +262,7 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
                                         //单个公司
                                         var companyIdList = new List<int>();
                                         companyIdList.Add(currentCompanyId);
-                                        Employee_Factory.SetNamListForIdList(row, companyTable.GetTable(), Company_Table.KCPY_CODE, Company_Table.KCPY_NAME, Employee_Table.KCOMPANY_NAME, companyIdList.ToArray(), false);
+                                        Employee_Factory.SetNamListForIdList(row, companyTable.GetTable(), EmployeeColumns.COMPANY_ID_LIST, EmployeeColumns.COMPANY_NAME_LIST, EmployeeColumns.COMPANY_NAME, companyIdList.ToArray(), false);
                                     }
                                     catch (Exception ex)
                                     {
@@ -303,10 +303,10 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
                                                         // filter, so O'Neil is looked up as O''Neil. Names
                                                         // not found in the current company, and ids of 0 or
                                                         // less, are skipped without a log entry.
-                                                        var wsRow = wsTable.SelectDataRows(string.Format(Ws_Table.SQL_FIELD_CPY_ID + " = {0} AND " + Ws_Table.QF_WS_LIBELLE + "='{1}'", currentCompanyId, ws.Replace("'", "''")));
+                                                        var wsRow = wsTable.SelectDataRows(string.Format(Ws_Table.Description.Fields.CPY_ID + " = {0} AND " + Ws_Table.Description.Fields.WS_NAM + "='{1}'", currentCompanyId, ws.Replace("'", "''")));
                                                         if (wsRow.Length > 0)
                                                         {
-                                                            var wsId = wsRow[0][Ws_Table.KWS_ID].ToInt32();
+                                                            var wsId = wsRow[0][Ws_Table.Description.Fields.WS_ID].ToInt32();
                                                             if (wsId > 0)
                                                                 listIdWs.Add(wsId);
                                                         }
@@ -320,7 +320,7 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
                                                 // is left unchanged rather than cleared.
                                                 if (listIdWs.Count > 0)
                                                 {
-                                                    Employee_Factory.SetNamListForIdList(row, wsTable.GetTable(), Ws_TableSqlBuilder.FIELD_IDEN_TYPE, Ws_TableSqlBuilder.FIELD_WS_CODE, Employee_Table.KWS_LIST_NAME, listIdWs.ToArray(), true);
+                                                    Employee_Factory.SetNamListForIdList(row, wsTable.GetTable(), EmployeeColumns.WS_ID_LIST, EmployeeColumns.WS_NAME_LIST, EmployeeColumns.WS_NAME, listIdWs.ToArray(), true);
                                                 }
                                             }
 
@@ -383,17 +383,17 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
                                 var param = new SpFormManager<SpForm>();
 
                                 compareImport.Table = employeeTable.GetTable();
-                                compareImport.TableName = Employee_Table.KTABLE_NAME;
-                                compareImport.PropertyId = Employee_Table.KEMP_ID;
-                                compareImport.PropertySort = Employee_Table.KEMP_NAME;
+                                compareImport.TableName = EmployeeColumns.TABLE_NAME;
+                                compareImport.PropertyId = nameof(Employee_Row.EMP_ID);
+                                compareImport.PropertySort = nameof(Employee_Row.EMP_NAME);
                                 compareImport.AffColumn = new string[] {
-                                            Employee_Table.KEMP_NAME,
-                                            Employee_Table.KEMP_REG_NUM,
-                                            Employee_Table.KCOMPANY_NAME,
-                                            Employee_Table.KWS_LIST_NAME,
-                                            Employee_Table.KEMP_BADGE_NUM,
-                                            Employee_Table.KEMP_1ST_NAME,
-                                            Employee_Table.KEMP_LOGIN
+                                            nameof(Employee_Row.EMP_NAME),
+                                            nameof(Employee_Row.EMP_REG_NUM),
+                                            EmployeeColumns.COMPANY_NAME_LIST,
+                                            EmployeeColumns.WS_NAME_LIST,
+                                            nameof(Employee_Row.EMP_BADGE_NUM),
+                                            nameof(Employee_Row.EMP_1ST_NAME),
+                                            EmployeeColumns.LOGIN
                                     };
                                 compareImport.SetUseToolsMenu(false);
 
@@ -403,11 +403,11 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
                                     string translation = null;
                                     switch (eventArgs.ColumnName)
                                     {
-                                        case Employee_Table.KEMP_LOGIN:
+                                        case EmployeeColumns.LOGIN:
                                             translation = "Jalvavel.Client.Repair";
                                             break;
 
-                                        case Employee_Table.KWS_LIST_NAME:
+                                        case EmployeeColumns.WS_NAME_LIST:
                                             translation = "Jalvavel.Client.Editer";
                                             break;
                                     }
