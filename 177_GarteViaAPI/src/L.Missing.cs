@@ -1,40 +1,35 @@
-using System.Globalization;
-using System.Resources;
-
 namespace GarteVia.API
 {
     /// <summary>
-    /// The back end's texts (Swagger token model, work unit messages), read by name from the assembly's "GarteVia.API.L"
-    /// resources as a designer class does. The resource file did not come with the commit, so a lookup fails at run time.
+    /// The back end's texts (Swagger token model, work unit messages), by their names in the assembly's "GarteVia.API.L"
+    /// resources, whose file did not come with the commit: each its own name in words (chosen); the token model's name is
+    /// the one the token route's response refers to (#/definitions/TokenResponseModel).
     /// </summary>
     internal static class L
     {
-        private static readonly ResourceManager Resources = new ResourceManager("GarteVia.API.L", typeof(L).Assembly);
+        internal static string BackendTokenSwaggerModel => "TokenResponseModel";
 
-        private static string Get(string name) => Resources.GetString(name, CultureInfo.CurrentUICulture);
+        internal static string BackendTokenSwaggerTenantId => "The tenant's id";
 
-        internal static string BackendTokenSwaggerModel => Get(nameof(BackendTokenSwaggerModel));
+        internal static string BackendTokenSwaggerGrantType => "The grant type (password)";
 
-        internal static string BackendTokenSwaggerTenantId => Get(nameof(BackendTokenSwaggerTenantId));
+        internal static string BackendTokenSwaggerUsername => "The user's name";
 
-        internal static string BackendTokenSwaggerGrantType => Get(nameof(BackendTokenSwaggerGrantType));
+        internal static string BackendTokenSwaggerPassword => "The user's password";
 
-        internal static string BackendTokenSwaggerUsername => Get(nameof(BackendTokenSwaggerUsername));
+        internal static string BackendTokenSwaggerResponse => "The access token";
 
-        internal static string BackendTokenSwaggerPassword => Get(nameof(BackendTokenSwaggerPassword));
+        internal static string BackendWorkUnitRunnerAnonymousContributor => "anonymous";
 
-        internal static string BackendTokenSwaggerResponse => Get(nameof(BackendTokenSwaggerResponse));
+        internal static string BackendWorkUnitRunnerCanceling => "Canceling";
 
-        internal static string BackendWorkUnitRunnerAnonymousContributor => Get(nameof(BackendWorkUnitRunnerAnonymousContributor));
+        internal static string BackendWorkUnitRunnerContributorCanceled => "Canceled";
 
-        internal static string BackendWorkUnitRunnerCanceling => Get(nameof(BackendWorkUnitRunnerCanceling));
+        internal static string BackendWorkUnitRunnerContributorDone => "Done";
 
-        internal static string BackendWorkUnitRunnerContributorCanceled => Get(nameof(BackendWorkUnitRunnerContributorCanceled));
+        // The exception's message follows
+        internal static string BackendWorkUnitRunnerContributorFailed => "Failed: ";
 
-        internal static string BackendWorkUnitRunnerContributorDone => Get(nameof(BackendWorkUnitRunnerContributorDone));
-
-        internal static string BackendWorkUnitRunnerContributorFailed => Get(nameof(BackendWorkUnitRunnerContributorFailed));
-
-        internal static string BackendWorkUnitRunnerContributorRun => Get(nameof(BackendWorkUnitRunnerContributorRun));
+        internal static string BackendWorkUnitRunnerContributorRun => "Running";
     }
 }

@@ -1,72 +1,68 @@
 namespace GarteVia.API
 {
     /// <summary>
-    /// The log texts of the stock controllers, read by their names from the Strings resource (whose .resx did not come with the
-    /// commit: a read fails until it is there), as 051's Strings does.
+    /// The log texts of the stock controllers, by their names in the Strings resource (whose .resx did not come with the
+    /// commit): each its own name in words (chosen), the pieces that a value, subject or role follows ending so that it reads
+    /// on.
     /// </summary>
     internal static class Strings
     {
-        private static global::System.Resources.ResourceManager resourceMan;
-
-        internal static global::System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                    resourceMan = new global::System.Resources.ResourceManager("GarteVia.API.Strings", typeof(Strings).Assembly);
-                return resourceMan;
-            }
-        }
-
-        internal static global::System.Globalization.CultureInfo Culture { get; set; }
-
-        internal static string From => ResourceManager.GetString("From", Culture);
-        internal static string Info_DeleteCertificate => ResourceManager.GetString("Info_DeleteCertificate", Culture);
-        internal static string Info_GenerateTrackingLabels => ResourceManager.GetString("Info_GenerateTrackingLabels", Culture);
-        internal static string Info_GenerateTrackingLabels2 => ResourceManager.GetString("Info_GenerateTrackingLabels2", Culture);
-        internal static string Info_GenerateTrackingLabels3 => ResourceManager.GetString("Info_GenerateTrackingLabels3", Culture);
-        internal static string Info_GenerateTrackingLabels4 => ResourceManager.GetString("Info_GenerateTrackingLabels4", Culture);
-        internal static string Info_GetNotCertifiedTrackings => ResourceManager.GetString("Info_GetNotCertifiedTrackings", Culture);
-        internal static string Info_GetTracking_Company => ResourceManager.GetString("Info_GetTracking_Company", Culture);
-        internal static string Info_GetTracking_CompanyID => ResourceManager.GetString("Info_GetTracking_CompanyID", Culture);
-        internal static string Info_GetTracking_Date => ResourceManager.GetString("Info_GetTracking_Date", Culture);
-        internal static string Info_GetTracking_ExpandMode => ResourceManager.GetString("Info_GetTracking_ExpandMode", Culture);
-        internal static string Info_GetTracking_Length => ResourceManager.GetString("Info_GetTracking_Length", Culture);
-        internal static string Info_GetTracking_Location => ResourceManager.GetString("Info_GetTracking_Location", Culture);
-        internal static string Info_GetTracking_MaterialID => ResourceManager.GetString("Info_GetTracking_MaterialID", Culture);
-        internal static string Info_GetTracking_PlateOffcut => ResourceManager.GetString("Info_GetTracking_PlateOffcut", Culture);
-        internal static string Info_GetTracking_ProductID => ResourceManager.GetString("Info_GetTracking_ProductID", Culture);
-        internal static string Info_GetTracking_ProfileID => ResourceManager.GetString("Info_GetTracking_ProfileID", Culture);
-        internal static string Info_GetTracking_Storage => ResourceManager.GetString("Info_GetTracking_Storage", Culture);
-        internal static string Info_GetTracking_TrackingID => ResourceManager.GetString("Info_GetTracking_TrackingID", Culture);
-        internal static string Info_GetTracking_TrackingName => ResourceManager.GetString("Info_GetTracking_TrackingName", Culture);
-        internal static string Info_GetTracking_TreatmentID => ResourceManager.GetString("Info_GetTracking_TreatmentID", Culture);
-        internal static string Info_GetTracking_Width => ResourceManager.GetString("Info_GetTracking_Width", Culture);
-        internal static string Info_GetTrackingsFrom => ResourceManager.GetString("Info_GetTrackingsFrom", Culture);
-        internal static string Info_GetTrackingsFrom2 => ResourceManager.GetString("Info_GetTrackingsFrom2", Culture);
-        internal static string Info_GetTrackingsFrom3 => ResourceManager.GetString("Info_GetTrackingsFrom3", Culture);
-        internal static string Info_PostTickets => ResourceManager.GetString("Info_PostTickets", Culture);
-        internal static string Info_PostTickets2 => ResourceManager.GetString("Info_PostTickets2", Culture);
-        internal static string Info_PostTrHeats => ResourceManager.GetString("Info_PostTrHeats", Culture);
-        internal static string Info_PostTrHeats2 => ResourceManager.GetString("Info_PostTrHeats2", Culture);
-        internal static string Info_PostTrHeats3 => ResourceManager.GetString("Info_PostTrHeats3", Culture);
-        internal static string Info_StockOrderController_Order_GetOrdersForCertificate => ResourceManager.GetString("Info_StockOrderController_Order_GetOrdersForCertificate", Culture);
-        internal static string Info_StockTrackingController_Tracking_GetCertificateFrom => ResourceManager.GetString("Info_StockTrackingController_Tracking_GetCertificateFrom", Culture);
-        internal static string Info_StockTrackingController_Tracking_GetCertificatesFrom => ResourceManager.GetString("Info_StockTrackingController_Tracking_GetCertificatesFrom", Culture);
-        internal static string Info_UpdateProfile => ResourceManager.GetString("Info_UpdateProfile", Culture);
-        internal static string Info_ValidateTracking => ResourceManager.GetString("Info_ValidateTracking", Culture);
-        internal static string Info_ValidateTracking3 => ResourceManager.GetString("Info_ValidateTracking3", Culture);
-        internal static string Info_ValidateTrackingFrom => ResourceManager.GetString("Info_ValidateTrackingFrom", Culture);
-        internal static string Info_ValidateTrackingFrom2 => ResourceManager.GetString("Info_ValidateTrackingFrom2", Culture);
-        internal static string Info_ValidateTrackingFrom3 => ResourceManager.GetString("Info_ValidateTrackingFrom3", Culture);
-        internal static string PostTM => ResourceManager.GetString("PostTM", Culture);
-        internal static string PostTM2 => ResourceManager.GetString("PostTM2", Culture);
-        internal static string TicketsFrom => ResourceManager.GetString("TicketsFrom", Culture);
-        internal static string info_GetOrderSupplierFromTrackingId => ResourceManager.GetString("info_GetOrderSupplierFromTrackingId", Culture);
-        internal static string info_GetTrackingBarcodeInfos => ResourceManager.GetString("info_GetTrackingBarcodeInfos", Culture);
-        internal static string info_GetTrackingBarcodeInfos2 => ResourceManager.GetString("info_GetTrackingBarcodeInfos2", Culture);
-        internal static string info_GetTrackingBarcodeInfos3 => ResourceManager.GetString("info_GetTrackingBarcodeInfos3", Culture);
-        internal static string info_GetTrackingBarcodeInfos4 => ResourceManager.GetString("info_GetTrackingBarcodeInfos4", Culture);
-        internal static string info_GetTrackingBarcodeInfos5 => ResourceManager.GetString("info_GetTrackingBarcodeInfos5", Culture);
+        internal static string From => " [";
+        internal static string Info_DeleteCertificate => "Certificate {0} deleted by {1} [{2}]";
+        // then the subject, Info_GenerateTrackingLabels2, the role, Info_GenerateTrackingLabels3
+        internal static string Info_GenerateTrackingLabels => "Tracking labels generated by ";
+        internal static string Info_GenerateTrackingLabels2 => " [";
+        internal static string Info_GenerateTrackingLabels3 => "]";
+        // the guid follows
+        internal static string Info_GenerateTrackingLabels4 => "Tracking labels guid: ";
+        internal static string Info_GetNotCertifiedTrackings => "Trackings without certificate of order {0} read by {1} [{2}]";
+        // each filter value followed by a separator
+        internal static string Info_GetTracking_Company => "company {0}; ";
+        internal static string Info_GetTracking_CompanyID => "company {0}; ";
+        internal static string Info_GetTracking_Date => "date {0}; ";
+        // the expand mode follows
+        internal static string Info_GetTracking_ExpandMode => "expand mode ";
+        internal static string Info_GetTracking_Length => "length {0}; ";
+        internal static string Info_GetTracking_Location => "location {0}; ";
+        internal static string Info_GetTracking_MaterialID => "material {0}; ";
+        internal static string Info_GetTracking_PlateOffcut => "plate offcut {0}; ";
+        internal static string Info_GetTracking_ProductID => "product {0}; ";
+        internal static string Info_GetTracking_ProfileID => "profile {0}; ";
+        internal static string Info_GetTracking_Storage => "storage {0}; ";
+        internal static string Info_GetTracking_TrackingID => "tracking {0}; ";
+        internal static string Info_GetTracking_TrackingName => "Tracking {1} of company {0} read by {2} [{3}]";
+        internal static string Info_GetTracking_TreatmentID => "treatment {0}; ";
+        internal static string Info_GetTracking_Width => "width {0}; ";
+        internal static string Info_GetTrackingsFrom => ": trackings read by ";
+        internal static string Info_GetTrackingsFrom2 => " [";
+        internal static string Info_GetTrackingsFrom3 => "]";
+        // then the subject, TicketsFrom, the role, Info_PostTickets2
+        internal static string Info_PostTickets => "Tickets posted by ";
+        internal static string Info_PostTickets2 => "]";
+        // then the subject, Info_PostTrHeats2, the role, Info_PostTrHeats3
+        internal static string Info_PostTrHeats => "Tracking heats posted by ";
+        internal static string Info_PostTrHeats2 => " [";
+        internal static string Info_PostTrHeats3 => "]";
+        internal static string Info_StockOrderController_Order_GetOrdersForCertificate => "Orders of certificate {0} read by {1} [{2}]";
+        internal static string Info_StockTrackingController_Tracking_GetCertificateFrom => "Certificate {0} read by {1} [{2}]";
+        internal static string Info_StockTrackingController_Tracking_GetCertificatesFrom => "Certificates of company {0}, order {1}, supplier {2}, certificate {3}, tracking {4}, stock article {5} read by {6} [{7}]";
+        internal static string Info_UpdateProfile => "Certificate {0} updated by {1} [{2}]";
+        // then the tracking number, Info_ValidateTrackingFrom, the subject, Info_ValidateTrackingFrom2, the role, Info_ValidateTrackingFrom3
+        internal static string Info_ValidateTracking => "Tracking ";
+        internal static string Info_ValidateTracking3 => "Tracking {0} validated: {1}";
+        internal static string Info_ValidateTrackingFrom => " validated by ";
+        internal static string Info_ValidateTrackingFrom2 => " [";
+        internal static string Info_ValidateTrackingFrom3 => "]";
+        // then the subject, From, the role, PostTM2
+        internal static string PostTM => "Tracking movements posted by ";
+        internal static string PostTM2 => "]";
+        internal static string TicketsFrom => " [";
+        internal static string info_GetOrderSupplierFromTrackingId => "Order supplier of tracking {0} read by {1} [{2}]";
+        // each followed by its value
+        internal static string info_GetTrackingBarcodeInfos => "Tracking barcode of tracking ";
+        internal static string info_GetTrackingBarcodeInfos2 => ", location ";
+        internal static string info_GetTrackingBarcodeInfos3 => ", plate offcut ";
+        internal static string info_GetTrackingBarcodeInfos4 => " read by ";
+        internal static string info_GetTrackingBarcodeInfos5 => " as ";
     }
 }
