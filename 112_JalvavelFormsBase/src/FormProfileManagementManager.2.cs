@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Base
 	{
 		private void BtnReplace_Click(object sender, EventArgs e)
 		{
-			Log.WriteLogClickButton(Form.btnReplace);
+			ValvoNia.UI.Log.WriteLogClickButton(Form.btnReplace);
 
 			Profile_Row currentrow = Form.tvEditProfile.SelectedNode.Tag as Profile_Row;
 
@@ -34,12 +34,12 @@ namespace Jalvavel.Forms.Base
 			{
 				if (!ForceUserToSave())
 				{
-					if (kc != null)
+					if (replaceProfileProcess != null)
 					{
 						if (currentrow != null)
 						{
 							Profile_Category category = currentrow.PRF_CAT.ToProfileCategory();
-							if (category != Profile_Category.NONE)
+							if (category != Profile_Category.None)
 							{
 								Profile_Row profile = null;
 
@@ -49,22 +49,22 @@ namespace Jalvavel.Forms.Base
 									// The query lists profiles of the same category. The current
 									// profile's id is passed along with it.
 									form.Requete = Profile_Factory.RequestGetByCategory(category, true, currentrow.PRF_ID.ToInt32());
-									form.Champ = Profile_Cols.PRF_NAM;
-									form.ChampCle = Profile_Cols.PRF_ID;
-									form.Table = Profile_Cols.TableName;
+									form.Champ = Profile_Table.PRF_NAM;
+									form.ChampCle = Profile_Table.PRF_ID;
+									form.Table = Profile_Table.Name;
 									form.Title = "Profile";
 									form.Load();
 
 									if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 									{
-										if (bkb)
+										if (IsStockManaged)
 										{
-											Profile_Row oldProfile = kb.Where(x => x.PRF_ID.ToInt32() == currentrow.PRF_ID.ToInt32()).FirstOrDefault();
-											Profile_Row newProfile = kb.Where(x => x.PRF_ID.ToInt32() == form.ValeurCle.ToInt32()).FirstOrDefault();
+											Profile_Row oldProfile = profileTable.Where(x => x.PRF_ID.ToInt32() == currentrow.PRF_ID.ToInt32()).FirstOrDefault();
+											Profile_Row newProfile = profileTable.Where(x => x.PRF_ID.ToInt32() == form.ValeurCle.ToInt32()).FirstOrDefault();
 
 											// A profile can only be swapped for one with the same
 											// unit. oldProfile and newProfile are dereferenced
-											// without a null test, so both ids must be in kb.
+											// without a null test, so both ids must be in profileTable.
 											if (oldProfile.PRF_UNI.ToInt32() != newProfile.PRF_UNI.ToInt32())
 											{
 												ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord("La substitution sélectionnée n'est pas conforme et ne peut être poursuivie"), "Gestionnaire des substitutions", ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK);
@@ -86,25 +86,25 @@ namespace Jalvavel.Forms.Base
 												// a company whose Sys_Check_UnitProduct parameter is
 												// false. The parameter defaults to true when it is
 												// not set.
-												if (Param_Factory.ValeurParam(oldArticle.CPY_ID.ToInt32(), ParamKeys.Sys_Check_UnitProduct, true).ToBoolean())
+												if (Param_Factory.ValeurParam(oldArticle.CPY_ID.ToInt32(), "StockArtPrice", true).ToBoolean())
 												{
 													// The movement conflict is only checked when the
 													// company values its stock. Matched article pairs
 													// where both sides already have stock movements in
 													// this company stop the whole replacement.
-													if (Param_Factory.ValeurParam(oldArticle.CPY_ID.ToInt32(), ParamKeys.StockStockValuation, StockValuationType.NoneValuation).ToEnumType<StockValuationType>() != StockValuationType.NoneValuation)
+													if (Param_Factory.ValeurParam(oldArticle.CPY_ID.ToInt32(), "StockValuationType", StockValuationType.None).ToEnumType<StockValuationType>() != StockValuationType.None)
 													{
 														foreach (var oldArt in oldArticles)
 														{
 															// Old and new articles are paired on
-															// PRD_ART_CAT_REF_1. One old article can pair with
+															// material and treatment. One old article can pair with
 															// several new ones, and every pair is checked and
 															// replaced.
-															foreach (var nArt in newArticles.Where(n => n.PRD_ART_CAT_REF_1 == oldArt.PRD_ART_CAT_REF_1))
+															foreach (var nArt in newArticles.Where(n => n.MAT_ID.ToInt32() == oldArt.MAT_ID.ToInt32() && n.TRT_ID.ToInt32() == oldArt.TRT_ID.ToInt32()))
 															{
-																if (StockMovement_Factory.GetByStockArticleId(oldArt.STA_ID.ToInt32(), oldArticle.CPY_ID.ToInt32()).Any())
+																if (StockMovement_Factory.GetByStockArticleId(oldArt.STA_ID.ToInt32(), oldArticle.CPY_ID.ToInt32(), null, null).Any())
 																{
-																	if (StockMovement_Factory.GetByStockArticleId(nArt.STA_ID.ToInt32(), oldArticle.CPY_ID.ToInt32()).Any())
+																	if (StockMovement_Factory.GetByStockArticleId(nArt.STA_ID.ToInt32(), oldArticle.CPY_ID.ToInt32(), null, null).Any())
 																	{
 																		ElnoRa.MessageBox.Show(string.Format(ValvoNia.Base.Traduction.TradWord("Les articles '{0}' et '{1}' ont un mouvement de stock, la substitution ne peut se faire"), oldArt.STA_NAM.ToString(), nArt.STA_NAM.ToString()), "", ValvoNia.Base.Enums.SP_Message_Image.Warning, System.Windows.Forms.MessageBoxButtons.OK);
 																		return;
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Base
 													// article is valued in that company.
 													foreach (var oldArt in oldArticles)
 													{
-														foreach (var nArt in newArticles.Where(n => n.PRD_ART_CAT_REF_1 == oldArt.PRD_ART_CAT_REF_1))
+														foreach (var nArt in newArticles.Where(n => n.MAT_ID.ToInt32() == oldArt.MAT_ID.ToInt32() && n.TRT_ID.ToInt32() == oldArt.TRT_ID.ToInt32()))
 														{
 															if (oldArt.UNIT_VAL.ToInt32() != nArt.UNIT_VAL.ToInt32())
 															{
@@ -137,14 +137,14 @@ namespace Jalvavel.Forms.Base
 
 											// replace des articles
 											// -----------------------------
-											using (FormProcess form2 = new FormProcess(kd, false, false, false, false))
+											using (FormProcess form2 = new FormProcess(replaceStockArticleProcess, false, false, false, false))
 											{
 												// Article replacements run before the profile row
 												// itself is replaced. A return from any check above
 												// leaves both articles and profile untouched.
 												foreach (var oldArticle in oldArticles)
 												{
-													foreach (var nArt in newArticles.Where(n => n.PRD_ART_CAT_REF_1 == oldArticle.PRD_ART_CAT_REF_1))
+													foreach (var nArt in newArticles.Where(n => n.MAT_ID.ToInt32() == oldArticle.MAT_ID.ToInt32() && n.TRT_ID.ToInt32() == oldArticle.TRT_ID.ToInt32()))
 													{
 														Jalvavel.Processes.Base.ReplaceProcess.ReplaceArgs args2 = new Processes.Base.ReplaceProcess.ReplaceArgs();
 														args2.OldId = oldArticle.STA_ID.ToInt32();
@@ -158,17 +158,17 @@ namespace Jalvavel.Forms.Base
 
 										// replace réel sur la table des profils
 										// -----------------------------
-										using (FormProcess form3 = new FormProcess(kc, false, false, false, false))
+										using (FormProcess form3 = new FormProcess(replaceProfileProcess, false, false, false, false))
 										{
 											Jalvavel.Processes.Base.ReplaceProcess.ReplaceArgs args = new Processes.Base.ReplaceProcess.ReplaceArgs();
 											args.OldId = currentrow.PRF_ID.ToInt32();
 											args.NewId = form.ValeurCle;
 
 											form3.RunWorkerAsync(args);
-											// The new profile is looked up in kb after the process
-											// has run. It is used below to refresh ki and to find
+											// The new profile is looked up in profileTable after the process
+											// has run. It is used below to refresh profileIds and to find
 											// the node to reselect.
-											profile = kb.Where(x => x.PRF_ID.ToInt32() == args.NewId).FirstOrDefault();
+											profile = profileTable.Where(x => x.PRF_ID.ToInt32() == args.NewId).FirstOrDefault();
 										}
 
 										// The "used" marker is cleared on the node of the replaced
@@ -176,15 +176,15 @@ namespace Jalvavel.Forms.Base
 										// the newly selected node.
 										SetSelectedNodeUsed(false);
 
-										// ki keeps its entries unique. The new id is added only
+										// profileIds keeps its entries unique. The new id is added only
 										// when the old id was present, so it takes the old one's
 										// place.
-										if (ki.Contains(currentrow.PRF_ID.ToInt32()))
+										if (profileIds.Contains(currentrow.PRF_ID.ToInt32()))
 										{
-											ki.Remove(currentrow.PRF_ID.ToInt32());
-											if (!ki.Contains(profile.PRF_ID.ToInt32()))
+											profileIds.Remove(currentrow.PRF_ID.ToInt32());
+											if (!profileIds.Contains(profile.PRF_ID.ToInt32()))
 											{
-												ki.Add(profile.PRF_ID.ToInt32());
+												profileIds.Add(profile.PRF_ID.ToInt32());
 											}
 										}
 
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Base
 		{
 			if (Form.tvEditProfile.SelectedNode != null)
 			{
-				DevComponents.AdvTree.Cell cell = GetSelectedNodeCell(CellName.UsedCellName);
+				DevComponents.AdvTree.Cell cell = GetSelectedNodeCell(ProfileTreeView.UsedCellName);
 				// Image index 1 marks a used profile and 0 an unused one. Only used cells stay
 				// selectable.
 				cell.Images.ImageIndex = (used ? 1 : 0);
@@ -272,35 +272,35 @@ namespace Jalvavel.Forms.Base
 
 		private void OpenProfileManager(Profile_Row profile = null)
 		{
-			if (kg != null)
+			if (function != null)
 			{
 				FormProfileManager profileform = new FormProfileManager();
 				if (profile == null)
 				{
-					// A new profile opens in the remembered category kf. Opening an existing one
-					// stores that profile's category in kf instead.
-					profileform.ProfileCatEnter = kf;
+					// A new profile opens in the remembered category selectedCategory. Opening an existing one
+					// stores that profile's category in selectedCategory instead.
+					profileform.ProfileCatEnter = selectedCategory;
 				}
 				else
 				{
-					kf = profile.GetCategory();
+					selectedCategory = profile.GetCategory();
 				}
 
-				profileform.Profiletable = kb;
-				profileform.SetDroits(kg);
+				profileform.Profiletable = profileTable;
+				profileform.SetDroits(function);
 				OpenModalManagedForm(profileform, false);
 			}
 		}
 
 		public void LoadProfilTreeView()
 		{
-			ke = ProfileTypeCollection.GetAll();
-			kb = Profile_Factory.GetAll();
+			profileTypes = ProfileTypeCollection.GetAll();
+			profileTable = Profile_Factory.GetAll();
 			// The loaded table is registered before the change handler is attached and the tree is
 			// built.
-			SpDatabase.Add(kb);
-			kb.ListChanged += kz;
-			la();
+			SpDatabase.Add(profileTable);
+			profileTable.ListChanged += ProfileTable_ListChanged;
+			ReloadTree();
 		}
 	}
 }

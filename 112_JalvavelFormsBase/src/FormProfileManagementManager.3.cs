@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Base
         private void FillCategoryTree()
         {
             Form.tvEditProfile.ImageList = Form.imageListProfiles;
-            foreach (ProfileType profileType in ke)
+            foreach (ProfileType profileType in profileTypes)
             {
                 var node = new Node
                 {
@@ -47,8 +47,8 @@ namespace Jalvavel.Forms.Base
         /// </summary>
         private void FillCategoryNode(Node categoryNode)
         {
-            var tag = "conceptionFromLine" + categoryNode.Text + "') or profile in ('" + (int)Profile_Category.SHEET + "','" + (int)Profile_Category.BEND + "','" + (int)Profile_Category.PIPE + "','" + (int)Profile_Category.TUBING + "','" + (int)Profile_Category.SPIRAL + "','" + (int)Profile_Category.POWDER + "','" + (int)Profile_Category.KNIFE + "','" + (int)Profile_Category.SCRAP + "','" + (int)Profile_Category.REBAR + "','" + (int)Profile_Category.FIBER2D + "','" + (int)Profile_Category.ALLOY + "') ";
-            var profile_RowArray = kb.Select(tag, "PRF_ID");
+            var tag = Profile_Table.PRF_CAT + " = '" + categoryNode.Text + "'";
+            var profile_RowArray = profileTable.Select(tag, "PRF_ID");
             if (profile_RowArray.Length != 0)
             {
                 categoryNode.Text = categoryNode.Text + " (" + profile_RowArray.Length.ToString() + ")";
@@ -57,14 +57,14 @@ namespace Jalvavel.Forms.Base
 
             for (var index = 0; index < profile_RowArray.Length; ++index)
             {
-                var node = new ProfileNode(profile_RowArray[index], null, null) { ContextMenu = Form.cmEditProfileListProfileNode };
+                var node = new ProfileTreeView(profile_RowArray[index], null, null) { ContextMenu = Form.cmEditProfileListProfileNode };
                 categoryNode.Nodes.Add(node);
             }
         }
 
         /// <summary>
         /// With a category node, the headers go on that node and use the category's dimension list.
-        /// Without one, they go on the tree itself and use kj, for the flat list.
+        /// Without one, they go on the tree itself and use dimDescriptions, for the flat list.
         /// </summary>
         private void AddColumns(Node categoryNode = null)
         {
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Base
             }
             else
             {
-                dimList = kj;
+                dimList = dimDescriptions;
             }
             var columnHeader1 = new ColumnHeader();
             columnHeader1.Text = Traduction.TradWord("path");
@@ -190,13 +190,13 @@ namespace Jalvavel.Forms.Base
         }
 
         /// <summary>
-        /// Each row of kh names a schema owner and a table. The prf_id values from every such table
+        /// Each row of linkedProfileTables names a schema owner and a table. The prf_id values from every such table
         /// are merged into one set, so a profile used in several places appears once.
         /// </summary>
         private HashSet<int> GetUsedProfileIds()
         {
             var intSet = new HashSet<int>();
-            foreach (DataRow row in kh.Rows)
+            foreach (DataRow row in linkedProfileTables.Rows)
             {
                 var str1 = row["SCHEMA_OWNER"].ToString();
                 var str2 = row["TABLE_NAME"].ToString();
@@ -225,20 +225,20 @@ namespace Jalvavel.Forms.Base
         }
 
         /// <summary>
-        /// Flat mode lists every row at the root and uses the kj columns for all of them.
+        /// Flat mode lists every row at the root and uses the dimDescriptions columns for all of them.
         /// </summary>
         private void FillProfileList()
         {
             AddColumns();
-            var profile_RowArray = kb.Select();
+            var profile_RowArray = profileTable.Select();
             for (var index = 0; index < profile_RowArray.Length; ++index)
             {
                 var profileRow = profile_RowArray[index];
-                var contextMenu = new ProfileNode(profileRow, kj, Form.tvEditProfile) { ContextMenu = Form.cmEditProfileListProfileNode };
+                var contextMenu = new ProfileTreeView(profileRow, dimDescriptions, Form.tvEditProfile) { ContextMenu = Form.cmEditProfileListProfileNode };
                 ProfileType profileType = null;
                 // The type is matched on trimmed text against PRF_CAT. A row with no matching type
                 // keeps a node without an image.
-                foreach (ProfileType profileType1 in ke)
+                foreach (ProfileType profileType1 in profileTypes)
                 {
                     if (profileType1.Text.Trim() == profileRow.PRF_CAT.ToString().Trim())
                     {
@@ -260,22 +260,22 @@ namespace Jalvavel.Forms.Base
         }
 
         /// <summary>
-        /// This keeps the tree in step with the profile table. kk selects tree mode, where rows sit
+        /// This keeps the tree in step with the profile table. allowRefresh selects tree mode, where rows sit
         /// under category nodes. Otherwise rows form a flat root list.
         /// </summary>
         private void ProfileTable_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.ItemAdded)
             {
-                var profileRow = kb.AddedItem.DataRow.ToSpRow() as Profile_Row;
-                ProfileNode node = null;
-                // In tree mode the node is built without the kj columns and tree, because the
+                var profileRow = profileTable.AddedItem.DataRow.ToSpRow() as Profile_Row;
+                ProfileTreeView node = null;
+                // In tree mode the node is built without the dimDescriptions columns and tree, because the
                 // parent category supplies its own headers.
-                if (kk)
-                    node = new ProfileNode(profileRow, null, null);
+                if (allowRefresh)
+                    node = new ProfileTreeView(profileRow, null, null);
                 else
-                    node = new ProfileNode(profileRow, kj, Form.tvEditProfile);
-                if (kk)
+                    node = new ProfileTreeView(profileRow, dimDescriptions, Form.tvEditProfile);
+                if (allowRefresh)
                 {
                     // Only the first category node whose Tag matches the row's category receives
                     // the node.
@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Base
                 else
                 {
                     Form.tvEditProfile.Nodes.Add(node);
-                    foreach (ProfileType profileType in ke)
+                    foreach (ProfileType profileType in profileTypes)
                     {
                         if (profileType.Text.Trim() == profileRow.PRF_CAT.ToString().Trim())
                         {
@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Base
                 // currently selected.
                 try
                 {
-                    if (kk)
+                    if (allowRefresh)
                     {
                         // The parent and the neighbour to select next are read before Remove,
                         // because the removed node no longer has sibling links. The next sibling
@@ -385,7 +385,7 @@ namespace Jalvavel.Forms.Base
             {
                 // Only edits in flat mode refresh the selection. Other change types, and all edits
                 // in tree mode, are ignored.
-                if (e.ListChangedType != ListChangedType.ItemChanged || kk)
+                if (e.ListChangedType != ListChangedType.ItemChanged || allowRefresh)
                     return;
                 // The selection is cleared and then set again by index so that picking the same
                 // node still counts as a change and the edited row is shown again. Assigning the

@@ -21,21 +21,21 @@ namespace Jalvavel.Forms.Base
     {
         void ReloadTree()
         {
-            if (kk)
+            if (allowRefresh)
             {
                 // Columns are cleared together with nodes so that BuildDimDescriptions starts from
                 // an empty column set.
                 form.tvEditProfile.Nodes.Clear();
                 form.tvEditProfile.Columns.Clear();
                 BuildDimDescriptions();
-                kt();
+                FillCategoryTree();
             }
             else
             {
                 form.tvEditProfile.Nodes.Clear();
                 form.tvEditProfile.Columns.Clear();
                 BuildDimDescriptions();
-                ky();
+                FillProfileList();
             }
         }
 
@@ -70,33 +70,33 @@ namespace Jalvavel.Forms.Base
 
         void BuildDimDescriptions()
         {
-            // When kk is set, kj ends up null rather than empty.
-            kj = new ProfileDimDescriptionList();
-            if (kk)
+            // When allowRefresh is set, dimDescriptions ends up null rather than empty.
+            dimDescriptions = new ProfileDimDescriptionList();
+            if (allowRefresh)
             {
-                kj = null;
+                dimDescriptions = null;
             }
             else
             {
-                kj.Add(new ProfileDimDescription(ProfileDim.DimH_Code, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Specific, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.DimH_Family, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Max_Length, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Max_Thikness_Ep, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Max_Mass, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.DimH_Description, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Materiau, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.DimR5_Family, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Max_Section, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Classify, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Scale, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Quality, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Min_Length, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Min_Section, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Min_Thikness_Ep, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Min_Mass, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Weight, false, true, true));
-                kj.Add(new ProfileDimDescription(ProfileDim.Surface, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.DimH_Code, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Specific, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.DimH_Family, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Max_Length, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Max_Thikness_Ep, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Max_Mass, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.DimH_Description, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Materiau, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.DimR5_Family, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Max_Section, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Classify, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Scale, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Quality, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Min_Length, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Min_Section, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Min_Thikness_Ep, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Min_Mass, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Weight, false, true, true));
+                dimDescriptions.Add(new ProfileDimDescription(ProfileDim.Surface, false, true, true));
             }
         }
         void ExtractNamePrefix(string found)
@@ -107,19 +107,19 @@ namespace Jalvavel.Forms.Base
             indx = found.IndexOfAny("_-.".ToCharArray());
             if (indx != -1)
             {
-                kl = found.Substring(0, indx);
+                currentFilter = found.Substring(0, indx);
             }
             else
             {
-                kl = found;
+                currentFilter = found;
             }
         }
         void TvEditProfile_NodeCollectionChanging(object sender, TreeNodeCollectionEventArgs e)
         {
-            // Changes to the node collection are cancelled for nodes of type b.
-            if(e.Node is b)
+            // Changes to the node collection are cancelled for profile nodes.
+            if(e.Node is ProfileTreeView)
             {
-                ((b)e.Node).CancelEvent();
+                ((ProfileTreeView)e.Node).CancelEvent();
             }
         }
         void TvEditProfile_SelectionChanged(object sender, EventArgs e)
@@ -127,21 +127,21 @@ namespace Jalvavel.Forms.Base
             ProfileType found=null;
             if (form.tvEditProfile.SelectedNode != null)
             {
-                if (kk)
+                if (allowRefresh)
                 {
                     if (form.tvEditProfile.SelectedNode.Parent != null)
                     {
                         var data = (Profile_Row)form.tvEditProfile.SelectedNode.Tag;
-                        // Deleting is disabled when the id is in ki or when the node text ends
+                        // Deleting is disabled when the id is in profileIds or when the node text ends
                         // with "/".
-                        form.btnDel.Enabled = form.btnEditProfileListRemoveProfile.Enabled = ki.Contains(data.PRF_ID.ToInt32())==false && !form.tvEditProfile.SelectedNode.Text.EndsWith("/");
-                        kf = (Profile_Category)form.tvEditProfile.SelectedNode.Parent.Tag;
+                        form.btnDel.Enabled = form.btnEditProfileListRemoveProfile.Enabled = profileIds.Contains(data.PRF_ID.ToInt32())==false && !form.tvEditProfile.SelectedNode.Text.EndsWith("/");
+                        selectedCategory = (Profile_Category)form.tvEditProfile.SelectedNode.Parent.Tag;
                         ExtractNamePrefix(data.PRF_NAM.ToString());
                     }
                     else
                     {
-                        kf = (Profile_Category)form.tvEditProfile.SelectedNode.Tag;
-                        kl = string.Empty;
+                        selectedCategory = (Profile_Category)form.tvEditProfile.SelectedNode.Tag;
+                        currentFilter = string.Empty;
                     }
                 }
                 else
@@ -149,19 +149,19 @@ namespace Jalvavel.Forms.Base
                     var data = (Profile_Row)form.tvEditProfile.SelectedNode.Tag;
                     // This uses the same delete rule as the grouped layout, but here every node is
                     // treated as a profile row.
-                    form.btnDel.Enabled = form.btnEditProfileListRemoveProfile.Enabled = ki.Contains(data.PRF_ID.ToInt32()) == false && !form.tvEditProfile.SelectedNode.Text.EndsWith("/");
-                    kf = data.GetCategory();
+                    form.btnDel.Enabled = form.btnEditProfileListRemoveProfile.Enabled = profileIds.Contains(data.PRF_ID.ToInt32()) == false && !form.tvEditProfile.SelectedNode.Text.EndsWith("/");
+                    selectedCategory = data.GetCategory();
                     ExtractNamePrefix(data.PRF_NAM.ToString());
                 }
-                // For a category node kl is empty, so the automatic naming button keeps whatever
+                // For a category node currentFilter is empty, so the automatic naming button keeps whatever
                 // state it had before.
-                if(kl!=string.Empty)
+                if(currentFilter!=string.Empty)
                 {
                     // Single quotes are doubled so the prefix is a valid literal in the DataTable
                     // filter expression. The trailing % makes Like match any name starting with
                     // the prefix: "IPE" gives PRF_NAM Like 'IPE%'. Automatic naming is enabled
                     // only when no row matches.
-                    var all = kb.Select(string.Concat("PRF_NAM Like '", kl.Replace("'", "''"), "%'"));
+                    var all = profileTable.Select(string.Concat("PRF_NAM Like '", currentFilter.Replace("'", "''"), "%'"));
                     if (all.Length < 1)
                     {
                         form.btnEditProfileListPrfAuto.Enabled = true;
@@ -171,12 +171,12 @@ namespace Jalvavel.Forms.Base
                         form.btnEditProfileListPrfAuto.Enabled = false;
                     }
                 }
-                string Ctg = kf.ToString();
+                string Ctg = selectedCategory.ToString();
                 // A picture is looked up only for category strings one or two characters long. Any
                 // other category leaves the current image in place.
                 if (Ctg != string.Empty&&Ctg.Length<3)
                 {
-                    foreach (var Item in ke)
+                    foreach (var Item in profileTypes)
                     {
                         if (Item.ProfileCategory.ToString() == Ctg)
                         {
@@ -199,19 +199,19 @@ namespace Jalvavel.Forms.Base
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (kk)
+                if (allowRefresh)
                 {
                     // In the grouped layout, clicking a category node opens nothing.
                     if (e.Node.Parent != null)
                     {
                         // The profile comes from SelectedNode, not from the clicked node, so this
                         // relies on the selection having already moved to the clicked node.
-                        ks((Profile_Row)form.tvEditProfile.SelectedNode.Tag);
+                        OpenProfileManager((Profile_Row)form.tvEditProfile.SelectedNode.Tag);
                     }
                 }
                 else
                 {
-                    ks((Profile_Row)form.tvEditProfile.SelectedNode.Tag);
+                    OpenProfileManager((Profile_Row)form.tvEditProfile.SelectedNode.Tag);
                 }
             }
         }
@@ -220,20 +220,20 @@ namespace Jalvavel.Forms.Base
             // Cleaning is offered only for nodes whose text ends with "/", the same marker that
             // blocks deletion.
             form.btnCleaning.Visible = form.tvEditProfile.SelectedNode.Text.EndsWith("/");
-            var cell = kq(b.UsedCellName);
+            var cell = GetSelectedNodeCell(ProfileTreeView.UsedCellName);
             // Replacing needs a cell that both exists and is selectable.
             form.btnReplace.Enabled = cell != null && cell.Selectable;
         }
         void BtnOpenProfile_Click(object sender, EventArgs e)
         {
-            ks((Profile_Row)form.tvEditProfile.SelectedNode.Tag);
+            OpenProfileManager((Profile_Row)form.tvEditProfile.SelectedNode.Tag);
         }
         void BtnLoadProfile_Click(object sender, EventArgs e)
         {
             try
             {
                 Profile_Row r;
-                if (kk)
+                if (allowRefresh)
                 {
                     // With no selection, or with a category node selected, nothing is loaded.
                     if (form.tvEditProfile.SelectedNode != null)
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Base
                         if(form.tvEditProfile.SelectedNode.Parent != null)
                         {
                             r = (Profile_Row)form.tvEditProfile.SelectedNode.Tag;
-                            lo(r);
+                            RemoveProfile(r);
                         }
                     }
                 }
@@ -250,7 +250,7 @@ namespace Jalvavel.Forms.Base
                     if (form.tvEditProfile.SelectedNode != null)
                     {
                         r = (Profile_Row)form.tvEditProfile.SelectedNode.Tag;
-                        lo(r);
+                        RemoveProfile(r);
                     }
                 }
             }

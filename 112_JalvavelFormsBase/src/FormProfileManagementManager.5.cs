@@ -17,22 +17,22 @@ namespace Jalvavel.Forms.Base
     public partial class FormProfileManagementManager : FormStandardManager<FormProfileManagement>
     {
         /// <summary>
-        /// Handler for switching between category and profile views; kk selects which way the
-        /// switch goes, and nothing changes while kg is null.
+        /// Handler for switching between category and profile views; allowRefresh selects which way the
+        /// switch goes, and nothing changes while function is null.
         /// </summary>
         private void lj(object d, EventArgs e)
         {
-            if (this.kk)
+            if (this.allowRefresh)
             {
-                if (this.kg == null)
+                if (this.function == null)
                 {
                     return;
                 }
-                // Clearing the selection and resetting kf to None before ks(null) leaves no
+                // Clearing the selection and resetting selectedCategory to None before OpenProfileManager(null) leaves no
                 // category filter applied.
                 this.Form.tvEditProfile.SelectedNode = null;
-                this.kf = Profile_Category.None;
-                this.ks(null);
+                this.selectedCategory = Profile_Category.None;
+                this.OpenProfileManager(null);
                 return;
             }
             // Normalise the selection to a root node: the first root when nothing is selected,
@@ -49,13 +49,13 @@ namespace Jalvavel.Forms.Base
             {
                 return;
             }
-            if (this.kg == null)
+            if (this.function == null)
             {
                 return;
             }
             // Only root nodes reach here, and their Tag holds the Profile_Category to show.
-            this.kf = (Profile_Category)this.Form.tvEditProfile.SelectedNode.Tag;
-            this.ks(null);
+            this.selectedCategory = (Profile_Category)this.Form.tvEditProfile.SelectedNode.Tag;
+            this.OpenProfileManager(null);
             return;
         }
 
@@ -69,13 +69,13 @@ namespace Jalvavel.Forms.Base
             dims.Add(new ProfileDimDescription(ProfileDim.TotalLength, false, true, true));
             dims.Add(new ProfileDimDescription(ProfileDim.Width, false, true, true));
             dims.Add(new ProfileDimDescription(ProfileDim.WebHeight, false, true, true));
-            Profile_Row profileRow = new Profile_Row(this.kb.GetTable());
+            Profile_Row profileRow = new Profile_Row(this.profileTable.GetTable());
             // A copy is only made when a profile node is selected; category nodes carry a
             // Profile_Category tag.
             if (this.Form.tvEditProfile.SelectedNode != null && !(this.Form.tvEditProfile.SelectedNode.Tag is Profile_Category))
             {
-                profileRow.PRF_NAM = this.kl + " (copie)";
-                profileRow.PRF_CAT = this.kf;
+                profileRow.PRF_NAM = this.currentFilter + " (copie)";
+                profileRow.PRF_CAT = this.selectedCategory;
                 int i = 1;
                 foreach (ProfileDimDescription dim in profileRow.GetDimList())
                 {
@@ -89,14 +89,14 @@ namespace Jalvavel.Forms.Base
                 }
                 // The weight is recomputed after the dimensions are set.
                 profileRow.ComputeWeight();
-                this.kb.NewRow(profileRow);
+                this.profileTable.NewRow(profileRow);
             }
         }
 
         private void ll(object d, EventArgs e)
         {
             Profile_Row[] profileRowArray;
-            if (this.kk)
+            if (this.allowRefresh)
             {
                 if (this.Form.tvEditProfile.SelectedNode == null)
                 {
@@ -110,19 +110,19 @@ namespace Jalvavel.Forms.Base
                 // PRF_CAT value in the filter.
                 char id = (char)(int)this.Form.tvEditProfile.SelectedNode.Tag;
                 string str = id.ToString();
-                // Default profiles are excluded by PRF_ISD=FALSE; profiles whose id is in ki are
+                // Default profiles are excluded by PRF_ISD=FALSE; profiles whose id is in profileIds are
                 // skipped below.
-                profileRowArray = this.kb.Select("PRF_CAT=" + str + " AND PRF_ISD=FALSE");
+                profileRowArray = this.profileTable.Select("PRF_CAT=" + str + " AND PRF_ISD=FALSE");
                 for (int i = 0; i < profileRowArray.Length; i++)
                 {
                     Profile_Row profileRow = profileRowArray[i];
-                    if (ki.Contains(profileRow.PRF_ID.ToInt32(0)))
+                    if (profileIds.Contains(profileRow.PRF_ID.ToInt32(0)))
                     {
                         continue;
                     }
-                    // ln runs on each row before it is removed from kb.
-                    this.ln(profileRow);
-                    this.kb.Remove(profileRow);
+                    // SelectProfileNode runs on each row before it is removed from profileTable.
+                    this.SelectProfileNode(profileRow);
+                    this.profileTable.Remove(profileRow);
                 }
                 this.Form.tvEditProfile.SelectedNode = this.Form.tvEditProfile.SelectedNode.Parent;
             }

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Base
                 ProfileDim.I, ProfileDim.J, ProfileDim.F, ProfileDim.K, ProfileDim.L, ProfileDim.M
             };
             Dictionary<ProfileDim, string> dimensionValues = selectedProfile.GetDimListAndValueForProfile();
-            List<c> groupDimensionsSuffixProfileAuto = new List<c>();
+            List<ProfileAutoDimensionGroup> groupDimensionsSuffixProfileAuto = new List<ProfileAutoDimensionGroup>();
             Dictionary<ProfileDim, double> dimensionsFixesProfileAuto = new Dictionary<ProfileDim, double>();
 
             // A positive value on a groupable dimension is a group index, and dimensions with the
@@ -46,11 +46,11 @@ namespace Jalvavel.Forms.Base
                     double dimensionGroup = dimension.Value.ToDouble(0d);
                     if (dimensionGroup > 0d)
                     {
-                        c group = groupDimensionsSuffixProfileAuto.FirstOrDefault(x => x.Index == dimensionGroup);
+                        ProfileAutoDimensionGroup group = groupDimensionsSuffixProfileAuto.FirstOrDefault(x => x.Index == dimensionGroup);
                         if (group != null)
                             group.Dimensions.Add(dimension.Key);
                         else
-                            groupDimensionsSuffixProfileAuto.Add(new c() { Index = dimensionGroup, Dimensions = new List<ProfileDim>() { dimension.Key } });
+                            groupDimensionsSuffixProfileAuto.Add(new ProfileAutoDimensionGroup() { Index = dimensionGroup, Dimensions = new List<ProfileDim>() { dimension.Key } });
                     }
                     else
                         dimensionsFixesProfileAuto.Add(dimension.Key, dimension.Value.ToDouble(0d));
@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Base
 
             // Only groups of two or more dimensions apply here. A candidate is dropped when those
             // dimensions hold different values, for example A=30 and C=40 in group {A,C}.
-            foreach (c group in groupDimensionsSuffixProfileAuto.Where(x => x.Dimensions != null && x.Dimensions.Count() >= 2))
+            foreach (ProfileAutoDimensionGroup group in groupDimensionsSuffixProfileAuto.Where(x => x.Dimensions != null && x.Dimensions.Count() >= 2))
             {
                 // ToList takes a snapshot first, because rows are removed from the same table
                 // while it is iterated.
@@ -105,7 +105,7 @@ namespace Jalvavel.Forms.Base
                         // The loop ends when a row with this name takes the profile over, or the
                         // name is free and the profile is renamed. A name shared only by rows that
                         // differ gets one more "_" each time round.
-                        IEnumerable<Profile_Row> sameNameProfiles = this.kb.Where(x => Convert.ToString(x.PRF_NAM) == newProfileName);
+                        IEnumerable<Profile_Row> sameNameProfiles = this.profileTable.Where(x => Convert.ToString(x.PRF_NAM) == newProfileName);
                         if (sameNameProfiles.Any())
                         {
                             List<Profile_Row> matchingProfiles = new List<Profile_Row>();
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Base
                                 // The replace process swaps references from the profile being
                                 // cleaned to the surviving profile before the profile row is
                                 // removed.
-                                using (FormProcess formProcess = new FormProcess(this.kc, false, false, false, false))
+                                using (FormProcess formProcess = new FormProcess(this.replaceProfileProcess, false, false, false, false))
                                 {
                                     ReplaceArgs args = new ReplaceArgs();
                                     args.OldId = profileToClean.PRF_ID.ToInt32(0);
@@ -143,19 +143,19 @@ namespace Jalvavel.Forms.Base
                                     formProcess.RunWorkerAsync(args);
                                 }
 
-                                // If the profile being cleaned is in ki, the surviving profile is
-                                // added through kp(true) first, so that membership carries over
-                                // before kp(false) runs on the old profile.
-                                if (ki.Any(x => x == profileToClean.PRF_ID.ToInt32(0)))
+                                // If the profile being cleaned is in profileIds, the surviving profile is
+                                // added through SetSelectedNodeUsed(true) first, so that membership carries over
+                                // before SetSelectedNodeUsed(false) runs on the old profile.
+                                if (profileIds.Any(x => x == profileToClean.PRF_ID.ToInt32(0)))
                                 {
-                                    if (!ki.Any(x => x == existingProfileToUse.PRF_ID.ToInt32(0)))
+                                    if (!profileIds.Any(x => x == existingProfileToUse.PRF_ID.ToInt32(0)))
                                     {
                                         this.SelectProfileNode(existingProfileToUse);
-                                        this.kp(true);
+                                        this.SetSelectedNodeUsed(true);
                                     }
                                 }
                                 this.SelectProfileNode(profileToClean);
-                                this.kp(false);
+                                this.SetSelectedNodeUsed(false);
                                 // The row is removed through the tree's selected node, so
                                 // SelectProfileNode must have found it.
                                 Profile_Row selectedRow = (Profile_Row)this.Form.tvEditProfile.SelectedNode.Tag;
@@ -171,9 +171,9 @@ namespace Jalvavel.Forms.Base
                         else
                         {
                             // When no row has the target name, the profile takes that name and
-                            // PRF_VIS is set to 0. If the row is no longer in kb, nothing changes
+                            // PRF_VIS is set to 0. If the row is no longer in profileTable, nothing changes
                             // and the loop still ends.
-                            Profile_Row profileRow = this.kb.FirstOrDefault(x => x.PRF_ID.ToInt32(0) == profileToClean.PRF_ID.ToInt32(0));
+                            Profile_Row profileRow = this.profileTable.FirstOrDefault(x => x.PRF_ID.ToInt32(0) == profileToClean.PRF_ID.ToInt32(0));
                             if (profileRow != null)
                             {
                                 profileRow.PRF_NAM = newProfileName;
@@ -200,9 +200,9 @@ namespace Jalvavel.Forms.Base
             // The array holds the category index and then the profile index. A value of -1 means
             // the node was not found.
             int[] indexes = new int[] { -1, -1 };
-            // When kk is set, the tree groups profiles under category nodes. Otherwise profiles
+            // When allowRefresh is set, the tree groups profiles under category nodes. Otherwise profiles
             // are top-level nodes named by their id.
-            if (this.kk)
+            if (this.allowRefresh)
             {
                 foreach (Node categoryNode in this.Form.tvEditProfile.Nodes)
                 {
@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Base
             // is taken from the top level.
             if (indexes[0] > -1 && indexes[1] > -1)
             {
-                new b(profile, null, null);
+                new ProfileTreeView(profile, null, null);
                 this.Form.tvEditProfile.SelectedNode = this.Form.tvEditProfile.Nodes[indexes[0]].Nodes[indexes[1]];
                 return;
             }
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Base
         /// </summary>
         private void RemoveProfile(Profile_Row profile)
         {
-            this.kb.Remove(profile);
+            this.profileTable.Remove(profile);
             this.DisableBtnSave = false;
             this.DisableBtnCancel = false;
         }

@@ -15,32 +15,32 @@ namespace Jalvavel.Forms.Base
     public partial class FormProfileManagementManager : FormStandardManager<FormProfileManagement>
     {
         /// <summary>
-        /// The flag kk switches between the two views. Both branches clear nodes and columns before
-        /// calling lb(), so no row or column from the previous view is left behind.
+        /// The flag allowRefresh switches between the two views. Both branches clear nodes and columns before
+        /// calling BuildDimDescriptions(), so no row or column from the previous view is left behind.
         /// </summary>
         private void lr(
             object d,
             EventArgs e)
         {
-            if (kk)
+            if (allowRefresh)
             {
-                kk = false;
+                allowRefresh = false;
                 base.Form.tvEditProfile.Nodes.Clear();
                 base.Form.tvEditProfile.Columns.Clear();
-                lb();
-                ky();
+                BuildDimDescriptions();
+                FillProfileList();
                 return;
             }
 
             // The flag is set before the rebuild, so a second call takes the other branch.
-            kk = true;
+            allowRefresh = true;
             base.Form.tvEditProfile.Nodes.Clear();
             base.Form.tvEditProfile.Columns.Clear();
-            lb();
-            // kb is removed and kz is unhooked from its ListChanged before the tree reloads, so
-            // list changes no longer reach kz while this view is shown.
-            SpDatabase.Remove(kb);
-            kb.ListChanged -= kz;
+            BuildDimDescriptions();
+            // profileTable is removed and ProfileTable_ListChanged is unhooked from its ListChanged before the tree reloads, so
+            // list changes no longer reach ProfileTable_ListChanged while this view is shown.
+            SpDatabase.Remove(profileTable);
+            profileTable.ListChanged -= ProfileTable_ListChanged;
             LoadProfilTreeView();
         }
 
@@ -172,10 +172,10 @@ namespace Jalvavel.Forms.Base
                 used = new DevComponents.AdvTree.Cell();
                 used.Name = ProfileTreeView.UsedCellName;
                 used.Selectable = false;
-                // A profile whose id is in ki shows image 1 and is selectable. Any other profile
+                // A profile whose id is in profileIds shows image 1 and is selectable. Any other profile
                 // shows image 0 and cannot be selected. An id that cannot be converted is checked
                 // as 0.
-                if (FormProfileManagementManager.ki.Contains(Row.PRF_ID.ToInt32(0)))
+                if (FormProfileManagementManager.profileIds.Contains(Row.PRF_ID.ToInt32(0)))
                 {
                     used.Images.ImageIndex = 1;
                     used.Selectable = true;

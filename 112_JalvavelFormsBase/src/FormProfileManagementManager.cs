@@ -67,51 +67,51 @@ namespace Jalvavel.Forms.Base
             this.function = CurrentUser.GetFunctionByType(typeof(FormProfileManager));
             this.linkedProfileTables = NormeLin.Base.Profile.Profile_Factory.GetTablesLinkedProfile(null);
             
-            profileIds = GetProfileIds();
+            profileIds = GetUsedProfileIds();
             
         }
         protected override void HandleEvents()
         {
             base.HandleEvents();
             
-            this.Form.btnEditProfileListOpenProfile.Click += this.OnOpenProfileClick;
-            this.Form.tvEditProfile.BeforeNodeRemove += this.OnBeforeNodeRemove;
-            this.Form.btnFilter.Click += this.OnFilterClick;
-            this.Form.btnCollapse.Click += this.OnCollapseClick;
+            this.Form.btnEditProfileListOpenProfile.Click += this.BtnOpenProfile_Click;
+            this.Form.tvEditProfile.BeforeNodeRemove += this.TvEditProfile_NodeCollectionChanging;
+            this.Form.btnFilter.Click += this.lr;
+            this.Form.btnCollapse.Click += this.CollapseAllButton_Click;
             // The add-profile and new buttons share one handler, as do the two remove buttons
             // below.
-            this.Form.btnEditCategoryListAddProfile.Click += this.OnAddProfileClick;
-            this.Form.btnEditProfileListPrfAuto.Click += this.OnProfileAutoClick;
-            this.Form.btnExpand.Click += this.OnExpandClick;
-            this.Form.tvEditProfile.NodeDoubleClick += this.OnNodeDoubleClick;
-            this.Form.btnEditCategoryListDelInused.Click += this.OnDeleteUnusedClick;
-            this.Form.btnNew.Click += this.OnAddProfileClick;
-            this.Form.btnEditProfileListRemoveProfile.Click += this.OnRemoveProfileClick;
-            this.Form.btnDel.Click += this.OnRemoveProfileClick;
-            this.Form.btnCleaning.Click += this.OnCleaningClick;
-            this.Form.tvEditProfile.AfterNodeSelect += this.OnAfterNodeSelect;
-            this.Form.btnReplace.Click += this.OnReplaceClick;
-            this.Form.cmEditProfileListProfileNode.PopupOpen += this.OnProfileNodePopupOpen;
+            this.Form.btnEditCategoryListAddProfile.Click += this.lj;
+            this.Form.btnEditProfileListPrfAuto.Click += this.lk;
+            this.Form.btnExpand.Click += this.ExpandAllButton_Click;
+            this.Form.tvEditProfile.NodeDoubleClick += this.TvEditProfile_NodeClick;
+            this.Form.btnEditCategoryListDelInused.Click += this.ll;
+            this.Form.btnNew.Click += this.lj;
+            this.Form.btnEditProfileListRemoveProfile.Click += this.BtnLoadProfile_Click;
+            this.Form.btnDel.Click += this.BtnLoadProfile_Click;
+            this.Form.btnCleaning.Click += this.CleanProfilesButton_Click;
+            this.Form.tvEditProfile.AfterNodeSelect += this.TvEditProfile_SelectionChanged;
+            this.Form.btnReplace.Click += this.BtnReplace_Click;
+            this.Form.cmEditProfileListProfileNode.PopupOpen += this.ContextMenu_PopupOpen;
         }
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
-            this.Form.btnEditProfileListOpenProfile.Click -= this.OnOpenProfileClick;
-            this.Form.tvEditProfile.BeforeNodeRemove -= this.OnBeforeNodeRemove;
-            this.Form.cmEditProfileListProfileNode.PopupOpen -= this.OnProfileNodePopupOpen;
-            this.Form.btnFilter.Click -= this.OnFilterClick;
-            this.Form.btnCollapse.Click -= this.OnCollapseClick;
-            this.Form.btnEditCategoryListAddProfile.Click -= this.OnAddProfileClick;
-            this.Form.btnEditProfileListPrfAuto.Click -= this.OnProfileAutoClick;
-            this.Form.btnExpand.Click -= this.OnExpandClick;
-            this.Form.btnReplace.Click -= this.OnReplaceClick;
-            this.Form.btnDel.Click -= this.OnRemoveProfileClick;
-            this.Form.tvEditProfile.NodeDoubleClick -= this.OnNodeDoubleClick;
-            this.Form.btnCleaning.Click -= this.OnCleaningClick;
-            this.Form.tvEditProfile.AfterNodeSelect -= this.OnAfterNodeSelect;
-            this.Form.btnEditProfileListRemoveProfile.Click -= this.OnRemoveProfileClick;
-            this.Form.btnEditCategoryListDelInused.Click -= this.OnDeleteUnusedClick;
-            this.Form.btnNew.Click -= this.OnAddProfileClick;
+            this.Form.btnEditProfileListOpenProfile.Click -= this.BtnOpenProfile_Click;
+            this.Form.tvEditProfile.BeforeNodeRemove -= this.TvEditProfile_NodeCollectionChanging;
+            this.Form.cmEditProfileListProfileNode.PopupOpen -= this.ContextMenu_PopupOpen;
+            this.Form.btnFilter.Click -= this.lr;
+            this.Form.btnCollapse.Click -= this.CollapseAllButton_Click;
+            this.Form.btnEditCategoryListAddProfile.Click -= this.lj;
+            this.Form.btnEditProfileListPrfAuto.Click -= this.lk;
+            this.Form.btnExpand.Click -= this.ExpandAllButton_Click;
+            this.Form.btnReplace.Click -= this.BtnReplace_Click;
+            this.Form.btnDel.Click -= this.BtnLoadProfile_Click;
+            this.Form.tvEditProfile.NodeDoubleClick -= this.TvEditProfile_NodeClick;
+            this.Form.btnCleaning.Click -= this.CleanProfilesButton_Click;
+            this.Form.tvEditProfile.AfterNodeSelect -= this.TvEditProfile_SelectionChanged;
+            this.Form.btnEditProfileListRemoveProfile.Click -= this.BtnLoadProfile_Click;
+            this.Form.btnEditCategoryListDelInused.Click -= this.ll;
+            this.Form.btnNew.Click -= this.lj;
         }
         protected override void FormVisible()
         {
@@ -136,7 +136,7 @@ namespace Jalvavel.Forms.Base
                 // afterwards to select the restored profile again.
                 Profile_Row row = this.profileTable.RemovedItem.DataRow.ToSpRow() as Profile_Row;
                 this.profileTable.RemovedItem.CancelEdit();
-                this.ReloadProfiles();
+                this.ReloadTree();
                 foreach (Node node in this.Form.tvEditProfile.Nodes)
                 {
                     // The category of the removed row is read after CancelEdit, so the node that
@@ -146,7 +146,7 @@ namespace Jalvavel.Forms.Base
                     node.Expand();
                     break;
                 }
-                this.SelectNodeAccordingRowProfile(row);
+                this.SelectProfileNode(row);
             }
             // A width of -1 marks the cleaning progress bar as hidden; the bar is reset only when
             // it is shown.
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Base
                     // rebuilt, so the previous table stays neither registered nor wired to this
                     // manager.
                     SpDatabase.Remove(this.profileTable);
-                    this.profileTable.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.OnProfileListChanged);
+                    this.profileTable.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.ProfileTable_ListChanged);
                     this.LoadProfilTreeView();
                     // Only top-level nodes are searched; the first one whose category matches is
                     // expanded so the reselected profile is visible.
@@ -206,7 +206,7 @@ namespace Jalvavel.Forms.Base
                         node.Expand();
                         break;
                     }
-                    this.SelectNodeAccordingRowProfile(row);
+                    this.SelectProfileNode(row);
                 }
             }
             base.OnOpenFormClosed(formManager, managedForm);

@@ -81,5 +81,13 @@ namespace ValvoNia.Base.Enums
         W8 = 34,
         [TradKeyWord("W9")]
         W9 = 35,
+        // Other-version dimensions that 112's profile management screen (FormProfileManagementManager) names: the angles it gives
+        // no column, the letters its cleaning groups by, the auto profile's fixed dimensions and its flat list's columns; no part
+        // gives their values (chosen).
+        ANGLE_1 = 36, ANGLE_2,
+        F, G, I, J, K, L, M,
+        PieceInBatch, Length, Qty, TotalLength, Width, WebHeight,
+        DimH_Code, Specific, DimH_Family, DimH_Description, DimR5_Family, Materiau, Classify, Scale, Quality, Weight, Surface,
+        Max_Length, Max_Thikness_Ep, Max_Mass, Max_Section, Min_Length, Min_Section, Min_Thikness_Ep, Min_Mass,
     }
 }

@@ -263,6 +263,11 @@ namespace NormeLin.Base.Profile
 				ProfileDim.W8 => "PRF_W8", 
 				ProfileDim.W9 => "PRF_W9", 
 				ProfileDim.R => "PRF_R", 
+				// This version's dimensions, each with its column of Profile_Table.
+				ProfileDim.H => "PRF_H", ProfileDim.A1 => "PRF_A1", ProfileDim.E => "PRF_E", ProfileDim.B1 => "PRF_B1",
+				ProfileDim.C1 => "PRF_C1", ProfileDim.E1 => "PRF_E1", ProfileDim.R1 => "PRF_R1", ProfileDim.R2 => "PRF_R2",
+				ProfileDim.EX => "PRF_EX", ProfileDim.EY => "PRF_EY", ProfileDim.TR => "PRF_TR", ProfileDim.TR1 => "PRF_TR1",
+				ProfileDim.PRC => "PRF_PRC", ProfileDim.PRC1 => "PRF_PRC1", ProfileDim.GEO => "PRF_GEO", ProfileDim.IMG => "PRF_IMG",
 				_ => throw new ArgumentOutOfRangeException("dim"), 
 			};
 		}

@@ -22,6 +22,7 @@ namespace DevComponents.AdvTree
             // drafter nodes find their PartToolings control so).
             SetStyle(ControlStyles.ContainerControl, false);
             Nodes = new NodeCollection(null) { Tree = this };
+            Columns.Rows = Nodes;
             _view.Dock = DockStyle.Fill;
             _view.HideSelection = false;
             _view.AfterCheck += (s, e) =>
@@ -701,6 +702,14 @@ namespace DevComponents.AdvTree
         internal void RaiseBeforeNodeInsert(Node node, Node parentNode)
         {
             BeforeNodeInsert?.Invoke(this, new TreeNodeCollectionEventArgs(eTreeAction.Code, node, parentNode));
+        }
+
+        /// <summary>Raised before a row is taken from the tree or from under one of its rows.</summary>
+        public event TreeNodeCollectionEventHandler BeforeNodeRemove;
+
+        internal void RaiseBeforeNodeRemove(Node node, Node parentNode)
+        {
+            BeforeNodeRemove?.Invoke(this, new TreeNodeCollectionEventArgs(eTreeAction.Code, node, parentNode));
         }
 
         /// <summary>Raised after a row was added to the tree or under one of its rows.</summary>

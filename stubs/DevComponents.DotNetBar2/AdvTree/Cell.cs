@@ -71,6 +71,9 @@ namespace DevComponents.AdvTree
 
         public bool Editable { get; set; } = true;
 
+        /// <summary>Whether the cell can be selected on its own.</summary>
+        public bool Selectable { get; set; } = true;
+
         /// <summary>Whether the cell shows a check box, and its state; the stand-in keeps them.</summary>
         public bool CheckBoxVisible { get; set; }
 

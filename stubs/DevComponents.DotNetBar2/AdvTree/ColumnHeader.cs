@@ -48,6 +48,14 @@ namespace DevComponents.AdvTree
 
         public bool SortingEnabled { get; set; } = true;
 
+        internal ColumnHeaderCollection Owner { get; set; }
+
+        /// <summary>Puts the rows under the column in the order of their cells in it (or of its SortComparer).</summary>
+        public void Sort()
+        {
+            Owner?.Rows?.Sort(Owner.IndexOf(this), SortComparer);
+        }
+
         /// <summary>The comparers the column sorts its nodes with, ascending and descending.</summary>
         public System.Collections.IComparer SortComparer { get; set; }
         public System.Collections.IComparer SortComparerReverse { get; set; }

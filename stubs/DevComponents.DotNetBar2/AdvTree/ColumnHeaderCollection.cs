@@ -6,6 +6,15 @@ namespace DevComponents.AdvTree
 {
     public class ColumnHeaderCollection : Collection<ColumnHeader>
     {
+        /// <summary>The rows the columns head (the tree's, or a row's children), which a column's Sort puts in order.</summary>
+        internal NodeCollection Rows { get; set; }
+
+        protected override void InsertItem(int index, ColumnHeader item)
+        {
+            item.Owner = this;
+            base.InsertItem(index, item);
+        }
+
         public ColumnHeader this[string name]
         {
             get

@@ -18,6 +18,7 @@ namespace DevComponents.AdvTree
             Cells = new CellCollection { Owner = this };
             Cells.Add(new Cell(text));
             Nodes = new NodeCollection(this);
+            NodesColumns.Rows = Nodes;
         }
 
         public string Text

@@ -40,6 +40,24 @@ namespace DevComponents.AdvTree
             }
         }
 
+        protected override void RemoveItem(int index)
+        {
+            if (!_selection)
+                (Tree ?? _owner?.TreeControl)?.RaiseBeforeNodeRemove(this[index], _owner);
+            base.RemoveItem(index);
+        }
+
+        /// <summary>Puts the rows in the order of their cells at cellIndex, or as the comparer given orders them.</summary>
+        internal void Sort(int cellIndex, System.Collections.IComparer comparer)
+        {
+            var sorted = new List<Node>(this);
+            sorted.Sort((a, b) => comparer != null ? comparer.Compare(a, b)
+                : string.Compare(a.Cells.Count > cellIndex ? a.Cells[cellIndex].Text : "", b.Cells.Count > cellIndex ? b.Cells[cellIndex].Text : "", System.StringComparison.CurrentCulture));
+            Items.Clear();
+            foreach (Node node in sorted)
+                Items.Add(node);
+        }
+
         /// <summary>Puts the rows in the order of their text.</summary>
         public void Sort()
         {
