@@ -47,7 +47,12 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
 
 
-        private void SynchroniseTubeBars(List<string> barGuidList)
+        /// <summary>
+        /// The document viewer of the tubes (DoDocViewerTube, which saves afterwards): the tube application exports the given
+        /// bars' workshop sheets (the tube creator's ExportWorkshopSheet, which hands back the bars it exported) and
+        /// DisplayTubeSheet marks and opens them.
+        /// </summary>
+        private void ShowDocViewerTube(List<string> barGuidList)
         {
             // Declared outside the try so a failure in the process form or the run is logged by
             // the catch and never reaches the caller.
@@ -56,12 +61,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The process cannot be cancelled once started and keeps its window open at the
                 // end so the log stays readable.
-                using var _frm = new FormProcess(new Jalvavel.Processes.Plm.Tube.SolrozoTubeCreator(), workOffline: false, showMessage: true, hideOnEnd: false, startAutomatically: false)
+                using var _frm = new FormProcess(new Jalvavel.Processes.Plm.Tube.SolrozoTubeCreator(), false, true, false, false)
                 {
                     WorkerSupportsCancellation = false,
                     LogEnabled = true
                 };
-                var _args = new Jalvavel.Processes.Plm.Tube.SolrozoTubeCreatorRunArgs(Jalvavel.Processes.Plm.Tube.SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.SynchroniseBars)
+                var _args = new Jalvavel.Processes.Plm.Tube.SolrozoTubeCreatorRunArgs(Jalvavel.Processes.Plm.Tube.SolrozoTubeCreatorRunArgs.SolrozoTubeCreatorCommand.ExportWorkshopSheet)
                 {
                     BarGuidList = barGuidList
                 };
@@ -95,19 +100,20 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (((DataGridViewRow?)row)?.DataBoundItem is NormeLin.Plm.OptimizeCuttingView.OptimizeCutting oc)
                     {
                         // Plate nests share this grid; only bar nests carry a tube export stage.
-                        if (!PlateNestingHelper.IsPlate(oc))
+                        if (oc.ProfileRow?.PRF_CAT.ToProfileCategory().IsPlate() != true)
                         {
                             // Bars without a guid cannot be matched to the returned list and are
                             // left as they are.
                             var barGuid = oc.NestBarRow?.BAR_GUID?.ToString();
                             if (!string.IsNullOrEmpty(barGuid))
                             {
-                                // Only bars still pending export move to Exported; an unparsable
-                                // stage reads as Cancelled, so such bars and bars in any other
-                                // stage keep their stage.
-                                if (barGuidList.Any(i => i == barGuid) && oc.NestBarRow.BAR_STAGE.ToEnumType(Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Cancelled) == Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Pending_export)
+                                // Only bars still pending export (their program made: PPC) move to
+                                // exported (DocViewer), the stages of this version that follow the path
+                                // finder (chosen); an unparsable stage reads as Unknown, so such bars
+                                // and bars in any other stage keep their stage.
+                                if (barGuidList.Any(i => i == barGuid) && oc.NestBarRow.BAR_STAGE.ToEnumType(Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Unknown) == Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.PPC)
                                 {
-                                    oc.NestBarRow.BAR_STAGE = ((int)Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.Exported);
+                                    oc.NestBarRow.BAR_STAGE = ((int)Solrozo.Base.SolrozoConstants.PlateNesting.NestingStage.DocViewer);
                                 }
                             }
                         }

@@ -24,7 +24,30 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool WsHasManualSimuExported() { throw new NotImplementedException("the manual simulation export check is in no piece"); }
         private void FormFnc_Export(List<string> barGuids) { throw new NotImplementedException("the bars' export is in no piece"); }
         private void FormFnc_Export3D() { throw new NotImplementedException("the 3D cutting export is in no piece"); }
-        private void DeleteNestResult(List<int> nestdetIds) { throw new NotImplementedException("the nesting result's deletion is in no piece"); }
+        // The deleted nesting details' results in the tube application (the V100 nesting steps hand their ids): the tube
+        // destructor deletes them (Delete3DPart, which the 3D cutting screen's DeleteTube hands nesting detail ids too) in a
+        // process form that cannot be cancelled; a failure is only logged. Written from the other version's RemoveFromTube
+        // (.17, its DeleteListedPart: this version's Delete3DPart).
+        private void DeleteNestResult(List<int> nestdetIds)
+        {
+            using (var formProcess = new Jalvavel.Forms.FormProcess(new Jalvavel.Processes.Plm.Tube.SolrozoTubeDestructor(), false, true, false, false))
+            {
+                var runArgs = new Jalvavel.Processes.Plm.Tube.SolrozoTubeDestructorRunArgs(Jalvavel.Processes.Plm.Tube.SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart)
+                {
+                    RemovedPartIdList = nestdetIds
+                };
+                formProcess.LogEnabled = true;
+                formProcess.WorkerSupportsCancellation = false;
+                try
+                {
+                    formProcess.RunWorkerAsync(runArgs);
+                }
+                catch (Exception ex)
+                {
+                    ValvoNia.UI.Log.WriteLog(ex, "FormLinearNestingManager - DB ERROR:", "", false);
+                }
+            }
+        }
         private void SwitchEditNestingInFormLinear(bool edit) { throw new NotImplementedException("the edit mode switch is in no piece"); }
         private void TryCalculateEquipmentOptimizeCutting() { throw new NotImplementedException("the equipment calculation is in no piece"); }
         private void InitBundleNestItemTable() { throw new NotImplementedException("the bundle nest item table's init is in no piece"); }
@@ -32,7 +55,6 @@ namespace Jalvavel.Forms.Plm.Nesting
         private string OptimizeCuttingManagerToolPath() { throw new NotImplementedException("the cutting's tool path is in no piece"); }
         private void CalculPartWorkstationItem() { throw new NotImplementedException("the parts-per-workstation calculation is in no piece"); }
         private bool CanShowDocViewerTube(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the document viewer rule is in no piece"); }
-        private void ShowDocViewerTube(List<string> barGuids) { throw new NotImplementedException("the document viewer is in no piece"); }
         private void ApplyNestingTubeEditResponses(MaterialData materialData, OptimizeCutting optimizeCutting) { throw new NotImplementedException("the tube edit responses' application is in no piece"); }
         private bool AreThereAnyActcutFileForThisWorkstation(int wsId) { throw new NotImplementedException("the workstation's Actcut file check is in no piece"); }
         private void DoTroughPath(List<string> barGuids) { throw new NotImplementedException("the path run over the bars is in no piece"); }
