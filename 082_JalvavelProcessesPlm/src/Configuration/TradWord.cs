@@ -1,15 +1,13 @@
 namespace Jalvavel.Processes.Plm.Configuration
 {
-    using System;
-
     /// <summary>
     ///     The status texts of another version (ValvoNia.Base.Traduction.TradWord.*, a class there, a method here) that
-    ///     ConfigurationParamsReader shows. No part holds them: they throw NotSupportedException when read.
+    ///     ConfigurationParamsReader shows. No part holds them: each its own name in words (chosen).
     /// </summary>
     internal static class TradWord
     {
-        public static string CONFIG_PARAMS => throw new NotSupportedException("TradWord.CONFIG_PARAMS: its text did not come with the commit");
+        public static string CONFIG_PARAMS => "Reading the configuration parameters";
 
-        public static string DONE => throw new NotSupportedException("TradWord.DONE: its text did not come with the commit");
+        public static string DONE => "Done";
     }
 }

@@ -1,11 +1,10 @@
 namespace Jalvavel.Processes.Plm
 {
-    using System;
-
     /// <summary>
     ///     The message texts and keys of another version that FeedbackCloudProcess reads (LNG.*). No part holds
     ///     them: the keys (a parameter name, the export-flag table names) are named after themselves (chosen); the
-    ///     log texts did not come with the commit and throw NotSupportedException when read.
+    ///     log texts did not come with the commit: each its own name in words (chosen), with the placeholders its
+    ///     caller formats.
     /// </summary>
     internal static class LNG
     {
@@ -19,13 +18,13 @@ namespace Jalvavel.Processes.Plm
 
         internal static class Feedback
         {
-            public static string NOT_FEEDBACK_SCHEDULLED => throw new NotSupportedException("LNG.Feedback.NOT_FEEDBACK_SCHEDULLED: its text did not come with the commit");
-            public static string FEEDBACK_PROCESS => throw new NotSupportedException("LNG.Feedback.FEEDBACK_PROCESS: its text did not come with the commit");
+            public static string NOT_FEEDBACK_SCHEDULLED => "No feedback scheduled";
+            public static string FEEDBACK_PROCESS => "Feedback process";
         }
 
         internal static class Licensing
         {
-            public static string MANAGER_WITH_RMS_NOT_INITIALIZED => throw new NotSupportedException("LNG.Licensing.MANAGER_WITH_RMS_NOT_INITIALIZED: its text did not come with the commit");
+            public static string MANAGER_WITH_RMS_NOT_INITIALIZED => "The licence manager is not initialized";
         }
 
         internal static class Cloud
@@ -34,15 +33,15 @@ namespace Jalvavel.Processes.Plm
             public const string FBK_CSL = "FBK_CSL"; // chosen
             public const string FFC_CSL = "FFC_CSL"; // chosen
 
-            public static string ERROR_TEST_TENANT => throw new NotSupportedException("LNG.Cloud.ERROR_TEST_TENANT: its text did not come with the commit");
-            public static string MESSAGES_GETED => throw new NotSupportedException("LNG.Cloud.MESSAGES_GETED: its text did not come with the commit");
-            public static string TENANT_ERROR => throw new NotSupportedException("LNG.Cloud.TENANT_ERROR: its text did not come with the commit");
-            public static string COMPANY_ERROR => throw new NotSupportedException("LNG.Cloud.COMPANY_ERROR: its text did not come with the commit");
-            public static string WORKSTATION_ERROR => throw new NotSupportedException("LNG.Cloud.WORKSTATION_ERROR: its text did not come with the commit");
-            public static string ALR_ERROR => throw new NotSupportedException("LNG.Cloud.ALR_ERROR: its text did not come with the commit");
-            public static string RTM_ERROR => throw new NotSupportedException("LNG.Cloud.RTM_ERROR: its text did not come with the commit");
-            public static string FBK_ERROR => throw new NotSupportedException("LNG.Cloud.FBK_ERROR: its text did not come with the commit");
-            public static string END_OF_PROCESS => throw new NotSupportedException("LNG.Cloud.END_OF_PROCESS: its text did not come with the commit");
+            public static string ERROR_TEST_TENANT => "Error while testing the tenant";
+            public static string MESSAGES_GETED => "{0} messages got errors";
+            public static string TENANT_ERROR => "Tenant {0}: {1}";
+            public static string COMPANY_ERROR => "Tenant {0}, company {1}: {2}";
+            public static string WORKSTATION_ERROR => "Tenant {0}, company {1}, workstation {2}: {3}";
+            public static string ALR_ERROR => "Alarm {0} (tenant {1}, company {2}, workstation {3}): {4}";
+            public static string RTM_ERROR => "Real-time message {0} (tenant {1}, company {2}, workstation {3}): {4}";
+            public static string FBK_ERROR => "Feedback {0} (tenant {1}, company {2}, workstation {3}): {4}";
+            public static string END_OF_PROCESS => "End of process";
         }
     }
 }

@@ -162,9 +162,10 @@ namespace Jalvavel.Processes.Plm.Import
         public static string cHolesOverlap => throw new NotSupportedException("VC_ValvoNia_Base_Exceptions_TitleException.cHolesOverlap: the text did not come with the commit");
     }
 
-    /// <summary>The log module name of another version that DoImport logs a failed part under; its text did not come, throws.</summary>
+    /// <summary>The log module name of another version that DoImport logs a failed part under; its text did not come: its name in
+    /// words (chosen).</summary>
     internal static class Module_Plm
     {
-        public static string CAM3DPLM => throw new NotSupportedException("Module_Plm.CAM3DPLM: the text did not come with the commit");
+        public static string CAM3DPLM => "Cam3D PLM import";
     }
 }

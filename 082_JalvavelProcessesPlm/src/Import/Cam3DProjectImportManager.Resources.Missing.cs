@@ -1,52 +1,25 @@
 namespace Jalvavel.Processes.Plm.Import
 {
     /// <summary>
-    /// The export texts Cam3DProjectImportManager's log items read by name from the ResExport resource (whose .resx did not come
-    /// with the commit: a read fails until it is there), as PartActionTraductions does.
+    /// The export texts Cam3DProjectImportManager's log items read by name from the ResExport resource (whose .resx did not
+    /// come with the commit): the messages each its own name in words (chosen); ProgarlaVelPart, a suffix of the profile
+    /// code that nothing shows, throws.
     /// </summary>
     internal static class ResExport
     {
-        private static global::System.Resources.ResourceManager resourceMan;
+        internal static string AssemblyHaveNoParts => "The assembly has no parts";
 
-        internal static global::System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                    resourceMan = new global::System.Resources.ResourceManager("Jalvavel.Processes.Plm.Import.ResExport", typeof(ResExport).Assembly);
-                return resourceMan;
-            }
-        }
+        internal static string ProfilIsMissing => "The profile is missing";
 
-        internal static global::System.Globalization.CultureInfo Culture { get; set; }
-
-        internal static string AssemblyHaveNoParts => ResourceManager.GetString("AssemblyHaveNoParts", Culture);
-
-        internal static string ProfilIsMissing => ResourceManager.GetString("ProfilIsMissing", Culture);
-
-        internal static string ProgarlaVelPart => ResourceManager.GetString("ProgarlaVelPart", Culture);
+        internal static string ProgarlaVelPart => throw new System.NotSupportedException("ResExport.ProgarlaVelPart: its value did not come with the commit");
     }
 
     /// <summary>
-    /// The log texts Cam3DProjectImportManager writes, read by name from the ResLog resource (whose .resx did not come with
-    /// the commit: a read fails until it is there).
+    /// The log texts Cam3DProjectImportManager writes, by name in the ResLog resource (whose .resx did not come with the
+    /// commit): each its own name in words (chosen), the part's name following.
     /// </summary>
     internal static class ResLog
     {
-        private static global::System.Resources.ResourceManager resourceMan;
-
-        internal static global::System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                    resourceMan = new global::System.Resources.ResourceManager("Jalvavel.Processes.Plm.Import.ResLog", typeof(ResLog).Assembly);
-                return resourceMan;
-            }
-        }
-
-        internal static global::System.Globalization.CultureInfo Culture { get; set; }
-
-        internal static string ExceptionDuringCreatingLog => ResourceManager.GetString("ExceptionDuringCreatingLog", Culture);
+        internal static string ExceptionDuringCreatingLog => "Exception while creating the log of the part ";
     }
 }

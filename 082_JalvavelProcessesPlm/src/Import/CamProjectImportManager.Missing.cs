@@ -174,7 +174,8 @@ namespace Jalvavel.Processes.Plm.Import
 
     /// <summary>
     /// Log texts and translation keys of another version that RunImport writes (the log's header and footer, the label of an
-    /// empty project, part or assembly field). Their texts did not come with the commit, so each throws NotSupportedException.
+    /// empty project, part or assembly field). Their texts did not come with the commit: the texts each their own name in
+    /// words (chosen); the footer's translation key BOTTOM throws.
     /// </summary>
     internal static class CBTR
     {
@@ -185,9 +186,10 @@ namespace Jalvavel.Processes.Plm.Import
                 throw new NotSupportedException("CBTR.Import." + name + ": the text did not come with the commit");
             }
 
-            public static string SUPER_BOTTOM1 => Missing(nameof(SUPER_BOTTOM1));
+            // The rule that closes the log's header and footer lines
+            public static string SUPER_BOTTOM1 => " ----------";
             public static string BOTTOM => Missing(nameof(BOTTOM));
-            public static string UndefinedLabelForSegmentIsEmpty => Missing(nameof(UndefinedLabelForSegmentIsEmpty));
+            public static string UndefinedLabelForSegmentIsEmpty => "(undefined)";
         }
     }
 }

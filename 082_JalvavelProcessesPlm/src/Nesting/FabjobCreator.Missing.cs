@@ -123,36 +123,23 @@ namespace Jalvavel.Processes.Plm.Nesting
     }
 
     /// <summary>
-    /// The texts FabjobCreator reads from its resource, whose .resx did not come with the commit: a read fails until it is there.
+    /// The texts FabjobCreator reads from its resource, whose .resx did not come with the commit: each its own name in words
+    /// (chosen).
     /// </summary>
     internal static class FabjobCreatorResources
     {
-        internal static string ArgsIsNotDefined => Properties.Resources.ResourceManager.GetString("ArgsIsNotDefined", Properties.Resources.Culture);
+        internal static string ArgsIsNotDefined => "The arguments are not defined";
     }
 }
 
 namespace Jalvavel.Processes.Plm.Properties
 {
     /// <summary>
-    /// The PLM processes' texts read by name from their Resources resource (whose .resx did not come with the commit:
-    /// a read fails until it is there), as Com.Message does.
+    /// The PLM processes' texts by name in their Resources resource (whose .resx did not come with the commit): each its
+    /// own name in words (chosen).
     /// </summary>
     internal static class Resources
     {
-        private static global::System.Resources.ResourceManager resourceMan;
-
-        internal static global::System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                    resourceMan = new global::System.Resources.ResourceManager("Jalvavel.Processes.Plm.Properties.Resources", typeof(Resources).Assembly);
-                return resourceMan;
-            }
-        }
-
-        internal static global::System.Globalization.CultureInfo Culture { get; set; }
-
-        internal static string FabjobCreator => ResourceManager.GetString("FabjobCreator", Culture);
+        internal static string FabjobCreator => "Fabrication job creator";
     }
 }

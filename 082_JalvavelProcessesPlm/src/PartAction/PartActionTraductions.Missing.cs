@@ -1,37 +1,26 @@
 namespace Jalvavel.Processes.Plm.PartAction
 {
     /// <summary>
-    /// The texts of the part actions, read by their names from the PartActionTraductions resource (whose .resx did not come
-    /// with the commit: a read fails until it is there), as 051's Strings does.
+    /// The texts of the part actions, by their names in the PartActionTraductions resource (whose .resx did not come with
+    /// the commit): each its own name in words (chosen), with the placeholders its callers format.
     /// </summary>
     internal static class PartActionTraductions
     {
-        private static global::System.Resources.ResourceManager resourceMan;
+        // ChangeCuttingPartAction's description
+        internal static string ChangeCutting => "Change the cutting";
 
-        internal static global::System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                    resourceMan = new global::System.Resources.ResourceManager("Jalvavel.Processes.Plm.PartAction.PartActionTraductions", typeof(PartActionTraductions).Assembly);
-                return resourceMan;
-            }
-        }
+        internal static string ChangeDrilling => "Change the drilling";
 
-        internal static global::System.Globalization.CultureInfo Culture { get; set; }
+        // ChangeMacroPartAction's description
+        internal static string ChangeMacro => "Change the macro";
 
-        internal static string ChangeCutting => ResourceManager.GetString("ChangeCutting", Culture); // (s34, aff3) ChangeCuttingPartAction's description
+        internal static string ChangeToolingProcess => "Change the tooling process";
 
-        internal static string ChangeDrilling => ResourceManager.GetString("ChangeDrilling", Culture);
+        internal static string LabelCancel => "Cancel";
 
-        internal static string ChangeMacro => ResourceManager.GetString("ChangeMacro", Culture); // (s34, affb2) ChangeMacroPartAction's description
+        // {0} the element checked, {1} the cancel label, {2} the macros without a machine macro
+        internal static string ProductionTreeAction_NoMachineMacro => "{0}: no machine macro for {2} ({1})";
 
-        internal static string ChangeToolingProcess => ResourceManager.GetString("ChangeToolingProcess", Culture);
-
-        internal static string LabelCancel => ResourceManager.GetString("LabelCancel", Culture);
-
-        internal static string ProductionTreeAction_NoMachineMacro => ResourceManager.GetString("ProductionTreeAction_NoMachineMacro", Culture);
-
-        internal static string UpdatePartDescription => ResourceManager.GetString("UpdatePartDescription", Culture);
+        internal static string UpdatePartDescription => "Update the part description";
     }
 }
