@@ -99,48 +99,6 @@ namespace ElnoRa
 
 		#region Methods
 
-		public static void CreateOrUpdateDebugInfoButton(object sender, string text)
-		{
-			PopupItem popupItemSender = null;
-			ButtonItem popupInfoShow = null;
-			try
-			{
-				if (sender is PopupItem)
-				{
-					popupItemSender = sender as PopupItem;
-					foreach (var item in popupItemSender.SubItems)
-					{
-						var isItemPopup = item as ButtonItem;
-						// The entry is found again by its text "_", so that text must stay unique
-						// among the sub-items.
-						if (isItemPopup != null && isItemPopup.Text == "_")
-							popupInfoShow = isItemPopup as ButtonItem;
-					}
-
-					// The entry is shown only while left Ctrl and left Shift are both held when
-					// this runs; otherwise any existing one is removed.
-					if (Keyboard.IsKeyDown(Key.LeftCtrl) && Keyboard.IsKeyDown(Key.LeftShift))
-					{
-						if (popupInfoShow == null)
-						{
-							popupInfoShow = new DevComponents.DotNetBar.ButtonItem();							
-							(sender as PopupItem).SubItems.Add(popupInfoShow);
-						}
-						popupInfoShow.Text = "_";
-						// Each call while the keys are held adds another handler, so one click can
-						// show the text several times.
-						popupInfoShow.Click += (a, b) => {
-							MessageBox.Show(text);
-						};
-					}
-					else
-						if (popupInfoShow != null)
-						popupItemSender.SubItems.Remove(popupInfoShow);
-				}
-			}
-			catch (Exception) { }
-		}
-
 		private void cbLines_CheckedChanged(object a, CheckBoxChangeEventArgs b)
 		{
 			if (sortableBindingList != null)

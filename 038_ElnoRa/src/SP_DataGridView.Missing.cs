@@ -372,14 +372,35 @@ namespace ElnoRa
 
         #region Routines whose body did not come with the commit
 
+        /// <summary>
+        /// InitializeDataSource: a source set directly, or the new list of the bound BindingSource (asz), takes the
+        /// grid's filter when the grid filters by default (SupportFiltering) and the source can filter, as the automatic
+        /// load gives its result (backgroundWorker_RunWorkerCompleted): the additional filter joined to the user's. The
+        /// toolbar then shows what the new source allows (a new list of the BindingSource comes by asz alone).
+        /// </summary>
         private void auu()
         {
-            throw new NotSupportedException("SP_DataGridView.auu (InitializeDataSource): its body did not come with the commit");
+            if (amu && anc != null && anc.SupportsFiltering)
+                anc.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, alk.Value });
+            SetGridVisibleColumnsCount();
         }
 
+        /// <summary>
+        /// Shows the toolbar's filter and sort items (its SortItem1 group) as far as the options and the bound source
+        /// allow them, as the other version's SetFilterSortButtonVisibility (.19) does: the filter with SupportFiltering
+        /// on a source that filters, the sort on a source that sorts on several columns. This version's toolbar holds no
+        /// move buttons (Down_Click and UpClick hang on none), so SupportMove shows nothing more here.
+        /// </summary>
         private void SetGridVisibleColumnsCount()
         {
-            throw new NotSupportedException("SP_DataGridView.SetGridVisibleColumnsCount: its body did not come with the commit");
+            bool showFilter = amu && anc != null && anc.SupportsFiltering;
+            bool showSort = anc != null && anc.SupportsAdvancedSorting;
+            if (btnApplyFilter != null)
+                btnApplyFilter.Visible = showFilter;
+            if (btnApplySort != null)
+                btnApplySort.Visible = showSort;
+            if (aqc != null)
+                aqc.Visible = showFilter || showSort;
         }
 
         private void auv()
@@ -487,10 +508,51 @@ namespace ElnoRa
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool HaveNewRow => apx.NewRowIndex >= 0;
 
-        /// <summary>(s34, affb2) Another version's debug-info button that 053's affair screen gives a grid for the publisher's own users; no piece shows it.</summary>
-        public static void CreateOrUpdateDebugInfoButton(object grid, string hookText)
+        /// <summary>
+        /// The debug-info entry that 053's screens (affair, bar nesting) put in a popup menu for the publisher's own users:
+        /// an entry "_" showing the given text, added while left Ctrl and left Shift are held, removed otherwise.
+        /// </summary>
+        public static void CreateOrUpdateDebugInfoButton(object sender, string text)
         {
-            throw new NotImplementedException("SP_DataGridView.CreateOrUpdateDebugInfoButton: no piece shows the debug-info button");
+            PopupItem popupItemSender = null;
+            ButtonItem popupInfoShow = null;
+            try
+            {
+                if (sender is PopupItem)
+                {
+                    popupItemSender = sender as PopupItem;
+                    foreach (var item in popupItemSender.SubItems)
+                    {
+                        var isItemPopup = item as ButtonItem;
+                        // The entry is found again by its text "_", so that text must stay unique
+                        // among the sub-items.
+                        if (isItemPopup != null && isItemPopup.Text == "_")
+                            popupInfoShow = isItemPopup as ButtonItem;
+                    }
+
+                    // The entry is shown only while left Ctrl and left Shift are both held when
+                    // this runs; otherwise any existing one is removed.
+                    if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl) && System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftShift))
+                    {
+                        if (popupInfoShow == null)
+                        {
+                            popupInfoShow = new DevComponents.DotNetBar.ButtonItem();
+                            (sender as PopupItem).SubItems.Add(popupInfoShow);
+                        }
+                        popupInfoShow.Text = "_";
+                        // Each call while the keys are held adds another handler, so one click can
+                        // show the text several times.
+                        popupInfoShow.Click += (a, b) => {
+                            System.Windows.Forms.MessageBox.Show(text);
+                        };
+                    }
+                    else
+                        if (popupInfoShow != null)
+                        popupItemSender.SubItems.Remove(popupInfoShow);
+                }
+            }
+            catch (Exception) { }
         }
+
     }
 }

@@ -115,12 +115,10 @@ namespace Jalvavel.Forms.Plm.Tests
             return manager;
         }
 
-        // The save; once done it puts the grid back in its standard mode, where 038's SP_DataGridView.SupportMove stops at
-        // SetGridVisibleColumnsCount, whose body did not come with the commit.
+        // The save; once done it puts the grid back in its standard mode (new lines and deletions allowed, lines movable).
         private static void Save(FormStockOrderDetailsManager manager)
         {
-            var error = Assert.Throws<TargetInvocationException>(() => typeof(FormStockOrderDetailsBaseManager).GetMethod("DoSave", Private).Invoke(manager, null));
-            Assert.Contains("SetGridVisibleColumnsCount", error.InnerException.Message);
+            typeof(FormStockOrderDetailsBaseManager).GetMethod("DoSave", Private).Invoke(manager, null);
         }
 
         private static void SetField(object target, string name, object value)
