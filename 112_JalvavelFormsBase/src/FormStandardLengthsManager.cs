@@ -229,7 +229,7 @@ namespace Jalvavel.Forms.Base
             // A range is only added when the cell was found and no row with the same dimensions
             // already exists, so repeated requests do not create duplicates.
             if (dvRange != null
-                && dvRange.Find(new object[] { e.H1, e.H2, e.B1, e.B2, e.A1, e.A2, e.E1, e.E2 }) < 0)
+                && dvRange.Find(new object[] { e.A1, e.A2, e.B1, e.B2, e.H1, e.H2, e.E1, e.E2 }) < 0)
             {
                 var newRow = new NormeLin.Base.ProfileBizLength.ProfileBizLength_Row(this.pbl.GetTable());
                 newRow.PBL_PRF_B1 = e.B1;

@@ -6,7 +6,7 @@ namespace NormeLin.Base.ProfileBizLength
     /// Written piece (no part holds it): the hidden-strings class that ProfileBizLength_Factory.2.cs (another version of the
     /// factory and row) reads its SQL, parameter and column names from. Its texts are not in the tree and no id shows which
     /// text each member is, so each member the build reads throws when read; nothing is decoded here.
-    /// Only the members of the routines joined into the built factory and row (GetByCPY_ID, GetTblEmptyWithPrfNam, PBL_DIS; s34: PrfCat/PrfPrefix/BizLen) are declared.
+    /// Only the members of the routines joined into the built factory and row (GetByCPY_ID, GetTblEmptyWithPrfNam, PBL_DIS) are declared.
     /// </summary>
     internal static class NormeLin_Base_ProfileBizLength
     {
@@ -17,9 +17,6 @@ namespace NormeLin.Base.ProfileBizLength
         internal static string c6 => throw Hidden(nameof(c6));
         internal static string c20 => throw Hidden(nameof(c20));
         internal static string c21 => throw Hidden(nameof(c21));
-        internal static string c40 => throw Hidden(nameof(c40));
-        internal static string c41 => throw Hidden(nameof(c41));
-        internal static string c42 => throw Hidden(nameof(c42));
 
         private static Exception Hidden(string name)
         {

@@ -174,11 +174,12 @@ namespace NormeLin.Base.ProfileBizLength
             get { return this[NormeLin_Base_ProfileBizLength.c20]; }
             set { this[NormeLin_Base_ProfileBizLength.c21] = value; }
         }
-        // The cutting-length interface and its three members are joined from ProfileBizLength_Factory.2.cs (s34, imblin: the
-        // bar lengths grid of the linear nesting settings fills from it); their column names are that version's hidden strings.
-        public string PrfCat { get { return this[NormeLin_Base_ProfileBizLength.c40].ToString(); } }
-        public string PrfPrefix { get { return this[NormeLin_Base_ProfileBizLength.c41].ToString(); } }
-        public double BizLen { get { return this[NormeLin_Base_ProfileBizLength.c42].ToDouble(0d); } }
+        // The cutting-length interface and its three members are joined from ProfileBizLength_Factory.2.cs (the bar lengths
+        // grids of the linear nesting settings and of the standard lengths screen fill from it), on this row's own category,
+        // prefix and length columns.
+        public string PrfCat { get { return PBL_PRF_CAT.ToString(); } }
+        public string PrfPrefix { get { return PBL_PRF_PRE.ToString(); } }
+        public double BizLen { get { return PBL_LEN.ToDouble(0d); } }
         /// <summary>
         /// Copies a row into another table without its key, so the copy gets its own key. The range
         /// fields H1 to E2 are copied only when withRange is true. Otherwise they keep the new
