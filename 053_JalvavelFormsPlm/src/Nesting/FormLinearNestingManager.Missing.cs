@@ -52,7 +52,36 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void TryCalculateEquipmentOptimizeCutting() { throw new NotImplementedException("the equipment calculation is in no piece"); }
         private void InitBundleNestItemTable() { throw new NotImplementedException("the bundle nest item table's init is in no piece"); }
         private bool HasLaser() { throw new NotImplementedException("the laser workstation check is in no piece"); }
-        private string OptimizeCuttingManagerToolPath() { throw new NotImplementedException("the cutting's tool path is in no piece"); }
+        // The tool path file the tool path screen opens for the selected cutting: the program stored on its bar (BAR_ISO,
+        // zipped, or as it is when it is not) written to a temporary file named after the bar's GUID; null when not exactly
+        // one cutting is selected, its bar holds no program or the file cannot be written (the error is shown). Written from
+        // the other version's GetCurrentBarFilePath (.17).
+        private string OptimizeCuttingManagerToolPath()
+        {
+            if (this.selectedOptimizeCutting != null && this.dgvOptimizeCutting.SelectedRow.Count == 1)
+            {
+                OptimizeCutting dataBoundItem = this.dgvOptimizeCutting.SelectedRow[0].DataBoundItem as OptimizeCutting;
+                if (dataBoundItem != null && dataBoundItem.NestBarRow.BAR_ISO != DBNull.Value)
+                {
+                    string path = System.IO.Path.Combine(Jalvavel.Solrozo.Base.Helpers.SolrozoHelper.GetPlmTempRootDir(), dataBoundItem.NestBarRow.BAR_GUID.ToString());
+                    try
+                    {
+                        System.IO.File.WriteAllBytes(path, ValvoNia.Base.Tools.ConversionFunctions.ByteUnzip((byte[])dataBoundItem.NestBarRow.BAR_ISO));
+                    }
+                    catch (ArgumentNullException)
+                    {
+                        System.IO.File.WriteAllBytes(path, (byte[])dataBoundItem.NestBarRow.BAR_ISO);
+                    }
+                    catch (Exception ex)
+                    {
+                        ElnoRa.MessageBox.Show(ex);
+                        return null;
+                    }
+                    return path;
+                }
+            }
+            return null;
+        }
         private void CalculPartWorkstationItem() { throw new NotImplementedException("the parts-per-workstation calculation is in no piece"); }
         private bool CanShowDocViewerTube(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the document viewer rule is in no piece"); }
         private void ApplyNestingTubeEditResponses(MaterialData materialData, OptimizeCutting optimizeCutting) { throw new NotImplementedException("the tube edit responses' application is in no piece"); }
