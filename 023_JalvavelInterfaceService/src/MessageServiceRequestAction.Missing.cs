@@ -6,7 +6,9 @@ namespace Jalvavel.InterfaceService
     /// <summary>
     /// The service's texts (SignalR log lines, the alternate response header, the installer's messages, the parameter
     /// file's folder and extension), read by name from the assembly's "Jalvavel.InterfaceService.MessageServiceRequestAction"
-    /// resources as a designer class does. The resource file did not come with the commit, so a lookup fails at run time.
+    /// resources as a designer class does. The resource file did not come with the commit: the texts each their own name in
+    /// words (chosen); the header, the service's name, the URL prefix and the file's folder and extension are looked up
+    /// there, which fails at run time.
     /// </summary>
     internal static class MessageServiceRequestAction
     {
@@ -18,27 +20,31 @@ namespace Jalvavel.InterfaceService
 
         internal static string alternate_value => Get(nameof(alternate_value));
 
-        internal static string signalr_user => Get(nameof(signalr_user));
+        // then the user, signalr_says, the message, signalr_end
+        internal static string signalr_user => "User ";
 
-        internal static string signalr_says => Get(nameof(signalr_says));
+        internal static string signalr_says => " says: ";
 
-        internal static string signalr_end => Get(nameof(signalr_end));
+        internal static string signalr_end => ".";
 
-        internal static string signalr_command_transfer => Get(nameof(signalr_command_transfer));
+        // the message follows
+        internal static string signalr_command_transfer => "Command transferred: ";
 
-        internal static string serviceinstaller_description => Get(nameof(serviceinstaller_description));
+        internal static string serviceinstaller_description => "Receives the PLM's message requests and hands them on to the workstations";
 
-        internal static string serviceinstaller_displayname => Get(nameof(serviceinstaller_displayname));
+        internal static string serviceinstaller_displayname => "PLM interface service";
 
         internal static string serviceinstaller_servicename => Get(nameof(serviceinstaller_servicename));
 
-        internal static string serviceinstaller_portnumber => Get(nameof(serviceinstaller_portnumber));
+        // the port follows
+        internal static string serviceinstaller_portnumber => "Port number: ";
 
         internal static string serviceinstaller_add => Get(nameof(serviceinstaller_add));
 
-        internal static string serviceinstaller_done => Get(nameof(serviceinstaller_done));
+        internal static string serviceinstaller_done => "Done";
 
-        internal static string serviceinstaller_signalrportnumber => Get(nameof(serviceinstaller_signalrportnumber));
+        // the port follows
+        internal static string serviceinstaller_signalrportnumber => "SignalR port number: ";
 
         internal static string config => Get(nameof(config));
 

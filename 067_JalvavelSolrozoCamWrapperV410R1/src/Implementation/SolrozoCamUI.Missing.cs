@@ -64,8 +64,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         private const string InitSolrozoCamLang2 = "Unit";
         private const string InitSolrozoCamLang3 = "Language";
 
-        // The error texts the requests raise (their texts did not come with the commit; chosen: the names themselves).
-        private const string nENTITY_IS_NOT_COMPATIBLE = "nENTITY_IS_NOT_COMPATIBLE";
+        // The error texts the requests raise (their texts did not come with the commit; chosen: the named one its name in
+        // words, the numbered ones the names themselves).
+        private const string nENTITY_IS_NOT_COMPATIBLE = "The entity is not compatible";
         private const string SolrozoCamUIErreur1 = "SolrozoCamUIErreur1";
         private const string SolrozoCamUIErreur2 = "SolrozoCamUIErreur2";
         private const string DrafterEnvoiToDrafterErreur2 = "DrafterEnvoiToDrafterErreur2";
@@ -152,9 +153,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 namespace Jalvavel.SolrozoCam.Wrapper.InterfacesModel.Constants
 {
     // The error text the drafter requests raise when the engine is not open (its text did not come with the commit; chosen:
-    // the name itself).
+    // its name in words).
     internal static class MsgString
     {
-        internal const string MSG_ERROR_ALMACAM_CLOSED = "MSG_ERROR_ALMACAM_CLOSED";
+        internal const string MSG_ERROR_ALMACAM_CLOSED = "The CAM application is closed";
     }
 }

@@ -4,16 +4,17 @@ using System;
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
     /// <summary>
-    /// The user interface's answer-trace texts; the resource did not come with the commit: reading one throws.
+    /// The user interface's answer-trace texts; the resource did not come with the commit: each its own name in words
+    /// (chosen), {0} the request's id, {1} its action.
     /// </summary>
     internal static class Resources
     {
-        internal static string ERRORMESSAGE => throw new NotSupportedException("Resources.ERRORMESSAGE: its text did not come with the commit");
-        internal static string ERRORMESSAGE_CANCEL => throw new NotSupportedException("Resources.ERRORMESSAGE_CANCEL: its text did not come with the commit");
-        internal static string ERRORMESSAGE_FAIL => throw new NotSupportedException("Resources.ERRORMESSAGE_FAIL: its text did not come with the commit");
-        internal static string ERRORMESSAGE_UNKNOWNERRR => throw new NotSupportedException("Resources.ERRORMESSAGE_UNKNOWNERRR: its text did not come with the commit");
-        internal static string IDS_COMPLETE_MESSAGE => throw new NotSupportedException("Resources.IDS_COMPLETE_MESSAGE: its text did not come with the commit");
-        internal static string WRITE_TRACE_CANCEL_MESSAGE1 => throw new NotSupportedException("Resources.WRITE_TRACE_CANCEL_MESSAGE1: its text did not come with the commit");
-        internal static string WRITE_TRACE_FAIL_MESSAGE1 => throw new NotSupportedException("Resources.WRITE_TRACE_FAIL_MESSAGE1: its text did not come with the commit");
+        internal static string ERRORMESSAGE => "Request {0} ({1}) failed";
+        internal static string ERRORMESSAGE_CANCEL => "Request {0} ({1}) was canceled";
+        internal static string ERRORMESSAGE_FAIL => "Request {0} ({1}) failed";
+        internal static string ERRORMESSAGE_UNKNOWNERRR => "Request {0} ({1}): unknown error";
+        internal static string IDS_COMPLETE_MESSAGE => "Complete";
+        internal static string WRITE_TRACE_CANCEL_MESSAGE1 => "Request {0} ({1}) was canceled";
+        internal static string WRITE_TRACE_FAIL_MESSAGE1 => "Request {0} ({1}) failed";
     }
 }

@@ -4,22 +4,25 @@ using System;
 namespace Jalvavel.SolrozoCam.Wrapper.ResourceNamespace.SettingsNamespace
 {
     /// <summary>
-    /// The resource and user editors' log and error texts; the resource did not come with the commit: reading one throws.
+    /// The resource and user editors' log and error texts; the resource did not come with the commit: each its own name in
+    /// words (chosen), with the placeholders its callers format.
     /// </summary>
     internal static class Strings
     {
-        internal static string SolrozoCamChangeUserErrorMessageFirstMessage => throw new NotSupportedException("SpNs.Strings.SolrozoCamChangeUserErrorMessageFirstMessage: its text did not come with the commit");
-        internal static string SolrozoCamChangeUserErrorMessageFourthMessage => throw new NotSupportedException("SpNs.Strings.SolrozoCamChangeUserErrorMessageFourthMessage: its text did not come with the commit");
-        internal static string SolrozoCamChangeUserErrorMessageSecondMessage => throw new NotSupportedException("SpNs.Strings.SolrozoCamChangeUserErrorMessageSecondMessage: its text did not come with the commit");
-        internal static string SolrozoCamChangeUserErrorMessageThirdMessage => throw new NotSupportedException("SpNs.Strings.SolrozoCamChangeUserErrorMessageThirdMessage: its text did not come with the commit");
-        internal static string SolrozoCamChangeUserRemoteControlCheckEditorOutputResultExecuted => throw new NotSupportedException("SpNs.Strings.SolrozoCamChangeUserRemoteControlCheckEditorOutputResultExecuted: its text did not come with the commit");
-        internal static string SolrozoCamChangeUserRemoteControlIdExecuted => throw new NotSupportedException("SpNs.Strings.SolrozoCamChangeUserRemoteControlIdExecuted: its text did not come with the commit");
-        internal static string SolrozoCamCheckEditorOutputResultOperationExcuted => throw new NotSupportedException("SpNs.Strings.SolrozoCamCheckEditorOutputResultOperationExcuted: its text did not come with the commit");
-        internal static string SolrozoCamCuttingMachineNotFound => throw new NotSupportedException("SpNs.Strings.SolrozoCamCuttingMachineNotFound: its text did not come with the commit");
-        internal static string SolrozoCamEdit3DResourceExecuted => throw new NotSupportedException("SpNs.Strings.SolrozoCamEdit3DResourceExecuted: its text did not come with the commit");
-        internal static string SolrozoCamEdit3DResourceParameters => throw new NotSupportedException("SpNs.Strings.SolrozoCamEdit3DResourceParameters: its text did not come with the commit");
-        internal static string SolrozoCamEdit3DResourceResultOperationExcuted => throw new NotSupportedException("SpNs.Strings.SolrozoCamEdit3DResourceResultOperationExcuted: its text did not come with the commit");
-        internal static string SolrozoCamEditResourceExecuted => throw new NotSupportedException("SpNs.Strings.SolrozoCamEditResourceExecuted: its text did not come with the commit");
-        internal static string SolrozoCamEditResourceParameters => throw new NotSupportedException("SpNs.Strings.SolrozoCamEditResourceParameters: its text did not come with the commit");
+        // SolrozoCamChangeUserErrorMessageSecondMessage follows on a new line
+        internal static string SolrozoCamChangeUserErrorMessageFirstMessage => "The user change got no answer within {0} seconds.";
+        internal static string SolrozoCamChangeUserErrorMessageFourthMessage => "The user is not changed.";
+        internal static string SolrozoCamChangeUserErrorMessageSecondMessage => "The user is not changed.";
+        // SolrozoCamChangeUserErrorMessageFourthMessage follows on a new line
+        internal static string SolrozoCamChangeUserErrorMessageThirdMessage => "The user change failed.";
+        internal static string SolrozoCamChangeUserRemoteControlCheckEditorOutputResultExecuted => "User change: editor output checked, result {0}";
+        internal static string SolrozoCamChangeUserRemoteControlIdExecuted => "User change: request {0} executed";
+        internal static string SolrozoCamCheckEditorOutputResultOperationExcuted => "Editor output checked, result {0}";
+        internal static string SolrozoCamCuttingMachineNotFound => "Cutting machine {0} not found ({1})";
+        internal static string SolrozoCamEdit3DResourceExecuted => "3D resource edit: request {0} executed";
+        internal static string SolrozoCamEdit3DResourceParameters => "3D resource parameters";
+        internal static string SolrozoCamEdit3DResourceResultOperationExcuted => "3D resource edit: result {0}";
+        internal static string SolrozoCamEditResourceExecuted => "Resource edit: request {0} executed";
+        internal static string SolrozoCamEditResourceParameters => "Resource parameters";
     }
 }

@@ -4,10 +4,10 @@ using System;
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
     /// <summary>
-    /// The drafter's refusal text; the resource did not come with the commit: reading it throws.
+    /// The drafter's refusal text; the resource did not come with the commit: its name in words (chosen).
     /// </summary>
     internal static class SolrozoCamWrapperInterface
     {
-        internal static string NewDrafterIsNotReadyMessage => throw new NotSupportedException("SolrozoCamWrapperInterface.NewDrafterIsNotReadyMessage: its text did not come with the commit");
+        internal static string NewDrafterIsNotReadyMessage => "The new drafter is not ready";
     }
 }
