@@ -9,17 +9,13 @@ namespace ElnoRa
     public partial class SP_ImageCell : DataGridViewTextBoxCell, ICellSupperToolTip
     {
         private static void MefStatus(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.MefStatus: its body did not come with the commit");
-        private static void NestdetLock(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.NestdetLock: its body did not come with the commit");
-        private static void StockState(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.StockState: its body did not come with the commit");
         private static void PartCheckState(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.PartCheckState: its body did not come with the commit");
-        private static void MasterOrFinishedPart(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.MasterOrFinishedPart: its body did not come with the commit");
         private static void Finished(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.Finished: its body did not come with the commit");
         private static void MefChecking(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.MefChecking: its body did not come with the commit");
         private static void PackageComposition(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.PackageComposition: its body did not come with the commit");
         private static void ShipmentElement(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.ShipmentElement: its body did not come with the commit");
         private static void Connected(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.Connected: its body did not come with the commit");
         private static void FeedbackItemType(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.FeedbackItemType: its body did not come with the commit");
-        private static void NestingStage(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.NestingStage: its body did not come with the commit");
         private static void BarNeedRecalc(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.BarNeedRecalc: its body did not come with the commit");
         private static void MefState(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.MefState: its body did not come with the commit");
         private static void ReusableScrap(CellValueInfo columnVariables) => throw new NotSupportedException("SP_ImageCell.ReusableScrap: its body did not come with the commit");

@@ -271,14 +271,16 @@ namespace ElnoRa
                 case SP_ImageColumnType.Product:
                     ApplyProductIcon(columnVariables);
                     break;
+                // the nesting state handler: its first code shows the lock icon
                 case SP_ImageColumnType.NestdetLock:
-                    NestdetLock(columnVariables);
+                    ApplyNestingStateIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.Guid:
                     ApplyGuidManagedIcon(columnVariables);
                     break;
+                // the handler that reads the stock-type collection, which the column loads for StockState alone
                 case SP_ImageColumnType.StockState:
-                    StockState(columnVariables);
+                    ApplyStockTypeIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.Locked:
                     ApplyProjectLockedIcon(columnVariables);
@@ -301,8 +303,9 @@ namespace ElnoRa
                 case SP_ImageColumnType.InProduction:
                     ApplyProductionImage(columnVariables);
                     break;
+                // the master part handler ("Définit l'icône du masterPart")
                 case SP_ImageColumnType.MasterOrFinishedPart:
-                    MasterOrFinishedPart(columnVariables);
+                    SetMasterPartIcon(columnVariables);
                     break;
                 case SP_ImageColumnType.FinishedPart:
                     ApplyFabricationImage(columnVariables);
@@ -356,8 +359,9 @@ namespace ElnoRa
                 case SP_ImageColumnType.ArcState:
                     SetArchiveIcon(columnVariables);
                     break;
+                // the nesting handler: its icons are those of the stages Nester, PathFinder and DocViewer
                 case SP_ImageColumnType.NestingStage:
-                    NestingStage(columnVariables);
+                    SetNestingIconText(columnVariables);
                     break;
                 case SP_ImageColumnType.BarNeedRecalc:
                     BarNeedRecalc(columnVariables);
