@@ -77,7 +77,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     switch (ActcutManager.DetectedVersion)
                     {
                         case ActcutVersion.V100:
-                            var matData = GetWsMatData(bradavanWsLines, false);
+                            var matData = Generate3DwebPlates(bradavanWsLines, false);
                             if (matData == null || matData.Count == 0)
                             {
                                 Log.WriteLog(LogEventType.Warning, 

@@ -95,7 +95,6 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void syncBindingSource(bool refresh) { throw new NotImplementedException("the grids' pending edits push is in no piece"); }
         private void DgvPart_DataGridViewDragStart(object sender, EventArgs e) { throw new NotImplementedException("the part grid's drag start is in no piece"); }
         private void SaveInTread(List<NormeLin.Plm.Nestdet.Nestdet_Row> nestdetToRemove, NormeLin.Plm.Nestdet.Nestdet_Table nestdetTable) { throw new NotImplementedException("the threaded save of the nesting details is in no piece"); }
-        private List<MaterialData> GetWsMatData(Dictionary<int, HashSet<int>> wsLines, bool updateTableStocks) { throw new NotImplementedException("the workstations' tube material data is in no piece"); }
         private List<MaterialData> GetExistingMaterialData(ValvoNia.Base.Tools.UnitConverter unitConverter) { throw new NotImplementedException("the existing tube material data is in no piece"); }
         private void AddJsonFromPart(List<MaterialData> result, ValvoNia.Base.Tools.UnitConverter unitConverter, string rootDir, int plateIndex, int key, NormeLin.Plm.Part.Part_Table parts, MaterialData materialData, ref int stockIndex, bool updateTableStocks) { throw new NotImplementedException("the parts' tube data files are in no piece"); }
         private void UpdateTableStocks(IEnumerable<MaterialData> materialDatas) { throw new NotImplementedException("the tube stock update is in no piece"); }
@@ -107,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void BuildDgvNestingPart() { throw new NotImplementedException("the nesting grid's build by part is in no piece"); }
         // The obfuscated step PrepareLinearNesting runs after setting the key query (obfuscated name kept).
         private void aaia(bool value) { throw new NotImplementedException("the linear nesting's preparation step is in no piece"); }
-        // The tube material data of the workstations; the call passes null (parameter type chosen as GetWsMatData's).
+        // The tube material data of the workstations; the call passes null (parameter type chosen as Generate3DwebPlates').
         private List<MaterialData> GetMaterialDatas(Dictionary<int, HashSet<int>> wsLines) { throw new NotImplementedException("the tube material data is in no piece"); }
         // The parts' per-workstation items that CalculPartWorkstationItem fills; type chosen from its use (a nest detail row is taken from it).
         private List<NormeLin.Plm.Nestdet.Nestdet_Row> dgvPartWorkstationItems;
