@@ -74,16 +74,16 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 this.AddScribings();
                                                 if (!base.IsCanceled())
                                                 {
-                                                    this.AddDimensions();
+                                                    this.AddSizes(); // the dimensions
                                                     if (!base.IsCanceled())
                                                     {
                                                         this.AddWeldings();
                                                         if (!base.IsCanceled())
                                                         {
-                                                            this.AddAngles();
+                                                            this.AddBreakLabels(); // the angles of the profile's end cuts
                                                             if (!base.IsCanceled())
                                                             {
-                                                                this.AddMarkings();
+                                                                this.LoadMarkings(); // the markings
                                                                 if (!base.IsCanceled())
                                                                 {
                                                                     this.AddBiDims();
@@ -92,10 +92,10 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                         this.AddProfileDetails();
                                                                         if (!base.IsCanceled())
                                                                         {
-                                                                            this.AddHoles();
+                                                                            this.AddHoleEntities(); // the holes
                                                                             if (!base.IsCanceled())
                                                                             {
-                                                                                this.AddLabels();
+                                                                                this.AddMacroLabels(); // the macros' labels
                                                                                 base.IsCanceled();
                                                                                 return;
                                                                             }

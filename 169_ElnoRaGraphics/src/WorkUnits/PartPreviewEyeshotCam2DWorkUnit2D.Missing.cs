@@ -42,24 +42,9 @@ namespace ElnoRa.Graphics.WorkUnits
             throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddToolings: its body did not come with the commit");
         }
 
-        private void AddDimensions()
-        {
-            throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddDimensions: its body did not come with the commit");
-        }
-
         private void AddWeldings()
         {
             throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddWeldings: its body did not come with the commit");
-        }
-
-        private void AddAngles()
-        {
-            throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddAngles: its body did not come with the commit");
-        }
-
-        private void AddMarkings()
-        {
-            throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddMarkings: its body did not come with the commit");
         }
 
         private void AddBiDims()
@@ -70,16 +55,6 @@ namespace ElnoRa.Graphics.WorkUnits
         private void AddProfileDetails()
         {
             throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddProfileDetails: its body did not come with the commit");
-        }
-
-        private void AddHoles()
-        {
-            throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddHoles: its body did not come with the commit");
-        }
-
-        private void AddLabels()
-        {
-            throw new NotSupportedException("PartPreviewEyeshotCam2DWorkUnit2D.AddLabels: its body did not come with the commit");
         }
 
         private void AddGeneralBlueKey()

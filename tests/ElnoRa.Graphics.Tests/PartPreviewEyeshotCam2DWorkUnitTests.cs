@@ -1,0 +1,75 @@
+using System;
+using System.Reflection;
+using ElnoRa.Graphics.Preview;
+using ElnoRa.Graphics.Preview.PartPreview;
+using ElnoRa.Graphics.WorkUnits;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Cam3D.ProfileItems;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
+using ValvoNia.Cad.Cam3D.Toolings;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using Xunit;
+
+namespace ElnoRa.Graphics.Tests
+{
+    public class PartPreviewEyeshotCam2DWorkUnitTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        // A 500 x 300 plate, 12 thick, with one 22 hole.
+        private static Part PlateWithHole()
+        {
+            var cam3D = new Cam3D(Cam3DType.Part);
+            var material = new Material { Name = "S355", Density = 7.85 };
+            cam3D.BaseData.Materials.Add(material);
+            var profile = new Plate_Profile(12) { Name = "PL12" };
+            cam3D.BaseData.Profiles.Add(profile);
+            var item = new PartProfileItem { ProfileId = profile.Id, ProfileType = ProfileType.Plate, Length = 500, Width = 300 };
+            cam3D.ProfileItems.PartProfileItems.Add(item);
+            cam3D.ProjectStructure.Projects.Add(new Project { Name = "P1" });
+            var part = new Part("A1") { MaterialId = material.Id, ProfileItemId = item.Id };
+            cam3D.ProjectStructure.Parts.Add(part);
+            var hole = new PartHole(PartHoleGeometry.Circle) { Diameter = 22 };
+            hole.RefPoints = new PartHoleRefPoints(hole, PartPlane.FrontWeb, PartHoleReference.Undefined, new Point3D(100, 50, 0));
+            part.AddTooling(hole);
+            return part;
+        }
+
+        private static void Set(object unit, string name, object value)
+        {
+            Type type = unit.GetType();
+            while (type.GetField(name, Private) == null)
+                type = type.BaseType;
+            type.GetField(name, Private).SetValue(unit, value);
+        }
+
+        // The part preview's 2D work unit, on the part preview control's viewport, with a part as its data load leaves it
+        // (the CAM read, loadCam, has no body here): its modeling steps run in turn and stop at the plates step, the first
+        // one that no piece shows. The view transformation reads the faces Left, Top, Bottom and Right, which the default
+        // representation options do not hold (it stops there without them): the options here hold them.
+        [Fact]
+        public void The_2D_part_preview_models_a_part_as_far_as_its_plates_step()
+        {
+            using (var control = new PreviewControl())
+            {
+                var options = new ElnoRa.Graphics.Options.ProfileRepresentation2DOptions(SectionType.Undefined, ValvoNia.Base.Enums.RepresentationMode.Natural, true, 100);
+                foreach (PartPlane face in new[] { PartPlane.Left, PartPlane.Top, PartPlane.Bottom, PartPlane.Right })
+                    options.FaceVisibility.Add(face, true);
+                control.Options.RepresentationOptions = options;
+                var viewport = new PartPreviewEyeshotCam2DViewport(new PartPreviewManager(control));
+                var unit = new PartPreviewEyeshotCam2DWorkUnit2D(viewport);
+                typeof(PartPreviewEyeshotCam2DWorkUnit2D).GetMethod("InitializeData", Private).Invoke(unit, null);
+                Part part = PlateWithHole();
+                Set(unit, "graphics", new Jalvavel.Graphics.PartObject());
+                Set(unit, "part", part);
+                Set(unit, "profile", part.GetProfile());
+
+                var error = Assert.Throws<TargetInvocationException>(() => typeof(PartPreviewEyeshotCam2DWorkUnit2D).GetMethod("RunModeling", Private).Invoke(unit, null));
+
+                Assert.IsType<NotSupportedException>(error.InnerException);
+                Assert.Contains("AddPlates", error.InnerException.Message);
+            }
+        }
+    }
+}
