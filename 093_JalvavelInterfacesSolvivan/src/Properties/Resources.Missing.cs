@@ -1,9 +1,10 @@
 namespace Jalvavel.Interfaces.Solvivan.Properties
 {
     /// <summary>
-    /// The web API controller's texts (its messages, the PNI status names, the export file name), read by their names from
-    /// the part's Resources resource, whose .resx did not come with the commit: a read fails until it is there (as 116's
-    /// Kiss Common Resources).
+    /// The web API controller's texts (its messages, the PNI status names, the export file name), by their names in the
+    /// part's Resources resource, whose .resx did not come with the commit: the messages each their own name in words
+    /// (chosen), the status tag the one the other status answers carry; the PNI status names, the general project's name
+    /// and the export file name are read from the resource, which fails until it is there.
     /// </summary>
     internal static class Resources
     {
@@ -21,13 +22,13 @@ namespace Jalvavel.Interfaces.Solvivan.Properties
 
         internal static global::System.Globalization.CultureInfo Culture { get; set; }
 
-        internal static string Errors => ResourceManager.GetString("Errors", Culture);
+        internal static string Errors => "Errors";
 
-        internal static string MefNotFound => ResourceManager.GetString("MefNotFound", Culture);
+        internal static string MefNotFound => "The MEF is not found";
 
-        internal static string PNI_ERROR_BRADAVAN => ResourceManager.GetString("PNI_ERROR_BRADAVAN", Culture);
+        internal static string PNI_ERROR_BRADAVAN => "PNI error";
 
-        internal static string PNI_GEN_ERR => ResourceManager.GetString("PNI_GEN_ERR", Culture);
+        internal static string PNI_GEN_ERR => "Error";
 
         internal static string PNI_GEN_PRJ => ResourceManager.GetString("PNI_GEN_PRJ", Culture);
 
@@ -47,34 +48,36 @@ namespace Jalvavel.Interfaces.Solvivan.Properties
 
         internal static string PNI_STATUS_SENT => ResourceManager.GetString("PNI_STATUS_SENT", Culture);
 
-        internal static string PniWebApi_GetPni_ErreurGenerationFichierPni => ResourceManager.GetString("PniWebApi_GetPni_ErreurGenerationFichierPni", Culture);
+        internal static string PniWebApi_GetPni_ErreurGenerationFichierPni => "Error while generating the PNI file";
 
-        internal static string PniWebApi_GetPni_ExportFileNotDeleted => ResourceManager.GetString("PniWebApi_GetPni_ExportFileNotDeleted", Culture);
+        internal static string PniWebApi_GetPni_ExportFileNotDeleted => "The export file is not deleted";
 
-        internal static string PniWebApi_GetPni_ExportFileNotFound => ResourceManager.GetString("PniWebApi_GetPni_ExportFileNotFound", Culture);
+        // after the file's path and ': '
+        internal static string PniWebApi_GetPni_ExportFileNotFound => "the export file is not found";
 
-        internal static string PniWebApi_ImportPni_PartImportError => ResourceManager.GetString("PniWebApi_ImportPni_PartImportError", Culture);
+        internal static string PniWebApi_ImportPni_PartImportError => "Error while importing the parts";
 
-        internal static string PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound => ResourceManager.GetString("PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound", Culture);
+        internal static string PniWebApi_InitCompanyDataForPniOperations_NoCompanyFound => "No company found";
 
-        internal static string PniWebApi_PniGetPrjStatus_NoPlanName => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_NoPlanName", Culture);
+        internal static string PniWebApi_PniGetPrjStatus_NoPlanName => "No plan name";
 
-        internal static string PniWebApi_PniGetPrjStatus_NoProjectName => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_NoProjectName", Culture);
+        internal static string PniWebApi_PniGetPrjStatus_NoProjectName => "No project name";
 
-        internal static string PniWebApi_PniGetPrjStatus_NoStatus => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_NoStatus", Culture);
+        internal static string PniWebApi_PniGetPrjStatus_NoStatus => "No status";
 
-        internal static string PniWebApi_PniGetPrjStatus_PlanNotFound => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_PlanNotFound", Culture);
+        internal static string PniWebApi_PniGetPrjStatus_PlanNotFound => "The plan is not found";
 
-        internal static string PniWebApi_PniGetPrjStatus_ProjectNotFound => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_ProjectNotFound", Culture);
+        internal static string PniWebApi_PniGetPrjStatus_ProjectNotFound => "The project is not found";
 
-        internal static string PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError", Culture);
+        internal static string PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_GenericError => "Error while setting the project status";
 
-        internal static string PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_InvalidStatus => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_InvalidStatus", Culture);
+        internal static string PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_InvalidStatus => "The project status is invalid";
 
-        internal static string PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName => ResourceManager.GetString("PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName", Culture);
+        // the tag the other status answers are given under
+        internal static string PniWebApi_PniGetPrjStatus_SetPrjStatus_Result_TagName => "PRJ_STATUS";
 
         internal static string Pnolution_xml => ResourceManager.GetString("Pnolution_xml", Culture);
 
-        internal static string PrjNotFound => ResourceManager.GetString("PrjNotFound", Culture);
+        internal static string PrjNotFound => "The project is not found";
     }
 }
