@@ -29,10 +29,43 @@ namespace Jalvavel.Interfaces.Plugins.Tests
 
             import.Run(new[] { file }, null);
 
-            // The archive folder stands beside the file's folder; the file, read as no data, is neither sent nor moved.
-            Assert.True(Directory.Exists(Path.GetDirectoryName(file) + "archive"));
+            // The folder of the results and archived files is made inside the file's folder; the file, read as no data, is
+            // neither sent nor moved.
+            Assert.True(Directory.Exists(Path.Combine(Path.GetDirectoryName(file), ".doneFiles")));
+            Assert.False(Directory.Exists(Path.GetDirectoryName(file) + "archive"));
             Assert.True(File.Exists(file));
             Assert.False(File.Exists(Path.ChangeExtension(file, ".error")));
+        }
+
+        [Fact]
+        public void An_automatic_run_of_the_stock_file_link_takes_the_files_in_the_subfolders_of_its_folder()
+        {
+            string root = NewFolder();
+            string file = Write(root, "IN", "mov1.json", "{ not json");
+            var link = new AutomaticLink { DllName = PluginLoader.DllPath(Plugin), LinkDirectory = root, Options = "" };
+
+            new LinkImportManager(link).RunImport();
+
+            // The file in the folder's IN subfolder reached the run: its folder got the results folder.
+            Assert.True(Directory.Exists(Path.Combine(root, "IN", ".doneFiles")));
+            Assert.True(File.Exists(file));
+        }
+
+        // A stock file link set to run on its own over a folder, as its row in the PLM's link table gives it.
+        private sealed class AutomaticLink : ILinkData
+        {
+            public int Id => 1;
+            public string Name => "stock2web";
+            public LinkType LinkType => LinkType.FeedbackDataImport;
+            public string DllName { get; set; }
+            public int DllOrder => -1;
+            public bool IsAutomatic => true;
+            public string LinkDirectory { get; set; }
+            public object Options { get; set; }
+            public int CpyId => 1;
+            public System.Data.DataRowState State => System.Data.DataRowState.Unchanged;
+            public void SaveTable(bool bAcceptChanges) { }
+            public int UserId => 1;
         }
 
         [Fact]

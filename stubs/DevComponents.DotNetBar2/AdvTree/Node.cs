@@ -18,6 +18,7 @@ namespace DevComponents.AdvTree
             Cells = new CellCollection { Owner = this };
             Cells.Add(new Cell(text));
             Nodes = new NodeCollection(this);
+            NodesColumns.Rows = Nodes;
         }
 
         public string Text
@@ -146,6 +147,13 @@ namespace DevComponents.AdvTree
         {
             get { return Cells[0].HostedControl; }
             set { Cells[0].HostedControl = value; }
+        }
+
+        /// <summary>The DotNetBar item shown in the node's first cell (that cell's HostedItem).</summary>
+        public BaseItem HostedItem
+        {
+            get { return Cells[0].HostedItem; }
+            set { Cells[0].HostedItem = value; }
         }
 
         /// <summary>Called when the node becomes the selected node of its tree.</summary>
