@@ -21,7 +21,6 @@ using Jalvavel.Forms.Base;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.Processes;
 using Jalvavel.WorkshopAssistant.Properties;
-using static Jalvavel.WorkshopAssistant.Forms.ApiServices;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {

@@ -23,7 +23,7 @@ using NormeLin;
 using NormeLin.Base;
 using NormeLin.Plm.Feedback;
 using Jalvavel.Forms.Metro;
-using static NormeLin.Plm.Feedback.View_Feedback_Man;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
 using static Jalvavel.WorkshopAssistant.Modules.Context;
 using Jalvavel.WorkshopAssistant.Modules;
 using Jalvavel.WorkshopAssistant.Labels;
@@ -51,13 +51,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					// A column counts as sorted when it matches the single sort property or any
 					// entry of the multi-column sort descriptions. With no sort property, the
 					// descriptions are never checked.
-					if (view_Feedback_Man.SortProperty == null)
+					if (_primaryView.SortProperty == null)
 						isgroupsortcol = false;
-					else if (base.Form.dgvParts.Columns[e.ColumnIndex].DataPropertyName == view_Feedback_Man.SortProperty.Name)
+					else if (base.Form.dgvParts.Columns[e.ColumnIndex].DataPropertyName == _primaryView.SortProperty.Name)
 						isgroupsortcol = true;
-					else if (view_Feedback_Man.SortDescriptions != null && view_Feedback_Man.SortDescriptions.Count > 0)
+					else if (_primaryView.SortDescriptions != null && _primaryView.SortDescriptions.Count > 0)
 					{
-						foreach (System.ComponentModel.ListSortDescription sortDesc in view_Feedback_Man.SortDescriptions)
+						foreach (System.ComponentModel.ListSortDescription sortDesc in _primaryView.SortDescriptions)
 						{
 							if (sortDesc.PropertyDescriptor.Name == base.Form.dgvParts.Columns[e.ColumnIndex].DataPropertyName)
 							{
@@ -122,7 +122,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		{
 			// Bars are shaded only while the grid has a single sort property. Multi-column sort
 			// descriptions are not looked at here, unlike the parts grid.
-			if (view_Bars.SortProperty != null)
+			if (_secondaryView.SortProperty != null)
 			{
 				View_Feedback_Man_Row row;
 				row = (base.Form.dgvBars.Rows[e.RowIndex].DataBoundItem as View_Feedback_Man_Row);
@@ -130,7 +130,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				{
 					HSLColor hsl = new HSLColor(((Office2007Renderer)GlobalManager.Renderer).ColorTable.DataGridView.RowNormalBackground.Start);
 					int fade = 0;
-					if (base.Form.dgvBars.Columns[e.ColumnIndex].DataPropertyName == view_Bars.SortProperty.Name)
+					if (base.Form.dgvBars.Columns[e.ColumnIndex].DataPropertyName == _secondaryView.SortProperty.Name)
 					{
 						hsl.Saturation += 40;
 						fade = 20;
@@ -231,14 +231,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			int fade = 0;
 			// Bundles use the same banding as bars and are shaded only while a single sort
 			// property is set.
-			if (view_Bundles.SortProperty != null)
+			if (_tertiaryView.SortProperty != null)
 			{
 				View_Feedback_Man_Row row;
 				row = (base.Form.dgvBundles.Rows[e.RowIndex].DataBoundItem as View_Feedback_Man_Row);
 				if (row.IsReadOnlyProperty(base.Form.dgvBundles.Columns[e.ColumnIndex].DataPropertyName) == false)
 				{
 					HSLColor hsl = new HSLColor(((Office2007Renderer)GlobalManager.Renderer).ColorTable.DataGridView.RowNormalBackground.Start);
-					if (base.Form.dgvBundles.Columns[e.ColumnIndex].DataPropertyName == view_Bundles.SortProperty.Name)
+					if (base.Form.dgvBundles.Columns[e.ColumnIndex].DataPropertyName == _tertiaryView.SortProperty.Name)
 					{
 						hsl.Saturation += 40;
 						fade = 20;
@@ -337,12 +337,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 		private void btnOpsApiDisableShortCuts_Click(object sender, System.EventArgs e)
 		{
-			OperationHelper.SetOperationPhaseJobFlag(base.Form.dgvOpsApi, project);
+			OperationHelper.SetOperationPhaseJobFlag(base.Form.dgvOpsApi, _projects);
 		}
 
 		private void btnOpsApiSetDrawingCode_Click(object sender, System.EventArgs e)
 		{
-			OperationHelper.SetOperationDrawingCommand(this.Context.CpyId, base.Form.dgvOpsApi, project);
+			OperationHelper.SetOperationDrawingCommand(this.Context.CpyId, base.Form.dgvOpsApi, _projects);
 		}
 
 		private void btnOpsApiSetDrawingName_Click(object sender, System.EventArgs e)
@@ -351,11 +351,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		}
 		private void btnOpsApiSetJobCode_Click(object sender, System.EventArgs e)
 		{
-			OperationHelper.SetOperationJobCommand(base.Form.dgvOpsApi, project);
+			OperationHelper.SetOperationJobCommand(base.Form.dgvOpsApi, _projects);
 		}
 		private void btnOpsApiSetStageCode_Click(object sender, System.EventArgs e)
 		{
-			OperationHelper.SetOperationPhaseCommand(base.Form.dgvOpsApi, project);
+			OperationHelper.SetOperationPhaseCommand(base.Form.dgvOpsApi, _projects);
 		}
 
 		private void btnOpsApiSetStageName_Click(object sender, System.EventArgs e)

@@ -30,7 +30,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		{
 			// Each click flips the panel, but it only opens when the touch-screen option is on;
 			// otherwise it always stays closed.
-			auc.IsOpen = (!auc.IsOpen) && ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.TouchScreen;
+			_slidePanel.IsOpen = (!_slidePanel.IsOpen) && ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.TouchScreen;
 		}
 
 		private void OptionsSave(object a, System.EventArgs c)
@@ -167,7 +167,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 // here.
                                 if (pce.INPUT_DONE != CheckState.Unchecked)
                                 {
-                                    if (awh)
+                                    if (_isWorkstationChanging)
                                     {
                                         // A row that has a part piece id but no assembly id turns
                                         // the identifier button off for the whole active piece.
@@ -184,7 +184,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                                 var posiblePartiallyJobs = NormeLin.Plm.Feedback.CheckingProductionJob_Factory.GetEmptyTable(null);
                                                 if (WsParamGetter.IsFeedbackGuidDetail(Context.WsId))
                                                 {
-                                                    if (awh || awi)
+                                                    if (_isWorkstationChanging || _isClosing)
                                                     {
                                                         if ((pce.PART_KEYDI_ID).ToInt32(0) > 0)
                                                         {
@@ -277,7 +277,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                                         pce.INPUT_CST = gui.CHD_TRA.ToString();
                                                         pce.INPUT_SUPPLIER = gui.CHD_SUPPLIER.ToString();
                                                         pce.INPUT_DES = gui.CHD_DES.ToString();
-                                                        if (awh || awi)
+                                                        if (_isWorkstationChanging || _isClosing)
                                                         {
                                                             pce.SetGuidInfos(posiblePartiallyJobs[0]);
                                                             // Tracking identifiers are bound only when the row
@@ -285,7 +285,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                                             // first one is used.
                                                             if (pce.GuidAssemblies.Count > 0)
                                                             {
-                                                                if (awh)
+                                                                if (_isWorkstationChanging)
                                                                     CheckingProductionGuid_Factory.SetTrackingJobSelectedGuidsForAssembly(posiblePartiallyJobs[0].CHJ_ID.ToInt32(0),
                                                                     pce.GuidAssemblies.First());
                                                                 else
@@ -306,7 +306,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                             {
                                                 if (WsParamGetter.IsFeedbackGuidDetail(Context.WsId))
                                                 {
-                                                    if (awh || awi)
+                                                    if (_isWorkstationChanging || _isClosing)
                                                     {
                                                         var posiblePartiallyJobs = NormeLin.Plm.Feedback.CheckingProductionJob_Factory.GetEmptyTable(null);
                                                         posiblePartiallyJobs = CheckingProductionJob_Factory.GetTrackingForAssembly((pce.PCS_ID).ToInt32(0), (pce.PART_KEYRI_ID).ToInt32(0),
@@ -319,7 +319,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                                             // GuidAssemblies is not checked for being empty here
                                                             // before First() is called; an empty list throws and
                                                             // ends in the catch below.
-                                                            if (awh)
+                                                            if (_isWorkstationChanging)
                                                                 CheckingProductionGuid_Factory.SetTrackingJobSelectedGuidsForAssembly(posiblePartiallyJobs[0].CHJ_ID.ToInt32(0), pce.GuidAssemblies.First());
                                                             else
                                                                 CheckingProductionGuid_Factory.SetTrackingJobSelectedGuidsForSubAssembly(posiblePartiallyJobs[0].CHJ_ID.ToInt32(0), pce.GuidAssemblies.First());

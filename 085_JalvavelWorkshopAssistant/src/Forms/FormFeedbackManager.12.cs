@@ -17,7 +17,7 @@ using Jalvavel.Processes.Plm.ViewModels;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Forms.Plm.Stock;
 using ZalneBex.Enums.Stock;
-using static NormeLin.Plm.Feedback.View_Feedback_Man;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -52,14 +52,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     case nameof(View_Feedback_Man_Row.INPUT_LOC_ID):
 
                         // Update edited row
-                        editedRow = atz[e.NewIndex] as View_Feedback_Man_Row ?? row;
+                        editedRow = _secondaryView[e.NewIndex] as View_Feedback_Man_Row ?? row;
 
                         // A null or non-positive location id skips the store lookup, so the store
                         // is left as it is.
                         int locId = editedRow.INPUT_LOC_ID.ToInt32();
                         if (locId > 0)
                         {
-                            Location_Row loc = avb.FindPrimaryKey(locId);
+                            Location_Row loc = _locations.FindPrimaryKey(locId);
 
                             // An unknown location gives 0, which the next check treats as "no
                             // store to apply".
@@ -91,7 +91,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             // FindPrimaryKey can return null here, for example when the remote
                             // location has just been cleared to null, and then STR_ID throws.
-                            row.INPUT_STR_ID_RMT = avb.FindPrimaryKey(row.INPUT_LOC_ID_RMT).STR_ID;
+                            row.INPUT_STR_ID_RMT = _locations.FindPrimaryKey(row.INPUT_LOC_ID_RMT).STR_ID;
                             base.Form.dgvBars.Refresh();
                         }
                         break;
@@ -205,7 +205,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Log.WriteLogClickButton(base.Form.btnCncSent);
             try
             {
-                if (ave != null)
+                if (_cncManager != null)
                 {
                     DataGridViewRow selectedRow = null;
 
@@ -230,9 +230,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     if (feedbackRow != null)
                     {
-                        // The manager gets the row and ave.Handling, and is disposed when the
+                        // The manager gets the row and _cncManager.Handling, and is disposed when the
                         // modal slide closes.
-                        using (var cncFileManager = new FormCncFileManager(base.Context, feedbackRow, ave.Handling))
+                        using (var cncFileManager = new FormCncFileManager(base.Context, feedbackRow, _cncManager.Handling))
                         {
                             cncFileManager.Load();
                             cncFileManager.ShowModal(eSlideSide.Right);
@@ -252,7 +252,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (e.Key == KeysExtended.CloseKeysPanel)
             {
-                auc.IsOpen = false;
+                _slidePanel.IsOpen = false;
             }
         }
         #endregion // Filter panel
@@ -286,13 +286,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             bool isPaused = false;
 
-            if (aus != null)
+            if (_currentCheckingJob != null)
             {
                 // With a bundle context, the clock only runs while this employee's job is in
                 // progress and not paused. Otherwise it runs while any listed operation is being
                 // checked.
-                bool isInProgress = aus.IsInProgressForCurrentUser(base.Context.EmpId);
-                isPaused = aus.IsPausedForCurrentUser(base.Context.EmpId);
+                bool isInProgress = _currentCheckingJob.IsInProgressForCurrentUser(base.Context.EmpId);
+                isPaused = _currentCheckingJob.IsPausedForCurrentUser(base.Context.EmpId);
 
                 if (isInProgress && !isPaused)
                 {
@@ -302,10 +302,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else
             {
-                OperationViewModelList list = avu;
+                OperationViewModelList list = _operations;
                 if (list?.Count > 0)
                 {
-                    if (avu.HasOperationInCheckingProgress())
+                    if (_operations.HasOperationInCheckingProgress())
                     {
                         timeBundleInfoTimer += System.TimeSpan.FromSeconds(1);
                         RefreshTimeToComplete();
@@ -318,24 +318,24 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             var result = ValidationError.None;
 
-            // avy stops the validation from running again while a validation is already in
+            // _stockEnabled stops the validation from running again while a validation is already in
             // progress. A nested call reports ExecutionCollision and so returns false.
-            if (avy)
+            if (_stockEnabled)
             {
                 result |= ValidationError.ExecutionCollision;
             }
             else
             {
-                // If a validator throws, avy is never reset, and every later call reports a
+                // If a validator throws, _stockEnabled is never reset, and every later call reports a
                 // collision.
-                avy = true;
+                _stockEnabled = true;
 
-                // Company stock management validates against avx. Otherwise a single-row check
+                // Company stock management validates against _stockApiCaller. Otherwise a single-row check
                 // goes through the stock interface, and its piece info is discarded.
                 if (base.Context.CompanyStockManagement)
                 {
                     result = StockInterfaceHelper.ValidateTrackingId(
-                        avx,
+                        _stockApiCaller,
                         base.Context,
                         e.TrackingId,
                         e.View_Feedback_Man_Row,
@@ -351,7 +351,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         ref pcsInfoList);
                 }
 
-                avy = false;
+                _stockEnabled = false;
             }
 
             // None or only existing batch is ok
@@ -390,7 +390,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // A reset while list events are suspended is not reported otherwise
             if (e.ListChangedType == ListChangedType.Reset)
             {
-                if (!avu.RaiseListChangedEvents)
+                if (!_operations.RaiseListChangedEvents)
                 {
                     RefreshOperationsSummary();
                 }

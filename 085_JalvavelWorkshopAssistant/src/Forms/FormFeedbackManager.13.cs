@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using DevComponents.WinForms.DataGridView;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
@@ -71,7 +70,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                           -1,
                                           null,
                                           GetPdeId()?? -1,
-                                          LocalSettings.ProductionFeedbackOptions.CncModeEnable());
+                                          ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable());
                         }
                         dt = _ds_ws_previous;
                         break;
@@ -86,7 +85,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                           -1,
                                           null,
                                           GetPdeId() ?? -1,
-                                          LocalSettings.ProductionFeedbackOptions.CncModeEnable());
+                                          ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable());
                         }
                         dt = _ds_ws_next;
                         break;
@@ -148,18 +147,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // The keyboard panel starts closed and sits at the top-left corner of gpFabrication.
             // It is added to Form.Controls, not to the group panel, so it can overlay the group.
-            _top_keyboard = new SlidePanel();
+            _slidePanel = new SlidePanel();
 
-            _top_keyboard.IsOpen = false;
-            _top_keyboard.Size = new Size(350, 350);
-            _top_keyboard.Location = new Point(Form.gpFabrication.Location.X, Form.gpFabrication.Location.Y);
+            _slidePanel.IsOpen = false;
+            _slidePanel.Size = new Size(350, 350);
+            _slidePanel.Location = new Point(Form.gpFabrication.Location.X, Form.gpFabrication.Location.Y);
 
-            Form.Controls.Add(_top_keyboard);
+            Form.Controls.Add(_slidePanel);
 
             _keyboard = new KeyboardControl();
             _keyboard.IsTopBarVisible = false;
 
-            _top_keyboard.Controls.Add(_keyboard);
+            _slidePanel.Controls.Add(_keyboard);
 
             _keyboard.Location = new Point(0, 0);
             _keyboard.Keyboard = TouchKeyboardFactory.CreateSimpleAzertyKeyboard();
@@ -169,10 +168,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // 0).
             _keyboard.Size = new Size(350, 350);
 
-            _top_keyboard.SlideOutButtonVisible = false;
+            _slidePanel.SlideOutButtonVisible = false;
             // BringToFront runs after the panel is added so the keyboard draws above controls that
             // were added earlier.
-            _top_keyboard.BringToFront();
+            _slidePanel.BringToFront();
         }
 
         /// <summary>
@@ -182,7 +181,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // Whether the filter panel starts expanded comes from local settings. The tooltip is
             // then refreshed to match that state.
-            var expand_panel = LocalSettings.ProductionFeedbackOptions.FilterVisible;
+            var expand_panel = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.FilterVisible;
 
             Form.expandablePanelFilter.Expanded = expand_panel;
 
@@ -386,10 +385,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dbstbPhase.ValeurCleInt = null;
 
             //réinitialisation de l'emplacement 
-            Form.tbLocation.Text = LocalSettings.ProductionFeedbackOptions.Location;
+            Form.tbLocation.Text = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Location;
 
             //réinitialisation du mag
-            Form.tbStorage.Text = LocalSettings.ProductionFeedbackOptions.Storage;
+            Form.tbStorage.Text = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Storage;
 
             Form.chbPartialPrevious.Checked = false;
 

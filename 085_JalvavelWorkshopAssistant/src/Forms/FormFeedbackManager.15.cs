@@ -18,6 +18,7 @@ using Jalvavel.Forms.Plm;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.ViewModels;
 using Jalvavel.WorkshopAssistant.Modules;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -301,10 +302,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						// Phase and job cannot be filtered directly on nesting rows. Instead they
 						// become a set of BAR_IDs from PhaseTable, and the HashSet removes
 						// duplicate ids. With no phase table loaded, the choice adds no filter.
-						Phase_Table phaseTable = this.PhaseTable;
+						Phase_Table phaseTable = this._phases;
 						if (phaseTable != null && phaseTable.Count > 0)
 						{
-							HashSet<int> value = new HashSet<int>(from bars in this.PhaseTable.Where(this.IsSelectedPhaseRow)
+							HashSet<int> value = new HashSet<int>(from bars in this._phases.Where(this.IsSelectedPhaseRow)
 							select bars.BAR_ID.ToInt32(0));
 							// Pieces 62236, 62448 and 62453 wrap the ids into one list clause. If
 							// no rows match, the list is empty.
@@ -318,10 +319,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					}
 					if (base.Form.dbstbJob.ValeurCleInt != null && ((Control)base.Form.dbstbJob).Text.Length > 0)
 					{
-						Phase_Table phaseTable2 = this.PhaseTable;
+						Phase_Table phaseTable2 = this._phases;
 						if (phaseTable2 != null && phaseTable2.Count > 0)
 						{
-							HashSet<int> value2 = new HashSet<int>(from bars in this.PhaseTable.Where(this.IsSelectedJobRow)
+							HashSet<int> value2 = new HashSet<int>(from bars in this._phases.Where(this.IsSelectedJobRow)
 							select bars.BAR_ID.ToInt32(0));
 							this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62236) + string.Join(StringTable.Get(62448), value2) + StringTable.Get(62453), base.Form.dbstbJob));
 							this.SetCategoryEnableState(stcf, this.lbJobComboboxFilter.Name, true);
@@ -439,7 +440,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					((IBindingListView)beamsView).Filter = string.Join(StringTable.Get(62326), this.filters.Select(x => x.Item1));
 				}
 			}
-			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi && this.OperationViewModelList != null && this.OperationViewModelList.Count > 0)
+			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi && this._operations != null && this._operations.Count > 0)
 			{
 				if (base.Form.dbstbProject.ValeurCleInt != null && !string.IsNullOrWhiteSpace(((Control)base.Form.dbstbProject).Text))
 				{
@@ -447,12 +448,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					int projectId = base.Form.dbstbProject.ValeurCleInt.ToInt32(0);
 					// FindPrimaryKey is expected to find the chosen project among the accessible
 					// ones; a miss would cause a null dereference here.
-					this.OperationViewModelList.SetProject(new int?(projectId), ((Project_Base_Row)((Table<Project_Row>)this.ProjectAccessible).FindPrimaryKey(new object[]{base.Form.dbstbProject.ValeurCleInt})).COM_NAM.ToTrim(), OperationHelper.GetPhaseAndJobEnabledValue(this.ProjectAccessible, projectId));
+					this._operations.SetProject(new int?(projectId), ((Project_Base_Row)((Table<Project_Row>)this.ProjectAccessible).FindPrimaryKey(new object[]{base.Form.dbstbProject.ValeurCleInt})).COM_NAM.ToTrim(), OperationHelper.GetPhaseAndJobEnabledValue(this.ProjectAccessible, projectId));
 				}
-				else if (!this.OperationViewModelList.HasOperationInCheckingProgress())
+				else if (!this._operations.HasOperationInCheckingProgress())
 				{
 					this.SetCategoryEnableState(stcf, StringTable.Get(62558), true);
-					this.OperationViewModelList.SetProject(null, null, false);
+					this._operations.SetProject(null, null, false);
 				}
 			}
 			// Two or three filters can come from defaults alone (authorisation and workstation,

@@ -23,11 +23,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             string productionReference = string.Empty;
             // A non-numeric or missing NESTING_BAR_ID reads as 0 and yields an empty string, as
             // does an empty or null phase list.
-            if (feedbackRow.NESTING_BAR_ID.ToInt32(0) > 0 && awa != null && awa.Count > 0)
+            if (feedbackRow.NESTING_BAR_ID.ToInt32(0) > 0 && _phases != null && _phases.Count > 0)
             {
                 // The id is inserted into the DataTable filter expression as text; only positive
                 // ids pass the guard above, so the filter always compares PHASE_ID to a number.
-                var phaseRow = awa.SelectDataRows($"PHASE_ID = {feedbackRow.NESTING_BAR_ID.ToInt32(0)}");
+                var phaseRow = _phases.SelectDataRows($"PHASE_ID = {feedbackRow.NESTING_BAR_ID.ToInt32(0)}");
                 if (phaseRow.Length > 0)
                 {
                     // Several phase rows can share a REVERSE_ID_REF; Distinct keeps one copy of
@@ -45,9 +45,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
         string GetPLAN_REFERENCE(View_Feedback_Man_Row feedbackRow)
         {
             string planReference = string.Empty;
-            if (feedbackRow.NESTING_BAR_ID.ToInt32(0) > 0 && awa != null && awa.Count > 0)
+            if (feedbackRow.NESTING_BAR_ID.ToInt32(0) > 0 && _phases != null && _phases.Count > 0)
             {
-                var phaseRow = awa.SelectDataRows($"PHASE_ID = {feedbackRow.NESTING_BAR_ID.ToInt32(0)}");
+                var phaseRow = _phases.SelectDataRows($"PHASE_ID = {feedbackRow.NESTING_BAR_ID.ToInt32(0)}");
                 if (phaseRow.Length > 0)
                 {
                     // This builds its text from REVERSE_ID_REF with the same filter as
@@ -116,21 +116,21 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // below shows the error to the user.
                         throw new InvalidOperationException("");
                     }
-                    if (avu != null && avu.Count > 0)
+                    if (_operations != null && _operations.Count > 0)
                     {
-                        avu.UnselectAll();
+                        _operations.UnselectAll();
                     }
                     return;
                 }
-                // aur stays true while the rows are written. If a row assignment throws, it is not
+                // _isKeyboardVisible stays true while the rows are written. If a row assignment throws, it is not
                 // reset to false.
-                aur = true;
+                _isKeyboardVisible = true;
                 foreach (View_Feedback_Man_Row row in (IEnumerable)selection)
                 {
                     row.INPUT_DONE = CheckState.Unchecked;
                     row.PARTIAL_PRODUCTION_CHECK = CheckState.Unchecked;
                 }
-                aur = false;
+                _isKeyboardVisible = false;
             }
             catch (Exception ex)
             {

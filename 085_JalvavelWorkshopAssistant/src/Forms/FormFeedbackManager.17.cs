@@ -22,7 +22,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dgvParts.AllowUserToAddRows = false;
             Form.dgvParts.EnableButtonNewInBar = false;
             Form.dgvParts.EnableButtonSupprInBar = false;
-            Form.dgvParts.EditGrid = avm == null;
+            Form.dgvParts.EditGrid = _scanModeData == null;
             // The binding source is attached before the columns are built. Each column's
             // DataPropertyName must match a field of that source or its cells stay empty.
             Form.dgvParts.DataSource = Form.viewFeedbackManPce_TableBindingSource;
@@ -38,11 +38,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dgvParts.Columns.Add(dataGridViewColumnChecked);
 
             // Add validation warnings column if needed
-            if (auf && (ave == null || auz) && !awk)
+            if (_isEditing && (_cncManager == null || _isBusy) && !_isPaused)
             {
                 // The warnings column is shown under the same condition as the launch and closure
-                // time columns in ConfigureTimingColumns: both need auf true, awk false, and
-                // either ave null or auz true.
+                // time columns in ConfigureTimingColumns: both need _isEditing true, _isPaused false, and
+                // either _cncManager null or _isBusy true.
                 var dataGridViewColumnWarnings = new DataGridViewCheckBoxXColumn();
                 ConfigureWarningsColumn(dataGridViewColumnWarnings);
                 Form.dgvParts.Columns.Add(dataGridViewColumnWarnings);
@@ -164,7 +164,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             altOprMode.Name = "ALT_OPR_MODE";
             altOprMode.ReadOnly = true;
             Form.dgvParts.Columns.Add(altOprMode);
-            auu = true;
+            _isLoading = true;
 
             //- Type d’équipement.
             var equipmentClassifier = new DataGridViewTextBoxColumn();
@@ -280,9 +280,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             operationColumn = new DataGridViewTextBoxColumn();
-            // Only the header changes with ave; the column always binds to "CNC_PROG_NUM2" under
+            // Only the header changes with _cncManager; the column always binds to "CNC_PROG_NUM2" under
             // the name "CNC_PROG_NUM".
-            if (ave == null)
+            if (_cncManager == null)
                 operationColumn.HeaderText = Traduction.TradWord("CNC_PROG_NUM");
             else
                 operationColumn.HeaderText = Traduction.TradWord("Fichier CNC");
@@ -290,8 +290,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             operationColumn.Name = "CNC_PROG_NUM";
             operationColumn.ReadOnly = true;
             Form.dgvParts.Columns.Add(operationColumn);
-            // The warning text column is added only when ave is set and avz is false.
-            if (ave != null && !avz)
+            // The warning text column is added only when _cncManager is set and _isStockLoaded is false.
+            if (_cncManager != null && !_isStockLoaded)
             {
                 operationColumn = new DataGridViewTextBoxColumn();
                 operationColumn.HeaderText = Traduction.TradWord("OP_WARNING");
@@ -302,7 +302,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             var columnSet = new IntegerInputColumn();
-            if (ave == null)
+            if (_cncManager == null)
                 columnSet.HeaderText = Traduction.TradWord("OP_SET");
             else
                 columnSet.HeaderText = Traduction.TradWord("CNC_SET_NUM");
@@ -322,7 +322,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void ConfigureTimingColumns()
         {
             // Setup time columns
-            if (auf && !awk)
+            if (_isEditing && !_isPaused)
             {
                 var columnTime2 = new LongTimeSpanEditColumn();
                 columnTime2.HeaderText = Traduction.TradWord("FICHE TIME");
@@ -331,7 +331,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 columnTime2.ReadOnly = true;
                 Form.dgvParts.Columns.Add(columnTime2);
 
-                if (ave == null || auz)
+                if (_cncManager == null || _isBusy)
                 {
                     var columnTime1 = new LongTimeSpanEditColumn();
                     columnTime1.HeaderText = Traduction.TradWord("LANCEMENT TIME");
@@ -353,9 +353,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             DataGridViewColumn column;
 
-            // The in-progress flag and the setup and start dates are shown only when avp is true.
+            // The in-progress flag and the setup and start dates are shown only when _autoControlEnabled is true.
             // The end, user, tag and closure columns below are always added.
-            if (avp)
+            if (_autoControlEnabled)
             {
                 // Status and control columns
                 var columnCheck = new DataGridViewCheckBoxXColumn();
@@ -450,7 +450,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void ConfigureAdditionalColumns()
         {
-            if (avt)
+            if (_tooltipShown)
             {
                 var column_Alter = new DataGridViewTextBoxColumn();
                 column_Alter.HeaderText = Traduction.TradWord("NbrPannInutil2");
@@ -484,7 +484,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // it runs against the final set of columns. Each call of ConfigureGridFeedback
             // attaches it once more.
             Form.dgvParts.CellFormatting += ayi;
-            Form.dgvParts.EditGrid = avm == null;
+            Form.dgvParts.EditGrid = _scanModeData == null;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
 			// The second half of this condition is the same test SetGridViewCncLogic uses, so when
 			// it holds both icon sets appear; bdv() alone is also enough here.
-			if (bdv() || (auf && (ave == null || auz) && !awk))
+			if (bdv() || (_isEditing && (_cncManager == null || _isBusy) && !_isPaused))
 			{
 				SP_ImageColumn columnGali = SP_DataGridViewColumn.AddImageColumn(ResourcesText.WSFlrFeedb17Gali_Lype, SP_ImageColumnType.Gali, true, true, !Context.CncMode);
 				paramGrid.Columns.Add(columnGali);
@@ -38,7 +38,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void SetGridViewCncLogic(SP_DataGridView paramGrid)
         {
-			if (auf && (ave == null || auz) && !awk)
+			if (_isEditing && (_cncManager == null || _isBusy) && !_isPaused)
 			{
 				SP_ImageColumn columnPal = SP_DataGridViewColumn.AddImageColumn(ResourcesText.WSFlrFeedb28Pal, SP_ImageColumnType.PalletType, true, false, !Context.CncMode);
 				paramGrid.Columns.Add(columnPal);
@@ -72,7 +72,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void SetGridViewColorLogic(SP_DataGridView paramGrid)
         {
-			if (ave != null)
+			if (_cncManager != null)
 			{
 				SP_ImageColumn recapColumn = SP_DataGridViewColumn.AddImageColumn(ResourcesText.WSFlrFeedb12RecapPrg, SP_ImageColumnType.Recap, true, true, !Context.CncMode);
 				paramGrid.Columns.Add(recapColumn);

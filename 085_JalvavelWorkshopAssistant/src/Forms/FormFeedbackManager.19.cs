@@ -21,6 +21,7 @@ using Jalvavel.Processes.Base.BackendApi;
 using Jalvavel.WorkshopAssistant.Modules;
 using Jalvavel.WorkshopAssistant.ScanMode;
 using MessageBox = ElnoRa.MessageBox;
+using Debugger = System.Diagnostics.Debugger;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -59,12 +60,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         // The API caller is created on first use and then reused for later lookups
                         // on this manager.
-                        if (avx == null)
+                        if (_stockApiCaller == null)
                         {
-                            avx = new BackendApiCallerStockMgr(Context, ContributorRole.CNC);
+                            _stockApiCaller = new BackendApiCallerStockMgr(Context, ContributorRole.CNC);
                         }
 
-                        pcsStockInfoList = StockInterfaceHelper.GetAvailableTrackings(avx, Context, viewFeedbackManRow);
+                        pcsStockInfoList = StockInterfaceHelper.GetAvailableTrackings(_stockApiCaller, Context, viewFeedbackManRow);
                         if (pcsStockInfoList != null)
                         {
                             dictionaryValue = new Dictionary<string, StockInfo>();
@@ -148,12 +149,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // instead of one storage.
             if (vfmr != null && vfmr.INPUT_STR_ID_RMT.ToInt32(0) > 0)
             {
-                avd.Requete = Location_Factory.GetRequestNameAndIdByStorage(
+                _secondSearchColumn.Requete = Location_Factory.GetRequestNameAndIdByStorage(
                     vfmr.INPUT_STR_ID_RMT.ToInt32(0).ToString());
             }
             else
             {
-                avd.Requete = Location_Factory.GetQueryForCompany(Context.CpyId);
+                _secondSearchColumn.Requete = Location_Factory.GetQueryForCompany(Context.CpyId);
             }
         }
 
@@ -162,15 +163,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
             var vfmr = Form.dgvBars.CurrentRow.DataBoundItem as View_Feedback_Man_Row;
 
             // This works like the input-number lookup but reads INPUT_STR_ID rather than
-            // INPUT_STR_ID_RMT, and fills avc instead of avd.
+            // INPUT_STR_ID_RMT, and fills _firstSearchColumn instead of _secondSearchColumn.
             if (vfmr != null && vfmr.INPUT_STR_ID.ToInt32(0) > 0)
             {
-                avc.Requete = Location_Factory.GetRequestNameAndIdByStorage(
+                _firstSearchColumn.Requete = Location_Factory.GetRequestNameAndIdByStorage(
                     vfmr.INPUT_STR_ID.ToInt32(0).ToString());
             }
             else
             {
-                avc.Requete = Location_Factory.GetQueryForCompany(Context.CpyId);
+                _firstSearchColumn.Requete = Location_Factory.GetQueryForCompany(Context.CpyId);
             }
         }
 
@@ -180,7 +181,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dgvBundles.AllowUserToAddRows = false;
             Form.dgvBundles.EnableButtonNewInBar = false;
             Form.dgvBundles.EnableButtonSupprInBar = false;
-            Form.dgvBundles.EditGrid = avm == null;
+            Form.dgvBundles.EditGrid = _scanModeData == null;
             Form.dgvBundles.DataSource = Form.viewFeedbackManBundle_TableBindingSource;
             var selection = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn()
             {
@@ -192,10 +193,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dgvBundles.Columns.Clear();
             Form.dgvBundles.Columns.Add(selection);
             Form.dgvBundles.RowTemplateHeight = 36;
-            // This is the same condition as the inner check in the auf block below. The
+            // This is the same condition as the inner check in the _isEditing block below. The
             // feedback-done column therefore appears exactly when the theoretical and real cycle
             // time columns do.
-            if (auf && (ave == null || auz))
+            if (_isEditing && (_cncManager == null || _isBusy))
             {
                 var feedbackDone = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
                 bbl(feedbackDone);
@@ -312,20 +313,20 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         ReadOnly = true
                     });
             }
-            // The header switches to the CNC wording when ave is set, while the bound field stays
+            // The header switches to the CNC wording when _cncManager is set, while the bound field stays
             // BUNDLE_INFO_4.
             Form.dgvBundles.Columns.Add(
                 new DataGridViewTextBoxColumn()
                 {
-                    HeaderText = ave != null
+                    HeaderText = _cncManager != null
                         ? Traduction.TradWord("BUNDLE_INFO_4_CNC")
                         : Traduction.TradWord("BUNDLE_INFO_4"),
                     DataPropertyName = "BUNDLE_INFO_4",
                     Name = "BUNDLE_INFO_4__column",
                     ReadOnly = true
                 });
-            // BUNDLE_INFO_5 is shown only in the ave mode and only when avz is false.
-            if (ave != null && !avz)
+            // BUNDLE_INFO_5 is shown only in the _cncManager mode and only when _isStockLoaded is false.
+            if (_cncManager != null && !_isStockLoaded)
             {
                 Form.dgvBundles.Columns.Add(
                     new DataGridViewTextBoxColumn()
@@ -341,7 +342,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // of the few editable columns, and MinValue 0 rejects negative quantities.
             IntegerInputColumn coldtnBATCH_SIZE = new IntegerInputColumn
             {
-                HeaderText = ave != null
+                HeaderText = _cncManager != null
                     ? Traduction.TradWord(nameof(ReferentialDetailsRow.F_REFERENTIAL_DETAILS_CURRENT_BUNDLE_QTY))
                     : Traduction.TradWord(nameof(ModelEbauche3DPathRow.BATCH_SIZE)),
                 DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.BATCH_SIZE),
@@ -353,10 +354,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             };
             Form.dgvBundles.Columns.Add(coldtnBATCH_SIZE);
 
-            if (auf)
+            if (_isEditing)
             {
-                // The theoretical finishing time is shown whenever auf is set. The real finishing
-                // time below is the only editable time column, and only in the non-ave or auz
+                // The theoretical finishing time is shown whenever _isEditing is set. The real finishing
+                // time below is the only editable time column, and only in the non-_cncManager or _isBusy
                 // case.
                 var theo_finishing_cycle_time = new LongTimeSpanEditColumn()
                 {
@@ -366,7 +367,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     ReadOnly = true,
                 };
                 Form.dgvBundles.Columns.Add(theo_finishing_cycle_time);
-                if (ave == null || auz)
+                if (_cncManager == null || _isBusy)
                 {
                     var theo_cycle_time = new LongTimeSpanEditColumn()
                     {
@@ -387,8 +388,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
             }
             // The already-set flag, provider storage code and the two extra info columns come as a
-            // group and appear only when avp is set.
-            if (avp)
+            // group and appear only when _autoControlEnabled is set.
+            if (_autoControlEnabled)
             {
                 var is_already_set = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
                 bbl(is_already_set);
@@ -437,8 +438,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 });
 
             Form.dgvBundles.CellFormatting += ayo;
-            // EditGrid is set to true at the end whatever value avm gave it earlier, so the final
-            // state does not depend on avm.
+            // EditGrid is set to true at the end whatever value _scanModeData gave it earlier, so the final
+            // state does not depend on _scanModeData.
             Form.dgvBundles.EditGrid = true;
         }
 

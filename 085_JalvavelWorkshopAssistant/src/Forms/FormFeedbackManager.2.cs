@@ -18,6 +18,7 @@ using NormeLin.Plm.Production;
 using ValvoNia.Base.Collections;
 using NormeLin.Plm;
 using NormeLin.Plm.WSPARAM;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -56,7 +57,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 CheckingProductionJob_Table table = CheckingProductionJob_Factory.GetByJobIds(jobIds, null);
                 // Rows already tied to a listed job are left out, so the dialog gets only rows
                 // without a current job.
-                List<View_Feedback_Man_Row> list = this.atv.Where((View_Feedback_Man_Row row) => jobIds.Contains(row.CHJ_ID.ToInt32(0)) == false).ToList();
+                List<View_Feedback_Man_Row> list = this._feedbackView.Where((View_Feedback_Man_Row row) => jobIds.Contains(row.CHJ_ID.ToInt32(0)) == false).ToList();
                 using (FormListCurrentProductionJobsManager manager = new FormListCurrentProductionJobsManager(this.Context.Employee.Id, entityType, table, list))
                 {
                     manager.Load();
@@ -72,7 +73,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void ShowCheckingProductionJobs(int pcsId, int keyriId, int keydiId, int preassiId)
         {
-            using (FormListCheckingProductionJobManager manager = new FormListCheckingProductionJobManager(this.auo, pcsId, keyriId, keydiId, preassiId, this.Context.CpyId))
+            using (FormListCheckingProductionJobManager manager = new FormListCheckingProductionJobManager(this._checkingJobs, pcsId, keyriId, keydiId, preassiId, this.Context.CpyId))
             {
                 manager.Load();
                 if (manager.CanShowForm)
@@ -84,7 +85,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void ShowPartialProductionJobs(int pcsId, int keyriId, int keydiId, int preassiId)
         {
-            using (FormListPartialProductionJobManager manager = new FormListPartialProductionJobManager(this.aup, pcsId, keyriId, keydiId, preassiId, this.Context.CpyId, WsParamGetter.IsFeedbackGuidDetail(Context.WsId)))
+            using (FormListPartialProductionJobManager manager = new FormListPartialProductionJobManager(this._pendingCheckingJobs, pcsId, keyriId, keydiId, preassiId, this.Context.CpyId, WsParamGetter.IsFeedbackGuidDetail(Context.WsId)))
             {
                 manager.Load();
                 if (manager.CanShowForm)
@@ -101,10 +102,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // When both ids are positive, keydiId is matched as an employee id; otherwise keyriId
             // is matched as a job id.
             List<CheckingProductionJob_Row> checkingProductionJobs = keydiId > 0 && keyriId > 0 ? (from jobRow
-                                                                                                 in this.auo
+                                                                                                 in this._checkingJobs
                                                                                                  where jobRow.EMP_ID.ToInt32(0) == keydiId
                                                                                                  select jobRow).ToList<CheckingProductionJob_Row>() : (from jobRow
-                                                                                                                                                   in this.auo
+                                                                                                                                                   in this._checkingJobs
                                                                                                                                                    where jobRow.CHJ_ID.ToInt32(0) == keyriId
                                                                                                                                                    select jobRow).ToList<CheckingProductionJob_Row>();
             Employee_Table employee = Employee_Factory.GetByCpyId(this.Context.CpyId, null);
@@ -159,12 +160,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void RefreshCheckingState(bool refreshOnly = false, bool forceUpdate = false)
         {
-            // auo is reloaded first because every later step (row infos, timers, the producing job
-            // aus) reads from it.
-            auo = CheckingProductionJob_Factory.GetNotTerminated(this.Context.Company.Parameters.GestionGuid, null);
+            // _checkingJobs is reloaded first because every later step (row infos, timers, the producing job
+            // _currentCheckingJob) reads from it.
+            _checkingJobs = CheckingProductionJob_Factory.GetNotTerminated(this.Context.Company.Parameters.GestionGuid, null);
             bool flag = false;
             System.Collections.Generic.Dictionary<int, double> dictionary = new System.Collections.Generic.Dictionary<int, double>();
-            using (IEnumerator<View_Feedback_Man_Row> enumerator = atv.GetEnumerator())
+            using (IEnumerator<View_Feedback_Man_Row> enumerator = _feedbackView.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -173,14 +174,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // and are kept out of the quantity flag and the time totals.
                     if (current.CheckingState == CheckingState.Producing && refreshOnly)
                     {
-                        current.SetCheckingInfos(auo, this.Context.EmpId, this.Context.Company.Parameters.GestionGuid);
+                        current.SetCheckingInfos(_checkingJobs, this.Context.EmpId, this.Context.Company.Parameters.GestionGuid);
                         continue;
                     }
                     if (current.CHECKING_QTY.ToInt32(0) > 0)
                     {
                         flag = true;
                     }
-                    CheckingProductionJob_Row byProcessForCurrentEmp = auo.GetByProcessForCurrentEmp(current, this.Context.EmpId, this.Context.Company.Parameters.GestionGuid);
+                    CheckingProductionJob_Row byProcessForCurrentEmp = _checkingJobs.GetByProcessForCurrentEmp(current, this.Context.EmpId, this.Context.Company.Parameters.GestionGuid);
                     // Each job is totalled once even when several view rows map to it; for example
                     // two rows of job 12 with production periods of 600 s and 300 s give a single
                     // entry 12 → 900.
@@ -202,13 +203,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (refreshOnly == false && dictionary.Count > 0)
                 axc(dictionary, forceUpdate);
 
-            aus = auo.FirstOrDefault(j => j.Status == CheckingState.Producing &&  j.EMP_ID == this.Context.EmpId);
+            _currentCheckingJob = _checkingJobs.FirstOrDefault(j => j.Status == CheckingState.Producing &&  j.EMP_ID == this.Context.EmpId);
             // With no producing job for this employee, the elapsed time falls back to the last
             // pending operation's start, so a start at 08:00 read at 08:45 shows 45 minutes;
             // otherwise it is reset to zero.
-            if (aus == null)
+            if (_currentCheckingJob == null)
             {
-                OperationViewModel lastPendingOperation = avu?.GetLastPendingOperation();
+                OperationViewModel lastPendingOperation = _operations?.GetLastPendingOperation();
                 if (lastPendingOperation != null)
                 {
                     form.lblCheckingStart.Text = string.Format("Depuis: {0}", lastPendingOperation.Operation.StartDateTime);
@@ -224,7 +225,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // An open production row for the employee takes priority: its stored production time
             // drives the running timer and the start label.
-            CheckingProduction_Row checkingProductionRow = aus.CheckingProductionForUser(true, this.Context.EmpId);
+            CheckingProduction_Row checkingProductionRow = _currentCheckingJob.CheckingProductionForUser(true, this.Context.EmpId);
             if (checkingProductionRow != null)
             {
                 aut = CheckingProduction_Factory.GetProductionTime(checkingProductionRow.CHP_ID.ToInt32(0), null);
@@ -235,7 +236,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // First throws if the producing job has no detail rows; only the first detail
                 // decides the workstation check.
-                int pcsId = aus.GetCheckingProductionDetailTable().First().PCS_ID.ToInt32(0);
+                int pcsId = _currentCheckingJob.GetCheckingProductionDetailTable().First().PCS_ID.ToInt32(0);
                 if (pcsId > 0)
                 {
                     NormeLin.Plm.Production.Processing_Row processing = NormeLin.Plm.Production.Processing_Factory.GetByPcsId(pcsId).FirstOrDefault();
@@ -250,7 +251,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             // to the default workstation. A positive return is passed to
                             // Employee_Factory.GetById, so it is read as an employee id for the
                             // message below.
-                            int jobId = CheckingProductionJob_Factory.TryDeletingWithDependance(aus.CHJ_ID.ToInt32(0), this.Context.EmpId, null, lastWithEventIsPause);
+                            int jobId = CheckingProductionJob_Factory.TryDeletingWithDependance(_currentCheckingJob.CHJ_ID.ToInt32(0), this.Context.EmpId, null, lastWithEventIsPause);
                             if (jobId > 0)
                             {
                                 Employee_Table table = Employee_Factory.GetById(jobId, null);
@@ -264,7 +265,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                             // Recurses with refreshOnly set, so producing rows are only re-read
                             // and the timer push through axc is skipped; this call itself has no
-                            // flag check of its own beyond what auo now returns.
+                            // flag check of its own beyond what _checkingJobs now returns.
                             RefreshCheckingState(true, false);
                         }
                     }
@@ -279,7 +280,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void LoadPartiallyProducedJobs()
         {
-            this.aup = CheckingProductionJob_Factory.GetPartiallyProducedNotTerminated(this.Context.Company.Parameters.GestionGuid, null);
+            this._pendingCheckingJobs = CheckingProductionJob_Factory.GetPartiallyProducedNotTerminated(this.Context.Company.Parameters.GestionGuid, null);
         }
     }
 }

@@ -22,7 +22,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using static ValvoNia.Base.Traduction;
-using DataExtensions = NormeLin.Extensions;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -92,10 +91,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // The helper builds the operation columns, so the dgc* columns below may be null and
             // are only wired when they exist.
-            OperationHelper.OperationsApi(Form.dgvOpsApi, Form.ilChecBoxImages, GetAlert(), mProjectTable, null,
+            OperationHelper.OperationsApi(Form.dgvOpsApi, Form.ilChecBoxImages, GetAlert(), _projects, null,
                 Context.EmpId, Context.CncMode, Context.Company.Parameters.bPhase, true);
 
-            OperationHelper.SetDrawingPhaseAndJobSPTable(mProjectTable);
+            OperationHelper.SetDrawingPhaseAndJobSPTable(_projects);
             if (OperationHelper.dgcComName != null)
             {
                 OperationHelper.dgcComName.ValueChanged += DgcComName_ValueChanged;
@@ -146,7 +145,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // every saved row's INPUT_EMP_ID.
                 int empId = -1;
 
-                Employee_Row employeeByBadge = mEmployeeTable.FindByBadge(eimpBdge.Length > 0 ? eimpBdge : Context.Badge);
+                Employee_Row employeeByBadge = _employees.FindByBadge(eimpBdge.Length > 0 ? eimpBdge : Context.Badge);
                 if (employeeByBadge != null)
                 {
                     empId = employeeByBadge.EMP_ID.ToInt32(0);
@@ -156,11 +155,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // otherwise.
                 if (mIsWorkstation && GetEntityType() == ProductionEntityType.Bar)
                 {
-                    mProcessingMonitorManBarRow.PMB_VAL = (mUpdating ? 0 : 1);
-                    Processing_Monitor_Man_Bar_Factory.Save(mProcessingMonitorManBarTable, null);
+                    _currentMonitorBar.PMB_VAL = (mUpdating ? 0 : 1);
+                    Processing_Monitor_Man_Bar_Factory.Save(_monitorBars, null);
                 }
 
-                foreach (View_Feedback_Man_Row row in mTableFeedback)
+                foreach (View_Feedback_Man_Row row in _feedbackView)
                 {
                     // Only changed rows with a positive quantity get stamped; a null or
                     // non-numeric INPUT_QTY counts as 0 and is left unstamped.
@@ -172,7 +171,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             // Every stamped row shares the first monitoring row's id; the table is
                             // expected to hold one row here.
-                            row.PMB_ID = mProcessingMonitorManBarTable.FirstOrDefault().PMB_ID.ToInt32Nullable();
+                            row.PMB_ID = _monitorBars.FirstOrDefault().PMB_ID.ToInt32Nullable();
                         }
                     }
                 }
@@ -182,12 +181,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 ConnexionManager.PlmMain.dtDateModif = DateTime.Now;
 
                 // Call Save
-                View_Feedback_Man_Factory.Save(mTableFeedback, null);
+                View_Feedback_Man_Factory.Save(_feedbackView, null);
                 ConnexionManager.PlmMain.dtDateModif = DateTime.MinValue;
 
                 // Cleared after saving so the next bar booking starts from a new monitoring row.
-                mProcessingMonitorManBarTable = null;
-                mProcessingMonitorManBarRow = null;
+                _monitorBars = null;
+                _currentMonitorBar = null;
 
                 // Layout of all four grids stays suspended while their binding sources are
                 // replaced, then resumes in the same order.
@@ -197,26 +196,26 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 Form.dgvPlates.SuspendLayout();
                 // The table is taken out of mSP_Database while it is reloaded and its views
                 // rebuilt, and added back once the new views are bound.
-                mSP_Database.Remove(mTableFeedback);
+                _database.Remove(_feedbackView);
 
                 LoadFeedBackDataTable();
 
                 // Recreate the SOLVEVAN_View
-                mViewFeedbackPce = mTableFeedback.GetView(mFilterPce, null, ListSortDirection.Ascending);
-                Form.viewFeedbackManPce_TableBindingSource.DataSource = mViewFeedbackPce;
-                mRowCountPart = mViewFeedbackPce.Count;
+                _primaryView = _feedbackView.GetView(mFilterPce, null, ListSortDirection.Ascending);
+                Form.viewFeedbackManPce_TableBindingSource.DataSource = _primaryView;
+                mRowCountPart = _primaryView.Count;
 
-                mViewFeedbackBar = mTableFeedback.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bar, null,
+                _secondaryView = _feedbackView.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bar, null,
                                                     ListSortDirection.Ascending);
-                Form.viewFeedbackManBar_TableBindingSource.DataSource = mViewFeedbackBar;
-                mRowCountBar = mViewFeedbackBar.Count;
+                Form.viewFeedbackManBar_TableBindingSource.DataSource = _secondaryView;
+                mRowCountBar = _secondaryView.Count;
 
-                mViewFeedbackBundle = mTableFeedback.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bundle, null,
+                _tertiaryView = _feedbackView.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bundle, null,
                                         ListSortDirection.Ascending);
-                Form.viewFeedbackManBundle_TableBindingSource.DataSource = mViewFeedbackBundle;
-                mRowCountBundle = mViewFeedbackBundle.Count;
+                Form.viewFeedbackManBundle_TableBindingSource.DataSource = _tertiaryView;
+                mRowCountBundle = _tertiaryView.Count;
 
-                mSP_Database.Add(mTableFeedback);
+                _database.Add(_feedbackView);
 
                 Form.dgvParts.ResumeLayout();
                 Form.dgvBars.ResumeLayout();
@@ -234,7 +233,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     LoadOperationActive();
                 }
 
-                if (mScanModeData != null)
+                if (_scanModeData != null)
                 {
                     LoadOperationDuration();
                 }
@@ -253,7 +252,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (CurrentViewOrNull() != null)
             {
-                using (SOLVEVAN_View view = mTableFeedback.GetView(CurrentViewOrNull(), null, ListSortDirection.Ascending))
+                using (SOLVEVAN_View view = _feedbackView.GetView(CurrentViewOrNull(), null, ListSortDirection.Ascending))
                 {
                     return view.OfType<View_Feedback_Man_Row>().Any(filter);
                 }

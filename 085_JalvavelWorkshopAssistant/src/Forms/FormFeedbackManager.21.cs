@@ -19,7 +19,6 @@ using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.ViewModels;
 using ZalneBex.Enums.Stock;
 using ZalneBex.Stock;
-using AppExt = ElnoRa.Data.ApplicationExtensions;
 using Console = System.Console;
 
 namespace Jalvavel.WorkshopAssistant.Forms
@@ -46,7 +45,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 int operationTypeId;
                 int innerDwgId, innerAssId;
                 string nesbon, barNo;
-                string project, part;
+                string _projects, part;
                 int separatorIndex;
 
 
@@ -576,9 +575,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             return false;
                         }
 
-                        project = barCode.Substring(2, 15).Trim();
+                        _projects = barCode.Substring(2, 15).Trim();
                         part = barCode.Substring(17, 15).Trim();
-                        DisplayFeedbackMessageByWorkstation(row => row.PRJ_NAM.ToTrim() == project && row.PCE_NAM.ToTrim() == part, true, _operationTypeFilter, false);
+                        DisplayFeedbackMessageByWorkstation(row => row.PRJ_NAM.ToTrim() == _projects && row.PCE_NAM.ToTrim() == part, true, _operationTypeFilter, false);
                         break;
                     case BarcodeType.DrawingAssembly:
                         innerDwgId = barCode.ParseFirstBase36Id();
@@ -597,9 +596,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     case BarcodeType.StockMovement:
                         var stockMovementInfo = barCode.ParseStockMovementInfos();
                         // The stock API caller is created on first use and reused for later scans.
-                        if (_stockMgrApiCaller == null)
+                        if (_stockApiCaller == null)
                         {
-                            _stockMgrApiCaller = new BackendApiCallerStockMgr(this.Context, default(ContributorRole));
+                            _stockApiCaller = new BackendApiCallerStockMgr(this.Context, default(ContributorRole));
                         }
 
                         var stockMovementArgs = new StockMovementBarcodeArgsDto
@@ -608,7 +607,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             TrackingNumber = stockMovementInfo.Item2,
                             ExpandMode = default(TrackingExpandMode)
                         };
-                        var stockMovementBarcodeInfo = _stockMgrApiCaller.GetStockMovementBarcodeInfos(stockMovementArgs);
+                        var stockMovementBarcodeInfo = _stockApiCaller.GetStockMovementBarcodeInfos(stockMovementArgs);
                         // A null response means nothing is applied and the scan still returns
                         // true. The location defaults to 0 when absent.
                         if (stockMovementBarcodeInfo != null)

@@ -30,10 +30,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		private void SelectMatchingRows(Predicate<View_Feedback_Man_Row> condition, bool fromScan, SOLVEVAN_View view = null, bool firstOnly = false)
 		{
 			Dictionary<int, string> dictionary = null;
-			bool flag6 = this.avm != null;
+			bool flag6 = this._scanModeData != null;
 			if (flag6)
 			{
-				View_Feedback_Man_Row[] needInsert = this.avm.NeedInsert(condition);
+				View_Feedback_Man_Row[] needInsert = this._scanModeData.NeedInsert(condition);
 				bool flag8 = needInsert != null;
 				if (flag8)
 				{
@@ -87,7 +87,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								}
 							}
 						}
-						View_Feedback_Man_Row[] array2 = this.avm.Insert(condition);
+						View_Feedback_Man_Row[] array2 = this._scanModeData.Insert(condition);
 						if (array2 != null)
 						{
 							bool flag18 = array2.Length != 0;
@@ -122,7 +122,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// Each matching row is looked up in the view for its own type, matched by
 				// reference, and toggled on its own. No matching row gives no alert on this path,
 				// unlike the branch with a given view.
-				View_Feedback_Man_Row[] array4 = this.atv.Where((View_Feedback_Man_Row row) => condition(row)).ToArray<View_Feedback_Man_Row>();
+				View_Feedback_Man_Row[] array4 = this._feedbackView.Where((View_Feedback_Man_Row row) => condition(row)).ToArray<View_Feedback_Man_Row>();
 				bool flag22 = array4 != null;
 				if (flag22)
 				{
@@ -229,8 +229,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						sP_DataGridView.MultiSelect = true;
 					}
 				}
-				// aur stays true for the whole loop and is cleared before axd.
-				this.aur = true;
+				// _isKeyboardVisible stays true for the whole loop and is cleared before axd.
+				this._isKeyboardVisible = true;
 				int num = -1;
 				foreach (View_Feedback_Man_Row item in rows)
 				{
@@ -241,7 +241,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					{
 						// In scan-to-count mode each scan adds one, or removes one while
 						// btnUnselectNext pulses. A row already at zero only shows an error.
-						bool flag7 = fromScan && LocalSettings.ProductionFeedbackOptions.UnitaryQuantity && LocalSettings.ProductionFeedbackOptions.ScanIncreaseQty;
+						bool flag7 = fromScan && ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.UnitaryQuantity && ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.ScanIncreaseQty;
 						if (flag7)
 						{
 							bool isPulsing = base.Form.btnUnselectNext.IsPulsing;
@@ -251,14 +251,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								if (flag8)
 								{
 									item.INPUT_QTY = item.INPUT_QTY.ToInt32(0) - 1;
-									bool flag9 = this.avm != null;
+									bool flag9 = this._scanModeData != null;
 									if (flag9)
 									{
-										// A row brought down to zero is removed from avm.
+										// A row brought down to zero is removed from _scanModeData.
 										bool flag10 = item.INPUT_QTY.ToInt32(0) == 0;
 										if (flag10)
 										{
-											this.avm.Remove(item);
+											this._scanModeData.Remove(item);
 											this.bfe();
 										}
 									}
@@ -285,15 +285,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							if (flag11)
 							{
 								item.INPUT_DONE = CheckState.Unchecked;
-								bool flag12 = this.avm != null;
+								bool flag12 = this._scanModeData != null;
 								if (flag12)
 								{
-									// Unchecking removes the row from avm only when no quantity is
+									// Unchecking removes the row from _scanModeData only when no quantity is
 									// entered.
 									bool flag13 = item.INPUT_QTY.ToInt32(0) == 0;
 									if (flag13)
 									{
-										this.avm.Remove(item);
+										this._scanModeData.Remove(item);
 										this.bfe();
 									}
 								}
@@ -337,7 +337,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				{
 					sP_DataGridView.FirstDisplayedScrollingRowIndex = num;
 				}
-				this.aur = false;
+				this._isKeyboardVisible = false;
 				this.axd();
 			}
 		}
@@ -378,7 +378,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				foreach (FormFeedbackManager.bh bh2 in list)
 				{
 					List<View_Feedback_Man_Row> list2 = new List<View_Feedback_Man_Row>();
-					foreach (View_Feedback_Man_Row view_Feedback_Man_Row in this.aty)
+					foreach (View_Feedback_Man_Row view_Feedback_Man_Row in this._primaryView)
 					{
 						bool flag2 = this.bci(view_Feedback_Man_Row.PART_COM_NAM.ToString(), bh2.comNam, view_Feedback_Man_Row.PART_PCE_NAM.ToString(), bh2.pceNam);
 						if (flag2)

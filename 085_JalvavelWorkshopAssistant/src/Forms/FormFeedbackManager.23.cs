@@ -83,13 +83,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
 
 
-                    Form.btnCncSent.Visible = ave != null;
+                    Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = true;
                     Form.btnPrintLabels.Visible = CanPrintLabel();
                     // Visibility and enabled state of traceability are set separately; the block
                     // below decides only the enabled state.
-                    Form.btnTraceability.Visible = !awk;
-                    Form.btnPrintLabels.Enabled = avf != null && avf.PartLabelsmanagement;
+                    Form.btnTraceability.Visible = !_isPaused;
+                    Form.btnPrintLabels.Enabled = _labelsManager != null && _labelsManager.PartLabelsmanagement;
 
                     Form.btnShowAssemblyInfos.Tooltip = ValvoNia.Base.Traduction.TradWord(ToLabel.BtnAssemblyInfos);
                     Form.btnShowAssemblyInfos.Enabled = true;
@@ -101,11 +101,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.btnGuid.Enabled = true;
 
                     // With at least one completed input and a workstation that allows more than
-                    // viewing, traceability depends on the inputs; otherwise it depends on avl.
-                    if (atv.Any(v => v.INPUT_DONE != 0) && this.WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) != FbkInputOption.SeeOnly)
+                    // viewing, traceability depends on the inputs; otherwise it depends on _assemblyQuantity.
+                    if (_feedbackView.Any(v => v.INPUT_DONE != 0) && this.WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) != FbkInputOption.SeeOnly)
                     {
                         // This break leaves the switch early, skipping the unique-job check.
-                        if (!HasInstalled() || auo == null)
+                        if (!HasInstalled() || _checkingJobs == null)
                         {
                             Form.btnTraceability.Enabled = true;
                             break;
@@ -113,7 +113,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // Traceability stays usable only when every completed input belongs to the
                         // same CHJ_ID; two distinct ids disable it.
                         var uniqueJop = new HashSet<int>();
-                        foreach (var f in atv.Where(f => f.INPUT_DONE != 0))
+                        foreach (var f in _feedbackView.Where(f => f.INPUT_DONE != 0))
                         {
                             uniqueJop.Add(f.CHJ_ID.ToInt32());
                         }
@@ -121,13 +121,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
                     else
                     {
-                        Form.btnTraceability.Enabled = avl > 0;
+                        Form.btnTraceability.Enabled = _assemblyQuantity > 0;
                     }
                     break;
 
                 case ProductionEntityType.Assembly:
 
-                    Form.btnCncSent.Visible = ave != null;
+                    Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = true;
                     Form.btnPrintLabels.Visible = CanPrintLabel();
                     Form.btnPrintLabels.Enabled = true;
@@ -145,7 +145,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     break;
 
                 case ProductionEntityType.Customization:
-                    Form.btnCncSent.Visible = ave != null;
+                    Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = true;
                     Form.btnPrintLabels.Visible = CanPrintLabel();
                     Form.btnPrintLabels.Enabled = false;
@@ -165,7 +165,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // Any other type disables nearly every action; only the total button may stay
                 // enabled, through IsTotalAvailable.
                 default:
-                    Form.btnCncSent.Visible = ave != null;
+                    Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = false;
                     Form.btnPrintLabels.Visible = CanPrintLabel();
                     Form.btnPrintLabels.Enabled = false;

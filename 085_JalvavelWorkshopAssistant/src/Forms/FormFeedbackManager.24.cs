@@ -275,18 +275,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// Both labels share one tooltip info object. The null check on _superToolTipInfo keeps
+        /// Both labels share one tooltip info object. The null check on _superTooltipInfo keeps
         /// repeat calls from attaching it twice.
         /// </summary>
         private void CreateTolTip()
         {
-            if (_tooltip == null)
+            if (_superTooltip == null)
             {
-                _tooltip = new SuperTooltip();
+                _superTooltip = new SuperTooltip();
             }
-            if (_superToolTipInfo == null)
+            if (_superTooltipInfo == null)
             {
-                _superToolTipInfo = new SuperTooltipInfo
+                _superTooltipInfo = new SuperTooltipInfo
                 {
                     HeaderText = Traduction.TradWord("Détail du compteur"), 
                     BodyText = Traduction.TradWord("Le compteur détaillé avec la quantité de l'ordre correspondant à c'est opération"),
@@ -294,10 +294,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 };
                 // Set only when the info is first built, together with the attachment to the
                 // labels.
-                _tooltip.PositionBelowControl = true;
+                _superTooltip.PositionBelowControl = true;
 
-                _tooltip.SetSuperTooltip(Form.lblTotalPrevious, _superToolTipInfo);
-                _tooltip.SetSuperTooltip(Form.lblPartialPrevious, _superToolTipInfo);
+                _superTooltip.SetSuperTooltip(Form.lblTotalPrevious, _superTooltipInfo);
+                _superTooltip.SetSuperTooltip(Form.lblPartialPrevious, _superTooltipInfo);
             }
         }
 
@@ -307,15 +307,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
       /// </summary>
       private void RemoveTolTip()
       {
-            if (_superToolTipInfo != null)
+            if (_superTooltipInfo != null)
             {
                   // This relies on _tooltip being non-null whenever _superToolTipInfo is, which
                   // CreateTolTip ensures by creating the tooltip first.
-                  _tooltip.SetSuperTooltip(Form.lblTotalPrevious, null);
-                  _tooltip.SetSuperTooltip(Form.lblPartialPrevious, null);
+                  _superTooltip.SetSuperTooltip(Form.lblTotalPrevious, null);
+                  _superTooltip.SetSuperTooltip(Form.lblPartialPrevious, null);
             }
-            _superToolTipInfo = null;
-            _tooltip = null;
+            _superTooltipInfo = null;
+            _superTooltip = null;
       }
 
         #endregion Produced_Quantity

@@ -26,25 +26,25 @@ using Jalvavel.WorkshopAssistant.Modules;
 namespace Jalvavel.WorkshopAssistant.Forms {
   internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch {
     private void bcq() {
-      // The picker is shown only when aub holds more than one employee. With zero or one employee
+      // The picker is shown only when _employees holds more than one employee. With zero or one employee
       // it is hidden and no handler is attached.
-      if (aub != null && aub.Count > 1) {
+      if (_employees != null && _employees.Count > 1) {
         this.Form.cbEmployee.Items.Clear();
         var badge = Context.Badge;
-        // The first item is blank and is the default selection (aud) when no badge matches the
+        // The first item is blank and is the default selection (_selectedComboItem) when no badge matches the
         // signed-in Context.Badge.
         ComboItem emptyItem = new ComboItem(string.Empty);
         emptyItem.Tag = (object)string.Empty;
         this.Form.cbEmployee.Items.Add(emptyItem);
-        this.aud = emptyItem;
-        foreach (Employee_Row employeeRow in (Collection<Employee_Row>)this.aub) {
+        this._selectedComboItem = emptyItem;
+        foreach (Employee_Row employeeRow in (Collection<Employee_Row>)this._employees) {
           string text = employeeRow.EMP_NAME + " " + employeeRow.EMP_1ST_NAME;
           ComboItem employeeItem = new ComboItem(text);
-          // Badges are compared as trimmed strings. The last matching row is the one kept in aud
+          // Badges are compared as trimmed strings. The last matching row is the one kept in _selectedComboItem
           // and shown in bold, and non-matching rows are coloured orange.
           if (employeeRow.EMP_BADGE_NUM.ToString().Trim() == badge) {
             employeeItem.FontStyle = FontStyle.Bold;
-            this.aud = employeeItem;
+            this._selectedComboItem = employeeItem;
           }
           else
             employeeItem.BackColor = Color.Orange;
@@ -60,7 +60,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
     }
 
     private void bcr() {
-      this.Form.cbEmployee.SelectedItem = (object) this.aud;
+      this.Form.cbEmployee.SelectedItem = (object) this._selectedComboItem;
       // Clears any validation highlight left on the picker after the default selection is
       // restored.
       this.Form.highlighter.SetHighlightColor(this.Form.cbEmployee, eHighlightColor.None);
@@ -71,26 +71,26 @@ namespace Jalvavel.WorkshopAssistant.Forms {
     /// Joins the filter clauses of every box except searchBox with AND, so a box's candidates are
     /// narrowed only by the other active filters. Its own filter is left out so that its current
     /// choice does not hide the other values. With only one entry, belonging to searchBox itself,
-    /// the expression is empty. Returns null when aum is null.
+    /// the expression is empty. Returns null when _searchBoxes is null.
     /// </summary>
     private DataRow[] bcs(DBSearchTextBox searchBox) {
-      if (this.aum != null) {
+      if (this._searchBoxes != null) {
         List<string> filters = new List<string>();
-        using (List<Tuple<string, DBSearchTextBox>>.Enumerator enumerator = this.aum.GetEnumerator()) {
+        using (List<Tuple<string, DBSearchTextBox>>.Enumerator enumerator = this._searchBoxes.GetEnumerator()) {
           while (enumerator.MoveNext()) {
             Tuple<string, DBSearchTextBox> entry = enumerator.Current;
             if (entry.Item2 != searchBox)
               filters.Add(entry.Item1);
           }
         }
-        return this.atv.SelectDataRows(string.Join(" AND ", (IEnumerable<string>) filters));
+        return this._feedbackView.SelectDataRows(string.Join(" AND ", (IEnumerable<string>) filters));
       }
       return (DataRow[]) null;
     }
 
     private void bct() {
       this.Form.dbstbFabjob.ModeRequete = true;
-      if (this.aum != null) {
+      if (this._searchBoxes != null) {
         string columnName = "fabjob_id";
         DataRow[] rows = this.bcs(this.Form.dbstbFabjob);
         if (rows != null) {
@@ -103,22 +103,22 @@ namespace Jalvavel.WorkshopAssistant.Forms {
         }
       }
       // Requete is cleared after Command is set, so the box runs the id-list command and not a
-      // leftover text query. When aum is null or no rows are returned, the previous Command is
+      // leftover text query. When _searchBoxes is null or no rows are returned, the previous Command is
       // kept.
       this.Form.dbstbFabjob.Requete = string.Empty;
     }
 
     private void bcu() {
       this.Form.dbstbProject.ModeRequete = true;
-      // In this tab the project list comes from the rows held in auv rather than from the feedback
+      // In this tab the project list comes from the rows held in _projects rather than from the feedback
       // rows, so the other filters do not narrow it.
       if (this.Form.tsModeChoser.SelectedTab == this.Form.tiOpsApi) {
         HashSet<int> ids = new HashSet<int>();
-        foreach (Project_Row projectRow in (Collection<Project_Row>) this.auv)
+        foreach (Project_Row projectRow in (Collection<Project_Row>) this._projects)
           ids.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object) projectRow.COM_ID, 0));
         this.Form.dbstbProject.Command = Project_Factory.GetCommandForIdList(ids.ToList());
       }
-      else if (this.aum != null) {
+      else if (this._searchBoxes != null) {
         string columnName = "com_id";
         DataRow[] rows = this.bcs(this.Form.dbstbProject);
         if (rows != null) {
@@ -137,7 +137,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       // A WS_CON value of 1 lets the box offer every workstation found in the filtered feedback
       // rows. Otherwise it is limited to the current workstation and, when one is set, its alias.
       if (DefaultWsRow != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(DefaultWsRow.WS_CON, 0) == 1) {
-        if (this.aum != null) {
+        if (this._searchBoxes != null) {
           string columnName = "wsid_id";
           DataRow[] rows = this.bcs(this.Form.dbstbWorkstation);
           if (rows != null) {
@@ -164,7 +164,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
 
     private void bcw() {
       this.Form.dbstbDrawing.ModeRequete = true;
-      if (this.aum != null) {
+      if (this._searchBoxes != null) {
         string columnName = "DRA_ID";
         DataRow[] rows = this.bcs(this.Form.dbstbDrawing);
         if (rows != null) {
@@ -179,7 +179,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
 
     private void bcx() {
       this.Form.dbstbAssembly.ModeRequete = true;
-      if (this.aum != null) {
+      if (this._searchBoxes != null) {
         string columnName = "ASS_ID";
         DataRow[] rows = this.bcs(this.Form.dbstbAssembly);
         if (rows != null) {

@@ -172,7 +172,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             getPhaseAttachedToJob();
 
-            if (awa != null && awa.Count > 0)
+            if (_phases != null && _phases.Count > 0)
             {
                 var conditions = new List<Func<Phase_Row, bool>>();
                 // Rows with no phase (FAS_ID missing or 0) are excluded.
@@ -184,11 +184,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     conditions.Add(FilterPhaseAddPreviousQuerySimpleSurJob);
 
                 tabGenericStringStringStrings =
-                    awa.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar => Tuple.Create(bar.FAS_ID.ToInt32(0), ((object)bar.FAS_NAM).ToString()))
+                    _phases.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar => Tuple.Create(bar.FAS_ID.ToInt32(0), ((object)bar.FAS_NAM).ToString()))
                         .Distinct()
                         .Select(paj => new TabGenericStringStringString(paj.Item1.ToString(), paj.Item2, string.Empty));
             }
-            // Even when awa is null or empty, the procedure still runs, with an empty "@Ids" list.
+            // Even when _phases is null or empty, the procedure still runs, with an empty "@Ids" list.
             var pfce = ConnexionManager.PlmMain.GetCommand(
                 "Phase_GetByTabGeneric");
             ConnexionManager.PlmMain.AddGenericListParameter(pfce, "@Ids",
@@ -201,7 +201,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             IEnumerable<TabGenericStringStringString> tabGenericStringStringStrings = new List<TabGenericStringStringString>();
             getPhaseAttachedToJob();
-            if (awa != null && awa.Count > 0)
+            if (_phases != null && _phases.Count > 0)
             {
                 var conditions = new List<Func<Phase_Row, bool>>();
                 conditions.Add(FilterJobWithPanIdDifferentTutpPreviousQueryFabJobAddPreviousQuerySimpleSurPhase);
@@ -212,7 +212,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     conditions.Add(FilterJobWithPanIdDifferentTutpPreviousQueryFabAddPreviousQuerySimpleSurPhase);
 
                 tabGenericStringStringStrings =
-                    awa.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar =>
+                    _phases.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar =>
                             Tuple.Create(bar.JOB_ID.ToInt32(0), ((object)bar.JOB_NAM).ToString()))
                         .Distinct()
                         .Select(paj => new TabGenericStringStringString(paj.Item1.ToString(), paj.Item2, string.Empty));
@@ -245,10 +245,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // The editor for a single operated piece is tried only when the all-measures check
-            // fails and avl is positive.
+            // fails and _assemblyQuantity is positive.
             if (!doAllTm)
             {
-                if ((avl > 0))
+                if ((_assemblyQuantity > 0))
                 {
                     TryIfOpeeratedPieceFoundOpenEdittm();
                 }

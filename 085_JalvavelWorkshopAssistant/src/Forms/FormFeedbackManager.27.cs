@@ -40,7 +40,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     // Only rows with input not yet done and PDE_TYP equal to 2 take part. A null
                     // or non-numeric PDE_TYP reads as 0 and is skipped.
-                    foreach (var row in atv.Where(f => f.INPUT_DONE is false && f.PDE_TYP.ToInt32(0) == 2))
+                    foreach (var row in _feedbackView.Where(f => f.INPUT_DONE is false && f.PDE_TYP.ToInt32(0) == 2))
                     {
                         // A plain piece that belongs to no assembly is skipped unless Part_Factory
                         // reports it as master or finished.
@@ -54,9 +54,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         rows.Add(row);
                         if (row.CHJ_ID.ToInt32(0) > 0)
                         {
-                            if (auo is not null)
+                            if (_checkingJobs is not null)
                             {
-                                var cj = auo.FirstOrDefault(v => v.CHJ_ID == row.CHJ_ID);
+                                var cj = _checkingJobs.FirstOrDefault(v => v.CHJ_ID == row.CHJ_ID);
                                 if (cj is null)
                                 {
                                     // Without a matching checking job or a checking production for
@@ -103,13 +103,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         GetLastCastInput();
 
-                        // GetLastCastInput fills avk from memory, the workstation parameter or the
+                        // GetLastCastInput fills _assemblyTrackingInfo from memory, the workstation parameter or the
                         // last workstation tracking id, in that order. The entry is added only if
                         // a tracking number is present.
-                        var lastCastInput = avk;
+                        var lastCastInput = _assemblyTrackingInfo;
                         if (!string.IsNullOrWhiteSpace(lastCastInput?.TrackingNumber))
                         {
-                            traceabilities.Add(avk);
+                            traceabilities.Add(_assemblyTrackingInfo);
                         }
                     }
                     using (var form = new FormTraceabilityManager(traceabilities, false))
@@ -127,10 +127,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 {
                                     // The last entry of the dialog list becomes the remembered
                                     // cast input for the next use on this workstation.
-                                    avk = traceabilities.Last();
+                                    _assemblyTrackingInfo = traceabilities.Last();
                                     bff();
 
-                                    var lastCastInput = avk;
+                                    var lastCastInput = _assemblyTrackingInfo;
                                     if (!string.IsNullOrWhiteSpace(lastCastInput?.TrackingNumber))
                                     {
                                         // The value is persisted only when the remembered entry
@@ -188,13 +188,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             /// </summary>
             private void GetLastCastInput()
             {
-                if (string.IsNullOrWhiteSpace(avk?.TrackingNumber))
+                if (string.IsNullOrWhiteSpace(_assemblyTrackingInfo?.TrackingNumber))
                 {
-                    avk = WsParamGetter.GetLastCastInput(Context.WsId);
+                    _assemblyTrackingInfo = WsParamGetter.GetLastCastInput(Context.WsId);
 
-                    if (string.IsNullOrWhiteSpace(avk?.TrackingNumber))
+                    if (string.IsNullOrWhiteSpace(_assemblyTrackingInfo?.TrackingNumber))
                     {
-                        avk = View_Feedback_Man_Factory.GetLastWsTrackingId(Context.WsId);
+                        _assemblyTrackingInfo = View_Feedback_Man_Factory.GetLastWsTrackingId(Context.WsId);
                     }
                 }
             }
@@ -206,7 +206,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 var logbookCastingMaxTable = WSPARAM_Factory.GetByWsIdAndWplNam(Context.WsId, "LOGBOOK__CASTING_MAX");
                 if (logbookCastingMaxTable is not null && logbookCastingMaxTable.Count is 1)
                 {
-                    logbookCastingMaxTable[0].WPM_X = AssemblyTrackingInfo.Serialize(avk);
+                    logbookCastingMaxTable[0].WPM_X = AssemblyTrackingInfo.Serialize(_assemblyTrackingInfo);
                     // WPM_X is set to the serialized entry and WPM_C is cleared.
                     logbookCastingMaxTable[0].WPM_C = DBNull.Value;
                     logbookCastingMaxTable.FactorySave();

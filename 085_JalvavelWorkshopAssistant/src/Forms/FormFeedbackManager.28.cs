@@ -22,10 +22,11 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
-using static NormeLin.Plm.Feedback.View_Feedback_Man;
+using NormeLin.Plm.Feedback.View_Feedback_Man;
 using static NormeLin.Plm.WSPARAM.WsParamGetter;
 using static System.Windows.Forms.DataGridView;
 using MessageBox = ElnoRa.MessageBox;
+using Traduction = ValvoNia.Base.Traduction;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -172,9 +173,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void AddDBSearchTextBox(Tuple<string, DBSearchTextBox> dbst)
         {
             // The list is created on the first add.
-            if (aun == null) aun = new List<Tuple<string, DBSearchTextBox>>();
+            if (_secondarySearchBoxes == null) _secondarySearchBoxes = new List<Tuple<string, DBSearchTextBox>>();
 
-            aun.Add(dbst);
+            _secondarySearchBoxes.Add(dbst);
         }
 
         /// <summary>
@@ -197,9 +198,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void InputDoneCheckAll(SOLVEVAN_View list)
         {
-            // aur stays true while INPUT_DONE is set row by row, and CalculateNextStep runs once
+            // _isKeyboardVisible stays true while INPUT_DONE is set row by row, and CalculateNextStep runs once
             // only after it is reset to false.
-            aur = true;
+            _isKeyboardVisible = true;
 
             foreach (View_Feedback_Man_Row row in list)
             {
@@ -211,30 +212,30 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
             }
 
-            aur = false;
+            _isKeyboardVisible = false;
 
             CalculateNextStep();
         }
 
         private void InputDoneUncheckAll(SOLVEVAN_View list)
         {
-            // Clears every row, with no error or quantity test, under the same aur bracket as the
+            // Clears every row, with no error or quantity test, under the same _isKeyboardVisible bracket as the
             // check-all pass.
-            aur = true;
+            _isKeyboardVisible = true;
 
             foreach (View_Feedback_Man_Row row in list)
             {
                 row.INPUT_DONE = CheckState.Unchecked;
             }
 
-            aur = false;
+            _isKeyboardVisible = false;
 
             CalculateNextStep();
         }
 
         private void CheckAllUnCheckedRows(SOLVEVAN_View list)
         {
-            aur = true;
+            _isKeyboardVisible = true;
 
             foreach (View_Feedback_Man_Row row in list)
             {
@@ -251,7 +252,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
             }
 
-            aur = false;
+            _isKeyboardVisible = false;
 
             CalculateNextStep();
         }
@@ -358,9 +359,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private bool LockCheckInProduction()
         {
-            // Checking locks production only when the workstation parameter equals 1 and ave is
+            // Checking locks production only when the workstation parameter equals 1 and _cncManager is
             // null.
-            return WsParamGetter.GetFeedbackCheckingProduction(Context.WsId) == 1 && ave == null;
+            return WsParamGetter.GetFeedbackCheckingProduction(Context.WsId) == 1 && _cncManager == null;
         }
 
         private bool ShowCheckingGrid()

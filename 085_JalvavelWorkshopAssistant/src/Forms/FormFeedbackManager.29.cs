@@ -14,16 +14,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
     internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
     {
         /// <summary>
-        /// Prepares a fresh bar row and lets the operator fill it in. On OK the row stays in awf
-        /// and bbx runs; on cancel awf is cleared, so a null awf means no bar was entered.
+        /// Prepares a fresh bar row and lets the operator fill it in. On OK the row stays in _currentMonitorBar
+        /// and bbx runs; on cancel _currentMonitorBar is cleared, so a null _currentMonitorBar means no bar was entered.
         /// </summary>
         private void AskManualBar(List<View_Feedback_Man_Row> rows)
         {
-            awe = Processing_Monitor_Man_Bar_Factory.GetEmptyTable();
-            awf = new Processing_Monitor_Man_Bar_Row(awe.GetTable());
-            awe.NewRow(awf);
+            _monitorBars = Processing_Monitor_Man_Bar_Factory.GetEmptyTable();
+            _currentMonitorBar = new Processing_Monitor_Man_Bar_Row(_monitorBars.GetTable());
+            _monitorBars.NewRow(_currentMonitorBar);
 
-            using (var form = new FormAskManualBarManager(Context, awf, rows, auf, aug))
+            using (var form = new FormAskManualBarManager(Context, _currentMonitorBar, rows, _isEditing, _inputOption))
             {
                 form.Load();
                 if (form.ShowModal(eSlideSide.Bottom) == System.Windows.Forms.DialogResult.OK)
@@ -32,7 +32,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     return;
                 }
                 else
-                    awf = null;
+                    _currentMonitorBar = null;
             }
         }
         private bool AskAssemblyGuid(View_Feedback_Man_Row row)

@@ -5,6 +5,7 @@ using Jalvavel.WorkshopAssistant.Modules;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -21,12 +22,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Dictionary<View_Feedback_Man.View_Feedback_Man_Row, Tuple<double, int>> machineSecAndQtyRow = null;
             foreach (var checkingProductionJobId in jobSeconds.Keys)
             {
-                var checkingProductionJob = auo.FirstOrDefault(_ => _.Id == checkingProductionJobId);
+                var checkingProductionJob = _checkingJobs.FirstOrDefault(_ => _.Id == checkingProductionJobId);
                 bool isContainMachine = false;
                 secMac = 0;
                 secAll = 0;
                 machineSecAndQtyRow = new Dictionary<View_Feedback_Man.View_Feedback_Man_Row, Tuple<double, int>>();
-                foreach (var item in atv)
+                foreach (var item in _feedbackView)
                 {
                     if (item.CheckingState == ValvoNia.Base.Enums.CheckingState.OnChecking && item.CurrentUserParticipateJobId == checkingProductionJobId)
                     {

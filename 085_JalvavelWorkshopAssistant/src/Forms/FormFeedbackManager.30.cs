@@ -36,7 +36,7 @@ using Employee = NormeLin.Base.Employee;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
-	internal sealed class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
+	internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
 	{
 		#region Events and methods for buttons in ribbon 
 		/// <summary>
@@ -145,22 +145,22 @@ namespace Jalvavel.WorkshopAssistant.Forms
 												// Traceability is taken from the row's production
 												// job, or its partial job; when that job has
 												// tracking infos, the row is complete.
-												if (row.CHJ_ID.ToInt32() > 0 && productionJob != null && productionJob.Any() ||
-													row.PartialProductionJobId > 0 && partialProductionJob != null && partialProductionJob.Any())
+												if (row.CHJ_ID.ToInt32() > 0 && _checkingJobs != null && _checkingJobs.Any() ||
+													row.PartialProductionJobId > 0 && _pendingCheckingJobs != null && _pendingCheckingJobs.Any())
 												{
-													Feedback.CheckingProductionJob_Row checkingProductionInfoRow = new Feedback.CheckingProductionJob_Row(productionJob.GetTable());
-													if (row.CHJ_ID.ToInt32() > 0 && productionJob != null)
+													Feedback.CheckingProductionJob_Row checkingProductionInfoRow = new Feedback.CheckingProductionJob_Row(_checkingJobs.GetTable());
+													if (row.CHJ_ID.ToInt32() > 0 && _checkingJobs != null)
 													{
-														if (productionJob.Any())
+														if (_checkingJobs.Any())
 														{
-															checkingProductionInfoRow = productionJob.FirstOrDefault(chj => chj.CHJ_ID.ToInt32() == row.CHJ_ID.ToInt32());
+															checkingProductionInfoRow = _checkingJobs.FirstOrDefault(chj => chj.CHJ_ID.ToInt32() == row.CHJ_ID.ToInt32());
 														}
 													}
-													else if (row.PartialProductionJobId > 0 && partialProductionJob != null)
+													else if (row.PartialProductionJobId > 0 && _pendingCheckingJobs != null)
 													{
-														if (partialProductionJob.Any())
+														if (_pendingCheckingJobs.Any())
 														{
-															checkingProductionInfoRow = partialProductionJob.FirstOrDefault(chj => chj.CHJ_ID.ToInt32() == row.PartialProductionJobId);
+															checkingProductionInfoRow = _pendingCheckingJobs.FirstOrDefault(chj => chj.CHJ_ID.ToInt32() == row.PartialProductionJobId);
 														}
 													}
 
@@ -238,7 +238,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					Font = Form.Font
 				};
 				// In PPC mode no confirmation is asked.
-				if (viewFeedbackMan.PpcMode || confirm.ShowDialog() == DialogResult.OK)
+				if (_feedbackView.PpcMode || confirm.ShowDialog() == DialogResult.OK)
 				{
 					#region Casting grouping
 					//Regrouping with ced.cast casting
@@ -286,7 +286,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								};
 
 								int EmpId = -1;
-								Employee.Employee_Row employeeRow = employeeTable.FindByBadge(routerToMatch.Length > 0 ? routerToMatch : Context.Badge);
+								Employee.Employee_Row employeeRow = _employees.FindByBadge(routerToMatch.Length > 0 ? routerToMatch : Context.Badge);
 								if (employeeRow != null)
 								{
 									EmpId = employeeRow.EMP_ID.ToInt32();
@@ -355,11 +355,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										// quantity; this is the total the dividing form splits
 										// between employees.
 										Double setupTime = 0;
-										foreach (var item in viewFeedbackMan)
+										foreach (var item in _feedbackView)
 											if (item.GetRowState() != DataRowState.Unchanged && item.INPUT_QTY.ToInt32() > 0)
 												setupTime += item.INPUT_TIM.ToDouble();
 
-										using (var form = new FormUserProductionDividingManager(this.employeeTable, rowEmployee.Tag.ToString(), setupTime))
+										using (var form = new FormUserProductionDividingManager(this._employees, rowEmployee.Tag.ToString(), setupTime))
 										{
 											form.Load();
 
@@ -376,7 +376,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 														procRow.CHJ_ID = emptyChecId;
 
 													Boolean first = true;
-													foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in viewFeedbackMan)
+													foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in _feedbackView)
 														if (row.GetRowState() != DataRowState.Unchanged && row.INPUT_QTY.ToInt32() > 0)
 														{
 															row.CHJ_ID = emptyChecId;
@@ -395,7 +395,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 									else if (this.GroupEmployeeForOperations())
 									{
 										var hsCHJ_ID = new HashSet<int>();
-										foreach (var row in this.viewFeedbackMan.Where(c => c.CHJ_ID.ToInt32() > 0
+										foreach (var row in this._feedbackView.Where(c => c.CHJ_ID.ToInt32() > 0
 																		  && c.INPUT_QTY.ToInt32() > 0))
 										{
 											hsCHJ_ID.Add(row.CHJ_ID.ToInt32());
@@ -405,7 +405,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 											// Rows sharing a job with a fed-back row, but with no
 											// PCS_ID or no quantity, are marked done so they are
 											// saved along with it.
-											foreach (var row in viewFeedbackMan.Where(r => hsCHJ_ID.Contains(r.CHJ_ID.ToInt32()) &&
+											foreach (var row in _feedbackView.Where(r => hsCHJ_ID.Contains(r.CHJ_ID.ToInt32()) &&
 															(r.PCS_ID.ToInt32() <= 0 || r.INPUT_QTY.ToInt32() <= 0)))
 											{
 												row.INPUT_DONE = CheckState.Checked;
@@ -413,7 +413,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										}
 
 										var dicoInhibited = new System.Collections.Generic.Dictionary<int, int>();
-										foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row rowFBM in viewFeedbackMan)
+										foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row rowFBM in _feedbackView)
 										{
 											if (rowFBM.GetRowState() != DataRowState.Unchanged && rowFBM.INPUT_QTY.ToInt32() > 0
 													&& Feedback.CheckingProductionDetail_Factory.GetById(rowFBM.PCS_ID.ToInt32()).Count > 0)
@@ -556,7 +556,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							#region Update CheckingProductionInfos
 							SP_DataTable partQuoteSalePackTable = null;
 							List<int> bradavanCHJ_ID = new List<int>();
-							foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in viewFeedbackMan)
+							foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in _feedbackView)
 							{
 								if (row.Feedbacking)
 								{
@@ -576,7 +576,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										if (row.PART_PCE_ID.ToInt32() > 0 && row["CHD_TIM"].ToInt32() > 0)
 										{
 											if (partQuoteSalePackTable == null)
-												partQuoteSalePackTable = Production_Entity_Factory.PeRatWithQtyAff(viewFeedbackMan.Select(c => c.PDE_ID.ToInt32()).Distinct().ToList());
+												partQuoteSalePackTable = Production_Entity_Factory.PeRatWithQtyAff(_feedbackView.Select(c => c.PDE_ID.ToInt32()).Distinct().ToList());
 
 											DataRow[] chdRow = partQuoteSalePackTable.Select("P7PDE_PPDM_ID = " + row.PDE_ID.ToInt32());
 											if (chdRow.Length > 0)
@@ -629,7 +629,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 												if (tempInputBlock == 0 && lastBreakId != -1)
 												{
 													//si toutes les checkings ont été faites toute ferraillage est dans un casting
-													Feedback.View_Feedback_Man.View_Feedback_Man_Row newCastingRow = viewFeedbackMan.SelectFirst("CHJ_ID = " + lastBreakId.ToString());
+													Feedback.View_Feedback_Man.View_Feedback_Man_Row newCastingRow = _feedbackView.SelectFirst("CHJ_ID = " + lastBreakId.ToString());
 													if (newCastingRow != null)
 													{
 														newCastingRow.INPUT_TIM = row.INPUT_TIM.ToDouble() + 1;
@@ -735,7 +735,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 					// After saving, the screen either logs out or clears and resets; both buttons
 					// are enabled again either way.
-					if (LocalSettings.ProductionFeedbackOptions.LogoutAfterFeedback)
+					if (ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.LogoutAfterFeedback)
 					{
 						this.Form.btnlogOut.Enabled = true;
 						this.Form.btnChangeWorkstation.Enabled = true;

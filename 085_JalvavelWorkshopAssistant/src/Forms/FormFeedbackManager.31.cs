@@ -26,6 +26,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     using Jalvavel.Processes.Plm.Report;
     using Jalvavel.Processes.Plm.ViewModels;
     using Jalvavel.WorkshopAssistant.Modules;
+    using Data = NormeLin;
 
     internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
     {
@@ -39,7 +40,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // 计算选中的工序的总用时
             try
             {
-                var timesValid = this.operations != null && this.operations.Count > 0;
+                var timesValid = this._operations != null && this._operations.Count > 0;
                 if (!timesValid)
                 {
                     return;
@@ -47,7 +48,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 var totalSeconds = 0.0;
                 var count = 0;
-                foreach (var operation in this.operations)
+                foreach (var operation in this._operations)
                 {
                     if (operation.Selected)
                     {
@@ -79,7 +80,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     // 调整工序的总用时
                     var averageSeconds = manager.Time.TotalSeconds / count;
-                    foreach (var operation in this.operations)
+                    foreach (var operation in this._operations)
                     {
                         if (operation.Selected)
                         {
@@ -103,7 +104,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void OnWorkstationChanging(Workstation a_WorkstationNew)
         {
-            if (this.workstationChangedEventHandler != null)
+            if (this._changeWorkstation != null)
             {
                 this.workstationChangedEventHandler(this, new ChangeWorkstationEventArgs(a_WorkstationNew));
             }
@@ -115,8 +116,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private Boolean IsResfreshDisable()
         {
             // Refresh is suspended while either manager is handling labels.
-            return (this.cncManager != null && this.cncManager.PartLabelsmanagement) ||
-                   (this.labelsManager != null && this.labelsManager.LabelsManagement);
+            return (this._cncManager != null && this._cncManager.PartLabelsmanagement) ||
+                   (this._labelsManager != null && this._labelsManager.LabelsManagement);
         }
 
         /// <summary>
@@ -129,9 +130,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // CNC label handling takes precedence. The labels manager is consulted only when
                 // no CNC label mode is active.
-                if (this.cncManager != null &&
-                    (this.cncManager.PartLabelsmanagement ||
-                     this.cncManager.RemainLabelsmanagement))
+                if (this._cncManager != null &&
+                    (this._cncManager.PartLabelsmanagement ||
+                     this._cncManager.RemainLabelsmanagement))
                 {
 
                     using var manager = new FormPrintExportedLabelManager(this.Context);
@@ -147,7 +148,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // Part labels go through the bar-with-parts dialog, while remain-only
                         // labels are printed straight from the selected bars with no further
                         // dialog.
-                        if (this.cncManager.PartLabelsmanagement)
+                        if (this._cncManager.PartLabelsmanagement)
                         {
                             using var barLabelsManager = new FormBarsLabelManager(
                         this.Context, processing_BarLabels,
@@ -161,7 +162,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 result = barLabelsManager.ResultList.ToArray();
                             }
                         }
-                        else if (this.cncManager.RemainLabelsmanagement)
+                        else if (this._cncManager.RemainLabelsmanagement)
                         {
                             var list = new List<LabelResult>();
 
@@ -176,18 +177,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         if (result != null)
                         {
-                            this.cncManager.PrintLabels(result);
+                            this._cncManager.PrintLabels(result);
                         }
 
                     }
                 }
-                else if (this.labelsManager != null)
+                else if (this._labelsManager != null)
                 {
-                    if (this.labelsManager.LabelsManagement)
+                    if (this._labelsManager.LabelsManagement)
                     {
                         LabelResultList labelResults = null;
 
-                        if (this.labelsManager.PartLabelsmanagement)
+                        if (this._labelsManager.PartLabelsmanagement)
                         {
                             using var manager = new FormPartsLabelManager(
                                 this.Context,
@@ -204,7 +205,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             manager.ShowModal(eSlideSide.Left);
                             labelResults = manager.ResultList;
                         }
-                        else if (this.labelsManager.RemainLabelsmanagement && !this.labelsManager.PartLabelsmanagement)
+                        else if (this._labelsManager.RemainLabelsmanagement && !this._labelsManager.PartLabelsmanagement)
                         {
                             using var manager = new FormBarsLabelManager(
                                 this.Context,
@@ -221,7 +222,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         if (labelResults != null)
                         {
-                            this.labelsManager.PrintLabels(labelResults);
+                            this._labelsManager.PrintLabels(labelResults);
                         }
                     }
                 }

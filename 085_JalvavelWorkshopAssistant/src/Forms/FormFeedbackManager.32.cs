@@ -36,9 +36,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
    using Jalvavel.Processes.Plm.Ancillary;
    using Jalvavel.Processes.Plm.ViewModels;
    using Jalvavel.RabbitMQ;
-   using Jalvavel.Reporting;
    using Jalvavel.WorkshopAssistant.Modules;
    using Jalvavel.WorkshopAssistant.ScanMode;
+   using Helper = Jalvavel.WorkshopAssistant.Helper;
 
    #region Partial Jalvavel.WorkshopAssistant.Forms.FormFeedbackManager
    /// <summary>
@@ -93,7 +93,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       {
          // An operation already being checked in takes precedence over the workstation's
          // configured default tab.
-         if (avu?.HasOperationInCheckingProgress() == true)
+         if (_operations?.HasOperationInCheckingProgress() == true)
          {
             Form.tsModeChoser.SelectedTab = Form.tiOpsApi;
             return;
@@ -104,21 +104,21 @@ namespace Jalvavel.WorkshopAssistant.Forms
             case WorkshopAssitantDefaultTab.PartsElements:
             // Unknown default tab values fall back to the parts behaviour.
             default:
-               if (auw > 0)
+               if (_currentRowIndex > 0)
                   Form.tsModeChoser.SelectedTab = Form.tiParts;
                break;
             case WorkshopAssitantDefaultTab.Nestings:
-               if (aux > 0)
+               if (_currentColumnIndex > 0)
                   Form.tsModeChoser.SelectedTab = Form.tiBars;
                break;
             case WorkshopAssitantDefaultTab.Bundle:
-               if (auy > 0)
+               if (_topRowIndex > 0)
                   Form.tsModeChoser.SelectedTab = Form.tiBundle;
                break;
             case WorkshopAssitantDefaultTab.Operations:
                // The operations tab needs both view models and workstation operations, matching
                // the visibility rule applied in OnDataLoaded.
-               if (avu?.Count > 0 && workstationOperations.Count > 0)
+               if (_operations?.Count > 0 && workstationOperations.Count > 0)
                {
                   Form.tsModeChoser.SelectedTab = Form.tiOpsApi;
                }
@@ -133,10 +133,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
       {
          // The flag makes the ListChanged subscription happen once, so repeated context changes do
          // not call OnOperationsModified several times per change.
-         if (avu is not null && !avv)
+         if (_operations is not null && !_operationsListChangedHooked)
          {
-            avu.ListChanged += OnOperationsModified;
-            avv = true;
+            _operations.ListChanged += OnOperationsModified;
+            _operationsListChangedHooked = true;
          }
       }
 
@@ -146,7 +146,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       private void OnDataLoaded()
       {
          DisplayAssemblyTrackingInfo();
-         if (avm is not null)
+         if (_scanModeData is not null)
          {
             // All three entity types are reloaded before counting, because the counts below read
             // the in-memory collections filled here.
@@ -155,43 +155,43 @@ namespace Jalvavel.WorkshopAssistant.Forms
             LoadData(ProductionEntityType.BarNesting);
 
             // For Element all data are reloaded into memory, so we can just count.
-            auw = aty.Count;
+            _currentRowIndex = _primaryView.Count;
             // For Nesting all data are reloaded into memory, so we can just count.
-            aux = atz.Count;
+            _currentColumnIndex = _secondaryView.Count;
             // For Packaging all data are reloaded into memory, so we can just count.
-            auy = aua.Count;
+            _topRowIndex = _tertiaryView.Count;
          }
 
          // Activate tabs userInterface regarding to showed production entities.
-         Form.tiParts.Visible = auw > 0;
+         Form.tiParts.Visible = _currentRowIndex > 0;
          // Tab and panel visibility follow the same count, so a hidden tab never leaves its panel
          // showing.
-         Form.pnlParts.Visible = auw > 0;
-         Form.tiBars.Visible = aux > 0;
-         Form.pnlBars.Visible = aux > 0;
-         Form.tiBundle.Visible = auy > 0;
+         Form.pnlParts.Visible = _currentRowIndex > 0;
+         Form.tiBars.Visible = _currentColumnIndex > 0;
+         Form.pnlBars.Visible = _currentColumnIndex > 0;
+         Form.tiBundle.Visible = _topRowIndex > 0;
 
          // Manage the visibility of FormOperation tab.
-         Form.tiOpsApi.Visible = avu?.Count > 0 && workstationOperations.Count > 0;
+         Form.tiOpsApi.Visible = _operations?.Count > 0 && workstationOperations.Count > 0;
 
          // The attached control of the selected tab is brought to front so it is not left behind a
          // panel of a tab that just became hidden.
          var activeTab = Form.tsModeChoser.SelectedTab;
          activeTab?.AttachedControl?.BringToFront();
 
-         if (avp)
+         if (_autoControlEnabled)
          {
-            if (avq != FbkPreviousWsFilter.None)
+            if (_previousWsFilter != FbkPreviousWsFilter.None)
             {
                // Non-supervisors can only change the previous workstation filters when the setting
                // allows everyone.
-               var isVisible = Context.EmpSuper || avq == FbkPreviousWsFilter.Everyone;
+               var isVisible = Context.EmpSuper || _previousWsFilter == FbkPreviousWsFilter.Everyone;
                Form.chbTotalPrevious.Checked = true;
                Form.chbTotalPrevious.Enabled = isVisible;
                Form.chbPartialPrevious.Enabled = isVisible;
                // With a supervisor-only setting, non-supervisors get the filters reset after they
                // were checked above, so the restriction wins.
-               if (avq == FbkPreviousWsFilter.SupervisorOnly && !Context.EmpSuper)
+               if (_previousWsFilter == FbkPreviousWsFilter.SupervisorOnly && !Context.EmpSuper)
                {
                   ResetTotalPreviousFilter();
                   ResetPartialPreviousFilter();
@@ -199,7 +199,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
          }
 
-         if (avm is not null)
+         if (_scanModeData is not null)
          {
             // Fall back on parts tab when no tab is visible.
             if (Form.tsModeChoser.Tabs.Cast<DevComponents.DotNetBar.TabItem>().All(p => !p.Visible))
@@ -217,7 +217,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                // Sorting is only applied when at least one row is checked in, checked in manually,
                // or checked.
-               var scanItem = atv.Where(row => row.CheckingState is CheckingState.CheckinManualModification or CheckingState.CheckinAutomatic or CheckingState.Checked).ToList();
+               var scanItem = _feedbackView.Where(row => row.CheckingState is CheckingState.CheckinManualModification or CheckingState.CheckinAutomatic or CheckingState.Checked).ToList();
                if (scanItem.Any())
                {
                   if (IsBundleTabSelected() && scanItem.Any())
@@ -256,8 +256,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
       /// </summary>
       private void DisplayAssemblyTrackingInfo()
       {
-         if (!string.IsNullOrWhiteSpace(avk?.TrackingNumber))
-            Form.lblTrackId.Text = $"{Traduction.TradWord($"Numéro de Sous-Ensemble")} : {avk.TrackingNumber}";
+         if (!string.IsNullOrWhiteSpace(_assemblyTrackingInfo?.TrackingNumber))
+            Form.lblTrackId.Text = $"{Traduction.TradWord($"Numéro de Sous-Ensemble")} : {_assemblyTrackingInfo.TrackingNumber}";
          else Form.lblTrackId.Text = string.Empty;
       }
 
@@ -280,7 +280,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                Form.dgvOpsApi.CanEditGrid = true;
                OperationHelper.dgcStartDateTime.Visible = false;
                Form.dgvOpsApi.Function = null;
-               Form.dgvOpsApi.DataSource = avu;
+               Form.dgvOpsApi.DataSource = _operations;
                return;
             }
 
@@ -293,11 +293,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             OperationHelper.dgcStartDateTime.Visible = true;
             Form.dgvOpsApi.Function = Function.ReadOnlyFunction();
             // Without a service the grid keeps its previous data source in details mode.
-            var service = avu.GetService();
+            var service = _operations.GetService();
             if (service is not null)
             {
-               var operations = service.GetTodayOperationDetails(Context.EmpId, Context.WsId);
-               Form.dgvOpsApi.DataSource = operations.ToViewModelList(null, true);
+               var _operations = service.GetTodayOperationDetails(Context.EmpId, Context.WsId);
+               Form.dgvOpsApi.DataSource = _operations.ToViewModelList(null, true);
             }
          }
          catch (Exception ex)
@@ -319,13 +319,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
       {
          // Phases and jobs are loaded only once; later calls keep the first result even if the
          // checked rows change.
-         if (awa is not null)
+         if (_phases is not null)
          {
             return;
          }
 
          // Filter possible checked item.
-         var dtrs = atv.SelectDataRows("CHECKING_STATE = 1");
+         var dtrs = _feedbackView.SelectDataRows("CHECKING_STATE = 1");
          if (dtrs.Length == 0)
          {
             return;
@@ -339,7 +339,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             hsNestingBarId.Add(row.NestingBarId);
          }
 
-         awa = Phase_Factory.GetPhasesAndJobs(hsNestingBarId);
+         _phases = Phase_Factory.GetPhasesAndJobs(hsNestingBarId);
       }
 
       /// <summary>
@@ -348,7 +348,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       private void OnLoadRepresentation()
       {
          // Options are built only once; later calls keep the first representation.
-         if (awd is null)
+         if (_representationOptions is null)
          {
             try
             {
@@ -357,7 +357,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                Preview2DOptions previewOptions = Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
                if (previewOptions is not null)
                {
-                  awd = previewOptions.RepresentationOptions;
+                  _representationOptions = previewOptions.RepresentationOptions;
                }
             }
             catch
@@ -365,9 +365,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // As We could catch Exception, we still need to control null instance, Representation2DOptions must be provided.
-            if (awd is null)
+            if (_representationOptions is null)
             {
-               awd = new Representation2DOptions(RepresentationMode.Exact);
+               _representationOptions = new Representation2DOptions(RepresentationMode.Exact);
             }
 
             // Load representation is then defined by the file LocalIniFile, which could be empty.
@@ -382,9 +382,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                {
                   // Only existing profiles are changed; with no profiles the ini value has no
                   // effect.
-                  if (awd.RepresentationProfiles?.Count > 0)
+                  if (_representationOptions.RepresentationProfiles?.Count > 0)
                   {
-                     foreach (var profileRepresentation2DOption in awd.RepresentationProfiles)
+                     foreach (var profileRepresentation2DOption in _representationOptions.RepresentationProfiles)
                      {
                         // 'E' selects the exact mode, any other value the vector mode.
                         profileRepresentation2DOption.RepresentationMode = value[0] == 'E'

@@ -29,8 +29,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // Both are reset before each load, so nothing from the last load stays if the query
             // fails.
-            atw = null;
-            atx = null;
+            _dataTable = null;
+            _secondaryDataTable = null;
             // Read from the workstation parameters each time, but it can be turned off for this
             // load alone when the query fails.
             bool affNextPrevious = WsParamGetter.GetFeedbackProAffPreviousNext(base.Context.WsId) == 1;
@@ -50,39 +50,39 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     bool isSchedulingAvailable = Helper.IsSchedulingAvailable();
                     // A missing value is passed on as -1.
                     int PAD_MIN_SOB = bbh().HasValue ? bbh().Value : -1;
-                    View_Feedback_Man_Table feedbackTable = View_Feedback_Man_Factory.GetForFormFeedbackWAPC(base.Context.CpyId, base.Context.WsId, base.Context.EmpId, affNextPrevious, PAD_MIN_SOB, true, base.Form.btnGuid.Visible, this.avt, this.avz, gestionguid, preAssemblage, prepDegMng, defaultPreparationDegree, prodPriorityMode, cncModeEnable, isSchedulingAvailable, bPhase, subContracting, null);
-                    // When avm is set, it gets the raw table and its return value becomes the
+                    View_Feedback_Man_Table feedbackTable = View_Feedback_Man_Factory.GetForFormFeedbackWAPC(base.Context.CpyId, base.Context.WsId, base.Context.EmpId, affNextPrevious, PAD_MIN_SOB, true, base.Form.btnGuid.Visible, this._tooltipShown, this._isStockLoaded, gestionguid, preAssemblage, prepDegMng, defaultPreparationDegree, prodPriorityMode, cncModeEnable, isSchedulingAvailable, bPhase, subContracting, null);
+                    // When _scanModeData is set, it gets the raw table and its return value becomes the
                     // displayed table.
-                    atv = ((this.avm != null) ? this.avm.Init(feedbackTable, affNextPrevious, gestionguid, preAssemblage, prepDegMng, defaultPreparationDegree, prodPriorityMode, cncModeEnable, subContracting) : feedbackTable);
-                    atv.PpcMode = (DefaultWsRow != null && DefaultWsRow.HasPpcMode());
-                    atv.CncMode = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable();
-                    atv.CncFeedbackAuto = auz;
-                    atv.WsParamTable = WSPARAM_Factory.GetParamNam("WSPARAM_NAME_1");
-                    atv.WsParamTable.AddRowFromTable(WSPARAM_Factory.GetParamNam("WSPARAM_NAME_2"), false, null);
-                    atv.WsParamTable.AddRowFromTable(WSPARAM_Factory.GetParamNam("WSPARAM_NAME_3"), false, null);
-                    atv.WsParamTable.AddRowFromTable(WSPARAM_Factory.GetParamNam("WSPARAM_NAME_4"), false, null);
-                    atv.UnitaryQuantity = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.UnitaryQuantity;
+                    _feedbackView = ((this._scanModeData != null) ? this._scanModeData.Init(feedbackTable, affNextPrevious, gestionguid, preAssemblage, prepDegMng, defaultPreparationDegree, prodPriorityMode, cncModeEnable, subContracting) : feedbackTable);
+                    _feedbackView.PpcMode = (DefaultWsRow != null && DefaultWsRow.HasPpcMode());
+                    _feedbackView.CncMode = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable();
+                    _feedbackView.CncFeedbackAuto = _isBusy;
+                    _feedbackView.WsParamTable = WSPARAM_Factory.GetParamNam("WSPARAM_NAME_1");
+                    _feedbackView.WsParamTable.AddRowFromTable(WSPARAM_Factory.GetParamNam("WSPARAM_NAME_2"), false, null);
+                    _feedbackView.WsParamTable.AddRowFromTable(WSPARAM_Factory.GetParamNam("WSPARAM_NAME_3"), false, null);
+                    _feedbackView.WsParamTable.AddRowFromTable(WSPARAM_Factory.GetParamNam("WSPARAM_NAME_4"), false, null);
+                    _feedbackView.UnitaryQuantity = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.UnitaryQuantity;
                     if (StockInterfaceHelper.HasStockInfoInterface(base.Context.CpyId) || StockInterfaceHelper.HasPlmStock())
                     {
                         // Subscribed only when a stock interface exists, so without one tracking
                         // IDs are never checked here.
-                        atv.ValidateTrackingId += ban;
+                        _feedbackView.ValidateTrackingId += ban;
                     }
                     // Reset before each load; the saved auto-control setting is read only for a
                     // real workstation id above zero.
-                    avn = AutoControlWsParam.None;
+                    _autoControl = AutoControlWsParam.None;
                     if (base.Context.WsId > 0)
                     {
-                        avn = (AutoControlWsParam)WsParamGetter.GetFeedbackAutoControl(base.Context.WsId);
+                        _autoControl = (AutoControlWsParam)WsParamGetter.GetFeedbackAutoControl(base.Context.WsId);
                     }
                     // Automatic selection runs only while the GUID button is visible and this is
                     // an assembly workstation.
-                    if (base.Form.btnGuid.Visible && awh)
+                    if (base.Form.btnGuid.Visible && _isWorkstationChanging)
                     {
                         // Only rows not yet checked that have a part id and exactly one assembly,
                         // holding one instance that is the master part, qualify, so one match
                         // decides the whole row.
-                        IEnumerable<View_Feedback_Man_Row> guidRows = atv.Where(row =>
+                        IEnumerable<View_Feedback_Man_Row> guidRows = _feedbackView.Where(row =>
                             row.CHECKING_QTY.ToInt32(0) == 0
                             && row.PART_KEYDI_ID.ToInt32(0) > 0
                             && row.GuidAssemblies != null
@@ -128,7 +128,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             while (retry);
             // Subscribed after the loop, so the handler is attached once, to the final table only.
-            this.atv.ListChanged += this.azv;
+            this._feedbackView.ListChanged += this.azv;
             // ate runs on the thread that owns lblPartialPrevious, since this method may run on a
             // worker thread.
             MultiThreading.InvokeMethod(base.Form.lblPartialPrevious, delegate()
@@ -145,46 +145,46 @@ namespace Jalvavel.WorkshopAssistant.Forms
             bool cncModeEnable = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable();
             if (cncModeEnable)
             {
-                // Without a default workstation row, no CNC manager is made and auz stays at its
+                // Without a default workstation row, no CNC manager is made and _isBusy stays at its
                 // current value.
                 if (DefaultWsRow != null)
                 {
                     try
                     {
-                        ave = new CncManager(base.Context);
+                        _cncManager = new CncManager(base.Context);
                     }
                     catch (Exception exception)
                     {
                         // A failed CNC setup is logged and not raised again, so the screen still
                         // opens without a CNC manager.
                         ValvoNia.Base.Log.WriteLog(exception, "", "", false);
-                        ave = null;
+                        _cncManager = null;
                     }
-                    auz = DefaultWsRow.WS_FBK_AUTO.ToInt32(0) == 1;
+                    _isBusy = DefaultWsRow.WS_FBK_AUTO.ToInt32(0) == 1;
                 }
             }
             else
             {
-                avf = new LabelsManager(base.Context);
+                _labelsManager = new LabelsManager(base.Context);
             }
-            ava = Storage_Factory.GetForCompany(base.Context.CpyId);
-            avb = Location_Factory.GetLocationWithStorage(base.Context.CpyId);
+            _storages = Storage_Factory.GetForCompany(base.Context.CpyId);
+            _locations = Location_Factory.GetLocationWithStorage(base.Context.CpyId);
             base.Form.tiPlates.Visible = false;
             bfn();
-            auf = WsParamGetter.GetFeedbackProTimeInput(base.Context.WsId) == 1;
-            aug = (FbkInputOption)this.WsParamGetter.GetFeedbackProCastInput(base.Context.WsId);
-            aui = WsParamGetter.IsWaValidInputEnabled(base.Context.WsId);
-            avp = WsParamGetter.GetFeedbackProAffPreviousNext(base.Context.WsId) == 1;
-            avq = WsParamGetter.GetFeedbackPreviousWsFilter(base.Context.WsId);
+            _isEditing = WsParamGetter.GetFeedbackProTimeInput(base.Context.WsId) == 1;
+            _inputOption = (FbkInputOption)this.WsParamGetter.GetFeedbackProCastInput(base.Context.WsId);
+            _isDirty = WsParamGetter.IsWaValidInputEnabled(base.Context.WsId);
+            _autoControlEnabled = WsParamGetter.GetFeedbackProAffPreviousNext(base.Context.WsId) == 1;
+            _previousWsFilter = WsParamGetter.GetFeedbackPreviousWsFilter(base.Context.WsId);
             // Handling mode needs CNC mode off, handling set to 1 and handling load set to 0.
-            avz = (!cncModeEnable && (WsParamGetter.GetHandlingValue(base.Context.WsId) == 1 && WsParamGetter.GetHandlingLoadValue(base.Context.WsId) == 0));
+            _isStockLoaded = (!cncModeEnable && (WsParamGetter.GetHandlingValue(base.Context.WsId) == 1 && WsParamGetter.GetHandlingLoadValue(base.Context.WsId) == 0));
             // GetFirst is used with no null check, so a workstation id that finds no row will fail
             // here.
             Ws_Row firstWs = Ws_Factory.GetById(base.Context.WsId, null).GetFirst();
-            awh = firstWs.IsAssemblyWorkstation();
-            awi = firstWs.IsSubAssemblyWorkstation();
+            _isWorkstationChanging = firstWs.IsAssemblyWorkstation();
+            _isClosing = firstWs.IsSubAssemblyWorkstation();
             // Workstation types 1 and 11 set the same flag.
-            awj = (firstWs.WS_TYP.ToInt32(0) == 1 || firstWs.WS_TYP.ToInt32(0) == 11);
+            _isActivated = (firstWs.WS_TYP.ToInt32(0) == 1 || firstWs.WS_TYP.ToInt32(0) == 11);
             bbk();
             bbq();
             bbu();
@@ -237,9 +237,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             FrmDBSearchTextBox.DefaultRowHeight = base.Form.dgvParts.RowTemplateHeight;
             // The three grids are registered as mandatory fields, with errors shown through the
             // form's error provider.
-            auh = new ChampObligatoire();
-            auh.ErrorProvider = base.Form.errorProviderForm;
-            auh.Add(new System.Windows.Forms.Control[]
+            _requiredFields = new ChampObligatoire();
+            _requiredFields.ErrorProvider = base.Form.errorProviderForm;
+            _requiredFields.Add(new System.Windows.Forms.Control[]
             {
                 base.Form.dgvBars,
                 base.Form.dgvParts,
@@ -254,13 +254,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnWeld.Visible = base.Context.Company.Parameters.Welds;
             // Set after bbk through bbb have run, so any code in them that reads btnGuid.Visible
             // sees the value left from before.
-            base.Form.btnGuid.Visible = (this.awh || this.awi);
-            this.awk = firstWs.IsCreateManualBarWorkstation(base.Context.WsId);
+            base.Form.btnGuid.Visible = (this._isWorkstationChanging || this._isClosing);
+            this._isPaused = firstWs.IsCreateManualBarWorkstation(base.Context.WsId);
             base.Form.lblDaySchedule.Visible = Helper.IsSchedulingAvailable();
             base.Form.chbDaySchedule.Visible = Helper.IsSchedulingAvailable();
             // Day scheduling is used only when the workstation enables it and scheduling is
             // available.
-            this.awl = (firstWs.WS_SCH.ToBoolean(false) && Helper.IsSchedulingAvailable());
+            this._isReleased = (firstWs.WS_SCH.ToBoolean(false) && Helper.IsSchedulingAvailable());
             // The tool bar layout is redone after the visibility changes above.
             base.Form.lcToolBar.PerformLayout();
             base.Form.lcToolBar.Refresh();

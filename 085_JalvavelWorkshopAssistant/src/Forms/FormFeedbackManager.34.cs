@@ -28,6 +28,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
+    using Traduction = ValvoNia.Base.Traduction;
 
     internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
     {
@@ -53,8 +54,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // width and its labels and boxes are hidden, rather than removed.
             if (!this.Context.Company.Parameters.bPhase)
             {
-                this.avw.SizeType = System.Windows.Forms.SizeType.Percent;
-                this.avw.Width = 0;
+                this._columnStyle.SizeType = System.Windows.Forms.SizeType.Percent;
+                this._columnStyle.Width = 0;
                 this.Form.lblPhase.Visible = false;
                 this.Form.lblJob.Visible = false;
                 this.Form.dbstbPhase.Visible = false;
@@ -62,7 +63,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             // Operations projects are loaded before the operation-type combo, which is populated
             // right after.
-            this.auv = Project_Factory.GetProjectForOperations(this.Context.EmpId, this.Context.CpyId);
+            this._projects = Project_Factory.GetProjectForOperations(this.Context.EmpId, this.Context.CpyId);
             this.LoadComboTypeOperation();
             // Machine mode uses a two-state glyph checkbox in the first ops column and compact
             // 22-pixel rows. Touch mode keeps 36-pixel rows for finger use. This cast assumes
@@ -82,13 +83,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.ConfigureTimer();
             if (this.CanRestoreFeedback())
             {
-                if (this.atv != null && this.atv.Count > 0)
+                if (this._feedbackView != null && this._feedbackView.Count > 0)
                 {
                     // Resuming applies only when rows from an earlier check are still open
                     // (Aborted, Checked or Fetched); with none, the screen falls back to a fresh
                     // import.
                     List<View_Feedback_Man_Row> rows =
-                        this.atv.Where(row =>
+                        this._feedbackView.Where(row =>
                                 row.CheckingState == CheckingState.Aborted ||
                                 row.CheckingState == CheckingState.Checked ||
                                 row.CheckingState == CheckingState.Fetched)
@@ -101,12 +102,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // resume path breaks here.
                         PropertyDescriptor sortProperty =
                             TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))["fbk_pdetyporder"];
-                        // Sorting atv in place changes the order the grid shows. The checked rows
+                        // Sorting _feedbackView in place changes the order the grid shows. The checked rows
                         // are then re-ordered ascending by ToPdeTypOrder before scrolling, so the
                         // two orders differ on purpose.
-                        this.atv.Sort(sortProperty, ListSortDirection.Descending);
+                        this._feedbackView.Sort(sortProperty, ListSortDirection.Descending);
 
-                        var result = this.atv
+                        var result = this._feedbackView
                             .Where(fbkRow => fbkRow.CheckingState == CheckingState.Checked)
                             .OrderBy(fbkRow => fbkRow.ToPdeTypOrder())
                             .ToList();
@@ -125,7 +126,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
                 else
                 {
-                    // A null or empty atv after loading is treated the same as "nothing to resume"
+                    // A null or empty _feedbackView after loading is treated the same as "nothing to resume"
                     // and goes through ManageImport.
                     this.ManageImport();
                 }
@@ -163,7 +164,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// Scan mode locks editing on all five grids together. avm holds scan state only while the
+        /// Scan mode locks editing on all five grids together. _scanModeData holds scan state only while the
         /// mode is active and is null otherwise, so code using it must check for null.
         /// </summary>
         private void ConfigureDgvForScanMode(bool spActive)
@@ -175,21 +176,21 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.Form.dgvOpsApi.EditGrid = !spActive;
             if (spActive)
             {
-                this.avm = new ScanModeData();
+                this._scanModeData = new ScanModeData();
             }
             else
             {
-                this.avm = null;
+                this._scanModeData = null;
             }
         }
 
         public override void Dispose()
         {
-            // ato may never have been created, so it is disposed only when present and before the
+            // _database may never have been created, so it is disposed only when present and before the
             // base cleanup runs.
-            if (this.ato != null)
+            if (this._database != null)
             {
-                this.ato.Dispose();
+                this._database.Dispose();
             }
             base.Dispose();
         }

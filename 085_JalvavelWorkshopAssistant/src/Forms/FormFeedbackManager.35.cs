@@ -23,25 +23,25 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // handler on the same event.
             base.HandleEvents();
 
-            auj.RunLink += azu;
-            base.Form.KeyDown += axz;
-            base.Form.KeyPress += ayb;
+            _importButton.RunLink += azu;
+            base.Form.KeyDown += Form_KeyDown;
+            base.Form.KeyPress += OnKeyboardKeyPress;
             base.Form.btnShowKbd.Click += azo;
 
             base.Form.btnValidate.Click += azl;
             base.Form.btnTotal.Click += azk;
-            base.Form.btnlogOut.Click += azm;
+            base.Form.btnlogOut.Click += btnLogOut_Click;
             base.Form.btnChangeWorkstation.Click += azn;
 
             base.Form.btnClearFilters.Click += azp;
-            base.Form.btnRefresh.Click += azt;
+            base.Form.btnRefresh.Click += OnRefreshClick;
             base.Form.btnCheckingRecordPause.Click += awt;
             base.Form.btnCheckingStop.Click += awr;
 
             base.Form.btnCheckingPartialStop.Click += aws;
             base.Form.btnCheckingCancel.Click += awu;
             base.Form.btnCheckingEdit.CheckedChanged += awv;
-            base.Form.btnCurrentCheckings.Click += aww;
+            base.Form.btnCurrentCheckings.Click += CurrentProductionJobs_Click;
 
             base.Form.btnShowAssemblyInfos.Click += baf;
             base.Form.btnShowDocuments.Click += bab;
@@ -51,11 +51,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnWeld.Click += bac;
             base.Form.btnTraceability.Click += bad;
             base.Form.btnUnselectNext.Click += bae;
-            base.Form.btnCncSent.Click += bag;
+            base.Form.btnCncSent.Click += btnCncSent_Click;
 
             base.Form.btnPrintLabels.Click += bah;
             base.Form.btnDetails.Click += bap;
-            base.Form.lblCheckingTime.Click += ayf;
+            base.Form.lblCheckingTime.Click += OnCheckingTimerTick;
             // All filter boxes share azi, so a change in any one filter goes through the same
             // handler.
             base.Form.dbstbWorkstation.PropertyChanged += azi;
@@ -72,10 +72,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             base.Form.dbstbPhase.PropertyChanged += azi;
             base.Form.dbstbJob.PropertyChanged += azi;
-            // SelectedTabChanging fires before SelectedTabChanged, so azx sees the old tab and azy
+            // SelectedTabChanging fires before SelectedTabChanged, so TabStrip1_TabChanging sees the old tab and TabStrip1_TabChanged
             // sees the new one.
-            base.Form.tsModeChoser.SelectedTabChanging += azx;
-            base.Form.tsModeChoser.SelectedTabChanged += azy;
+            base.Form.tsModeChoser.SelectedTabChanging += TabStrip1_TabChanging;
+            base.Form.tsModeChoser.SelectedTabChanged += TabStrip1_TabChanged;
 
             // Storage and location share azj, so editing either text box takes the same path.
             base.Form.tbStorage.TextChanged += azj;
@@ -94,15 +94,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.dbstbPhase.Enter += ayz;
 
             base.Form.dbstbJob.Enter += aza;
-            // All four grids share the double-click handler aye, but the mouse enter and leave
+            // All four grids share the double-click handler OnGridCellContentClick, but the mouse enter and leave
             // handlers are attached to dgvParts only.
-            base.Form.dgvParts.CellDoubleClick += aye;
-            base.Form.dgvParts.CellMouseEnter += ayd;
-            base.Form.dgvParts.CellMouseLeave += ayc;
+            base.Form.dgvParts.CellDoubleClick += OnGridCellContentClick;
+            base.Form.dgvParts.CellMouseEnter += OnPartsCellMouseEnter;
+            base.Form.dgvParts.CellMouseLeave += OnPartsCellMouseLeave;
 
-            base.Form.dgvBars.CellDoubleClick += aye;
-            base.Form.dgvBundles.CellDoubleClick += aye;
-            base.Form.dgvPlates.CellDoubleClick += aye;
+            base.Form.dgvBars.CellDoubleClick += OnGridCellContentClick;
+            base.Form.dgvBundles.CellDoubleClick += OnGridCellContentClick;
+            base.Form.dgvPlates.CellDoubleClick += OnGridCellContentClick;
             // DataGridViewClic is an event of the grid control used here, not the standard
             // DataGridView click event.
             base.Form.dgvParts.DataGridViewClic += ayp;
@@ -116,24 +116,24 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             base.Form.dgvBars.CellFormatting += ayj;
             base.Form.dgvBundles.CellFormatting += ayj;
-            // Both "previous" check boxes share ayg.
-            base.Form.chbPartialPrevious.CheckedChanged += ayg;
-            base.Form.chbTotalPrevious.CheckedChanged += ayg;
+            // Both "previous" check boxes share OnPartialPreviousChanged.
+            base.Form.chbPartialPrevious.CheckedChanged += OnPartialPreviousChanged;
+            base.Form.chbTotalPrevious.CheckedChanged += OnPartialPreviousChanged;
 
-            base.Form.chbDaySchedule.CheckedChanged += ayh;
+            base.Form.chbDaySchedule.CheckedChanged += OnDayScheduleChanged;
             base.Form.btnSelectAll.Click += azs;
             base.Form.btnUnSelect.Click += azr;
             base.Form.btnInvert.Click += azq;
 
-            // auq raises KeySent for the on-screen keyboard, which btnShowKbd opens.
-            auq.KeySent += baj;
+            // _keyboard raises KeySent for the on-screen keyboard, which btnShowKbd opens.
+            _keyboard.KeySent += keypad_KeyboardKeyPressed;
             base.Form.timerDateTime.Tick += bal;
-            base.Form.timer1.Tick += bam;
-            base.Form.cbEnableDateTime.CheckedChanged += bak;
+            base.Form.timer1.Tick += timerMilliSeconds_Tick;
+            base.Form.cbEnableDateTime.CheckedChanged += cbDateTimeEnabled_CheckedChanged;
 
             // Only the bar binding source has a ListChanged handler. The bar and piece binding
             // sources each have their own CurrentChanged handler.
-            base.Form.viewFeedbackManBar_TableBindingSource.ListChanged += azw;
+            base.Form.viewFeedbackManBar_TableBindingSource.ListChanged += viewFeedbackManBar_ListChanged;
             base.Form.btnMessage.Click += this.BtnMessageClick;
             base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged += bet;
             base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged += bes;
@@ -142,19 +142,19 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The handler is attached to the expand button itself, so hovering elsewhere on the
             // filter panel does not raise it.
             base.Form.expandablePanelFilter.ExpandButton.MouseEnter += bev;
-            base.Form.expandablePanelFilter.ExpandedChanged += beu;
+            base.Form.expandablePanelFilter.ExpandedChanged += expandablePanelFilter_ExpandedChanged;
             base.Form.btnScanMode.Click += bew;
 
             base.Form.btnGuid.Click += bex;
-            base.Form.lblTotalPrevious.Click += bez;
-            base.Form.lblPartialPrevious.Click += bey;
+            base.Form.lblTotalPrevious.Click += lblTotalPrevious_Click;
+            base.Form.lblPartialPrevious.Click += lblPartialPrevious_Click;
             // Both labels share bfa for markup link clicks but have separate plain Click handlers.
             base.Form.lblTotalPrevious.MarkupLinkClick += bfa;
             base.Form.lblPartialPrevious.MarkupLinkClick += bfa;
         }
 
         /// <summary>
-        /// Removes the subscriptions made in HandleEvents and also detaches handlers from atv and
+        /// Removes the subscriptions made in HandleEvents and also detaches handlers from _feedbackView and
         /// the OperationHelper columns, which are not subscribed in HandleEvents. Removing a
         /// handler that was never added is a no-op in C#, so this method may run even if
         /// HandleEvents did not.
@@ -163,22 +163,22 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             base.UnhandleEvents();
 
-            auj.RunLink -= azu;
-            base.Form.KeyDown -= axz;
-            base.Form.KeyPress -= ayb;
+            _importButton.RunLink -= azu;
+            base.Form.KeyDown -= Form_KeyDown;
+            base.Form.KeyPress -= OnKeyboardKeyPress;
             base.Form.btnShowKbd.Click -= azo;
             base.Form.btnValidate.Click -= azl;
             base.Form.btnTotal.Click -= azk;
-            base.Form.btnlogOut.Click -= azm;
+            base.Form.btnlogOut.Click -= btnLogOut_Click;
             base.Form.btnChangeWorkstation.Click -= azn;
             base.Form.btnClearFilters.Click -= azp;
-            base.Form.btnRefresh.Click -= azt;
+            base.Form.btnRefresh.Click -= OnRefreshClick;
             base.Form.btnCheckingRecordPause.Click -= awt;
             base.Form.btnCheckingStop.Click -= awr;
             base.Form.btnCheckingPartialStop.Click -= aws;
             base.Form.btnCheckingCancel.Click -= awu;
             base.Form.btnCheckingEdit.CheckedChanged -= awv;
-            base.Form.btnCurrentCheckings.Click -= aww;
+            base.Form.btnCurrentCheckings.Click -= CurrentProductionJobs_Click;
             base.Form.btnShowAssemblyInfos.Click -= baf;
             base.Form.btnShowDocuments.Click -= bab;
             base.Form.btnDisplayPreviewPart.Click -= azz;
@@ -186,10 +186,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnWeld.Click -= bac;
             base.Form.btnTraceability.Click -= bad;
             base.Form.btnUnselectNext.Click -= bae;
-            base.Form.btnCncSent.Click -= bag;
+            base.Form.btnCncSent.Click -= btnCncSent_Click;
             base.Form.btnPrintLabels.Click -= bah;
             base.Form.btnDetails.Click -= bap;
-            base.Form.lblCheckingTime.Click -= ayf;
+            base.Form.lblCheckingTime.Click -= OnCheckingTimerTick;
             base.Form.dbstbWorkstation.PropertyChanged -= azi;
             base.Form.dbstbFabjob.PropertyChanged -= azi;
             base.Form.dbstbProject.PropertyChanged -= azi;
@@ -201,16 +201,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.dbstbBarTyp.PropertyChanged -= azi;
             base.Form.dbstbPhase.PropertyChanged -= azi;
             base.Form.dbstbJob.PropertyChanged -= azi;
-            base.Form.tsModeChoser.SelectedTabChanging -= azx;
-            base.Form.tsModeChoser.SelectedTabChanged -= azy;
+            base.Form.tsModeChoser.SelectedTabChanging -= TabStrip1_TabChanging;
+            base.Form.tsModeChoser.SelectedTabChanged -= TabStrip1_TabChanged;
             base.Form.tbStorage.TextChanged -= azj;
             base.Form.tbLocation.TextChanged -= azj;
 
-            // atv may be null here, and its ListChanged subscription is made elsewhere, so it is
+            // _feedbackView may be null here, and its ListChanged subscription is made elsewhere, so it is
             // only detached when the list exists.
-            if (atv != null)
+            if (_feedbackView != null)
             {
-                atv.ListChanged -= azv;
+                _feedbackView.ListChanged -= azv;
             }
 
             base.Form.dbstbFabjob.Enter -= ayq;
@@ -224,12 +224,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.dbstbNesting.Enter -= ayy;
             base.Form.dbstbPhase.Enter -= ayz;
             base.Form.dbstbJob.Enter -= aza;
-            base.Form.dgvParts.CellDoubleClick -= aye;
-            base.Form.dgvParts.CellMouseEnter -= ayd;
-            base.Form.dgvParts.CellMouseLeave -= ayc;
-            base.Form.dgvBars.CellDoubleClick -= aye;
-            base.Form.dgvBundles.CellDoubleClick -= aye;
-            base.Form.dgvPlates.CellDoubleClick -= aye;
+            base.Form.dgvParts.CellDoubleClick -= OnGridCellContentClick;
+            base.Form.dgvParts.CellMouseEnter -= OnPartsCellMouseEnter;
+            base.Form.dgvParts.CellMouseLeave -= OnPartsCellMouseLeave;
+            base.Form.dgvBars.CellDoubleClick -= OnGridCellContentClick;
+            base.Form.dgvBundles.CellDoubleClick -= OnGridCellContentClick;
+            base.Form.dgvPlates.CellDoubleClick -= OnGridCellContentClick;
             base.Form.dgvParts.DataGridViewClic -= ayp;
             base.Form.dgvBars.DataGridViewClic -= ayp;
             base.Form.dgvBundles.DataGridViewClic -= ayp;
@@ -237,27 +237,27 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.dgvParts.CellFormatting -= ayj;
             base.Form.dgvBars.CellFormatting -= ayj;
             base.Form.dgvBundles.CellFormatting -= ayj;
-            base.Form.chbPartialPrevious.CheckedChanged -= ayg;
-            base.Form.chbTotalPrevious.CheckedChanged -= ayg;
-            base.Form.chbDaySchedule.CheckedChanged -= ayh;
+            base.Form.chbPartialPrevious.CheckedChanged -= OnPartialPreviousChanged;
+            base.Form.chbTotalPrevious.CheckedChanged -= OnPartialPreviousChanged;
+            base.Form.chbDaySchedule.CheckedChanged -= OnDayScheduleChanged;
             base.Form.btnSelectAll.Click -= azs;
             base.Form.btnUnSelect.Click -= azr;
             base.Form.btnInvert.Click -= azq;
-            auq.KeySent -= baj;
+            _keyboard.KeySent -= keypad_KeyboardKeyPressed;
             base.Form.timerDateTime.Tick -= bal;
-            base.Form.timer1.Tick -= bam;
-            base.Form.cbEnableDateTime.CheckedChanged -= bak;
-            base.Form.viewFeedbackManBar_TableBindingSource.ListChanged -= azw;
+            base.Form.timer1.Tick -= timerMilliSeconds_Tick;
+            base.Form.cbEnableDateTime.CheckedChanged -= cbDateTimeEnabled_CheckedChanged;
+            base.Form.viewFeedbackManBar_TableBindingSource.ListChanged -= viewFeedbackManBar_ListChanged;
             base.Form.btnMessage.Click -= this.BtnMessageClick;
             base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged -= bet;
             base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged -= bes;
             base.Form.btnPreview2D.CheckedChanged -= bep;
             base.Form.expandablePanelFilter.ExpandButton.MouseEnter -= bev;
-            base.Form.expandablePanelFilter.ExpandedChanged -= beu;
+            base.Form.expandablePanelFilter.ExpandedChanged -= expandablePanelFilter_ExpandedChanged;
             base.Form.btnScanMode.Click -= bew;
             base.Form.btnGuid.Click -= bex;
-            base.Form.lblTotalPrevious.Click -= bez;
-            base.Form.lblPartialPrevious.Click -= bey;
+            base.Form.lblTotalPrevious.Click -= lblTotalPrevious_Click;
+            base.Form.lblPartialPrevious.Click -= lblPartialPrevious_Click;
             base.Form.lblTotalPrevious.MarkupLinkClick -= bfa;
             base.Form.lblPartialPrevious.MarkupLinkClick -= bfa;
 

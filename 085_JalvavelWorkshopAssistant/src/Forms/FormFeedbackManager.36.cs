@@ -4,12 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.TableLayout;
 using DevComponents.DotNetBar.Validator;
 using ElnoRa.Graphics;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using NormeLin;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 using Jalvavel.Forms.Base.WA;
 using ZalneBex.Enums.Plm;
 using ValvoNia.Base.Extensions;
@@ -50,14 +50,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 var validInfo = true;
 
                 // The warning is built from the current user's job rows. The stock line only
-                // counts rows when bdv() is true and auo holds at least one row.
-                if (bdv() && auo.Count() > 0)
+                // counts rows when bdv() is true and _checkingJobs holds at least one row.
+                if (bdv() && _checkingJobs.Count() > 0)
                 {
                     // The result of FirstOrDefault is discarded, so this call alone sets nothing.
-                    // The branch below is decided by aus, not by whether a job is in progress for
+                    // The branch below is decided by _currentCheckingJob, not by whether a job is in progress for
                     // this user.
-                    auo.FirstOrDefault(_BarProBradavan_Predicate);
-                    if (aus != null)
+                    _checkingJobs.FirstOrDefault(_BarProBradavan_Predicate);
+                    if (_currentCheckingJob != null)
                     {
                         msg = Resources.YourAsInProduction;
                         if (Context.MenuSelection == false)
@@ -74,7 +74,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         else
                         {
-                            // With menu selection active and aus null, validInfo is false. No
+                            // With menu selection active and _currentCheckingJob null, validInfo is false. No
                             // dialog is shown, and closing goes on to the cleanup below.
                             validInfo = false;
                         }
@@ -143,8 +143,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 if (Form.ParentForm != null)
                 {
-                    Form.ParentForm.ResizeBegin -= axy;
-                    Form.ParentForm.ResizeEnd -= axx;
+                    Form.ParentForm.ResizeBegin -= SuspendFabricationLayout;
+                    Form.ParentForm.ResizeEnd -= ResumeFabricationLayout;
                 }
 
                 Program.App.CloseFormPreview();
@@ -201,9 +201,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         void _EmployeeFilter_SelectedIndexChanged(object a, EventArgs c)
         {
-            // The employee combo is highlighted orange whenever the selection differs from aud,
+            // The employee combo is highlighted orange whenever the selection differs from _selectedComboItem,
             // and the highlight is cleared when it matches.
-            if (Form.cbEmployee.SelectedItem == aud)
+            if (Form.cbEmployee.SelectedItem == _selectedComboItem)
             {
                 Form.highlighter.SetHighlightColor(Form.cbEmployee, eHighlightColor.None);
             }
@@ -251,19 +251,19 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // the employee matching their own badge.
             if (Context.EmpSuper)
             {
-                aub = Employee_Factory.GetEmployees(Context.CpyId, null, null, Model.Enums.ProjectManager.EmployeeFilter.currentEmployee);
+                _employees = Employee_Factory.GetEmployees(Context.CpyId, null, null, Model.Enums.ProjectManager.EmployeeFilter.currentEmployee);
             }
             else
             {
-                aub = Employee_Factory.GetByBadgeNum(Context.Badge);
+                _employees = Employee_Factory.GetByBadgeNum(Context.Badge);
             }
 
-            // avk is reset on every refresh, so no value is carried over from the previous load.
-            avk = null;
+            // _assemblyTrackingInfo is reset on every refresh, so no value is carried over from the previous load.
+            _assemblyTrackingInfo = null;
 
-            avl = WsParamGetter.GetFeedbackKeepCastInput(Context.WsId);
-            // bdi only runs when the workstation keeps cast input, meaning avl is greater than 0.
-            if (avl > 0)
+            _assemblyQuantity = WsParamGetter.GetFeedbackKeepCastInput(Context.WsId);
+            // bdi only runs when the workstation keeps cast input, meaning _assemblyQuantity is greater than 0.
+            if (_assemblyQuantity > 0)
             {
                 bdi();
             }

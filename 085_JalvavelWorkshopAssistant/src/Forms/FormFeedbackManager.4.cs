@@ -15,18 +15,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void RefreshCheckingMode()
         {
             // While this flag is set, the method exits before touching any button, label or timer.
-            if (this.aur)
+            if (this._isKeyboardVisible)
                 return;
             // Runs only when the workstation's production checking parameter equals 1 and the
             // checking collection exists. Otherwise the controls keep their current state.
             if (WsParamGetter.GetFeedbackCheckingProduction(base.Context.WsId) != 1 ||
-                this.auo == null)
+                this._checkingJobs == null)
                 return;
             try
             {
                 // If no selected node is an operation, every checking button is disabled and the
                 // method returns early. The timer and labels are left as they were.
-                if (!this.atv.Any(
+                if (!this._feedbackView.Any(
                     p => p.GetNodeType().Value == (int)ZalneBex.ProductionNodeTypeEnum.Operation))
                 {
                     base.Form.btnCheckingRecordPause.Enabled = false;
@@ -39,16 +39,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // The Count test lets an empty collection return false before the predicate is
                 // evaluated on any item.
-                var isOnCheckingProgress = this.auo.Count > 0 &&
-                                           this.auo.Any(bfp);
+                var isOnCheckingProgress = this._checkingJobs.Count > 0 &&
+                                           this._checkingJobs.Any(bfp);
 
                 var hasOpInCheckProgress = false;
                 // Operations already in checking progress are counted only when the operations tab
                 // is shown and its list is not empty.
                 if (((base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi) &&
-                        ((this.avu != null) && (this.avu.Count > 0))))
+                        ((this._operations != null) && (this._operations.Count > 0))))
                 {
-                    hasOpInCheckProgress = this.avu.HasOperationInCheckingProgress();
+                    hasOpInCheckProgress = this._operations.HasOperationInCheckingProgress();
                 }
 
                 // The timer and the start/elapsed labels stay on while a session is running,
@@ -99,14 +99,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             var canStartSelected = false;
                             var canStopSelected = false;
                             if ((base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi) &&
-                                ((this.avu != null) && (this.avu.Count > 0)))
+                                ((this._operations != null) && (this._operations.Count > 0)))
                             {
-                                var selected = this.avu.FirstOrDefault(op => op.Selected);
+                                var selected = this._operations.FirstOrDefault(op => op.Selected);
                                 // Exactly one operation must be selected. With none or several
                                 // selected, the selection is invalid, and so is a single selected
                                 // operation that has an error.
-                                if (selected != null && this.avu.Count(op => op.Selected) == 1)
-                                    hasNoValidSelection = this.avu.Any(op => op.Selected && op.HasError);
+                                if (selected != null && this._operations.Count(op => op.Selected) == 1)
+                                    hasNoValidSelection = this._operations.Any(op => op.Selected && op.HasError);
                                 else
                                     hasNoValidSelection = true;
 
@@ -211,7 +211,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // chjMixed is set, the loop stops and every button is disabled below.
                 foreach (var guid in activeGuids)
                 {
-                    var chpModel = this.auo.GetByProcessForCurrentEmp(guid, base.Context.EmpId, base.Context.Company.Parameters.GestionGuid);
+                    var chpModel = this._checkingJobs.GetByProcessForCurrentEmp(guid, base.Context.EmpId, base.Context.Company.Parameters.GestionGuid);
 
                     // The first item fixes the reference workstation. A later item on another
                     // workstation counts as mixed.
@@ -237,7 +237,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // Once one item is shared by several users, the flag stays true for the rest
                     // of the loop.
                     if (isMultiFeedback == false)
-                        isMultiFeedback = this.auo.IsMultiUser(guid, base.Context.EmpId,
+                        isMultiFeedback = this._checkingJobs.IsMultiUser(guid, base.Context.EmpId,
                             base.Context.Company.Parameters.GestionGuid);
 
                     if (chpModel == null)
@@ -250,14 +250,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             if (guid.PART_KEYDI_ID != null &&
                                 (guid.PART_KEYDI_ID).ToInt32() > 0)
                             {
-                                chpModel = this.auo.FirstOrDefault(p => p.INS_ID == guid.INS_ID
+                                chpModel = this._checkingJobs.FirstOrDefault(p => p.INS_ID == guid.INS_ID
                                                                         && p.PartKeyDI == guid.PART_KEYDI_ID.ToInt32());
                             }
                         }
 
                         if (!WsParamGetter.IsFeedbackGuidDetail(base.Context.WsId) || chpModel == null)
                         {
-                            chpModel = this.auo.FirstOrDefault(p => p.INS_ID == guid.INS_ID);
+                            chpModel = this._checkingJobs.FirstOrDefault(p => p.INS_ID == guid.INS_ID);
                         }
                     }
                     else
@@ -364,13 +364,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private void RefreshCheckingForPending(int? chp = null)
         {
-            if (this.auo.Count > 0 && this.auo.Any(bfr))
+            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(bfr))
                 this.axh(chp);
         }
 
         private void RefreshCheckingForActive()
         {
-            if (this.auo.Count > 0 && this.auo.Any(bfs))
+            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(bfs))
                 this.axh(null);
         }
     }

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Data = NormeLin;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -35,14 +36,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     throw new InvalidOperationException("Chargement de la vue impossible");
                 if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
                 {
-                    if (avu != null && avu.Count(op => op.Selected) == 1)
+                    if (_operations != null && _operations.Count(op => op.Selected) == 1)
                     {
-                        OperationViewModel opSelected = avu.GetFirstSelected();
+                        OperationViewModel opSelected = _operations.GetFirstSelected();
                         if (opSelected.Id <= 0)
                         {
                             CreateCheckingProductionJob(DateTime.Now, null, false);
                         }
-                        avu.SetSelected(opSelected.Id);//On reselectionne le process sélectionné à partir des données dans la base
+                        _operations.SetSelected(opSelected.Id);//On reselectionne le process sélectionné à partir des données dans la base
                         LoadView();
                     }
                 }
@@ -51,7 +52,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 return;
             }
             //On récupère les données from da view
-            System.Collections.Generic.List<Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetSelectedViewFeedbackMan(view);
+            System.Collections.Generic.List<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetSelectedViewFeedbackMan(view);
             if (listSelectedViewFeedbackMan.Count == 0 || IsQuantityRejected(listSelectedViewFeedbackMan))
                 return;
 
@@ -63,9 +64,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // parameter enables it and both ids are positive; otherwise it falls back to PCS_ID,
             // so a row with a zero key is still matched by process.
             if (WsParamGetter.IsFeedbackGuidDetail(Context.WsId) && viewFeedbackManRow.PART_KEYDI_ID.ToInt32(0) > 0 && viewFeedbackManRow.PART_KEYRI_ID.ToInt32(0) > 0)
-                jobRow = auo.FirstOrDefault(j => j.PART_KEYDI_ID == viewFeedbackManRow.PART_KEYDI_ID && j.PART_KEYRI_ID == viewFeedbackManRow.PART_KEYRI_ID);
+                jobRow = _checkingJobs.FirstOrDefault(j => j.PART_KEYDI_ID == viewFeedbackManRow.PART_KEYDI_ID && j.PART_KEYRI_ID == viewFeedbackManRow.PART_KEYRI_ID);
             else
-                jobRow = auo.FirstOrDefault(j => j.PCS_ID == viewFeedbackManRow.PCS_ID);
+                jobRow = _checkingJobs.FirstOrDefault(j => j.PCS_ID == viewFeedbackManRow.PCS_ID);
 
             // No job for the selected process: the grid rows are reset to job 0 and the screens
             // refreshed instead of going on with a null job.
@@ -79,7 +80,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             //récupére le travail assignée
             Data.Plm.Feedback.CheckingProduction_Row cpRow = null;
-            Data.Plm.Feedback.CheckingProductionJob_Row cpjRow = auo.GetByProcessForCurrentEmp(viewFeedbackManRow, Context.EmpId, Context.Company.Parameters.GestionGuid);
+            Data.Plm.Feedback.CheckingProductionJob_Row cpjRow = _checkingJobs.GetByProcessForCurrentEmp(viewFeedbackManRow, Context.EmpId, Context.Company.Parameters.GestionGuid);
             //Récupére le travail encours d'exécution
             if (cpjRow != null)
                 cpRow = cpjRow.CheckingProductionForUser(true, Context.EmpId);
@@ -204,7 +205,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // The join dialog can swap the job: the chosen id replaces jobId and jobRow is
                 // reloaded from the database, so the later steps work on the joined job.
-                using (FormUserProductionJoinManager mgr2 = new FormUserProductionJoinManager(Context.CpyId, auo, listSelectedViewFeedbackMan.First().PCS_ID.ToInt32(0), GetLoadedView(), allSelectedDetailProductionFinished))
+                using (FormUserProductionJoinManager mgr2 = new FormUserProductionJoinManager(Context.CpyId, _checkingJobs, listSelectedViewFeedbackMan.First().PCS_ID.ToInt32(0), GetLoadedView(), allSelectedDetailProductionFinished))
                 {
                     mgr2.Load();
                     dr = mgr2.ShowDialog();
@@ -276,7 +277,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// <summary>
         /// Vérifie si la quantité dépasse le maximum du poste sans être confirmée
         /// </summary>
-        private bool IsQuantityRejected(List<Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan)
+        private bool IsQuantityRejected(List<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan)
         {
             if (listSelectedViewFeedbackMan is null || listSelectedViewFeedbackMan.Count == 0)
                 return false;
@@ -323,12 +324,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             else
             {
                 //On récupère les données from da view
-                System.Collections.Generic.List<Data.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetSelectedViewFeedbackMan(view);
+                System.Collections.Generic.List<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetSelectedViewFeedbackMan(view);
                 if (listSelectedViewFeedbackMan.Count <= 0)
                     return;
                 // Only a job the current operator holds on the first selected process is partially
                 // stopped; without one the method only reloads the job details.
-                Data.Plm.Feedback.CheckingProductionJob_Row jobRow = auo.GetByProcessForCurrentEmp(listSelectedViewFeedbackMan.First(), Context.EmpId, Context.Company.Parameters.GestionGuid);
+                Data.Plm.Feedback.CheckingProductionJob_Row jobRow = _checkingJobs.GetByProcessForCurrentEmp(listSelectedViewFeedbackMan.First(), Context.EmpId, Context.Company.Parameters.GestionGuid);
                 if (jobRow != null)
                 {
                     Data.Plm.Feedback.CheckingProductionDetail_Table cpdtable = jobRow.GetCheckingProductionDetailTable();

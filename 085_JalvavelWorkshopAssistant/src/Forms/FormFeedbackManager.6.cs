@@ -33,7 +33,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     // The job is looked up from the first selected row only, so all selected rows
                     // are expected to belong to the same job.
-                    var checkingJob = auo.GetByProcessForCurrentEmp(
+                    var checkingJob = _checkingJobs.GetByProcessForCurrentEmp(
                         rows.First(),
                         Context.EmpId,
                         Context.Company.Parameters.GestionGuid);
@@ -72,7 +72,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             // Termination runs after StopChecking, so the stop for this employee
                             // is recorded first.
-                            CheckingProductionJob_Factory.TerminateJob(auo, checkingJob, Context.EmpId);
+                            CheckingProductionJob_Factory.TerminateJob(_checkingJobs, checkingJob, Context.EmpId);
                         }
                     }
 
@@ -84,9 +84,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
             {
-                if (avu?.Count > 0)
+                if (_operations?.Count > 0)
                 {
-                    var operationViewModel = avu.GetFirstSelected();
+                    var operationViewModel = _operations.GetFirstSelected();
 
                     if (operationViewModel is not null
                         && operationViewModel.IsInCheckingProgress())
@@ -101,9 +101,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             aut = TimeSpan.Zero;
                             // The operation is selected again by id before ResetBindings, so the
                             // same operation stays current after the rebinding.
-                            avu.SetSelected(operationViewModel.Id);
+                            _operations.SetSelected(operationViewModel.Id);
 
-                            avu.ResetBindings();
+                            _operations.ResetBindings();
                         }
                     }
                 }
@@ -131,7 +131,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (GetCurrentView() is { } currentView)
             {
-                // When partial cancel is enabled, the rows saved in aus are restored to in
+                // When partial cancel is enabled, the rows saved in _currentCheckingJob are restored to in
                 // progress instead of deleting the checking job.
                 if (Get_PartialCheckingCancelEnable())
                 {
@@ -156,12 +156,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         // Partial cancel stays enabled only if every row can go to a partial stop;
                         // one refusal turns it off for the whole set.
-                        partialCancelEnabled &= auo.CanGoToPartialStop(f, Context.Company.Parameters.GestionGuid);
+                        partialCancelEnabled &= _checkingJobs.CanGoToPartialStop(f, Context.Company.Parameters.GestionGuid);
                     }
 
                     if (feedbacks.Length > 0)
                     {
-                        var checkingJobRow = auo.GetByProcessForCurrentEmp(
+                        var checkingJobRow = _checkingJobs.GetByProcessForCurrentEmp(
                             feedbacks.First(),
                             Context.EmpId,
                             Context.Company.Parameters.GestionGuid
@@ -210,9 +210,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
             {
-                if (avu?.Count > 0)
+                if (_operations?.Count > 0)
                 {
-                    var operationViewModel = avu.GetFirstSelected();
+                    var operationViewModel = _operations.GetFirstSelected();
 
                     if (operationViewModel is not null
                         && operationViewModel.IsInCheckingProgress())
@@ -224,7 +224,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             {
                                 //  Next checking
                                 aut = TimeSpan.Zero;
-                                avu.ResetFields(false, photo: true);
+                                _operations.ResetFields(false, photo: true);
                                 DisplaySelectedOperation();
                             }
                         }
@@ -296,7 +296,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (ls.Any())
             {
                 // All edited rows are taken to share the job found for the first row.
-                var checkingJobRow = auo.GetByProcessForCurrentEmp(ls.First(), Context.EmpId, Context.Company.Parameters.GestionGuid);
+                var checkingJobRow = _checkingJobs.GetByProcessForCurrentEmp(ls.First(), Context.EmpId, Context.Company.Parameters.GestionGuid);
 
                 if (checkingJobRow is not null)
                 {
@@ -329,9 +329,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         void RestoreCheckingState(SOLVEVAN_View view)
         {
-            if (aus is not null)
+            if (_currentCheckingJob is not null)
             {
-                var checkings = aus.GetCheckingDetails();
+                var checkings = _currentCheckingJob.GetCheckingDetails();
 
                 // Each saved detail marks at most one row, the first equivalent one, because of
                 // the break.

@@ -8,6 +8,7 @@ using System.Linq;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.WSPARAM;
+using View_Feedback_Man = NormeLin.Plm.Feedback.View_Feedback_Man;
 
 
 namespace Jalvavel.WorkshopAssistant.Forms
@@ -19,33 +20,33 @@ namespace Jalvavel.WorkshopAssistant.Forms
         #region Properties -----------------------------------------------------
 
         /// <summary>
-        /// Subscribers are added with a compare-and-swap loop, so concurrent adds or removes on awm
+        /// Subscribers are added with a compare-and-swap loop, so concurrent adds or removes on _changeWorkstation
         /// never lose a handler.
         /// </summary>
         public event Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler Workstation
         {
             add
             {
-                Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler current = awm;
+                Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler current = _changeWorkstation;
                 Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler combined = (Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler)Delegate.Combine(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref awm, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref _changeWorkstation, combined, previous);
                 }
                 while (current != previous);
             }
             // Removal uses the same compare-and-swap retry as add.
             remove
             {
-                Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler current = awm;
+                Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler current = _changeWorkstation;
                 Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler previous;
                 do
                 {
                     previous = current;
                     Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler reduced = (Jalvavel.WorkshopAssistant.Modules.ChangeWorkstationEventHandler)Delegate.Remove(previous, value);
-                    current = System.Threading.Interlocked.CompareExchange(ref awm, reduced, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref _changeWorkstation, reduced, previous);
                 }
                 while (current != previous);
             }
@@ -54,7 +55,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         public string Name { get { return Form.Name; } }
 
         /// <summary>
-        /// Built once and cached in avg. It holds only the authorised workstation that equals the
+        /// Built once and cached in _selectedIds. It holds only the authorised workstation that equals the
         /// default workstation and exists in the workstation table.
         /// </summary>
         HashSet<int> AuthorisedWs
@@ -62,11 +63,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             get
             {
                 NormeLin.Plm.Ws.Ws_Row[] defaultWsRows = null;
-                // A HashSet left empty is still cached, so it is never rebuilt while avg stays
+                // A HashSet left empty is still cached, so it is never rebuilt while _selectedIds stays
                 // set.
-                if (avg == null)
+                if (_selectedIds == null)
                 {
-                    avg = new HashSet<int>();
+                    _selectedIds = new HashSet<int>();
                     if (Context.Employee.HasOperationAuthorisations())
                     {
                         foreach (var item in Context.Employee.Authorisations.CreateOperationOnWs)
@@ -78,13 +79,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 defaultWsRows = Context.WsTable.Select(string.Format(dv.ceo(64779), item));
                                 if (defaultWsRows != null && defaultWsRows.Length > 0)
                                 {
-                                    avg.Add(item);
+                                    _selectedIds.Add(item);
                                 }
                             }
                         }
                     }
                 }
-                return avg;
+                return _selectedIds;
             }
         }
 
@@ -95,11 +96,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             get
             {
-                if (avh == null)
+                if (_wsParamGetter == null)
                 {
-                    avh = new WsParamGetter();
+                    _wsParamGetter = new WsParamGetter();
                 }
-                return avh;
+                return _wsParamGetter;
             }
         }
 
@@ -109,14 +110,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         /// <summary>
         /// Marks as done the rows that match a check already running on items validated earlier but
-        /// not yet sent. Nothing changes when aus is null.
+        /// not yet sent. Nothing changes when _currentCheckingJob is null.
         /// </summary>
         private void CheckCheckingDetailsAlreadyDone(SOLVEVAN_View table)
         {
-            if (aus != null)
+            if (_currentCheckingJob != null)
             {
                 //s'il y a un controle en cours sur les articles précédemment validés et non envoyés
-                foreach (CheckingDetailItem detail in aus.GetCheckingDetails(null))
+                foreach (CheckingDetailItem detail in _currentCheckingJob.GetCheckingDetails(null))
                 {
                     foreach (View_Feedback_Man.View_Feedback_Man_Row row in (System.Collections.IEnumerable)table)
                     {

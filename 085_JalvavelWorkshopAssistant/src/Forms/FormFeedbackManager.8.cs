@@ -27,21 +27,21 @@ namespace Jalvavel.WorkshopAssistant.Forms
       }
       // These flags come from record counts taken once, when the screen is built, so data added
       // afterwards is not reflected until the screen is rebuilt.
-      this.avt = NormeLin.Base.Project_Category.Project_Category_Factory.NbEnregistrement() > 0;
-      this.atm = context.SelectableWorkstations;
-      this.atn = NormeLin.Base.Nestbar_Type.Nestbar_Type_Factory.NbEnregistrement(context.CpyId) > 0;
+      this._tooltipShown = NormeLin.Base.Project_Category.Project_Category_Factory.NbEnregistrement() > 0;
+      this._workstationList = context.SelectableWorkstations;
+      this._isInitialized = NormeLin.Base.Nestbar_Type.Nestbar_Type_Factory.NbEnregistrement(context.CpyId) > 0;
       ((System.Windows.Forms.Control)(object)this.Form).BackColor = ValvoNia.UI.Variables.ColorTable.Form.BackColor;
-      this.ato = new NormeLin.SP_Database();
+      this._database = new NormeLin.SP_Database();
       // Whether manual bar creation is allowed is read for the context workstation when the screen
       // is built.
-      this.awk = this.WsParamGetter.IsFeedbackCreateManualBar(this.Context.WsId);
+      this._isPaused = this.WsParamGetter.IsFeedbackCreateManualBar(this.Context.WsId);
       // The import button is passed to SetTradControlRecursifException before a ButtonImport is
       // attached to it for this company.
       this.SetTradControlRecursifException((object)this.Form.btnFabJobProdImport);
-      this.auj = new ElnoRa.Data.ButtonImport();
-      this.auj.BtnImport = this.Form.btnFabJobProdImport;
-      this.auj.CompanyId = context.CpyId;
-      this.auj.Refresh(ValvoNia.Base.Enums.LinkType.FeedbackImportAgain);
+      this._importButton = new ElnoRa.Data.ButtonImport();
+      this._importButton.BtnImport = this.Form.btnFabJobProdImport;
+      this._importButton.CompanyId = context.CpyId;
+      this._importButton.Refresh(ValvoNia.Base.Enums.LinkType.FeedbackImportAgain);
       this.bas();
       // The date and time inputs start disabled, with the override checkbox unchecked.
       this.Form.timerDateTime.Start();
@@ -58,12 +58,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.UnitaryQuantity && 
         ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.ScanIncreaseQty;
       ((System.Windows.Forms.Control)(object)this.Form.btnMessage).Visible = ValvoNia.Base.Variables.IsMessagerieEnabled;
-      ((System.Windows.Forms.Control)(object)this.Form.btnChangeWorkstation).Visible = !this.Context.CncMode && ((System.Collections.ObjectModel.Collection<Jalvavel.Processes.Api.Model.Workstation>)this.atm).Count > 1;
+      ((System.Windows.Forms.Control)(object)this.Form.btnChangeWorkstation).Visible = !this.Context.CncMode && ((System.Collections.ObjectModel.Collection<Jalvavel.Processes.Api.Model.Workstation>)this._workstationList).Count > 1;
       ((System.Windows.Forms.Control)(object)this.Form.btnCheckingEdit).Enabled = false;
       ((System.Windows.Forms.Control)(object)this.Form.btnCheckingEdit).Visible = false;
       ((System.Windows.Forms.Control)(object)this.Form.gbCheckingMode).Size = new System.Drawing.Size(337, 78);
-      // ColumnStyles[3] of tableLayoutPanel1 is kept in avw.
-      this.avw = this.Form.tableLayoutPanel1.ColumnStyles[3];
+      // ColumnStyles[3] of tableLayoutPanel1 is kept in _columnStyle.
+      this._columnStyle = this.Form.tableLayoutPanel1.ColumnStyles[3];
       this.bat();
     }
     private bool HasNoQuantity()
@@ -72,9 +72,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
       // Otherwise it reports no quantity only when the summed quantity is zero or negative.
       if (System.Linq.Enumerable.Any(System.Linq.Enumerable.OfType<DevComponents.DotNetBar.TabItem>((System.Collections.IEnumerable)this.Form.tsModeChoser.Tabs), Filter_Tab))
       {
-        if (this.atv != null && ((System.Collections.ObjectModel.Collection<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this.atv).Count != 0)
+        if (this._feedbackView != null && ((System.Collections.ObjectModel.Collection<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView).Count != 0)
         {
-          return NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetQuantitySum((System.Collections.Generic.IEnumerable<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this.atv) <= 0;
+          return NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetQuantitySum((System.Collections.Generic.IEnumerable<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView) <= 0;
         }
       }
       return true;
@@ -94,39 +94,39 @@ namespace Jalvavel.WorkshopAssistant.Forms
       noValue = default(int?);
 
       // Only the visible, selected tab with a loaded collection gives counts. The Parts, Bars and
-      // Bundle tabs all filter the same table (atv), so the totals come from each tab's own
-      // collection while the shown rows come from atv.
-      if (this.Form.tiParts.Visible && this.Form.tsModeChoser.SelectedTab == this.Form.tiParts && this.aty != null)
+      // Bundle tabs all filter the same table (_feedbackView), so the totals come from each tab's own
+      // collection while the shown rows come from _feedbackView.
+      if (this.Form.tiParts.Visible && this.Form.tsModeChoser.SelectedTab == this.Form.tiParts && this._primaryView != null)
       {
-        totalCount = new int?(((System.Collections.ICollection)this.aty).Count);
+        totalCount = new int?(((System.Collections.ICollection)this._primaryView).Count);
         // The stored filter string is passed to Select, and rows with a non-zero INPUT_DONE count
         // as done.
-        rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this.atv).Select(this.partsRowFilter);
+        rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView).Select(this.partsRowFilter);
         shownCount = new int?(rows.Length);
         NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row[] partRows = rows;
         doneCount = new int?(System.Linq.Enumerable.Count<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>((System.Collections.Generic.IEnumerable<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)partRows, row => row.INPUT_DONE != 0));
       }
-      else if (this.Form.tsModeChoser.SelectedTab == this.Form.tiBars && this.Form.tiBars.Visible && this.atz != null)
+      else if (this.Form.tsModeChoser.SelectedTab == this.Form.tiBars && this.Form.tiBars.Visible && this._secondaryView != null)
       {
-        totalCount = new int?(((System.Collections.ICollection)this.atz).Count);
+        totalCount = new int?(((System.Collections.ICollection)this._secondaryView).Count);
         // Bars are the rows whose M_ASSO_BASE_FRE is 'BAR'. Bundles below use 'BUN' in the same
         // way.
-        rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this.atv).Select("M_ASSO_BASE_FRE='BAR'");
+        rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView).Select("M_ASSO_BASE_FRE='BAR'");
         shownCount = new int?(rows.Length);
         NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row[] barRows = rows;
         doneCount = new int?(System.Linq.Enumerable.Count<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>(barRows, Filter_Bar_Manuel));
       }
-      else if (this.Form.tsModeChoser.SelectedTab == this.Form.tiBundle && this.Form.tiBundle.Visible && this.aua != null)
+      else if (this.Form.tsModeChoser.SelectedTab == this.Form.tiBundle && this.Form.tiBundle.Visible && this._tertiaryView != null)
       {
-        totalCount = new int?(((System.Collections.ICollection)this.aua).Count);
-        rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this.atv).Select("M_ASSO_BASE_FRE='BUN'");
+        totalCount = new int?(((System.Collections.ICollection)this._tertiaryView).Count);
+        rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView).Select("M_ASSO_BASE_FRE='BUN'");
         shownCount = new int?(rows.Length);
         NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row[] bundleRows = rows;
         doneCount = new int?(System.Linq.Enumerable.Count<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>(bundleRows, Filter_Bundle_Manuel));
       }
       else if (this.Form.tsModeChoser.SelectedTab == this.Form.tiOpsApi && this.Form.tiOpsApi.Visible)
       {
-        Jalvavel.Processes.Plm.ViewModels.OperationViewModelList operationList = this.avu;
+        Jalvavel.Processes.Plm.ViewModels.OperationViewModelList operationList = this._operations;
         int? operationsCount;
         if (operationList == null)
         {
@@ -139,7 +139,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         shownCount = operationsCount;
-        Jalvavel.Processes.Plm.ViewModels.OperationViewModelList selectedOperationList = this.avu;
+        Jalvavel.Processes.Plm.ViewModels.OperationViewModelList selectedOperationList = this._operations;
         int? operationsSelectedCount;
         if (selectedOperationList == null)
         {
@@ -207,7 +207,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       {
         if (e.KeyCode == System.Windows.Forms.Keys.Escape)
         {
-          this.aue = null;
+          this._currentText = null;
           e.SuppressKeyPress = true;
           this.Form.DecodingBarCode = false;
           e.Handled = true;
@@ -222,19 +222,19 @@ namespace Jalvavel.WorkshopAssistant.Forms
     public override void ManageKeyDown(System.Windows.Forms.Keys keyCode)
     {
       NormeLin.Plm.Ws.Ws_Table wsTable;
-      // Shortcuts are tested in order and the first match wins, with aya called after each action.
+      // Shortcuts are tested in order and the first match wins, with FocusCurrentGrid called after each action.
       // Escape logs out, so it must stay ahead of the other checks.
       if (keyCode == System.Windows.Forms.Keys.Escape)
       {
         this.LogOut();
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F9)
       {
         this.bei(true);
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
@@ -242,7 +242,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       if (keyCode == System.Windows.Forms.Keys.F2 && this.bav() == ValvoNia.Base.Enums.ProductionEntityType.Operation)
       {
         this.bei(false);
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
@@ -251,49 +251,49 @@ namespace Jalvavel.WorkshopAssistant.Forms
       if (keyCode == System.Windows.Forms.Keys.F3 && this.Form.tsModeChoser.SelectedTab == this.Form.tiParts && this.Form.dgvParts.CurrentRow != null)
       {
         this.bdl(false);
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F3 && this.Form.tsModeChoser.SelectedTab == this.Form.tiBars && this.Form.dgvBars.CurrentRow != null)
       {
         this.bdm();
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F3 && this.Form.tsModeChoser.SelectedTab == this.Form.tiBundle && this.Form.dgvBundles.CurrentRow != null)
       {
         this.bdn();
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F4 && this.Form.tsModeChoser.SelectedTab == this.Form.tiParts && this.Form.dgvParts.CurrentRow != null)
       {
         this.bdl(true);
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F5)
       {
         this.bdh();
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F6)
       {
         this.bdk();
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F7)
       {
         this.bai();
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
@@ -301,7 +301,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       if (keyCode == System.Windows.Forms.Keys.F12 && ((System.Enum)System.Windows.Forms.Control.ModifierKeys).HasFlag((System.Enum)System.Windows.Forms.Keys.Control))
       {
         this.Form.expandablePanelFilter.Expanded = !this.Form.expandablePanelFilter.Expanded;
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
@@ -317,7 +317,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
           this.Form.tsModeChoser.SelectPreviousTab();
         }
 
-        this.aya();
+        this.FocusCurrentGrid();
         return;
       }
 
@@ -335,7 +335,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         Jalvavel.Processes.Plm.Cnc.ICncDllFile transDll = Jalvavel.Processes.Plm.Cnc.CncDllFileHelper.GetDllFromName(wsRow.WS_DLL_TRANS.ToString());
         Jalvavel.Processes.Plm.Cnc.CncDllFileHelper.OpenOptionsPostPro(wsRow, postProDll, transDll);
         database.Save();
-        this.ave.UpdateConfig();
+        this._cncManager.UpdateConfig();
       }
 
     }

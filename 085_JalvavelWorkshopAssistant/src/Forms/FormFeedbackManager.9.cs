@@ -26,28 +26,28 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				grid = base.Form.dgvParts;
 				// Rows in Pending, Current or Success checking state are sorted descending on the
 				// same property, so checked parts stay grouped.
-				if (bdv() && atv.Where(row => row.PDE_TYP.ToInt32(0) == 2 && (row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.Current || row.CheckingState == CheckingState.Success)).ToList().Any())
+				if (bdv() && _feedbackView.Where(row => row.PDE_TYP.ToInt32(0) == 2 && (row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.Current || row.CheckingState == CheckingState.Success)).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
-					((SortableBindingList<View_Feedback_Man_Row>)aty).Sort(property, ListSortDirection.Descending);
+					((SortableBindingList<View_Feedback_Man_Row>)_primaryView).Sort(property, ListSortDirection.Descending);
 				}
 			}
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBars)
 			{
 				grid = base.Form.dgvBars;
-				if (bdv() && atv.Where(bis).ToList().Any())
+				if (bdv() && _feedbackView.Where(bis).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
-					((SortableBindingList<View_Feedback_Man_Row>)atz).Sort(property, ListSortDirection.Descending);
+					((SortableBindingList<View_Feedback_Man_Row>)_secondaryView).Sort(property, ListSortDirection.Descending);
 				}
 			}
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBundle)
 			{
 				grid = base.Form.dgvBundles;
-				if (bdv() && atv.Where(bit).ToList().Any())
+				if (bdv() && _feedbackView.Where(bit).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
-					((SortableBindingList<View_Feedback_Man_Row>)aua).Sort(property, ListSortDirection.Descending);
+					((SortableBindingList<View_Feedback_Man_Row>)_tertiaryView).Sort(property, ListSortDirection.Descending);
 				}
 			}
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiPlates)
@@ -79,19 +79,19 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				e.Handled = true;
 				// An empty buffer (two '*' in a row) is dropped silently; only a non-empty code
 				// that ProcessBarCode rejects raises the invalid-code alert.
-				if (!string.IsNullOrEmpty(aue) && !ProcessBarCode(aue))
+				if (!string.IsNullOrEmpty(_currentText) && !ProcessBarCode(_currentText))
 				{
-					Helper.AlertInvalidBarCode(aue, base.Context.FormMainManager.Form);
+					Helper.AlertInvalidBarCode(_currentText, base.Context.FormMainManager.Form);
 				}
 				// Decoding mode and the buffer are reset whether the code was accepted or not, so
 				// the next '*' always starts a fresh code.
 				base.Form.DecodingBarCode = false;
-				aue = null;
+				_currentText = null;
 				return;
 			}
 			Console.WriteLine("Decoding code : " + e.KeyChar.ToString());
 			e.Handled = true;
-			aue += e.KeyChar.ToString();
+			_currentText += e.KeyChar.ToString();
 			return;
 		}
 		// The first '*' opens a code; focus moves to the tab strip so the characters that follow
@@ -101,22 +101,22 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 			base.Form.DecodingBarCode = true;
 			((Control)base.Form.tsModeChoser).Focus();
 			Console.WriteLine("End decoding code");
-			aue = null;
+			_currentText = null;
 			e.Handled = true;
 		}
 		else if (e.KeyChar == ']')
 		{
 			// ']' and '[' switch both keyboard controls between the 350 and 650 pixel widths; only
 			// ']' also selects layout index 2.
-			auq.Size = new System.Drawing.Size(350, 350);
-			auc.Size = new System.Drawing.Size(350, 350);
+			_keyboard.Size = new System.Drawing.Size(350, 350);
+			_slidePanel.Size = new System.Drawing.Size(350, 350);
 			e.Handled = true;
-			auq.Keyboard.CurrentLayoutIndex = 2;
+			_keyboard.Keyboard.CurrentLayoutIndex = 2;
 		}
 		else if (e.KeyChar == '[')
 		{
-			auq.Size = new System.Drawing.Size(650, 350);
-			auc.Size = new System.Drawing.Size(650, 350);
+			_keyboard.Size = new System.Drawing.Size(650, 350);
+			_slidePanel.Size = new System.Drawing.Size(650, 350);
 			e.Handled = true;
 		}
 	}
@@ -128,9 +128,9 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 
 	private void OnPartsCellMouseEnter(object sender, DataGridViewCellEventArgs e)
 	{
-		// The help cursor shows only when auu is set, the approval column exists, and the hovered
+		// The help cursor shows only when _isLoading is set, the approval column exists, and the hovered
 		// cell holds non-blank text.
-		if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && auu && base.Form.dgvParts.Columns["PDE_ApprovalCheckBoxColumn"] != null && e.ColumnIndex == base.Form.dgvParts.Columns["PDE_ApprovalCheckBoxColumn"].Index && !string.IsNullOrWhiteSpace(base.Form.dgvParts.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToStringValue(null)))
+		if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && _isLoading && base.Form.dgvParts.Columns["PDE_ApprovalCheckBoxColumn"] != null && e.ColumnIndex == base.Form.dgvParts.Columns["PDE_ApprovalCheckBoxColumn"].Index && !string.IsNullOrWhiteSpace(base.Form.dgvParts.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToStringValue(null)))
 		{
 			((Control)base.Form.dgvParts).Cursor = System.Windows.Forms.Cursors.Help;
 		}
@@ -217,9 +217,9 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 		// exists.
 		if (base.Form.lblCheckingTime.Visible && aut.TotalSeconds > 0.0)
 		{
-			if (aus != null)
+			if (_currentCheckingJob != null)
 			{
-				CheckingProductionDetail_Row checkingProductionDetail_Row = aus.GetCheckingProductionDetailTable().FirstOrDefault();
+				CheckingProductionDetail_Row checkingProductionDetail_Row = _currentCheckingJob.GetCheckingProductionDetailTable().FirstOrDefault();
 				if (checkingProductionDetail_Row != null)
 				{
 					awx(checkingProductionDetail_Row.PCS_ID.ToInt32(0), 0, 0, 0);
@@ -229,7 +229,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 					}
 				}
 			}
-			else if (avu != null && avu.Count > 0 && avu.HasOperationInCheckingProgress())
+			else if (_operations != null && _operations.Count > 0 && _operations.HasOperationInCheckingProgress())
 			{
 				// Elapsed checking time grows by one second per tick.
 				aut += TimeSpan.FromSeconds(1.0);

@@ -177,7 +177,7 @@ internal sealed partial class FormFeedbackManager
 
         // Only a non-blank scanned length goes on to the bar rows. Any other case falls through to
         // the unavailable-item alert at the end.
-        if (aug != FbkInputOption.None && !string.IsNullOrWhiteSpace(locationData.length))
+        if (_inputOption != FbkInputOption.None && !string.IsNullOrWhiteSpace(locationData.length))
         {
             List<View_Feedback_Man_Row>? rows = null;
 
@@ -277,7 +277,7 @@ internal sealed partial class FormFeedbackManager
             return;
         }
 
-        using var asker = new FormAskBarLengthsManager(Context, row, atv.WsParamTable);
+        using var asker = new FormAskBarLengthsManager(Context, row, _feedbackView.WsParamTable);
         asker.Load();
 
         if (asker.ShowModal(eSlideSide.Left) == DialogResult.OK)

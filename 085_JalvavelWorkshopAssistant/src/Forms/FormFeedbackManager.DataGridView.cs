@@ -14,6 +14,7 @@ using static Jalvavel.WorkshopAssistant.Forms.FormFeedbackManager;
 using Jalvavel.Forms.Plm.Stock;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Collections;
+using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -555,7 +556,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // When no storages are loaded, storage, location, external reference and target
                 // storage become free-text fields of up to 60 characters. When storages exist,
                 // they become lookup columns bound to storage ids.
-                if (Storages.Count == 0)
+                if (_storages.Count == 0)
                 {
                     textBoxColumn = new DataGridViewTextBoxColumn();
                     textBoxColumn.HeaderText = Traduction.TradWord(CpDepot);
@@ -589,7 +590,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 else
                 {
                     storageSearchColumn = null;
-                    storageSearchColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(IdCpStorageLangRef, S_STORAGE_TABLE_LN_REF, S_STORAGE_TABLE_ID_STORAGE, Storages);
+                    storageSearchColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(IdCpStorageLangRef, S_STORAGE_TABLE_LN_REF, S_STORAGE_TABLE_ID_STORAGE, _storages);
                     storageSearchColumn.HeaderText = Traduction.TradWord(CpDepot);
                     storageSearchColumn.DataPropertyName = FM_FEEDBACKMANBAR.SW_ID;
                     storageSearchColumn.ReadOnly = false;
@@ -597,9 +598,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.dgvBars.Columns.Add(storageSearchColumn);
                     // Location lookups are added only when the Locations list is not empty.
                     // Otherwise there is no location column at all.
-                    if (Locations.Count > 0)
+                    if (_locations.Count > 0)
                     {
-                        LocationColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, Locations);
+                        LocationColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, _locations);
                         LocationColumn.HeaderText = Traduction.TradWord(CpLocation);
                         LocationColumn.DataPropertyName = FM_FEEDBACKMANBAR.EQ_TECH_ID;
                         LocationColumn.ReadOnly = false;
@@ -610,15 +611,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
                     // The target storage uses a second lookup column of the same kind as the
                     // source storage, bound to ST_ID instead of SW_ID.
-                    storageSearchColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(IdCpStorageLangRef, S_STORAGE_TABLE_LN_REF, S_STORAGE_TABLE_ID_STORAGE, Storages);
+                    storageSearchColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(IdCpStorageLangRef, S_STORAGE_TABLE_LN_REF, S_STORAGE_TABLE_ID_STORAGE, _storages);
                     storageSearchColumn.HeaderText = Traduction.TradWord(CpTargetStorage);
                     storageSearchColumn.DataPropertyName = FM_FEEDBACKMANBAR.ST_ID;
                     storageSearchColumn.ReadOnly = false;
                     storageSearchColumn.MinimumWidth = 150;
                     Form.dgvBars.Columns.Add(storageSearchColumn);
-                    if (Locations.Count > 0)
+                    if (_locations.Count > 0)
                     {
-                        TargetLocationColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, Locations);
+                        TargetLocationColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, _locations);
                         TargetLocationColumn.HeaderText = Traduction.TradWord(CpTargetLocation);
                         TargetLocationColumn.DataPropertyName = FM_FEEDBACKMANBAR.EQ_TECH_ID2;
                         TargetLocationColumn.ReadOnly = false;

@@ -111,7 +111,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // the settings from the previous part stay in effect.
             if (!profile.PRF_CAT.IsNullOrDbNull())
             {
-                base.Form.partPreview.Options.RepresentationOptions = awd.GetByProfil(CamConverter.ToProfileSection(profile.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
+                base.Form.partPreview.Options.RepresentationOptions = _representationOptions.GetByProfil(CamConverter.ToProfileSection(profile.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
             }
 
             int comId = feedbackRow.PART_COM_ID.ToInt32(0);
@@ -167,7 +167,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (nestStockRows.Count > 0)
                 {
                     Neststk_Row neststk_Row = nestStockRows[0];
-                    base.Form.barPreview.Options.RepresentationOptions = awd.GetByProfil(CamConverter.ToProfileSection(neststk_Row.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
+                    base.Form.barPreview.Options.RepresentationOptions = _representationOptions.GetByProfil(CamConverter.ToProfileSection(neststk_Row.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
                 }
             }
 
@@ -196,10 +196,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             bool flag = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable();
             // The workstation entry is looked up again on every load, so a workstation switch
             // picks up its own loading mode.
-            awg = atm[base.Context.WsId];
+            _workstation = _workstationList[base.Context.WsId];
             // The alternative view for the parts list is chosen only when CNC mode is on and the
             // workstation handles loading.
-            if (flag && awg != null && awg.IsHandlingLoadingWs)
+            if (flag && _workstation != null && _workstation.IsHandlingLoadingWs)
             {
                 atr = dv.ceo(7224);
             }
@@ -221,17 +221,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             this.form.Cursor = Cursors.Arrow;
             base.Form.gpFabrication.ResumeLayout();
-            awa = null;
-            aty = atv.GetView(atr, null, ListSortDirection.Ascending);
-            base.Form.viewFeedbackManPce_TableBindingSource.DataSource = aty;
-            atz = atv.GetView(dv.ceo(7176), null, ListSortDirection.Ascending);
-            base.Form.viewFeedbackManBar_TableBindingSource.DataSource = atz;
-            aua = atv.GetView(dv.ceo(7196), null, ListSortDirection.Ascending);
-            base.Form.viewFeedbackManBundle_TableBindingSource.DataSource = aua;
+            _phases = null;
+            _primaryView = _feedbackView.GetView(atr, null, ListSortDirection.Ascending);
+            base.Form.viewFeedbackManPce_TableBindingSource.DataSource = _primaryView;
+            _secondaryView = _feedbackView.GetView(dv.ceo(7176), null, ListSortDirection.Ascending);
+            base.Form.viewFeedbackManBar_TableBindingSource.DataSource = _secondaryView;
+            _tertiaryView = _feedbackView.GetView(dv.ceo(7196), null, ListSortDirection.Ascending);
+            base.Form.viewFeedbackManBundle_TableBindingSource.DataSource = _tertiaryView;
             // The table is added once, so reloading does not register it twice.
-            if (!ato.Contains(atv))
+            if (!_database.Contains(_feedbackView))
             {
-                ato.Add(atv);
+                _database.Add(_feedbackView);
             }
             // When the check returns false, an empty checking table is put in place and the
             // checking labels are hidden.
@@ -241,12 +241,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else
             {
-                auo = CheckingProductionJob_Factory.GetEmptyTable(null);
+                _checkingJobs = CheckingProductionJob_Factory.GetEmptyTable(null);
                 base.Form.lblCheckingStart.Visible = false;
                 base.Form.lblCheckingTime.Visible = false;
             }
             axb();
-            base.Form.dgvOpsApi.DataSource = avu;
+            base.Form.dgvOpsApi.DataSource = _operations;
             bfd();
             bcj();
             bck();
@@ -258,9 +258,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             bbe(ProductionEntityType.Bar);
             // Row counts are read after all views are bound, so they match the lists now on
             // screen.
-            auw = ((ICollection)aty).Count;
-            aux = ((ICollection)atz).Count;
-            auy = ((ICollection)aua).Count;
+            _currentRowIndex = ((ICollection)_primaryView).Count;
+            _currentColumnIndex = ((ICollection)_secondaryView).Count;
+            _topRowIndex = ((ICollection)_tertiaryView).Count;
             bfe();
         }
     }

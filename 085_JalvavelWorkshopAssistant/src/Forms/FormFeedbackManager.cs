@@ -103,7 +103,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private Phase_Table _phases;
         private DataGridViewTextBoxColumn _firstTextColumn;
         private DataGridViewTextBoxColumn _secondTextColumn;
-        private ElnoRa.Graphics.Options.Representation2DOptions _representationOptions;
+        private ValvoNia.Cad.Graphics.Options.Representation2DOptions _representationOptions;
         private Processing_Monitor_Man_Bar_Table _monitorBars;
         private Processing_Monitor_Man_Bar_Row _currentMonitorBar;
         private Workstation _workstation;
@@ -149,7 +149,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // Outside scan mode the pending operations are fetched for the workstation, the
                 // checking state and the connected employee.
-                _operations = OperationViewModelList.GetOperationListToInput(wsId, wsName, isChecking, empId);
+                _operations = _operations.GetOperationListToInput(wsId, wsName, isChecking, empId);
             }
             else
             {
@@ -236,11 +236,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
 
                     /* Liste des opérations à sauvegarder */
-                    var operations = toCreate.Select(op => op.Operation).ToList();
+                    var _operations = toCreate.Select(op => op.Operation).ToList();
 
-                    if (operations is object && operations.Count > 0)
+                    if (_operations is object && _operations.Count > 0)
                     {
-                        operations.ForEach(o =>
+                        _operations.ForEach(o =>
                         {
                             // Every operation saved here is flagged as opening when the call is a
                             // validated one.
@@ -293,7 +293,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             }
 
                             /* Sauvegarde */
-                            saved = _operations.SaveOperations(operations, startDate, endDate);
+                            saved = _operations.SaveOperations(_operations, startDate, endDate);
                         }
                     }
                 }
