@@ -145,5 +145,53 @@ namespace NormeLin.Application.Tests
             Assert.True(deleted.IsSuccessStatusCode, await deleted.Content.ReadAsStringAsync());
             Assert.False(again.IsSuccessStatusCode);
         }
+
+        [Fact]
+        public async Task AStockArticlesProfileName_IsReadThroughTheDataApisView()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            await using var stock = new WebApplicationFactory<GarteVia.Stock.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true")
+                .UseSetting("Services:DataUri", "http://localhost/api/")
+                .ConfigureTestServices(services => services.ConfigureHttpClientDefaults(client =>
+                    client.ConfigurePrimaryHttpMessageHandler(() => data.Server.CreateHandler()))));
+            using var dataClient = data.CreateClient();
+            using var stockClient = stock.CreateClient();
+            dataClient.DefaultRequestHeaders.Authorization = stockClient.DefaultRequestHeaders.Authorization =
+                new AuthenticationHeaderValue("Bearer", Token());
+
+            var profiles = new int[2];
+            var articles = new int[2];
+            for (var i = 0; i < 2; i++)
+            {
+                var added = await dataClient.PostAsync("/api/Profile",
+                    Json($"{{\"data\":{{\"name\":\"HEA {240 + 20 * i}\",\"category\":4,\"unit\":0,\"profileDescription\":{{}},\"maximumScrap\":0}}}}"));
+                profiles[i] = JsonDocument.Parse(await added.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+                var article = await stockClient.PostAsync("/api/article", Json($"{{\"companyId\":1,\"data\":{{\"profileId\":{profiles[i]},\"valuationUnitId\":1}}}}"));
+                var articleBody = await article.Content.ReadAsStringAsync();
+                Assert.True(article.IsSuccessStatusCode, articleBody);
+                articles[i] = JsonDocument.Parse(articleBody).RootElement.GetProperty("id").GetInt32();
+            }
+            using (var scope = data.Services.CreateScope())
+            {
+                // The first article in the Data API's stock article table too, as the one database of the two back-ends holds it.
+                using var db = new NormeLin.Services.SqlData.DataDbContext(
+                    scope.ServiceProvider.GetRequiredService<Microsoft.EntityFrameworkCore.DbContextOptions<NormeLin.Services.SqlData.DataDbContext>>(), new SignedIn());
+                db.Add(new ZalneBex.Default.Entities.Stock.StockArticle.StockArticleEntity { Id = articles[0], ProfileId = profiles[0], Name = "HEA 240", ValuationUnitId = 1 });
+                await db.SaveChangesAsync();
+            }
+
+            var view = await dataClient.GetAsync($"/api/Views/StockArticle?stockArticleId={articles[0]}&withProfile=true");
+            var read = await stockClient.GetAsync($"/api/StockArticle/{articles[0]}?additionalProperties=ProfileName");
+            var unknown = await stockClient.GetAsync($"/api/StockArticle/{articles[1]}?additionalProperties=ProfileName");
+
+            var viewBody = await view.Content.ReadAsStringAsync();
+            Assert.True(view.IsSuccessStatusCode, viewBody);
+            Assert.Contains("HEA 240", viewBody);
+            var readBody = await read.Content.ReadAsStringAsync();
+            Assert.True(read.IsSuccessStatusCode, readBody);
+            Assert.Contains("HEA 240", readBody);
+            // The view holds nothing of the second article: its profile name cannot be read.
+            Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
+        }
     }
 }

@@ -10,8 +10,8 @@ namespace NormeLin.HttpServices.Views;
 public class ViewHttpService(IHttpService httpService, IUserContext userContext) : DataHttpService(httpService, userContext), IViewHttpService {
     public async Task<Result<GetViewForStockArticleResponseDto>> GetViewForStockArticle(GetViewForStockArticleQueryDto query,
           CancellationToken cancellationToken) {
-        // Both view queries share this route and differ only in their query parameters.
-        var endpoint = "api/Views";
+        // The two view queries have a route each under Views (below the data back-end's api/ address).
+        var endpoint = "Views/StockArticle";
 
         // Dictionary.Add throws on a repeated key, so each parameter name must appear once.
         var dict = new Dictionary<string, string?>();
@@ -39,7 +39,7 @@ public class ViewHttpService(IHttpService httpService, IUserContext userContext)
 
     public async Task<Result<GetViewForStorageThresholdResponseDto>> GetViewForStorageThreshold(GetViewForStorageThresholdQueryDto query,
         CancellationToken cancellationToken) {
-        var endpoint = "api/Views";
+        var endpoint = "Views/StorageThreshold";
 
         var dict = new Dictionary<string, string?>();
         // A null id is left out of the URL, as in the stock article query.

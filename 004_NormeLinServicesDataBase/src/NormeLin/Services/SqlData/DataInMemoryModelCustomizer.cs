@@ -24,17 +24,19 @@ using ZalneBex.Default.Entities.Common.TreatmentTooling;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
 using ZalneBex.Default.Entities.Shipping.VehicleClass;
+using ZalneBex.Default.Entities.Stock.StockArticle;
 
 namespace NormeLin.Services.SqlData;
 
 /// <summary>
 /// The model of the in-memory store: DataDbContext takes every entity configuration of the default database, and the
 /// in-memory store keeps the tables whose repositories it has (DataSqlInMemoryMocking), without the tables their
-/// references lead to.
+/// references lead to; it keeps the stock article table, which the views of the stock articles read, as the database
+/// holds it beside the others.
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(MaterialEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity), typeof(SupplierEntity), typeof(SupplierAddressEntity), typeof(SupplierCompanyEntity), typeof(SupplierToolingEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(MaterialEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity), typeof(SupplierEntity), typeof(SupplierAddressEntity), typeof(SupplierCompanyEntity), typeof(SupplierToolingEntity), typeof(StockArticleEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -5,8 +6,8 @@ using ZalneBex.Default.Entities.Stock.StockArticle;
 namespace NormeLin.Services.SqlData;
 
 /// <summary>
-/// IFunctionalFamilyRepository over the in-memory DataDbContext, through LINQ. The store holds no stock articles, so
-/// none refers to a functional family.
+/// IFunctionalFamilyRepository over the in-memory DataDbContext, through LINQ. A stock article's functional family is its
+/// product's, read from the store's stock article table.
 /// </summary>
 public class FunctionalFamilyInMemoryRepository(IDbContext dbContext) : SqlRepository<FunctionalFamilyEntity>(dbContext), IFunctionalFamilyRepository
 {
@@ -19,6 +20,9 @@ public class FunctionalFamilyInMemoryRepository(IDbContext dbContext) : SqlRepos
         return GetAll(tracked, e => idList.Contains(e.Id), null, null, cancellationToken);
     }
 
-    public Task<IReadOnlyList<FunctionalFamilyResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
-        => Task.FromResult<IReadOnlyList<FunctionalFamilyResults.ForStockArticle>>([]);
+    public async Task<IReadOnlyList<FunctionalFamilyResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => await (from article in StockArticleInMemoryView.Articles(dbContext, filters)
+                  join product in dbContext.Set<ZalneBex.Default.Entities.Common.Product.ProductEntity>() on article.ProductId equals product.Id
+                  join family in dbContext.Set<FunctionalFamilyEntity>() on product.FunctionalFamilyId equals family.Id
+                  select new FunctionalFamilyResults.ForStockArticle(article.Id, family.Id, family.Name)).ToListAsync(cancellationToken);
 }

@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.Material;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -6,8 +7,8 @@ namespace NormeLin.Services.SqlData;
 
 /// <summary>
 /// IMaterialRepository over the in-memory DataDbContext, through LINQ (035's MaterialRepository reads the stock
-/// articles' materials through SQL on a view). The stock articles live in the Stock API's store, not in this one, so
-/// none is listed.
+/// articles' materials through SQL on a view). Here the stock articles' materials
+/// are read from the store's stock article table.
 /// </summary>
 public class MaterialInMemoryRepository(IDbContext dbContext) : SqlRepository<MaterialEntity>(dbContext), IMaterialRepository
 {
@@ -20,6 +21,8 @@ public class MaterialInMemoryRepository(IDbContext dbContext) : SqlRepository<Ma
         return GetAll(tracked, e => idList.Contains(e.Id), null, null, cancellationToken);
     }
 
-    public Task<IReadOnlyList<MaterialResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
-        => Task.FromResult<IReadOnlyList<MaterialResults.ForStockArticle>>([]);
+    public async Task<IReadOnlyList<MaterialResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => await (from article in StockArticleInMemoryView.Articles(dbContext, filters)
+                  join item in dbContext.Set<MaterialEntity>() on article.MaterialId equals item.Id
+                  select new MaterialResults.ForStockArticle(article.Id, item.Name)).ToListAsync(cancellationToken);
 }

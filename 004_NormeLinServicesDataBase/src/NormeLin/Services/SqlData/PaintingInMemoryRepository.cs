@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.Painting;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -6,8 +7,8 @@ namespace NormeLin.Services.SqlData;
 
 /// <summary>
 /// IPaintingRepository over the in-memory DataDbContext, through LINQ (035's PaintingRepository, out of its build, is
-/// internal to the SQL Server data layer and reads the stock articles' paintings through SQL). The stock articles live in the Stock API's
-/// store, not in this one, so none is listed.
+/// internal to the SQL Server data layer and reads the stock articles' paintings through SQL). Here they are read from
+/// the store's stock article table.
 /// </summary>
 public class PaintingInMemoryRepository(IDbContext dbContext) : SqlRepository<PaintingEntity>(dbContext), IPaintingRepository
 {
@@ -20,6 +21,8 @@ public class PaintingInMemoryRepository(IDbContext dbContext) : SqlRepository<Pa
         return GetAll(tracked, e => idList.Contains(e.Id), null, null, cancellationToken);
     }
 
-    public Task<IReadOnlyList<PaintingResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
-        => Task.FromResult<IReadOnlyList<PaintingResults.ForStockArticle>>([]);
+    public async Task<IReadOnlyList<PaintingResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => await (from article in StockArticleInMemoryView.Articles(dbContext, filters)
+                  join item in dbContext.Set<PaintingEntity>() on article.PaintingId equals item.Id
+                  select new PaintingResults.ForStockArticle(article.Id, item.Name)).ToListAsync(cancellationToken);
 }

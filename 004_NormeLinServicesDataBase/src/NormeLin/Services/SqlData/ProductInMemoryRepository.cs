@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.Product;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -6,8 +7,8 @@ namespace NormeLin.Services.SqlData;
 
 /// <summary>
 /// IProductRepository over the in-memory DataDbContext, through LINQ (035's ProductRepository is of another version: it
-/// reads another table's columns through SQL, which the in-memory store cannot run). The stock articles live in the
-/// Stock API's store, not in this one, so no product of this store has any.
+/// reads another table's columns through SQL, which the in-memory store cannot run). The stock articles' products
+/// are read from the store's stock article table.
 /// </summary>
 public class ProductInMemoryRepository(IDbContext dbContext) : SqlRepository<ProductEntity>(dbContext), IProductRepository
 {
@@ -20,6 +21,8 @@ public class ProductInMemoryRepository(IDbContext dbContext) : SqlRepository<Pro
         return GetAll(tracked, e => idList.Contains(e.Id), null, null, cancellationToken);
     }
 
-    public Task<IReadOnlyList<ProductResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
-        => Task.FromResult<IReadOnlyList<ProductResults.ForStockArticle>>([]);
+    public async Task<IReadOnlyList<ProductResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => await (from article in StockArticleInMemoryView.Articles(dbContext, filters)
+                  join item in dbContext.Set<ProductEntity>() on article.ProductId equals item.Id
+                  select new ProductResults.ForStockArticle(article.Id, item.Name, item.FunctionalFamilyId)).ToListAsync(cancellationToken);
 }

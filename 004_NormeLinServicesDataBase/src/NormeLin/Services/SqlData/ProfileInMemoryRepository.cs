@@ -8,8 +8,8 @@ using ZalneBex.Default.Enums;
 namespace NormeLin.Services.SqlData;
 
 /// <summary>
-/// IProfileRepository over the in-memory DataDbContext, through LINQ. The in-memory store holds no table that refers to a profile:
-/// no parts, production entities, stock articles, thresholds or profile equivalences.
+/// IProfileRepository over the in-memory DataDbContext, through LINQ. The in-memory store holds no parts, production
+/// entities, thresholds or profile equivalences; the stock articles' profiles are read from its stock article table.
 /// </summary>
 public class ProfileInMemoryRepository(IDbContext dbContext) : SqlRepository<ProfileEntity>(dbContext), IProfileRepository
 {
@@ -58,8 +58,10 @@ public class ProfileInMemoryRepository(IDbContext dbContext) : SqlRepository<Pro
     public Task<IReadOnlyList<ProfileEntity>> GetByUnitSystemForStock(UnitSystemEntity unitSystem, CancellationToken cancellationToken = default)
         => GetAll(false, p => p.Unit == unitSystem, null, null, cancellationToken);
 
-    public Task<IReadOnlyList<ProfileResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
-        => Task.FromResult<IReadOnlyList<ProfileResults.ForStockArticle>>([]);
+    public async Task<IReadOnlyList<ProfileResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => await (from article in StockArticleInMemoryView.Articles(dbContext, filters)
+                  join profile in dbContext.Set<ProfileEntity>() on article.ProfileId equals profile.Id
+                  select new ProfileResults.ForStockArticle(article.Id, profile.Name, null, profile.Category)).ToListAsync(cancellationToken);
 
     public Task<IReadOnlyList<ProfileResults.ForStorageThreshold>> GetForStorageThreshold(StorageThresholdFilter? filters = null, CancellationToken cancellationToken = default)
         => Task.FromResult<IReadOnlyList<ProfileResults.ForStorageThreshold>>([]);

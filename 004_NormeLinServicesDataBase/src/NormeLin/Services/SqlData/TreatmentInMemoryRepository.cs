@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.Treatment;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -6,8 +7,8 @@ namespace NormeLin.Services.SqlData;
 
 /// <summary>
 /// ITreatmentRepository over the in-memory DataDbContext, through LINQ (035's TreatmentRepository is internal to the SQL
-/// Server data layer and reads the stock articles' treatments through SQL). The stock articles live in the Stock API's
-/// store, not in this one, so none is listed.
+/// Server data layer and reads the stock articles' treatments through SQL). Here they are read from
+/// the store's stock article table.
 /// </summary>
 public class TreatmentInMemoryRepository(IDbContext dbContext) : SqlRepository<TreatmentEntity>(dbContext), ITreatmentRepository
 {
@@ -20,6 +21,8 @@ public class TreatmentInMemoryRepository(IDbContext dbContext) : SqlRepository<T
         return GetAll(tracked, e => idList.Contains(e.Id), null, null, cancellationToken);
     }
 
-    public Task<IReadOnlyList<TreatmentResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
-        => Task.FromResult<IReadOnlyList<TreatmentResults.ForStockArticle>>([]);
+    public async Task<IReadOnlyList<TreatmentResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => await (from article in StockArticleInMemoryView.Articles(dbContext, filters)
+                  join item in dbContext.Set<TreatmentEntity>() on article.TreatmentId equals item.Id
+                  select new TreatmentResults.ForStockArticle(article.Id, item.Name)).ToListAsync(cancellationToken);
 }

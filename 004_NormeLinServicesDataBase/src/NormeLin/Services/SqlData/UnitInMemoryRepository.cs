@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using ZalneBex.Core.SqlData;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -6,7 +7,7 @@ namespace NormeLin.Services.SqlData;
 
 /// <summary>
 /// IUnitRepository over the in-memory DataDbContext, through LINQ (035's two UnitRepository copies are of another
-/// version). The stock articles live in the Stock API's store, not in this one, so no unit of this store values any.
+/// version). The stock articles' valuation units are read from the store's stock article table.
 /// </summary>
 public class UnitInMemoryRepository(IDbContext dbContext) : SqlRepository<UnitEntity>(dbContext), IUnitRepository
 {
@@ -19,6 +20,8 @@ public class UnitInMemoryRepository(IDbContext dbContext) : SqlRepository<UnitEn
         return GetAll(tracked, e => idList.Contains(e.Id), null, null, cancellationToken);
     }
 
-    public Task<IReadOnlyList<UnitResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
-        => Task.FromResult<IReadOnlyList<UnitResults.ForStockArticle>>([]);
+    public async Task<IReadOnlyList<UnitResults.ForStockArticle>> GetForStockArticle(StockArticleFilter? filters = null, CancellationToken cancellationToken = default)
+        => await (from article in StockArticleInMemoryView.Articles(dbContext, filters)
+                  join unit in dbContext.Set<UnitEntity>() on article.ValuationUnitId equals unit.Id
+                  select new UnitResults.ForStockArticle(article.Id, unit.Name)).ToListAsync(cancellationToken);
 }

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
 using MediatR;
@@ -6,7 +7,7 @@ using GarteVia.Core.Endpoints;
 using GarteVia.Core.Messaging;
 using ObvaTec.Errors;
 using NormeLin.HttpServices.Views.Endpoints.GetForStockArticle;
-using ILogger = Microsoft.Extensions.Logging.ILogger;
+using Microsoft.Extensions.Logging;
 using IHttpContextAccessor = Microsoft.AspNetCore.Http.IHttpContextAccessor;
 
 namespace NormeLin.Application.Views.Endpoints.GetForStockArticle;
@@ -17,7 +18,7 @@ public class GetViewForStockArticleEndpoint(IBackend backend,  ILogger<GetViewFo
     /// The delegate's parameters are bound by the framework: sender and cancellationToken come from
     /// services and the request; the query DTO is bound from the request.
     /// </summary>
-    public sealed override Delegate Handler => async Task<Results<Ok<GetViewForStockArticleResponseDto>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, GetViewForStockArticleQueryDto query) =>
+    public sealed override Delegate Handler => async Task<Results<Ok<GetViewForStockArticleResponseDto>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, [AsParameters] GetViewForStockArticleQueryDto query) =>
     {
         var queryResult = await sender.Send(query, cancellationToken);
         // A null result from the handler is turned into an invalid-response error instead of an
@@ -32,5 +33,7 @@ public class GetViewForStockArticleEndpoint(IBackend backend,  ILogger<GetViewFo
 
     public sealed override string Name => nameof(GetViewForStockArticleEndpoint);
     public sealed override string Description => "Recursively retrieves a view with all its associated data.";
-    public sealed override string GroupName => "Material Management";
+    public sealed override string GroupName => "Views";
+    /// <summary>The path 160's view client calls (Views/StockArticle, below api/).</summary>
+    public sealed override string Route => "StockArticle";
 }

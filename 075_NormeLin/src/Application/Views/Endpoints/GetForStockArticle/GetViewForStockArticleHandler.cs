@@ -13,7 +13,6 @@ using NormeLin.Services.DataBase.Profiles;
 using NormeLin.Services.DataBase.Treatments;
 using NormeLin.Services.DataBase.Units;
 using ZalneBex.Default.Entities.Stock.StockArticle;
-using static GarteVia.Core.Exceptions.ExceptionHandler;
 
 namespace NormeLin.Application.Views.Endpoints.GetForStockArticle
 {
@@ -121,7 +120,7 @@ namespace NormeLin.Application.Views.Endpoints.GetForStockArticle
 				var functionalFamilyResult = await dbFunctionalFamilyService.GetForStockArticle(filter, cancellationToken);
 				functionalFamilyResult.AddToAdditionalPropertiesDtoDictionary(additionalProperties, (additionalProperties, functionalFamily) =>
 				{
-					additionalProperties.Add(GetViewForStockArticleValueDto.FunctionalFamilyName, functionalFamily.Name);
+					additionalProperties.Add(GetViewForStockArticleValueDto.ProductFunctionalFamilyName, functionalFamily.Name);
 				});
 			}
 

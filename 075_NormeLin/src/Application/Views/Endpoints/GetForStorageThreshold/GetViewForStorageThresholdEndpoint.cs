@@ -13,7 +13,7 @@ using MediatR;
 namespace NormeLin.Application.Views.Endpoints.GetForStorageThreshold;
 
 public class
-  GetViewForStorageThresholdEndpoint : Backend.Core.Endpoints.EndpointBase
+  GetViewForStorageThresholdEndpoint : GarteVia.Core.Endpoints.EndpointBase
 {
     public GetViewForStorageThresholdEndpoint(IBackend backend, ILogger<GetViewForStorageThresholdEndpoint> logger,
       IHttpContextAccessor httpContextAccessor) : base(backend, logger, httpContextAccessor) {
@@ -58,5 +58,7 @@ public class
     /// </summary>
     public sealed override string Name => "GetViewForStorageThreshold";
     public sealed override string Description => "Get Storage Threshold View";
-    public sealed override string GroupName => "View";
+    public sealed override string GroupName => "Views";
+    /// <summary>The path 160's view client calls (Views/StorageThreshold, below api/).</summary>
+    public sealed override string Route => "StorageThreshold";
 }

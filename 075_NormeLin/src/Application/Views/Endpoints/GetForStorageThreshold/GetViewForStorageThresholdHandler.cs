@@ -92,7 +92,7 @@ public class GetViewForStorageThresholdHandler(
 
             stockResult.AddToAdditionalPropertiesDtoDictionary(additionalProperties,
                 static (additionalProperties, stockArticle) =>
-                    additionalProperties.Add(GetViewForStorageThresholdValueDto.IsPlate, stockArticle.IsPlate));
+                    additionalProperties.Add(GetViewForStorageThresholdValueDto.StockArticleProfileIsPlate, stockArticle.IsPlate));
         }
 
         // The dictionary is wrapped read-only, so callers cannot add or remove entries once the
