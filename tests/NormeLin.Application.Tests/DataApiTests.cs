@@ -30,11 +30,11 @@ namespace NormeLin.Application.Tests
             .UseSetting("Authentication:Schemes:Bearer:SigningKeys:0:Issuer", "tests")
             .UseSetting("Authentication:Schemes:Bearer:SigningKeys:0:Value", Convert.ToBase64String(Key));
 
-        private static string Token() => new JsonWebTokenHandler().CreateToken(new SecurityTokenDescriptor
+        private static string Token(params Claim[] more) => new JsonWebTokenHandler().CreateToken(new SecurityTokenDescriptor
         {
             Issuer = "tests",
             Audience = "apis",
-            Subject = new ClaimsIdentity([new Claim("name", "anna"), new Claim("role", "User"), new Claim("Identifier", "3")]),
+            Subject = new ClaimsIdentity([new Claim("name", "anna"), new Claim("role", "User"), new Claim("Identifier", "3"), .. more]),
             SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(Key), SecurityAlgorithms.HmacSha256),
         });
 
@@ -192,6 +192,29 @@ namespace NormeLin.Application.Tests
             Assert.Contains("HEA 240", readBody);
             // The view holds nothing of the second article: its profile name cannot be read.
             Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
+        }
+
+        [Fact]
+        public async Task TheWorkUnitRoutes_AnswerFromTheProgramsQueue()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            // The list is of the caller's work units (the actor claim), the status asked by a user of an id (uuid).
+            var me = Guid.NewGuid().ToString();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token(new Claim(ClaimTypes.Actor, me), new Claim("uuid", me)));
+            var unknown = Guid.NewGuid();
+
+            var list = await client.GetAsync("/api/WorkUnits?onlyActive=false");
+            var status = await client.GetAsync($"/api/Work units/endpoints/work-units/{unknown}/status/");
+            var cancel = await client.PostAsync($"/api/Work units/endpoints/work-units/{unknown}/cancel", Json($"{{\"guid\":\"{unknown}\"}}"));
+
+            var listBody = await list.Content.ReadAsStringAsync();
+            Assert.True(list.IsSuccessStatusCode, listBody);
+            Assert.Equal(0, JsonDocument.Parse(listBody).RootElement.GetProperty("items").GetArrayLength());
+            Assert.Equal(HttpStatusCode.BadRequest, status.StatusCode);
+            Assert.Equal(HttpStatusCode.BadRequest, cancel.StatusCode);
+            Assert.Contains(unknown.ToString(), await status.Content.ReadAsStringAsync());
+            Assert.Contains(unknown.ToString(), await cancel.Content.ReadAsStringAsync());
         }
     }
 }

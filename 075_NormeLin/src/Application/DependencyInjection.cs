@@ -20,7 +20,7 @@ public static class DependencyInjection
     /// <summary>
     /// The data application layer as the Data API program joins it: AddMyApplicationServices (handlers, behaviors,
     /// save-id validators, database services), the request validators and mappers of this assembly, the DTO
-    /// mappers of the HTTP services, 154's template services and this assembly's endpoints.
+    /// mappers of the HTTP services, 154's template services, this assembly's endpoints and the work-unit queue.
     /// </summary>
     public static IServiceCollection AddDataApplicationLayer(this IServiceCollection services, IBackend backend)
     {
@@ -30,6 +30,10 @@ public static class DependencyInjection
         // 154's template and validation-export services, which the template handlers take (nothing else registered them).
         services.AddDataValidators(typeof(HttpServices.AssemblyRef).Assembly);
         services.AddEndpoints(Assembly.GetExecutingAssembly());
+        // The work-unit queue that the work-unit endpoints read and cancel through, and 006's service that runs what
+        // is queued on it.
+        services.AddSingleton<ObvaTec.Process.IWorkUnitQueue, ObvaTec.Process.WorkUnitQueue>();
+        services.AddHostedService<GarteVia.Core.Services.WorkUnit.WorkUnitService>();
         return services;
     }
 

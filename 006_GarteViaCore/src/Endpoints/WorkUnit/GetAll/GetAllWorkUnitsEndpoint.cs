@@ -32,7 +32,7 @@ public abstract class GetAllWorkUnitsEndpoint(IBackend backend
 	public sealed override Delegate Handler
 		=> async Task<Results<Ok<WorkUnitsResponseDto>, BadRequest<ProblemDetails>>>(ISender sender
 														, CancellationToken cancellationToken
-														, GetAllWorkUnitsQueryDto commandDto)
+														, [AsParameters] GetAllWorkUnitsQueryDto commandDto)
 			=>
 		{
 		   var response = await sender.Send(commandDto

@@ -8,7 +8,7 @@ namespace NormeLin.Application.WorkUnits.Endpoints.Cancel;
 /// Reuses the shared cancel endpoint unchanged, binding it into this application with its own
 /// logger category.
 /// </summary>
-public class CancelWorkUnitEndpoint : Backend.Core.Endpoints.WorkUnit.Cancel.CancelWorkUnitEndpoint
+public class CancelWorkUnitEndpoint : GarteVia.Core.Endpoints.WorkUnit.Cancel.CancelWorkUnitEndpoint
 {
     public CancelWorkUnitEndpoint(IBackend backend, ILogger<CancelWorkUnitEndpoint> logger,
       IHttpContextAccessor httpContextAccessor

@@ -7,7 +7,7 @@ namespace NormeLin.Application.WorkUnits.Endpoints.GetStatus;
 /// <summary>
 /// ワークユニットの状態を取得するエンドポイント
 /// </summary>
-public class GetWorkUnitStatusEndpoint : Backend.Core.Endpoints.WorkUnit.GetStatus.GetWorkUnitStatusEndpoint
+public class GetWorkUnitStatusEndpoint : GarteVia.Core.Endpoints.WorkUnit.GetStatus.GetWorkUnitStatusEndpoint
 {
 
     /// <summary>
@@ -18,7 +18,7 @@ public class GetWorkUnitStatusEndpoint : Backend.Core.Endpoints.WorkUnit.GetStat
     /// <param name="httpContextAccessor">HTTP コンテキストへのアクセサ。</param>
     public GetWorkUnitStatusEndpoint(
         IBackend backend,
-        ILogger<Backend.Core.Endpoints.WorkUnit.GetStatus.GetWorkUnitStatusEndpoint> logger,
+        ILogger<GarteVia.Core.Endpoints.WorkUnit.GetStatus.GetWorkUnitStatusEndpoint> logger,
         IHttpContextAccessor httpContextAccessor)
         : base(backend, logger, httpContextAccessor) { }
 }
