@@ -1416,7 +1416,9 @@ namespace ValvoNia.Base.Enums
         Text = 2,
         // Other-version BOM file types whose file filters 116's Excel BOM import picks; own values (chosen).
         Ont = 3,
-        Pco = 4
+        Pco = 4,
+        // Other-version BOM file type that 116's Excel BOM options screen gives its XML file filter; own value (chosen).
+        Xml = 5
     }
 
     /// <summary>

@@ -30,7 +30,9 @@ namespace ValvoNia.Base.Tools
         {
             Hide = 0,
             Show = 5,
-            Maximize = 3
+            Maximize = 3,
+            // user32's SW_RESTORE: a minimized window back to its size (116's Excel BOM options preview).
+            Restore = 9
         }
 
         /// <summary>The flags of keybd_event (user32's KEYEVENTF_EXTENDEDKEY and KEYEVENTF_KEYUP).</summary>

@@ -28,6 +28,49 @@ namespace ElnoRa.Data.Cad
 
         public Cam3D Cam3D { get; private set; }
 
+        /// <summary>The unit the model's lengths are read in (116's Excel BOM options screen keeps it in step with its options).</summary>
+        public ValvoNia.Base.Enums.Unite Unit { get; set; }
+
+        /// <summary>The deepest level (Level1 the projects, Level2 their drawings ...) whose nodes SetCam3D shows expanded.</summary>
+        public ValvoNia.Base.Enums.Level ExpandingLevel { get; set; } = ValvoNia.Base.Enums.Level.Level1;
+
+        // The tree's display choices that 116's Excel BOM options screen sets (the plain tree has no context menu, error
+        // marks or extra information to show).
+        public bool ShowAdditionnalInformations { get; set; }
+        public bool ShowContextMenu { get; set; }
+        public bool ShowErrors { get; set; }
+
+        /// <summary>Whether the nodes are listed sorted by name.</summary>
+        public bool Sorting
+        {
+            get { return treeView.Sorted; }
+            set { treeView.Sorted = value; }
+        }
+
+        /// <summary>Fills the tree from a model (null empties it).</summary>
+        public void SetCam3D(Cam3D cam3D)
+        {
+            SetCam3D(cam3D, null);
+            int depth = (int)ExpandingLevel - (int)ValvoNia.Base.Enums.Level.Level1 + 1;
+            foreach (TreeNode node in treeView.Nodes)
+            {
+                Expand(node, depth);
+            }
+        }
+
+        private static void Expand(TreeNode node, int depth)
+        {
+            if (depth <= 0)
+            {
+                return;
+            }
+            node.Expand();
+            foreach (TreeNode child in node.Nodes)
+            {
+                Expand(child, depth - 1);
+            }
+        }
+
         /// <summary>
         /// Fills the tree: project, drawing, assembly and part nodes (as 030's drawing row manager pairs them for
         /// the viewer's entities). The second argument: no caller passes anything but null, and no piece shows it.

@@ -7,7 +7,6 @@ using ValvoNia.Base;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Import.Machining;
 using ValvoNia.Cad.Import.Nomenclature.Excel;
 using ValvoNia.UI.Cad;
 using Jalvavel.Forms;
@@ -21,6 +20,8 @@ using SpCad = ValvoNia.Cad.Import.Nomenclature;
 
 namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 {
+  using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
+
   public class FormImportExcelOptions : FormImportOptions
   {
     private SpCad.Excel.ExcelConverter _excelConverter;
@@ -764,7 +765,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
       this.ftbModel.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
       this.ftbModel.DirectoryErrorString = "Merci de faire correspondre le type de fichier à l\'extension du nom de fichier.";
       this.ftbModel.DisabledBackColor = Color.White;
-      this.ftbModel.FillMode = FileTextBoxFillMode.File;
+      this.ftbModel.FillMode = FileTextBoxFillMode.Both;
       this.ftbModel.Filter = "";
       this.ftbModel.FocusHighlightColor = SystemColors.Window;
       this.ftbModel.FocusHighlightEnabled = true;
@@ -785,7 +786,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
       this.cam3DTreeviewControl.Size = new Size(406, 434);
       this.cam3DTreeviewControl.Sorting = false;
       this.cam3DTreeviewControl.TabIndex = 8;
-      this.cam3DTreeviewControl.Unit = Unite.m;
+      this.cam3DTreeviewControl.Unit = Unite.Metrique;
       this.lblFirstRowIndex.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
       this.lblFirstRowIndex.Location = new Point(12, 6);
       this.lblFirstRowIndex.Name = "lblFirstRowIndex";

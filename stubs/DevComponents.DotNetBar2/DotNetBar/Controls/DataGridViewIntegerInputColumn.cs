@@ -6,5 +6,7 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn
     {
+        // Whether the cells show up/down buttons (a text box column has none); kept.
+        public bool ShowUpDown { get; set; }
     }
 }

@@ -95,6 +95,22 @@ public class ExcelOptions : INotifyPropertyChanged
         }
     }
 
+    private bool useOriginalHeaders;
+
+    /// <summary>
+    /// Whether an XML BOM keeps its own column headers: another version's option that 116's Excel BOM options screen
+    /// edits (its "Entêtes Xml Originaux" box); this version's converter reads no XML BOM.
+    /// </summary>
+    public bool UseOriginalHeaders
+    {
+        get => useOriginalHeaders;
+        set
+        {
+            useOriginalHeaders = value;
+            OnPropertyChanged();
+        }
+    }
+
 
     public ExcelOptions()
     {
