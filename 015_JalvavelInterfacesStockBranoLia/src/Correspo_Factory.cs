@@ -9,7 +9,7 @@ using System.Data.Common;
 
 namespace Jalvavel.Interfaces.Stock.BranoLia
 {
-    public static class Correspo_Factory
+    public static partial class Correspo_Factory
     {
         /// <summary>
         /// Shared by every method below and overwritten by each load, so Save uses the adapter of

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace Jalvavel.Interfaces.Stock.BranoLia
 {
-    public class Correspo_Table : ODBCTable<Correspo_Row>
+    public partial class Correspo_Table : ODBCTable<Correspo_Row>
     {
         /// <summary>
         /// Filled on first read and kept, so later reads do not see changes made to the product

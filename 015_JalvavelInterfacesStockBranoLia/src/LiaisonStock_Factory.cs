@@ -14,7 +14,7 @@ using static Jalvavel.Interfaces.Stock.BranoLia.BranoLiaConstante;
 
 namespace Jalvavel.Interfaces.Stock.BranoLia
 {
-    public static class LiaisonStock_Factory
+    public static partial class LiaisonStock_Factory
     {
         private static DbDataAdapter _dataAdapter;
 

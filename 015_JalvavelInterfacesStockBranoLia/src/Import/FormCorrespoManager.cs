@@ -158,7 +158,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
             if (haveNull)
             {
-                if (ElnoRa.MessageBox.Show(Core.Base.Traduction.TradWord(InterfaceBranoLiaMessage.NotSame),
+                if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(InterfaceBranoLiaMessage.NotSame),
                                                 string.Empty,
                                                 SP_Message_Image.Question,
                                                 MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -179,7 +179,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
         protected override void Trad()
         {
-            form.Text = Core.Base.Traduction.TradWord(form.Text);
+            form.Text = ValvoNia.Base.Traduction.TradWord(form.Text);
             base.Trad();
         }
 
@@ -232,7 +232,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                             CorrespoColumns.CleProduits,
                                             Correspo_Table.CleProduitsPropertyName,
                                             true,
-                                            Core.Base.Traduction.TradWord(CorrespoColumns.CleProduits)));
+                                            ValvoNia.Base.Traduction.TradWord(CorrespoColumns.CleProduits)));
 
             switch (mode)
             {
@@ -408,7 +408,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             if (e.ColumnIndex < 0)
                 return;
 
-            DataGridView dgv = form.dgvCorrespo;
+            var dgv = form.dgvCorrespo;
             // Only the product-key column opens the product search.
             if (dgv.Columns[e.ColumnIndex].DataPropertyName != Correspo_Table.CleProduitsPropertyName)
                 return;

@@ -642,7 +642,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                             orderNumbers.Add(daifir.CleCommandes);
                         }
 
-                        var ORD = Order_Factory.GetByNumbers(new Dictionary<int, HashSet<string>>() { {CurrentCompany.ID, orderNumbers }});
+                        var ORD = Order_Factory.GetByNumbers(new Dictionary<int, HashSet<string>>() { {CurrentCompany.ID, orderNumbers }}, OrderExpandMode.None);
 
                         var PAD = Project_Address_Factory.GetAll();
                         var ADR = Address_Factory.GetAll();
@@ -766,7 +766,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         {
                             orderNumbers.Add(daifir.CleCommandes);
                         }
-                        var ORD = Order_Factory.GetByNumbers(new Dictionary<int, HashSet<string>>() { { CurrentCompany.ID, orderNumbers } });
+                        var ORD = Order_Factory.GetByNumbers(new Dictionary<int, HashSet<string>>() { { CurrentCompany.ID, orderNumbers } }, OrderExpandMode.None);
 
                         var PAD = Project_Address_Factory.GetAll();
                         var ADR = Address_Factory.GetAll();
@@ -1095,7 +1095,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                                                                 StockMovementType.Entree.GetDescription(),
                                                                                 StockMovementOrigin.Reception.GetDescription(),
                                                                                 CurrentCompany.ID,
-                                                                                StockMovementType.Sortie.GetDescription(),
+                                                                                StockMovementType.Output.GetDescription(),
                                                                                 StockMovementOrigin.Reception.GetDescription(),
                                                                                 m_CleCommandes,
                                                                                 m_keyEntryFieldName,
@@ -1105,7 +1105,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                                                                 CurrentCompany.ID,
                                                                                 CurrentCompany.ID,
                                                                                 CurrentCompany.ID,
-                                                                                StockMovementType.Sortie.GetDescription(),
+                                                                                StockMovementType.Output.GetDescription(),
                                                                                 StockMovementOrigin.Reception.GetDescription());
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
 

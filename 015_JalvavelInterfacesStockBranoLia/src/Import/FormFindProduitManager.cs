@@ -114,7 +114,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 		{
 			// Display goes through ConvertToUnicode, while typed filter text goes through
 			// ConvertToASCII, the opposite direction.
-			e.Value = Jalvavel.Interfaces.Stock.BranoLia.Import.LiaisonStock_Factory.ConvertToUnicode (e.Value.ToString());
+			e.Value = Jalvavel.Interfaces.Stock.BranoLia.LiaisonStock_Factory.ConvertToUnicode (e.Value.ToString());
 		}
 
 		/// <summary>
@@ -129,22 +129,22 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 			char separator = '\'';
 
 			if (this.form.tbCodeType.Text != string.Empty)
-				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.Import.LiaisonStock_Factory.ConvertToASCII (this.form.tbCodeType.Text).Replace("'", "''") + separator;
+				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.LiaisonStock_Factory.ConvertToASCII (this.form.tbCodeType.Text).Replace("'", "''") + separator;
 			
 			if (this.form.tbCode1.Text != string.Empty)
-				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE1.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.Import.LiaisonStock_Factory.ConvertToASCII (this.form.tbCode1.Text).Replace("'", "''") + separator;
+				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE1.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.LiaisonStock_Factory.ConvertToASCII (this.form.tbCode1.Text).Replace("'", "''") + separator;
 
 			if (this.form.tbCode2.Text != string.Empty)
-				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE2.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.Import.LiaisonStock_Factory.ConvertToASCII (this.form.tbCode2.Text).Replace("'", "''") + separator;
+				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE2.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.LiaisonStock_Factory.ConvertToASCII (this.form.tbCode2.Text).Replace("'", "''") + separator;
 
 			if (this.form.tbCode3.Text != string.Empty)
-				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE3.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.Import.LiaisonStock_Factory.ConvertToASCII (this.form.tbCode3.Text).Replace("'", "''") + separator;
+				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.CODE3.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.LiaisonStock_Factory.ConvertToASCII (this.form.tbCode3.Text).Replace("'", "''") + separator;
 
 			if (this.form.tbNuance.Text != string.Empty)
-				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.NUANCE.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.Import.LiaisonStock_Factory.ConvertToASCII (this.form.tbNuance.Text).Replace("'", "''") + separator;
+				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.NUANCE.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.LiaisonStock_Factory.ConvertToASCII (this.form.tbNuance.Text).Replace("'", "''") + separator;
 
 			if (this.form.tbTraitement.Text != string.Empty)
-				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.TRAITEMENT.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.Import.LiaisonStock_Factory.ConvertToASCII (this.form.tbTraitement.Text).Replace("'", "''") + separator;
+				rowFilter += (rowFilter.Length > 0 ? " AND " : " ") + NormeLin.TblProduitFields.TRAITEMENT.FieldName + "=" + separator + Jalvavel.Interfaces.Stock.BranoLia.LiaisonStock_Factory.ConvertToASCII (this.form.tbTraitement.Text).Replace("'", "''") + separator;
 
 			// Set RowFilter :
 			this.dvProduits.RowFilter = rowFilter;

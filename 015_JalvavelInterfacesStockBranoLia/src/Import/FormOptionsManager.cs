@@ -268,7 +268,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 LiaisonStock_Factory.Encoder = new ValvoNia.Base.Tools.ImportEncoder(_options.CodePage);
                 // Affichage écran
                 using (FormCorrespoManager frmRe = new FormCorrespoManager(tmpTable, NormeLin.Base.Profile.Profile_Factory.GetAll(), NormeLin.Base.Material.Material_Factory.GetAll()
-                    , NormeLin.Base.Treatment.Treatment_Factory.GetAll(), _options.ExecutionClass == (int)ExecutionClass.Available, CorrespoMode.Update))
+                    , NormeLin.Base.Treatment.Treatment_Factory.GetAll(), _options.ExecutionClass == 1, CorrespoMode.Update))
                 {
                     frmRe.Load();
 
@@ -408,7 +408,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
         {
             bool result = true;
 
-            if (_options.ExecutionClass == (int)ExecutionClass.Available)
+            if (_options.ExecutionClass == 1)
             {
                 if (!LiaisonStock_Factory.ClasseExecutionAvailable())
                 {
@@ -416,7 +416,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                             , "", SP_Message_Image.Warning);
                     // When the list is unavailable, the option is downgraded before returning
                     // false. A second OK then passes this check.
-                    _options.ExecutionClass = (int)ExecutionClass.NoneAvailable;
+                    _options.ExecutionClass = 0;
                     result = false;
                 }
             }

@@ -26,6 +26,8 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Plm.Import.Objects;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
+using Jalvavel.Interfaces.Plm.NestDorrevik_Import;
+using Math = System.Math;
 
 
 
@@ -51,7 +53,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             Log.WriteLog(LogEventType.Information, ae.qa(54886), "", "");
             // && binds tighter than ||, so tube nestings always key by material, whatever the
             // setting. Linear nestings key by material only when the parameter is on.
-            this.jy = Param.MebDistinctMaterial && t.NesTyp == NestingType.Linear || t.NesTyp == NestingType.Tube;
+            this.jy = Param.MebDistinctMaterial && t.NesTyp == NestingType.Linear || t.NesTyp == NestingType.Pipe;
             // Treatment only becomes part of the key for linear nestings with the parameter on.
             // Other nesting types never split stock by treatment.
             this.jz = Param.MebDistinctTreatment && t.NesTyp == NestingType.Linear;
@@ -59,8 +61,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             string separator = ae.qa(54459);
             ka = Param.MebTreatmentBeforeCut;
             PartBarState? partBarState = null;
-            Equivalence_Table profileEquivalences = ln();
-            Equivalence_Table materialEquivalences = lm();
+            Equivalence_Table profileEquivalences = GetEquivProfile();
+            Equivalence_Table materialEquivalences = GetEquivMaterial();
             ProfileEquality_Table profileEqualities = ProfileEquality_Factory.GetAll(null);
             SP_DataTable correspondenceTI = null;
             bool newCorrespondence = false;
@@ -145,7 +147,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
 
             // Each part yields a set of profile keys, then material variants, then treatment and
-            // execution-class suffixes. Every combination is registered through kt, which fills
+            // execution-class suffixes. Every combination is registered through BuildNestDetailsDimensions, which fills
             // profiles and productKeys.
             foreach (Nestdet_Row part in nestDetTable)
             {
@@ -269,7 +271,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 foreach (string key in keys)
                 {
                     foreach (string treatment in treatments)
-                        kt(key + treatment, part, profiles, productKeys, controlledIds, t);
+                        BuildNestDetailsDimensions(key + treatment, part, profiles, productKeys, controlledIds, t);
                 }
 
                 if (part.IsT())
@@ -282,7 +284,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         gestionT.NestdetTable = nestDetTable;
                         partBarState = gestionT.GetGestionT();
                     }
-                    if (partBarState == PartBarState.FromI)
+                    if (partBarState == PartBarState.T)
                     {
                         if (correspondenceTI == null)
                             correspondenceTI = Profile_Factory.GetCorrespondanceTAndI(null);
@@ -292,7 +294,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                             string iKey = iProfile[ae.qa(88278)].ToString().Trim() + separator + part.MAT_ID.ToString().Trim();
                             keys.Add(iKey);
                             foreach (string treatment in treatments)
-                                kt(iKey + treatment, part, profiles, productKeys, controlledIds, t);
+                                BuildNestDetailsDimensions(iKey + treatment, part, profiles, productKeys, controlledIds, t);
 
                             if (materialEquivalences != null)
                             {
@@ -304,7 +306,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                         string equivalentKey = iProfile[ae.qa(88278)].ToString().Trim() + separator + equivalentMaterial[ae.qa(40560)].ToString().Trim();
                                         keys.Add(equivalentKey);
                                         foreach (string treatment in treatments)
-                                            kt(equivalentKey + treatment, part, profiles, productKeys, controlledIds, t);
+                                            BuildNestDetailsDimensions(equivalentKey + treatment, part, profiles, productKeys, controlledIds, t);
                                     }
                                 }
                             }
@@ -322,7 +324,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     foreach (int exeClass in options.GetClassExecutionList())
                     {
                         foreach (string key in keys)
-                            kt(key + suffix + separator + exeClass.ToString().Trim(), part, profiles, productKeys, controlledIds, t);
+                            BuildNestDetailsDimensions(key + suffix + separator + exeClass.ToString().Trim(), part, profiles, productKeys, controlledIds, t);
                     }
                 }
 
@@ -342,7 +344,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         break;
                     case 1:
                         {
-                            DataRow project = lk(nestingRow.MEF_ID.ToInt32(0)).Rows.Find(part.COM_ID);
+                            DataRow project = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32(0)).Rows.Find(part.COM_ID);
                             if (project != null)
                             {
                                 if (state.bradavanProject.IndexOf(project[ae.qa(87810)].ToString().Trim()) < 0)
@@ -371,7 +373,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         break;
                     case 3:
                         {
-                            DataRow project = lk(nestingRow.MEF_ID.ToInt32(0)).Rows.Find(part.COM_ID);
+                            DataRow project = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32(0)).Rows.Find(part.COM_ID);
                             if (project != null)
                             {
                                 string projectCode = project[ae.qa(87810)].ToString().Trim();
@@ -395,9 +397,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
             try
             {
-                kf = Correspo_Factory.GetAll();
-                kf.ProfileTable = profileTable;
-                kf.MaterialTable = materialTable;
+                _correspoTable = Correspo_Factory.GetAll();
+                _correspoTable.ProfileTable = profileTable;
+                _correspoTable.MaterialTable = materialTable;
                 t.DtBarreProduct = LiaisonStock_Factory.GetBarAlreadyProduced(nestingRow.NES_BON.ToInt32(-1));
                 List<string> productCodes = new List<string>();
                 List<string> duplicateKeys = new List<string>();
@@ -409,14 +411,14 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 // earlier key are dropped, so each stock product is queried once.
                 foreach (string productKey in productKeys)
                 {
-                    Correspo_Row correspondence = kf.FirstOrDefault(row => row.CLEPRODSP.ToString() == productKey);
+                    Correspo_Row correspondence = _correspoTable.FirstOrDefault(row => row.CLEPRODSP.ToString() == productKey);
                     if (correspondence == null)
                     {
                         Log.WriteLog(LogEventType.Information, ae.qa(86422) + productKey, "", "");
-                        Correspo_Row newRow = new Correspo_Row(kf.GetTable());
+                        Correspo_Row newRow = new Correspo_Row(_correspoTable.GetTable());
                         newRow.CLEPRODSP = productKey;
                         newCorrespondence = true;
-                        kf.NewRow(newRow);
+                        _correspoTable.NewRow(newRow);
                         // These self-assignments leave the values unchanged.
                         newRow.PRF_ID = newRow.PRF_ID;
                         newRow.MAT_ID = newRow.MAT_ID;
@@ -444,12 +446,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     {
                         // After saving, the duplicate filter is rerun because the user may have
                         // mapped new keys onto codes that other keys already use.
-                        Correspo_Factory.Save(kf);
+                        Correspo_Factory.Save(_correspoTable);
                         productCodes.Clear();
                         duplicateKeys.Clear();
                         foreach (string productKey in productKeys)
                         {
-                            Correspo_Row correspondence = kf.FirstOrDefault(row => row.CLEPRODSP.ToString() == productKey);
+                            Correspo_Row correspondence = _correspoTable.FirstOrDefault(row => row.CLEPRODSP.ToString() == productKey);
                             if (correspondence != null)
                             {
                                 if (productCodes.IndexOf(correspondence.CLEPRODUITS.ToString().Trim()) < 0)
@@ -551,7 +553,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         List<string> contracts = new List<string>();
                         if (options.OrderContract)
                         {
-                            foreach (DataRow row in ll(nestingRow.MEF_ID.ToInt32(0)).Rows)
+                            foreach (DataRow row in GetStructForFabjob(nestingRow.MEF_ID.ToInt32(0)).Rows)
                                 contracts.Add(row[ae.qa(86257)].ToString().Trim());
                         }
 
@@ -576,7 +578,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                     widthFactor = reader[ae.qa(85787)].ToDouble(0d);
 
                                 // Only stock whose corrected key matches a profile registered by
-                                // kt is kept. The registered entry supplies the minimum lengths.
+                                // BuildNestDetailsDimensions is kept. The registered entry supplies the minimum lengths.
                                 int profileIndex = profiles.IndexOf(profile);
                                 if (profileIndex < 0)
                                     continue;
@@ -626,11 +628,11 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                 {
                                     string warehouse = string.Empty;
                                     // Under storage management, warehouse and location are taken
-                                    // only when lg accepts the value. Otherwise they stay empty.
-                                    if (lg(reader[ae.qa(85935)]))
+                                    // only when IsWithField accepts the value. Otherwise they stay empty.
+                                    if (IsWithField(reader[ae.qa(85935)]))
                                         warehouse = LiaisonStock_Factory.ConvertToUnicode(reader[ae.qa(85935)].ToString().Trim());
                                     string location = string.Empty;
-                                    if (lg(reader[ae.qa(85943)]))
+                                    if (IsWithField(reader[ae.qa(85943)]))
                                         location = LiaisonStock_Factory.ConvertToUnicode(reader[ae.qa(85943)].ToString().Trim());
                                     stock.NST_STR = warehouse;
                                     stock.NST_LOC = location;
@@ -662,7 +664,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                     case 1:
                                         {
                                             string contractName = LiaisonStock_Factory.ConvertToUnicode(reader[ae.qa(86121)].ToString().Trim());
-                                            foreach (DataRow project in lk(nestingRow.MEF_ID.ToInt32(0)).Rows)
+                                            foreach (DataRow project in GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32(0)).Rows)
                                             {
                                                 if (project[ae.qa(87810)].ToString().Trim() == contractName)
                                                 {
@@ -742,9 +744,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
                                 // Comments, order and supplier are cut to their first 31
                                 // characters before Unicode conversion.
-                                stock.NST_CMT1 = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(lf((Comment)options.Commentaire1, reader).ToString().Trim(), 0, 31));
-                                stock.NST_CMT2 = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(lf((Comment)options.Commentaire2, reader).ToString().Trim(), 0, 31));
-                                stock.NST_CMT3 = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(lf((Comment)options.Commentaire3, reader).ToString().Trim(), 0, 31));
+                                stock.NST_CMT1 = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(InitRowValues((Comment)options.Commentaire1, reader).ToString().Trim(), 0, 31));
+                                stock.NST_CMT2 = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(InitRowValues((Comment)options.Commentaire2, reader).ToString().Trim(), 0, 31));
+                                stock.NST_CMT3 = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(InitRowValues((Comment)options.Commentaire3, reader).ToString().Trim(), 0, 31));
                                 stock.NST_UNI = (int)Param.Unite;
                                 stock.NST_ORD = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(reader[ae.qa(98033)].ToString().Trim(), 0, 31));
                                 stock.NST_SUP = LiaisonStock_Factory.ConvertToUnicode(StringFunctions.SP_Substring(reader[ae.qa(98010)].ToString().Trim(), 0, 31));

@@ -137,7 +137,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 // and a two-digit day, so it always has eight characters.
                 imbSourceCode = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00");
 
-                updateRows.Clear();
+                _listUpdateNestDorrevikRow.Clear();
 
                 try
                 {
@@ -148,15 +148,15 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         nestDorrevikTable = p.OptimizeCuttingViewTable.NestDorrevikTable;
                         nestItemTable = p.OptimizeCuttingViewTable.NestItemTable;
                         nestDetTable = p.OptimizeCuttingViewTable.NestDetTable;
-                        nestDorrevikRabTable = p.OptimizeCuttingViewTable.NestDorrevikRabTable;
+                        _nestDorrevikRabTable = p.OptimizeCuttingViewTable.NestDorrevikRabTable;
 
                         if (p.OptimizeCuttingViewTable.NestingRow != null)
                         {
                             // Both flags are worked out again for each plan because they depend on
                             // the plan type: boat plans or sheet plans, each gated by its own
                             // parameter.
-                            remplaceFournisseur = Param.MebDistinctMaterial && p.OptimizeCuttingViewTable.NestingRow.NES_TYP.ToInt32(0) == (int)Type_Plan_Coupe.Bateaux || Param.MetDistinctMaterial && p.OptimizeCuttingViewTable.NestingRow.NES_TYP.ToInt32(0) == (int)Type_Plan_Coupe.Tole;
-                            exportPieces = Param.MebDistinctTreatment && p.OptimizeCuttingViewTable.NestingRow.NES_TYP.ToInt32(0) == (int)Type_Plan_Coupe.Bateaux;
+                            jy = Param.MebDistinctMaterial && p.OptimizeCuttingViewTable.NestingRow.NES_TYP.ToInt32(0) == (int)NestingType.Barre || Param.MetDistinctMaterial && p.OptimizeCuttingViewTable.NestingRow.NES_TYP.ToInt32(0) == (int)NestingType.Tole;
+                            jz = Param.MebDistinctTreatment && p.OptimizeCuttingViewTable.NestingRow.NES_TYP.ToInt32(0) == (int)NestingType.Barre;
 
                             if (p.OptimizeCuttingViewTable.PartialLoad == true)
                             {
@@ -164,9 +164,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                 nestDorrevikTable = Neststk_Factory.GetByNesId(p.OptimizeCuttingViewTable.NestingRow.NES_ID.ToInt32(0), true);
                                 nestItemTable = NestItem_Factory.GetByNesId(p.OptimizeCuttingViewTable.NestingRow.NES_ID.ToInt32(0));
                                 nestDetTable = Nestdet_Factory.GetByNesId(p.OptimizeCuttingViewTable.NestingRow.NES_ID.ToInt32(0), true, true);
-                                nestDorrevikRabTable = NestDorrevikRab_Factory.GetByNesId(p.OptimizeCuttingViewTable.NestingRow.NES_ID.ToInt32(0));
+                                _nestDorrevikRabTable = NestDorrevikRab_Factory.GetByNesId(p.OptimizeCuttingViewTable.NestingRow.NES_ID.ToInt32(0));
                             }
-                            ExportBarColumnsToMySql(invoker, p, p.OptimizeCuttingViewTable.NestingRow);
+                            barrePartialProduced(invoker, p, p.OptimizeCuttingViewTable.NestingRow);
                         }
                         else
                         {
@@ -182,13 +182,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                         nestDorrevikTable = Neststk_Factory.GetByNesId(nestingRow.NES_ID.ToInt32(0), true);
                                         nestItemTable = NestItem_Factory.GetByNesId(nestingRow.NES_ID.ToInt32(0));
                                         nestDetTable = Nestdet_Factory.GetByNesId(nestingRow.NES_ID.ToInt32(0), true, true);
-                                        nestDorrevikRabTable = NestDorrevikRab_Factory.GetByNesId(nestingRow.NES_ID.ToInt32(0));
+                                        _nestDorrevikRabTable = NestDorrevikRab_Factory.GetByNesId(nestingRow.NES_ID.ToInt32(0));
                                     }
 
-                                    remplaceFournisseur = Param.MebDistinctMaterial && nestingRow.NES_TYP.ToInt32(0) == (int)Type_Plan_Coupe.Bateaux || Param.MetDistinctMaterial && nestingRow.NES_TYP.ToInt32(0) == (int)Type_Plan_Coupe.Tole;
-                                    exportPieces = Param.MebDistinctTreatment && nestingRow.NES_TYP.ToInt32(0) == (int)Type_Plan_Coupe.Bateaux;
+                                    jy = Param.MebDistinctMaterial && nestingRow.NES_TYP.ToInt32(0) == (int)NestingType.Barre || Param.MetDistinctMaterial && nestingRow.NES_TYP.ToInt32(0) == (int)NestingType.Tole;
+                                    jz = Param.MebDistinctTreatment && nestingRow.NES_TYP.ToInt32(0) == (int)NestingType.Barre;
 
-                                    ExportBarColumnsToMySql(invoker, p, nestingRow);
+                                    barrePartialProduced(invoker, p, nestingRow);
                                 }
                         }
                     }
@@ -201,8 +201,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 }//try
                 catch (Exception arg)
                 {
-                    MainWindowsInvoker.InvokeMethod(delegate () { MessageBox.Show("Erreur durant l'export vers la base des plans de coupe.", "Erreur"); });
-                    Log.WriteLog(arg, ValvoNia.Base.User.CodeProcessMehtod, "", false);
+                    MainWindowsInvoker.InvokeMethod(delegate () { ElnoRa.MessageBox.Show("Erreur durant l'export vers la base des plans de coupe.", "Erreur"); });
+                    Log.WriteLog(arg, nameof(ExportBarColumns), "", false);
                 }
             }//if (p.ModeDelete == false)
             else
@@ -219,15 +219,15 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 {
                     // When DrawingStatus is on, plans already at the document-generation status
                     // are left in stock.
-                    if (Param.DrawingStatus == false || r[Imb_Plan_Bar_Table.STATUS_NEST, DataRowVersion.Original].ToInt32(0) != (int)Fab_Nest_Status.Generation_Doc)
+                    if (Param.DrawingStatus == false || r[nameof(Nesting_Row.NES_STA), DataRowVersion.Original].ToInt32(0) != (int)Fab_Nest_Status.Generation_Doc)
                     {
-                        var imb_Stock_Bar_Table = Imb_Stock_Bar_Factory.GetForNestingNotProcessByService(r[Imb_Plan_Bar_Table.NES_NUM, DataRowVersion.Original].ToInt32(0), options.Warehouse);
+                        var imb_Stock_Bar_Table = Imb_Stock_Bar_Factory.GetForNestingNotProcessByService(r[nameof(Nesting_Row.NES_BON), DataRowVersion.Original].ToInt32(0), options.Warehouse);
                         var imb_Stock_Bar_Row = new Imb_Stock_Bar_Row(imb_Stock_Bar_Table.GetTable());
 
                         // After the pending stock rows are deleted, a marker row is added for the
                         // plan number: ID -1, bar type L, empty job code, status 1.
                         imb_Stock_Bar_Row.ID = -1;
-                        imb_Stock_Bar_Row.NUMBON = r[Imb_Plan_Bar_Table.NES_NUM, DataRowVersion.Original];
+                        imb_Stock_Bar_Row.NUMBON = r[nameof(Nesting_Row.NES_BON), DataRowVersion.Original];
                         imb_Stock_Bar_Row.TYPE_BAR = "L";
                         imb_Stock_Bar_Row.CODE_AFFAIRE = string.Empty;
                         imb_Stock_Bar_Row.STATUS = 1;
@@ -239,7 +239,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
                         Log.WriteLog(LogEventType.Information, "suppression dans les tables Imb_Stock_Bar et Imb_Stock_Pcs des barres", "", "");
 
-                        var imb_Stock_Pcs_Table = Imb_Stock_Pcs_Factory.GetForNestingNotProcessByService(r[Imb_Plan_Bar_Table.NES_NUM, DataRowVersion.Original].ToInt32(0), options.Warehouse);
+                        var imb_Stock_Pcs_Table = Imb_Stock_Pcs_Factory.GetForNestingNotProcessByService(r[nameof(Nesting_Row.NES_BON), DataRowVersion.Original].ToInt32(0), options.Warehouse);
                         imb_Stock_Pcs_Table.Delete(false);
 
                         // The bar deletions, the marker row and the piece deletions are saved
@@ -259,8 +259,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             // exportBar is reset at the start and is set only in the delete branch, so this
             // warning appears only after a deletion.
             if (exportBar == true)
-                Controls.MessageBox.Show(Core.Base.Traduction.TradWord("Plan de coupe non exportée vers transfert dans les stocks pour cause de problèmes matériaux non définis.")
-                    + Environment.NewLine + Core.Base.Traduction.TradWord("Traitement effectué sans les pièces et intercalaires associés mais processus terminé avec cette restriction."), Core.Base.Traduction.TradWord("Attention lancement du transfert"), SP_Message_Image.Warning, string.Empty, null);
+                ElnoRa.MessageBox.Show(Traduction.TradWord("Plan de coupe non exportée vers transfert dans les stocks pour cause de problèmes matériaux non définis.")
+                    + Environment.NewLine + Traduction.TradWord("Traitement effectué sans les pièces et intercalaires associés mais processus terminé avec cette restriction."), Traduction.TradWord("Attention lancement du transfert"), SP_Message_Image.Warning, string.Empty, null);
         }
         
         /// <summary>

@@ -23,6 +23,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using MessageBox = ElnoRa.MessageBox;
+using Log = ValvoNia.Base.Log;
+using Traduction = ValvoNia.Base.Traduction;
 namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 {
     public partial class Import : NestDorrevikImport, INestDorrevikImport
@@ -40,20 +42,20 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             {
                 tChutePartialProduced = LiaisonStock_Factory.GetBarPartialProduced(ObjectExtensions.ToInt32(nst_bon.NES_BON, -1));
             }
-            // These lists collect state from the le calls made below, so they must be cleared
+            // These lists collect state from the AddNestBar calls made below, so they must be cleared
             // before each run.
-            kc.Clear();
-            kb.Clear();
-            kd.Clear();
-            ke.Clear();
+            _listDescpartToImport.Clear();
+            _listNeststkRow.Clear();
+            _listMultiProduit.Clear();
+            _listUpdateNestDorrevikRow.Clear();
             // Bars already removed from this nesting; they are handled after all the live bars.
             DataRow[] deletedNestBars = nestBarTable.SelectDataRows(@"NES_ID=" + nst_bon.NES_ID, string.Empty, DataViewRowState.Deleted);
             Imb_Stock_Bar_Table items = Imb_Stock_Bar_Factory.GetForNestingNotProcessByService(ObjectExtensions.ToInt32(nst_bon.NES_BON, 0), options.Warehouse);
             Imb_Stock_Pcs_Table pcsTable = Imb_Stock_Pcs_Factory.GetForNestingNotProcessByService(ObjectExtensions.ToInt32(nst_bon.NES_BON, 0), options.Warehouse);
             Fabjob_Row fabjob = Fabjob_Factory.GetById(ObjectExtensions.ToInt32(nst_bon.MEF_ID, 0)).GetFirst();
-            // kk is filled lazily by getBarreChuteTable; resetting it here makes each run build
+            // _barreChuteTable is filled lazily by getBarreChuteTable; resetting it here makes each run build
             // its own table and its own guid.
-            kk = null;
+            _barreChuteTable = null;
             bool barreChuteAvailable = LiaisonStock_Factory.BarreChuteTableAvailable();
             // When no bars were deleted, this flag is passed on to the lot and contour queries.
             bool noDeletedBars = deletedNestBars.Length == 0;
@@ -88,55 +90,55 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     {
                         if (ObjectExtensions.ToInt32(nestBar.NES_ID, 0) == ObjectExtensions.ToInt32(nst_bon.NES_ID, 0))
                         {
-                            // A bar whose PRF_ID changed is first processed again through lh with
-                            // every row sharing its BAR_ID, before le runs on it.
+                            // A bar whose PRF_ID changed is first processed again through FillStockFromNestingSheet with
+                            // every row sharing its BAR_ID, before AddNestBar runs on it.
                             if (nestBar.State == DataRowState.Modified && nestBar.IsFieldUpdate("PRF_ID"))
                             {
                                 DataRow[] nestBars = nestBarTable.SelectDataRows(@"BAR_ID=" + nestBar.BAR_ID);
-                                lh(nestBars, items, pcsTable, _parameters.OptimizeCuttingViewTable.NestingRow, _parameters.OptimizeCuttingViewTable, lots, contours);
+                                FillStockFromNestingSheet(nestBars, items, pcsTable, _parameters.OptimizeCuttingViewTable.NestingRow, _parameters.OptimizeCuttingViewTable, lots, contours);
                             }
-                            le(nestBar, nst_bon, fabjob, null, items, pcsTable, _parameters, true, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
+                            AddNestBar(nestBar, nst_bon, fabjob, null, items, pcsTable, _parameters, true, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
                         }
                     }
-                    // kc holds product keys that have no stock product code yet. They are added to
+                    // _listDescpartToImport holds product keys that have no stock product code yet. They are added to
                     // the correspondence table, mapped on the UI thread, saved, and then the
                     // affected bars are processed again.
-                    if (kc.Count > 0)
+                    if (_listDescpartToImport.Count > 0)
                     {
-                        foreach (string text in kc)
+                        foreach (string text in _listDescpartToImport)
                         {
                             // Each unknown key becomes a new correspondence row that still has to
                             // be mapped.
-                            Correspo_Row row = new Correspo_Row(kf.GetTable());
+                            Correspo_Row row = new Correspo_Row(_correspoTable.GetTable());
                             row.CLEPRODSP = text;
-                            kf.NewRow(row);
+                            _correspoTable.NewRow(row);
                             row.PRF_ID = row.PRF_ID;
                             row.MAT_ID = row.MAT_ID;
                         }
-                        // lp touches forms, so it is run through MainWindowsInvoker on the UI
+                        // OpenCorrespondenceManager touches forms, so it is run through MainWindowsInvoker on the UI
                         // thread.
-                        MainWindowsInvoker.InvokeMethod(new MethodInvoker(lp));
-                        Correspo_Factory.Save(kf);
+                        MainWindowsInvoker.InvokeMethod(new MethodInvoker(OpenCorrespondenceManager));
+                        Correspo_Factory.Save(_correspoTable);
                         foreach (NestBar_Row nestBar2 in nestBarTable)
                         {
                             if (nestBar2.NST_ID != DBNull.Value)
                             {
                                 Neststk_Row nestDorrevikRow = nestDorrevikTable.FindPrimaryKey(nestBar2.NST_ID);
-                                // Only bars whose stock row appears in kb are processed a second
+                                // Only bars whose stock row appears in _listNeststkRow are processed a second
                                 // time, with the first-pass flag set to false.
-                                if (kb.IndexOf(nestDorrevikRow) >= 0)
+                                if (_listNeststkRow.IndexOf(nestDorrevikRow) >= 0)
                                 {
-                                    le(nestBar2, nst_bon, fabjob, null, items, pcsTable, _parameters, false, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
+                                    AddNestBar(nestBar2, nst_bon, fabjob, null, items, pcsTable, _parameters, false, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
                                 }
                             }
                         }
                     }
-                    if (kd.Count > 0)
+                    if (_listMultiProduit.Count > 0)
                     {
-                        // kd holds the cases where several product codes are possible. The UI
+                        // _listMultiProduit holds the cases where several product codes are possible. The UI
                         // closure sets cleProduits, and the matching bars are then processed
                         // again.
-                        foreach (MultiProduit multiProduit in kd)
+                        foreach (MultiProduit multiProduit in _listMultiProduit)
                         {
                             y closure = new y();
                             closure.ly = this;
@@ -154,7 +156,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                         {
                                             CLEPRODUITS = closure.cleProduits
                                         };
-                                        le(nestBar3, nst_bon, fabjob, null, items, pcsTable, _parameters, false, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
+                                        AddNestBar(nestBar3, nst_bon, fabjob, null, items, pcsTable, _parameters, false, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
                                     }
                                 }
                             }
@@ -162,25 +164,25 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     }
                     // The deleted bars are handled last, so their stock rows are built against the
                     // items already regenerated above.
-                    kj = lh(deletedNestBars, items, pcsTable, nst_bon, _parameters.OptimizeCuttingViewTable, lots, contours);
-                    Log.WriteLog(LogEventType.Nesting, " Begin Save BARNEW.txt tables...", string.Empty, string.Empty);
-                    // kk exists only when the offcut table was requested during processing; it is
+                    kj = FillStockFromNestingSheet(deletedNestBars, items, pcsTable, nst_bon, _parameters.OptimizeCuttingViewTable, lots, contours);
+                    Log.WriteLog(LogEventType.Information, " Begin Save BARNEW.txt tables...", string.Empty, string.Empty);
+                    // _barreChuteTable exists only when the offcut table was requested during processing; it is
                     // then saved inside the same batch.
-                    if (kk != null)
+                    if (_barreChuteTable != null)
                     {
-                        sPDatabase.Add(kk);
+                        sPDatabase.Add(_barreChuteTable);
                     }
                     sPDatabase.Save((IDataBaseInvoker)null);
-                    Log.WriteLog(LogEventType.Nesting, " End Save BARNEW.txt tables...", string.Empty, string.Empty);
+                    Log.WriteLog(LogEventType.Information, " End Save BARNEW.txt tables...", string.Empty, string.Empty);
                 }
                 // This runs only when _parameters is not null, because it dereferences
                 // _parameters.
-                if (ke.Count > 0)
+                if (_listUpdateNestDorrevikRow.Count > 0)
                 {
                     // AcceptChanges comes before the edits below, so the later save covers only
                     // the link and import-key changes.
                     _parameters.OptimizeCuttingViewTable.NestDorrevikTable.AcceptChanges();
-                    foreach (UpdateNestDorrevikRow updateRow in ke)
+                    foreach (UpdateNestDorrevikRow updateRow in _listUpdateNestDorrevikRow)
                     {
                         z closure = new z();
                         closure.updatenest = updateRow;
@@ -189,7 +191,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         {
                             // For Deporte nestings the update is made on the UI thread through the
                             // closure; for other types LNK_ID and the import key are set directly.
-                            if (closure.updatenest.NestingType == NestingType.Deporte)
+                            if (closure.updatenest.NestingType == (int)Nesting_TypeEnum.Deporte)
                             {
                                 MainWindowsInvoker.InvokeMethod(new MethodInvoker(closure.mb));
                             }
@@ -207,12 +209,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 {
                     stockBarRow.STATUS = 1;
                 }
-                Log.WriteLog(LogEventType.Nesting, " Save ItemsPLM", string.Empty, string.Empty);
+                Log.WriteLog(LogEventType.Information, " Save ItemsPLM", string.Empty, string.Empty);
                 Imb_Stock_Bar_Factory.Save(items);
-                Log.WriteLog(LogEventType.Nesting, " End Save ItemsPLM", string.Empty, string.Empty);
+                Log.WriteLog(LogEventType.Information, " End Save ItemsPLM", string.Empty, string.Empty);
             }
             // The temporary offcut rows written under guid kl are removed once processing ends.
-            if (kk != null)
+            if (_barreChuteTable != null)
             {
                 Barre_Chute_Factory.DeleteGuid(kl);
             }
@@ -220,16 +222,16 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
         /// <summary>
         /// Creates the offcut table on the first call, tagged with a new guid, and returns the same
-        /// instance until kk is reset.
+        /// instance until _barreChuteTable is reset.
         /// </summary>
         private Barre_Chute_Table getBarreChuteTable(int nestID)
         {
-            if (kk == null)
+            if (_barreChuteTable == null)
             {
                 kl = LiaisonStock_Factory.GetGuid();
-                kk = Barre_Chute_Factory.GetForNesting(nestID, kl);
+                _barreChuteTable = Barre_Chute_Factory.GetForNesting(nestID, kl);
             }
-            return kk;
+            return _barreChuteTable;
         }
 
         /// <summary>
@@ -326,9 +328,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 // mapped.
                 if (items.Count > 0)
                 {
-                    Log.WriteLog(LogEventType.Nesting, "Begin Save ItemsDorrevik.txt...", string.Empty, string.Empty);
+                    Log.WriteLog(LogEventType.Information, "Begin Save ItemsDorrevik.txt...", string.Empty, string.Empty);
                     items.FactorySave(true);
-                    Log.WriteLog(LogEventType.Nesting, "End Save ItemsDorrevik.txt...", string.Empty, string.Empty);
+                    Log.WriteLog(LogEventType.Information, "End Save ItemsDorrevik.txt...", string.Empty, string.Empty);
                     MessageBox.Show(Traduction.TradWord(X0.Y109), Traduction.TradWord(X0.Y108), SP_Message_Image.Warning);
                 }
             }
@@ -371,13 +373,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
         /// </summary>
         private Correspo_Table getCorrespoTable()
         {
-            if (kf == null)
+            if (_correspoTable == null)
             {
-                kf = Correspo_Factory.GetAll();
-                kf.ProfileTable = profileTable;
-                kf.MaterialTable = materialTable;
+                _correspoTable = Correspo_Factory.GetAll();
+                _correspoTable.ProfileTable = profileTable;
+                _correspoTable.MaterialTable = materialTable;
             }
-            return kf;
+            return _correspoTable;
         }
     }
 }

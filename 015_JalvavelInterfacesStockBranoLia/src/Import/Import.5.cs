@@ -33,19 +33,19 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 newRowImp.CLEPRODUITS = plan.NST_CLEIMP;
             }
             // verifie s'il existe un code produit
-            else if (!bradavanNestDorrevik.Contains(plan) || bnestupdate == false)
+            else if (!_listNeststkRow.Contains(plan) || bnestupdate == false)
             {
-                string s = createCode(((Neststk_Base_Row)plan).PRF_ID, ((Neststk_Base_Row)plan).MAT_ID, ((Neststk_Base_Row)plan).TRT_ID);
+                string s = keylot(((Neststk_Base_Row)plan).PRF_ID, ((Neststk_Base_Row)plan).MAT_ID, ((Neststk_Base_Row)plan).TRT_ID);
                 // For idx 3 the key becomes code + "__3" when chkCodePRFisCDE is false, and code +
                 // "_3" when it is true.
                 if ( idx >= 0) // en multi mode on rajoute le multi pour la recherche de la cle prod
                 {
-                    if (!chkCodePRFisCDE)
+                    if (!_alllight)
                         s = s + "_";
                     s = s + "_" + idx.ToString();
                 }
                 List<Correspo_Row> bradavanResult = new List<Correspo_Row>();
-                foreach (Correspo_Row cor in ((SortableBindingList<Correspo_Row>)DataTableCorrespo()))
+                foreach (Correspo_Row cor in ((SortableBindingList<Correspo_Row>)getCorrespoTable()))
                 {
                     if (cor.CLEPRODSP.ToString() == s)
                     {
@@ -66,10 +66,10 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         UpdateNestDorrevikRow updateFree = new UpdateNestDorrevikRow(((Neststk_Base_Row)plan).NST_ID.ToInt32(0));
                         // The IndexOf check keeps a plan from being queued twice, provided
                         // UpdateNestDorrevikRow compares equal by NST_ID.
-                        if (bradavanUpdateRow.IndexOf(updateFree) < 0)
+                        if (_listUpdateNestDorrevikRow.IndexOf(updateFree) < 0)
                         {
                             updateFree.NestingType = (Int32)Nesting_TypeEnum.NSTK_UPDATE_FREE;
-                            bradavanUpdateRow.Add(updateFree);
+                            _listUpdateNestDorrevikRow.Add(updateFree);
                         }
                     }
                 }
@@ -82,9 +82,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     {
                         if (bradavanResult.Count == 0) // on enregistre pour la suite
                         {
-                            bradavanNestDorrevik.Add(plan);
-                            if (bradavanClePRodSpecial.IndexOf(s) < 0)
-                                bradavanClePRodSpecial.Add(s);
+                            _listNeststkRow.Add(plan);
+                            if (_listDescpartToImport.IndexOf(s) < 0)
+                                _listDescpartToImport.Add(s);
                         }
                         else
                         {
@@ -94,13 +94,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
                             // Plans sharing the same key are gathered under one MultiProduit so
                             // the user chooses once for them all.
-                            if ((idx2 = bradavanMultiArticle.IndexOf(ds)) < 0)
+                            if ((idx2 = _listMultiProduit.IndexOf(ds)) < 0)
                             {
-                                bradavanMultiArticle.Add(ds);
+                                _listMultiProduit.Add(ds);
                             }
                             else
                             {
-                                ds = bradavanMultiArticle[idx2];
+                                ds = _listMultiProduit[idx2];
 
                             }
                             if (ds.BradavanNestDorrevikRow.IndexOf(plan) < 0)

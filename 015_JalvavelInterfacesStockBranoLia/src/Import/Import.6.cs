@@ -34,14 +34,14 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             if (skipBarTable.Rows.Find(nestBarRow.BAR_ID) != null)
                 return;
             Neststk_Row neststkRow = nestDorrevikTable.FindPrimaryKey(nestBarRow.NST_ID);
-            if (!IsLinkedTo(neststkRow, parameters.LnkId) && !IsCutting(neststkRow))
+            if (!ConditionupdateSynchroStock(neststkRow, parameters.LnkId) && !TestPlanning(neststkRow))
                 return;
             DataRow row = null;
             if (existingBarTable != null && existingBarTable.Rows.Count > 0)
                 row = existingBarTable.Rows.Find(nestBarRow.BAR_ID);
             if (row != null)
                 return;
-            if (neststkRow.LNK_ID == DBNull.Value && !IsCutting(neststkRow))
+            if (neststkRow.LNK_ID == DBNull.Value && !TestPlanning(neststkRow))
                 return;
             if (stockBarRow != null)
                 return;
@@ -79,19 +79,19 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             // The record is created only now, after every guard has passed. A null result means
             // nothing is exported for this bar.
-            stockBarRow = CreateNestDorrevik(neststkRow, stockBarTable, createFlag, newtruss);
+            stockBarRow = existeData(neststkRow, stockBarTable, createFlag, newtruss);
             if (stockBarRow == null)
                 return;
 
             // A cutting row with no link is queued for an update. Only one entry is kept per
             // NST_ID, and it carries the product key of the first bar created for that row.
-            if (IsCutting(neststkRow) && neststkRow.LNK_ID == DBNull.Value)
+            if (TestPlanning(neststkRow) && neststkRow.LNK_ID == DBNull.Value)
             {
                 UpdateNestDorrevikRow updateNestDorrevikRow = new UpdateNestDorrevikRow(neststkRow.NST_ID.ToInt32());
-                if (updateNestDorrevikRows.IndexOf(updateNestDorrevikRow) < 0)
+                if (_listUpdateNestDorrevikRow.IndexOf(updateNestDorrevikRow) < 0)
                 {
                     updateNestDorrevikRow.CleProduit = stockBarRow.CLEPRODUITS.ToString();
-                    updateNestDorrevikRows.Add(updateNestDorrevikRow);
+                    _listUpdateNestDorrevikRow.Add(updateNestDorrevikRow);
                 }
             }
             // The stock record takes the nesting bar's identity. The remnant records created
@@ -115,7 +115,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 case 1:
                     if (neststkRow.COM_ID != DBNull.Value)
                     {
-                        DataRow row4 = GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(neststkRow.COM_ID);
+                        DataRow row4 = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(neststkRow.COM_ID);
                         if (row4 != null)
                         {
                             if (options.TypProjectCode == 0)
@@ -126,14 +126,14 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     }
                     // This is a fallback to the first part's order when the stock row itself gave
                     // no code.
-                    if (projectcode == string.Empty && newrow.Count > 0 && GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]).COM_ID) != null)
+                    if (projectcode == string.Empty && newrow.Count > 0 && GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]).COM_ID) != null)
                     {
                         if (options.TypProjectCode == 0)
                         {
-                            projectcode = GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]).COM_ID)["COM_NAM"].ToString().Trim();
+                            projectcode = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]).COM_ID)["COM_NAM"].ToString().Trim();
                             break;
                         }
-                        projectcode = GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]).COM_ID)["COM_CHR1"].ToString().Trim();
+                        projectcode = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]).COM_ID)["COM_CHR1"].ToString().Trim();
                         break;
                     }
                     break;
@@ -147,8 +147,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         {
                             if (options.TypProjectCode == 2)
                                 projectcode = rows[0]["COM_NAM"].ToString().Trim() + options.SepProjectCode + rows[0]["DWG_NAM"].ToString().Trim();
-                            else if (GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(rows[0]["COM_ID"]) != null)
-                                projectcode = GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(rows[0]["COM_ID"])["COM_CHR1"].ToString().Trim() + options.SepProjectCode + rows[0]["DWG_NAM"].ToString().Trim();
+                            else if (GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(rows[0]["COM_ID"]) != null)
+                                projectcode = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(rows[0]["COM_ID"])["COM_CHR1"].ToString().Trim() + options.SepProjectCode + rows[0]["DWG_NAM"].ToString().Trim();
                         }
                     }
                     // This is a fallback to the first part's order and drawing when the stock
@@ -158,8 +158,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         Nestdet_Row nestdetRow = nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]);
                         if (options.TypProjectCode == 2)
                             projectcode = (nestdetRow.COM_NAM).ToString().Trim() + options.SepProjectCode + (nestdetRow.DWG_NAM).ToString().Trim();
-                        else if (GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestdetRow.COM_ID) != null)
-                            projectcode = GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestdetRow.COM_ID)["COM_CHR1"].ToString().Trim() + options.SepProjectCode + (nestdetRow.DWG_NAM).ToString().Trim();
+                        else if (GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestdetRow.COM_ID) != null)
+                            projectcode = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestdetRow.COM_ID)["COM_CHR1"].ToString().Trim() + options.SepProjectCode + (nestdetRow.DWG_NAM).ToString().Trim();
                     }
                     break;
             }
@@ -168,15 +168,15 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             // type triggers the extra records near the end of the method.
             if (stockBarRow.TYPE_BAR.ToString() == "C")
             {
-                if (nestDorrevikRabTable != null && nestDorrevikRabTable.Count > 0 && nestDorrevikRabTable.SelectDataRows("NST_ID=" + (neststkRow.NST_ID == null ? null : neststkRow.NST_ID.ToString())).Length != 0)
+                if (_nestDorrevikRabTable != null && _nestDorrevikRabTable.Count > 0 && _nestDorrevikRabTable.SelectDataRows("NST_ID=" + (neststkRow.NST_ID == null ? null : neststkRow.NST_ID.ToString())).Length != 0)
                     stockBarRow.TYPE_BAR = "R";
             }
             if (neststkRow.STR_ID != DBNull.Value)
             {
-                if (Storage != null)
-                    stockBarRow.CLEDEPOT = Storage.FindPrimaryKey(neststkRow.STR_ID).STR_NAM.ToString().Trim();
+                if (StoragesTable != null)
+                    stockBarRow.CLEDEPOT = StoragesTable.FindPrimaryKey(neststkRow.STR_ID).STR_NAM.ToString().Trim();
                 if (neststkRow.LOC_ID != DBNull.Value)
-                    stockBarRow.STOCKAGE = Location.FindPrimaryKey(neststkRow.LOC_ID).LOC_NAM.ToString().Trim();
+                    stockBarRow.STOCKAGE = LocationsTable.FindPrimaryKey(neststkRow.LOC_ID).LOC_NAM.ToString().Trim();
             }
             // AFFAIRE_ORIG is set only when reservation for other projects is on (1) and the stock
             // row's order name differs from the project code chosen above.
@@ -185,7 +185,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             stockBarRow.QUANTITE = nestBarRow.BAR_QTY.ToInt32();
             stockBarRow.LONGUEUR_CHUTE = nestBarRow.BAR_CHU;
             stockBarRow.STATUS = 0;
-            stockBarRow.DATE_IMB = currentDateTime;
+            stockBarRow.DATE_IMB = imbSourceCode;
             // The offcut product key is replaced only when treatment before cutting is on and the
             // first part's treatment differs from the bar's. The last matching correspondence
             // entry wins.
@@ -194,7 +194,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 Nestdet_Row nestdetRow = nestDetTable.FindPrimaryKey(newrow[0]["PCE_ID"]);
                 if (neststkRow.TRT_ID.ToInt32() != nestdetRow.TRT_ID.ToInt32())
                 {
-                    string typtrait = GetTypeTraitement(neststkRow.PRF_ID, neststkRow.MAT_ID, nestdetRow.TRT_ID);
+                    string typtrait = keylot(neststkRow.PRF_ID, neststkRow.MAT_ID, nestdetRow.TRT_ID);
                     // When a class was found, the treatment key gets the class number appended.
                     // Unless _alllight is set, it gets a double underscore before the number, for
                     // example "T__2" instead of "T_2".
@@ -204,7 +204,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                             typtrait += "_";
                         typtrait = typtrait + "_" + newtruss;
                     }
-                    foreach (Correspo_Row correspoRow in GetListCorrespondance())
+                    foreach (Correspo_Row correspoRow in getCorrespoTable())
                     {
                         if (correspoRow.CLEPRODSP.ToString() == typtrait)
                             stockBarRow.CLEPRODUITS_CHUTE = correspoRow.CLEPRODUITS;
@@ -257,7 +257,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         stockBarRow.POIDS_CHUTE = rows1[0]["PLO_PDS"];
                         weightLqFat = stockBarRow.POIDS_CHUTE.ToDouble(0.0);
                     }
-                    else if (LSListChanged(nestingRow.NES_BON.ToInt32()) != null)
+                    else if (getBarreChuteTable(nestingRow.NES_BON.ToInt32()) != null)
                     {
                         List<string> stringList = new List<string>();
                         for (int index = 0; index < rows1.Length; ++index)
@@ -271,15 +271,15 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                 // This looks up an offcut line already stored for this bar and
                                 // number. It updates that line instead of adding a second one with
                                 // the same key.
-                                DataRow[] dataRowArray = barre_ChuteTable.SelectDataRows("IDTBARRE=" + (nestBarRow.BAR_ID == null ? null : nestBarRow.BAR_ID.ToString()) + " and NO_CHUTE=" + (index + 1));
+                                DataRow[] dataRowArray = _barreChuteTable.SelectDataRows("IDTBARRE=" + (nestBarRow.BAR_ID == null ? null : nestBarRow.BAR_ID.ToString()) + " and NO_CHUTE=" + (index + 1));
                                 if (dataRowArray.Length == 0)
                                 {
-                                    barreChuteRow = new Barre_Chute_Row(barre_ChuteTable.GetTable())
+                                    barreChuteRow = new Barre_Chute_Row(_barreChuteTable.GetTable())
                                     {
                                         IDTBARRE = nestBarRow.BAR_ID,
                                         NO_CHUTE = index + 1
                                     };
-                                    barre_ChuteTable.NewRow(barreChuteRow);
+                                    _barreChuteTable.NewRow(barreChuteRow);
                                 }
                                 else
                                     barreChuteRow = dataRowArray[0].ToSpRow<Barre_Chute_Row>();
@@ -292,8 +292,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         }
                         // Offcut lines numbered above the count just written are removed. A bar
                         // that had three offcuts before and two now loses its third line.
-                        foreach (DataRow row5 in barre_ChuteTable.SelectDataRows("IDTBARRE=" + (nestBarRow.BAR_ID == null ? null : nestBarRow.BAR_ID.ToString()) + " and NO_CHUTE>" + stringList.Count))
-                            barre_ChuteTable.Remove(row5.ToSpRow<Barre_Chute_Row>());
+                        foreach (DataRow row5 in _barreChuteTable.SelectDataRows("IDTBARRE=" + (nestBarRow.BAR_ID == null ? null : nestBarRow.BAR_ID.ToString()) + " and NO_CHUTE>" + stringList.Count))
+                            _barreChuteTable.Remove(row5.ToSpRow<Barre_Chute_Row>());
                     }
                 }
                 else
@@ -320,7 +320,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         // In mode 3 the shared projectcode variable is overwritten for each part.
                         // A part with no matching order gets the previous part's code. The remnant
                         // records below then use the last value written.
-                        DataRow commandeRow = GetCommandeTable(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestdetRow.COM_ID);
+                        DataRow commandeRow = GetDistinctPrjContractForFabjob(nestingRow.MEF_ID.ToInt32()).Rows.Find(nestdetRow.COM_ID);
                         if (commandeRow != null)
                             projectcode = LiaisonStock_Factory.ConvertToASCII(commandeRow["COM_CHR1"].ToString().Trim()) + options.SepProjectCode + LiaisonStock_Factory.ConvertToASCII(nestdetRow.DWG_NAM.ToString().Trim());
                         imbStockPcsRow.CODE_AFFAIRE = projectcode;
@@ -340,12 +340,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             {
                 // This adds one record per remnant source, each with quantity 1 and the same ID as
                 // the cut bar.
-                foreach (DataRow dataRow in nestDorrevikRabTable.SelectDataRows("NST_ID=" + (neststkRow.NST_ID == null ? null : neststkRow.NST_ID.ToString())))
+                foreach (DataRow dataRow in _nestDorrevikRabTable.SelectDataRows("NST_ID=" + (neststkRow.NST_ID == null ? null : neststkRow.NST_ID.ToString())))
                 {
                     Neststk_Row nestDorrevikRow = nestDorrevikTable.FindPrimaryKey(dataRow["NSTORI_ID"].ToInt32());
                     if (nestDorrevikRow != null)
                     {
-                        Imb_Stock_Bar_Row imbStockBarRow = CreateNestDorrevik(nestDorrevikRow, stockBarTable, createFlag, newtruss);
+                        Imb_Stock_Bar_Row imbStockBarRow = existeData(nestDorrevikRow, stockBarTable, createFlag, newtruss);
                         imbStockBarRow.ID = stockBarRow.ID;
                         imbStockBarRow.BAR_IDT_PLM = stockBarRow.BAR_IDT_PLM;
                         imbStockBarRow.SetDataFromNestDorrevikRow(nestDorrevikRow, nestingRow.NES_BON.ToInt32(), lookupTable, projectcode, otherLookupTable);
@@ -356,13 +356,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                             imbStockBarRow.AFFAIRE_ORIG = LiaisonStock_Factory.ConvertToASCII((neststkRow.COM_NAM).ToString().Trim());
                         if (nestDorrevikRow.STR_ID != DBNull.Value)
                         {
-                            if (Storage != null)
-                                imbStockBarRow.CLEDEPOT = Storage.FindPrimaryKey(nestDorrevikRow.STR_ID).STR_NAM.ToString().Trim();
+                            if (StoragesTable != null)
+                                imbStockBarRow.CLEDEPOT = StoragesTable.FindPrimaryKey(nestDorrevikRow.STR_ID).STR_NAM.ToString().Trim();
                             if (nestDorrevikRow.LOC_ID != DBNull.Value)
-                                imbStockBarRow.STOCKAGE = Location.FindPrimaryKey(nestDorrevikRow.LOC_ID).LOC_NAM.ToString().Trim();
+                                imbStockBarRow.STOCKAGE = LocationsTable.FindPrimaryKey(nestDorrevikRow.LOC_ID).LOC_NAM.ToString().Trim();
                         }
                         imbStockBarRow.STATUS = 0;
-                        imbStockBarRow.DATE_IMB = currentDateTime;
+                        imbStockBarRow.DATE_IMB = imbSourceCode;
                         if (nestingRow.NES_STA.ToInt32() == 30)
                             imbStockBarRow.TYPE_NES = "C";
                         else if (nestDorrevikRow.NumBonOri != DBNull.Value && nestDorrevikRow.NumBonOri.ToString() != string.Empty)

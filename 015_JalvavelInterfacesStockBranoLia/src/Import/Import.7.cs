@@ -85,7 +85,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                             // example a sheet quantity of 3 gives -3.
                             stock.QUANTITE = -rowSheet["NST_QTE", DataRowVersion.Original].ToInt32(0);
                             stock.STATUS = 0;
-                            stock.DATE_IMB = kg;
+                            stock.DATE_IMB = imbSourceCode;
                         }
                         else
                         {
@@ -220,7 +220,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                 stock.CODE_AFFAIRE = LiaisonStock_Factory.ConvertToASCII(projectCode);
                             stock.QUANTITE = -rowSheet["NST_QTE", DataRowVersion.Original].ToInt32(0);
                             stock.STATUS = 0;
-                            stock.DATE_IMB = kg;
+                            stock.DATE_IMB = imbSourceCode;
                         }
                         // Rows whose type is empty or "LE" are only logged, never written to the
                         // movement table.

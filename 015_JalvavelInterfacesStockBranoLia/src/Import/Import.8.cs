@@ -6,6 +6,7 @@ using System.Data;
 using ElnoRa;
 using ValvoNia.Base;
 using ValvoNia.Base.Enums;
+using ValvoNia.Base.Extensions;
 using NormeLin;
 using NormeLin.Base.Equivalence;
 using NormeLin.Base.Material;
@@ -177,7 +178,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             // The dialog opens in export mode. The flag passed is true only when the execution
             // class is 1. The using block disposes the form after the dialog closes.
             using (var FormCorrespoManager =
-                new FormCorrespoManager(kf, profileTable, materialTable, treatmentTable,
+                new FormCorrespoManager(_correspoTable, profileTable, materialTable, treatmentTable,
                     options.ExecutionClass == 1, CorrespoMode.Export))
             {
                 // The form is loaded before it is shown, so the dialog opens with its data already

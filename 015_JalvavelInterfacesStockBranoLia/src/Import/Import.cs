@@ -230,13 +230,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 }
 
                 // The encoder is always set here from the configured code page, even when it is
-                // Automatique. DoWork_BranoLia, by contrast, leaves the encoder unchanged in that
+                // Undefined. DoWork_BranoLia, by contrast, leaves the encoder unchanged in that
                 // case.
                 LiaisonStock_Factory.Encoder = new ImportEncoder(options.CodePage);
 
-                // Editing is enabled for the admin account only. The profile, material and
+                // The execution-class column is shown when the execution class is 1. The profile, material and
                 // treatment lists are loaded fresh each time the dialog opens.
-                using (FormCorrespoManager form = new FormCorrespoManager(correspoTable,  Profile_Factory.GetAll(), Material_Factory.GetAll(), Treatment_Factory.GetAll(), options.ExecutionClass == PmsAccessAccount.Admin, CorrespoMode.Update))
+                using (FormCorrespoManager form = new FormCorrespoManager(correspoTable,  Profile_Factory.GetAll(), Material_Factory.GetAll(), Treatment_Factory.GetAll(), options.ExecutionClass == 1, CorrespoMode.Update))
                 {
                     form.Load();
                     if (form.ShowDialog() == DialogResult.OK)
@@ -263,8 +263,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
         private void DoWork_BranoLia(object sender)
         {
-            // With Automatique, whatever encoder the factory already holds is kept.
-            if (options.CodePage != CodePage.Automatique)
+            // With Undefined, whatever encoder the factory already holds is kept.
+            if (options.CodePage != CodePage.Undefined)
             {
                 LiaisonStock_Factory.Encoder = new ImportEncoder(options.CodePage);
             }
@@ -274,7 +274,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             NestDorrevikImpImportParameters nsp = this.parameters as NestDorrevikImpImportParameters;
             if (nsp != null)
             {
-                ImportNesstkDorrevik(sender, nsp);
+                ks(sender, nsp);
             }
             else
             {
@@ -283,11 +283,11 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 {
                     if (!ext.Inventory)
                     {
-                        ExportNestDorrevik(sender, ext);
+                        ExportBarColumns(sender, ext);
                     }
                     else
                     {
-              ExportNesstkInventaire(ext.PlateOffCutTable);
+              stockvalue(ext.PlateOffCutTable);
                     }
                 }
             }
