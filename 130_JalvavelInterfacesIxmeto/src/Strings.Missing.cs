@@ -1,8 +1,9 @@
 namespace Jalvavel.Interfaces.Ixmeto
 {
     /// <summary>
-    /// The texts of this plug-in, read by their names from its Strings resource (whose .resx did not come with the
-    /// commit: a read fails until it is there), as 119's Strings does.
+    /// The texts of this plug-in, by their names in its Strings resource (whose .resx did not come with the commit): the
+    /// log texts and the export's name each their own name in words (chosen); the file name's prefix, date format and
+    /// extension and the text encoding are read from the resource, which fails until it is there.
     /// </summary>
     internal static class Strings
     {
@@ -20,15 +21,16 @@ namespace Jalvavel.Interfaces.Ixmeto
 
         internal static global::System.Globalization.CultureInfo Culture { get; set; }
 
-        internal static string ConfigManager => ResourceManager.GetString("ConfigManager", Culture);
-        internal static string DataTableRows => ResourceManager.GetString("DataTableRows", Culture);
-        internal static string EnregistrementLength => ResourceManager.GetString("EnregistrementLength", Culture);
-        internal static string ExportFolder => ResourceManager.GetString("ExportFolder", Culture);
-        internal static string IxmetoFeedbackExportName => ResourceManager.GetString("IxmetoFeedbackExportName", Culture);
-        internal static string LastExport => ResourceManager.GetString("LastExport", Culture);
+        // between the export's name and the screen's title
+        internal static string ConfigManager => ": configuration: ";
+        internal static string DataTableRows => "Data table rows: ";
+        internal static string EnregistrementLength => "Record length: ";
+        internal static string ExportFolder => "Export folder: ";
+        internal static string IxmetoFeedbackExportName => "Ixmeto feedback export";
+        internal static string LastExport => ", last export: ";
         internal static string LesEnregistrements => ResourceManager.GetString("LesEnregistrements", Culture);
-        internal static string LinkExportInitialized => ResourceManager.GetString("LinkExportInitialized", Culture);
-        internal static string Terminez => ResourceManager.GetString("Terminez", Culture);
+        internal static string LinkExportInitialized => ": link export initialized";
+        internal static string Terminez => "Done";
         internal static string TextEncoding => ResourceManager.GetString("TextEncoding", Culture);
         internal static string XMLExtension => ResourceManager.GetString("XMLExtension", Culture);
         internal static string twelveHourNotationStandardString => ResourceManager.GetString("twelveHourNotationStandardString", Culture);

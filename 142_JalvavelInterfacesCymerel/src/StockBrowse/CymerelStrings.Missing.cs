@@ -4,7 +4,8 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
 {
     /// <summary>
     /// The texts of the stock browse import (its name, its messages, the cache file name and the table and column names of
-    /// its cache data set). The string class did not come with the commit: reading a text throws.
+    /// its cache data set). The string class did not come with the commit: the name, title and message each their own name
+    /// in words (chosen); the file, table and column names throw.
     /// </summary>
     internal static class CymerelStrings
     {
@@ -13,7 +14,7 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
         internal static string ConfigTableInfoCreationDate => throw new NotSupportedException("CymerelStrings.ConfigTableInfoCreationDate: its text did not come with the commit");
         internal static string ConfigTableInfoRelease => throw new NotSupportedException("CymerelStrings.ConfigTableInfoRelease: its text did not come with the commit");
         internal static string ConfigTableRoot => throw new NotSupportedException("CymerelStrings.ConfigTableRoot: its text did not come with the commit");
-        internal static string StockBrowseAs_Name => throw new NotSupportedException("CymerelStrings.StockBrowseAs_Name: its text did not come with the commit");
+        internal static string StockBrowseAs_Name => "Cymerel stock browse";
         internal static string Table_InventaireCabinet => throw new NotSupportedException("CymerelStrings.Table_InventaireCabinet: its text did not come with the commit");
         internal static string Table_InventaireDistributor => throw new NotSupportedException("CymerelStrings.Table_InventaireDistributor: its text did not come with the commit");
         internal static string Table_InventaireHeat => throw new NotSupportedException("CymerelStrings.Table_InventaireHeat: its text did not come with the commit");
@@ -45,7 +46,7 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
         internal static string Table_PlatesSlot => throw new NotSupportedException("CymerelStrings.Table_PlatesSlot: its text did not come with the commit");
         internal static string Table_PlatesSteelMill => throw new NotSupportedException("CymerelStrings.Table_PlatesSteelMill: its text did not come with the commit");
         internal static string Table_PlatesSurface => throw new NotSupportedException("CymerelStrings.Table_PlatesSurface: its text did not come with the commit");
-        internal static string Title => throw new NotSupportedException("CymerelStrings.Title: its text did not come with the commit");
-        internal static string UnregisteredVersion => throw new NotSupportedException("CymerelStrings.UnregisteredVersion: its text did not come with the commit");
+        internal static string Title => "Cymerel";
+        internal static string UnregisteredVersion => "This version is not registered";
     }
 }
