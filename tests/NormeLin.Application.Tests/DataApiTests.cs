@@ -216,5 +216,24 @@ namespace NormeLin.Application.Tests
             Assert.Contains(unknown.ToString(), await status.Content.ReadAsStringAsync());
             Assert.Contains(unknown.ToString(), await cancel.Content.ReadAsStringAsync());
         }
+
+        [Fact]
+        public async Task ALocationUrl_IsTheMapQueryOfTheAddress_AndAnEmptyAddressIsRefused()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+
+            var full = await client.GetAsync("/api/search/locationUrl?city=Lyon&country=France&address1=12%20rue%20Garibaldi");
+            var cityOnly = await client.GetAsync("/api/search/locationUrl?city=Lyon&country=France");
+            var empty = await client.GetAsync("/api/search/locationUrl?city=%20&country=%20");
+
+            var fullBody = await full.Content.ReadAsStringAsync();
+            Assert.True(full.IsSuccessStatusCode, fullBody);
+            Assert.Equal("https://maps.google.com/maps?q=12+rue+Garibaldi+Lyon+France", JsonDocument.Parse(fullBody).RootElement.GetProperty("url").GetString());
+            Assert.Equal("https://maps.google.com/maps?q=Lyon+France",
+                JsonDocument.Parse(await cityOnly.Content.ReadAsStringAsync()).RootElement.GetProperty("url").GetString());
+            Assert.Equal(HttpStatusCode.BadRequest, empty.StatusCode);
+        }
     }
 }

@@ -20,7 +20,8 @@ public static class DependencyInjection
     /// <summary>
     /// The data application layer as the Data API program joins it: AddMyApplicationServices (handlers, behaviors,
     /// save-id validators, database services), the request validators and mappers of this assembly, the DTO
-    /// mappers of the HTTP services, 154's template services, this assembly's endpoints and the work-unit queue.
+    /// mappers of the HTTP services, 154's template services, this assembly's endpoints, the work-unit queue and
+    /// the search-engine service.
     /// </summary>
     public static IServiceCollection AddDataApplicationLayer(this IServiceCollection services, IBackend backend)
     {
@@ -34,6 +35,8 @@ public static class DependencyInjection
         // is queued on it.
         services.AddSingleton<ObvaTec.Process.IWorkUnitQueue, ObvaTec.Process.WorkUnitQueue>();
         services.AddHostedService<GarteVia.Core.Services.WorkUnit.WorkUnitService>();
+        // 004's search-engine service (no database), which the location-url handler takes.
+        services.AddScoped<NormeLin.Services.DataBase.SearchEngines.ISearchEngineService, NormeLin.Services.DataBase.SearchEngines.SearchEngineService>();
         return services;
     }
 

@@ -1,3 +1,7 @@
+using AutoMapper;
+using NormeLin.HttpServices.SearchEngines.Endpoints.GetLocationUrl;
+using NormeLin.Services.DataBase.SearchEngines;
+
 namespace NormeLin.Application.SearchEngines.Mappers;
 
 /// <summary>

@@ -1,6 +1,14 @@
+using MediatR;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Http.HttpResults;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
 using GarteVia.Core.Endpoints;
 using GarteVia.Core.Messaging;
+using NormeLin.HttpServices.SearchEngines.Endpoints.GetLocationUrl;
 using ObvaTec.Enums;
+using ObvaTec.Errors;
 
 namespace NormeLin.Application.SearchEngines.Endpoints.GetLocationUrl;
 
@@ -12,7 +20,7 @@ public class GetLocationUrlEndpoint(
 {
     public sealed override Delegate Handler =>
         async Task<Results<Ok<GetLocationUrlResponseDto>, BadRequest<ProblemDetails>>>
-            (ISender sender, CancellationToken cancellationToken, GetLocationUrlQueryDto query) =>
+            (ISender sender, CancellationToken cancellationToken, [AsParameters] GetLocationUrlQueryDto query) =>
         {
             // The result is nullable because the sender may return no result at all.
             Result<GetLocationUrlResponseDto>?
@@ -30,6 +38,8 @@ public class GetLocationUrlEndpoint(
 
     public sealed override string Name => nameof(GetLocationUrl);
     public sealed override string Description => "Get the specified searh engine url for the specified location";
-    public sealed override string GroupName => "Search Engines";
-    public sealed override HttpMethodType Method => HttpMethodType.GET;
+    /// <summary>The route 160's search-engine client calls: search/locationUrl.</summary>
+    public sealed override string GroupName => "search";
+    public sealed override string Route => "locationUrl";
+    public sealed override HttpMethodType Method => HttpMethodType.Get;
 }
