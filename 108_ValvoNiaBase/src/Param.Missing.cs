@@ -88,10 +88,11 @@ public static partial class Param
     // The separator 053's affair screen joins its contract-grid filters with (s34, affa2); its value did not come.
     public static string FilterSeparator => throw new NotSupportedException("Param.FilterSeparator: its value did not come with the commit");
 
-    // (s34, nfm2) Read by 053's base nesting manager: the company's preferred materials list it splits into ids, and the message it
-    // asks with when a nesting's parts are in error; their values did not come with the commit.
+    // Read by 053's base nesting manager: the company's preferred materials list it splits into ids (its value did not come
+    // with the commit), and the message it asks with when a nesting's fabrication details changed (its text did not come:
+    // its name in words, chosen).
     public static string DefaultPreferMatmaSuex => throw new NotSupportedException("Param.DefaultPreferMatmaSuex: its value did not come with the commit");
-    public static string MsgNestingDetailError => throw new NotSupportedException("Param.MsgNestingDetailError: its text did not come with the commit");
+    public static string MsgNestingDetailError => "The nesting's fabrication details changed. Send the error message?";
 
     // (s35, imb) Read by 053's bar nesting screen when it hands the jobs' progress monitor its data: whether the monitor is
     // restricted by date, and the provisional production start it is then restricted from; their values did not come with the commit.
