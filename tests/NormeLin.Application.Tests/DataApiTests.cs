@@ -235,5 +235,31 @@ namespace NormeLin.Application.Tests
                 JsonDocument.Parse(await cityOnly.Content.ReadAsStringAsync()).RootElement.GetProperty("url").GetString());
             Assert.Equal(HttpStatusCode.BadRequest, empty.StatusCode);
         }
+
+        [Fact]
+        public async Task ASupplierAndASubcontractor_AreFoundByTheirNames_AndAnUnknownNameIsNotFound()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var supplier = await client.PostAsync("/api/suppliers", Json("{\"data\":{\"name\":\"FORGES EST\",\"description\":\"\",\"comment1\":\"\",\"comment2\":\"\",\"externalReference\":\"\",\"unitSystem\":0,\"code\":\"FE\",\"addresses\":[],\"contacts\":[],\"companyIds\":[]}}"));
+            var subcontractor = await client.PostAsync("/api/Subcontractors", Json("{\"data\":{\"name\":\"GALVA NORD\",\"description\":\"\",\"comment1\":\"\",\"comment2\":\"\",\"detailedFeedback\":false,\"automaticFeedback\":false,\"externalReference\":\"\",\"unitSystem\":0,\"code\":\"GN\",\"addresses\":[],\"contacts\":[],\"toolingIds\":[],\"companyIds\":[]}}"));
+            var supplierBody = await supplier.Content.ReadAsStringAsync();
+            var subcontractorBody = await subcontractor.Content.ReadAsStringAsync();
+            Assert.True(supplier.IsSuccessStatusCode, supplierBody);
+            Assert.True(subcontractor.IsSuccessStatusCode, subcontractorBody);
+
+            var supplierByName = JsonDocument.Parse(await client.GetStringAsync("/api/suppliers/by-name/FORGES EST")).RootElement;
+            var subcontractorBySupplierName = JsonDocument.Parse(await client.GetStringAsync("/api/suppliers/by-name/GALVA NORD")).RootElement;
+            var subcontractorByName = JsonDocument.Parse(await client.GetStringAsync("/api/Subcontractors/ByName/GALVA NORD")).RootElement;
+            var unknown = await client.GetAsync("/api/suppliers/by-name/NOBODY");
+
+            Assert.Equal(JsonDocument.Parse(supplierBody).RootElement.GetProperty("id").GetInt32(), supplierByName.GetProperty("id").GetInt32());
+            Assert.False(supplierByName.GetProperty("isSubcontractor").GetBoolean());
+            Assert.True(subcontractorBySupplierName.GetProperty("isSubcontractor").GetBoolean());
+            Assert.Equal(JsonDocument.Parse(subcontractorBody).RootElement.GetProperty("id").GetInt32(), subcontractorByName.GetProperty("id").GetInt32());
+            Assert.False(subcontractorByName.GetProperty("isSupplier").GetBoolean());
+            Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
+        }
     }
 }

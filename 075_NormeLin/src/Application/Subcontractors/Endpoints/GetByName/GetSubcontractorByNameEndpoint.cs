@@ -14,7 +14,7 @@ namespace NormeLin.Application.Subcontractors.Endpoints.GetByName;
 /// Exposes lookup of a subcontractor by name within a company as a minimal API handler; responds
 /// 200, 404 or 400.
 /// </summary>
-public class GetSubcontractorByNameEndpoint(Backend.Core.IBackend backend,
+public class GetSubcontractorByNameEndpoint(GarteVia.Core.IBackend backend,
 	ILogger<GetSubcontractorByNameEndpoint> logger,
 	IHttpContextAccessor httpContextAccessor)
 	: EndpointBase(backend, logger, httpContextAccessor)
@@ -57,5 +57,9 @@ public class GetSubcontractorByNameEndpoint(Backend.Core.IBackend backend,
 	public sealed override string Description => "Get subcontractor by name";
 	public sealed override string GroupName => "Subcontractors";
 	public override string OperationId => "GetSubcontractorByName";
-	public sealed override string Route => "/";
+	/// <summary>
+	/// The name is a route segment, as the query binds it (Subcontractors/ByName/{name}, the path 160's subcontractor
+	/// client calls).
+	/// </summary>
+	public sealed override string Route => "ByName/{name}";
 }

@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core;
 using GarteVia.Core.Endpoints;
+using NormeLin.Application.Resources.Endpoints;
 using NormeLin.HttpServices.Suppliers.Endpoints.GetByName;
 using ObvaTec.Errors;
 
@@ -49,8 +50,8 @@ public class GetSupplierByNameEndpoint : EndpointBase
     /// </summary>
     public sealed override string Name => GroupName + OperationId;
     
-    public sealed override string Description => $"This Endpoint retrieves {NormeLin.Services.DataBase.Suppliers.DataBaseNames.Supplier} data by the {NormeLin.Services.DataBase.Suppliers.DataBaseNames.Supplier} name";
-    public sealed override string GroupName => ApplicationNames.Suppliers;
+    public sealed override string Description => $"This Endpoint retrieves {EntityText.Suppliers} data by the {EntityText.Suppliers} name";
+    public sealed override string GroupName => EntityText.Suppliers;
 
 
     /// <summary>
@@ -59,6 +60,8 @@ public class GetSupplierByNameEndpoint : EndpointBase
     /// </summary>
     public override string OperationId => "GetSuppliersByName";
 
-    public sealed override string Route =>
-        $"{GroupName}/{NormeLin.Services.DataBase.Suppliers.DataBaseNames.Supplier}/Name";
+    /// <summary>
+    /// The name is a route segment, as the query binds it (suppliers/by-name/{name}, the path 160's supplier client calls).
+    /// </summary>
+    public sealed override string Route => "by-name/{name}";
 }
