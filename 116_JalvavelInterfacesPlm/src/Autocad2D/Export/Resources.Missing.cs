@@ -1,19 +1,19 @@
 using System;
 
 // Written from its caller (Autocad2D/Export/Export.cs, another version): the resource classes of its texts, which did not
-// come with the commit (no .resx). 169 declares the namespace Jalvavel.Resources, under which the export names them.
+// come with the commit (no .resx): the name and message each their name in words (chosen); the row filter throws. 169 declares the namespace Jalvavel.Resources, under which the export names them.
 namespace Jalvavel.Resources
 {
 	internal static class HmiResources
 	{
 		/// <summary>The export's name.</summary>
-		public static string InterfaceDxfAutocad => throw new NotSupportedException("HmiResources.InterfaceDxfAutocad: its text did not come with the commit");
+		public static string InterfaceDxfAutocad => "DXF AutoCAD export";
 	}
 
 	internal static class ErrorMessages
 	{
 		/// <summary>The message of a missing argument.</summary>
-		public static string InvalidParam => throw new NotSupportedException("ErrorMessages.InvalidParam: its text did not come with the commit");
+		public static string InvalidParam => "Invalid parameter";
 	}
 
 	internal static class StringFunctions

@@ -2,8 +2,9 @@ namespace Jalvavel.Interfaces.Plm.Fnc.Import
 {
     /// <summary>
     /// The texts of the FNC import (its name, file filter, progress and end messages and the profile row filter), read by their
-    /// names from the Fnc_Interfaces_Str resource, whose .resx did not come with the commit: a read fails until it is there
-    /// (as 082's PartActionTraductions).
+    /// names from the Fnc_Interfaces_Str resource, whose .resx did not come with the commit: the name and the progress message
+    /// each their name in words (chosen); the file filter, the end message's translation key and the row filter are read from
+    /// the resource, which fails until it is there.
     /// </summary>
     internal static class Fnc_Interfaces_Str
     {
@@ -21,11 +22,12 @@ namespace Jalvavel.Interfaces.Plm.Fnc.Import
 
         internal static global::System.Globalization.CultureInfo Culture { get; set; }
 
-        internal static string _1 => ResourceManager.GetString("_1", Culture);
+        // the import's name
+        internal static string _1 => "FNC import";
 
         internal static string _3 => ResourceManager.GetString("_3", Culture);
 
-        internal static string Msg_1106 => ResourceManager.GetString("Msg_1106", Culture);
+        internal static string Msg_1106 => "File {0} of {1}: {2}";
 
         internal static string Filter_1136 => ResourceManager.GetString("Filter_1136", Culture);
 

@@ -1,70 +1,56 @@
 namespace Jalvavel.Interfaces.Plm.Kiss.Common
 {
     /// <summary>
-    /// The KISS file check's messages for its material (A) and address lines, read by their names from the Kiss Common
-    /// Resources resource, whose .resx did not come with the commit: a read fails until it is there (as 082's
-    /// PartActionTraductions). Only an invalid material or address line reads one.
+    /// The KISS file check's messages for its material (A) and address lines, by their names in the Kiss Common
+    /// Resources resource, whose .resx did not come with the commit: each its own name in words (chosen), the lengths
+    /// those of the checks. Only an invalid material or address line reads one.
     /// </summary>
     internal static class Resources
     {
-        private static global::System.Resources.ResourceManager resourceMan;
+        internal static string AbmWithoutSequence => "Material line without sequence";
 
-        internal static global::System.Resources.ResourceManager ResourceManager
-        {
-            get
-            {
-                if (object.ReferenceEquals(resourceMan, null))
-                    resourceMan = new global::System.Resources.ResourceManager("Jalvavel.Interfaces.Plm.Kiss.Common.Resources", typeof(Resources).Assembly);
-                return resourceMan;
-            }
-        }
+        internal static string AbmWithoutSequenceAbm => "The sequence has no material line";
 
-        internal static global::System.Globalization.CultureInfo Culture { get; set; }
+        internal static string CodeCannotBeNull => "The code cannot be empty";
 
-        internal static string AbmWithoutSequence => ResourceManager.GetString("AbmWithoutSequence", Culture);
+        internal static string CodeDontMatchFormat => "The code is longer than 16 characters";
 
-        internal static string AbmWithoutSequenceAbm => ResourceManager.GetString("AbmWithoutSequenceAbm", Culture);
+        internal static string ContactDontMatchFormat => "The contact is longer than 20 characters";
 
-        internal static string CodeCannotBeNull => ResourceManager.GetString("CodeCannotBeNull", Culture);
+        internal static string DescriptionDontMatchFormat => "The description is longer than 10 characters";
 
-        internal static string CodeDontMatchFormat => ResourceManager.GetString("CodeDontMatchFormat", Culture);
+        internal static string EMailAddressDontMatchFormat => "The e-mail address is longer than 50 characters";
 
-        internal static string ContactDontMatchFormat => ResourceManager.GetString("ContactDontMatchFormat", Culture);
+        internal static string FaxNumberDontMatchFormat => "The fax number is longer than 13 characters";
 
-        internal static string DescriptionDontMatchFormat => ResourceManager.GetString("DescriptionDontMatchFormat", Culture);
+        internal static string MailingAddressDontMatchFormat => "The mailing address is longer than 40 characters";
 
-        internal static string EMailAddressDontMatchFormat => ResourceManager.GetString("EMailAddressDontMatchFormat", Culture);
+        internal static string MailingCityDontMatchFormat => "The mailing city is longer than 20 characters";
 
-        internal static string FaxNumberDontMatchFormat => ResourceManager.GetString("FaxNumberDontMatchFormat", Culture);
+        internal static string MailingCountryDontMatchFormat => "The mailing country is longer than 20 characters";
 
-        internal static string MailingAddressDontMatchFormat => ResourceManager.GetString("MailingAddressDontMatchFormat", Culture);
+        internal static string MailingPostalCodeDontMatchFormat => "The mailing postal code is longer than 10 characters";
 
-        internal static string MailingCityDontMatchFormat => ResourceManager.GetString("MailingCityDontMatchFormat", Culture);
+        internal static string MailingStateProvinceDontMatchFormat => "The mailing state or province is longer than 2 characters";
 
-        internal static string MailingCountryDontMatchFormat => ResourceManager.GetString("MailingCountryDontMatchFormat", Culture);
+        internal static string NameDontMatchFormat => "The name is longer than 40 characters";
 
-        internal static string MailingPostalCodeDontMatchFormat => ResourceManager.GetString("MailingPostalCodeDontMatchFormat", Culture);
+        internal static string PagerNumberDontMatchFormat => "The pager number is longer than 13 characters";
 
-        internal static string MailingStateProvinceDontMatchFormat => ResourceManager.GetString("MailingStateProvinceDontMatchFormat", Culture);
+        internal static string PhoneNumberDontMatchFormat => "The phone number is longer than 13 characters";
 
-        internal static string NameDontMatchFormat => ResourceManager.GetString("NameDontMatchFormat", Culture);
+        internal static string SeveralAbmBelongsToSameSequence => "Several material lines belong to the same sequence";
 
-        internal static string PagerNumberDontMatchFormat => ResourceManager.GetString("PagerNumberDontMatchFormat", Culture);
+        internal static string SeveralAddressHaveSameDescription => "Several addresses have the same description";
 
-        internal static string PhoneNumberDontMatchFormat => ResourceManager.GetString("PhoneNumberDontMatchFormat", Culture);
+        internal static string ShippingAddressDontMatchFormat => "The shipping address is longer than 40 characters";
 
-        internal static string SeveralAbmBelongsToSameSequence => ResourceManager.GetString("SeveralAbmBelongsToSameSequence", Culture);
+        internal static string ShippingCityDontMatchFormat => "The shipping city is longer than 20 characters";
 
-        internal static string SeveralAddressHaveSameDescription => ResourceManager.GetString("SeveralAddressHaveSameDescription", Culture);
+        internal static string ShippingCountryDontMatchFormat => "The shipping country is longer than 20 characters";
 
-        internal static string ShippingAddressDontMatchFormat => ResourceManager.GetString("ShippingAddressDontMatchFormat", Culture);
+        internal static string ShippingPostalCodeDontMatchFormat => "The shipping postal code is longer than 10 characters";
 
-        internal static string ShippingCityDontMatchFormat => ResourceManager.GetString("ShippingCityDontMatchFormat", Culture);
-
-        internal static string ShippingCountryDontMatchFormat => ResourceManager.GetString("ShippingCountryDontMatchFormat", Culture);
-
-        internal static string ShippingPostalCodeDontMatchFormat => ResourceManager.GetString("ShippingPostalCodeDontMatchFormat", Culture);
-
-        internal static string ShippingStateProvinceDontMatchFormat => ResourceManager.GetString("ShippingStateProvinceDontMatchFormat", Culture);
+        internal static string ShippingStateProvinceDontMatchFormat => "The shipping state or province is longer than 2 characters";
     }
 }

@@ -2,7 +2,8 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
 {
     /// <summary>
     /// The Tecnometal import's texts (its name, file filter and option labels), read by their names from the Language
-    /// resource, whose .resx did not come with the commit: a read fails until it is there (as the SDS2 import's Resources).
+    /// resource, whose .resx did not come with the commit: the name and labels each their name in words (chosen); the file
+    /// filter is read from the resource, which fails until it is there.
     /// </summary>
     internal static class Language
     {
@@ -20,10 +21,10 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
 
         internal static global::System.Globalization.CultureInfo Culture { get; set; }
 
-        internal static string IMPORT_TECNOMETAL => ResourceManager.GetString("IMPORT_TECNOMETAL", Culture);
+        internal static string IMPORT_TECNOMETAL => "Tecnometal import";
         internal static string IMPORT_TECNOMETAL_FILEFILTER => ResourceManager.GetString("IMPORT_TECNOMETAL_FILEFILTER", Culture);
-        internal static string TECNOMETAL_QUANTITY_ASSEMBLY => ResourceManager.GetString("TECNOMETAL_QUANTITY_ASSEMBLY", Culture);
-        internal static string TECNOMETAL_SUPPRESSION_MARQUE => ResourceManager.GetString("TECNOMETAL_SUPPRESSION_MARQUE", Culture);
-        internal static string MACHINEIMPORT_PREFIXE => ResourceManager.GetString("MACHINEIMPORT_PREFIXE", Culture);
+        internal static string TECNOMETAL_QUANTITY_ASSEMBLY => "Assembly quantity";
+        internal static string TECNOMETAL_SUPPRESSION_MARQUE => "Delete the mark";
+        internal static string MACHINEIMPORT_PREFIXE => "Prefix";
     }
 }
