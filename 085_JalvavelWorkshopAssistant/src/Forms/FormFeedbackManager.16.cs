@@ -87,11 +87,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
         void BindTaskList(bool refresh = false, bool isSelfMachineSelected = false)
         {
             Console.WriteLine($"绑定反馈、指派");
-            bcj();
-            bck();
-            bbb();
-            bbc(refresh, isSelfMachineSelected);
-            bbe(default(ProductionEntityType));
+            RefreshButtons();
+            SetControlsVisible();
+            InitializeSearchTables();
+            ResetFilters(refresh, isSelfMachineSelected);
+            AddFilters(default(ProductionEntityType));
         }
         /// <summary>
         /// 清除所选记录的生产选项
@@ -107,7 +107,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     Form.btnDetails.PerformClick();
                 }
-                var selection = baw();
+                var selection = GetEditor();
                 if (selection == null || unselectOnly)
                 {
                     if (Form.tsModeChoser.SelectedTab != Form.tiOpsApi && !unselectOnly)

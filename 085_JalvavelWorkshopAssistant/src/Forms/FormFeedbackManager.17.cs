@@ -48,9 +48,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 Form.dgvParts.Columns.Add(dataGridViewColumnWarnings);
             }
 
-            bbo(Form.dgvParts);
-            bbm(Form.dgvParts);
-            bbn(Form.dgvParts);
+            SetGridViewDetailsLogic(Form.dgvParts);
+            SetGridViewQuandieLogic(Form.dgvParts);
+            SetGridViewCncLogic(Form.dgvParts);
 
             // Add image column for CNC feedback
             AddFeedbackImageColumn();
@@ -107,7 +107,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void AddFeedbackImageColumn()
         {
-            bbp(Form.dgvParts);
+            SetGridViewColorLogic(Form.dgvParts);
 
             var column = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Feedback Image", SP_ImageColumnType.BlobImageExt,
                 true, true, !Context.CncMode);
@@ -483,7 +483,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The cell formatting handler is attached only after every column has been added, so
             // it runs against the final set of columns. Each call of ConfigureGridFeedback
             // attaches it once more.
-            Form.dgvParts.CellFormatting += ayi;
+            Form.dgvParts.CellFormatting += dgvParts_CellFormatting;
             Form.dgvParts.EditGrid = _scanModeData == null;
         }
     }

@@ -22,8 +22,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void SetGridViewQuandieLogic(SP_DataGridView paramGrid)
         {
 			// The second half of this condition is the same test SetGridViewCncLogic uses, so when
-			// it holds both icon sets appear; bdv() alone is also enough here.
-			if (bdv() || (_isEditing && (_cncManager == null || _isBusy) && !_isPaused))
+			// it holds both icon sets appear; LockCheckInProduction() alone is also enough here.
+			if (LockCheckInProduction() || (_isEditing && (_cncManager == null || _isBusy) && !_isPaused))
 			{
 				SP_ImageColumn columnGali = SP_DataGridViewColumn.AddImageColumn(ResourcesText.WSFlrFeedb17Gali_Lype, SP_ImageColumnType.Gali, true, true, !Context.CncMode);
 				paramGrid.Columns.Add(columnGali);

@@ -187,7 +187,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 Name = "BUNDLE_SELECTION"
             };
-            bbl(selection);
+            ConfigureSelectionCheckBox(selection);
             // Clearing before adding lets this method rebuild the grid without duplicate columns.
             // It also keeps the selection column always first.
             Form.dgvBundles.Columns.Clear();
@@ -199,16 +199,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (_isEditing && (_cncManager == null || _isBusy))
             {
                 var feedbackDone = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
-                bbl(feedbackDone);
+                ConfigureSelectionCheckBox(feedbackDone);
                 feedbackDone.DataPropertyName = "BUNDLE_FEEDBACK_DONE";
                 feedbackDone.Name = "BUNDLE_FEEDBACK_DONE__column";
                 Form.dgvBundles.Columns.Add(feedbackDone);
             }
             // These helpers add their columns between the fixed selection or feedback-done columns
             // and the machine column, so the order of these calls sets the column order on screen.
-            bbo(Form.dgvBundles);
-            bbm(Form.dgvBundles);
-            bbp(Form.dgvBundles);
+            SetGridViewDetailsLogic(Form.dgvBundles);
+            SetGridViewQuandieLogic(Form.dgvBundles);
+            SetGridViewColorLogic(Form.dgvBundles);
             // The header is translated from the process id key, but the cell binds to MachineName.
             Form.dgvBundles.Columns.Add(
                 new DataGridViewTextBoxColumn()
@@ -392,7 +392,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (_autoControlEnabled)
             {
                 var is_already_set = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
-                bbl(is_already_set);
+                ConfigureSelectionCheckBox(is_already_set);
                 is_already_set.DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.IS_ALREADY_SET_2);
                 is_already_set.Name = nameof(View_Feedback_Man_Bundle_Row.IS_ALREADY_SET_2);
                 is_already_set.ReadOnly = true;
@@ -437,7 +437,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Width = 240
                 });
 
-            Form.dgvBundles.CellFormatting += ayo;
+            Form.dgvBundles.CellFormatting += dgvBundles_CellFormatting;
             // EditGrid is set to true at the end whatever value _scanModeData gave it earlier, so the final
             // state does not depend on _scanModeData.
             Form.dgvBundles.EditGrid = true;

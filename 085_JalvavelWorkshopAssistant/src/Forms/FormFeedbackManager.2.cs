@@ -26,7 +26,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     {
         private void CurrentProductionJobs_Click(object sender, EventArgs e)
         {
-            SOLVEVAN_View SOLVEVAN_View = this.baw();
+            SOLVEVAN_View SOLVEVAN_View = this.GetEditor();
             HashSet<int> jobIds = new HashSet<int>();
             if (SOLVEVAN_View != null)
             {
@@ -98,7 +98,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void ShowJobsLog(int pcsId, int keyriId, int keydiId, int preassiId)
         {
             List<string> list = new List<string>();
-            SOLVEVAN_View solvevan_View = this.baw();
+            SOLVEVAN_View solvevan_View = this.GetEditor();
             // When both ids are positive, keydiId is matched as an employee id; otherwise keyriId
             // is matched as a job id.
             List<CheckingProductionJob_Row> checkingProductionJobs = keydiId > 0 && keyriId > 0 ? (from jobRow
@@ -201,7 +201,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // Timers are pushed only on a full refresh and only when at least one job was
             // totalled.
             if (refreshOnly == false && dictionary.Count > 0)
-                axc(dictionary, forceUpdate);
+                DistributeInputTime(dictionary, forceUpdate);
 
             _currentCheckingJob = _checkingJobs.FirstOrDefault(j => j.Status == CheckingState.Producing &&  j.EMP_ID == this.Context.EmpId);
             // With no producing job for this employee, the elapsed time falls back to the last
@@ -213,13 +213,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (lastPendingOperation != null)
                 {
                     form.lblCheckingStart.Text = string.Format("Depuis: {0}", lastPendingOperation.Operation.StartDateTime);
-                    aut = DateTime.Now - lastPendingOperation.Operation.StartDateTime;
-                    axd();
+                    checkingTimer = DateTime.Now - lastPendingOperation.Operation.StartDateTime;
+                    RefreshCheckingMode();
                     return;
                 }
 
-                aut = TimeSpan.Zero;
-                axd();
+                checkingTimer = TimeSpan.Zero;
+                RefreshCheckingMode();
                 return;
             }
 
@@ -228,8 +228,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             CheckingProduction_Row checkingProductionRow = _currentCheckingJob.CheckingProductionForUser(true, this.Context.EmpId);
             if (checkingProductionRow != null)
             {
-                aut = CheckingProduction_Factory.GetProductionTime(checkingProductionRow.CHP_ID.ToInt32(0), null);
-                axs();
+                checkingTimer = CheckingProduction_Factory.GetProductionTime(checkingProductionRow.CHP_ID.ToInt32(0), null);
+                UpdateCheckingTimeLabel();
                 form.lblCheckingStart.Text = $"Depuis: {checkingProductionRow.CHP_DAT_DEB.ToDateTime(true)}";
             }else
             if (flag)
@@ -264,7 +264,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 
                             // Recurses with refreshOnly set, so producing rows are only re-read
-                            // and the timer push through axc is skipped; this call itself has no
+                            // and the timer push through DistributeInputTime is skipped; this call itself has no
                             // flag check of its own beyond what _checkingJobs now returns.
                             RefreshCheckingState(true, false);
                         }
@@ -273,9 +273,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else
             {
-                aut = TimeSpan.Zero;
+                checkingTimer = TimeSpan.Zero;
             }
-            axd();
+            RefreshCheckingMode();
         }
 
         private void LoadPartiallyProducedJobs()

@@ -110,7 +110,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										}
 									}
 								}
-								this.bfe();
+								this.OnDataLoaded();
 							}
 						}
 					}
@@ -133,7 +133,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						bool flag23 = feedbackRow != null;
 						if (flag23)
 						{
-							view = this.baz(feedbackRow.PDE_TYP.ToEnumType<ProductionEntityType>());
+							view = this.GetEditorFromEntityType(feedbackRow.PDE_TYP.ToEnumType<ProductionEntityType>());
 							bool flag24 = view != null;
 							if (flag24)
 							{
@@ -229,7 +229,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						sP_DataGridView.MultiSelect = true;
 					}
 				}
-				// _isKeyboardVisible stays true for the whole loop and is cleared before axd.
+				// _isKeyboardVisible stays true for the whole loop and is cleared before RefreshCheckingMode.
 				this._isKeyboardVisible = true;
 				int num = -1;
 				foreach (View_Feedback_Man_Row item in rows)
@@ -259,7 +259,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										if (flag10)
 										{
 											this._scanModeData.Remove(item);
-											this.bfe();
+											this.OnDataLoaded();
 										}
 									}
 								}
@@ -294,7 +294,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 									if (flag13)
 									{
 										this._scanModeData.Remove(item);
-										this.bfe();
+										this.OnDataLoaded();
 									}
 								}
 							}
@@ -303,7 +303,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								item.INPUT_DONE = CheckState.Checked;
 							}
 						}
-						bool flag14 = !this.bdv();
+						bool flag14 = !this.LockCheckInProduction();
 						if (flag14)
 						{
 							foreach (DataGridViewRow dataGridViewRow in sP_DataGridView.Rows)
@@ -338,7 +338,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					sP_DataGridView.FirstDisplayedScrollingRowIndex = num;
 				}
 				this._isKeyboardVisible = false;
-				this.axd();
+				this.RefreshCheckingMode();
 			}
 		}
 
@@ -380,7 +380,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					List<View_Feedback_Man_Row> list2 = new List<View_Feedback_Man_Row>();
 					foreach (View_Feedback_Man_Row view_Feedback_Man_Row in this._primaryView)
 					{
-						bool flag2 = this.bci(view_Feedback_Man_Row.PART_COM_NAM.ToString(), bh2.comNam, view_Feedback_Man_Row.PART_PCE_NAM.ToString(), bh2.pceNam);
+						bool flag2 = this.CheckProdJob(view_Feedback_Man_Row.PART_COM_NAM.ToString(), bh2.comNam, view_Feedback_Man_Row.PART_PCE_NAM.ToString(), bh2.pceNam);
 						if (flag2)
 						{
 							list2.Add(view_Feedback_Man_Row);

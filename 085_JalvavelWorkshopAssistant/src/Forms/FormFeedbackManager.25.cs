@@ -53,7 +53,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
         }
         this.bcr();
         this.Form.cbEmployee.Visible = true;
-        ((ListControl) this.Form.cbEmployee).SelectedValueChanged += new EventHandler(bfy);
+        ((ListControl) this.Form.cbEmployee).SelectedValueChanged += new EventHandler(_EmployeeFilter_SelectedIndexChanged);
       }
       else
         this.Form.cbEmployee.Visible = false;
@@ -197,7 +197,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       string columnName;
       // Part and Profile both map to PRO_ID. Any other entity type throws, so a new
       // ProductionEntityType value needs its own case here.
-      switch (this.bav()) {
+      switch (this.GetType()) {
         case ProductionEntityType.Part:
           columnName = "PRO_ID";
           break;

@@ -128,7 +128,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                     // The last entry of the dialog list becomes the remembered
                                     // cast input for the next use on this workstation.
                                     _assemblyTrackingInfo = traceabilities.Last();
-                                    bff();
+                                    DisplayAssemblyTrackingInfo();
 
                                     var lastCastInput = _assemblyTrackingInfo;
                                     if (!string.IsNullOrWhiteSpace(lastCastInput?.TrackingNumber))

@@ -270,7 +270,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             string name = null;
 
-            switch (bav())
+            switch (GetType())
             {
                 case ProductionEntityType.Bar:
                     mt = ManagerType.LoadPlateNba;
@@ -373,7 +373,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private bool ShowCheckingGridWithoutOF()
         {
             // Also needs the Part entity type and at least one row in the assembly check-in grid.
-            return ShowCheckingGrid() && bav() == ProductionEntityType.Part && Form.dgvPartAssCheckIn.Grid.Count > 0;
+            return ShowCheckingGrid() && GetType() == ProductionEntityType.Part && Form.dgvPartAssCheckIn.Grid.Count > 0;
         }
 
         #endregion

@@ -15,7 +15,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     {
         /// <summary>
         /// Prepares a fresh bar row and lets the operator fill it in. On OK the row stays in _currentMonitorBar
-        /// and bbx runs; on cancel _currentMonitorBar is cleared, so a null _currentMonitorBar means no bar was entered.
+        /// and HandleSaveAll runs; on cancel _currentMonitorBar is cleared, so a null _currentMonitorBar means no bar was entered.
         /// </summary>
         private void AskManualBar(List<View_Feedback_Man_Row> rows)
         {
@@ -28,7 +28,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 form.Load();
                 if (form.ShowModal(eSlideSide.Bottom) == System.Windows.Forms.DialogResult.OK)
                 {
-                    bbx();
+                    HandleSaveAll();
                     return;
                 }
                 else

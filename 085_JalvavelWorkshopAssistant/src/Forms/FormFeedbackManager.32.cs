@@ -101,13 +101,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
          switch (WSPARAM_Factory.GetWorkshopAssitantDefaultTab(Context.WsId))
          {
-            case WorkshopAssitantDefaultTab.PartsElements:
+            case WorkshopAssitantDefaultTab.Part:
             // Unknown default tab values fall back to the parts behaviour.
             default:
                if (_currentRowIndex > 0)
                   Form.tsModeChoser.SelectedTab = Form.tiParts;
                break;
-            case WorkshopAssitantDefaultTab.Nestings:
+            case WorkshopAssitantDefaultTab.Bar:
                if (_currentColumnIndex > 0)
                   Form.tsModeChoser.SelectedTab = Form.tiBars;
                break;
@@ -115,7 +115,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                if (_topRowIndex > 0)
                   Form.tsModeChoser.SelectedTab = Form.tiBundle;
                break;
-            case WorkshopAssitantDefaultTab.Operations:
+            case WorkshopAssitantDefaultTab.Operation:
                // The operations tab needs both view models and workstation operations, matching
                // the visibility rule applied in OnDataLoaded.
                if (_operations?.Count > 0 && workstationOperations.Count > 0)
@@ -181,7 +181,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
          if (_autoControlEnabled)
          {
-            if (_previousWsFilter != FbkPreviousWsFilter.None)
+            if (_previousWsFilter != FbkPreviousWsFilter.NotActive)
             {
                // Non-supervisors can only change the previous workstation filters when the setting
                // allows everyone.

@@ -49,7 +49,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     bool subContracting = ValvoNia.Base.Param.SubContracting;
                     bool isSchedulingAvailable = Helper.IsSchedulingAvailable();
                     // A missing value is passed on as -1.
-                    int PAD_MIN_SOB = bbh().HasValue ? bbh().Value : -1;
+                    int PAD_MIN_SOB = DefaultWsAlias().HasValue ? DefaultWsAlias().Value : -1;
                     View_Feedback_Man_Table feedbackTable = View_Feedback_Man_Factory.GetForFormFeedbackWAPC(base.Context.CpyId, base.Context.WsId, base.Context.EmpId, affNextPrevious, PAD_MIN_SOB, true, base.Form.btnGuid.Visible, this._tooltipShown, this._isStockLoaded, gestionguid, preAssemblage, prepDegMng, defaultPreparationDegree, prodPriorityMode, cncModeEnable, isSchedulingAvailable, bPhase, subContracting, null);
                     // When _scanModeData is set, it gets the raw table and its return value becomes the
                     // displayed table.
@@ -66,11 +66,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         // Subscribed only when a stock interface exists, so without one tracking
                         // IDs are never checked here.
-                        _feedbackView.ValidateTrackingId += ban;
+                        _feedbackView.ValidateTrackingId += viewFeedbackManBar_ValidateTrackingId;
                     }
                     // Reset before each load; the saved auto-control setting is read only for a
                     // real workstation id above zero.
-                    _autoControl = AutoControlWsParam.None;
+                    _autoControl = AutoControlWsParam.No;
                     if (base.Context.WsId > 0)
                     {
                         _autoControl = (AutoControlWsParam)WsParamGetter.GetFeedbackAutoControl(base.Context.WsId);
@@ -128,7 +128,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             while (retry);
             // Subscribed after the loop, so the handler is attached once, to the final table only.
-            this._feedbackView.ListChanged += this.azv;
+            this._feedbackView.ListChanged += this.DataSourceListChanged;
             // ate runs on the thread that owns lblPartialPrevious, since this method may run on a
             // worker thread.
             MultiThreading.InvokeMethod(base.Form.lblPartialPrevious, delegate()
@@ -185,10 +185,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             _isClosing = firstWs.IsSubAssemblyWorkstation();
             // Workstation types 1 and 11 set the same flag.
             _isActivated = (firstWs.WS_TYP.ToInt32(0) == 1 || firstWs.WS_TYP.ToInt32(0) == 11);
-            bbk();
-            bbq();
-            bbu();
-            bbv();
+            ConfigureGridFeedback();
+            GridInit();
+            InitializeDataGridViewBundles();
+            InitializeDgvPlates();
             // CNC stations get smaller check boxes, a 22 pixel row height and a smaller tab font;
             // other stations get 36 pixel rows for touch input.
             if (base.Context.CncMode)
@@ -215,7 +215,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.dgvBars.RowTemplateHeight = 36;
                 base.Form.dgvOpsApi.RowTemplateHeight = 36;
             }
-            bbb();
+            InitializeSearchTables();
 
             // Chooses the first visible tab in the order parts, bars, bundles; index 2 is never
             // picked here, and if none is visible the selection is left as it is.
@@ -249,10 +249,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // Seconds are cut off the time input.
             base.Form.dtiTime.Value = DateTime.Now.GetWithoutSeconds();
             base.Form.btnShowKbd.Visible = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.TouchScreen;
-            base.Form.gbCheckingMode.Visible = this.bdv();
+            base.Form.gbCheckingMode.Visible = this.LockCheckInProduction();
             base.Form.btnShowDocuments.Visible = ValvoNia.Base.Param.ElectronicDocumentManagement;
             base.Form.btnWeld.Visible = base.Context.Company.Parameters.Welds;
-            // Set after bbk through bbb have run, so any code in them that reads btnGuid.Visible
+            // Set after ConfigureGridFeedback through InitializeSearchTables have run, so any code in them that reads btnGuid.Visible
             // sees the value left from before.
             base.Form.btnGuid.Visible = (this._isWorkstationChanging || this._isClosing);
             this._isPaused = firstWs.IsCreateManualBarWorkstation(base.Context.WsId);
@@ -264,7 +264,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The tool bar layout is redone after the visibility changes above.
             base.Form.lcToolBar.PerformLayout();
             base.Form.lcToolBar.Refresh();
-            this.bfj();
+            this.ConfigureScanMode();
             this.bfk();
         }
     }

@@ -23,24 +23,24 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // handler on the same event.
             base.HandleEvents();
 
-            _importButton.RunLink += azu;
+            _importButton.RunLink += RunLink;
             base.Form.KeyDown += Form_KeyDown;
             base.Form.KeyPress += OnKeyboardKeyPress;
-            base.Form.btnShowKbd.Click += azo;
+            base.Form.btnShowKbd.Click += OpenOptions;
 
             base.Form.btnValidate.Click += azl;
             base.Form.btnTotal.Click += azk;
             base.Form.btnlogOut.Click += btnLogOut_Click;
-            base.Form.btnChangeWorkstation.Click += azn;
+            base.Form.btnChangeWorkstation.Click += btnSelectWorkstation_Click;
 
             base.Form.btnClearFilters.Click += azp;
-            base.Form.btnRefresh.Click += OnRefreshClick;
-            base.Form.btnCheckingRecordPause.Click += awt;
-            base.Form.btnCheckingStop.Click += awr;
+            base.Form.btnRefresh.Click += azt;
+            base.Form.btnCheckingRecordPause.Click += OnRefreshClick;
+            base.Form.btnCheckingStop.Click += OnSyncFilesClick;
 
-            base.Form.btnCheckingPartialStop.Click += aws;
-            base.Form.btnCheckingCancel.Click += awu;
-            base.Form.btnCheckingEdit.CheckedChanged += awv;
+            base.Form.btnCheckingPartialStop.Click += OnMigrationClick;
+            base.Form.btnCheckingCancel.Click += OnPrintLabelsClick;
+            base.Form.btnCheckingEdit.CheckedChanged += OnCheckingSaveClick;
             base.Form.btnCurrentCheckings.Click += CurrentProductionJobs_Click;
 
             base.Form.btnShowAssemblyInfos.Click += baf;
@@ -53,25 +53,25 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnUnselectNext.Click += bae;
             base.Form.btnCncSent.Click += btnCncSent_Click;
 
-            base.Form.btnPrintLabels.Click += bah;
+            base.Form.btnPrintLabels.Click += btnPrintLabels_Click;
             base.Form.btnDetails.Click += bap;
             base.Form.lblCheckingTime.Click += OnCheckingTimerTick;
-            // All filter boxes share azi, so a change in any one filter goes through the same
+            // All filter boxes share gestImmagine1_RefreshRequested, so a change in any one filter goes through the same
             // handler.
-            base.Form.dbstbWorkstation.PropertyChanged += azi;
+            base.Form.dbstbWorkstation.PropertyChanged += gestImmagine1_RefreshRequested;
 
-            base.Form.dbstbFabjob.PropertyChanged += azi;
-            base.Form.dbstbProject.PropertyChanged += azi;
-            base.Form.dbstbNesting.PropertyChanged += azi;
-            base.Form.dbstbProfile.PropertyChanged += azi;
+            base.Form.dbstbFabjob.PropertyChanged += gestImmagine1_RefreshRequested;
+            base.Form.dbstbProject.PropertyChanged += gestImmagine1_RefreshRequested;
+            base.Form.dbstbNesting.PropertyChanged += gestImmagine1_RefreshRequested;
+            base.Form.dbstbProfile.PropertyChanged += gestImmagine1_RefreshRequested;
 
-            base.Form.dbstbThickness.PropertyChanged += azi;
-            base.Form.dbstbDrawing.PropertyChanged += azi;
-            base.Form.dbstbAssembly.PropertyChanged += azi;
-            base.Form.dbstbBarTyp.PropertyChanged += azi;
+            base.Form.dbstbThickness.PropertyChanged += gestImmagine1_RefreshRequested;
+            base.Form.dbstbDrawing.PropertyChanged += gestImmagine1_RefreshRequested;
+            base.Form.dbstbAssembly.PropertyChanged += gestImmagine1_RefreshRequested;
+            base.Form.dbstbBarTyp.PropertyChanged += gestImmagine1_RefreshRequested;
 
-            base.Form.dbstbPhase.PropertyChanged += azi;
-            base.Form.dbstbJob.PropertyChanged += azi;
+            base.Form.dbstbPhase.PropertyChanged += gestImmagine1_RefreshRequested;
+            base.Form.dbstbJob.PropertyChanged += gestImmagine1_RefreshRequested;
             // SelectedTabChanging fires before SelectedTabChanged, so TabStrip1_TabChanging sees the old tab and TabStrip1_TabChanged
             // sees the new one.
             base.Form.tsModeChoser.SelectedTabChanging += TabStrip1_TabChanging;
@@ -80,20 +80,20 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // Storage and location share azj, so editing either text box takes the same path.
             base.Form.tbStorage.TextChanged += azj;
             base.Form.tbLocation.TextChanged += azj;
-            base.Form.dbstbFabjob.Enter += ayq;
-            base.Form.dbstbProject.Enter += ayr;
+            base.Form.dbstbFabjob.Enter += btnCommand1_Click;
+            base.Form.dbstbProject.Enter += btnCommand2_Click;
 
-            base.Form.dbstbWorkstation.Enter += ays;
-            base.Form.dbstbDrawing.Enter += ayt;
-            base.Form.dbstbAssembly.Enter += ayu;
-            base.Form.dbstbProfile.Enter += ayv;
+            base.Form.dbstbWorkstation.Enter += btnCommand3_Click;
+            base.Form.dbstbDrawing.Enter += btnCommand4_Click;
+            base.Form.dbstbAssembly.Enter += btnCommand5_Click;
+            base.Form.dbstbProfile.Enter += btnCommand6_Click;
 
-            base.Form.dbstbBarTyp.Enter += ayw;
-            base.Form.dbstbThickness.Enter += ayx;
-            base.Form.dbstbNesting.Enter += ayy;
-            base.Form.dbstbPhase.Enter += ayz;
+            base.Form.dbstbBarTyp.Enter += btnCommand7_Click;
+            base.Form.dbstbThickness.Enter += btnCommand8_Click;
+            base.Form.dbstbNesting.Enter += btnCommand9_Click;
+            base.Form.dbstbPhase.Enter += btnCommand10_Click;
 
-            base.Form.dbstbJob.Enter += aza;
+            base.Form.dbstbJob.Enter += btnCommand11_Click;
             // All four grids share the double-click handler OnGridCellContentClick, but the mouse enter and leave
             // handlers are attached to dgvParts only.
             base.Form.dgvParts.CellDoubleClick += OnGridCellContentClick;
@@ -105,17 +105,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.dgvPlates.CellDoubleClick += OnGridCellContentClick;
             // DataGridViewClic is an event of the grid control used here, not the standard
             // DataGridView click event.
-            base.Form.dgvParts.DataGridViewClic += ayp;
+            base.Form.dgvParts.DataGridViewClic += dgvGrid_Action;
 
-            base.Form.dgvBars.DataGridViewClic += ayp;
-            base.Form.dgvBundles.DataGridViewClic += ayp;
-            base.Form.dgvPlates.DataGridViewClic += ayp;
+            base.Form.dgvBars.DataGridViewClic += dgvGrid_Action;
+            base.Form.dgvBundles.DataGridViewClic += dgvGrid_Action;
+            base.Form.dgvPlates.DataGridViewClic += dgvGrid_Action;
             // dgvPlates gets no CellFormatting handler; only the parts, bars and bundles grids use
-            // ayj.
-            base.Form.dgvParts.CellFormatting += ayj;
+            // dgvParts_CellPainting.
+            base.Form.dgvParts.CellFormatting += dgvParts_CellPainting;
 
-            base.Form.dgvBars.CellFormatting += ayj;
-            base.Form.dgvBundles.CellFormatting += ayj;
+            base.Form.dgvBars.CellFormatting += dgvParts_CellPainting;
+            base.Form.dgvBundles.CellFormatting += dgvParts_CellPainting;
             // Both "previous" check boxes share OnPartialPreviousChanged.
             base.Form.chbPartialPrevious.CheckedChanged += OnPartialPreviousChanged;
             base.Form.chbTotalPrevious.CheckedChanged += OnPartialPreviousChanged;
@@ -127,7 +127,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // _keyboard raises KeySent for the on-screen keyboard, which btnShowKbd opens.
             _keyboard.KeySent += keypad_KeyboardKeyPressed;
-            base.Form.timerDateTime.Tick += bal;
+            base.Form.timerDateTime.Tick += btnDateTimeNow_Click;
             base.Form.timer1.Tick += timerMilliSeconds_Tick;
             base.Form.cbEnableDateTime.CheckedChanged += cbDateTimeEnabled_CheckedChanged;
 
@@ -138,7 +138,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged += bet;
             base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged += bes;
 
-            base.Form.btnPreview2D.CheckedChanged += bep;
+            base.Form.btnPreview2D.CheckedChanged += BtnPreview2D_CheckedChanged;
             // The handler is attached to the expand button itself, so hovering elsewhere on the
             // filter panel does not raise it.
             base.Form.expandablePanelFilter.ExpandButton.MouseEnter += bev;
@@ -148,9 +148,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnGuid.Click += bex;
             base.Form.lblTotalPrevious.Click += lblTotalPrevious_Click;
             base.Form.lblPartialPrevious.Click += lblPartialPrevious_Click;
-            // Both labels share bfa for markup link clicks but have separate plain Click handlers.
-            base.Form.lblTotalPrevious.MarkupLinkClick += bfa;
-            base.Form.lblPartialPrevious.MarkupLinkClick += bfa;
+            // Both labels share labelContinue_MarkupLinkClick for markup link clicks but have separate plain Click handlers.
+            base.Form.lblTotalPrevious.MarkupLinkClick += labelContinue_MarkupLinkClick;
+            base.Form.lblPartialPrevious.MarkupLinkClick += labelContinue_MarkupLinkClick;
         }
 
         /// <summary>
@@ -163,21 +163,21 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             base.UnhandleEvents();
 
-            _importButton.RunLink -= azu;
+            _importButton.RunLink -= RunLink;
             base.Form.KeyDown -= Form_KeyDown;
             base.Form.KeyPress -= OnKeyboardKeyPress;
-            base.Form.btnShowKbd.Click -= azo;
+            base.Form.btnShowKbd.Click -= OpenOptions;
             base.Form.btnValidate.Click -= azl;
             base.Form.btnTotal.Click -= azk;
             base.Form.btnlogOut.Click -= btnLogOut_Click;
-            base.Form.btnChangeWorkstation.Click -= azn;
+            base.Form.btnChangeWorkstation.Click -= btnSelectWorkstation_Click;
             base.Form.btnClearFilters.Click -= azp;
-            base.Form.btnRefresh.Click -= OnRefreshClick;
-            base.Form.btnCheckingRecordPause.Click -= awt;
-            base.Form.btnCheckingStop.Click -= awr;
-            base.Form.btnCheckingPartialStop.Click -= aws;
-            base.Form.btnCheckingCancel.Click -= awu;
-            base.Form.btnCheckingEdit.CheckedChanged -= awv;
+            base.Form.btnRefresh.Click -= azt;
+            base.Form.btnCheckingRecordPause.Click -= OnRefreshClick;
+            base.Form.btnCheckingStop.Click -= OnSyncFilesClick;
+            base.Form.btnCheckingPartialStop.Click -= OnMigrationClick;
+            base.Form.btnCheckingCancel.Click -= OnPrintLabelsClick;
+            base.Form.btnCheckingEdit.CheckedChanged -= OnCheckingSaveClick;
             base.Form.btnCurrentCheckings.Click -= CurrentProductionJobs_Click;
             base.Form.btnShowAssemblyInfos.Click -= baf;
             base.Form.btnShowDocuments.Click -= bab;
@@ -187,20 +187,20 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnTraceability.Click -= bad;
             base.Form.btnUnselectNext.Click -= bae;
             base.Form.btnCncSent.Click -= btnCncSent_Click;
-            base.Form.btnPrintLabels.Click -= bah;
+            base.Form.btnPrintLabels.Click -= btnPrintLabels_Click;
             base.Form.btnDetails.Click -= bap;
             base.Form.lblCheckingTime.Click -= OnCheckingTimerTick;
-            base.Form.dbstbWorkstation.PropertyChanged -= azi;
-            base.Form.dbstbFabjob.PropertyChanged -= azi;
-            base.Form.dbstbProject.PropertyChanged -= azi;
-            base.Form.dbstbNesting.PropertyChanged -= azi;
-            base.Form.dbstbProfile.PropertyChanged -= azi;
-            base.Form.dbstbThickness.PropertyChanged -= azi;
-            base.Form.dbstbDrawing.PropertyChanged -= azi;
-            base.Form.dbstbAssembly.PropertyChanged -= azi;
-            base.Form.dbstbBarTyp.PropertyChanged -= azi;
-            base.Form.dbstbPhase.PropertyChanged -= azi;
-            base.Form.dbstbJob.PropertyChanged -= azi;
+            base.Form.dbstbWorkstation.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbFabjob.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbProject.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbNesting.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbProfile.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbThickness.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbDrawing.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbAssembly.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbBarTyp.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbPhase.PropertyChanged -= gestImmagine1_RefreshRequested;
+            base.Form.dbstbJob.PropertyChanged -= gestImmagine1_RefreshRequested;
             base.Form.tsModeChoser.SelectedTabChanging -= TabStrip1_TabChanging;
             base.Form.tsModeChoser.SelectedTabChanged -= TabStrip1_TabChanged;
             base.Form.tbStorage.TextChanged -= azj;
@@ -210,33 +210,33 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // only detached when the list exists.
             if (_feedbackView != null)
             {
-                _feedbackView.ListChanged -= azv;
+                _feedbackView.ListChanged -= DataSourceListChanged;
             }
 
-            base.Form.dbstbFabjob.Enter -= ayq;
-            base.Form.dbstbProject.Enter -= ayr;
-            base.Form.dbstbWorkstation.Enter -= ays;
-            base.Form.dbstbDrawing.Enter -= ayt;
-            base.Form.dbstbAssembly.Enter -= ayu;
-            base.Form.dbstbProfile.Enter -= ayv;
-            base.Form.dbstbBarTyp.Enter -= ayw;
-            base.Form.dbstbThickness.Enter -= ayx;
-            base.Form.dbstbNesting.Enter -= ayy;
-            base.Form.dbstbPhase.Enter -= ayz;
-            base.Form.dbstbJob.Enter -= aza;
+            base.Form.dbstbFabjob.Enter -= btnCommand1_Click;
+            base.Form.dbstbProject.Enter -= btnCommand2_Click;
+            base.Form.dbstbWorkstation.Enter -= btnCommand3_Click;
+            base.Form.dbstbDrawing.Enter -= btnCommand4_Click;
+            base.Form.dbstbAssembly.Enter -= btnCommand5_Click;
+            base.Form.dbstbProfile.Enter -= btnCommand6_Click;
+            base.Form.dbstbBarTyp.Enter -= btnCommand7_Click;
+            base.Form.dbstbThickness.Enter -= btnCommand8_Click;
+            base.Form.dbstbNesting.Enter -= btnCommand9_Click;
+            base.Form.dbstbPhase.Enter -= btnCommand10_Click;
+            base.Form.dbstbJob.Enter -= btnCommand11_Click;
             base.Form.dgvParts.CellDoubleClick -= OnGridCellContentClick;
             base.Form.dgvParts.CellMouseEnter -= OnPartsCellMouseEnter;
             base.Form.dgvParts.CellMouseLeave -= OnPartsCellMouseLeave;
             base.Form.dgvBars.CellDoubleClick -= OnGridCellContentClick;
             base.Form.dgvBundles.CellDoubleClick -= OnGridCellContentClick;
             base.Form.dgvPlates.CellDoubleClick -= OnGridCellContentClick;
-            base.Form.dgvParts.DataGridViewClic -= ayp;
-            base.Form.dgvBars.DataGridViewClic -= ayp;
-            base.Form.dgvBundles.DataGridViewClic -= ayp;
-            base.Form.dgvPlates.DataGridViewClic -= ayp;
-            base.Form.dgvParts.CellFormatting -= ayj;
-            base.Form.dgvBars.CellFormatting -= ayj;
-            base.Form.dgvBundles.CellFormatting -= ayj;
+            base.Form.dgvParts.DataGridViewClic -= dgvGrid_Action;
+            base.Form.dgvBars.DataGridViewClic -= dgvGrid_Action;
+            base.Form.dgvBundles.DataGridViewClic -= dgvGrid_Action;
+            base.Form.dgvPlates.DataGridViewClic -= dgvGrid_Action;
+            base.Form.dgvParts.CellFormatting -= dgvParts_CellPainting;
+            base.Form.dgvBars.CellFormatting -= dgvParts_CellPainting;
+            base.Form.dgvBundles.CellFormatting -= dgvParts_CellPainting;
             base.Form.chbPartialPrevious.CheckedChanged -= OnPartialPreviousChanged;
             base.Form.chbTotalPrevious.CheckedChanged -= OnPartialPreviousChanged;
             base.Form.chbDaySchedule.CheckedChanged -= OnDayScheduleChanged;
@@ -244,28 +244,28 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnUnSelect.Click -= azr;
             base.Form.btnInvert.Click -= azq;
             _keyboard.KeySent -= keypad_KeyboardKeyPressed;
-            base.Form.timerDateTime.Tick -= bal;
+            base.Form.timerDateTime.Tick -= btnDateTimeNow_Click;
             base.Form.timer1.Tick -= timerMilliSeconds_Tick;
             base.Form.cbEnableDateTime.CheckedChanged -= cbDateTimeEnabled_CheckedChanged;
             base.Form.viewFeedbackManBar_TableBindingSource.ListChanged -= viewFeedbackManBar_ListChanged;
             base.Form.btnMessage.Click -= this.BtnMessageClick;
             base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged -= bet;
             base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged -= bes;
-            base.Form.btnPreview2D.CheckedChanged -= bep;
+            base.Form.btnPreview2D.CheckedChanged -= BtnPreview2D_CheckedChanged;
             base.Form.expandablePanelFilter.ExpandButton.MouseEnter -= bev;
             base.Form.expandablePanelFilter.ExpandedChanged -= expandablePanelFilter_ExpandedChanged;
             base.Form.btnScanMode.Click -= bew;
             base.Form.btnGuid.Click -= bex;
             base.Form.lblTotalPrevious.Click -= lblTotalPrevious_Click;
             base.Form.lblPartialPrevious.Click -= lblPartialPrevious_Click;
-            base.Form.lblTotalPrevious.MarkupLinkClick -= bfa;
-            base.Form.lblPartialPrevious.MarkupLinkClick -= bfa;
+            base.Form.lblTotalPrevious.MarkupLinkClick -= labelContinue_MarkupLinkClick;
+            base.Form.lblPartialPrevious.MarkupLinkClick -= labelContinue_MarkupLinkClick;
 
             // These OperationHelper columns are static fields shared outside this instance, so
             // each one is checked for null before its handlers are removed.
             if (OperationHelper.dgcComName != null)
             {
-                OperationHelper.dgcComName.ValueChanged -= azb;
+                OperationHelper.dgcComName.ValueChanged -= btnOpsApiDisableShortCuts_Click;
                 // Clearing the field after detaching means a second call skips this block rather
                 // than unsubscribing from a column that is gone.
                 OperationHelper.dgcComName = null;
@@ -274,17 +274,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // columns.
             if (OperationHelper.dgcDrawingName != null)
             {
-                OperationHelper.dgcDrawingName.Enter -= azc;
-                OperationHelper.dgcDrawingName.ValueChanged -= azd;
+                OperationHelper.dgcDrawingName.Enter -= btnOpsApiSetDrawingCode_Click;
+                OperationHelper.dgcDrawingName.ValueChanged -= btnOpsApiSetDrawingName_Click;
             }
             // The phase and job columns are detached and cleared together. If only one of them is
             // set, neither is touched.
             if (OperationHelper.dgcPhaseName != null && OperationHelper.dgcJobName != null)
             {
-                OperationHelper.dgcPhaseName.Enter -= azf;
-                OperationHelper.dgcJobName.Enter -= aze;
-                OperationHelper.dgcPhaseName.ValueChanged -= azg;
-                OperationHelper.dgcJobName.ValueChanged -= azh;
+                OperationHelper.dgcPhaseName.Enter -= btnOpsApiSetStageCode_Click;
+                OperationHelper.dgcJobName.Enter -= btnOpsApiSetJobCode_Click;
+                OperationHelper.dgcPhaseName.ValueChanged -= btnOpsApiSetStageName_Click;
+                OperationHelper.dgcJobName.ValueChanged -= btnOpsApiSetJobName_Click;
                 OperationHelper.dgcPhaseName = null;
                 OperationHelper.dgcJobName = null;
             }

@@ -50,8 +50,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 var validInfo = true;
 
                 // The warning is built from the current user's job rows. The stock line only
-                // counts rows when bdv() is true and _checkingJobs holds at least one row.
-                if (bdv() && _checkingJobs.Count() > 0)
+                // counts rows when LockCheckInProduction() is true and _checkingJobs holds at least one row.
+                if (LockCheckInProduction() && _checkingJobs.Count() > 0)
                 {
                     // The result of FirstOrDefault is discarded, so this call alone sets nothing.
                     // The branch below is decided by _currentCheckingJob, not by whether a job is in progress for
@@ -262,13 +262,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             _assemblyTrackingInfo = null;
 
             _assemblyQuantity = WsParamGetter.GetFeedbackKeepCastInput(Context.WsId);
-            // bdi only runs when the workstation keeps cast input, meaning _assemblyQuantity is greater than 0.
+            // GetLastCastInput only runs when the workstation keeps cast input, meaning _assemblyQuantity is greater than 0.
             if (_assemblyQuantity > 0)
             {
-                bdi();
+                GetLastCastInput();
             }
 
-            awn();
+            LoadOperations();
         }
 
         bool _BarProBradavan_Predicate(CheckingProductionJob_Row a)

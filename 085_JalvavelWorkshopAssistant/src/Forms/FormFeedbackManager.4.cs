@@ -40,7 +40,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // The Count test lets an empty collection return false before the predicate is
                 // evaluated on any item.
                 var isOnCheckingProgress = this._checkingJobs.Count > 0 &&
-                                           this._checkingJobs.Any(bfp);
+                                           this._checkingJobs.Any(_BarAllocTpl_Predicate);
 
                 var hasOpInCheckProgress = false;
                 // Operations already in checking progress are counted only when the operations tab
@@ -68,7 +68,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // A null page is valid only on the operations tab. In any other case the exception
                 // below is raised, caught at the end of this method and shown in a message box.
-                var page = baw();
+                var page = GetEditor();
                 if (page == null)
                 {
                     if (this.IsOperationsTabSelected())
@@ -161,14 +161,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.btnCheckingCancel.Left = base.Form.btnCheckingPartialStop.Left + 55;
                 base.Form.gbCheckingMode.Size = new Size(337, 78);
 
-                var activeGuids = this.bax(page);
+                var activeGuids = this.GetEligibleLines(page);
                 if (isOnCheckingProgress)
                 {
-                    // If edit mode is checked while nothing is selected, control passes to axl
+                    // If edit mode is checked while nothing is selected, control passes to CancelCheckingEdit
                     // instead of recomputing the buttons.
                     if (base.Form.btnCheckingEdit.Checked && activeGuids.Count == 0)
                     {
-                        this.axl();
+                        this.CancelCheckingEdit();
                         return;
                     }
 
@@ -264,7 +264,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         // canRecordPause is computed only for items found directly for the current
                         // employee. Each such item overwrites the value from the previous one.
-                        canRecordPause = chpModel.CheckingProductionTable.Any(bfq);
+                        canRecordPause = chpModel.CheckingProductionTable.Any(_BarProBradavanTpl_Find1);
                     }
 
                     if (chpModel != null)
@@ -316,14 +316,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     // While a session is running that the current user's items are not part of,
                     // record/pause stays off. Otherwise it follows canRecordPause, and failing
-                    // that the bdw check.
+                    // that the ShowCheckingGrid check.
                     if (!isMonoFeedbackWithOnCheckingProgress && isOnCheckingProgress)
                         base.Form.btnCheckingRecordPause.Enabled = false;
                     else if (canRecordPause)
                         base.Form.btnCheckingRecordPause.Enabled = true;
                     else
-                        base.Form.btnCheckingRecordPause.Enabled = !this.bdw();
-                    var flag = !hasAlreadyStart && isMonoFeedbackWithOnCheckingProgress && !this.bdw();
+                        base.Form.btnCheckingRecordPause.Enabled = !this.ShowCheckingGrid();
+                    var flag = !hasAlreadyStart && isMonoFeedbackWithOnCheckingProgress && !this.ShowCheckingGrid();
                     base.Form.btnCheckingStop.Enabled = flag;
                     // Partial stop also requires that no selected item is shared by several users.
                     base.Form.btnCheckingPartialStop.Enabled = flag && !isMultiFeedback;
@@ -333,7 +333,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // The start time and elapsed production time are shown only for a paused item of
                 // the current user. Its start date fills the label, and its time is loaded into
-                // aut before axs runs.
+                // checkingTimer before UpdateCheckingTimeLabel runs.
                 if (isOnCheckingProgress)
                 {
                     if (active != null)
@@ -343,8 +343,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         base.Form.lblCheckingTime.Visible = true;
                         base.Form.lblCheckingStart.Text = string.Format(" {0}",
                             active.CheckingProductionForUser(false, base.Context.EmpId).CHP_DAT_DEB.ToDateTime(true));
-                        this.aut = CheckingProduction_Factory.GetProductionTime((active.CheckingProductionForUser(false, base.Context.EmpId).CHP_ID).ToInt32(), null);
-                        this.axs();
+                        this.checkingTimer = CheckingProduction_Factory.GetProductionTime((active.CheckingProductionForUser(false, base.Context.EmpId).CHP_ID).ToInt32(), null);
+                        this.UpdateCheckingTimeLabel();
                     }
                 }
             }
@@ -360,18 +360,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// The optional chp is passed to axh, but only when at least one item matches bfr.
+        /// The optional chp is passed to CompleteCheckingProductionJob, but only when at least one item matches _BarProBradavanTpl_Find2.
         /// </summary>
         private void RefreshCheckingForPending(int? chp = null)
         {
-            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(bfr))
-                this.axh(chp);
+            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(_BarProBradavanTpl_Find2))
+                this.CompleteCheckingProductionJob(chp);
         }
 
         private void RefreshCheckingForActive()
         {
-            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(bfs))
-                this.axh(null);
+            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(_BarProBradavanTpl_Find3))
+                this.CompleteCheckingProductionJob(null);
         }
     }
 }

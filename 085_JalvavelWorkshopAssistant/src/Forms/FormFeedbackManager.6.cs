@@ -44,15 +44,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         var tableCheckingProduction = CheckingProduction_Factory.GetByJobId(checkingJob.CHJ_ID.ToInt32(0));
 
                         // A job counts as new when the current employee holds its only
-                        // checking-production row, or when some row matches bft and none matches
-                        // bfu; only then is the job terminated after stopping.
+                        // checking-production row, or when some row matches _BarProBradavanTpl_Find4 and none matches
+                        // _BarProBradavanTpl_Find5; only then is the job terminated after stopping.
                         if (tableCheckingProduction.Count == 1
                             && tableCheckingProduction[0].EMP_ID.ToInt32(0) == Context.EmpId)
                         {
                             checkingWasNew = true;
                         }
-                        else if (tableCheckingProduction.Any(bft)
-                            && !tableCheckingProduction.Any(bfu))
+                        else if (tableCheckingProduction.Any(_BarProBradavanTpl_Find4)
+                            && !tableCheckingProduction.Any(_BarProBradavanTpl_Find5))
                         {
                             checkingWasNew = true;
                         }
@@ -77,9 +77,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
 
                     // Next checking
-                    axa(
-                        canClear: true,
-                        updatePictures: true);
+                    RefreshCheckingState(refreshOnly: true, forceUpdate: true);
                 }
             }
             else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
@@ -92,13 +90,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         && operationViewModel.IsInCheckingProgress())
                     {
                         // Take picture
-                        awp(operationViewModel.Operation);
+                        UpdateProjectName(operationViewModel.Operation);
 
                         // Stop current checking
                         if (operationViewModel.StopChecking())
                         {
                             // Next checking
-                            aut = TimeSpan.Zero;
+                            checkingTimer = TimeSpan.Zero;
                             // The operation is selected again by id before ResetBindings, so the
                             // same operation stays current after the rebinding.
                             _operations.SetSelected(operationViewModel.Id);
@@ -119,12 +117,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         void CancelCheckingEdit()
         {
             // The handler is detached while Checked is reset, so setting it to false does not
-            // raise awv again; it is attached again only after the view is refreshed.
-            Form.btnCheckingEdit.CheckedChanged -= awv;
+            // raise OnCheckingSaveClick again; it is attached again only after the view is refreshed.
+            Form.btnCheckingEdit.CheckedChanged -= OnCheckingSaveClick;
             Form.btnCheckingEdit.Checked = false;
             CancelCurrentChecking();
             RefreshCheckingView(GetCurrentView());
-            Form.btnCheckingEdit.CheckedChanged += awv;
+            Form.btnCheckingEdit.CheckedChanged += OnCheckingSaveClick;
         }
 
         void CancelCurrentChecking()
@@ -204,7 +202,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         // canClear is false here, so the view is reloaded without clearing the
                         // screen as StopCurrentChecking does.
-                        axa(canClear: false, updatePictures: false);
+                        RefreshCheckingState(refreshOnly: false, forceUpdate: false);
                     }
                 }
             }
@@ -223,7 +221,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             if (operationViewModel.CancelChecking())
                             {
                                 //  Next checking
-                                aut = TimeSpan.Zero;
+                                checkingTimer = TimeSpan.Zero;
                                 _operations.ResetFields(false, photo: true);
                                 DisplaySelectedOperation();
                             }
@@ -256,7 +254,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.btnCheckingRecordPause.Enabled = false;
                     Form.btnCheckingStop.Enabled = false;
 
-                    axr(currentView);
+                    CheckCheckingDetailsAlreadyDone(currentView);
 
                     // Rows outside the checking are disabled for the edit; RefreshCheckingView
                     // reverts this through RevertDisabled.
@@ -324,7 +322,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 dgv.Refresh();
             }
 
-            axd();
+            RefreshCheckingMode();
         }
 
         void RestoreCheckingState(SOLVEVAN_View view)

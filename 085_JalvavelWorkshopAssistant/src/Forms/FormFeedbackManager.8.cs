@@ -42,7 +42,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       this._importButton.BtnImport = this.Form.btnFabJobProdImport;
       this._importButton.CompanyId = context.CpyId;
       this._importButton.Refresh(ValvoNia.Base.Enums.LinkType.FeedbackImportAgain);
-      this.bas();
+      this.InitializeKeyBoard();
       // The date and time inputs start disabled, with the override checkbox unchecked.
       this.Form.timerDateTime.Start();
       this.Form.cbEnableDateTime.Checked = false;
@@ -64,7 +64,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       ((System.Windows.Forms.Control)(object)this.Form.gbCheckingMode).Size = new System.Drawing.Size(337, 78);
       // ColumnStyles[3] of tableLayoutPanel1 is kept in _columnStyle.
       this._columnStyle = this.Form.tableLayoutPanel1.ColumnStyles[3];
-      this.bat();
+      this.ShowFilterFeedback();
     }
     private bool HasNoQuantity()
     {
@@ -239,7 +239,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       }
 
       // F2 applies only when the current production entity type is Operation.
-      if (keyCode == System.Windows.Forms.Keys.F2 && this.bav() == ValvoNia.Base.Enums.ProductionEntityType.Operation)
+      if (keyCode == System.Windows.Forms.Keys.F2 && this.GetType() == ValvoNia.Base.Enums.ProductionEntityType.Operation)
       {
         this.bei(false);
         this.FocusCurrentGrid();
@@ -250,49 +250,49 @@ namespace Jalvavel.WorkshopAssistant.Forms
       // current.
       if (keyCode == System.Windows.Forms.Keys.F3 && this.Form.tsModeChoser.SelectedTab == this.Form.tiParts && this.Form.dgvParts.CurrentRow != null)
       {
-        this.bdl(false);
+        this.ManagerPieceOrAssembly(false);
         this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F3 && this.Form.tsModeChoser.SelectedTab == this.Form.tiBars && this.Form.dgvBars.CurrentRow != null)
       {
-        this.bdm();
+        this.OpenNestingForProduction();
         this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F3 && this.Form.tsModeChoser.SelectedTab == this.Form.tiBundle && this.Form.dgvBundles.CurrentRow != null)
       {
-        this.bdn();
+        this.OpenNestingForProductionByBundle();
         this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F4 && this.Form.tsModeChoser.SelectedTab == this.Form.tiParts && this.Form.dgvParts.CurrentRow != null)
       {
-        this.bdl(true);
+        this.ManagerPieceOrAssembly(true);
         this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F5)
       {
-        this.bdh();
+        this.ManageTraceability();
         this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F6)
       {
-        this.bdk();
+        this.ManageWeldManagement();
         this.FocusCurrentGrid();
         return;
       }
 
       if (keyCode == System.Windows.Forms.Keys.F7)
       {
-        this.bai();
+        this.ShowCncFileManager();
         this.FocusCurrentGrid();
         return;
       }

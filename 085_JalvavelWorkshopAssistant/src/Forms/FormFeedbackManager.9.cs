@@ -26,7 +26,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				grid = base.Form.dgvParts;
 				// Rows in Pending, Current or Success checking state are sorted descending on the
 				// same property, so checked parts stay grouped.
-				if (bdv() && _feedbackView.Where(row => row.PDE_TYP.ToInt32(0) == 2 && (row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.Current || row.CheckingState == CheckingState.Success)).ToList().Any())
+				if (LockCheckInProduction() && _feedbackView.Where(row => row.PDE_TYP.ToInt32(0) == 2 && (row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.Current || row.CheckingState == CheckingState.Success)).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
 					((SortableBindingList<View_Feedback_Man_Row>)_primaryView).Sort(property, ListSortDirection.Descending);
@@ -35,7 +35,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBars)
 			{
 				grid = base.Form.dgvBars;
-				if (bdv() && _feedbackView.Where(bis).ToList().Any())
+				if (LockCheckInProduction() && _feedbackView.Where(bis).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
 					((SortableBindingList<View_Feedback_Man_Row>)_secondaryView).Sort(property, ListSortDirection.Descending);
@@ -44,7 +44,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBundle)
 			{
 				grid = base.Form.dgvBundles;
-				if (bdv() && _feedbackView.Where(bit).ToList().Any())
+				if (LockCheckInProduction() && _feedbackView.Where(bit).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
 					((SortableBindingList<View_Feedback_Man_Row>)_tertiaryView).Sort(property, ListSortDirection.Descending);
@@ -165,7 +165,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 		}
 		else if (grid == base.Form.dgvParts && grid.Columns[e.ColumnIndex].Name == "PDE_Approval")
 		{
-			bdl(false);
+			ManagerPieceOrAssembly(false);
 		}
 		// Each lookup is wrapped so a row that is not a View_Feedback_Man_Row, or a failing
 		// action, does not stop the click handler; the second block runs even if the first throws.
@@ -178,7 +178,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				int preAssemblyEntityKeyRi = row.PART_KEYRI_ID.ToInt32(0);
 				int preAssemblyEntityKeyDi = row.PART_KEYDI_ID.ToInt32(0);
 				// A null PART_PREASSI_ID is passed as 0.
-				awx(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
+				ShowCheckingProductionJobs(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
 			}
 			else if (row != null && grid.Columns[e.ColumnIndex].Name == "Open_EDM")
 			{
@@ -188,7 +188,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 					int workingPosition = row.PCS_ID.ToInt32(0);
 					int preAssemblyEntityKeyRi = row.PART_KEYRI_ID.ToInt32(0);
 					int preAssemblyEntityKeyDi = row.PART_KEYDI_ID.ToInt32(0);
-					awz(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
+					ShowJobsLog(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
 				}
 			}
 		}
@@ -203,7 +203,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				int workingPosition = row.PCS_ID.ToInt32(0);
 				int preAssemblyEntityKeyRi = row.PART_KEYRI_ID.ToInt32(0);
 				int preAssemblyEntityKeyDi = row.PART_KEYDI_ID.ToInt32(0);
-				awy(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
+				ShowPartialProductionJobs(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
 			}
 		}
 		catch
@@ -215,25 +215,25 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 	{
 		// The timer only runs while the checking time label is shown and a positive elapsed time
 		// exists.
-		if (base.Form.lblCheckingTime.Visible && aut.TotalSeconds > 0.0)
+		if (base.Form.lblCheckingTime.Visible && checkingTimer.TotalSeconds > 0.0)
 		{
 			if (_currentCheckingJob != null)
 			{
 				CheckingProductionDetail_Row checkingProductionDetail_Row = _currentCheckingJob.GetCheckingProductionDetailTable().FirstOrDefault();
 				if (checkingProductionDetail_Row != null)
 				{
-					awx(checkingProductionDetail_Row.PCS_ID.ToInt32(0), 0, 0, 0);
+					ShowCheckingProductionJobs(checkingProductionDetail_Row.PCS_ID.ToInt32(0), 0, 0, 0);
 					if (Variables.IsModeDebug)
 					{
-						awz(checkingProductionDetail_Row.PCS_ID.ToInt32(0), 0, 0, 0);
+						ShowJobsLog(checkingProductionDetail_Row.PCS_ID.ToInt32(0), 0, 0, 0);
 					}
 				}
 			}
 			else if (_operations != null && _operations.Count > 0 && _operations.HasOperationInCheckingProgress())
 			{
 				// Elapsed checking time grows by one second per tick.
-				aut += TimeSpan.FromSeconds(1.0);
-				axs();
+				checkingTimer += TimeSpan.FromSeconds(1.0);
+				UpdateCheckingTimeLabel();
 			}
 		}
 	}
@@ -245,7 +245,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 			beg();
 		}
 		// The list is rebuilt on every change, with or without the extra call before it.
-		bbe(ProductionEntityType.None);
+		AddFilters(ProductionEntityType.None);
 	}
 
 	private void OnDayScheduleChanged(object sender, EventArgs e)
@@ -254,6 +254,6 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 		{
 			beg();
 		}
-		bbe(ProductionEntityType.None);
+		AddFilters(ProductionEntityType.None);
 	}
 }

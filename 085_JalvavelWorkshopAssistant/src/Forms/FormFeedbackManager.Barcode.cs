@@ -177,7 +177,7 @@ internal sealed partial class FormFeedbackManager
 
         // Only a non-blank scanned length goes on to the bar rows. Any other case falls through to
         // the unavailable-item alert at the end.
-        if (_inputOption != FbkInputOption.None && !string.IsNullOrWhiteSpace(locationData.length))
+        if (_inputOption != FbkInputOption.Disable && !string.IsNullOrWhiteSpace(locationData.length))
         {
             List<View_Feedback_Man_Row>? rows = null;
 

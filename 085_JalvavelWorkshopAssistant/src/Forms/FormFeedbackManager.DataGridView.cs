@@ -245,7 +245,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 (measureColumn as SPTextBoxMesureColumn).Unite = ValvoNia.Base.Enums.Unite.Hour;
             }
             (measureColumn as SPTextBoxMesureColumn).AffichageUnite = true;
-            (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.TimeSpan;
+            (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.Temps;
             measureColumn.ReadOnly = false;
             Form.dgvBars.Columns.Add(measureColumn);
 
@@ -265,7 +265,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 (measureColumn as SPTextBoxMesureColumn).Unite = ValvoNia.Base.Enums.Unite.Hour;
             }
             (measureColumn as SPTextBoxMesureColumn).AffichageUnite = true;
-            (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.TimeSpan;
+            (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.Temps;
             (measureColumn as SPTextBoxMesureColumn).VideSiZero = true;
             measureColumn.ReadOnly = true;
             Form.dgvBars.Columns.Add(measureColumn);
@@ -291,7 +291,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     (measureColumn as SPTextBoxMesureColumn).Unite = ValvoNia.Base.Enums.Unite.Hour;
                 }
                 (measureColumn as SPTextBoxMesureColumn).AffichageUnite = true;
-                (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.TimeSpan;
+                (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.Temps;
                 Form.dgvBars.Columns.Add(measureColumn);
             }
             else
@@ -324,7 +324,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     (measureColumn as SPTextBoxMesureColumn).Unite = ValvoNia.Base.Enums.Unite.Hour;
                 }
                 (measureColumn as SPTextBoxMesureColumn).AffichageUnite = true;
-                (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.TimeSpan;
+                (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.Temps;
                 Form.dgvBars.Columns.Add(measureColumn);
 
                 measureColumn = new ElnoRa.SPTextBoxMesureColumn();
@@ -341,7 +341,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     (measureColumn as SPTextBoxMesureColumn).Unite = ValvoNia.Base.Enums.Unite.Hour;
                 }
                 (measureColumn as SPTextBoxMesureColumn).AffichageUnite = true;
-                (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.TimeSpan;
+                (measureColumn as SPTextBoxMesureColumn).Type = MeasurementType.Temps;
                 Form.dgvBars.Columns.Add(measureColumn);
             }
 

@@ -32,7 +32,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.partPreview.Options.LoadFromLocalSettings(dv.ceo(7232), true, false, false);
                 base.Form.partPreview.Options.ControlOptions.TabOptions.Enabled = false;
                 base.Form.partPreview.Options.ControlOptions.MenuOptions.Enabled = false;
-                bfi();
+                OnLoadRepresentation();
                 base.Form.partPreview.Initialize();
                 base.Form.partPreview.AddManager(ManagerType.ProductToCutList_Production);
                 if (Param.PreviewEyeshot2D)
@@ -55,7 +55,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.barPreview.Options.LoadFromLocalSettings(dv.ceo(7244), true, false, false);
                 base.Form.barPreview.Options.ControlOptions.TabOptions.Enabled = false;
                 base.Form.barPreview.Options.ControlOptions.MenuOptions.Enabled = false;
-                bfi();
+                OnLoadRepresentation();
                 base.Form.barPreview.Initialize();
                 base.Form.barPreview.AddManager(ManagerType.ProductNestingList_Production);
                 base.Form.barPreview.AddManager(ManagerType.ProductNestingLabelList_Production);
@@ -88,7 +88,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 return;
             }
 
-            if (bav() != ProductionEntityType.Part)
+            if (GetType() != ProductionEntityType.Part)
             {
                 return;
             }
@@ -142,7 +142,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 return;
             }
 
-            if (bav() != ProductionEntityType.BarWithLabel)
+            if (GetType() != ProductionEntityType.BarWithLabel)
             {
                 return;
             }
@@ -213,7 +213,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The load runs on a worker task while this loop pumps the message queue every 20 ms,
             // so the screen keeps repainting and shows the wait cursor; the view setup below only
             // runs after the task has finished.
-            Task task = Task.Factory.StartNew(bge);
+            Task task = Task.Factory.StartNew(DataActualisation);
             while (task.Wait(20) == false)
             {
                 base.Form.Cursor = Cursors.WaitCursor;
@@ -235,9 +235,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             // When the check returns false, an empty checking table is put in place and the
             // checking labels are hidden.
-            if (bdv())
+            if (LockCheckInProduction())
             {
-                axa(true, false);
+                RefreshCheckingState(true, false);
             }
             else
             {
@@ -245,23 +245,23 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.lblCheckingStart.Visible = false;
                 base.Form.lblCheckingTime.Visible = false;
             }
-            axb();
+            LoadPartiallyProducedJobs();
             base.Form.dgvOpsApi.DataSource = _operations;
-            bfd();
-            bcj();
-            bck();
+            OnOperationContextChanged();
+            RefreshButtons();
+            SetControlsVisible();
             bcq();
-            bcl();
-            bbe(ProductionEntityType.BarWithLabel);
-            bbe(ProductionEntityType.Bundle);
-            bbe(ProductionEntityType.Part);
-            bbe(ProductionEntityType.Bar);
+            ProcessEmployeeMood();
+            AddFilters(ProductionEntityType.BarWithLabel);
+            AddFilters(ProductionEntityType.Bundle);
+            AddFilters(ProductionEntityType.Part);
+            AddFilters(ProductionEntityType.Bar);
             // Row counts are read after all views are bound, so they match the lists now on
             // screen.
             _currentRowIndex = ((ICollection)_primaryView).Count;
             _currentColumnIndex = ((ICollection)_secondaryView).Count;
             _topRowIndex = ((ICollection)_tertiaryView).Count;
-            bfe();
+            OnDataLoaded();
         }
     }
 }

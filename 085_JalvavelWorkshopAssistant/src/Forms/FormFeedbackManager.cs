@@ -128,7 +128,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // that no handler is attached to the new list yet.
             if (!(_operations is null))
             {
-                _operations.ListChanged -= bao;
+                _operations.ListChanged -= viewModels_ListChanged;
                 _operationsListChangedHooked = false;
             }
 
@@ -139,7 +139,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             int wsId = (wsRow == null) ? -1 : ObjectExtensions.ToInt32((object)wsRow.WS_ID, 0);
             string wsName = (wsRow == null) ? null : ObjectExtensions.ToTrim((object)wsRow.WS_NAM);
 
-            bool isChecking = bdv();
+            bool isChecking = LockCheckInProduction();
 
             /* Id employé à prendre en compte */
             int empId = Context.EmpId;
@@ -215,10 +215,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     var isCheckingFeedback = false;
 
                     /* Vérification machine courante */
-                    if (!validated && !bdv())
+                    if (!validated && !LockCheckInProduction())
                         throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_WS);
 
-                    if (!validated && bdv())
+                    if (!validated && LockCheckInProduction())
                     {
                         isCheckingFeedback = true;
                     }
@@ -299,7 +299,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
 
                 /* Vérification du statut de la feuille d'avancement */
-                else if (bdv())
+                else if (LockCheckInProduction())
                 {
                     // Without operations to create, the checking sheet rows waiting for a status
                     // update are validated instead, and this only happens on a checking
@@ -335,11 +335,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // This reset runs whether or not anything was saved.
-            bbe(Core.Base.Enums.ProductionEntityType.None);
+            AddFilters(Core.Base.Enums.ProductionEntityType.None);
             if (_scanModeData != null)
             {
                 _scanModeData.ClearFillList();
-                bfe();
+                OnDataLoaded();
             }
         }
 
@@ -399,7 +399,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// <param name="e">Pas d'arguments particuliers</param>
         private void OnSyncFilesClick(object sender, System.EventArgs e)
         {
-            axk();
+            StopCurrentChecking();
         }
 
         /// <summary>
@@ -409,7 +409,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// <param name="e">Pas d'arguments particuliers</param>
         private void OnMigrationClick(object sender, System.EventArgs e)
         {
-            axj();
+            PartialCheckingProductionJob();
         }
 
         /// <summary>
@@ -419,7 +419,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// <param name="e"></param>
         private void OnRefreshClick(object sender, System.EventArgs e)
         {
-            axh(null);
+            CompleteCheckingProductionJob(null);
         }
 
         /// <summary>
@@ -429,7 +429,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// <param name="e"></param>
         private void OnPrintLabelsClick(object sender, System.EventArgs e)
         {
-            axm();
+            CancelCurrentChecking();
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // The confirmation only applies while checking edit mode is on; otherwise the save
                 // goes through directly.
-                var viewCheckingMuliUsrModel = baw();
+                var viewCheckingMuliUsrModel = GetEditor();
                 if (viewCheckingMuliUsrModel != null)
                 {
                     if (View_Feedback_Man_Factory.HasCheckingMultiUser(viewCheckingMuliUsrModel))
@@ -470,7 +470,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // The checking edit state read before the dialog is the one passed on, so a confirmed
             // save keeps checking mode.
-            axn(checkingEdit);
+            SetCheckingEditMode(checkingEdit);
         }
 
         #endregion Private Methods
