@@ -69,6 +69,8 @@ namespace ValvoNia.Cad.Cam3D
         S_Shape_Cut = 12,
         // Other-version member that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) gives its start break; own value.
         Normal = 13, // chosen
+        // Other-version member: the break by which 116's Velsato TDK writer (ExportTDK.Affranch2) picks its part track tool; own value (chosen).
+        Part = 14,
     }
 
     /// <summary>
@@ -614,6 +616,8 @@ namespace ValvoNia.Cad.Cam3D
         StandardDrilling,
         // A hole flagged as cut as a profile (082 DrafterIniFileCreator skips its notch entry); own value (chosen).
         Profil,
+        // Other-version member: the slot option that 116's Velsato TDK writer (ExportTDK.AddTool, GetSpeed) slots and speeds apart; own value (chosen).
+        Slot,
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             double YY;
             int TDK;
             PartBreak Br = (PartBreak)Vab.Tooling;
-            double THFW = bgi.StpTDK.Rot == Plm.Velsato.Export.RotTdk.Rotate90 ? Br.FlangeAngle : Br.WebAngle;
+            double THFW = bgi.StpTDK.Rot == Rotation.Positif90 ? Br.FlangeAngle : Br.WebAngle;
 
             bik++;
 
@@ -72,38 +72,38 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     case Formats.F0_TDK:
                         // F0, F2, F3, F4 and F5 pass -THFW with the tool line, while F1 passes
                         // THFW unnegated.
-                        AddF("'Tools/99Track/20mm/" + dTools + "'", -THFW);
-                        AddF("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
+                        bjx("'Tools/99Track/20mm/" + dTools + "'", -THFW);
+                        bjx("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
                         break;
                     case Formats.F1_TDK:
-                        AddFRaw("");
-                        AddFRaw("*Tools/99Track/20mm*" + dTools, THFW);
+                        bjw("");
+                        bjw("*Tools/99Track/20mm*" + dTools, THFW);
                         break;
                     case Formats.F2_TDK:
-                        AddF("'Package/Tools/99Track/20mm/" + dTools + "'", -THFW);
+                        bjx("'Package/Tools/99Track/20mm/" + dTools + "'", -THFW);
                         break;
                     case Formats.F3_TDK:
-                        AddF("INCLUDE F_" + dTools + "')", -THFW);
-                        AddF(" ");
-                        AddF(" ");
+                        bjx("INCLUDE F_" + dTools + "')", -THFW);
+                        bjx(" ");
+                        bjx(" ");
                         break;
                     case Formats.F4_TDK:
-                        AddF("@'Tools/99Track/25mm/" + dTools + "'", -THFW);
-                        AddF(" ");
+                        bjx("@'Tools/99Track/25mm/" + dTools + "'", -THFW);
+                        bjx(" ");
                         // The %01 step number is offset 7 from bih. The same offset is used in the
                         // non-Affranch branch, so the two must stay equal.
-                        AddF("%01{0:D4}", bih + 7);
+                        bjx("%01{0:D4}", bih + 7);
                         // The L sign is '-' for any positive angle. Here zero takes '+', while the
                         // non-Affranch branch uses >= and writes '-' for zero.
-                        AddF("Y99A{0:F3}L{1}", -THFW, THFW > 0 ? "-" : "+");
-                        AddF("L{0:F3}", bhg);
-                        AddF("Z300");
-                        AddF(" ");
-                        AddF("S{0}M3)", bgi.SawSpeed);
-                        AddF("Y99M7)");
+                        bjx("Y99A{0:F3}L{1}", -THFW, THFW > 0 ? "-" : "+");
+                        bjx("L{0:F3}", bhg);
+                        bjx("Z300");
+                        bjx(" ");
+                        bjx("S{0}M3)", bgi.SawSpeed);
+                        bjx("Y99M7)");
                         break;
                     case Formats.F5_BDL:
-                        AddF("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + dTools + "')", -THFW);
+                        bjx("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + dTools + "')", -THFW);
                         break;
                     default:
                         break;
@@ -117,54 +117,54 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 switch (bgi.Format)
                 {
                     case Formats.F0_TDK:
-                        AddF("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
-                        AddF("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
+                        bjx("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
+                        bjx("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
                         break;
                     case Formats.F1_TDK:
-                        AddFRaw("*Tools/99Track/20mm*" + big[2] + "')", THFW);
-                        AddF("_M4={0:F3}", bhr);
+                        bjw("*Tools/99Track/20mm*" + big[2] + "')", THFW);
+                        bjx("_M4={0:F3}", bhr);
                         break;
                     case Formats.F2_TDK:
-                        AddF("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
+                        bjx("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
                         break;
                     case Formats.F3_TDK:
                         // bil is cleared after the first saw step, so the positioning preamble
                         // comes out only once until bil is set again.
                         if (bil)
                         {
-                            AddF(" ;Saw Positioning");
+                            bjx(" ;Saw Positioning");
                         }
 
                         bil = false;
 
-                        AddF("INCLUDE F_" + big[2] + "')", -THFW);
+                        bjx("INCLUDE F_" + big[2] + "')", -THFW);
                         break;
                     case Formats.F4_TDK:
                         if (bil)
                         {
-                            AddF("Z290");
-                            AddF("L-0:001");
-                            AddF("L0.001");
+                            bjx("Z290");
+                            bjx("L-0:001");
+                            bjx("L0.001");
                         }
 
                         bil = false;
-                        AddF("@'Tools/99Track/25mm/" + big[2] + "')", -THFW);
-                        AddF(" ");
-                        AddF("%01{0:D4}", bih + 7);
-                        AddF("Y99A{0:F3}L{1}", -THFW, THFW >= 0 ? "-" : "+");
-                        AddF("L{0:F3}", bhg);
-                        AddF("Z300");
-                        AddF(" ");
-                        AddF("S{0}M3)", bgi.SawSpeed);
-                        AddF("Y99M7)");
+                        bjx("@'Tools/99Track/25mm/" + big[2] + "')", -THFW);
+                        bjx(" ");
+                        bjx("%01{0:D4}", bih + 7);
+                        bjx("Y99A{0:F3}L{1}", -THFW, THFW >= 0 ? "-" : "+");
+                        bjx("L{0:F3}", bhg);
+                        bjx("Z300");
+                        bjx(" ");
+                        bjx("S{0}M3)", bgi.SawSpeed);
+                        bjx("Y99M7)");
                         break;
                     case Formats.F5_BDL:
-                        AddF(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                        bjx(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
                         break;
                     case Formats.F6_PCD:
-                        AddF(" M991 (PLATINE {0:F3})", -THFW);
-                        AddF("G17");
-                        AddF("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + big[2] + "')", -THFW);
+                        bjx(" M991 (PLATINE {0:F3})", -THFW);
+                        bjx("G17");
+                        bjx("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + big[2] + "')", -THFW);
                         break;
                 }
             }
@@ -181,13 +181,13 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
             if (bgi.Format == Formats.F0_TDK)
             {
-                AddF("%02{0:D4}.;nn", bik);
+                bjx("%02{0:D4}.;nn", bik);
             }
 
             if (bgi.Format == Formats.F2_TDK)
             {
-                AddF("; Saw Positioning");
-                AddF("; Saw Process");
+                bjx("; Saw Positioning");
+                bjx("; Saw Process");
                 // The AutoSet line counts how many lines this step adds for F2. It starts at 6
                 // base lines, adds 2 when there is an angle, and then adds 2, or 3 with an angle,
                 // for Affranch. A non-Affranch step adds 1, plus 1 when bjl is set. Any change to
@@ -218,7 +218,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     }
                 }
 
-                AddF("AutoSet End0=0 ; {0}", bih + TDK);
+                bjx("AutoSet End0=0 ; {0}", bih + TDK);
             }
 
             // An angle offset is written only for a non-zero angle. The matching reset to 0.000
@@ -227,25 +227,25 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (bgi.Format == Formats.F0_TDK)
                 {
-                    AddF("; Saw Process");
+                    bjx("; Saw Process");
                     // The angle is scaled by SawCoefficient for F0, F2, F3 and F5 here, but F6
                     // earlier writes the raw angle.
-                    AddF("M476=M457+M477*{0}", -THFW * bgi.SawCoefficient);
+                    bjx("M476=M457+M477*{0}", -THFW * bgi.SawCoefficient);
                 }
 
                 if (bgi.Format == Formats.F2_TDK)
                 {
-                    AddF("Mov.XYR {0}, M476=M457+M477*{1}", bgi.SawSpeed, -THFW * bgi.SawCoefficient);
+                    bjx("Mov.XYR {0}, M476=M457+M477*{1}", bgi.SawSpeed, -THFW * bgi.SawCoefficient);
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    AddF("LD=B-10-{0:F3}", -THFW * bgi.SawCoefficient);
+                    bjx("LD=B-10-{0:F3}", -THFW * bgi.SawCoefficient);
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    AddF(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                    bjx(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
                 }
             }
 
@@ -253,83 +253,83 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
                 {
-                    AddF("Ref#{0}", big[3]);
+                    bjx("Ref#{0}", big[3]);
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    AddF("INCLUDE F_{0}.IMP", big[3]);
-                    AddF(" ;Cutting Order");
-                    AddF(" ");
-                    AddF("INCLUDE F_Cutting_Without_Y.IMP");
+                    bjx("INCLUDE F_{0}.IMP", big[3]);
+                    bjx(" ;Cutting Order");
+                    bjx(" ");
+                    bjx("INCLUDE F_Cutting_Without_Y.IMP");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    AddF(" M992 (ZERO CARACTERS)");
+                    bjx(" M992 (ZERO CARACTERS)");
                 }
             }
             else
             {
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    AddF("JUMPLBL1 IX=Ref");
+                    bjx("JUMPLBL1 IX=Ref");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    AddF("G17");
+                    bjx("G17");
                 }
             }
 
             if (bgi.Format == Formats.F0_TDK)
             {
-                AddF("LBL 5");
-                AddF("SD0=^005");
+                bjx("LBL 5");
+                bjx("SD0=^005");
                 // These are three feed positions: X shifted by SawFeed1, then by SawFeed2, then Y
                 // shifted by SawFeed3.
-                AddF("!%050SD11={0}", X + bgi.SawFeed1);
-                AddF("LBL -50");
-                AddF("!%050SD11={0}", X + bgi.SawFeed2);
-                AddF("LBL -51");
-                AddF("!%050SD11={0}", Y + bgi.SawFeed3);
-                AddF("SD0=^005");
-                AddF("SD0=^005!%050M457=M817M456=M816");
-                AddF("INCLUDE F_Cutting_Without_Y.IMP");
+                bjx("!%050SD11={0}", X + bgi.SawFeed1);
+                bjx("LBL -50");
+                bjx("!%050SD11={0}", X + bgi.SawFeed2);
+                bjx("LBL -51");
+                bjx("!%050SD11={0}", Y + bgi.SawFeed3);
+                bjx("SD0=^005");
+                bjx("SD0=^005!%050M457=M817M456=M816");
+                bjx("INCLUDE F_Cutting_Without_Y.IMP");
             }
 
             if (bgi.Format == Formats.F2_TDK)
             {
-                AddF("LBL 5");
-                AddF("!Spindle.start.positioning, Check, X0_000, Y{0}, W45", X + bgi.SawFeed1);
-                AddF("!Spindle.start.positioning, Check, X{0}, W-135", X + bgi.SawFeed2);
-                AddF("!Spindle.start.positioning, Check, Y{0}, W-135", Y + bgi.SawFeed3);
-                AddF("AngXYW 135");
-                AddF("M30(1)");
+                bjx("LBL 5");
+                bjx("!Spindle.start.positioning, Check, X0_000, Y{0}, W45", X + bgi.SawFeed1);
+                bjx("!Spindle.start.positioning, Check, X{0}, W-135", X + bgi.SawFeed2);
+                bjx("!Spindle.start.positioning, Check, Y{0}, W-135", Y + bgi.SawFeed3);
+                bjx("AngXYW 135");
+                bjx("M30(1)");
             }
 
             if (bgi.Format == Formats.F3_TDK)
             {
-                AddF("_WD = {0,0:00}", bgi.R99);
-                AddF("_WB = {0,0:00}", X + bgi.SawFeed1);
-                AddF("_WJ = {0,0:00}", X + bgi.SawFeed2);
+                bjx("_WD = {0,0:00}", bgi.R99);
+                bjx("_WB = {0,0:00}", X + bgi.SawFeed1);
+                bjx("_WJ = {0,0:00}", X + bgi.SawFeed2);
 
                 // For 'I' and 'U' profiles _WJ is written a second time with Y + SawFeed3, which
                 // replaces the X-based value just above. _WH also takes Y - SawFeed2 instead of Y
                 // + SawFeed3.
                 if (bhp == 'I' || bhp == 'U')
                 {
-                    AddF("_WH = {0,0:00}", Y - bgi.SawFeed2);
-                    AddF("_WJ = {0,0:00}", Y + bgi.SawFeed3);
+                    bjx("_WH = {0,0:00}", Y - bgi.SawFeed2);
+                    bjx("_WJ = {0,0:00}", Y + bgi.SawFeed3);
                 }
                 else
                 {
-                    AddF("_WH = {0,0:00}", Y + bgi.SawFeed3);
+                    bjx("_WH = {0,0:00}", Y + bgi.SawFeed3);
                 }
 
-                AddF("G97 INCLUDE F_SCIE~1.IMP");
-                AddF("G23 INCLUDE F_Positioning_Saw_2Sens.IMP");
-                AddF("M11");
+                bjx("G97 INCLUDE F_SCIE~1.IMP");
+                bjx("G23 INCLUDE F_Positioning_Saw_2Sens.IMP");
+                bjx("M11");
             }
 
             if (Vab.Affranch == true)
@@ -338,19 +338,19 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 {
                     if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
                     {
-                        AddF("Ref#{0}", big[4]);
+                        bjx("Ref#{0}", big[4]);
                     }
 
                     if (bgi.Format == Formats.F3_TDK)
                     {
-                        AddF("INCLUDE F_{0}.IMP", big[4]);
-                        AddF(" ;Cutting Order");
-                        AddF(" ");
+                        bjx("INCLUDE F_{0}.IMP", big[4]);
+                        bjx(" ;Cutting Order");
+                        bjx(" ");
                     }
 
                     if (bgi.Format == Formats.F5_BDL)
                     {
-                        AddF(" M992 (MILLING PLATINE {0})", big[4]);
+                        bjx(" M992 (MILLING PLATINE {0})", big[4]);
                     }
                 }
             }
@@ -360,28 +360,28 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 // reference whether bjl is set or not.
                 if (bgi.Format == Formats.F0_TDK && bjl || bgi.Format == Formats.F2_TDK)
                 {
-                    AddF("Ref#{0}", big[5]);
+                    bjx("Ref#{0}", big[5]);
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    AddF("INCLUDE F_{0}.IMP", big[5]);
-                    AddF(" ;Cutting Order");
-                    AddF(" ");
+                    bjx("INCLUDE F_{0}.IMP", big[5]);
+                    bjx(" ;Cutting Order");
+                    bjx(" ");
                 }
 
                 if (bgi.Format == Formats.F4_TDK)
                 {
-                    AddF("@'Tools/99Track/25mm/{0}'", big[5]);
-                    AddF(" ;Cutting Order");
-                    AddF("@'Jalvavel/J29_PL1/CUT_ORDER'");
+                    bjx("@'Tools/99Track/25mm/{0}'", big[5]);
+                    bjx(" ;Cutting Order");
+                    bjx("@'Jalvavel/J29_PL1/CUT_ORDER'");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
                     if (bjl)
                     {
-                        AddF(" M992 (MILLING PLATINE {0})", big[5]);
+                        bjx(" M992 (MILLING PLATINE {0})", big[5]);
                     }
                 }
             }
@@ -392,18 +392,18 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (bgi.Format == Formats.F0_TDK)
                 {
-                    AddF("; Saw Process");
-                    AddF("M476 = M457 + M477 * 0.000");
+                    bjx("; Saw Process");
+                    bjx("M476 = M457 + M477 * 0.000");
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    AddF("LD = 0.000");
+                    bjx("LD = 0.000");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    AddF(" M992 (L LAME 0.000)");
+                    bjx(" M992 (L LAME 0.000)");
                 }
             }
 
@@ -413,18 +413,18 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 // rest.
                 if (Vab.Affranch == true)
                 {
-                    AddF("%03{0:D4}null;  Step end", bik);
+                    bjx("%03{0:D4}null;  Step end", bik);
                 }
                 else
                 {
-                    AddF("%01{0:D4}null;  Step end", bik);
+                    bjx("%01{0:D4}null;  Step end", bik);
                 }
             }
 
             if (bgi.Format == Formats.F2_TDK)
             {
-                AddF("!Spindle.start.positioning, Check, X0_000, Y{0}", bgi.SawSpeed);
-                AddF("nn{0}.; Process Finish", bid);
+                bjx("!Spindle.start.positioning, Check, X0_000, Y{0}", bgi.SawSpeed);
+                bjx("nn{0}.; Process Finish", bid);
             }
         }
 
@@ -442,23 +442,23 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 switch (bgi.StpTDK.Sens)
                 {
                     case Sensing.WZ:
-                        AddF(" M300 (MODE WZ)");
+                        bjx(" M300 (MODE WZ)");
                         // The zero point is moved by half the difference between bhh and bhf.
                         // Example: 300 and 280 shift it by 10.
-                        AddF(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
-                        AddF("_WK = {0,0:00}", bhh / 4);
-                        AddF(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
-                        AddF("_WJ = {0,0:00}", bhh / 4);
+                        bjx(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
+                        bjx("_WK = {0,0:00}", bhh / 4);
+                        bjx(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
+                        bjx("_WJ = {0,0:00}", bhh / 4);
                         break;
                     case Sensing.W:
-                        AddF(" M300 (MODE W)");
-                        AddF(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
-                        AddF("_WK = {0,0:00}", bhh / 4);
+                        bjx(" M300 (MODE W)");
+                        bjx(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
+                        bjx("_WK = {0,0:00}", bhh / 4);
                         break;
                     case Sensing.Z:
-                        AddF(" M300 (MODE Z)");
-                        AddF(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
-                        AddF("_WJ = {0,0:00}", bhh / 4);
+                        bjx(" M300 (MODE Z)");
+                        bjx(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
+                        bjx("_WJ = {0,0:00}", bhh / 4);
                         break;
                     default:
                         break;
@@ -486,12 +486,12 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     // ZeroPoint is written 40 below PosW, and ZeroLine is PosW scaled by 100. The
                     // ZeroPoint line is written again after the mode check, so both writes must
                     // stay the same.
-                    AddF("@Slp.ZeroPoint.X={0}", PosW - 40);
-                    AddF("@Slp.ZeroLine.X={0}", PosW * 100);
-                    AddF("; Distance of ZeroPoint from ZeroLine");
-                    AddF("!ProgrammMode, Check");
-                    AddF("; ZeroPoint W");
-                    AddF("@Slp.ZeroPoint.X={0}", PosW - 40);
+                    bjx("@Slp.ZeroPoint.X={0}", PosW - 40);
+                    bjx("@Slp.ZeroLine.X={0}", PosW * 100);
+                    bjx("; Distance of ZeroPoint from ZeroLine");
+                    bjx("!ProgrammMode, Check");
+                    bjx("; ZeroPoint W");
+                    bjx("@Slp.ZeroPoint.X={0}", PosW - 40);
                 }
 
                 if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
@@ -508,13 +508,13 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                         }
                     }
 
-                    AddF("@Slp.ZeroPoint.Y={0}", PosZ - 40);
+                    bjx("@Slp.ZeroPoint.Y={0}", PosZ - 40);
                     // Unlike the W ZeroLine, the Z ZeroLine is written with a leading minus sign.
-                    AddF("@Slp.ZeroLine.Y1=-{0}", PosZ * 100);
-                    AddF("; Distance of ZeroPoint from ZeroLine");
-                    AddF("!ProgrammMode, Check");
-                    AddF("; ZeroPoint Z");
-                    AddF("@Slp.ZeroPoint.Y={0}", PosZ - 40);
+                    bjx("@Slp.ZeroLine.Y1=-{0}", PosZ * 100);
+                    bjx("; Distance of ZeroPoint from ZeroLine");
+                    bjx("!ProgrammMode, Check");
+                    bjx("; ZeroPoint Z");
+                    bjx("@Slp.ZeroPoint.Y={0}", PosZ - 40);
                 }
             }
 
@@ -524,18 +524,18 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 {
                     // For F3 the W and Z blocks differ only in the PETITE and GROSSE selector. In
                     // WZ mode both blocks are written one after the other.
-                    AddF("_WB = {0,0:00}", bhh / 2);
-                    AddF("_WH=^PETITE");
-                    AddF("ZERO_Y");
-                    AddF(";End WZ");
+                    bjx("_WB = {0,0:00}", bhh / 2);
+                    bjx("_WH=^PETITE");
+                    bjx("ZERO_Y");
+                    bjx(";End WZ");
                 }
 
                 if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
                 {
-                    AddF("_WB = {0,0:00}", bhh / 2);
-                    AddF("_WH=^GROSSE");
-                    AddF("ZERO_Y");
-                    AddF(";End WZ");
+                    bjx("_WB = {0,0:00}", bhh / 2);
+                    bjx("_WH=^GROSSE");
+                    bjx("ZERO_Y");
+                    bjx(";End WZ");
                 }
             }
         }
@@ -559,52 +559,52 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     // 30 give 292. Mode 2 instead moves to the sum plus 20.
                     TH = bhe + bhj + 28;
                     TH = (bhg - TH);
-                    AddF("G1Y{0}", TH);
+                    bjx("G1Y{0}", TH);
 
                     // N100 is used only for F6 when bii is set, and N30 in every other case. The
                     // M91x line below also picks 912 under the same condition.
                     if (bii == false || bgi.Format != Formats.F6_PCD)
                     {
-                        AddF("N30");
+                        bjx("N30");
                     }
                     else
                     {
-                        AddF("N100");
+                        bjx("N100");
                     }
 
                     if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
                     {
-                        AddF("M993 (NOT CENTRED MODE)");
+                        bjx("M993 (NOT CENTRED MODE)");
                     }
 
-                    AddF("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+                    bjx("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
 
                     // After the platine run, Y returns to bhi at the fixed feed.
-                    AddF("G01 Y{0} ^F20000", bhi);
-                    AddF("G04U0.1");
+                    bjx("G01 Y{0} ^F20000", bhi);
+                    bjx("G04U0.1");
                     break;
                 case 2:
                     Y = bhe + bhj + 20;
-                    AddF("G1Y{0}", Y);
+                    bjx("G1Y{0}", Y);
 
                     if (bii == false || bgi.Format != Formats.F6_PCD)
                     {
-                        AddF("N30");
+                        bjx("N30");
                     }
                     else
                     {
-                        AddF("N100");
+                        bjx("N100");
                     }
 
                     if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
                     {
-                        AddF("M993 (NOT CENTRED MODE)");
+                        bjx("M993 (NOT CENTRED MODE)");
                     }
 
-                    AddF("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+                    bjx("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
 
-                    AddF("G01 Y{0} ^F20000", bhi);
-                    AddF("M991 (ROT 90)");
+                    bjx("G01 Y{0} ^F20000", bhi);
+                    bjx("M991 (ROT 90)");
                     break;
                 default:
                     break;

@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Velsato;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Query;
-using Jalvavel.Interfaces.Plm.DataSet;
 using Jalvavel.Interfaces.Plm.NordaVan.Export;
 using Jalvavel.Interfaces.Plm.Zalmeto.Export;
 using Jalvavel.Processes.Base;
-using Jalvavel.Processes.Cad.Cam3D;
-using Jalvavel.Processes.Graphic2D;
-using Jalvavel.Interfaces.Plm.DataSet.TableAdapters;
 using System.Data.SqlClient;
 using Jalvavel.Hmi;
 using ElnoRa.Data.Alridex;
@@ -42,27 +36,27 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             double[] Kh = { 1.43, 1.0, 1.43 };
 
             // check if special hole option exists
-            if (hole.Options.Items.Any(item => item.Type == PartHoleOptionType.COUNTER_SINKING))
+            if (hole.Options.Items.Any(item => item.Type == PartHoleOptionType.Countersink))
             {
                 // The Any check above guarantees this is not null, so opt.Diameter can be read
                 // without a guard.
-                PartHoleOption opt = hole.Options.Items.FirstOrDefault(itm => itm.Type == PartHoleOptionType.COUNTER_SINKING);
-                vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.COUNTER_SINKING);
+                PartHoleOption opt = hole.Options.Items.FirstOrDefault(itm => itm.Type == PartHoleOptionType.Countersink);
+                vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Countersink);
                 switch (hole.Plane)
                 {
-                    case PartPlane.PLANE_WEB:
-                    case PartPlane.PLANE_WEB_PUNCHING:
+                    case PartPlane.ly:
+                    case PartPlane.rx:
                         // The web start is pulled back by the feed and by bhi. The end is offset
                         // by the countersink diameter, not by the work depth.
                         yStart = bgi.ZeroPoint3.Y - bgi.DeltaY - System.Convert.ToDouble(vspeed.Feed) - bhi;
                         yFin = bgi.ZeroPoint3.Y - bgi.DeltaY - bhi + (opt.Diameter);
                         break;
-                    case PartPlane.PLANE_BACK:
+                    case PartPlane.lx:
                         // Back and flange use the W and Z zero points and do not subtract bhi.
                         yStart = bgi.ZeroPoint3.W - bgi.DeltaW - System.Convert.ToDouble(vspeed.Feed);
                         yFin = bgi.ZeroPoint3.W - bgi.DeltaW + (opt.Diameter);
                         break;
-                    case PartPlane.PLANE_FLANGE:
+                    case PartPlane.ry:
                         yStart = bgi.ZeroPoint3.Z - bgi.DeltaZ - System.Convert.ToDouble(vspeed.Feed);
                         yFin = bgi.ZeroPoint3.Z - bgi.DeltaZ + (opt.Diameter);
                         break;
@@ -74,24 +68,24 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             }
             else
             {
-                if (hole.Options.Items.Any(item => item.Type == PartHoleOptionType.SLOT))
+                if (hole.Options.Items.Any(item => item.Type == PartHoleOptionType.Slot))
                 {
-                    vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.SLOT);
+                    vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Slot);
                     switch (hole.Plane)
                     {
-                        case PartPlane.PLANE_WEB:
-                        case PartPlane.PLANE_WEB_PUNCHING:
+                        case PartPlane.ly:
+                        case PartPlane.rx:
                             yStart = bgi.ZeroPoint3.Y - bgi.DeltaY - System.Convert.ToDouble(vspeed.Feed) - bhi;
                             // The slot end adds the work depth plus bhf on the web, but bhe on the
                             // back and flange.
                             yFin = bgi.ZeroPoint3.Y - bgi.DeltaY - bhi + System.Convert.ToDouble(vspeed.Work) + bhf;
                             break;
 
-                        case PartPlane.PLANE_BACK:
+                        case PartPlane.lx:
                             yStart = bgi.ZeroPoint3.W - bgi.DeltaW - System.Convert.ToDouble(vspeed.Feed);
                             yFin = bgi.ZeroPoint3.W - bgi.DeltaW + System.Convert.ToDouble(vspeed.Work) + bhe;
                             break;
-                        case PartPlane.PLANE_FLANGE:
+                        case PartPlane.ry:
                             yStart = bgi.ZeroPoint3.Z - bgi.DeltaZ - System.Convert.ToDouble(vspeed.Feed);
                             yFin = bgi.ZeroPoint3.Z - bgi.DeltaZ + System.Convert.ToDouble(vspeed.Work) + bhe;
                             break;
@@ -112,14 +106,14 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     }
                     if (bgi.Format == Formats.F2_TDK)
                     {
-                        vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.STANDARD);
+                        vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Standard);
                         // The tool number is mapped to a station index by Tool / 10 - 4 in integer
                         // division, so tool 57 gives 1.
                         AddFunction(Functions.DRILLING, ab.Tool / 10 - 4, vspeed.Vitesse, ab.Tete);
                     }
                     if (bgi.Format == Formats.F3_TDK)
                     {
-                        vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.STANDARD);
+                        vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Standard);
                         AddFunction(Functions.SELECT_TOOL, ab.Tool / 10 - 4, ab.Tool / 10 - 4, System.Convert.ToDouble(vspeed.Vitesse) / Kh[ab.Tete]);
                         AddFunction(Functions.DRILLING, ab.Tool, ab.Tool / 10 - 4, vspeed.Feed, ab.Tool / 10 - 4, vspeed.Work);
                     }
@@ -129,12 +123,12 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                         // and web punching share '2'; any other plane throws KeyNotFoundException.
                         Dictionary<PartPlane, char> plans = new Dictionary<PartPlane, char>
                         {
-                            { PartPlane.PLANE_WEB, '2' },
-                            { PartPlane.PLANE_BACK, '4' },
-                            { PartPlane.PLANE_FLANGE, '3' },
-                            { PartPlane.PLANE_WEB_PUNCHING, '2' }
+                            { PartPlane.ly, '2' },
+                            { PartPlane.lx, '4' },
+                            { PartPlane.ry, '3' },
+                            { PartPlane.rx, '2' }
                         };
-                        vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.STANDARD);
+                        vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Standard);
                         biu = string.Format("{0}\n{1}{2}TN={3}", biu, plans[hole.Plane], vspeed.Vitesse, ab.Tool);
                     }
                 }
@@ -308,7 +302,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 return bgi.vNormal;
             }
             // Countersinking and slotting ignore the diameter and always use vSpecial.
-            if (holeType == PartHoleOptionType.COUNTER_SINKING || holeType == PartHoleOptionType.SLOT)
+            if (holeType == PartHoleOptionType.Countersink || holeType == PartHoleOptionType.Slot)
             {
                 return bgi.vSpecial;
             }
@@ -364,23 +358,23 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             hole2.Diameter = hole.Diameter;
             hole2.Plane = hole.Plane;
             hole2.Angle = hole.Angle;
-            hole2.Geometry = PartHoleGeometry.DIMENSION;
+            hole2.Geometry = PartHoleGeometry.Circle;
 
             Point3D pt = new Point3D(myX, myY, myZ);
-            hole2.RefPoints = new PartHoleRefPoints(hole, hole2.Plane, PartHoleReference.DIMENSION, pt, 0d);
+            hole2.RefPoints = new PartHoleRefPoints(hole, hole2.Plane, PartHoleReference.Center, pt, 0d);
 
             hole3 = new PartHole();
             hole3.Diameter = hole.Diameter;
             hole3.Plane = hole.Plane;
             hole3.Angle = hole.Angle;
-            hole3.Geometry = PartHoleGeometry.DIMENSION;
+            hole3.Geometry = PartHoleGeometry.Circle;
 
             double myX2 = Math.Round(x - Dx, 2);
             double myY2 = Math.Round(y + Dy, 2);
             double myZ2 = Math.Round(z - Dz, 2);
 
             pt2 = new Point3D(myX2, myY2, myZ2);
-            hole3.RefPoints = new PartHoleRefPoints(hole, hole3.Plane, PartHoleReference.DIMENSION, pt2, 0d);
+            hole3.RefPoints = new PartHoleRefPoints(hole, hole3.Plane, PartHoleReference.Center, pt2, 0d);
 
             holesToBeAdded.Add(hole2);
             holesToBeAdded.Add(hole3);
@@ -395,49 +389,49 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
         public List<RotationType> GetRotationFromControl(Profile profile)
         {
             List<RotationType> result = new List<RotationType>();
-            SymmetryType opt = SymmetryType.UNDEFINED;
+            SymmetryType opt = SymmetryType.None;
             switch (profile.Type)
             {
-                case SectionType.IPROFILE:
+                case SectionType.IProfile:
                     {
                         opt = bgi.Export.Symmetries.IProfileSymmetry;
                         break;
                     }
-                case SectionType.LPROFILE:
+                case SectionType.LProfile:
                     {
                         opt = bgi.Export.Symmetries.LProfileSymmetry;
                         break;
                     }
-                case SectionType.BPROFILE:
+                case SectionType.BProfile:
                     {
                         opt = bgi.Export.Symmetries.BProfileSymmetry;
                         break;
                     }
-                case SectionType.UPROFILE:
+                case SectionType.UProfile:
                     {
                         opt = bgi.Export.Symmetries.UProfileSymmetry;
                         break;
                     }
-                case SectionType.MPROFILE:
+                case SectionType.MProfile:
                     {
                         opt = bgi.Export.Symmetries.MProfileSymmetry;
                         break;
                     }
-                case SectionType.TPROFILE:
+                case SectionType.TProfile:
                     {
                         opt = bgi.Export.Symmetries.TProfileSymmetry;
                         break;
                     }
-                case SectionType.CPROFILE:
+                case SectionType.CProfile:
                     {
                         opt = bgi.Export.Symmetries.CProfileSymmetry;
                         break;
                     }
-                case SectionType.TUBE:
+                case SectionType.ROProfile:
                     {
                         break;
                     }
-                case SectionType.CIRCULAR:
+                case SectionType.RUProfile:
                     {
                         break;
                     }
@@ -448,17 +442,17 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 // A VERTICAL setting sets the horizontal flag and HORIZONTAL sets the vertical
                 // flag; the mapping is crossed on purpose relative to the names used below.
-                case SymmetryType.VERTICAL:
+                case SymmetryType.SymmetryY:
                     {
                         b_sym_horizontal = !b_sym_horizontal;
                         break;
                     }
-                case SymmetryType.HORIZONTAL:
+                case SymmetryType.SymmetryX:
                     {
                         b_sym_vertical = !b_sym_vertical;
                         break;
                     }
-                case SymmetryType.HORIZONTAL_VERTICAL:
+                case SymmetryType.SymmetryXY:
                     {
                         b_sym_horizontal = !b_sym_horizontal;
                         b_sym_vertical = !b_sym_vertical;
@@ -470,26 +464,26 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             // separate rotations.
             if (b_sym_vertical && b_sym_horizontal)
             {
-                if (profile.Type != SectionType.LPROFILE)
+                if (profile.Type != SectionType.LProfile)
                 {
-                    this.bjf.Add(RotationType.ROT_180);
+                    this.bjf.Add(RotationType.RotRev);
                 }
                 else
                 {
                     // L profile needs Y180 and Z180 rotation
-                    this.bjf.Add(RotationType.ROT_180_BACK);
-                    this.bjf.Add(RotationType.ROT_180_Z);
+                    this.bjf.Add(RotationType.RotX);
+                    this.bjf.Add(RotationType.RotZ);
                 }
             }
             else
             {
                 if (b_sym_vertical)
                 {
-                    this.bjf.Add(RotationType.ROT_180_Z);
+                    this.bjf.Add(RotationType.RotZ);
                 }
                 else if (b_sym_horizontal)
                 {
-                    this.bjf.Add(RotationType.ROT_180_FLANGE);
+                    this.bjf.Add(RotationType.RotY);
                 }
             }
             return result;
@@ -505,9 +499,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
         /// <returns></returns>
         private bool NeedFlangeCut(JalnoRa a)
         {
-            if (a.Tooling.ToolingType == ToolingType.CUT)
+            if (a.Tooling.ToolingType == ToolingType.Break)
             {
-                if (a.Tooling.Plane == PartPlane.PLANE_WEB)
+                if (a.Tooling.Plane == PartPlane.ly)
                 {
                     // A web cut at or beyond bjn also cuts the top flange.
                     return a.X >= bjn;
@@ -522,9 +516,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
         /// <returns></returns>
         private bool NeedFlangeBotCut(JalnoRa a)
         {
-            if (a.Tooling.ToolingType == ToolingType.CUT)
+            if (a.Tooling.ToolingType == ToolingType.Break)
             {
-                if (a.Tooling.Plane == PartPlane.PLANE_BACK)
+                if (a.Tooling.Plane == PartPlane.lx)
                 {
                     // A back cut at or beyond bjn also cuts the bottom flange.
                     return a.X >= bjn;

@@ -5,22 +5,9 @@ using Newtonsoft.Json;
 using Jalvavel.Solrozo.Base;
 using ValvoNia;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Velsato;
-using ValvoNia.Cad.Cam3D.Velsato.TDK;
-using ValvoNia.Cad.Cam3D.Velsato.TDK.Contours;
-using ValvoNia.Cad.Cam3D.Velsato.TDK.Holes;
-using ValvoNia.Cad.Cam3D.Velsato.TDK.Markings;
-using ValvoNia.Cad.Cam3D.Velsato.TDK.Tools;
-using ValvoNia.Cad.Cam3D.Velsato.TDK.Types;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Drawing;
-using ValvoNia.Cad.Math;
-using NormeLin.Plm.PlmDbContextModels.Plm;
 using Jalvavel.Fnc;
-using Jalvavel.Forms.Data.plan;
-using Jalvavel.Forms.Data.plan.sheet;
 using ZalneBex;
-using PartType = ValvoNia.Cad.Cam3D.PartType;
 
 internal partial class ExportTDK {
     /// <summary>
@@ -28,5 +15,5 @@ internal partial class ExportTDK {
     /// comparison is inclusive, so a hole lying exactly at bjn counts. Toolings of any other type
     /// or plane never match.
     /// </summary>
-    bool IsPlateHoleOnXPlaneFromLimit(JalnoRa jalnoRa) => jalnoRa.Tooling.ToolingType == Core.Cad.Cam3D.ToolingType.HoleOnPlate && jalnoRa.Tooling.Plane == Core.Cad.Cam3D.PartPlane.X && jalnoRa.X >= bjn;
+    bool IsPlateHoleOnXPlaneFromLimit(JalnoRa jalnoRa) => jalnoRa.Tooling.ToolingType == ToolingType.Hole && jalnoRa.Tooling.Plane == PartPlane.X && jalnoRa.X >= bjn;
 }
