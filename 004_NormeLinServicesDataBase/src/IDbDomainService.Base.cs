@@ -4,9 +4,10 @@ namespace NormeLin.Services.DataBase;
 // piece of the part held.
 
 /// <summary>
-/// Marks a database domain service whatever its entity and link types.
+/// Marks a database domain service whatever its entity and link types; it is one of 154's database services (its
+/// handler bases take an IDbService).
 /// </summary>
-public interface IDbDomainService
+public interface IDbDomainService : GarteVia.Core.SqlData.Services.Database.IDbService
 {
 }
 

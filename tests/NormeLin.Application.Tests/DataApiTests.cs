@@ -261,5 +261,30 @@ namespace NormeLin.Application.Tests
             Assert.False(subcontractorByName.GetProperty("isSupplier").GetBoolean());
             Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
         }
+
+        [Fact]
+        public async Task APlatesImage_IsAnsweredByItsRoute_AndAnotherCategoryHasNone()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var plate = new ZalneBex.Default.Entities.Common.Profile.ProfileEntity { Name = "PL 10", Category = ZalneBex.Default.Enums.ProfileCategoryEntity.Plate, Image = [0xFF, 0xD8, 0xFF, 0xE0] };
+            var beam = new ZalneBex.Default.Entities.Common.Profile.ProfileEntity { Name = "IPE 300", Category = ZalneBex.Default.Enums.ProfileCategoryEntity.StandardIBeam };
+            using (var scope = data.Services.CreateScope())
+            {
+                using var db = new NormeLin.Services.SqlData.DataDbContext(
+                    scope.ServiceProvider.GetRequiredService<Microsoft.EntityFrameworkCore.DbContextOptions<NormeLin.Services.SqlData.DataDbContext>>(), new SignedIn());
+                db.AddRange(plate, beam);
+                await db.SaveChangesAsync();
+            }
+
+            var image = await client.GetAsync($"/api/Profile/{plate.Id}/image");
+            var none = await client.GetAsync($"/api/Profile/{beam.Id}/image");
+
+            Assert.True(image.IsSuccessStatusCode, await image.Content.ReadAsStringAsync());
+            Assert.Equal("image/jpeg", image.Content.Headers.ContentType?.MediaType);
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, await image.Content.ReadAsByteArrayAsync());
+            Assert.Equal(HttpStatusCode.NotFound, none.StatusCode);
+        }
     }
 }

@@ -188,6 +188,20 @@ namespace NormeLin.Application.Tests
         }
 
         [Fact]
+        public async Task CompanyDescriptionData_StopsAtItsHandlersHiddenLogText()
+        {
+            var company = new ZalneBex.Default.Entities.Common.Company.CompanyEntity { Name = "South works", Description = "Plant 3", ColorCode = "" };
+            await Stored(company);
+
+            var error = await Record.ExceptionAsync(() => Sender().Send(
+                new NormeLin.HttpServices.Companies.Endpoints.GetAllDescriptionData.GetAllDescriptionDataQueryDto([company.Id])));
+
+            // 154's description-data handler logs a hidden text (PropertyRulesDto.aam) before it asks for the items.
+            Assert.NotNull(error);
+            Assert.Contains("PropertyRulesDto.aam", error.StackTrace);
+        }
+
+        [Fact]
         public void FunctionalFamilyDto_IsRefusedOverTheNameColumn_AndMapsToItsLinkOtherwise()
         {
             var scope = program.CreateScope().ServiceProvider;

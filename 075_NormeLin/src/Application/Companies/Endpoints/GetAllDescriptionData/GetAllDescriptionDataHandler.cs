@@ -17,9 +17,9 @@ public class GetAllDescriptionDataHandler : GetAllDescriptionDataHandler<GetAllD
     }
 
     /// <summary>
-    /// Overrides the base Handle so company description data is built here, keyed by company id.
+    /// The base's Handle answers the items built here: the company description data, keyed by company id.
     /// </summary>
-    public override async Task<Result<IReadOnlyDictionary<int, CompanyDescriptionDataDto>>> Handle(GetAllDescriptionDataQueryDto query, CancellationToken cancellationToken = default)
+    protected override async Task<Result<IReadOnlyDictionary<int, CompanyDescriptionDataDto>>> GetEntityItems(GetAllDescriptionDataQueryDto query, CancellationToken cancellationToken)
     {
         // The ids from the query go to the service unchanged; which ids come back, and what
         // happens when the list is empty, is up to the service.
@@ -38,7 +38,7 @@ public class GetAllDescriptionDataHandler : GetAllDescriptionDataHandler<GetAllD
 
             // Only name and description are copied into the outgoing DTO; any other company data
             // in the service result is dropped here.
-            return items.AsReadOnly();
+            return (IReadOnlyDictionary<int, CompanyDescriptionDataDto>)items.AsReadOnly();
         });
 
         return resultItems;

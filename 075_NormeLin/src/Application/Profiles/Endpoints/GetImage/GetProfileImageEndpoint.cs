@@ -57,7 +57,8 @@ public class GetProfileImageEndpoint(IBackend backend, ILogger<GetProfileImageEn
 
     /// <summary>
     /// Route, Name and OperationId all come from the same two resolver values, so changing either
-    /// one changes the public route and the operation identifier together.
+    /// one changes the public route and the operation identifier together. The route holds the id the query binds,
+    /// under the entity's group: Profile/{id}/image.
     /// </summary>
-    public sealed override string Route => $"{EntityName}/{ActionName}";
+    public sealed override string Route => $"{{id:int}}/{ActionName}";
 }
