@@ -286,5 +286,85 @@ namespace NormeLin.Application.Tests
             Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, await image.Content.ReadAsByteArrayAsync());
             Assert.Equal(HttpStatusCode.NotFound, none.StatusCode);
         }
+
+        [Fact]
+        public async Task VehicleClasses_AreAddedThroughTheirRoute_AndOneWithoutANameIsRefused()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            static StringContent Truck(string name, int weight) => Json($"{{\"data\":{{\"name\":\"{name}\",\"mode\":0,\"maximumWeight\":{weight},\"maximumLength\":13600,\"maximumVolume\":90}}}}");
+
+            var first = await client.PostAsync("/api/VehicleClass", Truck("SEMI 40T", 40000));
+            var second = await client.PostAsync("/api/VehicleClass", Truck("RIGID 19T", 19000));
+            var refused = await client.PostAsync("/api/VehicleClass", Truck("", 12000));
+
+            var firstBody = await first.Content.ReadAsStringAsync();
+            Assert.True(first.IsSuccessStatusCode, firstBody);
+            Assert.True(second.IsSuccessStatusCode, await second.Content.ReadAsStringAsync());
+            var readResponse = await client.GetAsync($"/api/VehicleClass/{JsonDocument.Parse(firstBody).RootElement.GetProperty("id").GetInt32()}");
+            var readBody = await readResponse.Content.ReadAsStringAsync();
+            Assert.True(readResponse.IsSuccessStatusCode, readBody + firstBody);
+            var read = JsonDocument.Parse(readBody).RootElement;
+            Assert.Equal(("SEMI 40T", 40000d), (read.GetProperty("name").GetString(), read.GetProperty("maximumWeight").GetDouble()));
+            Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+        }
+
+        [Fact]
+        public async Task Materials_AreDeletedThroughTheDeleteItemsRoute_WhileTheirListAndSaveItemsStopAtTheServicesHiddenLogText()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            static string Material(string name) => $"{{\"name\":\"{name}\",\"description\":\"\",\"density\":7.85,\"scope\":1,\"code\":\"S\",\"materialTypeId\":null,\"materialCodeIds\":null}}";
+            var ids = new int[2];
+            for (var i = 0; i < 2; i++)
+            {
+                var added = await client.PostAsync("/api/material", Json($"{{\"data\":{Material("S460M" + i)}}}"));
+                var addedBody = await added.Content.ReadAsStringAsync();
+                Assert.True(added.IsSuccessStatusCode, addedBody);
+                ids[i] = JsonDocument.Parse(addedBody).RootElement.GetProperty("id").GetInt32();
+            }
+
+            var refusedSave = await client.PostAsync("/api/Materials/SaveItems", Json($"{{\"materialList\":[{{\"action\":0,\"data\":{Material("")}}}]}}"));
+            var stoppedSave = await client.PostAsync("/api/Materials/SaveItems", Json($"{{\"materialList\":[{{\"action\":0,\"data\":{Material("S690QL")}}}]}}"));
+            using (var scope = data.Services.CreateScope())
+            {
+                var list = await Record.ExceptionAsync(() => scope.ServiceProvider.GetRequiredService<MediatR.ISender>()
+                    .Send(new NormeLin.HttpServices.Materials.Endpoints.GetAll.GetAllMaterialQueryDto(null, null)));
+                Assert.IsType<NotSupportedException>(list);
+            }
+            var deleted = await client.PostAsync("/api/material/Delete", Json($"{{\"ids\":[{ids[0]},{ids[1]}]}}"));
+            var readAgain = await client.GetAsync($"/api/material/{ids[0]}");
+
+            Assert.Equal(HttpStatusCode.BadRequest, refusedSave.StatusCode);
+            Assert.Equal(HttpStatusCode.InternalServerError, stoppedSave.StatusCode);
+            var deletedBody = await deleted.Content.ReadAsStringAsync();
+            Assert.True(deleted.IsSuccessStatusCode, deletedBody);
+            Assert.Equal(2, JsonDocument.Parse(deletedBody).RootElement.GetProperty("count").GetInt32());
+            Assert.False(readAgain.IsSuccessStatusCode);
+        }
+
+        [Fact]
+        public async Task TheProductList_GivesTheProductsOfTheStatusAskedFor()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var unit = await client.PostAsync("/api/Unit", Json("{\"data\":{\"name\":\"Piece\",\"code\":\"PC\",\"symbol\":\"u\",\"category\":3,\"coefficient\":1}}"));
+            var unitId = JsonDocument.Parse(await unit.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+            var inStock = await client.PostAsync("/api/products", Json($"{{\"data\":{{\"name\":\"NUT M16\",\"code\":\"N16\",\"unitId\":{unitId},\"functionalFamilyId\":1,\"status\":1}}}}"));
+            var inProduction = await client.PostAsync("/api/products", Json($"{{\"data\":{{\"name\":\"GUSSET 8\",\"code\":\"G8\",\"unitId\":{unitId},\"functionalFamilyId\":1,\"status\":0}}}}"));
+            Assert.True(inStock.IsSuccessStatusCode, await inStock.Content.ReadAsStringAsync());
+            Assert.True(inProduction.IsSuccessStatusCode, await inProduction.Content.ReadAsStringAsync());
+
+            using var scope = data.Services.CreateScope();
+            var listed = await scope.ServiceProvider.GetRequiredService<MediatR.ISender>()
+                .Send(new NormeLin.HttpServices.Products.Endpoints.GetAll.GetAllProductQueryDto(NormeLin.HttpServices.Products.Dto.ProductStatusDto.Stock));
+
+            Assert.True(listed.IsSuccess, listed.Error?.Message);
+            Assert.Contains(listed.Value.Items, product => product.Name == "NUT M16");
+            Assert.DoesNotContain(listed.Value.Items, product => product.Name == "GUSSET 8");
+        }
     }
 }

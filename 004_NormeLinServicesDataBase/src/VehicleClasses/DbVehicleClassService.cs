@@ -142,6 +142,7 @@ namespace NormeLin.Services.DataBase.VehicleClasses
 
             List<VehicleClassEntity> VehicleClassToAddList = [];
             List<VehicleClassEntity> VehicleClassToUpdateList = [];
+            List<(VehicleClassLink Link, VehicleClassEntity Entity)> addedLinks = [];
 
             foreach (var link in vehicleClassList)
             {
@@ -165,7 +166,7 @@ namespace NormeLin.Services.DataBase.VehicleClasses
                 }
                 // IsNew and IsUpdate are checked separately; a link with neither flag is prepared
                 // but not persisted.
-                if (link.IsNew) { VehicleClassToAddList.Add(preparedEntity!.Entity!); }
+                if (link.IsNew) { VehicleClassToAddList.Add(preparedEntity!.Entity!); addedLinks.Add((link, preparedEntity.Entity!)); }
                 if (link.IsUpdate) { VehicleClassToUpdateList.Add(preparedEntity!.Entity!); }
             }
 
@@ -175,7 +176,10 @@ namespace NormeLin.Services.DataBase.VehicleClasses
             await Repository.Update(VehicleClassToUpdateList, cancellationToken);
 
             await UnitOfWork.SaveChangesAsync(cancellationToken);
-            // The input links are returned as given, not rebuilt from the saved entities.
+            // The input links are returned as given, not rebuilt from the saved entities; an added one takes the id
+            // the store gave its entity.
+            foreach (var (addedLink, addedEntity) in addedLinks)
+                addedLink.Id = addedEntity.Id;
             return Result.Success<IReadOnlyList<VehicleClassLink>>(vehicleClassList.ToList());
         }
     }

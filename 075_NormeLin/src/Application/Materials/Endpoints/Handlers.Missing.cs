@@ -5,9 +5,9 @@ using NormeLin.HttpServices.Materials.Endpoints.Add;
 using NormeLin.HttpServices.Materials.Endpoints.Update;
 using NormeLin.Services.DataBase.Materials;
 
-// Written for the build: the work of the material add and update handlers, which no piece of this part holds; written
-// as the treatment handlers' (Treatments/Endpoints), on the material service's single-material save (AddWithExpand,
-// UpdateWithExpand): the material comes back as stored, with its material type.
+// Written for the build: the work of the material add, update and list handlers and the delete-items handler, which no
+// piece of this part holds; written as the treatment handlers' (Treatments/Endpoints), on the material service's
+// single-material save (AddWithExpand, UpdateWithExpand): the material comes back as stored, with its material type.
 
 namespace NormeLin.Application.Materials.Endpoints.Add
 {
@@ -33,5 +33,32 @@ namespace NormeLin.Application.Materials.Endpoints.Update
             return (await DbService.UpdateWithExpand(materialLink, cancellationToken))
                 .ToResult(material => Mapper.Map<MaterialDto>(material));
         }
+    }
+}
+
+namespace NormeLin.Application.Materials.Endpoints.GetAll
+{
+    public partial class GetAllMaterialsHandler
+    {
+        /// <summary>
+        /// The materials with the links the query asks to expand (their material codes for the query's company).
+        /// </summary>
+        protected override async Task<Result<GarteVia.Core.SqlData.Dto.ItemsResponseDto<MaterialDto>>> GetResult(
+            NormeLin.HttpServices.Materials.Endpoints.GetAll.GetAllMaterialQueryDto query, CancellationToken cancellationToken)
+            => (await DbService.GetAll(query.CompanyId, Mapper.Map<MaterialLink.ExpandLinks?>(query.ExpandLinks), cancellationToken))
+                .ToItemsResponseDto(Mapper.Map<MaterialDto>);
+    }
+}
+
+namespace NormeLin.Application.Materials.Endpoints.DeleteItems
+{
+    /// <summary>
+    /// Deletes the materials of the command's ids, as the material types' delete-items handler deletes them.
+    /// </summary>
+    public class DeleteMaterialsHandler
+        : IdsDeleteCommandHandler<NormeLin.HttpServices.Materials.Endpoints.DeleteItems.DeleteMaterialsCommandDto, IDbMaterialService, MaterialLink>
+    {
+        public DeleteMaterialsHandler(Microsoft.Extensions.Logging.ILogger<DeleteMaterialsHandler> logger, AutoMapper.IMapper mapper, IDbMaterialService entityService)
+            : base(logger, mapper, entityService) { }
     }
 }

@@ -13,7 +13,7 @@ namespace NormeLin.Application.Materials.Endpoints.GetAll;
 /// Lists all materials through the material service. Unlike the id-based handlers, this base takes
 /// no stored record type argument.
 /// </summary>
-public class GetAllMaterialsHandler : 
+public partial class GetAllMaterialsHandler : 
   GetItemsQueryHandler<GetAllMaterialQueryDto, MaterialDto, IDbMaterialService>
 {
   public GetAllMaterialsHandler(ILogger<GetAllMaterialsHandler> logger, IMapper mapper, IDbMaterialService dbService) : base(logger, mapper, dbService)

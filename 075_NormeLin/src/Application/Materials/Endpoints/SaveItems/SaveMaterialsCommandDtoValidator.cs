@@ -15,6 +15,6 @@ public class SaveMaterialsCommandDtoValidator : AbstractValidator<SaveMaterialsC
     {
         // Applies the shared per-entry rules to every item in MaterialList, so one bad entry fails
         // the whole batch.
-        this.SetDataRules(p => p.MaterialList, dataMaterialDtoValidator);
+        RuleForEach(p => p.MaterialList).SetDataRules(dataMaterialDtoValidator);
     }
 }

@@ -5,6 +5,7 @@ using GarteVia.Core.SqlData.Dto;
 using GarteVia.Core.SqlData.Endpoints.GetAllItems;
 using NormeLin.HttpServices.Products.Dto;
 using NormeLin.HttpServices.Products.Endpoints.GetAll;
+using NormeLin.Lib.Enums;
 using NormeLin.Services.DataBase.Products;
 
 namespace NormeLin.Application.Products.Endpoints.GetAll;
@@ -14,30 +15,36 @@ public class GetAllProductHandler : GetItemsQueryHandler<
     ProductDto,
     IDbProductService>
 {
+    private readonly ILogger<GetAllProductHandler> _logger;
+
     public GetAllProductHandler(
         ILogger<GetAllProductHandler> logger,
         IMapper mapper,
         IDbProductService dbService)
         : base(logger, mapper, dbService)
     {
+        _logger = logger;
     }
 
-    public override async Task<Result<ItemsResponseDto<ProductDto>>> Handle(
+    /// <summary>
+    /// The products of the query's status (all of them without one), as DTOs.
+    /// </summary>
+    protected override async Task<Result<ItemsResponseDto<ProductDto>>> GetResult(
         GetAllProductQueryDto query, CancellationToken cancellationToken)
     {
-        var dtosListResult = await _dbService.GetAllAsync(cancellationToken);
+        var dtosListResult = await DbService.GetAll(Mapper.Map<ProductStatus?>(query.ProductStatus), cancellationToken);
         
-        if (!dtosListResult.TryGetResult(out var products, out var failure))
+        if (dtosListResult.IsFailure)
         {
-            var errors = failure.Errors;
+            var errors = dtosListResult.Error;
             
             _logger.LogCritical(
                 "{CommandName} error fetching data from DbService: {Error}", 
-                GetType().GetGenericTypeName(), errors);
+                GetType().Name, errors);
 
-            return failure.SetType<ItemsResponseDto<ProductDto>>();
+            return Result.Failure<ItemsResponseDto<ProductDto>>(errors);
         }
 
-        return Result<ItemsResponseDto<ProductDto>>.Ok();
+        return dtosListResult.ToItemsResponseDto(Mapper.Map<ProductDto>);
     }
 }

@@ -1,4 +1,6 @@
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+using GarteVia.Core;
 
 using GarteVia.Core.SqlData.Endpoints.Add;
 using NormeLin.HttpServices.VehicleClasses.Dto;
@@ -8,8 +10,7 @@ using NormeLin.HttpServices.VehicleClasses.Endpoints.GetTemplate;
 namespace NormeLin.Application.VehicleClasses.Endpoints.Add;
 
 /// <summary>
-/// Exposes adding a vehicle class over HTTP; the request is handled by AddVehicleClassHandler,
-/// which re-links an existing class first.
+/// Exposes adding a vehicle class over HTTP; the request is handled by AddVehicleClassHandler.
 /// </summary>
 public class AddVehicleClassEndpoint(
     IBackend backend,

@@ -3,7 +3,9 @@ using AutoMapper;
 using NormeLin.HttpServices.VehicleClasses.Dto;
 using NormeLin.HttpServices.VehicleClasses.Endpoints.Add;
 using NormeLin.Services.DataBase.VehicleClasses;
-using NormeLin.Services.DataBase.Links;
+using GarteVia.Core.Extensions.Data;
+using GarteVia.Core.Messaging;
+using Microsoft.Extensions.Logging;
 
 namespace NormeLin.Application.VehicleClasses.Endpoints.Add;
 
@@ -19,47 +21,14 @@ public class AddVehicleClassHandler(
 >(logger, mapper, dbService)
 {
     /// <summary>
-    /// The existing link is cleared before the base add runs, so a failed lookup or update returns
-    /// early and nothing new is stored.
+    /// Adds one class through the batch add call on the database service, as the update handler updates one.
     /// </summary>
-    public override async Task<Result<VehicleClassDto>> Handle(
+    protected override async Task<Result<VehicleClassDto>> ExecuteCommand(
         AddVehicleClassCommandDto command,
         CancellationToken cancellationToken
     )
     {
-        // Check the link for that vehicleClassId
-        var attachedLinkResult = await DbService.GetOtherLinksFromIdAsync(
-            DbService.GetVehicleClassLinks(), command.Data.VehicleClassToAttachId, cancellationToken
-        );
-
-
-        // A missing error with a null or empty list still counts as failure and becomes a
-        // not-found error.
-        if (attachedLinkResult.Error != null || attachedLinkResult.Data == null || attachedLinkResult.Data.Count == 0)
-            return JsonResult.Failure<VehicleClassDto>(attachedLinkResult.Error ?? new NotFoundError(
-                "AttachVehicleClassNotFound",
-                "AttachToVehicleClassIdを持つ車種が見つかりませんでした。"
-            ));
-
-
-        // Update the link
-        var updateResult = await DbService.SetVehicleClassAsync(
-            attachedLinkResult.Data[0],
-            x => { x.SetVehicleClass(null); },
-            cancellationToken
-        );
-
-
-        // An update that reports no error but returns no rows is treated as failure, so the base
-        // add never runs after a partial detach.
-        if (updateResult.Error != null || updateResult.Data == null || updateResult.Data.Count == 0)
-            return JsonResult.Failure<VehicleClassDto>(updateResult.Error ?? new NotFoundError(
-                "AddVehicleClassSetVehicleClass",
-                "車種の更新に失敗ました。"
-            ));
-
-        // Runs only after the attached link had its vehicle class cleared; a failure here leaves
-        // that link already cleared.
-        return await base.Handle(command, cancellationToken);
+        Result<IReadOnlyList<VehicleClassLink>> linkRes = await DbService.Add(new[] { Mapper.Map<VehicleClassLink>(command.Data) }, cancellationToken);
+        return linkRes.ToResult(vehicleClasses => Mapper.Map<VehicleClassDto>(vehicleClasses.Single()));
     }
 }
