@@ -9,7 +9,8 @@ namespace Jalvavel.Interfaces.Plm.Tests
 {
     // The Excel BOM import's options: its ShowDialogOptions refuses without the Excel import licence; behind it, its
     // manager creates the import's own screen (FormImportExcelOptions over the BOM options screen), which stops here
-    // when its DSTV options control builds 038's SP_DataGridView, whose Resources.Filter text did not come.
+    // when its DSTV options control builds 038's SP_DataGridView, whose Resources.Filter text did not come (the control's
+    // own texts, behind it, are hidden strings).
     public class ExcelBomImportOptionsScreenTests
     {
         [Fact]

@@ -19,5 +19,7 @@ namespace ValvoNia.Services.Cad.Modeler
         HOOPS_HSF = 5,
         // Other-version format that 116's EasyCheck export writes its assembly files in; a value of its own: chosen.
         ASM = 6,
+        // Other-version format: the SVG stream 116's Rensaren ISO writer asks its bar previews in; a value of its own: chosen.
+        SVG = 7,
     }
 }

@@ -12,5 +12,7 @@ namespace ValvoNia.Services.Cad.Modeler
         _3D,
         // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
         Shaded,
+        // Other-version member: the preview style of 116's Rensaren ISO writer's bar previews; own value (chosen).
+        Image,
     }
 }

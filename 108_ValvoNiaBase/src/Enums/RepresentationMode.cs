@@ -50,5 +50,7 @@ namespace ValvoNia.Base.Enums
         Shaded,
         // (s34, imb3) Other-version member: the 2D representation 053's bar nesting screen builds its preview options with; own value (chosen).
         Immediat,
+        // Other-version member: the representation 116's Rensaren ISO writer asks its bar previews in; own value (chosen).
+        Plasma,
     }
 }

@@ -95,9 +95,9 @@ namespace Jalvavel.Interfaces.Plm.Common
                 int nesId = ((NestBar_Base_Row)barRow).NES_ID.ToInt32(0);
                 // Several nesting rows can share one NES_ID. Distinct plus FirstOrDefault takes
                 // the first NES_BON among them, and gives 0 when no row matches.
-                int nestNumber = this.nestingTable.Where(r => ((Nesting_Base_Row)r).NES_ID.ToInt32(0) == nesId).Select(r => ((Nesting_Base_Row)r).NES_BON.ToInt32(0)).Distinct().FirstOrDefault();
+                int nestNumber = this.nestingTable.Where(r => ((Nesting_Base_Row)r).NES_ID.ToInt32(0) == nesId).Select(r => r.NES_BON.ToInt32(0)).Distinct().FirstOrDefault();
 
-                int barIndex = ((NestBar_Base_Row)barRow).BAR_IDT.ToInt32(0);
+                int barIndex = barRow.BAR_IDT.ToInt32(0);
 
                 // The name zero-pads the nest number to 7 digits and the bar index to 2. For
                 // example, nest 42 and bar 3 give "N0000042_03". Longer numbers are not truncated.
@@ -114,7 +114,7 @@ namespace Jalvavel.Interfaces.Plm.Common
                       // ArgumentNullException, the bytes are taken as plain, unzipped ASCII. Any
                       // other failure is logged, and isoCodeLines keeps its single placeholder
                       // line.
-                      isoCodeLines =  Encoding.ASCII.GetString(ConversionFunctions.ByteUnzip((byte[])((NestBar_Base_Row)barRow).BAR_ISO)).Split(new string[]
+                      isoCodeLines =  System.Text.Encoding.ASCII.GetString(ConversionFunctions.ByteUnzip((byte[])((NestBar_Base_Row)barRow).BAR_ISO)).Split(new string[]
                         {
                             System.Environment.NewLine
                         }, StringSplitOptions.None);
@@ -138,7 +138,7 @@ namespace Jalvavel.Interfaces.Plm.Common
                         // The file name uses BAR_IDT with a default of 1. The program name uses a
                         // default of 0. For nest 42 and bar 3, the file is DriveFile\42\p_42_3.ncp
                         // and the name is N0000042_03.
-                        string outputFilePath = string.Format("p_{0}_{1}.ncp", (object)nestNumber, (object)((NestBar_Base_Row)barRow).BAR_IDT.ToInt32(1));
+                        string outputFilePath = string.Format("p_{0}_{1}.ncp", (object)nestNumber, (object)barRow.BAR_IDT.ToInt32(1));
                          SaveToFile(Path.Combine(rootDrivePathOut, nestNumber.ToString(), outputFilePath), string.Join(Environment.NewLine, isoCodeLines));
                     }
                 }
@@ -210,7 +210,7 @@ namespace Jalvavel.Interfaces.Plm.Common
                         ValvoNia.Services.Cad.Modeler.Modeler3D modeler3D = ValvoNia.Services.Cad.Modeler.Modeler3D.GetInstance();
                         using (MemoryStream memoryStream = new MemoryStream())
                         {
-                            modeler3D.GetRensarenBarPreview(cam3D.Optimizing.Cuttings.FirstOrDefault<CuttingNesting>(), PreviewStyle.Image, PreviewStreamFormat.SVG, RepresentationMode.Plasma, (Stream)memoryStream);
+                            modeler3D.GetRensarenBarPreview(cam3D.Optimizing.Cuttings.FirstOrDefault<CuttingNesting>(), PreviewStyle.Image, PreviewStreamFormat.SVG, RepresentationMode.Plasma, memoryStream);
                             // The stream must be rewound after the preview is written, or
                             // ReadToEnd returns nothing.
                             memoryStream.Position = 0L;
@@ -229,7 +229,7 @@ namespace Jalvavel.Interfaces.Plm.Common
                     {
                         try
                         {
-                            program.SVGEntity = Encoding.ASCII.GetString(ConversionFunctions.ByteUnzip((byte[])((NestBar_Base_Row)barRow).BAR_IMA));
+                            program.SVGEntity = System.Text.Encoding.ASCII.GetString(ConversionFunctions.ByteUnzip((byte[])((NestBar_Base_Row)barRow).BAR_IMA));
                         }
                         catch (System.ArgumentNullException)
                         {
@@ -316,24 +316,24 @@ namespace Jalvavel.Interfaces.Plm.Common
             Profile_Row profileRow = ((IEnumerable<Profile_Row>)profileTable).Where<Profile_Row>((Func<Profile_Row, bool>)(p => ((object)p.PRF_ID).ToInt32(0) == prfId)).FirstOrDefault<Profile_Row>();
             // Unrecognised categories fall back to category 32 before mapping to the profile
             // family string.
-            string str = FncConverter.GetFncProfile(((Profile_Base_Row)profileRow).PRF_CAT.ToProfileCategory((Profile_Category)32), true);
-            string ProfCode = ((Profile_Base_Row)profileRow).Name;
+            string str = FncConverter.GetFncProfile(((Profile_Row)profileRow).PRF_CAT.ToProfileCategory((Profile_Category)32), true);
+            string ProfCode = ((Profile_Row)profileRow).Name;
             // For HEA_IPE profiles whose name has an auto separator, a height smaller than the
             // width means the dimensions are stored swapped. PRF_B and PRF_H are exchanged on the
             // row itself, so the change also shows up in the table. The code is then rebuilt as
             // prefix + H + sep + B + sep + A, for example "HEA" with "200", "x", "100", "x", "8".
             if (str == "HEA_IPE")
             {
-                int index = ((Profile_Base_Row)profileRow).Name.ToUpper().IndexOfAny(Profile_Factory.GetProfileAutoSeparator());
-                if (index >= 0 && ((object)((Profile_Base_Row)profileRow).PRF_H).ToDouble(0.0) < ((object)((Profile_Base_Row)profileRow).PRF_B).ToDouble(0.0))
+                int index = ((Profile_Row)profileRow).Name.ToUpper().IndexOfAny(Profile_Factory.GetProfileAutoSeparator());
+                if (index >= 0 && ((object)((Profile_Row)profileRow).PRF_H).ToDouble(0.0) < ((object)((Profile_Row)profileRow).PRF_B).ToDouble(0.0))
                 {
-                    object prfB = ((Profile_Base_Row)profileRow).PRF_B;
-                    ((Profile_Base_Row)profileRow).PRF_B = ((Profile_Base_Row)profileRow).PRF_H;
-                    ((Profile_Base_Row)profileRow).PRF_H = prfB;
+                    object prfB = ((Profile_Row)profileRow).PRF_B;
+                    ((Profile_Row)profileRow).PRF_B = ((Profile_Row)profileRow).PRF_H;
+                    ((Profile_Row)profileRow).PRF_H = prfB;
                     string prfix = null, suffix = null;
-                    Profile_Factory.GetPrefixe(((Profile_Base_Row)profileRow).Name, ref prfix, ref suffix);
-                    string sep = ((Profile_Base_Row)profileRow).Name[index].ToString();
-                    ProfCode = prfix + (object)((Profile_Base_Row)profileRow).PRF_H + sep + (object)((Profile_Base_Row)profileRow).PRF_B + sep + (object)((Profile_Base_Row)profileRow).PRF_A;
+                    Profile_Factory.GetPrefixe(((Profile_Row)profileRow).Name, out prfix, out suffix);
+                    string sep = ((Profile_Row)profileRow).Name[index].ToString();
+                    ProfCode = prfix + (object)((Profile_Row)profileRow).PRF_H + sep + (object)((Profile_Row)profileRow).PRF_B + sep + (object)((Profile_Row)profileRow).PRF_A;
                 }
             }
             ProfileType result1;
@@ -361,76 +361,76 @@ namespace Jalvavel.Interfaces.Plm.Common
             switch (ProfileType)
             {
                 case ProfileType.HEA_IPE_UNP:
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileR = ((Profile_Base_Row)profileRow).PRF_R.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileR = ((Profile_Row)profileRow).PRF_R.ToDouble(0.0);
                     break;
                 case ProfileType.tube:
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTBA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileR = ((Profile_Base_Row)profileRow).PRF_R.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTBA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileR = ((Profile_Row)profileRow).PRF_R.ToDouble(0.0);
                     break;
                 case ProfileType.angle:
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTBA = ((Profile_Base_Row)profileRow).PRF_E.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileR = ((Profile_Base_Row)profileRow).PRF_R.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTBA = ((Profile_Row)profileRow).PRF_E.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileR = ((Profile_Row)profileRow).PRF_R.ToDouble(0.0);
                     break;
                 case ProfileType.L_Angle:
-                    profileAttributes.ProfileSBB = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_C.ToDouble(0.0);
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileDSA = ((Profile_Base_Row)profileRow).PRF_C1.ToDouble(0.0);
-                    profileAttributes.ProfileDSB = ((Profile_Base_Row)profileRow).PRF_B1.ToDouble(0.0);
-                    profileAttributes.ProfileTBA = ((Profile_Base_Row)profileRow).PRF_E.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileTBB = ((Profile_Base_Row)profileRow).PRF_E1.ToDouble(0.0);
+                    profileAttributes.ProfileSBB = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_C.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileDSA = ((Profile_Row)profileRow).PRF_C1.ToDouble(0.0);
+                    profileAttributes.ProfileDSB = ((Profile_Row)profileRow).PRF_B1.ToDouble(0.0);
+                    profileAttributes.ProfileTBA = ((Profile_Row)profileRow).PRF_E.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileTBB = ((Profile_Row)profileRow).PRF_E1.ToDouble(0.0);
                     break;
                 case ProfileType.tune:
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTBA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_E.ToDouble(0.0);
-                    profileAttributes.ProfileR = ((Profile_Base_Row)profileRow).PRF_R.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTBA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_E.ToDouble(0.0);
+                    profileAttributes.ProfileR = ((Profile_Row)profileRow).PRF_R.ToDouble(0.0);
                     break;
                 case ProfileType.C_Profile:
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileTBA = ((Profile_Base_Row)profileRow).PRF_E.ToDouble(0.0);
-                    profileAttributes.ProfileR = ((Profile_Base_Row)profileRow).PRF_R.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileTBA = ((Profile_Row)profileRow).PRF_E.ToDouble(0.0);
+                    profileAttributes.ProfileR = ((Profile_Row)profileRow).PRF_R.ToDouble(0.0);
                     break;
                 case ProfileType.I_Profile:
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileR = ((Profile_Base_Row)profileRow).PRF_R.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileR = ((Profile_Row)profileRow).PRF_R.ToDouble(0.0);
                     break;
                 case ProfileType.Z_ZEDWhole:
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
-                    profileAttributes.ProfileSAB = ((Profile_Base_Row)profileRow).PRF_C.ToDouble(0.0);
-                    profileAttributes.ProfileR = ((Profile_Base_Row)profileRow).PRF_R.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileSAB = ((Profile_Row)profileRow).PRF_C.ToDouble(0.0);
+                    profileAttributes.ProfileR = ((Profile_Row)profileRow).PRF_R.ToDouble(0.0);
                     break;
                 case ProfileType.T_Profile:
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
                     break;
                 case ProfileType.PlatBarre:
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
                     break;
                 case ProfileType.Plate:
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
-                    profileAttributes.ProfileTA = ((Profile_Base_Row)profileRow).PRF_A.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileTA = ((Profile_Row)profileRow).PRF_A.ToDouble(0.0);
                     break;
                 case ProfileType.Square:
-                    profileAttributes.ProfileSBA = ((Profile_Base_Row)profileRow).PRF_B.ToDouble(0.0);
-                    profileAttributes.ProfileSA = ((Profile_Base_Row)profileRow).PRF_H.ToDouble(0.0);
+                    profileAttributes.ProfileSBA = ((Profile_Row)profileRow).PRF_B.ToDouble(0.0);
+                    profileAttributes.ProfileSA = ((Profile_Row)profileRow).PRF_H.ToDouble(0.0);
                     break;
             }
             return profileAttributes;
@@ -474,7 +474,7 @@ namespace Jalvavel.Interfaces.Plm.Common
             {
                 using (FileStream fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
                 {
-                    byte[] bytes = Encoding.ASCII.GetBytes(value);
+                    byte[] bytes = System.Text.Encoding.ASCII.GetBytes(value);
                     fileStream.Write(bytes, 0, bytes.Length);
                     fileStream.Close();
                 }

@@ -10,5 +10,7 @@ namespace Jalvavel.Hmi.Models
         MildSteel = 0,
         StainlessSteel,
         Aluminum,
+        // The material type 116's Rensaren ISO writer gives its materials.
+        framework,
     }
 }

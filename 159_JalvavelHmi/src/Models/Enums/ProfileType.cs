@@ -13,5 +13,17 @@ namespace Jalvavel.Hmi.Models
         Plate,
         Sector,
         BentStrip,
+        // The profile families 116's Rensaren ISO writer reads from the FNC profile names (ISO mode) and maps to the machine's dimensions.
+        HEA_IPE_UNP,
+        tube,
+        angle,
+        L_Angle,
+        tune,
+        C_Profile,
+        I_Profile,
+        Z_ZEDWhole,
+        T_Profile,
+        PlatBarre,
+        Square,
     }
 }

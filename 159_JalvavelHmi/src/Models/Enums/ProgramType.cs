@@ -11,5 +11,7 @@ namespace Jalvavel.Hmi.Models
         PieceToMeasure,
         LinearNesting,
         LinearNestingSimulatedCuts,
+        // The program of an ISO file (116's Rensaren ISO writer gives each bar's program this type).
+        programFile,
     }
 }
