@@ -209,10 +209,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private ProductionEntityType GetType()
         {
-            var type = ProductionEntityType.NotSet;
+            var type = ProductionEntityType.None;
 
             if (Form.tsModeChoser.SelectedTab == Form.tiParts)
-                type = ProductionEntityType.WorkSet;
+                type = ProductionEntityType.Part;
             else if (Form.tsModeChoser.SelectedTab == Form.tiBars)
                 type = ProductionEntityType.Nesting;
             else if (Form.tsModeChoser.SelectedTab == Form.tiBundle)
@@ -228,12 +228,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             var type = GetType();
 
-            if (type == ProductionEntityType.WorkSet)
-                return _ed_parts;
+            if (type == ProductionEntityType.Part)
+                return _primaryView;
             if (type == ProductionEntityType.Nesting)
-                return _ed_bars;
+                return _secondaryView;
             if (type == ProductionEntityType.Bundle)
-                return _ed_bundles;
+                return _tertiaryView;
             // Null means no known tab is selected. Passing it to GetEligibleLines throws
             // ArgumentNullException.
             return null;
@@ -267,7 +267,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             var type = GetType();
 
-            if (type == ProductionEntityType.WorkSet)
+            if (type == ProductionEntityType.Part)
                 return Form.dgvParts;
             if (type == ProductionEntityType.Nesting)
                 return Form.dgvBars;
@@ -282,12 +282,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private SOLVEVAN_View GetEditorFromEntityType(ProductionEntityType type)
         {
 
-            if (type == ProductionEntityType.WorkSet)
-                return _ed_parts;
+            if (type == ProductionEntityType.Part)
+                return _primaryView;
             if (type == ProductionEntityType.Nesting)
-                return _ed_bars;
+                return _secondaryView;
             if (type == ProductionEntityType.Bundle)
-                return _ed_bundles;
+                return _tertiaryView;
             return null;
         }
 
@@ -298,7 +298,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             var type = GetType();
 
-            if (type == ProductionEntityType.WorkSet)
+            if (type == ProductionEntityType.Part)
                 return FeedbackEditors.PartsEditor;
             if (type == ProductionEntityType.Nesting)
                 return FeedbackEditors.NestingsEditor;
@@ -314,7 +314,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             var type = GetType();
 
-            if (type != ProductionEntityType.NotSet)
+            if (type != ProductionEntityType.None)
             {
                 // A WS_CON value of 1 on the default workstation switches the workstation lookup
                 // to the Ws_Con table.
@@ -325,7 +325,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 Form.dbstbFabjob.Table = "Fabjob";
 
-                if (type == ProductionEntityType.WorkSet)
+                if (type == ProductionEntityType.Part)
                 {
                     Form.dbstbProject.Table = "Project";
                     Form.dbstbDrawing.Table = "Drawing";
@@ -397,14 +397,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (Form.chbTotalPrevious.Visible && Form.chbTotalPrevious.Enabled)
                 Form.chbTotalPrevious.Checked = false;
 
-            if (_ed_parts != null)
+            if (_primaryView != null)
             {
                 //Réinitialisation des filtres sur les données
-                _ed_parts.RemoveFilter();
-                // Only _ed_parts is null-checked, so this assumes all three editors are created
+                _primaryView.RemoveFilter();
+                // Only _primaryView is null-checked, so this assumes all three editors are created
                 // together.
-                _ed_bars.RemoveFilter();
-                _ed_bundles.RemoveFilter();
+                _secondaryView.RemoveFilter();
+                _tertiaryView.RemoveFilter();
             }
 
             Form.chbDaySchedule.Checked = false;

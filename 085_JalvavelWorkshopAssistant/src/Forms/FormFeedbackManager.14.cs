@@ -17,13 +17,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             SP_DataGridView dgv = null;
             switch (entity)
             {
-                case ProductionEntityType.Order:
+                case ProductionEntityType.Part:
                     dgv = Form.dgvParts;
                     break;
-                case ProductionEntityType.Workpiece:
+                case ProductionEntityType.Nesting:
                     dgv = Form.dgvBars;
                     break;
-                case ProductionEntityType.Veneer:
+                case ProductionEntityType.Bundle:
                     dgv = Form.dgvBundles;
                     break;
                 case ProductionEntityType.Operation:

@@ -33,12 +33,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		{
 			// A fresh list each call, so criteria removed on screen drop out instead of piling up
 			// across calls.
-			this.filters = new List<Tuple<string, DBSearchTextBox>>();
-			if (this.mediumLayerFilters != null)
+			this._searchBoxes = new List<Tuple<string, DBSearchTextBox>>();
+			if (this._secondarySearchBoxes != null)
 			{
 				// Filters from the medium layer always come first, so the clear-filters count
 				// further down includes them.
-				this.filters.AddRange(this.mediumLayerFilters);
+				this._searchBoxes.AddRange(this._secondarySearchBoxes);
 			}
 			if (ProductionEntityType.None == stcf)
 			{
@@ -52,11 +52,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// when they have none.
 				if (base.Context.Employee.HasFeedbackAuthorisations())
 				{
-					this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(61717), string.Join(StringTable.Get(61701), base.Context.Employee.Authorisations.CreateFeedbackOnWs)), null));
+					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(61717), string.Join(StringTable.Get(61701), base.Context.Employee.Authorisations.CreateFeedbackOnWs)), null));
 				}
 				else
 				{
-					this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61703), null));
+					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61703), null));
 				}
 				// A workstation counts as chosen only if it has both a key and visible text; a key
 				// left over after the box is cleared is ignored.
@@ -68,8 +68,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					if (this.DefaultWsRow.WS_CON.ToInt32(0) == 1)
 					{
 						text = string.Format(StringTable.Get(61939), base.Form.dbstbWorkstation.ValeurCleInt.ToInt32(0));
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(text, base.Form.dbstbWorkstation));
-						this.SetCategoryEnableState(stcf, StringTable.Get(61921), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(text, base.Form.dbstbWorkstation));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61921), false);
 					}
 					else
 					{
@@ -82,8 +82,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						{
 							text = string.Format(StringTable.Get(61917), base.Form.dbstbWorkstation.ValeurCleInt.ToInt32(0));
 						}
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(text, base.Form.dbstbWorkstation));
-						this.SetCategoryEnableState(stcf, StringTable.Get(61903), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(text, base.Form.dbstbWorkstation));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61903), false);
 					}
 				}
 				else
@@ -92,23 +92,23 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					// so the list is never unfiltered by workstation while a default exists.
 					if (this.DefaultWsRow != null)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(61934), this.DefaultWsRow.WS_ID), base.Form.dbstbWorkstation));
-						this.SetCategoryEnableState(stcf, StringTable.Get(61903), false);
-						this.SetCategoryEnableState(stcf, StringTable.Get(61921), true);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(61934), this.DefaultWsRow.WS_ID), base.Form.dbstbWorkstation));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61903), false);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61921), true);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(61903), true);
-						this.SetCategoryEnableState(stcf, StringTable.Get(61921), false);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61903), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61921), false);
 					}
 				}
 				if (base.Form.dbstbFabjob.ValeurCleInt != null && ((Control)base.Form.dbstbFabjob).Text.Length > 0)
 				{
-					List<Tuple<string, DBSearchTextBox>> list = this.filters;
+					List<Tuple<string, DBSearchTextBox>> list = this._searchBoxes;
 					string format = StringTable.Get(61882);
 					DBSearchTextBox fabjob = base.Form.dbstbFabjob;
 					list.Add(new Tuple<string, DBSearchTextBox>(string.Format(format, fabjob.ValeurCleInt.ToInt32(0)), base.Form.dbstbFabjob));
-					this.SetCategoryEnableState(stcf, StringTable.Get(61864), false);
+					this.ToggleStateDGVColumn(stcf, StringTable.Get(61864), false);
 					// The lock warning is taken from the first grid row matching the chosen
 					// fabrication job; if no row matches, the error is cleared.
 					View_Feedback_Man.View_Feedback_Man_Row first = this.grdFeedbacks.FirstOrDefault(this.IsSelectedFabJobRow);
@@ -123,7 +123,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				}
 				else
 				{
-					this.SetCategoryEnableState(stcf, StringTable.Get(61864), true);
+					this.ToggleStateDGVColumn(stcf, StringTable.Get(61864), true);
 					base.Form.errorProviderFabJob.ClearError();
 				}
 				text = StringTable.Get(61852);
@@ -158,7 +158,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				if (text.Length > 1)
 				{
 					text += StringTable.Get(62013);
-					this.filters.Add(new Tuple<string, DBSearchTextBox>(text, null));
+					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(text, null));
 				}
 				string text2 = string.Empty;
 				if (base.Form.chbDaySchedule.Visible)
@@ -171,87 +171,87 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						// Uses the machine's local date and short format at the moment the filter
 						// is built; the filter does not roll over at midnight until it is rebuilt.
 						text2 = text3 + dateTime.ToShortDateString() + StringTable.Get(61968);
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(text2, null));
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(text2, null));
 					}
 				}
 				if (stcf == ProductionEntityType.Project)
 				{
 					if (base.Form.dbstbProject.ValeurCleInt != null && ((Control)base.Form.dbstbProject).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(61973), base.Form.dbstbProject.ValeurCleInt.ToInt32(0)), base.Form.dbstbProject));
-						this.SetCategoryEnableState(stcf, StringTable.Get(61958), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(61973), base.Form.dbstbProject.ValeurCleInt.ToInt32(0)), base.Form.dbstbProject));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61958), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(61958), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(61958), true);
 					}
 					if (base.Form.dbstbDrawing.ValeurCleInt != null && ((Control)base.Form.dbstbDrawing).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62193), base.Form.dbstbDrawing.ValeurCleInt.ToInt32(0)), base.Form.dbstbDrawing));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62178), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62193), base.Form.dbstbDrawing.ValeurCleInt.ToInt32(0)), base.Form.dbstbDrawing));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62178), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62178), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62178), true);
 					}
 					if (base.Form.dbstbAssembly.ValeurCleInt != null && ((Control)base.Form.dbstbAssembly).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62189), base.Form.dbstbAssembly.ValeurCleInt.ToInt32(0)), base.Form.dbstbAssembly));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62174), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62189), base.Form.dbstbAssembly.ValeurCleInt.ToInt32(0)), base.Form.dbstbAssembly));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62174), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62174), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62174), true);
 					}
 					if (base.Form.dbstbPhase.ValeurCleInt != null && ((Control)base.Form.dbstbPhase).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62152), base.Form.dbstbPhase.ValeurCleInt.ToInt32(0)), base.Form.dbstbPhase));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62141), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62152), base.Form.dbstbPhase.ValeurCleInt.ToInt32(0)), base.Form.dbstbPhase));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62141), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62141), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62141), true);
 					}
 					if (base.Form.dbstbJob.ValeurCleInt != null && ((Control)base.Form.dbstbJob).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62114), base.Form.dbstbJob.ValeurCleInt.ToInt32(0)), base.Form.dbstbJob));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62103), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62114), base.Form.dbstbJob.ValeurCleInt.ToInt32(0)), base.Form.dbstbJob));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62103), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62103), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62103), true);
 					}
 					// Profile and thickness exclude each other. Choosing one disables the other
 					// box, and both share the 62106 category.
 					if (base.Form.dbstbProfile.ValeurCleInt != null && ((Control)base.Form.dbstbProfile).Text.Length > 0)
 					{
 						base.Form.dbstbThickness.Enabled = false;
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62085), base.Form.dbstbProfile.ValeurCleInt.ToInt32(0)), base.Form.dbstbProfile));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62085), base.Form.dbstbProfile.ValeurCleInt.ToInt32(0)), base.Form.dbstbProfile));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), true);
 						base.Form.dbstbThickness.Enabled = true;
 					}
 					if (base.Form.dbstbThickness.ValeurCleInt != null && ((Control)base.Form.dbstbThickness).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62085), base.Form.dbstbThickness.ValeurCleInt.ToInt32(0)), base.Form.dbstbThickness));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62085), base.Form.dbstbThickness.ValeurCleInt.ToInt32(0)), base.Form.dbstbThickness));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), false);
 						base.Form.dbstbProfile.Enabled = false;
 					}
 					else if (base.Form.dbstbThickness.Enabled)
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), true);
 						base.Form.dbstbProfile.Enabled = true;
 					}
 					// The regular search clause always closes the project filter, so the joined
 					// string is never empty here.
-					this.filters.Add(new Tuple<string, DBSearchTextBox>(this.filterRegularSearch, null));
+					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(this.filterRegularSearch, null));
 					// All clauses are joined with 62326 into one expression for
 					// IBindingListView.Filter. Each Item1 must be a valid clause on its own, or
 					// setting Filter will throw.
-					text = string.Join(StringTable.Get(62326), this.filters.Select(x => x.Item1));
+					text = string.Join(StringTable.Get(62326), this._searchBoxes.Select(x => x.Item1));
 					Console.WriteLine(StringTable.Get(62332) + text);
 					((IBindingListView)this.projectFeedbackView).Filter = text;
 				}
@@ -259,42 +259,42 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				{
 					if (base.Form.dbstbNesting.ValeurCleInt != null && ((Control)base.Form.dbstbNesting).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62311), base.Form.dbstbNesting.ValeurCleInt.ToInt32(0)), base.Form.dbstbNesting));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62301), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62311), base.Form.dbstbNesting.ValeurCleInt.ToInt32(0)), base.Form.dbstbNesting));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62301), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62301), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62301), true);
 					}
 					if (base.Form.dbstbBarTyp.ValeurCleInt != null && ((Control)base.Form.dbstbBarTyp).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62277), base.Form.dbstbBarTyp.ValeurCleInt.ToInt32(0)), base.Form.dbstbBarTyp));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62271), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62277), base.Form.dbstbBarTyp.ValeurCleInt.ToInt32(0)), base.Form.dbstbBarTyp));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62271), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62271), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62271), true);
 					}
 					if (base.Form.dbstbProfile.ValeurCleInt != null && ((Control)base.Form.dbstbProfile).Text.Length > 0)
 					{
 						base.Form.dbstbThickness.Enabled = false;
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62246), base.Form.dbstbProfile.ValeurCleInt.ToInt32(0)), base.Form.dbstbProfile));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62246), base.Form.dbstbProfile.ValeurCleInt.ToInt32(0)), base.Form.dbstbProfile));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), true);
 						base.Form.dbstbThickness.Enabled = true;
 					}
 					if (base.Form.dbstbThickness.ValeurCleInt != null && ((Control)base.Form.dbstbThickness).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62246), base.Form.dbstbThickness.ValeurCleInt.ToInt32(0)), base.Form.dbstbThickness));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62246), base.Form.dbstbThickness.ValeurCleInt.ToInt32(0)), base.Form.dbstbThickness));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), false);
 						base.Form.dbstbProfile.Enabled = false;
 					}
 					else if (base.Form.dbstbThickness.Enabled)
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62106), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62106), true);
 						base.Form.dbstbProfile.Enabled = true;
 					}
 					if (base.Form.dbstbPhase.ValeurCleInt != null && ((Control)base.Form.dbstbPhase).Text.Length > 0)
@@ -309,13 +309,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							select bars.BAR_ID.ToInt32(0));
 							// Pieces 62236, 62448 and 62453 wrap the ids into one list clause. If
 							// no rows match, the list is empty.
-							this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62236) + string.Join(StringTable.Get(62448), value) + StringTable.Get(62453), base.Form.dbstbPhase));
-							this.SetCategoryEnableState(stcf, this.lbPhaseComboboxFilter.Name, true);
+							this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62236) + string.Join(StringTable.Get(62448), value) + StringTable.Get(62453), base.Form.dbstbPhase));
+							this.ToggleStateDGVColumn(stcf, this.lbPhaseComboboxFilter.Name, true);
 						}
 					}
 					else if (this.lbPhaseComboboxFilter != null)
 					{
-						this.SetCategoryEnableState(stcf, this.lbPhaseComboboxFilter.Name, false);
+						this.ToggleStateDGVColumn(stcf, this.lbPhaseComboboxFilter.Name, false);
 					}
 					if (base.Form.dbstbJob.ValeurCleInt != null && ((Control)base.Form.dbstbJob).Text.Length > 0)
 					{
@@ -324,13 +324,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						{
 							HashSet<int> value2 = new HashSet<int>(from bars in this._phases.Where(this.IsSelectedJobRow)
 							select bars.BAR_ID.ToInt32(0));
-							this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62236) + string.Join(StringTable.Get(62448), value2) + StringTable.Get(62453), base.Form.dbstbJob));
-							this.SetCategoryEnableState(stcf, this.lbJobComboboxFilter.Name, true);
+							this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62236) + string.Join(StringTable.Get(62448), value2) + StringTable.Get(62453), base.Form.dbstbJob));
+							this.ToggleStateDGVColumn(stcf, this.lbJobComboboxFilter.Name, true);
 						}
 					}
 					else if (this.lbJobComboboxFilter != null)
 					{
-						this.SetCategoryEnableState(stcf, this.lbJobComboboxFilter.Name, false);
+						this.ToggleStateDGVColumn(stcf, this.lbJobComboboxFilter.Name, false);
 					}
 					// Storage and location accept comma-separated values, each turned into one
 					// clause joined by 62053. Parts are not trimmed, and empty parts from ",," are
@@ -347,7 +347,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							}
 							conKey += StringTable.Get(62454) + conValue[i] + StringTable.Get(62419);
 						}
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
 					}
 					if (((Control)base.Form.tbLocation).Text != "")
 					{
@@ -361,11 +361,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							}
 							conKey += StringTable.Get(62421) + conValue[j] + StringTable.Get(62419);
 						}
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
 					}
 					// The fixed closing clause 62414 always goes last, after the user criteria.
-					this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62414), null));
-					text = string.Join(StringTable.Get(62326), this.filters.Select(x => x.Item1));
+					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62414), null));
+					text = string.Join(StringTable.Get(62326), this._searchBoxes.Select(x => x.Item1));
 					Console.WriteLine(StringTable.Get(62332) + text);
 					this.bindSrc.Filter = text;
 					// This runs after the filter is applied, so only rows still visible in bindSrc
@@ -398,12 +398,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				{
 					if (base.Form.dbstbNesting.ValeurCleInt != null && ((Control)base.Form.dbstbNesting).Text.Length > 0)
 					{
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62379), base.Form.dbstbNesting.ValeurCleInt.ToInt32(0)), base.Form.dbstbNesting));
-						this.SetCategoryEnableState(stcf, StringTable.Get(62301), false);
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(62379), base.Form.dbstbNesting.ValeurCleInt.ToInt32(0)), base.Form.dbstbNesting));
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62301), false);
 					}
 					else
 					{
-						this.SetCategoryEnableState(stcf, StringTable.Get(62301), true);
+						this.ToggleStateDGVColumn(stcf, StringTable.Get(62301), true);
 					}
 					if (((Control)base.Form.tbStorage).Text != "")
 					{
@@ -417,7 +417,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							}
 							conKey += StringTable.Get(62366) + conValue[k] + StringTable.Get(62419);
 						}
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
 					}
 					if (((Control)base.Form.tbLocation).Text != "")
 					{
@@ -431,20 +431,20 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							}
 							conKey += StringTable.Get(62584) + conValue[l] + StringTable.Get(62419);
 						}
-						this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
+						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(61852) + conKey + StringTable.Get(62453), null));
 					}
-					this.filters.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62546), null));
+					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62546), null));
 					// Unlike the other two branches, the beam filter is not written to the
 					// console.
 					SOLVEVAN_View beamsView = this.grdBeams;
-					((IBindingListView)beamsView).Filter = string.Join(StringTable.Get(62326), this.filters.Select(x => x.Item1));
+					((IBindingListView)beamsView).Filter = string.Join(StringTable.Get(62326), this._searchBoxes.Select(x => x.Item1));
 				}
 			}
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi && this._operations != null && this._operations.Count > 0)
 			{
 				if (base.Form.dbstbProject.ValeurCleInt != null && !string.IsNullOrWhiteSpace(((Control)base.Form.dbstbProject).Text))
 				{
-					this.SetCategoryEnableState(stcf, StringTable.Get(62558), false);
+					this.ToggleStateDGVColumn(stcf, StringTable.Get(62558), false);
 					int projectId = base.Form.dbstbProject.ValeurCleInt.ToInt32(0);
 					// FindPrimaryKey is expected to find the chosen project among the accessible
 					// ones; a miss would cause a null dereference here.
@@ -452,16 +452,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				}
 				else if (!this._operations.HasOperationInCheckingProgress())
 				{
-					this.SetCategoryEnableState(stcf, StringTable.Get(62558), true);
+					this.ToggleStateDGVColumn(stcf, StringTable.Get(62558), true);
 					this._operations.SetProject(null, null, false);
 				}
 			}
 			// Two or three filters can come from defaults alone (authorisation and workstation,
 			// for example), so the button pulses only past that baseline. A third filter with no
 			// typed workstation key does not count, because it is the default workstation clause.
-			if (this.filters.Count > 2)
+			if (this._searchBoxes.Count > 2)
 			{
-				if (this.filters.Count == 3 && base.Form.dbstbWorkstation.ValeurCleInt.ToInt32(0) == 0)
+				if (this._searchBoxes.Count == 3 && base.Form.dbstbWorkstation.ValeurCleInt.ToInt32(0) == 0)
 				{
 					base.Form.btnClearFilters.StopPulse();
 				}

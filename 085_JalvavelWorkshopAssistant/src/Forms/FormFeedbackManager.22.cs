@@ -360,22 +360,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			{
 				// Parts are grouped by trimmed order and part name and their PCE_QTY values
 				// summed. A null name or a null PCE_QTY throws.
-				List<FormFeedbackManager.bh> list = (from lp in table.AsEnumerable()
+				List<FormFeedbackManager.MutableTuple> list = (from lp in table.AsEnumerable()
 				group lp by new
 				{
 					ComNam = lp.Field<string>("COM_NAM").Trim(),
 					PceNam = lp.Field<string>("PCE_NAM").Trim()
 				} into @group
-				select new FormFeedbackManager.bh
-				{
-					comNam = (from lp in @group
-					select lp.Field<string>("COM_NAM").Trim()).First<string>(),
-					pceNam = (from lp in @group
-					select lp.Field<string>("PCE_NAM").Trim()).First<string>(),
-					pceQtyTot = (from lp in @group
-					select lp.Field<int>("PCE_QTY")).Sum()
-				}).ToList<FormFeedbackManager.bh>();
-				foreach (FormFeedbackManager.bh bh2 in list)
+				select new FormFeedbackManager.MutableTuple((from lp in @group
+					select lp.Field<string>("COM_NAM").Trim()).First<string>(), (from lp in @group
+					select lp.Field<string>("PCE_NAM").Trim()).First<string>(), (from lp in @group
+					select lp.Field<int>("PCE_QTY")).Sum())).ToList<FormFeedbackManager.MutableTuple>();
+				foreach (FormFeedbackManager.MutableTuple bh2 in list)
 				{
 					List<View_Feedback_Man_Row> list2 = new List<View_Feedback_Man_Row>();
 					foreach (View_Feedback_Man_Row view_Feedback_Man_Row in this._primaryView)
@@ -392,26 +387,26 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					// input 0, gives 9. A row already over its remaining quantity lowers the sum.
 					bh2.pceQtyAlloc = list2.Sum((View_Feedback_Man_Row l) => l.REMAINING_QTY.ToInt32(0) - l.INPUT_QTY.ToInt32(0));
 				}
-				List<FormFeedbackManager.bh> unknownParts = (from match in list
+				List<FormFeedbackManager.MutableTuple> unknownParts = (from match in list
 				where match.pceAllocDet.Count == 0
-				select match).ToList<FormFeedbackManager.bh>();
-				IEnumerable<FormFeedbackManager.bh> enumerable = from exist in list
+				select match).ToList<FormFeedbackManager.MutableTuple>();
+				IEnumerable<FormFeedbackManager.MutableTuple> enumerable = from exist in list
 				where exist.pceAllocDet.Count > 0
 				select exist;
 				// The table has rows here, so at least one group exists and the worker always sees
 				// this list before any quantity is changed.
-				bool flag4 = enumerable.Count<FormFeedbackManager.bh>() > 0 || unknownParts.Count > 0;
+				bool flag4 = enumerable.Count<FormFeedbackManager.MutableTuple>() > 0 || unknownParts.Count > 0;
 				if (flag4)
 				{
 					FormLogImport formLogImport = new FormLogImport(string.Format(ValvoNia.Base.Traduction.TradWord("LB_ASK_PARTS_LINK"), plateName), ValvoNia.Base.Traduction.TradWord("LB_ASK_PARTS_LIST"), false);
 					formLogImport.StartPosition = FormStartPosition.CenterParent;
 					formLogImport.Font = this.form.Font;
 					List<string> list3 = new List<string>();
-					foreach (FormFeedbackManager.bh bh3 in unknownParts)
+					foreach (FormFeedbackManager.MutableTuple bh3 in unknownParts)
 					{
 						list3.Add(string.Format(ValvoNia.Base.Traduction.TradWord("UnknownPart"), bh3.comNam, bh3.pceNam, ValvoNia.Base.Traduction.TradWord("LB_UNKNOWN_PART")));
 					}
-					foreach (FormFeedbackManager.bh bh4 in enumerable)
+					foreach (FormFeedbackManager.MutableTuple bh4 in enumerable)
 					{
 						list3.Add(string.Format(ValvoNia.Base.Traduction.TradWord("PartsAllocationResult"), new object[]
 						{
@@ -433,7 +428,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// 8 parts over open quantities 6 and 3 gives 6 then 2, and the result counts 2
 				// rows. Parts beyond the total open quantity are placed on no row, and unknown
 				// parts have no rows to fill.
-				foreach (FormFeedbackManager.bh match2 in list)
+				foreach (FormFeedbackManager.MutableTuple match2 in list)
 				{
 					int num2 = match2.pceQtyTot;
 					foreach (View_Feedback_Man_Row child in match2.pceAllocDet)

@@ -24,7 +24,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             Form.dbstbThickness.ModeRequete = true;
             ProductionEntityType entityType;
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.OF)
                 column = "JOB_ID";
             else if (entityType == ProductionEntityType.Worktop)
@@ -58,7 +58,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             ProductionEntityType entityType;
             string column;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.Worktop)
                 column = "FAB_ID";
             else if (entityType == ProductionEntityType.Board)
@@ -111,7 +111,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             ProductionEntityType entityType;
             Form.dbstbPhase.ModeRequete = true;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.OF)
             {
                 var feedbacks = GetFeedbackRows(Form.dbstbPhase);
@@ -142,7 +142,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             Form.dbstbJob.ModeRequete = true;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.OF)
             {
                 column = "JOB_ID";
@@ -232,7 +232,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             bool doAllTm = false;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             // Worktop and Board share one check, and OF uses another; any other type leaves
             // doAllTm false.
             if (entityType == ProductionEntityType.Worktop || entityType == ProductionEntityType.Board)

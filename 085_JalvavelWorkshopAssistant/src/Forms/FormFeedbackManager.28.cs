@@ -264,7 +264,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void DisplayPreview(bool isPartSelected)
         {
-            ManagerType mt = ManagerType.None;
+            ManagerType mt = ManagerType.Unknown;
 
             int id = -1;
 
@@ -338,20 +338,20 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // Nothing is shown when no entity type matched or the row gave no positive id, since
             // ToInt32(0) maps a missing id to 0.
-            if (mt != ManagerType.None && id > 0)
+            if (mt != ManagerType.Unknown && id > 0)
             {
-                // Second request for the id already previewed acts as a toggle: avo resets to -1
+                // Second request for the id already previewed acts as a toggle: _previewedId resets to -1
                 // and the preview closes; a different id replaces the preview and becomes the new
-                // avo.
-                if (id != avo)
+                // _previewedId.
+                if (id != _previewedId)
                 {
-                    avo = id;
+                    _previewedId = id;
 
                     Program.App.DisplayPreview(Form, mt, id, name);
                 }
                 else
                 {
-                    avo = -1;
+                    _previewedId = -1;
                     Program.App.CloseFormPreview();
                 }
             }

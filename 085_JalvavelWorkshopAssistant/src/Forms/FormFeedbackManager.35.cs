@@ -135,8 +135,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // sources each have their own CurrentChanged handler.
             base.Form.viewFeedbackManBar_TableBindingSource.ListChanged += viewFeedbackManBar_ListChanged;
             base.Form.btnMessage.Click += this.BtnMessageClick;
-            base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged += bet;
-            base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged += bes;
+            base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged += BtnRefreshBarPreview_Click;
+            base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged += BtnRefreshPartPreview_Click;
 
             base.Form.btnPreview2D.CheckedChanged += BtnPreview2D_CheckedChanged;
             // The handler is attached to the expand button itself, so hovering elsewhere on the
@@ -249,8 +249,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.cbEnableDateTime.CheckedChanged -= cbDateTimeEnabled_CheckedChanged;
             base.Form.viewFeedbackManBar_TableBindingSource.ListChanged -= viewFeedbackManBar_ListChanged;
             base.Form.btnMessage.Click -= this.BtnMessageClick;
-            base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged -= bet;
-            base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged -= bes;
+            base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged -= BtnRefreshBarPreview_Click;
+            base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged -= BtnRefreshPartPreview_Click;
             base.Form.btnPreview2D.CheckedChanged -= BtnPreview2D_CheckedChanged;
             base.Form.expandablePanelFilter.ExpandButton.MouseEnter -= bev;
             base.Form.expandablePanelFilter.ExpandedChanged -= expandablePanelFilter_ExpandedChanged;

@@ -242,9 +242,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         void DataActualisation()
         {
-            this.aul = Ws_Factory.GetPlateWsIdList(Context.CpyId);
+            this._plateWsIds = Ws_Factory.GetPlateWsIdList(Context.CpyId);
             // The value 15 is passed as the TolCor filter for the workstation id list.
-            this.auk = Ws_Factory.GetBradavanWsIdsByTolCor(15, Context.CpyId);
+            this._bradavanWsIds = Ws_Factory.GetBradavanWsIdsByTolCor(15, Context.CpyId);
             LoadFeedBackDataTable();
 
             // Supervisors get the employee list from the employee filter. Everyone else only gets

@@ -27,7 +27,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     {
         void StopCurrentChecking()
         {
-            if (GetCurrentView() is { } currentView)
+            if (GetEditor() is { } currentView)
             {
                 if (GetSelectedFeedbackRows(currentView) is { Count: > 0 } rows)
                 {
@@ -121,13 +121,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.btnCheckingEdit.CheckedChanged -= OnCheckingSaveClick;
             Form.btnCheckingEdit.Checked = false;
             CancelCurrentChecking();
-            RefreshCheckingView(GetCurrentView());
+            RefreshCheckingView(GetEditor());
             Form.btnCheckingEdit.CheckedChanged += OnCheckingSaveClick;
         }
 
         void CancelCurrentChecking()
         {
-            if (GetCurrentView() is { } currentView)
+            if (GetEditor() is { } currentView)
             {
                 // When partial cancel is enabled, the rows saved in _currentCheckingJob are restored to in
                 // progress instead of deleting the checking job.
@@ -241,7 +241,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         void SetCheckingEditMode(bool editMode)
         {
-            if (GetCurrentView() is { } currentView)
+            if (GetEditor() is { } currentView)
             {
                 if (editMode)
                 {

@@ -113,7 +113,7 @@ internal sealed partial class FormFeedbackManager
             case ProdFbkBarcodeAction.BarLengths:
                 // The bar-lengths dialog opens only for bar entities. For other types the scan is
                 // ignored.
-                if (GetCurrentEntityType() == ProductionEntityType.Bar)
+                if (GetType() == ProductionEntityType.Bar)
                 {
                     AskBarLengths();
                 }
@@ -259,7 +259,7 @@ internal sealed partial class FormFeedbackManager
     {
         View_Feedback_Man_Row? row = null;
 
-        SP_DataGridView? rows = GetCurrentGrid();
+        SP_DataGridView? rows = GetDataGridView();
         if (rows == null)
         {
             return;
@@ -305,7 +305,7 @@ internal sealed partial class FormFeedbackManager
         string cst = string.Empty;
         View_Feedback_Man_Row? row = null;
 
-        SP_DataGridView? rows = GetCurrentGrid();
+        SP_DataGridView? rows = GetDataGridView();
         if (rows == null)
         {
             return false;

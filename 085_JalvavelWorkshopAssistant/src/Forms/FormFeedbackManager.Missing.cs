@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Jalvavel.WorkshopAssistant.Forms
 {
@@ -12,5 +13,22 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// tick of the checking clock, shown by UpdateCheckingTimeLabel.
         /// </summary>
         private TimeSpan checkingTimer;
+
+        /// <summary>
+        /// The filter of the parts view (_primaryView) that the load sets before it takes the view from _feedbackView.
+        /// </summary>
+        private string _primaryViewFilter;
+
+        /// <summary>
+        /// The id whose preview is shown: a second request for the same id hides the preview and sets it back to -1.
+        /// </summary>
+        private int _previewedId;
+
+        /// <summary>
+        /// The company's plate workstations and its workstations of tool correction 15, read when the screen opens.
+        /// </summary>
+        private List<int> _plateWsIds;
+
+        private List<int> _bradavanWsIds;
     }
 }

@@ -27,45 +27,45 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // The preview is built only once; later calls find the manager already added and go
             // straight to the refresh.
-            if (base.Form.partPreview.GetManager(ManagerType.ProductToCutList_Production) == null)
+            if (base.Form.partPreview.GetManager(ManagerType.PartPreview) == null)
             {
                 base.Form.partPreview.Options.LoadFromLocalSettings(dv.ceo(7232), true, false, false);
                 base.Form.partPreview.Options.ControlOptions.TabOptions.Enabled = false;
                 base.Form.partPreview.Options.ControlOptions.MenuOptions.Enabled = false;
                 OnLoadRepresentation();
                 base.Form.partPreview.Initialize();
-                base.Form.partPreview.AddManager(ManagerType.ProductToCutList_Production);
+                base.Form.partPreview.AddManager(ManagerType.PartPreview);
                 if (Param.PreviewEyeshot2D)
                 {
-                    base.Form.partPreview.CreateViewports(ViewportType.Eyeshot2D, ManagerType.AllProduction, "", DataType.None, "", "");
+                    base.Form.partPreview.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.All, "", DataType.None, "", "");
                 }
                 else
                 {
-                    base.Form.partPreview.CreateViewports(ViewportType.Standard, ManagerType.AllProduction, "", DataType.None, "", "");
+                    base.Form.partPreview.CreateViewports(ViewportType.Standard, ManagerType.All, "", DataType.None, "", "");
                 }
-                base.Form.partPreview.Activate(ManagerType.ProductToCutList_Production, true);
+                base.Form.partPreview.Activate(ManagerType.PartPreview, true);
             }
             this.RefreshPartPreview();
         }
 
         private void InitializeBarPreview()
         {
-            if (base.Form.barPreview.GetManager(ManagerType.ProductNestingList_Production) == null)
+            if (base.Form.barPreview.GetManager(ManagerType.BarNestingPreview) == null)
             {
                 base.Form.barPreview.Options.LoadFromLocalSettings(dv.ceo(7244), true, false, false);
                 base.Form.barPreview.Options.ControlOptions.TabOptions.Enabled = false;
                 base.Form.barPreview.Options.ControlOptions.MenuOptions.Enabled = false;
                 OnLoadRepresentation();
                 base.Form.barPreview.Initialize();
-                base.Form.barPreview.AddManager(ManagerType.ProductNestingList_Production);
+                base.Form.barPreview.AddManager(ManagerType.BarNestingPreview);
                 base.Form.barPreview.AddManager(ManagerType.ProductNestingLabelList_Production);
                 if (Param.PreviewEyeshot2D)
                 {
-                    base.Form.barPreview.CreateViewports(ViewportType.Eyeshot2D, ManagerType.ProductNestingList_Production, "", DataType.None, "", "");
+                    base.Form.barPreview.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
                 }
                 else
                 {
-                    base.Form.barPreview.CreateViewports(ViewportType.Standard, ManagerType.ProductNestingList_Production, "", DataType.None, "", "");
+                    base.Form.barPreview.CreateViewports(ViewportType.Standard, ManagerType.BarNestingPreview, "", DataType.None, "", "");
                 }
                 // The label viewport is created in every mode, next to the 2D or standard
                 // viewport, so label bars can be shown.
@@ -142,7 +142,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 return;
             }
 
-            if (GetType() != ProductionEntityType.BarWithLabel)
+            if (GetType() != ProductionEntityType.Nesting)
             {
                 return;
             }
@@ -171,7 +171,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
             }
 
-            ManagerType managerType = ManagerType.ProductNestingList_Production;
+            ManagerType managerType = ManagerType.BarNestingPreview;
             // The label manager is used only for rows with a nesting bar GUID and a PDE_TYP of 1;
             // every other bar row uses the plain nesting manager.
             if (!feedbackRow.NESTING_BAR_GUID.IsNullOrDbNull() && feedbackRow.PDE_TYP.ToInt32(0) == 1)
@@ -201,11 +201,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // workstation handles loading.
             if (flag && _workstation != null && _workstation.IsHandlingLoadingWs)
             {
-                atr = dv.ceo(7224);
+                _primaryViewFilter = dv.ceo(7224);
             }
             else
             {
-                atr = dv.ceo(7228);
+                _primaryViewFilter = dv.ceo(7228);
             }
             // Layout of the fabrication panel stays suspended for the whole load and is resumed
             // only once the worker task is done.
@@ -222,7 +222,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.form.Cursor = Cursors.Arrow;
             base.Form.gpFabrication.ResumeLayout();
             _phases = null;
-            _primaryView = _feedbackView.GetView(atr, null, ListSortDirection.Ascending);
+            _primaryView = _feedbackView.GetView(_primaryViewFilter, null, ListSortDirection.Ascending);
             base.Form.viewFeedbackManPce_TableBindingSource.DataSource = _primaryView;
             _secondaryView = _feedbackView.GetView(dv.ceo(7176), null, ListSortDirection.Ascending);
             base.Form.viewFeedbackManBar_TableBindingSource.DataSource = _secondaryView;
@@ -252,7 +252,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             SetControlsVisible();
             bcq();
             ProcessEmployeeMood();
-            AddFilters(ProductionEntityType.BarWithLabel);
+            AddFilters(ProductionEntityType.Nesting);
             AddFilters(ProductionEntityType.Bundle);
             AddFilters(ProductionEntityType.Part);
             AddFilters(ProductionEntityType.Bar);
