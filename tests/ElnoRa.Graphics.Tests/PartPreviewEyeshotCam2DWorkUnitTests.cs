@@ -46,21 +46,19 @@ namespace ElnoRa.Graphics.Tests
 
         // The part preview's 2D work unit, on the part preview control's viewport, with a part as its data load leaves it
         // (the CAM read, loadCam, has no body here): its modeling steps run in turn and stop at the plates step, the first
-        // one that no piece shows. The view transformation reads the faces Left, Top, Bottom and Right, which the default
-        // representation options do not hold (it stops there without them): the options here hold them.
+        // one that no piece shows. The representation options are the profile's, as the part screen sets them
+        // (Representation2DOptions.GetByProfil); the view transformation lays out the faces they hold.
         [Fact]
         public void The_2D_part_preview_models_a_part_as_far_as_its_plates_step()
         {
             using (var control = new PreviewControl())
             {
-                var options = new ElnoRa.Graphics.Options.ProfileRepresentation2DOptions(SectionType.Undefined, ValvoNia.Base.Enums.RepresentationMode.Natural, true, 100);
-                foreach (PartPlane face in new[] { PartPlane.Left, PartPlane.Top, PartPlane.Bottom, PartPlane.Right })
-                    options.FaceVisibility.Add(face, true);
-                control.Options.RepresentationOptions = options;
+                Part part = PlateWithHole();
+                var representation = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.Wireframe);
+                control.Options.RepresentationOptions = representation.GetByProfil(part.GetProfile().Type);
                 var viewport = new PartPreviewEyeshotCam2DViewport(new PartPreviewManager(control));
                 var unit = new PartPreviewEyeshotCam2DWorkUnit2D(viewport);
                 typeof(PartPreviewEyeshotCam2DWorkUnit2D).GetMethod("InitializeData", Private).Invoke(unit, null);
-                Part part = PlateWithHole();
                 Set(unit, "graphics", new Jalvavel.Graphics.PartObject());
                 Set(unit, "part", part);
                 Set(unit, "profile", part.GetProfile());

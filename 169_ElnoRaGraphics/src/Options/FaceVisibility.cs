@@ -46,12 +46,12 @@ namespace ElnoRa.Graphics.Options
         }
         private void SetAll(bool b)
         {
-            VisibleFaces.Add(PartPlane.Web, b);
+            VisibleFaces.Add(PartPlane.FrontWeb, b);
             VisibleFaces.Add(PartPlane.TopFlange, b);
             VisibleFaces.Add(PartPlane.BottomFlange, b);
             VisibleFaces.Add(PartPlane.BackWeb, b);
-            VisibleFaces.Add(PartPlane.Front, b);
-            VisibleFaces.Add(PartPlane.Back, b);
+            VisibleFaces.Add(PartPlane.FrontSection, b);
+            VisibleFaces.Add(PartPlane.BackSection, b);
         }
 
         /// <summary>

@@ -116,12 +116,12 @@ namespace ElnoRa.Graphics.Options
                 // Fields are written directly, so construction raises no PropertyChanged; the
                 // handler is hooked by hand because the property setter is bypassed.
                 faceVisibility = new FaceVisibility();
-                faceVisibility.Add(CF.PartPlane.Web, web);
+                faceVisibility.Add(CF.PartPlane.FrontWeb, web);
                 faceVisibility.Add(CF.PartPlane.BackWeb, backWeb);
                 faceVisibility.Add(CF.PartPlane.TopFlange, topFlange);
                 faceVisibility.Add(CF.PartPlane.BottomFlange, bottomFlange);
-                faceVisibility.Add(CF.PartPlane.Front, front);
-                faceVisibility.Add(CF.PartPlane.Back, back);
+                faceVisibility.Add(CF.PartPlane.FrontSection, front);
+                faceVisibility.Add(CF.PartPlane.BackSection, back);
                 faceVisibility.PropertyChanged += FaceVisibility_PropertyChanged;
 
             }

@@ -208,14 +208,14 @@ namespace ElnoRa.Graphics.WorkUnits
 			Point3D pt3;
 
 			ValvoNia.Base.Enums.Profile_Category profileCategory = this.profile.GetProfileCategory();
-			if (partHole.Plane == PartPlane.Bottom || partHole.Plane == PartPlane.Top || profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
+			if (partHole.Plane == PartPlane.BottomFlange || partHole.Plane == PartPlane.TopFlange || profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
 			{
 				double thickness = this.profile.GetTopFlangeThickness();
-				if (partHole.Plane == PartPlane.Bottom)
+				if (partHole.Plane == PartPlane.BottomFlange)
 				{
 					thickness = this.profile.GetBottomFlangeThickness();
 				}
-				else if (partHole.Plane == PartPlane.Left && profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
+				else if (partHole.Plane == PartPlane.FrontWeb && profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
 				{
 					thickness = this.profile.GetWebThickness();
 				}
@@ -228,39 +228,39 @@ namespace ElnoRa.Graphics.WorkUnits
 					taperHole.Geometry = PartHoleGeometry.Round;
 					taperHole.Length = partHole.Diameter;
 
-					if (partHole.Plane == PartPlane.Left && profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
+					if (partHole.Plane == PartPlane.FrontWeb && profileCategory.Equals(ValvoNia.Base.Enums.Profile_Category.LW_Channel_profil))
 					{
-						List<Tuple<LineType, double, double>> hiddenLinesLeft = this.profile.GetHiddenLinesAxis(PartPlane.Left);
+						List<Tuple<LineType, double, double>> hiddenLinesLeft = this.profile.GetHiddenLinesAxis(PartPlane.FrontWeb);
 						if (hiddenLinesLeft != null && hiddenLinesLeft.Count > 0)
 						{
 							Tuple<LineType, double, double> hiddenLineLeft = hiddenLinesLeft[0];
 							pt1 = partHole.RefPoints.PointList[0, 0].Clone() as Point3D;
 							pt1.Y = hiddenLineLeft.Item2;
 							pt1.Z = hiddenLineLeft.Item3 - (thickness / 2);
-							taperHole.RefPoints = new PartHoleRefPoints(taperHole, PartPlane.Top, PartHoleReference.BottomCenterToProfile, pt1);
+							taperHole.RefPoints = new PartHoleRefPoints(taperHole, PartPlane.TopFlange, PartHoleReference.BottomCenterToProfile, pt1);
 							taperHole.Width = this.profile.GetWebThickness();
 						}
 					}
 
-					List<Tuple<LineType, double, double>> hiddenLinesAxis = this.profile.GetHiddenLinesAxis(PartPlane.Left);
+					List<Tuple<LineType, double, double>> hiddenLinesAxis = this.profile.GetHiddenLinesAxis(PartPlane.FrontWeb);
 
-					if (partHole.Plane == PartPlane.Top && hiddenLinesAxis != null && hiddenLinesAxis.Count > 0)
+					if (partHole.Plane == PartPlane.TopFlange && hiddenLinesAxis != null && hiddenLinesAxis.Count > 0)
 					{
 						Tuple<LineType, double, double> hiddenLineTop = hiddenLinesAxis[0];
 						pt2 = partHole.GetContour().MidPoint;
 						pt2.Y = hiddenLineTop.Item2 + (thickness / 2);
 						pt2.Z = hiddenLineTop.Item3;
-						taperHole.RefPoints = new PartHoleRefPoints(taperHole, PartPlane.Left, PartHoleReference.BottomCenterToProfile, pt2);
+						taperHole.RefPoints = new PartHoleRefPoints(taperHole, PartPlane.FrontWeb, PartHoleReference.BottomCenterToProfile, pt2);
 						taperHole.Width = this.profile.GetTopFlangeThickness();
 					}
 
-					if (partHole.Plane == PartPlane.Bottom && hiddenLinesAxis != null && hiddenLinesAxis.Count > 1)
+					if (partHole.Plane == PartPlane.BottomFlange && hiddenLinesAxis != null && hiddenLinesAxis.Count > 1)
 					{
 						Tuple<LineType, double, double> hiddenLineBottom = hiddenLinesAxis[1];
 						pt3 = partHole.GetContour().MidPoint;
 						pt3.Y = hiddenLineBottom.Item2 - (thickness / 2);
 						pt3.Z = hiddenLineBottom.Item3;
-						taperHole.RefPoints = new PartHoleRefPoints(taperHole, PartPlane.Left, PartHoleReference.BottomCenterToProfile, pt3);
+						taperHole.RefPoints = new PartHoleRefPoints(taperHole, PartPlane.FrontWeb, PartHoleReference.BottomCenterToProfile, pt3);
 						taperHole.Width = this.profile.GetBottomFlangeThickness();
 					}
 

@@ -156,11 +156,11 @@ namespace ElnoRa.Graphics.WorkUnits
             }
 
 
-            // Left is the reference face and stays untransformed. Top, Bottom and Right are
-            // shifted relative to it.
+            // The front web is the reference face and stays untransformed. The top flange, the
+            // bottom flange and the back web are shifted relative to it.
             Transformation viewTransformation = new Identity();
 
-            planeTransformations.Add(PartPlane.Left, viewTransformation);
+            planeTransformations.Add(PartPlane.FrontWeb, viewTransformation);
 
             viewTransformation = new Identity();
 
@@ -169,7 +169,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // the result.
             if(aom.RepresentationMode==RepresentationMode.Customize)
             {
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Left])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                 {
                     viewTransformation = new Translation(0, height, 0) * viewTransformation;
                     viewTransformation = new Translation(0, faceGap, 0) * viewTransformation;
@@ -179,7 +179,7 @@ namespace ElnoRa.Graphics.WorkUnits
             }
             else
             {
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Left])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                 {
                     viewTransformation = new Translation(0, halfHeight, 0) * viewTransformation;
                     viewTransformation = new Translation(0, -faceGap, 0) * viewTransformation;
@@ -188,13 +188,13 @@ namespace ElnoRa.Graphics.WorkUnits
                 viewTransformation = new Translation(0, topHalfOffset, 0) * viewTransformation;
             }
 
-            planeTransformations.Add(PartPlane.Top, viewTransformation);
+            planeTransformations.Add(PartPlane.TopFlange, viewTransformation);
 
             viewTransformation = new Identity();
 
             if (aom.RepresentationMode == RepresentationMode.Customize)
             {
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Left])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                 {
                     viewTransformation = new Translation(0, halfHeight, 0) * viewTransformation;
                     viewTransformation = new Translation(0, -faceGap, 0) * viewTransformation;
@@ -203,25 +203,25 @@ namespace ElnoRa.Graphics.WorkUnits
             }
             else
             {
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Left])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                 {
                     viewTransformation = new Translation(0, height, 0) * viewTransformation;
                     viewTransformation = new Translation(0, faceGap, 0) * viewTransformation;
                 }
                 viewTransformation = new Translation(0, -bottomHalfOffset, 0) * viewTransformation;
             }
-            planeTransformations.Add(PartPlane.Bottom, viewTransformation);
+            planeTransformations.Add(PartPlane.BottomFlange, viewTransformation);
 
             viewTransformation = new Identity();
 
             if(aom.RepresentationMode==RepresentationMode.Customize)
             {
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Left])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                 {
                     viewTransformation = new Translation(0, halfHeight, 0) * viewTransformation;
                 }
 
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Bottom])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.BottomFlange])
                 {
                     viewTransformation = new Translation(0, -faceGap, 0) * viewTransformation;
                     viewTransformation = new Translation(0, -bottom, 0) * viewTransformation;
@@ -232,12 +232,12 @@ namespace ElnoRa.Graphics.WorkUnits
             }
             else
             {
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Left])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                 {
                     viewTransformation = new Translation(0, halfHeight, 0) * viewTransformation;
                 }
 
-                if (aom.FaceVisibility.VisibleFaces[PartPlane.Top])
+                if (aom.FaceVisibility.VisibleFaces[PartPlane.TopFlange])
                 {
                     viewTransformation = new Translation(0, -faceGap, 0) * viewTransformation;
                     viewTransformation = new Translation(0, -bottom, 0) * viewTransformation;
@@ -246,7 +246,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 }
                 viewTransformation = new Translation(0, topOffset, 0) * viewTransformation;
             }
-            planeTransformations.Add(PartPlane.Right, viewTransformation);
+            planeTransformations.Add(PartPlane.BackWeb, viewTransformation);
         }
 
         /// <summary>
@@ -285,27 +285,27 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
 
 
-                    // Left adds its height to the width sum but does not count in amount, so a
-                    // view showing only Left keeps the 100 default.
-                    if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.Left)
+                    // The front web adds its height to the width sum but does not count in amount,
+                    // so a view showing only the front web keeps the 100 default.
+                    if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.FrontWeb)
                     {
 
                         profileWidth += part.GetProfile().GetHeight();
                     }
-                    else if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.Top)
+                    else if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.TopFlange)
                     {
 
                         profileWidth += part.GetProfile().GetTopWidth();
                         amount++;
                     }
-                    else if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.Bottom)
+                    else if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.BottomFlange)
                     {
 
                         profileWidth += part.GetProfile().GetBottomWidth();
                         amount++;
             
                     }
-                    else if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.Right)
+                    else if (aom.FaceVisibility.VisibleFaces[plane] && plane == PartPlane.BackWeb)
                     {
 
                         profileWidth += part.GetProfile().GetHeight();
@@ -317,7 +317,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     // The gap spreads the length left over beside the visible faces over the face
                     // count plus two. For example, Length 6000 in a 1200x600 viewport gives
-                    // maxlength 3000; Left height 80 plus Top 50 and Bottom 50 widths gives 180
+                    // maxlength 3000; front web height 80 plus flange widths 50 and 50 gives 180
                     // with amount 2, so the gap is |3000-180|/4 = 705.
                     faceGap = Math.Abs(maxlength - profileWidth) / (amount + 2);
                 }
