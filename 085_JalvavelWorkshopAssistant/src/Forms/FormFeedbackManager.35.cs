@@ -28,7 +28,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.KeyPress += OnKeyboardKeyPress;
             base.Form.btnShowKbd.Click += OpenOptions;
 
-            base.Form.btnValidate.Click += azl;
+            base.Form.btnValidate.Click += btnValidate_Click;
             base.Form.btnTotal.Click += azk;
             base.Form.btnlogOut.Click += btnLogOut_Click;
             base.Form.btnChangeWorkstation.Click += btnSelectWorkstation_Click;
@@ -167,7 +167,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.KeyDown -= Form_KeyDown;
             base.Form.KeyPress -= OnKeyboardKeyPress;
             base.Form.btnShowKbd.Click -= OpenOptions;
-            base.Form.btnValidate.Click -= azl;
+            base.Form.btnValidate.Click -= btnValidate_Click;
             base.Form.btnTotal.Click -= azk;
             base.Form.btnlogOut.Click -= btnLogOut_Click;
             base.Form.btnChangeWorkstation.Click -= btnSelectWorkstation_Click;

@@ -30,5 +30,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private List<int> _plateWsIds;
 
         private List<int> _bradavanWsIds;
+
+        /// <summary>
+        /// The validate button (btnValidate): books the checked rows of the current list through ApplyFeedback, the
+        /// routine that the ribbon's buttons region gives as the click per feedback.
+        /// </summary>
+        private void btnValidate_Click(object sender, EventArgs e)
+        {
+            ApplyFeedback();
+        }
     }
 }

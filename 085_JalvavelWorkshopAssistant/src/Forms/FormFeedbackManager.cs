@@ -393,7 +393,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// Evènement associé au bouton de synchronisation file
+        /// The checking stop button (btnCheckingStop): stops the running checking.
         /// </summary>
         /// <param name="sender">bouton</param>
         /// <param name="e">Pas d'arguments particuliers</param>
@@ -403,7 +403,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// Evènement associé au bouton de Migration
+        /// The partial stop button (btnCheckingPartialStop): ends the checking for the quantity produced so far.
         /// </summary>
         /// <param name="sender">bouton</param>
         /// <param name="e">Pas d'arguments particuliers</param>
@@ -413,7 +413,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// méthode évènementielle sur le bouton Refresh
+        /// The record-and-pause button (btnCheckingRecordPause): records the running checking.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -423,7 +423,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// méthode évènementielle sur le bouton d'impression d'étiquettes
+        /// The checking cancel button (btnCheckingCancel): cancels the running checking.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
