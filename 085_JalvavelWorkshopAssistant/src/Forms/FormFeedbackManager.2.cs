@@ -36,7 +36,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // collected; the set keeps each id once even if many rows share it.
                     if (row.CHJ_ID.ToInt32(0) > 0 && row.CheckingState == CheckingState.InProgress)
                         jobIds.Add(row.CHJ_ID.ToInt32(0));
-                    if (row.CHJ_ID.ToInt32(0) > 0 && row.CheckingState == CheckingState.Producing)
+                    if (row.CHJ_ID.ToInt32(0) > 0 && row.CheckingState == CheckingState.InProgress)
                         jobIds.Add(row.CHJ_ID.ToInt32(0));
                 }
             }
@@ -172,7 +172,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     View_Feedback_Man_Row current = enumerator.Current;
                     // In refresh-only mode producing rows only get their checking infos updated
                     // and are kept out of the quantity flag and the time totals.
-                    if (current.CheckingState == CheckingState.Producing && refreshOnly)
+                    if (current.CheckingState == CheckingState.InProgress && refreshOnly)
                     {
                         current.SetCheckingInfos(_checkingJobs, this.Context.EmpId, this.Context.Company.Parameters.GestionGuid);
                         continue;
@@ -203,7 +203,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (refreshOnly == false && dictionary.Count > 0)
                 DistributeInputTime(dictionary, forceUpdate);
 
-            _currentCheckingJob = _checkingJobs.FirstOrDefault(j => j.Status == CheckingState.Producing &&  j.EMP_ID == this.Context.EmpId);
+            _currentCheckingJob = _checkingJobs.FirstOrDefault(j => j.Status == CheckingState.InProgress &&  j.EMP_ID == this.Context.EmpId);
             // With no producing job for this employee, the elapsed time falls back to the last
             // pending operation's start, so a start at 08:00 read at 08:45 shows 45 minutes;
             // otherwise it is reset to zero.

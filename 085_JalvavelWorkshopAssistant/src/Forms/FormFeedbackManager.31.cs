@@ -242,11 +242,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // The preview is redrawn only when it is being shown, and only for part or product
                 // levels. Other levels show the panels without refreshing them.
-                if (this.GetLevelType() == ProductionEntityType.零部件)
+                if (this.GetLevelType() == ProductionEntityType.Part)
                 {
                     this.RefreshPartPreview();
                 }
-                else if (this.GetLevelType() == ProductionEntityType.产品)
+                else if (this.GetLevelType() == ProductionEntityType.Product)
                 {
                     this.RefreshBarPreview();
                 }
@@ -322,7 +322,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void BtnCheck2DAll_Click(Object sender, EventArgs e)
         {
-            if (this.GetLevelType() == ProductionEntityType.零部件)
+            if (this.GetLevelType() == ProductionEntityType.Part)
             {
                 // Only rows bound to the feedback view row type are checked. Other rows are
                 // skipped.
