@@ -7,8 +7,9 @@ namespace Jalvavel.Forms.Plm.Ship
     /// <summary>
     /// Written piece (no part holds it): the table "Message_Manager" the main packaging manager reads, each entry by its
     /// name: the lock names (and messages) of a drag of assemblies or parts into a package, and the texts its state
-    /// filter is built with. Their texts did not come with the commit: the table beside this file
-    /// (Message_Manager.Missing.resx) holds the entries read here with empty values.
+    /// filter is built with. Their texts did not come with the commit: the lock names and messages each their own name
+    /// in words (chosen); the filter's pieces are read from the table beside this file (Message_Manager.Missing.resx),
+    /// which holds them with empty values.
     /// </summary>
     internal static class Message_Manager
     {
@@ -24,10 +25,10 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
         /// <summary>The lock name and message of assemblies dragged into a package.</summary>
-        internal static string ShipDragAssemblies => GetString(nameof(ShipDragAssemblies));
+        internal static string ShipDragAssemblies => "Assemblies dragged into a package";
 
         /// <summary>The lock name and message of parts dragged into a package.</summary>
-        internal static string ShipDragParts => GetString(nameof(ShipDragParts));
+        internal static string ShipDragParts => "Parts dragged into a package";
 
         /// <summary>The text before a filter node's session result id.</summary>
         internal static string ShipFilterSessionResult => GetString(nameof(ShipFilterSessionResult));

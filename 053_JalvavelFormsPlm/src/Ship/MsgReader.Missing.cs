@@ -6,8 +6,8 @@ namespace Jalvavel.Forms.Plm.Ship
 {
     /// <summary>
     /// Written piece (no part holds it): the message table "MsgReader" read by key, as FormPackageTypesManager reads the
-    /// format of its select-all label. Its texts did not come with the commit: the table beside this file
-    /// (MsgReader.Missing.resx) holds the entries read here with empty values.
+    /// format of its select-all label. Its texts did not come with the commit: the select-all label's format its own name
+    /// in words (chosen); another key is read from the table beside this file (MsgReader.Missing.resx).
     /// </summary>
     internal static class MsgReader
     {
@@ -27,7 +27,12 @@ namespace Jalvavel.Forms.Plm.Ship
 
         internal static string GetString(string name)
         {
-            return ResourceManager.GetString(name, CultureInfo.CurrentUICulture);
+            switch (name)
+            {
+                // {0} the translated "select all"
+                case "FormPackageType_lblSelectAll": return "{0} package types";
+                default: return ResourceManager.GetString(name, CultureInfo.CurrentUICulture);
+            }
         }
     }
 }

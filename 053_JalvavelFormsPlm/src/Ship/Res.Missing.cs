@@ -6,8 +6,9 @@ namespace Jalvavel.Forms.Plm.Ship
 {
     /// <summary>
     /// Written piece (no part holds it): the table "Res" the shipping explorer's nodes read their image keys and
-    /// name/tooltip formats from, each entry by its name. Its texts did not come with the commit: the table beside
-    /// this file (Res.Missing.resx) holds the entries read here with empty values.
+    /// name/tooltip formats from. Its texts did not come with the commit: the names and tooltip each their own name in
+    /// words (chosen); the image keys are read by their names from the table beside this file (Res.Missing.resx), which
+    /// holds them with empty values.
     /// </summary>
     internal static class Res
     {
@@ -43,15 +44,15 @@ namespace Jalvavel.Forms.Plm.Ship
         internal static string icn_subcontractor => GetString(nameof(icn_subcontractor));
 
         /// <summary>The debug tooltip format of a filter node ({0}: the filter id).</summary>
-        internal static string fmtFilterId => GetString(nameof(fmtFilterId));
+        internal static string fmtFilterId => "Filter {0}";
 
         /// <summary>The prefix of a filter node's name.</summary>
-        internal static string fmtFilter => GetString(nameof(fmtFilter));
+        internal static string fmtFilter => "Filter ";
 
         /// <summary>The prefix of a carriage node's name.</summary>
-        internal static string fmtCarriage => GetString(nameof(fmtCarriage));
+        internal static string fmtCarriage => "Carriage ";
 
         /// <summary>The prefix of a shipment node's name.</summary>
-        internal static string fmtShipment => GetString(nameof(fmtShipment));
+        internal static string fmtShipment => "Shipment ";
     }
 }

@@ -2,21 +2,22 @@ namespace Jalvavel.Forms.Plm {
 
     /// <summary>
     /// The texts of the part's resource table that the MEF association loader reads (MefAssociationDataLoader). Their
-    /// entries did not come with the commit: each is read by its name from the table, as the generated members are.
+    /// entries did not come with the commit: the texts each their own name in words (chosen); the icons are read by their
+    /// names from the table, as the generated members are.
     /// </summary>
     internal partial class Resources {
 
         /// <summary>The progress text shown while the carriage parts for MEF association load.</summary>
         internal static string CarriagePartsForMefAssociationLoading {
             get {
-                return ResourceManager.GetString("CarriagePartsForMefAssociationLoading", resourceCulture);
+                return "Loading the carriage parts for MEF association";
             }
         }
 
         /// <summary>The title of the message shown when the load fails.</summary>
         internal static string MessageBoxSystemError {
             get {
-                return ResourceManager.GetString("MessageBoxSystemError", resourceCulture);
+                return "System error";
             }
         }
 
@@ -45,15 +46,15 @@ namespace Jalvavel.Forms.Plm {
             }
         }
 
-        /// <summary>The explorer node names the main packaging manager (FormMainPackagingManager) compares a filter node's name with, read by name (their entries did not come).</summary>
+        /// <summary>The explorer node names the main packaging manager (FormMainPackagingManager) compares a filter node's name with (their entries did not come: their names in words, chosen).</summary>
         internal static class Language {
-            internal static string ALL_PROJECTS => ResourceManager.GetString("ALL_PROJECTS", resourceCulture);
-            internal static string ALL_PREPARATION_DRAWINGS => ResourceManager.GetString("ALL_PREPARATION_DRAWINGS", resourceCulture);
+            internal static string ALL_PROJECTS => "All projects";
+            internal static string ALL_PREPARATION_DRAWINGS => "All preparation drawings";
         }
 
-        /// <summary>The title-extension format the main packaging manager gives the package editor, read by name (its entry did not come).</summary>
+        /// <summary>The title-extension format the main packaging manager gives the package editor (its entry did not come: in words, chosen; {0} the package id).</summary>
         internal static class AppPlm {
-            internal static string FormPackaging_TitreExtensionTech => ResourceManager.GetString("FormPackaging_TitreExtensionTech", resourceCulture);
+            internal static string FormPackaging_TitreExtensionTech => "Package {0}";
         }
     }
 }

@@ -1,4 +1,4 @@
-// The text table StringsJson that the plan-shipping manager reads (in no part), written from its callers: its texts did not come with the commit, so each read throws.
+// The text table StringsJson that the plan-shipping manager reads (in no part), written from its callers: its texts did not come with the commit; the menu item's text its name in words (chosen), the context menu's name throws.
 using System;
 
 namespace Jalvavel.Forms.Plm.Ship
@@ -14,7 +14,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <summary>The text of the schedule's assignment menu item that opens the carriage.</summary>
         internal static string lstcmd
         {
-            get { throw new NotImplementedException("StringsJson.lstcmd: the text table did not come with the commit"); }
+            get { return "Open the carriage"; }
         }
     }
 }
