@@ -1,5 +1,5 @@
 // The icons and images of the bundle-tracking screen's designer (FormBundleTracking) and the texts the project analysis screen's
-// part-toolings loader writes on cancelling (FormProjectAnalysis.Manager, s34) in the part's resource table, written from those callers. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
+// part-toolings loader writes on cancelling (FormProjectAnalysis.Manager) in the part's resource table, written from those callers. Their entries did not come with the commit: the images are read by their names from the table, as the generated members are; the texts each their own name in words (chosen).
 namespace Jalvavel.Forms.Plm.Properties
 {
     internal partial class Resources
@@ -29,8 +29,8 @@ namespace Jalvavel.Forms.Plm.Properties
             get { return (System.Drawing.Icon)ResourceManager.GetObject("BI", trf); }
         }
 
-        internal static string apiJoueuseDeTrompette => ResourceManager.GetString("apiJoueuseDeTrompette", trf);
+        internal static string apiJoueuseDeTrompette => "The part toolings load is cancelled";
 
-        internal static string rjDeclarationsMensuelles => ResourceManager.GetString("rjDeclarationsMensuelles", trf);
+        internal static string rjDeclarationsMensuelles => "No part toolings load to cancel";
     }
 }

@@ -30,11 +30,27 @@ namespace Jalvavel.Forms.Plm.Feedback
         private FeedbackFbkRaw_Table _tblRowsInLine;
         private FeedbackFbkRaw_Table _tblRowsInMagasin;
 
-        // the warning box's texts by error (format strings; their texts did not come with the commit) and the length format
-        private static IDictionary<QuarantineError, string> s_UpperText => throw new NotImplementedException("FormFixMissmatchManager.s_UpperText: the texts did not come with the commit");
-        private static IDictionary<QuarantineError, string> s_MiddleText => throw new NotImplementedException("FormFixMissmatchManager.s_MiddleText: the texts did not come with the commit");
-        private static string s_BottomText => throw new NotImplementedException("FormFixMissmatchManager.s_BottomText: the text did not come with the commit");
-        private static string s_LengthValueFormat => throw new NotImplementedException("FormFixMissmatchManager.s_LengthValueFormat: the format did not come with the commit");
+        // the warning box's texts by error (format strings, {0} the translated text; their texts did not come with the
+        // commit: in words, chosen) and the length format ({0} the value, {1} the unit)
+        private static readonly IDictionary<QuarantineError, string> s_UpperText = new Dictionary<QuarantineError, string>
+        {
+            { QuarantineError.None, "Consolidation: {0}" + Environment.NewLine },
+            { QuarantineError.NoDimensions, "No dimensions: {0}" + Environment.NewLine },
+            { QuarantineError.Duplicated, "Duplicated: {0}" + Environment.NewLine },
+            { QuarantineError.PartId, "Part: {0}" + Environment.NewLine },
+            { QuarantineError.PartIdChanged, "Part changed: {0}" + Environment.NewLine },
+            { QuarantineError.FixedrMissmatched, "Fixed mismatch: {0}" + Environment.NewLine },
+            { QuarantineError.InconsistentProfile, "Inconsistent profile: {0}" + Environment.NewLine },
+            { QuarantineError.InconsistentMaterial, "Inconsistent material: {0}" + Environment.NewLine },
+            { QuarantineError.BarMaxLen, "Bar length: {0}" + Environment.NewLine },
+        };
+        private static readonly IDictionary<QuarantineError, string> s_MiddleText = new Dictionary<QuarantineError, string>
+        {
+            { QuarantineError.InconsistentProfile, "{0}" + Environment.NewLine },
+            { QuarantineError.BarMaxLen, "{0}" + Environment.NewLine },
+        };
+        private static string s_BottomText => "Resolution: {0}";
+        private static string s_LengthValueFormat => "{0} {1}";
         // the line break that puts the delay column's header on two lines
         private static readonly string CSEndOfLine = Environment.NewLine;
 

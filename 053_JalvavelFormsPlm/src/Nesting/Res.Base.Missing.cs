@@ -1,22 +1,22 @@
 // NormeLin.Base.Res: the message table the base nesting manager's evtLoadReport (.24) reads the failure message of each
-// table link from; in no part, written from that caller. Its texts did not come with the commit, so each read throws.
-using System;
+// table link from; in no part, written from that caller. Its texts did not come with the commit: each its own name in
+// words (chosen), naming the link it is given to.
 
 namespace NormeLin.Base
 {
     internal static class Res
     {
-        internal static string Error_TranslatedID003 => throw new NotImplementedException("Res.Error_TranslatedID003: the text did not come with the commit");
-        internal static string Error_TranslatedID004 => throw new NotImplementedException("Res.Error_TranslatedID004: the text did not come with the commit");
-        internal static string Error_TranslatedID005 => throw new NotImplementedException("Res.Error_TranslatedID005: the text did not come with the commit");
-        internal static string Error_TranslatedID006 => throw new NotImplementedException("Res.Error_TranslatedID006: the text did not come with the commit");
-        internal static string Error_TranslatedID007 => throw new NotImplementedException("Res.Error_TranslatedID007: the text did not come with the commit");
-        internal static string Error_TranslatedID008 => throw new NotImplementedException("Res.Error_TranslatedID008: the text did not come with the commit");
-        internal static string Error_TranslatedID009 => throw new NotImplementedException("Res.Error_TranslatedID009: the text did not come with the commit");
-        internal static string Error_TranslatedID010 => throw new NotImplementedException("Res.Error_TranslatedID010: the text did not come with the commit");
-        internal static string Error_TranslatedID011 => throw new NotImplementedException("Res.Error_TranslatedID011: the text did not come with the commit");
-        internal static string Error_TranslatedID012 => throw new NotImplementedException("Res.Error_TranslatedID012: the text did not come with the commit");
-        internal static string Error_TranslatedID013 => throw new NotImplementedException("Res.Error_TranslatedID013: the text did not come with the commit");
-        internal static string Error_TranslatedID014 => throw new NotImplementedException("Res.Error_TranslatedID014: the text did not come with the commit");
+        internal static string Error_TranslatedID003 => "The nesting details' link to their nesting failed";
+        internal static string Error_TranslatedID004 => "The bar notching problems' link to their bar failed";
+        internal static string Error_TranslatedID005 => "The bar tracking problems' link to their bar failed";
+        internal static string Error_TranslatedID006 => "The nesting workstation parts' link to their nesting failed";
+        internal static string Error_TranslatedID007 => "The nesting bars' link to their nesting failed";
+        internal static string Error_TranslatedID008 => "The nesting stock bars' link to their nesting failed";
+        internal static string Error_TranslatedID009 => "The nesting bars' link to their stock bar failed";
+        internal static string Error_TranslatedID010 => "The nesting items' link to their bar failed";
+        internal static string Error_TranslatedID011 => "The nesting items' link to their nesting detail failed";
+        internal static string Error_TranslatedID012 => "The fabrication details' link to their fabrication job failed";
+        internal static string Error_TranslatedID013 => "The stock bar offcuts' link to their stock bar failed";
+        internal static string Error_TranslatedID014 => "The nesting detail files' link to their nesting detail failed";
     }
 }

@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// The levels grid's column keys, joined to the names of the level rows the screen loads (StockLevelViewModel):
         /// the available quantity, and the purchase-requested and ordered quantities of the columns that open the
         /// article's purchase-request and order lines. StateStringMessage is the state line's text (its format: the
-        /// count, then the word), which did not come with the commit, so a read throws.
+        /// count, then the word), which did not come with the commit: in words (chosen).
         /// </summary>
         private static class StockLevel
         {
@@ -49,7 +49,8 @@ namespace Jalvavel.Forms.Plm.Stock
             internal const string colPurchaseRequestDetailsCount = nameof(StockLevelViewModel.PurchReqQuantity);
             internal const string colOrderDetailsCount = nameof(StockLevelViewModel.OrderedQuantity);
 
-            internal static string StateStringMessage => throw new NotSupportedException("StockLevel.StateStringMessage: the stock levels screen's state text did not come with the commit");
+            // {0} the count of rows, {1} the translated screen's word
+            internal static string StateStringMessage => "{0} {1}";
         }
 
         /// <summary>The storage column, which storage detail shows: the level row's storage name.</summary>

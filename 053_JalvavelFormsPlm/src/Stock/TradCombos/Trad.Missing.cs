@@ -1,37 +1,34 @@
 // Trad: the status lists' text table (TradPurchaseRequest, TradPurchaseOrder, CommonWord) of another version, in no part, written from its callers PurchaseRequestStatusCollection and OrderStatusCollection.
-using System;
 
 namespace Jalvavel.Forms.Plm.Stock.TradCombos
 {
     /// <summary>
-    /// The status labels the purchase-request and order status lists read; their texts did not come with the commit
-    /// and have no id to hand on, so each read throws.
+    /// The status labels the purchase-request and order status lists read; their texts did not come with the commit:
+    /// each its own name in words (chosen).
     /// </summary>
     internal static class Trad
     {
         internal static class TradPurchaseRequest
         {
-            internal static string NotTreat => throw Missing(nameof(NotTreat));
-            internal static string Treated => throw Missing(nameof(Treated));
-            internal static string ToTreat => throw Missing(nameof(ToTreat));
-            internal static string IsTreated => throw Missing(nameof(IsTreated));
-            internal static string WithoutResponse => throw Missing(nameof(WithoutResponse));
+            internal static string NotTreat => "Not treated";
+            internal static string Treated => "Treated";
+            internal static string ToTreat => "To treat";
+            internal static string IsTreated => "Is treated";
+            internal static string WithoutResponse => "Without response";
         }
 
         internal static class TradPurchaseOrder
         {
-            internal static string NotOrder => throw Missing(nameof(NotOrder));
-            internal static string OrderResponse => throw Missing(nameof(OrderResponse));
-            internal static string ToResponse => throw Missing(nameof(ToResponse));
-            internal static string Ordered => throw Missing(nameof(Ordered));
-            internal static string WithoutResponse => throw Missing(nameof(WithoutResponse));
+            internal static string NotOrder => "Not ordered";
+            internal static string OrderResponse => "Order answered";
+            internal static string ToResponse => "To answer";
+            internal static string Ordered => "Ordered";
+            internal static string WithoutResponse => "Without response";
         }
 
         internal static class CommonWord
         {
-            internal static string Canceled => throw Missing(nameof(Canceled));
+            internal static string Canceled => "Canceled";
         }
-
-        private static Exception Missing(string name) => new NotSupportedException("Trad." + name + ": the status list's text did not come with the commit");
     }
 }
