@@ -1,5 +1,6 @@
 // The lock entity names of the project screen (FormProjectManager's VerrouContract) in the part's resource table; written from
-// that caller. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
+// that caller. Their entries did not come with the commit: each its own name in words (chosen), {0} where the caller formats
+// the record's key.
 namespace Jalvavel.Forms.Plm
 {
     internal partial class Resources
@@ -7,33 +8,33 @@ namespace Jalvavel.Forms.Plm
         /// <summary>The entity name under which the project's contract is locked.</summary>
         internal static string FormProjectManager_ObtenirVerrou_Entité___Contrat__0_
         {
-            get { return ResourceManager.GetString("FormProjectManager_ObtenirVerrou_Entité___Contrat__0_", resourceCulture); }
+            get { return "Contract {0}"; }
         }
 
         /// <summary>The entity name under which the project itself is locked.</summary>
         internal static string FormProjectManager_ObtenirVerrou_Entité___Squelette__0_
         {
-            get { return ResourceManager.GetString("FormProjectManager_ObtenirVerrou_Entité___Squelette__0_", resourceCulture); }
+            get { return "Skeleton {0}"; }
         }
 
-        // (s34, sdp) the loading and saving texts of the send-to-production screen (FormSendToProductionManager.6); their entries did not come either.
-        internal static string StrCommunicationWIip => ResourceManager.GetString("StrCommunicationWIip", resourceCulture);
-        internal static string StrLoadingNesting => ResourceManager.GetString("StrLoadingNesting", resourceCulture);
-        internal static string StrLoadingNestDet => ResourceManager.GetString("StrLoadingNestDet", resourceCulture);
-        internal static string StrLoadingMefItems => ResourceManager.GetString("StrLoadingMefItems", resourceCulture);
-        internal static string StrNoData => ResourceManager.GetString("StrNoData", resourceCulture);
-        internal static string StrLoading3DScene => ResourceManager.GetString("StrLoading3DScene", resourceCulture);
-        internal static string StrMessageSaving => ResourceManager.GetString("StrMessageSaving", resourceCulture);
-        // (s34, affa2) the affair screen's (FormGestionAffaireManager.13, held out): the entity name it tests the project lock
-        // under and the title of its part-deletion worker; read by name, as above (the entries did not come).
+        // the loading and saving texts of the send-to-production screen (FormSendToProductionManager.6); their entries did not come either.
+        internal static string StrCommunicationWIip => "Communicating with the workshop";
+        internal static string StrLoadingNesting => "Loading the nestings";
+        internal static string StrLoadingNestDet => "Loading the nesting details";
+        internal static string StrLoadingMefItems => "Loading the MEF items";
+        internal static string StrNoData => "No data";
+        internal static string StrLoading3DScene => "Loading the 3D scene";
+        internal static string StrMessageSaving => "Saving";
+        // the affair screen's (FormGestionAffaireManager.13, held out): the entity name it tests the project lock under and the
+        // title of its part-deletion worker; in words, as above (the entries did not come).
         internal static string _PROJECT
         {
-            get { return ResourceManager.GetString("_PROJECT", resourceCulture); }
+            get { return "Project"; }
         }
 
         internal static string PartSuppression
         {
-            get { return ResourceManager.GetString("PartSuppression", resourceCulture); }
+            get { return "Part deletion"; }
         }
     }
 }

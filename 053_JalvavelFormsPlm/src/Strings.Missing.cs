@@ -2,7 +2,8 @@ namespace Jalvavel.Forms.Plm
 {
     /// <summary>
     /// The texts of this part read by their names from its Strings resource (whose .resx did not come with the commit: a
-    /// read fails until it is there), as 051's and 130's Strings do. FormFoldingManager names its lock with one.
+    /// read fails until it is there), as 051's and 130's Strings do. FormFoldingManager names its lock with one. The list
+    /// texts and messages below each their own name in words (chosen).
     /// </summary>
     internal static class Strings
     {
@@ -22,7 +23,7 @@ namespace Jalvavel.Forms.Plm
 
         internal static string Folding_Parameters => ResourceManager.GetString("Folding_Parameters", Culture);
 
-        // The column and member names the project analysis column builder (Analysis/BuildProjectAnalysisColumns) reads by name (s29, g054i).
+        // The column and member names the project analysis column builder (Analysis/BuildProjectAnalysisColumns) reads by name.
         internal static string SpColumnAssembly => ResourceManager.GetString("SpColumnAssembly", Culture);
         internal static string SpColumnAssemblyCheck => ResourceManager.GetString("SpColumnAssemblyCheck", Culture);
         internal static string SpColumnBesoin => ResourceManager.GetString("SpColumnBesoin", Culture);
@@ -148,21 +149,21 @@ namespace Jalvavel.Forms.Plm
         internal static string GmOutputSurfaceUnitPropertyName => ResourceManager.GetString("GmOutputSurfaceUnitPropertyName", Culture);
         internal static string GmOutputWeldSurfaceUnitPropertyName => ResourceManager.GetString("GmOutputWeldSurfaceUnitPropertyName", Culture);
 
-        // The resource-type list texts of the task editor (Plan/TaskEditor/Event.cs's ResourceTypeCollection) (s31, s31p).
-        internal static string ResourcesAll => ResourceManager.GetString("ResourcesAll", Culture);
-        internal static string Departments => ResourceManager.GetString("Departments", Culture);
-        internal static string UndefinedResources => ResourceManager.GetString("UndefinedResources", Culture);
-        internal static string ResourcesSelection => ResourceManager.GetString("ResourcesSelection", Culture);
+        // The resource-type list texts of the task editor (Plan/TaskEditor/Event.cs's ResourceTypeCollection): in words (chosen).
+        internal static string ResourcesAll => "All resources";
+        internal static string Departments => "Departments";
+        internal static string UndefinedResources => "Undefined resources";
+        internal static string ResourcesSelection => "Resource selection";
 
         // The refused-drop messages of the nesting preview (Nesting/CurrentNestingPreview.4: a part that cannot turn 90 degrees,
-        // parts of different workstations) (s33, nsb).
-        internal static string HMI_0000 => ResourceManager.GetString("HMI_0000", Culture);
-        internal static string HMI_0001 => ResourceManager.GetString("HMI_0001", Culture);
+        // parts of different workstations): in words (chosen).
+        internal static string HMI_0000 => "This part cannot be turned by 90 degrees";
+        internal static string HMI_0001 => "The parts belong to different workstations";
 
         // The name .30 reads its preview-configuration log line's kind by (another version's key; its own name, chosen).
         internal const string Variabletype = nameof(Variabletype);
 
-        // The search clauses (string.Format patterns) the main shipping manager's quantity check finds its component rows with (s33, shp).
+        // The search clauses (string.Format patterns) the main shipping manager's quantity check finds its component rows with.
         internal static class FormManagerShippingValidateQtyPackage
         {
             internal static string DWG_IDASS_IDFAS_IDJOB_ID => Get(nameof(DWG_IDASS_IDFAS_IDJOB_ID));

@@ -24,5 +24,20 @@ namespace Jalvavel.Forms.Plm.Tests
                 Assert.Equal(string.Empty, editor.EditorFormattedValue);
             }
         }
+
+        // The task editor's resource-kind column: a task stored with the department kind reads the departments' label in the
+        // grid, and a new task (undefined kind) the undefined resources' label, each from the resource-type list.
+        [Fact]
+        public void Resource_type_cell_shows_the_label_of_the_stored_kind()
+        {
+            using (var editor = new GridResourceTypeComboXEditControl(false))
+            {
+                editor.EditorCell = new GridCell(EnResourceType.Department);
+                Assert.Equal(Traduction.TradWord("Departments"), editor.EditorFormattedValue);
+
+                editor.EditorCell = new GridCell(EnResourceType.Undefined);
+                Assert.Equal(Traduction.TradWord("Undefined resources"), editor.EditorFormattedValue);
+            }
+        }
     }
 }

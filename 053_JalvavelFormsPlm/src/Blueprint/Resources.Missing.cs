@@ -1,4 +1,4 @@
-// The icon and title of the transmittal status selector (TransmittalStatusSelector) in the part's resource tables; written from that caller. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
+// The icon and title of the transmittal status selector (TransmittalStatusSelector) in the part's resource tables; written from that caller. Their entries did not come with the commit: the icon is read by its name from the table, as the generated members are; the title its name in words (chosen).
 namespace Jalvavel.Forms.Plm
 {
     internal partial class Resources
@@ -18,7 +18,7 @@ namespace Jalvavel.Forms.Plm.Properties
         /// <summary>The title of the transmittal status selector.</summary>
         internal static string TransmittalStatusSelector_Title
         {
-            get { return ResourceManager.GetString("TransmittalStatusSelector_Title", trf); }
+            get { return "Transmittal status"; }
         }
     }
 }

@@ -1,5 +1,6 @@
 // The texts of the workstation screen (FormWorkstationManager and its WSManager piece) in the part's resource table, written from
-// those callers. Their entries did not come with the commit: each is read by its name from the table, as the generated members are.
+// those callers. Their entries did not come with the commit: the parameter, table, column and field names are read by their
+// names from the table, as the generated members are; the column titles each their own name in words (chosen).
 namespace Jalvavel.Forms.Plm.Properties
 {
     internal partial class Resources
@@ -17,16 +18,17 @@ namespace Jalvavel.Forms.Plm.Properties
         internal static string ALR_COLUMN_IMAGE => ResourceManager.GetString("ALR_COLUMN_IMAGE", trf);
         internal static string WS_NATUREL => ResourceManager.GetString("WS_NATUREL", trf);
         internal static string ALR_FIELD_NATUREL => ResourceManager.GetString("ALR_FIELD_NATUREL", trf);
-        internal static string ALR_TITLE_NATUREL => ResourceManager.GetString("ALR_TITLE_NATUREL", trf);
+        internal static string ALR_TITLE_NATUREL => "Number";
         internal static string ALR_COLUMN_FRANCAIS => ResourceManager.GetString("ALR_COLUMN_FRANCAIS", trf);
-        internal static string ALR_TITLE_FRANCAIS => ResourceManager.GetString("ALR_TITLE_FRANCAIS", trf);
+        internal static string ALR_TITLE_FRANCAIS => "French";
         internal static string ALR_COLUMN_TRADUIT => ResourceManager.GetString("ALR_COLUMN_TRADUIT", trf);
-        internal static string ALR_TITLE_TRADUIT => ResourceManager.GetString("ALR_TITLE_TRADUIT", trf);
+        internal static string ALR_TITLE_TRADUIT => "Translated";
         internal static string in_li => ResourceManager.GetString("in_li", trf);
-        // The chamfer dialog's two column headers (FormChamferManager read them from the text table Business.Resources.Resources, in no part; s34).
-        internal static string CHAMFER_CAM => ResourceManager.GetString("CHAMFER_CAM", trf);
-        internal static string CHAMFER_CAD => ResourceManager.GetString("CHAMFER_CAD", trf);
-        // (s35, plta) The images of the plate nesting manager's nester buttons (a chosen offcut, a warning, the tooltip icon), read by
+        // The chamfer dialog's two column headers (FormChamferManager read them from the text table Business.Resources.Resources,
+        // in no part): in words (chosen).
+        internal static string CHAMFER_CAM => "CAM chamfer";
+        internal static string CHAMFER_CAD => "CAD chamfer";
+        // The images of the plate nesting manager's nester buttons (a chosen offcut, a warning, the tooltip icon), read by
         // their names as the generated image members are; their entries did not come with the commit.
         internal static System.Drawing.Bitmap iconfinder_icon_5_117495 => (System.Drawing.Bitmap)ResourceManager.GetObject("iconfinder_icon_5_117495", trf);
         internal static System.Drawing.Bitmap iconfinder_icon_22_117478 => (System.Drawing.Bitmap)ResourceManager.GetObject("iconfinder_icon_22_117478", trf);
