@@ -1,4 +1,4 @@
-// The members of FormStandardManager<T> that its pieces use and that no piece declares: the fields
+// The members of FormStandardManager<T> that its pieces use and that no piece declares: its constructor, the fields
 // behind its properties, buttons, keys and history, the ManagedForm members, the routines whose bodies did not come
 // with the commit (written from FormStandardForApiManager's, or throwing where nothing shows their work), and the modal
 // opening of a sub-screen.
@@ -140,6 +140,29 @@ namespace Jalvavel.Forms.Data
         private ManagedForm aes;
 
         #endregion
+
+        /// <summary>
+        /// Makes the parts the screen works with, as FormStandardForApiManager's constructor does: the read-only switch
+        /// of the main panel, the ribbon tools panel (its button off), the mandatory fields on the form's error
+        /// provider, the first key's focus handler, the database with the handlers CloseAction detaches and the
+        /// threading helper, which InitForm and every InvokeMethod go through; then the screen starts at its keys.
+        /// </summary>
+        public FormStandardManager() : base()
+        {
+            _controlReadOnlyManager = new ControlReadOnlyManager(Form.pnlPrincipal);
+            _ribbonToolPanel = new RibbonToolPanel(this) { EnableToolButton = false };
+            _champObligatoire = new ChampObligatoire() { ErrorProvider = Form.errorProviderForm };
+            Form.ecCle0.GotFocus += new EventHandler(ecCle0_Validated);
+
+            SpDatabase = new SP_Database();
+            SpDatabase.OnSaveError += new SP_Database.SaveError(SpDatabase_SaveError);
+            SpDatabase.OnAddTable += new SP_Database.AddTable(SpDatabase_AddTable);
+            SpDatabase.TableRemoved += new SP_Database.RemoveTable(SpDatabase_RemoveTable);
+            SpDatabase.Validate += new ValidateEventHandler(SpDatabase_Validate);
+
+            threading = new ValvoNia.UI.MultiThreading(Form);
+            InitForm();
+        }
 
         #region ManagedForm / SOLVEVAN_SPForms
 

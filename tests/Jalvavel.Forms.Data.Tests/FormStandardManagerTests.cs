@@ -41,10 +41,11 @@ namespace Jalvavel.Forms.Data.Tests
             public void CancelChanges() => Action_Cancel();
         }
 
-        // FormStandard cannot be created under Mono (its background workers ask user32 for the active window): the screen
-        // is made as a plain user control holding the key boxes, panels, buttons and error provider that opening and
-        // cancelling use, and the manager with the parts that no piece makes (its database context, the thread helper, the
-        // read-only switch of the main panel), loading on the calling thread, the keys enabled as InitForm leaves them.
+        // FormStandard cannot be created under Mono (its background workers ask user32 for the active window), and the
+        // manager's constructor makes its form before anything else: the screen is made as a plain user control holding
+        // the key boxes, panels, buttons and error provider that opening and cancelling use, and the manager with the parts
+        // its constructor makes (its database context, the thread helper, the read-only switch of the main panel), loading
+        // on the calling thread, the keys enabled as InitForm leaves them.
         private static (RecordScreenManager, FormStandard) Screen()
         {
             var form = (FormStandard)FormatterServices.GetUninitializedObject(typeof(FormStandard));
@@ -84,6 +85,18 @@ namespace Jalvavel.Forms.Data.Tests
                     return field;
             }
             throw new MissingFieldException(name);
+        }
+
+        // A standard screen's manager is made through its constructor, which first makes the screen's form: under Mono
+        // the form's background workers stop there, at their GetActiveWindow call into user32, before the constructor
+        // makes the database and the thread helper.
+        [Fact]
+        public void A_standard_screen_made_through_its_constructor_stops_at_its_form_under_Mono()
+        {
+            Exception stop = Record.Exception(() => new RecordScreenManager());
+
+            Assert.IsType<EntryPointNotFoundException>(Assert.IsType<TargetInvocationException>(stop).InnerException);
+            Assert.Contains("FormStandard..ctor", stop.InnerException.StackTrace);
         }
 
         // Shown, the screen reads its record at once (no search panel) and shows it with the keys locked; a change to the
