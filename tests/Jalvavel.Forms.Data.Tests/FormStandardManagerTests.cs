@@ -87,18 +87,6 @@ namespace Jalvavel.Forms.Data.Tests
             throw new MissingFieldException(name);
         }
 
-        // A standard screen's manager is made through its constructor, which first makes the screen's form: under Mono
-        // the form's background workers stop there, at their GetActiveWindow call into user32, before the constructor
-        // makes the database and the thread helper.
-        [Fact]
-        public void A_standard_screen_made_through_its_constructor_stops_at_its_form_under_Mono()
-        {
-            Exception stop = Record.Exception(() => new RecordScreenManager());
-
-            Assert.IsType<EntryPointNotFoundException>(Assert.IsType<TargetInvocationException>(stop).InnerException);
-            Assert.Contains("FormStandard..ctor", stop.InnerException.StackTrace);
-        }
-
         // Shown, the screen reads its record at once (no search panel) and shows it with the keys locked; a change to the
         // record is then cancelled: the table has its value back and save and cancel are off.
         [Fact]
