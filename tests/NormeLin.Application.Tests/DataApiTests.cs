@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -365,6 +366,43 @@ namespace NormeLin.Application.Tests
             Assert.True(listed.IsSuccess, listed.Error?.Message);
             Assert.Contains(listed.Value.Items, product => product.Name == "NUT M16");
             Assert.DoesNotContain(listed.Value.Items, product => product.Name == "GUSSET 8");
+        }
+
+        [Fact]
+        public async Task MaterialCodes_AreAddedThroughTheirRoute_AndAMaterialKeepsTheCodesItNames()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            static StringContent Code(string name, int code) => Json($"{{\"data\":{{\"companyId\":1,\"name\":\"{name}\",\"description\":\"\",\"code\":{code}}}}}");
+            static string Material(string name, int codeId) => $"{{\"name\":\"{name}\",\"description\":\"\",\"density\":7.85,\"scope\":1,\"code\":\"S\",\"materialTypeId\":null,\"materialCodeIds\":[{codeId}]}}";
+
+            var steel = await client.PostAsync("/api/MaterialCode", Code("STEEL", 0));
+            var inox = await client.PostAsync("/api/MaterialCode", Code("INOX", 1));
+            var sameValue = await client.PostAsync("/api/MaterialCode", Code("STEEL 2", 0));
+            var steelBody = await steel.Content.ReadAsStringAsync();
+            Assert.True(steel.IsSuccessStatusCode, steelBody);
+            Assert.True(inox.IsSuccessStatusCode, await inox.Content.ReadAsStringAsync());
+            Assert.Equal(HttpStatusCode.BadRequest, sameValue.StatusCode);
+            var steelId = JsonDocument.Parse(steelBody).RootElement.GetProperty("id").GetInt32();
+            var inoxId = JsonDocument.Parse(await inox.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+            var read = JsonDocument.Parse(await client.GetStringAsync($"/api/MaterialCode/{inoxId}")).RootElement;
+            Assert.Equal(("INOX", 1), (read.GetProperty("name").GetString(), read.GetProperty("code").GetInt32()));
+
+            var added = await client.PostAsync("/api/material", Json($"{{\"data\":{Material("X5CRNI18-10", steelId)}}}"));
+            var addedBody = await added.Content.ReadAsStringAsync();
+            Assert.True(added.IsSuccessStatusCode, addedBody);
+            var materialId = JsonDocument.Parse(addedBody).RootElement.GetProperty("id").GetInt32();
+            var updated = await client.PutAsync("/api/Materials/Update", Json($"{{\"id\":{materialId},\"data\":{Material("X5CRNI18-10", inoxId)}}}"));
+            var unknownCode = await client.PutAsync("/api/Materials/Update", Json($"{{\"id\":{materialId},\"data\":{Material("X5CRNI18-10", inoxId + 100)}}}"));
+
+            Assert.Equal("STEEL", Assert.Single(JsonDocument.Parse(addedBody).RootElement.GetProperty("materialCodes").EnumerateArray()).GetProperty("name").GetString());
+            var updatedBody = await updated.Content.ReadAsStringAsync();
+            Assert.True(updated.IsSuccessStatusCode, updatedBody);
+            Assert.Equal("INOX", Assert.Single(JsonDocument.Parse(updatedBody).RootElement.GetProperty("materialCodes").EnumerateArray()).GetProperty("name").GetString());
+            Assert.Equal(HttpStatusCode.BadRequest, unknownCode.StatusCode);
+            using var scope = data.Services.CreateScope();
+            Assert.Equal(inoxId, Assert.Single(scope.ServiceProvider.GetRequiredService<NormeLin.Services.SqlData.DataDbContext>().MaterialCodeMats.Where(l => l.MaterialId == materialId)).MaterialCodId);
         }
     }
 }

@@ -2,9 +2,7 @@ using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Services.Database;
-using NormeLin.DataBase.Models;
 using NormeLin.MaterialCodeMats;
-using NormeLin.MaterialMaterialCodes;
 using NormeLin.Services.DataBase.MaterialCodes;
 using ObvaTec.Errors;
 using ZalneBex.Core;
@@ -13,29 +11,6 @@ using ZalneBex.Default.Entities.Common.MaterialCode;
 using ZalneBex.Default.Entities.Common.MaterialCodeMat;
 
 namespace NormeLin.Services.DataBase.MaterialCodeMats;
-
-public interface IDbMaterialCodeMatService :
-    IDbDomainService
-{
-    Task<Result<IReadOnlyList<MaterialCodeMatEntity>>> GetByMaterial(int id,
-        CancellationToken cancellationToken);
-
-    Task<Result<IReadOnlyList<MaterialCodeMatEntity>>> GetByMaterialCod(int id,
-        CancellationToken cancellationToken);
-
-    Task<Result<IReadOnlyDictionary<MaterialEntity, IReadOnlyList<MaterialCodeMatEntity>>>>
-        GetForMaterialDictionary(Dictionary<MaterialEntity, HashSet<int>> materialDictionay,
-            IReadOnlyDictionary<int, MaterialCodeEntity> materialCodeEntities,
-            CancellationToken cancellationToken);
-
-    Task<Result<int>> DeleteForMaterials(IEnumerable<int> materialIds,
-        CancellationToken cancellationToken);
-
-    Task<Result<IReadOnlyList<MaterialCodeMatLink>>> GetForMaterials(
-        IEnumerable<int> ids,
-        int? companyId,
-        CancellationToken cancellationToken, MaterialCodeMatLink.ExpandLinks? expandLinks);
-}
 
 public class DbMaterialCodeMatService :
     BaseDbDomainService<IMaterialCodeMatRepository, MaterialCodeMatEntity, MaterialCodeMatLink>,
@@ -85,11 +60,11 @@ public class DbMaterialCodeMatService :
     /// material holds only links that match a requested id, both existing and new ones.
     /// </summary>
     public async Task<Result<IReadOnlyDictionary<MaterialEntity, IReadOnlyList<MaterialCodeMatEntity>>>>
-        GetForMaterialDictionary(Dictionary<MaterialEntity, HashSet<int>> materialDictionay,
+        UpdateForMaterials(Dictionary<MaterialEntity, HashSet<int>> materialDictionay,
             IReadOnlyDictionary<int, MaterialCodeEntity> materialCodeEntities,
             CancellationToken cancellationToken)
     {
-        _logger.LogTrace(nameof(GetForMaterialDictionary));
+        _logger.LogTrace(nameof(UpdateForMaterials));
 
         if (materialCodeEntities is null)
         {
@@ -143,7 +118,11 @@ public class DbMaterialCodeMatService :
             // collection being walked; the set of links to drop is gathered first.
             if (codMatsRemove.Count > 0)
                 foreach (var codMat in codMatsRemove)
+                {
+                    // Dropped from both sides, so the store deletes the link rather than keep it on its material.
                     pair.Key.MaterialCodeMats.Remove(codMat);
+                    codMat.Material = null;
+                }
 
             var codMatsCreate = new List<MaterialCodeMatEntity>();
             foreach (var codMatId in pair.Value)
@@ -171,10 +150,11 @@ public class DbMaterialCodeMatService :
     }
 
     public async Task<Result<IReadOnlyList<MaterialCodeMatLink>>> GetForMaterials(IEnumerable<int> ids,
-        int? companyId, CancellationToken cancellationToken, MaterialCodeMatLink.ExpandLinks? expandLinks)
+        int? companyId, MaterialCodeMatLink.ExpandLinks? expandLinks, CancellationToken cancellationToken)
     {
-        var result = await Repository.GetForMaterials(ids, companyId, cancellationToken, false).OkOrAsync(
-            mc => ExpandMaterialCodeMatLinks(mc, expandLinks, cancellationToken), Errors).ToAsync();
+        // The links read for the materials, then expanded as asked (the base's list read with its expand step).
+        var result = await GetAll(async () => await Repository.GetForMaterials(ids, companyId, cancellationToken, false),
+            mc => ExpandMaterialCodeMatLinks(mc, expandLinks, cancellationToken), false, cancellationToken);
 
         return result;
     }
@@ -247,10 +227,16 @@ public class DbMaterialCodeMatService :
     }
 
     /// <summary>
+    /// Adds prepared link rows to the repository; they are written with the caller's save.
+    /// </summary>
+    public async Task AddPrepared(IEnumerable<MaterialCodeMatEntity> entities, CancellationToken cancellationToken)
+        => await Repository.Add(entities.ToList(), cancellationToken);
+
+    /// <summary>
     /// Loads untracked links for the materials and removes them. The success value is the number of
     /// links found, with no company filter applied.
     /// </summary>
-    public async Task<Result<int>> DeleteForMaterials(
+    public async Task<Result<int>> RemoveFromRepositoryForMaterials(
         IEnumerable<int> materialIds, CancellationToken cancellationToken)
     {
         var mcMatSet = await Repository.GetForMaterials(materialIds, default, cancellationToken, false);
@@ -264,7 +250,7 @@ public class DbMaterialCodeMatService :
     }
 
     /// <summary>
-    /// Error returned by GetForMaterialDictionary when no code records are supplied.
+    /// Error returned by UpdateForMaterials when no code records are supplied.
     /// </summary>
     public static Error RetrieveMaterialCode()
     {

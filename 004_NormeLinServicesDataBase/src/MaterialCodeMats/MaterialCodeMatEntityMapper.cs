@@ -10,9 +10,9 @@ public class MaterialCodeMatEntityMapper : Profile
 {
     public MaterialCodeMatEntityMapper()
     {
-        this.CreateMap<Data.MaterialCodeMats.MaterialCodeMat, MaterialCodeMatEntity>();
+        this.CreateMap<MaterialCodeMat, MaterialCodeMatEntity>();
 
-        this.CreateMap<MaterialCodeMatEntity, Data.MaterialCodeMats.MaterialCodeMat>();
+        this.CreateMap<MaterialCodeMatEntity, MaterialCodeMat>();
 
         // Links always start with DomainAction.None and take their Id from MaterialCodId; the
         // nested Data map uses the entity-to-record map above, so that map must stay registered.
@@ -21,7 +21,7 @@ public class MaterialCodeMatEntityMapper : Profile
         {
             Action = DomainAction.None,
             Id = source.MaterialCodId,
-            Data = context.Mapper.Map<Data.MaterialCodeMats.MaterialCodeMat>(source),
+            Data = context.Mapper.Map<MaterialCodeMat>(source),
             CreationDate = source.CreationDate,
             ModificationDate = source.ModificationDate,
             CreationUserId = source.CreationUserId,

@@ -8,7 +8,6 @@ using GarteVia.Core.SqlData.Services.Database;
 using NormeLin.MaterialCodes;
 using NormeLin.Services.DataBase.Suppliers;
 using ObvaTec.Errors;
-using ObvaTec.Services;
 using ZalneBex.Core;
 using ZalneBex.Core.Extensions;
 using ZalneBex.Default.Entities.Common.MaterialCode;
@@ -16,14 +15,14 @@ using System.Linq.Expressions;
 
 namespace NormeLin.Services.DataBase.MaterialCodes;
 
-public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepository, MaterialCodeEntity,
+public partial class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepository, MaterialCodeEntity,
     MaterialCodeLink>, IDbMaterialCodeService
 {
     private readonly ILogger<DbMaterialCodService> _logger;
-    private readonly IValidator<Data.MaterialCodes.MaterialCode> _materialCodeValidator;
+    private readonly IValidator<MaterialCode> _materialCodeValidator;
 
     public DbMaterialCodService(ILogger<DbMaterialCodService> logger,
-        IValidator<Data.MaterialCodes.MaterialCode> materialCodeValidator,
+        IValidator<MaterialCode> materialCodeValidator,
         IMaterialCodeRepository repository,
         IMapper mapper,
         IUnitOfWork unitOfWork,
@@ -55,7 +54,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
         }
     }
 
-    public override async Task<Result<IReadOnlyList<MaterialCodeLink>>> Create(IEnumerable<MaterialCodeLink> materialCodeList,
+    public async Task<Result<IReadOnlyList<MaterialCodeLink>>> Add(IEnumerable<MaterialCodeLink> materialCodeList,
         CancellationToken cancellationToken)
     {
         _logger.LogTrace("~DbSupplierService.Create");
@@ -63,7 +62,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
         return await UpdateInternal(materialCodeList, true, false, cancellationToken);
     }
 
-    public override async Task<Result<IReadOnlyList<MaterialCodeLink>>> Update(IEnumerable<MaterialCodeLink> materialCodeList,
+    public async Task<Result<IReadOnlyList<MaterialCodeLink>>> Update(IEnumerable<MaterialCodeLink> materialCodeList,
          CancellationToken cancellationToken)
     {
         _logger.LogTrace("~DbSupplierService.Update");
@@ -71,7 +70,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
         return await UpdateInternal(materialCodeList, false, true, cancellationToken);
     }
 
-    public async Task<Result<IReadOnlyList<MaterialCodeEntity>>> GetByCompany(int id, CancellationToken cancellationToken)
+    public async Task<Result<IReadOnlyList<MaterialCodeEntity>>> GetByCompanyId(int id, CancellationToken cancellationToken)
     {
         _logger.LogTrace("~DbSupplierService.GetByCompany");
 
@@ -90,7 +89,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
     /// Returns null rather than an empty dictionary when the repository gives no result, so callers
     /// must check for null.
     /// </summary>
-    public async Task<IReadOnlyDictionary<int, MaterialCodeEntity>?> GetByIds(IEnumerable<int> ids,
+    public async Task<IReadOnlyDictionary<int, MaterialCodeEntity>?> GetIndexedByIds(IEnumerable<int> ids,
         CancellationToken cancellationToken, bool tracked = false)
     {
         _logger.LogTrace("~DbSupplierService.GetByIds");
@@ -107,7 +106,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
     /// <summary>
     /// companyId is passed through as is. Its null or zero meaning is up to the repository.
     /// </summary>
-    public async Task<IReadOnlyDictionary<int, MaterialCodeEntity>?> GetForMaterials(IEnumerable<int> ids,
+    public async Task<IReadOnlyDictionary<int, MaterialCodeEntity>?> GetIndexedForMaterials(IEnumerable<int> ids,
         int? companyId, CancellationToken cancellationToken)
     {
         _logger.LogTrace("~DbSupplierService.GetForMaterials");
@@ -122,7 +121,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
     }
 
     public async Task<Result<PreparedEntity<MaterialCodeEntity>>> CreatePreparedEntity(
-        Data.MaterialCodes.MaterialCode materialCodeToPrepare, CancellationToken cancellationToken)
+        MaterialCode materialCodeToPrepare, CancellationToken cancellationToken)
     {
         _logger.LogTrace("~DbMaterialCodService.CreatePreparedEntity");
         // A create has no existing row, so the id is 0 and the lookup list is null.
@@ -130,7 +129,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
     }
 
     public async Task<Result<PreparedEntity<MaterialCodeEntity>>> UpdatePreparedEntity(
-        Data.MaterialCodes.MaterialCode materialCodeToPrepare, int id,
+        MaterialCode materialCodeToPrepare, int id,
         IReadOnlyList<MaterialCodeEntity>? existingMaterialCodeList, CancellationToken cancellationToken)
     {
         _logger.LogTrace("~DbMaterialCodService.UpdatePreparedEntity");
@@ -168,15 +167,8 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
 
         foreach (var materialCodeLink in materialCodeList)
         {
-            // The entity is built from the link's own fields, so FunctionalFamily must be non-null
-            // on every link. A null Company becomes a null CompanyId.
-            var materialCode = new MaterialCode
-            {
-                Description = materialCodeLink.Description,
-                Reference = materialCodeLink.Reference,
-                FunctionalFamilyId = materialCodeLink.FunctionalFamily.Id,
-                CompanyId = materialCodeLink.Company == null ? (int?)null : materialCodeLink.Company.Id,
-            };
+            // The entity is built from the link's data (company, name, description and code).
+            var materialCode = materialCodeLink.Data;
 
             Result<PreparedEntity<MaterialCodeEntity>> preparedEntityResult;
 
@@ -188,7 +180,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
             {
                 if (!isCreateAllowed)
                 {
-                    return Result.Failure<IReadOnlyList<MaterialCodeLink>>(Error.InvalidRequest());
+                    return Result.Failure<IReadOnlyList<MaterialCodeLink>>(BaseDbServiceError.ActionIsNotAllowed("Adding new material code is not allowed " + materialCode?.Name));
                 }
 
                 preparedEntityResult = await CreatePreparedEntity(materialCode, false,
@@ -198,7 +190,7 @@ public class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeRepositor
             {
                 if (!isUpdateAllowed)
                 {
-                    return Result.Failure<IReadOnlyList<MaterialCodeLink>>(Error.InvalidRequest());
+                    return Result.Failure<IReadOnlyList<MaterialCodeLink>>(BaseDbServiceError.ActionIsNotAllowed("Updating material code is not allowed " + materialCode?.Name));
                 }
 
                 preparedEntityResult = await CreatePreparedEntity(materialCode, true, materialCodeLink.Id!.Value,

@@ -24,6 +24,11 @@ public interface IDbMaterialCodeService : IDbIdDomainService<MaterialCodeEntity,
     /// </summary>
     public Task<IReadOnlyDictionary<int, MaterialCodeEntity>> GetIndexedForMaterials(IEnumerable<int> ids, int? companyId = null, CancellationToken cancellationToken = default);
 
+    /// <summary>
+    /// The stored material codes of the given code value, but the one of the excluded id (0 excludes none).
+    /// </summary>
+    public Task<Result<IReadOnlyList<MaterialCodeLink>>> FindByEnum(NormeLin.Lib.Enums.MaterialCodeValue code, int excludedId, CancellationToken cancellationToken = default);
+
     public Task<Result<IReadOnlyList<MaterialCodeLink>>> Add(IEnumerable<MaterialCodeLink> materialCodeList, CancellationToken cancellationToken = default);
     public Task<Result<IReadOnlyList<MaterialCodeLink>>> Update(IEnumerable<MaterialCodeLink> materialCodeList, CancellationToken cancellationToken = default);
 

@@ -7,7 +7,7 @@ namespace NormeLin.Services.DataBase.MaterialCodes;
 /// Converts between the stored and business material code value enums via the default enum mapper.
 /// </summary>
 public class MaterialCodeValueEntityMapper
-    : DefaultEnumMapper<Model.Default.Enums.MaterialCodeValueEntity, MaterialCodeValue>
+    : DefaultEnumMapper<ZalneBex.Default.Enums.MaterialCodeValueEntity, MaterialCodeValue>
 {
     public MaterialCodeValueEntityMapper()
     {

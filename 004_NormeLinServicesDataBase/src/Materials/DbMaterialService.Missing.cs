@@ -2,6 +2,7 @@ using FluentValidation;
 using FluentValidation.Results;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Services.Database;
+using NormeLin.Services.DataBase.MaterialCodeMats;
 using ObvaTec.Errors;
 using ZalneBex.Default.Entities.Common.Material;
 
@@ -9,8 +10,8 @@ namespace NormeLin.Services.DataBase.Materials;
 
 // Written here: the list save behind the interface's AddWithExpand and UpdateWithExpand (the single-item overloads and
 // SaveMaterials hand their lists on to them), which no piece held; written as the treatment and storage saves
-// (Treatments/DbTreatmentService.Missing.cs, Storages/DbStorageService.Missing.cs). The material code links
-// (MaterialCodeIdList) are not saved here: the material code domain, whose codes they name, is out of the build.
+// (Treatments/DbTreatmentService.Missing.cs, Storages/DbStorageService.Missing.cs). A material that names its material
+// code ids (MaterialCodeIdList) gets exactly those code links, through the material code link service.
 public partial class DbMaterialService
 {
     public Task<Result<IReadOnlyList<MaterialLink>>> AddWithExpand(IEnumerable<MaterialLink> dataList, CancellationToken cancellationToken = default)
@@ -21,8 +22,9 @@ public partial class DbMaterialService
 
     /// <summary>
     /// A material with an id is an update, one without an add. The material validator runs on each (a refusal is
-    /// listed); an update must name a stored material. Any refusal stops the whole list before anything is written.
-    /// The materials come back as stored, with their material type.
+    /// listed); an update must name a stored material, and the code ids it names stored material codes. Any refusal
+    /// stops the whole list before anything is written.
+    /// The materials come back as stored, with their material type and code links.
     /// </summary>
     private async Task<Result<IReadOnlyList<MaterialLink>>> AddOrUpdate(IEnumerable<MaterialLink> materialList,
         bool isAddAllowed, bool isUpdateAllowed, CancellationToken cancellationToken)
@@ -40,6 +42,12 @@ public partial class DbMaterialService
         var validations = new List<ValidationFailure>();
         var materialToAddList = new List<MaterialEntity>();
         var materialToUpdateList = new List<MaterialEntity>();
+        var codeIdsByMaterial = new Dictionary<MaterialEntity, HashSet<int>>();
+        var codeIds = materials.SelectMany(m => m.MaterialCodeIdList ?? []).ToHashSet();
+        // Tracked: the links made below point at them, and they are stored already.
+        var codes = codeIds.Count > 0
+            ? await GetService<NormeLin.Services.DataBase.MaterialCodes.IDbMaterialCodeService>().GetIndexedByIds(codeIds, cancellationToken, true)
+            : new Dictionary<int, ZalneBex.Default.Entities.Common.MaterialCode.MaterialCodeEntity>();
         foreach (var material in materials)
         {
             var isUpdate = material.Id > 0;
@@ -57,14 +65,20 @@ public partial class DbMaterialService
             if (isUpdate && existingMaterial is null)
                 prepared.Validations.Add(new ValidationFailure(nameof(material.Id), $"Material {material.Id} does not exist"));
 
+            foreach (var codeId in material.MaterialCodeIdList ?? [])
+                if (codes is null || !codes.ContainsKey(codeId))
+                    prepared.Validations.Add(new ValidationFailure(nameof(MaterialLink.MaterialCodeIdList), $"Material code {codeId} does not exist"));
+
             validations.AddRange(prepared.Validations);
             if (prepared.Validations.Count > 0)
                 continue;
 
-            if (isUpdate)
-                materialToUpdateList.Add(Mapper.Map(material.Data, existingMaterial)!);
-            else
-                materialToAddList.Add(Mapper.Map<NormeLin.Materials.Material, MaterialEntity>(material.Data!));
+            var entity = isUpdate
+                ? Mapper.Map(material.Data, existingMaterial)!
+                : Mapper.Map<NormeLin.Materials.Material, MaterialEntity>(material.Data!);
+            (isUpdate ? materialToUpdateList : materialToAddList).Add(entity);
+            if (material.MaterialCodeIdList is not null)
+                codeIdsByMaterial.Add(entity, material.MaterialCodeIdList.ToHashSet());
         }
 
         if (validations.Count > 0)
@@ -72,10 +86,16 @@ public partial class DbMaterialService
 
         await Repository.Add(materialToAddList, cancellationToken);
         await Repository.Update(materialToUpdateList, cancellationToken);
+        if (codeIdsByMaterial.Count > 0)
+        {
+            var linked = await GetService<IDbMaterialCodeMatService>().UpdateForMaterials(codeIdsByMaterial, codes!, cancellationToken);
+            if (linked.IsFailure)
+                return Result.Failure<IReadOnlyList<MaterialLink>>(linked.Error);
+        }
         await UnitOfWork.SaveChangesAsync(cancellationToken);
 
         return await GetByIds(materialToAddList.Concat(materialToUpdateList).Select(entity => entity.Id),
-            expandFunction: links => CommonExpandAsync(links, null, MaterialLink.ExpandLinks.MaterialType, cancellationToken),
+            expandFunction: links => CommonExpandAsync(links, null, MaterialLink.ExpandLinks.MaterialType | MaterialLink.ExpandLinks.MaterialCodeMats, cancellationToken),
             cancellationToken: cancellationToken);
     }
 }

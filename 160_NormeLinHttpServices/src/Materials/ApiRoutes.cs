@@ -16,6 +16,6 @@ internal static class ApiRoutes
 
         public static string SaveItems() => "Materials/SaveItems";
 
-        public static string DeleteItems() => "Materials/DeleteItems";
+        public static string DeleteItems() => "material/Delete";
     }
 }

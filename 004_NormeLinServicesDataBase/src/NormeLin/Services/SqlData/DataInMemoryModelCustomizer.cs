@@ -7,6 +7,8 @@ using ZalneBex.Default.Entities.Common.Contact;
 using ZalneBex.Default.Entities.Common.Country;
 using ZalneBex.Default.Entities.Common.Location;
 using ZalneBex.Default.Entities.Common.Material;
+using ZalneBex.Default.Entities.Common.MaterialCode;
+using ZalneBex.Default.Entities.Common.MaterialCodeMat;
 using ZalneBex.Default.Entities.Common.MaterialType;
 using ZalneBex.Default.Entities.Common.FunctionalFamily;
 using ZalneBex.Default.Entities.Common.Product;
@@ -36,7 +38,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(MaterialEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity), typeof(SupplierEntity), typeof(SupplierAddressEntity), typeof(SupplierCompanyEntity), typeof(SupplierToolingEntity), typeof(StockArticleEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(MaterialEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity), typeof(SupplierEntity), typeof(SupplierAddressEntity), typeof(SupplierCompanyEntity), typeof(SupplierToolingEntity), typeof(StockArticleEntity), typeof(MaterialCodeEntity), typeof(MaterialCodeMatEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

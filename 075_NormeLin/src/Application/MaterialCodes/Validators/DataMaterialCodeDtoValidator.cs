@@ -1,6 +1,5 @@
 using FluentValidation;
 using GarteVia.Core.SqlData.Extensions.Data;
-using NormeLin.HttpServices.Locations.Validators;
 using NormeLin.HttpServices.MaterialCodes.Dto;
 using NormeLin.MaterialCodes;
 

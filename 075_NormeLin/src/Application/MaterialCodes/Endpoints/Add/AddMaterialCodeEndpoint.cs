@@ -18,8 +18,8 @@ public class
         httpContextAccessor)
 {
     /// <inheritdoc />
-    protected override string DisplayEntityName => "Locations";
+    protected override string DisplayEntityName => "Material Code";
 
     /// <inheritdoc />
-    protected override string EntityName => "Locations";
+    protected override string EntityName => "MaterialCode";
 }

@@ -1,10 +1,12 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
+using GarteVia.Core.SqlData.Services.Database;
+using NormeLin.Lib.Enums;
 using NormeLin.HttpServices.MaterialCodes.Dto;
 using NormeLin.HttpServices.MaterialCodes.Endpoints.Add;
 using NormeLin.MaterialCodes;
-using NormeLin.Services.DataBase.Locations;
 using NormeLin.Services.DataBase.MaterialCodes;
 
 namespace NormeLin.Application.MaterialCodes.Endpoints.Add;
@@ -16,21 +18,24 @@ public class AddMaterialCodeHandler(
     IDbMaterialCodeService dbService) : AddCommandHandler<AddMaterialCodeCommandDto, MaterialCodeDto,
     IDbMaterialCodeService, DataMaterialCodeDto>(logger, mapper, dbService)
 {
-    /// <inheritdoc />
-    public override async Task<Result<MaterialCodeDto>> Handle(AddMaterialCodeCommandDto command,
+    /// <summary>
+    /// Adds the code unless another stored material code already has its code value.
+    /// </summary>
+    protected override async Task<Result<MaterialCodeDto>> ExecuteCommand(AddMaterialCodeCommandDto command,
         CancellationToken cancellationToken)
     {
         // Id 0 is passed as the entry to exclude, so every existing entry with this code counts as
         // a duplicate.
         var duplicatedEntities =
-            await DbService.FindByEnum(command.DataItem.Code, 0, cancellationToken);
+            await DbService.FindByEnum(Mapper.Map<MaterialCodeValue>(command.Data.Code), 0, cancellationToken);
 
-        // Rejects the add on a failed lookup or on any match, returning the lookup message or an
-        // empty string.
-        if (!duplicatedEntities.IsSuccess || duplicatedEntities.Data!.Count > 0)
-            return Result<MaterialCodeDto>.Failure(duplicatedEntities.Message ?? "");
+        // Rejects the add on a failed lookup or on any match.
+        if (!duplicatedEntities.IsSuccess || duplicatedEntities.Value.Count > 0)
+            return Result.Failure<MaterialCodeDto>(duplicatedEntities.IsFailure ? duplicatedEntities.Error
+                : BaseDbServiceError.ActionIsNotAllowed($"The material code {command.Data.Code} is already used"));
 
-        // Only reached when the code is unused, so the base handler inserts the new entry.
-        return await base.Handle(command, cancellationToken);
+        // Only reached when the code is unused: the new entry is added.
+        return (await DbService.Add([Mapper.Map<MaterialCodeLink>(command.Data)], cancellationToken))
+            .ToResult(codes => Mapper.Map<MaterialCodeDto>(codes.Single()));
     }
 }

@@ -15,8 +15,8 @@ public class
     : DeleteByIdEndpoint<DeleteMaterialCodeCommandDto>(backend, logger, httpContextAccessor)
 {
     /// <inheritdoc />
-    protected override string DisplayEntityName => "Locations";
+    protected override string DisplayEntityName => "Material Code";
 
     /// <inheritdoc />
-    protected override string EntityName => "Locations";
+    protected override string EntityName => "MaterialCode";
 }

@@ -1,12 +1,9 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
-using GarteVia.Core.Helpers;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Helpers;
 using NormeLin.HttpServices.MaterialCodes.Dto;
 using NormeLin.HttpServices.MaterialCodes.Endpoints.GetAll;
-using NormeLin.Lib.Exceptions;
 using NormeLin.Services.DataBase.Locations;
 using NormeLin.Services.DataBase.MaterialCodes;
 
@@ -22,7 +19,7 @@ public class GetAllMaterialCodesHandler(ILogger<GetAllMaterialCodesHandler> logg
         MaterialCodeLink>(logger, mapper, dbService)
 {
     /// <inheritdoc />
-    public override async Task<Result<ItemsResponseDto<MaterialCodeDto>>> Handle(
+    public new async Task<Result<ItemsResponseDto<MaterialCodeDto>>> Handle(
         GetAllMaterialCodeQueryDto query, CancellationToken cancellationToken)
     {
       // Delegates straight to the base handler, so paging and mapping behave as for every other

@@ -1,8 +1,8 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
+using NormeLin.HttpServices.MaterialCodes.Dto;
 using NormeLin.HttpServices.MaterialCodes.Endpoints.GetById;
 using NormeLin.MaterialCodes;
-using NormeLin.Services.DataBase.Locations;
 using NormeLin.Services.DataBase.MaterialCodes;
 
 namespace NormeLin.Application.MaterialCodes.Endpoints.GetById;

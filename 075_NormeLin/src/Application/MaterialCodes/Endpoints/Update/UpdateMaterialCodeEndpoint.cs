@@ -17,8 +17,8 @@ public class UpdateMaterialCodeEndpoint(IBackend backend, ILogger<UpdateMaterial
         httpContextAccessor)
 {
     /// <inheritdoc />
-    protected override string DisplayEntityName => "Location";
+    protected override string DisplayEntityName => "Material Code";
 
     /// <inheritdoc />
-    protected override string EntityName => "Location";
+    protected override string EntityName => "MaterialCode";
 }

@@ -1,10 +1,12 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
+using GarteVia.Core.SqlData.Services.Database;
+using NormeLin.Lib.Enums;
 using NormeLin.HttpServices.MaterialCodes.Dto;
 using NormeLin.HttpServices.MaterialCodes.Endpoints.Update;
 using NormeLin.MaterialCodes;
-using NormeLin.Services.DataBase.Locations;
 using NormeLin.Services.DataBase.MaterialCodes;
 
 namespace NormeLin.Application.MaterialCodes.Endpoints.Update;
@@ -21,20 +23,25 @@ public class UpdateMaterialCodeHandler(
             DataMaterialCodeDto>(logger, mapper,
             dbService)
 {
-    /// <inheritdoc />
-    public override async Task<Result<MaterialCodeDto>> Handle(UpdateMaterialCodeCommandDto command,
+    /// <summary>
+    /// Updates the code of the command's id unless another stored material code already has its code value.
+    /// </summary>
+    protected override async Task<Result<MaterialCodeDto>> ExecuteCommand(UpdateMaterialCodeCommandDto command,
         CancellationToken cancellationToken)
     {
         // The current Id is passed so the entry being updated is not counted as a duplicate of
         // itself.
-        var duplicatedEntities = await DbService.FindByEnum(command.DataItem.Code, command.Id, cancellationToken);
+        var duplicatedEntities = await DbService.FindByEnum(Mapper.Map<MaterialCodeValue>(command.Data.Code), command.Id, cancellationToken);
 
-        // A failed lookup also aborts the update, and on an empty message the failure text is an
-        // empty string.
-        if (!duplicatedEntities.IsSuccess || duplicatedEntities.Data!.Count > 0)
-            return Result<MaterialCodeDto>.Failure(duplicatedEntities.Message ?? "");
+        // A failed lookup also aborts the update.
+        if (!duplicatedEntities.IsSuccess || duplicatedEntities.Value.Count > 0)
+            return Result.Failure<MaterialCodeDto>(duplicatedEntities.IsFailure ? duplicatedEntities.Error
+                : BaseDbServiceError.ActionIsNotAllowed($"The material code {command.Data.Code} is already used"));
 
-        // Only reached when no other entry holds the code, so the base handler writes the update.
-        return await base.Handle(command, cancellationToken);
+        // Only reached when no other entry holds the code: the update is written under the command's id.
+        var materialCodeLink = Mapper.Map<MaterialCodeLink>(command.Data);
+        materialCodeLink.Id = command.Id;
+        return (await DbService.Update([materialCodeLink], cancellationToken))
+            .ToResult(codes => Mapper.Map<MaterialCodeDto>(codes.Single()));
     }
 }
