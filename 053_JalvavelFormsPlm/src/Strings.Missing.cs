@@ -23,7 +23,8 @@ namespace Jalvavel.Forms.Plm
 
         internal static string Folding_Parameters => ResourceManager.GetString("Folding_Parameters", Culture);
 
-        // The column and member names the project analysis column builder (Analysis/BuildProjectAnalysisColumns) reads by name.
+        // The column and member names the project analysis column builder (Analysis/BuildProjectAnalysisColumns) reads by name;
+        // its column headers (SpHeader...) each their own name in words (chosen).
         internal static string SpColumnAssembly => ResourceManager.GetString("SpColumnAssembly", Culture);
         internal static string SpColumnAssemblyCheck => ResourceManager.GetString("SpColumnAssemblyCheck", Culture);
         internal static string SpColumnBesoin => ResourceManager.GetString("SpColumnBesoin", Culture);
@@ -122,20 +123,20 @@ namespace Jalvavel.Forms.Plm
         internal static string SpFieldOutputProgress => ResourceManager.GetString("SpFieldOutputProgress", Culture);
         internal static string SpFieldProduction => ResourceManager.GetString("SpFieldProduction", Culture);
         internal static string SpFieldProgression => ResourceManager.GetString("SpFieldProgression", Culture);
-        internal static string SpHeaderEndPlanning => ResourceManager.GetString("SpHeaderEndPlanning", Culture);
-        internal static string SpHeaderIsolation => ResourceManager.GetString("SpHeaderIsolation", Culture);
-        internal static string SpHeaderMachine => ResourceManager.GetString("SpHeaderMachine", Culture);
-        internal static string SpHeaderName => ResourceManager.GetString("SpHeaderName", Culture);
-        internal static string SpHeaderReference => ResourceManager.GetString("SpHeaderReference", Culture);
-        internal static string SpHeaderRelease => ResourceManager.GetString("SpHeaderRelease", Culture);
-        internal static string SpHeaderReleaseDT => ResourceManager.GetString("SpHeaderReleaseDT", Culture);
-        internal static string SpHeaderStartPlanning => ResourceManager.GetString("SpHeaderStartPlanning", Culture);
-        internal static string SpHeaderSurface => ResourceManager.GetString("SpHeaderSurface", Culture);
-        internal static string SpHeaderTask => ResourceManager.GetString("SpHeaderTask", Culture);
-        internal static string SpHeaderTimeEstimatedDraw => ResourceManager.GetString("SpHeaderTimeEstimatedDraw", Culture);
-        internal static string SpHeaderTimeEstimatedProduction => ResourceManager.GetString("SpHeaderTimeEstimatedProduction", Culture);
-        internal static string SpHeaderTotal => ResourceManager.GetString("SpHeaderTotal", Culture);
-        internal static string SpHeaderTotalRealTime => ResourceManager.GetString("SpHeaderTotalRealTime", Culture);
+        internal static string SpHeaderEndPlanning => "End of planning";
+        internal static string SpHeaderIsolation => "Isolation";
+        internal static string SpHeaderMachine => "Machine";
+        internal static string SpHeaderName => "Name";
+        internal static string SpHeaderReference => "Reference";
+        internal static string SpHeaderRelease => "Release";
+        internal static string SpHeaderReleaseDT => "Release date";
+        internal static string SpHeaderStartPlanning => "Start of planning";
+        internal static string SpHeaderSurface => "Surface";
+        internal static string SpHeaderTask => "Task";
+        internal static string SpHeaderTimeEstimatedDraw => "Estimated drawing time";
+        internal static string SpHeaderTimeEstimatedProduction => "Estimated production time";
+        internal static string SpHeaderTotal => "Total";
+        internal static string SpHeaderTotalRealTime => "Total real time";
         internal static string SpOrderInStock => ResourceManager.GetString("SpOrderInStock", Culture);
         internal static string SpOrderJob => ResourceManager.GetString("SpOrderJob", Culture);
         internal static string SpOrderStockInput => ResourceManager.GetString("SpOrderStockInput", Culture);

@@ -11,8 +11,7 @@ namespace Jalvavel.Forms.Plm.Tests
     {
         // The affair screen opens the tooling-process dialog on the selected parts (Load, then ShowDialog) and, on OK,
         // hands its Selected* processes to the part action. Load stops in its worker window (under Mono at the window's
-        // GetActiveWindow call into user32; else at the worker's caption, read from a resource table that did not come
-        // with the commit); the tree's choices are wired by then. Choosing a process other than
+        // GetActiveWindow call into user32); the tree's choices are wired by then. Choosing a process other than
         // the parts' common one shows it in the operation's line and turns OK on; OK closes with that process; choosing
         // back the common one turns OK off again.
         [Fact]
@@ -63,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Tests
         private static void LoadStops(FormProcessToolingManager manager)
         {
             Exception stop = Record.Exception(() => manager.Load());
-            Assert.True(stop is EntryPointNotFoundException || stop is NotImplementedException, stop?.ToString());
+            Assert.True(stop is EntryPointNotFoundException, stop?.ToString());
         }
     }
 }
