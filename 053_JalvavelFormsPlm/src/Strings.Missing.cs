@@ -2,7 +2,8 @@ namespace Jalvavel.Forms.Plm
 {
     /// <summary>
     /// The texts of this part read by their names from its Strings resource (whose .resx did not come with the commit: a
-    /// read fails until it is there), as 051's and 130's Strings do. FormFoldingManager names its lock with one.
+    /// read fails until it is there), as 051's and 130's Strings do. FormFoldingManager names its lock with one. The list
+    /// texts and messages below each their own name in words (chosen).
     /// </summary>
     internal static class Strings
     {
@@ -22,7 +23,8 @@ namespace Jalvavel.Forms.Plm
 
         internal static string Folding_Parameters => ResourceManager.GetString("Folding_Parameters", Culture);
 
-        // The column and member names the project analysis column builder (Analysis/BuildProjectAnalysisColumns) reads by name.
+        // The column and member names the project analysis column builder (Analysis/BuildProjectAnalysisColumns) reads by name;
+        // its column headers (SpHeader...) each their own name in words (chosen).
         internal static string SpColumnAssembly => ResourceManager.GetString("SpColumnAssembly", Culture);
         internal static string SpColumnAssemblyCheck => ResourceManager.GetString("SpColumnAssemblyCheck", Culture);
         internal static string SpColumnBesoin => ResourceManager.GetString("SpColumnBesoin", Culture);
@@ -121,20 +123,20 @@ namespace Jalvavel.Forms.Plm
         internal static string SpFieldOutputProgress => ResourceManager.GetString("SpFieldOutputProgress", Culture);
         internal static string SpFieldProduction => ResourceManager.GetString("SpFieldProduction", Culture);
         internal static string SpFieldProgression => ResourceManager.GetString("SpFieldProgression", Culture);
-        internal static string SpHeaderEndPlanning => ResourceManager.GetString("SpHeaderEndPlanning", Culture);
-        internal static string SpHeaderIsolation => ResourceManager.GetString("SpHeaderIsolation", Culture);
-        internal static string SpHeaderMachine => ResourceManager.GetString("SpHeaderMachine", Culture);
-        internal static string SpHeaderName => ResourceManager.GetString("SpHeaderName", Culture);
-        internal static string SpHeaderReference => ResourceManager.GetString("SpHeaderReference", Culture);
-        internal static string SpHeaderRelease => ResourceManager.GetString("SpHeaderRelease", Culture);
-        internal static string SpHeaderReleaseDT => ResourceManager.GetString("SpHeaderReleaseDT", Culture);
-        internal static string SpHeaderStartPlanning => ResourceManager.GetString("SpHeaderStartPlanning", Culture);
-        internal static string SpHeaderSurface => ResourceManager.GetString("SpHeaderSurface", Culture);
-        internal static string SpHeaderTask => ResourceManager.GetString("SpHeaderTask", Culture);
-        internal static string SpHeaderTimeEstimatedDraw => ResourceManager.GetString("SpHeaderTimeEstimatedDraw", Culture);
-        internal static string SpHeaderTimeEstimatedProduction => ResourceManager.GetString("SpHeaderTimeEstimatedProduction", Culture);
-        internal static string SpHeaderTotal => ResourceManager.GetString("SpHeaderTotal", Culture);
-        internal static string SpHeaderTotalRealTime => ResourceManager.GetString("SpHeaderTotalRealTime", Culture);
+        internal static string SpHeaderEndPlanning => "End of planning";
+        internal static string SpHeaderIsolation => "Isolation";
+        internal static string SpHeaderMachine => "Machine";
+        internal static string SpHeaderName => "Name";
+        internal static string SpHeaderReference => "Reference";
+        internal static string SpHeaderRelease => "Release";
+        internal static string SpHeaderReleaseDT => "Release date";
+        internal static string SpHeaderStartPlanning => "Start of planning";
+        internal static string SpHeaderSurface => "Surface";
+        internal static string SpHeaderTask => "Task";
+        internal static string SpHeaderTimeEstimatedDraw => "Estimated drawing time";
+        internal static string SpHeaderTimeEstimatedProduction => "Estimated production time";
+        internal static string SpHeaderTotal => "Total";
+        internal static string SpHeaderTotalRealTime => "Total real time";
         internal static string SpOrderInStock => ResourceManager.GetString("SpOrderInStock", Culture);
         internal static string SpOrderJob => ResourceManager.GetString("SpOrderJob", Culture);
         internal static string SpOrderStockInput => ResourceManager.GetString("SpOrderStockInput", Culture);
@@ -148,16 +150,16 @@ namespace Jalvavel.Forms.Plm
         internal static string GmOutputSurfaceUnitPropertyName => ResourceManager.GetString("GmOutputSurfaceUnitPropertyName", Culture);
         internal static string GmOutputWeldSurfaceUnitPropertyName => ResourceManager.GetString("GmOutputWeldSurfaceUnitPropertyName", Culture);
 
-        // The resource-type list texts of the task editor (Plan/TaskEditor/Event.cs's ResourceTypeCollection).
-        internal static string ResourcesAll => ResourceManager.GetString("ResourcesAll", Culture);
-        internal static string Departments => ResourceManager.GetString("Departments", Culture);
-        internal static string UndefinedResources => ResourceManager.GetString("UndefinedResources", Culture);
-        internal static string ResourcesSelection => ResourceManager.GetString("ResourcesSelection", Culture);
+        // The resource-type list texts of the task editor (Plan/TaskEditor/Event.cs's ResourceTypeCollection): in words (chosen).
+        internal static string ResourcesAll => "All resources";
+        internal static string Departments => "Departments";
+        internal static string UndefinedResources => "Undefined resources";
+        internal static string ResourcesSelection => "Resource selection";
 
         // The refused-drop messages of the nesting preview (Nesting/CurrentNestingPreview.4: a part that cannot turn 90 degrees,
-        // parts of different workstations).
-        internal static string HMI_0000 => ResourceManager.GetString("HMI_0000", Culture);
-        internal static string HMI_0001 => ResourceManager.GetString("HMI_0001", Culture);
+        // parts of different workstations): in words (chosen).
+        internal static string HMI_0000 => "This part cannot be turned by 90 degrees";
+        internal static string HMI_0001 => "The parts belong to different workstations";
 
         // The name .30 reads its preview-configuration log line's kind by (another version's key; its own name, chosen).
         internal const string Variabletype = nameof(Variabletype);

@@ -41,10 +41,11 @@ namespace Jalvavel.Forms.Data.Tests
             public void CancelChanges() => Action_Cancel();
         }
 
-        // FormStandard cannot be created under Mono (its background workers ask user32 for the active window): the screen
-        // is made as a plain user control holding the key boxes, panels, buttons and error provider that opening and
-        // cancelling use, and the manager with the parts that no piece makes (its database context, the thread helper, the
-        // read-only switch of the main panel), loading on the calling thread, the keys enabled as InitForm leaves them.
+        // FormStandard cannot be created under Mono (its background workers ask user32 for the active window), and the
+        // manager's constructor makes its form before anything else: the screen is made as a plain user control holding
+        // the key boxes, panels, buttons and error provider that opening and cancelling use, and the manager with the parts
+        // its constructor makes (its database context, the thread helper, the read-only switch of the main panel), loading
+        // on the calling thread, the keys enabled as InitForm leaves them.
         private static (RecordScreenManager, FormStandard) Screen()
         {
             var form = (FormStandard)FormatterServices.GetUninitializedObject(typeof(FormStandard));

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -30,11 +31,11 @@ namespace NormeLin.Application.Tests
             .UseSetting("Authentication:Schemes:Bearer:SigningKeys:0:Issuer", "tests")
             .UseSetting("Authentication:Schemes:Bearer:SigningKeys:0:Value", Convert.ToBase64String(Key));
 
-        private static string Token() => new JsonWebTokenHandler().CreateToken(new SecurityTokenDescriptor
+        private static string Token(params Claim[] more) => new JsonWebTokenHandler().CreateToken(new SecurityTokenDescriptor
         {
             Issuer = "tests",
             Audience = "apis",
-            Subject = new ClaimsIdentity([new Claim("name", "anna"), new Claim("role", "User"), new Claim("Identifier", "3")]),
+            Subject = new ClaimsIdentity([new Claim("name", "anna"), new Claim("role", "User"), new Claim("Identifier", "3"), .. more]),
             SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(Key), SecurityAlgorithms.HmacSha256),
         });
 
@@ -144,6 +145,264 @@ namespace NormeLin.Application.Tests
             Assert.Contains("BAY 7", body);
             Assert.True(deleted.IsSuccessStatusCode, await deleted.Content.ReadAsStringAsync());
             Assert.False(again.IsSuccessStatusCode);
+        }
+
+        [Fact]
+        public async Task AStockArticlesProfileName_IsReadThroughTheDataApisView()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            await using var stock = new WebApplicationFactory<GarteVia.Stock.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true")
+                .UseSetting("Services:DataUri", "http://localhost/api/")
+                .ConfigureTestServices(services => services.ConfigureHttpClientDefaults(client =>
+                    client.ConfigurePrimaryHttpMessageHandler(() => data.Server.CreateHandler()))));
+            using var dataClient = data.CreateClient();
+            using var stockClient = stock.CreateClient();
+            dataClient.DefaultRequestHeaders.Authorization = stockClient.DefaultRequestHeaders.Authorization =
+                new AuthenticationHeaderValue("Bearer", Token());
+
+            var profiles = new int[2];
+            var articles = new int[2];
+            for (var i = 0; i < 2; i++)
+            {
+                var added = await dataClient.PostAsync("/api/Profile",
+                    Json($"{{\"data\":{{\"name\":\"HEA {240 + 20 * i}\",\"category\":4,\"unit\":0,\"profileDescription\":{{}},\"maximumScrap\":0}}}}"));
+                profiles[i] = JsonDocument.Parse(await added.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+                var article = await stockClient.PostAsync("/api/article", Json($"{{\"companyId\":1,\"data\":{{\"profileId\":{profiles[i]},\"valuationUnitId\":1}}}}"));
+                var articleBody = await article.Content.ReadAsStringAsync();
+                Assert.True(article.IsSuccessStatusCode, articleBody);
+                articles[i] = JsonDocument.Parse(articleBody).RootElement.GetProperty("id").GetInt32();
+            }
+            using (var scope = data.Services.CreateScope())
+            {
+                // The first article in the Data API's stock article table too, as the one database of the two back-ends holds it.
+                using var db = new NormeLin.Services.SqlData.DataDbContext(
+                    scope.ServiceProvider.GetRequiredService<Microsoft.EntityFrameworkCore.DbContextOptions<NormeLin.Services.SqlData.DataDbContext>>(), new SignedIn());
+                db.Add(new ZalneBex.Default.Entities.Stock.StockArticle.StockArticleEntity { Id = articles[0], ProfileId = profiles[0], Name = "HEA 240", ValuationUnitId = 1 });
+                await db.SaveChangesAsync();
+            }
+
+            var view = await dataClient.GetAsync($"/api/Views/StockArticle?stockArticleId={articles[0]}&withProfile=true");
+            var read = await stockClient.GetAsync($"/api/StockArticle/{articles[0]}?additionalProperties=ProfileName");
+            var unknown = await stockClient.GetAsync($"/api/StockArticle/{articles[1]}?additionalProperties=ProfileName");
+
+            var viewBody = await view.Content.ReadAsStringAsync();
+            Assert.True(view.IsSuccessStatusCode, viewBody);
+            Assert.Contains("HEA 240", viewBody);
+            var readBody = await read.Content.ReadAsStringAsync();
+            Assert.True(read.IsSuccessStatusCode, readBody);
+            Assert.Contains("HEA 240", readBody);
+            // The view holds nothing of the second article: its profile name cannot be read.
+            Assert.Equal(HttpStatusCode.BadRequest, unknown.StatusCode);
+        }
+
+        [Fact]
+        public async Task TheWorkUnitRoutes_AnswerFromTheProgramsQueue()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            // The list is of the caller's work units (the actor claim), the status asked by a user of an id (uuid).
+            var me = Guid.NewGuid().ToString();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token(new Claim(ClaimTypes.Actor, me), new Claim("uuid", me)));
+            var unknown = Guid.NewGuid();
+
+            var list = await client.GetAsync("/api/WorkUnits?onlyActive=false");
+            var status = await client.GetAsync($"/api/Work units/endpoints/work-units/{unknown}/status/");
+            var cancel = await client.PostAsync($"/api/Work units/endpoints/work-units/{unknown}/cancel", Json($"{{\"guid\":\"{unknown}\"}}"));
+
+            var listBody = await list.Content.ReadAsStringAsync();
+            Assert.True(list.IsSuccessStatusCode, listBody);
+            Assert.Equal(0, JsonDocument.Parse(listBody).RootElement.GetProperty("items").GetArrayLength());
+            Assert.Equal(HttpStatusCode.BadRequest, status.StatusCode);
+            Assert.Equal(HttpStatusCode.BadRequest, cancel.StatusCode);
+            Assert.Contains(unknown.ToString(), await status.Content.ReadAsStringAsync());
+            Assert.Contains(unknown.ToString(), await cancel.Content.ReadAsStringAsync());
+        }
+
+        [Fact]
+        public async Task ALocationUrl_IsTheMapQueryOfTheAddress_AndAnEmptyAddressIsRefused()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+
+            var full = await client.GetAsync("/api/search/locationUrl?city=Lyon&country=France&address1=12%20rue%20Garibaldi");
+            var cityOnly = await client.GetAsync("/api/search/locationUrl?city=Lyon&country=France");
+            var empty = await client.GetAsync("/api/search/locationUrl?city=%20&country=%20");
+
+            var fullBody = await full.Content.ReadAsStringAsync();
+            Assert.True(full.IsSuccessStatusCode, fullBody);
+            Assert.Equal("https://maps.google.com/maps?q=12+rue+Garibaldi+Lyon+France", JsonDocument.Parse(fullBody).RootElement.GetProperty("url").GetString());
+            Assert.Equal("https://maps.google.com/maps?q=Lyon+France",
+                JsonDocument.Parse(await cityOnly.Content.ReadAsStringAsync()).RootElement.GetProperty("url").GetString());
+            Assert.Equal(HttpStatusCode.BadRequest, empty.StatusCode);
+        }
+
+        [Fact]
+        public async Task ASupplierAndASubcontractor_AreFoundByTheirNames_AndAnUnknownNameIsNotFound()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var supplier = await client.PostAsync("/api/suppliers", Json("{\"data\":{\"name\":\"FORGES EST\",\"description\":\"\",\"comment1\":\"\",\"comment2\":\"\",\"externalReference\":\"\",\"unitSystem\":0,\"code\":\"FE\",\"addresses\":[],\"contacts\":[],\"companyIds\":[]}}"));
+            var subcontractor = await client.PostAsync("/api/Subcontractors", Json("{\"data\":{\"name\":\"GALVA NORD\",\"description\":\"\",\"comment1\":\"\",\"comment2\":\"\",\"detailedFeedback\":false,\"automaticFeedback\":false,\"externalReference\":\"\",\"unitSystem\":0,\"code\":\"GN\",\"addresses\":[],\"contacts\":[],\"toolingIds\":[],\"companyIds\":[]}}"));
+            var supplierBody = await supplier.Content.ReadAsStringAsync();
+            var subcontractorBody = await subcontractor.Content.ReadAsStringAsync();
+            Assert.True(supplier.IsSuccessStatusCode, supplierBody);
+            Assert.True(subcontractor.IsSuccessStatusCode, subcontractorBody);
+
+            var supplierByName = JsonDocument.Parse(await client.GetStringAsync("/api/suppliers/by-name/FORGES EST")).RootElement;
+            var subcontractorBySupplierName = JsonDocument.Parse(await client.GetStringAsync("/api/suppliers/by-name/GALVA NORD")).RootElement;
+            var subcontractorByName = JsonDocument.Parse(await client.GetStringAsync("/api/Subcontractors/ByName/GALVA NORD")).RootElement;
+            var unknown = await client.GetAsync("/api/suppliers/by-name/NOBODY");
+
+            Assert.Equal(JsonDocument.Parse(supplierBody).RootElement.GetProperty("id").GetInt32(), supplierByName.GetProperty("id").GetInt32());
+            Assert.False(supplierByName.GetProperty("isSubcontractor").GetBoolean());
+            Assert.True(subcontractorBySupplierName.GetProperty("isSubcontractor").GetBoolean());
+            Assert.Equal(JsonDocument.Parse(subcontractorBody).RootElement.GetProperty("id").GetInt32(), subcontractorByName.GetProperty("id").GetInt32());
+            Assert.False(subcontractorByName.GetProperty("isSupplier").GetBoolean());
+            Assert.Equal(HttpStatusCode.NotFound, unknown.StatusCode);
+        }
+
+        [Fact]
+        public async Task APlatesImage_IsAnsweredByItsRoute_AndAnotherCategoryHasNone()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var plate = new ZalneBex.Default.Entities.Common.Profile.ProfileEntity { Name = "PL 10", Category = ZalneBex.Default.Enums.ProfileCategoryEntity.Plate, Image = [0xFF, 0xD8, 0xFF, 0xE0] };
+            var beam = new ZalneBex.Default.Entities.Common.Profile.ProfileEntity { Name = "IPE 300", Category = ZalneBex.Default.Enums.ProfileCategoryEntity.StandardIBeam };
+            using (var scope = data.Services.CreateScope())
+            {
+                using var db = new NormeLin.Services.SqlData.DataDbContext(
+                    scope.ServiceProvider.GetRequiredService<Microsoft.EntityFrameworkCore.DbContextOptions<NormeLin.Services.SqlData.DataDbContext>>(), new SignedIn());
+                db.AddRange(plate, beam);
+                await db.SaveChangesAsync();
+            }
+
+            var image = await client.GetAsync($"/api/Profile/{plate.Id}/image");
+            var none = await client.GetAsync($"/api/Profile/{beam.Id}/image");
+
+            Assert.True(image.IsSuccessStatusCode, await image.Content.ReadAsStringAsync());
+            Assert.Equal("image/jpeg", image.Content.Headers.ContentType?.MediaType);
+            Assert.Equal(new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 }, await image.Content.ReadAsByteArrayAsync());
+            Assert.Equal(HttpStatusCode.NotFound, none.StatusCode);
+        }
+
+        [Fact]
+        public async Task VehicleClasses_AreAddedThroughTheirRoute_AndOneWithoutANameIsRefused()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            static StringContent Truck(string name, int weight) => Json($"{{\"data\":{{\"name\":\"{name}\",\"mode\":0,\"maximumWeight\":{weight},\"maximumLength\":13600,\"maximumVolume\":90}}}}");
+
+            var first = await client.PostAsync("/api/VehicleClass", Truck("SEMI 40T", 40000));
+            var second = await client.PostAsync("/api/VehicleClass", Truck("RIGID 19T", 19000));
+            var refused = await client.PostAsync("/api/VehicleClass", Truck("", 12000));
+
+            var firstBody = await first.Content.ReadAsStringAsync();
+            Assert.True(first.IsSuccessStatusCode, firstBody);
+            Assert.True(second.IsSuccessStatusCode, await second.Content.ReadAsStringAsync());
+            var readResponse = await client.GetAsync($"/api/VehicleClass/{JsonDocument.Parse(firstBody).RootElement.GetProperty("id").GetInt32()}");
+            var readBody = await readResponse.Content.ReadAsStringAsync();
+            Assert.True(readResponse.IsSuccessStatusCode, readBody + firstBody);
+            var read = JsonDocument.Parse(readBody).RootElement;
+            Assert.Equal(("SEMI 40T", 40000d), (read.GetProperty("name").GetString(), read.GetProperty("maximumWeight").GetDouble()));
+            Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+        }
+
+        [Fact]
+        public async Task Materials_AreDeletedThroughTheDeleteItemsRoute_WhileTheirListAndSaveItemsStopAtTheServicesHiddenLogText()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            static string Material(string name) => $"{{\"name\":\"{name}\",\"description\":\"\",\"density\":7.85,\"scope\":1,\"code\":\"S\",\"materialTypeId\":null,\"materialCodeIds\":null}}";
+            var ids = new int[2];
+            for (var i = 0; i < 2; i++)
+            {
+                var added = await client.PostAsync("/api/material", Json($"{{\"data\":{Material("S460M" + i)}}}"));
+                var addedBody = await added.Content.ReadAsStringAsync();
+                Assert.True(added.IsSuccessStatusCode, addedBody);
+                ids[i] = JsonDocument.Parse(addedBody).RootElement.GetProperty("id").GetInt32();
+            }
+
+            var refusedSave = await client.PostAsync("/api/Materials/SaveItems", Json($"{{\"materialList\":[{{\"action\":0,\"data\":{Material("")}}}]}}"));
+            var stoppedSave = await client.PostAsync("/api/Materials/SaveItems", Json($"{{\"materialList\":[{{\"action\":0,\"data\":{Material("S690QL")}}}]}}"));
+            using (var scope = data.Services.CreateScope())
+            {
+                var list = await Record.ExceptionAsync(() => scope.ServiceProvider.GetRequiredService<MediatR.ISender>()
+                    .Send(new NormeLin.HttpServices.Materials.Endpoints.GetAll.GetAllMaterialQueryDto(null, null)));
+                Assert.IsType<NotSupportedException>(list);
+            }
+            var deleted = await client.PostAsync("/api/material/Delete", Json($"{{\"ids\":[{ids[0]},{ids[1]}]}}"));
+            var readAgain = await client.GetAsync($"/api/material/{ids[0]}");
+
+            Assert.Equal(HttpStatusCode.BadRequest, refusedSave.StatusCode);
+            Assert.Equal(HttpStatusCode.InternalServerError, stoppedSave.StatusCode);
+            var deletedBody = await deleted.Content.ReadAsStringAsync();
+            Assert.True(deleted.IsSuccessStatusCode, deletedBody);
+            Assert.Equal(2, JsonDocument.Parse(deletedBody).RootElement.GetProperty("count").GetInt32());
+            Assert.False(readAgain.IsSuccessStatusCode);
+        }
+
+        [Fact]
+        public async Task TheProductList_GivesTheProductsOfTheStatusAskedFor()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var unit = await client.PostAsync("/api/Unit", Json("{\"data\":{\"name\":\"Piece\",\"code\":\"PC\",\"symbol\":\"u\",\"category\":3,\"coefficient\":1}}"));
+            var unitId = JsonDocument.Parse(await unit.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+            var inStock = await client.PostAsync("/api/products", Json($"{{\"data\":{{\"name\":\"NUT M16\",\"code\":\"N16\",\"unitId\":{unitId},\"functionalFamilyId\":1,\"status\":1}}}}"));
+            var inProduction = await client.PostAsync("/api/products", Json($"{{\"data\":{{\"name\":\"GUSSET 8\",\"code\":\"G8\",\"unitId\":{unitId},\"functionalFamilyId\":1,\"status\":0}}}}"));
+            Assert.True(inStock.IsSuccessStatusCode, await inStock.Content.ReadAsStringAsync());
+            Assert.True(inProduction.IsSuccessStatusCode, await inProduction.Content.ReadAsStringAsync());
+
+            using var scope = data.Services.CreateScope();
+            var listed = await scope.ServiceProvider.GetRequiredService<MediatR.ISender>()
+                .Send(new NormeLin.HttpServices.Products.Endpoints.GetAll.GetAllProductQueryDto(NormeLin.HttpServices.Products.Dto.ProductStatusDto.Stock));
+
+            Assert.True(listed.IsSuccess, listed.Error?.Message);
+            Assert.Contains(listed.Value.Items, product => product.Name == "NUT M16");
+            Assert.DoesNotContain(listed.Value.Items, product => product.Name == "GUSSET 8");
+        }
+
+        [Fact]
+        public async Task MaterialCodes_AreAddedThroughTheirRoute_AndAMaterialKeepsTheCodesItNames()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            static StringContent Code(string name, int code) => Json($"{{\"data\":{{\"companyId\":1,\"name\":\"{name}\",\"description\":\"\",\"code\":{code}}}}}");
+            static string Material(string name, int codeId) => $"{{\"name\":\"{name}\",\"description\":\"\",\"density\":7.85,\"scope\":1,\"code\":\"S\",\"materialTypeId\":null,\"materialCodeIds\":[{codeId}]}}";
+
+            var steel = await client.PostAsync("/api/MaterialCode", Code("STEEL", 0));
+            var inox = await client.PostAsync("/api/MaterialCode", Code("INOX", 1));
+            var sameValue = await client.PostAsync("/api/MaterialCode", Code("STEEL 2", 0));
+            var steelBody = await steel.Content.ReadAsStringAsync();
+            Assert.True(steel.IsSuccessStatusCode, steelBody);
+            Assert.True(inox.IsSuccessStatusCode, await inox.Content.ReadAsStringAsync());
+            Assert.Equal(HttpStatusCode.BadRequest, sameValue.StatusCode);
+            var steelId = JsonDocument.Parse(steelBody).RootElement.GetProperty("id").GetInt32();
+            var inoxId = JsonDocument.Parse(await inox.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+            var read = JsonDocument.Parse(await client.GetStringAsync($"/api/MaterialCode/{inoxId}")).RootElement;
+            Assert.Equal(("INOX", 1), (read.GetProperty("name").GetString(), read.GetProperty("code").GetInt32()));
+
+            var added = await client.PostAsync("/api/material", Json($"{{\"data\":{Material("X5CRNI18-10", steelId)}}}"));
+            var addedBody = await added.Content.ReadAsStringAsync();
+            Assert.True(added.IsSuccessStatusCode, addedBody);
+            var materialId = JsonDocument.Parse(addedBody).RootElement.GetProperty("id").GetInt32();
+            var updated = await client.PutAsync("/api/Materials/Update", Json($"{{\"id\":{materialId},\"data\":{Material("X5CRNI18-10", inoxId)}}}"));
+            var unknownCode = await client.PutAsync("/api/Materials/Update", Json($"{{\"id\":{materialId},\"data\":{Material("X5CRNI18-10", inoxId + 100)}}}"));
+
+            Assert.Equal("STEEL", Assert.Single(JsonDocument.Parse(addedBody).RootElement.GetProperty("materialCodes").EnumerateArray()).GetProperty("name").GetString());
+            var updatedBody = await updated.Content.ReadAsStringAsync();
+            Assert.True(updated.IsSuccessStatusCode, updatedBody);
+            Assert.Equal("INOX", Assert.Single(JsonDocument.Parse(updatedBody).RootElement.GetProperty("materialCodes").EnumerateArray()).GetProperty("name").GetString());
+            Assert.Equal(HttpStatusCode.BadRequest, unknownCode.StatusCode);
+            using var scope = data.Services.CreateScope();
+            Assert.Equal(inoxId, Assert.Single(scope.ServiceProvider.GetRequiredService<NormeLin.Services.SqlData.DataDbContext>().MaterialCodeMats.Where(l => l.MaterialId == materialId)).MaterialCodId);
         }
     }
 }

@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar;
-using DevComponents.WinForms.DataGridView;
 using ElnoRa;
 using ElnoRa.Data;
 using ElnoRa.Graphics;
@@ -71,7 +70,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                           -1,
                                           null,
                                           GetPdeId()?? -1,
-                                          LocalSettings.ProductionFeedbackOptions.CncModeEnable());
+                                          ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable());
                         }
                         dt = _ds_ws_previous;
                         break;
@@ -86,7 +85,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                           -1,
                                           null,
                                           GetPdeId() ?? -1,
-                                          LocalSettings.ProductionFeedbackOptions.CncModeEnable());
+                                          ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable());
                         }
                         dt = _ds_ws_next;
                         break;
@@ -148,18 +147,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // The keyboard panel starts closed and sits at the top-left corner of gpFabrication.
             // It is added to Form.Controls, not to the group panel, so it can overlay the group.
-            _top_keyboard = new SlidePanel();
+            _slidePanel = new SlidePanel();
 
-            _top_keyboard.IsOpen = false;
-            _top_keyboard.Size = new Size(350, 350);
-            _top_keyboard.Location = new Point(Form.gpFabrication.Location.X, Form.gpFabrication.Location.Y);
+            _slidePanel.IsOpen = false;
+            _slidePanel.Size = new Size(350, 350);
+            _slidePanel.Location = new Point(Form.gpFabrication.Location.X, Form.gpFabrication.Location.Y);
 
-            Form.Controls.Add(_top_keyboard);
+            Form.Controls.Add(_slidePanel);
 
             _keyboard = new KeyboardControl();
             _keyboard.IsTopBarVisible = false;
 
-            _top_keyboard.Controls.Add(_keyboard);
+            _slidePanel.Controls.Add(_keyboard);
 
             _keyboard.Location = new Point(0, 0);
             _keyboard.Keyboard = TouchKeyboardFactory.CreateSimpleAzertyKeyboard();
@@ -169,10 +168,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // 0).
             _keyboard.Size = new Size(350, 350);
 
-            _top_keyboard.SlideOutButtonVisible = false;
+            _slidePanel.SlideOutButtonVisible = false;
             // BringToFront runs after the panel is added so the keyboard draws above controls that
             // were added earlier.
-            _top_keyboard.BringToFront();
+            _slidePanel.BringToFront();
         }
 
         /// <summary>
@@ -182,7 +181,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // Whether the filter panel starts expanded comes from local settings. The tooltip is
             // then refreshed to match that state.
-            var expand_panel = LocalSettings.ProductionFeedbackOptions.FilterVisible;
+            var expand_panel = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.FilterVisible;
 
             Form.expandablePanelFilter.Expanded = expand_panel;
 
@@ -210,10 +209,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private ProductionEntityType GetType()
         {
-            var type = ProductionEntityType.NotSet;
+            var type = ProductionEntityType.None;
 
             if (Form.tsModeChoser.SelectedTab == Form.tiParts)
-                type = ProductionEntityType.WorkSet;
+                type = ProductionEntityType.Part;
             else if (Form.tsModeChoser.SelectedTab == Form.tiBars)
                 type = ProductionEntityType.Nesting;
             else if (Form.tsModeChoser.SelectedTab == Form.tiBundle)
@@ -229,12 +228,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             var type = GetType();
 
-            if (type == ProductionEntityType.WorkSet)
-                return _ed_parts;
+            if (type == ProductionEntityType.Part)
+                return _primaryView;
             if (type == ProductionEntityType.Nesting)
-                return _ed_bars;
+                return _secondaryView;
             if (type == ProductionEntityType.Bundle)
-                return _ed_bundles;
+                return _tertiaryView;
             // Null means no known tab is selected. Passing it to GetEligibleLines throws
             // ArgumentNullException.
             return null;
@@ -268,7 +267,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             var type = GetType();
 
-            if (type == ProductionEntityType.WorkSet)
+            if (type == ProductionEntityType.Part)
                 return Form.dgvParts;
             if (type == ProductionEntityType.Nesting)
                 return Form.dgvBars;
@@ -283,12 +282,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private SOLVEVAN_View GetEditorFromEntityType(ProductionEntityType type)
         {
 
-            if (type == ProductionEntityType.WorkSet)
-                return _ed_parts;
+            if (type == ProductionEntityType.Part)
+                return _primaryView;
             if (type == ProductionEntityType.Nesting)
-                return _ed_bars;
+                return _secondaryView;
             if (type == ProductionEntityType.Bundle)
-                return _ed_bundles;
+                return _tertiaryView;
             return null;
         }
 
@@ -299,7 +298,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             var type = GetType();
 
-            if (type == ProductionEntityType.WorkSet)
+            if (type == ProductionEntityType.Part)
                 return FeedbackEditors.PartsEditor;
             if (type == ProductionEntityType.Nesting)
                 return FeedbackEditors.NestingsEditor;
@@ -315,7 +314,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             var type = GetType();
 
-            if (type != ProductionEntityType.NotSet)
+            if (type != ProductionEntityType.None)
             {
                 // A WS_CON value of 1 on the default workstation switches the workstation lookup
                 // to the Ws_Con table.
@@ -326,7 +325,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 Form.dbstbFabjob.Table = "Fabjob";
 
-                if (type == ProductionEntityType.WorkSet)
+                if (type == ProductionEntityType.Part)
                 {
                     Form.dbstbProject.Table = "Project";
                     Form.dbstbDrawing.Table = "Drawing";
@@ -386,10 +385,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dbstbPhase.ValeurCleInt = null;
 
             //réinitialisation de l'emplacement 
-            Form.tbLocation.Text = LocalSettings.ProductionFeedbackOptions.Location;
+            Form.tbLocation.Text = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Location;
 
             //réinitialisation du mag
-            Form.tbStorage.Text = LocalSettings.ProductionFeedbackOptions.Storage;
+            Form.tbStorage.Text = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Storage;
 
             Form.chbPartialPrevious.Checked = false;
 
@@ -398,14 +397,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (Form.chbTotalPrevious.Visible && Form.chbTotalPrevious.Enabled)
                 Form.chbTotalPrevious.Checked = false;
 
-            if (_ed_parts != null)
+            if (_primaryView != null)
             {
                 //Réinitialisation des filtres sur les données
-                _ed_parts.RemoveFilter();
-                // Only _ed_parts is null-checked, so this assumes all three editors are created
+                _primaryView.RemoveFilter();
+                // Only _primaryView is null-checked, so this assumes all three editors are created
                 // together.
-                _ed_bars.RemoveFilter();
-                _ed_bundles.RemoveFilter();
+                _secondaryView.RemoveFilter();
+                _tertiaryView.RemoveFilter();
             }
 
             Form.chbDaySchedule.Checked = false;

@@ -30,10 +30,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		private void SelectMatchingRows(Predicate<View_Feedback_Man_Row> condition, bool fromScan, SOLVEVAN_View view = null, bool firstOnly = false)
 		{
 			Dictionary<int, string> dictionary = null;
-			bool flag6 = this.avm != null;
+			bool flag6 = this._scanModeData != null;
 			if (flag6)
 			{
-				View_Feedback_Man_Row[] needInsert = this.avm.NeedInsert(condition);
+				View_Feedback_Man_Row[] needInsert = this._scanModeData.NeedInsert(condition);
 				bool flag8 = needInsert != null;
 				if (flag8)
 				{
@@ -87,7 +87,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								}
 							}
 						}
-						View_Feedback_Man_Row[] array2 = this.avm.Insert(condition);
+						View_Feedback_Man_Row[] array2 = this._scanModeData.Insert(condition);
 						if (array2 != null)
 						{
 							bool flag18 = array2.Length != 0;
@@ -110,7 +110,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										}
 									}
 								}
-								this.bfe();
+								this.OnDataLoaded();
 							}
 						}
 					}
@@ -122,7 +122,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// Each matching row is looked up in the view for its own type, matched by
 				// reference, and toggled on its own. No matching row gives no alert on this path,
 				// unlike the branch with a given view.
-				View_Feedback_Man_Row[] array4 = this.atv.Where((View_Feedback_Man_Row row) => condition(row)).ToArray<View_Feedback_Man_Row>();
+				View_Feedback_Man_Row[] array4 = this._feedbackView.Where((View_Feedback_Man_Row row) => condition(row)).ToArray<View_Feedback_Man_Row>();
 				bool flag22 = array4 != null;
 				if (flag22)
 				{
@@ -133,7 +133,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						bool flag23 = feedbackRow != null;
 						if (flag23)
 						{
-							view = this.baz(feedbackRow.PDE_TYP.ToEnumType<ProductionEntityType>());
+							view = this.GetEditorFromEntityType(feedbackRow.PDE_TYP.ToEnumType<ProductionEntityType>());
 							bool flag24 = view != null;
 							if (flag24)
 							{
@@ -229,8 +229,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						sP_DataGridView.MultiSelect = true;
 					}
 				}
-				// aur stays true for the whole loop and is cleared before axd.
-				this.aur = true;
+				// _isKeyboardVisible stays true for the whole loop and is cleared before RefreshCheckingMode.
+				this._isKeyboardVisible = true;
 				int num = -1;
 				foreach (View_Feedback_Man_Row item in rows)
 				{
@@ -241,7 +241,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					{
 						// In scan-to-count mode each scan adds one, or removes one while
 						// btnUnselectNext pulses. A row already at zero only shows an error.
-						bool flag7 = fromScan && LocalSettings.ProductionFeedbackOptions.UnitaryQuantity && LocalSettings.ProductionFeedbackOptions.ScanIncreaseQty;
+						bool flag7 = fromScan && ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.UnitaryQuantity && ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.ScanIncreaseQty;
 						if (flag7)
 						{
 							bool isPulsing = base.Form.btnUnselectNext.IsPulsing;
@@ -251,15 +251,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								if (flag8)
 								{
 									item.INPUT_QTY = item.INPUT_QTY.ToInt32(0) - 1;
-									bool flag9 = this.avm != null;
+									bool flag9 = this._scanModeData != null;
 									if (flag9)
 									{
-										// A row brought down to zero is removed from avm.
+										// A row brought down to zero is removed from _scanModeData.
 										bool flag10 = item.INPUT_QTY.ToInt32(0) == 0;
 										if (flag10)
 										{
-											this.avm.Remove(item);
-											this.bfe();
+											this._scanModeData.Remove(item);
+											this.OnDataLoaded();
 										}
 									}
 								}
@@ -285,16 +285,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							if (flag11)
 							{
 								item.INPUT_DONE = CheckState.Unchecked;
-								bool flag12 = this.avm != null;
+								bool flag12 = this._scanModeData != null;
 								if (flag12)
 								{
-									// Unchecking removes the row from avm only when no quantity is
+									// Unchecking removes the row from _scanModeData only when no quantity is
 									// entered.
 									bool flag13 = item.INPUT_QTY.ToInt32(0) == 0;
 									if (flag13)
 									{
-										this.avm.Remove(item);
-										this.bfe();
+										this._scanModeData.Remove(item);
+										this.OnDataLoaded();
 									}
 								}
 							}
@@ -303,7 +303,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								item.INPUT_DONE = CheckState.Checked;
 							}
 						}
-						bool flag14 = !this.bdv();
+						bool flag14 = !this.LockCheckInProduction();
 						if (flag14)
 						{
 							foreach (DataGridViewRow dataGridViewRow in sP_DataGridView.Rows)
@@ -337,8 +337,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				{
 					sP_DataGridView.FirstDisplayedScrollingRowIndex = num;
 				}
-				this.aur = false;
-				this.axd();
+				this._isKeyboardVisible = false;
+				this.RefreshCheckingMode();
 			}
 		}
 
@@ -360,27 +360,22 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			{
 				// Parts are grouped by trimmed order and part name and their PCE_QTY values
 				// summed. A null name or a null PCE_QTY throws.
-				List<FormFeedbackManager.bh> list = (from lp in table.AsEnumerable()
+				List<FormFeedbackManager.MutableTuple> list = (from lp in table.AsEnumerable()
 				group lp by new
 				{
 					ComNam = lp.Field<string>("COM_NAM").Trim(),
 					PceNam = lp.Field<string>("PCE_NAM").Trim()
 				} into @group
-				select new FormFeedbackManager.bh
-				{
-					comNam = (from lp in @group
-					select lp.Field<string>("COM_NAM").Trim()).First<string>(),
-					pceNam = (from lp in @group
-					select lp.Field<string>("PCE_NAM").Trim()).First<string>(),
-					pceQtyTot = (from lp in @group
-					select lp.Field<int>("PCE_QTY")).Sum()
-				}).ToList<FormFeedbackManager.bh>();
-				foreach (FormFeedbackManager.bh bh2 in list)
+				select new FormFeedbackManager.MutableTuple((from lp in @group
+					select lp.Field<string>("COM_NAM").Trim()).First<string>(), (from lp in @group
+					select lp.Field<string>("PCE_NAM").Trim()).First<string>(), (from lp in @group
+					select lp.Field<int>("PCE_QTY")).Sum())).ToList<FormFeedbackManager.MutableTuple>();
+				foreach (FormFeedbackManager.MutableTuple bh2 in list)
 				{
 					List<View_Feedback_Man_Row> list2 = new List<View_Feedback_Man_Row>();
-					foreach (View_Feedback_Man_Row view_Feedback_Man_Row in this.aty)
+					foreach (View_Feedback_Man_Row view_Feedback_Man_Row in this._primaryView)
 					{
-						bool flag2 = this.bci(view_Feedback_Man_Row.PART_COM_NAM.ToString(), bh2.comNam, view_Feedback_Man_Row.PART_PCE_NAM.ToString(), bh2.pceNam);
+						bool flag2 = this.CheckProdJob(view_Feedback_Man_Row.PART_COM_NAM.ToString(), bh2.comNam, view_Feedback_Man_Row.PART_PCE_NAM.ToString(), bh2.pceNam);
 						if (flag2)
 						{
 							list2.Add(view_Feedback_Man_Row);
@@ -392,26 +387,26 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					// input 0, gives 9. A row already over its remaining quantity lowers the sum.
 					bh2.pceQtyAlloc = list2.Sum((View_Feedback_Man_Row l) => l.REMAINING_QTY.ToInt32(0) - l.INPUT_QTY.ToInt32(0));
 				}
-				List<FormFeedbackManager.bh> unknownParts = (from match in list
+				List<FormFeedbackManager.MutableTuple> unknownParts = (from match in list
 				where match.pceAllocDet.Count == 0
-				select match).ToList<FormFeedbackManager.bh>();
-				IEnumerable<FormFeedbackManager.bh> enumerable = from exist in list
+				select match).ToList<FormFeedbackManager.MutableTuple>();
+				IEnumerable<FormFeedbackManager.MutableTuple> enumerable = from exist in list
 				where exist.pceAllocDet.Count > 0
 				select exist;
 				// The table has rows here, so at least one group exists and the worker always sees
 				// this list before any quantity is changed.
-				bool flag4 = enumerable.Count<FormFeedbackManager.bh>() > 0 || unknownParts.Count > 0;
+				bool flag4 = enumerable.Count<FormFeedbackManager.MutableTuple>() > 0 || unknownParts.Count > 0;
 				if (flag4)
 				{
 					FormLogImport formLogImport = new FormLogImport(string.Format(ValvoNia.Base.Traduction.TradWord("LB_ASK_PARTS_LINK"), plateName), ValvoNia.Base.Traduction.TradWord("LB_ASK_PARTS_LIST"), false);
 					formLogImport.StartPosition = FormStartPosition.CenterParent;
 					formLogImport.Font = this.form.Font;
 					List<string> list3 = new List<string>();
-					foreach (FormFeedbackManager.bh bh3 in unknownParts)
+					foreach (FormFeedbackManager.MutableTuple bh3 in unknownParts)
 					{
 						list3.Add(string.Format(ValvoNia.Base.Traduction.TradWord("UnknownPart"), bh3.comNam, bh3.pceNam, ValvoNia.Base.Traduction.TradWord("LB_UNKNOWN_PART")));
 					}
-					foreach (FormFeedbackManager.bh bh4 in enumerable)
+					foreach (FormFeedbackManager.MutableTuple bh4 in enumerable)
 					{
 						list3.Add(string.Format(ValvoNia.Base.Traduction.TradWord("PartsAllocationResult"), new object[]
 						{
@@ -433,7 +428,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// 8 parts over open quantities 6 and 3 gives 6 then 2, and the result counts 2
 				// rows. Parts beyond the total open quantity are placed on no row, and unknown
 				// parts have no rows to fill.
-				foreach (FormFeedbackManager.bh match2 in list)
+				foreach (FormFeedbackManager.MutableTuple match2 in list)
 				{
 					int num2 = match2.pceQtyTot;
 					foreach (View_Feedback_Man_Row child in match2.pceAllocDet)

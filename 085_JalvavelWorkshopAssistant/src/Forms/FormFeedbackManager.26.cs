@@ -24,7 +24,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             Form.dbstbThickness.ModeRequete = true;
             ProductionEntityType entityType;
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.OF)
                 column = "JOB_ID";
             else if (entityType == ProductionEntityType.Worktop)
@@ -58,7 +58,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             ProductionEntityType entityType;
             string column;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.Worktop)
                 column = "FAB_ID";
             else if (entityType == ProductionEntityType.Board)
@@ -111,7 +111,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             ProductionEntityType entityType;
             Form.dbstbPhase.ModeRequete = true;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.OF)
             {
                 var feedbacks = GetFeedbackRows(Form.dbstbPhase);
@@ -142,7 +142,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             Form.dbstbJob.ModeRequete = true;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             if (entityType == ProductionEntityType.OF)
             {
                 column = "JOB_ID";
@@ -172,7 +172,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             getPhaseAttachedToJob();
 
-            if (awa != null && awa.Count > 0)
+            if (_phases != null && _phases.Count > 0)
             {
                 var conditions = new List<Func<Phase_Row, bool>>();
                 // Rows with no phase (FAS_ID missing or 0) are excluded.
@@ -184,11 +184,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     conditions.Add(FilterPhaseAddPreviousQuerySimpleSurJob);
 
                 tabGenericStringStringStrings =
-                    awa.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar => Tuple.Create(bar.FAS_ID.ToInt32(0), ((object)bar.FAS_NAM).ToString()))
+                    _phases.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar => Tuple.Create(bar.FAS_ID.ToInt32(0), ((object)bar.FAS_NAM).ToString()))
                         .Distinct()
                         .Select(paj => new TabGenericStringStringString(paj.Item1.ToString(), paj.Item2, string.Empty));
             }
-            // Even when awa is null or empty, the procedure still runs, with an empty "@Ids" list.
+            // Even when _phases is null or empty, the procedure still runs, with an empty "@Ids" list.
             var pfce = ConnexionManager.PlmMain.GetCommand(
                 "Phase_GetByTabGeneric");
             ConnexionManager.PlmMain.AddGenericListParameter(pfce, "@Ids",
@@ -201,7 +201,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             IEnumerable<TabGenericStringStringString> tabGenericStringStringStrings = new List<TabGenericStringStringString>();
             getPhaseAttachedToJob();
-            if (awa != null && awa.Count > 0)
+            if (_phases != null && _phases.Count > 0)
             {
                 var conditions = new List<Func<Phase_Row, bool>>();
                 conditions.Add(FilterJobWithPanIdDifferentTutpPreviousQueryFabJobAddPreviousQuerySimpleSurPhase);
@@ -212,7 +212,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     conditions.Add(FilterJobWithPanIdDifferentTutpPreviousQueryFabAddPreviousQuerySimpleSurPhase);
 
                 tabGenericStringStringStrings =
-                    awa.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar =>
+                    _phases.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar =>
                             Tuple.Create(bar.JOB_ID.ToInt32(0), ((object)bar.JOB_NAM).ToString()))
                         .Distinct()
                         .Select(paj => new TabGenericStringStringString(paj.Item1.ToString(), paj.Item2, string.Empty));
@@ -232,7 +232,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             bool doAllTm = false;
 
-            entityType = GetProductionEntityType();
+            entityType = GetType();
             // Worktop and Board share one check, and OF uses another; any other type leaves
             // doAllTm false.
             if (entityType == ProductionEntityType.Worktop || entityType == ProductionEntityType.Board)
@@ -245,10 +245,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // The editor for a single operated piece is tried only when the all-measures check
-            // fails and avl is positive.
+            // fails and _assemblyQuantity is positive.
             if (!doAllTm)
             {
-                if ((avl > 0))
+                if ((_assemblyQuantity > 0))
                 {
                     TryIfOpeeratedPieceFoundOpenEdittm();
                 }

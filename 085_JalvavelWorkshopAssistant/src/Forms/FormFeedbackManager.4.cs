@@ -15,18 +15,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void RefreshCheckingMode()
         {
             // While this flag is set, the method exits before touching any button, label or timer.
-            if (this.aur)
+            if (this._isKeyboardVisible)
                 return;
             // Runs only when the workstation's production checking parameter equals 1 and the
             // checking collection exists. Otherwise the controls keep their current state.
             if (WsParamGetter.GetFeedbackCheckingProduction(base.Context.WsId) != 1 ||
-                this.auo == null)
+                this._checkingJobs == null)
                 return;
             try
             {
                 // If no selected node is an operation, every checking button is disabled and the
                 // method returns early. The timer and labels are left as they were.
-                if (!this.atv.Any(
+                if (!this._feedbackView.Any(
                     p => p.GetNodeType().Value == (int)ZalneBex.ProductionNodeTypeEnum.Operation))
                 {
                     base.Form.btnCheckingRecordPause.Enabled = false;
@@ -39,16 +39,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // The Count test lets an empty collection return false before the predicate is
                 // evaluated on any item.
-                var isOnCheckingProgress = this.auo.Count > 0 &&
-                                           this.auo.Any(bfp);
+                var isOnCheckingProgress = this._checkingJobs.Count > 0 &&
+                                           this._checkingJobs.Any(_BarAllocTpl_Predicate);
 
                 var hasOpInCheckProgress = false;
                 // Operations already in checking progress are counted only when the operations tab
                 // is shown and its list is not empty.
                 if (((base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi) &&
-                        ((this.avu != null) && (this.avu.Count > 0))))
+                        ((this._operations != null) && (this._operations.Count > 0))))
                 {
-                    hasOpInCheckProgress = this.avu.HasOperationInCheckingProgress();
+                    hasOpInCheckProgress = this._operations.HasOperationInCheckingProgress();
                 }
 
                 // The timer and the start/elapsed labels stay on while a session is running,
@@ -68,7 +68,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // A null page is valid only on the operations tab. In any other case the exception
                 // below is raised, caught at the end of this method and shown in a message box.
-                var page = baw();
+                var page = GetEditor();
                 if (page == null)
                 {
                     if (this.IsOperationsTabSelected())
@@ -99,14 +99,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             var canStartSelected = false;
                             var canStopSelected = false;
                             if ((base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi) &&
-                                ((this.avu != null) && (this.avu.Count > 0)))
+                                ((this._operations != null) && (this._operations.Count > 0)))
                             {
-                                var selected = this.avu.FirstOrDefault(op => op.Selected);
+                                var selected = this._operations.FirstOrDefault(op => op.Selected);
                                 // Exactly one operation must be selected. With none or several
                                 // selected, the selection is invalid, and so is a single selected
                                 // operation that has an error.
-                                if (selected != null && this.avu.Count(op => op.Selected) == 1)
-                                    hasNoValidSelection = this.avu.Any(op => op.Selected && op.HasError);
+                                if (selected != null && this._operations.Count(op => op.Selected) == 1)
+                                    hasNoValidSelection = this._operations.Any(op => op.Selected && op.HasError);
                                 else
                                     hasNoValidSelection = true;
 
@@ -161,14 +161,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.btnCheckingCancel.Left = base.Form.btnCheckingPartialStop.Left + 55;
                 base.Form.gbCheckingMode.Size = new Size(337, 78);
 
-                var activeGuids = this.bax(page);
+                var activeGuids = this.GetEligibleLines(page);
                 if (isOnCheckingProgress)
                 {
-                    // If edit mode is checked while nothing is selected, control passes to axl
+                    // If edit mode is checked while nothing is selected, control passes to CancelCheckingEdit
                     // instead of recomputing the buttons.
                     if (base.Form.btnCheckingEdit.Checked && activeGuids.Count == 0)
                     {
-                        this.axl();
+                        this.CancelCheckingEdit();
                         return;
                     }
 
@@ -211,7 +211,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // chjMixed is set, the loop stops and every button is disabled below.
                 foreach (var guid in activeGuids)
                 {
-                    var chpModel = this.auo.GetByProcessForCurrentEmp(guid, base.Context.EmpId, base.Context.Company.Parameters.GestionGuid);
+                    var chpModel = this._checkingJobs.GetByProcessForCurrentEmp(guid, base.Context.EmpId, base.Context.Company.Parameters.GestionGuid);
 
                     // The first item fixes the reference workstation. A later item on another
                     // workstation counts as mixed.
@@ -237,7 +237,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // Once one item is shared by several users, the flag stays true for the rest
                     // of the loop.
                     if (isMultiFeedback == false)
-                        isMultiFeedback = this.auo.IsMultiUser(guid, base.Context.EmpId,
+                        isMultiFeedback = this._checkingJobs.IsMultiUser(guid, base.Context.EmpId,
                             base.Context.Company.Parameters.GestionGuid);
 
                     if (chpModel == null)
@@ -250,21 +250,21 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             if (guid.PART_KEYDI_ID != null &&
                                 (guid.PART_KEYDI_ID).ToInt32() > 0)
                             {
-                                chpModel = this.auo.FirstOrDefault(p => p.INS_ID == guid.INS_ID
+                                chpModel = this._checkingJobs.FirstOrDefault(p => p.INS_ID == guid.INS_ID
                                                                         && p.PartKeyDI == guid.PART_KEYDI_ID.ToInt32());
                             }
                         }
 
                         if (!WsParamGetter.IsFeedbackGuidDetail(base.Context.WsId) || chpModel == null)
                         {
-                            chpModel = this.auo.FirstOrDefault(p => p.INS_ID == guid.INS_ID);
+                            chpModel = this._checkingJobs.FirstOrDefault(p => p.INS_ID == guid.INS_ID);
                         }
                     }
                     else
                     {
                         // canRecordPause is computed only for items found directly for the current
                         // employee. Each such item overwrites the value from the previous one.
-                        canRecordPause = chpModel.CheckingProductionTable.Any(bfq);
+                        canRecordPause = chpModel.CheckingProductionTable.Any(_BarProBradavanTpl_Find1);
                     }
 
                     if (chpModel != null)
@@ -316,14 +316,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     // While a session is running that the current user's items are not part of,
                     // record/pause stays off. Otherwise it follows canRecordPause, and failing
-                    // that the bdw check.
+                    // that the ShowCheckingGrid check.
                     if (!isMonoFeedbackWithOnCheckingProgress && isOnCheckingProgress)
                         base.Form.btnCheckingRecordPause.Enabled = false;
                     else if (canRecordPause)
                         base.Form.btnCheckingRecordPause.Enabled = true;
                     else
-                        base.Form.btnCheckingRecordPause.Enabled = !this.bdw();
-                    var flag = !hasAlreadyStart && isMonoFeedbackWithOnCheckingProgress && !this.bdw();
+                        base.Form.btnCheckingRecordPause.Enabled = !this.ShowCheckingGrid();
+                    var flag = !hasAlreadyStart && isMonoFeedbackWithOnCheckingProgress && !this.ShowCheckingGrid();
                     base.Form.btnCheckingStop.Enabled = flag;
                     // Partial stop also requires that no selected item is shared by several users.
                     base.Form.btnCheckingPartialStop.Enabled = flag && !isMultiFeedback;
@@ -333,7 +333,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // The start time and elapsed production time are shown only for a paused item of
                 // the current user. Its start date fills the label, and its time is loaded into
-                // aut before axs runs.
+                // checkingTimer before UpdateCheckingTimeLabel runs.
                 if (isOnCheckingProgress)
                 {
                     if (active != null)
@@ -343,8 +343,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         base.Form.lblCheckingTime.Visible = true;
                         base.Form.lblCheckingStart.Text = string.Format(" {0}",
                             active.CheckingProductionForUser(false, base.Context.EmpId).CHP_DAT_DEB.ToDateTime(true));
-                        this.aut = CheckingProduction_Factory.GetProductionTime((active.CheckingProductionForUser(false, base.Context.EmpId).CHP_ID).ToInt32(), null);
-                        this.axs();
+                        this.checkingTimer = CheckingProduction_Factory.GetProductionTime((active.CheckingProductionForUser(false, base.Context.EmpId).CHP_ID).ToInt32(), null);
+                        this.UpdateCheckingTimeLabel();
                     }
                 }
             }
@@ -360,18 +360,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// The optional chp is passed to axh, but only when at least one item matches bfr.
+        /// The optional chp is passed to CompleteCheckingProductionJob, but only when at least one item matches _BarProBradavanTpl_Find2.
         /// </summary>
         private void RefreshCheckingForPending(int? chp = null)
         {
-            if (this.auo.Count > 0 && this.auo.Any(bfr))
-                this.axh(chp);
+            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(_BarProBradavanTpl_Find2))
+                this.CompleteCheckingProductionJob(chp);
         }
 
         private void RefreshCheckingForActive()
         {
-            if (this.auo.Count > 0 && this.auo.Any(bfs))
-                this.axh(null);
+            if (this._checkingJobs.Count > 0 && this._checkingJobs.Any(_BarProBradavanTpl_Find3))
+                this.CompleteCheckingProductionJob(null);
         }
     }
 }

@@ -27,13 +27,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
     {
         void StopCurrentChecking()
         {
-            if (GetCurrentView() is { } currentView)
+            if (GetEditor() is { } currentView)
             {
                 if (GetSelectedFeedbackRows(currentView) is { Count: > 0 } rows)
                 {
                     // The job is looked up from the first selected row only, so all selected rows
                     // are expected to belong to the same job.
-                    var checkingJob = auo.GetByProcessForCurrentEmp(
+                    var checkingJob = _checkingJobs.GetByProcessForCurrentEmp(
                         rows.First(),
                         Context.EmpId,
                         Context.Company.Parameters.GestionGuid);
@@ -44,15 +44,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         var tableCheckingProduction = CheckingProduction_Factory.GetByJobId(checkingJob.CHJ_ID.ToInt32(0));
 
                         // A job counts as new when the current employee holds its only
-                        // checking-production row, or when some row matches bft and none matches
-                        // bfu; only then is the job terminated after stopping.
+                        // checking-production row, or when some row matches _BarProBradavanTpl_Find4 and none matches
+                        // _BarProBradavanTpl_Find5; only then is the job terminated after stopping.
                         if (tableCheckingProduction.Count == 1
                             && tableCheckingProduction[0].EMP_ID.ToInt32(0) == Context.EmpId)
                         {
                             checkingWasNew = true;
                         }
-                        else if (tableCheckingProduction.Any(bft)
-                            && !tableCheckingProduction.Any(bfu))
+                        else if (tableCheckingProduction.Any(_BarProBradavanTpl_Find4)
+                            && !tableCheckingProduction.Any(_BarProBradavanTpl_Find5))
                         {
                             checkingWasNew = true;
                         }
@@ -72,38 +72,36 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             // Termination runs after StopChecking, so the stop for this employee
                             // is recorded first.
-                            CheckingProductionJob_Factory.TerminateJob(auo, checkingJob, Context.EmpId);
+                            CheckingProductionJob_Factory.TerminateJob(_checkingJobs, checkingJob, Context.EmpId);
                         }
                     }
 
                     // Next checking
-                    axa(
-                        canClear: true,
-                        updatePictures: true);
+                    RefreshCheckingState(refreshOnly: true, forceUpdate: true);
                 }
             }
             else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
             {
-                if (avu?.Count > 0)
+                if (_operations?.Count > 0)
                 {
-                    var operationViewModel = avu.GetFirstSelected();
+                    var operationViewModel = _operations.GetFirstSelected();
 
                     if (operationViewModel is not null
                         && operationViewModel.IsInCheckingProgress())
                     {
                         // Take picture
-                        awp(operationViewModel.Operation);
+                        UpdateProjectName(operationViewModel.Operation);
 
                         // Stop current checking
                         if (operationViewModel.StopChecking())
                         {
                             // Next checking
-                            aut = TimeSpan.Zero;
+                            checkingTimer = TimeSpan.Zero;
                             // The operation is selected again by id before ResetBindings, so the
                             // same operation stays current after the rebinding.
-                            avu.SetSelected(operationViewModel.Id);
+                            _operations.SetSelected(operationViewModel.Id);
 
-                            avu.ResetBindings();
+                            _operations.ResetBindings();
                         }
                     }
                 }
@@ -119,19 +117,19 @@ namespace Jalvavel.WorkshopAssistant.Forms
         void CancelCheckingEdit()
         {
             // The handler is detached while Checked is reset, so setting it to false does not
-            // raise awv again; it is attached again only after the view is refreshed.
-            Form.btnCheckingEdit.CheckedChanged -= awv;
+            // raise OnCheckingSaveClick again; it is attached again only after the view is refreshed.
+            Form.btnCheckingEdit.CheckedChanged -= OnCheckingSaveClick;
             Form.btnCheckingEdit.Checked = false;
             CancelCurrentChecking();
-            RefreshCheckingView(GetCurrentView());
-            Form.btnCheckingEdit.CheckedChanged += awv;
+            RefreshCheckingView(GetEditor());
+            Form.btnCheckingEdit.CheckedChanged += OnCheckingSaveClick;
         }
 
         void CancelCurrentChecking()
         {
-            if (GetCurrentView() is { } currentView)
+            if (GetEditor() is { } currentView)
             {
-                // When partial cancel is enabled, the rows saved in aus are restored to in
+                // When partial cancel is enabled, the rows saved in _currentCheckingJob are restored to in
                 // progress instead of deleting the checking job.
                 if (Get_PartialCheckingCancelEnable())
                 {
@@ -156,12 +154,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         // Partial cancel stays enabled only if every row can go to a partial stop;
                         // one refusal turns it off for the whole set.
-                        partialCancelEnabled &= auo.CanGoToPartialStop(f, Context.Company.Parameters.GestionGuid);
+                        partialCancelEnabled &= _checkingJobs.CanGoToPartialStop(f, Context.Company.Parameters.GestionGuid);
                     }
 
                     if (feedbacks.Length > 0)
                     {
-                        var checkingJobRow = auo.GetByProcessForCurrentEmp(
+                        var checkingJobRow = _checkingJobs.GetByProcessForCurrentEmp(
                             feedbacks.First(),
                             Context.EmpId,
                             Context.Company.Parameters.GestionGuid
@@ -204,15 +202,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         // canClear is false here, so the view is reloaded without clearing the
                         // screen as StopCurrentChecking does.
-                        axa(canClear: false, updatePictures: false);
+                        RefreshCheckingState(refreshOnly: false, forceUpdate: false);
                     }
                 }
             }
             else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
             {
-                if (avu?.Count > 0)
+                if (_operations?.Count > 0)
                 {
-                    var operationViewModel = avu.GetFirstSelected();
+                    var operationViewModel = _operations.GetFirstSelected();
 
                     if (operationViewModel is not null
                         && operationViewModel.IsInCheckingProgress())
@@ -223,8 +221,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             if (operationViewModel.CancelChecking())
                             {
                                 //  Next checking
-                                aut = TimeSpan.Zero;
-                                avu.ResetFields(false, photo: true);
+                                checkingTimer = TimeSpan.Zero;
+                                _operations.ResetFields(false, photo: true);
                                 DisplaySelectedOperation();
                             }
                         }
@@ -243,7 +241,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         void SetCheckingEditMode(bool editMode)
         {
-            if (GetCurrentView() is { } currentView)
+            if (GetEditor() is { } currentView)
             {
                 if (editMode)
                 {
@@ -256,7 +254,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.btnCheckingRecordPause.Enabled = false;
                     Form.btnCheckingStop.Enabled = false;
 
-                    axr(currentView);
+                    CheckCheckingDetailsAlreadyDone(currentView);
 
                     // Rows outside the checking are disabled for the edit; RefreshCheckingView
                     // reverts this through RevertDisabled.
@@ -296,7 +294,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (ls.Any())
             {
                 // All edited rows are taken to share the job found for the first row.
-                var checkingJobRow = auo.GetByProcessForCurrentEmp(ls.First(), Context.EmpId, Context.Company.Parameters.GestionGuid);
+                var checkingJobRow = _checkingJobs.GetByProcessForCurrentEmp(ls.First(), Context.EmpId, Context.Company.Parameters.GestionGuid);
 
                 if (checkingJobRow is not null)
                 {
@@ -324,14 +322,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 dgv.Refresh();
             }
 
-            axd();
+            RefreshCheckingMode();
         }
 
         void RestoreCheckingState(SOLVEVAN_View view)
         {
-            if (aus is not null)
+            if (_currentCheckingJob is not null)
             {
-                var checkings = aus.GetCheckingDetails();
+                var checkings = _currentCheckingJob.GetCheckingDetails();
 
                 // Each saved detail marks at most one row, the first equivalent one, because of
                 // the break.

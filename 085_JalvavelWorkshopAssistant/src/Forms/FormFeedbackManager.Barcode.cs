@@ -113,7 +113,7 @@ internal sealed partial class FormFeedbackManager
             case ProdFbkBarcodeAction.BarLengths:
                 // The bar-lengths dialog opens only for bar entities. For other types the scan is
                 // ignored.
-                if (GetCurrentEntityType() == ProductionEntityType.Bar)
+                if (GetType() == ProductionEntityType.Bar)
                 {
                     AskBarLengths();
                 }
@@ -177,7 +177,7 @@ internal sealed partial class FormFeedbackManager
 
         // Only a non-blank scanned length goes on to the bar rows. Any other case falls through to
         // the unavailable-item alert at the end.
-        if (aug != FbkInputOption.None && !string.IsNullOrWhiteSpace(locationData.length))
+        if (_inputOption != FbkInputOption.Disable && !string.IsNullOrWhiteSpace(locationData.length))
         {
             List<View_Feedback_Man_Row>? rows = null;
 
@@ -259,7 +259,7 @@ internal sealed partial class FormFeedbackManager
     {
         View_Feedback_Man_Row? row = null;
 
-        SP_DataGridView? rows = GetCurrentGrid();
+        SP_DataGridView? rows = GetDataGridView();
         if (rows == null)
         {
             return;
@@ -277,7 +277,7 @@ internal sealed partial class FormFeedbackManager
             return;
         }
 
-        using var asker = new FormAskBarLengthsManager(Context, row, atv.WsParamTable);
+        using var asker = new FormAskBarLengthsManager(Context, row, _feedbackView.WsParamTable);
         asker.Load();
 
         if (asker.ShowModal(eSlideSide.Left) == DialogResult.OK)
@@ -305,7 +305,7 @@ internal sealed partial class FormFeedbackManager
         string cst = string.Empty;
         View_Feedback_Man_Row? row = null;
 
-        SP_DataGridView? rows = GetCurrentGrid();
+        SP_DataGridView? rows = GetDataGridView();
         if (rows == null)
         {
             return false;

@@ -27,45 +27,45 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // The preview is built only once; later calls find the manager already added and go
             // straight to the refresh.
-            if (base.Form.partPreview.GetManager(ManagerType.ProductToCutList_Production) == null)
+            if (base.Form.partPreview.GetManager(ManagerType.PartPreview) == null)
             {
                 base.Form.partPreview.Options.LoadFromLocalSettings(dv.ceo(7232), true, false, false);
                 base.Form.partPreview.Options.ControlOptions.TabOptions.Enabled = false;
                 base.Form.partPreview.Options.ControlOptions.MenuOptions.Enabled = false;
-                bfi();
+                OnLoadRepresentation();
                 base.Form.partPreview.Initialize();
-                base.Form.partPreview.AddManager(ManagerType.ProductToCutList_Production);
+                base.Form.partPreview.AddManager(ManagerType.PartPreview);
                 if (Param.PreviewEyeshot2D)
                 {
-                    base.Form.partPreview.CreateViewports(ViewportType.Eyeshot2D, ManagerType.AllProduction, "", DataType.None, "", "");
+                    base.Form.partPreview.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.All, "", DataType.None, "", "");
                 }
                 else
                 {
-                    base.Form.partPreview.CreateViewports(ViewportType.Standard, ManagerType.AllProduction, "", DataType.None, "", "");
+                    base.Form.partPreview.CreateViewports(ViewportType.Standard, ManagerType.All, "", DataType.None, "", "");
                 }
-                base.Form.partPreview.Activate(ManagerType.ProductToCutList_Production, true);
+                base.Form.partPreview.Activate(ManagerType.PartPreview, true);
             }
             this.RefreshPartPreview();
         }
 
         private void InitializeBarPreview()
         {
-            if (base.Form.barPreview.GetManager(ManagerType.ProductNestingList_Production) == null)
+            if (base.Form.barPreview.GetManager(ManagerType.BarNestingPreview) == null)
             {
                 base.Form.barPreview.Options.LoadFromLocalSettings(dv.ceo(7244), true, false, false);
                 base.Form.barPreview.Options.ControlOptions.TabOptions.Enabled = false;
                 base.Form.barPreview.Options.ControlOptions.MenuOptions.Enabled = false;
-                bfi();
+                OnLoadRepresentation();
                 base.Form.barPreview.Initialize();
-                base.Form.barPreview.AddManager(ManagerType.ProductNestingList_Production);
+                base.Form.barPreview.AddManager(ManagerType.BarNestingPreview);
                 base.Form.barPreview.AddManager(ManagerType.ProductNestingLabelList_Production);
                 if (Param.PreviewEyeshot2D)
                 {
-                    base.Form.barPreview.CreateViewports(ViewportType.Eyeshot2D, ManagerType.ProductNestingList_Production, "", DataType.None, "", "");
+                    base.Form.barPreview.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
                 }
                 else
                 {
-                    base.Form.barPreview.CreateViewports(ViewportType.Standard, ManagerType.ProductNestingList_Production, "", DataType.None, "", "");
+                    base.Form.barPreview.CreateViewports(ViewportType.Standard, ManagerType.BarNestingPreview, "", DataType.None, "", "");
                 }
                 // The label viewport is created in every mode, next to the 2D or standard
                 // viewport, so label bars can be shown.
@@ -88,7 +88,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 return;
             }
 
-            if (bav() != ProductionEntityType.Part)
+            if (GetType() != ProductionEntityType.Part)
             {
                 return;
             }
@@ -111,7 +111,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // the settings from the previous part stay in effect.
             if (!profile.PRF_CAT.IsNullOrDbNull())
             {
-                base.Form.partPreview.Options.RepresentationOptions = awd.GetByProfil(CamConverter.ToProfileSection(profile.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
+                base.Form.partPreview.Options.RepresentationOptions = _representationOptions.GetByProfil(CamConverter.ToProfileSection(profile.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
             }
 
             int comId = feedbackRow.PART_COM_ID.ToInt32(0);
@@ -142,7 +142,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 return;
             }
 
-            if (bav() != ProductionEntityType.BarWithLabel)
+            if (GetType() != ProductionEntityType.Nesting)
             {
                 return;
             }
@@ -167,11 +167,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (nestStockRows.Count > 0)
                 {
                     Neststk_Row neststk_Row = nestStockRows[0];
-                    base.Form.barPreview.Options.RepresentationOptions = awd.GetByProfil(CamConverter.ToProfileSection(neststk_Row.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
+                    base.Form.barPreview.Options.RepresentationOptions = _representationOptions.GetByProfil(CamConverter.ToProfileSection(neststk_Row.PRF_CAT, ValvoNia.Cad.Cam3D.SectionType.I));
                 }
             }
 
-            ManagerType managerType = ManagerType.ProductNestingList_Production;
+            ManagerType managerType = ManagerType.BarNestingPreview;
             // The label manager is used only for rows with a nesting bar GUID and a PDE_TYP of 1;
             // every other bar row uses the plain nesting manager.
             if (!feedbackRow.NESTING_BAR_GUID.IsNullOrDbNull() && feedbackRow.PDE_TYP.ToInt32(0) == 1)
@@ -196,16 +196,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
             bool flag = ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable();
             // The workstation entry is looked up again on every load, so a workstation switch
             // picks up its own loading mode.
-            awg = atm[base.Context.WsId];
+            _workstation = _workstationList[base.Context.WsId];
             // The alternative view for the parts list is chosen only when CNC mode is on and the
             // workstation handles loading.
-            if (flag && awg != null && awg.IsHandlingLoadingWs)
+            if (flag && _workstation != null && _workstation.IsHandlingLoadingWs)
             {
-                atr = dv.ceo(7224);
+                _primaryViewFilter = dv.ceo(7224);
             }
             else
             {
-                atr = dv.ceo(7228);
+                _primaryViewFilter = dv.ceo(7228);
             }
             // Layout of the fabrication panel stays suspended for the whole load and is resumed
             // only once the worker task is done.
@@ -213,7 +213,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The load runs on a worker task while this loop pumps the message queue every 20 ms,
             // so the screen keeps repainting and shows the wait cursor; the view setup below only
             // runs after the task has finished.
-            Task task = Task.Factory.StartNew(bge);
+            Task task = Task.Factory.StartNew(DataActualisation);
             while (task.Wait(20) == false)
             {
                 base.Form.Cursor = Cursors.WaitCursor;
@@ -221,47 +221,47 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             this.form.Cursor = Cursors.Arrow;
             base.Form.gpFabrication.ResumeLayout();
-            awa = null;
-            aty = atv.GetView(atr, null, ListSortDirection.Ascending);
-            base.Form.viewFeedbackManPce_TableBindingSource.DataSource = aty;
-            atz = atv.GetView(dv.ceo(7176), null, ListSortDirection.Ascending);
-            base.Form.viewFeedbackManBar_TableBindingSource.DataSource = atz;
-            aua = atv.GetView(dv.ceo(7196), null, ListSortDirection.Ascending);
-            base.Form.viewFeedbackManBundle_TableBindingSource.DataSource = aua;
+            _phases = null;
+            _primaryView = _feedbackView.GetView(_primaryViewFilter, null, ListSortDirection.Ascending);
+            base.Form.viewFeedbackManPce_TableBindingSource.DataSource = _primaryView;
+            _secondaryView = _feedbackView.GetView(dv.ceo(7176), null, ListSortDirection.Ascending);
+            base.Form.viewFeedbackManBar_TableBindingSource.DataSource = _secondaryView;
+            _tertiaryView = _feedbackView.GetView(dv.ceo(7196), null, ListSortDirection.Ascending);
+            base.Form.viewFeedbackManBundle_TableBindingSource.DataSource = _tertiaryView;
             // The table is added once, so reloading does not register it twice.
-            if (!ato.Contains(atv))
+            if (!_database.Contains(_feedbackView))
             {
-                ato.Add(atv);
+                _database.Add(_feedbackView);
             }
             // When the check returns false, an empty checking table is put in place and the
             // checking labels are hidden.
-            if (bdv())
+            if (LockCheckInProduction())
             {
-                axa(true, false);
+                RefreshCheckingState(true, false);
             }
             else
             {
-                auo = CheckingProductionJob_Factory.GetEmptyTable(null);
+                _checkingJobs = CheckingProductionJob_Factory.GetEmptyTable(null);
                 base.Form.lblCheckingStart.Visible = false;
                 base.Form.lblCheckingTime.Visible = false;
             }
-            axb();
-            base.Form.dgvOpsApi.DataSource = avu;
-            bfd();
-            bcj();
-            bck();
+            LoadPartiallyProducedJobs();
+            base.Form.dgvOpsApi.DataSource = _operations;
+            OnOperationContextChanged();
+            RefreshButtons();
+            SetControlsVisible();
             bcq();
-            bcl();
-            bbe(ProductionEntityType.BarWithLabel);
-            bbe(ProductionEntityType.Bundle);
-            bbe(ProductionEntityType.Part);
-            bbe(ProductionEntityType.Bar);
+            ProcessEmployeeMood();
+            AddFilters(ProductionEntityType.Nesting);
+            AddFilters(ProductionEntityType.Bundle);
+            AddFilters(ProductionEntityType.Part);
+            AddFilters(ProductionEntityType.Bar);
             // Row counts are read after all views are bound, so they match the lists now on
             // screen.
-            auw = ((ICollection)aty).Count;
-            aux = ((ICollection)atz).Count;
-            auy = ((ICollection)aua).Count;
-            bfe();
+            _currentRowIndex = ((ICollection)_primaryView).Count;
+            _currentColumnIndex = ((ICollection)_secondaryView).Count;
+            _topRowIndex = ((ICollection)_tertiaryView).Count;
+            OnDataLoaded();
         }
     }
 }

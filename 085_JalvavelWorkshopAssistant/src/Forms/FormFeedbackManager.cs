@@ -103,7 +103,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private Phase_Table _phases;
         private DataGridViewTextBoxColumn _firstTextColumn;
         private DataGridViewTextBoxColumn _secondTextColumn;
-        private ElnoRa.Graphics.Options.Representation2DOptions _representationOptions;
+        private ValvoNia.Cad.Graphics.Options.Representation2DOptions _representationOptions;
         private Processing_Monitor_Man_Bar_Table _monitorBars;
         private Processing_Monitor_Man_Bar_Row _currentMonitorBar;
         private Workstation _workstation;
@@ -128,7 +128,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // that no handler is attached to the new list yet.
             if (!(_operations is null))
             {
-                _operations.ListChanged -= bao;
+                _operations.ListChanged -= viewModels_ListChanged;
                 _operationsListChangedHooked = false;
             }
 
@@ -139,7 +139,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             int wsId = (wsRow == null) ? -1 : ObjectExtensions.ToInt32((object)wsRow.WS_ID, 0);
             string wsName = (wsRow == null) ? null : ObjectExtensions.ToTrim((object)wsRow.WS_NAM);
 
-            bool isChecking = bdv();
+            bool isChecking = LockCheckInProduction();
 
             /* Id employé à prendre en compte */
             int empId = Context.EmpId;
@@ -149,7 +149,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // Outside scan mode the pending operations are fetched for the workstation, the
                 // checking state and the connected employee.
-                _operations = OperationViewModelList.GetOperationListToInput(wsId, wsName, isChecking, empId);
+                _operations = _operations.GetOperationListToInput(wsId, wsName, isChecking, empId);
             }
             else
             {
@@ -215,10 +215,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     var isCheckingFeedback = false;
 
                     /* Vérification machine courante */
-                    if (!validated && !bdv())
+                    if (!validated && !LockCheckInProduction())
                         throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_WS);
 
-                    if (!validated && bdv())
+                    if (!validated && LockCheckInProduction())
                     {
                         isCheckingFeedback = true;
                     }
@@ -236,11 +236,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
 
                     /* Liste des opérations à sauvegarder */
-                    var operations = toCreate.Select(op => op.Operation).ToList();
+                    var _operations = toCreate.Select(op => op.Operation).ToList();
 
-                    if (operations is object && operations.Count > 0)
+                    if (_operations is object && _operations.Count > 0)
                     {
-                        operations.ForEach(o =>
+                        _operations.ForEach(o =>
                         {
                             // Every operation saved here is flagged as opening when the call is a
                             // validated one.
@@ -293,13 +293,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             }
 
                             /* Sauvegarde */
-                            saved = _operations.SaveOperations(operations, startDate, endDate);
+                            saved = _operations.SaveOperations(_operations, startDate, endDate);
                         }
                     }
                 }
 
                 /* Vérification du statut de la feuille d'avancement */
-                else if (bdv())
+                else if (LockCheckInProduction())
                 {
                     // Without operations to create, the checking sheet rows waiting for a status
                     // update are validated instead, and this only happens on a checking
@@ -335,11 +335,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // This reset runs whether or not anything was saved.
-            bbe(Core.Base.Enums.ProductionEntityType.None);
+            AddFilters(Core.Base.Enums.ProductionEntityType.None);
             if (_scanModeData != null)
             {
                 _scanModeData.ClearFillList();
-                bfe();
+                OnDataLoaded();
             }
         }
 
@@ -393,43 +393,43 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// Evènement associé au bouton de synchronisation file
+        /// The checking stop button (btnCheckingStop): stops the running checking.
         /// </summary>
         /// <param name="sender">bouton</param>
         /// <param name="e">Pas d'arguments particuliers</param>
         private void OnSyncFilesClick(object sender, System.EventArgs e)
         {
-            axk();
+            StopCurrentChecking();
         }
 
         /// <summary>
-        /// Evènement associé au bouton de Migration
+        /// The partial stop button (btnCheckingPartialStop): ends the checking for the quantity produced so far.
         /// </summary>
         /// <param name="sender">bouton</param>
         /// <param name="e">Pas d'arguments particuliers</param>
         private void OnMigrationClick(object sender, System.EventArgs e)
         {
-            axj();
+            PartialCheckingProductionJob();
         }
 
         /// <summary>
-        /// méthode évènementielle sur le bouton Refresh
+        /// The record-and-pause button (btnCheckingRecordPause): records the running checking.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void OnRefreshClick(object sender, System.EventArgs e)
         {
-            axh(null);
+            CompleteCheckingProductionJob(null);
         }
 
         /// <summary>
-        /// méthode évènementielle sur le bouton d'impression d'étiquettes
+        /// The checking cancel button (btnCheckingCancel): cancels the running checking.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void OnPrintLabelsClick(object sender, System.EventArgs e)
         {
-            axm();
+            CancelCurrentChecking();
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // The confirmation only applies while checking edit mode is on; otherwise the save
                 // goes through directly.
-                var viewCheckingMuliUsrModel = baw();
+                var viewCheckingMuliUsrModel = GetEditor();
                 if (viewCheckingMuliUsrModel != null)
                 {
                     if (View_Feedback_Man_Factory.HasCheckingMultiUser(viewCheckingMuliUsrModel))
@@ -470,7 +470,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // The checking edit state read before the dialog is the one passed on, so a confirmed
             // save keeps checking mode.
-            axn(checkingEdit);
+            SetCheckingEditMode(checkingEdit);
         }
 
         #endregion Private Methods
