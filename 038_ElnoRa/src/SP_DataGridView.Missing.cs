@@ -360,13 +360,13 @@ namespace ElnoRa
 
         /// <summary>
         /// The message texts the grid shows (Message.Copy, the title of the column-name box); the
-        /// text table did not come with the commit.
+        /// text table did not come with the commit: each its own name in words (chosen).
         /// </summary>
         private static class Message
         {
             internal static string Copy
             {
-                get { throw new NotSupportedException("SP_DataGridView.Message.Copy: its text did not come with the commit"); }
+                get { return "Column name"; }
             }
         }
 

@@ -21,9 +21,9 @@ namespace ElnoRa.Tests
             public string Name { get; set; }
         }
 
-        // The grid as its designer routine builds it, less its filter item, whose text (Resources.Filter) did not come
-        // with the commit and stops the constructor: its inner grid in a form, the sort item, the group that holds both
-        // items and the empty user filter.
+        // The grid as its designer routine builds it, less its event handlers: its inner grid in a form, the sort item,
+        // the filter item, the group that holds both items and the empty user filter. (The grid its constructor builds
+        // stops at GenerateFilterMenu once bound, see below.)
         private static SP_DataGridView NewGrid(Form form)
         {
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
@@ -76,6 +76,24 @@ namespace ElnoRa.Tests
                 Assert.False(grid.btnApplyFilter.Visible);
                 Assert.True(grid.btnApplySort.Visible);
             }
+        }
+
+        // The grid its constructor builds (its filter button reads Resources.Filter); bound in a form, its first current row
+        // builds the filter menu (GenerateFilterMenu), whose body did not come with the commit: binding stops there. (The
+        // form is not disposed: the rows its grid then drops go to ava, whose body did not come either.)
+        [Fact]
+        public void A_built_grid_stops_at_the_filter_menu_once_bound()
+        {
+            var form = new Form();
+            var grid = new SP_DataGridView();
+            form.Controls.Add(grid);
+            var table = new DataTable("T");
+            table.Columns.Add("A", typeof(string));
+            table.Rows.Add("x");
+
+            var error = Assert.Throws<NotSupportedException>(() => grid.DataSource = table.DefaultView);
+
+            Assert.Contains("GenerateFilterMenu", error.Message);
         }
 
         // A source that sorts but cannot filter: the grid shows its rows unfiltered and, though it filters, only the sort

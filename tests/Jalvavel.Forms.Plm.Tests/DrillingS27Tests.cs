@@ -18,8 +18,8 @@ namespace Jalvavel.Forms.Plm.Tests
 
         // The affair screen opens the drilling dialog on the selected parts and OK stays off until the drilling rows are
         // loaded: an OK click (or Enter) before then does not close it, while Escape presses Cancel. The manager is
-        // built over its form's buttons only: the dialog's grid (038's SP_DataGridView) stops at run on 038's
-        // Resources.Filter, whose body did not come with the commit.
+        // built over its form's buttons only: the dialog's designer stops where its grid (038's SP_DataGridView) drops
+        // a row, at the grid's ava, whose body did not come with the commit.
         [Fact]
         public void Drilling_dialog_refuses_ok_before_its_rows_load_and_cancels_on_escape()
         {

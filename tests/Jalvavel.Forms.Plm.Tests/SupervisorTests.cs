@@ -7,7 +7,8 @@ namespace Jalvavel.Forms.Plm.Tests
     {
         // The supervisor's workstation panel asks for a workstation's lock file to be removed only while a lock path is
         // shown: the request carries that path and the workstation's id; a panel cleared of its workstation hides its unlock button.
-        // (Its bench tabs, whose menu opens the bench preview, stop at 038's SP_DataGridView: Resources.Filter did not come.)
+        // (Its bench tabs, whose menu opens the bench preview, stop where 038's SP_DataGridView takes the tab's context menu:
+        // the grid's own menu entries, which it adds to that menu, are made by no piece.)
         [Fact]
         public void Unlock_is_requested_only_for_a_shown_lock_path()
         {

@@ -9,8 +9,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
 {
     // The Excel BOM import's options: its ShowDialogOptions refuses without the Excel import licence; behind it, its
     // manager creates the import's own screen (FormImportExcelOptions over the BOM options screen), which stops here
-    // when its DSTV options control builds 038's SP_DataGridView, whose Resources.Filter text did not come (the control's
-    // own texts, behind it, are hidden strings).
+    // when its DSTV options control, past its grid, reads its own texts: hidden strings (ResourceStrings).
     public class ExcelBomImportOptionsScreenTests
     {
         [Fact]
@@ -20,7 +19,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
             Assert.Throws<ProtectException>(() => import.ShowDialogOptions());
 
             var stop = Assert.Throws<TargetInvocationException>(() => new FormImportExcelOptionsManager(new ExcelBomImportOptions(), false));
-            Assert.Contains("Resources.Filter", stop.InnerException.Message);
+            Assert.Contains("ResourceStrings", stop.InnerException.StackTrace);
             Assert.Contains("FormImportExcelOptions..ctor", stop.InnerException.StackTrace);
             Assert.Contains("DstvOptionsControl", stop.InnerException.StackTrace);
         }

@@ -28,11 +28,13 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
-        public void The_options_screen_stops_at_the_grid_filter_text_of_its_DSTV_options()
+        public void The_options_screen_stops_at_the_hidden_texts_of_its_DSTV_options()
         {
-            // 111's DstvOptionsControl holds 038's SP_DataGridView, whose filter button reads 038's Resources.Filter (did not come).
+            // 111's DstvOptionsControl builds its grid (038's SP_DataGridView), then reads its own texts: hidden strings (ResourceStrings).
             Exception error = Assert.Throws<TargetInvocationException>(() => new FormImportOptionsManager(new ImportOptions(), false)).InnerException;
-            Assert.Contains("Resources.Filter", Assert.IsType<NotSupportedException>(error).Message);
+            Assert.IsType<TypeInitializationException>(error);
+            Assert.Contains("ResourceStrings", error.StackTrace);
+            Assert.Contains("DstvOptionsControl", error.StackTrace);
         }
     }
 }

@@ -23,10 +23,10 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         public void The_loader_builds_the_handling_export_whose_run_stops_at_its_screen_and_whose_options_fall_back_to_defaults()
         {
             var export = Assert.IsType<Export>(PluginLoader.Load(Plugin, LinkType.PostPro));
-            // The run opens the bar and path screen first; building it stops where its grid's filter button reads its text
-            // (038's Resources.Filter, whose resource did not come).
+            // The run opens the bar and path screen first: the screen is built (its grids included), then its manager takes the
+            // main form of the workshop assistant's context, which the run is given by 085's program only: with none it stops there.
             Exception error = Record.Exception(() => export.Run(System.IO.Path.GetTempPath(), new InputValuesList { new InputValues { PcsId = 40 } }, 1, null));
-            Assert.Contains("Resources.Filter", Assert.IsType<NotSupportedException>(Assert.IsType<System.Reflection.TargetInvocationException>(error).InnerException).Message);
+            Assert.Contains("MetroUserControlManager", Assert.IsType<NullReferenceException>(error).StackTrace);
 
             // Unreadable options fall back to the defaults; options of another link are refused.
             export.DeserializeOptions("<not xml");
