@@ -20,8 +20,9 @@ namespace Jalvavel.Forms.Plm.Tests
         public void The_history_columns_stop_at_the_culture_of_the_assignment_dates()
         {
             var form = (FormEmployeeActivityHisto)FormatterServices.GetUninitializedObject(typeof(FormEmployeeActivityHisto));
-            // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around
-            // its inner grid.
+            // The history form's designer stops where its grid shows its tool bar (038's SP_DataGridView.auy, no body), and
+            // a built grid bound in a form stops at its filter menu (GenerateFilterMenu, no body): an unbuilt one around its
+            // inner grid keeps the test off those bodiless routines.
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
             typeof(SP_DataGridView).GetField("ama", Private).SetValue(grid, true);

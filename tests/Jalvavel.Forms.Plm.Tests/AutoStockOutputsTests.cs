@@ -23,7 +23,8 @@ namespace Jalvavel.Forms.Plm.Tests
 
         // The automatic stock outputs screen, bars tab: it asks the back end for the company's feedback bars with the
         // status its (hidden) selector holds, the designer's "to be checked", and shows one row a bar
-        // (its grids, SP_DataGridViews, cannot be created here: the tab's load is run on the manager alone).
+        // (the screen's base window cannot be created here, as it asks user32 for the active window: the tab's load is
+        // run on the manager alone).
         [Fact]
         public void Bars_tab_loads_the_company_bars_with_the_selected_status()
         {

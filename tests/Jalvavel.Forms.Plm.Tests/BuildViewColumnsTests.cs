@@ -13,8 +13,9 @@ namespace Jalvavel.Forms.Plm.Tests
     {
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around its
-        // inner grid.
+        // 038's SP_DataGridView is built, but bound in a form it stops at its filter menu (GenerateFilterMenu) and in edit
+        // mode at its context-menu entries (created by no piece): an unbuilt one around its inner grid keeps the tests off
+        // those bodiless routines.
         private static SP_DataGridView NewGrid()
         {
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));

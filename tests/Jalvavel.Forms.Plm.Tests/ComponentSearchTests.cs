@@ -146,9 +146,10 @@ namespace Jalvavel.Forms.Plm.Tests
             }
         }
 
-        // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): the search form is built
-        // by its base constructor alone around an unbuilt results grid holding one selected row with the given columns;
-        // the manager holds the column fields its AddDataGridViewColumns would have made.
+        // The search form's designer reads hidden strings, and a built SP_DataGridView bound in a form stops at its filter
+        // menu (038's GenerateFilterMenu, no body): the search form is built by its base constructor alone around an
+        // unbuilt results grid holding one selected row with the given columns; the manager holds the column fields its
+        // AddDataGridViewColumns would have made.
         private static FormComponentSearchManager NewManager(ComponentSearchTargetModule module, string[] columns, object[] values)
         {
             var table = new DataTable();

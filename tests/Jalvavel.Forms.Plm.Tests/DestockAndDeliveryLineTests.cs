@@ -25,10 +25,10 @@ namespace Jalvavel.Forms.Plm.Tests
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         // The shipping destock control, as the destock screen starts it (Initialize on a ShippingProductDestockContext; its
-        // grid, an SP_DataGridView, cannot be created here: 038's filter texts did not come, so the grid's load and
-        // completion handlers are run on the control alone): it asks the back end for the lines to destock, sets aside a
-        // whole shipment with a line that has no stock article, and hands back for destocking only the lines whose
-        // proposed bookings add up to their quantity to ship.
+        // designer stops where its grid, an SP_DataGridView, shows its tool bar: 038's SP_DataGridView.auy, no body, so
+        // the grid's load and completion handlers are run on the control alone): it asks the back end for the lines to
+        // destock, sets aside a whole shipment with a line that has no stock article, and hands back for destocking only
+        // the lines whose proposed bookings add up to their quantity to ship.
         [Fact]
         public void Destock_control_keeps_complete_lines_and_sets_aside_shipments_without_stock_article()
         {
@@ -60,10 +60,10 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Contains("PATCH /api/sp/backend/ship/shippingproducttodestock", requests);
         }
 
-        // The destock selection dialog, as the destock control opens it for a line (its form holds an SP_DataGridView,
-        // which cannot be created here: the grid's load is run on the manager alone): the stock of the line's article
-        // comes from the back end, less what the other lines of the same product already take from the same tracking
-        // and location; a stock they take entirely is not offered.
+        // The destock selection dialog, as the destock control opens it for a line (its form's designer stops where its
+        // SP_DataGridView shows its tool bar, 038's auy, no body: the grid's load is run on the manager alone): the stock
+        // of the line's article comes from the back end, less what the other lines of the same product already take from
+        // the same tracking and location; a stock they take entirely is not offered.
         [Fact]
         public void Destock_selection_offers_the_stock_left_after_the_other_lines_selections()
         {

@@ -15,8 +15,8 @@ namespace Jalvavel.Forms.Plm.Tests
 
         // The stock explorer the nesting screens dock (FormNestingManager's treeViewStock); its constructor stops at the
         // restore of the previous display (no piece shows it), so it stands uninitialized with the grid and the menu
-        // items its path reads; the grid is 038's SP_DataGridView unbuilt around its inner grid (its filter bar needs
-        // resources that did not come with the commit).
+        // items its path reads; the grid is 038's SP_DataGridView unbuilt around its inner grid, which keeps the test off
+        // the grid's bodiless routines (bound in a form, GenerateFilterMenu; dropping a row, ava).
         private static DorrevikExplorer Explorer(out SP_DataGridView grid, out ButtonItem import, out ButtonItem delete)
         {
             var explorer = (DorrevikExplorer)FormatterServices.GetUninitializedObject(typeof(DorrevikExplorer));

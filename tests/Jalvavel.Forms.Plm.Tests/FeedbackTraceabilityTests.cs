@@ -16,7 +16,7 @@ namespace Jalvavel.Forms.Plm.Tests
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         // The traceability dialog as the workshop feedback screen and the mismatch screen open it (its grid, 038's
-        // SP_DataGridView, cannot be built here and its constructor reads a hidden column icon key, so the form stands
+        // SP_DataGridView, is built, but the manager's constructor reads a hidden column icon key, so the form stands
         // on its base window with its buttons and an unbuilt grid, the manager uninitialized over the caller's list).
         private static FormTraceabilityManager Open(List<AssemblyTrackingInfo> callerList, params AssemblyTrackingInfo[] rows)
         {

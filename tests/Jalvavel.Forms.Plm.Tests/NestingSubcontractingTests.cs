@@ -43,8 +43,9 @@ namespace Jalvavel.Forms.Plm.Tests
         }
 
         // The subcontracting search as its screen opens it (with the callback that takes the chosen row): its results grid
-        // cannot be created here (038's grid), so the form holds the search box and the results' binding source. Editing the
-        // pattern drops the shown results; Enter while a load runs keeps the new pattern but starts no second load.
+        // (038's grid), bound in a form, stops at its filter menu (GenerateFilterMenu) and, dropping its rows, at ava,
+        // neither with a body, so the form holds the search box and the results' binding source. Editing the pattern
+        // drops the shown results; Enter while a load runs keeps the new pattern but starts no second load.
         [Fact]
         public void The_subcontracting_search_drops_results_on_edit_and_starts_no_second_load()
         {
@@ -67,8 +68,8 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal("AB?1", typeof(FormSubContractingSearchManager).GetField("textSearch", Private).GetValue(manager));
         }
 
-        // The manual bar choice of the automatic linear nesting (its grids cannot be created here): the selected bar's item
-        // tree shows an item's use flag as its node's image, with no text.
+        // The manual bar choice of the automatic linear nesting (its manager alone, over the item tree the test gives it):
+        // the selected bar's item tree shows an item's use flag as its node's image, with no text.
         [Fact]
         public void The_manual_bar_choice_shows_the_use_flag_as_the_node_image()
         {

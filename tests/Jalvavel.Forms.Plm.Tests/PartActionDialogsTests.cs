@@ -16,7 +16,8 @@ namespace Jalvavel.Forms.Plm.Tests
 
         // The affair screen opens the chamfer dialog on the selected parts; OK stays off until the chamfer rows are loaded:
         // an OK click before then does not close it, while Escape presses Cancel. The manager stands over its form's
-        // buttons only (the dialog's grid, 038's SP_DataGridView, cannot be made under Mono).
+        // buttons only (the dialog's designer stops at its grid, 038's SP_DataGridView: the grid drops its rows as its
+        // columns are added and stops at ava, whose body did not come).
         [Fact]
         public void Chamfer_dialog_refuses_ok_before_its_rows_load_and_cancels_on_escape()
         {

@@ -26,8 +26,9 @@ namespace Jalvavel.Forms.Plm.Tests
         public void A_load_at_assembly_level_shows_the_assembly_columns_only()
         {
             var form = (FormPhaseComposer)FormatterServices.GetUninitializedObject(typeof(FormPhaseComposer));
-            // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around
-            // its inner grid, as ToolStdTests does.
+            // 038's SP_DataGridView is built, but bound in a form it stops at its filter menu (GenerateFilterMenu) and in
+            // edit mode at its context-menu entries (created by no piece): an unbuilt one around its inner grid, as
+            // ToolStdTests does, keeps the test off those bodiless routines.
             form.dgvPhaseComposer = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             SetField(form.dgvPhaseComposer, "apx", new ElnoRa.SP_DataGridViewX());
             SetField(form.dgvPhaseComposer, "ama", true);

@@ -42,8 +42,9 @@ namespace Jalvavel.Forms.Plm.Tests
                 var form = (FormStockPriceResponse)FormatterServices.GetUninitializedObject(typeof(FormStockPriceResponse));
                 form.tsBtnSave = new DevComponents.DotNetBar.ButtonItem { Enabled = false };
                 form.cbAutoSelect = new ValvoNia.UI.SpComboBox();
-                // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around
-                // a plain inner grid, as AnalysisEmployeeHistoTests.
+                // 038's SP_DataGridView is built, but bound in a form it stops at its filter menu (GenerateFilterMenu) and in
+                // edit mode at its context-menu entries (created by no piece): an unbuilt one around a plain inner grid, as
+                // AnalysisEmployeeHistoTests, keeps the test off those bodiless routines.
                 form.dgvDetails = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
                 typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(form.dgvDetails, new ElnoRa.SP_DataGridViewX());
                 typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(form.dgvDetails, true);

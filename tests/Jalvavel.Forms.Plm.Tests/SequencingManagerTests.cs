@@ -17,8 +17,9 @@ namespace Jalvavel.Forms.Plm.Tests
 
         // The bundle sequencing menu, as the screen's manager opens it (the bundles' context menu, biCtxBundle): the
         // selected bundles with nothing left to sequence are deselected, and with none left the menu does not open. The
-        // standard form's constructor needs Windows' active window, which Mono does not give, and 038's SP_DataGridView
-        // its filter bar's resources: the form holds just its bundle grid, an unbuilt SP_DataGridView around its inner grid.
+        // standard form's constructor needs Windows' active window, which Mono does not give, and 038's SP_DataGridView,
+        // bound in a form, stops at its filter menu (GenerateFilterMenu, no body): the form holds just its bundle grid, an
+        // unbuilt SP_DataGridView around its inner grid.
         [Fact]
         public void The_bundle_menu_deselects_spent_bundles_and_does_not_open_when_none_is_left()
         {

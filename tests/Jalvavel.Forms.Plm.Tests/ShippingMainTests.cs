@@ -21,7 +21,8 @@ namespace Jalvavel.Forms.Plm.Tests
             form = (FormMainShipping)FormatterServices.GetUninitializedObject(typeof(FormMainShipping));
             // The selector's constructor reads hidden texts; one never shown stands uninitialized.
             form.projectMgrStateFilterSelector = (ProjectManagerStateFilterSelector)FormatterServices.GetUninitializedObject(typeof(ProjectManagerStateFilterSelector));
-            // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around its grid.
+            // 038's SP_DataGridView is built, but bound in a form it stops at its filter menu (GenerateFilterMenu, no body): an
+            // unbuilt one around its grid keeps the test off the grid's bodiless routines.
             form.dgvProjectFilter = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(form.dgvProjectFilter, new ElnoRa.SP_DataGridViewX());
             form.shipExplorer = new DbTvShipExplorer();

@@ -77,8 +77,9 @@ namespace Jalvavel.Forms.Plm.Tests
                     .Invoke(new[] { baseInfoCaller, stockCaller, 7, 3 });
 
                 var destockContext = new ShippingProductDestockContext(stockContext) { PackageToDestockList = new HashSet<int> { 12 } };
-                // The form's destock control holds an SP_DataGridView, which cannot be created here (038's filter texts did
-                // not come): the form is built by its base dialog's constructor alone, with the control not yet loaded.
+                // The form's destock control holds an SP_DataGridView, and the control's designer stops where the grid shows
+                // its tool bar (038's SP_DataGridView.auy, no body): the form is built by its base dialog's constructor alone,
+                // with the control not yet loaded.
                 var form = (FormShippingProductDestock)FormatterServices.GetUninitializedObject(typeof(FormShippingProductDestock));
                 typeof(FormShippingProductDestock).BaseType.GetConstructor(Type.EmptyTypes).Invoke(form, null);
                 form.shippingProductDestockControl = (ShippingProductDestockControl)FormatterServices.GetUninitializedObject(typeof(ShippingProductDestockControl));

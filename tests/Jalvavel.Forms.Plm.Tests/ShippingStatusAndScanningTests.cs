@@ -47,8 +47,8 @@ namespace Jalvavel.Forms.Plm.Tests
         [Fact]
         public void Scanning_dialog_locks_its_buttons_while_a_code_is_processed()
         {
-            // The dialog's composition grid (SP_DataGridView) cannot be created here (038's filter texts did not come):
-            // the form holds only the controls the manager reads.
+            // The dialog's designer stops where its composition grid (SP_DataGridView) shows its tool bar (038's
+            // SP_DataGridView.auy, whose body did not come): the form holds only the controls the manager reads.
             var form = (FormShpScanningBarCode)FormatterServices.GetUninitializedObject(typeof(FormShpScanningBarCode));
             form.tbxBarCode = new SPTextBox();
             form.btnBarCodeInput = new ButtonX { Checked = true };
@@ -85,8 +85,9 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.DataSource = new List<NormeLin.Row> { new NormeLin.Row(table.Rows[0]) };
             inner.CurrentCell = inner.Rows[0].Cells[0];
             inner.Rows[0].Selected = true;
-            // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around
-            // its inner grid, on a form built by its base constructor alone.
+            // The form's designer stops where its grid shows its tool bar (038's SP_DataGridView.auy, no body), and a built
+            // grid bound in a form stops at its filter menu (GenerateFilterMenu, no body): an unbuilt one around its inner
+            // grid, on a form built by its base constructor alone.
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
             var form = (FormPackagingSearch)FormatterServices.GetUninitializedObject(typeof(FormPackagingSearch));

@@ -21,10 +21,10 @@ namespace Jalvavel.Forms.Plm.Tests
     {
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        // The available-stock dialog, as the automatic outputs screen opens it on a feedback bar (its grid, an
-        // SP_DataGridView, cannot be created here: the grid's load is run on the manager alone): it asks the back end
-        // for the stock of the bar's dimensions with the company's tolerance, a percentage (5 gives 0.05), when the
-        // tolerance box is ticked.
+        // The available-stock dialog, as the automatic outputs screen opens it on a feedback bar (its form's designer
+        // stops at the form's own resources, which did not come: the grid's load is run on the manager alone): it asks the
+        // back end for the stock of the bar's dimensions with the company's tolerance, a percentage (5 gives 0.05), when
+        // the tolerance box is ticked.
         [Fact]
         public void Available_stock_is_asked_for_the_bar_dimensions_with_the_company_tolerance()
         {

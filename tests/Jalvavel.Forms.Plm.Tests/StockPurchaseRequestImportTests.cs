@@ -17,8 +17,9 @@ namespace Jalvavel.Forms.Plm.Tests
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         // The purchase-request import dialog (FormStockPurchaseRequestImportManager, which the order and price-enquiry
-        // line lists open; its grid cannot be built here, so the manager runs on a form holding the inner grid): a
-        // ticked line joins the import selection only when production has not changed it; a changed line is unticked.
+        // line lists open; its form's base window asks user32 for the active window, and its grid, bound in a form, stops
+        // at 038's GenerateFilterMenu, which has no body, so the manager runs on a form holding the inner grid): a ticked
+        // line joins the import selection only when production has not changed it; a changed line is unticked.
         [Fact]
         public void Only_lines_without_production_change_join_the_import_selection()
         {

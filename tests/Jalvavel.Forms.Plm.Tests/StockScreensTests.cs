@@ -92,8 +92,9 @@ namespace Jalvavel.Forms.Plm.Tests
             try
             {
                 ValvoNia.Base.Param.DefaultStockUnit = ValvoNia.Base.Enums.Unite.Imperial;
-                // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around
-                // its inner grid, as in WelderApprovalTests.
+                // 038's SP_DataGridView is built, but bound in a form it stops at its filter menu (GenerateFilterMenu) and in
+                // edit mode at its context-menu entries (created by no piece): an unbuilt one around its inner grid, as in
+                // WelderApprovalTests, keeps the test off those bodiless routines.
                 var dgv = (ElnoRa.SP_DataGridView)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
                 var hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                 typeof(ElnoRa.SP_DataGridView).GetField("apx", hidden).SetValue(dgv, new ElnoRa.SP_DataGridViewX());

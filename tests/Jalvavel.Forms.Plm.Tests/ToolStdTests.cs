@@ -18,8 +18,9 @@ namespace Jalvavel.Forms.Plm.Tests
             foreach (Verrou verrou in new[] { Verrou.BloqueEnEcriture, Verrou.Modifiable })
             {
                 var form = (FormToolStd)FormatterServices.GetUninitializedObject(typeof(FormToolStd));
-                // 038's SP_DataGridView cannot be built here (its filter bar's resources did not come): an unbuilt one around
-                // its inner grid.
+                // 038's SP_DataGridView is built, but bound in a form it stops at its filter menu (GenerateFilterMenu) and in
+                // edit mode at its context-menu entries (created by no piece): an unbuilt one around its inner grid, its edit
+                // flag set, keeps the test off those bodiless routines.
                 var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
                 typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
                 typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);

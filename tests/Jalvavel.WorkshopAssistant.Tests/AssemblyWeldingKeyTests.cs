@@ -9,7 +9,7 @@ namespace Jalvavel.WorkshopAssistant.Tests
 {
     /// <summary>
     /// The welding form of an assembly: F1 to F5 close it and hand the key back, Return and Escape close it reporting
-    /// nothing. Its designer reads hidden strings and its grid cannot be built under Mono, so the keys run on the manager
+    /// nothing. Its designer reads hidden strings, so the keys run on the manager
     /// over a bare form holding only the close button.
     /// </summary>
     public class AssemblyWeldingKeyTests

@@ -9,9 +9,9 @@ namespace Jalvavel.WorkshopAssistant.Tests
 {
     /// <summary>
     /// The assembly parts window: a scanned action closes it and reports the function key it stands for, and a scan of
-    /// another kind reports nothing. Its grid cannot be built under Mono (038's SP_DataGridView reads a resource that did
-    /// not come) and its part columns come from 053's BuildViewColumns.Part, which stops at a hidden column name, so the scans run on the manager with
-    /// no form (its Close then does nothing).
+    /// another kind reports nothing. Its part columns come from 053's BuildViewColumns.Part: once its first column is
+    /// added, the grid drops its rows and stops at 038's SP_DataGridView.ava (no body), so the scans run on the manager
+    /// with no form (its Close then does nothing).
     /// </summary>
     public class AssemblyWindowScanTests
     {

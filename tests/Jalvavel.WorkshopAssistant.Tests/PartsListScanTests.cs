@@ -11,8 +11,8 @@ namespace Jalvavel.WorkshopAssistant.Tests
 {
     /// <summary>
     /// The parts list (parts cut from a bar, or the rows of one bundle): a scanned F1 action closes it and reports F1
-    /// in bar mode only, and a scanned cancel reports nothing. Its grid cannot be built under Mono (038's
-    /// SP_DataGridView reads a resource that did not come), so the scans run on the manager with no form.
+    /// in bar mode only, and a scanned cancel reports nothing. Its form and grid are built, but its load reads the
+    /// parts from the database, so the scans run on the manager with no form.
     /// </summary>
     public class PartsListScanTests
     {

@@ -12,8 +12,7 @@ namespace Jalvavel.WorkshopAssistant.Tests
     /// <summary>
     /// The production choice dialog (which job of a part to resume, or a new production, listed last and chosen by
     /// default): a scanned operator badge selects the job that operator is on. Its constructor reads the company's
-    /// employees from the database and its grid cannot be built under Mono (038's SP_DataGridView reads a resource
-    /// that did not come), so the dialog runs on the manager with the job rows its constructor builds.
+    /// employees from the database, so the dialog runs on the manager with the job rows its constructor builds.
     /// </summary>
     public class ProductionChoiceTests
     {
