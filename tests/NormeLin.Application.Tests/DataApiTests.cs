@@ -404,5 +404,37 @@ namespace NormeLin.Application.Tests
             using var scope = data.Services.CreateScope();
             Assert.Equal(inoxId, Assert.Single(scope.ServiceProvider.GetRequiredService<NormeLin.Services.SqlData.DataDbContext>().MaterialCodeMats.Where(l => l.MaterialId == materialId)).MaterialCodId);
         }
+
+        [Fact]
+        public async Task Vehicles_AreAddedReadWithTheirClassAndDeletedThroughTheirRoutes_AndOneWithoutANameIsRefused()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+            var vehicleClass = await client.PostAsync("/api/VehicleClass", Json("{\"data\":{\"name\":\"SEMI 44T\",\"mode\":0,\"maximumWeight\":44000,\"maximumLength\":13600,\"maximumVolume\":90}}"));
+            var classId = JsonDocument.Parse(await vehicleClass.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+            StringContent Vehicle(string name) => Json($"{{\"data\":{{\"companyId\":1,\"name\":\"{name}\",\"vehicleClassId\":{classId},\"immatriculation\":\"AB-123-CD\",\"immatriculation2\":\"\",\"type\":0}}}}");
+
+            var first = await client.PostAsync("/api/vehicles", Vehicle("TRACTOR 1"));
+            var second = await client.PostAsync("/api/vehicles", Vehicle("TRACTOR 2"));
+            var refused = await client.PostAsync("/api/vehicles", Vehicle(""));
+
+            var firstBody = await first.Content.ReadAsStringAsync();
+            Assert.True(first.IsSuccessStatusCode, firstBody);
+            var secondBody = await second.Content.ReadAsStringAsync();
+            Assert.True(second.IsSuccessStatusCode, secondBody);
+            Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+            var firstId = JsonDocument.Parse(firstBody).RootElement.GetProperty("id").GetInt32();
+            var secondId = JsonDocument.Parse(secondBody).RootElement.GetProperty("id").GetInt32();
+            var read = await client.GetAsync($"/api/vehicles/{firstId}?expandLinks=VehicleClass");
+            var readBody = await read.Content.ReadAsStringAsync();
+            Assert.True(read.IsSuccessStatusCode, readBody);
+            Assert.Equal(("TRACTOR 1", "SEMI 44T"), (JsonDocument.Parse(readBody).RootElement.GetProperty("name").GetString(),
+                JsonDocument.Parse(readBody).RootElement.GetProperty("vehicleClass").GetProperty("name").GetString()));
+
+            var deleted = await client.DeleteAsync($"/api/vehicles/{secondId}");
+            Assert.True(deleted.IsSuccessStatusCode, await deleted.Content.ReadAsStringAsync());
+            Assert.False((await client.GetAsync($"/api/vehicles/{secondId}")).IsSuccessStatusCode);
+        }
     }
 }

@@ -15,7 +15,6 @@ using NormeLin.Services.DataBase.VehicleClasses;
 using NormeLin.Vehicles;
 using Jalvavel.DbUtils.HttpServices;
 using ObvaTec.Errors;
-using ObvaTec.Pagination;
 using ObvaTec.Tools;
 using ZalneBex;
 using ZalneBex.Core;
@@ -63,7 +62,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
 
     #region GetAllVehiclesAsList
 
-    public async Task<Result<IReadOnlyList<VehicleLink>>> GetAllVehiclesAsList(
+    public async Task<Result<IReadOnlyList<VehicleLink>>> GetAll(
       int?     companyId,
       int?     vehicleClassId,
       VehicleLink.ExpandLinks? expandLinks,
@@ -108,7 +107,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
 
     #region GetVehicleById
 
-    public async Task<Result<VehicleLink>> GetVehicleById(
+    public async Task<Result<VehicleLink>> GetById(
       int               id,
       VehicleLink.ExpandLinks? expandLinks,
       VehicleLink.AdditionalProperties? additionalProperties,
@@ -119,7 +118,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
         // Passing getEntity as null leaves the loading of the entity to the base GetById.
         return await GetById(
             id,
-            getEntity: null,
+            getFunction: null,
             async vehicle => await PolishDomain([vehicle], expandLinks, additionalProperties, cancellationToken),
             cancellationToken: cancellationToken);
     }
@@ -128,7 +127,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
 
     #region GetVehiclesByIds
 
-    public async Task<Result<IReadOnlyList<VehicleLink>>> GetVehiclesByIds(
+    public async Task<Result<IReadOnlyList<VehicleLink>>> GetByIds(
         IEnumerable<int>  ids,
         VehicleLink.ExpandLinks? expandLinks,
         VehicleLink.AdditionalProperties? additionalProperties,
@@ -138,7 +137,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
 
         return await GetByIds(
             ids,
-            getEntity: null,
+            getFunction: null,
             async list => await PolishDomain(list, expandLinks, additionalProperties, cancellationToken),
             cancellationToken: cancellationToken);
     }
@@ -147,7 +146,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
 
     #region PrepareVehicleToAdd
 
-    public async Task<Result<PreparedEntity<VehicleEntity>>> PrepareVehicleToAdd(
+    public async Task<Result<PreparedEntity<VehicleEntity>>> PrepareVehicleEntityForAdd(
         Vehicle           vehicleToPrepare,
         CancellationToken cancellationToken)
     {
@@ -166,7 +165,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
     
     #region PrepareVehicleToUpdate
 
-    public async Task<Result<PreparedEntity<VehicleEntity>>> PrepareVehicleToUpdate(
+    public async Task<Result<PreparedEntity<VehicleEntity>>> PrepareVehicleEntityForUpdate(
         Vehicle           vehicleToPrepare,
         int               id,
         IReadOnlyList<VehicleEntity>? existingVehicleList,
@@ -187,7 +186,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
     
     #region ValidateVehicleListToCreate
 
-    public async Task<Result<IReadOnlyList<VehicleLink>>> ValidateVehicleListToAdd(
+    public async Task<Result<IReadOnlyList<VehicleLink>>> Add(
         IEnumerable<VehicleLink>           vehicleList,
         CancellationToken cancellationToken)
     {
@@ -205,7 +204,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
 
     #region ValidateVehicleListToUpdate
 
-    public async Task<Result<IReadOnlyList<VehicleLink>>> ValidateVehicleListToUpdate(
+    public async Task<Result<IReadOnlyList<VehicleLink>>> Update(
         IEnumerable<VehicleLink>           vehicleList,
         CancellationToken cancellationToken)
     {
@@ -267,7 +266,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
                 var ctyEntityList 
                     = await GetService<IDbVehicleClassService>().GetByIdsAsEntityList(
                         ctyIdsToLoad, 
-                        isReadOnly: false,
+                        tracked: false,
                              cancellationToken);
 
                 existingCtyList = ctyEntityList?.ToDictionary();
@@ -283,8 +282,8 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
                     .GetSelectByIds(
                         ctyIdsToLoad, 
                         cancellationToken,
-                        isReadOnly: false,
-                        select: (item) => new { item.Id, item.Name });
+                        tracked: false,
+                        selector: (item) => new { item.Id, item.Name });
 
                 existingCtyNameList = ctyNameList?.ToDictionary(x => x.Id, x => x.Name);
             }
@@ -369,7 +368,7 @@ public partial class DbVehicleService : BaseDbIdDomainService<IVehicleRepository
          if (isUpdate && existingEntity is null)
          {
              prepared.Validations.Add(new FluentValidation.Results.ValidationFailure(
-                 nameof(Vehicle.Id),
+                 nameof(VehicleLink.Id),
                  $"Vehicle with Id '{currentEntityId}' is already defined."));
          }
 

@@ -26,7 +26,7 @@ public class VehicleHttpService(IHttpService httpService, IUserContext userConte
     {
         // Only command.Data is sent as the body, so any other field on the command never reaches
         // the server.
-        return await CallEndpoint<DataVehicleDto, VehicleDto>(HttpMethodType.Post, $"vehicles/add", command.Data,
+        return await CallEndpoint<DataVehicleDto, VehicleDto>(HttpMethodType.Post, $"vehicles", command.Data,
             cancellationToken);
     }
 
@@ -36,7 +36,7 @@ public class VehicleHttpService(IHttpService httpService, IUserContext userConte
         // The id goes into the route and the whole command is passed as well; changing the route
         // shape here must be matched on the server.
         return await CallEndpoint<DeleteVehicleCommandDto, DeleteResponseDto>(HttpMethodType.Delete,
-            $"vehicles/delete/{command.Id}", command, cancellationToken);
+            $"vehicles/{command.Id}", command, cancellationToken);
     }
 
     public async Task<Result<ItemsResponseDto<VehicleDto>>> GetAll(GetAllVehicleQueryDto query,

@@ -1,6 +1,5 @@
 using AutoMapper;
 using GarteVia.Core.SqlData.Dto;
-using GarteVia.Core.SqlData.Extensions.Data.Dto;
 using NormeLin.HttpServices.Vehicles.Dto;
 using NormeLin.Services.DataBase.Vehicles;
 using NormeLin.Vehicles;

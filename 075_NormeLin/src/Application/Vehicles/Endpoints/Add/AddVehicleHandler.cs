@@ -1,6 +1,7 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.Vehicles.Dto;
 using NormeLin.HttpServices.Vehicles.Endpoints.Add;
@@ -18,12 +19,10 @@ namespace NormeLin.Application.Vehicles.Endpoints.Add
 		/// Overridden to add one vehicle at a time through the batch add call on the database
 		/// service.
 		/// </summary>
-		public override async Task<Result<VehicleDto>> Handle(AddVehicleCommandDto command, CancellationToken cancellationToken)
+		protected override async Task<Result<VehicleDto>> ExecuteCommand(AddVehicleCommandDto command, CancellationToken cancellationToken)
 		{
-			// The null-forgiving operator assumes validation has already rejected a command
-			// without a vehicle; otherwise this throws.
-			Result<IReadOnlyList<VehicleLink>> linkRes = await DbService.DoAdd(new []{command.Vehicle!.Data}, this.GetProperties(command), cancellationToken);
-			return HandleResult(linkRes);
+			Result<IReadOnlyList<VehicleLink>> linkRes = await DbService.Add(new []{Mapper.Map<VehicleLink>(command.Data)}, cancellationToken);
+			return linkRes.ToResult(vehicles => Mapper.Map<VehicleDto>(vehicles.Single()));
 		}
 	}
 }

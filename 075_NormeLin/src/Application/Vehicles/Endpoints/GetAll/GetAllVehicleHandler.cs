@@ -16,15 +16,14 @@ namespace NormeLin.Application.Vehicles.Endpoints.GetAll
 		}
 
 		/// <summary>
-		/// Overridden to add the active-only filter on top of the caller's constraints and paging,
-		/// so inactive vehicles never appear in the list.
+		/// The vehicles of the query's company and class (-1: those without a class), expanded as asked (this
+		/// tree's vehicles have no active flag to filter on).
 		/// </summary>
-		protected override async Task<Result<ItemsResponseDto<VehicleDto>>> Handle(GetAllVehicleQueryDto query, CancellationToken cancellationToken)
+		public new async Task<Result<ItemsResponseDto<VehicleDto>>> Handle(GetAllVehicleQueryDto query, CancellationToken cancellationToken)
 		{
-			// Unlike the other database calls here, this one is not given the cancellation token,
-			// so an aborted request does not stop the query.
-			Result<IReadOnlyList<VehicleLink>> result = await DbService.GetAllByConstraints(query.Constraints, IsActiveConstraint.ConstrainActiveOnly, this.GetProperties(query), query.Pagination);
-			return HandleResult(result);
+			Result<IReadOnlyList<VehicleLink>> result = await DbService.GetAll(query.CompanyId, query.VehicleClassId,
+				Mapper.Map<VehicleLink.ExpandLinks?>(query.ExpandLinks), Mapper.Map<VehicleLink.AdditionalProperties?>(query.AdditionalProperties), cancellationToken);
+			return result.ToItemsResponseDto(Mapper.Map<VehicleDto>);
 		}
 	}
 }

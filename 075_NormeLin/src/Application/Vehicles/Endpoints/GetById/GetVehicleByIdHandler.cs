@@ -1,6 +1,7 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
 using NormeLin.HttpServices.Vehicles.Dto;
 using NormeLin.HttpServices.Vehicles.Endpoints.GetById;
@@ -15,15 +16,14 @@ namespace NormeLin.Application.Vehicles.Endpoints.GetById
 		}
 
 		/// <summary>
-		/// Overridden so lookups are limited to active vehicles; an inactive vehicle's id gives the
-		/// same result as an unknown one.
+		/// The vehicle of the query's id, expanded as asked (this tree's vehicles have no active flag to
+		/// filter on).
 		/// </summary>
-		protected override async Task<Result<VehicleDto>> Handle(GetVehicleByIdQueryDto query, CancellationToken cancellationToken)
+		protected override async Task<Result<VehicleDto>> GetResult(GetVehicleByIdQueryDto query, CancellationToken cancellationToken)
 		{
-			// The nullable link lets the base result handling tell a missing vehicle apart from a
-			// failed query.
-			Result<VehicleLink?> linkRes = await DbService.GetByIdIsActive(query.EntityId, IsActiveConstraint.ConstrainActiveOnly, this.GetProperties(query), cancellationToken);
-			return HandleResult(linkRes);
+			Result<VehicleLink> linkRes = await DbService.GetById(query.Id, Mapper.Map<VehicleLink.ExpandLinks?>(query.ExpandLinks),
+				Mapper.Map<VehicleLink.AdditionalProperties?>(query.AdditionalProperties), cancellationToken);
+			return linkRes.ToResult(Mapper.Map<VehicleDto>);
 		}
 	}
 }
