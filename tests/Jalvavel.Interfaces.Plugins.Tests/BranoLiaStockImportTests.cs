@@ -65,7 +65,8 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         // its options name and reads the correspondences between the PLM's profiles and materials and the stock system's
         // products, then loads the PLM's profiles for the correspondence screen, whose query is a text of 137 that did not
         // come. Through the manager it configured, the screen's lines read here: the two correspondences, and the company's
-        // products it proposes them from; the screen itself stops at its icons (its own resource did not come).
+        // products it proposes them from; the screen itself reads its button icons and stops where its grid shows its tool bar
+        // (038's SP_DataGridView.auy, whose body did not come).
         [Fact]
         public void The_correspondence_step_reads_the_stock_database_its_options_name_and_stops_at_the_plm_profiles()
         {
@@ -90,7 +91,9 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal(new[] { "IPE-100-S235" }, correspondences.TblProduit.Select("PRF_DSG = 'IPE 100' AND PRF_DIM LIKE 'Tx55' AND MAT_NAM = 'S235'").Select(p => p["NOM PRODUIT"]));
 
             var screen = Record.Exception(() => new FormCorrespoManager(correspondences, Profiles(), Materials(), new Treatment_Table(), false, CorrespoMode.Import));
-            Assert.Contains("FormCorrespo.resources", Assert.IsType<MissingManifestResourceException>(screen.InnerException).Message);
+            var toolBar = Assert.IsType<NotSupportedException>(screen.InnerException);
+            Assert.Contains("SP_DataGridView.auy", toolBar.Message);
+            Assert.Contains("FormCorrespo.InitializeComponent", toolBar.StackTrace);
         }
 
         private static void Database(string name, string schemaFile, string rows)
