@@ -6,6 +6,7 @@ using Jalvavel.SolrozoCam.Wrapper.Interface;
 using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.SolrozoCam.Wrapper.Model;
 using Wpm.Implement.Manager;
+using SolrozoCAMConstants = Actcut.SolrozoCAMConstants.SolrozoCAMConstants;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 {
@@ -97,10 +98,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             throw new NotImplementedException("SolrozoCamUI.ShowTurretAvailabilityDialog: no piece shows the dialog");
         }
 
-        // The handling of the nestings a tube nesting edit created: no piece shows it (as in 178), so it throws.
+        // Links the nestings the tube nesting edit created to their bar, as 4.1.1's twin does: each one gets the bar's guid in the
+        // name field that SolrozoCamTubeManager.FindNestingTube finds a bar's nestings by.
         private void UpdateNestingGuid(NestingTubeEditResponse nestingTubeEditResponse, string barGuid)
         {
-            throw new NotImplementedException("SolrozoCamUI.UpdateNestingGuid: no piece shows how the created tube nestings are handled");
+            IContext context = SolrozoCamHelper.ToContext(_solrozoCamContext.Context);
+            foreach (int nestingId in nestingTubeEditResponse.CreatedNestingIdList)
+            {
+                IEntity nesting = context.EntityManager.GetEntity(nestingId, SolrozoCAMConstants.FAMILY_3DCELLNESTINGTUBE);
+                if (nesting != null)
+                {
+                    nesting.SetFieldValue(SolrozoCAMConstants.FIELD_3DCELLNESTINGTUBE_NAME, barGuid);
+                    nesting.Save();
+                }
+            }
         }
 
         // The answers of the editors whose handlers no piece holds, handled as the pieces' handlers (EditResourceEvent): the
