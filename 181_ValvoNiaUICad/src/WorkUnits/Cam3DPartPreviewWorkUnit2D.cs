@@ -1257,10 +1257,10 @@ namespace ValvoNia.UI.Cad.WorkUnits
 
               // plane
               var plane = ((PartTooling)macro).Plane;
-              // Macros without a plane are labelled on the top plane.
+              // Macros without a plane are labelled on the top flange.
               if (plane == default(PartPlane))
               {
-                plane = PartPlane.Top;
+                plane = PartPlane.TopFlange;
               }
 
               if (this.bboxByPlane != null)

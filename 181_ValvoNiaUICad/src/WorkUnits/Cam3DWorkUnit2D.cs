@@ -124,23 +124,23 @@ namespace ValvoNia.UI.Cad.WorkUnits
 
                             foreach (var key in profileViewOptions.FaceVisibility.VisibleFaces.Keys)
                             {
-                                // The Back face adds its height to the total but is not counted in
+                                // The front web adds its height to the total but is not counted in
                                 // facesVisibles, so it never adds a gap of its own.
-                                if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.Back)
+                                if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.FrontWeb)
                                 {
                                     totalDistances += profile.GetHeight();
                                 }
-                                else if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.Right)
+                                else if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.TopFlange)
                                 {
                                     totalDistances += profile.GetTopWidth();
                                     facesVisibles++;
                                 }
-                                else if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.Left)
+                                else if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.BottomFlange)
                                 {
                                     totalDistances += profile.GetBottomWidth();
                                     facesVisibles++;
                                 }
-                                else if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.Front)
+                                else if (profileViewOptions.FaceVisibility.VisibleFaces[key] && key == PartPlane.BackWeb)
                                 {
                                     totalDistances += profile.GetHeight();
                                     facesVisibles++;
@@ -199,8 +199,8 @@ namespace ValvoNia.UI.Cad.WorkUnits
                             xPlusBottomOffset = 0;
                             break;
 
-                        // For Top, the bottom-width offsets also use the top width, so Left is
-                        // placed by the top width.
+                        // For Top, the bottom-width offsets also use the top width, so the bottom
+                        // flange is placed by the top width.
                         case OriginType.Top:
                             yTopOffset = profile.GetHeight();
                             yMinusBottomOffset = 0;
@@ -213,19 +213,19 @@ namespace ValvoNia.UI.Cad.WorkUnits
                     }
 
                     var backTransform = new Identity();
-                    planeTransformations.Add(PartPlane.Back, backTransform);
+                    planeTransformations.Add(PartPlane.FrontWeb, backTransform);
 
                     Transformation rightTransform = new Identity();
 
-                    // Projection and the other modes place Right and Left on opposite sides of the
-                    // Back face. Right goes up by the Back half-height and the gap in Projection,
-                    // and down in the other modes. Left mirrors this.
+                    // Projection and the other modes place the top and bottom flanges on opposite
+                    // sides of the front web. The top flange goes up by the web half-height and the
+                    // gap in Projection, and down in the other modes. The bottom flange mirrors this.
                     if (profileViewOptions.RepresentationMode == RepresentationMode.Projection)
                     {
-                        // The offset from the Back face and its gap are applied only when Back is
-                        // shown. Otherwise the face sits on the shared origin, moved only by its
+                        // The offset from the front web and its gap are applied only when the web
+                        // is shown. Otherwise the face sits on the shared origin, moved only by its
                         // own width offset.
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Back])
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                         {
                             // Every step moves along Y only, so the faces stack vertically in
                             // model space with X along the part length untouched.
@@ -237,7 +237,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
                     }
                     else
                     {
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Back])
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                         {
                             rightTransform = new Translation(0, yMinusBottomOffset, 0) * rightTransform;
                             rightTransform = new Translation(0, -faceGap, 0) * rightTransform;
@@ -246,13 +246,13 @@ namespace ValvoNia.UI.Cad.WorkUnits
                         rightTransform = new Translation(0, xMinusTopOffset, 0) * rightTransform;
                     }
 
-                    planeTransformations.Add(PartPlane.Right, rightTransform);
+                    planeTransformations.Add(PartPlane.TopFlange, rightTransform);
 
                     Transformation leftTransform = new Identity();
 
                     if (profileViewOptions.RepresentationMode == RepresentationMode.Projection)
                     {
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Back])
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                         {
                             leftTransform = new Translation(0, yMinusBottomOffset, 0) * leftTransform;
                             leftTransform = new Translation(0, -faceGap, 0) * leftTransform;
@@ -262,7 +262,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
                     }
                     else
                     {
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Back])
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                         {
                             leftTransform = new Translation(0, yTopOffset, 0) * leftTransform;
                             leftTransform = new Translation(0, faceGap, 0) * leftTransform;
@@ -271,22 +271,22 @@ namespace ValvoNia.UI.Cad.WorkUnits
                         leftTransform = new Translation(0, -xMinusBottomOffset, 0) * leftTransform;
                     }
 
-                    planeTransformations.Add(PartPlane.Left, leftTransform);
+                    planeTransformations.Add(PartPlane.BottomFlange, leftTransform);
 
                     Transformation frontTransform = new Identity();
 
                     if (profileViewOptions.RepresentationMode == RepresentationMode.Projection)
                     {
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Back])
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                         {
                             frontTransform = new Translation(0, yMinusBottomOffset, 0) * frontTransform;
                         }
 
-                        // In Projection the Front face lies beyond Left, so it is pushed past Left
-                        // by a gap on each side of Left's width offsets. In the other modes Front
-                        // lies beyond Right. Both branches use the bottom-width offsets in that
-                        // step.
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Left])
+                        // In Projection the back web lies beyond the bottom flange, so it is pushed
+                        // past that flange by a gap on each side of its width offsets. In the other
+                        // modes the back web lies beyond the top flange. Both branches use the
+                        // bottom-width offsets in that step.
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.BottomFlange])
                         {
                             frontTransform = new Translation(0, -faceGap, 0) * frontTransform;
                             frontTransform = new Translation(0, -xPlusBottomOffset, 0) * frontTransform;
@@ -298,12 +298,12 @@ namespace ValvoNia.UI.Cad.WorkUnits
                     }
                     else
                     {
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Back])
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.FrontWeb])
                         {
                             frontTransform = new Translation(0, yMinusBottomOffset, 0) * frontTransform;
                         }
 
-                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.Right])
+                        if (profileViewOptions.FaceVisibility.VisibleFaces[PartPlane.TopFlange])
                         {
                             frontTransform = new Translation(0, -faceGap, 0) * frontTransform;
                             frontTransform = new Translation(0, -xPlusBottomOffset, 0) * frontTransform;
@@ -314,7 +314,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
                         frontTransform = new Translation(0, yFrontOffset, 0) * frontTransform;
                     }
 
-                    planeTransformations.Add(PartPlane.Front, frontTransform);
+                    planeTransformations.Add(PartPlane.BackWeb, frontTransform);
                 }
             }
         }
