@@ -436,5 +436,41 @@ namespace NormeLin.Application.Tests
             Assert.True(deleted.IsSuccessStatusCode, await deleted.Content.ReadAsStringAsync());
             Assert.False((await client.GetAsync($"/api/vehicles/{secondId}")).IsSuccessStatusCode);
         }
+
+        [Fact]
+        public async Task TheTestJobs_ListTheSuppliersAsEntities_AndQueueTheirWorkUnit_WhileTheirRoutesAreMappedOnlyUnderADebugger()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token(new Claim("role", "SpDeveloper")));
+            foreach (var name in new[] { "TEST SUPPLIER A", "TEST SUPPLIER B" })
+                Assert.True((await client.PostAsync("/api/suppliers", Json($"{{\"data\":{{\"name\":\"{name}\",\"description\":\"test\",\"comment1\":\"\",\"comment2\":\"\",\"externalReference\":\"\",\"unitSystem\":0,\"code\":\"T\",\"addresses\":[],\"contacts\":[],\"companyIds\":[]}}}}"))).IsSuccessStatusCode);
+
+            var route = await client.PostAsync("/api/Tests/WorkUnitWithResult", Json("{\"id\":3,\"newId\":4}"));
+            using var scope = data.Services.CreateScope();
+            var sender = scope.ServiceProvider.GetRequiredService<MediatR.ISender>();
+            var entities = await sender.Send(new NormeLin.Application.Tests.Endpoints.GetAll.GetAllEntitiesQueryDto(null));
+            // The work unit is queued for the signed-in identity (its "active" claim); 006's runner starts it.
+            var me = Guid.NewGuid().ToString();
+            scope.ServiceProvider.GetRequiredService<Microsoft.AspNetCore.Http.IHttpContextAccessor>().HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext
+            {
+                User = new ClaimsPrincipal(new ClaimsIdentity([new Claim("active", me), new Claim("uuid", me)]))
+            };
+            var queued = await sender.Send(new NormeLin.Application.Tests.Endpoints.WorkUnitWithResult.WorkUnitWithResultCommandDto(3, 4));
+            Assert.True(queued.IsSuccess, queued.Error?.Message);
+            var status = await sender.Send(new NormeLin.Application.Tests.Endpoints.WorkUnitWithResultStatus.WorkUnitWithResultStatusQueryDto(queued.Value.Guid, null, null) { Guid = queued.Value.Guid });
+            var cancelled = await client.PostAsync($"/api/Work units/endpoints/work-units/{queued.Value.Guid}/cancel", Json($"{{\"guid\":\"{queued.Value.Guid}\"}}"));
+
+            // Test-only routes are mapped only while a debugger is attached at start.
+            Assert.Equal(HttpStatusCode.NotFound, route.StatusCode);
+            Assert.True(entities.IsSuccess, entities.Error?.Message);
+            Assert.Contains(entities.Value.Items, entity => entity.Name == "TEST SUPPLIER A" && entity.Description == "test");
+            Assert.Contains(entities.Value.Items, entity => entity.Name == "TEST SUPPLIER B");
+            // The unit waits about fifty seconds before it answers: it is pending or running, and the work-unit route
+            // cancels it.
+            Assert.True(status.IsSuccess, status.Error?.Message);
+            Assert.Contains(status.Value.Value.Status, new[] { GarteVia.Core.Dto.WorkUnit.WorkUnitStatusValueDto.Pending, GarteVia.Core.Dto.WorkUnit.WorkUnitStatusValueDto.Running });
+            Assert.True(cancelled.IsSuccessStatusCode, await cancelled.Content.ReadAsStringAsync());
+        }
     }
 }

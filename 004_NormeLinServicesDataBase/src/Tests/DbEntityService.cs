@@ -8,9 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using NLog;
 using GarteVia.Core;
-using GarteVia.Core.Database;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.Sockets;
 using GarteVia.Core.SqlData.Services.Database;
 using NormeLin.Lib;
 using ObvaTec.Errors;
@@ -24,7 +22,7 @@ using ZalneBex.Default.Entities.Common.Treatment;
 
 namespace NormeLin.Services.DataBase.Tests;
 
-public class DbEntityService : IDbEntityService
+public partial class DbEntityService : IDbEntityService
 {
     private readonly ILogger<DbEntityService> _logger;
 
@@ -33,7 +31,7 @@ public class DbEntityService : IDbEntityService
     private readonly ILocationRepository _locationRepository;
     private readonly IMapper _mapper;
 
-    public async Task<Result<IReadOnlyList<GenericTest>>> GetAll(CancellationToken cancellationToken)
+    public async Task<Result<IReadOnlyList<GenericTest>>> GetAll(int? companyId, CancellationToken cancellationToken)
     {
         _logger.LogTrace("{method}: {entity} with filter: {filter}");
         var entities = await _storageRepository.GetAll(cancellationToken: cancellationToken);;

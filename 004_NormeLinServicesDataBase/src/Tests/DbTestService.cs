@@ -26,7 +26,7 @@ public class DbTestService : IDbTestService
     }
 
     #region CommandWithResult in manual queue
-    public async Task<ObvaTec.Process.IWorkUnitBuilder> RecordDataAsync(int id, int newId)
+    public async Task<ObvaTec.Process.IWorkUnitBuilder> GetWorkUnitWithResult(int id, int newId, CancellationToken cancellationToken)
     {
         // The builder only wraps the delegate; nothing runs until a queue executes it, so this
         // method returns at once.
@@ -37,7 +37,7 @@ public class DbTestService : IDbTestService
                     // only between sleeps, so it can lag up to half a second.
                     for (int i = 0; i < 100; i++) {
                         if (token.IsCancellationRequested)
-                            return await ObvaTec.Process.WorkUnitResult.Failed();
+                            return await ObvaTec.Process.WorkUnitResult.FromFailedAsync();
                         // Blocks the worker thread rather than awaiting, so the thread stays
                         // occupied for the full wait.
                         System.Threading.Thread.Sleep(500);
@@ -53,7 +53,7 @@ public class DbTestService : IDbTestService
                         int add = args.Item1 + args.Item2;
                         WorkUnitWithResult ret = new() { Val1 = add, Val2 = 1 };
     
-                        return await ObvaTec.Process.WorkUnitResult.Completed(ret);
+                        return await ObvaTec.Process.WorkUnitResult.FromResultAsync(ret);
                     }
                 },
                 (id, newId),

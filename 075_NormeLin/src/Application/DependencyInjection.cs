@@ -20,8 +20,8 @@ public static class DependencyInjection
     /// <summary>
     /// The data application layer as the Data API program joins it: AddMyApplicationServices (handlers, behaviors,
     /// save-id validators, database services), the request validators and mappers of this assembly, the DTO
-    /// mappers of the HTTP services, 154's template services, this assembly's endpoints, the work-unit queue and
-    /// the search-engine service.
+    /// mappers of the HTTP services, 154's template services, this assembly's endpoints, the work-unit queue,
+    /// the search-engine service and the test services.
     /// </summary>
     public static IServiceCollection AddDataApplicationLayer(this IServiceCollection services, IBackend backend)
     {
@@ -37,6 +37,9 @@ public static class DependencyInjection
         services.AddHostedService<GarteVia.Core.Services.WorkUnit.WorkUnitService>();
         // 004's search-engine service (no database), which the location-url handler takes.
         services.AddScoped<NormeLin.Services.DataBase.SearchEngines.ISearchEngineService, NormeLin.Services.DataBase.SearchEngines.SearchEngineService>();
+        // 004's test services, which the test endpoints' handlers take.
+        services.AddScoped<NormeLin.Services.DataBase.Tests.IDbEntityService, NormeLin.Services.DataBase.Tests.DbEntityService>();
+        services.AddScoped<NormeLin.Services.DataBase.Tests.IDbTestService, NormeLin.Services.DataBase.Tests.DbTestService>();
         return services;
     }
 

@@ -25,7 +25,7 @@ namespace GarteVia.Core.Endpoints.WorkUnit
         /// <summary>
         /// Sealed so every derived endpoint shares the same status-to-response mapping.
         /// </summary>
-        public sealed override System.Delegate Handler => async Task<Results<Accepted<WorkUnitStatusDto>, Ok<WorkUnitStatusDto<TResult>>, BadRequest<WorkUnitStatusDto<Error>>, JsonHttpResult<WorkUnitStatusDto<string>>, NotFound<ProblemDetails>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, [MaybeEmpty] TWorkUnitStatusQueryDto commandDto) =>
+        public sealed override System.Delegate Handler => async Task<Results<Accepted<WorkUnitStatusDto>, Ok<WorkUnitStatusDto<TResult>>, BadRequest<WorkUnitStatusDto<Error>>, JsonHttpResult<WorkUnitStatusDto<string>>, NotFound<ProblemDetails>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, [MaybeEmpty, AsParameters] TWorkUnitStatusQueryDto commandDto) =>
         {
             var handlerResult = await sender.Send(commandDto, cancellationToken);
             // A null from the sender is answered as an invalid response rather than allowed to
@@ -68,7 +68,7 @@ namespace GarteVia.Core.Endpoints.WorkUnit
         public sealed override string GroupName => EntityName;
         public sealed override string OperationId => $"{ActionName}Status";
 
-        public sealed override string Route => $"{ActionName}Status";
+        public sealed override string Route => $"{ActionName}Status/{{guid}}";
 
         public sealed override Dictionary<int, System.Type> AdditionalStatusCodes => new()
         {

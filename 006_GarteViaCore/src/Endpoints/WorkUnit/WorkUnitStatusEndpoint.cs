@@ -20,7 +20,7 @@ public abstract class WorkUnitStatusEndpoint<TWorkUnitStatusQueryDto>(
 	protected virtual string DisplayEntityName => EntityName;
 	protected virtual string DisplayActionName => ActionName;
 
-	public sealed override Delegate Handler => async Task<Results<Accepted<WorkUnitStatusDto>, Ok<WorkUnitStatusDto>, BadRequest<WorkUnitStatusDto<Error>>, JsonHttpResult<WorkUnitStatusDto<string>>, NotFound<ProblemDetails>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, TWorkUnitStatusQueryDto commandDto) =>
+	public sealed override Delegate Handler => async Task<Results<Accepted<WorkUnitStatusDto>, Ok<WorkUnitStatusDto>, BadRequest<WorkUnitStatusDto<Error>>, JsonHttpResult<WorkUnitStatusDto<string>>, NotFound<ProblemDetails>, BadRequest<ProblemDetails>>> (ISender sender, CancellationToken cancellationToken, [AsParameters] TWorkUnitStatusQueryDto commandDto) =>
 	{
 		var result = await sender.Send(commandDto, cancellationToken);
 		// A null result from the sender is answered as an invalid response, not as not found.
@@ -64,7 +64,7 @@ public abstract class WorkUnitStatusEndpoint<TWorkUnitStatusQueryDto>(
 	public sealed override string Description => $"{DisplayActionName} {DisplayEntityName} {ControllerConstants.WorkUnitSuffix}";
 	public sealed override string GroupName => EntityName;
 	public sealed override string OperationId => $"{ActionName}{ControllerConstants.WorkUnitSuffix}";
-	public sealed override string Route => $"{ActionName}{ControllerConstants.WorkUnitSuffix}";
+	public sealed override string Route => $"{ActionName}{ControllerConstants.WorkUnitSuffix}/{{guid}}";
 
 	/// <summary>
 	/// 499 is not a standard status code, so it is declared here so that the Canceled response and

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Messaging;
-using GarteVia.Core.SqlData.Endpoints.GetAllItems;
 using GarteVia.Core.SqlData.Extensions.Data;
 using NormeLin.Application.Tests.Dto;
 using NormeLin.Services.DataBase.Tests;
@@ -9,7 +8,7 @@ using ZalneBex.Core;
 
 namespace NormeLin.Application.Tests.Endpoints.GetAll;
 
-public class GetAllEntitiesHandler : GetAllItemsQueryHandler<GetAllEntitiesQueryDto, EntityDto, IDbEntityService>
+public class GetAllEntitiesHandler : GarteVia.Core.SqlData.Messaging.GetItemsQueryHandler<GetAllEntitiesQueryDto, EntityDto, IDbEntityService>
 {
   public GetAllEntitiesHandler(ILogger<GetAllEntitiesHandler> logger, IMapper mapper, IDbEntityService dbService)
     : base(logger, mapper, dbService)
@@ -17,10 +16,10 @@ public class GetAllEntitiesHandler : GetAllItemsQueryHandler<GetAllEntitiesQuery
   }
 
   /// <summary>
-  /// Overrides the base handler so the optional company filter reaches the database service; the
+  /// The entities the base handler maps: the optional company filter reaches the database service; the
   /// query's CompanyId is passed through unchanged, null included.
   /// </summary>
-  public override async Task<Result<IReadOnlyList<IEntity>>> Handle(GetAllEntitiesQueryDto query,
+  protected override async Task<Result<IReadOnlyList<IEntity>>> GetEntityItems(GetAllEntitiesQueryDto query,
     CancellationToken cancellationToken)
   {
     var result = await DbService.GetAll(query.CompanyId, cancellationToken);

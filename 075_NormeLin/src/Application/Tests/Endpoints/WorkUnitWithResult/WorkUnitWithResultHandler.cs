@@ -3,7 +3,6 @@ using AutoMapper;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using GarteVia.Core.Dto.WorkUnit;
-using NormeLin.Application.BackgroundWorkers;
 using GarteVia.Core.Endpoints.WorkUnit;
 using NormeLin.Services.DataBase.Tests;
 using ObvaTec.Process;
@@ -24,16 +23,12 @@ public class WorkUnitWithResultHandler(
         httpContextAccessor)
 {
     /// <summary>
-    /// The type arguments fix which work unit command and item types the service creates. Changing
-    /// them changes what runs in the background.
+    /// The service builds the work unit of the command's two ids; what runs in the background is its work.
     /// </summary>
-    protected override async Task<IWorkUnitBuilder> BuildWorkUnit(IDbTestService dbService,
+    protected override async Task<IWorkUnitBuilder?> GetWorkUnitBuilder(IDbTestService dbService,
         WorkUnitWithResultCommandDto query,
         CancellationToken cancellationToken)
     {
-        return await dbService
-            .BuildWorkUnit<WorkUnitWithResultCommandDto, WorkUnitWithResultWorkUnitCommand,
-                WorkUnitWithResultWorkUnitCommandItem>(query,
-                cancellationToken).ConfigureAwait(false);
+        return await dbService.GetWorkUnitWithResult(query.Id, query.NewId, cancellationToken).ConfigureAwait(false);
     }
 }

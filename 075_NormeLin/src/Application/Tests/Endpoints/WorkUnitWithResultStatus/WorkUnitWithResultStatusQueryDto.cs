@@ -1,7 +1,6 @@
 using GarteVia.Core.Dto.WorkUnit;
 using GarteVia.Core.Endpoints.WorkUnit;
 using System.ComponentModel.DataAnnotations;
-using NormeLin.HttpServices.Tests;
 
 namespace NormeLin.Application.Tests.Endpoints.WorkUnitWithResultStatus;
 

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using AutoMapper;
 using GarteVia.Core.Dto.WorkUnit;
-using GarteVia.Core.Mapping;
 using NormeLin.Services.DataBase.Tests;
 
 namespace NormeLin.Application.Tests.Endpoints.WorkUnitWithResultStatus;
