@@ -44,5 +44,8 @@ namespace ValvoNia.Cad.Cam3D
 		Punch,
 		Stamp,
 		Text,
+		// Other-version members that Jalvavel.Fnc's mark conversion (131, FncConverter.4) sizes from the machine parameters; own values (chosen).
+		InSideOut,
+		OutSideIn,
 	}
 }
