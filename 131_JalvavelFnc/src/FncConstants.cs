@@ -8,6 +8,9 @@ namespace Jalvavel.Fnc
     /// </summary>
     public static class FncConstants
     {
+        public static string CP_00 => throw new NotSupportedException("FncConstants.CP_00: its value did not come with the commit");
+        public static string CP_01 => throw new NotSupportedException("FncConstants.CP_01: its value did not come with the commit");
+        public static string CP_DC => throw new NotSupportedException("FncConstants.CP_DC: its value did not come with the commit");
         public static string CP_BPROFIL => throw new NotSupportedException("FncConstants.CP_BPROFIL: its value did not come with the commit");
         public static string CP_C => throw new NotSupportedException("FncConstants.CP_C: its value did not come with the commit");
         public static string CP_CPROFIL => throw new NotSupportedException("FncConstants.CP_CPROFIL: its value did not come with the commit");

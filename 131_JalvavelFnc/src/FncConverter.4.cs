@@ -4,13 +4,11 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Utils;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.Features.Geometries;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using Jalvavel.Fnc.Core.Utils;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.PartBlock;
 using Jalvavel.Fnc.Parameters;
@@ -30,18 +28,18 @@ namespace Jalvavel.Fnc
         /// </summary>
         public static List<HoleBlock> ToFnc(this PartHole hole, FncUnit unit = FncUnit.Millimeter, bool rensaren = false, FncParameter parameters = null, FncTube flagHole = FncTube.Undefined)
         {
-            if (hole == null) throw new ArgumentNullException(Resources.IDS_HOLE_ARGUMENT_NULL);
+            if (hole == null) throw new ArgumentNullException(Properties.Resources.IDS_HOLE_ARGUMENT_NULL);
 
             List<HoleBlock> holeBlockList = new List<HoleBlock>();
             // A hole without reference points, or one marked as deleted, produces an empty list.
             if (hole.RefPoints != null && hole.RefPoints.NbPoints > 0)
             {
-                if (hole.Status != ToolingStatus.Delete)
+                if (hole.Status != ToolingStatus.Deleted)
                 {
                     PartHoleGeometry geometryFlag = hole.Geometry;
                     Part part = hole.GetPart();
                     Profile profile = part.GetProfile();
-                    Point3D profileOrigin = part.GetOrigin();
+                    var profileOrigin = part.GetOrigin();
                     if (profile != null)
                     {
                         // Each reference point gives its own blocks. Null points are skipped.
@@ -63,7 +61,7 @@ namespace Jalvavel.Fnc
                                     // except CP_01.
                                     if (holeBlock.Face == FncFace.DD)
                                     {
-                                        if (fncProfile.CP != Resources.CP_01)
+                                        if (fncProfile.CP != FncConstants.CP_01)
                                             holeBlock.Face = FncFace.DC;
                                     }
                                     // The 2D point on the reference plane is converted to machine
@@ -85,7 +83,7 @@ namespace Jalvavel.Fnc
 
                                         switch (geometryFlag)
                                         {
-                                            case PartHoleGeometry.Circular:
+                                            case PartHoleGeometry.Circle:
 
                                                 switch (hole.Process)
                                                 {
@@ -262,7 +260,7 @@ namespace Jalvavel.Fnc
                                                 break;
                                             #endregion
                                             #region Notch Section
-                                            case PartHoleGeometry.Notch:
+                                            case PartHoleGeometry.Slotted:
                                                 holeBlock.TS = parameters.SlotCode;
                                                 holeBlock.Diametre = hole.Diameter;
                                                 // A notch or rectangular cutout without a diameter
@@ -280,7 +278,7 @@ namespace Jalvavel.Fnc
                                                 break;
                                             #endregion
                                             #region CutOutRectangular Section
-                                            case PartHoleGeometry.CutoutRectangular:
+                                            case PartHoleGeometry.Rectangle:
                                                 holeBlock.TS = parameters.RectangularCode;
                                                 holeBlock.Diametre = hole.Diameter;
                                                 if (holeBlock.Diametre == 0)
@@ -315,7 +313,7 @@ namespace Jalvavel.Fnc
         /// </summary>
         public static List<MarkBlock> ToFnc(this PartMarking mark, FncUnit unit = FncUnit.Millimeter, bool rensaren = false, FncParameter parameters = null)
         {
-            if (mark == null) throw new ArgumentNullException(Resources.IDS_MARK_ARGUMENT_NULL);
+            if (mark == null) throw new ArgumentNullException(Properties.Resources.IDS_MARK_ARGUMENT_NULL);
 
             List<MarkBlock> markBlockList = new List<MarkBlock>();
 
@@ -334,14 +332,14 @@ namespace Jalvavel.Fnc
                         case WSTypeMarquage.TYPE_STANDARD:
                             if (parameters.IsMarkingDisk)
                             {
-                                if (fncProfile.CP != Resources.CP_00)
+                                if (fncProfile.CP != FncConstants.CP_00)
                                 {
-                                    // A disk marker is used only on the yDirDP plane of a CP_DC
-                                    // profile, or on the zDirDP plane of other profiles, and never
+                                    // A disk marker is used only on the Y plane of a CP_DC
+                                    // profile, or on the Z plane of other profiles, and never
                                     // on CP_00. In those cases the mark stays Standard with no
                                     // tool code, and this break leaves the switch before the
                                     // scribing check.
-                                    if ((mark.Plane == PartPlane.yDirDP && fncProfile.CP == Resources.CP_DC) || (mark.Plane == PartPlane.zDirDP && fncProfile.CP != Resources.CP_DC))
+                                    if ((mark.Plane == PartPlane.Y && fncProfile.CP == FncConstants.CP_DC) || (mark.Plane == PartPlane.Z && fncProfile.CP != FncConstants.CP_DC))
                                     {
                                         typeMarquage = FncMark.Standard;
                                         break;
@@ -384,10 +382,10 @@ namespace Jalvavel.Fnc
                             break;
                     }
                     break;
-                case PartMarkingProcess.Standard:
+                case PartMarkingProcess.Normal:
                     typeMarquage = FncMark.Standard;
                     break;
-                case PartMarkingProcess.Plasma:
+                case PartMarkingProcess.LeadCut:
                     typeMarquage = FncMark.Plasma;
                     codeOutilMarquage = parameters.PlasmaScrCode;
                     break;
@@ -399,7 +397,7 @@ namespace Jalvavel.Fnc
                     typeMarquage = FncMark.Inkjet;
                     codeOutilMarquage = parameters.InkjetCode;
                     break;
-                case PartMarkingProcess.Pneumatic:
+                case PartMarkingProcess.DotMarking:
                     typeMarquage = FncMark.Pneumatic;
                     codeOutilMarquage = parameters.PneumaticCode;
                     break;
@@ -490,7 +488,7 @@ namespace Jalvavel.Fnc
             int coefAngleX = 1;
             // On these plane and profile-code pairs, the face is seen mirrored. The angle and the
             // sign of the height term are flipped so the offset lands on the correct side.
-            if (mark.Plane == PartPlane.xDirDP && fncProfile.CP != Resources.CP_DC || mark.Plane == PartPlane.yDirDP && fncProfile.CP == Resources.CP_DC)
+            if (mark.Plane == PartPlane.X && fncProfile.CP != FncConstants.CP_DC || mark.Plane == PartPlane.Y && fncProfile.CP == FncConstants.CP_DC)
             {
                 angleMarkingGeometry = -angleMarkingGeometry;
                 coefAngleX = -coefAngleX;

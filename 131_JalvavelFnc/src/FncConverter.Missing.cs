@@ -4,6 +4,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.PartBlock;
+using Jalvavel.Fnc.Parameters;
 
 namespace Jalvavel.Fnc
 {
@@ -17,9 +18,10 @@ namespace Jalvavel.Fnc
         /// Converts a part into the FNC part entity, with the blocks chosen by convertFncBlocks: the head (project, drawing,
         /// part, material, the profile as the file's profile record names it, the part's length, in millimetres) and its
         /// origin, which Write needs to write the head; then its macros, each into the list of its block's kind (FncConverter.3
-        /// converts them). A part without geometry (NoGeometry) gets its head only; the callers set its quantity. The hole and
-        /// marking conversions are FncConverter.4's, which is out of the build, and no piece shows the lead cut, scribing and
-        /// outline conversions: a part holding such a tooling that the flags ask for stops here.
+        /// converts them), its holes and its markings (FncConverter.4 converts them, with the machine parameters' defaults,
+        /// FncParameter.Default). A part without geometry (NoGeometry) gets its head only; the callers set its quantity. No
+        /// piece shows the lead cut, scribing and outline conversions: a part holding such a tooling that the flags ask for
+        /// stops here.
         /// </summary>
         public static PartEntity ToFnc(this Part part, ConvertFncBlocks convertFncBlocks, bool graphic = false)
         {
@@ -45,6 +47,7 @@ namespace Jalvavel.Fnc
             if ((convertFncBlocks & ConvertFncBlocks.NoGeometry) != 0 || part.GetToolings() == null)
                 return partEntity;
 
+            var parameters = FncParameter.Default();
             foreach (PartTooling tooling in part.GetToolings())
             {
                 if (tooling is PartMacro macro)
@@ -54,10 +57,13 @@ namespace Jalvavel.Fnc
                     foreach (var block in macro.ToFnc(false, null, head.Unite))
                         AddMacroBlock(partEntity, block);
                 }
-                else if ((tooling is PartHole && (convertFncBlocks & ConvertFncBlocks.Hole) != 0)
-                    || (tooling is PartMarking && (convertFncBlocks & ConvertFncBlocks.Mark) != 0))
+                else if (tooling is PartHole hole && (convertFncBlocks & ConvertFncBlocks.Hole) != 0)
                 {
-                    throw new NotSupportedException("FncConverter.ToFnc(Part, ConvertFncBlocks): the hole and marking conversion (FncConverter.4) is out of the build");
+                    partEntity.Liste_Hole.AddRange(hole.ToFnc(head.Unite, false, parameters));
+                }
+                else if (tooling is PartMarking marking && (convertFncBlocks & ConvertFncBlocks.Mark) != 0)
+                {
+                    partEntity.Liste_Mark.AddRange(marking.ToFnc(head.Unite, false, parameters));
                 }
                 else if ((tooling is IPartLeadcut && (convertFncBlocks & ConvertFncBlocks.LeadCut) != 0)
                     || (tooling is PartScribing && (convertFncBlocks & ConvertFncBlocks.Scribing) != 0)

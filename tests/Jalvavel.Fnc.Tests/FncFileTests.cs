@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Jalvavel.Fnc.Entity;
 using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
@@ -12,11 +13,12 @@ namespace Jalvavel.Fnc.Tests
 {
     public class FncFileTests
     {
-        // A bar part of 1000 without profile (no profile code is needed) and with one hole, converted as a bar program
-        // converts its part: with the macros only (the bool option), the part's head and origin; with all blocks, the hole
-        // stops the conversion, whose hole conversion (FncConverter.4) is out of the build.
+        // A bar part of 1000 with one hole, converted as a bar program converts its part: with the macros only (the bool
+        // option), the part's head and origin. With the holes asked for, the hole goes through its conversion: without a
+        // profile it has no face to be drilled on and gives no block; with a profile, the head's profile conversion stops
+        // at the hidden strings (CCam's table, read through ResourceStrings), before its profile code.
         [Fact]
-        public void A_part_converts_to_its_head_and_origin_and_a_hole_asked_for_stops_the_conversion()
+        public void A_part_converts_to_its_head_and_origin_and_its_hole_needs_a_profile()
         {
             var cam3d = new ValvoNia.Cad.Cam3D.Cam3D();
             var item = new PartProfileItem { Length = 1000 };
@@ -35,7 +37,16 @@ namespace Jalvavel.Fnc.Tests
             Assert.Single(converted.Liste_Origin);
             Assert.Empty(converted.Liste_Hole);
             Assert.Equal("Default", Assert.Single(fnc.Materials).M);
-            Assert.Throws<NotSupportedException>(() => part.ToFnc(ConvertFncBlocks.All));
+
+            PartEntity withHoles = part.ToFnc(ConvertFncBlocks.Hole);
+            Assert.Equal("P1", withHoles.Head.Mark);
+            Assert.Empty(withHoles.Liste_Hole);
+
+            var profile = new U_Profile();
+            cam3d.BaseData.Profiles.Add(profile);
+            item.ProfileId = profile.Id;
+            var stop = Assert.Throws<TypeInitializationException>(() => part.ToFnc(ConvertFncBlocks.Hole));
+            Assert.EndsWith("Table", stop.TypeName);
         }
 
         // A bar program as the Minosse simulation hands it over (MinosseProgram writes it with WriteTo): its records in

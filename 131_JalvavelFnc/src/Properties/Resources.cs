@@ -7,5 +7,7 @@ namespace Jalvavel.Fnc.Properties
     internal static class Resources
     {
         internal static string ARGUMENT_NULL => "The argument is null";
+        internal static string IDS_HOLE_ARGUMENT_NULL => "The hole is null";
+        internal static string IDS_MARK_ARGUMENT_NULL => "The marking is null";
     }
 }
