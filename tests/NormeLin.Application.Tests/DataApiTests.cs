@@ -472,5 +472,58 @@ namespace NormeLin.Application.Tests
             Assert.Contains(status.Value.Value.Status, new[] { GarteVia.Core.Dto.WorkUnit.WorkUnitStatusValueDto.Pending, GarteVia.Core.Dto.WorkUnit.WorkUnitStatusValueDto.Running });
             Assert.True(cancelled.IsSuccessStatusCode, await cancelled.Content.ReadAsStringAsync());
         }
+
+        [Fact]
+        public async Task AProfile_IsReplacedByAnotherThroughItsWorkUnit_AndAReplaceByItselfIsRefused()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            var me = Guid.NewGuid().ToString();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token(new Claim("active", me), new Claim("uuid", me)));
+            var ids = new int[2];
+            for (var i = 0; i < 2; i++)
+            {
+                var added = await client.PostAsync("/api/Profile", Json($"{{\"data\":{{\"name\":\"UPN {100 + 20 * i}\",\"category\":4,\"unit\":0,\"profileDescription\":{{}},\"maximumScrap\":0}}}}"));
+                ids[i] = JsonDocument.Parse(await added.Content.ReadAsStringAsync()).RootElement.GetProperty("id").GetInt32();
+            }
+            // An id apart from the Stock API's, whose articles the view test puts in this store under their own ids.
+            var article = new ZalneBex.Default.Entities.Stock.StockArticle.StockArticleEntity { Id = 1_000_000 + ids[0], ProfileId = ids[0], Name = "UPN 100", ValuationUnitId = 1 };
+            var offcut = new ZalneBex.Default.Entities.Nesting.PlateOffcut.PlateOffcutEntity { ProfileId = ids[0] };
+            var bar = new ZalneBex.Default.Entities.Nesting.NestingBar.NestingBarEntity { ProfileId = ids[0] };
+            using (var scope = data.Services.CreateScope())
+            {
+                using var db = new NormeLin.Services.SqlData.DataDbContext(
+                    scope.ServiceProvider.GetRequiredService<Microsoft.EntityFrameworkCore.DbContextOptions<NormeLin.Services.SqlData.DataDbContext>>(), new SignedIn());
+                db.AddRange(article, offcut, bar);
+                await db.SaveChangesAsync();
+            }
+
+            async Task<JsonElement> Finished(HttpResponseMessage started)
+            {
+                var body = await started.Content.ReadAsStringAsync();
+                Assert.True(started.StatusCode == HttpStatusCode.Accepted, body);
+                var guid = JsonDocument.Parse(body).RootElement.GetProperty("guid").GetString();
+                for (var attempt = 0; ; attempt++)
+                {
+                    var status = await client.GetAsync($"/api/profiles/replaceStatus/{guid}");
+                    if (status.StatusCode != HttpStatusCode.Accepted || attempt == 100)
+                        return JsonDocument.Parse(await status.Content.ReadAsStringAsync()).RootElement;
+                    await Task.Delay(100);
+                }
+            }
+            var replaced = await Finished(await client.PostAsync("/api/profiles/replace", Json($"{{\"id\":{ids[0]},\"newId\":{ids[1]}}}")));
+            var itself = await client.PostAsync("/api/profiles/replace", Json($"{{\"id\":{ids[1]},\"newId\":{ids[1]}}}"));
+
+            Assert.Equal((int)GarteVia.Core.Dto.WorkUnit.WorkUnitStatusValueDto.Completed, replaced.GetProperty("status").GetInt32());
+            using (var scope = data.Services.CreateScope())
+            {
+                var db = scope.ServiceProvider.GetRequiredService<NormeLin.Services.SqlData.DataDbContext>();
+                Assert.Equal(ids[1], db.Set<ZalneBex.Default.Entities.Stock.StockArticle.StockArticleEntity>().Single(a => a.Id == article.Id).ProfileId);
+                Assert.Equal(ids[1], db.Set<ZalneBex.Default.Entities.Nesting.PlateOffcut.PlateOffcutEntity>().Single(o => o.Id == offcut.Id).ProfileId);
+                Assert.Equal(ZalneBex.Default.Enums.ComputeStateEntity.Recompute, db.Set<ZalneBex.Default.Entities.Nesting.NestingBar.NestingBarEntity>().Single(b => b.Id == bar.Id).ComputeState);
+            }
+            Assert.Equal(HttpStatusCode.BadRequest, itself.StatusCode);
+            Assert.Contains("Please choose a different profile", await itself.Content.ReadAsStringAsync());
+        }
     }
 }

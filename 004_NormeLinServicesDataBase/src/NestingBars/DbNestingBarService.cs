@@ -47,7 +47,19 @@ public class DbNestingBarService : BaseDbIdService<INestingBarRepository, Nestin
     {
         // Ids are fetched first and the state is set in a separate call, so a bar added to the
         // profile between the two calls keeps its old state.
-        var nestingBarIds = await _nestingBarRepository.GetIdsForProfile(id, cancellationToken);
-        await _nestingBarRepository.SetComputeState(ComputeStateEntity.Processing, nestingBarIds, cancellationToken);
+        var nestingBarIds = await GetIdsForProfile(id, cancellationToken);
+        await SetRecomputeState(nestingBarIds, cancellationToken);
     }
+
+    /// <summary>
+    /// The nesting bars of the profile.
+    /// </summary>
+    public async Task<IEnumerable<int>> GetIdsForProfile(int id, CancellationToken cancellationToken)
+        => await _nestingBarRepository.GetIdsForProfile(id, cancellationToken);
+
+    /// <summary>
+    /// Marks the nesting bars to be computed again.
+    /// </summary>
+    public async Task SetRecomputeState(IEnumerable<int> nestingBarIds, CancellationToken cancellationToken)
+        => await _nestingBarRepository.SetComputeState(ComputeStateEntity.Recompute, nestingBarIds, cancellationToken);
 }

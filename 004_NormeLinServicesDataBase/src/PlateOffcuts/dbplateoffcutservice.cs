@@ -42,14 +42,14 @@ public class DbPlateOffcutService : BaseDbIdService<IPlateOffcutRepository, Plat
     /// <summary>
     /// Returns the ids of the plate offcuts that belong to the given profile id.
     /// </summary>
-    public async Task<IEnumerable<int>> GetPlateOffcutIdsByProfileId(
+    public async Task<IEnumerable<int>> GetPlateOffcuts(
         int id,
         CancellationToken cancellationToken = default)
     {
         return await _repository.GetPlateOffcuts(id, cancellationToken);
     }
 
-    public async Task UpdatePlateOffcutProfileIds(
+    public async Task UpdateProfileId(
         IEnumerable<int> ids,
         int newProfileId,
         CancellationToken cancellationToken = default)

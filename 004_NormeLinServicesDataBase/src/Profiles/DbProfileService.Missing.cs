@@ -27,9 +27,10 @@ public partial class DbProfileService
         => await GetAll(async () => await Repository.GetByUnitSystemForStock(Mapper.Map<UnitSystemEntity>(unitSystem), cancellationToken), null, false, cancellationToken);
 
     /// <summary>
-    /// The replace work unit (WorkUnit/Replace/ReplaceWorkUnit.cs) waits for the plate offcut and nesting bar services
-    /// and for BaseWorkUnit's OnRun form; nothing shows how its builder is made.
+    /// The builder of the replace work unit (WorkUnit/Replace/ReplaceWorkUnit.cs) that replaces the profile of the id by
+    /// the new one; the work-unit queue runs it.
     /// </summary>
     public Task<IWorkUnitBuilder> GetReplaceWorkUnit(int id, int newId, CancellationToken cancellationToken = default)
-        => throw new NotSupportedException("DbProfileService.GetReplaceWorkUnit: the replace work unit is not in the build");
+        => Task.FromResult<IWorkUnitBuilder>(new WorkUnitBuilder<WorkUnit.Replace.ReplaceWorkUnit, WorkUnit.Replace.ReplaceWorkUnitArgs>(
+            new WorkUnit.Replace.ReplaceWorkUnitArgs { Id = id, NewId = newId }));
 }

@@ -21,7 +21,8 @@ public static class DependencyInjection
     /// The data application layer as the Data API program joins it: AddMyApplicationServices (handlers, behaviors,
     /// save-id validators, database services), the request validators and mappers of this assembly, the DTO
     /// mappers of the HTTP services, 154's template services, this assembly's endpoints, the work-unit queue,
-    /// the search-engine service and the test services.
+    /// the search-engine service, the test services and
+    /// the nesting bar and plate offcut services.
     /// </summary>
     public static IServiceCollection AddDataApplicationLayer(this IServiceCollection services, IBackend backend)
     {
@@ -40,6 +41,10 @@ public static class DependencyInjection
         // 004's test services, which the test endpoints' handlers take.
         services.AddScoped<NormeLin.Services.DataBase.Tests.IDbEntityService, NormeLin.Services.DataBase.Tests.DbEntityService>();
         services.AddScoped<NormeLin.Services.DataBase.Tests.IDbTestService, NormeLin.Services.DataBase.Tests.DbTestService>();
+        // 004's nesting bar and plate offcut services (of 154's id-service kind, on the host's HTTP service), which the
+        // profile replace work unit takes.
+        services.AddScoped<NormeLin.Services.DataBase.NestingBars.IDbNestingBarService, NormeLin.Services.DataBase.NestingBars.DbNestingBarService>();
+        services.AddScoped<NormeLin.Services.DataBase.PlateOffcuts.IDbPlateOffcutService, NormeLin.Services.DataBase.PlateOffcuts.DbPlateOffcutService>();
         return services;
     }
 

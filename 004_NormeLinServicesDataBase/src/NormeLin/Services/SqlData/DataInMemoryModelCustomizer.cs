@@ -25,6 +25,8 @@ using ZalneBex.Default.Entities.Common.Treatment;
 using ZalneBex.Default.Entities.Common.TreatmentTooling;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
+using ZalneBex.Default.Entities.Nesting.NestingBar;
+using ZalneBex.Default.Entities.Nesting.PlateOffcut;
 using ZalneBex.Default.Entities.Shipping.Vehicle;
 using ZalneBex.Default.Entities.Shipping.VehicleClass;
 using ZalneBex.Default.Entities.Stock.StockArticle;
@@ -39,7 +41,7 @@ namespace NormeLin.Services.SqlData;
 /// </summary>
 public class DataInMemoryModelCustomizer(ModelCustomizerDependencies dependencies) : ModelCustomizer(dependencies)
 {
-    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(MaterialEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity), typeof(SupplierEntity), typeof(SupplierAddressEntity), typeof(SupplierCompanyEntity), typeof(SupplierToolingEntity), typeof(StockArticleEntity), typeof(MaterialCodeEntity), typeof(MaterialCodeMatEntity), typeof(VehicleEntity) };
+    public static readonly IReadOnlySet<Type> KeptEntityTypes = new HashSet<Type> { typeof(ProfileEntity), typeof(AddressTypeEntity), typeof(FunctionalFamilyEntity), typeof(CompanyEntity), typeof(LocationEntity), typeof(CountryEntity), typeof(AddressEntity), typeof(ContactEntity), typeof(UserEntity), typeof(MaterialTypeEntity), typeof(MaterialEntity), typeof(ProductEntity), typeof(UnitEntity), typeof(StorageEntity), typeof(ToolingEntity), typeof(TreatmentEntity), typeof(TreatmentToolingEntity), typeof(PaintingEntity), typeof(PaintingToolingEntity), typeof(VehicleClassEntity), typeof(SupplierEntity), typeof(SupplierAddressEntity), typeof(SupplierCompanyEntity), typeof(SupplierToolingEntity), typeof(StockArticleEntity), typeof(MaterialCodeEntity), typeof(MaterialCodeMatEntity), typeof(VehicleEntity), typeof(NestingBarEntity), typeof(PlateOffcutEntity) };
 
     public override void Customize(ModelBuilder modelBuilder, DbContext context)
     {

@@ -62,6 +62,8 @@ using ZalneBex.Default.Entities.Common.SupplierCompany;
 using ZalneBex.Default.Entities.Common.SupplierTooling;
 using ZalneBex.Default.Entities.Common.Unit;
 using ZalneBex.Default.Entities.Common.User;
+using ZalneBex.Default.Entities.Nesting.NestingBar;
+using ZalneBex.Default.Entities.Nesting.PlateOffcut;
 
 namespace NormeLin.Services;
 
@@ -105,6 +107,8 @@ public static class DataSqlInMemoryMocking
         services.AddScoped<IPaintingToolingRepository, PaintingToolingInMemoryRepository>();
         services.AddScoped<IVehicleClassRepository, VehicleClassInMemoryRepository>();
         services.AddScoped<IVehicleRepository, VehicleInMemoryRepository>();
+        services.AddScoped<INestingBarRepository, NestingBarInMemoryRepository>();
+        services.AddScoped<IPlateOffcutRepository, PlateOffcutInMemoryRepository>();
         services.AddScoped<ISupplierRepository, SupplierInMemoryRepository>();
         services.AddScoped<ISupplierAddressRepository, SupplierAddressInMemoryRepository>();
         services.AddScoped<ISupplierCompanyRepository, SupplierCompanyInMemoryRepository>();

@@ -28,10 +28,16 @@ public class ProfileInMemoryRepository(IDbContext dbContext) : SqlRepository<Pro
     public Task<HashSet<int>> GetUsedProfile(CancellationToken cancellationToken = default) => Task.FromResult(new HashSet<int>());
 
     /// <summary>
-    /// No table of the store refers to a profile, so there is no reference to repoint.
+    /// Repoints the store's stock articles of the old profile to the new one, at once (the SQL repository's update runs
+    /// at once too); the plate offcuts and nesting bars are moved by their own services, and no other table of the
+    /// store refers to a profile.
     /// </summary>
-    public Task ReplaceProfileByAnother(int oldId, int newId, IEnumerable<ZalneBex.Core.TableVariables.TableAndColumn> exclude, CancellationToken cancellationToken = default)
-        => Task.CompletedTask;
+    public async Task ReplaceProfileByAnother(int oldId, int newId, IEnumerable<ZalneBex.Core.TableVariables.TableAndColumn> exclude, CancellationToken cancellationToken = default)
+    {
+        foreach (var article in await dbContext.Set<StockArticleEntity>().Where(a => a.ProfileId == oldId).ToListAsync(cancellationToken))
+            article.ProfileId = newId;
+        await dbContext.SaveChangesAsync(cancellationToken);
+    }
 
     /// <summary>
     /// The store holds no equivalences between profiles.

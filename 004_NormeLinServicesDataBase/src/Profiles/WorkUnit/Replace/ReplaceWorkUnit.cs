@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Configuration;
-using GarteVia.Core.Helpers;
 using NormeLin.Lib.Enums;
 using NormeLin.Profiles;
 using GarteVia.Core.Messaging;
@@ -68,8 +67,8 @@ public partial class ReplaceWorkUnit : BaseWorkUnit<ReplaceWorkUnitArgs>
 
     #region BaseWorkUnit implementation
 
-    /// <inheritdoc cref="BaseWorkUnit{TArgs}.RunWorkAsync" />
-    internal override async Task<IWorkUnitResult> RunWorkAsync(CancellationToken cancellationToken, ReplaceWorkUnitArgs args, ProgressReporter progressReporter)
+    /// <inheritdoc cref="BaseWorkUnit{TArgs}.OnRun" />
+    protected override async Task<IWorkUnitResult> OnRun(ReplaceWorkUnitArgs args, ProgressReporter progressReporter, CancellationToken cancellationToken)
     {
 #if DEBUG
         if (args.NewId == 10000 || args.NewId == 10001)
@@ -79,7 +78,7 @@ public partial class ReplaceWorkUnit : BaseWorkUnit<ReplaceWorkUnitArgs>
             while (p <= 1000)
             {
                 if (cancellationToken.IsCancellationRequested)
-                    return await WorkUnitResult.Canceled();
+                    return await WorkUnitResult.FromCanceledAsync();
                 progressReporter.Log("simulate", WorkUnitLogLevel.Info);
                 var p2 = (int)(p / 10.0);
                 progressReporter.Report(new ProgressStatus(p2, "Simulate"));
@@ -146,8 +145,8 @@ public partial class ReplaceWorkUnit : BaseWorkUnit<ReplaceWorkUnitArgs>
         await profileRepository.DeleteProfileEquivalence(args.NewId, args.Id, cancellationToken);
 
         progressReporter.Report(new ProgressStatus(20, ""));
-        List<TableAndColumn> tables = new List<TableAndColumn>();
-        tables.Add(new TableAndColumn(ZalneBex.Default.DbConstants.Schema, "Profile"));
+        List<ZalneBex.Core.TableVariables.TableAndColumn> tables = new List<ZalneBex.Core.TableVariables.TableAndColumn>();
+        tables.Add(new ZalneBex.Core.TableVariables.TableAndColumn(ZalneBex.Default.DbConstants.Schema, "Profile"));
         await profileRepository.ReplaceProfileByAnother(args.Id, args.NewId, tables, cancellationToken);
 
         progressReporter.Report(new ProgressStatus(50, ""));

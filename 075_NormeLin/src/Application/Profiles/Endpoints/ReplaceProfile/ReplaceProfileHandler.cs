@@ -29,13 +29,13 @@ public class ReplaceProfileHandler(
     /// Builds the replace job only. The base handler takes the returned builder, and the queue
     /// handed to it runs the job.
     /// </summary>
-    protected override async Task<IWorkUnitBuilder> CreateWorkUnit(
-        ReplaceProfileCommandDto query, 
+    protected override async Task<IWorkUnitBuilder?> GetWorkUnitBuilder(
         IDbProfileService dbService, 
+        ReplaceProfileCommandDto query, 
         CancellationToken cancellationToken)
     {
         // Building the work unit is left to the profile service, so this handler holds no replace
         // logic of its own.
-        return await dbService.GetReplaceWorkUnit(query,cancellationToken);
+        return await dbService.GetReplaceWorkUnit(query.Id, query.NewId, cancellationToken);
     }
 }
