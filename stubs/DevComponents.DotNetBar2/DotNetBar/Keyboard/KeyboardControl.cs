@@ -1,5 +1,6 @@
 // Stand-in for DevComponents.DotNetBar.Keyboard.KeyboardControl of the DevComponents DotNetBar control
 // library (not served by any registry): the control that draws a keyboard; here a plain control holding it.
+using System;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar.Keyboard
@@ -16,5 +17,8 @@ namespace DevComponents.DotNetBar.Keyboard
 
         /// <summary>What draws the keys.</summary>
         public FlatStyleRenderer Renderer { get; set; }
+
+        /// <summary>Raised with each key the keyboard sends.</summary>
+        public event EventHandler<KeyboardKeyEventArgs> KeySent;
     }
 }
