@@ -206,6 +206,9 @@ namespace ElnoRa
         // The nesting-type marker column and the imprecision column of 053's linear nesting manager's cutting grid
         // (FormLinearNestingManager), other-version members; the cell draws no icon for them (chosen)
         IMAGE24 = 420,
-        ClipboardEdit = 421
+        ClipboardEdit = 421,
+        // The print-barcode and barcode columns of 085's feedback screen's bar grid (FormFeedbackManager.GridInit), other-version members; the cell draws no icon for them (chosen)
+        PrintBarreCode = 422,
+        BarreCodes = 423
     }
 }

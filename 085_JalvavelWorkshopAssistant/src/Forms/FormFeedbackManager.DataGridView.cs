@@ -14,6 +14,7 @@ using static Jalvavel.WorkshopAssistant.Forms.FormFeedbackManager;
 using Jalvavel.Forms.Plm.Stock;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Collections;
+using ValvoNia.Base.Extensions;
 using Variables = ValvoNia.Base.Variables;
 
 namespace Jalvavel.WorkshopAssistant.Forms
@@ -25,7 +26,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// <summary>
         /// Builds every column of the work-item grid from scratch, so it can be called again
         /// whenever the machine, scheduling or stock settings change. The columns that appear
-        /// depend on IsFeedbackEditMode, IsReducedColumnMode, MachineDeclaration, the company
+        /// depend on _isEditing, _isPaused, _cncManager, the company
         /// parameters and the stock interfaces, and each column's position follows the order of the
         /// Add calls below.
         /// </summary>
@@ -37,9 +38,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dgvBars.AllowUserToAddRows = false;
             Form.dgvBars.EnableButtonNewInBar = false;
             Form.dgvBars.EnableButtonSupprInBar = false;
-            // The grid is editable only when no DeclarationWorkstation is set. The same assignment
+            // The grid is editable only when no _scanModeData is set. The same assignment
             // is repeated at the end of the method after all columns exist.
-            Form.dgvBars.EditGrid = DeclarationWorkstation == null;
+            Form.dgvBars.EditGrid = _scanModeData == null;
             // The data source is attached before the columns are added. Each column then binds
             // through its DataPropertyName, and a name that does not match a field of the view
             // simply shows empty cells.
@@ -47,7 +48,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn Checkbox = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
             Checkbox.Name = cpLaunchCheckBox;
-            ConfigureCheckboxColumn(Checkbox);
+            ConfigureSelectionCheckBox(Checkbox);
 
             // Clearing the columns makes a repeated call rebuild the grid instead of stacking
             // duplicate columns. The selection checkbox is added right after, so it always sits at
@@ -57,15 +58,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             Form.dgvBars.RowTemplateHeight = 36;
 
-            if (IsFeedbackEditMode)
+            if (_isEditing)
             {
                 // The force-close checkbox appears only in full column mode. It needs either no
-                // machine declaration or the ProductionFeedbackForceCloseComboCheckbox option set
+                // machine declaration or the _isBusy option set
                 // to true, the same condition that later adds the last-check and rework columns.
-                if (!IsReducedColumnMode && (MachineDeclaration == null || ProductionFeedbackForceCloseComboCheckbox == true))
+                if (!_isPaused && (_cncManager == null || _isBusy == true))
                 {
                     DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn ChkBoxCloseCombo = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
-                    ConfigureCheckboxColumn(ChkBoxCloseCombo);
+                    ConfigureSelectionCheckBox(ChkBoxCloseCombo);
                     ChkBoxCloseCombo.DataPropertyName = FM_FEEDBACKMANBAR.BAR_FORCE_CLOSE_COMBO_STATE;
                     ChkBoxCloseCombo.Name = cpChkCloseCombo;
                     Form.dgvBars.Columns.Add(ChkBoxCloseCombo);
@@ -74,10 +75,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The button, cell fusion, style and context-menu helpers run once only the first
             // checkboxes exist. Columns added after this point are not present when these helpers
             // run.
-            GridInitButtons(Form.dgvBars);
-            GridFixCellFusion(Form.dgvBars);
-            GridInitStyle(Form.dgvBars);
-            GridInitContextMenu(Form.dgvBars);
+            SetGridViewDetailsLogic(Form.dgvBars);
+            SetGridViewQuandieLogic(Form.dgvBars);
+            SetGridViewCncLogic(Form.dgvBars);
+            SetGridViewColorLogic(Form.dgvBars);
 
             DataGridViewColumn textBoxColumn = null;
             SP_ImageColumn linkImageColumn;
@@ -167,7 +168,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // Aktuelle Arbeitsstation 
-            if (AllowShowCurrentWs)
+            if (_autoControlEnabled)
             {
                 textBoxColumn = new DataGridViewTextBoxColumn();
                 textBoxColumn.HeaderText = Traduction.TradWord(CpCurrentMachine);
@@ -217,18 +218,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // process2 - Phase
             if (Context.Company.Parameters.bPhase)
             {
-                ProductionPhaseColumn = SP_DataGridViewColumn.AddTextBoxColumn(CPhase, CPhase);
-                ProductionPhaseColumn.DataPropertyName = FM_FEEDBACKMANBAR.PHASE_DESCRIPTION;
-                ProductionPhaseColumn.Name = ProductionPhaseColumnName;
-                ProductionPhaseColumn.ReadOnly = true;
-                ProductionPhaseColumn.Visible = false;
-                Form.dgvBars.Columns.Add(ProductionPhaseColumn);
-                ProductionScheduledPersonsColumn = SP_DataGridViewColumn.AddTextBoxColumn(CPersons, CPersons);
-                ProductionScheduledPersonsColumn.DataPropertyName = FM_FEEDBACKMANBAR.SCHEDULED_PERSONS;
-                ProductionScheduledPersonsColumn.Name = "ProductionScheduledPersonsColumn";
-                ProductionScheduledPersonsColumn.ReadOnly = true;
-                ProductionScheduledPersonsColumn.Visible = false;
-                Form.dgvBars.Columns.Add(ProductionScheduledPersonsColumn);
+                _firstTextColumn = SP_DataGridViewColumn.AddTextBoxColumn(CPhase, CPhase);
+                _firstTextColumn.DataPropertyName = FM_FEEDBACKMANBAR.PHASE_DESCRIPTION;
+                _firstTextColumn.Name = ProductionPhaseColumnName;
+                _firstTextColumn.ReadOnly = true;
+                _firstTextColumn.Visible = false;
+                Form.dgvBars.Columns.Add(_firstTextColumn);
+                _secondTextColumn = SP_DataGridViewColumn.AddTextBoxColumn(CPersons, CPersons);
+                _secondTextColumn.DataPropertyName = FM_FEEDBACKMANBAR.SCHEDULED_PERSONS;
+                _secondTextColumn.Name = "ProductionScheduledPersonsColumn";
+                _secondTextColumn.ReadOnly = true;
+                _secondTextColumn.Visible = false;
+                Form.dgvBars.Columns.Add(_secondTextColumn);
             }
             // Planned duration is the one time column the user can edit here. Minutes are used
             // when the local feedback unit is Minutes; any other value falls back to hours.
@@ -275,7 +276,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // remaining machine time is shown. When they are on, the set cycle time, the
             // statistical time, the current time without offset and the total current time are
             // shown, all read-only.
-            if (!ShowCycleTimeColumns)
+            if (!_isReleased)
             {
                 measureColumn = new ElnoRa.SPTextBoxMesureColumn();
                 measureColumn.HeaderText = Traduction.TradWord(CpRestMachine);
@@ -373,7 +374,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // keeps the name cpCanSetUp either way. Code that looks the column up by name
             // therefore does not depend on this choice.
             textBoxColumn = new DataGridViewTextBoxColumn();
-            if (MachineDeclaration != null)
+            if (_cncManager != null)
             {
                 textBoxColumn.HeaderText = Traduction.TradWord(cpCanReacStartDtTm);
             }
@@ -388,7 +389,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // The can-finish date column appears only for machine declarations in full column
             // mode.
-            if ((MachineDeclaration != null) && !IsReducedColumnMode)
+            if ((_cncManager != null) && !_isPaused)
             {
                 textBoxColumn = new DataGridViewTextBoxColumn();
                 textBoxColumn.HeaderText = Traduction.TradWord(cpCanFinishDtTm);
@@ -403,7 +404,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // negative input. The up/down spinner and arrow-key stepping are turned off so keys
             // move between cells instead of changing the value.
             IntegerColumn = new IntegerInputColumn();
-            if (MachineDeclaration != null)
+            if (_cncManager != null)
             {
                 IntegerColumn.HeaderText = Traduction.TradWord(CpProdUnits);
             }
@@ -421,9 +422,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // The check and rework columns exist only in feedback edit mode with full columns. The
             // rework-rest duration is the only editable one among them.
-            if (IsFeedbackEditMode)
+            if (_isEditing)
             {
-                if (!IsReducedColumnMode)
+                if (!_isPaused)
                 {
                     TimeSpanEditColumn = new LongTimeSpanEditColumn();
                     TimeSpanEditColumn.HeaderText = Traduction.TradWord(CpCondSave);
@@ -432,7 +433,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     TimeSpanEditColumn.ReadOnly = true;
                     Form.dgvBars.Columns.Add(TimeSpanEditColumn);
 
-                    if (MachineDeclaration == null || ProductionFeedbackForceCloseComboCheckbox == true)
+                    if (_cncManager == null || _isBusy == true)
                     {
                         lastCheckColumn = new LongTimeSpanEditColumn();
                         lastCheckColumn.HeaderText = Traduction.TradWord(CpLastRck);
@@ -451,8 +452,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
 
-            // The storage-name column is added only when LastProcess is greater than 0.
-            if (LastProcess > 0)
+            // The storage-name column is added only when the workstation takes cast input (_inputOption above 0).
+            if ((int)_inputOption > 0)
             {
                 bool hasStockInfoInterface = StockInterfaceHelper.HasStockInfoInterface(Context.CpyId);
                 bool hasPlmStock = StockInterfaceHelper.HasPlmStock();
@@ -481,7 +482,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     DbSearchTextBoxColumn.ModeRequete = true;
                     DbSearchTextBoxColumn.Table = S_STORAGE_TABLE_NAME;
                     DbSearchTextBoxColumn.Requete = "";
-                    DbSearchTextBoxColumn.Enter += new System.EventHandler(DB_SearchEnter);
+                    DbSearchTextBoxColumn.Enter += new System.EventHandler(storageColumn_AskData);
                     DbSearchTextBoxColumn.iMaxLength = 60;
                     // PLM stock takes priority over the stock information interface when choosing
                     // the title of the search dialog.
@@ -518,10 +519,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
             }
 
-            if (ProductionFeedbackReadyToCheckStateOYColumn == true)
+            if (_isDirty == true)
             {
                 ChkBoxReOpenLine = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
-                ConfigureCheckboxColumn(ChkBoxReOpenLine);
+                ConfigureSelectionCheckBox(ChkBoxReOpenLine);
                 ChkBoxReOpenLine.DataPropertyName = FM_FEEDBACKMANBAR.BAR_OPEN;
                 ChkBoxReOpenLine.Name = cpChkReOpen;
                 ChkBoxReOpenLine.ReadOnly = true;
@@ -542,7 +543,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 Form.dgvBars.Columns.Add(textBoxColumn);
             }
 
-            if (!IsReducedColumnMode)
+            if (!_isPaused)
             {
                 textBoxColumn = new DataGridViewTextBoxColumn();
                 textBoxColumn.HeaderText = Traduction.TradWord(BarLcComment);
@@ -600,14 +601,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // Otherwise there is no location column at all.
                     if (_locations.Count > 0)
                     {
-                        LocationColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, _locations);
-                        LocationColumn.HeaderText = Traduction.TradWord(CpLocation);
-                        LocationColumn.DataPropertyName = FM_FEEDBACKMANBAR.EQ_TECH_ID;
-                        LocationColumn.ReadOnly = false;
-                        LocationColumn.MinimumWidth = 150;
-                        LocationColumn.ModeRequete = true;
-                        LocationColumn.Enter += GridBarLocationColumnEnter;
-                        Form.dgvBars.Columns.Add(LocationColumn);
+                        _firstSearchColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, _locations);
+                        _firstSearchColumn.HeaderText = Traduction.TradWord(CpLocation);
+                        _firstSearchColumn.DataPropertyName = FM_FEEDBACKMANBAR.EQ_TECH_ID;
+                        _firstSearchColumn.ReadOnly = false;
+                        _firstSearchColumn.MinimumWidth = 150;
+                        _firstSearchColumn.ModeRequete = true;
+                        _firstSearchColumn.Enter += storageColumn_AskData_1;
+                        Form.dgvBars.Columns.Add(_firstSearchColumn);
                     }
                     // The target storage uses a second lookup column of the same kind as the
                     // source storage, bound to ST_ID instead of SW_ID.
@@ -619,14 +620,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.dgvBars.Columns.Add(storageSearchColumn);
                     if (_locations.Count > 0)
                     {
-                        TargetLocationColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, _locations);
-                        TargetLocationColumn.HeaderText = Traduction.TradWord(CpTargetLocation);
-                        TargetLocationColumn.DataPropertyName = FM_FEEDBACKMANBAR.EQ_TECH_ID2;
-                        TargetLocationColumn.ReadOnly = false;
-                        TargetLocationColumn.MinimumWidth = 150;
-                        TargetLocationColumn.ModeRequete = true;
-                        TargetLocationColumn.Enter += GridBarStarageLocationTargetEnter;
-                        Form.dgvBars.Columns.Add(TargetLocationColumn);
+                        _secondSearchColumn = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn(E_LOCATION_TABLE_LN_REF, E_LOCATION_TABLE_ID_LOCATION, E_LOCATION_USER_NAME, _locations);
+                        _secondSearchColumn.HeaderText = Traduction.TradWord(CpTargetLocation);
+                        _secondSearchColumn.DataPropertyName = FM_FEEDBACKMANBAR.EQ_TECH_ID2;
+                        _secondSearchColumn.ReadOnly = false;
+                        _secondSearchColumn.MinimumWidth = 150;
+                        _secondSearchColumn.ModeRequete = true;
+                        _secondSearchColumn.Enter += inputNumColumn_AskData;
+                        Form.dgvBars.Columns.Add(_secondSearchColumn);
                     }
                 }
                 // Vor-BW
@@ -640,16 +641,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 Form.dgvBars.Columns.Add(textBoxColumn);
             }
             //
-            Form.dgvBars.CellFormatting += NormeLinGridViewCellFormattingEventHandler_DataGrid;
-            Form.dgvBars.CellContentClick += DataGridView_CellContentClick;
-            Form.dgvBars.CellMouseEnter += DataGridView_CellMouseEnter_Validated;
-            Form.dgvBars.CellMouseLeave += DataGridView_CellMouseLeave_Validated;
-            Form.dgvBars.EditGrid = DeclarationWorkstation == null;
-            // ProductionPhaseColumn and ProductionScheduledPersonsColumn are fields that are
+            Form.dgvBars.CellFormatting += dgvBars_CellFormatting;
+            Form.dgvBars.CellContentClick += dgvBars_CellMouseClick;
+            Form.dgvBars.CellMouseEnter += dgvBars_CellMouseEnter;
+            Form.dgvBars.CellMouseLeave += dgvBars_CellMouseLeave;
+            Form.dgvBars.EditGrid = _scanModeData == null;
+            // _firstTextColumn and _secondTextColumn are fields that are
             // assigned only when bPhase is set. When it is not, they keep whatever value they
             // already had, which can be null.
-            Form.dgvBars.SetColumnContextMenu_HideColumn(new DataGridViewColumn[] { ProductionPhaseColumn });
-            Form.dgvBars.SetColumnContextMenu_HideColumn(new DataGridViewColumn[] { ProductionScheduledPersonsColumn });
+            Form.dgvBars.SetColumnContextMenu_HideColumn(new DataGridViewColumn[] { _firstTextColumn });
+            Form.dgvBars.SetColumnContextMenu_HideColumn(new DataGridViewColumn[] { _secondTextColumn });
         }
 
         #endregion

@@ -27,6 +27,8 @@ namespace ValvoNia.Base.Enums
         // Other-version member: the automatic priority mode under which 053's nesting column builder (SetDataGridViewParam) hides the nature column; own value (chosen).
         Auto = 12,
         // Other-version member: the mode under which 053's project screen shows the project priority but does not let it be edited; own value (chosen).
-        ReadOnly = 13
+        ReadOnly = 13,
+        // Other-version member: the line-sequence mode under which 085's feedback screen's bar grid (FormFeedbackManager.GridInit) has no priority column; own value (chosen).
+        LineSequence = 14
     }
 }

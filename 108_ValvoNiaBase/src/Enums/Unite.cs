@@ -74,5 +74,8 @@ namespace ValvoNia.Base.Enums
         QuantityUnit = 125, // chosen
         // The best-units display mode that 053's workstation feedback column builder (BuildWorkstationsFbkColumns) tests Param.Unite against to mark its time headers "(Bonnes unités)" (another version); own value.
         Best = 126, // chosen
+        // The time units of the time columns of 085's feedback screen's bar grid (FormFeedbackManager.GridInit: minutes when the feedback unit setting says minutes, else hours; another version); own values.
+        Minute = 127, // chosen
+        Hour = 128, // chosen
     }
 }
