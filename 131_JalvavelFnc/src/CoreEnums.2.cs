@@ -123,6 +123,13 @@ namespace Jalvavel.Fnc
         Pneumatic = 7,
         PneumaticBarCode = 8,
         Laser = 9,
+        // Other-version members: the marking modes by which Jalvavel.Hmi's FNC to panel conversion (159) picks a mark's font and its matrix marking; own values (chosen).
+        Chisel = 10,
+        Dot = 11,
+        Arc = 12,
+        Hammered = 13,
+        Mila = 14,
+        Stamped = 15,
     }
 
     public enum FncTube

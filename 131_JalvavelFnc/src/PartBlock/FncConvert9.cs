@@ -20,6 +20,8 @@ namespace Jalvavel.Fnc.PartBlock
         /// ( Una trava in testa e una in coda )
         /// </summary>
         AllSide = 62,
+        // Other-version member: a group of blocks run in sequence, which Jalvavel.Hmi's FNC to panel conversion (159) names GROUP_n (any other order ORDER_n); own value (chosen).
+        Sequence = 63,
     }
 
     public interface IPartBlock

@@ -111,6 +111,12 @@ namespace Jalvavel.Fnc.PartBlock
         /// </summary>
         public bool Skip { get => m_Skip; set=> m_Skip = value; }
 
+        /// <summary>
+        /// Other-version member: the deburring sides of a hole ("1" outside, "2" inside, both digits
+        /// for both) that Jalvavel.Hmi's FNC to panel conversion (159) reads; Read fills nothing in it.
+        /// </summary>
+        public string G { get; set; } = string.Empty;
+
         #endregion
 
         #region "Fields"
@@ -203,6 +209,7 @@ namespace Jalvavel.Fnc.PartBlock
             Dw = holeBlock.Dw;
             TrouPassant = holeBlock.TrouPassant;
             Skip = holeBlock.Skip;
+            G = holeBlock.G;
         }
 
         /// <summary>
