@@ -14,7 +14,7 @@ namespace Jalvavel.Hmi.FncConvertion
 		{
 			Operation hmiModel = new()
 			{
-				OperationType = macro.Type == FncMacroType.SingleCope ? OperationTypes.COPE : OperationTypes.INDENT,
+				OperationType = macro.Type == FncMacroType.Cope ? OperationTypes.COPE : OperationTypes.INDENT,
 				Attributes = new OperationAttributes
 				{
 					MacroName = macro.Mac,

@@ -95,9 +95,9 @@ namespace Jalvavel.Hmi.FncConvertion
             {
                 var unitMultiplier = 1.0;
 
-                // Any bar unit other than Mm is treated as inches, so 25.4 converts to
+                // Any bar unit other than Millimeter is treated as inches, so 25.4 converts to
                 // millimetres. For example, a thickness of 0.5 becomes 12.7.
-                if (b.Head.Unit != FncUnit.Mm)
+                if (b.Head.Unit != FncUnit.Millimeter)
                     unitMultiplier = 25.4;
 
                 var program = new ProgramObject
@@ -177,21 +177,21 @@ namespace Jalvavel.Hmi.FncConvertion
 
                         var uPos = b.Head.Uposition;
 
-                        if (uPos == UpositionType.Normal)
+                        if (uPos == UpositionType.WebOnRollsPlane)
                         {
                             program.Attributes.PuFlangesPosition = PuType.FlangesUpward;
                         }
-                        else if (uPos == UpositionType.Uturned)
+                        else if (uPos == UpositionType.FlangeOnRollsPlane)
                         {
                             program.Attributes.PuFlangesPosition = PuType.FlangesDownward;
                         }
                     }
 
-                    if (b.Head.R90 == R90Type.R90Single)
+                    if (b.Head.R90 == R90Type.Enable)
                     {
                         program.Attributes.TransverseSectionsProfile = true;
                     }
-                    else if (b.Head.R90 == R90Type.R90Double)
+                    else if (b.Head.R90 == R90Type.EnableForSawWithTooling)
                     {
                         program.Attributes.TransverseSectionsProfile = true;
                         program.Attributes.DoublePassSlantedCutsFlanges = true;
@@ -202,7 +202,7 @@ namespace Jalvavel.Hmi.FncConvertion
                         program.Attributes.DoublePassTubeProfile = true;
                     }
 
-                    if (b.Head.Tec == TecMode.Leading)
+                    if (b.Head.Tec == TecMode.LeadingEdgeScrap)
                     {
                         program.Attributes.SurplusType = SurplusType.LeadingEdge;
                     }
@@ -213,22 +213,22 @@ namespace Jalvavel.Hmi.FncConvertion
 
                     switch (b.Head.NestingType)
                     {
-                        case NestingType.NestingHorizontal:
+                        case NestingType.NestingWithCuts:
                             {
                                 program.ProgramType = ProgramType.LinearNesting;
                                 break;
                             }
-                        case NestingType.NestingHorizontalTxCuts:
+                        case NestingType.NestingWithSimulatedCuts:
                             {
                                 program.ProgramType = ProgramType.LinearNestingSimulatedCuts;
                                 break;
                             }
-                        case NestingType.NestingHorizontalPieceToMeasure:
+                        case NestingType.ListOfCut:
                             {
                                 program.ProgramType = ProgramType.PieceToMeasure;
                                 break;
                             }
-                        case NestingType.NestingHorizontalPiecesSequence:
+                        case NestingType.SequenceOfPieces:
                             {
                                 program.ProgramType = ProgramType.PiecesSequence;
                                 break;
@@ -281,54 +281,55 @@ namespace Jalvavel.Hmi.FncConvertion
                 else
                     stock = null;
 
-                if (b.Head.Prc != ModalityType.Undefined)
+                // The bar head's PRC number n gives PRC_n (ModalityType names those numbers).
+                if (b.Head.Prc != ModalityType.Null)
                 {
                     switch (b.Head.Prc)
                     {
-                        case ModalityType.Engraving:
+                        case ModalityType.None:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_0;
                             break;
-                        case ModalityType.OxyfuelCut:
+                        case ModalityType.Passes:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_1;
                             break;
-                        case ModalityType.PlasmaCut:
+                        case ModalityType.SinglePass:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_2;
                             break;
-                        case ModalityType.SpringPuncher:
+                        case ModalityType.SinglePassForPiece:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_3;
                             break;
-                        case ModalityType.LaserCut:
+                        case ModalityType.PassesUnderPasses:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_5;
                             break;
-                        case ModalityType.PaintMarking:
+                        case ModalityType.SinglePassUnderPasses:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_6;
                             break;
-                        case ModalityType.Milling:
+                        case ModalityType.ProgrammingOrderByX:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_9;
                             break;
-                        case ModalityType.PowerPuncher:
+                        case ModalityType.ProgrammingOrderByTool:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_10;
                             break;
-                        case ModalityType.HandMark:
+                        case ModalityType.AuxiliaryAxes:
                             program.Attributes.ProcessingModality = ProcessingModality.PRC_11;
                             break;
                     }
                 }
 
-                if (b.Head.Mar != MarkingType.Undefined)
+                if (b.Head.Mar != MarkingType.Null)
                 {
                     switch (b.Head.Mar)
                     {
                         case MarkingType.ScribingStandard:
                             program.Attributes.ScribingMarkingType = ScribingMarkingType.Standard;
                             break;
-                        case MarkingType.ScribingNUMAGG:
+                        case MarkingType.ScribingContinues:
                             program.Attributes.ScribingMarkingType = ScribingMarkingType.LinkedCharacters;
                             break;
                         case MarkingType.PlasmaStandard:
                             program.Attributes.PlasmaMarkingType = PlasmaMarkingType.Standard;
                             break;
-                        case MarkingType.PlasmaNUMAGG:
+                        case MarkingType.PlasmaContinues:
                             program.Attributes.PlasmaMarkingType = PlasmaMarkingType.LinkedCharacters;
                             break;
                     }
@@ -503,22 +504,22 @@ namespace Jalvavel.Hmi.FncConvertion
 
             switch (fncMaterial.CM)
             {
-                case FncMaterialCode.Fe360Code0:
-                case FncMaterialCode.Fe360bWithRustProtection:
-                case FncMaterialCode.Fe360A1Unpainted:
-                case FncMaterialCode.Fe360Code1:
+                case FncMaterialCode.Undefined:
+                case FncMaterialCode.MildSteel:
+                case FncMaterialCode.StripedMildSteel:
+                case FncMaterialCode.GriddedMildSteel:
                     hmiMaterial.Attributes.MaterialTypeAttribute = MaterialType.MildSteel;
                     break;
 
-                case FncMaterialCode.Fe460Code0:
-                case FncMaterialCode.Fe460Code3:
-                case FncMaterialCode.Fe460Code4:
+                case FncMaterialCode.StainlessSteel:
+                case FncMaterialCode.StripedStainlessSteel:
+                case FncMaterialCode.GriddedStainlessSteel:
                     hmiMaterial.Attributes.MaterialTypeAttribute = MaterialType.StainlessSteel;
                     break;
 
-                case FncMaterialCode.Fe360Code2:
-                case FncMaterialCode.Fe360Code3:
-                case FncMaterialCode.Fe360Code4:
+                case FncMaterialCode.Aluminium:
+                case FncMaterialCode.StripedAluminium:
+                case FncMaterialCode.GriddedAluminium:
                     hmiMaterial.Attributes.MaterialTypeAttribute = MaterialType.Aluminum;
                     break;
 
@@ -717,12 +718,12 @@ namespace Jalvavel.Hmi.FncConvertion
 
             var isInch = false;
 
-            // Any unit other than Mm is scaled by 25.4. isInch is true only for the M unit, so
-            // another non-Mm unit is scaled but not flagged as inch.
-            if (fncPiece.Head.Unite != FncUnit.Mm)
+            // Any unit other than Millimeter is scaled by 25.4. isInch is true only for
+            // InchFraction (its values are feet-and-inches text), so Inch is scaled but not flagged.
+            if (fncPiece.Head.Unite != FncUnit.Millimeter)
             {
                 unitMultiplier = 25.4;
-                isInch = fncPiece.Head.Unite == FncUnit.M;
+                isInch = fncPiece.Head.Unite == FncUnit.InchFraction;
             }
 
             var piece = new PieceObject
@@ -826,7 +827,7 @@ namespace Jalvavel.Hmi.FncConvertion
 
                     lastGroupNode.AddNestedOperation(currentCut);
 
-                    if (cope.Type == FncMacroType.CopesThisSide)
+                    if (cope.Type == FncMacroType.Mill)
                     {
                         if (cope.TS.ToInt32(0) > 0)
                             currentCut.AddSubOperation(Cope.Fnc2HmiMillingTool((ToolType)cope.TS.ToInt32(0), cope.DN, cope.COD, unitMultiplier, isInch));

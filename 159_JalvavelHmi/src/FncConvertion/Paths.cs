@@ -2,6 +2,7 @@ using Jalvavel.Hmi.Models;
 using Jalvavel.Fnc.PartBlock;
 using ValvoNia.Base.Tools;
 using System;
+using Math = System.Math;
 
 namespace Jalvavel.Hmi.FncConvertion
 {

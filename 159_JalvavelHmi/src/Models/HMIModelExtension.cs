@@ -27,11 +27,11 @@ namespace Jalvavel.Hmi.Models
     /// </summary>
     public static OperationSide FncToHmiSide(this FncFace input)
     {
-			if(input == FncFace.NoFace) return OperationSide.Undefined;
-			if(input.HasFlag(FncFace.AFace)) return input.HasFlag(FncFace.BFace) ? OperationSide.AB : OperationSide.A;
-			if(input.HasFlag(FncFace.BFace))  return OperationSide.B;
-			if(input.HasFlag(FncFace.CFace)) return input.HasFlag(FncFace.DFace) ? OperationSide.CD : OperationSide.C;
-			if(input.HasFlag(FncFace.DFace))  return OperationSide.D;
+			if(input == FncFace.Unknow) return OperationSide.Undefined;
+			if(input.HasFlag(FncFace.DA)) return input.HasFlag(FncFace.DB) ? OperationSide.AB : OperationSide.A;
+			if(input.HasFlag(FncFace.DB))  return OperationSide.B;
+			if(input.HasFlag(FncFace.DC)) return input.HasFlag(FncFace.DD) ? OperationSide.CD : OperationSide.C;
+			if(input.HasFlag(FncFace.DD))  return OperationSide.D;
 			return OperationSide.Undefined;
 		}
 
@@ -129,15 +129,15 @@ namespace Jalvavel.Hmi.Models
     {
       switch(input)
       {
-        case FncMark.MARK_88_0: return ToolType.MARK_88;
-        case FncMark.MARK_88_1: return ToolType.MARK_87;
-        case FncMark.POCKET_2: return ToolType.POCKET;
-        case FncMark.PLA_MK_3: return ToolType.PLA_MK;
-        case FncMark.POCKET_68: return ToolType.POCKET_68;
-        case FncMark.MJ: return ToolType.MARK_JET;
-        case FncMark.MARK_JET: return ToolType.MARK_JET;
-        case FncMark.LASER: return ToolType.LASER;
-        case FncMark.MARK_86: return ToolType.MARK_86;
+        case FncMark.Standard: return ToolType.MARK_88;
+        case FncMark.Drawer: return ToolType.MARK_87;
+        case FncMark.Milling: return ToolType.POCKET;
+        case FncMark.Plasma: return ToolType.PLA_MK;
+        case FncMark.Scribing: return ToolType.POCKET_68;
+        case FncMark.Inkjet: return ToolType.MARK_JET;
+        case FncMark.InkjetBarCode: return ToolType.MARK_JET;
+        case FncMark.Laser: return ToolType.LASER;
+        case FncMark.Pneumatic: return ToolType.MARK_86;
         default: return ToolType.MARK_88;
       }
     }
@@ -188,8 +188,8 @@ namespace Jalvavel.Hmi.Models
       {"3.3", ToolType.MARK_86},
       {"3.4", ToolType.MARK_87},
       {"3.5", ToolType.MARK_88},
-      {"3.3", ToolType.MARK_JET},
-      {"3.5", ToolType.MARK_LAS},
+      // A key holds one tool (a second one stopped the class from starting): "3.3" MARK_JET and
+      // "3.5" MARK_LAS give way to MARK_86 and MARK_88 above.
     };
   }
 }
