@@ -57,37 +57,37 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     case true:
                         // The previous-workstation table is fetched once and then reused for every
-                        // row. It stays cached until _ds_ws_previous is cleared elsewhere, so
-                        // later filter or PDE changes are not reflected here.
-                        if (_ds_ws_previous == null)
+                        // row. It stays cached until _dataTable is cleared elsewhere, so
+                        // later filter or alias changes are not reflected here.
+                        if (_dataTable == null)
                         {
-                            // The -1 passed here and in the PDE fallback (GetPdeId() ?? -1) stands
-                            // in for "no value". The factory receives -1 rather than null when no
-                            // PDE is selected.
-                            _ds_ws_previous = View_Feedback_Man_Factory.GetPreviousProcessWs(Context.CpyId,
+                            // The -1 passed here and in the alias fallback (DefaultWsAlias() ?? -1) stands
+                            // in for "no value". The factory receives -1 rather than null when the
+                            // workstation has no alias.
+                            _dataTable = View_Feedback_Man_Factory.GetPreviousProcessWs(Context.CpyId,
                                           Context.EmpId,
                                           Context.WsId,
                                           -1,
                                           null,
-                                          GetPdeId()?? -1,
+                                          DefaultWsAlias()?? -1,
                                           ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable());
                         }
-                        dt = _ds_ws_previous;
+                        dt = _dataTable;
                         break;
                     case false:
-                        if (_ds_ws_next == null)
+                        if (_secondaryDataTable == null)
                         { 
                           // Same caching rule as the previous table. The literal false turns off
                           // multi-selection of work sites for this lookup.
-                          _ds_ws_next = View_Feedback_Man_Factory.GetNextProcessWs(Context.CpyId,
+                          _secondaryDataTable = View_Feedback_Man_Factory.GetNextProcessWs(Context.CpyId,
                                           Context.EmpId,
                                           Context.WsId, false, //multi-sélection des chantiers
                                           -1,
                                           null,
-                                          GetPdeId() ?? -1,
+                                          DefaultWsAlias() ?? -1,
                                           ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncModeEnable());
                         }
-                        dt = _ds_ws_next;
+                        dt = _secondaryDataTable;
                         break;
                 }
               
@@ -95,7 +95,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (dt != null)
                 {
                     //Sélection uniquement des lignes en relation avec la ligne sélectionnée
-                    using (var dv = new DataView(dt) {RowFilter = $"{View_Feedback_Man_Cols.PCS_ID}{row.PCS_ID}"})
+                    using (var dv = new DataView(dt) {RowFilter = $"PCS_ID = {row.PCS_ID}"})
                     {
                         //Affichage du panneau
                         using (var f = new FormInfoNextPreviousManager(at_start))
@@ -110,11 +110,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                             // A PDE_TYP that matches none of the three known types leaves only the
                             // workstation name and the direction label in the title.
-                            if (type == (Int32)ProductionFeedbackStatusType.TubRaw)
+                            if (type == (Int32)ProductionEntityType.Bar)
                                 title = title + Traduction.TradWord("Débit") + " " + row.NESTING_NES_BON.ToString().Trim() + " " + "barre" + " " + row.NESTING_BAR_IDT.ToString().Trim();
-                            else if (type == (Int32)ProductionFeedbackStatusType.TubWkSet)
+                            else if (type == (Int32)ProductionEntityType.Part)
                                 title = title + Traduction.TradWord("Pièce") + " " + row.PART_COM_NAM.ToString().Trim() + " " + row.PART_DWG_NAM.ToString().Trim() + " " + row.PART_ASS_NAM.ToString().Trim() + " " + row.PART_PCE_NAM.ToString().Trim();
-                            else if (type == (Int32)ProductionFeedbackStatusType.TubBundle)
+                            else if (type == (Int32)ProductionEntityType.Bundle)
                                 title = title + Traduction.TradWord("Faisceau") + " " + row.BUNDLE_NES_BON.ToString().Trim() + " " + row.BUNDLE_BDL_ORD.ToString().Trim();
 
                             // at_start true means previous workstations and false means next ones.
@@ -147,7 +147,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // The keyboard panel starts closed and sits at the top-left corner of gpFabrication.
             // It is added to Form.Controls, not to the group panel, so it can overlay the group.
-            _slidePanel = new SlidePanel();
+            _slidePanel = new DevComponents.DotNetBar.Controls.SlidePanel();
 
             _slidePanel.IsOpen = false;
             _slidePanel.Size = new Size(350, 350);
@@ -155,7 +155,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             Form.Controls.Add(_slidePanel);
 
-            _keyboard = new KeyboardControl();
+            _keyboard = new DevComponents.DotNetBar.Keyboard.KeyboardControl();
             _keyboard.IsTopBarVisible = false;
 
             _slidePanel.Controls.Add(_keyboard);
@@ -205,7 +205,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         /// <summary>
         /// This hides object.GetType() inside this class. It maps the selected tab of tsModeChoser
-        /// to an entity type and returns NotSet for any other tab.
+        /// to an entity type and returns None for any other tab.
         /// </summary>
         private ProductionEntityType GetType()
         {
@@ -359,9 +359,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void ResetFilters(bool resetWorkstations, bool resetFabjobs)
         {
             //Réinitialisation des filtres pour les postes précédent
-            _filters = null;
+            _dataTable = null;
             // Clearing both cached filter sets forces them to be rebuilt on the next search.
-            _filters_wc = null;
+            _secondaryDataTable = null;
 
             //Réinitialisation des filtres sur les chantiers
             if (resetWorkstations || (DefaultWsRow != null && DefaultWsRow.WS_CON.ToInt32() == 1))
@@ -410,7 +410,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.chbDaySchedule.Checked = false;
 
             //Rafraichit les dropdowns
-            RefreshDropdowns();
+            bcr();
         }
 
         #endregion

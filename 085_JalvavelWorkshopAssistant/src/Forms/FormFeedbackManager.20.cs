@@ -91,28 +91,28 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // The helper builds the operation columns, so the dgc* columns below may be null and
             // are only wired when they exist.
-            OperationHelper.OperationsApi(Form.dgvOpsApi, Form.ilChecBoxImages, GetAlert(), _projects, null,
+            OperationHelper.OperationsApi(Form.dgvOpsApi, Form.ilChecBoxImages, LockCheckInProduction(), _projects, null,
                 Context.EmpId, Context.CncMode, Context.Company.Parameters.bPhase, true);
 
             OperationHelper.SetDrawingPhaseAndJobSPTable(_projects);
             if (OperationHelper.dgcComName != null)
             {
-                OperationHelper.dgcComName.ValueChanged += DgcComName_ValueChanged;
+                OperationHelper.dgcComName.ValueChanged += btnOpsApiDisableShortCuts_Click;
             }
             if (OperationHelper.dgcDrawingName != null)
             {
-                OperationHelper.dgcDrawingName.Enter += DgcDrawingName_Enter;
-                OperationHelper.dgcDrawingName.ValueChanged += DgcDrawingName_ValueChanged;
+                OperationHelper.dgcDrawingName.Enter += btnOpsApiSetDrawingCode_Click;
+                OperationHelper.dgcDrawingName.ValueChanged += btnOpsApiSetDrawingName_Click;
             }
 
             // Phase and job are wired as a pair; if either column is missing, neither gets
             // handlers.
             if (OperationHelper.dgcPhaseName != null && OperationHelper.dgcJobName != null)
             {
-                OperationHelper.dgcPhaseName.Enter += DgcPhaseName_Enter;
-                OperationHelper.dgcPhaseName.ValueChanged += DgcPhaseName_ValueChanged;
-                OperationHelper.dgcJobName.Enter += DgcJobName_Enter;
-                OperationHelper.dgcJobName.ValueChanged += DgcJobName_ValueChanged;
+                OperationHelper.dgcPhaseName.Enter += btnOpsApiSetStageCode_Click;
+                OperationHelper.dgcPhaseName.ValueChanged += btnOpsApiSetStageName_Click;
+                OperationHelper.dgcJobName.Enter += btnOpsApiSetJobCode_Click;
+                OperationHelper.dgcJobName.ValueChanged += btnOpsApiSetJobName_Click;
             }
 
             Form.lblOpsTodayDuration.Text = string.Empty;
@@ -150,12 +150,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     empId = employeeByBadge.EMP_ID.ToInt32(0);
                 }
-                // For a bar on a workstation the monitoring row is saved first, so its PMB_ID
-                // exists before the feedback rows below take it. PMB_VAL is 0 while updating, 1
-                // otherwise.
-                if (mIsWorkstation && GetEntityType() == ProductionEntityType.Bar)
+                // For a bar on a workstation that creates manual bars the monitoring row is saved
+                // first, so its PMB_ID exists before the feedback rows below take it. PMB_VAL is 0
+                // while the workstation's input waits for validation, 1 otherwise.
+                if (_isPaused && GetType() == ProductionEntityType.Nesting)
                 {
-                    _currentMonitorBar.PMB_VAL = (mUpdating ? 0 : 1);
+                    _currentMonitorBar.PMB_VAL = (_isDirty ? 0 : 1);
                     Processing_Monitor_Man_Bar_Factory.Save(_monitorBars, null);
                 }
 
@@ -167,7 +167,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         row.INPUT_END_DATE = dateModif;
                         row.INPUT_EMP_ID = empId;
-                        if (mIsWorkstation && GetEntityType() == ProductionEntityType.Bar)
+                        if (_isPaused && GetType() == ProductionEntityType.Nesting)
                         {
                             // Every stamped row shares the first monitoring row's id; the table is
                             // expected to hold one row here.
@@ -194,26 +194,26 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 Form.dgvBars.SuspendLayout();
                 Form.dgvBundles.SuspendLayout();
                 Form.dgvPlates.SuspendLayout();
-                // The table is taken out of mSP_Database while it is reloaded and its views
+                // The table is taken out of _database while it is reloaded and its views
                 // rebuilt, and added back once the new views are bound.
                 _database.Remove(_feedbackView);
 
                 LoadFeedBackDataTable();
 
                 // Recreate the SOLVEVAN_View
-                _primaryView = _feedbackView.GetView(mFilterPce, null, ListSortDirection.Ascending);
+                _primaryView = _feedbackView.GetView(_primaryViewFilter, null, ListSortDirection.Ascending);
                 Form.viewFeedbackManPce_TableBindingSource.DataSource = _primaryView;
-                mRowCountPart = _primaryView.Count;
+                _currentRowIndex = _primaryView.Count;
 
-                _secondaryView = _feedbackView.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bar, null,
+                _secondaryView = _feedbackView.GetView(dv.ceo(7176), null,
                                                     ListSortDirection.Ascending);
                 Form.viewFeedbackManBar_TableBindingSource.DataSource = _secondaryView;
-                mRowCountBar = _secondaryView.Count;
+                _currentColumnIndex = _secondaryView.Count;
 
-                _tertiaryView = _feedbackView.GetView(ObjectProductionRow.COL_OPT_ID + "=" + (int)Jalvavel.Processes.ObjectProduction.ObjectProductionType.Bundle, null,
+                _tertiaryView = _feedbackView.GetView(dv.ceo(7196), null,
                                         ListSortDirection.Ascending);
                 Form.viewFeedbackManBundle_TableBindingSource.DataSource = _tertiaryView;
-                mRowCountBundle = _tertiaryView.Count;
+                _topRowIndex = _tertiaryView.Count;
 
                 _database.Add(_feedbackView);
 
@@ -224,18 +224,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // After a save the screen always goes back to the piece type, whichever type was
                 // booked.
-                SetEntityType(ProductionEntityType.Piece);
+                Form.tsModeChoser.SelectedTab = Form.tiParts;
 
                 // The active operations list only reloads when the employee picker is shown, and
                 // durations only in scan mode.
                 if (Form.cbEmployee.Visible)
                 {
-                    LoadOperationActive();
+                    LoadOperations();
                 }
 
                 if (_scanModeData != null)
                 {
-                    LoadOperationDuration();
+                    RefreshTodayDuration();
                 }
             }
             catch (Exception ex)
@@ -250,9 +250,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private bool Any(Func<View_Feedback_Man_Row, bool> filter)
         {
-            if (CurrentViewOrNull() != null)
+            if (GetEditor()?.RowFilter != null)
             {
-                using (SOLVEVAN_View view = _feedbackView.GetView(CurrentViewOrNull(), null, ListSortDirection.Ascending))
+                using (SOLVEVAN_View view = _feedbackView.GetView(GetEditor().RowFilter, null, ListSortDirection.Ascending))
                 {
                     return view.OfType<View_Feedback_Man_Row>().Any(filter);
                 }
@@ -273,7 +273,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             if (Any(filter))
             {
-                ShowScanMode(bCloseForm, bMoveEmployeeNext);
+                BindTaskList(bCloseForm, bMoveEmployeeNext);
                 field.SelectKey(key);
             }
             else if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)

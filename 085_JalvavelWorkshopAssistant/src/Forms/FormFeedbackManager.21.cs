@@ -35,7 +35,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         public override bool ProcessBarCode(string barCode)
         {
             var returnValue = true;
-            Console.WriteLine("****FormFeedbackManager.ProcessBarCode*********" + _instanceTag);
+            Console.WriteLine("****FormFeedbackManager.ProcessBarCode*********" + Name);
             try
             {
                 var barcodeType = Helper.GetBarcodeType(barCode);
@@ -53,7 +53,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     #region 工作站二维码
 
-                    case BarcodeType.WorkCenter:
+                    case BarcodeType.FabjobWs:
                         innerWsId = barCode.ParseLastBase36Id();
                         // A work-center code carries two base36 ids. The last one is the
                         // workstation and the first one is the id that rows are filtered on by
@@ -64,25 +64,24 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // the numeric id when the workstation table has no row for it.
                         if (innerWsId != Context.WsId)
                         {
-                            if (this.WorkstationCenter.Contains(innerWsId))
+                            if (this._workstationList.Contains(innerWsId))
                             {
-                                var workcenter = this.WorkstationCenter[innerWsId];
-                                this.SwithDestinationAndSource(workcenter);
-                                // A non-null operation-type choice list puts the screen in choice
-                                // mode. In that mode every scan filters through
-                                // DisplayFeedbackMessageByWorkstation instead of a filter box.
-                                if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                                var workcenter = this._workstationList[innerWsId];
+                                this.OnWorkstationChanging(workcenter);
+                                // In scan mode (_scanModeData set) every scan selects its rows through
+                                // SelectMatchingRows instead of a filter box.
+                                if (this._scanModeData != null)
                                 {
-                                    DisplayFeedbackMessageByWorkstation(row => row.MEF_ID == innerMefId, true, null, false);
+                                    SelectMatchingRows(row => row.MEF_ID.ToInt32(0) == innerMefId, true, null, false);
                                 }
                                 else
                                 {
-                                    returnValue = this.DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbFabjob, innerMefId, row => row.MEF_ID == innerMefId, false, true);
+                                    returnValue = this.SelectView(this.Form.dbstbFabjob, innerMefId, row => row.MEF_ID.ToInt32(0) == innerMefId, false, true);
                                 }
                             }
                             else
                             {
-                                var ws_row = this.Context.WsTable.FirstOrDefault(row => row.WS_ID == innerWsId);
+                                var ws_row = this.Context.WsTable.FirstOrDefault(row => row.WS_ID.ToInt32(0) == innerWsId);
 
                                 string wsName = innerWsId.ToString();
                                 if (ws_row != null) wsName = ws_row.WS_NAM.ToStringValue();
@@ -91,13 +90,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         else
                         {
-                            if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                            if (this._scanModeData != null)
                             {
-                                DisplayFeedbackMessageByWorkstation(row => row.MEF_ID == innerMefId, true, null, false);
+                                SelectMatchingRows(row => row.MEF_ID.ToInt32(0) == innerMefId, true, null, false);
                             }
                             else
                             {
-                                returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbFabjob, innerMefId, row => row.MEF_ID == innerMefId, false, true);
+                                returnValue = SelectView(this.Form.dbstbFabjob, innerMefId, row => row.MEF_ID.ToInt32(0) == innerMefId, false, true);
                             }
                         }
 
@@ -108,20 +107,20 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // With a workstation already loaded, the scan only switches workstation.
                         // Rescanning the current one does nothing, and an id outside the work
                         // center is reported.
-                        if (HasWorkstationLoaded())
+                        if (_workstation != null)
                         {
-                            if (this.WorkstationCenter.Contains(innerId))
+                            if (this._workstationList.Contains(innerId))
                             {
                                 if (innerId != this.Context.WsId)
                                 {
-                                    var workcenter = this.WorkstationCenter[innerId];
-                                    SwithDestinationAndSource(workcenter);
+                                    var workcenter = this._workstationList[innerId];
+                                    OnWorkstationChanging(workcenter);
                                 }
                             }
                             else
                             {
 
-                                var ws_row = this.Context.WsTable.FirstOrDefault(row => row.WS_ID == innerId);
+                                var ws_row = this.Context.WsTable.FirstOrDefault(row => row.WS_ID.ToInt32(0) == innerId);
 
                                 string wsName = innerId.ToString();
                                 if (ws_row != null) wsName = ws_row.WS_NAM.ToStringValue();
@@ -137,22 +136,22 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             // below.
                             if (this.Form.tsModeChoser.SelectedTab == this.Form.tiOpsApi)
                             {
-                                if (!(this.CurrentOperationViewModelList?.Count > 0))
+                                if (!(this._operations?.Count > 0))
                                 {
                                     break;
                                 }
 
-                                Ws_Row ws_Row = this.Context.WsTable.FirstOrDefault(row => row.WS_ID == innerId);
+                                Ws_Row ws_Row = this.Context.WsTable.FirstOrDefault(row => row.WS_ID.ToInt32(0) == innerId);
                                 if (ws_Row != null)
                                 {
-                                    foreach (OperationViewModel operationViewModel in this.CurrentOperationViewModelList)
+                                    foreach (OperationViewModel operationViewModel in this._operations)
                                     {
                                         operationViewModel.WsId = innerId;
                                         operationViewModel.WsName = ws_Row.WS_NAM.ToTrim();
                                     }
                                     this.Form.dgvOpsApi.Refresh();
 
-                                    this.RefreshCheckingRecordButtonStatus();
+                                    this.RefreshCheckingMode();
                                     break;
                                 }
                                 returnValue = false;
@@ -163,15 +162,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             // that box is shown.
                             if (this.Form.dbstbWorkstation.Visible)
                             {
-                                returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbWorkstation, innerId, row => row.WS_ID == innerId, true, false);
+                                returnValue = SelectView(this.Form.dbstbWorkstation, innerId, row => row.WS_ID.ToInt32(0) == innerId, true, false);
                             }
                         }
 
                         break;
                     case BarcodeType.Project:
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.PFA_ID == barCode.InnerId(), true, null, false);
+                            SelectMatchingRows(row => row.PART_COM_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
                         }
                         else if (this.Form.tsModeChoser.SelectedTab != this.Form.tiParts && this.Form.tsModeChoser.SelectedTab != this.Form.tiOpsApi)
                         {
@@ -179,50 +178,50 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         else
                         {
-                            returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbProject, barCode.InnerId(), row => row.PFA_ID == barCode.InnerId(), false, false);
+                            returnValue = SelectView(this.Form.dbstbProject, barCode.InnerId(), row => row.PART_COM_ID.ToInt32(0) == barCode.InnerId(), false, false);
 
                         }
                         break;
                     case BarcodeType.Fabjob:
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.SFC_LID == barCode.InnerId(), true, null, false);
+                            SelectMatchingRows(row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
                         }
                         else
                         {
-                            returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbFabjob, barCode.InnerId(), row => row.SFC_LID == barCode.InnerId(), false, true);
+                            returnValue = SelectView(this.Form.dbstbFabjob, barCode.InnerId(), row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), false, true);
 
                         }
                         break;
                     case BarcodeType.Assembly:
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.AB_ID == barCode.InnerId(), true, null, false);
+                            SelectMatchingRows(row => row.PART_ASS_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
 
                         }
                         else
                         {
-                            returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbAssembly, barCode.InnerId(), row => row.AB_ID == barCode.InnerId(), false, false);
+                            returnValue = SelectView(this.Form.dbstbAssembly, barCode.InnerId(), row => row.PART_ASS_ID.ToInt32(0) == barCode.InnerId(), false, false);
 
                         }
                         break;
                     case BarcodeType.Phase:
                         // Phase and job codes only make sense on the parts tab with their filter
                         // visible. Elsewhere the user is told the filter is unavailable, even in
-                        // choice mode.
+                        // scan mode.
                         if (this.Form.tsModeChoser.SelectedTab != this.Form.tiParts || (!this.Form.dbstbPhase.Visible))
                         {
                             Helper.AlertUnavailableFilter(barcodeType, this.Context.FormMainManager.Form);
                             break;
                         }
 
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.MEF_ID == barCode.InnerId(), true, null, false);
+                            SelectMatchingRows(row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
                         }
                         else
                         {
-                            returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbPhase, barCode.InnerId(), row => row.MEF_ID == barCode.InnerId(), false, false);
+                            returnValue = SelectView(this.Form.dbstbPhase, barCode.InnerId(), row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), false, false);
 
                         }
                         break;
@@ -233,22 +232,22 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             break;
                         }
 
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.MEF_ID == barCode.InnerId(), true, null, false);
+                            SelectMatchingRows(row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
 
                         }
                         else
                         {
-                            returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbJob, barCode.InnerId(), row => row.MEF_ID == barCode.InnerId(), false, false);
+                            returnValue = SelectView(this.Form.dbstbJob, barCode.InnerId(), row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), false, false);
 
                         }
                         break;
                     #region 切套料二维码
                     case BarcodeType.Nesting:
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.MA_ID == barCode.InnerId(), true, null, false);
+                            SelectMatchingRows(row => row.NESTING_NES_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
                         }
                         else if ((this.Form.tsModeChoser.SelectedTab != this.Form.tiBars && (this.Form.tsModeChoser.SelectedTab != this.Form.tiBundle)))
                         {
@@ -256,22 +255,22 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         else
                         {
-                            Func<View_Feedback_Man_Row, bool> func = row => row.MA_ID == barCode.InnerId();
+                            Func<View_Feedback_Man_Row, bool> func = row => row.NESTING_NES_ID.ToInt32(0) == barCode.InnerId();
                             if(this.Form.tsModeChoser.SelectedTab == this.Form.tiBundle)
                             {
-                                func = row => (row.MA_ID == barCode.InnerId()) && (!row.IsPA_STATUS_CODENull() && row.PA_STATUS_CODE == 3);
+                                func = row => (row.NESTING_NES_ID.ToInt32(0) == barCode.InnerId()) && (!row.IsPA_STATUS_CODENull() && row.PA_STATUS_CODE.ToInt32(0) == 3);
                             }
 
-                            returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbNesting, barCode.InnerId(), func, false, false);
+                            returnValue = SelectView(this.Form.dbstbNesting, barCode.InnerId(), func, false, false);
 
                         }
                         break;
                     #endregion
                     #region 型材二维码
                     case BarcodeType.Profile:
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.PEF_ID == barCode.InnerId(), true, null, false);
+                            SelectMatchingRows(row => row.PART_PRF_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
                         }
                         else if ((this.Form.tsModeChoser.SelectedTab != this.Form.tiParts && (this.Form.tsModeChoser.SelectedTab != this.Form.tiBars)))
                         {
@@ -279,67 +278,67 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         else
                         {
-                            Func<View_Feedback_Man_Row, bool> predicate = row => row.PEF_ID == barCode.InnerId();
+                            Func<View_Feedback_Man_Row, bool> predicate = row => row.PART_PRF_ID.ToInt32(0) == barCode.InnerId();
                             if (this.Form.tsModeChoser.SelectedTab == this.Form.tiBars)
                             {
-                                predicate = row => (row.PEF_ID == barCode.InnerId()) && (!row.IsPA_STATUS_CODENull() && row.PA_STATUS_CODE == 3);
+                                predicate = row => (row.NESTING_PRF_ID.ToInt32(0) == barCode.InnerId()) && (!row.IsPA_STATUS_CODENull() && row.PA_STATUS_CODE.ToInt32(0) == 3);
                             }
-                            returnValue = DisplayMessageBarcodeAlreadyWorkOrNotWork(this.Form.dbstbProfile, barCode.InnerId(), predicate, false, false);
+                            returnValue = SelectView(this.Form.dbstbProfile, barCode.InnerId(), predicate, false, false);
 
                         }
                         break;
                     #endregion
                     #region 子套料二维码
                     case BarcodeType.Suton:
-                        DisplayFeedbackMessageByWorkstation(row => row.MA_ID == barCode.InnerId(), true, null, false);
+                        SelectMatchingRows(row => row.NESTING_NES_ID.ToInt32(0) == barCode.InnerId(), true, null, false);
                         break;
                     #endregion
                     #region 工序类型二维码
                     case BarcodeType.OperationType:
                         operationTypeId = barCode.InnerId();
-                        if (this.CurrentChoiceOptionOperationTypeIdValues != null)
+                        if (this._scanModeData != null)
                         {
-                            // The operation type is added to the choice list, and the options are
+                            // The operation type is added to the scanned operations, and the screen is
                             // refreshed only when Insert reports a change, so a duplicate scan
                             // does not refresh.
-                            if (this.CurrentChoiceOptionOperationTypeIdValues.Insert(operationTypeId))
+                            if (this._scanModeData.Insert(operationTypeId))
                             {
-                                this.RefreshCurrentChoiceOptionsData();
+                                this.OnDataLoaded();
                             }
                         }
 
-                        if (this.CurrentOperationViewModelList?.Count > 0)
+                        if (this._operations?.Count > 0)
                         {
                             // All operations are cleared before the scanned type is toggled, so
                             // only that one ends up selected. If the type is not listed,
                             // everything stays cleared.
-                            this.UncheckAllOperation();
+                            this.ClearProductionChecks(true);
 
-                            OperationViewModel operationViewModel = this.CurrentOperationViewModelList.FirstOrDefault(row => row.OperationTypeId == operationTypeId);
+                            OperationViewModel operationViewModel = this._operations.FirstOrDefault(row => row.Operation.OperationTypeId == operationTypeId);
                             if (operationViewModel != null)
                             {
                                 this.Form.tsModeChoser.SelectedTab = this.Form.tiOpsApi;
                                 this.Form.dgvOpsApi.BringToFront();
                                 operationViewModel.InvertSelection();
                                 Helper.EnsureVisible(this.Form.dgvOpsApi, operationViewModel);
-                                this.RefreshCheckingRecordButtonStatus ();
+                                this.RefreshCheckingMode();
                             }
 
                         }
                         break;
                     #endregion
-                    case BarcodeType.FeedbackCheckingRecordPause:
+                    case BarcodeType.FeedbackBreak:
                         // The pause barcode is honoured only while the pause button is enabled, so
                         // scanning cannot pause in a state the button would not allow.
                         if (this.Form.btnCheckingRecordPause.Enabled)
                         {
-                            this.OnClick_FeedbackPause(barCode.InnerId());
+                            this.CompleteCheckingProductionJob(barCode.InnerId());
                         }
                         break;
                     case BarcodeType.MatePhaseCut:
-                        DisplayFeedbackMessageByWorkstation(row => row.MEF_ID == barCode.InnerId(), true, _operationTypeFilter, false);
+                        SelectMatchingRows(row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), true, _primaryView, false);
                         break;
-                    case BarcodeType.BoltedLabel:
+                    case BarcodeType.PartInstance:
                         {
                             // Bolted labels come in two layouts. A comma separates two base36
                             // keys, while four semicolons separate five fields. A comma at
@@ -362,9 +361,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 // skipped.
                                 if (WsParamGetter.IsFeedbackGuidDetail(this.Context.WsId))
                                 {
-                                    DisplayFeedbackMessageByWorkstation(
-                                        row => (row.KeyDrw == keydiId && row.KeyRi == keyriId),
-                                        true, _operationTypeFilter, false);
+                                    SelectMatchingRows(
+                                        row => (row.PART_KEYDI_ID.ToInt32(0) == keydiId && row.PART_KEYRI_ID.ToInt32(0) == keyriId),
+                                        true, _primaryView, false);
                                     break;
                                 }
 
@@ -372,14 +371,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 // Resolves the two keys into drawing, assembly and part ids. If
                                 // nothing is found, the scan is rejected instead of filtering on
                                 // the -1 defaults.
-                                var hasPartParameters = Drawing_Factory.GetPartInstanceInfo(keydiId, keyriId, ref dwgId, ref assId, ref pceId);
+                                var hasPartParameters = Drawing_Factory.GetPartInstanceInfo(keydiId, keyriId, out dwgId, out assId, out pceId);
                                 if (hasPartParameters)
                                 {
-                                    DisplayFeedbackMessageByWorkstation(
-                                        row => row.DWG_ID == dwgId &&
-                                               row.AB_ID == assId &&
-                                               row.PEF_ID == pceId,
-                                        true, _operationTypeFilter, false);
+                                    SelectMatchingRows(
+                                        row => row.PART_DWG_ID.ToInt32(0) == dwgId &&
+                                               row.PART_ASS_ID.ToInt32(0) == assId &&
+                                               row.PART_PCE_ID.ToInt32(0) == pceId,
+                                        true, _primaryView, false);
                                     break;
                                 }
                                 return false;
@@ -426,30 +425,30 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 // argument.
                                 if (WsParamGetter.IsFeedbackGuidDetail(this.Context.WsId) && keydiId > 0 && keyriId > 0)
                                 {
-                                    DisplayFeedbackMessageByWorkstation(
-                                        row => (row.KeyDrw == keydiId && row.KeyRi == keyriId),
-                                        true, _operationTypeFilter, false);
+                                    SelectMatchingRows(
+                                        row => (row.PART_KEYDI_ID.ToInt32(0) == keydiId && row.PART_KEYRI_ID.ToInt32(0) == keyriId),
+                                        true, _primaryView, false);
                                 }
                                 else if (dwgId > 0 && assId > 0 && pceId > 0)
                                 {
-                                    DisplayFeedbackMessageByWorkstation(
-                                        row => row.DWG_ID == dwgId &&
-                                               row.AB_ID == assId &&
-                                               row.PEF_ID == pceId,
-                                        true, _operationTypeFilter, false);
+                                    SelectMatchingRows(
+                                        row => row.PART_DWG_ID.ToInt32(0) == dwgId &&
+                                               row.PART_ASS_ID.ToInt32(0) == assId &&
+                                               row.PART_PCE_ID.ToInt32(0) == pceId,
+                                        true, _primaryView, false);
                                 }
                                 else if (assId > 0 && pceId > 0)
                                 {
-                                    DisplayFeedbackMessageByWorkstation(
-                                        row => row.AB_ID == assId &&
-                                               row.PEF_ID == pceId,
-                                        true, _operationTypeFilter, false);
+                                    SelectMatchingRows(
+                                        row => row.PART_ASS_ID.ToInt32(0) == assId &&
+                                               row.PART_PCE_ID.ToInt32(0) == pceId,
+                                        true, _primaryView, false);
                                 }
                                 else if (pceId > 0)
                                 {
-                                    DisplayFeedbackMessageByWorkstation(
-                                        row => row.PEF_ID == pceId,
-                                        true, _operationTypeFilter, true);
+                                    SelectMatchingRows(
+                                        row => row.PART_PCE_ID.ToInt32(0) == pceId,
+                                        true, _primaryView, true);
                                 }
                                 else
                                 {
@@ -459,32 +458,32 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             break;
                         }
                     case BarcodeType.MatePhaseJobPartInstanceRevert:
-                        DisplayFeedbackMessageByWorkstation(row => row.MEF_ID == barCode.InnerId(), true, _operationTypeFilter, false);
+                        SelectMatchingRows(row => row.MEF_ID.ToInt32(0) == barCode.InnerId(), true, _primaryView, false);
                         break;
                     case BarcodeType.LabelSize:
-                        DisplayFeedbackMessageByWorkstation(row => row.PEF_ID == barCode.InnerId(), true, _cuttingOperationTypeFilter, false);
+                        SelectMatchingRows(row => row.PART_PCE_ID.ToInt32(0) == barCode.InnerId(), true, _secondaryView, false);
                         break;
                     case BarcodeType.TubeSizeResponse:
-                        DisplayFeedbackMessageByWorkstation(row => row.PEF_ID == barCode.InnerId(), true, _cuttingOperationTypeFilter, false);
+                        SelectMatchingRows(row => row.PART_PCE_ID.ToInt32(0) == barCode.InnerId(), true, _secondaryView, false);
                         break;
                     case BarcodeType.TubeNestingListing:
-                        DisplayFeedbackMessageByWorkstation(row => row.MA_ID == barCode.InnerId(), true, _operationTypeFilter, false);
+                        SelectMatchingRows(row => row.NESTING_NES_ID.ToInt32(0) == barCode.InnerId(), true, _primaryView, false);
                         break;
-                    case BarcodeType.CastNumber:
+                    case BarcodeType.FlowPrint:
                         // Cast numbers are accepted only when an input mode is set and the code
                         // contains both marker strings. Anything else is reported as an unusable
                         // item.
-                        if ((int)CastNumberInputMode > 0 && barCode.Contains(EncryptedStrings.Get(1643)) && barCode.Contains(EncryptedStrings.Get(1647)))
+                        if ((int)_inputOption > 0 && barCode.Contains(dv.ceo(1643)) && barCode.Contains(dv.ceo(1647)))
                         {
                             List<View_Feedback_Man_Row> rows = null;
                             // Only the bars tab supplies rows. On other tabs rows stays null and
                             // the user is told no nesting is selected.
                             if (this.Form.tsModeChoser.SelectedTab == this.Form.tiBars)
                             {
-                                var view = this.GetCurrentFeedbackView();
+                                var view = this.GetEditor();
                                 if (view == null)
                                 {
-                                    throw new InvalidOperationException(EncryptedStrings.Get(1619));
+                                    throw new InvalidOperationException(dv.ceo(1619));
                                 }
                                 // The cast number goes only to unlocked rows with a positive input
                                 // quantity.
@@ -522,7 +521,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     case BarcodeType.TubeNestingTransferStation:
                         WorkCenterChange(barCode);
                         break;
-                    case BarcodeType.CodeOrEmployee:
+                    case BarcodeType.Operator:
                         if (this.Form.cbEmployee.Visible)
                         {
                             foreach (ComboItem item in this.Form.cbEmployee.Items)
@@ -540,9 +539,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         break;
                     case BarcodeType.WorkCenterDefault:
-                        WorkCenterChange(EncryptedStrings.Get(1607));
+                        WorkCenterChange(dv.ceo(1607));
                         break;
-                    case BarcodeType.NestingBar:
+                    case BarcodeType.NestBar:
                     case BarcodeType.NestingBarLabel:
                         // Fixed-width code of 10 characters: 2 prefix characters, a 5-digit
                         // nesting number, then a 3-digit bar number. Converting to int and back
@@ -557,13 +556,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         barNo = barCode.Substring(7, 3).ToInt32().ToString();
                         // When the bar number equals this value, every bar of the nesting is
                         // matched instead of one bar.
-                        if (barNo != EncryptedStrings.Get(1585))
+                        if (barNo != dv.ceo(1585))
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.NES_BON.ToTrim() == nesbon && row.BAR_NO.ToTrim() == barNo, true, _cuttingOperationTypeFilter, false);
+                            SelectMatchingRows(row => row.NESTING_NES_BON.ToTrim() == nesbon && row.NESTING_BAR_IDT.ToTrim() == barNo, true, _secondaryView, false);
                         }
                         else
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.NES_BON.ToTrim() == nesbon, true, _cuttingOperationTypeFilter, false);
+                            SelectMatchingRows(row => row.NESTING_NES_BON.ToTrim() == nesbon, true, _secondaryView, false);
                         }
                         break;
                     case BarcodeType.ProjectPart:
@@ -577,7 +576,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         _projects = barCode.Substring(2, 15).Trim();
                         part = barCode.Substring(17, 15).Trim();
-                        DisplayFeedbackMessageByWorkstation(row => row.PRJ_NAM.ToTrim() == _projects && row.PCE_NAM.ToTrim() == part, true, _operationTypeFilter, false);
+                        SelectMatchingRows(row => row.PART_COM_NAM.ToTrim() == _projects && row.PART_PCE_NAM.ToTrim() == part, true, _primaryView, false);
                         break;
                     case BarcodeType.DrawingAssembly:
                         innerDwgId = barCode.ParseFirstBase36Id();
@@ -586,7 +585,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // rejected.
                         if (innerDwgId > 0 && innerAssId > 0)
                         {
-                            DisplayFeedbackMessageByWorkstation(row => row.DWG_ID == innerDwgId && row.AB_ID == innerAssId, true, _operationTypeFilter, false);
+                            SelectMatchingRows(row => row.PART_DWG_ID.ToInt32(0) == innerDwgId && row.PART_ASS_ID.ToInt32(0) == innerAssId, true, _primaryView, false);
                         }
                         else
                         {
@@ -617,10 +616,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 stockMovementBarcodeInfo.Length,
                                 stockMovementBarcodeInfo.Width,
                                 stockMovementBarcodeInfo.Location?.Id ?? 0);
-                            ApplyBarcodeDimensions(barcodeType, stockDimensions);
+                            BarcodeBar(barcodeType, stockDimensions);
                         }
                         break;
-                    case BarcodeType.Tracking:
+                    case BarcodeType.TrackingId:
                         var trackingInfo = barCode.ParseTrackingIdInfos();
                         // A tracking id of zero or less, or an unknown tracking row, is ignored,
                         // and the name comes from the stored row rather than from the barcode.
@@ -634,7 +633,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                     trackingInfo.Item2,
                                     trackingInfo.Item3,
                                     trackingInfo.Item4);
-                                ApplyBarcodeDimensions(barcodeType, trackingDimensions);
+                                BarcodeBar(barcodeType, trackingDimensions);
                             }
                         }
                         break;

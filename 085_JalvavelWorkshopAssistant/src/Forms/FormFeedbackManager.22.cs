@@ -50,7 +50,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							for (int index = 0; index < array.Length; index++)
 							{
 								View_Feedback_Man_Row pce = array[index];
-								bool flag12 = pce.PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.BAR;
+								bool flag12 = pce.PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.Bar;
 								if (flag12)
 								{
 									using (FormAskCastingManager formAskCastingManager = new FormAskCastingManager(base.Context, pce, null))
@@ -182,7 +182,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			// other than bar, part and bundle leave everything untouched.
 			ProductionEntityType pde_TYP = rows.First<View_Feedback_Man_Row>().PDE_TYP.ToEnumType<ProductionEntityType>();
 			SP_DataGridView sP_DataGridView = null;
-			if (pde_TYP == ProductionEntityType.BAR)
+			if (pde_TYP == ProductionEntityType.Bar)
 			{
 				bool flag2 = base.Form.tsModeChoser.SelectedTab == base.Form.tiBars;
 				if (flag2)
@@ -196,7 +196,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				}
 				sP_DataGridView = base.Form.dgvBars;
 			}
-			else if (pde_TYP == ProductionEntityType.PCE)
+			else if (pde_TYP == ProductionEntityType.Part)
 			{
 				bool flag = base.Form.tsModeChoser.SelectedTab == base.Form.tiParts;
 				if (flag)
@@ -210,7 +210,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				}
 				sP_DataGridView = base.Form.dgvParts;
 			}
-			else if (pde_TYP == ProductionEntityType.SOU)
+			else if (pde_TYP == ProductionEntityType.Bundle)
 			{
 				base.Form.tsModeChoser.SelectedTab = base.Form.tiBundle;
 				sP_DataGridView = base.Form.dgvBundles;
@@ -271,7 +271,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										Font = this.form.Font
 									}.ShowDialog();
 								}
-								this.bcc();
+								this.ToggleUnselectNextPulse();
 							}
 							else
 							{

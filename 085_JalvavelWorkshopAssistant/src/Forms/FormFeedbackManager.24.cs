@@ -20,12 +20,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void SetControlsVisible()
         {
 
-            // Phase and job fields appear only when the company parameter is on and the _col4
-            // column exists with a positive width, so a hidden or collapsed column also hides
-            // them.
-            bool enableFinance = Context.Company.Parameters.bPhase && _col4 != null && _col4.Width > 0;
+            // Phase and job fields appear only when the company parameter is on and the phase
+            // column of the filter layout (_columnStyle) exists with a positive width, so a
+            // hidden or collapsed column also hides them.
+            bool enableFinance = Context.Company.Parameters.bPhase && _columnStyle != null && _columnStyle.Width > 0;
 
-            switch (GetEntityType())
+            switch (GetType())
             {
                 case ProductionEntityType.Part:
                     SetControlsForPart();
@@ -64,7 +64,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.lblAssembly.Text = Traduction.TradWord("Barre de profilé");
                     Form.dbstbJob.Visible = enableFinance;
                     Form.dbstbAssembly.Visible = false;
-                    Form.dbstbBarTyp.Visible = _workstationVisible;
+                    Form.dbstbBarTyp.Visible = _isActivated;
                     Form.lblPhase.Visible = enableFinance;
                     Form.lblJob.Visible = enableFinance;
                     
@@ -77,7 +77,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.lblDrawingBarTyp.Text = Traduction.TradWord("Barre de profilé");
 
                     Form.dbstbProject.Enabled = true;
-                    Form.lblDrawingBarTyp.Visible = _workstationVisible;
+                    Form.lblDrawingBarTyp.Visible = _isActivated;
                     Form.dbstbDrawing.Visible = false;
 
                     Form.tbStorage.Visible = true;
@@ -88,7 +88,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Form.dbstbThickness.Visible = true;
                     Form.tbLocation.Visible = true;
 
-                    // This overrides the earlier _workstationVisible setting and the "Barre de
+                    // This overrides the earlier _isActivated setting and the "Barre de
                     // profilé" text, so for a nesting the label is always visible and reads
                     // "Plans".
                     Form.lblDrawingBarTyp.Visible = true;
@@ -134,13 +134,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // Fabrication hides every entity-specific field and every counter and returns
                     // before the shared block, so none of the visibility, layout or workstation
                     // setup below applies to it.
-                    if (IsFabrication())
+                    if (IsOperationsTabSelected())
                     {
                         Form.dbstbProject.Visible = true;
                         // The project selector is locked while any listed operation is being
                         // checked, so the project cannot change under it. A null or empty list
                         // leaves it enabled.
-                        if (_operationViewModelList?.Count > 0 && _operationViewModelList.HasOperationInCheckingProgress())
+                        if (_operations?.Count > 0 && _operations.HasOperationInCheckingProgress())
                             Form.dbstbProject.Enabled = false;
                         else
                             Form.dbstbProject.Enabled = true;
@@ -184,17 +184,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             Form.lbFabJob.Visible = true;           
             Form.dbstbFabjob.Visible = true;           
-            Form.lblPartialPrevious.Visible = _partialVisible;
-            Form.lblTotalPrevious.Visible = _partialVisible;
-            Form.chbPartialPrevious.Visible = _partialVisible;
-            Form.chbTotalPrevious.Visible = _partialVisible;
-            Form.lblDaySchedule.Visible = _scheduleVisible;
-            Form.chbDaySchedule.Visible = _scheduleVisible;
+            Form.lblPartialPrevious.Visible = _autoControlEnabled;
+            Form.lblTotalPrevious.Visible = _autoControlEnabled;
+            Form.chbPartialPrevious.Visible = _autoControlEnabled;
+            Form.chbTotalPrevious.Visible = _autoControlEnabled;
+            Form.lblDaySchedule.Visible = _isReleased;
+            Form.chbDaySchedule.Visible = _isReleased;
 
             // With the counters hidden and the schedule shown, panels 4, 5 and 6 are removed and
             // only panel 6 is added back at column 4, row 2. Panels 4 and 5 stay out of the layout
             // after that.
-            if ((!_partialVisible) && _scheduleVisible)
+            if ((!_autoControlEnabled) && _isReleased)
             {
                 //Re-Edit the layout for others normal screens
                 Form.tableLayoutPanel1.Controls.Remove(Form.tableLayoutPanel4);
@@ -237,7 +237,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private void ProcessEmployeeMood()
         {
-            if (Context.Employee.TodayMoodParam != MoodStatus.UnDefined)
+            if (Context.Employee.TodayMoodParam != MoodStatus.None)
             {
                 Form.rmEmployeeMood.Visible = true;
                 var bs = new BindingSource();
@@ -282,11 +282,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (_superTooltip == null)
             {
-                _superTooltip = new SuperTooltip();
+                _superTooltip = new DevComponents.DotNetBar.SuperTooltip();
             }
             if (_superTooltipInfo == null)
             {
-                _superTooltipInfo = new SuperTooltipInfo
+                _superTooltipInfo = new DevComponents.DotNetBar.SuperTooltipInfo
                 {
                     HeaderText = Traduction.TradWord("Détail du compteur"), 
                     BodyText = Traduction.TradWord("Le compteur détaillé avec la quantité de l'ordre correspondant à c'est opération"),
@@ -309,7 +309,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       {
             if (_superTooltipInfo != null)
             {
-                  // This relies on _tooltip being non-null whenever _superToolTipInfo is, which
+                  // This relies on _superTooltip being non-null whenever _superTooltipInfo is, which
                   // CreateTolTip ensures by creating the tooltip first.
                   _superTooltip.SetSuperTooltip(Form.lblTotalPrevious, null);
                   _superTooltip.SetSuperTooltip(Form.lblPartialPrevious, null);

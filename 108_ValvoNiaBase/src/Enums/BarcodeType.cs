@@ -202,5 +202,19 @@ public enum BarcodeType
     // part's label (its cast value between two markers) under; own values (chosen; no description, so their name is their prefix: the
     // longer name takes the lower value, as GetBarcodeType tries the members in value order).
     CastMachinePartInCast = 155,
-    CastMachinePart = 156
+    CastMachinePart = 156,
+    // Other-version members that the workshop assistant's feedback screen (085, FormFeedbackManager.ProcessBarCode) selects its rows
+    // by: a sub-nesting, a cut of a fabrication's phase, the revert of a part instance of a phase's job, a label size, a tube size
+    // response, a tube nesting listing, a tube nesting transfer station, the default work center, a nesting bar's label and a
+    // project's part; own values (chosen; no description, so their name is their prefix).
+    Suton = 157,
+    MatePhaseCut = 158,
+    MatePhaseJobPartInstanceRevert = 159,
+    LabelSize = 160,
+    TubeSizeResponse = 161,
+    TubeNestingListing = 162,
+    TubeNestingTransferStation = 163,
+    WorkCenterDefault = 164,
+    NestingBarLabel = 165,
+    ProjectPart = 166
 }

@@ -90,6 +90,25 @@ namespace DevComponents.DotNetBar
 
         public eHotTrackingStyle HotTrackingStyle { get; set; }
 
+        /// <summary>Whether the button pulses: set by Pulse, cleared by StopPulse (the stand-in draws no pulse).</summary>
+        public bool IsPulsing { get; private set; }
+
+        public void Pulse()
+        {
+            IsPulsing = true;
+        }
+
+        public void StopPulse()
+        {
+            IsPulsing = false;
+        }
+
+        /// <summary>Shows the button's tooltip text beside it.</summary>
+        public void ShowToolTip()
+        {
+            _toolTip.Show(_tooltip, this);
+        }
+
         public List<eShortcut> Shortcuts { get; } = new List<eShortcut>();
 
         /// <summary>The items of the button's drop-down.</summary>

@@ -43,7 +43,7 @@ namespace DevComponents.DotNetBar
         public PanelEx TitlePanel { get; } = new PanelEx();
 
         /// <summary>The button of the title bar that opens and closes the panel.</summary>
-        public System.Windows.Forms.Control ExpandButton { get; } = new System.Windows.Forms.Control();
+        public ButtonX ExpandButton { get; } = new ButtonX();
 
         /// <summary>Whether the title bar shows the button that opens and closes the panel.</summary>
         public bool ExpandButtonVisible { get; set; } = true;
