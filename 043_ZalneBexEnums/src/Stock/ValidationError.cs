@@ -70,6 +70,9 @@ namespace ZalneBex.Enums.Stock
         // Other-version results that the workshop assistant's heat-number question (085) accepts beside None: a number the stock does not
         // manage and one already registered; own values (chosen), each its own bit.
         NotManaged = 0b0001_0000_0000_0000_0000_0000,
-        AlreadyRegistered = 0b0010_0000_0000_0000_0000_0000
+        AlreadyRegistered = 0b0010_0000_0000_0000_0000_0000,
+        // Other-version result that the workshop assistant's feedback screen (085) reports when a tracking check starts
+        // while another is still running; own value (chosen), its own bit.
+        ExecutionCollision = 0b0100_0000_0000_0000_0000_0000
     }
 }

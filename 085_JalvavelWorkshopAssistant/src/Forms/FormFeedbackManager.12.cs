@@ -110,10 +110,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void TabStrip1_TabChanged(object sender, TabStripTabChangedEventArgs e)
         {
-            RefreshOperationsSummary();
+            RefreshTodayDuration();
 
             // Hide check buttons
-            SetCheckButtonsVisible(false, false);
+            RefreshCheckingMode();
 
             // Each grid gets its row reselected after the tab switch so the current row stays in
             // step with the visible mode.
@@ -124,7 +124,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.dgvPlates
             }.ForEach(o => SelectDataGridViewRow(o));
 
-            RefreshModeButtons();
+            RefreshButtons();
         }
 
         /// <summary>
@@ -134,13 +134,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void btnUncheckAll_Click(object sender, EventArgs e)
         {
             CheckAllBarTypes(false);
-            RefreshFilterInfo();
+            UpdateFilterCount();
         }
 
         private void btnClearAll_Click(object sender, EventArgs e)
         {
             CheckAllBarTypes(true);
-            RefreshFilterInfo();
+            UpdateFilterCount();
         }
 
         private void btnFilterRun_Click(object sender, EventArgs e)
@@ -151,25 +151,25 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 ((base.Form.tsModeChoser.SelectedTab == base.Form.tiBars) && (base.Form.dgvBars.CurrentRow != null)))
             {
                 FilterResults(true);
-                RefreshFilterInfo();
+                UpdateFilterCount();
             }
         }
 
         private void btnFilterClear_Click(object sender, EventArgs e)
         {
-            ClearFilter();
-            RefreshFilterInfo();
+            ResetFilters(false, false);
+            UpdateFilterCount();
         }
 
         private void btnFilterReset_Click(object sender, EventArgs e)
         {
-            ResetFilter();
-            RefreshFilterInfo();
+            ResetFilters(true, true);
+            UpdateFilterCount();
         }
 
         private void btnReload_Click(object sender, EventArgs e)
         {
-            ReloadData();
+            LoadFeedbackData();
         }
 
         /// <summary>
@@ -191,13 +191,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 FilterDate();
             }
 
-            RefreshFilterInfo();
+            UpdateFilterCount();
         }
 
         private void btnCncSent_Click(object sender, EventArgs e)
         {
             ShowCncFileManager();
-            RefreshFilterInfo();
+            UpdateFilterCount();
         }
 
         private void ShowCncFileManager()
@@ -296,8 +296,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 if (isInProgress && !isPaused)
                 {
-                    timeBundleInfoTimer += System.TimeSpan.FromSeconds(1);
-                    RefreshTimeToComplete();
+                    checkingTimer += System.TimeSpan.FromSeconds(1);
+                    UpdateCheckingTimeLabel();
                 }
             }
             else
@@ -307,8 +307,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     if (_operations.HasOperationInCheckingProgress())
                     {
-                        timeBundleInfoTimer += System.TimeSpan.FromSeconds(1);
-                        RefreshTimeToComplete();
+                        checkingTimer += System.TimeSpan.FromSeconds(1);
+                        UpdateCheckingTimeLabel();
                     }
                 }
             }
@@ -348,19 +348,19 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         base.Context,
                         e.TrackingId,
                         new[] { e.View_Feedback_Man_Row },
-                        ref pcsInfoList);
+                        out pcsInfoList);
                 }
 
                 _stockEnabled = false;
             }
 
             // None or only existing batch is ok
-            return result == ValidationError.None || result == ValidationError.ExistingBatch;
+            return result == ValidationError.None || result == ValidationError.AlreadyRegistered;
         }
 
         private void btnRefreshOperations_Click(object sender, EventArgs e)
         {
-            RefreshOperations();
+            LoadOperations();
         }
 
         private void viewModels_ListChanged(object sender, ListChangedEventArgs e)
@@ -370,17 +370,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (sender != null)
                 {
                     // Only edits to editable operation properties refresh the summary. Changes to
-                    // TimeRequired also repaint the grid and recount the filter, since the
+                    // Duration also repaint the grid and recount the filter, since the
                     // displayed totals depend on it.
                     if (OperationViewModel.OperationEditableProperties.Contains(e.PropertyDescriptor.Name))
                     {
-                        if (e.PropertyDescriptor.Name == nameof(OperationViewModel.TimeRequired))
+                        if (e.PropertyDescriptor.Name == nameof(OperationViewModel.Duration))
                         {
                             base.Form.dgvOpsApi.Refresh();
                             UpdateFilterCount();
                         }
 
-                        RefreshOperationsSummary();
+                        RefreshTodayDuration();
 
                         return;
                     }
@@ -392,7 +392,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 if (!_operations.RaiseListChangedEvents)
                 {
-                    RefreshOperationsSummary();
+                    RefreshTodayDuration();
                 }
             }
         }
@@ -400,7 +400,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void btnPrintLabels_Click(object sender, EventArgs e)
         {
             Log.WriteLogClickButton(base.Form.btnPrintLabels);
-            CallPrintLabelService();
+            PrintLabels();
         }
         #endregion // Private methods
         #endregion // Methods

@@ -62,7 +62,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // on this manager.
                         if (_stockApiCaller == null)
                         {
-                            _stockApiCaller = new BackendApiCallerStockMgr(Context, ContributorRole.CNC);
+                            _stockApiCaller = new BackendApiCallerStockMgr(Context, ContributorRole.None);
                         }
 
                         pcsStockInfoList = StockInterfaceHelper.GetAvailableTrackings(_stockApiCaller, Context, viewFeedbackManRow);
@@ -70,16 +70,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             dictionaryValue = new Dictionary<string, StockInfo>();
                             // The second OrderByDescending becomes the primary key, so stock is
-                            // ordered by storage position line, highest first. LINQ ordering is
-                            // stable, so rows with the same position line keep the earlier
-                            // quantity-consumed order, highest first, which acts as the
-                            // tie-breaker. Distinct runs before sorting, so equal entries
+                            // ordered by location, highest first. LINQ ordering is stable, so rows
+                            // with the same location keep the earlier quantity order, highest
+                            // first, which acts as the tie-breaker. Distinct runs before sorting, so equal entries
                             // appearing under several matches for this row's PcsId are listed
                             // once.
                             foreach (StockInfo stockInfo in pcsStockInfoList
                                          .Where(psi => viewFeedbackManRow.PcsId == psi.PcsId).SelectMany(psi => psi.StockInfos)
-                                         .Distinct().OrderByDescending(si => si.QuantityConsumed)
-                                         .OrderByDescending(si => si.Localization?.PositionLine))
+                                         .Distinct().OrderByDescending(si => si.Quantity)
+                                         .OrderByDescending(si => si.Location))
                             {
                                 // Dictionary keys are the labels shown in the lookup, so a heat
                                 // number that is already present gets a count suffix. For example,
@@ -222,7 +221,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dgvBundles.Columns.Add(
                 new DataGridViewTextBoxColumn
                 {
-                    HeaderText = Traduction.TradWord(nameof(Rmt_Factory_Name_BasePiece.RMT_FACTORY_NAME_RMT)),
+                    HeaderText = Traduction.TradWord("RMT_FACTORY_NAME_RMT"),
                     DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.RmtFactoryName),
                     Name = nameof(View_Feedback_Man_Bundle_Row.RmtFactoryName),
                     ReadOnly = true,
@@ -231,7 +230,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.dgvBundles.Columns.Add(
                  new DataGridViewTextBoxColumn()
                  {
-                     HeaderText = Traduction.TradWord($"{InputStrIdRmtRow._INPUT_STR_NAME}"),
+                     HeaderText = Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.INPUT_STR_NAME)),
                      DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.INPUT_STR_NAME),
                      Name = nameof(View_Feedback_Man_Bundle_Row.INPUT_STR_NAME),
                      ReadOnly = true
@@ -288,7 +287,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 ReadOnly = true,
                 Unite = Param.Unite,
                 AffichageUnite = true,
-                Type = MeasurementType.Mass
+                Type = MeasurementType.Poids
             };
             Form.dgvBundles.Columns.Add(coldtpWeightNormalised);
             Form.dgvBundles.Columns.Add(
@@ -306,7 +305,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 Form.dgvBundles.Columns.Add(
                     new DataGridViewTextBoxColumn()
                     {
-                        HeaderText = Traduction.TradWord(nameof(Line_Also_Cnc_Factory_Name.LINE_ALSO_CNC_FACTORIE_NAME)),
+                        HeaderText = Traduction.TradWord("LINE_ALSO_CNC_FACTORIE_NAME"),
                         DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.LineAlsoCncFactorieName),
                         Name = nameof(View_Feedback_Man_Bundle_Row.LineAlsoCncFactorieName),
                         MinimumWidth = 120,
@@ -343,10 +342,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             IntegerInputColumn coldtnBATCH_SIZE = new IntegerInputColumn
             {
                 HeaderText = _cncManager != null
-                    ? Traduction.TradWord(nameof(ReferentialDetailsRow.F_REFERENTIAL_DETAILS_CURRENT_BUNDLE_QTY))
-                    : Traduction.TradWord(nameof(ModelEbauche3DPathRow.BATCH_SIZE)),
+                    ? Traduction.TradWord("F_REFERENTIAL_DETAILS_CURRENT_BUNDLE_QTY")
+                    : Traduction.TradWord(nameof(View_Feedback_Man_Bundle_Row.BATCH_SIZE)),
                 DataPropertyName = nameof(View_Feedback_Man_Bundle_Row.BATCH_SIZE),
-                Name = nameof(LotSizeColumn),
+                Name = "LotSizeColumn",
                 ReadOnly = false,
                 ShowUpDown = false,
                 UpDownKeyIncrement = false,
@@ -430,8 +429,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 new DataGridViewTextBoxColumn
                 {
                     HeaderText = Traduction.TradWord("REFERENCE_WORKING_PLAID_COMMENTS"),
-                    DataPropertyName = nameof(RmtFactoryCommentFirstMachine.MachineComment),
-                    Name = nameof(RmtFactoryCommentFirstMachine.MachineComment),                    
+                    DataPropertyName = "MachineComment",
+                    Name = "MachineComment",                    
                     ReadOnly = false,
                     MaxInputLength = 30,
                     Width = 240

@@ -29,12 +29,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnShowKbd.Click += OpenOptions;
 
             base.Form.btnValidate.Click += btnValidate_Click;
-            base.Form.btnTotal.Click += azk;
+            base.Form.btnTotal.Click += btnTotal_Click;
             base.Form.btnlogOut.Click += btnLogOut_Click;
             base.Form.btnChangeWorkstation.Click += btnSelectWorkstation_Click;
 
-            base.Form.btnClearFilters.Click += azp;
-            base.Form.btnRefresh.Click += azt;
+            base.Form.btnClearFilters.Click += btnClearFilters_Click;
+            base.Form.btnRefresh.Click += btnRefresh_Click;
             base.Form.btnCheckingRecordPause.Click += OnRefreshClick;
             base.Form.btnCheckingStop.Click += OnSyncFilesClick;
 
@@ -43,18 +43,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnCheckingEdit.CheckedChanged += OnCheckingSaveClick;
             base.Form.btnCurrentCheckings.Click += CurrentProductionJobs_Click;
 
-            base.Form.btnShowAssemblyInfos.Click += baf;
-            base.Form.btnShowDocuments.Click += bab;
-            base.Form.btnDisplayPreviewPart.Click += azz;
-            base.Form.btnDisplayPreviewAss.Click += baa;
+            base.Form.btnShowAssemblyInfos.Click += btnShowAssemblyInfos_Click;
+            base.Form.btnShowDocuments.Click += btnShowDocuments_Click;
+            base.Form.btnDisplayPreviewPart.Click += btnDisplayPreviewPart_Click;
+            base.Form.btnDisplayPreviewAss.Click += btnDisplayPreviewAss_Click;
 
-            base.Form.btnWeld.Click += bac;
-            base.Form.btnTraceability.Click += bad;
-            base.Form.btnUnselectNext.Click += bae;
+            base.Form.btnWeld.Click += btnWeld_Click;
+            base.Form.btnTraceability.Click += btnTraceability_Click;
+            base.Form.btnUnselectNext.Click += btnUnselectNext_Click;
             base.Form.btnCncSent.Click += btnCncSent_Click;
 
             base.Form.btnPrintLabels.Click += btnPrintLabels_Click;
-            base.Form.btnDetails.Click += bap;
+            base.Form.btnDetails.Click += btnDetails_Click;
             base.Form.lblCheckingTime.Click += OnCheckingTimerTick;
             // All filter boxes share gestImmagine1_RefreshRequested, so a change in any one filter goes through the same
             // handler.
@@ -77,9 +77,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.tsModeChoser.SelectedTabChanging += TabStrip1_TabChanging;
             base.Form.tsModeChoser.SelectedTabChanged += TabStrip1_TabChanged;
 
-            // Storage and location share azj, so editing either text box takes the same path.
-            base.Form.tbStorage.TextChanged += azj;
-            base.Form.tbLocation.TextChanged += azj;
+            // Storage and location share tbStorageLocation_TextChanged, so editing either text box takes the same path.
+            base.Form.tbStorage.TextChanged += tbStorageLocation_TextChanged;
+            base.Form.tbLocation.TextChanged += tbStorageLocation_TextChanged;
             base.Form.dbstbFabjob.Enter += btnCommand1_Click;
             base.Form.dbstbProject.Enter += btnCommand2_Click;
 
@@ -121,9 +121,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.chbTotalPrevious.CheckedChanged += OnPartialPreviousChanged;
 
             base.Form.chbDaySchedule.CheckedChanged += OnDayScheduleChanged;
-            base.Form.btnSelectAll.Click += azs;
-            base.Form.btnUnSelect.Click += azr;
-            base.Form.btnInvert.Click += azq;
+            base.Form.btnSelectAll.Click += btnSelectAll_Click;
+            base.Form.btnUnSelect.Click += btnUnSelect_Click;
+            base.Form.btnInvert.Click += btnInvert_Click;
 
             // _keyboard raises KeySent for the on-screen keyboard, which btnShowKbd opens.
             _keyboard.KeySent += keypad_KeyboardKeyPressed;
@@ -141,11 +141,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnPreview2D.CheckedChanged += BtnPreview2D_CheckedChanged;
             // The handler is attached to the expand button itself, so hovering elsewhere on the
             // filter panel does not raise it.
-            base.Form.expandablePanelFilter.ExpandButton.MouseEnter += bev;
+            base.Form.expandablePanelFilter.ExpandButton.MouseEnter += ExpandButton_MouseEnter;
             base.Form.expandablePanelFilter.ExpandedChanged += expandablePanelFilter_ExpandedChanged;
-            base.Form.btnScanMode.Click += bew;
+            base.Form.btnScanMode.Click += CbbScanMode_SelectedIndexChanged;
 
-            base.Form.btnGuid.Click += bex;
+            base.Form.btnGuid.Click += btnGuid_Click;
             base.Form.lblTotalPrevious.Click += lblTotalPrevious_Click;
             base.Form.lblPartialPrevious.Click += lblPartialPrevious_Click;
             // Both labels share labelContinue_MarkupLinkClick for markup link clicks but have separate plain Click handlers.
@@ -168,27 +168,27 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.KeyPress -= OnKeyboardKeyPress;
             base.Form.btnShowKbd.Click -= OpenOptions;
             base.Form.btnValidate.Click -= btnValidate_Click;
-            base.Form.btnTotal.Click -= azk;
+            base.Form.btnTotal.Click -= btnTotal_Click;
             base.Form.btnlogOut.Click -= btnLogOut_Click;
             base.Form.btnChangeWorkstation.Click -= btnSelectWorkstation_Click;
-            base.Form.btnClearFilters.Click -= azp;
-            base.Form.btnRefresh.Click -= azt;
+            base.Form.btnClearFilters.Click -= btnClearFilters_Click;
+            base.Form.btnRefresh.Click -= btnRefresh_Click;
             base.Form.btnCheckingRecordPause.Click -= OnRefreshClick;
             base.Form.btnCheckingStop.Click -= OnSyncFilesClick;
             base.Form.btnCheckingPartialStop.Click -= OnMigrationClick;
             base.Form.btnCheckingCancel.Click -= OnPrintLabelsClick;
             base.Form.btnCheckingEdit.CheckedChanged -= OnCheckingSaveClick;
             base.Form.btnCurrentCheckings.Click -= CurrentProductionJobs_Click;
-            base.Form.btnShowAssemblyInfos.Click -= baf;
-            base.Form.btnShowDocuments.Click -= bab;
-            base.Form.btnDisplayPreviewPart.Click -= azz;
-            base.Form.btnDisplayPreviewAss.Click -= baa;
-            base.Form.btnWeld.Click -= bac;
-            base.Form.btnTraceability.Click -= bad;
-            base.Form.btnUnselectNext.Click -= bae;
+            base.Form.btnShowAssemblyInfos.Click -= btnShowAssemblyInfos_Click;
+            base.Form.btnShowDocuments.Click -= btnShowDocuments_Click;
+            base.Form.btnDisplayPreviewPart.Click -= btnDisplayPreviewPart_Click;
+            base.Form.btnDisplayPreviewAss.Click -= btnDisplayPreviewAss_Click;
+            base.Form.btnWeld.Click -= btnWeld_Click;
+            base.Form.btnTraceability.Click -= btnTraceability_Click;
+            base.Form.btnUnselectNext.Click -= btnUnselectNext_Click;
             base.Form.btnCncSent.Click -= btnCncSent_Click;
             base.Form.btnPrintLabels.Click -= btnPrintLabels_Click;
-            base.Form.btnDetails.Click -= bap;
+            base.Form.btnDetails.Click -= btnDetails_Click;
             base.Form.lblCheckingTime.Click -= OnCheckingTimerTick;
             base.Form.dbstbWorkstation.PropertyChanged -= gestImmagine1_RefreshRequested;
             base.Form.dbstbFabjob.PropertyChanged -= gestImmagine1_RefreshRequested;
@@ -203,8 +203,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.dbstbJob.PropertyChanged -= gestImmagine1_RefreshRequested;
             base.Form.tsModeChoser.SelectedTabChanging -= TabStrip1_TabChanging;
             base.Form.tsModeChoser.SelectedTabChanged -= TabStrip1_TabChanged;
-            base.Form.tbStorage.TextChanged -= azj;
-            base.Form.tbLocation.TextChanged -= azj;
+            base.Form.tbStorage.TextChanged -= tbStorageLocation_TextChanged;
+            base.Form.tbLocation.TextChanged -= tbStorageLocation_TextChanged;
 
             // _feedbackView may be null here, and its ListChanged subscription is made elsewhere, so it is
             // only detached when the list exists.
@@ -240,9 +240,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.chbPartialPrevious.CheckedChanged -= OnPartialPreviousChanged;
             base.Form.chbTotalPrevious.CheckedChanged -= OnPartialPreviousChanged;
             base.Form.chbDaySchedule.CheckedChanged -= OnDayScheduleChanged;
-            base.Form.btnSelectAll.Click -= azs;
-            base.Form.btnUnSelect.Click -= azr;
-            base.Form.btnInvert.Click -= azq;
+            base.Form.btnSelectAll.Click -= btnSelectAll_Click;
+            base.Form.btnUnSelect.Click -= btnUnSelect_Click;
+            base.Form.btnInvert.Click -= btnInvert_Click;
             _keyboard.KeySent -= keypad_KeyboardKeyPressed;
             base.Form.timerDateTime.Tick -= btnDateTimeNow_Click;
             base.Form.timer1.Tick -= timerMilliSeconds_Tick;
@@ -252,10 +252,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.viewFeedbackManBar_TableBindingSource.CurrentChanged -= BtnRefreshBarPreview_Click;
             base.Form.viewFeedbackManPce_TableBindingSource.CurrentChanged -= BtnRefreshPartPreview_Click;
             base.Form.btnPreview2D.CheckedChanged -= BtnPreview2D_CheckedChanged;
-            base.Form.expandablePanelFilter.ExpandButton.MouseEnter -= bev;
+            base.Form.expandablePanelFilter.ExpandButton.MouseEnter -= ExpandButton_MouseEnter;
             base.Form.expandablePanelFilter.ExpandedChanged -= expandablePanelFilter_ExpandedChanged;
-            base.Form.btnScanMode.Click -= bew;
-            base.Form.btnGuid.Click -= bex;
+            base.Form.btnScanMode.Click -= CbbScanMode_SelectedIndexChanged;
+            base.Form.btnGuid.Click -= btnGuid_Click;
             base.Form.lblTotalPrevious.Click -= lblTotalPrevious_Click;
             base.Form.lblPartialPrevious.Click -= lblPartialPrevious_Click;
             base.Form.lblTotalPrevious.MarkupLinkClick -= labelContinue_MarkupLinkClick;

@@ -29,10 +29,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // Dispatch order matters: an unloaded view goes through the API path, then a paused
             // job is resumed, then a running job is paused or resumed, and only when the operator
             // has neither does the method take up or join a job.
-            SOLVEVAN_View view = GetLoadedView();
+            SOLVEVAN_View view = GetEditor();
             if (view is null)
             {
-                if (!GetLoadedViewApi())
+                if (!IsOperationsTabSelected())
                     throw new InvalidOperationException("Chargement de la vue impossible");
                 if (Form.tsModeChoser.SelectedTab == Form.tiOpsApi)
                 {
@@ -41,18 +41,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         OperationViewModel opSelected = _operations.GetFirstSelected();
                         if (opSelected.Id <= 0)
                         {
-                            CreateCheckingProductionJob(DateTime.Now, null, false);
+                            SaveOperationResult(DateTime.Now, null, false);
                         }
                         _operations.SetSelected(opSelected.Id);//On reselectionne le process sélectionné à partir des données dans la base
-                        LoadView();
+                        _operations.ResetBindings();
                     }
                 }
-                LoadActiveFeedbackJobDetailsData(false, false);
-                RefreshAllUserList();
+                RefreshCheckingState(false, false);
+                bcr();
                 return;
             }
             //On récupère les données from da view
-            System.Collections.Generic.List<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetSelectedViewFeedbackMan(view);
+            System.Collections.Generic.List<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetEligibleLines(view);
             if (listSelectedViewFeedbackMan.Count == 0 || IsQuantityRejected(listSelectedViewFeedbackMan))
                 return;
 
@@ -64,17 +64,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // parameter enables it and both ids are positive; otherwise it falls back to PCS_ID,
             // so a row with a zero key is still matched by process.
             if (WsParamGetter.IsFeedbackGuidDetail(Context.WsId) && viewFeedbackManRow.PART_KEYDI_ID.ToInt32(0) > 0 && viewFeedbackManRow.PART_KEYRI_ID.ToInt32(0) > 0)
-                jobRow = _checkingJobs.FirstOrDefault(j => j.PART_KEYDI_ID == viewFeedbackManRow.PART_KEYDI_ID && j.PART_KEYRI_ID == viewFeedbackManRow.PART_KEYRI_ID);
+                jobRow = _checkingJobs.FirstOrDefault(j => j.KEYDI_ID.ToInt32(0) == viewFeedbackManRow.PART_KEYDI_ID.ToInt32(0) && j.KEYRI_ID.ToInt32(0) == viewFeedbackManRow.PART_KEYRI_ID.ToInt32(0));
             else
-                jobRow = _checkingJobs.FirstOrDefault(j => j.PCS_ID == viewFeedbackManRow.PCS_ID);
+                jobRow = _checkingJobs.FirstOrDefault(j => j.PCS_ID.ToInt32(0) == viewFeedbackManRow.PCS_ID.ToInt32(0));
 
             // No job for the selected process: the grid rows are reset to job 0 and the screens
             // refreshed instead of going on with a null job.
             if (jobRow is null)
             {
                 UpdateListFeedbackManGridRows(listSelectedViewFeedbackMan, Context.WsId, 0);
-                LoadActiveFeedbackJobDetailsData(false, false);
-                RefreshAllUserList();
+                RefreshCheckingState(false, false);
+                bcr();
                 return;
             }
 
@@ -129,8 +129,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Data.Plm.Feedback.CheckingProductionJob_Factory.ResetJobUser(chjId);
                 }
 
-                LoadActiveFeedbackJobDetailsData(false, false);
-                RefreshAllUserList();
+                RefreshCheckingState(false, false);
+                bcr();
                 return;
             }
 
@@ -143,7 +143,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // A break id that is null, zero or absent from the active breaks is treated as
                     // not given and the operator is asked; with no active breaks, or if the dialog
                     // is cancelled, the pause goes ahead with whatever id was passed in.
-                    if (feedbackBreakId is null || feedbackBreakId.Value == 0 || !fbBreakTable.Any(_ => _.FBB_ID == feedbackBreakId.Value))
+                    if (feedbackBreakId is null || feedbackBreakId.Value == 0 || !fbBreakTable.Any(_ => _.FBR_ID.ToInt32(0) == feedbackBreakId.Value))
                     {
                         if (fbBreakTable.Count > 0)
                         {
@@ -164,8 +164,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // factory, which makes this branch a pause/resume toggle.
                     Data.Plm.Feedback.CheckingProductionBreak_Factory.ResumeChecking(cpRow);
                 }
-                LoadActiveFeedbackJobDetailsData(false, false);
-                RefreshAllUserList();
+                RefreshCheckingState(false, false);
+                bcr();
                 return;
             }
 
@@ -205,7 +205,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                 // The join dialog can swap the job: the chosen id replaces jobId and jobRow is
                 // reloaded from the database, so the later steps work on the joined job.
-                using (FormUserProductionJoinManager mgr2 = new FormUserProductionJoinManager(Context.CpyId, _checkingJobs, listSelectedViewFeedbackMan.First().PCS_ID.ToInt32(0), GetLoadedView(), allSelectedDetailProductionFinished))
+                using (FormUserProductionJoinManager mgr2 = new FormUserProductionJoinManager(Context.CpyId, _checkingJobs, listSelectedViewFeedbackMan.First().PCS_ID.ToInt32(0), GetEditor(), allSelectedDetailProductionFinished))
                 {
                     mgr2.Load();
                     dr = mgr2.ShowDialog();
@@ -239,8 +239,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         }
                         Data.Plm.Feedback.CheckingProductionJob_Factory.SetJobToActivate(jobId);
                         UpdateListFeedbackManGridRows(listSelectedViewFeedbackMan, Context.WsId, jobId);
-                        LoadActiveFeedbackJobDetailsData(false, false);
-                        RefreshAllUserList();
+                        RefreshCheckingState(false, false);
+                        bcr();
                         return;
                     }
 
@@ -262,16 +262,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         viewFbMan.INPUT_SUPPLIER = viewFbMan.CHJ_SUPPLIER = ti.CHD_SUPPLIER.ToString();
                         viewFbMan.INPUT_DES = viewFbMan.CHJ_DES = ti.CHD_DES.ToString();
                     }
-                    LoadActiveFeedbackJobDetailsData(false, false);
-                    RefreshAllUserList();
+                    RefreshCheckingState(false, false);
+                    bcr();
                     return;
                 }
 
             }
 
             UpdateListFeedbackManGridRows(listSelectedViewFeedbackMan, Context.WsId, 0);
-            LoadActiveFeedbackJobDetailsData(false, false);
-            RefreshAllUserList();
+            RefreshCheckingState(false, false);
+            bcr();
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private void PartialCheckingProductionJob()
         {
-            SOLVEVAN_View view = GetLoadedView();
+            SOLVEVAN_View view = GetEditor();
             if (view is null)
             {
                 // On the API tab an unloaded view is allowed and nothing is done; on any other tab
@@ -324,7 +324,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             else
             {
                 //On récupère les données from da view
-                System.Collections.Generic.List<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetSelectedViewFeedbackMan(view);
+                System.Collections.Generic.List<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row> listSelectedViewFeedbackMan = GetEligibleLines(view);
                 if (listSelectedViewFeedbackMan.Count <= 0)
                     return;
                 // Only a job the current operator holds on the first selected process is partially
@@ -345,7 +345,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
                     Data.Plm.Feedback.CheckingProduction_Factory.PartialStopChecking(jobRow, Context.EmpId);
                 }
-                LoadActiveFeedbackJobDetailsData(true, false);
+                RefreshCheckingState(true, false);
             }
 
         }

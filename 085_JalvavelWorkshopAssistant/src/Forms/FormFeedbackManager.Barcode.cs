@@ -27,27 +27,27 @@ internal sealed partial class FormFeedbackManager
         switch (Helper.GetBarcodeAction(barcode))
         {
             case ProdFbkBarcodeAction.Refresh:
-                RefreshData();
+                LoadFeedbackData();
                 break;
 
             case ProdFbkBarcodeAction.LogOut:
                 LogOut();
                 break;
 
-            case ProdFbkBarcodeAction.Start:
-                StartSelected();
+            case ProdFbkBarcodeAction.PStart:
+                CompleteCheckingProductionJob(null);
                 break;
 
-            case ProdFbkBarcodeAction.Finish:
-                FinishSelected();
+            case ProdFbkBarcodeAction.PStop:
+                StopCurrentChecking();
                 break;
 
             case ProdFbkBarcodeAction.UnselectNext:
                 ToggleUnselectNextPulse();
                 break;
 
-            case ProdFbkBarcodeAction.Pause:
-                PauseSelected();
+            case ProdFbkBarcodeAction.PPause:
+                CompleteCheckingProductionJob(null);
                 break;
 
             case ProdFbkBarcodeAction.TotalPrevious:
@@ -78,12 +78,12 @@ internal sealed partial class FormFeedbackManager
                 CompleteSelected();
                 break;
 
-            case ProdFbkBarcodeAction.Save:
-                SaveFeedback(true, true);
+            case ProdFbkBarcodeAction.Validate:
+                ApplyFeedback();
                 break;
 
             case ProdFbkBarcodeAction.Cancel:
-                CancelSelected(true);
+                ClearProductionChecks(true);
                 break;
 
             case ProdFbkBarcodeAction.MoveNext:
@@ -102,7 +102,7 @@ internal sealed partial class FormFeedbackManager
                 MovePrevious();
                 break;
 
-            case ProdFbkBarcodeAction.ClearSelection:
+            case ProdFbkBarcodeAction.Deselect:
                 ClearSelection();
                 break;
 
@@ -110,16 +110,16 @@ internal sealed partial class FormFeedbackManager
                 AddScrap();
                 break;
 
-            case ProdFbkBarcodeAction.BarLengths:
+            case ProdFbkBarcodeAction.Lengths:
                 // The bar-lengths dialog opens only for bar entities. For other types the scan is
                 // ignored.
-                if (GetType() == ProductionEntityType.Bar)
+                if (GetType() == ProductionEntityType.Nesting)
                 {
                     AskBarLengths();
                 }
                 break;
 
-            case ProdFbkBarcodeAction.Help:
+            case ProdFbkBarcodeAction.F1:
                 Context.FormMainManager.Form.OpenHelpFile();
                 break;
 
@@ -132,32 +132,32 @@ internal sealed partial class FormFeedbackManager
                 // row in its grid, otherwise the scan does nothing.
                 if (Form.tsModeChoser.SelectedTab == Form.tiParts && Form.dgvParts.CurrentRow != null)
                 {
-                    EditPart(false);
+                    ManagerPieceOrAssembly(false);
                     break;
                 }
 
                 if (Form.tsModeChoser.SelectedTab == Form.tiBars && Form.dgvBars.CurrentRow != null)
                 {
-                    EditBar();
+                    OpenNestingForProduction();
                     break;
                 }
 
                 if (Form.tsModeChoser.SelectedTab == Form.tiBundle && Form.dgvBundles.CurrentRow != null)
                 {
-                    EditBundle();
+                    OpenNestingForProductionByBundle();
                 }
                 break;
 
             case ProdFbkBarcodeAction.EditAll:
-                EditPart(true);
+                ManagerPieceOrAssembly(true);
                 break;
 
             case ProdFbkBarcodeAction.Comment:
                 AddComment();
                 break;
 
-            case ProdFbkBarcodeAction.Details:
-                ShowDetails();
+            case ProdFbkBarcodeAction.F3:
+                ManageKeyDown(Keys.F3);
                 break;
 
             case ProdFbkBarcodeAction.Drawing:
@@ -183,7 +183,7 @@ internal sealed partial class FormFeedbackManager
 
             if (Form.tsModeChoser.SelectedTab == Form.tiBars)
             {
-                var data = FindBars();
+                var data = GetEditor();
 
                 if (data == null)
                 {
@@ -192,7 +192,7 @@ internal sealed partial class FormFeedbackManager
 
                 // Only rows whose ID is -1 are taken from the bar records. Any other row in the
                 // bar data is left as it is.
-                rows = data.OfType<View_Feedback_Man_Row>().Where(r => r.ID == -1).ToList();
+                rows = data.OfType<View_Feedback_Man_Row>().Where(r => r["ID"].ToInt32(0) == -1).ToList();
             }
 
             // Regardless of the input option, if we cannot find the record we bail

@@ -129,5 +129,22 @@ namespace ValvoNia.Base.Enums
         Stop_Resume = 46,
         Failed = 47,
         Pause_Failed = 48,
+        // Other-version actions that 085's feedback screen (FormFeedbackManager.Barcode) names and that no member above
+        // stands for; no code text maps to them (no Description); chosen, in order from 49.
+        LogOut = 49,
+        TotalPrevious = 50,
+        PartialPrevious = 51,
+        Complete = 52,
+        MoveNext = 53,
+        MoveFirst = 54,
+        MoveLast = 55,
+        MovePrevious = 56,
+        Scrap = 57,
+        ClearInput = 58,
+        Edit = 59,
+        EditAll = 60,
+        Comment = 61,
+        Drawing = 62,
+        ClearAllInput = 63,
     }
 }
