@@ -284,7 +284,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             if (type == ProductionEntityType.Part)
                 return _primaryView;
-            if (type == ProductionEntityType.Nesting)
+            // A bar row's own type (Bar, read from its PDE_TYP by SelectMatchingRows) takes the
+            // bars view, as the bars tab's type (Nesting) does.
+            if (type == ProductionEntityType.Nesting || type == ProductionEntityType.Bar)
                 return _secondaryView;
             if (type == ProductionEntityType.Bundle)
                 return _tertiaryView;
