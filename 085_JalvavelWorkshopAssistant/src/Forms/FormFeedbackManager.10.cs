@@ -187,7 +187,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						{
 							if (affRow.NESTING_BAR_CHU_PLO_NAM.ToString() == ValvoNia.Base.Traduction.TradWord("Nesting Bar"))
 							{
-								PrintNestingBar();
+								OpenNestingForProduction();
 							}
 						}
 					}
@@ -255,37 +255,37 @@ namespace Jalvavel.WorkshopAssistant.Forms
 		private void dgvGrid_Action(object sender, System.EventArgs e)
 		{
 			if (sender is SP_DataGridView grid)
-				HandleGridAction(grid);
+				CheckMultiSelect(grid);
 		}
 
 		private void btnCommand1_Click(object sender, System.EventArgs e)
 		{
-			RunCommand1();
+			bct();
 		}
 
 		private void btnCommand2_Click(object sender, System.EventArgs e)
 		{
-			RunCommand2();
+			bcu();
 		}
 
 		private void btnCommand3_Click(object sender, System.EventArgs e)
 		{
-			RunCommand3();
+			bcv();
 		}
 
 		private void btnCommand4_Click(object sender, System.EventArgs e)
 		{
-			RunCommand4();
+			bcw();
 		}
 
 		private void btnCommand5_Click(object sender, System.EventArgs e)
 		{
-			RunCommand5();
+			bcx();
 		}
 
 		private void btnCommand6_Click(object sender, System.EventArgs e)
 		{
-			RunCommand6();
+			bcy();
 		}
 
 		/// <summary>
@@ -326,7 +326,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			// The ops API tab selects the Discr API mode, and every other tab falls back to Venus
 			// mode.
 			if ((base.Form.tsModeChoser.SelectedTab == base.Form.tiOpsApi))
-				SwitchToDiscrApiMode();
+				OnActivateOperationApiView();
 			else
 				SwitchToVenusMode();
 
@@ -374,7 +374,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			if (e.PropertyName == "IMMAGINE")
 			{
 				System.Console.WriteLine("COD IMMAGINE");
-				setGridData(ProductionEntityType.None);
+				AddFilters(ProductionEntityType.None);
 			}
 		}
 
@@ -401,7 +401,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			// Settings are saved before the grids are reloaded, so the reload uses the current
 			// storage and location.
 			LocalSettingsHelper.SaveFile(null);
-			setGridData(ProductionEntityType.None);
+			AddFilters(ProductionEntityType.None);
 		}
 
 		private void btnSelectWorkstation_Click(object sender, System.EventArgs e)
@@ -418,7 +418,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 		private void btnShowOptions_Click(object sender, System.EventArgs e)
 		{
-			ShowOptions(null);
+			OpenOptions(null, System.EventArgs.Empty);
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			}
 			if (ProductionEntityType.None == stcf)
 			{
-				stcf = this.GetSelectedTrackingComboItem();
+				stcf = this.GetType();
 			}
 			if (ProductionEntityType.None != stcf)
 			{
@@ -50,7 +50,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// Exactly one authorisation filter is always added in tracking mode: either the
 				// employee's allowed workstations joined into one clause, or the fixed clause used
 				// when they have none.
-				if (base.Context.Employee.HasFeedbackAuthorisations())
+				if (base.Context.Employee.Authorisations?.CreateFeedbackOnWs?.Count > 0)
 				{
 					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(string.Format(StringTable.Get(61717), string.Join(StringTable.Get(61701), base.Context.Employee.Authorisations.CreateFeedbackOnWs)), null));
 				}
@@ -74,7 +74,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					else
 					{
 						text = string.Format(StringTable.Get(61934), base.Form.dbstbWorkstation.ValeurCleInt.ToInt32(0));
-						int? num = this.PrevWSID();
+						int? num = this.DefaultWsAlias();
 						int num2 = 0;
 						// The clause switches only when PrevWSID returns a value greater than
 						// zero; null or zero keeps the 61934 clause.
@@ -111,7 +111,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					this.ToggleStateDGVColumn(stcf, StringTable.Get(61864), false);
 					// The lock warning is taken from the first grid row matching the chosen
 					// fabrication job; if no row matches, the error is cleared.
-					View_Feedback_Man.View_Feedback_Man_Row first = this.grdFeedbacks.FirstOrDefault(this.IsSelectedFabJobRow);
+					View_Feedback_Man.View_Feedback_Man_Row first = this._feedbackView.FirstOrDefault(this._BarValidation_Predicate);
 					if (first != null && first.MEF_LCK.ToBoolean(false))
 					{
 						base.Form.errorProviderFabJob.SetError(this.form.dbstbFabjob, Traduction.TradWord(StringTable.Get(61840)));
@@ -152,7 +152,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				}
 				// This is set on every call, so unchecking or hiding the box also turns off
 				// partial-previous quantities in the grid.
-				this.grdFeedbacks.PartialPreviousQuantity = (base.Form.chbPartialPrevious.Visible && base.Form.chbPartialPrevious.Checked);
+				this._feedbackView.PartialPreviousQuantity = (base.Form.chbPartialPrevious.Visible && base.Form.chbPartialPrevious.Checked);
 				// The closing piece 62013 and the filter are added only if at least one option was
 				// appended; otherwise the bare opener is dropped.
 				if (text.Length > 1)
@@ -174,7 +174,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(text2, null));
 					}
 				}
-				if (stcf == ProductionEntityType.Project)
+				if (stcf == ProductionEntityType.Part)
 				{
 					if (base.Form.dbstbProject.ValeurCleInt != null && ((Control)base.Form.dbstbProject).Text.Length > 0)
 					{
@@ -247,15 +247,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					}
 					// The regular search clause always closes the project filter, so the joined
 					// string is never empty here.
-					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(this.filterRegularSearch, null));
+					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(this._primaryViewFilter, null));
 					// All clauses are joined with 62326 into one expression for
 					// IBindingListView.Filter. Each Item1 must be a valid clause on its own, or
 					// setting Filter will throw.
 					text = string.Join(StringTable.Get(62326), this._searchBoxes.Select(x => x.Item1));
 					Console.WriteLine(StringTable.Get(62332) + text);
-					((IBindingListView)this.projectFeedbackView).Filter = text;
+					((IBindingListView)this._primaryView).Filter = text;
 				}
-				else if (stcf == ProductionEntityType.Nested)
+				else if (stcf == ProductionEntityType.Nesting)
 				{
 					if (base.Form.dbstbNesting.ValeurCleInt != null && ((Control)base.Form.dbstbNesting).Text.Length > 0)
 					{
@@ -305,32 +305,32 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						Phase_Table phaseTable = this._phases;
 						if (phaseTable != null && phaseTable.Count > 0)
 						{
-							HashSet<int> value = new HashSet<int>(from bars in this._phases.Where(this.IsSelectedPhaseRow)
+							HashSet<int> value = new HashSet<int>(from bars in this._phases.Where(this._PhaseRow_Predicate)
 							select bars.BAR_ID.ToInt32(0));
 							// Pieces 62236, 62448 and 62453 wrap the ids into one list clause. If
 							// no rows match, the list is empty.
 							this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62236) + string.Join(StringTable.Get(62448), value) + StringTable.Get(62453), base.Form.dbstbPhase));
-							this.ToggleStateDGVColumn(stcf, this.lbPhaseComboboxFilter.Name, true);
+							this.ToggleStateDGVColumn(stcf, base.Form.dbstbPhase.Name, true);
 						}
 					}
-					else if (this.lbPhaseComboboxFilter != null)
+					else if (base.Form.dbstbPhase != null)
 					{
-						this.ToggleStateDGVColumn(stcf, this.lbPhaseComboboxFilter.Name, false);
+						this.ToggleStateDGVColumn(stcf, base.Form.dbstbPhase.Name, false);
 					}
 					if (base.Form.dbstbJob.ValeurCleInt != null && ((Control)base.Form.dbstbJob).Text.Length > 0)
 					{
 						Phase_Table phaseTable2 = this._phases;
 						if (phaseTable2 != null && phaseTable2.Count > 0)
 						{
-							HashSet<int> value2 = new HashSet<int>(from bars in this._phases.Where(this.IsSelectedJobRow)
+							HashSet<int> value2 = new HashSet<int>(from bars in this._phases.Where(this._JobCpyID_Predicate)
 							select bars.BAR_ID.ToInt32(0));
 							this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62236) + string.Join(StringTable.Get(62448), value2) + StringTable.Get(62453), base.Form.dbstbJob));
-							this.ToggleStateDGVColumn(stcf, this.lbJobComboboxFilter.Name, true);
+							this.ToggleStateDGVColumn(stcf, base.Form.dbstbJob.Name, true);
 						}
 					}
-					else if (this.lbJobComboboxFilter != null)
+					else if (base.Form.dbstbJob != null)
 					{
-						this.ToggleStateDGVColumn(stcf, this.lbJobComboboxFilter.Name, false);
+						this.ToggleStateDGVColumn(stcf, base.Form.dbstbJob.Name, false);
 					}
 					// Storage and location accept comma-separated values, each turned into one
 					// clause joined by 62053. Parts are not trimmed, and empty parts from ",," are
@@ -367,15 +367,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62414), null));
 					text = string.Join(StringTable.Get(62326), this._searchBoxes.Select(x => x.Item1));
 					Console.WriteLine(StringTable.Get(62332) + text);
-					this.bindSrc.Filter = text;
+					base.Form.viewFeedbackManBar_TableBindingSource.Filter = text;
 					// This runs after the filter is applied, so only rows still visible in bindSrc
 					// get their phase and job name columns filled or blanked to match which combo
 					// filters are shown.
-					if (this.lbJobComboboxFilter != null && this.lbPhaseComboboxFilter != null)
+					if (base.Form.dbstbJob != null && base.Form.dbstbPhase != null)
 					{
-						foreach (View_Feedback_Man.View_Feedback_Man_Row grdFeedback in (IEnumerable)this.bindSrc)
+						foreach (View_Feedback_Man.View_Feedback_Man_Row grdFeedback in (IEnumerable)base.Form.viewFeedbackManBar_TableBindingSource)
 						{
-							if (this.lbPhaseComboboxFilter.Visible)
+							if (base.Form.dbstbPhase.Visible)
 							{
 								grdFeedback.NESTING_FAS_NAM = this.GetBarValue(grdFeedback);
 							}
@@ -383,7 +383,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							{
 								grdFeedback.NESTING_FAS_NAM = string.Empty;
 							}
-							if (this.lbJobComboboxFilter.Visible)
+							if (base.Form.dbstbJob.Visible)
 							{
 								grdFeedback.NESTING_JOB_NAM = this.GetBarValueJob(grdFeedback);
 							}
@@ -394,7 +394,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						}
 					}
 				}
-				else if (stcf == ProductionEntityType.Beams)
+				else if (stcf == ProductionEntityType.Bundle)
 				{
 					if (base.Form.dbstbNesting.ValeurCleInt != null && ((Control)base.Form.dbstbNesting).Text.Length > 0)
 					{
@@ -436,7 +436,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(StringTable.Get(62546), null));
 					// Unlike the other two branches, the beam filter is not written to the
 					// console.
-					SOLVEVAN_View beamsView = this.grdBeams;
+					SOLVEVAN_View beamsView = this._tertiaryView;
 					((IBindingListView)beamsView).Filter = string.Join(StringTable.Get(62326), this._searchBoxes.Select(x => x.Item1));
 				}
 			}
@@ -448,7 +448,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					int projectId = base.Form.dbstbProject.ValeurCleInt.ToInt32(0);
 					// FindPrimaryKey is expected to find the chosen project among the accessible
 					// ones; a miss would cause a null dereference here.
-					this._operations.SetProject(new int?(projectId), ((Project_Base_Row)((Table<Project_Row>)this.ProjectAccessible).FindPrimaryKey(new object[]{base.Form.dbstbProject.ValeurCleInt})).COM_NAM.ToTrim(), OperationHelper.GetPhaseAndJobEnabledValue(this.ProjectAccessible, projectId));
+					this._operations.SetProject(new int?(projectId), ((Project_Base_Row)((Table<Project_Row>)this._projects).FindPrimaryKey(new object[]{base.Form.dbstbProject.ValeurCleInt})).COM_NAM.ToTrim(), OperationHelper.GetPhaseAndJobEnabledValue(this._projects, projectId));
 				}
 				else if (!this._operations.HasOperationInCheckingProgress())
 				{

@@ -27,6 +27,7 @@ using Jalvavel.Forms;
 using Jalvavel.Forms.Base.WA;
 using Jalvavel.Forms.Metro;
 
+using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Report;
 
 using Jalvavel.WorkshopAssistant.Modules;
@@ -48,7 +49,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			// Stays true only if no row failed the control check; otherwise nothing is saved.
 			bool Continue = true;
 
-			SOLVEVAN_View view = CurrentListForBinding();
+			SOLVEVAN_View view = GetEditor();
 
 			//Checks if checkboxes are properly validated, in CNC case it wont run.
 			if (view != null)
@@ -70,7 +71,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							row.INPUT_DONE = CheckState.Unchecked;
 							new FormConfirm(Traduction.TradWord("ATTENTION") + @"
 	" + Traduction.TradWord("CONTROL") + @"
-	" + row.ProcessingName, Traduction.TradWord("Message"), false, true, "", ConfirmMode.Hide)
+	" + row.WS_NAM, Traduction.TradWord("Message"), false, true, "", ConfirmMode.None)
 							{ 
 								StartPosition = FormStartPosition.CenterParent,
 								Font = Form.Font 
@@ -85,17 +86,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			{
 				// Input errors are parsed and shown before the guidance and casting checks; any
 				// error stops the save.
-				currentTable.ParseInputHasErrors();
-				Form.errorProviderForm.Verify(true);
+				_feedbackView.ParseInputHasErrors();
+				_requiredFields.Verify(true);
 
 				if (Form.errorProviderForm.HasError)
 				{ 
 					return; 
 				}
 
-				if (currentTable != null)
+				if (_feedbackView != null)
 				{
-					foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in currentTable)
+					foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in _feedbackView)
 					{
 						// Only rows marked for feedback can block the save with an error.
 						if (row.INPUT_DONE != CheckState.Unchecked)
@@ -104,7 +105,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					}
 				}
 
-				if (Form.btnGuid.Visible && PeType() == ProductionEntityType.MasterProduction)
+				if (Form.btnGuid.Visible && GetType() == ProductionEntityType.Nesting)
 				{
 					foreach (var item in Form.dgvParts.Rows)
 					{
@@ -119,7 +120,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 									// Missing guidance data must be entered for rows not in
 									// partial production; cancelling the entry stops the save.
 									if (tempRow.PARTIAL_PRODUCTION_CHECK == CheckState.Unchecked)
-										if(!ManageGuidInfos(tempRow))
+										if(!AskAssemblyGuid(tempRow))
 											return;
 								}
 							}
@@ -132,11 +133,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				{
 					// Casting traceability applies only when the workstation asks for a scanned or
 					// selected casting.
-					if (WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) == FbkInputOption.ScanCasting || WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) == FbkInputOption.SelectCasting)
+					if (WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) == FbkInputOption.Scanner || WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) == FbkInputOption.SelectCasting)
 					{
-						if (viewCheckInfoProc != null)
+						if (_feedbackView != null)
 							if (!isFromStockingDetailLabel)
-								foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in viewCheckInfoProc)
+								foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in _feedbackView)
 								{
 									if (row.INPUT_DONE != CheckState.Unchecked)
 										if (row.PART_ASS_ID.ToInt32() > 0 && row.PART_PCE_ID.ToInt32() > 0)
@@ -181,7 +182,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 												else if (row.ListTraceability != null && row.ListTraceability.Count > 0)
 													continue;
 
-												if (WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) == FbkInputOption.ScanCasting)
+												if (WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) == FbkInputOption.Scanner)
 												{
 													bool keepCoulee = WsParamGetter.GetFeedbackKeepCastInput(Context.WsId) > 0;
 
@@ -190,11 +191,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
 													// not scan it again.
 													if (row.ListTraceability == null || (row.ListTraceability.Count == 0 && keepCoulee))
 													{
-														CheckLastSavedCasting();
-														if (!string.IsNullOrWhiteSpace(LastCasting?.TrackingNumber))
+														GetLastCastInput();
+														if (!string.IsNullOrWhiteSpace(_assemblyTrackingInfo?.TrackingNumber))
 														{
 															row.ListTraceability = new List<AssemblyTrackingInfo>();
-															row.ListTraceability.Add(LastCasting);
+															row.ListTraceability.Add(_assemblyTrackingInfo);
 															continue;
 														}
 													}
@@ -208,14 +209,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
   row.PART_COM_NAM.ToString().Trim() + " - "
  + row.PART_DWG_NAM.ToString().Trim() + " - "
  + row.PART_ASS_NAM.ToString().Trim() + " - "
- + row.PART_PCE_NAM.ToString().Trim(), Traduction.TradWord("Message"), false, true, "", ConfirmMode.Hide)
+ + row.PART_PCE_NAM.ToString().Trim(), Traduction.TradWord("Message"), false, true, "", ConfirmMode.None)
 													{ 
 														StartPosition = FormStartPosition.CenterParent,
 														Font = Form.Font
 													}.ShowDialog();
 													#endregion
 
-													CheckLastSavedCasting();
+													GetLastCastInput();
 													return;
 												}
 											}
@@ -223,7 +224,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					}
 				}
 
-				//Confirms feedback for every currentTable row 
+				//Confirms feedback for every _feedbackView row 
 				string Voice = "SAVE_QUESTION";
 				Tuple<string, bool, bool> tupleMessage = this.UpdateConfirmMessage();
 				bool isAutomatedFeedBack = tupleMessage.Item2;
@@ -232,7 +233,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 				// Automated feedback keeps the untranslated message key; the third flag chooses a
 				// simple confirmation over one that needs a scan.
-				var confirm = new FormConfirm(tupleMessage.Item1, Voice, isAutomatedFeedBack, false, "", tupleMessage.Item3 ? ConfirmMode.Hide : ConfirmMode.ScanInputApprouvel)
+				var confirm = new FormConfirm(tupleMessage.Item1, Voice, isAutomatedFeedBack, false, "", tupleMessage.Item3 ? ConfirmMode.None : ConfirmMode.ScanInputApprouvel)
 				{ 
 					StartPosition = FormStartPosition.CenterParent,
 					Font = Form.Font
@@ -242,7 +243,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				{
 					#region Casting grouping
 					//Regrouping with ced.cast casting
-					if (isFromStockingDetailLabel && PeType() == ProductionEntityType.MasterProduction)
+					if (isFromStockingDetailLabel && GetType() == ProductionEntityType.Nesting)
 					{
 						// Stocking-label feedback on a master production regroups the casting for
 						// rows with a quantity only.
@@ -267,7 +268,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						#region Automatic tracking update
 
 						//List of old casting numerotation of feedbacking post
-						var listOfCal = Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetForPartialProduction(CurrentListForBinding());
+						var listOfCal = Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetForPartialProduction(GetEditor());
 						if (listOfCal != null)
 						{
 							if (listOfCal.Any())
@@ -306,28 +307,29 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 					var resultList = new List<LabelResult>();
 
-					if (labelManagement != null)
+					if (_cncManager != null)
 					{
 						// Labels are prepared before the save while it still knows which rows have
 						// input quantities; the bar tab selects bar labels.
-						if (!labelManagement.PartLabelsmanagement || !labelManagement.RemainLabelsmanagement)
+						if (!_cncManager.PartLabelsmanagement || !_cncManager.RemainLabelsmanagement)
 						{
-							var listToPrint = Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetWithInputQty(CurrentListForBinding());
-							resultList = labelManagement.Run(listToPrint, Form.tsModeChoser.SelectedTab == Form.tiBars);
+							var listToPrint = Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetWithInputQty(GetEditor());
+							resultList = _cncManager.Run(listToPrint, Form.tsModeChoser.SelectedTab == Form.tiBars);
 						}
 					}
 
-					if(printManagerEasy != null)
+					if(_labelsManager != null)
 					{
-						if (printManagerEasy.LabelsManagement)
+						if (_labelsManager.LabelsManagement)
 						{
-							var listToPrint = Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetWithInputQty(CurrentListForBinding());
+							var listToPrint = Feedback.View_Feedback_Man.View_Feedback_Man_Factory.GetWithInputQty(GetEditor());
 
-							if (PeType() == ProductionEntityType.MasterProduction || PeType() == ProductionEntityType.Part)
+							if (GetType() == ProductionEntityType.Nesting || GetType() == ProductionEntityType.Part)
 							{
 								// Easy-print bar labels apply only to master productions and
 								// parts.
-								resultList = printManagerEasy.AskBarLabels(listToPrint, PeType(), mostRecentDiametre);
+								// The bars tab (Nesting here) asks the bar labels; the labels manager knows bars and parts.
+								resultList = _labelsManager.AskBarLabels(listToPrint, GetType() == ProductionEntityType.Nesting ? ProductionEntityType.Bar : GetType(), _plateWsIds != null && _plateWsIds.Contains(Context.WsId));
 							}
 						}
 					}
@@ -343,9 +345,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						if (GroupEmployeeForOperations())
 							if (Form.tsModeChoser.SelectedTab != Form.tiOpsApi)
 							{
-								if (this.users != null)
+								if (this.Form.cbEmployee != null)
 								{
-									var rowEmployee = this.users.SelectedItem as DevComponents.Editors.ComboItem;
+									var rowEmployee = this.Form.cbEmployee.SelectedItem as DevComponents.Editors.ComboItem;
 
 									// An empty tag means no single employee was chosen, so
 									// existing jobs for the operations are used instead.
@@ -356,7 +358,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										// between employees.
 										Double setupTime = 0;
 										foreach (var item in _feedbackView)
-											if (item.GetRowState() != DataRowState.Unchanged && item.INPUT_QTY.ToInt32() > 0)
+											if (item.State != DataRowState.Unchanged && item.INPUT_QTY.ToInt32() > 0)
 												setupTime += item.INPUT_TIM.ToDouble();
 
 										using (var form = new FormUserProductionDividingManager(this._employees, rowEmployee.Tag.ToString(), setupTime))
@@ -377,7 +379,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 													Boolean first = true;
 													foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row row in _feedbackView)
-														if (row.GetRowState() != DataRowState.Unchanged && row.INPUT_QTY.ToInt32() > 0)
+														if (row.State != DataRowState.Unchanged && row.INPUT_QTY.ToInt32() > 0)
 														{
 															row.CHJ_ID = emptyChecId;
 															// Only the first fed-back row carries the
@@ -415,7 +417,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										var dicoInhibited = new System.Collections.Generic.Dictionary<int, int>();
 										foreach (Feedback.View_Feedback_Man.View_Feedback_Man_Row rowFBM in _feedbackView)
 										{
-											if (rowFBM.GetRowState() != DataRowState.Unchanged && rowFBM.INPUT_QTY.ToInt32() > 0
+											if (rowFBM.State != DataRowState.Unchanged && rowFBM.INPUT_QTY.ToInt32() > 0
 													&& Feedback.CheckingProductionDetail_Factory.GetById(rowFBM.PCS_ID.ToInt32()).Count > 0)
 											{
 												var cpj = Feedback.CheckingProductionJob_Factory.GetActiveByPcsId(rowFBM.PCS_ID.ToInt32());
@@ -437,7 +439,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 													{
 														// Quantity this operator already recorded on the
 														// jobs with no CHJ_CONOTE.
-														Feedback.CheckingProductionDetail_Row cedDetRow = cedDet.FirstOrDefault(ced => ced.EMP_ID == Context.EmpId);
+														Feedback.CheckingProductionDetail_Row cedDetRow = cedDet.FirstOrDefault(ced => ced.EMP_ID.ToInt32() == Context.EmpId);
 														if (cedDetRow != null)
 															alreadyProducedQty += cedDetRow.CHD_QTY.ToInt32();
 													}
@@ -463,7 +465,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 															if (chj.CheckingProductionTable.Count >= 1)
 															{
 																var cedDetails = chj.GetCheckingProductionDetailTable();
-																foreach (var d in cedDetails.Select(ced => ced.CHD_ID))
+																foreach (var d in cedDetails.Select(ced => ced.CHD_ID.ToInt32()))
 																{
 																	// Each detail id maps to the job it came from; the
 																	// row later takes that job id if its PCS_ID is among
@@ -479,7 +481,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 																	Feedback.ProcessingMonitorManDetail_Row newRow = new Feedback.ProcessingMonitorManDetail_Row(newPMDTable.GetTable());
 																	newRow.SetDefaultValue();
 																	newRow.EMP_ID = cedRow.EMP_ID.ToInt32();
-																	newRow.PMP_TYP = ProcessingCheckingProductionType.Calcul.ToString();
+																	newRow.PMP_TYP = ProcessingCheckingProductionType.P.ToString();
 																	newRow.PMP_DAT_STA = cedRow.CHP_DAT_DEB.ToDateTime(true);
 																	if (checkingBreaks.Count > 0)
 																		newRow.PMP_DAT_END = checkingBreaks.First().CHB_DAT_DEB.ToDateTime(true);
@@ -502,7 +504,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 																		Feedback.ProcessingMonitorManDetail_Row newCedRow = new Feedback.ProcessingMonitorManDetail_Row(newPMDTable.GetTable());
 																		newCedRow.SetDefaultValue();
 																		newCedRow.EMP_ID = cedRow.EMP_ID.ToInt32();
-																		newCedRow.PMP_TYP = ProcessingCheckingProductionType.Break.ToString();
+																		newCedRow.PMP_TYP = ProcessingCheckingProductionType.B.ToString();
 																		newCedRow.PMP_DAT_STA = cpbRow.CHB_DAT_DEB.ToDateTime(true);
 																		newCedRow.PMP_DAT_END = cpbRow.CHB_DAT_FIN.ToDateTime(true);
 																		newCedRow.PMP_DUR = (cpbRow.CHB_DAT_FIN.ToDateTime(true) - cpbRow.CHB_DAT_DEB.ToDateTime(true)).TotalSeconds;
@@ -518,7 +520,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 																			newRow = new Feedback.ProcessingMonitorManDetail_Row(newPMDTable.GetTable());
 																			newRow.SetDefaultValue();
 																			newRow.EMP_ID = cedRow.EMP_ID.ToInt32();
-																			newRow.PMP_TYP = ProcessingCheckingProductionType.Calcul.ToString();
+																			newRow.PMP_TYP = ProcessingCheckingProductionType.P.ToString();
 																			newRow.PMP_DAT_STA = newCedRow.PMP_DAT_END.ToDateTime(true);
 																			newRow.PMP_DAT_END = cedRow.CHP_DAT_FIN.ToDateTime(true);
 																			if (i < checkingBreaks.Count)
@@ -565,7 +567,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 									if (bradavanCHJ_ID.IndexOf(row.PCS_ID.ToInt32()) < 0)
 									{
 										row.INPUT_WS = DefaultWsRow.WS_ID;
-										if (row.CHJ_ID != null && row.CHJ_ID > 0)
+										if (row.CHJ_ID.ToInt32(0) > 0)
 										{
 											row.INPUT_CST = row.CHJ_TRA;
 											row.INPUT_SUPPLIER = row.CHJ_SUPPLIER;
@@ -587,7 +589,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 												// a pack value of 4 give 12.
 												int tempInputBlock = row.INPUT_QTY.ToInt32() * chdRow[0]["P7PDE_PACKQTTY_VAL"].ToInt32();
 
-												foreach (DataRow ferRow in viewCheckInfoProc.SelectDataRows("INPUT_DONE = 0 AND CHP_TIM > 0 AND PCS_ID = " + row.WS_ID.ToString()))
+												foreach (DataRow ferRow in _feedbackView.SelectDataRows("INPUT_DONE = 0 AND CHP_TIM > 0 AND PCS_ID = " + row.WS_ID.ToString()))
 												{
 													if (lastBreakId == -1)
 													{
@@ -663,15 +665,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 							// Labels are printed after the traceability update; a printing error
 							// is shown but does not stop the save.
-							if (labelManagement != null)
+							if (_cncManager != null)
 							{
-								if (!labelManagement.PartLabelsmanagement || labelManagement.RemainLabelsmanagement)
+								if (!_cncManager.PartLabelsmanagement || _cncManager.RemainLabelsmanagement)
 								{
 									if (resultList != null)
 									{
 										try
 										{
-											labelManagement.PrintLabels(resultList);
+											_cncManager.PrintLabels(resultList);
 										}
 										catch (Exception ex)
 										{
@@ -680,16 +682,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
 									}
 								}
 							}
-							else if (printManagerEasy != null)
+							else if (_labelsManager != null)
 							{
-								if (printManagerEasy.LabelsManagement && resultList != null)
+								if (_labelsManager.LabelsManagement && resultList != null)
 								{
-									printManagerEasy.PrintLabels(new LabelResultList(resultList));
+									_labelsManager.PrintLabels(new LabelResultList(resultList));
 								}
 							}
 						}
 
-						if (this.Form.tsModeChoser.SelectedTab != Form.tiBars && this.Form.tsModeChoser.SelectedTab != Form.tiCalendar)
+						if (this.Form.tsModeChoser.SelectedTab != Form.tiBars)
 						{
 							if (Form.tsModeChoser.SelectedTab != Form.tiOpsApi)
 							{
@@ -699,7 +701,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 									{
 										// The save date comes from the date field, or today; the
 										// time comes from the time field, or the current time
-										// without seconds.
+										// without seconds; HandleSaveAll stamps the chosen
+										// employee's rows with this same date.
 										DateTime DateSave = DateTime.Now.Date;
 
 										if (Form.dateInput.ValueObject != null)
@@ -711,19 +714,19 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										if (Form.dtiTime.ValueObject != null)
 										{
 											DateToSave = DateToSave.Add(Form.dtiTime.Value.TimeOfDay);
-											ApplyFeedbackPerUser(date: DateToSave);
+											HandleSaveAll();
 										}
 										else
 										{
 											DateToSave = DateToSave.Add(Extension.GetWithoutSeconds(DateTime.Now).TimeOfDay);
-											ApplyFeedbackPerUser(date: DateToSave);
+											HandleSaveAll();
 										}
 									}
 									else
 									{
 										// Without per-employee entry, feedback is saved as a whole
 										// and consumption is updated.
-										ApplyFeedbackGeneral();
+										HandleSaveAll();
 										UpdateActualConso();
 									}
 								}
@@ -744,8 +747,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					}
 					else
 					{
-						ClearSettingsInLine(true, false);
-						ResetForm();
+						ResetFilters(true, false);
+						BindTaskList();
 						this.Form.btnlogOut.Enabled = true;
 						this.Form.btnChangeWorkstation.Enabled = true;
 					}

@@ -23,6 +23,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     using Jalvavel.Forms.Base.WA;
     using Jalvavel.Forms.Metro;
     using Jalvavel.Processes.Api.Model;
+    using Jalvavel.Processes.Plm;
     using Jalvavel.Processes.Plm.Report;
     using Jalvavel.Processes.Plm.ViewModels;
     using Jalvavel.WorkshopAssistant.Modules;
@@ -106,7 +107,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (this._changeWorkstation != null)
             {
-                this.workstationChangedEventHandler(this, new ChangeWorkstationEventArgs(a_WorkstationNew));
+                this._changeWorkstation(this, new ChangeWorkstationEventArgs(a_WorkstationNew));
             }
         }
 
@@ -240,13 +241,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.SwitchPreview3D();
             if (this.Form.btnPreview2D.Checked)
             {
-                // The preview is redrawn only when it is being shown, and only for part or product
-                // levels. Other levels show the panels without refreshing them.
-                if (this.GetLevelType() == ProductionEntityType.Part)
+                // The preview is redrawn only when it is being shown, and only on the parts or bars
+                // tab. Other tabs show the panels without refreshing them.
+                if (this.GetType() == ProductionEntityType.Part)
                 {
                     this.RefreshPartPreview();
                 }
-                else if (this.GetLevelType() == ProductionEntityType.Product)
+                else if (this.GetType() == ProductionEntityType.Nesting)
                 {
                     this.RefreshBarPreview();
                 }
@@ -314,15 +315,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private void CbbScanMode_SelectedIndexChanged(Object sender, EventArgs e)
         {
-            this.SetupScanMode(this.Form.btnScanMode.Checked);
-            this.RefreshData(true);
+            this.ConfigureDgvForScanMode(this.Form.btnScanMode.Checked);
+            this.LoadFeedbackData();
             this.ClearScanInput();
             this.ResizeControl();
         }
 
         private void BtnCheck2DAll_Click(Object sender, EventArgs e)
         {
-            if (this.GetLevelType() == ProductionEntityType.Part)
+            if (this.GetType() == ProductionEntityType.Part)
             {
                 // Only rows bound to the feedback view row type are checked. Other rows are
                 // skipped.
@@ -355,16 +356,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private void expandablePanelFilter_ExpandedChanged(Object sender, ExpandedChangeEventArgs e)
         {
-            // Saves the panel's expanded state so it is restored next time.
-            SpConfiguration.SetAttribute(ApplicationConfigGroups.FilterExpand
-                , this.Form.expandablePanelFilter.Expanded
-                    ? ApplicationConfigItems.FilterExpanded
-                    : ApplicationConfigItems.FilterCollapsed, true);
+            // Saves the panel's expanded state in the local settings, from which ShowFilterFeedback restores it
+            // next time.
+            ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.FilterVisible = this.Form.expandablePanelFilter.Expanded;
         }
 
         private void expandableSplitter1_ExpandandCollapseButtonClick(Object sender, EventArgs e)
         {
-            this.LoadFilterToolTip();
+            this.RefreshToolTipForExpandableButton();
             this.Form.expandablePanelFilter.ExpandButton.ShowToolTip();
         }
 
@@ -372,7 +371,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             using var manager = new FormAskLoginManager(this.Context, "开启连续反馈需要改动您角色的工作台生产参数, 是否继续？");
             manager.Load();
-            manager.LoginValidating += this.FormAskLogin_LoginValidating;
+            manager.LoginValidating += this.OnTransactionValidation;
             // Both label click handlers are detached while the login dialog is open, so clicking a
             // label cannot toggle its checkbox. They are detached again afterwards and never
             // re-attached here.
@@ -399,7 +398,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             // The validation handler is removed so that it does not stay subscribed on the manager
             // instance.
-            manager.LoginValidating -= this.FormAskLogin_LoginValidating;
+            manager.LoginValidating -= this.OnTransactionValidation;
             this.Form.lblPartialPrevious.Click -= this.lblPartialPrevious_Click;
             this.Form.lblTotalPrevious.Click -= this.lblTotalPrevious_Click;
         }

@@ -37,8 +37,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.Form.lcToolBar.PerformLayout();
             this.Form.lcToolBar.Refresh();
             base.OnShown();
-            this.Form.ParentForm.ResizeBegin += this.ParentForm_ResizeBegin;
-            this.Form.ParentForm.ResizeEnd += this.ParentForm_ResizeEnd;
+            this.Form.ParentForm.ResizeBegin += this.SuspendFabricationLayout;
+            this.Form.ParentForm.ResizeEnd += this.ResumeFabricationLayout;
             this.Form.lblTrackId.Text = string.Empty;
             // The grids show a wait animation and the input groups stay disabled while data loads
             // and a check may be restored. Everything is switched back on after the restore block,
@@ -61,17 +61,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 this.Form.dbstbPhase.Visible = false;
                 this.Form.dbstbJob.Visible = false;
             }
-            // Operations projects are loaded before the operation-type combo, which is populated
-            // right after.
+            // Operations projects are loaded before the lookups of the operations grid's combo columns, which
+            // are populated from them right after.
             this._projects = Project_Factory.GetProjectForOperations(this.Context.EmpId, this.Context.CpyId);
-            this.LoadComboTypeOperation();
+            OperationHelper.SetDrawingPhaseAndJobSPTable(this._projects);
             // Machine mode uses a two-state glyph checkbox in the first ops column and compact
             // 22-pixel rows. Touch mode keeps 36-pixel rows for finger use. This cast assumes
             // column 0 is a DataGridViewCheckBoxXColumn; any other type yields null here.
             if (this.Context.CncMode)
             {
                 var oChkColumn = this.Form.dgvOpsApi.Columns[0] as DataGridViewCheckBoxXColumn;
-                this.PopulatesGlyph(oChkColumn);
+                this.ConfigureSelectionCheckBox(oChkColumn);
                 oChkColumn.ThreeState = false;
                 this.Form.dgvOpsApi.RowTemplateHeight = 22;
             }
@@ -80,7 +80,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 this.Form.dgvOpsApi.RowTemplateHeight = 36;
             }
             this.LoadFeedbackData();
-            this.ConfigureTimer();
+            this.RefreshCheckingMode();
             if (this.CanRestoreFeedback())
             {
                 if (this._feedbackView != null && this._feedbackView.Count > 0)
@@ -116,7 +116,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // is sorted but nothing is scrolled to, and no import is started.
                         if (result.Count > 0)
                         {
-                            this.BarsScroll(result, false, false);
+                            this.ToggleRows(result, false, false);
                         }
                     }
                     else
@@ -140,8 +140,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.Form.pnlIconesSelect.Enabled = true;
             // Buttons and the status bar are refreshed last so they reflect any restored or
             // imported rows.
-            this.UpdateButtonsState();
-            this.UpdateStatusBar();
+            this.RefreshButtons();
+            this.UpdateFilterCount();
         }
 
         /// <summary>

@@ -30,5 +30,15 @@ public enum CheckingState
     StopPartiel = 18,
     // Other-version members that 082's operation view models name (a row not in checking, a pending row); own values (chosen).
     NoChecking = 19,
-    Pending = 20
+    Pending = 20,
+    // Other-version states of a scanned row that 085's feedback screen (FormFeedbackManager) sorts and resumes by: checked in
+    // by the scan, checked in by hand, checked, aborted, fetched; own values (chosen).
+    CheckinAutomatic = 21,
+    CheckinManualModification = 22,
+    Checked = 23,
+    Aborted = 24,
+    Fetched = 25,
+    // Other-version state of a row whose control is fully checked, which 085's feedback screen (FormFeedbackManager) requires
+    // before a row that takes the whole remaining quantity is saved; own value (chosen).
+    Full = 26
 }

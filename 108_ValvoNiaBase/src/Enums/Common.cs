@@ -597,6 +597,9 @@ namespace ValvoNia.Base.Enums
         Scanner = 3, 
         // Other-version member: the serial feedback input that 011's handling screen tests; own value (chosen).
         Serial = 4,
+        // Other-version member: the casting chosen from a list, which 085's feedback screen (FormFeedbackManager) asks, beside
+        // the scanned casting (Scanner), for the casting traceability; own value (chosen).
+        SelectCasting = 5,
     }
 
     /// <summary>

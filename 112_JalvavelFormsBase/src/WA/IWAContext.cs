@@ -41,6 +41,10 @@ namespace Jalvavel.Forms.Base.WA
 
         OkCancel,
 
-        Yesno
+        Yesno,
+
+        // Other-version mode that 085's feedback screen passes for a save that the operator approves by a scan; own value
+        // (chosen): FormConfirm shows it as the other modes but Error and Question.
+        ScanInputApprouvel
     }
 }
