@@ -209,6 +209,13 @@ namespace ElnoRa
         ClipboardEdit = 421,
         // The print-barcode and barcode columns of 085's feedback screen's bar grid (FormFeedbackManager.GridInit), other-version members; the cell draws no icon for them (chosen)
         PrintBarreCode = 422,
-        BarreCodes = 423
+        BarreCodes = 423,
+        // The icon columns of 085's feedback screen's grids (FormFeedbackManager: the two quantity icons, the pallet, the last
+        // note, the program recap), other-version members; the cell draws no icon for them (chosen)
+        Gali = 424,
+        Lype = 425,
+        PalletType = 426,
+        Note = 427,
+        Recap = 428
     }
 }

@@ -33,6 +33,12 @@ namespace ElnoRa.Data
         private readonly Button btnCancel = new Button();
         private readonly Button btnNew = new Button();
 
+        /// <summary>The height of the list's column headers and of its rows for every search window opened after it is set
+        /// (a screen sets them to its own grids' sizes); 0 keeps the grid's own.</summary>
+        public static int DefaultColumnHeadersHeight { get; set; }
+
+        public static int DefaultRowHeight { get; set; }
+
         /// <summary>Display text of the picked row; empty until a row is picked.</summary>
         public string ValeurRetour { get; private set; } = string.Empty;
 
@@ -104,6 +110,13 @@ namespace ElnoRa.Data
             dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             dgv.BackgroundColor = Color.White;
+            if (DefaultColumnHeadersHeight > 0)
+            {
+                dgv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                dgv.ColumnHeadersHeight = DefaultColumnHeadersHeight;
+            }
+            if (DefaultRowHeight > 0)
+                dgv.RowTemplate.Height = DefaultRowHeight;
 
             btnOk.Text = "Valider";
             btnCancel.Text = "Annuler";

@@ -76,7 +76,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // confirm dialog below.
                     if (thisResult.ProducedParts == null || thisResult.ProducedParts.Rows.Count <= 0)
                     {
-                        new FormConfirm(string.Format(Traduction.TradWord(CheckingDataTable.opt(-38026)), plateName), Traduction.TradWord(CheckingDataTable.opt(-38090)), false, true)
+                        new FormConfirm(string.Format(Traduction.TradWord(dv.ceo(-38026)), plateName), Traduction.TradWord(dv.ceo(-38090)), false, true)
                         { StartPosition = FormStartPosition.CenterParent, Font = form.Font }.ShowDialog();
                     }
                     System.Int32 chjId = 0;
@@ -91,8 +91,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     if (chjId <= 0)
                     {
                         partiallyProduced = new FormConfirm(string.Format(
-                        Traduction.TradWord(CheckingDataTable.opt(-38098)), plateName),
-                        Traduction.TradWord(CheckingDataTable.opt(-38090)), false, false)
+                        Traduction.TradWord(dv.ceo(-38098)), plateName),
+                        Traduction.TradWord(dv.ceo(-38090)), false, false)
                         { StartPosition = FormStartPosition.CenterParent, Font = form.Font }.ShowDialog() == System.Windows.Forms.DialogResult.OK;
                     }
                     else
@@ -100,14 +100,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         partiallyProduced = true;
                         // Resorting the parts grid so rows from the new partial job are placed by
                         // this sort.
-                        form.dgvParts.SortString = CheckingDataTable.opt(-38045);
+                        form.dgvParts.SortString = dv.ceo(-38045);
                     }
                     if (!partiallyProduced)
                     {
                         var outFile = new System.IO.FileInfo(thisResult.FilePath);
                         if (outFile.Exists)
                         {
-                            var outDir = new System.IO.DirectoryInfo(System.IO.Path.Combine(outFile.DirectoryName, CheckingDataTable.opt(-38024)));
+                            var outDir = new System.IO.DirectoryInfo(System.IO.Path.Combine(outFile.DirectoryName, dv.ceo(-38024)));
                             try
                             {
                                 // The archive subfolder is created next to the source file on
@@ -141,13 +141,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // The order filter is reapplied only for the property named here, and only once
                 // the tables have loaded.
-                if (c.PropertyDescriptor != null && c.PropertyDescriptor.Name == CheckingDataTable.opt(-38009))
+                if (c.PropertyDescriptor != null && c.PropertyDescriptor.Name == dv.ceo(-38009))
                 {
                     ApplyOrderFilter();
                 }
             }
             // Unlike the filter above, this runs whether or not the tables are loaded.
-            if (c.PropertyDescriptor != null && c.PropertyDescriptor.Name == CheckingDataTable.opt(-38009))
+            if (c.PropertyDescriptor != null && c.PropertyDescriptor.Name == dv.ceo(-38009))
             {
                 UpdateFilterCount();
                 try
@@ -175,7 +175,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                             activeAssembly = false;
                                     }
                                     // Rows already tied to a production job are left as they are.
-                                    if (!pce.CHJ_ID.HasValue)
+                                    if (pce.CHJ_ID.IsNullOrDbNull())
                                     {
                                         if ((pce.PARTIAL_PROD_QTY).ToInt32(0) > 0)
                                         {

@@ -32,7 +32,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     // Several phase rows can share a REVERSE_ID_REF; Distinct keeps one copy of
                     // each, one per line. For example, refs A, A, B give "A\r\nB".
-                    productionReference = string.Join("\r\n", phaseRow.Select(a => ((Phase_Row)a).REVERSE_ID_REF).Distinct());
+                    productionReference = string.Join("\r\n", phaseRow.Select(a => a["REVERSE_ID_REF"]).Distinct());
                 }
             }
             return productionReference;
@@ -53,7 +53,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // This builds its text from REVERSE_ID_REF with the same filter as
                     // GetPRODUCTION_REFERENCE, so both methods return the same text for the same
                     // row.
-                    planReference = string.Join("\r\n", phaseRow.Select(a => ((Phase_Row)a).REVERSE_ID_REF).Distinct());
+                    planReference = string.Join("\r\n", phaseRow.Select(a => a["REVERSE_ID_REF"]).Distinct());
                 }
             }
             return planReference;

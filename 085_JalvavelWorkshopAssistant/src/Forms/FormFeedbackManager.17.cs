@@ -109,7 +109,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             SetGridViewColorLogic(Form.dgvParts);
 
-            var column = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Feedback Image", SP_ImageColumnType.BlobImageExt,
+            var column = ElnoRa.SP_DataGridViewColumn.AddImageColumn("Feedback Image", SP_ImageColumnType.BinaryImage,
                 true, true, !Context.CncMode);
             Form.dgvParts.Columns.Add(column);
             column.HeaderText = "";
@@ -471,7 +471,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                "PrepDegree",
                "COD",
                null,
-               EnumTable.Enum_Factory.GetPrepDegreeEnum(),
+               NormeLin.Base.EnumTable.Enum_Factory.GetPrepDegreeEnum(),
                0);
 
                 columnDownts.HeaderText = Traduction.TradWord("Prep Degree");

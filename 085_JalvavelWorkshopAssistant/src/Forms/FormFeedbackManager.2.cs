@@ -65,7 +65,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         manager.ShowDialog();
                         // The view is reloaded only after the dialog was actually shown.
-                        this.bel(false);
+                        this.RefreshDatas(false);
                     }
                 }
             }
@@ -203,7 +203,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (refreshOnly == false && dictionary.Count > 0)
                 DistributeInputTime(dictionary, forceUpdate);
 
-            _currentCheckingJob = _checkingJobs.FirstOrDefault(j => j.Status == CheckingState.InProgress &&  j.EMP_ID == this.Context.EmpId);
+            _currentCheckingJob = _checkingJobs.FirstOrDefault(j => j.IsInProgressForCurrentUser(this.Context.EmpId));
             // With no producing job for this employee, the elapsed time falls back to the last
             // pending operation's start, so a start at 08:00 read at 08:45 shows 45 minutes;
             // otherwise it is reset to zero.
@@ -259,7 +259,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                     string.Format(
                                     Traduction.TradWord("Atelier par default ref par le poste Ref. {0} déclaré pour ouvrir un job suite."), 
                                         table.First().FULL_NAME.ToString()
-                                    ));
+                                    ), string.Empty);
                             }
 
 

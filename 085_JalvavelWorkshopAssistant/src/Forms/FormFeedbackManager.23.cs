@@ -58,15 +58,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private void RefreshButtons()
         {
-            ProductionEntityType jobType = RegJobType();
+            ProductionEntityType jobType = GetType();
             switch (jobType)
             {
-                case ProductionEntityType.FabJob:
+                case ProductionEntityType.Part:
                     Form.btnTotal.Enabled = true;
                     // The import button is shown only when the import menu has entries and the
-                    // selected workstation id is positive and in fabJobProdWsIds; a missing key
+                    // selected workstation id is positive and in the plate workstations (_plateWsIds); a missing key
                     // maps to -1 and hides it.
-                    if (Form.btnFabJobProdImport.SubItems.Count > 0 && Form.dbstbWorkstation.ValeurCleInt.ToInt32(-1) > 0 && fabJobProdWsIds.Contains(Form.dbstbWorkstation.ValeurCleInt.ToInt32()))
+                    if (Form.btnFabJobProdImport.SubItems.Count > 0 && Form.dbstbWorkstation.ValeurCleInt.ToInt32(-1) > 0 && _plateWsIds.Contains(Form.dbstbWorkstation.ValeurCleInt.ToInt32()))
                     {
                         if (
                             Form
@@ -85,7 +85,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = true;
-                    Form.btnPrintLabels.Visible = CanPrintLabel();
+                    Form.btnPrintLabels.Visible = IsResfreshDisable();
                     // Visibility and enabled state of traceability are set separately; the block
                     // below decides only the enabled state.
                     Form.btnTraceability.Visible = !_isPaused;
@@ -102,10 +102,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     // With at least one completed input and a workstation that allows more than
                     // viewing, traceability depends on the inputs; otherwise it depends on _assemblyQuantity.
-                    if (_feedbackView.Any(v => v.INPUT_DONE != 0) && this.WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) != FbkInputOption.SeeOnly)
+                    if (_feedbackView.Any(v => v.INPUT_DONE != 0) && this.WsParamGetter.GetFbkProCastInput(DefaultWsRow.WS_ID.ToInt32()) != FbkInputOption.Disable)
                     {
                         // This break leaves the switch early, skipping the unique-job check.
-                        if (!HasInstalled() || _checkingJobs == null)
+                        if (!LockCheckInProduction() || _checkingJobs == null)
                         {
                             Form.btnTraceability.Enabled = true;
                             break;
@@ -129,7 +129,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = true;
-                    Form.btnPrintLabels.Visible = CanPrintLabel();
+                    Form.btnPrintLabels.Visible = IsResfreshDisable();
                     Form.btnPrintLabels.Enabled = true;
                     Form.ipImportBtn.Visible = false;
                     Form.btnTotal.Enabled = true;
@@ -147,7 +147,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 case ProductionEntityType.Customization:
                     Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = true;
-                    Form.btnPrintLabels.Visible = CanPrintLabel();
+                    Form.btnPrintLabels.Visible = IsResfreshDisable();
                     Form.btnPrintLabels.Enabled = false;
                     Form.ipImportBtn.Visible = false;
                     Form.btnTotal.Enabled = true;
@@ -163,14 +163,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     break;
 
                 // Any other type disables nearly every action; only the total button may stay
-                // enabled, through IsTotalAvailable.
+                // enabled, when the view holds a quantity (HasNoQuantity).
                 default:
                     Form.btnCncSent.Visible = _cncManager != null;
                     Form.btnCncSent.Enabled = false;
-                    Form.btnPrintLabels.Visible = CanPrintLabel();
+                    Form.btnPrintLabels.Visible = IsResfreshDisable();
                     Form.btnPrintLabels.Enabled = false;
                     Form.ipImportBtn.Visible = false;
-                    Form.btnTotal.Enabled = IsTotalAvailable();
+                    Form.btnTotal.Enabled = !HasNoQuantity();
                     Form.btnShowAssemblyInfos.Enabled = false;
                     Form.btnShowDocuments.Enabled = false;
                     Form.btnDisplayPreviewPart.Enabled = false;

@@ -35,7 +35,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // factory once.
             var ids = new HashSet<int>();
 
-            var feedbacks = GetFeedbackRows(Form.dbstbThickness);
+            var feedbacks = bcs(Form.dbstbThickness);
 
             // When no feedback rows come back, the thickness list still receives a command, built
             // from an empty id list.
@@ -68,7 +68,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             else
                 throw new InvalidOperationException();
 
-            var feedbacks = GetFeedbackRows(Form.dbstbNesting);
+            var feedbacks = bcs(Form.dbstbNesting);
 
             // Unlike the thickness list, a null row set leaves the nesting command unchanged, and
             // only the query text is cleared.
@@ -93,7 +93,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // Bar types are always matched on JOB_ID, whatever entity type is being reported.
             column = "JOB_ID";
 
-            barTypAttached = GetFeedbackRows(Form.dbstbBarTyp);
+            barTypAttached = bcs(Form.dbstbBarTyp);
 
             if (barTypAttached != null)
             {
@@ -114,7 +114,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             entityType = GetType();
             if (entityType == ProductionEntityType.OF)
             {
-                var feedbacks = GetFeedbackRows(Form.dbstbPhase);
+                var feedbacks = bcs(Form.dbstbPhase);
 
                 if (feedbacks != null)
                 {
@@ -147,7 +147,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 column = "JOB_ID";
 
-                var feedbacks = GetFeedbackRows(Form.dbstbJob);
+                var feedbacks = bcs(Form.dbstbJob);
 
                 if (feedbacks != null)
                 {
@@ -170,7 +170,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             IEnumerable<TabGenericStringStringString> tabGenericStringStringStrings = new List<TabGenericStringStringString>();
 
-            getPhaseAttachedToJob();
+            RecordAutoPhase();
 
             if (_phases != null && _phases.Count > 0)
             {
@@ -181,7 +181,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // The job filter applies only when a job key is set and the job box shows text, so
                 // a cleared box stops narrowing the phases.
                 if (Form.dbstbJob.ValeurCleInt != null && Form.dbstbJob.Text.Length > 0)
-                    conditions.Add(FilterPhaseAddPreviousQuerySimpleSurJob);
+                    conditions.Add(bar => bar.JOB_ID.ToInt32(0) == Form.dbstbJob.ValeurCleInt.ToInt32(0));
 
                 tabGenericStringStringStrings =
                     _phases.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar => Tuple.Create(bar.FAS_ID.ToInt32(0), ((object)bar.FAS_NAM).ToString()))
@@ -200,16 +200,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private DbCommand DoPostTransactionJobGetPreviousPanCommand()
         {
             IEnumerable<TabGenericStringStringString> tabGenericStringStringStrings = new List<TabGenericStringStringString>();
-            getPhaseAttachedToJob();
+            RecordAutoPhase();
             if (_phases != null && _phases.Count > 0)
             {
                 var conditions = new List<Func<Phase_Row, bool>>();
-                conditions.Add(FilterJobWithPanIdDifferentTutpPreviousQueryFabJobAddPreviousQuerySimpleSurPhase);
+                conditions.Add(bar => bar.JOB_ID.ToInt32(0) > 0);
 
                 // Mirrors the phase filter: the chosen phase narrows the jobs only when its key is
                 // set and its text is not empty.
                 if (Form.dbstbPhase.ValeurCleInt != null && Form.dbstbPhase.Text.Length > 0)
-                    conditions.Add(FilterJobWithPanIdDifferentTutpPreviousQueryFabAddPreviousQuerySimpleSurPhase);
+                    conditions.Add(bar => bar.FAS_ID.ToInt32(0) == Form.dbstbPhase.ValeurCleInt.ToInt32(0));
 
                 tabGenericStringStringStrings =
                     _phases.Where(bar => conditions.All(c => c.Invoke(bar))).Select(bar =>

@@ -40,7 +40,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     // Only rows with input not yet done and PDE_TYP equal to 2 take part. A null
                     // or non-numeric PDE_TYP reads as 0 and is skipped.
-                    foreach (var row in _feedbackView.Where(f => f.INPUT_DONE is false && f.PDE_TYP.ToInt32(0) == 2))
+                    foreach (var row in _feedbackView.Where(f => f.INPUT_DONE == CheckState.Unchecked && f.PDE_TYP.ToInt32(0) == 2))
                     {
                         // A plain piece that belongs to no assembly is skipped unless Part_Factory
                         // reports it as master or finished.
@@ -282,7 +282,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             sr = Form.dgvParts.Rows[Form.dgvParts.CurrentCell.RowIndex].DataBoundItem as View_Feedback_Man_Row;
                             cuts.Add(sr.PART_PCE_ID.ToInt32(0));
                             assId = sr.PART_ASS_ID.ToInt32(0);
-                            titleText = sr.PART_COM_NAM.ToString().GetAssemblyDisplayName(sr.PART_DWG_NAM.ToString(), sr.PART_ASS_NAM.ToString());
+                            titleText = ValvoNia.Base.Tools.StringFunctions.GetAssemblyDisplayName(sr.PART_COM_NAM.ToString(), sr.PART_DWG_NAM.ToString(), sr.PART_ASS_NAM.ToString());
                         }
                         else if (Form.tsModeChoser.SelectedTab == Form.tiBars && Form.dgvBars.CurrentRow is not null)
                         {
@@ -293,7 +293,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             var ni = NestItem_Factory.GetBarAndSubbarsById(sr.NESTING_BAR_ID.ToInt32(0));
                             foreach (var item in ni)
                             {
-                                var cut = nestdetTable.FirstOrDefault(c => c.CUT_ID == item.CUT_ID);
+                                var cut = nestdetTable.FirstOrDefault(c => c.NED_ID.ToInt32(0) == item.NED_ID.ToInt32(0));
                                 if (cut is not null && cut.PCE_ID.ToInt32(0) > 0)
                                 {
                                     cuts.Add(cut.PCE_ID.ToInt32(0));
@@ -301,7 +301,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             }
                             // A bar has no single drawing or assembly, so the title is built from
                             // the component name alone, and assId stays 0.
-                            titleText = sr.PART_COM_NAM.ToString().GetAssemblyDisplayName(string.Empty, string.Empty);
+                            titleText = ValvoNia.Base.Tools.StringFunctions.GetAssemblyDisplayName(sr.PART_COM_NAM.ToString(), string.Empty, string.Empty);
                         }
                         else
                         {
@@ -327,7 +327,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             return;
                         }
-                        titleText = sr.PART_COM_NAM.ToString().GetAssemblyDisplayName(sr.PART_DWG_NAM.ToString(), sr.PART_ASS_NAM.ToString());
+                        titleText = ValvoNia.Base.Tools.StringFunctions.GetAssemblyDisplayName(sr.PART_COM_NAM.ToString(), sr.PART_DWG_NAM.ToString(), sr.PART_ASS_NAM.ToString());
                     }
                     using (var form = new FormAssemblyManager(sr.PART_COM_ID.ToInt32(0), assId, titleText, showWeld, Context.CncMode))
                     {

@@ -206,7 +206,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // Only rows without errors and with quantity still to enter are checked, e.g.
                 // REMAINING_QTY 5 and PARTIAL_PROD_QTY 5 gives 0 and the row stays as it is.
-                if (!row.HasErrorIgnoreRowState && (row.REMAINING_QTY.ToInt32(0) - row.PARTIAL_PROD_QTY.ToInt32(0)) > 0)
+                if (!row.HasError && (row.REMAINING_QTY.ToInt32(0) - row.PARTIAL_PROD_QTY.ToInt32(0)) > 0)
                 {
                     row.INPUT_DONE = CheckState.Checked;
                 }
@@ -246,7 +246,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     row.INPUT_DONE = CheckState.Unchecked;
                     continue;
                 }
-                else if(!row.HasErrorIgnoreRowState)
+                else if(!row.HasError)
                 {
                     row.INPUT_DONE = CheckState.Checked;
                 }
@@ -273,7 +273,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             switch (GetType())
             {
                 case ProductionEntityType.Bar:
-                    mt = ManagerType.LoadPlateNba;
+                    mt = ManagerType.BarNestingPreview;
 
                     View_Feedback_Man_Row dwg_row_bar = Form.viewFeedbackManBar_TableBindingSource.Current as View_Feedback_Man_Row;
 
@@ -289,7 +289,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // carry a GUID; the same test decides the display name.
                         if (!dwg_row_bar.NESTING_BAR_GUID.IsNullOrDbNull() && dwg_row_bar.PDE_TYP.ToInt32(0) == (int)ProductionEntityType.Bar)
                         {
-                            mt = ManagerType.ShowNestingPreview;
+                            mt = ManagerType.PlateNestingPreview;
                         }
                     }
 
@@ -308,7 +308,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // assembly preview uses PART_ASS_ID.
                     if (isPartSelected)
                     {
-                        mt = ManagerType.LoadPartPce;
+                        mt = ManagerType.Part;
                         if (dwg_row_part != null)
                         {
                             id = dwg_row_part.PART_PCE_ID.ToInt32(0);
@@ -322,7 +322,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
                     else
                     {
-                        mt = ManagerType.LoadPartAss;
+                        mt = ManagerType.AssemblyPreview;
                         if (dwg_row_part != null)
                         {
                             id = dwg_row_part.PART_ASS_ID.ToInt32(0);
@@ -372,8 +372,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
         private bool ShowCheckingGridWithoutOF()
         {
-            // Also needs the Part entity type and at least one row in the assembly check-in grid.
-            return ShowCheckingGrid() && GetType() == ProductionEntityType.Part && Form.dgvPartAssCheckIn.Grid.Count > 0;
+            // Also needs the Part entity type and at least one row in the parts grid.
+            return ShowCheckingGrid() && GetType() == ProductionEntityType.Part && Form.dgvParts.Rows.Count > 0;
         }
 
         #endregion

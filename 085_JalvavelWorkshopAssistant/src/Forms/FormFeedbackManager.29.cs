@@ -53,7 +53,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                         if (formAsk.ShowModal(eSlideSide.Bottom) == System.Windows.Forms.DialogResult.OK)
                         {
-                            if ((row.CHJ_ID.HasValue && row.CHJ_ID.ToInt32(0) > 0) ||
+                            if ((row.CHJ_ID.ToInt32(0) > 0) ||
                                 (row.PartialProductionJobId > 0 || row.TrackingToJoinJobId > 0))
                             {
                                 if (row.GuidList != null && row.GuidList.Any())
@@ -64,7 +64,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                         // Job id precedence is CHJ_ID, then
                                         // PartialProductionJobId, then TrackingToJoinJobId. The
                                         // outer condition guarantees one of them is positive.
-                                        if (row.CHJ_ID.HasValue && row.CHJ_ID.ToInt32(0) > 0)
+                                        if (row.CHJ_ID.ToInt32(0) > 0)
                                             CHJ_ID = row.CHJ_ID.ToInt32(0);
                                         else if (row.PartialProductionJobId > 0)
                                             CHJ_ID = row.PartialProductionJobId;
@@ -83,7 +83,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                         // A storage failure is shown to the operator, but the
                                         // method still returns true, so booking goes ahead without
                                         // stored identifiers.
-                                        Controls.MessageBox.Show(ex);
+                                        ElnoRa.MessageBox.Show(ex);
                                     }
                                 }
                             }

@@ -22,14 +22,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Dictionary<View_Feedback_Man.View_Feedback_Man_Row, Tuple<double, int>> machineSecAndQtyRow = null;
             foreach (var checkingProductionJobId in jobSeconds.Keys)
             {
-                var checkingProductionJob = _checkingJobs.FirstOrDefault(_ => _.Id == checkingProductionJobId);
+                var checkingProductionJob = _checkingJobs.FirstOrDefault(_ => _.CHJ_ID.ToInt32(0) == checkingProductionJobId);
                 bool isContainMachine = false;
                 secMac = 0;
                 secAll = 0;
                 machineSecAndQtyRow = new Dictionary<View_Feedback_Man.View_Feedback_Man_Row, Tuple<double, int>>();
                 foreach (var item in _feedbackView)
                 {
-                    if (item.CheckingState == ValvoNia.Base.Enums.CheckingState.OnChecking && item.CurrentUserParticipateJobId == checkingProductionJobId)
+                    if (item.CheckingState == ValvoNia.Base.Enums.CheckingState.InProgress && item.CHJ_ID.ToInt32(0) == checkingProductionJobId)
                     {
                         // Only rows with no reported quantity are filled, and only when asked;
                         // they are also marked done.

@@ -132,10 +132,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
       private void OnOperationContextChanged()
       {
          // The flag makes the ListChanged subscription happen once, so repeated context changes do
-         // not call OnOperationsModified several times per change.
+         // not call viewModels_ListChanged several times per change.
          if (_operations is not null && !_operationsListChangedHooked)
          {
-            _operations.ListChanged += OnOperationsModified;
+            _operations.ListChanged += viewModels_ListChanged;
             _operationsListChangedHooked = true;
          }
       }
@@ -148,11 +148,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
          DisplayAssemblyTrackingInfo();
          if (_scanModeData is not null)
          {
-            // All three entity types are reloaded before counting, because the counts below read
-            // the in-memory collections filled here.
-            LoadData(ProductionEntityType.Element);
-            LoadData(ProductionEntityType.BundleFolder);
-            LoadData(ProductionEntityType.BarNesting);
+            // The three views are filtered again before counting, because the counts below read
+            // them.
+            AddFilters(ProductionEntityType.Part);
+            AddFilters(ProductionEntityType.Bundle);
+            AddFilters(ProductionEntityType.Nesting);
 
             // For Element all data are reloaded into memory, so we can just count.
             _currentRowIndex = _primaryView.Count;
@@ -185,7 +185,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                // Non-supervisors can only change the previous workstation filters when the setting
                // allows everyone.
-               var isVisible = Context.EmpSuper || _previousWsFilter == FbkPreviousWsFilter.Everyone;
+               var isVisible = Context.EmpSuper || _previousWsFilter == FbkPreviousWsFilter.ALL;
                Form.chbTotalPrevious.Checked = true;
                Form.chbTotalPrevious.Enabled = isVisible;
                Form.chbPartialPrevious.Enabled = isVisible;
@@ -211,7 +211,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
          }
          else
          {
-            var dgv = DataGridView();
+            var dgv = GetDataGridView();
             // DataGridView could be null if user changed active workstation.
             if (dgv is not null)
             {
@@ -220,7 +220,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                var scanItem = _feedbackView.Where(row => row.CheckingState is CheckingState.CheckinManualModification or CheckingState.CheckinAutomatic or CheckingState.Checked).ToList();
                if (scanItem.Any())
                {
-                  if (IsBundleTabSelected() && scanItem.Any())
+                  if (Form.tsModeChoser.SelectedTab == Form.tiBundle && scanItem.Any())
                   {
                      // On the bundle tab, checked rows are ordered by bundle check-out time,
                      // oldest first.
@@ -241,7 +241,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // The flag is cleared before the grid is fetched, so a pending manual configuration is
             // dropped when no grid is available.
             manualConfigPending = false;
-            var dgv = DataGridView();
+            var dgv = GetDataGridView();
             if (dgv is null)
             {
                return;
@@ -367,7 +367,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // As We could catch Exception, we still need to control null instance, Representation2DOptions must be provided.
             if (_representationOptions is null)
             {
-               _representationOptions = new Representation2DOptions(RepresentationMode.Exact);
+               _representationOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(RepresentationMode.Exact);
             }
 
             // Load representation is then defined by the file LocalIniFile, which could be empty.

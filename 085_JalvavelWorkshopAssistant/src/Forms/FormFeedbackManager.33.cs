@@ -129,11 +129,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
             while (retry);
             // Subscribed after the loop, so the handler is attached once, to the final table only.
             this._feedbackView.ListChanged += this.DataSourceListChanged;
-            // ate runs on the thread that owns lblPartialPrevious, since this method may run on a
+            // ProcessPreviousCounters runs on the thread that owns lblPartialPrevious, since this method may run on a
             // worker thread.
             MultiThreading.InvokeMethod(base.Form.lblPartialPrevious, delegate()
             {
-                this.ate();
+                this.ProcessPreviousCounters();
             });
         }
 
@@ -170,7 +170,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             _storages = Storage_Factory.GetForCompany(base.Context.CpyId);
             _locations = Location_Factory.GetLocationWithStorage(base.Context.CpyId);
             base.Form.tiPlates.Visible = false;
-            bfn();
+            InitializeOpsApi();
             _isEditing = WsParamGetter.GetFeedbackProTimeInput(base.Context.WsId) == 1;
             _inputOption = (FbkInputOption)this.WsParamGetter.GetFeedbackProCastInput(base.Context.WsId);
             _isDirty = WsParamGetter.IsWaValidInputEnabled(base.Context.WsId);
@@ -206,7 +206,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.dgvBundles.RowTemplateHeight = 22;
                 base.Form.dgvBars.RowTemplateHeight = 22;
                 base.Form.dgvOpsApi.RowTemplateHeight = 22;
-                base.Form.tsModeChoser.SelectedTabFont = new System.Drawing.Font(Helper.FormFeedback_TabSelFontName, 8.5f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+                base.Form.tsModeChoser.SelectedTabFont = new System.Drawing.Font(base.Form.tsModeChoser.SelectedTabFont.Name, 8.5f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
             }
             else
             {
@@ -265,7 +265,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.lcToolBar.PerformLayout();
             base.Form.lcToolBar.Refresh();
             this.ConfigureScanMode();
-            this.bfk();
+            this.SelectDefaultTab();
         }
     }
 }

@@ -59,17 +59,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     _checkingJobs.FirstOrDefault(_BarProBradavan_Predicate);
                     if (_currentCheckingJob != null)
                     {
-                        msg = Resources.YourAsInProduction;
+                        msg = Properties.Resources.YourAsInProduction;
                         if (Context.MenuSelection == false)
-                            submsg = Resources.YouWillNotBeAbleTo;
+                            submsg = Properties.Resources.YouWillNotBeAbleTo;
                         else
-                            submsg = Resources.Attention;
+                            submsg = Properties.Resources.Attention;
                     }
                     else
                     {
                         if (Context.MenuSelection == false)
                         {
-                            msg = Resources.YouWillNotBeAbleTo;
+                            msg = Properties.Resources.YouWillNotBeAbleTo;
                             submsg = string.Empty;
                         }
                         else
@@ -88,7 +88,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // The warning only shows when their Menu flag is off.
                         if (ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.Menu == false)
                         {
-                            msg = Resources.YouWillNotBeAbleTo;
+                            msg = Properties.Resources.YouWillNotBeAbleTo;
                             submsg = string.Empty;
                         }
                         else
@@ -104,7 +104,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (validInfo)
                 {
                         // Anything other than OK, including closing the dialog, cancels the close.
-                        if (new FormConfirm(msg, Resources.Attention, true, false, submsg, ConfirmMode.Warning) { StartPosition = FormStartPosition.CenterParent, Font = Form.Font }.ShowDialog() != DialogResult.OK)
+                        if (new FormConfirm(msg, Properties.Resources.Attention, true, false, submsg, ConfirmMode.Warning) { StartPosition = FormStartPosition.CenterParent, Font = Form.Font }.ShowDialog() != DialogResult.OK)
                         {
                             e.Cancel = true;
                         }
@@ -112,9 +112,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             // The mood form only opens when mood is required and today's value is
                             // still -1. Its own cancel also cancels the close.
-                            if (Context.Employee.TodayMoodParam == MoodStatus.required)
+                            if (Context.Employee.TodayMoodParam == MoodStatus.Mandatory)
                             {
-                                if (Context.Employee.TodayMoodValue == -1)
+                                if ((int)Context.Employee.TodayMoodValue == -1)
                                 {
                                     var frm = new FormEmployeeMood(Context.Employee, false)
                                     {
@@ -251,7 +251,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // the employee matching their own badge.
             if (Context.EmpSuper)
             {
-                _employees = Employee_Factory.GetEmployees(Context.CpyId, null, null, Model.Enums.ProjectManager.EmployeeFilter.currentEmployee);
+                _employees = Employee_Factory.GetEmployees(Context.CpyId, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.CurrentDate);
             }
             else
             {

@@ -24,10 +24,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 return;
             try
             {
-                // If no selected node is an operation, every checking button is disabled and the
+                // If no row of the view is a process step (PCS_ID), every checking button is disabled and the
                 // method returns early. The timer and labels are left as they were.
                 if (!this._feedbackView.Any(
-                    p => p.GetNodeType().Value == (int)ZalneBex.ProductionNodeTypeEnum.Operation))
+                    p => p.PCS_ID.ToInt32(0) > 0))
                 {
                     base.Form.btnCheckingRecordPause.Enabled = false;
                     base.Form.btnCheckingStop.Enabled = false;
@@ -250,14 +250,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             if (guid.PART_KEYDI_ID != null &&
                                 (guid.PART_KEYDI_ID).ToInt32() > 0)
                             {
-                                chpModel = this._checkingJobs.FirstOrDefault(p => p.INS_ID == guid.INS_ID
-                                                                        && p.PartKeyDI == guid.PART_KEYDI_ID.ToInt32());
+                                chpModel = this._checkingJobs.FirstOrDefault(p => p.GetCheckingProductionDetailTable()?.Any(d => d.PCS_ID.ToInt32(0) == guid.PCS_ID.ToInt32(0)) == true
+                                                                        && p.CheckingProductionGuidTable?.Any(g => g.KEYDI_ID.ToInt32(0) == guid.PART_KEYDI_ID.ToInt32()) == true);
                             }
                         }
 
                         if (!WsParamGetter.IsFeedbackGuidDetail(base.Context.WsId) || chpModel == null)
                         {
-                            chpModel = this._checkingJobs.FirstOrDefault(p => p.INS_ID == guid.INS_ID);
+                            chpModel = this._checkingJobs.FirstOrDefault(p => p.GetCheckingProductionDetailTable()?.Any(d => d.PCS_ID.ToInt32(0) == guid.PCS_ID.ToInt32(0)) == true);
                         }
                     }
                     else

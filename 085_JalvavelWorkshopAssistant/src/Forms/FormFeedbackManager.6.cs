@@ -29,7 +29,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             if (GetEditor() is { } currentView)
             {
-                if (GetSelectedFeedbackRows(currentView) is { Count: > 0 } rows)
+                if (GetEligibleLines(currentView) is { Count: > 0 } rows)
                 {
                     // The job is looked up from the first selected row only, so all selected rows
                     // are expected to belong to the same job.
@@ -61,7 +61,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             // Each selected row's entered transport, supplier and description
                             // values are copied onto its matching detail before StopChecking, so
                             // they are saved with the stop.
-                            var detail = checkingJob.GetCheckingProductionDetailTable().SelectFirst(ModuleItemList.KeyContainer128.Decode(103) + f.PCS_ID);
+                            var detail = checkingJob.GetCheckingProductionDetailTable().SelectFirst(dv.ceo(103) + f.PCS_ID);
                             detail.CHD_TRA = f.INPUT_CST.ToString();
                             detail.CHD_SUPPLIER = f.INPUT_SUPPLIER.ToString();
                             detail.CHD_DES = f.INPUT_DES.ToString();
@@ -110,7 +110,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // Neither a feedback view nor the operations tab is active, so there is nothing to
                 // stop.
-                throw new InvalidOperationException(ModuleItemList.KeyContainer128.Decode(1535));
+                throw new InvalidOperationException(dv.ceo(1535));
             }
         }
 
@@ -168,12 +168,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         {
                             // A positive result is the id of the employee whose dependent checking
                             // blocked the delete; the rows below are reset either way.
-                            var hasDependance = CheckingProductionJob_Factory.TryDeletingWithDependance(checkingJobRow.CHJ_ID.ToInt32(0), Context.EmpId, partialCancelEnabled: partialCancelEnabled);
+                            var hasDependance = CheckingProductionJob_Factory.TryDeletingWithDependance(checkingJobRow.CHJ_ID.ToInt32(0), Context.EmpId, managePartialStop: partialCancelEnabled);
 
                             if (hasDependance > 0)
                             {
                                 var emp = Employee_Factory.GetById(hasDependance);
-                                MessageBox.Show(string.Format(Traduction.TradWord(ModuleItemList.KeyContainer128.Decode(1491)), emp.First().FULL_NAME.ToString()), string.Empty, SP_Message_Image.Error);
+                                MessageBox.Show(string.Format(Traduction.TradWord(dv.ceo(1491)), emp.First().FULL_NAME.ToString()), string.Empty, SP_Message_Image.Error);
                             }
 
                             foreach (var f in feedbacks)
@@ -182,7 +182,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                 // Pointing quantity is taken off only for single-user rows when
                                 // partial cancel is off; otherwise the checking quantity is left
                                 // as it is.
-                                if (string.IsNullOrWhiteSpace(f.CheckingMultiUser)
+                                if (string.IsNullOrWhiteSpace(f.CheckingMultiUser?.ToString())
                                     && !partialCancelEnabled)
                                 {
                                     var pointingQty = checkingJobRow.GetPointingQty(f, Context.Company.Parameters.GestionGuid);
@@ -222,7 +222,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             {
                                 //  Next checking
                                 checkingTimer = TimeSpan.Zero;
-                                _operations.ResetFields(false, photo: true);
+                                _operations.ResetFields(false, resetChecking: true);
                                 DisplaySelectedOperation();
                             }
                         }
@@ -235,7 +235,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else
             {
-                throw new InvalidOperationException(ModuleItemList.KeyContainer128.Decode(1601));
+                throw new InvalidOperationException(dv.ceo(1601));
             }
         }
 
@@ -245,10 +245,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 if (editMode)
                 {
-                    Form.btnCheckingEdit.Image = Resources.checking_edit_valid;
+                    Form.btnCheckingEdit.Image = Properties.Resources.checking_edit_valid;
 
                     // Create in-progress checking
-                    Form.btnCheckingEdit.Tooltip = Traduction.TradWord(ModuleItemList.KeyContainer128.Decode(1472));
+                    Form.btnCheckingEdit.Tooltip = Traduction.TradWord(dv.ceo(1472));
                     // Pause and stop are disabled while editing, so a checking cannot be stopped
                     // halfway through an edit.
                     Form.btnCheckingRecordPause.Enabled = false;
@@ -267,14 +267,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     RefreshCheckingView(currentView);
                 }
 
-                if (Find(Get_Grid_feedback()) is { } dgv)
+                if (GetDataGridView() is { } dgv)
                 {
                     dgv.Refresh();
                 }
             }
             else if (Form.tsModeChoser.SelectedTab != Form.tiOpsApi)
             {
-                throw new InvalidOperationException(ModuleItemList.KeyContainer128.Decode(1473));
+                throw new InvalidOperationException(dv.ceo(1473));
             }
         }
 
@@ -307,8 +307,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // Update the checking button to edit mode
-            Form.btnCheckingEdit.Image = Resources.checking_edit;
-            Form.btnCheckingEdit.Tooltip = Traduction.TradWord(ModuleItemList.KeyContainer128.Decode(1469));
+            Form.btnCheckingEdit.Image = Properties.Resources.checking_edit;
+            Form.btnCheckingEdit.Tooltip = Traduction.TradWord(dv.ceo(1469));
         }
 
         void RefreshCheckingView(SOLVEVAN_View view)
@@ -317,7 +317,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 View_Feedback_Man_Factory.RevertDisabled(view);
             }
-            if (Find(Get_Grid_feedback()) is { } dgv)
+            if (GetDataGridView() is { } dgv)
             {
                 dgv.Refresh();
             }

@@ -68,7 +68,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (_selectedIds == null)
                 {
                     _selectedIds = new HashSet<int>();
-                    if (Context.Employee.HasOperationAuthorisations())
+                    if (Context.Employee.Authorisations?.CreateOperationOnWs?.Count > 0)
                     {
                         foreach (var item in Context.Employee.Authorisations.CreateOperationOnWs)
                         {
@@ -284,7 +284,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // Whole hours come from TotalHours, so an inspection running past a day still shows
             // its full hour count, for example 25 rather than 1.
-            Form.lblCheckingTime.Text = string.Format(Jalvavel.Field.DataFlavors.LocalMessage(64964)
+            Form.lblCheckingTime.Text = string.Format(dv.ceo(64964)
                                                         , (int)checkingTimer.TotalHours
                                                         , checkingTimer.Minutes
                                                         , checkingTimer.Seconds);

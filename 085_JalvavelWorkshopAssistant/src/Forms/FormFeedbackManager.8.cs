@@ -41,7 +41,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       this._importButton = new ElnoRa.Data.ButtonImport();
       this._importButton.BtnImport = this.Form.btnFabJobProdImport;
       this._importButton.CompanyId = context.CpyId;
-      this._importButton.Refresh(ValvoNia.Base.Enums.LinkType.FeedbackImportAgain);
+      this._importButton.Refresh(ValvoNia.Base.Enums.LinkType.FabJobProductionImport);
       this.InitializeKeyBoard();
       // The date and time inputs start disabled, with the override checkbox unchecked.
       this.Form.timerDateTime.Start();
@@ -68,9 +68,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
     }
     private bool HasNoQuantity()
     {
-      // Without a tab matching Filter_Tab, or with no rows loaded, this reports no quantity.
+      // Without a visible tab, or with no rows loaded, this reports no quantity.
       // Otherwise it reports no quantity only when the summed quantity is zero or negative.
-      if (System.Linq.Enumerable.Any(System.Linq.Enumerable.OfType<DevComponents.DotNetBar.TabItem>((System.Collections.IEnumerable)this.Form.tsModeChoser.Tabs), Filter_Tab))
+      if (System.Linq.Enumerable.Any(System.Linq.Enumerable.OfType<DevComponents.DotNetBar.TabItem>((System.Collections.IEnumerable)this.Form.tsModeChoser.Tabs), tab => tab.Visible))
       {
         if (this._feedbackView != null && ((System.Collections.ObjectModel.Collection<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView).Count != 0)
         {
@@ -114,7 +114,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView).Select("M_ASSO_BASE_FRE='BAR'");
         shownCount = new int?(rows.Length);
         NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row[] barRows = rows;
-        doneCount = new int?(System.Linq.Enumerable.Count<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>(barRows, Filter_Bar_Manuel));
+        doneCount = new int?(System.Linq.Enumerable.Count<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>(barRows, row => row.INPUT_DONE != 0));
       }
       else if (this.Form.tsModeChoser.SelectedTab == this.Form.tiBundle && this.Form.tiBundle.Visible && this._tertiaryView != null)
       {
@@ -122,7 +122,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         rows = ((NormeLin.Table<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>)this._feedbackView).Select("M_ASSO_BASE_FRE='BUN'");
         shownCount = new int?(rows.Length);
         NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row[] bundleRows = rows;
-        doneCount = new int?(System.Linq.Enumerable.Count<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>(bundleRows, Filter_Bundle_Manuel));
+        doneCount = new int?(System.Linq.Enumerable.Count<NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Row>(bundleRows, row => row.INPUT_DONE != 0));
       }
       else if (this.Form.tsModeChoser.SelectedTab == this.Form.tiOpsApi && this.Form.tiOpsApi.Visible)
       {
@@ -233,7 +233,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
       if (keyCode == System.Windows.Forms.Keys.F9)
       {
-        this.bei(true);
+        this.SaveOperationResult(null, null, true);
         this.FocusCurrentGrid();
         return;
       }
@@ -241,7 +241,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
       // F2 applies only when the current production entity type is Operation.
       if (keyCode == System.Windows.Forms.Keys.F2 && this.GetType() == ValvoNia.Base.Enums.ProductionEntityType.Operation)
       {
-        this.bei(false);
+        this.SaveOperationResult(null, null, false);
         this.FocusCurrentGrid();
         return;
       }
@@ -333,7 +333,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         database.Add(wsTable);
         Jalvavel.Processes.Plm.Cnc.ICncDllFile postProDll = Jalvavel.Processes.Plm.Cnc.CncDllFileHelper.GetDllFromName(wsRow.WS_DLL_POSTPRO.ToString());
         Jalvavel.Processes.Plm.Cnc.ICncDllFile transDll = Jalvavel.Processes.Plm.Cnc.CncDllFileHelper.GetDllFromName(wsRow.WS_DLL_TRANS.ToString());
-        Jalvavel.Processes.Plm.Cnc.CncDllFileHelper.OpenOptionsPostPro(wsRow, postProDll, transDll);
+        Jalvavel.Processes.Plm.Cnc.CncDllFileHelper.OpenOptionsPostPro(wsRow, postProDll, transDll, false);
         database.Save();
         this._cncManager.UpdateConfig();
       }

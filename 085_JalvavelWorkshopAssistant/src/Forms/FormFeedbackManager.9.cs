@@ -26,7 +26,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				grid = base.Form.dgvParts;
 				// Rows in Pending, Current or Success checking state are sorted descending on the
 				// same property, so checked parts stay grouped.
-				if (LockCheckInProduction() && _feedbackView.Where(row => row.PDE_TYP.ToInt32(0) == 2 && (row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.Current || row.CheckingState == CheckingState.Success)).ToList().Any())
+				if (LockCheckInProduction() && _feedbackView.Where(row => row.PDE_TYP.ToInt32(0) == 2 && (row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.InProgress || row.CheckingState == CheckingState.Valid)).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
 					((SortableBindingList<View_Feedback_Man_Row>)_primaryView).Sort(property, ListSortDirection.Descending);

@@ -41,7 +41,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
                 else
                 {
-                    base.Form.partPreview.CreateViewports(ViewportType.Standard, ManagerType.All, "", DataType.None, "", "");
+                    base.Form.partPreview.CreateViewports(ViewportType.CAM2D, ManagerType.All, "", DataType.None, "", "");
                 }
                 base.Form.partPreview.Activate(ManagerType.PartPreview, true);
             }
@@ -58,18 +58,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 OnLoadRepresentation();
                 base.Form.barPreview.Initialize();
                 base.Form.barPreview.AddManager(ManagerType.BarNestingPreview);
-                base.Form.barPreview.AddManager(ManagerType.ProductNestingLabelList_Production);
+                base.Form.barPreview.AddManager(ManagerType.NestingPartPreview);
                 if (Param.PreviewEyeshot2D)
                 {
                     base.Form.barPreview.CreateViewports(ViewportType.EyeshotCam2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
                 }
                 else
                 {
-                    base.Form.barPreview.CreateViewports(ViewportType.Standard, ManagerType.BarNestingPreview, "", DataType.None, "", "");
+                    base.Form.barPreview.CreateViewports(ViewportType.CAM2D, ManagerType.BarNestingPreview, "", DataType.None, "", "");
                 }
                 // The label viewport is created in every mode, next to the 2D or standard
                 // viewport, so label bars can be shown.
-                base.Form.barPreview.CreateViewports(ViewportType.Label, ManagerType.ProductNestingLabelList_Production, "", DataType.None, "", "");
+                base.Form.barPreview.CreateViewports(ViewportType.CAM2D, ManagerType.NestingPartPreview, "", DataType.None, "", "");
             }
             RefreshBarPreview();
         }
@@ -176,7 +176,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // every other bar row uses the plain nesting manager.
             if (!feedbackRow.NESTING_BAR_GUID.IsNullOrDbNull() && feedbackRow.PDE_TYP.ToInt32(0) == 1)
             {
-                managerType = ManagerType.ProductNestingLabelList_Production;
+                managerType = ManagerType.NestingPartPreview;
             }
 
             base.Form.barPreview.Activate(managerType, true);

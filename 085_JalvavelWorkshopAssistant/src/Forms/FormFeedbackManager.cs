@@ -149,7 +149,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 // Outside scan mode the pending operations are fetched for the workstation, the
                 // checking state and the connected employee.
-                _operations = _operations.GetOperationListToInput(wsId, wsName, isChecking, empId);
+                _operations = OperationViewModelList.GetOperationListToInput(wsId, wsName, isChecking, empId);
             }
             else
             {
@@ -189,7 +189,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (cbi != null && cbi.Tag != null && cbi.Tag.ToString() != string.Empty && !cbi.Tag.ToString().Equals(Context.Badge))
                 {
                     // Employé choisi
-                    var eMgr = _employees.FirstOrDefault(g => g.EMP_BADGE.ToTrim().Trim() == cbi.Tag.ToString());
+                    var eMgr = _employees.FirstOrDefault(g => g.EMP_BADGE_NUM.ToTrim().Trim() == cbi.Tag.ToString());
                     if (eMgr is object)
                     {
                         empId = eMgr.EMP_ID.ToInt32(0);
@@ -216,7 +216,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     /* Vérification machine courante */
                     if (!validated && !LockCheckInProduction())
-                        throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_WS);
+                        throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_WS.TradWord());
 
                     if (!validated && LockCheckInProduction())
                     {
@@ -226,25 +226,25 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // operations to create with validated false throw the operation-count error.
                     if (!validated && toCreate.Count > 1)
                     {
-                        throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_OPCOUNT);
+                        throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_OPCOUNT.TradWord());
                     }
                     // A checking save is also limited to one operation, because only the first
                     // operation starts checking below.
                     if (isCheckingFeedback && toCreate.Count > 1)
                     {
-                        throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_OPCOUNT);
+                        throw new ArgumentOutOfRangeException(FR.cFEEDBACK_ERR_OPCOUNT.TradWord());
                     }
 
                     /* Liste des opérations à sauvegarder */
-                    var _operations = toCreate.Select(op => op.Operation).ToList();
+                    var operations = toCreate.Select(op => op.Operation).ToList();
 
-                    if (_operations is object && _operations.Count > 0)
+                    if (operations is object && operations.Count > 0)
                     {
-                        _operations.ForEach(o =>
+                        operations.ForEach(o =>
                         {
                             // Every operation saved here is flagged as opening when the call is a
                             // validated one.
-                            o.IsOpenning = validated;
+                            o.Validated = validated;
                         });
 
                         if (isCheckingFeedback)
@@ -293,7 +293,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             }
 
                             /* Sauvegarde */
-                            saved = _operations.SaveOperations(_operations, startDate, endDate);
+                            saved = _operations.SaveOperations(operations, startDate, endDate);
                         }
                     }
                 }
@@ -335,7 +335,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
 
             // This reset runs whether or not anything was saved.
-            AddFilters(Core.Base.Enums.ProductionEntityType.None);
+            AddFilters(ProductionEntityType.None);
             if (_scanModeData != null)
             {
                 _scanModeData.ClearFillList();
@@ -387,7 +387,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     // The label is updated through the form's invoke helper so it can be set from
                     // whichever thread calls this method. Only the "0d 0h 0m" placeholder in the
                     // translated text is replaced by the duration.
-                    ValvoNia.UI.MultiThreading.InvokeMethod(Form, new MethodInv(() => { lblTmj.Text = FR.cSTR_TIME_TMM.Translate().Replace("0d 0h 0m", todayOperationDuration); }));
+                    ValvoNia.UI.MultiThreading.InvokeMethod(Form, new MethodInv(() => { Form.lblOpsTodayDuration.Text = FR.cSTR_TIME_TMM.TradWord().Replace("0d 0h 0m", ValvoNia.Base.Tools.ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(todayOperationDuration), true, false, false)); }));
                 }
             }
         }
@@ -450,8 +450,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 {
                     if (View_Feedback_Man_Factory.HasCheckingMultiUser(viewCheckingMuliUsrModel))
                     {
-                        var message = FR.cFEEDBACK_MSG_SAVE_MULTI_CHECKING;
-                        using (var fCf = new FormConfirm(FR.cSTR_TYPE_TOOLFEEDBACK, message, true, false))
+                        var message = FR.cFEEDBACK_MSG_SAVE_MULTI_CHECKING.TradWord();
+                        using (var fCf = new FormConfirm(FR.cSTR_TYPE_TOOLFEEDBACK.TradWord(), message, true, false))
                         {
                             fCf.StartPosition = FormStartPosition.CenterParent;
                             fCf.Font = Form.Font;

@@ -10,6 +10,13 @@ namespace Jalvavel.WorkshopAssistant.Properties
     {
         internal static string SP_No => "No";
 
+        // The feedback screen's warning on closing while in production, its line on what follows, and its title
+        internal static string YourAsInProduction => "You are in production";
+
+        internal static string YouWillNotBeAbleTo => "You will not be able to book";
+
+        internal static string Attention => "Attention";
+
         internal static string SP_One => "One";
 
         internal static string SP_LabelMode => "Unknown label mode";

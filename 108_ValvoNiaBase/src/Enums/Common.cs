@@ -611,7 +611,10 @@ namespace ValvoNia.Base.Enums
         Active = 1,
         Mandatory = 2,
         // Other-version member that NormeLin.Plm (WsParamGetter) gives as the default filter; own value (chosen).
-        ALL = 3
+        ALL = 3,
+        // Other-version member: the previous-workstation filters that only a supervisor may change (085's feedback screen
+        // resets them for the others); own value (chosen).
+        SupervisorOnly = 4
     }
 
     /// <summary>

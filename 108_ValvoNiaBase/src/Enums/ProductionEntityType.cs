@@ -81,6 +81,14 @@ namespace ValvoNia.Base.Enums
         // Other-version kind: the production entity of a bar's UST_ID, which 053's base nesting manager marks for checking; own value (chosen).
         Ust = 227,
         // Other-version kind that 053's send-to-production screen tests its selected entities for; own value (chosen).
-        FabricationPhase = 228
+        FabricationPhase = 228,
+        // Other-version kinds that 085's feedback screen (FormFeedbackManager) names: the operations tab, the kinds of
+        // another version's tabs (customisations, profiles, fabrication orders, worktops, boards); own values (chosen).
+        Operation = 229,
+        Customization = 230,
+        Profile = 231,
+        OF = 232,
+        Worktop = 233,
+        Board = 234
     }
 }

@@ -52,5 +52,9 @@ namespace ValvoNia.Base.Enums
         Immediat,
         // Other-version member: the representation 116's Rensaren ISO writer asks its bar previews in; own value (chosen).
         Plasma,
+        // Other-version members: the exact and the vector drawing that 085's feedback screen sets its preview profiles to from
+        // the local ini file's PDF_PRINT_DEFAULT; own values (chosen).
+        Exact,
+        Vector,
     }
 }

@@ -58,6 +58,9 @@ namespace DevComponents.DotNetBar
 
         public eButtonStyle ButtonStyle { get; set; }
 
+        /// <summary>The button's outline; held only, the stand-in draws a plain button.</summary>
+        public ShapeDescriptor Shape { get; set; }
+
         public eButtonColor ColorTable { get; set; }
 
         public Size FixedSize { get; set; }

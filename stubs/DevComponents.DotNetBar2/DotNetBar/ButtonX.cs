@@ -90,6 +90,11 @@ namespace DevComponents.DotNetBar
 
         public eHotTrackingStyle HotTrackingStyle { get; set; }
 
+        // Held only (085's feedback screen); the stand-in draws no pulse.
+        public int PulseSpeed { get; set; }
+
+        public bool StopPulseOnMouseOver { get; set; }
+
         /// <summary>Whether the button pulses: set by Pulse, cleared by StopPulse (the stand-in draws no pulse).</summary>
         public bool IsPulsing { get; private set; }
 

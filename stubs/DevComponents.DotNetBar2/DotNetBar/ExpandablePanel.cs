@@ -15,6 +15,11 @@ namespace DevComponents.DotNetBar
         /// <summary>The height of the title bar, in pixels.</summary>
         public int TitleHeight { get; set; } = 26;
 
+        /// <summary>The images of the title bar's expand button; held only.</summary>
+        public System.Drawing.Image ButtonImageCollapse { get; set; }
+
+        public System.Drawing.Image ButtonImageExpand { get; set; }
+
         private bool _expanded = true;
 
         /// <summary>Whether the panel is open; a collapsed panel shows only its title bar. A change raises ExpandedChanged.</summary>

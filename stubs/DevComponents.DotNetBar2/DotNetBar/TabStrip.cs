@@ -118,6 +118,19 @@ namespace DevComponents.DotNetBar
             return false;
         }
 
+        public bool SelectPreviousTab()
+        {
+            for (int i = SelectedTabIndex - 1; i >= 0; i--)
+            {
+                if (Tabs[i].Visible)
+                {
+                    SelectedTab = Tabs[i];
+                    return true;
+                }
+            }
+            return false;
+        }
+
         internal void OnTabAdded(TabItem tab)
         {
             tab.Strip = this;

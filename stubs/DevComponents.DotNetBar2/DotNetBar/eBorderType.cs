@@ -10,6 +10,7 @@ namespace DevComponents.DotNetBar
         Single,
         Etched,
         RaisedInner,
-        Sunken
+        Sunken,
+        RoundCorner
     }
 }

@@ -34,6 +34,8 @@ namespace DevComponents.Editors
 
         public Color ForeColor { get; set; } = Color.Empty;
 
+        public Color BackColor { get; set; } = Color.Empty;
+
         /// <summary>The text the list shows; an entry built from no text shows empty.</summary>
         public override string ToString()
         {

@@ -42,7 +42,8 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
             return ProcessingBarLabel.GetFromViewFeedbackManRow(this).IsBarRemnantScrap();
         }
 
-        public bool GuidInfoValid => throw new NotSupportedException("View_Feedback_Man_Row.GuidInfoValid: its body did not come with the commit");
+        /// <summary>Whether the row's identifier list (GuidList) was chosen and checked: the checking save writes it only then (085's feedback screen sets it).</summary>
+        public bool GuidInfoValid { get; set; }
 
         public bool IsEquivalentTo(CheckingDetailItem detail, bool manageGuid) => throw new NotSupportedException("View_Feedback_Man_Row.IsEquivalentTo: its body did not come with the commit");
 

@@ -9,6 +9,9 @@ namespace DevComponents.DotNetBar.Keyboard
         /// <summary>The keyboard's layouts; a key's layout index counts in the order they are added.</summary>
         public List<KeyboardLayout> Layouts { get; } = new List<KeyboardLayout>();
 
+        /// <summary>The index in Layouts of the layout shown.</summary>
+        public int CurrentLayoutIndex { get; set; }
+
         public static Keyboard CreateDefaultKeyboard()
         {
             return new Keyboard();

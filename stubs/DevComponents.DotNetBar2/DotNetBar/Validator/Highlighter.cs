@@ -13,6 +13,14 @@ namespace DevComponents.DotNetBar.Validator
 
         public string LicenseKey { get; set; } = "";
 
+        /// <summary>The colour of the focused control's frame; held only.</summary>
+        public eHighlightColor FocusHighlightColor { get; set; }
+
+        /// <summary>Redraws the marks; the error provider shows each mark when it is set, so there is nothing left to do.</summary>
+        public void UpdateHighlights()
+        {
+        }
+
         public void SetHighlightColor(Control control, eHighlightColor color)
         {
             _errors.SetError(control, color == eHighlightColor.None ? "" : " ");

@@ -28,6 +28,9 @@ namespace DevComponents.Editors.DateTimeAdv
 
         public Size CalendarDimensions { get; set; } = new Size(1, 1);
 
+        /// <summary>The size of a day cell; held only.</summary>
+        public Size DaySize { get; set; }
+
         public bool TodayButtonVisible { get; set; }
 
         /// <summary>Whether the calendar part is shown (an input showing only the time hides it).</summary>
