@@ -926,5 +926,7 @@ namespace ValvoNia.Base.Enums
         IpeA,
         IpnA,
         LI,
+        // Other-version category that 116's girder CAM export gives its girder shape and header; own value (chosen).
+        GIRDER,
     }
 }

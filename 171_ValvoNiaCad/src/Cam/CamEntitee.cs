@@ -75,5 +75,7 @@ namespace ValvoNia.Cad.Cam {
         ORIGINE = 289,
         // Other-version member: the entity type 082's WeldedBeamManager gives each part CAM it hands the rounding tool; own value (chosen).
         ENT_SHEET = 290,
+        // Other-version member: the entity type of the girder CAM file 116's girder CAM export writes; own value (chosen).
+        Fic = 291,
     }
 }

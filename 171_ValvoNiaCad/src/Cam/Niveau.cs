@@ -77,5 +77,15 @@ namespace ValvoNia.Cad.Cam {
         A = 56,
         // Other-version member: the level whose scribe lines 164's Seldelio counting-sheet export (Exp2) counts apart; own value (chosen).
         Niv3 = 57,
+        // Other-version levels that 116's girder CAM export gives its separator scribings, its flange limit lines (left out of the
+        // unchanged blocks), its rectangular openings (second face, front), its corner holes (panel only, sub-object) and its
+        // scribing-derived holes; own values (chosen).
+        Separateur = 58,
+        BLOC_INCHANGE_A_EXCLURE = 59,
+        FACE2 = 60,
+        FRONT = 61,
+        PanelOnly = 62,
+        SubObject = 63,
+        else__9 = 64,
     }
 }

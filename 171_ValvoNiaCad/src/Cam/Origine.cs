@@ -47,5 +47,7 @@ namespace ValvoNia.Cad.Cam {
         SURFACE_XY_FOND = 123,
         SURFACE_YZ_AV = 124,
         SURFACE_YZ_ARR = 125,
+        // Other-version member: the lower-left origin 116's girder CAM export gives its girder shape; own value (chosen).
+        Origine_Gauche_Basse = 126,
     }
 }

@@ -157,5 +157,10 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Texte = 175,
         // Other-version hole type that 142's project export (PrjExportObj) leaves out of its hole count; own value (chosen).
         ChapeauInterieur = 176,
+        // Other-version hole types that 116's girder CAM export gives its trial drillings, its marking holes (cams) and its corner
+        // holes; own values (chosen).
+        DRILLING_FRONT_W_B_F_L_R = 177,
+        Nocken = 178,
+        izGrdSrtiPti = 179,
     }
 }

@@ -35,5 +35,14 @@ namespace ValvoNia.Cad.Cam.Blocs {
         M12 = 97, // chosen 'a'
         M16 = 98, // chosen 'b'
         M20 = 99, // chosen 'c'
+        // Other-version references that 116's girder CAM export gives its rectangular openings (X and Y axes), its trial holes
+        // (horizontal oblong, double round), its scribing-derived holes and its corner holes; own values in the same character
+        // scheme (chosen).
+        AXE_X = 88, // chosen 'X'
+        AXE_Y = 89, // chosen 'Y'
+        Horizontal_Oblong = 104, // chosen 'h'
+        DoubleRound = 82, // chosen 'R'
+        IREF1TY = 73, // chosen 'I'
+        Cad = 67, // chosen 'C'
     }
 }

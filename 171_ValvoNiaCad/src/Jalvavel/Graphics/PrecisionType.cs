@@ -17,5 +17,7 @@ namespace Jalvavel.Graphics
         Special = 6,
         // Other-version names that ValvoNia.Services.Cad (055: ComputeScribingProcess) reads; no part gives their values: chosen.
         Perfect = 7,
+        // Other-version name that 116's girder CAM export asks a contour's exact solids for; own value (chosen).
+        NURBS = 8,
     }
 }

@@ -85,6 +85,8 @@ namespace devDept.Geometry
 
         public static Point3D operator *(Point3D p, double s) => new Point3D(p.X * s, p.Y * s, p.Z * s);
 
+        public static Point3D operator *(double s, Point3D p) => p * s;
+
         public static Point3D operator /(Point3D p, double s) => new Point3D(p.X / s, p.Y / s, p.Z / s);
 
         public override string ToString()

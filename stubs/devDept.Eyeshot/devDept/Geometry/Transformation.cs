@@ -7,7 +7,7 @@ namespace devDept.Geometry
     /// A 4x4 affine transformation in row-major form: a point (x, y, z, 1) is mapped to Matrix times it, so the
     /// translation stands in the last column.
     /// </summary>
-    public class Transformation : ICloneable
+    public partial class Transformation : ICloneable
     {
         /// <summary>The identity.</summary>
         public Transformation()

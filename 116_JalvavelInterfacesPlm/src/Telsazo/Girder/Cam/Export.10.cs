@@ -4,14 +4,9 @@ using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.EELink.Blocs;
-using ValvoNia.Cad.Plm.Link.Cam;
-using ValvoNia.Cad.Plm.Link.Cam.Blocs;
 using Jalvavel.Processes.Api.Model;
-using Jalvavel.Processes.Api.Model.Cam;
 using Jalvavel.Processes.Base.Link;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Formes;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Base;
 using devDept.Geometry;
@@ -28,38 +23,38 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         #region PRIVATE METHODS
 
         /// <summary>
-        /// Builds one rectangular cut per sampled cross-section along X and adds them to drk.Hole
+        /// Builds one rectangular cut per sampled cross-section along X and adds them to _cCamExportPart.Hole
         /// only when all nine sections were measured and their positions do not lie on one straight
         /// line.
         /// </summary>
         private void ExportHoleRectangular()
         {
-            // Every field is needed below: dry and drz give the centre, dsb and dsd bound the
-            // sampling range, drk receives the holes.
-            if (this.drj != null &&
-                this.drk != null && 
-                this.drz != null &&
-                this.dsb != null &&
-                this.dry != null &&
-                this.dsd != null)
+            // Every field is needed below: _origCornerLeft and _longSideDir give the centre, _vecY and _maxPoint bound the
+            // sampling range, _cCamExportPart receives the holes.
+            if (this._cam3D != null &&
+                this._cCamExportPart != null && 
+                this._longSideDir != null &&
+                this._vecY != null &&
+                this._origCornerLeft != null &&
+                this._maxPoint != null)
             {
-                Point3D C = new Point3D(this.dry.X, this.drz.Y, this.dry.Z + (this.drz.Z - this.dry.Z) / 2); //---> Get center of profile
+                Point3D C = new Point3D(this._origCornerLeft.X, this._longSideDir.Y, this._origCornerLeft.Z + (this._longSideDir.Z - this._origCornerLeft.Z) / 2); //---> Get center of profile
 
                 double[] V = new double[9];
                 // A zero or negative length gives no sampling range, so nothing is exported.
-                if ((this.dsd.X - this.dsb.X) > 0)
+                if ((this._maxPoint.X - this._vecY.X) > 0)
                 {
                     double rV = 0;
                     List<CamHole> L1 = new List<CamHole>();
                     List<CamHole> L2 = new List<CamHole>();
                     // Eight equal steps cover nine stations. Example: start 0, end 800 gives rV =
                     // 100 and stations 0, 100, ..., 800.
-                    rV = Math.Round((this.dsd.X - this.dsb.X) / 8, 4);
+                    rV = Math.Round((this._maxPoint.X - this._vecY.X) / 8, 4);
                     for (int h = 0; h < 9; h++)
                     {
                         if (h == 0)
                         {
-                            V[h] = Math.Round(this.dsb.X, 4);       //---> First V = start of profile
+                            V[h] = Math.Round(this._vecY.X, 4);       //---> First V = start of profile
                         }
 
                         else if (h == 8)
@@ -67,7 +62,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             // The last station is taken straight from the end X and not by adding
                             // rV again, so rounding of rV cannot build up a drift over the eight
                             // steps.
-                            V[h] = Math.Round(this.dsd.X, 4);   //---> Last V = end of profile
+                            V[h] = Math.Round(this._maxPoint.X, 4);   //---> Last V = end of profile
                         }
 
                         else
@@ -76,9 +71,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         }
 
                         //---> Measure beginning and end of web and flange
-                        Point3D[] pWeb = this.GetFeatureDim(V[h], PartFunctionType.FrontWeb, false);
-                        Point3D[] pFlangeB = this.GetFeatureDim(V[h], PartFunctionType.BottomFlange, false);
-                        Point3D[] pFlangeT = this.GetFeatureDim(V[h], PartFunctionType.TopFlange, false);
+                        Point3D[] pWeb = this._GetWebPoints(V[h], PartFunctionType.FrontWeb, false);
+                        Point3D[] pFlangeB = this._GetWebPoints(V[h], PartFunctionType.BottomFlange, false);
+                        Point3D[] pFlangeT = this._GetWebPoints(V[h], PartFunctionType.TopFlange, false);
                         int i = 0;
                         // Double.MinValue or Double.MaxValue as an extent marks a section where a
                         // feature was not found. The station then moves +1 in X until web and both
@@ -98,9 +93,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             // The nudged X is kept in V and becomes the base for the next station,
                             // so later stations shift by the same amount.
                             V[h]++;
-                            pWeb = this.GetFeatureDim(V[h], PartFunctionType.FrontWeb, false);
-                            pFlangeB = this.GetFeatureDim(V[h], PartFunctionType.BottomFlange, false);
-                            pFlangeT = this.GetFeatureDim(V[h], PartFunctionType.TopFlange, false);
+                            pWeb = this._GetWebPoints(V[h], PartFunctionType.FrontWeb, false);
+                            pFlangeB = this._GetWebPoints(V[h], PartFunctionType.BottomFlange, false);
+                            pFlangeT = this._GetWebPoints(V[h], PartFunctionType.TopFlange, false);
                         }
 
 
@@ -122,7 +117,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     H.niv = Niveau.FACE2;
                                     double L = 0;
                                     double ep2 = 0;
-                                    Point3D[] p3DWeb = this.GetFeatureDim(V[h], PartFunctionType.FrontWeb, true);
+                                    Point3D[] p3DWeb = this._GetWebPoints(V[h], PartFunctionType.FrontWeb, true);
                                     L = p3DWeb[1].Y - p3DWeb[0].Y;
                                     // Each measured extent is forced to 0 when the difference
                                     // comes out infinite, so no infinity reaches the CAM values.
@@ -130,19 +125,19 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     {
                                         L = 0;
                                     }
-                                    p3D = this.GetFeatureDim(V[h], PartFunctionType.BackWeb, true);
+                                    p3D = this._GetWebPoints(V[h], PartFunctionType.BackWeb, true);
                                     ep2 = p3D[1].Y - p3D[0].Y;
                                     if (double.IsInfinity(ep2))
                                     {
                                         ep2 = 0;
                                     }
-                                    p3D = this.GetFeatureDim(V[h], PartFunctionType.TopFlange, true);
+                                    p3D = this._GetWebPoints(V[h], PartFunctionType.TopFlange, true);
                                     double H1 = p3D[1].Z - p3D[0].Z;
                                     if (double.IsInfinity(H1))
                                     {
                                         H1 = 0;
                                     }
-                                    p3D = this.GetFeatureDim(V[h], PartFunctionType.BottomFlange, true);
+                                    p3D = this._GetWebPoints(V[h], PartFunctionType.BottomFlange, true);
                                     double H2 = p3D[1].Z - p3D[0].Z;
                                     if (double.IsInfinity(H2))
                                     {
@@ -156,7 +151,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                                     H.Ref = PercageRef.AXE_Y;
                                     H.HoleType = HoleType.RECTANGULAR;
-                                    H.Type = CamHoleType.Ext;
+                                    H.Type = CamHoleType.External;
                                     H.Dia = 0;
                                     H.V0 = Math.Round(l, 4);
                                     H.V1 = 0;
@@ -173,7 +168,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                         H.V3 = Math.Round(ep2, 4);
                                     }
                                     // Offsets are relative to C, the profile centre in Y/Z and the
-                                    // start X of dry.
+                                    // start X of _origCornerLeft.
                                     H.X = Math.Round(V[h] - C.X, 4);
                                     if (double.IsInfinity(H.X))
                                     {
@@ -242,13 +237,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         {
                             foreach (CamHole h in L1)
                             {
-                                this.drk.Hole.Add(h);
+                                this._cCamExportPart.Hole.Add(h);
                             }
                             // All FACE2 holes are added before all FRONT holes, so the two groups
                             // stay in station order.
                             foreach (CamHole h in L2)
                             {
-                                this.drk.Hole.Add(h);
+                                this._cCamExportPart.Hole.Add(h);
                             }
 
                         }

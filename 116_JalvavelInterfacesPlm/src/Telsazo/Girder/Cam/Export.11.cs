@@ -15,12 +15,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// </summary>
         private void ConstructCoteIPAlea()
         {
-            if (drj != null && drk != null && drz != null && dry != null && dsb != null && dsd != null)
+            if (_cam3D != null && _cCamExportPart != null && _longSideDir != null && _origCornerLeft != null && _vecY != null && _maxPoint != null)
             {
-                var pointOrigin = new devDept.Geometry.Point3D(dry.X, drz.Y, dry.Z + (drz.Z - dry.Z) / 2);
+                var pointOrigin = new devDept.Geometry.Point3D(_origCornerLeft.X, _longSideDir.Y, _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2);
 
                 double[] xvalue = new double[9];
-                double length = (dsd - dsb).X;
+                double length = (_maxPoint - _vecY).X;
                 double spaceSpreder = 0;
                 // This also returns when the length is NaN, because the test is negated rather
                 // than written as length <= 0.
@@ -30,20 +30,20 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                 List<CamHole> TopFlange_L = new List<CamHole>();
                 List<CamHole> BottomFlange_L = new List<CamHole>();
                 // Nine stations span eight gaps. With a length of 800 the step is 100, so the
-                // stations fall at dsb.X plus 0, 100, ..., 800 when no retries are needed.
+                // stations fall at _vecY.X plus 0, 100, ..., 800 when no retries are needed.
                 spaceSpreder = length / 8;
 
                 for (int jk = 0; jk < 9; jk++)
                 {
-                    // The first station starts at dsb.X and each later one adds a fixed step. The
+                    // The first station starts at _vecY.X and each later one adds a fixed step. The
                     // step is added to the stored value, so any shift made by earlier retries
                     // carries forward to the later stations.
-                    double val = (jk == 0) ? dsb.X : (xvalue[jk - 1] + spaceSpreder);
+                    double val = (jk == 0) ? _vecY.X : (xvalue[jk - 1] + spaceSpreder);
 
                     xvalue[jk] = val;
-                    devDept.Geometry.Point3D[] FrontWeb = dtt(val, PartFunctionType.FrontWeb, false);
-                    devDept.Geometry.Point3D[] BottomFlange = dtt(val, PartFunctionType.BottomFlange, false);
-                    devDept.Geometry.Point3D[] TopFlange = dtt(val, PartFunctionType.TopFlange, false);
+                    devDept.Geometry.Point3D[] FrontWeb = _GetWebPoints(val, PartFunctionType.FrontWeb, false);
+                    devDept.Geometry.Point3D[] BottomFlange = _GetWebPoints(val, PartFunctionType.BottomFlange, false);
+                    devDept.Geometry.Point3D[] TopFlange = _GetWebPoints(val, PartFunctionType.TopFlange, false);
                     // Retries a failed section by stepping one unit forward, at most 100 times. A
                     // boundary of double.MinValue or double.MaxValue counts as a failed analysis,
                     // the same as null.
@@ -53,9 +53,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                     {
                         val++;
                         xvalue[jk] = val;
-                        FrontWeb = dtt(val, PartFunctionType.FrontWeb, false);
-                        BottomFlange = dtt(val, PartFunctionType.BottomFlange, false);
-                        TopFlange = dtt(val, PartFunctionType.TopFlange, false);
+                        FrontWeb = _GetWebPoints(val, PartFunctionType.FrontWeb, false);
+                        BottomFlange = _GetWebPoints(val, PartFunctionType.BottomFlange, false);
+                        TopFlange = _GetWebPoints(val, PartFunctionType.TopFlange, false);
                     }
 
                     // Repeats the retry condition, because the loop can end after 100 attempts
@@ -65,11 +65,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         && TopFlange != null && TopFlange[0].X != double.MinValue && TopFlange[1].X != double.MaxValue)
                     {
                         var camHole = new CamHole();
-                        camHole.niv = Niveau.NIV_1;
-                        var analysis = dtt(val, PartFunctionType.FrontWeb, true);
-                        var analyserBackWeb = dtt(val, PartFunctionType.BackWeb, true);
-                        var analyserTopFlange = dtt(val, PartFunctionType.TopFlange, true);
-                        var analyserBottomFlange = dtt(val, PartFunctionType.BottomFlange, true);
+                        camHole.niv = Niveau.AILE_SUP;
+                        var analysis = _GetWebPoints(val, PartFunctionType.FrontWeb, true);
+                        var analyserBackWeb = _GetWebPoints(val, PartFunctionType.BackWeb, true);
+                        var analyserTopFlange = _GetWebPoints(val, PartFunctionType.TopFlange, true);
+                        var analyserBottomFlange = _GetWebPoints(val, PartFunctionType.BottomFlange, true);
                         // Each span below is set to 0 when it is infinite, so a missing boundary
                         // never reaches the hole values.
                         double analyserHole = analysis[1].Y - analysis[0].Y;
@@ -122,7 +122,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         // The second hole is a copy of the first with the same position. Only its
                         // level, reference, diameter and V0 are changed.
                         camHole = new CamHole(camHole);
-                        camHole.niv = Niveau.NIV_0;
+                        camHole.niv = Niveau.AME;
                         camHole.Ref = PercageRef.DoubleRound;
                         camHole.Dia = 11;
                         double xR = (analysis[1].Z - analysis[0].Z);
@@ -156,14 +156,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         }
                     }
 
-                    // The holes are written to drk only when they are not collinear. Otherwise
+                    // The holes are written to _cCamExportPart only when they are not collinear. Otherwise
                     // nothing is added.
                     if (!flag)
                     {
                         foreach (var hole in TopFlange_L)
-                            drk.Hole.Add(hole);
+                            _cCamExportPart.Hole.Add(hole);
                         foreach (var hole in BottomFlange_L)
-                            drk.Hole.Add(hole);
+                            _cCamExportPart.Hole.Add(hole);
                     }
                 }
             }
@@ -173,23 +173,23 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
         #region geo for 3D cal hole
         /// <summary>
-        /// Rebuilds dsi from scratch each time, so paths from an earlier call are not kept.
+        /// Rebuilds _bradavanPath from scratch each time, so paths from an earlier call are not kept.
         /// </summary>
         private void ConstructLinesTag()
         {
-            if (drj != null && drk != null && drz != null && dry != null && dsb != null && dsd != null)
+            if (_cam3D != null && _cCamExportPart != null && _longSideDir != null && _origCornerLeft != null && _vecY != null && _maxPoint != null)
             {
-                dsi = new List<Path3D>();
+                _bradavanPath = new List<Path3D>();
 
                 // dtj runs first, before the flange paths are built, left side and then right side
                 // for each flange.
-                dtj();
+                CreateSeparator();
                 //TopFlange for constructing
-                dtk(PartFunctionType.TopFlange, PartFunctionSide.Left);
-                dtk(PartFunctionType.TopFlange, PartFunctionSide.Right);
+                SetTopAndBottomFlangeRightPoints(PartFunctionType.TopFlange, PartFunctionSide.Left);
+                SetTopAndBottomFlangeRightPoints(PartFunctionType.TopFlange, PartFunctionSide.Right);
                 //BottomFlange for constructing
-                dtk(PartFunctionType.BottomFlange, PartFunctionSide.Left);
-                dtk(PartFunctionType.BottomFlange, PartFunctionSide.Right);
+                SetTopAndBottomFlangeRightPoints(PartFunctionType.BottomFlange, PartFunctionSide.Left);
+                SetTopAndBottomFlangeRightPoints(PartFunctionType.BottomFlange, PartFunctionSide.Right);
             }
         }
         #endregion

@@ -2,22 +2,15 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.CompositionContainers;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Tools;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Geometry.Base;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Utilities;
 using NormeLin.Plm;
-using Jalvavel.Hmi.Model;
-using Jalvavel.Hmi.Model.Plm;
-using Jalvavel.Interfaces.Plm.Tallalor.Cad;
 using VelviLor;
 using ValvoNia.Cad.Cam.Blocs;
-using Jalvavel.Interfaces.Plm.Girder.Cam;
 using Math = ValvoNia.Base.Tools.Math;
 namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 {
@@ -29,22 +22,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         {
             // Output is produced only when all four objects exist and AddDeltaX is set. Otherwise
             // the method silently does nothing.
-            if (drj != null)
-                if (drk != null)
-                    if (drz != null)
-                        if (dry != null)
-                            if (drg.AddDeltaX)
+            if (_cam3D != null)
+                if (_cCamExportPart != null)
+                    if (_longSideDir != null)
+                        if (_origCornerLeft != null)
+                            if (_options.AddDeltaX)
                             {
                                 // Every exported coordinate is relative to this origin: X from
-                                // dry, Y from drz, and Z halfway between dry.Z and drz.Z. For
-                                // example, dry.Z = 0 and drz.Z = 200 give Z = 100.
-                                var start = new devDept.Geometry.Point3D(dry.X, drz.Y,
-                                    dry.Z + (drz.Z - dry.Z) / 2);
+                                // _origCornerLeft, Y from _longSideDir, and Z halfway between _origCornerLeft.Z and _longSideDir.Z. For
+                                // example, _origCornerLeft.Z = 0 and _longSideDir.Z = 200 give Z = 100.
+                                var start = new devDept.Geometry.Point3D(_origCornerLeft.X, _longSideDir.Y,
+                                    _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2);
 
                                 var found = true;
-                                for (var i = 0; i < dsh.Length; i++)
+                                for (var i = 0; i < _bBox.Length; i++)
                                 {
-                                    var point = dsh[i];
+                                    var point = _bBox[i];
                                     // A coordinate still at double.MaxValue or double.MinValue
                                     // means that contour point was never set. In that case no
                                     // separator is written at all, rather than marks that run to
@@ -60,16 +53,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 // width. For a 100-long segment and a width of 10, the marks run
                                 // from 0 to 45 and from 55 to 100. The width is rounded to 4
                                 // decimals, like the contour points.
-                                var width = Math.Round(GetColumnWidth(GetPointPositionIndices(PartFunctionType.FrontWeb)), 4, false);
+                                var width = Math.Round(getThickness(dfGetFaceDictionnaryParts(PartFunctionType.FrontWeb)), 4, false);
 
                                 //Cote Contour a
                                 var segmentCut = new Segment3D(
-                                    new Point3D(Math.Round(dsh[2].X, 4, false),
-                                        Math.Round(dsh[2].Y, 4, false),
-                                        Math.Round(dsh[2].Z, 4, false)),
-                                    new Point3D(Math.Round(dsh[0].X, 4, false),
-                                        Math.Round(dsh[0].Y, 4, false),
-                                        Math.Round(dsh[0].Z, 4, false)));
+                                    new Point3D(Math.Round(_bBox[2].X, 4, false),
+                                        Math.Round(_bBox[2].Y, 4, false),
+                                        Math.Round(_bBox[2].Z, 4, false)),
+                                    new Point3D(Math.Round(_bBox[0].X, 4, false),
+                                        Math.Round(_bBox[0].Y, 4, false),
+                                        Math.Round(_bBox[0].Z, 4, false)));
                                 // The direction is normalized so that width / 2 is measured in
                                 // length units along the segment, whatever the segment's length.
                                 var vs = segmentCut.Direction;
@@ -87,7 +80,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 cutCamPath.X = Math.Round(segmentFirstPart.StartPoint.X - start.X, 4, false);
                                 cutCamPath.Y = Math.Round(segmentFirstPart.StartPoint.Y - start.Y, 4, false);
                                 cutCamPath.Z = Math.Round(segmentFirstPart.StartPoint.Z - start.Z, 4, false);
-                                drk.Scribing.Add(cutCamPath);
+                                _cCamExportPart.Scribing.Add(cutCamPath);
 
                                 cutCamPath = new CamPath { niv = Niveau.Separateur };
                                 cutCamPath.X = Math.Round(segmentFirstPart.EndPoint.X - start.X, 4, false);
@@ -96,10 +89,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 // End = true closes this mark, so the next entry starts a new
                                 // stroke instead of joining it.
                                 cutCamPath.End = true;
-                                drk.Scribing.Add(cutCamPath);
+                                _cCamExportPart.Scribing.Add(cutCamPath);
                                 // The same mark is kept as a 3D path alongside the machine output,
                                 // in absolute coordinates rather than relative to start.
-                                dsi.Add(new Path3D(segmentFirstPart, true));
+                                _bradavanPath.Add(new Path3D(segmentFirstPart, true));
 
                                 // The second mark starts half a width past the midpoint and ends
                                 // at the cut end, leaving the gap between the two marks.
@@ -110,25 +103,25 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 cutCamPath.X = Math.Round(segmentSecondPart.StartPoint.X - start.X, 4, false);
                                 cutCamPath.Y = Math.Round(segmentSecondPart.StartPoint.Y - start.Y, 4, false);
                                 cutCamPath.Z = Math.Round(segmentSecondPart.StartPoint.Z - start.Z, 4, false);
-                                drk.Scribing.Add(cutCamPath);
+                                _cCamExportPart.Scribing.Add(cutCamPath);
 
                                 cutCamPath = new CamPath { niv = Niveau.Separateur };
                                 cutCamPath.X = Math.Round(segmentSecondPart.EndPoint.X - start.X, 4, false);
                                 cutCamPath.Y = Math.Round(segmentSecondPart.EndPoint.Y - start.Y, 4, false);
                                 cutCamPath.Z = Math.Round(segmentSecondPart.EndPoint.Z - start.Z, 4, false);
                                 cutCamPath.End = true;
-                                drk.Scribing.Add(cutCamPath);
-                                dsi.Add(new Path3D(segmentSecondPart, true));
+                                _cCamExportPart.Scribing.Add(cutCamPath);
+                                _bradavanPath.Add(new Path3D(segmentSecondPart, true));
 
                                 //Cote Contour b
                                 var segmentTCut = new Segment3D(
-                                    new Point3D(Math.Round(dsh[3].X, 4, false),
-                                        Math.Round(dsh[3].Y, 4, false),
-                                        Math.Round(dsh[3].Z, 4, false)),
-                                    new Point3D(Math.Round(dsh[1].X, 4, false),
-                                        Math.Round(dsh[1].Y, 4, false),
-                                        Math.Round(dsh[1].Z, 4, false)));
-                                // Side b repeats side a on dsh[3] to dsh[1], with the same width
+                                    new Point3D(Math.Round(_bBox[3].X, 4, false),
+                                        Math.Round(_bBox[3].Y, 4, false),
+                                        Math.Round(_bBox[3].Z, 4, false)),
+                                    new Point3D(Math.Round(_bBox[1].X, 4, false),
+                                        Math.Round(_bBox[1].Y, 4, false),
+                                        Math.Round(_bBox[1].Z, 4, false)));
+                                // Side b repeats side a on _bBox[3] to _bBox[1], with the same width
                                 // and gap.
                                 var vt = segmentTCut.Direction;
                                 vt.Normalize();
@@ -140,15 +133,15 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 cutCamPath.X = Math.Round(segmentTFirstPart.StartPoint.X - start.X, 4, false);
                                 cutCamPath.Y = Math.Round(segmentTFirstPart.StartPoint.Y - start.Y, 4, false);
                                 cutCamPath.Z = Math.Round(segmentTFirstPart.StartPoint.Z - start.Z, 4, false);
-                                drk.Scribing.Add(cutCamPath);
+                                _cCamExportPart.Scribing.Add(cutCamPath);
 
                                 cutCamPath = new CamPath { niv = Niveau.Separateur };
                                 cutCamPath.X = Math.Round(segmentTFirstPart.EndPoint.X - start.X, 4, false);
                                 cutCamPath.Y = Math.Round(segmentTFirstPart.EndPoint.Y - start.Y, 4, false);
                                 cutCamPath.Z = Math.Round(segmentTFirstPart.EndPoint.Z - start.Z, 4, false);
                                 cutCamPath.End = true;
-                                drk.Scribing.Add(cutCamPath);
-                                dsi.Add(new Path3D(segmentTFirstPart, true));
+                                _cCamExportPart.Scribing.Add(cutCamPath);
+                                _bradavanPath.Add(new Path3D(segmentTFirstPart, true));
 
                                 var segmentTSecondPart = new Segment3D(segmentTCut.MidPoint.X + vt.X * width / 2,
                                     segmentTCut.MidPoint.Y + vt.Y * width / 2, segmentTCut.MidPoint.Z + vt.Z * width / 2,
@@ -157,15 +150,15 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 cutCamPath.X = Math.Round(segmentTSecondPart.StartPoint.X - start.X, 4, false);
                                 cutCamPath.Y = Math.Round(segmentTSecondPart.StartPoint.Y - start.Y, 4, false);
                                 cutCamPath.Z = Math.Round(segmentTSecondPart.StartPoint.Z - start.Z, 4, false);
-                                drk.Scribing.Add(cutCamPath);
+                                _cCamExportPart.Scribing.Add(cutCamPath);
 
                                 cutCamPath = new CamPath { niv = Niveau.Separateur };
                                 cutCamPath.X = Math.Round(segmentTSecondPart.EndPoint.X - start.X, 4, false);
                                 cutCamPath.Y = Math.Round(segmentTSecondPart.EndPoint.Y - start.Y, 4, false);
                                 cutCamPath.Z = Math.Round(segmentTSecondPart.EndPoint.Z - start.Z, 4, false);
                                 cutCamPath.End = true;
-                                drk.Scribing.Add(cutCamPath);
-                                dsi.Add(new Path3D(segmentTSecondPart, true));
+                                _cCamExportPart.Scribing.Add(cutCamPath);
+                                _bradavanPath.Add(new Path3D(segmentTSecondPart, true));
                             }
         }
 
@@ -175,15 +168,15 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// </summary>
         private void SetTopAndBottomFlangeRightPoints(PartFunctionType pType , PartFunctionSide pSide)
         {
-            if (drj != null)
-                if (drk != null)
-                    if (drz != null)
-                        if (dry != null)
-                            if (drg.AddDeltaX)
+            if (_cam3D != null)
+                if (_cCamExportPart != null)
+                    if (_longSideDir != null)
+                        if (_origCornerLeft != null)
+                            if (_options.AddDeltaX)
                             {
                                 if ((pType == PartFunctionType.BottomFlange)||(pType == PartFunctionType.TopFlange))
                                 {
-                                    var indicies = GetPointPositionIndices(pType);
+                                    var indicies = dfGetFaceDictionnaryParts(pType);
                                     if ((indicies!=null)&&(indicies.Count>0)) 
                                     {
                                         double pointMin = double.MaxValue;
@@ -196,14 +189,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                         // skipped.
                                         for (var i = 0; i < indicies.Count; i++)
                                         {
-                                            var pathFirstWebSegment = GetSegmentAt(indicies[i]);
+                                            var pathFirstWebSegment = _GetEntity(indicies[i]);
                                             if (pathFirstWebSegment == null) 
                                                 continue;
 
                                             double xMin = 0d, yMin = 0d, yMax = 0d;
                                             // This reads the two end points of a single segment.
                                             // The min and max outputs are not used here.
-                                            var pt = GetPoints(new List<int> { indicies[i] }, out yMin, out yMax, out xMin);
+                                            var pt = boxDimensions(new List<int> { indicies[i] }, out yMin, out yMax, out xMin);
                                             var firstPoint = pt[0];
                                             var secondPoint = pt[1];
 
@@ -227,9 +220,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                         // -1.
                                         if (idPointMaxFirstWeb > -1)
                                            if (pSide == PartFunctionSide.Left)
-                                            CreateFrontWebLimitLines(idPointMaxFirstWeb,pType,pSide);
+                                            dtl(idPointMaxFirstWeb,pType,pSide);
                                         if ((idPointMaxSecondWeb > -1) &&(pSide ==PartFunctionSide.Right)) 
-                                                CreateFrontWebLimitLines(idPointMaxSecondWeb,pType,pSide);
+                                                dtl(idPointMaxSecondWeb,pType,pSide);
                                     }
                                 }
                             }

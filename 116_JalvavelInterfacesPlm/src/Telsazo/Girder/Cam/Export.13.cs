@@ -19,7 +19,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
         private void dtl(int partIndex,PartFunctionType functionType,PartFunctionSide side) {
             // Nothing is written unless all four objects are set and AddDeltaX is on. In every
             // other case the method returns silently with no marks.
-            if (this.drj!=null&&this.drk!=null&&this.drz!=null&&this.dry!=null&&this.drg.AddDeltaX) {
+            if (this._cam3D!=null&&this._cCamExportPart!=null&&this._longSideDir!=null&&this._origCornerLeft!=null&&this._options.AddDeltaX) {
                 if (functionType == PartFunctionType.BottomFlange || functionType == PartFunctionType.TopFlange) {
                     // A negative index means no part, and nothing is done.
                     if (partIndex > -1) {
@@ -32,12 +32,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                         bool faceChecked = false;
                         bool useBaseFace = true;
                         // This is the reference point for all scribing coordinates. X comes from
-                        // dry, Y from drz, and Z lies midway between the two. For example, Z
+                        // _origCornerLeft, Y from _longSideDir, and Z lies midway between the two. For example, Z
                         // values of 0 and 400 give an origin Z of 200.
-                        var origin = new devDept.Geometry.Point3D(this.dry.X,this.drz.Y,this.dry.Z+(this.drz.Z-this.dry.Z)/2);
-                        // The part is looked up by id through drw. If the lookup returns null, the
+                        var origin = new devDept.Geometry.Point3D(this._origCornerLeft.X,this._longSideDir.Y,this._origCornerLeft.Z+(this._longSideDir.Z-this._origCornerLeft.Z)/2);
+                        // The part is looked up by id through _partsIdDic. If the lookup returns null, the
                         // method ends without marks.
-                        var part = this.drj.ProjectStructure.Parts.GetItemById(this.drw[partIndex]);
+                        var part = this._cam3D.ProjectStructure.Parts.GetItemById(this._partsIdDic[partIndex]);
                         if (part != null) {
                             var contours = part.GetToolings().Contours;
                             if (contours != null && contours.Count > 0) {
@@ -64,20 +64,20 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                         // outline searched below is never polygonized.
                                                         baseOutline.Polygonize(0.1);
                                                         extrudedOutline.Polygonize(0.1);
-                                                        if (this.dro!=null && this.dro.ContainsKey(partIndex)) {
+                                                        if (this._transformationMatrixDic!=null && this._transformationMatrixDic.ContainsKey(partIndex)) {
                                                             // Both copies must go through the same chain as the
                                                             // searched outline: the per-part transform when
-                                                            // present, then drp, drq, drr in that order.
+                                                            // present, then _matRootManchAss, _matAssemblyMan, _matManToPre in that order.
                                                             // Otherwise the Y comparison mixes frames.
-                                                            baseOutline.TransformBy(new Transformation3D(this.dro[partIndex]));
-                                                            extrudedOutline.TransformBy(new Transformation3D(this.dro[partIndex]));
+                                                            baseOutline.TransformBy(new Transformation3D(this._transformationMatrixDic[partIndex]));
+                                                            extrudedOutline.TransformBy(new Transformation3D(this._transformationMatrixDic[partIndex]));
                                                         }
-                                                        baseOutline.TransformBy(new Transformation3D(this.drp));
-                                                        baseOutline.TransformBy(new Transformation3D(this.drq));
-                                                        baseOutline.TransformBy(new Transformation3D(this.drr));
-                                                        extrudedOutline.TransformBy(new Transformation3D(this.drp));
-                                                        extrudedOutline.TransformBy(new Transformation3D(this.drq));
-                                                        extrudedOutline.TransformBy(new Transformation3D(this.drr));
+                                                        baseOutline.TransformBy(new Transformation3D(this._matRootManchAss));
+                                                        baseOutline.TransformBy(new Transformation3D(this._matAssemblyMan));
+                                                        baseOutline.TransformBy(new Transformation3D(this._matManToPre));
+                                                        extrudedOutline.TransformBy(new Transformation3D(this._matRootManchAss));
+                                                        extrudedOutline.TransformBy(new Transformation3D(this._matAssemblyMan));
+                                                        extrudedOutline.TransformBy(new Transformation3D(this._matManToPre));
                                                         // The face is chosen once, from the first extruded
                                                         // solid that qualifies, and that choice holds for
                                                         // every later solid and for the selected one. For a
@@ -97,12 +97,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                     outline.TransformBy(new Translation3D(extruded.Extrusion));
                                                 }
                                                 if (outline!=null && outline.Curves!=null && outline.Curves.Count>0) {
-                                                    if (this.dro!=null && this.dro.ContainsKey(partIndex)) {
-                                                        outline.TransformBy(new Transformation3D(this.dro[partIndex]));
+                                                    if (this._transformationMatrixDic!=null && this._transformationMatrixDic.ContainsKey(partIndex)) {
+                                                        outline.TransformBy(new Transformation3D(this._transformationMatrixDic[partIndex]));
                                                     }
-                                                    outline.TransformBy(new Transformation3D(this.drp));
-                                                    outline.TransformBy(new Transformation3D(this.drq));
-                                                    outline.TransformBy(new Transformation3D(this.drr));
+                                                    outline.TransformBy(new Transformation3D(this._matRootManchAss));
+                                                    outline.TransformBy(new Transformation3D(this._matAssemblyMan));
+                                                    outline.TransformBy(new Transformation3D(this._matManToPre));
                                                     for (int curveIndex = 0;curveIndex<outline.Curves.Count;curveIndex++) {
                                                         // A curve is a candidate when either end reaches the
                                                         // current leftmost X or beyond. Candidacy does not
@@ -235,12 +235,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                             selectedOutline.TransformBy(new Translation3D(selected.Extrusion));
                                         }
                                         if (selectedOutline!=null && selectedOutline.Curves!=null && selectedOutline.Curves.Count>0) {
-                                            if (this.dro!=null && this.dro.ContainsKey(partIndex)) {
-                                                selectedOutline.TransformBy(new Transformation3D(this.dro[partIndex]));
+                                            if (this._transformationMatrixDic!=null && this._transformationMatrixDic.ContainsKey(partIndex)) {
+                                                selectedOutline.TransformBy(new Transformation3D(this._transformationMatrixDic[partIndex]));
                                             }
-                                            selectedOutline.TransformBy(new Transformation3D(this.drp));
-                                            selectedOutline.TransformBy(new Transformation3D(this.drq));
-                                            selectedOutline.TransformBy(new Transformation3D(this.drr));
+                                            selectedOutline.TransformBy(new Transformation3D(this._matRootManchAss));
+                                            selectedOutline.TransformBy(new Transformation3D(this._matAssemblyMan));
+                                            selectedOutline.TransformBy(new Transformation3D(this._matManToPre));
                                             ICurve3D edge = null;
                                             if (side == PartFunctionSide.Left) {
                                                 edge = selectedOutline.Curves[leftCurveIndex];
@@ -251,7 +251,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                 // The web thickness is rounded to 4 decimals, like
                                                 // the edge ends, so the split point is built from
                                                 // rounded values only.
-                                                double webThickness = ValvoNia.Base.Tools.Math.Round(this.dug(this.dsx(PartFunctionType.FrontWeb)),4,false);
+                                                double webThickness = ValvoNia.Base.Tools.Math.Round(this.getThickness(this.dfGetFaceDictionnaryParts(PartFunctionType.FrontWeb)),4,false);
                                                 Segment3D edgeSegment = new Segment3D(new Point3D(ValvoNia.Base.Tools.Math.Round(edge.StartPoint.X,4,false),ValvoNia.Base.Tools.Math.Round(edge.StartPoint.Y,4,false),ValvoNia.Base.Tools.Math.Round(edge.StartPoint.Z,4,false)),new Point3D(ValvoNia.Base.Tools.Math.Round(edge.EndPoint.X,4,false),ValvoNia.Base.Tools.Math.Round(edge.EndPoint.Y,4,false),ValvoNia.Base.Tools.Math.Round(edge.EndPoint.Z,4,false)));
                                                 Vector3D direction = edgeSegment.Direction;
                                                 // The direction must be a unit vector so that half
@@ -276,33 +276,33 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                 firstStart.X = ValvoNia.Base.Tools.Math.Round(firstSegment.StartPoint.X - origin.X,4,false);
                                                 firstStart.Y = ValvoNia.Base.Tools.Math.Round(firstSegment.StartPoint.Y - origin.Y,4,false);
                                                 firstStart.Z = ValvoNia.Base.Tools.Math.Round(firstSegment.StartPoint.Z - origin.Z,4,false);
-                                                this.drk.Scribing.Add(firstStart);
+                                                this._cCamExportPart.Scribing.Add(firstStart);
                                                 var firstEnd = new CamPath();
                                                 firstEnd.niv = Niveau.BLOC_INCHANGE_A_EXCLURE;
                                                 firstEnd.X = ValvoNia.Base.Tools.Math.Round(firstSegment.EndPoint.X - origin.X,4,false);
                                                 firstEnd.Y = ValvoNia.Base.Tools.Math.Round(firstSegment.EndPoint.Y - origin.Y,4,false);
                                                 firstEnd.Z = ValvoNia.Base.Tools.Math.Round(firstSegment.EndPoint.Z - origin.Z,4,false);
                                                 firstEnd.End = true;
-                                                this.drk.Scribing.Add(firstEnd);
-                                                // The same segment is also kept in dsi in part
+                                                this._cCamExportPart.Scribing.Add(firstEnd);
+                                                // The same segment is also kept in _bradavanPath in part
                                                 // coordinates, without the origin shift or final
                                                 // rounding.
-                                                this.dsi.Add(new Path3D(firstSegment,true));
+                                                this._bradavanPath.Add(new Path3D(firstSegment,true));
                                                 Segment3D secondSegment = new Segment3D(edgeSegment.MidPoint.X-(direction*webThickness/2).X,edgeSegment.MidPoint.Y-(direction*webThickness/2).Y,edgeSegment.MidPoint.Z-(direction*webThickness/2).Z,edgeSegment.EndPoint.X,edgeSegment.EndPoint.Y,edgeSegment.EndPoint.Z);
                                                 var secondStart = new CamPath();
                                                 secondStart.niv = Niveau.BLOC_INCHANGE_A_EXCLURE;
                                                 secondStart.X = ValvoNia.Base.Tools.Math.Round(secondSegment.StartPoint.X - origin.X,4,false);
                                                 secondStart.Y = ValvoNia.Base.Tools.Math.Round(secondSegment.StartPoint.Y - origin.Y,4,false);
                                                 secondStart.Z = ValvoNia.Base.Tools.Math.Round(secondSegment.StartPoint.Z - origin.Z,4,false);
-                                                this.drk.Scribing.Add(secondStart);
+                                                this._cCamExportPart.Scribing.Add(secondStart);
                                                 var secondEnd = new CamPath();
                                                 secondEnd.niv = Niveau.BLOC_INCHANGE_A_EXCLURE;
                                                 secondEnd.X = ValvoNia.Base.Tools.Math.Round(secondSegment.EndPoint.X - origin.X,4,false);
                                                 secondEnd.Y = ValvoNia.Base.Tools.Math.Round(secondSegment.EndPoint.Y - origin.Y,4,false);
                                                 secondEnd.Z = ValvoNia.Base.Tools.Math.Round(secondSegment.EndPoint.Z - origin.Z,4,false);
                                                 secondEnd.End = true;
-                                                this.drk.Scribing.Add(secondEnd);
-                                                this.dsi.Add(new Path3D(secondSegment,true));
+                                                this._cCamExportPart.Scribing.Add(secondEnd);
+                                                this._bradavanPath.Add(new Path3D(secondSegment,true));
                                             }
                                         }
                                     }

@@ -14,16 +14,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     public partial class Export : IProjectExport
     {
         /// <summary>
-        /// Marking holes are added only when drj, drk, drz and dry are all set. Stiffener holes are
+        /// Marking holes are added only when _cam3D, _cCamExportPart, _longSideDir and _origCornerLeft are all set. Stiffener holes are
         /// added first, then web-to-flange holes, then dtp runs.
         /// </summary>
         private void dtm()
         {
-            if (drj != null && drk != null && drz != null && dry != null)
+            if (_cam3D != null && _cCamExportPart != null && _longSideDir != null && _origCornerLeft != null)
             {
                 AddStiffenerMarkingHoles();
                 AddWebFlangeMarkingHoles();
-                dtp();
+                _ExecutePart();
             }
         }
 
@@ -33,38 +33,38 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// </summary>
         private void AddStiffenerMarkingHoles()
         {
-            if (drj != null && drk != null && drz != null && dry != null && drj.ProjectStructure.Assemblies.GetFirst() != null)
+            if (_cam3D != null && _cCamExportPart != null && _longSideDir != null && _origCornerLeft != null && _cam3D.ProjectStructure.Assemblies.GetFirst() != null)
             {
-                List<int> stiffeners = dsx(PartFunctionType.Stiffener);
+                List<int> stiffeners = dfGetFaceDictionnaryParts(PartFunctionType.Stiffener);
                 if (stiffeners != null && stiffeners.Count > 0)
                 {
-                    // Origin point: X from dry, Y from drz, and Z halfway between dry and drz.
-                    // Example: dry.Z = 0 and drz.Z = 800 give origin Z = 400. Every hole
+                    // Origin point: X from _origCornerLeft, Y from _longSideDir, and Z halfway between _origCornerLeft and _longSideDir.
+                    // Example: _origCornerLeft.Z = 0 and _longSideDir.Z = 800 give origin Z = 400. Every hole
                     // coordinate is stored relative to this point.
-                    Point3D origin = new Point3D(dry.X, drz.Y, dry.Z + (drz.Z - dry.Z) / 2.0);
+                    Point3D origin = new Point3D(_origCornerLeft.X, _longSideDir.Y, _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2.0);
                     using (List<int>.Enumerator enumerator = stiffeners.GetEnumerator())
                     {
                         while (enumerator.MoveNext())
                         {
                             int current = enumerator.Current;
-                            if (drt == null || !drt.ContainsKey(current))
+                            if (_progressiveItemIdDic == null || !_progressiveItemIdDic.ContainsKey(current))
                             {
                                 continue;
                             }
                             Point3D[] box = new Point3D[2];
-                            if (dtq(current) == null)
+                            if (_GetEntity(current) == null)
                             {
                                 continue;
                             }
-                            box[0] = dtq(current).BoxMin;
-                            box[1] = dtq(current).BoxMax;
+                            box[0] = _GetEntity(current).BoxMin;
+                            box[1] = _GetEntity(current).BoxMax;
                             Point3D[] ends = new Point3D[2];
                             // The two ends are the stiffener box's min and max X, both at the
                             // box's mid Y. Z is filled in below from the web at each end.
                             ends[0] = new Point3D(box[0].X, box[0].Y + (box[1].Y - box[0].Y) / 2.0, 0.0);
                             ends[1] = new Point3D(box[1].X, box[0].Y + (box[1].Y - box[0].Y) / 2.0, 0.0);
                             Niveau[] levels = new Niveau[2];
-                            Point3D[] web = dtt(ends[0].X, PartFunctionType.FrontWeb, false);
+                            Point3D[] web = _GetWebPoints(ends[0].X, PartFunctionType.FrontWeb, false);
                             // If the stiffener reaches above the web's upper Z, the end is put at
                             // the web top with level N0. Otherwise it is put at the web bottom
                             // with level N3.
@@ -78,7 +78,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 ends[0].Z = web[0].Z;
                                 levels[0] = Niveau.N3;
                             }
-                            web = dtt(ends[1].X, PartFunctionType.FrontWeb, false);
+                            web = _GetWebPoints(ends[1].X, PartFunctionType.FrontWeb, false);
                             if (box[1].Z > web[1].Z)
                             {
                                 ends[1].Z = web[1].Z;
@@ -104,10 +104,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 camHole.Dia = 4.0;
                                 camHole.Type = CamHoleType.Nocken;
                                 camHole.HoleType = HoleType.Through;
-                                Point3D[] frontWeb = dtt(end.X, PartFunctionType.FrontWeb, true);
-                                Point3D[] backWeb = dtt(end.X, PartFunctionType.BackWeb, true);
-                                Point3D[] topFlange = dtt(end.X, PartFunctionType.TopFlange, true);
-                                Point3D[] bottomFlange = dtt(end.X, PartFunctionType.BottomFlange, true);
+                                Point3D[] frontWeb = _GetWebPoints(end.X, PartFunctionType.FrontWeb, true);
+                                Point3D[] backWeb = _GetWebPoints(end.X, PartFunctionType.BackWeb, true);
+                                Point3D[] topFlange = _GetWebPoints(end.X, PartFunctionType.TopFlange, true);
+                                Point3D[] bottomFlange = _GetWebPoints(end.X, PartFunctionType.BottomFlange, true);
                                 // An infinite difference, which comes from sentinel bounds, counts
                                 // as thickness 0, so a missing web or flange gives 0 rather than
                                 // infinity.
@@ -155,7 +155,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 camHole.X = end.X - origin.X;
                                 camHole.Y = end.Y - origin.Y;
                                 camHole.Z = end.Z - origin.Z;
-                                drk.Hole.Add(camHole);
+                                _cCamExportPart.Hole.Add(camHole);
                             }
                         }
                     }
@@ -169,25 +169,25 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// </summary>
         private void AddWebFlangeMarkingHoles()
         {
-            if (drj != null && drk != null && drz != null && dry != null && drj.ProjectStructure.Assemblies.GetFirst() != null)
+            if (_cam3D != null && _cCamExportPart != null && _longSideDir != null && _origCornerLeft != null && _cam3D.ProjectStructure.Assemblies.GetFirst() != null)
             {
-                List<int> list = dsx(PartFunctionType.Web_Flange);
+                List<int> list = dfGetFaceDictionnaryParts(PartFunctionType.Web_Flange);
                 if (list != null && list.Count > 0)
                 {
                     // Same origin as for stiffener marks, so both kinds of hole share one
                     // reference point.
-                    Point3D origin = new Point3D(dry.X, drz.Y, dry.Z + (drz.Z - dry.Z) / 2.0);
+                    Point3D origin = new Point3D(_origCornerLeft.X, _longSideDir.Y, _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2.0);
                     List<CadPoint3D> holePoints = new List<CadPoint3D>();
                     using (List<int>.Enumerator enumerator = list.GetEnumerator())
                     {
                         while (enumerator.MoveNext())
                         {
                             int current = enumerator.Current;
-                            if (drw == null || !drw.ContainsKey(current))
+                            if (_partsIdDic == null || !_partsIdDic.ContainsKey(current))
                             {
                                 continue;
                             }
-                            Part part = drj.ProjectStructure.Parts.GetItemById(drw[current]);
+                            Part part = _cam3D.ProjectStructure.Parts.GetItemById(_partsIdDic[current]);
                             if (part == null)
                             {
                                 continue;
@@ -205,16 +205,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     // is cloned so the transforms below do not change the part's
                                     // own tooling point.
                                     CadPoint3D holePoint = (CadPoint3D)holeEnumerator.Current.RefPoints.PointList[0, 0].Clone();
-                                    // The per-part transform from dro is applied first, and only
+                                    // The per-part transform from _transformationMatrixDic is applied first, and only
                                     // when one exists. The three shared transforms follow in fixed
                                     // order, and reordering them would move the points.
-                                    if (dro != null && dro.ContainsKey(current))
+                                    if (_transformationMatrixDic != null && _transformationMatrixDic.ContainsKey(current))
                                     {
-                                        holePoint.TransformBy(new Transformation3D(dro[current]).Matrix);
+                                        holePoint.TransformBy(new Transformation3D(_transformationMatrixDic[current]).Matrix);
                                     }
-                                    holePoint.TransformBy(new Transformation3D(drp).Matrix);
-                                    holePoint.TransformBy(new Transformation3D(drq).Matrix);
-                                    holePoint.TransformBy(new Transformation3D(drr).Matrix);
+                                    holePoint.TransformBy(new Transformation3D(_matRootManchAss).Matrix);
+                                    holePoint.TransformBy(new Transformation3D(_matAssemblyMan).Matrix);
+                                    holePoint.TransformBy(new Transformation3D(_matManToPre).Matrix);
                                     holePoints.Add(holePoint);
                                 }
                             }
@@ -290,25 +290,25 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         // One marking hole goes at the midpoint of each range. Example: range
                         // [0,320] gives middle = 160.
                         double middle = range[0] + (range[1] - range[0]) / 2.0;
-                        Point3D[] web = dtt(middle, PartFunctionType.FrontWeb, false);
-                        Point3D[] flange = dtt(middle, PartFunctionType.BottomFlange, false);
+                        Point3D[] web = _GetWebPoints(middle, PartFunctionType.FrontWeb, false);
+                        Point3D[] flange = _GetWebPoints(middle, PartFunctionType.BottomFlange, false);
                         // The result of this call is not used; the top flange thickness is read
                         // again below with the last argument true.
-                        dtt(middle, PartFunctionType.TopFlange, false);
+                        _GetWebPoints(middle, PartFunctionType.TopFlange, false);
                         // A flange X of double.MinValue is taken to mean no bottom flange at this
                         // position, so no hole is added.
                         if (flange != null && flange[0].X != double.MinValue)
                         {
                             CamHole camHole = new CamHole();
                             camHole.niv = Niveau.N2;
-                            camHole.Ref = PercageRef.M;
+                            camHole.Ref = PercageRef.Milieu;
                             camHole.Dia = 2.0;
                             camHole.Type = CamHoleType.Nocken;
                             camHole.HoleType = HoleType.Through;
-                            Point3D[] frontWeb = dtt(middle, PartFunctionType.FrontWeb, true);
-                            Point3D[] backWeb = dtt(middle, PartFunctionType.BackWeb, true);
-                            Point3D[] topFlange = dtt(middle, PartFunctionType.TopFlange, true);
-                            Point3D[] bottomFlange = dtt(middle, PartFunctionType.BottomFlange, true);
+                            Point3D[] frontWeb = _GetWebPoints(middle, PartFunctionType.FrontWeb, true);
+                            Point3D[] backWeb = _GetWebPoints(middle, PartFunctionType.BackWeb, true);
+                            Point3D[] topFlange = _GetWebPoints(middle, PartFunctionType.TopFlange, true);
+                            Point3D[] bottomFlange = _GetWebPoints(middle, PartFunctionType.BottomFlange, true);
                             double frontWebThickness = frontWeb[1].Y - frontWeb[0].Y;
                             if (double.IsInfinity(frontWebThickness))
                             {
@@ -354,7 +354,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             // upper Z bound, both measured from the girder origin.
                             camHole.Y = flange[1].Y - origin.Y;
                             camHole.Z = web[1].Z - origin.Z;
-                            drk.Hole.Add(camHole);
+                            _cCamExportPart.Hole.Add(camHole);
                         }
                     }
                 }

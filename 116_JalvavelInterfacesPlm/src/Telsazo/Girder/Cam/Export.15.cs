@@ -20,22 +20,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         #region Methods
         private void _ExecutePart()
         {
-            if (drj != null && drk != null && dry != null && drz != null)
+            if (_cam3D != null && _cCamExportPart != null && _origCornerLeft != null && _longSideDir != null)
             {
-                if (drj.ProjectStructure.Assemblies.GetFirst() != null)
+                if (_cam3D.ProjectStructure.Assemblies.GetFirst() != null)
                 {
-                    List<int> ids = dsx(PartFunctionType.Web_Flange);
+                    List<int> ids = dfGetFaceDictionnaryParts(PartFunctionType.Web_Flange);
                     if (ids != null && ids.Count > 0)
                     {
-                        // X comes from dry, Y from drz, and Z is midway between the two. For dry.Z
-                        // = 0 and drz.Z = 400, center.Z is 200.
-                        devDept.Geometry.Point3D center = new devDept.Geometry.Point3D(dry.X, drz.Y, dry.Z + (drz.Z - dry.Z) / 2);
+                        // X comes from _origCornerLeft, Y from _longSideDir, and Z is midway between the two. For _origCornerLeft.Z
+                        // = 0 and _longSideDir.Z = 400, center.Z is 200.
+                        devDept.Geometry.Point3D center = new devDept.Geometry.Point3D(_origCornerLeft.X, _longSideDir.Y, _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2);
                         List<ValvoNia.Cad.Geometry.Geometry3D.Path3D> paths = new List<ValvoNia.Cad.Geometry.Geometry3D.Path3D>();
                         foreach (int id in ids)
                         {
-                            if (drw != null && drw.ContainsKey(id))
+                            if (_partsIdDic != null && _partsIdDic.ContainsKey(id))
                             {
-                                Part part = drj.ProjectStructure.Parts.GetItemById(drw[id]);
+                                Part part = _cam3D.ProjectStructure.Parts.GetItemById(_partsIdDic[id]);
                                 if (part != null)
                                 {
                                     List<PartScribing> ss = part.GetToolings().Scribings;
@@ -47,28 +47,28 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                             // only this copy, never the tooling stored on the
                                             // part.
                                             ValvoNia.Cad.Geometry.Geometry3D.Path3D p = (Path3D)s.Path.Clone();
-                                            if (dro != null && dro.ContainsKey(id))
+                                            if (_transformationMatrixDic != null && _transformationMatrixDic.ContainsKey(id))
                                             {
                                                 // The per-id transform, when present, is applied
                                                 // first, then the three shared transforms in a fixed
                                                 // order; matrix products do not commute, so
                                                 // reordering moves the paths.
-                                                p.TransformBy(new Transformation3D(dro[id]));
+                                                p.TransformBy(new Transformation3D(_transformationMatrixDic[id]));
                                             }
-                                            p.TransformBy(new Transformation3D(drp));
-                                            p.TransformBy(new Transformation3D(drq));
-                                            p.TransformBy(new Transformation3D(drr));
+                                            p.TransformBy(new Transformation3D(_matRootManchAss));
+                                            p.TransformBy(new Transformation3D(_matAssemblyMan));
+                                            p.TransformBy(new Transformation3D(_matManToPre));
                                             paths.Add(p);
                                         }
                                     }
                                 }
                             }
                         }
-                        // Extra paths from dsi are merged in only when AddDeltaX is set; they are
+                        // Extra paths from _bradavanPath are merged in only when AddDeltaX is set; they are
                         // not transformed here.
-                        if (drg.AddDeltaX && dsi.Count > 0)
+                        if (_options.AddDeltaX && _bradavanPath.Count > 0)
                         {
-                            foreach (ValvoNia.Cad.Geometry.Geometry3D.Path3D c in dsi)
+                            foreach (ValvoNia.Cad.Geometry.Geometry3D.Path3D c in _bradavanPath)
                             {
                                 paths.Add(c);
                             }
@@ -145,16 +145,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 {
                                     // The hole sits at the middle of the range, e.g. [100,250]
                                     // gives 175. It is then pulled 10 inside the span from
-                                    // dsh[2].X to dsh[3].X, so a range left of dsh[2].X = 0 moves
+                                    // _bBox[2].X to _bBox[3].X, so a range left of _bBox[2].X = 0 moves
                                     // to 10.
                                     double axeX = r[0] + (r[1] - r[0]) / 2;
-                                    if (axeX < dsh[2].X)
+                                    if (axeX < _bBox[2].X)
                                     {
-                                        axeX = dsh[2].X + 10;
+                                        axeX = _bBox[2].X + 10;
                                     }
-                                    if (axeX > dsh[3].X)
+                                    if (axeX > _bBox[3].X)
                                     {
-                                        axeX = dsh[3].X - 10;
+                                        axeX = _bBox[3].X - 10;
                                     }
                                     devDept.Geometry.Point3D[] ptfw = _GetWebPoints(axeX, part_function: PartFunctionType.FrontWeb);
                                     devDept.Geometry.Point3D[] ptbf = _GetWebPoints(axeX, part_function: PartFunctionType.BottomFlange);
@@ -165,7 +165,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     if (ptbf != null && ptbf[0].X != double.MinValue)
                                     {
                                         CamHole hole = new CamHole();
-                                        hole.Type = CamHoleType.threadhole;
+                                        hole.Type = CamHoleType.P_FILETAGE;
                                         ((CamBNiv)hole).niv = Niveau.else__9;
                                         hole.HoleType = HoleType.Triangle_2_Svg;
                                         hole.Ref = PercageRef.IREF1TY;
@@ -218,7 +218,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                         hole.X = ValvoNia.Base.Tools.Math.Round(axeX - center.X, 4, false);
                                         hole.Y = ValvoNia.Base.Tools.Math.Round(ptbf[1].Y - center.Y, 4, false);
                                         hole.Z = ValvoNia.Base.Tools.Math.Round(ptfw[1].Z - center.Z, 4, false);
-                                        drk.Hole.Add(hole);
+                                        _cCamExportPart.Hole.Add(hole);
                                     }
 
                                 }
@@ -230,11 +230,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         }
         private Entity _GetEntity(int entityId)
         {
-            if (drs != null)
+            if (_design != null)
             {
-                if (drs.Entities != null && drs.Entities.Count > 0)
+                if (_design.Entities != null && _design.Entities.Count > 0)
                 {
-                    foreach (Entity entity in drs.Entities)
+                    foreach (Entity entity in _design.Entities)
                     {
                         // Only entities whose EntityData is a boxed int can match. The first match
                         // is returned, and null is returned when nothing matches or the list is
@@ -294,7 +294,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
            )
         {
             // Only the X position is passed on; Y and Z are 0.
-            return dtu(new Point3D(axeXPlm, 0, 0), part_function, transform);
+            return GetFunctionSectionBounds(new Point3D(axeXPlm, 0, 0), part_function, transform);
         }
         #endregion
     }

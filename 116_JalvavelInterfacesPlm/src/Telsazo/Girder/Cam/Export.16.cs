@@ -24,11 +24,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                 function = PartFunctionType.FrontWeb;
             }
 
-            var ids = dsx(function);
+            var ids = dfGetFaceDictionnaryParts(function);
             var normal = CadVector3D.AxisZ;
             if (ids != null && ids.Count > 0)
             {
-                if (drt != null && drt.Count > 0)
+                if (_progressiveItemIdDic != null && _progressiveItemIdDic.Count > 0)
                 {
                     var selected = -1;
                     // Only point.X is used to pick the plate. The cut is a plane across the girder
@@ -38,9 +38,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         Vector3D.AxisX);
                     foreach (var id in ids)
                     {
-                        if (drt.ContainsKey(id))
+                        if (_progressiveItemIdDic.ContainsKey(id))
                         {
-                            var mesh = (Mesh)dtq(id);
+                            var mesh = (Mesh)_GetEntity(id);
                             if (mesh != null)
                             {
                                 // A coarse 0.1 tolerance is enough to choose a plate. The bounds
@@ -108,27 +108,27 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                     if (selected > -1)
                     {
-                        if (dro != null)
+                        if (_transformationMatrixDic != null)
                         {
-                            if (dro.ContainsKey(selected))
+                            if (_transformationMatrixDic.ContainsKey(selected))
                             {
                                 // All four matrices must be invertible, or the method falls
                                 // through to the unbounded result.
                                 var drrInverse = Matrix.Identity(4);
-                                if (drr.Inverse(ref drrInverse))
+                                if (_matManToPre.Inverse(out drrInverse))
                                 {
                                     var drqInverse = Matrix.Identity(4);
-                                    if (drq.Inverse(ref drqInverse))
+                                    if (_matAssemblyMan.Inverse(out drqInverse))
                                     {
                                         var drpInverse = Matrix.Identity(4);
-                                        if (drp.Inverse(ref drpInverse))
+                                        if (_matRootManchAss.Inverse(out drpInverse))
                                         {
                                             var partInverse = Matrix.Identity(4);
-                                            if (dro[selected].Inverse(ref partInverse))
+                                            if (_transformationMatrixDic[selected].Inverse(out partInverse))
                                             {
                                                 // The point is cloned so the caller's point stays
                                                 // untouched. The inverses go from the outermost
-                                                // matrix drr inward to the part's own matrix, which
+                                                // matrix _matManToPre inward to the part's own matrix, which
                                                 // takes the point into part coordinates.
                                                 var localPoint = (CadPoint3D)point.Clone();
 
@@ -142,18 +142,18 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                                                 Part part = null;
 
-                                                part = drj.ProjectStructure.Parts.GetItemById(drw[selected]);
+                                                part = _cam3D.ProjectStructure.Parts.GetItemById(_partsIdDic[selected]);
 
                                                 if (part != null)
                                                 {
-                                                    if (drx != null)
+                                                    if (_partStillExists != null)
                                                     {
-                                                        if (drx.ContainsKey(selected))
+                                                        if (_partStillExists.ContainsKey(selected))
                                                         {
-                                                            // The deformed-state normal is used only when drx
+                                                            // The deformed-state normal is used only when _partStillExists
                                                             // marks the selected part as true. Otherwise the
                                                             // normal stays the part's local Z axis.
-                                                            if (drx[selected])
+                                                            if (_partStillExists[selected])
                                                             {
                                                                 if (part.GetDeformedState() != null)
                                                                 {
@@ -172,37 +172,37 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                                     if (normal != null)
                                                     {
                                                         // The product is built by left-multiplying, so it
-                                                        // equals drr*drq*drp*dro[selected]. That is the
+                                                        // equals _matManToPre*_matAssemblyMan*_matRootManchAss*_transformationMatrixDic[selected]. That is the
                                                         // exact inverse of the chain applied to localPoint
                                                         // above, so the local point and normal go back to
                                                         // model space.
                                                         Transformation transformation = new Identity();
-                                                        transformation = new Transformation(dro[selected].ToArray()) * transformation;
+                                                        transformation = new Transformation(_transformationMatrixDic[selected].ToArray()) * transformation;
 
-                                                        transformation = new Transformation(drp.ToArray()) * transformation;
+                                                        transformation = new Transformation(_matRootManchAss.ToArray()) * transformation;
 
-                                                        transformation = new Transformation(drq.ToArray()) * transformation;
+                                                        transformation = new Transformation(_matAssemblyMan.ToArray()) * transformation;
 
-                                                        transformation = new Transformation(drr.ToArray()) * transformation;
+                                                        transformation = new Transformation(_matManToPre.ToArray()) * transformation;
 
                                                         // This plane replaces the X-cut plane. The final
                                                         // section runs along the plate's own normal at the
                                                         // point.
-                                                        plane = dts(EyeshotHelper.ToPoint3D(localPoint), EyeshotHelper.ToVector3D(normal), transformation);
+                                                        plane = _GetPlan(EyeshotHelper.ToPoint3D(localPoint), EyeshotHelper.ToVector3D(normal), transformation);
                                                         if (plane != null)
                                                         {
                                                             if (!local)
                                                             {
                                                                 // The final bounds use every plate of the function,
                                                                 // not only the selected one.
-                                                                return GetSectionBounds(plane, dsx(function));
+                                                                return GetSectionBounds(plane, dfGetFaceDictionnaryParts(function));
                                                             }
                                                             else
                                                             {
                                                                 // The local variant gets the point already in part
                                                                 // coordinates, because deformed-face lookup works in
                                                                 // that space.
-                                                                return GetLocalSectionBounds(plane, localPoint, dsx(function));
+                                                                return GetLocalSectionBounds(plane, localPoint, dfGetFaceDictionnaryParts(function));
                                                             }
                                                         }
                                                     }
@@ -230,14 +230,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             var result = new Point3D[2];
             result[0] = new Point3D(double.MinValue, double.MinValue, double.MinValue);
             result[1] = new Point3D(double.MaxValue, double.MaxValue, double.MaxValue);
-            if (drs != null)
+            if (_design != null)
             {
                 var sections = new List<Point3D[]>();
-                if (drs.Entities != null)
+                if (_design.Entities != null)
                 {
-                    for (var index = 0; index < drs.Entities.Count; index++)
+                    for (var index = 0; index < _design.Entities.Count; index++)
                     {
-                        var entity = drs.Entities[index];
+                        var entity = _design.Entities[index];
                         var include = true;
                         // Entities with null or non-int EntityData are always included. A null ids
                         // list includes every entity.
@@ -257,7 +257,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                         if (include)
                         {
-                            // Each included entity is cast to Mesh, so every entity in drs must be
+                            // Each included entity is cast to Mesh, so every entity in _design must be
                             // one.
                             var curves = ((Mesh)entity).Section(plane, 0.01);
                             if (curves != null)
@@ -279,7 +279,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                     // the default unbounded box is kept otherwise.
                     if (sections.Count > 0)
                     {
-                        result = dtx(sections);
+                        result = getMinMaxVector(sections);
                     }
                 }
             }
@@ -297,13 +297,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             result[0] = new Point3D(double.MinValue, double.MinValue, double.MinValue);
             result[1] = new Point3D(double.MaxValue, double.MaxValue, double.MaxValue);
             var sections = new List<Point3D[]>();
-            if (drs != null)
+            if (_design != null)
             {
-                if (drs.Entities != null)
+                if (_design.Entities != null)
                 {
-                    for (var index = 0; index < drs.Entities.Count; index++)
+                    for (var index = 0; index < _design.Entities.Count; index++)
                     {
-                        var entity = drs.Entities[index];
+                        var entity = _design.Entities[index];
 
                         var include = true;
                         if (entity.EntityData != null)
@@ -338,17 +338,17 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     var drqInverse = Matrix.Identity(4);
                                     var drpInverse = Matrix.Identity(4);
 
-                                    if (drr.Inverse(ref drrInverse))
+                                    if (_matManToPre.Inverse(out drrInverse))
                                     {
-                                        if (drq.Inverse(ref drqInverse))
+                                        if (_matAssemblyMan.Inverse(out drqInverse))
                                         {
-                                            if (drp.Inverse(ref drpInverse))
+                                            if (_matRootManchAss.Inverse(out drpInverse))
                                             {
                                                 var partInverse = Matrix.Identity(4);
                                                 // An included entity must carry an int id that is a
-                                                // key of dro. Otherwise the cast or the lookup
+                                                // key of _transformationMatrixDic. Otherwise the cast or the lookup
                                                 // throws.
-                                                if (dro[(int)entity.EntityData].Inverse(ref partInverse))
+                                                if (_transformationMatrixDic[(int)entity.EntityData].Inverse(out partInverse))
                                                 {
                                                     curve.TransformBy(new Transformation(drrInverse.ToArray()));
 
@@ -363,15 +363,15 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                                                     Part part = null;
 
-                                                    part = drj.ProjectStructure.Parts.GetItemById(drw[(int)entity.EntityData]);
+                                                    part = _cam3D.ProjectStructure.Parts.GetItemById(_partsIdDic[(int)entity.EntityData]);
 
                                                     if (part != null)
                                                     {
-                                                        if (drx != null)
+                                                        if (_partStillExists != null)
                                                         {
-                                                            if (drx.ContainsKey((int)entity.EntityData))
+                                                            if (_partStillExists.ContainsKey((int)entity.EntityData))
                                                             {
-                                                                if (drx[(int)entity.EntityData])
+                                                                if (_partStillExists[(int)entity.EntityData])
                                                                 {
                                                                     if (part.GetDeformedState() != null)
                                                                     {
@@ -385,7 +385,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                                                             // Inverting the face transformation flattens the
                                                                             // curve into the face's own frame, which gives the
                                                                             // straightened plate coordinates.
-                                                                            if (part.GetDeformedState().GetTransformation(faceIndex).Matrix.Inverse(ref faceInverse))
+                                                                            if (part.GetDeformedState().GetTransformation(faceIndex).Matrix.Inverse(out faceInverse))
                                                                             {
                                                                                 curve.TransformBy(new Transformation(faceInverse.ToArray()));
 
@@ -420,16 +420,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     bounds[0] = new Point3D(center.X, curve.BoxMin.Y, curve.BoxMin.Z);
                                     bounds[1] = new Point3D(center.X, curve.BoxMax.Y, curve.BoxMax.Z);
 
-                                    // Negative ids are never looked up in dru, so they keep the
+                                    // Negative ids are never looked up in _partFunctionTypeDic, so they keep the
                                     // web orientation.
                                     if ((int)entity.EntityData > -1)
                                     {
-                                        if (dru.ContainsKey((int)entity.EntityData))
+                                        if (_partFunctionTypeDic.ContainsKey((int)entity.EntityData))
                                         {
                                             // For flanges, Y and Z are swapped, so both plate
                                             // kinds report their extents on the same local axes as
                                             // the web.
-                                            if (dru[(int)entity.EntityData] == PartFunctionType.TopFlange || dru[(int)entity.EntityData] == PartFunctionType.BottomFlange)
+                                            if (_partFunctionTypeDic[(int)entity.EntityData] == PartFunctionType.TopFlange || _partFunctionTypeDic[(int)entity.EntityData] == PartFunctionType.BottomFlange)
                                             {
                                                 bounds[0] = new Point3D(center.X, curve.BoxMin.Z, curve.BoxMin.Y);
                                                 bounds[1] = new Point3D(center.X, curve.BoxMax.Z, curve.BoxMax.Y);
@@ -446,7 +446,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                     // If no entity gave a section, the unbounded default is returned.
                     if (sections.Count > 0)
                     {
-                        result = dtx(sections);
+                        result = getMinMaxVector(sections);
                     }
                 }
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using ValvoNia.Cad.LocalSettings;
+using static ValvoNia.Cad.LocalSettings;
 using Jalvavel.Processes.Base.Link;
 using Math = ValvoNia.Base.Tools.Math;
 
@@ -66,7 +66,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
         private Point3D getCenter(Plane part, List<Int32> sortedEntitiesIds = null)
         {
-            return getCenter(getLineSectionPoints(part, sortedEntitiesIds));
+            return getCenter(GetSectionBounds(part, sortedEntitiesIds));
         }
 
         private Point3D getMiddle(Point3D[] section)
@@ -85,7 +85,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
         private Point3D getMiddle(Plane part, List<Int32> sortedEntitiesIds = null)
         {
-            return getMiddle(getLineSectionPoints(part, sortedEntitiesIds));
+            return getMiddle(GetSectionBounds(part, sortedEntitiesIds));
         }
 
         private Point3D getQuarter(Point3D[] section)
@@ -104,7 +104,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
         private Point3D getQuarter(Plane part, List<Int32> sortedEntitiesIds = null)
         {
-            return getQuarter(getLineSectionPoints(part, sortedEntitiesIds));
+            return getQuarter(GetSectionBounds(part, sortedEntitiesIds));
         }
 
         private Point3D[] boxDimensions(List<Int32> sortedEntitiesIds, out Double sectionWidth, out Double sectionHeight, out Double sectionLength)
@@ -119,30 +119,30 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             sectionLength = 0d;
 
             // if not specified set all selected elements as to print
-            if (sortedEntitiesIds == null && drl != null)
+            if (sortedEntitiesIds == null && _partIdBradavan != null)
             {
-                // Copied into a new list so that drl itself is never changed through
+                // Copied into a new list so that _partIdBradavan itself is never changed through
                 // sortedEntitiesIds.
                 sortedEntitiesIds = new List<Int32>();
-                foreach (Int32 selectedEntitie in drl)
+                foreach (Int32 selectedEntitie in _partIdBradavan)
                 {
                     sortedEntitiesIds.Add(selectedEntitie);
                 }
             }
-            if (sortedEntitiesIds != null && sortedEntitiesIds.Count > 0 && drt != null && drt.Count > 0)
+            if (sortedEntitiesIds != null && sortedEntitiesIds.Count > 0 && _progressiveItemIdDic != null && _progressiveItemIdDic.Count > 0)
             {
                 section[0] = new Point3D(Double.MaxValue, Double.MaxValue, Double.MaxValue);
                 section[1] = new Point3D(Double.MinValue, Double.MinValue, Double.MinValue);
 
                 foreach (var id in sortedEntitiesIds)
                 {
-                    if (drt.ContainsKey(id))
+                    if (_progressiveItemIdDic.ContainsKey(id))
                     {
                         var curSection = new Point3D[2];
-                        if (getPart(id) != null)
+                        if (_GetEntity(id) != null)
                         {
-                            curSection[0] = getPart(id).BoxMin;
-                            curSection[1] = getPart(id).BoxMax;
+                            curSection[0] = _GetEntity(id).BoxMin;
+                            curSection[1] = _GetEntity(id).BoxMax;
                             if (curSection[0].X < section[0].X)
                                 section[0].X = curSection[0].X;
                             if (curSection[0].Y < section[0].Y)
@@ -176,12 +176,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         {
             var drillingPoints = new SortedDictionary<double, List<Int32>>();
             // if not specified set all selected elements as to print
-            if (drl != null && drl.Count > 0)
+            if (_partIdBradavan != null && _partIdBradavan.Count > 0)
             {
                 if (sortedEntitiesIds == null)
                 {
                     sortedEntitiesIds = new List<Int32>();
-                    foreach (Int32 selectedEntitie in drl)
+                    foreach (Int32 selectedEntitie in _partIdBradavan)
                     {
                         sortedEntitiesIds.Add(selectedEntitie);
                     }
@@ -189,22 +189,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                 foreach (var id in sortedEntitiesIds)
                 {
-                    if (drv != null && drv.ContainsKey(id))
+                    if (_inputErrorDic != null && _inputErrorDic.ContainsKey(id))
                     {
-                        // Only parts with no recorded error get cuts. Ids missing from drv or drt,
-                        // or with a null drt entry, are skipped without notice.
-                        if (drv[id] == PartErrorType.None)
+                        // Only parts with no recorded error get cuts. Ids missing from _inputErrorDic or _progressiveItemIdDic,
+                        // or with a null _progressiveItemIdDic entry, are skipped without notice.
+                        if (_inputErrorDic[id] == PartErrorType.None)
                         {
-                            if (drt.ContainsKey(id))
+                            if (_progressiveItemIdDic.ContainsKey(id))
                             {
-                                if (drt[id] != null)
+                                if (_progressiveItemIdDic[id] != null)
                                 {
                                     // Cuts sit 1 unit inside each part's X extent, rounded to 2
                                     // decimals first. A part from X = 100.004 to 250 gives cuts
                                     // 101 and 249. Parts whose edges round to the same value share
                                     // one key.
-                                    var drillingPointLeft = Math.Round(((Point2D)this.getPart(id).BoxMin).X, 2, false) + 1;
-                                    var drillingPointRight = Math.Round(((Point2D)this.getPart(id).BoxMax).X, 2, false) - 1;
+                                    var drillingPointLeft = Math.Round(((Point2D)this._GetEntity(id).BoxMin).X, 2, false) + 1;
+                                    var drillingPointRight = Math.Round(((Point2D)this._GetEntity(id).BoxMax).X, 2, false) - 1;
                                     if (drillingPoints.ContainsKey(drillingPointLeft))
                                         drillingPoints[drillingPointLeft].Add(id);
                                     else
@@ -237,7 +237,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         // Loop through the existing cuts in the dictionary
                         for (int x = 0; x < drillingPoints[cuts[i]].Count; x++)
                         {
-                            Entity boundingPart = this.getPart(drillingPoints[cuts[i]][x]);
+                            Entity boundingPart = this._GetEntity(drillingPoints[cuts[i]][x]);
 
                             // A missing box is rebuilt before BoxMin and BoxMax are read.
                             if (boundingPart.BoxMin == null)
@@ -287,11 +287,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             if (sortedEntitiesIds == null)
                 return maxThickness;
 
-            if (this.drs != null && this.drs.Entities != null)
+            if (this._design != null && this._design.Entities != null)
             {
-                for (var x = 0; x < this.drs.Entities.Count; x++)
+                for (var x = 0; x < this._design.Entities.Count; x++)
                 {
-                    Entity entity = this.drs.Entities[x];
+                    Entity entity = this._design.Entities[x];
                     var found = true;
                     // Entities are matched to the requested ids through their EntityData, which
                     // must be a boxed Int32. Any other payload is ignored.
@@ -300,13 +300,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                     if (found)
                     {
-                        // drw maps the entity id to the id used in the project structure. Entities
-                        // missing from drw, or whose part or profile is missing, are skipped.
-                        if (this.drw == null || !this.drw.ContainsKey((Int32)entity.EntityData))
+                        // _partsIdDic maps the entity id to the id used in the project structure. Entities
+                        // missing from _partsIdDic, or whose part or profile is missing, are skipped.
+                        if (this._partsIdDic == null || !this._partsIdDic.ContainsKey((Int32)entity.EntityData))
                             continue;
 
-                        var kotPartId = this.drw[(Int32)entity.EntityData];
-                        var kotPart = this.drj.ProjectStructure.Parts.GetItemById(kotPartId);
+                        var kotPartId = this._partsIdDic[(Int32)entity.EntityData];
+                        var kotPart = this._cam3D.ProjectStructure.Parts.GetItemById(kotPartId);
                         if (kotPart == null)
                             continue;
                         var kotPartProfile = kotPart.GetProfile();

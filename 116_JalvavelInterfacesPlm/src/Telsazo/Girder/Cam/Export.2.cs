@@ -17,42 +17,43 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using Jalvavel.Graphics.Step;
     using Jalvavel.Processes.Base.Link;
     using devDept.Eyeshot.Entities;
+    using EyeshotHelper = ValvoNia.Cad.Graphics.EyeshotHelper;
 
     public partial class Export : IProjectExport
     {
         /// <summary>
-        /// Returns true whenever drn has entries, even if no key yields a mesh. Keys that fail
-        /// conversion are kept in drt with a null value.
+        /// Returns true whenever _deformedDic has entries, even if no key yields a mesh. Keys that fail
+        /// conversion are kept in _progressiveItemIdDic with a null value.
         /// </summary>
         private bool PrepareMesh()
         {
             Log.WriteLog(LogEventType.Trace, "Inizio...", "PrepareMesh", "");
 
-            if (this.drn != null && this.drn.Count > 0)
+            if (this._deformedDic != null && this._deformedDic.Count > 0)
             {
-                // drt is rebuilt on every call, but drx and drw are not cleared. Their entries are
+                // _progressiveItemIdDic is rebuilt on every call, but _partStillExists and _partsIdDic are not cleared. Their entries are
                 // only added when missing, so values from an earlier call remain.
-                this.drt = new Dictionary<int, Entity>();
+                this._progressiveItemIdDic = new Dictionary<int, Entity>();
 
-                foreach (var key in this.drn.Keys)
+                foreach (var key in this._deformedDic.Keys)
                 {
                     // Pumps the Windows message queue so the UI stays responsive during a long
                     // conversion. Event handlers may run in the middle of this loop.
                     Application.DoEvents();
 
-                    if (!this.drt.ContainsKey(key))
+                    if (!this._progressiveItemIdDic.ContainsKey(key))
                     {
-                        this.drt.Add(key, null);
+                        this._progressiveItemIdDic.Add(key, null);
                     }
 
-                    if (!this.drx.ContainsKey(key))
+                    if (!this._partStillExists.ContainsKey(key))
                     {
-                        this.drx.Add(key, false);
+                        this._partStillExists.Add(key, false);
                     }
 
                     Log.WriteLog(LogEventType.Trace, "Convert key=", "PrepareMesh", key.ToString());
 
-                    MeshData meshData = this.drn[key];
+                    MeshData meshData = this._deformedDic[key];
 
                     if (meshData != null)
                     {
@@ -64,35 +65,35 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 {
                                     if (meshData.ItemData != null)
                                     {
-                                        // drx only ever changes from false to true here. A key
+                                        // _partStillExists only ever changes from false to true here. A key
                                         // that was marked Final earlier is never marked false
                                         // again.
-                                        if (this.drn[key].ItemData.Deformation == DeformationState.Final)
+                                        if (this._deformedDic[key].ItemData.Deformation == DeformationState.Deformed)
                                         {
-                                            this.drx[key] = true;
+                                            this._partStillExists[key] = true;
                                         }
 
-                                        this.drt[key] = EyeshotHelper.GetMesh(meshData);
+                                        this._progressiveItemIdDic[key] = EyeshotHelper.GetMesh(meshData);
 
-                                        if (this.drt[key] != null)
+                                        if (this._progressiveItemIdDic[key] != null)
                                         {
                                             // Regenerates the entity with a tolerance of 0.1
                                             // before it is used.
-                                            this.drt[key].Regen(0.1);
+                                            this._progressiveItemIdDic[key].Regen(0.1);
                                             // Stores the key on the entity. AddMesh reports
                                             // NoEntityData when this value is null.
-                                            this.drt[key].EntityData = key;
+                                            this._progressiveItemIdDic[key].EntityData = key;
 
                                             Log.WriteLog(LogEventType.Trace, "Mesh key=", "PrepareMesh",
                                                 key + " - " + meshData.ItemData.Id + " - " +
-                                                this.drj.ProjectStructure.Parts.GetItemById(meshData.ItemData.Id).Name);
+                                                this._cam3D.ProjectStructure.Parts.GetItemById(meshData.ItemData.Id).Name);
 
-                                            // drw maps the mesh key to the part Id. AddMesh leaves
-                                            // a key without a drw entry at PartErrorType.None and
+                                            // _partsIdDic maps the mesh key to the part Id. AddMesh leaves
+                                            // a key without a _partsIdDic entry at PartErrorType.None and
                                             // checks nothing else for it.
-                                            if (!this.drw.ContainsKey(key))
+                                            if (!this._partsIdDic.ContainsKey(key))
                                             {
-                                                this.drw.Add(key, meshData.ItemData.Id);
+                                                this._partsIdDic.Add(key, meshData.ItemData.Id);
                                             }
 
                                             // A successful conversion skips the "mesh empty" log
@@ -104,7 +105,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                             key.ToString());
 
                                         // The mesh data was complete but GetMesh returned null.
-                                        // The entry in drt stays null, so AddMesh later marks this
+                                        // The entry in _progressiveItemIdDic stays null, so AddMesh later marks this
                                         // key NoMesh.
                                         continue;
                                     }
@@ -126,16 +127,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         {
             Log.WriteLog(LogEventType.Trace, "Inizio...", "CreateStructure", "");
 
-            if (this.drj != null && this.drl != null && this.drl.Count > 0)
+            if (this._cam3D != null && this._partIdBradavan != null && this._partIdBradavan.Count > 0)
             {
-                // dru and drv are recreated here, so every key in drl starts again at Undefined
+                // _partFunctionTypeDic and _inputErrorDic are recreated here, so every key in _partIdBradavan starts again at Undefined
                 // and None when AddMesh adds it.
-                this.dru = new Dictionary<int, PartFunctionType>();
-                this.drv = new Dictionary<int, PartErrorType>();
+                this._partFunctionTypeDic = new Dictionary<int, PartFunctionType>();
+                this._inputErrorDic = new Dictionary<int, PartErrorType>();
 
                 Application.DoEvents();
 
-                // AddMesh creates the dru and drv entries for each key in drl and records the
+                // AddMesh creates the _partFunctionTypeDic and _inputErrorDic entries for each key in _partIdBradavan and records the
                 // first error it finds. The steps after it run on those dictionaries.
                 this.AddMesh();
                 this.AssignPartFunctions();
@@ -167,7 +168,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             try
             {
                 string path = null;
-                Assembly assembly = this.drj != null ? this.drj.ProjectStructure.Assemblies.GetFirst() : null;
+                Assembly assembly = this._cam3D != null ? this._cam3D.ProjectStructure.Assemblies.GetFirst() : null;
                 Project project = assembly != null ? assembly.GetProject() : null;
 
                 if (assembly != null && project != null)
@@ -183,31 +184,31 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                     // Overwrites any existing file. The text is written in Windows-1252, so
                     // characters outside that code page are not kept.
-                    streamWriter = new StreamWriter(path, false, Encoding.GetEncoding(1252));
+                    streamWriter = new StreamWriter(path, false, System.Text.Encoding.GetEncoding(1252));
 
-                    // drk is replaced on every export. ExportStp only runs its conversion when drk
+                    // _cCamExportPart is replaced on every export. ExportStp only runs its conversion when _cCamExportPart
                     // is non-null.
-                    this.drk = new CCam();
-                    this.drk.type = CamEntitee.Fic;
+                    this._cCamExportPart = new CCam();
+                    this._cCamExportPart.type = CamEntitee.Fic;
 
-                    this.AddHeader();
+                    this.dfGenerateHeader();
                     this.CreateAssembly();
                     this.CreateParts();
-                    this.AddProfiles();
+                    this.dfGenerateShapesData();
                     this.AddHoles();
                     this.AddCuts();
                     this.AddMarkings();
-                    this.AddContours();
+                    this.ComputeIntCamPath();
                     this.AddFooter();
 
                     // Contours are generated after all sections have been added and before the
                     // program is turned into text.
-                    this.drk.GenereContour(false);
+                    this._cCamExportPart.GenereContour(false);
 
                     // The whole program is written with a single Write call at the end. An
                     // exception thrown earlier leaves an empty file, because the file was already
                     // created by the StreamWriter constructor.
-                    streamWriter.Write(this.drk.ToString());
+                    streamWriter.Write(this._cCamExportPart.ToString());
 
                     Log.WriteLog(LogEventType.Trace, "Fine!", "ExportCam3D", "");
                 }
@@ -248,7 +249,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             try
             {
                 string path = null;
-                Assembly assembly = this.drj != null ? this.drj.ProjectStructure.Assemblies.GetFirst() : null;
+                Assembly assembly = this._cam3D != null ? this._cam3D.ProjectStructure.Assemblies.GetFirst() : null;
                 Project project = assembly != null ? assembly.GetProject() : null;
 
                 if (assembly != null && project != null)
@@ -262,15 +263,15 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                     // Conversion is skipped unless a CAM program object exists from an earlier
                     // ExportCam3D call on this instance.
-                    if (this.drj != null && this.drk != null)
+                    if (this._cam3D != null && this._cCamExportPart != null)
                     {
-                        converter = new AssemblyStepConverter(this.dri, path);
+                        converter = new AssemblyStepConverter(this._graphics, path);
 
                         // The three transformations are passed one after another in this fixed
                         // order before Run.
-                        converter.UpdateGlobalTransformation(this.drp);
-                        converter.UpdateGlobalTransformation(this.drq);
-                        converter.UpdateGlobalTransformation(this.drr);
+                        converter.UpdateGlobalTransformation(this._matRootManchAss);
+                        converter.UpdateGlobalTransformation(this._matAssemblyMan);
+                        converter.UpdateGlobalTransformation(this._matManToPre);
                         converter.Run();
 
                         // Success is judged only by whether the output file exists. A file left by
@@ -314,79 +315,79 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         {
             Log.WriteLog(LogEventType.Trace, "Inizio...", "AddMesh", "");
 
-            if (this.drj != null && this.drl != null && this.drl.Count > 0)
+            if (this._cam3D != null && this._partIdBradavan != null && this._partIdBradavan.Count > 0)
             {
-                foreach (var key in this.drl)
+                foreach (var key in this._partIdBradavan)
                 {
-                    if (!this.dru.ContainsKey(key))
+                    if (!this._partFunctionTypeDic.ContainsKey(key))
                     {
-                        this.dru.Add(key, PartFunctionType.Undefined);
+                        this._partFunctionTypeDic.Add(key, PartFunctionType.Undefined);
                     }
 
-                    if (!this.drv.ContainsKey(key))
+                    if (!this._inputErrorDic.ContainsKey(key))
                     {
-                        this.drv.Add(key, PartErrorType.None);
+                        this._inputErrorDic.Add(key, PartErrorType.None);
                     }
 
-                    // Each check below runs only while no error has been recorded, so drv keeps
+                    // Each check below runs only while no error has been recorded, so _inputErrorDic keeps
                     // the first error found. The order is part not found, no profile, invalid
                     // profile type, no mesh, invalid mesh, then no entity data.
-                    if (this.drv[key] == PartErrorType.None)
+                    if (this._inputErrorDic[key] == PartErrorType.None)
                     {
-                        if (this.drw.ContainsKey(key))
+                        if (this._partsIdDic.ContainsKey(key))
                         {
-                            Part part = this.drj.ProjectStructure.Parts.GetItemById(this.drw[key]);
+                            Part part = this._cam3D.ProjectStructure.Parts.GetItemById(this._partsIdDic[key]);
 
                             if (part == null)
                             {
-                                this.drv[key] = PartErrorType.Cam3DNotFound;
+                                this._inputErrorDic[key] = PartErrorType.Cam3DNotFound;
                             }
 
-                            if (this.drv[key] == PartErrorType.None)
+                            if (this._inputErrorDic[key] == PartErrorType.None)
                             {
                                 Profile profile = part.GetProfile();
 
                                 if (profile == null)
                                 {
-                                    this.drv[key] = PartErrorType.NoProfile;
+                                    this._inputErrorDic[key] = PartErrorType.NoProfile;
                                 }
 
-                                if (this.drv[key] == PartErrorType.None)
+                                if (this._inputErrorDic[key] == PartErrorType.None)
                                 {
                                     // Only I-beam and channel profiles are accepted. Every other
                                     // section type is marked InvalidProfileType.
-                                    if (profile.Type != SectionType.IBeam && profile.Type != SectionType.Channel)
+                                    if (profile.Type != SectionType.I && profile.Type != SectionType.Channel)
                                     {
-                                        this.drv[key] = PartErrorType.InvalidProfileType;
+                                        this._inputErrorDic[key] = PartErrorType.InvalidProfileType;
                                     }
 
-                                    if (this.drv[key] == PartErrorType.None)
+                                    if (this._inputErrorDic[key] == PartErrorType.None)
                                     {
-                                        if (!this.drt.ContainsKey(key) ||
-                                            this.drt.ContainsKey(key) && this.drt[key] == null)
+                                        if (!this._progressiveItemIdDic.ContainsKey(key) ||
+                                            this._progressiveItemIdDic.ContainsKey(key) && this._progressiveItemIdDic[key] == null)
                                         {
-                                            this.drv[key] = PartErrorType.NoMesh;
+                                            this._inputErrorDic[key] = PartErrorType.NoMesh;
                                         }
 
-                                        if (this.drv[key] == PartErrorType.None)
+                                        if (this._inputErrorDic[key] == PartErrorType.None)
                                         {
                                             // If the entity is not an Eyeshot Mesh, the cast gives
                                             // null and the vertex and triangle check is skipped
                                             // for that key.
-                                            devDept.Eyeshot.Entities.Mesh mesh = this.drt[key] as devDept.Eyeshot.Entities.Mesh;
+                                            devDept.Eyeshot.Entities.Mesh mesh = this._progressiveItemIdDic[key] as devDept.Eyeshot.Entities.Mesh;
 
                                             if (mesh != null &&
                                                 (mesh.Vertices == null || mesh.Vertices.Length == 0 ||
                                                  mesh.Triangles == null || mesh.Triangles.Length == 0))
                                             {
-                                                this.drv[key] = PartErrorType.InvalidMesh;
+                                                this._inputErrorDic[key] = PartErrorType.InvalidMesh;
                                             }
 
-                                            if (this.drv[key] == PartErrorType.None)
+                                            if (this._inputErrorDic[key] == PartErrorType.None)
                                             {
-                                                if (this.drt[key].EntityData == null)
+                                                if (this._progressiveItemIdDic[key].EntityData == null)
                                                 {
-                                                    this.drv[key] = PartErrorType.NoEntityData;
+                                                    this._inputErrorDic[key] = PartErrorType.NoEntityData;
                                                 }
                                             }
                                         }
@@ -396,10 +397,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         }
                     }
 
-                    // The result is logged for every key in drl, including keys that passed all
+                    // The result is logged for every key in _partIdBradavan, including keys that passed all
                     // checks with None.
                     Log.WriteLog(LogEventType.Trace, "pPartErrorType(nMeshPartId)=", "AddMesh",
-                        this.drv[key].ToString());
+                        this._inputErrorDic[key].ToString());
                 }
             }
         }

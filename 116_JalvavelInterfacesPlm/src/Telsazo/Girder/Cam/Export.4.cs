@@ -2,74 +2,18 @@ using System;
 using System.Collections.Generic;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.ClassFactory;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Tools;
-using ValvoNia.Cad.Cam3D.Face;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Geometry.Geometry3D;
-using ValvoNia.Cad.Solids;
-using NormeLin.Base.Cad.Xca.Object;
-using NormeLin.Base.Entity.Attribute;
-using NormeLin.Base.Entity.Core.Instance;
-using NormeLin.Base.Entity.Instance;
-using NormeLin.Base.Facility;
-using NormeLin.Base.Universal;
-using Jalvavel.Interfaces.Plm.Telsazo.Airport.Actions.Tools.ConvexHullTool;
-using Jalvavel.Interfaces.Plm.Telsazo.SolrozoEnterprise.Actions.Tools;
 using Jalvavel.Processes.Base.Link;
-using Jalvavel.Processes.Base.Project;
-using Jalvavel.Processes.Base.Transformation.Cad;
-using Jalvavel.Processes.Base.Transformation.Object;
-using Jalvavel.Processes.Plm.Data;
-using Jalvavel.Processes.Plm.Data.Xca;
-using Jalvavel.Processes.Plm.Def;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Feature;
-using ValvoNia.Cad.Cam3D.Feature.BooleanOperatrions.Cube;
-using ValvoNia.Cad.Cam3D.Feature.BooleanOperatrions.Plasma;
-using ValvoNia.Cad.Cam3D.Feature.Cube;
-using ValvoNia.Cad.Entities;
-using ValvoNia.Cad.Geometry.Tools.Objects.Artifical.Line;
 using ValvoNia.UI.Cad;
-using NormeLin.Base.Entity.Attribute.Constant;
-using NormeLin.Base.Entity.Core.Definition;
-using NormeLin.Base.Entity.Core.Property;
-using NormeLin.Base.Entity.Definition;
 using Jalvavel.Interfaces.Plm.Tallalor.Xml;
-using Jalvavel.Interfaces.Plm.Deltalab;
-using Jalvavel.Interfaces.Plm.Deltalab.Export;
-using Jalvavel.Interfaces.Plm.Telsazo.Airport.Cam.Debev2.Model;
-using Jalvavel.Interfaces.Plm.Telsazo.Airport.Cam.Fin.Model.Instance;
-using Jalvavel.Interfaces.Plm.Telsazo.Airport.DataCreation.AirportPost;
-using Jalvavel.Interfaces.Plm.Telsazo.Gkr.Cam.Builders;
 using Jalvavel.Interfaces.Plm.NordaVan.Export;
-using Jalvavel.Interfaces.Plm.NordaVan.Export.Data;
-using Jalvavel.Interfaces.Plm.NordaVan.Export.Item.Mirror;
-using Jalvavel.Interfaces.Plm.NordaVan.Export.Item.Piece;
-using SX.Properties;
-using ValvoNia.Base.Attributes.Licensing;
-using ValvoNia.Base.Attributes.Processes.Module;
-using ValvoNia.Base.Enums.UniInterface;
-using NormeLin.Base.Entity.Attribute.Constant.Instance;
-using NormeLin.Base.Entity.Core.Instance.Facade;
-using NormeLin.Base.Entity.Core.SpType;
-using Jalvavel.Processes.Base.Manager;
-using Jalvavel.Processes.Base.TableTool;
-using Jalvavel.Processes.Plm.Def.Export;
-using Jalvavel.Processes.Plm.Def.Export.Tools.Mil;
-using Jalvavel.Processes.Plm.Def.Export.Tools.Mirror;
-using Jalvavel.Processes.Plm.Def.Import;
-using Jalvavel.Processes.Plm.Transformation.Tools;
-using ValvoNia.Base.Attributes.FunctionAttribute;
-using ValvoNia.Cad.Cam3D.InternalRepresentation;
-using NormeLin.Base.Entity.Instance.Facade;
-using Jalvavel.Interfaces.Plm.NordaVan.Export.Tools;
-using Jalvavel.Interfaces.Plm.Telsazo.Gkr.Cam;
 using Jalvavel.Processes.Plm.Import;
-using Jalvavel.Interfaces.Plm.Telsazo.Cnc.Cam.Process;
 using SX;
 
 namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
@@ -82,22 +26,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
         private void calculatePreciseCrossingType() {
             Log.WriteLog(LogEventType.Debug, ConstantLangText._1_41__building_crosses, ConstantLangText._1_38__export__cam_fenrevex, "");
             //ermittle Ankreuzungsart exakt
-            if (drj != null && drl != null && drl.Count > 0) {
+            if (_cam3D != null && _partIdBradavan != null && _partIdBradavan.Count > 0) {
                 // This must run before the list checks below, because it is what creates and fills
-                // dse, dsf and dsg.
+                // _partInOrderFromZ, _hiddenPartIds and _erroredPartIds.
                 getAssemblyAxis();
-                if (dse != null && dsf != null &&
-                    dsg != null) {
+                if (_partInOrderFromZ != null && _hiddenPartIds != null &&
+                    _erroredPartIds != null) {
                     // If no part fell into any group, all three follow-up analyses are skipped.
                     // This happens, for example, when every axis is oblique or every part has an
                     // error.
-                    if (dse.Count > 0 || dsf.Count > 0 || dsg.Count > 0) {
+                    if (_partInOrderFromZ.Count > 0 || _hiddenPartIds.Count > 0 || _erroredPartIds.Count > 0) {
                         // The order of these steps is kept as written: the justify parts are
                         // collected first, then the component structure is analysed, and finally
                         // the parts that were not crossed.
-                        getAllAssembledJusifyParts();
-                        analizeCompStruc();
-                        analizeNonCrossedParts();
+                        LaserWeldTest();
+                        LaserWeldTestForFoldedStructure();
+                        dfPrintDictionnaryParts();
                     }
                 }
             }
@@ -106,48 +50,48 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
 
         #region Neue Methode
         /// <summary>
-        /// This sorts each valid part into dse (front cross, aligned with X), dsf (back cross,
-        /// aligned with Y) or dsg (justify, aligned with Z). The sorting is based on the part's
+        /// This sorts each valid part into _partInOrderFromZ (front cross, aligned with X), _hiddenPartIds (back cross,
+        /// aligned with Y) or _erroredPartIds (justify, aligned with Z). The sorting is based on the part's
         /// axis in assembly space.
         /// </summary>
         private void getAssemblyAxis() {
             Log.WriteLog(LogEventType.Debug, ConstantLangText._1_41__building_crosses, ConstantLangText._1_45__construction_cuts, "");
-            if (drj != null && drl != null && drl.Count > 0) {
+            if (_cam3D != null && _partIdBradavan != null && _partIdBradavan.Count > 0) {
                 // The three lists are rebuilt from scratch on every call, so results from an
                 // earlier run never carry over. They are created only when the same precondition
                 // as in calculatePreciseCrossingType holds.
-                dse = new List<int>();
-                dsf = new List<int>();
-                dsg = new List<int>();
-                // Parts are added in the order of drl. A part appears at most once across dse, dsf
-                // and dsg, provided drl holds no duplicates.
-                foreach (var partOid in drl) {
+                _partInOrderFromZ = new List<int>();
+                _hiddenPartIds = new List<int>();
+                _erroredPartIds = new List<int>();
+                // Parts are added in the order of _partIdBradavan. A part appears at most once across _partInOrderFromZ, _hiddenPartIds
+                // and _erroredPartIds, provided _partIdBradavan holds no duplicates.
+                foreach (var partOid in _partIdBradavan) {
                     // A part is analysed only when it is flagged PartErrorType.None and has
-                    // non-null entries in drt and dro. The shared transforms drp, drq and drr must
+                    // non-null entries in _progressiveItemIdDic and _transformationMatrixDic. The shared transforms _matRootManchAss, _matAssemblyMan and _matManToPre must
                     // also be set. Otherwise the part is passed over without a log entry and stays
                     // in no group.
-                    if (drv != null)
-                        if (drv.ContainsKey(partOid))
-                            if (drv[partOid] == PartErrorType.None) {
-                                if (drt.ContainsKey(partOid))
-                                    if (drt[partOid] != null)
-                                        if (dro.ContainsKey(partOid))
-                                            if (dro[partOid] != null)
-                                                if (drp != null)
-                                                    if (drq != null)
-                                                        if (drr != null) {
+                    if (_inputErrorDic != null)
+                        if (_inputErrorDic.ContainsKey(partOid))
+                            if (_inputErrorDic[partOid] == PartErrorType.None) {
+                                if (_progressiveItemIdDic.ContainsKey(partOid))
+                                    if (_progressiveItemIdDic[partOid] != null)
+                                        if (_transformationMatrixDic.ContainsKey(partOid))
+                                            if (_transformationMatrixDic[partOid] != null)
+                                                if (_matRootManchAss != null)
+                                                    if (_matAssemblyMan != null)
+                                                        if (_matManToPre != null) {
                                                             Log.WriteLog(LogEventType.Debug, ConstantLangText._2_32__analize_part, ConstantLangText._1_45__construction_cuts, partOid.ToString());
                                                             // The part's local Z axis is taken as its assembly
                                                             // axis. It is carried through the part's own
-                                                            // transform first, then drp, drq and drr in that
+                                                            // transform first, then _matRootManchAss, _matAssemblyMan and _matManToPre in that
                                                             // order. Swapping the order of these transforms
                                                             // gives a different direction whenever the matrices
                                                             // do not commute.
                                                             var finalAssemblyAxis = Vector3D.AxisZ;
-                                                            finalAssemblyAxis.TransformBy(dro[partOid]);
-                                                            finalAssemblyAxis.TransformBy(drp);
-                                                            finalAssemblyAxis.TransformBy(drq);
-                                                            finalAssemblyAxis.TransformBy(drr);
+                                                            finalAssemblyAxis.TransformBy(_transformationMatrixDic[partOid]);
+                                                            finalAssemblyAxis.TransformBy(_matRootManchAss);
+                                                            finalAssemblyAxis.TransformBy(_matAssemblyMan);
+                                                            finalAssemblyAxis.TransformBy(_matManToPre);
                                                             // The axis is normalized before the zero test, so
                                                             // angles are only computed for a usable direction.
                                                             // Parts whose axis is zero after this are skipped
@@ -276,7 +220,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
 
                                                                 // The first matching branch wins, so the X test
                                                                 // takes precedence over Y and Y over Z. An axis that
-                                                                // passes more than one test lands only in dse.
+                                                                // passes more than one test lands only in _partInOrderFromZ.
                                                                 // Reordering these branches changes which group such
                                                                 // a part joins.
                                                                 if ((angleXY < 20 || angleXYM180 < 20) &&
@@ -287,7 +231,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                                         ConstantLangText._1_47__front_cross,
                                                                         ConstantLangText._1_45__construction_cuts,
                                                                         "");
-                                                                    dse.Add(partOid);
+                                                                    _partInOrderFromZ.Add(partOid);
                                                                 } else if ((angleYX < 20 || angleYXM180 < 20) &&
                                                                     (angleYZ < 20 || angleYZM180 < 20)) {
                                                                     Log.WriteLog(LogEventType.Debug,
@@ -296,7 +240,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                                         ConstantLangText._1_48__back_cross,
                                                                         ConstantLangText._1_45__construction_cuts,
                                                                         "");
-                                                                    dsf.Add(partOid);
+                                                                    _hiddenPartIds.Add(partOid);
                                                                 } else if ((angleZX < 20 || angleZXM180 < 20) &&
                                                                     (angleZY < 20 || angleZYM180 < 20)) {
                                                                     Log.WriteLog(LogEventType.Debug,
@@ -305,7 +249,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                                         ConstantLangText._1_56__justify_axis,
                                                                         ConstantLangText._1_45__construction_cuts,
                                                                         "");
-                                                                    dsg.Add(partOid);
+                                                                    _erroredPartIds.Add(partOid);
                                                                 } else {
                                                                     // An axis outside the 20 degree band for every main
                                                                     // axis stays unassigned. It is only logged here and

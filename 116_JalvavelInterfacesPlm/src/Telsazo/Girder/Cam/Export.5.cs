@@ -17,40 +17,40 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     public partial class Export : Processes.Base.Link.IProjectExport
     {
         /// <summary>
-        /// Marks every part in dsg as FrontWeb, then re-flags a part as BackWeb when its section at
-        /// the same X sits far below the highest section there. Runs only when drj, drl, dru and
-        /// dsg are set and drl and dsg are non-empty.
+        /// Marks every part in _erroredPartIds as FrontWeb, then re-flags a part as BackWeb when its section at
+        /// the same X sits far below the highest section there. Runs only when _cam3D, _partIdBradavan, _partFunctionTypeDic and
+        /// _erroredPartIds are set and _partIdBradavan and _erroredPartIds are non-empty.
         /// </summary>
         private void LaserWeldTest()
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(67697), ih.ffq(67615), "");
-            if (drj != null && drl != null && drl.Count > 0 && dru != null && dsg != null && dsg.Count > 0)
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(67697), ih.ffq(67615), "");
+            if (_cam3D != null && _partIdBradavan != null && _partIdBradavan.Count > 0 && _partFunctionTypeDic != null && _erroredPartIds != null && _erroredPartIds.Count > 0)
             {
                 SortedDictionary<double, List<int>> indDict;
-                foreach (int ind in dsg)
+                foreach (int ind in _erroredPartIds)
                 {
-                    if (dru.ContainsKey(ind))
+                    if (_partFunctionTypeDic.ContainsKey(ind))
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(67778), ih.ffq(67615), ind.ToString());
-                        // Only indices already present in dru are flagged, so parts unknown to dru
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(67778), ih.ffq(67615), ind.ToString());
+                        // Only indices already present in _partFunctionTypeDic are flagged, so parts unknown to _partFunctionTypeDic
                         // stay out of the result.
-                        dru[ind] = PartFunctionType.FrontWeb;
+                        _partFunctionTypeDic[ind] = PartFunctionType.FrontWeb;
                     }
                 }
-                indDict = SortWebIndexs_XandPt(dsg);
+                indDict = drillingPoints(_erroredPartIds);
                 if (indDict != null && indDict.Count > 0)
                 {
                     foreach (double x in indDict.Keys)
                     {
                         //Check this position
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(67811), ih.ffq(67615), x.ToString() + ih.ffq(68590) + indDict[x].Count);
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(67811), ih.ffq(67615), x.ToString() + ih.ffq(68590) + indDict[x].Count);
                         // A position with one part has nothing to compare it against, so its
                         // FrontWeb flag stays as set above.
                         if (indDict[x].Count <= 1)
                         {
                             continue;
                         }
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68481), ih.ffq(67615), x.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68481), ih.ffq(67615), x.ToString());
 
                         //Find the boundary of the z values along LU direction
                         Plane planeU = new Plane(new Point3D(x, 0, 0), Vector3D.AxisX);
@@ -58,18 +58,18 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         double bbb = 0;
                         for (int i = 0; i < indDict[x].Count; i++)
                         {
-                            // Only parts present in drt and recorded in drv as NoError are
+                            // Only parts present in _progressiveItemIdDic and recorded in _inputErrorDic as NoError are
                             // sectioned. Missing or faulty parts keep their current flag.
-                            if (!drt.ContainsKey(indDict[x][i]))
+                            if (!_progressiveItemIdDic.ContainsKey(indDict[x][i]))
                             {
                                 continue;
                             }
 
-                            if (!drv.ContainsKey(indDict[x][i]) || drv[indDict[x][i]] != PartErrorType.NoError)
+                            if (!_inputErrorDic.ContainsKey(indDict[x][i]) || _inputErrorDic[indDict[x][i]] != PartErrorType.None)
                             {
                                 continue;
                             }
-                            Entity en = getEntity(indDict[x][i]);
+                            Entity en = _GetEntity(indDict[x][i]);
                             ICurve[] Curves = null;
                             if (en is Mesh)
                             {
@@ -85,10 +85,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             if (Curves != null && Curves.Length > 0)
                             {
                                 CompositeCurve cc = new CompositeCurve(Curves);
-                                // The curve is added to drs only while its bounding box is read,
-                                // and it is removed again right after, so drs ends up as it was
+                                // The curve is added to _design only while its bounding box is read,
+                                // and it is removed again right after, so _design ends up as it was
                                 // for each section.
-                                drs.Entities.Add(cc);
+                                _design.Entities.Add(cc);
 
                                 // The height stored in bbb always belongs to the section with the
                                 // highest top, not to the tallest section, so the threshold in the
@@ -99,12 +99,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     bbb = cc.BoxMax.Z - cc.BoxMin.Z;
                                 }
 
-                                drs.Entities.Remove(cc);
+                                _design.Entities.Remove(cc);
                             }
                         }
 
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68524), ih.ffq(67615), bb.ToString());
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68534), ih.ffq(67615), bbb.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68524), ih.ffq(67615), bb.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68534), ih.ffq(67615), bbb.ToString());
                         // No loaded, error-free part gave a section at this X, so there is no
                         // reference top to compare against.
                         if (bb == double.MinValue)
@@ -121,16 +121,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         //Find the bounary of the horizontal length of a part
                         for (int i = 0; i < indDict[x].Count; i++)
                         {
-                            if (!drt.ContainsKey(indDict[x][i]))
+                            if (!_progressiveItemIdDic.ContainsKey(indDict[x][i]))
                             {
                                 continue;
                             }
 
-                            if (!drv.ContainsKey(indDict[x][i]) || drv[indDict[x][i]] != PartErrorType.NoError)
+                            if (!_inputErrorDic.ContainsKey(indDict[x][i]) || _inputErrorDic[indDict[x][i]] != PartErrorType.None)
                             {
                                 continue;
                             }
-                            Entity en = getEntity(indDict[x][i]);
+                            Entity en = _GetEntity(indDict[x][i]);
                             ICurve[] Curves = null;
                             if (en is Mesh)
                             {
@@ -143,7 +143,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             if (Curves != null && Curves.Length > 0)
                             {
                                 CompositeCurve cc = new CompositeCurve(Curves);
-                                drs.Entities.Add(cc);
+                                _design.Entities.Add(cc);
 
                                 // A part becomes BackWeb only when its top is below the highest
                                 // top and the gap exceeds five times that part's section height.
@@ -151,11 +151,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 // top at 1090 is re-flagged and one at 1150 is not.
                                 if (cc.BoxMax.Z < bb && Math.Abs(bb - cc.BoxMax.Z) > 5 * bbb)
                                 {
-                                    Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68174), ih.ffq(67615), indDict[x][i].ToString());
-                                    dru[indDict[x][i]] = PartFunctionType.BackWeb;
+                                    Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68174), ih.ffq(67615), indDict[x][i].ToString());
+                                    _partFunctionTypeDic[indDict[x][i]] = PartFunctionType.BackWeb;
                                 }
 
-                                drs.Entities.Remove(cc);
+                                _design.Entities.Remove(cc);
                             }
                         }
                     }
@@ -164,65 +164,65 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         }
 
         /// <summary>
-        /// Sorts the parts in dsf into TopFlange, BottomFlange and HorizontalStiffener. It compares
+        /// Sorts the parts in _hiddenPartIds into TopFlange, BottomFlange and HorizontalStiffener. It compares
         /// each part's closest point with the reference point at its X position, then compares
         /// section extents in Y.
         /// </summary>
         private void LaserWeldTestForFoldedStructure()
         {
-            Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68286), ih.ffq(68944), "");
-            if (drj != null && drl != null && drl.Count > 0 && dru != null && dsa != null && dsf != null && dsf.Count > 0)
+            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68286), ih.ffq(68944), "");
+            if (_cam3D != null && _partIdBradavan != null && _partIdBradavan.Count > 0 && _partFunctionTypeDic != null && _vecX != null && _hiddenPartIds != null && _hiddenPartIds.Count > 0)
             {
                 SortedDictionary<double, List<int>> indDict;
-                foreach (int ind in dsf)
+                foreach (int ind in _hiddenPartIds)
                 {
-                    if (dru.ContainsKey(ind))
+                    if (_partFunctionTypeDic.ContainsKey(ind))
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68983), ih.ffq(68944), ind.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68983), ih.ffq(68944), ind.ToString());
                         // Every part starts as TopFlange. The Y test below moves a part to
                         // BottomFlange, and parts within 10 of the reference keep TopFlange.
-                        dru[ind] = PartFunctionType.TopFlange;
+                        _partFunctionTypeDic[ind] = PartFunctionType.TopFlange;
                     }
                 }
-                indDict = SortWebIndexs_XandPt(dsf);
+                indDict = drillingPoints(_hiddenPartIds);
                 if (indDict != null && indDict.Count > 0)
                 {
                     foreach (double x in indDict.Keys)
                     {
                         //Check this position
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68885), ih.ffq(68944), x.ToString() + ih.ffq(69063) + indDict[x].Count);
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68885), ih.ffq(68944), x.ToString() + ih.ffq(69063) + indDict[x].Count);
                         // This reference point is computed once per X key, with a null part list,
                         // and every part at that X is measured against it.
-                        Point3D flangePoint = getFlangeClosetPoint(getEntity(x), null);
+                        Point3D flangePoint = getCenter(_GetPlan(x), null);
 
                         for (int i = 0; i < indDict[x].Count; i++)
                         {
-                            if (!drt.ContainsKey(indDict[x][i]))
+                            if (!_progressiveItemIdDic.ContainsKey(indDict[x][i]))
                             {
                                 continue;
                             }
 
-                            if (!drv.ContainsKey(indDict[x][i]) || drv[indDict[x][i]] != PartErrorType.NoError)
+                            if (!_inputErrorDic.ContainsKey(indDict[x][i]) || _inputErrorDic[indDict[x][i]] != PartErrorType.None)
                             {
                                 continue;
                             }
-                            Point3D pt = getFlangeClosetPoint(getEntity(x), new List<int> { indDict[x][i] });
-                            Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69084), ih.ffq(68944), indDict[x][i].ToString() + ih.ffq(69063) + pt.Y + ih.ffq(68669) + flangePoint.Y);
+                            Point3D pt = getCenter(_GetPlan(x), new List<int> { indDict[x][i] });
+                            Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69084), ih.ffq(68944), indDict[x][i].ToString() + ih.ffq(69063) + pt.Y + ih.ffq(68669) + flangePoint.Y);
                             // There is a dead band of plus or minus 10 around the reference Y.
                             // Example: with flangePoint.Y = 500, a point at 512 is flagged
                             // TopFlange, one at 488 is flagged BottomFlange, and one at 505 keeps
                             // its earlier flag.
                             if (pt.Y >= flangePoint.Y + 10)
                             {
-                                Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69061), ih.ffq(68944), indDict[x][i].ToString());
+                                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69061), ih.ffq(68944), indDict[x][i].ToString());
                                 //Change the flag of this flange
-                                dru[indDict[x][i]] = PartFunctionType.TopFlange;
+                                _partFunctionTypeDic[indDict[x][i]] = PartFunctionType.TopFlange;
                             }
                             else if (pt.Y <= flangePoint.Y - 10)
                             {
-                                Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68757), ih.ffq(68944), indDict[x][i].ToString());
+                                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68757), ih.ffq(68944), indDict[x][i].ToString());
                                 //Change the flag of this flange
-                                dru[indDict[x][i]] = PartFunctionType.BottomFlange;
+                                _partFunctionTypeDic[indDict[x][i]] = PartFunctionType.BottomFlange;
                             }
                         }
                     }
@@ -234,30 +234,30 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                 {
                     foreach (double x in indDict.Keys)
                     {
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68885), ih.ffq(68944), x.ToString() + ih.ffq(69063) + indDict[x].Count);
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68885), ih.ffq(68944), x.ToString() + ih.ffq(69063) + indDict[x].Count);
                         // With a single part at this X there is no reference flange, so it cannot
                         // become a stiffener.
                         if (indDict[x].Count <= 1)
                         {
                             continue;
                         }
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(68799), ih.ffq(68944), x.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(68799), ih.ffq(68944), x.ToString());
                         Plane planeU = new Plane(new Point3D(x, 0, 0), Vector3D.AxisX);
                         double topY = double.MinValue;
                         double buttomY = double.MaxValue;
                         double widthTop = 0, widthButtom = 0;
                         for (int i = 0; i < indDict[x].Count; i++)
                         {
-                            if (!drt.ContainsKey(indDict[x][i]))
+                            if (!_progressiveItemIdDic.ContainsKey(indDict[x][i]))
                             {
                                 continue;
                             }
 
-                            if (!drv.ContainsKey(indDict[x][i]) || drv[indDict[x][i]] != PartErrorType.NoError)
+                            if (!_inputErrorDic.ContainsKey(indDict[x][i]) || _inputErrorDic[indDict[x][i]] != PartErrorType.None)
                             {
                                 continue;
                             }
-                            Entity en = getEntity(indDict[x][i]);
+                            Entity en = _GetEntity(indDict[x][i]);
                             ICurve[] Curves = null;
                             if (en is Mesh)
                             {
@@ -270,9 +270,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             if (Curves != null && Curves.Length > 0)
                             {
                                 CompositeCurve cc = new CompositeCurve(Curves);
-                                drs.Entities.Add(cc);
+                                _design.Entities.Add(cc);
                                 //Top
-                                if (dru[indDict[x][i]] == PartFunctionType.TopFlange)
+                                if (_partFunctionTypeDic[indDict[x][i]] == PartFunctionType.TopFlange)
                                 {
                                     // For top flanges this tracks the highest top edge and the
                                     // height of that section.
@@ -294,13 +294,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     }
                                 }
 
-                                drs.Entities.Remove(cc);
+                                _design.Entities.Remove(cc);
                             }
                         }
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69482), ih.ffq(68944), topY.ToString());
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69386), ih.ffq(68944), widthTop.ToString());
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69376), ih.ffq(68944), buttomY.ToString());
-                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69492), ih.ffq(68944), widthButtom.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69482), ih.ffq(68944), topY.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69386), ih.ffq(68944), widthTop.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69376), ih.ffq(68944), buttomY.ToString());
+                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69492), ih.ffq(68944), widthButtom.ToString());
                         // Skips this X only when the top reference is missing and the bottom
                         // reference is also missing or has no height. When only one side is valid,
                         // the loop still runs, and the invalid side's tests compare against
@@ -320,16 +320,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                         //Find the bounary of the elements length
                         for (int i = 0; i < indDict[x].Count; i++)
                         {
-                            if (!drt.ContainsKey(indDict[x][i]))
+                            if (!_progressiveItemIdDic.ContainsKey(indDict[x][i]))
                             {
                                 continue;
                             }
 
-                            if (!drv.ContainsKey(indDict[x][i]) || drv[indDict[x][i]] != PartErrorType.NoError)
+                            if (!_inputErrorDic.ContainsKey(indDict[x][i]) || _inputErrorDic[indDict[x][i]] != PartErrorType.None)
                             {
                                 continue;
                             }
-                            Entity en = getEntity(indDict[x][i]);
+                            Entity en = _GetEntity(indDict[x][i]);
                             ICurve[] Curves = null;
                             if (en is Mesh)
                             {
@@ -342,9 +342,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             if (Curves != null && Curves.Length > 0)
                             {
                                 CompositeCurve cc = new CompositeCurve(Curves);
-                                drs.Entities.Add(cc);
+                                _design.Entities.Add(cc);
                                 //Top
-                                if (dru[indDict[x][i]] == PartFunctionType.TopFlange)
+                                if (_partFunctionTypeDic[indDict[x][i]] == PartFunctionType.TopFlange)
                                 {
                                     // A top flange whose top lies more than five times widthTop
                                     // below the highest top becomes a HorizontalStiffener.
@@ -352,22 +352,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     // out below 725 a stiffener.
                                     if (cc.BoxMax.Y < topY && Math.Abs(topY - cc.BoxMax.Y) > 5 * widthTop)
                                     {
-                                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69396), ih.ffq(68944), indDict[x][i].ToString());
-                                        dru[indDict[x][i]] = PartFunctionType.HorizontalStiffener;
+                                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69396), ih.ffq(68944), indDict[x][i].ToString());
+                                        _partFunctionTypeDic[indDict[x][i]] = PartFunctionType.HorizontalStiffener;
                                     }
                                 }
-                                else if (dru[indDict[x][i]] == PartFunctionType.BottomFlange) //Buttom
+                                else if (_partFunctionTypeDic[indDict[x][i]] == PartFunctionType.BottomFlange) //Buttom
                                 {
                                     // A bottom flange whose lower edge lies more than five times
                                     // widthButtom above buttomY becomes a HorizontalStiffener.
                                     if (cc.BoxMax.Y > buttomY && Math.Abs(buttomY - cc.BoxMin.Y) > 5 * widthButtom)
                                     {
-                                        Log.WriteLog(Core.Base.Enums.LogEventType.Information, ih.ffq(69396), ih.ffq(68944), indDict[x][i].ToString());
-                                        dru[indDict[x][i]] = PartFunctionType.HorizontalStiffener;
+                                        Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Information, ih.ffq(69396), ih.ffq(68944), indDict[x][i].ToString());
+                                        _partFunctionTypeDic[indDict[x][i]] = PartFunctionType.HorizontalStiffener;
                                     }
                                 }
 
-                                drs.Entities.Remove(cc);
+                                _design.Entities.Remove(cc);
                             }
                         }
                     }

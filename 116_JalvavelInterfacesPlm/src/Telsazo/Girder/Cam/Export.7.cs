@@ -3,36 +3,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using ValvoNia.Cad.Cam;
     using ValvoNia.Cad.Cam.Blocs;
     using ValvoNia.Cad.Cam3D;
-    using ValvoNia.Cad.Cam3D.Library.ProfileCatalog;
     using ValvoNia.Cad.Cam3D.ProfileItems;
     using ValvoNia.Cad.Cam3D.ProjectStructure;
     using ValvoNia.Cad.Cam3D.Toolings;
-    using ValvoNia.Cad.CamPro;
     using ValvoNia.Cad.Geometry;
     using ValvoNia.Cad.Geometry.Array;
-    using ValvoNia.Cad.Geometry.Database;
-    using ValvoNia.Cad.Geometry.Files;
     using ValvoNia.Cad.Geometry.Geometry2D;
     using ValvoNia.Cad.Geometry.Geometry3D;
     using ValvoNia.Cad.Geometry.Modeling;
-    using ValvoNia.Cad.Geometry.Profiles;
-    using ValvoNia.Cad.Geometry.Tools;
-    using ValvoNia.Cad.Plm.Toolings.Steel;
-    using ValvoNia.Cad.Tools.OutputFile;
     using ValvoNia.Cn.Enum;
-    using ValvoNia.Cn.Models;
-    using ValvoNia.Cn.Models.Enum.Steel;
-    using ValvoNia.Cn.Models.Plm.Decompiler.Position.BOMs;
-    using ValvoNia.Cn.Models.Plm.Decompiler.Position.Profils;
-    using ValvoNia.Logs;
-    using ValvoNia.Logs.Enum;
-    using ValvoNia.Services.Cad.Plm.Profil.Telsazo.Profile.Girder;
-    using ValvoNia.UI.Cad.Forms.View3D;
     using NormeLin;
-    using NormeLin.Base.Cad.UserObjects;
-    using Jalvavel.Fnc.Exception;
-    using Jalvavel.Interfaces.Plm.Telsazo.Girder.Tools;
-    using Jalvavel.Interfaces.Plm.Telsazo.Op;
     using Jalvavel.Processes.Base;
     using Jalvavel.Processes.Base.Link;
     using System;
@@ -45,28 +25,28 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     {
         #region Fnc
         /// <summary>
-        /// Appends one closed tool path per web or flange part to camModel.Path, taken from the
+        /// Appends one closed tool path per web or flange part to _cCamExportPart.Path, taken from the
         /// outline of the part's first contour. If any required model, box or assembly is missing,
         /// nothing is added.
         /// </summary>
         private void ComputeIntCamPath()
         {
-            if (model != null && camModel != null && BoxRotate != null && Box != null && model.ProjectStructure.Assemblies.GetFirst() != null)
+            if (_cam3D != null && _cCamExportPart != null && _origCornerLeft != null && _longSideDir != null && _cam3D.ProjectStructure.Assemblies.GetFirst() != null)
             {
-                List<int> webFlanges = GetOriginalPieceIdLstbyPieceType(PartFunctionType.Web_Flange);
+                List<int> webFlanges = dfGetFaceDictionnaryParts(PartFunctionType.Web_Flange);
                 if (webFlanges != null && webFlanges.Count > 0)
                 {
-                    // Reference point for every exported coordinate: X from BoxRotate, Y from Box,
-                    // Z halfway between BoxRotate.Z and Box.Z. Example: BoxRotate.Z = 0 and Box.Z
+                    // Reference point for every exported coordinate: X from _origCornerLeft, Y from _longSideDir,
+                    // Z halfway between _origCornerLeft.Z and _longSideDir.Z. Example: _origCornerLeft.Z = 0 and _longSideDir.Z
                     // = 400 give a centre Z of 200. The marks use the same formula, so paths and
                     // marks share one origin and must change together.
-                    devDept.Geometry.Point3D boundingBoxMidcenter = new devDept.Geometry.Point3D(BoxRotate.X, Box.Y, BoxRotate.Z + (Box.Z - BoxRotate.Z) / 2);
+                    devDept.Geometry.Point3D boundingBoxMidcenter = new devDept.Geometry.Point3D(_origCornerLeft.X, _longSideDir.Y, _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2);
                     foreach (int idOriginalPart in webFlanges)
                     {
-                        if (dicPieceIdByOriginalPiece != null && dicPieceIdByOriginalPiece.ContainsKey(idOriginalPart))
+                        if (_partsIdDic != null && _partsIdDic.ContainsKey(idOriginalPart))
                         {
                             Path shapeGeometry = null;
-                            Part part = model.ProjectStructure.Parts.GetItemById(dicPieceIdByOriginalPiece[idOriginalPart]);
+                            Part part = _cam3D.ProjectStructure.Parts.GetItemById(_partsIdDic[idOriginalPart]);
                             if (part != null)
                             {
                                 List<PartContour> bradavanContour = part.GetToolings().Contours;
@@ -97,19 +77,19 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 // rotations, because the matrix is keyed to the part's own frame.
                                 // Swapping the order would mirror about an axis that has already
                                 // been rotated.
-                                if (dicSymetryAxeX != null)
+                                if (_transformationMatrixDic != null)
                                 {
-                                    if (dicSymetryAxeX.ContainsKey(idOriginalPart))
+                                    if (_transformationMatrixDic.ContainsKey(idOriginalPart))
                                     {
-                                        shapeGeometry.TransformBy(new Transformation3D(dicSymetryAxeX[idOriginalPart]));
+                                        shapeGeometry.TransformBy(new Transformation3D(_transformationMatrixDic[idOriginalPart]));
                                     }
                                 }
                                 // The X, Y and Z rotations are applied in this fixed order. The
                                 // marks use the same order, so a change here must also be made
                                 // there or marks will no longer sit on their contours.
-                                shapeGeometry.TransformBy(new Transformation3D(matAxeX));
-                                shapeGeometry.TransformBy(new Transformation3D(matAxeY));
-                                shapeGeometry.TransformBy(new Transformation3D(matAxeZ));
+                                shapeGeometry.TransformBy(new Transformation3D(_matRootManchAss));
+                                shapeGeometry.TransformBy(new Transformation3D(_matAssemblyMan));
+                                shapeGeometry.TransformBy(new Transformation3D(_matManToPre));
                                 // Each curve adds one point, its start point. Because the path is
                                 // closed, the end of one curve is the start of the next, so the
                                 // end points are never emitted separately.
@@ -117,9 +97,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 {
                                     ValvoNia.Cad.Geometry.Geometry3D.ICurve3D curve3D = (shapeGeometry as Path).Curves[i];
                                     ValvoNia.Cad.Cam.Blocs.CamPath camPath = new ValvoNia.Cad.Cam.Blocs.CamPath();
-                                    // The indexer throws if a part in dicPieceIdByOriginalPiece
-                                    // has no entry in dicPieceFunction.
-                                    PartFunctionType pieceType = dicPieceFunction[idOriginalPart];
+                                    // The indexer throws if a part in _partsIdDic
+                                    // has no entry in _partFunctionTypeDic.
+                                    PartFunctionType pieceType = _partFunctionTypeDic[idOriginalPart];
                                     // The level tells the machine which part the point belongs to:
                                     // web on Niv0, top flange on Niv1, bottom flange on Niv2, and
                                     // any other function on BlancAuSol. The same mapping is
@@ -127,24 +107,24 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     switch (pieceType)
                                     {
                                         case PartFunctionType.FrontWeb:
-                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.Niv0;
+                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.AME;
                                             break;
                                         case PartFunctionType.TopFlange:
-                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.Niv1;
+                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.AILE_SUP;
                                             break;
                                         case PartFunctionType.BottomFlange:
-                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.Niv2;
+                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.AILE_INF;
                                             break;
                                         default:
-                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.BlancAuSol;
+                                            camPath.niv = ValvoNia.Cad.Cam.Niveau.NONE;
                                             break;
                                     }
                                     // Coordinates are made relative to the girder centre and
                                     // rounded to 4 decimals, so 12.345678 becomes 12.3457.
-                                    camPath.X = Core.Base.Tools.Math.Round(curve3D.StartPoint.X - boundingBoxMidcenter.X, 4, false);
-                                    camPath.Y = Core.Base.Tools.Math.Round(curve3D.StartPoint.Y - boundingBoxMidcenter.Y, 4, false);
-                                    camPath.Z = Core.Base.Tools.Math.Round(curve3D.StartPoint.Z - boundingBoxMidcenter.Z, 4, false);
-                                    camModel.Path.Add(camPath);
+                                    camPath.X = ValvoNia.Base.Tools.Math.Round(curve3D.StartPoint.X - boundingBoxMidcenter.X, 4, false);
+                                    camPath.Y = ValvoNia.Base.Tools.Math.Round(curve3D.StartPoint.Y - boundingBoxMidcenter.Y, 4, false);
+                                    camPath.Z = ValvoNia.Base.Tools.Math.Round(curve3D.StartPoint.Z - boundingBoxMidcenter.Z, 4, false);
+                                    _cCamExportPart.Path.Add(camPath);
                                     // After the last curve, the start of the first curve is
                                     // emitted again with End set. This closes the contour and
                                     // separates it from the next part's path. An outline of N
@@ -153,27 +133,27 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                     {
                                         var curveReverse = (shapeGeometry as Path).Curves[0];
                                         var camPathend = new ValvoNia.Cad.Cam.Blocs.CamPath();
-                                        pieceType = dicPieceFunction[idOriginalPart];
+                                        pieceType = _partFunctionTypeDic[idOriginalPart];
                                         switch (pieceType)
                                         {
                                             case PartFunctionType.FrontWeb:
-                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.Niv0;
+                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.AME;
                                                 break;
                                             case PartFunctionType.TopFlange:
-                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.Niv1;
+                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.AILE_SUP;
                                                 break;
                                             case PartFunctionType.BottomFlange:
-                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.Niv2;
+                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.AILE_INF;
                                                 break;
                                             default:
-                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.BlancAuSol;
+                                                camPathend.niv = ValvoNia.Cad.Cam.Niveau.NONE;
                                                 break;
                                         }
-                                        camPathend.X = Core.Base.Tools.Math.Round(curveReverse.StartPoint.X - boundingBoxMidcenter.X, 4, false);
-                                        camPathend.Y = Core.Base.Tools.Math.Round(curveReverse.StartPoint.Y - boundingBoxMidcenter.Y, 4, false);
-                                        camPathend.Z = Core.Base.Tools.Math.Round(curveReverse.StartPoint.Z - boundingBoxMidcenter.Z, 4, false);
+                                        camPathend.X = ValvoNia.Base.Tools.Math.Round(curveReverse.StartPoint.X - boundingBoxMidcenter.X, 4, false);
+                                        camPathend.Y = ValvoNia.Base.Tools.Math.Round(curveReverse.StartPoint.Y - boundingBoxMidcenter.Y, 4, false);
+                                        camPathend.Z = ValvoNia.Base.Tools.Math.Round(curveReverse.StartPoint.Z - boundingBoxMidcenter.Z, 4, false);
                                         camPathend.End = true;
-                                        this.camModel.Path.Add(camPathend);
+                                        this._cCamExportPart.Path.Add(camPathend);
                                     }
                                 }
                             }
@@ -184,23 +164,23 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         }
 
         /// <summary>
-        /// Appends one text mark per marking of each web or flange part to camModel.Mark. It uses
+        /// Appends one text mark per marking of each web or flange part to _cCamExportPart.Mark. It uses
         /// the same origin, mirror and rotations as ComputeIntCamPath, so marks line up with the
         /// contours.
         /// </summary>
         private void ComputeIntCamMarks()
         {
-            if (model != null && camModel != null && BoxRotate != null && Box != null && model.ProjectStructure.Assemblies.GetFirst() != null)
+            if (_cam3D != null && _cCamExportPart != null && _origCornerLeft != null && _longSideDir != null && _cam3D.ProjectStructure.Assemblies.GetFirst() != null)
             {
-                List<int> webFlanges = GetOriginalPieceIdLstbyPieceType(PartFunctionType.Web_Flange);
+                List<int> webFlanges = dfGetFaceDictionnaryParts(PartFunctionType.Web_Flange);
                 if (webFlanges != null && webFlanges.Count > 0)
                 {
-                    devDept.Geometry.Point3D boundingBoxMidcenter = new devDept.Geometry.Point3D(BoxRotate.X, Box.Y, BoxRotate.Z + (Box.Z - BoxRotate.Z) / 2);
+                    devDept.Geometry.Point3D boundingBoxMidcenter = new devDept.Geometry.Point3D(_origCornerLeft.X, _longSideDir.Y, _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2);
                     foreach (int idOriginalPart in webFlanges)
                     {
-                        if (dicPieceIdByOriginalPiece != null && dicPieceIdByOriginalPiece.ContainsKey(idOriginalPart))
+                        if (_partsIdDic != null && _partsIdDic.ContainsKey(idOriginalPart))
                         {
-                            Part part = model.ProjectStructure.Parts.GetItemById(dicPieceIdByOriginalPiece[idOriginalPart]);
+                            Part part = _cam3D.ProjectStructure.Parts.GetItemById(_partsIdDic[idOriginalPart]);
                             if (part != null)
                             {
                                 List<PartMarking> bradavanMarking = part.GetToolings().Markings;
@@ -228,42 +208,42 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                             // is used as the placement, rather than the marking's
                                             // anchor point.
                                             pointEmplacement = finalSolide.Solid.Face.Outline.MidPoint;
-                                            if (dicSymetryAxeX != null)
+                                            if (_transformationMatrixDic != null)
                                             {
-                                                if (dicSymetryAxeX.ContainsKey(idOriginalPart))
+                                                if (_transformationMatrixDic.ContainsKey(idOriginalPart))
                                                 {
-                                                    pointEmplacement.TransformBy(new Transformation3D(dicSymetryAxeX[idOriginalPart]).Matrix);
+                                                    pointEmplacement.TransformBy(new Transformation3D(_transformationMatrixDic[idOriginalPart]).Matrix);
                                                 }
                                             }
-                                            pointEmplacement.TransformBy(new Transformation3D(matAxeX).Matrix);
-                                            pointEmplacement.TransformBy(new Transformation3D(matAxeY).Matrix);
-                                            pointEmplacement.TransformBy(new Transformation3D(matAxeZ).Matrix);
+                                            pointEmplacement.TransformBy(new Transformation3D(_matRootManchAss).Matrix);
+                                            pointEmplacement.TransformBy(new Transformation3D(_matAssemblyMan).Matrix);
+                                            pointEmplacement.TransformBy(new Transformation3D(_matManToPre).Matrix);
                                             var cammark = new ValvoNia.Cad.Cam.Blocs.CamMark();
-                                            PartFunctionType pieceType = dicPieceFunction[idOriginalPart];
+                                            PartFunctionType pieceType = _partFunctionTypeDic[idOriginalPart];
                                             switch (pieceType)
                                             {
                                                 case PartFunctionType.FrontWeb:
-                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.Niv0;
+                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.AME;
                                                     break;
                                                 case PartFunctionType.TopFlange:
-                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.Niv1;
+                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.AILE_SUP;
                                                     break;
                                                 case PartFunctionType.BottomFlange:
-                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.Niv2;
+                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.AILE_INF;
                                                     break;
                                                 default:
-                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.BlancAuSol;
+                                                    cammark.niv = ValvoNia.Cad.Cam.Niveau.NONE;
                                                     break;
                                             }
                                             cammark.Text = marking.Text;
-                                            cammark.X = Core.Base.Tools.Math.Round(pointEmplacement.X - boundingBoxMidcenter.X, 4, false);
-                                            cammark.Y = Core.Base.Tools.Math.Round(pointEmplacement.Y - boundingBoxMidcenter.Y, 4, false);
-                                            cammark.Z = Core.Base.Tools.Math.Round(pointEmplacement.Z - boundingBoxMidcenter.Z, 4, false);
+                                            cammark.X = ValvoNia.Base.Tools.Math.Round(pointEmplacement.X - boundingBoxMidcenter.X, 4, false);
+                                            cammark.Y = ValvoNia.Base.Tools.Math.Round(pointEmplacement.Y - boundingBoxMidcenter.Y, 4, false);
+                                            cammark.Z = ValvoNia.Base.Tools.Math.Round(pointEmplacement.Z - boundingBoxMidcenter.Z, 4, false);
                                             // The angle is copied unchanged. The mirror and axis
                                             // rotations move the position but do not rotate the
                                             // text angle.
                                             cammark.Angle = marking.Angle;
-                                            this.camModel.Mark.Add(cammark);
+                                            this._cCamExportPart.Mark.Add(cammark);
                                         }
                                     }
                                 }

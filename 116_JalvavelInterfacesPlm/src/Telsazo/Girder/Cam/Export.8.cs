@@ -1,30 +1,21 @@
 using System;
 using System.Collections.Generic;
-using ValvoNia.Base.Enumerations;
-using ValvoNia.Base.objects;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Toolings.Telsazo;
 using ValvoNia.Cad.Geometry.Array;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using devDept.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Geometry.Modeling;
-using ValvoNia.Cad.Geometry.Modeling.EditingEntities;
-using ValvoNia.Cad.Geometry.Topology;
-using ValvoNia.Cad.ProfileItems.Properties;
-using Jalvavel.Interfaces.Plm.Global;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 using Jalvavel.Processes.Plm.Link;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Resources;
 using ValvoNia.Base.Tools;
 using Jalvavel.Interfaces.Plm.Zalmeto;
-using Plate2D = devDept.Eyeshot.Entities.Plate2D;
 
 namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 {
@@ -32,26 +23,26 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     {
         /// <summary>
         /// Writes one marking point per curve start of each web and flange plate's scribing paths
-        /// into drk.Scribing, then one closing point marked End. Nothing is written unless drj,
-        /// drk, drz and dry are set and the project has a first assembly.
+        /// into _cCamExportPart.Scribing, then one closing point marked End. Nothing is written unless _cam3D,
+        /// _cCamExportPart, _longSideDir and _origCornerLeft are set and the project has a first assembly.
         /// </summary>
         private void ExportScribings()
         {
-            if (drj != null && drk != null && drz != null && dry != null && drj.ProjectStructure.Assemblies.GetFirst() != null)
+            if (_cam3D != null && _cCamExportPart != null && _longSideDir != null && _origCornerLeft != null && _cam3D.ProjectStructure.Assemblies.GetFirst() != null)
             {
-                List<int> partIndexes = dsx(PartFunctionType.Web_Flange);
+                List<int> partIndexes = dfGetFaceDictionnaryParts(PartFunctionType.Web_Flange);
                 if (partIndexes != null && partIndexes.Count > 0)
                 {
-                    // X comes from dry and Y from drz, while Z is the midpoint of the two Z
-                    // values. For example, dry.Z = 0 and drz.Z = 400 give an origin Z of 200, so
+                    // X comes from _origCornerLeft and Y from _longSideDir, while Z is the midpoint of the two Z
+                    // values. For example, _origCornerLeft.Z = 0 and _longSideDir.Z = 400 give an origin Z of 200, so
                     // marking points are measured from the mid-height of that span.
-                    devDept.Geometry.Point3D origin = new devDept.Geometry.Point3D(dry.X, drz.Y, dry.Z + (drz.Z - dry.Z) / 2.0);
+                    devDept.Geometry.Point3D origin = new devDept.Geometry.Point3D(_origCornerLeft.X, _longSideDir.Y, _origCornerLeft.Z + (_longSideDir.Z - _origCornerLeft.Z) / 2.0);
                     foreach (int partIndex in partIndexes)
                     {
-                        // Parts with no id entry in drw are skipped without output.
-                        if (drw != null && drw.ContainsKey(partIndex))
+                        // Parts with no id entry in _partsIdDic are skipped without output.
+                        if (_partsIdDic != null && _partsIdDic.ContainsKey(partIndex))
                         {
-                            Part part = drj.ProjectStructure.Parts.GetItemById(drw[partIndex]);
+                            Part part = _cam3D.ProjectStructure.Parts.GetItemById(_partsIdDic[partIndex]);
                             if (part != null)
                             {
                                 List<PartScribing> scribings = part.GetToolings().Scribings;
@@ -77,17 +68,17 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                                 // each segment start rather than one per original
                                                 // arc.
                                                 path.Polygonize(0.1);
-                                                // The per-part transform is applied only when dro
-                                                // has an entry for this part. drp, drq and drr
+                                                // The per-part transform is applied only when _transformationMatrixDic
+                                                // has an entry for this part. _matRootManchAss, _matAssemblyMan and _matManToPre
                                                 // always follow in that fixed order, and reordering
                                                 // them changes the result unless they commute.
-                                                if (dro != null && dro.ContainsKey(partIndex))
+                                                if (_transformationMatrixDic != null && _transformationMatrixDic.ContainsKey(partIndex))
                                                 {
-                                                    path.TransformBy(new Transformation3D(dro[partIndex]));
+                                                    path.TransformBy(new Transformation3D(_transformationMatrixDic[partIndex]));
                                                 }
-                                                path.TransformBy(new Transformation3D(drp));
-                                                path.TransformBy(new Transformation3D(drq));
-                                                path.TransformBy(new Transformation3D(drr));
+                                                path.TransformBy(new Transformation3D(_matRootManchAss));
+                                                path.TransformBy(new Transformation3D(_matAssemblyMan));
+                                                path.TransformBy(new Transformation3D(_matManToPre));
                                                 // Only start points are written. The final curve's
                                                 // end point is never emitted, and the closing record
                                                 // below repeats the first start point instead.
@@ -95,22 +86,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                                 {
                                                     ICurve3D curve = path.Curves[i];
                                                     CamPath camPath = new CamPath();
-                                                    // dru must contain partIndex, because the indexer
+                                                    // _partFunctionTypeDic must contain partIndex, because the indexer
                                                     // throws otherwise. Functions other than FrontWeb,
                                                     // TopFlange and BottomFlange give Niveau.None.
-                                                    PartFunctionType function = dru[partIndex];
-                                                    Niveau niveau = Niveau.None;
+                                                    PartFunctionType function = _partFunctionTypeDic[partIndex];
+                                                    Niveau niveau = Niveau.NONE;
                                                     if (function == PartFunctionType.FrontWeb)
                                                     {
-                                                        niveau = Niveau.V;
+                                                        niveau = Niveau.AME;
                                                     }
                                                     if (function == PartFunctionType.TopFlange)
                                                     {
-                                                        niveau = Niveau.O;
+                                                        niveau = Niveau.AILE_SUP;
                                                     }
                                                     if (function == PartFunctionType.BottomFlange)
                                                     {
-                                                        niveau = Niveau.U;
+                                                        niveau = Niveau.AILE_INF;
                                                     }
                                                     camPath.niv = niveau;
                                                     // Each coordinate is the offset from the origin,
@@ -119,7 +110,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                                     camPath.X = global::ValvoNia.Base.Tools.Math.Round(curve.StartPoint.X - origin.X, 4, false);
                                                     camPath.Y = global::ValvoNia.Base.Tools.Math.Round(curve.StartPoint.Y - origin.Y, 4, false);
                                                     camPath.Z = global::ValvoNia.Base.Tools.Math.Round(curve.StartPoint.Z - origin.Z, 4, false);
-                                                    drk.Scribing.Add(camPath);
+                                                    _cCamExportPart.Scribing.Add(camPath);
                                                 }
                                                 // The closing record returns to the path's first
                                                 // point with End set, so each scribing path ends as
@@ -128,27 +119,27 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                                 {
                                                     ICurve3D firstCurve = path.Curves[0];
                                                     CamPath endPath = new CamPath();
-                                                    PartFunctionType endFunction = dru[partIndex];
+                                                    PartFunctionType endFunction = _partFunctionTypeDic[partIndex];
                                                     switch (endFunction)
                                                     {
                                                         case PartFunctionType.FrontWeb:
-                                                            endPath.niv = Niveau.V;
+                                                            endPath.niv = Niveau.AME;
                                                             break;
                                                         case PartFunctionType.TopFlange:
-                                                            endPath.niv = Niveau.O;
+                                                            endPath.niv = Niveau.AILE_SUP;
                                                             break;
                                                         case PartFunctionType.BottomFlange:
-                                                            endPath.niv = Niveau.U;
+                                                            endPath.niv = Niveau.AILE_INF;
                                                             break;
                                                         default:
-                                                            endPath.niv = Niveau.None;
+                                                            endPath.niv = Niveau.NONE;
                                                             break;
                                                     }
                                                     endPath.X = global::ValvoNia.Base.Tools.Math.Round(firstCurve.StartPoint.X - origin.X, 4, false);
                                                     endPath.Y = global::ValvoNia.Base.Tools.Math.Round(firstCurve.StartPoint.Y - origin.Y, 4, false);
                                                     endPath.Z = global::ValvoNia.Base.Tools.Math.Round(firstCurve.StartPoint.Z - origin.Z, 4, false);
                                                     endPath.End = true;
-                                                    drk.Scribing.Add(endPath);
+                                                    _cCamExportPart.Scribing.Add(endPath);
                                                 }
                                             }
                                         }

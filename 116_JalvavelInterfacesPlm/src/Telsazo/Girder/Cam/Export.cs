@@ -108,22 +108,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         private Dictionary<int, bool> _partStillExists;
 
         /// <summary>Original corner left point.</summary>
-        private Point3D _origCornerLeft;
+        private devDept.Geometry.Point3D _origCornerLeft;
 
         /// <summary>Length direction.</summary>
-        private Point3D _longSideDir;
+        private devDept.Geometry.Point3D _longSideDir;
 
         /// <summary>X vector.</summary>
-        private Point3D _vecX;
+        private devDept.Geometry.Point3D _vecX;
 
         /// <summary>Y vector.</summary>
-        private Point3D _vecY;
+        private devDept.Geometry.Point3D _vecY;
 
         /// <summary>Min box point.</summary>
-        private Point3D _minPoint;
+        private devDept.Geometry.Point3D _minPoint;
 
         /// <summary>Max box point.</summary>
-        private Point3D _maxPoint;
+        private devDept.Geometry.Point3D _maxPoint;
 
         /// <summary>Part ids array (in order from z level).</summary>
         private List<int> _partInOrderFromZ;
@@ -135,7 +135,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         private List<int> _erroredPartIds;
 
         /// <summary>Bounding box array points.</summary>
-        private Point3D[] _bBox;
+        private devDept.Geometry.Point3D[] _bBox;
 
         /// <summary>2d paths list.</summary>
         private List<Path3D> _bradavanPath;
