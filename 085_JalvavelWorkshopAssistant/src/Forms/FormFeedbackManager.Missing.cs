@@ -122,16 +122,23 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// The previous-quantity counters after a load: clickable (hand cursor, underlined, ProcessPartiallNumberPrevious)
-        /// where the previous-workstation filters are in use (the automatic control with an active filter, as
-        /// OnDataLoaded sets their boxes), else plain (ProcessNormalNumberPrevious).
+        /// The previous-quantity counters after a load: clickable, with the counter's detail tooltip
+        /// (ProcessPartiallNumberPrevious, CreateTolTip), where the previous-workstation filters are in use (the automatic
+        /// control with an active filter, as OnDataLoaded sets their boxes), else plain (ProcessNormalNumberPrevious,
+        /// RemoveTolTip).
         /// </summary>
         private void ProcessPreviousCounters()
         {
             if (_autoControlEnabled && _previousWsFilter != FbkPreviousWsFilter.NotActive)
+            {
                 ProcessPartiallNumberPrevious();
+                CreateTolTip();
+            }
             else
+            {
                 ProcessNormalNumberPrevious();
+                RemoveTolTip();
+            }
         }
 
         /// <summary>
