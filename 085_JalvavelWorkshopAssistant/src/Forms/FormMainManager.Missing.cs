@@ -20,12 +20,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
     /// </summary>
     internal sealed partial class FormMainManager
     {
-        /// <summary>
-        /// Registers the feedback module (FormMainManager.Feedback.cs). That piece comes into the build with the feedback
-        /// screen it opens; until then the main window lists the other modules.
-        /// </summary>
-        partial void AddFeedbackModule();
-
         public bool IsReaderDisabled => false;
 
         public string ReaderDisableLabel => null;

@@ -112,9 +112,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.moduleManager = new ModuleManager(base.Form);
             // Each module takes a visibility predicate, an enable predicate, a form factory, a
             // tile colour, an icon, a function key and a flag. Feedback is always visible and
-            // enabled and opens on F2; its registration is kept with the feedback screen
-            // (FormMainManager.Feedback.cs) and comes into the build with it.
-            this.AddFeedbackModule();
+            // enabled and opens on F2.
+            this.moduleManager.AddModule(new ModuleItem(WorkshopAssistantModule.Feedback, string.Concat(ValvoNia.Base.Traduction.TradWord("PFR:Début"), " ", ValvoNia.Base.Traduction.TradWord("CIP:Saisie pointage main-d'oeuvre")), delegate (Context context)
+            {
+                return true;
+            }, delegate (Context context)
+            {
+                return true;
+            }, delegate (Context context)
+            {
+                return new FormFeedbackManager(context);
+            }, (DevComponents.DotNetBar.Metro.eMetroTileColor)8, Jalvavel.WorkshopAssistant.Properties.Resources.feedback, ActionFunctionKey.F2, false));
             this.moduleManager.AddModule(new ModuleItem(WorkshopAssistantModule.Packaging, "Module Expéditions", delegate (Context context)
             {
                 // Shipping needs CNC mode or the menu option, and also the shipping licence
