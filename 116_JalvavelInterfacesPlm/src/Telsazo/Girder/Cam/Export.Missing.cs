@@ -3,31 +3,78 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using System;
 
     /// <summary>
-    /// The girder CAM export's stages after SearchPartGraphics, which SetAssemblyRow runs in turn: set the Cam3D, write the
-    /// 3dm model, write the machining file, then the optional STEP file. No piece of this version holds them (Export.2-17
-    /// are other versions' copies over fields in no part). Nothing shows these stages, so each throws; an assembly whose
-    /// parts were found stops there and no file is written.
+    /// The girder CAM export's stages after SearchPartGraphics, which SetAssemblyRow runs in turn, joined to the pieces that
+    /// hold them under another version's names (Export.2): the meshes are prepared, the structure is built (part functions,
+    /// crossing analysis, orientation), the CAM file is written, then the optional STEP file. The routines below hold what
+    /// those pieces call and no piece holds under that name.
     /// </summary>
     public partial class Export
     {
-        private bool SetCam3d()
+        private bool SetCam3d() => PrepareMesh();
+
+        private bool Export3dm() => CreateStructure();
+
+        private void Export3do(string exportFileName) => ExportCam3D(exportFileName);
+
+        private void ExportStepFile(string exportFileName) => ExportStp(exportFileName);
+
+        /// <summary>
+        /// Loads the error-free parts into the scene and orients it; the orientation runs the crossing analysis that gives
+        /// each part its function.
+        /// </summary>
+        private void AssignPartFunctions()
         {
-            throw new NotSupportedException("Girder CAM export: SetCam3d is in no piece of this version");
+            LoadPartEntities();
+            OrientPartEntities();
         }
 
-        private bool Export3dm()
+        /// <summary>
+        /// The CAM file's holes: the corner holes (which give the corner points), the trial holes, the separator and flange
+        /// limit lines (which the scribing-derived holes read), then the marking holes.
+        /// </summary>
+        private void AddHoles()
         {
-            throw new NotSupportedException("Girder CAM export: Export3dm is in no piece of this version");
+            GetHoles();
+            ConstructCoteIPAlea();
+            ConstructLinesTag();
+            dtm();
         }
 
-        private void Export3do(string exportFileName)
+        /// <summary>The CAM file's markings: the parts' scribings, then their text marks.</summary>
+        private void AddMarkings()
         {
-            throw new NotSupportedException("Girder CAM export: Export3do is in no piece of this version");
+            ExportScribings();
+            ComputeIntCamMarks();
         }
 
-        private void ExportStepFile(string exportFileName)
+        private void ValidateParts()
         {
-            throw new NotSupportedException("Girder CAM export: ExportStepFile is in no piece of this version");
+            throw new NotSupportedException("Girder CAM export: ValidateParts is in no piece of this version");
+        }
+
+        private void SortParts()
+        {
+            throw new NotSupportedException("Girder CAM export: SortParts is in no piece of this version");
+        }
+
+        private void CreateAssembly()
+        {
+            throw new NotSupportedException("Girder CAM export: CreateAssembly is in no piece of this version");
+        }
+
+        private void CreateParts()
+        {
+            throw new NotSupportedException("Girder CAM export: CreateParts is in no piece of this version");
+        }
+
+        private void AddCuts()
+        {
+            throw new NotSupportedException("Girder CAM export: AddCuts is in no piece of this version");
+        }
+
+        private void AddFooter()
+        {
+            throw new NotSupportedException("Girder CAM export: AddFooter is in no piece of this version");
         }
     }
 }
