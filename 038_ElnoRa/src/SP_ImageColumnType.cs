@@ -216,6 +216,8 @@ namespace ElnoRa
         Lype = 425,
         PalletType = 426,
         Note = 427,
-        Recap = 428
+        Recap = 428,
+        // The tool type image column of 116's Telsazo export options screen (FormExportOptionsManager), another version's member; the cell draws no icon for it (chosen)
+        Inspection = 429
     }
 }

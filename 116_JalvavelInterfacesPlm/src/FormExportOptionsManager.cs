@@ -17,7 +17,7 @@ namespace Jalvavel.Interfaces.Plm
             public class FormExportOptionsManager : FormBaseOptionsManager<FormExportOptions>
             {
                 private ExportOptions ecd;
-                public FormExportOptionsManager(Export.ExportOptions options, bool isReadOnly) :
+                public FormExportOptionsManager(ExportOptions options, bool isReadOnly) :
                     base(isReadOnly)
                 {
                     ecd = options;
@@ -107,7 +107,7 @@ namespace Jalvavel.Interfaces.Plm
 
                     this.form.dgvToolList.Columns.Add(textColumn);
 
-                    measureColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78351), Traduction.TradWord(ih.ffq(78379)), Param.Unite, Enums.MeasurementType.Longueur, true);
+                    measureColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78351), Traduction.TradWord(ih.ffq(78379)), Param.Unite, ValvoNia.Base.Enums.MeasurementType.Length, true);
                     measureColumn.Width = 70;
                     // With VideSiZero false a zero length is shown as a value rather than left
                     // blank, so a zero entry stays visible.
@@ -145,14 +145,14 @@ namespace Jalvavel.Interfaces.Plm
 
                     this.form.dgvToolList.Columns.Add(secondDoubleColumn);
 
-                    firstLengthColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78497), Traduction.TradWord(ih.ffq(78508)), Param.Unite, Enums.MeasurementType.Longueur, true);
+                    firstLengthColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78497), Traduction.TradWord(ih.ffq(78508)), Param.Unite, ValvoNia.Base.Enums.MeasurementType.Length, true);
                     firstLengthColumn.Width = 65;
                     firstLengthColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                     firstLengthColumn.DataPropertyName = ih.ffq(77836);
 
                     this.form.dgvToolList.Columns.Add(firstLengthColumn);
 
-                    secondLengthColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78071), Traduction.TradWord(ih.ffq(77975)), Param.Unite, Enums.MeasurementType.Longueur, true);
+                    secondLengthColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78071), Traduction.TradWord(ih.ffq(77975)), Param.Unite, ValvoNia.Base.Enums.MeasurementType.Length, true);
                     secondLengthColumn.Width = 65;
                     secondLengthColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                     secondLengthColumn.DataPropertyName = ih.ffq(78648);
@@ -161,7 +161,7 @@ namespace Jalvavel.Interfaces.Plm
 
                     // The header is the translated word followed by an untranslated suffix, so
                     // only the first part changes with the language.
-                    stationColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78545), Traduction.TradWord(ih.ffq(78575)) + ih.ffq(78474), Param.Unite, Enums.MeasurementType.Longueur, true);
+                    stationColumn = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(78545), Traduction.TradWord(ih.ffq(78575)) + ih.ffq(78474), Param.Unite, ValvoNia.Base.Enums.MeasurementType.Length, true);
                     stationColumn.Width = 200;
                     stationColumn.VideSiZero = false;
                     stationColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
@@ -178,7 +178,7 @@ namespace Jalvavel.Interfaces.Plm
                 /// </summary>
                 private void AddTappingListColumns()
                 {
-                    ElnoRa.SPTextBoxMesureColumn column = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(79121), Traduction.TradWord(ih.ffq(79134)), Param.Unite, Enums.MeasurementType.Longueur, true);
+                    ElnoRa.SPTextBoxMesureColumn column = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(79121), Traduction.TradWord(ih.ffq(79134)), Param.Unite, ValvoNia.Base.Enums.MeasurementType.Length, true);
                     column.Width = 70;
                     column.VideSiZero = false;
                     column.DataPropertyName = ih.ffq(79343);
@@ -186,7 +186,7 @@ namespace Jalvavel.Interfaces.Plm
 
                     this.form.dgvTappingList.Columns.Add(column);
 
-                    column = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(79321), Traduction.TradWord(ih.ffq(79334)), Param.Unite, Enums.MeasurementType.Longueur, true);
+                    column = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(79321), Traduction.TradWord(ih.ffq(79334)), Param.Unite, ValvoNia.Base.Enums.MeasurementType.Length, true);
                     column.Width = 70;
                     column.VideSiZero = false;
                     column.DataPropertyName = ih.ffq(79161);
@@ -194,7 +194,7 @@ namespace Jalvavel.Interfaces.Plm
 
                     this.form.dgvTappingList.Columns.Add(column);
 
-                    column = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(79359), Traduction.TradWord(ih.ffq(79243)), Param.Unite, Enums.MeasurementType.Longueur, true);
+                    column = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(ih.ffq(79359), Traduction.TradWord(ih.ffq(79243)), Param.Unite, ValvoNia.Base.Enums.MeasurementType.Length, true);
                     column.Width = 70;
                     column.VideSiZero = false;
                     column.DataPropertyName = ih.ffq(79312);

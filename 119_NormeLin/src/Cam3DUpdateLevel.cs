@@ -207,5 +207,7 @@ namespace NormeLin
         NodeLocation = 420,
         NodeContact = 424,
         NodeState = 432,
+        // Other-version level that 116's Telsazo export loads its parts' Cam3D at before it writes their programs; own value at the end (chosen).
+        Level4And1 = 433,
 	}
 }

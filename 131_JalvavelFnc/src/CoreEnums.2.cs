@@ -45,6 +45,10 @@ namespace Jalvavel.Fnc
         ProfilTA = 1048576,
         Thickness = 2097152,
         Sa = 4194304,
+        // Other-version members: the hole step and absolute distance blocks that the Telsazo export (116) asks of a part's conversion; own values (chosen).
+        EnableHoleStepDistances = 8388608,
+        EnableAbsoluteDistances = 16777216,
+        EnableFreeAbsoluteDistances = 33554432,
     }
 
     public enum FncEntitee
@@ -150,6 +154,8 @@ namespace Jalvavel.Fnc
         // Other-version members that Jalvavel.Processes.Plm's Minosse and Rensaren checking programs (082) set a part's unit to; own values (chosen).
         Unknowk = 4,
         m = 5,
+        // Other-version member: the unit of the Telsazo export's single part programs (116); own value (chosen).
+        Pieces = 6,
     }
 
     public enum RensarenStep
@@ -164,5 +170,27 @@ namespace Jalvavel.Fnc
         H,
         I,
         J,
+        // Other-version names of the ten steps that the Telsazo export (116) writes a part's program for: no step, then steps 1 to 9.
+        No = A,
+        Step1 = B,
+        Step2 = C,
+        Step3 = D,
+        Step4 = E,
+        Step5 = F,
+        Step6 = G,
+        Step7 = H,
+        Step8 = I,
+        Step9 = J,
+        // The step of a Rensaren message before its first step (116's Telsazo export; the messages' steps run from AtoB = 1).
+        None = A,
+        // Other-version members: the machining step and the probing steps of the Telsazo export's plate alignment (116), in the order it compares them; own values (chosen).
+        Machine = 10,
+        NONE = 11,
+        PROBING = 12,
+        PROBING_RACK = 13,
+        ANGLES = 14,
+        POSITIONING = 15,
+        TOLERANCE_CONTROL = 16,
+        UNWARRANTIED_POSITIONING = 17,
     }
 }

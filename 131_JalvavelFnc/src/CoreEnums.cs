@@ -27,6 +27,12 @@ public enum ModalityType
     ProgrammingOrderByX = 9,
     ProgrammingOrderByTool = 10,
     AuxiliaryAxes = 11,
+    // Other-version members: the processing modalities of the Telsazo export's options (116, ExportOptions.PPCParamFromExportOptions: face, male, female, face-app, bolt); own values (chosen).
+    Face = 12,
+    Maschio = 13,
+    Femmina = 14,
+    FaceApp = 15,
+    Bullone = 16,
 }
 
 public enum SawingMacros
@@ -35,4 +41,8 @@ public enum SawingMacros
     None = 0,
     OppositePincher = 1,
     BothSide = 2,
+    // Other-version members: the sawing macro modes the Telsazo export (116) sets from its work station's parameters (standard, macro, extended macro); own values (chosen).
+    Standard = 3,
+    Macro = 4,
+    MacroExt = 5,
 }

@@ -15,7 +15,9 @@ namespace NormeLin.Plm.Part
         // Other-version state that PartActionBase (082) counts as a master part; own value (chosen).
         IsRegistered = 3,
         // Other-version state SplitNestdetProcess (082) reads the auto-mark options of a split tube piece under; own value (chosen).
-        TUBE = 4
+        TUBE = 4,
+        // Other-version state under which 116's Telsazo export reads the auto-mark options of a part without statistics; own value (chosen).
+        Notspecified = 5
     }
 
     public enum FinishedPieceState
@@ -30,6 +32,8 @@ namespace NormeLin.Plm.Part
         // Other-version state that PartActionBase (082) counts as a finished part; own value (chosen).
         IsRegistered = 3,
         // Other-version state SplitNestdetProcess (082) reads the auto-mark options of a split, not yet cut piece under; own value (chosen).
-        NOT_DEBITED = 4
+        NOT_DEBITED = 4,
+        // Other-version state under which 116's Telsazo export reads the auto-mark options of a part without statistics; own value (chosen).
+        Notspecified = 5
     }
 }

@@ -21,6 +21,8 @@ namespace NormeLin.Plm.Enums
         public const string MinLoosingAfterCutting = WsParamGetter.AddSawThickness;  // BAR_ASL
         public const string WITHOUT_TOOL_CHANGE = "CNC_NOTCH";                        // BAR_NOTCH
         public const string CutMacro = "CNC_SAWING_MACO";                            // BAR_SAWING_MACRO
+        // the standard sawing macro flag that 116's Telsazo export reads beside CutMacro (chosen: named after itself)
+        public const string CutMacroStandard = "CutMacroStandard";
         public const string MachineWithoutNotchValue = "CNC_SLN";                    // BAR_SLN
         public const string DeleteValue = "CNC_NOTCH_RUB";                           // BAR_RUB
         public const string DeleteMinimumMaterialDistance = "CNC_NOTCH_SBUT";        // BAR_SBUT

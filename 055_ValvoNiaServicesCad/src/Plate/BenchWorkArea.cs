@@ -7,7 +7,13 @@ namespace ValvoNia.Services.Cad.Plate
         /// </summary>
         Middle,
         Top,
-        Bottom
+        Bottom,
+        // Other-version members that Jalvavel.Interfaces.Plm's Telsazo export (116) places a plate by: no area given, the top and bottom
+        // areas together, and the magnets' or the rails' priority of a bench configuration; own values (chosen).
+        NONE = 3,
+        TOP_AND_BOTTOM = 4,
+        Magnets = 5,
+        Rail = 6,
     }
 
    

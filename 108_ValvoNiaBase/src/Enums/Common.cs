@@ -1985,7 +1985,11 @@ namespace ValvoNia.Base.Enums
         GebhardtSinglePhase = 17,
         // Other-version members the workstation screen (053 FormWorkstationManager) names; no part gives their values (chosen).
         Rensaren = 18,
-        XblaCNC = 19
+        XblaCNC = 19,
+        // Other-version names of the machine types that Jalvavel.Interfaces.Plm's Telsazo export (116) sets an FNC file's machine to by its work station's MACHINE_TYPE: the saw as Scie; plasma and the heavy sawing-cutting sector own values (chosen).
+        Saw = Scie,
+        Plasma = 20,
+        HeavySawingCuttingSector = 21,
     }
 
     /// <summary>

@@ -32,5 +32,7 @@ namespace ValvoNia.Base.Enums
         // Other-version members that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) reads a bar's U management as; own values (chosen).
         Null = 16,
         Nested = 17,
+        // Other-version member by which Jalvavel.Interfaces.Plm's Telsazo export (116) places a CEN bar's U beyond; own value (chosen).
+        Inertial = 18,
     }
 }

@@ -46,6 +46,8 @@ namespace ValvoNia.Base
         public static readonly Feature PCSImport = new Feature("PCSImport", "PCSImport", "");
         public static readonly Feature ElrarelExport = new Feature("ElrarelExport", "ElrarelExport", "");
         public static readonly Feature NonTelsazoExport = new Feature("NonTelsazoExport", "NonTelsazoExport", "");
+        /// <summary>The Telsazo export (116, project export 23): the link reads its feature info under it when the licence manager is up and refuses its run and options without it.</summary>
+        public static readonly Feature TELSAZOExport = new Feature("TELSAZOExport", "TELSAZOExport", "");
         public static readonly Feature STEPImport = new Feature("STEPImport", "STEPImport", "");
         /// <summary>The ProNest interfaces of Jalvavel.Interfaces.Pronest (152): its feedback and job imports check it before they run or show their options.</summary>
         public static readonly Feature PronestInterface = new Feature("PronestInterface", "PronestInterface", "");

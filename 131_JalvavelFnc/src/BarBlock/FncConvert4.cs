@@ -94,6 +94,9 @@ namespace Jalvavel.Fnc.BarBlock
         Normal = 8,
         // Other-version member that Jalvavel.Processes.Plm's MinosseRobotSimulation (082) sets for a round tube; own value (chosen).
         Left = 9,
+        // Other-version members: the U position of a CEN bar that the Telsazo export (116) sets by its U management; own values (chosen).
+        Before = 10,
+        Beyond = 11,
     }
 
     public enum TecMode
@@ -116,6 +119,8 @@ namespace Jalvavel.Fnc.BarBlock
         // Other-version members that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) sets by the bar's R90 flag; own values (chosen).
         Standard = 3,
         NonPositioned = 4,
+        // Other-version member: the front rotation that the Telsazo export (116) gives a rotated nesting without automatic R90; own value (chosen).
+        Front = 5,
     }
 
     public interface IBarEntityBlock

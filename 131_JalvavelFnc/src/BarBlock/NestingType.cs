@@ -24,5 +24,9 @@ namespace Jalvavel.Fnc.BarBlock
         None = 105,
         Initial = 106,
         Standard = 107,
+        // Other-version members: the nesting of a bar that the Telsazo export (116) writes (one part filling the bar, automatic, automatic simple); own values (chosen).
+        FullyNested = 108,
+        Automatic = 109,
+        AutomaticSimple = 110,
     }
 }

@@ -33,5 +33,8 @@ namespace Jalvavel.Fnc.Enums
         GriddedStainlessSteel = 22,
         [MaterialCodeType(MaterialCodeType.Aluminium)]
         GriddedAluminium = 23,
+        // Other-version member: the European grade code that the Telsazo export (116) gives a bar's stock material; own value (chosen).
+        [MaterialCodeType(MaterialCodeType.Steel)]
+        European = 31,
     }
 }

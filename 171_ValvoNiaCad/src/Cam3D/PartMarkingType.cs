@@ -47,5 +47,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that Jalvavel.Fnc's mark conversion (131, FncConverter.4) sizes from the machine parameters; own values (chosen).
 		InSideOut,
 		OutSideIn,
+		// Other-version member: the automatic internal mark that 116's Telsazo export adds to a part without one; own value (chosen).
+		Internal,
 	}
 }

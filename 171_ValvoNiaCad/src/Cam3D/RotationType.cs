@@ -92,5 +92,7 @@ namespace ValvoNia.Cad.Cam3D
 		Rx180Ry0Rz180,
 		Rx270Ry0Rz90,
 		Rx0Ry180Rz90,
+		// The name 116's Telsazo export gives the turn of 180 degrees about X and then about Z.
+		X180AndZ180 = Rx180Ry0Rz180,
 	}
 }

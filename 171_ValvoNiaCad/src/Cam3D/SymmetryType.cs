@@ -46,5 +46,9 @@ namespace ValvoNia.Cad.Cam3D
 		XAxisSymmetry = SymmetryX,
 		YAxisSymmetry = SymmetryY,
 		XYAxisSymmetry = SymmetryXY,
+		// Other-version members by which 116's Telsazo export turns a nested part (system: across, half: across and along, full: along); own values.
+		System = 23, // chosen
+		Half = 24, // chosen
+		Full = 25, // chosen
 	}
 }

@@ -9,34 +9,25 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using ValvoNia.Base;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Cn.Result;
 using ValvoNia.Base.Enums;
 using ValvoNia.Base.Exceptions;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Sys.Findings;
-using ValvoNia.Base.Sys.Result.Codes;
-using ValvoNia.Base.Text;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cn;
-using ValvoNia.Data.Plm.Fabdet;
 using ValvoNia.Services.Cad.Plate;
 using NormeLin;
 using NormeLin.Base.Material;
-using NormeLin.Base.Material.Config;
 using NormeLin.Base.Profile;
 using NormeLin.Plm.Cam3D;
-using NormeLin.Plm.Encap;
+using NormeLin.Plm.Fabdet;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
 using NormeLin.Plm.Nesting;
 using NormeLin.Plm.Neststk;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Part.Dockb;
-using NormeLin.Plm.Part.Holes;
-using NormeLin.Plm.Part.Notches;
 using NormeLin.Plm.Production;
 using NormeLin.Plm.Ws;
 using NormeLin.Plm.WSPARAM;
@@ -44,12 +35,9 @@ using Jalvavel.Fnc;
 using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.Enums;
 using Jalvavel.Fnc.Parameters;
-using Jalvavel.Fnc.StockHandling;
-using Jalvavel.Forms.Plm.DispatchingExhibitionForm;
 using Jalvavel.Hmi;
 using Jalvavel.Hmi.Gateway.Model;
 using Jalvavel.Hmi.Models;
-using Jalvavel.Interfaces.Cad.PostProcessors.Writers.Telsazo;
 using Jalvavel.Interfaces.Plm.Tallalor.Xml;
 using Jalvavel.Interfaces.Plm.Common;
 using Jalvavel.Interfaces.Plm.Zalmeto.Export;
@@ -57,7 +45,6 @@ using VelviLor;
 using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.RensarenEvent;
-using Jalvavel.Processes.Plm.Variables;
 using FncFile = Jalvavel.Hmi.FncConvertion.File;
 
 namespace Jalvavel.Interfaces.Plm.Telsazo.Export
@@ -79,18 +66,18 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 string exportName = linkData.Name;
                 List<int> lWsIdList = new List<int>();
-                dicParts = new Dictionary<string, ValvoNia.Cad.Cam3D.ProjectStructure.Part>();
+                structureParts = new Dictionary<string, ValvoNia.Cad.Cam3D.ProjectStructure.Part>();
                 // MillingCycle 0 or 1 selects the ten-program mode. This changes which probing
                 // steps write a file.
-                bool isTenPrograms = this.myOptions.MillingCycle == 0 || this.myOptions.MillingCycle == 1;
+                bool isTenPrograms = this.options.MillingCycle == 0 || this.options.MillingCycle == 1;
                 if (parameters != null)
                 {
                     // These fields are cleared on every run so that rows left from an earlier
                     // export are never reused when a parameter branch loads nothing.
-                    partRows = null;
-                    nestBars = null;
-                    nestings = null;
-                    nestItems = null;
+                    partTable = null;
+                    nestBarTable = null;
+                    nestingTable = null;
+                    nestItemTable = null;
                     int mefId = -1;
                     bool rensaren = false;
                     if (parameters is ProjectExportParameters)
@@ -107,7 +94,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 {
                                     if (prexPar.WsIdList != null && prexPar.WsIdList.Count > 0 && prexPar.WsIdList[0] > -1)
                                     {
-                                        partRows = Part_Factory.GetPartsFromMefAndWs(mefId, prexPar.WsIdList);
+                                        partTable = Part_Factory.GetPartsFromMefAndWs(mefId, prexPar.WsIdList);
                                         Fabdet_Factory.GetDispatchingForPart(mefId, prexPar.WsIdList);
 
                                     }
@@ -116,9 +103,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 {
                                     if (prexPar.WsIdList != null && prexPar.WsIdList.Count > 0 && prexPar.WsIdList[0] > -1)
                                     {
-                                        nestBars = NestBar_Factory.GetByMefAndWs(mefId, prexPar.WsIdList);
-                                        nestItems = NestItem_Factory.GetByMefId(mefId);
-                                        nestings = Nesting_Factory.GetByMefId(mefId);
+                                        nestBarTable = NestBar_Factory.GetByMefAndWs(mefId, prexPar.WsIdList);
+                                        nestItemTable = NestItem_Factory.GetByMefId(mefId);
+                                        nestingTable = Nesting_Factory.GetByMefId(mefId);
                                     }
                                 }
                                 // The work station list is kept only when exportThreading is set.
@@ -137,13 +124,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             {
                                 int nesId = fi.NestingIdList[0];
                                 mefId = fi.MefId;
-                                partRows = Part_Factory.GetByNesId(nesId);
+                                partTable = Part_Factory.GetByNesId(nesId);
 
                                 if (!string.IsNullOrEmpty(exportFolderPath) && fi.NestingIdList.Count > 0 && fi.NestingIdList[0] > -1)
                                 {
-                                    nestBars = NestBar_Factory.GetByNesId(fi.NestingIdList[0], false, true);
-                                    nestItems = NestItem_Factory.GetByNesId(fi.NestingIdList[0]);
-                                    nestings = Nesting_Factory.GetByNesId(fi.NestingIdList);
+                                    nestBarTable = NestBar_Factory.GetByNesId(fi.NestingIdList[0], false, true);
+                                    nestItemTable = NestItem_Factory.GetByNesId(fi.NestingIdList[0]);
+                                    nestingTable = Nesting_Factory.GetByNesId(fi.NestingIdList);
                                 }
 
                                 // Work stations that already have an export or feedback for these
@@ -154,7 +141,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 {
                                     while (wsRows.Read())
                                     {
-                                        int wsId = wsRows[TWorkSheet.WsId].ToInt32();
+                                        int wsId = wsRows[Ws_Table.WS_ID].ToInt32();
                                         if(wsId > 0)
                                         {
                                             if (!lWsIdList.Contains(wsId))
@@ -191,8 +178,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 lWsIdList = hp.WsIdList;
                                 if (!string.IsNullOrEmpty(exportFolderPath) && hp.BarIdList.Count > 0 && hp.BarIdList[0] > -1)
                                 {
-                                    nestBars = NestBar_Factory.GetById(hp.BarIdList[0]);
-                                    nestItems = NestItem_Factory.GetByBarId(hp.BarIdList[0]);
+                                    nestBarTable = NestBar_Factory.GetById(hp.BarIdList[0]);
+                                    nestItemTable = NestItem_Factory.GetByBarId(hp.BarIdList[0]);
                                 }
                             }
                         }
@@ -206,7 +193,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             {
                                 int slcId = dp.SelectionId;
                                 if (!string.IsNullOrEmpty(exportFolderPath) && slcId > -1)
-                                    partRows = Part_Factory.GetBySlcId(slcId);
+                                    partTable = Part_Factory.GetBySlcId(slcId);
                             }
                         }
 
@@ -217,23 +204,23 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     }                    
                     else if(parameters is Jalvavel.Processes.Plm.RensarenEvent.RensarenMessageParams rensarenMessageParas)
                     {
-                        _KeyAction = rensarenMessageParas.Step;
-                        workAreaProbeCycle = (BenchWorkArea)rensarenMessageParas.WorkingArea;
-                        _PlateXposition = rensarenMessageParas.PlateXPosition;
-                        _RunOffSkip = rensarenMessageParas.RunOffSkip;
-                        _PointProbeEnable= rensarenMessageParas.PointProbeEnable;
+                        rensarenStep = (RensarenStep)rensarenMessageParas.Step;
+                        benchWorkArea = (BenchWorkArea)rensarenMessageParas.WorkingArea;
+                        plateXPosition = rensarenMessageParas.PlateXPosition;
+                        runOffSkip = rensarenMessageParas.RunOffSkip;
+                        pointProbeEnable= rensarenMessageParas.PointProbeEnable;
 
                         if (!string.IsNullOrEmpty(rensarenMessageParas.ProjectName)
                             && !string.IsNullOrEmpty(rensarenMessageParas.PartName))
                         {                            
                             // With a ten-program milling cycle, steps up to Machine write no
                             // probing file. Otherwise any step above None writes one.
-                            if ((_KeyAction > BenchKeyActions.Machine && isTenPrograms) || _KeyAction > BenchKeyActions.None && !isTenPrograms)
+                            if ((rensarenStep > RensarenStep.Machine && isTenPrograms) || rensarenStep > RensarenStep.None && !isTenPrograms)
                             {
                                 // The file name is built from project, part and step, for example
                                 // "P1_B12_Probe.fnc" when the step is Probe, so each step
                                 // overwrites only its own file.
-                                string exportFileName = $"{rensarenMessageParas.ProjectName}_{rensarenMessageParas.PartName}_{_KeyAction}.fnc";
+                                string exportFileName = $"{rensarenMessageParas.ProjectName}_{rensarenMessageParas.PartName}_{rensarenStep}.fnc";
                                 string probingFilePath = Path.Combine(exportFolderPath, exportFileName);
                                 // The project and part names come from the incoming message and
                                 // form the file name, so the combined path is checked against the
@@ -248,7 +235,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             // file was written, so its settings are still loaded below.
                             lWsIdList.Add(rensarenMessageParas.WsId);
 
-                            partRows = Part_Factory.GetByPceNamAndComNam(rensarenMessageParas.ProjectName, rensarenMessageParas.PartName);                           
+                            partTable = Part_Factory.GetByPceNamAndComNam(rensarenMessageParas.ProjectName, rensarenMessageParas.PartName);                           
                         }
                     }
                     // Duplicate ids are collapsed before the lookup. The list itself can still
@@ -258,6 +245,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     // A single Rensaren or XBlade CNC station is enough to switch the whole run to
                     // the JSON/HMI path.
                     rensaren = wsTable.Any(w => w.IsRensarenOrXBladeCnc());
+                    // The state the bar and part program writers read.
+                    gd runState = new gd { dym = this, exportFolderPath = exportFolderPath, exportName = exportName, rensaren = rensaren, IsTenPrograms = isTenPrograms, parameters = parameters, wsTable = wsTable };
                     bool writeMachineXml = true;
                     if (rensaren)
                     {
@@ -296,31 +285,31 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     else
                         writeMachineXml = false;
 
-                    if (nestBars != null && nestBars.Count > 0)
+                    if (nestBarTable != null && nestBarTable.Count > 0)
                     {
                         exportThreading.ReportProgress(0);
                         int progress = 0;
-                        List<int> nesIdBradavan = nestBars.Select(b => b.NES_ID.ToInt32(0)).Distinct().ToList();
-                        nesStockTable = Neststk_Factory.GetByNesIds(nesIdBradavan);
-                        HashSet<int> prfIdBradavan = nesStockTable.Select(s => s.PRF_ID.ToInt32(0)).Distinct().ToHashSet();
+                        List<int> nesIdBradavan = nestBarTable.Select(b => b.NES_ID.ToInt32(0)).Distinct().ToList();
+                        neststkTable = Neststk_Factory.GetByNesIds(nesIdBradavan);
+                        HashSet<int> prfIdBradavan = neststkTable.Select(s => s.PRF_ID.ToInt32(0)).Distinct().ToHashSet();
                         profileTable = Profile_Factory.GetByIds(prfIdBradavan);
-                        List<int> matIdBradavan = nesStockTable.Select(s => s.MAT_ID.ToInt32(0)).Distinct().ToList();
+                        List<int> matIdBradavan = neststkTable.Select(s => s.MAT_ID.ToInt32(0)).Distinct().ToList();
                         materialTable = Material_Factory.GetByIds(matIdBradavan);
                         SawingMacros sawingMacroMode = SawingMacros.Standard;
                         WSPARAM_Table wsParamTable = WSPARAM_Factory.GetByWsIds(new HashSet<int>(lWsIdList));
                         // Machine parameters are taken only from the first work station in the
                         // list and applied to every bar. An empty list throws here.
-                        if (wsParamTable.GetParameterValue(lWsIdList[0], WSPARAM_DEFINITION.SAWING_MACRO, WsParamType.Machine).ToInt32() > 0)
+                        if (wsParamTable.GetParameterValue(lWsIdList[0], NormeLin.Plm.Enums.WSPARAM.CutMacro, WsParamType.Integer).ToInt32() > 0)
                         {
                             sawingMacroMode = SawingMacros.Macro;
                             // A positive SAWING_MACRO selects Macro mode. If SAWING_MACRO_STANDARD
                             // is also set, MacroExt is used instead.
-                            if (wsParamTable.GetParameterValue(lWsIdList[0], WSPARAM_DEFINITION.SAWING_MACRO_STANDARD, WsParamType.Machine).ToBoolean())
+                            if (wsParamTable.GetParameterValue(lWsIdList[0], NormeLin.Plm.Enums.WSPARAM.CutMacroStandard, WsParamType.Integer).ToBoolean())
                                 sawingMacroMode = SawingMacros.MacroExt;
                         }
                         MachineType machinetype = MachineType.Plasma;
                         // A MACHINE_TYPE of 1 means a saw. Any other value means plasma.
-                        if (wsParamTable.GetParameterValue(lWsIdList[0], WSPARAM_DEFINITION.MACHINE_TYPE, WsParamType.Machine).ToInt32() == 1)
+                        if (wsParamTable.GetParameterValue(lWsIdList[0], NormeLin.Plm.Enums.WSPARAM.MachineType, WsParamType.Integer).ToInt32() == 1)
                             machinetype = MachineType.Saw;
 
                         // Rensaren
@@ -336,12 +325,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             });
                             if (rensarenWsDirectIso.Count > 0)
                             {
-                                ExportRensarenIso ExpRensarenIso = new ExportRensarenIso(nesStockTable, nestings, materialTable, profileTable);
+                                ExportRensarenIso ExpRensarenIso = new ExportRensarenIso(neststkTable, nestingTable, materialTable, profileTable);
                                 string tmp = $"RensarenIso_{CurrentCompany.ID}";
                                 string fullPath = Path.Combine(Param.sBaseFolder, tmp);
                                 // One collection is built for all bars, written to the export
                                 // folder and then sent unchanged to every Rensaren station.
-                                ObjectsListCollection collectionRensarenIso = ExpRensarenIso.GetExportRensarenISO(fullPath, nestBars, false, myOptions.StockManagement);
+                                ObjectsListCollection collectionRensarenIso = ExpRensarenIso.GetExportRensarenISO(fullPath, nestBarTable, false, options.StockManagement);
                                 string json = JsonConvert.SerializeObject(collectionRensarenIso, Formatting.Indented);
                                 // Without a program object name, the file falls back to
                                 // "mef_<id>.gmxx", for example "mef_42.gmxx".
@@ -382,10 +371,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             if (!isZalmetoOrRensaren || !writeMachineXml)
                             {
                                 int barIndex = 0;
-                                foreach (NestBar_Row barRow in nestBars)
+                                ge barPass = new ge { dyo = runState, sawingMacro = sawingMacroMode };
+                                foreach (NestBar_Row barRow in nestBarTable)
                                 {
                                     // Calcolo fnc 
-                                    fnc = new CFnc(myOptions.PPCParamFromExportOptions(barRow.WS_ID.ToInt32()));
+                                    fnc = new CFnc(options.PPCParamFromExportOptions(barRow.WS_ID.ToInt32()));
                                     // Tipo macchina
                                     if (isZalmetoOrRensaren)
                                         fnc.Parameters.Tang = (int)machineConfiguration.Machine.Type.Value;
@@ -468,28 +458,30 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     fnc.Parameters.MachineType = machinetype;
                                     // The value is reported before the bar is counted, for example
                                     // 0 for the first of 4 bars. After the bar it becomes 25.
-                                    progress = (int)((float)barIndex / nestBars.Count * 100);
+                                    progress = (int)((float)barIndex / nestBarTable.Count * 100);
                                     exportThreading.ReportProgress(progress);
                                     int hanTot = -1;
                                     int hanCnw = -1;
                                     int hanMod = -1;
                                     double hanLen = double.NaN;
-                                    int? hanCst = null;
+                                    string hanCst = null;
                                     // Handling exports carry lot and bar data. For other exports
                                     // these values stay -1, NaN or null.
                                     if (parameters is HandlingExportParameters) { HandlingExportParameters hndl = (HandlingExportParameters)parameters; hanTot = hndl.LotTot; hanCnw = hndl.CnwCode; hanMod = hndl.Modality; hanLen = hndl.BarLen; hanCst = hndl.BarCst; }
 
-                                    string fncFilePath = "";
-                                    ((ElnoRa.IMethodInvoker)exportThreading).InvokMethod(() => { fncFilePath = ""; });
+                                    // The bar's program is written on the thread of the export's window.
+                                    gh barProgram = new gh { dys = barPass, barRow = barRow, hanTot = hanTot, hanCnw = hanCnw, hanMod = hanMod, hanLen = hanLen, hanCst = hanCst, fncFilePath = "" };
+                                    ((ElnoRa.IMethodInvoker)exportThreading).InvokMethod(barProgram.dyt);
+                                    string fncFilePath = barProgram.fncFilePath;
                                     barIndex++;
-                                    progress = (int)((float)barIndex / nestBars.Count * 100);
+                                    progress = (int)((float)barIndex / nestBarTable.Count * 100);
                                     exportThreading.ReportProgress(progress);
                                     if (rensaren)
                                     {
                                         if (!string.IsNullOrEmpty(fncFilePath))
                                         {
                                             Log.WriteLine(LogEventType.Debug, "Converting jsonfile from Fnc");
-                                            ObjectsListCollection jsonFile = FncFile.FncFile2HmiJson(fncFilePath, TFileExtentions.transfer, null, null, myOptions.StockManagement);
+                                            ObjectsListCollection jsonFile = FncFile.FncFile2HmiJson(fncFilePath, TFileExtentions.transfer, null, null, options.StockManagement);
                                             Log.WriteLine(LogEventType.Debug, "Conversion end");
                                             ConvertToTpa(jsonFile);
                                             Log.WriteLine(LogEventType.Debug, "Start serialization");
@@ -528,7 +520,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             }
                         }
                     }
-                    else if (partRows != null && partRows.Count > 0)
+                    else if (partTable != null && partTable.Count > 0)
                     {
                         // This is the same gate as the bar path: Rensaren runs only when a machine
                         // setup was read.
@@ -536,9 +528,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         {
                             exportThreading.ReportProgress(0);
                             int progress = 0;
-                            materialTable = Material_Factory.GetByIds(partRows.Select(s => s.MAT_ID.ToInt32(0)).Distinct().ToList());
+                            materialTable = Material_Factory.GetByIds(partTable.Select(s => s.MAT_ID.ToInt32(0)).Distinct().ToList());
                             int selId = 0;
-                            using (Cam3DPartTableManager partPartTable = new Cam3DPartTableManager(partRows, null))
+                            using (Cam3DPartTableManager partPartTable = new Cam3DPartTableManager(partTable, null))
                             {
                                 partPartTable.Context.Level = Cam3DUpdateLevel.Level4And1;
                                 partPartTable.Load();
@@ -546,7 +538,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 foreach (Cam3DPartRowManager partRow in partPartTable.Rows)
                                 {
                                     // Every part uses the options of the first work station.
-                                    fnc = new CFnc(myOptions.PPCParamFromExportOptions(lWsIdList.First()));
+                                    fnc = new CFnc(options.PPCParamFromExportOptions(lWsIdList.First()));
 
                                     if (rensaren)
                                         fnc.Parameters.Tang = (int)machineConfiguration.Machine.Type.Value;
@@ -556,19 +548,21 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                         foreach (Material_Row mr in materialTable)
                                         {
                                             matEntity = new MatEntity();
-                                            matEntity.M = mr[TMaterial.MatDes].ToString();
+                                            matEntity.M = mr.MAT_DES.ToString();
                                             // Every material is entered as steel with a density of
                                             // 7.85, whatever its description.
                                             matEntity.WS = 7.85;
-                                            matEntity.CM = FncMaterialCode.Steel;
+                                            matEntity.CM = FncMaterialCode.MildSteel;
                                             fnc.Materials.Add(matEntity);
                                         }
                                     }
 
-                                    progress = (int)((float)selId / partRows.Count * 100);
+                                    progress = (int)((float)selId / partTable.Count * 100);
                                     exportThreading.ReportProgress(progress);
-                                    string fncFilePath = "";
-                                    ((ElnoRa.IMethodInvoker)exportThreading).InvokMethod(() => { fncFilePath = ""; });
+                                    // The part's program is written on the thread of the export's window.
+                                    gi partProgram = new gi { dyu = runState, partRow = partRow, fncFilePath = "" };
+                                    ((ElnoRa.IMethodInvoker)exportThreading).InvokMethod(partProgram.dyv);
+                                    string fncFilePath = partProgram.fncFilePath;
                                     selId++;
                                     if (rensaren)
                                     {
@@ -585,7 +579,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                             if (fnc.Parameters.Tang == 42)
                                                 milCycle = fnc.Parameters.MillingCycle + 1;
                                             Log.WriteLine(LogEventType.Debug, "Converting jsonfile from FNC");
-                                            ObjectsListCollection jsonFile = FncFile.FncFile2HmiJson(fncFilePath, (isZalmetoPart == true) ? string.Empty: TFileExtentions.transfer, null, null, this.myOptions.StockManagement, (fnc.Parameters.Tang == 42 && _KeyAction != BenchKeyActions.None), milCycle, null);
+                                            ObjectsListCollection jsonFile = FncFile.FncFile2HmiJson(fncFilePath, (isZalmetoPart == true) ? string.Empty: TFileExtentions.transfer, null, null, this.options.StockManagement, (fnc.Parameters.Tang == 42 && rensarenStep != RensarenStep.None), milCycle, null);
                                             Log.WriteLine(LogEventType.Debug, "Conversion end");
 
                                             if (!isZalmetoPart)
@@ -614,7 +608,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                                     // step, and messages are enabled.
                                                     if (machineController.SendObjects(jsonFile) != null)
                                                     {
-                                                        if ((int)_KeyAction > (int)BenchKeyActions.None)
+                                                        if ((int)rensarenStep > (int)RensarenStep.None)
                                                         {
                                                             if (fnc.Parameters.Message)
                                                             {
@@ -623,7 +617,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                                                 HmiHelper panelResponder = new HmiHelper(wsTable.GetFirst().WS_IP_ADDRESS.ToString());
                                                                 try
                                                                 {
-                                                                    string panelMessage = $"{fileNameOnly}{Globals.NewLine}";
+                                                                    string panelMessage = $"{fileNameOnly}{Environment.NewLine}";
                                                                     panelResponder.PutToastMessage(Variables.panelMessage, new Dictionary<string, string>() {
                                                                         {"message", panelMessage }
                                                                     }, true, 2);

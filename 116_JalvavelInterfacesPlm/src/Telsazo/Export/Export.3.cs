@@ -1,4 +1,3 @@
-using devDept.CadSystems;
 using devDept.Geometry;
 using devDept.Graphics;
 using System;
@@ -14,42 +13,22 @@ using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Attributes;
-using ValvoNia.Base.Consts;
 using ValvoNia.Base.Enums;
-using ValvoNia.Base.Helpers;
 using ValvoNia.Base.Extensions;
-using ValvoNia.Base.Interfaces;
-using ValvoNia.Base.Licensing;
-using ValvoNia.Base.Serialization;
-using ValvoNia.Base.TempFileTools;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.EndManagements;
-using ValvoNia.Cad.Cam3D.Extensions;
-using ValvoNia.Cad.Cam3D.HardwareArticles;
-using ValvoNia.Cad.Cam3D.LogicalPosition;
-using ValvoNia.Cad.Cam3D.Operations;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProfileItems.Base;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
-using ValvoNia.Cad.Cam3D.Utils;
-using ValvoNia.Cad.Cam3D.Utils.Base;
 
 using NormeLin.Base.Company;
 using NormeLin.Plm;
 using NormeLin.Plm.Assembly;
-using NormeLin.Plm.Base;
-using NormeLin.Plm.Connections;
-using NormeLin.Plm.Drafting;
-using NormeLin.Plm.EnumExpression;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.NestItem;
-using NormeLin.Plm.NumExpression;
 using NormeLin.Plm.Part;
-using NormeLin.Plm.Project;
 
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.BarBlock;
@@ -57,7 +36,6 @@ using Jalvavel.Fnc.Entity;
 using Jalvavel.Fnc.Enums;
 using Jalvavel.Processes.Base.Link;
 
-using IM = ValvoNia.Base.AppMessages;
 using ValvoNia.Services.Cad.Extensions;
 
 
@@ -82,7 +60,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 throw new ArgumentNullException("bar");
             try
             {
-                Cam3D cam3D = bar.GetManager().Cam3D;
+                ValvoNia.Cad.Cam3D.Cam3D cam3D = bar.GetManager().Cam3D;
                 string material = string.Empty;
                 // Only cutting Cam3D data is exported; any other type returns an empty string.
                 if (cam3D != null && cam3D.Type == Cam3DType.Cutting)
@@ -97,17 +75,17 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     if (string.IsNullOrEmpty(material))
                     {
                         var stockMaterial = nesting.GetStock().GetMaterial();
-                        if (duu.Parameters.MaterialAlways && !string.IsNullOrEmpty(duu.Parameters.MaterialGrade))
-                            material = duu.Parameters.MaterialGrade;
+                        if (fnc.Parameters.MaterialAlways && !string.IsNullOrEmpty(fnc.Parameters.MaterialGrade))
+                            material = fnc.Parameters.MaterialGrade;
                         else if (!string.IsNullOrEmpty(stockMaterial.Name))
                             material = stockMaterial.Name;
                         else
                             material = "Not specified";
-                        duv = new MatEntity();
-                        duv.M = material;
-                        duv.WS = stockMaterial.Density;
-                        duv.CM = FncMaterialCode.European;
-                        duu.Materials.Add(duv);
+                        matEntity = new MatEntity();
+                        matEntity.M = material;
+                        matEntity.WS = stockMaterial.Density;
+                        matEntity.CM = FncMaterialCode.European;
+                        fnc.Materials.Add(matEntity);
                     }
                     var fncProfile = FncConverter.ToFnc(profile);
                     barEntity = new BarEntity();
@@ -119,13 +97,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     // 37; otherwise it is front rotation.
                     if (nesting.Rotation)
                     {
-                        if (dus.DrillTooling && duu.Parameters.Tang == 37)
-                            barEntity.Head.R90 = R90Type.Auto;
+                        if (options.DrillTooling && fnc.Parameters.Tang == 37)
+                            barEntity.Head.R90 = R90Type.Enable;
                         else
                             barEntity.Head.R90 = R90Type.Front;
                     }
                     else
-                        barEntity.Head.R90 = R90Type.None;
+                        barEntity.Head.R90 = R90Type.Disable;
                     barEntity.Head.Unit = FncUnit.mm;
                     barEntity.Head.ProfileCategory = fncProfile.CP;
                     barEntity.Head.Profile = fncProfile.P;
@@ -160,21 +138,21 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         // within 0.1 of the stock length is exported as fully nested, so no cut,
                         // spacing, scrap or saw-thickness settings are written for it.
                         if (nesting.NestingItems.Count == 1 && nesting.NestingItems[0].Quantity == 1 && Math.Abs(stockItem.Length - nesting.NestingItems[0].GetNestingPart().GetPart().GetProfileItem().Length) < 0.1)
-                            barEntity.Head.NestingType = NestingType.FullyNested;
+                            barEntity.Head.NestingType = Jalvavel.Fnc.BarBlock.NestingType.FullyNested;
                         else
                         {
-                            barEntity.Head.NestingType = NestingType.Automatic;
+                            barEntity.Head.NestingType = Jalvavel.Fnc.BarBlock.NestingType.Automatic;
                             barEntity.Head.Sc = nesting.FirstCut;
                             barEntity.Head.Srs = nesting.CutsDistance;
                             barEntity.Head.Sp = nesting.EndScrap;
                             barEntity.Head.Sl = nesting.SawThickness;
                             if (nesting.ScrapOnLeadingEdge)
-                                barEntity.Head.Tec = TecMode.Inclined;
+                                barEntity.Head.Tec = TecMode.LeadingEdgeScrap;
                             else
-                                barEntity.Head.Tec = TecMode.Straight;
+                                barEntity.Head.Tec = TecMode.PincherScrap;
                         }
-                        barEntity.Head.Prc = duu.Parameters.ModalityPrc;
-                        if (dus.HandlingTooling)
+                        barEntity.Head.Prc = fnc.Parameters.ModalityPrc;
+                        if (options.HandlingTooling)
                         {
                             // Lot data is written only when the bar has a positive bundle id and a
                             // lot total was passed; the optional overrides below apply only with
@@ -187,8 +165,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             }
                             if (cnw > 0)
                                 barEntity.Head.Cnw = cnw;
-                            if (nestingType > 0 && barEntity.Head.NestingType != NestingType.FullyNested)
-                                barEntity.Head.NestingType = (NestingType)nestingType;
+                            if (nestingType > 0 && barEntity.Head.NestingType != Jalvavel.Fnc.BarBlock.NestingType.FullyNested)
+                                barEntity.Head.NestingType = (Jalvavel.Fnc.BarBlock.NestingType)nestingType;
                             // A passed bar length replaces the stock length only when it is a
                             // positive number; the NaN default keeps the stock length.
                             if (double.IsNaN(barLength) == false && barLength > 0)
@@ -196,43 +174,43 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             if (string.IsNullOrEmpty(cl) == false)
                                 barEntity.Head.Cl = cl;
                         }
-                        dvd = NestItem_Factory.GetItemsWithPartIdForBar(bar.BAR_ID.ToInt32());
-                        var sortedRows = dvd == null ? null : dvd.Select(string.Empty, "SPOS");
+                        dataTable = NestItem_Factory.GetItemsWithPartIdForBar(bar.BAR_ID.ToInt32());
+                        var sortedRows = dataTable == null ? null : dataTable.Select(string.Empty, "SPOS");
                         // Rows with a null or non-positive PRT_ID are dropped and duplicates
                         // removed, so the statistics query receives each part id once; with no
                         // ids, no query is made and automatic marking falls back to the part name.
-                        var partIds = dvd.Rows.Cast<DataRow>().Where(r => r["PRT_ID"] != System.DBNull.Value).Select(r => r["PRT_ID"].ToInt32(0)).Where(id => id > 0).Distinct().ToList();
-                        dve = partIds.Count > 0 ? Part_Factory.GetPartStatForAutoMarking(partIds) : null;
+                        var partIds = dataTable.Rows.Cast<DataRow>().Where(r => r["PRT_ID"] != System.DBNull.Value).Select(r => r["PRT_ID"].ToInt32(0)).Where(id => id > 0).Distinct().ToList();
+                        autoMarkPartStats = partIds.Count > 0 ? Part_Factory.GetPartStatForAutoMarking(partIds) : null;
 
                         // The blocks start with the part block alone; each enabled tooling adds
                         // its own block kinds, and cope tooling adds begin, end and begin-end cope
                         // blocks together.
                         var blocks = (ConvertFncBlocks)0;
-                        blocks |= ConvertFncBlocks.Part;
-                        if (dus.CopeTooling)
+                        blocks |= ConvertFncBlocks.Head;
+                        if (options.CopeTooling)
                         {
-                            blocks |= ConvertFncBlocks.PartCopeBegin;
-                            blocks |= ConvertFncBlocks.PartCopeEnd;
-                            blocks |= ConvertFncBlocks.PartCopeBeginEnd;
+                            blocks |= ConvertFncBlocks.Macro;
+                            blocks |= ConvertFncBlocks.Macro;
+                            blocks |= ConvertFncBlocks.Macro;
                         }
 
-                        if (dus.CutTooling)
-                            blocks |= ConvertFncBlocks.PartCut;
-                        if (dus.DrillTooling)
-                            blocks |= ConvertFncBlocks.PartHole;
-                        if (dus.MarkTooling)
-                            blocks |= ConvertFncBlocks.PartMark;
-                        if (dus.NotchTooling)
-                            blocks |= ConvertFncBlocks.PartNotch;
-                        if (dus.ScribingTooling)
-                            blocks |= ConvertFncBlocks.PartScribe;
-                        if (dus.HandlingTooling)
-                            blocks |= ConvertFncBlocks.PartDetailHandling;
+                        if (options.CutTooling)
+                            blocks |= ConvertFncBlocks.LeadCut;
+                        if (options.DrillTooling)
+                            blocks |= ConvertFncBlocks.Hole;
+                        if (options.MarkTooling)
+                            blocks |= ConvertFncBlocks.Mark;
+                        if (options.NotchTooling)
+                            blocks |= ConvertFncBlocks.Notch;
+                        if (options.ScribingTooling)
+                            blocks |= ConvertFncBlocks.Scribing;
+                        if (options.HandlingTooling)
+                            blocks |= ConvertFncBlocks.Handling;
 
                         // Parts are normally appended in nesting order; for a heavy sawing-cutting
                         // machine outside sawing mode, each part block is inserted at the head
                         // instead, so the machine receives them in reverse order.
-                        var insertFirst = sawingMode == false && duu.Parameters.MachineType == MachineType.HeavySawingCuttingSector;
+                        var insertFirst = sawingMode == false && fnc.Parameters.MachineType == MachineType.HeavySawingCuttingSector;
 
                         if (sawingMode)
                         {
@@ -242,13 +220,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 switch (stockProfile.Type)
                                 {
                                     case SectionType.I:
-                                        symmetry = dus.Export.Symmetries.IProfileSymmetry;
+                                        symmetry = options.Export.Symmetries.IProfileSymmetry;
                                         break;
                                     case SectionType.U:
-                                        symmetry = dus.Export.Symmetries.UProfileSymmetry;
+                                        symmetry = options.Export.Symmetries.UProfileSymmetry;
                                         break;
                                     case SectionType.Pipe:
-                                        symmetry = dus.Export.Symmetries.MProfileSymmetry;
+                                        symmetry = options.Export.Symmetries.MProfileSymmetry;
                                         break;
                                 }
 
@@ -262,7 +240,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
                         // The hole flag is cleared before the parts are converted, so only holes
                         // found in this bar can set the DPT value below.
-                        duu.Parameters.IsHoleBackWeb = false;
+                        fnc.Parameters.IsHoleBackWeb = false;
                         for (int index = 0; index < nesting.NestingItems.Count; index++)
                         {
 
@@ -273,7 +251,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 partName = item.GetNestingPart().GetPart().ToString();
                             // The symmetry suffix goes into the name used as the deduplication key
                             // and the exported mark.
-                            if (dvv(duu.Parameters))
+                            if (ShouldExportParameter(fnc.Parameters))
                             {
                                 switch (((BarNestingItem)item).Symmetry)
                                 {
@@ -306,9 +284,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 var part = sourcePart.ClonePart(false);
                                 var toolings = part.GetToolings();
                                 bool hasInternalMark = toolings == null ? false : toolings.Markings?.Any((marking => marking.Type == PartMarkingType.Internal)) ?? false;
-                                if (dus.MarkTooling)
+                                if (options.MarkTooling)
                                 {
-                                    if (dus.MarkingAuto)
+                                    if (options.MarkingAuto)
                                     {
                                         // An automatic mark is added only when the part has no
                                         // internal marking yet, so existing internal marks are
@@ -325,10 +303,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                                 var partId = sortedRows[index]["PRT_ID"].ToInt32(-1);
                                                 if (partId > 0)
                                                 {
-                                                    if (dve != null)
+                                                    if (autoMarkPartStats != null)
                                                     {
-                                                        if (dve.Contains(partId))
-                                                            partStat = dve[partId];
+                                                        if (autoMarkPartStats.Contains(partId))
+                                                            partStat = autoMarkPartStats[partId];
                                                     }
                                                 }
                                             }
@@ -377,9 +355,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                         }
                                     }
                                 }
-                                if (dvv(duu.Parameters))
-                                    dvq((BarNestingItem)item, part);
-                                if (dus.MarkTooling)
+                                if (ShouldExportParameter(fnc.Parameters))
+                                    RotateProfilePart((BarNestingItem)item, part);
+                                if (options.MarkTooling)
                                 {
                                     var partToolings = part.GetToolings();
                                     bool hasMarkings = partToolings == null ? false : partToolings.Markings?.Count > 0;
@@ -387,16 +365,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     // always when MarkingAlways is set; this runs after the
                                     // internal mark above, so that mark counts as an existing
                                     // marking.
-                                    if (!hasMarkings || dus.MarkingAlways)
-                                        part.AjustAutoMark(dus.AutoMarkOptions);
+                                    if (!hasMarkings || options.MarkingAlways)
+                                        part.AjustAutoMark(options.AutoMarkOptions);
                                 }
-                                if (dus.NibblingOptions.ActivateConversion)
-                                    part.NibbleHoles(dus.NibblingOptions);
+                                if (options.NibblingOptions.ActivateConversion)
+                                    part.NibbleHoles(options.NibblingOptions);
                                 // Only the first converted part under a given name is kept in this
                                 // map.
-                                if (dvn.ContainsKey(partName) == false)
-                                    dvn.Add(partName, part);
-                                partEntity = FncConverter.ToFnc(part, blocks, null, true, sawingMode, FncUnit.mm, sawingMacros, false, duu.Parameters);
+                                if (structureParts.ContainsKey(partName) == false)
+                                    structureParts.Add(partName, part);
+                                partEntity = FncConverter.ToFnc(part, blocks);
                                 partEntity.Head.Material = material;
                                 if (item.GetNestingPart().ProjectId >= 0)
                                     partEntity.Head.Contract = item.GetNestingPart().GetProject().Name.Replace("/", "-");
@@ -447,7 +425,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     partEntity.Head.Sa = fncProfile.SA;
                                     partEntity.Head.Ta = fncProfile.TA;
                                 }
-                                duu.Parts.Add(partEntity);
+                                fnc.Parts.Add(partEntity);
 
                                 partEntities.Add(partName, partEntity);
                             }
@@ -467,7 +445,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             // When symmetry is not expressed in the name, it is sent as rotation
                             // flags on the part block instead: system sets TRot, full sets LRot,
                             // half sets both.
-                            if (dvv(duu.Parameters) == false)
+                            if (ShouldExportParameter(fnc.Parameters) == false)
                             {
                                 switch (((BarNestingItem)item).Symmetry)
                                 {
@@ -510,7 +488,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             // profile list gets no duplicates.
                             if (profileNames.Contains(profile.Name) == false)
                             {
-                                duu.Profiles.Add(fncProfile);
+                                fnc.Profiles.Add(fncProfile);
                                 profileNames.Add(profile.Name);
                             }
                         }
@@ -518,22 +496,22 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
                     // DPT is written only for PP profiles when Tang is 37, tube type tooling is 2
                     // and a converted part marked a hole on the back web.
-                    if (duu.Parameters.Tang == 37 && dus.TubeTypeTooling == 2)
+                    if (fnc.Parameters.Tang == 37 && options.TubeTypeTooling == 2)
                     {
                         if (fncProfile.CP == "PP")
                         {
 
-                            if (duu.Parameters.IsHoleBackWeb)
+                            if (fnc.Parameters.IsHoleBackWeb)
                                 barEntity.Head.Dpt = 1;
                         }
                     }
 
-                    duu.Bars.Add(barEntity);
+                    fnc.Bars.Add(barEntity);
                     // The file name is derived from the nesting and order prefix, and the data is
                     // written only when that name is not empty.
-                    result = dvt(nesting, orderPrefix);
+                    result = GetToolingExportFolder(nesting, orderPrefix);
                     if (string.IsNullOrEmpty(result) == false)
-                        duu.Write(result);
+                        fnc.WriteTo(result);
 
                 }
             }

@@ -16,10 +16,7 @@ using ValvoNia.Services.Cad.Plate;
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.BarBlock;
 using Jalvavel.Fnc.Entity;
-using Jalvavel.Fnc.Extensions;
-using Jalvavel.Fnc.MachineProgrammingTable;
 using Jalvavel.Fnc.PartBlock;
-using VelviLor.Extensions;
 using Jalvavel.Processes.Api.Model.Link;
 using Jalvavel.Processes.Base.Link;
 
@@ -59,7 +56,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             // MillingCycle 0 gives side table 1, and any other value gives 0. With
             // _isSideMachining below, this means side machining is true for MillingCycle 0 or 1
             // and false for any other value, for example 2.
-            if (_exportSettings.MillingCycle != 0)
+            if (options.MillingCycle != 0)
             {
                 _machiningSideTable = 0;
             }
@@ -69,7 +66,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 _machiningSideTable = 1;
             }
 
-            var _isSideMachining = _machiningSideTable != 0 || _exportSettings.MillingCycle == 1;
+            var _isSideMachining = _machiningSideTable != 0 || options.MillingCycle == 1;
 
             try
             {
@@ -78,10 +75,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     if (!string.IsNullOrEmpty(iPart.GetProject()
                                                      .Name))
                     {
-                        if (_exportSettings.NibblingOptions.ActivateConversion)
+                        if (options.NibblingOptions.ActivateConversion)
                         {
                             iPart.NibbleHoles(
-                                              _exportSettings.NibblingOptions);
+                                              options.NibblingOptions);
                         }
 
                         var _profileInfo = iPart.GetProfile()
@@ -100,35 +97,35 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         ConvertFncBlocks _options = 0;
                         _options = ConvertFncBlocks.EnableHoleStepDistances;
 
-                        if (_exportSettings.CopeTooling)
+                        if (options.CopeTooling)
                         {
-                            _options |= ConvertFncBlocks.EnableCopes;
-                            _options |= ConvertFncBlocks.EnableContours;
+                            _options |= ConvertFncBlocks.Macro;
+                            _options |= ConvertFncBlocks.Outline;
                         }
 
-                        if (_exportSettings.CutTooling)
+                        if (options.CutTooling)
                         {
-                            _options |= ConvertFncBlocks.EnableCutBlocks;
+                            _options |= ConvertFncBlocks.LeadCut;
                         }
 
-                        if (_exportSettings.DrillTooling)
+                        if (options.DrillTooling)
                         {
-                            _options |= ConvertFncBlocks.EnableDrillings;
+                            _options |= ConvertFncBlocks.Hole;
                         }
 
-                        if (_exportSettings.MarkTooling)
+                        if (options.MarkTooling)
                         {
-                            _options |= ConvertFncBlocks.EnableMarkBlocks;
+                            _options |= ConvertFncBlocks.Mark;
                         }
 
-                        if (_exportSettings.NotchTooling)
+                        if (options.NotchTooling)
                         {
-                            _options |= ConvertFncBlocks.EnableNotches;
+                            _options |= ConvertFncBlocks.Notch;
                         }
 
-                        if (_exportSettings.ScribingTooling)
+                        if (options.ScribingTooling)
                         {
-                            _options |= ConvertFncBlocks.EnableHeadTXT;
+                            _options |= ConvertFncBlocks.Scribing;
                         }
 
                         if (!iAbsoluteAsync)
@@ -139,63 +136,63 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             // the outer one; the Tang value 42.0 selects the staged line, and
                             // every assignment below replaces the block options chosen from the
                             // tooling settings rather than adding to them.
-                            if (iAbsoluteAsync == false && _fnc.Parameters.Tang == 42.0)
+                            if (iAbsoluteAsync == false && fnc.Parameters.Tang == 42.0)
                             {
                                 _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableAbsoluteDistances;
 
                                 // MillingCycle 0 or 1 and MillingCycle 2 use different step
                                 // numbers for the same kinds of blocks. A step with no branch here
                                 // keeps only hole step and absolute distances.
-                                if (_exportSettings.MillingCycle == 0 || _exportSettings.MillingCycle == 1)
+                                if (options.MillingCycle == 0 || options.MillingCycle == 1)
                                 {
-                                    if (_rensarenType == RensarenStep.Step4)
+                                    if (rensarenStep == RensarenStep.Step4)
                                     {
-                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableFreeAbsoluteDistances | ConvertFncBlocks.EnableMarkBlocks | ConvertFncBlocks.EnableHeadTXT;
+                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableFreeAbsoluteDistances | ConvertFncBlocks.Mark | ConvertFncBlocks.Scribing;
                                     }
 
-                                    if (_rensarenType == RensarenStep.Step5)
+                                    if (rensarenStep == RensarenStep.Step5)
                                     {
                                         _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableFreeAbsoluteDistances;
                                     }
 
-                                    if (_rensarenType == RensarenStep.Step6)
+                                    if (rensarenStep == RensarenStep.Step6)
                                     {
-                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableContours;
+                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.Outline;
                                     }
 
-                                    if (_rensarenType == RensarenStep.Step7)
+                                    if (rensarenStep == RensarenStep.Step7)
                                     {
-                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableContours;
+                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.Outline;
                                     }
 
-                                    if (_rensarenType == RensarenStep.Step9)
+                                    if (rensarenStep == RensarenStep.Step9)
                                     {
                                         // Step9 and, below, Step6 keep the options already set and
                                         // only add drillings, so they export hole step distances,
                                         // absolute distances and drillings.
-                                        _options |= ConvertFncBlocks.EnableDrillings;
+                                        _options |= ConvertFncBlocks.Hole;
                                     }
                                 }
-                                else if (_exportSettings.MillingCycle == 2)
+                                else if (options.MillingCycle == 2)
                                 {
-                                    if (_rensarenType == RensarenStep.Step2)
+                                    if (rensarenStep == RensarenStep.Step2)
                                     {
                                         _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableFreeAbsoluteDistances;
                                     }
 
-                                    if (_rensarenType == RensarenStep.Step3)
+                                    if (rensarenStep == RensarenStep.Step3)
                                     {
-                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableContours | ConvertFncBlocks.EnableMarkBlocks | ConvertFncBlocks.EnableHeadTXT;
+                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.Outline | ConvertFncBlocks.Mark | ConvertFncBlocks.Scribing;
                                     }
 
-                                    if (_rensarenType == RensarenStep.Step4)
+                                    if (rensarenStep == RensarenStep.Step4)
                                     {
-                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.EnableContours | ConvertFncBlocks.EnableFreeAbsoluteDistances;
+                                        _options = ConvertFncBlocks.EnableHoleStepDistances | ConvertFncBlocks.Outline | ConvertFncBlocks.EnableFreeAbsoluteDistances;
                                     }
 
-                                    if (_rensarenType == RensarenStep.Step6)
+                                    if (rensarenStep == RensarenStep.Step6)
                                     {
-                                        _options |= ConvertFncBlocks.EnableDrillings;
+                                        _options |= ConvertFncBlocks.Hole;
                                     }
                                 }
                             }
@@ -204,7 +201,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         _numberOfBlockToAdd = -1;
                         var nestingPoint = new Point3D();
 
-                        if (!iAbsoluteAsync && _fnc.Parameters.Tang == 42.0)
+                        if (!iAbsoluteAsync && fnc.Parameters.Tang == 42.0)
                         {
                             try
                             {
@@ -212,24 +209,24 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 // when machining from the side, and only up to Step1 otherwise.
                                 // Later steps read the station and work area back from the display
                                 // file further down.
-                                if (_rensarenType <= RensarenStep.Step3 && _isSideMachining || _rensarenType <= RensarenStep.Step1 && !_isSideMachining)
+                                if (rensarenStep <= RensarenStep.Step3 && _isSideMachining || rensarenStep <= RensarenStep.Step1 && !_isSideMachining)
                                 {
                                     var _beginOffset = new Point3D(0, 0, 0);
 
                                     _translationVector = new Vector3D(_beginOffset);
                                     _configuration = new BenchWithMagnetsConfiguration
                                                      {
-                                                                 NumberOfSection = _fnc.Parameters.NumberOfSection,
-                                                                 MagnetDistance = _fnc.Parameters.MagnetDistance,
-                                                                 RailsDistance = _fnc.Parameters.RailsDistance,
-                                                                 MagnetWidth = _fnc.Parameters.MagnetWidth,
-                                                                 MagnetOffset = _fnc.Parameters.MagnetOffset,
-                                                                 MagnetHeight = _fnc.Parameters.MagnetHeight,
-                                                                 FirstRail = _fnc.Parameters.DeltaX,
-                                                                 RailHeight = _fnc.Parameters.RailHeight,
-                                                                 RailWidth = _fnc.Parameters.RailWidth,
-                                                                 SectionDistance = _fnc.Parameters.SectionDistance,
-                                                                 MagnetPriority = _fnc.Parameters.MagnetParking > 0
+                                                                 NumberOfSection = fnc.Parameters.NumberOfSection,
+                                                                 MagnetDistance = fnc.Parameters.MagnetDistance,
+                                                                 RailsDistance = fnc.Parameters.RailsDistance,
+                                                                 MagnetWidth = fnc.Parameters.MagnetWidth,
+                                                                 MagnetOffset = fnc.Parameters.MagnetOffset,
+                                                                 MagnetHeight = fnc.Parameters.MagnetHeight,
+                                                                 FirstRail = fnc.Parameters.DeltaX,
+                                                                 RailHeight = fnc.Parameters.RailHeight,
+                                                                 RailWidth = fnc.Parameters.RailWidth,
+                                                                 SectionDistance = fnc.Parameters.SectionDistance,
+                                                                 MagnetPriority = fnc.Parameters.MagnetParking > 0
                                                                                           ? BenchWorkArea.Magnets
                                                                                           : BenchWorkArea.Rail
                                                      };
@@ -237,33 +234,33 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     // The origin from the stop positions is found one step earlier
                                     // than the magnets: up to Step1 when side machining, and only
                                     // at RensarenStep.No otherwise.
-                                    if (_rensarenType <= RensarenStep.Step1 && _isSideMachining || _rensarenType == RensarenStep.No && !_isSideMachining)
+                                    if (rensarenStep <= RensarenStep.Step1 && _isSideMachining || rensarenStep == RensarenStep.No && !_isSideMachining)
                                     {
                                         // A station fixed for the bench replaces the whole station
                                         // list, so the origin can only be found at that one
                                         // station.
-                                        if (_stationBench.HasValue)
+                                        if (plateXPosition.HasValue)
                                         {
-                                            _fnc.Parameters.StationList.Clear();
-                                            _fnc.Parameters.StationList.Add(_stationBench.Value);
+                                            fnc.Parameters.StationList.Clear();
+                                            fnc.Parameters.StationList.Add(plateXPosition.Value);
                                         }
 
                                         _beginOffset = iPart.ComputeOriginFromStopPositions(_configuration
                                                             
-                                                           , _workArea
-                                                           , _fnc.Parameters.StationList);
+                                                           , benchWorkArea
+                                                           , fnc.Parameters.StationList);
                                         _translationVector = iPart.GetTranslationVector(_beginOffset);
                                         // The station number starts at 1, so the station that
                                         // holds the origin X gives its list index plus one. If the
                                         // X is not in the list, IndexOf gives -1 and the number
                                         // becomes 0. A null origin gives station 1.
-                                        _numberOfBlockToAdd = _beginOffset == null ? 1 : _fnc.Parameters.StationList.IndexOf(_beginOffset.X) + 1;
+                                        _numberOfBlockToAdd = _beginOffset == null ? 1 : fnc.Parameters.StationList.IndexOf(_beginOffset.X) + 1;
                                     }
 
                                     // Magnets are placed for every staged step except No. Here
                                     // _beginOffset is the origin from the stop positions when that
                                     // was computed above; otherwise it stays at zero.
-                                    if (_rensarenType != RensarenStep.No)
+                                    if (rensarenStep != RensarenStep.No)
                                     {
                                         _benchWithMagnets = iPart.ComputeMagnetsPositions(
                                                                                           _configuration
@@ -276,7 +273,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     // leaves them as they are.
                                     if (_translationVector.Length > 0)
                                     {
-                                        if (_rensarenType != RensarenStep.No)
+                                        if (rensarenStep != RensarenStep.No)
                                         {
                                             var _partToolings = iPart.GetToolings();
                                             foreach (var _tooling in _partToolings)
@@ -287,7 +284,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                         }
                                     }
 
-                                    if (_rensarenType <= RensarenStep.Step3 && _isSideMachining || _rensarenType <= RensarenStep.Step1 && !_isSideMachining)
+                                    if (rensarenStep <= RensarenStep.Step3 && _isSideMachining || rensarenStep <= RensarenStep.Step1 && !_isSideMachining)
                                     {
                                         // compute the centroid of the first standard contour
                                         var partToolings = iPart.GetToolings();
@@ -296,8 +293,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                         // contour, the nesting point stays at the origin.
                                         var cpNotcheDown = partToolings?.Contours
                                                                        .Where(_part => _part.Type ==
-                                                                                       PartContourType
-                                                                                              .Standard
+                                                                                       PartContourType.Outline
                                                                               )
                                                                        .FirstOrDefault();
                                         if (cpNotcheDown != null)
@@ -332,7 +328,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
                         // This replaces the entity built above from the profile alone, so only the
                         // entity returned here is written.
-                        _prfEntity = iPart.ToFnc(_options, null, false, iAbsoluteAsync, FncUnit.Pieces, SawingMacros.None, false, _fnc.Parameters, _rensarenType, _programmingTable);
+                        _prfEntity = iPart.ToFnc(_options);
 
                         // set the contract, drawing and position names
                         _prfEntity.Head.Contract =
@@ -352,9 +348,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         // In later steps no station was computed here, so the station number and
                         // work area are taken from the last part in the display file written by
                         // the earlier step. If that file is missing, the number stays at -1.
-                        if (!iAbsoluteAsync && _fnc.Parameters.Tang == 42.0 && _numberOfBlockToAdd == -1 && _rensarenType > RensarenStep.Step1)
+                        if (!iAbsoluteAsync && fnc.Parameters.Tang == 42.0 && _numberOfBlockToAdd == -1 && rensarenStep > RensarenStep.Step1)
                         {
-                            var _displayFileName = DirectoryPath(iPart.GetProject()
+                            var _displayFileName = GetProjectExportFolder(iPart.GetProject()
                                                                       .Name,
                                                                  iPart.Name + "_Display",
                                                                  iDirectoryPath);
@@ -367,7 +363,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     _numberOfBlockToAdd = _part.Head.StationNumber;
                                     // This changes the work area field, so the value read here
                                     // also affects later parts exported by this instance.
-                                    _workArea = (BenchWorkArea)_part.Head.WorkingArea;
+                                    benchWorkArea = (BenchWorkArea)_part.Head.WorkingArea;
                                 }
 
                                 _file.CloseFile();
@@ -381,21 +377,21 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             _numberOfBlockToAdd = 1;
                         }
 
-                        if (!iAbsoluteAsync && _fnc.Parameters.Tang == 42.0)
+                        if (!iAbsoluteAsync && fnc.Parameters.Tang == 42.0)
                         {
                             // The step name is added to the drawing, the bar name and the file
                             // name, so each step produces its own program.
-                            _prfEntity.Head.Drawing += "_" + _rensarenType.ToString();
+                            _prfEntity.Head.Drawing += "_" + rensarenStep.ToString();
                             _prfEntity.Head.StationNumber = _numberOfBlockToAdd;
-                            _prfEntity.Head.WorkingArea = (int)_workArea;
+                            _prfEntity.Head.WorkingArea = (int)benchWorkArea;
 
-                            _prfEntity.Head.RunOffSkip = _isActivatedSkip ? 1 : 0;
-                            _prfEntity.Head.PointProbeEnable = _isActivatedProbe ? 1 : 0;
+                            _prfEntity.Head.RunOffSkip = runOffSkip ? 1 : 0;
+                            _prfEntity.Head.PointProbeEnable = pointProbeEnable ? 1 : 0;
 
                             // if the work area is not specified, use the whole bench.
                             if (_prfEntity.Head.WorkingArea == 0)
                             {
-                                _prfEntity.Head.WorkingArea = (int)BenchWorkArea.Both;
+                                _prfEntity.Head.WorkingArea = (int)BenchWorkArea.TOP_AND_BOTTOM;
                             }
                         }
 
@@ -411,7 +407,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 _counter++;
                                 _miscBlock = new MiscBlock
                                              {
-                                                     Y = ComputeRailWeight(_rail, true, (nestingPoint.Y
+                                                     Y = GetChuckDeepthByPart(_rail, true, (nestingPoint.Y
                                                                                        .ToDouble()))
                                                              ,
                                                      T = _counter
@@ -421,7 +417,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 _counter++;
                                 _miscBlock = new MiscBlock
                                              {
-                                                     Y = ComputeRailWeight(_rail, false, (nestingPoint.Y
+                                                     Y = GetChuckDeepthByPart(_rail, false, (nestingPoint.Y
                                                                                        .ToDouble()))
                                                              ,
                                                      T = _counter
@@ -463,16 +459,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
 
                         
-                        // The part and bar are added to the shared _fnc, so they accumulate with
+                        // The part and bar are added to the shared fnc, so they accumulate with
                         // anything added to it before this call.
-                        _fnc.Parts.Add(_prfEntity);
+                        fnc.Parts.Add(_prfEntity);
 
                         // create the bar and set its attributes from the part
                         var _barEntity = new BarEntity
                                          {
                                                  Head =
                                                  {
-                                                             Material = _materialInfo.M,
+                                                             Material = matEntity.M,
                                                              Profile = _profileInfo.P,
                                                              ProfileCategory =
                                                                      _profileInfo.CP
@@ -493,14 +489,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         _barEntity.Head.Ta = _prfEntity.Head.Ta;
                         _barEntity.Head.Name = iPart.GetProject()
                                                     .Name + "_" + iPart.Name;
-                        if (!iAbsoluteAsync && _fnc.Parameters.Tang == 42.0)
+                        if (!iAbsoluteAsync && fnc.Parameters.Tang == 42.0)
                         {
-                            _barEntity.Head.Name += "_" + _rensarenType.ToString();
+                            _barEntity.Head.Name += "_" + rensarenStep.ToString();
                         }
 
                         _barEntity.Head.Quantity = _quantity;
                         _barEntity.Head.Unit = FncUnit.Pieces;
-                        _barEntity.Head.NestingType = NestingType.AutomaticSimple;
+                        _barEntity.Head.NestingType = Jalvavel.Fnc.BarBlock.NestingType.AutomaticSimple;
 
                         // set the attributes of the sub part with the values we created earlier
                         var _barEntityPart = new PartBlock
@@ -523,24 +519,24 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         _barEntity.PartCollection.Add(_barEntityPart);
 
                         //add the part to the FNC
-                        _fnc.Bars.Add(_barEntity);
+                        fnc.Bars.Add(_barEntity);
 
-                        _fileName = DirectoryPath(iPart.GetProject()
+                        _fileName = GetProjectExportFolder(iPart.GetProject()
                                                        .Name,
                                                   iPart.Name +
-                                                  (!iAbsoluteAsync && _fnc.Parameters.Tang == 42.0
-                                                           ? "_" + _rensarenType.ToString() : ""),
+                                                  (!iAbsoluteAsync && fnc.Parameters.Tang == 42.0
+                                                           ? "_" + rensarenStep.ToString() : ""),
                                                   iDirectoryPath);
                         // The file must be written before the magnet outlines and the .cst content
                         // are appended to it.
                         if (!string.IsNullOrEmpty(_fileName))
                         {
-                            _fnc.Write(_fileName);
+                            fnc.WriteTo(_fileName);
                         }
 
                         try
                         {
-                            if (!iAbsoluteAsync && _fnc.Parameters.Tang == 42.0)
+                            if (!iAbsoluteAsync && fnc.Parameters.Tang == 42.0)
                             {
                                 if (_benchWithMagnets != null)
                                 {
@@ -559,92 +555,92 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                             // The magnet Y is written as an absolute value, while
                                             // the misc blocks above keep the signed value.
                                             _miscBlock.Y = Math.Abs(
-                                                                    ComputeRailWeight(_rail, true, (nestingPoint.Y
+                                                                    GetChuckDeepthByPart(_rail, true, (nestingPoint.Y
                                                                                        .ToDouble())));
 
                                             _streamWriter.WriteLine(
                                                                     "9201  {0:0.00} {1:0.00}  0.00       0          ",
-                                                                    _rail.X, _miscBlock.Y);
+                                                                    _rail.XCoordinate, _miscBlock.Y);
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    + (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    + (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X - (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    + (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate - (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    + (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X - (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    - (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate - (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    - (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    - (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    - (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
 
                                             if (_rail.BottomMagnet.IsActivated)
                                             {
                                                 _streamWriter.WriteLine(
                                                                         "9202   {0:0.00}  {1:0.00}  {2:0.00}   {2:0.00}",
-                                                                        _rail.X - (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                        - (_fnc.Parameters.MagnetHeight / 2),
-                                                                        2 * _fnc.Parameters.MagnetOffset);
+                                                                        _rail.XCoordinate - (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                        - (fnc.Parameters.MagnetHeight / 2),
+                                                                        2 * fnc.Parameters.MagnetOffset);
                                                 _streamWriter.WriteLine(
                                                                         "9202   {0:0.00}  {1:0.00}  {2:0.00}   {2:0.00}",
-                                                                        _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                        - (_fnc.Parameters.MagnetHeight / 2),
-                                                                        2 * _fnc.Parameters.MagnetOffset);
+                                                                        _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                        - (fnc.Parameters.MagnetHeight / 2),
+                                                                        2 * fnc.Parameters.MagnetOffset);
                                             }
 
                                             _miscBlock = new MiscBlock();
                                             _miscBlock.Y = Math.Abs(
-                                                                    ComputeRailWeight(_rail, false, (nestingPoint.Y
+                                                                    GetChuckDeepthByPart(_rail, false, (nestingPoint.Y
                                                                                        .ToDouble())));
 
                                             _streamWriter.WriteLine(
                                                                     "9201  {0:0.00} {1:0.00}  0.00       0          ",
-                                                                    _rail.X, _miscBlock.Y);
+                                                                    _rail.XCoordinate, _miscBlock.Y);
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    - (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    - (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X - (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    - (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate - (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    - (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X - (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    + (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate - (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    + (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                    + (_fnc.Parameters.MagnetHeight / 2));
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                    + (fnc.Parameters.MagnetHeight / 2));
                                             _streamWriter.WriteLine(
                                                                     "9201    {0:0.00}  {1:0.00}     0.00          0   ",
-                                                                    _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
+                                                                    _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y);
 
                                             if (_rail.TopMagnet.IsActivated)
                                             {
                                                 _streamWriter.WriteLine(
                                                                         "9202   {0:0.00}  {1:0.00}  {2:0.00}   {2:0.00}",
-                                                                        _rail.X - (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                        + (_fnc.Parameters.MagnetHeight / 2),
-                                                                        2 * _fnc.Parameters.MagnetOffset);
+                                                                        _rail.XCoordinate - (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                        + (fnc.Parameters.MagnetHeight / 2),
+                                                                        2 * fnc.Parameters.MagnetOffset);
                                                 _streamWriter.WriteLine(
                                                                         "9202   {0:0.00}  {1:0.00}  {2:0.00}   {2:0.00}",
-                                                                        _rail.X + (_fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
-                                                                        + (_fnc.Parameters.MagnetHeight / 2),
-                                                                        2 * _fnc.Parameters.MagnetOffset);
+                                                                        _rail.XCoordinate + (fnc.Parameters.MagnetWidth / 2), _miscBlock.Y
+                                                                        + (fnc.Parameters.MagnetHeight / 2),
+                                                                        2 * fnc.Parameters.MagnetOffset);
                                             }
                                         }
 
@@ -658,17 +654,17 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                 // the program and then deleted, so it is merged only once.
                                 if (File.Exists(
                                                 Path.Combine(iDirectoryPath, "" + iPart.GetProject() + "_" + iPart.Name +
-                                                                             "_" + _rensarenType.ToString() + ".cst")))
+                                                                             "_" + rensarenStep.ToString() + ".cst")))
                                 {
                                     File.AppendAllText(
                                                        _fileName,
                                                        File.ReadAllText(
                                                                         Path.Combine(iDirectoryPath, "" + iPart.GetProject() + "_" + iPart.Name +
-                                                                           "_" + _rensarenType.ToString() + ".cst")));
+                                                                           "_" + rensarenStep.ToString() + ".cst")));
 
                                     File.Delete(
                                                 Path.Combine(iDirectoryPath, "" + iPart.GetProject() + "_" + iPart.Name +
-                                                                             "_" + _rensarenType.ToString() + ".cst"));
+                                                                             "_" + rensarenStep.ToString() + ".cst"));
                                 }
                             }
                         }

@@ -7,7 +7,6 @@ using ValvoNia.Cad.Cam3D.Optimizing;
 using System;
 using Jalvavel.Processes.Base.Link;
 using ValvoNia.Cad.Cam3D.Toolings;
-using Jalvavel.Base;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D.ProfileItems;
 using ValvoNia.Cad.Cam3D;
@@ -16,11 +15,8 @@ using ValvoNia.Cad.Cam3D.Cam3DItemData;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cn.Extensions;
 using ValvoNia.Services.Cad.Plate;
-using ValvoNia.Services.Plm.BarSplash;
-using NormeLin.Plm.Parts;
 using Jalvavel.Fnc;
 using Jalvavel.Fnc.Parameters;
-using Jalvavel.Interfaces.Plm.Telsazo.Export.Report;
 using static System.Net.Mime.MediaTypeNames;
 using ValvoNia.Base.Attributes;
 using Jalvavel.Processes.Api.Model.Link;
@@ -78,7 +74,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             }
 
             // the symmetrie of the profiles
-            SymmetryType symmetryType = SymmetryType.DEFAULT;
+            SymmetryType symmetryType = SymmetryType.None;
 
             if (profile != null)
             {
@@ -86,52 +82,52 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 {
                     case SectionType.I:
                         {
-                            symmetryType = dus.Export.Symmetries.IProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.IProfileSymmetry;
                             break;
                         }
                     case SectionType.U:
                         {
-                            symmetryType = dus.Export.Symmetries.UProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.UProfileSymmetry;
                             break;
                         }
                     case SectionType.RO:
                         {
-                            symmetryType = dus.Export.Symmetries.ROProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.ROProfileSymmetry;
                             break;
                         }
                     case SectionType.M:
                         {
-                            symmetryType = dus.Export.Symmetries.MProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.MProfileSymmetry;
                             break;
                         }
                     case SectionType.B:
                         {
-                            symmetryType = dus.Export.Symmetries.BProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.BProfileSymmetry;
                             break;
                         }
                     case SectionType.L:
                         {
-                            symmetryType = dus.Export.Symmetries.LProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.LProfileSymmetry;
                             break;
                         }
                     case SectionType.W:
                         {
-                            symmetryType = dus.Export.Symmetries.WProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.WProfileSymmetry;
                             break;
                         }
                     case SectionType.C:
                         {
-                            symmetryType = dus.Export.Symmetries.CProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.CProfileSymmetry;
                             break;
                         }
                     case SectionType.T:
                         {
-                            symmetryType = dus.Export.Symmetries.TProfileSymmetry;
+                            symmetryType = options.Export.Symmetries.TProfileSymmetry;
                             break;
                         }
                     default:
                         {
-                            symmetryType = SymmetryType.DEFAULT;
+                            symmetryType = SymmetryType.None;
                             break;
                         }
                 }
@@ -169,8 +165,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 }
                 else
                 {
-                    part.AddRotation(RotationType.X90);
-                    part.AddRotation(RotationType.Z);
+                    part.AddRotation(RotationType.RotationX90Positive);
+                    part.AddRotation(RotationType.RotationZ180Positive);
                 }
 
                 // After a turn around Z the part lies in negative X, and shifting it by its full
@@ -179,12 +175,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             }
             else if (changeY)
             {
-                part.AddRotation(RotationType.Z);
+                part.AddRotation(RotationType.RotationZ180Positive);
                 part.AddOffset(new Cam3DItemOffset(new Vector3D(profileLength, 0.0, 0.0)));
             }
             else if (changeX)
             {
-                part.AddRotation(RotationType.X180);
+                part.AddRotation(RotationType.RotationX180Positive);
             }
 
             // The transformations must be applied before the macros and bends are changed. The
@@ -249,24 +245,24 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
         {
             // A work area of NONE is treated as ONLY_BOTTOM, so every later branch sees one of the
             // three real areas.
-            BenchWorkArea plateWorkArea = this.dvg;
+            BenchWorkArea plateWorkArea = this.benchWorkArea;
             double num = 0.0;
             if (plateWorkArea == BenchWorkArea.NONE)
             {
-                plateWorkArea = BenchWorkArea.ONLY_BOTTOM;
+                plateWorkArea = BenchWorkArea.Bottom;
             }
 
             // The area is only re-evaluated when a magnet parking distance is set and the part has
             // no geometry height. If that height is more than half the rail height, the part moves
             // to the top area. Otherwise both areas are used, e.g. rail height 200 and noHeight
             // 120 gives ONLY_TOP, while noHeight 80 gives TOP_AND_BOTTOM.
-            if (this.duu.Parameters.MagnetParking > 0.0)
+            if (this.fnc.Parameters.MagnetParking > 0.0)
             {
-                if (plateWorkArea == BenchWorkArea.ONLY_BOTTOM && noHeight > 0.0)
+                if (plateWorkArea == BenchWorkArea.Bottom && noHeight > 0.0)
                 {
-                    if (noHeight > this.duu.Parameters.RailHeight / 2.0)
+                    if (noHeight > this.fnc.Parameters.RailHeight / 2.0)
                     {
-                        plateWorkArea = BenchWorkArea.ONLY_TOP;
+                        plateWorkArea = BenchWorkArea.Top;
                     }
                     else
                     {
@@ -287,29 +283,29 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 {
                     switch (plateWorkArea)
                     {
-                        case BenchWorkArea.ONLY_TOP:
+                        case BenchWorkArea.Top:
                             // A negative result stands for a depth without an active magnet on
                             // this rail. The value -1.0 is used when no other rail position
                             // applies.
                             num = -1.0;
                             break;
-                        case BenchWorkArea.ONLY_BOTTOM:
+                        case BenchWorkArea.Bottom:
                             num = -1.0;
                             break;
                         case BenchWorkArea.TOP_AND_BOTTOM:
-                            if (this.duu.Parameters.MagnetParking > 0.0)
+                            if (this.fnc.Parameters.MagnetParking > 0.0)
                             {
                                 if (rail.TopMagnet.IsActivated)
                                 {
                                     // For example, a top magnet at Y 150 with parking 30 gives
                                     // -120.
-                                    num = -(rail.TopMagnet.Y - this.duu.Parameters.MagnetParking);
+                                    num = -(rail.TopMagnet.Y - this.fnc.Parameters.MagnetParking);
                                 }
                                 else
                                 {
                                     // For example, rail height 200 with parking 30 gives -(200 -
                                     // 30 + 1) = -171.
-                                    num = -(this.duu.Parameters.RailHeight - this.duu.Parameters.MagnetParking + 1.0);
+                                    num = -(this.fnc.Parameters.RailHeight - this.fnc.Parameters.MagnetParking + 1.0);
                                 }
                             }
                             else
@@ -330,32 +326,32 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 // both return one unit beyond the rail height. With rail height 200 that is -201.
                 switch (plateWorkArea)
                 {
-                    case BenchWorkArea.ONLY_BOTTOM:
-                        num = -(this.duu.Parameters.RailHeight + 1.0);
+                    case BenchWorkArea.Bottom:
+                        num = -(this.fnc.Parameters.RailHeight + 1.0);
                         break;
                     case BenchWorkArea.TOP_AND_BOTTOM:
-                        num = -(this.duu.Parameters.RailHeight+1.0);
+                        num = -(this.fnc.Parameters.RailHeight+1.0);
                         break;
-                    case BenchWorkArea.ONLY_TOP:
+                    case BenchWorkArea.Top:
                         {
                             // In the top-only area with a parking distance, the depth is measured
                             // from the bottom magnet plus the parking distance, e.g. bottom Y 40
                             // and parking 30 gives -70. Without an activated bottom magnet it
                             // falls back to -(parking + 1).
-                            if (this.duu.Parameters.MagnetParking > 0.0)
+                            if (this.fnc.Parameters.MagnetParking > 0.0)
                             {
                                 if (rail.BottomMagnet.IsActivated)
                                 {
-                                    num = -(rail.BottomMagnet.Y + this.duu.Parameters.MagnetParking);
+                                    num = -(rail.BottomMagnet.Y + this.fnc.Parameters.MagnetParking);
                                 }
                                 else
                                 {
-                                    num = -(this.duu.Parameters.MagnetParking + 1.0);
+                                    num = -(this.fnc.Parameters.MagnetParking + 1.0);
                                 }
                             }
                             else
                             {
-                                num = -(this.duu.Parameters.RailHeight + 1.0);
+                                num = -(this.fnc.Parameters.RailHeight + 1.0);
                             }
                             break;
                         }
@@ -382,7 +378,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 throw new ArgumentNullException(nameof(part));
             }
 
-            if (dus == null)
+            if (options == null)
             {
                 throw new ArgumentNullException("exportOptions");
             }
@@ -435,7 +431,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 throw new ArgumentNullException(nameof(bundle));
             }
 
-            if (dus == null)
+            if (options == null)
             {
                 throw new ArgumentNullException("exportOptions");
             }
@@ -476,7 +472,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 throw new ArgumentNullException(nameof(projectName));
             }
 
-            if (dus == null)
+            if (options == null)
             {
                 throw new ArgumentNullException("exportOptions");
             }
@@ -512,7 +508,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
         {
             // A parameter is exported when cope tooling is enabled, and marking disk parameters
             // are always exported.
-            bool flag = dus.CopeTooling || fParameter.IsMarkingDisk;
+            bool flag = options.CopeTooling || fParameter.IsMarkingDisk;
 
             return flag;
         }

@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using System.Data;
 using System.Linq;
 using System.IO;
+using ValvoNia.Base.Extensions;
 
 using NormeLin;
 using NormeLin.Base;
 using Jalvavel.Fnc;
-using NormeLin.Plm.Entr;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.Neststk;
 
@@ -18,13 +18,11 @@ using ValvoNia.Base.Attributes;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam3D;
-using ValvoNia.Cad.Cam3D.Nesting.Telsazo;
 using ValvoNia.Cad.Cam3D.Optimizing;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cn;
 using ValvoNia.Services.Cad.Modeler;
 
-using Jalvavel.Hmi.Managers;
 using Jalvavel.Hmi.Models;
 
 using Jalvavel.Processes.Api.Link;
@@ -93,7 +91,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
             DialogResult result = DialogResult.None;
 
-            using (FormExportOptionsManager dlgManager = new FormExportOptionsManager(this.dus, this.dut))
+            using (FormExportOptionsManager dlgManager = new FormExportOptionsManager(this.options, this.readOnly))
             {
                 dlgManager.Load();
                 result = dlgManager.ShowDialog();
@@ -113,30 +111,30 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 if (optionsExport == null)
                     throw new ArgumentOutOfRangeException();
 
-                this.dus = optionsExport;
+                this.options = optionsExport;
             }
         }
 
         public LinkOptions GetOptions()
         {
-            return this.dus;    
+            return this.options;    
         }
 
         public string SerializeOptions()
         {
             // Make a XML string from properties of export    
-            return LinkDllLoader.Serialize(this.dus);
+            return LinkDllLoader.Serialize(this.options);
         }
 
         public void DeserializeOptions(string xml)
         {
             // Create properties of export from XML string of options
-            this.dus = LinkDllLoader.Deserialize(xml, typeof(ExportOptions)) as ExportOptions;
+            this.options = LinkDllLoader.Deserialize(xml, typeof(ExportOptions)) as ExportOptions;
 
-            // Unreadable or mismatched XML falls back to default options, so dus is never left
+            // Unreadable or mismatched XML falls back to default options, so options is never left
             // null here.
-            if (this.dus == null)
-                this.dus = new ExportOptions();
+            if (this.options == null)
+                this.options = new ExportOptions();
         }
 
         /// <summary>
@@ -145,12 +143,12 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
         /// <returns>True is licensed; false otherwise.</returns>
         public bool CheckLicense()
         {
-            return this.dur != null && this.dur.IsValid;
+            return this.featureInfo != null && this.featureInfo.IsValid;
         }
 
         public void SetReadOnly(bool value)
         {
-            this.dut = value;
+            this.readOnly = value;
         }
         #endregion
 
@@ -162,7 +160,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
         {
             // Only the first BAR list is used; if there is none, FirstOrDefault yields null and
             // reading Objects throws.
-            IEnumerable<ProgramObject> programObjects = barProgram.Where(c => c.Type == ProgramObjectType.BAR).Select(ol => ol as ObjectsList<ProgramObject>).FirstOrDefault().Objects;
+            IEnumerable<ProgramObject> programObjects = barProgram.Where(c => c.Type == nameof(ProgramObject)).Select(ol => ol as ObjectsList<ProgramObject>).FirstOrDefault().Objects;
 
             foreach (ProgramObject programObject in programObjects)
             {
@@ -176,14 +174,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 //
                 // Get information about the nestbar.
                 //
-                NestBar_Row nestBar = this.dux.FirstOrDefault(c => c.NES_ID == int.Parse(idBar));
+                NestBar_Row nestBar = this.nestBarTable.FirstOrDefault(c => c.NES_ID.ToInt32(0) == int.Parse(idBar));
 
                 // Programs whose bar id matches no loaded nest bar get no previews at all, neither
                 // for the bar nor for its pieces.
                 if (nestBar == null)
                     continue;
 
-                Cam3D cam3D = nestBar.GetCam3DRowManager().GetCam3D(NormeLin.Cam3DUpdateLevel.Preview);
+                ValvoNia.Cad.Cam3D.Cam3D cam3D = nestBar.GetCam3DRowManager().GetCam3D(NormeLin.Cam3DUpdateLevel.GraphicsPreview);
 
                 // Dots in project, drawing, assembly and part names become underscores before the
                 // lookups and previews below, so a part named "A.1" is looked up as "A_1".
@@ -209,7 +207,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     // When the bar has no cuttings the stream stays empty, so the bar's SVGEntity
                     // becomes an empty string rather than keeping its old value.
                     if (cam3D.Optimizing.Cuttings.Count > 0)
-                        modeler.GetRensarenBarPreview(cam3D.Optimizing.Cuttings.First(), PreviewStyle.Rensaren, PreviewStreamFormat.SVG, RepresentationMode.Preview, stream);
+                        modeler.GetRensarenBarPreview(cam3D.Optimizing.Cuttings.First(), previewStyle, previewStreamFormat, representationMode, stream);
 
                     var reader = new StreamReader(stream);
 
@@ -228,7 +226,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 //
                 // Export Part images.
                 //
-                PieceObject[] pieceObjects = barProgram.Where(c => c.Type == ProgramObjectType.WS).Select(ol => ol as ObjectsList<PieceObject>).SelectMany(ol => ol.Objects).Where(po => barPieceIdentifiers.Contains(new ProgramPiece(po.Contract, po.Project, po.Drawing, po.Assembly, po.Part))).ToArray();
+                PieceObject[] pieceObjects = barProgram.Where(c => c.Type == nameof(PieceObject)).Select(ol => ol as ObjectsList<PieceObject>).SelectMany(ol => ol.Objects).Where(po => barPieceIdentifiers.Contains(new ProgramPiece(po.Contract, po.Project, po.Drawing, po.Assembly, po.Part))).ToArray();
 
                 foreach (var pieceObject in pieceObjects)
                 {
@@ -244,10 +242,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     string partName = pieceObject.Part;
                     Part part = null;
 
-                    // Parts held in dvn take precedence over the bar's own project structure.
-                    if (this.dvn.ContainsKey(partName))
+                    // Parts held in structureParts take precedence over the bar's own project structure.
+                    if (this.structureParts.ContainsKey(partName))
                     {
-                        part = this.dvn[partName];
+                        part = this.structureParts[partName];
                     }
                     else
                     {
@@ -270,7 +268,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     {
                         using (var stream = new MemoryStream())
                         {
-                            modeler.GetRensarenPartPreview(part, PreviewStyle.Rensaren, PreviewStreamFormat.SVG, RepresentationMode.Preview, stream);
+                            modeler.GetRensarenPartPreview(part, previewStyle, previewStreamFormat, representationMode, stream);
 
                             var reader = new StreamReader(stream);
 

@@ -36,8 +36,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 Transformation probingTransfo = null;
                 // The Cam3D is cloned so orienting and transforming toolings never touch the part
                 // held by partRow.
-                Part newPart = ((partRow.Cam3D.Clone() as Cam3D).ProjectStructure.Parts).GetFirst();
-                RensarenStep rensarenStep = dyu.dym.dvf;
+                Part newPart = ((partRow.Cam3D.Clone() as ValvoNia.Cad.Cam3D.Cam3D).ProjectStructure.Parts).GetFirst();
+                RensarenStep rensarenStep = dyu.dym.rensarenStep;
                 bool isTenPrograms = dyu.IsTenPrograms;
 
                 // Ten-program mode has a separate PROBING step before alignment starts, so it
@@ -178,14 +178,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     {
                                         bool tooClose = false;
                                         Part part = newPart.ClonePart(false);
-                                        part.RemoveMultiArcs();
-                                        dyu.dym.dvl = part.GetDistanceBetweenPartAndProbing(probingPath);
-                                        for (int i = 0; i < dyu.dym.dvl.Count; i++)
+                                        RemoveMultiArcs(part);
+                                        dyu.dym.clearanceDistances = part.GetDistanceBetweenPartAndProbing(probingPath);
+                                        for (int i = 0; i < dyu.dym.clearanceDistances.Count; i++)
                                         {
                                             // Any contour distance under 3 marks the fit as too
                                             // close, but the program is still produced; the
                                             // operator only gets a toast.
-                                            if (dyu.dym.dvl[i] < 3)
+                                            if (dyu.dym.clearanceDistances[i] < 3)
                                             {
                                                 tooClose = true;
                                             }
@@ -232,15 +232,15 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             }
                             if (probingTransfo != null)
                             {
-                                // The final tolerance step records signed distances in dvk; a
+                                // The final tolerance step records signed distances in toleranceDistances; a
                                 // failure here is logged and does not stop program output.
                                 if ((isTenPrograms && rensarenStep == RensarenStep.TOLERANCE_CONTROL) || (!isTenPrograms && rensarenStep == RensarenStep.UNWARRANTIED_POSITIONING))
                                 {
                                     try
                                     {
                                         Part part = newPart.ClonePart(false);
-                                        part.RemoveMultiArcs();
-                                        dyu.dym.dvk =
+                                        RemoveMultiArcs(part);
+                                        dyu.dym.toleranceDistances =
                                             part.GetDistanceBetweenPartAndProbing(probingPath, true);
                                     }
                                     catch (Exception exc)
@@ -263,7 +263,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 // alignment is required (before ANGLES or PROBING_RACK).
                 if (probingTransfo != null || (isTenPrograms && rensarenStep < RensarenStep.ANGLES) || (!isTenPrograms && rensarenStep < RensarenStep.PROBING_RACK))
                 {
-                    fncFilePath = dyu.dym.dvp(newPart, dyu.exportFolderPath, dyu.rensaren);
+                    fncFilePath = dyu.dym.ExportPart(newPart, dyu.exportFolderPath, dyu.rensaren);
                     return;
                 }
 

@@ -61,10 +61,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 		private ExportOptions options;
 
 		/// <summary>
-		/// Tracks whether the licence message has already been raised, so it can be sent once per
-		/// export object.
+		/// Whether the options are shown read-only (SetReadOnly).
 		/// </summary>
-		private bool licenseMessageSent;
+		private bool readOnly;
 
 		/// <summary>
 		///   Contains general functions.
@@ -123,23 +122,32 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 		private BenchWorkArea benchWorkArea;
 
 		/// <summary>
-		/// Nullable, so "no position recorded yet" stays apart from a real position of zero.
+		/// The X position of the plate receiver that a Rensaren message gives; null when the moving
+		/// unit places the plate, so "no position" stays apart from a real position of zero.
 		/// </summary>
-		private double? lastPosition;
-
-		private bool partStatusMonitored;
-
-		private bool platformIndependent;
+		private double? plateXPosition;
 
 		/// <summary>
-		/// Keyed by an integer id; the double value allows fractional counts.
+		/// Whether the Rensaren message marks running off as safe (the programs' RunOffSkip).
 		/// </summary>
-		private Dictionary<int, double> externalPartCounts;
+		private bool runOffSkip;
 
 		/// <summary>
-		/// Uses the same integer keys as externalPartCounts.
+		/// Whether the Rensaren message enables the point probe (the programs' PointProbeEnable).
 		/// </summary>
-		private Dictionary<int, double> externalPartTotals;
+		private bool pointProbeEnable;
+
+		/// <summary>
+		/// The signed distances between the part's contours and the probed plate, by contour, measured
+		/// at the tolerance step.
+		/// </summary>
+		private Dictionary<int, double> toleranceDistances;
+
+		/// <summary>
+		/// The distances between the part's contours and the probed plate, by contour, measured when
+		/// the part is fitted; one under 3 raises the clearance toast.
+		/// </summary>
+		private Dictionary<int, double> clearanceDistances;
 
 		/// <summary>
 		///   The Human-Machine-Interface (HMI) machine configuration.

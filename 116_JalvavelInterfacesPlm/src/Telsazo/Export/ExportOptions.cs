@@ -407,10 +407,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             export = new ValvoNia.Cad.Dstv.Export.DstvExportOptions();
             // C, L, T and U profiles are exported as not symmetric by default; the caller can
             // change this through Export.
-            export.Symmetries.CProfileSymmetry = Core.Cad.Cam3D.SymmetryType.NotSymmetric;
-            export.Symmetries.LProfileSymmetry = Core.Cad.Cam3D.SymmetryType.NotSymmetric;
-            export.Symmetries.TProfileSymmetry = Core.Cad.Cam3D.SymmetryType.NotSymmetric;
-            export.Symmetries.UProfileSymmetry = Core.Cad.Cam3D.SymmetryType.NotSymmetric;
+            export.Symmetries.CProfileSymmetry = Core.Cad.Cam3D.SymmetryType.None;
+            export.Symmetries.LProfileSymmetry = Core.Cad.Cam3D.SymmetryType.None;
+            export.Symmetries.TProfileSymmetry = Core.Cad.Cam3D.SymmetryType.None;
+            export.Symmetries.UProfileSymmetry = Core.Cad.Cam3D.SymmetryType.None;
             autoMarkOptions = new Core.Cad.AutoMark.Options();
             nibblingOptions = new Core.Cad.Nibbling.NibblingOptions();
         }
@@ -590,11 +590,11 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             mtd.Suffix = "C";
             ppcParams.MillingToolDiskList.Add(mtd);
 
-            Data.Plm.WsParamParamset.WsParamParamset_Table dt = new Data.Plm.WsParamParamset.WsParamParamset_Table();
-            dt = Data.Plm.WsParamParamset.WsParamParamset_Factory.GetByWsId(wsId);
+            NormeLin.Plm.WsParamParamset.WsParamParamset_Table dt = new NormeLin.Plm.WsParamParamset.WsParamParamset_Table();
+            dt = NormeLin.Plm.WsParamParamset.WsParamParamset_Factory.GetByWsId(wsId);
 
-            ppcParams.ScribingBackWebFixedSide = Data.Plm.WsParamParamset.WsParamParamset_Factory.GetByWsIdAndName(wsId, "ScribingBackWebFixedSide").ToDouble(0);
-            ppcParams.ScribingBackWebOppSide = Data.Plm.WsParamParamset.WsParamParamset_Factory.GetByWsIdAndName(wsId, "ScribingBackWebOppSide").ToDouble(0);
+            ppcParams.ScribingBackWebFixedSide = NormeLin.Plm.WsParamParamset.WsParamParamset_Factory.GetByWsIdAndName(wsId, "ScribingBackWebFixedSide").ToDouble(0);
+            ppcParams.ScribingBackWebOppSide = NormeLin.Plm.WsParamParamset.WsParamParamset_Factory.GetByWsIdAndName(wsId, "ScribingBackWebOppSide").ToDouble(0);
 
             ppcParams.NumberOfSection = this.NumberOfSection;
             ppcParams.RailHeight = this.RailHeight;
@@ -605,17 +605,17 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
             // Each macro row is reduced to its key of profile category and macro name; no other
             // column of the row is carried over.
-            Data.Plm.WsMacro.WsMacroDetails_Table macros = Data.Plm.WsMacro.WsMacroDetails_Factory.GetByWsIdExtended(wsId, null);
+            NormeLin.Plm.WsMacro.WsMacroDetails_Table macros = NormeLin.Plm.WsMacro.WsMacroDetails_Factory.GetByWsIdExtended(wsId, null);
             ppcParams.WsMacrosList = new FncParameter.WsMacroList();
-            foreach (Data.Plm.WsMacro.WsMacroDetails_Row row in macros)
+            foreach (NormeLin.Plm.WsMacro.WsMacroDetails_Row row in macros)
             {
                 FncParameter.WsMacro macro = new FncParameter.WsMacro();
                 macro.Key = new FncParameter.WsMacroKey() { ProfileCategory = row.WSMACD_CAT.ToString(), MacroName = row.MACF_NAM.ToString() };
                 ppcParams.WsMacrosList.Add(macro);
             }
-            Data.Plm.WsHoleParamset.WsHoleParamset_Table wsTools = Data.Plm.WsHoleParamset.WsHoleParamset_Factory.GetByWsAndDrill(wsId);
+            NormeLin.Plm.WsHoleParamset.WsHoleParamset_Table wsTools = NormeLin.Plm.WsHoleParamset.WsHoleParamset_Factory.GetByWsAndDrill(wsId);
             ppcParams.WsToolsList = new List<FncParameter.WsTool>();
-            foreach (Data.Plm.WsHoleParamset.WsHoleParamset_Row row in wsTools)
+            foreach (NormeLin.Plm.WsHoleParamset.WsHoleParamset_Row row in wsTools)
             {
                 FncParameter.WsTool tool = new FncParameter.WsTool();
                 tool.Dia = row.WSH_DIA.ToDouble(0);
@@ -625,9 +625,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             }
             // Milling-tool macros are read from the whole tool table, not filtered by wsId, so
             // every workstation receives the same list.
-            Data.Base.ToolMill.ToolMill_Table millingTools = Data.Base.ToolMill.ToolMill_Factory.GetAll();
+            NormeLin.Base.ToolMill.ToolMill_Table millingTools = NormeLin.Base.ToolMill.ToolMill_Factory.GetAll();
             ppcParams.MillingToolMacros = new FncParameter.MillingToolMacroList();
-            foreach (Data.Base.ToolMill.ToolMill_Row row in millingTools)
+            foreach (NormeLin.Base.ToolMill.ToolMill_Row row in millingTools)
             {
                 FncParameter.MillingToolMacro macro = new FncParameter.MillingToolMacro();
                 macro.Key = new FncParameter.MillingToolMacroKey() { ProfileCategory = row.TOM_CAT.ToString(), MacroName = row.TOM_NAM.ToString() };

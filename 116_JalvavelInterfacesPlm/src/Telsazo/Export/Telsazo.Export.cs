@@ -4,10 +4,33 @@ using Jalvavel.Processes.Base.Link;
 
 namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 {
-	[ValvoNia.Base.Attributes.LinkObjectInfo(23)]
 	public partial class Export : IProjectExport
 	{
 		#region Export methods
+
+		/// <summary>
+		/// The run's state that the per-bar and per-part program writers read: the export, its
+		/// folder and name, the work stations and whether they are Rensaren stations.
+		/// </summary>
+		private sealed class gd
+		{
+			public Export dym;
+			public string exportFolderPath;
+			public string exportName;
+			public bool rensaren;
+			public bool IsTenPrograms;
+			public Processes.Api.Model.Link.ILinkExportParameters parameters;
+			public NormeLin.Plm.Ws.Ws_Table wsTable;
+		}
+
+		/// <summary>
+		/// The bar pass's state: the run's state and the sawing macro mode of the work station.
+		/// </summary>
+		private sealed class ge
+		{
+			public Export.gd dyo;
+			public SawingMacros sawingMacro;
+		}
 
 		/// <summary>
 		/// Per-bar export state: the bar row, its handling values and the generated file path.

@@ -11,5 +11,10 @@ namespace Jalvavel.Hmi.Gateway.Model
     [DataContract(Name = "MachineConfigurationSetup")]
     public class MachineConfigurationSetup
     {
+        /// <summary>
+        /// The marking units of the machine (116's Telsazo export reads the cutter units' disk characters).
+        /// </summary>
+        [DataMember(Name = "Mark", EmitDefaultValue = true)]
+        public MachineConfigurationSetupMark Mark { get; set; }
     }
 }

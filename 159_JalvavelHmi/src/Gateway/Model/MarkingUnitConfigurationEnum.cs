@@ -1,4 +1,4 @@
-// Written here: the type did not come with the commit; no caller names a member.
+// Written here: the type did not come with the commit; it holds the members its callers name.
 namespace Jalvavel.Hmi.Gateway.Model
 {
     /// <summary>
@@ -6,6 +6,9 @@ namespace Jalvavel.Hmi.Gateway.Model
     /// </summary>
     public enum MarkingUnitConfigurationEnum
     {
-
+        // The three cutter units whose disk characters 116's Telsazo export reads (MarkingDiskString); values chosen.
+        FirstCutter = 1,
+        SecondCutter = 2,
+        ThirdCutter = 3,
     }
 }
