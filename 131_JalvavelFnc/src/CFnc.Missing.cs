@@ -1,16 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ValvoNia.Cad;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam3D;
+using Jalvavel.Fnc.Entity;
+using Jalvavel.Fnc.PartBlock;
 
 namespace Jalvavel.Fnc
 {
     /// <summary>
-    /// The routines of CFnc whose bodies did not come with the commit: reading the file and
-    /// converting it to CCam and Cam3D; its writing, written from its records' own Write.
+    /// The routines of CFnc whose bodies did not come with the commit: converting it to CCam and Cam3D; its reading
+    /// and writing, written from its records' own Read and Write.
     /// </summary>
     public partial class CFnc
     {
@@ -35,18 +38,167 @@ namespace Jalvavel.Fnc
             }
         }
 
-        public bool IsValid => throw new NotSupportedException("CFnc.IsValid: its body did not come with the commit");
+        /// <summary>The file being read: open from Read to CloseFile.</summary>
+        private FlexiStreamReader _reader;
 
-        public bool IsLoaded => throw new NotSupportedException("CFnc.IsLoaded: its body did not come with the commit");
+        public bool IsLoaded => _reader != null;
 
+        /// <summary>A file that is open, or one that can be read: its path names a file.</summary>
+        public bool IsValid => IsLoaded || (!string.IsNullOrEmpty(_filePath) && File.Exists(_filePath));
+
+        /// <summary>The first keywords of the groups that a bar head writes after the blank line that closes its first lines.</summary>
+        private static readonly string[] BarHeadGroups = { "MR ", "MKECC", "CL", "AR", "NLOT ", "TLOT ", "PACK ", "BCK " };
+
+        /// <summary>
+        /// Reads the file as FileContent writes it: materials ($MAT) and profiles first, then each part after its "*" line
+        /// and each bar after its "$$$$" line. Each line goes to the record or block whose Write marks it so, in the part's
+        /// list of that kind and, in file order, in its Liste_PartBlock. Returns false when there is no file to read.
+        /// </summary>
         public bool Read()
         {
-            throw new NotSupportedException("CFnc.Read: its body did not come with the commit");
+            if (!IsValid)
+                return false;
+            CloseFile();
+            _reader = new FlexiStreamReader(_filePath);
+            var lines = new List<string>();
+            string line;
+            while ((line = _reader.ReadLine()) != null)
+                lines.Add(line);
+
+            Materials.Clear();
+            Profiles.Clear();
+            Parts.Clear();
+            Bars.Clear();
+            int i = 0;
+            for (; i < lines.Count && lines[i] != "*" && lines[i] != "$$$$"; i++)
+            {
+                if (lines[i].StartsWith("$MAT"))
+                {
+                    var material = new MatEntity();
+                    material.Read(lines[i]);
+                    Materials.Add(material);
+                }
+                else if (lines[i].Trim().Length > 0)
+                {
+                    var profile = new PrfEntity();
+                    profile.Read(lines[i]);
+                    Profiles.Add(profile);
+                }
+            }
+            while (i < lines.Count)
+            {
+                int start = ++i;
+                while (i < lines.Count && lines[i] != "*" && lines[i] != "$$$$")
+                    i++;
+                if (lines[start - 1] == "*")
+                    ReadPart(lines.GetRange(start, i - start));
+                else
+                    ReadBar(lines.GetRange(start, i - start));
+            }
+            return true;
         }
 
+        /// <summary>
+        /// A part as PartEntity.Write gives it: its head only before an origin ("#;"), then its blocks; "/" and "**" open
+        /// and close a group, "MAC FGPP01*" lines wrap a through hole, and an origin's or an Mhta's values come on its next line.
+        /// </summary>
+        private void ReadPart(List<string> lines)
+        {
+            var part = new PartEntity();
+            Parts.Add(part);
+            int head = Math.Max(lines.FindIndex(l => l.StartsWith("#;")), 0);
+            for (int i = 0; i < head; i++)
+                part.Head.Read(lines[i]);
+
+            IPartBlock pending = null;
+            int group = 0, groups = 0;
+            bool through = false;
+            foreach (var line in lines.GetRange(head, lines.Count - head))
+            {
+                if (line.Trim().Length == 0)
+                    continue;
+                if (pending != null)
+                {
+                    pending.Read(line);
+                    pending = null;
+                }
+                else if (line == "/")
+                    group = ++groups;
+                else if (line == "**")
+                    group = 0;
+                else if (line == "MAC FGPP01*")
+                    through = !through;
+                else if (line.StartsWith("#;"))
+                    pending = AddBlock(part, part.Liste_Origin, new OrgBlock(), line, group);
+                else if (line.StartsWith(" AH="))
+                    AddBlock(part, part.Liste_Comm, new CommBlock(), line, group);
+                else if (line.StartsWith("MISC"))
+                    AddBlock(part, null, new MiscBlock(), line, group);
+                else if (line.StartsWith("SMAC"))
+                {
+                    var type = Enum.GetNames(typeof(FncMacroType)).FirstOrDefault(t => line.StartsWith("SMAC" + t.ToUpperInvariant()));
+                    var cope = new CopeBlock { Type = type == null ? FncMacroType.Cope : (FncMacroType)Enum.Parse(typeof(FncMacroType), type) };
+                    var list = cope.Type == FncMacroType.Notch ? part.Liste_Notch : cope.Type == FncMacroType.Mill ? part.Liste_Mill_Macro
+                        : cope.Type == FncMacroType.SpMacro ? part.Liste_Sp_Macro : cope.Type == FncMacroType.Fold ? part.Liste_MacroFold : part.Liste_Macro;
+                    AddBlock(part, list, cope, "SMAC" + line.Substring(4 + (type ?? "").Length), group);
+                }
+                else if (line.Trim() == "MHTA")
+                    pending = AddBlock(part, part.Liste_Mhta, new MhtaBlock(), line, group);
+                else if (line.StartsWith("TRU"))
+                    AddBlock(part, part.Liste_Slot, new SlotBlock(), line, group);
+                else if (line.StartsWith("SA ") || line.StartsWith("CO "))
+                    AddBlock(part, part.Liste_LeadCut, new LeadCutBlock { Lead = line.StartsWith("SA "), Groupe = group > 0 ? group : -1 }, line, group);
+                else if (line.StartsWith("MARK"))
+                    AddBlock(part, part.Liste_Mark, new MarkBlock(), line, group);
+                else if (line.StartsWith("X"))
+                    AddBlock(part, part.Liste_Shape, new ShapeBlock(), line, group);
+                else
+                    AddBlock(part, part.Liste_Hole, new HoleBlock { TrouPassant = through }, line, group);
+            }
+        }
+
+        private static T AddBlock<T>(PartEntity part, List<T> list, T block, string line, int group) where T : PartBlockBase, IPartBlock
+        {
+            block.Read(line);
+            block.SetGroup(group, GroupOrderType.NotDefined);
+            list?.Add(block);
+            part.Liste_PartBlock.Add(block);
+            return block;
+        }
+
+        /// <summary>
+        /// A bar as BarEntity.Write gives it: its head's lines up to the first blank line and its later groups, then its
+        /// parts; a part's offset line comes before its part line, into the same block.
+        /// </summary>
+        private void ReadBar(List<string> lines)
+        {
+            var bar = new BarEntity();
+            Bars.Add(bar);
+            bool head = true;
+            Jalvavel.Fnc.BarBlock.PartBlock block = null;
+            foreach (var line in lines)
+            {
+                if (line.Trim().Length == 0)
+                    head = false;
+                else if (head || BarHeadGroups.Any(k => line.StartsWith(k)))
+                    bar.Head.Read(line);
+                else
+                {
+                    if (block == null || block.PartName.Length > 0)
+                        bar.PartCollection.Add(block = new Jalvavel.Fnc.BarBlock.PartBlock());
+                    block.Read(line);
+                }
+            }
+        }
+
+        /// <summary>Closes the file that Read opened.</summary>
         public void CloseFile()
         {
-            throw new NotSupportedException("CFnc.CloseFile: its body did not come with the commit");
+            if (_reader != null)
+            {
+                _reader.Dispose();
+                _reader = null;
+            }
         }
 
         /// <summary>Writes the file to the path it was made for.</summary>

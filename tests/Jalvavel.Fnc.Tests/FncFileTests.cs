@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Jalvavel.Fnc.Entity;
+using Jalvavel.Fnc.PartBlock;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.ProfileItems;
@@ -78,6 +79,76 @@ namespace Jalvavel.Fnc.Tests
 
                 fnc.Materials.Add(new MatEntity { M = "S355JR", WS = 7.85 });
                 Assert.Throws<TypeInitializationException>(() => fnc.WriteTo(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+        // A file as FileContent writes it: a material and a profile (their lines as their Write gives them, written here by
+        // hand since the program's culture is read through the hidden language names), then a part and a bar written
+        // through WriteTo, the part with a comment and a marking group. Read hands each line to its record: the material,
+        // the profile, the part's comment and its misc block, in the group that the "/" ... "**" lines open, in file order;
+        // then the bar, whose head keywords are hidden, so reading stops at its first line.
+        [Fact]
+        public void A_written_file_reads_back_into_its_records()
+        {
+            var part = new PartEntity();
+            part.Liste_Comm.Add(new CommBlock { Comm = "REV A" });
+            part.Liste_PartBlock.Add(new MiscBlock { T = 9000, X = 50 });
+            var fnc = new CFnc();
+            fnc.Parts.Add(part);
+            fnc.Bars.Add(new BarEntity());
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fnc");
+            try
+            {
+                fnc.WriteTo(path);
+                File.WriteAllText(path, "$MAT MS355JR WS7.85 " + Environment.NewLine + "MM CPRI PNHEA200 SA190 TA6.5" + Environment.NewLine + File.ReadAllText(path));
+
+                var read = new CFnc(path);
+                var stop = Assert.Throws<NotSupportedException>(() => read.Read());
+                Assert.StartsWith("BarHeadBlock.WS_", stop.Message);
+                read.CloseFile();
+
+                MatEntity material = Assert.Single(read.Materials);
+                Assert.Equal(("S355JR", 7.85), (material.M, material.WS));
+                PrfEntity profile = Assert.Single(read.Profiles);
+                Assert.Equal(("I", "HEA200", 190d, 6.5), (profile.CP, profile.P, profile.SA, profile.TA));
+                PartEntity readPart = Assert.Single(read.Parts);
+                Assert.Contains("REV A", Assert.Single(readPart.Liste_Comm).Comm);
+                Assert.Equal(2, readPart.Liste_PartBlock.Count);
+                var misc = Assert.IsType<MiscBlock>(readPart.Liste_PartBlock[1]);
+                Assert.Equal((9000d, 50d, 1), (misc.T, misc.X, misc.Group));
+                Assert.Equal(0, readPart.Liste_PartBlock[0].Group);
+                Assert.Single(read.Bars);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        // A part with a hole: its line goes to the hole block, whose face keywords (FncLut) are hidden, so reading stops
+        // there. A path that names no file is not read.
+        [Fact]
+        public void A_hole_is_read_as_far_as_its_face_keywords_and_no_file_is_not_read()
+        {
+            var part = new PartEntity();
+            part.Liste_Hole.Add(new HoleBlock { TS = "T0121", Face = FncFace.DA, X = 50, Y = 40, Diametre = 22 });
+            var fnc = new CFnc();
+            fnc.Parts.Add(part);
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fnc");
+            Assert.False(new CFnc(path).IsValid);
+            Assert.False(new CFnc(path).Read());
+            try
+            {
+                fnc.WriteTo(path);
+
+                var read = new CFnc(path);
+                var stop = Assert.Throws<NotSupportedException>(() => read.Read());
+                Assert.Contains("FncLut.s_PATH", stop.Message);
+                read.CloseFile();
+                Assert.False(read.IsLoaded);
             }
             finally
             {

@@ -13,15 +13,56 @@ namespace Jalvavel.Hmi.Tests
 {
     public class FncConvertionTests
     {
+        // A beam (FNC category I) with two holes, written to its file (without a bar: a bar's part line is written through
+        // the hidden string table). From the file, the conversion reads the records and stops at the first hole line: a
+        // hole's face keywords (FncLut) are hidden. The records themselves, with their bar, become a beam piece with its
+        // holes and a program of its profile type.
         [Fact]
-        public void An_fnc_file_is_converted_as_far_as_reading_it()
+        public void A_beam_with_holes_is_converted_from_its_records_and_from_its_file_as_far_as_the_hole_keywords()
         {
+            var part = new PartEntity();
+            part.Head.Contract = "C1";
+            part.Head.Drawing = "D1";
+            part.Head.Mark = "B1";
+            part.Head.ProfilCode = "I";
+            part.Head.Profil = "IPE200";
+            part.Head.Material = "S355";
+            part.Head.Unite = FncUnit.Millimeter;
+            part.Head.Lp = 3000;
+            part.Head.Quantity = 1;
+            foreach (var x in new[] { 100d, 2900d })
+            {
+                var hole = new HoleBlock { TS = "T0121", Face = FncFace.DC, X = x, Y = 100, Diametre = 22 };
+                part.Liste_Hole.Add(hole);
+                part.Liste_PartBlock.Add(hole);
+            }
+            var fnc = new CFnc();
+            fnc.Parts.Add(part);
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".fnc");
-            System.IO.File.WriteAllText(path, "");
+            fnc.WriteTo(path);
+            var bar = new BarEntity();
+            bar.Head.Name = "1";
+            bar.Head.ProfileCategory = "I";
+            bar.Head.Profile = "IPE200";
+            bar.Head.Material = "S355";
+            bar.Head.Length = 6000;
+            bar.Head.Quantity = 1;
+            bar.PartCollection.Add(new Jalvavel.Fnc.BarBlock.PartBlock { ProjectName = "C1", DrawingName = "D1", PartName = "B1", Quantity = 1 });
+            fnc.Bars.Add(bar);
+
+            var objects = FncFile.FncFile2HmiJson(fnc, "");
+
+            var piece = objects.OfType<PieceObjectsList>().Single().Objects.Single();
+            Assert.Equal(ProfileType.I_Profile, piece.ProfileType);
+            Assert.Equal("IPE200", piece.Attributes.ProgarlaVel);
+            Assert.Equal(2, piece.Operations.Count(op => op.OperationType == OperationTypes.HOL));
+            var program = objects.OfType<ProgramObjectList>().Single().Objects.Single();
+            Assert.Equal(ProfileType.I_Profile, program.Attributes.ProfileType);
+
             try
             {
-                var error = Assert.Throws<NotSupportedException>(() => FncFile.FncFile2HmiJson(path, ""));
-                Assert.Contains("CFnc.Read", error.Message);
+                var stop = Assert.Throws<NotSupportedException>(() => FncFile.FncFile2HmiJson(path, ""));
+                Assert.Contains("FncLut.s_PATH", stop.Message);
             }
             finally
             {

@@ -630,12 +630,21 @@ namespace Jalvavel.Hmi.FncConvertion
         }
 
         /// <summary>
-        /// Throws when profileCategory is not a ProfileType name. A P category becomes G for a
-        /// ".dxf" material and K for a ".liso" material.
+        /// The FNC profile categories of plates and profiles, joined to the members of the same meaning.
+        /// </summary>
+        static readonly Dictionary<string, ProfileType> FncProfileCategories = new Dictionary<string, ProfileType>
+        {
+            { "PLT", ProfileType.Plate }, { "I", ProfileType.I_Profile }, { "U", ProfileType.C_Profile }, { "L", ProfileType.angle },
+            { "T", ProfileType.T_Profile }, { "Q", ProfileType.tube }, { "F", ProfileType.PlatBarre }, { "Z", ProfileType.Z_ZEDWhole },
+        };
+
+        /// <summary>
+        /// Throws when profileCategory is neither an FNC category joined above nor a ProfileType name. A P category becomes
+        /// G for a ".dxf" material and K for a ".liso" material.
         /// </summary>
         static ProfileType GetProfileType(this string profileCategory, string material = "")
         {
-            ProfileType profileType = (ProfileType)Enum.Parse(typeof(ProfileType), profileCategory);
+            ProfileType profileType = FncProfileCategories.TryGetValue(profileCategory, out var joined) ? joined : (ProfileType)Enum.Parse(typeof(ProfileType), profileCategory);
 
             // The lengths must be strictly greater than the suffix length, so a material that is
             // exactly ".dxf" keeps the P type.
