@@ -13,7 +13,7 @@ using FncpropertyName = Jalvavel.Interfaces.Plm.Fnc.Import.FncpropertyName;
 namespace Jalvavel.Interfaces.Plm.Tests
 {
     // Building the FNC import stops under Mono at its BackgroundImport's worker form (user32 GetActiveWindow); its run checks
-    // the FNCImport feature, reads each file with 131's CFnc (whose Read and ConvertToCam bodies did not come) and converts it
+    // the FNCImport feature, reads each file with 131's CFnc (whose ConvertToCam body did not come) and converts it
     // with the naming options read here, as the PLM stores them.
     public class FncImportTests
     {
