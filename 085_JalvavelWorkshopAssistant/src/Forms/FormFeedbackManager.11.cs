@@ -82,11 +82,11 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     System.Int32 chjId = 0;
                     if (thisResult.ProducedParts != null && thisResult.ProducedParts.Rows.Count > 0)
                     {
-                        // A positive return value is taken as the id of a partially produced job
-                        // created for this plate.
-                        chjId = SetPartiallyProducedParts(thisResult.ProducedParts, thisResult.PlateQty, plateName);
+                        // The plate's parts raise the input quantities of the matching rows; a
+                        // positive count of rows raised keeps the plate as partially produced.
+                        chjId = AllocatePlateParts(thisResult.ProducedParts, thisResult.PlateQty, plateName);
                     }
-                    // Without such a job the operator decides: OK keeps the file in place as
+                    // Without such rows the operator decides: OK keeps the file in place as
                     // partially produced, any other answer archives it.
                     if (chjId <= 0)
                     {
@@ -98,8 +98,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     else
                     {
                         partiallyProduced = true;
-                        // Resorting the parts grid so rows from the new partial job are placed by
-                        // this sort.
+                        // Resorting the parts grid so the rows the plate's parts went to are placed
+                        // by this sort.
                         form.dgvParts.SortString = dv.ceo(-38045);
                     }
                     if (!partiallyProduced)

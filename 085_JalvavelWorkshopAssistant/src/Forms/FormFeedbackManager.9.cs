@@ -160,7 +160,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 			// step; a null count reads as 0.
 			if (isPrevious ? row.NB_PREVIOUS.ToInt32(0) > 0 : row.NB_NEXT.ToInt32(0) > 0)
 			{
-				baq(row, isPrevious);
+				ShowWsIndications(row, isPrevious);
 			}
 		}
 		else if (grid == base.Form.dgvParts && grid.Columns[e.ColumnIndex].Name == "PDE_Approval")

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using Jalvavel.Processes.Api.Model;
 using Jalvavel.Processes.Plm.Api.Service;
@@ -101,15 +100,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private static bool IsSortedCheckingRow(View_Feedback_Man_Row row)
         {
             return row.CheckingState == CheckingState.Pending || row.CheckingState == CheckingState.InProgress || row.CheckingState == CheckingState.Valid;
-        }
-
-        /// <summary>
-        /// The previous-step or next-step button of a row (PDE_Previous, PDE_Next): shows the row's process steps before or
-        /// after it; no piece shows that list.
-        /// </summary>
-        private void baq(View_Feedback_Man_Row row, bool isPrevious)
-        {
-            throw new NotImplementedException("FormFeedbackManager.baq: the list of a row's previous or next steps is in no piece of this version");
         }
 
         /// <summary>
@@ -241,15 +231,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (assId <= 0 || _feedbackView == null)
                 return new[] { activePce };
             return _feedbackView.Where(row => row.PART_ASS_ID.ToInt32(0) == assId).ToList();
-        }
-
-        /// <summary>
-        /// Books the parts that a plate file's import reports as produced and returns the partial production job it opens;
-        /// no piece shows that booking.
-        /// </summary>
-        private int SetPartiallyProducedParts(DataTable producedParts, int plateQty, string plateName)
-        {
-            throw new NotImplementedException("FormFeedbackManager.SetPartiallyProducedParts: the booking of a plate's produced parts is in no piece of this version");
         }
 
         /// <summary>The value of the instance's part whose keys are the row's (KEYRI_ID, KEYDI_ID); null when none.</summary>
