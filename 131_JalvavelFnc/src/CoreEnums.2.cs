@@ -149,8 +149,8 @@ namespace Jalvavel.Fnc
         Millimeter = 0,
         Inch = 1,
         InchFraction = 2,
-        // Other-version member that Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) sets a bar's unit to; own value (chosen).
-        mm = 3,
+        // Other-version name of Millimeter, which Jalvavel.Processes.Plm's MinosseNestingMacroChecking (082) and the Telsazo export (116) set a bar's unit to.
+        mm = Millimeter,
         // Other-version members that Jalvavel.Processes.Plm's Minosse and Rensaren checking programs (082) set a part's unit to; own values (chosen).
         Unknowk = 4,
         m = 5,
