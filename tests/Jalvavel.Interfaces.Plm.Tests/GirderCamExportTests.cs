@@ -94,10 +94,10 @@ namespace Jalvavel.Interfaces.Plm.Tests
             Set(export, "_partsIdDic", new Dictionary<int, int>());
             Set(export, "_partStillExists", new Dictionary<int, bool>());
 
-            Assert.True((bool)Run(export, "SetCam3d"));
+            Assert.True((bool)Run(export, "PrepareMesh"));
             Assert.Equal(3, Get<Dictionary<int, Entity>>(export, "_progressiveItemIdDic").Count);
 
-            var stop = Assert.Throws<TargetInvocationException>(() => Run(export, "Export3dm"));
+            var stop = Assert.Throws<TargetInvocationException>(() => Run(export, "CreateStructure"));
             Assert.IsType<TypeInitializationException>(stop.InnerException);
             Assert.Contains("ih.ffq", stop.InnerException.StackTrace);
             Assert.Contains("LaserWeldTest", stop.InnerException.StackTrace);
@@ -110,13 +110,13 @@ namespace Jalvavel.Interfaces.Plm.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                Run(export, "Export3do", folder);
+                Run(export, "ExportCam3D", folder);
                 string file = Path.Combine(folder, "PR1_G1.ncf");
                 Assert.True(File.Exists(file));
                 Assert.Equal(0, new FileInfo(file).Length);
                 Assert.Null(Get<ValvoNia.Cad.Cam.CCam>(export, "_cCamExportPart"));
 
-                Run(export, "ExportStepFile", folder);
+                Run(export, "ExportStp", folder);
                 Assert.False(File.Exists(Path.Combine(folder, "PR1_G1.stp")));
             }
             finally

@@ -3,21 +3,13 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using System;
 
     /// <summary>
-    /// The girder CAM export's stages after SearchPartGraphics, which SetAssemblyRow runs in turn, joined to the pieces that
-    /// hold them under another version's names (Export.2): the meshes are prepared, the structure is built (part functions,
+    /// The girder CAM export's stages after SearchPartGraphics, which SetAssemblyRow runs in turn (Export.2's PrepareMesh,
+    /// CreateStructure, ExportCam3D and ExportStp): the meshes are prepared, the structure is built (part functions,
     /// crossing analysis, orientation), the CAM file is written, then the optional STEP file. The routines below hold what
-    /// those pieces call and no piece holds under that name.
+    /// those stages call and no piece holds under that name.
     /// </summary>
     public partial class Export
     {
-        private bool SetCam3d() => PrepareMesh();
-
-        private bool Export3dm() => CreateStructure();
-
-        private void Export3do(string exportFileName) => ExportCam3D(exportFileName);
-
-        private void ExportStepFile(string exportFileName) => ExportStp(exportFileName);
-
         /// <summary>
         /// Loads the error-free parts into the scene and orients it; the orientation runs the crossing analysis that gives
         /// each part its function.

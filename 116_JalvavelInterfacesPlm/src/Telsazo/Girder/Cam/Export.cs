@@ -444,20 +444,20 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                                 // Each stage runs only if the stage before it reported success.
                                 // The files are written only after the part graphics are
-                                // collected, the Cam3D is set and Export3dm succeeds.
+                                // collected, the meshes are prepared and CreateStructure succeeds.
                                 if (SearchPartGraphics(_graphics))
                                 {
-                                    if (SetCam3d())
+                                    if (PrepareMesh())
                                     {
-                                        if (Export3dm())
+                                        if (CreateStructure())
                                         {
                                             // The machining file is always written before the
                                             // optional STEP file. If WriteStepFile is false, only
                                             // the machining file is produced.
-                                            Export3do(exportFileName);
+                                            ExportCam3D(exportFileName);
                                             if (_options.WriteStepFile == true)
                                             {
-                                                ExportStepFile(exportFileName);
+                                                ExportStp(exportFileName);
                                             }
                                         }
                                     }
