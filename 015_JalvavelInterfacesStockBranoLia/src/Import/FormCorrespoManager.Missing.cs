@@ -1,20 +1,6 @@
-using System;
-using System.Windows.Forms;
-
 namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 {
     // Missing pieces of the correspondence screen (another version's names, in no part).
-    internal static class ControlInvokeExtensions
-    {
-        // Runs the action on the control's thread: directly when already on it, else through Invoke.
-        public static void InvokeIfRequired(this Control control, Action action)
-        {
-            if (control.InvokeRequired)
-                control.Invoke(action);
-            else
-                action();
-        }
-    }
 
     // The screen's message: its own name in words (chosen).
     internal static class InterfaceBranoLiaMessage

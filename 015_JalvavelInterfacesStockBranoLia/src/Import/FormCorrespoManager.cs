@@ -99,7 +99,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             base.HandleEvents();
             // Subscriptions run on the UI thread because the worker's handler and the grid events
             // belong to the form.
-            form.InvokeIfRequired(() =>
+            form.InvokeMethod(() =>
             {
                 form.Shown += new EventHandler(form_Shown);
                 form.btnOk.Click += new EventHandler(btnOk_Click);
@@ -115,7 +115,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
-            form.InvokeIfRequired(() =>
+            form.InvokeMethod(() =>
             {
                 bgWorker.DoWork -= new DoWorkEventHandler(bgWorker_DoWork);
                 form.Shown -= new EventHandler(form_Shown);
