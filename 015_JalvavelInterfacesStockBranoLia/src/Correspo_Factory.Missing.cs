@@ -6,9 +6,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
     public static partial class Correspo_Factory
     {
         // Import and export: the correspondences that have no product yet (chosen: the product column of Correspo_Row.CLEPRODUITS).
-        public const string filterCleProd = "PRO_ID IS NULL";
+        public const string filterCleProd = LiaisonStock_Factory.fieldCodeStock + " IS NULL";
         // Selection with no product key: the correspondences with no key (chosen: the key column of Correspo_Row.CLEPRODSP).
-        public const string filterCleProdSP_null = "NUM_DETAIL IS NULL";
+        public const string filterCleProdSP_null = LiaisonStock_Factory.fieldCodeSpc + " IS NULL";
 
         // Selection: the filter the product key is appended to; nothing shows how the key follows it.
         public static string filterCleProdSP => throw new NotSupportedException("Correspo_Factory.filterCleProdSP: its text did not come with the commit");

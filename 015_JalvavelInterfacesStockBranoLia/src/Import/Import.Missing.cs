@@ -163,7 +163,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
         // parameter, whose name is a hidden string (ae).
         public static string nestlot => ae.qa(86346);
         // The product column of the correspondence rows (Correspo_Row.CLEPRODUITS).
-        public const string cleProduits = "PRO_ID";
+        public const string cleProduits = LiaisonStock_Factory.fieldCodeStock;
         // The code of a lot (LiaisonStock_Factory.GetLots; chosen: its document number).
         public const string nstCode = "DOC_NUMBER";
     }
