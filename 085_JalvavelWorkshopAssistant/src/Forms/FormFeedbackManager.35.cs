@@ -34,7 +34,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnChangeWorkstation.Click += btnSelectWorkstation_Click;
 
             base.Form.btnClearFilters.Click += btnClearFilters_Click;
-            base.Form.btnRefresh.Click += btnRefresh_Click;
+            base.Form.btnRefresh.Click += btnReload_Click;
             base.Form.btnCheckingRecordPause.Click += OnRefreshClick;
             base.Form.btnCheckingStop.Click += OnSyncFilesClick;
 
@@ -172,7 +172,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             base.Form.btnlogOut.Click -= btnLogOut_Click;
             base.Form.btnChangeWorkstation.Click -= btnSelectWorkstation_Click;
             base.Form.btnClearFilters.Click -= btnClearFilters_Click;
-            base.Form.btnRefresh.Click -= btnRefresh_Click;
+            base.Form.btnRefresh.Click -= btnReload_Click;
             base.Form.btnCheckingRecordPause.Click -= OnRefreshClick;
             base.Form.btnCheckingStop.Click -= OnSyncFilesClick;
             base.Form.btnCheckingPartialStop.Click -= OnMigrationClick;

@@ -36,14 +36,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// The refresh button (btnRefresh): reloads the feedback data.
-        /// </summary>
-        private void btnRefresh_Click(object sender, EventArgs e)
-        {
-            LoadFeedbackData();
-        }
-
-        /// <summary>
         /// The assembly information button (btnShowAssemblyInfos): what F3 opens for the current tab (the part's
         /// assembly, the bar's nesting, the bundle's nesting).
         /// </summary>
