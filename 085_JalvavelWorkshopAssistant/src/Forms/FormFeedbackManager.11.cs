@@ -136,14 +136,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
         private void DataSourceListChanged(object a, System.ComponentModel.ListChangedEventArgs c)
         {
-            this.CallForUpdateFilterText();
+            this.UpdateFilterCount();
             if (this.TablesAreLoaded())
             {
                 // The order filter is reapplied only for the property named here, and only once
                 // the tables have loaded.
                 if (c.PropertyDescriptor != null && c.PropertyDescriptor.Name == dv.ceo(-38009))
                 {
-                    ApplyOrderFilter();
+                    AddFilters();
                 }
             }
             // Unlike the filter above, this runs whether or not the tables are loaded.

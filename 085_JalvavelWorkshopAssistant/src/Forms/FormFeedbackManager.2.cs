@@ -65,7 +65,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         manager.ShowDialog();
                         // The view is reloaded only after the dialog was actually shown.
-                        this.RefreshDatas(false);
+                        this.LoadFeedbackData();
                     }
                 }
             }

@@ -119,7 +119,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // from the dialog is passed on either way.
                         if (managerNBA.ShowDialog(Form) == DialogResult.OK)
                         {
-                            RefreshDatas(false);
+                            LoadFeedbackData();
                         }
 
                         ManageKeyDown(managerNBA.KeyCodeReturn);

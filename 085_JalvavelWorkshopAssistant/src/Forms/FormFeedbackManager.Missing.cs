@@ -72,18 +72,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// Reloads the screen's data after a dialog changed them (the bundle's bars, the current checkings): a full
-        /// reload (LoadFeedbackData), or only the checking state of the rows when refreshOnly.
-        /// </summary>
-        private void RefreshDatas(bool refreshOnly)
-        {
-            if (refreshOnly)
-                RefreshCheckingState(true, false);
-            else
-                LoadFeedbackData();
-        }
-
-        /// <summary>
         /// The rows of the bars (and of the bundles) tab in checking that the tab sorts first, as the parts tab does for
         /// its rows.
         /// </summary>
@@ -204,18 +192,6 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private bool TablesAreLoaded()
         {
             return _primaryView != null && _secondaryView != null && _tertiaryView != null;
-        }
-
-        /// <summary>The filter count's text, updated on every change of the list.</summary>
-        private void CallForUpdateFilterText()
-        {
-            UpdateFilterCount();
-        }
-
-        /// <summary>The list's filters, applied again when a row's input changes.</summary>
-        private void ApplyOrderFilter()
-        {
-            AddFilters(ProductionEntityType.None);
         }
 
         /// <summary>The row the operator works on: the current row of the current tab's grid.</summary>
