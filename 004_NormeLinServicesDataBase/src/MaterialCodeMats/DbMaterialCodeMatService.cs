@@ -227,12 +227,6 @@ public class DbMaterialCodeMatService :
     }
 
     /// <summary>
-    /// Adds prepared link rows to the repository; they are written with the caller's save.
-    /// </summary>
-    public async Task AddPrepared(IEnumerable<MaterialCodeMatEntity> entities, CancellationToken cancellationToken)
-        => await Repository.Add(entities.ToList(), cancellationToken);
-
-    /// <summary>
     /// Loads untracked links for the materials and removes them. The success value is the number of
     /// links found, with no company filter applied.
     /// </summary>
