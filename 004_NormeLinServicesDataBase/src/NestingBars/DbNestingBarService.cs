@@ -39,7 +39,7 @@ public class DbNestingBarService : BaseDbIdService<INestingBarRepository, Nestin
     }
 
     /// <summary>
-    /// Marks every bar of the given profile as Processing so it is picked up for recomputation. The
+    /// Marks every bar of the given profile as Recompute so it is picked up for recomputation. The
     /// id is a profile id, not a bar id. If the profile has no bars, the id list is empty and no
     /// row changes.
     /// </summary>
