@@ -503,7 +503,7 @@ namespace ElnoRa
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Bar SP_HistBar { get; set; }
 
-        /// <summary> Whether the grid shows its trailing new-entry row (053's affair screen leaves it out of its row counts).</summary>
+        /// <summary>Whether the grid shows its trailing new-entry row (053's affair screen leaves it out of its row counts).</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool HaveNewRow => apx.NewRowIndex >= 0;

@@ -274,19 +274,19 @@ namespace Jalvavel.Forms.Plm
         private void LoadSelectedTabInformation(DevComponents.DotNetBar.TabItem tab, Level level) => throw NotInPiece();
         private void SubContractingClosed(object sender, EventArgs e) => throw NotInPiece();
 
-        // Other-version overloads the pieces call beside this version's (.49's Initialize(level),.54's SelectByName,
+        // Other-version overloads the pieces call beside this version's (.49's Initialize(level), .54's SelectByName,
         // .58's job-grid load); no piece shows their work.
         private void Initialize(Level level, Element element, bool flag) => throw NotInPiece();
         private void Select(Level level, string name, ProjectGuid guid) => throw NotInPiece();
         private void SelectJob() => throw NotInPiece();
 
-        //.43's grid double-clicks open one element of a level (SelectElement),.63's project analysis reads the
+        // .43's grid double-clicks open one element of a level (SelectElement), .63's project analysis reads the
         // selected ids of a level (drp(level).Item3; only Item3 is read, the first two items are of no known type);
         // no piece shows their work.
         private void SelectElement(Level level, Element element, bool forceUpdate) => throw NotInPiece();
         private ValueTuple<object, object, int[]> drp(Level level) => throw NotInPiece();
 
-        //.60's project status menu refreshes the view below the project once every row has its new status
+        // .60's project status menu refreshes the view below the project once every row has its new status
         // (OnSurfaceChanged of another version, with the project button's element); no piece shows that refresh.
         private void OnSurfaceChanged(Level level, string element) => throw NotInPiece();
 
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm
             return rotation?.ToProcessSettings();
         }
 
-        //.64's column toggles name the project grid's old-projects column and the nesting quantity column by
+        // .64's column toggles name the project grid's old-projects column and the nesting quantity column by
         // nameof of another version's members; no table of this tree shows those columns (the grids name theirs by hidden
         // strings), so the toggles find none. Read only through nameof.
         private static class View_ProjectRow

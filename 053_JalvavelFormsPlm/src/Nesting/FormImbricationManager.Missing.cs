@@ -5,7 +5,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
     internal delegate void acp(Jalvavel.Graphics.GraphicsObject graphics);
 
-    // The handlers the bar nesting manager's HandleEvents attaches (and.2's UnhandleEvents detaches) that have
+    // The handlers the bar nesting manager's HandleEvents attaches (and .2's UnhandleEvents detaches) that have
     // no body in any piece: each throws, as no piece shows its work.
     public sealed partial class FormImbricationManager
     {
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         // The profile quantities of the given jobs' nestings brought up to date (.19's UpdateImbricationProfilesQty() hands it the ids); no piece shows it.
         private void UpdateImbricationProfilesQty(System.Collections.Generic.List<int> mefIds) { throw new System.NotImplementedException("FormImbricationManager.UpdateImbricationProfilesQty: its body is in no piece"); }
 
-        // The progress monitor's data getters (141's LoadView).Events hands its job and stock tables by project,
+        // The progress monitor's data getters (141's LoadView) .Events hands its job and stock tables by project,
         // customer and profile, and the section nestings' table: no piece shows their queries.
         private System.Data.DataView GetFablobDataForProject_Plm(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetFablobDataForProject_Plm: its body is in no piece"); }
         private System.Data.DataView GetFablobDataForProject_Stock(System.Collections.IList sourceList, System.Collections.Generic.List<global::NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) { throw new System.NotImplementedException("FormImbricationManager.GetFablobDataForProject_Stock: its body is in no piece"); }
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             public const string COM_ID = "COM_ID";
         }
 
-        // The routines.5's group-check handler (OnUpdateVerifGrp) shows another version's check results with: the grouping
+        // The routines .5's group-check handler (OnUpdateVerifGrp) shows another version's check results with: the grouping
         // text (TradGrp, read through the screen's MultiThreading), the groupable value it is read from (aapd) and the routine that
         // shows the job, fabrication, variant, error text and F1 with it (aaph). In no piece; the argument types are chosen (object:
         // the event args' members they take are of another version, see 082's UpdateMefVerifGrpEventArgs.Missing.cs).

@@ -243,12 +243,12 @@ namespace Jalvavel.Forms.Plm.Nesting
         private System.Windows.Forms.Form formValidnest;
         // _Abstract_1: the message the tube creator's failure is logged with; no piece sets it (a holder, chosen string).
         private string MDesc;
-        //.33 (Initialize2, which nothing calls): another version's link panels of the job and of the nesting, refreshed
+        // .33 (Initialize2, which nothing calls): another version's link panels of the job and of the nesting, refreshed
         // with their link kinds; ElnoRa.Data's ButtonExport has all the members they are asked for (chosen). No piece makes them.
         private ElnoRa.Data.ButtonExport fabjobLinkPanel;
         private ElnoRa.Data.ButtonExport nestingLinkPanel;
 
-        //.8: the part a part guid names (its first type is read); a part row (chosen). No piece shows the lookup.
+        // .8: the part a part guid names (its first type is read); a part row (chosen). No piece shows the lookup.
         private NormeLin.Plm.Part.Part_Row getPart(object partGuid) { throw new NotImplementedException("getPart: no piece shows how a part is found by its guid"); }
 
         // The stock-state dock's visibility handler in the event form the linear nesting screen hooks (FormLinearNestingManager

@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             public int idx;
         }
 
-        // FormPlateNestingManager: members of the plate nesting manager that its pieces.9 to.19 call and no piece declares.
+        // FormPlateNestingManager: members of the plate nesting manager that its pieces .9 to .19 call and no piece declares.
         // Written from their callers, with the types their uses show.
         // The viewer run of OpenDocViewerForPlateMachiningAndWaitClosing (.13): the work .29's DocViewerScope.RunDocViewer does
         // with the same three values (progress -1, the viewer run with the quoted arguments, progress 100).
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         // type no use shows (object, chosen). Its work is in no piece.
         private void UpdateCncPlayerTime(bool interactive, object materials, NormeLin.Plm.NestBar.NestBar_Table nestBars) => throw new System.NotImplementedException("the plate nesting manager's UpdateCncPlayerTime: its work is in no piece");
 
-        // FormPlateNestingManager: members that the pieces.20 to.27,.PlateNestingRun,.Tools and FormPlateNesting.Others use
+        // FormPlateNestingManager: members that the pieces .20 to .27, .PlateNestingRun, .Tools and FormPlateNesting.Others use
         // and no piece declares. Written from their callers, with the types their uses need (chosen where no use shows more); routines
         // whose work no piece shows throw NotImplementedException.
         private const string NoPiece = "the plate nesting manager's routine of another version: its work is in no piece";
@@ -322,7 +322,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void UpdateMaterialCodeToNestDetBar(NormeLin.Plm.Nestdet.Nestdet_Row nestDetRow, int plateNestingWsId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private System.Data.DataTable GetDtGestStockValues() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
 
-        // Members of other versions that.2-.8 use and no piece declares.
+        // Members of other versions that .2-.8 use and no piece declares.
         // The cutting rows whose layout documents the print gathers (.2 reads Length, enumerates and casts each to
         // OptimizeCutting: an array of them; chosen); no piece fills it, so the print gathers none.
         private NormeLin.Plm.OptimizeCuttingView.OptimizeCutting[] nestLayoutsDocs;

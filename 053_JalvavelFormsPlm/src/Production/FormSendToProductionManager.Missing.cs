@@ -48,9 +48,9 @@ namespace Jalvavel.Forms.Plm.Production
         private bool _haveActivateProcessing => throw new NotImplementedException("_haveActivateProcessing: no piece sets it");
         private bool _haveDeactivateProcessing => throw new NotImplementedException("_haveDeactivateProcessing: no piece sets it");
         private bool _haveSelectDeactivateProcessing => throw new NotImplementedException("_haveSelectDeactivateProcessing: no piece sets it");
-        // The DAF workshop list.5 counts before its assembly warning; no piece fills it (its element type is shown nowhere).
+        // The DAF workshop list .5 counts before its assembly warning; no piece fills it (its element type is shown nowhere).
         private System.Collections.ICollection _wsDaf => throw new NotImplementedException("_wsDaf: no piece fills the DAF workshop list");
-        // Another build's workstations of the Actcut way.9 checks a moved part's destination against (their WS_ID and
+        // Another build's workstations of the Actcut way .9 checks a moved part's destination against (their WS_ID and
         // WS_LF); no piece fills it.
         private IEnumerable<(int WS_ID, int WS_LF)> bradavanActCutWay => throw new NotImplementedException("bradavanActCutWay: no piece fills the Actcut way's workstations");
 

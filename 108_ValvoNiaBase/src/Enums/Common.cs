@@ -1359,7 +1359,7 @@ namespace ValvoNia.Base.Enums
         // Other-version level that 053's affair screen (FormGestionAffaireManager.29's end-of-CAM switch on the contract tab) keys beside Base; own value.
         Edition = 192, // chosen
         Base = 193, // chosen
-        // Other-version levels the affair screen keeps as their own case labels beside the readable ones (.57's drag-drop Plain/Model,.50's AssemblySet: a join would repeat a label;.31's Construct/Grade, no geometry); own values.
+        // Other-version levels the affair screen keeps as their own case labels beside the readable ones (.57's drag-drop Plain/Model, .50's AssemblySet: a join would repeat a label; .31's Construct/Grade, no geometry); own values.
         Plain = 194, // chosen
         Model = 195, // chosen
         AssemblySet = 196, // chosen

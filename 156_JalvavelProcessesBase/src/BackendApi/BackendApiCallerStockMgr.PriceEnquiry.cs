@@ -12,7 +12,7 @@ namespace Jalvavel.Processes.Base.BackendApi
     // The price enquiry suppliers call and the price enquiry export of the stock caller, moved here from its pieces .6 and
     // .5 (out: most of their calls go to clients in no part) because 053's copy-price-enquiry and price-enquiry export
     // dialogs (Stock/FormStockCopyPriceEnquiryDialogManager, FormStockPriceEnquiryExportManager) make them; the orders from
-    // price responses, moved unchanged from.6 for 053's order creation dialog (FormStockPriceResponseOrderCreationManager);
+    // price responses, moved unchanged from .6 for 053's order creation dialog (FormStockPriceResponseOrderCreationManager);
     // the price response saving, import and automatic selection, moved from .6 for 053's price response screen
     // (FormStockPriceResponseManager): the import's client call joined to the client's argument order, the selection passed as the
     // client's PriceResponseAutoSelectionDto (as .7 passes both).

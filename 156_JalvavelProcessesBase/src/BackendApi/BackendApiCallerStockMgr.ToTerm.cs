@@ -6,7 +6,7 @@ using ZalneBex.Stock;
 namespace Jalvavel.Processes.Base.BackendApi
 {
 	// The stock-to-term call of 053's to-term screen (Stock/FormStockToTermManager), moved here from the stock caller's piece .7 (out)
-	// (only GetClient, in no piece, -> Get, the base caller's same client wrapper);.6 holds another version of it, through a client call in no piece.
+	// (only GetClient, in no piece, -> Get, the base caller's same client wrapper); .6 holds another version of it, through a client call in no piece.
 	internal partial class BackendApiCallerStockMgr
 	{
         #region Term

@@ -51,7 +51,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             return SendAsync<IEnumerable<PriceEnquiryDetailDto>>(_httpClient, "POST", url, details, cancellationToken);
         }
 
-        // The status change and the copy that the stock caller's price enquiry piece makes (moved from.5), run on the
+        // The status change and the copy that the stock caller's price enquiry piece makes (moved from .5), run on the
         // requests of PriceEnquiryApiClient.Missing.cs (the status sent as its number, as piece .2's overload sends it).
         public virtual IEnumerable<IPriceEnquiryDto> UpdatePriceEnquiryStatus(IEnumerable<int> priceEnquiryIds, ZalneBex.Enums.Stock.PriceEnquiryStatusValue priceEnquiryStatus)
         {
