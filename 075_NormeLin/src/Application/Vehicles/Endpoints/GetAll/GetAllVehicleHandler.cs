@@ -19,7 +19,7 @@ namespace NormeLin.Application.Vehicles.Endpoints.GetAll
 		/// The vehicles of the query's company and class (-1: those without a class), expanded as asked (this
 		/// tree's vehicles have no active flag to filter on).
 		/// </summary>
-		public new async Task<Result<ItemsResponseDto<VehicleDto>>> Handle(GetAllVehicleQueryDto query, CancellationToken cancellationToken)
+		protected override async Task<Result<ItemsResponseDto<VehicleDto>>> GetResult(GetAllVehicleQueryDto query, CancellationToken cancellationToken)
 		{
 			Result<IReadOnlyList<VehicleLink>> result = await DbService.GetAll(query.CompanyId, query.VehicleClassId,
 				Mapper.Map<VehicleLink.ExpandLinks?>(query.ExpandLinks), Mapper.Map<VehicleLink.AdditionalProperties?>(query.AdditionalProperties), cancellationToken);
