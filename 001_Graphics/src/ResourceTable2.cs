@@ -19,6 +19,7 @@ abstract class ResourceTable2 : INameTable
         }
 
         Entries = dictionary;
+        isValid = true;
     }
     public bool IsValid() => isValid;
     public virtual string GetNameAt(int axisIndex) => Entries[axisIndex].label;
