@@ -8,7 +8,7 @@ using System.Diagnostics;
 
 namespace ZalneBex.Default.Entities.Shipping.Package;
 
-[DebuggerDisplay("ID = {Id}, Name = {Name}")]
+[DebuggerDisplay("ID = {Id}, Number = {Number}")]
 public sealed class PackageEntity : BaseIdEntity, IEntity, ICreationNullableUserEntity, ICreationDateEntity, IModificationDateEntity, IModificationNullableUserEntity
 {
     /// <summary>
