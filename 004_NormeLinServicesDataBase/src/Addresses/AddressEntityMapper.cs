@@ -21,7 +21,7 @@ public class AddressEntityMapper : Profile
             new AddressLink() {
                 Action = DomainAction.None,
                 Id = source.Id,
-                Data = context.Mapper.Map<Data.Addresses.Address>(source),
+                Data = context.Mapper.Map<Address>(source),
                 CreationDate = source.CreationDate,
                 ModificationDate = source.ModificationDate,
                 CreationUserId = source.CreationUserId,
