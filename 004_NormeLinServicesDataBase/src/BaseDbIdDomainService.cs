@@ -121,11 +121,16 @@ namespace NormeLin.Services.DataBase
             // up in the value returned below.
             var expanded = await expandFunction(result);
 
-            // Only a failed ValidationResult is passed on; any other failed Result is ignored and
-            // the unexpanded or partly expanded object is still returned as success.
+            // A failed ValidationResult is passed on with its errors; any other failed Result is
+            // passed on with its error.
             if (expanded.IsSuccess == false && expanded is ValidationResult validationResult)
             {
                 return ValidationResult<TDomainLink>.WithErrors(validationResult.Errors);
+            }
+
+            if (expanded.IsSuccess == false)
+            {
+                return Result.Failure<TDomainLink>(expanded.Error);
             }
 
             return Result.Success<TDomainLink>(result);
@@ -184,10 +189,15 @@ namespace NormeLin.Services.DataBase
 
             var expanded = await expandFunction(result);
 
-            // Same rule as GetById: only validation failures from expansion reach the caller.
+            // Same rule as GetById: any failure from expansion reaches the caller.
             if (expanded.IsSuccess == false && expanded is ValidationResult validationResult)
             {
                 return ValidationResult<IReadOnlyList<TDomainLink>>.WithErrors(validationResult.Errors);
+            }
+
+            if (expanded.IsSuccess == false)
+            {
+                return Result.Failure<IReadOnlyList<TDomainLink>>(expanded.Error);
             }
 
             return Result.Success<IReadOnlyList<TDomainLink>>(result);
