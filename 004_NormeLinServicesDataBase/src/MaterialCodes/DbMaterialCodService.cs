@@ -2,6 +2,7 @@ using AutoMapper;
 using FluentValidation;
 using FluentValidation.Results;
 using Microsoft.Extensions.Logging;
+using GarteVia.Core.Extensions.Data;
 using GarteVia.Core.Messaging;
 using GarteVia.Core.SqlData.Extensions.Data;
 using GarteVia.Core.SqlData.Services.Database;
@@ -203,9 +204,14 @@ public partial class DbMaterialCodService : BaseDbIdDomainService<IMaterialCodeR
             }
 
             // Entity stays null when CreatePreparedEntity recorded validation failures without
-            // returning a failure result. Such items are left out of both the save lists and the
-            // returned list, and the rest of the batch still goes through.
+            // returning a failure result. Such an item fails the whole batch with its validation
+            // entries before anything is saved.
             MaterialCodeEntity? materialCodeEntity = preparedEntityResult.Value.Entity;
+
+            if (materialCodeEntity == null || preparedEntityResult.Value.Validations.Any())
+            {
+                return preparedEntityResult.Value.Validations.AsValidationResult<IReadOnlyList<MaterialCodeLink>>();
+            }
 
             if (materialCodeEntity != null!)
             {
