@@ -196,7 +196,9 @@ namespace NormeLin.Services.DataBase.Paintings
             Result<bool> hasToolingAccessResult =
                 await toolingService.GetHasToolingForCorrelation(null, ToolingCorrelation.Painting,
                     cancellationToken);
-            bool hasPaintingTooling = hasToolingAccessResult.Value;
+            bool hasPaintingTooling = hasToolingAccessResult.IsSuccess && hasToolingAccessResult.Value;
+            if (!hasToolingAccessResult.IsSuccess)
+                _logger.LogWarning("Tooling availability check failed: {Error}", hasToolingAccessResult.Error.Message);
 
             return (existingPaintingList, existingPaintingToolingDictionary, existingToolingList, hasPaintingTooling);
         }
