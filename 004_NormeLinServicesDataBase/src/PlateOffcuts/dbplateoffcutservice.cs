@@ -55,7 +55,9 @@ public class DbPlateOffcutService : BaseDbIdService<IPlateOffcutRepository, Plat
         CancellationToken cancellationToken = default)
     {
         _logger.LogTrace(
-            "changing for supplieraddressids: {ids} the profileid to {newProfileId}"
+            "changing for plateoffcutids: {ids} the profileid to {newProfileId}",
+            string.Join(",", ids),
+            newProfileId
         );
         // Work goes in batches of fifty ids, and each batch is saved before the next is loaded.
         // Batches saved earlier stay saved if a later one fails or is cancelled.
