@@ -47,7 +47,7 @@ public partial class DbProfileService : BaseDbIdDomainService<IProfileRepository
     {
         logger.LogTrace("Delete...");
         // Loaded untracked and removed through the repository; an empty or null lookup result
-        // means the id does not exist, and Failure, not NotFound, is returned in that case.
+        // means the id does not exist, and NotFound is returned in that case.
         var getResult = await GetByIdsAsEntityList([id], false, cancellationToken);
 
         if (getResult != null && getResult.Count > 0)
@@ -58,7 +58,7 @@ public partial class DbProfileService : BaseDbIdDomainService<IProfileRepository
             return Result.Success(1);
         }
 
-        return Result.Failure<int>(BaseDbServiceError.EntityNotFound(id));
+        return Result.NotFound<int>(BaseDbServiceError.EntityNotFound(id));
     }
 
     public async Task<Result<byte[]>> GetProfileImageById(int id, CancellationToken cancellationToken = default)
@@ -289,9 +289,8 @@ public partial class DbProfileService : BaseDbIdDomainService<IProfileRepository
             usedProfiles = await Repository.GetUsedProfile(cancellationToken);
         }
 
-        // An empty used-profile set is treated like missing data: no profile gets the UsedState
-        // flag at all, instead of every profile being marked unused.
-        bool usedDataAvailable = usedProfiles is not null && usedProfiles.Count > 0;
+        // An empty used-profile set means no profile is in use, so every profile is marked unused.
+        bool usedDataAvailable = usedProfiles is not null;
 
         // check, whether the profile is in use
         foreach (var profile in profileList)
