@@ -248,14 +248,14 @@ public partial class DbSupplierService(ISupplierRepository supplierRepository)
         var searchPageDefaults = await searchPageDefaultService.GetByIdentNumberForCacheData(supplierIds, cancellationToken);
         // Only the first search page default is read. When its supplier list is empty the
         // BeautifyMachine and Coating default is added; otherwise the type starts at zero.
-        // Indexing [0] throws if the result is non-null but empty.
-        var supplierType = searchPageDefaults?[0].SupplierList?.Count == 0 ? supplierTypeDefault : 0;
-        var defaults = searchPageDefaults?[0];
-        // Each default selection is added as an int, so the type mask is the sum of the chosen
-        // flags; a missing default adds zero. For example, with an empty list and no selections,
-        // the mask is the default pair alone.
-        supplierType += ((int?)defaults?.DefaultSelectedBasicSuppliers ?? 0) + ((int?)defaults?.DefaultSelectedProductSuppliers ?? 0) +
-                        ((int?)defaults?.DefaultSelectedToolingSuppliers ?? 0) +
+        // An empty result yields no first default.
+        var defaults = searchPageDefaults?.FirstOrDefault();
+        var supplierType = defaults?.SupplierList?.Count == 0 ? supplierTypeDefault : 0;
+        // Each default selection is combined as an int with a bitwise OR, so the type mask holds the
+        // chosen flags; a missing default adds nothing. For example, with an empty list and no
+        // selections, the mask is the default pair alone.
+        supplierType |= ((int?)defaults?.DefaultSelectedBasicSuppliers ?? 0) | ((int?)defaults?.DefaultSelectedProductSuppliers ?? 0) |
+                        ((int?)defaults?.DefaultSelectedToolingSuppliers ?? 0) |
                         ((int?)defaults?.DefaultSelectedTreatmentToolingSuppliers ?? 0);
 
         // Parsing each identifier with int.Parse throws a FormatException on a non-numeric string
