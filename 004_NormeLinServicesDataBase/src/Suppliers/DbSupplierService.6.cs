@@ -336,11 +336,11 @@ public partial class DbSupplierService : BaseDbIdDomainService<ISupplierReposito
                         var supplierAddressIdsToCheckCount = supplierAddressIdsList.Count;
                         if (supplierAddressIdsToCheckCount > 0)
                         {
-                            // Supplier address ids are looked up through the supplier repository,
-                            // so they are matched against supplier ids.
+                            // Supplier address ids are looked up through the supplier address
+                            // service, so they are matched against supplier address ids.
                             var suppliersAddress =
                                 await
-                                    EntityRepository.FindByIds(supplierAddressIdsList, true);
+                                    GetService<IDbSupplierAddressService>().GetByIdsAsEntityList(supplierAddressIdsList, false, cancellationToken);
                             if (suppliersAddress is { Count: > 0 })
                             {
                                 var notFoundIds = supplierAddressIdsList.GetNotFoundIds(suppliersAddress.Select(s => s.Id)).ToList();
@@ -669,15 +669,16 @@ public partial class DbSupplierService : BaseDbIdDomainService<ISupplierReposito
                         {
                             if (additionalProperties is SupplierLink.AdditionalProperties.SupplierCreation)
                             {
-                                if (supplier.ContactId.HasValue)
+                                if (supplier.ContactId.HasValue && supplier.Id is > 0)
                                 {
 
-                                    // A supplier with no Id is recorded as 0.
-                                    undefinedSupplierIds.Add(supplier.Id ?? 0);
+                                    // Only suppliers with a positive Id are recorded and looked up.
+                                    undefinedSupplierIds.Add(supplier.Id.Value);
                                 }
                             }
                         }
 
+                        await RemoveExistingSupplierIds(undefinedSupplierIds);
                         if (undefinedSupplierIds.Count > 0)
                         {
                             errors.Add(BaseDbServiceError.RequestedEntitiesNotFound(nameof(SupplierEntity),
@@ -699,12 +700,13 @@ public partial class DbSupplierService : BaseDbIdDomainService<ISupplierReposito
                             // Tooling is checked against every supplier whatever
                             // additionalProperties holds. Contacts are checked only under
                             // SupplierCreation.
-                            if (supplier.ToolingId.HasValue)
+                            if (supplier.ToolingId.HasValue && supplier.Id is > 0)
                             {
-                                undefinedSupplierIds.Add(supplier.Id ?? 0);
+                                undefinedSupplierIds.Add(supplier.Id.Value);
                             }
                         }
 
+                        await RemoveExistingSupplierIds(undefinedSupplierIds);
                         if (undefinedSupplierIds.Count > 0)
                         {
                             errors.Add(BaseDbServiceError.RequestedEntitiesNotFound(nameof(SupplierEntity),
@@ -808,5 +810,17 @@ public partial class DbSupplierService : BaseDbIdDomainService<ISupplierReposito
 
         // The method succeeds only if no branch added an error.
         return errors.Count > 0 ? Result.Failure(errors) : Result.Success();
+    }
+
+    private async Task RemoveExistingSupplierIds(HashSet<int> supplierIds)
+    {
+        if (supplierIds.Count > 0)
+        {
+            var suppliers = await EntityRepository.FindByIds(supplierIds.ToList(), true);
+            if (suppliers is { Count: > 0 })
+            {
+                supplierIds.ExceptWith(suppliers.Select(s => s.Id));
+            }
+        }
     }
 }
