@@ -86,9 +86,8 @@ namespace NormeLin.Services.DataBase.Suppliers
             }
 
             IReadOnlyList<SupplierToolingLink> supplierToolingLinkList = null;
-            // Tooling is fetched only when the batch holds at least one subcontract supplier; with
-            // expansion requested but no subcontractors, SupplierToolingList stays untouched.
-            if (fillSupplierToolingList && requiresCompanyNames)
+            // Tooling is fetched whenever the tooling list expansion is requested.
+            if (fillSupplierToolingList)
             {
                 Result<IReadOnlyList<SupplierToolingLink>> getSupplierToolingListResult = await GetService<IDbSupplierToolingService>().GetBySupplierIds(supplierIdHashSet, supplierToolingExpandLinks, cancellationToken);
                 supplierToolingLinkList = GetFromResult(getSupplierToolingListResult, errors);
