@@ -105,7 +105,7 @@ public partial class DbSupplierService(
 		SupplierLink link,
 		CancellationToken? cancellationToken)
 	{
-		var statusFlag = EntityStatusFlag.Enabled;
+		var statusFlag = EntityStatusFlag.Deleted;
 
 		if (link.Id != -1)
 		{
