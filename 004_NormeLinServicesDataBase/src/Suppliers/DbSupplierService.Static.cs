@@ -22,6 +22,6 @@ public partial class DbSupplierService
 		where T1 : class, IEntity
 		where T2 : class, IIdEntity
 	{
-		entity.GetType().GetProperty(typeof(T0).Name.Replace("Entity", string.Empty))!.SetValue(entity, valueToSet);
+		entity.GetType().GetProperty(nameof(SupplierToolingEntity.SupplierId))!.SetValue(entity, valueToSet);
 	}
 }
