@@ -320,9 +320,23 @@ public partial class DbSupplierService
 					false,
 					sa => sa.AddressId == address.Id && sa.SupplierId == link.Id, 
 					null, 
-					cancellationToken)).First();
+					cancellationToken)).FirstOrDefault()!;
 
-				supplierAddressToUpdateList.Add(supplierAddress);
+				if (supplierAddress is null)
+				{
+					supplierAddress = new SupplierAddressEntity
+					{
+						Id = (int)GenerateEntityId(),
+						AddressId = address.Id,
+						SupplierId = supplierToSave.Id
+					};
+
+					supplierAddressToAddList.Add(supplierAddress);
+				}
+				else
+				{
+					supplierAddressToUpdateList.Add(supplierAddress);
+				}
 			}
 			else
 			{
@@ -495,7 +509,7 @@ public partial class DbSupplierService
 
 					supplierCompany.SetIdBySelector((int)GenerateEntityId(), subitemIdSelector.Invoke);
 					
-					supplierCompany.SetIdBySelector(supplier.Id, subitemIdSelector.Invoke);
+					SetSupplierIdBySelector(supplierCompany, supplier.Id, subitemIdSelector);
 
 					companyToAddList.Add(supplierCompany);
 				}
@@ -544,7 +558,7 @@ public partial class DbSupplierService
 
 				supplierCompany.SetIdBySelector((int)GenerateEntityId(), subitemIdSelector.Invoke);
 
-				supplierCompany.SetIdBySelector(supplier.Id, subitemIdSelector.Invoke);
+				SetSupplierIdBySelector(supplierCompany, supplier.Id, subitemIdSelector);
 
 				companyToAddList.Add(supplierCompany);
 			}
@@ -707,34 +721,29 @@ public partial class DbSupplierService
 							{
 								Id = (int)GenerateEntityId(),
 								AddressId = address.Id,
-								SupplierId = supplierLink.Id,
+								SupplierId = supplierToSave.Id,
 								IsLinked = existingAddress is not null
 							});
 					}
 				}
 				else
 				{
-					if (isUpdate)
+					if (isUpdate && addressAssociatedToSupplier && supplierLink.Address is not null)
 					{
 						var originalAddress =
 							(AddressEntity)supplierLink.Address?.GetType().GetProperty("Original")?.GetValue(supplierLink.Address)!;
+						var originalAddressId = originalAddress?.Id;
 						
 						var address = 
 							(await supplierAddressService.GetFiltered(
 								false, 
-								suad => suad.AddressId == originalAddress!.Id && suad.SupplierId == supplierLink.Id, 
+								suad => suad.AddressId == originalAddressId && suad.SupplierId == supplierLink.Id, 
 								null, 
 								cancellationToken)).FirstOrDefault();
 
 						if (address is not null)
 						{
-							supplierAddressToAddList.Add(
-								new SupplierAddressEntity()
-								{
-									Id = (int)GenerateEntityId(),
-									AddressId = address.AddressId,
-									SupplierId = supplierLink.Id,
-								});
+							supplierAddressToRemoveList.Add(address);
 							
 							supplierAddressToUpdateList.Add(
 								new SupplierAddressEntity
