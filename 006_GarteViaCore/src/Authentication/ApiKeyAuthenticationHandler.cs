@@ -27,7 +27,7 @@ public class ApiKeyAuthenticationHandler : AuthenticationHandler<ApiKeyAuthentic
     {
         Task<AuthenticateResult> task = null!;
 
-        if (!string.IsNullOrEmpty(Request.Path) && Request.Path.HasValue && Request.Path.Value.Contains("<anonymous-path-marker>"))
+        if (!string.IsNullOrEmpty(Request.Path) && Request.Path.HasValue && Request.Path.StartsWithSegments(new PathString("/" + "<anonymous-path-marker>".TrimStart('/')), StringComparison.OrdinalIgnoreCase))
         {
             var admin = new User();
             return Task.FromResult(AuthenticateResult.Success(new AuthenticationTicket(new ClaimsPrincipal(new ClaimsIdentity(new List<Claim>
