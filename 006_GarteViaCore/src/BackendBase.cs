@@ -224,30 +224,37 @@ namespace GarteVia.Core
 				{
 					this.logger.Trace(BackendRunMessages.BackendRunApplicationStarted);
 
-					// This throws inside the ApplicationStarted callback on an OS other than
-					// Windows, Linux or macOS.
-					if(this.args.LaunchBrowser && this.overrideLaunchSettings)
+					// A failure to open the browser (on an OS other than Windows, Linux or macOS,
+					// for one) is logged, so the status below is still set.
+					try
 					{
-						ProcessStartInfo processInfo;
+						if(this.args.LaunchBrowser && this.overrideLaunchSettings)
+						{
+							ProcessStartInfo processInfo;
 
-						if(RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
-						{
-							processInfo = new ProcessStartInfo(ApplicationConstants.WindowsLinuxBrowserProcessInfoCommand, ApplicationConstants.WindowsBrowserProcessInfoArgumentsPrefix + this.browserUrl);
-						}
-						else if(RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
-						{
-							processInfo = new ProcessStartInfo(ApplicationConstants.XdgGnomeBrowserProcessInfoCommand, this.browserUrl);
-						}
-						else if(RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
-						{
-							processInfo = new ProcessStartInfo(ApplicationConstants.MacOsBrowserProcessInfoCommand, this.browserUrl);
-						}
-						else
-						{
-							throw new InvalidOperationException(ErrorMessageConstants.OperatingSystemNotSupportedForOpeningBackendStatusPage);
-						}
+							if(RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+							{
+								processInfo = new ProcessStartInfo(ApplicationConstants.WindowsLinuxBrowserProcessInfoCommand, ApplicationConstants.WindowsBrowserProcessInfoArgumentsPrefix + this.browserUrl);
+							}
+							else if(RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
+							{
+								processInfo = new ProcessStartInfo(ApplicationConstants.XdgGnomeBrowserProcessInfoCommand, this.browserUrl);
+							}
+							else if(RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
+							{
+								processInfo = new ProcessStartInfo(ApplicationConstants.MacOsBrowserProcessInfoCommand, this.browserUrl);
+							}
+							else
+							{
+								throw new InvalidOperationException(ErrorMessageConstants.OperatingSystemNotSupportedForOpeningBackendStatusPage);
+							}
 
-						_ = Process.Start(processInfo);
+							_ = Process.Start(processInfo);
+						}
+					}
+					catch(Exception ex)
+					{
+						this.logger.Warn(ex, ex.Message);
 					}
 
 					// Status and start time are set after the browser is launched, and the start
@@ -444,12 +451,11 @@ namespace GarteVia.Core
 				.Select(b => b.Value.Protocol)
 				.FirstOrDefault() ?? Protocols.Https;
 
-			// A backend with no matching settings entry yields default(int) here, so the port
-			// becomes 0, not null. The HasValue test below then keeps 0, and PortNumber reports 0
-			// rather than its 7000 fallback.
+			// A backend with no matching settings entry yields null here, so the HasValue test
+			// below falls back to the default port.
 			this.args.PortNumber = (ushort?)beSettings.Backends
 				.Where(b => b.Key.Equals(this.ShortName, StringComparison.OrdinalIgnoreCase))
-				.Select(b => b.Value.PortNumber)
+				.Select(b => (ushort?)b.Value.PortNumber)
 				.FirstOrDefault();
 
 			this.logger.Trace(ApplicationConstants.BackendSettingsPopulationComplete);
@@ -464,9 +470,9 @@ namespace GarteVia.Core
 				{
 					var url = urls.Where(url => url.StartsWith($"{this.args.Protocol.ToLower()}:")).FirstOrDefault();
 
-					if(url is not null)
+					if(url is not null && UInt16.TryParse(url.Substring(url.LastIndexOf(':') + 1).Replace("/", ""), out var urlPort))
 					{
-						this.defaultPortNumber = UInt16.Parse(url.Split(":", StringSplitOptions.None)[2].Replace("/", ""));
+						this.defaultPortNumber = urlPort;
 					}
 				}
 			}
@@ -496,12 +502,13 @@ namespace GarteVia.Core
 			}
 
 			// The browser URL uses the machine name, not localhost. With BindOnlyLocalhost the
-			// server binds to that host name only.
+			// server binds to localhost only, and the browser URL follows it.
 			this.browserUrl = $"{this.args.Protocol.ToLower()}://{Environment.MachineName}:{this.args.PortNumber}";
 
 			if(this.args.BindOnlyLocalhost)
 			{
-				this.applicationUrl = this.browserUrl;
+				this.applicationUrl = $"{this.args.Protocol.ToLower()}://localhost:{this.args.PortNumber}";
+				this.browserUrl = this.applicationUrl;
 			}
 			else
 			{
