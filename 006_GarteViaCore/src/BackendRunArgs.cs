@@ -324,30 +324,30 @@ namespace GarteVia.Core
                                        ? (string[]) other.CommandLineArguments.Clone()
                                        : [];
             UseScalar = other.UseScalar;
-            // The string copies below call Clone with no null check, so a source whose string
-            // property was set to null throws NullReferenceException.
-            ScalarTheme = (string) other.ScalarTheme.Clone();
+            // The string copies below use a null-conditional Clone, so a source whose string
+            // property was set to null copies that null.
+            ScalarTheme = (string) other.ScalarTheme?.Clone();
             UseSpIdentification = other.UseSpIdentification;
             AddOpenApiExamples = other.AddOpenApiExamples;
             LaunchBrowser = other.LaunchBrowser;
-            Environment = (string) other.Environment.Clone();
+            Environment = (string) other.Environment?.Clone();
             Trace = other.Trace;
             Debug = other.Debug;
             VerboseLogs = other.VerboseLogs;
-            ApplicationName = (string) other.ApplicationName.Clone();
-            Description = (string) other.Description.Clone();
-            ContentRootPath = (string) other.ContentRootPath.Clone();
+            ApplicationName = (string) other.ApplicationName?.Clone();
+            Description = (string) other.Description?.Clone();
+            ContentRootPath = (string) other.ContentRootPath?.Clone();
             PortNumber = other.PortNumber;
-            Protocol = (string) other.Protocol.Clone();
-            RootUrl = (string) other.RootUrl.Clone();
+            Protocol = (string) other.Protocol?.Clone();
+            RootUrl = (string) other.RootUrl?.Clone();
             AuthenticateAtStartup = other.AuthenticateAtStartup;
             IsGateway = other.IsGateway;
             AsWindowsService = other.AsWindowsService;
             BindOnlyLocalhost = other.BindOnlyLocalhost;
             UseDatabase = other.UseDatabase;
-            ApiKey = (string) other.ApiKey.Clone();
-            UserName = (string) other.UserName.Clone();
-            UserPassword = (string) other.UserPassword.Clone();
+            ApiKey = (string) other.ApiKey?.Clone();
+            UserName = (string) other.UserName?.Clone();
+            UserPassword = (string) other.UserPassword?.Clone();
         }
 
         /// <summary>
