@@ -43,11 +43,11 @@ public class WorkUnitStatusResult<T>
 
     /// <summary>
     /// A non-failed status stores Error.None(), so _error is never null after construction and
-    /// IsCompleted and IsFailed depend on that.
+    /// IsCompleted and IsFailed read the Status instead.
     /// </summary>
-    public bool IsCompleted => !_isCanceled && _error == null;
+    public bool IsCompleted => !_isCanceled && _value.Status != WorkUnitStatusValueDto.Failed;
     public bool IsCanceled => _isCanceled;
-    public bool IsFailed => _error != null;
+    public bool IsFailed => _value.Status == WorkUnitStatusValueDto.Failed;
     public Error? Error => _error;
 
 
