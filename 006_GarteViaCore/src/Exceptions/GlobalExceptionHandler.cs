@@ -27,7 +27,7 @@ internal sealed class GlobalExceptionHandler(
             ProblemDetails = new ProblemDetails {
                 Title = @"Internal server error.",
                 Type = exception.GetType().Name,
-                Detail = exception.Message,
+                Detail = httpContext.Response.StatusCode == StatusCodes.Status400BadRequest ? exception.Message : null,
                 Status = httpContext.Response.StatusCode,
             }
         });
