@@ -19,10 +19,12 @@ namespace GarteVia.Core.Extensions.Application
             Logger logger = LogManager.GetCurrentClassLogger();
             logger.Trace("AddEndpoints: Начинаем регистрацию эндпоинтов и SignalR");
 
-            // With no versions configured this returns before anything is mapped, so health
-            // checks, API endpoints and the SignalR hub are all left unregistered.
+            // With no versions configured only health checks and the SignalR hub are mapped;
+            // the versioned API endpoints are left unregistered.
             if (backend.Versions is null || backend.Versions.Count <= 0)
             {
+                app.MapHealthChecksEndpoints();
+                app.MapSignalREndpoints();
                 return app;
             }
 
