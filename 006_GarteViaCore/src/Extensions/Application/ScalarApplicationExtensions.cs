@@ -1,6 +1,7 @@
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using NLog;
 using Scalar.AspNetCore;
 namespace GarteVia.Core.Extensions.Application;
@@ -13,10 +14,10 @@ public static class ScalarApplicationExtensions {
 			options
 				.WithPreferredScheme(@"Bearer")
 				.AddHttpAuthentication(@"Bearer", bearer => {
-					bearer.Token = backend.JwtToken ?? string.Empty;
+					bearer.Token = app.Environment.IsDevelopment() ? backend?.JwtToken ?? string.Empty : string.Empty;
 				})
 				.AddApiKeyAuthentication(@"ApiKey", apiKey => {
-					apiKey.Value = backend.Args.ApiKey ?? string.Empty;
+					apiKey.Value = app.Environment.IsDevelopment() ? backend?.Args.ApiKey ?? string.Empty : string.Empty;
 				});
 		});
 		return app;
