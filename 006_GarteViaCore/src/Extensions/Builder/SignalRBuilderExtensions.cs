@@ -13,9 +13,9 @@ public static class SignalRBuilderExtensions
 
         builder.Services.AddSignalR((options) =>
                         {
-                            // Detailed errors send exception messages to clients in every
-                            // environment.
-                            options.EnableDetailedErrors = true;
+                            // Detailed errors send exception messages to clients only in
+                            // the development environment.
+                            options.EnableDetailedErrors = builder.Environment.IsDevelopment();
                             // Allows incoming hub messages up to 102,400,000 bytes, about 98 MB,
                             // far above the default limit.
                             options.MaximumReceiveMessageSize = 102400000;
