@@ -42,13 +42,13 @@ public class BackendHealthCheck : IHealthCheck
 
             if (result.IsFailure)
             {
-                _logger.LogError("Health check request failed for '{Application}': {Error}", result.Error);
+                _logger.LogError("Health check request failed for '{Application}': {Error}", appName, result.Error);
                 return HealthCheckResult.Unhealthy($"Health check request failed for '{appName}'");
             }
 
             if (result.Value?.Result is null)
             {
-                _logger.LogError("No health result for '{Application}'");
+                _logger.LogError("No health result for '{Application}'", appName);
                 return HealthCheckResult.Unhealthy($"No health result for '{appName}'");
             }
 
