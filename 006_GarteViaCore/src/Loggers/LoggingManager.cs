@@ -187,14 +187,15 @@ public static class LoggingManager
         );
         // Warn and above from loggers not stopped by a Final rule also go to the error file.
         config.LoggingRules.Add(new LoggingRule("*", NLog.LogLevel.Warn, errorFileTarget));
-        // For other loggers this repeats Info and above on the console, since the first console
-        // rule also matched.
+        // For other loggers this adds Trace and Debug on the console when chosen, since the first
+        // console rule already covers Info and above.
         config.LoggingRules.Add(
             new LoggingRule(
                 "*",
                 options.Trace ? NLog.LogLevel.Trace
                 : options.Debug ? NLog.LogLevel.Debug
                 : NLog.LogLevel.Info,
+                NLog.LogLevel.Debug,
                 consoleTarget
             )
         );
