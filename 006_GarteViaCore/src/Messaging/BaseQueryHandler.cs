@@ -31,7 +31,7 @@ public abstract class BaseQueryHandler<TQuery, TResponse>(
 
         if (cancellationToken.IsCancellationRequested)
         {
-            _logger.LogWarning("Cancellation requested for {HandlerType}");
+            _logger.LogWarning("Cancellation requested for {HandlerType}", GetType().Name);
             // Awaiting a cancelled task throws OperationCanceledException, so a cancelled request
             // never reaches GetResult and yields no Result.
             return await Task.FromCanceled<TResponse>(cancellationToken);
