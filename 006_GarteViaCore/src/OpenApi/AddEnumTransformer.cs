@@ -30,9 +30,9 @@ public static class AddEnumTransformer
         public Task TransformAsync(OpenApiSchema schema, OpenApiSchemaTransformerContext context, CancellationToken cancellationToken)
 		{
 			var type = context.JsonTypeInfo.Type;
-			// Types whose name contains "enum" are treated as wrappers, and their element type is
-			// inspected instead.
-			if (type != null && type.Name.ToLower().Contains("enum")) {
+			// Non-enum types whose name contains "enum" are treated as wrappers, and their element
+			// type is inspected instead.
+			if (type != null && !type.IsEnum && type.Name.ToLower().Contains("enum")) {
 				type = context.JsonTypeInfo.ElementType;
 			}
 			if (type == null || !type.IsEnum) {
