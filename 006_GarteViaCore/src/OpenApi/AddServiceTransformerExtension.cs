@@ -66,8 +66,8 @@ public static class AddServiceTransformerExtension
                 // Same prefix rewrite as the gateway transformer: "/api/x/v1/y" and "/api/y" both
                 // become "/{shortname}/y".
                 string newKey = Regex.Replace(path.Key, @"^/api(/[^/]+/v1)?", prefix);
-                // Paths that collapse to the same key make Add throw.
-                newPaths.Add(newKey, path.Value);
+                // Paths that collapse to the same key keep the first one.
+                newPaths.TryAdd(newKey, path.Value);
             }
 
             document.Paths = newPaths;
