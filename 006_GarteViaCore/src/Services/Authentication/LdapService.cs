@@ -5,7 +5,9 @@ using GarteVia.Core.Settings;
 using GarteVia.Core.Users;
 using ObvaTec.Errors;
 using System.DirectoryServices.Protocols;
+using System.Security.Cryptography;
 using System.Security.Principal;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -190,10 +192,9 @@ public class LdapService : ILdapService
 				return await Task.FromCanceled<LdapDetails>(cancellationToken);
 			}
 
-			// HashCode.Combine is seeded per process, so this key is only meaningful within this
-			// process's memory cache and changes after a restart. The raw user name never appears
-			// in the key.
-			var hashKey = HashCode.Combine(userName);
+			// The key is a SHA-256 digest of the user name, so distinct names get distinct keys.
+			// The raw user name never appears in the key.
+			var hashKey = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(userName ?? string.Empty)));
 			var cacheKey = $"ldaputil_user_{hashKey}";
 
 			// Whatever the factory below returns is cached, failures included. A UserNotFound or
@@ -228,7 +229,7 @@ public class LdapService : ILdapService
 						authType = AuthType.Basic;
 					}
 
-					var ldapConnection = new LdapConnection(
+					using var ldapConnection = new LdapConnection(
 						new LdapDirectoryIdentifier(_ldapSettings.Server)
 					)
 					{
@@ -387,7 +388,7 @@ public class LdapService : ILdapService
 
 			// On non-Windows platforms this throws, and the catch below returns an UnkownException
 			// failure.
-			var currentUser = WindowsIdentity.GetCurrent();
+			using var currentUser = WindowsIdentity.GetCurrent();
 			if (currentUser is not null)
 			{
 				_logger.LogTrace("Current user from Windows is {UserName}", currentUser.Name);
