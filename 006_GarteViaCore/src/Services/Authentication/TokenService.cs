@@ -104,7 +104,7 @@ public class TokenService : ITokenService
             if (secret == null)
             {
                 _logger.LogWarning("Invalid secret.");
-                return await Task.FromResult<string>(BadConfiguration());
+                return await Task.FromResult(Result.Failure<string>(BadConfiguration()));
             }
 
             if (user.Guid == Guid.Empty)
@@ -136,7 +136,7 @@ public class TokenService : ITokenService
             if (user.RefreshTokenExpiryTime <= DateTime.UtcNow)
             {
                 _logger.LogWarning($"User '{user.Name}' has an empty refresh token.");
-                return await Task.FromResult(Result.Failure<string>(TokenService.InvalidRefreshToken()));
+                return await Task.FromResult(Result.Failure<string>(TokenService.ExpiredRefreshToken()));
             }
 
             if (user.AccessTokenExpiryTime <= DateTime.UtcNow)
