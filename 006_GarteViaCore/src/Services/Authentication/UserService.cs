@@ -61,9 +61,8 @@ public class UserService : IUserService
         AuthenticatedUser user = new();
 
         string userGuid = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == "user_guid")?.Value ?? string.Empty;
-        // Guid.Parse throws FormatException on a non-empty value that is not a GUID, so a
-        // malformed Guid claim escapes as an exception rather than a failure result.
-        user.Guid = ! string.IsNullOrEmpty(userGuid) ? Guid.Parse(userGuid) : Guid.Empty;
+        // Guid is Guid.Empty for both a missing and a malformed claim.
+        user.Guid = Guid.TryParse(userGuid, out Guid parsedUserGuid) ? parsedUserGuid : Guid.Empty;
         user.Name = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == CustomClaims.UserName)?.Value ?? string.Empty;
         if (string.IsNullOrEmpty(user.Name))
         {
@@ -177,9 +176,8 @@ public class UserService : IUserService
         if (claimsPrincipal.Identity?.IsAuthenticated                                                                         != true)
         {
             _logger.LogError("User " + claimsPrincipal.Identity.Name + " is not authenticated");
-            // The errors below pass NameClaimType, the claim type name such as the Name URI, not
-            // the user's actual name.
-            return Task.FromResult(Result.Failure<AuthenticatedUser>(NotAuthenticatedHttpUser(claimsIdentity.NameClaimType)));
+            // The errors below pass the identity's name, or the user name claim once it is known.
+            return Task.FromResult(Result.Failure<AuthenticatedUser>(NotAuthenticatedHttpUser(claimsIdentity.Name ?? string.Empty)));
         }
 
         // Cancellation is only checked once, after authentication is confirmed; the remaining
@@ -190,27 +188,26 @@ public class UserService : IUserService
             return Task.FromCanceled<Result<AuthenticatedUser>>(cancellationToken);
         }
 
-        // The value is later passed to Guid.Parse, so a non-empty non-GUID NameIdentifier throws
-        // instead of returning InvalidHttpUser.
+        // A missing or non-GUID NameIdentifier returns InvalidHttpUser.
         string? userGuid = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == ClaimTypes.NameIdentifier)?.Value;
-        if (string.IsNullOrEmpty(userGuid))
+        if (! Guid.TryParse(userGuid, out Guid parsedUserGuid))
         {
-            _logger.LogError("User " + claimsIdentity.NameClaimType + " doesn't have guid identifier");
-            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(claimsIdentity.NameClaimType)));
+            _logger.LogError("User " + claimsIdentity.Name + " doesn't have guid identifier");
+            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(claimsIdentity.Name ?? string.Empty)));
         }
 
         string? userName = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == ClaimTypes.Name)?.Value;
         if (string.IsNullOrEmpty(userName))
         {
-            _logger.LogError("User " + claimsIdentity.NameClaimType + " doesn't have username identifier");
-            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(claimsIdentity.NameClaimType)));
+            _logger.LogError("User " + claimsIdentity.Name + " doesn't have username identifier");
+            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(claimsIdentity.Name ?? string.Empty)));
         }
 
         string? applicationName = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == CustomClaims.Application)?.Value;
         if (string.IsNullOrEmpty(applicationName))
         {
-            _logger.LogError("User " + claimsIdentity.NameClaimType + " doesn't have application name identifier");
-            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(claimsIdentity.NameClaimType)));
+            _logger.LogError("User " + userName + " doesn't have application name identifier");
+            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(userName)));
         }
 
         ApplicationSettings? application = _applicationsSettings.Applications
@@ -219,7 +216,7 @@ public class UserService : IUserService
         if (application is null)
         {
             _logger.LogError("User " + applicationName + " doesn't have an application");
-            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(claimsIdentity.NameClaimType)));
+            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(userName)));
         }
 
         // The application's ApiKey becomes the user's AuthenticationKey, so an application without
@@ -227,7 +224,7 @@ public class UserService : IUserService
         if (string.IsNullOrEmpty(application.ApiKey))
         {
             _logger.LogError("User " + application.Name + " doesn't have an apikey in application");
-            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(claimsIdentity.NameClaimType)));
+            return Task.FromResult(Result.Failure<AuthenticatedUser>(InvalidHttpUser(userName)));
         }
 
         // Roles are not required here; an empty list is returned as success.
@@ -239,7 +236,7 @@ public class UserService : IUserService
 
         return Task.FromResult(Result.Success(new AuthenticatedUser
                                               {
-                                                  Guid             = Guid.Parse(userGuid),
+                                                  Guid             = parsedUserGuid,
                                                   Name             = userName,
                                                   Application      = application,
                                                   AuthenticationKey  = application.ApiKey,
@@ -257,7 +254,7 @@ public class UserService : IUserService
 
         // WindowsIdentity is Windows-only and throws PlatformNotSupportedException on other
         // platforms.
-        WindowsIdentity? windowsIdentity = WindowsIdentity.GetCurrent();
+        using WindowsIdentity? windowsIdentity = WindowsIdentity.GetCurrent();
 
         if (windowsIdentity is not null)
         {
