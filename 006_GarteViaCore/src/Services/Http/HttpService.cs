@@ -237,7 +237,7 @@ public class HttpService : IHttpService
                         break;
                     case ContentType.FormUrlEncoded:
                         // Only a Dictionary<string, string> is form-encoded; any other value is
-                        // sent as its ToString() text with the enum name as the media type.
+                        // sent as its ToString() text with the form media type.
                         if (content is Dictionary<string, string> dictionaryData)
                         {
                             httpRequestMessage.Content = new FormUrlEncodedContent(dictionaryData);
@@ -245,7 +245,7 @@ public class HttpService : IHttpService
                         else
                         {
                             httpRequestMessage.Content = new StringContent(content.ToString()!, Encoding.UTF8,
-                                request.ContentType.ToString());
+                                "application/x-www-form-urlencoded");
                         }
 
                         break;
@@ -255,9 +255,8 @@ public class HttpService : IHttpService
                         httpRequestMessage.Content = content as MultipartFormDataContent;
                         break;
                     default:
-                        // The enum name itself is used as the media type string here.
-                        httpRequestMessage.Content = new StringContent(content.ToString()!, Encoding.UTF8,
-                            request.ContentType.ToString());
+                        // Other content types are sent as their ToString() text with the default media type.
+                        httpRequestMessage.Content = new StringContent(content.ToString()!, Encoding.UTF8);
                         break;
                 }
             }
@@ -315,7 +314,9 @@ public class HttpService : IHttpService
             object? resultObject = resultString;
             // Only exact application/json and application/xml media types are parsed into T1; any
             // other type, or none, leaves the raw string as the result.
-            switch (response.Content.Headers.ContentType?.MediaType)
+            switch (response.StatusCode is HttpStatusCode.OK or HttpStatusCode.Created
+                        ? response.Content.Headers.ContentType?.MediaType
+                        : null)
             {
                 case "application/json":
                 {
@@ -335,9 +336,8 @@ public class HttpService : IHttpService
                     var xmlSerializer = new XmlSerializer(typeof(T1));
                     using (var stringReader = new StringReader(resultString))
                     {
-                        // This parsing runs whatever the status code is, so an error reply whose
-                        // body does not fit T1 throws here instead of reaching the status mapping
-                        // below.
+                        // This parsing runs only for 200 and 201 replies, so error replies reach
+                        // the status mapping below.
                         resultObject = xmlSerializer.Deserialize(stringReader);
                     }
 
