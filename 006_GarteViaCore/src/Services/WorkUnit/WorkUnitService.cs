@@ -38,7 +38,20 @@ public class WorkUnitService : BackgroundService
 					// does not reach the catch below.
 					_ = Task.Run(async () =>
 					{
-						await work(currentTask);
+						try
+						{
+							await work(currentTask);
+						}
+						catch (OperationCanceledException) when (currentTask.Item3.IsCancellationRequested)
+						{
+							logger.LogInformation($"Task Cancelled: {currentTask.Item1}");
+							taskQueue.SetCanceled(currentTask.Item2);
+						}
+						catch (Exception ex)
+						{
+							logger.LogError(ex, $"Work unit {currentTask.Item1} failed");
+							taskQueue.SetFailed(currentTask.Item2, null);
+						}
 					});
 				}
 				catch (Exception ex)
