@@ -40,7 +40,8 @@ namespace VelviLor.Assist
             catch (Exception Ex)
             {
                 // Any exception from the wizard is logged and swallowed, so the process exits
-                // normally without a message box.
+                // with a failure code without a message box.
+                Environment.ExitCode = 1;
                 Trace.TraceError(Ex.ToString());
                 if (Ex is FileLoadException EX)
                 {
