@@ -51,7 +51,7 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
 			{
 				if (this.regexXmlCleaner is null)
 				{
-					this.regexXmlCleaner = new global::System.Text.RegularExpressions.Regex("([\\t ]*[\\r|\\n]+)+", RegexOptions.Multiline | RegexOptions.Compiled);
+					this.regexXmlCleaner = new global::System.Text.RegularExpressions.Regex("([\\t ]*[\\r\\n]+)+", RegexOptions.Multiline | RegexOptions.Compiled);
 				}
 				return this.regexXmlCleaner;
 			}
@@ -91,7 +91,7 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
 		{
 			if (outputFile is null)
 			{
-				outputFile = this.outputDirectory;
+				outputFile = global::System.IO.Path.Combine(this.outputDirectory, global::System.IO.Path.GetFileName(barInfo.PgmName ?? string.Empty));
 			}
 			string textFileTemp = null;
 			string pgmName = barInfo.PgmName;
@@ -144,9 +144,12 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
 			string textValue = null;
 			string valueInString = null;
 			string textPath = global::System.IO.Path.GetTempFileName();
+			StreamWriter streamWriter = null;
+			try
+			{
 			using (StreamReader streamReader = global::ValvoNia.Base.Tools.Encoding.OpenStreamReaderWithEncoding(textFile))
 			{
-				StreamWriter streamWriter = new System.IO.StreamWriter(textPath, false, streamReader.CurrentEncoding);
+				streamWriter = new System.IO.StreamWriter(textPath, false, streamReader.CurrentEncoding);
 				while (!streamReader.EndOfStream)
 				{
 					string lineText = streamReader.ReadLine()?.Trim();
@@ -192,7 +195,7 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
 							int index2 = lineText.IndexOf("/");
 							if (string.IsNullOrWhiteSpace(valueInString))
 							{
-								valueInString = lineText.Substring(index2 + 2).ToTrim();
+								valueInString = lineText.Substring(Math.Min(index2 + 2, lineText.Length)).ToTrim();
 							}
 
 							lineText = lineText.Replace("/" + valueInString, "/" + castValue);
@@ -208,6 +211,18 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
 				streamWriter = null;
 
 				streamReader.Close();
+			}
+			}
+			catch
+			{
+				streamWriter?.Dispose();
+				try
+				{
+					File.Delete(textPath);
+				}
+				catch
+				{ } // ignored
+				throw;
 			}
 
 			return textPath;
@@ -279,12 +294,14 @@ namespace Jalvavel.Interfaces.WA.PlateNesting.Export
 						string resultestFilePath = null;
 						resultestFilePath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), group.Key + ".xml");
 						// Falls back to a per-workstation subfolder; when the group has several
-						// workstation codes only the last path tried is kept.
+						// workstation codes the first path that exists is kept.
 						if (!File.Exists(resultestFilePath))
 						{
 							foreach (string ws in group.Select(dr => dr["cMachWS_Code"].ToString()).Distinct())
 							{
 								resultestFilePath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), ws.ToString(), group.Key + ".xml");
+								if (File.Exists(resultestFilePath))
+									break;
 							}
 						}
 
