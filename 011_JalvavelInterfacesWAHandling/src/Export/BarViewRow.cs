@@ -290,8 +290,8 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                 string result = string.Format("{0}{1}", Traduction.TradWord("BAR_IDT"), Environment.NewLine);
                 int count = 0;
                 string prop;
-                // Checks BAR_IDT. The indexer returns null for every column other than PCS_ID.
-                prop = (this as IDataErrorInfo)["BAR_IDT"];
+                // Checks PCS_ID. The indexer returns null for every column other than PCS_ID.
+                prop = (this as IDataErrorInfo)["PCS_ID"];
                 if (prop != null)
                 {
                     result += string.Format("{0}{1}", ValvoNia.Base.Traduction.TradWord("ErrorMessage"),
