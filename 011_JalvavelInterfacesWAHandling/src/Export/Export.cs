@@ -320,11 +320,14 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                         // A fresh table collects the rows of all pieces, which are then saved
                         // together after the loop.
                         handlingTable = Handling_Factory.GetEmptyTable();
+                        List<int> pcsIdsClearAll = new List<int>();
                         int pcsIdBackup = 0;
                         int barIdBackup = 0;
                         for (var i = 0; i < pcsIdFirst.Count; i++)
                         {
                             int newPcsId = pcsIdFirst[i];
+                            // Each piece starts without a row, so a step never reuses a row of another piece or run.
+                            handlingRow = null;
                             int barId = 0;
                             int valCumultative = 0;
                             int barCurrentIndex = 0;
@@ -339,10 +342,10 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                             }
                             if (pcsIdsClear.Count > 0)
                             {
-                                // Existing handling rows for these step pieces are deleted before
-                                // new ones are built. This makes a rerun replace the data rather
+                                // Existing handling rows for these step pieces are deleted just
+                                // before the new ones are saved. This makes a rerun replace the data rather
                                 // than duplicate it.
-                                Handling_Factory.ClearHandlingFromPcsId(pcsIdsClear);
+                                pcsIdsClearAll.AddRange(pcsIdsClear);
                             }
                             bool begining = true;
                             int cntCumul = 0;
@@ -395,9 +398,9 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                     {
                                         int barIndex = -1;
                                         int barTotal = -1;
-                                        if (rowChild["TAS_ID"].ToInt32() == (int)ValvoNia.Base.Ws.ProdWsTask.Loading)
+                                        if (rowChild["TAS_ID"].ToInt32() == (int)ValvoNia.Base.Ws.ProdWsTask.Loading || rowChild["TAS_ID"].ToInt32() == (int)ValvoNia.Base.Ws.ProdWsTask.Picking)
                                         {
-                                            // For a Loading step, bar index and total come from
+                                            // For a Loading or Picking step, bar index and total come from
                                             // the piece's bundles. The last bundle with a non-null
                                             // value wins, and -1 stays when there is none.
                                             dtBundleByParentPcsId = NormeLin.Plm.Bundle.Bundle_Factory.GetByPcsId(newPcsId);
@@ -554,9 +557,8 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                     {
 
                                         // These steps reuse the handlingRow left from an earlier
-                                        // step, so the null check guards the case where no row has
-                                        // been built yet in this run. handlingRow is a field and
-                                        // is not reset between pieces.
+                                        // step of the same piece, so the null check guards the case
+                                        // where no row has been built yet for this piece.
                                         if (handlingRow != null)
                                         {
                                             valCumultative += GetHandlingCnw(
@@ -569,12 +571,12 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                                 );
                                             if (rowChild["TAS_ID"].ToInt32() == (int)ValvoNia.Base.Ws.ProdWsTask.Picking)
                                             {
-                                                // The row is added to the table before HAN_CNW is
-                                                // assigned, so the table gets handlingRow with the
-                                                // value it held when added. The new cumulative value
-                                                // is written to the same object afterwards.
-                                                handlingTable.NewRow(handlingRow);
+                                                // The new cumulative value is written to HAN_CNW
+                                                // before the row is added to the table.
                                                 handlingRow.HAN_CNW = valCumultative;
+                                                // A row already in the table is not added again.
+                                                if (handlingRow.DataRow.RowState == DataRowState.Detached)
+                                                    handlingTable.NewRow(handlingRow);
                                             }
                                             else
                                             {
@@ -594,6 +596,10 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                         // The stored procedure runs only after the rows are saved, because it
                         // selects them by the GUID. Its own errors are only logged and do not make
                         // Run return false.
+                        if (pcsIdsClearAll.Count > 0)
+                        {
+                            Handling_Factory.ClearHandlingFromPcsId(pcsIdsClearAll);
+                        }
                         this.handlingTable.FactorySave();
                         this.UpdateWsStateAndHandling(guid);
                     }
