@@ -218,7 +218,10 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
 
             // The BAR_MAXI workstation parameter is attached to the table before the grid pulls it
             // through DgvbarsLoadingDataAuto.
-            _bdt.WsParamTable = WSPARAM_Factory.GetParamNam(@"BAR_MAXI");
+            if (_bdt != null)
+            {
+                _bdt.WsParamTable = WSPARAM_Factory.GetParamNam(@"BAR_MAXI");
+            }
             Form.dgvBars.LoadDataAuto();
         }
 
@@ -471,7 +474,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
         /// </summary>
         private void BtnOkClick(object sender, EventArgs e)
         {
-            foreach (BarViewRow dr in _bdt)
+            foreach (BarViewRow dr in _bdt ?? Enumerable.Empty<BarViewRow>())
             {
                 if (dr.HasError)
                 {
@@ -480,7 +483,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
             }
 
             _dicBarsInfos = new Dictionary<int, Tuple<double, string>>();
-            foreach (BarViewRow br in _bdt)
+            foreach (BarViewRow br in _bdt ?? Enumerable.Empty<BarViewRow>())
             {
                 _dicBarsInfos.Add(br.BAR_ID.ToInt32(), Tuple.Create(br.NST_LEN.ToDouble(), br.NST_CST.ToString()));
 
@@ -673,7 +676,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                             // keeps its default value.
                                             if (_shallPrepareCst)
                                             {
-                                                var bvr = _bdt.FirstOrDefault(row => row.BDL_ID.ToInt32() == bdlId);
+                                                var bvr = _bdt?.FirstOrDefault(row => row.BDL_ID.ToInt32() == bdlId);
                                                 if (bvr != null)
                                                 {
                                                     pcsId = bvr.PCS_ID.ToInt32(-1);
@@ -681,7 +684,7 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                             }
                                             else
                                             {
-                                                var bvr = _bdt.FirstOrDefault(row => row.BAR_ID.ToInt32() == transform.InBar.BarRefId.ToInt32());
+                                                var bvr = _bdt?.FirstOrDefault(row => row.BAR_ID.ToInt32() == transform.InBar.BarRefId.ToInt32());
                                                 if (bvr != null)
                                                 {
                                                     pcsId = bvr.PCS_ID.ToInt32(-1);
