@@ -215,6 +215,8 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                             }
                         }
 
+                        HashSet<DataRow> addedPcsRows = new HashSet<DataRow>(pcsMgr.ProcessProductionData.ProcessingTable.Select("", "", DataViewRowState.Added).Select(r => r.DataRow));
+
                         //actually update
                         db.Save();
 
@@ -228,6 +230,10 @@ namespace Jalvavel.Interfaces.WA.Handling.Export
                                 {
                                     foreach (Processing_Row pcs in pcsToRead)
                                     {
+                                        // Only processing rows added by this run can be replacements.
+                                        if (!addedPcsRows.Contains(pcs.DataRow))
+                                            continue;
+
                                         // Walks parent entities to find the bar that owns each
                                         // processing row; the first bar with a pending transform
                                         // gets the new id and the loop stops for that row.
