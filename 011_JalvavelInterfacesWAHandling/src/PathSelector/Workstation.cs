@@ -137,6 +137,8 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector {
                 current.Item1.Render(g, current.Item2, headerFont);
                 g.DrawLine(p, current.Item2.Left, current.Item2.Bottom, current.Item2.Right, current.Item2.Bottom);
             }
+            headerFont.Dispose();
+            p.Dispose();
         }
 
         #endregion
