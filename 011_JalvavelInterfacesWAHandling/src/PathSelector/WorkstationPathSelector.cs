@@ -22,6 +22,7 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector
 
 		private WorkstationPath selectedPath;
 		private bool enableWaitAnim;
+		private bool uncheckingOthers;
 		private WaitAnim waitAnim;
 
 		public event EventHandler SelectedPathChanged;
@@ -114,7 +115,7 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector
 		/// </summary>
 		private void OnSuperGridBeforeCheck(object sender, GridBeforeCheckEventArgs e)
 		{
-			if (e.Item is GridRow row && row.Checked)
+			if (!this.uncheckingOthers && e.Item is GridRow row && row.Checked)
 			{
 				e.Cancel = true;
 			}
@@ -128,6 +129,7 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector
 			// unchecked, so no further rows are cleared.
 			if (row != null && row.Checked)
 			{
+				this.uncheckingOthers = true;
 				foreach (GridRow otherRow in base.PrimaryGrid.Rows)
 				{
 					if (row != otherRow)
@@ -135,11 +137,11 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector
 						otherRow.Checked = false;
 					}
 				}
+				this.uncheckingOthers = false;
 			}
 
-			// This also runs for rows that were just unchecked, so SelectedPath ends on the row
-			// cleared last when other rows are cleared in turn.
-			if (row is WorkstationPathGridRow)
+			// Only a checked row sets SelectedPath; rows that were just unchecked leave it alone.
+			if (row is WorkstationPathGridRow && row.Checked)
 			{
 				this.SelectedPath = ((WorkstationPathGridRow)row).Path;
 			}
@@ -170,6 +172,11 @@ namespace Jalvavel.Interfaces.WA.Handling.PathSelector
 		{
 			base.PrimaryGrid.Rows.Clear();
 			base.PrimaryGrid.Columns.Clear();
+
+			if (paths == null || !paths.Any())
+			{
+				this.SelectedPath = null;
+			}
 
 			if (paths != null)
 			{
