@@ -343,8 +343,8 @@ namespace Jalvavel.Interfaces.Dorlafen.Converter
                     }
 
                     // R takes precedence; DS_R is used only when R is missing, empty or not
-                    // positive. DS_R must then be non-null, since Replace is called on it.
-                    if (r <= 0)
+                    // positive, and only if DS_R itself is present.
+                    if (r <= 0 && string.IsNullOrEmpty(opening.DS_R) == false)
                     {
                         r = ConversionFunctions.StringToDouble(opening.DS_R.Replace("mm", ""));
                     }
