@@ -253,7 +253,7 @@ namespace Jalvavel.Interfaces.Feedback.Psr.Export
 
                                     // The Guid keeps file names distinct when several reports
                                     // share the same timestamp.
-                                    filepath = Path.Combine(filepath, string.Format("Psr_{0}_{1}.Psr", pair.Value.Timestamp.ToString("yyyyMMdd_HH:mm:ss"), Guid.NewGuid()));
+                                    filepath = Path.Combine(filepath, string.Format("Psr_{0}_{1}.Psr", pair.Value.Timestamp.ToString("yyyyMMdd_HHmmss"), Guid.NewGuid()));
                                     PsrSerializer.Save(pair.Value, filepath);
                                 }
                             }
@@ -274,7 +274,7 @@ namespace Jalvavel.Interfaces.Feedback.Psr.Export
 
 
                     // Reached only when DividePerWs is false.
-                    filepath = Path.Combine(exportFolderPath, string.Format("Psr_{0}_{1}.Psr", productionStatusReport.Timestamp.ToString("yyyyMMdd_HH:mm:ss"), Guid.NewGuid()));
+                    filepath = Path.Combine(exportFolderPath, string.Format("Psr_{0}_{1}.Psr", productionStatusReport.Timestamp.ToString("yyyyMMdd_HHmmss"), Guid.NewGuid()));
                     PsrSerializer.Save(productionStatusReport, filepath);
 
                 }
