@@ -74,7 +74,9 @@ namespace Jalvavel.Interfaces.Feedback.Psr.WebApi
         [SwaggerConsumesAttribute("application/xml")]
         public ResponseMessageResult ExportPsr(string date, int? cpyId = null)
         {
-            var logDate = DateTime.Parse(date);
+            DateTime logDate;
+            if (!DateTime.TryParse(date, out logDate))
+                return ResponseMessage(new HttpResponseMessage(System.Net.HttpStatusCode.BadRequest));
 
             var logWebData = false;           
             var oldCpyID = CurrentCompany.ID;
@@ -192,9 +194,9 @@ namespace Jalvavel.Interfaces.Feedback.Psr.WebApi
                 result = psr.Run(args);                
             }
 
-            var psrData = serializer.Serialize(result.PsrObject);
+            var psrData = serializer.Serialize(result.PsrObject ?? new ProductionStatusReport());
             
-            if ((result.PsrObject.LastId.SomeDataAreExported()) && logData)
+            if (result.PsrObject != null && (result.PsrObject.LastId.SomeDataAreExported()) && logData)
                 Link_Web_Data.Link_Web_Data_Helper.CreateWebDataFeedback(null, psrData, 200, Link_Web_Data.Link_Web_Data_Helper.GetCallingParam(callingParam, false, null), 10, 2);
             
             msg = new HttpResponseMessage(System.Net.HttpStatusCode.OK)
@@ -295,7 +297,7 @@ namespace Jalvavel.Interfaces.Feedback.Psr.WebApi
             var contentType = Request.Content.Headers.ContentType?.MediaType ?? "application/xml";
             ObjectContent content = null;
 
-            if (contentType == "application/xml")
+            if (contentType != "application/json")
             {
                 content = new ObjectContent<ProductionStatusReport>(
                     psr, new XmlMediaTypeFormatter { UseXmlSerializer = true });
