@@ -147,9 +147,11 @@ namespace Jalvavel.Solrozo.V310
                                                     // One position counts FlamesNb times multiplicity
                                                     // parts. Example: FlamesNb 2, multiplicity 3,
                                                     // remaining 6 removes the position.
+                                                    int removedQty = 0;
                                                     if (position.FlamesNb * agiNesting.multiplicity <= dicPartQty[agiNestResult.PartKey])
                                                     {
                                                         bradavanPositionKeyToRemove.Add(position.Key);
+                                                        removedQty = position.FlamesNb * agiNesting.multiplicity;
                                                     }
                                                     else
                                                     if (position.FlamesNb >= dicPartQty[agiNestResult.PartKey])
@@ -157,12 +159,13 @@ namespace Jalvavel.Solrozo.V310
                                                         // The remaining count is taken only from FlamesNb,
                                                         // not multiplied. Example: remaining 4, FlamesNb 5,
                                                         // multiplicity 2 leaves FlamesNb 1.
+                                                        removedQty = dicPartQty[agiNestResult.PartKey] * agiNesting.multiplicity;
                                                         position.FlamesNb -= dicPartQty[agiNestResult.PartKey];
                                                     }
-                                                    // The remaining count is reduced by the position's
-                                                    // current FlamesNb times multiplicity, so it can
+                                                    // The remaining count is reduced by the number of
+                                                    // parts removed from this position, so it can
                                                     // drop below zero.
-                                                    dicPartQty[agiNestResult.PartKey] = dicPartQty[agiNestResult.PartKey] - (position.FlamesNb * agiNesting.multiplicity);
+                                                    dicPartQty[agiNestResult.PartKey] = dicPartQty[agiNestResult.PartKey] - removedQty;
                                                     if (dicPartQty[agiNestResult.PartKey] == 0)
                                                     {
                                                         // Exactly zero is changed to -1, so positions with
@@ -227,7 +230,7 @@ namespace Jalvavel.Solrozo.V310
                                         }
                                         foreach (string offCutFilePath in bradavanMetOffcutPath)
                                         {
-                                            if (SolrozoHelper.TryDeleteFile(offCutFilePath))
+                                            if (!SolrozoHelper.TryDeleteFile(offCutFilePath))
                                             {
                                                 ValvoNia.Base.Log.WriteLog(LogEventType.Warning, Txt.FileDeleteError + offCutFilePath);
                                             }
@@ -265,7 +268,7 @@ namespace Jalvavel.Solrozo.V310
                                 else
                                 {
                                     this.DisposeAgiRin();
-                                    if (Jalvavel.Solrozo.Base.Helpers.SolrozoHelper.TryDeleteFile(agiFileStep0))
+                                    if (!Jalvavel.Solrozo.Base.Helpers.SolrozoHelper.TryDeleteFile(agiFileStep0))
                                     {
                                         ValvoNia.Base.Log.WriteLog(LogEventType.Warning, Txt.FileDeleteError + agiFileStep0);
                                     }
