@@ -41,6 +41,8 @@ namespace Jalvavel.Solrozo.V310
                     LoadAgiRin(agiFile);
                     if (context != null)
                     {
+                        try
+                        {
                         bool save = false;
 
                         if (context.formats.Count > 0)
@@ -94,7 +96,11 @@ namespace Jalvavel.Solrozo.V310
                             }
                         }
 
-                        DisposeAgiRin();
+                        }
+                        finally
+                        {
+                            DisposeAgiRin();
+                        }
                     }
                 }
             }
