@@ -37,11 +37,13 @@ namespace Jalvavel.Solrozo.V310
                             // The job file opens at most once per run. Plates after the first
                             // reuse the open document.
                             isAgiOpen = OpenDocument(agiFilePath, out document);
-                            if (clampTemplate == null)
-                                clampTemplate = document.AddClampTemplate(clampFilePath);
-                            if (clampTemplate == null)
-                                continue;
+                            if (!isAgiOpen)
+                                break;
                         }
+                        if (clampTemplate == null)
+                            clampTemplate = document.AddClampTemplate(clampFilePath);
+                        if (clampTemplate == null)
+                            continue;
 
                         //Add Zones
                         foreach(PnZone zone in platenesting.Zones)
