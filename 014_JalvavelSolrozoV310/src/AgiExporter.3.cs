@@ -50,7 +50,7 @@ namespace Jalvavel.Solrozo.V310
                 // Numbering starts past both the count and the highest index. With 3 nestings and
                 // a highest index of 7, this gives 1 + max(3, 8) = 9, so the first name tried ends
                 // in "0009".
-                pIndex = 1 + Math.Max(materialData.PlateNestings.Count, pIndex + 1);
+                pIndex = 1 + Math.Max(materialData.PlateNestings?.Count ?? 0, pIndex + 1);
 
                 List<PlateNesting> newPns = null;
 
@@ -75,12 +75,12 @@ namespace Jalvavel.Solrozo.V310
                         // advanced even when the name is free, so the next plate never tries the
                         // same number.
                         var oldName = materialData.GetBarPrefix() + pIndex++.ToString("0000");
-                        while (materialData.PlateNestings.Exists(plate => plate.Name == oldName))
+                        while (materialData.PlateNestings?.Exists(plate => plate.Name == oldName) == true)
                         {
                             oldName = materialData.GetBarPrefix() + pIndex++.ToString("0000");
-                            // The search for a free name stops once the counter reaches 100, and
-                            // the last candidate is kept.
-                            if (pIndex >= 100)
+                            // The search for a free name stops before the counter would overflow,
+                            // and the last candidate is kept.
+                            if (pIndex == int.MaxValue)
                                 break;
                         }
                         Pn.Name = oldName;
