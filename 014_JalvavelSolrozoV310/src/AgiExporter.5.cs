@@ -107,10 +107,10 @@ namespace Jalvavel.Solrozo.V310
 
                             if (ret != null)
                             {
-                                // Every record gets the file date, so merged and newly added
-                                // entries carry the same timestamp.
+                                // Every record from this file gets the file date, so merged and
+                                // newly added entries carry the same timestamp.
                                 DateTime agiFileDate = base.GetAgiFileDate(p);
-                                agiPlateNestings.ForEach(nesting => nesting.FileDateUTC = agiFileDate);
+                                currentPlateNestings.ForEach(nesting => nesting.FileDateUTC = agiFileDate);
 
                                 foreach (PlateNesting pn in ret)
                                 {
