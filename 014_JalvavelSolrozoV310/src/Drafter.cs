@@ -105,6 +105,8 @@ namespace Jalvavel.Solrozo.V310
 		private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
 		{
 
+			_contoursHaveThreadTaping = null;
+
 			// A part with no entry in the updater map is saved without any change.
 			if (!dprFileUpdater.TryGetValue(iniFileName, out var fixes))
 			{
@@ -1161,7 +1163,8 @@ namespace Jalvavel.Solrozo.V310
 
 			var drwFileName = Path.GetFileNameWithoutExtension(partGuid);
 
-			// A new document is created on each call and is not released here.
+			// A new document is created on each call, after the previous one is released.
+			DisposeDrafter();
 			_drafter = (Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("b3e03eda-da73-43e4-b617-1b166eb4d1c8")));
 			_drafter.FileOpen(filePath, drwFileName, ".drw", false, 1);
 			profiles = ((IDocument)_drafter).GetContours();
