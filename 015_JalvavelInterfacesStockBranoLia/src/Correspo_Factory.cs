@@ -111,7 +111,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 SP_DataTable dataTable = null;
 
                 //On crée notre sqlstring pour récupérer les info dans la table
-                string sqlString = "SELECT * FROM " + BranoLiaConstante.ServerBranoLiaName + ".correspo WHERE pro_produit_CleProd IS null OR pro_produit_CleProd = 0 AND sProdBars IS NOT null";
+                string sqlString = "SELECT * FROM " + BranoLiaConstante.ServerBranoLiaName + ".correspo WHERE (pro_produit_CleProd IS null OR pro_produit_CleProd = 0) AND sProdBars IS NOT null";
 
                 cmd = MySQLConnexionManager.Connexion.GetCommand(sqlString);
 
@@ -138,7 +138,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 SP_DataTable dataTable = null;
 
                 //On crée notre sqlstring pour récupérer les info dans la table
-                string sqlString = "SELECT * FROM " + BranoLiaConstante.ServerBranoLiaName + ".correspo WHERE pro_produit_CleProd IS null OR pro_produit_CleProd = 0 AND sProdNetLength IS NOT null";
+                string sqlString = "SELECT * FROM " + BranoLiaConstante.ServerBranoLiaName + ".correspo WHERE (pro_produit_CleProd IS null OR pro_produit_CleProd = 0) AND sProdNetLength IS NOT null";
 
                 cmd = MySQLConnexionManager.Connexion.GetCommand(sqlString);
 
@@ -290,7 +290,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                                     {
                                         // With an empty str this is true only when a fourth part
                                         // exists, which keeps the empty third slot.
-                                        if (prodint > 0 || str != string.Empty)
+                                        if (prodint > 0 || str != string.Empty || spParse.Length > 3)
                                         {
                                             Result = Result + "¤";
                                             if (prodint > 0)
