@@ -101,6 +101,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                     string sCLEPRODSP = value.ToString();
                     if (MAT_ID != DBNull.Value)
                         sCLEPRODSP = sCLEPRODSP + "¤" + MAT_ID.ToString();
+                    else if (TRT_ID != DBNull.Value || EXC_CLS_ID != DBNull.Value)
+                        sCLEPRODSP = sCLEPRODSP + "¤";
                     if (TRT_ID != DBNull.Value)
                         sCLEPRODSP = sCLEPRODSP + "¤" + TRT_ID.ToString();
                     if (EXC_CLS_ID != DBNull.Value)
