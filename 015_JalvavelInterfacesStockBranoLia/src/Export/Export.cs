@@ -192,6 +192,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
                   if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(item[Fbk_Csl_.FfC_PrfCr_Typ_], -1) == 2 && ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(row.LARGEUR,0) == 0)
                     row.LARGEUR = item[Fbk_Csl_.Wth];
                   // si lot
+                  codeContourEqCodeLot = true;
                   if (item[Fbk_Csl_.Prt_Lot] != DBNull.Value)
                   {
                     if ((dtLots == null))
@@ -207,8 +208,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
                     {
                       row.CLELOTS = drLot[Pts_Typ_Lot_.LOT_CLF];
                     }
-                    // codeContourEqCodeLot is not reset for each row. Once a row with a lot sets
-                    // it to false, later rows without a lot also skip STOCKAGE.
+                    // codeContourEqCodeLot is reset for each row, so only a row whose lot differs
+                    // from its rack code skips STOCKAGE.
                     codeContourEqCodeLot = item[NsT_Grp_Ges_.PRT_CD_RACK].ToString().Equals(item[Fbk_Csl_.Prt_Lot].ToString());
                   }
                   // si contour
@@ -305,11 +306,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
                           DataView dv = new DataView(_barreChuteTable.GetTable());
                           try
                           {
-                            // NO_CHUTE is the loop index plus one, so the numbering is 1-based.
-                            // Offcut names that repeat are skipped, but the index still advances.
-                            // The cleanup below removes numbers above the count of distinct names,
-                            // so when there are duplicates, the highest numbered rows just written
-                            // can also be deleted.
+                            // NO_CHUTE counts the distinct offcut names, so the numbering is 1-based.
+                            // Offcut names that repeat are skipped and take no number.
+                            // The cleanup below removes numbers above the count of distinct names.
                             for (int i=0;i<plateOffcut_Table.Count;i++)
                             {
                               PlateOffcut_Row plateOffcut_Row = plateOffcut_Table[i];
@@ -319,12 +318,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
                                 Barre_Chute_Row barre_Chute_Row = null;
                                 // The filter text is built from ID, which is numeric, so no
                                 // quoting is needed.
-                                dv.RowFilter = "IDTBARRE = " + item[Fbk_Csl_.ID] + " AND NO_CHUTE = " + (i+1);
+                                dv.RowFilter = "IDTBARRE = " + item[Fbk_Csl_.ID] + " AND NO_CHUTE = " + chutesDone.Count;
                                 if ((dv.Count == 0))
                                 {
                                   barre_Chute_Row = new Barre_Chute_Row(_barreChuteTable.GetTable());
                                   barre_Chute_Row.IDTBARRE = item[Fbk_Csl_.ID];
-                                  barre_Chute_Row.NO_CHUTE = (i+1);
+                                  barre_Chute_Row.NO_CHUTE = chutesDone.Count;
                                   _barreChuteTable.NewRow(barre_Chute_Row);
                                 }
                                 else
