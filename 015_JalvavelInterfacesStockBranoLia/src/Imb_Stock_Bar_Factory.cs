@@ -2,6 +2,7 @@ using System;
 using ValvoNia.Base;
 using NormeLin;
 using System.Data.Common;
+using System.Runtime.CompilerServices;
 
 
 namespace Jalvavel.Interfaces.Stock.BranoLia
@@ -78,6 +79,12 @@ StockBranoLia_D.ae.qa(15618)
     public static class Imb_Stock_Bar_Factory
     {
 		static DbDataAdapter adapteur;
+		static readonly ConditionalWeakTable<Imb_Stock_Bar_Table, DbDataAdapter> adapteurs = new ConditionalWeakTable<Imb_Stock_Bar_Table, DbDataAdapter>();
+
+		private static string EscapeSql(string value)
+		{
+			return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"");
+		}
 
 		public static Imb_Stock_Bar_Table GetForNestingNotProcessByService(Int32 numBon, string depot)
 		{
@@ -88,7 +95,7 @@ StockBranoLia_D.ae.qa(15618)
 					+ numBon.ToString() + StockBranoLia_D.ae.qa(23804) + 2;
 				if (depot.Trim() != string.Empty)
 				{
-					query = query + StockBranoLia_D.ae.qa(23758) + depot + StockBranoLia_D.ae.qa(23358);
+					query = query + StockBranoLia_D.ae.qa(23758) + EscapeSql(depot) + StockBranoLia_D.ae.qa(23358);
 				}
 
 				var cmd = NormeLin.MySQL.MySQLConnexionManager.Connexion.GetCommand(query);
@@ -102,7 +109,9 @@ StockBranoLia_D.ae.qa(15618)
 				SP_DataTable dt = null;
 				adapteur = NormeLin.MySQL.MySQLConnexionManager.Connexion.GetSPTableEtDataAdapter(cmd2, ref dt);
 				dt.Columns[StockBranoLia_D.ae.qa(23397)].AutoIncrement = true;
-				return new Imb_Stock_Bar_Table(dt);
+				var table = new Imb_Stock_Bar_Table(dt);
+				adapteurs.Add(table, adapteur);
+				return table;
 			}
 			catch (Exception ex)
             {
@@ -123,7 +132,9 @@ StockBranoLia_D.ae.qa(15618)
 				adapteur = NormeLin.MySQL.MySQLConnexionManager.Connexion.GetSPTableEtDataAdapter(cmd, ref dt);
 				dt.Columns[StockBranoLia_D.ae.qa(23434)].AutoIncrement = true;
 
-				return new Imb_Stock_Bar_Table(dt);
+				var table = new Imb_Stock_Bar_Table(dt);
+				adapteurs.Add(table, adapteur);
+				return table;
 
 			}
             catch (Exception ex)
@@ -137,16 +148,19 @@ StockBranoLia_D.ae.qa(15618)
 
         public static void Save(Imb_Stock_Bar_Table tblImbStockBar)
         {
-			NormeLin.MySQL.MySQLConnexionManager.Connexion.SaveTable(adapteur, tblImbStockBar);
+			DbDataAdapter adapteurTable;
+			if (!adapteurs.TryGetValue(tblImbStockBar, out adapteurTable))
+				adapteurTable = adapteur;
+			NormeLin.MySQL.MySQLConnexionManager.Connexion.SaveTable(adapteurTable, tblImbStockBar);
 			tblImbStockBar.AcceptChanges();
         }
 
 		public static int DeleteBonNotProcess(Int32 numbon, string depot)
 		{
 			string query = StockBranoLia_D.ae.qa(23068) + numbon.ToString() + StockBranoLia_D.ae.qa(23147) + 2 + StockBranoLia_D.ae.qa(23286);
-			if (depot.ToString() != string.Empty)
+			if (depot.Trim() != string.Empty)
 			{
-				query = query + StockBranoLia_D.ae.qa(23248) + depot + StockBranoLia_D.ae.qa(23247);
+				query = query + StockBranoLia_D.ae.qa(23248) + EscapeSql(depot) + StockBranoLia_D.ae.qa(23247);
 			}
 			var cmd = NormeLin.MySQL.MySQLConnexionManager.Connexion.GetCommand(query);
 			return cmd.ExecuteNonQuery();
