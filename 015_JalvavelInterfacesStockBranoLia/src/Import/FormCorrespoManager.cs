@@ -47,9 +47,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             // UI thread.
             this.threading = new MultiThreading(form.dgvCorrespo);
 
-            // Columns are added here, in the constructor, so CleProdSp must already be set through
-            // an object initializer for the Selection filter to use it; a value set later has no
-            // effect.
+            // Columns are added here, in the constructor; in Selection mode a CleProdSp value set
+            // afterwards updates the filter.
             CreateTableColumn();
         } 
         #endregion
@@ -59,7 +58,14 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
         public string CleProdSp
         {
             get { return cleProdSp; }
-            set { cleProdSp = value; }
+            set
+            {
+                cleProdSp = value;
+                if (mode == CorrespoMode.Selection)
+                    correspoTable.Filter = cleProdSp != string.Empty
+                        ? Correspo_Factory.filterCleProdSP + cleProdSp
+                        : Correspo_Factory.filterCleProdSP_null;
+            }
         }
 
         public string CleProduits
@@ -68,6 +74,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             {
                 // Reads the current grid row; CurrentRow is null when the grid has no row
                 // selected.
+                if (form.dgvCorrespo.CurrentRow == null)
+                    return string.Empty;
                 Correspo_Row row = form.dgvCorrespo.CurrentRow.DataBoundItem as Correspo_Row;
                 if (row != null)
                     return row.CLEPRODUITS.ToString();
@@ -133,17 +141,16 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
         void btnOk_Click(object sender, EventArgs e)
         {
-            bool haveNull = false;
+            List<Correspo_Row> rowsWithoutProfile = new List<Correspo_Row>();
+            List<Correspo_Row> rowsWithoutKey = new List<Correspo_Row>();
 
-            // Walks backwards because bDelete may take the row out of the table, which would shift
-            // the indexes still to visit.
             for (int i = correspoTable.Count - 1; i >= 0; i--)
             {
                 Correspo_Row row = correspoTable[i];
                 // Rows without a profile are dropped, including blank rows added in the grid.
                 if (row.PRF_ID == DBNull.Value)
                 {
-                    row.bDelete();
+                    rowsWithoutProfile.Add(row);
                     continue;
                 }
 
@@ -151,21 +158,26 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 // confirm that some combinations stay unmapped.
                 if (row.CLEPRODUITS == DBNull.Value)
                 {
-                    haveNull = true;
-                    row.CLEPRODUITS = string.Empty;
+                    rowsWithoutKey.Add(row);
                 }
             }
 
-            if (haveNull)
+            // Rows are dropped and keys emptied only once the dialog closes with OK, so answering
+            // No leaves the grid as it was.
+            if (rowsWithoutKey.Count > 0)
             {
                 if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(InterfaceBranoLiaMessage.NotSame),
                                                 string.Empty,
                                                 SP_Message_Image.Question,
-                                                MessageBoxButtons.YesNo) == DialogResult.Yes)
-                    form.DialogResult = DialogResult.OK;
+                                                MessageBoxButtons.YesNo) != DialogResult.Yes)
+                    return;
             }
-            else
-                form.DialogResult = DialogResult.OK;
+
+            foreach (Correspo_Row row in rowsWithoutProfile)
+                row.bDelete();
+            foreach (Correspo_Row row in rowsWithoutKey)
+                row.CLEPRODUITS = string.Empty;
+            form.DialogResult = DialogResult.OK;
         }
 
         void btnCancel_Click(object sender, EventArgs e)
@@ -434,8 +446,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 if (row.TRT_ID != DBNull.Value)
                     searchColumnValue += " - " + treatmentTable.FindPrimaryKey(row.TRT_ID).DataRow[TreatmentTable.ReturnColName].ToString().Trim();
 
-                // Assumes execClassTable was loaded whenever a row carries an execution-class id.
-                if (row.EXC_CLS_ID != DBNull.Value)
+                // execClassTable is only loaded when the execution-class column exists.
+                if (row.EXC_CLS_ID != DBNull.Value && execClassTable != null)
                     searchColumnValue += " - " + execClassTable.FindPrimaryKey(row.EXC_CLS_ID).DataRow[ExecutionClassTable.ReturnColName].ToString().Trim();
                 #endregion
 
