@@ -29,10 +29,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             {
                 foreach (Correspo_Row articleRow in articlesTable)
                 {
-                    // Existing mappings are matched on CLEPRODUITS with blanks trimmed on the
-                    // stored side only, so a code from the import file that carries padding spaces
-                    // finds no match.
-                    var like = allCorrespos.Where(prd => prd.CLEPRODUITS.ToString().Trim(' ') == articleRow.CLEPRODUITS.ToString()).ToList();
+                    // Existing mappings are matched on CLEPRODUITS with blanks trimmed on both
+                    // sides, so padding spaces in the import file do not prevent a match.
+                    var like = allCorrespos.Where(prd => prd.CLEPRODUITS.ToString().Trim(' ') == articleRow.CLEPRODUITS.ToString().Trim(' ')).ToList();
                     // Distinct profile names for this code. Auto-fill happens only when exactly
                     // one name is known; none or several leave the row for the user.
                     var profilesList = like.GroupBy(prd => prd.PRFNAM.ToString()).Select(prd => prd.FirstOrDefault()).Select(prd => prd.PRFNAM.ToString()).ToList();
@@ -54,7 +53,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
                     // Same lookup as for profiles, repeated for the material side; the rule is the
                     // same, one distinct MATNAM means auto-fill.
-                    var likeMat = allCorrespos.Where(prd => prd.CLEPRODUITS.ToString().Trim(' ') == articleRow.CLEPRODUITS.ToString()).ToList();
+                    var likeMat = allCorrespos.Where(prd => prd.CLEPRODUITS.ToString().Trim(' ') == articleRow.CLEPRODUITS.ToString().Trim(' ')).ToList();
                     var materialsList = likeMat.GroupBy(prd => prd.MATNAM.ToString()).Select(prd => prd.FirstOrDefault()).Select(prd => prd.MATNAM.ToString()).ToList();
 
                     if (materialsList.Count == 1)
