@@ -363,6 +363,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             finally
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.Form.Cursor = Cursors.Default;
             }
         }
@@ -657,7 +658,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                             // Orders are registered with a dependency on addresses so that the
                             // delivery address IDs set in the loop are resolved after the new
                             // addresses are saved.
-                            db.AddDependency(ORD, new string[] { "ORD_ID" }, ADR, new string[] { "ADR_ID" });
+                            db.AddDependency(ORD, new string[] { "ORD_ADR_LIVRAISON" }, ADR, new string[] { "ADR_ID" });
                             db.Add(PAD);
                             db.Add(ADR);
                             db.Add(ORD);
@@ -733,13 +734,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
                                         var projectAddressRow = PAD.AsEnumerable().Where(padr => projectIds.Contains(padr.COM_ID.ToInt32()) && padr.CPY_ID.ToInt32() == CurrentCompany.ID && padr.ADR_ID.ToInt32() == addressRow.ADR_ID.ToInt32() && ((object)padr.CAD_NAM).ToString() == Traduction.TradWord(InterfaceVariables.m_SCC_Label_AdrLivraison)).FirstOrDefault();
 
-                                        if (projectAddressRow == null)
+                                        if (projectAddressRow == null && projectIds.Count > 0)
                                         {
                                             projectAddressRow = new Project_Address_Row(PAD.GetTable());
 
-                                            // projectIds[0] assumes the contract has at least one
-                                            // project. If it has none, an
-                                            // ArgumentOutOfRangeException ends the order step.
+                                            // projectIds[0] is the contract's first project. A
+                                            // contract without projects gets no project address.
                                             projectAddressRow.COM_ID = projectIds[0];
                                             projectAddressRow.ADR_ID = addressRow.ADR_ID;
                                             projectAddressRow.CAD_NAM = Traduction.TradWord(InterfaceVariables.m_SCC_Label_AdrLivraison);
@@ -776,7 +776,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         using (SP_Database db = new SP_Database())
                         {
                             db.Add(CTRY);
-                            db.AddDependency(ORD, new string[] { "ORD_ID" }, ADR, new string[] { "ADR_ID" });
+                            db.AddDependency(ORD, new string[] { "ORD_ADR_LIVRAISON" }, ADR, new string[] { "ADR_ID" });
                             db.Add(PAD);
                             db.Add(ADR);
                             db.Add(PROJ);
@@ -1302,7 +1302,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
             // Only product keys that do not yet match an article's STA_EXT_KEY are offered for
             // mapping, together with the bar and plate products that have no correspondence.
-            foreach (Correspo_Row mcpRow in Books.Where(mcp => !TAF_ST.Any(sta => mcp.CLEPRODUITS.ToString() == ((object)sta.STA_EXT_KEY).ToString())))
+            foreach (Correspo_Row mcpRow in Books.Where(mcp => !TAF_ST.Any(sta => mcp.CLEPRODUITS.ToString().Trim(' ') == ((object)sta.STA_EXT_KEY).ToString())))
             {
                 Correspo_Row correspoRow = new Correspo_Row(BooksDest.GetTable());
 
@@ -1364,7 +1364,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                         Row.PRF_ID = correspo.PRF_ID.ToInt32();
                                         Row.UNIT_VAL = unitValeurSP;
                                         // The external key is trimmed of spaces before storing,
-                                        // while the matching above compares the untrimmed value.
+                                        // and the matching above compares the trimmed value.
                                         Row.STA_EXT_KEY = correspo.CLEPRODUITS.ToString().Trim(' ');
 
                                         TAF_ST.NewRow(Row);
@@ -1460,6 +1460,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             catch
             {
             }
+
+            dummy.Dispose();
 
             return sretval;
         }
