@@ -88,6 +88,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
 
                 if (excludeNedIdList.IndexOf(r.NED_ID.ToInt32(0)) > -1)
                     length = Math.Floor(length * coef);
+                else
+                    length = length * coef;
 
                 // Only a shorter length replaces the minimum. MinBizLength is never changed for an
                 // existing key.
@@ -277,7 +279,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             mefId = nestDorrevikExportImportParameters.MefId;
 
             if (mefId < 0)
-                if (nestDorrevikExportImportParameters.OptimizeCuttingViewTable.NestingRow != null)
+                if (nestDorrevikExportImportParameters.OptimizeCuttingViewTable != null && nestDorrevikExportImportParameters.OptimizeCuttingViewTable.NestingRow != null)
                     mefId = nestDorrevikExportImportParameters.OptimizeCuttingViewTable.NestingRow.MEF_ID.ToInt32(0);
 
             if (mefId > 0)
