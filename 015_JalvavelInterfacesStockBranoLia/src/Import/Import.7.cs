@@ -109,7 +109,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                 // This reads the current parent id, which can differ from the
                                 // original id after the modification.
                                 var currentParent = nestingSheetsView.NestDorrevikTable.FindPrimaryKey(rowSheet["NST_ID_PARENT"]);
-                                if (deletedParent["UNREADABLE_PRF_ID", DataRowVersion.Original].ToInt32(0) == currentParent.PRF_ID.ToInt32(0)
+                                if (currentParent != null
+                                    && deletedParent["UNREADABLE_PRF_ID", DataRowVersion.Original].ToInt32(0) == currentParent.PRF_ID.ToInt32(0)
                                     && deletedParent["UNREADABLE_MAT_ID", DataRowVersion.Original].ToInt32(0) == currentParent.MAT_ID.ToInt32(0)
                                     && deletedParent["UNREADABLE_TRT_ID", DataRowVersion.Original].ToInt32(0) == currentParent.TRT_ID.ToInt32(0)
                                     && deletedParent["UNREADABLE_NST_LEN", DataRowVersion.Original].ToDouble(0d) == currentParent.NST_LEN.ToDouble(0d)
