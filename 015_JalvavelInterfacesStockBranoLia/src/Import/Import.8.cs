@@ -34,32 +34,33 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             if (table != null)
                 switch (table.Length)
                 {
-                    case 15:
-                        switch (table[3])
+                    case 14:
+                        switch (table[11])
                         {
-                            case 'e':
+                            case 'S':
                                 if (table == "LiaisonPlm_Sel")
                                     return LiaisonStock_Factory.GetWorkstationRemonte(bradavanParameter);
                                 break;
-                            case 'j':
+                            case 'A':
                                 if (table == "LiaisonPlm_Aff")
                                     return LiaisonStock_Factory.GetProjectRemonte(bradavanParameter);
                                 break;
-                            case 'f':
+                            case 'P':
                                 if (table == "LiaisonPlm_Pro")
                                     return LiaisonStock_Factory.GetProfileRemonte(bradavanParameter);
                                 break;
                         }
 
                         break;
-                    case 25:
-                        switch (table[3])
+                    case 26:
+                    case 30:
+                        switch (table[15])
                         {
-                            case 'f':
+                            case 'M':
                                 if (table == "LiaisonPlm_Pro_Mvt_Affaire")
                                     return LiaisonStock_Factory.GetProfileMvtAffaire(bradavanParameter);
                                 break;
-                            case 'j':
+                            case 'A':
                                 if (table == "LiaisonPlm_Pro_Aff_Mvt_Affaire")
                                     return LiaisonStock_Factory.GetProjectMvtAffaire(bradavanParameter);
                                 break;
@@ -80,15 +81,15 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         }
 
                         break;
-                    case 19:
-                        if (table == "Correspondence_Table")
-                            return LiaisonStock_Factory.GetCorrespoPLM();
-                        break;
-                    case 12:
+                    case 18:
                         if (table == "InfoDorrevikClient")
                             return LiaisonStock_Factory.GetCorrespoAvecProduit();
                         break;
                     case 20:
+                        if (table == "Correspondence_Table")
+                            return LiaisonStock_Factory.GetCorrespoPLM();
+                        if (table == "LiaisonPlm_ListeFile")
+                            return LiaisonStock_Factory.GetFiles4OneTrackingId(bradavanParameter);
                         // The warehouse comes from the link options, which are deserialized from
                         // LNK_OPT on every call, so a change to those options applies to the next
                         // request.
@@ -97,11 +98,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                 (LinkDllLoader.Deserialize(LinkRow.LNK_OPT.ToString(), typeof(Options)) as Options)
                                 .Warehouse);
                         break;
-                    case 17:
-                        if (table == "LiaisonPlm_ListeFile")
-                            return LiaisonStock_Factory.GetFiles4OneTrackingId(bradavanParameter);
-                        break;
-                    case 13:
+                    case 15:
                         if (table == "MVT_AFF_PERIODE")
                             return LiaisonStock_Factory.GetMvtAffPeriode(bradavanParameter);
                         break;
