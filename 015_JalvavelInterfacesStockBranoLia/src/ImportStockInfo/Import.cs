@@ -547,11 +547,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
             profile = vfmr.NESTING_PRF_NAM.ToString();
             material = vfmr.NESTING_MAT_NAM.ToString();
             length = vfmr.NESTING_BAR_LEN.ToDouble();
-            // The length is formatted with the current culture, so a comma decimal separator would
-            // change the generated SQL.
-            command = string.Format("SELECT * FROM {0} WHERE SK_TRANSFO_PROFIL_NAME='{1}' " +
+            // The length is formatted with the invariant culture, so the decimal separator in the
+            // generated SQL is always a dot.
+            command = string.Format("SELECT PCS_PRODUCT_FILE AS PCSID, SK_TRANSFO_PROFIL_NAME AS PROFILE, SK_MATERIAL_NAME AS MATERIAL," +
+                                        "SK_TRANSFO_HEAT_NUMBER AS HEATNUMERO, SK_TRANSFO_BUY_DEBIT AS LENGTH, SK_TRANSFO_WIDTH AS WIDTH,SK_TRANSFO_QT AS QTY," +
+                                        "SK_TRANSFO_BAR_CERTIFICAT AS CERTIFICAT,SK_TRANSFO_PIECE_NAME AS JOB FROM {0} WHERE SK_TRANSFO_PROFIL_NAME='{1}' " +
                                         "AND SK_MATERIAL_NAME='{2}' AND IN_LENGTH >={3} ORDER BY IN_LENGTH ASC",
-                                                BranoLiaConstante.ServerBranoLiaName, profile.Replace("'", "''"), material.Replace("'", "''"), length);
+                                                BranoLiaConstante.ServerBranoLiaName, profile.Replace("'", "''"), material.Replace("'", "''"), length.ToString(System.Globalization.CultureInfo.InvariantCulture));
             // Call PLM encoding
             using (var rd = ConnexionManager.PlmMain.GetCommand(command).ExecuteReader())
             {
@@ -562,7 +564,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo
         }
 
         /// <summary>
-        /// Reads rows by column alias; the SELECT * query used by QueryBranoLiaFromFbkViewRow must
+        /// Reads rows by column alias; the query used by QueryBranoLiaFromFbkViewRow must
         /// provide the same aliases.
         /// </summary>
         private void QueryBranoLiaFromTraceabilityId(System.Data.Common.DbDataReader rd, List<StockInfo> stockInfos)
