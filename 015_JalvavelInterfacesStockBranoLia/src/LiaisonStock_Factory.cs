@@ -64,8 +64,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             else
             {
                 strSql += " SELECT L.GUID NestAppro,L.DOC_NUMBER DOC_NUMBER,DOC_DATE,TIE_NAME,MST_PRIMARY_INFORMATION,NES_QUANTITY NB_CONSO,NES_PRODUCTION_DATE PRODUCTION_DATE,NES_IGNORE_RESERVATION"+Environment.NewLine;
-                strSql += " FROM NESTING_STOCK A INNER JOIN LOTS L ON L.NES_ID = A.NES_ID AND (DOC_AS_INVENTORY='FALSE' and doc_iscorrection='False') INNER JOIN"+Environment.NewLine;
-                strSql += " "  + ServerBranoLiaName + ".[SR_REFERENCE_STOCK.BIT_USED]"+Environment.NewLine;
+                strSql += " FROM NESTING_STOCK A INNER JOIN LOTS L ON L.NES_ID = A.NES_ID AND (DOC_AS_INVENTORY='FALSE' and doc_iscorrection='False') WHERE"+Environment.NewLine;
+                strSql += " STATUS= "  + ServerBranoLiaName + ".[SR_REFERENCE_STOCK.BIT_USED]"+Environment.NewLine;
             }
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
@@ -294,6 +294,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             }
             strSql += " LEFT JOIN CST_SUPPLIER SUP ON SUP.CODE = (SELECT VALUE FROM "+bradavanParameter.GetParameter("@NumBon").Value+"_D WHERE STATUS='BIT_SUPPLIER' AND SOURCE_INDEX = WC.SOURCE_INDEX) "+ Environment.NewLine;
             strSql += "  LEFT JOIN CST_SUPPLIER_LINK SUPL ON SUPL.SUP_ID = SUP.SUP_ID  WHERE " + ServerBranoLiaName + "[SR_REFERENCE_STOCK.BIT_USED]=-1" + Environment.NewLine;
+            if (bradavanParameter.GetParameter("@ParameterCodeSupplier") != null)
+                RequireInteger(bradavanParameter.GetParameter("@ParameterCodeSupplier").Value, "@ParameterCodeSupplier");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             // on modifie la clef primaire
@@ -325,9 +327,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 strSql += "       AND (SELECT VALUE FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_D WHERE STATUS='BIT_SUPPLIER' AND SOURCE_INDEX = WC.SOURCE_INDEX) = " + bradavanParameter.GetParameter("@ParameterCodeSupplier").Value + "" + Environment.NewLine;
             }
             strSql += "   LEFT JOIN (SELECT SOURCE_INDEX FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_D WHERE STATUS='WITH_REFCODE' AND VALUE = " + bradavanParameter.GetParameter("@ParameterCodeStock").Value + " AND (CHANGE_STATUS = 'CLOSE' OR CHANGE_STATUS <> 'OPEN' AND ( CHANGE_STATUS IS NULL OR CHANGE_STATUS = ''))) WR ON A.ART_POSITION = WR.SOURCE_INDEX " + Environment.NewLine;
-            strSql += ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID] " + Environment.NewLine;
-            strSql += "   LEFT JOIN NESTING_STOCK NS ON ONS.dbo.ExtractFirstString(dbo.ExtractFirstString(dbo.ExtractFirstString(ART_COMPONENT_OF,'#'),'_'), 'P') = NS.NES_ID " + Environment.NewLine;
+            strSql += "   INNER JOIN " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID] " + Environment.NewLine;
+            strSql += "   LEFT JOIN NESTING_STOCK NS ON dbo.ExtractFirstString(dbo.ExtractFirstString(dbo.ExtractFirstString(ART_COMPONENT_OF,'#'),'_'), 'P') = NS.NES_ID " + Environment.NewLine;
             strSql += "   WHERE "+ ServerBranoLiaName + "[SR_REFERENCE_STOCK.BIT_USED]=-1 AND NOPROV <> 1 " + Environment.NewLine;
+            if (bradavanParameter.GetParameter("@ParameterCodeSupplier") != null)
+                RequireInteger(bradavanParameter.GetParameter("@ParameterCodeSupplier").Value, "@ParameterCodeSupplier");
+            RequireInteger(bradavanParameter.GetParameter("@ParameterCodeStock").Value, "@ParameterCodeStock");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             // on modifie la clef primaire
@@ -362,9 +367,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 strSql += "       AND (SELECT VALUE FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_D WHERE STATUS='BIT_SUPPLIER' AND SOURCE_INDEX = WC.SOURCE_INDEX) = " + bradavanParameter.GetParameter("@ParameterCodeSupplier").Value + "" + Environment.NewLine;
             }
             strSql += "   LEFT JOIN (SELECT SOURCE_INDEX FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_D WHERE STATUS='WITH_REFCODE' AND VALUE = " + bradavanParameter.GetParameter("@ParameterCodeStock").Value + " AND (CHANGE_STATUS = 'CLOSE' OR CHANGE_STATUS <> 'OPEN' AND ( CHANGE_STATUS IS NULL OR CHANGE_STATUS = ''))) WR ON A.ART_POSITION = WR.SOURCE_INDEX"+Environment.NewLine;
-            strSql += " " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID]"+Environment.NewLine;
-            strSql += "   LEFT JOIN NESTING_STOCK NS ON onsdbo.ExtractFirstString(dbo.ExtractFirstString(dbo.ExtractFirstString(ART_COMPONENT_OF,'#'),'_'), 'P') = NS.NES_ID"+Environment.NewLine;
+            strSql += "   INNER JOIN " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID]"+Environment.NewLine;
+            strSql += "   LEFT JOIN NESTING_STOCK NS ON dbo.ExtractFirstString(dbo.ExtractFirstString(dbo.ExtractFirstString(ART_COMPONENT_OF,'#'),'_'), 'P') = NS.NES_ID"+Environment.NewLine;
             strSql += "   WHERE " + ServerBranoLiaName + "[SR_REFERENCE_STOCK.BIT_USED]=-1 AND NOPROV <> 1"+Environment.NewLine;
+            if (bradavanParameter.GetParameter("@ParameterCodeSupplier") != null)
+                RequireInteger(bradavanParameter.GetParameter("@ParameterCodeSupplier").Value, "@ParameterCodeSupplier");
+            RequireInteger(bradavanParameter.GetParameter("@ParameterCodeStock").Value, "@ParameterCodeStock");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             // on modifie la clef primaire
@@ -399,16 +407,19 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 strSql += "  AND (SELECT VALUE FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_D WHERE STATUS='BIT_SUPPLIER' AND SOURCE_INDEX = WC.SOURCE_INDEX) = " + bradavanParameter.GetParameter("@ParameterCodeSupplier").Value + "" + Environment.NewLine;
             }
             strSql += "   LEFT JOIN (SELECT SOURCE_INDEX FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_D WHERE STATUS='WITH_REFCODE' AND VALUE = " + bradavanParameter.GetParameter("@ParameterCodeStock").Value + " AND (CHANGE_STATUS = 'CLOSE' OR CHANGE_STATUS <> 'OPEN' AND ( CHANGE_STATUS IS NULL OR CHANGE_STATUS = ''))) WR ON A.ART_POSITION = WR.SOURCE_INDEX"+Environment.NewLine;
-            strSql += " " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID]"+Environment.NewLine;
+            strSql += "   INNER JOIN " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID]"+Environment.NewLine;
             strSql += "   LEFT JOIN NESTING_STOCK NS ON dbo.ExtractFirstString(dbo.ExtractFirstString(dbo.ExtractFirstString(ART_COMPONENT_OF,'#'),'_'), 'P') = NS.NES_ID"+Environment.NewLine;
             strSql += "   INNER JOIN (SELECT CAST(FTL_INDEX AS VARCHAR)+'-'+ART_INDEX CODE," + ServerBranoLiaName + "[SR_REFERENCE_STOCK].REF_CODE ART_STOCK, FTL_INDEX ART_FF_FTL"+Environment.NewLine;
             strSql += "                         FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_F INNER JOIN " + bradavanParameter.GetParameter("@NumBon").Value + "_A ON FTL_INDEX = ART_FF_FTL"+Environment.NewLine;
             strSql += "                                               INNER JOIN " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID]"+Environment.NewLine;
-            strSql += "   WHERE 4291 = ART_FF_APP AND " + ServerBranoLiaName + "[SR_REFERENCE_STOCK.BIT_USED]=-1 AND FTL_IS_BILLED = 0"+Environment.NewLine;
+            strSql += "   WHERE " + bradavanParameter.GetParameter("@NumBon").Value + " = ART_FF_APP AND " + ServerBranoLiaName + "[SR_REFERENCE_STOCK.BIT_USED]=-1 AND FTL_IS_BILLED = 0"+Environment.NewLine;
             strSql += "   AND ART_NOP <> 1 AND ART_NOPROV <> 1 AND ART_COMPONENT_OF IS NOT NULL"+Environment.NewLine;
             strSql += "  AND WC.SOURCE_INDEX is null AND WR.SOURCE_INDEX is null) T1"+Environment.NewLine;
             strSql += "  ON T1.ART_FF_FTL = "+ bradavanParameter.GetParameter("@NumBon").Value+"_A.ART_FF_FTL AND T1.ART_STOCK = "+ServerBranoLiaName+"[SR_REFERENCE_STOCK].REF_CODE AND T1.CODE = "+ bradavanParameter.GetParameter("@NumBon").Value+"_A.ART_INDEX"+Environment.NewLine;
             strSql += "  WHERE "+ServerBranoLiaName+ "[SR_REFERENCE_STOCK].BIT_USED=-1"+Environment.NewLine;
+            if (bradavanParameter.GetParameter("@ParameterCodeSupplier") != null)
+                RequireInteger(bradavanParameter.GetParameter("@ParameterCodeSupplier").Value, "@ParameterCodeSupplier");
+            RequireInteger(bradavanParameter.GetParameter("@ParameterCodeStock").Value, "@ParameterCodeStock");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             // on modifie la clef primaire
@@ -454,6 +465,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             strSql += "= 'BIT_MATERIAL') T1 " + Environment.NewLine;
             strSql += "ON T1.ART_FF_FTL = " + bradavanParameter.GetParameter("@NumBon").Value + "_A.ART_FF_FTL AND T1.ART_STOCK = ONS.SR_REFERENCE_STOCK.REF_CODE AND T1.CODE = A.ART_INDEX " + Environment.NewLine;
             strSql += "   WHERE " + ServerBranoLiaName + "[SR_REFERENCE_STOCK.BIT_USED]=-1 " + Environment.NewLine;
+            if (bradavanParameter.GetParameter("@ParameterCodeSupplier") != null)
+                RequireInteger(bradavanParameter.GetParameter("@ParameterCodeSupplier").Value, "@ParameterCodeSupplier");
+            RequireInteger(bradavanParameter.GetParameter("@ParameterCodeStock").Value, "@ParameterCodeStock");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             // on modifie la clef primaire
@@ -488,6 +502,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             strSql += "   LEFT JOIN (SELECT source_index FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_d WHERE status='WITH_REFCODE' AND value = " + bradavanParameter.GetParameter("@ParameterCodeStock").Value + " AND (CHANGE_STATUS = 'CLOSE' OR CHANGE_STATUS <> 'OPEN' AND ( CHANGE_STATUS is null or change_status = ''))) wr ON a.art_position = wr.source_index" + Environment.NewLine;
             strSql += " INNER JOIN " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID]" + Environment.NewLine;
             strSql += "   WHERE "+ServerBranoLiaName+ "[SR_REFERENCE_STOCK.BIT_USED]=-1" + Environment.NewLine;
+            if (bradavanParameter.GetParameter("@ParameterCodeSupplier") != null)
+                RequireInteger(bradavanParameter.GetParameter("@ParameterCodeSupplier").Value, "@ParameterCodeSupplier");
+            RequireInteger(bradavanParameter.GetParameter("@ParameterCodeStock").Value, "@ParameterCodeStock");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             // on modifie la clef primaire
@@ -523,6 +540,9 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             strSql += "   LEFT JOIN (SELECT source_index FROM " + bradavanParameter.GetParameter("@NumBon").Value + "_d WHERE status='WITH_REFCODE' AND value = " + bradavanParameter.GetParameter("@ParameterCodeStock").Value + " AND (CHANGE_STATUS = 'CLOSE' OR CHANGE_STATUS <> 'OPEN' AND ( CHANGE_STATUS is null or change_status = ''))) wr ON a.art_position = wr.source_index" + Environment.NewLine;
             strSql += " INNER JOIN " + ServerBranoLiaName + ".[SR_REFERENCE_STOCK] ON ART_STOCK = [SR_REFERENCE_STOCK.ID]" + Environment.NewLine;
             strSql += "   WHERE "+ServerBranoLiaName+ "[SR_REFERENCE_STOCK.BIT_USED]=-1"+Environment.NewLine;
+            if (bradavanParameter.GetParameter("@ParameterCodeSupplier") != null)
+                RequireInteger(bradavanParameter.GetParameter("@ParameterCodeSupplier").Value, "@ParameterCodeSupplier");
+            RequireInteger(bradavanParameter.GetParameter("@ParameterCodeStock").Value, "@ParameterCodeStock");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             // on modifie la clef primaire
@@ -560,7 +580,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             strSql += "     SELECT REF_CODE CODE," + Environment.NewLine;
             strSql += "        snr_name NAME FROM (" + ServerBranoLiaName + "SR_STOCK_LINK INNER JOIN " + ServerBranoLiaName + "SR_REFERENCE_STOCK ON ID = REF_ID)" + Environment.NewLine;
             strSql += "        INNER JOIN " + ServerBranoLiaName + "SR_STOCK_TYPE_LINK ON SNL_ID = SSL_INDEX" + Environment.NewLine;
-            strSql += "        WHERE snr_name <> '' AND bit_used = -1 AND NOT code IS NULL UNION SELECT REF_CODE CODE, '* PRODUIT *' NAME " + ServerBranoLiaName + "SR_REFERENCE_STOCK WHERE bit_used = -1"+Environment.NewLine;
+            strSql += "        WHERE snr_name <> '' AND bit_used = -1 AND NOT code IS NULL UNION SELECT REF_CODE CODE, '* PRODUIT *' NAME FROM " + ServerBranoLiaName + "SR_REFERENCE_STOCK WHERE bit_used = -1"+Environment.NewLine;
             strSql += "        ORDER BY 1" + Environment.NewLine;
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
@@ -603,7 +623,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             var strSql = string.Empty;
 
             strSql += " SELECT"+Environment.NewLine;
-            strSql += "      DOC_NUMBER,CHANGE_STATUS,FTL_DOC_DATE TRANSACTION_DATE"+Environment.NewLine;
+            strSql += "      DOC_NUMBER,CHANGE_STATUS,FTL_DOC_DATE TRANSACTION_DATE,"+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS.STATUS TRACKING_ID"+Environment.NewLine;
             strSql += " FROM"+Environment.NewLine;
             strSql += " "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS"+Environment.NewLine;
             strSql += " LEFT JOIN"+Environment.NewLine;
@@ -628,6 +648,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             strSql += " AND FTL_IS_BILLED = -1 AND FTL_IS_CORRECTION = 0 AND FTL_IS_RETURN = 0"+Environment.NewLine;
             strSql += "ORDER BY TRANSACTION_DATE ASC"+Environment.NewLine;
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
+            foreach (SpDbParameter item in bradavanParameter)
+                ConnexionManager.PlmMain.AddParameter(cmd, item.Name, DbType.String, Convert.ToString(item.Value, CultureInfo.InvariantCulture));
             _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
             foreach (DataRow rw in dataTable.Rows)
             {
@@ -669,7 +691,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
             
             //Select tous les mouvement d'un article
             strSql += " SELECT"+Environment.NewLine;
-            strSql += " "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS.ID,"+Environment.NewLine;
+            strSql += " "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS.ID"+Environment.NewLine;
             strSql += " FROM"+Environment.NewLine;
             strSql += " "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS"+Environment.NewLine;
             if (problem != ProjectAnalysisFilter.ALL.ToInt32(0))
@@ -685,6 +707,10 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 strSql += " ORD_TYPE = 22 OR"+Environment.NewLine;
                 strSql += " ORD_TYPE = 28) AND FK_DOC_ID = FTL_DOC_ID) OR (SSL_ID = 24 AND FTL_DOC_ID = 0)) AND"+Environment.NewLine;
                 strSql += " "+ServerBranoLiaName+"SR_STATUS_LINK_CHANGE_STATUS.STATUS= '"+EscapeSql(trackingId)+"'"+Environment.NewLine;
+            }
+            else
+            {
+                strSql += " WHERE 1=1"+Environment.NewLine;
             }
 
             strSql += " AND (SELECT ART_STATUT FROM A_TEMP WHERE ART_FF_FTL = F_TEMP.FTL_INDEX AND CODE = ART_INDEX) = "+Environment.NewLine;
@@ -780,7 +806,7 @@ WHERE
                     strKey += ",'" + EscapeSql(bradavanCleProd[i]) + "'";
                 strKey += ")" + Environment.NewLine;
             }
-            strKey += " CONSO_PROJECT" + Environment.NewLine;
+            strKey += Environment.NewLine;
             // onglet lignes à lier
             var stockLinkAvailable = DepotDAAvailable();
             var nullField = "NULL";
@@ -880,8 +906,8 @@ WHERE
             {
                 strSql += " UNION" + Environment.NewLine;
                 strSql += " SELECT DISTINCT 1 STATUS, " + ServerBranoLiaName + "[SR_REFERENCE_STOCK].REF_CODE, " + nullField + " CONSO_PROJECT, " + nullField + " NestAppro, " + nullField + " COEFF_CONSO, "
-                    + nullField + " SUPPLIER_CODE, " + nullField + " PRODUCTION_DATE, " + nullField + " DEPOT, " + emptyField + " WAREHOUSE_NAME, " + emptyField + " LOCATION_NAME, "
-                    + nullField + " TRACKING_ID, " + nullField + " RESERVED, " + emptyField + " DOC_NUMBER, " + emptyField + " LOCATION, " + emptyField + " BAR_SOURCE, " + emptyField + " QUANTITY, "
+                    + nullField + " SUPPLIER_CODE, " + nullField + " PRODUCTION_DATE, " + emptyField + " DOC_NUMBER, " + nullField + " DEPOT, " + emptyField + " LOCATION, "
+                    + emptyField + " WAREHOUSE_NAME, " + emptyField + " LOCATION_NAME, " + nullField + " TRACKING_ID, " + nullField + " RESERVED, " + emptyField + " BAR_SOURCE, " + emptyField + " QUANTITY, "
                     + emptyField + " SUPPLIER_NAME, " + emptyField + " CAT_REFTYPE, " + emptyField + " REF_L, " + emptyField + " REF_l, " + emptyField + " REF_Ep, " + emptyField + " ART_STOCK, SR_STOCK_LINK.NAME SR_STOCK_NAME, SR_STOCK_LINK.DEPOT SR_STOCK_DEPOT" + Environment.NewLine;
                 strInformation = string.Empty;
                 if (options.Information)
@@ -892,8 +918,9 @@ WHERE
                 if (onlyAppro)
                 {
                     strSql += " FROM SR_REFERENCE_STOCK INNER JOIN SR_STOCK_LINK ON SR_STOCK_LINK.REF_ID = SR_REFERENCE_STOCK.ID WHERE SR_STOCK_LINK.IS_REF_CHUTE = -1 AND SR_STOCK_LINK.ART_FF_APP IN (" + numbon;
-                    for (int i = 0; i < bradavanBonAppro.Count; i++)
-                        strSql += "," + bradavanBonAppro[i];
+                    if (bradavanBonAppro != null)
+                        for (int i = 0; i < bradavanBonAppro.Count; i++)
+                            strSql += "," + bradavanBonAppro[i];
                     strSql += ")" + strInformation + Environment.NewLine;
                 }
                 else
@@ -955,8 +982,9 @@ WHERE
             if (onlyAppro)
             {
                 strSql += "  AND ART_FF_APP IN (" + numbon;
-                for (int i = 0; i < bradavanBonAppro.Count; i++)
-                    strSql += "," + bradavanBonAppro[i];
+                if (bradavanBonAppro != null)
+                    for (int i = 0; i < bradavanBonAppro.Count; i++)
+                        strSql += "," + bradavanBonAppro[i];
                 strSql += ")" + strFilter + Environment.NewLine;
             }
             else
