@@ -209,7 +209,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
         public string BradavanExecutionClass
         {
             get { return bradavanExecutionClass; }
-            set { bradavanExecutionClass = value; }
+            set { bradavanExecutionClass = value; bradavanExeClassInt = null; }
         }
 
         /// <summary>
@@ -353,8 +353,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
         public List<int> GetClassExecutionList()
         {
             // The parsed list is cached. The cache is rebuilt only after SetClassExecutionList
-            // resets it to null. Assigning BradavanExecutionClass directly does not reset it, so a
-            // cache that was already built keeps its old values.
+            // or an assignment to BradavanExecutionClass resets it to null.
             if (this.bradavanExeClassInt == null)
             {
                 bradavanExeClassInt = new List<int>();
