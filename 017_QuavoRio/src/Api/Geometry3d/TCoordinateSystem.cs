@@ -34,9 +34,11 @@ namespace QuavoRio.Api.Geometry3d
 		/// <param name="AxisY">Directional vector of the Y axis.</param>
 		public TCoordinateSystem(IPoint Origin, IVector AxisX, IVector AxisY)
 		{
-			// Origin, AxisX and AxisY are ignored, so every property starts as null until it is
-			// assigned.
+			// Origin, AxisX and AxisY are stored as given.
 			this.obj = null;
+			this.m_Origin = Origin;
+			this.m_AxisX = AxisX;
+			this.m_AxisY = AxisY;
 		}
 
 		public TCoordinateSystem(object obj)
