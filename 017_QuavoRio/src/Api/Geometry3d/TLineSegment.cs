@@ -33,9 +33,10 @@ namespace QuavoRio.Api.Geometry3d
 		/// <param name="Point2">Second endpoint of the line segment.</param>
 		public TLineSegment(IPoint Point1, IPoint Point2)
 		{
-			// Both point arguments are dropped, so Point1 and Point2 stay null after this
-			// constructor.
+			// Both point arguments are stored as given; no wrapped object is kept.
 			obj = null;
+			m_Point1 = Point1;
+			m_Point2 = Point2;
 		}
 
 		public TLineSegment(object obj)
