@@ -20,11 +20,12 @@ namespace QuavoRio.Api.Geometry3d
 		}
 
 		/// <summary>
-		/// The source matrix is ignored, so no values are copied and Obj stays null.
+		/// Copies the wrapped object of the source matrix when it is a TMatrix.
 		/// </summary>
 		public TMatrix(IMatrix m)
 		{
-			obj = null;
+			TMatrix source = m as TMatrix;
+			obj = source != null ? source.obj : null;
 		}
 
 		public TMatrix(object obj)
