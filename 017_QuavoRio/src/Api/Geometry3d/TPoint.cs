@@ -23,11 +23,14 @@ namespace QuavoRio.Api.Geometry3d
 		}
 
 		/// <summary>
-		/// The source point is ignored. X, Y and Z stay 0, which gives the origin and not a copy.
+		/// Defines a point as a copy of the given point's X, Y and Z coordinates.
 		/// </summary>
 		public TPoint(IPoint Point)
 		{
 			obj = null;
+			m_X = Point.X;
+			m_Y = Point.Y;
+			m_Z = Point.Z;
 		}
 
 		/// <summary>
@@ -37,8 +40,10 @@ namespace QuavoRio.Api.Geometry3d
 		/// <param name="Y">Y coordinate.</param>
 		public TPoint(double X, double Y)
 		{
-			// X and Y are ignored here too, so the result is always (0, 0, 0).
+			// Z is left at 0.
 			obj = null;
+			m_X = X;
+			m_Y = Y;
 		}
 
 		/// <summary>
@@ -49,9 +54,11 @@ namespace QuavoRio.Api.Geometry3d
 		/// <param name="Z">Z coordinate.</param>
 		public TPoint(double X, double Y, double Z)
 		{
-			// None of the three coordinates is stored, so the new point is (0, 0, 0) and not (X,
-			// Y, Z).
+			// The new point is (X, Y, Z).
 			obj = null;
+			m_X = X;
+			m_Y = Y;
+			m_Z = Z;
 		}
 
 		public TPoint(object obj)
