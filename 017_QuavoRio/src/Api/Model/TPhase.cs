@@ -79,10 +79,15 @@ namespace QuavoRio.Api.Model
         public TPhase(int PhaseNumber) 
         { 
             this.obj = null;
+            this.phaseNumber = PhaseNumber;
         }
         public TPhase(int PhaseNumber, string PhaseName, string PhaseComment, int IsCurrentPhase)
         { 
             this.obj = null;
+            this.phaseNumber = PhaseNumber;
+            this.phaseName = PhaseName;
+            this.phaseComment = PhaseComment;
+            this.isCurrentPhase = IsCurrentPhase;
         }
         public TPhase(object obj)
         {
