@@ -91,9 +91,13 @@ namespace QuavoRio.Api
 
         #region TIdentifier Members
         /// <summary>
-        /// The ID argument is not stored. The identifier starts with ID zero and an empty GUID.
+        /// The ID argument is stored. The identifier starts with an empty GUID.
         /// </summary>
-        public TIdentifier(int ID) => obj = null;
+        public TIdentifier(int ID)
+        {
+            obj = null;
+            id = ID;
+        }
         /// <summary>
         /// Wraps an application object. ID and GUID are not read from it and stay at their defaults
         /// until set.
