@@ -241,6 +241,9 @@ namespace QuavoRio.ExportCAM3D
                                 case "RIGHT_INNER_LIP":
                                     C1 = param.Value;
                                     break;
+                                case "RADIUS":
+                                    R = param.Value;
+                                    break;
                             }
                         }
 
@@ -300,6 +303,9 @@ namespace QuavoRio.ExportCAM3D
                                 // STIFFENER_WIDTH is held in R1 and later used for both lips.
                                 case "STIFFENER_WIDTH":
                                     R1 = param.Value;
+                                    break;
+                                case "RADIUS":
+                                    E1 = param.Value;
                                     break;
                             }
                         }
