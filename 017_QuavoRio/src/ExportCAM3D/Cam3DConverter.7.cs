@@ -40,30 +40,26 @@ namespace QuavoRio.ExportCAM3D
                                         case 6:
                                             {
                                                 if (c == "PA0:W3") h = p.Value;
+                                                else if (c == "PA1:S1") a = p.Value;
+                                                else if (c == "PA0:R5") bp = p.Value;
+                                                else if (c == "PA0:T2") b = p.Value;
                                                 break;
                                             }
+
+                                        case 8:
+                                            {
+                                                if (c == "PA0:ANGL") hp = p.Value;
+                                                break;
+                                            }
+
+
 
                                         case 12:
-                                            {
-                                                if (c == "PA1:S1") a = p.Value;
-                                                else if (c == "PA0:R5") bp = p.Value;
-                                                break;
-                                            }
-
-
-
-                                        case 15:
-                                            {
-                                                if (c == "PA0:T2") b = p.Value;
-                                                else if (c == "PA0:ANGL") hp = p.Value;
-                                                break;
-                                            }
-
-                                        case 21:
                                             {
                                                 if (c == "PA1:PART_POS") tp = p.Value;
                                                 break;
                                             }
+
                                     }
                                 }
                             }
