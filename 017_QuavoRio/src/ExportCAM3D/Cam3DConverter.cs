@@ -411,8 +411,8 @@ namespace QuavoRio.ExportCAM3D
                                             default:
                                                 break;
 
-                                            case 17:
-                                                switch (s[16])
+                                            case 19:
+                                                switch (s[18])
                                                 {
                                                     default:
                                                         break;
@@ -422,6 +422,10 @@ namespace QuavoRio.ExportCAM3D
                                                         if (s == "ProfileFlangeWidth1")
                                                         {
                                                             R = ar.Value;
+                                                        }
+                                                        else if (s == "aInnerFilletRadius1")
+                                                        {
+                                                            PR = ar.Value;
                                                         }
                                                         break;
 
@@ -435,14 +439,14 @@ namespace QuavoRio.ExportCAM3D
                                                 }
                                                 break;
 
-                                            case 6:
+                                            case 7:
 
                                                 if (s == "aHeight")
                                                 {
                                                     H = ar.Value;
                                                 }
                                                 break;
-                                            case 5:
+                                            case 4:
 
                                                 if (s == "aWeb")
                                                 {
@@ -458,19 +462,11 @@ namespace QuavoRio.ExportCAM3D
                                                 }
                                                 break;
 
-                                            case 16:
+                                            case 17:
 
                                                 if (s == "aFlangeThickness1")
                                                 {
                                                     E = ar.Value;
-                                                }
-                                                break;
-
-                                            case 18:
-
-                                                if (s == "aInnerFilletRadius1")
-                                                {
-                                                    PR = ar.Value;
                                                 }
                                                 break;
                                         }
