@@ -114,11 +114,12 @@ namespace QuavoRio.ExportCAM3D.Export.BaseData
                         materialItem = ExportCAM3D.Api.CreateNewInstance<IMaterialItem>();
                     }
 
-                    // The Select result is ignored here, so the conversion runs even when the
-                    // catalog has no matching item.
-                    materialItem.Select(iPart.Material.MaterialString);
-
-                    return ExportCAM3D.Converter.ConvertMaterial(materialItem);
+                    // Returns null when the catalog has no item for the string, instead of
+                    // converting an unselected item.
+                    if (materialItem.Select(iPart.Material.MaterialString))
+                    {
+                        return ExportCAM3D.Converter.ConvertMaterial(materialItem);
+                    }
                 }
             }
             return null;
