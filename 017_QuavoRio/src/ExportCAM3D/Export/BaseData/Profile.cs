@@ -92,7 +92,7 @@ namespace QuavoRio.ExportCAM3D.Export.BaseData
                 this.cam3DProfile = cam3D.BaseData.Profiles.FindByName(cam3DProfile.Name);
                 if (this.cam3DProfile == null)
                 {
-                    if (!this.ExportCAM3D.Profiles.ContainsKey(this.part.IPart.Profile.ProfileString))
+                    if (!this.ExportCAM3D.Profiles.ContainsKey(cam3DProfile.Name))
                     {
                         cam3D.BaseData.Profiles.Add(cam3DProfile);
                     }
@@ -227,7 +227,7 @@ namespace QuavoRio.ExportCAM3D.Export.BaseData
                                     {
                                         if (firstValue < secondValue)
                                         {
-                                            profileString = string.Format("H{0}*{1}*{2}", secondValue, firstValue, string.Join("*", parts, 2, parts.Length - 2));
+                                            profileString = string.Format("H{0}*{1}{2}", secondValue, firstValue, parts.Length > 2 ? "*" + string.Join("*", parts, 2, parts.Length - 2) : string.Empty);
                                         }
                                     }
                                 }
