@@ -163,6 +163,7 @@ namespace QuavoRio.ExportCAM3D.Export
                         // An index past the last entry of the system path list returns an empty
                         // string, so the search stops once every folder has been tried.
                         if (path.Length == 0) break;
+                        if (!Directory.Exists(path)) { num++; continue; }
                         // Only the top level of each candidate folder is scanned, and only files
                         // whose names start with "defConfigurations" count; any non-empty match
                         // ends the loop.
@@ -173,7 +174,7 @@ namespace QuavoRio.ExportCAM3D.Export
                             foreach (var item in source)
                             {
                                 // Comprobar si el fichero es el de la configuración
-                                if (item.Replace(path, "") == name) fileUsedFromModel = true;
+                                if (File.Exists(Path.Combine(path, name))) fileUsedFromModel = true;
                             }
                         }
 
