@@ -349,7 +349,7 @@ namespace QuavoRio.ExportCAM3D.Export.PartGeometry
         {
             if (cam3DPart.GetPartProfileItem().ProfileType == ProfileType.Plate)
             {
-                var cs = AdjustCS(part);
+                var cs = AdjustCSToGlobal(part);
                 if (cs != null)
                 {
                     var tp = (ITransformationPlane)ExportCAM3D.Api.CreateNewInstance(typeof(ITransformationPlane), cs);
@@ -428,14 +428,19 @@ namespace QuavoRio.ExportCAM3D.Export.PartGeometry
                         ipart1.Position = dummyBeam.Position;
                         ipart1.Insert();
 
-
-                        state.Deforming = TFormingStates.DeformingType.UNDEFORMED;
-                        geometry.DeformationType = GeometryDeformationType.DeformFlatPlate;
-                        solid = ipart1.GetSolid(state);
-                        brep = GetPartBrep(solid);
-                        geometry.Geometry = (CadGeometry)brep;
-                        ipart1.Delete();
-                        ExportCAM3D.Api.CurrentModel.CommitChanges();
+                        try
+                        {
+                            state.Deforming = TFormingStates.DeformingType.UNDEFORMED;
+                            geometry.DeformationType = GeometryDeformationType.DeformFlatPlate;
+                            solid = ipart1.GetSolid(state);
+                            brep = GetPartBrep(solid);
+                            geometry.Geometry = (CadGeometry)brep;
+                        }
+                        finally
+                        {
+                            ipart1.Delete();
+                            ExportCAM3D.Api.CurrentModel.CommitChanges();
+                        }
                     }
 
                     // The same forming state object is reused; only the deforming flag changes for
