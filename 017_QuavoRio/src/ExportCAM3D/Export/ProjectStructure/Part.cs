@@ -1580,9 +1580,9 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                 {
                     if (fp.FoldType == foldType)
                     {
-                        if (fp.ProfilePrefix == string.Empty || fp.ProfilePrefix.ToUpper() == cam3dPart.GetProfile().Name.ToUpper())
+                        if (fp.ProfilePrefix == string.Empty || cam3dPart.GetProfile().Name.ToUpper().StartsWith(fp.ProfilePrefix.ToUpper(), StringComparison.Ordinal))
                         {
-                            if (fp.MaterialPrefix == string.Empty || fp.MaterialPrefix.ToUpper() == cam3dPart.GetMaterial().Name.ToUpper())
+                            if (fp.MaterialPrefix == string.Empty || cam3dPart.GetMaterial()?.Name.ToUpper().StartsWith(fp.MaterialPrefix.ToUpper(), StringComparison.Ordinal) == true)
                             {
                                 if (fp.AngleMin <= ang)
                                 {
