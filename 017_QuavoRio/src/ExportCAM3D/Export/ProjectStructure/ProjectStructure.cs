@@ -120,7 +120,8 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                             // Assemblies
                             foreach (var assId in this.ExportCAM3D.AssIds)
                             {
-                                timer.Start();
+                                timer.Restart();
+                                partIds.Clear();
                                 Assembly assembly = new Assembly(this.ExportCAM3D, assId);
                                 assembly.InitializeAssembly();
 
@@ -266,9 +267,8 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                                         return;
                                     }
 
-                                    // The partIds list is shared across all assemblies and never
-                                    // cleared. After any earlier assembly has registered a part,
-                                    // this check no longer sees zero for later ones.
+                                    // The partIds list is cleared for every assembly, so this
+                                    // check sees only the parts registered for the current one.
                                     if (partIds.Count == 0)
                                     {
                                         assembly.AssRow.Status = AssemblyExportStatus.Error;
@@ -277,8 +277,8 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                                     {
                                         // Process time is added only the first time an assembly id
                                         // is exported, so a repeated id never adds time twice. The
-                                        // stopwatch is started for every assembly but never reset,
-                                        // so its elapsed time keeps accumulating over the loop.
+                                        // stopwatch is restarted for every assembly, so its elapsed
+                                        // time covers only the current assembly.
                                         if (!this.ExportCAM3D.AssIdsExported.Contains(assId))
                                         {
                                             this.ExportCAM3D.AssIdsExported.Add(assId);
