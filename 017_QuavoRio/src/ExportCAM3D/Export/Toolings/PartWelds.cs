@@ -203,6 +203,8 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                                         assemblyWelding.Tail.Process = tail.Process;
                                         assemblyWelding.Tail.ReferenceText = tail.ReferenceText;
 
+                                        this.ExportCAM3D.SetToViewWorkPlane();
+
                                         foreach (var obj in weld.GetWeldGeometries())
                                         {
                                             IWeldGeometry weldGeometry = (IWeldGeometry)this.ExportCAM3D.Api.CreateInstanceFrom(obj);
@@ -426,7 +428,7 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
             // point; with 4 points A,B,C,A the path is AB, BC, CA.
             for (int i = 0; i < points3d.Count; ++i)
             {
-                if (i == points3d.Count - 1 && points3d[0] == points3d[i])
+                if (i > 0 && i == points3d.Count - 1 && points3d[0] == points3d[i])
                 {
                     Segment3D segment = new Segment3D(points3d[i - 1], points3d[0]);
                     result.Curves.Add(segment);
@@ -543,13 +545,14 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
         /// <summary>
         /// Returns the beam's axes with a new origin halfway between the solid's minimum point and
         /// the point with minimum X and maximum Y and Z, read while the beam's own system is
-        /// current. For min (0,-50,-100) and max (6000,50,100) the origin is (0,0,0).
+        /// current and then given in global coordinates. For min (0,-50,-100) and max
+        /// (6000,50,100) the origin is the beam's own origin.
         /// </summary>
         private ICoordinateSystem AdjustCS(IPart p)
         {
-            SetToLocalCoordinateSystem(p);
-
             ICoordinateSystem coordinateSystem = p.GetCoordinateSystem();
+
+            SetToLocalCoordinateSystem(p);
 
             IPoint partMinimumPoint = p.GetSolid().MinimumPoint;
             IPoint partMaximumPoint = p.GetSolid().MaximumPoint;
@@ -560,9 +563,11 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
             minimumPoint.Z = partMaximumPoint.Z;
 
             IPoint origin = (IPoint)this.ExportCAM3D.Api.CreateNewInstance(typeof(IPoint), Array.Empty<object>());
-            origin.X = 0.5 * (partMinimumPoint.X + minimumPoint.X);
-            origin.Y = 0.5 * (partMinimumPoint.Y + minimumPoint.Y);
-            origin.Z = 0.5 * (partMinimumPoint.Z + minimumPoint.Z);
+            Point3D localOrigin = new Point3D(0.5 * (partMinimumPoint.X + minimumPoint.X), 0.5 * (partMinimumPoint.Y + minimumPoint.Y), 0.5 * (partMinimumPoint.Z + minimumPoint.Z));
+            localOrigin.TransformBy(ToMatrix(coordinateSystem));
+            origin.X = localOrigin.X;
+            origin.Y = localOrigin.Y;
+            origin.Z = localOrigin.Z;
 
             ICoordinateSystem result = (ICoordinateSystem)this.ExportCAM3D.Api.CreateNewInstance(typeof(ICoordinateSystem), Array.Empty<object>());
             result.AxisX = coordinateSystem.AxisX;
