@@ -289,9 +289,10 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
 
                                 // When the first part is also marked as tapped, a tapping option
                                 // is added on top of the work area.
-                                if (boltHolesAttributes.Count > 0 && boltHolesAttributes.ContainsKey(orderedHoleParts.First()))
+                                IPart firstKey = boltHolesAttributes.Keys.FirstOrDefault(k => k.Identifier.ID == orderedHoleParts.First().Identifier.ID);
+                                if (boltHolesAttributes.Count > 0 && firstKey != null)
                                 {
-                                    if (boltHolesAttributes[orderedHoleParts.First()].HoleType == TBoltGroup.BoltHoleTypeEnum.HOLE_TYPE_TAPPED)
+                                    if (boltHolesAttributes[firstKey].HoleType == TBoltGroup.BoltHoleTypeEnum.HOLE_TYPE_TAPPED)
                                     {
                                         PartHoleOption option2 = new PartHoleOption();
                                         option2.Type = PartHoleOptionType.Tapping;
@@ -319,10 +320,9 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                                     profilePart.AddTooling(hole);
                                 }
                             }
-                            // Removes the first entry of the plain-hole list, which is the first
-                            // ordered part unless that part was already taken out as a
-                            // special-hole part.
-                            boltPartsList.RemoveAt(0);
+                            // Removes the first ordered part from the plain-hole list, unless that
+                            // part was already taken out as a special-hole part.
+                            boltPartsList.Remove(orderedHoleParts.First());
                         }
                     }
                     doExport = false;
@@ -563,15 +563,15 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                                         {
                                             angleZ += Math.PI;
                                         }
-                                        // These loops step by π, not by 2π, so angleZ ends in the
+                                        // These loops step by 2π, so angleZ ends in the
                                         // range from −π to π.
                                         while (angleZ > Math.PI)
                                         {
-                                            angleZ -= Math.PI;
+                                            angleZ -= 2 * Math.PI;
                                         }
                                         while (angleZ < -Math.PI)
                                         {
-                                            angleZ += Math.PI;
+                                            angleZ += 2 * Math.PI;
                                         }
                                         // angleX is the tilt between the bolt axis and the face
                                         // normal, folded into the range −π/2 to π/2.
@@ -1359,24 +1359,28 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
                         break;
 
                     case TPosition.RotationEnum.FRONT:
-                        if (position.Depth == TPosition.DepthEnum.FRONT)
+                        TPosition.DepthEnum frontDepth = position.Depth;
+                        TPosition.PlaneEnum frontPlane = position.Plane;
+                        if (frontDepth == TPosition.DepthEnum.FRONT)
                             position.Plane = TPosition.PlaneEnum.RIGHT;
-                        else if (position.Depth == TPosition.DepthEnum.BEHIND)
+                        else if (frontDepth == TPosition.DepthEnum.BEHIND)
                             position.Plane = TPosition.PlaneEnum.LEFT;
-                        if (position.Plane == TPosition.PlaneEnum.LEFT)
+                        if (frontPlane == TPosition.PlaneEnum.LEFT)
                             position.Depth = TPosition.DepthEnum.FRONT;
-                        else if (position.Plane == TPosition.PlaneEnum.RIGHT)
+                        else if (frontPlane == TPosition.PlaneEnum.RIGHT)
                             position.Depth = TPosition.DepthEnum.BEHIND;
                         break;
 
                     case TPosition.RotationEnum.BACK:
-                        if (position.Depth == TPosition.DepthEnum.FRONT)
+                        TPosition.DepthEnum backDepth = position.Depth;
+                        TPosition.PlaneEnum backPlane = position.Plane;
+                        if (backDepth == TPosition.DepthEnum.FRONT)
                             position.Plane = TPosition.PlaneEnum.LEFT;
-                        else if (position.Depth == TPosition.DepthEnum.BEHIND)
+                        else if (backDepth == TPosition.DepthEnum.BEHIND)
                             position.Plane = TPosition.PlaneEnum.RIGHT;
-                        if (position.Plane == TPosition.PlaneEnum.LEFT)
+                        if (backPlane == TPosition.PlaneEnum.LEFT)
                             position.Depth = TPosition.DepthEnum.BEHIND;
-                        else if (position.Plane == TPosition.PlaneEnum.RIGHT)
+                        else if (backPlane == TPosition.PlaneEnum.RIGHT)
                             position.Depth = TPosition.DepthEnum.FRONT;
                         break;
 
@@ -1638,7 +1642,7 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
             {
                 Part pr = CreateProductPart(b, cam3D, part, ref n);
 
-                if (pr != null)
+                if (pr != null && !cam3D.ProjectStructure.Parts.Any(p => p == pr))
                 {
                     if ((assembly = cam3D.ProjectStructure.Assemblies.FindByName(BOLT_ASSEMBLY)) == null)
                     {
