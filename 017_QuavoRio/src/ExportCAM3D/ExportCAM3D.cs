@@ -2023,7 +2023,9 @@ namespace QuavoRio.ExportCAM3D
                         // Ajout numero d'affaire :
                         if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.Number)
                         {
-                            exportFilename = api.CurrentModel.GetProjectInfo().ProjectNumber +
+                            exportFilename = api.CurrentModel.GetProjectInfo().ProjectNumber
+                                                 .Replace(ExportCAM3DElt007, "")
+                                                 .Replace(ExportCAM3DElt008, "") +
                                              ExportCAM3DElt002 +
                                              phaseKey.ToString() +
                                              ExportCAM3DElt005U1;
@@ -2033,9 +2035,13 @@ namespace QuavoRio.ExportCAM3D
                         // working directory path alone.
                         if (Application.Settings.UserOptions.FileNamePrefix == (int)FileNamePrefix.Description)
                         {
-                            exportFilename = api.CurrentModel.GetProjectInfo().ProjectNumber +
+                            exportFilename = api.CurrentModel.GetProjectInfo().ProjectNumber
+                                                 .Replace(ExportCAM3DElt007, "")
+                                                 .Replace(ExportCAM3DElt008, "") +
                                              ExportCAM3DElt002 +
-                                             cam3D.ProjectStructure.Drawings[0].Description +
+                                             cam3D.ProjectStructure.Drawings[0].Description
+                                                 ?.Replace(ExportCAM3DElt007, "")
+                                                 .Replace(ExportCAM3DElt008, "") +
                                              ExportCAM3DElt005U1;
                         }
                     }
