@@ -199,7 +199,7 @@ namespace QuavoRio.ExportCAM3D
             // culture: 1234.5 gives "1234.5", right-aligned in 15 characters.
             string text5 = partLength.ToString("0.###").PadLeft(15, ' ').Substring(0, 15);
             // Same 17-character time column as the assembly row, so both kinds of line align.
-            string text6 = (processTime.TotalSeconds.ToString("0.###") + " " + processTime.TotalMilliseconds.ToString("0.###") + " ms").PadLeft(17, ' ').Substring(0, 17);
+            string text6 = (processTime.TotalMilliseconds.ToString("0.###") + " ms").PadLeft(17, ' ').Substring(0, 17);
             // Column order and widths must stay in step with the assembly row: type 10, phase 10,
             // assembly name 20, assembly id 12, assembly guid 36, part name 20, part id 12, part
             // guid 36, profile 20, length 15, time 17, status 25, error 100, separated by single
