@@ -174,6 +174,7 @@ namespace QuavoRio.ExportXML
             var frm = new FormExportXMLOptionsManager(this);
             frm.Load();
             frm.ShowDialog();
+            frm.Dispose();
         }
         #endregion
 
@@ -574,9 +575,10 @@ namespace QuavoRio.ExportXML
             if (bgWorker == null || !run || ts == null || ((ExportXML)ts).Process == null || ((ExportXML)ts).Process.HasExited)
                 return;
 
-            // Only the maximum is set here; exportXMLcurrent keeps its last value until the next
+            // The maximum is set here and exportXMLcurrent restarts at zero until the next
             // step arrives.
             exportXMLmax = max;
+            exportXMLcurrent = 0;
             bgWorker.ReportProgress(0);
         }
 
