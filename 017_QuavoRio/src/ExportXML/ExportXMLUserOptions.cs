@@ -122,7 +122,7 @@ namespace QuavoRio.ExportXML
         public bool UsePhase
         {
             get => !useLoad;
-            set { useLoad = !value; RaisePropertyChanged(); }
+            set { useLoad = !value; RaisePropertyChanged(); RaisePropertyChanged(nameof(UseLoad)); }
         }
         [XmlElement(nameof(SetFinishAsTreatment))]
         public bool SetFinishAsTreatment { get => setFinishAsTreatment; set { setFinishAsTreatment = value; RaisePropertyChanged(); } }
