@@ -227,8 +227,8 @@ namespace QuavoRio.ExportXML
             string[] parts = null;
 
             // FileMode.OpenOrCreate means a path that vanished after the existence check is
-            // created empty here rather than throwing. Text is decoded as UTF-7.
-            StreamReader sr = new StreamReader(System.IO.File.Open(path, FileMode.OpenOrCreate), Encoding.UTF7);
+            // created empty here rather than throwing. Text is decoded as UTF-8.
+            StreamReader sr = new StreamReader(System.IO.File.Open(path, FileMode.OpenOrCreate), Encoding.UTF8);
 
             // Splitting on both '\r' and '\n' turns each CRLF into a line plus an empty string;
             // the empty strings are skipped below.
