@@ -22,9 +22,9 @@ namespace QuavoRio.ExportXML
         /// <param name="value">Valeur de la clef</param>
         public void SetKey(string key, string value)
         {
-            // Only an '=' after the first character is rejected; a key starting with '=' passes,
-            // and on reload it splits into an empty key and the rest as value.
-            if (key.IndexOf("=") > 0) throw new Exception("The caracter ' =' is forbidden");
+            // Any '=' in the key is rejected, since on reload it would split the line into
+            // a wrong key and value.
+            if (key.IndexOf("=") >= 0) throw new Exception("The caracter ' =' is forbidden");
             // Setting an existing key overwrites its value, so duplicate keys in a file keep the
             // last one read.
             if (this.clefs.ContainsKey(key))
