@@ -186,11 +186,12 @@ namespace QuavoRio.Forms
         }
         protected virtual void BtnOKClick(object sender, EventArgs e)
         {
+            // A second OK click while the worker is still busy is ignored.
+            if (Form.bgwWorker.IsBusy) return;
             // A new MultiThreading helper is built for each run and replaces the one from the
             // previous run.
             multiThread = new MultiThreading(Form);
-            // RunWorkerAsync throws InvalidOperationException if the worker is already busy, so a
-            // second OK click during a run fails here.
+            // The worker is known to be idle here, so RunWorkerAsync can start a new run.
             Form.bgwWorker.RunWorkerAsync();
         }
 
