@@ -63,7 +63,7 @@ namespace QuavoRio.Import4D
 			pObjGrpFile += @"	BEGIN" + System.Environment.NewLine;
 
 			// ACTIVE starts at NOT_CARE and is set by the chain of IF blocks below; each later
-			// ELSE clears it, so the last matching block decides what colour the part gets.
+			// block keeps it once set and otherwise clears it, so any block that sets it decides the colour.
 			pObjGrpFile += @"	IF	ACTIVE || %UDA:STRING:PROGRESSION% == ""SHOP""" + System.Environment.NewLine;
 			pObjGrpFile += @"	ACTIVE          = 1" + System.Environment.NewLine;
 			// The end attribute of this category is reset to 0.0 for the matching progression
@@ -75,19 +75,19 @@ namespace QuavoRio.Import4D
 			pObjGrpFile += @"	ENDIF" + System.Environment.NewLine;
 
 
-			pObjGrpFile += @"	IF	%UDA:STRING:PROGRESSION% == ""SHIP""" + System.Environment.NewLine;
+			pObjGrpFile += @"	IF	ACTIVE || %UDA:STRING:PROGRESSION% == ""SHIP""" + System.Environment.NewLine;
 			pObjGrpFile += @"	%UDA:REAL:" + GetEndParam() + @"	= 0.0" + System.Environment.NewLine;
 			pObjGrpFile += @"	ELSE" + System.Environment.NewLine;
 			pObjGrpFile += @"	ACTIVE          = 0" + System.Environment.NewLine;
 			pObjGrpFile += @"	ENDIF" + System.Environment.NewLine;
 
-			pObjGrpFile += @"	IF	%UDA:STRING:PROGRESSION% == ""ERECT""" + System.Environment.NewLine;
+			pObjGrpFile += @"	IF	ACTIVE || %UDA:STRING:PROGRESSION% == ""ERECT""" + System.Environment.NewLine;
 			pObjGrpFile += @"	%UDA:REAL:" + GetEndParam() + @"	= 0.0" + System.Environment.NewLine;
 			pObjGrpFile += @"	ELSE" + System.Environment.NewLine;
 			pObjGrpFile += @"	ACTIVE          = 0" + System.Environment.NewLine;
 			pObjGrpFile += @"	ENDIF" + System.Environment.NewLine;
 
-			pObjGrpFile += @"	IF	%UDA:STRING:PROGRESSION% == ""INSTALL""" + System.Environment.NewLine;
+			pObjGrpFile += @"	IF	ACTIVE || %UDA:STRING:PROGRESSION% == ""INSTALL""" + System.Environment.NewLine;
 			pObjGrpFile += @"	ACTIVE          = 1" + System.Environment.NewLine;
 			pObjGrpFile += @"	%UDA:REAL:" + GetEndParam() + @"	= 0.0" + System.Environment.NewLine;
 			pObjGrpFile += @"	ELSE" + System.Environment.NewLine;
