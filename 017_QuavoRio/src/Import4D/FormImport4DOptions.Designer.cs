@@ -126,7 +126,7 @@ namespace QuavoRio.Import4D
             // 
             // cbxUpdateActualStartDate
             // 
-            this.cbxUpdateActualStartDate.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsUserOptions, "UpdateActual", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbxUpdateActualStartDate.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsUserOptions, "UpdateActualStartDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbxUpdateActualStartDate.Location = new System.Drawing.Point(13, 15);
             this.cbxUpdateActualStartDate.Name = "cbxUpdateActualStartDate";
             this.cbxUpdateActualStartDate.Size = new System.Drawing.Size(360, 23);
@@ -140,7 +140,7 @@ namespace QuavoRio.Import4D
             // 
             // cbxArchiveFile
             // 
-            this.cbxArchiveFile.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsUserOptions, "ArchiveFile", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbxArchiveFile.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsUserOptions, "ArchiveFile", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbxArchiveFile.Location = new System.Drawing.Point(13, 44);
             this.cbxArchiveFile.Name = "cbxArchiveFile";
             this.cbxArchiveFile.Size = new System.Drawing.Size(360, 23);
