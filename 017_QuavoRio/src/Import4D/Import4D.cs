@@ -679,7 +679,7 @@ namespace QuavoRio.Import4D
                                 {
                                     bgwfApplication.AddLogMessage(CROSS + Traduction.TradWord("CheckObjectsInputFile") + ENTIRE + "...");
                                     bgwfApplication.AddLogMessage(string.Empty);
-                                    return true;
+                                    return false;
                                 }
                             }
                         }
@@ -687,7 +687,7 @@ namespace QuavoRio.Import4D
                 }
             }
 
-            return false;
+            return !bgwfApplication.CancellationPending;
         }
 
         private bool Update4DFiles()
@@ -998,11 +998,20 @@ namespace QuavoRio.Import4D
 
                 var serializer = new XmlSerializer(typeof(XmlFile));
                 reader = new StreamReader(filepath);
-                // DTD processing is prohibited and no resolver is set, so external entities in the
-                // input are not loaded.
-                var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-                file = (XmlFile)serializer.Deserialize(XmlReader.Create(reader, settings));
-                reader.Close();
+                try
+                {
+                    // DTD processing is prohibited and no resolver is set, so external entities in the
+                    // input are not loaded.
+                    var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+                    using (XmlReader xmlReader = XmlReader.Create(reader, settings))
+                    {
+                        file = (XmlFile)serializer.Deserialize(xmlReader);
+                    }
+                }
+                finally
+                {
+                    reader.Close();
+                }
                 reader = null;
 
                 if (file == null)
