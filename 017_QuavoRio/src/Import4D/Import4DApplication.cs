@@ -68,10 +68,16 @@ namespace QuavoRio.Import4D
 
                 if (File.Exists( _OvertureSettingsFilePath ))
                 {
-                    // File.Move deletes the source, so after the first start the executable folder
-                    // no longer holds the settings file. It throws if the process cannot write to
-                    // the executable folder.
-                    File.Move( _OvertureSettingsFilePath, _RoamingProfileSettingsFilePath );
+                    // Copy first, then try to delete: a failed delete (no write access to the
+                    // executable folder) is ignored, and the profile copy is used from then on.
+                    File.Copy( _OvertureSettingsFilePath, _RoamingProfileSettingsFilePath );
+                    try
+                    {
+                        File.Delete( _OvertureSettingsFilePath );
+                    }
+                    catch
+                    {
+                    }
                 }
             }
             settings.Open( Path.Combine(Variables.UserRoamingProfileFolder, "Import4D.settings") );
