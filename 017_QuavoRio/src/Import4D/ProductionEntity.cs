@@ -97,9 +97,8 @@ namespace QuavoRio.Import4D
 
       /// <summary>
       /// Produced entities sort after unproduced ones, then by end date, then start date, then id.
-      /// Unproduced ones are ordered only by id, even against a produced one, so the order is not
-      /// symmetric for mixed pairs. Equal ids never return 0, and a non-ProductionEntity argument
-      /// throws on the cast.
+      /// Unproduced ones are ordered among themselves by id. Equal ids with equal dates return 0,
+      /// and a non-ProductionEntity argument throws on the cast.
       /// </summary>
       public int CompareTo(object obj)
         {
@@ -123,15 +122,17 @@ namespace QuavoRio.Import4D
                     if (this.id < pe.Id)
                         return -1;
                     else
-                        return 1;
+                        return this.id > pe.Id ? 1 : 0;
                 }
             }
             else
             {
+                if (pe.HasBeenProduced)
+                    return -1;
                 if (this.id < pe.Id)
                     return -1;
                 else
-                    return 1;
+                    return this.id > pe.Id ? 1 : 0;
             }
         
         }
