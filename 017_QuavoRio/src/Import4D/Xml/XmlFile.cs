@@ -155,9 +155,13 @@ namespace QuavoRio.Import4D.Xml
                                         // rather than a part.
                                         deliveryAssembly.PartId = -1;
                                         deliveryAssembly.Quantity = Convert.ToInt32(Tools.Decrypt(InputKind.Number, xmlType.Quantity));
-                                        // If no feedback type has this order, FindByOrder's result
-                                        // is dereferenced on the next line.
+                                        // If no feedback type has this order, the record is
+                                        // skipped.
                                         FeedbackType feedbackType = cam3D.CompanyData.FeedbackTypes.FindByOrder(Convert.ToInt32(Tools.Decrypt(InputKind.Number, xmlType.TypeName)));
+                                        if (feedbackType == null)
+                                        {
+                                            continue;
+                                        }
                                         deliveryAssembly.FeedbackTypeId = feedbackType.Id;
                                         deliveryAssembly.AssemblyId = assembly.Id;
                                         cam3D.Production.ProductionFeedbacks.Add(deliveryAssembly);
