@@ -340,7 +340,7 @@ namespace QuavoRio.Setup
 
                             bool isVersionValid = false;
 
-                            // Enum names are reshaped before comparison: dots are removed, and a
+                            // Enum names are reshaped before comparison: dots and "v" are removed, and a
                             // three-character result gains ".0" before its last character. For
                             // example, "abc" becomes "ab.0c". Unknown is never accepted.
                             var validVersionNames = Enum.GetNames(typeof(ValvoNia.Cad.Tekla.TeklaVersion));
@@ -351,7 +351,7 @@ namespace QuavoRio.Setup
 
                                 if (currentVersionName != Enum.GetName(typeof(ValvoNia.Cad.Tekla.TeklaVersion), ValvoNia.Cad.Tekla.TeklaVersion.TeklaUnknown))
                                 {
-                                    string version2 = currentVersionName.Replace(".", string.Empty);
+                                    string version2 = currentVersionName.Replace(".", string.Empty).Replace("v", string.Empty);
 
                                     if (version2.Length == 3)
                                         version2 = version2.Substring(0, 2) + ".0" + version2.Substring(2, 1);
@@ -510,12 +510,18 @@ namespace QuavoRio.Setup
                                                     }
                                                 }
                                             }
+
+                                            innerKey2.Close();
                                         }
                                     }
+
+                                    innerKey.Close();
                                 }
                             }
                         }
                     }
+
+                    mainKey.Close();
                 }
             }
             catch (System.Exception ex)
@@ -563,28 +569,33 @@ namespace QuavoRio.Setup
                     string line = string.Empty;
                     string[] lines = null;
 
-                    // Only the first matching line of each file is used. A file without "<tag>"
-                    // adds nothing.
-                    while (lines == null)
+                    try
                     {
-                        if (reader.EndOfStream == false)
+                        // Only the first matching line of each file is used. A file without "<tag>"
+                        // adds nothing.
+                        while (lines == null)
                         {
-                            line = reader.ReadLine();
-
-                            if (line.Contains(@"<tag>"))
+                            if (reader.EndOfStream == false)
                             {
-                                // One character after "<tag>" is skipped as well. For example,
-                                // "<tag> a;b" yields "a" and "b".
-                                lines = line.Substring(line.IndexOf(@"<tag>") + @"<tag>".Length + 1).Split(new char[] { ';' });
-                                break;
-                            }
-                        }
-                        else
-                            break;
-                    }
+                                line = reader.ReadLine();
 
-                    reader.Close();
-                    reader = null;
+                                if (line.Contains(@"<tag>"))
+                                {
+                                    // One character after "<tag>" is skipped as well. For example,
+                                    // "<tag> a;b" yields "a" and "b".
+                                    lines = line.Substring(Math.Min(line.IndexOf(@"<tag>") + @"<tag>".Length + 1, line.Length)).Split(new char[] { ';' });
+                                    break;
+                                }
+                            }
+                            else
+                                break;
+                        }
+                    }
+                    finally
+                    {
+                        reader.Close();
+                        reader = null;
+                    }
 
                     if (lines != null)
                     {
@@ -698,6 +709,8 @@ namespace QuavoRio.Setup
                                 System.IO.File.Delete(targetfile);
 
                             resource.Save(targetfile);
+                            resource.Dispose();
+                            stream.Dispose();
                         }
 
                         string bitmapName2;
@@ -716,6 +729,8 @@ namespace QuavoRio.Setup
                                 System.IO.File.Delete(targetfile2);
 
                             resource2.Save(targetfile2);
+                            resource2.Dispose();
+                            stream2.Dispose();
                         }
 
                         // The remaining images, support files and feedback types go only to the
@@ -738,6 +753,8 @@ namespace QuavoRio.Setup
                                     System.IO.File.Delete(targetfile3);
 
                                 resource3.Save(targetfile3);
+                                resource3.Dispose();
+                                stream3.Dispose();
                             }
 
                             string vnsImage = $"ARC{application}vns.bmp";
@@ -753,6 +770,8 @@ namespace QuavoRio.Setup
                                     System.IO.File.Delete(vnsImageFileName);
 
                                 resource3.Save(vnsImageFileName);
+                                resource3.Dispose();
+                                vnsImageStream.Dispose();
                             }
 
                             string toolbarImage = $"ARC{application}Toolbar.bmp";
@@ -768,6 +787,8 @@ namespace QuavoRio.Setup
                                     System.IO.File.Delete(toolbarImageFileName);
 
                                 resource3.Save(toolbarImageFileName);
+                                resource3.Dispose();
+                                toolbarImageStream.Dispose();
                             }
 
                             var feedbackTypes = Import4D.FeedbackTypeDef.GetList();
@@ -786,6 +807,8 @@ namespace QuavoRio.Setup
 
 
                                 resource4.Save(feedbackImageFileName);
+                                resource4.Dispose();
+                                feedbackImageStream.Dispose();
                             }
 
                             string check = @"qrcode.png";
@@ -801,6 +824,8 @@ namespace QuavoRio.Setup
                                     System.IO.File.Delete(checkTo);
 
                                 resource5.Save(checkTo);
+                                resource5.Dispose();
+                                checkStream.Dispose();
                             }
 
                             string noDrawingGeneration = @"DCGIFConversion.xml";
@@ -1056,7 +1081,7 @@ namespace QuavoRio.Setup
                     if (double.Parse(version.Replace(@"v", string.Empty).Replace("_", "").Replace(@".5", ".5")) / 10d >= 17)
                     {
                         AddVersionToolbar(version, @"usa");
-                        AddVersionToolbar(version, @"internal ");
+                        AddVersionToolbar(version, @"internal");
                     }
                 }
             }
@@ -1233,7 +1258,7 @@ namespace QuavoRio.Setup
 
                     if ((folders != null) && (folders.Count > 0))
                     {
-                        if (folders.ContainsKey(version2) == true)
+                        if ((folders.ContainsKey(version2) == true) && (string.IsNullOrEmpty(folders[version2]) == false))
                         {
                             var resourcesFolder = System.IO.Path.Combine(folders[version2], "resource");
 
