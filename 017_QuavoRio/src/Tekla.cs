@@ -96,7 +96,14 @@ namespace QuavoRio
           // Tries the manager type from this executing assembly in the separate domain first; the
           // version-specific file next to the executable is loaded only when that fails or reports
           // a different version.
-          handle = apiDomain.CreateInstanceFrom(assembly.Location,  GetTeklaApiManagerName(version) + ".Api." + GetTeklaApiManagerClassName(version));
+          try
+          {
+            handle = apiDomain.CreateInstanceFrom(assembly.Location,  GetTeklaApiManagerName(version) + ".Api." + GetTeklaApiManagerClassName(version));
+          }
+          catch (TypeLoadException)
+          {
+            handle = null;
+          }
           if (handle != null)
           {
             IApi obj = (IApi)handle.Unwrap();
