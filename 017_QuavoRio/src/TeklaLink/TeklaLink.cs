@@ -327,9 +327,8 @@ namespace QuavoRio.TeklaLink
 
         /// <summary>
         /// Selects every beam, contour plate and poly beam whose phase matches one of the keys. The
-        /// phase list is used only to check that at least one key names an existing phase. The
-        /// filter is then built from the raw keys, so a key that names no phase still adds an OR
-        /// term that matches nothing.
+        /// phase list collects the phases that the keys name. The filter is then built from the
+        /// numbers of those phases.
         /// </summary>
         private TeklaSelectionStatus SelectPhasesWithFilter(string modelName, SelectionMode mode, string[] phases)
         {
@@ -404,12 +403,11 @@ namespace QuavoRio.TeklaLink
                 {
                     return TeklaSelectionStatus.PhaseNotFound;
                 }
-                // One phase attribute expression is shared by every comparison. Each key becomes
-                // "phase IS_EQUAL key". The key goes into the filter untrimmed and with its
-                // original case, unlike the in-memory match above.
+                // One phase attribute expression is shared by every comparison. Each matched
+                // phase becomes "phase IS_EQUAL number", using the phase number found above.
                 AssemblyFilter.IPhase psPhase = (AssemblyFilter.IPhase)api.CreateNewInstance(typeof(AssemblyFilter.IPhase), null);
                 List<IBinaryFilterExpression> list2 = new List<IBinaryFilterExpression>();
-                string[] array4 = phases;
+                string[] array4 = list.ConvertAll(p => p.PhaseNumber.ToString()).ToArray();
                 foreach (string text in array4)
                 {
                     IStringConstantFilterExpression filterName = (IStringConstantFilterExpression)api.CreateNewInstance(typeof(IStringConstantFilterExpression), new object[1] { text });
@@ -668,6 +666,7 @@ namespace QuavoRio.TeklaLink
                                 {
                                     continue;
                                 }
+                                flag = false;
                                 // With no phase key, a matching assembly is added without any
                                 // phase check.
                                 if ((!string.IsNullOrEmpty(phaseKey) ? 0 : 1) != 0)
@@ -1112,6 +1111,7 @@ namespace QuavoRio.TeklaLink
                                 if (flag)
                                 {
                                     arrayList.Add(modelObject);
+                                    flag = false;
                                 }
                             }
                         }
