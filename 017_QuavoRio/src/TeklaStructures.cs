@@ -142,6 +142,10 @@ namespace QuavoRio
         {
             if (this.api != null)
             {
+                if (this.apiDomain == null)
+                {
+                    this.DetachCurrentDomainHandlers(this.api);
+                }
                 this.api.Dispose();
                 this.api = null;
             }
@@ -150,6 +154,12 @@ namespace QuavoRio
                 TeklaHelper.UnloadApi(ref this.apiDomain);
             }
             this.connectionStatus = TeklaConnectionStatus.NotConnected;
+        }
+
+        private void DetachCurrentDomainHandlers(IApi oldApi)
+        {
+            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(oldApi.DomainAssemblyResolve);
+            AppDomain.CurrentDomain.UnhandledException -= new UnhandledExceptionEventHandler(oldApi.DomainUnhandledException);
         }
 
         /// <summary>
@@ -232,6 +242,10 @@ namespace QuavoRio
                     if (apiManager.Connected)
                     {
                         this.connectionStatus = TeklaConnectionStatus.Connected;
+                        if (this.api != null && this.apiDomain == null)
+                        {
+                            this.DetachCurrentDomainHandlers(this.api);
+                        }
                         this.api = apiManager;
                         // Converts the API's version enum to the Core enum by member name. Both
                         // enums must declare the same names, or Enum.Parse throws.
