@@ -102,14 +102,14 @@ namespace QuavoRio.V2019.Filtering
 
         public virtual void CopyTo(Api.Filtering.IBinaryFilterExpressionItem[] Array, int ArrayIndex)
         {
-            // The Tekla array has the same length as the caller's array and every slot is filled
-            // from it, so no element of Array may be null before the call.
+            // The Tekla array has the same length as the caller's array; slots of Array may be
+            // null before the call.
             global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[] t = new global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[Array.Length];
-            // Slots are filled from Array only to convert the types; the Tekla CopyTo then
-            // overwrites from ArrayIndex onwards.
-            for (int i = 0; i < Array.Length; i++)
-                t[i] = (global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Array[i].Obj;
+            // The Tekla CopyTo fills t from ArrayIndex onwards; those items are wrapped and
+            // written back to Array.
             ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).CopyTo(t, ArrayIndex);
+            for (int i = ArrayIndex; i < ArrayIndex + Count; i++)
+                Array[i] = new TBinaryFilterExpressionItem(t[i]);
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
