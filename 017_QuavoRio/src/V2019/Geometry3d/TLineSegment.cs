@@ -63,8 +63,10 @@ namespace QuavoRio.V2019.Geometry3d
 
         public override bool Equals(object o)
         {
-            // Passes o straight to Tekla's Equals, so a wrapper passed in is compared as the
-            // wrapper object, not as its inner segment.
+            // A wrapper passed in is unwrapped so that Tekla's Equals compares the inner segments.
+            TLineSegment other = o as TLineSegment;
+            if (other != null)
+                o = other.obj;
             return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(o);
         }
 
