@@ -91,7 +91,8 @@ namespace QuavoRio.V2019.Geometry3d
         {
             // this.obj is written out because the parameter hides the field; without it the cast
             // would apply to the argument.
-            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj);
+            object other = obj is Api.Geometry3d.IPoint ? ((Api.Geometry3d.IPoint)obj).Obj : obj;
+            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(other);
         }
 
         public override int GetHashCode()
