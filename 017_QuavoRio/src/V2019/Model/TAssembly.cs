@@ -96,7 +96,7 @@ namespace QuavoRio.V2019.Model
 			// The conversion goes through the enum name, so each native assembly type needs a
 			// member of the same name in the Api enum, or the parse throws.
 			return (Api.Model.TAssembly.AssemblyTypeEnum) Enum.Parse(typeof (Api.Model.TAssembly.AssemblyTypeEnum),
-				Enum.GetName(typeof (Api.Model.TAssembly.AssemblyTypeEnum), ((global::Tekla.Structures.Model.Assembly) obj).GetAssemblyType()));
+				((global::Tekla.Structures.Model.Assembly) obj).GetAssemblyType().ToString());
 		}
 
 		public Api.Model.IModelObject GetMainPart()
