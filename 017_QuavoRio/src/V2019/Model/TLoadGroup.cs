@@ -3,8 +3,8 @@ using System;
 namespace QuavoRio.V2019.Model
 {
     /// <summary>
-    /// Wraps a Tekla LoadGroup; Color, Direction and GroupType read through to it, the rest is
-    /// stored here.
+    /// Wraps a Tekla LoadGroup; its properties read through to it, and are stored here only while
+    /// no object is wrapped.
     /// </summary>
     [Serializable()]
     public class TLoadGroup : TModelObject, Api.Model.ILoadGroup, Api.Model.IModelObject, Api.Model.IObject, Api.ITekla
@@ -24,16 +24,11 @@ namespace QuavoRio.V2019.Model
             set { if (obj != null)((global::Tekla.Structures.Model.LoadGroup)obj).Color = (global::Tekla.Structures.Model.LoadGroup.Colors)Enum.Parse(typeof(global::Tekla.Structures.Model.LoadGroup.Colors), Enum.GetName(typeof(global::Tekla.Structures.Model.LoadGroup.Colors), value)); }
         }
 
-        /// <summary>
-        /// Compatible, GroupName and Incompatible live only in this wrapper; they never reach the
-        /// Tekla object, so Insert and Modify do not save them and they are lost when a new wrapper
-        /// is built.
-        /// </summary>
         private int compatible;
         public virtual int Compatible
         {
-            get { return compatible; }
-            set { compatible = value; }
+            get { return obj == null ? compatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible; }
+            set { compatible = value; if (obj != null)((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value; }
         }
         public virtual Api.Model.TLoadGroup.LoadGroupDirection Direction
         {
@@ -49,8 +44,8 @@ namespace QuavoRio.V2019.Model
         private string groupName;
         public virtual string GroupName
         {
-            get { return groupName; }
-            set { groupName = value; }
+            get { return obj == null ? groupName : ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName; }
+            set { groupName = value; if (obj != null)((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value; }
         }
         public virtual Api.Model.TLoadGroup.LoadGroupType GroupType
         {
@@ -66,8 +61,8 @@ namespace QuavoRio.V2019.Model
         private int incompatible;
         public virtual int Incompatible
         {
-            get { return incompatible; }
-            set { incompatible = value; }
+            get { return obj == null ? incompatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible; }
+            set { incompatible = value; if (obj != null)((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value; }
         }
 
         public TLoadGroup(object obj)
