@@ -72,8 +72,7 @@ namespace QuavoRio.V2019.Model
 				{
 					filter = filtersOld[i];
 					// Only types whose full name matches this pattern set filterName,
-					// assemblyCommand and assemblyFilter; a type that does not match reuses the
-					// values left by the previous match.
+					// assemblyCommand and assemblyFilter; a type that does not match is skipped.
 					if (filter.FullName.Contains (av.ti (15440)))
 					{
 						filterName = av.ti (15475);
@@ -89,6 +88,10 @@ namespace QuavoRio.V2019.Model
 						// matched text and the type name; it can be empty.
 						assemblyFilter = assemblyFilter.Replace (av.ti (15440), string.Empty);
 						assemblyFilter = assemblyFilter.Replace (av.ti (15488) + filter.Name, string.Empty);
+					}
+					else
+					{
+						continue;
 					}
 
 					System.Type resolved = null;
