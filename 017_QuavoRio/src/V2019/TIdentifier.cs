@@ -77,10 +77,12 @@ namespace QuavoRio.V2019
 		}
 		
 		/// <summary>
-		/// The argument is passed on unwrapped, so an API wrapper is compared as a foreign object.
+		/// An API wrapper is compared by its wrapped identifier; other arguments are passed on as is.
 		/// </summary>
 		public override bool Equals(object OtherObject)
 		{
+			Api.TIdentifier OtherIdentifier = OtherObject as Api.TIdentifier;
+			if (OtherIdentifier != null) { return Equals(OtherIdentifier); }
 			return ((global::Tekla.Structures.Identifier)obj).Equals(OtherObject);
 		}
 
