@@ -186,6 +186,7 @@ namespace QuavoRio.V2019
 				{
 					throw ex.InnerException;
 				}
+				throw;
 			}
 
 			if (obj == null)
@@ -239,7 +240,7 @@ namespace QuavoRio.V2019
 				Type objectType = objectFrom.GetType();
 				string Namespace = this.GetType().Namespace;
 
-				if (objectType.FullName.Contains("API."))
+				if (objectType.FullName.Contains("QuavoRio."))
 				{
 					
 					// A direct cast throws InvalidCastException if the object is not an ITekla, so
@@ -250,13 +251,13 @@ namespace QuavoRio.V2019
 					{
 						teklaObject = TEObject.Obj;
 						objectType = teklaObject.GetType();
-						if (objectType.FullName.Contains("."))
+						if (objectType.FullName.Contains("Tekla.Structures."))
 						{
-							TypeName = "I" + objectType.Name;
+							TypeName = "T" + objectType.Name;
 
 							Path = objectType.FullName;
-							Path = Path.Replace(".", string.Empty);
-							Path = Path.Replace("+" + objectType.Name, string.Empty);
+							Path = Path.Replace("Tekla.Structures.", string.Empty);
+							Path = Path.Replace("." + objectType.Name, string.Empty);
 						}
 					}
 				}
@@ -266,11 +267,11 @@ namespace QuavoRio.V2019
 				{
 					if (string.IsNullOrEmpty(Path) == true)
 					{
-						tp = Type.GetType(Namespace + "+" + TypeName);
+						tp = Type.GetType(Namespace + "." + TypeName);
 					}
 					else
 					{
-						tp = Type.GetType(Namespace + "+" + Path + "+" + TypeName);
+						tp = Type.GetType(Namespace + "." + Path + "." + TypeName);
 					}
 				}
 
