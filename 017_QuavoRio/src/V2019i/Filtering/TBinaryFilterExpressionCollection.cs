@@ -51,13 +51,12 @@ namespace QuavoRio.V2019i.Filtering
         }
         public virtual void CopyTo(Api.IBinaryFilterExpressionItem[] Array, int ArrayIndex)
         {
-            // The buffer is sized to the whole target array, and every slot is unwrapped first, so
-            // every slot must hold an item even below ArrayIndex.
+            // The buffer is sized to the whole target array; the host fills it from ArrayIndex on.
             var array = new global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[Array.Length];
-            // Null entries in Array throw at Array[i].Obj.
-            for(int i = 0; i<Array.Length; i++)
-                array[i] = (global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Array[i].Obj;
             ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).CopyTo(array, ArrayIndex);
+            // Each copied host item is wrapped into the caller's array.
+            for(int i = 0; i<Count; i++)
+                Array[ArrayIndex+i] = new TBinaryFilterExpressionItem((object)array[ArrayIndex+i]);
         }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
