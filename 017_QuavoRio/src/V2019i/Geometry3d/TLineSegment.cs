@@ -44,9 +44,9 @@ namespace QuavoRio.V2019i.Geometry3d
         }
         public override bool Equals(object o)
         {
-        	// Compares the host segment against o as it is, not against o.Obj, so passing another
-        	// wrapper goes to the host's own comparison with a wrapper object.
-        	return ((G3d.LineSegment)obj).Equals(o);
+        	// Compares the host segment against the host segment of another wrapper, or against o as it is.
+        	TLineSegment other=o as TLineSegment;
+        	return ((G3d.LineSegment)obj).Equals(other!=null?other.obj:o);
         }
         public override Api.Geometry3d.IVector GetDirectionVector()
         {
