@@ -45,9 +45,9 @@ namespace QuavoRio.V2019i.Geometry3d
         }
         public override bool Equals(object obj)
         {
-            // this.obj is named explicitly because the parameter obj hides the field; the argument
-            // goes to the host unwrapped.
-            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj);
+            // this.obj is named explicitly because the parameter obj hides the field; a wrapped
+            // argument is unwrapped before it goes to the host.
+            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj is Api.Geometry3d.IPoint ? ((Api.Geometry3d.IPoint)obj).Obj : obj);
         }
         public override int GetHashCode()
         {
