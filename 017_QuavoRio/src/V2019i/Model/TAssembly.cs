@@ -54,7 +54,8 @@ namespace QuavoRio.V2019i.Model
         {
             // Maps by member name, not numeric value, so both enums must share member names. A
             // name missing on the interface side makes GetName return null and Parse throw.
-            return (QuavoRio.Api.Model.TAssembly.AssemblyTypeEnum)System.Enum.Parse(typeof(QuavoRio.Api.Model.TAssembly.AssemblyTypeEnum), System.Enum.GetName(typeof(QuavoRio.Api.Model.TAssembly.AssemblyTypeEnum), ((Assembly)this.obj).GetAssemblyType()));
+            object assemblyType = ((Assembly)this.obj).GetAssemblyType();
+            return (QuavoRio.Api.Model.TAssembly.AssemblyTypeEnum)System.Enum.Parse(typeof(QuavoRio.Api.Model.TAssembly.AssemblyTypeEnum), System.Enum.GetName(assemblyType.GetType(), assemblyType));
         }
 
         public IModelObject GetMainPart()
