@@ -37,10 +37,10 @@ namespace QuavoRio.V2019i.Model
         }
 
         /// <summary>
-        /// Unlike the other wrappers, this constructor creates no Tekla Fitting, so obj keeps
-        /// whatever the base constructor leaves, and the Plane getter and Insert depend on it.
+        /// Like the other wrappers, this constructor creates a new Tekla Fitting, on which
+        /// the Plane getter and Insert depend.
         /// </summary>
-        public TFitting() : base() { }
+        public TFitting() : this(new global::Tekla.Structures.Model.Fitting()) { }
         public TFitting(object obj) : base(obj) { }
         public override bool Delete() => ((global::Tekla.Structures.Model.ModelObject)(global::Tekla.Structures.Model.Fitting)this.obj).Delete();
         public override bool Insert() => ((global::Tekla.Structures.Model.ModelObject)(global::Tekla.Structures.Model.Fitting)this.obj).Insert();
