@@ -8,14 +8,13 @@ using model = Tekla.Structures.Model;
 namespace QuavoRio.V2019i.Model
 {
     /// <summary>
-    /// Wraps a native LoadGroup; Compatible, GroupName and Incompatible live only in this wrapper.
+    /// Wraps a native LoadGroup; Compatible, GroupName and Incompatible are read from and written to it.
     /// </summary>
     [Serializable()]
     public class TLoadGroup : TModelObject, QuavoRio.Api.Model.ILoadGroup
     {
         /// <summary>
-        /// These fields are never copied to or from the native group, so Insert and Modify do not
-        /// save them and Select does not fill them.
+        /// These fields hold the values only while there is no native group.
         /// </summary>
         int compatible;
         string groupName;
@@ -51,11 +50,19 @@ namespace QuavoRio.V2019i.Model
         {
             get
             {
-                return compatible;
+                if ((object)((model.LoadGroup)this.obj) == null)
+                {
+                    return compatible;
+                }
+                return ((model.LoadGroup)this.obj).Compatible;
             }
             set
             {
                 compatible = value;
+                if ((object)((model.LoadGroup)this.obj) != null)
+                {
+                    ((model.LoadGroup)this.obj).Compatible = value;
+                }
             }
         }
 
@@ -88,11 +95,19 @@ namespace QuavoRio.V2019i.Model
         {
             get
             {
-                return groupName;
+                if ((object)((model.LoadGroup)this.obj) == null)
+                {
+                    return groupName;
+                }
+                return ((model.LoadGroup)this.obj).GroupName;
             }
             set
             {
                 groupName = value;
+                if ((object)((model.LoadGroup)this.obj) != null)
+                {
+                    ((model.LoadGroup)this.obj).GroupName = value;
+                }
             }
         }
 
@@ -125,11 +140,19 @@ namespace QuavoRio.V2019i.Model
         {
             get
             {
-                return incompatible;
+                if ((object)((model.LoadGroup)this.obj) == null)
+                {
+                    return incompatible;
+                }
+                return ((model.LoadGroup)this.obj).Incompatible;
             }
             set
             {
                 incompatible = value;
+                if ((object)((model.LoadGroup)this.obj) != null)
+                {
+                    ((model.LoadGroup)this.obj).Incompatible = value;
+                }
             }
         }
 
