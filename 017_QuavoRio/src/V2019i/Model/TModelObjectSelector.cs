@@ -46,7 +46,7 @@ namespace QuavoRio.V2019i.Model
             // This keeps the mapping right even if the two enums order their members differently.
             // A neutral member with no native member of the same name makes GetName return null,
             // and Parse then throws.
-            return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetAllObjectsWithType((global::Tekla.Structures.Model.ModelObject.ModelObjectEnum)System.Enum.Parse(typeof(global::Tekla.Structures.Model.ModelObject.ModelObjectEnum), System.Enum.GetName(typeof(global::Tekla.Structures.Model.ModelObject.ModelObjectEnum), Enum))));
+            return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetAllObjectsWithType((global::Tekla.Structures.Model.ModelObject.ModelObjectEnum)System.Enum.Parse(typeof(global::Tekla.Structures.Model.ModelObject.ModelObjectEnum), System.Enum.GetName(typeof(Api.Model.TModelObject.ModelObjectEnum), Enum))));
         }
 
         /// <summary>
@@ -59,8 +59,8 @@ namespace QuavoRio.V2019i.Model
             // Collects only the native types that could be resolved. Anything that cannot be
             // resolved is dropped, not reported.
             List<Type> ListTypeFilter = new List<Type>();
-            // Name and NameSpace are declared outside the loop, so each pass reads whatever the
-            // earlier passes left in them.
+            // Name and NameSpace are declared outside the loop and are reset at the start of
+            // each pass.
             string Name = string.Empty;
             string NameSpace = string.Empty;
 
@@ -77,6 +77,7 @@ namespace QuavoRio.V2019i.Model
                 {
                     Type TypeInArray = TypeFilter[i];
                     Name = TypeInArray.Name;
+                    NameSpace = string.Empty;
                     // Only types whose full name contains the native model namespace get their
                     // leading "T" removed and a sub-namespace worked out. Other types keep their
                     // own short name.
@@ -90,7 +91,7 @@ namespace QuavoRio.V2019i.Model
                         // the part in between.
                         NameSpace = TypeInArray.FullName;
                         NameSpace = NameSpace.Replace(@"Tekla.Structures.Model", string.Empty);
-                        NameSpace = NameSpace.Replace(@"." + TypeInArray.Name, string.Empty);
+                        NameSpace = NameSpace.Replace(@"." + TypeInArray.Name, string.Empty).TrimStart('.');
                     }
                     // Type.GetType returns null when the type is not found, so unknown names fall
                     // through to the null check instead of throwing.
