@@ -45,7 +45,7 @@ namespace QuavoRio.V2019i.Model
                 // member name.
                 if (obj == null)
                     return PolyBeamTypeEnum.BEAM;
-                return (PolyBeamTypeEnum)Enum.Parse(typeof(PolyBeamTypeEnum), Enum.GetName(typeof(PolyBeamTypeEnum), ((global::Tekla.Structures.Model.PolyBeam)obj).Type));
+                return (PolyBeamTypeEnum)Enum.Parse(typeof(PolyBeamTypeEnum), Enum.GetName(typeof(global::Tekla.Structures.Model.PolyBeam.PolyBeamTypeEnum), ((global::Tekla.Structures.Model.PolyBeam)obj).Type));
             }
         }
         #endregion
@@ -70,7 +70,7 @@ namespace QuavoRio.V2019i.Model
         {
             // BeamType is mapped to the native enum by member name. It throws if the neutral value
             // has no native member of the same name.
-            obj = new global::Tekla.Structures.Model.PolyBeam((global::Tekla.Structures.Model.PolyBeam.PolyBeamTypeEnum)Enum.Parse(typeof(global::Tekla.Structures.Model.PolyBeam.PolyBeamTypeEnum), Enum.GetName(typeof(global::Tekla.Structures.Model.PolyBeam.PolyBeamTypeEnum), BeamType)));
+            obj = new global::Tekla.Structures.Model.PolyBeam((global::Tekla.Structures.Model.PolyBeam.PolyBeamTypeEnum)Enum.Parse(typeof(global::Tekla.Structures.Model.PolyBeam.PolyBeamTypeEnum), Enum.GetName(typeof(PolyBeamTypeEnum), BeamType)));
         }
 
         /// <summary>
