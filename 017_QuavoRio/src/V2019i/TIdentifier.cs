@@ -80,9 +80,9 @@ namespace QuavoRio.V2019i
         
         public override bool Equals(object OtherObject)
         {
-            // Passes OtherObject straight through, so comparing against another TIdentifier
-            // wrapper compares against the wrapper rather than its native Identifier.
-            return ((global::Tekla.Structures.Identifier)(obj)).Equals(OtherObject);
+            // A TIdentifier wrapper is unwrapped so its native Identifier is compared.
+            QuavoRio.Api.TIdentifier OtherIdentifier = OtherObject as QuavoRio.Api.TIdentifier;
+            return ((global::Tekla.Structures.Identifier)(obj)).Equals(OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject);
         }
         
         public override int GetHashCode()
