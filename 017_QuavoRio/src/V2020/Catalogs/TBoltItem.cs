@@ -73,7 +73,7 @@ namespace QuavoRio.V2020.Catalogs
 			{
 				if (obj != null)
 				{
-					return (BoltItemTypeEnum)Enum.Parse(typeof(BoltItemTypeEnum), Enum.GetName(typeof(BoltItemTypeEnum), ((global::Tekla.Structures.Catalogs.BoltItem)obj).Type));
+					return (BoltItemTypeEnum)Enum.Parse(typeof(BoltItemTypeEnum), Enum.GetName(typeof(global::Tekla.Structures.Catalogs.BoltItem.BoltItemTypeEnum), ((global::Tekla.Structures.Catalogs.BoltItem)obj).Type));
 				}
 				return BoltItemTypeEnum.BOLT_UNKNOWN;
 			}
@@ -81,7 +81,7 @@ namespace QuavoRio.V2020.Catalogs
 			{
 				if (obj != null)
 				{
-					((global::Tekla.Structures.Catalogs.BoltItem)obj).Type = (global::Tekla.Structures.Catalogs.BoltItem.BoltItemTypeEnum)Enum.Parse(typeof(global::Tekla.Structures.Catalogs.BoltItem.BoltItemTypeEnum), Enum.GetName(typeof(global::Tekla.Structures.Catalogs.BoltItem.BoltItemTypeEnum), value));
+					((global::Tekla.Structures.Catalogs.BoltItem)obj).Type = (global::Tekla.Structures.Catalogs.BoltItem.BoltItemTypeEnum)Enum.Parse(typeof(global::Tekla.Structures.Catalogs.BoltItem.BoltItemTypeEnum), Enum.GetName(typeof(BoltItemTypeEnum), value));
 				}
 			}
 		}
