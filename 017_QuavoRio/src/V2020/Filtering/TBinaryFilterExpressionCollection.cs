@@ -130,11 +130,11 @@ namespace QuavoRio.V2020.Filtering
 
         CopyTo(IBinaryFilterExpressionItem[] Array, int ArrayIndex)
         {
-            // Builds an unwrapped copy of the target array for Tekla. Results written into items
-            // are never copied back to Array, and a null entry in Array throws.
-            var items = new BinaryFilterExpressionItem[Array.Length];
-            for (int i = 0; i < Array.Length; i++) items[i] = (BinaryFilterExpressionItem)Array[i].Obj;
-            ((BinaryFilterExpressionCollection)obj).CopyTo(items, ArrayIndex);
+            // Copies the Tekla items into an unwrapped array, then wraps each one into Array
+            // starting at ArrayIndex.
+            var items = new BinaryFilterExpressionItem[Count];
+            ((BinaryFilterExpressionCollection)obj).CopyTo(items, 0);
+            for (int i = 0; i < items.Length; i++) Array[ArrayIndex + i] = new TBinaryFilterExpressionItem(items[i]);
         }
 
         IEnumerator IEnumerable.GetEnumerator()
