@@ -55,9 +55,10 @@ namespace QuavoRio.V2020.Geometry3d
 
         public override bool Equals(object o)
         {
-            // The comparison is delegated with the raw argument, so passing another TLineSegment
-            // wrapper compares it against the Tekla object, not against its wrapped segment.
-            return ((LineSegment)obj).Equals(o);
+            // The comparison is delegated to the Tekla segment; another TLineSegment wrapper
+            // is unwrapped first so that its wrapped segment is compared.
+            var other = o as TLineSegment;
+            return ((LineSegment)obj).Equals(other != null ? other.obj : o);
         }
 
         public override IVector GetDirectionVector()
