@@ -80,8 +80,9 @@ namespace QuavoRio.V2020.Geometry3d
 
         public override bool Equals(object obj)
         {
-            // The argument goes to Tekla unchanged, so a TPoint wrapper is compared as a wrapper
-            // and not by its coordinates.
+            // A point wrapper is unwrapped first, so it is compared by its coordinates.
+            var other = obj as Api.Geometry3d.IPoint;
+            if (other != null) obj = other.Obj;
             return ((Point)this.obj).Equals(obj);
         }
 
