@@ -7,8 +7,8 @@ namespace QuavoRio.V2020.Model
   using QuavoRio.Api.Model;
 
   /// <summary>
-  /// Wraps a Tekla Fitting; the default constructor leaves obj as set by the base, so the
-  /// properties may return their null defaults until an object is supplied.
+  /// Wraps a Tekla Fitting; the default constructor creates a new Tekla Fitting, and the
+  /// properties return their null defaults when no object is held.
   /// </summary>
   [Serializable()]
   public class TFitting : TBoolean, QuavoRio.Api.Model.IFitting
@@ -32,6 +32,7 @@ namespace QuavoRio.V2020.Model
 
     public TFitting()
     {
+      this.obj = new Tekla.Structures.Model.Fitting();
     }
 
     public TFitting(object obj) : base(obj)
