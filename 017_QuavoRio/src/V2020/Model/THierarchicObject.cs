@@ -79,12 +79,18 @@ namespace QuavoRio.V2020.Model
 		}
 
 		/// <summary>
-		/// Unlike RemoveObjects, the list goes to the native call without unwrapping, so it must
-		/// already hold native model objects.
+		/// Wrapper items in the list are unwrapped to their native model objects before the
+		/// native call.
 		/// </summary>
 		public virtual bool AddObjects( ArrayList Objects )
 		{
-			return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(Objects);
+			ArrayList parts = new ArrayList();
+			foreach(object item in Objects)
+			{
+				TModelObject part = item as TModelObject;
+				parts.Add(part != null ? part.Obj : item);
+			}
+			return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(parts);
 		}
 
 		public override bool Delete()
