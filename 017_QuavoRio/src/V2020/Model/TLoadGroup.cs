@@ -6,7 +6,7 @@ using QuavoRio.Api.Model;
 namespace QuavoRio.V2020.Model
 {
 	/// <summary>
-	/// Wraps a native LoadGroup; only colour, direction and group type reach the native object.
+	/// Wraps a native LoadGroup; its properties are read from and written to the native object.
 	/// </summary>
 	[Serializable]
 	public class TLoadGroup : TModelObject,ILoadGroup
@@ -15,8 +15,8 @@ namespace QuavoRio.V2020.Model
 
         private int ct;
         /// <summary>
-        /// Backing fields for GroupName, Compatible and Incompatible, which live only in this
-        /// wrapper.
+        /// Backing fields for GroupName, Compatible and Incompatible, used when no native object
+        /// is held.
         /// </summary>
         private string cu;
         private int cv;
@@ -41,10 +41,11 @@ namespace QuavoRio.V2020.Model
 		{
 			get
 			{
-				// Kept in this wrapper only, so Insert and Modify never send it to the model.
-				return ct;
+				// Kept in this wrapper only when no native object is held.
+				if(obj == null)return ct;
+				return ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible;
 			}
-            set { ct = value; }
+            set { ct = value; if(obj != null)((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value; }
         }
 		public virtual QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection Direction
 		{
@@ -62,11 +63,11 @@ namespace QuavoRio.V2020.Model
 		{
 			get
 			{
-				// Kept in this wrapper only; a group read from the model starts with null here,
-				// whatever its name in the model.
-				return cu;
+				// Kept in this wrapper only when no native object is held.
+				if(obj == null)return cu;
+				return ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName;
 			}
-            set { cu = value; }
+            set { cu = value; if(obj != null)((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value; }
 		}
 		public virtual QuavoRio.Api.Model.TLoadGroup.LoadGroupType GroupType
 		{
@@ -82,15 +83,16 @@ namespace QuavoRio.V2020.Model
 			}
 		}
 		/// <summary>
-		/// Like Compatible, this value lives only in the wrapper and is lost on a new wrapper.
+		/// Like Compatible, this value is kept in the wrapper only when no native object is held.
 		/// </summary>
 		public virtual int Incompatible
 		{
 			get
 			{
-				return cv;
+				if(obj == null)return cv;
+				return ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible;
 			}
-            set { cv = value; }
+            set { cv = value; if(obj != null)((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value; }
         }
 
 		public TLoadGroup( )
