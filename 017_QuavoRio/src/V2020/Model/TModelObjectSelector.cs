@@ -91,7 +91,7 @@ namespace QuavoRio.V2020.Model
                     else
                     {
                         //Use namespace
-                        newType = Type.GetType("Tekla.Structures.Model." + typeNamespace + "." + typeName + ", " + topLevel);
+                        newType = Type.GetType("Tekla.Structures.Model" + typeNamespace + "." + typeName + ", " + topLevel);
                     }
 
 
@@ -125,11 +125,11 @@ namespace QuavoRio.V2020.Model
                 System.Enum.Parse(typeof(TSM.ModelObject.ModelObjectEnum), System.Enum.GetName(typeof(TSM.ModelObject.ModelObjectEnum), Enum)), FilterName));
         }
         /// <summary>
-        /// The point wrappers must hold ContourPoint objects; a plain Point in Obj fails the cast.
+        /// The point wrappers must hold Point objects (ContourPoint included).
         /// </summary>
         public override IModelObjectEnumerator GetObjectsByBoundingBox(IPoint MinPoint, IPoint MaxPoint)
         {
-            return new TModelObjectEnumerator((obj as TSM.ModelObjectSelector).GetObjectsByBoundingBox((TS.Geometry3d.Point)(TSM.ContourPoint)MinPoint.Obj, (TS.Geometry3d.Point)(TSM.ContourPoint)MaxPoint.Obj));
+            return new TModelObjectEnumerator((obj as TSM.ModelObjectSelector).GetObjectsByBoundingBox((TS.Geometry3d.Point)MinPoint.Obj, (TS.Geometry3d.Point)MaxPoint.Obj));
         }
         public override IModelObjectEnumerator GetObjectsByFilter(IFilterExpression FilterExpression)
         {
