@@ -6,7 +6,7 @@ using System.Diagnostics;
 
 namespace ZalneBex.Default.Entities.Stock.Order;
 
-[DebuggerDisplay("ID = {Id}, Name = {Name}")]
+[DebuggerDisplay("ID = {Id}, Number = {Number}")]
 public sealed class OrderEntity : BaseIdEntity, IModificationNullableUserEntity, IEntity, IModificationDateEntity, ICreationNullableUserEntity, ICreationDateEntity
 {
    #region Attributes
