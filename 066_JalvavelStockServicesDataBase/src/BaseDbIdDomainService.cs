@@ -62,11 +62,16 @@ public abstract class BaseDbIdDomainService<TRepository, TEntity, TDomainLink> :
         // Expand Domain Object
         var expandResult = await expandFunction(domainObject);
 
-        // Only a failed expansion that is a ValidationResult turns into a failure; any other
-        // failed Result is dropped and the mapped object is still returned as success.
+        // A failed expansion that is a ValidationResult is passed on with its errors; any other
+        // failed Result is passed on with its error.
         if (!expandResult.IsSuccess && expandResult is ValidationResult validationResult)
         {
             return ValidationResult<TDomainLink>.WithErrors(validationResult.Errors);
+        }
+
+        if (!expandResult.IsSuccess)
+        {
+            return Result.Failure<TDomainLink>(expandResult.Error);
         }
 
         return Result.Success(domainObject);
@@ -107,11 +112,15 @@ public abstract class BaseDbIdDomainService<TRepository, TEntity, TDomainLink> :
         // Expand Domain Objects
         var expandResult = await expandFunction(domainObjects);
 
-        // Same rule as the single-id overload: non-validation expansion failures are ignored and
-        // the mapped list is returned as success.
+        // Same rule as the single-id overload: any failure from expansion reaches the caller.
         if (!expandResult.IsSuccess && expandResult is ValidationResult validationResult)
         {
             return ValidationResult<IReadOnlyList<TDomainLink>>.WithErrors(validationResult.Errors);
+        }
+
+        if (!expandResult.IsSuccess)
+        {
+            return Result.Failure<IReadOnlyList<TDomainLink>>(expandResult.Error);
         }
 
         return Result.Success<IReadOnlyList<TDomainLink>>(domainObjects);
