@@ -1,3 +1,4 @@
+using Microsoft.Extensions.Logging;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -49,6 +50,8 @@ public partial class DbTreatmentService
         
         // Runs even when both id sets are empty, so the indirect-tooling flag is always refreshed.
         var hasToolingForIndirectCorrelationResult = await GetService<IDbToolingService>().GetHasToolingForCorrelation(null, Data.Lib.Enums.ToolingCorrelation.Treatment, cancellationToken);
-        this.hasTreatmentTooling = hasToolingForIndirectCorrelationResult.Value;
+        this.hasTreatmentTooling = hasToolingForIndirectCorrelationResult.IsSuccess && hasToolingForIndirectCorrelationResult.Value;
+        if (!hasToolingForIndirectCorrelationResult.IsSuccess)
+            this.logger.LogWarning("Tooling availability check failed: {Error}", hasToolingForIndirectCorrelationResult.Error.Message);
     }
 }
