@@ -70,16 +70,15 @@ namespace QuavoRio.V2021.Filtering {
          return ret;
       }
       /// <summary>
-      /// Every slot of Array must already hold a wrapper, because each one is unwrapped first. An
-      /// empty slot throws a NullReferenceException.
+      /// The Tekla items are copied into a Tekla array from ArrayIndex on, then wrapped into Array.
       /// </summary>
       public virtual void CopyTo(IBinaryFilterExpressionItem[] Array, int ArrayIndex) {
 
          var objs = new global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[Array.Length];
-         for (int i = 0; i < Array.Length; i++) {
-            objs[i] = (global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Array[i].Obj;
-         }
          ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).CopyTo((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[])objs, ArrayIndex);
+         for (int i = ArrayIndex; i < ArrayIndex + Count; i++) {
+            Array[i] = new TBinaryFilterExpressionItem(objs[i]);
+         }
       }
       IEnumerator IEnumerable.GetEnumerator() {
          return GetEnumerator();
