@@ -92,20 +92,20 @@ namespace QuavoRio.V2022.Filtering
             return ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).Contains((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
         }
         /// <summary>
-        /// Every slot of Array, from 0 to Array.Length - 1, is read through Obj, so each one must
-        /// be non-null before the call.
+        /// The native items are copied into a native array from ArrayIndex on, then wrapped into
+        /// Array.
         /// </summary>
         public virtual void CopyTo(IBinaryFilterExpressionItem[] Array, int ArrayIndex)
         {
-            int i = 0;
+            int i = ArrayIndex;
             // The native array has the same length as the destination, and ArrayIndex is passed to
             // the native CopyTo unchanged.
             global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[] array = new global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[Array.Length];
-            for(; i < Array.Length; i++)
-            {
-                array[i] = (global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Array[i].Obj;
-            }
             ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).CopyTo(array, ArrayIndex);
+            for(; i < ArrayIndex + Count; i++)
+            {
+                Array[i] = new TBinaryFilterExpressionItem(array[i]);
+            }
         }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
