@@ -90,19 +90,18 @@ namespace QuavoRio.V2024.Filtering
         }
 
         /// <summary>
-        /// Builds a Tekla array the same length as Array and fills it with the wrapped items of
-        /// Array's elements. Every element of Array must therefore be non-null before the call. The
-        /// call copies into that temporary array, not into Array, so Array is left unchanged.
+        /// Builds a Tekla array the same length as Array, copies the Tekla items into it from
+        /// ArrayIndex on, and wraps them into Array.
         /// </summary>
         public virtual void CopyTo(QuavoRio.Api.Filtering.IBinaryFilterExpressionItem[] Array, int ArrayIndex)
         {
             var items = new global::Tekla.Structures.Filtering.BinaryFilterExpressionItem[Array.Length];
-            for (int num = 0; num < Array.Length; num++)
-            {
-                items[num] = (global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Array[num].Obj;
-            }
-
             ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).CopyTo(items, ArrayIndex);
+
+            for (int num = ArrayIndex; num < ArrayIndex + Count; num++)
+            {
+                Array[num] = new TBinaryFilterExpressionItem(items[num]);
+            }
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
