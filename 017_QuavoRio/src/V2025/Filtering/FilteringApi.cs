@@ -61,14 +61,13 @@ namespace QuavoRio.V2025.Filtering {
         public virtual bool Contains(Api.Filtering.IBinaryFilterExpressionItem Item) => ((BinaryFilterExpressionCollection) obj).Contains((BinaryFilterExpressionItem) Item.Obj);
 
         public virtual void CopyTo(Api.Filtering.IBinaryFilterExpressionItem[] Array, int ArrayIndex) {
-            // The unwrapped array has the same length as Array, and every slot is filled, so each
-            // entry of Array must be set; a null entry throws. The results go into the temporary
-            // array a, not into Array.
+            // The unwrapped array has the same length as Array; the items copied into it from
+            // ArrayIndex on are wrapped into Array.
             BinaryFilterExpressionItem[] a = new BinaryFilterExpressionItem[Array.Length];
 
-            for ( int i = 0 ; i < Array.Length ; i++ ) { a[i] = (BinaryFilterExpressionItem) Array[i].Obj; }
-
             ((BinaryFilterExpressionCollection) obj).CopyTo(a, ArrayIndex);
+
+            for ( int i = ArrayIndex ; i < ArrayIndex + Count ; i++ ) { Array[i] = new TBinaryFilterExpressionItem(a[i]); }
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
