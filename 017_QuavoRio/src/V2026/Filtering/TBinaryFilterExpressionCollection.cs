@@ -45,16 +45,15 @@ namespace QuavoRio.V2026.Filtering
         }
 
         /// <summary>
-        /// Builds a core array the same length as Array and fills it from Array's current entries.
-        /// The core CopyTo then writes into that temporary array only, so Array itself is not
-        /// changed. Every slot in Array must be non-null, or reading .Obj throws.
+        /// Builds a core array the same length as Array; the core CopyTo fills it from ArrayIndex
+        /// on, and those items are wrapped into Array.
         /// </summary>
         public virtual void CopyTo(Api.Filtering.IBinaryFilterExpressionItem[] Array, int ArrayIndex)
         {
             Core.BinaryFilterExpressionItem[] a = new Core.BinaryFilterExpressionItem[Array.Length];
-            for (int i = 0; i < Array.Length; i++)
-                a[i] = (Core.BinaryFilterExpressionItem)Array[i].Obj;
             ((Core.BinaryFilterExpressionCollection)obj).CopyTo(a, ArrayIndex);
+            for (int i = ArrayIndex; i < ArrayIndex + Count; i++)
+                Array[i] = new TBinaryFilterExpressionItem(a[i]);
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
