@@ -64,8 +64,8 @@ public static class AddGatewayTransformerExtension
                 // "/api" plus an optional "/{segment}/v1" is replaced, so "/api/orders/v1/items"
                 // and "/api/items" both become "/{shortname}/items".
                 string newKey = Regex.Replace(path.Key, @"^/api(/[^/]+/v1)?", prefix);
-                // Two keys that rewrite to the same path make Add throw.
-                newPaths.Add(newKey, path.Value);
+                // Two keys that rewrite to the same path keep the first one.
+                newPaths.TryAdd(newKey, path.Value);
             }
 
             document.Paths = newPaths;
