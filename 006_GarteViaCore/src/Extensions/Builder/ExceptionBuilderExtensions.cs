@@ -12,8 +12,8 @@ namespace GarteVia.Core.Extensions.Builder;
 public static class ExceptionBuilderExtensions
 {
     /// <summary>
-    /// Each error response gets the request id, and when an exception has an inner exception, that
-    /// inner exception's type and message are added too.
+    /// Each error response gets the request id, and when a bad-request exception has an inner
+    /// exception, that inner exception's type and message are added too.
     /// </summary>
     public static TBuilder AddErrorServices<TBuilder>(this TBuilder builder)
         where TBuilder : IHostApplicationBuilder
@@ -30,9 +30,10 @@ public static class ExceptionBuilderExtensions
                 // entries.
                 context.ProblemDetails.Extensions.TryAdd("Request identifier", context.HttpContext.TraceIdentifier);
 
-                // Only the inner exception is reported; an exception without one, or a response
-                // with no exception at all, gets just the request id.
-                if (context.Exception?.InnerException != null)
+                // Only the inner exception of a bad request is reported; an exception without one,
+                // a server error, or a response with no exception at all, gets just the request id.
+                if (context.Exception?.InnerException != null
+                    && context.HttpContext.Response.StatusCode == StatusCodes.Status400BadRequest)
                     context.ProblemDetails.Extensions.TryAdd("Exception",
                         new Dictionary<string, object?>
                         {
