@@ -88,12 +88,13 @@ namespace QuavoRio.V2020
         }
 
         /// <summary>
-        /// OtherObject is passed through unchanged, so a wrapper passed here is compared to a raw
-        /// Identifier and depends on Identifier.Equals, not on this class.
+        /// A TIdentifier wrapper is compared by its wrapped Identifier; other arguments are passed
+        /// through unchanged.
         /// </summary>
         public override bool Equals(object OtherObject)
         {
-            return ((global::Tekla.Structures.Identifier)obj).Equals(OtherObject);
+            QuavoRio.Api.TIdentifier OtherIdentifier = OtherObject as QuavoRio.Api.TIdentifier;
+            return ((global::Tekla.Structures.Identifier)obj).Equals(OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject);
         }
 
         /// <summary>
