@@ -394,9 +394,9 @@ namespace QuavoRio.V2021
 
         public override bool Equals(object OtherObject)
         {
-            // The argument is passed on as it is, so comparing against a TIdentifier wrapper
-            // relies on the host Equals, not on an unwrapped Identifier.
-            return ((global::Tekla.Structures.Identifier)(obj)).Equals(OtherObject);
+            // A TIdentifier wrapper is unwrapped so its host Identifier is compared.
+            Api.TIdentifier OtherIdentifier = OtherObject as Api.TIdentifier;
+            return ((global::Tekla.Structures.Identifier)(obj)).Equals(OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject);
         }
 
         public override int GetHashCode()
