@@ -76,9 +76,9 @@ namespace QuavoRio.V2022
 
         public override bool Equals(object OtherObject)
         {
-            // The other object is passed through unwrapped. Comparing against a TIdentifier
-            // wrapper relies on the native Equals, not on this overload.
-            return ((global::Tekla.Structures.Identifier)obj).Equals(OtherObject);
+            // A TIdentifier wrapper is unwrapped so its native Identifier is compared.
+            Api.TIdentifier OtherIdentifier = OtherObject as Api.TIdentifier;
+            return ((global::Tekla.Structures.Identifier)obj).Equals(OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject);
         }
 
         public override int GetHashCode()
