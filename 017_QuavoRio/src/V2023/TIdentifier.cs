@@ -90,9 +90,9 @@ namespace QuavoRio.V2023
 
         public override bool Equals(object OtherObject)
         {
-            // The argument is passed unchanged to the native Equals, so comparing with another
-            // wrapper compares a wrapper against an Identifier.
-            return ((Identifier)obj).Equals(OtherObject);
+            // Another wrapper is unwrapped so its native Identifier is compared.
+            QuavoRio.Api.TIdentifier OtherIdentifier = OtherObject as QuavoRio.Api.TIdentifier;
+            return ((Identifier)obj).Equals(OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject);
         }
 
         /// <summary>
