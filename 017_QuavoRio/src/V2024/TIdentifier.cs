@@ -63,12 +63,13 @@ namespace QuavoRio.V2024
         }
 
         /// <summary>
-        /// Compares the wrapped Identifier with OtherObject as passed, so another TIdentifier
-        /// wrapper is not unwrapped here.
+        /// Compares the wrapped Identifier with OtherObject, another TIdentifier wrapper by its
+        /// wrapped Identifier.
         /// </summary>
         public override bool Equals(object OtherObject)
         {
-            return ((object)(global::Tekla.Structures.Identifier) obj).Equals( OtherObject );
+            QuavoRio.Api.TIdentifier OtherIdentifier = OtherObject as QuavoRio.Api.TIdentifier;
+            return ((object)(global::Tekla.Structures.Identifier) obj).Equals( OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject );
         }
 
         /// <summary>
