@@ -54,12 +54,13 @@ namespace QuavoRio.V2025
 		}
 
 		/// <summary>
-		/// Passes the raw argument through, so comparing against another TIdentifier wrapper
-		/// compares wrapper to Identifier rather than their IDs.
+		/// Another TIdentifier wrapper is compared by its wrapped Identifier; other arguments are
+		/// passed through.
 		/// </summary>
 		public override bool Equals(object OtherObject)
 		{
-			return ((Identifier)obj).Equals(OtherObject);
+			Api.TIdentifier OtherIdentifier = OtherObject as Api.TIdentifier;
+			return ((Identifier)obj).Equals(OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject);
 		}
 
 		public override int GetHashCode()
