@@ -48,9 +48,9 @@ namespace QuavoRio.V2026
 
         public override bool Equals(object OtherObject)
         {
-            // Passes the raw argument through, so comparing against another wrapper rather than
-            // its Obj goes to the wrapped Equals unchanged.
-            return ((Identifier)obj).Equals(OtherObject);
+            // Another wrapper is unwrapped so its Obj is compared.
+            Api.TIdentifier OtherIdentifier = OtherObject as Api.TIdentifier;
+            return ((Identifier)obj).Equals(OtherIdentifier != null ? OtherIdentifier.Obj : OtherObject);
         }
 
         public override int GetHashCode()
