@@ -44,11 +44,11 @@ namespace QuavoRio.V2021.Geometry3d {
 
       #region Methods
       /// <summary>
-      /// Equality is left to Tekla's LineSegment. o is passed as given, so it is compared against
-      /// the Tekla object and not unwrapped first.
+      /// Equality is left to Tekla's LineSegment; another TLineSegment wrapper is unwrapped first.
       /// </summary>
       public override bool Equals(object o) {
-         var ret = ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals((object)o);
+         var other = o as TLineSegment;
+         var ret = ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(other != null ? other.obj : (object)o);
          return ret;
       }
       /// <summary>
