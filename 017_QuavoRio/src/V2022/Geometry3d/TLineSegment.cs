@@ -66,12 +66,13 @@ namespace QuavoRio.V2022.Geometry3d
         {
         }
         /// <summary>
-        /// The comparison is handed to the native segment together with the argument exactly as
-        /// received.
+        /// The comparison is handed to the native segment; another TLineSegment wrapper is
+        /// unwrapped first.
         /// </summary>
         public override bool Equals(object o)
         {
-            return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(o);
+            TLineSegment other = o as TLineSegment;
+            return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(other != null ? other.obj : o);
         }
         /// <summary>
         /// Every call builds a new wrapper around the vector the native method returns.
