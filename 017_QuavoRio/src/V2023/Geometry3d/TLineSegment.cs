@@ -45,10 +45,9 @@ namespace QuavoRio.V2023.Geometry3d
         { obj = new global::Tekla.Structures.Geometry3d.LineSegment((global::Tekla.Structures.Geometry3d.Point)Point1.Obj, (global::Tekla.Structures.Geometry3d.Point)Point2.Obj); }
         public TLineSegment(object obj) : base(obj) { }
         /// <summary>
-        /// Forwards the argument as given, so comparing against another wrapper goes to the
-        /// application's Equals with the wrapper rather than its inner segment.
+        /// Forwards the argument to the application's Equals, another wrapper as its inner segment.
         /// </summary>
-        public override bool Equals(object o) { return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(o); }
+        public override bool Equals(object o) { TLineSegment other = o as TLineSegment; return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(other != null ? other.obj : o); }
         public override IVector GetDirectionVector()
         { return new TVector(((global::Tekla.Structures.Geometry3d.LineSegment)obj).GetDirectionVector()); }
         /// <summary>
