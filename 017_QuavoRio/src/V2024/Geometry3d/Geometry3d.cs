@@ -143,9 +143,9 @@ namespace QuavoRio.V2024.Geometry3d
         /// <returns>True if equal</returns>
         public override bool Equals(object o)
         {
-            // The argument is passed on as given, so comparing with another TLineSegment wrapper
-            // goes to the host as a non-host object and returns false.
-            return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(o);
+            // Another TLineSegment wrapper is unwrapped so the host compares the segments.
+            TLineSegment other = o as TLineSegment;
+            return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(other != null ? other.obj : o);
         }
 
         /// <summary>
