@@ -21,12 +21,12 @@ namespace QuavoRio.V2026.Geometry3d
         public TLineSegment(object obj) : base(obj) { }
     
         /// <summary>
-        /// Compares the core segment with o exactly as passed, not with o's Obj. Passing another
-        /// TLineSegment wrapper therefore goes straight to the core Equals.
+        /// Compares the core segment with o; another TLineSegment wrapper is compared by its Obj.
         /// </summary>
         public override bool Equals(object o)
         {
-            return ((Core.LineSegment)obj).Equals(o);
+            TLineSegment other = o as TLineSegment;
+            return ((Core.LineSegment)obj).Equals(other != null ? other.obj : o);
         }
 
         public override Api.Geometry3d.IVector GetDirectionVector()
