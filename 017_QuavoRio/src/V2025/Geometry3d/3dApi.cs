@@ -64,10 +64,9 @@ namespace QuavoRio.V2025.Geometry3d {
         { }
 
         /// <summary>
-        /// Compares the vendor segment with o as passed, so another wrapper around an equal segment
-        /// is compared as a wrapper object, not by its points.
+        /// Compares the vendor segment with o, another wrapper by its wrapped segment.
         /// </summary>
-        public override bool Equals(object o) => ((LineSegment) obj).Equals(o);
+        public override bool Equals(object o) => ((LineSegment) obj).Equals(o is TLineSegment ? ((TLineSegment) o).obj : o);
 
         public override Api.Geometry3d.IVector GetDirectionVector() => new TVector(((LineSegment) obj).GetDirectionVector());
 
@@ -171,9 +170,9 @@ namespace QuavoRio.V2025.Geometry3d {
         
         /// <summary>
         /// The parameter hides the field, so this.obj is the wrapped point and obj is the argument,
-        /// compared without unwrapping.
+        /// unwrapped when it is a point wrapper.
         /// </summary>
-        public override bool Equals(object obj) => ((Point) this.obj).Equals(obj);
+        public override bool Equals(object obj) => ((Point) this.obj).Equals(obj is Api.Geometry3d.IPoint ? ((Api.Geometry3d.IPoint) obj).Obj : obj);
 
         public override int GetHashCode() => ((Point) obj).GetHashCode();
 
