@@ -54,11 +54,12 @@ namespace QuavoRio.V2021.Geometry3d {
       }
 
       /// <summary>
-      /// The parameter hides the field, so this.obj is needed. The argument is compared as given,
-      /// without unwrapping.
+      /// The parameter hides the field, so this.obj is needed. A point wrapper argument is
+      /// unwrapped first.
       /// </summary>
       public override bool Equals(object obj) {
-         var ret = ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals((object)obj);
+         var other = obj as Api.Geometry3d.IPoint;
+         var ret = ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(other != null ? other.Obj : (object)obj);
          return ret;
       }
       public override int GetHashCode() {
