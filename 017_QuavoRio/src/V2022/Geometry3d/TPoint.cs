@@ -93,12 +93,12 @@ namespace QuavoRio.V2022.Geometry3d
         {
         }
         /// <summary>
-        /// The parameter hides the field, so this.obj names the native point. The argument goes to
-        /// native Equals unchanged.
+        /// The parameter hides the field, so this.obj names the native point. A point wrapper
+        /// argument goes to native Equals unwrapped.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj);
+            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj is Api.Geometry3d.IPoint ? ((Api.Geometry3d.IPoint)obj).Obj : obj);
         }
         public override int GetHashCode()
         {
