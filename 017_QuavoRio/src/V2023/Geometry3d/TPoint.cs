@@ -62,10 +62,9 @@ namespace QuavoRio.V2023.Geometry3d
         public TPoint(double X, double Y, double Z) { obj = new global::Tekla.Structures.Geometry3d.Point(X, Y, Z); }
         public TPoint(object obj) : base(obj) { }
         /// <summary>
-        /// The argument goes through unwrapped, so passing a wrapper means the comparison is made
-        /// against the wrapper object itself.
+        /// A point wrapper argument is unwrapped, so the comparison is made against its inner point.
         /// </summary>
-        public override bool Equals(object obj) { return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj); }
+        public override bool Equals(object obj) { return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj is QuavoRio.Api.Geometry3d.IPoint ? ((QuavoRio.Api.Geometry3d.IPoint)obj).Obj : obj); }
         public override int GetHashCode() { return ((global::Tekla.Structures.Geometry3d.Point)obj).GetHashCode(); }
         public override string ToString() { return ((global::Tekla.Structures.Geometry3d.Point)obj).ToString(); }
         /// <summary>
