@@ -86,12 +86,12 @@ namespace QuavoRio.V2024.Geometry3d
         }
 
         /// <summary>
-        /// Compares the wrapped Tekla point with the argument as passed, not with the argument's
-        /// own wrapped object.
+        /// Compares the wrapped Tekla point with the argument, a point wrapper by its own wrapped
+        /// object.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj);
+            return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(obj is QuavoRio.Api.Geometry3d.IPoint ? ((QuavoRio.Api.Geometry3d.IPoint)obj).Obj : obj);
         }
         public override int GetHashCode()
         {
