@@ -30,12 +30,12 @@ namespace QuavoRio.V2026.Geometry3d
         public TPoint(object obj) : base(obj) { }
     
         /// <summary>
-        /// The parameter hides the field, so this.obj is the wrapped point. The argument goes to
-        /// core Equals as passed, not unwrapped.
+        /// The parameter hides the field, so this.obj is the wrapped point. A point wrapper
+        /// argument goes to core Equals unwrapped.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return ((Core.Point)this.obj).Equals(obj);
+            return ((Core.Point)this.obj).Equals(obj is Api.Geometry3d.IPoint ? ((Api.Geometry3d.IPoint)obj).Obj : obj);
         }
 
         public override int GetHashCode()
