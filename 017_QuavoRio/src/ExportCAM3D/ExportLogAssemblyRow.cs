@@ -116,9 +116,9 @@ namespace QuavoRio.ExportCAM3D
         public override string ToString()
         {
             string text = Traduction.TradWord("EXPORT_ROW_TYPE_LABEL").PadLeft(10, ' ');
-            // Time column is fixed at 17 characters; pad then cut, so a long value such as "12.5
-            // 12500 ms" is left-padded and anything over 17 is truncated on the right.
-            string text2 = (processTime.TotalSeconds.ToString("0.###") + " " + processTime.TotalMilliseconds.ToString("0.###") + " ms").PadLeft(17, ' ').Substring(0, 17);
+            // Time column is fixed at 17 characters; pad then cut, so a value such as "12500 ms"
+            // is left-padded and anything over 17 is truncated on the right.
+            string text2 = (processTime.TotalMilliseconds.ToString("0.###") + " ms").PadLeft(17, ' ').Substring(0, 17);
             // Part columns (name, id, guid, profile, length) are written as blanks of the same
             // widths so assembly and part lines share one column layout. Each text field is padded
             // then cut to its width; the id is padded only, so it is never truncated. A null name,
