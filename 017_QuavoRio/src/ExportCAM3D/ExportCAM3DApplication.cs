@@ -97,6 +97,7 @@ namespace QuavoRio.ExportCAM3D
 			FormExportCAM3DOptionsManager formExportCAM3DOptionsManager = new FormExportCAM3DOptionsManager(this);
 			((ObjectManager<FormExportCAM3DOptions>)formExportCAM3DOptionsManager).Load();
 			formExportCAM3DOptionsManager.ShowDialog();
+			formExportCAM3DOptionsManager.Dispose();
 		}
 
 		private void ExportDoWork(object sender, DoWorkEventArgs e)
