@@ -57,13 +57,21 @@ namespace QuavoRio.ExportCAM3D
 			this.settings = new ExportCAM3DSettings();
 			// Moves a settings file left beside the executable into the roaming profile, but only
 			// when the profile has none yet. A file already in the profile is never overwritten.
+			// The file is copied, then deleted where the executable folder can be written to.
 			string text = Path.Combine(Variables.UserRoamingProfileFolder, av.ti(33287));
 			if (!File.Exists(text))
 			{
 				string text2 = Path.Combine(Variables.ExecutableFolder, av.ti(33287));
 				if (File.Exists(text2))
 				{
-					File.Move(text2, text);
+					File.Copy(text2, text);
+					try
+					{
+						File.Delete(text2);
+					}
+					catch
+					{
+					}
 				}
 			}
 			// Always opens the file from the roaming profile, whether or not the move above
