@@ -106,6 +106,7 @@ namespace QuavoRio.Import4D
             FormImport4DOptionsManager _Form = new FormImport4DOptionsManager(this);
             _Form.Load();
             _Form.ShowDialog();
+            _Form.Dispose();
         }
         #endregion
         #region events
