@@ -130,7 +130,7 @@ namespace QuavoRio.ExportXML
         public bool SetFinishAsPainting
         {
             get => !setFinishAsTreatment;
-            set { setFinishAsTreatment = !value; RaisePropertyChanged(); }
+            set { setFinishAsTreatment = !value; RaisePropertyChanged(); RaisePropertyChanged(nameof(SetFinishAsTreatment)); }
         }
         [XmlElement(nameof(ActivateScribing))]
         public bool ActivateScribing { get => activateScribing; set { activateScribing = value; RaisePropertyChanged(); } }
@@ -164,7 +164,7 @@ namespace QuavoRio.ExportXML
         public bool DstvExportPartsInError
         {
             get => !dstvExportAllParts;
-            set { dstvExportAllParts = !value; RaisePropertyChanged(); }
+            set { dstvExportAllParts = !value; RaisePropertyChanged(); RaisePropertyChanged(nameof(DstvExportAllParts)); }
         }
         [XmlElement(nameof(DstvExportAllParts))]
         public bool DstvExportAllParts { get => dstvExportAllParts; set { dstvExportAllParts = value; RaisePropertyChanged(); } }
