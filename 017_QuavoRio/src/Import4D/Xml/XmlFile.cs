@@ -210,6 +210,10 @@ namespace QuavoRio.Import4D.Xml
                                                 deliveryPart.PartId = part.Id;
                                                 deliveryPart.Quantity = Convert.ToInt32(Tools.Decrypt(InputKind.Number, xmlType.Quantity));
                                                 FeedbackType feedbackType = cam3D.CompanyData.FeedbackTypes.FindByOrder(Convert.ToInt32(Tools.Decrypt(InputKind.Number, xmlType.TypeName)));
+                                                if (feedbackType == null)
+                                                {
+                                                    continue;
+                                                }
                                                 deliveryPart.FeedbackTypeId = feedbackType.Id;
                                                 cam3D.Production.ProductionFeedbacks.Add(deliveryPart);
                                             }
