@@ -5,15 +5,13 @@ using System;
 using QuavoRio.Api.Model;
 
 /// <summary>
-/// Wraps a host LoadGroup. Enum properties go through the host object, while GroupName, Compatible
-/// and Incompatible are kept only in this wrapper.
+/// Wraps a host LoadGroup. Its properties go through the host object.
 /// </summary>
 [Serializable]
 public class TLoadGroup : TModelObject, Api.Model.ILoadGroup
 {
     /// <summary>
-    /// These three fields are never copied to or from the host object, so Insert and Modify do not
-    /// save them and Select does not load them.
+    /// These three fields hold the values only while no host object is wrapped.
     /// </summary>
     private int compatible;
     private string groupName;
@@ -39,12 +37,13 @@ public class TLoadGroup : TModelObject, Api.Model.ILoadGroup
     {
         get
         {
-            return this.compatible;
+            return obj == null ? this.compatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible;
         }
 
         set
         {
             this.compatible = value;
+            if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value;
         }
     }
 
@@ -67,12 +66,13 @@ public class TLoadGroup : TModelObject, Api.Model.ILoadGroup
     {
         get
         {
-            return this.groupName;
+            return obj == null ? this.groupName : ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName;
         }
 
         set
         {
             this.groupName = value;
+            if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value;
         }
     }
 
@@ -96,12 +96,13 @@ public class TLoadGroup : TModelObject, Api.Model.ILoadGroup
     {
         get
         {
-            return this.incompatible;
+            return obj == null ? this.incompatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible;
         }
 
         set
         {
             this.incompatible = value;
+            if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value;
         }
     }
 
