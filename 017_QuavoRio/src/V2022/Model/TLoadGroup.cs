@@ -4,15 +4,14 @@ using QuavoRio.Api.Model;
 namespace QuavoRio.V2022.Model
 {
     /// <summary>
-    /// Color, Direction and GroupType are read through to the Tekla LoadGroup; Compatible,
-    /// GroupName and Incompatible are kept only in this wrapper.
+    /// Color, Direction, GroupType, Compatible, GroupName and Incompatible are read through to the
+    /// Tekla LoadGroup.
     /// </summary>
     [Serializable]
     public class TLoadGroup : TModelObject, ILoadGroup
     {
         /// <summary>
-        /// These fields are never copied to or from the Tekla object, so Insert and Modify do not
-        /// store them.
+        /// These fields hold the values only while no Tekla object is wrapped.
         /// </summary>
         private int _compatible;
         private string _groupName;
@@ -47,11 +46,12 @@ namespace QuavoRio.V2022.Model
         {
             get
             {
-                return _compatible;
+                return obj == null ? _compatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible;
             }
             set
             {
                 _compatible = value;
+                if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value;
             }
         }
 
@@ -75,19 +75,16 @@ namespace QuavoRio.V2022.Model
             }
         }
 
-        /// <summary>
-        /// Kept only in this wrapper and starts out null; use Name-style properties on obj to reach
-        /// the model.
-        /// </summary>
         public virtual string GroupName
         {
             get
             {
-                return _groupName;
+                return obj == null ? _groupName : ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName;
             }
             set
             {
                 _groupName = value;
+                if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value;
             }
         }
 
@@ -115,11 +112,12 @@ namespace QuavoRio.V2022.Model
         {
             get
             {
-                return _icompatible;
+                return obj == null ? _icompatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible;
             }
             set
             {
                 _icompatible = value;
+                if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value;
             }
         }
 
