@@ -5,8 +5,7 @@ using QuavoRio.Api.Model;
 namespace QuavoRio.V2023.Model
 {
 	/// <summary>
-	/// Wraps a Tekla LoadGroup. Color, Direction and GroupType read through to the Tekla object,
-	/// while Compatible, GroupName and Incompatible are kept only in this wrapper.
+	/// Wraps a Tekla LoadGroup. Its properties read through to the Tekla object.
 	/// </summary>
 	[Serializable()]
 	public class TLoadGroup : TModelObject, ILoadGroup
@@ -31,28 +30,20 @@ namespace QuavoRio.V2023.Model
 			get { return obj == null ? QuavoRio.Api.Model.TLoadGroup.Colors.BLACK : (QuavoRio.Api.Model.TLoadGroup.Colors)Enum.Parse(typeof(QuavoRio.Api.Model.TLoadGroup.Colors), Enum.GetName(typeof(QuavoRio.Api.Model.TLoadGroup.Colors), ((global::Tekla.Structures.Model.LoadGroup)obj).Color)); }
 			set { if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Color = (global::Tekla.Structures.Model.LoadGroup.Colors)Enum.Parse(typeof(global::Tekla.Structures.Model.LoadGroup.Colors), Enum.GetName(typeof(global::Tekla.Structures.Model.LoadGroup.Colors), value)); }
 		}
-		/// <summary>
-		/// Stored only in this wrapper, so Insert and Modify never send it to Tekla. A new wrapper
-		/// built around an existing group starts at 0.
-		/// </summary>
 		public virtual int Compatible
 		{
-			get { return this._Compatible; }
-			set { this._Compatible = value; }
+			get { return obj == null ? this._Compatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible; }
+			set { this._Compatible = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value; }
 		}
 		public virtual QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection Direction
 		{
 			get { return obj == null ? QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection.DIR_X : (QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection)Enum.Parse(typeof(QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection), Enum.GetName(typeof(QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection), ((global::Tekla.Structures.Model.LoadGroup)obj).Direction)); }
 			set { if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Direction = (global::Tekla.Structures.Model.LoadGroup.LoadGroupDirection)Enum.Parse(typeof(global::Tekla.Structures.Model.LoadGroup.LoadGroupDirection), Enum.GetName(typeof(global::Tekla.Structures.Model.LoadGroup.LoadGroupDirection), value)); }
 		}
-		/// <summary>
-		/// Wrapper-only field: it starts as null and is neither read from nor written to the Tekla
-		/// LoadGroup.
-		/// </summary>
 		public virtual string GroupName
 		{
-			get { return this._GroupName; }
-			set { this._GroupName = value; }
+			get { return obj == null ? this._GroupName : ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName; }
+			set { this._GroupName = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value; }
 		}
 		public virtual QuavoRio.Api.Model.TLoadGroup.LoadGroupType GroupType
 		{
@@ -63,8 +54,8 @@ namespace QuavoRio.V2023.Model
 		}
 		public virtual int Incompatible
 		{
-			get { return this._Incompatible; }
-			set { this._Incompatible = value; }
+			get { return obj == null ? this._Incompatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible; }
+			set { this._Incompatible = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value; }
 		}
 		#endregion
 
