@@ -17,14 +17,14 @@ namespace QuavoRio.V2024.Model
             set { if ((((global::Tekla.Structures.Model.LoadGroup)this.obj) != (null))) { ((global::Tekla.Structures.Model.LoadGroup)this.obj).Color = ((global::Tekla.Structures.Model.LoadGroup.Colors)(System.Enum.Parse(typeof(global::Tekla.Structures.Model.LoadGroup.Colors), System.Enum.GetName(typeof(global::Tekla.Structures.Model.LoadGroup.Colors), value)))); }; }
         }
         /// <summary>
-        /// Compatible, GroupName and Incompatible live only in this wrapper. They are not read from
-        /// or written to the model, so Insert and Modify ignore them and they start at 0 or null.
+        /// Compatible, GroupName and Incompatible are kept here only while no model object is
+        /// wrapped; otherwise they are read from and written to it.
         /// </summary>
         private int compatible = default(int);
         public virtual int Compatible
         {
-            get { return compatible; }
-            set { compatible = value; }
+            get { return obj == null ? compatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible; }
+            set { compatible = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value; }
         }
         public virtual QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection Direction
         {
@@ -35,8 +35,8 @@ namespace QuavoRio.V2024.Model
         private string groupName;
         public virtual string GroupName
         {
-            get { return groupName; }
-            set { groupName = value; }
+            get { return obj == null ? groupName : ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName; }
+            set { groupName = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value; }
         }
         public virtual QuavoRio.Api.Model.TLoadGroup.LoadGroupType GroupType
         {
@@ -47,8 +47,8 @@ namespace QuavoRio.V2024.Model
         private int incompatible = default(int);
         public virtual int Incompatible
         {
-            get { return incompatible; }
-            set { incompatible = value; }
+            get { return obj == null ? incompatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible; }
+            set { incompatible = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value; }
         }
         /// <summary>
         /// Creates a new load group that is not in the model until Insert succeeds.
