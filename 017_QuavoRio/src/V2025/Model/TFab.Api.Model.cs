@@ -461,20 +461,20 @@ namespace QuavoRio.V2025.Model
         #endregion
         #region Compatible
         /// <summary>
-        /// Compatible, GroupName and Incompatible are held only in this wrapper. They are never
-        /// copied to or from the native LoadGroup, so Insert and Modify do not write them and
-        /// Select does not refresh them.
+        /// Compatible, GroupName and Incompatible are held in this wrapper only while no native
+        /// LoadGroup is wrapped; otherwise they are read from and written to it.
         /// </summary>
         private int compatible = 0;
         public virtual int Compatible
         {
             get
             {
-                return this.compatible;
+                return obj == null ? this.compatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible;
             }
             set
             {
                 this.compatible = value;
+                if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value;
             }
         }
         #endregion
@@ -504,20 +504,17 @@ namespace QuavoRio.V2025.Model
         }
         #endregion
         #region GroupName
-        /// <summary>
-        /// Starts as null, not empty, unlike the string properties that read through to the native
-        /// object.
-        /// </summary>
         private string groupName;
         public virtual string GroupName
         {
             get
             {
-                return this.groupName;
+                return obj == null ? this.groupName : ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName;
             }
             set
             {
                 this.groupName = value;
+                if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value;
             }
         }
         #endregion
@@ -552,11 +549,12 @@ namespace QuavoRio.V2025.Model
         {
             get
             {
-                return this.incompatible;
+                return obj == null ? this.incompatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible;
             }
             set
             {
                 this.incompatible = value;
+                if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value;
             }
         }
         #endregion
