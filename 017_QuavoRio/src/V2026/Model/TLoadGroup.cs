@@ -4,16 +4,14 @@ using QuavoRio.Api.Model;
 namespace QuavoRio.V2026.Model
 {
     /// <summary>
-    /// Wraps a native LoadGroup. Color, Direction and GroupType pass through to it, while
-    /// Compatible, Incompatible and GroupName are held only in this wrapper.
+    /// Wraps a native LoadGroup. Its properties pass through to it.
     /// </summary>
     [Serializable()]
     public class TLoadGroup : TModelObject, ILoadGroup
     {
         #region Fields
         /// <summary>
-        /// These fields are never copied to or from the native LoadGroup, so values set here are
-        /// not stored by Insert or Modify.
+        /// These fields hold the values only while no native LoadGroup is wrapped.
         /// </summary>
         private int compatible; int incompatible; string groupName;
         #endregion
@@ -38,7 +36,7 @@ namespace QuavoRio.V2026.Model
                     System.Enum.GetName(typeof(global::Tekla.Structures.Model.LoadGroup.Colors), value));
             } 
         }
-		public virtual int Compatible { get { return compatible; } set { compatible = value; } }
+		public virtual int Compatible { get { return obj == null ? compatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible; } set { compatible = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Compatible = value; } }
 
         public virtual global::QuavoRio.Api.Model.TLoadGroup.LoadGroupDirection Direction 
         { 
@@ -58,7 +56,7 @@ namespace QuavoRio.V2026.Model
                     System.Enum.GetName(typeof(global::Tekla.Structures.Model.LoadGroup.LoadGroupDirection), value));
             } 
         }
-        public virtual string GroupName { get { return groupName; } set { groupName = value; } }
+        public virtual string GroupName { get { return obj == null ? groupName : ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName; } set { groupName = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).GroupName = value; } }
 
         public virtual global::QuavoRio.Api.Model.TLoadGroup.LoadGroupType GroupType 
         { 
@@ -77,7 +75,7 @@ namespace QuavoRio.V2026.Model
                     System.Enum.GetName(typeof(global::Tekla.Structures.Model.LoadGroup.LoadGroupType), value));
             }
         }
-		public virtual int Incompatible { get { return incompatible; } set { incompatible = value; } }
+		public virtual int Incompatible { get { return obj == null ? incompatible : ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible; } set { incompatible = value; if (obj != null) ((global::Tekla.Structures.Model.LoadGroup)obj).Incompatible = value; } }
         #endregion
         public TLoadGroup() { this.obj = new global::Tekla.Structures.Model.LoadGroup(); }
         public TLoadGroup(object obj) : base(obj){}
