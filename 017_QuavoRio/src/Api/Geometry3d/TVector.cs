@@ -19,16 +19,12 @@ namespace QuavoRio.Api.Geometry3d
 			obj = null;
 		}
 
-		public TVector(IPoint Point)
+		public TVector(IPoint Point) : base(Point)
 		{
 			obj = null;
 		}
 
-		/// <summary>
-		/// The coordinates are ignored and the vector is zero length, so normalising it would
-		/// divide by zero.
-		/// </summary>
-		public TVector(double X, double Y, double Z)
+		public TVector(double X, double Y, double Z) : base(X, Y, Z)
 		{
 			obj = null;
 		}
