@@ -1418,14 +1418,16 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
 
         /// <summary>
         /// Builds a system with the part axes whose origin lies at minimum X and at the middle of Y
-        /// and Z of the solid's bounding box. For example, a box from (0, −50, −100) to (3000, 50,
-        /// 100) gives the origin (0, 0, 0).
+        /// and Z of the solid's bounding box, given in global coordinates. For example, a box from
+        /// (0, −50, −100) to (3000, 50, 100) gives the part's own origin.
         /// </summary>
         private ICoordinateSystem AdjustCS(IPart part)
         {
+            ExportCAM3D.SetToViewWorkPlane();
+            ICoordinateSystem cs = part.GetCoordinateSystem();
+
             SetToLocalCoordinateSystem(part);
 
-            ICoordinateSystem cs = part.GetCoordinateSystem();
             IPoint minPoint = part.GetSolid().MinimumPoint;
             IPoint maxPoint = part.GetSolid().MaximumPoint;
 
@@ -1438,11 +1440,15 @@ namespace QuavoRio.ExportCAM3D.Export.Toolings
             center.X = 0.5 * (minPoint.X + corner.X);
             center.Y = 0.5 * (minPoint.Y + corner.Y);
             center.Z = 0.5 * (minPoint.Z + corner.Z);
+            // The centre is read in the part's local plane; that plane's matrix gives it in global
+            // coordinates, as the axes are.
+            ITransformationPlane localPlane = ExportCAM3D.Api.CurrentModel.GetWorkPlaneHandler().GetCurrentTransformationPlane();
+            IMatrix toGlobal = (IMatrix)ExportCAM3D.Api.CreateInstanceFrom(localPlane.TransformationMatrixToGlobal.Obj);
 
             ICoordinateSystem adjusted = (ICoordinateSystem)ExportCAM3D.Api.CreateNewInstance(typeof(ICoordinateSystem));
             adjusted.AxisX = cs.AxisX;
             adjusted.AxisY = cs.AxisY;
-            adjusted.Origin = center;
+            adjusted.Origin = toGlobal.Transform(center);
             return adjusted;
         }
 
