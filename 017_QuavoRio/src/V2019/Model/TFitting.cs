@@ -4,8 +4,7 @@ using System;
 namespace QuavoRio.V2019.Model
 {
     /// <summary>
-    /// Wraps a Tekla Fitting. The default constructor creates no Fitting, so obj stays as the base
-    /// class left it until an object is passed in.
+    /// Wraps a Tekla Fitting. The default constructor creates a new Fitting.
     /// </summary>
     [Serializable]
     public class TFitting : TBoolean, IFitting
@@ -29,6 +28,7 @@ namespace QuavoRio.V2019.Model
         public TFitting() :
           base()
         {
+            obj = new global::Tekla.Structures.Model.Fitting();
         }
 
         public TFitting(object obj) :
