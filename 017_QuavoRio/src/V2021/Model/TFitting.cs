@@ -4,8 +4,8 @@ using System.Linq;
 namespace QuavoRio.V2021.Model
 {
     /// <summary>
-    /// Wraps a Tekla Fitting. Unlike the other wrappers, the parameterless constructor creates no
-    /// Fitting, so obj stays as the base constructor leaves it.
+    /// Wraps a Tekla Fitting. Like the other wrappers, the parameterless constructor creates a new
+    /// Fitting.
     /// </summary>
     [System.Serializable]
     public class TFitting : TBoolean, Api.Model.IFitting
@@ -22,6 +22,7 @@ namespace QuavoRio.V2021.Model
         public TFitting()
             : base()
         {
+            obj = new global::Tekla.Structures.Model.Fitting();
         }
 
         /// <summary>
