@@ -7,8 +7,8 @@ using System.Linq;
 namespace QuavoRio.V2022.Model
 {
     /// <summary>
-    /// Wraps a Tekla Fitting. The parameterless constructor leaves obj unset, unlike the other
-    /// adapters, so Plane reads null and writes are dropped until an object is supplied.
+    /// Wraps a Tekla Fitting. The parameterless constructor creates a new Fitting, like the other
+    /// adapters.
     /// </summary>
     [System.Serializable]
     public class TFitting : TBoolean , IFitting
@@ -20,6 +20,7 @@ namespace QuavoRio.V2022.Model
         }
         public TFitting() : base()
         {
+            this.obj = new global::Tekla.Structures.Model.Fitting();
         }
         public TFitting(object obj) : base(obj)
         {
