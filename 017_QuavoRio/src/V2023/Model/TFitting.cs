@@ -6,7 +6,7 @@ using global::Tekla.Structures.Model;
 namespace QuavoRio.V2023.Model
 {
 	/// <summary>
-	/// Wraps a Tekla Fitting. The parameterless constructor creates no inner Fitting.
+	/// Wraps a Tekla Fitting. The parameterless constructor creates a new inner Fitting.
 	/// </summary>
 	[Serializable]
 	public class TFitting : TBoolean, QuavoRio.Api.Model.IFitting, QuavoRio.Api.Model.IBoolean, QuavoRio.Api.Model.IModelObject, QuavoRio.Api.Model.IObject, QuavoRio.Api.ITekla
@@ -32,11 +32,11 @@ namespace QuavoRio.V2023.Model
 		}
 
 		/// <summary>
-		/// Leaves obj unset, so Plane reads null and the model calls below fail until an object is
-		/// supplied.
+		/// Creates a new Tekla Fitting, which Plane and the model calls below work on.
 		/// </summary>
 		public TFitting()
 		{
+			this.obj = new global::Tekla.Structures.Model.Fitting();
 		}
 
 		public TFitting(object obj) : base(obj)
