@@ -17,11 +17,11 @@ namespace QuavoRio.V2024.Model
         public virtual IPlane Plane { get => obj is global::Tekla.Structures.Model.Fitting fitting ? new TPlane(fitting.Plane) : null; set { if (obj is global::Tekla.Structures.Model.Fitting fitting) fitting.Plane = (global::Tekla.Structures.Model.Plane)value.Obj; } }
 
         /// <summary>
-        /// Unlike the other wrappers, no Fitting is created here, so obj stays as the base
-        /// constructor left it and the database calls may fail the cast.
+        /// Like the other wrappers, a new Fitting is created here for the database calls.
         /// </summary>
         public TFitting() : base()
         {
+            obj = new global::Tekla.Structures.Model.Fitting();
         }
 
         /// <summary>
