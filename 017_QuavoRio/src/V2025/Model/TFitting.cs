@@ -37,6 +37,7 @@ namespace QuavoRio.V2025.Model
 
         public TFitting()
         {
+            obj = new global::Tekla.Structures.Model.Fitting();
         }
 
         public TFitting(object obj) : base(obj)
