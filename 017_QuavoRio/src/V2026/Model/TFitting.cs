@@ -39,7 +39,7 @@ namespace QuavoRio.V2026.Model
         #endregion
 
         #region 构造函数
-        public TFitting() : base() { }
+        public TFitting() : base() { obj = new global::Tekla.Structures.Model.Fitting(); }
         public TFitting(object obj) : base(obj) { }
 
         #endregion
