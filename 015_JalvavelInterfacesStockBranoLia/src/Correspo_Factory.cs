@@ -262,10 +262,15 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                         }
                         if ((isProdint))
                         {
-                            // A zero or negative P_ID is dropped, together with its separator.
+                            // A zero or negative P_ID is dropped; its separator stays as an empty
+                            // slot when more parts follow, so the later parts keep their places.
                             if (prodint > 0)
                             {
                                 Result = Result + "¤" + prodint.ToString();
+                            }
+                            else if (spParse.Length > 2)
+                            {
+                                Result = Result + "¤";
                             }
 
                             if (spParse.Length > 2)
