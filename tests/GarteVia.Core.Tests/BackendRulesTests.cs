@@ -26,6 +26,18 @@ namespace GarteViaCoreTests
         }
 
         [Fact]
+        public void RunArgs_CopyKeepsAStringPropertySetToNull()
+        {
+            var args = new BackendRunArgs { ApplicationName = "Stock", Description = null!, RootUrl = null! };
+
+            var copy = new BackendRunArgs(args);
+
+            Assert.Null(copy.Description);
+            Assert.Null(copy.RootUrl);
+            Assert.Equal("Stock", copy.ApplicationName);
+        }
+
+        [Fact]
         public void VersionRanges_IncludeBothEnds_AndLeaveOpenEndsOpen()
         {
             var v2 = new BackendVersion(2, 0);
