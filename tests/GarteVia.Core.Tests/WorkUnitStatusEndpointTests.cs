@@ -59,6 +59,17 @@ namespace GarteViaCoreTests
         }
 
         [Fact]
+        public void StatusResult_OfACompletedUnitIsCompleted_AndNotFailed()
+        {
+            var status = new WorkUnitStatusDto(Guid.NewGuid(), WorkUnitStatusValueDto.Completed, new Dictionary<WorkUnitStatusValueDto, DateTime>(), false, null, null);
+
+            var result = WorkUnitStatusResult.FromValue(status);
+
+            Assert.True(result.IsCompleted);
+            Assert.False(result.IsFailed);
+        }
+
+        [Fact]
         public async Task AnUnfinishedWorkUnitAnswers202_AndACompletedOneItsResult()
         {
             Assert.IsType<Accepted<WorkUnitStatusDto>>(await Ask(WorkUnitStatusValueDto.Pending));
