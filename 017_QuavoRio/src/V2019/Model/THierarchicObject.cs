@@ -58,12 +58,14 @@ namespace QuavoRio.V2019.Model
         }
 
         /// <summary>
-        /// Unlike RemoveObjects, the list goes to Tekla as given without unwrapping, so callers
-        /// must pass Tekla ModelObjects here rather than TModelObject wrappers.
+        /// TModelObject wrappers in the list are unwrapped to their Tekla ModelObjects first.
         /// </summary>
         public virtual bool AddObjects(System.Collections.ArrayList Objects)
         {
-            return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(Objects);
+            System.Collections.ArrayList parts = new System.Collections.ArrayList();
+            foreach (object item in Objects)
+                parts.Add(item is TModelObject ? ((TModelObject)item).Obj : item);
+            return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(parts);
         }
         public override bool Delete()
         {
