@@ -84,12 +84,14 @@ public class THierarchicObject : TModelObject, Api.Model.IHierarchicObject
     }
 
     /// <summary>
-    /// Unlike RemoveObjects, the list is passed through unconverted, so callers must supply host
-    /// model objects here, not wrappers.
+    /// Like RemoveObjects, wrappers in the list are converted to their host model objects.
     /// </summary>
     public virtual bool AddObjects(ArrayList Objects)
     {
-        return ((global::Tekla.Structures.Model.HierarchicObject)this.obj).AddObjects(Objects);
+        ArrayList parts = new ArrayList();
+        foreach (object item in Objects)
+            parts.Add(item is TModelObject ? ((TModelObject)item).Obj : item);
+        return ((global::Tekla.Structures.Model.HierarchicObject)this.obj).AddObjects(parts);
     }
 
     public override bool Delete()
