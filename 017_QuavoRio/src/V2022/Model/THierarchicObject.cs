@@ -103,12 +103,14 @@ namespace QuavoRio.V2022.Model
         }
 
         /// <summary>
-        /// Unlike RemoveObjects, the list goes to the API as it stands, so callers must pass Tekla
-        /// ModelObjects, not wrappers.
+        /// Like RemoveObjects, wrappers in the list are unwrapped to their Tekla ModelObjects.
         /// </summary>
         public virtual bool AddObjects(ArrayList Objects)
         {
-            return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(Objects);
+            ArrayList parts = new ArrayList();
+            foreach (object item in Objects)
+                parts.Add(item is TModelObject ? ((TModelObject)item).Obj : item);
+            return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(parts);
         }
 
         public override bool Delete()
