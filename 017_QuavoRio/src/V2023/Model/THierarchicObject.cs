@@ -46,12 +46,14 @@ namespace QuavoRio.V2023.Model
 			set { if (obj != null) ((global::Tekla.Structures.Model.HierarchicObject)obj).Name = value; }
 		}
 		/// <summary>
-		/// Passes Objects to Tekla unchanged, so the items must already be Tekla ModelObjects.
-		/// RemoveObjects, by contrast, expects TModelObject wrappers and unwraps them.
+		/// Passes Objects to Tekla with TModelObject wrappers unwrapped, as RemoveObjects does.
 		/// </summary>
 		public virtual bool AddObjects(ArrayList Objects)
 		{
-			return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(Objects);
+			ArrayList parts = new ArrayList();
+			foreach (object item in Objects)
+				parts.Add(item is TModelObject ? ((TModelObject)item).Obj : item);
+			return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(parts);
 		}
 
 		#endregion
