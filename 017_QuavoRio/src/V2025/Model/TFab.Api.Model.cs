@@ -372,10 +372,12 @@ namespace QuavoRio.V2025.Model
         #region Methods
         public virtual bool AddObjects(System.Collections.ArrayList Objects)
         {
-            // Unlike RemoveObjects just below and THierarchicDefinition.AddObjects, this passes
-            // the caller's list to the native call without unwrapping it. Callers must therefore
-            // put native model objects in this list, not TModelObject wrappers.
-            return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(Objects);
+            // Like RemoveObjects just below and THierarchicDefinition.AddObjects, wrappers in the
+            // caller's list are unwrapped for the native call.
+            System.Collections.ArrayList native = new System.Collections.ArrayList();
+            foreach (object a in Objects)
+                native.Add(a is TModelObject ? ((TModelObject)a).Obj : a);
+            return ((global::Tekla.Structures.Model.HierarchicObject)obj).AddObjects(native);
         }
         public override bool Delete()
         {
