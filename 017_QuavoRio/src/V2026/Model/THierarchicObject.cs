@@ -81,13 +81,15 @@ namespace QuavoRio.V2026.Model
         }
         public THierarchicObject(object obj) : base(obj){ }
         /// <summary>
-        /// Unlike RemoveObjects, the list is passed through without unwrapping, so it must already
-        /// hold native ModelObjects, not TModelObject wrappers.
+        /// Like RemoveObjects, TModelObject wrappers in the list are unwrapped to native ModelObjects.
         /// </summary>
         public virtual bool AddObjects(ArrayList Objects) 
         {
             global::Tekla.Structures.Model.HierarchicObject um = (global::Tekla.Structures.Model.HierarchicObject)obj;
-            return um.AddObjects(Objects);
+            ArrayList parts = new ArrayList();
+            foreach (object item in Objects)
+                parts.Add(item is TModelObject ? ((TModelObject)item).Obj : item);
+            return um.AddObjects(parts);
         }
         public override bool Delete() { return ((global::Tekla.Structures.Model.HierarchicObject)obj).Delete(); }
         public override bool Insert() { return ((global::Tekla.Structures.Model.HierarchicObject)obj).Insert(); }
