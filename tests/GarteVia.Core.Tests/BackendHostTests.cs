@@ -25,6 +25,29 @@ namespace GarteViaCoreTests
             }
         }
 
+        private sealed class UnlistedBackend : BackendBase
+        {
+            public UnlistedBackend() : base(new BackendRunArgs(new[] { "--name=Unlisted" }))
+            {
+                Versions = new List<BackendVersion> { new(1) { IsDefault = true } };
+            }
+
+            public void Load() => LoadSettings();
+        }
+
+        [Fact]
+        public void ABackendWithoutASettingsEntry_TakesTheDefaultPort()
+        {
+            var builder = WebApplication.CreateBuilder(new WebApplicationOptions { EnvironmentName = "Test" });
+            builder.Logging.ClearProviders();
+            var backend = new UnlistedBackend();
+            builder.Host.AddBackend(builder, backend);
+
+            backend.Load();
+
+            Assert.Equal((ushort)7000, backend.Args.PortNumber);
+        }
+
         [Fact]
         public async Task BackendApiHost_ServesTheBackendAndItsHealthChecks()
         {
