@@ -1,0 +1,60 @@
+using System.Reflection;
+using QuavoRio.Api;
+using QuavoRio.Api.Catalogs;
+using QuavoRio.ExportCAM3D;
+using Tekla.Structures.Catalogs;
+using ValvoNia.Cad.Cam3D.BaseData;
+using Xunit;
+
+namespace QuavoRio.Tests
+{
+    /// <summary>The Cam3D export's profile records, made from the catalog profiles' parameters by its converter.</summary>
+    public class Cam3DConverterTests : TeklaModel
+    {
+        /// <summary>Converts a catalog profile with the given parameters as the export does, through the 2026 version.</summary>
+        private static Profile Convert(ProfileItem.ProfileItemTypeEnum type, ProfileItem.ProfileItemSubTypeEnum subType, params (string Property, double Value)[] parameters)
+        {
+            LibraryProfileItem item = new LibraryProfileItem { ProfileName = "P", ProfileItemType = type, ProfileItemSubType = subType };
+            foreach (var parameter in parameters)
+                item.aProfileItemParameters.Add(new ProfileItemParameter { Property = parameter.Property, Value = parameter.Value });
+            IApi api = TeklaHelper.GetApiManager(null, ValvoNia.Cad.Tekla.TeklaVersion.Tekla2026, true);
+            api.ConnectToCurrentModel();
+
+            // The export holds the API it connected with (it connects only to a running Tekla Structures, so it is given here).
+            var export = new QuavoRio.ExportCAM3D.ExportCAM3D((QuavoRio.Application.TeklaApplication)null);
+            typeof(TeklaStructures).GetField("api", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(export, api);
+            return new Cam3DConverter(export).ConvertProfile((IProfileItem)api.CreateInstanceFrom(item), "P");
+        }
+
+        [Fact]
+        public void HotRolledI_TakesHeightWebFlangeAndFilletFromTheCatalog()
+        {
+            I2_Profile profile = Assert.IsType<I2_Profile>(Convert(ProfileItem.ProfileItemTypeEnum.PROFILE_I, ProfileItem.ProfileItemSubTypeEnum.PROFILE_I_HOT_ROLLED,
+                ("aHeight", 190), ("ProfileFlangeWidth1", 200), ("aWeb", 6.5), ("aFlangeThickness1", 10), ("aInnerFilletRadius1", 18)));
+
+            Assert.Equal(190, profile.H);
+            Assert.Equal(6.5, profile.B);
+            Assert.Equal(10, profile.E);
+            Assert.Equal(200, profile.R);
+        }
+
+        [Fact]
+        public void SymmetricalZZ_TakesItsRadius()
+        {
+            Z3_Profile profile = Assert.IsType<Z3_Profile>(Convert(ProfileItem.ProfileItemTypeEnum.PROFILE_ZZ, ProfileItem.ProfileItemSubTypeEnum.PROFILE_ZZ_SYMMETRICAL,
+                ("HEIGHT", 200), ("UPPER_WIDTH", 70), ("LOWER_WIDTH", 70), ("STIFFENER_WIDTH", 20), ("RADIUS", 4)));
+
+            Assert.Equal(200, profile.H);
+            Assert.Equal(4, profile.R);
+        }
+
+        [Fact]
+        public void SymmetricalCW_TakesEveryDimension()
+        {
+            C4_Profile profile = Assert.IsType<C4_Profile>(Convert(ProfileItem.ProfileItemTypeEnum.PROFILE_CW, ProfileItem.ProfileItemSubTypeEnum.PROFILE_CW_SYMMETRICAL,
+                ("PA0:W3", 1), ("PA1:S1", 2), ("PA0:R5", 3), ("PA0:T2", 4), ("PA0:ANGL", 5), ("PA1:PART_POS", 6)));
+
+            Assert.Equal(new[] { 1.0, 2.0, 2.0, 3.0, 4.0, 5.0, 6.0 }, new[] { profile.H1, profile.B1, profile.A, profile.B, profile.H, profile.R, profile.C });
+        }
+    }
+}
