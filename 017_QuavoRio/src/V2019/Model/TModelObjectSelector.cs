@@ -136,13 +136,12 @@ namespace QuavoRio.V2019.Model
 		}
 
 		/// <summary>
-		/// Both points must wrap a ContourPoint, because Obj is cast to ContourPoint before it is
-		/// narrowed to Point.
+		/// Both points must wrap a Point (a ContourPoint included).
 		/// </summary>
 		public
 		override IModelObjectEnumerator GetObjectsByBoundingBox (IPoint MinPoint, IPoint MaxPoint)
 		{
-			return new TModelObjectEnumerator (((global::Tekla.Structures.Model.ModelObjectSelector)this.obj).GetObjectsByBoundingBox ((global::Tekla.Structures.Geometry3d.Point)(global::Tekla.Structures.Model.ContourPoint)MinPoint.Obj,(global::Tekla.Structures.Geometry3d.Point)(global::Tekla.Structures.Model.ContourPoint)MaxPoint.Obj));
+			return new TModelObjectEnumerator (((global::Tekla.Structures.Model.ModelObjectSelector)this.obj).GetObjectsByBoundingBox ((global::Tekla.Structures.Geometry3d.Point)MinPoint.Obj,(global::Tekla.Structures.Geometry3d.Point)MaxPoint.Obj));
 		}
 
 		public
