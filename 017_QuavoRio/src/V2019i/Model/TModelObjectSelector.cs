@@ -145,9 +145,9 @@ namespace QuavoRio.V2019i.Model
         /// <returns>Enumeración de los objetos.</returns>
         public override IModelObjectEnumerator GetObjectsByBoundingBox(Api.Geometry3d.IPoint MinPoint, Api.Geometry3d.IPoint MaxPoint)
         {
-            // Both corners must wrap native ContourPoint objects. A plain point, or a null
-            // argument, throws here.
-            return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetObjectsByBoundingBox(((global::Tekla.Structures.Model.ContourPoint)MinPoint.Obj), (global::Tekla.Structures.Model.ContourPoint)MaxPoint.Obj));
+            // Both corners must wrap native points (contour points included). A null argument
+            // throws here.
+            return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetObjectsByBoundingBox(((global::Tekla.Structures.Geometry3d.Point)MinPoint.Obj), (global::Tekla.Structures.Geometry3d.Point)MaxPoint.Obj));
         }
 
         /// <summary>
