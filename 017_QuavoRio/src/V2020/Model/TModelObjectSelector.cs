@@ -59,10 +59,10 @@ namespace QuavoRio.V2020.Model
                 {
                     type = arr[j];
                     typeName = type.Name;
+                    typeNamespace = string.Empty;
 
                     // Only types whose full name contains the Tekla model namespace get a name
-                    // rewrite; any other type keeps its plain name and whatever namespace the
-                    // previous element left behind.
+                    // rewrite; any other type keeps its plain name and no namespace.
                     if (type.FullName.Contains("Tekla.Structures.Model"))
                     {
 
