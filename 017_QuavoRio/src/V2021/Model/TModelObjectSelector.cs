@@ -59,6 +59,7 @@ namespace QuavoRio.V2021.Model {
         for (i = 0; i < _TypeFilter.Length; i++) {
           _Type = _TypeFilter[i];
           s = _Type.Name;
+          t = string.Empty;
           _Prefix = av.ti(12943);
           // Only types whose full name contains this marker get their leading letter and namespace
           // remainder rewritten. Other types reach Type.GetType with just their simple name.
@@ -117,10 +118,8 @@ namespace QuavoRio.V2021.Model {
                                Api.Geometry3d.IPoint MinPoint, Api.Geometry3d.IPoint MaxPoint) {
       return new QuavoRio.V2021.Model.TModelObjectEnumerator(
                          ((global::Tekla.Structures.Model.ModelObjectSelector)(obj)).GetObjectsByBoundingBox(
-                           (global::Tekla.Structures.Geometry3d.Point)(
-                                       (global::Tekla.Structures.Model.ContourPoint)MinPoint.Obj),
-                             (global::Tekla.Structures.Geometry3d.Point)(
-                                       (global::Tekla.Structures.Model.ContourPoint)MaxPoint.Obj)));
+                           (global::Tekla.Structures.Geometry3d.Point)MinPoint.Obj,
+                             (global::Tekla.Structures.Geometry3d.Point)MaxPoint.Obj));
     }
 
     /// <summary>
