@@ -69,6 +69,7 @@ namespace QuavoRio.V2023.Model
                 {
                     type = ari[i];
                     td = type.Name;
+                    tn = string.Empty;
                     ns = av.ti(11612);
 
                     if (type.FullName.Contains(av.ti(11627)))
@@ -91,8 +92,8 @@ namespace QuavoRio.V2023.Model
 
                     Type ty = null;
 
-                    // tn is not reset per iteration, so a sub-namespace found for one type is
-                    // reused for later types that do not match the namespace test.
+                    // tn is reset per iteration, so a type that does not match the namespace test
+                    // has no sub-namespace.
                     if (string.IsNullOrEmpty(tn))
                     {
                         // The assembly-qualified name pins the lookup to the loaded application
@@ -136,12 +137,11 @@ namespace QuavoRio.V2023.Model
         }
 
         /// <summary>
-        /// Both corners must wrap application contour points; any other wrapped point type fails
-        /// the cast.
+        /// Both corners must wrap application points, contour points included.
         /// </summary>
         public override QuavoRio.Api.Model.IModelObjectEnumerator GetObjectsByBoundingBox(QuavoRio.Api.Geometry3d.IPoint MinPoint, QuavoRio.Api.Geometry3d.IPoint MaxPoint)
         {
-            return new QuavoRio.V2023.Model.TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)this.obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point)((global::Tekla.Structures.Model.ContourPoint)MinPoint.Obj), (global::Tekla.Structures.Geometry3d.Point)((global::Tekla.Structures.Model.ContourPoint)MaxPoint.Obj)));
+            return new QuavoRio.V2023.Model.TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)this.obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point)MinPoint.Obj, (global::Tekla.Structures.Geometry3d.Point)MaxPoint.Obj));
         }
 
         /// <summary>
