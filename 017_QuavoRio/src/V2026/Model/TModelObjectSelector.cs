@@ -51,6 +51,7 @@ namespace QuavoRio.V2026.Model
           Type type = TypeFilter[index];
           string str1 = "Tekla.Structures";
           name = type.Name;
+          str2 = string.Empty;
           // Only types under the neutral namespace have a leading "I" stripped and a sub-namespace
           // taken. Other types keep their plain name and no sub-namespace.
           if (type.FullName.Contains("QuavoRio"))
@@ -64,8 +65,8 @@ namespace QuavoRio.V2026.Model
             str2 = str2.Replace("QuavoRio.Api.", string.Empty);
             str2 = str2.Replace("." + type.Name, string.Empty);
           }
-          // str2 is not reset between iterations, so a type without the neutral prefix reuses the
-          // previous entry's sub-namespace.
+          // str2 is reset for each entry, so a type without the neutral prefix has no
+          // sub-namespace.
           Type type2 = string.IsNullOrEmpty(str2) ? System.Type.GetType(str1 + "." + name + ", " + fullName) : System.Type.GetType(str1 + "." + str2 + "." + name + ", " + fullName);
           if (type2 != (Type) null)
             typeList.Add(type2);
@@ -91,12 +92,12 @@ namespace QuavoRio.V2026.Model
     }
 
     /// <summary>
-    /// Each corner is cast through ContourPoint, so the wrapped point objects must be contour
-    /// points or the cast throws.
+    /// Each corner is cast to Point, so the wrapped objects must be points (contour points
+    /// included) or the cast throws.
     /// </summary>
     public override IModelObjectEnumerator GetObjectsByBoundingBox(IPoint MinPoint, IPoint MaxPoint)
     {
-      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point) (global::Tekla.Structures.Model.ContourPoint) MinPoint.Obj, (global::Tekla.Structures.Geometry3d.Point) (global::Tekla.Structures.Model.ContourPoint) MaxPoint.Obj));
+      return (IModelObjectEnumerator) new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point) MinPoint.Obj, (global::Tekla.Structures.Geometry3d.Point) MaxPoint.Obj));
     }
 
     public override IModelObjectEnumerator GetObjectsByFilter(IFilterExpression FilterExpression)
