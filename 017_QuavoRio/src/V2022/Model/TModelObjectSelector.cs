@@ -46,8 +46,7 @@ namespace QuavoRio.V2022.Model
         {
             List<Type> bradavan_types = new List<Type>();
 
-            // Declared outside the loop, so a namespace derived for one Tekla type carries over to
-            // later types in the filter that do not contain "Tekla.Structures".
+            // Declared outside the loop and reset for each type in the filter.
             string name = string.Empty;
             string name_space = string.Empty;
 
@@ -58,6 +57,7 @@ namespace QuavoRio.V2022.Model
                 foreach (Type type in TypeFilter)
                 {
                     name = type.Name;
+                    name_space = string.Empty;
                     string name_prefix = "QuavoRio.V2022";
 
                     // Only types whose full name contains "Tekla.Structures" get the leading "T"
@@ -69,9 +69,9 @@ namespace QuavoRio.V2022.Model
 
                         name_space = type.FullName;
                         // Example: "Tekla.Structures.Model.Beam" becomes ".Model.Beam" here and
-                        // ".Model" after the next step.
+                        // "Model" after the next step.
                         name_space = name_space.Replace("Tekla.Structures", string.Empty);
-                        name_space = name_space.Replace("." + type.Name, string.Empty);
+                        name_space = name_space.Replace("." + type.Name, string.Empty).TrimStart('.');
                     }
 
                     Type new_type = null;
@@ -124,9 +124,8 @@ namespace QuavoRio.V2022.Model
             QuavoRio.Api.Geometry3d.IPoint MinPoint, QuavoRio.Api.Geometry3d.IPoint MaxPoint)
         {
             return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector) this.obj)
-                .GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point) (global::Tekla.Structures.Model.ContourPoint)
-                    MinPoint.Obj,
-                    (global::Tekla.Structures.Geometry3d.Point) (global::Tekla.Structures.Model.ContourPoint) MaxPoint.Obj));
+                .GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point) MinPoint.Obj,
+                    (global::Tekla.Structures.Geometry3d.Point) MaxPoint.Obj));
         }
 
         public override QuavoRio.Api.Model.IModelObjectEnumerator GetObjectsByFilter(
