@@ -46,6 +46,7 @@ namespace QuavoRio.V2025.Model
 				foreach (Type type in TypeFilter)
 				{
 					string typeName = type.Name;
+					subNamespace = string.Empty;
 					string targetNamespace = StringTable.TargetNamespace();
 					if (type.FullName.Contains(StringTable.WrapperNamespace()))
 					{
@@ -57,13 +58,13 @@ namespace QuavoRio.V2025.Model
 						}
 						// The part of the full name between the wrapper namespace and the type
 						// name becomes the sub-namespace. For "<wrapper>.Model.TBeam" that leaves
-						// ".Model" with its leading dot.
+						// "Model", its leading dot trimmed.
 						subNamespace = type.FullName;
 						subNamespace = subNamespace.Replace(StringTable.WrapperNamespace(), string.Empty);
-						subNamespace = subNamespace.Replace("." + type.Name, string.Empty);
+						subNamespace = subNamespace.Replace("." + type.Name, string.Empty).TrimStart('.');
 					}
-					// subNamespace is declared outside the loop, so a type outside the wrapper
-					// namespace reuses the sub-namespace left by the previous filter type.
+					// subNamespace is reset for each filter type, so a type outside the wrapper
+					// namespace has none.
 					Type targetType = null;
 					if (string.IsNullOrEmpty(subNamespace))
 					{
@@ -100,9 +101,9 @@ namespace QuavoRio.V2025.Model
 
 		public override IModelObjectEnumerator GetObjectsByBoundingBox(IPoint MinPoint, IPoint MaxPoint)
 		{
-			// Both corners must wrap native ContourPoint instances; any other wrapped object fails
-			// the cast.
-			return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point)(global::Tekla.Structures.Model.ContourPoint)MinPoint.Obj, (global::Tekla.Structures.Geometry3d.Point)(global::Tekla.Structures.Model.ContourPoint)MaxPoint.Obj));
+			// Both corners must wrap native Point instances (ContourPoint included); any other
+			// wrapped object fails the cast.
+			return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point)MinPoint.Obj, (global::Tekla.Structures.Geometry3d.Point)MaxPoint.Obj));
 		}
 
 		public override IModelObjectEnumerator GetObjectsByFilter(IFilterExpression FilterExpression)
