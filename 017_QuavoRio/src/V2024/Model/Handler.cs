@@ -435,10 +435,10 @@ namespace QuavoRio.V2024.Model {
         }
 
         /// <summary>
-        /// Both points must wrap Tekla ContourPoint objects. A plain Point wrapper fails the cast.
+        /// Both points must wrap Tekla Point objects (ContourPoint included).
         /// </summary>
         public override IModelObjectEnumerator GetObjectsByBoundingBox(IPoint MinPoint, IPoint MaxPoint) {
-            return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetObjectsByBoundingBox((global::Tekla.Structures.Model.ContourPoint)MinPoint.Obj, (global::Tekla.Structures.Model.ContourPoint)MaxPoint.Obj));
+            return new TModelObjectEnumerator(((global::Tekla.Structures.Model.ModelObjectSelector)obj).GetObjectsByBoundingBox((global::Tekla.Structures.Geometry3d.Point)MinPoint.Obj, (global::Tekla.Structures.Geometry3d.Point)MaxPoint.Obj));
         }
 
         public override IModelObjectEnumerator GetObjectsByFilter(IFilterExpression FilterExpression) {
