@@ -126,6 +126,18 @@ namespace NormeLin.Services.DataBase.Tests
         }
 
         [Fact]
+        public async Task GetById_WithUsedState_MarksAProfileThatNothingUsesAsUnused()
+        {
+            var profiles = Profiles(Services());
+            var id = (await profiles.Add(Link("IPE100"))).Value!.Id!.Value;
+
+            var read = await profiles.GetById(id, ProfileLink.AdditionalProperties.UsedState);
+
+            Assert.True(read.IsSuccess);
+            Assert.Equal(false, read.Value!.GetAllAdditionalProperties()?[ProfileLink.AdditionalProperties.UsedState]);
+        }
+
+        [Fact]
         public async Task GetProfileIdForStock_KeepsAProfileOfTheStockUnitSystem_AndGivesNullForOneOfTheOther()
         {
             var profiles = Profiles(Services());
