@@ -44,6 +44,29 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void A_program_line_ending_with_a_slash_is_copied_with_the_bar_cast_after_the_slash()
+        {
+            var export = (ILinkPostPro)PluginLoader.Load(Plugin, LinkType.PostPro);
+            string program = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(program, new[] { "N1 X /", "N2 G0" });
+            string edited = null;
+            try
+            {
+                // The copy with the bar's cast written in is what the export sends for that bar.
+                edited = (string)export.GetType().GetMethod("EditText", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(export, new object[] { program, "H9" });
+
+                Assert.Equal(new[] { "N1 X /H9", "N2 G0" }, System.IO.File.ReadAllLines(edited));
+            }
+            finally
+            {
+                System.IO.File.Delete(program);
+                if (edited != null)
+                    System.IO.File.Delete(edited);
+            }
+        }
+
+        [Fact]
         public void The_options_screen_of_the_loaded_export_opens_on_its_options()
         {
             var export = (ILinkPostPro)PluginLoader.Load(Plugin, LinkType.PostPro);
