@@ -59,5 +59,23 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal(30, hole.Diameter);
             Assert.True(part.CreateCam);
         }
+
+        [Fact]
+        public void A_corner_opening_without_a_radius_is_left_out_and_the_rest_of_the_file_converts()
+        {
+            string xml = File3cm
+                .Replace("</Openings></DesignData>", "<Opening Name=\"E1\" ContourType=\"Eck\" /></Openings></DesignData>")
+                .Replace("</Openings></ManufacturingData>", "<OpeningPreparation DesignName=\"E1\" DistanceFromStart=\"0mm\" DistanceFromBottom=\"20mm\" /></Openings></ManufacturingData>");
+            Xml3DFile file;
+            using (var reader = new StringReader(xml))
+                file = (Xml3DFile)new XmlSerializer(typeof(Xml3DFile)).Deserialize(reader);
+
+            Cam3D cam = Xml3DConverter.ToCam3D(file);
+
+            // The corner opening has no size to cut; the round opening is still there.
+            var part = cam.ProjectStructure.Parts.Single();
+            var hole = (PartHole)part.GetToolings().Cast<object>().Single();
+            Assert.Equal(30, hole.Diameter);
+        }
     }
 }
