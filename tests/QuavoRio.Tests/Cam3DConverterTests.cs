@@ -1,29 +1,39 @@
 using System.Reflection;
 using QuavoRio.Api;
 using QuavoRio.Api.Catalogs;
+using QuavoRio.Api.Model;
 using QuavoRio.ExportCAM3D;
 using Tekla.Structures.Catalogs;
+using Tekla.Structures.Geometry3d;
+using Tekla.Structures.Model;
 using ValvoNia.Cad.Cam3D.BaseData;
 using Xunit;
 
 namespace QuavoRio.Tests
 {
-    /// <summary>The Cam3D export's profile records, made from the catalog profiles' parameters by its converter.</summary>
+    /// <summary>The Cam3D export's base data records, made from the catalog's profiles and materials by its converter.</summary>
     public class Cam3DConverterTests : TeklaModel
     {
-        /// <summary>Converts a catalog profile with the given parameters as the export does, through the 2026 version.</summary>
-        private static Profile Convert(ProfileItem.ProfileItemTypeEnum type, ProfileItem.ProfileItemSubTypeEnum subType, params (string Property, double Value)[] parameters)
+        /// <summary>The export as it stands once connected and exporting, through the 2026 version.</summary>
+        private static QuavoRio.ExportCAM3D.ExportCAM3D Export(out IApi api)
+        {
+            api = TeklaHelper.GetApiManager(null, ValvoNia.Cad.Tekla.TeklaVersion.Tekla2026, true);
+            api.ConnectToCurrentModel();
+            // It connects only to a running Tekla Structures and makes its converter when an export starts, so both are given here.
+            var export = new QuavoRio.ExportCAM3D.ExportCAM3D((QuavoRio.Application.TeklaApplication)null);
+            typeof(TeklaStructures).GetField("api", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(export, api);
+            typeof(QuavoRio.ExportCAM3D.ExportCAM3D).GetField("converter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(export, new Cam3DConverter(export));
+            return export;
+        }
+
+        /// <summary>Converts a catalog profile with the given parameters as the export does.</summary>
+        private static ValvoNia.Cad.Cam3D.BaseData.Profile Convert(ProfileItem.ProfileItemTypeEnum type, ProfileItem.ProfileItemSubTypeEnum subType, params (string Property, double Value)[] parameters)
         {
             LibraryProfileItem item = new LibraryProfileItem { ProfileName = "P", ProfileItemType = type, ProfileItemSubType = subType };
             foreach (var parameter in parameters)
                 item.aProfileItemParameters.Add(new ProfileItemParameter { Property = parameter.Property, Value = parameter.Value });
-            IApi api = TeklaHelper.GetApiManager(null, ValvoNia.Cad.Tekla.TeklaVersion.Tekla2026, true);
-            api.ConnectToCurrentModel();
-
-            // The export holds the API it connected with (it connects only to a running Tekla Structures, so it is given here).
-            var export = new QuavoRio.ExportCAM3D.ExportCAM3D((QuavoRio.Application.TeklaApplication)null);
-            typeof(TeklaStructures).GetField("api", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(export, api);
-            return new Cam3DConverter(export).ConvertProfile((IProfileItem)api.CreateInstanceFrom(item), "P");
+            var export = Export(out IApi api);
+            return export.Converter.ConvertProfile((IProfileItem)api.CreateInstanceFrom(item), "P");
         }
 
         [Fact]
@@ -55,6 +65,25 @@ namespace QuavoRio.Tests
                 ("PA0:W3", 1), ("PA1:S1", 2), ("PA0:R5", 3), ("PA0:T2", 4), ("PA0:ANGL", 5), ("PA1:PART_POS", 6)));
 
             Assert.Equal(new[] { 1.0, 2.0, 2.0, 3.0, 4.0, 5.0, 6.0 }, new[] { profile.H1, profile.B1, profile.A, profile.B, profile.H, profile.R, profile.C });
+        }
+
+        [Fact]
+        public void MaterialMissingFromTheCatalog_IsLeftUnknown()
+        {
+            Beam beam = new Beam(new Point(0, 0, 0), new Point(1000, 0, 0));
+            beam.Material.MaterialString = "S355J2";
+            Assert.True(beam.Insert());
+            var export = Export(out IApi api);
+            IModelObjectEnumerator all = api.CurrentModel.GetModelObjectSelector().GetAllObjects();
+            Assert.True(all.MoveNext());
+            var cam3D = new ValvoNia.Cad.Cam3D.Cam3D();
+
+            var material = new QuavoRio.ExportCAM3D.Export.BaseData.Material(export, (IPart)api.CreateInstanceFrom(all.Current));
+            material.GetMaterial(cam3D);
+
+            // No material is made up for it, so the part is reported with an unknown material.
+            Assert.Null(material.Cam3dMaterial);
+            Assert.Equal(0, cam3D.BaseData.Materials.Count);
         }
     }
 }
