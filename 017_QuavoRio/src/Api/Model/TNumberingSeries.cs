@@ -42,8 +42,9 @@ public TNumberingSeries()
 /// </summary>
 public TNumberingSeries(string Prefix, int Number)
         {
-       // Prefix and Number are ignored: Prefix stays null and StartNumber stays 0.
        this.obj=null;
+       this._Prefix=Prefix;
+       this._StartNumber=Number;
         }
 
 public TNumberingSeries(object obj)
