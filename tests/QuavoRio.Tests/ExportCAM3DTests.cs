@@ -48,5 +48,19 @@ namespace QuavoRio.Tests
             options.DstvExportType = (int)DstvExportType.PartsWIthCNCData;
             Assert.Equal(0, options.ExportDSTVParts);
         }
+
+        [Fact]
+        public void LogRows_ShowTheProcessTimeInMilliseconds()
+        {
+            var partRow = new ExportLogPartRow();
+            partRow.AddProcessTime(System.TimeSpan.FromSeconds(1.5));
+            var assemblyRow = new ExportLogAssemblyRow();
+            assemblyRow.AddProcessTime(System.TimeSpan.FromSeconds(1.5));
+
+            // The 17-character time column holds the milliseconds alone.
+            string column = " " + "1500 ms".PadLeft(17) + " ";
+            Assert.Contains(column, partRow.ToString());
+            Assert.Contains(column, assemblyRow.ToString());
+        }
     }
 }
