@@ -25,5 +25,18 @@ namespace QuavoRio.Tests
             Assert.Equal(0.5, read.GetDblValue("USEROPTIONS", "Hidden_ScribingPrecision", 0.5));
             File.Delete(path);
         }
+
+        [Fact]
+        public void OptionsFile_ValueWithAPlusSign_IsReadBackUnchanged()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "QuavoRioTests.PlusSign.ini");
+            IniFile file = new IniFile(path);
+            file.SetValue("USEROPTIONS", "Hidden_UdaPartComment2", "A+B");
+            file.Save();
+
+            IniFile read = new IniFile(path);
+            Assert.Equal("A+B", read.GetValue("USEROPTIONS", "Hidden_UdaPartComment2", string.Empty));
+            File.Delete(path);
+        }
     }
 }
