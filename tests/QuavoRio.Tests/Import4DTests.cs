@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using QuavoRio.Import4D;
 using QuavoRio.Import4D.Xml;
 using Assembly = ValvoNia.Cad.Cam3D.ProjectStructure.Assembly;
 using ValvoNia.Cad.Cam3D;
@@ -63,6 +64,49 @@ namespace QuavoRio.Tests
             Assembly assembly = Assert.Single(cam3D.ProjectStructure.Assemblies.Items);
             Assert.Equal(new[] { 2, 3 }, assembly.Drawings.Items.Select(d => d.Quantity));
             Assert.Equal(cam3D.ProjectStructure.Drawings.Items.Select(d => d.Id), assembly.Drawings.Items.Select(d => d.DrawingId));
+        }
+
+        [Fact]
+        public void ProgressRecordOfAnUnknownStep_IsSkipped()
+        {
+            XmlFile file = (XmlFile)new XmlSerializer(typeof(XmlFile)).Deserialize(new StringReader(string.Format(ProgressFile, string.Empty)
+                .Replace("<Type TypeName=\"2\" Quantity=\"1\" />", "<Type TypeName=\"9\" Quantity=\"1\" />")
+                .Replace("<Type TypeName=\"1\" Quantity=\"2\" />", "<Type TypeName=\"9\" Quantity=\"2\" />")));
+
+            Cam3D cam3D = file.ConvertToCam3D();
+
+            Assert.Single(cam3D.ProjectStructure.Assemblies.Items);
+            Assert.Empty(cam3D.Production.ProductionFeedbacks.Items);
+        }
+
+        [Fact]
+        public void UnproducedEntity_SortsBeforeAProducedOne()
+        {
+            var produced = new ProductionAssembly(1, "WEEK_1", 2000) { RealEndDate = new System.DateTime(2024, 5, 2) };
+            var unproduced = new ProductionAssembly(5, "WEEK_1", 2000);
+
+            Assert.True(unproduced.CompareTo(produced) < 0);
+            Assert.True(produced.CompareTo(unproduced) > 0);
+            Assert.Equal(0, unproduced.CompareTo(unproduced));
+        }
+
+        [Fact]
+        public void OptionsDialog_ShowsAndSetsTheUpdateAndArchiveOptions()
+        {
+            var options = new Import4DUserOptions();
+            using (var form = new FormImport4DOptions())
+            {
+                form.bsUserOptions.DataSource = options;
+                form.Show();
+
+                Assert.True(form.cbxUpdateActualStartDate.Checked);
+                Assert.True(form.cbxArchiveFile.Checked);
+
+                form.cbxUpdateActualStartDate.Checked = false;
+                form.cbxArchiveFile.Checked = false;
+                Assert.False(options.UpdateActualStartDate);
+                Assert.False(options.ArchiveFile);
+            }
         }
     }
 }
