@@ -96,6 +96,59 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Contains("FormCorrespo.InitializeComponent", toolBar.StackTrace);
         }
 
+        // The stock import's data step offers for mapping the bar products and the plate products that have no product key
+        // yet: only those with bars, and only those with a net length.
+        [Fact]
+        public void The_products_without_correspondence_are_the_bars_and_the_plates_only()
+        {
+            Variables.DatabaseName = "priro_test";
+            CurrentCompany.ID = Company;
+            string branoLia = "BranoLia_priro_test_" + Company;
+            Database(branoLia, "branolia-schema.sql",
+                "INSERT INTO correspo (S_Rf_ID, P_Rf_ID, M_Rf_ID, PRO_ID, pro_produit_CleProd, sProdBars, sProdNetLength) VALUES " +
+                "(1, 12, 5, 'IPE-100-S235', NULL, '6', NULL), (2, 13, 5, 'HEA-200-S235', 0, '4', NULL), " +
+                "(3, 14, 5, 'PL-10-S235', NULL, NULL, '6000'), (4, 15, 5, 'UPN-80-S235', 7, '2', '3000')");
+            MySQLConnexionManager.CloseConnection();
+            MySQLConnexionManager.MySQLConfig = new MySQLConfig("127.0.0.1", branoLia, "priro", "priro", "3306");
+
+            Assert.Equal(new object[] { "IPE-100-S235", "HEA-200-S235" }, Correspo_Factory.GetStockCleProduitsBarsWithoutCorrespo().Select(c => c.CLEPRODUITS));
+            Assert.Equal(new object[] { "PL-10-S235" }, Correspo_Factory.GetStockCleProduitsPlatesWithoutCorrespo().Select(c => c.CLEPRODUITS));
+        }
+
+        // A correspondence's key (NUM_DETAIL) is profile¤material¤treatment¤class, read back through CorrectCleProdSp.
+        [Fact]
+        public void A_correspondence_key_without_treatment_keeps_its_execution_class()
+        {
+            var row = new Correspo_Row(CorrespoKeys());
+            row.CLEPRODSP = "12¤5¤¤7";
+
+            Assert.Equal("12¤5¤¤7", row.CLEPRODSP);
+            Assert.Equal("5", row.MAT_ID);
+            Assert.Equal(DBNull.Value, row.TRT_ID);
+            Assert.Equal("7", row.EXC_CLS_ID);
+        }
+
+        [Fact]
+        public void A_new_profile_on_a_correspondence_without_material_keeps_its_treatment()
+        {
+            var row = new Correspo_Row(CorrespoKeys());
+            row.CLEPRODSP = "12¤¤3";
+
+            row.PRF_ID = 13;
+
+            Assert.Equal("13¤¤3", row.CLEPRODSP);
+            Assert.Equal(DBNull.Value, row.MAT_ID);
+            Assert.Equal("3", row.TRT_ID);
+        }
+
+        private static DataTable CorrespoKeys()
+        {
+            var dt = new DataTable("correspo");
+            dt.Columns.Add("NUM_DETAIL", typeof(string));
+            dt.Columns.Add("PRO_ID", typeof(string));
+            return dt;
+        }
+
         private static void Database(string name, string schemaFile, string rows)
         {
             var test = new ConnectionMySQL("127.0.0.1", "priro_test", "priro", "priro", "3306");
