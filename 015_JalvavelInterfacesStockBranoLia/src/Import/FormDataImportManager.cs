@@ -443,6 +443,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             finally
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.Form.Cursor = Cursors.Default;
             }
         }
@@ -557,6 +558,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             finally
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.Form.Cursor = Cursors.Default;
             }
         }
@@ -894,6 +896,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             finally
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.Form.Cursor = Cursors.Default;
             }
         }
@@ -1056,6 +1059,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             finally
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.Form.Cursor = Cursors.Default;
             }
         }
@@ -1159,6 +1163,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             finally
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.Form.Cursor = Cursors.Default;
             }
         }
@@ -1253,6 +1258,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             }
             finally
             {
+                if (dr != null && !dr.IsClosed) dr.Close();
                 this.Form.Cursor = Cursors.Default;
             }
         }
