@@ -141,15 +141,21 @@ namespace Jalvavel.Solrozo.V36
                                                                 // absorb the remainder. For example, remaining 4,
                                                                 // FlamesNb 3, multiplicity 1: the position is
                                                                 // removed and 1 is left.
+                                                                int removedQty = 0;
                                                                 if (pos.FlamesNb * nesting.multiplicity <= partQtys[agiNestResult.PartKey])
+                                                                {
                                                                     posList.Add(pos.Key);
+                                                                    removedQty = pos.FlamesNb * nesting.multiplicity;
+                                                                }
                                                                 else if (pos.FlamesNb >= partQtys[agiNestResult.PartKey])
+                                                                {
+                                                                    removedQty = partQtys[agiNestResult.PartKey] * nesting.multiplicity;
                                                                     pos.FlamesNb -= partQtys[agiNestResult.PartKey];
+                                                                }
 
-                                                                // This runs after FlamesNb may already have been
-                                                                // lowered, so the subtraction uses the reduced
-                                                                // count.
-                                                                partQtys[agiNestResult.PartKey] -= pos.FlamesNb * nesting.multiplicity;
+                                                                // The remainder is lowered by the pieces taken out of
+                                                                // this position.
+                                                                partQtys[agiNestResult.PartKey] -= removedQty;
 
                                                                 // A remainder that reaches exactly 0 is turned into
                                                                 // -1, so the branch below that removes every later
@@ -217,7 +223,7 @@ namespace Jalvavel.Solrozo.V36
 
                                             foreach(string inputFileExt in inputFileExts)
                                             {
-                                                if (SolrozoHelper.TryDeleteFile(inputFileExt))
+                                                if (!SolrozoHelper.TryDeleteFile(inputFileExt))
                                                     Log.WriteLog(LogEventType.Warning, "Fisierul asociat nestarii AGI nu s-a putut sterge: " + inputFileExt, "", "");
                                             }
                                         }
@@ -260,7 +266,7 @@ namespace Jalvavel.Solrozo.V36
                                         // When no nesting is left, the file is released first so
                                         // that it can be deleted.
                                         DisposeAgiRin();
-                                        if (SolrozoHelper.TryDeleteFile(agiFile))
+                                        if (!SolrozoHelper.TryDeleteFile(agiFile))
                                             Log.WriteLog(LogEventType.Warning, "Fisierul AGI nu s-a putut arhiva: " + agiFile, "", "");
                                     }
                                 }
