@@ -38,6 +38,8 @@ namespace Jalvavel.Solrozo.V36
                     // Write changes in agi of materialDataList
                     if (this.connection != null)
                     {
+                        try
+                        {
                         bool hasChanged = false;
                         if (this.connection.CsvDatas.Count > 0)
                         {
@@ -101,9 +103,13 @@ namespace Jalvavel.Solrozo.V36
                             }
                         }
 
-                        // The file is released after each material so that the next load starts
-                        // from a fresh state.
-                        DisposeAgiRin();
+                        }
+                        finally
+                        {
+                            // The file is released after each material so that the next load starts
+                            // from a fresh state.
+                            DisposeAgiRin();
+                        }
                     }
                 }
             }
