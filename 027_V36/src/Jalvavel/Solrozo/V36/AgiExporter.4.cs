@@ -35,7 +35,7 @@ namespace Jalvavel.Solrozo.V36
                 // Next free bar number is past both the highest index and the count, plus one.
                 // Example: indices 2, 5, 4 give max 5 and count 3, so numbering starts at Max(3,
                 // 6) + 1 = 7.
-                barIndex = Math.Max(materialData.PlateNestings.Count, barIndex + 1) + 1;
+                barIndex = Math.Max(materialData.PlateNestings?.Count ?? 0, barIndex + 1) + 1;
                 foreach (AgiNesting nesting in srcAgiRin.Nestings)
                 {
                     List<StockPlate> newStockPlates = new List<StockPlate>();
@@ -49,12 +49,12 @@ namespace Jalvavel.Solrozo.V36
                             name = materialData.GetBarPrefix() + (barIndex++).ToString("0000")
                         };
                         // Bumps the number until the prefixed four-digit name is unused. The
-                        // search stops once barIndex reaches 100 and keeps the last candidate
-                        // name.
-                        while (materialData.PlateNestings.Exists(plate => plate.Name == fans.name))
+                        // search stops before barIndex would overflow and keeps the last
+                        // candidate name.
+                        while (materialData.PlateNestings?.Exists(plate => plate.Name == fans.name) == true)
                         {
                             fans = new { name = materialData.GetBarPrefix() + (barIndex++).ToString("0000") };
-                            if (barIndex >= 100)
+                            if (barIndex == int.MaxValue)
                             {
                                 break;
                             }
