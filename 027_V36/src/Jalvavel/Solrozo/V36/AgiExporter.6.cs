@@ -124,7 +124,7 @@ namespace Jalvavel.Solrozo.V36
                         {
                             //Adding the agi file date to the PlateNesting item. We will need this to check FileDateUTC later...
                             DateTime agiFileDate = base.GetAgiFileDate(p);
-                            plateNestingList.ForEach(f => { f.FileDateUTC = agiFileDate; });
+                            nifItemUsages.ForEach(f => { f.FileDateUTC = agiFileDate; });
 
                             foreach (PlateNesting plateNesting in plateNestings)
                             {
