@@ -72,6 +72,7 @@ namespace Jalvavel.Solrozo.V36
         /// </summary>
         private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
+            sequenceContours = null;
             if (!dprFileUpdater.TryGetValue(iniFileName, out var dprFix)) return;
             try
             {
@@ -928,8 +929,9 @@ namespace Jalvavel.Solrozo.V36
                 path = $@"{path}{Path.DirectorySeparatorChar}";
 
             string fileName = Path.GetFileNameWithoutExtension(partGuid);
+            // The document the field already holds is released before a new one is created.
+            DisposeDrafter();
             document = (global::Drafter.Document)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("{F255B56B-338A-11D5-A44C-00D0B745B728}")));
-            // This creates a new document without releasing any document the field already holds.
             document.FileOpen(path, fileName, ".act", false, 1);
             var contours = document.GetContours(null);
             // The profiles are copied about the origin at the given angle, and the file is then
