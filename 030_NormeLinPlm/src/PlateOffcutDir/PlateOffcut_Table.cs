@@ -93,7 +93,7 @@ namespace NormeLin.Plm.PlateOffcutDir
 
                                 // Deletion is attempted for each file independently; one failing
                                 // does not stop the other.
-                                if (SolrozoHelper.TryDeleteFile(filename))
+                                if (!SolrozoHelper.TryDeleteFile(filename))
                                 {
                                     Log.WriteLog(LogEventType.Error, "Save PlateOffcut not able to delete file > " + filename);
                                 }
