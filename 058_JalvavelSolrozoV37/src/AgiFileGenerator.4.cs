@@ -41,7 +41,7 @@ namespace Jalvavel.Solrozo.V37
                 // count, so new names are less likely to collide. For example, a max index of 7
                 // with 3 plates gives 1 + max(3, 8) = 9.
                 int num = materialData.PlateNestings != null && materialData.PlateNestings.Count > 0 ? materialData.PlateNestings.Max((PlateNesting plate) => plate.Index) : 0;
-                num = 1 + Math.Max(materialData.PlateNestings.Count, num + 1);
+                num = 1 + Math.Max(materialData.PlateNestings?.Count ?? 0, num + 1);
                 foreach (AgiNesting nesting in document.Nestings)
                 {
                     createdPlateNestings = CreatePlateNestings(nesting, FormatToStockPlate(document.FullFormats[nesting.FormatKey]), forceExplode);
@@ -52,12 +52,12 @@ namespace Jalvavel.Solrozo.V37
                         // Names are the bar prefix plus a five-digit counter, such as prefix +
                         // "00009".
                         string name = materialData.GetBarPrefix() + num++.ToString("00000");
-                        while (materialData.PlateNestings.Exists((PlateNesting plate) => plate.Name == name))
+                        while (materialData.PlateNestings?.Exists((PlateNesting plate) => plate.Name == name) == true)
                         {
                             name = materialData.GetBarPrefix() + num++.ToString("00000");
-                            // The retry loop stops once the counter reaches 100, even if the name
-                            // still collides.
-                            if (num >= 100)
+                            // The retry loop stops before the counter would overflow, even if the
+                            // name still collides.
+                            if (num == int.MaxValue)
                             {
                                 break;
                             }
