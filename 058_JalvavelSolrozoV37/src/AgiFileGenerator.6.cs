@@ -103,10 +103,8 @@ namespace Jalvavel.Solrozo.V37
                             if (plateNestings != null)
                             {
                                 var agiFileDate = base.GetAgiFileDate(materialData);
-                                // Runs over every nesting collected so far, so nestings from
-                                // earlier materials are restamped with this material's file date;
-                                // the loop below stamps only this file's nestings.
-                                plateNestingResult.ForEach(resultNesting => resultNesting.FileDateUTC = agiFileDate);
+                                // Only this file's nestings get this material's file date.
+                                fileNestings.ForEach(resultNesting => resultNesting.FileDateUTC = agiFileDate);
                                 foreach (PlateNesting newNesting in plateNestings)
                                 {
                                     newNesting.FileDateUTC = agiFileDate;
