@@ -173,20 +173,23 @@ namespace Jalvavel.Solrozo.V37
                                                             // dropped. For example, a budget of 5 with FlamesNb
                                                             // 2 and multiplicity 2 uses 4 and drops the
                                                             // position, leaving 1.
+                                                            int removedQty = 0;
                                                             if ((agiFlame.FlamesNb * agiNesing.multiplicity) <= partsKeysValidCount[nestResult.PartKey])
                                                             {
                                                                 offcutsKeyToDelete.Add(agiFlame.Key);
+                                                                removedQty = agiFlame.FlamesNb * agiNesing.multiplicity;
                                                             }
                                                             else if (agiFlame.FlamesNb >= partsKeysValidCount[nestResult.PartKey])
                                                             {
+                                                                removedQty = partsKeysValidCount[nestResult.PartKey] * agiNesing.multiplicity;
                                                                 agiFlame.FlamesNb -= partsKeysValidCount[nestResult.PartKey];
                                                             }
                                                             Dictionary<string, int> dico = partsKeysValidCount;
                                                             string key = nestResult.PartKey;
-                                                            // The budget is reduced by the position's output
-                                                            // after any reduction, so the next position of the
-                                                            // same part sees what is left.
-                                                            dico[key] = dico[key] - agiFlame.FlamesNb * agiNesing.multiplicity;
+                                                            // The budget is reduced by the pieces taken out of
+                                                            // this position, so the next position of the same
+                                                            // part sees what is left.
+                                                            dico[key] = dico[key] - removedQty;
                                                             if (partsKeysValidCount[nestResult.PartKey] == 0)
                                                             {
                                                                 // A budget that reaches exactly 0 is turned into -1
