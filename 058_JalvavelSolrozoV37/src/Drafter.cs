@@ -52,6 +52,7 @@ namespace Jalvavel.Solrozo.V37
 		}
 		private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
 		{
+			_contours = null;
 			if (!dprFileUpdater.TryGetValue(iniFileName, out List<IDrafterDprFileUpdater> Updaters))
 				return;
 			try
@@ -802,6 +803,7 @@ namespace Jalvavel.Solrozo.V37
 				path = path + Path.DirectorySeparatorChar;
 
 			string fileWithoutExtention = Path.GetFileNameWithoutExtension(partGuid);
+			DisposeDrafter();
 			_drafterApp = (global::Drafter.Document)System.Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.GetString(25475))));
 			_drafterApp.FileOpen(path, fileWithoutExtention, Jalvavel.Solrozo.Base.SolrozoConstants.DrafterExtensions.Dpr, false, 1);
 			global::Drafter.Contours contours = _drafterApp.GetContours();
