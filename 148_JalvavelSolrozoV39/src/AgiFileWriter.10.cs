@@ -152,15 +152,20 @@ namespace Jalvavel.Solrozo.V39
                                             // With 5 to take out, FlamesNb 2 and multiplicity 2,
                                             // the position covers 4 parts, so it is deleted and 1
                                             // is left. A position that is only trimmed subtracts
-                                            // its reduced FlamesNb below, not the amount it gave
-                                            // up.
+                                            // the amount it gave up.
+                                            int removedQty = 0;
                                             if (position.FlamesNb * agiInputNesting.multiplicity <= toReplace[agiInputNestResult.PartKey])
+                                            {
                                                 positionToDelete.Add(position.Key);
-                                            
+                                                removedQty = position.FlamesNb * agiInputNesting.multiplicity;
+                                            }
                                             else if (position.FlamesNb >= toReplace[agiInputNestResult.PartKey])
+                                            {
+                                                removedQty = toReplace[agiInputNestResult.PartKey] * agiInputNesting.multiplicity;
                                                 position.FlamesNb -= toReplace[agiInputNestResult.PartKey];
+                                            }
 
-                                            toReplace[agiInputNestResult.PartKey] -= (position.FlamesNb * agiInputNesting.multiplicity);
+                                            toReplace[agiInputNestResult.PartKey] -= removedQty;
 
                                             // A count that reaches exactly zero becomes -1, so the
                                             // branch below, which deletes every position, fires
