@@ -34,6 +34,8 @@ namespace Jalvavel.Solrozo.V39
                     // A file that yields no context is skipped without error.
                     if (agiContext != null)
                     {
+                        try
+                        {
                         bool res = false;
                         if (agiContext.Formats.Count > 0)
                         {
@@ -82,9 +84,13 @@ namespace Jalvavel.Solrozo.V39
                                 materialData.PlateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
                             }
                         }
-                        // The context is released per file, so the next material loads its own
-                        // file.
-                        DisposeAgiRin();
+                        }
+                        finally
+                        {
+                            // The context is released per file, so the next material loads its own
+                            // file.
+                            DisposeAgiRin();
+                        }
                     }
                 }
             }
