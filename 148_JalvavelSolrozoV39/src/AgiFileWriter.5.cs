@@ -124,11 +124,8 @@ namespace Jalvavel.Solrozo.V39
                             {
                                 var agiFileDate = GetAgiFileDate(materialData);
 
-                                // tmpList holds plates from earlier materials too, so this
-                                // restamps all of them with the current file's date. Once the loop
-                                // ends, every returned plate carries the date of the last material
-                                // read.
-                                tmpList.ForEach(p => p.FileDateUTC = agiFileDate);
+                                // Only the plates read from this file get its date.
+                                toAdd.ForEach(p => p.FileDateUTC = agiFileDate);
                                 foreach (var plateNesting in retList)
                                 {
                                     plateNesting.FileDateUTC = agiFileDate;
