@@ -32,7 +32,7 @@ namespace Jalvavel.Solrozo.V39
 				if (this.IsPlateParamsModified(materialData, agiContext))
 				{
 					DisposeAgiRin();
-					if (SolrozoHelper.TryDeleteFile(text))
+					if (!SolrozoHelper.TryDeleteFile(text))
 					{
 						Log.WriteLog(LogEventType.Warning, "Echec suppression du fichier donnés Agi: " + text, "", "");
 					}
@@ -93,7 +93,7 @@ namespace Jalvavel.Solrozo.V39
 						if (agiContext.Beam.Count == 0)
 						{
 							DisposeAgiRin();
-							if (SolrozoHelper.TryDeleteFile(text))
+							if (!SolrozoHelper.TryDeleteFile(text))
 							{
 								Log.WriteLog(LogEventType.Warning, "Echec suppression du fichier donnés Agi: " + text, "", "");
 							}
