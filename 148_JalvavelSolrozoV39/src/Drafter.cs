@@ -90,6 +90,7 @@ namespace Jalvavel.Solrozo.V39
         /// </summary>
         private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
+            seqContour = null;
             //  récupération de la liste des taches à faire pour ce fichier  ini
             List<IDrafterDprFileUpdater> dprFix = null;
             if (!dprFileUpdater.TryGetValue(iniFileName, out dprFix))
@@ -1047,6 +1048,7 @@ namespace Jalvavel.Solrozo.V39
 
             string partName = Path.GetFileNameWithoutExtension(partGuid);
 
+            DisposeDrafter();
             drafter = (Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("162B9F91-03C0-11D4-A227-00103CDCFC1B")));
 
             //Rotation SP
