@@ -38,7 +38,7 @@ namespace Jalvavel.Solrozo.V39
                 int num = ((materialData.PlateNestings != null) ? materialData.PlateNestings.Max((PlateNesting plate) => plate.Index) : 0);
                 // The counter starts past both the highest index and the plate count, so with
                 // three plates and a top index of 7 the first new number is 9.
-                num = 1 + Math.Max(materialData.PlateNestings.Count, num + 1);
+                num = 1 + Math.Max(materialData.PlateNestings?.Count ?? 0, num + 1);
                 list = null;
                 foreach (AgiNesting nesting in agiRin.Nestings)
                 {
@@ -51,12 +51,12 @@ namespace Jalvavel.Solrozo.V39
 
                         var answer = prefix + (num++).ToString(ResourceStrings.Lookup(14504));
 
-                        // Search for a free name, but stop once the counter reaches 100, so past
-                        // that point a name can repeat.
-                        while (materialData.PlateNestings.Exists(o => o.Name == answer))
+                        // Search for a free name, stopping only before the counter would
+                        // overflow.
+                        while (materialData.PlateNestings?.Exists(o => o.Name == answer) == true)
                         {
                             answer = prefix + (num++).ToString(ResourceStrings.Lookup(14504));
-                            if (num >= 100)
+                            if (num == int.MaxValue)
                             {
                                 break;
                             }
