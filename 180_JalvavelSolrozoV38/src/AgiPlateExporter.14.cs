@@ -38,6 +38,8 @@ namespace Jalvavel.Solrozo.V38
 
                     if (agiSession != null)
                     {
+                        try
+                        {
                         bool write = false;
 
                         // The outer collection's count is checked first, so files whose collection
@@ -94,9 +96,13 @@ namespace Jalvavel.Solrozo.V38
                             materialData.PlateNestings.ForEach(p => p.FileDateUTC = agiFileDate);
                         }
 
-                        // Disposing at the end of each iteration lets the next material load its
-                        // own file into agiSession.
-                        DisposeAgiRin();
+                        }
+                        finally
+                        {
+                            // Disposing at the end of each iteration lets the next material load its
+                            // own file into agiSession.
+                            DisposeAgiRin();
+                        }
                     }
                 }
             }
