@@ -38,7 +38,7 @@ namespace Jalvavel.Solrozo.V38
                 }
                 // The next number starts above both the plate count and the highest index; e.g. 5
                 // plates with max index 7 gives 1 + max(5, 8) = 9.
-                j = (1 + Math.Max(materialData.PlateNestings.Count, j + 1));
+                j = (1 + Math.Max(materialData.PlateNestings?.Count ?? 0, j + 1));
                 list = null;
                 foreach (AgiNesting nesting in agri.Nestings)
                 {
@@ -49,13 +49,12 @@ namespace Jalvavel.Solrozo.V38
                         string name;
                         item2.Stage = 0;
                         name = materialData.GetBarPrefix() + (j++).ToString("00");
-                        while (materialData.PlateNestings.Exists((PlateNesting x) => x.Name == name))
+                        while (materialData.PlateNestings?.Exists((PlateNesting x) => x.Name == name) == true)
                         {
                             name = materialData.GetBarPrefix() + (j++).ToString("00");
-                            // The search stops once the counter reaches 100, so a name can be kept
-                            // even if it is already in use; two digits cover only 00 to 99 before
-                            // the suffix widens.
-                            if (j >= 100)
+                            // The search stops only before the counter would overflow; two digits
+                            // cover only 00 to 99 before the suffix widens.
+                            if (j == int.MaxValue)
                             {
                                 break;
                             }
