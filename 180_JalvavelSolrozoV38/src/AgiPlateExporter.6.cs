@@ -102,7 +102,7 @@ internal partial class AgiPlateExporter : AgiApplication
                 // store the agi file creation date
                 var agiFileDate = GetAgiFileDate(matData);
                 // sets the file creation date in the nesting breakdown
-                plateNestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
+                nestings.ForEach(pn => pn.FileDateUTC = agiFileDate);
 
                 foreach (var pn in fileNestings)
                 {
