@@ -74,6 +74,7 @@ namespace Jalvavel.Solrozo.V38
 
         private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
+            sequencedContours = null;
             if (!dprFileUpdater.TryGetValue(iniFileName, out List<IDrafterDprFileUpdater> list))
                 return;
 
@@ -1024,7 +1025,8 @@ namespace Jalvavel.Solrozo.V38
 
             string name = Path.GetFileNameWithoutExtension(partGuid);
 
-            // A fresh document is created here and replaces the field.
+            // The previous document is released, and a fresh one replaces it in the field.
+            DisposeDrafter();
             document = new global::Drafter.Document();
             document.FileOpen(path, name, ".dpr", false, 1);
             global::Drafter.Contours xcnt = document.GetContours(null);
