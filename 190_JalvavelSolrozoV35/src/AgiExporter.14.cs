@@ -34,6 +34,8 @@ namespace Jalvavel.Solrozo.V35
 
                     if (connection != null)
                     {
+                        try
+                        {
                         bool sourceNestStageFound = false;
 
                         if (connection.stagesnormal.Count > 0)
@@ -88,7 +90,11 @@ namespace Jalvavel.Solrozo.V35
                             });
                         }
 
-                        DisposeAgiRin();
+                        }
+                        finally
+                        {
+                            DisposeAgiRin();
+                        }
                     }
                 }
             }
