@@ -30,7 +30,7 @@ namespace Jalvavel.Solrozo.V35 {
 				var index = materialData.PlateNestings == null || materialData.PlateNestings.Count == 0 ? 0 : materialData.PlateNestings.Max(plate => plate.Index);
 				// The next name starts past both the plate count and the highest index. With 3
 				// plates and a highest index of 5 this gives 1 + max(3, 6) = 7.
-				index = 1 + Math.Max(materialData.PlateNestings.Count, index + 1);
+				index = 1 + Math.Max(materialData.PlateNestings?.Count ?? 0, index + 1);
 
 				foreach (AgiModels.AgiNesting md in agiRin.Nestings) {
 					var materialPlates = new List<StockPlate>();
@@ -39,11 +39,11 @@ namespace Jalvavel.Solrozo.V35 {
 
 					foreach (PlateNesting plate in nestingPlates) {
 						string name = materialData.GetBarPrefix() + index++.ToString(Res.Platte);
-						// Skips names already taken in the material, but gives up searching once
-						// the index reaches 100.
-						while (materialData.PlateNestings.Exists(pn => pn.Name == name)) {
+						// Skips names already taken in the material, giving up only before the
+						// index would overflow.
+						while (materialData.PlateNestings?.Exists(pn => pn.Name == name) == true) {
 							name = materialData.GetBarPrefix() + index++.ToString(Res.Platte);
-							if (index >= 100)
+							if (index == int.MaxValue)
 								break;
 						}
 
