@@ -129,10 +129,8 @@ namespace Jalvavel.Solrozo.V35
                         if (plateNestings != null)
                         {
                             var agiFileDate = GetAgiFileDate(materialData);
-                            // Stamps the date on every nesting collected so far, including those
-                            // of earlier materials, so they end up carrying the date of the last
-                            // material read.
-                            list.ForEach(o => o.FileDateUTC = agiFileDate);
+                            // Stamps the date on the nestings read from this material's file.
+                            tempPlateNesting.ForEach(o => o.FileDateUTC = agiFileDate);
 
                             foreach (var plateNesting in plateNestings)
                             {
