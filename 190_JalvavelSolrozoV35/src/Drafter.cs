@@ -75,6 +75,7 @@ namespace Jalvavel.Solrozo.V35
         /// <param name="dprFileUpdater"></param>
         private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
+            _cutProfilesPath = null;
             // Operations are keyed by the ini file name without extension; a part with no entry is
             // left exactly as opened.
             if (!dprFileUpdater.TryGetValue(iniFileName, out List<IDrafterDprFileUpdater> operations)) return;
@@ -963,6 +964,7 @@ namespace Jalvavel.Solrozo.V35
 
             var fileNameWithoutExtension = Path.GetFileNameWithoutExtension(partGuid);
 
+            DisposeDrafter();
             _drafter = (Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("6F3BC1E8-9C8F-41F6-99FA-92107A90A3F9")));
             _drafter.FileOpen(folderPath, fileNameWithoutExtension, "IGES_OUT_DPR", false, 1);
 
