@@ -49,5 +49,15 @@ namespace Jalvavel.Interfaces.Plugins.Tests
                 Assert.Equal("Ext", psr.Program);
             }
         }
+
+        [Fact]
+        public void A_report_asked_for_with_a_date_that_does_not_read_as_a_date_is_answered_bad_request()
+        {
+            var controller = new Jalvavel.Interfaces.Feedback.Psr.WebApi.PsrController();
+
+            var result = controller.ExportPsr("not a date");
+
+            Assert.Equal(System.Net.HttpStatusCode.BadRequest, result.Response.StatusCode);
+        }
     }
 }
