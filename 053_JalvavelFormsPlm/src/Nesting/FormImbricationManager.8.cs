@@ -267,11 +267,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     foreach (Nesting_Row nestingRow in nestingByMefIdList)
                     {
-                        DbDataReader dr = NormeLin.Plm.Production.Processing_Factory.GetExportAfterUpdate(nestingRow.NES_ID.ToInt32(0));
-                        // A non-empty reader from the export query means this nesting is already
-                        // in production, which blocks the whole merge.
-                        if (!((dr?.HasRows ?? false) == false))
-                            throw new ApplicationException("Le bois est engagé en production. Il ne peut pas être modifié.");
+                        using (DbDataReader dr = NormeLin.Plm.Production.Processing_Factory.GetExportAfterUpdate(nestingRow.NES_ID.ToInt32(0)))
+                        {
+                            // A non-empty reader from the export query means this nesting is already
+                            // in production, which blocks the whole merge.
+                            if (!((dr?.HasRows ?? false) == false))
+                                throw new ApplicationException("Le bois est engagé en production. Il ne peut pas être modifié.");
+                        }
                     }
                 }
                 Nestdet_Table nestdetTable = Nestdet_Factory.GetByMefIds(intList, new NestingType?());
