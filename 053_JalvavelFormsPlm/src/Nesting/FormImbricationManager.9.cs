@@ -128,6 +128,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // Every selected row is cast directly to Fabjob_Row, and a missing MEF_ID becomes
                 // 0.
                 Int32[] bradavanMefId = this.Form.dgvMef.SelectedRow.OfType<DataGridViewRow>().Select(dgvr => ((Fabjob_Row)dgvr.DataBoundItem).MEF_ID.ToInt32(0)).ToArray();
+                if (bradavanMefId.Length == 0)
+                    return;
                 analysisFilter.Level = ProjectAnalysisFilter.Fabjob;
                 if (bradavanMefId.Length > 1)
                 {
