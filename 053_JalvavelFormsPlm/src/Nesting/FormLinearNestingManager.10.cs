@@ -44,9 +44,9 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
                     // Drops the last four characters of the bar identifier to build the file name,
                     // so an identifier of four characters or fewer gives an empty name.
                     string barName = input.Left( input.Length - 4 );
-                    // A star at the very start is kept, because only a position above zero
-                    // triggers the replacement.
-                    if ( barName.IndexOf( '*' ) > 0 )
+                    // A star at any position, the very start included, triggers the
+                    // replacement.
+                    if ( barName.IndexOf( '*' ) >= 0 )
                     {
                         barName = barName.Replace( '*', 'x' );
                     }
