@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                         // posts, separated by commas.
                         if (bradavanWS.Count == 1) {
                             errorMsg += "Poste: " + bradavanWS[0];
-                        } else {
+                        } else if (bradavanWS.Count > 1) {
                             errorMsg += "Postes éligibles: " + bradavanWS[0];
                             for (int wsCounter = 1; wsCounter < bradavanWS.Count; wsCounter++) {
                                 errorMsg += ", " + bradavanWS[wsCounter];
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                                 errorMsg += $"Sur {ProjectUtilitary.GetMaterialLabel((int)row.MAT_ID)}\r\n";
                         }
                     } else {
-                        errorMsg = "Sur toutes les pièces\r\n";
+                        errorMsg += "Sur toutes les pièces\r\n";
                     }
                 } else {
                     errorMsg += $"Sur {ProjectUtilitary.GetMaterialLabel((int)row.MAT_ID)}\r\n";
