@@ -138,13 +138,14 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (profileRow != null)
             {
                 NormeLin.Base.ProfileBizLength.ProfileBizLength_Table _blTable = GetProfileBizLengthTable();
-                // The list is only created when biz lengths exist; the loop below dereferences
-                // both _blTable and StockPlates without a further check.
+                // The list is only created when biz lengths exist; the loop below is skipped
+                // when _blTable is null.
                 if (_blTable != null && !_blTable.IsEmpty())
                 {
                     if (ishopRef.StockPlates == null)
                         ishopRef.StockPlates = new List<StockPlate>();
                 }
+                if (_blTable != null)
                 foreach (NormeLin.Base.ProfileBizLength.ProfileBizLength_Row row in _blTable.GetLongueurCommerciale(profileRow))
                 {
                     StockPlate plate = new StockPlate();
