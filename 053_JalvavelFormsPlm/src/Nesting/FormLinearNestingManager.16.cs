@@ -217,8 +217,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // it is being enumerated.
                         foreach (var item in optimizeCutting.ChildRows)
                         {
-                            // With null NestResults every child is removed. The loop that follows,
-                            // however, enumerates NestResults without a null check.
+                            // With null NestResults every child is removed, and the loops that
+                            // follow treat NestResults as empty.
                             var search = plateNesting.NestResults?.Find(itm => itm.PartKey == item.NED_ID.ToString());
                             if (search == null)
                                 bradavanItmToDel.Add(item);
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             }
                         }
 
-                        foreach (var result in plateNesting.NestResults)
+                        foreach (var result in plateNesting.NestResults ?? Enumerable.Empty<PnNestResult>())
                         {
                             // The match uses PCE_ID and position, while the removal above matches
                             // on NED_ID.
@@ -298,12 +298,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                             if (qtyNest < qtyPlan)
                             {
                                 // Surplus children are removed from the end of the list for that
-                                // PCE_ID, with one removal per unit of difference. For example,
+                                // PCE_ID and position, with one removal per unit of difference. For example,
                                 // plan 5 and nest 3 removes 2.
                                 for (int i = qtyPlan - qtyNest; i > 0; i--)
                                 {
-                                    var oci0 = optimizeCutting.ChildRows.Where(p => p.NestDetRow.PCE_ID.ToInt32() == result.PartKey.ToInt32()).Last();
-                                    optimizeCutting.ChildRows.Remove(oci0);
+                                    var oci0 = optimizeCutting.ChildRows.Where(p => p.NestDetRow.PCE_ID.ToInt32() == result.PartKey.ToInt32() && p.NestDetRow.NED_POSITION.ToInt32() == result.PartPosition.ToInt32()).LastOrDefault();
+                                    if (oci0 != null)
+                                        optimizeCutting.ChildRows.Remove(oci0);
                                 }
                             }
                             else if (qtyNest > qtyPlan)
@@ -336,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             optimizeCutting.SuspendManagerUpdating = false;
                         }
 
-                        foreach (var r in plateNesting.NestResults)
+                        foreach (var r in plateNesting.NestResults ?? Enumerable.Empty<PnNestResult>())
                         {
                             // This is the per-copy quantity, as above.
                             int qt = r.Qty / plateNesting.Multiplicity;
@@ -353,11 +354,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // quantity places the first child with that NED_ID.
                             if (qt == 1)
                             {
-                                // An empty but non-null list makes _bradavan[0] throw. The exception is
-                                // caught below and cancels the whole operation.
+                                // An empty list places no item.
                                 var _bradavan = plateNesting.Positions?.Where(p => p.PartName == r.PartName && p.PartId == r.PartKey.ToInt32() && p.Quantity == r.Qty).ToList();
 
-                                if (_bradavan != null)
+                                if (_bradavan != null && _bradavan.Count > 0)
                                 {
                                     foreach (var item in optimizeCutting.ChildRows)
                                     {
@@ -390,7 +390,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             // exists with the same PCE_ID and the position's
                                             // PartIndex. Otherwise the same position is tried
                                             // against the next child.
-                                            if (nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId && p.NED_INDEX.ToInt32() == positions[idx].PartIndex) != null)
+                                            if (idx < positions.Count && nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId && p.NED_INDEX.ToInt32() == positions[idx].PartIndex) != null)
                                             {
                                                 BeamItem newScrapItem = GetBeamItem(positions[idx], item);
                                                 newBeamResult.Items.Add(newScrapItem);
@@ -489,13 +489,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             {
                                                 oci.ITM_RET = (int)GetDirRet(positions[0]);
                                                 oci.ITM_ANGLE = positions[0].Angle;
-                                            }
 
-                                            // This runs even when no position matched, in which
-                                            // case positions[0] throws and the operation is
-                                            // cancelled.
-                                            BeamItem newItem = GetBeamItem(positions[0], oci);
-                                            beamResult.Items.Add(newItem);
+                                                // No beam item is added when no position matched.
+                                                BeamItem newItem = GetBeamItem(positions[0], oci);
+                                                beamResult.Items.Add(newItem);
+                                            }
                                         }
                                     }
                                     else
@@ -506,9 +504,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                                         for (int i = 0; i < qty; i++)
                                         {
-                                            // Every iteration picks the first nestdet row with
-                                            // this PCE_ID, so all copies reference the same row.
-                                            var nestdet0 = nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId);
+                                            // Each iteration picks the nestdet row with this PCE_ID
+                                            // and the position's index, else the first row with this PCE_ID.
+                                            var nestdet0 = (positions != null && i < positions.Count ? nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId && p.NED_INDEX.ToInt32() == positions[i].PartIndex) : null) ?? nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId);
 
                                             if (nestdet0 != null)
                                             {
@@ -737,12 +735,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                                     {
                                         oci.ITM_RET = (int)GetDirRet(positions[0]);
                                         oci.ITM_ANGLE = positions[0].Angle;
-                                    }
 
-                                    // Same as above: when no position matches, positions[0] throws
-                                    // and the operation is cancelled.
-                                    BeamItem newItem = GetBeamItem(positions[0], oci);
-                                    beamResult.Items.Add(newItem);
+                                        // Same as above: no beam item when no position matches.
+                                        BeamItem newItem = GetBeamItem(positions[0], oci);
+                                        beamResult.Items.Add(newItem);
+                                    }
                                 }
                             }
                             else
@@ -753,7 +750,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                                 for (int i = 0; i < qt; i++)
                                 {
-                                    var nestdet0 = nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId);
+                                    var nestdet0 = (positions != null && i < positions.Count ? nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId && p.NED_INDEX.ToInt32() == positions[i].PartIndex) : null) ?? nestdetTable.FirstOrDefault(p => p.PCE_ID.ToInt32() == pceId);
 
                                     if (nestdet0 != null)
                                     {
