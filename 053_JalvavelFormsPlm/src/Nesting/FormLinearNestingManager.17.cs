@@ -342,9 +342,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         catch (Exception ex)
         {
           Log.WriteLog(ex, "FormLinearNestingManager - DB ERROR:", "", false);
+          return false;
         }
       }
-      // Always returns true, even when creation failed and was only logged.
+      // Returns true unless creation threw an exception, which is logged and gives false.
       return true;
     }
   }
