@@ -233,7 +233,7 @@ namespace Jalvavel.Forms.Plm.Nesting
           // A deleted offcut still blocks the save when it was tied to a bar, either through its
           // Original BAR_ID or through a stock row that references it. Its Current values can no
           // longer be read, so the Original version is used.
-          if (originalPlateOffcut.State == DataRowState.Deleted && (originalPlateOffcut.DataRow["BAR_ID", DataRowVersion.Original].ToInt32(0) > 0 || this.optimizeCuttingViewTable.NestDorrevikTable.Any<Neststk_Row>((Func<Neststk_Row, bool>) (ns => ns.BAR_ID.ToInt32(0) == originalPlateOffcut.BAR_ID.ToInt32(0)))))
+          if (originalPlateOffcut.State == DataRowState.Deleted && (originalPlateOffcut.DataRow["BAR_ID", DataRowVersion.Original].ToInt32(0) > 0 || this.optimizeCuttingViewTable.NestDorrevikTable.Any<Neststk_Row>((Func<Neststk_Row, bool>) (ns => ns.BAR_ID.ToInt32(0) == originalPlateOffcut.DataRow["BAR_ID", DataRowVersion.Original].ToInt32(0)))))
           {
             int num3 = -1;
             DataTable delete = this.nestBarTable.GetDelete();
@@ -243,12 +243,12 @@ namespace Jalvavel.Forms.Plm.Nesting
               {
                 // Different fallbacks, -1 and -2, make sure that a missing NES_ID on both sides
                 // never counts as a match. num3 keeps the BAR_ID of the last deleted bar from the
-                // same nesting, or -1 when there is none, and is used only in the message.
+                // same nesting, or -1 when there is none, and is used in the check and the message.
                 if (dataRow["NES_ID", DataRowVersion.Original].ToInt32(-1) == originalPlateOffcut.DataRow["NES_ID", DataRowVersion.Original].ToInt32(-2))
                   num3 = dataRow["BAR_ID", DataRowVersion.Original].ToInt32(-1);
               }
             }
-            if (this.CheckOffcutToDelete(originalPlateOffcut, originalPlateOffcut.DataRow["NES_ID", DataRowVersion.Original].ToInt32(0), true))
+            if (this.CheckOffcutToDelete(originalPlateOffcut, num3, true))
               MessageBox.Show(Traduction.TradWord(SP_Message.OP_IsUsed), string.Format("La chute {0} {1} est en cours d'utilisation ou est un stock actif.", (object) Traduction.TradWord("n°d'opération"), (object) num3), SP_Message_Image.Error, MessageBoxButtons.OK);
             e.Cancel = true;
             return;
