@@ -137,7 +137,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
         if (selectedOptimizeCutting != null)
         {
             currentNestingPreviewPanel.partRetPicker.StateChanging -= currentNestingPreviewPanel.PartRetPickerStateChanging;
-            currentNestingPreviewPanel.partRetPicker.StateChanging -= currentNestingPreviewPanel.PartRetPickerStateChanging;
+            currentNestingPreviewPanel.partCommonCutPicker.StateChanging -= currentNestingPreviewPanel.PartCommonCutPickerStateChanging;
             selectedOptimizeCutting.Computed -= OptimizeCuttingComputedHandler;
             selectedOptimizeCutting.PropertyChanged -= SelectedOptimizeCuttingPropertyChangedHandler;
         }
@@ -190,7 +190,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
             selectedOptimizeCutting.PropertyChanged += SelectedOptimizeCuttingPropertyChangedHandler;
             currentNestingPreviewPanel.partRetPicker.StateChanging += currentNestingPreviewPanel.PartRetPickerStateChanging;
             currentNestingPreviewPanel.partCommonCutPicker.StateChanging += currentNestingPreviewPanel.PartCommonCutPickerStateChanging;
-            form.btnNestingTube.Enabled = !selectedOptimizeCutting.IsCutToLength;
+            form.btnNestingTube.Enabled = !isReadOnly && !selectedOptimizeCutting.IsCutToLength;
 
             form.btnPathFinderTube.Enabled = !isReadOnly && !selectedOptimizeCutting.IsCutToLength ? CheckDisplayValidPathfinderButton() : false;
             form.btnDocViewerTube.Enabled = !isReadOnly && !selectedOptimizeCutting.IsCutToLength ? CheckDisplayValidDocViewerButton(selectedOptimizeCutting) : false;
