@@ -103,7 +103,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // When parts are to be cut, the user must accept saving first; refusing
                         // cancels the whole automatic run and returns false.
                         if (frm.LinearParameter.CutParts && !ForceUserToSave())
+                        {
+                            _isBundleLoaded = false;
                             return false; //Condition supp pour les forçage des pertes
+                        }
                     }
 
 
@@ -208,8 +211,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                ElnoRa.MessageBox.Show(ex);
+                result = DialogResult.Abort;
             }
             finally
             {
