@@ -288,9 +288,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                             }
                         }
 
-                        foreach (WSPARAM_Row ws in WSPARAM_Factory.GetParamNam("P_TYPBNDLSTATION"))
+                        foreach (WSPARAM_Row ws in WSPARAM_Factory.GetParamNam("P_TYPBNDLSTATION") ?? new WSPARAM_Table())
                         {
-                            if (ws.WPM_N.ToString() == "P_3DCUTTING")
+                            if (ws.WPM_N.ToString() == "P_TYPBNDLSTATION")
                             {
                                 _tubeEditStates[ws.WS_ID.ToInt32(0)] = true;
                             }
