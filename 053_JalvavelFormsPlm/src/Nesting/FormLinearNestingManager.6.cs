@@ -201,13 +201,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             // Runs even when the dialog was skipped: a material still at -1 takes the first
-            // candidate of its check list. This assumes each list reached here has at least one
-            // entry; an empty list would throw on index zero.
+            // candidate of its check list; one with an empty list stays at -1.
             foreach (var pair in tubeCreatorResult.MaterialDataAmperageCheck)
             {
                 var selectedAmperage = pair;
                 var mData = matData.FirstOrDefault(d => d == selectedAmperage.Key);
-                if (mData != null && mData.Amperage == -1)
+                if (mData != null && mData.Amperage == -1 && selectedAmperage.Value.Count > 0)
                     mData.Amperage = selectedAmperage.Value[0].Item1;
             }
 
