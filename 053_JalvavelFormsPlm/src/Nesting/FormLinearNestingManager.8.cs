@@ -145,8 +145,8 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void nestbar_Task_ChildRowRemoving(object sender, ChildRowRemovingEventArgs e)
         {
             // This selects the parent cutting of the current item before the child row is removed.
-            // If the grid has no current row, CurrentRow is null and this line throws.
-            OptimizeCuttingItem oci_formLinearCutting_dgCurrentNesting = dgvOptimizeCutting.CurrentRow.DataBoundItem as OptimizeCuttingItem;
+            // If the grid has no current row, no parent cutting is selected.
+            OptimizeCuttingItem oci_formLinearCutting_dgCurrentNesting = dgvOptimizeCutting.CurrentRow?.DataBoundItem as OptimizeCuttingItem;
             if (oci_formLinearCutting_dgCurrentNesting != null && oci_formLinearCutting_dgCurrentNesting.ParentRow != null)
                 bsOptimizeCutting.Position = optimizeCuttingViewTable.IndexOf((OptimizeCuttingViewRow)oci_formLinearCutting_dgCurrentNesting.ParentRow);
 
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 object barIso = focusedNesting?.NestBarRow.BAR_ISO;
                 // Removal is refused only for a bar with a BAR_ISO value, and only while the PLC
                 // progress parameter is "1". This check runs only when _isSaving is set.
-                if (barIso != (object)DBNull.Value) // CoupeIso
+                if (barIso != null && barIso != (object)DBNull.Value) // CoupeIso
                 {
                     if (_wsParamTableCopy != null && _wsParamTableCopy.Any(p => p.WPL_NAM.ToStringValue() == ConstParamAvancementParametrePLC && p.WPM_C.ToStringValue() == "1"))
                     {
@@ -282,26 +282,36 @@ namespace Jalvavel.Forms.Plm.Nesting
                         formManager.Load();
 
                         // Table processing and bindings stay suspended for the whole time the
-                        // modal dialog is open. If ShowDialog throws, the empty catch skips the
-                        // End and Resume calls, and the tables and bindings remain suspended.
+                        // modal dialog is open. If ShowDialog throws, the End and Resume calls
+                        // still run.
                         nestdetTable.BeginProcess();
                         optimizeCuttingViewTable.BeginProcess();
                         stockViewTable.BeginProcess();
                         bsOptimizeCutting.SuspendBinding();
                         bsPart.SuspendBinding();
                         bsStock.SuspendBinding();
-                        formManager.ShowDialog();
-                        nestdetTable.EndProcess();
-                        optimizeCuttingViewTable.EndProcess();
-                        stockViewTable.EndProcess();
+                        try
+                        {
+                            formManager.ShowDialog();
+                        }
+                        finally
+                        {
+                            nestdetTable.EndProcess();
+                            optimizeCuttingViewTable.EndProcess();
+                            stockViewTable.EndProcess();
 
-                        bsOptimizeCutting.ResumeBinding();
-                        bsPart.ResumeBinding();
-                        bsStock.ResumeBinding();
-                        SuspendBindingNormeLinBase = false;
+                            bsOptimizeCutting.ResumeBinding();
+                            bsPart.ResumeBinding();
+                            bsStock.ResumeBinding();
+                            SuspendBindingNormeLinBase = false;
+                        }
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    SuspendBindingNormeLinBase = false;
+                    ElnoRa.MessageBox.Show(ex);
+                }
                 finally { Param.Unite = lastSelectedUm; }
 
                 // Save and cancel are turned on only when the order changed the bar table.
