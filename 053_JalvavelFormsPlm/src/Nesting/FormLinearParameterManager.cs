@@ -252,7 +252,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             int? equality = ProfileEqualityTable.FindEquality(h.PRF_ID.ToInt32(0));
                                             if (equality != null)
                                             {
-                                                dr[CoreData.ColLibelle] = profileTable.FindPrimaryKey((int)equality).PRF_NAM.ToString();
+                                                Profile_Row equalProfile = profileTable.FindPrimaryKey((int)equality);
+                                                if (equalProfile != null)
+                                                    dr[CoreData.ColLibelle] = equalProfile.PRF_NAM.ToString();
                                             }
                                         }
                                     }
@@ -438,7 +440,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 if (ligneDorrevik["NED_BND_ID"] != DBNull.Value)
                                 {
                                     //Creation without recursive call
-                                    checkInKey += " H" + ligneDorrevik["PRF_NAM2"].ToString().Trim();
+                                    rowCaption += " H" + ligneDorrevik["PRF_NAM2"].ToString().Trim();
                                 }
 
                                 rowName.Value = rowCaption;
@@ -495,8 +497,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
 
             // With small-scrap priority on, no priority other than keys 6 and 3 may share the
-            // value stored under key 6. The first clash reports one error and returns to the
-            // general tab.
+            // value stored under key 6 or key 3. The first clash reports one error and returns to
+            // the general tab.
             if (form.chbSmallScrap.Checked)
             {
                 form.stockPriority.SetPriority();
@@ -505,7 +507,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Int32 bARVALUE = 0;
 
                 form.stockPriority.Priority.TryGetValue(6, out pERESTE);
-                form.stockPriority.Priority.TryGetValue(6, out pDENSEMBLE);
+                form.stockPriority.Priority.TryGetValue(3, out pDENSEMBLE);
 
                 foreach (Int32 key in form.stockPriority.Priority.Keys)
                 {
@@ -615,7 +617,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Setting the index to -1 first makes the next assignment raise SelectedIndexChanged
             // even when the stored index equals the current one, so OnSelectTypeChanged always
             // shows the right length panel when the dialog opens.
-            form.cbSelectType.SelectedIndex = configForm["css2"].ToInt32(0);
+            form.cbSelectType.SelectedIndex = configForm["cbSelectType"].ToInt32(0);
             if (!Param.MebAutoManual)
                 form.cbMode.SelectedIndex = 0;
 
