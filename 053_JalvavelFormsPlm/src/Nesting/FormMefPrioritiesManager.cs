@@ -36,6 +36,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private MultiThreading multiThreading;
         private SP_Database spDatabase;
         private int threadCount = 1;
+        private int updateRowCount;
         
         private Dictionary<int, int> mefIdsPriorities;
         private ExportThreadingManager exportThreadingManager;
@@ -247,6 +248,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 spDatabase = new SP_Database();
                 var fjbTable = Fabjob_Factory.GetByMefIds(mefIdsPriorities.Keys.ToArray());
                 spDatabase.Add(fjbTable);
+                updateRowCount = fjbTable.Count;
+                threadCount = 1;
                 spDatabase.RowUpdated += SpDatabase_RowUpdated;
                 
                 foreach (Fabjob_Row fjb in fjbTable)
@@ -264,7 +267,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 var nesTable = Nesting_Factory.GetByMefIdsSansProvisoire(mefWithSetUp.ToArray());
 
-                // The save phase used threadCount against the order count; the export phase
+                // The save phase used threadCount against the updated row count; the export phase
                 // restarts both the bar and the counter so its percentage is computed against the
                 // number of links instead.
                 bgwUpdate.ReportProgress(0);
@@ -323,17 +326,18 @@ namespace Jalvavel.Forms.Plm.Nesting
                     bgwUpdate.ReportProgress(progress);
                 }
             }
-            catch (SP_SQLDatabaseException ex)
+            catch (SP_SQLDatabaseException)
             {
-                ElnoRa.Data.MessageBox.Show(ex);
+                throw;
             }
         }
 
         private void SpDatabase_RowUpdated(object sender, EventArgs e)
         {
-            // Runs once per updated row during Save; with 4 selected orders the bar reaches 25,
-            // 50, 75, 100, provided exactly one update fires per order.
-            var progress = (int)Math.Round((double)threadCount / mefIdsPriorities.Count * 100);
+            // Runs once per updated row during Save; with 4 fabjob rows the bar reaches 25,
+            // 50, 75, 100.
+            var progress = (int)Math.Round((double)threadCount / Math.Max(updateRowCount, 1) * 100);
+            progress = Math.Min(progress, 100);
             threadCount++;
             
             bgwUpdate.ReportProgress(progress);
