@@ -569,11 +569,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                 form.tbNstCst.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_CST") && (function == null || function.bModification));
                 form.tbNstLoc.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_LOC") && (function == null || function.bModification));
                 form.tbNstStr.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_STR") && (function == null || function.bModification));
-                // The storage field uses the same read-only flag as the free-text location field,
-                // and the location field uses the same flag as free-text storage; this matches the
-                // crossed pairing of tbNstLoc and tbNstStr above.
-                form.dbstbStorage.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_LOC") && (function == null || function.bModification));
-                form.dbstbLocation.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_STR") && (function == null || function.bModification));
+                // The storage field uses the same read-only flag as the free-text storage field,
+                // and the location field uses the same flag as free-text location, matching
+                // tbNstStr and tbNstLoc above.
+                form.dbstbStorage.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_STR") && (function == null || function.bModification));
+                form.dbstbLocation.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_LOC") && (function == null || function.bModification));
                 form.tbNstCmt1.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_CMT_1") && (function == null || function.bModification));
                 form.tbNstCmt2.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_CMT_2") && (function == null || function.bModification));
                 form.tbNstCmt3.Enabled = (!_stockViewRow.IsReadOnlyProperty("NST_CMT_3") && (function == null || function.bModification));
@@ -716,8 +716,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             StockItem stockRow = _stockViewRow as StockItem;
             if (stockRow != null)
             {
+                List<Node> oldNodes = form.tvRaboutageElement.Nodes.Cast<Node>().Concat(form.tvStock.Nodes.Cast<Node>()).ToList();
                 form.tvRaboutageElement.Nodes.Clear();
                 form.tvStock.Nodes.Clear();
+                foreach (Node oldNode in oldNodes)
+                    oldNode.Dispose();
 
                 // Remplissage de la liste des feuilles de pose
                 Neststk_Row nr = null;
@@ -1198,7 +1201,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             private void SetQuantity(object qty, object usedQty)
             {
                 int newQuantity = -1;
-                int newUsedQuantity = -1;
+                int newUsedQuantity = 0;
                 if (qty != DBNull.Value && qty != null)
                     newQuantity = Convert.ToInt32(qty);
                 if (usedQty != DBNull.Value && usedQty != null)
@@ -1207,8 +1210,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     usedQuantity = newUsedQuantity;
                     quantity = newQuantity;
-                    // Shows the free count, quantity minus used. A missing value counts as -1, so
-                    // for example a quantity of 5 with no used value shows 6.
+                    // Shows the free count, quantity minus used. A missing used value counts as 0, so
+                    // for example a quantity of 5 with no used value shows 5.
                     cellQuantity.Text = (quantity - usedQuantity).ToString();
                 }
             }
