@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // 
             // cbType
             // 
-            this.cbType.DataBindings.Add(new System.Windows.Forms.Binding("areaToleranceType;", this.bsMultiStockItem, "type", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbType.DataBindings.Add(new System.Windows.Forms.Binding("areaToleranceType", this.bsMultiStockItem, "type", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cbType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbType.ForeColor = System.Drawing.Color.Black;
