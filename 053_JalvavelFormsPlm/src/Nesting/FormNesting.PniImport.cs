@@ -241,6 +241,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 row.SetValue(prfEquality.PRE_ATTRIB, "CATEGORY");
                                 row.SetValue(prfEquality.PRE_POSTATTRIB, "FAMILY");
                             }
+                            else
+                            {
+                                profilesWithoutEquality.Add(new ProfileEquality_Row(profileEqualityTable.GetTable()) { PRF_ID1 = prfId, PRF_NAM1 = prf.PRF_NAM });
+                            }
                             row.SetValue(prf.PRF_SHAPE, "TYPE");
                             row.SetValue(prf.PRF_H, "HEIGHT");
                             row.SetValue(prf.PRF_B, "WIDTH");
