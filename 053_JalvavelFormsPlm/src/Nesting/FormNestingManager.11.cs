@@ -166,13 +166,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                 return;
             }
 
-            // With no current row the binding source is reset, which is expected to give the grid
-            // a current row before it is read below.
+            // With no current row the binding source is reset; if the grid still has no current
+            // row, no current part is used below.
             if (this.dgvPart.CurrentRow == null)
             {
                 this.bsPart.ResetCurrentItem();
             }
-            Nestdet_Row currentNestdetRow = this.dgvPart.CurrentRow.DataBoundItem as Nestdet_Row;
+            Nestdet_Row currentNestdetRow = this.dgvPart.CurrentRow?.DataBoundItem as Nestdet_Row;
 
             ((FormNesting)base.Form).btnAddQuantityToNestDet.Enabled = !this.isReadOnly && this.dgvPart.SelectedRow.Count == 1 && currentNestdetRow != null && currentNestdetRow.RAT_NED_ID.IsNullOrDbNull();
             ((FormNesting)base.Form).btnAddOtherQuantity.Enabled = !this.isReadOnly && this.dgvPart.SelectedRow.Count == 1 && currentNestdetRow != null && currentNestdetRow.RAT_NED_ID.IsNullOrDbNull() && !(currentNestdetRow.BOO_GUID.ToInt32(0) != 0) && !currentNestdetRow.COM_NAM.ToString().EndsWith(Param.MefQtyAddPostFix.Trim());
@@ -191,8 +191,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 Nestdet_Table nestdetTable = partRow.Table as Nestdet_Table;
 
                 // Any selected row with a value in this column, or whose workstation is shared
-                // with some row of its table, disables regrouping of parts and phases.
-                if (!partRow.RAT_NED_ID.IsNullOrDbNull() || nestdetTable.Select((Nestdet_Row nes) => nes.WS_ID.Equals(partRow.WS_ID)).Length != 0)
+                // with another row of its table, disables regrouping of parts and phases.
+                if (!partRow.RAT_NED_ID.IsNullOrDbNull() || nestdetTable.Select((Nestdet_Row nes) => !ReferenceEquals(nes, partRow) && nes.WS_ID.Equals(partRow.WS_ID)).Length != 0)
                 {
                     isVisibleQuantityToEdit = true;
                 }
