@@ -275,9 +275,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                         HashSet<string> tableEquv = new HashSet<string>();
                         foreach (string prfId in e.IdCollection)
                         {
-                            // Rows are selected on PRF_ID_A only, so the else path below is never
-                            // reached with this filter.
-                            foreach (DataRow eqRow in profileEqualityTable.SelectDataRows(string.Format("PRF_ID_A={0}", prfId)))
+                            // Rows are selected on either side, and the other side is taken.
+                            foreach (DataRow eqRow in profileEqualityTable.SelectDataRows(string.Format("PRF_ID_A={0} OR PRF_ID_B={0}", prfId)))
                             {
                                 if (eqRow["PRF_ID_A"].ToString() == prfId)
                                 {
@@ -416,9 +415,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                         Equivalence_Table tableEquivMat = GetMaterialEquivTable();
                         if (tableEquivMat != null)
                         {
-                            // Rows are selected with MAT_ID equal to the picked material and then
-                            // read back from MAT_ID, so each id added here is the picked id again.
-                            foreach (DataRow row in tableEquivMat.SelectDataRows(string.Format("MAT_ID={0}", e.MatId)))
+                            // Rows are selected with DEP_ID equal to the picked material, and
+                            // MAT_ID holds each material that may stand in for it.
+                            foreach (DataRow row in tableEquivMat.SelectDataRows(string.Format("DEP_ID={0}", e.MatId)))
                             {
                                 string autreId = row["MAT_ID"].ToString();
                                 IdEquivMatFilter.Add(autreId);
@@ -477,7 +476,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void FilterStored(int idProfilMat, FilterRequiredEventArgs e, Unite unt)
         {
             var nestdetRow = nestdetTable?.FirstOrDefault(row => row.IdLinearNestingProfil.Equals(idProfilMat));
-            // If no nestdet row matches, nestdetRow is null and the else-if below dereferences it.
+            // If no nestdet row matches, nestdetRow is null and only the id itself is added.
             if (nestdetRow != null && (nestdetRow.StandardFlatProfileId == -1 || nestdetRow.StandardFlatProfileId == idProfilMat))
             {
                 var flatProfil = profileTable?.Where(item => item.PanelHelperMaterialProfile())
@@ -495,7 +494,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                 }
             }
-            else if (nestdetRow.StandardFlatProfileId != idProfilMat)
+            else if (nestdetRow != null && nestdetRow.StandardFlatProfileId != idProfilMat)
             {
                 e.IdEquivCollection[idProfilMat.ToString()] = nestdetRow.StandardFlatProfileId.ToString();
             }
