@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // so nothing is added on top of pending edits.
             if (!ForceUserToSave())
             {
-                Nestdet_Row nestdetrow = dgvPart.CurrentRow.DataBoundItem as Nestdet_Row;
+                Nestdet_Row nestdetrow = dgvPart.CurrentRow != null ? dgvPart.CurrentRow.DataBoundItem as Nestdet_Row : null;
 
                 // Rows without a workstation (WS_ID is DBNull) or from a Standard project are left
                 // alone by this handler.
