@@ -159,6 +159,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                             {
                                 // Any failure while refreshing is reported as a layout error; the
                                 // stored results remain and can be reloaded by running again.
+                                try
+                                {
+                                    optimizeCuttingViewTable.NestBarTable.GetTable().DataSet.EnforceConstraints = true;
+                                }
+                                catch
+                                {
+                                }
                                 MessageBox.Show(Traduction.TradWord("The occurrence assignment layout has generated an error! Please try again!"), Traduction.TradWord("Executing projection"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 this.SuspendBindingNormeLinBase = false;
                             }
@@ -330,8 +337,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         /// <summary>
         /// Attaches the zipped XML and X3D tile reports produced by the layout to each bar row,
-        /// then saves the rows once if at least one was touched. Errors are only shown, never
-        /// rethrown, so the caller still marks the run complete.
+        /// then saves the rows once if at least one was touched. Errors are shown and then
+        /// rethrown, so the caller does not mark the run complete.
         /// </summary>
         private void PrintXmlTilesReport(string layoutTmpFile)
         {
@@ -370,9 +377,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                             string delEst = ValvoNia.Base.Extensions.StringExtensions.Left(name, name.Length - 4);
                             string CodeFile = delEst;
 
-                            // An asterisk at position 0 is not replaced, because the check is
-                            // greater than zero.
-                            if (CodeFile.IndexOf('*') > 0)
+                            // Every asterisk is replaced, including one at position 0.
+                            if (CodeFile.IndexOf('*') >= 0)
                             {
                                 // Replaced because an asterisk cannot appear in a Windows file
                                 // name.
@@ -427,6 +433,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, Traduction.TradWord("Error PrintXmlTilesReport"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
         }
         #endregion
