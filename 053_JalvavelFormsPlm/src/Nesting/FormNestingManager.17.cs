@@ -238,6 +238,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             };
                             lsDialogResult = form.ShowDialog(this.Form);
                             uProfileUp = form.UFlangeUpProfiles;
+                            form.Dispose();
                         }));
 
                         if (lsDialogResult == DialogResult.OK)
