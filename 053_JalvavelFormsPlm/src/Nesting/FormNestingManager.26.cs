@@ -15,8 +15,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 	public abstract partial class FormNestingManager<T> : FormStandardManager<T> where T : FormNesting 
 	{
 		/// <summary>
-		/// Returns true when the pending changes need saving. Once NestBarTable has any changes,
-		/// NestDorrevikTable is never examined and the result comes from the rows below or from
+		/// Returns true when the pending changes need saving. NestDorrevikTable is examined after
+		/// NestBarTable and the result comes from the rows below or from
 		/// HaveDelete.
 		/// </summary>
 		private bool HaveUpdated()
@@ -80,7 +80,6 @@ namespace Jalvavel.Forms.Plm.Nesting
 							break;
 					}
 				}
-				return HaveDelete();
 			}
 
 			System.Data.DataTable nestDorrevikDataTable = optimizeCuttingViewTable.NestDorrevikTable.GetChanges(true);
