@@ -393,11 +393,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             if (bradavanPceId.Count > 0)
             {
-                // With several parts, the lock text is a message naming all ids. With one part, it
+                // With several parts, the lock text is an IN condition on all ids. With one part, it
                 // is an equality on that id.
                 if (bradavanPceId.Count > 1)
                 {
-                    strringVerrou = "PLA_ID_CODING " + listeNedIDCopie + " est verrouillé via le POSE module.";
+                    strringVerrou = " PLA_ID_CODING IN (" + listeNedIDCopie + ")";
                 }
                 else
                 {
