@@ -448,8 +448,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // so the appended text stays a valid combined expression; a fragment that
                     // already carries the prefix is not prefixed again.
                     if (!string.IsNullOrWhiteSpace(this.nestdetTable.Filter))
-                        if (!this.notTotallyNestedFilter.Trim().StartsWith("QTY >"))
-                            this.notTotallyNestedFilter = "and " + this.notTotallyNestedFilter;
+                        if (!this.notTotallyNestedFilter.Trim().StartsWith("and "))
+                            this.notTotallyNestedFilter = " and " + this.notTotallyNestedFilter;
 
                     // The fragment is appended rather than assigned, so existing filters are kept;
                     // the exact stored text is what the unchecked branch later looks for to remove
