@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.btnOK.Icon = ((System.Drawing.Icon)(resources.GetObject("btnOK.Icon")));
             this.btnOK.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
             this.btnOK.Name = "btnOK";
-            this.btnOK.Text = "buttonItem1";
+            this.btnOK.Text = "OK";
             // 
             // btnCancel
             // 
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.btnCancel.Icon = ((System.Drawing.Icon)(resources.GetObject("btnCancel.Icon")));
             this.btnCancel.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Text = "buttonItem1";
+            this.btnCancel.Text = "Annuler";
             // 
             // FormNestingPriority
             // 
