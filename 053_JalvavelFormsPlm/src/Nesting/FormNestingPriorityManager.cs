@@ -90,14 +90,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                     editPriority.NED_PRI = value;
                     // Rows without a drawing are merged per order, so the order keeps the smallest
                     // priority seen, e.g. parts with priorities 5 and 3 leave the order at 3.
-                    if (_editPriorities.Any(n =>n.COM_ID == item.COM_ID.ToInt32(0)) == false)
+                    if (_editPriorities.Any(n =>n.COM_ID == item.COM_ID.ToInt32(0) && n.DWG_ID == 0) == false)
                     {
                         _editPriorities.Add(editPriority);
                     }
                     else
                     {
-                        if (_editPriorities.First(n => n.COM_ID == item.COM_ID.ToInt32(0)).NED_PRI > value)
-                            _editPriorities.First(n => n.COM_ID == item.COM_ID.ToInt32(0)).NED_PRI = value;
+                        if (_editPriorities.First(n => n.COM_ID == item.COM_ID.ToInt32(0) && n.DWG_ID == 0).NED_PRI > value)
+                            _editPriorities.First(n => n.COM_ID == item.COM_ID.ToInt32(0) && n.DWG_ID == 0).NED_PRI = value;
                     }
                 }
                 else
