@@ -20,6 +20,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private int nesBon = -1;
 
+        private readonly Dictionary<Tuple<System.Drawing.Font, System.Drawing.FontStyle>, System.Drawing.Font> cellFonts = new Dictionary<Tuple<System.Drawing.Font, System.Drawing.FontStyle>, System.Drawing.Font>();
+
 
         #endregion
 
@@ -74,7 +76,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         public override bool Dispose()
         {
-            return base.Dispose();
+            bool result = base.Dispose();
+            foreach (System.Drawing.Font font in cellFonts.Values)
+            {
+                font.Dispose();
+            }
+            cellFonts.Clear();
+            return result;
         }
 
         protected override void FormVisible()
@@ -271,13 +279,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                     NegStatus status = row.NEG_STA.ToEnumType<NegStatus>();
                     if (Form.dgvNestingGaps.Columns[e.ColumnIndex].DataPropertyName == "NEG_SCHEMA_GAP_X")
                     {
-                        e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, status.HasFlag(NegStatus.GapXForced)
+                        e.CellStyle.Font = GetCellFont(e.CellStyle.Font, status.HasFlag(NegStatus.GapXForced)
                                                                                         ? System.Drawing.FontStyle.Bold
                                                                                         : System.Drawing.FontStyle.Italic);
                     }
                     else if (Form.dgvNestingGaps.Columns[e.ColumnIndex].DataPropertyName == "NEG_SCHEMA_GAP_Y")
                     {
-                        e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, status.HasFlag(NegStatus.GapYForced)
+                        e.CellStyle.Font = GetCellFont(e.CellStyle.Font, status.HasFlag(NegStatus.GapYForced)
                                                                                         ? System.Drawing.FontStyle.Bold
                                                                                         : System.Drawing.FontStyle.Italic);
                     }
@@ -294,6 +302,18 @@ namespace Jalvavel.Forms.Plm.Nesting
             catch (Exception)
             {
             }
+        }
+
+        private System.Drawing.Font GetCellFont(System.Drawing.Font baseFont, System.Drawing.FontStyle style)
+        {
+            Tuple<System.Drawing.Font, System.Drawing.FontStyle> key = Tuple.Create(baseFont, style);
+            System.Drawing.Font font;
+            if (!cellFonts.TryGetValue(key, out font))
+            {
+                font = new System.Drawing.Font(baseFont, style);
+                cellFonts.Add(key, font);
+            }
+            return font;
         }
 
         private void dgvNestingGaps_BeforeDelete(object sender, System.ComponentModel.CancelEventArgs e)
