@@ -25,6 +25,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             // non-numeric flag is read as 0 and so is excluded.
             List<OptimizeCuttingViewRow> ocViewRows = optimizeCuttingViewTable.Where(optimizeCuttingViewRow => optimizeCuttingViewRow.BAR_NEED_RECALC.ToInt32(0) == 4).OrderBy(bar => bar.BAR_GUID).ToList();
             HashSet<string> setMessage = new HashSet<string>();
+            try
+            {
             foreach (OptimizeCuttingViewRow row in ocViewRows)
             {
                 // Material data is rebuilt and reloaded into the nester for every plate. abkp
@@ -95,18 +97,23 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     if (generationMessages != null && generationMessages.Count > 0)
                     {
-                        // There is no separator between the "MdName = ..." header and the first
-                        // generation message, so they run together on one line. The set removes
+                        // The "MdName = ..." header is followed by a line break and then the
+                        // generation messages. The set removes
                         // duplicate texts, but it does not keep the order in which they were
                         // added.
                         var strMessage = string.Format("{0} = {1}", Traduction.TradWord("MdName"), agiTransfer.MDName);
-                        strMessage += string.Join(Environment.NewLine, generationMessages);
+                        strMessage += Environment.NewLine + string.Join(Environment.NewLine, generationMessages);
                         if (!setMessage.Contains(strMessage))
                         {
                             setMessage.Add(strMessage);
                         }
                     }
                 }
+            }
+            }
+            finally
+            {
+                abkp = false;
             }
 
             //Show warning message
@@ -241,6 +248,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             finally
             {
+                if (update_plate_nesting)
+                {
+                    base.SuspendBindingNormeLinBase = false;
+                }
+
                 // The clamp report is shown even if generation threw, using the parts generated so
                 // far.
                 if (drafterPartCreator != null)
