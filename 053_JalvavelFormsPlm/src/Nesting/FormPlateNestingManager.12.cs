@@ -138,6 +138,11 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				}
 				finally
 				{
+					if (_scrapValidation)
+					{
+						_scrapValidation = false;
+						dgvOptimizeCutting.OnProcessEnding();
+					}
 					if (agiApplicationProxy != null)
 					{
 						((IDisposable)agiApplicationProxy).Dispose();
@@ -225,7 +230,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 					// The nest file shares the plate nesting's name, with ".vmt" replaced by
 					// ".nst".
 					string path = Path.Combine(SolrozoPathHelper.GetMetResulPath(), plateNesting.Name.Replace(".vmt", ".nst"));
-					if (SolrozoHelper.TryDeleteFile(path))
+					if (!SolrozoHelper.TryDeleteFile(path))
 					{
 						text = text + plateNesting.Name + Environment.NewLine;
 						Log.WriteLog(LogEventType.Information, "Erreur lors de suppression du fichier : " + path, "");
