@@ -119,15 +119,15 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         if (nestBarTable != null)
                         {
-                            var barRow = nestBarTable.FirstOrDefault(bs => bs.BAR_ID == typedPlateOffcutDirRow.BAR_ID);
+                            var barRow = nestBarTable.FirstOrDefault(bs => bs.BAR_ID.ToInt32(0) == typedPlateOffcutDirRow.BAR_ID.ToInt32(0));
                             // Splitting only happens when the number of bars sharing the GUID
                             // equals the file quantity exactly, for example QTY 3 with three bars;
                             // otherwise the single BAR_ID keeps the full quantity.
-                            if (nestBarTable.Count(bs => bs.BAR_GUID == barRow.BAR_GUID) == qty)
+                            if (barRow != null && nestBarTable.Count(bs => bs.BAR_GUID.ToString() == barRow.BAR_GUID.ToString()) == qty)
                             {
-                                // The bar already named in the file is excluded, so the offcut is
-                                // attached to the other bars of the group only.
-                                barIdRep = nestBarTable.Where(bs => bs.BAR_GUID == barRow.BAR_GUID && bs.BAR_ID != typedPlateOffcutDirRow.BAR_ID).Select(bs => bs.BAR_ID.ToInt32(0)).ToList();
+                                // The offcut is attached to every bar of the group, including the
+                                // bar already named in the file.
+                                barIdRep = nestBarTable.Where(bs => bs.BAR_GUID.ToString() == barRow.BAR_GUID.ToString()).Select(bs => bs.BAR_ID.ToInt32(0)).ToList();
                             }
                         }
                     }
