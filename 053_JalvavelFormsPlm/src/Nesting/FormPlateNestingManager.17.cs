@@ -153,6 +153,13 @@ private void UpdateAgiStockIds() {
 							}
 						} catch (System.Exception ext) {
 							ValvoNia.Base.Log.WriteLog(ext, "", "", false);
+							foreach (NormeLin.Plm.Neststk.Neststk_Row stockRow in nestDorrevikTable) {
+								foreach (System.Collections.Generic.KeyValuePair<int, int> pair in stockIds) {
+									if (stockRow.NST_ID.ToInt32() == pair.Value && stockRow.Tag.ToInt32() == pair.Value) {
+										stockRow.Tag = pair.Key;
+									}
+								}
+							}
 						}
 						return;
 					} else {
