@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         if (cells[key])
                         {
-                            if (row.Cells[key] != null)
+                            if (dgvPart.Columns.Contains(key) && row.Cells[key] != null)
                             {
                                 object value = row.Cells[key].Value;
                                 if (value != null)
