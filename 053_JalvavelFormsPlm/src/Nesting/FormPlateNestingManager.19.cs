@@ -151,13 +151,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
             }
             Unite UmStored = Param.Unite;
+            FormPlateParameterManager frmPlateParameterMgr = null;
 
             try
             {
                 // The stored unit is swapped in only while the parameter dialog and nesting run;
                 // the finally block puts the saved value back.
                 Param.Unite = GetCurrentStoredUM(false);
-                FormPlateParameterManager frmPlateParameterMgr = new FormPlateParameterManager();
+                frmPlateParameterMgr = new FormPlateParameterManager();
                 frmPlateParameterMgr.NestdetTable = nestdetTable;
                 frmPlateParameterMgr.ProfileTable = profileTable;
                 frmPlateParameterMgr.Load();
@@ -306,7 +307,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             catch (Exception ex)
             {
-                // Any failure during parameters or nesting returns false without a message.
+                // Any failure during parameters or nesting shows the error and returns false.
+                MessageBox.Show(ex);
                 return false;
             }
             finally
@@ -314,6 +316,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // Param.Unite is always restored here, whether the method returns early, fails or
                 // completes.
                 Param.Unite = UmStored;
+                frmPlateParameterMgr?.Dispose();
             }
         }
 
