@@ -173,9 +173,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 			else
 			{
-				// With nothing to print, the queued message is still shown, followed by the "no
-				// plate" line.
-				ShowHideInformationComponent(true, Traduction.TradWord("L'impression des plaques a été envoyée dans la file d'attente.") + Environment.NewLine + Traduction.TradWord("Aucune plaque à imprimer"));
+				// With nothing to print, only the "no plate" line is shown.
+				ShowHideInformationComponent(true, Traduction.TradWord("Aucune plaque à imprimer"));
 			}
 		}
 
