@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
                 if (!string.IsNullOrEmpty(newIni)) {
                     var nestingIniPath = SolrozoPathHelper.GetMetIniPath(nestingRow.MEF_ID.ToInt32(0));
                     if (nestingIniPath.EndsWith("drafter.ini")) {
-                        newIni = Path.Combine(SolrozoPathHelper.GetMetIniPath(nestingRow.MEF_ID.ToInt32(0)), newIni + "_Met.ini");
+                        newIni = Path.Combine(Path.GetDirectoryName(nestingIniPath), newIni + "_Met.ini");
                         isFromPni = File.Exists(newIni);
                         if (!isFromPni) {
                             SolrozoPathHelper.GetMetIniPath(0);
