@@ -175,10 +175,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                 guidWithNames.Add(((OptimizeCuttingViewRow)optimizeCutting).BAR_GUID.ToString(), optimizeCutting.GetPlateRootName());
             Form.Cursor = Cursors.WaitCursor;
             // The workstation stays the same on both sides; only the material code changes, passed
-            // as newMatCodId where a workstation change passes -1. optimizeCutting is dereferenced
-            // here even when it is null.
-            ChangeBarWorkstation(optimizeCutting.WS_ID.ToInt32(), optimizeCutting.WS_NAM.ToString(),
-                optimizeCutting.WS_ID.ToInt32(), optimizeCutting.WS_NAM.ToString(), guidWithNames, false, null, newMatCodId);
+            // as newMatCodId where a workstation change passes -1. Nothing is changed when
+            // optimizeCutting is null.
+            if (optimizeCutting != null)
+                ChangeBarWorkstation(optimizeCutting.WS_ID.ToInt32(), optimizeCutting.WS_NAM.ToString(),
+                    optimizeCutting.WS_ID.ToInt32(), optimizeCutting.WS_NAM.ToString(), guidWithNames, false, null, newMatCodId);
             Form.Cursor = Cursors.Arrow;
         }
     }
