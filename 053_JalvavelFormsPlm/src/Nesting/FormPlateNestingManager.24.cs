@@ -117,6 +117,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             ProfileCategory = ownMaterial.ProfileCategory
                         };
                         newMaterial.NedIds.AddRange(ownMaterial.NedIds);
+                        newMaterial.PlateNestings = ownMaterial.PlateNestings?.ToList();
                         materialsToMove.Add(newMaterial);
                     }
                 }
@@ -295,10 +296,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                     var currentAgiMaterials = GetAgiMaterials();
                     foreach (var mdSrc in materialsToMove)
                     {
-                        // The first choice is any other material with the same thickness and code,
-                        // whatever its workstation. Only if none exists is a material on the new
+                        // The first choice is any other material with the same thickness and code
+                        // on the new workstation. Only if none exists is a material on the new
                         // workstation sought, and its workstation is set again.
-                        var mdDest = currentAgiMaterials.Where(md => (md != mdSrc) && (md.Thickness == mdSrc.Thickness) && (md.MaterialCode == mdSrc.MaterialCode)).FirstOrDefault();
+                        var mdDest = currentAgiMaterials.Where(md => (md != mdSrc) && (md.WsId == newWsId) && (md.Thickness == mdSrc.Thickness) && (md.MaterialCode == mdSrc.MaterialCode)).FirstOrDefault();
 
                         if (mdDest == default(MaterialData))
                         {
