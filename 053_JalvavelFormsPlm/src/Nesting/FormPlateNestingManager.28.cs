@@ -80,8 +80,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     Log.WriteLog(LogEventType.Debug, String.Format(@"Eliminati i file {0, 0} - {1, 1}", file,guid));
 
-                    // The failure message is logged when TryDeleteFile returns true.
-                    if (SolrozoHelper.TryDeleteFile(file))
+                    // The failure message is logged when TryDeleteFile returns false.
+                    if (!SolrozoHelper.TryDeleteFile(file))
                     {
                         Log.WriteLog(LogEventType.Debug, @"Fallito eliminazione file " + file);
                     }
@@ -168,8 +168,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // The file is deleted only when it has neither the System nor the Hidden
                     // attribute; a file carrying either one, or both, is kept.
-                    if (!(File.GetAttributes(file) == (File.GetAttributes(file) |
-                                                       ((FileAttributes.System | FileAttributes.Hidden))))) File.Delete(file);
+                    if ((File.GetAttributes(file) &
+                         (FileAttributes.System | FileAttributes.Hidden)) == 0) File.Delete(file);
                 }
                 catch (Exception ex)
                 {
