@@ -273,11 +273,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             nestDorrevikViewRow.NestDorrevikRow.NST_ID.ToInt32(),
                                             optimizeCuttingTable);
                                     }
-                                    catch (Exception)
+                                    catch (Exception exc)
                                     {
                                         // A failed explosion cancels the pending edits and returns
                                         // without reading result files.
                                         this.Action_Cancel();
+
+                                        MessageBox.Show(exc);
 
                                         return;
                                     }
