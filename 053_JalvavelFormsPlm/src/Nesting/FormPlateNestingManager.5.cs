@@ -95,6 +95,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     MessageBox.Show(ct);
                 }
+                finally
+                {
+                    Application.UseWaitCursor = false;
+                }
             }
         }
 
