@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                       }
                     }           
                     
-                    foreach (var result in plateNesting.NestResults)
+                    foreach (var result in plateNesting.NestResults ?? Enumerable.Empty<PnNestResult>())
                     {
                       var partIndex =
                         optimizeCutting.ChildRows.FirstOrDefault(
@@ -499,6 +499,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                   if (nstkRow == null)
                   {
                     var stockPlate = plateNesting.StockPlate;
+                    if (stockPlate == null)
+                      continue;
                     nstkRow = NewNeststkRow(stockPlate);
                     nstkRow.NST_CMT1 = Traduction.TradWord(aps.aicm(446864));
                     nstkRow.NST_CMT2 = (string.IsNullOrWhiteSpace(plateNesting.StockPlate.Comment2)
