@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                 continue;
                                             }
 
-                                            var found = mdWithoutGrouped.Find((x) => x.MaterialId == currentMd.MaterialIdEquiv);
+                                            var found = mdWithoutGrouped.Find((x) => x.MaterialIdEquiv == item.MaterialId);
 
                                             if (found != null
                                                 && found.MaterialId != item.MaterialIdEquiv)
