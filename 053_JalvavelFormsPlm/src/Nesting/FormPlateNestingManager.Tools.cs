@@ -143,8 +143,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 						}
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					Log.WriteLog(LogEventType.INFO, "Erreur outils: " + dicPartGuidNamePart.Key + " - " + ex.ToString());
 				}
 			}
 		}
