@@ -375,6 +375,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 drPrf["PRF_ID"] = ndtr.PRF_ID;
                                 drPrf["PRF_NAM"] = prfr.PRF_NAM;
                                 drPrf["PRF_A"] = prfr.PRF_A;
+                                drPrf["PRF_E"] = prfr.PRF_E;
                                 // Every listed profile starts active. The only exclusion is an
                                 // explicit uncheck before OK.
                                 drPrf["ACTIF"] = 1; // par défaut actif
