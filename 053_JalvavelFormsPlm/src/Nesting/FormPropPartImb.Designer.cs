@@ -392,7 +392,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.tbmEdgeGapBottom.TextBoxBackColor = SystemColors.Window;
             this.tbmEdgeGapBottom.TextBoxForeColor = Color.Black;
             this.lblBas.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblBas.Location = new Point(0xda, 0x27);
+            this.lblBas.Location = new Point(11, 0x27);
             this.lblBas.Name = "lblBas";
             this.lblBas.Size = new Size(0x4b, 0x17);
             this.lblBas.TabIndex = 7;
@@ -426,7 +426,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.tbmEdgeGapTop.TextBoxBackColor = SystemColors.Window;
             this.tbmEdgeGapTop.TextBoxForeColor = Color.Black;
             this.lblDroite.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblDroite.Location = new Point(11, 0x27);
+            this.lblDroite.Location = new Point(0xda, 0x27);
             this.lblDroite.Name = "lblDroite";
             this.lblDroite.Size = new Size(70, 0x17);
             this.lblDroite.TabIndex = 5;
