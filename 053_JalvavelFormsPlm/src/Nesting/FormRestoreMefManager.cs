@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             });
 
             // The token passed here only stops the task from starting if it is already cancelled.
-            // Once the task is running, cancellation is noticed only after WaitOne returns.
+            // Once the task is running, cancellation is noticed only after the wait returns.
             var taskWaitPniImport = new Task(() =>
             {
                 taskRunPniImport.Start();
@@ -121,17 +121,24 @@ namespace Jalvavel.Forms.Plm.Nesting
                     timeoutExecution = 10;
                 }
 
-                // The wait ends when Completed or Cancel sets the event, or after 1 minute (10
-                // minutes in debug mode). A timeout is not treated as a failure here: the
-                // continuation still runs, and it closes with OK unless the importer reports
-                // Cancel.
-                this.signalInvokeRunPniImport.WaitOne(TimeSpan.FromMinutes(timeoutExecution));
+                // The wait ends when Completed or Cancel sets the event, when the import task ends,
+                // or after 1 minute (10 minutes in debug mode). A timeout is not treated as a
+                // failure here: the continuation still runs, and it closes with OK unless the
+                // importer reports Cancel.
+                int signaled = WaitHandle.WaitAny(new WaitHandle[] { this.signalInvokeRunPniImport, ((IAsyncResult)taskRunPniImport).AsyncWaitHandle }, TimeSpan.FromMinutes(timeoutExecution));
 
                 if (this.taskCancellationTokenSource != null)
                 {
                     // Throwing this token's exception marks the wait task as cancelled, which is
                     // what makes the first continuation call CancelProcess.
                     this.taskCancellationTokenSource.Token.ThrowIfCancellationRequested();
+                }
+
+                if (signaled != WaitHandle.WaitTimeout)
+                {
+                    // Completed may be raised before Run returns, so the result is awaited here;
+                    // an exception thrown by Run faults this task.
+                    taskRunPniImport.Wait(TimeSpan.FromMinutes(timeoutExecution));
                 }
             }, this.taskCancellationTokenSource.Token);
 
@@ -150,15 +157,24 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // calls Run, so the form controls can be touched directly here. Clearing the
                 // source first makes a later Cancel click close the dialog instead of cancelling
                 // again.
+                this.taskCancellationTokenSource.Dispose();
                 this.taskCancellationTokenSource = null;
+                this.signalInvokeRunPniImport.Dispose();
+                this.signalInvokeRunPniImport = null;
+                if (taskWaitPniImport.IsFaulted)
+                {
+                    MessageBox.Show(taskWaitPniImport.Exception.GetBaseException());
+                }
+
                 if (this.objectToExecute != null)
                 {
                     this.objectToExecute.ProgressChanged -= this.ProgressChanged;
                     this.objectToExecute.Completed -= this.Completed;
                     this.objectToExecute.Aborted -= this.Aborted;
-                    // After a cancellation the dialog stays open with its controls re-enabled so
-                    // the user can retry. Any other outcome closes the dialog and returns OK.
-                    if (this.objectToExecute.Cancel)
+                    // After a cancellation or an import error the dialog stays open with its
+                    // controls re-enabled so the user can retry. Any other outcome closes the
+                    // dialog and returns OK.
+                    if (this.objectToExecute.Cancel || taskWaitPniImport.IsFaulted)
                     {
                         this.Form.btnCancel.Enabled = true;
                         this.Form.PnlPrincipal.Cursor = null;
@@ -210,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             // An abort is handled like a user cancel, so the wait ends and the importer is
             // stopped.
-            this.Cancel();
+            this.Form.Invoke((System.Action)this.Cancel);
         }
 
         private void Completed(object sender, CompletedEventArgs e)
