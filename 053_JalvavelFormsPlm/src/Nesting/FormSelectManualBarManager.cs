@@ -93,13 +93,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             #region Colonne
             SPTextBoxMesureColumn dgvLongBar = SP_DataGridViewColumn.AddTextBoxMesureColumn("BAR_LG", "BAR_LG");
             SPTextBoxMesureColumn dgvNumOrigineBar = SP_DataGridViewColumn.AddTextBoxMesureColumn("SOURCE.MAT_NAM+' '+SOURCE.PRF_NAM", "MAT_NAM+' '+PRF_NAM");
-            SPTextBoxMesureColumn dgvNbPieces = SP_DataGridViewColumn.AddTextBoxMesureColumn("SOURCE.MAT_NAM+' '+SOURCE.PRF_NAM", "MAT_NAM+' '+PRF_NAM");
+            DataGridViewTextBoxColumn dgvNbPieces = SP_DataGridViewColumn.AddTextBoxColumn("BAR_CNT", "BAR_CNT");
             DataGridViewTextBoxColumn dgvRecoupe = SP_DataGridViewColumn.AddTextBoxColumn("LnS", "LnS");
             DataGridViewTextBoxColumn dgvStrategie = SP_DataGridViewColumn.AddTextBoxColumn("STRATEGY", "STRATEGY");
 
             dgvLongBar.Unite = Param.Unite;
             dgvNumOrigineBar.Unite = Param.Unite;
-            dgvNbPieces.Unite = Param.Unite;
             dgvLongBar.VideSiZero = false;
             dgvLongBar.HeaderText = Traduction.TradWord("LongEnBarre");
 
@@ -171,11 +170,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void form_btnSelect_Click(object sender, EventArgs e)
         {
+            if (form.dgvBar.SelectedRow.Count == 0) return;
             GetSelectedBarAndOpen();
             form.DialogResult = DialogResult.OK;
         }
         private void form_btnAuto_Click(object sender, EventArgs e)
         {
+            if (form.dgvBar.SelectedRow.Count == 0) return;
             GetSelectedBarAndOpen();
             // Retry hands the selected bar and the edited settings back to the caller as an
             // automatic run instead of a plain choice.
@@ -380,7 +381,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // Stops filling once the requested number of manual solutions is reached; with
                     // a count of zero or less this test never matches and every passing bar is
                     // kept.
-                    if (selectedBars.Count == nbSolutionManual) break;
+                    if (nbSolutionManual > 0 && selectedBars.Count == nbSolutionManual) break;
                 }
 
                 if ((selectedBars.Count == 0))
