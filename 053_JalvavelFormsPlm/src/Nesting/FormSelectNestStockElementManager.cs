@@ -119,6 +119,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     strWhere += "TRT_ID is null";
                 }
+                strWhere += ")";
             }
 
             strWhere += ")";
@@ -139,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				}
 				else if (CompareFunctions.NullOrDbNull(row3.PRF_ID_EQUIV) && !CompareFunctions.NullOrDbNull(row3.MAT_ID_EQUIV))
 				{
-					strWhere = strWhere + "MAT_ID=" + row3.MAT_ID_EQUIV;
+					strWhere = strWhere + "(MAT_ID=" + row3.MAT_ID_EQUIV;
 				}
 				else if (!CompareFunctions.NullOrDbNull(row3.PRF_ID_EQUIV) && CompareFunctions.NullOrDbNull(row3.MAT_ID_EQUIV))
 				{
@@ -149,8 +150,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 
 			barForItem = new HashSet<int>();
-			// The leading "(" is added here because strWhere does not start with one.
-			drs = m_OptimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("(" + strWhere);
+			// The closing ")" is added here to end the outer group opened at the start of strWhere.
+			drs = m_OptimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(strWhere + ")");
 			for (count = 0; count < drs.Length; count++)
 			{
 				dr = drs[count];
@@ -197,7 +198,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					}
 
 					bool first = true;
-					strWhere = strWhere + " AND BAR_ID in (";
+					strWhere = strWhere + "(BAR_ID in (";
 					if (m_OldQty == -1)
                     {
 						strWhere = strWhere + m_OptimizeCutting.BAR_QTY;
@@ -206,6 +207,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
 						strWhere = strWhere + m_OldQty;
 					}
+					strWhere += ")";
 					// With no common stock, only the first BAR_ID clause is added.
 					if (barForItemRef.Count > 0)
 					{
@@ -234,6 +236,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 						}
 						strWhere += ")";
 					}
+					strWhere += ")";
 				}
 				else
                 {
@@ -244,7 +247,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 			else
 			{
-				strWhere = strWhere + " AND PRF_ID=" + m_OptimizeCutting.PRF_ID;
+				strWhere = strWhere + "PRF_ID=" + m_OptimizeCutting.PRF_ID;
 				if (m_OldQty == -1)
                 {
 					strWhere = strWhere + " AND BAR_ID=" + m_OptimizeCutting.BAR_QTY;
@@ -269,6 +272,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         strWhere += "TRT_ID is null";
                     }
+                    strWhere += ")";
                 }
 			}
 
