@@ -29,9 +29,6 @@ namespace Jalvavel.Forms.Plm.Nesting
             prfEqTable = profileEqualityTable ?? ProfileEquality_Factory.GetAll();
             prfsWithoutEq = profilesWithoutEquality;
             _init();
-            // Overwrites the fallback loaded above, so prfEqTable is null when the caller passed
-            // null; _getDgvProfilesId checks for null, but _validateForm does not.
-            prfEqTable = profileEqualityTable;
         }
 
         private Unite unit = Param.DefaultStockUnit;
