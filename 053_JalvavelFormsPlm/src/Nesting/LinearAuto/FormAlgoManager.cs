@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
@@ -200,17 +201,26 @@ namespace Jalvavel.Forms.Plm.Nesting.LinearAuto
 					{
 						// The row is added on the UI thread, presumably because the view table is
 						// bound to controls.
-						linearAuto.OptimizecuttingViewTable.AddCutToLength(nestdetRow);
+						RecordAddedBars(() => linearAuto.OptimizecuttingViewTable.AddCutToLength(nestdetRow));
 					});
 				}
 				else if (nestdetRow.PCE_DORREVIK.ToInt32(0) == 3 && nestdetRow.QTY_USE.ToInt32(0) == 0 && nestdetRow.NED_QTY.ToInt32(0) % 2 == 0)
 				{
 					multiThreading.InvokeMethod(delegate
 					{
-						linearAuto.OptimizecuttingViewTable.AddBarInTwo(nestdetRow);
+						RecordAddedBars(() => linearAuto.OptimizecuttingViewTable.AddBarInTwo(nestdetRow));
 					});
 				}
 			}
+		}
+
+		private void RecordAddedBars(System.Action add)
+		{
+			// The table's add methods return nothing, so the bars they add are found by comparing
+			// with the bars held before; a cancel removes them again.
+			List<OptimizeCutting> before = linearAuto.OptimizecuttingViewTable.OfType<OptimizeCutting>().ToList();
+			add();
+			optimizeCuttingRowList.AddRange(linearAuto.OptimizecuttingViewTable.OfType<OptimizeCutting>().Except(before));
 		}
 
 		public void RefreshWorker()
