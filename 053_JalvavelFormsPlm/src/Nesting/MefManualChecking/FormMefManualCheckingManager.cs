@@ -260,9 +260,8 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
         BarNode barNode = null;
 
         // New nesting and bar nodes are made only when the ID changes from the previous leaf.
-        // Leaves are sorted by BarId only, so a NesId that appears again after a different one
-        // gets a second nesting node.
-        foreach (var leaf in bradavanLeaves.OrderBy(mef => mef.BarId))
+        // Leaves are sorted by NesId then BarId, so each nesting gets a single node.
+        foreach (var leaf in bradavanLeaves.OrderBy(mef => mef.NesId).ThenBy(mef => mef.BarId))
         {
           if (fabJobNode == null)
           {
