@@ -165,6 +165,7 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 
                                             Profile_Row profile = null;
                                             Material_Row material = null;
+                                            equivalence = null;
 
                                             // Without a stock row, profile and material stay null
                                             // and are passed on as such.
@@ -174,10 +175,8 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
                                                 material = materialTable.FindPrimaryKey(neststk.MAT_ID.ToInt32(0));
 
                                                 // The equivalence is looked up only when the project
-                                                // has material equivalence set to 1. Otherwise the
-                                                // value from an earlier bar is passed on unchanged,
-                                                // because equivalence is declared outside both
-                                                // loops.
+                                                // has material equivalence set to 1. Otherwise it
+                                                // stays null for this bar.
                                                 if (project.COM_MAT_EQUIV.ToInt32(0) == 1)
                                                 {
                                                     equivalence = equivalenceTable.FirstOrDefault(equ => equ.MAT_ID.ToInt32(0) == fabdet.MAT_ID.ToInt32(0) && equ.MAT_ID_EQUIV.ToInt32(0) == neststk.MAT_ID.ToInt32(0));
