@@ -115,9 +115,9 @@ namespace Jalvavel.Forms.Plm.Nesting.MefManualChecking
 			StateNode = StateNode.Same;
 			if (neststk != null)
 			{
-				// The profile is compared only when checkProfile is false; when it is true the
+				// The profile is compared only when checkProfile is true; when it is false the
 				// part's own profile is shown for the bar.
-				if (!checkProfile && ProfileId != neststk.PRF_ID.ToInt32())
+				if (checkProfile && ProfileId != neststk.PRF_ID.ToInt32())
 				{
 					BarProfile = ((profile?.PRF_NAM.ToString()) ?? string.Empty);
 					StateNode = StateNode.Different;
