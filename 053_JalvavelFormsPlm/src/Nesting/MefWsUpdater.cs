@@ -88,10 +88,15 @@ namespace Jalvavel.Forms.Plm.Nesting
         {
             try
             {
-                // CancelAsync only requests cancellation; UpdateSchedulings never checks it, and
-                // any exception from the call is ignored.
+                // CancelAsync only requests cancellation; UpdateSchedulings checks it between steps,
+                // and any exception from the call is ignored.
+                // The worker is made without cancellation support, so it is switched on here;
+                // otherwise CancelAsync throws and the run is never told to stop.
                 if (_worker?.IsBusy == true)
+                {
+                    _worker.WorkerSupportsCancellation = true;
                     _worker.CancelAsync();
+                }
             }
             catch { }
         }
@@ -115,6 +120,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                     var keyValuePairs = new Dictionary<int, int>();
                     foreach (var item in _mefIds)
                     {
+                        if (_worker.CancellationPending)
+                            return false;
                         string filter = global::aps.aicm(490023) + item;
                         // _nesId keeps -1 unless Update(int) was called with a positive value, in
                         // which case the rows are also restricted to that nesting.
@@ -133,10 +140,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 if (_nesIds != null && _nesIds.IndexOf(nes.NES_ID.ToInt32()) < 0)
                                     continue;
                                 // Keyed on NES_BON, so two nestings with the same NES_BON value
-                                // make Add throw; the dictionary also carries over from one mef ID
+                                // keep only the last one; the dictionary also carries over from one mef ID
                                 // to the next, so later queries receive the nesting IDs of earlier
                                 // ones too.
-                                keyValuePairs.Add(nes.NES_BON.ToInt32(), nes.NES_ID.ToInt32());
+                                keyValuePairs[nes.NES_BON.ToInt32()] = nes.NES_ID.ToInt32();
                             }
                             // The reader is disposed before the next mef ID is processed.
                             using (var datas = Processing_Factory.GetWsWithExportOrFeedBack(item, keyValuePairs.Values.ToList(), true))
@@ -156,6 +163,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     foreach (var item in ltwFinalProcIds)
                     {
+                        if (_worker.CancellationPending)
+                            return false;
                         UpdateLink(item, keyValuePairs);
                         // c starts at 1 and is incremented after use, so progress runs from 1/n to
                         // n/n; with 4 links the reports are 25, 50, 75 and 100.
@@ -167,8 +176,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 _worker.ReportProgress(100);
             }
 
-            // Always true; failures surface as exceptions through e.Error in the completion
-            // handler instead of a false result.
+            // True once the run completes; a cancelled run returns false earlier, and failures
+            // surface as exceptions through e.Error in the completion handler.
             return true;
         }
 
