@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         /// <summary>
-        /// Length is not carried over, so the copy always has length 0. The stock row reference is
+        /// Length and quantity are carried over. The stock row reference is
         /// shared, not duplicated.
         /// </summary>
         public NestDorrevikAnomaly Copy()
@@ -54,6 +54,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             return new NestDorrevikAnomaly()
             {
                 NestDorrevikRow = m_NestDorrevikRow,
+                Length = m_Length,
                 Qty = m_Qty,
 
             };
