@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private Dictionary<int, ProducedQuantityInfo> producedQtyByProfiles;
         /// <summary>
         /// While true, list changes on the table are ignored and the totals go stale until
-        /// something recomputes them; ResumeComputing does not recompute, it only raises
+        /// something recomputes them; ResumeComputing recomputes them and raises
         /// ValuesUpdated.
         /// </summary>
         private bool computingSuspended;
@@ -98,20 +98,19 @@ namespace Jalvavel.Forms.Plm.Nesting
                         list.Add(serie);
                     }
                 }
-                // With no live rows the produced dictionaries keep their previous Quantity values,
-                // because they are only zeroed inside this branch.
+                // The produced dictionaries are zeroed even with no live rows.
+                // Only Quantity is zeroed; ProducedQuantity is kept because it comes from
+                // LoadProducedQuantities and is not rebuilt here.
+                foreach (KeyValuePair<Profile_Category, ProducedQuantityInfo> keyValuePair in this.producedQtyByProfileCats)
+                {
+                    keyValuePair.Value.Quantity = 0;
+                }
+                foreach (KeyValuePair<int, ProducedQuantityInfo> keyValuePair in this.producedQtyByProfiles)
+                {
+                    keyValuePair.Value.Quantity = 0;
+                }
                 if (list.Count > 0)
                 {
-                    // Only Quantity is zeroed; ProducedQuantity is kept because it comes from
-                    // LoadProducedQuantities and is not rebuilt here.
-                    foreach (KeyValuePair<Profile_Category, ProducedQuantityInfo> keyValuePair in this.producedQtyByProfileCats)
-                    {
-                        keyValuePair.Value.Quantity = 0;
-                    }
-                    foreach (KeyValuePair<int, ProducedQuantityInfo> keyValuePair in this.producedQtyByProfiles)
-                    {
-                        keyValuePair.Value.Quantity = 0;
-                    }
                     for (int i = 0; i < list.Count; i++)
                     {
                         Nestdet_Row nestdet_Row = list[i];
@@ -270,10 +269,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                     case ListChangedType.ItemChanged:
                         if (this.nestdetTable != null)
                         {
-                            // Only changes to the required or nested quantity trigger a recompute;
-                            // other column edits, including length or profile, leave the totals as
-                            // they are.
-                            if (this.nestdetTable[e.NewIndex] != null && e.PropertyDescriptor != null && (e.PropertyDescriptor.Name == nameof(Nestdet_Row.NED_QTY) || e.PropertyDescriptor.Name == nameof(Nestdet_Row.QTY_USE)))
+                            // Only changes to the quantities, length, profile, category or material
+                            // trigger a recompute; other column edits leave the totals as they are.
+                            if (this.nestdetTable[e.NewIndex] != null && e.PropertyDescriptor != null && (e.PropertyDescriptor.Name == nameof(Nestdet_Row.NED_QTY) || e.PropertyDescriptor.Name == nameof(Nestdet_Row.QTY_USE)
+                                || e.PropertyDescriptor.Name == nameof(Nestdet_Row.PCE_LEN) || e.PropertyDescriptor.Name == nameof(Nestdet_Row.PRF_ID)
+                                || e.PropertyDescriptor.Name == nameof(Nestdet_Row.PRF_CAT) || e.PropertyDescriptor.Name == nameof(Nestdet_Row.MAT_ID)))
                             {
                                 this.ComputeNestedQuantities();
                             }
@@ -313,6 +313,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.producedQtyByProfiles = null;
             this.nestedQtyByProfileCats = new Dictionary<Profile_Category, NestedQuantityInfo>();
             this.nestedQtyByProfiles = new Dictionary<int, NestedQuantityInfo>();
+            this.nestedQtyByProfMat = new Dictionary<string, NestedQuantityInfo>();
             this.producedQtyByProfileCats = new Dictionary<Profile_Category, ProducedQuantityInfo>();
             this.producedQtyByProfiles = new Dictionary<int, ProducedQuantityInfo>();
             GC.Collect();
@@ -336,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (this.computingSuspended)
             {
                 this.computingSuspended = false;
-                this.OnValuesUpdated();
+                this.ComputeNestedQuantities();
             }
         }
     }
