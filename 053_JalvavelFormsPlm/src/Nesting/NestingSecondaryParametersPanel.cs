@@ -108,6 +108,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 case u.OptimizeCutting._WS_ID:
 
                     cbTechno.Enabled = m_bar != null && m_bar.CanChangeTechno;
+                    LoadWs();
+                    UpdateControls(tbmSL);
                     break;
                 // A change of workstation type can change the kerf list, so the amperage source is
                 // rebound.
