@@ -68,15 +68,12 @@ namespace Jalvavel.Forms.Plm.Nesting {
         #region Private methods
 
         /// <summary>
-        /// Rebuilds both dictionaries from scratch on every call. With no table,
-        /// NestedQtyByProfiles becomes null and the profile/material dictionary keeps its previous
-        /// contents.
+        /// Rebuilds both dictionaries from scratch on every call. With no table, both are empty.
         /// </summary>
         private void Compute() {
-            neststk = null;
+            neststkByProfMat = new Dictionary<string, NestedQuantityInfo>();
+            neststk = new Dictionary<int, NestedQuantityInfo>();
             if(stockViewTable != null) {
-                neststkByProfMat = new Dictionary<string, NestedQuantityInfo>();
-                neststk = new Dictionary<int, NestedQuantityInfo>();
                 if(stockViewTable.Count > 0) {
                     foreach(var item in stockViewTable) {
                         int prfId = item.PRF_ID.ToInt32();
@@ -142,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
 
         private void StockViewTable_ListChanged(object sender, ListChangedEventArgs e) {
             // While suspended, list changes are ignored entirely rather than queued;
-            // ResumeComputing only raises ValuesUpdated and does not recompute.
+            // ResumeComputing recomputes once from the current table.
             if(mSuspended) {
                 return;
             }
@@ -191,10 +188,14 @@ namespace Jalvavel.Forms.Plm.Nesting {
         }
 
         public void Reset() {
-            // The backing field is cleared directly, so the old table's ListChanged handler stays
-            // attached and Compute does not run.
+            // The backing field is cleared directly after detaching the old table's ListChanged
+            // handler, so Compute does not run.
+            if(stockViewTable != null) {
+                stockViewTable.ListChanged -= StockViewTable_ListChanged;
+            }
             stockViewTable = null;
             neststk = new Dictionary<int, NestedQuantityInfo>();
+            neststkByProfMat = new Dictionary<string, NestedQuantityInfo>();
         }
 
         public void SuspendComputing() {
@@ -208,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
         public void ResumeComputing() {
             if(mSuspended) {
                 mSuspended = false;
-                FireValuesUpdated();
+                Compute();
             }
         }
         #endregion
