@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     node.CheckBoxVisible = true;
                     if (!ValvoNia.Base.Variables.IsModeDebugTech)
                     {
-                        node.Tooltip = @"PartId:" + nedId;
+                        node.Tooltip = @"PartId:" + ned.PCE_ID.ToInt32();
                     }
                     Nodes.Add(node);
                 }
