@@ -34,7 +34,9 @@ namespace Jalvavel.Forms.Plm.Nesting {
                     // keeps its own size.
                     iconSize = new Size(16, 16);
                 }
-                return new Bitmap(icon.ToBitmap(), iconSize);
+                using(Bitmap iconBitmap = icon.ToBitmap()) {
+                    return new Bitmap(iconBitmap, iconSize);
+                }
             }
             catch(Exception exp) {
                 throw new Exception($@"Problème lors de l'extraction de l'image :", exp);
@@ -58,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Nesting {
             // string's first character is read as the category value.
             if(!string.IsNullOrWhiteSpace(profileName) && !string.IsNullOrWhiteSpace(profileCat)) {
                 r.Cells[0].Text = profileName;
-                img = GetProfileCatImage((Profile_Category)Convert.ToChar(profileCat), smallSize);
+                img = GetProfileCatImage((Profile_Category)profileCat.Trim()[0], smallSize);
             }
             else {
                 // Large nodes fall back to the image list's default entry; small nodes or a
