@@ -186,7 +186,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 		private void OnButtonClearClick(object sender, CancelEventArgs e)
 		{
 			// Clear works on a copy so the bound collection is only swapped for a new one, never
-			// edited in place; throws if Value is null.
+			// edited in place; with no Value there is nothing to clear.
+			if (_value == null)
+			{
+				return;
+			}
 			_selectStockEditorPanel.Value = _value.Copy();
 			_selectStockEditorPanel.ClearSelection();
 			_selectStockEditorPanel.SetValue();
