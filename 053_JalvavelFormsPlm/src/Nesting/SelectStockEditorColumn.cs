@@ -53,11 +53,10 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 			set
 			{
-				// Accepts null and SelectStockEditorCell; because the check is IsAssignableFrom on
-				// the supplied type, a base type such as DataGridViewCell would also pass while a
-				// subclass of SelectStockEditorCell would be rejected.
+				// Accepts null, SelectStockEditorCell and any subclass of SelectStockEditorCell;
+				// other cell types are rejected.
 				if (value != null &&
-					!value.GetType().IsAssignableFrom(typeof(SelectStockEditorCell)))
+					!typeof(SelectStockEditorCell).IsAssignableFrom(value.GetType()))
 					{
 						throw new InvalidCastException("Must be a StockEditorCell");
 					}
