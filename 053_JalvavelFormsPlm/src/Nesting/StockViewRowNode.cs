@@ -563,9 +563,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 return;
             }
 
-            if (_propertyName == "NSR_COMMENT_1")
+            if (_propertyName == "NST_COMMENT_1")
             {
-                comment1Cell.Text = stockViewRow["NSR_COMMENT_1"].ToString().Trim();
+                comment1Cell.Text = stockViewRow["NST_COMMENT_1"].ToString().Trim();
                 return;
             }
 
