@@ -220,6 +220,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							currentBonDebit = System.Convert.ToInt32(row[global::aps.aicm(462395)]);
 							scope.nodeNonTraiteNesting = null;
 							currentBar = -1;
+							currentPacket = -1;
 							currentTypology = -99;
 							// The stock refresh flag is taken from the first row of each order
 							// only; later rows of the same order do not change it.
@@ -324,7 +325,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 										ValvoNia.Base.Traduction.TradWord(global::aps.aicm(462206));
 								}
 								
-								scope.nodeBonDebit.Nodes.Add(scope.nodeTypology);
+								_multiThread.InvokeMethod(new System.Windows.Forms.MethodInvoker(() => scope.nodeBonDebit.Nodes.Add(scope.nodeTypology)));
 							}
 							
 							if (mode == Jalvavel.Forms.Plm.Nesting.ModeTvMef.Bundle)
