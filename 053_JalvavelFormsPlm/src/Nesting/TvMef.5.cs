@@ -216,10 +216,10 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
                                                                     Traduction.TradWord("Chute"), sousBar.Ord, Param.ProjectNameSubBar, sousBar.NestBarRow.BAR_ID.ToInt32());
                                 }
                             }
-                            // This Add is not marshalled through InvokeMethod, unlike every other
-                            // Add in this method. nodeBarreTole may already be in the tree at this
+                            // This Add is marshalled through InvokeMethod, like every other Add in
+                            // this method. nodeBarreTole may already be in the tree at this
                             // point.
-                            nodeBarreTole.Nodes.Add(nodeSubBar);
+                            _multiThread.InvokeMethod(() => nodeBarreTole.Nodes.Add(nodeSubBar));
                         }
                         
                         foreach (OptimizeCuttingView.OptimizeCuttingItem item in sousBar.Items)
