@@ -439,10 +439,13 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// </summary>
 		public void DisposeManager()
 		{
-			// The manager is dropped without detaching ValuesUpdated, so the tree stays subscribed
-			// to it.
+			// ValuesUpdated is detached before the manager is dropped, so the tree no longer
+			// receives its updates.
 			if (nestdetManager != null)
+			{
+				nestdetManager.ValuesUpdated -= new EventHandler(NestdetManager_ValuesUpdated);
 				nestdetManager = null;
+			}
 			profileTable = null;
 		}
 
