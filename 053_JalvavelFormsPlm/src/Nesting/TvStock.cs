@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             if (_distinctTreatment)
                 nc = GetTreatmentNode(nc, trtId).Nodes;
 
-            var node = new StockItemNode(item, _multiThreading, _projectTable, _drawingTable, _storageTable, _locationTable, _countryTable);
+            var node = new StockItemNode(item, _multiThreading, _projectTable, _drawingTable, _storageTable, _locationTable, CountryTable);
             nc.Add(node);
             return node;
         }
