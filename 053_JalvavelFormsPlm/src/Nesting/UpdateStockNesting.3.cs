@@ -185,8 +185,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                                         else
                                         {
                                             // No ProductBar row exists, so one is cloned from the
-                                            // source stock with the bar's quantity. Note that the
-                                            // source row's quantity is not reduced on this path.
+                                            // source stock with the bar's quantity. The source
+                                            // row's quantity is reduced by the same amount.
                                             Neststk_Row newneststkrow = new Neststk_Row(nestingData.NestDorrevikTable.GetTable());
                                             newneststkrow.MAT_ID = optimizeCutting.NestDorrevikRow.MAT_ID;
                                             newneststkrow.NST_LEN = optimizeCutting.NestDorrevikRow.NST_LEN;
@@ -211,6 +211,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             newneststkrow.NST_TYP = StockType.ProductBar;
 
                                             Neststk_Row oldneststkrow = optimizeCutting.NestDorrevikRow;
+                                            oldneststkrow.NST_QTY = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(oldneststkrow.NST_QTY, 0) - ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(optimizeCutting.BAR_QTY, 0);
 
                                             nestingData.NestDorrevikTable.NewRow(newneststkrow);
 
@@ -330,7 +331,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                             // with RAB_ID. Without a customer, only rows with RAB_ID qualify.
                             if (!CompareFunctions.NullOrDbNull(item.NST_CST) && item.NST_CST.ToString().Trim() != string.Empty)
                             {
-                                filter3 += " AND (" + StockTable_Factory.NST_CST + " ='" + item.NST_CST.ToString().Trim() + "' OR RAB_ID>0)";
+                                filter3 += " AND (" + StockTable_Factory.NST_CST + " ='" + StringFunctions.StringToRowFilter(item.NST_CST.ToString().Trim()) + "' OR RAB_ID>0)";
                             }
                             else
                             {
@@ -812,20 +813,20 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             {
                                                 dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                    filter +
-                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST +
+                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) +
                                                                    "' AND NST_TYP=" + oldNestDorrevikRow.NST_TYP;
                                                 if (dataV2.Count == 0)
                                                 {
                                                     dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                            filter +
-                                                           filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                           filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                 }
                                             }
                                             else
                                             {
                                                 dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                    filter +
-                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                             }
                                             if (dataV2.Count == 0)
                                             {
@@ -833,7 +834,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                 {
                                                     dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                    filter +
-                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                 }
                                                 if (dataV2.Count == 0)
                                                 {
@@ -872,20 +873,20 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                 {
                                                     dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                    filter +
-                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST +
+                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) +
                                                                    "' AND NST_TYP=" + oldNestDorrevikRow.NST_TYP;
                                                     if (dataV2.Count == 0)
                                                     {
                                                         dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                        filter +
-                                                                       filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                       filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                     }
                                                 }
                                                 else
                                                 {
                                                     dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                    filter +
-                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                   filter22 + filter32 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                 }
                                                 if (dataV2.Count == 0)
                                                 {
@@ -923,20 +924,20 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                     {
                                                         dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                            filter +
-                                                                           filter22 + " AND NST_LEN >= " + minlength + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST +
+                                                                           filter22 + " AND NST_LEN >= " + minlength + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) +
                                                                            "' AND NST_TYP=" + oldNestDorrevikRow.NST_TYP;
                                                         if (dataV2.Count == 0)
                                                         {
                                                             dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                                filter +
-                                                                               filter22 + " AND NST_LEN >= " + minlength + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                               filter22 + " AND NST_LEN >= " + minlength + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                         }
                                                     }
                                                     else
                                                     {
                                                         dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                            filter +
-                                                                           filter22 + " AND NST_LEN >= " + minlength + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                           filter22 + " AND NST_LEN >= " + minlength + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                     }
                                                     if (dataV2.Count == 0)
                                                     {
@@ -985,7 +986,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                     {
                                                         dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
                                                                            filter +
-                                                                           filter22 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                           filter22 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                         if (dataV2.Count == 0)
                                                         {
                                                             dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID +
@@ -1092,7 +1093,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                 filter22 += filter32;
                                                 if (oldNestDorrevikRow.NST_CST.ToString() != string.Empty)
                                                 {
-                                                    dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID + filter + filter22 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                    dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID + filter + filter22 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                     if (dataV2.Count == 0)
                                                     {
                                                         dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID + filter + filter22;
@@ -1119,7 +1120,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                                                             if (oldNestDorrevikRow.NST_CST.ToString() != string.Empty)
                                                             {
-                                                                dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID + filter + filter22 + " AND " + StockTable_Factory.NST_CST + "='" + oldNestDorrevikRow.NST_CST + "'";
+                                                                dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID + filter + filter22 + " AND " + StockTable_Factory.NST_CST + "='" + StringFunctions.StringToRowFilter(oldNestDorrevikRow.NST_CST.ToString()) + "'";
                                                                 if (dataV2.Count == 0)
                                                                 {
                                                                     dataV2.RowFilter = StockTable_Factory.PRF_ID + "=" + oldNestDorrevikRow.PRF_ID + filter + filter22;
@@ -1147,6 +1148,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                     if (qtyBar > remainingqty)
                                                     {
                                                         qtyBar = remainingqty;
+                                                    }
+                                                    if (qtyBar <= 0)
+                                                    {
+                                                        break;
                                                     }
 
                                                     // A cut larger than what is free here is split, and
@@ -1205,7 +1210,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                                             // The task value is written before its change
                                                                             // handler is called, so the manual import picks up
                                                                             // that task's method.
-                                                                            backGroundWorkerForm.hmiParameters.HmiNesting.nesEdit.qckExecuteTask.Value = (int)dr45["MET_ID"];
+                                                                            if (dr45["MET_ID"] != DBNull.Value)
+                                                                                backGroundWorkerForm.hmiParameters.HmiNesting.nesEdit.qckExecuteTask.Value = (int)dr45["MET_ID"];
                                                                             backGroundWorkerForm.hmiParameters.HmiNesting.nesEdit.qckExecuteTask_ValueChanged();
                                                                             if (dr45["MET_ID"] != DBNull.Value && dr45["NET_IMPORT"] != DBNull.Value)
                                                                             {
@@ -1232,6 +1238,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                             }
                                         }
                                     }
+                                    dataV2.Dispose();
                                 }
                                 else
                                 {
