@@ -504,7 +504,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     Bundle_Table bndTable = Bundle_Factory.GetByNesId(ObjectExtensions.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID));
 
                     // buid table for optim cut
-                    optimizeCuttingViewTable = new OptimizeCuttingViewTable(this.wsParamTable, profileTable, materialTable, treatmentTable, wsTable, wsCutParamSetTable, wsHoleParamSetTable, false, nestbarPbSuiviTable, nestbarPbGrugeageTable, bndTable, oldNestBarTable);
+                    optimizeCuttingViewTable = new OptimizeCuttingViewTable(optimizeCuttingViewTable.NestingRow, oldNestBarTable, oldNeststkTable, oldNestItemTable, oldNestdetTable, this.wsParamTable, profileTable, materialTable, treatmentTable, wsTable, wsCutParamSetTable, wsHoleParamSetTable, false, nestbarPbSuiviTable, nestbarPbGrugeageTable, bndTable);
 
                     optimizeCuttingViewTable.NestbarToolTable = NestBar_Tool_Factory.GetByNesId(Convert.ToInt32(optimizeCuttingViewTable.NestingRow.NES_ID));
 
@@ -699,10 +699,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                         this.needExport = (this.optimizeCuttingViewTable.NestDorrevikTable.GetChanges(true) != null);
                         if (!this.needExport)
                         {
-                            // Raw codes 5 and 6 are used here where the other path uses
-                            // NestingStatus enum values; both paths check the current stock rows
-                            // for the export flag.
-                            this.needExport = (this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("NST_COD = " + 5 + " AND NST_STA = " + 6).Length != 0);
+                            // Same NestingStatus enum values as the other path; both paths check
+                            // the current stock rows for the export flag.
+                            this.needExport = (this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("NST_COD = " + Convert.ToInt32(NestingStatus.ENUM.Actuel) + " AND NST_STA IN (" + Convert.ToInt32(NestingStatus.ENUM.Disponible) + ", " + Convert.ToInt32(NestingStatus.ENUM.NonDisponible) + ")").Length != 0);
                         }
                     }
                     // Runs after the last table is saved, only when item rows actually changed.
