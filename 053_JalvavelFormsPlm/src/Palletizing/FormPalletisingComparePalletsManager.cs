@@ -298,10 +298,9 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
                     foreach (var pallet in list)
                     {
-                        // Only the first slot that uses each pallet is detached. ToInt32(0) turns
+                        // Every slot that uses each pallet is detached. ToInt32(0) turns
                         // a DBNull key into 0.
-                        var slot = slots.FirstOrDefault(slo => slo.PAL_ID.ToInt32(0) == pallet.PAL_ID.ToInt32(0));
-                        if (slot != null)
+                        foreach (var slot in slots.Where(slo => slo.PAL_ID.ToInt32(0) == pallet.PAL_ID.ToInt32(0)).ToList())
                         {
                             slot.PAL_ID = DBNull.Value;
                         }
