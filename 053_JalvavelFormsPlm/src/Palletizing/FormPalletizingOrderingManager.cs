@@ -233,6 +233,8 @@ namespace Jalvavel.Forms.Plm.Palletizing
                     // for station 12 becomes "PLP_Dcy_12.csv".
                     newFile = dwJobFileName.Replace("PLP Dcy", $"PLP_Dcy_{keyValue.Key}");
 
+                    if (File.Exists(newFile))
+                        File.Delete(newFile);
                     File.Move(dwJobFileName, newFile);
                 }
 
@@ -334,6 +336,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
                 barNode.Cells.Add(GetCellObject(_OptimizeTable.MaterialTable, bar.MAT_ID, "MAT_NAM"));
                 barNode.Cells.Add(new Cell(bar.BAR_QTY.ToString()));
                 barNode.Cells.Add(new Cell());
+                converterToUserUnite.SP_Unite = (Unite)bar.BAR_UNI.ToEnumType(typeof(Unite), Unite.Metrique);
                 barNode.Cells.Add(new Cell(converterToUserUnite.SetVal(bar.NST_LEN.ToDouble())));
                 barNode.Cells.Add(new Cell(converterToUserUnite.SetVal(bar.NST_WDT.ToDouble())));
                 barNode.Cells.Add(new Cell(converterToUserUnite.SetVal(bar.BAR_TOTAL_WASTE.ToDouble())));
