@@ -85,9 +85,9 @@ namespace Jalvavel.Forms.Plm.Palletizing.Helper
                     if (pal != null)
                     {
                         slotParams.PalletName = pal.PAL_DES.ToString();
-                        // Unlike IdExterne here there is no "PAL_" fallback, so a null PAL_ID_EXT
-                        // yields whatever ToString gives for DBNull.
-                        slotParams.PalletIdExterne = pal.PAL_ID_EXT.ToString();
+                        // Same "PAL_" fallback as the pallet's own IdExterne, so a null PAL_ID_EXT
+                        // still matches the id the pallet gets.
+                        slotParams.PalletIdExterne = pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString();
                     }
                     if (!list.Contains(slotParams)) list.Add(slotParams);
                 }
