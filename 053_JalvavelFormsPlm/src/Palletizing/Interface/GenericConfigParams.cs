@@ -108,9 +108,8 @@ namespace Jalvavel.Forms.Plm.Palletizing.Interface
     #region Function HashCode
     public override int GetHashCode()
     {
-      // The hash mixes the item type name with the external id. For example, a pallet with id
-      // "P12" hashes the string "PalletP12".
-      return (ItemType.ToString() + IdExterne).GetHashCode();
+      // The hash rests on the external id alone, as equality does.
+      return IdExterne?.GetHashCode() ?? 0;
     }
     #endregion
 
