@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Plm.Plan
                     task.Start = previousAvailableTimeInterval.Finish;
 
                     var availableTimeInterval = availableTimeIntervalCollection[d];
-                    if ((task.Finish < availableTimeInterval.Start)) 
+                    if ((task.Finish <= availableTimeInterval.Start)) 
                         return;
                 }
             }
