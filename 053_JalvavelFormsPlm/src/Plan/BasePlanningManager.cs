@@ -56,36 +56,40 @@ namespace Jalvavel.Forms.Plm.Plan {
             }
 
             _plannedItemRow = plannedItemRow;
-            PlanningProject_Table planningProjectTableTemp = GetPlanningProjectTableForScheduleItemRow(_plannedItemRow);
+            try {
+                PlanningProject_Table planningProjectTableTemp = GetPlanningProjectTableForScheduleItemRow(_plannedItemRow);
 
-            // An empty table means no project exists for this item, so a new row is created and
-            // validated before building.
-            if (planningProjectTableTemp.Count == 0) {
-                PlanningProject_Row newPlanningProject = new PlanningProject_Row(planningProjectTableTemp.GetTable());
-                InitNewPlanningProjectWithScheduleItemRow(newPlanningProject, _plannedItemRow);
+                // An empty table means no project exists for this item, so a new row is created and
+                // validated before building.
+                if (planningProjectTableTemp.Count == 0) {
+                    PlanningProject_Row newPlanningProject = new PlanningProject_Row(planningProjectTableTemp.GetTable());
+                    InitNewPlanningProjectWithScheduleItemRow(newPlanningProject, _plannedItemRow);
 
-                // A new project needs at least one of MEF_ID or NES_ID; only when both are null or
-                // DBNull does it throw.
-                if (newPlanningProject.MEF_ID.IsNullOrDbNull()) {
-                    if (newPlanningProject.NES_ID.IsNullOrDbNull()) {
+                    // A new project needs at least one of MEF_ID or NES_ID; only when both are null or
+                    // DBNull does it throw.
+                    if (newPlanningProject.MEF_ID.IsNullOrDbNull()) {
+                        if (newPlanningProject.NES_ID.IsNullOrDbNull()) {
+                            throw new InvalidOperationException();
+                        }
+                    }
+
+                    if (newPlanningProject.PLP_NAM.IsNullOrDbNull()) {
                         throw new InvalidOperationException();
                     }
-                }
 
-                if (newPlanningProject.PLP_NAM.IsNullOrDbNull()) {
-                    throw new InvalidOperationException();
-                }
+                    if (newPlanningProject.CPY_ID.IsNullOrDbNull()) {
+                        throw new InvalidOperationException();
+                    }
 
-                if (newPlanningProject.CPY_ID.IsNullOrDbNull()) {
-                    throw new InvalidOperationException();
-                }
-
-                // The new row is added to the table before BuildPlanning, which reads it back as
-                // index 0 and uses its PLP_ID for the new tasks.
-                planningProjectTableTemp.NewRow(newPlanningProject);
-                this.BuildPlanning(planningProjectTableTemp[0]);
-            } else
-                this.UpdatePlanning(planningProjectTableTemp[0]);
+                    // The new row is added to the table before BuildPlanning, which reads it back as
+                    // index 0 and uses its PLP_ID for the new tasks.
+                    planningProjectTableTemp.NewRow(newPlanningProject);
+                    this.BuildPlanning(planningProjectTableTemp[0]);
+                } else
+                    this.UpdatePlanning(planningProjectTableTemp[0]);
+            } finally {
+                _plannedItemRow = default(T);
+            }
         }
 
         /// <summary>
@@ -123,7 +127,7 @@ namespace Jalvavel.Forms.Plm.Plan {
 
                     foreach (ResourceCategory_Row mefResourceCategory in workingData.MefResourceCategoryTable) {
                         // Counts, for this category, how many of its processing steps already sit
-                        // on each task, keyed by the RSC_ID of the matching TaskProcessing row.
+                        // on each task, keyed by the TSK_ID of the matching TaskProcessing row.
                         // Only positive ids are counted.
                         Dictionary<int, int> workstationTally = new Dictionary<int, int>();
                         var listProcessingResource = workingData.ProcessingResource.Select(string.Format("RCA_ID={0}", mefResourceCategory.RCA_ID));
@@ -133,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Plan {
                             var rowById = _taskProcessingTable.SelectDataRows(string.Format("PCS_ID={0}", RowOfProcessingResource["PCS_ID"]));
 
                             if (rowById.Length != 0) {
-                                int workstationId = rowById[0]["RSC_ID"].ToInt32(-1);
+                                int workstationId = rowById[0]["TSK_ID"].ToInt32(-1);
 
                                 if (workstationId > 0) {
                                     if (workstationTally.ContainsKey(workstationId)) {
@@ -170,8 +174,6 @@ namespace Jalvavel.Forms.Plm.Plan {
 
                             // Dictionary.Add throws if two categories share an RCA_ID.
                             resourceForTask.Add(mefResourceCategory.RCA_ID.ToInt32(-1), mostUsedWorkstationCategory.Value.Key);
-
-                            task.RemoveChildRows("FK_TaskItem_Task");
 
                             // Task items for this task whose workstation is no longer listed for
                             // the category in WorkstationCategoryMef are removed.
@@ -230,9 +232,18 @@ namespace Jalvavel.Forms.Plm.Plan {
                             }
                         }
 
-                        // A processing row is added for every step of the category, on the task
-                        // chosen or created above.
+                        // Every step of the category gets a processing row on the task chosen or
+                        // created above; a step that already has one is moved to that task, unless
+                        // one of its rows already sits there.
                         foreach (var RowOfProcessingResource in listProcessingResource) {
+                            var existingProcessing = _taskProcessingTable.SelectDataRows(string.Format("PCS_ID={0}", RowOfProcessingResource["PCS_ID"]));
+
+                            if (existingProcessing.Length != 0) {
+                                if (!existingProcessing.Any(processing => processing["TSK_ID"].ToInt32(-1) == task.TSK_ID.ToInt32(-1)))
+                                    existingProcessing[0]["TSK_ID"] = task.TSK_ID;
+                                continue;
+                            }
+
                             TaskProcessing_Row taskProcessing = new TaskProcessing_Row(_taskProcessingTable.GetTable());
                             taskProcessing.TSK_ID = task.TSK_ID;
                             taskProcessing.PCS_ID = RowOfProcessingResource["PCS_ID"];
@@ -284,6 +295,8 @@ namespace Jalvavel.Forms.Plm.Plan {
                 _plannedDatabase.Clear();
                 _plannedDatabase = null;
             }
+
+            _plannedItemRow = default(T);
         }
 
         /// <summary>
