@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm.Plan
             TaskItem_Row tIRow = e.NewObject as TaskItem_Row;
             if (tIRow != null)
             {
-                tIRow["PLP_ID"] = this.taskRow.PLP_LOCK;
+                tIRow["PLP_ID"] = this.taskRow.PLP_ID;
 
                 // Calcul chargement pré-réglé
                 TimeSpan durationTask = TimeSpan.FromHours(this.taskRow.TSK_DURATION.ToDouble(0));
