@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Plm.Plan
             // pending edits.
             Form.calendarViewSelector.Enabled = !Form.tsBtnSave.Enabled;
             Form.btnFilterOperation.Enabled = !Form.tsBtnSave.Enabled;
-            Form.btnShowAttendance.Enabled = !Form.tsBtnSave.Enabled;
+            Form.btnShowAttendance.Enabled = !Form.tsBtnSave.Enabled && Param.EmployeeAttendanceAnalysis;
             Form.frmFeebbackProdGantt.timeLineViewToolBar.Enabled = !Form.tsBtnSave.Enabled;
         }
 
