@@ -440,7 +440,8 @@ namespace Jalvavel.Forms.Plm.Plan
                             frmAppointmentDetailsMgr.CurrentAppointmentChanged -= this.frmAppointmentDetailsMgr_CurrentAppointmentChanged;
                         }
                     }
-                    else if (appt.Tag is WsActivityAppointment)
+                    else if (appt.Tag is WsActivityAppointment
+                        && this.workstationPlanningFunction != null && this.workstationPlanningFunction.bModification)
                     {
                         this.Edit_WsActivities(appt);
                     }
