@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Plm.Plan
             // ecCle0
             this.ecCle0.Table = "PLNGPROJ";
             this.ecCle0.Champ = "PGPJNUM";
-            this.ecCle0.ChampCle = "PGPJDAT";
+            this.ecCle0.ChampCle = "PGPJNUM";
             this.ecCle0.Titre = "Intitulé/Libellé";
             // dockSiteTop
             this.dockSiteTop.Size = new System.Drawing.Size(793, 0);
