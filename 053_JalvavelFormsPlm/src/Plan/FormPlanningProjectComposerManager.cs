@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.Plan
                 // The target project id is bound as a parameter here and the command runs after
                 // the row is saved. A new project therefore already has its id when the merge
                 // runs.
-                ConnexionManager.PlmMain.AddParameter(cmd, "@SEP_PLP_STD_ID", DbType.Int32, _PlpRow.PLP_ID.ToString(), DataRowVersion.Current);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@SEP_PLP_STD_ID", DbType.Int32, "PLP_ID", DataRowVersion.Current);
                 _PlpRow.AddDbRowCommandExecAfter(cmd);
             }
         }
