@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm.Plan
             columnTotalLoadMesure = ElnoRa.SP_DataGridViewColumn.AddTextBoxMesureColumn(PlanningProject_Table.ColumnNames.PLP_TTLLOAD_SUM_MES, "ColumnFindBy.GenericText");
             columnTotalLoadMesure.Type = MeasurementType.Time;
             columnTotalLoadMesure.Unite = Param.Unite;
-            columnTotalLoadMesure.HeaderText = String.Format("PlanningProject.ColumnHeaderText.PLP_TTLLOAD_SUM_MES", "Param.Title.MeasurementType.Time".TradWord(), UnitConverter.GetLibUnit(Param.Unite, MeasurementType.Time).TradWord());
+            columnTotalLoadMesure.HeaderText = String.Format("PlanningProject.ColumnHeaderText.PLP_TTLLOAD_SUM_MES".TradWord(), "Param.Title.MeasurementType.Time".TradWord(), UnitConverter.GetLibUnit(Param.Unite, MeasurementType.Time).TradWord());
             // Keeps a zero total load displayed rather than shown blank.
             columnTotalLoadMesure.VideSiZero = false;
             Form.dgvProject.Columns.Add(columnTotalLoadMesure);
