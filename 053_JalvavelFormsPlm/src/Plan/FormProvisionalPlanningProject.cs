@@ -520,7 +520,7 @@ namespace Jalvavel.Forms.Plm.Plan
             this.dbstbProject.SelectionStart = 0;
             this.dbstbProject.Size = new System.Drawing.Size(179, 20);
             this.dbstbProject.TabIndex = 7;
-            this.dbstbProject.Table = "PlanningProject";
+            this.dbstbProject.Table = "Project";
             this.dbstbProject.Titre = "Project";
             // 
             // lblProject
