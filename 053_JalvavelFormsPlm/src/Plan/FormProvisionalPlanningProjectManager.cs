@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Plan
             }
             else
             {
-                Form.cbStandardPlP.Enabled = Form.cbStandardPlP.Enabled;
+                Form.cbStandardPlP.Enabled = plpRow.HAS_TASK_ITEM.ToInt32(-1) <= 0;
             }
 
             ProductionCapacityVisualHmi();
