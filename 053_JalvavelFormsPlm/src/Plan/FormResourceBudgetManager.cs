@@ -215,6 +215,10 @@ namespace Jalvavel.Forms.Plm.Plan
             {
                 // Constraints are released before the base cancel reverts the bound rows, so
                 // reverting hours and tons does not make one value push on the other.
+                if (LocalLB_CstrTnsHrsGot.Count <= LI_WeekIdx)
+                {
+                    LocalLB_CstrTnsHrsGot.Add(LocalLW_RscWkBdgBradavan[LI_WeekIdx].ConstrainTonsHours);
+                }
                 LocalLW_RscWkBdgBradavan[LI_WeekIdx].ConstrainTonsHours = false;
             }
 
@@ -291,6 +295,7 @@ namespace Jalvavel.Forms.Plm.Plan
             {
                 Form.pnlWeeks.Controls.Remove(LocalLW_RscWkBdgBradavan[LocalLW_RscWkBdgBradavan.Count - 1]);
                 LocalLW_RscWkBdgBradavan[LocalLW_RscWkBdgBradavan.Count - 1].DataBindings.Clear();
+                LocalLW_RscWkBdgBradavan[LocalLW_RscWkBdgBradavan.Count - 1].Dispose();
                 LocalLW_RscWkBdgBradavan[LocalLW_RscWkBdgBradavan.Count - 1] = null;
                 LocalLW_RscWkBdgBradavan.RemoveAt((LocalLW_RscWkBdgBradavan.Count - 1));
             }
@@ -380,6 +385,7 @@ namespace Jalvavel.Forms.Plm.Plan
                     if (LocalLp_Months[LI_Idx] != null)
                     {
                         Form.pnlMonths.Controls.Remove(LocalLp_Months[LI_Idx]);
+                        LocalLp_Months[LI_Idx].Dispose();
                         LocalLp_Months[LI_Idx] = null;
                     }
                 }
