@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Plm.Plan
                     }
 
                     if (insertIndex == -1)
-                        insertIndex = _taskItems.Count - 1;
+                        insertIndex = _taskItems.Count;
 
                     _taskItems.Insert(insertIndex, taskItem);
                 }
