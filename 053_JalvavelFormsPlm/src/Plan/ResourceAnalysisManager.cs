@@ -128,14 +128,21 @@ namespace Jalvavel.Forms.Plm.Plan
                    
                    if (_weekBudget.Count > 0)
                    {
-                       // The filter stays set on the shared table after this call, so later reads
-                       // of _weekBudget see only this week's row until it is filtered again.
+                       // The filter is cleared again before this call returns, so later reads
+                       // of _weekBudget see the whole table.
                        _weekBudget.Filter = string.Format("WK_NUM = {0}", weekNum);
                        
-                       // If no row matches the week, indexing row 0 of the filtered view is
-                       // expected to fail, because the count check above is made before the filter
-                       // is applied.
-                       return Tuple.Create(_weekBudget[0].RWB_HCOUNT.ToDouble(0), _weekBudget[0].RWB_PCOUNT.ToDouble(0));
+                       // If no row matches the week, the filtered view is empty and zeros are
+                       // returned below.
+                       try
+                       {
+                           if (_weekBudget.Count > 0)
+                               return Tuple.Create(_weekBudget[0].RWB_HCOUNT.ToDouble(0), _weekBudget[0].RWB_PCOUNT.ToDouble(0));
+                       }
+                       finally
+                       {
+                           _weekBudget.Filter = string.Empty;
+                       }
                    }
                }
                return Tuple.Create(0.0, 0.0);
