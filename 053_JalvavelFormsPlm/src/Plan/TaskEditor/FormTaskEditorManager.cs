@@ -62,6 +62,11 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
         private HashSet<int> rscAssigned;
 
         /// <summary>
+        /// Ressources liées à la tâche lors du dernier remplissage des listes.
+        /// </summary>
+        private HashSet<int> rscLinked = new HashSet<int>();
+
+        /// <summary>
         /// Clef de la tâche en cours.
         /// </summary>
         private int tskKey = -1;
@@ -331,7 +336,8 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
 
         /// <summary>
         /// Adds a resource to the current task's allowed list when it is moved into the destination
-        /// list, but only if its schedule type is allowed in the current mode.
+        /// list, but only if its schedule type is allowed in the current mode or it was already
+        /// linked to the task when the lists were filled.
         /// </summary>
         private void SdResourceAllowed_DestAdd(object sender, ElnoRa.Data.SPRowMoveEventArgs e)
         {
@@ -342,7 +348,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             Resource_Row rscRow = this.rscTable.FindPrimaryKey(rscId);
 
             bool isUsable = false;
-            if (rscRow.ScheduleType == ResourceScheduleType.Assigned)
+            if (rscRow.ScheduleType == ResourceScheduleType.Assigned || this.rscLinked.Contains(rscId))
             {
                 isUsable = true;
             }
@@ -523,6 +529,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
             Form.sdResourceAllowed.EnTeteDestination = "RessourcesUtilisées";
             Form.sdResourceAllowed.EnTeteSource = "RessourcesDisponibles";
             Form.sdResourceAllowed.Clear();
+            this.rscLinked.Clear();
 
             List<int> deletedRscList = new List<int>();
 
@@ -541,6 +548,7 @@ namespace Jalvavel.Forms.Plm.Plan.TaskEditor
                         if (taskRow.InclRsc.Contains(rsc.RSC_ID.ToInt32(0)))
                         {
                             rscHasLink = true;
+                            this.rscLinked.Add(rsc.RSC_ID.ToInt32(0));
                         }
 
                         bool addInSource = false;
