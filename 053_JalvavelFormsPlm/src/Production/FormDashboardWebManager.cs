@@ -21,10 +21,22 @@ namespace Jalvavel.Forms.Plm.Production
         #region Events/EventsHandler
         protected override void HandleEvents() {
             base.HandleEvents();
+            if (_managedFormDashboardWeb != null)
+            {
+                _managedFormDashboardWeb.Closed -= On_ManagedForm_Closed;
+                _managedFormDashboardWeb.SpDisposing -= On_ManagedForm_Disposing;
+                _managedFormDashboardWeb.Closed += On_ManagedForm_Closed;
+                _managedFormDashboardWeb.SpDisposing += On_ManagedForm_Disposing;
+            }
         }
 
         protected override void UnhandleEvents() {
             base.UnhandleEvents();
+            if (_managedFormDashboardWeb != null)
+            {
+                _managedFormDashboardWeb.Closed -= On_ManagedForm_Closed;
+                _managedFormDashboardWeb.SpDisposing -= On_ManagedForm_Disposing;
+            }
         }
         #endregion Events/EventsHandler
 
