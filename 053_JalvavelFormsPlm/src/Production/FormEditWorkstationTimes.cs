@@ -22,8 +22,8 @@ namespace Jalvavel.Forms.Plm.Production
         private PanelEx layoutPanel;
         internal ElnoRa.SP_DataGridView dgvTimes;
         /// <summary>
-        /// Created with the components field while it is still null, so the container never owns
-        /// this worker and Dispose does not release it.
+        /// Created with the components container, so the container owns
+        /// this worker and Dispose releases it.
         /// </summary>
         internal SpBackgroundWorker bgwUpdate;
         internal PanelEx pnlTimes;
@@ -77,6 +77,7 @@ namespace Jalvavel.Forms.Plm.Production
             this.ltsDuration = new LongTimeSpanEdit();
             this.btnDispatch = new ButtonX();
             this.dgvTimes = new SP_DataGridView();
+            this.components = new Container();
             this.bgwUpdate = new SpBackgroundWorker(this.components);
             this.barButtons.BeginInit();
             this.layoutPanel.SuspendLayout();
@@ -188,7 +189,7 @@ namespace Jalvavel.Forms.Plm.Production
             this.lblTotalQty.TabIndex = 3;
             this.lblTotalQty.Text = "Total qty";
             this.lblTotalQty.TextAlignment = StringAlignment.Far;
-            this.lblEntities.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblTotal.BackgroundStyle.CornerType = eCornerType.Square;
             this.lblTotal.Location = new Point(3, 0x2a);
             this.lblTotal.Name = "lblTotal";
             this.lblTotal.Size = new Size(0x7c, 20);
