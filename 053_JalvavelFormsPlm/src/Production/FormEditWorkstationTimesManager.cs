@@ -140,12 +140,14 @@ namespace Jalvavel.Forms.Plm.Production
                 // Each row's total is its quantity times this per-unit share, so totals keep the
                 // quantity ratio and add up to the entered duration. Example: 3600 s over
                 // quantities 1 and 3 (total 4) gives 900 s per unit, so 900 s and 2700 s.
+                if (mTotalQtyCorrectResult == 0)
+                    return;
+
                 processingSingleDuration = duration.TotalSeconds / mTotalQtyCorrectResult;
 
                 foreach (var row in mWorkstationProcessings)
                     row.PCS_TIM_TOT = row.PCS_QTY.ToInt32() * processingSingleDuration;
             }
-            catch { }
             finally
             {
                 mWorkstationProcessings.ListChanged += dgv_ListChanged;
@@ -281,9 +283,11 @@ namespace Jalvavel.Forms.Plm.Production
         private void BgwUpdate_DoWork(object sender, DoWorkEventArgs e)
         {
             // The per-unit time is stored as total divided by quantity; an empty total counts as 0
-            // and an empty quantity as 1. Example: 2700 s for quantity 3 gives 900 s per unit.
+            // and an empty quantity as 1, and a zero quantity keeps its unit time. Example: 2700 s
+            // for quantity 3 gives 900 s per unit.
             foreach (var processing in mWorkstationProcessings)
-                processing.PCS_TIM = processing.PCS_TIM_TOT.ToDouble(0) / processing.PCS_QTY.ToInt32(1);
+                if (processing.PCS_QTY.ToInt32(1) != 0)
+                    processing.PCS_TIM = processing.PCS_TIM_TOT.ToDouble(0) / processing.PCS_QTY.ToInt32(1);
 
             // Save runs on the worker thread; the grid is made read-only before the worker starts
             // so rows are not edited while they are written.
