@@ -113,8 +113,8 @@ namespace Jalvavel.Forms.Plm.Production
                     Log.WriteLog(LogEventType.Start, "Add Workstation in Fabrication Job View to exportWorkstations");
                     foreach (ListViewItem lvi in form.splvFabJobExport.ListView.Items)
                     {
-                        if (lvi.Checked && exportWorkstations.IndexOf(lvi.SubItems[VariableResources.Lnk_ID].Text.ToInt32()) < 0)
-                            exportWorkstations.Add(lvi.SubItems[VariableResources.Lnk_ID].Text.ToInt32());
+                        if (lvi.Checked && exportWorkstations.IndexOf(lvi.SubItems[VariableResources.Fja_ID].Text.ToInt32()) < 0)
+                            exportWorkstations.Add(lvi.SubItems[VariableResources.Fja_ID].Text.ToInt32());
                     }
                 }
                 Log.WriteLog(LogEventType.Start, "");
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 if (lvi.SubItems[VariableResources.Lnk_ID].Text.ToInt32(-1) == lnkId && (lnkId > 0 || lvi.Checked))
                 {
-                    exportWorkstation.Add(lvi.SubItems[VariableResources.ISO_ISO_ID].Text.ToInt32());
+                    exportWorkstation.Add(lvi.SubItems[VariableResources.Wrk_ID].Text.ToInt32());
                 }
             }
             Log.WriteLog(LogEventType.Start, "");
@@ -701,7 +701,11 @@ namespace Jalvavel.Forms.Plm.Production
             }
             finally
             {
-                (currentLinkObject as IDisposable)?.Dispose();
+                if (currentLinkObject is IDisposable disposableLinkObject)
+                {
+                    disposableLinkObject.Dispose();
+                    currentLinkObject = LinkHelper.GetLinkExport(currentLink);
+                }
             }
         }
 
