@@ -77,12 +77,12 @@ namespace Jalvavel.Forms.Plm.Production
             // is already in the grid when the composition is applied.
             Jalvavel.Forms.Plm.Nesting.SetDataGridViewParam.Composition(dgvPart,true,false);
 
-            // The column lookup uses SpLanguage.NestdetEntityChecked as the key. It must match the
+            // The column lookup uses SpSqlFieldName.NestdetEntityChecked as the key. It must match the
             // name given to the column added above, otherwise the indexer returns null and the
             // cast fails. The switch only changes the column type when part checking is enabled.
             if(ValvoNia.Base.Param.PartChecking)
             {
-                ((ElnoRa.SP_ImageColumn)this.dgvPart.Columns[SpLanguage.NestdetEntityChecked]).TypeColumn = (ElnoRa.SP_ImageColumnType.Image | ElnoRa.SP_ImageColumnType.Parameter | ElnoRa.SP_ImageColumnType.NotModifiable);
+                ((ElnoRa.SP_ImageColumn)this.dgvPart.Columns[SpSqlFieldName.NestdetEntityChecked]).TypeColumn = (ElnoRa.SP_ImageColumnType.Image | ElnoRa.SP_ImageColumnType.Parameter | ElnoRa.SP_ImageColumnType.NotModifiable);
             }
             System.Windows.Forms.DataGridViewTextBoxColumn cWwref = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn(SpSqlFieldName.NestdetEntityWwref, SqlTranslateKeyClass.Table.NestdetEntity);
             cWwref.HeaderText = ValvoNia.Base.Traduction.TradWord(SpLanguage.Ref);
