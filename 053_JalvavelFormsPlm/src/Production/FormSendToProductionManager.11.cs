@@ -199,7 +199,7 @@ namespace Jalvavel.Forms.Plm.Production
                                 // This check only applies when nest items are linked to this
                                 // entity's key and the way comes from a cut workstation. The
                                 // filter has the form "cut & dest", for example "12 & 40".
-                                if (wsd.ProcessProductionData.NestItemTable.Select($"{NestItem_Row.BAR_GUID_NAME}={pe.PDE_KEY_1}").Length > 0)
+                                if (wsd.ProcessProductionData.NestItemTable.Select($"{NestItem_Row.BAR_GUID_NAME}='{string.Concat(pe.PDE_KEY_1).Replace("'", "''")}'").Length > 0)
                                 {
                                     int wsCutTempo = row.WsCutId;
                                     string strFilter = wsCutTempo + " & " + pWsDestId;
