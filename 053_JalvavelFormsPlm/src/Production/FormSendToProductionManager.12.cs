@@ -121,10 +121,12 @@ namespace Jalvavel.Forms.Plm.Production
                                     {
                                         Log.WriteLog(LogEventType.DEBUG, global::aps.aicm(362761));
                                         workstation.Cursor = Cursors.Arrow;
+                                        formSetQuantity.Dispose();
                                         return;
                                     }
 
                                     quantity = formSetQuantity.Quantity;
+                                    formSetQuantity.Dispose();
                                 }
 
                                 if (nestdetViewRow != null)
