@@ -169,7 +169,11 @@ namespace Jalvavel.Forms.Plm.Production
 						{
 							// Bold marks a row where the source column holds text. The font is set
 							// on the target cell's own style, not on e.CellStyle.
-							dataGridViewCell.Style.Font = new Font(e.CellStyle.Font, (!hasValue) ? FontStyle.Regular : FontStyle.Bold);
+							FontStyle fontStyle = (!hasValue) ? FontStyle.Regular : FontStyle.Bold;
+							if (dataGridViewCell.Style.Font == null || dataGridViewCell.Style.Font.Style != fontStyle)
+							{
+								dataGridViewCell.Style.Font = new Font(e.CellStyle.Font, fontStyle);
+							}
 						}
 					}
 				}
@@ -278,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Production
 				new LinkManager(Link_Factory.GetById(e.LinkId, null).GetFirst()).RunExport(fabJobSimulationExportParameters);
 				// If the export wrote any timing rows, wsg marks the timing data as needing a
 				// reinitialisation.
-				wsg = wqo.Count > 0;
+				wsg = wsg || wqo.Count > 0;
 				wqt.Build(false);
 				workstationViewTable.UpdateProgressMonitor();
 				RefreshProductionEntities(sender);
@@ -305,7 +309,15 @@ namespace Jalvavel.Forms.Plm.Production
 			};
 			checkProductionMef.ProcessProductionManager = wsd;
 			checkProductionMef.AllowFilter = false;
-			checkProductionMef.Run();
+			try
+			{
+				checkProductionMef.Run();
+			}
+			catch
+			{
+				base.Form.bsNestdetViewTable.ResumeBinding();
+				throw;
+			}
 			// wsg is only raised here, never cleared, so a true value set by an earlier export
 			// survives the check.
 			if (!wsg)
