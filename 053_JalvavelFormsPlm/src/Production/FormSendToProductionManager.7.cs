@@ -194,21 +194,25 @@ namespace Jalvavel.Forms.Plm.Production
                 }
                 else
                 {
-                    // A bar with no node yet is created in the tree. It is assumed to exist in the
-                    // nestbar table, because its NES_ID is read without a null check.
+                    // A bar with no node yet is created in the tree, when it still exists in the
+                    // nestbar table.
                     var nestbarRow = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(e.BradavanNestBarRowID[i]);
+                    if (nestbarRow == null)
+                    {
+                        continue;
+                    }
 
                     NestItem_Row[] nestItemRows;
                     var nestingRow = wqh.FindPrimaryKey(nestbarRow.NES_ID);
                     var neststkRow = wsd.ProcessProductionData.OptimizeCuttingViewTable.NestDorrevikTable.FindPrimaryKey(nestbarRow.NST_ID);
 
                     NestBar_Row nestbarRowRoot = null;
-                    // Without stock, the bar is placed under the bar of its first item, when that
-                    // bar has items. With no items, the bar is added with no root.
+                    // Without stock, the bar is placed under the bar whose item names it as sub-bar
+                    // (BAR_IDS), when there is one. Otherwise the bar is added with no root.
                     if (neststkRow == null)
                     {
                         nestItemRows =
-                            wsd.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
+                            wsd.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_IDS, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
                         if (nestItemRows.Length > 0)
                         {
                             nestbarRowRoot = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(nestItemRows[0].BAR_ID);
@@ -377,6 +381,12 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 SpDatabase.Remove(wqm);
                 wqm = null;
+            }
+
+            if (wqs != null)
+            {
+                SpDatabase.Remove(wqs);
+                wqs = null;
             }
 
             if (wqg != null)
