@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Production
                 // BeginUpdate is marshalled to the UI thread and is always paired with EndUpdate
                 // in the finally block, even when loading throws.
                 MultiThreading.InvokeMethod(this.Form, new MethodInvoker(this.BeginTreeUpdate));
-                this.Form.tvData.Nodes.Clear();
+                this.Form.Invoke(new MethodInvoker(() => this.Form.tvData.Nodes.Clear()));
 
                 DataTable table = (DataTable)Fabjob_Factory.GetToolingForMef(this.mefId);
                 foreach (DataRow row in table.Rows)
@@ -142,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Production
                     Node parentNode = null;
                     // Nodes are named by tooling id, so a non-recursive search finds a parent
                     // already created by an earlier row.
-                    Node[] foundNodes = this.Form.tvData.Nodes.Find(toolingId.ToString(), false);
+                    Node[] foundNodes = (Node[])this.Form.Invoke(new Func<Node[]>(() => this.Form.tvData.Nodes.Find(toolingId.ToString(), false)));
                     if (foundNodes != null && foundNodes.Length > 0)
                     {
                         parentNode = foundNodes[0];
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Production
                         // The machine-type icon comes from the workstation types loaded once
                         // before the loop instead of once per row.
                         parentNode.Image = workstationTypes.GetByWsType(row[global::aps.aicm(384912)].ToEnumType<WsType>()).Icon16.ToBitmap();
-                        this.Form.tvData.Nodes.Add(parentNode);
+                        this.Form.Invoke(new MethodInvoker(() => this.Form.tvData.Nodes.Add(parentNode)));
                     }
 
                     Node node3 = new Node();
@@ -223,13 +223,13 @@ namespace Jalvavel.Forms.Plm.Production
                         // Falls back to image index 1 when the column is null or cannot be
                         // converted.
                         node3.ImageIndex = row[global::aps.aicm(383520)].ToInt32(1);
-                        parentNode.Nodes.Add(node3);
+                        this.Form.Invoke(new MethodInvoker(() => parentNode.Nodes.Add(node3)));
                     }
                 }
             }
             catch (Exception ex)
             {
-                this.Form.tvData.Nodes.Clear();
+                this.Form.Invoke(new MethodInvoker(() => this.Form.tvData.Nodes.Clear()));
                 // The tree is emptied so no partial list stays visible; the rethrow makes the
                 // error reach RunWorkerCompleted through e.Error.
                 throw ex;
