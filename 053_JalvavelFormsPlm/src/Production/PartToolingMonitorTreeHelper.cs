@@ -108,6 +108,8 @@ namespace Jalvavel.Forms.Plm.Production
                         mefNode = new MefNode(mefId, Convert.ToString(workingRow["mefName"]).Trim());
                         productNode.Nodes.Add(mefNode);
 
+                        WriteToolingTotals(toolingNode);
+
                         // The placeholder tooling (-1, -1) ensures the next row always opens a
                         // tooling line under the new mef, unless the row's pcsId and tolId are
                         // also -1.
@@ -135,15 +137,7 @@ namespace Jalvavel.Forms.Plm.Production
                         // Totals are written only when the tooling just finished has more than one
                         // workstation child; with a single child the summary cells keep their
                         // per-row values.
-                        if (toolingNode != null && toolingNode.Nodes.Count > 1)
-                        {
-                            // The Tag of each summary cell holds the running total as a number,
-                            // and Text shows it; for example two stations with qty 4 and 6 leave
-                            // Tag at 10 and show "Produites : 10".
-                            toolingNode.Cells["ImCountProducedPieces"].Text = Traduction.TradWord("Produites :") + " " + toolingNode.Cells["ImCountProducedPieces"].Tag.ToString();
-                            toolingNode.Cells["ImDuration"].Text = Traduction.TradWord("Produites :") + " " + ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(toolingNode.Cells["ImDuration"].Tag.ToDouble(0d)), true);
-                            toolingNode.Cells["ImQty"].Text = toolingNode.Cells["ImQty"].Tag.ToString();
-                        }
+                        WriteToolingTotals(toolingNode);
 
                         toolingNode = new ToolingNode(pcsId, tolId, Convert.ToString(workingRow["pcsName"]).Trim());
 
@@ -156,7 +150,7 @@ namespace Jalvavel.Forms.Plm.Production
 
 
                         TimeSpan tToos = TimeSpan.FromSeconds(workingRow["Duration"].ToDouble(0d));
-                        toolingNode.Cells.Add(new Cell(ConversionFunctions.TimeSpanToString(tToos, true)) { StyleNormal = ElementStyleQty });
+                        toolingNode.Cells.Add(new Cell(ConversionFunctions.TimeSpanToString(tToos, true)) { StyleNormal = ElementStyleQty, Tag = tToos.TotalSeconds });
 
                         toolingNode.Cells.Add(new Cell());
 
@@ -181,9 +175,8 @@ namespace Jalvavel.Forms.Plm.Production
                     }
                     else
                     {
-                        // Cells[3] is the duration cell, whose Tag starts empty and so counts from
-                        // 0; this branch sums only rows after the first, so the first row's
-                        // duration stays in Text but is not in Tag.
+                        // Cells[3] is the duration cell, whose Tag starts at the first row's
+                        // duration; this branch adds each following row's duration to it.
                         toolingNode.Cells[3].Tag = toolingNode.Cells[3].Tag.ToDouble(0d) + workingRow["Duration"].ToDouble();
                         toolingNode.Cells[3].Text = ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(toolingNode.Cells[3].Tag.ToDouble(0d)), true);
                     }
@@ -276,9 +269,24 @@ namespace Jalvavel.Forms.Plm.Production
                     }
 
                 }
+
+                WriteToolingTotals(toolingNode);
             }
 
             return output;
+        }
+
+        private static void WriteToolingTotals(ToolingNode toolingNode)
+        {
+            if (toolingNode != null && toolingNode.Nodes.Count > 1)
+            {
+                // The Tag of each summary cell holds the running total as a number,
+                // and Text shows it; for example two stations with qty 4 and 6 leave
+                // Tag at 10 and show "Produites : 10".
+                toolingNode.Cells["ImCountProducedPieces"].Text = Traduction.TradWord("Produites :") + " " + toolingNode.Cells["ImCountProducedPieces"].Tag.ToString();
+                toolingNode.Cells["ImDuration"].Text = Traduction.TradWord("Produites :") + " " + ConversionFunctions.TimeSpanToString(TimeSpan.FromSeconds(toolingNode.Cells["ImDuration"].Tag.ToDouble(0d)), true);
+                toolingNode.Cells["ImQty"].Text = toolingNode.Cells["ImQty"].Tag.ToString();
+            }
         }
     }
 }
