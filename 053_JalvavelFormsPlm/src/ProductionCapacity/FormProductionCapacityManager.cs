@@ -32,6 +32,8 @@ namespace Jalvavel.Forms.Plm.ProductionCapacity
 		private FbkTypDefaultCapacity_Table defaultCapacities = null;
 		private WeekNumber currentWeek;
 		private int companyId = -1;
+		private Font italicFont = null;
+		private Font boldFont = null;
 		public FormProductionCapacityManager()
 		{
 			this.Form.timeLineViewToolBar.Items[1].Visible = false;
@@ -237,15 +239,23 @@ namespace Jalvavel.Forms.Plm.ProductionCapacity
 				{
 					if (fbkWeekRow.IsDefaultValue)
 					{
-						// A new Font is built from the current one, because a cell style font
-						// cannot be changed in place.
-						e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Italic);
+						// A Font is built once from the current one and reused, because a cell
+						// style font cannot be changed in place.
+						if (this.italicFont == null)
+						{
+							this.italicFont = new Font(e.CellStyle.Font, FontStyle.Italic);
+						}
+						e.CellStyle.Font = this.italicFont;
 					}
 					if (!fbkWeekRow.FbkTypCapacityRowIsNull)
 					{
 						if (!fbkWeekRow.IsDefaultValue)
 						{
-							e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
+							if (this.boldFont == null)
+							{
+								this.boldFont = new Font(e.CellStyle.Font, FontStyle.Bold);
+							}
+							e.CellStyle.Font = this.boldFont;
 						}
 					}
 				}
