@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
             Company_Table company = Company_Factory.GetById(_cpyId);
             // This same instance is handed to the control and exposed through LeadcutOptions, so
             // callers read it after OK.
-            leadcutOptions = LeadcutOptions.Deserialize(CurrentCompany.LeadcutOptions);
+            leadcutOptions = LeadcutOptions.Deserialize(company.GetFirst().CPY_LEADCUTS_OPT.ToString());
 
             Form.leadcutOptionControl.LeadcutOptions = leadcutOptions;
         }
