@@ -174,9 +174,13 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction.Scribing
         }
         private void btnApplyToAll_Click(object sender, EventArgs e)
         {
-            // Unlike the two line buttons, this raises no change notification and does not redraw
-            // the selector.
+            // Like the two line buttons, the in-place change is notified and the selector redrawn
+            // by hand.
             this.ScribingOptions.ProfileOptions.SetLengthForAllProfiles(tbLengthAll.SP_Val);
+            OnPropertyChanged("Data");
+            OnPropertyChanged("ScribingOptionsBindable");
+            scribingSelector1.RefreshDrawing();
+            scribingSelector1.Refresh();
         }
 
         #endregion
@@ -201,6 +205,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction.Scribing
             if (disposing)
             {
                 if (components != null) components.Dispose();
+                if (_options != null) _options.PropertyChanged -= _options_PropertyChanged;
             }
             base.Dispose(disposing);
         }
