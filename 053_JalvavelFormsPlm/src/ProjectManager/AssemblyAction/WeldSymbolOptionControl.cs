@@ -165,6 +165,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
                 // The container owns the four binding sources created with it, so disposing it
                 // releases them.
                 components?.Dispose();
+                if (_weldingSymbolOptions != null)
+                    _weldingSymbolOptions.PropertyChanged -= WeldingSymbolOptions_PropertyChanged;
             }
             base.Dispose(disposing);
         }
@@ -326,7 +328,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
             // tbxTextHeight
             // 
             this.tbxTextHeight.BackColor = System.Drawing.Color.Transparent;
-            this.tbxTextHeight.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsWeldingSymbolOptions, "EdgeGap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxTextHeight.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsWeldingSymbolOptions, "FontHeight", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxTextHeight.Location = new System.Drawing.Point(200, 238);
             this.tbxTextHeight.Margin = new System.Windows.Forms.Padding(0);
             this.tbxTextHeight.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -340,7 +342,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
             // tbxEdgeGap
             // 
             this.tbxEdgeGap.BackColor = System.Drawing.Color.Transparent;
-            this.tbxEdgeGap.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsWeldingSymbolOptions, "Deflection", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxEdgeGap.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsWeldingSymbolOptions, "EdgeGap", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxEdgeGap.Location = new System.Drawing.Point(200, 93);
             this.tbxEdgeGap.Margin = new System.Windows.Forms.Padding(0);
             this.tbxEdgeGap.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -366,7 +368,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.AssemblyAction
             // tbxTextWidth
             // 
             this.tbxTextWidth.BackColor = System.Drawing.Color.Transparent;
-            this.tbxTextWidth.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsWeldingSymbolOptions, "Deflection", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbxTextWidth.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsWeldingSymbolOptions, "FontWidth", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbxTextWidth.Location = new System.Drawing.Point(200, 209);
             this.tbxTextWidth.Margin = new System.Windows.Forms.Padding(0);
             this.tbxTextWidth.MaximumSize = new System.Drawing.Size(1000, 20);
