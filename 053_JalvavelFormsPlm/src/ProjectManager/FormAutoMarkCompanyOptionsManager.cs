@@ -58,6 +58,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 				e.Cancel = true;
 				return;
 			}
+			companyRow.CPY_AUTO_MARK_OPT = AutoMarkOptions.Serialize(Form.autoMarkOptionsControl.AutoMarkOptions);
 			CurrentCompany.AutoMarkingOptions = AutoMarkOptions.Serialize(Form.autoMarkOptionsControl.AutoMarkOptions);
 		}
 
