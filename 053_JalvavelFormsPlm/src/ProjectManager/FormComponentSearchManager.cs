@@ -900,22 +900,28 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         }
 
         /// <summary>
-        /// A macro or profile pattern clears the part, assembly and the other of the two boxes
-        /// without a focus test. This keeps DoSearch's priority order from picking a stale assembly
-        /// or part pattern over the one just typed.
+        /// A macro or profile pattern clears the part and assembly boxes without a focus test, and
+        /// the other of the two boxes only when that box is not focused. This keeps DoSearch's
+        /// priority order from picking a stale assembly or part pattern over the one just typed.
         /// </summary>
         private void OnMacroPatternTextChanged(object sender, EventArgs e)
         {
             Form.tbSearchPartPattern.Text = String.Empty;
             Form.tbSearchAssemblyPattern.Text = String.Empty;
-            Form.tbSearchProfilePattern.Text = String.Empty;
+            if (!Form.tbSearchProfilePattern.Focused)
+            {
+                Form.tbSearchProfilePattern.Text = String.Empty;
+            }
         }
 
         private void OnProfilePatternTextChanged(object sender, EventArgs e)
         {
             Form.tbSearchPartPattern.Text = String.Empty;
             Form.tbSearchAssemblyPattern.Text = String.Empty;
-            Form.tbSearchMacroPattern.Text = String.Empty;
+            if (!Form.tbSearchMacroPattern.Focused)
+            {
+                Form.tbSearchMacroPattern.Text = String.Empty;
+            }
         }
 
         /// <summary>
