@@ -60,6 +60,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             this.tableCompany = Company_Factory.GetById(Key.ToInt32(), null);
 
             this.rowCompany = this.tableCompany.GetFirst();
+            this.Form.preview2DOptionsControl.PropertyChanged -= this.Preview2DOptionsControl_PropertyChanged;
             this.Form.preview2DOptionsControl.Preview2DOptionsBindable = this.rowCompany.CPY_PREVIEW2D_OPT.ToString();
             // Subscribed after the initial assignment so loading the stored value does not write
             // it straight back into the row.
