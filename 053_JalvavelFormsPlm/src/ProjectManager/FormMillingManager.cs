@@ -60,6 +60,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // The group key must be read before AddColumns and the load, since the load handler
             // filters by it.
             _idWsMacroGroup = Form.ecCle0.ValeurCleInt.ToInt32();
+            _distinctMillingMacroDataTable = null;
 
             Form.dgvToolMill.AllowUserToChangeEditGrid = true;
 
@@ -224,7 +225,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // Loads the tools for the selected group; -1 means no group has been chosen yet.
             ToolMill_Table tolMillTable = ToolMill_Factory.GetForCpy(_idWsMacroGroup, null);
 
-            // The macro list is read once per form instance and cached, so reloads after a save do
+            // The macro list is read once per opened group and cached, so reloads after a save do
             // not see macros changed since the first load.
             if (_distinctMillingMacroDataTable == null)
                 _distinctMillingMacroDataTable = WsMacroTechnology_Factory.GetDistinctMillingMacroByProfile(_idWsMacroGroup);
@@ -310,14 +311,15 @@ namespace Jalvavel.Forms.Plm.ProjectManager
 
             (e.NewObject as ToolMill_Row).TOM_NAM = string.Empty;
 
-            // Any error from NewRow is swallowed, so a failed insert leaves the grid row without a
-            // table row.
+            // Any error from NewRow is shown to the user, since a failed insert leaves the grid row
+            // without a table row.
             try
             {
                 _toolMillTable.NewRow(e.NewObject as ToolMill_Row, false);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Traduction.TradWord(TraductionData.nestSp_MessageBoxCaption), SP_Message_Image.Warning, MessageBoxButtons.OK);
             }
         }
 
