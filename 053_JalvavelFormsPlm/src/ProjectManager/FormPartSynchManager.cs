@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // and the rows stay as NoMissmatch.
             if (Form.dbstbSourceProject.ValeurCleInt.ToInt32(-1) > 0)
             {
-                _partSynchRowManager.SynchWith(Form.dbstbSourceProject.ValeurCleInt.ToInt32(), Form.chbMaterial.Checked, Form.chbName.Checked, Form.tbmTolerence.ObjectValue.ToDouble(0.01));
+                SynchWith();
             }
         }
 
