@@ -134,7 +134,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                     } else {
                         mefNode = new MefNode(mefId, row[aps.aicm(299835)].ToString());
                         mefNodes.Add(mefNode);
-                        Form.tvData.Nodes.Add(mefNode);
+                        multiThreading.InvokeMethod(() => { Form.tvData.Nodes.Add(mefNode); });
                     }
 
                     NestdetNode nestdetNode = new NestdetNode(
