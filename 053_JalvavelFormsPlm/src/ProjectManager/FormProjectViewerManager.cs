@@ -116,6 +116,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             if (Form.sptvCam3D != null)
             {
                 Form.sptvCam3D.SelectedNodeChanged -= SptvCam3D_SelectedNodeChanged;
+                Form.sptvCam3D.ZoomFitRequested -= SptvCam3D_ZoomFitRequested;
             }
             if (Form.btnFeedback.SubItems?.Count > 0)
             {
@@ -749,6 +750,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                                 }
                             }
                             btn.Icon = bitmap.ConvertToIco();
+                            bitmap.Dispose();
 
                             Form.btnFeedback.SubItems.Add(btn);
 
