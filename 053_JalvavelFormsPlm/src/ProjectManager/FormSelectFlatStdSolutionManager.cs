@@ -338,6 +338,13 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         /// </summary>
         private void LoadSolutionListWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                ElnoRa.MessageBox.Show(e.Error);
+                OperationMode(true);
+                return;
+            }
+
             // Append value, but dont render
             Form.tvData.BeginUpdate();
             Form.tvData.Nodes.AddRange(_nodeList.ToArray());
