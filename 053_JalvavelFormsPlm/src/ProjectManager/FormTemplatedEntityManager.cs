@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
         {
             if (!(this.Form.errorProviderForm.HasError))
             {
-                this.Form.barButtons.Enabled = true;
+                this.Form.barButtons.Enabled = false;
                 this.Form.tvTemplatedEntities.EnableWaitAnim = true;
                 this.Form.Cursor = Cursors.WaitCursor;
                 if (processType == ProcessType.Saving)
