@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             // Rows shorter than the macro or profile column were already skipped, so both indexes
             // are in range here; the line is read after removing the same text stripped from the
             // header.
-            string where = string.Format(global::aps.aicm(307052), cpyId, sarrLine[ycol.ixColMacro]);
+            string where = string.Format(global::aps.aicm(307052), cpyId, sarrLine[ycol.ixColMacro].Replace("'", "''"));
 
             //'se presente il profilo lo aggiungo alla condizione
             if (sarrLine[ycol.ixColProfile].ToStringValue(null) != string.Empty)
@@ -150,13 +150,13 @@ namespace Jalvavel.Forms.Plm.ProjectManager
                 // line can update several profiles at once.
                 if (sarrLine[ycol.ixColProfile].ToStringValue(null).Trim().Contains(global::aps.aicm(307035)))
                 {
-                    string profile = sarrLine[ycol.ixColProfile].ToStringValue(null).Trim().Replace(global::aps.aicm(307041), "");
+                    string profile = sarrLine[ycol.ixColProfile].ToStringValue(null).Trim().Replace(global::aps.aicm(307041), "").Replace("'", "''");
                     where += global::aps.aicm(307037) +
                             string.Join(global::aps.aicm(307120), profile.Split(new char[] { ',' })) +
                             global::aps.aicm(307124);
                 }
                 else
-                    where += global::aps.aicm(307127) + sarrLine[ycol.ixColProfile].ToStringValue(null).Trim() + global::aps.aicm(307080);
+                    where += global::aps.aicm(307127) + sarrLine[ycol.ixColProfile].ToStringValue(null).Trim().Replace("'", "''") + global::aps.aicm(307080);
             }
 
             // With an empty profile cell the filter holds only company and macro, so the line
