@@ -110,10 +110,10 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             // AutoMarkTypeOptions property, so listeners only need to watch that one property.
             OnPropertyChanged("AutoMarkTypeOptions");
 
-            if (e.PropertyName == "OffsetEnabled")
+            if (e.PropertyName == "Multiline")
             {
-                lblSeparator.Enabled = !chkHomeSide.Checked;
-                lblPrefix.Enabled = !chkHomeSide.Checked;
+                lblSeparator.Enabled = !autoMarkTypeOptions.Multiline;
+                lblPrefix.Enabled = !autoMarkTypeOptions.Multiline;
             }
         }
 
@@ -121,6 +121,9 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         {
             if (disposing)
             {
+                if (autoMarkTypeOptions != null)
+                    autoMarkTypeOptions.PropertyChanged -= AutoMarkTypeOptions_PropertyChanged;
+
                 if (components != null)
                 {
                     components.Dispose();
