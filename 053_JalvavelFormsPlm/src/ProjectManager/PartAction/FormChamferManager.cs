@@ -234,15 +234,23 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 return item0;
             });
 
-            // Runs after the load task ends, faulted or not; reading Result on a faulted task
-            // rethrows inside the UI callback, and the buttons and wait animation then stay as
-            // they were.
+            // Runs after the load task ends, faulted or not; a faulted load leaves OK disabled
+            // but restores Cancel, the wait animation and the cursor.
             Task.Factory.ContinueWhenAll(new Task[] { taskLoadCamChamferTable }, (Task[] tasks) =>
             {
                 // The continuation runs on a pool thread, so binding the grid and touching the
                 // buttons and cursor must be marshalled back to the form's thread.
                 Form.InvokeMethod(() =>
                 {
+                    if (taskLoadCamChamferTable.IsFaulted)
+                    {
+                        Exception loadException = taskLoadCamChamferTable.Exception.GetBaseException();
+                        Form.btnCancel.Enabled = true;
+                        Form.dgvData.EnableWaitAnim = false;
+                        Form.Cursor = Cursors.Arrow;
+                        MessageBox.Show(Form, loadException.Message);
+                        return;
+                    }
                     // Result holds the table built in the task; the public CamChamferTable getter
                     // stays null until this point.
                     camChamferTable = taskLoadCamChamferTable.Result;
