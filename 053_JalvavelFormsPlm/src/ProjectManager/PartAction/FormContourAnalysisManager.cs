@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     }
                 }
             }
-            Form.btnOk.Enabled = false;
+            ValvoNia.UI.MultiThreading.InvokeMethod(Form.tvPart, () => { Form.btnOk.Enabled = true; });
         }
     }
 }
