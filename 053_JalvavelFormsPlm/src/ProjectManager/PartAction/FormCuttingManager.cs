@@ -314,22 +314,28 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 // marshalled to the form's thread.
                 MultiThreading.InvokeMethod(Form, delegate
                 {
-                    // Reading Result rethrows any loading error inside this callback, and the
-                    // buttons then stay off.
-                    this.camCuttingTable = taskLoadCamCuttingTable.Result;
-                    this.Form.bsCamCuttingTable.DataSource = camCuttingTable;
-                    for(int i = 0; camCuttingTable.Count > i; i++)
+                    // Reading Result rethrows any loading error inside this callback; the OK
+                    // button then stays off, but the dialog can still be cancelled.
+                    try
                     {
-                        // Column 0 is the side combo column added first in the constructor; it is
-                        // unbound, so each row's side is copied in by index, which assumes the
-                        // grid rows follow the table order as bound.
-                        this.Form.dgvData.Rows[i].Cells[0].Value = (int)camCuttingTable[i].CDR_SIDE;
-                    }
+                        this.camCuttingTable = taskLoadCamCuttingTable.Result;
+                        this.Form.bsCamCuttingTable.DataSource = camCuttingTable;
+                        for(int i = 0; camCuttingTable.Count > i; i++)
+                        {
+                            // Column 0 is the side combo column added first in the constructor; it is
+                            // unbound, so each row's side is copied in by index, which assumes the
+                            // grid rows follow the table order as bound.
+                            this.Form.dgvData.Rows[i].Cells[0].Value = (int)camCuttingTable[i].CDR_SIDE;
+                        }
 
-                    this.Form.dgvData.EnableWaitAnim = false;
-                    this.Form.Cursor = Cursors.Arrow;
-                    this.Form.btnOk.Enabled = true;
-                    this.Form.btnCancel.Enabled = true;
+                        this.Form.btnOk.Enabled = true;
+                    }
+                    finally
+                    {
+                        this.Form.dgvData.EnableWaitAnim = false;
+                        this.Form.Cursor = Cursors.Arrow;
+                        this.Form.btnCancel.Enabled = true;
+                    }
                 });
             });
         }
