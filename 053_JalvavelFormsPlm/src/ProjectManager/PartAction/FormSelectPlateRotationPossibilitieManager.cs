@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                     }
                     // Throws if no possibility was found (no main contour, no segments, or no
                     // Cam3D); BackgroundWorker catches it and passes it to RunWorkerCompleted in
-                    // e.Error, which is not read, so the tree stays empty with nothing selected.
+                    // e.Error, which is shown there with OK left off, and the tree stays empty.
                     selectedNode = nodeList[0];
                 }
             };
@@ -353,6 +353,11 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 // SelectedIndexChanged, and with no nodes it deactivates the preview.
                 PreviewSolution(Form.tvData.SelectedNode as RotationPossibilitySolutionNode);
                 EnableTreeView(true);
+                if (e.Error != null)
+                {
+                    Form.btnOk.Enabled = false;
+                    ElnoRa.MessageBox.Show(e.Error);
+                }
             };
             // Start the background thread
             backgroundWorker.RunWorkerAsync();
