@@ -88,7 +88,9 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
             this.Form.btnCancel.Click -= Form_Cancel_Click;
             this.Form.Shown -= Form_Shown;
 
+            this.Form.chbSeparator.CheckValueChanged -= chbSeparator_Changed;
             this.Form.cbColumn.SelectedValueChanged -= cbColumn_SelectedValueChanged;
+            this.Form.tbSeparator.TextChanged -= tbSeparator_TextChanged;
         }
 
         private void Form_Shown(object sender, EventArgs e)
