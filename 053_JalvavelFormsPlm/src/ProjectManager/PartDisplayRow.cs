@@ -353,7 +353,7 @@ public class PartDisplayRow : GridRow
             List<DisplayCombo> comboSource = GenerateComboSource(partDataRow.SuggestionPartList, linkedDisplay);
 
             // Images[1] assumes the grid panel's ImageList holds at least two images.
-            gcFile.InfoImage = GridPanel.ImageList.Images[1];
+            gcFile.InfoImage = GridPanel?.ImageList?.Images[1];
             gcFile.InfoText = "Ce Part à déjà été importé via Impact.";
             gcFile.Value = string.Empty;
             gcFile.ReadOnly                              = false;
@@ -429,6 +429,8 @@ public class PartDisplayRow : GridRow
                 if (selectedItem is LinkedDisplayCombo)
                 {
                     gcFile.Value = string.Empty;
+                    selectedPartInCombo = false;
+                    UpdatePartSyncStatus(PartProcessedSyncMissmatchStatus.None);
                 }
                 else
                 {
