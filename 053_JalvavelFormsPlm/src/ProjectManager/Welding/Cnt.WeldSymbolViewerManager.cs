@@ -111,6 +111,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
             if (!this.disposed)
             {
                 this.control.Paint -= this.OnControlPaint;
+                if (this.weldDetails != null)
+                    this.weldDetails.PropertyChanged -= this.OnWeldDetailsPropertyChanged;
                 // After Dispose the control reference is null, so Color and Compute must not be
                 // used any more.
                 this.control = null;
@@ -122,6 +124,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
         #region Private methods
         private void ComputePaths()
         {
+            this.computed = false;
             if (this.weldDetails != null)
             {
                 WeldingSymbolManager manager = new WeldingSymbolManager((ValvoNia.Cad.Cam3D.Toolings.AssemblyWeld)this.weldDetails.ToCam3D());
@@ -215,8 +218,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                 }
             }
 
-            // Paths are cleared only while nothing has been computed yet, so a paint before the
-            // first success draws nothing.
+            // Paths are cleared whenever this computation did not succeed, so a paint then draws
+            // nothing.
             if (!this.computed)
             {
                 boundingBox = null;
@@ -232,6 +235,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
         private void OnWeldDetailsPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             this.ComputePaths();
+            this.control.Refresh();
         }
 
         private void OnControlPaint(object sender, PaintEventArgs e)
