@@ -291,14 +291,15 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
                                 }
                             }
                             // Saves the tool table and whatever the welding view table registered
-                            // in the shared database in one call. Any exception here is swallowed,
-                            // and the dialog still closes with OK.
+                            // in the shared database in one call. Any exception here is shown,
+                            // and the dialog stays open with its changes pending.
                             database.Save();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        System.Windows.Forms.MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                     // Clearing this marks the dialog as having no pending changes, so the closing
