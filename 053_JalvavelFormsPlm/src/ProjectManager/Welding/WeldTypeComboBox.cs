@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Welding
             get
             {
                 if(this.SelectedNode != null)
-                return ((TradComboList.AssemblyWeldType)SelectedNode.Tag).Index;
+                return ((TradComboList.AssemblyWeldType)SelectedNode.Tag).Value;
                 return 0;
             }
             // Selects the first node whose item Value equals the given value; no match, or any
