@@ -186,14 +186,14 @@ namespace Jalvavel.Forms.Plm.ProjectManager.Xls
         private void vevDbstbPart_Enter(object sender, EventArgs e)
         {
             // With an assembly chosen, only its parts are offered; otherwise the part query is
-            // built with -1 and no assembly filter.
+            // built for the current project and no assembly filter.
             if (this.itemBinder.AssId != -1)
             {
                 this.Form.dbstbPart.Requete = Part_Factory.sRequeteIdNamForAssembly(this.itemBinder.AssId, false, false);
             }
             else
             {
-                this.Form.dbstbPart.Requete = Part_Factory.sRequeteIdNamForProjectWithoutSubAssembly(-1, true, false);
+                this.Form.dbstbPart.Requete = Part_Factory.sRequeteIdNamForProjectWithoutSubAssembly(this.itemBinder.ComId, true, false);
             }
         }
 
