@@ -111,6 +111,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
 
         private void btnRAZ_Click(object a, EventArgs b)
         {
+            var previousProjects = ProjectSchedulingFilter.ProjectList.ToList();
+            var previousStarDate = ProjectSchedulingFilter.StarDate;
+            var previousEndDate = ProjectSchedulingFilter.EndDate;
+            var previousScheduled = ProjectSchedulingFilter.Scheduled;
             ProjectSchedulingFilter.Reset();
             // Unchecking is needed because Reset only clears the filter object, not the list view.
             // The controls are then read back from the reset filter, so they show its defaults
@@ -120,6 +124,14 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             Form.dpEndDate.Value = ProjectSchedulingFilter.EndDate.HasValue ? ProjectSchedulingFilter.EndDate.Value : DateTime.MinValue;
             Form.cbScheduled.Checked = ProjectSchedulingFilter.Scheduled;
 
+            // The shared filter keeps its previous values until Apply is clicked.
+            foreach (var projectId in previousProjects)
+            {
+                ProjectSchedulingFilter.ProjectList.Add(projectId);
+            }
+            ProjectSchedulingFilter.StarDate = previousStarDate;
+            ProjectSchedulingFilter.EndDate = previousEndDate;
+            ProjectSchedulingFilter.Scheduled = previousScheduled;
         }
         /// <summary>
         /// Runs on Load and adds items without clearing the list first, so a second Load would show
