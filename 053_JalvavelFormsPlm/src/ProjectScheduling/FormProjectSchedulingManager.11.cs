@@ -395,9 +395,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             if (k is true)
             {
                 // When the alarm filter was active, the grid is rebuilt through tvq instead of
-                // being refrozen here; tuc asks OnLateLoadingFinished to reapply synthesis once
-                // loading ends, and the saved position is restored afterwards.
-                this.tuc = true;
+                // being refrozen here; when synthesis is on, tuc asks OnLateLoadingFinished to
+                // reapply it once loading ends, and the saved position is restored afterwards.
+                this.tuc = this.Form.btnSynthesis.Checked;
                 this.tvq(sender, new EventArgs());
                 this.Form_BindingStarting(y);
                 return;
