@@ -188,7 +188,7 @@ public partial class FormProjectSchedulingManager : FormStandardManager<FormProj
 
                             var projectEnd = _projectSchedulingFilter.EndDate == null ? DateTime.MaxValue : _projectSchedulingFilter.EndDate.Value;
 
-                            projectNode = schedulingRow.COM_FIN_PROD != null && (schedulingRow.COM_FIN_PROD.ToDateTime() >= projectStart && schedulingRow.COM_FIN_PROD.ToDateTime() <= projectEnd);
+                            projectNode = schedulingRow.COM_FIN_PROD != null && schedulingRow.COM_FIN_PROD != DBNull.Value && (schedulingRow.COM_FIN_PROD.ToDateTime() >= projectStart && schedulingRow.COM_FIN_PROD.ToDateTime() <= projectEnd);
                         }
                         if (projectNode && _projectSchedulingFilter.Scheduled)
                             projectNode = schedulingRow.ScheduledTimeSeconds.ToLong() > 0;
