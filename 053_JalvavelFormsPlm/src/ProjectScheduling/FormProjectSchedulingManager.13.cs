@@ -224,10 +224,14 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             List<ManagedFormData> result = new List<ManagedFormData>();
             if (ttw?.Rows?.Count > 0)
             {
-                // The row is matched on PRJ_ID against tul.Id. If ttw is null or empty, or nothing
-                // matches, the list comes back empty and no keys are preset. Field<int> throws if
-                // PRJ_ID holds DBNull.
-                DataRow row = ttw.AsEnumerable().FirstOrDefault(x => x.Field<int>("PRJ_ID") == tul.Id);
+                // The row is matched against tul.Id on the id column of tul's plan type (PRJ_ID,
+                // PDR_ID, PPH_ID or JOB_ID). If ttw is null or empty, or nothing matches, the list
+                // comes back empty and no keys are preset. A DBNull id reads as 0.
+                string idCol = tul?.PlanProjectType == PlanProjectType.Project ? "PRJ_ID"
+                    : tul?.PlanProjectType == PlanProjectType.Drawing ? "PDR_ID"
+                    : tul?.PlanProjectType == PlanProjectType.Phase ? "PPH_ID"
+                    : "JOB_ID";
+                DataRow row = ttw.AsEnumerable().FirstOrDefault(x => x[idCol].ToInt32(0) == tul.Id);
                 if (row != null)
                 {
                     // Entry order is relied on by OnOpenFormShown: index 0 is always the project,
