@@ -56,12 +56,14 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             // which rows are read.
             pppId = entity.PPP_ID;
             DataTable dt = new DataTable();
-            // CopyToDataTable throws InvalidOperationException when no row matches the PPP_ID, so
-            // an entity without additional infos stops here.
-            dt = EntityConfigManager.Database.GetItems(SQLCodes.VirtualTableName.PPP_xTYP_ING_ADDITIONAL_INFO + "WithAttributes")
+            // Rows matching the PPP_ID are copied into a table with the source schema, so an
+            // entity without additional infos gives an empty table.
+            var additionalInfoSource = EntityConfigManager.Database.GetItems(SQLCodes.VirtualTableName.PPP_xTYP_ING_ADDITIONAL_INFO + "WithAttributes");
+            dt = additionalInfoSource.Clone();
+            additionalInfoSource
            .AsEnumerable()
            .Where(row => row.Field<int>("FK_PPP") == pppId)
-           .CopyToDataTable();
+           .CopyToDataTable(dt, LoadOption.OverwriteChanges);
 
 
             DataTable additionalInfosForProjectSchedulingClonedDt = dt.Clone();
@@ -161,7 +163,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 {
                     newRow["TimeSpent"] = timeSpent;
                     if (IsContinueWhenEditableRows)
-                        newRow["TimeSpent"] = 399600;
+                        newRow["TimeSpent"] = 0d;
                 }
                 dataTable.Rows.Add(newRow);
             }
