@@ -123,12 +123,12 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 resultRows.Add(newRow);
             }
             // Each week key gets its own copy of the combined rows, so sorting or filtering one
-            // week's view does not affect the others. CopyToDataTable throws
-            // InvalidOperationException when resultRows is empty.
-            args.Data.Add(global::aps.aicm(265078), System.Data.DataTableExtensions.AsDataView(System.Data.DataTableExtensions.CopyToDataTable(resultRows)));
-            args.Data.Add(global::aps.aicm(265770), System.Data.DataTableExtensions.AsDataView(System.Data.DataTableExtensions.CopyToDataTable(resultRows)));
-            args.Data.Add(global::aps.aicm(266174), System.Data.DataTableExtensions.AsDataView(System.Data.DataTableExtensions.CopyToDataTable(resultRows)));
-            args.Data.Add(global::aps.aicm(265744), System.Data.DataTableExtensions.AsDataView(System.Data.DataTableExtensions.CopyToDataTable(resultRows)));
+            // week's view does not affect the others. When resultRows is empty, each week gets
+            // an empty table with the schema of dtScheduledEntities.
+            args.Data.Add(global::aps.aicm(265078), System.Data.DataTableExtensions.AsDataView(resultRows.Count > 0 ? System.Data.DataTableExtensions.CopyToDataTable(resultRows) : ((System.Data.DataTable)scope.dtScheduledEntities).Clone()));
+            args.Data.Add(global::aps.aicm(265770), System.Data.DataTableExtensions.AsDataView(resultRows.Count > 0 ? System.Data.DataTableExtensions.CopyToDataTable(resultRows) : ((System.Data.DataTable)scope.dtScheduledEntities).Clone()));
+            args.Data.Add(global::aps.aicm(266174), System.Data.DataTableExtensions.AsDataView(resultRows.Count > 0 ? System.Data.DataTableExtensions.CopyToDataTable(resultRows) : ((System.Data.DataTable)scope.dtScheduledEntities).Clone()));
+            args.Data.Add(global::aps.aicm(265744), System.Data.DataTableExtensions.AsDataView(resultRows.Count > 0 ? System.Data.DataTableExtensions.CopyToDataTable(resultRows) : ((System.Data.DataTable)scope.dtScheduledEntities).Clone()));
         }
 
         private void SetWeekCell(System.Data.DataRow row, string columnName, double quantity, double totalTime)
@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                         var rowScope = default(xc);
                         rowScope = new xc();
                         rowScope.dr = rows[index];
-                        if (rowScope.dr[global::aps.aicm(264635)].ToInt32(0) != 0)
+                        if (rowScope.dr[global::aps.aicm(264635)].ToInt32(0) == 0)
                         {
                             var workstation = default(NormeLin.Plm.Ws.Ws_Row);
                             workstation = workstations.FirstOrDefault(rowScope.ubd);
@@ -279,8 +279,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                                 {
                                     // This indexer throws KeyNotFoundException when the
                                     // workstation's feedback type is not among the types
-                                    // registered for this level and object. Rows whose feedback
-                                    // type column is 0 are never counted here.
+                                    // registered for this level and object. Only rows whose
+                                    // feedback type column is 0 are counted here.
                                     feedbackTotals[workstation.FDB_TYP_ID.ToInt32(0)] += rowScope.dr[global::aps.aicm(264582)].ToDouble(0);
                                 }
                             }
