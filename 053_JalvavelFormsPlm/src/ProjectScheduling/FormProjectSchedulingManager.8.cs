@@ -118,11 +118,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             bool flag4 = this.form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName.EndsWith("WeekExceded");
             bool flag5 = this.form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName.EndsWith("RealisedWeekExceded");
             int week = -1;
-            // For an "Up" column, the week index is the digit right after the "U", minus one. For
+            // For an "Up" column, the week index is the digit right after the "Up", minus one. For
             // example, "Up3Normal" gives index 2. Other columns keep -1, and indexing the per-week
             // arrays with -1 would throw.
             if (this.form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName.StartsWith("Up"))
-              week = this.form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName.Substring(1, 1).ToInt32() - 1;
+              week = this.form.dgvPlanning.Columns[e.ColumnIndex].DataPropertyName.Substring(2, 1).ToInt32() - 1;
             if (this.Form.dgvPlanning.Rows[e.RowIndex].DataBoundItem is SchedulingSummaryRow summaryRow)
             {
               if (flag1)
