@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
 
         internal static void SetTooltipPlanTimeEntryFormatMode(DataGridViewColumn col) {
             // Set tooltip
-            string tooltip = GetDurationUnitText();
+            string tooltip = Traduction.TradWord(GetDurationUnitText());
 
             col.ToolTipText = tooltip;
         }
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
             // The unit in brackets follows the current mode, matching the cell format from
             // AddColumnDuration.
             return Traduction.TradWord("7Capacité") + " (" +
-                GetDurationUnitText() + ")";
+                Traduction.TradWord(GetDurationUnitText()) + ")";
         }
 
         /// <summary>
@@ -120,12 +120,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
         /// <returns></returns>
         internal static string SetColumnForecastTitle() {
             return Traduction.TradWord("7Prévisionnel") + " (" +
-                GetDurationUnitText() + ")";
+                Traduction.TradWord(GetDurationUnitText()) + ")";
         }
 
         /// <summary>
-        /// Returns translation keys rather than display text; the callers here pass them on as they
-        /// are.
+        /// Returns translation keys rather than display text; each caller translates them.
         /// </summary>
         private static string GetDurationUnitText() {
             return (Param.PlanTimeEntryFormatMode == PlanTimeEntryFormatModeValues.Decimal) ?
