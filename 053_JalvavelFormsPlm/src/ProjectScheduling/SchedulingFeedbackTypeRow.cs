@@ -981,6 +981,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             W3Durations[1] = 0;
             W4Durations[0] = 0;
             W4Durations[1] = 0;
+            W1Durations[2] = 0;
+            W2Durations[2] = 0;
+            W3Durations[2] = 0;
+            W4Durations[2] = 0;
             // The four loaded week rows are cleared first, and then all matching rows are removed
             // from the table.
             foreach (int weekRealNumber in new[] { 1, 2, 3, 4 })
@@ -1004,6 +1008,17 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     }
                 }
                 firstDeleted = true;
+            }
+
+            for (int i = 0; i < 4; i++)
+            {
+                if (fbkTypPrdScdRowArray[i] != null && (fbkTypPrdScdRowArray[i].State == DataRowState.Deleted || fbkTypPrdScdRowArray[i].State == DataRowState.Detached))
+                {
+                    fbkTypPrdScdRowArray[i] = null;
+                    realDurIsNull[i] = true;
+                    subDurIsNull[i] = true;
+                }
+                OnPropertyChanged($"W{i + 1}SubContractorTime");
             }
 
             scheduledTime = 0;
@@ -1170,6 +1185,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     if (fbkTypPrdScdRowArray[weekIndex].FBP_REAL_DUR.IsNullOrDbNull())
                     {
                         RemoveUnusedWeek(weekIndex);
+                        if (fbkTypPrdScdRowArray[weekIndex] != null)
+                        {
+                            fbkTypPrdScdRowArray[weekIndex].FBP_DUR = weekNewDur;
+                        }
                     }
                     else
                     {
