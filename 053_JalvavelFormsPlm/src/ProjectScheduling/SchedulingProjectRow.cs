@@ -18,7 +18,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         private FbkTypPrdScd_Table fbkTypPrdScdTable;
         private WeekNumber startWeek;
         private WeekNumber endWeek;
-        private List<SchedulingFeedbackTypeRow> detailsRows;
+        private List<SchedulingFeedbackTypeRow> detailsRows = new List<SchedulingFeedbackTypeRow>();
         private UnitConverter unitConverter;
         private int planProjectType = -1;
         private bool isAllScheduled = true;
@@ -210,8 +210,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     // columns.
                     foreach (SchedulingFeedbackTypeRow row in DetailsRows)
                     {
-                        // DetailsRows is only created by SetChild, so this loop needs at least one
-                        // child to have been added before it runs in summary mode.
+                        // DetailsRows starts empty, so with no child added the total stays zero.
                         total += row.W1SubContractorTime.ToDouble(0);
                     }
 
@@ -393,16 +392,16 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                             // level; if the actual type differs, the as-cast yields null and
                             // reading COM_ID throws. TYP_ID is always 0 here because FDB_TYP_ID is
                             // fixed.
-                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Base.Project.Project_Row).COM_ID, ID, FDB_TYP_ID);
+                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Base.Project.Project_Row).COM_ID, SceId.ToInt32(0), FDB_TYP_ID);
                             break;
                         case (int)PlanProjectType.Drawing://DRW
-                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Drawing.Drawing_Row).COM_ID, ID, FDB_TYP_ID);
+                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Drawing.Drawing_Row).COM_ID, SceId.ToInt32(0), FDB_TYP_ID);
                             break;
                         case (int)PlanProjectType.Phase://JOB
-                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Phase.Phase_Row).COM_ID, ID, FDB_TYP_ID);
+                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Phase.Phase_Row).COM_ID, SceId.ToInt32(0), FDB_TYP_ID);
                             break;
                         case (int)PlanProjectType.Job://Marche
-                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Job.Job_Row).COM_ID, ID, FDB_TYP_ID);
+                            query = String.Format("Select * from FBK_TYP_COM_MGT_VIEW where COM_ID={0} AND FBK_PRD_SCD_ID = {1} and TYP_ID={2}", (schedulingRow as NormeLin.Plm.Job.Job_Row).COM_ID, SceId.ToInt32(0), FDB_TYP_ID);
                             break;
                         default:
                             break;
@@ -506,8 +505,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             if (fbkToDTs.Count() > 0)
             {
                 // The bounds start inverted, with the end at year 1000 and the start at year 3000,
-                // so the first counted week replaces both. If every matching row is skipped, they
-                // stay inverted rather than null.
+                // so the first counted week replaces both. If every matching row is skipped, both
+                // are reset to null after the loop.
                 endWeek = WeekNumber.GetWeekNumber(1000, 1);
                 startWeek = WeekNumber.GetWeekNumber(3000, 1);
                 for (int i = 0; i < fbkToDTs.Length; i++)
@@ -527,6 +526,11 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                     if (currentWeek.FirstDate > endWeek.FirstDate)
                         endWeek = currentWeek;
 
+                }
+                if (startWeek.FirstDate > endWeek.FirstDate)
+                {
+                    endWeek = null;
+                    startWeek = null;
                 }
             }
             else
