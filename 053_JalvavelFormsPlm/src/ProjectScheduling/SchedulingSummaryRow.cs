@@ -471,8 +471,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         {
             standardCapacity[index] = defaultCapacity;
             isDefaultCapacity[index] = true;
-            // The row removed here is whichever capacity row was looked up last. That row may not
-            // belong to the week at index.
+            ValidatedUsedTime(index);
+            // The row removed here is the stored capacity row of the week at index, if one exists.
+            FbkTypCapacityRow = FbkTypCapacityTable.SelectFirst("FDB_TYP_ID = " + idSummaryRow + " AND FBT_WEEK = "
+                + weeksToolTips.ElementAt(index).Key.Number + " AND FBT_YEAR = " + weeksToolTips.ElementAt(index).Key.Year);
             if (FbkTypCapacityRow != null)
                 DeleteFbkTypCapacityRow();
 
