@@ -576,6 +576,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
       double estimatedTime = 0.0;
       double num2 = 0.0;
       bool flag = false;
+      schedulingProjectRow.ErrorMessage = "";
+      schedulingProjectRow.IsAllScheduled = true;
       foreach (SchedulingFeedbackTypeRow feedbackTypeRow in detailsRows)
       {
         // The error code is reset before the row's validation is read, so a row whose error has
@@ -610,8 +612,8 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         num1 += feedbackTypeRow.TimeToSchedulingSeconds.ToDouble(0.0);
         estimatedTime += feedbackTypeRow.EstimatedTimeSeconds.ToDouble(0.0);
         num2 += feedbackTypeRow.ScheduledTimeSeconds.ToDouble(0.0);
-        // IsAllScheduled is only ever set to false here; it is never set back to true, so a later
-        // fully scheduled pass leaves it as it was.
+        // IsAllScheduled starts each pass as true and is set to false when any detail row is
+        // under-scheduled.
         if (feedbackTypeRow.ScheduledTimeSeconds.ToDouble(0.0) < feedbackTypeRow.EstimatedTimeSeconds.ToDouble(0.0))
           schedulingProjectRow.IsAllScheduled = (bool) new bool?(false);
       }
@@ -620,8 +622,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
       {
         schedulingProjectRow.GetType().GetProperty("Week" + index.ToString() + "_ScheduledTimeSeconds").SetValue((object) schedulingProjectRow, (object) numArray[index - 1]);
         // The project row is flagged when at least one of its detail rows failed validation.
-        if (flag)
-          schedulingProjectRow.ERROR_CODE = (object) 1;
+        schedulingProjectRow.ERROR_CODE = (object) (flag ? 1 : 0);
         ++index;
       }
       // Totals replace the project's previous values rather than adding to them, so calling this
@@ -709,7 +710,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
           // non-numeric value only matches by exact text, whatever the operator.
           if (double.TryParse(filterValue, out value1))
           {
-            double num = Convert.ToDouble(obj1);
+            double num = SchedulingView.ToDoubleOrNaN(obj1);
             if (comparisonOperator == "=")
               flag1 = num == value1;
             else if (comparisonOperator == ">")
@@ -751,7 +752,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
               double value2;
               if (double.TryParse(filterValue, out value2))
               {
-                double num = Convert.ToDouble(obj3);
+                double num = SchedulingView.ToDoubleOrNaN(obj3);
                 if (comparisonOperator == "=")
                   flag2 = num == value2;
                 else if (comparisonOperator == ">")
@@ -780,6 +781,18 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             }
           }
         }
+      }
+    }
+
+    private static double ToDoubleOrNaN(object value)
+    {
+      try
+      {
+        return Convert.ToDouble(value);
+      }
+      catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException)
+      {
+        return double.NaN;
       }
     }
 
