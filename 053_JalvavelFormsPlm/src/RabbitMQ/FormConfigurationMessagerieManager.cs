@@ -633,8 +633,8 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
         }
 
         /// <summary>
-        /// Rebuilds the tree from the flat table. Rows are sorted by MGP_PID, with DBNull mapped to
-        /// -1, so roots come first and each parent is looked up in the nodes already built. A row
+        /// Rebuilds the tree from the flat table. Rows are sorted by their depth along the MGP_PID
+        /// chain, so roots come first and each parent is looked up in the nodes already built. A row
         /// whose parent has not been built yet is added as a root, and its MGP_PID is cleared in
         /// the table itself, so the change is saved with the next save.
         /// </summary>
@@ -647,7 +647,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             var nodes = new List<MessageGroupNode>();
 
             // On parcourt la liste de message_group courante
-            foreach (var messageGroup in m_messageGroupsTable.OrderBy(item => item.MGP_PID.ToInt32(-1)))
+            foreach (var messageGroup in m_messageGroupsTable.OrderBy(item => GetGroupDepth(item)))
             {
                 // A row without MGP_ID cannot be a parent and cannot be matched, so it is not
                 // shown.
@@ -690,6 +690,20 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             }
             // The whole hierarchy is shown expanded after each rebuild.
             Form.atvGroupesMessagerie.ExpandAll();
+        }
+
+        private int GetGroupDepth(MessageGroup_Row p_row)
+        {
+            var depth = 0;
+            var visited = new HashSet<MessageGroup_Row>();
+            var current = p_row;
+            while (current != null && current.MGP_PID != DBNull.Value && visited.Add(current))
+            {
+                var pid = current.MGP_PID.ToInt32();
+                current = m_messageGroupsTable.FirstOrDefault(item => item.MGP_ID != DBNull.Value && item.MGP_ID.ToInt32(-1) == pid);
+                depth++;
+            }
+            return depth;
         }
 
         /// <summary>
@@ -846,6 +860,8 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             // Types are re-read from the database after the modal closes. The instance handed to
             // the sub-form is then replaced, so the grid binds to fresh data.
             m_messageTypesTable = (MessageType_Table)MessageType_Factory.GetAll();
+            if (m_messageTypesTable != null && m_messageGroupsTable != null && m_messageStandardTable != null)
+                SpDatabase.Add(m_messageTypesTable);
 
             RefreshListType();
         }
@@ -893,6 +909,8 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             // Only the standard-message grid is rebound here. The tree and the side lists are left
             // as they are.
             m_messageStandardTable = MessageStandard_Factory.GetAll();
+            if (m_messageStandardTable != null && m_messageGroupsTable != null && m_messageTypesTable != null)
+                SpDatabase.Add(m_messageStandardTable);
 
             Form.bsMessageStandard.DataSource = m_messageStandardTable;
         }
