@@ -63,11 +63,12 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             //sinon on chage le table passe en parametre
             _idMessageGroup = Key.ToInt32(-1);
 
-            // With no table handed in, _MessageGroup_Row is not looked up here and stays as left
-            // by BeforeClose (null), so the create branch below runs.
+            // With no table handed in, _MessageGroup_Row is looked up in the loaded table; if it is
+            // not found it stays null, so the create branch below runs.
             if (OriMessageGroupsTable == null)
             {
                 _MessageGroupTable = MessageGroup_Factory.GetById(_idMessageGroup);
+                _MessageGroup_Row = _MessageGroupTable.FindPrimaryKey(_idMessageGroup);
             }
             else
             {
@@ -116,7 +117,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             {
                 OriMessageGroupsTable.Remove(_MessageGroup_Row);
             }
-            base.BeforeCancel();
+            base.BeforeCancelNew();
         }
 
 
@@ -176,7 +177,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
 
                     if (ty != null)
                     {
-                        Form.pictureBox1.Image = Image.FromHbitmap(ty.Icon32.ToBitmap().GetHbitmap());
+                        Form.pictureBox1.Image = ty.Icon32.ToBitmap();
                     }
                     else
                     {
