@@ -138,9 +138,11 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             //recupere le message standard
             if (OriMessageStandardTable == null)
             {
-                // When no table is handed in, the loaded table is not searched here, so gsRow
-                // stays null and the record is opened in creation mode.
+                // When no table is handed in, the record is looked up in the loaded table; if it
+                // is not found gsRow stays null and the record is opened in creation mode.
                 OriMessageStandardTable = MessageStandard_Factory.GetById(gsMsgStdId);
+                gsDefaultTable = OriMessageStandardTable;
+                gsRow = OriMessageStandardTable.FindPrimaryKey(gsMsgStdId);
             }
             else
             {
@@ -241,7 +243,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             if (OriMessageStandardTable != null)                
                 OriMessageStandardTable.Remove(gsRow);
 
-            base.BeforeCancel();
+            base.BeforeCancelNew();
         }
 
         /// <summary>
