@@ -61,11 +61,12 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
             // below.
             _messageTypeId = Key.ToInt32(-1);
 
-            // When no table is handed in, messageTypeRow is not set here, so the record is always
-            // opened in creation mode on this path.
+            // When no table is handed in, messageTypeRow is looked up in the loaded table; if it is
+            // not found it stays null and the record is opened in creation mode.
             if (OriMessageTypeTable == null)
             {
                 messageTypeTable = MessageType_Factory.GetById(_messageTypeId);
+                messageTypeRow = messageTypeTable.FindPrimaryKey(_messageTypeId);
             }
             else
             {
@@ -130,7 +131,7 @@ namespace Jalvavel.Forms.Plm.RabbitMQ
                 OriMessageTypeTable.Remove(messageTypeRow);
             }
 
-            base.BeforeCancel();
+            base.BeforeCancelNew();
         }
 
         protected override void BeforeClose()
