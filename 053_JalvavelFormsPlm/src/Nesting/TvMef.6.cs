@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
             }
 
-            parentNode.Nodes.Add(nodeSubBar);
+            _multiThread.InvokeMethod(new MethodInvoker(() => parentNode.Nodes.Add(nodeSubBar)));
 
             {
                 if (drsSubBars != null)
@@ -128,8 +128,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 unite, linearAlias, laize,
                                 dr[@"NEL_ID"].ToInt32(0));
 
-                            // Leaf items are added through acjg.InvokeMethod, while nodeSubBar
-                            // above is added with a direct call.
+                            // Leaf items are added through InvokeMethod, like nodeSubBar above.
                             _multiThread.InvokeMethod(new MethodInvoker(() => nodeSubBar.Nodes.Add(item)));
                         }
                     }
