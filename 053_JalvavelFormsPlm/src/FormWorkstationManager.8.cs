@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm
                 // when the selected index is within ptc.
                 if (Form.cbSelectType.SelectedIndex >= 0 && Form.cbSelectType.SelectedIndex < m_workstationTypes.Count)
                 {
-                    plmImage = Image.FromHbitmap(m_workstationTypes[Form.cbSelectType.SelectedIndex].Icon32.ToBitmap().GetHbitmap());
+                    plmImage = m_workstationTypes[Form.cbSelectType.SelectedIndex].Icon32.ToBitmap();
                 }
                 else
                     plmImage = null;
