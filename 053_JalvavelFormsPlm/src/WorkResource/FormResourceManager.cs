@@ -165,8 +165,8 @@ namespace Jalvavel.Forms.Plm.WorkResource
                     var wsType = this._wstypeCollection.GetByWsType((ValvoNia.Base.WorkstationType.WsType)this._RscRow.RSC_SUB_TYP.ToEnumType(typeof(ValvoNia.Base.WorkstationType.WsType), ValvoNia.Base.WorkstationType.WsType.Manual));
                     if (wsType != null)
                     {
-                        // The picture is built from a GDI bitmap handle taken off the type's icon.
-                        this.Form.pictureBox1.Image = Image.FromHbitmap(wsType.Icon32.ToBitmap().GetHbitmap());
+                        // The picture is built from the type's icon.
+                        this.Form.pictureBox1.Image = wsType.Icon32.ToBitmap();
                     }
                     else
                         this.Form.pictureBox1.Image = null;
