@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             ValvoNia.Base.TradCombos.GadgetType gadgetType = ((System.Collections.ObjectModel.Collection<ValvoNia.Base.TradCombos.GadgetType>)this.gadgetTypes)[((System.Windows.Forms.ListControl)this.form.cbGadTyp).SelectedIndex];
             if (this.isLoaded)
                 this.UpdateComparisonState();
-            this.form.pbType.Image = (System.Drawing.Image)System.Drawing.Image.FromHbitmap(gadgetType.Icon32x32.ToBitmap().GetHbitmap());
+            this.form.pbType.Image = (System.Drawing.Image)gadgetType.Icon32x32.ToBitmap();
         }
 
         private void LvFiltrePossible_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e) => this.form.lvFiltrePossible.DoDragDrop((object)this.form.lvFiltrePossible, System.Windows.Forms.DragDropEffects.Copy);
