@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 {
                                     sqlBizLenID.Add(h.PRF_ID.ToInt32(0));
                                     //Recuperer une fois les profiles et longueurs nécessaires
-                                    foreach (ProfileBizLength_Row ligne in ProfileBizLengthTable.GetLongueurCommerciale(h))
+                                    foreach (ProfileBizLength_Row ligne in ProfileBizLengthTable?.GetLongueurCommerciale(h) ?? new List<ProfileBizLength_Row>())
                                     {
                                         ProfileBizLength_Row newRow = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne, false);
                                         newRow.PBL_PRF_PRE = h.PRF_NAM.ToString().Trim();
@@ -338,7 +338,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                                                     }
                                                     sqlProfileID.Add(Convert.ToInt32(rowFils["PRF_ID_T_I_FILS"]));
                                                     //recuperer une fois les profiles et longueurs nécessaires
-                                                    foreach (ProfileBizLength_Row ligne in ProfileBizLengthTable.GetLongueurCommerciale(h))
+                                                    foreach (ProfileBizLength_Row ligne in ProfileBizLengthTable?.GetLongueurCommerciale(h) ?? new List<ProfileBizLength_Row>())
                                                     {
                                                         ProfileBizLength_Row newRow = new ProfileBizLength_Row(stockBizLengthTable.GetTable(), ligne, false);
 
