@@ -36,6 +36,9 @@ namespace Jalvavel.Forms.Plm.Ship
 {
     public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>
     {
+        private Font limitBoldFont = null;
+        private Font limitRegularFont = null;
+
         #region Evemts
 
         #region dgvShipment
@@ -299,7 +302,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // normal and 12001 turns bold red.
             if (width > Param.PackageMaxLength)
             {
-                e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
+                if (limitBoldFont == null)
+                    limitBoldFont = new Font(e.CellStyle.Font, FontStyle.Bold);
+                e.CellStyle.Font = limitBoldFont;
                 e.CellStyle.ForeColor = Color.Red;
                 e.CellStyle.SelectionForeColor = Color.Red;
             }
@@ -307,7 +312,9 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Regular black is set explicitly, so a cell that was flagged before goes back to
                 // normal once its value is within the limit.
-                e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Regular);
+                if (limitRegularFont == null)
+                    limitRegularFont = new Font(e.CellStyle.Font, FontStyle.Regular);
+                e.CellStyle.Font = limitRegularFont;
                 e.CellStyle.ForeColor = Color.Black;
                 e.CellStyle.SelectionForeColor = Color.Black;
             }
