@@ -39,6 +39,7 @@ namespace Jalvavel.Forms.Plm
 
         // Boolean.
         List<string> _ModifProperties = new List<string>();
+        Font _ModifFont = null;
         bool _DataLoading;
         bool _PartToolChanged;
         bool _AssemblyShapeChange;
@@ -1426,7 +1427,9 @@ namespace Jalvavel.Forms.Plm
             if (_ModifProperties.Contains(Form.dgvPart.Columns[e.ColumnIndex].DataPropertyName.Trim()))
             {
                 e.CellStyle.ForeColor = Color.Blue;
-                e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
+                if (_ModifFont == null)
+                    _ModifFont = new Font(e.CellStyle.Font, FontStyle.Bold);
+                e.CellStyle.Font = _ModifFont;
             }
         }
 
