@@ -70,6 +70,8 @@ namespace Jalvavel.Forms.Plm
 
         private int m_CpyId;
         private int m_NesId;
+        private Font m_ItalicNameFont = null;
+        private Font m_BoldNameFont = null;
         private readonly string m_StorageName;
         private SpDockingExtenderProperties m_PreviewDockingProperties;
         private PlateOffcut_Table m_PlateOffcutDt = null;
@@ -1145,10 +1147,15 @@ namespace Jalvavel.Forms.Plm
 
                         if (row != null)
                         {
-                            e.CellStyle.Font = new Font(e.CellStyle.Font,
-                                row.MAT_ID_CALC.ToInt32(0) == int.MaxValue
-                                    ? FontStyle.Italic
-                                    : FontStyle.Bold);
+                            // One font of each style is built once and reused on every call.
+                            if (m_ItalicNameFont == null)
+                            {
+                                m_ItalicNameFont = new Font(e.CellStyle.Font, FontStyle.Italic);
+                                m_BoldNameFont = new Font(e.CellStyle.Font, FontStyle.Bold);
+                            }
+                            e.CellStyle.Font = row.MAT_ID_CALC.ToInt32(0) == int.MaxValue
+                                ? m_ItalicNameFont
+                                : m_BoldNameFont;
                         }
                     }
                 }
