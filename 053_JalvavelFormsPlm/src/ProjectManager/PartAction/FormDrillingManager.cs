@@ -397,8 +397,15 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
 
 			MethodInvoker onContinue = () =>
 			{
-				// Result is read only after the task has finished, so it does not block; a fault
-				// in the task is rethrown here on the UI thread.
+				// Result is read only after the task has finished, so it does not block. A failed
+				// load is shown and leaves OK off, but the dialog can still be cancelled.
+				if (taskLoadCamDrillingTable.IsFaulted) {
+					this.Form.dgvData.EnableWaitAnim = false;
+					this.Form.btnCancel.Enabled = true;
+					this.Form.Cursor = Cursors.Arrow;
+					ElnoRa.MessageBox.Show(taskLoadCamDrillingTable.Exception.GetBaseException());
+					return;
+				}
 				this.camDrillingTable = taskLoadCamDrillingTable.Result;
 				this.Form.bsCamDrillingTable.DataSource = this.camDrillingTable;
 				if (this.camDrillingTable.Count > 0) {
