@@ -228,9 +228,16 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
                 MultiThreading.InvokeMethod(Form, new System.Windows.Forms.MethodInvoker(() =>
                 {
                     // The cast is needed because StartNew with a lambda that returns a value
-                    // yields a Task<CamMacro_Table> typed as Task. If the load threw, Result
-                    // rethrows it wrapped in an AggregateException. The buttons then stay disabled
-                    // and the wait animation keeps running.
+                    // yields a Task<CamMacro_Table> typed as Task. A failed load is shown and
+                    // leaves OK off, but the dialog can still be cancelled.
+                    if (taskLoadCamMacroTable.IsFaulted)
+                    {
+                        Form.dgvData.EnableWaitAnim = false;
+                        this.Form.Cursor = System.Windows.Forms.Cursors.Arrow;
+                        Form.btnCancel.Enabled = true;
+                        ElnoRa.MessageBox.Show(taskLoadCamMacroTable.Exception.GetBaseException());
+                        return;
+                    }
                     this.camMacroTable = ((Task<NormeLin.Plm.CamMacro.CamMacro_Table>)taskLoadCamMacroTable).Result;
                     Form.bsCamMacroTable.DataSource = this.camMacroTable;
                     // The grid is filled from the binding source, and name and process are then
