@@ -64,6 +64,17 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(Day.AddHours(15), third.Start);
             Assert.Throws<ArgumentNullException>(() => new AutoScheduling(null));
         }
+
+        // A task that exactly fills the gap between two locked times goes into that gap, not after the locked tasks.
+        [Fact]
+        public void Auto_scheduling_puts_a_task_in_a_gap_it_fills_exactly()
+        {
+            var task = TaskOf(0, 2);
+
+            new AutoScheduling(new List<Task> { TaskOf(9, 1), TaskOf(12, 1) }).Schedule(Day.AddHours(8), new[] { task });
+
+            Assert.Equal(Day.AddHours(10), task.Start);
+        }
         // The planning-project composer, as the provisional plan opens it (its manager listens to the standard plans'
         // tree): each row gets a check box, a template (a root row) the template image and a task under it the task image.
         [Fact]
