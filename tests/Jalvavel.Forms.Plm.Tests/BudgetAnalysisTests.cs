@@ -45,5 +45,23 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(new[] { 10.0, 10.0, 15.0 }, cumulParts.ConvertAll(p => p.Value));
             Assert.Equal("2", hours[1].Data);
         }
+
+        // A week with no budget row reads as zero instead of failing, and the next week still reads its own row.
+        [Fact]
+        public void A_week_without_budget_reads_zero_and_the_next_week_its_own()
+        {
+            var weeks = new NormeLin.SP_DataTable();
+            weeks.Columns.Add("WK_NUM", typeof(int));
+            weeks.Columns.Add("RWB_HCOUNT", typeof(double));
+            weeks.Columns.Add("RWB_PCOUNT", typeof(double));
+            weeks.Rows.Add(1, 2.0, 10.0);
+            weeks.Rows.Add(3, 4.0, 6.0);
+            var analysis = (ResourceAnalysisManager)FormatterServices.GetUninitializedObject(typeof(ResourceAnalysisManager));
+            typeof(ResourceAnalysisManager).GetField("_isBudgetLoaded", Private).SetValue(analysis, true);
+            typeof(ResourceAnalysisManager).GetField("_weekBudget", Private).SetValue(analysis, new ResourceWeekBudget_Table(weeks));
+
+            Assert.Equal(System.Tuple.Create(0.0, 0.0), analysis.GetBudgetWeekData(2));
+            Assert.Equal(System.Tuple.Create(4.0, 6.0), analysis.GetBudgetWeekData(3));
+        }
     }
 }
