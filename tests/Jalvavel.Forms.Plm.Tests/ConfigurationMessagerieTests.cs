@@ -71,6 +71,27 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(DBNull.Value, groups.Single(g => g.MGP_NAM.ToString() == "Martin").MGP_PID);
         }
 
+        // A sub-group whose id is lower than its parent's is still built under it, and keeps its link to the parent.
+        [Fact]
+        public void A_sub_group_with_a_lower_id_than_its_parent_stays_under_it()
+        {
+            int employee = (int)MessageTypeEx.Employee;
+            MessageGroup_Table groups = Groups(
+                new object[] { 10, DBNull.Value, "Atelier", employee },
+                new object[] { 5, 10, "Soudure", employee },
+                new object[] { 7, 5, "Dupont", employee });
+            var form = (FormConfigurationMessagerie)FormatterServices.GetUninitializedObject(typeof(FormConfigurationMessagerie));
+            form.atvGroupesMessagerie = new AdvTree();
+            FormConfigurationMessagerieManager manager = NewManager(form, groups);
+
+            typeof(FormConfigurationMessagerieManager).GetMethod("RefreshTreeViewMessageGroup", Private).Invoke(manager, null);
+
+            Node soudure = Assert.Single(Assert.Single(form.atvGroupesMessagerie.Nodes.Cast<Node>()).Nodes.Cast<Node>());
+            Assert.Equal("Soudure", soudure.Text);
+            Assert.Equal("Dupont", Assert.Single(soudure.Nodes.Cast<Node>()).Text);
+            Assert.Equal(5, (int)groups.Single(g => g.MGP_NAM.ToString() == "Dupont").MGP_PID);
+        }
+
         // Drop rules: at the top level only a group may go, so a member is refused there; under a member, another member
         // is refused (only a lone group takes members).
         [Fact]
