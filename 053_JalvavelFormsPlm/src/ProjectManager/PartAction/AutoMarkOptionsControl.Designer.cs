@@ -13,6 +13,8 @@ namespace Jalvavel.Forms.Plm.ProjectManager.PartAction
         /// <param name="disposing">true si les ressources managées doivent être supprimées ; sinon, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && mAutoMarkOptions != null)
+                mAutoMarkOptions.PropertyChanged -= AutoMarkOptions_PropertyChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();
