@@ -55,6 +55,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			this.btnClose = new DevComponents.DotNetBar.ButtonItem();
 			this.pnlPrincipal = new DevComponents.DotNetBar.PanelEx();
 			this.bgwChart1 = new ElnoRa.BackgroundWorkerChart();
+			this.components = new System.ComponentModel.Container();
 			this.bgwUpdate = new ValvoNia.UI.SpBackgroundWorker(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.barStatus)).BeginInit();
 			this.barStatus.SuspendLayout();
