@@ -50,6 +50,7 @@ namespace Jalvavel.Forms.Plm
             DataGridViewCellStyle style = new DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(FormEditPriorities));
             this.dgvPriorities = new ElnoRa.SP_DataGridView();
+            this.components = new Container();
             this.bgwUpdate = new ValvoNia.UI.SpBackgroundWorker(this.components);
             this.barBottom = new DevComponents.DotNetBar.Bar();
             this.btnOK = new DevComponents.DotNetBar.ButtonItem();
