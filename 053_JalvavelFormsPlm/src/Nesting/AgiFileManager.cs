@@ -402,8 +402,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     var file = files[i];
                     
-                    // The caution is logged when TryDeleteFile returns true.
-                    if (SolrozoHelper.TryDeleteFile(file))
+                    // The caution is logged when TryDeleteFile returns false.
+                    if (!SolrozoHelper.TryDeleteFile(file))
                     {
                         this.OnLog(
                             LogEventType.Warning,
@@ -484,7 +484,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     
                     // The working file is removed first because File.Move fails when the
                     // destination already exists.
-                    if (SolrozoHelper.TryDeleteFile(fileMain))
+                    if (!SolrozoHelper.TryDeleteFile(fileMain))
                     {
                         this.OnLog(
                             LogEventType.Warning,
