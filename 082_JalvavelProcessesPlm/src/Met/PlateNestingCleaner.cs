@@ -253,7 +253,7 @@ namespace Jalvavel.Processes.Plm.Met
 			foreach (string item in filesToDelete)
 			{
 				base.OnLog(LogEventType.Trace, "  Delete File : " + item, "");
-				if (SolrozoHelper.TryDeleteFile(item))
+				if (!SolrozoHelper.TryDeleteFile(item))
 				{
 					base.OnLog(LogEventType.Debug, "  Can't delete File : " + item, "");
 				}
