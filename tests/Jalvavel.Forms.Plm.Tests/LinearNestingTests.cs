@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Runtime.Serialization;
+using ElnoRa;
 using Jalvavel.Forms.Plm.Nesting;
+using Jalvavel.Processes.Plm.Tube;
+using Jalvavel.Solrozo.Base.Model;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.OptimizeCuttingView;
 using NormeLin.Plm.WSPARAM;
@@ -96,6 +100,46 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.False((bool)Call(manager, "HasAnyTrueState"));
             Set(manager, "_tubeEditStates", new Dictionary<int, bool> { { 4, false }, { 7, true } });
             Assert.True((bool)Call(manager, "HasAnyTrueState"));
+        }
+
+        // A part taken off the bar in the preview while the bars grid has no current row (an empty grid) is removed: no
+        // cutting is selected first and the removal is not cancelled.
+        [Fact]
+        public void A_part_leaves_the_previewed_bar_while_the_bars_grid_has_no_current_row()
+        {
+            FormLinearNestingManager manager = Manager();
+            var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
+            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
+            Set(manager, "dgvOptimizeCutting", grid);
+            var removing = new ChildRowRemovingEventArgs(null, false);
+
+            Call(manager, "nestbar_Task_ChildRowRemoving", null, removing);
+
+            Assert.False(removing.Cancel);
+        }
+
+        // After a tube run each material still without amperage takes the first amperage of its check list; one whose list
+        // is empty keeps none, and the run goes on.
+        [Fact]
+        public void A_material_with_no_candidate_amperage_keeps_none_while_the_others_take_their_first()
+        {
+            var thin = new MaterialData(null) { WsId = 1, Thickness = 3 };
+            var thick = new MaterialData(null) { WsId = 1, Thickness = 8 };
+            var result = new SolrozoTubeCreatorResult
+            {
+                MaterialDataAmperageCheck = new Dictionary<MaterialData, List<Tuple<int, string>>>
+                {
+                    { thin, new List<Tuple<int, string>> { Tuple.Create(45, "45 A") } },
+                    { thick, new List<Tuple<int, string>>() }
+                }
+            };
+            var args = new object[] { new List<MaterialData> { thin, thick }, result };
+
+            var ran = (bool)typeof(FormLinearNestingManager).GetMethod("MessageNoAmperageSelection", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, args);
+
+            Assert.True(ran);
+            Assert.Equal(45, thin.Amperage);
+            Assert.Equal(-1, thick.Amperage);
         }
     }
 }
