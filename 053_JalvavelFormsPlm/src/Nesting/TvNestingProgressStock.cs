@@ -640,13 +640,19 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         public void DisposeManager()
         {
-            // Only the references are dropped; their ValuesUpdated subscriptions stay attached,
-            // and Dispose can no longer remove them.
+            // ValuesUpdated is detached before each manager is dropped, so the tree no longer
+            // receives their updates.
             if (this.nestdetManager != null)
+            {
+                this.nestdetManager.ValuesUpdated -= this.OnManagerValuesUpdated;
                 this.nestdetManager = null;
+            }
 
             if (this.neststkManager != null)
+            {
+                this.neststkManager.ValuesUpdated -= this.OnManagerValuesUpdated;
                 this.neststkManager = null;
+            }
 
             this.profileTable = null;
         }
