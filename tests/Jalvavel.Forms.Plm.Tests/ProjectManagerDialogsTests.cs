@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalvavel.Forms.Plm.ProjectManager;
 using Jalvavel.Forms.Plm.ProjectManager.RotationChecking;
+using Jalvavel.Processes.Plm.SynchPart;
 using ToolingFace = Jalvavel.Processes.Plm.RotationAnalyse.ToolingFace;
 using ToolingType = Jalvavel.Processes.Plm.RotationAnalyse.ToolingType;
 using Jalvavel.Processes.Plm.RotationAnalyse.Settings;
@@ -50,6 +51,24 @@ namespace Jalvavel.Forms.Plm.Tests
                 Assert.Equal(ToolingType.Cut, manager.Settings.Tube.PrioritySettings.Toolings.Single().ToolingType);
                 Assert.True(manager.Settings.Angle == angle);
             }
+        }
+
+        // The part-synch screen builds a PartDisplayRow for each processed part before adding it to its grid; a part with
+        // suggested project parts gets an editable combo in its file cell, the single suggestion chosen.
+        [Fact]
+        public void Part_synch_row_with_a_suggestion_is_built_before_it_joins_a_grid()
+        {
+            var project = new DbItem(1, "P1");
+            var profile = new DbItem(2, "IPE200");
+            var material = new DbItem(3, "S235");
+            var suggestion = new Part(10, "A1", project, profile, material, 1000, 200, "", "", "", "", "", ValvoNia.Base.Enums.Unite.Millimeter);
+            var processed = new PartProcessed(11, "A1", project, profile, material, 1000, 200, "", "", "", "", "", ValvoNia.Base.Enums.Unite.Millimeter, null, null, false);
+            processed.SuggestionPartList = new[] { suggestion };
+
+            var row = new PartDisplayRow(processed, NormeLin.Plm.Enums.PartProcessedSyncMissmatchStatus.None, false, false, 0.01);
+
+            Assert.False(row.Cells[6].ReadOnly);
+            Assert.Same(suggestion, processed.SelectedPart);
         }
 
         private static IEnumerable<Control> Descendants(Control parent)
