@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Runtime.Serialization;
+using ElnoRa;
 using Jalvavel.Forms.Plm.Nesting;
 using NormeLin.Plm.NestBar;
 using NormeLin.Plm.PlateNesting;
@@ -46,6 +48,27 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(0, Check(new List<NestBar_Row>()));
             Assert.Equal(0, Check(new List<NestBar_Row> { Bar(DBNull.Value), Bar(PlateResult.Serialize(new PlateResult { Version = 3 })) }));
             Assert.Equal(0, Check(new List<NestBar_Row> { Bar(PlateResult.Serialize(new PlateResult())) }));
+        }
+
+        // When the work queue ends, the screen hides the specification columns of its part grid that no row fills
+        // (FormSpecification_HideColumns) before automatic nesting: a grid that has only one of the two columns is read
+        // without error and its empty column is hidden. The manager stands uninitialized over its part grid.
+        [Fact]
+        public void A_part_grid_missing_one_specification_column_still_gets_its_empty_column_hidden()
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
+            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
+            grid.Columns.Add("SHEAR_TIME", "SHEAR_TIME");
+            grid.Columns.Add("PAR_COD", "PAR_COD");
+            grid.Rows.Add(null, "P1");
+            var manager = (FormPlateNestingManager)FormatterServices.GetUninitializedObject(typeof(FormPlateNestingManager));
+            typeof(FormNestingManager<FormPlateNesting>).GetField("dgvPart", Private).SetValue(manager, grid);
+
+            typeof(FormPlateNestingManager).GetMethod("FormSpecification_HideColumns", Private).Invoke(manager, null);
+
+            Assert.False(grid.Columns["SHEAR_TIME"].Visible);
+            Assert.True(grid.Columns["PAR_COD"].Visible);
         }
     }
 }
