@@ -60,5 +60,48 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(1, nodes[0].Nodes[0].Nodes.Count);
             Assert.Equal(1, nodes[1].Nodes.Count);
         }
+
+        // A tooling worked on two workstations, as the last tooling of the data: its line shows the summed duration and
+        // the produced total of both stations.
+        [Fact]
+        public void Part_tooling_line_sums_its_workstations_on_the_last_tooling()
+        {
+            var data = new System.Data.DataTable();
+            foreach (var c in new[] { "partId", "projectId", "mefId", "tolId", "ImQty", "wsId", "qty" })
+                data.Columns.Add(c, typeof(int));
+            foreach (var c in new[] { "projectName", "partName", "mefName", "pcsName", "toolingName", "WsCode", "StartTime", "strLength", "code" })
+                data.Columns.Add(c, typeof(string));
+            foreach (var c in new[] { "Duration", "idur" })
+                data.Columns.Add(c, typeof(double));
+            data.Columns.Add("doNotMonitorPenaltyProductionDurations", typeof(bool));
+            data.Rows.Add(10, 1, 100, 1, 2, 1, 4, "PRJ", "P10", "M100", "", "T1", "W1", null, null, null, 60d, 30d, false);
+            data.Rows.Add(10, 1, 100, 1, 2, 2, 6, "PRJ", "P10", "M100", "", "T1", "W2", null, null, null, 60d, 30d, false);
+
+            var tooling = PartToolingMonitorTreeHelper.CreatePartToolingNodes(data, false)[0].Nodes[0].Nodes[0];
+
+            Assert.Equal(2, tooling.Nodes.Count);
+            Assert.Equal(ValvoNia.Base.Tools.ConversionFunctions.TimeSpanToString(System.TimeSpan.FromSeconds(120), true), tooling.Cells[3].Text);
+            Assert.EndsWith(" 10", tooling.Cells["ImCountProducedPieces"].Text);
+        }
+
+        // The export-to-production screen reads a checked fabrication job row by the sub-item its fill names (the link
+        // id), and the workstation of an export row by its workstation sub-item.
+        [Fact]
+        public void Export_to_production_reads_job_links_and_workstations_by_their_sub_items()
+        {
+            using (var manager = new FormExportProductionManager(null))
+            {
+                var job = new System.Windows.Forms.ListViewItem(new[] { "Job link", "dir", "7" }) { Checked = true };
+                job.SubItems[2].Name = VariableResources.Fja_ID;
+                manager.Form.splvFabJobExport.ListView.Items.Add(job);
+                var export = new System.Windows.Forms.ListViewItem(new[] { "WS", "Link", "5", "12", "dir" });
+                export.SubItems[2].Name = VariableResources.Lnk_ID;
+                export.SubItems[3].Name = VariableResources.Wrk_ID;
+                manager.Form.splvExport.ListView.Items.Add(export);
+
+                Assert.Equal(new[] { 7 }, manager.ExportSelected);
+                Assert.Equal(new[] { 12 }, manager.GetWorkstationForExport(5));
+            }
+        }
     }
 }
