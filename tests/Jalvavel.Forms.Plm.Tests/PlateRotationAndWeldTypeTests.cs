@@ -58,6 +58,24 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Null(combo.SelectedNode);
         }
 
+        // The weld dialog binds a weld's type through SelectedWeldingType: the type read from the row the user picks,
+        // written back by the binding, selects that same row.
+        [Fact]
+        public void The_weld_type_combo_gives_back_the_type_of_the_picked_row()
+        {
+            var combo = (WeldTypeComboBox)FormatterServices.GetUninitializedObject(typeof(WeldTypeComboBox));
+            typeof(WeldTypeComboBox).BaseType.GetConstructor(Type.EmptyTypes).Invoke(combo, null);
+            AddRow(combo, (int)ValvoNia.Cad.Cam3D.AssemblyWeldType.Fillet);
+            Node spot = AddRow(combo, (int)ValvoNia.Cad.Cam3D.AssemblyWeldType.Spot);
+            combo.SelectedNode = spot;
+
+            int bound = combo.SelectedWeldingType;
+            combo.SelectedWeldingType = bound;
+
+            Assert.Equal((int)ValvoNia.Cad.Cam3D.AssemblyWeldType.Spot, bound);
+            Assert.Same(spot, combo.SelectedNode);
+        }
+
         private static Node AddRow(WeldTypeComboBox combo, int weldType)
         {
             var item = new ValvoNia.Cad.Cam3D.TradComboList.AssemblyWeldType();
