@@ -86,6 +86,22 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal("", e.Value);
         }
 
+        // Select or Auto in the manual bar choice with no bar selected (an empty grid) leaves the dialog open with no bar.
+        [Fact]
+        public void The_manual_bar_choice_ignores_select_and_auto_without_a_selected_bar()
+        {
+            // The form is left undisposed: its grid's dispose runs a method whose body is not in the commit.
+            var manager = (FormSelectManualBarManager)FormatterServices.GetUninitializedObject(typeof(FormSelectManualBarManager));
+            var form = new FormSelectManualBar();
+            typeof(ObjectManager<FormSelectManualBar>).GetField("form", Private).SetValue(manager, form);
+
+            typeof(FormSelectManualBarManager).GetMethod("form_btnSelect_Click", Private).Invoke(manager, new object[] { null, EventArgs.Empty });
+            typeof(FormSelectManualBarManager).GetMethod("form_btnAuto_Click", Private).Invoke(manager, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(DialogResult.None, form.DialogResult);
+            Assert.Null(manager.SelectedBar);
+        }
+
         // The agi file manager's check before the plate nesting screen moves a material to another workstation: a
         // destination with HASUBOFF when the source has none, or business lengths kept without a higher HAG_DEM on the
         // destination, is flagged; matching workstations give no incompatibility (null).
