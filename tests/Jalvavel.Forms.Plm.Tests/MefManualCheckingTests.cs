@@ -39,6 +39,28 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Empty(manager.GetRejectedModifications());
         }
 
+        // The check tree of a job whose nestings' bars interleave (nesting 1 on bars 30 and 32, nesting 2 on bar 31): each
+        // nesting gets one node holding all its bars.
+        [Fact]
+        public void The_check_tree_gives_each_nesting_one_node_with_all_its_bars()
+        {
+            var checker = new MefManualChecker();
+            foreach (var (nesId, barId) in new[] { (1, 30), (2, 31), (1, 32) })
+            {
+                var item = Item(7, barId);
+                typeof(MefManualCheckerItem).GetField("NesId", Private).SetValue(item, nesId);
+                checker.AddManualCheckerItem(item, null, null, null, null, false);
+            }
+            var manager = (FormMefManualCheckingManager)FormatterServices.GetUninitializedObject(typeof(FormMefManualCheckingManager));
+            typeof(FormMefManualCheckingManager).GetField("_mefManualChecker", Private).SetValue(manager, checker);
+
+            typeof(FormMefManualCheckingManager).GetMethod("BuildNodes", Private).Invoke(manager, null);
+
+            var job = Assert.Single((List<FabJobNode>)typeof(FormMefManualCheckingManager).GetField("fabJobNodeList", Private).GetValue(manager));
+            Assert.Equal(2, job.Nodes.Count);
+            Assert.Equal(new[] { 2, 1 }, new[] { job.Nodes[0].Nodes.Count, job.Nodes[1].Nodes.Count });
+        }
+
         private static void Raise(FormMefManualCheckingManager manager, string handler)
         {
             typeof(FormMefManualCheckingManager).GetMethod(handler, Private).Invoke(manager, new object[] { null, EventArgs.Empty });
