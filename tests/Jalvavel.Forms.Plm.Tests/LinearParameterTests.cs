@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
+using ElnoRa;
 using Jalvavel.Forms.Plm.Nesting;
+using NormeLin.Base.ProfileBizLength;
 using Xunit;
 
 namespace Jalvavel.Forms.Plm.Tests
@@ -57,6 +59,30 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(new Dictionary<int, int> { { 6, 1 }, { 3, 2 } }, read);
             Assert.Equal(new List<int> { 2, 1, 3 }, back);
             Assert.Empty((Dictionary<int, int>)type.GetMethod("ConvertStringToRemnantDict", Private).Invoke(manager, new object[] { "" }));
+        }
+
+        // The settings open on the length selection type saved with them (the range of lengths here), whatever the saved
+        // priorities are.
+        [Fact]
+        public void The_settings_open_on_the_saved_length_selection_type()
+        {
+            using (var form = new FormLinearParameter())
+            {
+                var manager = Manager(form);
+                var config = new ConfigForm();
+                config.AddProperty("css2", typeof(string));
+                config.AddProperty("cbSelectType", typeof(int));
+                config["css2"] = "6;1¤3;2¤";
+                config["cbSelectType"] = 1;
+                typeof(FormLinearParameterManager).GetField("configForm", Private).SetValue(manager, config);
+                typeof(FormLinearParameterManager).GetField("stockBizLengthTable", Private).SetValue(manager, new ProfileBizLength_Table());
+                form.cbSelectType.Items.AddRange(new object[] { "list", "range", "default" });
+                form.cbMode.Items.AddRange(new object[] { "stock", "manual" });
+
+                typeof(FormLinearParameterManager).GetMethod("OnFormShown", Private).Invoke(manager, new object[] { null, null });
+
+                Assert.Equal(1, form.cbSelectType.SelectedIndex);
+            }
         }
     }
 }
