@@ -928,7 +928,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 			foreach (KeyValuePair<MaterialData, List<Tuple<int, string>>> selectedAmperage in result.MaterialDataAmperageCheck)
 			{
 				MaterialData materialData = materialDataList.FirstOrDefault(md => md.GetName() == selectedAmperage.Key.GetName());
-				if (materialData != null && materialData.Amperage == -1)
+				if (materialData != null && materialData.Amperage == -1 && selectedAmperage.Value.Count > 0)
 					materialData.Amperage = selectedAmperage.Value[0].Item1;
 			}
 
