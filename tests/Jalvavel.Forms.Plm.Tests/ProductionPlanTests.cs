@@ -95,6 +95,31 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(0, template.ImageIndex);
             Assert.Equal(1, task.ImageIndex);
         }
+        // A load line added to a task in the edit dialog that the plans open belongs to the task's planning project.
+        [Fact]
+        public void A_load_line_added_to_a_task_belongs_to_the_tasks_project()
+        {
+            var tasks = new NormeLin.SP_DataTable("Task");
+            tasks.Columns.Add("PLP_ID", typeof(int));
+            tasks.Columns.Add("TSK_DURATION", typeof(double));
+            var task = new NormeLin.Plm.Plan.Task.Task_Row(tasks);
+            task.PLP_ID = 7;
+            task.TSK_DURATION = 8.0;
+            var lines = new NormeLin.SP_DataTable("TASK_ITEM");
+            lines.Columns.Add("TSK_ID", typeof(int));
+            lines.Columns.Add("PLP_ID", typeof(int));
+            lines.Columns.Add("TSI_LOAD", typeof(double));
+            var items = new NormeLin.Plm.Plan.TaskItem.TaskItem_Table(lines);
+            var line = new NormeLin.Plm.Plan.TaskItem.TaskItem_Row(items.GetTable());
+            var manager = (FormEditScheduledTaskManager)FormatterServices.GetUninitializedObject(typeof(FormEditScheduledTaskManager));
+            typeof(FormEditScheduledTaskManager).GetField("taskRow", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, task);
+            typeof(FormEditScheduledTaskManager).GetField("_viewTaskItem", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(manager, items.GetView());
+
+            typeof(FormEditScheduledTaskManager).GetMethod("AddingNewTskItem", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(manager, new object[] { null, new System.ComponentModel.AddingNewEventArgs(line) });
+
+            Assert.Equal(7, line["PLP_ID"]);
+        }
         private static void Click(object manager, string handler)
         {
             manager.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, new object[] { null, EventArgs.Empty });
