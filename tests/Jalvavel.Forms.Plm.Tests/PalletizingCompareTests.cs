@@ -1,5 +1,10 @@
+using System;
 using Jalvavel.Forms.Plm.Palletizing;
+using Jalvavel.Forms.Plm.Palletizing.Helper;
 using Jalvavel.Forms.Plm.Palletizing.Interface;
+using NormeLin.Base.Pallet;
+using NormeLin.Base.SlotView;
+using NormeLin.MySQL;
 using ValvoNia.Base.Tools;
 using Xunit;
 
@@ -32,6 +37,33 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal("IND", padding.Name);
             Assert.Equal("", padding.Cells["txt"].Text);
             Assert.Contains(comparer.ConfigParamsList2[1], comparer.Differences);
+        }
+
+        // A pallet stored without an external id is compared as "PAL_" and its key; a slot standing on it names its
+        // pallet by that same id, so the slot compare screen keeps the slot's link to the pallet.
+        [Fact]
+        public void A_slot_names_its_pallet_by_the_id_the_pallet_is_compared_by()
+        {
+            var pallets = new Pallet_Table(Table("PALLET", new object[] { 12, DBNull.Value, "EUR" }, "PAL_ID", "PAL_ID_EXT", "PAL_DES", "PAL_LEN", "PAL_WDT", "PAL_HEI", "PAL_WEI_MAX", "PAL_HEI_MAX"));
+            var slots = new SlotView_Table(Table("SLOTVIEW", new object[] { 3, "S3", 12 }, "SLO_ID", "SLO_ID_EXT", "PAL_ID", "SLO_DES", "LOC_NAM", "STR_NAM"));
+
+            var pallet = (PalletConfigParams)SolrozoPalletizingHelper.CreateFrom(pallets)[0];
+            var slot = (SlotConfigParams)SolrozoPalletizingHelper.CreateFrom(slots, pallets)[0];
+
+            Assert.Equal("PAL_12", pallet.IdExterne);
+            Assert.Equal(pallet.IdExterne, slot.PalletIdExterne);
+        }
+
+        // A stored table as its factory reads it: the columns named (the first, its key, a number), one row holding the
+        // first values (the rest null).
+        private static NormeLin.SP_DataTable Table(string name, object[] values, params string[] columns)
+        {
+            var dt = new NormeLin.SP_DataTable(name) { ConnectionObject = new ConnectionMySQL("127.0.0.1", "plm", "", "", "3306") };
+            foreach (string column in columns)
+                dt.Columns.Add(column, dt.Columns.Count == 0 ? typeof(int) : typeof(object));
+            dt.Rows.Add(values);
+            dt.AcceptChanges();
+            return dt;
         }
     }
 }
