@@ -107,6 +107,16 @@ namespace Jalvavel.Forms.Plm.Feedback
         #endregion Loading
 
 
+        // Made once and released with the screen, so formatting passes do not each leave a font behind.
+        private Font underlineFont;
+
+        public override bool Dispose()
+        {
+            bool result = base.Dispose();
+            underlineFont?.Dispose();
+            return result;
+        }
+
         private void dgvFbkMan_CellFormatting(object sender, ElnoRa.NormeLinGridViewCellFormattingEventArgs e)
         {
             if (e.ColumnIndex >= 0)
@@ -127,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                         if (base.Form.dgvFbkMan.EditGrid)
                             e.CellStyle.ForeColor = Color.Blue;
 
-                        e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Underline);
+                        e.CellStyle.Font = underlineFont ?? (underlineFont = new Font(e.CellStyle.Font, FontStyle.Underline));
                     }
                 }
             }
