@@ -1199,6 +1199,16 @@ namespace Jalvavel.Forms.Plm.MefBuilder
             }
         }
 
+        // Made once and released with the screen, so formatting passes do not each leave a font behind.
+        private Font italicFont;
+
+        public override bool Dispose()
+        {
+            bool result = base.Dispose();
+            italicFont?.Dispose();
+            return result;
+        }
+
         /// <summary>
         /// Data grig view cell formatting event call to edit cell
         /// </summary>
@@ -1215,7 +1225,7 @@ namespace Jalvavel.Forms.Plm.MefBuilder
                     if (this.form.dgvMefBuilder.Columns[e.ColumnIndex].DataPropertyName == "MEF_NAM")
                     {
                         e.Value = Traduction.TradWord("Nommé automatiquement");
-                        e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Italic);
+                        e.CellStyle.Font = italicFont ?? (italicFont = new Font(e.CellStyle.Font, FontStyle.Italic));
                     }
                 }
             }
