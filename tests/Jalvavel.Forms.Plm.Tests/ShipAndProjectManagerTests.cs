@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Runtime.Serialization;
 using Jalvavel.Forms.Plm.ProjectManager.Xls;
 using Jalvavel.Forms.Plm.Ship;
 using Xunit;
@@ -6,6 +8,8 @@ namespace Jalvavel.Forms.Plm.Tests
 {
     public class ShipAndProjectManagerTests
     {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
         // The bar-selection dialog (FormSelectBarManager) binds its three pickers to SelectedBarBinder: OK needs a MEF, a nesting
         // and a bar; choosing another MEF clears the nesting and the bar under it, and a cleared picker (DBNull) reads as none.
         [Fact]
@@ -23,6 +27,25 @@ namespace Jalvavel.Forms.Plm.Tests
 
             choice.NesIdObj = System.DBNull.Value;
             Assert.Null(choice.NesIdObj);
+        }
+
+        // The XLS import asks for a part with FormSelectPartManager: with a project chosen and no assembly, the part box
+        // offers the parts of that project.
+        [Fact]
+        public void Part_choice_without_assembly_offers_the_parts_of_the_chosen_project()
+        {
+            var form = (FormSelectPart)FormatterServices.GetUninitializedObject(typeof(FormSelectPart));
+            form.dbstbPart = new ElnoRa.Data.DBSearchTextBox();
+            var manager = (FormSelectPartManager)FormatterServices.GetUninitializedObject(typeof(FormSelectPartManager));
+            System.Type type = typeof(FormSelectPartManager);
+            while (type.GetField("form", Private) == null)
+                type = type.BaseType;
+            type.GetField("form", Private).SetValue(manager, form);
+            typeof(FormSelectPartManager).GetField("itemBinder", Private).SetValue(manager, new SelectedPartBinder(5) { ComId = 12 });
+
+            typeof(FormSelectPartManager).GetMethod("vevDbstbPart_Enter", Private).Invoke(manager, new object[] { null, System.EventArgs.Empty });
+
+            Assert.Contains("com_id = 12", form.dbstbPart.Requete);
         }
 
         // The shipping and packaging screens ask a component's quantity with FormShpSetQuantity(name, quantity, max): the box
