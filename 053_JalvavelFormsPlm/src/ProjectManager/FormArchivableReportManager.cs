@@ -55,6 +55,7 @@ namespace Jalvavel.Forms.Plm.ProjectManager
             base.UnhandleEvents();
             Form.btnAbort.Click -= new EventHandler(_AbortEvent);
             Form.btnOk.Click -= new EventHandler(_OkEvent);
+            Form.KeyDown -= new KeyEventHandler(_KeyDown);
         }
 
         void _AbortEvent(object sender, EventArgs e)
