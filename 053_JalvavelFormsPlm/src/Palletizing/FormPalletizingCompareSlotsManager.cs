@@ -233,11 +233,11 @@ namespace Jalvavel.Forms.Plm.Palletizing
           SLO_NAM = slotConfig.IdExterne,
           SLO_DES = slotConfig.Name
         };
-        // PAL_ID is set only when a pallet with the same external id exists. Otherwise it stays
-        // unset.
+        // PAL_ID is set only when a pallet with the same external id ("PAL_" and its id when it has
+        // none) exists. Otherwise it stays unset.
         if (!string.IsNullOrEmpty(slotConfig.PalletIdExterne))
         {
-          Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => pal.PAL_ID_EXT.ToString() == slotConfig.PalletIdExterne);
+          Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => (pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString()) == slotConfig.PalletIdExterne);
           if (pallet != null)
             slot.PAL_ID = pallet.PAL_ID;
         }
@@ -299,7 +299,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
           if (!string.IsNullOrEmpty(slotConfig.PalletIdExterne))
           {
-            Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => pal.PAL_ID_EXT.ToString() == slotConfig.PalletIdExterne);
+            Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => (pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString()) == slotConfig.PalletIdExterne);
             if (pallet != null)
               slot.PAL_ID = pallet.PAL_ID;
           }
