@@ -12,6 +12,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         public void Update()
         {
             _worker = new BackGroundWorkerForm(false, false, false);
+            _worker.WorkerSupportsCancellation = true;
             _worker.DoWork += Worker_DoWork;
             _worker.RunWorkerCompleted += Worker_RunWorkerCompleted;
             _exportManager = new ExportThreadingManager(_worker);

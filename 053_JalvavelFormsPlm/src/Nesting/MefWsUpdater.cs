@@ -90,13 +90,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // CancelAsync only requests cancellation; UpdateSchedulings checks it between steps,
                 // and any exception from the call is ignored.
-                // The worker is made without cancellation support, so it is switched on here;
-                // otherwise CancelAsync throws and the run is never told to stop.
                 if (_worker?.IsBusy == true)
-                {
-                    _worker.WorkerSupportsCancellation = true;
                     _worker.CancelAsync();
-                }
             }
             catch { }
         }

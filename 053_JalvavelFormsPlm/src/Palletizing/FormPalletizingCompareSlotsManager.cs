@@ -237,7 +237,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
         // none) exists. Otherwise it stays unset.
         if (!string.IsNullOrEmpty(slotConfig.PalletIdExterne))
         {
-          Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => (pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString()) == slotConfig.PalletIdExterne);
+          Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => SolrozoPalletizingHelper.PalletIdExterne(pal) == slotConfig.PalletIdExterne);
           if (pallet != null)
             slot.PAL_ID = pallet.PAL_ID;
         }
@@ -299,7 +299,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
 
           if (!string.IsNullOrEmpty(slotConfig.PalletIdExterne))
           {
-            Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => (pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString()) == slotConfig.PalletIdExterne);
+            Pallet_Row pallet = _pallet_table?.FirstOrDefault(pal => SolrozoPalletizingHelper.PalletIdExterne(pal) == slotConfig.PalletIdExterne);
             if (pallet != null)
               slot.PAL_ID = pallet.PAL_ID;
           }

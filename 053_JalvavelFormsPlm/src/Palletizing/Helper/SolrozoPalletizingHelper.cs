@@ -11,6 +11,9 @@ namespace Jalvavel.Forms.Plm.Palletizing.Helper
 {
     public static class SolrozoPalletizingHelper
     {
+        // A missing external id falls back to "PAL_" plus the database id, e.g. PAL_ID 12 gives "PAL_12".
+        public static string PalletIdExterne(Pallet_Row pal) => pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString();
+
         public static Jalvavel.Forms.Plm.Palletizing.Interface.GenericConfigParamsList CreateFrom(Pallet_Table palletTable)
         {
             Jalvavel.Forms.Plm.Palletizing.Interface.GenericConfigParamsList list = new Jalvavel.Forms.Plm.Palletizing.Interface.GenericConfigParamsList();
@@ -18,11 +21,9 @@ namespace Jalvavel.Forms.Plm.Palletizing.Helper
             {
                 foreach (NormeLin.Base.Pallet.Pallet_Row pal in palletTable)
                 {
-                    // A missing external id falls back to "PAL_" plus the database id, e.g. PAL_ID
-                    // 12 gives "PAL_12".
                     Jalvavel.Forms.Plm.Palletizing.Interface.PalletConfigParams palletParams = new Jalvavel.Forms.Plm.Palletizing.Interface.PalletConfigParams()
                     {
-                        IdExterne = pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString(),
+                        IdExterne = PalletIdExterne(pal),
                         Name = pal.PAL_DES.ToString(),
                         Length = pal.PAL_LEN.ToDouble(),
                         Width = pal.PAL_WDT.ToDouble(),
@@ -87,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Palletizing.Helper
                         slotParams.PalletName = pal.PAL_DES.ToString();
                         // Same "PAL_" fallback as the pallet's own IdExterne, so a null PAL_ID_EXT
                         // still matches the id the pallet gets.
-                        slotParams.PalletIdExterne = pal.PAL_ID_EXT != DBNull.Value ? pal.PAL_ID_EXT.ToString() : "PAL_" + pal.PAL_ID.ToString();
+                        slotParams.PalletIdExterne = PalletIdExterne(pal);
                     }
                     if (!list.Contains(slotParams)) list.Add(slotParams);
                 }
