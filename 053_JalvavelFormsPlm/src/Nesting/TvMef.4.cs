@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		void ackw()
 		{
 			// These values are reused across rows; all tree mutation goes through
-			// acjg.InvokeMethod because this method runs on the worker thread.
+			// _multiThread.InvokeMethod because this method runs on the worker thread.
 			ValvoNia.Base.Enums.Unite partUnit = default;
 			double barLength = default;
 			int barNumber = default;

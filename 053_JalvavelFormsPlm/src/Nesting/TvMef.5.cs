@@ -32,7 +32,7 @@ internal partial class TvMef : SpUserControl, SOLVEVANReadOnly
     /// <summary>
     /// Builds the tree top-down: one cutting-order node for each nesting, then bundle or bar nodes,
     /// then part nodes. Node creation runs on the calling thread, and each Nodes.Add is marshalled
-    /// through acjg.InvokeMethod, so this method can run from background work.
+    /// through _multiThread.InvokeMethod, so this method can run from background work.
     /// </summary>
     private void FillTree()
     {
