@@ -73,11 +73,13 @@ namespace Jalvavel.Forms.Plm
                     // and detached around each build.
                     select = new CamBuilderSelect(row.SlcId, true);
                     select.DeleteInputCamBlock = false;
+                    bool built = false;
                     try
                     {
                         select.ProgressChanged += new ProgressChangedEventHandler(this._bgCbq_ProgressChanged);
                         this._bgCbq.ReportProgress(0);
                         select.Build(Param.GestionProduit, false);
+                        built = true;
                         select.ProgressChanged -= new ProgressChangedEventHandler(this._bgCbq_ProgressChanged);
                         select = null;
                         // Returning here still runs the finally block, so the element that was
@@ -91,13 +93,13 @@ namespace Jalvavel.Forms.Plm
                     catch
                     {
                         // A failed build is reported as a corrupted file and does not stop the
-                        // loop, and the finally block still archives whatever cam file exists.
+                        // loop, and the finally block archives only after a successful build.
                         this._bgCbq.ReportProgress(100, Traduction.TradWord("Fichier cpt corrompu."));
                     }
                     finally
                     {
                         string nepassymanip;
-                        if (System.IO.File.Exists(CamBuilder.GetCamPath()))
+                        if (built && System.IO.File.Exists(CamBuilder.GetCamPath()))
                         {
                             nepassymanip = Variables.TempExportCamFileName;
                             string sourceFileName = System.IO.Path.Combine(Variables.TempDirectory, nepassymanip);
