@@ -60,11 +60,13 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                     hda(e.Cell.Parent.Nodes, e.Cell.CheckState);
                 }
 
-                if (e.Cell.Parent.Parent != null) {
-                    hdb(e.Cell.Parent.Parent);
+                var ancestor = e.Cell.Parent.Parent;
+                while (ancestor != null) {
+                    hdb(ancestor);
+                    ancestor = ancestor.Parent;
                 }
 
-                // The refresh runs only after the whole subtree and its parent have been updated.
+                // The refresh runs only after the whole subtree and its ancestors have been updated.
                 InitializeWorkloadPlanGridResource(false);
             }
         }
