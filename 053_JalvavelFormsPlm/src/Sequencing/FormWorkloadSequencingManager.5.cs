@@ -207,11 +207,11 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // A resource id of 0 or less means no resource; only a positive id adds the clause.
             if (this.hbk > 0)
             {
-                // The clause is joined with "or" to "True", so the whole expression still accepts
-                // every row; the effect on the binding source is the same as with no resource.
-                filterParts += string.Format(" or wso_rsc = rsc_{0}", this.hbk);
-                filterBars += string.Format(" or wso_rsc = rsc_{0}", this.hbk);
-                filterBundles += string.Format(" or wso_rsc = rsc_{0}", this.hbk);
+                // The clause is joined with "and" to "True", so only the rows of the selected
+                // resource are kept.
+                filterParts += string.Format(" and wso_rsc = rsc_{0}", this.hbk);
+                filterBars += string.Format(" and wso_rsc = rsc_{0}", this.hbk);
+                filterBundles += string.Format(" and wso_rsc = rsc_{0}", this.hbk);
 
                 // With a resource picked, these columns are hidden after GridTab_ShowAll made them
                 // visible.
