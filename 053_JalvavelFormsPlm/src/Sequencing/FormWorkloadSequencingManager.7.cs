@@ -237,7 +237,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 // returned.
                 if (nextDayStart < System.DateTime.MaxValue)
                 {
-                    result += (nextDayStart - dayEnd).TotalSeconds;
+                    result += (nextDayStart - (from > dayEnd ? from : dayEnd)).TotalSeconds;
                 }
             }
             return result;
