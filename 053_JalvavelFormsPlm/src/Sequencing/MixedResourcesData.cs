@@ -328,9 +328,10 @@ namespace Jalvavel.Forms.Plm.Sequencing
                                         Traduction.TradWord("Ajout sur le wkl d'origine:")
                                         : Traduction.TradWord("Ôter sur le wkl d'origine");
 
-                    // RscTimeGap is compared in minutes; the start gap warns at or above the
-                    // tolerance, while the residual below warns only when strictly above it.
-                    if (startGapTs.Value.TotalMinutes >= resDesc.RscTimeGap)
+                    // RscTimeGap is compared in minutes; the start gap warns when its size, ahead
+                    // or behind, is at or above the tolerance, while the residual below warns only
+                    // when strictly above it.
+                    if (Math.Abs(startGapTs.Value.TotalMinutes) >= resDesc.RscTimeGap)
                     {
                         resGap = "Attention:";
                         resGapDoWithOutOfOffice = "Dépasse l'avance/retard de production tolérée";
