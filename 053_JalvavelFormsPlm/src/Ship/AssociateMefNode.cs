@@ -134,17 +134,16 @@ namespace Jalvavel.Forms.Plm.Ship
             string[] mefIds = this.MefIdList.Split(new char[] { ',' });
             string[] mefNames = this.MefNamesList.Split(new char[] { ',' });
             // The three lists are read by the same index i. The loop runs to the count of names,
-            // so if the id lists have fewer entries than the names list, this throws
-            // IndexOutOfRangeException.
+            // so an id missing from a shorter id list is read as 0.
             string[] lmfIds = this.LmfIdList.Split(new char[] { ',' });
 
             for (int i = 0; i < mefNames.Length; i++)
             {
                 mefList.Add(new MefInfo()
                 {
-                    MefId = mefIds[i].ToInt32(0),
+                    MefId = i < mefIds.Length ? mefIds[i].ToInt32(0) : 0,
                     MefNam = mefNames[i].Trim(),
-                    LmfId = lmfIds[i].ToInt32(0)
+                    LmfId = i < lmfIds.Length ? lmfIds[i].ToInt32(0) : 0
                 });
             }
 
