@@ -810,7 +810,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 dgv.Columns.Add(col_rev);
             }
 
-            dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("Pieces.ISHP_NUM_OF", "PIECES.ISHP_OF", false));
+            dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("ISHP_MESFAB_DFF1", "PIECES.ISHP_DFF1", false));
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("ISHP_MESFAB_DFF2", "PIECES.ISHP_DFF2", false));
             dgv.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn("ISHP_MESFAB_DFF3", "PIECES.ISHP_DFF3", false));
             {
