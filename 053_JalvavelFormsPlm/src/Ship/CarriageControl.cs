@@ -53,11 +53,12 @@ namespace Jalvavel.Forms.Plm.Ship {
 		/// </summary>
 		public void Stop() {
 			try {
+				// _mt is only cleared once the worker has finished, since the worker still calls
+				// InvokeMethod on it while it runs.
 				if (this._bgw != null && ((BackgroundWorker)this._bgw).IsBusy)
 					((BackgroundWorker)this._bgw).CancelAsync();
-				// Clearing _mt while the worker still runs makes later InvokeMethod calls throw a
-				// NullReferenceException inside the worker.
-				this._mt = null;
+				else
+					this._mt = null;
 				if (this._pkgLockRequete != null && this._pkgLockRequete.IsSet)
 					this._pkgLockRequete.Delete();
 				if (this._shpLockRequete != null && this._shpLockRequete.IsSet)
@@ -69,6 +70,7 @@ namespace Jalvavel.Forms.Plm.Ship {
 
 		private void BgwDoWorkRecompute() {
 			int progress = 0;
+			int carProgress = 0;
 
 			// Recompute quantities.
 			if (this._carIds.Count > 0) {
@@ -76,8 +78,12 @@ namespace Jalvavel.Forms.Plm.Ship {
 				// between saves rather than recreated.
 				this._db = new SP_Database(null);
 				foreach (int carId in this._carIds) {
+					if (((BackgroundWorker)this._bgw).CancellationPending)
+						return;
 					Carriage_Table carriageTable = Carriage_Factory.GetById(carId);
 					foreach (int comId in Carriage_Factory.GetDistinctComId(carId)) {
+						if (((BackgroundWorker)this._bgw).CancellationPending)
+							return;
 						PackageDet_Table packageDetTable;
 						ShipmentDet_Table shipmentDetTable;
 						// The database context is cleared for every comId so each save commits
@@ -90,6 +96,8 @@ namespace Jalvavel.Forms.Plm.Ship {
 						Package_Table packageTable = Package_Factory.GetByComId(comId);
 						packageDetTable = PackageDet_Factory.GetByComId(comId);
 						if (packageTable != null && packageTable.Count > 0) {
+							if (this._pkgLockRequete != null && this._pkgLockRequete.IsSet)
+								this._pkgLockRequete.Delete();
 							this._pkgLockRequete = new LockRequete("Lock des packages associées au compte propre.", Package_Factory.GetLockPackagesByComIdQuery(comId), GetType().Name);
 							// Packages are only updated when the lock is acquired. If it fails,
 							// the package step for this comId is skipped silently while the
@@ -209,9 +217,11 @@ namespace Jalvavel.Forms.Plm.Ship {
 						Shipment_Table shipmentTable = Shipment_Factory.GetByComId(comId);
 						shipmentDetTable = ShipmentDet_Factory.GetByComIds(CurrentCompany.ID, new HashSet<int> { comId });
 						if (shipmentTable != null && shipmentTable.Count > 0) {
+							if (this._shpLockRequete != null && this._shpLockRequete.IsSet)
+								this._shpLockRequete.Delete();
 							this._shpLockRequete = new LockRequete("Lock des plannings associés au compte propre.", Shipment_Factory.GetLockShipmentsByComIdQuery(comId), GetType().Name);
-							// The shipment lock is replaced for each comId. Stop only deletes the
-							// last lock held.
+							// The shipment lock is replaced for each comId, the previous one being
+							// deleted first; Stop deletes the last one.
 							if (this._shpLockRequete.Add(true)) {
 								this._db.Add(shipmentTable);
 								this._db.Add(shipmentDetTable);
@@ -283,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Ship {
 					// Assumes GetById returned at least one row. An unknown carId throws here and
 					// ends the worker with an error.
 					carriageTable[0].Check(true, PackageCheckingType.TIMESTAMPING, carriageShipmentTable.GetByCarId(carId));
-					((BackgroundWorker)this._bgw).ReportProgress(100 * (++progress) / this._carIds.Count);
+					((BackgroundWorker)this._bgw).ReportProgress(100 * (++carProgress) / this._carIds.Count);
 					this._db.Save();
 				}
 
