@@ -54,6 +54,7 @@ namespace Jalvavel.Forms.Plm.Ship
             Update(fabJob, filter, filterType);
             Expanded = false;
 
+            backgroundWorker.WorkerSupportsCancellation = true;
             backgroundWorker.DoWork += BackgroundWorker_DoWork;
             backgroundWorker.RunWorkerCompleted += BackgroundWorker_RunWorkerCompleted;
             ExpandVisibility = eNodeExpandVisibility.Visible;
@@ -71,10 +72,13 @@ namespace Jalvavel.Forms.Plm.Ship
             this.Text = this.carriageElt.Name;
             this.Name = FilterNode.GetNodeCarriageName(this.carriageElt);
             this.filterType = filterType;
-            // Rows already shown are found again by their shipment key in LoadRow, so reloading an
-            // expanded node refreshes them in place instead of duplicating them.
+            // A running load is cancelled and rows already shown are dropped, so reloading an
+            // expanded node shows only the shipments matching the new filter.
+            if (backgroundWorker.IsBusy)
+                backgroundWorker.CancelAsync();
             if (Expanded)
             {
+                this.Nodes.Clear();
                 LoadNodes();
             }
             else
@@ -86,8 +90,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void LoadNodes()
         {
-            // A load already in progress is not restarted; its results stand even if the filter
-            // changed meanwhile, and isLoaded stays as it was.
+            // A load already in progress is not restarted here; Update cancels it when the filter
+            // changes and the completion handler reloads an expanded node.
             if (backgroundWorker.IsBusy)
                 return;
 
@@ -99,6 +103,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private Node LoadRow(DataRow row)
         {
+            // rows of a cancelled load are not added
+            if (backgroundWorker.CancellationPending)
+                return null;
             // check if a node exist in order to avoid duplicate key exception
             string nodeKey = FilterNode.GetNodeShipmentName(row);
             // Lookup is on direct children only, matching the key given to shipment nodes created
@@ -147,15 +154,19 @@ namespace Jalvavel.Forms.Plm.Ship
                 this.TreeControl.Invoke(new LoadRowDelegate(LoadRow), row);
             }
 
-            // Only reached when every row was added; an exception in the query or in Invoke leaves
-            // it false so a later expand retries.
-            this.isLoaded = true;
+            // Only reached when the loop finished; an exception in the query or in Invoke leaves
+            // it false so a later expand retries, and so does a load cancelled by Update.
+            e.Cancel = backgroundWorker.CancellationPending;
+            this.isLoaded = !e.Cancel;
         }
 
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Raised on completion whether the load succeeded or threw.
             this.OnEndLoad();
+            // A load cancelled by Update starts again with the new filter on an expanded node.
+            if (e.Cancelled && Expanded)
+                this.LoadNodes();
         }
 
         protected override void OnExpandChanging(bool expanded, eTreeAction action)
