@@ -66,6 +66,9 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 Application.DoEvents();
 
+                if (form.bgwProcess.IsBusy)
+                    return;
+
                 form.Cursor = Cursors.WaitCursor;
                 form.btnCancel.Enabled = false;
                 
@@ -264,7 +267,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                 // but only when that row has none yet; values set in the loop
                                 // above are kept. This uses shipmentDetTable even when that table
                                 // is empty or was not added for saving.
-                                var sdRow = shipmentDetTable.FindPkg(pkgRow.PKG_ID.ToInt32());
+                                var sdRow = shipmentDetTable?.FindPkg(pkgRow.PKG_ID.ToInt32());
                                 if (sdRow != null)
                                 {
                                     if (sdRow.LMF_ID.IsNullOrDbNull())
