@@ -675,7 +675,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // tbmCAR_NET_WGT_COEFF
             // 
             this.tbmCAR_NET_WGT_COEFF.BackColor = System.Drawing.Color.Transparent;
-            this.tbmCAR_NET_WGT_COEFF.DataBindings.Add(new System.Windows.Forms.Binding("MesureText", this.bsCarriage_Row, "WGT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmCAR_NET_WGT_COEFF.DataBindings.Add(new System.Windows.Forms.Binding("MesureText", this.bsCarriage_Row, "NET_WGT_COEFF", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmCAR_NET_WGT_COEFF.Enabled = false;
             this.tbmCAR_NET_WGT_COEFF.Location = new System.Drawing.Point(379, 72);
             this.tbmCAR_NET_WGT_COEFF.Margin = new System.Windows.Forms.Padding(0);
