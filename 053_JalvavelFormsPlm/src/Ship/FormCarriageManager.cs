@@ -479,7 +479,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // matches both the requested carriage and the requested company. Otherwise the row
                 // is looked up by its key.
                 if (CarriageRow != null
-                    && _CarriageTable.SelectFirst("CompId = " + CarriageRow.CAR_ID.ToInt32(0).ToString()) != null
+                    && _CarriageTable.SelectFirst("CAR_ID = " + CarriageRow.CAR_ID.ToInt32(0).ToString()) != null
                     && Convert.ToInt32(CarriageRow.CAR_ID) == Convert.ToInt32(key2)
                     && Convert.ToInt32(CarriageRow.CPY_ID) == iCompany)
                 {
@@ -921,6 +921,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.form.dbstbVHC_ID.ManagedFormLoaded -= this.TractorDatabase_FormLoaded;
             this.form.tsBtnNew.Click -= this.btnNew_Click;
             this.form.dgvVehicles.ClickBtnNew -= this.dgvVehicles_ClickBtnNew;
+            this.form.dgvVehicles.NewRowReadOnlyCellState -= this.DataGridViewVehicles_NewRowReadOnlyCellState;
             this.form.dbstbVHC_ID.UserControlTypeBeforeOpen -= this.VehicleControl_UserControlTypeBeforeOpen;
             this.form.ecCle1.Enter -= this.ecCle1_Enter;
 
@@ -1034,8 +1035,8 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void CarriageRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // The status column is matched here case-sensitively, so the later upper-cased status
-            // branch is reached only when the name arrives in another case.
+            // The status column first moves the status rows onto the carriage's id, and the later
+            // upper-cased status branch then handles the status change.
             if (e.PropertyName == nameof(Carriage_Row.CAR_STA))
             {
                 // Every status row is kept on the carriage's current id, which matters for a new
@@ -1045,7 +1046,6 @@ namespace Jalvavel.Forms.Plm.Ship
                     row.CAR_ID = this._FormulaireCarriage.CAR_ID;
                 }
             }
-            else 
             if (this.form != null)
             {
                 if (e.PropertyName.ToUpperInvariant() == nameof(Carriage_Row.VHC_ID))
@@ -1551,9 +1551,9 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             VehicleClass_Row rowVehicleClass = this.VehicleClassTable.FindPrimaryKey(_FormulaireCarriage.VHC_CLS_ID.ToInt32(0));
 
-            // The vehicles tab is shown only for a vehicle class whose mode is Unknown. Any other
-            // mode, or no class at all, hides the tab and unbinds the grid.
-            if (rowVehicleClass != null && rowVehicleClass.VHC_CLS_MOD.ToEnumType(CarriageMode.Unknown) == CarriageMode.Unknown)
+            // The vehicles tab is shown only for a vehicle class whose mode is not Unknown. An
+            // Unknown mode, or no class at all, hides the tab and unbinds the grid.
+            if (rowVehicleClass != null && rowVehicleClass.VHC_CLS_MOD.ToEnumType(CarriageMode.Unknown) != CarriageMode.Unknown)
             {
                 return form.tiVehicles.Visible = true;
             }

@@ -14,7 +14,7 @@ namespace ValvoNia.Base.Enums
         Seaway,
         Airway,
         // Other-version member that 053's carriage screen (FormCarriageManager) reads a vehicle class's mode with when it is unset:
-        // the class's vehicles tab is shown only then; own value (chosen), left out of the vehicle-class screen's mode list.
+        // the carriage's vehicles tab is hidden then; own value (chosen), left out of the vehicle-class screen's mode list.
         Unknown = -1
     }
 }
