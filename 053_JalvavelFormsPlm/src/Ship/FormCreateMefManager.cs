@@ -79,6 +79,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            this.form.tbxMefNam.Text = this.form.tbxMefNam.Text.Trim();
             this.mChampObligatoire.Verify(true);
             if (this.form.errorProviderForm.HasError == false)
             {
