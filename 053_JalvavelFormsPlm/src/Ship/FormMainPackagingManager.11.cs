@@ -121,6 +121,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 int quantitycom = quantity < 0 ? GetQuantityJob() + form.dgvComposition.CurrentRow.Cells[global::aps.aicm(326237)].Value.ToInt32(0) : quantity;
                 //Get data
                 NormeLin.Plm.Ship.PackageDet.PackageDet_Row packageDet = form.dgvComposition.CurrentRow.DataBoundItem as NormeLin.Plm.Ship.PackageDet.PackageDet_Row;
+                // A row bound to no package line, such as the grid's new row, has no quantity to set.
+                if (packageDet == null)
+                    return br;
                 //control form
 
                 int modify = quantitycom;
