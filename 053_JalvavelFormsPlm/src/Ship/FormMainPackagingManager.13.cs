@@ -489,8 +489,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		/// <summary>
 		/// Adds each row under a record lock built from the table name and selection string;
-		/// returns true when the lock cannot be taken or the user cancels, false otherwise,
-		/// including when an exception is swallowed.
+		/// returns true when the lock cannot be taken, the user cancels or an exception occurs,
+		/// false otherwise.
 		/// </summary>
 		private bool addComponentsToPackage(List<PackageComponentView_Row> bradavanPlr, string tableName, string SelectStr, bool Solve = false)
 		{
@@ -612,9 +612,10 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				catch (Exception ex)
 				{
-					// Any failure ends the loop silently and leaves result false; rows already
+					// Any failure ends the loop and sets result true; rows already
 					// added stay added and the lock stays registered.
 					Console.WriteLine(ex.Message);
+					result = true;
 				}
 			}
 			else
