@@ -118,8 +118,7 @@ namespace Jalvavel.Forms.Plm.Ship
             form.bgwfAddToCompo.CanceledAction += this.bgwfAddToCompo_CanceledAction;
             form.bgwfAddToCompo.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(bgwfAddToCompo_RunWorkerCompleted);
             form.bgwfAddToCompo.LogFilePath = null;
-            // This flag is not cleared by removeLog, so once it is set addLog always returns
-            // early.
+            // This flag is cleared by removeLog, so the handlers can be attached again later.
             isLogLoaded = true;
         }
 
@@ -141,6 +140,7 @@ namespace Jalvavel.Forms.Plm.Ship
             form.bgwfAddToCompo.DoWork -= this.bgwfAddToCompo_DoWork;
             form.bgwfAddToCompo.CanceledAction -= this.bgwfAddToCompo_CanceledAction;
             form.bgwfAddToCompo.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(bgwfAddToCompo_RunWorkerCompleted);
+            isLogLoaded = false;
         }
 
         #region Methods
