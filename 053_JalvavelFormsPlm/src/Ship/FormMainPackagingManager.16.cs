@@ -375,7 +375,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     _previewControl.Deactivate();
                 }
                 // The third argument is passed as true here and in the matching GetAttribute call.
-                SpConfiguration.SetAttribute(this.PARAM_VISUALISATION, _configuration, true);
+                SpConfiguration.SetAttribute(this.PARAM_CAMERA, _configuration, true);
             }
         }
 
