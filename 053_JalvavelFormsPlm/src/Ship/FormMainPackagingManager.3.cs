@@ -348,9 +348,9 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void DgvPackages_SelectionChanged(object sender, EventArgs e)
         {
-                // Details are refreshed only when exactly one composition row is selected and the
+                // Details are refreshed only when exactly one package row is selected and the
                 // current row has changed.
-                if ((form.dgvComposition.SelectedRow.Count == 1))
+                if ((form.dgvPackages.SelectedRow.Count == 1))
                 {
                     if (!CurrentRowIsMatching(-1))
                     {
