@@ -377,7 +377,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void rsz(object sender, EventArgs e)
         {
             // Shown panel: start tree loading unless already loading. Hidden panel: cancel is
-            // called only when no load is in progress.
+            // called only when a load is in progress.
             if (this._scanDockPanel.Visible)
             {
                 if (!this.form.shipExplorer.IsLoading)
@@ -386,7 +386,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     return;
                 }
             }
-            else if (!this.form.shipExplorer.IsLoading)
+            else if (this.form.shipExplorer.IsLoading)
             {
                 this.form.shipExplorer.CancelLoading();
             }
