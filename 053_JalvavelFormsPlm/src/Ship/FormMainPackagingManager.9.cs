@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                         // The parts are updated only after the assembly line, because their ratio
                         // is taken from the assembly's PKG_DET_QTY once it has been raised.
-                        if (partRows != null && partRows.Length > 0)
+                        if (!isCancelled && partRows != null && partRows.Length > 0)
                         {
                             // Ratio example: an assembly with 4 available and 2 now packed gives
                             // its parts 2 / 4 = 0.5. If QTY_DISPO is zero the double division
