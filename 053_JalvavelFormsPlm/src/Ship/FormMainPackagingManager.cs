@@ -237,6 +237,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 _searchProjectId = id;
                 _searchElementId = id;
             }
+            _filter = filter;
             _blockOnEnteredId = blockOnEnteredId;
             _packageTypeTable = packageTypeTable;
             _projectTable = projectTable;
