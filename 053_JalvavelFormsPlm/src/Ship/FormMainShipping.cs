@@ -389,7 +389,7 @@ namespace Jalvavel.Forms.Plm.Ship
             spDockingExtender.GetSpDockProperties(pnlPrincipal).ConfigSerializationName = "";
             spDockingExtender.GetSpDockProperties(pnlPrincipal).DockPanel = null;
             spDockingExtender.GetSpDockProperties(pnlPrincipal).ImageIndex = -1;
-            spDockingExtender.GetSpDockProperties(pnlPrincipal).StateButton = btnShowTree;
+            spDockingExtender.GetSpDockProperties(pnlPrincipal).StateButton = null;
             pnlPrincipal.Style.Alignment = System.Drawing.StringAlignment.Center;
             pnlPrincipal.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
             pnlPrincipal.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
@@ -1029,7 +1029,7 @@ namespace Jalvavel.Forms.Plm.Ship
             btnLevelComposition.SelectedElement = "";
             btnLevelComposition.SelectedElementColor = System.Drawing.Color.FromArgb(0, 20, 40);
             btnLevelComposition.SelectedGUID = "";
-            btnLevelComposition.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF2);
+            btnLevelComposition.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF4);
             btnLevelComposition.Stretch = true;
             btnLevelComposition.Tag = global::aps.aicm(238920);
             // 
