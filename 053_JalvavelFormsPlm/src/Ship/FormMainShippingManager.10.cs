@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				if (list.Count > 0)
 				{
 					DateTime dateTime = list.First<PackageStatus_Row>().PKS_DAT.ToDateTime(true);
-					if (dateTime > result)
+					if (!result.HasValue || dateTime > result)
 					{
 						result = new DateTime?(dateTime);
 					}
