@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			sma = true;
 			smb = true;
-			sps = -1;
+			spq = -1;
 			if (snb != null)
 			{
 				SpDatabase.Remove(snb);
@@ -153,8 +153,8 @@ namespace Jalvavel.Forms.Plm.Ship
 				SpDatabase.Add(snb);
 				string filter = GetShipmentFilter();
 				snb.Filter = filter;
-				// spq is set only when it still holds -1, so it keeps the row count of the first
-				// package load and later loads leave it unchanged.
+				// spq is set only when it still holds -1, which the begin-loading handler restores
+				// before each package load.
 				if (spq == -1)
 				{
 					spq = snb.Count;
