@@ -176,9 +176,8 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 SpDatabase.Add(sp);
                 string filter = FilterPartCondition();
-                // The condition is appended with no " AND " separator, so FilterPartCondition is
-                // expected to end in a way that accepts it (for example empty or a trailing AND).
-                if (IsExceptionFilter()) filter += "PP_USE > 1";
+                // The condition is joined with " AND " when FilterPartCondition is not empty.
+                if (IsExceptionFilter()) filter += (string.IsNullOrEmpty(filter) ? "" : " AND ") + "PP_USE > 1";
                 sp.Filter = filter;
 
                 ShipmentComponentView_Table mefTable = sp as ShipmentComponentView_Table;
