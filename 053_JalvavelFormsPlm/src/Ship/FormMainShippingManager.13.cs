@@ -231,8 +231,8 @@ namespace Jalvavel.Forms.Plm.Ship
 				// and nothing is recalculated.
 				if (son == newValue && soh != null)
 				{
-					// Only locks recorded in sol are cancelled here.
-					if (sol.Contains(soh.CurrentLock.ID))
+					// Locks already held from an earlier edit are kept.
+					if (!som)
 					{
 						soh.CancelCurrentLock();
 					}
