@@ -172,6 +172,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 				catch (Exception ex)
 				{
 					Console.WriteLine(ex.Message);
+					e.Cancel = true;
 				}
 			}
 		}
@@ -505,7 +506,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 				LoadDataLiveShipments();
 			}
 		}
-		else if (!form.shipExplorer.IsLoading)
+		else if (form.shipExplorer.IsLoading)
 		{
 			form.shipExplorer.CancelLoading();
 		}
