@@ -187,9 +187,9 @@ namespace Jalvavel.Forms.Plm.Ship
                         case MainShippingFilter.ProjectFilter:
                             comId = slz.ID;
                             // When a positive _filterCustomerId differs from the element id, it
-                            // replaces comId. The result is still queried by project id.
+                            // is stored in cliId. The result is still queried by project id.
                             if (this._filterCustomerId > 0 && comId != this._filterCustomerId)
-                                comId = this._filterCustomerId;
+                                cliId = this._filterCustomerId;
 
                             break;
                     }
@@ -373,9 +373,12 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void bgwUpdateShip_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // e.Result is expected to be the string returned by UpdateShip. The cast fails if
-            // DoWork threw, because reading Result rethrows the error.
-            this.SetStateString((string)e.Result);
+            // e.Result is expected to be the string returned by UpdateShip. If DoWork threw,
+            // the error message is shown instead, because reading Result rethrows the error.
+            if (e.Error != null)
+                this.SetStateString(e.Error.Message);
+            else
+                this.SetStateString((string)e.Result);
         }
 
         /// <summary>
