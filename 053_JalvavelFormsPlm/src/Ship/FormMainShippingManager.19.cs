@@ -58,9 +58,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 double newPdsNet = 0;
                 ShipmentDet_Row detRow = null;
 
-                // segId is read before any null check on snf, although snf is null-checked further
-                // down.
-                int segId = snf.SHP_ID.ToInt32();
+                // segId is -1 when no shipment is selected; snf is null-checked further down.
+                int segId = snf != null ? snf.SHP_ID.ToInt32() : -1;
 
                 // Cas n°1: C'est un élément de l'affichage des composants
                 if (item is ShipmentComponentView_Row)
