@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     spe.DockPanel.SetVisibility(assemblyVisibility);
                     spf.DockPanel.SetVisibility(hasAssemblies);
                     spg.DockPanel.SetVisibility(false);
-                    sph.DockPanel.SetVisibility(hasParts);
+                    sph.DockPanel.SetVisibility(hasBars);
                 }
                 else
                 {
@@ -342,38 +342,40 @@ namespace Jalvavel.Forms.Plm.Ship
                                         if (bradavanLevels.Count > 0)
                                         {
                                             List<ProcessResult> bradavanProcessResults = new List<ProcessResult>();
-                                            ClsShipmentProcess proc = new ClsShipmentProcess();
-                                            proc.Car = CarriageRow;
-                                            proc.ComID = CurrentCompany.ID;
-                                            // The first changed item is processed first. After it
+                                            // Each changed item is processed in turn. After each
                                             // come the accessories that share its state, its
                                             // CAL_ID and its in-sourcing target and have no
                                             // package row. Each of them gets its own process
                                             // object.
-                                            var lc = bradavanLevels[0];
-                                            proc.CAL = (AssemblyCarriageListRow)lc.EditManager.DataTable.Rows[0];
-                                            proc.OSP = lc.OutSourcingTargetRow;
-                                            proc.ASS = (B_ASS_Row)lc.ASSTabItem.Ass;
-                                            proc.DWG = (DrawingPartRow)lc.DRWTabItem.PanTab;
-                                            proc.Key = lc.Panel.Tag;
-                                            var res = proc.ChangeStates(lc.ShipmentCarriageListState);
-                                            bradavanProcessResults.Add(res);
-                                            var cala = form.diagram1.fullDocument.Items.OfType<ValvoNia.Ui.ShapeDiagram.LevelCompositionAccessory>().Where(t =>
-                                                t.ShipmentCarriageListState == lc.ShipmentCarriageListState &&
-                                                ((AssemblyCarriageListRow)t.EditManager.DataTable.Rows[0]).CAL_ID == ((AssemblyCarriageListRow)lc.EditManager.DataTable.Rows[0]).CAL_ID &&
-                                                t.InSourcingTargetRow == lc.InSourcingTargetRow && t.PackageRow == null);
-                                            foreach (var cal in cala)
+                                            foreach (var lc in bradavanLevels)
                                             {
-                                                proc = new ClsShipmentProcess();
+                                                ClsShipmentProcess proc = new ClsShipmentProcess();
                                                 proc.Car = CarriageRow;
                                                 proc.ComID = CurrentCompany.ID;
-                                                proc.CAL = (AssemblyCarriageListRow)cal.EditManager.DataTable.Rows[0];
-                                                proc.OSP = cal.OutSourcingTargetRow;
-                                                proc.ASS = (B_ASS_Row)cal.ASSTabItem.Ass;
-                                                proc.DWG = (DrawingPartRow)cal.DRWTabItem.PanTab;
-                                                proc.Key = cal.Panel.Tag;
-                                                res = proc.ChangeStates(cal.ShipmentCarriageListState);
+                                                proc.CAL = (AssemblyCarriageListRow)lc.EditManager.DataTable.Rows[0];
+                                                proc.OSP = lc.OutSourcingTargetRow;
+                                                proc.ASS = (B_ASS_Row)lc.ASSTabItem.Ass;
+                                                proc.DWG = (DrawingPartRow)lc.DRWTabItem.PanTab;
+                                                proc.Key = lc.Panel.Tag;
+                                                var res = proc.ChangeStates(lc.ShipmentCarriageListState);
                                                 bradavanProcessResults.Add(res);
+                                                var cala = form.diagram1.fullDocument.Items.OfType<ValvoNia.Ui.ShapeDiagram.LevelCompositionAccessory>().Where(t =>
+                                                    t.ShipmentCarriageListState == lc.ShipmentCarriageListState &&
+                                                    ((AssemblyCarriageListRow)t.EditManager.DataTable.Rows[0]).CAL_ID == ((AssemblyCarriageListRow)lc.EditManager.DataTable.Rows[0]).CAL_ID &&
+                                                    t.InSourcingTargetRow == lc.InSourcingTargetRow && t.PackageRow == null);
+                                                foreach (var cal in cala)
+                                                {
+                                                    proc = new ClsShipmentProcess();
+                                                    proc.Car = CarriageRow;
+                                                    proc.ComID = CurrentCompany.ID;
+                                                    proc.CAL = (AssemblyCarriageListRow)cal.EditManager.DataTable.Rows[0];
+                                                    proc.OSP = cal.OutSourcingTargetRow;
+                                                    proc.ASS = (B_ASS_Row)cal.ASSTabItem.Ass;
+                                                    proc.DWG = (DrawingPartRow)cal.DRWTabItem.PanTab;
+                                                    proc.Key = cal.Panel.Tag;
+                                                    res = proc.ChangeStates(cal.ShipmentCarriageListState);
+                                                    bradavanProcessResults.Add(res);
+                                                }
                                             }
                                             ProcessResults prs = new ProcessResults();
                                             prs.Completed += (e, ev) =>
@@ -446,8 +448,11 @@ namespace Jalvavel.Forms.Plm.Ship
                     loader.Load();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                base.SuspendBindingNormeLinBase = false;
+                dr = DialogResult.Cancel;
+                MessageBoxEx.Show(ex.Message, Program.PriroBexSolutionString);
             }
             return dr;
         }
