@@ -83,11 +83,12 @@ namespace Jalvavel.Forms.Plm.Ship
                             NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] partRows = smr.Select(new Predicate<NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row>(state.MatchesComponent));
                             if (null != partRows && partRows.Any())
                             {
-                                // Ratio of new to old assembly quantity, used to scale each part
-                                // inside the assembly. Example: old quantity 4, new 6 gives 1.5,
-                                // so a part counted 8 becomes 12. When requestedQuantity is given,
-                                // quantity equals the new value, so the ratio is 1.
-                                double ratio = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.SHP_DET_QTY, 0) / (double)quantity;
+                                // Ratio of the new assembly quantity to the most the line can
+                                // take (the dialog's starting quantity, or what is left plus the
+                                // line's old quantity when a quantity is requested), used to scale
+                                // each part's component quantity. Example: at most 10, new 6
+                                // gives 0.6, so a part with a component quantity of 20 becomes 12.
+                                double ratio = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.SHP_DET_QTY, 0) / (double)(requestedQuantity < 0 ? quantity : GetQuantity(null) + dialog.Quantity - delta);
                                 if (ratio > 0)
                                 {
                                     foreach (NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row partRow in partRows)
@@ -219,6 +220,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                     unchanged = false;
                 }
+                dialog.Dispose();
             }
             // Returns true whenever the dialog ended with OK or a quantity was requested, even if
             // no value actually changed.
