@@ -174,13 +174,14 @@ namespace Jalvavel.Forms.Plm.Ship
                                       shipmentIds != null &&
                                       shipmentIds.Any();
             // The control buttons need either a selected carriage on the carriage tab or CM
-            // control rights with at least one selected shipment. Both buttons share one state.
+            // control rights with at least one selected shipment; the CM control button also
+            // needs the CM control rights.
             bool isControlAllowed = form.spTabStrip1.SelectedTab == form.btnLevelCarriage &&
                                     GetSelectedCarriageIds().Count > 0;
             bool showControl = selected && (isControlAllowed || isCmControlAllowed);
 
             form.btnControl.Enabled = showControl;
-            form.btnCmControl.Enabled = showControl;
+            form.btnCmControl.Enabled = showControl && IsCmControlAllowed();
         }
 
         /// <summary>
