@@ -79,10 +79,12 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                 }
 
-                // Unlike the other branch, the text is appended without a separator and even when
-                // the button is unchecked, so the filter here changes whenever the text is not
-                // empty.
-                filter = filter + text;
+                // As in the other branch, the text is appended with a separator only when it is not
+                // empty and the button is checked.
+                if (string.IsNullOrEmpty(text) == false && form.dgvAssemblies.btnApplyFilter.Checked)
+                {
+                    filter = filter + aps.aicm(315976) + text;
+                }
                 if (smv.Filter != filter)
                 {
                     smv.Filter = filter;
