@@ -41,6 +41,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     ShipmentDet_Row row = processRows[i];
                     ShipmentComponentView_Row updateRow = null;
+                    componentTable = null;
 
                     #region Assembly Process
 
