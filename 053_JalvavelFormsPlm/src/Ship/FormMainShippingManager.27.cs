@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
             }
 
-            return index > 0;
+            return index >= 0;
         }
 
         #endregion
