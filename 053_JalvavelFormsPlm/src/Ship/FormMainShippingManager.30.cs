@@ -34,11 +34,10 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (sot != null)
             {
-                // A new MultiThreading helper is built for each call and cleared straight after,
-                // so sov never keeps a helper from an earlier call.
-                sov = new MultiThreading(form.dgvParts);
-                sov.InvokeMethod(new MethodInvoker(checkTitleBestPartInvoked));
-                sov = null;
+                // A new MultiThreading helper is built for each call in a local variable,
+                // so no helper is shared between calls or threads.
+                MultiThreading mt = new MultiThreading(form.dgvParts);
+                mt.InvokeMethod(new MethodInvoker(checkTitleBestPartInvoked));
             }
         }
         private void loadAssemblyPreview(object obj)
@@ -56,9 +55,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     if (graphicsObject != null)
                     {
-                        sov = new MultiThreading(form.dgvAssemblies);
-                        sov.InvokeMethod(new MethodInvoker(checkTitleAssemblyInvoked));
-                        sov = null;
+                        MultiThreading mt = new MultiThreading(form.dgvAssemblies);
+                        mt.InvokeMethod(new MethodInvoker(checkTitleAssemblyInvoked));
 
                         // The viewer is only fed while sox is false; sow is invoked on the
                         // viewer's own control because the viewer belongs to the UI thread and
