@@ -117,6 +117,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             internal void SelectCompositionRow()
             {
+                DataGridViewRow fallbackRow = null;
                 foreach (DataGridViewRow dgvRow in manager.form.dgvComposition.Rows)
                 {
                     var detRow = dgvRow.DataBoundItem as ShipmentDet_Row;
@@ -144,11 +145,18 @@ namespace Jalvavel.Forms.Plm.Ship
                             ObjectExtensions.ToInt32(detRow.PCE_ID, -1) == args.PCE_ID ||
                             ObjectExtensions.ToInt32(detRow.LMF_ID, -1) == args.LMF_ID)
                         {
-                            dgvRow.Selected = true;
-                            manager.form.dgvComposition.CurrentCell = dgvRow.Cells[0];
-                            return;
+                            if (fallbackRow == null)
+                            {
+                                fallbackRow = dgvRow;
+                            }
                         }
                     }
+                }
+
+                if (fallbackRow != null)
+                {
+                    fallbackRow.Selected = true;
+                    manager.form.dgvComposition.CurrentCell = fallbackRow.Cells[0];
                 }
             }
 
