@@ -83,6 +83,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         LoadDataPackages();
                         LoadDataComposition();
+                        DisableComposition();
                         return;
                     }
                 }
