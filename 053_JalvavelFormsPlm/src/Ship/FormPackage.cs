@@ -854,7 +854,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // bsPackageStatus_Row
             // 
             this.bsPackageStatus_Row.AllowNew = false;
-            this.bsPackageStatus_Row.DataSource = this.tbDatC.Border.BackColorBlend;
+            this.bsPackageStatus_Row.DataSource = typeof(NormeLin.Plm.Ship.PackageStatus.PackageStatus_Row);
             // 
             // tbDatC
             // 
