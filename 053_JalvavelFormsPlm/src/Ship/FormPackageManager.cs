@@ -325,6 +325,7 @@ namespace Jalvavel.Forms.Plm.Ship
         protected override void Open(string Key1, string Key2)
         {
             base.Open(Key1, Key2);
+            packageRow = null;
 
             if (sourcePackageTable != null)
             {
@@ -414,8 +415,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
             this.SpDatabase.Add(this.packageTable);
 
-            if (this.packageDetTable == null)
-                this.packageDetTable = PackageDet_Factory.GetByPkgId(this.packageRow.PKG_ID.ToInt32(0), null);
+            if (this.packageDetTable != null && this.SpDatabase.Contains(this.packageDetTable))
+                this.SpDatabase.Remove(this.packageDetTable);
+            this.packageDetTable = PackageDet_Factory.GetByPkgId(this.packageRow.PKG_ID.ToInt32(0), null);
 
             if (this.packageDetTable != null)
                 this.SpDatabase.Add(this.packageDetTable);
@@ -528,6 +530,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         pkgManager.ShowDialog();
                     }
                 }
+                this.employeeIdBack = false;
             }
 
             this.AssertCurrentPackageIsInCorrectStatus();
@@ -1022,9 +1025,9 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else if (autoNumMode == PackageAutoNumMode.Project)
             {
-                // The project counter is read once per form; later projects chosen in the same
-                // form keep the first project's values.
-                if (!this.packageAutoNumCounterIdWorkOrder.HasValue)
+                // The project counter is read once per project; choosing another project reads
+                // that project's values.
+                if (this.packageAutoNumCounterIdWorkOrder != comId)
                 {
                     this.packageAutoNumCounterIdWorkOrder = comId;
                     projectRow = NormeLin.Base.Project.Project_Factory.GetById(comId, null, false, false).GetFirst();
