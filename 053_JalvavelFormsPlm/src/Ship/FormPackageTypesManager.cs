@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm.Ship
             packageChangeColumn = false;
             // A created record only gets its id on save, so the lock key is set here for it and
             // kept as is otherwise.
-            if (!bEnCreation)
+            if (bEnCreation)
                 LockStandard.Key = LockKey.Key(rowPackageType.PKG_TYP_ID.ToString());
         }
 
