@@ -303,7 +303,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         /// <summary>
         /// Returns how many limits the date breaks (0, 1 or 2) and sets the error text on the date
-        /// control for each one. The error provider is cleared only when the count is 0.
+        /// control for each one. The date control's error is cleared only when the count is 0.
         /// </summary>
         private int ValidateErrorsDate(DateTime date)
         {
@@ -385,11 +385,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
             }
 
-            // ClearError removes every error on the provider, not only the one on the date
-            // control.
+            // Only the error on the date control is removed; errors on other controls stay.
             if (count == 0)
             {
-                _shippingStatusEditor.ErrorProvider.ClearError();
+                _shippingStatusEditor.ErrorProvider.SetError(_shippingStatusEditor.StatusDateControl, "");
             }
 
             return count;
