@@ -1075,7 +1075,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // tbmSHP_GRS_WGT_COEFF
             // 
             this.tbmSHP_GRS_WGT_COEFF.BackColor = System.Drawing.Color.Transparent;
-            this.tbmSHP_GRS_WGT_COEFF.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsShipment_Row, "SHP_NET_WGT_COEFF", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbmSHP_GRS_WGT_COEFF.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsShipment_Row, "SHP_GRS_WGT_COEFF", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbmSHP_GRS_WGT_COEFF.Enabled = false;
             this.tbmSHP_GRS_WGT_COEFF.Location = new System.Drawing.Point(507, 82);
             this.tbmSHP_GRS_WGT_COEFF.Margin = new System.Windows.Forms.Padding(0);
@@ -1115,9 +1115,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // 
             // grpSHP_STA
             // 
-            this.grpSHP_STA.DataBindings.Add(new System.Windows.Forms.Binding("StatusDate", this.bsShipmentStatus_Row, "STA_DAT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.grpSHP_STA.DataBindings.Add(new System.Windows.Forms.Binding("StatusDate", this.bsShipmentStatus_Row, "SHS_DAT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.grpSHP_STA.DataBindings.Add(new System.Windows.Forms.Binding("SelectedStatus", this.bsShipment_Row, "SHP_STA", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.grpSHP_STA.DataBindings.Add(new System.Windows.Forms.Binding("EmployeeId", this.bsShipmentStatus_Row, "STA_EMP_ID", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.grpSHP_STA.DataBindings.Add(new System.Windows.Forms.Binding("EmployeeId", this.bsShipmentStatus_Row, "EMP_ID", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.grpSHP_STA.DateLabel = "Date";
             this.grpSHP_STA.EmployeeId = null;
             this.grpSHP_STA.IsLocked = false;
@@ -1134,7 +1134,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // bsShipmentStatus_Row
             // 
             this.bsShipmentStatus_Row.AllowNew = false;
-            this.bsShipmentStatus_Row.DataSource = this.tbDatC.Border.BackColorBlend;
+            this.bsShipmentStatus_Row.DataSource = typeof(NormeLin.Plm.Ship.ShipmentStatus.ShipmentStatus_Row);
             // 
             // tbDatC
             // 
