@@ -76,6 +76,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private int m_iWsId;
         private int m_subcontractorFilter;
         private bool statusChanged;
+        private bool m_bContactsLoading;
 
         private DocLink_Table m_tDoc;
         private Project_Contact_Table m_tProjectContact;
@@ -644,6 +645,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
             }
 
+            statusChanged = false;
             GestMAJCombo();
 
             // The baseline for the next save comes from the stored current status, not from the
@@ -1035,12 +1037,13 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 LoadDocuments();
             }
-            else if (e.NewTab == form.tiContacts && m_tContact == null)
+            else if (e.NewTab == form.tiContacts && m_tContact == null && !m_bContactsLoading)
             {
                 // Contact tables load off the UI thread. The continuation runs on the UI context
                 // because it binds controls.
                 var t1 = new Task(LoadContactsTablesGlobal);
                 t1.ContinueWith(LoadContactsWhenFinish, TaskScheduler.FromCurrentSynchronizationContext());
+                m_bContactsLoading = true;
                 t1.Start();
             }
         }
@@ -1048,9 +1051,9 @@ namespace Jalvavel.Forms.Plm.Ship
         private void LoadDocuments()
         {
             // The loaded document table is kept when its key already matches the shipment being
-            // shown. In creation mode the new row is compared; otherwise ShipmentRow is compared.
+            // shown. The shown shipment row is compared in both modes.
             if (m_tDoc != null
-                && (bEnCreation || m_tDoc.ColKey1.ToInt32(0) == ShipmentRow.SHP_ID.ToInt32(0))
+                && (bEnCreation || m_tDoc.ColKey1.ToInt32(0) == m_rShipment.SHP_ID.ToInt32(0))
                 && (!bEnCreation || m_tDoc.ColKey1.ToInt32(0) == m_rShipment.SHP_ID.ToInt32(0)))
             {
                 return;
@@ -1070,7 +1073,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             // In creation mode the source row is passed so documents can follow the new shipment's
             // key; an open shipment uses a reference override instead.
-            m_tDoc = DocLink_Factory.GetForEntity(bEnCreation ? m_rShipment : null, referenceOverload, "SHP_ID", new object[] { bEnCreation ? m_rShipment.SHP_ID.ToInt32(0) : ShipmentRow.SHP_ID.ToInt32(0) });
+            m_tDoc = DocLink_Factory.GetForEntity(bEnCreation ? m_rShipment : null, referenceOverload, "SHP_ID", new object[] { m_rShipment.SHP_ID.ToInt32(0) });
             SpDatabase.Add(m_tDoc);
             form.dlAttachments.SpDatabase = SpDatabase;
             form.dlAttachments.DocLinkTable = m_tDoc;
@@ -1402,6 +1405,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         void LoadContactsWhenFinish(Task task)
         {
+            m_bContactsLoading = false;
             LoadContactsForClient();
             task.Dispose();
         }
