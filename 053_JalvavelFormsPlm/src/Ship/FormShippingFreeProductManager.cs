@@ -332,7 +332,10 @@ public class FormShippingFreeProductManager : FormStandardManager<FormShippingFr
             }
             // The lock key is taken from the shipment id of the detail row, so every free product
             // of one shipment shares the same lock.
-            LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(_SessionShippingFreeProductRow.SHP_ID.ToString());
+            if (_SessionShippingFreeProductRow != null)
+            {
+                LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(_SessionShippingFreeProductRow.SHP_ID.ToString());
+            }
         }
     }
 
@@ -393,7 +396,7 @@ public class FormShippingFreeProductManager : FormStandardManager<FormShippingFr
         }
         else
         {
-            if (bEnCreation == false)
+            if (bEnCreation == false && _SessionShippingFreeProductRow != null)
             {
                 LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(_SessionShippingFreeProductRow.SHP_ID.ToString());
             }
@@ -483,7 +486,7 @@ public class FormShippingFreeProductManager : FormStandardManager<FormShippingFr
         }
         else
         {
-            if (m_Lock == null)
+            if (m_Lock == null && _SessionShippingFreeProductRow != null)
             {
                 LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(_SessionShippingFreeProductRow.SHP_ID.ToString());
             }
