@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			Form.tokenEditor1.Tokens.Add(tkDevis);
 			Form.tokenEditor1.SelectedTokens.Add(tkDevis);
 
-			EditToken tkCrossed = new EditToken(Traduction.TradWord("Terminé"));
+			EditToken tkCrossed = new EditToken(Traduction.TradWord("Préparé"));
 			tkCrossed.Symbol = "?";
 			tkCrossed.Tag = (ValvoNia.Base.Enums.PackageStatus)256;
 			tkCrossed.SymbolColor = GetStatusColor(256);
