@@ -76,13 +76,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
         public FormShpScanningBarCodeManager(Project_Table projectTable, Package_Row currentPackage, PackageDet_Table packageDetTable, PackageComponentView_Table packageMefPartsTable = null) : this(projectTable)
         {
-            this.shippingBarCodeInputManager = new ShippingBarCodeInputManager(projectTable, currentPackage, packageDetTable, packageMefPartsTable);
+            this.shippingBarCodeInputManager = new ShippingBarCodeInputManager(this.projectTable, currentPackage, packageDetTable, packageMefPartsTable);
             LoadOfflineScanningMode();
         }
 
         public FormShpScanningBarCodeManager(Project_Table projectTable, Shipment_Row currentShipment, ShipmentDet_Table shipmentDetTable, ShipmentComponentView_Table shipmentAssembliesTable, ShipmentComponentView_Table shipmentPartsTable, PackageView_Table packageViewTable, ShipmentComponentView_Table shipmentMefPartsTable = null) : this(projectTable)
         {
-            this.shippingBarCodeInputManager = new ShippingBarCodeInputManager(projectTable, currentShipment, shipmentDetTable, shipmentAssembliesTable, shipmentPartsTable, packageViewTable, shipmentMefPartsTable);
+            this.shippingBarCodeInputManager = new ShippingBarCodeInputManager(this.projectTable, currentShipment, shipmentDetTable, shipmentAssembliesTable, shipmentPartsTable, packageViewTable, shipmentMefPartsTable);
             LoadOfflineScanningMode();
         }
 
@@ -116,8 +116,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
         /// <summary>
         /// This is called with false while a code is being processed, which disables the OK, Cancel
-        /// and toggle buttons. With true, the text box stays disabled. It is enabled only when the
-        /// parameter is false and manual entry is on.
+        /// and toggle buttons and the text box. With true, the text box is enabled only when manual
+        /// entry is on.
         /// </summary>
         private void SetCtrlsStatus(bool readOnlyMode)
         {
@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Plm.Ship
             Form.btnCancel.Enabled = readOnlyMode;
 
             //label and textbox bar code			
-            Form.tbxBarCode.Enabled = readOnlyMode == false && IsBarCodeInputChecked();
+            Form.tbxBarCode.Enabled = readOnlyMode && IsBarCodeInputChecked();
         }
 
         private bool IsBarCodeInputChecked()
