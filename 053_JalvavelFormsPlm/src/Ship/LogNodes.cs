@@ -63,8 +63,9 @@ namespace Jalvavel.Forms.Plm.Ship
             if (tc != null)
                 tc.EnableWaitAnim = false;
             // Runs on the UI thread after DoWork finishes. It stops the wait animation started in
-            // OnExpandChanging and marks the data as loaded.
-            expanded = true;
+            // OnExpandChanging and marks the data as loaded when the load succeeded.
+            if (e.Error == null)
+                expanded = true;
         }
         protected override void OnExpandChanging(bool expanded, DevComponents.AdvTree.eTreeAction action)
         {
@@ -191,7 +192,8 @@ namespace Jalvavel.Forms.Plm.Ship
             var tc = (SpTreeView)TreeControl;
             if (tc != null)
                 tc.EnableWaitAnim = false;
-            expanded = true;
+            if (e.Error == null)
+                expanded = true;
         }
         protected override void OnExpandChanging(bool expanded, DevComponents.AdvTree.eTreeAction action)
         {
