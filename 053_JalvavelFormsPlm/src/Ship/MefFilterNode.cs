@@ -144,9 +144,9 @@ namespace Jalvavel.Forms.Plm.Ship
             intersiteTable = null;
             // Gestion Sous traitance
             if (Param.SubContracting) {
-                // Unlike the rows above, this node is added directly from the worker thread.
+                // Like the rows above, this node is added on the UI thread through Invoke.
                 SubcontractorsNode = new SubcontractorsNode(_mefId, true, supplierTable);
-                Nodes.Add(SubcontractorsNode);
+                TreeControl.Invoke(new Action(() => Nodes.Add(SubcontractorsNode)));
             }
 
 
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 treeControl.EnableWaitAnim = false;    
             }
             // Once this is set, later expands skip the reload.
-            treeCreationComplete = true;
+            treeCreationComplete = e.Error == null;
 
         }
 
@@ -178,15 +178,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Only an expand that happens before loading has finished starts the worker.
             if (expanded)
-                if (!treeCreationComplete)
+                if (!treeCreationComplete && !backgroundWorker.IsBusy)
                 {
                     var treeControl = (SpTreeView)TreeControl;
                     if (treeControl != null)
                     {
                         treeControl.EnableWaitAnim = true;
                     }
-                    // The worker gives no protection against reentry. A second call while it is
-                    // still running would throw.
+                    // The worker gives no protection against reentry, so it is only started
+                    // when it is not already running.
                     backgroundWorker.RunWorkerAsync();
                 }
 
