@@ -59,7 +59,8 @@ namespace Jalvavel.Forms.Plm.Ship
                        worker.CancelAsync();
                     }
                 }
-                multiThreading = null;
+                if (worker == null || !worker.IsBusy)
+                    multiThreading = null;
             }
             catch { }
         }
