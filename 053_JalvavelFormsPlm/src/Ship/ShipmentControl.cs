@@ -72,7 +72,10 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 if (bgw != null)
                     if (bgw.IsBusy)
+                    {
                         bgw.CancelAsync();
+                        return;
+                    }
                 multi = null;
                 if (lkPackagesRequest != null)
                     if (lkPackagesRequest.IsSet)
@@ -299,15 +302,15 @@ namespace Jalvavel.Forms.Plm.Ship
             if (package_Table == null)
             {
                 package_Table = Package_Factory.GetByComIds(comIds);
-                if (database != null)
-                    if (!database.Contains(package_Table))
-                        database.Add(package_Table);
             }
+            if (database != null)
+                if (!database.Contains(package_Table))
+                    database.Add(package_Table);
             if (packageDet_Table == null)
             {
                 packageDet_Table = PackageDet_Factory.GetByComIds(comIds);
-                database.Add(packageDet_Table);
             }
+            database.Add(packageDet_Table);
         }
         void RemoveFilter()
         {
