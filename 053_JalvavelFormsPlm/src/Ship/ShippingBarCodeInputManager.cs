@@ -335,13 +335,12 @@ namespace Jalvavel.Forms.Plm.Ship {
                         bool packageMode = scanningMode == ShippingScanningMode.Package;
 
                         // A package barcode sets scanningItem to Package even when the package is
-                        // unknown. After that, the assembly and part refusals in package mode no
-                        // longer apply to later scans.
-                        if (itemType == packageBarCodeType) {
+                        // unknown.
+                        if (itemType == packageBarCodeType && !packageMode) {
                             scanningItem = ShippingScanningItem.Package;
                             // A package barcode uses packageViewTable, which is assigned only by
-                            // the shipment constructor. In package mode this lookup runs on a null
-                            // table and ends in the catch block.
+                            // the shipment constructor. In package mode the barcode is not handled
+                            // and is reported as not matching.
                             barCodeProcessReturn = ProcessPackageBarCode(componentIdGroup.Value.ToInt32());
                             if (barCodeProcessReturn == ShippingScanningReturn.UnknownItem) {
                                 OnScanningMessage(global::aps.aicm(324980), ShippingScanningMessageType.Error, null);
@@ -989,8 +988,8 @@ namespace Jalvavel.Forms.Plm.Ship {
             else {
                 if (e.KeyChar == '*') {
                     // A suspended manager ignores the opening '*', which then reaches the control
-                    // as a normal character. Suspend does not clear scanning, so a scan already in
-                    // progress still completes.
+                    // as a normal character. Suspend also ends a scan already in progress and
+                    // drops its buffer.
                     if (!suspended) {
                         scanning = true;
                         barCodeBuffer = "";
@@ -1040,6 +1039,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         /// </summary>
         public void Suspend() {
             suspended = true;
+            scanning = false;
             barCodeBuffer = string.Empty;
         }
 
