@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this._cb_Employe.Requete = Employee_Factory.RequeteByCpyId(CurrentCompany.ID);
 
             // Mise à jour de la date avec la culture actuelle.
-            this._dt_Date.Format = eDateTimePickerFormat.Long;
+            this._dt_Date.Format = eDateTimePickerFormat.Custom;
             // The date shows as the culture's short date followed by its long time pattern, joined
             // by a single space.
             this._dt_Date.CustomFormat = string.Format("{0} {1}", Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture.DateTimeFormat.LongTimePattern);
