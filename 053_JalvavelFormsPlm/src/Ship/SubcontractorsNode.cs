@@ -94,7 +94,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 treeControl.EnableWaitAnim = false;
                 
             }
-            treeCreationComplete = true;
+            if (e.Error != null)
+                ElnoRa.MessageBox.Show(e.Error);
+            else
+                treeCreationComplete = true;
 
         }
 
@@ -103,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Loading starts only on an expand that happens before the first load has completed.
             if (expanded)
-                if (!treeCreationComplete)
+                if (!treeCreationComplete && !backgroundWorker.IsBusy)
                 {
                     var treeControl = (SpTreeView)TreeControl;
                     if (treeControl != null)
