@@ -129,13 +129,13 @@ namespace Jalvavel.Forms.Plm.Stock
             }
 
             // Unlike the quantities above, this column is declared "Int", keeps zeros visible
-            // (VideSiZero false), and uses the Weight measurement type with the same Param.Unite
+            // (VideSiZero false), and uses the same Volume measurement type and Param.Unite
             // unit.
             SPTextBoxMesureColumn cStockMinValue = SP_DataGridViewColumn.AddTextBoxMesureColumn("StockTaken", "Int");
             cStockMinValue.HeaderText = Traduction.TradWord("StockTaken");
             cStockMinValue.VideSiZero = false;
             cStockMinValue.Unite = Param.Unite;
-            cStockMinValue.Type = MeasurementType.Weight;
+            cStockMinValue.Type = MeasurementType.Volume;
             cStockMinValue.AffichageUnite = true;
             cStockMinValue.ReadOnly = true;
             cStockMinValue.Name = "StockTaken";
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Columns.Add(clQuantity);
 
             // Here StockMinValue is a Decimal bound to "StockMinValue", which differs from the
-            // Weight column with the same variable name in the history grid.
+            // Int column with the same variable name in the history grid.
             SPTextBoxMesureColumn cStockMinValue = SP_DataGridViewColumn.AddTextBoxMesureColumn("StockMinValue", "Decimal");
             cStockMinValue.HeaderText = Traduction.TradWord("StockMinValue");
             cStockMinValue.DataPropertyName = "StockMinValue";
