@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Stock
             return function;
         }
 
-        internal static void StockShippingProductStockLevel(SP_DataGridView dgv, ValvoNia.Base.Enums.StockLevelManagement stockLevelManagement)
+        internal static void StockShippingProductStockLevel(SP_DataGridView dgv, Core.Base.Enums.StockLevelManagement stockLevelManagement)
         {
             dgv.Function = GetStockShippingProductStockLevelFunction();
 
