@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Stock
             column.DataPropertyName = "E3PlmsModif1";
             dgv.Columns.Add(column);
 
-            column = SP_DataGridViewColumn.AddDateTimeColumn("E3PlmsPrefer", "");
+            column = SP_DataGridViewColumn.AddTextBoxColumn("E3PlmsPrefer", "");
             column.HeaderText = Traduction.TradWord("Emplacement(s) favori(s)");
             column.DataPropertyName = "E3PlmsPrefer";
             dgv.Columns.Add(column);
