@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Stock
             else
             {
                 // Outside delivery mode a single unit column shows the line's QU.
-                var dgchbU = SP_DataGridViewColumn.AddTextBoxColumn("dgchbCOQTY", nameof(ValvoNia.Base.Traduction));
+                var dgchbU = SP_DataGridViewColumn.AddTextBoxColumn(nameof(MO_LigneCommande.QU), nameof(ValvoNia.Base.Traduction));
                 dgchbU.HeaderText = Traduction.TradWord(nameof(MO_LigneCommande.QU));
                 dgchbU.DataPropertyName = $"{nameof(MO_LigneCommande)}_{nameof(MO_LigneCommande.QU)}";
 
