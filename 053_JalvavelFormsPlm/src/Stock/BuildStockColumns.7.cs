@@ -79,10 +79,10 @@ namespace Jalvavel.Forms.Plm.Stock
             txtbmc.Name = "Est_OrderQty";
             txtbmc.Unite = Param.Unite;
             txtbmc.AffichageUnite = true;
-            txtbmc.Type = MeasurementType.Area;
+            txtbmc.Type = MeasurementType.Distance;
             txtbmc.VideSiZero = false;
             txtbmc.DataPropertyName = "Est_OrderQty";
-            // The quantity is shown with the unit from Param.Unite as an area measurement and
+            // The quantity is shown with the unit from Param.Unite as a distance measurement and
             // cannot be edited.
             txtbmc.ReadOnly = true;
             dgv.Columns.Add(txtbmc);
