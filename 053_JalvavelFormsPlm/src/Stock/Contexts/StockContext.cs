@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Plm.Stock.Contexts
                         edmEnabled = value.ToBoolean(false);
                     }
                 }
-                return edmEnabled.Value;
+                return edmEnabled ?? false;
             }
         }
 
@@ -254,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Stock.Contexts
                         orderApprovalEnabled = value.ToBoolean(false);
                     }
                 }
-                return orderApprovalEnabled.Value;
+                return orderApprovalEnabled ?? false;
             }
         }
 
