@@ -67,8 +67,9 @@ namespace Jalvavel.Forms.Plm.Stock
         public CriteriaCheckBoxXType(string checkBoxText, bool defaultValue) : this(checkBoxText)
         {
             // This runs after the chained constructor has already called SetDefaultValue, so the
-            // value only takes effect on the next SetDefaultValue call.
+            // value is applied again here.
             _DefaultValue = defaultValue;
+            SetDefaultValue();
         }
 
         /// <summary>
