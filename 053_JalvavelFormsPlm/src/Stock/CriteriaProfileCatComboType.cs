@@ -49,8 +49,9 @@ namespace Jalvavel.Forms.Plm.Stock
         public CriteriaProfileCatComboType(string defaultValue) : this()
         {
             // This runs after the chained constructor has already applied the empty default, so
-            // the given value only takes effect on the next SetDefaultValue call.
+            // the given value is applied here.
             _DefaultValue = defaultValue;
+            SetDefaultValue();
         }
 
         /// <summary>
