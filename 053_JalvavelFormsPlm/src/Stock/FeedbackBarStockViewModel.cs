@@ -495,6 +495,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 if (this.SetPropertyValue(() => new PropertySetter<IFeedbackBarStockDto>(this, nameof(IFeedbackBarStockDto.OutputStockLevel)), stockLevelDto, "OutputStockLevel"))
                 {
                     this.RaisePropertyChanged("OutputLocationName");
+                    this.RaisePropertyChanged("OutputStorageLocationName");
                     this.RaisePropertyChanged("OutputTrackingNumber");
                     this.RaisePropertyChanged("OutputContractName");
                     this.RaisePropertyChanged("OutputProjectName");
