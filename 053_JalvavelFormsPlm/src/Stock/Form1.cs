@@ -177,12 +177,12 @@ namespace Jalvavel.Forms.Plm.Stock
             // JSON samples never reaches the backend.
             stockOutput2.MvtDateTime = DateTime.Now;
 
-            // Neither task is awaited or observed, so the click handler returns at once and an
-            // exception thrown by either save is never surfaced on the UI thread.
-            Task.Factory.StartNew(BackendApiCaller_Task1);
+            // Neither task is awaited, so the click handler returns at once; an exception thrown
+            // by either save is shown on the UI thread.
+            Task.Factory.StartNew(BackendApiCaller_Task1).Unwrap().ContinueWith(ShowSaveError, CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
 
             // 5) It is possible to insert two new data at this point with the magic numbers :
-            Task.Factory.StartNew(BackendApiCaller_Task2);
+            Task.Factory.StartNew(BackendApiCaller_Task2).Unwrap().ContinueWith(ShowSaveError, CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
 
             // Local functions capture backendApiCallerStockMgr and the two DTOs from the click
             // handler; both tasks share the same manager instance and may run at the same time.
@@ -195,6 +195,11 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 var filters = await backendApiCallerStockMgr.SaveStockOutputAsync(stockOutput2);
             }
+        }
+
+        private void ShowSaveError(Task task)
+        {
+            MessageBox.Show(this, task.Exception.GetBaseException().Message);
         }
 
         private void StartInsertTasks()
