@@ -118,20 +118,21 @@ namespace Jalvavel.Forms.Plm.Stock
 
         protected override bool DoSave()
         {
+            bool success = true;
             if (Form.tsGeneral.SelectedTab == Form.tiToBeChecked)
             {
-                InvokeToBeChecked();
+                success = InvokeToBeChecked();
             }
             else if (Form.tsGeneral.SelectedTab == Form.tiBars)
             {
-                InvokeBars();
+                success = InvokeBars();
             }
             else if (Form.tsGeneral.SelectedTab == Form.tiShippingProducts)
             {
-                InvokeShippingProducts();
+                success = InvokeShippingProducts();
             }
 
-            return base.DoSave();
+            return success && base.DoSave();
         }
 
         protected override void HandleEvents()
