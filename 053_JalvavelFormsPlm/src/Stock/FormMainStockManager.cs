@@ -540,9 +540,8 @@ namespace Jalvavel.Forms.Plm.Stock {
 				fonction.bModification = true;
 				fonction.bDelete = true;
 				manager = new FormStockOutputManager(new Jalvavel.Forms.Plm.Stock.Contexts.StockLevelContext(this.CreateContext(sender, fonction)));
-				// The output manager gets full rights directly, not the flags that CreateContext
-				// may have narrowed.
-				manager.SetDroits(new Function() { bCreation = true, bModification = true, bDelete = true });
+				// The output manager gets the flags that CreateContext may have narrowed.
+				manager.SetDroits(fonction);
 				manager.CreationMode = true;
 				manager.DisableBtnNextDbInput = true;
 				manager.FermetureSurAutreSaisie = true;
@@ -555,10 +554,11 @@ namespace Jalvavel.Forms.Plm.Stock {
 		}
 
 		private void tsBtn_SpDisposing(object sender, EventArgs e) {
-			// Detaches itself before clearing the field. It relies on tsBtn still being the screen
-			// that is disposing.
-			this.tsBtn.SpDisposing -= tsBtn_SpDisposing;
-			this.tsBtn = null;
+			// Detaches itself from the disposing screen, and clears the field only when it still
+			// holds that screen.
+			ManagedForm disposing = sender as ManagedForm ?? this.tsBtn;
+			if (disposing != null) disposing.SpDisposing -= tsBtn_SpDisposing;
+			if (this.tsBtn == disposing) this.tsBtn = null;
 		}
 
 		private void tsBtnSave_EnabledChanged(object sender, EventArgs e) {
