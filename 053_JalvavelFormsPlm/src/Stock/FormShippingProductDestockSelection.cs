@@ -625,6 +625,7 @@ namespace Jalvavel.Forms.Plm.Stock {
             this.pnlFill.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvAvailableStock)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.barTools)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProviderForm)).EndInit();
             this.barTools.ResumeLayout(false);
             this.ResumeLayout(false);
         }
