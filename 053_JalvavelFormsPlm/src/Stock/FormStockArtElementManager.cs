@@ -825,7 +825,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // Every selected row gets the chosen storage and location. A blank selector sets that
             // value to null on the row. Refresh is needed because the grid is not redrawn by these
             // setters.
-            if (storageThresholdViewModelList.Count > 0)
+            if (storageThresholdViewModelList?.Count > 0)
             {
                 foreach (var item in storageThresholdViewModelList)
                 {
