@@ -29,9 +29,9 @@ namespace Jalvavel.Forms.Plm.Stock
 
         public FormStockArtManager(StockContext stockContext) : this()
         {
-            // The parameterless constructor has already built the context, so this branch never
-            // runs and the stockContext passed in is not used.
-            if (stockArtcontext == null)
+            // The parameterless constructor has already built a default context, which the
+            // stockContext passed in replaces.
+            if (stockContext != null)
             {
                 stockArtcontext = new StockArticleContext(stockContext);
             }
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Stock
             try
             {
                 // Binding is suspended while the modal dialog is open and is released in the
-                // finally block, even when an exception is swallowed and false is returned.
+                // finally block, even when an exception is caught and false is returned.
                 SuspendBindingNormeLinBase = true;
                 FormStockArtElementManager frmEdit = null;
 
@@ -197,10 +197,10 @@ namespace Jalvavel.Forms.Plm.Stock
                             bDelete = true
                         });
                         frmEdit.CreationMode = isNew;
+                        frmEdit.DisableBtnNextDbInput = true;
                         // The call is modal, so the dialog is disposed in the finally block only
                         // after it has closed.
                         this.OpenModalManagedForm(frmEdit, false);
-                        frmEdit.DisableBtnNextDbInput = true;
 
                     }
                     finally
@@ -209,8 +209,9 @@ namespace Jalvavel.Forms.Plm.Stock
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ElnoRa.MessageBox.Show(ex);
                 return false;
             }
             finally
