@@ -695,7 +695,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.stbcProject.ReadOnly = false;
 			this.stbcProject.Size = new System.Drawing.Size(207, 22);
 			this.stbcProject.TabIndex = 17;
-			this.stbcProject.TitleTradKey = "NESTING_OR_BOON";
+			this.stbcProject.TitleTradKey = "CB_PROJETS";
 			// 
 			// lblProject
 			// 
