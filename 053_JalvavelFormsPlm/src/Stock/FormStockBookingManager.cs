@@ -630,7 +630,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // form.
             var savedBooking = savedBookings?.FirstOrDefault();
 
-            return new Jalvavel.Processes.Api.Model.ViewModels.SaveResult(savedBooking, savedBooking.Id);
+            return savedBooking == null ? null : new Jalvavel.Processes.Api.Model.ViewModels.SaveResult(savedBooking, savedBooking.Id);
         }
 
         /// <summary>
