@@ -343,12 +343,12 @@ namespace Jalvavel.Forms.Plm.Stock
         }
 
         /// <summary>
-        /// The supplier selector is always locked, whatever property changed. The argument is not
-        /// used.
+        /// The supplier selector is only unlocked in creation mode, whatever property changed. The
+        /// argument is not used.
         /// </summary>
         private void mqp(string propertyName = null)
         {
-            Form.stbcSupplier.Enabled = false;
+            Form.stbcSupplier.Enabled = CreationMode;
         }
 
         /// <summary>
@@ -416,6 +416,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 if (Form.tsGeneral.SelectedTab != Form.tiDocuments)
                     Form.tsGeneral.SelectedTab = Form.tiDocuments;
 
+                mpo?.Dispose();
                 mpo = new ManualResetEvent(false);
 
                 var options = new TransactionOptions();
@@ -424,6 +425,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 mps = new TransactionScope(TransactionScopeOption.Required, options);
 
+                mpp?.Dispose();
                 mpp = new ManualResetEvent(false);
 
                 // The token is only taken when a scope is actually ambient. If mpt stays null,
@@ -591,16 +593,16 @@ namespace Jalvavel.Forms.Plm.Stock
         }
 
         /// <summary>
-        /// Unbinding comes before detaching the listener, so teardown does not raise save-button
+        /// Detaching the listener comes before unbinding, so teardown does not raise save-button
         /// updates on a closing form.
         /// </summary>
         protected override void BeforeClose(CancelEventArgs e)
         {
             base.BeforeClose(e);
 
-            ClearDataBindings();
-
             mqo();
+
+            ClearDataBindings();
         }
 
         /// <summary>
@@ -688,11 +690,12 @@ namespace Jalvavel.Forms.Plm.Stock
         /// Final save step, run as a task. It waits up to ten minutes for the document control to
         /// report SaveFile completion. It then completes or rolls back the scope on the UI thread,
         /// because the scope was created there. It returns false if the document save reported an
-        /// error.
+        /// error or did not complete in time.
         /// </summary>
         private bool mqu()
         {
-            WaitHandle.WaitAny(new[] { mpp }, 600000);
+            if (WaitHandle.WaitAny(new[] { mpp }, 600000) == WaitHandle.WaitTimeout)
+                mpr = new TimeoutException();
 
             InvokeMethod((System.Windows.Forms.MethodInvoker)mqv);
 
