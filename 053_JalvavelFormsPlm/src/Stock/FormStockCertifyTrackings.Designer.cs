@@ -257,7 +257,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.cbCertificates.Size = new System.Drawing.Size(200, 20);
             this.cbCertificates.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.cbCertificates.TabIndex = 1;
-            this.cbCertificates.ValueMember = "حcertificatesTrackings";
+            this.cbCertificates.ValueMember = "certificatesTrackings";
             // 
             // lblCertificate
             // 
