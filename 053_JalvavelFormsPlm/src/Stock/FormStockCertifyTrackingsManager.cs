@@ -785,6 +785,11 @@ namespace Jalvavel.Forms.Plm.Stock
 							this.Form.documentListControl1.StartLoadDocuments();
 						}
 					}
+					else
+					{
+						this.currentCertificate = null;
+						this.Form.documentListControl1.Enabled = false;
+					}
 				}
 			}
 			else
@@ -1157,7 +1162,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				// certificates loads the recreated documents.
 				foreach (var cert in this.certificates)
 				{
-					foreach (var certDoc in cert.Documents)
+					foreach (var certDoc in cert.Documents ?? Enumerable.Empty<DocumentDto>())
 					{
 						var resDoc = this.saveCertify.Trackings
 							.SelectMany(trk => trk.Certificate.Documents)
@@ -1222,7 +1227,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					int nbDocs = this.certificates.Sum(cert => cert.Documents?.Count ?? 0);
 					foreach (var cert in this.certificates)
 					{
-						foreach (var documentDto in cert.Documents)
+						foreach (var documentDto in cert.Documents ?? Enumerable.Empty<DocumentDto>())
 						{
 							// Documents are matched by Guid because the save recreates them on the
 							// server with new ids; a missing match aborts the whole upload.
@@ -1281,6 +1286,11 @@ namespace Jalvavel.Forms.Plm.Stock
 				catch (Exception ex)
 				{
 					this.InvokeMethod(() => MessageBox.Show(ex));
+					this.InvokeMethod(() =>
+					{
+						this.transactionScope?.Dispose();
+						this.transactionScope = null;
+					});
 					this.saveCertify = null;
 				}
 				return allOk;
