@@ -514,7 +514,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // tbmAdditionalCost
             // 
             this.tbmAdditionalCost.BackColor = System.Drawing.Color.Transparent;
-            this.tbmAdditionalCost.Location = new System.Drawing.Point(599, 282);
+            this.tbmAdditionalCost.Location = new System.Drawing.Point(599, 306);
             this.tbmAdditionalCost.Margin = new System.Windows.Forms.Padding(0);
             this.tbmAdditionalCost.MaximumSize = new System.Drawing.Size(1000, 100);
             this.tbmAdditionalCost.MaximumValue = 9999999999D;
@@ -531,7 +531,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // 
             this.lblAdditionalCost.BackColor = System.Drawing.Color.Transparent;
             this.lblAdditionalCost.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblAdditionalCost.Location = new System.Drawing.Point(477, 281);
+            this.lblAdditionalCost.Location = new System.Drawing.Point(477, 305);
             this.lblAdditionalCost.Name = "lblAdditionalCost";
             this.lblAdditionalCost.Size = new System.Drawing.Size(118, 23);
             this.lblAdditionalCost.TabIndex = 26;
