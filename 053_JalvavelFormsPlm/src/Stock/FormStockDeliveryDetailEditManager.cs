@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Stock
       // Each section runs only when the property name matches its own fallback text. ShowDialog
       // and mBsBase_CurrentChanged pass no name, meaning the whole state is re-evaluated after the
       // current line changes.
-      if (propertyName.ToStringValue("DeliveredProduct") == "DeliveredProduct")
+      if (propertyName.ToStringValue("DeliveredProject") == "DeliveredProject")
         this.Form.stbcContract.Enabled = this._deliveryDetailViewModel.Project == null;
       if (propertyName.ToStringValue("DeliveredContract") == "DeliveredContract")
         this.Form.stbcProject.Enabled = this._deliveryDetailViewModel.Contract == null;
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm.Stock
       }
       // With valuation on, a positive price makes the unit required. A null or zero price drops
       // that requirement.
-      if (this.Form == null || !this._stockDeliveryContext.IsValuationEnabled || !(propertyName.ToStringValue("DeliveredProduct") == "DeliveredProduct"))
+      if (this.Form == null || !this._stockDeliveryContext.IsValuationEnabled || !(propertyName.ToStringValue("DeliveredPrice") == "DeliveredPrice"))
         return;
       double? nullable = this._deliveryDetailViewModel.DeliveredPrice;
       if (nullable.HasValue && nullable.GetValueOrDefault() > 0.0)
