@@ -881,6 +881,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 }
                 else
                 {
+                    Documents = null;
                     stockDeliveryDto.Documents = null;
                 }
 
@@ -968,7 +969,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				// The scope is completed only when every upload succeeded. If it is disposed
 				// without Complete, the delivery saved through the same token is rolled back as
 				// well.
-				if (allOk)
+				if (transactionScope != null)
 				{
 					// Complete and Dispose run through InvokeMethod, on the thread that created
 					// the scope. TransactionScope must be disposed on the thread where it was
