@@ -237,6 +237,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Without a successful save, the list is cleared so that callers reading
             // TrackingViewModels after close get null rather than half-edited lots.
+            if (_trackingViewModelList != null) _trackingViewModelList.ListChanged -= _viewModelList_ListChanged;
             if (!this._isSaveOk)
                 this._trackingViewModelList = null;
 
