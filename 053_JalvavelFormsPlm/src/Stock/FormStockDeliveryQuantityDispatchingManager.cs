@@ -37,9 +37,14 @@ namespace Jalvavel.Forms.Plm.Stock
             // the grid later takes this list as its data source when it loads.
             _deliveryDetailRepartition = DeliveryDetailProjectViewModelList.ToViewModelObjectList(deliveryDetail.Id, deliveryDetail.ModelObject.DeliveryDetailProjects, Form.dgvDeliveryDetPrj.Function);
             form.tbxOrderNumber.Text = _stockDeliveryContext.Order.Number;
-            // The total starts at zero and is only recomputed when a row's delivered quantity is
-            // edited, so existing rows are not summed on opening.
-            Form.iiTotalReceivedQuantity.Value = 0;
+            // The total starts from the sum of the existing rows and is recomputed when a row's
+            // delivered quantity is edited.
+            double initialQuantity = 0;
+            foreach (DeliveryDetailProjectViewModel deliveryDetailProject in _deliveryDetailRepartition)
+            {
+                initialQuantity += deliveryDetailProject.DeliveredQuantity;
+            }
+            Form.iiTotalReceivedQuantity.Value = Convert.ToInt32(initialQuantity);
             InitManagerPlmGrids();
         }
 
