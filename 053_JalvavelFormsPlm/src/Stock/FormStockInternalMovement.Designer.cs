@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.dtiDate.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.dtiDate.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
             this.dtiDate.ButtonDropDown.Visible = true;
-            this.dtiDate.CustomFormat = "yyyy-MM-dd  hh:mm:ss";
+            this.dtiDate.CustomFormat = "yyyy-MM-dd  HH:mm:ss";
             this.dtiDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dtiDate.IsPopupCalendarOpen = false;
             this.dtiDate.Location = new System.Drawing.Point(0x88, 0x13);
