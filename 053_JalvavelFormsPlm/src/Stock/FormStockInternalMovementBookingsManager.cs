@@ -81,6 +81,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 // The list handler is attached only after loading and detached in BeforeClose, so
                 // later grid edits keep the movement totals current.
+                _bookingViewModels.ListChanged -= BookingViewModelListChanged;
                 _bookingViewModels.ListChanged += BookingViewModelListChanged;
             }
 
@@ -99,9 +100,9 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (e.ListChangedType == ListChangedType.ItemChanged)
             {
-                // Totals are recomputed only when the selection column changes. Any item change
-                // still refreshes the save state below.
-                if (e.PropertyDescriptor.Name == _isSelectedColumnName)
+                // Totals are recomputed when the selection column or a destination quantity
+                // changes. Any item change still refreshes the save state below.
+                if (e.PropertyDescriptor.Name == _isSelectedColumnName || e.PropertyDescriptor.Name == "DestinationQuantity")
                 {
                     UpdateQuantities();
                 }
