@@ -271,8 +271,8 @@ namespace Jalvavel.Forms.Plm.Stock
                         && selectedStockLevel.Material?.Id == stockLevel.StockArticle.Material?.Id
                         && selectedStockLevel.Treatment?.Id == stockLevel.StockArticle.Treatment?.Id
                         && selectedStockLevel.Product?.Id == stockLevel.StockArticle.Product?.Id
-                        && (selectedStockLevel.Location.Id == stockLevel.Location.Id || !_context.HasStorageDetail)
-                        && (selectedStockLevel.TrackingNumber == stockLevel.Tracking.Number || !_context.HasTrackingDetail)
+                        && (selectedStockLevel.Location?.Id == stockLevel.Location?.Id || !_context.HasStorageDetail)
+                        && (selectedStockLevel.TrackingNumber == stockLevel.Tracking?.Number || !_context.HasTrackingDetail)
                         && (selectedStockLevel.Length == stockLevel.Length || !_context.HasDimensionsDetail)
                         && (selectedStockLevel.Width == stockLevel.Width || !_context.HasDimensionsDetail)
                         && ((selectedStockLevel.PlateOffcut?.Id ?? 0) == (stockLevel.PlateOffcutId ?? 0) || !_context.HasDimensionsDetail))
@@ -469,9 +469,9 @@ namespace Jalvavel.Forms.Plm.Stock
                     e.Cancel = true;
                 }
 
-                // Runs only when the earlier checks passed, and rejects the save if any row still
+                // Runs only when the earlier checks passed, and rejects the save if every row still
                 // targets its current location.
-                if (!e.Cancel && _movements.Any((StockInternalMovementViewModel x) => x.DestinationLocationId == x.CurrentLocationId))
+                if (!e.Cancel && _movements.All((StockInternalMovementViewModel x) => x.DestinationLocationId == x.CurrentLocationId))
                 {
                     ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(1147, "No modification of the location found in the manager. There is nothing to save."), null, SP_Message_Image.Information, MessageBoxButtons.OK);
                     e.Cancel = true;
@@ -577,7 +577,7 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.bsViewModel.DataSource = _viewModel;
             AddViewModelDataBinding(Form.dtiDate, "Datetime", "ValueObject");
             AddViewModelDataBinding(Form.stbcStorage, "Storage", "SelectedEntity");
-            AddViewModelDataBinding(Form.stbcLocation, "Storage", "SelectedEntity");
+            AddViewModelDataBinding(Form.stbcLocation, "Location", "SelectedEntity");
         }
 
         private SaveResult SaveMovements()
