@@ -159,6 +159,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			this.pnlMain.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
 			this.pnlMain.Controls.Add(this.dgvInventories);
 			this.pnlMain.DisabledBackColor = System.Drawing.Color.Empty;
+			this.pnlMain.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.pnlMain.Location = new System.Drawing.Point(89, 59);
 			this.pnlMain.Name = "pnlMain";
 			this.pnlMain.Size = new System.Drawing.Size(453, 367);
