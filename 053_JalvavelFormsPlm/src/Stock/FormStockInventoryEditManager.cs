@@ -445,7 +445,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             if (_stockInventoryContext.IsValuationEnabled)
             {
-                if (propertyName == null || propertyName == "IsContratFramework")
+                if (propertyName == null || propertyName == "IsContratFramework" || propertyName == "Price")
                 {
                     // The unit becomes required only once a price is entered.
                     if (_inventoryViewModel?.Price > 0)
