@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.stbcContract.ReadOnly = false;
             this.stbcContract.Size = new System.Drawing.Size(207, 22);
             this.stbcContract.TabIndex = 85;
-            this.stbcContract.TitleTradKey = "txtProject";
+            this.stbcContract.TitleTradKey = "txtContract";
             // 
             // lblContract
             // 
