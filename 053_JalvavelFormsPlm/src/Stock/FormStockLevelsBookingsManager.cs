@@ -288,8 +288,8 @@ namespace Jalvavel.Forms.Plm.Stock
                                                                                            && selectedStockLevel.Material?.Id == stockLevel.StockArticle.Material?.Id
                                                                                            && selectedStockLevel.Treatment?.Id == stockLevel.StockArticle.Treatment?.Id
                                                                                            && selectedStockLevel.Product?.Id == stockLevel.StockArticle.Product?.Id
-                                                                                           && (selectedStockLevel.Location.Id == stockLevel.Location.Id || !_stockLevelsBookingsContext.HasStorageDetail)
-                                                                                           && (selectedStockLevel.TrackingNumber == stockLevel.Tracking.Number || !_stockLevelsBookingsContext.HasTrackingDetail)
+                                                                                           && (selectedStockLevel.Location?.Id == stockLevel.Location?.Id || !_stockLevelsBookingsContext.HasStorageDetail)
+                                                                                           && (selectedStockLevel.TrackingNumber == stockLevel.Tracking?.Number || !_stockLevelsBookingsContext.HasTrackingDetail)
                                                                                            && (selectedStockLevel.Length == stockLevel.Length || !_stockLevelsBookingsContext.HasDimensionsDetail)
                                                                                            && (selectedStockLevel.Width == stockLevel.Width || !_stockLevelsBookingsContext.HasDimensionsDetail)
                                                                                            && ((selectedStockLevel.PlateOffcut?.Id ?? 0) == stockLevel.PlateOffcutId.GetValueOrDefault() || !_stockLevelsBookingsContext.HasDimensionsDetail)))
@@ -350,10 +350,10 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 case StockLevelManagement.Contract:
                 {
-		            // && binds tighter than ||, so a line is rejected when it has a quantity but
+		            // && binds tighter than ||, so a selected line is rejected when it has a quantity but
 		            // no contract, or a contract but a zero quantity. A contract id of 0 counts as
 		            // no contract. Setting e.Cancel stops the save.
-		            if (_stockLevelsBookingViewModelList.Any(x => x.QuantityToBook == 0 && (x.Contract?.Id ?? 0) != 0 || x.QuantityToBook > 0 && (x.Contract?.Id ?? 0) == 0))
+		            if (_stockLevelsBookingViewModelList.Any(x => x.Selected && (x.QuantityToBook == 0 && (x.Contract?.Id ?? 0) != 0 || x.QuantityToBook > 0 && (x.Contract?.Id ?? 0) == 0)))
 		            {
 			            var errorMessage = Traduction.TradWord("Des lignes on une quantité mais pas de chantier");
 			            Form.errorProviderForm.SetError(Form.btnApply, errorMessage);
@@ -365,7 +365,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 case StockLevelManagement.Project:
                 {
 		            // Same rule as for contracts, applied to the project of each line.
-		            if (_stockLevelsBookingViewModelList.Any(x => x.QuantityToBook == 0 && (x.Project?.Id ?? 0) != 0 || x.QuantityToBook > 0 && (x.Project?.Id ?? 0) == 0))
+		            if (_stockLevelsBookingViewModelList.Any(x => x.Selected && (x.QuantityToBook == 0 && (x.Project?.Id ?? 0) != 0 || x.QuantityToBook > 0 && (x.Project?.Id ?? 0) == 0)))
 		            {
 			            var errorMessage = Traduction.TradWord("Des lignes on une quantité mais pas de projet");
 			            Form.errorProviderForm.SetError(Form.btnApply, errorMessage);
