@@ -375,9 +375,8 @@ public partial class FormStockLevelsManager : FormStandardForApiManager<FormStoc
                 if (dorrevikLvl.Tracking != null)
                     ctx.Tracking = dorrevikLvl.Tracking;
                 ctx.Length = dorrevikLvl.Length;
-                // This assumes the current row has a location, which the row's Location.Storage
-                // access requires.
-                ctx.Storage = dorrevikLvl.Location.Storage;
+                // A row without a location leaves the storage unset.
+                ctx.Storage = dorrevikLvl.Location?.Storage;
                 ctx.Treatment = dorrevikLvl.Treatment;
                 if (dorrevikLvl.PlateOffcut != null)
                     ctx.PlateOffcut = dorrevikLvl.PlateOffcut;
@@ -655,7 +654,7 @@ public partial class FormStockLevelsManager : FormStandardForApiManager<FormStoc
         Form.dgvStockLevels.Columns[colStockArtEqualityLinearsData].Visible = _critDimensionDetail.Checked;
         Form.dgvStockLevels.Columns[colStockArtEqualityPlatesData].Visible = _critDimensionDetail.Checked;
         Form.dgvStockLevels.Columns[colStockArtEqualityPolyhedronsData].Visible = _critDimensionDetail.Checked;
-        Form.dgvStockLevels.Columns[colStockArtEqualityDetailData].Visible = _critStorageDetail.Checked;
+        Form.dgvStockLevels.Columns[colStockArtEqualityDetailData].Visible = _critEqualityDetail.Checked;
         foreach (var col in Form.dgvStockLevels.Columns)
         {
             // Columns ending in K3 follow dimension detail. Columns ending in the kg unit need
