@@ -330,7 +330,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.dtiDate.ButtonDropDown.Visible = true;
             this.dtiDate.CustomFormat = "dd/MM/yyyy HH:mm:ss";
             this.dtiDate.Enabled = false;
-            this.dtiDate.Format = DevComponents.Editors.eDateTimePickerFormat.Long;
+            this.dtiDate.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dtiDate.IsPopupCalendarOpen = false;
             this.dtiDate.Location = new System.Drawing.Point(143, 20);
             this.dtiDate.MonthCalendar.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
