@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // The context-menu label button starts disabled unless a report for labels is
             // configured. Every selected row must then qualify; the first row that does not
             // qualify turns it off and stops the loop.
-            var enable = _withOutputMove.Checked && _campaignContext.StockReportLabelsId > 0;
+            var enable = _withInputMove.Checked && _campaignContext.StockReportLabelsId > 0;
 
             if (enable)
             {
