@@ -370,9 +370,14 @@ namespace Jalvavel.Forms.Plm.Stock
                         {
                             // Backend numbers may come back negative after a deletion, so the
                             // match uses the absolute value; a view model line with no match
-                            // leaves newOrderDetail null and the property reads below depend on a
-                            // match existing.
+                            // counts its own weight and amount in the totals.
                             OrderDetailDto newOrderDetail = newOrderDetails.FirstOrDefault(r => Math.Abs(r.OrderDetailNumber) == orderDetailViewModel.OrderDetailNumber); // tolerance apres suppression
+                            if (newOrderDetail == null)
+                            {
+                                totalWeight += orderDetailViewModel.Weight;
+                                totalAmount += orderDetailViewModel.Amount;
+                                continue;
+                            }
                             // Only lines not yet stored (Id zero or negative) take the identifier
                             // assigned by the backend; existing lines keep theirs.
                             if (orderDetailViewModel.Id <= 0)
@@ -669,6 +674,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 Form.dgvDetails.EnableButtonSupprInBar = false;
                 Form.dgvDetails.SupportMove = false;
                 Form.dgvDetails.AllowUserToAddRows = false;
+                Form.dgvDetails.AllowUserToDeleteRows = false;
                 // Edit mode is turned on while CanEditGrid is true, then CanEditGrid is turned off
                 // so the grid stays in edit mode without allowing the standard edit.
                 Form.dgvDetails.CanEditGrid = true;
