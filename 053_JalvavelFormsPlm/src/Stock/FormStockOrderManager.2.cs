@@ -179,9 +179,9 @@ namespace Jalvavel.Forms.Plm.Stock {
         }
 
         private void CurrentStatus_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-            if (e.PropertyName == nameof(OrderStatusViewModel.IsStatusChanged)) {
-                // The flag is only raised when it is still false, so setting it here raises
-                // PropertyChanged again but does not run this block twice.
+            if (e.PropertyName == nameof(OrderStatusViewModel.Status)) {
+                // Only the first status change runs this block: the flag stays set until the
+                // save or the cancel resets it.
                 if (!viewModelForStatus.IsStatusChanged) {
                     // The first status change switches the status group to creation mode and
                     // stamps the current employee on the new status.
