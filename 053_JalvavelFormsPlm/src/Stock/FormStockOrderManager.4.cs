@@ -79,9 +79,9 @@ namespace Jalvavel.Forms.Plm.Stock
             // prefix becomes empty and drops the LIKE filter.
             var prefix = args.Prefix == null ? string.Empty : args.Prefix.Replace("'", "''");
 
-            // With an empty prefix the WHERE clause ends in a trailing AND followed by nothing.
+            // With an empty prefix the trailing AND is followed by an always-true condition.
             args.Query = $@"SELECT [{args.ResultColumnName}] FROM STCINFFORO WHERE CPY_ID = {Core.Base.CurrentCompany.ID} AND 
-                    {(string.IsNullOrEmpty(prefix) ? string.Empty : $"[Value] LIKE '{prefix}%'")}";
+                    {(string.IsNullOrEmpty(prefix) ? "1=1" : $"[Value] LIKE '{prefix}%'")}";
         }
 
         private void QueryRequired1(object o1, QueryRequiredEventArgs args)
@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Stock
             var prefix = args.Prefix == null ? string.Empty : args.Prefix.Replace("'", "''");
 
             args.Query = $@"SELECT [{args.ResultColumnName}] FROM STCINFFORO WHERE CPY_ID = {Core.Base.CurrentCompany.ID} AND 
-                    {(string.IsNullOrEmpty(prefix) ? string.Empty : $"[Value] LIKE '{prefix}%'")}";
+                    {(string.IsNullOrEmpty(prefix) ? "1=1" : $"[Value] LIKE '{prefix}%'")}";
         }
 
         private void QueryRequired2(object o1, QueryRequiredEventArgs args)
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm.Stock
             var prefix = args.Prefix == null ? string.Empty : args.Prefix.Replace("'", "''");
 
             args.Query = $@"SELECT [{args.ResultColumnName}] FROM {tableName} WHERE CPY_ID = {Core.Base.CurrentCompany.ID} AND 
-                    {(string.IsNullOrEmpty(prefix) ? string.Empty : $"{tableName}.[Value] LIKE '{prefix}%'")}";
+                    {(string.IsNullOrEmpty(prefix) ? "1=1" : $"{tableName}.[Value] LIKE '{prefix}%'")}";
         }
 
         private string getPropertyTableNamefromTextBox(object textBox)
