@@ -82,10 +82,12 @@ namespace Jalvavel.Forms.Plm.Stock
                                             foreach (DocumentDto documentToCreate in newDelivery.Documents.Where(doc => doc.Id <= 0))
                                             {
                                                 var docSaved = deliverySaved.Documents?.FirstOrDefault(doc => doc.Guid == documentToCreate.Guid);
-                                                // Nothing guards docSaved: a null Documents list or
-                                                // no document with the same Guid ends in a
-                                                // NullReferenceException, caught only if it is an
-                                                // ApiException.
+                                                // A null Documents list or no document with the
+                                                // same Guid leaves this document unqueued.
+                                                if (docSaved == null)
+                                                {
+                                                    continue;
+                                                }
                                                 documentToCreate.Id = docSaved.Id;
                                                 documentToCreate.Number = docSaved.Number;
                                                 _documentsAddedToDelivery.Add(documentToCreate);
@@ -145,6 +147,12 @@ namespace Jalvavel.Forms.Plm.Stock
                             savedOrderDto = result.UpdatedOrders.First();
                         }
                         _isAnythingSentToDb = true;
+                    }
+                    else
+                    {
+                        _isAnythingSentToDb = true;
+                        ElnoRa.MessageBox.Show(Traduction.TradWord("Delivery cancellation failed"), Traduction.TradWord("save result"));
+                        return null;
                     }
                 }
 
