@@ -457,6 +457,8 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
         this.Form.stbcProject.EntitiesListRequired -= HandleStbcProjectEntitiesListRequired;
 
         this.Form.stbcStorage.EntitiesListRequired -= HandleStbcStorageEntitiesListRequired;
+
+        this.Form.stbcProduct.EntitiesListRequired -= HandleStbcProductEntitiesListRequired;
     }
 
     private void StockOutputViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
