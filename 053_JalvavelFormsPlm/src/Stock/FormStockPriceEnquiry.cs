@@ -732,7 +732,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.labelX10.Name = "labelX10";
             this.labelX10.Size = new System.Drawing.Size(75, 23);
             this.labelX10.TabIndex = 49;
-            this.labelX10.Text = "MODIFIE PAR";
+            this.labelX10.Text = "CREE PAR";
             // 
             // labelX3
             // 
