@@ -424,9 +424,8 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     if (isDeletion)
                     {
-                        // Only {0} is filled in here, so the quantity placeholder in the text is
-                        // not part of the arguments.
-                        text = string.Format(Traduction.TradWord("Demande n°{0} imbriquée pour une quantité de {1}ml."), nestingNumber);
+                        // {0} is the nesting number and {1} the previous quantity.
+                        text = string.Format(Traduction.TradWord("Demande n°{0} imbriquée pour une quantité de {1}ml."), nestingNumber, right);
                     }
                     else
                     {
@@ -434,7 +433,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         // quantity, {1} the new one and {3} the nesting number. Argument index 2
                         // is the nesting number too, so any change to the argument list must keep
                         // this index mapping.
-                        text = string.Format(Traduction.TradWord("Demande n°{3} en cours d'imbrication pour {0} {1}ml et {2}ml."), right, left, nestingNumber);
+                        text = string.Format(Traduction.TradWord("Demande n°{3} en cours d'imbrication pour {0} {1}ml et {2}ml."), right, left, nestingNumber, nestingNumber);
                     }
                 }
                 else if (isDeletion)
