@@ -402,9 +402,19 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 // This call runs on the UI thread, so the wait animation set around it may not be
                 // painted before it returns.
-                _priceEnquiryContext.StockMgrApiCaller.AutoSelectPriceResponses(dto);
-
-                Form.dgvDetails.EnableWaitAnim = false;
+                try
+                {
+                    _priceEnquiryContext.StockMgrApiCaller.AutoSelectPriceResponses(dto);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex);
+                    return;
+                }
+                finally
+                {
+                    Form.dgvDetails.EnableWaitAnim = false;
+                }
 
                 // The server changed the selections, so the local lists are rebuilt from a fresh
                 // read before the grid reloads.
@@ -578,6 +588,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             Form.dgvResponses.BeginLoadDataAuto -= Responses_BeginLoadDataAutoEventArgs;
             Form.dgvResponses.CellDoubleClick -= Responses_CellDoubleClick;
+            Form.bsDetails.CurrentChanged -= BindingSourceDetailsCurrentChanged;
             Form.stbcSupplier.PropertyChanged -= SelectedSupplierChangedEventHandler;
             Form.btnApply.Click -= LastUsedUnit_SelectedEntityChanged;
             Form.btnImport.Click -= Import_Click;
@@ -730,7 +741,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     // The selected supplier view model stays bound to the reference box, so its
                     // reference is refreshed in place from the reloaded data rather than replaced.
-                    var supplier = _priceEnquiry.Suppliers?.FirstOrDefault(prsup => prsup.SupplierId == _selectedPriceEnquirySupplier.SupplierId);
+                    var supplier = _priceEnquiry?.Suppliers?.FirstOrDefault(prsup => prsup.SupplierId == _selectedPriceEnquirySupplier.SupplierId);
                     if (supplier != default)
                     {
                         _selectedPriceEnquirySupplier.SupplierReference = supplier.SupplierReference;
