@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (e.ListChangedType == ListChangedType.ItemChanged)
             {
-                BsItemsOnListChanged(e.PropertyDescriptor.Name);
+                BsItemsOnListChanged(e.PropertyDescriptor != null ? e.PropertyDescriptor.Name : null);
             }
         }
 
@@ -407,7 +407,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                     // Re-enabled only if something is still ticked, matching the rule applied on
                     // every selection change.
-                    Enable_BtnPrint(_trackings.HasSelected);
+                    Enable_BtnPrint(_trackings != null && _trackings.HasSelected);
                 }
             }
         }
