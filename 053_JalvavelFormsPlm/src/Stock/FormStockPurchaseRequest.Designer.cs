@@ -566,7 +566,7 @@ namespace Jalvavel.Forms.Plm.Stock
             this.labelX10.Name = "labelX10";
             this.labelX10.Size = new System.Drawing.Size(75, 23);
             this.labelX10.TabIndex = 49;
-            this.labelX10.Text = "XT_Reference01";
+            this.labelX10.Text = "XT_Reference02";
             // 
             // dbstXtendRef2
             // 
