@@ -454,6 +454,12 @@ namespace Jalvavel.Forms.Plm.Stock
 
             bsBase.CurrentChanged += BsFormEdit_CurrentChanged;
 
+            if (_current != null)
+            {
+                _current.PropertyChanged -= Form_PropertyChanged;
+                _current.PropertyChanged += Form_PropertyChanged;
+            }
+
             Form.btnAcceptProductionChange.Click += BtnAcceptProductionChange_Click;
         }
 
@@ -469,6 +475,8 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.btnIgnoreProductionChange.Click -= BtnIgnoreProductionChange_Click;
 
             bsBase.CurrentChanged -= BsFormEdit_CurrentChanged;
+
+            if (_current != null) _current.PropertyChanged -= Form_PropertyChanged;
 
             Form.stockArticleSelector.PropertyChanged -= Form_PropertyChangedStockArticleSelector;
 
