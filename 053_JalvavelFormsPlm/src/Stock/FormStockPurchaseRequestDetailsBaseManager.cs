@@ -270,6 +270,9 @@ namespace Jalvavel.Forms.Plm.Stock
       Form.bsPurchaseRequestDetails.CurrentItemChanged -= new EventHandler(CurrentItemChanged);
       Form.dgvDetails.ClickBtnNew -= dq_ClickBtnNew;
       Form.dgvDetails.CellDoubleClick -= dq_CellDoubleClick;
+      Form.dgvDetails.LoadDataAutoCompleted -= dq_LoadDataAutoCompleted;
+      Form.dgvDetails.BeginLoadDataAuto -= dq_BeginLoadDataAuto;
+      Form.dgvDetails.LoadingDataAuto -= dq_LoadingDataAuto;
 
      }
 
