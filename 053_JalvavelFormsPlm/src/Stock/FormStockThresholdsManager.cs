@@ -365,9 +365,8 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             string strCountThresholdsCaption = string.Empty;
 
-            // Only the first argument is inserted into the format string, so the translated word
-            // is not shown.
-            strCountThresholdsCaption = string.Format("{0} Threholds", Form.bsThresholds.Count,
+            // The count and the translated word are both inserted into the format string.
+            strCountThresholdsCaption = string.Format("{0} {1}", Form.bsThresholds.Count,
                      Traduction.TradWord("result"));
 
             SetStateString(strCountThresholdsCaption);
@@ -411,8 +410,9 @@ namespace Jalvavel.Forms.Plm.Stock
                     OpenModalManagedForm(frmAPE, null, true);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ElnoRa.Data.MessageBox.Show(ex);
                 return false;
             }
 
