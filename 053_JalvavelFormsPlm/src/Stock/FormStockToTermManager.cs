@@ -184,6 +184,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			if (e.Error != null)
 			{
 				ElnoRa.Data.MessageBox.Show(e.Error);
+				SetWaitState();
 				return;
 			}
 
@@ -682,7 +683,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					spTextBoxMesureColumnQty.Unite = unit;
 					spTextBoxMesureColumnQty.Type = MeasurementType.Autre;
 					spTextBoxMesureColumnQty.AffichageUnite = true;
-					spTextBoxMesureColumnQty.Name = QuantityColumnName + "m";
+					spTextBoxMesureColumnQty.Name = "Quantity";
 					spTextBoxMesureColumnQty.SortMode = DataGridViewColumnSortMode.NotSortable;
 					Form.dgvStockToTerm.Columns.Add(spTextBoxMesureColumnQty);
 				}
@@ -736,6 +737,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					spTextBoxMesureColumnNeed.Unite = unit;
 					spTextBoxMesureColumnNeed.Type = MeasurementType.Autre;
 					spTextBoxMesureColumnNeed.AffichageUnite = true;
+					spTextBoxMesureColumnNeed.Name = QuantityColumnName + "_" + i;
 					spTextBoxMesureColumnNeed.SortMode = DataGridViewColumnSortMode.NotSortable;
 					Form.dgvStockToTerm.Columns.Add(spTextBoxMesureColumnNeed);
 				}
