@@ -357,7 +357,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // The service takes a list, and this call sends one tracking, so only the first result
             // is used.
             var tracking = stockTrackingContext.StockMgrApiCaller.SaveTrackingHeats(new List<ITrackingDto>() { trackingDto })?.FirstOrDefault();
-            return new SaveResult(tracking, tracking.Id);
+            return tracking == null ? null : new SaveResult(tracking, tracking.Id);
         }
         /// <summary>
         /// Vertical position for a layout row: 11 + rowIdx * 39. For example, row 1 gives 50 and
