@@ -83,6 +83,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     // profiles; a null pick clears both.
                     ModelObject.StockArticle.ProfileId = profile?.Id;
                     ModelObject.StockArticle.Profile = profileDto;
+                    RaisePropertyChanged(nameof(StockArticleDto.ProfileId));
                     RaisePropertyChanged(nameof(ProfileName));
                     RaisePropertyChanged(nameof(DisplayName));
                 }
@@ -120,6 +121,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         profileDto = material.ModelObject as MaterialDto;
                     ModelObject.StockArticle.MaterialId = material?.Id;
                     ModelObject.StockArticle.Material = profileDto;
+                    RaisePropertyChanged(nameof(StockArticleDto.MaterialId));
                     RaisePropertyChanged(nameof(MaterialName));
                     RaisePropertyChanged(nameof(DisplayName));
                 }
@@ -155,6 +157,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         profileDto = treatment.ModelObject as TreatmentDto;
                     ModelObject.StockArticle.TreatmentId = treatment?.Id;
                     ModelObject.StockArticle.Treatment = profileDto;
+                    RaisePropertyChanged(nameof(StockArticleDto.TreatmentId));
                     RaisePropertyChanged(nameof(TreatmentName));
                     RaisePropertyChanged(nameof(DisplayName));
                 }
@@ -191,6 +194,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         productDto = product.ModelObject as ProductDto;
                     ModelObject.StockArticle.ProductId = product?.Id;
                     ModelObject.StockArticle.Product = productDto;
+                    RaisePropertyChanged(nameof(StockArticleDto.ProductId));
                     RaisePropertyChanged(nameof(ProductName));
                     RaisePropertyChanged(nameof(DisplayName));
                 }
