@@ -139,7 +139,10 @@ namespace Jalvavel.Forms.Plm.Stock
                         // Clearing Contract here keeps a project and a contract from being linked
                         // at the same time.
                         ModelObject.ProjectId = projectDto?.Id;
-                        Contract = null;
+                        if (projectDto != null)
+                        {
+                            Contract = null;
+                        }
                     }
                 }
             }
@@ -176,7 +179,10 @@ namespace Jalvavel.Forms.Plm.Stock
                         // This mirrors the Project setter, so choosing a contract clears the
                         // project.
                         ModelObject.ContractId = contractDto?.Id;
-                        Project = null;
+                        if (contractDto != null)
+                        {
+                            Project = null;
+                        }
                     }
                 }
             }
@@ -344,9 +350,9 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             if (ViewModelList != null)
             {
-                return true;
+                return ViewModelList.IsReadOnly;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
