@@ -554,8 +554,8 @@ namespace Jalvavel.Forms.Plm.Stock
 
 		/// <summary>
 		/// This is evaluated per column. A read-only list or a cleared detail locks everything, and
-		/// a read-only-selectable answer unlocks only Selected. Otherwise Selected and the comment
-		/// are always editable, and the figures only while the quantity is positive.
+		/// a read-only-selectable answer unlocks only Selected. Otherwise Selected, the quantity and
+		/// the comment are always editable, and the other figures only while the quantity is positive.
 		/// </summary>
 		public bool IsReadOnlyProperty ( string propertyName )
 		{
@@ -576,7 +576,7 @@ namespace Jalvavel.Forms.Plm.Stock
 				return ret;
 			}
 
-			if ( ( propertyName == nameof ( this.Selected ) ) || ( propertyName == nameof ( this.ResponseComment ) ) )
+			if ( ( propertyName == nameof ( this.Selected ) ) || ( propertyName == nameof ( this.ResponseComment ) ) || ( propertyName == nameof ( this.ResponseQuantity ) ) )
 				return false;
 
 			if ( this.ResponseQuantity > 0 )
