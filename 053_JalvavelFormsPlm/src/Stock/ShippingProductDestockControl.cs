@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <summary>
         /// Only the ErrorCode.OperationCanceledForLocalStockGest API error keeps the returned rows.
         /// Other API errors are shown to the user and leave the previous list in place. Other
-        /// errors change nothing here.
+        /// errors are shown to the user as well.
         /// </summary>
         private void dgvShippingProducts_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
@@ -140,6 +140,10 @@ namespace Jalvavel.Forms.Plm.Stock
                     {
                         ElnoRa.Data.MessageBox.Show(e.Error);
                     }
+                }
+                else
+                {
+                    ElnoRa.Data.MessageBox.Show(e.Error);
                 }
             }
             else
@@ -256,13 +260,18 @@ namespace Jalvavel.Forms.Plm.Stock
                 foreach (IShippingProductDto shippingProductDto in shippingDtoList)
                 {
                     // A line with a shipment id that passes the filter is added once, and continue
-                    // skips the package check. A line whose shipment was set aside can still be
-                    // added below through its package id, when that package was not collected.
+                    // skips the package check. A line whose shipment was set aside is skipped as
+                    // well.
                     if (shippingProductDto.ShipmentId.HasValue && !removeDuplicateShippingListIds.Contains(shippingProductDto.ShipmentId.Value))
                     {
                         var shippingProductDestockViewModel = new ShippingProductDestockViewModel(shippingProductDto);
                         shippingProductDestockViewModel.SelectedStockLevelBookingViewModels = shippingProductDto.StockLevelBookingToDestockList?.Select(level => new ShippingProductStockLevelBookingViewModel(level) { SelectedQuantity = level.StockQuantity }).ToList();
                         shiippingList.Add(shippingProductDestockViewModel);
+                        continue;
+                    }
+
+                    if (shippingProductDto.ShipmentId.HasValue)
+                    {
                         continue;
                     }
 
