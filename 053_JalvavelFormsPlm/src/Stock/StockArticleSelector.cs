@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 if (_selectedMode == value)
                     return;
                 _selectedMode = value;
-                NotifyPropertyChanged("ContractorType");
+                NotifyPropertyChanged("SelectedMode");
                 if (_selectedMode == StockArticleSelectorModes.Profile)
                     profileRadioButton.Checked = true;
                 if (_selectedMode == StockArticleSelectorModes.Product)
