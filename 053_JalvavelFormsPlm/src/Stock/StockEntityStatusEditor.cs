@@ -46,6 +46,7 @@ namespace Jalvavel.Forms.Plm.Stock
 			// The selector asks for its employee list when it needs it, so SetEmployees can be
 			// called after construction.
 			_EmployeeSelectControl.EntitiesListRequired += SelectEntitiesListRequired;
+			_EmployeeSelectControl.PropertyChanged += EmployeeChanged;
 			_StatusDateControl.ValueChanged += DateControlChanged;
 			_StatusDateControl.DateTimeSelectorVisibility = eDateTimeSelectorVisibility.Both;
 			_StatusDateControl.Format = eDateTimePickerFormat.Custom;
@@ -99,7 +100,7 @@ namespace Jalvavel.Forms.Plm.Stock
 		/// <summary>
 		/// Modification de l'employé sélectionnée
 		/// </summary>
-		private void EmployeeChanged(object sender, KeySelectedEventArgs e)
+		private void EmployeeChanged(object sender, PropertyChangedEventArgs e)
 		{
 			OnPropertyChanged("EmployeeId");
 		}
@@ -537,6 +538,10 @@ namespace Jalvavel.Forms.Plm.Stock
             if (!_EmployeeSelectControl.Validate())
             {
                 _ErrorProvider.SetError(_EmployeeSelectControl, "Obligatoire".TradWord());
+            }
+            else
+            {
+                _ErrorProvider.SetError(_EmployeeSelectControl, string.Empty);
             }
         }
         #endregion
