@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
 		public bool IsReadOnlyProperty(string propertyName)
 		{
-			// Every property reports read-only whether or not the list is read-only.
+			// Every property reports read-only only when the list is read-only.
 			if (this.ViewModelList is not null)
 			{
 				if (this.ViewModelList.IsReadOnly)
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Stock
 					return true;
 				}
 			}
-			return true;
+			return false;
 		}
 
         public override void RaisePropertyChanged([CallerMemberName] string propertyName = null)
