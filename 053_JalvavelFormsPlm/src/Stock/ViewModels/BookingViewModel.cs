@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             }
             set
             {
-                if (this.value_contract != value)
+                if (this.Contract != value)
                 {
                     this.value_contract = value;
                     // The wrapper field is assigned before the DTO; SetPropertyValue reports
@@ -168,11 +168,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         }, this.value_contract?.ModelObject as ContractDto, propertyName: @"Contract"))
                     {
                         // Contract and Project are mutually exclusive: setting one clears the
-                        // other. The reentry stops because the nested setter sees Project already
-                        // null unless one was set, and it in turn sets Contract to null, which
-                        // equals the field just assigned only when the value is null, so call with
-                        // a non-null value once.
-                        Project = null;
+                        // other. Only a non-null value clears the other, so clearing one never
+                        // calls back into this setter.
+                        if (this.value_contract != null) Project = null;
                     }
                 }
             }
@@ -205,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             }
             set
             {
-                if (this.value_project != value)
+                if (this.Project != value)
                 {
                     this.value_project = value;
                     if (this.SetPropertyValue(() =>
@@ -215,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     {
                         // Clears Contract when a project is set; see the Contract setter for how
                         // the two setters stop calling each other.
-                        Contract = null;
+                        if (this.value_project != null) Contract = null;
                     }
                 }
             }
@@ -1005,8 +1003,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         /// <summary>
         /// Drops the cached wrapper for the reverted property so the getter rebuilds it from the
-        /// restored DTO. Product, Storage, Location and PlateOffcut are not listed, so their
-        /// wrappers stay as they were.
+        /// restored DTO.
         /// </summary>
         public override void OnPropertyReverting(string propertyName)
         {
@@ -1044,6 +1041,22 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                                 if (propertyName == @"Tracking")
                                 {
                                     this.value_tracking = null;
+                                }
+                                else if (propertyName == @"Product")
+                                {
+                                    this.value_product = null;
+                                }
+                                else if (propertyName == @"Storage")
+                                {
+                                    this.value_storage = null;
+                                }
+                                else if (propertyName == @"Location")
+                                {
+                                    this.value_location = null;
+                                }
+                                else if (propertyName == @"PlateOffcut")
+                                {
+                                    this.value_plateOffcut = null;
                                 }
                             }
                         }
