@@ -66,8 +66,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 if (columnName == "ErrorCell")
                 {
-                    // Flags only a quantity above QuantityToDeliver; a negative quantity is not
-                    // flagged even though the message names 0 as the lower bound.
+                    // Flags a quantity above QuantityToDeliver or below 0, the bounds named
+                    // in the message.
                     if (HasErrorCell())
                         return Traduction.TradWord("Ce champ doit être compris entre 0  et Quantité à livrer");
                 }
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         private bool HasErrorCell()
         {
-            if (DeliveredQuantity > QuantityToDeliver)
+            if (DeliveredQuantity > QuantityToDeliver || DeliveredQuantity < 0)
                 return true;
 
             return false;
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         }
 
         /// <summary>
-        /// ProjectName is the only editable property, and only when the owning list is not
+        /// DeliveredQuantity is the only editable property, and only when the owning list is not
         /// read-only.
         /// </summary>
         public bool IsReadOnlyProperty(string propertyName)
@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     return true;                
             }
 
-			if (propertyName == nameof(ProjectName))
+			if (propertyName == nameof(DeliveredQuantity))
 				return false;
 
 			return true;
