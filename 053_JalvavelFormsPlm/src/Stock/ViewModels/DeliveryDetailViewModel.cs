@@ -131,10 +131,10 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             } 
             set
             {
-                if (this.ModelObject.OrderDetail?.OrderDetailNumber != value)
+                if (this.ModelObject.OrderDetail != null && this.ModelObject.OrderDetail.OrderDetailNumber != value)
                 {
-                    // OrderDetail is dereferenced here without a check, although the getter
-                    // tolerates null.
+                    // A line without an order detail ignores the value, as the getter tolerates
+                    // null.
                     this.ModelObject.OrderDetail.OrderDetailNumber = value;
                 }
             }
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 // to the model's profile are not picked up unless the setter replaces it.
                 if(this.profile == null)
                 {
-                    if (this.ModelObject.StockArticle.Profile != null)
+                    if (this.ModelObject.StockArticle?.Profile != null)
                     {
                         // When the profile's unit differs from the display unit and an equality
                         // profile exists, the equality profile is shown instead. ProfileName and
@@ -390,8 +390,12 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         product = this.product.ModelObject as ProductDto;
                     }
 
-                    this.ModelObject.StockArticle.ProductId = this.product?.Id;
-                    this.ModelObject.StockArticle.Product = product;
+                    if(this.ModelObject.StockArticle != null)
+                    {
+                        this.ModelObject.StockArticle.ProductId = this.product?.Id;
+                        this.ModelObject.StockArticle.Product = product;
+                    }
+
                     this.RaisePropertyChanged(nameof(this.Product));
                     this.RaisePropertyChanged(nameof(this.StockArticleName));
                 }
@@ -435,10 +439,10 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         result = this.ModelObject.StockArticle.Profile.Name;
                     }
 
-                    // Material is dereferenced without a null check, while the treatment may be
-                    // missing and then adds nothing after the last separator.
+                    // The material or the treatment may be missing and then adds nothing after
+                    // its separator.
                     result += Constants.SEPARATOR_SPACE + Constants.SEPARATOR_MORE + Constants.SEPARATOR_SPACE
-                        + this.ModelObject.StockArticle.Material.Name + Constants.SEPARATOR_SPACE 
+                        + this.ModelObject.StockArticle.Material?.Name + Constants.SEPARATOR_SPACE 
                         + Constants.SEPARATOR_MORE + Constants.SEPARATOR_SPACE + this.ModelObject.StockArticle.Treatment?.Name;
 
                 }
@@ -504,9 +508,10 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.RaisePropertyChanged(nameof(this.Contract));
                     this.RaisePropertyChanged(nameof(this.ContractNames));
                     // Contract and project are mutually exclusive. Setting one clears the other.
-                    // The nested setter's equality check stops the ping-pong once both sides
-                    // agree.
-                    this.Project = null;
+                    // Only the cached project is cleared, so the entry set above is kept.
+                    this.project = null;
+                    this.RaisePropertyChanged(nameof(this.Project));
+                    this.RaisePropertyChanged(nameof(this.ProjectNames));
                 }
             }
         }
@@ -575,10 +580,11 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
                     this.RaisePropertyChanged(nameof(this.Project));
                     this.RaisePropertyChanged(nameof(this.ProjectNames));
-                    // Clearing Contract here passes through its setter only when a contract view
-                    // model was cached. When it was, that setter nulls DeliveryDetailProjects,
-                    // including the entry just set by SetDeliveryDetailContract.
-                    this.Contract = null;
+                    // Only the cached contract is cleared here, so the entry just set by
+                    // SetDeliveryDetailContract is kept.
+                    this.contract = null;
+                    this.RaisePropertyChanged(nameof(this.Contract));
+                    this.RaisePropertyChanged(nameof(this.ContractNames));
                 }
             }
         }
@@ -1269,8 +1275,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         /// <summary>
         /// This is the inverse of CalculateDeliveredAmount. The additional cost is taken off the
-        /// amount before the price is derived. When the additional cost is null, the amount passed
-        /// on is null, not the plain amount.
+        /// amount before the price is derived. When the additional cost is null, it counts as 0.
         /// </summary>
         private double CalculateDeliveredPrice()
         {
@@ -1285,7 +1290,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 quantity,
                 unit?.Category,
                 unit?.Coefficient,
-                transport == null ? (double?)null : amount - transport.Value,
+                amount - (transport ?? 0),
                 this.DeliveredLength > 0 ? this.DeliveredLength : this.Length,
                 this.DeliveredWidth > 0 ? this.DeliveredWidth : this.Width,
                 this.DeliveredWeight);
@@ -1991,6 +1996,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 {
                     this.calculationInProgress = true;
                     this.DeliveredAmount = this.CalculateDeliveredAmount();
+                    this.calculationInProgress = false;
                 }
                 else if (!this.calculationInProgress && propertyName == nameof(this.DeliveredAmount))
                 {
