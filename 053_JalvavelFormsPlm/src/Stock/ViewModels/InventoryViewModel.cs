@@ -812,7 +812,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         }
 
         /// <summary>
-        /// Every property reports read-only, whether or not the list is read-only.
+        /// A property is read-only only when the owning list is read-only.
         /// </summary>
         public bool IsReadOnlyProperty(string propertyName)
         {
@@ -823,7 +823,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 if (vml.IsReadOnly) return true;
             }
 
-            return true;
+            return false;
         }
 
         #region overridings
@@ -980,13 +980,14 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
             // Amount depends on weight, so this check must stay after the weight recomputation
             // above. Weight is in the list, so a manual weight edit also refreshes the amount.
-            // Product and PlateOffcut are not in the list, but their setters also clear Profile
-            // and Material side effects through other raises only when those change.
+            // Product and PlateOffcut are in the list as well, since they change the weight.
             if (isValuationEnabled)
             {
                 if (propertyName == nameof(Profile) ||
                     propertyName == nameof(Material) ||
                     propertyName == nameof(Treatment) ||
+                    propertyName == nameof(Product) ||
+                    propertyName == nameof(PlateOffcut) ||
                     propertyName == nameof(Unit) ||
                     propertyName == nameof(Price) ||
                     propertyName == nameof(Length) ||
