@@ -264,9 +264,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 var returnValue = null as string;
                 if (this.m_listFluxType != null) {
-                    // First throws InvalidOperationException if no item has this action's value;
-                    // only a null list or a null TradText falls back to the enum name.
-                    returnValue = this.m_listFluxType.First(a => a.Value == (int)this.Action).TradText;
+                    // A null list, no item with this action's value, or a null TradText falls back
+                    // to the enum name.
+                    returnValue = this.m_listFluxType.FirstOrDefault(a => a.Value == (int)this.Action)?.TradText;
                 }
                 return returnValue ?? this.Action.ToString();
             }
