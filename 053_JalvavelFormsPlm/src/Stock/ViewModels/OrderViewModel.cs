@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                return this.ModelObject.Supplier.Name;
+                return this.ModelObject.Supplier?.Name;
             }
         }
         public double? TotalWeight
@@ -364,10 +364,10 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     {
                         project = this._project.ModelObject as ProjectDto;
                     }
-                    // A reported change to the project resets Contract through its setter, which
-                    // in turn resets Project when its own write reports a change. Keep this in
-                    // mind before adding more cross-resets here.
-                    if (this.SetPropertyValue(() => new PropertySetter<IOrderDto>(this, nameof(Project)), project))
+                    // Assigning a project resets Contract through its setter when the write
+                    // reports a change; clearing it leaves Contract alone. Keep this in mind
+                    // before adding more cross-resets here.
+                    if (this.SetPropertyValue(() => new PropertySetter<IOrderDto>(this, nameof(Project)), project) && project != null)
                     {
                         this.Contract = null;
                     }
@@ -400,9 +400,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     {
                         contract = this._contract.ModelObject as ContractDto;
                     }
-                    // A reported change to the contract resets Project through its setter. This
-                    // mirrors the Project setter.
-                    if (this.SetPropertyValue(() => new PropertySetter<IOrderDto>(this, nameof(Contract)), contract))
+                    // Assigning a contract resets Project through its setter when the write
+                    // reports a change. This mirrors the Project setter.
+                    if (this.SetPropertyValue(() => new PropertySetter<IOrderDto>(this, nameof(Contract)), contract) && contract != null)
                     {
                         this.Project = null;
                     }
