@@ -341,9 +341,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         public bool IsReadOnlyProperty(string propertyName)
         {
-            // Both branches give true, so every property is reported as read-only whatever the
-            // list state is.
-            return this.ViewModelList != null && this.ViewModelList.IsReadOnly ? true : true;
+            // Every property is reported as read-only while the owning list is read-only.
+            return this.ViewModelList != null && this.ViewModelList.IsReadOnly ? true : false;
         }
 
         #endregion
