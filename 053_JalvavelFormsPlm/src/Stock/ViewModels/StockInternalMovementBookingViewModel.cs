@@ -141,8 +141,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         }
 
         /// <summary>
-        /// A read-only list locks every property. Otherwise only Selected and ProjectName are
-        /// editable, and all other names, DestinationQuantity included, report read-only.
+        /// A read-only list locks every property. Otherwise only Selected and DestinationQuantity are
+        /// editable, and all other names, ProjectName included, report read-only.
         /// </summary>
         public bool IsReadOnlyProperty(string propertyName)
         {
@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             {
                 return false;
             }
-            if (propertyName == "ProjectName")
+            if (propertyName == "DestinationQuantity")
             {
                 return false;
             }
