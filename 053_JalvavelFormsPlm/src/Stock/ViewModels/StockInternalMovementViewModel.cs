@@ -199,8 +199,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.destinationLocation = value;
                     // A cleared destination writes 0 to the model, not null.
                     ModelObject.DestinationLocationId = destinationLocation?.Id ?? 0;
-                    // Only the derived name and id properties are raised here, not
-                    // DestinationLocation itself.
+                    // The location and its derived name and id properties are raised here.
+                    this.RaisePropertyChanged(nameof(this.DestinationLocation));
                     this.RaisePropertyChanged(nameof(this.DestinationStorageName));
                     this.RaisePropertyChanged(nameof(this.DestinationLocationName));
                     this.RaisePropertyChanged(nameof(this.DestinationLocationId));
