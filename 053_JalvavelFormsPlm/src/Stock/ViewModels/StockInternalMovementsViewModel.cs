@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
         #region IReadOnlyPropertyObject
         /// <summary>
-        /// Every property is read-only, whether the parent list is read-only, writable or missing.
+        /// Every property is read-only while the parent list is read-only; otherwise properties are editable.
         /// </summary>
         public bool IsReadOnlyProperty(string propertyName)
         {
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 }
             }
 
-            return true;
+            return false;
         }
         #endregion IReadOnlyPropertyObject
 
