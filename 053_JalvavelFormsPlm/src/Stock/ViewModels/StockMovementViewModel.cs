@@ -255,7 +255,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 								}
 								else
 								{
-									origin = Traduction.TradWord("Inventaire restant");
+									origin = Traduction.TradWord("Inventaire négatif");
 								}
 								break;
 						}
