@@ -87,10 +87,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 {
                     this.contract = value;
                     // Contract and project exclude each other: a contract that is actually stored
-                    // clears the project, and the Project setter clears the contract in turn. The
-                    // null that comes back through the other setter matches the cached field once
-                    // it is cleared, which stops the ping-pong.
-                    if (this.SetPropertyValue(() => new Jalvavel.Processes.Api.Model.ViewModels.PropertySetter<ZalneBex.Stock.IStockMovementDto>((Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectPropertyChanged<ZalneBex.Stock.IStockMovementDto>)this, nameof(Contract)), value is not null ? value.ModelObject as ContractDto : default, nameof(this.Contract)))
+                    // clears the project, and the Project setter clears the contract in turn.
+                    // Clearing one leaves the other alone, so the two setters do not ping-pong.
+                    if (this.SetPropertyValue(() => new Jalvavel.Processes.Api.Model.ViewModels.PropertySetter<ZalneBex.Stock.IStockMovementDto>((Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectPropertyChanged<ZalneBex.Stock.IStockMovementDto>)this, nameof(Contract)), value is not null ? value.ModelObject as ContractDto : default, nameof(this.Contract)) && value is not null)
                         this.Project = null;
                 }
             }
@@ -113,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.project = value;
                     // Mirror of the Contract setter: a stored project removes any contract, so the
                     // movement is booked against one of the two at most.
-                    if (this.SetPropertyValue(() => new Jalvavel.Processes.Api.Model.ViewModels.PropertySetter<ZalneBex.Stock.IStockMovementDto>((Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectPropertyChanged<ZalneBex.Stock.IStockMovementDto>)this, nameof(Project)), value is not null ? value.ModelObject as ProjectDto : default, nameof(this.Project)))
+                    if (this.SetPropertyValue(() => new Jalvavel.Processes.Api.Model.ViewModels.PropertySetter<ZalneBex.Stock.IStockMovementDto>((Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectPropertyChanged<ZalneBex.Stock.IStockMovementDto>)this, nameof(Project)), value is not null ? value.ModelObject as ProjectDto : default, nameof(this.Project)) && value is not null)
                         this.Contract = null;
                 }
             }
@@ -245,7 +244,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             get => this.ModelObject.MvtDateTime;
             set
             {
-                this.SetPropertyValue(() => new Jalvavel.Processes.Api.Model.ViewModels.PropertySetter<ZalneBex.Stock.IStockMovementDto>((Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectPropertyChanged<ZalneBex.Stock.IStockMovementDto>)this, "Price"), value);
+                this.SetPropertyValue(() => new Jalvavel.Processes.Api.Model.ViewModels.PropertySetter<ZalneBex.Stock.IStockMovementDto>((Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectPropertyChanged<ZalneBex.Stock.IStockMovementDto>)this, nameof(IStockMovementDto.MvtDateTime)), value);
             }
         }
 
@@ -578,10 +577,12 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                 case "Material":
                 case "Treatment":
                     this.ModelObject.StockArticleId = 0;
-                    // This dereferences StockArticle, so these four notifications expect the
-                    // movement to already hold a stock article object.
-                    this.ModelObject.StockArticle.Name = string.Empty;
-                    this.ModelObject.StockArticle.Id = 0;
+                    // The stock article object, when the movement holds one, is reset as well.
+                    if (this.ModelObject.StockArticle is not null)
+                    {
+                        this.ModelObject.StockArticle.Name = string.Empty;
+                        this.ModelObject.StockArticle.Id = 0;
+                    }
                     // Clearing tracking goes through the Tracking setter, which only raises its
                     // own notification when the value differs.
                     this.Tracking = null;
