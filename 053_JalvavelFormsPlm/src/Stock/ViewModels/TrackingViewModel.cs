@@ -689,11 +689,11 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 
             // Dropping the cached child view model on revert makes the next get rebuild it from
             // the restored model object. Each branch returns, so at most one reset runs per call.
-            if (propertyName == "ModelObject.CertificateId") { Certificate = null; return; }
-            if (propertyName == "ModelObject.DeliveryDetailId") { DeliveryDetail = null; return; }
+            if (propertyName == "Certificate") { _certViewModel = null; RaisePropertyChanged("Certificate"); return; }
+            if (propertyName == "DeliveryDetail") { _deliveryDetailViewModel = null; RaisePropertyChanged("DeliveryDetail"); return; }
             // Clearing the cache forces HeatValueList to rebuild from ModelObject.Heats on the
             // next read.
-            if (propertyName == "Heeats") { _heatValueList = null; RaisePropertyChanged("Heeats"); return; }
+            if (propertyName == "ModelObject.Heats") { _heatValueList = null; RaisePropertyChanged("Heeats"); RaisePropertyChanged("HeatValueList"); return; }
         }
 
         public void InvertSelection()
