@@ -420,10 +420,10 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     {
                         case SubcontractingGrouping.PhysicalFile:
                             {
-                                dgv.Columns[(@"OriginalFilename")].DisplayIndex = displayIndex++;
+                                dgv.Columns[(@"OriginalFile")].DisplayIndex = displayIndex++;
                                 dgv.Columns[(@"SubContractorName")].Frozen = true;
                                 dgv.Columns[(@"SubContractorName")].DisplayIndex = displayIndex++;
-                                dgv.Columns[(@"OriginalFilename")].Frozen = true;
+                                dgv.Columns[(@"OriginalFile")].Frozen = true;
                                 break;
                             }
                         case SubcontractingGrouping.File:
@@ -443,13 +443,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                         case SubcontractingGrouping.Projects:
                             {
                                 // For project grouping the split file column takes the first free
-                                // slot, then physicalFileName, then JobName. Each gets the next
+                                // slot, then the physical file, then the job name. Each gets the next
                                 // index because displayIndex++ advances after every assignment.
-                                dgv.Columns[(@"FabjobSplittedURFN")].DisplayIndex = displayIndex++;
-                                dgv.Columns[(@"JobName")].Frozen = true;
-                                dgv.Columns[(@"physicalFileName")].Frozen = true;
-                                dgv.Columns[(@"physicalFileName")].DisplayIndex = displayIndex++;
-                                dgv.Columns[(@"JobName")].DisplayIndex = displayIndex++;
+                                dgv.Columns[(@"Fichier")].DisplayIndex = displayIndex++;
+                                dgv.Columns[(@"fichier physique")].DisplayIndex = displayIndex++;
+                                dgv.Columns[(@"Nom du fichier")].DisplayIndex = displayIndex++;
+                                dgv.Columns[(@"fichier physique")].Frozen = true;
+                                dgv.Columns[(@"Nom du fichier")].Frozen = true;
                                 break;
                             }
                     }
