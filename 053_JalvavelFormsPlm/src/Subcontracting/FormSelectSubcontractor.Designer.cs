@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting {
             this.btnCancel.Icon = ((System.Drawing.Icon)(resources.GetObject("btnCancel.Icon")));
             this.btnCancel.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Text = "<b>$UI_Button_OK</b>";
+            this.btnCancel.Text = "<b>$UI_Button_Cancel</b>";
             // 
             // btnOk
             // 
@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting {
             this.btnOk.Icon = ((System.Drawing.Icon)(resources.GetObject("btnOk.Icon")));
             this.btnOk.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
             this.btnOk.Name = "btnOk";
-            this.btnOk.Text = "<b>$UI_Button_Cancel</b>";
+            this.btnOk.Text = "<b>$UI_Button_OK</b>";
             // 
             // wbMessage
             // 
