@@ -55,6 +55,9 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 case SubcontractingFilter.Project:
                     st = Traduction.TradWord("PG", "Projets");
                     break;
+                case SubcontractingFilter.Subcontractor:
+                    st = filter.GetDescription();
+                    break;
                 default:
                     st = string.Empty;
                     break;
