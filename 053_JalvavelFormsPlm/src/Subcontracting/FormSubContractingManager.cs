@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                                 // for a processing record of the same workstation and production
                                 // entity to merge into; FirstOrDefault may yield null, so the null
                                 // branch below must stay.
-                                pcsRow = mProcessingTable.SelectDataRows($"WS_ID={wsId} AND PDE_ID={pdeId}").FirstOrDefault().ToSpRow<Processing_Row>();
+                                pcsRow = mProcessingTable.SelectDataRows($"WS_ID={wsId} AND PDE_ID={pdeId} AND SUP_ID IS NULL AND PCS_ID<>{PCS_ID}").FirstOrDefault().ToSpRow<Processing_Row>();
                                 if (pcsRow is null)
                                 {
                                     // If no remaining part of this processing has MEF_ID=0, the
@@ -315,10 +315,10 @@ namespace Jalvavel.Forms.Plm.Subcontracting
 
                                     if (pcsRow is null)
                                     {
-                                        // When no part of this processing already carries the new
+                                        // When every part of this processing now carries the new
                                         // SupId, the record is given the new supplier in place
                                         // rather than being split.
-                                        if (mSubcontractingPartTable.GetTable().Select("PCS_ID=" + PCS_ID.ToString() + " AND SUP_ID=" + SupId.ToString()).Length == 0)
+                                        if (mSubcontractingPartTable.GetTable().Select("PCS_ID=" + PCS_ID.ToString() + " AND (SUP_ID IS NULL OR SUP_ID<>" + SupId.ToString() + ")").Length == 0)
                                         {
                                             isChange = false;
                                             pcsRow = mProcessingTable.FindPrimaryKey(new object[] { PCS_ID });
