@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm
                 lbBladeForwardSpeedValue.Text = workstationItem.WSSupervisorData.BladeBladeForwardSpeed.ToString();
                 lbBladeRotationSpeedValue.Text = workstationItem.WSSupervisorData.BladeBladeRotationSpeed.ToString();
 
-                lbFeedrateSpeedValue.Text = workstationItem.WSSupervisorData.FeedrateSpeed.ToString() + " (" + workstationItem.WSSupervisorData.FeedrateSpeedPercent;
+                lbFeedrateSpeedValue.Text = workstationItem.WSSupervisorData.FeedrateSpeed.ToString() + " (" + workstationItem.WSSupervisorData.FeedrateSpeedPercent + ")";
 
             }
             else
@@ -345,9 +345,10 @@ namespace Jalvavel.Forms.Plm
                 plcData = (sp_dataGridView == null ? null : sp_dataGridView.DataSource as BindingSource).DataSource as BindingList<WSBenchData>;
             }
 
-            FormSupervisorBenchPreviewManager fBenchSupervisor = new FormSupervisorBenchPreviewManager(bench, plcData);
-
-            fBenchSupervisor.ShowDialog();
+            using (FormSupervisorBenchPreviewManager fBenchSupervisor = new FormSupervisorBenchPreviewManager(bench, plcData))
+            {
+                fBenchSupervisor.ShowDialog();
+            }
         }
 
         /// <summary>
