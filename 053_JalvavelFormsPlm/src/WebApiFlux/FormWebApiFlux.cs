@@ -604,7 +604,7 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
             this.splitterBody.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.splitterBody.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
             this.splitterBody.Dock = System.Windows.Forms.DockStyle.Top;
-            this.splitterBody.ExpandableControl = this.pnlParamResponse;
+            this.splitterBody.ExpandableControl = this.pnlBody;
             this.splitterBody.ExpandFillColor = System.Drawing.Color.FromArgb(204, 204, 204);
             this.splitterBody.ExpandFillColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
             this.splitterBody.ExpandLineColor = System.Drawing.Color.Black;
