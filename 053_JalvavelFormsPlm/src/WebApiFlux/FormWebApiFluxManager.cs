@@ -953,9 +953,8 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
                 }
             }
             
-            // This line assumes a model object exists; dto is read here even when no entry was
-            // found above.
-            return new SaveResult(dto, dto.Id);
+            // With no model object, the result carries Id 0, the placeholder id.
+            return new SaveResult(dto, dto != null ? dto.Id : 0);
         }
 		#endregion
 		#endregion
