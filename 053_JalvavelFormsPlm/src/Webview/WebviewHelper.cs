@@ -242,6 +242,7 @@ namespace Jalvavel.Forms.Plm.Webview
                     else
                     {
                         ElnoRa.MessageBox.Show(Traduction.TradWord("XN757646r"), Traduction.TradWord("XN980071"), ValvoNia.Base.Enums.SP_Message_Image.Error);
+                        return;
                     }
                 }
 
@@ -390,13 +391,14 @@ namespace Jalvavel.Forms.Plm.Webview
         {
             X509Certificate2 pinnedCertificateFile;
 
-            pinnedCertificateFile = new X509Certificate2(cerPath);
+            using (pinnedCertificateFile = new X509Certificate2(cerPath))
+            using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+            {
+                string targetThumbprint = ShaveThumbprintFormatting(pinnedCertificateFile.Thumbprint);
 
-            string targetThumbprint = ShaveThumbprintFormatting(pinnedCertificateFile.Thumbprint);
-
-            var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadOnly);
-            return store.Certificates.OfType<X509Certificate2>().Any(c => ShaveThumbprintFormatting(c.Thumbprint) == targetThumbprint);
+                store.Open(OpenFlags.ReadOnly);
+                return store.Certificates.OfType<X509Certificate2>().Any(c => ShaveThumbprintFormatting(c.Thumbprint) == targetThumbprint);
+            }
         }
 
         internal static string ShaveThumbprintFormatting(string s)
