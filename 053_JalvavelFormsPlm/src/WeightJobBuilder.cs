@@ -260,6 +260,7 @@ namespace Jalvavel.Forms.Plm
             startIncrement++;
 
             this.carJobRow = new CarJobRow(jobRow);
+            carJobRows.Add(this.carJobRow);
         }
         private void AddJobDet(object dwgId, object assId, object pceId, int lanQty, double weightPer)
         {
