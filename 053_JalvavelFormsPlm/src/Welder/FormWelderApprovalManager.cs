@@ -330,7 +330,7 @@ namespace Jalvavel.Forms.Plm.Welder
             {
                 // The approval's EXPIRY level is recomputed from the renewals only when the
                 // renewal table has pending changes and the base checks did not cancel the save.
-                if (_WelderApprovalRenewalTable.PendingChanges)
+                if (_WelderApprovalRenewalTable != null && _WelderApprovalRenewalTable.PendingChanges)
                 {
                     _WelderApprovalRow.EXPIRY = (int)_WelderApprovalRenewalTable.GetExpiryLevel();
                     _ExpiryHasChanged = true;
@@ -410,11 +410,12 @@ namespace Jalvavel.Forms.Plm.Welder
                     _WelderApprovalDetTable = WelderApprovalDet_Factory.GetByWappId(_WelderApprovalRow.WAPP_ID.ToInt32());
                 }
 
-                // The renewal table is loaded once per manager. Later opens reuse it.
-                if (_WelderApprovalRenewalTable == null)
+                // The renewal table is loaded for each opened or new approval.
+                if (_WelderApprovalRenewalTable != null)
                 {
-                    _WelderApprovalRenewalTable = WelderApprovalRenewal_Factory.GetByWappId(_WelderApprovalRow.WAPP_ID.ToInt32());
+                    _WelderApprovalRenewalTable.AddingNew -= new AddingNewEventHandler(NewRenewalRow);
                 }
+                _WelderApprovalRenewalTable = WelderApprovalRenewal_Factory.GetByWappId(_WelderApprovalRow.WAPP_ID.ToInt32());
 
                 if (_WelderApprovalRenewalTable != null)
                 {
