@@ -469,7 +469,7 @@ namespace Jalvavel.Forms.Plm.Welder
 
             //ACM Code
             DataGridViewColumn column18 = ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("ACM_FIRST_CODE", ElnoRa.Data.SP_DataGridViewColumn.STRINGS_FWNAME, true);
-            column18.HeaderText = ValvoNia.Base.Traduction.TradWord("Food");
+            column18.HeaderText = ValvoNia.Base.Traduction.TradWord("ACM Code");
             this.Form.dgvApprovals.Columns.Add(column18);
 
             //ACM Code Description
