@@ -173,9 +173,9 @@ namespace Jalvavel.Forms.Plm.WorkResource
         {
             if (!Form.dtiEventEndDate.IsEmpty)
             {
-                // The start date's MinDate is taken from the end date, so on entry the start date
-                // cannot precede the end date.
-                Form.dtiEventStartDate.MinDate = Form.dtiEventEndDate.Value.Date;
+                // The start date's MaxDate is taken from the end date, so on entry the start date
+                // cannot follow the end date.
+                Form.dtiEventStartDate.MaxDate = Form.dtiEventEndDate.Value.Date;
             }
         }
         private void DtiEventEndDate_Enter(object sender, EventArgs e)
@@ -194,9 +194,9 @@ namespace Jalvavel.Forms.Plm.WorkResource
                     // The end hour is rebased onto the start date before comparing, so both
                     // pickers carry the same calendar day and the comparison works on times alone.
                     Form.dtiEventEndHour.Value = Form.dtiEventStartDate.Value.Date + Form.dtiEventEndHour.Value.TimeOfDay;
-                    // The start hour's MinDate is set from its own current value, so the start can
-                    // only move later while this picker has focus.
-                    Form.dtiEventStartHour.MinDate = Form.dtiEventStartHour.Value;
+                    // The start hour's MaxDate is one minute before the end hour, so the start
+                    // stays before the end while this picker has focus.
+                    Form.dtiEventStartHour.MaxDate = Form.dtiEventEndHour.Value.AddMinutes(-1);
                     // If the end time is before the start, the start is pulled back to one minute
                     // before the end. Example: end 09:00 and start 10:00 give a start of 08:59.
                     if (Form.dtiEventStartHour.IsEmpty || Form.dtiEventEndHour.Value < Form.dtiEventStartHour.Value)
@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
                 // Without a start date the end date is used as the common day for the two hour
                 // pickers.
                 Form.dtiEventEndHour.Value = Form.dtiEventEndDate.Value.Date + Form.dtiEventEndHour.Value.TimeOfDay;
-                Form.dtiEventStartHour.MinDate = Form.dtiEventStartHour.Value;
+                Form.dtiEventStartHour.MaxDate = Form.dtiEventEndHour.Value.AddMinutes(-1);
                 if (Form.dtiEventStartHour.IsEmpty || Form.dtiEventEndHour.Value < Form.dtiEventStartHour.Value)
                     Form.dtiEventStartHour.Value = Form.dtiEventEndHour.Value.AddMinutes(-1);
             }
@@ -348,6 +348,9 @@ namespace Jalvavel.Forms.Plm.WorkResource
                     if (!Form.dtiEventStartDate.IsEmpty)
                     {
                         _eventRow.REV_NAM = Form.sptbEventName.Text;
+                        // The all-day flag goes first: a change of it moves the row's dates, and
+                        // the dates below then replace them with the ones chosen on screen.
+                        _eventRow.REV_BOO_CPLT = Form.cbEventAllDay.CheckValue;
                         // The stored start and end combine each date picker's day with the
                         // matching hour picker's time of day.
                         _eventRow.REV_DTE_DEB = Form.dtiEventStartDate.Value.Date + Form.dtiEventStartHour.Value.TimeOfDay;
