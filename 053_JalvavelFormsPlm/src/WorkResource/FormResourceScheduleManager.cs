@@ -439,8 +439,9 @@ namespace Jalvavel.Forms.Plm.WorkResource
             }
             ScheduleModelFactory.LoadEventsToModelFromTable(_model, _resourceEventTable, true);
 
-            // This subscribes again on every call, and Cancel calls this method too, so after a
-            // cancel the handler may run once per earlier load when SCD_ID changes.
+            // Cancel calls this method too, so the handler is removed before it is added to keep a
+            // single subscription when SCD_ID changes.
+            this._resourceCompanyScheduleTable.RowDataColumnChange -= _resourceCompanyScheduleTable_RowDataColumnChange;
             this._resourceCompanyScheduleTable.RowDataColumnChange += _resourceCompanyScheduleTable_RowDataColumnChange;
 
             Form.calendarView.CalendarModel = _model;
