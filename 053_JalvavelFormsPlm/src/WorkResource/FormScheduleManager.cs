@@ -735,7 +735,7 @@ namespace Jalvavel.Forms.Plm.WorkResource
                     else
                     {
                         // All appointments with this holiday's id are removed.
-                        for (int i = 0; i < this.m_Model.Appointments.Count; i++)
+                        for (int i = this.m_Model.Appointments.Count - 1; i >= 0; i--)
                         {
                             if (this.m_Model.Appointments[i].Id == holiday.HLD_ID.ToInt32(0))
                             {
