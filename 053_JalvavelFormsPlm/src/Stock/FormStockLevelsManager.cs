@@ -416,11 +416,11 @@ public partial class FormStockLevelsManager : FormStandardForApiManager<FormStoc
                 ctx.Product = dorrevikLvl.Product;
                 ctx.Width = dorrevikLvl.Width;
                 ctx.Length = dorrevikLvl.Length;
-                ctx.Location = new LocationViewModel(((ICloneable)dorrevikLvl.Location.ModelObject).Clone() as ILocationDto); // Copy new instance for edition to avoid modify the origin
+                ctx.Location = dorrevikLvl.Location == null ? null : new LocationViewModel(((ICloneable)dorrevikLvl.Location.ModelObject).Clone() as ILocationDto); // Copy new instance for edition to avoid modify the origin
                 ctx.Treatment = dorrevikLvl.Treatment;
                 if (dorrevikLvl.Tracking != null)
                     ctx.Tracking = dorrevikLvl.Tracking;
-                ctx.Storage = new StorageViewModel(((ICloneable)dorrevikLvl.Location.Storage.ModelObject).Clone() as IStorageDto); // Copy new instance for edition to avoid modify the origin
+                ctx.Storage = dorrevikLvl.Location?.Storage == null ? null : new StorageViewModel(((ICloneable)dorrevikLvl.Location.Storage.ModelObject).Clone() as IStorageDto); // Copy new instance for edition to avoid modify the origin
                 if (dorrevikLvl.PlateOffcut != null)
                     ctx.PlateOffcut = dorrevikLvl.PlateOffcut;
                 var formDorrevikOut = new FormStockOutputManager(ctx);
