@@ -835,6 +835,6 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		var request = saveDto as IBookingSaveDto;
 		var saveResult = _stockOptionContext.StockMgrApiCaller.SaveBookings(new List<IBookingSaveDto> { request });
 		var savedObj = saveResult?.FirstOrDefault();
-		return new SaveResult(savedObj, savedObj.Id);
+		return savedObj == null ? null : new SaveResult(savedObj, savedObj.Id);
 	}
 }
