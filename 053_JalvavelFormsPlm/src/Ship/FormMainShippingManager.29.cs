@@ -292,9 +292,8 @@ namespace Jalvavel.Forms.Plm.Ship
                     if (gph != null)
                     {
                         // The helper runs the method on the thread that owns the parts grid.
-                        this.sov = new MultiThreading(this.Form.dgvParts);
-                        this.sov.InvokeMethod(new System.Windows.Forms.MethodInvoker(this.tcc));
-                        this.sov = null;
+                        MultiThreading mt = new MultiThreading(this.Form.dgvParts);
+                        mt.InvokeMethod(new System.Windows.Forms.MethodInvoker(this.tcc));
                         if (!this.sox)
                         {
                             // The graphics are assigned on the preview control's own thread.
