@@ -423,7 +423,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 ? (this.GetBindingSource() is ShipmentComponentView_Table table && table.Count > 0)
                 : this.UseFilter()));
             spg.DockPanel.SetVisibility(this.IsShipmentTabSelected() && IsDetailGridAllowed());
-            sph.DockPanel.SetVisibility(hasParts);
+            sph.DockPanel.SetVisibility(hasParts && this.sly == MainShippingFilter.Subcontractor);
             form.btnBarCodeInput.Enabled = (this.sly == MainShippingFilter.Subcontractor || this.sly == MainShippingFilter.AnyFilter
                 || this.sly == MainShippingFilter.MefFilter)
                 && this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && this.snf != null && this.snf.IsPendingOrPrepared();
