@@ -469,6 +469,7 @@ namespace Jalvavel.Forms.Plm.Ship
         protected override void Open(string key1, string key2)
         {
             base.Open(key1, key2);
+            _FormulaireCarriage = null;
 
             iCompany = Convert.ToInt32(key1);
 
