@@ -204,10 +204,10 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         dto = this.contract.ModelObject as ContractDto;
                     }
 
-                    // Project is cleared only when SetPropertyValue reports a change. Since
-                    // assigning null to an already-null value is skipped, the Project and Contract
-                    // setters do not loop.
-                    if (SetPropertyValue(() => new PropertySetter<IPurchaseRequestDto>(this, nameof(IPurchaseRequestDto.Contract)), dto, nameof(Contract), true))
+                    // Project is cleared only when a contract is stored and SetPropertyValue
+                    // reports a change. Clearing one leaves the other alone, so the Project and
+                    // Contract setters do not loop.
+                    if (SetPropertyValue(() => new PropertySetter<IPurchaseRequestDto>(this, nameof(IPurchaseRequestDto.Contract)), dto, nameof(Contract), true) && dto != null)
                     {
                         this.Project = null;
                     }
@@ -239,8 +239,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                         dto = this.project.ModelObject as ProjectDto;
                     }
 
-                    // This mirrors Contract: a successful change clears the contract.
-                    if (SetPropertyValue(() => new PropertySetter<IPurchaseRequestDto>(this, nameof(IPurchaseRequestDto.Project)), dto, nameof(Project), true))
+                    // This mirrors Contract: a project stored by a successful change clears the contract.
+                    if (SetPropertyValue(() => new PropertySetter<IPurchaseRequestDto>(this, nameof(IPurchaseRequestDto.Project)), dto, nameof(Project), true) && dto != null)
                     {
                         this.Contract = null;
                     }
