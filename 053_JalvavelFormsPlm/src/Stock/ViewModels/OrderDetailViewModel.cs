@@ -319,9 +319,12 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.ModelObject.Contract = contractModel;
                     this.ModelObject.ContractId = this.contract?.Id;
                     // Choosing a contract clears the project link on both the view model and the
-                    // DTO.
-                    this.Project = null;
-                    this.ModelObject.ProjectId = null;
+                    // DTO; clearing the contract leaves the project alone.
+                    if (this.contract != null)
+                    {
+                        this.Project = null;
+                        this.ModelObject.ProjectId = null;
+                    }
                 }
             }
         }
@@ -382,9 +385,12 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
                     this.ModelObject.Project = projectModel;
                     this.ModelObject.ProjectId = this.project?.Id;
                     // Choosing a project clears the contract link on both the view model and the
-                    // DTO.
-                    this.Contract = null;
-                    this.ModelObject.ContractId = null;
+                    // DTO; clearing the project leaves the contract alone.
+                    if (this.project != null)
+                    {
+                        this.Contract = null;
+                        this.ModelObject.ContractId = null;
+                    }
                 }
             }
         }
