@@ -150,10 +150,9 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 						contract = this.contractViewModel.ModelObject as ContractDto;
 					}
 
-					// A contract and a project are mutually exclusive. A write that reports a
-					// change clears the project. The null assignment ends the chain once the other
-					// side is already null.
-					if (SetPropertyValue(() => new PropertySetter<IOrderDetailProjectDto>(this, nameof(ModelObject.Contract)), contract))
+					// A contract and a project are mutually exclusive. A contract stored by a write
+					// that reports a change clears the project; clearing one leaves the other alone.
+					if (SetPropertyValue(() => new PropertySetter<IOrderDetailProjectDto>(this, nameof(ModelObject.Contract)), contract) && contract != null)
 					{
 						this.Project = null;
 					}
@@ -190,8 +189,8 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
 						project = this.projectViewModel.ModelObject as ProjectDto;
 					}
 
-					// Mirror of the Contract setter: a changed project clears the contract.
-					if (SetPropertyValue(() => new PropertySetter<IOrderDetailProjectDto>(this, nameof(ModelObject.Project)), project))
+					// Mirror of the Contract setter: a changed, non-null project clears the contract.
+					if (SetPropertyValue(() => new PropertySetter<IOrderDetailProjectDto>(this, nameof(ModelObject.Project)), project) && project != null)
 					{
 						this.Contract = null;
 					}
