@@ -806,7 +806,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 					this.LoadShipExplorer();
 				}
 			}
-			else if (!this.form.shipExplorer.IsLoading)
+			else if (this.form.shipExplorer.IsLoading)
 			{
 				this.form.shipExplorer.CancelLoading();
 			}
