@@ -198,9 +198,9 @@ namespace Jalvavel.Forms.Plm.WorkshopDisplay
 
         protected override void AfterSave()
         {
-            // The lock key is set only after an existing record is saved; bEnCreation guards the
-            // creation case.
-            if(!bEnCreation)
+            // A created record only gets its id on save, so the lock key is set here for it; Open
+            // sets it for an existing one.
+            if(bEnCreation)
                 this.LockStandard.Key = LockKey.Key(_dWorkshopDisplay.WKD_ID.ToString());
 
             base.AfterSave(); ;
