@@ -237,7 +237,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // A null property name means "refresh everything". ToStringValue substitutes the
             // property's own name, so both blocks run when called from _OpenRef.
-            if (propertyName.ToStringValue(nameof(PurchaseRequestViewModel.Contract)) == nameof(PurchaseRequestViewModel.Contract))
+            if (propertyName.ToStringValue(nameof(PurchaseRequestViewModel.Project)) == nameof(PurchaseRequestViewModel.Project))
             {
                 csc = Form.stbcContract as Control;
                 // Contract and project exclude each other: each picker is enabled only while the
@@ -246,7 +246,7 @@ namespace Jalvavel.Forms.Plm.Stock
                     csc.Enabled = _pr.Project == null;
             }
 
-            if (propertyName.ToStringValue(nameof(PurchaseRequestViewModel.Project)) == nameof(PurchaseRequestViewModel.Project))
+            if (propertyName.ToStringValue(nameof(PurchaseRequestViewModel.Contract)) == nameof(PurchaseRequestViewModel.Contract))
             {
                 csc = Form.stbcProject as Control;
                 if (csc != null)
