@@ -264,13 +264,13 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 		// With no property name, as when called from Open, ToStringValue yields each branch's own
 		// name, so every branch runs once and the whole control state is rebuilt. With a name,
 		// only the matching branch runs.
-		if (changedPropertyName.ToStringValue(nameof(BookingViewModel.Contract)) == nameof(BookingViewModel.Contract))
+		if (changedPropertyName.ToStringValue(nameof(BookingViewModel.Project)) == nameof(BookingViewModel.Project))
 		{
 			// => The contract control is only enabled when no project is linked to the booking.
 			Form.stbcContract.Enabled = _current.Project == null;
 		}
 
-		if (changedPropertyName.ToStringValue(nameof(BookingViewModel.Project)) == nameof(BookingViewModel.Project))
+		if (changedPropertyName.ToStringValue(nameof(BookingViewModel.Contract)) == nameof(BookingViewModel.Contract))
 		{
 			// => The project control is only enabled when no contract is linked to the booking.
 			Form.stbcProject.Enabled = _current.Contract == null;
