@@ -487,6 +487,7 @@ namespace Jalvavel.Forms.Plm.Stock
             base.UnhandleEvents();
             bsBase.CurrentChanged -= BindingSourceCurrentChanged;
             bsBase.CurrentItemChanged -= BindingSourceCurrentItemChanged;
+            if (Liness != null) Liness.PropertyChanged -= OnLinesPropertyChanged;
             Form.stockArticleSelector.PropertyChanged -= OnPropertyChangedAffectAttributionProduit;
             Form.stbcProfile.EntitiesListRequired -= SelectProfileEntitiesListRequired;
             Form.stbcMaterial.EntitiesListRequired -= SelectMaterialEntitiesListRequired;
