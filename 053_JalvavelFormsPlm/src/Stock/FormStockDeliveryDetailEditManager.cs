@@ -537,6 +537,8 @@ namespace Jalvavel.Forms.Plm.Stock
       this.Form.stockArticleSelector.PropertyChanged -= new PropertyChangedEventHandler(this.stockArticleSelector_PropertyChanged);
       this.Form.stbcProfile.EntitiesListRequired -= new EntitiesListRequiredEventHandler(this.mStbcProfile_EntitiesListRequired);
       this.bsBase.CurrentChanged -= new EventHandler(this.mBsBase_CurrentChanged);
+      if (this._deliveryDetailViewModel != null)
+        this._deliveryDetailViewModel.PropertyChanged -= new PropertyChangedEventHandler(this.mStockDeliveryDetail_PropertyChanged);
       this.Form.stbcTreatment.EntitiesListRequired -= new EntitiesListRequiredEventHandler(this.mStbcTreatment_EntitiesListRequired);
       this.Form.stbcProduct.EntitiesListRequired -= new EntitiesListRequiredEventHandler(this.mStbcProduct_EntitiesListRequired);
     }
