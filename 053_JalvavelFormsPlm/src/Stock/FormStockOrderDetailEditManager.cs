@@ -810,6 +810,7 @@ namespace Jalvavel.Forms.Plm.Stock
             base.UnhandleEvents();
 
             bsBase.CurrentChanged -= FormOrderDetailEditManager_CurrentItemChanged;
+            if (orderDetailViewModel != null) orderDetailViewModel.PropertyChanged -= viewModelobject_PropertyChanged;
             Form.stbcContract.EntitiesListRequired -= stbcContract_EntitiesListRequired;
             Form.stbcProfile.EntitiesListRequired -= stbcProfile_EntitiesListRequired;
             Form.stbcMaterial.EntitiesListRequired -= stbcMaterial_EntitiesListRequired;
