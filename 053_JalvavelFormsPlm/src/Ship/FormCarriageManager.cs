@@ -1813,12 +1813,11 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void LoadDocuments()
         {
-            // The table is reloaded when there is none, or when it belongs to another carriage. A
-            // new carriage is matched against the row being edited, and an existing one against
-            // CarriageRow.
+            // The table is reloaded when there is none, or when it belongs to another carriage. The
+            // carriage is matched against the row being edited in both modes.
             if (this._DocLinkTable == null ||
                 (bEnCreation && this._DocLinkTable.ColKey1.ToInt32(0) != this._FormulaireCarriage.CAR_ID.ToInt32(0)) ||
-                (!bEnCreation && this._DocLinkTable.ColKey1.ToInt32(0) != this.CarriageRow.CAR_ID.ToInt32(0)))
+                (!bEnCreation && this._DocLinkTable.ColKey1.ToInt32(0) != this._FormulaireCarriage.CAR_ID.ToInt32(0)))
             {
                 if (this._DocLinkTable != null)
                 {
@@ -1831,7 +1830,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 this._DocLinkTable = NormeLin.Base.DocLink.DocLink_Factory.GetForEntity(bEnCreation ? this._FormulaireCarriage : null, bEnCreation ? new Dictionary<string, string>()
                 {
                     { nameof(Carriage_Row.CAR_ID), nameof(DocLink_Row.DLK_KEY1) }
-                } : null, "CAR_ID", bEnCreation ? this._FormulaireCarriage.CAR_ID.ToInt32(0) : this.CarriageRow.CAR_ID.ToInt32(0));
+                } : null, "CAR_ID", this._FormulaireCarriage.CAR_ID.ToInt32(0));
                 SpDatabase.Add(_DocLinkTable);
 
                 base.Form.dlAttachments.DocLinkTable = _DocLinkTable;
