@@ -273,7 +273,7 @@ public sealed class FormStockOutputManager : FormStandardForApiManager<FormStock
     {
         // Leaving a mode clears the fields of the other mode, so that the article lookup uses only
         // one identification path.
-        if (e.PropertyName == nameof(StockOutputViewModel.IsPlate))
+        if (e.PropertyName == nameof(StockArticleSelector.SelectedMode))
         {
             if(this.Form.stockArticleSelector.SelectedMode == StockArticleSelector.StockArticleSelectorModes.Profile)
             {
