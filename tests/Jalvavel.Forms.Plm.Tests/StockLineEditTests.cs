@@ -73,6 +73,35 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(1, required.Count);
         }
 
+        // A price-enquiry line whose request a nesting changed opens with the change explained: the nesting's number,
+        // the quantity before and the one now requested.
+        [Fact]
+        public void Price_enquiry_line_changed_by_a_nesting_explains_the_change()
+        {
+            var line = new PriceEnquiryDetailViewModel(new PriceEnquiryDetailDto
+            {
+                Quantity = 120,
+                ProductionChange = PriceEnquiryDetailProductionChange.Changed,
+                PurchaseRequestDetail = new PurchaseRequestDetailDto { Quantity = 80, PreviousQuantity = 120, PurchaseRequestNestingNumber = 7 },
+            });
+            var form = (FormStockPriceEnquiryDetailEdit)FormatterServices.GetUninitializedObject(typeof(FormStockPriceEnquiryDetailEdit));
+            form.iiQuantity = new SpIntegerInput();
+            form.lblProductionChange = new LabelX();
+            form.btnAcceptProductionChange = new ButtonX();
+            form.btnIgnoreProductionChange = new ButtonX();
+            form.pnlProductionChange = new PanelEx();
+            var manager = (FormStockPriceEnquiryDetailEditManager)FormatterServices.GetUninitializedObject(typeof(FormStockPriceEnquiryDetailEditManager));
+            typeof(FormStockPriceEnquiryDetailEditManager).GetField("Liness", Private).SetValue(manager, line);
+            SetInherited(manager, "form", form);
+
+            typeof(FormStockPriceEnquiryDetailEditManager).GetMethod("LoadProductionChangeControls", Private).Invoke(manager, null);
+
+            Assert.Contains("7", form.lblProductionChange.Text);
+            Assert.Contains("120", form.lblProductionChange.Text);
+            Assert.Contains("80", form.lblProductionChange.Text);
+            Assert.Equal(120, line.Quantity);
+        }
+
         private static void SetInherited(object target, string name, object value)
         {
             for (Type type = target.GetType(); type != null; type = type.BaseType)

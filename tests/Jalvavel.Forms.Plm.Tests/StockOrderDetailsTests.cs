@@ -52,6 +52,32 @@ namespace Jalvavel.Forms.Plm.Tests
             }
         }
 
+        // A line that the back end's answer does not hold (here line 2) does not stop the save: the other lines take
+        // their ids and the line keeps its own weight and amount in the order's totals.
+        [Fact]
+        public void Order_line_missing_from_the_back_end_answer_keeps_its_own_totals()
+        {
+            var requests = new List<string>();
+            string saved = "[{\"Id\":101,\"OrderDetailNumber\":1,\"Weight\":12.5,\"Amount\":40}]";
+            using (var server = new BackEnd(path => path.StartsWith("/api/sp/backend/stock/orderdetails/save") ? saved : Common(path), requests))
+            {
+                var totals = new Totals();
+                var manager = Open(server, totals);
+                var lines = new OrderDetailViewModelList(false, ValvoNia.Base.Enums.Unite.Mm, false)
+                {
+                    new OrderDetailViewModel(false, new OrderDetailDto { Id = 0, OrderId = 31, OrderDetailNumber = 1, Weight = 1, Amount = 1 }, ValvoNia.Base.Enums.Unite.Mm),
+                    new OrderDetailViewModel(false, new OrderDetailDto { Id = 5, OrderId = 31, OrderDetailNumber = 2, Weight = 3, Amount = 4 }, ValvoNia.Base.Enums.Unite.Mm),
+                };
+                SetField(manager, "_orderDetailViewModelList", lines);
+
+                Save(manager);
+
+                Assert.Equal(101, lines[0].Id);
+                Assert.Equal(15.5, totals.Weight);
+                Assert.Equal(44.0, totals.Amount);
+            }
+        }
+
         // In clearing mode only the selected lines are sent to the back end (orderdetails/clear); when it reports the order
         // cleared, the order takes the closed status and the order screen is asked to refresh from its lines (the lines
         // are then reloaded).
