@@ -70,6 +70,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 			// gets a 90x30 rectangle starting 5 pixels in.
 			rectangle.Inflate(-5, -5);
 			renderInfo.Graphics.DrawRectangle(pen, rectangle);
+			pen.Dispose();
 			if (!anyPartialQty)
 			{
 				return;
@@ -81,6 +82,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 			int x = base.Bounds.Right - bitmap.Width - margin;
 			int y = base.Bounds.Top + margin;
 			renderInfo.Graphics.DrawImage(bitmap, x, y, bitmap.Width, bitmap.Height);
+			bitmap.Dispose();
 		}
 	}
 }
