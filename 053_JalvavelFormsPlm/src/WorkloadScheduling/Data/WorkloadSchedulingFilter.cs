@@ -65,20 +65,20 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling.Data
                 // Filter on Phase
                 if (_phaseList.Count > 0)
                 {
-                    sbList.Add(" ph.ID Phase in (" + string.Join(",", _phaseList) + ") ");
+                    sbList.Add(" ph.ID_Phase in (" + string.Join(",", _phaseList) + ") ");
                 }
 
                 // Filter on Job
                 if (_jobList.Count > 0)
                 {
-                    sbList.Add(" j.ID JOB in (" + string.Join(",", _jobList) + ") ");
+                    sbList.Add(" j.ID_JOB in (" + string.Join(",", _jobList) + ") ");
                 }
 
                 // Filter on Workstation
                 string wsFilter = this.GetWsFilterString(withAlias);
                 if (!string.IsNullOrEmpty(wsFilter))
                 {
-                    sbList.Add(wsFilter);
+                    sbList.Add(wsFilter.Trim().Substring(3));
                 }
 
                 // Filter on Gamme Fab
@@ -90,13 +90,13 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling.Data
                 // Filter of Project
                 if (_projectList.Count > 0)
                 {
-                    sbList.Add("v.ID PRJ in (" + string.Join(",", _projectList) + ")");
+                    sbList.Add("v.ID_PRJ in (" + string.Join(",", _projectList) + ")");
                 }
 
                 // Filter of Drawing(Recipe)
                 if (_drawingList.Count > 0)
                 {
-                    sbList.Add("dv.ID DRAWING in (" + string.Join(",", _drawingList) + ")");
+                    sbList.Add("dv.ID_DRAWING in (" + string.Join(",", _drawingList) + ")");
                 }
 
                 result = string.Join(" AND ", sbList);
