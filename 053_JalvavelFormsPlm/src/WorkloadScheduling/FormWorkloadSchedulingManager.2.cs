@@ -103,9 +103,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                     // so list[0] is never touched here.
                     if (partialQty > 0 && list[0].ShouldCreatePartialQty)
                     {
-                        // A split item is created only when less than one unit remains, e.g. 0.4,
-                        // not 3.75.
-                        if (list[0].ProcessingQty >= 1)
+                        // A split item is created only when at least one unit remains, e.g. 3.75,
+                        // not 0.4.
+                        if (list[0].ProcessingQty < 1)
                             return;
 
                         // Without a target day there is nowhere to put the split item, so it is
