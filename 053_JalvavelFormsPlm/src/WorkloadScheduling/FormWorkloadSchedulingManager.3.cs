@@ -266,8 +266,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// <summary>
         /// Rewrites stored SCH_ORD values so each scheduling row's order matches its item's index
         /// in the resource's list for the day. Each tuple is read as Item1, Item2, Item4 and Item3
-        /// (the day). A tuple whose resource is not found is skipped, but a resource that returns
-        /// no list for the day ends the whole loop, leaving later tuples unprocessed.
+        /// (the day). A tuple whose resource is not found, or whose resource returns no list for
+        /// the day, is skipped and the remaining tuples are still processed.
         /// </summary>
         private void kut(object sender, List<ValueTuple<int, int, DayOfWeek, int>> updatedItems)
         {
@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             List<ProductionItem> list = (productionItems != null) ? Enumerable.ToList<ProductionItem>(Enumerable.Where<ProductionItem>(productionItems, new Func<ProductionItem, bool>(lc.kxq))) : null;
                             if (list == null)
                             {
-                                return;
+                                continue;
                             }
                             string text = string.Format(aps.aicm(168658), new object[]
                             {
