@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // per-unit duration into it.
             var PJRereuferentialNameColumn = new LongTimeSpanEditColumn();
             PJRereuferentialNameColumn.CellValueType = ElnoRa.ValueType.DateTime;
-            PJRereuferentialNameColumn.HeaderText = Traduction.TradWord("Salle de production");
+            PJRereuferentialNameColumn.HeaderText = Traduction.TradWord("Durée unitaire");
             PJRereuferentialNameColumn.DataPropertyName = "DurationLongTimeSpan";
             PJRereuferentialNameColumn.Name = "DurationLongTimeSpan";
             PJRereuferentialNameColumn.DisplayIndex = iColumnIndex++;
