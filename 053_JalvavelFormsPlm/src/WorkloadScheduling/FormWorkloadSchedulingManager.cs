@@ -228,9 +228,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // The feedback phase list is keyed per company, so switching company does not apply
             // another company's phase selection.
             str = SpConfiguration.GetAttribute(_appSettingsPrefix + CurrentCompany.ID.ToString() + "_listFEE_TYP.ID", true);
-            // A stored list that contains a comma falls back to every feedback type, so only a
-            // missing or single-id value goes through the split branch below.
-            if (string.IsNullOrEmpty(str) || str.Contains(","))
+            // A missing stored list falls back to every feedback type; a stored value goes
+            // through the split branch below.
+            if (string.IsNullOrEmpty(str))
             {
                 foreach (var row in _feedbackTypeTbl)
                 {
