@@ -148,8 +148,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
       }
       else if (BaseCalendarItem is ProdCustomItem prodCustomItem)
       {
-        Text = prodCustomItem.Text;
         AnyPartialQty = prodCustomItem._anyPartialQty;
+        Text = prodCustomItem.Text;
         Refresh();
       }
     }
@@ -195,10 +195,15 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         brush = IsSelected ? new SolidBrush(_color) : Brushes.White;
         g.FillPath(brush, graphicsPath);
         g.DrawPath(pen, graphicsPath);
+        if (brush != Brushes.White)
+        {
+          brush.Dispose();
+        }
       }
       finally
       {
         graphicsPath?.Dispose();
+        pen.Dispose();
       }
     }
 
@@ -242,6 +247,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         }
 
         g.Clip = clip;
+        clip.Dispose();
         if (!IsSelected)
         {
           // The black outline is drawn only when not selected, leaving the coloured border from
@@ -265,6 +271,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         bounds = Bounds;
         int y = bounds.Top + num;
         g.DrawImage(bitmap, x, y, bitmap.Width, bitmap.Height);
+        bitmap.Dispose();
       }
     }
 
@@ -341,9 +348,9 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
     protected override void Dispose(bool disposing)
     {
-      // Only the item's own TextChanged handler is removed; any subscription on a base item stays
-      // attached.
+      // The item's own TextChanged handler and any subscription on a base item are removed.
       SubscribeTextChanged(false);
+      SubscribeBaseItemTextChanged(false);
       base.Dispose(disposing);
     }
   }
