@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // drawn.
             if (resource.FeedbackTypeColor != -1)
             {
-                // Pens made here are never disposed; a new pen is created on every call.
+                // A new pen is created on every call and disposed once drawing is done.
                 var boundColor = new Pen(Color.FromArgb(resource.FeedbackTypeColor), 5);
                 // A width of 1 with a 5-pixel pen draws a solid bar about 5 pixels wide.
                 Size middleBlockSize =
@@ -103,6 +103,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 var location = new Point(bound.Location.X + TopEdgeHeight + 2, bound.Location.Y + TopEdgeHeight + 3 - 12);
                 var middleRec = new Rectangle(location, middleBlockSize);
                 graphics.DrawRectangle(boundColor, middleRec);
+                boundColor.Dispose();
             }
 
             // رسم إطار فاتح حول الجزء الأوسط
@@ -125,6 +126,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             graphics.DrawLine(whiteBoundColor,
                 middleRecWhite.X + middleRecWhite.Width, middleRecWhite.Y + 1,
                 middleRecWhite.X + middleRecWhite.Width, middleRecWhite.Y + middleRecWhite.Height);
+            whiteBoundColor.Dispose();
         }
 
         internal static void DrawUpperArc(
@@ -143,6 +145,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 {
                     graphics.DrawPath(boundColor, path);
                 }
+                boundColor.Dispose();
             }
 
             // رسم إطار فاتح حول الجزء العلوي
@@ -153,6 +156,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             {
                 graphics.DrawPath(whiteBoundColor, path);
             }
+            whiteBoundColor.Dispose();
         }
         internal static void DrawLowerArc(
             Graphics graphics,
@@ -170,6 +174,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 {
                     graphics.DrawPath(boundColor, path);
                 }
+                boundColor.Dispose();
             }
 
             // رسم حد سفلي أبيض اللون
@@ -180,6 +185,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             {
                 graphics.DrawPath(whiteBoundColor, path);
             }
+            whiteBoundColor.Dispose();
         }
 
         // مسار قوس سفلي
