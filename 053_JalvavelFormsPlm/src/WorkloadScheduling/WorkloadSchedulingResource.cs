@@ -46,6 +46,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             this.owner = new Owner(uid.ToString(), eCalendarColor.Steel);
             this.calendarView.CalendarModel.Owners.Add(owner);
             this.calendarView.DisplayedOwners.Add(owner.Key);
+            this.selectedWeek = selectedWeek;
             owner.Description = text;
             this.id = id;
             this.owner.Tag = this;
@@ -73,9 +74,10 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             get
             {
-                // The "hh" format wraps at 24 hours, since days are not shown: 90000 s displays as
-                // 01:00.
-                return TimeSpan.FromSeconds(TotalItemsDuration).ToString("hh\\:mm");
+                // The hours count includes whole days: 90000 s displays as
+                // 25:00.
+                TimeSpan total = TimeSpan.FromSeconds(TotalItemsDuration);
+                return $"{(int)total.TotalHours:00}:{total.Minutes:00}";
             }
         }
         public double TotalRemainingItemsQty { get { return totalRemainingItemsQty; } }
@@ -84,7 +86,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             get
             {
-                return TimeSpan.FromSeconds(TotalRemainingItemsDuration).ToString("hh\\:mm");
+                TimeSpan total = TimeSpan.FromSeconds(TotalRemainingItemsDuration);
+                return $"{(int)total.TotalHours:00}:{System.Math.Abs(total.Minutes):00}";
             }
         }
 
@@ -413,7 +416,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
         public string GetTotalItemDurationDisplay(DayOfWeek dayOfWeek)
         {
-            return TimeSpan.FromSeconds(totalItemDurationByDay[dayOfWeek]).ToString("hh\\:mm");
+            TimeSpan total = TimeSpan.FromSeconds(totalItemDurationByDay[dayOfWeek]);
+            return $"{(int)total.TotalHours:00}:{total.Minutes:00}";
         }
 
         public void ClearProductionItems()
