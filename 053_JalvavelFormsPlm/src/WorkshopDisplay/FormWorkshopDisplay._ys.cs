@@ -142,14 +142,14 @@ namespace Jalvavel.Forms.Plm.WorkshopDisplay
 			this.pnlWorkshop.Style.ForeColor.ColorSchemePart = eColorSchemePart.PanelText;
 			this.pnlWorkshop.Style.GradientAngle = 90;
 			this.pnlWorkshop.TabIndex = 10;
-			this.lblConf.AccessibleRole = AccessibleRole.ScrollBar;
+			this.lblConf.AccessibleRole = AccessibleRole.StaticText;
 			this.lblConf.BackgroundStyle.CornerType = eCornerType.Square;
 			this.lblConf.Location = new Point(21, 12);
 			this.lblConf.Name = "lblConf";
 			this.lblConf.Size = new Size(93, 20);
 			this.lblConf.TabIndex = 47;
 			this.lblConf.Text = aps.aicm(143030);
-			this.lblConf.UseWaitCursor = true;
+			this.lblConf.UseWaitCursor = false;
 			this.txtConf.BackColor = Color.White;
 			this.txtConf.Border.Class = aps.aicm(142980);
 			this.txtConf.Border.CornerType = eCornerType.Square;
