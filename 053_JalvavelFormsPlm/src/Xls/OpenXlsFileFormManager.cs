@@ -174,9 +174,8 @@ namespace Jalvavel.Forms.Plm.Xls
 
                                 this.form.btnClearSelectedPart.Enabled = true;
 
-                                // The ids are stored only after a successful fill. That way, a
-                                // failure leaves the previous selection as the comparison key for
-                                // the next pick.
+                                // The ids are stored only after a successful fill. A failure
+                                // resets them, so the next pick always refills the sheet.
                                 comId = dlg.ComId;
                                 dwgId = dlg.DwgId;
                                 assId = dlg.AssId;
@@ -198,6 +197,11 @@ namespace Jalvavel.Forms.Plm.Xls
                 // half-written part data.
                 if (xlsPartFiller != null)
                     xlsPartFiller.Clear();
+
+                comId = -1;
+                dwgId = -1;
+                assId = -1;
+                pceId = -1;
 
                 this.form.Refresh();
                 ElnoRa.MessageBox.Show(ex);
@@ -266,6 +270,10 @@ namespace Jalvavel.Forms.Plm.Xls
 
                 if (xlsBarFiller != null)
                     xlsBarFiller.Clear();
+
+                mefId = -1;
+                nesId = -1;
+                barId = -1;
 
                 this.form.Refresh();
                 ElnoRa.MessageBox.Show(ex);
@@ -695,12 +703,11 @@ namespace Jalvavel.Forms.Plm.Xls
                             // Scribing values are read from the selected tool's row when that tool
                             // is the one mapped to code 13. Otherwise they come from the part's
                             // own row for that mapped tool, if one exists.
-                            if (partToolRow != null)
                             {
                                 var drillingOrWorkOperationRow = Tooling_Factory.GetToolingForCorrespondanceForCompanyCourante(13).GetFirst();
                                 if (drillingOrWorkOperationRow != null)
                                 {
-                                    if (partToolRow.TOL_ID.ToInt32(0) == drillingOrWorkOperationRow.TOL_ID.ToInt32(0))
+                                    if (partToolRow != null && partToolRow.TOL_ID.ToInt32(0) == drillingOrWorkOperationRow.TOL_ID.ToInt32(0))
                                     {
                                         info.AssemblyInfo.MasterPartScribing = partToolRow.PTO_QT1.ToDouble(0);
                                         info.AssemblyInfo.MasterPartScribingProbing = partToolRow.PTO_QT2.ToDouble(0);
