@@ -226,6 +226,8 @@ namespace Jalvavel.Forms.Plm
             Form.supervisorLayout.ApplyConfig();
             Form.previewControl.Visible = true;
             Form.supervisorLayout.ResumeLayout();
+            if (Form.supervisorLayout.dotNetBarManagerSupervisorLayout != null)
+            {
             ((DockContainerItem)Form.supervisorLayout.dotNetBarManagerSupervisorLayout.GetItem(
                 global::aps.
                     aicm(
@@ -254,6 +256,7 @@ namespace Jalvavel.Forms.Plm
                 Traduction.TradWord(
                     global::aps.aicm(
                         13977));
+            }
         }
 
         #endregion
@@ -389,7 +392,9 @@ namespace Jalvavel.Forms.Plm
                         KeyValuePair<
                             Nestdet_Row,
                             NestDetPath> entry in nestDetPaths)
-                        if ((
+                        if (entry.Key.DataRow.RowState !=
+                            DataRowState.Deleted &&
+                            (
                                 ValvoNia.
                                     Base.
                                     Extensions.
@@ -401,9 +406,7 @@ namespace Jalvavel.Forms.Plm
                                                     aicm(
                                                         21332)],
                                         -1) ==
-                                nedId) &&
-                            entry.Key.DataRow.RowState !=
-                            DataRowState.Deleted)
+                                nedId))
                             return
                                 entry.
                                     Value;
