@@ -35,12 +35,15 @@ namespace Jalvavel.Forms.Plm._3DCutting {
                 dstvExportOptions.Toolings.Holes.Enabled = false;
                 dstvExportOptions.Toolings.Copes.Enabled = false;
 
-                // A null list keeps copes off. Any non-null list, even an empty one, turns copes
-                // on. Each type in the list is then switched off. Cuts are never turned on here,
+                // A null list keeps copes, holes, markings and scribings off. Any non-null list,
+                // even an empty one, turns them on. Each type in the list is then switched off. Cuts are never turned on here,
                 // so they keep the DstvExportOptions default unless Coupe is listed.
                 bool enaUsinage = wsToolingList != null;
                 if(enaUsinage) { // On active les usinages par défaut
                     dstvExportOptions.Toolings.Copes.Enabled = enaUsinage;
+                    dstvExportOptions.Toolings.Holes.Enabled = enaUsinage;
+                    dstvExportOptions.Toolings.Markings.Enabled = enaUsinage;
+                    dstvExportOptions.Toolings.Scribings.Enabled = enaUsinage;
                     // Duplicates in the list are harmless, because each case only sets its flag to
                     // false.
                     foreach (Usinage usiType in wsToolingList) {
