@@ -67,9 +67,10 @@ namespace ValvoNia.Services.Cad.Modeler
 				control.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode = SolidsMode.Flat;
 				control.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowLegends = false;
 				control.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealHolesSolids = true;
-				// Reads the profile again without a null check, unlike the gap logic above, so a
-				// row without a profile fails here once a control exists.
-				control.Options.RepresentationOptions = representationOptions.GetByProfil(row.GetProfile().Type);
+				// Uses the profile read above; a row without a profile keeps the current
+				// representation options.
+				if (profile != null)
+					control.Options.RepresentationOptions = representationOptions.GetByProfil(profile.Type);
 			}
 		}
 
