@@ -156,6 +156,7 @@ namespace ValvoNia.Services.Cad.Modeler
             };
             // This field is cleared just before the null check, so every call builds a new
             // assembly converter and none is reused between calls.
+            if (_converter3dAssembly != null) _converter3dAssembly.Dispose();
             this._converter3dAssembly = null;
             if (_converter3dAssembly == null)
             {
@@ -298,6 +299,7 @@ namespace ValvoNia.Services.Cad.Modeler
             if (_converter2dBar != null) _converter2dBar.Dispose();
             if (_converter3dBar != null) _converter3dBar.Dispose();
             if (_converterBench != null) _converterBench.Dispose();
+            if (_converter3dAssembly != null) _converter3dAssembly.Dispose();
             if (_newConverter2dPart != null) _newConverter2dPart.Dispose();
             if (_newConverter3dPart != null) _newConverter3dPart.Dispose();
             if (_converter2dRensarenBar != null) _converter2dRensarenBar.Dispose();
