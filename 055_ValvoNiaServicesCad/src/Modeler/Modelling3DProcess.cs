@@ -85,9 +85,10 @@ namespace ValvoNia.Services.Cad.Modeler
                 SetRowType();
 
                 // Blocks until the modeler thread has built the preview and viewports and set the
-                // event. If that thread throws on cancel before setting it, this wait never
-                // returns.
+                // event. On cancel that thread sets the event and ends without a message loop.
                 _event.WaitOne();
+
+                if (Cancel) throw new OperationCanceledException();
 
                 // Dispose takes the same lock, so the preview cannot be torn down while a build is
                 // in progress.
@@ -228,13 +229,21 @@ namespace ValvoNia.Services.Cad.Modeler
         {
             BuildPreviewControls();
 
-            if (Cancel) throw new OperationCanceledException();
+            if (Cancel)
+            {
+                _event.Set();
+                return;
+            }
 
             SetBaseGraphicOptions();
 
             BuildViewports();
 
-            if (Cancel) throw new OperationCanceledException();
+            if (Cancel)
+            {
+                _event.Set();
+                return;
+            }
 
             _event.Set();
 
