@@ -62,7 +62,8 @@ namespace ValvoNia.Services.Cad.Modeler
 
                     // Representation options are chosen per profile type, so face layout follows
                     // the part's profile kind.
-                    control.Options.RepresentationOptions = options1.GetByProfil(row.GetProfile().Type);
+                    if (profile != null)
+                        control.Options.RepresentationOptions = options1.GetByProfil(profile.Type);
                 }
 
                 // Returning here keeps the B-rep viewport copy below from running on the classic
