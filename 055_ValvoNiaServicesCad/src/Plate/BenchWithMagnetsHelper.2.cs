@@ -83,7 +83,7 @@ namespace ValvoNia.Services.Cad.Plate
             {
                 // Any failure, including a missing edge key or an empty edge list, surfaces as a
                 // serialization error.
-                throw new JsonSerializationException(ex.Message, ex.InnerException);
+                throw new JsonSerializationException(ex.Message, ex);
             }
             // Reached only when the JSON deserializes to null.
             throw new JsonSerializationException();
