@@ -227,8 +227,9 @@ namespace ValvoNia.Services.Cad.Plate
                             Console.WriteLine($"We have to turn syntravel of {endAngle}");
                             // Aims for the middle of the free range [currentAngle, endAngle] to
                             // keep the most clearance on both sides. With 355.2 and 356.0 degrees
-                            // it rotates by 355.6, which is -4.4.
-                            var halfAngle = (endAngle - currentAngle) / 2;
+                            // it rotates by 355.6, which is -4.4. endAngle is held to the sweep
+                            // limit, so the rotation never passes rotationMax.
+                            var halfAngle = (Math.Min(endAngle, targetAngle + 2 * rotationMax.ToRadian()) - currentAngle) / 2;
                             Console.WriteLine($"We have to turn syntravel of {currentAngle + halfAngle}");
                             Console.WriteLine();
                             rotation3D = new Rotation3D(Vector3D.AxisZ, currentAngle + halfAngle, point2);
@@ -387,10 +388,10 @@ namespace ValvoNia.Services.Cad.Plate
                                         {
                                             Console.WriteLine($"We have to turn offset of {currenttranslationToWork}");
                                             Console.WriteLine($"We have to turn offset of {currenttranslationToWork1}");
-                                            // Midpoint of the free interval along the axis. For
-                                            // example, 0.30 and 1.10 give an offset of 0.70 times
-                                            // the direction vector.
-                                            var translationMiddle = (currenttranslationToWork1 + currenttranslationToWork) / 2;
+                                            // Midpoint of the free interval along the axis, its far
+                                            // end held to translationMax. For example, 0.30 and 1.10
+                                            // give an offset of 0.70 times the direction vector.
+                                            var translationMiddle = (Math.Min(currenttranslationToWork1, translationMax) + currenttranslationToWork) / 2;
                                             Console.WriteLine($"We have to turn offset of {translationMiddle}");
                                             Console.WriteLine();
 
