@@ -18,7 +18,7 @@ namespace ValvoNia.Services.Cad.Plate
         public static Point3D GetOriginFromPositions(Part part, BenchWithMagnets bench, BenchWorkArea area = BenchWorkArea.Middle, List<double> positions = null)
         {
             if (part == null) return null;
-            if (positions != null && positions.Count == 0) return null;
+            if (positions == null || positions.Count == 0) return null;
             if (bench == null) return null;
 
             var contourList = part.GetToolings().Contours;
