@@ -30,10 +30,10 @@ namespace ValvoNia.Services.Cad.Plate
                Point3D toolPoint = null;
                computeToLeftCorner = false;
                (Point3D origin, Point3D pOrigin, Point3D pTarget, Point3D target, Vector3D vectortranslation) = GetPartOriginAndTranslation(newContourCopy.Path3D, offset);
-               if (offset == Point3D.Origin)
+               if (offset == Point3D.Origin || vectortranslation == null)
                {
-                  // With an origin offset, the tool point is the lower-left corner of the bounding
-                  // box.
+                  // With an origin offset, or when no corners were found, the tool point is the
+                  // lower-left corner of the bounding box.
                   toolPoint = new Point3D(newContourCopy.Path3D.BoundingBox.Xmin, newContourCopy.Path3D.BoundingBox.Ymin, 0);
                }
                else
