@@ -34,7 +34,7 @@ namespace ValvoNia.Services.Cad.Scribing
         /// <returns></returns>
         private List<Face3D> GetScribeFaces(int PartId, int FaceId, bool OemTolerance = true)
         {
-            // Any exception thrown while building or cutting geometry is swallowed here, and the
+            // Any exception thrown while building or cutting geometry is logged here, and the
             // method then returns null, the same result a caller gets for a face that has no
             // usable outline.
             try
@@ -753,7 +753,10 @@ namespace ValvoNia.Services.Cad.Scribing
                     return face3Ds;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                OnLog(ex, "In GetScribeFaces within " + Name + " process.");
+            }
 
             return null;
         }
