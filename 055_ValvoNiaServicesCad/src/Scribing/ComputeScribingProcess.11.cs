@@ -23,8 +23,8 @@ namespace ValvoNia.Services.Cad.Scribing
         private static Solid BuildCutSolid(PartGraphics partGraphics)
         {
             // Returns null unless this is a Part entity with a non-negative Id. Any exception
-            // thrown while building is swallowed by the empty catch, so callers get null and never
-            // an error.
+            // thrown while building is logged and then swallowed by the catch, so callers get null
+            // and never an error.
             if (partGraphics != null && partGraphics.Type == EntityType.Part && partGraphics.Id > -1)
             {
                 try
@@ -281,7 +281,10 @@ namespace ValvoNia.Services.Cad.Scribing
                     // which boolean operations succeeded.
                     return solidPanel;
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    ValvoNia.Base.Log.WriteLog(ex, "In BuildCutSolid", string.Empty, false);
+                }
             }
 
             return null;
