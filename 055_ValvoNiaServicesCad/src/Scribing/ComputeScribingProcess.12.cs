@@ -254,7 +254,7 @@ namespace ValvoNia.Services.Cad.Scribing
 							width -= (pro.GetWebThickness() + r);
 							width -= clearance;
 
-							distanceIsClear = true;
+							widthIsClear = true;
 						}
 					}
 
