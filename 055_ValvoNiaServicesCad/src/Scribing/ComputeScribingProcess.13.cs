@@ -168,10 +168,11 @@ namespace ValvoNia.Services.Cad.Scribing
                     {
                         foreach (Point3D pathPoint in this.PathPoints)
                         {
+                            Solid markingSolid = null;
                             try
                             {
                                 bool isValid = true;
-                                Solid markingSolid = (Solid)this.ExtrudedSolid.Clone();
+                                markingSolid = (Solid)this.ExtrudedSolid.Clone();
                                 // The cut plane passes through StartPoint with its normal across
                                 // the segment on the face; a marking that does not reach this
                                 // plane is rejected below, so every candidate must straddle the
@@ -285,7 +286,9 @@ namespace ValvoNia.Services.Cad.Scribing
                                         {
                                             isValid = true;
                                         }
+                                        DisposeSolids(differenceSolids);
                                     }
+                                    DisposeSolids(unionSolids);
                                 }
 
                                 if (isValid)
@@ -303,7 +306,9 @@ namespace ValvoNia.Services.Cad.Scribing
                                             {
                                                 isValid = true;
                                             }
+                                            DisposeSolids(cutDifferenceSolids);
                                         }
+                                        DisposeSolids(cutUnionSolids);
                                     }
                                 }
 
@@ -316,6 +321,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                         foreach (Solid solid in this.solids)
                                         {
                                             Solid[] intersectionSolids = Solid.Intersection(solid, markingSolid);
+                                            DisposeSolids(intersectionSolids);
                                             if (intersectionSolids != null && intersectionSolids.Length != 0)
                                             {
                                                 isValid = false;
@@ -372,6 +378,13 @@ namespace ValvoNia.Services.Cad.Scribing
                                 }
                             }
                             catch { }
+                            finally
+                            {
+                                if (markingSolid != null)
+                                {
+                                    markingSolid.Dispose();
+                                }
+                            }
                         }
                     }
                 }
@@ -379,6 +392,24 @@ namespace ValvoNia.Services.Cad.Scribing
                 // Null when no path point passes every test, or when Initialize left a required
                 // solid, the marking or the path empty.
                 return result;
+            }
+
+            /// <summary>
+            /// Dispose the solids of a boolean result
+            /// </summary>
+            private static void DisposeSolids(Solid[] results)
+            {
+                if (results == null)
+                {
+                    return;
+                }
+                foreach (Solid item in results)
+                {
+                    if (item != null)
+                    {
+                        item.Dispose();
+                    }
+                }
             }
             #endregion
             #region Dispose
