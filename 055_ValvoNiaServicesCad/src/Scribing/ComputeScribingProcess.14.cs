@@ -26,6 +26,7 @@ namespace ValvoNia.Services.Cad.Scribing
                     // Cleared first so a skipped build or a failure never leaves a marking from an
                     // earlier call.
                     this.Marking = null;
+                    this.ExtrudedSolid = null;
 
                     if (PartItem != null && !string.IsNullOrEmpty(Part.Name))
                     {
