@@ -74,6 +74,7 @@ namespace ValvoNia.Services.Cad.Scribing
 			this.scribingActive = true;
 
 			// Calcolo delle preview del pezzo
+			this.previewObject = null;
 			this.InitializeCaches();
 
 			this.BuildScribingGeometry();
