@@ -146,7 +146,7 @@ public partial class ComputeScribingProcess : ApplicationProcess<ComputeScribing
                                                                 curve1.EndPoint == curve2.StartPoint)
                                                             {
                                                                 // Each tuple holds the face index, the curve index
-                                                                // in that face's outline, the other face index, and
+                                                                // in that face's outline or inline, the other face index, and
                                                                 // the curve index in the loop of the other face
                                                                 // where the match was found. That loop is either its
                                                                 // outline or one of its inlines. Both face indexes
@@ -203,23 +203,23 @@ public partial class ComputeScribingProcess : ApplicationProcess<ComputeScribing
                                             }
                                         }
 
-                                        // This repeats the outline-curve matching above, but only
-                                        // for faces that also have inlines. Any match found here
-                                        // is appended to itemIndexes a second time next to the
-                                        // entry from the first pass. Code reading itemIndexes
-                                        // therefore sees repeated tuples for such faces.
+                                        // The same matching is done for the curves of each inline
+                                        // of the current face. Their tuples hold the curve index
+                                        // within that inline.
                                         if (currentFace.Inlines != null &&
                                             currentFace.Inlines.Count > 0)
                                         {
-                                            if (currentFace.Outline.Curves != null &&
-                                                currentFace.Outline.Curves.Count > 0)
+                                            for (int iCurInline = 0; iCurInline < currentFace.Inlines.Count; iCurInline++)
                                             {
-                                                for (int i = 0; i < currentFace.Outline.Curves.Count; i++)
+                                            if (currentFace.Inlines[iCurInline].Curves != null &&
+                                                currentFace.Inlines[iCurInline].Curves.Count > 0)
+                                            {
+                                                for (int i = 0; i < currentFace.Inlines[iCurInline].Curves.Count; i++)
                                                 {
                                                     var found = false;
                                                     var curve1 = new Segment3D(
-                                                        currentFace.Outline.Curves[i].StartPoint,
-                                                        currentFace.Outline.Curves[i].EndPoint);
+                                                        currentFace.Inlines[iCurInline].Curves[i].StartPoint,
+                                                        currentFace.Inlines[iCurInline].Curves[i].EndPoint);
 
                                                     for (int iOther = 0;
                                                          iOther < PartFaces[idSolid].Count && !found;
@@ -290,6 +290,7 @@ public partial class ComputeScribingProcess : ApplicationProcess<ComputeScribing
                                                         }
                                                     }
                                                 }
+                                            }
                                             }
                                         }
                                     }
