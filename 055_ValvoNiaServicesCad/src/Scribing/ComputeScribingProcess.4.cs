@@ -360,7 +360,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                                                                         // stored again.
                                                                                                                                         if (!HasCurveData && line2.Count == 1)
                                                                                                                                         {
-                                                                                                                                            if (Parts[others].GetProfile().Type == SectionType.Cylinder || Parts[others].GetProfile().Type == SectionType.ConicShape)
+                                                                                                                                            if (Parts.ContainsKey(others) && Parts[others] != null && (Parts[others].GetProfile().Type == SectionType.Cylinder || Parts[others].GetProfile().Type == SectionType.ConicShape))
                                                                                                                                             {
                                                                                                                                                 //skip a single curve that already lies on an in line of the other part
                                                                                                                                                 ICurve3D otherCurve = ((ICloneable)line2[0]).Clone() as ICurve3D;
