@@ -49,9 +49,9 @@ namespace ValvoNia.Services.Cad.Scribing
                                 foreach (Tuple<int, List<ICurve3D>> t in CurveGroups[pk][fk][ck])
                                 {
                                     // Cancellation is checked between steps, so a long run stops
-                                    // within one step of the flag being set. The exception is
-                                    // thrown inside the try below, so it is caught there and
-                                    // logged as well.
+                                    // within one step of the flag being set. A cancellation
+                                    // raised inside the try below is passed on to the caller,
+                                    // not logged.
                                     if (Cancel)
                                     {
                                         throw new OperationCanceledException();
@@ -268,11 +268,11 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                                     throw new OperationCanceledException();
                                                                                 }
 
-                                                                                cs = ComputeScribedPaths(pk, fk, ck, index, path.Curves, true);
+                                                                                List<List<ICurve3D>> trimmed = ComputeScribedPaths(pk, fk, ck, index, path.Curves, true);
 
-                                                                                if (cs != null && cs.Count > 0)
+                                                                                if (trimmed != null && trimmed.Count > 0)
                                                                                 {
-                                                                                    foreach (List<ICurve3D> ls in cs)
+                                                                                    foreach (List<ICurve3D> ls in trimmed)
                                                                                     {
                                                                                         if (Cancel)
                                                                                         {
@@ -353,11 +353,14 @@ namespace ValvoNia.Services.Cad.Scribing
                                             }
                                         }
                                     }
+                                    catch (OperationCanceledException)
+                                    {
+                                        throw;
+                                    }
                                     catch (Exception e)
                                     {
-                                        // Any failure in this group, including a cancellation
-                                        // raised inside the try, is logged with the process name,
-                                        // and the loop moves on to the next group.
+                                        // Any other failure in this group is logged with the
+                                        // process name, and the loop moves on to the next group.
                                         OnLog(e, "Problem during chamfer computation in process (" + Name + ").");
                                     }
                                 }
