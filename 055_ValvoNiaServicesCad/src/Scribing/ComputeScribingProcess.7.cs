@@ -163,7 +163,7 @@ namespace ValvoNia.Services.Cad.Scribing
                     // L and Z sections always use their own ordering. Other sections use it only
                     // when the curve count matches the count expected for that type; otherwise the
                     // rectangular-bar ordering is used.
-                    if (p.GetProfile().Type == SectionType.L || part.GetProfile().Type == SectionType.Z
+                    if (part.GetProfile().Type == SectionType.L || part.GetProfile().Type == SectionType.Z
                         || ScribingOptions.GetCurvesNumber(part.GetProfile().Type) == path3D.Count)
                     {
                         spsOptim = ScribingOptions.GetOptimizedPath(part.GetProfile().Type, crvs2d);
