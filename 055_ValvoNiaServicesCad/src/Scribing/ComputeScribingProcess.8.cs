@@ -45,8 +45,8 @@ namespace ValvoNia.Services.Cad.Scribing
                             foreach (var idPath3D in CurveResults[idPartPourM][idCurve2D].Keys)
                             {
                                 // Cancellation is checked per path and per point. The
-                                // OperationCanceledException is thrown inside the per-path try, so
-                                // the catch there logs it and the loop moves on.
+                                // OperationCanceledException is thrown inside the per-path try, and
+                                // the catch there rethrows it so the whole method cancels.
                                 if (base.Cancel)
                                     throw new OperationCanceledException();
                                 try
@@ -129,6 +129,10 @@ namespace ValvoNia.Services.Cad.Scribing
                                     }
                                 }
 
+                                catch (OperationCanceledException)
+                                {
+                                    throw;
+                                }
                                 catch (Exception e)
                                 {
                                     // An error in one path is logged, and the remaining paths
