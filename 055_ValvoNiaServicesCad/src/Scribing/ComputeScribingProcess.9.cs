@@ -73,7 +73,7 @@ namespace ValvoNia.Services.Cad.Scribing
 
                         // Cancellation is checked per other part, per curve, per linked face and
                         // per searched face, so a long pass stops quickly. Cancellation is not
-                        // caught by the handler below because it is thrown before the try block.
+                        // caught by the handler below.
                         if (Cancel) throw new OperationCanceledException();
                         try
                         {
@@ -128,6 +128,8 @@ namespace ValvoNia.Services.Cad.Scribing
                                     if (distanceAverage < distanceMin ||
                                         Math.Abs(distanceAverage - distanceMin) < 0.0001)
                                     {
+                                        if (Math.Abs(distanceAverage - distanceMin) >= 0.0001)
+                                            facesToScribe.Clear();
                                         distanceMin = distanceAverage;
                                         // The contact curves are cloned so later edits do not
                                         // change the shared CurveGroups data.
@@ -943,6 +945,7 @@ namespace ValvoNia.Services.Cad.Scribing
                                                                             .Where(faceContext.MatchesLinkedPlaneAlt)
                                                                             .Select(p => p.Key)
                                                                             .First();
+                                                                        break;
                                                                     }
                                                                 }
                                                             }
@@ -1251,9 +1254,9 @@ namespace ValvoNia.Services.Cad.Scribing
                                 }
                             }
                         }
-                        catch (Exception ex)
+                        catch (Exception ex) when (!(ex is OperationCanceledException))
                         {
-                            // Any failure for one part pair is logged and the loop goes on to the
+                            // Any other failure for one part pair is logged and the loop goes on to the
                             // next pair. Marks already written to PartPaths for that pair stay in
                             // place.
                             OnLog(ex, $"Exception on process: {Name}");
