@@ -139,7 +139,8 @@ namespace ValvoNia.Services.Cad.Scribing
 
                     try
                     {
-                        Solid tmp = (Solid)this.baseSolid.Clone();
+                        this.cutSolid = (Solid)this.baseSolid.Clone();
+                        Solid tmp = (Solid)this.cutSolid.Clone();
                         // Each cut clones the current solid and keeps the result only on Success,
                         // so a failed cut leaves the previous stage untouched instead of half-cut.
                         Plane plane = new Plane(new devDept.Geometry.Point3D(bbx.Min.X, 0, 0), -1.0 * devDept.Geometry.Vector3D.AxisX);
@@ -155,9 +156,8 @@ namespace ValvoNia.Services.Cad.Scribing
 
                     try
                     {
-                        // When the Min.X cut failed, cutSolid is still null here and this Clone
-                        // throws; the catch then leaves cutSolid null and the remaining cuts fail
-                        // the same way.
+                        // When the Min.X cut failed, cutSolid still holds the untrimmed copy of
+                        // baseSolid, so the remaining cuts start from it.
                         Solid tmp = (Solid)this.cutSolid.Clone();
                         Plane plane = new Plane(new devDept.Geometry.Point3D(bbx.Max.X, 0, 0), devDept.Geometry.Vector3D.AxisX);
                         if(tmp.CutBy(plane) == booleanFailureType.Success)
