@@ -332,6 +332,7 @@ namespace ValvoNia.Services.Cad.Scribing
             {
                 this.OnLog(ex, ValvoNia.Services.Cad.Intl.Intl.Process + Name + ValvoNia.Services.Cad.Intl.Intl.FailedExecut);
                 this.OnAborted(ex);
+                result = null;
             }
 
             // This is reached on success, on the early return paths that set it first, and after
