@@ -263,6 +263,7 @@ namespace ValvoNia.Services.Cad.Scribing
             edgeGap = 1;
             flangeGap = 15;
             profileOptions = new ProfileScribingOptions();
+            profileOptions.PropertyChanged += ProfileOptions_PropertyChanged;
             webPartLocation = WebPartLocation.Out;
             addMarking = false;
             markingLocation = MarkingLocation.Webside;
