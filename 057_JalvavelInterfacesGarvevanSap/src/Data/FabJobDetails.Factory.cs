@@ -38,9 +38,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.Data
                 string sqlStatement = string.Empty;
 
                 sqlStatement = sqlStatement + "SELECT" + System.Environment.NewLine;
-                // This column and the next both use the alias BAR_ASS_NAM, so the result holds two
-                // columns named BAR_ASS_NAM.
-                sqlStatement = sqlStatement + "	exo_advance_fabjobs_mes.mef_id AS BAR_ASS_NAM," + System.Environment.NewLine;
+                // This column carries the job id; the next carries the assignment name.
+                sqlStatement = sqlStatement + "	exo_advance_fabjobs_mes.mef_id AS MEF_ID," + System.Environment.NewLine;
                 sqlStatement = sqlStatement + "	alm_assignment.ass_name AS BAR_ASS_NAM," + System.Environment.NewLine;
                 sqlStatement = sqlStatement + "	alm_assignment.ass_type AS BAR_ASS_TYPE," + System.Environment.NewLine;
                 sqlStatement = sqlStatement + "	cad_parts.pce_id AS BAR_BAR_ID," + System.Environment.NewLine;
