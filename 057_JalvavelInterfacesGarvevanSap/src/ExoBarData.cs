@@ -165,7 +165,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         {
             get
             {
-                string rVal = string.Format("NesBon: {0}, BarIdt: {1}, BarId: {2}, NedId:{3}, ", this.CpyId, this.NesBon, this.BarIdt, this.BarId, this.NedId);
+                string rVal = string.Format("CpyId: {0}, NesBon: {1}, BarIdt: {2}, BarId: {3}, NedId:{4}, ", this.CpyId, this.NesBon, this.BarIdt, this.BarId, this.NedId);
                 rVal += string.Format("OdP: {0}, RootOdP: {1}, ComNam: {2}, PceNam:{3}, ", this.OdP, this.RootOdP, this.ComNam, this.PceNam);
                 rVal += string.Format("BarChu: {0}, BarLen: {1}, BarQty: {2}, Qty:{3}, ", this.BarChu, this.BarLen, this.BarQty, this.Qty);
                 rVal += string.Format("ComPos: {0}, WorkCenter: {1}, BarDorrevik:{2}", this.ComPos, this.WorkCenter, this.BarDorrevik);
