@@ -33,8 +33,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FabJobExport
             base.OnLoaded();
 
             // Both lists are rebuilt from the MachineEquiv rows bound in the constructor.
-            this.UpdateWsListItemVisibility();
             this.BuildWsList();
+            this.UpdateWsListItemVisibility();
             this.Form.superTabControl1.SelectedPanel = this.Form.stcpMain;
         }
 
@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FabJobExport
             {
                 DevComponents.DotNetBar.ButtonItem newItem = new DevComponents.DotNetBar.ButtonItem()
                 {
-                    Name = string.Format("buttonItem{0}", i),
+                    Name = string.Format("buttonItem{0}", i++),
                     Text = row.WS_NAM.ToString(),
                     Tag = row.WS_ID.ToInt32(),
                     Visible = true
