@@ -155,13 +155,16 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FabJobExport
             };
 
             // The metadata path is built from sapIDS with single quotes doubled for the DataTable
-            // filter. If no row matches, FirstOrDefault returns null and the MDT_X access throws.
-            var v = metaDatas.Select($"MDX_PATH='../BarNestRemnantsQualities/{sapIDS.Replace("'", "''")}/'").FirstOrDefault().MDT_X.ToString();
+            // filter. If no row matches, the component gets no characteristic entries.
+            var v = metaDatas.Select($"MDX_PATH='../BarNestRemnantsQualities/{sapIDS.Replace("'", "''")}/'").FirstOrDefault()?.MDT_X.ToString();
             var serializer = new XmlSerializer(typeof(StockToStockCharNav), new XmlRootAttribute("StockToStockCharNav"));
             StockToStockCharNav stucs = null;
-            using (StringReader textReader = new StringReader(v))
+            if (!string.IsNullOrEmpty(v))
             {
-                stucs = (StockToStockCharNav)serializer.Deserialize(textReader);
+                using (StringReader textReader = new StringReader(v))
+                {
+                    stucs = (StockToStockCharNav)serializer.Deserialize(textReader);
+                }
             }
             // An empty characteristics list leaves the component with no characteristic entries.
             if (stucs != null && stucs.Count > 0)
