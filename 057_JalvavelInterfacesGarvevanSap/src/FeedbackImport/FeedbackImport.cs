@@ -557,9 +557,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.FeedbackImport
             if (nesFlgRow != null)
             {
                 // When no flag row matches, nothing is subtracted and the full quantity is booked.
-                // A non-numeric MOI_QTY counts as 0. If the stored amount is equal to or greater
+                // A non-numeric MOI_QTY or MOI_QTY_ERR counts as 0. Both booked and error
+                // quantity count as stored. If the stored amount is equal to or greater
                 // than the incoming total, the result is zero or negative and nothing below runs.
-                qty -= nesFlgRow.MOI_QTY.ToInt32(0);
+                qty -= nesFlgRow.MOI_QTY.ToInt32(0) + nesFlgRow.MOI_QTY_ERR.ToInt32(0);
             }
 
             //If there is anything left to write, write it
