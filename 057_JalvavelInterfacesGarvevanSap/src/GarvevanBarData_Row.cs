@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -16,10 +17,12 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
     #region Variables
 
     /// <summary>
-    /// Shared by every query method, so Save always writes through the adapter of whichever table
-    /// was read last.
+    /// Adapter of the most recent read, used by Save for a table that has no adapter of its own.
     /// </summary>
     private static DbDataAdapter da;
+
+    private static readonly ConditionalWeakTable<GarvevanBarData_Table, DbDataAdapter> tableAdapters =
+      new ConditionalWeakTable<GarvevanBarData_Table, DbDataAdapter>();
 
     #endregion Variables
 
@@ -54,11 +57,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 
         SP_DataTable dt = null;
 
-        // The adapter is kept so Save can push this table's changes back, and any later read
-        // replaces it.
+        // The adapter is kept with this table so Save can push its changes back.
         da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, ref dt);
 
         ret = new GarvevanBarData_Table(dt);
+        tableAdapters.Add(ret, da);
       }
       catch
       {
@@ -95,6 +98,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, ref dt);
 
         ret = new GarvevanBarData_Table(dt);
+        tableAdapters.Add(ret, da);
       }
       catch
       {
@@ -179,6 +183,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
       da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, ref dt, false);
 
       GarvevanBarData_Table ret = new GarvevanBarData_Table(dt);
+      tableAdapters.Add(ret, da);
 
       return ret;
     }
@@ -305,12 +310,15 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
     }
 
     /// <summary>
-    /// Saves through the adapter stored by the most recent read, so a read of another table in
-    /// between sends this table through the wrong adapter.
+    /// Saves through the adapter stored with the table when it was read, or the adapter of the
+    /// most recent read for a table that has none.
     /// </summary>
     public static void Save(GarvevanBarData_Table tblCountry)
     {
-      ConnexionManager.PlmMain.SaveTable(da, tblCountry);
+      DbDataAdapter adapter;
+      if (tblCountry == null || !tableAdapters.TryGetValue(tblCountry, out adapter))
+        adapter = da;
+      ConnexionManager.PlmMain.SaveTable(adapter, tblCountry);
     }
 
     #endregion Functions Public
