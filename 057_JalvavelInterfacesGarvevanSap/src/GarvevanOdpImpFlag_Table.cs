@@ -35,10 +35,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
     protected override void SetDescription()
     {
       this.nomTable = Name;
-      // The quantity columns are passed to CreateKey and the order and workstation columns to
+      // The order and workstation columns are passed to CreateKey and the quantity columns to
       // CreateColumn.
-      this.CreateColumn(MOI_ODP, MOI_WS);
-      this.CreateKey(MOI_QTY, MOI_QTY_ERR);
+      this.CreateColumn(MOI_QTY, MOI_QTY_ERR);
+      this.CreateKey(MOI_ODP, MOI_WS);
       this.CreateStandardColumn();
       // An empty id field name is given, so no single id column is set for this table.
       this.sChampId = "";
