@@ -90,14 +90,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                         }
                     }
                     // Only the first detail (lowest NedId) is compared for BarQty and BarIdt, so a
-                    // bar's quantity and index are taken as the same on all its rows. If the
-                    // current side has no rows with NedId > 0, FirstOrDefault() returns null and
-                    // .BarQty throws.
-                    if(currentNestingBars.FirstOrDefault().BarQty != tableNestingBars.FirstOrDefault()?.BarQty)
+                    // bar's quantity and index are taken as the same on all its rows. If neither
+                    // side has rows with NedId > 0, both values are null and compare as equal.
+                    if(currentNestingBars.FirstOrDefault()?.BarQty != tableNestingBars.FirstOrDefault()?.BarQty)
                     {
                         qtyChangedBars.Add(barId);
                     }
-                    if(currentNestingBars.FirstOrDefault().BarIdt != tableNestingBars.FirstOrDefault()?.BarIdt)
+                    if(currentNestingBars.FirstOrDefault()?.BarIdt != tableNestingBars.FirstOrDefault()?.BarIdt)
                     {
                         idxChangedBars.Add(barId);
                     }
