@@ -112,6 +112,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
             {
                 sapPerfTraceWritter.Flush();
                 Trace.Listeners.Remove(sapPerfTraceWritter);
+                sapPerfTraceWritter.Dispose();
                 sapPerfTraceWritter = null;
             }
 
