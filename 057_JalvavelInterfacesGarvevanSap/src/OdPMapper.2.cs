@@ -135,7 +135,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 }
                 part.Material = existing;
             }
-            // A read treatment is registered in the shared list but never assigned to the part
+            // A read treatment is registered in the shared list and assigned to the part
             // here.
             SpTreatment readTreatment = MapTreatment(o.OdpToCharNav);
             if (readTreatment is null == false)
@@ -146,6 +146,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     allTreatments.Add(readTreatment);
                     existing = readTreatment;
                 }
+                part.Treatment = existing;
             }
             if (part.Profile is null == false)
             {
