@@ -154,7 +154,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     sapMaterial.Name = "HB";
                     break;
                 case "A 314":
-                    sapMaterial.Name = "S335JR";
+                    sapMaterial.Name = "S355JR";
                     break;
                 case "A 315":
                     sapMaterial.Name = "S355JR";
