@@ -300,11 +300,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             NumberFormatInfo commaDec = new NumberFormatInfo();
             commaDec.NumberDecimalSeparator = ".";
 
-            // Keeps rows whose Value is not blank and whose GroupName starts with 'R' or 'W'. An
-            // empty GroupName string throws IndexOutOfRangeException here, and a null GroupName
-            // cell throws NullReferenceException.
+            // Keeps rows whose Value is not blank and whose GroupName starts with 'R' or 'W'. Rows
+            // with an empty or null GroupName are skipped.
             return profileMetadataTable.Where(e =>
                     string.IsNullOrWhiteSpace(e[TMetaData.Value]?.ToString()) == false
+                    && !string.IsNullOrEmpty(e[TMetaData.GroupName]?.ToString())
                     && (e[TMetaData.GroupName].ToString()[0] == 'R' || e[TMetaData.GroupName].ToString()[0] == 'W'))
                 .Select(e =>
                 {
