@@ -213,81 +213,56 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
       }
 
       #region Quality Name
-      // The switch on length, then on one character, only narrows the search. The full string
-      // comparison decides the name. A quality with no match leaves r.Name null.
+      // The full quality string decides the name. A quality with no match leaves r.Name null.
       if (r.Quality != null)
-        switch (r.Quality.Length)
+        switch (r.Quality)
         {
-          case 2:
-            switch (r.Quality[1])
-            {
-              case '2':
-                if (r.Quality == "S235")
-                  r.Name = "Fe 360 B FN";
-                break;
-
-              case '3':
-                if (r.Quality == "S355")
-                  r.Name = "Fe 510 D FF";
-                break;
-
-              case '5':
-                if (r.Quality == "S275")
-                  r.Name = "Fe 430 C FF";
-                else if (r.Quality == "S335")
-                  r.Name = "Fe 490 DD";
-                break;
-
-              case '6':
-                if (r.Quality == "S235W")
-                  r.Name = "Fe 360 B FN-0 CORTEN";
-                break;
-
-              case '7':
-                if (r.Quality == "S275N")
-                  r.Name = "Fe 430 D FF";
-                break;
-            }
+          case "S235":
+            r.Name = "Fe 360 B FN";
             break;
 
-          case 4:
-            switch (r.Quality[2])
-            {
-              case '0':
-                if (r.Quality == "S2200")
-                  r.Name = "Fe 360 D2 FF";
-                break;
-
-              case '1':
-                if (r.Quality == "S2310")
-                  r.Name = "Fe 460 D2 FF";
-                break;
-
-              case '2':
-                if (r.Quality == "S2225")
-                  r.Name = "Fe 430 D2 FF";
-                break;
-
-              case '7':
-                if (r.Quality == "S3275")
-                  r.Name = "Fe 490 DD2";
-                break;
-
-              case '8':
-                if (r.Quality == "S2355")
-                  r.Name = "Fe 510 D2 F";
-                break;
-
-              case '9':
-                if (r.Quality == "S2375")
-                  r.Name = "Fe 570 D2 F";
-                break;
-            }
+          case "S355":
+            r.Name = "Fe 510 D FF";
             break;
 
-          case 3:
-            if (r.Quality == "S355")
-              r.Name = "Fe 510 D FF";
+          case "S275":
+            r.Name = "Fe 430 C FF";
+            break;
+
+          case "S335":
+            r.Name = "Fe 490 DD";
+            break;
+
+          case "S235W":
+            r.Name = "Fe 360 B FN-0 CORTEN";
+            break;
+
+          case "S275N":
+            r.Name = "Fe 430 D FF";
+            break;
+
+          case "S2200":
+            r.Name = "Fe 360 D2 FF";
+            break;
+
+          case "S2310":
+            r.Name = "Fe 460 D2 FF";
+            break;
+
+          case "S2225":
+            r.Name = "Fe 430 D2 FF";
+            break;
+
+          case "S3275":
+            r.Name = "Fe 490 DD2";
+            break;
+
+          case "S2355":
+            r.Name = "Fe 510 D2 F";
+            break;
+
+          case "S2375":
+            r.Name = "Fe 570 D2 F";
             break;
         }
       #endregion Quality Name
