@@ -260,10 +260,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap {
 		internal static List<string> Filters4MSTUProfile(MetaData_Table profileMetadataTable, int prfId) {
 			NumberFormatInfo commaDec = new NumberFormatInfo();
 			commaDec.NumberDecimalSeparator = @",";
-			// Rows are matched by row id and by the MS_SPESS_LA code, and their short strings are
+			// Rows are matched by row id and by the MS_SPESS_TU code, and their short strings are
 			// returned unparsed; the comma-decimal format above is not used.
 			List<string> vals = (from m in profileMetadataTable
-				where m.MDT_ROW_ID.ToInt32(0) == prfId && m.MDT_CODE.ToString() == SapMSLAProfileCharacteristic.MS_SPESS_LA.ToString()
+				where m.MDT_ROW_ID.ToInt32(0) == prfId && m.MDT_CODE.ToString() == SapMSTUProfileCharacteristic.MS_SPESS_TU.ToString()
 				select m.MDT_C.ToString()).ToList();
 			return vals;
 		}
