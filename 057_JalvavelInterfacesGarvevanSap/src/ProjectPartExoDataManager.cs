@@ -71,6 +71,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                         this.table.NewRow(newOdpRow);
                         foreach (SpPartOdPChild child in odp.Children)
                         {
+                            // On a new root, the original quantity is the root's own quantity plus
+                            // every child's, cancelled ones included as on a recreated root below.
+                            // For a root of 10 with children of 4 and 6, it becomes 20, while the
+                            // current quantity stays 10.
+                            newOdpRow.MPD_QTE_ORIG = (decimal)newOdpRow.MPD_QTE_ORIG.ToInt32(0) + child.OdpQty;
+                            // A cancelled child gets no row, as on an existing root.
+                            if (child.Canceled) continue;
                             GarvevanPartData_Row newChildRow = new GarvevanPartData_Row(this.table.GetTable())
                             {
                                 CPY_ID = this.CpyId,
@@ -81,10 +88,6 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                                 MPD_QTE_CURRENT = child.OdpQty,
                                 MPD_QTE_ORIG = child.OdpQty
                             };
-                            // On a new root, the original quantity is the root's own quantity plus
-                            // every child's. For a root of 10 with children of 4 and 6, it becomes
-                            // 20, while the current quantity stays 10.
-                            newOdpRow.MPD_QTE_ORIG = (decimal)newOdpRow.MPD_QTE_ORIG.ToInt32(0) + child.OdpQty;
                             if (child.BarId > 0) newChildRow.MPD_ODP_BAR = child.BarId;
                             if (child.NumBon > 0) newChildRow.MPD_ODP_BON = child.NumBon;
                             if (ProjectId > 0) newChildRow.COM_ID = ProjectId;
