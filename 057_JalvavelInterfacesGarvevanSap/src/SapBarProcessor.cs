@@ -115,9 +115,9 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 {
                     case SuggestedAction.Use:
                         ExoBarData target = mergableBarDetails.First();
-                        // The local fields are copied onto the target only when the ERP accepted
-                        // the nesting. The target is still added to affectedBarDetails when the
-                        // ERP call fails, so its work center is moved later in Step 2 either way.
+                        // The local fields are copied onto the target, and the target is added to
+                        // affectedBarDetails for the work center move in Step 2, only when the ERP
+                        // accepted the nesting.
                         if (ProcessUseSAP(nesBon, barIdt, barId, target, SapRunner))
                         {
                             target.NesBon = nesBon;
@@ -129,8 +129,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 
                             BarExoManager.UpdateFrom(target);
                             PpExoManager.UpdateFrom(target);
+                            affectedBarDetails.Add(target);
                         }
-                        affectedBarDetails.Add(target);
                         break;
                     // The only break in this case sits inside the success branch. A failed merge,
                     // or a merge that returns no detail, falls through to the throw below.
@@ -141,6 +141,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                             if (finalMergedBarDetail != null)
                             {
                                 finalMergedBarDetail.NesBon = nesBon;
+                                finalMergedBarDetail.BarIdt = barIdt;
                                 finalMergedBarDetail.BarId = barId;
                                 finalMergedBarDetail.CpyId = cpyId;
                                 finalMergedBarDetail.NedId = bd.NedId;
@@ -609,6 +610,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     ExoBarData localSplitTarget = new ExoBarData()
                     {
                         BarId = barId,
+                        BarIdt = barIdt,
                         NesBon = nesBon,
                         NedId = nedId,
                         CpyId = localMergeTarget.CpyId,
