@@ -431,10 +431,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             }
             if (!revertGoodEnough)
             {
-                // The pre-decrement starts at the line just before the one that failed to revert,
-                // and runs lines downward to index 0. This is the reverse of the order Run uses.
+                // The pre-increment starts at the line just after the one that failed to revert,
+                // and runs the already reverted lines upward to the last one, in the order Run uses.
                 // The return value of Run is ignored.
-                while (--index >= 0)
+                while (++index < Count)
                 {
                     this[index].Run(SapHelper);
                 }
