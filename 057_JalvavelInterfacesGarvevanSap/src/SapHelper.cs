@@ -424,7 +424,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 
             List<Odp> result = new List<Odp>();
 
-            foreach (var k in projects)
+            foreach (var k in projects.GroupBy(p => p.refnum).Select(g => g.First()))
             {
                 // Each project is read with BeginningOfTimeTS, not with the timestamp passed in.
                 result.AddRange(GetOdPsForProject(division, k.refnum, BeginningOfTimeTS));
@@ -557,10 +557,11 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 while(d.MoveNext())
                 {
                     KeyValuePair<string, object> p = d.Current;
-                    // Keys without "-x" are copied by reflection onto properties of the same name.
+                    // Keys without "-x", other than the operations, are copied by reflection onto
+                    // properties of the same name.
                     // A key with no matching property, or a value of the wrong type, is skipped
                     // without error.
-                    if(!p.Key.Contains("-x"))
+                    if(!p.Key.Contains("-x") && p.Key != "OdpToOpeNav")
                     {
                         try
                         {
