@@ -152,10 +152,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 string cookies = cookieHeader.Value;
                 if (!string.IsNullOrWhiteSpace(cookies))
                 {
-                    // All cookies may arrive in one header joined by commas; splitting on commas
-                    // also breaks any cookie whose attributes hold a comma, such as an expiry
-                    // date.
-                    string[] bradavanCookies = cookies.Split(',');
+                    // All cookies may arrive in one header joined by commas; the whole header is
+                    // passed to SetCookies, which tells cookie separators from commas inside
+                    // attributes such as an expiry date.
+                    string[] bradavanCookies = new[] { cookies };
                     if (bradavanCookies.Length > 0)
                     {
                         if (this.cookieContainer == null)
@@ -213,7 +213,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 // UriBuilder.Query keeps its leading '?', so it is stripped from the first pair;
                 // if the query is empty the list holds one empty string and the deep-search text
                 // lands after an empty first pair, giving a leading '&'.
-                queryKeyVal[0] = queryKeyVal[0].Substring(1);
+                queryKeyVal[0] = queryKeyVal[0].TrimStart('?');
                 // The deep-search text is placed second, right after the first existing pair; with
                 // no existing query it becomes the only real pair.
                 queryKeyVal.Insert(1, this.dataContextDeepSearchQuery);
@@ -490,11 +490,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         }
 
         /// <summary>
-        /// As an async void callback, the client does not wait past the first await, so the payload
-        /// rewrite and logging may finish after the request has been sent and errors here are not
-        /// seen by the caller.
+        /// Runs synchronously, so the payload rewrite and logging finish before the request is
+        /// sent and errors here reach the caller.
         /// </summary>
-        async void SimpleClientBeforeRequest(HttpRequestMessage httpReqMess)
+        void SimpleClientBeforeRequest(HttpRequestMessage httpReqMess)
         {
             if (string.IsNullOrWhiteSpace(this.sapToken)) { this.sapToken = "fetch"; }
 
@@ -518,7 +517,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                         // The content stream is read here and then replaced, so the rewritten
                         // JSON, not the original, is what goes out; the media type is reset to
                         // JSON because new StreamContent has none.
-                        await httpReqMess.Content.CopyToAsync(stream);
+                        httpReqMess.Content.CopyToAsync(stream).GetAwaiter().GetResult();
 
                         string jsonPayload = Encoding.UTF8.GetString(stream.ToArray());
 
@@ -541,7 +540,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 {
                     using (MemoryStream stream = new MemoryStream())
                     {
-                        await httpReqMess.Content.CopyToAsync(stream);
+                        httpReqMess.Content.CopyToAsync(stream).GetAwaiter().GetResult();
 
                         payloadStr = Encoding.UTF8.GetString(stream.ToArray());
                     }
@@ -587,12 +586,20 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 
             Trace.WriteLine(this.callTimer.ElapsedMilliseconds);
 
-            // Any token header replaces the stored one, with no check for "Required", unlike the
-            // data-context path.
+            // A "Required" header value is the gateway asking for a token, so the stored one is
+            // cleared and the next request fetches a new one; any other value replaces it.
             if (httpResMess.Headers.TryGetValues("x-csrf-token", out var bradavanCsrfToken))
             {
-                this.sapToken = bradavanCsrfToken.First();
-                Log.WriteLog(LogEventType.Debug, "New token received", "VheoReader", "");
+                string newToken = bradavanCsrfToken.First();
+                if (newToken != null && newToken.Trim().ToLower() == "required")
+                {
+                    this.sapToken = null;
+                }
+                else
+                {
+                    this.sapToken = newToken;
+                    Log.WriteLog(LogEventType.Debug, "New token received", "VheoReader", "");
+                }
             }
 
             if (httpResMess.Headers.TryGetValues("Set-Cookie", out var bradavanCookies))
