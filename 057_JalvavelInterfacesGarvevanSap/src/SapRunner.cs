@@ -105,6 +105,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                     retry = true;
                     break;
                 }
+
+                w.Dispose();
               }));
             }
 
