@@ -97,6 +97,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 
         internal override bool ResultExpected => true;
 
+        private bool nestingAlreadySet;
+
         /// <summary>
         /// Every check runs before the write, so a rejected order is left unchanged.
         /// </summary>
@@ -126,6 +128,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 throw new OdPLogicException($"Ne rien changer : L'OFS {parameters.SourceOdp} dispose déjà de la nappe {odP.ZzNestingId} qui est différente de la nappe ciblée");
             }
 
+            nestingAlreadySet = !string.IsNullOrWhiteSpace(odP.ZzNestingId);
             sapHelper.SetOdpNesting(odP.Aufnr, parameters.NetsID);
 
             // The order number is returned as the result handed to Revert.
@@ -152,9 +155,12 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
             }
 
 
-            // Undo clears the nesting to empty instead of restoring an earlier value, so a nesting
-            // that was already there before Run is lost.
-            sapHelper.SetOdpNesting(odP.Aufnr, "");
+            // Undo clears the nesting to empty only when Run set it, so a nesting that was already
+            // there before Run is kept.
+            if (!nestingAlreadySet)
+            {
+                sapHelper.SetOdpNesting(odP.Aufnr, "");
+            }
             return true;
         }
     }
