@@ -149,9 +149,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         {
           var parameters = this.parameters as SapSpawnParams;
 
-          // No null check is made here, so a missing source order ends in a null dereference
-          // instead of an OdPLogicException.
+          // GetOdP throws when no order matches; a null order is refused as in SapDecQty.
           originalOdpCluster = sapHelper.GetOdP(parameters.SourceOdp);
+          if (originalOdpCluster == null)
+              throw new OdPLogicException($"Source ODP {parameters.SourceOdp} not found");
 
           var cloneId = sapHelper.SpawnOdP(
               originalOdpCluster.Werks, 
