@@ -51,7 +51,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         internal SpCharacteristic(Char SAPChar)
         {
             this.Name = SAPChar.Atnam;
-            this.Type = SAPChar.Atfor == "NUM" ? CharacteristicDataType.Alpha : CharacteristicDataType.Numeric;
+            this.Type = SAPChar.Atfor == "NUM" ? CharacteristicDataType.Numeric : CharacteristicDataType.Alpha;
             switch (this.Type)
             {
                 case CharacteristicDataType.Alpha:
