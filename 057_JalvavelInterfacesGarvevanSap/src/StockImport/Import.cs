@@ -118,6 +118,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
                 const string logfile = @"SapWrappersLog";
                 const string logfileName = @"SapWrappersLog_{0:ddMMyyyy}.csv";
                 var completeLogFileName = Path.Combine(logfolderName, logfile, string.Format(logfileName, DateTime.Now.Date));
+                System.IO.Directory.CreateDirectory(Path.Combine(logfolderName, logfile));
                 Trace.Listeners.Add(sapPerfTraceWritter = new DelimitedListTraceListener(completeLogFileName, @""));
                 sapPerfTraceWritter.TraceOutputOptions = TraceOptions.DateTime | TraceOptions.Timestamp;
                 sapPerfTraceWritter.Delimiter = @";";
@@ -300,6 +301,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
             if (sapPerfTraceWritter != null)
             {
                 Trace.Listeners.Remove(sapPerfTraceWritter);
+                sapPerfTraceWritter.Close();
                 sapPerfTraceWritter = null;
             }
         }
@@ -611,11 +613,13 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
                                 dorrevikParams.CurrentBackGroundWorker?.AddLogMessage(excepSb1.ToString());
                             }
                         }
-
-                        // The query phase maps to 20–80 % of progress. Example: 3 of 12 candidates
-                        // gives 20 + 15 = 35.
-                        var pgr = 20 + ((int)((60.0d) * (++barcounter / (double)possibleProfileMaterialLenList.Count)));
-                        dorrevikParams.CurrentBackGroundWorker?.ReportProgress(pgr, new BackgroundWorkerUserState(@"Queries to Odata tables", true, eProgressBarItemColor.Normal));
+                        finally
+                        {
+                            // The query phase maps to 20–80 % of progress. Example: 3 of 12 candidates
+                            // gives 20 + 15 = 35.
+                            var pgr = 20 + ((int)((60.0d) * (++barcounter / (double)possibleProfileMaterialLenList.Count)));
+                            dorrevikParams.CurrentBackGroundWorker?.ReportProgress(pgr, new BackgroundWorkerUserState(@"Queries to Odata tables", true, eProgressBarItemColor.Normal));
+                        }
                     }
                 }
 
@@ -742,7 +746,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.StockImport
                                     }
                                     catch
                                     {
-
+                                        throw;
                                     }
                                 }
                             }
