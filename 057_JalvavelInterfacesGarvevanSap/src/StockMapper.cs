@@ -220,9 +220,12 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
 			}
 			catch
 			{
-				// Any exception pauses an attached debugger and then maps the record to null.
-				Debugger.Break();
-				return null;
+				// Any exception pauses an attached debugger and is then passed on to the caller.
+				if (Debugger.IsAttached)
+				{
+					Debugger.Break();
+				}
+				throw;
 			}
 		}
 	}
