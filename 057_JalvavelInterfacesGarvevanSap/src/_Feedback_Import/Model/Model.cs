@@ -159,13 +159,14 @@ namespace Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.Model
 							}
 						}
                     }
-                    if (!opProducedPercent.HasValue)
+                    if (!opProducedPercent.HasValue && opQuantity > 0)
                     {
-                        // E.g. 30 confirmed of 120 planned gives 25. A zero planned quantity
-                        // yields infinity or NaN.
+                        // E.g. 30 confirmed of 120 planned gives 25. Without a positive planned
+                        // quantity no progress is recorded.
                         opProducedPercent = ((double)opCnfQuantity / (double)opQuantity) * 100d;
                     }
-                    odpProdTooling.SetProduced(opProducedPercent.Value);
+                    if (opProducedPercent.HasValue)
+                        odpProdTooling.SetProduced(opProducedPercent.Value);
                 }
 			}
 		}
