@@ -173,8 +173,8 @@ namespace Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.Model
 
         /// <summary>
         /// Completed layout repetitions at the cutting workstation: the minimum over all orders,
-        /// capped at Quantity. E.g. Quantity 2, order of 100 with 120 produced gives divisor 50 and
-        /// 2 repetitions.
+        /// capped at Quantity. E.g. Quantity 2, order of 100 with 120 produced gives 120 x 2 / 100
+        /// = 2.4, so 2 repetitions.
         /// </summary>
         public int GetProcducedQuantity()
         {
@@ -187,12 +187,10 @@ namespace Jalvavel.Interfaces.Garvevan.Sap._Feedback_Import.Model
                 // Throws KeyNotFoundException if an order has no operation at the cutting
                 // workstation, or NullReferenceException if none is found.
                 producedQtyPerProd = prod.GetProducedByWorkstation()[this.CuttingWorkstation];
-                // Integer division; if an order is smaller than Quantity the divisor is zero and
-                // the floating division yields infinity or NaN before the int cast.
-                var divisor = prod.Quantity / this.Quantity;
-
+                // Produced parts times Quantity over the order quantity, multiplied first so an
+                // order smaller than Quantity gives no zero divisor and no rounding loss.
                 var producedByWst = (int)Math.Floor(
-                    (double)producedQtyPerProd / (double)divisor);
+                    (double)producedQtyPerProd * this.Quantity / prod.Quantity);
                 
                 if (producedByWst < producedQuantity)
                     producedQuantity = producedByWst;
