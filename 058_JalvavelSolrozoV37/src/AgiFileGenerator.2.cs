@@ -30,9 +30,9 @@ namespace Jalvavel.Solrozo.V37
             }
             catch (Exception sp)
             {
-                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "AgiFileGenerator.CreateAgiFiles-> Error in connection.Initialize" +
+                ValvoNia.Base.Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, string.Format("AgiFileGenerator.CreateAgiFiles-> Error in connection.Initialize" +
                     Environment.NewLine + "WsName = {0}" + Environment.NewLine + "Thickness = {1} " +
-                    Environment.NewLine + "MaterialCode = {2}", "", "");
+                    Environment.NewLine + "MaterialCode = {2}", md.WsName, md.Thickness, md.MaterialCode), "", "");
                 throw sp;
             }
 
