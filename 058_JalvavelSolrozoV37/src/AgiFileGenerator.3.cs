@@ -47,24 +47,37 @@ namespace Jalvavel.Solrozo.V37
             // list starts no COM object.
             document = (global::Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.GetString(26975))));
 
-            foreach (var plate in plates)
+            try
             {
-                // Plates without zones are skipped, so the file is not opened or saved for them.
-                if (plate.Zones is null || plate.Zones.Count <= 0)
+                foreach (var plate in plates)
                 {
-                    continue;
-                }
+                    // Plates without zones are skipped, so the file is not opened or saved for them.
+                    if (plate.Zones is null || plate.Zones.Count <= 0)
+                    {
+                        continue;
+                    }
 
-                // The same file is opened, written and closed once per plate that has zones, so
-                // each plate's zones are saved before the next plate opens the file.
-                document.FileOpen(filePath);
-                foreach (var zone in plate.Zones)
-                {
-                    var template = document.AddZoneTemplate(zone.Length, zone.Width, false);
-                    document.CurrentNesting.AddZone(template, zone.Position, false);
+                    // The same file is opened, written and closed once per plate that has zones, so
+                    // each plate's zones are saved before the next plate opens the file.
+                    document.FileOpen(filePath);
+                    try
+                    {
+                        foreach (var zone in plate.Zones)
+                        {
+                            var template = document.AddZoneTemplate(zone.Length, zone.Width, false);
+                            document.CurrentNesting.AddZone(template, zone.Position, false);
+                        }
+                        document.FileSave();
+                    }
+                    finally
+                    {
+                        document.FileClose();
+                    }
                 }
-                document.FileSave();
-                document.FileClose();
+            }
+            finally
+            {
+                Marshal.ReleaseComObject(document);
             }
         }
 
