@@ -328,7 +328,7 @@ namespace Jalvavel.Solrozo.V37
                     {
                         case 1:
                             // PPCPT_DIRECT;
-                            paramD = param;
+                            paramD = tool[SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou];
                             break;
 
                         case 0:
