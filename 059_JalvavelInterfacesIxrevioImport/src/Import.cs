@@ -58,14 +58,17 @@ namespace Jalvavel.Interfaces.Ixrevio.Import
             // importResult.
             importResult = new ImportResult();
 
-            // This total covers all parts in all files. The percentage below divides the file
-            // index by it.
+            // This total covers all parts in all files. The percentage below divides the count
+            // of parts reached so far by it.
             int numberParts = dxfFileCollection.Files.SelectMany(f => f.Parts).Count();
+            int indexPartTotal = 0;
 
             for (int indexLine = 0; indexLine < dxfFileCollection.Files.Count; indexLine++)
             {
                 for(int indexPart = 0; indexPart < dxfFileCollection.Files[indexLine].Parts.Count; indexPart++)
                 {
+                    indexPartTotal++;
+
                     // The header codes depend only on the file, so every part of the same file
                     // gets the same codes.
                     Dictionary<BevelSide, string> headerToolCodes = this.GetHeaderToolCodes(dxfFileCollection.Files[indexLine] as DxfFile);
@@ -74,7 +77,7 @@ namespace Jalvavel.Interfaces.Ixrevio.Import
                     {
                         string partNomenclature = dxfFileCollection.Files[indexLine].Parts[indexPart].Nomenclature.Part;
 
-                        bgwImport.ReportProgress((int) ((double) indexLine * 100 / numberParts), partNomenclature);
+                        bgwImport.ReportProgress((int) ((double) indexPartTotal * 100 / numberParts), partNomenclature);
 
                         Part part = dxfFileCollection.Files[indexLine].Parts[indexPart].Cam3D.ProjectStructure.Parts.FirstOrDefault();
 
