@@ -170,9 +170,8 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
                 }
 
 				// Example: slip 42 dated 2023 with drawings A and B gives "2023_42_A_B.pdf".
-				// Drawing names go straight into the file name, so characters invalid in paths
-				// make Path.Combine or the writer throw.
-				var file = Path.Combine(exportFolderPath, string.Format("{0}_{1}_{2}.pdf", ((DateTime)car.DATM).Year, car.CAR_ID, string.Join("_", dwList)));
+				// Characters invalid in file names are replaced by "_" in the drawing names part.
+				var file = Path.Combine(exportFolderPath, string.Format("{0}_{1}_{2}.pdf", ((DateTime)car.DATM).Year, car.CAR_ID, SafeFileName(string.Join("_", dwList))));
                 // PDF failures are logged inside GeneratePDF, so the text file is still written
                 // even without a PDF.
                 GeneratePDF(options.ReportId, car.CPY_ID.ToInt32(0), car.CAR_ID.ToInt32(0), file);
@@ -241,6 +240,12 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
         public void SetReadOnly(bool value)
         {
             this.readOnly = value;
+        }
+
+        private static string SafeFileName(string name)
+        {
+            var invalid = Path.GetInvalidFileNameChars();
+            return new string(name.Select(c => invalid.Contains(c) ? '_' : c).ToArray());
         }
     }
 
