@@ -54,7 +54,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
         {
             using (SP_Database sessionDatabase = new SP_Database())
             {
-                this.database = new SP_Database();
+                this.database = sessionDatabase;
                 this.contractTable = Contract_Factory.GetAll();
                 this.projectTable = Project_Factory.GetAll();
                 this.profileTable = Profile_Factory.GetAll();
@@ -66,6 +66,8 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                 this.database.Add(profileTable);
                 this.database.Add(materialTable);
 
+                DbCommand cmd = null;
+                DbDataReader reader = null;
                 try
                 {
                     var contributorRole = ContributorRole.COMPANY;
@@ -74,9 +76,9 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                     WebApiHelper.UpdateServiceUserInfo(apiContext);
 
                     var apiAppInfo = new BackendApiCallerImportData(apiContext, contributorRole);
-                    DbCommand cmd = ConnexionManager.Default.GetCommand(
+                    cmd = ConnexionManager.Default.GetCommand(
                         "select * from t_Export_GDF_Commande where 1=1 and CodeClient IN ('U130170','U130040','U130100') and  DateCommande > '" + (this.options.LastDate ?? "").Replace("'", "''") + "'");
-                    DbDataReader reader = ConnexionManager.Default.GetReader(cmd);
+                    reader = ConnexionManager.Default.GetReader(cmd);
                     OrderMaterialEnquiry orderMaterialEnquiry = null;
 
                     // The reader is advanced here once and then only by the inner loop, so the
@@ -131,12 +133,10 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
 
                         }
 
-                        if (_commentaire.Length > 2 && _commentaire[2] != "")
+                        if (_commentaire.Length > 2 && _commentaire[2] != "" && _projet.Length > 2)
                         {
-                            // The guard tests the comment field list but the value is read from
-                            // the project field list, so this throws IndexOutOfRangeException when
-                            // the project field has fewer than three parts; the outer catch then
-                            // ends the whole import and returns false.
+                            // The comment is the third part of the project field
+                            // (Projet;Client;Comment;DateArrivage); a shorter field sets none.
                             orderMaterialEnquiry.Comment = _projet[2].Trim();
                         }
 
@@ -195,22 +195,21 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                                         l = n[0].Trim();
                                 // Angle profiles (CORNIERE) take their name from the text after
                                 // "L" in the second or third field, skipping six characters after
-                                // the "L"; the third field wins when both hold one. This reads
-                                // material[1] and material[2] without a length check, so fewer
-                                // than three fields throw and end the import.
+                                // the "L"; the third field wins when both hold one. Fields that
+                                // are missing are skipped.
                                 if (material[0].Contains ("CORNIERE")) {
                                     string l2 = ""; 
-                                    if(material[1].Contains("L")) 
+                                    if(material.Length > 1 && material[1].Contains("L")) 
                                     {
                                         l2 = material[1].Substring(material[1].IndexOf("L") + 6 ).Replace(" ", "").Replace("'","");
                                     }
-                                    if (material[2].Contains("L"))
+                                    if (material.Length > 2 && material[2].Contains("L"))
                                     {
                                         l2 = material[2].Substring(material[2].IndexOf("L") + 6).Replace(" ", "").Replace("'", "");
                                     }
                                     m = "CAE " + l2.Replace("MM", "");
 
-                                    string [] l2s = material[2].Split(',');
+                                    string [] l2s = material.Length > 2 ? material[2].Split(',') : new[] { l };
                                     // With "a, b" in the third field the part after the comma
                                     // becomes the grade; otherwise the whole field is used.
                                     l = l2s.Length > 1 ? l2s[1].Trim() : l2s[0].Trim();
@@ -250,12 +249,11 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                                 {
                                     // Values starting with "{" are treated as RTF; a RichTextBox
                                     // converts them to plain text, and each text line becomes a
-                                    // candidate line. The string separators "\r" and "\n" here are
-                                    // the two-character backslash sequences, not line breaks.
+                                    // candidate line.
                                     using (System.Windows.Forms.RichTextBox i = new System.Windows.Forms.RichTextBox())
                                     {
                                         i.Rtf = reader["CheminBDC"].ToString();
-                                        material = i.Text.Split(new[] { Environment.NewLine, @"\r", @"\n" }, StringSplitOptions.None);
+                                        material = i.Text.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
                                     }
                                 }
                                 else
@@ -355,15 +353,17 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                 }
                 finally
                 {
-                    // Only sessionDatabase is cleared; the tables loaded into the database field
-                    // stay in memory.
+                    // The session database, which holds the loaded tables, is cleared here
+                    // along with the reader and command.
                     sessionDatabase.Clear();
+                    if (reader != null) reader.Dispose();
+                    if (cmd != null) cmd.Dispose();
                 }
             }
         }
 
         /// <summary>
-        /// Normalises a profile label: "/" and "X" become "*", commas become decimal points, and
+        /// Normalises a profile label: "/" and "X" become "*" outside known prefixes, commas become decimal points, and
         /// known prefixes are rewritten. A name not found in the profile table is added only when a
         /// prefix set a category. Example: "PLAT ACIER 10*10*200" gives parts "10","10","200" and
         /// is shortened to "PLA10X200", the first three characters, then the shared dimension.
@@ -377,9 +377,9 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
 
             // The replacements run after ToUpper, so a lower-case "x" in the input is replaced
             // too.
-            prf = prf.Replace('/', '*');
+            prf = prf.Replace('/', '*').Replace("C*B ", "C/B ").Replace("FERU30*", "FERU30/");
 
-            prf = prf.Replace('X', '*');
+            prf = prf.Replace('X', '*').Replace("INO*3", "INOX3");
 
             prf = prf.Replace(',', '.');
 
@@ -416,7 +416,7 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
             else if (prf.StartsWith("PLAT ACIER") || prf.StartsWith("PLAT INOX3"))
             {
                 type = "PLAT";
-                string[] a = prf.Substring(3).Split('*');
+                string[] a = prf.Substring(10).Trim().Split('*');
                 if (a.Length == 3 && a[0] == a[1])
                 {
                     prf = prf.Substring(0, 3) + a[0] + "X" + a[2];
@@ -466,9 +466,8 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                 type = "UPN";
             }
 
-            // Removing two characters leaves the first letter of the suffix in place, e.g. "…AMP"
-            // becomes "…A".
-            if (prf.EndsWith("AMP") || prf.EndsWith("LTE")) prf= prf.Substring(0,prf.Length-2);
+            // The three-letter suffix is removed whole.
+            if (prf.EndsWith("AMP") || prf.EndsWith("LTE")) prf= prf.Substring(0,prf.Length-3);
 
             Profile_Row profile_Row = this.profileTable.FirstOrDefault(x => x.PRF_NAM.ToString().Trim() == prf);
             if (profile_Row == null)
@@ -511,15 +510,13 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                 if (s.Contains("largeur ="))
                 {
                     int lIndex = s.IndexOf("largeur =");
-                    // The offset of 3 into "largeur =" leaves "geur =…" as the text, so the first
-                    // token is "geur" and not a number; r only becomes numeric through the "mm"
-                    // tokens below.
-                    r = s.Substring(lIndex + 3).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0].Replace("mm", "");
+                    // The text after "largeur =" starts with the value.
+                    r = s.Substring(lIndex + "largeur =".Length).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0].Replace("mm", "");
                 }
                 if (s.Contains("L ="))
                 {
                     int lIndex = s.IndexOf("L =");
-                    r = s.Substring(lIndex + 2).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0].Replace("mm", "");
+                    r = s.Substring(lIndex + 3).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[0].Replace("mm", "");
                 }
                 if (s.IndexOf("Long", StringComparison.OrdinalIgnoreCase) >= 0 || s.IndexOf("Lgth", StringComparison.OrdinalIgnoreCase) >= 0 || s.IndexOf("Lgc", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
@@ -528,12 +525,12 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
 
                 // Whole words containing "larg" or "long" take the token before them as quantity;
                 // the first "mm" token's successor is the width, the second one's the length. At
-                // index 0 or at the end this reads out of range and the catch stops parsing.
+                // index 0 or at the end these positions are skipped.
                 if (s.IndexOf("larg", StringComparison.OrdinalIgnoreCase) >= 0 || s.IndexOf("long", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     string[] t = s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     m = t[0];
-                    if (t[2].StartsWith("larg", StringComparison.OrdinalIgnoreCase) || t[2].StartsWith("long", StringComparison.OrdinalIgnoreCase))
+                    if (t.Length > 2 && (t[2].StartsWith("larg", StringComparison.OrdinalIgnoreCase) || t[2].StartsWith("long", StringComparison.OrdinalIgnoreCase)))
                     {
                         m = t[1];
                     }
@@ -541,12 +538,12 @@ namespace Jalvavel.Interfaces.Minonix.ProAlphaImport
                     int _l = 0;
                     for (i2 = 0; i2 < t.Length; i2++)
                     {
-                        if ((t[i2].IndexOf("larg", StringComparison.OrdinalIgnoreCase) >= 0) || (t[i2].IndexOf("long", StringComparison.OrdinalIgnoreCase) >= 0))
+                        if (i2 > 0 && ((t[i2].IndexOf("larg", StringComparison.OrdinalIgnoreCase) >= 0) || (t[i2].IndexOf("long", StringComparison.OrdinalIgnoreCase) >= 0)))
                         {
                             m = t[i2 - 1];
                         }
 
-                        if (t[i2] == "mm")
+                        if (t[i2] == "mm" && i2 + 1 < t.Length)
                         {
                             if (_l == 0) l = t[i2 + 1].Replace("mm", "");
                             if (_l == 1) r = t[i2 + 1].Replace("mm", "");
