@@ -96,13 +96,15 @@ namespace Jalvavel.Logic.Configuration
                     //*** Cache ***
                     if (ret != null)
                     {
-                        // Company results are also written to the name-keyed cache, so a later
-                        // system-wide read of the same name can return a company's value,
-                        // whichever company was fetched last.
-                        generalParameterCache[ret.Name] = ret;
+                        // Company results are written only to the company-keyed cache, and
+                        // system-wide results only to the name-keyed cache.
                         if (cpyId > 0)
                         {
                             companyParameterCache[(cpyId, ret.Name)] = ret;
+                        }
+                        else
+                        {
+                            generalParameterCache[ret.Name] = ret;
                         }
 
                     }
@@ -149,10 +151,13 @@ namespace Jalvavel.Logic.Configuration
                             //*** Cache ***
                             if (prm != null)
                             {
-                                generalParameterCache[prm.Name] = prm;
                                 if (cpyId > 0)
                                 {
                                     companyParameterCache[(cpyId, prm.Name)] = prm;
+                                }
+                                else
+                                {
+                                    generalParameterCache[prm.Name] = prm;
                                 }
                             }
                             //*** End Cache ***
