@@ -189,8 +189,8 @@ namespace Jalvavel.Logic
                     }
                     break;
                 case "PCE":
-                    // PCE returns the amount unchanged rather than dividing it by quantity.
-                    price = amount;
+                    // PCE divides the amount by quantity, mirroring the PCE amount formula.
+                    price = amount.GetValueOrDefault() / quantity;
                     break;
                 case "PU":
                     if (totalWeight is object &&
