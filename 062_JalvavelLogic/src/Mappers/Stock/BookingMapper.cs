@@ -117,7 +117,10 @@ namespace Jalvavel.Logic.Mappers.Stock
                                       Status = bookingDto.Status,
                                       BookingDateTime = bookingDto.BookingDateTime,
                                       Origin = bookingDto.Origin,
-                                      OptionOriginalQuantity = bookingDto.OptionOriginalQuantity
+                                      OptionOriginalQuantity = bookingDto.OptionOriginalQuantity,
+                                      Comment1 = bookingDto.Comment1,
+                                      Comment2 = bookingDto.Comment2,
+                                      Comment3 = bookingDto.Comment3
                                   };
             }
 
@@ -181,7 +184,10 @@ namespace Jalvavel.Logic.Mappers.Stock
                                       Status = booking.Status,
                                       BookingDateTime = booking.BookingDateTime,
                                       Origin = booking.Origin,
-                                      OptionOriginalQuantity = booking.OptionOriginalQuantity
+                                      OptionOriginalQuantity = booking.OptionOriginalQuantity,
+                                      Comment1 = booking.Comment1,
+                                      Comment2 = booking.Comment2,
+                                      Comment3 = booking.Comment3
                                   };
             }
 
@@ -340,6 +346,9 @@ namespace Jalvavel.Logic.Mappers.Stock
                                          TrackingId = booking.Tracking?.Id ?? 0,
                                          Origin = booking.Origin,
                                          OptionOriginalQuantity = booking.OptionOriginalQuantity,
+                                         Comment1 = booking.Comment1,
+                                         Comment2 = booking.Comment2,
+                                         Comment3 = booking.Comment3
                                      };
 
                 // Same rule as the IBookingDto overload: a non-positive StockArticleId plus a
