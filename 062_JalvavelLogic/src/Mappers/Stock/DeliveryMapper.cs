@@ -184,7 +184,7 @@ namespace Jalvavel.Logic.Mappers.Stock
                     deliveryDetail.Unit = UnitMapper.ToPoco.UnitDto(deliveryDetailDto.Unit);
                     deliveryDetail.TrackingComment = deliveryDetailDto.TrackingComment;
                     deliveryDetail.Price = deliveryDetailDto.Price;
-                    deliveryDetail.Location = LocationMapper.ToPoco.LocationDto(deliveryDetailDto.Location);
+                    deliveryDetail.Location = LocationMapper.ToPoco.LocationDto(deliveryDetailDto.Location) ?? deliveryDetail.Location;
                     deliveryDetail.NewTrackingRollingNumber = deliveryDetailDto.NewTrackingRollingNumber;
                 }
 
