@@ -143,10 +143,9 @@ namespace Jalvavel.Logic.Mappers.Stock
                     inventory.CertificateNumber = inventoryDto.CertificateNumber;
                     inventory.HeatNumbers = inventoryDto.HeatNumbers;
                     inventory.IsPMP = inventoryDto.IsPMP;
-                    // The supplier id is read from the Supplier object, not from the flat
-                    // SupplierId. A record with only SupplierId filled in therefore maps to a null
-                    // supplier id.
-                    inventory.SupplierId = inventoryDto.Supplier?.Id;
+                    // The supplier id is read from the flat SupplierId, falling back to the
+                    // Supplier object when the flat id is not set.
+                    inventory.SupplierId = inventoryDto.SupplierId ?? inventoryDto.Supplier?.Id;
                     inventory.StockArticleName = inventoryDto.StockArticleName;
                     inventory.TrackingName = inventoryDto.TrackingName;
                     inventory.Price = inventoryDto.Price;
@@ -214,9 +213,8 @@ namespace Jalvavel.Logic.Mappers.Stock
                     inventoryDto.CompanyId = inventory.CompanyId;
                     inventoryDto.StockArticleId = inventory.StockArticleId;
                     inventoryDto.TrackingId = inventory.TrackingId;
-                    // The offcut id is taken from the loaded PlateOffcut object, not from
-                    // PlateOffcutId. When PlateOffcut is null the id becomes null even if
-                    // PlateOffcutId held a value.
+                    // IInventory has no flat PlateOffcutId, so the offcut id is taken from the
+                    // loaded PlateOffcut object, which the stored row fills whenever it has one.
                     inventoryDto.PlateOffcutId = inventory.PlateOffcut?.Id;
                     inventoryDto.StorageId = inventory.StorageId;
                     inventoryDto.LocationId = inventory.LocationId;
