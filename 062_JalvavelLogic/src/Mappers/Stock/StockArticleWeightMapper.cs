@@ -391,11 +391,9 @@ internal static class StockArticleWeightMapper
 
                   if (existingStockArticle.ProfileId.GetValueOrDefault() > 0)
                   {
-                    // .Value is used instead of GetValueOrDefault, so a profile article with a
-                    // null MaterialId throws InvalidOperationException here, while the other
-                    // record types would store material 0.
+                    // As with the other record types, a null MaterialId is stored as 0.
                     stockArticleWeights.Add(new StockArticleWeightDto(existingStockArticle.ProfileId.Value,
-                    existingStockArticle.MaterialId.Value, priceEnquiryDetail.Length, priceEnquiryDetail.Width, false));
+                    existingStockArticle.MaterialId.GetValueOrDefault(), priceEnquiryDetail.Length, priceEnquiryDetail.Width, false));
                   }
                   else
                   {
@@ -423,10 +421,9 @@ internal static class StockArticleWeightMapper
 
                 if (stockArticleToCreate.ProfileId.GetValueOrDefault() > 0)
                 {
-                  // As with the existing-article path, a null MaterialId on a profile article
-                  // throws here.
+                  // As with the existing-article path, a null MaterialId is stored as 0.
                   stockArticleWeights.Add(new StockArticleWeightDto(stockArticleToCreate.ProfileId.Value,
-                  stockArticleToCreate.MaterialId.Value, priceEnquiryDetail.Length, priceEnquiryDetail.Width, false));
+                  stockArticleToCreate.MaterialId.GetValueOrDefault(), priceEnquiryDetail.Length, priceEnquiryDetail.Width, false));
                 }
                 else
                 {
@@ -455,7 +452,7 @@ internal static class StockArticleWeightMapper
           {
             var existingMaterialId = stockArticleWeight.MaterialId;
             var entityMaterialId = existingStockArticle.MaterialId;
-            if (existingMaterialId.GetValueOrDefault() == entityMaterialId.GetValueOrDefault() & existingMaterialId.HasValue == entityMaterialId.HasValue)
+            if (existingMaterialId.GetValueOrDefault() == entityMaterialId.GetValueOrDefault() & existingMaterialId.HasValue)
             {
               var existingLength = stockArticleWeight.Length;
               var entityLength = priceEnquiryDetail.Length;
@@ -494,7 +491,7 @@ internal static class StockArticleWeightMapper
           {
             var existingMaterialId = stockArticleWeight.MaterialId;
             var entityMaterialId = stockArticleToCreate.MaterialId;
-            if (existingMaterialId.GetValueOrDefault() == entityMaterialId.GetValueOrDefault() & existingMaterialId.HasValue == entityMaterialId.HasValue)
+            if (existingMaterialId.GetValueOrDefault() == entityMaterialId.GetValueOrDefault() & existingMaterialId.HasValue)
             {
               var existingLength = stockArticleWeight.Length;
               var entityLength = priceEnquiryDetail.Length;
