@@ -37,7 +37,7 @@ namespace Jalvavel.Logic.Mappers.Stock
                     MvtOrigin = stockMovement.MvtOrigin,
                     MvtDateTime = stockMovement.MvtDateTime,
                     OriginId = stockMovement.OriginId,
-                    PlateOffcutId = stockMovement.PlateOffcut?.Id,
+                    PlateOffcutId = stockMovement.PlateOffcutId ?? stockMovement.PlateOffcut?.Id,
                     TrackingId = stockMovement.TrackingId,
                     StockArticleId = stockMovement.StockArticleId,
                     Quantity = stockMovement.Quantity,
