@@ -188,10 +188,11 @@ namespace Jalvavel.Logic.Repositories.Stock
                 {
                     int companyId = mvtGrp.Key;
                     Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Info, "Contrôle mouvements pour la company=" + companyId.ToString());
-                    // Reset for each company, so the returned list holds only the adjustments of
-                    // the last company group processed. It is null when the input is null or
+                    // Created for the first company, so the returned list holds the adjustments of
+                    // every company group processed. It is null when the input is null or
                     // empty.
-                    bradavanStockMovement = new List<IStockMovement>();
+                    if (bradavanStockMovement == null)
+                        bradavanStockMovement = new List<IStockMovement>();
                     DateTime minDate = mvtGrp.Min(mvt => mvt.MvtDateTime);
 
                     var stockArticleIds = mvtGrp.Select(mvt => mvt.StockArticleId).ToHashSet();
