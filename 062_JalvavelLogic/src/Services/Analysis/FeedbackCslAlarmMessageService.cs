@@ -863,7 +863,7 @@ namespace Jalvavel.Logic.Services.Analysis
                             foreach (DataRow dr in DataRowAlarmAndMessageHelper.MatchDataRows(sortedDataRow, id))
                             {
                                 IAnalysisPeriodPoint alarmPoint = groupedDetails.AlarmSerie.Find(
-                                    e => e.Label == dr[DatabaseSchema.AlarmMessageId].ToString()
+                                    e => e.Label == dr[DatabaseSchema.AlarmMessageName].ToString()
                                 );
                                 int messageItemCount = dr[DatabaseSchema.AlarmMessageItemCounts].ToInt32();
 
