@@ -296,9 +296,8 @@ namespace Jalvavel.Logic.Services.Base
             }
 
             int localId = -1;
-            // The item name used in validation errors here is MaterialDto, not a material-type
-            // name.
-            string itemName = nameof(MaterialDto);
+            // The item name used in validation errors here is the material-type name.
+            string itemName = nameof(MaterialTypeDto);
             HashSet<int> existingMaterialTypeIdSet = new HashSet<int>();
             HashSet<int> existingMaterialCodeIdSet = new HashSet<int>();
 
