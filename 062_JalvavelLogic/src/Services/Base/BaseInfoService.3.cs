@@ -260,14 +260,16 @@ namespace Jalvavel.Logic.Services.Base
 
                         // The id is compared after a new entry has been given its negative id, so
                         // a new location never matches the stored default and always clears it.
-                        if (previousdefaultLocation.Id != locationDto.Id)
+                        if (previousdefaultLocation.Id != locationDto.Id &&
+                            !locationToPrepareList.Any(loc => loc.Id == previousdefaultLocation.Id))
                         {
                             previousdefaultLocation.IsDefault = false;
                             // Each pass that sees an IsDefault location queues the company's
                             // current default for an update that clears its flag, which keeps one
-                            // default location per company. When several entries in the list are
-                            // marked default, the same previous default can be queued more than
-                            // once.
+                            // default location per company. A current default that is in the list
+                            // being saved is not queued: its own entry there is saved as sent. When
+                            // several entries in the list are marked default, the same previous
+                            // default can be queued more than once.
                             locationManager.ToUpdateList.Add(LocationMapper.ToPoco.LocationDto(previousdefaultLocation));
                         }
                     }
