@@ -66,10 +66,10 @@ namespace Jalvavel.Logic.Services.Base
                     foreach (var materialCodeIdToPrepare in material.MaterialCodeIds)
                     {
                         // We test to avoid useless issues
-                        if (materialCodes is not null && materialCodes.ContainsKey(materialCodeIdToPrepare) == false)
+                        if (materialCodes is null || materialCodes.ContainsKey(materialCodeIdToPrepare) == false)
                         {
-                            // This check is skipped when materialCodes is null, so the indexing
-                            // below then throws a null reference instead of a business error.
+                            // A null materialCodes also counts as a missing id, so the indexing
+                            // below never runs on a null dictionary.
                             throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.WrongDataType, String.Format(Messages.BusinessErrorMaterialMissingMaterialCodeId, itemName, materialCodeIdToPrepare));
                         }
 
