@@ -71,10 +71,9 @@ namespace Jalvavel.Logic.Services.Base
                     foreach (var toolingIdToPrepare in treatment.ToolingIdList)
                     {
                         // We test to avoid useless issues
-                        if (toolings is not null && toolings.ContainsKey(toolingIdToPrepare) == false)
+                        if (toolings is null || toolings.ContainsKey(toolingIdToPrepare) == false)
                         {
-                            // With a null toolings dictionary this check passes, and the indexer
-                            // below throws a null reference rather than this error.
+                            // A null toolings dictionary counts as not holding the id.
                             throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.WrongDataType, String.Format(Messages.BusinessErrorTreatmentMissingToolingId, itemName, toolingIdToPrepare));
                         }
 
