@@ -394,7 +394,7 @@ namespace Jalvavel.Logic.Services.Base
                         // name, then product when there is no profile, then external key. The
                         // first match wins.
                         var stockArticle = objectUsedToProcessImport2.stockArticles?.FirstOrDefault(sta =>
-                            sta.ProfileId == profile?.Id && sta.MaterialId == material?.Id && sta.TreatmentId == null);
+                            (profile != null || material != null) && sta.ProfileId == profile?.Id && sta.MaterialId == material?.Id && sta.TreatmentId == null);
 
                         //Search stock article by name
                         if (stockArticle == null && detailToImport.ProductItem.Name != string.Empty)
@@ -407,7 +407,8 @@ namespace Jalvavel.Logic.Services.Base
                             && objectUsedToProcessImport2.products?.Count > 0)
                         {
                             product = objectUsedToProcessImport2.products?.FirstOrDefault(prd => prd.Name == detailToImport.ProductItem.Name.ToUpper());
-                            if (product == null)
+                            if (product == null && (detailToImport.ProductItem.Code == string.Empty
+                                || objectUsedToProcessImport2.stockArticles?.Any(sta => sta.ExtKey == detailToImport.ProductItem.Code) != true))
                             {
                                 throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.BusinessRejection,
                                     "Produit introuvable: " + detailToImport.ProductItem.Name + Environment.NewLine
@@ -1128,11 +1129,12 @@ namespace Jalvavel.Logic.Services.Base
                     throw new Exception("Récupération société incorrect");
                 }
 
+                var storage = storages.Find(o => o.Name == dataInp.ProductItem.Warehouse && o.CompanyId == myCompany.Id);
                 var stockMovement = new StockMovementDto
                 {
                     CompanyId = myCompany.Id,
-                    Location = (LocationDto)locations.Find(o => o.Name == dataInp.ProductItem.Storage),
-                    Storage = (StorageDto)storages.Find(o => o.Name == dataInp.ProductItem.Warehouse),
+                    Location = (LocationDto)locations.Find(o => o.Name == dataInp.ProductItem.Storage && storage != null && o.StorageId == storage.Id),
+                    Storage = (StorageDto)storage,
                     Material = (MaterialDto)materials.Find(o => o.Name == dataInp.ProductItem.Material),
                 };
 
