@@ -149,7 +149,7 @@ namespace Jalvavel.Logic.Services.Base
 					return false;
 				}
 
-				if (this.urlName.ToLower().Contains("http://"))
+				if (this.urlName.ToLower().Contains("http://") || this.urlName.ToLower().Contains("https://"))
 				{
 					return true;
 				}
@@ -176,7 +176,7 @@ namespace Jalvavel.Logic.Services.Base
 				return false;
 			}
 
-			return (this.urlName.ToLower().Contains("http://"));
+			return (this.urlName.ToLower().Contains("http://") || this.urlName.ToLower().Contains("https://"));
 		}
 
 		/// <summary>
@@ -255,6 +255,11 @@ namespace Jalvavel.Logic.Services.Base
 				{
 					if (this.useHttps)
 					{
+						if (result.Uri.IsDefaultPort)
+						{
+							result.Port = -1;
+						}
+
 						result.Scheme = Uri.UriSchemeHttps;
 					}
 				}
