@@ -386,7 +386,7 @@ namespace Jalvavel.Logic.Services.Melbevan
 
       if (nCountRead == -1)
         throw new Exception("Erreur de lecture");
-      else if (nCountRead < count)
+      else if (nCountRead < count * itemSize)
         throw new Exception("Tout bizarre");
 
       for (int i = 0; i < count * itemSize; i += itemSize)
@@ -667,8 +667,8 @@ namespace Jalvavel.Logic.Services.Melbevan
       if (number <= 0)
         yield break;
 
-      var buffer1 = ReadDB<byte>(numDB, 0, 5464).ToArray();
-      var buffer2 = ReadDB<byte>(numDB + 10, 0, 8972).ToArray();
+      var buffer1 = ReadDB<byte>(numDB, 0, HANDLING_CNW + 51 * 4).ToArray();
+      var buffer2 = ReadDB<byte>(numDB + 10, 0, HANDLING_CUSTOM5 + 51 * 4).ToArray();
 
       // Each field is an array inside the block, with its stride set by the field size: 1 byte for
       // single bytes, 4 for floats and uint, 33 for names. For example, the length of element 3 is
