@@ -51,7 +51,7 @@ internal class NestingService : ServiceBase, INestingService
             // The stock service is Lazy, so it is only resolved when the caller asks for a
             // stock-level search. The filter carries every dimension and location criterion, so
             // the result is limited to matching stock.
-            var stockLevelDtos = stockManagementService.Value.GetStockLevels(new StockLevelFilterDto(){CompanyId = companyId,ProfileId = profileId,MaterialId = materialId,StorageId = storageId, LocationId = locationId, Length = length, Width = width, TreatmentId = treatmentId, TrackingNumber = trackingNumber, DateTime = DateTime.Now, WithProfiles = true});
+            var stockLevelDtos = stockManagementService.Value.GetStockLevels(new StockLevelFilterDto(){CompanyId = companyId,ProfileId = profileId,MaterialId = materialId,StorageId = storageId, LocationId = locationId, Length = length, Width = width, TreatmentId = treatmentId, TrackingNumber = trackingNumber, DateTime = dateTime ?? DateTime.Now, WithProfiles = true});
             // Only the first stock level is used, and only if it points to a plate offcut (id >
             // 0). Otherwise plateOffcutList stays null and that null is passed to the mapper at
             // the end.
