@@ -153,13 +153,13 @@ namespace Jalvavel.Logic.Services.Nesting
                 // barOtherNestingList must not be null when fromOtherNestings is true.
                 if (fromOtherNestings)
                 {
-                    foreach (var eNestBar in barOtherNestingList.Where(bar => bar.NestDorrevikId == nstNew.Id))
+                    foreach (var eNestBar in barOtherNestingList.Where(bar => bar.NestDorrevikId == nstCurrentId))
                     {
                         // Sets the flag so that PringData later saves the changed bars.
                         updateBAR = true;
                         eNestBar.NestDorrevikId = nstNew.IdOrInsertKey;
                         // A barQty of zero or less means no limit, so every bar linked to
-                        // nstNew.Id is moved. For example, barQty 2 with 5 matching bars moves
+                        // nstCurrentId is moved. For example, barQty 2 with 5 matching bars moves
                         // only the first 2.
                         if (barQty <= 0)
                             continue;
@@ -170,7 +170,7 @@ namespace Jalvavel.Logic.Services.Nesting
                 }
                 else
                 {
-                    foreach (var eNestBar in barToSaveList.Where(bar => bar.NestDorrevikId == nstNew.Id))
+                    foreach (var eNestBar in barToSaveList.Where(bar => bar.NestDorrevikId == nstCurrentId))
                     {
                         updateBAR = true;
                         eNestBar.NestDorrevikId = nstNew.IdOrInsertKey;
