@@ -109,9 +109,9 @@ namespace Jalvavel.Logic.Services.Nesting
                     var sa = stockManagementService.Value.GetOrCreateStockArticle(nDto.StockArticle);
                     if (sa != null)
                     {
-                        // The entry is rewritten only when the resolved id differs from its
-                        // current one. StockArticleId then always matches the attached article.
-                        if (nDto.StockArticleId != sa.Id)
+                        // The entry is rewritten when the resolved id differs from its stored id
+                        // or from its attached article. StockArticleId then always matches the attached article.
+                        if (nDto.StockArticleId != sa.Id || nDto.StockArticle.Id != sa.Id)
                         {
                             nDto.StockArticle = sa as StockArticleDto;
                             nDto.StockArticleId = sa.Id;
