@@ -79,7 +79,7 @@ namespace Jalvavel.Logic.Services.Nesting
 
             // Bars are taken smallest first, so whole bars move to the new entry before any bar
             // has to be cut; bars with no quantity are never moved.
-            foreach (var bar in barsLinked.Where(x => x.Quantity is not null).OrderBy(x => x.Quantity))
+            foreach (var bar in barsLinked.Where(x => x.Quantity is not null && x.NestDorrevikId == neststkMain.Id).OrderBy(x => x.Quantity))
             {
                 // A bar larger than the remaining quantity is cut in two: the original keeps the
                 // rest and a clone carries the remainder to the new entry, after which the loop
