@@ -299,7 +299,7 @@ namespace Jalvavel.Logic.Services.Nesting
                             // larger is kept.
                             if (nstToProcess.Quantity == nstInDb.Quantity)
                             {
-                                var (purNeedSave, pudNeedSave) = GetPurAndPudFromPurToSaveList(nstToProcess.OriginId.Value);
+                                var (purNeedSave, pudNeedSave) = GetPurAndPudFromPurToSaveList(nstToProcess.OriginId.ToInt32(0));
                                 if (purNeedSave is not null && pudNeedSave is not null)
                                 {
                                     if (pudNeedSave.Quantity < nstToProcess.Quantity)
@@ -323,11 +323,13 @@ namespace Jalvavel.Logic.Services.Nesting
                     if (pudToSave.Any())
                     {
                         var pudSaveDic = purchaseRequestService.Value.SavePurchaseRequestDetailsPOCO(purToSave.Id, pudToSave, false, false, false);
-                        foreach (var nstToSave in nstToSaveList.Where(nst => nst.OriginId.ToInt32(0) is > 0))
+                        foreach (var nstToSave in nstToSaveList.Where(nst => nst.OriginId.ToInt32(0) is not 0))
                         {
-                            // Matches are made by Id. The entries in nstNstList that still hold a
-                            // negative insert key are changed here to the real saved id.
-                            var purToSaveDetail = pudSaveDic.FirstOrDefault(pud => pud.Id == nstToSave.OriginId.ToInt32(0));
+                            // Matches are made by Id, or by insert key for a negative OriginId. The
+                            // entries in nstNstList that still hold a negative insert key are changed
+                            // here to the real saved id.
+                            var originKey = nstToSave.OriginId.ToInt32(0);
+                            var purToSaveDetail = pudSaveDic.FirstOrDefault(pud => originKey > 0 ? pud.Id == originKey : pud.InsertKey == originKey);
                             if (purToSaveDetail is not null)
                             {
                                 if (nstNstList.Any())
@@ -343,9 +345,8 @@ namespace Jalvavel.Logic.Services.Nesting
                                     }
                                 }
 
-                                // Items pointing at a negative insert key never have a positive
-                                // OriginId, so the filter above skips them. They are not changed
-                                // here.
+                                // Items pointing at a negative insert key are changed here to the
+                                // real saved id.
                                 nstToSave.OriginId = purToSaveDetail?.Id.ToString();
                             }
                         }
@@ -410,10 +411,10 @@ namespace Jalvavel.Logic.Services.Nesting
                                                     nestingStockManager.PriceEnquiryDetailToUpdateList.Add(PriceEnquiryMapper.ToPoco(ped));
                                                     doneSet = true;
 
-                                                    // This break leaves the detail loop, so the
-                                                    // enquiry's other details are not looked at in this
+                                                    // This moves on to the next detail, so the
+                                                    // enquiry's other details are still looked at in this
                                                     // pass.
-                                                    break;
+                                                    continue;
                                                 }
 
                                                 if (doneSet == false)
