@@ -55,9 +55,9 @@ namespace Jalvavel.Logic.Services.Nesting
                 {
                     var nestStockRowToDelete = nstToSaveList.FirstOrDefault(n => n.Id == nstIdNotUsed);
 
-                    // The lock check reads LockFlag before the null check, so a missing row in
-                    // nstToSaveList fails here rather than reaching the else branch.
-                    if (nestStockRowToDelete.LockFlag == NestingStockLock.NoLock)
+                    // LockFlag is read only for a row found in nstToSaveList; a missing row
+                    // is skipped.
+                    if (nestStockRowToDelete != null && nestStockRowToDelete.LockFlag == NestingStockLock.NoLock)
                     {
                         SaveNstFromNesting(nestStockRowToDelete);
                     }
