@@ -58,6 +58,8 @@ namespace Jalvavel.Logic.Services.Nesting
             foreach (int nstIdNotUsed in nstIdUsed)
             {
                 INeststk nstNotUsed = nstToSaveList.FirstOrDefault(nst => nst.Id == nstIdNotUsed);
+                if (nstNotUsed == null)
+                    continue;
                 IOrderDetailProject odpNotUsed = odpToSaveList.FirstOrDefault(odp => odp.OrderDetailId == Convert.ToInt32(nstNotUsed.OriginId));
 
                 // Entries locked as the most recent successor are never changed here.
@@ -82,7 +84,7 @@ namespace Jalvavel.Logic.Services.Nesting
                 updateNST = true;
 
                 //Verificar se essa peça não existe na tabela deletada ja!
-                INeststk nstPredecessor = nstToSaveList.FirstOrDefault(nst => nst.OriginId == Convert.ToString(nstNotUsed.OriginId));
+                INeststk nstPredecessor = nstToSaveList.FirstOrDefault(nst => nst != nstNotUsed && nst.OriginId == Convert.ToString(nstNotUsed.OriginId));
                 // When an entry for the same order line already exists, the quantities are merged
                 // into it and this entry and its allocation are deleted.
                 if (nstPredecessor != null)
@@ -109,8 +111,8 @@ namespace Jalvavel.Logic.Services.Nesting
             List<INeststkDto> nstCreatedByStockList = nestingNestingStockDto.NestingStockDtoList.Where(nst => nst.StockType == StockType.NewStock).ToList<INeststkDto>();
             foreach (INeststk nstCreatedByStock in nstToSaveList.Where(nst => nst.StockType == StockType.NewStock && nst.LockFlag == NestingStockLock.MostRecentSuccessor))
             {
-                // An entry is skipped when the save list holds an entry with the same origin.
-                if (nstToSaveList.Any(nst => nst.OriginId == Convert.ToString(nstCreatedByStock.OriginId)))
+                // An entry is skipped when the save list holds another entry with the same origin.
+                if (nstToSaveList.Any(nst => nst != nstCreatedByStock && nst.OriginId == Convert.ToString(nstCreatedByStock.OriginId)))
                     continue;
 
                 updateNST = true;
@@ -131,6 +133,8 @@ namespace Jalvavel.Logic.Services.Nesting
             {
                 IOrderDetailProject odpToSave = odpToSaveList.Where(odp => odp.OrderDetailId == nstToProcess.OriginId).FirstOrDefault<IOrderDetailProject>();
                 INeststk nstPredecessor = nstToSaveList.FirstOrDefault(nst => nst.Id == nstToProcess.Id);
+                if (nstPredecessor == null)
+                    continue;
                 if (nstPredecessor.LockFlag != NestingStockLock.MostRecentSuccessor)
                 {
                     // Only entries whose bars now need fewer parts than they hold are changed;
@@ -151,6 +155,8 @@ namespace Jalvavel.Logic.Services.Nesting
                         continue;
                     }
 
+                    if (odpToSave == null)
+                        continue;
                     updateODP = true;
                     IOrderDetailDto odtToSave = odtListDto.FirstOrDefault(odtDto => odtDto.OrderDetailId == odpToSave.OrderDetailId);
 
@@ -169,7 +175,7 @@ namespace Jalvavel.Logic.Services.Nesting
                         nstForSave.Id = 0;
                         // Negative insert keys mark records not yet stored, and each new clone
                         // takes the next lower key, so clones made in this call never share a key.
-                        nstForSave.InsertKey = nstInsertKey--;
+                        nstForSave.InsertKey = --nstInsertKey;
 
                         nstForSave.ProjectId = odpToSave.ProjectId;
                         nstForSave.ContractId = odpToSave.ContractId;
@@ -192,7 +198,7 @@ namespace Jalvavel.Logic.Services.Nesting
 
                             IOrderDetailProject odpForSave = (odpToSave as Jalvavel.Logic.Objects.Stock.OrderDetailProject as ICloneable).Clone() as Jalvavel.Logic.Objects.Stock.OrderDetailProject;
                             odpForSave.Id = 0;
-                            odpForSave.InsertKey = odpInsertKey--;
+                            odpForSave.InsertKey = --odpInsertKey;
 
                             odpForSave.ProductionChange = OrderDetailProjectProductionChange.To;
                             // The new allocation keeps the old quantity minus the surplus; with 10
