@@ -41,7 +41,7 @@ namespace Jalvavel.Logic.Services.Nesting
                 // 0, which matches no saved allocation.
                 var odtId = nstToProcess.OriginId.ToInt32(0);
                 var odpExistingUsed =
-                    odpToSaveList.FirstOrDefault(odp => odp.Id == odtId);
+                    odpToSaveList.FirstOrDefault(odp => odtId != 0 && odp.Id == odtId);
                 // Finds the stock record that already points at the matched allocation, so a
                 // repeat of the same origin can be merged instead of duplicated.
                 var nstExistingUsed = nstToSaveList.FirstOrDefault(nst =>
@@ -105,8 +105,8 @@ namespace Jalvavel.Logic.Services.Nesting
                         nstForOtherNesting.Quantity = nstToProcess.Quantity;
                         nstForOtherNesting.LockFlag = NestingStockLock.DataReserve;
                         nstToSaveList.Add(nstForOtherNesting);
-                        // The new main-stock record is linked through the new allocation's id,
-                        // which is still 0 here; the real id is only assigned when saved.
+                        // The new main-stock record is linked through the new allocation's insert
+                        // key, because its id is still 0 here; the real id is only assigned when saved.
                         newNest = (INeststk)existingNST.Clone();
                         newNest.InsertKey = nstInsertKey;
                         nstInsertKey--;
@@ -115,7 +115,7 @@ namespace Jalvavel.Logic.Services.Nesting
                         newNest.ProjectId = odpToSave.ProjectId;
                         newNest.NestingId = nestingNestingStockDto.Id;
                         newNest.Quantity = nstToProcess.Quantity;
-                        newNest.OriginId = newOdpToSave.Id.ToString();
+                        newNest.OriginId = newOdpToSave.InsertKey.ToString();
                         newNest.StockType = StockType.ConsolidatedMainStock;
                         nstToSaveList.Add(newNest);
                         // The parent keeps whatever this entry did not consume.
