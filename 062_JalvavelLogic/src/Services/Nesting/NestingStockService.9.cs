@@ -394,9 +394,9 @@ namespace Jalvavel.Logic.Services.Nesting
                                     nstAvailable.OriginId = booExistingAvailable.Id.ToString();
                                     nstAvailable.ProjectId = booExistingAvailable.ProjectId;
                                     nstAvailable.ContractId = booExistingAvailable.ContractId;
-                                    // The new row is always typed as nesting stock here, whatever
-                                    // the source row's type was.
-                                    nstAvailable.StockType = StockType.NestingStock;
+                                    // The new row is typed as nesting offcut or nesting stock,
+                                    // following the source row's type.
+                                    nstAvailable.StockType = ((nstToSave.StockType == StockType.NestingOffcut) ? StockType.NestingOffcut : StockType.NestingStock);
                                     nstToSaveList.Add(nstAvailable);
                                     AddNeststkMessage(ok.clk(2168), nstAvailable.OriginId);
                                 }
