@@ -530,10 +530,14 @@ namespace Jalvavel.Logic.Services.Ship
             // before the real ids are assigned on save.
             var stockMovementId = -1; // temporary id
 
-            // With partial destock, a line left without CurrentShippingProduct would fail here,
-            // since its stock article id is read without a check.
+            // With partial destock, a line left without CurrentShippingProduct is skipped here.
             foreach (var shippingProductToDestock in shippingProductToDestockList)
             {
+                if (shippingProductToDestock.CurrentShippingProduct == null)
+                {
+                    continue;
+                }
+
                 var currentStockArticleId = (int)shippingProductToDestock.CurrentShippingProduct.StockArticleId;
                 var currentStockArticle = stockArticleList.First(sta => sta.Id == currentStockArticleId);
                 var stockArticleUnitaryWeight = stockArticleUnitaryWeightList.First(weight => weight.ProductId == currentStockArticle.ProductId);
@@ -596,7 +600,7 @@ namespace Jalvavel.Logic.Services.Ship
                         if (stockLevel.ProjectId != null || stockLevel.ContractId != null)
                         {
                             // ATTENTION bookingDtoList doit etre trie par dateTime croissant ici en plus de quantity > 0
-                            var checkBookingList = bookingDtoDict.Values.Where(boo => boo.Tracking.Id == stockLevel.TrackingId && boo.Location.Id == stockLevel.LocationId && boo.ProjectId == stockLevel.ProjectId && boo.ContractId == stockLevel.ContractId && boo.Quantity > 0).OrderBy(boo => boo.BookingDateTime);
+                            var checkBookingList = (bookingDtoDict?.Values ?? Enumerable.Empty<IBookingDto>()).Where(boo => boo.Tracking.Id == stockLevel.TrackingId && boo.Location.Id == stockLevel.LocationId && boo.ProjectId == stockLevel.ProjectId && boo.ContractId == stockLevel.ContractId && boo.Quantity > 0).OrderBy(boo => boo.BookingDateTime).ToList();
                             if (checkBookingList.Any())
                             {
                                 var mustBeUpdated = stockLevel.Quantity;
