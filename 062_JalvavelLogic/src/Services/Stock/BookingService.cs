@@ -874,7 +874,7 @@ namespace Jalvavel.Logic.Services.Stock
                         bookingToSave.ContractId = contractId;
                         bookingToSave.ProjectId = projectId;
 
-                        bookingToSave.BookingDateTime.RemoveMs();
+                        bookingToSave.BookingDateTime = bookingToSave.BookingDateTime.RemoveMs();
 
                         // Quantity > 0
                         if (bookingToSave.Quantity <= 0)
@@ -1087,7 +1087,7 @@ namespace Jalvavel.Logic.Services.Stock
                         bookingToUpdate.Width == existingBooking.Width &&
                         bookingToUpdate.StorageId == existingBooking.Location.StorageId &&
                         bookingToUpdate.LocationId == existingBooking.Location.Id &&
-                        bookingToUpdate.TrackingId == existingBooking.Tracking.Id &&
+                        bookingToUpdate.TrackingId == existingBooking.Tracking?.Id &&
                         bookingToUpdate.NestingId == existingBooking.NestingId &&
                         bookingToUpdate.PlateOffcutId == existingBooking.PlateOffcut?.Id &&
                         bookingToUpdate.StockArticleId == existingBooking.StockArticleId &&
@@ -1098,9 +1098,9 @@ namespace Jalvavel.Logic.Services.Stock
                         // Decrease
                         if (bookingToUpdate.Quantity < existingBooking.Quantity)
                         {
-                            // A decrease with no option taken leaves the option bookings
-                            // untouched.
-                            if (!(bookingToUpdate.OptionOriginalQuantity > 0))
+                            // A decrease whose taken option still fits within the new quantity
+                            // leaves the option bookings untouched.
+                            if (!(bookingToUpdate.OptionOriginalQuantity > bookingToUpdate.Quantity))
                             {
                                 continue;
                             }
