@@ -198,7 +198,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                     if (deliveryToPrepareDto != null && deliveryToPrepare.OrderId != deliveryToPrepareDto.OrderId) throw new LogicException(ErrorCode.ConcurrencyError, message: string.Format("Delivery's Order ID was modified by another user!{0}Delivery ID:{1}", Environment.NewLine, deliveryToPrepare.Id));
 
-                    deliveryToPrepare.DeliveryDateTime.RemoveMs();
+                    deliveryToPrepare.DeliveryDateTime = deliveryToPrepare.DeliveryDateTime.RemoveMs();
                 }
             }
         }
