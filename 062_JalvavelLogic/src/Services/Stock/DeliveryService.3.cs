@@ -143,7 +143,7 @@ namespace Jalvavel.Logic.Services.Stock
                             // weight (Weight / Quantity) and the tracking weights depend on it.
                             if (!(det.Weight > 0))
                             {
-                                throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.DeliveryOrderDetailIsNotLinkedToGivenOrder, string.Format(GlobalRes.ExceptionDeliveryDetailBase, GlobalRes.ExceptionDeliveryDetailName, detailNumber, GlobalRes.ExceptionDeliveryWeightCalculation));
+                                throw new LogicException(ErrorCode.InvalidKeyOrDimension, null, string.Format(GlobalRes.ExceptionDeliveryDetailBase, GlobalRes.ExceptionDeliveryDetailName, detailNumber, GlobalRes.ExceptionDeliveryWeightCalculation));
                             }
                         }
                     }
@@ -612,7 +612,8 @@ namespace Jalvavel.Logic.Services.Stock
                 }
 
                 // Fully delivered order detail
-                foreach (var deliveryDetail in delivery.Details.Where(det => det.OrderDetail != null && det.OrderDetail.Id > 0))
+                foreach (var deliveryDetail in delivery.Details.Where(det => det.OrderDetail != null && det.OrderDetail.Id > 0
+                    && exisitingOrderDetails?.Any(od => od.Id == det.OrderDetail.Id && od.DeliveredQuantity + det.Quantity >= od.Quantity) == true))
                 {
                     deliveryOrderDetailFullyDeliveredIds.Add(deliveryDetail.OrderDetail.Id);
                 }
