@@ -25,14 +25,14 @@ namespace Jalvavel.Logic.Services.Stock
     internal partial class DeliveryService : ServiceBase, IDeliveryService
     {
         /// <summary>
-        /// The isImportProcess flag is accepted here but not passed on.
+        /// The isImportProcess flag is passed on to the delivery preparation.
         /// </summary>
         public IDeliveryDto UpdateDelivery(IDeliveryDto deliveryDto, bool isImportProcess)
         {
             IDelivery delivery = DeliveryMapper.ToPoco.DeliveryDto(deliveryDto);
-            // The delivery is prepared with false, and the repository then writes the prepared
+            // The delivery is prepared with isImportProcess, and the repository then writes the prepared
             // object.
-            PrepareDelivery(new List<IDelivery> { delivery }, false);
+            PrepareDelivery(new List<IDelivery> { delivery }, isImportProcess);
             return DeliveryMapper.ToDto.Delivery(deliveryRepository.UpdateDelivery(delivery));
 
         }
