@@ -108,7 +108,7 @@ internal partial class DeliveryService
                                         // Second pass over nesting-linked bookings, newest first,
                                         // only for what the manual bookings could not absorb;
                                         // packing-list bookings are never reduced here.
-                                        foreach (IBooking boo in bookingsToUnbook.Where(x => x.NestingId is not null).OrderByDescending(x => x.BookingDateTime))
+                                        foreach (IBooking boo in bookingsToUnbook.Where(x => x.NestingId is not null && x.Origin != BookingOrigins.PackingList).OrderByDescending(x => x.BookingDateTime))
                                         {
                                             if (qtyToDecrease >= boo.Quantity)
                                             {
