@@ -79,10 +79,10 @@ namespace Jalvavel.Logic.Services.Stock
             var nestedStockDtos = NestedStockRepository.GetFilteredBy(ns => ns.StockType == StockType.Delivery && nestingIds.Contains(ns.NestingId.ToInt32()));
 
             deliveryDetailProjects = deliveryDetailProjects.Select(dlp => {
-                // Nestings are gathered from projects whose DeliveryDetailId equals this project's
-                // own Id; each distinct nesting id gets the count of delivery-type nested stock
+                // Nestings are gathered from projects sharing this project's DeliveryDetailId;
+                // each distinct nesting id gets the count of delivery-type nested stock
                 // rows sharing it.
-                dlp.Nestings = deliveryDetailProjects.Where(ddp => ddp.DeliveryDetailId == dlp.Id).Select(ddp => ddp.NestingId)?.Distinct()
+                dlp.Nestings = deliveryDetailProjects.Where(ddp => ddp.DeliveryDetailId == dlp.DeliveryDetailId).Select(ddp => ddp.NestingId)?.Distinct()
                                                     .Select(nid => 
                                                         new NestingSummaryDto { 
                                                             Id = nid, 
@@ -93,7 +93,7 @@ namespace Jalvavel.Logic.Services.Stock
             }).ToList();
             //Order the tempateDirectory of delivery.
             List<TemplateDirectoryDto> templateDirectories = new List<TemplateDirectoryDto>(deliveryDetailToExpand.Delivery.Order.TemplateDirectories);
-            deliveryDetailToExpand.Order.TemplateDirectories = templateDirectories.OrderBy(e => e.TemplateDirectoryDate).ToList();
+            deliveryDetailToExpand.Delivery.Order.TemplateDirectories = templateDirectories.OrderBy(e => e.TemplateDirectoryDate).ToList();
 
             deliveryDetailToExpand.DeliveryDetailProjects = deliveryDetailProjects;
             return deliveryDetailToExpand;
@@ -243,7 +243,7 @@ namespace Jalvavel.Logic.Services.Stock
                             }
 
                             return odt;
-                        });
+                        }).ToList();
 
                     }
                     else
