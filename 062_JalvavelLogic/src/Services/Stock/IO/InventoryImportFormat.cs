@@ -95,11 +95,11 @@ namespace Jalvavel.Logic.Services.Stock.IO
                 bool flag = false;
                 if (isValuationEnabled && isProductManagementEnabled)
                 {
-                    // 17 columns. A row of any other length, for example 16, is read with the
+                    // 17 columns. A shorter row, for example 16, is read with the
                     // V1250 layout instead.
                     arry = (Array)Enum.GetValues(typeof(InventoryImportFormat.ProductValuationColumnList));
                     //Check for v1250 users
-                    if (values.Count != arry.Length)
+                    if (values.Count < arry.Length)
                     {
                         // 16 columns: no InventoryPrice column, and Supplier is at index 15.
                         arry = (Array)Enum.GetValues(typeof(InventoryImportFormat.ProductValuationColumnListV1250));
@@ -111,7 +111,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
                     // 16 columns. A 15-column row falls back to ValuationColumnListV1250.
                     arry = (Array)Enum.GetValues(typeof(InventoryImportFormat.ValuationColumnList));
                     //Check for v1250 users
-                    if (values.Count != arry.Length)
+                    if (values.Count < arry.Length)
                     {
                         // 15 columns: no InventoryPrice column. A 14-column row then fails the
                         // count check below and is marked IncorrectColumnNumber.
@@ -317,7 +317,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
 
         /// <summary>
         /// Older layout for valuation with product management, 16 columns. Chosen whenever the row
-        /// length is not 17.
+        /// length is below 17.
         /// </summary>
         private enum ProductValuationColumnListV1250
         {
@@ -364,7 +364,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
 
         /// <summary>
         /// Older layout for valuation without product management, 15 columns. Chosen whenever the
-        /// row length is not 16.
+        /// row length is below 16.
         /// </summary>
         private enum ValuationColumnListV1250
         {
