@@ -19,8 +19,8 @@ namespace Jalvavel.Logic.Services.Stock.IO {
 
         public string Title { get; set; }
         /// <summary>
-        /// MaxValue marks that no date was found; adding a time to it would overflow, which the
-        /// string branch does not guard against.
+        /// MaxValue marks that no date was found; adding a time to it would overflow, which both
+        /// branches guard against.
         /// </summary>
         public DateTime DateInventory { get; set; } = DateTime.MaxValue;
 
@@ -36,7 +36,7 @@ namespace Jalvavel.Logic.Services.Stock.IO {
                         // Time is checked before Date so that the cell which sets the date only
                         // moves the stage on and is not also read as the time.
                         if (result.ImportStage is ImportStageEnum.Time) {
-                            if (DateTime.TryParse(valueString, out var t3)) {
+                            if (result.DateInventory != DateTime.MaxValue && DateTime.TryParse(valueString, out var t3)) {
                                 result.DateInventory = result.DateInventory.AddHours(t3.Hour).AddMinutes(t3.Minute).AddSeconds(t3.Second);
                             }
                         }
@@ -92,7 +92,7 @@ namespace Jalvavel.Logic.Services.Stock.IO {
                                 dt = DateTime.FromOADate(valueInt);
                             }
 
-                            if (dt != DateTime.MinValue) {
+                            if (dt != DateTime.MinValue && result.DateInventory != DateTime.MaxValue) {
                                 result.DateInventory = result.DateInventory.AddHours(dt.Hour).AddMinutes(dt.Minute).AddSeconds(dt.Second).AddMilliseconds(dt.Millisecond);
                             }
                         }
