@@ -523,7 +523,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
                 switch (extension)
                 {
                     case "XLSX":
-                        workBook.read(fileContent);
+                        workBook.readXLSX(fileContent);
                         break;
                     case "XLSM":
                         workBook.readXLSX(fileContent);
