@@ -182,6 +182,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
                 // imported.
                 CheckRequiredColumn(_supplierImportOptions.SupplierNameColumnNumber, "SupplierName");
                 CheckOptionalColumn(_supplierImportOptions.SupplierDescriptionColumnNumber, "SupplierDescription");
+                CheckOptionalColumn(_supplierImportOptions.SupplierCodeColumnNumber, "SupplierCode");
                 CheckOptionalColumn(_supplierImportOptions.SupplierComment1ColumnNumber, "SupplierComment1");
                 CheckOptionalColumn(_supplierImportOptions.SupplierComment2ColumnNumber, "SupplierComment2");
                 CheckOptionalColumn(_supplierImportOptions.SupplierTypeColumnNumber, "SupplierType");
@@ -192,7 +193,7 @@ namespace Jalvavel.Logic.Services.Stock.IO
                 CheckOptionalColumn(_supplierImportOptions.SupplierUnitSystemColumnNumber, "SupplierUnitSystem");
 
                 // Address columns count toward the required width only when address import is on,
-                // but GetCellValue still reads any address column numbers that are set.
+                // and they are only read in that case.
                 if(_supplierImportOptions.IsAddressImportEnabled)
                 {
                     CheckRequiredColumn(_supplierImportOptions.AddressNameColumnNumber, "AddressName");
@@ -283,18 +284,18 @@ namespace Jalvavel.Logic.Services.Stock.IO
                                                     SupplierSubContractorIsAutoFeedback = GetCellValue(_supplierImportOptions.SupplierSubContractorIsAutoFeedbackColumnNumber),
                                                     SupplierExternalId = GetCellValue(_supplierImportOptions.SupplierExternalIdColumnNumber),
                                                     SupplierUnitSystem = GetCellValue(_supplierImportOptions.SupplierUnitSystemColumnNumber),
-                                                    AddressName = GetCellValue(_supplierImportOptions.AddressNameColumnNumber),
-                                                    AddressDescription = GetCellValue(_supplierImportOptions.AddressDescriptionColumnNumber),
-                                                    AddressLine1 = GetCellValue(_supplierImportOptions.AddressLine1ColumnNumber),
-                                                    AddressLine2 = GetCellValue(_supplierImportOptions.AddressLine2ColumnNumber),
-                                                    AddressCity = GetCellValue(_supplierImportOptions.AddressCityColumnNumber),
-                                                    AddressZipCode = GetCellValue(_supplierImportOptions.AddressZipCodeColumnNumber),
-                                                    AddressState = GetCellValue(_supplierImportOptions.AddressStateColumnNumber),
-                                                    AddressCountry = GetCellValue(_supplierImportOptions.AddressCountryColumnNumber),
-                                                    AddressPhone = GetCellValue(_supplierImportOptions.AddressPhoneColumnNumber),
-                                                    AddressFax = GetCellValue(_supplierImportOptions.AddressFaxColumnNumber),
-                                                    AddressEmail = GetCellValue(_supplierImportOptions.AddressEmailColumnNumber),
-                                                    AddressContact = GetCellValue(_supplierImportOptions.AddressContactColumnNumber)
+                                                    AddressName = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressNameColumnNumber) : null,
+                                                    AddressDescription = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressDescriptionColumnNumber) : null,
+                                                    AddressLine1 = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressLine1ColumnNumber) : null,
+                                                    AddressLine2 = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressLine2ColumnNumber) : null,
+                                                    AddressCity = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressCityColumnNumber) : null,
+                                                    AddressZipCode = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressZipCodeColumnNumber) : null,
+                                                    AddressState = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressStateColumnNumber) : null,
+                                                    AddressCountry = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressCountryColumnNumber) : null,
+                                                    AddressPhone = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressPhoneColumnNumber) : null,
+                                                    AddressFax = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressFaxColumnNumber) : null,
+                                                    AddressEmail = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressEmailColumnNumber) : null,
+                                                    AddressContact = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressContactColumnNumber) : null
                                                 });
                         }
                         else
