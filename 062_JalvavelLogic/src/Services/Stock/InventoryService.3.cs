@@ -47,7 +47,7 @@ namespace Jalvavel.Logic.Services.Stock
             }
 
             // Any one of the three flags switches to full-stock mode, which needs inventoryDate
-            // and sets every existing count to zero.
+            // and adds every uncounted stock level with quantity zero.
             bool processAll = processAllProfileStock || processAllProductStock || processAllPlateStock;
             // These fields are instance state shared with the helper methods, so they are reset on
             // every call before any helper runs.
@@ -67,9 +67,6 @@ namespace Jalvavel.Logic.Services.Stock
                     throw new LogicException(ErrorCode.NotAllowed, message: "inventoryDate cannot be null");
 
                 inventoryList = inventoryList ?? new List<IInventoryDto>();
-                // Every existing line is zeroed, so anything not recounted ends up booked out to
-                // zero.
-                inventoryList.ForEach(inv => inv.Quantity = 0);
 
                 stockLevels = this.stockManagementService.Value.GetStockQuantities(cpyId, inventoryDate.Value, StockLevelExpandMode.None, StockArticleExpandMode.None, TrackingExpandMode.None);
 
@@ -173,6 +170,8 @@ namespace Jalvavel.Logic.Services.Stock
                         var listToProcess = inventoryList.Skip(firstPart).Take(nextPart).ToList();
                         TransactionScope transactionScope = default;
                         var isCompleted = false;
+                        try
+                        {
 
 						// The offset is moved forward before anything can throw, so the loop
 						// always gets closer to its end.
@@ -366,7 +365,7 @@ namespace Jalvavel.Logic.Services.Stock
                                 // The transaction is opened just before the first write, so
                                 // everything from here to Complete for this batch commits or rolls
                                 // back together.
-                                transactionScope = GetLongTransactionScope();
+                                transactionScope = transactionScope ?? GetLongTransactionScope();
                                 trackings = trackingService.Value.CreateTrackings(cpyId, tracksToCreate);
                             }
 
@@ -494,9 +493,9 @@ namespace Jalvavel.Logic.Services.Stock
 
                             }
                         }
-                        // Only movements with a quantity get a weight, set here as quantity ×
-                        // offcut weight.
-                        List<IStockMovementDto> stockMovementsUpdatedValid = stockMovementsUpdated.Where(x => (x?.Quantity != null)).ToList();
+                        // Only movements with a quantity and a plate offcut get a weight, set here
+                        // as quantity × offcut weight.
+                        List<IStockMovementDto> stockMovementsUpdatedValid = stockMovementsUpdated.Where(x => (x?.Quantity != null) && (x.PlateOffcut?.Id > 0)).ToList();
 
                         if (stockMovementsUpdatedValid != null)
                         {
@@ -620,6 +619,11 @@ namespace Jalvavel.Logic.Services.Stock
                                     sw.Stop();
                                 }
                             }
+                        }
+                        }
+                        finally
+                        {
+                            transactionScope?.Dispose();
                         }
                     }
                 }
