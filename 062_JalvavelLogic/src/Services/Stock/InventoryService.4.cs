@@ -293,7 +293,13 @@ namespace Jalvavel.Logic.Services.Stock
                 }
             }
 
-            // currentTracking is dereferenced here without a null check, so the company comes from
+            // An unknown tracking saves nothing and returns null.
+            if (currentTracking == null)
+            {
+                return null;
+            }
+
+            // currentTracking is required here, so the company comes from
             // the tracking, not from the scan arguments.
             var inventories = this.GetInventory(currentTracking.CompanyId, trackingIds: new HashSet<int> { currentTracking.Id });
             // A line matches only when offcut, article, tracking, location, certificate number and
