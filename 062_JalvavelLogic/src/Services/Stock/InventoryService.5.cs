@@ -59,8 +59,8 @@ namespace Jalvavel.Logic.Services.Stock
             // Get the Tracking from TrackingId
             ITrackingDto tracking = null;
 
-            // When the id is not valid or no tracking is found, tracking stays null and the later
-            // reads of its StockArticleId and Id throw.
+            // When the id is not valid or no tracking is found, tracking stays null and no
+            // inventory is returned.
             if (trackingBarcodeArgs.TrackingId > 0)
             {
                 ITrackingListFilterDto trackingListFilterDto = new TrackingListFilterDto
@@ -73,6 +73,11 @@ namespace Jalvavel.Logic.Services.Stock
                 {
                     tracking = trackingList.First();
                 }
+            }
+
+            if (tracking is null)
+            {
+                return null;
             }
 
             // Prepare InventorySaveDto
