@@ -419,6 +419,7 @@ namespace Jalvavel.Logic.Services.Stock
                 if (!string.IsNullOrWhiteSpace(inventoryDto.CertificateNumber) ||
                     !string.IsNullOrWhiteSpace(inventoryDto.HeatNumbers))
                 {
+                    var supplierName = inventoryDto.Supplier?.Name;
                     if (string.IsNullOrWhiteSpace(inventoryDto.Supplier?.Name))
                     {
                         inventoryDto.Supplier = null;
@@ -445,7 +446,7 @@ namespace Jalvavel.Logic.Services.Stock
                     if (inventoryDto.Supplier == null)
                     {
                         SetInventoryStatus(inventoryDto, Msg.SupplierNotFound,
-                            inventoryDto.Supplier?.Name, ImportedDataStatus.Error,
+                            supplierName, ImportedDataStatus.Error,
                             processedInventories, translatedKeys);
                     }
                 }
