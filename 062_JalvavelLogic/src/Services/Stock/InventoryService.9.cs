@@ -35,7 +35,7 @@ namespace Jalvavel.Logic.Services.Stock
             // counts as 0, so it matches movements stored with 0 or no offcut. They are replayed
             // oldest first, in date order.
             var validMvts = stockMovements?
-                        .Where(mvt => mvt.Tracking.Id == trackingId
+                        .Where(mvt => mvt.Tracking?.Id == trackingId
                         && mvt.Length == (length ?? 0)
                         && mvt.Width == (width ?? 0)
                         && (mvt.PlateOffcut?.Id ?? 0) == (plateOffcutId ?? 0)
