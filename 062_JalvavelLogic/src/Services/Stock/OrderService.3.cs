@@ -163,8 +163,8 @@ namespace Jalvavel.Logic.Services.Stock
 
                     // CreationDateTime and DeliveryDateTime are stored without milliseconds, so a
                     // value read back compares equal to the one written.
-                    order.CreationDateTime.RemoveMs();
-                    order.DeliveryDateTime?.RemoveMs();
+                    order.CreationDateTime = order.CreationDateTime.RemoveMs();
+                    order.DeliveryDateTime = order.DeliveryDateTime?.RemoveMs();
 
 
                 }
