@@ -68,7 +68,7 @@ namespace Jalvavel.Logic.Services.Stock
                             orderDetailDto.StockArticleId = stockArticle.Id;
                         }
                     }
-                    else if (orderDetailDto.StockArticleId <= 0)
+                    else if ((orderDetailDto.StockArticleId ?? orderDetailDto.StockArticle?.Id ?? 0) <= 0)
                     {
                         throw new LogicException(ErrorCode.MandatoryPropertyMissing, null, "Le champ stockArticle ne peut pas être vide.");
                     }
@@ -211,8 +211,8 @@ namespace Jalvavel.Logic.Services.Stock
                             if (orderDetailDto.Quantity < deliveredQuantity)
                             {
                                 throw this.GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidStatus,
-                                    string.Format("{0}{1}{2} ne peut pas être inférieur à la quantité livrée {2}{3}",
-                                           "Quantité commandée", "Quantité livrée", Environment.NewLine, orderDetailDto.Quantity, deliveredQuantity));
+                                    string.Format("{0} {1} ne peut pas être inférieur à la quantité livrée {2}",
+                                           "Quantité commandée", orderDetailDto.Quantity, deliveredQuantity));
                             }
 
                             // Worked example: quantity 3, nothing delivered, non-New projects id 2
@@ -548,11 +548,15 @@ namespace Jalvavel.Logic.Services.Stock
                     nestingStockService.Value.DeleteNestingStockByIds(neststkDeleteList);
                 }
 
-                // The change type is refreshed only when rows were upserted. A run that only
-                // deletes never calls it.
+                // The change type is refreshed whenever a nesting was recorded, including runs
+                // that only delete.
                 if (neststkUpsertList.Any())
                 {
                     nestingStockService.Value.SaveNestingStockListPOCO(neststkUpsertList);
+                }
+
+                if (neststkUpdateList.Any())
+                {
                     nestingStockService.Value.SetNestingsStockChangeTypeFromNeststk(neststkUpdateList);
                 }
 
