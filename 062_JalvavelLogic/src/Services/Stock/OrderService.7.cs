@@ -206,7 +206,11 @@ namespace Jalvavel.Logic.Services.Stock
             }
 
           // Check if neststk exist
-          if (isInNeststk == null) continue;
+          if (isInNeststk == null)
+            {
+            odpIdsToDelete.Add(orderDetailProject.Id);
+            continue;
+            }
 
           // Raise neststk to take in count with new plan-article quantity on next nesting calculation
           if (isInNeststk.LockFlag != NestingStockLock.Ready || (isInNeststk.LockFlag == NestingStockLock.Ready && isInNeststk.BarsQuantity > 0))
