@@ -94,15 +94,13 @@ internal partial class PriceEnquiryService : ServiceBase, IPriceEnquiryService {
                 var lowestCost = (double?)null;
                 var lowestAmount = (double?)null;
                 var lowestPriceResponseId = (int?)null;
+                var lineSupplierIds = new HashSet<int>();
                 foreach (var priceResponse in priceEnquiryDetail.Responses) {
 
-                    // This counts responses, not distinct lines. A supplier with two responses on
-                    // one line reaches the processed total with one line fewer.
-                    if (responseCountBySupplier.ContainsKey(priceResponse.SupplierId)) {
-                        responseCountBySupplier[priceResponse.SupplierId] += 1;
-                    }
-                    else {
-                        responseCountBySupplier.Add(priceResponse.SupplierId, 1);
+                    // This counts distinct lines per supplier. Further responses from the same
+                    // supplier on one line are not counted again.
+                    if (lineSupplierIds.Add(priceResponse.SupplierId)) {
+                        responseCountBySupplier[priceResponse.SupplierId] = responseCountBySupplier.TryGetValue(priceResponse.SupplierId, out var supplierLineCount) ? supplierLineCount + 1 : 1;
                     }
 
                     var price = priceResponse.Price;
@@ -153,11 +151,11 @@ internal partial class PriceEnquiryService : ServiceBase, IPriceEnquiryService {
 
                     // Takes the supplier of the cheapest response chosen above. A line with no
                     // selection yields 0 and is ignored.
-                    var priceExquirySupplierId = priceEnquiryDetail.Responses
+                    var priceExquirySupplierId = priceEnquiryDetail.Responses?
                         .Where(prr => prr.IsSelected
                             && prr.SupplierId > 0)
                         .Select(prr => prr.SupplierId)
-                        .FirstOrDefault();
+                        .FirstOrDefault() ?? 0;
 
                     if (priceExquirySupplierId > 0
                         && responseCountBySupplier.TryGetValue(priceExquirySupplierId, out var priceExquirySupplierCount)
@@ -184,6 +182,9 @@ internal partial class PriceEnquiryService : ServiceBase, IPriceEnquiryService {
                 // chosen supplier stay selected. If no supplier qualifies, bestSupplierId stays
                 // null and nothing is selected.
                 foreach (var priceEnquiryDetail in pricEnquiry.Details) {
+                    if (priceEnquiryDetail.Responses is null) {
+                        continue;
+                    }
                     priceEnquiryDetail.Responses.ForEach(prr => {
                             prr.IsSelected = prr.SupplierId == bestSupplierId;
                     });
