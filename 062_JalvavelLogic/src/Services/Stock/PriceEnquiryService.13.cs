@@ -29,7 +29,7 @@ namespace Jalvavel.Logic.Services.Stock
             else if (existingDetail.Status == PriceEnquiryDetailStatus.Invalid)
             {
                 //Pour les détails invalides, on n'autorise que le changement d'index
-                if (existingDetail.Index != detailToPrepare.Index || existingDetail.StockArticle.ProfileId != detailToPrepare.ProfileId || existingDetail.StockArticle.TreatmentId != detailToPrepare.TreatmentId
+                if (existingDetail.StockArticle.ProfileId != detailToPrepare.ProfileId || existingDetail.StockArticle.TreatmentId != detailToPrepare.TreatmentId
                         || existingDetail.StockArticle.MaterialId != detailToPrepare.MaterialId || existingDetail.StockArticle.ProductId != detailToPrepare.ProductId
                         || existingDetail.Quantity != detailToPrepare.Quantity || existingDetail.Length != detailToPrepare.Length || existingDetail.Width != detailToPrepare.Width || existingDetail.Weight != detailToPrepare.Weight
                         || (existingDetail.Comment ?? "") != (detailToPrepare.Comment ?? ""))
@@ -85,9 +85,9 @@ namespace Jalvavel.Logic.Services.Stock
 
                 PriceEnquiryDetailDimensionCoherenceVerification(priceEnquiryManager, detail);
 
-                // A null weight makes this comparison false, so a line with no weight at all gets
-                // through this check; only zero or negative values throw.
-                if (detail.Weight <= 0)
+                // A null weight is treated as zero here, so a line with no weight at all is
+                // rejected along with zero or negative values.
+                if ((detail.Weight ?? 0) <= 0)
                     ThrowEmptyWeightsException(detail);
             }
         }
