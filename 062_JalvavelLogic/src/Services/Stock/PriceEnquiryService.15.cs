@@ -244,14 +244,13 @@ namespace Jalvavel.Logic.Services.Stock
         #region PriceEnquiry
 
         /// <summary>
-        /// Builds, or loads if it already exists, the supplier file for one request. The
-        /// isAdminCateg argument is not passed on.
+        /// Builds, or loads if it already exists, the supplier file for one request.
         /// </summary>
         public (FileDto file, ImportHeader header) CreateExcel(int priceEnquiryId, bool isAdminCateg)
         {
             return ServiceExceptionTry(() =>
             {
-                PriceEnquiryExportImport.CreateOrLoadSupplierFileInfos(this, priceEnquiryId, false, out FileDto file, out ImportHeader header);
+                PriceEnquiryExportImport.CreateOrLoadSupplierFileInfos(this, priceEnquiryId, isAdminCateg, out FileDto file, out ImportHeader header);
 
                 return (file, header);
             });
@@ -448,6 +447,7 @@ namespace Jalvavel.Logic.Services.Stock
                 if (isImportProcess && this.cache.StockArticles != null)
                 {
                     var newlyGeneratedsaIds = new List<int>();
+                    var newlyGeneratedKeys = new List<object>();
                     // priceEnquiryResponseExportImport.Rows is the parser's own list, which holds
                     // the HasError state for each row, and not the local rows variable.
                     foreach (var row in priceEnquiryResponseExportImport.Rows)
@@ -465,12 +465,13 @@ namespace Jalvavel.Logic.Services.Stock
                             this.cache.StockArticles.Remove(stockArticleInCache);
                         }
 
-                        // Rows that share an article are generated only once. Articles that all
-                        // have Id 0 also count as one, so only the first of them is generated.
-                        if (!newlyGeneratedsaIds.Contains(stockArticle.Id))
+                        // Rows that share an article are generated only once. Articles that have
+                        // Id 0 are told apart by their ArticleKey.
+                        if (stockArticle.Id != 0 ? !newlyGeneratedsaIds.Contains(stockArticle.Id) : !newlyGeneratedKeys.Contains(stockArticle.ArticleKey))
                         {
                             this.GenerateStockArticle(stockArticle, out var es);
                             newlyGeneratedsaIds.Add(stockArticle.Id);
+                            newlyGeneratedKeys.Add(stockArticle.ArticleKey);
                         }
 
                     }
@@ -577,6 +578,7 @@ namespace Jalvavel.Logic.Services.Stock
                 if (isImportProcess && this.cache.StockArticles != null)
                 {
                     var newlyGeneratedsaIds = new List<int>();
+                    var newlyGeneratedKeys = new List<object>();
 
                     // Clear all the stockarticle from the cachë.
                     foreach (var row in priceEnquiryResponseExportImport.Rows)
@@ -601,10 +603,11 @@ namespace Jalvavel.Logic.Services.Stock
                         var stockArticle = row.Item.StockArticle;
                         if (stockArticle == null) continue;
 
-                        if (!newlyGeneratedsaIds.Contains(stockArticle.Id))
+                        if (stockArticle.Id != 0 ? !newlyGeneratedsaIds.Contains(stockArticle.Id) : !newlyGeneratedKeys.Contains(stockArticle.ArticleKey))
                         {
                             this.GenerateStockArticle(stockArticle, out var es);
                             newlyGeneratedsaIds.Add(stockArticle.Id);
+                            newlyGeneratedKeys.Add(stockArticle.ArticleKey);
                         }
 
                     }
@@ -967,7 +970,7 @@ namespace Jalvavel.Logic.Services.Stock
                                     StockArticleName = name,
                                     Dimensions = dimensions,
                                     KeyTrad = "MessageImportPriceResponseImportResultWidthDifference",
-                                    KeyTradEN = "MessageImportPriceResponseImportResultIndexWidthDifference",
+                                    KeyTradEN = "MessageImportPriceResponseImportResultWidthDifference",
                                     Details = details
                                 });
                             }
