@@ -195,8 +195,8 @@ namespace Jalvavel.Logic.Services.Stock
                     var existingEnquiryHasDetails = existingEnquiry?.Details?.Any() == true;
 
                     // In replace mode every stored detail missing from the incoming lines is
-                    // deleted and its request line values are reset. The stored detail list is
-                    // then emptied, so the branch below treats all incoming lines as new.
+                    // deleted and its request line values are reset. The deleted details are
+                    // then removed from the stored list, so the branch below updates the rest.
                     if (deleteNotInList && existingEnquiryHasDetails)
                     {
                         foreach (var exisitingDetail in existingEnquiry.Details)
@@ -212,7 +212,8 @@ namespace Jalvavel.Logic.Services.Stock
                             priceEnquiryManager.PriceEnquiryDetailToDeleteList.Add(exisitingDetail.Id);
                         }
                         
-                        existingEnquiry.Details.RemoveAll(_ => true);
+                        existingEnquiry.Details.RemoveAll(d => priceEnquiryManager.PriceEnquiryDetailToDeleteList.Contains(d.Id));
+                        existingEnquiryHasDetails = existingEnquiry.Details.Any();
                     }
 
                     // Both sides have lines, so lines with a positive id update a stored detail
