@@ -268,6 +268,9 @@ namespace Jalvavel.Logic.Services.Stock
                     // Else Create new price response - check corresponding price enquiry detail id
                     else
                     {
+                        // Check if creation is allowed
+                        CheckIdForCreateOrUpdate(responseToPrepare.Id, isCreateAllowed, isUpdateAllowed, null);
+
                         // Get existing price enquiry already managed
                         (existingPriceEnquiry, existingPriceEnquiryDetail) = GetPenAndPenDByPenDId(responseToPrepare.PriceEnquiryDetailId, existingPriceEnquiryList);
 
