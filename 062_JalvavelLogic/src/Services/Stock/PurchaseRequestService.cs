@@ -973,7 +973,7 @@ namespace Jalvavel.Logic.Services.Stock
                     var pur = GetPurchaseRequest(id, PurchaseRequestExpandMode.HasImportedDetails, PurchaseRequestDetailExpandMode.None, ImportStatus.None, StockArticleExpandMode.None, ProductExpandMode.None);
                     // Any request with imported lines stops the whole call before anything is
                     // deleted, so a set of ids is deleted entirely or not at all.
-                    if (pur.HasImportedDetails)
+                    if (pur != null && pur.HasImportedDetails)
                     {
                         throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.InvalidOperation, "Cannot delete a purchase request with imported details.");
                     }
