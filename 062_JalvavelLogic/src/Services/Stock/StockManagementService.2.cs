@@ -118,7 +118,7 @@ namespace Jalvavel.Logic.Services.Stock
                 throw new ArgumentNullException(Endec.wz("CivLZG/GhsqODByjsLFymoA6heRtktFJnZqgyhCeUeRZNqX3a+3V6xOWhD53H/fY"));
 
             //contrôle : au moins un identifiant doit être renseigné
-            if (stockArticle.ProfileId <= 0 && stockArticle.MaterialId <= 0 && stockArticle.TreatmentId <= 0 && stockArticle.PaintingId <= 0 && stockArticle.ProductId <= 0 && stockArticle.PceId <= 0)
+            if (!(stockArticle.ProfileId > 0) && !(stockArticle.MaterialId > 0) && !(stockArticle.TreatmentId > 0) && !(stockArticle.PaintingId > 0) && !(stockArticle.ProductId > 0) && !(stockArticle.PceId > 0))
             {
                 throw new LogicException(ZalneBex.Enums.ErrorCode.InvalidData, null, Endec.wz("iXxm8/xOAfeHPUNv3S2ScKJcH+F2zE0AVq7h60RBZFVQEtFfngW3r6q5lneViXtxppeNivcOm6D/FsAkmhtGQ38SOj/WiGymxJlyW9JyIaiLtVSbsnOHV8HWfYH4WFvx"));
             }
