@@ -30,6 +30,7 @@ namespace Jalvavel.Logic.Services.Stock
             if (existingStockArticle.ProfileId != stockArticle.ProfileId ||
                 existingStockArticle.MaterialId != stockArticle.MaterialId ||
                 existingStockArticle.TreatmentId != stockArticle.TreatmentId ||
+                existingStockArticle.PaintingId != stockArticle.PaintingId ||
                 existingStockArticle.ProductId != stockArticle.ProductId)
             {
                 //it is not allowed to edit this fields
@@ -95,6 +96,7 @@ namespace Jalvavel.Logic.Services.Stock
                 if (existingStockArticle.ProfileId != stockArticleToUpdate.ProfileId ||
                     existingStockArticle.MaterialId != stockArticleToUpdate.MaterialId ||
                     existingStockArticle.TreatmentId != stockArticleToUpdate.TreatmentId ||
+                    existingStockArticle.PaintingId != stockArticleToUpdate.PaintingId ||
                     existingStockArticle.ProductId != stockArticleToUpdate.ProductId)
                 {
                     //the profile changes should be checked has the profile already be used with another material
