@@ -106,7 +106,7 @@ internal partial class StockManagementService : ServiceBase, IStockManagementSer
                         }
                         // Plus thresholds add placeholder levels with no stock quantities set.
                         // They are passed a null low list, so they never enter _lowerLevels.
-                        var _tPlusses = _thresholds.Where(x => x.StockArticle!.ArticleType == ArticleType.Plus);
+                        var _tPlusses = _thresholds.Where(x => x.StockArticle!.ArticleType == ArticleType.Plus && _cacheDict.ContainsKey(x.StockArticleId));
                         if(_tPlusses is not null && _tPlusses.Any()) {
                             foreach(var _th in _tPlusses) {
                                 var _ph = new StockLevelDto();
