@@ -240,7 +240,7 @@ namespace Jalvavel.Logic.Services.Stock
                         throw new LogicException(
                             ErrorCode.InvalidParameter,
                             null,
-                            "The Unit Of The profil \"{profil.Unit}\" Is Not The Unit Of The Stock Article \"{stockUnit}\"",
+                            $"The Unit Of The profil \"{profil.Unit}\" Is Not The Unit Of The Stock Article \"{stockUnit}\"",
                             null);
                     }
 
