@@ -85,6 +85,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                 foreach (SupplierImportRow supplierImportRow in supplierImportRowList) {
                     bool hasError = false;
+                    bool hasFieldError = false;
                     bool hasErrorForSupplier = false;
                     bool hasErrorForAddress = false;
                     int lineNumber = supplierImportRow.RowIndex + 1;
@@ -111,10 +112,10 @@ namespace Jalvavel.Logic.Services.Stock
                         }
                     }
 
-                    supplierToCreate.Description = HandleString(supplierImportRow.SupplierDescription, SpTradKey.Description, 31, false, null, results, lineNumber, out hasError);
-                    supplierToCreate.Comment1 = HandleString(supplierImportRow.SupplierComment1, SpTradKey.Comment1, 31, false, null, results, lineNumber, out hasError);
-                    supplierToCreate.Code = HandleString(supplierImportRow.SupplierCode, SpTradKey.Code, 31, false, null, results, lineNumber, out hasError);
-                    supplierToCreate.Comment2 = HandleString(supplierImportRow.SupplierComment2, SpTradKey.Comment2, 31, false, null, results, lineNumber, out hasError);
+                    supplierToCreate.Description = HandleString(supplierImportRow.SupplierDescription, SpTradKey.Description, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                    supplierToCreate.Comment1 = HandleString(supplierImportRow.SupplierComment1, SpTradKey.Comment1, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                    supplierToCreate.Code = HandleString(supplierImportRow.SupplierCode, SpTradKey.Code, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                    supplierToCreate.Comment2 = HandleString(supplierImportRow.SupplierComment2, SpTradKey.Comment2, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
 
                     if (supplierImportOptions.SupplierTypeColumnNumber > 0) {
                         // The type cell is compared upper-cased against the translated labels.
@@ -257,7 +258,7 @@ namespace Jalvavel.Logic.Services.Stock
 
                     #endregion SUB-CONTRACTOR
 
-                    supplierToCreate.ExternalId = HandleString(supplierImportRow.SupplierExternalId, SpTradKey.ExternalId, 60, false, null, results, lineNumber, out hasError);
+                    supplierToCreate.ExternalId = HandleString(supplierImportRow.SupplierExternalId, SpTradKey.ExternalId, 60, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
 
                     int unitId;
                     parsedInt = supplierImportRow.SupplierUnitSystem.ToInt32Nullable();
@@ -304,15 +305,15 @@ namespace Jalvavel.Logic.Services.Stock
                         addressToCreate = new AddressSave();
 
                         addressToCreate.Address1 = HandleString(supplierImportRow.AddressLine1, SpTradKey.Address1, 128, false, null, results, lineNumber, out hasError);
-                        addressToCreate.Address2 = HandleString(supplierImportRow.AddressLine2, SpTradKey.Address2, 128, false, null, results, lineNumber, out hasError);
-                        addressToCreate.City = HandleString(supplierImportRow.AddressCity, SpTradKey.City, 128, false, null, results, lineNumber, out hasError);
-                        addressToCreate.ZipCode = HandleString(supplierImportRow.AddressZipCode, SpTradKey.ZipCode, 15, false, null, results, lineNumber, out hasError);
-                        addressToCreate.State = HandleString(supplierImportRow.AddressState, SpTradKey.State, 128, false, null, results, lineNumber, out hasError);
+                        addressToCreate.Address2 = HandleString(supplierImportRow.AddressLine2, SpTradKey.Address2, 128, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                        addressToCreate.City = HandleString(supplierImportRow.AddressCity, SpTradKey.City, 128, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                        addressToCreate.ZipCode = HandleString(supplierImportRow.AddressZipCode, SpTradKey.ZipCode, 15, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                        addressToCreate.State = HandleString(supplierImportRow.AddressState, SpTradKey.State, 128, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
 
                         // A blank or whitespace-only country cell leaves the country unset without
                         // error.
                         if (!string.IsNullOrEmpty(supplierImportRow.AddressCountry.ToTrimNullable())) {
-                            string countryName = supplierImportRow.AddressCountry.ToString().ToUpper();
+                            string countryName = supplierImportRow.AddressCountry.ToString().Trim().ToUpper();
 
                             ICountryDto countryName2 = null;
 
@@ -345,10 +346,10 @@ namespace Jalvavel.Logic.Services.Stock
                             }
                         }
 
-                        addressToCreate.Phone = HandleString(supplierImportRow.AddressPhone, SpTradKey.Phone, 31, false, null, results, lineNumber, out hasError);
-                        addressToCreate.Fax = HandleString(supplierImportRow.AddressFax, SpTradKey.Fax, 31, false, null, results, lineNumber, out hasError);
-                        addressToCreate.Email = HandleString(supplierImportRow.AddressEmail, SpTradKey.Email, 128, false, null, results, lineNumber, out hasError);
-                        addressToCreate.Contact = HandleString(supplierImportRow.AddressContact, SpTradKey.Contact, 31, false, null, results, lineNumber, out hasError);
+                        addressToCreate.Phone = HandleString(supplierImportRow.AddressPhone, SpTradKey.Phone, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                        addressToCreate.Fax = HandleString(supplierImportRow.AddressFax, SpTradKey.Fax, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                        addressToCreate.Email = HandleString(supplierImportRow.AddressEmail, SpTradKey.Email, 128, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
+                        addressToCreate.Contact = HandleString(supplierImportRow.AddressContact, SpTradKey.Contact, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
 
                         // Sub-contractor addresses are stored as delivery addresses, and all
                         // others as invoice addresses.
@@ -369,7 +370,7 @@ namespace Jalvavel.Logic.Services.Stock
                         // The address name is required because it is the key used to find an
                         // existing address on update.
                         supplierAddressToCreate.Name = HandleString(supplierImportRow.AddressName, SpTradKey.Address, 31, true, null, results, lineNumber, out hasError);
-                        supplierAddressToCreate.Description = HandleString(supplierImportRow.AddressDescription, SpTradKey.Description, 31, false, null, results, lineNumber, out hasError);
+                        supplierAddressToCreate.Description = HandleString(supplierImportRow.AddressDescription, SpTradKey.Description, 31, false, null, results, lineNumber, out hasFieldError); hasError |= hasFieldError;
                     }
 
                     #endregion ADDRESS
