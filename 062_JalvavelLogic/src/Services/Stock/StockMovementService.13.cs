@@ -75,10 +75,9 @@ namespace Jalvavel.Logic.Services.Stock {
                         // il faut que la chute utilisée soit l'opposée du calcul d'optimisation
                         var uniquePlateOffCuts = new List<string>();
                         foreach (var pocuts in plateOffCuts) {
-                            // The lookup uses the untrimmed name, but the list stores trimmed
-                            // names. Two offcuts whose names differ only by surrounding spaces are
-                            // therefore both added.
-                            var indexPocuts = uniquePlateOffCuts.IndexOf(pocuts.Name);
+                            // The lookup and the list both use trimmed names, so offcuts whose
+                            // names differ only by surrounding spaces are added once.
+                            var indexPocuts = uniquePlateOffCuts.IndexOf(pocuts.Name.Trim());
                             if (indexPocuts < 0) {
                                 uniquePlateOffCuts.Add(pocuts.Name.Trim());
                                 scrapItemSetting.Add(new Tuple<double, double, int?, bool>(pocuts.Length, pocuts.Width, pocuts.Id, pocuts.Reusable > 0));
@@ -198,8 +197,8 @@ namespace Jalvavel.Logic.Services.Stock {
 
                     #endregion
 
-                    // The booking and nesting stock steps below still run when creation returns
-                    // null. scrapStock is then null, so the booking construction dereferences it.
+                    // The booking and nesting stock steps below are skipped when creation returns
+                    // null.
                     scrapStock = CreateStockMovement(scrapStock, true, true);
 
                     if (scrapStock != null) {
@@ -207,7 +206,7 @@ namespace Jalvavel.Logic.Services.Stock {
                     }
 
                     // DEV-537 manage nesting stock (neststk) of plateoffcut 
-                    if (scrapPlateOffcutId != null && scrapPlateOffcutId != 0) {
+                    if (scrapStock != null && scrapPlateOffcutId != null && scrapPlateOffcutId != 0) {
                         // Nesting stock rows that reference this plate offcut are rebooked against
                         // the new remnant.
                         var rempnantNests = nestingService.Value.GetNestingStocksByPlateOffcutPOCO((int)scrapPlateOffcutId);
