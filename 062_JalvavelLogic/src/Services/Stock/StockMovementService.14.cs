@@ -113,10 +113,13 @@ namespace Jalvavel.Logic.Services.Stock
             if (destockDto != null)
             {
                 destockDto.Id = destockDto.Id;
-                // This line assumes Tracking is set on the returned movement; a stock line without
-                // tracking reaches it with trackingId -1, so Tracking is only guaranteed here when
-                // CreateStockMovement fills it in.
-                destockDto.Tracking.Number = stockInfoFound?.Tracking?.Number;
+                // A stock line without tracking reaches this point with trackingId -1, so Tracking
+                // is set on the returned movement only when CreateStockMovement fills it in; the
+                // number is copied only when it is present.
+                if (destockDto.Tracking != null)
+                {
+                    destockDto.Tracking.Number = stockInfoFound?.Tracking?.Number;
+                }
 
                 StockMovement stockMovement = StockMovementMapper.ToPoco.StockMovementDto(destockDto) as StockMovement;
                 // The clone is kept apart from destockDto so the project list and export work on
