@@ -132,73 +132,79 @@ namespace Jalvavel.Logic.Services.Stock
 
                 if (stockInput.IsDirectOutput && stockInput.Project != null)
                 {
-                    var input = stockInput.Clone() as IStockMovementDto;
-
-                    // The output is linked back to the input movement just created, so sm must be
-                    // non-null here.
-                    input.OriginId = sm.Id;
-                    input.Id = 0; // #0 - means new
-
-                    // The output carries no price of its own.
-                    input.Price = null;
-
-                    input.MvtType = StockMovementType.Output;
-                    input.MvtOrigin = StockMovementOrigin.ProjectReturn;
-
-                    var stockOutput = CreateStockMovement(input, true, true);
-
-                    // The output's whole weight goes to the single project, with no scrap.
-                    var stockMovementProjectCreate = new StockMovementProjectsCreation
+                    if (sm != null)
                     {
-                        OutputStockMovementId = stockOutput.Id,
-                        ScrapWeight = 0,
-                    };
-                    stockMovementProjectCreate.Projects = new List<IStockMovementProjectCreation>()
-                    {
-                        new StockMovementProjectCreation() { Weight = stockOutput.Weight.Value, ProjectId = stockInput.Project.Id }
-                    };
+                        var input = stockInput.Clone() as IStockMovementDto;
 
-                    if (stockOutput != null)
-                    {
-                        if (IsPniIntegrationEnabled(stockOutput.CompanyId))
+                        // The output is linked back to the input movement just created, so sm must be
+                        // non-null here.
+                        input.OriginId = sm.Id;
+                        input.Id = 0; // #0 - means new
+
+                        // The output carries no price of its own.
+                        input.Price = null;
+
+                        input.MvtType = StockMovementType.Output;
+                        input.MvtOrigin = StockMovementOrigin.ProjectReturn;
+
+                        var stockOutput = CreateStockMovement(input, true, true);
+
+                        // The output's whole weight goes to the single project, with no scrap.
+                        var stockMovementProjectCreate = new StockMovementProjectsCreation
                         {
-                            if (targetStockArticle != null && stockOutput.StockArticle == null)
-                            {
-                                stockOutput.StockArticle = targetStockArticle as StockArticleDto;
-                            }
+                            OutputStockMovementId = stockOutput?.Id ?? 0,
+                            ScrapWeight = 0,
+                        };
+                        stockMovementProjectCreate.Projects = new List<IStockMovementProjectCreation>()
+                        {
+                            new StockMovementProjectCreation() { Weight = stockOutput?.Weight ?? 0, ProjectId = stockInput.Project.Id }
+                        };
 
-                            // Project lines are built only for the export and cleared right after
-                            // it, so the output movement does not keep them.
-                            if (stockOutput.Projects == null)
+                        if (stockOutput != null)
+                        {
+                            if (IsPniIntegrationEnabled(stockOutput.CompanyId))
                             {
-                                stockOutput.Projects = new List<StockMovementProjectDto>();
-                                foreach (var project in stockMovementProjectCreate.Projects)
+                                if (targetStockArticle != null && stockOutput.StockArticle == null)
                                 {
-                                    var spmDto = new StockMovementProjectDto
-                                    {
-                                        ProjectId = project.ProjectId,
-                                        StockMovementId = stockMovementProjectCreate.OutputStockMovementId,
-                                        AllocationType = StockMovementProjectAllocationType.Link,
-                                        Order = 1,
-                                        Weight = project.Weight,
-                                    };
-
-                                    stockOutput.Projects.Add(spmDto);
+                                    stockOutput.StockArticle = targetStockArticle as StockArticleDto;
                                 }
-                            }
 
-                            exportDataService.Value.ExportStockOutputMovement(GetExportParamDto(stockInput.CompanyId), stockOutput);
+                                // Project lines are built only for the export and cleared right after
+                                // it, so the output movement does not keep them.
+                                if (stockOutput.Projects == null)
+                                {
+                                    stockOutput.Projects = new List<StockMovementProjectDto>();
+                                    foreach (var project in stockMovementProjectCreate.Projects)
+                                    {
+                                        var spmDto = new StockMovementProjectDto
+                                        {
+                                            ProjectId = project.ProjectId,
+                                            StockMovementId = stockMovementProjectCreate.OutputStockMovementId,
+                                            AllocationType = StockMovementProjectAllocationType.Link,
+                                            Order = 1,
+                                            Weight = project.Weight,
+                                        };
 
-                            if (stockOutput.Projects != null)
-                            {
-                                stockOutput.Projects?.Clear();
+                                        stockOutput.Projects.Add(spmDto);
+                                    }
+                                }
+
+                                exportDataService.Value.ExportStockOutputMovement(GetExportParamDto(stockInput.CompanyId), stockOutput);
+
+                                if (stockOutput.Projects != null)
+                                {
+                                    stockOutput.Projects?.Clear();
+                                }
+                                stockOutput.Projects = null;
                             }
-                            stockOutput.Projects = null;
+                        }
+
+                        // The project links are created whether or not the export is enabled.
+                        if (stockOutput != null)
+                        {
+                            CreateStockMovementProjectsPOCO(new List<IStockMovementProjectsCreation> { stockMovementProjectCreate });
                         }
                     }
-
-                    // The project links are created whether or not the export is enabled.
-                    CreateStockMovementProjectsPOCO(new List<IStockMovementProjectsCreation> { stockMovementProjectCreate });
                 }
                 else if (stockInput.Project != null || stockInput.Contract != null)
                 {
