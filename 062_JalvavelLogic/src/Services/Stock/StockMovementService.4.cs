@@ -145,6 +145,11 @@ namespace Jalvavel.Logic.Services.Stock
                                     feedbackBarStock.Message = ex.DetailedMessage.Left(512);
                                     feedbackBarStock.Status = FeedbackBarStockStatus.Anomaly;
                                 }
+                                else
+                                {
+                                    feedbackBarStock.Message = (string.IsNullOrWhiteSpace(ex.DetailedMessage) ? ex.Message : ex.DetailedMessage).Left(512);
+                                    feedbackBarStock.Status = FeedbackBarStockStatus.Anomaly;
+                                }
                             }
                             catch (Exception ex)
                             {
