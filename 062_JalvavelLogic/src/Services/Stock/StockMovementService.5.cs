@@ -124,9 +124,9 @@ namespace Jalvavel.Logic.Services.Stock
                     stockMovement.PlateOffcut = ((coherentPlateOffcutId > 0) ? PlateOffcutMapper.ToPoco.PlateOffcutDto(plateOffcutDictionary[coherentPlateOffcutId.Value]) : null);
                     stockMovement.StockArticleId = stockArticleId;
                     stockMovement.StockArticle = StockArticleMapper.ToPoco.StockArticleDto(stockArticleDictionary[stockArticleId]);
-                    // Only LocationId is used as the key, so a movement that gave just a Location
-                    // object with LocationId 0 would not be found in the dictionary.
-                    stockMovement.Location = locationDictionary[stockMovement.LocationId];
+                    // A positive LocationId is used as the key, otherwise the attached Location's
+                    // Id, matching the first pass.
+                    stockMovement.Location = locationDictionary[(stockMovement.LocationId > 0) ? stockMovement.LocationId : stockMovement.Location.Id];
                     if (stockMovement.MvtType == StockMovementType.Input)
                     {
                         inputStorageIds.Add(stockMovement.StorageId);
