@@ -85,9 +85,9 @@ namespace Jalvavel.Logic.Services.Stock
 
                 if (stockMovementToDelete.MvtOrigin == StockMovementOrigin.Reception && stockMovementToDelete.MvtType == StockMovementType.Add)
                 {
-                    // Two null nullable ints compare equal in C#. So when OriginId is null, every
-                    // other loaded movement that also has no OriginId is queued for deletion too.
-                    if (stockMovementToDelete.OriginId == null)
+                    // When OriginId is set, every other loaded movement that shares the same
+                    // OriginId is queued for deletion too.
+                    if (stockMovementToDelete.OriginId != null)
                     {
                         AddStockMovementToDelete(stockMovementToDelete, ref context);
 
@@ -107,9 +107,9 @@ namespace Jalvavel.Logic.Services.Stock
 
                 if (stockMovementToDelete.MvtOrigin == StockMovementOrigin.Reception && stockMovementToDelete.MvtType == StockMovementType.Remove)
                 {
-                    // This mirrors the reception Add rule: a null OriginId also pulls in every
-                    // other loaded movement without an origin.
-                    if (stockMovementToDelete.OriginId == null)
+                    // This mirrors the reception Add rule: a set OriginId also pulls in every
+                    // other loaded movement that shares it.
+                    if (stockMovementToDelete.OriginId != null)
                     {
                         AddStockMovementToDelete(stockMovementToDelete, ref context);
 
