@@ -127,7 +127,8 @@ namespace Jalvavel.Logic.Services.Stock
 
                     // Rounding each share can leave a shortfall against ScrapWeight. That
                     // shortfall is added to the first scrap row, which belongs to the heaviest
-                    // project. Only a positive difference is corrected; an excess left by rounding
+                    // project, or to a new scrap row for that project when none was added. Only a
+                    // positive difference is corrected; an excess left by rounding
                     // up stays as it is.
                     if (haveScrap)
                     {
@@ -135,8 +136,18 @@ namespace Jalvavel.Logic.Services.Stock
                         var diff = Math.Round(stockMovement.ScrapWeight - totalScrap, 2);
                         if (diff > 0)
                         {
-                            var lastScrap = bradavanStockMovementProjects.First(x => x.StockMovementId == stockMovement.OutputStockMovementId && x.AllocationType == StockMovementProjectAllocationType.Scrap);
-                            lastScrap.Weight = lastScrap.Weight + diff;
+                            var lastScrap = bradavanStockMovementProjects.FirstOrDefault(x => x.StockMovementId == stockMovement.OutputStockMovementId && x.AllocationType == StockMovementProjectAllocationType.Scrap);
+                            if (lastScrap != null)
+                                lastScrap.Weight = lastScrap.Weight + diff;
+                            else
+                                bradavanStockMovementProjects.Add(new StockMovementProject
+                                {
+                                    StockMovementId = stockMovement.OutputStockMovementId,
+                                    Order = 1 + weightWithoutScrap,
+                                    ProjectId = stockMovement.Projects.Where(x => x.Weight > 0).OrderByDescending(x => x.Weight).First().ProjectId,
+                                    AllocationType = StockMovementProjectAllocationType.Scrap,
+                                    Weight = diff,
+                                });
                         }
                     }
                 }
