@@ -47,7 +47,7 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             foreach (var existingCertificate in trackings)
                             {
-                                var trackingsList = certificate.Trackings.Where(trk => trk.Number == existingCertificate.Number).ToList();
+                                var trackingsList = certificate.Trackings.Where(trk => trk.Certificate != null && trk.Certificate.Number == existingCertificate.Number).ToList();
                                 var tracking = trackingsList.FirstOrDefault();
 
                                 // The stored certificate is rewritten only when the control date,
@@ -100,10 +100,11 @@ namespace Jalvavel.Logic.Services.Stock
                             {
                                 // A tracking without its own supplier inherits the supplier of the
                                 // outer certificate before the comparison.
-                                if (trackingToCreate.Certificate.Supplier is null)
+                                if (trackingToCreate.Certificate != null && trackingToCreate.Certificate.Supplier is null)
                                     trackingToCreate.Certificate.Supplier = certificate.Supplier;
-                                if (trackingToCreate.Certificate.Supplier.Id != tracking.Delivery.Order.SupplierId)
-                                    throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.CertificateNotMatchingSupplier, String.Format(resxAnalysis.AssignCertificateToOrder, trackingToCreate.Certificate.Supplier.Id, tracking.Delivery.Order.SupplierId));
+                                var supplierToCheck = trackingToCreate.Certificate?.Supplier ?? certificate.Supplier;
+                                if (supplierToCheck.Id != tracking.Delivery.Order.SupplierId)
+                                    throw GetBusinessErrorLogicException(BusinessErrorMessageEnum.CertificateNotMatchingSupplier, String.Format(resxAnalysis.AssignCertificateToOrder, supplierToCheck.Id, tracking.Delivery.Order.SupplierId));
                             }
                         }
                     }
