@@ -43,7 +43,7 @@ namespace Jalvavel.Logic.Services.WorkshopDisplay
             var supportedExtensions = "," + string.Join(",", imageTypesList.Keys);
 
             // The match is a substring test on the joined string, not a key lookup.
-            return Directory.GetFiles(path, "*.*").Where(s => supportedExtensions.Contains(Path.GetExtension(s).ToLower()));
+            return Directory.GetFiles(path, "*.*").Where(s => (supportedExtensions + ",").Contains("," + Path.GetExtension(s).ToLower() + ","));
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Jalvavel.Logic.Services.WorkshopDisplay
         public static string GetHashForPath(this string imagePath)
         {
             var imageBytes = Encoding.UTF8.GetBytes(imagePath);
-            var sha1 = new SHA1CryptoServiceProvider();
+            using var sha1 = new SHA1CryptoServiceProvider();
 
             return Convert.ToBase64String(sha1.ComputeHash(imageBytes));
         }
