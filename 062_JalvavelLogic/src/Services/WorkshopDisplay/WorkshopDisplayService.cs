@@ -34,7 +34,7 @@ namespace Jalvavel.Logic.Services.WorkshopDisplay
         /// Returns the bytes and content type of the first image, in any document folder of the
         /// display, whose path hash equals imageKey; otherwise returns (null, null).
         /// </summary>
-        public (byte[], string?) GetImage(int id, string imageKey)
+        public (byte[] fileData, string? mimeType) GetImage(int id, string imageKey)
         {
             var display = workshopDisplayRepository.GetByIds(new HashSet<int>() { id }, WorkshopDisplayExpandMode.Options).FirstOrDefault();
 
