@@ -128,7 +128,7 @@ public class BenchDataService : ServiceBase, IBenchDataService
             }
             
             var isConnected = false;
-            var ping = new Ping();
+            using var ping = new Ping();
             try
             {
                 // The ping waits at most 1000 ms; a timeout gives a non-success status, while a
