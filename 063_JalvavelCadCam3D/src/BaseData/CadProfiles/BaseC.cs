@@ -53,7 +53,7 @@ public partial class BaseC : Profile
             !(Thickness > 0) ||
             !(LipsHeight > 0) ||
             !(Thickness < Height) ||
-            !(Thickness < Width) ||
+            !(Thickness < Width / 2) ||
             !(LipsHeight < Height / 2) ||
             !(LipsHeight > Thickness))
             return false;
@@ -61,8 +61,8 @@ public partial class BaseC : Profile
     }
     public override double? GetHeight() => TryGetDim(ProfileConstants.H);
     public override double? GetWidth() => TryGetDim(ProfileConstants.W);
-    public override double? GetTopFlangeWidth() => TryGetDim("WebThickness");
-    public override double? GetBottomFlangeWidth() => TryGetDim("WebThickness");
+    public override double? GetTopFlangeWidth() => TryGetDim("Width");
+    public override double? GetBottomFlangeWidth() => TryGetDim("Width");
     public override double? GetWebThickness(bool includeRadius = false)
     {
         double? webThickness = TryGetDim("WebThickness");
@@ -86,7 +86,7 @@ public partial class BaseC : Profile
     }
     public override double? GetTopFlangeThickness(bool includeRadius = false)
     {
-        double? topFlangeThickness = TryGetDim("TopFlangeWidth");
+        double? topFlangeThickness = TryGetDim("Thickness");
         // The radius is added only when it is requested and the thickness exists. A missing
         // TopFlangeRadius leaves the value as read.
         if (includeRadius && topFlangeThickness.HasValue)
@@ -107,7 +107,7 @@ public partial class BaseC : Profile
 
     public override double? GetBottomFlangeThickness(bool includeRadius = false)
     {
-        double? bottomFlangeThickness = TryGetDim("BottomFlangeWidth");
+        double? bottomFlangeThickness = TryGetDim("Thickness");
         // BottomFlangeRadius is added only when it is requested and present. Otherwise the stored
         // value is returned as is.
         if (includeRadius && bottomFlangeThickness.HasValue)
