@@ -64,8 +64,8 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         public override bool HasValidDimensions()
         {
             // Every dimension must be positive, and each thickness must be smaller than both the
-            // height and the width.
-            return (Height > 0 && Width > 0 && WebThickness > 0 && FlangeThickness > 0 && WebThickness < Height && FlangeThickness < Height && WebThickness < Width && FlangeThickness < Width);
+            // height and the width. The flange thickness must also be smaller than half the height.
+            return (Height > 0 && Width > 0 && WebThickness > 0 && FlangeThickness > 0 && WebThickness < Height && 2 * FlangeThickness < Height && WebThickness < Width && FlangeThickness < Width);
         }
 
         public override double? GetHeight()
