@@ -203,9 +203,9 @@ public partial class BaseI : Profile
     /// <returns>The thickness</returns>
     public override double? GetTopFlangeThickness(bool includeRadius = false)
     {
-        // Stored under "FlangeThickness_Top", not under the FlangeThickness property's key, so
-        // setting FlangeThickness does not change this value.
-        var flangeThickness = TryGetDim(nameof(FlangeThickness) + "_Top");
+        // Read from the FlangeThickness property's key, falling back to "FlangeThickness_Top"
+        // when that key is absent.
+        var flangeThickness = TryGetDim(nameof(FlangeThickness)) ?? TryGetDim(nameof(FlangeThickness) + "_Top");
         if (includeRadius == false || flangeThickness == null)
             return flangeThickness;
 
