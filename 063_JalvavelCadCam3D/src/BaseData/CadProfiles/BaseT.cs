@@ -118,7 +118,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
 
         public override double? GetMinFlangeThickness(bool includeRadius = false)
         {
-            return Math.Min(GetTopFlangeThickness(includeRadius).GetValueOrDefault(), GetBottomFlangeThickness(includeRadius).GetValueOrDefault());
+            return Math.Min(GetTopFlangeThickness(includeRadius).GetValueOrDefault(), GetBottomFlangeThickness(includeRadius) ?? GetTopFlangeThickness(includeRadius).GetValueOrDefault());
         }
 
         public override double? GetMaxFlangeThickness(bool includeRadius = false)
