@@ -81,13 +81,15 @@ public sealed class BentCu : BaseC
             || Thickness <= 0
             || LipsHeight <= 0
             || Thickness >= Height
-            || Thickness >= Width
+            || Thickness >= Width / 2
             || LipsHeight >= Height / 2)
             return false;
         
         return Radius < Height / 2
                && Radius < Width / 2
                && Radius < LipsHeight
+               && LipsHeight >= 2 * (Thickness + Radius)
+               && LipsGap >= Thickness + Radius
                && LipsGap < (Width - Thickness);
     }
 
