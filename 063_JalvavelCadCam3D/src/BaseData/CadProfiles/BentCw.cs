@@ -107,7 +107,7 @@ public sealed partial class BentCw : BaseC
     /// <summary>
     /// The radius must stay below the smallest of LipsHeight, Width/2 and Height/2. With Height
     /// 100, Width 60 and LipsHeight 20, that limit is 20. The web step must also fit inside the
-    /// height, so WebOffset + WebGap &lt; Height.
+    /// half height, so WebOffset + WebGap &lt; Height / 2.
     /// </summary>
     public override bool HasValidDimensions() =>
 !(Height <= 0
@@ -117,9 +117,9 @@ public sealed partial class BentCw : BaseC
         || LipsHeight >= Height / 2
         || Radius >= (LipsHeight <= Width / 2 ? LipsHeight :
                     Width / 2 <= Height / 2 ? Width / 2 : Height / 2)
-        || Thickness >= Width
+        || Thickness >= Width / 2
         || Thickness >= Height
-        || WebOffset + WebGap >= Height);
+        || WebOffset + WebGap >= Height / 2);
     #endregion
 
     #region GEOMETRY
@@ -149,10 +149,10 @@ public sealed partial class BentCw : BaseC
         double radius = MathHelper.Round(Radius, precision);
         double webGap = MathHelper.Round(WebGap, precision);
         double webOffset = MathHelper.Round(WebOffset, precision);
-        // This is thickness times sin(22.5°), about 0.383 * thickness. It shifts the inner
+        // This is thickness times tan(22.5°), about 0.414 * thickness. It shifts the inner
         // web-step corners along Y so the inner and outer step lines keep the same sheet
-        // thickness. With thickness 2, the shift is about 0.765.
-        double sine = Math.Sin(22.5 / 180 * Math.PI) * thickness;
+        // thickness. With thickness 2, the shift is about 0.828.
+        double sine = Math.Tan(22.5 / 180 * Math.PI) * thickness;
 
         // The inner contour is traced first: the lower lip, then the inner corners and the inner
         // web step. The outer contour is then traced back, so the two form one continuous closed
