@@ -205,11 +205,11 @@ public sealed partial class BentW : Profile
     public override double? GetBottomFlangeWidth() => null;
 
     /// <summary>
-    /// Returns the value stored under BentR1, which BottomWebRadius also reads and writes. It is
+    /// Returns the value stored under BentW1, which Thickness also reads and writes. It is
     /// null when that key was never set, and includeRadius has no effect.
     /// </summary>
     public override double? GetWebThickness(bool includeRadius = false) =>
-        TryGetDim(DimensionIndex.BentR1);
+        TryGetDim(DimensionIndex.BentW1);
 
     public override double? GetTopFlangeThickness(bool includeRadius = false) => null;
 
