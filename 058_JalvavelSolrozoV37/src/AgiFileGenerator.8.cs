@@ -23,6 +23,7 @@ namespace Jalvavel.Solrozo.V37
         /// <param name="nestdetUpdateInfos">nest informations to update</param>
         public override void UpdateNestResults(List<MaterialData> bradavanMaterialData, List<NestdetUpdateInfo> nestdetUpdateInfos, string agiOutputPath)
         {
+            bool agiLoaded = false;
             try
             {
                 //Positions to remove from the current nesting
@@ -47,6 +48,7 @@ namespace Jalvavel.Solrozo.V37
                             }
                             //Load Agi data
                             LoadAgiRin(currentAgiFilePath);
+                            agiLoaded = true;
 
                             // A file that could not be loaded into a connection is skipped.
                             if (connection == null)
@@ -308,12 +310,14 @@ namespace Jalvavel.Solrozo.V37
                                     } // end track material
                                 }
                                 DisposeAgiRin(); // unlock 
+                                agiLoaded = false;
                             }
                             else
                             {
                                 // The file is released before it is deleted, since it may still be
                                 // locked otherwise.
                                 DisposeAgiRin(); // unlock 
+                                agiLoaded = false;
 
                                 // A file with no nestings left is deleted, and a failure is only
                                 // logged.
@@ -337,6 +341,10 @@ namespace Jalvavel.Solrozo.V37
             }
             catch (Exception e)
             {
+                if (agiLoaded)
+                {
+                    DisposeAgiRin();
+                }
                 throw e;
             }
         }
