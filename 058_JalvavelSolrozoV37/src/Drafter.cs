@@ -716,6 +716,7 @@ namespace Jalvavel.Solrozo.V37
 			Stopwatch stopwatch = new Stopwatch();
 			try
 			{
+				DisposeDrafter();
 				stopwatch.Start();
 				try
 				{
