@@ -155,7 +155,7 @@ namespace Jalvavel.Logic.Services.Stock
                         ResStock.IncorrectOrderApprovalDateTime,
                         approvalDateTime));
             }
-            approvalDateTime.RemoveMs();
+            approvalDateTime = approvalDateTime.RemoveMs();
 
             // The status is set on the loaded order before mapping, so the update record carries
             // the Approved state.
