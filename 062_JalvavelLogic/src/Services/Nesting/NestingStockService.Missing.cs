@@ -366,8 +366,8 @@ namespace Jalvavel.Logic.Services.Nesting
                                 ped.ProductionChange = PriceEnquiryDetailProductionChange.Modified;
                             }
                             nestingStockManager.PriceEnquiryDetailToUpdateList.Add(PriceEnquiryMapper.ToPoco(ped));
-                            // (.4 leaves the enquiry's other details here.)
-                            break;
+                            // The enquiry's other details are still looked at.
+                            continue;
                         }
 
                         if (pudToUpdate.ProductionChange != PurchaseRequestDetailProductionChange.None && pec.ProductionChange == PriceEnquiryProductionChange.None)
@@ -832,8 +832,8 @@ namespace Jalvavel.Logic.Services.Nesting
                                 nstAvailable.OriginId = booExistingAvailable.Id.ToString();
                                 nstAvailable.ProjectId = booExistingAvailable.ProjectId;
                                 nstAvailable.ContractId = booExistingAvailable.ContractId;
-                                // The new row is always typed as reserved stock here, whatever the source row's type was.
-                                nstAvailable.StockType = StockType.Stock_reserve_Plan;
+                                // The new row is typed as reserved offcut or reserved stock, following the source row's type.
+                                nstAvailable.StockType = nstToSave.StockType == StockType.Stock_chute_plan ? StockType.Stock_chute_plan : StockType.Stock_reserve_Plan;
                                 nstToSaveList.Add(nstAvailable);
                             }
                             else
