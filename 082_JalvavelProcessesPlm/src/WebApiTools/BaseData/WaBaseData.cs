@@ -194,7 +194,11 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
                 if (uriBuilder != null)
                 {
                     if (UseHttps)
+                    {
+                        if (uriBuilder.Uri.IsDefaultPort)
+                            uriBuilder.Port = -1;
                         uriBuilder.Scheme = Uri.UriSchemeHttps;
+                    }
                 }
             }
             else
