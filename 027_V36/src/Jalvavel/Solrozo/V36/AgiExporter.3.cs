@@ -20,23 +20,36 @@ namespace Jalvavel.Solrozo.V36
 			// One COM document instance serves the whole loop; it is created only when the list
 			// has at least one entry.
 			global::Nester.Document document = (global::Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.GetString(38637))));
-			foreach (PlateNesting plateNesting in plateNestings)
+			try
 			{
-				// Plates with null or empty Zones are skipped and leave the file untouched.
-				if (plateNesting.Zones != null && plateNesting.Zones.Count > 0)
+				foreach (PlateNesting plateNesting in plateNestings)
 				{
-					// The same job file is reopened, extended and saved once per plate that has
-					// zones, so the zones of later plates are added on top of those already saved
-					// for earlier ones.
-					document.FileOpen(fileName);
-					foreach (PnZone pnZone in plateNesting.Zones)
+					// Plates with null or empty Zones are skipped and leave the file untouched.
+					if (plateNesting.Zones != null && plateNesting.Zones.Count > 0)
 					{
-						Ani.ZoneTemplate zone = document.AddZoneTemplate(pnZone.Length, pnZone.Width, false);
-						document.CurrentNesting.AddZone(zone, pnZone.Position, false);
+						// The same job file is reopened, extended and saved once per plate that has
+						// zones, so the zones of later plates are added on top of those already saved
+						// for earlier ones.
+						document.FileOpen(fileName);
+						try
+						{
+							foreach (PnZone pnZone in plateNesting.Zones)
+							{
+								Ani.ZoneTemplate zone = document.AddZoneTemplate(pnZone.Length, pnZone.Width, false);
+								document.CurrentNesting.AddZone(zone, pnZone.Position, false);
+							}
+							document.FileSave();
+						}
+						finally
+						{
+							document.FileClose();
+						}
 					}
-					document.FileSave();
-					document.FileClose();
 				}
+			}
+			finally
+			{
+				Marshal.ReleaseComObject(document);
 			}
 		}
 		private void UpdageAgiWs(MaterialData md, string agiFilePath)
