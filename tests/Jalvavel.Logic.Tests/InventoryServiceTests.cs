@@ -8,6 +8,7 @@ using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Base;
 using Jalvavel.Logic.Services.Nesting;
 using Jalvavel.Logic.Services.Stock;
+using Jalvavel.Logic.Services.Stock.IO;
 using Xunit;
 using ZalneBex.Base;
 using ZalneBex.Nesting;
@@ -92,6 +93,23 @@ namespace Jalvavel.Logic.Tests
 
             Assert.Equal(nameof(IInventorySaveDto.Quantity), ex.DetailedMessage);
             Assert.Null(managed);
+        }
+
+        // Item rows keep a blank cell for every column up to the sheet's last one, so a row can be longer than its layout.
+        [Fact]
+        public void An_imported_row_longer_than_its_layout_is_read_with_the_inventory_price_layout()
+        {
+            var withProducts = InventoryImportFormat.ImportLine(new List<object>
+                { "IPE 200", "S235", null, 6000.0, null, "HEB", null, null, null, null, "MAG", "A1", 5.0, 12.5, 4.0, 11.0, "ACME", null },
+                isValuationEnabled: true, isProductManagementEnabled: true);
+            var withoutProducts = InventoryImportFormat.ImportLine(new List<object>
+                { "IPE 200", "S235", null, 6000.0, null, null, null, null, null, "MAG", "A1", 5.0, 12.5, 4.0, 11.0, "ACME", null },
+                isValuationEnabled: true, isProductManagementEnabled: false);
+
+            Assert.True(withProducts.IsValid);
+            Assert.Equal(new object[] { 11.0, "ACME" }, new object[] { withProducts.InventoryPrice, withProducts.Supplier });
+            Assert.True(withoutProducts.IsValid);
+            Assert.Equal(new object[] { 11.0, "ACME" }, new object[] { withoutProducts.InventoryPrice, withoutProducts.Supplier });
         }
     }
 }

@@ -69,5 +69,19 @@ namespace Jalvavel.Logic.Tests
             Assert.Equal(ZalneBex.Enums.ErrorCode.BusinessError, refused.ErrorCode);
             Assert.Equal("Order with id 77 does not exist", refused.DetailedMessage);
         }
+
+        [Fact]
+        public void Clearing_a_fully_delivered_line_deletes_its_project_allocations_also_those_without_nesting_stock()
+        {
+            var projects = new List<ZalneBex.Stock.IOrderDetailProjectDto>
+            {
+                new ZalneBex.Stock.OrderDetailProjectDto { Id = 21, OrderDetailId = 11, Quantity = 3, ProductionChange = OrderDetailProjectProductionChange.NoChanges },
+            };
+
+            var (_, _, odpIdsToDelete, _, _, _) = new Service(null, null, null)
+                .PrepareOrderDetailProjectsForClear(new HashSet<int> { 11 }, null, projects, new List<Jalvavel.Logic.Objects.Nesting.INeststk>(), true);
+
+            Assert.Equal(new[] { 21 }, odpIdsToDelete);
+        }
     }
 }
