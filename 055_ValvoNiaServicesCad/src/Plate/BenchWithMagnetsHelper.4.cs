@@ -32,6 +32,7 @@ namespace ValvoNia.Services.Cad.Plate
             outlineClone.Path3D.Polygonize(1);
 
             var translationToCorrectOrigin = GetPartOriginAndTranslation(outlineClone.Path3D, null);
+            if (translationToCorrectOrigin.Item1 == null) return null;
 
             var boundingBox = outlineClone.Path3D.BoundingBox;
             if(boundingBox.Width <= 0 || boundingBox.Height <= 0) return null;
