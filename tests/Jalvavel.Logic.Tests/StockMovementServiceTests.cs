@@ -99,5 +99,34 @@ namespace Jalvavel.Logic.Tests
             Assert.Equal("Stock movement stock article not found", ex.DetailedMessage);
             Assert.Empty(saved);
         }
+
+        // A movement generator OUT stored after a new IN is raised by it; the caller saves what the control returns.
+        [Fact]
+        public void Checking_new_movements_of_two_companies_returns_the_adjusted_movements_of_both()
+        {
+            StockMovement Movement(int companyId, StockMovementType type, StockMovementOrigin origin, int day, double quantity) => new StockMovement
+            {
+                CompanyId = companyId, StockArticleId = 40, TrackingId = 7, LocationId = 5, Length = 6000,
+                MvtType = type, MvtOrigin = origin, MvtDateTime = new DateTime(2024, 5, day), Quantity = quantity,
+            };
+            var stored = new[] { Movement(1, StockMovementType.OUT, StockMovementOrigin.MOVEMENT_GENERATOR, 9, 2), Movement(2, StockMovementType.OUT, StockMovementOrigin.MOVEMENT_GENERATOR, 9, 2) };
+            var movements = InterfaceFake<Jalvavel.Logic.Objects.Providers.Stock.IStockMovementProvider>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetStockMovements"] = a => { var list = new StockMovementList(); list.AddRange(stored.Where(m => m.CompanyId == ((IStockMovementFilter)a[0]).CompanyId)); return list; },
+            });
+            var levels = InterfaceFake<Jalvavel.Logic.Objects.Providers.Stock.IStockManagementProvider>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetStockQuantities"] = a => new StockLevelList(),
+            });
+
+            var adjusted = new StockMovementRepository(movements, levels, null).CheckPostMovementsQuantities(new List<IStockMovement>
+            {
+                Movement(1, StockMovementType.IN, StockMovementOrigin.Manual, 2, 3),
+                Movement(2, StockMovementType.IN, StockMovementOrigin.Manual, 2, 4),
+            }).ToList();
+
+            Assert.Equal(new[] { 1, 2 }, adjusted.Select(m => m.CompanyId));
+            Assert.Equal(new[] { 5.0, 6.0 }, adjusted.Select(m => m.Quantity));
+        }
     }
 }
