@@ -729,6 +729,8 @@ namespace Jalvavel.Forms.Plm._3DCutting
 			MaterialData materialData;
 			
 		    var machine = wsTable.FindById(wsId);
+			if (machine == null)
+				return;
 
             materialData = new MaterialData(unitConverter)
                 {
@@ -865,7 +867,7 @@ namespace Jalvavel.Forms.Plm._3DCutting
 						}
 						else if (materialData.MaterialCodeId > 0)
 						{
-							materialData.MaterialCode = this.materialCodeTable?.First(m => m.MAT_COD_ID.ToInt32(0) == materialData.MaterialCodeId).MAT_COD_NAM.ToString();
+							materialData.MaterialCode = this.materialCodeTable?.FirstOrDefault(m => m.MAT_COD_ID.ToInt32(0) == materialData.MaterialCodeId)?.MAT_COD_NAM.ToString();
 						}
 						else
 						{
