@@ -825,6 +825,7 @@ namespace Jalvavel.Solrozo.V36
             var stopwatch = new Stopwatch();
             try
             {
+                DisposeDrafter();
                 stopwatch.Start();
                 try
                 {
