@@ -908,6 +908,7 @@ namespace Jalvavel.Solrozo.V38
 
             try
             {
+                DisposeDrafter();
                 watch.Start();
                 try
                 {
