@@ -929,7 +929,7 @@ namespace Jalvavel.Solrozo.V39
             Stopwatch stopWatch = new Stopwatch();
             try
             {
-
+                DisposeDrafter();
                 stopWatch.Start();
 
                 try
