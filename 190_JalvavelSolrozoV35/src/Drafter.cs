@@ -855,6 +855,7 @@ namespace Jalvavel.Solrozo.V35
             try
             {
                 var sw = new Stopwatch();
+                DisposeDrafter();
                 sw.Start();
                 try
                 {
