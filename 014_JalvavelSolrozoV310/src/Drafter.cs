@@ -1045,7 +1045,7 @@ namespace Jalvavel.Solrozo.V310
 			Stopwatch stopWatch = new Stopwatch();
 			try
 			{
-
+				DisposeDrafter();
 				stopWatch.Start();
 				try
 				{
