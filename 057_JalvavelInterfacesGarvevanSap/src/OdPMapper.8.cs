@@ -272,156 +272,122 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
       // concatenation treats null as empty, so the name becomes just the suffix, e.g. "-20 C". A
       // resilience code that matches no entry leaves the name unchanged.
       if (r.Resilience != null)
-        switch (r.Resilience.Length)
+        switch (r.Resilience)
         {
-          case 3:
-            switch (r.Resilience[2])
-            {
-              case '1':
-                if (r.Resilience == "E51")
-                  r.Name += "-20 C";
-                break;
-
-              case '2':
-                if (r.Resilience == "C32")
-                  r.Name += "-30 C";
-                break;
-
-              case 'W':
-                if (r.Resilience == "KW6")
-                  r.Name += "20 C CORTEN";
-                break;
-
-              case 'B':
-                if (r.Resilience == "GB8")
-                  r.Name += "-60 C";
-                break;
-            }
+          case "E51":
+            r.Name += "-20 C";
             break;
 
-          case 2:
-            switch (r.Resilience[0])
-            {
-              case '0':
-                if (r.Resilience == "01")
-                  r.Name += "20 C";
-                break;
-
-              case '2':
-                if (r.Resilience == "27")
-                  r.Name += "-20 C";
-                break;
-
-              case 'G':
-                if (r.Resilience == "G4")
-                  r.Name += "+20 C";
-                else if (r.Resilience == "GR")
-                  r.Name += "0 C";
-                break;
-
-              case 'K':
-                if (r.Resilience == "KS")
-                  r.Name += "-30 C CORTEN";
-                else if (r.Resilience == "K5")
-                  r.Name += "-40 C";
-                else if (r.Resilience == "KR")
-                  r.Name += "0 C";
-                break;
-
-              case 'M':
-                if (r.Resilience == "ML")
-                  r.Name += "-50 C";
-                break;
-
-              case 'N':
-                if (r.Resilience == "NM")
-                  r.Name += "visibili";
-                break;
-
-              case 'W':
-                if (r.Resilience == "WM")
-                  r.Name += "-50 C CORTEN";
-                break;
-            }
+          case "C32":
+            r.Name += "-30 C";
             break;
 
-          case 1:
-            switch (r.Resilience[0])
-            {
-              case 'L':
-                if (r.Resilience == "LT")
-                  r.Name += "-45 C FINGRANAL";
-                break;
-
-              case 'M':
-                if (r.Resilience == "MT")
-                  r.Name += "-45 C";
-                break;
-
-              case 'N':
-                if (r.Resilience == "NT")
-                  r.Name += "-45 C CORTEN";
-                break;
-
-              case '0':
-                if (r.Resilience == "0F")
-                  r.Name += "+23 C";
-                break;
-
-              case '2':
-                if (r.Resilience == "2A")
-                  r.Name += "+40 C";
-                break;
-
-              case 'R':
-                if (r.Resilience == "RE")
-                  r.Name +=Vocabulary.result_neg + " 6 C/m²";
-                break;
-            }
+          case "KW6":
+            r.Name += "20 C CORTEN";
             break;
 
-          case 4:
-            switch (r.Resilience[2])
-            {
-              case '3':
-                if (r.Resilience == "W233")
-                  r.Name += "-30 C";
-                break;
-
-              case '4':
-                if (r.Resilience == "A144")
-                  r.Name += "-40 C";
-                else if (r.Resilience == "W144")
-                  r.Name += Vocabulary.result_neg + " 40 C";
-                break;
-
-              case '5':
-                if (r.Resilience == "F553")
-                  r.Name += "Fingranal 75° 15 mm";
-                else if (r.Resilience == "F255")
-                  r.Name += "Fingranal 50° 25 mm";
-                break;
-
-              case '6':
-                if (r.Resilience == "F366")
-                  r.Name += "Fingranal 50° 35 mm";
-                else if (r.Resilience == "F563")
-                  r.Name += "Fingranal 35° 15 mm";
-                break;
-
-              case '7':
-                if (r.Resilience == "A277")
-                  r.Name += "-20 C";
-                break;
-            }
+          case "GB8":
+            r.Name += "-60 C";
             break;
 
-          case 5:
-            if (r.Resilience == "FN257")
-              r.Name += "Fingranal 50 80";
+          case "01":
+            r.Name += "20 C";
             break;
 
-          default:
+          case "27":
+            r.Name += "-20 C";
+            break;
+
+          case "G4":
+            r.Name += "+20 C";
+            break;
+
+          case "GR":
+            r.Name += "0 C";
+            break;
+
+          case "KS":
+            r.Name += "-30 C CORTEN";
+            break;
+
+          case "K5":
+            r.Name += "-40 C";
+            break;
+
+          case "KR":
+            r.Name += "0 C";
+            break;
+
+          case "ML":
+            r.Name += "-50 C";
+            break;
+
+          case "NM":
+            r.Name += "visibili";
+            break;
+
+          case "WM":
+            r.Name += "-50 C CORTEN";
+            break;
+
+          case "LT":
+            r.Name += "-45 C FINGRANAL";
+            break;
+
+          case "MT":
+            r.Name += "-45 C";
+            break;
+
+          case "NT":
+            r.Name += "-45 C CORTEN";
+            break;
+
+          case "0F":
+            r.Name += "+23 C";
+            break;
+
+          case "2A":
+            r.Name += "+40 C";
+            break;
+
+          case "RE":
+            r.Name += Vocabulary.result_neg + " 6 C/m²";
+            break;
+
+          case "W233":
+            r.Name += "-30 C";
+            break;
+
+          case "A144":
+            r.Name += "-40 C";
+            break;
+
+          case "W144":
+            r.Name += Vocabulary.result_neg + " 40 C";
+            break;
+
+          case "F553":
+            r.Name += "Fingranal 75° 15 mm";
+            break;
+
+          case "F255":
+            r.Name += "Fingranal 50° 25 mm";
+            break;
+
+          case "F366":
+            r.Name += "Fingranal 50° 35 mm";
+            break;
+
+          case "F563":
+            r.Name += "Fingranal 35° 15 mm";
+            break;
+
+          case "A277":
+            r.Name += "-20 C";
+            break;
+
+          case "FN257":
+            r.Name += "Fingranal 50 80";
             break;
         }
       #endregion Resilience Name
