@@ -33,7 +33,7 @@ namespace Jalvavel.Logic.Tests
             public readonly HashSet<int> FabjobsChecked = new HashSet<int>();
             public INeststk Result;
 
-            public Split(int quantityToSplit)
+            public Split(int quantityToSplit, params NestBar[] barsOfOtherRows)
             {
                 var nesting = InterfaceFake<INestingProvider>.Create(new Dictionary<string, Func<object[], object>>
                 {
@@ -43,7 +43,7 @@ namespace Jalvavel.Logic.Tests
                         {
                             new NestBar { Id = 1, NestingId = 5, BarNumber = 1, Quantity = 3, NestDorrevikId = 100 },
                             new NestBar { Id = 2, NestingId = 5, BarNumber = 2, Quantity = 8, NestDorrevikId = 100 }
-                        } },
+                        }.Concat(barsOfOtherRows).ToList() },
                     { "CreateNestingBar", a => { var bar = (INestBar)a[0]; bar.Id = 30; BarsCreated.Add(bar); return null; } },
                     { "UpdateNestingBars", a => { BarsUpdated.AddRange((List<INestBar>)a[0]); return null; } },
                     { "GetNestingItemsByBarIds", a => new List<INestItem> { new NestItem { Id = 7, BarId = ((IEnumerable<int>)a[0]).Single() } } },
@@ -83,6 +83,16 @@ namespace Jalvavel.Logic.Tests
         public void A_cut_bar_asks_the_production_check_of_its_nestings_fabjob()
         {
             Assert.Equal(new[] { 90 }, new Split(4).FabjobsChecked.ToArray());
+        }
+
+        // The nesting's bars of another row (101) stay on that row; only the split row's bars move or are cut.
+        [Fact]
+        public void A_split_takes_only_the_bars_of_the_row_it_splits()
+        {
+            var split = new Split(4, new NestBar { Id = 3, NestingId = 5, BarNumber = 3, Quantity = 1, NestDorrevikId = 101 });
+
+            Assert.Equal(4, split.Result.BarsQuantity);
+            Assert.Equal(new[] { 1, 2 }, split.BarsUpdated.Select(b => b.Id).ToArray());
         }
 
         // A save of nesting 5 with one stored row (id 100, two bars) and one row asked, through NestingStockService,
