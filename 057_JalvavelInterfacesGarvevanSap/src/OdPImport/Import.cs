@@ -77,6 +77,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.OdPImport
                 String appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                        sapPerfTraceFile = Path.Combine(appData, @"Jalvabex\SapPerfTrace", string.Format("SapPerfTrace - ({0:dd-MM-yyyy}).csv", DateTime.Now.Date));
 
+                System.IO.Directory.CreateDirectory(Path.GetDirectoryName(sapPerfTraceFile));
                 sapPerfTraceWritter = new(sapPerfTraceFile, "Logger") { Delimiter = ";" };
                 sapPerfTraceWritter.TraceOutputOptions = TraceOptions.DateTime | TraceOptions.Timestamp;
                 Trace.Listeners.Add(sapPerfTraceWritter);
