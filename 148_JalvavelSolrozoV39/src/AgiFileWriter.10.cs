@@ -20,6 +20,7 @@ namespace Jalvavel.Solrozo.V39
         /// </summary>
         public override void UpdateNestResults(List<MaterialData> bradavanMaterialData, List<NestdetUpdateInfo> nestdetUpdateInfos, string agiOutputPath)
         {
+            bool agiLoaded = false;
             try
             {
                 string[] agiFiles;
@@ -44,6 +45,7 @@ namespace Jalvavel.Solrozo.V39
                             continue;
 
                         LoadAgiRin(strAgiFile);
+                        agiLoaded = true;
 
                         if (agiContext != null)
                         {
@@ -269,10 +271,12 @@ namespace Jalvavel.Solrozo.V39
                                 }
 
                                 DisposeAgiRin();
+                                agiLoaded = false;
                             }
                             else
                             {
                                 DisposeAgiRin();
+                                agiLoaded = false;
                                 if (SolrozoHelper.TryDeleteFile(strAgiFile))
                                     Log.WriteLog(LogEventType.Warning, $"Suppression du fichier {strAgiFile}", "", "");
                             }
@@ -288,6 +292,8 @@ namespace Jalvavel.Solrozo.V39
             }
             catch (Exception exception)
             {
+                if (agiLoaded)
+                    DisposeAgiRin();
                 throw exception;
             }
         }
