@@ -25,6 +25,7 @@ namespace Jalvavel.Solrozo.V36
         /// </summary>
         public override void UpdateNestResults(List<MaterialData> bradavanMaterialData, List<NestdetUpdateInfo> nestdetUpdateInfos, string agiOutputPath)
         {
+            bool agiLoaded = false;
             try
             {
                 // Iterate through Nestdet lines
@@ -41,6 +42,7 @@ namespace Jalvavel.Solrozo.V36
                             if(File.Exists(agiFile))
                             {
                                 LoadAgiRin(agiFile);
+                                agiLoaded = true;
 
                                 // LoadAgiRin sets connection; if the file could not be loaded, it
                                 // stays null and the file is left untouched.
@@ -260,12 +262,14 @@ namespace Jalvavel.Solrozo.V36
                                         // The file is released before any delete or archive, so it
                                         // is no longer held open when it is moved or removed.
                                         DisposeAgiRin();
+                                        agiLoaded = false;
                                     }
                                     else
                                     {
                                         // When no nesting is left, the file is released first so
                                         // that it can be deleted.
                                         DisposeAgiRin();
+                                        agiLoaded = false;
                                         if (!SolrozoHelper.TryDeleteFile(agiFile))
                                             Log.WriteLog(LogEventType.Warning, "Fisierul AGI nu s-a putut arhiva: " + agiFile, "", "");
                                     }
@@ -283,8 +287,10 @@ namespace Jalvavel.Solrozo.V36
             }
             catch(Exception ex)
             {
-                // The exception is rethrown with throw ex, which resets its stack trace to this
-                // method.
+                // A file still loaded is released first, so it is not left locked. The exception
+                // is rethrown with throw ex, which resets its stack trace to this method.
+                if(agiLoaded)
+                    DisposeAgiRin();
                 throw ex;
             }
         }
