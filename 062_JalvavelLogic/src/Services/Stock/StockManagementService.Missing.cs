@@ -87,7 +87,7 @@ namespace Jalvavel.Logic.Services.Stock
         {
             if (stockArticle == null)
                 throw new ArgumentNullException(Language.Error_OBJECT_NotDefined);
-            if (stockArticle.ProfileId <= 0 && stockArticle.MaterialId <= 0 && stockArticle.TreatmentId <= 0 && stockArticle.PaintingId <= 0 && stockArticle.ProductId <= 0 && stockArticle.PceId <= 0)
+            if (!(stockArticle.ProfileId > 0) && !(stockArticle.MaterialId > 0) && !(stockArticle.TreatmentId > 0) && !(stockArticle.PaintingId > 0) && !(stockArticle.ProductId > 0) && !(stockArticle.PceId > 0))
                 throw new LogicException(ErrorCode.InvalidData);
 
             StockArticleKeyList stockArticleListToCreate = new StockArticleKeyList();
