@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
 using Jalvavel.Logic.Objects.Exceptions;
 using Jalvavel.Logic.Objects.Providers.Stock;
 using Jalvavel.Logic.Objects.Stock;
 using Jalvavel.Logic.Repositories.Stock;
 using Jalvavel.Logic.Services.Stock;
+using Jalvavel.Logic.Services.Stock.IO;
 using ValvoNia.Base.Enums;
 using Xunit;
 using ZalneBex.Enums;
@@ -86,6 +89,20 @@ namespace Jalvavel.Logic.Tests
 
             Assert.Equal(ErrorCode.DBOperationFailure, error.ErrorCode);
             Assert.Null(provider.Managed);
+        }
+
+        // With address import off, address column numbers left in the options are not read, so a sheet
+        // holding only the supplier columns imports.
+        [Fact]
+        public void Supplier_rows_import_without_their_address_columns_when_address_import_is_off()
+        {
+            var options = new SupplierImportOptionsDto { SupplierNameColumnNumber = 1, SupplierDescriptionColumnNumber = 2, AddressNameColumnNumber = 3, AddressCityColumnNumber = 4 };
+            var sheet = new MemoryStream(Encoding.UTF8.GetBytes("Acme,Steel\r\nBolt,Screws\r\n"));
+
+            var rows = SupplierImport.Import("suppliers.csv", sheet, options);
+
+            Assert.Equal(new object[] { "Acme", "Bolt" }, rows.Select(r => r.SupplierName));
+            Assert.All(rows, r => Assert.Null(r.AddressName));
         }
     }
 }

@@ -128,5 +128,58 @@ namespace Jalvavel.Logic.Tests
             Assert.Equal(new[] { 1, 2 }, adjusted.Select(m => m.CompanyId));
             Assert.Equal(new[] { 5.0, 6.0 }, adjusted.Select(m => m.Quantity));
         }
+
+        // Reception movements are deleted with the loaded movements that share their origin, and never with
+        // movements that merely have no origin either.
+        [Fact]
+        public void Deleting_reception_movements_takes_along_only_those_of_the_same_origin()
+        {
+            StockMovement Reception(int id, StockMovementType type, int? originId) => new StockMovement
+            {
+                Id = id, CompanyId = 1, StockArticleId = 40, MvtOrigin = StockMovementOrigin.Reception, MvtType = type, OriginId = originId,
+            };
+            var loaded = new List<IStockMovement>
+            {
+                Reception(1, StockMovementType.Add, null), Reception(2, StockMovementType.Add, null),
+                Reception(3, StockMovementType.Remove, 50), Reception(4, StockMovementType.Remove, 50),
+            };
+            HashSet<int> deleted = null;
+            var repository = InterfaceFake<IStockMovementRepository>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetStockMovementByIdsForDelete"] = a => loaded,
+                ["DeleteStockMovementsByIds"] = a => { deleted = (HashSet<int>)a[0]; return deleted.Count; },
+                ["PostMovementsQuantitiesControl"] = a => null,
+                ["ManageDeleteStockMovement"] = a => null,
+            });
+
+            new Service(repository, null, null, null).DeleteStockMovementsByIdsPOCO(1, new HashSet<int> { 1, 3 });
+
+            Assert.Equal(new[] { 1, 3, 4 }, deleted.OrderBy(id => id));
+        }
+
+        // Scrap too small to round to a share for any project still goes, whole, to the heaviest project.
+        [Fact]
+        public void Scrap_that_rounds_to_no_share_goes_to_the_heaviest_project()
+        {
+            var output = new StockMovementProjectsCreation
+            {
+                OutputStockMovementId = 9,
+                ScrapWeight = 0.01,
+                Projects = new List<IStockMovementProjectCreation>
+                {
+                    new StockMovementProjectCreation { ProjectId = 6, Weight = 2 },
+                    new StockMovementProjectCreation { ProjectId = 7, Weight = 3 },
+                    new StockMovementProjectCreation { ProjectId = 8, Weight = 2 },
+                    new StockMovementProjectCreation { ProjectId = 9, Weight = 2 },
+                },
+            };
+
+            var rows = CreateService().PrepareStockMovementProjectsPOCO(new List<IStockMovementProjectsCreation> { output });
+
+            var scrap = Assert.Single(rows, r => r.AllocationType == StockMovementProjectAllocationType.Scrap);
+            Assert.Equal(7, scrap.ProjectId);
+            Assert.Equal(0.01, scrap.Weight);
+            Assert.Equal(4, rows.Count(r => r.AllocationType == StockMovementProjectAllocationType.Weight));
+        }
     }
 }
