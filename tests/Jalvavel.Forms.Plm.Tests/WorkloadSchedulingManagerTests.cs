@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Schedule;
 using DevComponents.Schedule.Model;
 using Jalvavel.Forms.Plm.WorkloadScheduling;
+using Jalvavel.Forms.Plm.WorkloadScheduling.Data;
 using NormeLin.Plm.Feedback.Feedback_Type;
 using ValvoNia.Base.Tools;
 using Xunit;
@@ -85,6 +86,20 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal("", Invoke(manager, "BuildFilterFeedback"));
             ids.SetValue(manager, new List<int> { 3, 7 });
             Assert.Equal("[FEEDBACK_ID] IN (3,7)", Invoke(manager, "BuildFilterFeedback"));
+        }
+
+        // The filter dialog's criteria once applied: each list gives its id column's condition, the workstation one
+        // (built with its own leading "and" for the resource filter) joined like the others.
+        [Fact]
+        public void The_applied_filter_joins_phase_job_and_workstation_conditions()
+        {
+            var filter = new WorkloadSchedulingFilter();
+            filter.PhaseList.AddRange(new[] { 3, 4 });
+            filter.JobList.Add(5);
+            filter.WorkstationList.Add(9);
+            filter.SetFilterApply(true);
+
+            Assert.Equal(" ph.ID_Phase in (3,4)  AND  j.ID_JOB in (5)  AND  (gfWs.ID_WS in (9) or todo.ID_WS in (9))", filter.GetFilterString(true));
         }
     }
 }

@@ -68,6 +68,40 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(2, resource.TotalItemsQty);
         }
 
+        // A resource as the day view makes it, for the week shown: its items of that week are listed and slotted without
+        // the week being set again, and its time totals count whole hours past a day (25 h of work shows 25:00).
+        [Fact]
+        public void A_new_resource_keeps_its_week_and_shows_totals_past_a_day_in_hours()
+        {
+            var resource = new WorkloadSchedulingResource(new CalendarView { CalendarModel = new CalendarModel() }, "Saw 5", 5, 0, Week, -1, false, false, false);
+            ProductionItem item = AddItem(resource, 150, 0, DayOfWeek.Monday);
+
+            Assert.Equal(new[] { item }, resource.GetProductionItems());
+            Assert.Equal("25:00", resource.TotalItemsDurationText);
+            Assert.Equal("25:00", resource.TotalRemainingItemsDurationText);
+            Assert.Equal("25:00", resource.GetTotalItemDurationDisplay(DayOfWeek.Monday));
+        }
+
+        // A calendar item shown again from another (its copy, linked to it as base): a text change on the base brings
+        // the base's partial-quantity flag to the copy and leaves the base's own flag as it was; once the copy is
+        // disposed, it no longer follows the base.
+        [Fact]
+        public void A_linked_item_takes_its_base_items_text_and_partial_flag_until_disposed()
+        {
+            var baseItem = new ProdCustomItem();
+            var copy = new ProdCustomItem { BaseCalendarItem = baseItem };
+
+            baseItem.AnyPartialQty = true;
+            baseItem.Text = "2.5";
+            Assert.Equal("2.5", copy.Text);
+            Assert.True(copy.AnyPartialQty);
+            Assert.True(baseItem.AnyPartialQty);
+
+            copy.Dispose();
+            baseItem.Text = "3";
+            Assert.Equal("2.5", copy.Text);
+        }
+
         // Items may move between a resource and its alias (either way, or two aliases of one), not to another resource.
         [Fact]
         public void Resources_are_compatible_only_through_their_alias()
