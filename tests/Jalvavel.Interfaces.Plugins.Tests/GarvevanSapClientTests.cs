@@ -91,6 +91,24 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void An_order_read_through_the_json_client_comes_with_its_operations()
+        {
+            const string Json =
+                "{\"d\":{\"Aufnr\":\"1000001\",\"Werks\":\"P1\",\"OdpToOpeNav\":{\"results\":[" +
+                "{\"Aufnr\":\"1000001\",\"Vornr\":\"0010\",\"Arbpl\":\"PREP\"}," +
+                "{\"Aufnr\":\"1000001\",\"Vornr\":\"0050\",\"Arbpl\":\"SAW\"}]}}}";
+            using (var sap = new FakeGateway((method, url, body) => Json))
+            using (var helper = new SapHelper(sap.Options))
+            {
+                Odp order = helper.GetOdpWithOperationsViaSimpleClient("1000001");
+
+                Assert.Equal("P1", order.Werks);
+                Assert.Equal(new[] { "0010/PREP", "0050/SAW" }, order.OdpToOpeNav.Select(o => o.Vornr + "/" + o.Arbpl));
+                Assert.Contains("OdpSet('1000001')?$expand=OdpToOpeNav", Assert.Single(sap.Requests).Url);
+            }
+        }
+
+        [Fact]
         public void The_connection_test_of_warehouse_options_fetches_a_token_from_the_warehouse_service()
         {
             using (var sap = new FakeGateway((method, url, body) => url.EndsWith("$metadata") ? "<edmx:Edmx xmlns:edmx=\"http://schemas.microsoft.com/ado/2007/06/edmx\"/>" : null))

@@ -188,6 +188,25 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void The_order_mapper_keeps_a_numeric_characteristic_as_a_number_and_a_text_one_as_text()
+        {
+            var chars = new DataServiceCollection<SapChar>(null, TrackingMode.None)
+            {
+                SapChar.CreateChar("1000123", "0010", "MS_Jx_TR", "MSTR", "", "NUM", "MS_Jx_TR", "", null, 1234),
+                SapChar.CreateChar("1000123", "0010", "MS_NORMA_TR", "MSTR", "", "CHAR", "MS_NORMA_TR", "", "EN 10025", 0),
+            };
+
+            SpProfile beam = Map<SpProfile>("MapProfile", chars);
+
+            SpCharacteristic inertia = Assert.Single(beam.Characteristics, c => c.Name == "MS_Jx_TR");
+            Assert.Equal(CharacteristicDataType.Numeric, inertia.Type);
+            Assert.Equal(1234, inertia.NumericValue);
+            SpCharacteristic norm = Assert.Single(beam.Characteristics, c => c.Name == "MS_NORMA_TR");
+            Assert.Equal(CharacteristicDataType.Alpha, norm.Type);
+            Assert.Equal("EN 10025", norm.StringValue);
+        }
+
+        [Fact]
         public void The_order_import_turns_a_mapped_order_into_a_model_with_one_part_item_per_unit()
         {
             var disc = new SpProfile { ProfileClass = SapProfileClass.MSLA, SectionType = ValvoNia.Cad.Cam3D.SectionType.Plate, A = 10, Name = "PL10", IsComplete = true };
@@ -232,6 +251,58 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         private static T Map<T>(string method, params object[] args)
         {
             return (T)typeof(OdPMapper).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        }
+
+        [Fact]
+        public void A_program_that_cannot_undo_a_line_redoes_the_lines_it_had_already_undone()
+        {
+            var log = new List<string>();
+            var program = new SapProgram(null, null)
+            {
+                new SapProgramLine(new LoggedStep("A", log)),
+                new SapProgramLine(new LoggedStep("B", log, undoFails: true)),
+                new SapProgramLine(new LoggedStep("C", log)),
+            };
+            Assert.True(program.Run());
+            log.Clear();
+
+            Assert.False(program.Revert(null));
+
+            // C is undone, B cannot be, so C is done again; A was never undone and is left alone.
+            Assert.Equal(new[] { "undo C", "undo B", "run C" }, log);
+        }
+
+        /// <summary>A transaction that only notes its runs and undos.</summary>
+        private sealed class LoggedStep : SapTransaction
+        {
+            private readonly string name;
+            private readonly List<string> log;
+            private readonly bool undoFails;
+
+            public LoggedStep(string name, List<string> log, bool undoFails = false) : base(() => new object())
+            {
+                this.name = name;
+                this.log = log;
+                this.undoFails = undoFails;
+            }
+
+            internal override string DebuggerDisplay => this.name;
+            internal override string HumanReadableSummary => this.name;
+            internal override string HumanReadableError => this.name;
+            internal override string HumanReadableResult => this.name;
+            internal override bool ResultExpected => false;
+
+            internal override string Run(SapHelper sapHelper)
+            {
+                this.log.Add("run " + this.name);
+                return this.name;
+            }
+
+            internal override bool Revert(SapHelper sapHelper, string result)
+            {
+                this.log.Add("undo " + this.name);
+                return !this.undoFails;
+            }
         }
 
         [Fact]
