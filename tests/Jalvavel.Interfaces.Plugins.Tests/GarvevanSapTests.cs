@@ -240,6 +240,14 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             }
         }
 
+        [Fact]
+        public void The_order_mapper_names_a_beam_grade_from_its_quality_and_resilience_codes()
+        {
+            SpMaterial grade = Map<SpMaterial>("MapMSTRGrade", Chars("MSTR", ("MS_QUALITA_TR", "S275", 0), ("MS_RESIL_TR", "KW6", 0)));
+            Assert.Equal("Fe 430 C FF20 C CORTEN", grade.Name);
+            Assert.Equal("Fe 360 B FN-45 C", Map<SpMaterial>("MapMSTRGrade", Chars("MSTR", ("MS_QUALITA_TR", "S235", 0), ("MS_RESIL_TR", "MT", 0))).Name);
+        }
+
         private static DataServiceCollection<SapChar> Chars(string profileClass, params (string Name, string Text, double Number)[] values)
         {
             var chars = new DataServiceCollection<SapChar>(null, TrackingMode.None);
@@ -318,6 +326,29 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal("W", shifted.OdP);
             Assert.Null(shifted.Workshop);
             Assert.Equal("P1_W__", shifted.ToString());
+        }
+
+        [Fact]
+        public void A_produced_total_already_booked_partly_as_faulty_is_not_booked_again()
+        {
+            var data = new NormeLin.SP_DataTable();
+            data.Columns.Add("MOI_ODP", typeof(int));
+            data.Columns.Add("MOI_WS", typeof(string));
+            data.Columns.Add("MOI_QTY", typeof(int));
+            data.Columns.Add("MOI_QTY_ERR", typeof(int));
+            data.Rows.Add(1000123, "SAW", 4, 2);
+            var flags = new GarvevanOdpImpFlag_Table(data);
+            var manual = new NormeLin.Plm.Feedback.View_Feedback_Man.View_Feedback_Man_Table();
+            MethodInfo book = typeof(SapFeedback.Import).GetMethod("TryFeedbackQuantity", BindingFlags.NonPublic | BindingFlags.Static);
+            object part = Enum.ToObject(typeof(SapFeedback.Import).GetNestedType("FeedbackTyp", BindingFlags.NonPublic), 1);
+
+            // 6 produced so far, 4 of them booked and 2 faulty: nothing is new.
+            book.Invoke(null, new object[] { 6, null, 1000123, flags, manual, part, 7 });
+            Assert.Equal(new object[] { 4, 2 }, new[] { data.Rows[0]["MOI_QTY"], data.Rows[0]["MOI_QTY_ERR"] });
+
+            // 2 more produced, with no manual row to take them: they are faulty.
+            book.Invoke(null, new object[] { 8, null, 1000123, flags, manual, part, 7 });
+            Assert.Equal(new object[] { 4, 4 }, new[] { data.Rows[0]["MOI_QTY"], data.Rows[0]["MOI_QTY_ERR"] });
         }
 
         [Fact]
