@@ -79,6 +79,27 @@ namespace Cam3DTests
             Assert.Equal(8, channel.GetWebThickness(true));
         }
 
+        [Fact]
+        public void BaseC_ReadsItsFlangesFromWidthAndThickness_AndRefusesWallsOfHalfItsWidth()
+        {
+            var c = new BaseC("C") { Height = 100, Width = 50, Thickness = 5, LipsHeight = 20 };
+
+            Assert.Equal(50, c.GetTopFlangeWidth());
+            Assert.Equal(5, c.GetTopFlangeThickness());
+            Assert.Equal(5, c.GetBottomFlangeThickness());
+            Assert.True(Assert.Single(c.GetContours(false)).IsClosed());
+            Assert.Throws<InvalidProfileDimensionException>(() => new BaseC("thick") { Height = 100, Width = 50, Thickness = 30, LipsHeight = 40 }.GetContours(false));
+        }
+
+        [Fact]
+        public void BaseI_FlangeThicknessIsReadFromItsFlangeThickness()
+        {
+            var i = new BaseI("I") { Height = 200, Width = 100, WebThickness = 6, FlangeThickness = 10 };
+
+            Assert.Equal(10, i.GetTopFlangeThickness());
+            Assert.Equal(10, i.GetMaxFlangeThickness());
+        }
+
         public static IEnumerable<object[]> BentAndBuiltSections()
         {
             yield return new object[] { new BentCu("CU") { Height = 100, Width = 50, Thickness = 3, LipsHeight = 15, Radius = 4, LipsGap = 10 } };
