@@ -47,5 +47,16 @@ namespace Jalvavel.Solrozo.Versions.Tests
             Assert.Equal(0, editor.GetTypePreTrou(tool, out double none));
             Assert.Equal(0, none);
         }
+
+        [Fact]
+        public void PreHoleTypeDirectReadsTheDiameterParameterNotTheMode()
+        {
+            var tool = new ARsc34.Tool();
+            tool.Parameters[SolrozoConstants.MacroHMill.PPCParam.TypePreTrou] = new ARsc34.Parameter { Value = 1 };
+            tool.Parameters[SolrozoConstants.MacroHMill.PPCParam.DiametrePreTrou] = new ARsc34.Parameter { Value = 6.5 };
+
+            Assert.Equal(1, new RscEditor().GetTypePreTrou(tool, out double diameter));
+            Assert.Equal(6.5, diameter);
+        }
     }
 }
