@@ -51,6 +51,19 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal(120, line.ProductItem.Width.Value);
         }
 
+        [Fact]
+        public void An_order_text_line_with_L_equals_reads_the_length_after_the_sign()
+        {
+            var order = (OrderMaterialEnquiry)FormatterServices.GetUninitializedObject(typeof(OrderMaterialEnquiry));
+            order.Items = new List<OrderMaterialEnquiryData>();
+
+            AddLine(order, "3 Lgth L = 2500");
+
+            OrderMaterialEnquiryData line = Assert.Single(order.Items);
+            Assert.Equal(3, line.ProductItem.Quantity);
+            Assert.Equal(2500, line.ProductItem.Length.Value);
+        }
+
         // AddLine is the import's private reader of one free-text order line (profile, grade, width, requirement, length).
         private static void AddLine(OrderMaterialEnquiry order, string text)
         {
