@@ -171,7 +171,7 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
 
 				// Example: slip 42 dated 2023 with drawings A and B gives "2023_42_A_B.pdf".
 				// Characters invalid in file names are replaced by "_" in the drawing names part.
-				var file = Path.Combine(exportFolderPath, string.Format("{0}_{1}_{2}.pdf", ((DateTime)car.DATM).Year, car.CAR_ID, SafeFileName(string.Join("_", dwList))));
+				var file = Path.Combine(exportFolderPath, string.Format("{0}_{1}_{2}.pdf", ((DateTime)car.DATM).Year, car.CAR_ID, ValvoNia.Base.Tools.StringFunctions.ReplaceInvalidFileChars(string.Join("_", dwList), "_")));
                 // PDF failures are logged inside GeneratePDF, so the text file is still written
                 // even without a PDF.
                 GeneratePDF(options.ReportId, car.CPY_ID.ToInt32(0), car.CAR_ID.ToInt32(0), file);
@@ -240,12 +240,6 @@ namespace Jalvavel.Interfaces.Minonix.ExportCarriage
         public void SetReadOnly(bool value)
         {
             this.readOnly = value;
-        }
-
-        private static string SafeFileName(string name)
-        {
-            var invalid = Path.GetInvalidFileNameChars();
-            return new string(name.Select(c => invalid.Contains(c) ? '_' : c).ToArray());
         }
     }
 
