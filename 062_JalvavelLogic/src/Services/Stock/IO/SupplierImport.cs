@@ -284,18 +284,18 @@ namespace Jalvavel.Logic.Services.Stock.IO
                                                     SupplierSubContractorIsAutoFeedback = GetCellValue(_supplierImportOptions.SupplierSubContractorIsAutoFeedbackColumnNumber),
                                                     SupplierExternalId = GetCellValue(_supplierImportOptions.SupplierExternalIdColumnNumber),
                                                     SupplierUnitSystem = GetCellValue(_supplierImportOptions.SupplierUnitSystemColumnNumber),
-                                                    AddressName = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressNameColumnNumber) : null,
-                                                    AddressDescription = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressDescriptionColumnNumber) : null,
-                                                    AddressLine1 = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressLine1ColumnNumber) : null,
-                                                    AddressLine2 = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressLine2ColumnNumber) : null,
-                                                    AddressCity = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressCityColumnNumber) : null,
-                                                    AddressZipCode = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressZipCodeColumnNumber) : null,
-                                                    AddressState = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressStateColumnNumber) : null,
-                                                    AddressCountry = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressCountryColumnNumber) : null,
-                                                    AddressPhone = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressPhoneColumnNumber) : null,
-                                                    AddressFax = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressFaxColumnNumber) : null,
-                                                    AddressEmail = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressEmailColumnNumber) : null,
-                                                    AddressContact = _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(_supplierImportOptions.AddressContactColumnNumber) : null
+                                                    AddressName = GetAddressCellValue(_supplierImportOptions.AddressNameColumnNumber),
+                                                    AddressDescription = GetAddressCellValue(_supplierImportOptions.AddressDescriptionColumnNumber),
+                                                    AddressLine1 = GetAddressCellValue(_supplierImportOptions.AddressLine1ColumnNumber),
+                                                    AddressLine2 = GetAddressCellValue(_supplierImportOptions.AddressLine2ColumnNumber),
+                                                    AddressCity = GetAddressCellValue(_supplierImportOptions.AddressCityColumnNumber),
+                                                    AddressZipCode = GetAddressCellValue(_supplierImportOptions.AddressZipCodeColumnNumber),
+                                                    AddressState = GetAddressCellValue(_supplierImportOptions.AddressStateColumnNumber),
+                                                    AddressCountry = GetAddressCellValue(_supplierImportOptions.AddressCountryColumnNumber),
+                                                    AddressPhone = GetAddressCellValue(_supplierImportOptions.AddressPhoneColumnNumber),
+                                                    AddressFax = GetAddressCellValue(_supplierImportOptions.AddressFaxColumnNumber),
+                                                    AddressEmail = GetAddressCellValue(_supplierImportOptions.AddressEmailColumnNumber),
+                                                    AddressContact = GetAddressCellValue(_supplierImportOptions.AddressContactColumnNumber)
                                                 });
                         }
                         else
@@ -365,6 +365,9 @@ namespace Jalvavel.Logic.Services.Stock.IO
                         return null;
                     }
                 }
+
+                // Address columns are read only when address import is on.
+                Object GetAddressCellValue(Int32 columnNumber) => _supplierImportOptions.IsAddressImportEnabled ? GetCellValue(columnNumber) : null;
             }
         }
     }
