@@ -76,8 +76,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             {
                 // The hours count includes whole days: 90000 s displays as
                 // 25:00.
-                TimeSpan total = TimeSpan.FromSeconds(TotalItemsDuration);
-                return $"{(int)total.TotalHours:00}:{total.Minutes:00}";
+                return HoursText(TotalItemsDuration);
             }
         }
         public double TotalRemainingItemsQty { get { return totalRemainingItemsQty; } }
@@ -86,8 +85,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         {
             get
             {
-                TimeSpan total = TimeSpan.FromSeconds(TotalRemainingItemsDuration);
-                return $"{(int)total.TotalHours:00}:{System.Math.Abs(total.Minutes):00}";
+                return HoursText(TotalRemainingItemsDuration);
             }
         }
 
@@ -416,8 +414,14 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
         public string GetTotalItemDurationDisplay(DayOfWeek dayOfWeek)
         {
-            TimeSpan total = TimeSpan.FromSeconds(totalItemDurationByDay[dayOfWeek]);
-            return $"{(int)total.TotalHours:00}:{total.Minutes:00}";
+            return HoursText(totalItemDurationByDay[dayOfWeek]);
+        }
+
+        // Hours and minutes, the hours counting whole days; a negative time shows one sign.
+        private static string HoursText(double seconds)
+        {
+            TimeSpan total = TimeSpan.FromSeconds(seconds);
+            return $"{(int)total.TotalHours:00}:{System.Math.Abs(total.Minutes):00}";
         }
 
         public void ClearProductionItems()
