@@ -126,9 +126,9 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// <returns>The web thickness, or null if not available.</returns>
         public override double? GetWebThickness(bool includeRadius = false)
         {
-            // This reads the dimension stored under the WebThickness key and yields null when that
-            // key is absent.
-            double? core = TryGetDim(nameof(WebThickness));
+            // This reads the dimension stored under the WebThickness key, falling back to the
+            // Thickness key, and yields null when both keys are absent.
+            double? core = TryGetDim(nameof(WebThickness)) ?? TryGetDim(nameof(Thickness));
 
             // Without the radius, a missing core value is passed through as null.
             if (!includeRadius)
@@ -155,9 +155,9 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// <returns>The top flange thickness, or null if not available.</returns>
         public override double? GetTopFlangeThickness(bool includeRadius = false)
         {
-            // This reads the dimension stored under the TopFlangeThickness key and yields null
-            // when that key is absent.
-            double? core = TryGetDim(nameof(TopFlangeThickness));
+            // This reads the dimension stored under the TopFlangeThickness key, falling back to
+            // the Thickness key, and yields null when both keys are absent.
+            double? core = TryGetDim(nameof(TopFlangeThickness)) ?? TryGetDim(nameof(Thickness));
 
             // As with the web, a missing core value without the radius comes back as null.
             if (!includeRadius)
