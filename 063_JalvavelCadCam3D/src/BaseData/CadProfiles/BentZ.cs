@@ -156,12 +156,12 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
             var flangeThickness = MathHelper.Round (FlangeThickness, precision);
 
             // The walk starts at the bottom of the left web face, goes up to the top flange, which
-            // reaches out to -width, and then comes down the right web face to the bottom flange,
-            // which reaches out to width - webHalfWidth.
+            // reaches out to -(width - webHalfWidth), and then comes down the right web face to the
+            // bottom flange, which reaches out to width - webHalfWidth.
             wires.Add (new Segment (0, -halfHeight, -webHalfWidth, 0, halfHeight - flangeThickness, -webHalfWidth));
-            wires.Add (new Segment (0, halfHeight - flangeThickness, -webHalfWidth, 0, halfHeight - flangeThickness, -width));
-            wires.Add (new Segment (0, halfHeight - flangeThickness, -width, 0, halfHeight, -width));
-            wires.Add (new Segment (0, halfHeight, -width, 0, halfHeight, webHalfWidth));
+            wires.Add (new Segment (0, halfHeight - flangeThickness, -webHalfWidth, 0, halfHeight - flangeThickness, -width + webHalfWidth));
+            wires.Add (new Segment (0, halfHeight - flangeThickness, -width + webHalfWidth, 0, halfHeight, -width + webHalfWidth));
+            wires.Add (new Segment (0, halfHeight, -width + webHalfWidth, 0, halfHeight, webHalfWidth));
             wires.Add (new Segment (0, halfHeight, webHalfWidth, 0, -halfHeight + flangeThickness, webHalfWidth));
             wires.Add (new Segment (0, -halfHeight + flangeThickness, webHalfWidth, 0, -halfHeight + flangeThickness, width - webHalfWidth));
             wires.Add (new Segment (0, -halfHeight + flangeThickness, width - webHalfWidth, 0, -halfHeight, width - webHalfWidth));
@@ -310,13 +310,13 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
             // Each lip must stay below half the height so that the two lips never meet. For
             // example, a height of 100 limits the lips to under 50.
             if (LipsHeight >= Height / 2) return false;
-            // The bend radius must fit inside both half sizes and be shorter than the lips.
-            // Otherwise the straight runs between arcs get zero or negative length and the outline
-            // crosses itself. For example, with Height 100, Width 50 and LipsHeight 15, Radius
-            // must be under 15.
-            if (Radius >= Height / 2) return false;
-            if (Radius >= Width / 2) return false;
-            if (Radius >= LipsHeight) return false;
+            // The bend radius plus the thickness must fit inside both half sizes and the lips.
+            // Otherwise the straight runs between arcs get negative length and the outline
+            // crosses itself. For example, with Height 100, Width 50, LipsHeight 15 and
+            // Thickness 3, Radius must not exceed 12.
+            if (Radius + Thickness > Height / 2) return false;
+            if (Radius + Thickness > Width / 2) return false;
+            if (Radius + Thickness > LipsHeight) return false;
             return true;
         }
         //! [hasValidDimensions]
