@@ -195,8 +195,8 @@ public sealed partial class BoxGirder : Profile
 		get => TryGetDim(ProfileDimensions.BottomFlangeThickness, 0.0);
 		set
 		{
-			// The early return compares against Height rather than BottomFlangeThickness.
-			if (value == Height)
+			// The early return compares against BottomFlangeThickness.
+			if (value == BottomFlangeThickness)
 			{
 				return;
 			}
