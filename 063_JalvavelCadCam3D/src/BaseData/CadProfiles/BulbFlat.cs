@@ -106,9 +106,9 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
 
             //Get the bulb flange thickness
             var flangeMinThickness = MathHelper.Round(GetMinFlangeThickness(includeRadius: true) ?? 0, precision);
-            // The minimum includes the radius and the maximum excludes it, so the sloped edge runs
-            // from R * (2 - tan(B)) down to that value plus the slope term and T2.
-            var flangeMaxThickness = MathHelper.Round(GetMaxFlangeThickness(includeRadius: false) ?? 0, precision);
+            // The minimum and the maximum both include the radius, so the sloped edge runs
+            // from R * (2 - tan(B)) down to that value plus the slope term.
+            var flangeMaxThickness = MathHelper.Round(GetMaxFlangeThickness(includeRadius: true) ?? 0, precision);
 
             // T2 is not rounded, unlike the other measurements, so points built from it are not
             // snapped to the precision grid.
