@@ -148,6 +148,8 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         {
             // Thickness must stay below half of Height and half of Width so the inner hollow keeps
             // positive size, and below LipsWidth so each lip keeps a positive length of l - t.
+            // The radius must fit in each lip and in half the hollow's width and height, or the
+            // rounded outline's straight runs turn back on themselves.
             return Height > 0 &&
                    Width > 0 &&
                    Thickness > 0 &&
@@ -155,7 +157,9 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
                    Thickness < Height / 2 &&
                    Thickness < Width / 2 &&
                    Thickness < LipsWidth &&
-                   Radius < Width - 2 * Thickness;
+                   Radius <= LipsWidth - Thickness &&
+                   Radius <= (Width - 2 * Thickness) / 2 &&
+                   Radius <= (Height - Thickness) / 2;
         }
 
         /// <summary>
