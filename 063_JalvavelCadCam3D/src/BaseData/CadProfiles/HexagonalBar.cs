@@ -53,9 +53,9 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
         /// </summary>
         public override double? GetHeight()
         {
-            // Vertex-to-vertex height is the face length plus twice its vertical reach, Height·sin
-            // 30°. Example: Height 20 gives face 11.547 plus 10, about 21.547.
-            return Height * Math.Sin(Math.PI / 6) + GetFaceHeight();
+            // Vertex-to-vertex height is twice the face length. Example: Height 20 gives face
+            // 11.547, about 23.094.
+            return 2 * GetFaceHeight();
         }
 
         /// <summary>
@@ -147,12 +147,12 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles
 
             // h is half the face length; the two vertical faces run from -h to h.
             double h = MathHelper.Round(GetFaceHeight() / 2, precision);
-            double height = MathHelper.Round(GetHeight().GetValueOrDefault(), precision);
-            double width = MathHelper.Round(GetWidth().GetValueOrDefault(), precision);
+            double height = MathHelper.Round(GetHeight().GetValueOrDefault() / 2, precision);
+            double width = MathHelper.Round(GetWidth().GetValueOrDefault() / 2, precision);
 
             // Six segments form a closed hexagon with vertical faces at ±width and sharp tips at
-            // ±height on the Y axis. useRealProfile has no effect because the bar has no rounded
-            // corners.
+            // ±height on the Y axis, each half the total extent. useRealProfile has no effect
+            // because the bar has no rounded corners.
             curves.Add(new Segment(0, -h,         -width, 0, h,          -width));
             curves.Add(new Segment(0, h,          -width, 0, height,     0));
             curves.Add(new Segment(0, height,     0,      0, h,          width));
