@@ -11,7 +11,7 @@ namespace Jalvavel.Cad.Cam3D.BaseData.CadProfiles;
 /// <summary>
 /// Solid rectangular section with no corner rounding.
 /// </summary>
-[JsonConverter(typeof(Cam3DItemJsonConverter<BaseBar>))]
+[JsonConverter(typeof(Cam3DItemJsonConverter<RectangularBar>))]
 public sealed class RectangularBar : BaseBar
 {
     //I - H - WebHeight
