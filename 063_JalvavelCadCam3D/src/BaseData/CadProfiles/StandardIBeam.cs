@@ -242,7 +242,7 @@ public sealed partial class StandardIBeam : BaseI
             segs.Add(new Arc(PlanarSurface.ZY, new Point3D(0, h - smin + xc1, w - r2), new Point3D(0, h - smin + xc1, w), new Point3D(0, h - smin - (xc1 * sinθ), w - (xc1 * cosθ)), CurveOrientationType.Clockwise));
         }
 
-        segs.Add(new Segment(0, h - smax + (xc2 * sinθ), t + (xc2 * cosθ), 0, h - smin - (xc1 * sinθ), w - (xc1 * cosθ)));
+        segs.Add(new Segment(0, h - smin - (xc1 * sinθ), w - (xc1 * cosθ), 0, h - smax + (xc2 * sinθ), t + (xc2 * cosθ)));
 
         if (r1 > 0)
         {
