@@ -181,7 +181,7 @@ public sealed class ZBeam : BaseZ
                         curves.Add(new Arc(PlanarSurface.ZY,
                             second,
                             new Point3D(curves.Last().EndPoint),
-                            new Point3D(0, H2, -FW), CurveOrientationType.Clockwise));
+                            new Point3D(0, H2, -FW + W2), CurveOrientationType.Clockwise));
 
                     }
                 }
@@ -271,7 +271,7 @@ public sealed class ZBeam : BaseZ
             else
             {
                 curves.Add(new Arc(PlanarSurface.ZY,
-                    new Point3D(0, -H2, FW - FT),
+                    new Point3D(0, -H2, FW - FT - W2),
                     new Point3D(curves.Last().EndPoint),
                     new Point3D(0, -H2, FW - W2), CurveOrientationType.Clockwise));
             }
