@@ -52,13 +52,20 @@ public partial class Cam3DItem<T> : ObservableCollection<T>, IEquatable<T>, ICam
 
     public void SortById()
     {
-        // OrderBy returns a new sequence that is discarded, so the collection order is unchanged.
-        this.OrderBy(itemCam3D => itemCam3D.Id);
+        // OrderBy returns a new sequence, which is then written back into the collection.
+        ApplyOrder(this.OrderBy(itemCam3D => itemCam3D.Id).ToList());
     }
 
     public void SortByIdDescending()
     {
-        this.OrderByDescending(itemCam3D => itemCam3D.Id);
+        ApplyOrder(this.OrderByDescending(itemCam3D => itemCam3D.Id).ToList());
+    }
+
+    private void ApplyOrder(List<T> sorted)
+    {
+        for (var i = 0; i < sorted.Count; i++)
+            Items[i] = sorted[i];
+        OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
     }
 
     protected override void SetItem(int index, T item)
