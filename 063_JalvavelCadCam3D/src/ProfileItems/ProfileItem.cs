@@ -78,9 +78,10 @@ namespace Jalvavel.Cad.Cam3D.ProfileItems
     public override bool Equals(ICam3DItem? other)
     {
       var e = other as ProfileItem;
-      // Width matches only on presence: both set or both null, never their values. ProfileId is
-      // not compared. Lengths count as equal within 0.000001, so 2.0 and 2.0000005 match.
-      if (e is object && ((Width is object && e.Width is object) ^ (Width is null && e.Width is null)) &&
+      // Widths match when both are null or both are set and within 0.000001. ProfileId must be
+      // equal. Lengths count as equal within 0.000001, so 2.0 and 2.0000005 match.
+      if (e is object && ProfileId == e.ProfileId &&
+        ((Width is null && e.Width is null) || (Width is object && e.Width is object && Math.Abs(Width.Value - e.Width.Value) < 0.000001)) &&
         Math.Abs(Length - e.Length) < 0.000001)
       {
         return true;
