@@ -31,6 +31,7 @@ public class AssemblyItems : Cam3DItem<AssemblyItem>
         // The new item ids are not known yet, so part items are renumbered by group position; this
         // relies on AddRange keeping key order and the collection giving the added items ids in
         // that same order.
+        var renumber = new List<Action>();
         int idx = 0;
         foreach (var item in groupedItems.Keys)
         {
@@ -50,10 +51,12 @@ public class AssemblyItems : Cam3DItem<AssemblyItem>
                     return;
                 }
 
-                pis.ForEach(pi => pi.AssemblyItemId = idx);
+                int newId = idx;
+                renumber.Add(() => pis.ForEach(pi => pi.AssemblyItemId = newId));
             });
             idx++;
         }
+        renumber.ForEach(r => r());
         // The old items are dropped only after every part item has been renumbered, because
         // GetById and GetPartItems need them.
         Clear();
@@ -83,8 +86,8 @@ public class AssemblyItems : Cam3DItem<AssemblyItem>
             throw new Cam3DException("Cam3D or part is null");
         }
 
-        // A negative quantity yields no items and zero yields none either, which would make
-        // newAssItems[0] below throw; an item with Quantity 3 yields three items of Quantity 1
+        // A negative quantity yields no items and zero yields none either, so such items are left
+        // as they are; an item with Quantity 3 yields three items of Quantity 1
         // without a Matrix.
         Func<AssemblyItem, IEnumerable<AssemblyItem>> explodeItem = item => Enumerable.Range(0, Math.Max(0, item.Quantity)).Select(_ => new AssemblyItem(item) { Matrix = (item.Quantity == 1 ? item.Matrix : null), InternalGuid = (item.Quantity == 1 ? item.InternalGuid : null), ExternalGuid = (item.Quantity == 1 ? item.ExternalGuid : null), Quantity = 1, });
 
@@ -92,10 +95,18 @@ public class AssemblyItems : Cam3DItem<AssemblyItem>
         foreach (var assItem in Items.ToList())
         {
             List<AssemblyItem> newAssItems = explodeItem(assItem).ToList();
+            if (newAssItems.Count == 0)
+            {
+                continue;
+            }
             // Parts accumulate across iterations, so part items of earlier assembly items are also
             // scanned, but the Id filter keeps only those of the current one.
             parts.AddRange(assItem.GetParts() ?? []);
             var partItems = assItem.GetPartItems();
+            // The new items are added first, so that they have their ids before part items point
+            // at them; the loop runs over the earlier snapshot and does not see them.
+            Remove(assItem.Id);
+            AddRange(newAssItems);
             foreach (var pi in from Part part in parts
                                from PartItem pi in part.PartItems
                                where pi.AssemblyId == Parent?.Id && pi.AssemblyItemId == assItem.Id
@@ -128,10 +139,6 @@ public class AssemblyItems : Cam3DItem<AssemblyItem>
                     }
                 }
             }
-            // Removing by id before adding the copies keeps the loop over the earlier snapshot
-            // from seeing the new items.
-            Remove(assItem.Id);
-            AddRange(newAssItems.Skip(1));
         }
     }
 }
