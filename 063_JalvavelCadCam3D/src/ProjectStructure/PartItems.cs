@@ -73,21 +73,21 @@ namespace Jalvavel.Cad.Cam3D.ProjectStructure
                         Matrix = a.Quantity == 1 ? a.Matrix : null,
                         InternalGuid = a.Quantity == 1 ? a.InternalGuid : null,
                         ExternalGuid = a.Quantity == 1 ? a.ExternalGuid : null,
-                        Quantity = 1
+                        Quantity = a.Quantity
                     }).ToArray();
                 }
 
                 // This is only a debug message; the expansion still goes on below.
                 String.Format("Export only supporting ASSEMBLIES with QUANTITY = 1! I have deteceted in: {0}", ass.Name).DebugPrint();
 
-                // Placement data is not overridden here, and the quantity is taken from the
-                // assembly item.
+                // Placement data is not overridden here, and each item's quantity is multiplied by
+                // the assembly item's.
                 return ass.PartItems.Select(a => new PartItem(a)
                 {
                     Id = 0,
                     AssemblyId = ass.Id,
                     AssemblyItemId = assItem.Id,
-                    Quantity = assItem.Quantity
+                    Quantity = assItem.Quantity * a.Quantity
                 }).ToArray();
             }
         }
