@@ -77,7 +77,10 @@ namespace Jalvavel.ActionScript
                         DataTable dt = new DataTable();
                         string delim = "";
                         // Load reads the whole first result set before anything is formatted.
-                        dt.Load(r);
+                        using (r)
+                        {
+                            dt.Load(r);
+                        }
                         string columnNames = "";
                         foreach (DataColumn col in dt.Columns)
                         {
