@@ -80,8 +80,8 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                 // Nothing is exported unless the user confirms the date range with OK.
                 if (formManager.ShowDialog() == DialogResult.OK)
                 {
-                    // Failures inside the export are only logged, not shown or rethrown, so the
-                    // caller sees Run return normally.
+                    // Failures inside the export are logged, shown to the user and rethrown, so the
+                    // caller sees Run fail.
                     try
                     {
                         var exportObj = new ExportObj(exportFolderPath, formManager.DateStart, formManager.DateEnd);
@@ -89,13 +89,15 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                         if (!exportObj.Execute())
                         {
                             // A false result from Execute is reported to the user with a message
-                            // box, unlike an exception, which only goes to the log.
+                            // box, as is an exception, which also goes to the log.
                             MessageBox.Show(Wording.ExportTitle, Wording.ErrorTitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     catch (Exception newException)
                     {
                         Log.WriteLog(newException);
+                        MessageBox.Show(Wording.ExportTitle, Wording.ErrorTitleInformation, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        throw;
                     }
 
                 }
