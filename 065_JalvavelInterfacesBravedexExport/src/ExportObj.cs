@@ -51,7 +51,14 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                     DirectoryInfo dir = new DirectoryInfo(this.exportPathLog);
                     foreach (System.IO.FileInfo fileInfo in dir.EnumerateFiles())
                     {
-                        fileInfo.Delete();
+                        try
+                        {
+                            fileInfo.Delete();
+                        }
+                        catch
+                        {
+                            //ignore this error
+                        }
                     }
                 }
                 catch
@@ -277,7 +284,7 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
             #region categories
             try
             {
-                using (StreamWriter sw = new StreamWriter($"{exportPathLog}\\Categories.csv"))
+                using (StringWriter sw = new StringWriter())
                 {
                     foreach (ExportObjElement element in this.bradavanElements)
                     {
@@ -291,6 +298,14 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
 
                         bradavanPartsCode.Add(element.DataName);
                         sw.WriteLine(element.ToString());
+                    }
+                    try
+                    {
+                        File.WriteAllText($"{exportPathLog}\\Categories.csv", sw.ToString());
+                    }
+                    catch
+                    {
+
                     }
                 }
             }
@@ -310,7 +325,7 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                 return;
             try
             {
-                using (StreamWriter sw = new StreamWriter($"{exportPathLog}\\AllElements.csv"))
+                using (StringWriter sw = new StringWriter())
                 {
                     foreach (ExportObjElement element in this.bradavanElements)
                     {
@@ -355,6 +370,14 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                         }
 
                         sw.WriteLine(DataEtEnum.GetHeader());
+                    }
+                    try
+                    {
+                        File.WriteAllText($"{exportPathLog}\\AllElements.csv", sw.ToString());
+                    }
+                    catch
+                    {
+
                     }
                 }
             }
@@ -706,13 +729,13 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
         private void FillOperationsData()
         {
             string dStart = this.dateStart.ToString("MM/dd/yyyy");
-            string dEnd = this.dateEnd.ToString("MM/dd/yyyy");
+            string dEnd = this.dateEnd.Date.AddDays(1).ToString("MM/dd/yyyy");
 
-            // Dates are formatted MM/dd/yyyy to match the SQL date literals. Both bounds are
-            // strict, and dateEnd formats as its midnight, so operations dated on the end day
-            // itself are not selected.
+            // Dates are formatted MM/dd/yyyy to match the SQL date literals. The start bound is
+            // inclusive and the end bound is the midnight after dateEnd, so the whole end day is
+            // selected.
             string storeName = "SELECT * FROM [Data_Data_Passation] WHERE " +
-                               "(debut_dte > '" + dStart + "' AND debut_dte <'" + dEnd + "' ) " +
+                               "(debut_dte >= '" + dStart + "' AND debut_dte <'" + dEnd + "' ) " +
                                "AND Section IN ('M FAB','M MONTAGE/MANUT','M MONTAGE/EXT')" +
                                "order by emp_id, debut_dte";
             SP_DataTable spTabDynamic = null;
