@@ -192,8 +192,8 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                 return "Operatore non definito.";
             }
 
-            // This uses the opposite labels from the field comment, where true stands for MDL.
-            return     (DataType == true ? "Codice di progetto" : "Codice modello") 
+            // This uses the same labels as the field comment, where true stands for MDL.
+            return     (DataType == true ? "Codice modello" : "Codice di progetto") 
                     + ": " 
                     + DataName;
         }
