@@ -52,7 +52,7 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
             foreach (KeyValuePair<string, double> pair in this)
             {
                 // Rounding each share on its own means the shares need not add up to exactly 100.
-                double val = Math.Round(pair.Value * 100 / total, 2);
+                double val = total == 0 ? 0 : Math.Round(pair.Value * 100 / total, 2);
                 dctPrc.Add(pair.Key, val);
             }
         }
