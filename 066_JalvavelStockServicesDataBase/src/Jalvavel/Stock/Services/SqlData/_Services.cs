@@ -116,7 +116,18 @@ namespace Jalvavel.Stock.Services
         private static Logger AddDefaultLogging(this IServiceCollection serviceCollection, IConfiguration configuration, string logContext)
         { 
             var options = new ExtendedHttpLoggingOptions(configuration).GetHttpLoggingOptions();
-            serviceCollection.AddHttpLogging(o => { o = options.HttpLoggingOptions; });
+            serviceCollection.AddHttpLogging(o =>
+            {
+                var source = options.HttpLoggingOptions;
+                o.LoggingFields = source.LoggingFields;
+                o.RequestBodyLogLimit = source.RequestBodyLogLimit;
+                o.ResponseBodyLogLimit = source.ResponseBodyLogLimit;
+                o.CombineLogs = source.CombineLogs;
+                o.RequestHeaders.Clear();
+                o.RequestHeaders.UnionWith(source.RequestHeaders);
+                o.ResponseHeaders.Clear();
+                o.ResponseHeaders.UnionWith(source.ResponseHeaders);
+            });
             NLog.Logger logger = LogManager.GetLogger(logContext);
             return logger;
         }
