@@ -188,9 +188,9 @@ public partial class DbStockArticleService : BaseDbIdDomainService<IStockArticle
         // 2. Prepare StockArticle
         var preparedStockArticleResult = await PrepareStockArticle(
             stockArticleToPrepare,
-            false,
-            0,
-            null,
+            isUpdate,
+            id,
+            existingStockArticleList,
             exisitingStockArticleIsUsed,
             profileIdForStockDictionary,
             existingProfileList,

@@ -78,7 +78,7 @@ public partial class DbStockArticleService
         CancellationToken cancellationToken = default)
     {
         logger.LogTrace("{type}.PrepareStockArticleEntityForAdd");
-        // An add has no id and no stored article to compare with, like ValidateAndPrepareEntityAsync.
+        // An add has no id and no stored article to compare with.
         return await PrepareStockArticle(stockArticleToPrepare, false, 0, null!, exisitingStockArticleIsUsed,
             profileIdForStockDictionary, existingProfileList, existingMaterialList, existingTreatmentList,
             existingPaintingList, existingProductList, cancellationToken);
