@@ -142,9 +142,10 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
 			}
 			else
 			{
-				// This branch needs an existing article. It is also reached when nothing changed
-				// on a new article, and then existingStockArticle is null.
-				stockArticleToPrepare.Name = this.existingStockArticle.Name;
+				// This branch copies the name of an existing article. It is also reached when nothing
+				// changed on a new article; then existingStockArticle is null and the name sent is kept.
+				if (this.existingStockArticle != null)
+					stockArticleToPrepare.Name = this.existingStockArticle.Name;
 			}
 		}
 
@@ -280,7 +281,7 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
 				// set default validation
 				stockArticle.IsValidated = true;
 
-				if (stockArticle.ValuationUnitId <= 0)
+				if ((stockArticle.ValuationUnitId ?? 0) <= 0)
 				{
 					stockArticle.Validations.Add(new ValidationFailure(nameof(StockArticleEntity), $"ValuationUnitId is empty"));
 				}
@@ -451,6 +452,7 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
 						// Aktualizace článku, pokud je automaticky nastaveno jméno
 
 						stockArticle.Id = existingStockArticle.Id;
+						stockArticle.Name = getNameResult.Name;
 						stockArticle.State = StockArticleState.OK;
 
 						this.stockArticleToUpdateList.Add(stockArticle);
@@ -459,9 +461,9 @@ namespace Jalvavel.Stock.Services.DataBase.StockArticles
 						// Přidat threshold(y) do aktualizačního listu
 						foreach (StorageThresholdEntity storageThreshold in stockArticleLink.ThresholdList)
 						{
-							// This assigns the article's ID to the threshold's own Id, not to
+							// This links the threshold to the existing article through
 							// StockArticleId.
-							storageThreshold.Id = existingStockArticle.Id;
+							storageThreshold.StockArticleId = existingStockArticle.Id;
 							this.thresholdsToUpdateList.Add(storageThreshold);
 						}
 					}
