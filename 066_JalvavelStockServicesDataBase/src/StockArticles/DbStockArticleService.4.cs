@@ -68,9 +68,8 @@ public partial class DbStockArticleService
 
 	private void UpdateThresholdForSave(StockArticleEntity stockArticleToSave)
 	{
-		var thresholdsBySa = thresholdsToAddList?.Where(stt => stt.StockArticleId == stockArticleToSave.Id).ToList();
-		var addedThresholds = Equals(thresholdsBySa, default) ? 0 : thresholdsBySa.Count;
-		thresholdsBySa = thresholdsToAddList = [];
+		var addedThresholds = thresholdsToAddList?.Count ?? 0;
+		thresholdsToAddList ??= [];
 
 		for (var i = 0; i < stockArticleToSave.StorageThresholds.Count; i++)
 		{
@@ -82,6 +81,7 @@ public partial class DbStockArticleService
 			}
 			else
 			{
+				thresholdsToUpdateList ??= [];
 				thresholdsToUpdateList.Add(threshold);
 			}
 		}
@@ -91,7 +91,7 @@ public partial class DbStockArticleService
 			var thresholdId = thresholdsToAddList[i].Id;
 			var link = stockArticleToSave.StorageThresholds.FirstOrDefault(x => x.Id == thresholdId);
 			stockArticleToSave.StorageThresholds[stockArticleToSave.StorageThresholds.IndexOf(link)]
-				= link with { Id = 1 - i };
+				= link with { Id = -1 - i };
 		}
 	}
 
@@ -139,10 +139,10 @@ public partial class DbStockArticleService
 		int? companyId = 1,
 		CancellationToken cancellationToken = default)
 	{
-		// Threshold lookups below run only when expandThresholds is true and addHasThresholds is
-		// false; hasThresholds copies this same flag.
-		var hasHasThresholds = addHasThresholds is false && expandThresholds is true;
-		var hasThresholds = hasHasThresholds;
+		// The has-thresholds lookup runs when addHasThresholds is true; hasThresholds is true when
+		// either threshold option is requested.
+		var hasHasThresholds = addHasThresholds;
+		var hasThresholds = addHasThresholds || expandThresholds;
 
 		var staIdsToLoad = new HashSet<int>();
 
@@ -527,8 +527,8 @@ public partial class DbStockArticleService
 		if (Equals(thresholdsToAddList, default)) thresholdsToAddList = [];
 		// Each pending add is prepended unless the list already contains it.
 		foreach (var threshold in thresholdsToAddList.Where(stt => stt.StockArticleId == stockArticleId))
-			if (!stList?.Contains(threshold) ?? false)
-				stList = [threshold, .. stList];
+			if (!stList?.Contains(threshold) ?? true)
+				stList = [threshold, .. (stList ?? [])];
 		return Result.Success(stList);
 	}
 
