@@ -83,7 +83,7 @@ public partial class DbStockArticleService(
             if (additionalProperties is StockArticleLink.AdditionalProperties.FinalQuantity)
             {
                 //thickness or sheetmetal weight needs to exist, preventing an Refused (NotAcceptable) result
-                if (u is { Thickness: null, UnitWeight: null })
+                if (u is { Thickness: null or <= 0, UnitWeight: null })
                 {
                     return Result.Fail(StockArticleExceptions.HasNoSizes(u.Id, null));
                 }
