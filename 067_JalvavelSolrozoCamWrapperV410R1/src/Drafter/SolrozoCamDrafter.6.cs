@@ -96,13 +96,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                             return;
                         }
 
-                        // Unlike the drilled case, the mill case returns here even when the macro
-                        // list is empty, so no contour cut follows.
+                        // As in the drilled case, the mill case returns here only when macro tools
+                        // were emitted; an empty list falls through to the contour cut.
                         if (grants.HMillEnabled == true)
                             if (o.ToolCode.Contains(CodiceCioccoLaser))
                             {
-                                HMillMacroTools(context, o);
-                                return;
+                                if (HMillMacroTools(context, o))
+                                    return;
                             }
 
                         CompensationSide cw = CompensationSide.Auto;
