@@ -147,8 +147,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             if (this._currentDomain == null)
             {
                 this._currentDomain = AppDomain.CurrentDomain;
-                // The handler is attached to the whole AppDomain and is never detached, not even
-                // in Dispose. Every instance adds one more subscription, so several instances each
+                // The handler is attached to the whole AppDomain and is detached in Dispose.
+                // Every live instance adds one more subscription, so several instances each
                 // try to resolve the same failed load.
                 this._currentDomain.AssemblyResolve += new ResolveEventHandler(this.MyResolveEventHandler);
             }
@@ -173,6 +173,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         }
         public virtual void Dispose()
         {
+            this._currentDomain.AssemblyResolve -= new ResolveEventHandler(this.MyResolveEventHandler);
         }
 
         /// <summary>
