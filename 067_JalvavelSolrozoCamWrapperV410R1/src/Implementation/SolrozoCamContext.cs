@@ -39,6 +39,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             public string FileName;
             public IList<IEntity> EntityList;
             public string Comment;
+            public bool Success;
         }
 
         public override string Name => "SolrozoCamContext";
@@ -109,10 +110,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             get
             {
-                // Context is never null here, since the getter always builds a wrapper, so this
-                // check does not stop the parse below. With no model open, a failure is expected
-                // in the parse rather than a null result.
-                if (Context == null)
+                // The getter always builds a wrapper, so the internal context is checked. With no
+                // model open, null is returned.
+                if (Context?.InternalContext == null)
                     return null;
 
                 return Version.Parse(Context.ToContext().Kernel.Version.StringVersion);
@@ -130,7 +130,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     return null;
 
                 var context = Context;
-                if (context == null)
+                if (context?.InternalContext == null)
                     return null;
 
                 return context.ToContext().Model.LastBackup;
@@ -154,8 +154,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     }
                 }
 
-                // With no model name set, this line is still reached and reads the version through
-                // the context.
+                // With no model name set, no model is open and the model is not ready.
+                if (String.IsNullOrEmpty(ModelName))
+                    return false;
+
                 return Context.ToContext().Kernel.Version.StringVersion != null;
             }
         }
@@ -246,12 +248,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         var thread = new Thread(threadStart);
 
                         // The backup runs on its own STA thread, and Join makes the call
-                        // synchronous. Exceptions thrown inside the thread are not caught by the
-                        // surrounding try.
+                        // synchronous. Exceptions are handled inside the thread, which reports
+                        // the outcome in the data.
                         thread.SetApartmentState(ApartmentState.STA);
                         thread.Start(data);
                         thread.Join();
-                        return true;
+                        return data.Success;
                     }
                 }
             }
@@ -296,7 +298,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start(data);
                 thread.Join();
-                return true;
+                return data.Success;
             }
 
             return false;
@@ -315,10 +317,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 ITransaction transaction = null;
                 if (fixError)
                 {
-                    // This uses the raw context field rather than the lazy Context property, so
-                    // Context must already have been read for the current model. Otherwise this
-                    // fails, and the catch below returns false.
-                    transaction = _context.CreateTransaction();
+                    // This goes through the lazy Context property, so the context is created for
+                    // the current model when needed.
+                    transaction = Context.ToContext().CreateTransaction();
                 }
 
                 // Each check reports true when the stored value differs from the expected one. The
@@ -346,9 +347,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             }
             catch (Exception)
             {
-                // Any failure returns false, which callers cannot tell apart from a configuration
-                // with nothing wrong.
-                return false;
+                // Any failure is reported as an error in the configuration.
+                return true;
             }
         }
 
@@ -400,9 +400,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 Dictionary<int, string> userDictionary = new Dictionary<int, string>();
 
 
-                // This switches the model name, but a context that was already created is kept.
-                // The users are then read from the previously opened model, unless no context had
-                // been created yet.
+                // This switches the model name. A context created for another model is dropped,
+                // so the users are read from the requested database.
+                if (this._modelName != database)
+                    this._context = null;
                 this._modelName = database;
 
                 UserList userList = new UserList(this.Context.ToContext());
@@ -451,7 +452,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             bool required = false;
 
-            parameterValue = _context.ParameterSetManager.GetParameterValue(parameterSetTag, parameterTag);
+            parameterValue = Context.ToContext().ParameterSetManager.GetParameterValue(parameterSetTag, parameterTag);
             // The stored value must be exactly of type T, or the cast throws. For example, a long
             // parameter has to be read as a long, not as an int.
             oldValue = (T)parameterValue.GetValue();
@@ -470,13 +471,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             ModelBackUpThreadData data = (ModelBackUpThreadData)threadData;
             // The zip and the reduced backup differ only in the extension appended to the given
             // path: ".zip" here and ".compresso" below.
-            ModelBackup.Create().BackupZip(this.Context.ToContext(), data.EntityList, data.FileName + ".zip");
+            try
+            {
+                ModelBackup.Create().BackupZip(this.Context.ToContext(), data.EntityList, data.FileName + ".zip");
+                data.Success = true;
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "Backup zip non riuscito");
+            }
         }
 
         private void ModelBackupCompresso(object threadData)
         {
             ModelBackUpThreadData data = (ModelBackUpThreadData)threadData;
-            ModelBackup.Create().BackupZip(this.Context.ToContext(), data.EntityList, data.FileName + ".compresso");
+            try
+            {
+                ModelBackup.Create().BackupZip(this.Context.ToContext(), data.EntityList, data.FileName + ".compresso");
+                data.Success = true;
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "Backup compresso non riuscito");
+            }
         }
         #endregion
 
