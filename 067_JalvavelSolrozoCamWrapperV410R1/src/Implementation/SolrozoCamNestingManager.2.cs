@@ -145,7 +145,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       INestingEngine o = NestingEngine.Create();
       // Nothing is changed, and an empty string is returned, when the job file has no nesting
       // entities.
-      if (this.LoadNestingEngine(materialData.GetFileBaseName(), ref o).Count<IEntity>() > 0)
+      IEnumerable<IEntity> loadedEntities = this.LoadNestingEngine(materialData.GetFileBaseName(), ref o);
+      if (loadedEntities != null && loadedEntities.Count<IEntity>() > 0)
       {
         IContext context = SolrozoCamHelper.ToContext(this._solrozoCamContext.Context);
         ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(this._solrozoCamContext.Context), newCutMachine.Id);
@@ -153,7 +154,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         IEntity entity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(this._solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
         // If no material matches the grade and thickness, no machine change is made and an empty
         // string is returned.
-        if (entity == null)
+        if (entity == null || cutMachine == null || machineEntity == null)
           return str1;
         IEntity cutMachineCondition = cutMachine.CutMachineInfo.GetDefaultCondition(entity);
         ITransaction tr = context.CreateTransaction();
@@ -163,6 +164,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
           CutMachineId = machineEntity.Id
         };
         IErrorMessageList errorMsgs = null;
+        List<string> resultPaths = new List<string>();
         foreach (Nesting nesting in o.NestingList)
         {
           // The returned value is the previous machine's DefaultValue taken from the first nesting
@@ -198,11 +200,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
           // gives "N12.txt" in the result folder. It is deleted because it was produced for the
           // previous machine.
           string path = Path.Combine(SolrozoPathHelper.GetMetResulPath(), fieldValueAsString + ".txt");
-          if (File.Exists(path))
-            File.Delete(path);
+          resultPaths.Add(path);
         }
         // The machine change only becomes persistent here, after every nesting has been processed.
         tr.Save();
+        foreach (string path in resultPaths)
+        {
+          if (File.Exists(path))
+            File.Delete(path);
+        }
       }
       return str1;
     }
