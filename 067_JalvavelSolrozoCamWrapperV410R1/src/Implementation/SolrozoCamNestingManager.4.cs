@@ -231,7 +231,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
         /// <summary>
         /// Returns false when a plan for this plate already exists, when no material matches grade
-        /// and thickness, or when no layer can be built; otherwise returns the engine save status.
+        /// and thickness, when the cutting machine cannot be resolved, or when no layer can be
+        /// built; otherwise returns the engine save status.
         /// </summary>
         public bool AddNesting(string agiName, MaterialData materialData, PlateNesting plateNesting,
             SolrozoCamCuttingMachine solrozoCamCuttingMachine, List<long> partToProduceRefList, int dprGenerationMethod, Color color)
@@ -258,8 +259,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // Machine
             var cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(context.Context), solrozoCamCuttingMachine.Id);
             var machine = cutMachine?.MachineEntity;
-            // cutMachine is used without a null check here although the line above allows it to be
-            // null.
+            // An unresolved cutting machine ends the call like a missing material does.
+            if (cutMachine == null) return false;
             var condition = cutMachine.CutMachineInfo.GetDefaultCondition(material);
             bool saveStatus = true;
 
