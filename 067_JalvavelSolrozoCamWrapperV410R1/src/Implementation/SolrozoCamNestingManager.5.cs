@@ -83,7 +83,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // The original nest results are captured before they are rebuilt from
                         // Positions, because CopyPositions needs them as the source for every
                         // copy, including the first.
-                        srcNestResults = enviroNesting.NestResults.ToList();
+                        srcNestResults = enviroNesting.NestResults?.ToList() ?? new List<PnNestResult>();
                         enviroNesting.NestResults = SolrozoHelper.PositionsToNestResults(enviroNesting.Positions);
                         enviroNesting.StockPlate.UsedQuantity = 1; //Force to 1 since we are creating a list Of Plateschedules. //
                         enviroNesting.Multiplicity = 1; // Force to 1 //
