@@ -45,20 +45,23 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
         private static void FillGeneralField(IEntity entity, string ID, Encoder enco)
         {
-            // Any exception thrown while setting the ID is swallowed, and the entity keeps its
-            // former ID.
+            // A plate with no casting production leaves the ID as it is. Any exception thrown
+            // while setting the ID is passed on to the caller.
+            if (ID == null)
+                return;
             try
             {
                 entity.SetFieldValue(Fields.ID, ID.ToString().ToASCII(enco));
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
         /// <summary>
         /// Writes the plate header fields and then the stock data. An exception thrown partway is
-        /// swallowed, so some fields may be left unwritten.
+        /// passed on to the caller, and some fields may be left unwritten.
         /// </summary>
         private static void FillPlateFieldsFromPlate(IEntity entity, StockPlate stockPlate, int multiplicity, MaterialCodeType materialCodeType, Profile_Category profileType, int idx, Encoder enco)
         {
@@ -96,6 +99,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
