@@ -266,7 +266,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 return false;
             }
 
-            CreateCustomFields(context, CutConstant.CLASS_NESTPARTTUBE, customFieldList, fixError);
+            if (!CreateCustomFields(context, CutConstant.CLASS_NESTPARTTUBE, customFieldList, fixError))
+            {
+                return false;
+            }
 
             return true;
         }
