@@ -42,8 +42,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
             machineIdList = new List<int>();
             // The 3D cell ids are collected only when a machine is given. If no cell matches that
-            // machine, the list stays empty and the filter below is skipped, so every nesting is
-            // returned rather than none.
+            // machine, the list stays empty and the filter below removes every nesting.
             if (cutMachineId != -1)
             {
                 cut3DCellEntityList = MachineManager.GetCut3DCellEntityList(context);
@@ -69,7 +68,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     nestingTubeEntityList.Add(entity);
                 }
             }
-            if (machineIdList.Count > 0)
+            if (cutMachineId != -1)
             {
                 if (nestingTubeEntityList != null && nestingTubeEntityList.Count > 0)
                 {
@@ -203,12 +202,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 // grouped by workshop avoids repeated lookups.
                 if (facility == -1 || materialData.WsId != facility)
                 {
-                    // On a failed lookup, facility keeps its old value. A later material of that
-                    // workshop retries the lookup, while cut3DMachine may still hold the previous
-                    // machine.
+                    // On a failed lookup, facility is reset, so the next material looks up its
+                    // machine again.
                     if (!FindSelectedMachine(materialData.WsName, out SolrozoCamCuttingMachine cuttingMachine, out cut3DMachine))
                     {
                         RaiseSolrozoCAMError(bx.yx(4772) + materialData.WsName + bx.yx(4798));
+                        facility = -1;
                         continue;
                     }
                     ///  machine found Set workshop
