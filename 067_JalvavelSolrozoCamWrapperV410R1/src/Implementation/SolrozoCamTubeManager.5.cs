@@ -208,6 +208,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation {
 					if (useProgramCode) {
 						object programCode = program.GetFieldValue("PROGRAM_CODE");
 						fileName = ((programCode == null)?null : programCode.ToString());
+						if (string.IsNullOrEmpty(fileName)) {
+							continue;
+
+						}
 						// Only the first program code of a mark is kept in the result.
 						if (!programCodes.ContainsKey(mark)) {
 							programCodes.Add(mark, fileName);
