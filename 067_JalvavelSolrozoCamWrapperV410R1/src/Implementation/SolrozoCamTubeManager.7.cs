@@ -195,6 +195,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // next Save does not repeat them.
                         transaction.ResetDeletedEntity();
                         transaction.ResetModifiedEntity();
+                        result = false;
                     }
                 }
             }
