@@ -304,6 +304,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     if (referenceEntity == null)
                     {
                         this.RaiseSolrozoCAMError(string.Format("Impossible to retrieve the shape {0} in the current working directory {1}", referenceId, materialData.WsName));
+                        nbPartTreat++; // add 1 an the part number
+                        continue;
                     }
 
                     var shape = this.ActcutReferenceTubeManager.CreateMachinableTube(transaction, referenceEntity, newDataMachinables);
@@ -324,6 +326,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
             // The save happens even when no shape was created.
             transaction.Save();
+            result = true;
             this.RaiseSolrozoMessageEvent("- " + Traduction.TradWord("Generation") + " " + Traduction.TradWord("Machinable"));
 
             // The final messages only report whether parts exist for the created tubes. They do
