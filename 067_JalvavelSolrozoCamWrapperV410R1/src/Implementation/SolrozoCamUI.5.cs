@@ -112,7 +112,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       {
         // The polling runs on a pool thread, but task.Wait blocks the caller until that thread
         // ends, so the call behaves synchronously.
-        // Mended: the wait registers its request, as piece .8's wait does, so that the answer handler's removal ends it.
+        // The wait registers its request, as piece .8's wait does, so that the answer handler's removal ends it.
         this.nestingIdLookUp.TryAdd(id, id);
         Task task = Task.Run(() => {
           // Elapsed time is measured as a difference of TickCount values. In the default unchecked
@@ -152,7 +152,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                   "!OnRemoteActCutApplicationClose!"
                 }));
               }
-              // Mended: the request is done once its answer handler removed it (result was never set).
+              // The request is done once its answer handler removed it.
               result = !this.nestingIdLookUp.ContainsKey(id);
             }
           }
@@ -192,7 +192,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                   "!OnRemoteActCutApplicationClose!"
                 }));
               }
-              // Mended: the request is done once its answer handler removed it (result was never set).
+              // The request is done once its answer handler removed it.
               result = !this.nestingIdLookUp.ContainsKey(id);
             }
           }
@@ -205,6 +205,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
           this.ErrorMessageList.Add(string.Format("In Wait For {0} Operation was cancelled!", ex.Message));
           Log.WriteLog(ex, "Task write log exception: Remote process", "", false);
+        }
+        catch (AggregateException ex)
+        {
+          Exception inner = ex.GetBaseException();
+          this.ErrorMessageList.Add(inner is OperationCanceledException ? string.Format("In Wait For {0} Operation was cancelled!", inner.Message) : inner.Message);
+          Log.WriteLog(inner, "Task write log exception: Remote process", "", false);
         }
       }
       return result;
