@@ -95,10 +95,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 int index = editNumber.IndexOf('.');
                 if (index == -1)
                 {
-                    // No '.' in editNumber: the index becomes Length - 1, so the program id drops
-                    // the last character, e.g. "12345" gives "1234". An empty editNumber gives -1
-                    // here and Substring throws.
-                    index = editNumber.Length - 1;
+                    // No '.' in editNumber: the index becomes Length, so the program id is the
+                    // whole editNumber, e.g. "12345" gives "12345".
+                    index = editNumber.Length;
                 }
                 // With a '.', everything before the first dot is the program id, e.g. "1200.3"
                 // gives "1200". The full editNumber is kept in SUB_GRAPH_USER_ENTRY.
