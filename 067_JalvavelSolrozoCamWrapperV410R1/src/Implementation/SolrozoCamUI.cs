@@ -89,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     if (almacamProcessId == default)
                     {
                         // When no process of that name exists, the id is reset to zero.
-                        almacamProcessId = Process.GetProcessesByName("SolrozoCam.exe").FirstOrDefault()?.Id ?? default;
+                        almacamProcessId = Process.GetProcessesByName("SolrozoCam").FirstOrDefault()?.Id ?? default;
                         Log.WriteLog(LogEventType.VERBOSE, $"Finding Process by IDENT Name=[{almacamProcessId}]", string.Empty, string.Empty);
                     }
                     else
@@ -138,8 +138,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // process lookup.
             void startSolrozoCamAction()
             {
-                // The getter never returns null, so in the shown code this branch is not reached.
-                if (remoteControl == null)
+                // The getter never returns null, so a failed initialization is detected through isInitialized.
+                if (remoteControl == null || !isInitialized)
                 {
                     string errorMessage = $"ERROR Unable to launch SolrozoCAM by RemoteControl (Null-Reference) ...";
                     Log.WriteLog(LogEventType.VERBOSE, errorMessage, "", "");
