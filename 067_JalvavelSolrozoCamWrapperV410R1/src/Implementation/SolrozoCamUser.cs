@@ -58,7 +58,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       }
       catch
       {
-        // On failure foundUser keeps its earlier value, so the return below may still be true.
+        // On failure foundUser is cleared, so the return below is false.
+        foundUser = null;
         RaiseSolrozoCAMError(l.en(612));
       }
 
