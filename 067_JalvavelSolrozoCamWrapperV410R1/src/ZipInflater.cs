@@ -409,8 +409,13 @@ internal sealed class ZipInflater
 		}
 		internal void ReadBytes(byte[] buffer, int offset, int count)
 		{
-			int num = this.stream.Read(buffer, offset, count);
-			this.bitPosition += num << 3;
+			int num;
+			while (count > 0 && (num = this.stream.Read(buffer, offset, count)) > 0)
+			{
+				this.bitPosition += num << 3;
+				offset += num;
+				count -= num;
+			}
 		}
 		private uint bitBuffer;
 		private int bitOffset;
