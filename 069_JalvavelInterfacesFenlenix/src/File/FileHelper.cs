@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
 using ValvoNia.Base;
@@ -11,6 +12,8 @@ namespace Jalvavel.Interfaces.Fenlenix.File
 {
     public static class FileHelper
     {
+        private static readonly Dictionary<string, XmlSerializer> rootSerializers = new Dictionary<string, XmlSerializer>();
+
         /// <summary>
         /// Returns null for null or empty input; malformed XML or a root element that differs from
         /// rootName throws InvalidOperationException.
@@ -20,7 +23,16 @@ namespace Jalvavel.Interfaces.Fenlenix.File
             if (string.IsNullOrEmpty(xml) == true)
                 return null;
 
-            XmlSerializer xmlSerializer = new XmlSerializer (typeof(Root), new XmlRootAttribute(rootName));
+            XmlSerializer xmlSerializer;
+            string key = rootName ?? string.Empty;
+            lock (rootSerializers)
+            {
+                if (!rootSerializers.TryGetValue(key, out xmlSerializer))
+                {
+                    xmlSerializer = new XmlSerializer (typeof(Root), new XmlRootAttribute(rootName));
+                    rootSerializers[key] = xmlSerializer;
+                }
+            }
             System.IO.StringReader xmlStream = new StringReader (xml);
             return (Root)xmlSerializer.Deserialize(xmlStream);
         }
