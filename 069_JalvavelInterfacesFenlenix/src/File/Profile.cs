@@ -13,7 +13,7 @@ namespace Jalvavel.Interfaces.Fenlenix.File
     /// breaks reading and writing of existing files.
     /// </summary>
     [Serializable]
-    [System.Diagnostics.DebuggerDisplay("Name={this.Name} Code={this.Code} ProfileHeight={this.ProfileHeight} ProfileWidth={this.ProfileWidth} FlangeThickness={this.FlangeThickness} WebThickness={this.WebThickness}")]
+    [System.Diagnostics.DebuggerDisplay("Name={this.Name} Code={this.Code} ProfileHeight={this.ProfileHeight} FlangeWidth={this.FlangeWidth} FlangeThickness={this.FlangeThickness} WebThickness={this.WebThickness}")]
     public class Profile
     {
         /// <summary>
