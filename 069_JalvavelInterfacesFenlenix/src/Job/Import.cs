@@ -468,9 +468,9 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception)
             {
-                this.AddLogMessage(exception);
+                throw;
             }
             this.ReportProgress(100);
         }
