@@ -449,9 +449,8 @@ public static class PieceHelper
         cam.GenereContour(false);
 
 
-        // Notches is read without a null check, even though BuildHoles allows
-        // PreparationOperations to be null.
-        if (piece.PreparationOperations.Notches.Count > 0)
+        // PreparationOperations may be null, as BuildHoles also allows.
+        if (null != piece.PreparationOperations && piece.PreparationOperations.Notches.Count > 0)
         {
             // les copes
             foreach (var cpe in piece.PreparationOperations.Notches)
