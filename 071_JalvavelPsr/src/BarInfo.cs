@@ -693,12 +693,17 @@ namespace Jalvavel.Psr
 
         /// <summary>
         /// The serializer pairs ShouldSerialize methods with properties by name, and the property
-        /// here is TimeTrackingElements, so the name of this method has to match that property for
-        /// it to take effect.
+        /// here is TimeTrackingElements, so ShouldSerializeTimeTrackingElements below carries this
+        /// rule to the serializer.
         /// </summary>
         public bool ShouldSerializeTimeTracking()
         {
             return (TimeTrackingElements != null && TimeTrackingElements.Count > 0);
+        }
+
+        public bool ShouldSerializeTimeTrackingElements()
+        {
+            return ShouldSerializeTimeTracking();
         }
 
         /// <summary>
