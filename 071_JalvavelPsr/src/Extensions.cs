@@ -2,6 +2,7 @@
 
 using ValvoNia.Base.Extensions;
 using System;
+using System.Globalization;
 
 #endregion
 
@@ -22,17 +23,17 @@ namespace Jalvavel.Psr
         }
 
         /// <summary>
-        /// Uses the current culture's calendar for the digits shown.
+        /// Uses the Gregorian calendar of the invariant culture for the digits shown.
         /// </summary>
         public static string ToXsDate(this DateTime value)
         {
-            return value.ToString("yyyy-MM-dd");
+            return value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
 
         public static string ToXsTime(this DateTime value)
         {
             // 24-hour time with milliseconds, e.g. 14:05:09.123.
-            return value.ToString("HH:mm:ss.fff");
+            return value.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture);
         }
     }
 }
