@@ -138,9 +138,9 @@ namespace Jalvavel.Psr
 
         public override string ToString()
         {
-            // The FeedbackId label is followed by MachineName, and EndDate.ToString or
-            // EndTime.ToString throws when either is null.
-            return "(Operation: " + Operation + ", FeedbackId: " + MachineName + ", Operator: " + Operator + ", EndDate: " + EndDate.ToString() + EndTime.ToString();
+            // The FeedbackId label is followed by FeedbackId, and a null EndDate or
+            // EndTime is written as empty text.
+            return "(Operation: " + Operation + ", FeedbackId: " + FeedbackId + ", Operator: " + Operator + ", EndDate: " + EndDate + EndTime;
         }
         #endregion Public Methods
     }
