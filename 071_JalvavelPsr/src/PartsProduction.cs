@@ -57,6 +57,11 @@ namespace Jalvavel.Psr
       return TimeTrackingElements != null && TimeTrackingElements.Count > 0;
     }
 
+    public bool ShouldSerializeTimeTrackingElements()
+    {
+      return ShouldSerializeTimeTracking();
+    }
+
     // method for nesting name serialization
     public bool ShouldSerializeNestingsName()
     {
