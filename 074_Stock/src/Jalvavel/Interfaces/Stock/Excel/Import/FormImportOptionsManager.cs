@@ -196,7 +196,7 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                 {
                     switch (ChaineATraduire.Length)
                     {
-                        case 16:
+                        case 8:
                         switch (ChaineATraduire[0])
                         {
                             case 'C':
@@ -221,15 +221,15 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                             e.Value = Traduction.TradWord("Informatique");
                             return;
                         }
-                        break;
-                        case 21:
+                        goto case 12;
+                        case 36:
                         if (ChaineATraduire == "Information Technologies Engineering")
                         {
                             e.Value = Traduction.TradWord("Ingénierie technologie");
                             return;
                         }
                         break;
-                        case 19:
+                        case 21:
                         if (ChaineATraduire == "IT Equipment Delivery")
                         {
                             e.Value = Traduction.TradWord("Livraison Matériel");
@@ -242,22 +242,22 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                             e.Value = Traduction.TradWord("Consommable");
                             return;
                         }
-                        break;
-                        case 13:
+                        goto case 8;
+                        case 14:
                         if (ChaineATraduire == "Telephone Line")
                         {
                             e.Value = Traduction.TradWord("Ligne Téléphonique");
                             return;
                         }
                         break;
-                        case 18:
+                        case 17:
                         if (ChaineATraduire == "Safety Equipement")
                         {
                             e.Value = Traduction.TradWord("Equipement de sécurité");
                             return;
                         }
                         break;
-                        case 26:
+                        case 31:
                         if (ChaineATraduire == "Information Technologies Assets")
                         {
                             e.Value = Traduction.TradWord("Assets informatiques");
