@@ -16,8 +16,8 @@ public class GetMaterialCodeTemplateEndpoint(
         DataMaterialCodeDto, TemplateResponseDto<DataMaterialCodeDto>>(backend, logger, httpContextAccessor)
 {
     /// <inheritdoc />
-    public override string DisplayEntityName => "Location";
+    public override string DisplayEntityName => "Material Code";
 
     /// <inheritdoc />
-    public override string EntityName => "Location";
+    public override string EntityName => "MaterialCode";
 }
