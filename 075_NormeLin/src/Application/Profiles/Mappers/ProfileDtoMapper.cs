@@ -22,6 +22,8 @@ public class ProfileDtoMapper : AutoMapper.Profile
         CreateMap<ProfileAdditionalPropertiesDto, ProfileLink.AdditionalProperties>()
             .ConvertUsing((src, _) => src.AsEnum<ProfileLink.AdditionalProperties>());
 
+        CreateMap<DoubleProfileDimValue, ProfileDimValueDto>();
+
         CreateMap<Profile, ProfileDto>()
             .ConstructUsing(_ => new ProfileDto())
             .ForMember(dest => dest.ProfileDescription, opt => opt.MapFrom((src, _, _, _) => src.ProfileDescription.PropertyDimDictionary))
@@ -34,7 +36,12 @@ public class ProfileDtoMapper : AutoMapper.Profile
 
         CreateMap<DataProfileDto, Profile>()
             .ConstructUsing((src, ctx) => new Profile(ctx.Mapper.Map<ProfileCategory>(src.Category), ctx.Mapper.Map<UnitSystem>(src.Unit)))
-            .ForMember(dest => dest.ProfileDescription, opt => opt.MapFrom((src, dest, _, _) => dest.ProfileDescription))
+            .ForMember(dest => dest.ProfileDescription, opt => opt.MapFrom((src, dest, _, ctx) =>
+            {
+                foreach (var (dim, (value, auto)) in src.ProfileDescription)
+                    dest.ProfileDescription.SetDoubleValue(ctx.Mapper.Map<ProfileDim>(dim), value, auto);
+                return dest.ProfileDescription;
+            }))
             .AfterMap((src, dest) =>
             {
                 // The computed shape statistics are only fallbacks; each value the web request
