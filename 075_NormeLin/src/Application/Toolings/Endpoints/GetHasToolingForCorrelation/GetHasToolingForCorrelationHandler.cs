@@ -39,7 +39,7 @@ public class GetHasToolingForCorrelationHandler(
     public async Task<Result<GetHasToolingForCorrelationResponseDto>> Handle(GetHasToolingForCorrelationQueryDto query,
         CancellationToken cancellationToken)
     {
-        _logger.LogDebug("Request: {@request}");
+        _logger.LogDebug("Request: {@request}", query);
         // A request cancelled before this point never maps the query or calls the database
         // service.
         if (cancellationToken.IsCancellationRequested)
