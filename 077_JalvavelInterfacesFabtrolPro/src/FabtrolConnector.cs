@@ -210,11 +210,16 @@ namespace Jalvavel.Interfaces.FabtrolPro
             // Connection settings exist in the configuration file only while Startup runs. They
             // are written first and removed straight after, whether or not the constructor throws
             // in between.
-            FabtrolProConnector.WriteConnectionData(connectionInfo);
+            try
+            {
+                FabtrolProConnector.WriteConnectionData(connectionInfo);
 
-            FabtrolProConnector.StartUpEVVETIA(FabtrolProConnector.EVVETIA);
-
-            FabtrolProConnector.ResetConfiguration();
+                FabtrolProConnector.StartUpEVVETIA(FabtrolProConnector.EVVETIA);
+            }
+            finally
+            {
+                FabtrolProConnector.ResetConfiguration();
+            }
         }
 
         public void Login(string userName, string password)
