@@ -338,6 +338,7 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job
             this.tbServerPassword.Name = "tbServerPassword";
             this.tbServerPassword.Size = new Size(218, 20);
             this.tbServerPassword.TabIndex = 5;
+            this.tbServerPassword.UseSystemPasswordChar = true;
             // 
             // tbDataBaseName
             // 
