@@ -463,8 +463,8 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job
                 }
 
                 var partInfoTable = NormeLin.Plm.Part.Part_Factory.GetPartInfoForFabtrolImport(ccamCounterByAssemblyName);
-                // Maps group id to workstation id; a group missing from this table makes the
-                // indexer below throw and ends the whole import in the catch.
+                // Maps group id to workstation id; a bar whose group is missing from this table
+                // keeps its workstation unset.
                 var grpBySpaceName = NormeLin.Plm.GrpFab.GrpFab_Factory.GetAll().ToDictionary(g => g.GRP_ID.ToString(), w => w.WS_ID.ToString());
 
                 using (var creator = new FabjobCreator())
@@ -506,7 +506,10 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job
 
                             if (row != null)
                             {
-                                bar.WorkstationId = grpBySpaceName[row[@"Fab_grpId"].ToString()];
+                                if (grpBySpaceName.TryGetValue(row[@"Fab_grpId"].ToString(), out var workstationId))
+                                {
+                                    bar.WorkstationId = workstationId;
+                                }
                                 bar.ProfileName = row[@"Part_CncProfilename"].ToString();
                                 bar.MaterialName = row[@"Mat_name"].ToString();
 
