@@ -52,7 +52,7 @@ namespace Jalvavel.Interfaces.FabtrolPro.Job {
         }
         
         private void UpdatePartsImportControls() {
-            this.Form.upImportUnit.Enabled = this.Form.chbPartsImport.Checked;
+            this.Form.upImportUnit.Enabled = (this.Form.chbPartsImport.Checked && !ValvoNia.Base.Param.UniteDefaut);
             this.Form.dstvOptionsControl1.Enabled = this.Form.chbPartsImport.Checked;
         }
         
