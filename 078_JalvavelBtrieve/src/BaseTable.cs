@@ -119,7 +119,7 @@ namespace Jalvavel.Btrieve
             m_keyNum = 0;
             m_KeyStructure = 0;
             // The key buffer starts at 255 bytes, the largest length m_keyLen can express. FindRec
-            // later replaces it with a shorter array.
+            // later replaces it with a new array of the same size.
             m_keyBuffer = new byte[255];
             m_keyLen = 255;
             m_dataBuffer = IntPtr.Zero;
@@ -222,9 +222,9 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                // The size is cast through UInt16, which keeps only the low 16 bits. For example,
-                // a record size of 70000 would pass 4464.
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                // The data length is the marshalled size of BTR_FILE_STATS_1SEG, so the engine
+                // writes into the caller's structure.
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_1SEG));
                 m_keyLen = 0;
                 m_keyNum = 0;
                 try
@@ -259,7 +259,7 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_2SEG));
                 m_keyLen = 0;
                 // The caller's key number is narrowed to sbyte, so values outside -128..127 wrap.
                 m_keyNum = (sbyte)key;
@@ -293,7 +293,7 @@ namespace Jalvavel.Btrieve
 
                 if (!m_fileOpened)
                     return false;
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_3SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -326,7 +326,7 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_4SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -357,7 +357,7 @@ namespace Jalvavel.Btrieve
                 m_bStat = 0;
                 if (!m_fileOpened)
                     return false;
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_5SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -390,7 +390,7 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_6SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -423,7 +423,7 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_7SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -455,7 +455,7 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_8SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -488,7 +488,7 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_9SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -522,7 +522,7 @@ namespace Jalvavel.Btrieve
                 if (!m_fileOpened)
                     return false;
 
-                m_dataLen = (UInt16)m_Enregistrement_Size;
+                m_dataLen = (uint)Marshal.SizeOf(typeof(BTR_FILE_STATS_10SEG));
                 m_keyLen = 0;
                 m_keyNum = (sbyte)key;
                 try
@@ -860,18 +860,15 @@ namespace Jalvavel.Btrieve
                     return false;
                 }
             }
-            if (fullFilePath != string.Empty && fullFilePath.Length > 0)
+            // A path longer than the key buffer cannot be passed to the engine, so it gives false.
+            if (fullFilePath != string.Empty && fullFilePath.Length > 0 && fullFilePath.Length <= m_keyBuffer.Length)
             {
-                // The path is only copied into the key buffer when it differs from the stored one.
-                // Reopening the same path reuses the bytes already there. Each char is cast to
+                // The path is copied into the key buffer on every call and the rest of the buffer
+                // is zeroed, so no byte of an earlier path or key follows it. Each char is cast to
                 // byte, which keeps only its low 8 bits.
-                if (!fullFilePath.Equals(m_fullFilePath))
-                {
-                    for (Int32 i = 0; i < fullFilePath.Length; i++)
-                        m_keyBuffer[i] = (byte)fullFilePath[i];
-                }
-                // The length is a byte cast, so the path must fit in the 255-byte key buffer. For
-                // example, a 300-character path would already fail in the copy loop above.
+                for (Int32 i = 0; i < m_keyBuffer.Length; i++)
+                    m_keyBuffer[i] = i < fullFilePath.Length ? (byte)fullFilePath[i] : (byte)0;
+                // The length is a byte cast; the check above keeps it within the 255-byte key buffer.
                 m_keyLen = (byte)fullFilePath.Length;
                 m_dataLen = 0;
                 m_keyNum = 0;
@@ -890,8 +887,8 @@ namespace Jalvavel.Btrieve
                     // given marker.
                     if(ex.Message.Contains(d.hz(47963)))
                         System.Windows.Forms.MessageBox.Show(d.hz(47943));                     
-                    // Clearing the stored path on failure makes the next OpenFile copy the path
-                    // into the key buffer again.
+                    // The stored path is cleared on failure, so FullFilePath stays empty while no
+                    // file is open.
                     m_fullFilePath = string.Empty;
                     return false;
                 }
@@ -1414,10 +1411,9 @@ namespace Jalvavel.Btrieve
                 if (m_bStat == (int)BTR_ERR.NoError)
                 {
                     m_keyLen = (byte)KeyBuffer.Length;
-                    // From here on, m_keyBuffer is replaced by an array exactly as long as the
-                    // caller's key. Later calls see this shorter array and not the 255-byte one
-                    // created by the constructor.
-                    m_keyBuffer = new byte[m_keyLen];
+                    // From here on, m_keyBuffer is replaced by a new 255-byte array that starts
+                    // with the caller's key.
+                    m_keyBuffer = new byte[255];
                     for (MC_CHAR = 0; MC_CHAR < m_keyLen; MC_CHAR++)
                     {
                         m_keyBuffer[MC_CHAR] = KeyBuffer[MC_CHAR];
@@ -1472,16 +1468,18 @@ namespace Jalvavel.Btrieve
             }
             catch
             {
-
+                m_dataLen = 0;
+                m_keyLen = 0;
+                BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.AbortTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
+                return false;
             }
             m_dataLen = 0;
             m_keyLen = 0;
             if (m_bStat == (int)BTR_ERR.NoError)
             {
-                // Only the delete status decides the return value. Whatever EndTransaction returns
-                // is not looked at and does not reach m_bStat.
-                BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.EndTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
-                return true;
+                // The EndTransaction status is stored in m_bStat and decides the return value.
+                m_bStat = BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.EndTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
+                return m_bStat == (int)BTR_ERR.NoError;
             }
             // The abort runs whenever begin or delete did not return NoError, including when
             // BeginTransaction itself failed.
@@ -1516,16 +1514,19 @@ namespace Jalvavel.Btrieve
             }
             catch
             {
-
+                m_dataLen = 0;
+                m_keyLen = 0;
+                BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.AbortTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
+                return false;
             }
             m_dataLen = 0;
             m_keyLen = 0;
             if (m_bStat == (int)BTR_ERR.NoError)
             {
-                // As in DeleteRec, the commit result is ignored and true is returned once the
-                // update succeeded.
-                BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.EndTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
-                return true;
+                // As in DeleteRec, the commit result is stored in m_bStat and decides the return
+                // value once the update succeeded.
+                m_bStat = BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.EndTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
+                return m_bStat == (int)BTR_ERR.NoError;
             }
             BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.AbortTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
             return false;
@@ -1558,16 +1559,19 @@ namespace Jalvavel.Btrieve
             }
             catch
             {
-
+                m_dataLen = 0;
+                m_keyLen = 0;
+                BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.AbortTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
+                return false;
             }
             m_dataLen = 0;
             m_keyLen = 0;
             if (m_bStat == (int)BTR_ERR.NoError)
             {
-                // As in DeleteRec, the commit result is ignored and true is returned once the
-                // insert succeeded.
-                BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.EndTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
-                return true;
+                // As in DeleteRec, the commit result is stored in m_bStat and decides the return
+                // value once the insert succeeded.
+                m_bStat = BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.EndTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
+                return m_bStat == (int)BTR_ERR.NoError;
             }
             BtrCall.BTRCALL((ushort)BTR_OPERATION_CODE.AbortTransaction, TrackingHandle, IntPtr.Zero, ref m_dataLen, positionblock2, m_keyLen, m_keyNum);
             return false;
