@@ -83,7 +83,7 @@ namespace Jalvavel.Btrieve.Data
             DataRead.eqp = ReadToInt(ptrOffset.ToInt32());
             ptrOffset = Marshal.OffsetOf(tRec, "tps");
             DataRead.tps = ReadToDouble(ptrOffset.ToInt32());
-            ptrOffset = Marshal.OffsetOf(tRec, "filler1");
+            ptrOffset = Marshal.OffsetOf(tRec, "pfx");
             DataRead.pfx = ReadToString(ptrOffset.ToInt32(), 16);
             ptrOffset = Marshal.OffsetOf(tRec, "pce");
             DataRead.pce = ReadToInt(ptrOffset.ToInt32());
