@@ -78,7 +78,7 @@ Position= System.Runtime.InteropServices.Marshal.OffsetOf(m_RecordType, d.hz(370
 RetourEnregistrement.cnc= ReadToString(Position.ToInt32(),16);
 
 Position= System.Runtime.InteropServices.Marshal.OffsetOf(m_RecordType, d.hz(37051));
-RetourEnregistrement.filler= ReadToString(Position.ToInt32(),37);
+RetourEnregistrement.filler= ReadToString(Position.ToInt32(),32);
 
 Position= System.Runtime.InteropServices.Marshal.OffsetOf(m_RecordType, d.hz(37024));
 RetourEnregistrement.usi= ReadToString(Position.ToInt32(),16);
