@@ -23,13 +23,12 @@ namespace Jalvavel.Btrieve.Data
         {
             PathWithoutFileName = PathWithoutFileName.Trim();
             string pathWithFilename = "";
-            // Both branches append the same file name with no separator, so the folder argument
-            // must already end with a path separator or the name is glued onto the last folder
-            // name.
-            if (PathWithoutFileName.EndsWith("/"))
+            // A path separator is added before the file name when the folder argument does not
+            // already end with one.
+            if (PathWithoutFileName.EndsWith("/") || PathWithoutFileName.EndsWith("\\"))
                 pathWithFilename = PathWithoutFileName + "Revision.bt";
             else
-                pathWithFilename = PathWithoutFileName + "Revision.bt";
+                pathWithFilename = PathWithoutFileName + System.IO.Path.DirectorySeparatorChar + "Revision.bt";
 
 
             return base.OpenFile(pathWithFilename);
