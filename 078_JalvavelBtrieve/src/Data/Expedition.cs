@@ -111,6 +111,9 @@ namespace Jalvavel.Btrieve.Data
             IntPtr pointerVers_champ = System.Runtime.InteropServices.Marshal.OffsetOf(TypeRec, "cle1");
             WriteFromString(cle1Fut, pointerVers_champ.ToInt32(), 16);
 
+            pointerVers_champ = System.Runtime.InteropServices.Marshal.OffsetOf(TypeRec, "mef");
+            WriteFromString(cle1Fut, pointerVers_champ.ToInt32(), 16);
+
             string clef3 = TheRecord.filler;
             pointerVers_champ = System.Runtime.InteropServices.Marshal.OffsetOf(TypeRec, "filler");
             WriteFromString(clef3, pointerVers_champ.ToInt32(), 52);
