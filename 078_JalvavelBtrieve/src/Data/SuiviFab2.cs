@@ -26,7 +26,7 @@ namespace Jalvavel.Btrieve.Data
             // with a trailing space still forms a usable path.
             PathWithoutFileName = PathWithoutFileName.Trim();
             string Path;
-            if (PathWithoutFileName.EndsWith(@""))
+            if (PathWithoutFileName.EndsWith(@"\"))
             {
                 Path = PathWithoutFileName + @"SuiviFab2.BTR";
             }
