@@ -434,7 +434,10 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
           else
           {
             nodeWs.Text = string.Format(Traduction.TradWord("Postes") + " {0}", wsId);
-            nodeWs.Style.Font = new Font(this.Form.Font, FontStyle.Italic);
+            nodeWs.Style = new ElementStyle
+            {
+              Font = new Font(this.Form.Font, FontStyle.Italic)
+            };
             nodeWs.Image = wsTypeCollection.GetByWsType(default(WsType)).Icon16.ToBitmap();
           }
 
@@ -1038,10 +1041,12 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                 if (process.WaitForExit(1000))
                   break;
 
-                if (Form == null)
+                if (Form == null || Form.bwSimul.CancellationPending)
+                {
+                  try { process.Kill(); } catch (Exception) { }
+                  process.Dispose();
                   break;
-                if (Form.bwSimul.CancellationPending)
-                  break;
+                }
               } while (true);
 
               
@@ -1054,10 +1059,14 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
 
               process.OutputDataReceived -= process_Sim_OutputDataReceived;
               process.ErrorDataReceived -= process_Sim_ErrorDataReceived;
+              int exitCode = process.ExitCode;
+              process.Dispose();
+              if (exitCode != 0)
+                throw new Exception(string.Format(Traduction.TradWord("Le processus de simulation s'est terminé avec le code {0}"), exitCode));
 
 
               if (Form != null)
-                Form.bwSimul.ReportProgress(1000000, new ProgressArg(ProgressArgType.Message, Traduction.TradWord("Simulation terminée avec succès")));
+                Form.bwSimul.ReportProgress(-1, new ProgressArg(ProgressArgType.Message, Traduction.TradWord("Simulation terminée avec succès")));
 
               FileInfo logFile = new FileInfo(Path.Combine(Path.GetDirectoryName(ExePath), "Guisim.log"));
               // All is used only to walk every line; FillReadLine always returns true so no line
@@ -1106,10 +1115,12 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                 if (process2.WaitForExit(1000))
                   break;
 
-                if (Form == null)
+                if (Form == null || Form.bwSimul.CancellationPending)
+                {
+                  try { process2.Kill(); } catch (Exception) { }
+                  process2.Dispose();
                   break;
-                if (Form.bwSimul.CancellationPending)
-                  break;
+                }
               } while (true);
 
               // section protected by abort request
@@ -1120,6 +1131,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
               
               process2.OutputDataReceived -= process_Sim_OutputDataReceived;
               process2.ErrorDataReceived -= process_Sim_ErrorDataReceived;
+              process2.Dispose();
               
               continue;
             }
@@ -1128,6 +1140,9 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
           throw new Exception(Traduction.TradWord("Traitement annulé"));
 
         }
+
+        if (Form != null)
+          Form.bwSimul.ReportProgress(1000000, new ProgressArg(ProgressArgType.Message, Traduction.TradWord("Simulation terminée avec succès")));
 
         Log.WriteLog(LogEventType.ExportProcess, "Begin reading results", "", "");
         foreach (SimContext context in simContexts)
@@ -1216,8 +1231,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
       }
       finally
       {
-        // Files are removed whether the run succeeded, failed or was cancelled. The second
-        // run-args file and the workload file are not part of this cleanup.
+        // Files are removed whether the run succeeded, failed or was cancelled.
         if (simContexts != null)
         {
           if (DeleteFiles)
@@ -1234,6 +1248,12 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
 
                 if (File.Exists(simContext.SimRespFile))
                   File.Delete(simContext.SimRespFile);
+
+                if (File.Exists(simContext.RunArgsFile2))
+                  File.Delete(simContext.RunArgsFile2);
+
+                if (File.Exists(simContext.SimWorkloadFile))
+                  File.Delete(simContext.SimWorkloadFile);
               }
               catch { }
             }
