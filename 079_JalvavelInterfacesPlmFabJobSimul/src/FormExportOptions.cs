@@ -198,7 +198,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
 			this.ptbExePath.DirectoryErrorString = "Caminho não existe ou irrealizável";
 			this.ptbExePath.DisabledBackColor = System.Drawing.Color.White;
 			this.ptbExePath.FillMode = ElnoRa.FileTextBoxFillMode.RelativeToBasePath;
-			this.ptbExePath.Filter = "Arquivos json|*.json";
+			this.ptbExePath.Filter = "Arquivos executáveis|*.exe";
 			this.ptbExePath.ForeColor = System.Drawing.Color.Black;
 			this.ptbExePath.InitialDirectory = "";
 			this.ptbExePath.Location = new System.Drawing.Point(141, 19);
