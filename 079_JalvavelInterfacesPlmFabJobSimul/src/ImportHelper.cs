@@ -99,7 +99,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                     // follows.
                     try
                     {
-                        minSimulationVersion = DateTime.Parse(linkOptions.MinSimulVersion);
+                        minSimulationVersion = DateTime.Parse(linkOptions.MinSimulVersion.Replace('_', ' '));
                     }
                     catch
                     {
@@ -173,7 +173,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                             {
                                 string transformID = transform.ID;
 
-                                OnReportProgress(ProgressArgType.Text, batchProgress, string.Format(Traduction.TradWord("Mise à jour de la gamme {0}"), batchId));
+                                OnReportProgress(ProgressArgType.Text, batchProgress, string.Format(Traduction.TradWord("Mise à jour de la gamme {0}"), transformID));
 
                                 Transform exportTransform = exportBatch.Transforms.GetById(transformID);
 
@@ -232,7 +232,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
             try
             {
                 //Import xml file to object
-                using (TextReader textReader = new StreamReader(new FileStream(responseXmlFile, FileMode.Open)))
+                using (TextReader textReader = new StreamReader(new FileStream(responseXmlFile, FileMode.Open, FileAccess.Read)))
                 {
                     serializer = new XmlSerializer(typeof(SimulationRun));
 
