@@ -104,9 +104,8 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
             c = c.Trim();
             string s = c.ToLower();
 
-            // "wippeakls" has 9 characters, so this test never matches inside the length-10 branch
-            // and that name always maps to None.
-            if (s.Length == 10)
+            // "wippeakls" has 9 characters, so this branch also takes names of length 9.
+            if (s.Length == 10 || s.Length == 9)
             {
                 char c2 = s[0];
 
@@ -126,11 +125,10 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                     }
                 }
             }
-            else if (s.Length == 13)
+            else if (s.Length == 14)
             {
-                // "avg_processing" and "avg_loss_value" have 14 characters, so this 13-character
-                // branch never returns them.
-                var c2 = s[7];
+                // "avg_processing" and "avg_loss_value" have 14 characters and differ at index 4.
+                var c2 = s[4];
 
                 switch (c2)
                 {
@@ -142,7 +140,7 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml
                             }
                             break;
                         }
-                    case 'v':
+                    case 'l':
                         {
                             if (s == "avg_loss_value")
                             {
