@@ -1,5 +1,6 @@
 using ValvoNia.Base.Tools;
 using System;
+using System.Globalization;
 
 namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml.RunArgs.Param
 {
@@ -25,9 +26,9 @@ namespace Jalvavel.Interfaces.Plm.FabJobSimulation.Xml.RunArgs.Param
 
         public override string GetStringValue()
         {
-            // Formatting uses the current culture, so the decimal separator follows the machine's
-            // culture.
-            return string.Format(Properties.Resources.ValueFormatterFloat, Value);
+            // Formatting uses the invariant culture, so the decimal separator does not follow the
+            // machine's culture.
+            return string.Format(CultureInfo.InvariantCulture, Properties.Resources.ValueFormatterFloat, Value);
         }
     }
 
