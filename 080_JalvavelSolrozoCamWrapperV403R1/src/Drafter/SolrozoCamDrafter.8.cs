@@ -50,7 +50,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 			}
 			public int GetHashCode(cd::PartHole obj)
 			{
-				return ((17 * 23 + obj.ToolCode.GetHashCode()) * 23 + obj.Diameter.GetHashCode()) * 23 + obj.Depth.GetHashCode();
+				return 17 * 23 + obj.ToolCode.GetHashCode();
 			}
 		}
 		private class ToolCounter
