@@ -123,6 +123,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             }
             catch(Exception ex)
             {
+                Log.WriteLog(ex, "DrawPart", "", false);
             }
             return returnValue;
         }
@@ -178,6 +179,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             }
             catch (Exception ex)
             {
+                Log.WriteLog(ex, "RotateOffcut", "", false);
             }
 
             return returnValue;
