@@ -69,7 +69,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation {
         /// </summary>
         public SolrozoCamBase() {
             // The field is always null in a new instance, so every instance subscribes its own
-            // resolver to the process-wide AssemblyResolve event, and none is ever removed.
+            // resolver to the process-wide AssemblyResolve event, and Dispose removes it again.
             if (_currentAppDomain == null) {
                 _currentAppDomain = AppDomain.CurrentDomain;
                 _currentAppDomain.AssemblyResolve += SolrozoCamReferenceResolverResolver;
@@ -98,6 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation {
         /// free Memory
         /// </summary>
         public virtual void Dispose() {
+            _currentAppDomain.AssemblyResolve -= SolrozoCamReferenceResolverResolver;
         }
 
         /// <summary>
