@@ -160,6 +160,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 var internalContext = Context;
 
+                if (null == internalContext?.InternalContext)
+                {
+                    return false;
+                }
+
                 return internalContext.ToContext().Kernel.Version.StringVersion != null;
             }
         }
@@ -279,7 +284,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 th.Join();
 
-                return true;
+                return par.Success;
             }
             catch (Exception)
             {
@@ -321,7 +326,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 th.Join();
 
-                return true;
+                return par.Success;
             }
 
             return false;
@@ -336,6 +341,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             try
             {
                 bool saveChanges = false;
+
+                if (null == Context?.InternalContext)
+                {
+                    return false;
+                }
 
                 Wpm.Implement.Manager.ITransaction transaction = null;
 
@@ -420,6 +430,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 try
                 {
+                    if (modelName != database)
+                    {
+                        modelContext = null;
+                    }
+
                     modelName = database;
                 }
                 catch (Exception)
@@ -491,26 +506,44 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             var s = (BackupArguments)obj;
 
-            ModelManager.ModelBackup.Create().BackupZip(
-                Context.ToContext(),
-                ModelManager.SaveModelType.ModelMinimal,
-                s.EntityList,
-                s.FileName + ".cat",
-                s.Comment,
-                null);
+            try
+            {
+                s.Success = ModelManager.ModelBackup.Create().BackupZip(
+                    Context.ToContext(),
+                    ModelManager.SaveModelType.ModelMinimal,
+                    s.EntityList,
+                    s.FileName + ".cat",
+                    s.Comment,
+                    null);
+            }
+            catch (Exception e)
+            {
+                s.Success = false;
+
+                Log.WriteLog(e, "ERROR IN NESTING BACKUP", "", false);
+            }
         }
 
         private void doBackupZip(object obj)
         {
             var s = (BackupArguments)obj;
 
-            ModelManager.ModelBackup.Create().BackupZip(
-                Context.ToContext(),
-                ModelManager.SaveModelType.ModelMinimal,
-                s.EntityList,
-                s.FileName + ".zip",
-                s.Comment,
-                null);
+            try
+            {
+                s.Success = ModelManager.ModelBackup.Create().BackupZip(
+                    Context.ToContext(),
+                    ModelManager.SaveModelType.ModelMinimal,
+                    s.EntityList,
+                    s.FileName + ".zip",
+                    s.Comment,
+                    null);
+            }
+            catch (Exception e)
+            {
+                s.Success = false;
+
+                Log.WriteLog(e, "ERROR IN MINIMAL BACKUP", "", false);
+            }
         }
 
         /// <summary>
@@ -590,8 +623,6 @@ Minimal backup only saves 2000 entities for each entity type.
 You can change this limitation in the code of this class to change this behavior", "");
 
                                 entityCounter[typeName]++;
-
-                                entityList.Add(it2.ImplementedEntity);
                             }
                         }
                     }
@@ -649,6 +680,8 @@ You can change this limitation in the code of this class to change this behavior
             public IList<ModelManager.IEntity> EntityList;
 
             public string Comment;
+
+            public bool Success;
         }
 
         #endregion Private implementation code
