@@ -151,15 +151,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             IEntityType dataType = null;
             var entityList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(bx.yx(35342), bx.yx(35372), ConditionOperator.Equal, gradeId);
             dataType = SolrozoCamHelper.ToContext(solrozoCamContext.Context).Kernel.GetEntityType(bx.yx(35342));
-            // The descending sort is required by the loop below, which relies on entities arriving
+            // The ascending sort is required by the loop below, which relies on entities arriving
             // in sorted order.
-            entityList.QueryType.Sort.AddSort(dataType.ExtendedEntityType.GetExtendedField(bx.yx(35433)), FieldSortType.Descending);
+            entityList.QueryType.Sort.AddSort(dataType.ExtendedEntityType.GetExtendedField(bx.yx(35433)), FieldSortType.Ascending);
             entityList.Fill(false);
 
             if (entityList != null && entityList.Count > 0)
             {
                 IEntity retEntity = null;
-                // Entities come sorted by descending thickness, so every one below the target is
+                // Entities come sorted by ascending thickness, so every one below the target is
                 // kept as the latest candidate; the first one at or above the target ends the
                 // loop.
                 foreach (IEntity entity in entityList)
@@ -180,9 +180,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         return entity;
                     return retEntity;
                 }
+                // Every material is thinner than the target, so the last one kept is the nearest.
+                return retEntity;
             }
-            // Reached when the grade has no materials, or when every material is thinner than the
-            // target.
+            // Reached when the grade has no materials.
             return null;
         }
 
