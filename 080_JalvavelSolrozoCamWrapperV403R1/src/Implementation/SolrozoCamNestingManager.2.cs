@@ -173,6 +173,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     ValvoNia.Base.Log.WriteLog(ex, "Error during execution: RemovePartListFromNesting, AgiFileName: " + agiFileName + ".", "", false);
                     RaiseSolrozoCAMError(ex.Message);
+                    return false;
                 }
             }
 
@@ -194,7 +195,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             var newCutMachineEntity = cutMachine == null ? null : cutMachine.MachineEntity;
 
             var material = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(SolrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
-            if (material == null) return metFileName;
+            if (material == null || cutMachine == null) return metFileName;
 
             var condition = cutMachine.CutMachineInfo.GetDefaultCondition(material);
             var transaction = context.CreateTransaction();
@@ -210,7 +211,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // This is cause that SetPartsOnNestingTemplate is failed.
             var nestingManager = ActcutNestingManager.Create();
             var nestings = FindNestingEntities(materialData.GetFileBaseName(), ref nestingEngine);
-            if (nestings.Count()> 0)
+            if (nestings != null && nestings.Count()> 0)
             {
                 ErrorMessage.IErrorMessageList errorMessageList = null;
                 foreach (Nesting nesting in nestingEngine.NestingList)
