@@ -130,6 +130,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                         fileName = docRefValue == null ? null : docRefValue.ToString();
 
+                        if (string.IsNullOrEmpty(fileName))
+                            continue;
+
                         sourcePath = Path.Combine(SolrozoPathHelper.GetMetCnPath(), fileName);
 
                         // Writes the stored document content to sourcePath, so the file exists
@@ -288,7 +291,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             // Turns a network-style reference into a file-safe name. For example, "\\srv\a" gives
             // "srv_a".
-            if (remnantReference.Contains(@"\\"))
+            if (remnantReference != null && remnantReference.Contains(@"\\"))
             {
                 remnantReference = remnantReference.Replace("\\\\", "")
                                                    .Replace(@"\", "_");
@@ -336,7 +339,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     // The first "TypeTole=" line opens the perimeter layer. An "Solrozo_guid" line
                     // inside that layer, before the next "Layer=", is overwritten with the
                     // remnant's GUID. Later "Solrozo_guid" lines are left unchanged.
-                    lines = cadPreview.Split('\n');
+                    lines = cadPreview.Replace("\r\n", "\n").Split('\n');
                     layerIndex = 0;
 
                     while (layerIndex < lines.Count())
