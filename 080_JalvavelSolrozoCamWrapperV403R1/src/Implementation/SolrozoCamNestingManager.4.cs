@@ -233,7 +233,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // The two flags are passed as given to the material lookup; a null result stops the
             // creation.
             IEntity materialEntity = solrozoMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false).ToEntity();
-            if (materialEntity == null)
+            if (materialEntity == null || cutMachine == null)
             {
                 return false;
             }
