@@ -63,7 +63,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         #region nest explode management
                         // Without forceExplode, only nestings used on more than one sheet, with
                         // results and at least one part set, are split; with it, every nesting
-                        // found is split, so NestResults has to be non-null there.
+                        // found with results is split.
                         if (!forceExplode)
                         {
                             // Looking for no naming or batch NestingManager
@@ -73,6 +73,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             if (!plateNesting.NestResults.Any(res => res.IsPartSet)) continue;
                         }
                         #endregion nest explode management
+                        if (plateNesting.NestResults == null) continue;
 
                         // If Nesting has more than one sheet, manage others
                         var firstSheetUsedCount = plateNesting.Multiplicity;
@@ -286,7 +287,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             // The default machining condition for the material is passed along with the machine to
             // the order and to every part.
-            IEntity machineEntity = cutMachine.CutMachineInfo.GetDefaultCondition(matEntity);
+            IEntity machineEntity = cutMachine != null ? cutMachine.CutMachineInfo.GetDefaultCondition(matEntity) : null;
             IBatchOrder batchOrder = BatchOrder.Create(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), CamObjectType.Detail, matEntity, cutMachineEntity, machineEntity);
 
             SolrozoCamPartManager PartManager = new SolrozoCamPartManager(SolrozoCamContext, selectedMachine);
