@@ -237,8 +237,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
 
             // nestDetIds is the shared per-NestdetId quantity budget built by GetPnPositions, so
-            // each position consumes from what earlier positions left. This throws if no NestParts
-            // entry matches partKeyName, because nestPart is then null.
+            // each position consumes from what earlier positions left. A position whose
+            // partKeyName matches no NestParts entry is returned without consuming any budget.
+            if (nestPart == null)
+                return pos;
             var dictionary = nestDetIds;
             dictionary[nestPart.NestdetId] = dictionary[nestPart.NestdetId] - p.FlamesNb;
             if (dictionary[nestPart.NestdetId] < 0)
@@ -249,8 +251,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 dictionary[nestPart.NestdetId] = 0;
                 p.FlamesNb -= savedFlamesNb;
 
-                // CONTOURING
-                nestPart = materialData.NestParts?.FirstOrDefault(item => item.PartName.Equals(partKeyName));
+                // CONTOURING: the split-off flames go to another line of the same part that still
+                // has quantity left; with none, they are dropped.
+                nestPart = materialData.NestParts?.FirstOrDefault(item => item.PartName.Equals(partKeyName) && dictionary[item.NestdetId] > 0);
                 if (nestPart != null)
                 {
                     //Fix : on enlève "savedFlamesNb" au nb de flammes du contour. Solution temporaire valide sur les cas courants, à revoir si on a une solution au niveau plus élevé
