@@ -203,7 +203,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     var count = cutMachineResource.Evacuation?.EvacuationTrap?.TrapList?.Count;
                     if (count is > 0)
                     {
-                        trapData = new TrapDoor();
+                        trapData = null;
 
                         foreach (ITrap trap in cutMachineResource.Evacuation.EvacuationTrap.TrapList)
                         {
@@ -312,10 +312,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 doc.Load(filePath);
 
-                // The parameter definitions are read from the first child of the document. A
-                // declaration or comment placed before the root element would become this node,
-                // and then no parameters would be found.
-                var node = doc.FirstChild;
+                // The parameter definitions are read from the root element of the document, so a
+                // declaration or comment placed before it is skipped.
+                var node = doc.DocumentElement;
 
                 if (fixError)
                 {
@@ -366,7 +365,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                     // Dictionary.Add throws on a key seen twice. The catch below
                                     // logs it and returns, and any values collected so far are
                                     // never written.
-                                    valuesToSet.Add(pName, false);
+                                    valuesToSet.Add(pName.Replace("_", "$"), false);
                                 }
                             }
                             else if (machineParamValueFile == MachineParameterStatus.Created)
@@ -375,7 +374,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                                 if (fixError)
                                 {
-                                    valuesToSet.Add(pName, false);
+                                    valuesToSet.Add(pName.Replace("_", "$"), false);
                                 }
                             }
                         }
@@ -399,7 +398,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                             if (fixError)
                             {
                                 resourceChanged = true;
-                                valuesToSet.Add(key, genericNode.Attributes["DefaultValue"].Value);
+                                valuesToSet.Add(key.Replace("_", "$"), genericNode.Attributes["DefaultValue"].Value);
                             }
                         }
                         else if (machineParamValueFile == MachineParameterStatus.Created || machineParamValueFile == MachineParameterStatus.NotFound)
@@ -408,7 +407,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                             if (fixError)
                             {
-                                valuesToSet.Add(key, genericNode.Attributes["DefaultValue"].Value);
+                                valuesToSet.Add(key.Replace("_", "$"), genericNode.Attributes["DefaultValue"].Value);
                             }
                         }
                     }
