@@ -118,10 +118,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 else
                 {
                     // This branch is reached only when every nesting has been read but the list of
-                    // entities to delete is still empty. When no nesting is read at all, no
+                    // entities to delete is still empty. When no nesting is read at all, the same
                     // message is raised and the method returns true.
                     RaiseSolrozoMessageEvent(cadFileName + StringOutilsManager.CarriageReturn + ValvoNia.Base.Traduction.TradWord("dwg_does_not_contain_tube_nesting"));
                 }
+            }
+            else
+            {
+                RaiseSolrozoMessageEvent(cadFileName + StringOutilsManager.CarriageReturn + ValvoNia.Base.Traduction.TradWord("dwg_does_not_contain_tube_nesting"));
             }
 
             return result;
