@@ -167,7 +167,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         PosX = pos.PosX,
                         PosY = pos.PosY,
                         SymX = pos.SymX,
-                        SymY = pos.SymY
+                        SymY = pos.SymY,
+                        SymZ = pos.SymZ
                     };
                     positions.Add(pu);
                     continue;
@@ -220,7 +221,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                 PosX = pos.PosX,
                                 PosY = pos.PosY,
                                 SymX = pos.SymX,
-                                SymY = pos.SymY
+                                SymY = pos.SymY,
+                                SymZ = pos.SymZ
                             };
                             positions.Add(pu);
                             nbFlame -= tmp;
