@@ -286,6 +286,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     if (tube == null)
                     {
                         RaiseSolrozoCAMError(string.Format("Entité non trouvée [{0}] pour création profil usiné pour le poste [{1}]", mytubeXref, materialData.WsName));
+                        nb++;
+                        continue;
                     }
                     var result = ReferenceTubeManager.CreateMachinableTube(tran, tube, dataNewMachinableTube);
                     if (result != null)
