@@ -154,10 +154,10 @@ namespace Jalvavel.WorkshopDisplay.Controls.BalanceControls
                     point.Formatter = ChartControl.GetFormatter(this.nestingsChartMode);
                     point.Visible = true;
                     // The filter string becomes e.g. "CompletelyProduced =
-                    // EntryCompletelyProduced", so the point's Tag is the text compared against
+                    // 'EntryCompletelyProduced'", so the point's Tag is the text compared against
                     // the column; changing the Tag strings set in InitializeNestingsChart changes
                     // which row each slice reads.
-                    var row = nestingsDataTable.Select("CompletelyProduced = " + point.Tag)
+                    var row = nestingsDataTable.Select("CompletelyProduced = '" + point.Tag + "'")
                         .FirstOrDefault();
 
                     if (row != null)
