@@ -231,7 +231,6 @@ namespace Jalvavel.WorkshopDisplay.Controls.BalanceControls
 		/// </summary>
 		public void StartLoad()
 		{
-            BilanProductionReloadRequired += this.BilanProductionReloadRequired;
 			InitializeProductionChart();
 			// A disabled control still sets up the zero-value points and title, but it never
 			// starts a load or shows the wait animation.
