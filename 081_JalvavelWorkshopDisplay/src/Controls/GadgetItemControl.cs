@@ -45,9 +45,8 @@ namespace Jalvavel.WorkshopDisplay.Controls
 		{
 			InitializeComponent();
 			this.dashBoardGadgetRow = dashBoardGadgetRow;
-			// The row is dereferenced here before the null check below, so that check cannot
-			// protect this line.
-			dgaId = dashBoardGadgetRow.DGA_ID.ToInt32();
+			// The row is checked for null before it is dereferenced here.
+			dgaId = this.dashBoardGadgetRow.IsNullOrDbNull() ? 0 : dashBoardGadgetRow.DGA_ID.ToInt32();
 			comment = gadgetItem.Comment;
 			if (!this.dashBoardGadgetRow.IsNullOrDbNull())
 			{
