@@ -81,7 +81,7 @@ namespace Jalvavel.WorkshopDisplay.Controls
                 if (rowManager != null)
                 {
                     cam3D = rowManager.GetCam3D();
-                    GetFeedbackTypes();
+                    this.invoker.InvokeMethod(GetFeedbackTypes);
                 }
             }
 
@@ -127,7 +127,10 @@ namespace Jalvavel.WorkshopDisplay.Controls
 
             // ActivateCustomColors mirrors the feedback flag, so the colours filled by
             // GetFeedbackTypes are shown only for feedback items.
-            previewControl.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateCustomColors = feedback;
+            this.invoker.InvokeMethod(() =>
+            {
+                previewControl.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateCustomColors = feedback;
+            });
             if (this.projectRow != null)
             {
                 this.invoker.InvokeMethod(Control_3D_Activate);
@@ -140,7 +143,10 @@ namespace Jalvavel.WorkshopDisplay.Controls
             {
                 // With no project row the preview is deactivated instead of showing an empty
                 // model.
-                this.previewControl.Deactivate();
+                this.invoker.InvokeMethod(() =>
+                {
+                    this.previewControl.Deactivate();
+                });
             }
         }
 
