@@ -28,6 +28,7 @@ namespace Jalvavel.WorkshopDisplay
 
         BaseDisplayItem currentItem;
         BaseDisplayItem nextItem;
+        int nextIndex;
 
         List<BaseDisplayItem> displayItems = new List<BaseDisplayItem>();
 
@@ -238,11 +239,13 @@ namespace Jalvavel.WorkshopDisplay
             invoker.InvokeMethod(() => waitAnim.Enabled = false);
 
             int ind = index;
+            int tries = 0;
             // Items whose control comes back null (a gadget without a dashboard row) are skipped
-            // by moving on, wrapping to 0 after the last. If every item yields null, this loop
-            // never ends.
-            while(nextControl == null)
+            // by moving on, wrapping to 0 after the last. If every item yields null, the loop
+            // stops after one full pass and leaves nextControl null.
+            while(nextControl == null && tries < displayItems.Count)
             {
+                tries++;
                 if(ind + 1 < displayItems.Count)
                     ind += 1;
                 else
@@ -252,6 +255,7 @@ namespace Jalvavel.WorkshopDisplay
             }
 
             nextItem = displayItems[ind];
+            nextIndex = ind;
         }
 
         /// <summary>
@@ -312,12 +316,13 @@ namespace Jalvavel.WorkshopDisplay
 
             // дожидаемся завершенмя потока создания нового компонента
             timer.Stop();
-            if(thread != null && thread.Status == TaskStatus.Running)
+            if(thread != null && !thread.IsCompleted)
                 thread.Wait();
 
             // обновляем счетчик
-            if(index + 1 < displayItems.Count)
-                index++;
+            int ind = (nextControl != null && nextItem != null) ? nextIndex : index + 1;
+            if(ind > index && ind < displayItems.Count)
+                index = ind;
             else
             {
                 index = 0;
@@ -332,6 +337,8 @@ namespace Jalvavel.WorkshopDisplay
                 if(index == 0 && TestRowChanged())
                 {
                     // обнулим - обновим глобальный грид и все пересчитаем
+                    if(nextControl != null)
+                        invoker.InvokeMethod(() => nextControl.Dispose());
                     nextControl = null;
 
                     // правим объект настроек
@@ -339,6 +346,9 @@ namespace Jalvavel.WorkshopDisplay
                     LoadConf(configuration);
                     return;
                 }
+
+                if(ind < displayItems.Count)
+                    index = ind;
             }     
 
             // показывваем готовый - если он есть
@@ -519,6 +529,12 @@ namespace Jalvavel.WorkshopDisplay
                 // index is not reset here; after a cycle wrap it is already 0 when this is called.
                 Task.Run(() => control = BuildFirstControl(out currentItem)).ContinueWith(task =>
                 {
+                    if(task.IsFaulted)
+                    {
+                        invoker.InvokeMethod(() => MessageBox.Show(this, task.Exception.GetBaseException().Message));
+                        return;
+                    }
+
                     thread = Task.Run(() => BuildNextControl());
 
                     AddControl(control);
@@ -538,6 +554,8 @@ namespace Jalvavel.WorkshopDisplay
         {
             if(disposing)
             {
+                timer.Stop();
+                timer.Dispose();
                 if(components != null)
                 {
                     components.Dispose();
