@@ -57,6 +57,8 @@ namespace Jalvavel.Processes.Plm.Analysis
             if (cst == null)
                 cst = new CancellationTokenSource();
 
+            if (mres != null)
+                mres.Close();
             mres = new ManualResetEvent(false);
 
             Task<BilanAnalysisLoaderResult> taskLoader = new Task<BilanAnalysisLoaderResult>(() =>
@@ -83,11 +85,15 @@ namespace Jalvavel.Processes.Plm.Analysis
                 // The wait ends when the loader completes, when Cancel sets the event, or after
                 // timeOutInMinutes; a timeout alone does not cancel, so the loader may still be
                 // running when the continuations start.
-                mres.WaitOne(TimeSpan.FromMinutes(this.timeOutInMinutes));
+                bool signaled = mres.WaitOne(TimeSpan.FromMinutes(this.timeOutInMinutes));
                 // Throwing here marks the task Canceled, which is what the first continuation
                 // checks before asking the worker to stop.
                 if (cst != null)
                     cst.Token.ThrowIfCancellationRequested();
+                // Once the loader has signalled completion, its task is awaited here so the
+                // continuation can read the result without blocking.
+                if (signaled)
+                    ((IAsyncResult)taskLoader).AsyncWaitHandle.WaitOne();
 
             }, cst.Token);
 
@@ -113,17 +119,17 @@ namespace Jalvavel.Processes.Plm.Analysis
                     worker.ProgressChanged -= Worker_ProgressChanged;
 
                     // A cancelled loader yields a null result, and Result is not read in that
-                    // case; otherwise reading Result blocks until the loader task finishes.
-                    if (!worker.Cancel)
+                    // case; a loader still running after the timeout also yields a null result.
+                    if (!worker.Cancel && taskLoader.IsCompleted)
                         res = taskLoader.Result;
                     if (ResultAvailable != null)
                         ResultAvailable(this, res);
                 }
 
                 cst = null;
-                // Only the reference is dropped; the loader is disposed by Dispose, so a caller
+                // The reference is kept; the loader is disposed by Dispose, so a caller
                 // may still hold it through LoaderProcess.
-                worker = null;//Ne Pas Dispose ici !!!!!!
+                //Ne Pas Dispose ici !!!!!!
             }, TaskScheduler.FromCurrentSynchronizationContext());
             task.Start();
             return task;
@@ -139,6 +145,7 @@ namespace Jalvavel.Processes.Plm.Analysis
             cst = null;
             if (mres != null)
             {
+                mres.Close();
                 mres = null;
             }
         }
