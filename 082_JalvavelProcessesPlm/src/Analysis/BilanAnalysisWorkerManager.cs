@@ -107,7 +107,14 @@ namespace Jalvavel.Processes.Plm.Analysis
         {
             foreach (var worker in this.workers)
             {
-                await worker.Start(args);
+                try
+                {
+                    await worker.Start(args);
+                }
+                catch (OperationCanceledException)
+                {
+                    return;
+                }
             }
         }
 
