@@ -37,7 +37,7 @@ namespace Jalvavel.Processes.Plm.Analysis
             // printed.
             if (this.currentCommand != null)
             {
-                if (this.currentCommand.Connection.State != ConnectionState.Closed)
+                if (this.currentCommand.Connection.State == ConnectionState.Closed)
                 {
                     this.currentCommand.Connection.Open();
                 }
@@ -67,7 +67,7 @@ namespace Jalvavel.Processes.Plm.Analysis
             this.currentCommand = BilanAnalysisFactory.GetInMefBilanMefList(base.runParam.Args.AnalysisFilterObject);
             if (this.currentCommand != null)
             {
-                if (this.currentCommand.Connection.State != ConnectionState.Closed)
+                if (this.currentCommand.Connection.State == ConnectionState.Closed)
                 {
                     this.currentCommand.Connection.Open();
                 }
