@@ -992,6 +992,11 @@ namespace Jalvavel.Processes.Plm.Analysis {
 
                             serieParam.Chart = chart;
                             LoadSerie(results, serieParam);
+                            // LoadSerie stops on a cancel after raising Cancelled, which clears
+                            // IsBusy.
+                            if (!IsBusy) {
+                                return;
+                            }
                         }
                         else {
                             List<Indicator> resultIndicator = LoadIndicator(results, item);
