@@ -52,13 +52,13 @@ namespace Jalvavel.Processes.Plm.Analysis
                 if (Directory.Exists(traceabilityExportFolder))
                 {
                     var pro = Project_Factory.GetById(comId, null, Param.Contract, false);
-                    // Only '/' and '\' are replaced; any other invalid path char replaces the
-                    // whole name with a fixed fallback.
+                    // Only '/' and '\' are replaced; any other invalid file name char replaces
+                    // the whole name with a fixed fallback.
                     var proName = pro.First().COM_NAM.ToString();
 
                     // remove illegal caracters from project name
                     proName = proName.Replace('/', '_').Replace('\\', '_');
-                    if (proName.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+                    if (proName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
                     {
                         proName = abc.lch(173995);
                     }
@@ -71,7 +71,7 @@ namespace Jalvavel.Processes.Plm.Analysis
                         // remove illegal caracters from folder name
                          var projectName = pro.First().CNT_NAM.ToString();
                          projectName = projectName.Replace('/', '_').Replace('\\', '_');
-                         if (projectName.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+                         if (projectName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
                              {
                              projectName = abc.lch(173912);
                              }
@@ -130,7 +130,7 @@ namespace Jalvavel.Processes.Plm.Analysis
                                 var castingFolder = AnlNumPatternStr;
                                 // Builds a row filter on the cast; when no row matches, both
                                 // material number and quality fall back to a default text.
-                                var castingRowNumber = casts.Select(abc.lch(173878) + cast + abc.lch(173760));
+                                var castingRowNumber = casts.Select(abc.lch(173878) + cast.Replace("'", "''") + abc.lch(173760));
                                 var matNum = (castingRowNumber != null && castingRowNumber.Count() > 0 && string.IsNullOrEmpty(castingRowNumber[0][abc.lch(173762)].ToString()) == false) ? castingRowNumber[0][abc.lch(173762)].ToString() : abc.lch(173789);
 
                                 var matQal = (castingRowNumber != null && castingRowNumber.Count() > 0 && string.IsNullOrEmpty(castingRowNumber[0][abc.lch(173791)].ToString()) == false) ? castingRowNumber[0][abc.lch(173791)].ToString().Replace(abc.lch(173800), abc.lch(173856)) : abc.lch(173789);
@@ -138,9 +138,9 @@ namespace Jalvavel.Processes.Plm.Analysis
                                 castingFolder =  castingFolder.Replace(abc.lch(173816), matQal);
                                 castingFolder =  castingFolder.Replace(abc.lch(173808), cast);
                                 // When the substituted pattern holds invalid path chars, an
-                                // indexed name is used; cast_idx is never incremented, so every
-                                // such cast shares that one folder.
-                                castingFolder =  castingFolder.IndexOfAny(Path.GetInvalidPathChars())>=0? string.Format(abc.lch(173739), cast_idx): castingFolder;
+                                // indexed name is used; cast_idx is incremented for each such
+                                // cast, so each gets its own folder.
+                                castingFolder =  castingFolder.IndexOfAny(Path.GetInvalidPathChars())>=0? string.Format(abc.lch(173739), cast_idx++): castingFolder;
                                 castingFolder =  Path.Combine(traceabilityPath, castingFolder);
                                 if (Directory.Exists(castingFolder) == false)
                                 {
@@ -331,7 +331,7 @@ namespace Jalvavel.Processes.Plm.Analysis
             //first mange contract name
             //update infamous chars
             contractName = contractName.Replace('/', '_').Replace('\\', '_');
-            if (contractName.IndexOfAny(Path.GetInvalidPathChars()) >= 0)
+            if (contractName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 contractName = abc.lch(173064);
             }
@@ -713,12 +713,13 @@ namespace Jalvavel.Processes.Plm.Analysis
                         {
                             File.Delete(destFile);
                         }
-                        // Any failure on delete or move is swallowed, so the file stays where it
-                        // was and the loop continues.
+                        // A failure on delete or move is logged, so the file stays where it was
+                        // and the loop continues.
                         File.Move(file, destFile);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        ValvoNia.Base.Log.WriteLog(ex, file, "", false);
                     }
                 }
             }
