@@ -283,8 +283,8 @@ namespace Jalvavel.Processes.Plm.Analysis
                             // These are percentages of completed operations over all operations,
                             // and of charged time over planned time. For example, 30 ok operations
                             // out of 120 gives 25, so the Remainings row below gets 75.
-                            pctOp = totalOkOpe * 100d / totalOp;
-                            pctHt = totalHt * 100d / totalPlannedHt;
+                            pctOp = totalOp != 0 ? totalOkOpe * 100d / totalOp : 0d;
+                            pctHt = totalPlannedHt != 0 ? totalHt * 100d / totalPlannedHt : 0d;
                             dr1["% Nb Ops"] = pctOp;
                             dr1["% Charged"] = pctHt;
 
