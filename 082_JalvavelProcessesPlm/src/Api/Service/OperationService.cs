@@ -141,15 +141,15 @@ namespace Jalvavel.Processes.Plm.Api.Service
 
             if (operationsList != null && operationsList.Count > 0)
             {
-                // "Started" means only that a start time is set; end time and validation are not
+                // "Started" means a start time is set and no end time yet; validation is not
                 // checked here.
-                Func<OperationApi, bool> func = ope => ope.StartDateTimeHasValue();
+                Func<OperationApi, bool> func = ope => ope.StartDateTimeHasValue() && !ope.EndDateTimeHasValue();
 
                 if (opeId.HasValue && opeId > 0)
                 {
                     // Excludes the given operation so the caller can ask whether another tracking
                     // is running besides this one.
-                    func = ope => ope.StartDateTimeHasValue() && ope.Id != opeId;
+                    func = ope => ope.StartDateTimeHasValue() && !ope.EndDateTimeHasValue() && ope.Id != opeId;
                 }
 
                 retVal = operationsList.FirstOrDefault(func);
