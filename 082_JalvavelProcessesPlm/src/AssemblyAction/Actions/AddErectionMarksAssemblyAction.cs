@@ -154,11 +154,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                             var markings = erectionMarksResult.Markings;
                                             if ((markings != null) && (markings.Count > 0))
                                             {
-                                                // This assignment overwrites the flag set by
+                                                // This result is combined with the flag set by
                                                 // CreateScribings, so when both scribings and
                                                 // markings exist the returned updatePartAndTooling
-                                                // reflects only the markings step.
-                                                updatePartAndTooling = CreateMarkings(partTable, parttoolTable, assembly, erectionMarksResult.Markings, partTableLocal);
+                                                // is true if either step reports it.
+                                                updatePartAndTooling |= CreateMarkings(partTable, parttoolTable, assembly, erectionMarksResult.Markings, partTableLocal);
                                                 result = ActionAssemblyRowResult.Processed;
                                             }
                                         }
