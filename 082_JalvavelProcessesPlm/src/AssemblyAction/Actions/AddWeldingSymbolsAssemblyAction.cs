@@ -85,6 +85,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
             // the throw is not caught here.
             OnProcessStarting(param);
             var valid = false;
+            var scribingFailed = false;
             var fabResult = ActionAssemblyRowResult.NotUpdated;
 
             var opt = param as WeldingSymbolComputationOptions;
@@ -190,7 +191,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                         continue;
 
                                                                     if (scribings != null)
-                                                                        OnInvokeMethod(() => { valid = partRow.AddScribings(scribings, PartScribingType.Editable_Text); });
+                                                                        OnInvokeMethod(() => { var added = partRow.AddScribings(scribings, PartScribingType.Editable_Text); scribingFailed |= !added; valid = added && !scribingFailed; });
 
                                                                     #region  Partie Modification des correspondances
                                                                     // Tooling links are recomputed after the markings
