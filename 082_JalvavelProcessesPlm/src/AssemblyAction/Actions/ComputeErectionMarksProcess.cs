@@ -197,7 +197,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         if (markSymbol == ErectionMarkSymbol.AssemblyNameMark)
                             markText = param.Args.Assembly.Name;
 
-                        result.AddMarking(mainPart.Name, markText, markLocation, markPlane);
+                        if (markLocation != null)
+                            result.AddMarking(mainPart.Name, markText, markLocation, markPlane);
                     }
                 }
             }
@@ -614,6 +615,9 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         }
                     }
                 }
+
+                if (null != faceSolid)
+                    solids.Add(faceSolid);
 
                 ScribingComputationOptions options = new ScribingComputationOptions();
                 using (var scribingProcess = new ComputeScribingProcess())
