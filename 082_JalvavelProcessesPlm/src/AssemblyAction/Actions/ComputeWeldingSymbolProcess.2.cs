@@ -85,7 +85,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                         if (assemblyWelds != null && assemblyWelds.Count > 0)
                         {
                             // We remove existing WELDINGSYMBOL scribings on parts
-                            foreach (Part part in parts.Where(p => p.GetToolings() != null && p.GetToolings().Count > 0 && p.GetToolings().Any(pt => pt.ToolingType == ToolingType.Notch) &&
+                            foreach (Part part in parts.Where(p => p.GetToolings() != null &&
                                 p.GetToolings().Scribings.Any(scr => scr.Type == PartScribingType.Welding)))
                             {
                                 part.GetToolings().RemoveScribings(PartScribingType.Welding);
