@@ -373,8 +373,8 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
                                 Point3D intersPoint = intersections[intersIndex].Item2;
 
-                                ebSegment = new Segment3D(intersPoint + (Point3D)vectorDirection,
-                                                            intersPoint - (Point3D)vectorDirection);
+                                ebSegment = new Segment3D(intersPoint + (Point3D)(vectorDirection * this.tolerance),
+                                                            intersPoint - (Point3D)(vectorDirection * this.tolerance));
 
                                 //se l'intersezione è sullo StartPoint del segmento scelto
                                 if (intersPoint == currFace.Outline.Curves[curveIndex].StartPoint)
