@@ -230,6 +230,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                             // so no in-plane grid can be built and the list stays null.
                             if (!dir.IsZero)
                             {
+                                dir.Normalize();
                                 bool end = false;
                                 int x = 0, y = 0, range = 1, directionX = 0, directionY = 0;
                                 var wsArea = m_WeldingSymbolPosition;
