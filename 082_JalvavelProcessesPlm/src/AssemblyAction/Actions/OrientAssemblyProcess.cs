@@ -400,7 +400,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
         /// </summary>
         /// <param name="pEl"></param>
         /// <returns></returns>
-        private static Solid GetSolid(PartGraphics pEl)
+        private Solid GetSolid(PartGraphics pEl)
         {
             // Only part entities with an id of zero or more are handled. Anything else returns
             // null.
@@ -634,11 +634,11 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 
                     return os;
                 }
-                catch
+                catch (Exception exc)
                 {
-                    // Any exception while building the solid gives null. Compute_Init then leaves
-                    // this part out of _PartsSolid, and it is left out of the bounding box.
-                    ;
+                    // Any exception while building the solid is logged and gives null. Compute_Init
+                    // then leaves this part out of _PartsSolid, and it is left out of the bounding box.
+                    OnLog(exc, "Erreur lors du calcul du volume de la pièce : " + pEl.Id);
                 }
             }
 
