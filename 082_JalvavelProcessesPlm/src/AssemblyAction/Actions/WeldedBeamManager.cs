@@ -144,6 +144,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
 				this.process = Process.Start("ArrondiSelonPlan.exe");
 				this.process.WaitForExit();
 				this.process.Close();
+				this.process = null;
 			}
 			catch (Exception ex)
 			{
