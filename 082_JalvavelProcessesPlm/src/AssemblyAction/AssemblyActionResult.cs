@@ -83,7 +83,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction
                 // Columns 3 and 5 of each returned row supply the two info fields.
                 foreach (DataRow row in Assembly_Factory.GetBasicInfoByIdList(NotUpdatedAssemblies).Rows)
                 {
-                    string texte = $"{row[3].ToString().Trim()} [{row[5].ToString().Trim()}";
+                    string texte = $"{row[3].ToString().Trim()} [{row[5].ToString().Trim()}]";
                     // The title stays on one line with bullet separators, while the subtitle puts
                     // each assembly on its own line.
                     title = title + "• " + texte + "";
