@@ -120,12 +120,12 @@ namespace Jalvavel.Processes.Plm
                             }
                             else
                             {
-                                OnLog(LogEventType.Error, string.Format("AutoMarkFailedForElement", param.Args.CheckedElementName, Traduction.TradWord("AutoMarkFinalyFailledIfoback")), "");
+                                OnLog(LogEventType.Error, string.Format(Traduction.TradWord("AutoMarkFailedForElement"), param.Args.CheckedElementName, Traduction.TradWord("AutoMarkFinalyFailledIfoback")), "");
                             }
                         }
                         else
                         {
-                            OnLog(LogEventType.Error, string.Format("AutoMarkFailedForElement", param.Args.CheckedElementName, Traduction.TradWord("AutoMark3dEngineNeeeded")), "");
+                            OnLog(LogEventType.Error, string.Format(Traduction.TradWord("AutoMarkFailedForElement"), param.Args.CheckedElementName, Traduction.TradWord("AutoMark3dEngineNeeeded")), "");
                         }
                     }
                     else if (!string.IsNullOrWhiteSpace(markTextList[0]))
@@ -137,17 +137,17 @@ namespace Jalvavel.Processes.Plm
                     }
                     else
                     {
-                        OnLog(LogEventType.Error, string.Format("AutoMarkFailedForElement", param.Args.CheckedElementName, Traduction.TradWord("AutoMarkEmptyFullyMarkText")), "");
+                        OnLog(LogEventType.Error, string.Format(Traduction.TradWord("AutoMarkFailedForElement"), param.Args.CheckedElementName, Traduction.TradWord("AutoMarkEmptyFullyMarkText")), "");
                     }
                 }
                 else
                 {
-                    OnLog(LogEventType.Error, string.Format("AutoMarkFailedForElement", param.Args.CheckedElementName, Traduction.TradWord("AutoMarkEmptyFullyMarkText")), "");
+                    OnLog(LogEventType.Error, string.Format(Traduction.TradWord("AutoMarkFailedForElement"), param.Args.CheckedElementName, Traduction.TradWord("AutoMarkEmptyFullyMarkText")), "");
                 }
             }
             else
             {
-                OnLog(LogEventType.Error, string.Format("AutoMarkFailedForElement", param.Args.CheckedElementName, Traduction.TradWord("AutoMarkNoMarkTextFound")), "");
+                OnLog(LogEventType.Error, string.Format(Traduction.TradWord("AutoMarkFailedForElement"), param.Args.CheckedElementName, Traduction.TradWord("AutoMarkNoMarkTextFound")), "");
             }
         }
 
