@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing
                     // Closing the writer flushes it; closing after ToArray would leave the buffer
                     // incomplete.
                     writer.Close();
-                    xml = encoding.GetString(((System.IO.MemoryStream)writer.BaseStream).ToArray());
+                    xml = encoding.GetString(memoryStream.ToArray());
                     memoryStream.Close();
                 }
 
