@@ -411,8 +411,9 @@ namespace Jalvavel.Processes.Plm.AutoProcessing
 
                                 if (row != null)
                                 {
-                                    //Add part row only if it is in the selection.                                    
-                                    rows.Add(row.GetPartRow());
+                                    //Add part row only if it is in the selection and not yet listed as a child.
+                                    if (rows.FirstOrDefault(x => x["PCE_ID"].ToInt32(0) == row.PCE_ID.ToInt32(0)).IsNull())
+                                        rows.Add(row.GetPartRow());
 
                                     if (row.RowIsSubAssembly || row.RowIsPRS)
                                     {
@@ -426,13 +427,9 @@ namespace Jalvavel.Processes.Plm.AutoProcessing
                                     }
 
 
-                                    // Returns inside the loop, so only the first PartView_Row in
-                                    // the selection, plus its sub assembly or PRS children, is
-                                    // converted.
-                                    return rows.ToArray();
                                 }
                             }
-                            break;
+                            return rows.Count > 0 ? rows.ToArray() : null;
                         }
                     case Level.Assembly:
                         {
