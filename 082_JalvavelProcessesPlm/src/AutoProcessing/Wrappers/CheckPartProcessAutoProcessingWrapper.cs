@@ -87,6 +87,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing.Wrappers
         {
             PartContext = partActionForm;
             Options = new CheckPartProcessAutoProcessingOptions();
+            Options.PartContext = partActionForm;
             // Without supplied options, the check defaults to the component level with the
             // Caleconnage filter. NoImport stays at -1, so parts come from the selection.
             Options.CheckPartLevel = CheckPartLevel.Part;
