@@ -369,7 +369,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 							
 							m_bet.LogEvent(bprId,
 							m_blueprintEventProcess, BlueprintEventType.Modification, afterBp2.Summary,
-							3, 3, -1, afterBp2.RevNum);
+							afterBp2.Status, afterBp2.Status, -1, afterBp2.RevNum);
 							break;
 					}
 				}
@@ -383,7 +383,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 		{
 			Blueprint_Row foundBlueprintRow = m_bpt
 			.Where(bpr => bpr.COM_ID.ToInt32(0) == bp.ComId
-			&& bpr.BPR_NAM.ToString().ToUpper().Trim() == bp.Name.ToUpper())
+			&& bpr.BPR_NAM.ToString().ToUpper().Trim() == bp.Name.ToUpper().Trim())
 			.FirstOrDefault();
 			if(foundBlueprintRow != null)
 			{
@@ -559,7 +559,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 
 			int demId = foundBlueprintRow.BPR_ID.ToInt32(0);
 			int docNum = foundBlueprintRow.DOC_NUM.ToInt32(-1);
-			String warn = String.Empty;
+			String warn = String.Format("Revision {0} is older than stored revision {1}, import skipped", bp.RevNum, existing.RevNum);
 			// An import older than the stored revision changes nothing and only logs a warning.
 			if (bp.RevNum < existing.RevNum)
 			{
@@ -723,7 +723,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
 				{
 					var fileSha = (byte[]) docRow.DOC_SHA;
 					using (var sha = SHA256.Create())
-					using (var f = file.Open(FileMode.Open))
+					using (var f = file.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 					{
 						// The hash is taken over the whole file from its start.
 						f.Position = 0;
@@ -766,8 +766,8 @@ namespace Jalvavel.Processes.Plm.Blueprints
 		{
 			// Doc links are loaded for every assembly and part key. With neither table, an empty
 			// table is loaded for key -1.
-			IEnumerable<TabDocLinkKeys> tdAssKeys = assemblyTable == null ? null : assemblyTable.Select(h => new TabDocLinkKeys { TblName = "BlueprintRef.Assembly", Key1 = h.ASS_ID.ToInt32(0) });
-			IEnumerable<TabDocLinkKeys> tdPartKeys = partTable == null ? null : partTable.Select(p => new TabDocLinkKeys { TblName = "BlueprintRef.Part", Key1 = p.PCE_ID.ToInt32(0) });
+			IEnumerable<TabDocLinkKeys> tdAssKeys = assemblyTable == null ? null : assemblyTable.Select(h => new TabDocLinkKeys { TblName = BlueprintRefTable.ASSEMBLY.ToString(), Key1 = h.ASS_ID.ToInt32(0) });
+			IEnumerable<TabDocLinkKeys> tdPartKeys = partTable == null ? null : partTable.Select(p => new TabDocLinkKeys { TblName = BlueprintRefTable.PART.ToString(), Key1 = p.PCE_ID.ToInt32(0) });
 
 			IEnumerable<TabDocLinkKeys> keys;
 			if (tdAssKeys != null && tdPartKeys != null)
@@ -849,7 +849,8 @@ namespace Jalvavel.Processes.Plm.Blueprints
 
 		public override void Dispose()
 		{
-			m_bpt.BeforeSave -= BlueprintTable_BeforeSave;
+			if (m_bpt != null)
+				m_bpt.BeforeSave -= BlueprintTable_BeforeSave;
 			// A database made here is disposed with its tables. A database passed in only loses
 			// the tables this instance added.
 			if (m_bLocalSdb)
