@@ -122,11 +122,13 @@ namespace Jalvavel.Processes.Plm.Blueprints
                 {
                     using (var ms2 = new MemoryStream((byte[])comp.CPY_LOGO))
                     {
-                        var bitmap = new Bitmap(ms2);
-                        // The logo is anchored at column 12, the wide remarks column, and its
-                        // returned value is used as the last row it covers; that is what pushes
-                        // the table down.
-                        imageRowIdxRef = workBook.AddPicture(bitmap, 12, 0, 13, -1);
+                        using (var bitmap = new Bitmap(ms2))
+                        {
+                            // The logo is anchored at column 12, the wide remarks column, and its
+                            // returned value is used as the last row it covers; that is what pushes
+                            // the table down.
+                            imageRowIdxRef = workBook.AddPicture(bitmap, 12, 0, 13, -1);
+                        }
                     }
                 }
                 // The recipients begin at row 5, leaving rows 3 and 4 empty below the three header
@@ -252,9 +254,10 @@ namespace Jalvavel.Processes.Plm.Blueprints
                 // Defined names use 1-based whole-row references while the code indexes rows from
                 // 0, hence the +1 on the start; rowFileListIdx is already one past the last data
                 // row, so it equals the 1-based last row. Example: header at row 8 gives data from
-                // 10, and three actions give "=11:13".
+                // 10, and three actions give "=11:13". The recipients run from row 5 to the row
+                // before the gap, which is two rows above rowReceiverIdx.
                 workBook.setDefinedName("filesB", string.Format("={0}:{1}", filesRowIdxMin + 1, rowFileListIdx));
-                workBook.setDefinedName("reciepientsB", string.Format("={0}:{1}", filesRowIdxMin + 1, rowFileListIdx));
+                workBook.setDefinedName("reciepientsB", string.Format("={0}:{1}", 5 + 1, rowReceiverIdx - 1));
                 workBook.setDefinedName("dvTransmittalCondResp", string.Format("={0}:{1}", filesRowIdxMin + 1, rowFileListIdx));
 
                 // The stream must be rewound after writing, or callers would read from its end and
@@ -302,7 +305,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                             results.Add(new TransmittalDoc
                             {
                                 DocType = dataArg.DocTypeWanted,
-                                FileName = $"{dataArg.TransmittalRow.TTL_NUM}_Données.xls",
+                                FileName = $"{dataArg.TransmittalRow.TTL_NUM}_Données.xlsx",
                                 Content = content,
                                 Error = ""
                             });
