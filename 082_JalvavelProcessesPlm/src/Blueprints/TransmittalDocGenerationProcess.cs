@@ -16,12 +16,15 @@ namespace Jalvavel.Processes.Plm.Blueprints
     {
         static DateTime _1900 = new DateTime(1900, 1, 1);
         /// <summary>
-        /// The row is zero-based and the column goes through DecimalToAlphabet, so (0, 0) gives
-        /// "A1".
+        /// The row and the column are zero-based, and the column is written as spreadsheet
+        /// letters (A..Z, AA, AB, ...), so (0, 0) gives "A1".
         /// </summary>
         internal static string CellName(int row, int col)
         {
-            return $"{DecimalToAlphabet(col)}{row + 1}";
+            string name = string.Empty;
+            for (int n = col + 1; n > 0; n = (n - 1) / 26)
+                name = (char)('A' + (n - 1) % 26) + name;
+            return $"{name}{row + 1}";
         }
         /// <summary>
         /// Works in base 26 with A as the zero digit, most significant digit first. For example, 25
