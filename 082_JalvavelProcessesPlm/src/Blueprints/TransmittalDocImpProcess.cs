@@ -17,6 +17,8 @@ namespace Jalvavel.Processes.Plm.Blueprints
     /// </summary>
     public class TransmittalDocImpProcess : ApplicationProcess<TransmittalImportArgs, IEnumerable<TransmittalImportResult>>
     {
+        // Error met by the last XSLXRead call, empty when none.
+        private string readError = string.Empty;
         /// <summary>
         /// Reads the transmittal id, the comment and the action outcomes from the workbook's
         /// defined names, then applies them. The stream is disposed here whatever happens, so the
@@ -29,6 +31,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
             int tranId = -1;
             var actionInputs = new List<ActionInput>();
             string comment = string.Empty;
+            readError = string.Empty;
 
             using (var wb = new WorkBook())
             {
@@ -133,6 +136,7 @@ namespace Jalvavel.Processes.Plm.Blueprints
                     // whatever actions were collected before the failure.
                     OnLog(LogEventType.Error, Traduction.TradWord("Error(s) found while reading Excel file"), "");
                     OnLog(ex, "");
+                    readError = Traduction.TradWord("Error(s) found while reading Excel file");
                 }
                 finally
                 {
@@ -186,9 +190,8 @@ namespace Jalvavel.Processes.Plm.Blueprints
                         break;
                     case TransmittalDocType.Excel:
                         XSLXRead(item.Content, param.Args.TransmittalTable);
-                        // The Error is empty for every Excel file, and problems met while reading
-                        // are reported only through the log.
-                        resultList.Add(new TransmittalImportResult(item) { Error = string.Empty });
+                        // The Error carries any problem met while reading, and is empty otherwise.
+                        resultList.Add(new TransmittalImportResult(item) { Error = readError });
                         break;
                 }
             }
