@@ -70,7 +70,10 @@ namespace Jalvavel.Processes.Plm.Capture
                     int pceId = p.PCE_ID.ToInt32();
 
                     // Dictionary.Add throws if two rows share the same PCE_ID.
-                    imageBytes.Add(pceId, BaseCaptureManager.BitmapToBytes(CapturePartRow(p), ImageFormat));
+                    using (var bitmap = CapturePartRow(p))
+                    {
+                        imageBytes.Add(pceId, BaseCaptureManager.BitmapToBytes(bitmap, ImageFormat));
+                    }
 
                     // Progress is reported after each capture as a whole percentage, truncated.
                     // For example, with 3 parts it reports 33, 66 and 100.
