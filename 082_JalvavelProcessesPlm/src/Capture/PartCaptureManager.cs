@@ -52,7 +52,10 @@ namespace Jalvavel.Processes.Plm.Capture
 						int pceId = rowId.GetInt32(0);
 						// A part whose capture fails gives null here, and it goes straight into
 						// BitmapToBytes. A repeated id throws on Add.
-						dictionary.Add(pceId, BaseCaptureManager.BitmapToBytes(CapturePartRow(GetPartRow(pceId)), base.ImageFormat));
+						using (System.Drawing.Bitmap bitmap = CapturePartRow(GetPartRow(pceId)))
+						{
+							dictionary.Add(pceId, BaseCaptureManager.BitmapToBytes(bitmap, base.ImageFormat));
+						}
 					}
 					return dictionary;
 				}
