@@ -78,7 +78,10 @@ namespace Jalvavel.Processes.Plm.Capture
                         OnCaptureCreated(id, part.PCE_NAM.ToString(), (int)((double)++i / partFactory.Count * 100));
                         GC.Collect();
                         // A part id repeated in the table would make Add throw.
-                        result.Add(id, BaseCaptureManager.BitmapToBytes(CapturePartRow(part), this.ImageFormat));
+                        using (var bitmap = CapturePartRow(part))
+                        {
+                            result.Add(id, BaseCaptureManager.BitmapToBytes(bitmap, this.ImageFormat));
+                        }
                         GC.Collect();
                     }
                 }
