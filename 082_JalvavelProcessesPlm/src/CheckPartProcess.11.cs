@@ -105,8 +105,12 @@ namespace Jalvavel.Processes.Plm
                         {
                             KeyValuePair<int, Tuple<SolidData, List<SolidData>>> current = enumerator.Current;
                             // Item1 is still null if only options arrived for this key, so the
-                            // next line reads ElementData from a null entry.
+                            // entry has no main solid and adds nothing.
                             SolidData solidDataItem1 = current.Value.Item1;
+                            if (solidDataItem1 == null)
+                            {
+                                continue;
+                            }
                             PartHole itemByIdx = toolings.GetItemById(solidDataItem1.ElementData.Id) as PartHole;
                             if (itemByIdx != null && itemByIdx.Process != PartHoleProcess.MARKING)
                             {
