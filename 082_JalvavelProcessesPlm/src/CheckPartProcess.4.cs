@@ -162,9 +162,8 @@ namespace Jalvavel.Processes.Plm
                         }
                     }
 
-                    // A null list marks this type as forbidden. The loop below still reads
-                    // solidsByType[type].Count, so a null list throws there and is reported as a
-                    // modelling error.
+                    // A null list marks this type as forbidden, and the loop below then meets no
+                    // solid.
                     if (solidsByType[toolingSolidType] == null || IsErrorToolingSolidValidationValid(solidsByType[toolingSolidType]))
                     {
                         checks[1] = false;
@@ -173,25 +172,25 @@ namespace Jalvavel.Processes.Plm
                     Solid offsetSolid = null;
                     // The flags are rewritten for each solid the tooling meets, so only the last
                     // solid it meets decides the result of checks 3 to 6.
-                    for (int k = 0; k < solidsByType[toolingSolidType].Count; k++)
+                    for (int k = 0; solidsByType[toolingSolidType] != null && k < solidsByType[toolingSolidType].Count; k++)
                     {
                         Solid solid = solidsByType[toolingSolidType][k];
                         Solid clippedSolid = clippedSolids[toolingSolidType][k];
                         results[2] = Solid.Intersection(toolingSolid, solid);
-                        checks[2] = true;
-                        // When no solid of this type is met, checks[2] is left set and checks 3 to
+                        // When this solid is not met, checks[2] is left as it was and checks 3 to
                         // 6 keep whatever was set before.
                         if (results[2] == null || results[2].Length == 0)
                         {
                             continue;
                         }
 
+                        checks[2] = true;
                         checks[3] = false;
                         checks[4] = false;
                         checks[5] = false;
                         checks[6] = false;
                         results[3] = Solid.Intersection(toolingSolid, clippedSolid);
-                        if (results[3] != null && results[2].Length != 0)
+                        if (results[3] != null && results[3].Length != 0)
                         {
                             checks[3] = true;
                         }
@@ -300,9 +299,8 @@ namespace Jalvavel.Processes.Plm
                             for (int m = 0; m < solidsByType[ToolingSolidType.Undefined].Count; m++)
                             {
                                 results[1] = Solid.Intersection(toolingSolid, solidsByType[ToolingSolidType.Undefined][m]);
-                                // Any non-null result counts as meeting the solid, even an empty
-                                // array.
-                                if (results[1] != null)
+                                // Any non-empty result counts as meeting the solid.
+                                if (results[1] != null && results[1].Length != 0)
                                 {
                                     outOfSurface = false;
                                     break;
@@ -478,7 +476,10 @@ namespace Jalvavel.Processes.Plm
                     // solid data, ends up here. Note that solidData may itself be null at this
                     // point.
                     PartCheckingError modelingError = new PartCheckingError();
-                    modelingError.ElementData = solidData.ElementData;
+                    if (solidData != null)
+                    {
+                        modelingError.ElementData = solidData.ElementData;
+                    }
                     modelingError.ErrorType = bz.ToolingSolidModeling;
                     errors.Add(modelingError);
                 }
