@@ -104,7 +104,7 @@ namespace Jalvavel.Processes.Plm
                     devDept.Eyeshot.Entities.Solid scribingsolid = null;
                     // Slots 2 to 5 are reset on each pass, so only the last tooling in the list
                     // decides them; hits found against earlier toolings are overwritten.
-                    for (int indtool = 0; indtool < argToolings[tooltype].Count; indtool++)
+                    for (int indtool = 0; argToolings[tooltype] != null && indtool < argToolings[tooltype].Count; indtool++)
                     {
                         IsError[2] = true;
                         IsError[3] = false;
