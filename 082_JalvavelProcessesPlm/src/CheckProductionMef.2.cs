@@ -151,8 +151,10 @@ namespace Jalvavel.Processes.Plm {
 						}
 
 						panelPe.Check = true;
-						// Unlike the Netterie entity, the panel's totals are not reset first, so
-						// they add on top of the values the row already holds.
+						// As for the Netterie entity, the panel's totals are reset first and then
+						// summed from the bars.
+						panelPe.PDE_PDS = 0;
+						panelPe.PDE_NB_PART_UNI = 0;
 						panelPe.BradavanActuallyWsPart = panelPe.GetActuallyWsPart();
 
 						if (ProductionData.NestbarTable.SelectDataRows($@"BDL_ID = {bundleRow.BDL_ID}") is { } selectedNestbarRow)
@@ -755,7 +757,10 @@ namespace Jalvavel.Processes.Plm {
 			pproc.CanRedo = this.CanRedo;
 			pproc.Run();
 			if (pproc.NeedRestart)
+			{
 				CheckAndRecallProduction();
+				return;
+			}
 
 			needRedo = pproc.NeedRedoControl;
 			if (needRedo == false)
@@ -785,8 +790,9 @@ namespace Jalvavel.Processes.Plm {
 					if (fab.PCS_EXP.ToBoolean(false) == false) continue;
 					if (fab.PCS_WS_TYP.ToInt32(0) != 0) continue;
 					fmManager.MonitorProcessing(fab);
-					foreach (var pm in ProductionData.ProcessingMonitor.Select($"PCS_ID={fab.PCS_ID}"))
-						fmManagerEnd.MonitorProcessing(pm, -1, -1, -1);
+					if (ProductionData.ProcessingMonitor != null)
+						foreach (var pm in ProductionData.ProcessingMonitor.Select($"PCS_ID={fab.PCS_ID}"))
+							fmManagerEnd.MonitorProcessing(pm, -1, -1, -1);
 				}
 			}
 			#endregion
