@@ -243,12 +243,16 @@ namespace Jalvavel.Processes.Plm
                                 try
                                 {
                                     // When UseScpVar returns false a dedicated time calculator is
-                                    // installed for this batch; otherwise the one already in place
-                                    // is used.
+                                    // installed for this batch; otherwise the one in place before
+                                    // the run is used.
+                                    ProductionEntity.TimeCalculator = prevTimeCalc;
+                                    if (timeCalculationProcess != null)
+                                        timeCalculationProcess.Dispose();
+                                    timeCalculationProcess = null;
                                     if (!UseScpVar())
                                     {
-                                        // Each batch creates a new calculator but only the last is
-                                        // disposed in the outer finally.
+                                        // Each batch creates a new calculator; the previous batch's
+                                        // one has been disposed above.
                                         timeCalculationProcess = new TimeCalculationProcess(idx, processProductionManager);
                                         ProductionEntity.TimeCalculator = timeCalculationProcess;
                                     }
