@@ -251,8 +251,8 @@ namespace Jalvavel.Processes.Plm
 
                     foreach (Part_Row row in table)
                     {
-                        // Returning here skips the save of the current batch, the @CHECKPRF reset
-                        // and the lock removal below. Batches already saved stay saved.
+                        // Returning here skips the save of the current batch and the @CHECKPRF
+                        // reset below. Batches already saved stay saved.
                         if (this.Cancel)
                         {
                             OnLog(LogEventType.Warning, $"{this.Text} interrompu", string.Empty);
@@ -315,6 +315,7 @@ namespace Jalvavel.Processes.Plm
                 {
                     if (this.verrou != null)
                         this.verrou.Delete();
+                    this.verrouPris = false;
                 }
 
                 if (errors.Count > 0)
@@ -329,6 +330,15 @@ namespace Jalvavel.Processes.Plm
             {
                 OnLog(ex, "Erreur lors du recalcul du groupe de profil");
                 OnAborted(ex);
+            }
+            finally
+            {
+                if (this.verrouPris)
+                {
+                    if (this.verrou != null)
+                        this.verrou.Delete();
+                    this.verrouPris = false;
+                }
             }
         }
 
