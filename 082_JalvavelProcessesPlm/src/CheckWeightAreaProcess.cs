@@ -389,6 +389,7 @@ namespace Jalvavel.Processes.Plm
 
                         NormeLin.Plm.Cam3D.Cam3DPartTableManager partToUpdateManager = null;
                         NormeLin.Base.Lock.LockRequete lck = null;
+                        NormeLin.SP_Database db = null;
 
                         var hasLock = false;
 
@@ -413,7 +414,7 @@ namespace Jalvavel.Processes.Plm
                             var pceTable = NormeLin.Plm.Part.Part_Factory.GetByIdList(batch.ToIdHashSet());
                             var productTable = NormeLin.Base.Product.Product_Factory.GetByPceIdList(batch.ToIdHashSet());
 
-                            var db = new NormeLin.SP_Database();
+                            db = new NormeLin.SP_Database();
                             db.Add(pceTable);
 
                             partToUpdateManager = new NormeLin.Plm.Cam3D.Cam3DPartTableManager(pceTable, null);
@@ -502,6 +503,9 @@ namespace Jalvavel.Processes.Plm
                             }
                             else
                                 partToUpdateManager = null;
+
+                            if (db != null)
+                                db.Dispose();
 
                             // The lock is deleted only when Add succeeded, so a failed Add never
                             // removes a lock held by another process.
