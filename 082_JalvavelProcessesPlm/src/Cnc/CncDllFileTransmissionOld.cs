@@ -54,8 +54,9 @@ public class CncDllFileTransmissionOld : CncDllFileTransmission
         }
         catch (Exception ex)
         {
-            // Failures are only logged, so the caller cannot tell a failed send from a good one.
+            // Failures are logged and then passed on to the caller.
             Log.WriteLog(LogEventType.Error, ex.Message);
+            throw;
         }
     }
 
