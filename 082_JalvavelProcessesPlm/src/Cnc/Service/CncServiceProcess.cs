@@ -41,13 +41,18 @@ namespace Jalvavel.Processes.Plm.Cnc.Service
 
         public CncServiceProcess()
         {
-            // The constructor wires the PlateHelper path lookups to the Solrozo path helper, so plate
+            // The first constructed instance wires the PlateHelper path lookups to the Solrozo path helper, so plate
             // code run during export resolves EMF paths without knowing about Solrozo.
-            PlateHelper.GetEmfPartPathEvent += e => e.Path = SolrozoPathHelperReader.GetEmfPartPath(e.Guid, e.MefId, e.CpyId);
-            PlateHelper.GetFirstValidEmfOffcutFilePathEvent += e => e.Path = SolrozoPathHelperReader.GetFirstValidEmfOffcutFilePath(e.Guid, e.FileName, e.CpyId);
+            if (System.Threading.Interlocked.Exchange(ref pathEventsWired, 1) == 0)
+            {
+                PlateHelper.GetEmfPartPathEvent += e => e.Path = SolrozoPathHelperReader.GetEmfPartPath(e.Guid, e.MefId, e.CpyId);
+                PlateHelper.GetFirstValidEmfOffcutFilePathEvent += e => e.Path = SolrozoPathHelperReader.GetFirstValidEmfOffcutFilePath(e.Guid, e.FileName, e.CpyId);
 
-            PlateHelper.GetEmfPlateNestingPathEvent += e => e.Path = SolrozoPathHelperReader.GetEmfPlateNestingPath(e.Guid, e.MefId, e.CpyId);
+                PlateHelper.GetEmfPlateNestingPathEvent += e => e.Path = SolrozoPathHelperReader.GetEmfPlateNestingPath(e.Guid, e.MefId, e.CpyId);
+            }
         }
+
+        private static int pathEventsWired;
 
         private Ws_Table wsTable;
 
@@ -71,8 +76,8 @@ namespace Jalvavel.Processes.Plm.Cnc.Service
                 exportParameters.BarLen = Row_Barre[BarLenColumn].ToDouble();
                 exportParameters.LotTot = Row_Barre[LotTotColumn].ToInt32();
                 exportParameters.CnwCode = Row_Barre[CnwCodeColumn].ToInt32();
-                // wsRow is dereferenced with no null check, so a handling whose WS_ID matches no
-                // workstation throws here and stops every later row.
+                // A handling whose WS_ID matches no workstation is skipped so later rows still run.
+                if (wsRow == null) continue;
                 LinkManager rmMasterProcessManager = new LinkManager(Link_Factory.GetById(wsRow.LNK_ID.ToInt32(), null).GetFirst());
                 // The link row is fetched again here, so the export and the LinkManager built
                 // above each get their own instance from Link_Factory.
@@ -114,10 +119,11 @@ namespace Jalvavel.Processes.Plm.Cnc.Service
         }
 
         /// <summary>
-        /// Exceptions passed here are dropped and never reach the log.
+        /// Exceptions passed here are written to the log at Error level.
         /// </summary>
         public void AddLogMessage(Exception exception)
         {
+            ValvoNia.Base.Log.WriteLog(LogEventType.Error, "LogServiceTmp " + exception, "", "");
         }
 
         public void InvokMethod(System.Windows.Forms.MethodInvoker methodInvoker)
