@@ -218,12 +218,13 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
             {
                 OnLog(LogEventType.Header, $"{Traduction.TradWord("Décompression du répertoire")}");
 
-                // Exceptions from extraction and from moving are swallowed, so a failed file does
-                // not stop the remaining downloads.
+                // Exceptions from extraction and from moving are logged and not rethrown, so a
+                // failed file does not stop the remaining downloads.
                 extractedFileList = MessageCommandResult.ExtractZipToRootDirectory(toolsExtractFolder, zipFileName, tempFileName, fnCancel);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                OnLog(ex, $"{nameof(CncBaseMessageCommandProcess)}.{nameof(UnzipMessageResult)} {zipFileName}.");
             }
 
             //s'il y a des fichiers extraits, le déplacer dans le répertoire racine du projet
@@ -237,8 +238,9 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
 
                     OnLog(LogEventType.Header, $"{Traduction.TradWord("Fichiers déplacés dans le répertoire")} {rootDestDir}");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    OnLog(ex, $"{nameof(CncBaseMessageCommandProcess)}.{nameof(UnzipMessageResult)} {rootDestDir}.");
                 }
             }
         }
@@ -307,9 +309,9 @@ namespace Jalvavel.Processes.Plm.CncMessageCommand
                     }
                     else if (messageCommandResult.MessageCommand == MessageCommand.CommandGetDirectory)
                     {
-                        // The list is created only once, so results from later messages are
-                        // appended and commandResultIndex is reset to 0 each time.
-                        if (commandResultList == null)
+                        // The list is created anew for each message while Inactive, so results
+                        // of one message are appended and commandResultIndex is reset to 0 each time.
+                        if (commandResultList == null || workingStatus == WorkingStatus.Inactive)
                         {
                             commandResultList = new List<WorkingInfos>();
 
