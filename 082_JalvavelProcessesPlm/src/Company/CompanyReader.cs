@@ -91,19 +91,20 @@ namespace Jalvavel.Processes.Plm.Company
         /// <returns></returns>
         private List<Jalvavel.Processes.Api.Model.Company> FillCompanies(Company_Table cmpTbl)
         {
-            // A missing table throws only when a company id was asked for; otherwise the loop
-            // below runs on it.
+            // A missing table throws only when a company id was asked for; otherwise an empty
+            // list is returned.
             if (cmpTbl == null || cmpTbl.Count <= 0)
             { // Error
                 if (this.m_Param.Args.CompanyId > 0)
                 {
                     throw new BusinessException(BusinessErrorMessage.CompanyNotFound);
                 }
+                return new List<Jalvavel.Processes.Api.Model.Company>();
             }
 
             var retCompanies = new List<Jalvavel.Processes.Api.Model.Company>();
 
-            // A null table with CompanyId at zero reaches this loop and fails here.
+            // Only a non-empty table reaches this loop.
             foreach (var cmpRow in cmpTbl)
             {
                 if (cmpRow != null)
