@@ -10,11 +10,10 @@ namespace Jalvavel.Processes.Plm.CutChecking
         private DrillingTypeValue holeType;
         private double x;
         /// <summary>
-        /// These start at 0, not null, so MinX and MaxX report 0 until set; X is only the fallback
-        /// after null is assigned.
+        /// These start at null, so MinX and MaxX report X until they are set.
         /// </summary>
-        private double? minX = 0;
-        private double? maxX = 0;
+        private double? minX = null;
+        private double? maxX = null;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
