@@ -75,7 +75,7 @@ namespace Jalvavel.Processes.Plm.CutChecking
         {
             for (int i = 0; i < zones.Length; i++)
             {
-                if (zones[i].IsInside(value)) return true;
+                if (zones[i].IsInside(value) || value.IsInside(zones[i])) return true;
             }
             return false;
         }
@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.CutChecking
 
             for (int i = 0; i < zones.Length; i++)
             {
-                if (zones[i].IsInside(zone))
+                if (zones[i].IsInside(zone) || zone.IsInside(zones[i]))
                 {
                     zoneIndex = i;
                     break;
