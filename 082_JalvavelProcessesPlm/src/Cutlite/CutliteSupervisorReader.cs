@@ -62,8 +62,8 @@ namespace Jalvavel.Processes.Plm.Cutlite
         }
 
         /// <summary>
-        /// Builds one item for each workstation that has a positive id and an address and answers
-        /// the connection; unreachable stations are not returned.
+        /// Builds one item for each workstation that has a positive id and an address; unreachable
+        /// stations are returned as disconnected.
         /// </summary>
         private List<MonitoringWorkstationItem> CutliteSpGetPlanPunch()
         {
@@ -84,6 +84,7 @@ namespace Jalvavel.Processes.Plm.Cutlite
                     this.OnLog(LogEventType.Error, String.Format("in CncJobV8UpdFile->CutliteSpGetPlanPunch : {0} has not a valid IP address.  No CncJobs will be converted!",wsArgs.WsId),"");
 
                     var wsItem = new MonitoringWorkstationItem();
+                    wsItem.WsId = wsArgs.WsId;
                     // Port 1234 and 100 are passed as given for every station; each station gets
                     // its own helper.
                     var cutliteSmpWs = new CutliteSMPHelper(wsArgs.WsIpAddress, 1234, 100); 
@@ -136,11 +137,14 @@ namespace Jalvavel.Processes.Plm.Cutlite
                                 // alarm data as valid.
                                 if (ret.AlarmCodes.DataValid)
                                 {
-                                    // The alarm text is the numeric code as a string, not a
-                                    // message from the dictionary.
+                                    // The alarm text is the numeric code as a string; its message
+                                    // from the dictionary, when found, goes to the tooltip.
                                     wsItem.AlarmNumber = (int)ret.AlarmCodes.AlarmCN;
                                     wsItem.AlarmParameter = 0;
                                     wsItem.Alarm = ret.AlarmCodes.AlarmCN.ToString();
+                                    string alarmMsg;
+                                    if (this.m_DicAlarmMsg.TryGetValue(wsItem.Alarm, out alarmMsg))
+                                        wsItem.AlarmTooltip = alarmMsg;
                                 }
                             }
                             // Capacity is not read from the station and is set to the lowest float
@@ -161,9 +165,10 @@ namespace Jalvavel.Processes.Plm.Cutlite
                         }
                         else
                         {
-                            // This item is not added to the list, so a disconnected station is
-                            // missing from the result rather than reported.
+                            // The item is added to the list, so a disconnected station is
+                            // reported in the result.
                             wsItem.WsItemStatus = WsItemStatus.DisconnectedWithNoError; 
+                            wsList.Add(wsItem);
                         }
                     
                 }
