@@ -75,7 +75,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Assembly
                             // Only a marker found after the start of the string is handled.
                             if (i1 > 0)
                             {
-                                balloonValue = cam.Remove(0, i1 + 9);
+                                balloonValue = cam.Remove(0, i1 + "so_balloon_value".Length);
 
                                 // The balloon segment is meant to end at the next '['. With no '['
                                 // found, it runs to the end of the text.
@@ -86,7 +86,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Assembly
                                 }
                                 if (i3 != balloonValue.Length)
                                 {
-                                    balloonValue = cam.Remove(i3, balloonValue.Length);
+                                    balloonValue = balloonValue.Remove(i3);
                                 }
                                 // The marker is put back in front, so the length used by the
                                 // removal below includes it.
