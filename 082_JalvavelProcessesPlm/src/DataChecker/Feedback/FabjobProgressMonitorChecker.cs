@@ -71,6 +71,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
 
                         // Fabjobs existants
                         tblExists = NormeLin.Plm.Fabjob.Fabjob_Factory.GetNeedCalcProd(nIDCompany);
+                        tblExists.SetPrimaryKey(@"MEF_ID");
                     }
                 }
 
