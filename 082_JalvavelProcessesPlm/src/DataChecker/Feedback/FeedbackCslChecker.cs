@@ -55,12 +55,17 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
                 // company. The same value is passed to every count and delete.
                 int Company = (CurrentCompany.Multi) ? -1 : CurrentCompany.ID;
 
-                // The four passes run one after another. A cancel or delete failure returns from
-                // that pass only, so the next pass still runs.
+                // The four passes run one after another. A pass that reports a cancel clears
+                // IsBusy and stops the run; a delete failure returns from that pass only, so the
+                // next pass still runs.
                 SolrozoCheckFeedbackAlrCsl(nbrows, Company);
+                if (!IsBusy) return;
                 SolrozoCheckFeedbackRtmCsl(nbrows, Company);
+                if (!IsBusy) return;
                 SolrozoCheckFeedbackFbkCsl(nbrows, Company);
+                if (!IsBusy) return;
                 SolrozoCheckExportFlag(nbrows, Company);
+                if (!IsBusy) return;
 
                 OnProgressChanged(100, StrProgress(), null);
                 OnCompleted(ValvoNia.Base.Traduction.TradWord("Fin du contrôle"));
