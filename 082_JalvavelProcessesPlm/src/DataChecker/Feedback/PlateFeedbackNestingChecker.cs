@@ -55,10 +55,10 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
 
                 int cntNestingErrors = 0;
                 System.Data.DataTable dt = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetFeedbackPlateWithNestingError(nIDCompany);
-                // The type of the exception is kept even though the fault is a failed query; the
+                // A failed query is reported as an invalid operation; the
                 // catch below logs it and aborts.
                 if (dt == null)                                      
-                    throw new ArgumentNullException("Echec Requete SQL GetFeedbackPlateWithNestingError !");
+                    throw new InvalidOperationException("Echec Requete SQL GetFeedbackPlateWithNestingError !");
 
                 // Every row returned is counted as one nesting error, so the final total always
                 // equals NbTotal.
