@@ -70,6 +70,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Feedback
                 {
                     new Jalvavel.Processes.Plm.ProgressMonitor.CalcProdProgress().Run();
                     dttocheck = NormeLin.Base.Project.Project_Factory.GetNeedCalcProd(Company);
+                    dttocheck.SetPrimaryKey(new string[] { "COM_ID" });
                 }
 
                 foreach (var row in dt)
