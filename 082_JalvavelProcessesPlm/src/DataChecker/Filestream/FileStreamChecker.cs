@@ -187,9 +187,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.Filestream
                         else
                         {
                             OnWorking(Traduction.TradWord("Nombre d'enregistrement traitées ") + nbDelFile.ToString() + " " + Traduction.TradWord("Sauvegarde effectuée"));
-                            // nbFix is only incremented in Correction mode, so in this branch it
-                            // is always zero and the warning is always logged.
-                            if (nbFix == 0)
+                            // The warning is logged only when some documents were found not moved.
+                            if (nbDelFile > 0)
                             {
                                 OnLog(LogEventType.Warning, Traduction.TradWord("Nombre d'enregistrement traitées ") + Traduction.TradWord("Fichiers Manquants"), "");
                             }
