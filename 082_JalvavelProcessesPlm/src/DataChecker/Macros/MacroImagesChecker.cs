@@ -13,6 +13,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.Macros
         public override string Name => abc.lch(79077);
         public override string Text => abc.lch(78984);
 
+        private bool innerAborted;
+
         public MacroImagesChecker() : base()
         { }
 
@@ -45,11 +47,13 @@ namespace Jalvavel.Processes.Plm.DataChecker.Macros
                 proc.Aborted += Process_Aborted;
                 proc.Completed += Process_Completed;
                 proc.Working += Process_Working;
+                innerAborted = false;
                 proc.Run(args);
             }
-            // This completion message is raised after the inner process finishes, so listeners may
-            // see a completion from the inner process first and then this one.
-            OnCompleted(abc.lch(78917) + MacroProcessHelper.MacroImageFolderName + abc.lch(78964));
+            // This completion message is raised after the inner process finishes without aborting,
+            // so listeners may see a completion from the inner process first and then this one.
+            if (!innerAborted)
+                OnCompleted(abc.lch(78917) + MacroProcessHelper.MacroImageFolderName + abc.lch(78964));
         }
 
 
@@ -69,6 +73,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Macros
         /// </summary>
         private void Process_Aborted(object sender, AbortedEventArgs e)
         {
+            innerAborted = true;
             OnLog(e.Exception, abc.lch(78966) + Name + abc.lch(78868));
             OnAborted(e.Exception);
         }
