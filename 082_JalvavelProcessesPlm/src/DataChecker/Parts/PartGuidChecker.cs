@@ -311,7 +311,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
         {
             bool retval = false;
             if ((datatable != null) && (datatable.Rows.Count > 0))
-                retval = (datatable.Select(string.Format("IDT=-8&&VallInt={0}", val)).Length != 0);
+                retval = (datatable.Select(string.Format("IDT=-8 AND VallInt={0}", val)).Length != 0);
             return retval;
         }
         /// <summary>
@@ -321,7 +321,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
         {
             bool retval = false;
             if ((datatable != null) && (datatable.Rows.Count > 0))
-                retval = (datatable.Select(string.Format("IDT=1&&NotificationDefinitionId={0}", val)).Length != 0);
+                retval = (datatable.Select(string.Format("IDT=1 AND NotificationDefinitionId={0}", val)).Length != 0);
             return retval;
         }
 
