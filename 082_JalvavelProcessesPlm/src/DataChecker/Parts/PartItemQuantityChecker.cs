@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
         protected override void OnRun(RunParam<object, object> param)
         {
             ApplicationProcessDescriptionAttribute attrDescription = ApplicationProcessTools.GetDescription(GetType());
-            OnStarted(string.Format("Début du processus <>", Traduction.TradWord(attrDescription.Category), Traduction.TradWord(attrDescription.DisplayName)));
+            OnStarted(string.Format("Début du processus <{0}/{1}>", Traduction.TradWord(attrDescription.Category), Traduction.TradWord(attrDescription.DisplayName)));
             try
             {
 
