@@ -90,11 +90,11 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
                     }
                 }
                 #region PartPrmGroup
-                // NbTotal is replaced by this list's count, while NbProcessed keeps counting from
-                // the first list. With 3 part rows and 2 group rows the label ends at "5 sur 2".
+                // NbTotal grows by this list's count, while NbProcessed keeps counting from
+                // the first list. With 3 part rows and 2 group rows the label ends at "5 sur 5".
                 result = KeyAss_Guid_Factory.GetKeyAssGUIDRevisionError();
                 if (result == null) throw new ArgumentNullException("n'a pas pu lire les erreurs");
-                this.NbTotal = result.Rows.Count;
+                this.NbTotal += result.Rows.Count;
 
                 foreach (DataRow row in result.Rows)
                 {
