@@ -88,6 +88,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
                                 {
                                     List<CamPath> scribing = new List<CamPath>();
                                     List<CamPath> leadcut = new List<CamPath>();
+                                    int failedBefore = count;
                                     foreach (PartTooling tooling in item.GetToolings())
                                     {
                                         switch (tooling.ToolingType)
@@ -124,10 +125,10 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
                                                 }
                                         }
                                     }
-                                    // count is never reset between parts. Once any part has
-                                    // failed, this condition holds for every later part in fix
-                                    // mode.
-                                    if (count > 0 && this.Mode == DataCheckerMode.Fix)
+                                    // count is never reset between parts, so only failures of
+                                    // this part, counted since failedBefore, trigger a rewrite
+                                    // in fix mode.
+                                    if (count > failedBefore && this.Mode == DataCheckerMode.Fix)
                                     {
                                         ValvoNia.Cad.Cam.CCam camRow = row.GetManager(false).Cam;
                                         if (camRow != null)
