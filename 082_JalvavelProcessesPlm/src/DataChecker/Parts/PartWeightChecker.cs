@@ -30,7 +30,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
         protected override void OnRun(RunParam<object, object> param)
         {
             ApplicationProcessDescriptionAttribute attrDescription = ApplicationProcessTools.GetDescription(GetType());
-            OnStarted(string.Format("Début du processus <>", Traduction.TradWord(attrDescription.Category), Traduction.TradWord(attrDescription.DisplayName)));
+            OnStarted(string.Format("Début du processus {0} : {1}", Traduction.TradWord(attrDescription.Category), Traduction.TradWord(attrDescription.DisplayName)));
             try
             {
                 OnInitializing(ValvoNia.Base.Traduction.TradWord("Initialisation du processus"));
@@ -107,9 +107,9 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
 
                                     if (bad1 || bad2)
                                     {
-                                        string context = string.Format("Pièce {0}", partRow["PCE_NAM_CFG"], partRow.PCE_NAM);
+                                        string context = string.Format("Pièce {0} ({1})", partRow["PCE_NAM_CFG"], partRow.PCE_NAM);
                                         if (Param.Contract)
-                                            context = string.Format("Pièce {0}", partRow["PCE_CODE_PIECE"], context);
+                                            context = string.Format("{1} [{0}]", partRow["PCE_CODE_PIECE"], context);
 
                                         OnLog(LogEventType.WARNING, context.PadRight(31) + " est au poids ou surface invalide : " + string.Join(", ", messages), "");
 
@@ -163,13 +163,12 @@ namespace Jalvavel.Processes.Plm.DataChecker.Parts
                                 OnWorking("Nombre de composant chec " + nbStuffs + " : " + Traduction.TradWord("OK"));
                             else
                             {
-                                // NbProcessed is cumulative over all batches and counts every row,
-                                // not only repaired ones, so the saved and reported counts include
-                                // rows from earlier batches and rows that needed no fix.
-                                if (base.NbProcessed - nbSkip > 0 && base.Mode == DataCheckerMode.FixErrors)
+                                // nbStuffs and nbSkip are cumulative over all batches, so the
+                                // reported count is the running total of repaired parts.
+                                if (nbStuffs - nbSkip > 0 && base.Mode == DataCheckerMode.FixErrors)
                                     allBadItems.FactorySave();
 
-                                OnWorking(string.Format("Nombre de composant corrigé {0} : {1}", NbProcessed - nbSkip, Traduction.TradWord("OK")));
+                                OnWorking(string.Format("Nombre de composant corrigé {0} : {1}", nbStuffs - nbSkip, Traduction.TradWord("OK")));
                             }
                         }
                     }
