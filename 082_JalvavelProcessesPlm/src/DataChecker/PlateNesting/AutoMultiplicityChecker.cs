@@ -96,7 +96,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             // covers both an absent attribute and an unreadable one.
             AutoMultiplicity? resultAutoMultiplicity = default;
             XDocument document = XDocument.Load(process);
-            var firstDescendant = document.Descendants(LangData.TRAD_ConfigElements).Elements(LangData.TRAD_ByMachine).First();
+            var firstDescendant = document.Descendants(LangData.TRAD_ConfigElements).Elements(LangData.TRAD_ByMachine).FirstOrDefault();
 
             if (firstDescendant != null)
             {
@@ -149,9 +149,9 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             document = null;
             base.OnLog(LogEventType.Verbose, string.Empty);
 
-            // This returns true whenever the file exists and was read, whether or not it complies.
+            // This returns true only when the read mode does not match the expected one.
             // OnRun counts these returns in resultCode.
-            return true;
+            return resultAutoMultiplicity != null && resultAutoMultiplicity != _expectedMultiplicityValue;
         }
         private bool CheckPseudoBatchingMultiplicity(string process)
         {
