@@ -210,11 +210,11 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                 if (line != null && readline.TrimStart().StartsWith(toText))
                                 {
                                     // Example: for the line "CutExecute \"D:\Cut\run.exe\"", the
-                                    // value after "CutExecute" loses its quotes and becomes "
-                                    // D:\Cut\run.exe", which is then compared with the software
-                                    // folder.
+                                    // value after "CutExecute" loses its quotes and surrounding
+                                    // spaces and becomes "D:\Cut\run.exe", which is then compared
+                                    // with the software folder.
                                     var predTextValue = readline.TrimStart().Substring(readline.TrimStart().IndexOf(toText) + toText.Length);
-                                    predTextValue = predTextValue.Replace("\"", string.Empty);
+                                    predTextValue = predTextValue.Replace("\"", string.Empty).Trim();
                                     // Matching is a plain prefix test, so only paths that start
                                     // with the installed folder, trailing backslash included,
                                     // count as correct.
