@@ -153,11 +153,15 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             #endregion
 
             #region Core du module
+            bool completed = false;
             try
             {
                 // initializing
                 OnInitializing(Traduction.TradWord("Initialisation..."));
-                CollectFiles();
+                completed = CollectFiles();
+                // A cancelled scan moves no result files either.
+                if (!completed)
+                    return;
 
                 var plateNestingAnalyser = new PlateNestingFilesChecker();
                 try
@@ -188,6 +192,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             catch (Exception ex)
             {
                 OnLog(ex, $"{"abc.lch(77925)"}{Name}{"abc.lch(77835)"}");
+                completed = false;
                 OnAborted(ex);
 
             }
@@ -210,7 +215,10 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 }
                 OnLog(LogEventType.Info, "", "");
             }
-            OnCompleted(Traduction.TradWord("abc.lch(79859)"));
+            if (completed)
+            {
+                OnCompleted(Traduction.TradWord("abc.lch(79859)"));
+            }
             #endregion
         }
 
@@ -390,7 +398,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                             // afs is the group of the last nesting row that had a
                                             // MefId in this loop, so the bar guids are added to
                                             // that group.
-                                            if (!afs.BarGuidList.Contains(barGuid))
+                                            if (afs != null && !afs.BarGuidList.Contains(barGuid))
                                             {
                                                 afs.BarGuidList.Add(barGuid);
                                             }
@@ -773,11 +781,11 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                 aValue = aValue.Replace("abc.lch(85901)", string.Format("abc.lch(85903)", mefId));
                                 contentChanged |= !aValue.Equals(reader.Value);
                             }
-                            sw = $"{sw}{reader.Name}{"abc.lch(85893)"}{aValue}{"abc.lch(85912)"}";
+                            sw = $"{sw}{reader.Name}{"abc.lch(85893)"}{System.Security.SecurityElement.Escape(aValue)}{"abc.lch(85912)"}";
                         }
                         else
                         {
-                            sw = $"{sw}{reader.Name}{"abc.lch(85893)"}{reader.Value}{"abc.lch(85912)"}";
+                            sw = $"{sw}{reader.Name}{"abc.lch(85893)"}{System.Security.SecurityElement.Escape(reader.Value)}{"abc.lch(85912)"}";
                         }
 
                         d++;
