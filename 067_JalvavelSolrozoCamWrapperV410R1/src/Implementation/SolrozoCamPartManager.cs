@@ -901,11 +901,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             List<ISolrozoCamCustomField> bradavanCustomFields = this.GetCustomFields();
 
             // The custom fields are created on the reference table only when they could be created
-            // on the machinable part table; the result of the second call is not checked.
+            // on the machinable part table; the result is that of the second call.
             if (CreateCustomFields(context, fieldMachinablePrt, bradavanCustomFields, fixError))
             {
-                CreateCustomFields(context, fieldReference, bradavanCustomFields, fixError);
-                return true;
+                return CreateCustomFields(context, fieldReference, bradavanCustomFields, fixError);
             }
             else
             {
