@@ -33,6 +33,28 @@ namespace Jalvavel.Psr.Tests
         }
 
         [Fact]
+        public void BarsAndPartsWithoutTimeTrackingWriteNoTimeTrackingElements()
+        {
+            var psr = new ProductionStatusReport();
+            psr.Bars.Add(new BarInfo());
+            psr.Parts.Add(new PartsProduction());
+
+            string xml = new PsrSerializer().Serialize(psr);
+
+            Assert.Contains("<Bar>", xml);
+            Assert.Contains("<PartProduction>", xml);
+            Assert.DoesNotContain("TimeTrackingElements", xml);
+        }
+
+        [Fact]
+        public void AnOperationWithoutEndIsShownWithItsFeedbackId()
+        {
+            var operation = new OperationInfo { Operation = "Saw", MachineName = "M1", FeedbackId = 7 };
+
+            Assert.Equal("(Operation: Saw, FeedbackId: 7, Operator: , EndDate: ", operation.ToString());
+        }
+
+        [Fact]
         public void NewerFormatIsToldAndUnknownElementsFail()
         {
             var path = Path.GetTempFileName();
