@@ -68,7 +68,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             {
                 OnProgressChanged(100, "", null);
                 OnWorking($"{sat_number_copied} " + $"fichiers traités. Mode = {(Mode == DataCheckerMode.Check ? ("Analyse").TradWord() : ("Correction").TradWord())}");
-                OnCompleted(("Tâche terminée").TradWord());
+                if (IsBusy)
+                    OnCompleted(("Tâche terminée").TradWord());
             }
         }
 
