@@ -184,7 +184,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     OnLogChecker($" - {NbTotal} " + Traduction.TradWord("Mis à jour à effectuer"));
                     if (Mode == DataCheckerMode.Apply)
                         OnLogChecker($" - {NbProcessed} " + Traduction.TradWord("Mis à jour effectuées"));
-                    OnCompleted(Traduction.TradWord("Process exécuté avec succès."));
+                    if (IsBusy)
+                        OnCompleted(Traduction.TradWord("Process exécuté avec succès."));
                 }
             }
         }
