@@ -71,7 +71,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     // before the failure.
                     OnProgressChanged(100, "", null);
                     OnWorking($"{this._fileCopied} fichier(s) " + ((Mode == DataCheckerMode.Apply) ? Traduction.TradWord("copiés.") : Traduction.TradWord("devant être mis à jour")));
-                    OnCompleted(Traduction.TradWord("Terminé"));
+                    if (IsBusy)
+                        OnCompleted(Traduction.TradWord("Terminé"));
                 }
             }
         }
