@@ -416,13 +416,14 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             }
             finally
             {
-			    // The finally block always reports 100% and completion, even after OnAborted, so
-			    // the summary is logged on failure too.
+			    // The finally block always reports 100%, even after OnAborted, so the summary is
+			    // logged on failure too; completion is reported only while the run is still busy.
 			    OnProgressChanged(100, "");
 
 			    OnLog(LogEventType.Information, string.Empty);
 			    OnWorking($"{_nbFileResourceNotFound} {Elements_Count}-{(Mode == DataCheckerMode.Check ? Traduction.TradWord(Verification) : Traduction.TradWord(Update))}");
-                OnCompleted(Traduction.TradWord(DONE));
+                if (IsBusy)
+                    OnCompleted(Traduction.TradWord(DONE));
             }
         }
 
