@@ -94,7 +94,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             {
                 OnLog(e, $"ERREUR lors du {this.Name}");
                 // Errors from every step are rethrown by their own catch blocks and end up here;
-                // the finally block still reports completion unless MoveResulOnly is set.
+                // the finally block still logs the summary unless MoveResulOnly is set.
                 OnAborted(e);
             }
             finally
@@ -104,7 +104,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     OnProgressChanged(100, "");
                     OnLog(LogEventType.Info, "", "");
                     OnWorking($"Nb de fichiers traités = {nbCountTotal} {(Mode == DataCheckerMode.ReportOnly ? Traduction.TradWord("(Aucune modification n'a été appliquée lors de cette phase de test)") : Traduction.TradWord("Opération terminée!"))}");
-                    OnCompleted(Traduction.TradWord("Traitement terminé"));
+                    if (IsBusy)
+                        OnCompleted(Traduction.TradWord("Traitement terminé"));
                 }
                 
             }
