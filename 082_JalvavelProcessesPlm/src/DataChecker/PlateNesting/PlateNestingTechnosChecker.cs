@@ -1241,7 +1241,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                         OnLogFixed("\t" + _fixedCount.ToString() + " " + ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.CORRECTIONS));
                     }
                 }
-                OnCompleted(ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.PROCESS_COMPLETE));
+                if (IsBusy)
+                    OnCompleted(ValvoNia.Base.Traduction.TradWord(LocalizationKeys.Generic.PROCESS_COMPLETE));
             }
         }
     }
