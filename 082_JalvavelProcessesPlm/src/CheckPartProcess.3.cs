@@ -75,7 +75,7 @@ namespace Jalvavel.Processes.Plm
 					// Cleared per profile, so line 161 only sees a marking solid built for this
 					// profile.
 					offsetMarkingSolid = null;
-					for (Int32 i = 0; i < toolingSolidListsByToolingSolidType[toolingSolidType].Count; i++)
+					for (Int32 i = 0; toolingSolidListsByToolingSolidType[toolingSolidType] != null && i < toolingSolidListsByToolingSolidType[toolingSolidType].Count; i++)
 					{
 						// Flags 2-5 are reset for each tooling solid, so after the loop they
 						// reflect the last tooling solid in the list.
