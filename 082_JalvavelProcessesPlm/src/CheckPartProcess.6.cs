@@ -99,8 +99,7 @@ namespace Jalvavel.Processes.Plm
                     //validation 1 - preliminary tooling verification
 
                     validations[0] = false;
-                    // A null list counts as valid here. However, the Count read just below would
-                    // then throw, and the catch at the bottom would record ToolingSolidModeling.
+                    // A null list fails this check, and the loop below then meets no solid.
                     if (toolingSolids[toolingType] != null && IsErrorToolingSolidValidationValid(toolingSolids[toolingType]))
                     {
                         validations[0] = true;
@@ -108,7 +107,7 @@ namespace Jalvavel.Processes.Plm
 
                     Solid buff = null;
 
-                    for (int j = 0; j < toolingSolids[toolingType].Count; j++)
+                    for (int j = 0; toolingSolids[toolingType] != null && j < toolingSolids[toolingType].Count; j++)
                     {
                         validations[1] = false;
                         validations[2] = true;
