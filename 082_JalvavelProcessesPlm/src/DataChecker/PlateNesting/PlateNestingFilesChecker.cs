@@ -81,13 +81,16 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     // all steps of this run.
                     nbCountTotal = 0;
                     CheckCutFiles();
+                    if (!IsBusy) return;
                     // LOG files are not checked for the Omega version, matching the INI folder not
                     // being searched in CheckCutFiles for that version.
                     if (ActcutManager.DetectedVersion != ActcutVersion.Omega) CheckLogFiles();
+                    if (!IsBusy) return;
                     CheckResulFile();
+                    if (!IsBusy) return;
                 }
-                // The return value of each step is ignored: a cancelled or locked step does not
-                // stop the following ones.
+                // The return value of each step is ignored: a locked step does not stop the
+                // following ones, while a cancelled one, which clears IsBusy, ends the run.
                 CheckOffcutList();
             }
             catch (Exception e)
