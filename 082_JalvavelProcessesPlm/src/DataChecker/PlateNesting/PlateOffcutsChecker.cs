@@ -570,14 +570,20 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 OnInitializing(Traduction.TradWord(abc.lch(97352)));
                 // This runs before the tables are loaded so the nesting stock read afterwards
                 // already carries the corrected types.
+                // A step that reports a cancel clears IsBusy, and the run stops there.
                 CheckIncorrectStockStatus();
+                if (!IsBusy) return;
                 // Loading must precede the checks below; the quantity check reads both the nesting
                 // stock and bar tables and fails if either is null.
                 LoadTables();
                 CheckNestingStock();
+                if (!IsBusy) return;
                 CheckPlateOffcutQuantities();
+                if (!IsBusy) return;
                 CheckProductionOffcuts();
+                if (!IsBusy) return;
                 CheckStockStatusErrors();
+                if (!IsBusy) return;
                 OnCompleted(Traduction.TradWord(abc.lch(97375)));
             }
             catch (Exception ex)
