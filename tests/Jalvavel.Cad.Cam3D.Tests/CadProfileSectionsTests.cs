@@ -46,6 +46,28 @@ namespace Cam3DTests
         }
 
         [Fact]
+        public void BaseZ_OutlineSpansItsWidth_EvenlyAboutTheWeb()
+        {
+            var z = new BaseZ("Z") { Height = 100, FlangeWidth = 50, WebThickness = 4, FlangeThickness = 6 };
+
+            var box = Assert.Single(z.GetContours(false)).BoundingBox;
+
+            Assert.Equal(96, box.Zmax - box.Zmin, 6);
+            Assert.Equal(-box.Zmax, box.Zmin, 6);
+        }
+
+        [Fact]
+        public void HexagonalBar_IsTwiceItsFaceLengthFromCornerToCorner_AsItsOutlineIs()
+        {
+            var hex = new HexagonalBar("HEX 30") { Height = 30 };
+
+            var box = Assert.Single(hex.GetContours(false)).BoundingBox;
+
+            Assert.Equal(60 / Math.Sqrt(3), hex.GetHeight().Value, 6);
+            Assert.Equal(hex.GetHeight().Value, box.Ymax - box.Ymin, 6);
+        }
+
+        [Fact]
         public void Hat_ReadsBackWhatItsSettersStore_AndHasOneClosedOutline()
         {
             var hat = new Hat("Hat") { Height = 40, Width = 30, Thickness = 2, Radius = 2, LipsWidth = 15 };
