@@ -46,6 +46,35 @@ namespace Cam3DTests
         }
 
         [Fact]
+        public void AssemblyItemOfQuantityTwo_ExplodesIntoTwoItems_EachPlacingThePart()
+        {
+            var cam3D = new Jalvavel.Cad.Cam3D.Cam3D();
+            var assembly = new Assembly("A1");
+            cam3D.ProjectStructure.Assemblies.Add(assembly);
+            assembly.AssemblyItems.Add(new AssemblyItem(-1, 2));
+            var part = new Part("P1");
+            cam3D.ProjectStructure.Parts.Add(part);
+            part.PartItems.Add(new PartItem(assembly.Id, assembly.AssemblyItems[0].Id, 1));
+
+            assembly.AssemblyItems.ExplodeByPartItem();
+
+            Assert.Equal(2, assembly.AssemblyItems.Count);
+            Assert.All(assembly.AssemblyItems, ai => Assert.Single(ai.GetPartItems()));
+        }
+
+        [Fact]
+        public void RectangularBar_IsWrittenAndReadBackAsItself()
+        {
+            var bar = new RectangularBar("R 40x20") { Height = 40, Width = 20 };
+
+            var read = JsonSerializer.Deserialize<RectangularBar>(JsonSerializer.Serialize(bar))!;
+
+            Assert.Equal("R 40x20", read.Name);
+            Assert.Equal(40, read.Height);
+            Assert.Equal(20, read.Width);
+        }
+
+        [Fact]
         public void IBeamWithWebRadius_HasOneClosedOutline_AnInvalidOneNone()
         {
             var beam = new IBeam("IPE 100") { Height = 100, Width = 55, WebThickness = 4.1, FlangeThickness = 5.7, WebRadius = 7 };
