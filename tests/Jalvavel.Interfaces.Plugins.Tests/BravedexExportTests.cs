@@ -94,6 +94,15 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void An_invalid_lines_data_is_named_a_model_code_by_default_and_a_project_code_otherwise()
+        {
+            var element = new ExportObjElement { OperatorName = "dupont", DataName = "P1-D1" };
+            Assert.Equal("Codice modello: P1-D1", element.GetInvalidDataDescription());
+            element.DataType = false;
+            Assert.Equal("Codice di progetto: P1-D1", element.GetInvalidDataDescription());
+        }
+
+        [Fact]
         public void An_operators_time_is_split_over_the_days_projects_by_their_shares()
         {
             var division = new ExportObjProRataDivision();
