@@ -55,8 +55,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
             public int GetHashCode(PartHole obj)
             {
-                // Hash Code for the complete object
-                return (((17 * 23) + obj.ToolCode.GetHashCode()) * 23 + obj.Diameter.GetHashCode()) * 23 + obj.Depth.GetHashCode();
+                // Hash Code of the tool code, since diameter and depth match within a tolerance
+                return (17 * 23) + obj.ToolCode.GetHashCode();
             }
         }
 
