@@ -37,7 +37,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 
 			public int GetHashCode(ValvoNia.Cad.Cam3D.Toolings.PartHole obj)
 			{
-				return unchecked(((17 * 23 + obj.ToolCode.GetHashCode()) * 23 + obj.Diameter.GetHashCode()) * 23 + obj.Depth.GetHashCode());
+				return unchecked(17 * 23 + obj.ToolCode.GetHashCode());
 			}
 		}
 
