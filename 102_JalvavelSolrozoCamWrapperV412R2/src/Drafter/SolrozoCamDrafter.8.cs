@@ -33,8 +33,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 {
                     int hash = 17;
                     hash = hash * 23 + obj.ToolCode.GetHashCode();
-                    hash = hash * 23 + obj.Diameter.GetHashCode();
-                    hash = hash * 23 + obj.Depth.GetHashCode();
                     return hash;
                 }
             }
