@@ -24,7 +24,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             }
             public int GetHashCode(PartHole obj)
             {
-                return (((17 * 23) + obj.ToolCode.GetHashCode()) * 23 + obj.Diameter.GetHashCode()) * 23 + obj.Depth.GetHashCode();
+                return (17 * 23) + obj.ToolCode.GetHashCode();
             }
         }
 
