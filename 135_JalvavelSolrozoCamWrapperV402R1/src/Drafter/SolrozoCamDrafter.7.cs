@@ -38,11 +38,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 
             public int GetHashCode(PartHole obj)
             {
-                // Calculate the hash for each property and combine them
+                // Calculate the hash of the tool code only, since diameter and depth match within a tolerance
                 int hashToolCode = obj.ToolCode.GetHashCode();
-                int hashDiameter = obj.Diameter.GetHashCode();
-                int hashDepth = obj.Depth.GetHashCode();
-                int combinedHash = (((17 * 23 + hashToolCode) * 23 + hashDiameter) * 23 + hashDepth);
+                int combinedHash = 17 * 23 + hashToolCode;
 
                 return combinedHash;
             }
