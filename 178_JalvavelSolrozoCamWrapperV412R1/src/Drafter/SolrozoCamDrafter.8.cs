@@ -40,12 +40,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 // get hashcode
                 unchecked    // Overflow is fine, just wrap
                 {
-                    // Seeds with 17 and folds in each field as hash * 23 + field hash, wrapping on
-                    // overflow. obj must not be null, since its members are read directly.
+                    // Seeds with 17 and folds in the tool code as hash * 23 + its hash, wrapping on
+                    // overflow; diameter and depth match within a tolerance, so they are left out. obj
+                    // must not be null, since its members are read directly.
                     int hash = 17;
                     hash = hash * 23 + obj.ToolCode.GetHashCode();
-                    hash = hash * 23 + obj.Diameter.GetHashCode();
-                    hash = hash * 23 + obj.Depth.GetHashCode();
                     return hash;
                 }
             }
