@@ -166,16 +166,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 ConditionOperator.Equal,
                 idQuality);
             IEntityType materialEntityType = SolrozoCamHelper.ToContext(solrozoCamContext.Context).Kernel.GetEntityType(MATERIAL_ENTITY_TYPE);
-            materialEntity.QueryType.Sort.AddSort(materialEntityType.ExtendedEntityType.GetExtendedField(THICKNESS_FIELD_NAME), FieldSortType.Descending);
+            materialEntity.QueryType.Sort.AddSort(materialEntityType.ExtendedEntityType.GetExtendedField(THICKNESS_FIELD_NAME), FieldSortType.Ascending);
             materialEntity.Fill(false);
             if ((materialEntity != null) && (materialEntity.Count > 0))
             {
                 IEntity materialEntityTemp = null;
                 foreach (IEntity item in materialEntity)
                 {
-                    // The list is sorted by descending thickness, so thinner entries come after
-                    // thicker ones; an item below the target only becomes the candidate when no
-                    // thicker one has been met yet, which in this order is the first item seen.
+                    // The list is sorted by ascending thickness, so every item below the target
+                    // is kept as the latest candidate until the first one at or above it.
                     if (item.GetFieldValueAsDouble(THICKNESS_FIELD_NAME) < pceThickNess)
                     {
                         materialEntityTemp = item;
@@ -200,9 +199,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         }
                     }
                 }
+                // Every item is thinner than the target, so the last one kept is the nearest.
+                return materialEntityTemp;
             }
-            // Also reached when every item is thinner than the target, since only the else branch
-            // returns from inside the loop.
             return null;
         }
 
