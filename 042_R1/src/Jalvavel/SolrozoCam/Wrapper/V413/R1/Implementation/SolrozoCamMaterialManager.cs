@@ -194,6 +194,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     // one.
                     return pMaterial;
                 }
+                // Every material is thinner than the requested one, so the last one kept is the nearest.
+                return pMaterial;
             }
             return null;
         }
