@@ -114,13 +114,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             IEntityType entityTypeMaterial = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).Kernel.GetEntityType(_MATERIAL);
             IEntityList matList = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(_MATERIAL, "Quality", ConditionOperator.EQUAL, idQuality );
-            matList.QueryType.Sort.AddSort(entityTypeMaterial.ExtendedEntityType.GetExtendedField("NameKey"), FieldSortType.SQL_ASC);
+            matList.QueryType.Sort.AddSort(entityTypeMaterial.ExtendedEntityType.GetExtendedField("Thickness"), FieldSortType.SQL_ASC);
             matList.Fill(false);
             if (matList != null && matList.Count > 0)
             {
                 IEntity best = null,
                         second = null;
-                // The walk follows NameKey order and keeps the last entry thinner than pce. At the
+                // The walk follows Thickness order and keeps the last entry thinner than pce. At the
                 // first entry at least pce thick, the closer of the two wins, and a tie goes to
                 // the thicker one. For example, with entries 2, 3 and 5 and pce 4, best is 3 and p
                 // is 5. Both are 1 away, so 5 is returned.
@@ -141,9 +141,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     else second = best;
                     break;
                 }
-                // This stays null when every entry is thinner than pce, so no approximation is
-                // returned in that case.
-                return second;
+                // When every entry is thinner than pce, the last one kept is the nearest.
+                return second ?? best;
             }
             return null;
         }
