@@ -171,9 +171,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 return choice;
             }
 
-            // Reached only when every thickness is below the target; that includes the last and
-            // closest one kept in choice, but null is returned.
-            return null;
+            // Reached only when every thickness is below the target; the last and closest one is
+            // kept in choice.
+            return choice;
         }
 
         public IEntity FindOrCreateQuality(string gradeName)
