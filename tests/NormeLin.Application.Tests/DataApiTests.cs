@@ -474,6 +474,24 @@ namespace NormeLin.Application.Tests
         }
 
         [Fact]
+        public async Task AProfilesDimensions_AreStoredAsTheRequestGivesThem()
+        {
+            await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
+            using var client = data.CreateClient();
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", Token());
+
+            var added = await client.PostAsync("/api/Profile",
+                Json("{\"data\":{\"name\":\"IPE 240\",\"category\":4,\"unit\":0,\"profileDescription\":{\"H\":{\"value\":240}},\"maximumScrap\":0}}"));
+            var addedBody = await added.Content.ReadAsStringAsync();
+            Assert.True(added.IsSuccessStatusCode, addedBody);
+            var read = await client.GetAsync($"/api/Profile/{JsonDocument.Parse(addedBody).RootElement.GetProperty("id").GetInt32()}");
+            var readBody = await read.Content.ReadAsStringAsync();
+
+            Assert.True(read.IsSuccessStatusCode, readBody);
+            Assert.Equal(240, JsonDocument.Parse(readBody).RootElement.GetProperty("profileDescription").GetProperty("H").GetProperty("value").GetDouble());
+        }
+
+        [Fact]
         public async Task AProfile_IsReplacedByAnotherThroughItsWorkUnit_AndAReplaceByItselfIsRefused()
         {
             await using var data = new WebApplicationFactory<GarteVia.Data.API.Program>().WithWebHostBuilder(b => Bearer(b).UseSetting("useDb", "true"));
