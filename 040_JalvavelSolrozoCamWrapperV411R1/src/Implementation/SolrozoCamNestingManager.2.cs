@@ -231,11 +231,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     Log.WriteLog(ex, "Error while RemovePartListFromNesting for " + agiFileName + " : ", "", false);
                     RaiseSolrozoCAMError(ex.Message);
+                    return false;
                 }
             }
 
-            // Errors are logged and raised in the catch block, so the returned value is always
-            // true and tells the caller nothing.
             return true;
         }
 
