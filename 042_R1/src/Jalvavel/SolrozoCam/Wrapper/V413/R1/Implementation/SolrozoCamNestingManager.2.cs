@@ -117,6 +117,7 @@ public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNesti
 			{
 				Log.WriteLog(e, StringResources.GetString(36440) + agiFileName + StringResources.GetString(36477), "", false);
 				RaiseSolrozoCAMError(e.Message);
+				return false;
 			}
 		}
 		return true;
