@@ -130,10 +130,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         }
         catch (Exception ex)
         {
-          // Failures are logged and raised through RaiseSolrozoCAMError, and the method still returns
-          // true.
+          // Failures are logged and raised through RaiseSolrozoCAMError, and the method returns
+          // false.
           Log.WriteLog(ex, "Une erreur c'est produite lors de la suppression du nesting: " + agiFileName + " !", "", false);
           this.RaiseSolrozoCAMError(ex.Message);
+          return false;
         }
       }
       return true;
