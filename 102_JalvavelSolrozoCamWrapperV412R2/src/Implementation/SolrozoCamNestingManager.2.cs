@@ -252,6 +252,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     Log.WriteLog(ex, "Metodo RemovePartListFromNesting() " + agiFileName + " non trovato o errato", "", false);
 
                     RaiseSolrozoCAMError(ex.Message);
+                    return false;
                 }
             }
 
