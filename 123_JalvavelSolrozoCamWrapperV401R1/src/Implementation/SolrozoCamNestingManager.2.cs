@@ -166,6 +166,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
           ValvoNia.Base.Log.WriteLog(ex, "RemovePartFromNesting failded : " + agiFileName + " ", "", false);
           RaiseSolrozoCAMError(ex.Message);
+          return false;
         }
       }
       return true;
