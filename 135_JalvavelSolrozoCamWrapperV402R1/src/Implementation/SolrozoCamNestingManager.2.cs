@@ -153,10 +153,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
                     Log.WriteLog(e, $"Erreur dans la suppression des pièces du fichier {agiFileName}", "");
                     RaiseSolrozoCAMError(e.Message);
+                    return false;
                 }
 
             }
-            // True is returned in every case, including when the file has no nestings.
+            // True is returned unless an error was raised, including when the file has no nestings.
             return true ;
         }
         #endregion
