@@ -200,9 +200,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     }
                     catch (Exception ex)
                     {
-                        // Errors are logged and raised, but the method still reports success.
+                        // Errors are logged and raised, and the method reports failure.
                         Log.WriteLog(ex, SolrozoMessage.SolrozoCAM_NESTING_REASSIGN_INSPECT.FormatWith(agiFileName), "", false);
                         RaiseSolrozoCAMError(ex.Message);
+                        return false;
                     }
                 }
             }
