@@ -22,6 +22,15 @@ namespace BtrieveTests
             Assert.Equal(0, table.State);
             Assert.Equal(string.Empty, table.FullFilePath);
         }
+
+        [Fact]
+        public void AFolderTooLongForTheKeyBuffer_IsNotOpened()
+        {
+            Boulon table = new Boulon();
+
+            Assert.False(table.OpenFile(@"C:" + new string('d', 300)));
+            Assert.Equal(string.Empty, table.FullFilePath);
+        }
     }
 
     // Reaches the protected conversions that every record and key goes through.
