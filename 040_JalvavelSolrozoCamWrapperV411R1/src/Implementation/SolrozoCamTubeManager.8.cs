@@ -271,8 +271,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 toConsume = res.Qty;
                             }
 
-                            // SymZ is not carried over to the split copy, and PosX and Angle are
-                            // copied unchanged.
+                            // The split copy keeps the mirroring, and PosX and Angle are copied
+                            // unchanged.
                             var newPosition = new PnPosition()
                             {
                                 PartKey = res.PartKey.ToString(),
@@ -291,7 +291,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 PosX = ptnPosition.PosX,
                                 PosY = ptnPosition.PosY,
                                 SymX = ptnPosition.SymX,
-                                SymY = ptnPosition.SymY
+                                SymY = ptnPosition.SymY,
+                                SymZ = ptnPosition.SymZ
                             };
                             positionsRet.Add(newPosition);
                             // Qty is decremented on the shared PnNestResult objects, so later
@@ -328,7 +329,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     PosX = ptnPosition.PosX,
                     PosY = ptnPosition.PosY,
                     SymX = ptnPosition.SymX,
-                    SymY = ptnPosition.SymY
+                    SymY = ptnPosition.SymY,
+                    SymZ = ptnPosition.SymZ
                 };
                 positionsRet.Add(copyPosition);
             }
