@@ -76,6 +76,7 @@ public partial class SolrozoCamTubeManager : SolrozoCamBase, ISolrozoCamTubeMana
                                 PosY = position.PosY,
                                 SymX = position.SymX,
                                 SymY = position.SymY,
+                                SymZ = position.SymZ,
                             };
                             pnPositions.Add(pos);
                             nbflammold -= nbflamme;
@@ -109,7 +110,8 @@ public partial class SolrozoCamTubeManager : SolrozoCamBase, ISolrozoCamTubeMana
                 PosX = position.PosX,
                 PosY = position.PosY,
                 SymX = position.SymX,
-                SymY = position.SymY
+                SymY = position.SymY,
+                SymZ = position.SymZ
             };
             pnPositions.Add(pnPosition);
         }
