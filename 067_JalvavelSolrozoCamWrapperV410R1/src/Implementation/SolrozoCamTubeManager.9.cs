@@ -51,6 +51,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         PosY = position.PosY,
                         SymX = position.SymX,
                         SymY = position.SymY,
+                        SymZ = position.SymZ,
                     };
 
                     positions.Add(pos);
@@ -103,6 +104,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                 PosY = position.PosY,
                                 SymX = position.SymX,
                                 SymY = position.SymY,
+                                SymZ = position.SymZ,
                             };
 
                             positions.Add(pos);
