@@ -224,7 +224,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                     PosX = item.PosX,
                                     PosY = item.PosY,
                                     SymX = item.SymX,
-                                    SymY = item.SymY
+                                    SymY = item.SymY,
+                                    SymZ = item.SymZ
                                 });
                                 currentFlameNb -= flameToConsume;
                             }
@@ -254,7 +255,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         PosX = item.PosX,
                         PosY = item.PosY,
                         SymX = item.SymX,
-                        SymY = item.SymY
+                        SymY = item.SymY,
+                        SymZ = item.SymZ
                     });
                 }
             }
