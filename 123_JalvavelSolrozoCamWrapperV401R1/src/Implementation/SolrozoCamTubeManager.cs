@@ -1206,7 +1206,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                                     PosX = position.PosX,
                                     PosY = position.PosY,
                                     SymX = position.SymX,
-                                    SymY = position.SymY
+                                    SymY = position.SymY,
+                                    SymZ = position.SymZ
                                 });
 
                                 remainingCount -= usedCount;
@@ -1240,7 +1241,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     PosX = position.PosX,
                     PosY = position.PosY,
                     SymX = position.SymX,
-                    SymY = position.SymY
+                    SymY = position.SymY,
+                    SymZ = position.SymZ
                 });
             }
 
