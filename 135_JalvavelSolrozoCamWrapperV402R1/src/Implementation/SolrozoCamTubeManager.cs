@@ -446,7 +446,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                                     PosX = position.PosX,
                                     PosY = position.PosY,
                                     SymX = position.SymX,
-                                    SymY = position.SymY
+                                    SymY = position.SymY,
+                                    SymZ = position.SymZ
                                 });
                                 remaining -= used;
                             }
@@ -477,7 +478,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     PosX = position.PosX,
                     PosY = position.PosY,
                     SymX = position.SymX,
-                    SymY = position.SymY
+                    SymY = position.SymY,
+                    SymZ = position.SymZ
                 });
             }
             return positions;
