@@ -85,7 +85,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                     PosX = positionSrc.PosX,
                                     PosY = positionSrc.PosY,
                                     SymX = positionSrc.SymX,
-                                    SymY = positionSrc.SymY
+                                    SymY = positionSrc.SymY,
+                                    SymZ = positionSrc.SymZ
                                 };
 
                                 positions.Add(positionToAppend);
@@ -121,7 +122,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         PosX = positionSrc.PosX,
                         PosY = positionSrc.PosY,
                         SymX = positionSrc.SymX,
-                        SymY = positionSrc.SymY
+                        SymY = positionSrc.SymY,
+                        SymZ = positionSrc.SymZ
                     });
                 }
             }
