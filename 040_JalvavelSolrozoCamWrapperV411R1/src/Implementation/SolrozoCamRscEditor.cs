@@ -209,8 +209,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
         /// <summary>
         /// Returns null when there is no context, no resource or no trap. When traps exist, the
-        /// result is trap 11 with MinLength set to the length of trap 10. If only trap 10 exists,
-        /// the result is an otherwise empty TrapDoor that carries just MinLength.
+        /// result is trap 11 with MinLength set to the length of trap 10. Without trap 11 the
+        /// result is null.
         /// </summary>
         public TrapDoor GetTrapDoor()
         {
@@ -231,7 +231,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                     if (resource.Evacuation?.EvacuationTrap?.TrapList?.Count > 0)
                     {
-                        trapDoor = new TrapDoor();
+                        trapDoor = null;
 
                         foreach (ITrap trap in resource.Evacuation.EvacuationTrap.TrapList)
                         {
