@@ -194,8 +194,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
         }        
         
         /// <summary>
-        /// Returns null when there is no context, no resource or no traps. If there are traps but
-        /// neither number 10 nor 11, it returns an empty TrapDoor.
+        /// Returns null when there is no context, no resource or no traps, and when there is no
+        /// trap number 11.
         /// </summary>
         public TrapDoor GetTrapDoor() {
             double length = 0;
@@ -210,7 +210,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                     IRscEvacuation evacuation = cutMachineResource.Evacuation;
                     
                     if (evacuation?.EvacuationTrap?.TrapList?.Count > 0) {
-                        trapDoor = new TrapDoor();
+                        trapDoor = null;
                         
                         foreach (ITrap trap in cutMachineResource.Evacuation.EvacuationTrap.TrapList) {
                             // Trap 10 supplies only the minimum length. Trap 11 supplies every
