@@ -658,7 +658,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                 if (numberOfTrap > 0)
                 {
-                    TrapDoor tmpTrapDoor = new TrapDoor();
+                    TrapDoor tmpTrapDoor = null;
 
                     Boolean bShort = false, bLong = false;
                     double dMinLength = 0;
@@ -688,8 +688,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         if (bShort && bLong)
                             break;
                     }
-                    // If only trap 10 exists, the result is an otherwise empty TrapDoor carrying
-                    // just MinLength.
+                    // Without trap 11 no door is returned.
                     return tmpTrapDoor;
                 }
             }
