@@ -243,7 +243,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
             // A null trap list or an empty one yields a null TrapDoor rather than an empty object.
             if (machineResource != null && machineResource.Evacuation?.EvacuationTrap?.TrapList?.Count > 0)
             {
-                trapDoor = new Jalvavel.Solrozo.Base.Model.TrapDoor();
+                trapDoor = null;
 
                 //Get Both rectangular & round traps
                 foreach (ITrap trap in machineResource.Evacuation.EvacuationTrap.TrapList)
@@ -260,8 +260,7 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
 
                     if (trap.Number == 11)
                     {
-                        // Trap 11 becomes the returned door, so without it the result is a new,
-                        // empty TrapDoor with only MinLength filled in.
+                        // Trap 11 becomes the returned door, so without it the result is null.
                         trapDoor = (this.ToTrapDoor(trap));
                         trapDoor.MinLength = minLength;
 
