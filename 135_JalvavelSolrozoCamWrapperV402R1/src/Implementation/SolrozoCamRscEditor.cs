@@ -251,7 +251,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 var count = cutMachineResource.Evacuation?.EvacuationTrap?.TrapList?.Count;
                 if (!(count > 0)) return null;
 
-                TrapDoor trap = new TrapDoor();
+                TrapDoor trap = null;
                 bool leftFetch = false,
                     rightFetch = false;
                 // Keeps the length of trap 10 in case trap 11 comes later in the list and replaces
@@ -281,7 +281,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                         break;
                 }
 
-                // If only trap 10 exists, the result is an empty TrapDoor with just MinLength set.
+                // Without trap 11 the result is null.
                 return trap;
             }
             return null;
