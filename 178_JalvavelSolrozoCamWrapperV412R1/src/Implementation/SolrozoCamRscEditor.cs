@@ -191,7 +191,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // Null at any level or an empty trap list returns null.
                     if (trapDef?.EvacuationTrap?.TrapList?.Count > 0)
                     {
-                        trapDoorRetour = new Jalvavel.Solrozo.Base.Model.TrapDoor();
+                        trapDoorRetour = null;
                         
                         foreach (Actcut.ResourceManager.ITrap trap in pMachine.Evacuation.EvacuationTrap.TrapList)
                         {
@@ -210,8 +210,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             {
                                 // When trap 11 is met before trap 10, its MinLength is first set
                                 // to 0 and then overwritten when trap 10 is found; if no trap 11
-                                // exists, the returned object is the empty one built above with
-                                // only MinLength set.
+                                // exists, null is returned.
                                 trapDoorRetour = ToTrapDoor(trap);
                                 trapDoorRetour.MinLength = trapDoorLength;
                                 trapPunchFlag = true;
