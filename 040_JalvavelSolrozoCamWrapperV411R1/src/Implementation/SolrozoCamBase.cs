@@ -88,7 +88,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         public SolrozoCamBase()
         {
             // The handler is attached once per instance to the current domain; every instance
-            // created adds another subscription, and the constructor never removes it.
+            // created adds another subscription, and Dispose removes it again.
             if (appDomain == null)
             {
                 appDomain = AppDomain.CurrentDomain;
@@ -119,6 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
         public virtual void Dispose()
         {
+            appDomain.AssemblyResolve -= OnResolveAssembly;
         }
 
 
