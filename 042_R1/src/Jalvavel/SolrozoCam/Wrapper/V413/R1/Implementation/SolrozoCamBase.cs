@@ -72,6 +72,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
         public virtual void Dispose()
         {
+            currentDomain!.AssemblyResolve -= CurrentDomain_AssemblyResolve;
         }
 
         public bool CreateCustomFields(IContext context, string entityTableName, List<ISolrozoCamCustomField> customFields, bool fixError)
