@@ -120,7 +120,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         /// <inheritdoc />
         public virtual void Dispose()
         {
-            //Implement in derived class
+            _currentDomain.AssemblyResolve -= LoadFromCurrentFolder;
         }
 
         /// <inheritdoc />
