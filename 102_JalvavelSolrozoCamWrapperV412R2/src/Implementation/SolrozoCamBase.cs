@@ -81,8 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
         
         public SolrozoCamBase() {
             // This is always true in a constructor, so each instance adds its own AssemblyResolve
-            // handler to the current domain. The handler is never removed, not even in Dispose, so
-            // it keeps the instance alive for the life of the domain.
+            // handler to the current domain. Dispose removes the handler again.
             bool noAppDomain = this.mAppDomain == null;
             if (noAppDomain == true) {
                 this.mAppDomain = System.AppDomain.CurrentDomain;
@@ -105,7 +104,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation {
             }
         }
 
-        public virtual void Dispose() {}
+        public virtual void Dispose() {
+            this.mAppDomain.AssemblyResolve -= new ResolveEventHandler(this.CurrentDomain_AssemblyResolve);
+        }
 
         #region IL_BL
         /// <summary>
