@@ -107,7 +107,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 		public SolrozoCamBase()
 		{
 			// The handler is attached at most once for each instance. Every new instance attaches
-			// its own handler, though, and the base class never detaches it, not even in Dispose.
+			// its own handler, though, and Dispose detaches it again.
 			if (_currentDomain == null)
 			{
 				_currentDomain = AppDomain.CurrentDomain;
@@ -332,7 +332,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 		/// <summary>
 		/// arrêt de l'exécution du Wrapper
 		/// </summary>
-		public virtual void Dispose() { }
+		public virtual void Dispose()
+		{
+			_currentDomain.AssemblyResolve -= CurrentDomain_AssemblyResolve;
+		}
 	}
 
 
