@@ -70,7 +70,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
         public virtual void Dispose()
         {
-                // Do nothing
+            _appDomain.AssemblyResolve -= _appDomain_AssemblyResolve;
         }
 
         /// <summary>
