@@ -112,7 +112,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         public virtual void Dispose()
         {
-
+            appDomain.AssemblyResolve -= ResolveAssembly;
         }
 
         /// <summary>
