@@ -247,7 +247,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				Wpm.Implement.Manager.ITransaction t = null;
 				if (fixError == true)
 				{
-					t = mContext.CreateTransaction();
+					t = SolrozoCamHelper.ToContext(Context).CreateTransaction();
 				}
 
 
@@ -279,7 +279,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			catch (Exception)
 			{
 
-				return false;
+				// Any failure is reported as an error in the configuration.
+				return true;
 			}
 
 
@@ -366,10 +367,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			Wpm.Implement.Manager.IParameterValue parameterValue;
 			T Value = default(T);
 			bool res = false;
-			parameterValue = mContext.ParameterSetManager.GetParameterValue(tabName, valueName);
+			parameterValue = SolrozoCamHelper.ToContext(Context).ParameterSetManager.GetParameterValue(tabName, valueName);
 			// The stored value must have exactly type T, or the cast throws. That is why the
 			// callers pass (long)1, true and 100d; the exception reaches CheckGlobalConfiguration,
-			// which then returns false.
+			// which then returns true.
 			Value = (T)parameterValue.GetValue();
 			// True means the stored value differed. This is still returned after the value has
 			// been corrected.
