@@ -360,10 +360,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
                 if (fixError)
                 {
-                    // This uses the cached inner context field directly. Context must have been
-                    // read at least once before this call, or the call fails. That failure is
-                    // caught below and reported as false.
-                    trans = this.context.CreateTransaction();
+                    // This goes through the Context property, so the context is created for the
+                    // current model when needed.
+                    trans = SolrozoCamHelper.ToContext(this.Context).CreateTransaction();
                 }
 
                 // The first result is assigned and the rest are OR-ed in, so every parameter is
@@ -388,7 +387,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             }
             catch
             {
-                return false;
+                // Any failure is reported as an error in the configuration.
+                return true;
             }
         }
 
@@ -495,10 +495,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             T valueTmp = default(T);
             bool valueDiffers = false;
 
-            valueParam = this.context.ParameterSetManager.GetParameterValue(owner, propertyName);
+            valueParam = SolrozoCamHelper.ToContext(this.Context).ParameterSetManager.GetParameterValue(owner, propertyName);
             // The cast requires the stored value to be exactly of type T, for example a boxed long
             // for the long parameters. A different boxed type throws, which
-            // CheckGlobalConfiguration turns into false.
+            // CheckGlobalConfiguration turns into true.
             valueTmp = (T)valueParam.GetValue();
             // EqualityComparer is used so that value types and strings compare by value without
             // boxing-related mistakes.
