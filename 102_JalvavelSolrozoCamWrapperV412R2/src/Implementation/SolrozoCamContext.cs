@@ -310,7 +310,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 // A transaction exists only when fixing. Each check writes into it, and it is
                 // saved once at the end, only if some value differed.
                 if (fixError)
-                    transaction = this._context.CreateTransaction();
+                    transaction = SolrozoCamHelper.ToContext(Context).CreateTransaction();
 
                 // PlateStackingDefaultValue is checked twice with the same expected value. The
                 // second check finds nothing to fix after the first has set it.
@@ -328,8 +328,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     transaction);
 
                 // Any exception, including one from an unknown parameter or a type mismatch in the
-                // cast, makes the method return false. That looks the same as "all values
-                // correct".
+                // cast, makes the method return true, as a configuration error.
                 if (fixError == true && retorno == true)
                     transaction.Save();
 
@@ -337,7 +336,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
             catch (Exception)
             {
-                return false;
+                return true;
             }
         }
 
@@ -416,7 +415,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             T currentValue = default(T);
             bool toFix = false;
 
-            IParameterValue parameterValue = _context.ParameterSetManager.GetParameterValue(keyName, valueName);
+            IParameterValue parameterValue = SolrozoCamHelper.ToContext(Context).ParameterSetManager.GetParameterValue(keyName, valueName);
             // Unboxing cast: T must match the stored type exactly. For example, a long parameter
             // read as int throws InvalidCastException.
             currentValue = (T)parameterValue.GetValue();
