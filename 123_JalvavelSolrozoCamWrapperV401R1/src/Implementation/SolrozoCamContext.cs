@@ -340,15 +340,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // fixError is false and must not save with it.
                 if (fixError == true)
                 {
-                    // This uses the field directly, so the Context property must have been read
-                    // first. Otherwise the field is null and the call throws, which the catch
-                    // turns into false.
-                    transaction = this.context.CreateTransaction();
+                    // This goes through the Context property, so the context is created for the
+                    // current model when needed.
+                    transaction = SolrozoCamHelper.ToContext(this.Context).CreateTransaction();
                 }
                 // Each call returns true when the stored value differs from the expected one. The
                 // results are OR-ed, so the method returns true if any parameter was wrong, or was
-                // corrected in fix mode. It returns false both when everything matched and when an
-                // exception occurred.
+                // corrected in fix mode, and when an exception occurred. It returns false when
+                // everything matched.
                 retValue = CheckParameter(fixError, "Context", "ParameterCrossMultiPart_1", 1L, transaction);
 
                 retValue |= CheckParameter(fixError, "Context", "ForcedBevelLength", 1L, transaction);
@@ -370,7 +369,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             }
             catch (Exception)
             {
-                return false;
+                return true;
             }
         }
 
@@ -461,9 +460,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
         private bool CheckParameter<T>(bool fixError, string strParameterSetName, string strParameterName, T checkedValue, ITransaction transaction)
         {
-            var parameter = this.context.ParameterSetManager.GetParameterValue(strParameterSetName, strParameterName);
+            var parameter = SolrozoCamHelper.ToContext(this.Context).ParameterSetManager.GetParameterValue(strParameterSetName, strParameterName);
             // The cast needs the stored value to have exactly type T. For example, a long checked
-            // as 1L will not work as an int, and an InvalidCastException surfaces as false from
+            // as 1L will not work as an int, and an InvalidCastException surfaces as true from
             // CheckGlobalConfiguration.
             T value = (T)parameter.GetValue();
 
