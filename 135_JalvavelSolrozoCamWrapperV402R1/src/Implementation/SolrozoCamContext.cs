@@ -307,10 +307,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         if (fixError)
         {
           // A transaction exists only in fix mode. Every corrected parameter is saved into it, and
-          // it is committed once, and only if at least one value differed. The internal context
-          // must already be loaded through Context, because this method uses internalContext
-          // directly.
-          translation = this.internalContext.CreateTransaction();
+          // it is committed once, and only if at least one value differed. The context goes
+          // through Context, so it is loaded for the current model when needed.
+          translation = this.Context.ToContext().CreateTransaction();
         }
 
         // The first result is assigned and the rest are OR-ed in, so true means at least one
@@ -337,9 +336,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
       }
       catch (System.Exception)
       {
-        // Any failure, including a type mismatch or a missing context, is reported as false, the
-        // same as "no error found".
-        return false;
+        // Any failure, including a type mismatch or a missing context, is reported as an error
+        // in the configuration.
+        return true;
       }
     }
 
@@ -430,9 +429,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
       bool fixError, string klass, string key, T defaultvalue, Wpm.Implement.Manager.ITransaction translation)
     {
       Wpm.Implement.Manager.IParameterValue myParameter;
-      myParameter = this.internalContext.ParameterSetManager.GetParameterValue(klass, key);
+      myParameter = this.Context.ToContext().ParameterSetManager.GetParameterValue(klass, key);
       // The cast needs the stored value to be exactly of type T. A long default checked against a
-      // stored int throws InvalidCastException, and CheckGlobalConfiguration then returns false.
+      // stored int throws InvalidCastException, and CheckGlobalConfiguration then returns true.
       var currentvalue = (T)myParameter.GetValue();
 
       bool hasError = !System.Collections.Generic.EqualityComparer<T>.Default.Equals(defaultvalue, currentvalue);
