@@ -278,9 +278,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         }
 
         /// <summary>
-        /// This uses the cached context field directly, so the Context property must have been read
-        /// first. Returns true when at least one parameter differs from its expected value, and
-        /// false on any exception.
+        /// This goes through the Context property, so the context is created for the current model
+        /// when needed. Returns true when at least one parameter differs from its expected value,
+        /// and on any exception.
         /// </summary>
         public bool CheckGlobalConfiguration(bool fixError)
         {
@@ -293,11 +293,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 {
                     // Changes are collected in one transaction and saved together only when
                     // something was changed.
-                    transaction = this.context.CreateTransaction();
+                    transaction = Context.ToContext().CreateTransaction();
                 }
 
                 // The expected value's type must match the stored type exactly. 1L is a long and
-                // 100d is a double, and a mismatched cast throws, so the method returns false.
+                // 100d is a double, and a mismatched cast throws, so the method returns true.
                 result = CheckParameter(fixError, Entity.String.ModelKernel, Parameter.InSizeDoubleToSingleThreshold, 1L, transaction);
                 result |= CheckParameter(fixError, Entity.String.ModelKernel, Entity.String.CheckParameterKey2, 1L, transaction);
                 result |= CheckParameter(fixError, Entity.String.ModelKernel, Entity.String.CheckParameterKey3, 1L, transaction);
@@ -313,7 +313,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             }
             catch (Exception)
             {
-                result = false;
+                result = true;
             }
 
             return result;
@@ -404,7 +404,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// </summary>
         private bool CheckParameter<T0>(bool fixError, string section, string key, T0 value, ITransaction transaction)
         {
-            IParameterValue parameterValue = this.context.ParameterSetManager.GetParameterValue(section, key);
+            IParameterValue parameterValue = Context.ToContext().ParameterSetManager.GetParameterValue(section, key);
             T0 val = (T0)(object)parameterValue.GetValue();
             bool flag = !EqualityComparer<T0>.Default.Equals(value, val);
             if (fixError && flag)
