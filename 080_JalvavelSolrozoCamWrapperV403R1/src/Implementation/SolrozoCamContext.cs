@@ -375,7 +375,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             catch (System.Exception)
             {
-                return false;
+                // Any failure is reported as an error in the configuration.
+                return true;
             }
         }
 
