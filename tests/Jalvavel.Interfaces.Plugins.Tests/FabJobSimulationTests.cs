@@ -127,6 +127,17 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void The_indicator_names_of_nine_and_fourteen_letters_get_their_kind()
+        {
+            MethodInfo kind = typeof(ImportHelper).Assembly.GetType("Jalvavel.Interfaces.Plm.FabJobSimulation.Xml.PIHelper")
+                .GetMethod("StringToFabJobPiType", BindingFlags.Static | BindingFlags.NonPublic);
+
+            Assert.Equal(FabJobPiType.wippeakls, kind.Invoke(null, new object[] { " WipPeakLS " }));
+            Assert.Equal(FabJobPiType.avg_processing, kind.Invoke(null, new object[] { "avg_processing" }));
+            Assert.Equal(FabJobPiType.avg_loss_value, kind.Invoke(null, new object[] { "avg_loss_value" }));
+        }
+
+        [Fact]
         public void The_options_come_back_from_their_xml_as_the_export_stores_them()
         {
             var options = new ExportOptions { ExePath = "/opt/sim/guisim", ShowsPreview = true, DeleteFiles = false, MinSimulVersion = "2024-03-01" };
