@@ -45,8 +45,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             List<int> cutNestingIdList=new List<int>();
 
-            // A cutMachineId of -1 means no machine filter: cutNestingIdList stays empty and every
-            // nesting found by name is returned.
+            // A cutMachineId of -1 means no machine filter, and every nesting found by name is
+            // returned.
             if (cutMachineId != -1)
             {
                 machineList = Actcut.ResourceManager.MachineManager.GetCut3DCellEntityList(ctx);
@@ -82,15 +82,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 }        
             }
 
-            if (cutNestingIdList.Count > 0)
+            if (cutMachineId != -1)
             {
                 if(nestingTubeEntityList != null && nestingTubeEntityList.Count >0)
                 {
                     List<IEntity> entityTubeToRemove = new List<IEntity>();
                     foreach(var nestingTube in nestingTubeEntityList)
                     {
-                         // Only reached when the machine list matched cutMachineId; any nesting
-                         // whose machine field differs from the collected Id32 values is dropped.
+                         // Only reached when a machine is given; any nesting whose machine field
+                         // differs from the collected Id32 values is dropped.
                          var cutNestingId = nestingTube.GetFieldValueAsInt(bx.yx(21936));  
                          if(!cutNestingIdList.Contains(cutNestingId))
                             entityTubeToRemove.Add(nestingTube);
@@ -252,13 +252,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     SolrozoCamCuttingMachine cuttingMachine;
 
-                    // On failure machineId is left unchanged and the loop continues, so the next
-                    // item with the same WsId tries the lookup again; machine keeps its value from
-                    // the last successful lookup.
+                    // On failure machineId is reset and the loop continues, so the next item
+                    // looks up its machine again.
                     if (!GetCurrentCuttingMachine(materialData.WsName, out cuttingMachine, out machine))
                     {
                         RaiseSolrozoCAMError(bx.yx(23851) + materialData.WsName + bx.yx(24296));  
 
+                        machineId = -1;
                         continue;
                     }
                     
