@@ -70,9 +70,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 					nestingTubeEntityList.Add(workshopTubeProfileEntity);
 				}
 			}
-			// When no cell passed the filter above, every record found by name is returned
-			// unfiltered, both for cutMachineId == -1 and for a machine id that matched nothing.
-			if(cut3DWithFlagNeedReprogram.Count>0)
+			// With cutMachineId == -1 every record found by name is returned unfiltered; a machine
+			// id that matched no cell returns none.
+			if(cutMachineId!=-1)
 			{
 				if(nestingTubeEntityList!=null && nestingTubeEntityList.Count>0)
 				{
@@ -201,9 +201,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 						{
 
 							RaiseSolrozoCAMError("N " + materialData.WsName + " MACHINE");
-							// workshopId is left unchanged on failure, so the next item with the
-							// same WsId tries to resolve again and solrozoCam3DMachine may still hold
-							// the previous workshop's machine.
+							// workshopId is reset on failure, so the next item resolves its
+							// machine again.
+							workshopId = -1;
 							continue;
 						}
 
