@@ -37,8 +37,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             var context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
 
             List<int> cellIds = new List<int>();
-            // A value of -1 disables machine filtering: cellIds stays empty, so the removal pass
-            // below is skipped and every matching nesting tube is returned.
+            // A value of -1 disables machine filtering: the removal pass below is skipped and every
+            // matching nesting tube is returned.
             if (cutMachineId != -1L)
             {
                 var cut3DCellList = MachineManager.GetCut3DCellEntityList(context);
@@ -63,9 +63,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     ((IList)nestingTubeEntityList).Add(piece);
             }
 
-            // If a machine id was given but no cell matches it, cellIds is empty and nothing is
-            // removed, so the unfiltered list is returned rather than an empty one.
-            if (cellIds.Count > 0 && nestingTubeEntityList != null && nestingTubeEntityList.Count > 0)
+            // If a machine id was given but no cell matches it, cellIds is empty and every nesting
+            // is removed.
+            if (cutMachineId != -1L && nestingTubeEntityList != null && nestingTubeEntityList.Count > 0)
             {
                 // Removals are collected first and applied after the loop, because removing from
                 // the list while enumerating it would invalidate the enumerator.
@@ -176,11 +176,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // interleaved workshops cause repeated lookups.
                 if (workshopId == -1 || materialData.WsId != workshopId)
                 {
-                    // On a failed lookup workshopId is left unchanged, so the next entry with the
-                    // same workshop retries the lookup.
+                    // On a failed lookup workshopId is reset, so the next entry looks up its machine
+                    // again.
                     if (!IsCutMachineExcluded(materialData.WsName, out cuttingMachine, out cutmachine))
                     {
                         RaiseSolrozoCAMError(Traduction.TradWord("DERATIER") + materialData.WsName + " " + Traduction.TradWord("NOT_FOUND"));
+                        workshopId = -1;
                         continue;
                     }
                     workshopId = materialData.WsId;
