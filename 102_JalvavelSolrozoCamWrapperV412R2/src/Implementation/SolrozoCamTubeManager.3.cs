@@ -118,7 +118,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         }
         /// <summary>
         /// The result holds nestings and unused tubes whose name matches tubeName under LIKE,
-        /// limited to the machine's 3D cells when any exist for cutMachineId.
+        /// limited to the machine's 3D cells unless cutMachineId is -1.
         /// </summary>
         public Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntityList FindNestingTube(string tubeName, long cutMachineId)
         {
@@ -156,9 +156,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
             #endregion
             #region Remove invalid cut machine
-            // With no cell ids (no machine given, or none found), nothing is removed and every
-            // name match is returned.
-            if (id3DList.Count > 0 && nestingTubeEntityList != null && nestingTubeEntityList.Count > 0)
+            // With no machine given, nothing is removed and every name match is returned.
+            if (cutMachineId != -1 && nestingTubeEntityList != null && nestingTubeEntityList.Count > 0)
             {
                 // Entities to drop are collected first and removed after the loop, so the list is
                 // not changed while it is being enumerated.
