@@ -48,10 +48,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     if (!this.GetCutMachineWithCut3DMachineInfomation(item.WsName, out cutMachine, out cut3DMachine_V))
                     {
                         this.RaiseSolrozoCAMError("WP[" + item.WsName + "]는 존재하지 않습니다.");
+                        wsId = -1;
                         continue;
                     }
-                    // wsId is updated only after a successful lookup. A failed workplace is
-                    // therefore looked up again for every item that carries it.
+                    // wsId is updated only after a successful lookup and reset after a failed
+                    // one, so the next item looks up its machine again.
                     wsId = item.WsId;
                 }
 
