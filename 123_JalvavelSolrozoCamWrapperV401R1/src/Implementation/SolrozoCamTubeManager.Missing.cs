@@ -91,7 +91,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 if (workShopId == -1 || material.WsId != workShopId)
                 {
                     if (!GetWorkshop(material.WsName, out SolrozoCamCuttingMachine cuttingMachine, out cutMachine))
+                    {
+                        workShopId = -1;
                         continue;
+                    }
                     workShopId = material.WsId;
                 }
                 if (cutMachine != null)
