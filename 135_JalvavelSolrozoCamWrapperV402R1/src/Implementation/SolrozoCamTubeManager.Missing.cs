@@ -188,7 +188,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 if (workShopId == -1 || material.WsId != workShopId)
                 {
                     if (!GetCuttingMachine(material.WsName, out SolrozoCamCuttingMachine cuttingMachine, out cutMachine))
+                    {
+                        workShopId = -1;
                         continue;
+                    }
                     workShopId = material.WsId;
                 }
                 if (cutMachine != null)
