@@ -177,11 +177,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 // materials from the same workshop reuse one machine.
                 if (workShopId == -1 || material.WsId != workShopId)
                 {
-                    // On failure the material is skipped and workShopId is left unchanged, so the
-                    // next material triggers another lookup.
+                    // On failure the material is skipped and workShopId is reset, so the next
+                    // material triggers another lookup.
                     if (!GetMachine(material.WsName, out wa, out cutMachine))
                     {
                         RaiseSolrozoCAMError(bx.yx(19208) + material.WsName + bx.yx(19124));
+                        workShopId = -1;
                         continue;
                     }
                     workShopId = material.WsId;
