@@ -943,11 +943,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var cff = SolrozoCamCustomFields();
 
             // Fields on the result part are created only when the machinable-part fields succeed,
-            // and the second outcome does not affect the return value.
+            // and the result is that of the second call.
             if (this.CreateCustomFields(lContext, machinablePartId, cff, fixError))
             {
-                _ = this.CreateCustomFields(lContext, resultPartId, cff, fixError);
-                return true;
+                return this.CreateCustomFields(lContext, resultPartId, cff, fixError);
             }
 
             return false;
