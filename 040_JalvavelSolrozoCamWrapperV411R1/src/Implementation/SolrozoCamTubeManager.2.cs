@@ -269,11 +269,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // The ToolPart fields are created only when the project-information fields succeed. A
             // failure on the first category returns false without touching the second.
             if (CreateCustomFields(context, EntityReferenceTableName, referencesPiecesCopeauCustomFields, fixError))
-                CreateCustomFields(context, EntityToProduceReferenceTableName, referencesPiecesCopeauCustomFields, fixError);
+                return CreateCustomFields(context, EntityToProduceReferenceTableName, referencesPiecesCopeauCustomFields, fixError);
             else
                 return false;
-
-            return true;
         }
 
         #endregion
