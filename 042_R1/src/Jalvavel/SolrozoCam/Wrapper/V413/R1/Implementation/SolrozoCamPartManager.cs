@@ -727,7 +727,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
 
     /// <summary>
     /// Machinable part fields are created only when the part fields succeed; the second result is
-    /// ignored and true is returned.
+    /// returned.
     /// </summary>
     public bool CheckCustomFields(bool fixError)
     {
@@ -735,8 +735,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
         List<ISolrozoCamCustomField> listCustom = CreateListCustomFields();
         if (CreateCustomFields(context, ComponentCommon._ENT_PART, listCustom, fixError))
         {
-            CreateCustomFields(context, ComponentCommon._ENT_MACHINABLE_PART, listCustom, fixError);
-            return true;
+            return CreateCustomFields(context, ComponentCommon._ENT_MACHINABLE_PART, listCustom, fixError);
         }
 
         return false;
