@@ -276,12 +276,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             var customFieldWithCategoryList = GetCustomFields();
 
             // The 3D part category is handled only when the bar list category succeeds, and its
-            // own result is ignored: the method returns true as soon as the bar list fields
-            // succeed.
+            // own result is returned.
             if (CreateCustomFields(context, SolrozoCAMConstants.BarListCategoryName, customFieldWithCategoryList, fixError))
             {
-                CreateCustomFields(context, SolrozoCAMConstants.Machining3DPartCategoryName, customFieldWithCategoryList, fixError);
-                return true;
+                return CreateCustomFields(context, SolrozoCAMConstants.Machining3DPartCategoryName, customFieldWithCategoryList, fixError);
             }
             return false;
         }
