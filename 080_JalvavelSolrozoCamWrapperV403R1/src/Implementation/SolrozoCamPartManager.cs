@@ -798,11 +798,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = this.cbc.Context;
             List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField> bradavanCustomField = this.CreateCustomFieldsList();
             // The _CUTTING_OBJECT fields are created only when the _MACHINABLE_PART fields
-            // succeed. Their own result does not affect the return value.
+            // succeed. Their own result is the return value.
             if (this.CreateCustomFields(context, "_MACHINABLE_PART", bradavanCustomField, fixError))
             {
-                this.CreateCustomFields(context, "_CUTTING_OBJECT", bradavanCustomField, fixError);
-                return true;
+                return this.CreateCustomFields(context, "_CUTTING_OBJECT", bradavanCustomField, fixError);
             }
             return false;
         }
