@@ -228,11 +228,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = SolrozoCamContext.Context;
             List<ISolrozoCamCustomField> customFieldDef = GetCamCustomField();
             // The tube field file is updated only when the stock fields succeed. Both use the same
-            // definitions, and the method returns true even if the second call fails.
+            // definitions, and the result of the second call is returned.
             if (CreateCustomFields(context, TRADUCTION_STOCK_FIELDS_FILENAME, customFieldDef, fixError))
             {
-                CreateCustomFields(context, TRADUCTION_NESTING_TUBE_FIELDS_FILENAME, customFieldDef, fixError);
-                return true;
+                return CreateCustomFields(context, TRADUCTION_NESTING_TUBE_FIELDS_FILENAME, customFieldDef, fixError);
             }
 
             return false;
