@@ -636,11 +636,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             var context = SolrozoCamContext.Context;
             var customFields = GetRequiredCustomFields();
             // Mapping-item fields are created only when the campaign-item step succeeds, and their
-            // own outcome does not change the returned value.
+            // own outcome is the returned value.
             if (CreateCustomFields(context, SolrozoCamCampaignItem.EntityName, customFields, fixError))
             {
-                CreateCustomFields(context, SolrozoCamMappingItem.EntityName, customFields, fixError);
-                return true;
+                return CreateCustomFields(context, SolrozoCamMappingItem.EntityName, customFields, fixError);
             }
             return false;
         }
