@@ -224,7 +224,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
         /// <summary>
         /// NestingTube fields are required, and a failure there returns false. NestingCorner fields
-        /// are created too, but their result is ignored.
+        /// are created too, and their result is returned.
         /// </summary>
         public bool CheckCustomFields(bool fixError)
         {
@@ -234,8 +234,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             {
                 return false;
             }
-            CreateCustomFields(context, "NestingCorner", customFields, fixError);
-            return true;
+            return CreateCustomFields(context, "NestingCorner", customFields, fixError);
         }
 
         public bool DeleteBarList(List<string> removedBarList, bool deleteAllItems = false)
