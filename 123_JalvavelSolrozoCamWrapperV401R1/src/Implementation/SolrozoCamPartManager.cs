@@ -1306,12 +1306,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             var context = _solrozoCamContext.Context;
             var fields = GetAllCustomFields();
-            // Only the result for the first entity type decides the return value. The second
-            // creation is attempted, but its outcome is ignored.
+            // A failure for the first entity type returns false; otherwise the second creation
+            // decides the return value.
             if (!CreateCustomFields(context, bu.xn(21445), fields, fixError))
                 return false;
-            CreateCustomFields(context, bu.xn(21377), fields, fixError);
-            return true;
+            return CreateCustomFields(context, bu.xn(21377), fields, fixError);
         }
 
         /// <summary>
