@@ -498,16 +498,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             var context = this.SolrozoCamContext.Context;
             var customFieldList = CreateCustomFieldsDefinition();
 
-            // A failure on the sequenced nesting table returns false. The result for the
-            // to-produce reference tube table is ignored.
+            // A failure on the sequenced nesting table returns false. Otherwise the result for the
+            // to-produce reference tube table is returned.
             if (!this.CreateCustomFields(context, EntitySequencedNestingTable, customFieldList, fixError))
             {
                 return false;
             }
 
-            this.CreateCustomFields(context, EntityProduceReferenceTube, customFieldList, fixError);
-
-            return true;
+            return this.CreateCustomFields(context, EntityProduceReferenceTube, customFieldList, fixError);
         }
 
         public bool DeleteBarList(List<string> removedBarList, bool deleteAllItems = false)
