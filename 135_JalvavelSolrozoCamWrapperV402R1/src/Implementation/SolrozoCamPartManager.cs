@@ -615,12 +615,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			var customFieldList = this.CreateCustomFieldList();
 
 			// The second set of custom fields is only checked when the first one succeeded. Its
-			// outcome does not change the return value.
+			// outcome is the return value.
 			if (this.CreateCustomFields(context, bu.xm(2902), customFieldList, fixError))
 			{
-				this.CreateCustomFields(context, bu.xm(2037), customFieldList, fixError);
-
-				return true;
+				return this.CreateCustomFields(context, bu.xm(2037), customFieldList, fixError);
 			}
 
 			return false;
