@@ -292,8 +292,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 return false;
             }
 
-            this.CreateCustomFields(context, SolrozoConstants.EntityPart.TreeItem.TO_PRODUCE_REFERENCE_TUBE, fieldList, fixError);
-            return true;
+            return this.CreateCustomFields(context, SolrozoConstants.EntityPart.TreeItem.TO_PRODUCE_REFERENCE_TUBE, fieldList, fixError);
         }
         #endregion
 
