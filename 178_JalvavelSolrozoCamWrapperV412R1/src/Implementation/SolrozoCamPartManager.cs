@@ -851,11 +851,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             var context = isContext.Context;
             List<ISolrozoCamCustomField> customFields = GetSolrozoCamCustomFieldList();
             // Fields are added to _MACHINABLE_PART only when creating them on
-            // _PCE_PROFILE_DEFINITION succeeded; its own outcome does not change the result.
+            // _PCE_PROFILE_DEFINITION succeeded; its own outcome is the result.
             if (CreateCustomFields(context, "_PCE_PROFILE_DEFINITION", customFields, fixError))
             {
-                CreateCustomFields(context, "_MACHINABLE_PART", customFields, fixError);
-                return true;
+                return CreateCustomFields(context, "_MACHINABLE_PART", customFields, fixError);
             }
             return false;
         }
