@@ -230,7 +230,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         /// <summary>
         /// Creates the custom fields on two targets. Failure on the first stops and returns false;
-        /// the result for the second is ignored, so true only reflects the first.
+        /// otherwise the result for the second is returned.
         /// </summary>
         public bool CheckCustomFields(bool fixError)
         {
@@ -240,8 +240,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             {
                 return false;
             }
-            base.CreateCustomFields(context, "2a4fd4a4-8b44-409e-a102-da4bb5bc495b", customFieldList, fixError);
-            return true;
+            return base.CreateCustomFields(context, "2a4fd4a4-8b44-409e-a102-da4bb5bc495b", customFieldList, fixError);
         }
 
         /// <summary>
