@@ -102,8 +102,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 
                         if (grant.HMillEnabled && parthole.ToolCode.Contains("PM-"))
                         {
-                            this.DraftMacroTools(context: context, m: parthole);
-                            return;
+                            if (this.DraftMacroTools(context: context, m: parthole))
+                                return;
                         }
 
                         AlignmentMode trimPathStart_ = AlignmentMode.Auto;
