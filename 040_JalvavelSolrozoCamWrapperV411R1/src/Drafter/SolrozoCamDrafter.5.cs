@@ -137,10 +137,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
                 if (grants.HMillEnabled == true && hole.ToolCode.Contains(global::bx.yx(17967)))
                 {
-                    // Unlike the milling branch, the result is ignored, so a hole with no macro
-                    // tools gets no tooling at all.
-                    xj(context, hole);
-                    return;
+                    // As in the milling branch, a hole with no macro tools falls through to the
+                    // contour cut.
+                    if (xj(context, hole))
+                        return;
                 }
 
                 var direction = JoiningStyle.Auto;
