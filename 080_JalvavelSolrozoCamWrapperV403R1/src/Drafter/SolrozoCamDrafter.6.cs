@@ -108,8 +108,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 
                 if (solrozoCamDrafterToolingGrants.HMillEnabled && hole.ToolCode.Contains(Nested.HM_TOOL_CODE))
                 {
-                    ExportHMill(context, hole);
-                    return;
+                    if (ExportHMill(context, hole))
+                        return;
                 }
 
                 // Holes in the key 22 list are cut with the right-hand side forced. All others
