@@ -100,8 +100,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                             }
                             if (toolingGrants.HMillEnabled && hole.ToolCode.Contains("HMILL"))
                             {
-                                AddHMillHole(context, hole);
-                                break;
+                                if (AddHMillHole(context, hole))
+                                    break;
                             }
                             var machiningSide = HandleLR.Auto;
                             if (isCylindrical)
