@@ -104,9 +104,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             if (pSolrozoCamDrafterToolingGrants.HMillEnabled &&
                 pnchTool.ToolCode.Contains(SolrozoCamDrafterRscEditor.Constants.strMillLocations))
             {
-                this.CreateRscEditorMilling(pContext, pnchTool);
-                // Nothing else to do. Return!
-                return;
+                // Nothing else to do when the milling was created. Return!
+                if (this.CreateRscEditorMilling(pContext, pnchTool))
+                    return;
             }
 
             // By default the machining side is chosen automatically. Pointed holes start on the right side.
