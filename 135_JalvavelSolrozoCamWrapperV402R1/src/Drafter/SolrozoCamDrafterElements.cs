@@ -85,8 +85,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 					}
 					if (grants.HMillEnabled && partTooling.ToolCode.Contains("_RETURN"))
 					{
-						Drill2(context, partTooling);
-						break;
+						if (Drill2(context, partTooling))
+							break;
 					}
 					
 					var sawcutPosition = Direction.Auto; 
