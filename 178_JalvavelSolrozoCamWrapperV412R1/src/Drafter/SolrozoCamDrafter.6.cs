@@ -106,8 +106,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                                 }
                             if (toolingGrants.HMillEnabled && pi.ToolCode.Contains("S_"))
                             {
-                                DrafterMacroTool(context, pi);
-                                break;
+                                if (DrafterMacroTool(context, pi))
+                                    break;
                             }
                             sections prefTab = sections.Auto;
                             if (skipAll)
