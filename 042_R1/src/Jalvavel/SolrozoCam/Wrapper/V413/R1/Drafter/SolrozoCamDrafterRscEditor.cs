@@ -273,9 +273,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                     if (hole == null && diameter <= tDil.Diameter)
                     {
                         // Connect tools are left out of the largest-drill pick by comparing the
-                        // first three characters. Parent names shorter than three characters throw
-                        // here.
-                        if (!tDil.Parent.Name.Substring(0, 3).Contains(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3)))
+                        // first three characters. Parent names shorter than three characters are
+                        // not connect tools.
+                        if (!tDil.Parent.Name.StartsWith(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3), StringComparison.Ordinal))
                         {
                             diameter = tDil.Diameter;
                             tmp = tDil.IdentString.ToString();
