@@ -233,9 +233,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     // at 0, so result is set to it. After that, a drill whose diameter is smaller
                     // than the current choice, or whose parent name has "TPT" in its first three
                     // characters, is compared with a null code and skipped. The last remaining
-                    // drill wins. The parent name must have at least three characters, or
-                    // Substring throws.
-                    if (hole != null || resultDiameter > drill.Diameter || (drill.Parent.Name.Substring(0, 3).Contains("TPT")))
+                    // drill wins.
+                    if (hole != null || resultDiameter > drill.Diameter || (drill.Parent.Name.StartsWith("TPT", StringComparison.Ordinal)))
                     {
                         if (drill.IdentString.ToString() != (hole != null ? hole.ToolCode : null)) continue;
                     }
