@@ -231,10 +231,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                         // large as the one already chosen. For matches of 8 then 6, the 8 is kept.
                         if (hole == null || selectedtolDiameter <= toolDrill.Diameter)
                         {
-                            // Substring(0, 3) throws ArgumentOutOfRangeException when the parent
-                            // name is shorter than three characters. Tools whose parent name
-                            // starts with the text checked here are skipped.
-                            bool isVertex = toolDrill.Parent.Name.Substring(0, 3).Contains("STE");
+                            // Tools whose parent name starts with the text checked here are
+                            // skipped.
+                            bool isVertex = toolDrill.Parent.Name.StartsWith("STE", System.StringComparison.Ordinal);
                             if (!isVertex && toolDrill.IdentString.ToString() == (hole != null ? hole.ToolCode : null))
                             {
                                 selectedtolDiameter = toolDrill.Diameter;
