@@ -224,10 +224,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     // With a hole, any drill whose ident string differs from hole.ToolCode is
                     // skipped. Without a hole, hole?.ToolCode is null, so a drill is skipped when
                     // it is narrower than the widest kept so far or its name prefix holds the
-                    // preholing prefix. The name must be at least 3 characters long, or Substring
-                    // throws. The result is then the widest non-preholing drill; among equal
-                    // widths the later one wins. For widths 6, 10, 10 the second 10 is kept.
-                    if (null != hole || width > drill.Diameter || drill.Parent.Name.Substring(0, 3).Contains(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3)))
+                    // preholing prefix. The result is then the widest non-preholing drill; among
+                    // equal widths the later one wins. For widths 6, 10, 10 the second 10 is kept.
+                    if (null != hole || width > drill.Diameter || drill.Parent.Name.StartsWith(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3), StringComparison.Ordinal))
                     {
                         if (drill.IdentString.ToString() != hole?.ToolCode)
                             continue;
