@@ -62,9 +62,14 @@ internal sealed partial class ci
 
 		internal void ReadBytes(byte[] buffer, int offset, int count)
 		{
-			int num = stream.Read(buffer, offset, count);
-			// Position counts bits, so bytes are shifted by three.
-			Position += num << 3;
+			int num;
+			while (count > 0 && (num = stream.Read(buffer, offset, count)) > 0)
+			{
+				// Position counts bits, so bytes are shifted by three.
+				Position += num << 3;
+				offset += num;
+				count -= num;
+			}
 		}
 	}
 }
