@@ -495,8 +495,13 @@ internal sealed class DeflateHelpers
 
         internal void ReadBytes(byte[] data, int offset, int count)
         {
-            int read = stream.Read(data, offset, count);
-            position += read << 3;
+            int read;
+            while (count > 0 && (read = stream.Read(data, offset, count)) > 0)
+            {
+                position += read << 3;
+                offset += read;
+                count -= read;
+            }
         }
     }
 
