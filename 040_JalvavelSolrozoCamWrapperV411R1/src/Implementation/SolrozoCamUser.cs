@@ -48,6 +48,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             }
             catch
             {
+                user = null;
                 RaiseSolrozoCAMError(Green.f);
             }
 
