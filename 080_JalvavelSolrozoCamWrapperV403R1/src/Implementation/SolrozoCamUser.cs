@@ -71,8 +71,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             catch (Exception)
             {
-                // On failure the error is raised and the method still returns, reporting whether a
-                // user from an earlier call remains set.
+                // On failure the user is cleared, the error is raised and the method returns false.
+                user = null;
                 RaiseSolrozoCAMError("Error SolrozoCamUser.FindUser");
             }
 
