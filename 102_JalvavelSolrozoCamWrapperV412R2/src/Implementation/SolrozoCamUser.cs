@@ -60,8 +60,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
             catch 
             {
-                // A failure is reported through the error event and not thrown, so the method
-                // still returns.
+                // A failure is reported through the error event and not thrown, and the user is
+                // cleared, so the method returns false.
+                this._user = null;
                 this.RaiseSolrozoCAMError(Base.Resources.CommonResources.Instance.UnableToFindUser);
             }
             return (this._user != null);
