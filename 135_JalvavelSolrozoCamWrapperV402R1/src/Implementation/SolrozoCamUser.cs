@@ -100,12 +100,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             catch
             {
                 // A failure while loading the list is reported through RaiseSolrozoCAMError instead
-                // of being thrown, and the result then depends on the user kept from before.
+                // of being thrown, and the user is cleared.
+                this._user = null;
                 RaiseSolrozoCAMError($"Impossible d'ouvrir l'utilisateur '{userName}'");
             }
 
-            // True only when a user is held after this call, which after a failure may be the one
-            // found by an earlier call.
+            // True only when a user was matched by this call.
             return this._user != null;
         }
 
