@@ -45,8 +45,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             }
             catch
             {
-                // Errors are reported but not thrown, so the method returns false when solrozoUser is
-                // still null.
+                // Errors are reported but not thrown, and solrozoUser is cleared, so the method
+                // returns false.
+                solrozoUser = null;
                 RaiseSolrozoCAMError("Could not get user.");
             }
 
