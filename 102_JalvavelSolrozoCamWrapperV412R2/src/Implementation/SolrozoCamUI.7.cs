@@ -120,7 +120,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 if(lastIndex == -1)
                 {
-                    lastIndex = outPathFile.Length - 1;
+                    lastIndex = outPathFile.Length;
                 }
                 // With "tube.nc" the dot is at index 4, giving the stem "tube" that is stored as
                 // the solid file part.
