@@ -265,11 +265,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 if (long.TryParse(nestPart.Guid, out var result))
                 {
                     IEntity entity3 = context.EntityManager.GetEntity(result, typeof(ITube).FullName);
-                    // A missing tube is reported, but the call below still runs with a null
-                    // entity.
+                    // A missing tube is reported and skipped.
                     if (entity3 == null)
                     {
                         RaiseSolrozoCAMError($"Impossible de recupérer le tube {result} de l'atelier {materialData.WsName} ");
+                        num++;
+                        continue;
                     }
                     IEntity entity4 = ReferenceTubeManager.CreateMachinableTube(transaction, entity3, newMachinableTubeData);
                     if (entity4 != null)
