@@ -390,9 +390,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 if (entityReferenceTube == null)
                 {
                     RaiseSolrozoCAMError($"Reference Tube not found {entityIdReference} in {materialData.WsName}");
+                    nbrFile++;
+                    continue;
                 }
-                // The entity is added even when it was not found, so refTubeList and
-                // CreateMachinableTube can receive null here.
                 refTubeList.Add(entityReferenceTube);
                 //Create Tube
                 var tubeEntity = ReferenceTubeManager.CreateMachinableTube(transaction, entityReferenceTube, data);
