@@ -352,9 +352,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 {
                     IEntity referenceTube = context.EntityManager.GetEntity(internalId, REFERENCE_TUBE_NAME);
                     if (referenceTube == null)
+                    {
                         RaiseSolrozoCAMError(string.Format(SolrozoCAMErrorString.COULD_NOT_FIND_REFERENCE_TUBE_WITH_ID_CSD_CSO, internalId, materialData.WsName));
-                    // The looked-up reference tube is added to the list even when it was not
-                    // found, so later searches over this list see it as an entry.
+                        id++;
+                        continue;
+                    }
                     referenceTubes.Add(referenceTube);
                     IEntity machinableTube = ReferenceTubeManager.CreateMachinableTube(tr, referenceTube, newMachinableTube);
                     if (machinableTube != null)
