@@ -238,13 +238,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             foreach (NestPart nestPart in materialData.NestParts)
             {
                 // Parts whose Guid does not parse as a long are skipped silently. A Guid that is
-                // not found is reported, but creation is still attempted with a null entity.
+                // not found is reported and skipped.
                 if (long.TryParse(nestPart.Guid, out long guid))
                 {
                     IEntity entity = context.EntityManager.GetEntity(guid, "Tube profile");
                     if (entity == null)
                     {
                         RaiseSolrozoCAMError(String.Format("The Reference Tube with guid : {0} was not found in workshop : {1}", guid, materialData.WsName));
+                        iteration++;
+                        continue;
                     }
 
                     IErrorMessageList errMessageList = null;
