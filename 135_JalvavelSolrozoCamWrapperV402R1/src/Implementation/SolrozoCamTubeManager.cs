@@ -250,6 +250,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     if (toProduceEnt == null)
                     {
                         RaiseSolrozoCAMError(String.Format("No entity in to produce execution table with id '{0}' in WS '{1}'", partId, materialData.WsName));
+                        cpt++;
+                        continue;
                     }
                     IEntity machinableTubeEnt = this.ReferenceTubeManager.CreateMachinableTube(transaction, toProduceEnt, machinableTubeData);
                     if (machinableTubeEnt != null)
