@@ -391,6 +391,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         		if (entity == null)
         		{
         			RaiseSolrozoCAMError($"Unable to create tube section Id {guid} {materialData.WsName}");
+        			cnt++;
+        			continue;
         		}
 
         		nestingTubeLinks.Add(entity);
