@@ -164,7 +164,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     plateNesting.Multiplicity = 1;
                     // Snapshot taken before NestResults is rebuilt from the positions, so each
                     // copy below is made from the original results and not from the rebuilt list.
-                    List<PnNestResult> nestResults = plateNesting.NestResults.ToList();
+                    List<PnNestResult> nestResults = plateNesting.NestResults?.ToList() ?? new List<PnNestResult>();
                     plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                     plateNesting.Positions = CopyPositions(plateNesting.Positions, nestResults);
                     // The stock plate records the whole run as TotalUsedQuantity while each
