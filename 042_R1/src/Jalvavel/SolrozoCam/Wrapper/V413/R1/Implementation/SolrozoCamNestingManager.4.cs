@@ -274,7 +274,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                         plate.Multiplicity = 1;
                         // The original results are captured before NestResults is rebuilt from
                         // positions, so each copy is built from the same source list.
-                        nestResults = plate.NestResults.ToList();
+                        nestResults = plate.NestResults?.ToList() ?? new List<PnNestResult>();
                         plate.NestResults = SolrozoHelper.PositionsToNestResults(plate.Positions);
                         plate.Positions = CopyPositions(plate.Positions, nestResults);
                         // The shared stock keeps the full repeat count as TotalUsedQuantity while
