@@ -191,7 +191,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 // The nest results are snapshotted before they are rebuilt from
                                 // the positions. Every CopyPositions call in the loop works from
                                 // this original list, not from the rebuilt one.
-                                copy = plateNesting.NestResults.ToList();
+                                copy = plateNesting.NestResults?.ToList() ?? new List<Jalvavel.Solrozo.Base.Model.PnNestResult>();
                                 plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                                 plateNesting.Positions = CopyPositions(plateNesting.Positions, copy);
                             }
