@@ -71,7 +71,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         // The original results are captured before NestResults is rebuilt from
                         // Positions, because CopyPositions needs the original results for every
                         // copy made below.
-                        nestingResults_Original = processedNesting.NestResults.ToList();
+                        nestingResults_Original = processedNesting.NestResults?.ToList() ?? new List<PnNestResult>();
                         processedNesting.NestResults = SolrozoHelper.PositionsToNestResults(processedNesting.Positions);
                         processedNesting.Positions = CopyPositions(processedNesting.Positions, nestingResults_Original);
                         // After the split, each plate records a used quantity of 1 while the stock
