@@ -92,7 +92,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                         // The old nest results must be captured before NestResults is rebuilt
                         // below, because CopyPositions needs them for this nesting and for every
                         // copy.
-                        nestResults = plateNesting.NestResults.ToList();
+                        nestResults = plateNesting.NestResults?.ToList() ?? new List<PnNestResult>();
 
                         //  ss on met à jour les nestsResults
                         plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
