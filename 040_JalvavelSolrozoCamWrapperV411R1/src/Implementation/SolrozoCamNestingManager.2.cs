@@ -254,10 +254,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), newCutMachine.Id);
                 IEntity cutMachineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
                 IEntity material = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(_solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
-                if (material != null)
+                if (material != null && cutMachine != null)
                 {
-                    // Only material is null-checked here; cutMachine is used without a check, so
-                    // an unknown newCutMachine.Id fails at this line.
+                    // Material and cutMachine are both null-checked above, so an unknown
+                    // newCutMachine.Id changes nothing.
                     IEntity defaultContition = cutMachine.CutMachineInfo.GetDefaultCondition(material);
                     ChangeNestingMachineData data = new ChangeNestingMachineData(context, material, defaultContition)
                     {
