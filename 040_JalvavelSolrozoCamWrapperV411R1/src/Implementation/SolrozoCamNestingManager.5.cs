@@ -81,7 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             IEntity machineEntity = cutMachine != null ? cutMachine.MachineEntity : null;
             SolrozoCamMaterialManager materialManager = new SolrozoCamMaterialManager(_solrozoCamContext);
             IEntity materialEntity = SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true));
-            if (materialEntity == null)
+            if (materialEntity == null || cutMachine == null)
                 return false;
             IEntity conditionEntity = cutMachine.CutMachineInfo.GetDefaultCondition(materialEntity);
             INestingEngine nestingEngine = null;
