@@ -32,7 +32,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var myMaterialManager = new SolrozoCamMaterialManager(_solrozoCamContext);
             IEntity material = myMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode,materialData.Thickness, true, false).ToEntity();
             // Nothing is nested when no material matches the grade and thickness.
-            if(material == null) return;
+            if(material == null || machineFounded == null) return;
             #endregion
 
             #region Cinématique et conditions d'usinage
