@@ -140,7 +140,7 @@ public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNesti
 		IContext context = solrozoCamContext.Context.ToContext();
 		IEntity machineEntity = (cutMachine == null) ? null : cutMachine.MachineEntity;
 		IEntity materialEntity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
-		if (materialEntity == null)
+		if (materialEntity == null || cutMachine == null)
 		{
 			return result;
 		}
