@@ -182,14 +182,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             var mgr = new SolrozoCamMaterialManager(solrozoCamContext);
             var mat = mgr.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false);
             var materialEnt = mat.ToEntity();
-            if (materialEnt == null)
+            if (materialEnt == null || machine == null)
             {
                 // no material (!? very strange)
                 return false;
             }
 
-            // The cutting condition is the machine's default for the material; machine is
-            // dereferenced here even though machineEnt above allowed it to be null.
+            // The cutting condition is the machine's default for the material.
             var condition = machine.CutMachineInfo.GetDefaultCondition(materialEnt);
 
             var machineMcr = new SolrozoCamPartManager(solrozoCamContext, solrozoCamCuttingMachine);
