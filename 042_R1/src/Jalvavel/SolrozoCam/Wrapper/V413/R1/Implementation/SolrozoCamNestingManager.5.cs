@@ -144,9 +144,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             var materialManager = new SolrozoCamMaterialManager(solrozoCamContext);
             var material = SolrozoCamHelper.ToEntity(materialManager.FindMaterialFromGradeAndThickness(prg.MaterialCode, prg.Thickness, true, false));
             // With no material found for the grade and thickness, no batch is created.
-            if (material == null) return;
+            if (material == null || cutMachine == null) return;
 
-            // cutMachine is used here without a null check, although mat above is read with '?.'.
+            // An unknown machine, like a missing material, creates no batch.
             var defCond = cutMachine.CutMachineInfo.GetDefaultCondition(material);
 
             var orderList = new List<IBatchOrder>();
