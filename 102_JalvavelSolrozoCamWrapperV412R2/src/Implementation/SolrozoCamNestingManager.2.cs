@@ -297,7 +297,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 Wpm.Implement.Manager.IEntity commezziaEntity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(this.solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
 
-                if (commezziaEntity == null)
+                if (commezziaEntity == null || sourceQualityCode == null)
                 {
                     return coll;
                 }
