@@ -92,7 +92,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             IEntity matField = SolrozoCamHelper.ToEntity(solrozoCamMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             // Without a material matching the grade and thickness, no nesting can be built, so the
             // method returns false.
-            if (matField == null) return false;
+            if (matField == null || cutMachine == null) return false;
 
             var condition = cutMachine.CutMachineInfo.GetDefaultCondition(matField);
 
