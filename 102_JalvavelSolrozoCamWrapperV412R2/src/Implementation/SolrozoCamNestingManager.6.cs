@@ -42,7 +42,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
 
             // No nesting is launched when the material grade and thickness cannot be found.
-            if (material == null)
+            if (material == null || cutMachine == null)
                 return;
 
             // Retrieve the default parameter condition for the material
