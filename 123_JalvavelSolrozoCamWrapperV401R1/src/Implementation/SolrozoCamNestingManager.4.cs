@@ -237,10 +237,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // Material is found by grade and thickness; with no match the method returns false
             // before any engine is created.
             var entityMaterial = SolrozoCamHelper.ToEntity((solrozoCamMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false)));
-            if (entityMaterial == null) return false;
+            if (entityMaterial == null || cutMachine == null) return false;
 
-            // cutMachine is used without a null check here, so an unknown machine id fails at this
-            // line rather than returning false.
+            // An unknown machine id returns false above, like a missing material.
             var conditionMaterial = cutMachine.CutMachineInfo.GetDefaultCondition(entityMaterial);
 
             SolrozoCamPartManager solrozoCamPartManager = new SolrozoCamPartManager(solrozoCamContext, solrozoCamCuttingMachine);
