@@ -246,7 +246,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 getmat = materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false).ToEntity();
             }
-            if (getmat is null)
+            if (getmat is null || cutMachine is null)
             {
                 return;
             }
