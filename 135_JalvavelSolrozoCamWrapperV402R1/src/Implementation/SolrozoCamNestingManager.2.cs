@@ -187,7 +187,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
             // A material that is not found skips the whole move, and the empty profile is
             // returned.
-            if (entityMateriel != null )
+            if (entityMateriel != null && __cutMachine != null)
             {
                 // The cutting condition is the machine's default one for this material grade and
                 // thickness, and all nestings share it.
