@@ -267,12 +267,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                                                     .FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             // Without a grade matching both material code and thickness there is no default cut
             // condition to look up, so the nesting is not created.
-            if (grade == null)
+            if (grade == null || cutMachine == null)
             {
                 return false;
             }
-            // A null cutMachine is tolerated when reading MachineEntity above, but this line
-            // dereferences it, so a machine id with no cut machine throws here.
+            // A machine id with no cut machine returns false above, like a missing grade.
             IEntity conditionEntity = cutMachine.CutMachineInfo.GetDefaultCondition(grade);
             INestingEngine nectEngine = NestingEngine.Create();
             nectEngine.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), grade, barMaterialEntity, conditionEntity);
