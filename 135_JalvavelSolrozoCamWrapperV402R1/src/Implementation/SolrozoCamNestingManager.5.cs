@@ -263,7 +263,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             var material = SolrozoCamHelper.ToEntity(partManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
             // If no material matches the grade and thickness, the method returns without running
             // any nesting.
-            if (material == null)
+            if (material == null || cutMachine == null)
             {
                 return;
             }
