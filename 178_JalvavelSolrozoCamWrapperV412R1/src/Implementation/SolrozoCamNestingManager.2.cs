@@ -235,7 +235,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // The default cutting condition is taken from the material found by grade and
                 // thickness; when no material matches, nothing is changed.
                 var materialEntity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(_context).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness));
-                if (materialEntity != null)
+                if (materialEntity != null && cutMachine != null)
                 {
                     machineCuttingCondition = cutMachine.CutMachineInfo.GetDefaultCondition(materialEntity);
                     var actcutNestingManager = ActcutNestingManager.Create();
