@@ -199,7 +199,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             var material = materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness).ToEntity();
             // No material for this grade and thickness means no cutting condition can be read, so
             // nothing is created and false is returned.
-            if (material == null)
+            if (material == null || cuttingMachine == null)
                 return false;
 
             // The machine comes from the context by id; the default condition for the material is
