@@ -279,9 +279,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // With no material for the grade and thickness, no batch is run and no output list is
             // renamed.
             materialEntity = materialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false).ToEntity();
-            if (materialEntity == null) { return; }
-            // cutMachine is assumed non-null past this point; a missing machine stops here with an
-            // exception.
+            if (materialEntity == null || cutMachine == null) { return; }
             IEntity workConditionEntity = cutMachine.CutMachineInfo.GetDefaultCondition(materialEntity);
             order = BatchOrder.Create(_solrozoCamContext.Context.ToContext(), CamObjectType.Initialize, materialEntity, machineEntity, workConditionEntity);
             orders = new List<IBatchOrder>();
