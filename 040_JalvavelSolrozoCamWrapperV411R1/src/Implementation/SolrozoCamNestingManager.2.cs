@@ -248,7 +248,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // This overload fills nestingEngine with the job's layouts, and the loop below goes
             // through the engine's layouts.
-            if (GetNestingEntitiesWithEngine(materialData.GetFileBaseName(), ref nestingEngine).Count() > 0)
+            if (GetNestingEntitiesWithEngine(materialData.GetFileBaseName(), ref nestingEngine)?.Count() > 0)
             {
                 Wpm.Implement.Manager.IContext context = SolrozoCamHelper.ToContext(_solrozoCamContext.Context);
                 ICutMachine cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), newCutMachine.Id);
