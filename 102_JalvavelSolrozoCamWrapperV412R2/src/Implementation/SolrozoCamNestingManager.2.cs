@@ -284,7 +284,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             var nestingEntities = this.GetNestingEntities(materialData.GetFileBaseName(), ref nestingEngine);
 
-            if (nestingEntities.Count() > 0)
+            if (nestingEntities != null && nestingEntities.Count() > 0)
             {
 
                 newCont = SolrozoCamHelper.ToContext(this.solrozoCamContext.Context);
