@@ -178,7 +178,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             ICutMachine __cutMachine = Actcut.ResourceManager.MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), newCutMachine.Id);
             // The engine passed by ref is filled by FindNestingList; a file with no nestings
             // returns an empty profile and changes nothing.
-            if (FindNestingList(materialData.GetFileBaseName(), ref __nestingEngine).Count() <= 0)
+            if ((FindNestingList(materialData.GetFileBaseName(), ref __nestingEngine)?.Count() ?? 0) <= 0)
                 return string.Empty;
 
             WpmIEntity __machineEntity = __cutMachine == null ? null : __cutMachine.MachineEntity;
