@@ -226,7 +226,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             string cutMachineOfLamiera = string.Empty;
 
             var nestingGroup = FindNestingRefCount(materialData.GetFileBaseName(), ref nestingEngine);
-            if (nestingGroup.Count() > 0)
+            if (nestingGroup != null && nestingGroup.Count() > 0)
             {
                 nestingEngine = NestingEngine.Create();
                 context = SolrozoCamHelper.ToContext(_context.Context);
