@@ -333,8 +333,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			try
 			{
 				Dictionary<int, string> list = new Dictionary<int, string>();
-				// Changes ModelName as a side effect, so the context is resolved for this
-				// database.
+				// Changes ModelName as a side effect, and drops a context made for another model,
+				// so the context is resolved for this database.
+				if (mModelName != database)
+					mContext = null;
 				ModelName = database;
 				UserList liste = new UserList(SolrozoCamHelper.ToContext(Context));
 				liste.Fill();
