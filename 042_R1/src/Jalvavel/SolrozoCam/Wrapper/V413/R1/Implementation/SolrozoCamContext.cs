@@ -457,8 +457,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             {
                 Dictionary<int, string> returnValue = new Dictionary<int, string>();
 
-                // This changes the model name used for the context. It only selects this database
-                // if no context has been cached yet.
+                // This changes the model name used for the context. A context cached for another
+                // model is dropped, so this database is selected.
+                if (this.modelName != database)
+                    this.context = null;
                 this.modelName = database;
 
                 Wpm.Implement.Manager.UserList uList = new Wpm.Implement.Manager.UserList(SolrozoCamHelper.ToContext(this.Context));
