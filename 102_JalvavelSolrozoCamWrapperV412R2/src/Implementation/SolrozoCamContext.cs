@@ -381,8 +381,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             try
             {
                 Dictionary<int, string> list = new Dictionary<int, string>();
-                // Switches the model name used by Context. If _context is already set, it is not
-                // reloaded, so the users still come from the model loaded first.
+                // Switches the model name used by Context. A _context loaded for another model is
+                // dropped, so the users come from the requested database.
+                if (_modelName != database)
+                    _context = null;
                 _modelName = database;
 
                 UserList userList = new UserList(SolrozoCamHelper.ToContext(Context));
