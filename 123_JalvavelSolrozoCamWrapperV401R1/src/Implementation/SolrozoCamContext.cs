@@ -422,8 +422,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             try
             {
                 var retValue = new Dictionary<int, string>();
-                // This switches the model name but not the cached context. If Context was already
-                // built for another model, the users come from that earlier model.
+                // This switches the model name, and a context built for another model is dropped,
+                // so the users come from the requested database.
+                if (modelName != database)
+                    context = null;
                 modelName = database;
                 var userList = new UserList(SolrozoCamHelper.ToContext(this.Context));
                 userList.Fill();
