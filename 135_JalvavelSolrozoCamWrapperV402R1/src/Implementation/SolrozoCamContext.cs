@@ -395,8 +395,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
       {
         Dictionary<int, string> userInfo = new Dictionary<int, string>();
 
-        // Setting ModelName only changes which model Context loads if no context has been loaded
-        // yet.
+        // A context loaded for another model is dropped, so Context loads the requested database.
+        if (this.ModelName != database)
+          this.internalContext = null;
         this.ModelName = database;
         Wpm.Implement.Manager.IUserList myList = new Wpm.Implement.Manager.UserList(this.Context.ToContext());
         myList.Fill();
