@@ -372,6 +372,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 if (ModelName != database)
                 {
                     modelName = database;
+                    context = null;
                 }
 
                 UserList userList = new UserList(Context.ToContext());
