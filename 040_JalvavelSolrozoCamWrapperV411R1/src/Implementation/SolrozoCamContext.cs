@@ -121,6 +121,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				if (!string.IsNullOrEmpty(ModelName) && ModelsRepository != null && Context?.InternalContext == null)
 					throw (new ArgumentException(ModelName + " - No Repository or no context found"));
 
+				// With no model name set, no model is open and the model is not ready.
+				if (string.IsNullOrEmpty(ModelName))
+					return false;
+
 				return SolrozoCamHelper.ToContext(Context).Kernel.Version.StringVersion != null;
 			}
 		}
