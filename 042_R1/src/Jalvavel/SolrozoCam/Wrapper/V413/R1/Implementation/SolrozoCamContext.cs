@@ -171,14 +171,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         {
             get
             {
-                // The existence check only runs when a model name is set. With no name, execution
-                // goes straight to the version check on the wrapped context.
+                // The existence check only runs when a model name is set. With no name, no model is
+                // open and the model is not ready.
                 if (!string.IsNullOrEmpty(this.ModelName) && this.ModelsRepository != null)
                 {
                     if (this.Context?.InternalContext == null)
                     {
                         throw new ArgumentException(this.ModelName + ": The given database doesn't exist.");
                     }
+                }
+                if (string.IsNullOrEmpty(this.ModelName))
+                {
+                    return false;
                 }
 
                 return SolrozoCamHelper.ToContext(this.Context).Kernel.Version.StringVersion != null;
