@@ -149,11 +149,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 if (!string.IsNullOrEmpty(ModelName))
                 {
                     // Throws when a model name is set but no context could be loaded. With no
-                    // model name, the ToContext call below runs on an empty context.
+                    // model name, the model is not ready.
                     if (ModelsRepository != null &&
                         (Context == null || Context.InternalContext == null))
                         throw new ArgumentException(ModelName + " not set");
                 }
+                else
+                    return false;
 
                 return SolrozoCamHelper.ToContext(Context).Kernel.Version.StringVersion != null;
             }
