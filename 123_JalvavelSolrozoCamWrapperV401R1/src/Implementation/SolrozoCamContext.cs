@@ -143,12 +143,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 if (!string.IsNullOrEmpty(this.ModelName) && this.ModelsRepository != null)
                 {
-                    // This check only runs when a model name is set. With no name, the line below
-                    // dereferences a null context.
+                    // This check only runs when a model name is set. With no name, the model is
+                    // not ready.
                     if (this.Context?.InternalContext == null)
                     {
                         throw new ArgumentException(this.ModelName + " - Modele non disponible.");
                     }
+                }
+                if (string.IsNullOrEmpty(this.ModelName))
+                {
+                    return false;
                 }
                 return SolrozoCamHelper.ToContext(this.Context).Kernel.Version.StringVersion != null;
             }
