@@ -131,6 +131,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             throw new System.ArgumentException(this.ModelName + " n'existe pas");
           }
         }
+        else
+        {
+          // With no model name set, no model is open and the model is not ready.
+          return false;
+        }
 
         return this.Context.ToContext().Kernel.Version.StringVersion != null;
       }
