@@ -134,6 +134,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         throw new ArgumentException(ModelName + Entity.String.NullContext);
                     }
                 }
+                // With no model name set, no model is open and the model is not ready.
+                if (string.IsNullOrEmpty(ModelName))
+                {
+                    return false;
+                }
 
                 return Context.ToContext().Kernel.Version.StringVersion != null;
             }
