@@ -213,8 +213,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     {
                         ReferenceTubeManager.DeleteReferenceTube(transaction, pieceEntity);
                         // Saved per piece so that one failing deletion is rolled back on its own;
-                        // the reset discards the pending changes and the loop goes on with the
-                        // next piece.
+                        // the reset discards the pending changes, the result turns false and the
+                        // loop goes on with the next piece.
                         try
                         {
                             transaction.Save();
@@ -224,6 +224,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                             Log.WriteLog(ex, string.Format("Erreur - Suppression tube {0}", pieceEntity.Id32), "", false);
                             transaction.ResetDeletedEntity();
                             transaction.ResetModifiedEntity();
+                            isOk = false;
                         }
                     }
                 }
