@@ -717,6 +717,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                             Log.WriteLog(ex, String.Format("Impossible de detruire la fiche {0}", referenceTubeEnt.Id32), "", false);
                             transaction.ResetDeletedEntity();
                             transaction.ResetModifiedEntity();
+                            ok = false;
                         }
                     }
                 }
