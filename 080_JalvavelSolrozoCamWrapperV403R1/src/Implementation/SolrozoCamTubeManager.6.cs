@@ -191,10 +191,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         {
                             Log.WriteLog(ex, string.Format(StaticValues.UnableToSaveRefTube, entity.Id32), "", false);
                             // After a failed save, the pending modified and deleted entities are
-                            // cleared so they are not saved again with the next reference tube.
-                            // The failure is only logged and does not change the result.
+                            // cleared so they are not saved again with the next reference tube,
+                            // and the result turns false.
                             transaction.ResetModifiedEntity();
                             transaction.ResetDeletedEntity();
+                            result = false;
                         }
                     }
                 }
