@@ -197,9 +197,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         
                         try
                         {
-                            // Each tube reference is saved on its own. One failed save is logged
-                            // and its pending changes are dropped, and the loop goes on with the
-                            // next tube without failing the method.
+                            // Each tube reference is saved on its own. One failed save is logged,
+                            // its pending changes are dropped and the method fails, and the loop
+                            // goes on with the next tube.
                             transaction.Save();
                         }
                         catch (Exception saveException)
@@ -212,6 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                             transaction.ResetModifiedEntity();
 
                             transaction.ResetDeletedEntity();
+                            lb_return = false;
                         }
                         
 
