@@ -1675,6 +1675,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                             Log.WriteLog(ex, String.Format(SolrozoTradConstants.ClearDeletedEntities, barEntity.Id32), "", false);
                             trans.ResetDeletedEntity();
                             trans.ResetModifiedEntity();
+                            succeed = false;
                         }
                     }
                 }
