@@ -179,6 +179,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         /// <summary>Deletes the reference tubes of the produced parts, each saved on its own; a failed save is logged and dropped.</summary>
         private bool DeleteProduceReferences(IContext context, ITransaction transaction, List<int> list)
         {
+            bool result = true;
             try
             {
                 List<int> tubeReferences = new List<int>();
@@ -203,6 +204,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         Log.WriteLog(saveException, $"Suppression référence {tube.Id32}", "", false);
                         transaction.ResetModifiedEntity();
                         transaction.ResetDeletedEntity();
+                        result = false;
                     }
                 }
             }
@@ -211,7 +213,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 Log.WriteLog(e, "Suppression position barres chutes", "", false);
                 return false;
             }
-            return true;
+            return result;
         }
 
         /// <summary>The tube manager's message texts; the texts did not come with the commit (empty).</summary>
