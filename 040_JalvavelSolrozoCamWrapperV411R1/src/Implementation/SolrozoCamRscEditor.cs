@@ -365,9 +365,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     doc = new XmlDocument();
                     doc.Load(filePath);
 
-                    // FirstChild is taken as the root. An XML declaration or a comment before the
-                    // root element would come first instead.
-                    baseNode = doc.FirstChild; //baseNode correspond au noeud "Rsc"
+                    // The root element is taken as the base, so an XML declaration or a comment
+                    // before it is skipped.
+                    baseNode = doc.DocumentElement; //baseNode correspond au noeud "Rsc"
 
                     // Fix order: first copy the values currently in the machine into
                     // Parameter_CustomValue in the XML, so user edits survive. Then remove the
