@@ -313,7 +313,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                 ICutMachineResource cutMachineResource = cutMachine.GetCutMachineResource();                    
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.Load(filePath);
-                XmlNode firstChild = xmlDocument.FirstChild;
+                XmlNode firstChild = xmlDocument.DocumentElement;
 
                 if (fixError) {
                     // The machine's current values are copied into the XML file before any
