@@ -770,10 +770,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
                     cSolrozoMachineParameterFile.Load(filePath);
 
-                    // The first child of the document is taken as the root group of machine
-                    // parameters; a leading XML declaration or comment would become that node
-                    // instead.
-                    var xmlNodeGroupParamMachine = cSolrozoMachineParameterFile.FirstChild;
+                    // The root element of the document is taken as the root group of machine
+                    // parameters, so a leading XML declaration or comment is skipped.
+                    var xmlNodeGroupParamMachine = cSolrozoMachineParameterFile.DocumentElement;
 
                     if (fixError)
                     {
