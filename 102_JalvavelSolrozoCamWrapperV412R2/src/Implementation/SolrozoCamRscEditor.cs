@@ -359,10 +359,9 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
 
             XmlDocument dom = new XmlDocument();
             dom.Load(filePath);
-            // FirstChild is the first node of the document. If the file starts with an XML
-            // declaration or a comment, that node is taken as the root and the SelectNodes paths
-            // below find nothing.
-            XmlNode xmlRootNode = dom.FirstChild;
+            // The root element is taken as the root, so an XML declaration or a comment before it
+            // is skipped.
+            XmlNode xmlRootNode = dom.DocumentElement;
             if (fixError)
             {
                 if (this.UpdateDescriptions(rscResource, xmlRootNode))
