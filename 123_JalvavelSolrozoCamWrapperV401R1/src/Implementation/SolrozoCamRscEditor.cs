@@ -388,10 +388,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 cutMachine = machineManager.GetCutMachine(SolrozoCamHelper.ToContext(solrozoCamContext.Context), this.SolrozoCamCuttingMachine.Id);
                 xmlDocument.Load(filePath);
                 machineResource = cutMachine.GetCutMachineResource(true);
-                // FirstChild is taken as the root element. A leading XML declaration or comment
-                // would make it a non-element node, and every later SelectNodes would then find
-                // nothing.
-                xmlNode = xmlDocument.FirstChild;
+                // The root element is taken, so a leading XML declaration or comment is skipped.
+                xmlNode = xmlDocument.DocumentElement;
 
                 //Apply machine user param setting
                 if (fixError)
