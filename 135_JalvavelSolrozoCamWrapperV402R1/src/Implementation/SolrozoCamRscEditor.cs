@@ -378,9 +378,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 // DTD named in the file.
                 xdoc.XmlResolver = null;
                 xdoc.Load(filePath);
-                // FirstChild is taken as the root. A file that starts with an XML declaration or a
-                // comment would give that node here, and then no UserParam is found.
-                xnodeRoot = xdoc.FirstChild;
+                // The root element is taken, so an XML declaration or a comment before it is
+                // skipped.
+                xnodeRoot = xdoc.DocumentElement;
 
                 if (fixError)
                 {
