@@ -306,10 +306,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // in the definition file.
                 pDoc.XmlResolver = null;
                 pDoc.Load(filePath);
-                // FirstChild is taken as the root; a declaration or comment before the root
-                // element would be returned instead and the "domaine" and "fonctionnalites"
-                // searches would find nothing.
-                XmlNode pNodeFile = pDoc.FirstChild;
+                // The root element is taken, so a declaration or comment before it is skipped.
+                XmlNode pNodeFile = pDoc.DocumentElement;
 
                 if (fixError)
                 {
