@@ -191,8 +191,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						object objA = refNesting.GetFieldValue("nestreffadocax");
 						string fileName = ((objA == null) ? null : objA.ToString());
 
-						// A null file name makes Path.Combine throw, and that exception is not
-						// caught here.
+						// A document without a file name is skipped.
+						if (string.IsNullOrEmpty(fileName))
+							continue;
 						string fileToExport = Path.Combine(SolrozoPathHelper.GetMetCnPath(), fileName);
 						// The document stored in the field is written to this local path before it
 						// is copied out.
