@@ -184,8 +184,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     {
                         object value = actcutExpressEntity.GetFieldValue(SolrozoCAM_EntityPropertyKeys.Git);
                         string git = value == null ? null : value.ToString();
-                        // When the Git field is null, Path.Combine returns the MetCn path alone.
-                        // The file content is then written to that path.
+                        // A record without a Git file name is skipped.
+                        if (string.IsNullOrEmpty(git))
+                            continue;
                         fileName = System.IO.Path.Combine(SolrozoPathHelper.GetMetCnPath(), git);
                         // fileName is passed by ref, so the path actually written may differ from
                         // the one built above. The copy below uses the updated value.
