@@ -136,9 +136,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         {
                             // Export of Dpr
                             object valDocumentName = sheep.GetFieldValue(OptiMaterialConstants.DrawingDocumentname);
-                            // A sheet with no document name gives a null documentName, and
-                            // Path.Combine throws on null.
+                            // A sheet with no document name is skipped.
                             string documentName = valDocumentName == null ? null : valDocumentName.ToString();
+                            if (string.IsNullOrEmpty(documentName))
+                                continue;
                             string docPath = Path.Combine(SolrozoPathHelper.GetMetCnPath(), documentName);
 
                             sheep.GetFieldValueInFile(OptiMaterialConstants.DoklearbDokument, ref docPath);
