@@ -240,6 +240,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         var tubeProgramValue = tubeProgram.GetFieldValue(FieldNameConstants.SP_C_TUBULAR_SHAPE_LINK_ASSOCIATION_NAME);
 
                         tubeProgramName = tubeProgramValue == null ? null : tubeProgramValue.ToString();
+                        if (string.IsNullOrEmpty(tubeProgramName))
+                            continue;
 
                         // A sub-part can link to several programs, but only the first program name
                         // met for it is kept in the map; later ones are still deleted from disk.
