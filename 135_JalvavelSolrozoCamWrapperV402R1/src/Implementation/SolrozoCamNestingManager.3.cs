@@ -192,9 +192,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             var solrozoRef = remnant.GetFieldValue(DocumentField.Almaref);
             var solrozoRef_string = solrozoRef == null ? null : solrozoRef.ToString();
 
-            // A null Almaref makes solrozoRef_string null and this call throws; the method assumes
-            // every remnant with content also has a reference.
-            if (solrozoRef_string.Contains("-"))
+            // A remnant without an Almaref keeps it empty.
+            if (solrozoRef_string != null && solrozoRef_string.Contains("-"))
             {
                 // The reference loses its dashes and "Offcut" becomes "Chute", and the stored
                 // Almaref is overwritten with that value, so later lookups by the old reference no
