@@ -463,7 +463,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 							{
 								Log.WriteLog(LogEventType.Warning, "To optimize backup time only a part is backuped for " + entityTypeToTest, "BackupMinimalEntity", "");
 								aspMap[entityTypeToTest] = aspMap[entityTypeToTest] + 1;
-								list.Add(item.ImplementedEntity);
 							}
 						}
 					}
