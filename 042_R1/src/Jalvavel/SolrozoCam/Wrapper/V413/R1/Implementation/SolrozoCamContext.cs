@@ -598,9 +598,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                             }
 
                             // Each concrete entity type found under one tree type is counted
-                            // separately, and the counter restarts for each tree type. Both
-                            // branches add the entity, so the limit of 2000 only produces a
-                            // warning and never leaves an entity out.
+                            // separately, and the counter restarts for each tree type. Past the
+                            // limit of 2000 an entity is left out with a warning.
                             if (entityCounterByEntityType[currentEntityType] < maxEntitiesCountByEntityType)
                             {
                                 entityCounterByEntityType[currentEntityType]++;
@@ -610,7 +609,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                             {
                                 Log.WriteLog(LogEventType.Warning, "Too many entities for entityType=" + currentEntityType, "No insert into backupEntityList!", "");
                                 entityCounterByEntityType[currentEntityType]++;
-                                backupEntityList.Add(obj.ImplementedEntity);
                             }
                         }
                     }
