@@ -553,9 +553,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                             if (!dicEntityType.ContainsKey(key))
                                 dicEntityType.Add(key, 0);
 
-                            // Both branches still add the entity, so the 2000 limit only adds a
-                            // warning and never caps the backup. Each entity past the limit for a
-                            // type key writes one more warning line.
+                            // Past the 2000 limit for a type key an entity is left out, and each
+                            // one writes one more warning line.
                             if (dicEntityType[key] < entitySolrozoSaveMax)
                             {
                                 dicEntityType[key]++;
@@ -565,7 +564,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                             { 
                                 Log.WriteLog(LogEventType.Warning, "TOP 2000 reached for " + key, "In order to save configuration browse all new entities and flag them with a spr_save", "");
                                 dicEntityType[key]++;
-                                listEntityBackup.Add(entity.ImplementedEntity);
                             }
                         }                                                
                     }
