@@ -516,8 +516,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                 dictionary.Add(key, 0L);
                             }
 
-                            // The 2000 limit only triggers a warning. Past the limit the entity is
-                            // still counted and added, so nothing is dropped.
+                            // Past the 2000 limit the entity is counted and left out with a
+                            // warning.
                             if (dictionary[key] < maxMaxElementPerEntity)
                             {
                                 dictionary[key]++;
@@ -527,7 +527,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             {
                                 Log.WriteLog(LogEventType.Warning, Entity.String.Warning__MaxElementExceeded + key, Entity.String.WarningDescription__MaxElementExceeded, "");
                                 dictionary[key]++;
-                                list.Add(current3.ImplementedEntity);
                             }
                         }
                     }
