@@ -196,14 +196,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 					{
 						// The backup runs on its own STA thread and Join blocks the caller until
 						// it ends, so the method stays synchronous. The result is true only when
-						// at least one nesting had a NestingEntity.
+						// the backup was written.
 						ParameterizedThreadStart start = new ParameterizedThreadStart(BackupNestingListT);
 						var param1 = new BackupParameters { FileName = fileName, EntityList = listEntity };
 						Thread t1 = new System.Threading.Thread(start);
 						t1.SetApartmentState(System.Threading.ApartmentState.STA);
 						t1.Start(param1);
 						t1.Join();
-						res = true;
+						res = param1.Success;
 					}
 				}
 			}
@@ -231,7 +231,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 				t1.SetApartmentState(System.Threading.ApartmentState.STA);
 				t1.Start(param);
 				t1.Join();
-				return true;
+				return param.Success;
 			}
 			else
 			{
@@ -393,13 +393,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		void BackupNestingListT(object o)
 		{
 			var info = (BackupParameters)o;
-			ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), info.EntityList, info.FileName + ".zip");
+			try
+			{
+				info.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), info.EntityList, info.FileName + ".zip");
+			}
+			catch (Exception e)
+			{
+				Log.WriteLog(e, "BackupNestingList", "", false);
+			}
 		}
 
 		void BackupMinimalThread(object o)
 		{
 			var info = (BackupParameters)o;
-			ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), info.EntityList, info.FileName + ".Solrozo");
+			try
+			{
+				info.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), info.EntityList, info.FileName + ".Solrozo");
+			}
+			catch (Exception e)
+			{
+				Log.WriteLog(e, "MinimalBackup", "", false);
+			}
 		}
 
 		static List<Wpm.Implement.Manager.IEntity> BackupMinimalEntity(SolrozoCamContext context)
@@ -504,6 +518,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			public string FileName;
 			public IList<Wpm.Implement.Manager.IEntity> EntityList;
 			public string Comment;
+			public bool Success;
 		}
 
 	}
