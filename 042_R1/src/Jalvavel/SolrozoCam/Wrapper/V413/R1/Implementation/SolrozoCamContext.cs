@@ -283,8 +283,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                         };
 
                         // The backup runs on a dedicated STA thread, and the caller waits for it
-                        // with Join. An exception thrown on that thread is not caught by the
-                        // surrounding try block, so true only means the thread finished.
+                        // with Join. The thread handles its own exceptions and reports the
+                        // outcome in the job.
                         ParameterizedThreadStart pts = new ParameterizedThreadStart(this.BackupListNestingToThread);
 
                         Thread thread = new Thread(pts);
@@ -294,7 +294,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                         // ParameterizedThreadStart accepts a single object.
                         thread.Start(s);
                         thread.Join();
-                        return true;
+                        return s.Success;
                     }
                 }
             }
@@ -341,9 +341,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
                 thread.Start(s);
                 thread.Join();
-                // This returns true once the thread ends. A failure inside BackupToThread is not
-                // reported here.
-                return true;
+                // This returns the outcome that BackupToThread reported in the job.
+                return s.Success;
             }
 
             return false;
@@ -530,7 +529,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             // The suffix is appended to the given path, so "C:\bak\job" is written as
             // "C:\bak\job_nestingList.ALMBAK". That is a different path from the directory deleted
             // earlier.
-            backupManager.BackupZip(SolrozoCamHelper.ToContext(this.Context), ts.EntityList, ts.FileName + "_nestingList.ALMBAK", null);
+            try
+            {
+                ts.Success = backupManager.BackupZip(SolrozoCamHelper.ToContext(this.Context), ts.EntityList, ts.FileName + "_nestingList.ALMBAK", null);
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "BackupNestingList", "", false);
+            }
         }
 
         private void BackupToThread(object obj)
@@ -541,7 +547,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
             // The output path is the given name plus "_minimal.ALMBAK". The job's Comment is not
             // passed to BackupZip.
-            backupManager.BackupZip(SolrozoCamHelper.ToContext(this.Context), ts.EntityList, ts.FileName + "_minimal.ALMBAK", null);
+            try
+            {
+                ts.Success = backupManager.BackupZip(SolrozoCamHelper.ToContext(this.Context), ts.EntityList, ts.FileName + "_minimal.ALMBAK", null);
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "MinimalBackup", "", false);
+            }
         }
 
         private static List<IEntity> GetEntityListForBackup(SolrozoCamContext ctx)
@@ -659,6 +672,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             public IList<IEntity> EntityList;
 
             public string Comment;
+
+            public bool Success;
         }
     }
 }
