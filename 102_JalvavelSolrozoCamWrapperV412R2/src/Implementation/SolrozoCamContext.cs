@@ -238,8 +238,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     if ((entityList != null) && (entityList.Count > 0))
                     {
                         // The zip backup runs on its own STA thread, and Join blocks the caller
-                        // until it ends. Any exception thrown inside that thread is not caught by
-                        // the surrounding try.
+                        // until it ends. The thread handles its own exceptions and reports the
+                        // outcome in the parameters.
                         ParameterizedThreadStart pts = new ParameterizedThreadStart(this.BackupNestingListStepThread);
                         var PI = new BackupParameters
                         {
@@ -251,7 +251,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         thread.Start(PI);
                         thread.Join();
 
-                        return true;
+                        return PI.Success;
                     }
                 }
             }
@@ -292,10 +292,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 thread.Join();
 
                 // An empty entity list still starts the backup thread, but the method reports
-                // false. True means only that some entities were collected, not that the zip was
-                // written.
+                // false. True means that some entities were collected and the zip was written.
                 if (entityList.Count > 0)
-                    return true;
+                    return PI.Success;
             }
 
             return false;
@@ -439,13 +438,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         private void BackupStepThread(object PI)
         {
             var p = (BackupParameters)PI;
-            ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), p.EntityList, p.FileName + ".zip", null);
+            try
+            {
+                p.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), p.EntityList, p.FileName + ".zip", null);
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "MinimalBackup", "", false);
+            }
         }
 
         private void BackupNestingListStepThread(object PI)
         {
             var p = (BackupParameters)PI;
-            ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), p.EntityList, p.FileName + ".zip", null);
+            try
+            {
+                p.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), p.EntityList, p.FileName + ".zip", null);
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "BackupNestingList", "", false);
+            }
         }
 
         /// <summary>
@@ -573,6 +586,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             public string FileName;
             public IList<IEntity> EntityList;
             public string Comment;
+            public bool Success;
         }
     }
 }
