@@ -260,7 +260,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         thread.Start(st);
                         thread.Join();
 
-                        return true;
+                        return st.Success;
                     }
                 }
             }
@@ -277,8 +277,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         private void _BackupNestingListThread(object state)
         {
             var st = (MinimalBackupThreadState)state;
-            ModelBackup.Create().BackupZip(
-                    SolrozoCamHelper.ToContext(this.Context), default(SaveModelType), st.EntityList, st.FileName, st.Comment, null);
+            try
+            {
+                st.Success = ModelBackup.Create().BackupZip(
+                        SolrozoCamHelper.ToContext(this.Context), default(SaveModelType), st.EntityList, st.FileName, st.Comment, null);
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex, "BackupNestingList", "", false);
+            }
         }
 
         /// <summary>
@@ -311,7 +318,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     thread.Start(st);
                     thread.Join();
 
-                    return true;
+                    return st.Success;
                 }
             }
             return false;
@@ -322,7 +329,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             var st = (MinimalBackupThreadState)state;
             // ".zip" is appended here, but MinimalBackup deletes a directory named fileName
             // without the suffix.
-            ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(this.Context), default(SaveModelType), st.EntityList, st.FileName + ".zip", st.Comment, null);
+            try
+            {
+                st.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(this.Context), default(SaveModelType), st.EntityList, st.FileName + ".zip", st.Comment, null);
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex, "MinimalBackup", "", false);
+            }
         }
 
         #endregion
@@ -490,6 +504,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             public string FileName;
             public IList<IEntity> EntityList;
             public string Comment;
+            public bool Success;
         }
 
         #endregion
