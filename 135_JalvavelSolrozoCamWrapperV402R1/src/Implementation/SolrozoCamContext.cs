@@ -249,12 +249,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         // Db Lock pour piece64
         bool chbCorrect = false;
         // The backup runs on a dedicated STA thread and Join blocks the caller until it ends.
-        // chbCorrect becomes true only when BackupZip returns without throwing.
+        // chbCorrect becomes true only when BackupZip returns without throwing; an exception is
+        // logged on the thread.
         var th = new System.Threading.Thread(
           () =>
           {
-            this.BackupZip(fileName, myList);
-            chbCorrect = true;
+            try
+            {
+              this.BackupZip(fileName, myList);
+              chbCorrect = true;
+            }
+            catch (System.Exception e)
+            {
+              ValvoNia.Base.Log.WriteLog(e, "BackupNestingList", "", false);
+            }
           });
         th.SetApartmentState(System.Threading.ApartmentState.STA);
         th.Start();
@@ -284,18 +292,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
       // BackupZip
       if (modelEntity != null && modelEntity.Count > 0)
       {
-        // The backup runs on its own STA thread and Join blocks until it ends. Once the thread has
-        // been joined, the method returns true.
+        // The backup runs on its own STA thread and Join blocks until it ends. The method returns
+        // true only when BackupZip returned without throwing.
+        bool backupDone = false;
         var th = new System.Threading.Thread(
           () =>
           {
-            this.BackupZip(fileName, modelEntity, comment);
+            try
+            {
+              this.BackupZip(fileName, modelEntity, comment);
+              backupDone = true;
+            }
+            catch (System.Exception e)
+            {
+              ValvoNia.Base.Log.WriteLog(e, "MinimalBackup", "", false);
+            }
           });
         th.SetApartmentState(System.Threading.ApartmentState.STA);
         th.Start();
         th.Join();
 
-        return true;
+        return backupDone;
       }
 
       return false;
