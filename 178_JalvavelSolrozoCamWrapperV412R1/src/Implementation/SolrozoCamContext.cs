@@ -226,8 +226,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     if (entityList != null && entityList.Count > 0)
                     {
                         // The zip backup runs on its own STA thread, and Join blocks the caller
-                        // until it finishes. A true result means the worker ran, not that the zip
-                        // was confirmed.
+                        // until it finishes. A true result means the worker wrote the zip.
                         ParameterizedThreadStart parameterizedThreadStart = new ParameterizedThreadStart(BackupWorker);
                         BackupData data = new BackupData
                         {
@@ -238,7 +237,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         thread.SetApartmentState(ApartmentState.STA);
                         thread.Start(data);
                         thread.Join();
-                        return true;
+                        return data.Success;
                     }
                 }
             }
@@ -276,7 +275,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start(data);
                 thread.Join();
-                return true;
+                return data.Success;
             }
 
             return false;
@@ -431,7 +430,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private void BackupWorker(object data)
         {
             BackupData backupData = (BackupData)data;
-            ModelBackup.Create().BackupZip(Context.ToContext(), backupData.EntityList, backupData.FileName + Entity.String.FileName_NestingBackup, null);
+            try
+            {
+                backupData.Success = ModelBackup.Create().BackupZip(Context.ToContext(), backupData.EntityList, backupData.FileName + Entity.String.FileName_NestingBackup, null);
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "BackupNestingList", "", false);
+            }
         }
 
         /// <summary>
@@ -441,7 +447,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private void BackupWorkerMinimal(object data)
         {
             BackupData backupData = (BackupData)data;
-            ModelBackup.Create().BackupZip(Context.ToContext(), backupData.EntityList, backupData.FileName + Entity.String.FileName_MinimalBackup, null);
+            try
+            {
+                backupData.Success = ModelBackup.Create().BackupZip(Context.ToContext(), backupData.EntityList, backupData.FileName + Entity.String.FileName_MinimalBackup, null);
+            }
+            catch (Exception e)
+            {
+                Log.WriteLog(e, "MinimalBackup", "", false);
+            }
         }
 
         /// <summary>
@@ -455,6 +468,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             public IList<IEntity> EntityList;
 
             public string Comment;
+
+            public bool Success;
         }
 
         #endregion UTILITIES (PRIVATE)
