@@ -65,5 +65,15 @@ namespace Jalvavel.Processes.Plm.Tests
             Assert.Contains(logs, l => l.Type == LogEventType.Error);
             Assert.Contains(logs, l => l.Exception?.Message == "XLS_Trans_Import_Error_Get_Name_Space: NameActionListModel");
         }
+
+        [Fact]
+        public void Workbook_that_cannot_be_read_gives_a_result_with_an_error()
+        {
+            var process = new TransmittalDocImpProcess(true, false);
+            var results = process.Run(new TransmittalImportArgs(new[] { new TransmittalDoc { DocType = TransmittalDocType.Excel, FileName = "t.xlsx", Content = AnsweredWorkbook(false, new object[] { 101, "OK", "fine" }) } }));
+
+            var result = Assert.Single(results);
+            Assert.False(string.IsNullOrEmpty(result.Error));
+        }
     }
 }
