@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Jalvavel.Processes.Plm.Cutlite;
+using ValvoNia.Base.Enums;
 using Xunit;
 
 namespace Jalvavel.Processes.Plm.Tests
@@ -7,10 +8,10 @@ namespace Jalvavel.Processes.Plm.Tests
     public class CutliteSupervisorReaderTests
     {
         [Fact]
-        public void Run_LeavesAStationThatDoesNotAnswerOutOfTheResult()
+        public void Run_ReportsAStationThatDoesNotAnswerAsDisconnected()
         {
             // The Cutlite reading as the supervisor manager runs it (its Cutlite stations as WsArgs): no machine answers
-            // here, so the station is logged, left out of the result, and the run still completes with no result.
+            // here, so the station is logged and comes back in the result as disconnected, under its id.
             using (var reader = new CutliteSupervisorReader())
             {
                 var errors = new List<string>();
@@ -24,7 +25,9 @@ namespace Jalvavel.Processes.Plm.Tests
                     WsArgs = new[] { new CutliteSupervisorReaderWsArgs { WsId = 7, WsIpAddress = "127.0.0.1" } },
                 });
 
-                Assert.Null(result);
+                var item = Assert.Single(result.WsItems);
+                Assert.Equal(7, item.WsId);
+                Assert.Equal(WsItemStatus.DisconnectedWithNoError, item.WsItemStatus);
                 Assert.True(completed);
                 Assert.Contains(errors, m => m.Contains("CutliteSpGetPlanPunch : 7 "));
             }
