@@ -299,14 +299,7 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
                         bradavanPartsCode.Add(element.DataName);
                         sw.WriteLine(element.ToString());
                     }
-                    try
-                    {
-                        File.WriteAllText($"{exportPathLog}\\Categories.csv", sw.ToString());
-                    }
-                    catch
-                    {
-
-                    }
+                    File.WriteAllText($"{exportPathLog}\\Categories.csv", sw.ToString());
                 }
             }
             catch
@@ -371,14 +364,7 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
 
                         sw.WriteLine(DataEtEnum.GetHeader());
                     }
-                    try
-                    {
-                        File.WriteAllText($"{exportPathLog}\\AllElements.csv", sw.ToString());
-                    }
-                    catch
-                    {
-
-                    }
+                    File.WriteAllText($"{exportPathLog}\\AllElements.csv", sw.ToString());
                 }
             }
             catch
