@@ -139,11 +139,6 @@ public partial class DbStockArticleService
 		int? companyId = 1,
 		CancellationToken cancellationToken = default)
 	{
-		// The has-thresholds lookup runs when addHasThresholds is true; hasThresholds is true when
-		// either threshold option is requested.
-		var hasHasThresholds = addHasThresholds;
-		var hasThresholds = addHasThresholds || expandThresholds;
-
 		var staIdsToLoad = new HashSet<int>();
 
 		// If a reconstructed value exists and is not null, it is stored again under the same key.
@@ -357,7 +352,7 @@ public partial class DbStockArticleService
 		// OperationErrors is always set to null here.
 		viewForStockArticle.OperationErrors = errors;
 
-		if (hasHasThresholds && hasThresholds)
+		if (addHasThresholds)
 		{
 			var hasThresholdsByStockArticleIdResult =
 				await GetService<IDbStorageThresholdService>()
@@ -369,7 +364,7 @@ public partial class DbStockArticleService
 			viewForStockArticle.HasThresholds = hasThresholdValue;
 		}
 
-		if (expandThresholds && hasThresholds)
+		if (expandThresholds)
 		{
 			var thresholdListResult =
 				await GetService<IDbStorageThresholdService>()
