@@ -359,8 +359,8 @@ namespace Jalvavel.Interfaces.Fenlenix.Job
                             list4 = list3;
                             break;
 
-                        // Any action outside Insert, Update and Delete throws. The outer catch
-                        // logs it, and the rest of the file is abandoned.
+                        // Any action outside Insert, Update and Delete throws. The caller's
+                        // catch logs it, and the rest of the file is abandoned.
                         default:
                             throw new InvalidOperationException();
                     }
