@@ -197,22 +197,10 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                     switch (ChaineATraduire.Length)
                     {
                         case 8:
-                        switch (ChaineATraduire[0])
+                        if (ChaineATraduire == "Category")
                         {
-                            case 'C':
-                                if (ChaineATraduire == "Category")
-                                {
-                                    e.Value = Traduction.TradWord("Catégorie");
-                                    return;
-                                }
-                                break;
-                            case 'S':
-                                if (ChaineATraduire == "Subcategory")
-                                {
-                                    e.Value = Traduction.TradWord("Sous catégorie");
-                                    return;
-                                }
-                                break;
+                            e.Value = Traduction.TradWord("Catégorie");
+                            return;
                         }
                         break;
                         case 11:
@@ -221,7 +209,17 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                             e.Value = Traduction.TradWord("Informatique");
                             return;
                         }
-                        goto case 12;
+                        if (ChaineATraduire == "Consumables")
+                        {
+                            e.Value = Traduction.TradWord("Consommable");
+                            return;
+                        }
+                        if (ChaineATraduire == "Subcategory")
+                        {
+                            e.Value = Traduction.TradWord("Sous catégorie");
+                            return;
+                        }
+                        break;
                         case 36:
                         if (ChaineATraduire == "Information Technologies Engineering")
                         {
@@ -236,13 +234,6 @@ namespace Jalvavel.Interfaces.Stock.Excel.Import
                             return;
                         }
                         break;
-                        case 12:
-                        if (ChaineATraduire == "Consumables")
-                        {
-                            e.Value = Traduction.TradWord("Consommable");
-                            return;
-                        }
-                        goto case 8;
                         case 14:
                         if (ChaineATraduire == "Telephone Line")
                         {
