@@ -73,11 +73,10 @@ namespace Jalvavel.ActionScript
                 {
                     try
                     {
-                        DbDataReader r = cmd.ExecuteReader();
                         DataTable dt = new DataTable();
                         string delim = "";
                         // Load reads the whole first result set before anything is formatted.
-                        using (r)
+                        using (DbDataReader r = cmd.ExecuteReader())
                         {
                             dt.Load(r);
                         }
