@@ -231,8 +231,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                     if (resource.Evacuation?.EvacuationTrap?.TrapList?.Count > 0)
                     {
-                        trapDoor = null;
-
                         foreach (ITrap trap in resource.Evacuation.EvacuationTrap.TrapList)
                         {
                             // Trap 10 supplies only a length. If trap 11 was already met, the
