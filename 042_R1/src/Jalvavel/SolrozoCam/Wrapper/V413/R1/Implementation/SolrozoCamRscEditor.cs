@@ -210,8 +210,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
                     IRscEvacuation evacuation = cutMachineResource.Evacuation;
                     
                     if (evacuation?.EvacuationTrap?.TrapList?.Count > 0) {
-                        trapDoor = null;
-                        
                         foreach (ITrap trap in cutMachineResource.Evacuation.EvacuationTrap.TrapList) {
                             // Trap 10 supplies only the minimum length. Trap 11 supplies every
                             // other field. Since traps can come in either order, MinLength is set
