@@ -203,8 +203,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     var count = cutMachineResource.Evacuation?.EvacuationTrap?.TrapList?.Count;
                     if (count is > 0)
                     {
-                        trapData = null;
-
                         foreach (ITrap trap in cutMachineResource.Evacuation.EvacuationTrap.TrapList)
                         {
                             if (trap.Number == 10)
