@@ -243,8 +243,6 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
             // A null trap list or an empty one yields a null TrapDoor rather than an empty object.
             if (machineResource != null && machineResource.Evacuation?.EvacuationTrap?.TrapList?.Count > 0)
             {
-                trapDoor = null;
-
                 //Get Both rectangular & round traps
                 foreach (ITrap trap in machineResource.Evacuation.EvacuationTrap.TrapList)
                 {
