@@ -261,8 +261,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 ICutMachineResource machineResource = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(solrozoCamContext.Context), this.SolrozoCamCuttingMachine.Id).GetCutMachineResource(true);
                 if (machineResource is not null && machineResource.Evacuation?.EvacuationTrap?.TrapList?.Count > 0)
                 {
-                    // The result stays null unless trap 11 exists.
-                    trapDoor = null;
                     foreach (ITrap trap in machineResource.Evacuation.EvacuationTrap.TrapList)
                     {
                         // Trap 10 supplies only the minimum length, and trap 11 supplies the door
