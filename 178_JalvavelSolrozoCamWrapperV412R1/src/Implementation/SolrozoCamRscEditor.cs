@@ -191,8 +191,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     // Null at any level or an empty trap list returns null.
                     if (trapDef?.EvacuationTrap?.TrapList?.Count > 0)
                     {
-                        trapDoorRetour = null;
-                        
                         foreach (Actcut.ResourceManager.ITrap trap in pMachine.Evacuation.EvacuationTrap.TrapList)
                         {
                             // Trap 10 gives only its length, kept as the minimum length; trap 11
