@@ -266,12 +266,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 return false;
             }
 
-            if (!CreateCustomFields(context, CutConstant.CLASS_NESTPARTTUBE, customFieldList, fixError))
-            {
-                return false;
-            }
-
-            return true;
+            return CreateCustomFields(context, CutConstant.CLASS_NESTPARTTUBE, customFieldList, fixError);
         }
 
         /// <summary>
