@@ -49,14 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // while setting the ID is passed on to the caller.
             if (ID == null)
                 return;
-            try
-            {
-                entity.SetFieldValue(Fields.ID, ID.ToString().ToASCII(enco));
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            entity.SetFieldValue(Fields.ID, ID.ToString().ToASCII(enco));
         }
 
         /// <summary>
@@ -66,40 +59,33 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         private static void FillPlateFieldsFromPlate(IEntity entity, StockPlate stockPlate, int multiplicity, MaterialCodeType materialCodeType, Profile_Category profileType, int idx, Encoder enco)
         {
             string offcutFileName;
-            try
+            entity.SetFieldValue(Fields.Multiplicity, multiplicity.ToString().ToASCII(enco));
+            entity.SetFieldValue(Fields.PlateMatCode, ((int)materialCodeType).ToString().ToASCII(enco));
+            // The profile category is written as a single character, the char value of the
+            // enum.
+            entity.SetFieldValue(Fields.MachineStockMatCode, ((char)profileType).ToString().ToASCII(enco));
+
+            // A remnant number is written only for a non-zero index; with zero, any earlier
+            // value on the entity is left as it is.
+            if (idx != 0)
             {
-                entity.SetFieldValue(Fields.Multiplicity, multiplicity.ToString().ToASCII(enco));
-                entity.SetFieldValue(Fields.PlateMatCode, ((int)materialCodeType).ToString().ToASCII(enco));
-                // The profile category is written as a single character, the char value of the
-                // enum.
-                entity.SetFieldValue(Fields.MachineStockMatCode, ((char)profileType).ToString().ToASCII(enco));
-
-                // A remnant number is written only for a non-zero index; with zero, any earlier
-                // value on the entity is left as it is.
-                if (idx != 0)
-                {
-                    entity.SetFieldValue(Fields.CustomRemnantNumber, idx.ToString().ToASCII(enco));
-                }
-
-                FillStockData(entity, stockPlate, enco);
-                {
-                    // The offcut program field is set to empty when there is no stock plate or it
-                    // has no file name.
-                    if ((stockPlate != null) && (!string.IsNullOrEmpty(stockPlate.FileName)))
-                    {
-                        offcutFileName = SolrozoCamWrapperHelper.CompleteOffcutFileName(stockPlate.FileName);
-                    }
-                    else
-                    {
-                        offcutFileName = String.Empty;
-                    }
-
-                    entity.SetFieldValue(Fields.SI_MMI_OffcutProgram, offcutFileName.ToASCII(enco));
-                }
+                entity.SetFieldValue(Fields.CustomRemnantNumber, idx.ToString().ToASCII(enco));
             }
-            catch (Exception)
+
+            FillStockData(entity, stockPlate, enco);
             {
-                throw;
+                // The offcut program field is set to empty when there is no stock plate or it
+                // has no file name.
+                if ((stockPlate != null) && (!string.IsNullOrEmpty(stockPlate.FileName)))
+                {
+                    offcutFileName = SolrozoCamWrapperHelper.CompleteOffcutFileName(stockPlate.FileName);
+                }
+                else
+                {
+                    offcutFileName = String.Empty;
+                }
+
+                entity.SetFieldValue(Fields.SI_MMI_OffcutProgram, offcutFileName.ToASCII(enco));
             }
         }
 
