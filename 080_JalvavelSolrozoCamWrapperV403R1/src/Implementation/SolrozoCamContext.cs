@@ -519,8 +519,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             catch (Exception e)
             {
-                s.Success = false;
-
                 Log.WriteLog(e, "ERROR IN NESTING BACKUP", "", false);
             }
         }
@@ -541,8 +539,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
             catch (Exception e)
             {
-                s.Success = false;
-
                 Log.WriteLog(e, "ERROR IN MINIMAL BACKUP", "", false);
             }
         }
