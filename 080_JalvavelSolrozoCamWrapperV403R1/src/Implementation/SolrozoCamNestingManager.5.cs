@@ -64,16 +64,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         // Without forceExplode, only nestings used on more than one sheet, with
                         // results and at least one part set, are split; with it, every nesting
                         // found with results is split.
+                        if (plateNesting.NestResults == null) continue;
                         if (!forceExplode)
                         {
                             // Looking for no naming or batch NestingManager
                             if (plateNesting.Multiplicity <= 1) continue;
-                            if (plateNesting.NestResults == null) continue;
                             // Only nestings holding part sets are exploded
                             if (!plateNesting.NestResults.Any(res => res.IsPartSet)) continue;
                         }
                         #endregion nest explode management
-                        if (plateNesting.NestResults == null) continue;
 
                         // If Nesting has more than one sheet, manage others
                         var firstSheetUsedCount = plateNesting.Multiplicity;
