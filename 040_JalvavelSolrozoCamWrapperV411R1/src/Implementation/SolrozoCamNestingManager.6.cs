@@ -31,14 +31,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             #region Bac à tole
             var myMaterialManager = new SolrozoCamMaterialManager(_solrozoCamContext);
             IEntity material = myMaterialManager.FindMaterialFromGradeAndThickness(materialData.MaterialCode,materialData.Thickness, true, false).ToEntity();
-            // Nothing is nested when no material matches the grade and thickness.
+            // Nothing is nested when no material matches the grade and thickness, or when the
+            // machine is not found.
             if(material == null || machineFounded == null) return;
             #endregion
 
             #region Cinématique et conditions d'usinage
             List<IBatchOrder> batchOrders = new List<IBatchOrder>();
-            // machineFounded is dereferenced here without a null check, while the line that reads
-            // MachineEntity does check it for null.
+            // machineFounded is not null here, since a missing machine returns above.
             IEntity cinemtic = machineFounded.CutMachineInfo.GetDefaultCondition(material);
 
             #endregion
