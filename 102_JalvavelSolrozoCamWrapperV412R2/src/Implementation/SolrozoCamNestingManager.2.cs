@@ -291,8 +291,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 var sourceQualityCode = Actcut.ResourceManager.MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), newCutMachine.Id);
 
-                // If the machine is not found, cutMachineEntity is null, and sourceQualityCode is
-                // still dereferenced below.
+                // If the machine is not found, cutMachineEntity is null, and nothing is changed
+                // below.
                 var cutMachineEntity = (sourceQualityCode != null) ? sourceQualityCode.MachineEntity : null;
 
                 Wpm.Implement.Manager.IEntity commezziaEntity = SolrozoCamHelper.ToEntity(new SolrozoCamMaterialManager(this.solrozoCamContext).FindMaterialFromGradeAndThickness(materialData.MaterialCode, materialData.Thickness, true, false));
