@@ -72,8 +72,7 @@ namespace Jalvavel.Cad.Cam3D.ProjectStructure
                         AssemblyItemId = assItem.Id,
                         Matrix = a.Quantity == 1 ? a.Matrix : null,
                         InternalGuid = a.Quantity == 1 ? a.InternalGuid : null,
-                        ExternalGuid = a.Quantity == 1 ? a.ExternalGuid : null,
-                        Quantity = a.Quantity
+                        ExternalGuid = a.Quantity == 1 ? a.ExternalGuid : null
                     }).ToArray();
                 }
 
