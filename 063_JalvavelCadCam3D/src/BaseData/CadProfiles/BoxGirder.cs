@@ -195,7 +195,6 @@ public sealed partial class BoxGirder : Profile
 		get => TryGetDim(ProfileDimensions.BottomFlangeThickness, 0.0);
 		set
 		{
-			// The early return compares against BottomFlangeThickness.
 			if (value == BottomFlangeThickness)
 			{
 				return;
