@@ -191,7 +191,7 @@ namespace Jalvavel.Processes.Plm.AssemblyAction.Actions
                                                                         continue;
 
                                                                     if (scribings != null)
-                                                                        OnInvokeMethod(() => { var added = partRow.AddScribings(scribings, PartScribingType.Editable_Text); scribingFailed |= !added; valid = added && !scribingFailed; });
+                                                                        OnInvokeMethod(() => { var added = partRow.AddScribings(scribings, PartScribingType.Editable_Text); scribingFailed |= !added; valid = !scribingFailed; });
 
                                                                     #region  Partie Modification des correspondances
                                                                     // Tooling links are recomputed after the markings
