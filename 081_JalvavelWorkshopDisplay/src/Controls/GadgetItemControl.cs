@@ -45,11 +45,11 @@ namespace Jalvavel.WorkshopDisplay.Controls
 		{
 			InitializeComponent();
 			this.dashBoardGadgetRow = dashBoardGadgetRow;
-			// The row is checked for null before it is dereferenced here.
-			dgaId = this.dashBoardGadgetRow.IsNullOrDbNull() ? 0 : dashBoardGadgetRow.DGA_ID.ToInt32();
 			comment = gadgetItem.Comment;
+			// Without a row, dgaId stays 0.
 			if (!this.dashBoardGadgetRow.IsNullOrDbNull())
 			{
+				dgaId = dashBoardGadgetRow.DGA_ID.ToInt32();
 				title = ((Row)this.dashBoardGadgetRow)["DASH_CODE"].ToString() + "_" + ((Row)this.dashBoardGadgetRow)["DGA_NAME"].ToString();
 			}
 			this.cpyId = cpyId;
