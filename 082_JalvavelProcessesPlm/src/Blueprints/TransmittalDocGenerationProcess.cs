@@ -17,14 +17,11 @@ namespace Jalvavel.Processes.Plm.Blueprints
         static DateTime _1900 = new DateTime(1900, 1, 1);
         /// <summary>
         /// The row and the column are zero-based, and the column is written as spreadsheet
-        /// letters (A..Z, AA, AB, ...), so (0, 0) gives "A1".
+        /// letters (A..Z, AA, AB, ...) by SmartXLSHelper, so (0, 0) gives "A1".
         /// </summary>
         internal static string CellName(int row, int col)
         {
-            string name = string.Empty;
-            for (int n = col + 1; n > 0; n = (n - 1) / 26)
-                name = (char)('A' + (n - 1) % 26) + name;
-            return $"{name}{row + 1}";
+            return $"{ValvoNia.Base.Xls.SmartXLSHelper.GetExcelColumnName(col)}{row + 1}";
         }
         /// <summary>
         /// Works in base 26 with A as the zero digit, most significant digit first. For example, 25
