@@ -134,9 +134,9 @@ namespace Jalvavel.Processes.Plm.Blueprints
                 {
                     // Reading errors are logged and not rethrown. Processing continues with
                     // whatever actions were collected before the failure.
-                    OnLog(LogEventType.Error, Traduction.TradWord("Error(s) found while reading Excel file"), "");
-                    OnLog(ex, "");
                     readError = Traduction.TradWord("Error(s) found while reading Excel file");
+                    OnLog(LogEventType.Error, readError, "");
+                    OnLog(ex, "");
                 }
                 finally
                 {
