@@ -559,10 +559,10 @@ namespace Jalvavel.Processes.Plm.Blueprints
 
 			int demId = foundBlueprintRow.BPR_ID.ToInt32(0);
 			int docNum = foundBlueprintRow.DOC_NUM.ToInt32(-1);
-			String warn = String.Format("Revision {0} is older than stored revision {1}, import skipped", bp.RevNum, existing.RevNum);
 			// An import older than the stored revision changes nothing and only logs a warning.
 			if (bp.RevNum < existing.RevNum)
 			{
+				String warn = String.Format("Revision {0} is older than stored revision {1}, import skipped", bp.RevNum, existing.RevNum);
 				m_bet.LogImportWarning(demId,
 				warn, foundBlueprintRow.BST_ID.ToInt32(0),
 				foundBlueprintRow.BPR_REV.ToInt32(0));
