@@ -92,8 +92,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             List<string> files = PlateNestingHelper.GetRessourceDirContent(ressource);
             if (files != null && files.Count > 0)
             {
-                // Listed once, before any rename, so files renamed to ".back" in this call are
-                // still in the array and can match a later resource's prefix.
+                // Listed once, before any rename; files already backed up are dropped from the
+                // array so a later resource's prefix does not match them again.
                 string[] fileList = Directory.GetFiles(destDir, filePattern, SearchOption.TopDirectoryOnly);
                 foreach (string file in files)
                 {
@@ -102,6 +102,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     // written file name.
                     fileFilter = fileFilter.Replace("=", String.Empty).ToLower();
                     CopyTree(fileFilter, fileList);
+                    fileList = fileList.Where(name => !name.StartsWith(fileFilter, StringComparison.InvariantCultureIgnoreCase)).ToArray();
 
                     string fileDestFilePath = Path.Combine(destDir, file.Replace(RessourceBase, String.Empty));
                     CopyFile(fileDestFilePath, file);
@@ -140,8 +141,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
         }
 
         /// <summary>
-        /// Writes one embedded resource to disk. OpenOrCreate does not truncate, so a shorter
-        /// resource written over a longer existing file keeps that file's trailing bytes. Here the
+        /// Writes one embedded resource to disk. Create truncates any existing file, so a shorter
+        /// resource leaves none of that file's trailing bytes. Here the
         /// earlier backup has usually moved the old file away.
         /// </summary>
         private void CopyFile(string filePath, string fileSourcePath)
@@ -151,7 +152,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                 // The stream is null when no resource has this exact name, and CopyTo then throws,
                 // which aborts the run.
                 using (Stream resource = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(fileSourcePath))
-                using (FileStream file = new FileStream(filePath, FileMode.OpenOrCreate))
+                using (FileStream file = new FileStream(filePath, FileMode.Create))
                     resource.CopyTo(file);
 
                 OnWorking(Traduction.TradWord("Mise à jour") + " : " + filePath);
