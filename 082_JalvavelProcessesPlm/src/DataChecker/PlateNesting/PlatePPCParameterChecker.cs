@@ -301,7 +301,6 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                                     UpdateResourceFromReferenceFile(resourceId, dirDefResource);
                                 }
 
-                                NbProcessed++;
                                 OnProgressChanged(-1, GetNbProcessedWorking());
                             }
                         }
@@ -343,7 +342,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 
 		    using (var actcutManager = new RscEditorApplicationProxy(ActcutManager.GetRscEditorInstance(ressource)))
 		    {
-		        if (actcutManager != null)
+		        if (actcutManager.Obj != null)
 		        {
 			        OnLog(LogEventType.Information, string.Format(InProgress, Traduction.TradWord(Update_request), ressource));
 
@@ -352,7 +351,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     // checked/updated messages, and false to the to-correct message.
                     if (actcutManager.Obj.CheckMachineUserParamConfiguration(applyParameters, dirDefResource))
                     {
-                        OnLog(LogEventType.Warning, string.Format(InProgress, Traduction.TradWord(Script_Checked), ressource));
+                        OnLog(LogEventType.Success, string.Format(InProgress, Traduction.TradWord(Script_Checked), ressource));
 
 				        if (Mode == DataCheckerMode.Apply)
 				        {
@@ -362,7 +361,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
 			        }
 			        else
 			        {
-				        OnLog(LogEventType.Success, ressource + SPACE + Traduction.TradWord(Script_ToCorrect));
+				        OnLog(LogEventType.Warning, ressource + SPACE + Traduction.TradWord(Script_ToCorrect));
 			        }
 
 			        NbProcessed++;
