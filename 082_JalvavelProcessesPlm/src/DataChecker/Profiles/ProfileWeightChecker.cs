@@ -101,9 +101,9 @@ namespace Jalvavel.Processes.Plm.DataChecker.Profiles
                 anomaly = Math.Abs(profile_Row.PRF_PDS.ToDouble(0.0D) - weight) > 0.01D;
                 surfaceAnomaly = Math.Abs(profile_Row.PRF_SRF.ToDouble(0.0D) - surface) > 0.01D;
                 if (anomaly)
-                  list.Add($"{Traduction.TradWord("Poids")}= {profile_Row.PRF_PDS.ToString().Trim()} => {Traduction.TradWord("Calcul")}={weight.ToString().Trim()}");
+                  list.Add($"{Traduction.TradWord("Poids")}= {weight.ToString().Trim()} => {Traduction.TradWord("Calcul")}={profile_Row.PRF_PDS.ToString().Trim()}");
                 if (surfaceAnomaly)
-                  list.Add($"{Traduction.TradWord("Surface")}= {profile_Row.PRF_SRF.ToString().Trim()} => {Traduction.TradWord("Calcul")}={surface.ToString().Trim()}");
+                  list.Add($"{Traduction.TradWord("Surface")}= {surface.ToString().Trim()} => {Traduction.TradWord("Calcul")}={profile_Row.PRF_SRF.ToString().Trim()}");
                 // Undo the trial recalculation so the analysis pass leaves the row as it was;
                 // repair recalculates again on its own further down.
                 profile_Row.DataRow.RejectChanges();
