@@ -53,6 +53,7 @@ namespace Jalvavel.Processes.Plm.DataChecker.Status
             {
                 OnInitializing(Traduction.TradWord("Chargement des données ..."));
                 NbTotal = 0;
+                NbProcessed = 0;
                 OnProgressChanged(0, ProcessedAndTotal);
 
                 Fabjob_Table fabjobTable = Fabjob_Factory.GetForControlGlobal(CurrentCompany.ID);
@@ -109,10 +110,10 @@ namespace Jalvavel.Processes.Plm.DataChecker.Status
                         View_Feedback_Man_Table handlingTable = Handling_Factory.GetViewFeedbackManTable(cpyId, wsId, new HashSet<int>(group.Select(x => x.mefId)));
                         if (handlingTable == null || handlingTable.Count <= 0) continue;
 
-                        // Totals are reset per company, while NbProcessed keeps counting across
-                        // companies.
+                        // The local total is per company, while NbTotal and NbProcessed keep
+                        // counting across companies.
                         nbTotal = handlingTable.Count;
-                        NbTotal = nbTotal;
+                        NbTotal += nbTotal;
 
                         List<View_Feedback_Man_Row> planningFinishedRows = new List<View_Feedback_Man_Row>();
                         OnLog(LogEventType.Warning, "");
@@ -192,9 +193,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.Status
                             Handling_Factory.CreateProcessingMonitorManForHandlingFabjob(handlingTable);
 
                             // Counts the unchanged rows whose input quantity equals the remaining
-                            // quantity; it is overwritten for each company, so only the last
-                            // company's count is reported.
-                            nbFabjobReceptRemainingQtyEqualToZero = handlingTable.Count(vfm => vfm.State == DataRowState.Unchanged && vfm.INPUT_QTY.ToInt32() == vfm.REMAINING_QTY.ToInt32());
+                            // quantity; it is added up over all companies.
+                            nbFabjobReceptRemainingQtyEqualToZero += handlingTable.Count(vfm => vfm.State == DataRowState.Unchanged && vfm.INPUT_QTY.ToInt32() == vfm.REMAINING_QTY.ToInt32());
                         }
                     }
                 }
