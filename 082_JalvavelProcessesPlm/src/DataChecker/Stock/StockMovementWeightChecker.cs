@@ -92,12 +92,19 @@ namespace Jalvavel.Processes.Plm.DataChecker.Stock
 
                             // Profile weight depends on the profile category, its weight, the
                             // material density and the movement's length and width.
-                            weight = profile.PRF_CAT.ToEnumType<Profile_Category>().GetWeight(profile.PRF_PDS.ToDouble(),
-                                material.MAT_DENS.ToDouble(), stockMovement.STM_LEN.ToDouble(), stockMovement.STM_WDT.ToDouble());
+                            if (profile != null && material != null)
+                            {
+                                weight = profile.PRF_CAT.ToEnumType<Profile_Category>().GetWeight(profile.PRF_PDS.ToDouble(),
+                                    material.MAT_DENS.ToDouble(), stockMovement.STM_LEN.ToDouble(), stockMovement.STM_WDT.ToDouble());
+                            }
                         }
                         else if (stockArticle.PRD_ID.ToDouble() != 0)
                         {
-                            weight = productTable.FindPrimaryKey(stockArticle.PRD_ID).PRD_UNI_WEIGHT.ToDouble();
+                            var product = productTable.FindPrimaryKey(stockArticle.PRD_ID);
+                            if (product != null)
+                            {
+                                weight = product.PRD_UNI_WEIGHT.ToDouble();
+                            }
                         }
                     }
 
