@@ -81,12 +81,14 @@ namespace Jalvavel.Processes.Plm.Ddx
         /// </summary>
         private static void KillProcessAndChildren(int pid)
         {
-            var searcher = new ManagementObjectSearcher
-                ("Select * From Win32_Process Where ParentProcessID=" + pid);
-            var moc = searcher.Get();
-            foreach (ManagementObject mo in moc)
+            using (var searcher = new ManagementObjectSearcher
+                ("Select * From Win32_Process Where ParentProcessID=" + pid))
+            using (var moc = searcher.Get())
             {
-                KillProcessAndChildren(Convert.ToInt32(mo["ProcessID"]));
+                foreach (ManagementObject mo in moc)
+                {
+                    KillProcessAndChildren(Convert.ToInt32(mo["ProcessID"]));
+                }
             }
             // A process that has already exited or cannot be stopped is logged and skipped, so the
             // remaining kills still run.
