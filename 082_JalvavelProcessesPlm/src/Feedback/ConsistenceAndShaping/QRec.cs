@@ -115,7 +115,7 @@ namespace Jalvavel.Processes.Plm.Feedback.ConsistenceAndShaping
             // seconds.
             if (GroupingManager.GetFbkProp(innerRecord, "FFR_ET_TIM").ToInt32(-1) > 0)
             {
-                if (!TryIntDatIntTimDurToDatetime(GroupingManager.GetFbkProp(innerRecord, "FFR_ET_TIM").ToInt32(), GroupingManager.GetFbkProp(innerRecord, "FFR_ET_DAT").ToInt32(), out ProdBegin))
+                if (!TryIntDatIntTimDurToDatetime(GroupingManager.GetFbkProp(innerRecord, "FFR_ET_DAT").ToInt32(), GroupingManager.GetFbkProp(innerRecord, "FFR_ET_TIM").ToInt32(), out ProdBegin))
                 {
                     ProdBegin = begin.AddSeconds(-GroupingManager.GetFbkProp(innerRecord, "FFR_GFH_ET").ToInt32()); //Means an estimated end not available
                 }
