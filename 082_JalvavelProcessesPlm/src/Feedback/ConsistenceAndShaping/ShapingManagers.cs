@@ -48,18 +48,19 @@ namespace Jalvavel.Processes.Plm.Feedback.ConsistenceAndShaping
                 
                 GroupingManager.BuildBarPartTree(qrowarr, true, out var bars, out var parts);
 
-                // Runs before the stamping below, so the dropped bar and its parts are left out of
-                // the save.
-                RemoveLastBarAndPartsThatAreTooFar(bars, parts);
-
-                // Stamps every part with DateError, including the parts whose Guid was just reset
+                // Stamps every part with DateError, before the removal step resets some of them
                 // to empty.
                 foreach (var p in parts) p.Guid = DateError;
+
+                // Runs after the stamping above, so the parts it resets to empty keep that value.
+                // The dropped bar and its parts are left out of the save.
+                RemoveLastBarAndPartsThatAreTooFar(bars, parts);
 
                 qrowarr.FactorySave();
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
