@@ -30,6 +30,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                 // the swap, it retries with the new value so no subscription is lost.
                 do
                 {
+                    priorHandler = this.propertyChanged;
                     newHandler = (PropertyChangedEventHandler)System.Delegate.Combine(priorHandler, value);
                 } while (System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, priorHandler) !=
                                          priorHandler);
@@ -41,6 +42,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                 // Lock-free unsubscribe, with the same retry rule as subscribe.
                 do
                 {
+                    priorHandler = this.propertyChanged;
                     newHandler = (PropertyChangedEventHandler)System.Delegate.Remove(priorHandler, value);
                 } while (System.Threading.Interlocked.CompareExchange(ref this.propertyChanged, newHandler, priorHandler) !=
                                          priorHandler);
