@@ -138,7 +138,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                         row["WS_ID"] = pcs.WS_ID;
                         var fdt = fabdet.FindPrimaryKey(row["FDT_ID"]);
                         
-                        row["PCS_ID"] = 0;
+                        row["PCS_ID"] = pcs.PCS_ID.ToInt32(0);
                         row["PCE_ID"] = fdt.PCE_ID;
                     }
                 }
