@@ -184,6 +184,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                     output.Direction = System.Data.ParameterDirection.Output;
                     command.Parameters.Add(output);
 
+                    command.CommandTimeout = CommandTimeout;
                     command.ExecuteNonQuery();
 
                     quantityConsolidated += output.Value.ToInt32();
@@ -209,6 +210,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                     output.Direction = System.Data.ParameterDirection.Output;
                     command.Parameters.Add(output);
 
+                    command.CommandTimeout = CommandTimeout;
                     command.ExecuteNonQuery();
 
                     quantityConsolidated += output.Value.ToInt32();
@@ -234,6 +236,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                     output.Direction = System.Data.ParameterDirection.Output;
                     command.Parameters.Add(output);
 
+                    command.CommandTimeout = CommandTimeout;
                     command.ExecuteNonQuery();
 
                     quantityConsolidated += output.Value.ToInt32();
