@@ -30,6 +30,11 @@ namespace Jalvavel.Processes.Plm.Feedback
         /// </summary>
         private static ManualResetEvent threadHandle;
 
+        /// <summary>
+        /// The importer whose completion threadHandle waits for
+        /// </summary>
+        private static object awaitedImport;
+
         #endregion Member var
 
         #region Public methods
@@ -124,11 +129,12 @@ namespace Jalvavel.Processes.Plm.Feedback
                                 {
                                     Log.WriteLog(LogEventType.Debug, $"Waiting  Import : {linkRow.LNK_NAM} thread is completed.", "RunImportsProcess");
                                     // Blocks until the importer raises ImportCompleted (which sets
-                                    // threadHandle) or 300000 ms (five minutes) pass. The result
-                                    // is ignored, so after a timeout the next import starts while
-                                    // this one may still be running and may later set the handle
-                                    // early for its successor.
-                                    WaitHandle.WaitAll(new WaitHandle[] { threadHandle }, 300000);
+                                    // threadHandle) or 300000 ms (five minutes) pass. After a
+                                    // timeout the next import starts; only the awaited importer
+                                    // sets the handle, so a late completion cannot end its
+                                    // successor's wait early.
+                                    if (!WaitHandle.WaitAll(new WaitHandle[] { threadHandle }, 300000))
+                                        Log.WriteLog(LogEventType.Warning, $"Import {linkRow.LNK_NAM} not completed after five minutes.", "RunImportsProcess");
                                 }
                                 else
                                 {
@@ -243,6 +249,7 @@ namespace Jalvavel.Processes.Plm.Feedback
                         MethodInfo addMethod = eventInfo.GetAddMethod();
                         object[] addHandlerArgs = { methoddelegate };
                         addMethod.Invoke(impObject, addHandlerArgs);
+                        awaitedImport = impObject;
                         // True only when an ImportCompleted handler was attached; the caller waits
                         // on the handle only in that case, since no other path signals it.
                         useThread = true;
@@ -345,7 +352,7 @@ namespace Jalvavel.Processes.Plm.Feedback
             }
             Log.WriteLog(LogEventType.Information, $"Importer thread completed {dllTable.Name}.", "ImportCompleted");
 
-            if (threadHandle != null)
+            if (threadHandle != null && (sender == awaitedImport || dllTable == (awaitedImport as ILinkImport)?.LinkData))
             {
                 threadHandle.Set();
             }
