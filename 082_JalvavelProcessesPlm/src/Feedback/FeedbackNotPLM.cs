@@ -233,7 +233,7 @@ namespace Jalvavel.Processes.Plm.Feedback
 			}
 
 			// The numbers passed to Insert give the write order: job first, then details,
-			// processing, entities, links and monitors, so parents exist before children reference
+			// entities, processing, links and monitors, so parents exist before children reference
 			// them.
 			mdtb.Insert(mp_FabjobProdTable,0); 
 
@@ -245,12 +245,12 @@ namespace Jalvavel.Processes.Plm.Feedback
 			// parent rows are passed on to the children.
 			mdtb.AddDependency(mp_fabdetProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},mp_FabjobProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},"");
 
-			mp_ProcessingProdTable=Processing_Factory.GetByPcsId(-1);
-			mdtb.Insert(mp_ProcessingProdTable,2);
-			mdtb.AddDependency(mp_ProcessingProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},mp_FabjobProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},"");
-
 			mp_prdEntProdTable=Production_Entity_Factory.GetEmpty();
-			mdtb.Insert(mp_prdEntProdTable,3);
+			mdtb.Insert(mp_prdEntProdTable,2);
+
+			mp_ProcessingProdTable=Processing_Factory.GetByPcsId(-1);
+			mdtb.Insert(mp_ProcessingProdTable,3);
+			mdtb.AddDependency(mp_ProcessingProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},mp_FabjobProdTable,new string[]{ValvoNia.Base.DbColumnsConst.MEF_ID},"");
 			mdtb.AddDependency(mp_ProcessingProdTable,new string[]{Processing_Cols.PDE_ID},mp_prdEntProdTable,new string[]{Processing_Cols.PDE_ID},"");
 
 			mp_ProcessingFabdetProdTable=Processing_Fabdet_Factory.GetEmpty();
