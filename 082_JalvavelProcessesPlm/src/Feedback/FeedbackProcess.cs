@@ -528,7 +528,7 @@ namespace Jalvavel.Processes.Plm.Feedback
             var dateParam = wsParamViewTable.FindByNam(dbParamName);
             Log.WriteLog(LogEventType.Information, $"FeedbackProcess => UpdateWsForFCNNotification FindByNam lastLog {dateParam != null}", "AlarmMessageHistory");
 
-            var importedTime = dateParam.SubParameter.FirstOrDefault(prm => prm.Nam.Trim() == dbParamName + "_LAST_IMPORTED");
+            var importedTime = dateParam?.SubParameter.FirstOrDefault(prm => prm.Nam.Trim() == dbParamName + "_LAST_IMPORTED");
             Log.WriteLog(LogEventType.Information, $"FeedbackProcess => UpdateWsForFCNNotification FirstOrDefault importedTime {importedTime != null}", "AlarmMessageHistory");
 
             // When the parameter is missing or off, nothing is pulled and the config is left
@@ -1075,11 +1075,13 @@ namespace Jalvavel.Processes.Plm.Feedback
                                             // The bar duration is split in proportion to each
                                             // part's own duration. For example, a 120 s bar with
                                             // parts of 10 s and 30 s gives 30 s and 90 s. When
-                                            // every part duration is 0, the division gives NaN.
+                                            // every part duration is 0, the bar duration is split evenly.
                                             feedbackNotPLM.CreateFabdetMonitoring(fabdet_association,
                                                 ffc_start_date,
                                                 ffc_end_date,
-                                                feedbackFbkCsl_Row["FFC_DURATION"].ToDouble(0) / totalDuration *
+                                                (totalDuration > 0
+                                                    ? feedbackFbkCsl_Row["FFC_DURATION"].ToDouble(0) / totalDuration
+                                                    : 1.0 / feedbackFbkCsl_PartBar.Count) *
                                                 feedbackFbkCslRow.FFC_DURATION.ToDouble(0));
                                         }
 
