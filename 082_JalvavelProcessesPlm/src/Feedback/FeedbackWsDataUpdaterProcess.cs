@@ -79,9 +79,9 @@ namespace Jalvavel.Processes.Plm.Feedback
                 string wincnSerial = iniFile.GetString("DATAWS", "wincn_serial", "");
 
                 int numberParsed;
-                // On parse failure TryParse yields 0, which is not rejected here and is stored as
-                // the timing value.
-                int.TryParse(numberToParseString, out numberParsed);
+                // A value that is not a valid integer is rejected.
+                if (!int.TryParse(numberToParseString, out numberParsed))
+                    throw new InvalidDataException("Il file " + iniPath + " non è un file valido. Operazione Abortita");
 
                 // int.MaxValue is the marker for an absent SEC entry.
                 if (numberParsed == int.MaxValue)
