@@ -550,10 +550,14 @@ namespace Jalvavel.Processes.Plm.Feedback
                     Log.WriteLog(ex2, $" LineNumber : {ex2.LineNumber}; LinePosition {ex2.LinePosition}",
                         "FileConsumer");
                 }
+                catch (Exception ex3)
+                {
+                    Log.WriteLog(ex3, "Error during validation of file : ", "FileConsumer");
+                }
             }
             catch (IOException ex)
             {
-                Log.WriteLog(ex.InnerException, "IOException during LoadXml from file : ", "FileConsumer");
+                Log.WriteLog(ex, "IOException during LoadXml from file : ", "FileConsumer");
                 ok = false;
             }
             catch (Exception ex)
@@ -754,7 +758,7 @@ namespace Jalvavel.Processes.Plm.Feedback
         #region 2edce267-bf77-4c16-8a09-20e259099500
 
         /// <summary>
-        /// Release sets CNC back to its fixed value and blanks Name. With checkOwner, it does this
+        /// Release blanks CNC and Name. With checkOwner, it does this
         /// only when Name is this machine, so locks of other stations survive.
         /// </summary>
         private void UnlockFile(String file, Boolean checkOwner = false)
@@ -771,7 +775,7 @@ namespace Jalvavel.Processes.Plm.Feedback
 
             if (release)
             {
-                ValvoNia.Base.Tools.WinApi.WritePrivateProfileString("File", "CNC", "notchpe", lockFile.FullName);
+                ValvoNia.Base.Tools.WinApi.WritePrivateProfileString("File", "CNC", String.Empty, lockFile.FullName);
                 ValvoNia.Base.Tools.WinApi.WritePrivateProfileString("File", "Name", String.Empty, lockFile.FullName);
             }
         }
