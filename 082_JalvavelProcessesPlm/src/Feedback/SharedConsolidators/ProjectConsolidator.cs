@@ -66,7 +66,7 @@ namespace Jalvavel.Processes.Plm.Feedback.SharedConsolidators
             if (group.Count() > 0)
             {
                 var cpyGrp = _suggTab.Where(l => l.CPY_ID.ToInt32(0) == pCPY_ID && l.FEC_NAM.ToString() == pFFR_COM);
-                byte nxtSta = cpyGrp.Select(l => ((byte?)l.FEC_STA).GetValueOrDefault()).Max();
+                byte nxtSta = cpyGrp.Select(l => ((byte?)l.FEC_STA).GetValueOrDefault()).DefaultIfEmpty().Max();
                 foreach (Project_Row proline in group)
                 {
                     _suggLine = new FeedbackEquivProject_Row(_suggTab.GetTable())
