@@ -124,7 +124,7 @@ namespace Jalvavel.Processes.Plm {
         /// when the store is not ready or anything throws, so a failed batch counts as zero in the
         /// "ok" total.
         /// </summary>
-        private static int ImportGeds(List<GedImportDescription> gids) {
+        private int ImportGeds(List<GedImportDescription> gids) {
             try {
                 if (FilesManagement.IsReady) {
                     List<TabNameAndColId> tabnameAndColId = new List<TabNameAndColId>();
@@ -248,7 +248,8 @@ namespace Jalvavel.Processes.Plm {
                     return 0;
                 }
             }
-            catch {
+            catch (Exception ex) {
+                this.OnLog(LogEventType.Error, $"{Traduction.TradWord("Erreur")} : {ex.Message}");
                 return 0;
             }
         }
