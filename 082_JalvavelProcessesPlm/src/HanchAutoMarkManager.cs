@@ -56,6 +56,7 @@ namespace Jalvavel.Processes.Plm
             // Clearing the cache on each Load stops marked programs from an earlier table being
             // returned.
             hanchs = new Dictionary<int, CPostCam>();
+            autoMarkPartStatList = null;
         }
 
         public void Unload()
@@ -85,9 +86,9 @@ namespace Jalvavel.Processes.Plm
             if (autoMarkOptions == null)
                 autoMarkOptions = Jalvavel.Processes.Plm.PartAction.Actions.AutoMarkOptions.LoadFromCompany(CurrentCompany.ID);
 
-            // The per-part stat list and the options are loaded once, on first use, and kept
-            // across Load and Unload. Stats cover only the parts present in the table at that
-            // first call.
+            // The per-part stat list is loaded on first use after each Load. The options are loaded
+            // once, on first use, and kept across Load and Unload. Stats cover only the parts
+            // present in the loaded table.
             AutoMarkPartStat stat = this.autoMarkPartStatList[item.PartRow.PCE_ID.ToInt32(0)];
 
             // A cached marked program is returned before any option or geometry work, so each part
