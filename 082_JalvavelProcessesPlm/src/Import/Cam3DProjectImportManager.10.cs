@@ -247,8 +247,12 @@ namespace Jalvavel.Processes.Plm.Import
 
                     wResult = new Part_Import(project.COM_NAM.ToString(), sPartName);
                     // si la piece afrompart n'existe pas la créer
-                    if (project.BradavanPart.IndexOf(wResult) >= 0)
+                    int iExistingIndex = project.BradavanPart.IndexOf(wResult);
+                    if (iExistingIndex >= 0)
+                    {
+                        wResult = project.BradavanPart[iExistingIndex];
                         continue;
+                    }
                     wResult.SetWithCam3D(part, _link.UnitMode);
                     project.BradavanPart.Add(wResult);
                 }
