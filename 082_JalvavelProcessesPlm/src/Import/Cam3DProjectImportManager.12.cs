@@ -271,7 +271,7 @@ namespace Jalvavel.Processes.Plm.Import
                                     // outside the bar. A hole crossing an edge still passes. This
                                     // test needs boundingBoxRef set, which happens only for planes
                                     // H, I, C and D.
-                                    if ((((boundingBoxRef.Min.X > pX_ShapeLength) || (boundingBoxRef.Max.X < 0)
+                                    if (boundingBoxRef != null && (((boundingBoxRef.Min.X > pX_ShapeLength) || (boundingBoxRef.Max.X < 0)
                                         || (boundingBoxRef.Min.Y > pH_ShapeBottomFlanPose) || (boundingBoxRef.Max.Y < pH_ShapeBottomFlanNeg))))
                                     {
                                         if (vHoleRef.Status != ToolingStatus.OutOfProfil)
