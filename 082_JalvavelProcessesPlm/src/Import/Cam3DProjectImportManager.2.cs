@@ -120,6 +120,11 @@ namespace Jalvavel.Processes.Plm.Import
                             // which part failed.
                             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "ikk", "Cam3DProjectImportManager_ild", ResLog.ExceptionDuringCreatingLog + part.Name);
                             ValvoNia.Base.Log.WriteLog(ex);
+                            if(item != null)
+                            {
+                                item.AppendDetails(ResLog.ExceptionDuringCreatingLog + part.Name, LogImportStatus.Error);
+                                item.EndProcess();
+                            }
                         }
                     }
                 }
@@ -199,6 +204,11 @@ namespace Jalvavel.Processes.Plm.Import
                             // processing continues with the next one.
                             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Debug, "ikk", "Cam3DProjectImportManager_ild", ResLog.ExceptionDuringCreatingLog + assembly.Name);
                             ValvoNia.Base.Log.WriteLog(ex);
+                            if(item != null)
+                            {
+                                item.AppendDetails(ResLog.ExceptionDuringCreatingLog + assembly.Name, LogImportStatus.Error);
+                                item.EndProcess();
+                            }
                         }
                     }
                 }
