@@ -137,7 +137,10 @@ namespace Jalvavel.Processes.Plm.Import
             var NbTotPart = 0;
             int j = 0;
             int progress = 0;
-            AddLogMessage(Traduction.TradWord("Erreur : Lien est null.") + Environment.NewLine);
+            if (_link == null)
+            {
+                AddLogMessage(Traduction.TradWord("Erreur : Lien est null.") + Environment.NewLine);
+            }
             var pjs = _link.Cam3D;
 
             if (pjs != null && pjs.Count > 0)
