@@ -313,9 +313,9 @@ namespace Jalvavel.Processes.Plm.Import
 			// converted through the table when an entry matches.
 			if (name.StartsWith("-000"))
 			{
-				// Unlike the other lookups, these names are passed raw, not normalised, so they
-				// only match table entries stored in the same raw form.
-				int iconv = import.BradavanProjectConversion.IndexOf(new Objects.Conversion(projectAssembly.GetProject().Name, projectAssembly.GetFirstDrawing().Name));
+				// Like the other lookups, these names are normalised before matching the table
+				// entries.
+				int iconv = import.BradavanProjectConversion.IndexOf(new Objects.Conversion(projectAssembly.GetProject().Name.FormatStringName(31, true).Trim().Replace(',', '_'), projectAssembly.GetFirstDrawing().Name.FormatStringName(31, true).Trim().Replace(',', '_')));
 				if (iconv >= 0)
 					name = import.BradavanProjectConversion[iconv].DWG_EQUI.FormatStringName(31, true).Trim().Replace(',', '_');
 				else
