@@ -217,10 +217,8 @@ namespace Jalvavel.Processes.Plm.Import
 										        {
 											        case true:
 
-												        // Only non-null matrices are recorded, so
-												        // matricesTrouvees indexes line up with keyAssItems
-												        // only while every created item has a matrix; a null
-												        // one shifts later lookups.
+												        // Only non-null matrices are recorded; items are
+												        // found again by their own MAT, not by position.
 												        matricesTrouvees.Add(roundedMatrix);
 
 												        break;
@@ -264,8 +262,7 @@ namespace Jalvavel.Processes.Plm.Import
 												        string guidPart = guid.GUIDPart;
 
 												        // Needs both GUIDs present and neither prefixed
-												        // "PCE"; the second pass checks only presence, so it
-												        // may still add prefixed pairs.
+												        // "PCE"; the second pass applies the same filter.
 												        switch (!string.IsNullOrEmpty(guidAssemblage) && !string.IsNullOrEmpty(guidPart) && !(guidAssemblage.StartsWith("PCE") || guidPart.StartsWith("PCE")))
 												        {
 													        case true:
@@ -390,7 +387,7 @@ namespace Jalvavel.Processes.Plm.Import
 										            {
 											            case true:
 
-												            switch (Param.GestionGuid)
+												            switch (Param.GestionGuid && !(guidAssemblage.StartsWith("PCE") || guidPart.StartsWith("PCE")))
 												            {
 													            case true:
 
@@ -415,12 +412,12 @@ namespace Jalvavel.Processes.Plm.Import
 												            // j counts the rows of this assembly, not the
 												            // matched matrix; it only guards the range of
 												            // keyAssItems, while the item actually chosen comes
-												            // from the matrix position in matricesTrouvees.
+												            // from the item created for the same matrix in keyAssItems.
 												            switch (keyAssItems != null && keyAssItems.Count > 0 && !(j >= keyAssItems.Count))
 												            {
 													            case true:
 
-													                int num = matricesTrouvees.IndexOf(currentMatrix);
+													                int num = currentMatrix == null ? -1 : keyAssItems.ConvertAll(k => k.MAT).IndexOf(currentMatrix);
 
 													                switch (num >= 0)
 													                {
@@ -522,7 +519,7 @@ namespace Jalvavel.Processes.Plm.Import
 								            {
 									            case true:
 										
-										            switch (Param.GestionGuid)
+										            switch (Param.GestionGuid && !(guidAssemblage.StartsWith("PCE") || guidPart.StartsWith("PCE")))
 										            {
 											            case true:
 										
@@ -548,11 +545,11 @@ namespace Jalvavel.Processes.Plm.Import
 										            {
 											            case true:
 														
-											            // Here the item is picked by the row's position i in
-											            // the deferred list, not by the matrix taken from
-											            // BradavanMatriceFound[0], so the item and the stored
-											            // matrix can belong to different entries.
-											            int num = import.BradavanKeyAssItem.IndexOf(keyAssItems[i]);
+											            // The item is the one created for the matrix taken
+											            // from BradavanMatriceFound[0], so the item and the
+											            // stored matrix belong to the same entry.
+											            int num = keyAssItems.ConvertAll(k => k.MAT).IndexOf(BradavanMatriceFound[0]);
+											            num = num >= 0 ? import.BradavanKeyAssItem.IndexOf(keyAssItems[num]) : -1;
 														
 											            switch (num >= 0)
 											            {
