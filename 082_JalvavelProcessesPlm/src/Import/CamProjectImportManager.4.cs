@@ -151,7 +151,7 @@ namespace Jalvavel.Processes.Plm.Import
                     _part.PRD_UTL = ccam.ReadHead("UTIL").Trim();
                     _part.PCE_CMT1 = ccam.ReadHead("OPT").Trim();
                     _part.PRD_NAM = part;
-                    _part.PRD_CLA = ccam.ReadHead("RCO").Trim();
+                    _part.PRD_CLA = ccam.ReadHead("CLA").Trim();
                     _part.PCE_DATC = null;
                     _part.PRD_NRM = ccam.ReadHead("RCO").Trim();
                     _part.PCE_WDT = ccam.ReadHead("LAR").Trim();
