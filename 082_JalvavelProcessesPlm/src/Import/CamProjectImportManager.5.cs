@@ -24,6 +24,7 @@ namespace Jalvavel.Processes.Plm.Import
         /// </summary>
         private void ImportDstvCam(CCam _cam_project, Project_Import _import, string _part_num)
         {
+            DstvFile _dstv_file = null;
             try
             {
                 // Only parts whose cut type header parses to a non-zero integer are imported; an
@@ -53,7 +54,7 @@ namespace Jalvavel.Processes.Plm.Import
                 if (_file_explorer == null || _file_explorer.Length == 0) return;
 
                 if (!File.Exists(Path.Combine(Path.Combine(_folder, _import.COM_SRC.Trim()), _filename + ".nc1"))) return;
-                DstvFile _dstv_file = new DstvFile(Path.Combine(Path.Combine(_folder, _import.COM_SRC.Trim()), _filename + ".nc1"), new DstvOptions() { Scribing = true, ScribingKo = true, DeletePointing = true });
+                _dstv_file = new DstvFile(Path.Combine(Path.Combine(_folder, _import.COM_SRC.Trim()), _filename + ".nc1"), new DstvOptions() { Scribing = true, ScribingKo = true, DeletePointing = true });
                 _dstv_file.Read();
 
                 // The file handle stays open after Read, so every early return after this point
@@ -142,6 +143,7 @@ namespace Jalvavel.Processes.Plm.Import
             }
             catch
             {
+                try { _dstv_file?.CloseFile(); } catch { }
             }
         }
         #endregion
