@@ -3,6 +3,7 @@ using ValvoNia.Cad.Cam.Blocs;
 using ValvoNia.Cad.Geometry;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using System;
+using System.Globalization;
 using System.Linq;
 
 using Math = System.Math;
@@ -247,10 +248,10 @@ namespace Jalvavel.Processes.Plm.Import
                 {
                     CamUnknown unknown;
                     double originCorrector;
-                    // The one-argument double.TryParse uses the current culture. A header written
-                    // with a different decimal separator may fail to parse and be skipped, and the
-                    // header then keeps its value.
-                    if (double.TryParse(value, out originCorrector) && Math.Abs(originCorrector) > 0)
+                    // The value is read with the invariant culture first, then with the current
+                    // culture. A value that parses with neither is skipped, and the header then
+                    // keeps its value.
+                    if ((double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out originCorrector) || double.TryParse(value, out originCorrector)) && Math.Abs(originCorrector) > 0)
                     {
                         // The block records the value as 0.00 and keeps the magnitude as the body.
                         // For example, a header of -1.5 gives OriginCorrectorValue=[0.00]
