@@ -43,6 +43,7 @@ namespace Jalvavel.Processes.Plm.Import
         private System.Data.DataTable _value;
         private NormeLin.Plm.Cam3D.Cam3DPartTableManager _manager;
         private ValvoNia.Cad.Cam3D.Cam3D _cam3d;
+        private bool _cancelSignalled;
         /// <summary>
         /// Loads the parts selected by _level in batches and merges their Cam3D data into _cam3d.
         /// An empty id array throws before anything is logged as started; exceptions after that end
@@ -51,6 +52,7 @@ namespace Jalvavel.Processes.Plm.Import
         protected override void OnRun(RunParam<int[], ILinkImportResultWithCam3D> param)
         {
             _ids = param.Args;
+            _cancelSignalled = false;
             if (_ids.Length == 0)
                 throw new ArgumentException("Pas assez de paramétre !");
 
@@ -92,7 +94,15 @@ namespace Jalvavel.Processes.Plm.Import
                         // Cancellation is checked after the flush, so a batch already loaded is
                         // merged before the loop stops.
                         if (Cancel)
+                        {
+                            if (!_cancelSignalled)
+                            {
+                                this.OnLog( ValvoNia.Base.Enums.LogEventType.Debug, this.Name + " annulé !");
+                                _cancelSignalled = true;
+                                OnCancelled("");
+                            }
                             return;
+                        }
 
                         ++i;
                     }
@@ -178,6 +188,7 @@ namespace Jalvavel.Processes.Plm.Import
                 if (Cancel)
                 {
                     this.OnLog( ValvoNia.Base.Enums.LogEventType.Debug, this.Name + " annulé !");
+                    _cancelSignalled = true;
                     OnCancelled("");
                     return;
                 }
