@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.Import
                 // GetToolingFromCorrespondence can return null when the correspondence and its
                 // master machining are both unknown.
                 Objects.Tooling_Import tooling = GetToolingFromCorrespondence(PTU.TOL_COR);
-                string usiName = tooling.TOL_NAM;
+                string usiName = tooling != null ? tooling.TOL_NAM : "";
 
                 // Entries with a blank tooling name are skipped. If several operations map to the
                 // same tooling, only the first one is kept for this part.
