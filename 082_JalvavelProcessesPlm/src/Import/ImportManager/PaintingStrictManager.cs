@@ -132,7 +132,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // unresolved paint makes Validate return false and nothing is saved.
             for (Int32 i = 0; validate && i < _paintingStrictList.Count; i++)
             {
-                validate = _paintingStrictList[i].PNT_ID != null && Convert.ToInt32(_paintingStrictList[i].PNT_ID) > 0;
+                validate = !_paintingStrictList[i].PNT_ID.IsNullOrDbNull() && Convert.ToInt32(_paintingStrictList[i].PNT_ID) > 0;
             }
 
             if (validate)
