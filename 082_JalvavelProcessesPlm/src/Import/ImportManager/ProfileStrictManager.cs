@@ -128,6 +128,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // mapping under that name is deleted so that a stale ID is not kept.
                     psRow = this._profileStrictTable.FindPrimaryKey(profileStrict.PrfImp.PRF_NAM);
 
+                    //Profile_Category enum 
+                    profileStrict.PrfImp.PRF_CAT = (ValvoNia.Base.Enums.Profile_Category)profileStrict.PRF_CAT;
+
                     profileStrict.PrfImp.SetInRow(newProfileRow);
 
                     // Counts every profile created over the manager's lifetime, not per call.
@@ -144,9 +147,6 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                     //Add the profile_key to list of profile_key added to the profileTable
                     this._bradavanProfileKey.Add(new Base_Key(profileStrict.PrfImp.PRF_NAM, 0, (IEnumerable<Metadata_Import>)null));
-
-                    //Profile_Category enum 
-                    profileStrict.PrfImp.PRF_CAT = (ValvoNia.Base.Enums.Profile_Category)profileStrict.PRF_CAT;         
                 }
 
                 bradavanProfileToAdd.Add(profileStrict);
@@ -215,7 +215,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // mappings.
             for (int i = 0; i < this.ProfilStrictList.Count && isValide; ++i)
             {
-                isValide = this.ProfilStrictList[i].PRF_ID != null && Convert.ToInt32(this.ProfilStrictList[i].PRF_ID) > 0;
+                isValide = !this.ProfilStrictList[i].PRF_ID.IsNullOrDbNull() && Convert.ToInt32(this.ProfilStrictList[i].PRF_ID) > 0;
             }
 
             if (!isValide)
