@@ -72,6 +72,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					}
 					if(itemKeyAssGuid.MAT != null)
 						sMAT = Matrix.Serialize(itemKeyAssGuid.MAT);
+					else
+						sMAT = null;
 					if (bTreat && nCOM_ID > 0 && nDWG_ID > 0 && nASS_ID > 0 && nPCE_ID > 0)
 					{
 						List<int> bradavanKeyDwgId;
@@ -102,7 +104,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								for (int iR = 0; iR < arrPceCtxGuid.Length; iR++)
 								{
 									DataRow drKeyAssGuidTemp = arrPceCtxGuid[iR];
-									DataRow[] arrPceGuidCtxExist = KeyAss_Item.SelectDataRows(string.Format("KEYRI_ID = {0} and KEYDI_ID = {1} and KEYRG_ID = {2}", nASS_ID, nPCE_ID, drKeyAssGuidTemp["KEYDI_ID"]));
+									DataRow[] arrPceGuidCtxExist = KeyAss_Item.SelectDataRows(string.Format("KEYRI_ID = {0} and KEYDI_ID = {1} and KEYRG_ID = {2}", drKeyAssGuidTemp["KEYRI_ID"], nASS_ID, nPCE_ID));
 									if (arrPceGuidCtxExist.Length != 0)
 									{
 										drExtGuidComp = drKeyAssGuidTemp;
@@ -176,7 +178,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							// it.
 							if(nKEYDI_ID > 0 && nKEYRI_ID > 0)
 							{
-								DataRow[] arrKeyAssGuid = dtKeyAssGuid.Select(string.Format("KEYDI_ID = {0} and KEYRI_ID = {1} ", nKEYRI_ID, nKEYDI_ID));
+								DataRow[] arrKeyAssGuid = dtKeyAssGuid.Select(string.Format("KEYDI_ID = {0} and KEYRI_ID = {1} ", nKEYDI_ID, nKEYRI_ID));
 								if (arrKeyAssGuid.Length > 0)
 									drExtGuidComp = arrKeyAssGuid[0];
 								keyAssGuidRow = KeyAss_Guid.FindPrimaryKey(nKEYDI_ID, nKEYRI_ID);
