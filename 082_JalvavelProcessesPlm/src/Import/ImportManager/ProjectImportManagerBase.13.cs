@@ -255,7 +255,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						}
 						else
 						{
-							joo.Add(new Base_Key(item.PRF_NAM, 0, sameRow.PRF_NAM.ToString(), (IEnumerable<Metadata_Import>)null));
+							joo.Add(new Base_Key(item.PRF_NAM, 0, sameRow.PRF_NAM.ToString(), item.Metadata));
 							bradavanProfileImpIdentique.Add(new Profile_Identique(item.PRF_NAM, sameRow.PRF_NAM.ToString()));
 						}
 					}
@@ -270,8 +270,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						Profile_Row parentRow = profileTable.FindPrimaryKey(new object[] { prefix + global::abc.lch(183627) });
 						if (parentRow != null)
 						{
-							string rowCategory = prfRow.PRF_CAT.ToString();
-							if (rowCategory != Profile_Category.CompoundAngle.ToString() && rowCategory != Profile_Category.CompoundChannel.ToString() && rowCategory != Profile_Category.CompoundPlate.ToString() && rowCategory != Profile_Category.TWSaddle.ToString())
+							Profile_Category rowCategory = prfRow.GetCategory();
+							if (rowCategory != Profile_Category.CompoundAngle && rowCategory != Profile_Category.CompoundChannel && rowCategory != Profile_Category.CompoundPlate && rowCategory != Profile_Category.TWSaddle)
 							{
 								item.PRF_CAT = (Profile_Category)parentRow.PRF_CAT.ToString()[0];
 							}
@@ -285,10 +285,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					}
 					// A compound or saddle row whose category differs from the import keeps its
 					// own name as the auto name.
-					if (prfRow.PRF_CAT.ToString() != item.PRF_CAT.ToString())
+					if (prfRow.GetCategory() != item.PRF_CAT)
 					{
-						string existingCategory = prfRow.PRF_CAT.ToString();
-						if (existingCategory == Profile_Category.CompoundAngle.ToString() || existingCategory == Profile_Category.CompoundChannel.ToString() || existingCategory == Profile_Category.CompoundPlate.ToString() || existingCategory == Profile_Category.TWSaddle.ToString())
+						Profile_Category existingCategory = prfRow.GetCategory();
+						if (existingCategory == Profile_Category.CompoundAngle || existingCategory == Profile_Category.CompoundChannel || existingCategory == Profile_Category.CompoundPlate || existingCategory == Profile_Category.TWSaddle)
 						{
 							item.ProfileAutoName = prfRow.PRF_NAM.ToString();
 						}
