@@ -208,7 +208,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
             Contract_Table tblContract = Contract_Factory.GetForImport(intImportID);
 
-            tblContract.SetPrimaryKey("COM_NAM");
+            tblContract.SetPrimaryKey("CNT_NAM");
 
             // Every staged contract starts with BOO_ADD = 2 (changed). This loop lowers it to 1
             // when no stored contract has the name, or to 0 when the stored contract is equal.
