@@ -129,15 +129,18 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 									PartRowImp = PRJ_IMP.BradavanPart[find];
 								}
 								// PartRowFind comes from the staging part table keyed by project
-								// and piece name; a piece with no staged part throws here.
-								mUC.SP_Unite = (Unite)Convert.ToInt32(((Part_Base_Row)PartRowFind).PCE_UNI);
+								// and piece name; a piece with no staged part gets no comparison node.
+								if (PartRowFind != null)
+								{
+									mUC.SP_Unite = (Unite)Convert.ToInt32(((Part_Base_Row)PartRowFind).PCE_UNI);
+								}
 								List<ICompareNode> bradavanPartNode = GetCompareNodePLMList(PRJ_IMP.COM_NAM, string.Empty, KAS_IMP.ASS_NAM, string.Empty, Level.Part, false, KAS_IMP.ASS_NAM == string.Empty);
 								using (List<ICompareNode>.Enumerator enumerator3 = bradavanPartNode.GetEnumerator())
 								{
 									while (enumerator3.MoveNext())
 									{
 										ICompareNode refnode = enumerator3.Current;
-										if (refnode.ParentElement.ElementAttached != null)
+										if (refnode.ParentElement.ElementAttached != null && PartRowFind != null)
 										{
 											ICompareNode newNode = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.KeyAss, false);
 											newNode.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFind).Graphics;
@@ -200,8 +203,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							// changes.
 							KAS_IMP.SetInRow(KeyAssRowFind);
 							ApplyKeyAssValues(KAS_IMP, KeyAssRowFind, ASS_ID, PCE_ID);
-							// A changed link gets a staging row built, but that row is never added
-							// to the staging table here.
+							// A changed link gets a staging row built; Fill adds it to the staging
+							// table.
 							if (HasChanged(KeyAssRowFind))
 							{
 								Bridador_KeyAss_Row Bridador_KeyAss_Row = new Bridador_KeyAss_Row(this.bridadorKeyAssTable.GetTable());
@@ -215,7 +218,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							{
 								values2[1] = KAS_IMP.PCE_NAM;
 								Bridador_Part_Row PartRowFindMaj = this.bridadorPartTable.FindPrimaryKey(values2);
-								mUC.SP_Unite = (Unite)Convert.ToInt32(((Part_Base_Row)PartRowFindMaj).PCE_UNI);
+								if (PartRowFindMaj != null)
+								{
+									mUC.SP_Unite = (Unite)Convert.ToInt32(((Part_Base_Row)PartRowFindMaj).PCE_UNI);
+								}
 								Part_Import PartRowImp2 = new Part_Import(PRJ_IMP.COM_NAM, KAS_IMP.PCE_NAM);
 								int find = PRJ_IMP.BradavanPart.IndexOf(PartRowImp2);
 								if (find >= 0)
@@ -233,7 +239,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 											if (refnode2.ParentElement.ElementAttached != null)
 											{
 												ICompareNode newNode2 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.KeyAss, false);
-												newNode2.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics;
+												newNode2.Graphics = (PartRowFindMaj != null) ? (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics : null;
 												newNode2.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
 												// An unchanged link keeps the default node state, so
 												// the reference node is only marked and
@@ -258,7 +264,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 													{
 														ICompareNode pnode = enumerator5.Current;
 														ICompareNode newNode3 = GetNewCompareNode(KAS_IMP.PCE_NAM, PCE_ID, Level.KeyAss, false);
-														newNode3.Graphics = (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics;
+														newNode3.Graphics = (PartRowFindMaj != null) ? (GraphicsObject)((Part_Base_Row)PartRowFindMaj).Graphics : null;
 														newNode3.CreateStringCell(global::abc.lch(173370), KAS_IMP.PCE_QTY.ToString(), null);
 														newNode3.StateNode = StateNode.StateNothing;
 														AddCompareNodeToNode(pnode, Level.KeyAss, newNode3);
