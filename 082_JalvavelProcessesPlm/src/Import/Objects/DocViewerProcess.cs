@@ -45,7 +45,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         {
             get
             {
-                return "CreateAssemblage";
+                return "DocViewer";
             }
         }
 
@@ -57,7 +57,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         {
             get
             {
-                return "Creation d'assemblage";
+                return "Visualisation des documents";
             }
         }
 
