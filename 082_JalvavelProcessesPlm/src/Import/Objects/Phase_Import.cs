@@ -49,5 +49,19 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         {
             return COM_NAM == FasImp.COM_NAM && FAS_NAM == FasImp.FAS_NAM;
         }
+
+        public override bool Equals(object obj)
+        {
+            Phase_Import other = obj as Phase_Import;
+            return other != null && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return ((COM_NAM?.GetHashCode() ?? 0) * 397) ^ (FAS_NAM?.GetHashCode() ?? 0);
+            }
+        }
     }
 }
