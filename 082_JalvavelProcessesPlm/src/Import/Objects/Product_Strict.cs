@@ -200,7 +200,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         public override bool Equals(object obj)
         {
             Product_Strict product_Strict = (Product_Strict)obj;
-            return PRD_NAME.ToString() == product_Strict.PRD_NAME.ToString();
+            return PRD_NAME == product_Strict.PRD_NAME;
         }
 
         public override int GetHashCode()
