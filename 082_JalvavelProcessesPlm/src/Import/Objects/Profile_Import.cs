@@ -228,9 +228,9 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         public void SetWithCam(CCam cam)
         {
             PRF_CAT = cam.Shape.Category;
-            // A category whose text form is empty or blank is replaced by CustomProfile, so the
+            // A category whose code is blank is replaced by CustomProfile, so the
             // row never receives a blank category.
-            if (PRF_CAT.ToString().Trim().Length == 0)
+            if (((char) PRF_CAT).ToString().Trim().Length == 0)
                 PRF_CAT = Profile_Category.CustomProfile;
 
             // Must run before the dimension copies; moving it after them would store values taken
