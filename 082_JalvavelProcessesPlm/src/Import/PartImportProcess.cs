@@ -103,8 +103,8 @@ namespace Jalvavel.Processes.Plm.Import
                 OnLog(Core.Base.Enums.LogEventType.Debug, string.Format("{0}", Traduction.TradWord("Step completed")));
 
                 // The result is ignored because nothing follows; a cancel here still logs the
-                // warning and raises OnCancelled, and OnRun then goes on to log "done" and call
-                // OnCompleted.
+                // warning and raises OnCancelled, and OnRun then stops without logging "done" or
+                // calling OnCompleted.
                 CheckCancel();
             }
         }
@@ -128,6 +128,8 @@ namespace Jalvavel.Processes.Plm.Import
                 InitProcess();
 
                 RunImport();
+                if (!IsBusy)
+                    return;
 
                 OnLog(Core.Base.Enums.LogEventType.Information, Text + " done");
                 OnCompleted(Traduction.TradWord( "Import OK"));
