@@ -87,6 +87,7 @@ namespace Jalvavel.Processes.Plm.Import
         {
             string ns = null;
             string nheader = null;
+            TextWriter nwriter = null;
 
             // Only the first Write after a Reset produces a file. mstart doubles as a "written"
             // flag, so later calls return at once until Reset sets it back to MinValue.
@@ -99,7 +100,7 @@ namespace Jalvavel.Processes.Plm.Import
             try
             {
                 // append is false, so each write replaces any existing report at FilePath.
-                TextWriter nwriter = new StreamWriter(FilePath, false);
+                nwriter = new StreamWriter(FilePath, false);
 
                 ns = mreset.ToString("yyyyMMdd_HHmmss");
                 nwriter.WriteLine("Inizio procedura di importazione progetti: " + ns + ".");
@@ -132,6 +133,11 @@ namespace Jalvavel.Processes.Plm.Import
                 // Any I/O failure is logged and swallowed, so callers never see an exception from
                 // Write. mstart is already set, so another Write will not retry until Reset.
                 ValvoNia.Base.Log.WriteLog(ex, "Writing Log File [ProjectImportLogFile.Write]", this.GetType().Name, false);
+            }
+            finally
+            {
+                if (nwriter != null)
+                    nwriter.Close();
             }
         }
 
@@ -332,7 +338,7 @@ namespace Jalvavel.Processes.Plm.Import
             else
                 nproftype = nproftype.ToString().PadLeft(10, ' ').Substring(0, 10);
 
-            string nprofile = string.Empty;
+            string nprofile = string.Empty.PadLeft(30, ' ');
 
             if (string.IsNullOrWhiteSpace(mprofile) == false)
                 nprofile = mprofile.PadLeft(30, ' ').Substring(0, 30);
@@ -414,6 +420,7 @@ namespace Jalvavel.Processes.Plm.Import
                 {
                     mwatch.Stop();
                     mtimespan += mwatch.Elapsed;
+                    mwatch.Reset();
                 }
             }
         }
