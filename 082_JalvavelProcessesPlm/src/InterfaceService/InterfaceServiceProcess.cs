@@ -717,10 +717,9 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                                 int startIndex = str.IndexOf(";");
                                 if (startIndex > 0)
                                 {
-                                    // The key is everything before the first semicolon, the marker
-                                    // included, and is converted with ToInt32 exactly as it
-                                    // stands.
-                                    int key = str.Left(startIndex).ToInt32();
+                                    // The key is everything before the first semicolon, with the
+                                    // marker removed, converted with ToInt32.
+                                    int key = str.Left(startIndex).Replace("[METERROR]", string.Empty).Trim().ToInt32();
                                     int value = str.Substring(startIndex + 1).ToInt32();
                                     if (lastAlarms == null) lastAlarms = new WsAlarmList();
                                     lastAlarms.Add(new WsAlarm(0, key, value));
@@ -731,9 +730,8 @@ namespace Jalvavel.Processes.Plm.InterfaceService
                     else
                     {
                         this.OnLog(LogEventType.Warning, $"Alarm file is empty.", string.Empty);
-                        // An existing but empty file ends the whole check with a null result, and
-                        // no machine is queried at all.
-                        return returnList;
+                        // An existing but empty file holds no previous alarms; the machines are
+                        // still queried.
                     }
                 }
             }
