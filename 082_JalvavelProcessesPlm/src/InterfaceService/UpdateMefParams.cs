@@ -169,6 +169,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
 		public void ResetCompanyParams() {
 			this.WsTable = null;
 			this.WsParamTable = null;
+			this.WsCutParamSetTable = null;
 			ResetDefaultParams();
 		}
 		#endregion
