@@ -168,7 +168,7 @@ namespace Jalvavel.Processes.Plm.InterfaceService
         #region Function - ToString
 
 		public override string ToString() {
-			return GetAlarmKey() + " - " + DateTime.ToString("dd/MM/yyyy hh:mm:ss");
+			return GetAlarmKey() + " - " + DateTime.ToString("dd/MM/yyyy HH:mm:ss");
 		}
 		#endregion
 		
