@@ -88,9 +88,9 @@ namespace Jalvavel.Processes.Alridex.NotchTool.Tools
 
             var dimU = GetLength() - this.Overlap;
 
-            // The truncated count plus one adds a notch for any remainder; length 12 with a step
+            // Rounding the count up adds a notch for any remainder; length 12 with a step
             // of 5 gives 3 notches.
-            var nbNotch = (int)(macroLength / dimU) + 1;
+            var nbNotch = (int)Math.Ceiling(macroLength / dimU);
 
             var utilDims = this.GetUtilDim();
 
