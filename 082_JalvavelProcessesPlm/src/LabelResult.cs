@@ -47,13 +47,12 @@ namespace Jalvavel.Processes.Plm
             get
             {
                 string debug = string.Format("Remain = {0}, Quantity = {1}, PcsId = {2}", RemainLabel, Quantity, PcsId);
-                if (ProcessingTypeLabel() == "BAR" || ProcessingTypeLabel() == "PLATE")
+                if (ProcessingTypeLabel() == "BAR")
                 {
-                    // Plate results also read ProcessingBarLabel, which is null for them, so this
-                    // throws for plates.
+                    // Only bar results carry a bar label; plate results show the common text only.
                     debug = string.Format("Bar = {0}; Barit = {1}; ", ProcessingBarLabel.BarId, ProcessingBarLabel.BarIdt) + debug;
                 }
-                else
+                else if (ProcessingTypeLabel() == "PART")
                 {
                     debug = "Com = " + ProcessingPartLabel.ComName + "; Dwg = " + ProcessingPartLabel.DwgName + "; Ass = " + ProcessingPartLabel.AssName + "; Pce = " + ProcessingPartLabel.PceName + "; " + debug;
                 }
