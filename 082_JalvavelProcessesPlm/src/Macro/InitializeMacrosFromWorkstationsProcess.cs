@@ -83,7 +83,10 @@ namespace Jalvavel.Processes.Plm.Macro
             finally
             {
                 // Release the database lock
-                MacroProcessHelper.ReleaseAllLocks(this.lockToken);
+                if (this.lockToken != null)
+                {
+                    MacroProcessHelper.ReleaseAllLocks(this.lockToken);
+                }
             }
             param.Result = result;
             this.OnProgressChanged(-1, "");
@@ -146,9 +149,8 @@ namespace Jalvavel.Processes.Plm.Macro
                                 // The importer reports failure through its Exception property
                                 // rather than by throwing.
                                 this.exceptions.Add(importerProcess.Exception);
-                                // Union returns a new sequence and its result is not kept, so
-                                // warningAndErrorMessages does not change here.
-                                this.warningAndErrorMessages.Union(importerProcess.WarningAndErrorMessages);
+                                // The importer messages are merged into warningAndErrorMessages.
+                                this.warningAndErrorMessages = this.warningAndErrorMessages.Union(importerProcess.WarningAndErrorMessages).ToList();
                             }
                         }
                     }
