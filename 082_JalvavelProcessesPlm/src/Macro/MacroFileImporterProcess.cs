@@ -193,7 +193,10 @@ namespace Jalvavel.Processes.Plm.Macro
                 param.Result = this.builtNotch;
                 this.Log(LogEventType.Info, Traduction.TradWord("Fin du Traitement d'import des machines virtuelles"));
                 // Locks are released in every case, including after an exception.
-                MacroProcessHelper.ReleaseAllLocks(this.lockOfExtension);
+                if (this.lockOfExtension != null)
+                {
+                    MacroProcessHelper.ReleaseAllLocks(this.lockOfExtension);
+                }
                 this.Log(LogEventType.Info, Traduction.TradWord("Fin du Traitement d'import des machines virtuelles"));
             }
 
@@ -681,9 +684,14 @@ namespace Jalvavel.Processes.Plm.Macro
             }
 
             // si on a un nouveau row on l'ajoute à la table
-            if (this.FindExistingWsMacroDetailsRow(wsMacroDetailsRow, wsMacroRow, macroProfileCategory) == null)
+            var existingWsMacroDetailsRow = this.FindExistingWsMacroDetailsRow(wsMacroDetailsRow, wsMacroRow, macroProfileCategory);
+            if (existingWsMacroDetailsRow == null)
             {
                 this.StoreWsMacroDetailsRow(wsMacroDetailsRow, macroDefRow, macroIni, macroProfileCategory);
+            }
+            else
+            {
+                wsMacroDetailsRow = existingWsMacroDetailsRow;
             }
 
             return wsMacroDetailsRow;
