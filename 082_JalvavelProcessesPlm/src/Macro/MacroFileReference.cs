@@ -186,11 +186,11 @@ namespace Jalvavel.Processes.Plm.Macro
                                         if (macroName.StartsWith("ME0")) // o qualsiasi altro identificativo tipico delle macro esistenti
                                         {
                                             // A six-character name starting "ME0" whose fourth
-                                            // character is not 'C' gets a 'C' inserted at index 4,
+                                            // character is not 'C' gets a 'C' inserted at index 3,
                                             // so the name grows to seven characters; names already
                                             // carrying 'C' at index 3 are left as they are.
                                             if (macroName[3] != 'C')
-                                                macroName = macroName.Insert(4, "C");
+                                                macroName = macroName.Insert(3, "C");
                                         }
                                     }
                                     MacroIniLine md = null;
