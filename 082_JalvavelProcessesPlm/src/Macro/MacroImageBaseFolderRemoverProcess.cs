@@ -92,7 +92,10 @@ public partial class MacroImageBaseFolderRemoverProcess : ApplicationProcess<
 		{
 			// Runs on success and on failure, so the locks taken under this key are always
 			// released and progress always ends at 100.
-			MacroProcessHelper.ReleaseAllLocks(_macroLockKey);
+			if (_macroLockKey is not null)
+			{
+				MacroProcessHelper.ReleaseAllLocks(_macroLockKey);
+			}
 			OnProgressChanged(100);
 		}
 	}
@@ -265,6 +268,7 @@ public partial class MacroImageBaseFolderRemoverProcess : ApplicationProcess<
 				OnLog(type, message + Environment.NewLine);
 				return;
 			}
+			return;
 		}
 		OnLog(type, message + Environment.NewLine);
 	}
