@@ -110,7 +110,8 @@ namespace Jalvavel.Processes.Plm.Macro
             }
             finally
             {
-                MacroProcessHelper.ReleaseAllLocks(_lockName);
+                if (_lockName != null)
+                    MacroProcessHelper.ReleaseAllLocks(_lockName);
             }
         }
 
@@ -436,7 +437,14 @@ namespace Jalvavel.Processes.Plm.Macro
                             File.WriteAllBytes(filePath, bytes);
                             OnWorking(Language.APPLY + filePath);
                         }
-                        else base.OnLog(LogEventType.ERROR, Language.ERROR_IMPORT_IMAGE_NULL + id, "");
+                        else
+                        {
+                            base.OnLog(LogEventType.ERROR, Language.ERROR_IMPORT_IMAGE_NULL + id, "");
+                            lock (this)
+                            {
+                                onError = true;
+                            }
+                        }
                     }
 
                     lock (this)
