@@ -287,7 +287,7 @@ namespace Jalvavel.Processes.Plm
             // Filtre les paramètres non-vide.
             if (paramsTable.Any(d => d.PRM_C.ToString().Length > 0))
             {
-                var statuses = string.Join(",", paramsTable.Select(p => p.PRM_C.ToString()));
+                var statuses = string.Join(",", paramsTable.Where(p => p.PRM_C.ToString().Length > 0).Select(p => p.PRM_C.ToString()));
                 where = $"{ParamK.FID_CPY} in ({statuses})";
             }
 
@@ -775,7 +775,7 @@ namespace Jalvavel.Processes.Plm
                 using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(RegistryKey))
                 {
                     // When the key does not exist, key is null and installFolder stays null.
-                    installFolder = key?.GetValue(KeyInstallLocation).ToString();
+                    installFolder = key?.GetValue(KeyInstallLocation)?.ToString();
                 }
             }
             catch (Exception ex)
