@@ -146,6 +146,11 @@ namespace Jalvavel.Processes.Plm.MefBuilder
                             {
                                 if (profileRow == null)
                                 {
+                                    if (selectCutRow == null)
+                                    {
+                                        selectCutRow = GetNewCutRow(selectSelectCutsTable);
+                                        profileIds.Add(selectCutRow.SLC_ID.ToInt32(0));
+                                    }
                                     profileRow = GetNewProfileRow(selectSelectPartsTable, selectCutRow, mefBuilderViewRow);
                                 }
                                 profileRow.SLC_QTY = profileRow.SLC_QTY.ToInt32(0) + 1;
@@ -168,7 +173,7 @@ namespace Jalvavel.Processes.Plm.MefBuilder
                                             // new-row branch below. An existing row in this batch
                                             // only has its quantity raised, so a batch holds no
                                             // duplicate row.
-                                            profileRows = selectSelectPartsTable.Select(String.Format("SLC_ID={0} AND MAR_ID={1} AND DWG_ID={2} AND ASS_ID={3} AND PCE_ID={4}", selectCutRow.SLC_ID, pceRow["DWG_ID"].ToInt32(0), pceRow["PCE_ID"].ToInt32(0), pceRow["DWG_GUI"].ToInt32(0), pceRow["POS_ID"].ToInt32(0)));
+                                            profileRows = selectSelectPartsTable.Select(String.Format("SLC_ID={0} AND DWG_ID={1} AND ASS_ID={2} AND PCE_ID={3} AND PRE_ID={4} AND LAN_ID={5}", selectCutRow.SLC_ID, pceRow["DWG_ID"].ToInt32(0), pceRow["PCE_ID"].ToInt32(0), pceRow["DWG_GUI"].ToInt32(0), pceRow["POS_ID"].ToInt32(0), pceRow["MAR_ID"].ToInt32(0)));
                                             if (profileRows.Length > 0)
                                             {
                                                 subPartRow = profileRows[0];
@@ -196,14 +201,14 @@ namespace Jalvavel.Processes.Plm.MefBuilder
 
                                 mSumWeight = mSumWeight + profileWeight;
                                 // Checked after the piece is added: if one more piece of the same
-                                // weight would overflow, a new batch is opened now, so the limit
+                                // weight would overflow, the batch is closed now and the next
+                                // piece opens a new one, so the limit
                                 // is never exceeded. Example with limit 100 and pieces of 30: the
                                 // sum goes 30, 60, 90, and then 120 is over, so the batch closes
                                 // at 90 with three pieces.
                                 if (mSumWeight + profileWeight > MefWeight)
                                 {
-                                    selectCutRow = GetNewCutRow(selectSelectCutsTable);
-                                    profileIds.Add(selectCutRow.SLC_ID.ToInt32(0));
+                                    selectCutRow = null;
                                     mSumWeight = 0;
                                     // Clearing the part row makes the next unit of the same part
                                     // start a new row in the new batch, instead of adding to the
