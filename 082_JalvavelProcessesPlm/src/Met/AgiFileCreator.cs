@@ -626,6 +626,7 @@ namespace Jalvavel.Processes.Plm.Met
         protected override void OnRun(RunParam<object, object> param)
         {
             OnLog(LogEventType.Trace, this.Text + " Start.");
+            this.withWarning = false;
             OnStarted(ValvoNia.Base.Traduction.TradWord("MATAJI on startup processing."));
 
             // Everything inside this try ends in exactly one of OnCompleted, OnAborted, or an
@@ -820,6 +821,7 @@ namespace Jalvavel.Processes.Plm.Met
                             catch (Exception ex)
                             {
                                 this.OnLog(ex, string.Concat("Error in ", Text, " : "));
+                                withWarning = true;
                             }
 
                             // Cancellation is checked only between workstations. A group that is
