@@ -178,6 +178,9 @@ namespace Jalvavel.Processes.Plm.Met
                        {
                            OnLog(ex, Traduction.TradWord("err_metOffcut_plate_creation_error"));
                            error = true;
+                           if (plateOffcut.State != System.Data.DataRowState.Detached)
+                               plateOffcutTable.RemoveRow(plateOffcut);
+                           return;
                        }
 
                        // With the V700 version the offcut is exported directly and only its ini
@@ -312,9 +315,10 @@ namespace Jalvavel.Processes.Plm.Met
         private string GetPlateOffcutIniPath(PlateOffcut_Row plo)
         {
             string iniFilePath = string.Empty;
+            DrafterApplicationProxy drafterApp = null;
             try
             {
-                DrafterApplicationProxy drafterApp = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance());
+                drafterApp = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance());
                 if (plo.MAT_COD_NAM != DBNull.Value)
                 {
                     string locGeom = GeomFromBytes(plo);
@@ -327,6 +331,13 @@ namespace Jalvavel.Processes.Plm.Met
             catch (Exception ex)
             {
                 OnLog(ex, "");
+            }
+            finally
+            {
+                if (drafterApp != null)
+                {
+                    drafterApp.Dispose();
+                }
             }
             return iniFilePath;
 
