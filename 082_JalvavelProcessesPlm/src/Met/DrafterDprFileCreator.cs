@@ -431,22 +431,21 @@ namespace Jalvavel.Processes.Plm.Met
 
                         // Renommage de la mise en plan temporaire en mise en plan définitive
                         srcDprPath = tuple.Item2;
-                        // The extension is dropped and ".dpr" is put back. This gives the final
-                        // drawing path that replaces the temporary one, for example
-                        // "x\abc_TMP.dpr" becomes "x\abc.dpr" only if RemoveTmp-style naming is
-                        // applied elsewhere. Here it just keeps the directory and stem.
-                        destDprPath = Path.Combine(Path.GetDirectoryName(srcDprPath), Path.GetFileNameWithoutExtension(srcDprPath));
+                        // The drawing is renamed after its uid, without the "_TMP" suffix, and
+                        // ".dpr" is kept. This gives the final drawing path that replaces the
+                        // temporary one, for example "x\abc_TMP.dpr" becomes "x\abc.dpr".
+                        destDprPath = Path.Combine(Path.GetDirectoryName(srcDprPath), tuple.Item1);
                         destDprPath = Path.ChangeExtension(destDprPath, ".dpr");
                         paths.Add(new[] { srcDprPath, destDprPath });
 
                         // Renommage du .ini associé à la mise en plan
                         srcIniPath = srcDprPath + ".ini";
-                        destIniPath = Path.Combine(Path.GetDirectoryName(srcIniPath), SolrozoHelper.RemoveTmpExtension(Path.GetFileName(srcIniPath)));
+                        destIniPath = destDprPath + ".ini";
                         paths.Add(new[] { srcIniPath, destIniPath });
 
                         // Renommage du .ini du dossier IniPath
                         srcMetIniPath = Path.Combine(IniPath, Path.ChangeExtension(Path.GetFileName(srcDprPath), ".ini"));
-                        destMetIniPath = Path.Combine(Path.GetDirectoryName(srcMetIniPath), SolrozoHelper.RemoveTmpExtension(Path.GetFileName(srcMetIniPath)));
+                        destMetIniPath = Path.Combine(IniPath, tuple.Item1 + ".ini");
                         paths.Add(new[] { srcMetIniPath, destMetIniPath });
 
                         // Renommage également des fichiers du répertoire MET ORI
@@ -515,6 +514,7 @@ namespace Jalvavel.Processes.Plm.Met
             foreach (var tuple in tuples)
             {
                 this.CleanFilesGuid(tuple.Item2);
+                this._filesGenerated.Remove(tuple);
             }
         }
 
@@ -866,9 +866,8 @@ namespace Jalvavel.Processes.Plm.Met
                             else
                             {
                                 // A uid already listed, for example one added by the skip path
-                                // above, is removed rather than added twice. This means a second
-                                // success toggles it out of the list.
-                                _partListGenerated.Remove(tuple.Item1);
+                                // above, keeps its entry rather than being added twice.
+                                _partListGenerated[tuple.Item1] = tuple.Item2;
                             }
                         }
                     }
