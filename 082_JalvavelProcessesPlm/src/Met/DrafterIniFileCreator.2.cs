@@ -257,16 +257,17 @@ namespace Jalvavel.Processes.Plm.Met
                     var centers = new List<Point3D>();
                     foreach (var curve in contour)
                     {
-                        // Every contour curve is assumed to be a Circle3D; any other curve type
-                        // makes the cast yield null and fail on the Center access.
+                        // Only Circle3D contour curves contribute a center; any other curve type
+                        // is skipped.
                         var circle = curve as Circle3D;
+                        if (circle == null)
+                            continue;
                         // Only X and Y of each center are kept, so the recorded positions are
                         // flattened to the plane.
                         centers.Add(new Point3D(circle.Center.X, circle.Center.Y));
                     }
-                    // thresholdForSegments is passed in the position where other calls pass the
-                    // hole angle.
-                    dprFileUpdaters.Add(new DrafterDprFileUpdater(partHole.Diameter, thresholdForSegments, new List<Point3D>(centers), genericTool, partHole.Depth, "", null, false));
+                    // The hole angle is passed in the same position as in the other calls.
+                    dprFileUpdaters.Add(new DrafterDprFileUpdater(partHole.Diameter, partHoleProperties.Angle, new List<Point3D>(centers), genericTool, partHole.Depth, "", null, false));
                 }
                 return;
             }
