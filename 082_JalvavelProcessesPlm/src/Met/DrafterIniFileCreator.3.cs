@@ -139,9 +139,9 @@ namespace Jalvavel.Processes.Plm.Met
                     i++;
                 }
 
-                // The closing hole is curves[1], not the last element. For exactly two input
-                // circles this is the end point used for the direction above.
-                newCurves.Add(curves[1]);
+                // The closing hole is the last element, the end point used for the direction
+                // above.
+                newCurves.Add(curves[curves.Count - 1]);
             }
             else
             {
