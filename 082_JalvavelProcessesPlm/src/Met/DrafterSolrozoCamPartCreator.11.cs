@@ -122,11 +122,11 @@ namespace Jalvavel.Processes.Plm.Met
                                 break;
 
                             // Only the first profile contour decides the result: its chamfer
-                            // check, then length compared with ProfileMaxLength using >=, width
+                            // check, then length compared with ProfileMaxLength using <=, width
                             // against ProfileMaxHeight and PRF_A against ProfileMaxWidth.
                             // Parameters are read as integers, so a limit of 120.5 becomes 120.
                             canMachineIt =
-                                nestRow.PCE_LEN.ToDouble(0) >=
+                                nestRow.PCE_LEN.ToDouble(0) <=
                                 WsParamGetter.GetParameter(connectionID, wsCode,
                                     Nc01.ProfileMaxLength, true).ToInt32(0) &&
                                 nestRow.PCE_WDT.ToDouble(0) <=
@@ -274,8 +274,8 @@ namespace Jalvavel.Processes.Plm.Met
         {
             // The marker tools of a workstation are loaded once per connection and cached in markProcessTools;
             // later calls with the same connectionID reuse that map even if wsCode differs. A tool
-            // whose Code does not parse falls back to Divider, and a second tool mapping to the
-            // same MarkProcess makes Add throw.
+            // whose Code does not parse falls back to Divider, and only the first tool mapping to
+            // a given MarkProcess is kept.
             if (markProcessTools.TryGetValue(connectionID, out var ss) == false)
             {
                 ss = new Dictionary<MarkProcess, GenericTool>();
@@ -283,7 +283,8 @@ namespace Jalvavel.Processes.Plm.Met
                 foreach (var t in ActcutManager.GetRscEditorInstance(wsCode, null).GetToolList(toolTypes))
                 {
                     var val = t.Code.ToEnumType(MarkProcess.Divider);
-                    ss.Add(val, t);
+                    if (ss.ContainsKey(val) == false)
+                        ss.Add(val, t);
                 }
 
                 markProcessTools.Add(connectionID, ss);
