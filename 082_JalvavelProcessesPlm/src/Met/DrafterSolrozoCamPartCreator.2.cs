@@ -72,6 +72,8 @@ public partial class DrafterSolrozoCamPartCreator : DrafterBasePartCreator
                                                                                          skipPartOrigin: true,
                                                                                          angle: angle,
                                                                                          toolings: toolings));
+        // Without a replacement the temporary marking stays and the caller flags the error.
+        if (markingToAdd == null) throw new ArgumentNullException("Marking is null");
         //Supprimer un marquage Temporaire
         cam3dCopiedPart.GetToolings().Remove(marking);
         // Only the replacement marking is added here; the temporary one passed in was removed from
