@@ -30,13 +30,17 @@ namespace Jalvavel.Processes.Plm.Met
 			if (holes == null)
 				return;
 			IEnumerable<PartHole> filteredHoles = holes.Where(hol => hol.Geometry == PartHoleGeometry.Hole && hol.Plane == PartPlane.Plane1);
+			List<PartHole> holesWithoutScribing = new List<PartHole>();
 			foreach (PartHole hol in filteredHoles)
 			{
 				PartScribing[] scribings = PartHole.ConvertPointToScribing(hol, scribePositionOffset);
-				// A hole that yields no scribings is still removed below, so it disappears without
-				// leaving a mark.
+				// A hole that yields no scribings is kept below, so its machining information
+				// stays on the part.
 				if (scribings == null || scribings.Length == 0)
+				{
+					holesWithoutScribing.Add(hol);
 					continue;
+				}
 				foreach (PartScribing scribing in scribings)
 				{
 					scribing.Plane = PartPlane.Plane1;
@@ -49,7 +53,7 @@ namespace Jalvavel.Processes.Plm.Met
 			// The holes are collected into a list before removal because removing from the
 			// toolings while still enumerating the filtered view would change the sequence being
 			// read.
-			List<PartHole> holesToRemove = holes.Where(hol => hol.Geometry == PartHoleGeometry.Hole && hol.Plane == PartPlane.Plane1).ToList();
+			List<PartHole> holesToRemove = holes.Where(hol => hol.Geometry == PartHoleGeometry.Hole && hol.Plane == PartPlane.Plane1 && !holesWithoutScribing.Contains(hol)).ToList();
 			foreach (PartHole hol in holesToRemove)
 			{
 				cutPart.GetToolings().Remove(hol);
