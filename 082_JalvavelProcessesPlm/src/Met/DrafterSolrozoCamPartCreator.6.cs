@@ -387,6 +387,11 @@ namespace Jalvavel.Processes.Plm.Met
                                0,
                                masterHole.Diameter);
 
+            if (tool == null)
+            {
+                return null;
+            }
+
             // _____________________________________________________________________________________________________________
             // Verifica se One-Shot è istanziato per l'utensile: se si allora non serve lo slave
             if (!this.WsParamGetter.IsSlaveToolPresent(technology, tool.Description, ToolType.Milling))
