@@ -329,7 +329,7 @@ namespace Jalvavel.Processes.Plm.Met
 					return DrillDepthSearchResult.SearchNotAllowed;
 
 				}
-				else if(hole.Diameter < thickness * WsParamGetter.GetPunchingCoefficient(idPart))
+				else if(hole.Diameter >= thickness * WsParamGetter.GetPunchingCoefficient(idPart))
 					return DrillDepthSearchResult.SearchAllowed;
 				return DrillDepthSearchResult.SearchNotAllowed;
 			}
