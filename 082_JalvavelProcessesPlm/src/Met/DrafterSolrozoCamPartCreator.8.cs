@@ -179,7 +179,7 @@ namespace Jalvavel.Processes.Plm.Met
             // and 2.
             double MAX = tool_diameter - 2 * lenght;
             int i = 1;
-            while (i * (lenght) < MAX)
+            while (lenght > 0 && i * (lenght) < MAX)
             {
                 newPoint = new Point3D(p1.X + i * x_normalized_delta, p1.Y + i * y_normalized_delta);
                 points.Add(newPoint);
@@ -234,6 +234,12 @@ namespace Jalvavel.Processes.Plm.Met
             if (curves.Count >= 2)
             {
                 double Roughness = WsParamGetter.GetSlotRoughness(tenant);
+                // A zero roughness gives a zero step and the loop below never ends, so it is
+                // floored at 0.05.
+                if (Roughness < 0.05)
+                {
+                    Roughness = 0.05;
+                }
                 double radius = width / 2;
 
                 // The asin argument must stay within 0..1, so a roughness of at least the radius
@@ -270,9 +276,8 @@ namespace Jalvavel.Processes.Plm.Met
                     newC = new Circle3D(new Point3D(start.X + i * deltax, start.Y + i * deltay), radius);
                     ret.Add(newC);
                 }
-                // The list closes with the second curve of the input, not the last one. With
-                // exactly two end curves these are the same.
-                ret.Add(curves[1]);
+                // The list closes with the last curve of the input.
+                ret.Add(curves[curves.Count - 1]);
             }
             else
             {
