@@ -282,8 +282,8 @@ namespace Jalvavel.Processes.Plm.Met
                     foreach (var pcedId in parts.Where(part => part.WS_ID.ToInt32(0) == nmwId).Select(part => part.PCE_ID.ToInt32(0)).Distinct())
                     {
                         // Only the first row for each piece id is exported. The lookup runs over
-                        // all parts, not just the current workstation's.
-                        var nestdetRow = parts.FirstOrDefault(part => part.PCE_ID.ToInt32(0) == pcedId);
+                        // the current workstation's parts only.
+                        var nestdetRow = parts.FirstOrDefault(part => part.WS_ID.ToInt32(0) == nmwId && part.PCE_ID.ToInt32(0) == pcedId);
 
                         var manager = nestdetRow.GetManager();
 
