@@ -65,13 +65,15 @@ namespace Jalvavel.Processes.Plm.Met
             }
         }
         private NormeLin.Plm.GrpWstoolRemoved.GrpWstoolRemoved_Table grpWstoolRemovedTable;
+        private int grpWstoolRemovedWsId;
 
         private NormeLin.Plm.GrpWstoolRemoved.GrpWstoolRemoved_Table GetGrpWstoolRemoved(int wsId)
         {
             // Lazy loading
-            if (grpWstoolRemovedTable == null && wsId > 0)
+            if ((grpWstoolRemovedTable == null || grpWstoolRemovedWsId != wsId) && wsId > 0)
             {
                 grpWstoolRemovedTable = NormeLin.Plm.GrpWstoolRemoved.GrpWstoolRemoved_Factory.GetByWsId(wsId);
+                grpWstoolRemovedWsId = wsId;
             }
 
             // Returns null until a call with a positive wsId has been made.
@@ -549,12 +551,14 @@ namespace Jalvavel.Processes.Plm.Met
             Cam3D cam3d = null;
 
             CCam cam = nestdetRow.GetManager().Cam;
+            bool camRebuilt = false;
 
             // A cam with type 0 is rebuilt from the nestdet row before it is used.
             if (cam.type == 0)
             {
                 // Rebuild cam if necessary
                 cam = nestdetRow.BuildCam();
+                camRebuilt = true;
             }
 
             if (cam == null)
@@ -607,7 +611,8 @@ namespace Jalvavel.Processes.Plm.Met
                 OnLog(LogEventType.Error, "GENERIC_ERROR", "");
             }
 
-            // Both cams are released after the conversion, whether it succeeded or failed.
+            // The copy, and the cam when it was rebuilt here, are released after the conversion,
+            // whether it succeeded or failed.
             if (planarFormatCam != null)
             {
                 planarFormatCam.Libere();
@@ -615,7 +620,7 @@ namespace Jalvavel.Processes.Plm.Met
 
             planarFormatCam = null;
 
-            if (cam != null)
+            if (cam != null && camRebuilt)
             {
                 cam.Libere();
             }
