@@ -47,9 +47,9 @@ namespace Jalvavel.Processes.Plm.Met
 
                 if (!String.IsNullOrEmpty(bonList))
                 {
-                    // Empty entries, as in "1;;2", are not skipped. An empty entry gives the
-                    // pattern "*.CN", which matches every CN file in the folder.
-                    string[] splitBonList = bonList.Split(';');
+                    // Empty entries, as in "1;;2", are skipped, so no entry gives the
+                    // pattern "*.CN", which would match every CN file in the folder.
+                    string[] splitBonList = bonList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
                     for (int j = 0; j < splitBonList.Length; j++)
                     {
