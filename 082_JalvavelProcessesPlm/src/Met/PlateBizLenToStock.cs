@@ -242,6 +242,10 @@ namespace Jalvavel.Processes.Plm.Met
 				int? materialId = null;
 				foreach (MaterialData materialData in MaterialDataToProcess)
 				{
+					if (CheckThenCancel())
+					{
+						return;
+					}
 					// Rows come from this workstation's filtered list, then caller exclusions are
 					// dropped. A row with no thickness falls back to the material's own thickness,
 					// so it matches every thickness.
