@@ -234,7 +234,7 @@ namespace Jalvavel.Processes.Plm.Met
 						// Removing the file name and taking the last path segment gives the parent
 						// folder name, e.g. "C:\met\P12\7-a.dpr" gives "P12"; this is the default
 						// bar id.
-						string offcutFileName = Path.GetFileName(offcut2.Replace(Path.GetFileName(offcut2), ""));
+						string offcutFileName = Path.GetFileName(Path.GetDirectoryName(offcut2));
 						OnLog(LogEventType.Debug, "Lecture des calepinages pour l'offcut...", new object[] { offcut2 });
 						// With any filter, the name must start with a positive batch before "-",
 						// e.g. "412-3.dpr" gives 412; otherwise the file is skipped as invalid.
@@ -256,7 +256,7 @@ namespace Jalvavel.Processes.Plm.Met
 									{
 										case PlateOffcutsReader.NesBonFilter.Only:
 										{
-											if (offcutNesBon != NesBon)
+											if (NesBon != 0 && offcutNesBon != NesBon)
 											{
 												OnLog(LogEventType.Important, string.Format("L'offcut \"{0}\" est ignoré (bon {1}).", offcut2, offcutNesBon), "");
 												// Skipped files do not advance NbProcessed, so
