@@ -46,12 +46,20 @@ namespace Jalvavel.Processes.Plm.Minosse
 
         /// <summary>
         /// The base insert runs first, so a duplicate MacroName throws before the origin map is
-        /// touched. A duplicate OriginMacroName throws after the item is already in the base list.
+        /// touched. A duplicate OriginMacroName throws after the item is taken out of the base list again.
         /// </summary>
         protected override void InsertItem(int index, MacroDes item)
         {
             base.InsertItem(index, item);
-            m_originNameDes.Add(item.OriginMacroName, item);
+            try
+            {
+                m_originNameDes.Add(item.OriginMacroName, item);
+            }
+            catch
+            {
+                base.RemoveItem(index);
+                throw;
+            }
         }
 
         protected override void RemoveItem(int index)
