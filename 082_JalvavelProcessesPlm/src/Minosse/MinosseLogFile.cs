@@ -86,6 +86,8 @@ namespace Jalvavel.Processes.Plm.Minosse
             // messages land there.
             _view.Clear();
             _log.Clear();
+            _viewBars.Clear();
+            _barSelSl.Clear();
             var stream = File.Open(fileName, FileMode.Open);
             using (var sr = new StreamReader(stream))
             {
