@@ -5,6 +5,7 @@ using Jalvavel.Fnc.PartBlock;
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Jalvavel.Processes.Plm.Minosse
@@ -264,9 +265,9 @@ namespace Jalvavel.Processes.Plm.Minosse
                                 }
                                 if (tokens[x].Contains("Macro") && tokens[x].Length > 1)
                                 {
-                                    // The first character of the token is skipped before parsing.
+                                    // Only the digits of the token are parsed.
                                     // If parsing fails, the code stays -1.
-                                    if (!int.TryParse(tokens[x].Substring(1, tokens[x].Length - 1), out macCode))
+                                    if (!int.TryParse(new string(tokens[x].Where(char.IsDigit).ToArray()), out macCode))
                                     {
                                         macCode = -1;
                                     }
@@ -370,13 +371,13 @@ namespace Jalvavel.Processes.Plm.Minosse
                     indx = line.IndexOf('[');
                     if (indx >= 0)
                     {
-                        int indx2 = line.IndexOf(']');
+                        int indx2 = line.LastIndexOf(']');
 
                         if (indx >= 0 && indx2 >= 0)
                         {
-                            // Only the first bracket group is scanned for Lunghezza=value.
+                            // Every bracket group is scanned for Lunghezza=value.
                             string sline = line.Substring(indx + 1, indx2 - indx - 1).Trim();
-                            string[] tokens = sline.Split(' ');
+                            string[] tokens = sline.Split('[', ']');
                             //[Prog=59][Barra=PROF75X45X3][Lunghezza= 1455.34][Quantita= 10]
                             for (int i = 0; i < tokens.Length; i++)
                             {
@@ -386,11 +387,11 @@ namespace Jalvavel.Processes.Plm.Minosse
                                 if (tt.Length < 2)
                                     continue;
                                 double d = 0;
-                                // The parse uses the current culture, so the decimal separator
-                                // depends on the machine. If several Lunghezza items appear, the
+                                // The parse uses the invariant culture, so the decimal separator
+                                // is always a dot. If several Lunghezza items appear, the
                                 // last one that parses wins. If none parses, the length stays
                                 // null.
-                                if (double.TryParse(tt[1], out d))
+                                if (double.TryParse(tt[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                                     sl = d;
                             }
                         }
