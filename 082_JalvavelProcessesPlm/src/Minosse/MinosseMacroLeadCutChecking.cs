@@ -305,7 +305,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                                 // Macros still unvalidated are settled by the replay: no replay
                                 // error clears the first-run error and validates the macro.
                                 // Otherwise it is kept as validated with error.
-                                if (!macroDes.Validated)
+                                if (!macroDes.Validated && simulationLogFile != null)
                                 {
                                     MinosseLogError[] simulationErrors = simulationLogFile.GetMacroErrors(projectName, partName, macroDes.MacroName);
                                     if (simulationErrors == null || simulationErrors.Length == 0)
@@ -389,8 +389,9 @@ namespace Jalvavel.Processes.Plm.Minosse
                             else
                                 macroType = MacroType.None;
 
-                            foreach (MinosseLogError error in simulationPartErrors)
-                                minosseLogFile.AddlogMessage(error.LogMessage);
+                            if (simulationPartErrors != null)
+                                foreach (MinosseLogError error in simulationPartErrors)
+                                    minosseLogFile.AddlogMessage(error.LogMessage);
                         }
 
                         if (macroType != MacroType.None)
@@ -635,12 +636,11 @@ namespace Jalvavel.Processes.Plm.Minosse
                 {
                     MacroDes pieceDef = null;
                     // Only the first cope of a given macro name creates a MacroDes. Later copes
-                    // with the same name just take the default process code when they already had
-                    // one.
+                    // with the same name just take the default process code when they have none.
                     if (returnValue.Contains(cope.Mac))
                     {
                         Jalvavel.Fnc.BarBlock.ProcessType? macroProcessType = cope.GetConvertedProcessType();
-                        if (macroProcessType.HasValue)
+                        if (!macroProcessType.HasValue)
                         {
                             cope.TS = GetMachineProcessCode(processType);
                         }
