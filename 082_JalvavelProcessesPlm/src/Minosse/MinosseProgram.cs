@@ -221,35 +221,35 @@ namespace Jalvavel.Processes.Plm.Minosse
 
             // Ligne de commandes
             string strArguments = null;
-            // The argument order is fnc, log, then the mode-specific output file; in Nozomi robot
-            // mode no canonic file is passed.
+            // The argument order is fnc, log, then the mode-specific output file, each path in
+            // quotes; in Nozomi robot mode no canonic file is passed.
             if (m_CurMode == MinosseMode.TimeCalulator)
             {
                 // Time calculator
                 if (!m_RobotNozomi)
                 {
-                    strArguments = string.Format(@"{0} {1} {2}", m_FncFilePath, m_LogFilePath, m_TimeLogFilePath);
+                    strArguments = string.Format(@"""{0}"" ""{1}"" ""{2}""", m_FncFilePath, m_LogFilePath, m_TimeLogFilePath);
                 }
                 else
                 {
-                    strArguments = string.Format(@"{0} {1} {2} nozomi", m_FncFilePath, m_LogFilePath, m_TimeLogFilePath);
+                    strArguments = string.Format(@"""{0}"" ""{1}"" ""{2}"" nozomi", m_FncFilePath, m_LogFilePath, m_TimeLogFilePath);
                 }
             }
             else if (m_CurMode == MinosseMode.BrutStimeCalculator)
             {
                 // BrutStimeCalc
-                strArguments = string.Format(@"{0} {1}", FncFilePath, LogFilePath);
+                strArguments = string.Format(@"""{0}"" ""{1}""", FncFilePath, LogFilePath);
             }
             else if (m_CurMode == MinosseMode.RobotSimulation || m_CurMode == MinosseMode.TTSTimeCalc)
             {
                 // Robot
                 if (!m_RobotNozomi)
                 {
-                    strArguments = string.Format(@"{0} {1} {2}", FncFilePath, LogFilePath, CanonicFilePath);
+                    strArguments = string.Format(@"""{0}"" ""{1}"" ""{2}""", FncFilePath, LogFilePath, CanonicFilePath);
                 }
                 else
                 {
-                    strArguments = string.Format(@"{0} {1}", FncFilePath, LogFilePath);
+                    strArguments = string.Format(@"""{0}"" ""{1}""", FncFilePath, LogFilePath);
                 }
             }
             else
@@ -709,10 +709,11 @@ namespace Jalvavel.Processes.Plm.Minosse
         protected static void KillProcess(int parentPid)
         {
             // Recuperer les child process
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_Process Where ParentProcessID=" + parentPid);
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("Select * From Win32_Process Where ParentProcessID=" + parentPid))
 
             // On récupere la liste des process renvoyés par la query
-            using (var returnList = searcher.Get().GetEnumerator())
+            using (ManagementObjectCollection results = searcher.Get())
+            using (var returnList = results.GetEnumerator())
             {
                 // Pour chaque process
                 while (returnList.MoveNext())
