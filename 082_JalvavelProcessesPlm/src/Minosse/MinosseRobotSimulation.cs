@@ -50,6 +50,8 @@ namespace Jalvavel.Processes.Plm.Minosse
 
 		private Process robotNozomiProcess;
 
+		private bool robotNozomiStarted;
+
 		protected override int? NozomiMode
 		{
 			get
@@ -128,13 +130,14 @@ namespace Jalvavel.Processes.Plm.Minosse
 			if (RobotNozomi)
 			{
 				// The Nozomi simulator is pointed at the checker folder and at the debug program
-				// in the temp directory.
-				arguments2 = "/DirLavoro " + minosseFolder + " /File " + Path.Combine(Variables.TempDirectory, DebugFileName);
+				// in the temp directory. The paths are quoted, and a trailing backslash of the
+				// folder is doubled so that it does not escape the closing quote.
+				arguments2 = "/DirLavoro \"" + minosseFolder + (minosseFolder.EndsWith(@"\") ? @"\" : "") + "\" /File \"" + Path.Combine(Variables.TempDirectory, DebugFileName) + "\"";
 				robot3dIniFilePath = Path.Combine(robot3DFolder, "3drobot.ini");
 			}
 			else
 			{
-				arguments2 = GetRoboArgFilePath();
+				arguments2 = "\"" + GetRoboArgFilePath() + "\"";
 				robot3dIniFilePath = Path.Combine(robot3DFolder, "SmartRob.ini");
 			}
 			// A new Process is only built when no running instance was found, so StartRobot3D can
@@ -259,13 +262,14 @@ namespace Jalvavel.Processes.Plm.Minosse
 				// A process found through Process.GetProcesses has an empty StartInfo, so an empty
 				// FileName means the simulator is already running and must be told to reload
 				// rather than be started again.
-				if (!string.IsNullOrEmpty(robotNozomiProcess.StartInfo.FileName))
+				if (!string.IsNullOrEmpty(robotNozomiProcess.StartInfo.FileName) && (!robotNozomiStarted || robotNozomiProcess.HasExited))
 				{
 					var iniFile = new IniFile();
 					iniFile.Open(robot3dIniFilePath);
 					iniFile.SetString("LAVORO", "DIRECTORY", MinosseFolder);
 					iniFile.Save();
 					robotNozomiProcess.Start();
+					robotNozomiStarted = true;
 				}
 				else
 				{
@@ -522,6 +526,8 @@ namespace Jalvavel.Processes.Plm.Minosse
 			fields.Add(5);
 			fields2.Add(239);
 			con = Ws_Factory.GetByType(fields, CurrentCompany.ID, fields2);
+			try
+			{
 			if (con.HasRows)
 			{
 				con.Read();
@@ -551,6 +557,11 @@ namespace Jalvavel.Processes.Plm.Minosse
 						fncBar.Head.Mot = BarBlock.CarriageType.Left;
 					}
 				}
+			}
+			}
+			finally
+			{
+				con.Dispose();
 			}
 			fnc.Bars.Add(fncBar);
 			var fncPartBlock = new BarBlock.PartBlock();
