@@ -77,7 +77,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                 string path = null;
                 using (Microsoft.Win32.RegistryKey subKey = registryKey.OpenSubKey(@"SOFTWARE\Developments-Design\Entities\DDDMachineNC", false))
                 {
-                    path = subKey.GetValue(string.Empty, null).ToStringValue();
+                    path = subKey?.GetValue(string.Empty, null).ToStringValue();
                 }
                 MelbevanProgram.CheckFolder(path, @"SOFTWARE\Developments-Design\Machines\DDDMachineNC");
 
@@ -137,7 +137,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                 string path = null;
                 using (Microsoft.Win32.RegistryKey subKey = registryKey.OpenSubKey(@"SOFTWARE\Developments-Design\Entities\DDDMachineNC", false))
                 {
-                    path = subKey.GetValue(string.Empty, null).ToStringValue();
+                    path = subKey?.GetValue(string.Empty, null).ToStringValue();
                 }
                 MelbevanProgram.CheckFolder(path, @"SOFTWARE\Developments-Design\Machines\DDDMachineNC");
 
@@ -178,9 +178,9 @@ namespace Jalvavel.Processes.Plm.Minosse
             while (i < directories.Length)
             {
                 DirectoryInfo directoryInfo = directories[i];
-                if (directoryInfo.Name.Length > 12 && !(directoryInfo.Name.Substring(0, 10) != "DDDMachineNC"))
+                if (directoryInfo.Name.Length > 12 && !(directoryInfo.Name.Substring(0, 12) != "DDDMachineNC"))
                 {
-                    string versionText = directoryInfo.Name.Substring(10);
+                    string versionText = directoryInfo.Name.Substring(12);
                     double major = 0.0;
                     double minor = 0.0;
                     double build = 0.0;
