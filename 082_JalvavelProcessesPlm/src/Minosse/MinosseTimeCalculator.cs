@@ -86,8 +86,10 @@ namespace Jalvavel.Processes.Plm.Minosse
             string argument = null;
             if (RobotNozomi)
             {
-                argument = "/undialog /nologo /machine:" + minosseFolder;
-                argument += @" /filter:" + Path.Combine(Variables.TempDirectory, @"N.filter");
+                // A closing quote right after a backslash would be read as a literal quote, so a
+                // trailing backslash of the folder is doubled inside the quotes.
+                argument = "/undialog /nologo /machine:\"" + minosseFolder + (minosseFolder.EndsWith(@"\") ? @"\" : "") + "\"";
+                argument += @" /filter:""" + Path.Combine(Variables.TempDirectory, @"N.filter") + @"""";
                 commonDataIniPath = Path.Combine(robot3dFolderPath, @"HS-Solutions Software\Minosse PC SOFT\Minosse 5\COMMON DATA.ini");
             }
             else
@@ -109,6 +111,7 @@ namespace Jalvavel.Processes.Plm.Minosse
         public Dictionary<int, double?> GetLogTimeFile(OptimizeCutting[] optimizeCuttingList)
         {
             Dictionary<int, double?> ret = new Dictionary<int, double?>();
+            bool startedHere = false;
             if (RobotNozomi)
             {
                 // Only starts the process when the constructor created it; a process found already
@@ -122,6 +125,7 @@ namespace Jalvavel.Processes.Plm.Minosse
                     iniFile.SetString("Machines", "LastPath", MinosseFolder);
                     iniFile.Save();
                     minosseProcess.Start();
+                    startedHere = true;
                     // Fixed one-minute pause after starting the process, so the simulator has time
                     // to come up before the program file is handed over; the wait happens even if
                     // it starts faster.
@@ -202,6 +206,21 @@ namespace Jalvavel.Processes.Plm.Minosse
             finally
             {
                 DeleteFiles();
+                if (startedHere)
+                {
+                    try
+                    {
+                        if (minosseProcess.HasExited == false)
+                        {
+                            minosseProcess.Kill();
+                            minosseProcess.WaitForExit();
+                        }
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    minosseProcess.Close();
+                }
             }
         }
 
