@@ -38,7 +38,7 @@ namespace Jalvavel.Processes.Plm.Minosse
         public PartMacro(string partName, string macroName, ProcessType originalMacroProcess)
         {
             if (string.IsNullOrWhiteSpace(m_name) == true)
-                throw new ArgumentNullException("Il parametro non valido");
+                m_name = string.Empty;
             if (string.IsNullOrWhiteSpace(partName) == true)
                 throw new ArgumentNullException("Il parametro partName non valido");
             if (string.IsNullOrWhiteSpace(macroName) == true)
