@@ -74,7 +74,7 @@ namespace Jalvavel.Processes.Plm
         public bool AddHoles
         {
             get => addHoles  || realProfiles;
-            set { addHoles = value; OnPropertyChanged(nameof(AddHoles)); }
+            set { addHoles = value; OnPropertyChanged(nameof(AddHoles)); OnPropertyChanged(nameof(EnabledHolesAsWire)); }
         }
         public bool AddMarkingTexts
         {
@@ -120,7 +120,7 @@ namespace Jalvavel.Processes.Plm
         public bool RealProfiles
         {
             get => realProfiles;
-            set { realProfiles = value; OnPropertyChanged(nameof(RealProfiles)); }
+            set { realProfiles = value; OnPropertyChanged(nameof(RealProfiles)); OnPropertyChanged(string.Empty); }
         }
         /// <summary>
         /// By default every feature is on, with solid holes and real profiles off.
