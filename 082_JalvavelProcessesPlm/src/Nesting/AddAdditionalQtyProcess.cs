@@ -221,10 +221,19 @@ namespace Jalvavel.Processes.Plm.Nesting
             {
                 // For a part that already exists, the assembly link quantity grows by newquantity
                 // and one item row is added per piece. With a newquantity of 3, for example, three
-                // KeyAss_Item rows are added. This assumes the link already exists, since
-                // keyAssTable[0] is read directly.
+                // KeyAss_Item rows are added. When no link exists yet, one is created with
+                // newquantity.
                 KeyAss_Table keyAssTable = KeyAss_Factory.GetByPceIdAndAssId(partAdditionalQty.PCE_ID.ToInt32(), assemblyAdditionalQty.ASS_ID.ToInt32());
-                keyAssTable[0].KEYR_QTY = keyAssTable[0].KEYR_QTY.ToInt32() + newquantity;
+                if (keyAssTable.Count == 0)
+                {
+                    KeyAss_Row keyAssRow = new KeyAss_Row(keyAssTable.GetTable());
+                    keyAssRow.PCE_ID = partAdditionalQty.PCE_ID.ToInt32();
+                    keyAssRow.ASS_ID = assemblyAdditionalQty.ASS_ID.ToInt32();
+                    keyAssRow.KEYR_QTY = newquantity;
+                    keyAssTable.NewRow(keyAssRow);
+                }
+                else
+                    keyAssTable[0].KEYR_QTY = keyAssTable[0].KEYR_QTY.ToInt32() + newquantity;
 
                 KeyAss_Item_Table keyAssItemTable = KeyAss_Item_Factory.GetByAssId(-1);
                 for (int j = 0; j < newquantity; j++)
