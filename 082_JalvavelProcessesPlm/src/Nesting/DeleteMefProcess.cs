@@ -130,7 +130,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 					if (string.IsNullOrWhiteSpace(mefName))
 					{
 						Fabjob_Table mefs = Fabjob_Factory.GetById(mefId);
-						mefName = mefs?.First()?.MEF_NAM.ToStringValue();
+						mefName = mefs?.FirstOrDefault()?.MEF_NAM.ToStringValue();
 					}
 					Fabjob_Factory.DeleteMEF(mefId, isFinish);
 
@@ -171,7 +171,11 @@ namespace Jalvavel.Processes.Plm.Nesting
 				}
 
 				if (exceptions != null && exceptions.Count > 0)
+				{
+					if (this.runParam.Result == null)
+						this.runParam.Result = new DeleteMefProcessResult();
 					this.runParam.Result.Exceptions = new System.Collections.Generic.List<Exception>(exceptions);
+				}
 			}
 		}
 
