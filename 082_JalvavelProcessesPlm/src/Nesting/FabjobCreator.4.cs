@@ -211,6 +211,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     {
                                         // Recherche du client pour remplacer [%CLIENT] si existe dans le commentaire
                                         SearchCustomerInJobComment(item);
+                                        comments = item.JobComment;
                                     }
                                     fabdetRow.LMF_CMT2 = StringFunctions.SetStringCam(comments).Left(_Fabdet.GetMaxLength("LMF_CMT2"));
                                     if (item.DeliveryDate != null)
@@ -226,10 +227,8 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         if (item.KeydiId > 0)
                                         {
                                             fabdetRow.KEYDI_ID = item.KeydiId;
-                                            // This repeats the KeydiId test, so KEYRI_ID is
-                                            // written whenever KEYDI_ID is, even when KeyriId is
-                                            // not positive.
-                                            if (item.KeydiId > 0)
+                                            // KEYRI_ID is written only when KeyriId is positive.
+                                            if (item.KeyriId > 0)
                                             {
                                                 fabdetRow.KEYRI_ID = item.KeyriId;
                                             }
@@ -436,7 +435,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         if (item.KeydiId > 0)
                                         {
                                             nestItem_Row.KEYDI_ID = item.KeydiId;
-                                            if (item.KeydiId > 0)
+                                            if (item.KeyriId > 0)
                                             {
                                                 nestItem_Row.KEYRI_ID = item.KeyriId;
                                             }
