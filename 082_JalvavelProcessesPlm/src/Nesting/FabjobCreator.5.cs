@@ -142,7 +142,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                         if (prof != null)
                         {
                             // Profile-category rows get no GUID.
-                            if (nestdetRow.PRF_CAT.ToProfileCategory().IsProfile())
+                            if (prof.PRF_CAT.ToProfileCategory().IsProfile())
                             {
                                 nestdetRow.NED_GUID = DBNull.Value;
                             }
