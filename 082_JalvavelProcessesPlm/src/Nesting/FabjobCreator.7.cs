@@ -46,7 +46,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             if (neststkRow == null)
             {
                 //загальний пошук
-                string filter = string.Format("NST_TYP = {0} AND NST_LEN = {1} AND NST_WDT = {2} AND PRF_ID = {3}",
+                string filter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "NST_TYP = {0} AND NST_LEN = {1} AND NST_WDT = {2} AND PRF_ID = {3}",
                                             (int)barEntity.StockType, barEntity.Length, barEntity.Width, profileRow.PRF_ID);
                 // A quantity or used quantity that converts to zero or less is left out of the
                 // filter, so any stored quantity will match.
