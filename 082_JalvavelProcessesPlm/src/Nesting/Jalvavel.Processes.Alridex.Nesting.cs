@@ -48,9 +48,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // goes to HandleException and the loop moves on to the next row.
                         try
                         {
-                            // The filter compares Com_Id to DWG_ID, and the DataTable.Select
+                            // The filter compares DWG_ID, ASS_ID and PCE_ID, and the DataTable.Select
                             // expression is built by concatenating raw column values.
-                            string filter = "Com_Id=" + fabdetRow.DWG_ID + " AND ASS_ID=" + fabdetRow.ASS_ID + " AND PCE_ID=" + fabdetRow.PCE_ID;
+                            string filter = "DWG_ID=" + fabdetRow.DWG_ID + " AND ASS_ID=" + fabdetRow.ASS_ID + " AND PCE_ID=" + fabdetRow.PCE_ID;
                             if (fabdetRow.KEYDI_ID != DBNull.Value)
                                 filter += " AND KEYDI_ID=" + fabdetRow.KEYDI_ID;
                             if (fabdetRow.KEYRI_ID != DBNull.Value)
