@@ -949,7 +949,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                                 double scrapDiff = linearNestingBarAuto.TestScrap(getRemain) - curBestBar.Bar.TestScrap(getRemain);
                                 takeBest = riblonDiff < -0.005
                                            || (Math.Abs(riblonDiff) < 0.01 && scrapDiff < -0.005)
-                                           || (Math.Abs(riblonDiff) < 0.01 && Math.Abs(scrapDiff) < -0.01 && linearNestingBarAuto.BAR_QTY > curBestBar.Bar.BAR_QTY);
+                                           || (Math.Abs(riblonDiff) < 0.01 && Math.Abs(scrapDiff) < 0.01 && linearNestingBarAuto.BAR_QTY > curBestBar.Bar.BAR_QTY);
                             }
                             else
                                 if (this.linearAuto.LinearParameter.ResultPriority[0] == 1)
@@ -1243,6 +1243,7 @@ namespace Jalvavel.Processes.Plm.Nesting.LinearAuto
                             bar = bar.Parent;
                         }
                     }
+                    bar.Parent = null;
                 }
                 else
                 {
