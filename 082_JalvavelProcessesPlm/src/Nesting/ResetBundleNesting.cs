@@ -33,7 +33,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
                 // The tolerance of 0.01 avoids moving stock when the lengths differ only by
                 // rounding. STR_ID falls back to -1 when it cannot be read as an integer.
-                var dorrevikDr = optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(string.Format("PRF_ID={0} AND NST_LEN={1} AND STR_ID={2}", bd.PRF_ID, bd.BDS_LEN,bd.STR_ID.ToInt32(-1)));
+                var dorrevikDr = optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(string.Format(System.Globalization.CultureInfo.InvariantCulture, "PRF_ID={0} AND NST_LEN={1} AND STR_ID={2}", bd.PRF_ID, bd.BDS_LEN,bd.STR_ID.ToInt32(-1)));
 
                 //== To detect whether nsRowBase should be moved to a new NestStockRow, we have to
                 //== check whether a row with the same bundle length already exists.
