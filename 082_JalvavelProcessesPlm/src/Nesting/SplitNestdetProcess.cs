@@ -510,12 +510,12 @@ namespace Jalvavel.Processes.Plm.Nesting
 					// built only after a successful commit.
 					dbTransactionManager.Commit();
 					HashSet<int> hashSet5 = new HashSet<int>();
-					PartView_Row[] array5 = array;
+					PartView_Row[] array5 = array ?? new PartView_Row[0];
 					for (int k = 0; k < array5.Length; k++)
 					{
 						PartView_Row partView_Row6 = array5[k];
-						// Throws if a component has no nesting row, and fails if no sub-assemblies
-						// were built, since array is then null.
+						// Throws if a component has no nesting row; when no sub-assemblies were
+						// built there are no components to look up.
 						hashSet5.Add(dictionary[partView_Row6.PCE_ID.ToInt32(0)]);
 					}
 					// The two id sets are shared across iterations, so each result item sees the
