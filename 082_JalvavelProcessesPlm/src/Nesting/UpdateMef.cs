@@ -530,7 +530,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                         // No detail row is linked to a nesting, so the batch no longer has
                         // anything nested: its plate layouts are cleaned and the batch row is
                         // deleted instead of recomputing.
-                        if (_fabDetTab.SelectDataRows("NESDET_ID = null").Length == 0)
+                        if (_fabDetTab.SelectDataRows("NESDET_ID IS NOT NULL").Length == 0)
                         {
                             // NES_TYP_ICO values above 1 mark plate-type batches; only those have
                             // plate layouts for PlateNestingCleaner to remove, and only when the
@@ -663,7 +663,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
                             // After recomputation no detail is linked to a nesting any more, so
                             // the batch row itself is deleted.
-                            if (_fabDetTab.SelectDataRows("NESDET_ID <> null").Length == 0)
+                            if (_fabDetTab.SelectDataRows("NESDET_ID IS NOT NULL").Length == 0)
                             {
                                 _fabJobTab.Remove(_fabJobTab[0]);
                                 db.Save();
@@ -685,17 +685,26 @@ namespace Jalvavel.Processes.Plm.Nesting
                     }
                     catch (PlateOffcutInUseException ex)
                     {
-                        OnLog(LogEventType.Error, "MEF " + _fabJobTab[0].MEF_NAM.ToString().Trim() + ". " + ex.Message + Environment.NewLine + ex.MessageDetail);
+                        if (_fabJobTab.Count > 0)
+                            OnLog(LogEventType.Error, "MEF " + _fabJobTab[0].MEF_NAM.ToString().Trim() + ". " + ex.Message + Environment.NewLine + ex.MessageDetail);
+                        else
+                            OnLog(LogEventType.Error, "Impossible de mettre à jour les MEF. " + ex.Message + Environment.NewLine + ex.MessageDetail);
 
                         _bradavanMefError.Add(_bradavanMefNesting[currentMefNesting]);
                     }
                     catch (Exception ex)
                     {
-                        OnLog(LogEventType.Error, "MEF " + _fabJobTab[0].MEF_NAM.ToString().Trim() + ". " + ex.Message);
+                        if (_fabJobTab.Count > 0)
+                            OnLog(LogEventType.Error, "MEF " + _fabJobTab[0].MEF_NAM.ToString().Trim() + ". " + ex.Message);
+                        else
+                            OnLog(LogEventType.Error, "Impossible de mettre à jour les MEF. " + ex.Message);
 
                         _bradavanMefError.Add(_bradavanMefNesting[currentMefNesting]);
                     }
                 }
+
+                db.OnSaveOK -= OnSaveFinish;
+                db.Dispose();
             }
         }
 
@@ -764,9 +773,11 @@ namespace Jalvavel.Processes.Plm.Nesting
             }
             catch (Exception ex)
             {
-                // Any export failure aborts the whole process, not only the current batch.
+                // Any export failure is reported as a process abort and rethrown so the current
+                // batch fails.
                 OnLog(ex, "Erreur export données paramétrage");
                 OnAborted(ex);
+                throw;
             }
         }
         #endregion
