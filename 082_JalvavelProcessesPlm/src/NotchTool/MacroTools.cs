@@ -106,18 +106,14 @@ namespace Jalvavel.Processes.Plm.NotchTool
                     continue;
 
                 bool overlaps = false;
-                MacroTools macroTools = null;
+                MacroTools macroTools = (MacroTools)Activator.CreateInstance(allTypes[toolToRegister.Name]);
                 // A macro name repeated in the config adds its tools to the set already listed
                 // instead of creating a second one, so a repeated name never throws a duplicate
                 // key error.
-                if (macroToolsList.Contains(toolToRegister.Name))
+                if (macroToolsList.Contains(macroTools.Name))
                 {
-                    macroTools = macroToolsList[toolToRegister.Name];
+                    macroTools = macroToolsList[macroTools.Name];
                     overlaps = true;
-                }
-                else
-                {
-                    macroTools = (MacroTools)Activator.CreateInstance(allTypes[toolToRegister.Name]);
                 }
                 var shapesAvailable = new System.Collections.Generic.List<ToolShape>(macroTools.Shapes);
                 var toolGuids = toolToRegister.Tools;
