@@ -44,6 +44,8 @@ namespace Jalvavel.Processes.Plm.Palletizing
         /// </summary>
         private bool _templatePallet = true;
 
+        private bool _aborted;
+
         private Dictionary<int, Nestdet_Row> _nestDetTable;
         private Dictionary<Tuple<int, int>, NestItem_Row> _nestItemTable;
         private List<NestBar_Row> _nestBarTable;
@@ -103,6 +105,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
             // Reset here so that every run clears earlier data again, even when the same instance
             // is run more than once.
             _templatePallet = true;
+            _aborted = false;
             int nbIndex = 0;
             foreach (var filename in _fileNameList)
             {
@@ -114,6 +117,7 @@ namespace Jalvavel.Processes.Plm.Palletizing
                 OnLog(LogEventType.Trace, Traduction.TradWord("Import") + ": " + filename);
                 ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Import - index {0}/{1}: {2}", nbIndex, _fileNameList.Count, filename), "", "");
                 ImportPallet(filename);
+                if (_aborted) return;
                 ValvoNia.Base.Log.WriteLog(LogEventType.Info, string.Format("Import successfully - index {0}/{1}, Time {2}", nbIndex, _fileNameList.Count, swFile.ElapsedMilliseconds), "", "");
             }
 
@@ -136,11 +140,11 @@ namespace Jalvavel.Processes.Plm.Palletizing
             var sw = Stopwatch.StartNew();         
             ValvoNia.Base.Log.WriteLog(LogEventType.Info, "Import==>" + filePath, "", "");
 
-            // A missing file aborts the process, but the loop in OnRun still goes on to the next
-            // file.
+            // A missing file aborts the process, and the loop in OnRun stops there.
             if (!File.Exists(filePath))
             {
                 OnLog(LogEventType.Error, "Import: " + filePath + " not found");
+                _aborted = true;
                 OnAborted(new FileNotFoundException());
                 return;
             }
