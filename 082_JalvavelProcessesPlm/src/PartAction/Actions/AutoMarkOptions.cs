@@ -226,24 +226,24 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
 
         private void masterPart_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // This and the following child handlers raise lower-case names that differ from the
-            // public property names, unlike allPart_PropertyChanged.
-            OnPropertyChanged("masterPart");
+            // This and the following child handlers raise the public property names, like
+            // allPart_PropertyChanged.
+            OnPropertyChanged("MasterPart");
         }
 
         private void finishedPart_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            OnPropertyChanged("finishedPart");
+            OnPropertyChanged("FinishedPart");
         }
 
         private void subAssemblyComponentsPart_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            OnPropertyChanged("subAssemblyComponentsPart");
+            OnPropertyChanged("SubAssemblyComponentsPart");
         }
 
         private void otherPart_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            OnPropertyChanged("otherPart");
+            OnPropertyChanged("OtherPart");
         }
 
         protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
