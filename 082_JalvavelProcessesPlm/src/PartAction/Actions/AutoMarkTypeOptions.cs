@@ -927,7 +927,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
             }
             // These properties change the generated text, so Preview is raised as well. The
             // recursion stops because "Preview" is not in this list.
-            if(propertyName == "Multiline" || propertyName == "DecodeAdd" || propertyName == "DecodeFin" || propertyName == "EncodeAdd")
+            if(propertyName == "Multiline" || propertyName == "Separator" || propertyName == "FreeText")
                 this.OnPropertyChanged("Preview");
         }
         #endregion
