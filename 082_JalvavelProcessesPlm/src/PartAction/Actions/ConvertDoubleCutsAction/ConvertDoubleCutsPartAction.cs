@@ -48,7 +48,10 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ConvertDoubleCutsAction
 
                 return result;
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                ValvoNia.Base.Log.WriteLog(ex);
+            }
 
             return false;
         }
