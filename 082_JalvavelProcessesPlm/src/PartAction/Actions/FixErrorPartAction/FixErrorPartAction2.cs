@@ -57,7 +57,8 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.FixErrorPartAction
 				foreach (DataRow row in dt.Rows)
                 {
 					PartErrorTypeValue pet = row["PCE_TYPE"].ToEnumType<PartErrorTypeValue>();
-					result.Add(pet, GetFixListByErrorType(pet));
+					if (!result.ContainsKey(pet))
+						result.Add(pet, GetFixListByErrorType(pet));
                 }
             }
             return result;
