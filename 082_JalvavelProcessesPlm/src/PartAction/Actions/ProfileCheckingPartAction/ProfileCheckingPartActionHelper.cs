@@ -42,7 +42,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions.ProfileCheckingPartAction
                             // adds nothing.
                             if (br.WebAngle != 0 || br.FlangeAngle != 0)
                             {
-                                if (br.FlangeAngle == 0)
+                                if (br.WebAngle != 0)
                                 {
                                     partInfo.AddTooling(ToolingType.Cut, ToolingFace.Web);
                                 }
