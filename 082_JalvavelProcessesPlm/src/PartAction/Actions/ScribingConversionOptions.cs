@@ -55,9 +55,9 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
 				if (this.convertWebCuts != value)
 				{
 					this.convertWebCuts = value;
-                    // Clearing any tooling flag also clears bending, so bending never stays on
-                    // beside a partial set of other conversions.
-                    if (!value)
+                    // Setting any tooling flag also clears bending, so bending never stays on
+                    // beside other conversions.
+                    if (value)
                         ConvertBending = false;
                     OnPropertyChanged("ConvertWebCuts");
 				}
@@ -73,7 +73,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
 				if (this.convertFlangeCuts != value)
 				{
 					this.convertFlangeCuts = value;
-                    if (!value)
+                    if (value)
                         ConvertBending = false;
                     OnPropertyChanged("ConvertFlangeCuts");
 				}
@@ -89,7 +89,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                 if (this.convertDoubleCuts != value)
                 {
                     this.convertDoubleCuts = value; 
-                    if (!value)
+                    if (value)
                         ConvertBending = false;
                     OnPropertyChanged("ConvertDoubleCuts");
                 }
@@ -104,7 +104,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                 if (this.convertMacros != value)
                 {
                     this.convertMacros = value;
-                    if (!value)
+                    if (value)
                         ConvertBending = false;
                     OnPropertyChanged("ConvertMacros");
                 }
@@ -149,7 +149,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                 if (this.convertLeadCut != value)
                 {
                     this.convertLeadCut = value;
-                    if (!value)
+                    if (value)
                         ConvertBending = false;
                     OnPropertyChanged("ConvertLeadCut");
                 }
@@ -164,11 +164,9 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
             {
                 if (this.convertBending != value)
                 {
-                    this.convertBending = value;
-                    // Turning bending on clears all other conversion flags. Each cleared flag then
-                    // tries to clear bending again, but bending is already true and its field is
-                    // set, so that call only happens if bending was false; no recursion loop
-                    // occurs because the field is assigned before these calls.
+                    // Turning bending on clears all other conversion flags. Clearing a flag does
+                    // not touch bending, and the field is assigned after these calls, so bending
+                    // ends on and no recursion loop occurs.
                     if (value)
                     {
                         this.ConvertLeadCut = false;
@@ -178,6 +176,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                         this.ConvertMacros = false;
                         this.ConvertChamfer = false;
                     }
+                    this.convertBending = value;
 					// Raised after the cascaded setters, so listeners see the other flags' change
 					// events before this one.
 					OnPropertyChanged("ConvertBending");
@@ -194,7 +193,7 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                 if (this.convertChamfer != value)
                 {
                     this.convertChamfer = value;
-                    if (!value)
+                    if (value)
                         ConvertBending = false;
                     OnPropertyChanged("ConvertChamfer");
                 }
