@@ -60,8 +60,9 @@ namespace Jalvavel.Processes.Plm.PartAction.Actions
                     }
                     return result;
                 }
-                catch
+                catch ( System.Exception ex )
                 {
+                    ValvoNia.Base.Log.WriteLog( ex );
                 }
             }
             return false;
