@@ -138,8 +138,8 @@ namespace Jalvavel.Processes.Plm.PartAction
 
         /// <summary>
         /// A cancellation surfaces as OperationCanceledException and is swallowed here. In that
-        /// case param.Result is left unset, the final progress report and RefreshDisplay are
-        /// skipped, and so is the RemoveFromDataBase at the end of Process.
+        /// case param.Result is left unset, and the final progress report and RefreshDisplay are
+        /// skipped.
         /// </summary>
         protected override void OnRun(RunParam<object, PartActionResult> param)
         {
@@ -186,6 +186,9 @@ namespace Jalvavel.Processes.Plm.PartAction
 
             HashSet<int> notUpdatedParts = new HashSet<int>();
             List<object> items = null;
+
+            try
+            {
 
             // An import number takes priority over the selection. The list then holds just that
             // number, and the loop runs exactly once.
@@ -547,10 +550,19 @@ namespace Jalvavel.Processes.Plm.PartAction
                         }
                     }
                 }
-            }
 
-            if (databaseAdded)
-                partActionForm.PartViewTable.RemoveFromDataBase();
+                if (workedParts.Count > 0)
+                {
+                    partActionForm.PartViewTable.CurrentDatabase.Save();
+                    ClearWorkedParts(workedParts);
+                }
+            }
+            }
+            finally
+            {
+                if (databaseAdded)
+                    partActionForm.PartViewTable.RemoveFromDataBase();
+            }
 
             PartActionResult result = new PartActionResult(DisplayNotUpdatedParts, notUpdatedParts, updatedParts, treatedParts);
 
@@ -788,11 +800,14 @@ namespace Jalvavel.Processes.Plm.PartAction
             }
         }
         /// <summary>
-        /// The level takes priority over the import number when both are set. A level with no
+        /// The import number takes priority over the level when both are set. A level with no
         /// matching case throws, and so does having neither a level nor an import.
         /// </summary>
         private static LockRequete GetLockRequest(IPartActionContext context, string name, int elementId)
         {
+            if (context.NoImport is object)
+                return new LockRequete(abc.lch(109762), Part_Factory.GetLockRequestFromImportId(context.NoImport.Value), name);
+
             if (context.SelectedLevel is object)
             {
                 Level level = context.SelectedLevel.Value;
@@ -814,9 +829,6 @@ namespace Jalvavel.Processes.Plm.PartAction
 
                 throw new ArgumentOutOfRangeException(abc.lch(106963));
             }
-
-            if (context.NoImport is object)
-                return new LockRequete(abc.lch(109762), Part_Factory.GetLockRequestFromImportId(context.NoImport.Value), name);
 
             throw new InvalidOperationException();
         }
