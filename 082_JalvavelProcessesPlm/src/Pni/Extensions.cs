@@ -660,7 +660,7 @@ namespace Jalvavel.Processes.Plm.Pni
                 {
                     // A contour is converted only when this check passes. Every other contour is
                     // left out of the result.
-                    if (contour.Points == null || contour.Points.Count > 0)
+                    if (contour.Points != null && contour.Points.Count > 0)
                     {
                         var partContour = new PlateContour();
 
