@@ -1020,10 +1020,10 @@ namespace Jalvavel.Processes.Plm.Pni
                                         if (res.PartGuids == null)
                                             res.PartGuids = new GuidInfoList();
 
-                                        // This looks up an assembly GUID by ASS_CODEXT, so it
-                                        // relies on AssemblyGuids having been created above. That
-                                        // only happens when the external GUID is not blank.
-                                        GuidInfo assemblyGuid = res.AssemblyGuids.FirstOrDefault(info =>
+                                        // This looks up an assembly GUID by ASS_CODEXT among those
+                                        // collected above. With a blank external GUID, or none
+                                        // collected, nothing is found and no part GUID is added.
+                                        GuidInfo assemblyGuid = String.IsNullOrWhiteSpace(assExtGuid) || res.AssemblyGuids == null ? null : res.AssemblyGuids.FirstOrDefault(info =>
                                             info.Guid == new Guid(assExtGuid));
 
                                         if (assemblyGuid != null)
@@ -1715,6 +1715,8 @@ namespace Jalvavel.Processes.Plm.Pni
                 Core.Cad.Cam.CCam cam = new Core.Cad.Cam.CCam(camFile);
                 cam.SetPos(0);
                 cam.Open();
+                try
+                {
 
                 while (cam.LitNextEntite())
                 {
@@ -1757,7 +1759,11 @@ namespace Jalvavel.Processes.Plm.Pni
                     }
                 }
 
-                cam.CloseFile();
+                }
+                finally
+                {
+                    cam.CloseFile();
+                }
             }
             catch (Exception ex)
             {
