@@ -268,10 +268,16 @@ namespace Jalvavel.Processes.Plm.Pni
 								// A reference entry carries only an id and a quantity. It is
 								// replaced by the full inventory item with that id, but it keeps
 								// the quantity used by this nesting.
-								nest.InventoryUsed = param.Args.InventoryItems.Find((InventoryItem match) => match.Id == nest.InventoryUsed.Id);
+								InventoryItem referencedItem = param.Args.InventoryItems.Find((InventoryItem match) => match.Id == nest.InventoryUsed.Id);
+								if (referencedItem == null)
+								{
+									base.OnLog(LogEventType.Error, string.Concat("Inventory not found for : ", nest.InventoryUsed.Id), "");
+									continue;
+								}
+								nest.InventoryUsed = referencedItem;
 								nest.InventoryUsed.Quantity = quantity;
 							}
-							if (nest.InventoryUsed.StockType.GetValueOrDefault() == Jalvavel.Pni.StockType.PlateLaser && string.IsNullOrEmpty(nest.InventoryUsed.Name) && nest.InventoryUsed.Contours.Count > 0)
+							if (nest.InventoryUsed.StockType.GetValueOrDefault() == Jalvavel.Pni.StockType.PlateLaser && string.IsNullOrEmpty(nest.InventoryUsed.Name) && nest.InventoryUsed.Contours != null && nest.InventoryUsed.Contours.Count > 0)
 							{
 								nest.InventoryUsed.Name = Guid.NewGuid().ToString();
 							}
