@@ -216,9 +216,8 @@ namespace Jalvavel.Processes.Plm.Pni
                 }
                 catch
                 {
-                    // Any failure stops the whole conversion before the write-back loop, so no
-                    // part gets converted CNC data and the temp file is left on disk.
-                    return;
+                    // A failure skips only this part, which keeps its original CNC data.
+                    continue;
                 }
             }
 
