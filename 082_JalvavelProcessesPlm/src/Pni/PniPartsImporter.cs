@@ -107,7 +107,7 @@ namespace Jalvavel.Processes.Plm.Pni
 							// GetChanges returns only rows edited since the table was loaded and
 							// cached in _db_cam3dInfo, so parts that were looked up but left
 							// unchanged are not copied.
-							DataTable dtChanged = keyVal.Value.GetChanges();
+							DataTable dtChanged = keyVal.Value?.GetChanges();
 							if (dtChanged != null && dtChanged.Rows.Count > 0)
 							{
 								foreach (DataRow rowChanged in dtChanged.Rows)
@@ -479,21 +479,20 @@ namespace Jalvavel.Processes.Plm.Pni
 
 					if (!String.IsNullOrEmpty(currentOrderPart.AssemblyComment1))
 					{
-						// These headers are given the assembly description, not the comment text;
-						// the comment field only decides whether they are written.
-						cam.WriteHead("PR75", currentOrderPart.AssemblyDescription);
-						cam.WriteHead("PR83", currentOrderPart.AssemblyDescription);
+						// These headers are given the assembly comment text when it is set.
+						cam.WriteHead("PR75", currentOrderPart.AssemblyComment1);
+						cam.WriteHead("PR83", currentOrderPart.AssemblyComment1);
 					}
 
 					if (!String.IsNullOrEmpty(currentOrderPart.AssemblyComment2))
 					{
-						cam.WriteHead("PR91", currentOrderPart.AssemblyDescription);
-						cam.WriteHead("PR99", currentOrderPart.AssemblyDescription);
+						cam.WriteHead("PR91", currentOrderPart.AssemblyComment2);
+						cam.WriteHead("PR99", currentOrderPart.AssemblyComment2);
 					}
 
 					if (!String.IsNullOrEmpty(currentOrderPart.AssemblyComment3))
 					{
-						cam.WriteHead("PR107", currentOrderPart.AssemblyDescription);
+						cam.WriteHead("PR107", currentOrderPart.AssemblyComment3);
 					}
 
 					if (currentOrderPart.MainPart)
@@ -537,7 +536,7 @@ namespace Jalvavel.Processes.Plm.Pni
 
 							if (!String.IsNullOrEmpty(pni_project.Comment4))
 							{
-								// PR107 may already hold the assembly description from above; the
+								// PR107 may already hold the assembly comment from above; the
 								// project Comment4 overwrites it.
 								cam.WriteHead("PR107", pni_project.Comment4);
 							}
@@ -1030,9 +1029,9 @@ namespace Jalvavel.Processes.Plm.Pni
 
 				//Check for already target assembly connected with the project
 				//that's very important if that's a case of multiple assembly override 
-				var partAssembly = Prt.Assemblies.FindAssembly(assembly.Id);
+				var partAssembly = assembly != null ? Prt.Assemblies.FindAssembly(assembly.Id) : null;
 
-				if (partAssembly == null)
+				if (partAssembly == null && assembly != null)
 				{
 					// The quantity per assembly uses integer division: a quantity of 7 with an
 					// assembly quantity of 2 gives 3 and drops the remainder.
@@ -1163,7 +1162,7 @@ namespace Jalvavel.Processes.Plm.Pni
 
 				// Project can be null when the order line has no project name, and the version is
 				// written only when Comment3 is still empty.
-				if (String.IsNullOrWhiteSpace(project.Comment3))
+				if (project != null && String.IsNullOrWhiteSpace(project.Comment3))
 				{
 					project.Comment3 = String.Format("Preprod Nesting Version :({0})", _param.Args.Pni.GetVersion());
 				}
