@@ -160,10 +160,6 @@ namespace Jalvavel.Processes.Plm.Pni
                 int assemblyId = 0;
                 int prevAssemblyId = 0;
 
-                // GestionGuid is forced off here before the query, so the guid branch further down
-                // is skipped for every row of this run.
-                Param.GestionGuid = false;
-
                 prjTable = Data.Base.Project.Project_Factory.GetProjectParts(Project_Id, Param.GestionGuid, false);
 
                 if ((prjTable == null) || (prjTable.Rows.Count <= 0))
@@ -195,11 +191,11 @@ namespace Jalvavel.Processes.Plm.Pni
                     {
                         if (Select_Part_Tab.Count > 0)
                         {
-                            // The filter places the drawing id under PRJ_ID, the assembly id under
-                            // DRW_ID and the part id under ASS_ID; a row is kept only when the
+                            // The filter places the project id under PRJ_ID, the drawing id under
+                            // DRW_ID and the assembly id under ASS_ID; a row is kept only when the
                             // selection holds a matching row, so with an empty selection table
                             // every row passes.
-                            string filtre = string.Format("PRJ_ID = {0} AND DRW_ID = {1} AND ASS_ID = {2}", refDrawing, refAssembly, refPart);
+                            string filtre = string.Format("PRJ_ID = {0} AND DRW_ID = {1} AND ASS_ID = {2}", refProject, refDrawing, refAssembly);
                             DataRow[] rows = Select_Part_Tab.SelectDataRows(filtre);
                             if (rows == null) continue;
                             if (rows.Length == 0) continue;
