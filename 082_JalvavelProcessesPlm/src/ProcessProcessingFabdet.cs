@@ -280,6 +280,7 @@ namespace Jalvavel.Processes.Plm
 									int toAdd = prNed.Qty;
 									while (toAdd > 0)
 									{
+										int toAddBefore = toAdd;
 										// The loop runs backwards because exhausted entries are
 										// removed during it.
 										for (int idx = _bradavanNewLmfQty.Count - 1; idx >= 0; idx--)
@@ -304,6 +305,8 @@ namespace Jalvavel.Processes.Plm
 											if (toAdd == 0)
 												break;
 										}
+										if (toAdd == toAddBefore)
+											break;
 									}
 								}
 							}
@@ -486,7 +489,7 @@ namespace Jalvavel.Processes.Plm
 					int toSkip = drNed[0][PlmFieldName.NESTDET.BAR_QTY].ToInt32();
 					foreach (DataRow drX in drNested)
 					{
-						if (toSkip > 0 && drX[PlmFieldName.NESTDET.NED_QTY].ToInt32() < toSkip)
+						if (toSkip > 0 && drX[PlmFieldName.NESTDET.NED_QTY].ToInt32() <= toSkip)
 						{
 							toSkip -= drX[PlmFieldName.NESTDET.NED_QTY].ToInt32();
 						}
@@ -655,6 +658,7 @@ namespace Jalvavel.Processes.Plm
 								}
 								drNed[0][PlmFieldName.NESTDET.BAR_QTY] = drNed[0][PlmFieldName.NESTDET.BAR_QTY].ToInt32() + drFab[PlmFieldName.FABDET.LMF_QTY].ToInt32();
 								drFab[PlmFieldName.FABDET.LMF_STA] = 1;
+								break;
 							}
 						}
 					}
