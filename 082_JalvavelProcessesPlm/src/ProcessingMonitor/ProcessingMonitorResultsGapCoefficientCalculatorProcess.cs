@@ -96,9 +96,10 @@ namespace Jalvavel.Processes.Plm.ProcessingMonitor
                     // stored with the old coefficient.
                     database.Save();
                 }
-                catch
+                catch (Exception ex)
                 {
-                    this.OnLog(LogEventType.Warning, string.Format("Problem on  ws computation.\n  Ws name {0}.\n  Ws id {1}", wsRow != null ? (object)wsRow.WS_NAM.ToString() : (object)null, wsRow != null ? new int?(wsRow.WS_ID.ToInt32(0)) : new int?()), "");
+                    wsRowTmp.RejectChanges();
+                    this.OnLog(LogEventType.Warning, string.Format("Problem on  ws computation.\n  Ws name {0}.\n  Ws id {1}\n  {2}", wsRow != null ? (object)wsRow.WS_NAM.ToString() : (object)null, wsRow != null ? new int?(wsRow.WS_ID.ToInt32(0)) : new int?(), ex), "");
                 }
                 finally
                 {
