@@ -325,9 +325,9 @@ namespace Jalvavel.Processes.Plm.Production
 				while (dataReader.Read()) {
 					// A link row is skipped only when a rights table is loaded and its "R_V" value
 					// for that link is not 1. Rows with no link id, and all rows for
-					// administrators (no rights table), are kept. Find returns null for a link id
-					// absent from the rights table, so the indexer would then throw.
-					if (dataReader["LNK_ID"] != DBNull.Value && _dtRight is not null && _dtRight.Rows.Find(dataReader["LNK_ID"].ToInt32(-1))["R_V"].ToInt32(-1) != 1) {
+					// administrators (no rights table), are kept. A link id absent from the rights
+					// table is skipped as well.
+					if (dataReader["LNK_ID"] != DBNull.Value && _dtRight is not null && _dtRight.Rows.Find(dataReader["LNK_ID"].ToInt32(-1))?["R_V"].ToInt32(-1) != 1) {
 						continue;
 					}
 
@@ -692,7 +692,7 @@ namespace Jalvavel.Processes.Plm.Production
 
 						// Exports additionnels (secondaire)
 						foreach (Link_Row lnk in exportLinkList) {
-							if (linkRow is not null) {
+							if (lnk is not null) {
 								LinkHelper.RunLinkExport(ExportThreadingManager, lnk, projectExportParams);
 							}
 						}
