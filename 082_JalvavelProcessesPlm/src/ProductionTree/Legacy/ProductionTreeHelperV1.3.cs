@@ -85,9 +85,11 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                     foreach (var w in wayValid)
                     {
-                        // Rows without a positive GWW_USI and USI_CUT give no workstation, even on
-                        // a kept way.
-                        if (w.GWW_USI.ToInt32(0) <= 0 || w.USI_CUT.ToInt32(0) <= 0)
+                        // Rows without a positive GWW_USI, USI_CUT and WS_ID, or whose workstation
+                        // is not allowed or is excluded, give no workstation, even on a kept way.
+                        if (w.GWW_USI.ToInt32(0) <= 0 || w.USI_CUT.ToInt32(0) <= 0 || w.WS_ID.ToInt32(0) <= 0 ||
+                            (allowed != null && !allowed.Contains(w.WS_ID.ToInt32(0))) ||
+                            (excluded != null && excluded.Contains(w.WS_ID.ToInt32(0))))
                             continue;
 
                         // This list can hold duplicates. Intersect removes them, except for the
