@@ -419,12 +419,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                 // A path with no upstream machine starts at the single loading area added earlier,
                 // which is always index 0; its downstream machine is looked up among Machines
-                // only, so a missing id adds a link to null.
+                // only, so a missing id drops the path without a link.
                 if (path.WS1_ID == DBNull.Value)
                 {
-                    project.Layout.LoadingAreas[0].Links.Add(
-                        new DownLink(
-                            project.Layout.Machines.GetById(ObjectExtensions.ToInt32(path.WS2_ID, 0))));
+                    Machine first = project.Layout.Machines.GetById(ObjectExtensions.ToInt32(path.WS2_ID, 0));
+
+                    if (first != null)
+                        project.Layout.LoadingAreas[0].Links.Add(
+                            new DownLink(first));
                 }
                 else
                 {
@@ -436,13 +438,13 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                     if (down == null)
                         down = project.Layout.UnloadingAreas.GetById(ObjectExtensions.ToInt32(path.WS2_ID, 0));
 
-                    if (down != null)
+                    // The upstream end is looked up among Machines only, so a path whose
+                    // upstream id is an unloading area or a filtered-out station is dropped.
+                    Machine up = project.Layout.Machines.GetById(ObjectExtensions.ToInt32(path.WS1_ID, 0));
+
+                    if (down != null && up != null)
                     {
-                        // The upstream end is looked up among Machines only, so a path whose
-                        // upstream id is an unloading area or a filtered-out station fails here on
-                        // a null result.
-                        project.Layout.Machines.GetById(ObjectExtensions.ToInt32(path.WS1_ID, 0))
-                            .Links.Add(
+                        up.Links.Add(
                                 new DownLink(down));
                     }
                 }
