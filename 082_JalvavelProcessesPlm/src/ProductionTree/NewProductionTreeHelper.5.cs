@@ -113,7 +113,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                     if (job != null && job.OnlyCurrentPath)
                     {
                         #region OnlyCurrentPath
-                        processing_Row = productionEntity.FindNextProcessing(prevProcessingRow, machineId, out didTransform);
+                        processing_Row = productionEntity.FindNextProcessing(origProcRow, machineId, out didTransform);
                         if (processing_Row == null)
                             processing_Row = origProcRow;
                         else
