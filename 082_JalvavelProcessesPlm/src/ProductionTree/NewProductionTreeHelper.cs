@@ -370,9 +370,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                         row1.WS1_ID == System.DBNull.Value :
                         row1.WS1_ID.ToInt32() == loadingAreaWs)
                     {
-                        // GetById can return null here when the target was not created as a
-                        // machine, and that null is added as the link target.
-                        export.Layout.LoadingAreas[0].Links.Add(new DownLink(export.Layout.Machines.GetById(row1.WS2_ID.ToInt32())));
+                        // The target is searched among machines, then unloading areas; a target
+                        // that was not created is not linked.
+                        var loadTarget = export.Layout.Machines.GetById(row1.WS2_ID.ToInt32())
+                            ?? export.Layout.UnloadingAreas.GetById(row1.WS2_ID.ToInt32());
+                        if (loadTarget != null)
+                        {
+                            export.Layout.LoadingAreas[0].Links.Add(new DownLink(loadTarget));
+                        }
                     }
                     // normal case : ws1 goes to ws2
                     else
@@ -388,10 +393,14 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                         // cas standard
                         if (endPoint != null)
                         {
-                            // The source is looked up among machines only, so a path whose source
+                            // The source is looked up among machines only; a path whose source
                             // was filtered out, is an unloading or edge-side workshop, or is the
-                            // loading area itself would yield null here.
-                            export.Layout.Machines.GetById(row1.WS1_ID.ToInt32()).Links.Add(new DownLink(endPoint));
+                            // loading area itself is skipped.
+                            var startPoint = export.Layout.Machines.GetById(row1.WS1_ID.ToInt32());
+                            if (startPoint != null)
+                            {
+                                startPoint.Links.Add(new DownLink(endPoint));
+                            }
                         }
                     }
                 }
