@@ -382,7 +382,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree {
                     if (lW2[0].BradavanInt.IndexOf(firstWsIdDest) + 1 >= lW2[0].BradavanInt.Count) {
                         // Last way point of the bundle: each bar goes on with its own path
                         for (int i = 0; i < simBatch.RootBars.Count; i++) {
-                            int rootBarId = simBatch.RootBars[i].BarRefId.ToInt32(0);
+                            int rootBarId = simBatch.RootBars[i].InternalBar.BarId.ToInt32(0);
                             int fromBarRefId = rootWsIdSrc[i];
                             NormeLin.Plm.Production.ProductionEntity_Bar inBarPE = GetBarPEFromIdBar(rootBarId, bpe);
                             UpdatePathFromSim(simBatch, inBarPE, fromBarRefId, firstWsIdDest, null);
@@ -513,8 +513,8 @@ namespace Jalvavel.Processes.Plm.ProductionTree {
                 if (bradavanIdRootGrp == null) {
                     bradavanIdRootGrp = new List<int>();
                 }
-                // Tooling ids of every transform along this branch are accumulated, and the same
-                // list is shared with the recursive calls. Ids of 0 or less are ignored.
+                // Tooling ids of every transform along this branch are accumulated, and each
+                // output branch receives its own copy of the list. Ids of 0 or less are ignored.
                 bradavanIdRootGrp.AddRange(trfToDo.Toolings.Where((t) => t.Item1 > 0).Select((t) => t.Item1));
 
                 // Old processes of the offspring are cleared before rebuilding. This happens only
@@ -531,8 +531,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree {
                         if (childPEs.Count != 1) {
                             throw new ArgumentException("Output bar must match 1 and only 1 production entity");
                         }
-                        if (!UpdateBarOnlyFromSim(simBatch, childPEs[0].PE, outBar.BarRefId.ToInt32(0), pcsOn, bradavanIdRootGrp)) {
-                            CreateProcessesAfterWs(childPEs[0].PE, wsIdSrc, pcsOn, mefId, bradavanIdRootGrp);
+                        List<int> branchToolIds = new List<int>(bradavanIdRootGrp);
+                        if (!UpdateBarOnlyFromSim(simBatch, childPEs[0].PE, outBar.BarRefId.ToInt32(0), pcsOn, branchToolIds)) {
+                            CreateProcessesAfterWs(childPEs[0].PE, wsIdSrc, pcsOn, mefId, branchToolIds);
                         }
                     }
                 }
