@@ -716,12 +716,12 @@ namespace Jalvavel.Processes.Plm.ProductionTree
                 if (nugget == BarIdHelper.BarRefNugget.Normal || nugget == BarIdHelper.BarRefNugget.Leaf)
                 {
                     // The first visit wins, so a ref reached again through another branch or batch
-                    // keeps its first value. The value is the negated counter, so the third new id
-                    // is "-3".
+                    // keeps its first value. The value is the counter, so the third new id
+                    // is "3".
                     if (!this.barIdLut.ContainsKey(barRef.BarRefId))
                     {
                         this.barIdCounter++;
-                        this.barIdLut.Add(barRef.BarRefId, (-this.barIdCounter).ToString());
+                        this.barIdLut.Add(barRef.BarRefId, this.barIdCounter.ToString());
                     }
                 }
 
