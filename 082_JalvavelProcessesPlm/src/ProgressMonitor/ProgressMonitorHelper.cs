@@ -36,7 +36,7 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
                 // When the view has an IsHeader column, rows are sorted by it so the production
                 // branch sees the header row first.
                 if (view.Table.Columns.Contains("IsHeader"))
-                    rows = view.Table.Select(row.JoinExpression, "IsHeader");
+                    rows = view.Table.Select(row.JoinExpression, "IsHeader DESC");
                 else
                     rows = view.Table.Select(row.JoinExpression);
             }
