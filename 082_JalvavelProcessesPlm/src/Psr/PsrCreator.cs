@@ -462,7 +462,7 @@ namespace Jalvavel.Processes.Plm.Psr
             DataTable retDt = null;
 
             var sb = new StringBuilder();
-            sb.AppendLine("Select NoOpTracking_Id, Operateur, Ressource, NoOp, FinPrcn, DebutPrcn, NoOp_Id, OperateurId, RessourceId ");
+            sb.AppendLine("Select NoOpTracking_Id, Operateur, Ressource, NoOp, FinPrcn, DebutPrcn, Duree, NoOp_Id, OperateurId, RessourceId ");
             sb.AppendLine("From VP_NoOpTrackings");
             sb.AppendLine("Order By NoOpTracking_Id Desc");
 
@@ -843,7 +843,7 @@ namespace Jalvavel.Processes.Plm.Psr
                     {
                         var cuttingWasteLength = feedback["Remainder"].ToDouble(0.0);
                         var cuttingWasteWeight = LinearNestingHelper.GetEstimatedRemnantWeight(cuttingWasteLength, feedback["EtatProfile"].ToDouble(0.0), feedback["Remainder"].ToDouble(0.0));
-                        var cmd = string.Format("Profile = '{0}'", lastBar.Profile);
+                        var cmd = string.Format("Profile = '{0}'", lastBar.Profile.Replace("'", "''"));
                         var pro = profiles.Select(cmd);
                         // For a profile found in the table that is not MESH, the remainder is a
                         // remnant only when it is strictly longer than the profile's max scrap
