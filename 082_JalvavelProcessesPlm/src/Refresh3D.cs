@@ -607,9 +607,7 @@ namespace Jalvavel.Processes.Plm
                     // On vérifie si l'utilisateur ne veut pas annuler
                     if (this.Cancel)
                     {
-                        OnLog(LogEventType.Trace, Name + " : Exited prior to completion (cancelled)", "");
-                        OnCancelled("");
-                        return;
+                        break;
                     }
 
                     // On met à jour notre barre d'avancement
