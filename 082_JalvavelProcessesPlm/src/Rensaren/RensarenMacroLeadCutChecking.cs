@@ -243,7 +243,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
                                         // Unvalidated designations take their result from the Oxy
                                         // rerun: no error there validates them and clears the
                                         // first-pass error.
-                                        if (!vCurMacroDes.Validated)
+                                        if (!vCurMacroDes.Validated && vTmpFromLogFile != null)
                                         {
                                             MinosseLogError[] vErrors = vTmpFromLogFile.GetMacroErrors(vProject, vPart, vCurMacroDes.MacroName);
                                             if (vErrors == null || vErrors.Length == 0)
@@ -367,6 +367,8 @@ namespace Jalvavel.Processes.Plm.Rensaren
                                         if (vChanged) vRow.UpdateCam3DWithCam(vCam);
                                     }
                                 }
+
+                                vRow.DisposeManager();
                             }
                         }
                     }
@@ -471,10 +473,12 @@ namespace Jalvavel.Processes.Plm.Rensaren
                         if (vMacroDes.Validated)
                         {
                             // A macro name already seen on this part reuses its first designation;
-                            // only its TS is retagged, and only when that designation is already
-                            // validated.
+                            // only its TS is retagged: to the requested process when that
+                            // designation is validated, otherwise to the designation's process
+                            // when the macro has no convertible process of its own.
                             vMacro.TS = GetTS(vProcessType);
                         }
+                        else if (!vMacro.GetConvertedProcessType().HasValue) vMacro.TS = GetTS(vMacroDes.MacroProcess);
                     }
                     else
                     {
