@@ -42,7 +42,7 @@ namespace Jalvavel.Processes.Plm.Rensaren
                         machineTranslations.AddRange(mt.Where(tr => tr.Type != MachineTranslationType.Status));
                     }
                 }
-                if (machineTranslations.Count <= 0) OnCancelled(Traduction.TradWord("Pas de traduction à importer"));
+                if (machineTranslations.Count <= 0) { OnCancelled(Traduction.TradWord("Pas de traduction à importer")); return; }
                 // Each line of one message shares language, type, number and parameter; the lines
                 // are joined in LineType order into one text, so a three-line message becomes one
                 // row.
@@ -65,6 +65,8 @@ namespace Jalvavel.Processes.Plm.Rensaren
                 // Progress restarts at 10 after the step shown at 20, so 10 plus 80 ends at 90
                 // before the final 100.
                 progress = 10d;
+                var transactionOpen = true;
+                try
                 {
                     foreach (var culture in param.Args.CulturesToImport)
                     {
@@ -106,14 +108,21 @@ namespace Jalvavel.Processes.Plm.Rensaren
                         ConnexionManager.PlmMain.SaveBulk(parent, parent.TableName, false);
                         param.Result.Success = true;
                         ConnexionManager.PlmMain.CommitTransaction();
+                        transactionOpen = false;
                         param.Result.RecordsImported = parent.Count;
                     }
                     else
                     {
                         ConnexionManager.PlmMain.RollBackTransaction();
+                        transactionOpen = false;
                     }
                     OnProgressChanged(100);
                     OnCompleted();
+                }
+                catch
+                {
+                    if (transactionOpen) ConnexionManager.PlmMain.RollBackTransaction();
+                    throw;
                 }
             }
             else
