@@ -372,6 +372,8 @@ namespace Jalvavel.Processes.Plm.RensarenEvent
 		/// </summary>
 		public void Dispose()
 		{
+			isDisconnectingFromHubs = true;
+
 			if (PEsHubFromProgExecDataRegistry != null)
 			{
 				PEsHubFromProgExecDataRegistry.Dispose();
@@ -387,6 +389,14 @@ namespace Jalvavel.Processes.Plm.RensarenEvent
 
 				this.PEsHubFromEvents.StopAsync().Wait();
 			}
+
+			if (PEsHubHandlingPiecesRegistry != null)
+			{
+				PEsHubHandlingPiecesRegistry.Dispose();
+				PEsHubHandlingPiecesRegistry = null;
+
+				this.PEsHubHandlingPieces.StopAsync().Wait();
+			}
 		}
 
 		/// <summary>
@@ -399,7 +409,7 @@ namespace Jalvavel.Processes.Plm.RensarenEvent
 		}
 
 		/// <summary>
-		/// As with Start, the returned task does not wait for both hubs to finish stopping.
+		/// As with Start, the returned task does not wait for the hubs to finish stopping.
 		/// </summary>
 		public Task Stop()
 		{
@@ -497,13 +507,15 @@ namespace Jalvavel.Processes.Plm.RensarenEvent
 			// again at the end so Start can be called later.
 			isDisconnectingFromHubs = true;
 
-			// One 10-second token covers both StopAsync calls together.
+			// One 10-second token covers all three StopAsync calls together.
 			var cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(10d));
 			try
 			{
 				await PEsHubFromProgExecData.StopAsync(cancellationTokenSource.Token);
 
 				await PEsHubFromEvents.StopAsync(cancellationTokenSource.Token);
+
+				await PEsHubHandlingPieces.StopAsync(cancellationTokenSource.Token);
 			}
 			finally
 			{
@@ -511,13 +523,12 @@ namespace Jalvavel.Processes.Plm.RensarenEvent
 				{
 					cancellationTokenSource.Dispose();
 				}
+
+				// Cleared even if a StopAsync throws, so a later Start can enter its connect loop.
+				isDisconnectingFromHubs = false;
 			}
 
 			cancellationTokenSource = null;
-
-			// If a StopAsync throws, this line is not reached and the flag stays true, so a later
-			// Start will not enter its connect loop.
-			isDisconnectingFromHubs = false;
 		}
 	}
 }
