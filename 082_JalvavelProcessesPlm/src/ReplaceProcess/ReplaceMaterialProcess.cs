@@ -22,6 +22,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 using NormeLin.Plm.Part;
@@ -114,7 +115,8 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
 
                 OnProgressChanged(-1, string.Empty);
 
-                UpdatePlateOffcut(db1, ploIds, newMaterial.MAT_ID.ToInt32());
+                if (replaceInSupplies)
+                    UpdatePlateOffcut(db1, ploIds, newMaterial.MAT_ID.ToInt32());
 
                 OnProgressChanged(-1, string.Empty);
 
@@ -146,7 +148,7 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
                 {
                     // An old article matches a new one when thickness, length and linear weight
                     // are equal and its material id is swapped for the new one; values are
-                    // compared as integers, so fractional parts are dropped before matching.
+                    // compared as stored, fractional parts included.
                     var dims = new string[] { nameof(StockArticle_Row.STA_THI), nameof(StockArticle_Row.MAT_ID), nameof(StockArticle_Row.STA_LEN), nameof(StockArticle_Row.STA_WEI_ML) };
 
                     foreach (StockArticle_Row sta in stas)
@@ -157,7 +159,7 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
                         {
                             string colName = dims[i];
 
-                            int newValue = sta[colName].ToInt32();
+                            double newValue = sta[colName] is DBNull ? 0d : Convert.ToDouble(sta[colName], CultureInfo.InvariantCulture);
 
                             // Zero or negative values are filtered as "= 0", so an article with a
                             // missing dimension only matches another whose dimension is also zero.
@@ -165,7 +167,7 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
                             {
                                 if (colName == nameof(StockArticle_Row.MAT_ID))
                                     newValue = newMaterialRow.MAT_ID.ToInt32();
-                                filterRows.Add(colName + " = " + newValue);
+                                filterRows.Add(colName + " = " + newValue.ToString("R", CultureInfo.InvariantCulture));
                             }
                             else
                                 filterRows.Add(colName + " = 0");
