@@ -81,14 +81,14 @@ namespace Jalvavel.Processes.Plm.ReplaceProcess
 
                 if (lockRequeteManager.SetLock())
                 {
-                    using (var connManager = new DbTransactionManager(NormeLin.ConnexionManager.PlmMain))
+                    using (var connManager = new DbTransactionManager<ConnectionMsSql>(NormeLin.ConnexionManager.PlmMain))
                     {
-                        // This call and DeleteById go through ConnexionManager.PlmMain, not
-                        // through connManager.Connection as in the painting replacement.
-                        NormeLin.ConnexionManager.PlmMain.ReplaceItemByAnother("STOCKARTICLE", (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(oldStockArticleRow.STA_ID, 0)), (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(newStockArticleRow.STA_ID, 0)));
+                        // This call and DeleteById go through connManager.Connection, as in the
+                        // painting replacement.
+                        connManager.Connection.ReplaceItemByAnother("STOCKARTICLE", (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(oldStockArticleRow.STA_ID, 0)), (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(newStockArticleRow.STA_ID, 0)));
                         // The references are moved first so that deleting the old article leaves
                         // nothing pointing at it.
-                        NormeLin.Base.StockArticle.StockArticle_Factory.DeleteById((ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(oldStockArticleRow.STA_ID, 0)));
+                        NormeLin.Base.StockArticle.StockArticle_Factory.DeleteById((ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(oldStockArticleRow.STA_ID, 0)), connManager.Connection);
                         // Commit comes last, after both the replace and the delete have run.
                         connManager.Commit();
                         OnProgressChanged(100, "", null);
