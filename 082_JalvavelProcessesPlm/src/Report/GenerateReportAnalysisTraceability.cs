@@ -102,6 +102,10 @@ namespace Jalvavel.Processes.Plm.Report
                                     // The heat number is placed straight into the filter text, so
                                     // a quote in it changes the filter expression.
                                     var selected = castingsList.Select($"{nameof(Casting_Row.CastNumber)} = '{castingNumber}'").FirstOrDefault();
+                                    if (selected is null)
+                                    {
+                                        continue;
+                                    }
                                     if (!string.IsNullOrEmpty((selected[nameof(Casting_Row.Tag)]).ToString()))
                                     {
                                         if (!(string.IsNullOrEmpty(tag)))
@@ -222,6 +226,10 @@ namespace Jalvavel.Processes.Plm.Report
             {
                 OnLog(exc, "Sp.Processes.Plm.Plm.Report.GenerateReportAnalysisTraceability.OnRun");
                 OnAborted(exc);
+            }
+            finally
+            {
+                command?.Dispose();
             }
         }
     }
