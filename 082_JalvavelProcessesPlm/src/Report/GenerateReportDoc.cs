@@ -140,6 +140,8 @@ namespace Jalvavel.Processes.Plm.Report
                         ReportDoc_Table tblData = ReportDoc_Factory.GetTblEmpty();
                         foreach (DataRow row in Values.Rows)
                         {
+                            if (IsCancelled())
+                                return;
                             var rdc_DocName = row["RDC_DOCNAME"].ToString();
                             var rowTable = new ReportDoc_Row(tblData.GetTable());
                             rowTable.DOC_ID = row["DOC_ID"].ToInt32(0);
@@ -158,14 +160,16 @@ namespace Jalvavel.Processes.Plm.Report
                         }
                         // All rows go in one bulk save after the loop, so a failure on any row's
                         // file read aborts the run before anything is written.
+                        if (IsCancelled())
+                            return;
                         ConnexionManager.PlmMain.SaveBulk(tblData, ReportDocTableDes.TableName, false);
 
                     }
                 }
                 #endregion Recuperation des documents.
 
-                // Cancellation is checked only after the save, so a cancelled run has already
-                // stored its rows by this point.
+                // Cancellation is checked before each file read and before the save; this last
+                // check catches a cancel requested while no rows were pending or during the save.
                 if (IsCancelled())
                     return;
 
