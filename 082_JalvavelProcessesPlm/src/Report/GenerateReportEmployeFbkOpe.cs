@@ -134,12 +134,14 @@ namespace Jalvavel.Processes.Plm.Report
 
                 sqlScript += "FROM Feedback_Operation_V INNER JOIN Employe_V ON Emp_ID = Fbk_EMPL_ID AND Emp_COM_ID = Eqp_COM_ID " +
                     "AND Eqp_ID = Fbk_EQP_ID AND EqP_EQG_ID = EqG_ID AND Fbk_ABS_ID IS NULL " + Environment.NewLine;
-                // Unlike the SELECT part, this INSERT adds no "T.ID IS NOT NULL" test, so the list
-                // join does not limit which employees are inserted.
+                // As in the SELECT part, this INSERT pairs the list join with a "T.ID IS NOT NULL"
+                // test, so only listed employees are inserted.
                 if (empIdList != null)
                     sqlScript += "LEFT JOIN @EMP_LIST T ON T.ID = Employe_V.Emp_ID " + Environment.NewLine;
 
                 sqlScript += "WHERE Emp_COM_ID = " + CurrentCompany.ID + Environment.NewLine;
+                if (empIdList != null)
+                    sqlScript += "AND T.ID IS NOT NULL " + Environment.NewLine;
 
                 if (startDate != DateTime.MinValue)
                     sqlScript += "AND Fbk_DTE_START >= @DATE_START " + Environment.NewLine;
@@ -149,7 +151,8 @@ namespace Jalvavel.Processes.Plm.Report
                     sqlScript += "AND Fbk_DTE_START <= @DATE_END " + Environment.NewLine;
 
                 #endregion
-                DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlScript);
+                using (DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlScript))
+                {
 
                 ConnexionManager.PlmMain.AddStringParameter(cmd, "@EMP_LIST_GUID", this._guid);
                 // The table-valued parameter exists only when the script refers to @EMP_LIST;
@@ -165,6 +168,7 @@ namespace Jalvavel.Processes.Plm.Report
                     ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@DATE_END", endDate);
 
                 cmd.ExecuteNonQuery();
+                }
 
             }
             catch (Exception ex)
