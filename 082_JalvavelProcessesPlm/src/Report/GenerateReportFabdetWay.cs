@@ -47,6 +47,7 @@ namespace Jalvavel.Processes.Plm.Report
             int fabId = -1;
             int qty = 0;
             Dictionary<int, int> dict = new Dictionary<int, int>();
+            HashSet<int> doneNests = new HashSet<int>();
             OnLog(LogEventType.Debug, $"{nameof(GenerateReportFabdetWay)}.Run ");
             OnStarted();
 
@@ -76,6 +77,8 @@ namespace Jalvavel.Processes.Plm.Report
                         qty = 0;
                     }
 
+                    if (!doneNests.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row["NES_ID"], 0)))
+                        continue;
                     List<WayQuantity> fabTooling = GetToolingFrom(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row["NES_ID"], 0), _process);
                     // Every row of the same NES_ID draws on the same fabTooling list, so quantity
                     // used by one row is no longer available to the next.
@@ -195,7 +198,7 @@ namespace Jalvavel.Processes.Plm.Report
             {
                 // Steps that have tooling rows give one report row per tool. Other steps fall
                 // through to the piece check.
-                DataRow[] arrayRowForTool = _toollns.Select("TOL_ID =" + way.Id.ToString() + " and RFW_ORD=" + way.BradavanInt[iTool].ToString());
+                DataRow[] arrayRowForTool = _toollns.Select("FAB_ID =" + way.Id.ToString() + " and RFW_ORD=" + way.BradavanInt[iTool].ToString());
                 if (arrayRowForTool != null && arrayRowForTool.Length > 0)
                 {
                     foreach(DataRow row in arrayRowForTool)
@@ -208,7 +211,7 @@ namespace Jalvavel.Processes.Plm.Report
                       // The tool time is scaled per unit. For example, 120 / 4 = 30 per unit; 30 *
                       // RFW_QTY 2 * qty 3 = 180.
                       rowWayPiece.RFW_TOL_TIM = (row["RFW_TOL_TIM"].ToDouble(0d) / row["RFW_TOL_QTY"].ToDouble(0d)) * row["RFW_QTY"].ToDouble(0d) * qty;
-                      rowWayPiece.RFW_TOL_QTY = row["RFW_TOL_TIM"].ToInt32(0) * qty;
+                      rowWayPiece.RFW_TOL_QTY = row["RFW_TOL_QTY"].ToInt32(0) * qty;
                       rowWayPiece.RFW_WAY = ord;
                       // RFW_ORD records the position within the stored, last-first list, not the
                       // step's own RFW_ORD.
@@ -246,12 +249,12 @@ namespace Jalvavel.Processes.Plm.Report
             List<Report_Fabdet_Way_Row> rowRemove2 = new List<Report_Fabdet_Way_Row>();
             for (int ord = 0; ord <= fabQty; ord++)
             {
-                DataRow[] rowLower = _reportTbl.SelectDataRows("FAB_ID =" + fabId + " and RFW_ORD>" + ord);
+                DataRow[] rowLower = _reportTbl.SelectDataRows("FAB_ID =" + fabId + " and RFW_WAY=" + ord);
                 if (rowLower.Length > 0)
                 {
                     for (int i = ord + 1; i <= fabQty; i++)
                     {
-                        DataRow[] rowUpper = _reportTbl.SelectDataRows("FAB_ID =" + fabId + " and RFW_ORD<" + i);
+                        DataRow[] rowUpper = _reportTbl.SelectDataRows("FAB_ID =" + fabId + " and RFW_WAY=" + i);
                         // Groups can only match when they have the same number of rows. The rows
                         // are compared in the order the selects return them.
                         bool for1 = rowLower.Length == rowUpper.Length;
