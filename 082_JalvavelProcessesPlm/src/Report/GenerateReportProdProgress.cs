@@ -100,9 +100,8 @@ namespace Jalvavel.Processes.Plm.Report
 
             base.NbProcessed = 0;
 
-            // The total counts level rows, not groups in stateDic, and NbProcessed is never
-            // advanced here.
-            base.NbTotal = this.listOfLevel.Rows.Count;
+            // The total counts groups in stateDic; NbProcessed advances once per group.
+            base.NbTotal = this.stateDic.Count;
 
             tmpReportProdProgress = NormeLin.Base.ReportProdProgress.ReportProdProgress_Factory.GetTblEmpty();
 
@@ -155,15 +154,13 @@ namespace Jalvavel.Processes.Plm.Report
                         {
                             NormeLin.Base.ReportProdProgress.ReportProdProgress_Row row = new NormeLin.Base.ReportProdProgress.ReportProdProgress_Row(tmpReportProdProgress.GetTable());
                             row.FDB_TYP_ID = elem["FDB_TYP_ID"];
-                            // The level column takes Item1, the step type, not the SLC_LVL in
-                            // Item2.
-                            row.RPP_LEVEL = (int)kvp.Key.Item1;
+                            // The level column takes the SLC_LVL in Item2.
+                            row.RPP_LEVEL = (int)kvp.Key.Item2;
                             row.RPP_MONITOR_SENT_QTY = elem["NbKitSent"];
                             row.RPP_MONITOR_MAX_QTY = elem["FDB_LOCAL_MONITOR_QTY_MAX"];
-                            // The max and sent weight columns are fed crosswise: max takes
-                            // NbKitSentWeight and sent takes NbKitMaxWeight.
-                            row.RPP_MONITOR_MAX_WEIGHT = elem["NbKitSentWeight"];
-                            row.RPP_MONITOR_SENT_WEIGHT = elem["NbKitMaxWeight"];
+                            // Max takes NbKitMaxWeight and sent takes NbKitSentWeight.
+                            row.RPP_MONITOR_MAX_WEIGHT = elem["NbKitMaxWeight"];
+                            row.RPP_MONITOR_SENT_WEIGHT = elem["NbKitSentWeight"];
                             row.RPP_ALL_PRODUCE_QTY_WEIGHT = elem["NbKitOut"];
                             row.RPP_MONITOR_QTY = elem["NbCptMax"];
                             row.RPP_ALL_PRODUCE_QTY = elem["NbKitValidateTotalSum"];
@@ -175,7 +172,9 @@ namespace Jalvavel.Processes.Plm.Report
                         }
                     }
                 }
+                base.NbProcessed++;
             }
+            if (base.Cancel) { return; }
             // One bulk insert after all groups, so a failure in any group saves nothing for this
             // run.
             ConnexionManager.PlmMain.SaveBulk(tmpReportProdProgress, NormeLin.Edition.ReportProdProgress.TableName, false);
@@ -217,8 +216,8 @@ namespace Jalvavel.Processes.Plm.Report
                     throw new ArgumentNullException("level");
                 }
 
-                // Disposing the table here is fine because GetData only reads its row count, which
-                // stays readable after Dispose.
+                // Disposing the table here is fine because GetData reads only stateDic, which is
+                // filled from it below.
                 using (DataTable listOfLevel = this.listOfLevel)
                 {
                     if (this.listOfLevel.Rows.Count > 0)
@@ -247,8 +246,7 @@ namespace Jalvavel.Processes.Plm.Report
                 }
                 GetData();
 
-                // Cancellation is only checked after the save, so a cancelled run still writes its
-                // rows.
+                // GetData skips the save when cancelled; the cancellation is reported here.
                 if (IsCanceled()) { return; }
 
                 OnLog(LogEventType.Debug, Text + " - Process Complete", "");
