@@ -69,6 +69,7 @@ namespace Jalvavel.Processes.Plm.Report
                     Report_Production_Tooling_Row report_tooling_row =
                         new Report_Production_Tooling_Row(rep_tooling_table.GetTable())
                         {
+                            ["RPT_PNT_ID"] = current["RPT_PNT_ID"],
                             NED_ID = current["NED_ID"],
                             NED_QTY = current["NED_QTY"],
                             RPT_PCE_DRILLINGS = current["RPT_PCE_DRILLINGS"],
