@@ -43,16 +43,16 @@ namespace Jalvavel.Processes.Plm.RotationAnalyse
         {
             // A rotation value appearing twice makes Dictionary.Add throw ArgumentException. Each
             // orientation must be supplied only once.
-            using (var enumerator = rotateInfo.GetEnumerator())
+            var items = rotateInfo.ToList();
+            using (var enumerator = items.GetEnumerator())
                 while (enumerator.MoveNext())
                 {
                     var item = enumerator.Current;
                     this.dictionary.Add(item.Rotate, item);
                 }
 
-            // The source is enumerated a second time here, so it should be a sequence that yields
-            // the same items on every pass.
-            RotateInfo = rotateInfo.ToList().AsReadOnly();
+            // The source is enumerated only once, so the list and the lookup share the same items.
+            RotateInfo = items.AsReadOnly();
         }
     }
 
