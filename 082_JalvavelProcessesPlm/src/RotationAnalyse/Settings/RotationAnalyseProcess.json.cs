@@ -180,7 +180,7 @@ namespace Jalvavel.Processes.Plm.RotationAnalyse.Settings
                     if (other.Faces != null && Faces != null && other.Faces.Count == Faces.Count)
                     {
                         for (int i = 0; i < other.Faces.Count; i++)
-                            if (other.Faces[i] != Faces[i])
+                            if (other.Faces[i]?.Value != Faces[i]?.Value || other.Faces[i]?.Disable != Faces[i]?.Disable)
                                 return false;
 
                         return true;
