@@ -91,25 +91,25 @@ namespace Jalvavel.Processes.Plm.SelectPart{
 							_sqlSelect += $" AND (PRD_ID IS NULL OR LAN_ID <= 0)";
 						}
 
-						// _sqlSelect and _cabId are changed inside this loop, so later passes
-						// reuse the widened filter and the KEYDI_ID found last.
+						// _cabId is changed inside this loop; each pass starts again from the
+						// original filter and skips GUID rows already used.
 						for(int _cab = 0; _cab < _drQty; _cab++) {
-							var _dataRow = _dataGuidTable.Select(_sqlSelect);
+							string _sqlPass = _sqlSelect + $" AND ({Select_Part_Factory.Fields.IS_USE} IS NULL OR {Select_Part_Factory.Fields.IS_USE} <> 1)";
+							var _dataRow = _dataGuidTable.Select(_sqlPass);
 							// First fallback: drop the production filter when a part-linked row
 							// found nothing.
 							if(_dataRow.Length == 0 && _isLocToPart == true) {
-								_sqlSelect = _sqlSelect.Replace(" AND (PRD_ID IS NULL OR LAN_ID <= 0)", string.Empty);
-								_dataRow = _dataGuidTable.Select(_sqlSelect);
+								_sqlPass = _sqlPass.Replace(" AND (PRD_ID IS NULL OR LAN_ID <= 0)", string.Empty);
+								_dataRow = _dataGuidTable.Select(_sqlPass);
 							}
 							bool _isNotFound = false;
 							if(_dataRow == null || _dataRow.Length == 0) {
 								// Second fallback swaps KEYDI_ID for the GUID column and the id
 								// value for the quoted GUID, e.g. "KEYDI_ID = 12" becomes
-								// "KEYDG_GUID_INT = '...'"; Replace hits every occurrence of the
-								// digits, ids included.
-								_sqlSelect = _sqlSelect.Replace(Select_Part_Factory.Fields.KEYDI_ID, Select_Part_Factory.Fields.KEYDG_GUID_INT);
-								_sqlSelect = _sqlSelect.Replace(_cabId.ToString(), "'" + _selPart.KEYDG_GUID_INT + "'");
-								_dataRow = _dataGuidTable.Select(_sqlSelect);
+								// "KEYDG_GUID_INT = '...'"; only that clause is rewritten.
+								_sqlPass = _sqlPass.Replace(Select_Part_Factory.Fields.KEYDI_ID, Select_Part_Factory.Fields.KEYDG_GUID_INT);
+								_sqlPass = _sqlPass.Replace($"{Select_Part_Factory.Fields.KEYDG_GUID_INT} = {_selPart.KEYDI_ID.ToInt32()}", $"{Select_Part_Factory.Fields.KEYDG_GUID_INT} = '{_selPart.KEYDG_GUID_INT}'");
+								_dataRow = _dataGuidTable.Select(_sqlPass);
 								_isNotFound = true;
 							}
 							if(_dataRow != null && _dataRow.Length > 0) {
@@ -185,8 +185,8 @@ namespace Jalvavel.Processes.Plm.SelectPart{
 									_siSelAddCab.KEYRG_GUID_INT = _dataRow[0][Select_Part_Factory.Fields.KEYRG_GUID_INT].ToString();
 								}
 
-								// Marks the GUID row as used in the in-memory table only; Select
-								// does not filter on it, so the same row can match again.
+								// Marks the GUID row as used in the in-memory table only; later
+								// passes skip it.
 								_dataRow[0][Select_Part_Factory.Fields.IS_USE] = 1;
 							}
 						}
