@@ -253,11 +253,11 @@ public class ExportSubConToProduction : ApplicationProcess<ExportSubConToProduct
                         }
 
                         if (x == 0 && y == 2)
-                            book.setDefinedName("PROPRIETE1", $"A{x + 1}");
+                            book.setDefinedName("PROPRIETE1", $"C{x + 1}");
                         if (x == 1 && y == 2)
-                            book.setDefinedName("PROPRIETE2", $"A{x + 1}");
+                            book.setDefinedName("PROPRIETE2", $"C{x + 1}");
                         if (x == 2 && y == 2)
-                            book.setDefinedName("OFA_NUM", $"A{x + 1}");
+                            book.setDefinedName("OFA_NUM", $"C{x + 1}");
                         if (x == 0 && y == 2)
                             style.PatternFG = Color.White.ToArgb();
 
