@@ -191,6 +191,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
         {
             builded = AssemblyWeld_Factory.GetById(setToMod.ASS_ID.ToInt32(), true);
             buildedAsms = AssemblyWeld_Factory.GetById(assemblyUpdated.ASS_ID.ToInt32(), true);
+            this.buildedBlocKTool = null;
             
             // An empty template weld list stops the method before anything is added to the
             // database, so existing welds are neither changed nor deleted. A null list passes this
@@ -350,12 +351,12 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
 
         private string GetAssemblyWeldFilter(int keyRepRef, int keyPerRset, int abt)
         {
-            return $"ASS_ID = {keyRepRef} and PCE_NAM2 = {keyPerRset} and ABT_ORD = {abt}";
+            return $"KEYRI_ID1 = {keyRepRef} and KEYRI_ID2 = {keyPerRset} and ABT_ORD = {abt}";
         }
 
         private string GetAswInfoFilter(string pceName1, string pceName2,int abt)
         {
-            return $"PCE_NAM1 = {StringFunctions.StringToRowFilter(pceName1)} and PCE_NAM2 = {StringFunctions.StringToRowFilter(pceName2)} and ABT_ORD = {abt}";
+            return $"PCE_NAM1 = '{StringFunctions.StringToRowFilter(pceName1)}' and PCE_NAM2 = '{StringFunctions.StringToRowFilter(pceName2)}' and ABT_ORD = {abt}";
         }
 
         /// <summary>
@@ -448,7 +449,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                                         // The contract tree is copied only when a drawing row
                                         // matches; otherwise the added assembly is counted as
                                         // processed without being linked.
-                                        var dwgRows = drawingBuilded.SelectDataRows("[DRG_NAM] = " + elem.ProjectId);
+                                        var dwgRows = drawingBuilded.SelectDataRows($"[COMMANDE_ID] = '{elem.ProjectId}'");
                                         if (dwgRows is not null && dwgRows.Length > 0)
                                         {
                                             var dwgRow = dwgRows[0].ToSpRow<Drawing_Row>();
