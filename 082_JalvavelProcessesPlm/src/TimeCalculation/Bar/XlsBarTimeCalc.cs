@@ -22,10 +22,21 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
 		public XlsBarTimeCalc(System.IO.Stream stream)
 		{
 			document = new XlsDocument();
-			document.Read(stream);
+			try
+			{
+				document.Read(stream);
+			}
+			catch
+			{
+				document.Dispose();
+				document = null;
+				throw;
+			}
 
 			if (!document.HasName(XlsTplRanges.BarLength.GetDescription()))
 			{
+				document.Dispose();
+				document = null;
 				throw new InvalidOperationException(abc.lch(2743));
 			}
 
