@@ -48,6 +48,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 		private double maxPunchingThickness = DefaultMaxPunchingThickness;
 		private double probingTime = DefaultProbingTime;
 		private double drillingSpeed = DefaultDrillingSpeed;
+		private double wsDrillingSpeed = DefaultDrillingSpeed;
 		private double roughness = DefaultRoughness;
 		private double tipLength;
 		private double startHeight;
@@ -196,9 +197,12 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 			}
 			wsHoleParamset_Table.Filter = text;
 			WsHoleParamset_Row first = wsHoleParamset_Table.GetFirst();
-			// With no matching row every field keeps its previous value, which may come from
-			// LoadParameters or from an earlier hole. Results can therefore depend on the order in
-			// which holes are processed.
+			// With no matching row the tool data falls back to the workstation speed from
+			// LoadParameters and zero tip length and heights, independent of earlier holes.
+			this.tipLength = 0.0;
+			this.startHeight = 0.0;
+			this.endHeight = 0.0;
+			this.drillingSpeed = this.wsDrillingSpeed;
 			if (first != null) {
 				// The tip length is updated only for a positive point angle. For example, 118°
 				// gives a half-angle of (180 - 118) / 2 = 31°, and a 20 mm diameter gives tan 31°
@@ -223,6 +227,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 			this.maxPunchingThickness = ObjectExtensions.ToDouble(this.Parameters.GetParameterValue(this.WsId, "9d2a6e41c7b54f08b3e1a9d72c5f806e", WsParamType.Standard), DefaultMaxPunchingThickness);
 			this.probingTime = ObjectExtensions.ToDouble(this.Parameters.GetParameterValue(this.WsId, "41f6c8e2a09d4b73be5c17a3d9e62f80", WsParamType.Standard), DefaultProbingTime);
 			this.drillingSpeed = ObjectExtensions.ToDouble(this.Parameters.GetParameterValue(this.WsId, "c8b35e1f74a2496db0e7f2a61c9d4358", WsParamType.Standard), DefaultDrillingSpeed);
+			this.wsDrillingSpeed = this.drillingSpeed;
 			this.slotProcess = ObjectExtensions.ToEnumType<SlotProcess>(this.Parameters.GetParameterValue(this.WsId, "2e9f07a4d61c4b58a3f0c7e9b2d81654", WsParamType.Standard), SlotProcess.NibblingAndMachining);
 			this.slotProcessNibble = ObjectExtensions.ToEnumType<SlotProcessNibble>(this.Parameters.GetParameterValue(this.WsId, "7a4d1b9e3c6f42a0b8e5d2f1a7c93e06", WsParamType.Standard), SlotProcessNibble.NibblingAndScrapRemovalBySidedrift);
 			this.roughness = ObjectExtensions.ToDouble(this.Parameters.GetParameterValue(this.WsId, "367a148d103e434bb274a65812af768d", WsParamType.Standard), DefaultRoughness);
