@@ -3,6 +3,7 @@ using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using NormeLin;
+using NormeLin.Plm.KeyAss;
 using NormeLin.Plm.Nestdet;
 using NormeLin.Plm.Part;
 using NormeLin.Plm.PartTool;
@@ -20,6 +21,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
 				// that neither is configured.
 				if(this.NestdetRow != null)
 					return this.NestdetRow.ASS_ID.ToInt32(0);
+
+				// A part row holds no assembly id; its key assembly is found by its piece id.
+				if(this.PartRow != null)
+					return KeyAss_Factory.GetByPceId(this.PceId).GetFirst()?.ASS_ID.ToInt32(0) ?? -1;
 
 				return -1;
 			}
