@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam3D;
@@ -90,10 +91,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
                                 {
                                     foreach (KeyValuePair<double, double> keyValuePair in dictionary)
                                     {
-                                        // The filter uses the default string form of the double
-                                        // key, so a size such as 3.5 depends on the current
-                                        // culture's decimal separator.
-                                        WsWeldingTime_Row wsWeldingTime_Row = wsWeldingTime.SelectFirst("S = " + keyValuePair.Key);
+                                        // The filter uses the invariant string form of the double
+                                        // key, so a size such as 3.5 is always written with a
+                                        // dot as decimal separator.
+                                        WsWeldingTime_Row wsWeldingTime_Row = wsWeldingTime.SelectFirst("S = " + keyValuePair.Key.ToString(CultureInfo.InvariantCulture));
                                         double num4 = defaultWeldingTime;
                                         // Source: EXTERN WSWELDINGTIME
                                         // Value:  Mean welding time (second)
