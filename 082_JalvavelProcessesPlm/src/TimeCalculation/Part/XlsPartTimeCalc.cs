@@ -31,7 +31,16 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
         public XlsPartTimeCalc(System.IO.Stream stream) : base()
         {
             fXlsDocument = new XlsDocument();
-            fXlsDocument.Read(stream);
+            try
+            {
+                fXlsDocument.Read(stream);
+            }
+            catch
+            {
+                fXlsDocument.Dispose();
+                fXlsDocument = null;
+                throw;
+            }
             fXlsPartFiller = new XlsPartFiller(fXlsDocument);
         }
 
@@ -155,11 +164,14 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Part
             result.PartInfo.Width = PartInfo.PceWdt.ToDouble();
 
             // Tooling Information
-            result.PartInfo.ToolingQuantity4 = (int)PartToolRow.PTO_QT4.ToDouble();
-            result.PartInfo.ToolingQuantity3 = (int)PartToolRow.PTO_QT3.ToDouble();
-            result.PartInfo.ToolingQuantity2 = (int)PartToolRow.PTO_QT2.ToDouble();
-            result.PartInfo.ToolingQuantity1 = (int)PartToolRow.PTO_QT1.ToDouble();
-            result.PartInfo.ToolingQuantity = (int)PartToolRow.PTO_QTY.ToDouble();
+            if (PartToolRow != null)
+            {
+                result.PartInfo.ToolingQuantity4 = (int)PartToolRow.PTO_QT4.ToDouble();
+                result.PartInfo.ToolingQuantity3 = (int)PartToolRow.PTO_QT3.ToDouble();
+                result.PartInfo.ToolingQuantity2 = (int)PartToolRow.PTO_QT2.ToDouble();
+                result.PartInfo.ToolingQuantity1 = (int)PartToolRow.PTO_QT1.ToDouble();
+                result.PartInfo.ToolingQuantity = (int)PartToolRow.PTO_QTY.ToDouble();
+            }
 
             /* Assembly Information */
 
