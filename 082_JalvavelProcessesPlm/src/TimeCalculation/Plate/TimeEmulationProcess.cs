@@ -119,7 +119,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                     {
                         // Raised inside the outer try, so a missing workstation address ends in
                         // OnAborted, not OnCancelled.
-                        throw new ArgumentNullException("Indirizzo IP Work Station non valido.");
+                        throw new ArgumentNullException(nameof(WsIpAddress), "Indirizzo IP Work Station non valido.");
                     }
                     OnLog(LogEventType.Info, "Percorso Minosse: " + MinossePath);
                     OnLog(LogEventType.Info, "Percorso Processor: " + ProcessorPath);
@@ -169,6 +169,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                             var exception = e as ProtectException;
                             OnLog(LogEventType.Warning, "Feature non licenziata: '" + exception.Feature.Name + "'.");
                         }
+                        else
+                        {
+                            OnLog(e, "Errore nell'estrazione degli snapshots nel processo '" + Text + "'.");
+                        }
                         OnCancelled("Operazione annullata!");
                     }
                     // Leaves after this mode whether it completed or was cancelled, so the
@@ -182,26 +186,28 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                     {
                         // As with the address above, this reaches the outer catch and aborts the
                         // process.
-                        throw new ArgumentNullException("Percorso file FNC non valido.");
+                        throw new ArgumentNullException(nameof(FncFilelPath), "Percorso file FNC non valido.");
                     }
                     string resultString = string.Empty;
                     OnLog(LogEventType.Info, "Percorso Minosse: " + MinossePath);
                     OnLog(LogEventType.Info, "Percorso Processor: " + ProcessorPath);
                     OnLog(LogEventType.Info, "Percorso file fnc: " + FncFilelPath);
-                    // Unlike the snapshot branch this instance is not wrapped in using, so it is
-                    // not disposed here.
-                    var minosse = new MinosseTTSTimeCalc(MinossePath, ProcessorPath, WsIpAddress, null, this);
-                    OnLog(LogEventType.Info, "Avvio Emulazione.");
-                    // The times come back in resultString but are not used; completion is reported
-                    // whatever GetTimes produced, unless it throws.
-                    minosse.GetTimes(FncFilelPath, out resultString);
-                    OnLog(LogEventType.Info, "Procedura completata con successo");
-                    OnCompleted(Traduction.TradWord("fine emulazione"));
-                    return;
+                    // Like the snapshot branch this instance is wrapped in using, so it is
+                    // disposed here.
+                    using (var minosse = new MinosseTTSTimeCalc(MinossePath, ProcessorPath, WsIpAddress, null, this))
+                    {
+                        OnLog(LogEventType.Info, "Avvio Emulazione.");
+                        // The times come back in resultString but are not used; completion is reported
+                        // whatever GetTimes produced, unless it throws.
+                        minosse.GetTimes(FncFilelPath, out resultString);
+                        OnLog(LogEventType.Info, "Procedura completata con successo");
+                        OnCompleted(Traduction.TradWord("fine emulazione"));
+                        return;
+                    }
                 }
                 // Reached for EmulatorMode.Undefined or any other value; handled by the outer
                 // catch as an abort.
-                throw new ArgumentNullException("Modalità non valida.");
+                throw new ArgumentNullException(nameof(param), "Modalità non valida.");
             }
             catch (Exception e)
             {
