@@ -95,12 +95,13 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                 _ini.Open(Path.Combine(MinossePath, abc.lch(61148)), TrimValueStyle.Both);
                 string fullName = _ini.GetString(abc.lch(61143), abc.lch(61152), string.Empty);
 
-                // Neither branch returns or throws, so a missing engine file or empty ini value
-                // logs and cancels, yet the method keeps going into the chosen mode.
+                // A missing engine file or empty ini value logs, cancels and ends the run before
+                // either mode starts.
                 if (!File.Exists(minossePath) || fullName.Length <= 0)
                 {
                     OnLog(LogEventType.Warning, abc.lch(61177), "");
                     OnCancelled(abc.lch(61058));
+                    return;
                 }
 
                 // The mode check comes before the run-argument type check, because in snapshot
@@ -143,9 +144,8 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                     catch (Exception ex)
                     {
                         OnLog(LogEventType.Error, abc.lch(60881), "");
-                        // Only a missing file and a licence protection failure get an extra
-                        // message; every other exception gets just the generic error line before
-                        // cancelling.
+                        // A missing file and a licence protection failure get an extra message;
+                        // any other exception is logged itself before cancelling.
                         if (ex is FileNotFoundException)
                         {
                             OnLog(LogEventType.Error, abc.lch(60902) + ex.Message + abc.lch(60918), "");
@@ -155,6 +155,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                             var exp = ex as ProtectException;
                             OnLog(LogEventType.Error, abc.lch(60808) + exp.Feature.Name + abc.lch(60918), "");
                         }
+                        else
+                        {
+                            OnLog(ex);
+                        }
                         OnCancelled(abc.lch(61058));
                     }
 
@@ -163,12 +167,13 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                     return;
                 }
 
-                // Like the check above, this only logs and cancels; it does not return, so a null
-                // Args fails on the next line and lands in the outer catch.
+                // Like the check above, this logs, cancels and ends the run when Args is null or
+                // of another type.
                 if (param.Args == null || !(param.Args is TimeEmulationProcess2RunArg))
                 {
                     OnLog(LogEventType.Warning, abc.lch(60829), "");
                     OnCancelled(abc.lch(61058));
+                    return;
                 }
 
                 Dictionary<string, string> dicGuidFnc = (param.Args as TimeEmulationProcess2RunArg).DicGuidFnc;
@@ -197,7 +202,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                         var fncFullPath = Path.Combine(SolrozoPathHelper.GetMetCnPath(), item.Value);
                         if (File.Exists(fncFullPath))
                         {
-                            OnLog(LogEventType.Debug, abc.lch(60741) + FncFilelPath, "");
+                            OnLog(LogEventType.Debug, abc.lch(60741) + fncFullPath, "");
 
                             OnLog(LogEventType.Verbose, abc.lch(60758), "");
                             var times = minosseCalc.GetTimes(fncFullPath, out var summaryTimerResult);
@@ -220,7 +225,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Plate
                         }
                         else
                         {
-                            OnLog(LogEventType.Warning, abc.lch(60685) + FncFilelPath, "");
+                            OnLog(LogEventType.Warning, abc.lch(60685) + fncFullPath, "");
                         }
 
                     }
