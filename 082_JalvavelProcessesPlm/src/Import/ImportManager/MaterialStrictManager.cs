@@ -141,7 +141,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // Stops at the first entry without a positive MAT_ID, so the flag ends true only when
             // every entry has one; an empty list passes and saves nothing new.
             for (int i = 0; error && i < this._materialStrictList.Count; i++)
-                error = this._materialStrictList[i].MAT_ID != null && Convert.ToInt32(this._materialStrictList[i].MAT_ID) > 0;
+                error = !this._materialStrictList[i].MAT_ID.IsNullOrDbNull() && Convert.ToInt32(this._materialStrictList[i].MAT_ID) > 0;
 
             if (error)
             {
