@@ -115,7 +115,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // Stops at the first entry without a positive id, and then nothing is saved. An empty
             // list passes and returns true.
             for (int i = 0; success && i < _toolingStrictList.Count; i++)
-                success = _toolingStrictList[i].TOL_ID != null && Convert.ToInt32(_toolingStrictList[i].TOL_ID) > 0;
+                success = !_toolingStrictList[i].TOL_ID.IsNullOrDbNull() && Convert.ToInt32(_toolingStrictList[i].TOL_ID) > 0;
 
             if (success)
             {
