@@ -130,10 +130,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             bool allKeyValid = true;
             for (int i = 0; allKeyValid && i < this.treatmentStrictList.Count; i++)
             {
-                // TRT_ID is tested against null before Convert.ToInt32, since
-                // Convert.ToInt32(null) returns 0 and the > 0 test alone would still reject it; an
-                // empty list leaves allKeyValid true, so Validate saves nothing and returns true.
-                allKeyValid = this.treatmentStrictList[i].TRT_ID != null && Convert.ToInt32(this.treatmentStrictList[i].TRT_ID) > 0;
+                // TRT_ID is tested against null and DBNull before Convert.ToInt32, which throws
+                // on DBNull; an empty list leaves allKeyValid true, so Validate saves nothing and
+                // returns true.
+                allKeyValid = !this.treatmentStrictList[i].TRT_ID.IsNullOrDbNull() && Convert.ToInt32(this.treatmentStrictList[i].TRT_ID) > 0;
             }
 
             if (allKeyValid)
