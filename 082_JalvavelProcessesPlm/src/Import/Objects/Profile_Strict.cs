@@ -63,7 +63,7 @@ namespace Jalvavel.Processes.Plm.Import.Objects
         public override bool Equals(object obj)
         {
             Profile_Strict profile_Strict = (Profile_Strict) obj;
-            return this.PRF_NAM.ToString() == profile_Strict.PRF_NAM.ToString();
+            return this.PRF_NAM == profile_Strict.PRF_NAM;
         }
 
         public override int GetHashCode()
