@@ -86,7 +86,7 @@ public static partial class ProductionTreeHelperV1
                 if (fabricationJob != null)
                     if (fabricationJob.OnlyCurrentPath)
                     {
-                        prev = bundle.FindNextProcessing(startProcessing, wsId, out foundHole);
+                        prev = bundle.FindNextProcessing(next, wsId, out foundHole);
                         // When no processing is found for this workstation, the previous one stays
                         // current so the chain is not broken.
                         if (prev == null)
