@@ -204,7 +204,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                             if (fabricationJob != null && fabricationJob.OnlyCurrentPath)
                             {
-                                cp = pe.FindNextProcessing(prevProcessing, wsId, out newTransform);
+                                cp = pe.FindNextProcessing(p, wsId, out newTransform);
                                 // In current-path mode no processing is created. When no next
                                 // processing is found, cp stays on the previous one, and the
                                 // reference check below skips the step.
