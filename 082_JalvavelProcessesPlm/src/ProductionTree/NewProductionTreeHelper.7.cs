@@ -253,7 +253,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree
 
                              if (fabricationJob != null && fabricationJob.OnlyCurrentPath)
                              {
-                                 newProcessing = currentProduit.FindNextProcessing(previousProcessing, wsId, out pass);
+                                 newProcessing = currentProduit.FindNextProcessing(previousProcessing3, wsId, out pass);
                                  // No matching existing processing keeps the previous one, and the
                                  // step then adds no transform.
                                  if (newProcessing == null)
