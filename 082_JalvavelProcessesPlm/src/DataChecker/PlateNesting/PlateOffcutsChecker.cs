@@ -169,11 +169,11 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             }
             // Production and stock-status tables are only loaded for a company-wide run, so their
             // checks are skipped when a single nesting is checked.
-            if (NestingId == 0 && PlateOffcutTableProduction == null)
+            if (NestingId <= 0 && PlateOffcutTableProduction == null)
             {
                 PlateOffcutTableProduction = PlateOffcut_Factory.GetAllWithProduction(CurrentCompany.ID, null);
             }
-            if (NestingId == 0 && PlateOffcutTableStock == null)
+            if (NestingId <= 0 && PlateOffcutTableStock == null)
             {
                 PlateOffcutTableStock = PlateOffcut_Factory.GetStockStatusError(CurrentCompany.ID, null);
             }
