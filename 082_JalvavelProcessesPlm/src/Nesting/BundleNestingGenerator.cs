@@ -224,7 +224,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         private void GenerateBundleNesting(List<Data.Plm.Neststk.Neststk_Row> nestDorrevikRows)
         {
             // 获取型材所对应的加工束库存定义
-            System.Data.DataRow[] bundleStockRows = this.bundleStock_Table.SelectDataRows(String.Format("PRF_ID={0} AND BDS_LEN={1} AND STR_ID={2}", nestDorrevikRows[0].PRF_ID, nestDorrevikRows[0].NST_LEN, nestDorrevikRows[0].STR_ID.ToInt32(-1)));
+            System.Data.DataRow[] bundleStockRows = this.bundleStock_Table.SelectDataRows(String.Format(System.Globalization.CultureInfo.InvariantCulture, "PRF_ID={0} AND BDS_LEN={1} AND STR_ID={2}", nestDorrevikRows[0].PRF_ID, nestDorrevikRows[0].NST_LEN, nestDorrevikRows[0].STR_ID.ToInt32(-1)));
 
             // With no matching bundle stock definition the group gets no bundle. A null result is
             // not handled here and fails on the next line.
@@ -245,7 +245,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 });
 
                 // 加入相同型材、长度的切割清单
-                System.Data.DataRow[] sameNestDorrevikRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(String.Format("PRF_ID={0} AND NST_LEN={1} AND STR_ID={2}", bundleStockRow.PRF_ID, bundleStockRow.BDS_LEN, bundleStockRow.STR_ID.ToInt32(-1)));
+                System.Data.DataRow[] sameNestDorrevikRows = this.optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows(String.Format(System.Globalization.CultureInfo.InvariantCulture, "PRF_ID={0} AND NST_LEN={1} AND STR_ID={2}", bundleStockRow.PRF_ID, bundleStockRow.BDS_LEN, bundleStockRow.STR_ID.ToInt32(-1)));
 
                 for (int index = 0; index < sameNestDorrevikRows.Length; index++)
                 {
