@@ -144,7 +144,7 @@ namespace Jalvavel.Processes.Plm.TemplatedEntities
                     // The project assembly is found by project id and the template assembly name;
                     // if none matches, assId stays -1 and the key assembly filter below finds no
                     // row.
-                    DataRow[] assRows = assemblyTable.SelectDataRows($"PRJ_ID={projectEntity.ProjectId} AND {assemblyName.StringToRowFilter()}");
+                    DataRow[] assRows = assemblyTable.SelectDataRows($"PRJ_ID={projectEntity.ProjectId} AND ASS_NAM = '{assemblyName.StringToRowFilter()}'");
 
                     if (assRows != null && assRows.Length > 0)
                         assId = assRows[0].ToSpRow<Assembly_Row>().ASS_ID.ToInt32();
