@@ -365,7 +365,7 @@ namespace NormeLin.Plm.Drawing
         /// </summary>
         public Drawing_Row FindName(int comId, string dwgNam)
         {
-            DataRow[] dr = SelectDataRows("COMMANDE_ID = " + comId.ToString() + " and DWG_NAM= " + StringFunctions.StringToRowFilter(dwgNam) + " and isrevision=0");
+            DataRow[] dr = SelectDataRows("COMMANDE_ID = " + comId.ToString() + " and DWG_NAM= '" + StringFunctions.StringToRowFilter(dwgNam) + "' and isrevision=0");
             if (dr.Length > 0)
             {
                 return DataRowExtensions.ToSpRow(dr[0]) as Drawing_Row;
