@@ -494,7 +494,7 @@ namespace Jalvavel.Processes.Plm.Met
             string dprPath = string.Empty;
             try
             {
-                DrafterApplicationProxy drafter = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance());
+                using DrafterApplicationProxy drafter = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance());
 
                 if ((rotation != 0))
                 {
