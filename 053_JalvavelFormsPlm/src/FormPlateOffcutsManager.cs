@@ -1927,7 +1927,7 @@ namespace Jalvavel.Forms.Plm
         private static bool ExportOffcutFromDrafter(PlateOffcut_Row offcut, List<int> selectedOffcutIds)
         {
             var offcutUpdated = false;
-            var drafter = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance(null, null));
+            using var drafter = new DrafterApplicationProxy(ActcutManager.GetDrafterApplicationInstance(null, null));
 
             // Offcuts unknown to the drafter are queued once each for recalculation instead of
             // being exported.
