@@ -123,5 +123,14 @@ namespace Jalvavel.Processes.Plm.Tests
             Assert.IsType<ArgumentNullException>(outcome.aborted);
             Assert.False(outcome.completed);
         }
+
+        [Fact]
+        public void TimeEmulation_AbortsAMissingSettingWithItsNameAndItsMessage()
+        {
+            var snapshots = Assert.IsType<ArgumentNullException>(RunEmulation(true, EmulatorMode.ExtractSnapshots).aborted);
+            Assert.Equal("WsIpAddress", snapshots.ParamName);
+            Assert.StartsWith("Indirizzo IP Work Station non valido.", snapshots.Message);
+            Assert.Equal("FncFilelPath", Assert.IsType<ArgumentNullException>(RunEmulation(true, EmulatorMode.Emulator).aborted).ParamName);
+        }
     }
 }
