@@ -27,5 +27,21 @@ namespace Jalvavel.Processes.Plm.Tests
             Assert.Equal(3, read.ToolNumber);
             Assert.Equal(45, read.GetAngle(), 6);
         }
+
+        [Fact]
+        public void AMacroNamedTwiceInTheConfigGetsOneSetWithTheToolsOfBoth()
+        {
+            var first = new TriangularTool { Width = 20, Height = 10, ToolNumber = 3 };
+            var second = new TriangularTool { Width = 30, Height = 15, ToolNumber = 4 };
+            var config = new Config();
+            config.Tools.Add(first);
+            config.Tools.Add(second);
+            config.Macros.Add(new Alridex.NotchTool.Serialization.MacroTools { Name = "MAC_NLF03", Tools = new[] { first.Guid } });
+            config.Macros.Add(new Alridex.NotchTool.Serialization.MacroTools { Name = "MAC_NLF03", Tools = new[] { second.Guid } });
+
+            MacroToolsList list = MacroToolsList.GetFromConfig(config);
+
+            Assert.Equal(new[] { 3, 4 }, Assert.Single(list).ConvertAll(tool => tool.ToolNumber));
+        }
     }
 }
