@@ -37,5 +37,19 @@ namespace Jalvavel.Processes.Plm.Tests
             Assert.False(drillings.ContainsKey(ToolingFace.FrontWeb));
             Assert.False(drillings.ContainsKey(ToolingFace.BackWeb));
         }
+
+        [Fact]
+        public void AddCuts_CountsAWebCutForABreakWithAWebAndAFlangeAngle()
+        {
+            var cam3D = new Cam3D();
+            var part = new Part("T2");
+            cam3D.ProjectStructure.Parts.Add(part);
+            part.AddToolings(new PartTooling[] { new PartBreak(PartBreakType.Both, PartBreakSide.Front, 30, 15) { Status = ToolingStatus.Active } });
+            var partInfo = new PartInfo();
+
+            ProfileCheckingPartActionHelper.AddCuts(part, partInfo);
+
+            Assert.Equal(1, partInfo[ToolingType.Cut][ToolingFace.Web]);
+        }
     }
 }
