@@ -67,5 +67,19 @@ namespace Jalvavel.Processes.Plm.Tests
         {
             Assert.Throws<System.ArgumentNullException>(() => Options(MarkNameType.Part).GetMarkText(PartValues("", "AS1", "A12")));
         }
+
+        [Fact]
+        public void ASeparatorChangeRaisesPreviewAndTheOwningPropertyName()
+        {
+            var options = new AutoMarkOptions();
+            var raised = new System.Collections.Generic.List<string>();
+            options.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+            options.MasterPart.PropertyChanged += (sender, e) => raised.Add("MasterPart." + e.PropertyName);
+
+            options.MasterPart.Separator = "-";
+
+            Assert.Contains("MasterPart.Preview", raised);
+            Assert.Contains("MasterPart", raised);
+        }
     }
 }
