@@ -67,6 +67,24 @@ namespace Jalvavel.Processes.Plm.Tests
             Assert.Null(times);
             Assert.Equal(string.Empty, xml);
         }
+
+        [Fact]
+        public void MachineFolder_IsTheHighestVersionOfTheSimulatorFolders()
+        {
+            var root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(Path.Combine(root, "DDDMachineNC1.2.3"));
+            Directory.CreateDirectory(Path.Combine(root, "DDDMachineNC1.10.0"));
+            try
+            {
+                var calc = FormatterServices.GetUninitializedObject(typeof(MinosseTTSTimeCalc));
+                var folder = typeof(MinosseTTSTimeCalc).GetMethod("GetDDDMachineFolder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(calc, new object[] { root });
+                Assert.Equal("DDDMachineNC1.10.0", folder);
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
     }
 
     public class ProductionTreeHelperV1Tests
