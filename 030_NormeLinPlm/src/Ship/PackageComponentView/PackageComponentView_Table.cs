@@ -42,19 +42,19 @@ namespace NormeLin.Plm.Ship.PackageComponentView
         }
         /// <summary>
         /// Returns the first row whose PackageAssemblyName equals name, or null when none match; if
-        /// several match, which one comes first depends on SelectDataRows. The name is passed
-        /// through StringToRowFilter before being joined into the filter expression.
+        /// several match, which one comes first depends on SelectDataRows. The name is quoted in the
+        /// filter expression.
         /// </summary>
         public PackageComponentView_Row FindAssName(string name)
         {
-            var rows = this.SelectDataRows(@"PackageAssemblyName=" + name.StringToRowFilter() + @"");
+            var rows = this.SelectDataRows(@"PackageAssemblyName='" + name.StringToRowFilter() + @"'");
             if (rows.Length == 0)
                 return null;
             return rows[0].ToSpRow() as PackageComponentView_Row;
         }
         public PackageComponentView_Row FindPceName(string name)
         {
-            var rows = this.SelectDataRows(@"MemberName=" + name.StringToRowFilter() + @"");
+            var rows = this.SelectDataRows(@"MemberName='" + name.StringToRowFilter() + @"'");
             if (rows.Length == 0)
                 return null;
             return rows[0].ToSpRow() as PackageComponentView_Row;
