@@ -14,16 +14,15 @@ namespace NormeLin.Plm.Ship.ShipmentComponentView
 
         public ShipmentComponentView_Row FindAssName(int comId, string name)
         {
-            // comId is an int, so it is placed in the filter unquoted. The name goes through
-            // StringToRowFilter before it is built into the expression. If several rows match,
-            // only the first is returned.
-            DataRow[] rows = this.SelectDataRows("PCE_KIND='A' AND COM_ID=" + comId.ToString() + " AND ASS_NAM=" + StringFunctions.StringToRowFilter(name) + "");
+            // comId is an int, so it is placed in the filter unquoted; the name is quoted. If
+            // several rows match, only the first is returned.
+            DataRow[] rows = this.SelectDataRows("PCE_KIND='A' AND COM_ID=" + comId.ToString() + " AND ASS_NAM='" + StringFunctions.StringToRowFilter(name) + "'");
             if (rows.Length == 0) return null;
             return rows[0].ToSpRow() as ShipmentComponentView_Row;
         }
         public ShipmentComponentView_Row FindPceName(int comId, string name)
         {
-            DataRow[] rows = this.SelectDataRows("PCE_KIND='P' AND COM_ID=" + comId.ToString() + " AND PCE_NAM=" + StringFunctions.StringToRowFilter(name) + "");
+            DataRow[] rows = this.SelectDataRows("PCE_KIND='P' AND COM_ID=" + comId.ToString() + " AND PCE_NAM='" + StringFunctions.StringToRowFilter(name) + "'");
             if (rows.Length == 0) return null;
             return rows[0].ToSpRow() as ShipmentComponentView_Row;
         }
