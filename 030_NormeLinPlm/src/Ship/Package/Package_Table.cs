@@ -64,7 +64,7 @@ namespace NormeLin.Plm.Ship.Package
 		{
 			// Returns the first match when several packages share the number. Returns null when
 			// none match.
-			var dsR = SelectDataRows("PKG_NUM"+StringFunctions.StringToRowFilter(name)+"");
+			var dsR = SelectDataRows("PKG_NUM = '"+StringFunctions.StringToRowFilter(name)+"'");
 			if (dsR.Length > 0)
 				return dsR[0].ToSpRow() as Package_Row;
 			return null;
