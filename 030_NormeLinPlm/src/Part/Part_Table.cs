@@ -873,10 +873,9 @@ namespace NormeLin.Plm.Part
 
         public Part_Row FindName(Int32 COM_ID, String PCE_NAM)
         {
-            // The name goes through StringToRowFilter so the filter expression is built from it
-            // rather than from raw text. Only the first match is returned, and null when there is
-            // none.
-            DataRow[] rows = base.SelectDataRows("COM_ID = " + COM_ID.ToString() + " AND PCE_NAM " + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PCE_NAM) + "");
+            // The name is quoted in the filter expression. Only the first match is returned, and
+            // null when there is none.
+            DataRow[] rows = base.SelectDataRows("COM_ID = " + COM_ID.ToString() + " AND PCE_NAM = '" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PCE_NAM) + "'");
 
             if (rows.Length == 0)
                 return null;
