@@ -28,12 +28,12 @@ namespace NormeLin.Plm.Feedback.Feedback_Type
 
           /// <summary>
           /// Returns the first row whose name equals FDB_TYP_NAM within the company, or null when
-          /// there is none. Rows named '%' are never returned. The name is escaped with
-          /// StringToRowFilter before it goes into the filter expression.
+          /// there is none. Rows named '%' are never returned. The name is quoted in the filter
+          /// expression.
           /// </summary>
           public Feedback_Type_Row FindNameForCompany(string FDB_TYP_NAM, int CPY_ID)
         {
-            DataRow[] bradavanDr = SelectDataRows("FDB_TYP_NAM <> '%' AND CPY_ID = " + CPY_ID + " AND FDB_TYP_NAM = " + StringFunctions.StringToRowFilter(FDB_TYP_NAM));
+            DataRow[] bradavanDr = SelectDataRows("FDB_TYP_NAM <> '%' AND CPY_ID = " + CPY_ID + " AND FDB_TYP_NAM = '" + StringFunctions.StringToRowFilter(FDB_TYP_NAM) + "'");
             if (bradavanDr.Length > 0)
                 return bradavanDr[0].ToSpRow() as Feedback_Type_Row;
             else
