@@ -42,9 +42,8 @@ namespace NormeLin.Plm.TrackingId
         #region Methods
         public TrackingId_Row[] FindTrackingId(string trackingId)
         {
-            // The id is passed through StringToRowFilter to build the filter, so quotes in it are
-            // handled there rather than concatenated raw.
-            return Select("TRACKING_ID" + StringFunctions.StringToRowFilter(trackingId));
+            // The id is quoted in the filter expression.
+            return Select("TRACKING_ID = '" + StringFunctions.StringToRowFilter(trackingId) + "'");
         }
         public TrackingId_Row FindFirstTrackingId(string trackingId)
         {
