@@ -209,12 +209,12 @@ namespace NormeLin.Plm.Job
 
 
         /// <summary>
-        /// Returns the first row matching company and name, or null; the name goes through
-        /// StringToRowFilter so it can be used in the filter expression.
+        /// Returns the first row matching company and name, or null; the name is quoted in the
+        /// filter expression.
         /// </summary>
         public Job_Row FindName(int COM_ID, string JOB_NAM)
         {
-            DataRow[] drs = this.SelectDataRows("COM_ID=" + COM_ID.ToString() + " and JOB_NAM = " + StringFunctions.StringToRowFilter(JOB_NAM) + "");
+            DataRow[] drs = this.SelectDataRows("COM_ID=" + COM_ID.ToString() + " and JOB_NAM = '" + StringFunctions.StringToRowFilter(JOB_NAM) + "'");
             if (drs.Length > 0) return drs[0].ToSpRow() as Job_Row; else return null;
         }
 
