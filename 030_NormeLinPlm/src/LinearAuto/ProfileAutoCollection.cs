@@ -1148,7 +1148,7 @@ namespace NormeLin.Plm.LinearAuto
                         {
                             // Commercial lengths are matched by profile name, so a profile of
                             // another unit system can use the equal profile's catalogue.
-                            DataRow[] rows1 = linearAuto.LinearParameter.ProfileBizLengthTable.SelectDataRows("PRF_NAM =" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(row.PRF_NAM.ToString()) + " AND PBL_ACT = 1");
+                            DataRow[] rows1 = linearAuto.LinearParameter.ProfileBizLengthTable.SelectDataRows("PRF_NAM ='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(row.PRF_NAM.ToString()) + "' AND PBL_ACT = 1");
                             if(rows1!=null)
                             {
                                 rows = rows1;
