@@ -454,7 +454,7 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
 
         private void ReadParts(PartsProduction parts)
         {
-            var temMachines = wsTable.SelectFirst("Machine=" + parts.MachineName.StringToRowFilter() + "AND ExcludeFromTimeTracking<>true");
+            var temMachines = wsTable.SelectFirst("Machine='" + parts.MachineName.StringToRowFilter() + "' AND ExcludeFromTimeTracking<>true");
             if (parts.TimeTrackingElements.Count == 0)
             {
                 var temResult = new ExportObjElement();
@@ -497,7 +497,7 @@ namespace Jalvavel.Interfaces.Bravedex.ExportDivalto
 
         private void ReadBar(BarInfo bar)
         {
-            var existMachine = this.wsTable.SelectFirst("Machine LIKE " + bar.MachineName.StringToRowFilter() + "AND ExcludeFromTimeTracking<>true");
+            var existMachine = this.wsTable.SelectFirst("Machine LIKE '" + bar.MachineName.StringToRowFilter() + "' AND ExcludeFromTimeTracking<>true");
 
 
             Dictionary<string, int> dicPrjQty = new Dictionary<string, int>();
