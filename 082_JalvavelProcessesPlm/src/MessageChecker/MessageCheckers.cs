@@ -697,8 +697,8 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 				listLoadingCheckers.Remove(action15);
 			}
 
-			// action7 and action15 are built anew on every call. Contains compares references, so
-			// these guards decide only by whether Action was assigned.
+			// action7 and action15 are built anew on every call. Contains compares checkers by Id
+			// (MessagePanelChecker.Equals), so a checker already in the list is not added again.
 			if (action7.Action != null && !listFullLoadingCheckers.Contains(action7))
 			{
 				listFullLoadingCheckers.Add(action7);
@@ -730,8 +730,8 @@ namespace Jalvavel.Processes.Plm.MessageChecker
 			Console.WriteLine(string.Format(abc.lch(101514), DateTime.Now));
 
 			CheckPanelForDefaultLoading();
-			// Default mode returns both lists. Union relies on reference equality of the checker
-			// objects, so a checker kept in both lists appears only once, in first-list order.
+			// Default mode returns both lists. Union compares checkers by Id, so a checker kept in
+			// both lists appears only once, in first-list order.
 			return listLoadingCheckers.Union(listFullLoadingCheckers).ToList();
 		}
 
