@@ -23,7 +23,7 @@ namespace NormeLin.Base.FamBrcSpec
 		/// </summary>
 		public FamBrcSpecView_Row FindByName(string name)
 		{
-			DataRow[] rows = SelectDataRows("FAM_SPEC_RAT_NAM = " + StringFunctions.StringToRowFilter(name));
+			DataRow[] rows = SelectDataRows("FAM_SPEC_RAT_NAM = '" + StringFunctions.StringToRowFilter(name) + "'");
 
 			if (rows.Length == 0)
 			{
