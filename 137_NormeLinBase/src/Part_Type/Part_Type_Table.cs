@@ -52,8 +52,8 @@ namespace NormeLin.Base.Part_Type
         public Part_Type_Row FindName(string name)
         {
             // Matches on name and only rows with PCE_TYP_TYP equal to 0, the value new rows get by
-            // default; the filter helper supplies the comparison operator and quoting.
-            System.Data.DataRow[] rows = this.SelectDataRows("PCE_TYP_NAM" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(name) + "AND PCE_TYP_TYP = 0");
+            // default; the name is quoted in the filter.
+            System.Data.DataRow[] rows = this.SelectDataRows("PCE_TYP_NAM = '" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(name) + "' AND PCE_TYP_TYP = 0");
             if (rows.Length > 0)
             {
                 // When several rows share the name, only the first is returned; null means no
