@@ -44,7 +44,7 @@ namespace NormeLin.Base.Storage
         /// </summary>
         public Storage_Row FindByNam(string strNam)
         {
-            System.Data.DataRow[] drsT = this.SelectDataRows("STR_NAM=" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(strNam));
+            System.Data.DataRow[] drsT = this.SelectDataRows("STR_NAM='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(strNam) + "'");
             if (drsT.Length > 0)
             {
                 return drsT[0].ToSpRow() as Storage_Row;
