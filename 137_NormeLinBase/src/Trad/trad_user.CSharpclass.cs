@@ -21,7 +21,7 @@ namespace NormeLin.Base.Trad
         {
             // The key goes through StringToRowFilter before it is placed in the row filter
             // expression.
-            var foundRows = this.SelectDataRows("TRAD_CLE" + "=" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(Key));
+            var foundRows = this.SelectDataRows("TRAD_CLE" + "='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(Key) + "'");
             if (foundRows.Length == 0)
                 return null;
             else {
