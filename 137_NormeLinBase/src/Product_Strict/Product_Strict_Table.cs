@@ -56,7 +56,7 @@ namespace NormeLin.Base.Product_Strict
         {
             // Filters on PRD_STC_NAM, which SetDescription does not declare, so it relies on a
             // loaded table holding that column.
-            System.Data.DataRow[] rows = SelectDataRows("PRD_STC_NAM" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(name));
+            System.Data.DataRow[] rows = SelectDataRows("PRD_STC_NAM = '" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(name) + "'");
             if (rows.Length > 0)
             {
                 return rows[0].ToSpRow() as Product_Strict_Row;
