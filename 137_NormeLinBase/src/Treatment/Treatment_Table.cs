@@ -36,9 +36,9 @@ namespace NormeLin.Base.Treatment
 
         public Treatment_Row FindName(string name)
         {
-            // StringToRowFilter turns the name into a literal for the row filter, so quotes in the
-            // name do not break the expression.
-            System.Data.DataRow[] dr = this.SelectDataRows(Treatment_Table.Description.Fields.TRT_NOM + "=" + StringFunctions.StringToRowFilter(name));
+            // The name is quoted in the row filter, and StringToRowFilter doubles its quotes so they
+            // do not break the expression.
+            System.Data.DataRow[] dr = this.SelectDataRows(Treatment_Table.Description.Fields.TRT_NOM + "='" + StringFunctions.StringToRowFilter(name) + "'");
             // Returns null when no row matches; with several matches only the first is returned.
             if (dr.Length == 0)
                 return null;
