@@ -47,8 +47,8 @@ namespace NormeLin.Base.Storage_Strict
         {
             // The first matching row wins. Each name passes through StringToRowFilter before it
             // joins the filter expression.
-            DataRow[] drsT = this.SelectDataRows("STS_STR_NAM=" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(strNam) 
-                                                + "AND STS_LOC_NAM=" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(locNam));
+            DataRow[] drsT = this.SelectDataRows("STS_STR_NAM='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(strNam) 
+                                                + "' AND STS_LOC_NAM='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(locNam) + "'");
             if (drsT.Length > 0)
             {
                 return drsT[0].ToSpRow() as Storage_Strict_Row;
