@@ -239,9 +239,9 @@ namespace NormeLin.Base.Product
         public Product_Row FindProduct(string PRD_NAME, string PRD_CODE, string PRD_CLA, int? TRT_ID, string PRD_NRM, int FAM_ID)
         {
                 // A missing TRT_ID must be matched with IS NULL, because "= null" matches no row
-                // in a DataTable filter. String values go through StringToRowFilter so they are
-                // quoted for the filter.
-                string csFilter = "PRD_NAME =" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_NAME) + " AND PRD_CODE =" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_CODE) + " AND PRD_CLA =" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_CLA) + " AND " + (!TRT_ID.HasValue ? "TRT_ID IS NULL" : "TRT_ID = " + TRT_ID) + " AND PRD_NRM = " + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_NRM) + " AND " + FFAM_ID + " = " + FAM_ID;
+                // in a DataTable filter. String values are quoted in the filter, after
+                // StringToRowFilter has doubled their quotes.
+                string csFilter = "PRD_NAME ='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_NAME) + "' AND PRD_CODE ='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_CODE) + "' AND PRD_CLA ='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_CLA) + "' AND " + (!TRT_ID.HasValue ? "TRT_ID IS NULL" : "TRT_ID = " + TRT_ID) + " AND PRD_NRM = '" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(PRD_NRM) + "' AND " + FFAM_ID + " = " + FAM_ID;
             DataRow[] rows = SelectDataRows(csFilter);
             if (rows.Length > 0)
             {
