@@ -35,9 +35,9 @@ namespace NormeLin.Base.Location
         /// </summary>
         public Location_Row FindByNamForStorage(int strId, string locNam)
         {
-            // The name goes through StringToRowFilter to form its filter clause; the literal "AND"
-            // is placed directly after it with no leading space.
-            DataRow[] dataRows = this.SelectDataRows("STR_ID=" + strId.ToString() + " AND " + StringFunctions.StringToRowFilter(locNam) + "AND LOC_DEL = FALSE");
+            // The name is quoted in the filter and compared with LOC_NAM; deleted locations are
+            // skipped.
+            DataRow[] dataRows = this.SelectDataRows("STR_ID=" + strId.ToString() + " AND LOC_NAM = '" + StringFunctions.StringToRowFilter(locNam) + "' AND LOC_DEL = FALSE");
             // Several matches are possible; only the first is returned.
             if (dataRows.Length > 0) return dataRows[0].ToSpRow() as Location_Row;
             else return null;
