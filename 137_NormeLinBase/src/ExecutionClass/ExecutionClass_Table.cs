@@ -63,10 +63,10 @@ namespace NormeLin.Base.ExecutionClass
 		{
 			
 
-			// The name is passed through StringToRowFilter and put inside parentheses, so whatever
-			// expression it yields is ANDed with the company filter as a single term.
+			// The name is quoted in a LIKE on EXC_CLS_NAM, inside parentheses, and ANDed with the
+			// company filter.
 			DataRow[] aDR=SelectDataRows("CPY_ID = " + CPY_ID.ToString() + 
-				" AND (" + StringFunctions.StringToRowFilter(EXC_CLS_NAM) + ")");	
+				" AND (EXC_CLS_NAM LIKE '" + StringFunctions.StringToRowFilter(EXC_CLS_NAM) + "')");	
 
 			// When several rows match, only the first one found is returned; a missing match gives
 			// null, not an exception.
