@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm
                     // Only materials whose code matches the row's trimmed MAT_COD_NAM are offered;
                     // the value is run through StringToRowFilter before it goes into the LIKE
                     // filter.
-                    DataRow[] materialRows = this.materialCodMatTable.SelectDataRows("MAT_COD_NAM LIKE " + StringFunctions.StringToRowFilter(((Object)offcutRow.MAT_COD_NAM).ToString().Trim()) + " ");
+                    DataRow[] materialRows = this.materialCodMatTable.SelectDataRows("MAT_COD_NAM LIKE '" + StringFunctions.StringToRowFilter(((Object)offcutRow.MAT_COD_NAM).ToString().Trim()) + "' ");
                     for (Int32 index = 0; index < materialRows.Length; index++)
                     {
                         DataRow materialRow = materialRows[index];
