@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Import.Objects
             try
             {
                 // SelectDataRows reads the current rows only, so deleted rows are left out (as in 119's Table.GetTableIdValue).
-                var dr = table.SelectDataRows(rowNameField.StringToRowFilter() + "=" + importedNameValue.StringToRowFilter());
+                var dr = table.SelectDataRows(rowNameField.StringToRowFilter() + "='" + importedNameValue.StringToRowFilter() + "'");
                 if (dr.Length > 0)
                 {
                     var id = Convert.ToInt32(dr[0][rowIdField]);
