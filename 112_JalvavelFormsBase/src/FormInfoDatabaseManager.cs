@@ -767,7 +767,7 @@ LEFT JOIN
 									// written.
 									if (line.Key.Trim() != string.Empty)
 									{
-										DataRow[] drs = tradTable.SelectDataRows(@"trad_lang = " + valLangue.ToString() + @" AND trad_cle = " + line.Key.Trim().StringToRowFilter() + @"");
+										DataRow[] drs = tradTable.SelectDataRows(@"trad_lang = " + valLangue.ToString() + @" AND trad_cle = '" + line.Key.Trim().StringToRowFilter() + @"'");
 
 										// Only the first matching row is updated; a row is added
 										// only when none exists for this language and key.
