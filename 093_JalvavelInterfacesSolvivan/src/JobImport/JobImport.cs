@@ -269,7 +269,7 @@ namespace Jalvavel.Interfaces.Solvivan.JobImport
                         // Project and part names go through StringToRowFilter before being put
                         // into the row filter expression, so names that contain quotes still
                         // match. Only the first matching row is used.
-                        var rows = parts.SelectDataRows(Part_Table.NAME_C + " = " + orderPart.Project.StringToRowFilter() + " AND " + Part_Table.REF_C + " = " + orderPart.Part.StringToRowFilter());
+                        var rows = parts.SelectDataRows(Part_Table.NAME_C + " = '" + orderPart.Project.StringToRowFilter() + "' AND " + Part_Table.REF_C + " = '" + orderPart.Part.StringToRowFilter() + "'");
                         if (rows.Length > 0)
                         {
                             // Add article to be generated
