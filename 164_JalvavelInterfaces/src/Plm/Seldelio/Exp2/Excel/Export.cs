@@ -621,7 +621,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
                     var pieceQty     = 0;
                     var partUsinage  = false;
                     var cmdName      = part.COM_NAM;
-                    var foundedParts = partsInfosTable.Select($"COM_NAM = {part.COM_NAM.StringToRowFilter()} AND PCE_NAM = {part.PCE_NAM.StringToRowFilter()}");
+                    var foundedParts = partsInfosTable.Select($"COM_NAM = '{part.COM_NAM.StringToRowFilter()}' AND PCE_NAM = '{part.PCE_NAM.StringToRowFilter()}'");
 
                     if (foundedParts.Length > 0)
                     {
