@@ -1207,7 +1207,7 @@ namespace ElnoRa.Data
                     {
                         // StringToRowFilter formats the searched value for a DataTable.Select
                         // filter; only the first matching row gives the key.
-                        DataRow[] rows = dt.Select(sChampRecherche + "=" + (ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(sValeurRecherche)));
+                        DataRow[] rows = dt.Select(sChampRecherche + "='" + (ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(sValeurRecherche)) + "'");
 
                         if (rows != null && rows.Length > 0)
                         {
