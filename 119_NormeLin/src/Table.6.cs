@@ -402,9 +402,9 @@ namespace NormeLin
                 try
                 {
                     // Both the column name and the value pass through StringToRowFilter before
-                    // being joined with "=", so the filter string is built from quoted parts; only
-                    // the first matching row is read and its id is converted with Convert.ToInt32.
-                    DataRow[] palette2DFCodeRow = SelectDataRows(StringFunctions.StringToRowFilter(rowNameField) + "=" + StringFunctions.StringToRowFilter(importedNameValue));
+                    // being joined with "=", and the value is quoted; only the first matching row
+                    // is read and its id is converted with Convert.ToInt32.
+                    DataRow[] palette2DFCodeRow = SelectDataRows(StringFunctions.StringToRowFilter(rowNameField) + "='" + StringFunctions.StringToRowFilter(importedNameValue) + "'");
                     if (palette2DFCodeRow != null && palette2DFCodeRow.Length > 0)
                     {
                         int endId = Convert.ToInt32(palette2DFCodeRow[0][rowIdField]);
