@@ -195,7 +195,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             System.Data.DataRow[] rows = null;
             if (string.IsNullOrWhiteSpace(treatmentName) == false)
             {
-                rows = TreatmentTable.SelectDataRows(string.Format("TRE_NAM = {0}", StringFunctions.StringToRowFilter(treatmentName)));
+                rows = TreatmentTable.SelectDataRows(string.Format("TRE_NAM = '{0}'", StringFunctions.StringToRowFilter(treatmentName)));
                 if (rows.Length == 1)
                 {
                     return rows[0].ToSpRow<Treatment_Row>();
