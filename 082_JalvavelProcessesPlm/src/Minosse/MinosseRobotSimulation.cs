@@ -526,7 +526,7 @@ namespace Jalvavel.Processes.Plm.Minosse
 			fields.Add(5);
 			fields2.Add(239);
 			con = Ws_Factory.GetByType(fields, CurrentCompany.ID, fields2);
-			try
+			using (con)
 			{
 			if (con.HasRows)
 			{
@@ -558,10 +558,6 @@ namespace Jalvavel.Processes.Plm.Minosse
 					}
 				}
 			}
-			}
-			finally
-			{
-				con.Dispose();
 			}
 			fnc.Bars.Add(fncBar);
 			var fncPartBlock = new BarBlock.PartBlock();
