@@ -517,8 +517,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                         _fabJobTab = Fabjob_Factory.GetByMefIdWithNesTypIco((int)_bradavanMefNesting[i]);
 
                         // Assumes the batch exists: an empty fabjob table throws here, and the
-                        // catch blocks that read _fabJobTab[0] for the log message would throw
-                        // again.
+                        // catch blocks then log the failure without the batch name.
                         OnProgressChanged(-1, _fabJobTab[0][MEF_DB.MEF_NAM].ToString().Trim(), null);
 
                         db.Add(_fabJobTab);
