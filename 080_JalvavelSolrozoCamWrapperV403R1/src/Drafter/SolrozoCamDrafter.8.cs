@@ -50,7 +50,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 			}
 			public int GetHashCode(cd::PartHole obj)
 			{
-				return 17 * 23 + obj.ToolCode.GetHashCode();
+				return obj.ToolCode.GetHashCode();
 			}
 		}
 		private class ToolCounter
