@@ -158,9 +158,8 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
             {
                 // initializing
                 OnInitializing(Traduction.TradWord("Initialisation..."));
-                completed = CollectFiles();
                 // A cancelled scan moves no result files either.
-                if (!completed)
+                if (!CollectFiles())
                     return;
 
                 var plateNestingAnalyser = new PlateNestingFilesChecker();
@@ -188,11 +187,11 @@ namespace Jalvavel.Processes.Plm.DataChecker.PlateNesting
                     plateNestingAnalyser?.Dispose();
                 }
 
+                completed = true;
             }
             catch (Exception ex)
             {
                 OnLog(ex, $"{"abc.lch(77925)"}{Name}{"abc.lch(77835)"}");
-                completed = false;
                 OnAborted(ex);
 
             }
