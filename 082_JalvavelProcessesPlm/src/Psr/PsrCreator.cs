@@ -843,7 +843,7 @@ namespace Jalvavel.Processes.Plm.Psr
                     {
                         var cuttingWasteLength = feedback["Remainder"].ToDouble(0.0);
                         var cuttingWasteWeight = LinearNestingHelper.GetEstimatedRemnantWeight(cuttingWasteLength, feedback["EtatProfile"].ToDouble(0.0), feedback["Remainder"].ToDouble(0.0));
-                        var cmd = string.Format("Profile = '{0}'", lastBar.Profile.Replace("'", "''"));
+                        var cmd = string.Format("Profile = '{0}'", lastBar.Profile.StringToRowFilter());
                         var pro = profiles.Select(cmd);
                         // For a profile found in the table that is not MESH, the remainder is a
                         // remnant only when it is strictly longer than the profile's max scrap
