@@ -151,8 +151,7 @@ namespace Jalvavel.Processes.Plm.Report
                     sqlScript += "AND Fbk_DTE_START <= @DATE_END " + Environment.NewLine;
 
                 #endregion
-                using (DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlScript))
-                {
+                using DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlScript);
 
                 ConnexionManager.PlmMain.AddStringParameter(cmd, "@EMP_LIST_GUID", this._guid);
                 // The table-valued parameter exists only when the script refers to @EMP_LIST;
@@ -168,7 +167,6 @@ namespace Jalvavel.Processes.Plm.Report
                     ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@DATE_END", endDate);
 
                 cmd.ExecuteNonQuery();
-                }
 
             }
             catch (Exception ex)
