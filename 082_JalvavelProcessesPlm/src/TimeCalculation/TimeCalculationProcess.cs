@@ -965,6 +965,10 @@ namespace Jalvavel.Processes.Plm.TimeCalculation
                     var barDims = CalculateNestingTimes(bradavanRow);
                     foreach (DataRow drow in bradavanRow)
                     {
+                        if (CheckCancelled())
+                        {
+                            return;
+                        }
                         var pcRow = drow.ToSpRow<Processing_Row>();
                         pe = ProcessProductionManager.ProcessProductionData.ProductionEntityTable.FindPrimaryKey(pcRow.PDE_ID).ProductionEntity;
                         // The inverted flag maps isUploadValue false to doNotLog true, which
