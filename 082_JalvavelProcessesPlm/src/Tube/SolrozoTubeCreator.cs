@@ -366,10 +366,9 @@ namespace Jalvavel.Processes.Plm.Tube
                             List<PnPosition> positions = plateNesting.Positions;
                             int? nullable1 = (positions != null ? new int?(positions.Count) : null);
                             ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Position list: Count:{0} ", nullable1), "NESTING_TUBE_RESULT", "");
-                            // Positions is enumerated without a null check. If it is null, the
-                            // exception ends the trace for the remaining nestings, because the
-                            // catch below swallows it.
-                            foreach (PnPosition position in plateNesting.Positions)
+                            // A null position list is treated as empty, so the trace goes on for
+                            // the remaining nestings.
+                            foreach (PnPosition position in positions ?? new List<PnPosition>())
                             {
                                 ValvoNia.Base.Log.WriteLog(LogEventType.Verbose, string.Format("Position: Key:{0} PartKey:{1} PosX:{2} PosY:{3} SymX:{4} SymY:{5} Angle:{6}", position.Key, position.PartKey, position.PosX, position.PosY, position.SymX, position.SymY, position.Angle), "NESTING_TUBE_RESULT", "");
                             }
