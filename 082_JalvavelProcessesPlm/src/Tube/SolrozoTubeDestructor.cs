@@ -77,15 +77,15 @@ namespace Jalvavel.Processes.Plm.Tube
                 NbTotal = param.Args.NbTotal;
                 NbProcessed = 0;
 
-                // Both flags may be set, but this is an else-if, so only the nesting deletion runs
-                // in that case and the 3D part list is ignored.
+                // Both flags may be set; each requested deletion then runs.
                 if ((param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting ) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting )
                 {
                     result = DeleteBarsByName(tubeProxy , param.Args.RemovedBarList);
                 }
-                else if ((param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart ) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart )
+                if ((param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart ) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart )
                 {
-                    result = DeleteBarsById( tubeProxy, param.Args.RemovedPartIdList );
+                    bool partResult = DeleteBarsById( tubeProxy, param.Args.RemovedPartIdList );
+                    result = ((param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting) ? result && partResult : partResult;
                 }
 
                 // The result is filled only when the application reports success. It holds every
