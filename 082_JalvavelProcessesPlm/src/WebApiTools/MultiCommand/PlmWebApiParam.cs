@@ -330,11 +330,11 @@ namespace Jalvavel.Processes.Plm.WebApiTools.MultiCommand
             {
                 if (!string.IsNullOrEmpty(strValue))
                 {
-                    return strValue.Replace("&amp;","&")
-                        .Replace("&gt;",">")
+                    return strValue.Replace("&gt;",">")
                         .Replace("&lt;","<")
                         .Replace("&quot;","\"")
-                        .Replace("&apos;","'");
+                        .Replace("&apos;","'")
+                        .Replace("&amp;","&");
                 }
             }
             return strValue;
@@ -367,6 +367,10 @@ namespace Jalvavel.Processes.Plm.WebApiTools.MultiCommand
         public System.DateTime ToDateTime()
         {
             // TimeStamp values are not parsed here and give the default DateTime.
+            if (ptType == ParamType.DateTime && DateTime.TryParseExact(strValue, "yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dtExact))
+            {
+                return dtExact;
+            }
             if (ptType == ParamType.Date || ptType == ParamType.DateTime)
             {
                 return DateTime.Parse(strValue, CultureInfo.InvariantCulture);
