@@ -298,6 +298,8 @@ namespace Jalvavel.Processes.Plm.WebApiTools.MultiCommand
                                 throw new Exception("cutted guid not valid");
                             }
                         }
+                        else
+                            throw new Exception("server answer is not a valid PlmWebApi answer");
                     }
                 }
             }
