@@ -208,6 +208,12 @@ namespace Jalvavel.Processes.Plm.WebApiTools.MultiCommand
             // Stopping the timer here covers every path that closes the form, so no tick runs
             // after closing.
             this.timer1.Stop();
+
+            if (this._HttpClient != null)
+            {
+                this._HttpClient.Dispose();
+                this._HttpClient = null;
+            }
         }
         #endregion // 事件
 
