@@ -286,23 +286,23 @@ namespace Jalvavel.Processes.Plm.Workstation
                                 string str = "Par articles:";
                                 if (partName != null && partName.Count > 0)
                                 {
-                                    // Example output: " Article: [P1 LMT: [B1,B2];P2 LMT: [B3]".
-                                    // Only the inner list bracket is closed here.
-                                    str += " Article: [" + string.Join(";", partName.Select(t => t.Item1 + " LMT: [" + string.Join(",", t.Item2) + "]"));
+                                    // Example output: " Article: [P1 LMT: [B1,B2];P2 LMT: [B3]]".
+                                    // Both the inner and the outer list brackets are closed here.
+                                    str += " Article: [" + string.Join(";", partName.Select(t => t.Item1 + " LMT: [" + string.Join(",", t.Item2) + "]")) + "]";
                                 }
                                 if (barName != null && barName.Count > 0)
                                 {
-                                    // str starts as non-blank, so this header is always added
+                                    // str starts as non-blank, so a header is always added
                                     // before the barcode and bundle sections.
                                     if (!string.IsNullOrWhiteSpace(str))
                                         str += " / Par codes barres:";
-                                    str += " Code barre: [" + string.Join(";", barName.Select(t => t.Item1 + " LMT: [" + string.Join(",", t.Item2) + "]"));
+                                    str += " Code barre: [" + string.Join(";", barName.Select(t => t.Item1 + " LMT: [" + string.Join(",", t.Item2) + "]")) + "]";
                                 }
                                 if (thisBundle != null && thisBundle.Count > 0)
                                 {
                                     if (!string.IsNullOrWhiteSpace(str))
-                                        str += " / Par codes barres:";
-                                    str += " Ce lot: [" + string.Join(";", thisBundle.Select(t => t.Item1 + " LMT: [" + string.Join(",", t.Item2) + "]"));
+                                        str += " / Par lots:";
+                                    str += " Ce lot: [" + string.Join(";", thisBundle.Select(t => t.Item1 + " LMT: [" + string.Join(",", t.Item2) + "]")) + "]";
                                 }
                                 monWsItem.CheckingProductionTooltip = str;
                             }
@@ -365,6 +365,8 @@ namespace Jalvavel.Processes.Plm.Workstation
                         }
                         catch (System.Net.NetworkInformation.PingException)
                         { }
+                        finally
+                        { ping.Dispose(); }
 
                         if (status)
                         {
@@ -439,23 +441,26 @@ namespace Jalvavel.Processes.Plm.Workstation
                                                 // Lookups fall back from the workstation-specific
                                                 // text to the generic text. A miss is cached as an
                                                 // empty string so the database is not queried again.
-                                                // Dictionary is not thread-safe, and that matters
-                                                // here because it is static.
-                                                if (!_dicAlarmMsg.ContainsKey(key))
+                                                // Dictionary is not thread-safe and is static here,
+                                                // so the check and the add are made under a lock.
+                                                lock (_dicAlarmMsg)
                                                 {
-                                                    NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Row alarmRow = NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Factory.GetAlarmDescription(ws.Id, alarm.Key, alarm.Value, lgMsg).FirstOrDefault();
-                                                    if (alarmRow != null)
-                                                        _dicAlarmMsg.Add(key, alarmRow.TWA_DES.ToString().Trim());
-                                                    else
+                                                    if (!_dicAlarmMsg.ContainsKey(key))
                                                     {
-                                                        NormeLin.Plm.Trad_Alr.Trad_Alr_Row alarmRowDefault = NormeLin.Plm.Trad_Alr.Trad_Alr_Factory.GetAlarmDescription(alarm.Key, alarm.Value, lgMsg).FirstOrDefault();
-                                                        if (alarmRowDefault != null)
-                                                            _dicAlarmMsg.Add(key, alarmRowDefault.TALR_DES.ToString().Trim());
+                                                        NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Row alarmRow = NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Factory.GetAlarmDescription(ws.Id, alarm.Key, alarm.Value, lgMsg).FirstOrDefault();
+                                                        if (alarmRow != null)
+                                                            _dicAlarmMsg.Add(key, alarmRow.TWA_DES.ToString().Trim());
                                                         else
-                                                            _dicAlarmMsg.Add(key, string.Empty);
+                                                        {
+                                                            NormeLin.Plm.Trad_Alr.Trad_Alr_Row alarmRowDefault = NormeLin.Plm.Trad_Alr.Trad_Alr_Factory.GetAlarmDescription(alarm.Key, alarm.Value, lgMsg).FirstOrDefault();
+                                                            if (alarmRowDefault != null)
+                                                                _dicAlarmMsg.Add(key, alarmRowDefault.TALR_DES.ToString().Trim());
+                                                            else
+                                                                _dicAlarmMsg.Add(key, string.Empty);
+                                                        }
                                                     }
+                                                    monWsItem.AlarmTooltip = _dicAlarmMsg[key];
                                                 }
-                                                monWsItem.AlarmTooltip = _dicAlarmMsg[key];
 
                                                 monWsItem.Alarm = string.Format("AL: {0}-{1}", alarm.Key, alarm.Value);
                                             }
@@ -467,26 +472,27 @@ namespace Jalvavel.Processes.Plm.Workstation
                                                 {
                                                     monWsItem.WsItemStatus = ValvoNia.Base.Enums.WsItemStatus.Started;
 
-                                                    // Messages share the alarm cache and key format. A
-                                                    // message with the same code pair as an alarm for
-                                                    // the same workstation and language would get the
-                                                    // cached alarm text.
-                                                    string key = String.Format("{0}-{1}-{2}-{3}", (int)lgMsg, ws.Id, msg.Key, msg.Value);
-                                                    if (!_dicAlarmMsg.ContainsKey(key))
+                                                    // Messages share the alarm cache. Their keys carry a
+                                                    // "MSG-" prefix so they never match an alarm key.
+                                                    string key = String.Format("MSG-{0}-{1}-{2}-{3}", (int)lgMsg, ws.Id, msg.Key, msg.Value);
+                                                    lock (_dicAlarmMsg)
                                                     {
-                                                        NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Row msgRow = NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Factory.GetMessageDescription(ws.Id, msg.Key, msg.Value, lgMsg).FirstOrDefault();
-                                                        if (msgRow != null)
-                                                            _dicAlarmMsg.Add(key, msgRow.TWA_DES.ToString().Trim());
-                                                        else
+                                                        if (!_dicAlarmMsg.ContainsKey(key))
                                                         {
-                                                            NormeLin.Plm.Trad_Alr.Trad_Alr_Row msgRowDefault = NormeLin.Plm.Trad_Alr.Trad_Alr_Factory.GetMessageDescription(msg.Key, msg.Value, lgMsg).FirstOrDefault();
-                                                            if (msgRowDefault != null)
-                                                                _dicAlarmMsg.Add(key, msgRowDefault.TALR_DES.ToString().Trim());
+                                                            NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Row msgRow = NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Factory.GetMessageDescription(ws.Id, msg.Key, msg.Value, lgMsg).FirstOrDefault();
+                                                            if (msgRow != null)
+                                                                _dicAlarmMsg.Add(key, msgRow.TWA_DES.ToString().Trim());
                                                             else
-                                                                _dicAlarmMsg.Add(key, string.Empty);
+                                                            {
+                                                                NormeLin.Plm.Trad_Alr.Trad_Alr_Row msgRowDefault = NormeLin.Plm.Trad_Alr.Trad_Alr_Factory.GetMessageDescription(msg.Key, msg.Value, lgMsg).FirstOrDefault();
+                                                                if (msgRowDefault != null)
+                                                                    _dicAlarmMsg.Add(key, msgRowDefault.TALR_DES.ToString().Trim());
+                                                                else
+                                                                    _dicAlarmMsg.Add(key, string.Empty);
+                                                            }
                                                         }
+                                                        monWsItem.AlarmTooltip = _dicAlarmMsg[key];
                                                     }
-                                                    monWsItem.AlarmTooltip = _dicAlarmMsg[key];
 
                                                     // Messages are shown with the same "AL:" prefix as
                                                     // alarms.
@@ -635,6 +641,8 @@ namespace Jalvavel.Processes.Plm.Workstation
                         }
                         catch (System.Net.NetworkInformation.PingException)
                         { }
+                        finally
+                        { ping.Dispose(); }
 
                         OnLog(ValvoNia.Base.Enums.LogEventType.Information, String.Format("status = {0}, Ws IpAddress = {1}", status, ws.IpAddress));
                         OnLog(ValvoNia.Base.Enums.LogEventType.Information, String.Format("ws.IsRensarenOrXblade() = {0}", ws.IsRensarenOrXblade()));
@@ -720,8 +728,8 @@ namespace Jalvavel.Processes.Plm.Workstation
                                 foreach (Jalvavel.Processes.Api.Model.MonitoringWorkstationItem resultMonitorWsItem in rensarenMonitoringResults)
                                 {
                                     // Rensaren results are merged by WsId. An unknown id throws,
-                                    // and the empty catch then gives back the partly filled
-                                    // result.
+                                    // and the catch below logs it and gives back the partly
+                                    // filled result.
                                     Jalvavel.Processes.Api.Model.MonitoringWorkstationItem monWsChangeItem = result.First(item => item.WsId == resultMonitorWsItem.WsId);
                                     if (monWsChangeItem != null)
                                     {
@@ -734,8 +742,10 @@ namespace Jalvavel.Processes.Plm.Workstation
                     }
                 }
             }
-            catch
-            { }
+            catch (System.Exception exc)
+            {
+                OnLog(exc, "Error on loading monitoring workstations");
+            }
 
             return result;
         }
@@ -860,7 +870,7 @@ namespace Jalvavel.Processes.Plm.Workstation
                 stopWatch.Start();
 
                 // A null forceWorkstations throws inside LoadWorkstations, and that exception is
-                // swallowed there, so this method then returns an empty list.
+                // logged there, so this method then returns an empty list.
                 result = LoadWorkstationsMonitoring(cpyId, forceWorkstations);
                 if (result != null && result.Count > 0)
                 {
