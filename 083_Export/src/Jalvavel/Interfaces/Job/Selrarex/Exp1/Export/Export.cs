@@ -134,9 +134,9 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 					}
 
                     // fermeture du dernier fichier généré
-                    if (!(workbook == null) && trameNumberCurrent > 0)
+                    if (!(workbook == null))
 					{
-						// The last workbook is written only when its trame number is positive.
+						// The last workbook is written whatever its trame number, like the previous ones.
 						SaveWorkBook(workbook, trameNumberCurrent);
 					}
 				}
@@ -149,7 +149,7 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
 			// The name is the trame number plus a timestamp to the minute, e.g. trame 3 gives
 			// "Trame3_" followed by the timestamp. Two saves of the same trame in the same minute
 			// give the same path.
-			string filePath = Path.Combine(this.exportFolderPath, string.Format("Trame{0}_{1}", trameNumber, System.DateTime.Now.ToString("yyyyMMdd_hhmm")));
+			string filePath = Path.Combine(this.exportFolderPath, string.Format("Trame{0}_{1}", trameNumber, System.DateTime.Now.ToString("yyyyMMdd_HHmm")));
 
 			switch (this.options.Format)
 			{
