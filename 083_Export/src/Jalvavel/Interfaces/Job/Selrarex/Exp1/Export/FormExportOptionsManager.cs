@@ -57,8 +57,8 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
         {
             dgcMaterialCodeName= ElnoRa.SP_DataGridViewColumn.AddSPTextBoxColumn( "MaterialCodeName", "MaterialCodeName" );
             // Only the first character of the separator is blocked while typing. An empty
-            // CSVSeparator throws here, because index 0 does not exist.
-            dgcMaterialCodeName.ForbiddenChar= new char[]  { options.CSVSeparator[0] };
+            // CSVSeparator forbids no character.
+            dgcMaterialCodeName.ForbiddenChar= String.IsNullOrEmpty( options.CSVSeparator ) ? new char[0] : new char[]  { options.CSVSeparator[0] };
             dgcMaterialCodeName.Width= 130;
             // MaxLength and upper casing apply to keyboard entry in the grid. Values loaded from
             // the bound list are not trimmed or upper-cased.
@@ -143,8 +143,8 @@ namespace Jalvavel.Interfaces.Job.Selrarex.Exp1.Export
         private void TbCSVSeparatorTextChanged( object sender, EventArgs e )
         {
             // Reads options.CSVSeparator rather than the textbox, so it depends on the binding
-            // having pushed the new text first. Clearing the box makes [0] throw.
-            dgcMaterialCodeName.ForbiddenChar= new char[]  { options.CSVSeparator[0] };
+            // having pushed the new text first. Clearing the box forbids no character.
+            dgcMaterialCodeName.ForbiddenChar= String.IsNullOrEmpty( options.CSVSeparator ) ? new char[0] : new char[]  { options.CSVSeparator[0] };
         }
 
         protected override void HandleEvents()
