@@ -62,24 +62,24 @@ namespace GarteVia.Gateway
 
                     if (_dbContext != null)
                     {
-                        if (!string.IsNullOrWhiteSpace(_dbContext?.ServerName) || !string.IsNullOrWhiteSpace(_dbContext?.DatabaseName) || !string.IsNullOrWhiteSpace(_dbContext?.UserName) || !string.IsNullOrWhiteSpace(_dbContext?.Password))
+                        if (string.IsNullOrWhiteSpace(_dbContext?.ServerName) || string.IsNullOrWhiteSpace(_dbContext?.DatabaseName) || string.IsNullOrWhiteSpace(_dbContext?.UserName) || string.IsNullOrWhiteSpace(_dbContext?.Password))
                         {
                             logger.Warn("Env Vars is MISSING for some, USING DEFAULT APPSETTINGS in PROJECT Gateway" );
-                            if (!string.IsNullOrWhiteSpace(_dbContext?.ServerName)) { logger.Warn($"MISSING for {nameof(_dbContext.ServerName)}. USING DEFAULT VALUE {_dbContext.ServerName}."); context.Request.Headers.Remove(nameof(_dbContext.ServerName)); }
-                            if (!string.IsNullOrWhiteSpace(_dbContext?.DatabaseName)) { logger.Warn($"MISSING for {nameof(_dbContext.DatabaseName)}. USING DEFAULT VALUE {_dbContext.DatabaseName}."); context.Request.Headers.Remove(nameof(_dbContext.DatabaseName)); }
-                            if (!string.IsNullOrWhiteSpace(_dbContext?.UserName)) { logger.Warn($"MISSING for {nameof(_dbContext.UserName)}. USING DEFAULT VALUE {_dbContext.UserName}."); context.Request.Headers.Remove(nameof(_dbContext.UserName)); }
-                            if (!string.IsNullOrWhiteSpace(_dbContext?.Password)) { logger.Warn($"MISSING for {nameof(_dbContext.Password)}. USING DEFAULT VALUE ***."); context.Request.Headers.Remove(nameof(_dbContext.Password)); }
+                            if (string.IsNullOrWhiteSpace(_dbContext?.ServerName)) { logger.Warn($"MISSING for {nameof(_dbContext.ServerName)}. USING DEFAULT VALUE {_dbContext?.ServerName}."); context.Request.Headers.Remove(nameof(_dbContext.ServerName)); }
+                            if (string.IsNullOrWhiteSpace(_dbContext?.DatabaseName)) { logger.Warn($"MISSING for {nameof(_dbContext.DatabaseName)}. USING DEFAULT VALUE {_dbContext?.DatabaseName}."); context.Request.Headers.Remove(nameof(_dbContext.DatabaseName)); }
+                            if (string.IsNullOrWhiteSpace(_dbContext?.UserName)) { logger.Warn($"MISSING for {nameof(_dbContext.UserName)}. USING DEFAULT VALUE {_dbContext?.UserName}."); context.Request.Headers.Remove(nameof(_dbContext.UserName)); }
+                            if (string.IsNullOrWhiteSpace(_dbContext?.Password)) { logger.Warn($"MISSING for {nameof(_dbContext.Password)}. USING DEFAULT VALUE ***."); context.Request.Headers.Remove(nameof(_dbContext.Password)); }
                         }
                     }
 
                     string serverName = application.Configuration.GetValue<string>(_dbContext?.ServerName ?? string.Empty) ?? string.Empty;
-                    context.Request.Headers.Append(nameof(_dbContext.ServerName), serverName);
+                    context.Request.Headers[nameof(_dbContext.ServerName)] = serverName;
                     string databaseName = application.Configuration.GetValue<string>(_dbContext?.DatabaseName ?? string.Empty) ?? string.Empty; ;
-                    context.Request.Headers.Append(nameof(_dbContext.DatabaseName), databaseName);
+                    context.Request.Headers[nameof(_dbContext.DatabaseName)] = databaseName;
                     string userName = application.Configuration.GetValue<string>(_dbContext?.UserName ?? string.Empty) ?? string.Empty; ;
-                    context.Request.Headers.Append(nameof(_dbContext.UserName), userName);
+                    context.Request.Headers[nameof(_dbContext.UserName)] = userName;
                     string password = application.Configuration.GetValue<string>(_dbContext?.Password ?? string.Empty) ?? string.Empty; ;
-                    context.Request.Headers.Append(nameof(_dbContext.Password), password);
+                    context.Request.Headers[nameof(_dbContext.Password)] = password;
                 }
                 if (context.Response.HasStarted == false && context.Response.StatusCode == 200)
                 {
