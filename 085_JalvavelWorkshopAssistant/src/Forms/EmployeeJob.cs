@@ -198,7 +198,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			{
 				// Forces the row into its collapsed state first, so that removing it from the
 				// table does not leave its children displayed.
-				if (Expand.ToString().Trim() == "")
+				if (isExpanded)
 				{
 					Expand = ModuleItemList.InputFeedback.Expand;
 				}
