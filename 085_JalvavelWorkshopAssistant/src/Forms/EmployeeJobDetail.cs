@@ -268,8 +268,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 		public override bool IsReadOnlyProperty(string PropertyName)
 		{
-			// Only the name PART_PCE_QTY is editable; QUANTITY itself is reported read-only.
-			return PropertyName != "PART_PCE_QTY";
+			// Only the names QUANTITY and PART_PCE_QTY are editable.
+			return PropertyName != "QUANTITY" && PropertyName != "PART_PCE_QTY";
 		}
 
 		public override bool CanDeleteObject()
