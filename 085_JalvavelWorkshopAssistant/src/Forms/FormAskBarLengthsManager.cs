@@ -144,7 +144,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         func = IsMinimumBarLengthParam;
                         wSPARAM_Row = _wsParamTable.FirstOrDefault(func);
-                        if (wSPARAM_Row != null && wSPARAM_Row.WPM_N.ToDouble() < BarLength.ToDouble())
+                        if (wSPARAM_Row != null && wSPARAM_Row.WPM_N.ToDouble() > BarLength.ToDouble())
                         {
                             base.Form.errorProvider1.SetError((Control)base.Form.tbmBarLength, Traduction.TradWord("CONF - Reserve length must be lower than Bar Length"));
                             FocusBarLength();
