@@ -124,6 +124,7 @@ public class FormAskLoginManager : FormDialogManager<FormAskLogin> {
     private void BtnOk_Clic(object sender, EventArgs e) {
         Log.WriteLogClickButton(Form.BtnOk);
 
+        bool closedWithOk = false;
         try {
             bool textBoxIsEmpty = true;
             // Whitespace-only input is ignored without raising LoginValidating or closing.
@@ -144,15 +145,17 @@ public class FormAskLoginManager : FormDialogManager<FormAskLogin> {
                 }
             }
 
+            closedWithOk = true;
             Close(DialogResult.OK);
         }
         catch (Exception exception) {
             ElnoRa.MessageBox.Show(exception);
         }
         finally {
-            // Runs after every attempt, including a rejected or empty one, so EnteredText is
-            // cleared even after Close(DialogResult.OK) has been called.
-            Form.tbData.Clear();
+            // Runs after every attempt, including a rejected or empty one; the field is kept
+            // only when Close(DialogResult.OK) has been called, so EnteredText stays readable.
+            if (!closedWithOk)
+                Form.tbData.Clear();
         }
     }
 
