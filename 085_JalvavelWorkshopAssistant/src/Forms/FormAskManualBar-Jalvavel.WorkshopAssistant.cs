@@ -196,7 +196,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			this.dbstbMaterial.AutoCreation = false;
 			this.dbstbMaterial.bConfirmeCreation = true;
 			this.dbstbMaterial.Champ = "PRONUMCHOICEMAT";
-			this.dbstbMaterial.ChampCle = "PRONUMCHOICEMAT";
+			this.dbstbMaterial.ChampCle = "PRNUM";
 			this.dbstbMaterial.ChampDefaultSort = null;
 			this.dbstbMaterial.ForbiddenChar = null;
 			this.dbstbMaterial.GetValRequete = false;
