@@ -259,7 +259,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         Form.DialogResult = DialogResult.OK;
                         this.Close();
                     }
+                    else
+                    {
+                        result = false;
+                    }
 
+                }
+                else
+                {
+                    result = false;
                 }
             }
             catch (Exception err)
