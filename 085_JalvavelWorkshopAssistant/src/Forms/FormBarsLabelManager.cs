@@ -454,6 +454,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 this.Form.tbBarRemnant.Text = unitConverter.SetVal(sChu.Value).ToString() + StringKey.SEPARSTRING_START_ + Core.Base.Traduction.TradWord(unitConverter.sLibUnit());
             }
+            else
+            {
+                this.Form.tbBarRemnant.Text = string.Empty;
+            }
 
             this.Form.tbBarName.Text = string.Format(DrawingNestTradKeysV1.FORMNEST_CASE_D_3, bar.NesBon, bar.BarIdt);
 
