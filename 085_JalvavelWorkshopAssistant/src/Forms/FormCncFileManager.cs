@@ -148,9 +148,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     try
                     {
                         camBuilderProcessing.Build(false, false);
-                    }
-                    finally
-                    {
+
                         // The generated file is read back before any deletion. The temporary files
                         // are removed only after their text has been captured.
                         if (_cStreamReader == null)
@@ -166,7 +164,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
                             _cStreamReader.Dispose();
                             _cStreamReader = null;
                         }
-
+                    }
+                    catch (Exception ex)
+                    {
+                        ElnoRa.MessageBox.Show(ex);
+                    }
+                    finally
+                    {
                         // The grouped and selected paths are deleted separately, because the
                         // builder can leave both files behind.
                         if (System.IO.File.Exists(camBuilderProcessing.GetGroupedCamPath()))
