@@ -100,7 +100,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// The drawing code is underlined when a preparation degree is assigned to the row.
 				// The new Font is built from the current cell font, so the size and family are
 				// kept.
-				e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, row.IsAssignedPreparationDegree() ? FontStyle.Underline : FontStyle.Regular);
+				e.CellStyle.Font = new System.Drawing.Font(e.CellStyle.Font, (row != null && row.IsAssignedPreparationDegree()) ? FontStyle.Underline : FontStyle.Regular);
 			}
 		}
 
@@ -181,9 +181,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					View_Feedback_Man_Row affRow = (base.Form.dgvBars.Rows[e.RowIndex].DataBoundItem as View_Feedback_Man_Row);
 					if (column != null)
 					{
-						// The click reacts on the ID_INSERT_CHU_PLO column, while the link style
-						// and hand cursor are applied to NESTING_BAR_NAME.
-						if (column.DataPropertyName == "ID_INSERT_CHU_PLO")
+						// The click reacts on the NESTING_BAR_NAME column, where the link style
+						// and hand cursor are applied.
+						if (column.DataPropertyName == "NESTING_BAR_NAME")
 						{
 							if (affRow.NESTING_BAR_CHU_PLO_NAM.ToString() == ValvoNia.Base.Traduction.TradWord("Nesting Bar"))
 							{
