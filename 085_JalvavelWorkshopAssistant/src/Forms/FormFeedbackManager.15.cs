@@ -63,9 +63,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				if (base.Form.dbstbWorkstation.ValeurCleInt != null && ((Control)base.Form.dbstbWorkstation).Text.Length > 0)
 				{
 					// WS_CON equal to 1 selects a different workstation clause and locks the 61921
-					// category instead of 61903. DefaultWsRow is dereferenced here without a null
-					// check, unlike the branch below.
-					if (this.DefaultWsRow.WS_CON.ToInt32(0) == 1)
+					// category instead of 61903. With no DefaultWsRow the standard clause below is
+					// used.
+					if (this.DefaultWsRow != null && this.DefaultWsRow.WS_CON.ToInt32(0) == 1)
 					{
 						text = string.Format(StringTable.Get(61939), base.Form.dbstbWorkstation.ValeurCleInt.ToInt32(0));
 						this._searchBoxes.Add(new Tuple<string, DBSearchTextBox>(text, base.Form.dbstbWorkstation));
