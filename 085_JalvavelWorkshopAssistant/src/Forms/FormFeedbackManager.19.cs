@@ -90,6 +90,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                     dictionaryValue.Count(di => string.Equals(di.Key, key, StringComparison.OrdinalIgnoreCase));
                                 if (quantityConsumedCount > 0)
                                 {
+                                    while (dictionaryValue.ContainsKey($"{key} ({quantityConsumedCount})"))
+                                    {
+                                        quantityConsumedCount++;
+                                    }
                                     key = $"{key} ({quantityConsumedCount})";
                                 }
                                 dictionaryValue.Add(key, stockInfo);
@@ -135,7 +139,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // Any failure in this handler is logged and swallowed, so the grid keeps working
                 // and the column keeps the command it had before.
                 Log.WriteLog(ex, "", "");
-                Debugger.Break();
+                if (Debugger.IsAttached)
+                {
+                    Debugger.Break();
+                }
             }
         }
 
