@@ -455,6 +455,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                                     return false;
                                 }
                             }
+                            else
+                            {
+                                return false;
+                            }
                             break;
                         }
                     case BarcodeType.MatePhaseJobPartInstanceRevert:
