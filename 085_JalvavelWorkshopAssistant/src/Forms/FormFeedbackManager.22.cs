@@ -265,11 +265,14 @@ namespace Jalvavel.WorkshopAssistant.Forms
 								}
 								else
 								{
-									new FormConfirm(ValvoNia.Base.Traduction.TradWord("LB_FEEDBACK_RECORD_NOT_FOUND"), ValvoNia.Base.Traduction.TradWord(""), false, true, "", ConfirmMode.Error)
+									using (FormConfirm formConfirm = new FormConfirm(ValvoNia.Base.Traduction.TradWord("LB_FEEDBACK_RECORD_NOT_FOUND"), ValvoNia.Base.Traduction.TradWord(""), false, true, "", ConfirmMode.Error)
 									{
 										StartPosition = FormStartPosition.CenterParent,
 										Font = this.form.Font
-									}.ShowDialog();
+									})
+									{
+										formConfirm.ShowDialog();
+									}
 								}
 								this.ToggleUnselectNextPulse();
 							}
@@ -417,7 +420,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
 						}));
 					}
 					formLogImport.textBoxX1.Lines = list3.ToArray();
-					bool flag5 = formLogImport.ShowDialog() != DialogResult.OK;
+					DialogResult dialogResult = formLogImport.ShowDialog();
+					formLogImport.Dispose();
+					bool flag5 = dialogResult != DialogResult.OK;
 					if (flag5)
 					{
 						result = 0;
