@@ -44,9 +44,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else
             {
-                // Reached for strings of zero or one character, where Substring(3) throws
-                // ArgumentOutOfRangeException.
-                pType = StoredProcedure2.Substring(3);
+                // Reached for strings of zero or one character, which are compared as they are.
+                pType = StoredProcedure2;
             }
             // Only the uppercased branches fold case, so the comparison with StoredProcedure1 is
             // case-sensitive against an uppercased type.
