@@ -143,9 +143,9 @@ namespace Jalvavel.WorkshopAssistant.Forms {
           if (rows != null) {
             foreach (DataRow row in rows)
               ids.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row[columnName], 0));
-            // This command is built by Supplier_Factory rather than Ws_Factory, so the ids taken
-            // from wsid_id are sent to the supplier id-list query.
-            this.Form.dbstbWorkstation.Command = NormeLin.Base.Supplier.Supplier_Factory.GetCommandForIdList(ids.ToList());
+            // This command is built by Ws_Factory, so the ids taken from wsid_id are sent to the
+            // workstation id-list query.
+            this.Form.dbstbWorkstation.Command = Ws_Factory.GetCommandForIdList(ids.ToList());
           }
         }
       }
