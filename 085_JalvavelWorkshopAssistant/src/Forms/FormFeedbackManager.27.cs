@@ -319,9 +319,17 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
                     else
                     {
-                        // The weld path reads the Parts grid without checking the tab or the
-                        // current row.
+                        // The weld path reads the Parts grid without checking the tab. Without a
+                        // current cell or a feedback row, it returns silently.
+                        if (Form.dgvParts.CurrentCell is null)
+                        {
+                            return;
+                        }
                         sr = Form.dgvParts.Rows[Form.dgvParts.CurrentCell.RowIndex].DataBoundItem as View_Feedback_Man_Row;
+                        if (sr is null)
+                        {
+                            return;
+                        }
                         assId = sr.PART_ASS_ID.ToInt32(0);
                         if (assId <= 0)
                         {
