@@ -199,7 +199,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 base.Form.chbPartialPrevious.CheckSignSize = new System.Drawing.Size(12, 12);
                 base.Form.chbDaySchedule.Size = new System.Drawing.Size(12, 12);
                 base.Form.chbDaySchedule.CheckSignSize = new System.Drawing.Size(12, 12);
-                base.Form.cbEmployee.Size = new System.Drawing.Size(12, 12);
+                base.Form.cbEnableDateTime.Size = new System.Drawing.Size(12, 12);
                 base.Form.cbEnableDateTime.CheckSignSize = new System.Drawing.Size(12, 12);
                 base.Form.expandablePanelFilter.Height = 130;
                 base.Form.dgvParts.RowTemplateHeight = 22;
