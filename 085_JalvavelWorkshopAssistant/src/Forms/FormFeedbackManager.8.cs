@@ -11,9 +11,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
     private int lastIndex;
     internal FormFeedbackManager(Jalvavel.WorkshopAssistant.Modules.Context context) : base(context)
     {
-      // The part filter starts as "FE_FEEDBACK ASC", and UpdateFilterCount passes it to Select as
+      // The part filter starts empty, and UpdateFilterCount passes it to Select as
       // the part row filter.
-      this.partsRowFilter = "FE_FEEDBACK ASC";
+      this.partsRowFilter = string.Empty;
       this.firstIds = new System.Collections.Generic.List<int>();
       this.secondIds = new System.Collections.Generic.List<int>();
       this.elapsed = System.TimeSpan.Zero;
