@@ -192,8 +192,9 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				}
 			}
 		}
-		catch
+		catch (Exception ex)
 		{
+			ElnoRa.MessageBox.Show(ex);
 		}
 		try
 		{
@@ -206,8 +207,9 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 				ShowPartialProductionJobs(workingPosition, preAssemblyEntityKeyRi, preAssemblyEntityKeyDi, (row.PART_PREASSI_ID ?? (object)0).ToInt32(0));
 			}
 		}
-		catch
+		catch (Exception ex)
 		{
+			ElnoRa.MessageBox.Show(ex);
 		}
 	}
 
