@@ -368,7 +368,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
                     dicEmpJob.Add(job.JOB_ID.ToInt32(0));
 
-                    if (job.JOB_INPUT_TIME.GetType() == typeof(TimeSpan))
+                    if (job.JOB_INPUT_TIME is TimeSpan)
                         jobTimeSeconds = ((TimeSpan)job.JOB_INPUT_TIME).TotalSeconds;
 
                     dicEmpJobTime.Add((job.JOB_ID.ToInt32(0), jobTimeSeconds));
