@@ -53,13 +53,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 foreach (var cp in job.CheckingProductionTable)
                 {
-                    // First throws if an employee row has no match in the company's employee
-                    // table, so a run recorded by an employee outside cpyId aborts the whole
-                    // dialog.
-                    var employee = employeeTable.First(m => m.EMP_ID.ToInt32(0) == cp.EMP_ID.ToInt32(0));
+                    // An employee row with no match in the company's employee table, such as a
+                    // run recorded by an employee outside cpyId, is listed with an empty name.
+                    var employee = employeeTable.FirstOrDefault(m => m.EMP_ID.ToInt32(0) == cp.EMP_ID.ToInt32(0));
                     var data = new FormListPartialProductionJobManager.Data
                     {
-                        FULL_NAME = employee.FULL_NAME,
+                        FULL_NAME = employee != null ? employee.FULL_NAME : string.Empty,
                         JOB_NUMBER = jobNumber,
                         QUANTITY = CheckingProductionDetail_Factory.GetByJobId(job.CHJ_ID.ToInt32(0)).GetFirst().CHD_QTY.ToInt32(0),
                         TIME = cp.CHP_DAT_FIN.ToDateTime(true) - cp.CHP_DAT_DEB.ToDateTime(true)
