@@ -69,8 +69,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             }
             else
             {
-                // Enter calls btnOk.RaiseClick even in log mode where the button is hidden.
-                if (e.KeyCode != Keys.Return)
+                // Enter calls btnOk.RaiseClick only when the button is shown (not in log mode).
+                if (e.KeyCode != Keys.Return || !this.btnOk.Visible)
                     return;
                 e.SuppressKeyPress = true;
                 e.Handled = true;
