@@ -101,7 +101,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             // The container is cleared first so that a later Load rebuilds the tiles instead of
             // appending duplicates.
+            var oldTiles = this.Form.itemContainer1.SubItems.OfType<MetroTileItem>().ToList();
             this.Form.itemContainer1.SubItems.Clear();
+            foreach (var oldTile in oldTiles)
+            {
+                oldTile.Image?.Dispose();
+                oldTile.TitleTextFont?.Dispose();
+                oldTile.TileStyle.Font?.Dispose();
+            }
+
             this.Form.itemContainer1.SubItems.AddRange(tileList.ToArray());
 
             // Show the message button
@@ -121,6 +129,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 // With OnPropertyChanged, a change of Status in the mood control is written back
                 // to Employee.TodayMoodParam at once, without waiting for validation or focus
                 // loss.
+                this.Form.rmEmployeeMood.DataBindings.Clear();
                 this.Form.rmEmployeeMood.DataBindings.Add(new Binding("Status", employeeBindingSouce, "TodayMoodParam", true, DataSourceUpdateMode.OnPropertyChanged));
 
                 // Returning here leaves lblName at its default dock. It is docked right only when
