@@ -87,7 +87,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         {
             // Ticks are counted only while ignoreSelectedEvents is set, which StartChecking and
             // SelectOpe do when a timing is in progress, and which Stop and Cancel clear.
-            if (!ignoreSelectedEvents)
+            if (ignoreSelectedEvents)
             {
                 timeKeeping += TimeSpan.FromSeconds(1);
                 ChangeTimeKeeping();
