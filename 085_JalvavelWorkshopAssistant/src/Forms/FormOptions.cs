@@ -990,7 +990,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             this.tsGeneral.ShowFocusRectangle = false;
             this.tsGeneral.Size = new Size(466, 30);
             this.tsGeneral.Style = eTabStripStyle.Metro;
-            this.tsGeneral.TabAlignment = eTabStripAlignment.Left;
+            this.tsGeneral.TabAlignment = eTabStripAlignment.Top;
             this.tsGeneral.TabIndex = 28;
             this.tsGeneral.Tabs.Add(this.tiGeneral);
             this.tsGeneral.Tabs.Add(this.tiPreview);
