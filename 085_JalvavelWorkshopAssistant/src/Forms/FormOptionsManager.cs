@@ -324,7 +324,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
     {
       // Only a change of the workstation key is of interest; other property notifications from the
       // search box are ignored.
-      if ("ValeurCleidInt" == e.PropertyName) OnDbstbWorkstationValeurCleidChanged ();
+      if ("ValeurCleInt" == e.PropertyName) OnDbstbWorkstationValeurCleidChanged ();
     }
     
     private void LoadSettings()
@@ -447,9 +447,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
         Variables.LocalSettings.ProductionFeedbackOptions.LogoutAfterFeedback   = Form.cbLogoutFeedback.Checked;
         Variables.LocalSettings.ProductionFeedbackOptions.TouchScreen           = Form.cbTouchScreen.Checked;
         Variables.LocalSettings.ProductionFeedbackOptions.Language              = Form.cbLanguage.SelectedValue.ToInt32(0);
-        // Unboxing cast: SelectedValue must be the int from ParamEnumItem; a null value (no
-        // selection) throws here.
-        Variables.LocalSettings.GlobalOptions.LogLevel                          = (LogLevel) Form.cbLogDetails.SelectedValue;
+        // SelectedValue is the int from ParamEnumItem; with no selection the stored level is kept.
+        Variables.LocalSettings.GlobalOptions.LogLevel                          = (LogLevel) Form.cbLogDetails.SelectedValue.ToInt32((int)Variables.LocalSettings.GlobalOptions.LogLevel);
         
 
         // The preview mode is written only if the local ini file already exists; it is never
