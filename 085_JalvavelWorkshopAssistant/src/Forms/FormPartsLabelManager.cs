@@ -85,7 +85,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             try
             {
                 // If building the results throws, the dialog stays open and shows the error;
-                // results already added are kept, so a later OK appends to them.
+                // a later OK rebuilds the results from scratch.
                 ApplyForm();
 
                 this.Close(DialogResult.OK);
@@ -220,6 +220,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // making the first index 0. For example, parts with 2 and 3 labels get indexes 0-1 and
             // 2-4.
             int index = -1;
+
+            m_resultList = new LabelResultList();
 
             // Nodes are read in tree order, which matches the order of the input array, so result
             // order and entity indexes follow that array.
