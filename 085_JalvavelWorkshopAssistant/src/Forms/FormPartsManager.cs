@@ -154,12 +154,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			
 			#region Form
 			
-			if (_contextCallFromBundle == false)
-			{
-				// Only bar mode loads through this handler; in bundle mode the handler is never
-				// wired here, so the grid does not load _partsTable through it.
-				form.dgvParts.LoadingDataAuto += HandleLoadPartData;
-			}
+			// Both modes load through this handler; it picks _partsTable in bundle mode.
+			form.dgvParts.LoadingDataAuto += HandleLoadPartData;
 
 			#endregion
 			#region Boutons
@@ -183,8 +179,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 			
 			#region Form
 
-			// Handlers are taken off with -= even if never added, which is harmless in .NET, so
-			// HandleLoadPartData may be removed with no check.
+			// HandleLoadPartData is wired in both modes, so it is removed with no check.
 			form.KeyDown                         -= FormParts_KeyDown;
 
 			#endregion
@@ -508,6 +503,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 					try
 					{
 						int prod_ent_id_bundle = -1 ;
+						List<int> pcsIdToClear = null;
 						NormeLin.Plm.Bundle.Bundle_Table newBundleT =
 							Bundle_Factory.GetByNesId(_nesId);
 
@@ -676,7 +672,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										newProcsPar_row_usr.PCS_ID = newProcsPar_row.PCS_ID;
 										newProcsPar_row_usr.PDE_ID =
 											productionEntParent.PDE_ID;
-										newProcsPar_row_usr.PPE_QTY = msel_parent[0]["PDE_ID"].ToInt32(0);
+										newProcsPar_row_usr.PPE_QTY = msel_parent[0]["PPE_QTY"].ToInt32(0);
 										pp.ProcessingProdEntityTable.NewRow(newProcsPar_row_usr);
 									}
 									else
@@ -756,7 +752,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 										pp.ProcessingSrcTable.Select("PCS_ID=" + itemPrs.PCS_ID);
 									for (int pf = prgfabP.Length - 1 ; pf >= 0 ; pf--)
 									{
-										Processing_Row prgfabPItem = pp.ProcessingTable.FindPrimaryKey(prgfabP[pf].PCS_ID);
+										Processing_Row prgfabPItem = pp.ProcessingTable.FindPrimaryKey(prgfabP[pf].PCS_ID_SRC);
 										if (nesIdList.IndexOf(prgfabPItem.PDE_ID.ToInt32(0)) >= 0)
 										{
 											prgfabP[pf]["PCS_ID_SPLIT"] = newProcsPar_row.PCS_ID;
@@ -792,14 +788,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
 							if (pcsId_split_parent.Count > 0)
 							{
 								// Handling is cleared only for the first parent processing, and it
-								// is written apart from newBundleDb.Save.
-								Handling_Factory.ClearHandlingFromPcsId(pcsId_split_parent);
+								// is written apart from newBundleDb.Save, once that save is done.
+								pcsIdToClear = pcsId_split_parent;
 							}
 						}
 						
 						// One save for the bundle database; the pp tables are linked through
 						// DataBase, so they are taken to save with it.
 						newBundleDb.Save();
+						if (pcsIdToClear != null)
+						{
+							Handling_Factory.ClearHandlingFromPcsId(pcsIdToClear);
+						}
 						
 					}
 					catch (Exception)
