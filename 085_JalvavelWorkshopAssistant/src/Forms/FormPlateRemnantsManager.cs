@@ -29,6 +29,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             isCncMachine = contextCncMode;
             InitColumns();
             _FormTitle = string.Format("{0} : N{1} B{2}", Traduction.TradWord("Bon"), nesBon, barIdt);
+            Form.Text = _FormTitle;
         }
 
         #region IFormManager
