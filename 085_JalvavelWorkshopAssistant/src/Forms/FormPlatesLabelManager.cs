@@ -429,7 +429,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
 			this.Form.tbPlateProfile.Text = processing.ProfileName;
 
 			// Set remnant
-			double? dtmp = processing.Row.NESTING_BAR_CHU_PLO_QTY.ToDoubleNullable();
+			double? dtmp = processing.Row != null ? processing.Row.NESTING_BAR_CHU_PLO_QTY.ToDoubleNullable() : (double?)null;
 
 
 			// More than one remnant: all offcuts recorded for the bar are listed, one per line.
