@@ -223,7 +223,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// </summary>
         private bool ctrlInReading(string barCode)
         {
-            bool flag = true;
+            bool flag = false;
             FormSelectBreakManager.BarCodeMatcher matcher = new FormSelectBreakManager.BarCodeMatcher()
             {
                 barCode = barCode
@@ -238,6 +238,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     {
                         if (this.table.Any<FeedbackBreak_Row>(new Func<FeedbackBreak_Row, bool>(matcher.ControlWordPause)))
                         {
+                            flag = true;
                             // The id is stored before Close so the caller reads the scanned id
                             // rather than the grid selection.
                             this.selectedId = new Int32?(Extension.InnerId(matcher.barCode));
