@@ -177,9 +177,16 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         // depend on what is already entered.
                         form.ltseTest.TimeSpanValue = Helper.DecodeTimeBarcode(form.ltseTest.TimeSpanValue, barcode);
                         break;
-                    // Barcodes not recognised as time codes are tried as action codes.
+                    // Action codes and barcodes of unknown type are tried as actions; only Validate,
+                    // OK and Cancel count as read, any other code is refused.
+                    case BarcodeType.Action:
                     case BarcodeType.Unknown:
+                        ProdFbkBarcodeAction action = Helper.GetBarcodeAction(barcode);
+                        ret = action == ProdFbkBarcodeAction.Validate || action == ProdFbkBarcodeAction.OK || action == ProdFbkBarcodeAction.Cancel;
                         ExecuteBarcodeAction(barcode);
+                        break;
+                    default:
+                        ret = false;
                         break;
                 }
             }
@@ -193,9 +200,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
         private void ExecuteBarcodeAction (string barcode)
         {
             ProdFbkBarcodeAction action = Helper.GetBarcodeAction(barcode);
-            // Actions other than OK and Cancel are ignored.
+            // Validate acts as OK; actions other than Validate, OK and Cancel are ignored.
             switch (action)
             {
+                case ProdFbkBarcodeAction.Validate:
                 case ProdFbkBarcodeAction.OK:
                     this.form.btnOk.RaiseClick();
                     break;
