@@ -126,9 +126,13 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				foreach (CheckingProduction_Row checkingProductionRow in checkingProductionJobRow.CheckingProductionTable)
 				{
 					// Each checking-production row adds one name and one badge in the same order,
-					// so an employee entered twice on a job is listed twice.
-					listLibelle.Add(_employees.FirstOrDefault(delegate(Employee_Row e) { return e.EMP_ID.ToInt32(0) == checkingProductionRow.EMP_ID.ToInt32(0); }).FULL_NAME);
-					listBadge.Add(_employees.FirstOrDefault(delegate(Employee_Row e) { return e.EMP_ID.ToInt32(0) == checkingProductionRow.EMP_ID.ToInt32(0); }).EMP_BADGE_NUM.ToString());
+					// so an employee entered twice on a job is listed twice. A row whose employee
+					// is missing from the company table is skipped.
+					Employee_Row employee = _employees.FirstOrDefault(delegate(Employee_Row e) { return e.EMP_ID.ToInt32(0) == checkingProductionRow.EMP_ID.ToInt32(0); });
+					if (employee == null)
+						continue;
+					listLibelle.Add(employee.FULL_NAME);
+					listBadge.Add(employee.EMP_BADGE_NUM.ToString());
 				}
 				row.EMPLOYEES = string.Join(ValvoNia.UI.Const.rowDelimeter, listLibelle);
 
@@ -190,7 +194,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 		void dgvJobStarted_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
-			if (Form.dgvJobStarted.Columns[e.ColumnIndex].DataPropertyName == "EMPLOYEES" || Form.dgvJobStarted.Columns[e.ColumnIndex].DataPropertyName == "QUANTITY")
+			if (Form.dgvJobStarted.Columns[e.ColumnIndex].DataPropertyName == "QUANTITY")
 			{
 				// Matches the French text and the English translation of the new-production label,
 				// so the label shows in the column bound to EMPLOYEES but is blanked wherever that
