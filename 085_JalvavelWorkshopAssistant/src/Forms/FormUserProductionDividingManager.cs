@@ -151,6 +151,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             if (m_EmpNameList.Where(d => d.DURATION > 0).Count() > 1)
             {
                 m_ProcessingMonitorManDetailTable = ProcessingMonitorManDetail_Factory.GetEmptyTable(null);
+                var endTime = DateTime.Now;
                 foreach (var emp in m_EmpNameList.Where(d => d.DURATION > 0))
                 {
                     ProcessingMonitorManDetail_Row monitorManDetailRow;
@@ -159,9 +160,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     monitorManDetailRow.PMP_TYP = ProcessingCheckingProductionType.P.ToString();
                     monitorManDetailRow.PMP_DUR = emp.DURATION;
                     monitorManDetailRow.EMP_ID = emp.EMP_ID;
-                    // Each row gets its own DateTime.Now, so the end times of the rows can differ
-                    // slightly.
-                    monitorManDetailRow.PMP_DAT_END = DateTime.Now;
+                    // All rows share one end time, taken once before the loop.
+                    monitorManDetailRow.PMP_DAT_END = endTime;
                     // Durations are taken as seconds: the start is the shared end time minus the
                     // duration, e.g. 5400 gives a start 1 h 30 min before now.
                     monitorManDetailRow.PMP_DAT_STA = monitorManDetailRow.PMP_DAT_END.ToDateTime().AddSeconds(-emp.DURATION);
