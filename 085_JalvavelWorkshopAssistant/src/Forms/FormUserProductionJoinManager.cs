@@ -190,13 +190,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 List<string> employeeNames = new List<string>();
                 List<string> badges = new List<string>();
 
-                // One name and one badge per production row, in the same order. FirstOrDefault
-                // returns null for an employee missing from the company table, and reading
-                // FULL_NAME then throws.
+                // One name and one badge per production row, in the same order. A row whose
+                // employee is missing from the company table is skipped.
                 foreach (CheckingProduction_Row checkingProductionRow in jobRow.CheckingProductionTable)
                 {
-                    employeeNames.Add(employeeTable.FirstOrDefault(emp => emp.EMP_ID.ToInt32() == checkingProductionRow.EMP_ID.ToInt32()).FULL_NAME);
-                    badges.Add(employeeTable.FirstOrDefault(emp => emp.EMP_ID.ToInt32() == checkingProductionRow.EMP_ID.ToInt32()).EMP_BADGE_NUM.ToString());
+                    var employee = employeeTable.FirstOrDefault(emp => emp.EMP_ID.ToInt32() == checkingProductionRow.EMP_ID.ToInt32());
+                    if (employee == null)
+                        continue;
+                    employeeNames.Add(employee.FULL_NAME);
+                    badges.Add(employee.EMP_BADGE_NUM.ToString());
                 }
 
                 dataLine.EMPLOYEES = string.Join(", ", employeeNames);
