@@ -83,9 +83,9 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 dgcCheckbox.CheckValueChecked = true;
                 dgcCheckbox.CheckValueUnchecked = false;
                 dgcCheckbox.CheckState = CheckState.Unchecked;
-                // ThreeState is on, with separate images for the checked and unchecked states.
+                // ThreeState is off, with separate images for the checked and unchecked states.
                 // Checked maps to true and unchecked to false.
-                dgcCheckbox.ThreeState = true;
+                dgcCheckbox.ThreeState = false;
                 dgcCheckbox.ReadOnly = false;
                 // Editing is enabled so the checkbox can be toggled. It is enabled again at the
                 // end for the start column anyway.
@@ -118,7 +118,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             dgcCompilation.MinimumWidth = 220;
             dgvOperations.Columns.Add(dgcCompilation);
 
-            var comCommandText = "<empty>";
+            var comCommandText = "NULL";
 
             if (projectTable != null && projectTable.Count > 0)
             {
@@ -159,7 +159,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             //Add wsName column
             if (wsTable != null)
             {
-                var wsCommand = "xxxWS.WS_NAM AS PRG_WS_NAM, WS.WS_NAM AS OPR_WS_NAM FROM WS LEFT OUTER JOIN  WAC ON WS.WS_ID = WAC.WS_ID LEFT OUTER JOIN PROCESS ON WAC.PRC_ID = PROCESS.PRC_ID WHERE (WS.WS_ID = " + string.Join(",", wsTable.Select(p => p.WS_ID.ToString()).ToList()) + ") ORDER BY COMPANY.COM_NOM;";
+                var wsCommand = "xxxWS.WS_NAM AS PRG_WS_NAM, WS.WS_NAM AS OPR_WS_NAM FROM WS LEFT OUTER JOIN  WAC ON WS.WS_ID = WAC.WS_ID LEFT OUTER JOIN PROCESS ON WAC.PRC_ID = PROCESS.PRC_ID WHERE (WS.WS_ID IN (" + string.Join(",", wsTable.Select(p => p.WS_ID.ToString()).ToList()) + ")) ORDER BY WS.WS_NAM;";
                 dgcWsName = global::ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("PLANNED_WORKSTATION", "PLANNED_WORKSTATION", "PLANNED_WORKSTATION", wsCommand, wsTable, 0);
                 dgcWsName.DataPropertyName = "WsName";
                 dgcWsName.MinimumWidth = 150;
