@@ -355,9 +355,9 @@ namespace Jalvavel.WorkshopAssistant
                 {
                     if (replaceValue)
                     {
-                        // Replacing hours drops the days component, unlike the minutes and days
+                        // Replacing hours keeps the days component, like the minutes and days
                         // branches, which keep the other parts.
-                        timespan = new TimeSpan(0, chiffre, timespan.Minutes, timespan.Seconds);
+                        timespan = new TimeSpan(timespan.Days, chiffre, timespan.Minutes, timespan.Seconds);
                     }
                     else
                     {
@@ -474,8 +474,8 @@ namespace Jalvavel.WorkshopAssistant
                     continue;
                 }
 
-                // This toggles selection, so calling it twice for the same row deselects it.
-                row.Selected = !row.Selected;
+                // This selects the row; calling it twice for the same row keeps it selected.
+                row.Selected = true;
                 firstSelectedIndex = row.Index;
                 dgv.CurrentCell = row.Cells[0];
                 break;
