@@ -469,11 +469,13 @@ namespace Jalvavel.WorkshopAssistant.Labels
                         Log.WriteLog( LogEventType.Information, "Print GetRemainReportContext Ok" );
                       }
                       // When a subscriber is attached, its context replaces the locally built one,
-                      // and it always receives ProcessingBarLabel, which is null for plate labels.
+                      // and it receives the bar label, or the plate label when there is no bar label.
                       if ( RemainLabelReportContextRequired != null )
                       {
                         var reportContextRequiredEventArgs =
-                          new ReportContextRequiredEventArgs( labelResult.ProcessingBarLabel );
+                          new ReportContextRequiredEventArgs( labelResult.ProcessingBarLabel != null
+                            ? ( ProcessingEntityLabel )labelResult.ProcessingBarLabel
+                            : labelResult.ProcessingPlateLabel );
                         RemainLabelReportContextRequired.Invoke( reportContextRequiredEventArgs );
                         reportContextInfoRemains = reportContextRequiredEventArgs.ReportContext;
                       }
