@@ -166,7 +166,7 @@ namespace Jalvavel.WorkshopAssistant
                                 Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), Variables.AppName + Constants.LocalSettingsFilename)
                             );
                         }
-                        catch (IOException ex)
+                        catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                         {
                             System.Windows.Forms.MessageBox.Show(ex.Message);
                         }
