@@ -49,7 +49,7 @@ namespace Jalvavel.WorkshopAssistant
                 {
                     MessageBox.Show(@"La version d'exécution de .NET Framework " + e.GetType().FullName +
                                     @", s’est produite lors de l’initialisation. Le programme doit être fermé." + '\n' +
-                                    e.Message, App.Name, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                    e.Message, App != null ? App.Name : ModuleName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 finally
