@@ -117,7 +117,17 @@ namespace Jalvavel.WorkshopAssistant
 				return false;
 			}
 
-			if (DefMaskedChar(Mask) == false)
+			bool maskDefined;
+			try
+			{
+				maskDefined = DefMaskedChar(Mask);
+			}
+			catch (System.FormatException)
+			{
+				maskDefined = false;
+			}
+
+			if (maskDefined == false)
 			{
 				Text = "ERREUR: Invalid character in the mask !";
 				this.Enabled = false;
@@ -498,8 +508,9 @@ namespace Jalvavel.WorkshopAssistant
 		/// </summary>
 		protected override void OnDoubleClick(System.EventArgs e)
 		{
-			// A length of -1 selects the whole text.
-			base.Select(0, -1);
+			// Double-clicking selects the whole text.
+			base.SelectAll();
+			base.OnDoubleClick(e);
 		}
 
 
@@ -593,7 +604,7 @@ namespace Jalvavel.WorkshopAssistant
                         {
                             // The second argument of Select is a length, not an end index.
                             int gp_ = GetPosition(_Length - 1, false, false) + 1;
-                            Select(_NextPosition, gp_);
+                            Select(_NextPosition, gp_ - _NextPosition);
                         }
                         else
                         {
@@ -640,6 +651,10 @@ namespace Jalvavel.WorkshopAssistant
                             }
                             Text = Text.Remove(from2, to2 - from2).Insert(from2, text);
                             _NextPosition = GetPosition(from2, false, true);
+                            if (_NextPosition < 0)
+                            {
+                                _NextPosition = GetPosition(_Length - 1, false, false) + 1;
+                            }
 
                             SelectionStart = _NextPosition;
                         }
@@ -695,6 +710,10 @@ namespace Jalvavel.WorkshopAssistant
 				Text = Text.Insert(from, tmpStr);
 
 				_NextPosition = GetPosition(from, false, true);
+				if (_NextPosition < 0)
+				{
+					_NextPosition = GetPosition(_Length - 1, false, false) + 1;
+				}
 				SelectionStart = _NextPosition;
 
 			}
