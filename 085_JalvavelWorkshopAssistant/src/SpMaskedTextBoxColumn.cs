@@ -35,7 +35,7 @@ namespace Jalvavel.WorkshopAssistant
                 // Null is allowed as a template; any other cell type throws.
                 if (value != null)
                 {
-                    if (!value.GetType().IsAssignableFrom(typeof(SpMaskedTextBoxCell)))
+                    if (!typeof(SpMaskedTextBoxCell).IsAssignableFrom(value.GetType()))
                     {
                         throw new InvalidCastException("Must be a SpMaskedTextBoxCell");
                     }
