@@ -87,8 +87,8 @@ namespace Jalvavel.Cad.Graphics.Modeling
         {
             if (brep != null)
             {
-                // Vertices must be copied before edges, because the Edge constructor reads
-                // owner.Vertices to build its segment.
+                // Vertices are copied before edges, because edge indices refer to
+                // owner.Vertices.
                 if (brep.Vertices != null)
                 {
                     vertexList = new List<Point3D>();
@@ -103,11 +103,10 @@ namespace Jalvavel.Cad.Graphics.Modeling
                 {
                     edgeList = new List<Edge>();
 
-                    // Edges are rebuilt from their indices only. Each copy gets a straight Segment
-                    // between the copied vertices, not a clone of the source edge's Curve.
+                    // Each copy keeps the source edge's indices and a clone of its Curve.
                     foreach (var item in brep.Edges)
                     {
-                        edgeList.Add(new Edge(this, item.P0, item.P1));
+                        edgeList.Add(new Edge(this, item));
                     }
                 }
                 if (brep.Faces != null)
@@ -338,7 +337,7 @@ namespace Jalvavel.Cad.Graphics.Modeling
                 {
                     owner = brep;
 
-                    Surface = (ISurface)face.Surface.Clone();
+                    Surface = (ISurface)face.Surface?.Clone();
 
                     outerLoop = new Loop(owner, face.ExternalLoop);
                     if (face.InternalLoops != null)
