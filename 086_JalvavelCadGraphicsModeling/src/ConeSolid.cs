@@ -54,11 +54,11 @@ namespace Jalvavel.Cad.Graphics.Modeling
 			-BaseRadius / 2 + location.Y,
 			location.Z);
 		/// <summary>
-		/// Distance shifts only the X extent; with TopRadius 2, Distance 5, Height 10 at the
-		/// origin, Max is (6, 1, 10).
+		/// Distance shifts only the X extent; with BaseRadius 2, TopRadius 2, Distance 5, Height 10
+		/// at the origin, Max is (6, 1, 10).
 		/// </summary>
-		public override Point3D Max => new(TopRadius / 2 + location.X + Distance,
-			TopRadius / 2 + location.Y,
+		public override Point3D Max => new(Math.Max(BaseRadius / 2, TopRadius / 2 + Distance) + location.X,
+			Math.Max(BaseRadius, TopRadius) / 2 + location.Y,
 			Height + location.Z);
 		#endregion
 
