@@ -17,14 +17,14 @@ namespace Jalvavel.Cad.Graphics.Modeling
 		}
 		public override PrimitiveType Primitive => PrimitiveType.Sphere;
 		/// <summary>
-		/// The box is half the radius each way in all three axes; Radius 2 at (1, 1, 1) gives Min
-		/// (0, 0, 0) and Max (2, 2, 2).
+		/// The box is the full radius each way in all three axes; Radius 2 at (1, 1, 1) gives Min
+		/// (-1, -1, -1) and Max (3, 3, 3).
 		/// </summary>
-		public override Point3D Min => new(-Radius / 2 + location.X,
-			-Radius / 2 + location.Y,
-			-Radius / 2 + location.Z);
-		public override Point3D Max => new(Radius / 2 + location.X, Radius / 2 + location.Y,
-			Radius / 2 + location.Z);
+		public override Point3D Min => new(-Radius + location.X,
+			-Radius + location.Y,
+			-Radius + location.Z);
+		public override Point3D Max => new(Radius + location.X, Radius + location.Y,
+			Radius + location.Z);
 		#endregion
 
 		#region constructors
