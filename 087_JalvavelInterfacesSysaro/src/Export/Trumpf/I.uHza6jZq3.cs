@@ -378,6 +378,10 @@ namespace Jalvavel.Interfaces.Sysaro.Export.Trumpf
 		{
 			// The row is matched by project name and part name. When several rows match, only the
 			// first is used.
+			if (dtbl == null)
+			{
+				return null;
+			}
 			string filterExpression = string.Format(ResourceStrings.Get(5087), part.GetProject().Name, part.Name);
 			DataRow[] array = dtbl.Select(filterExpression);
 			if (array != null && array.Length != 0)
