@@ -186,9 +186,13 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.File
 
                         for (i = 1; i < rowColumns.Count; i++)
                         {
-                            // Ten fields are copied per row, so every CSV row must have at least
-                            // ten columns.
+                            // Ten fields are copied per row, so CSV rows with fewer than ten
+                            // columns are skipped.
                             string[] data = new string[10];
+                            if (rowColumns[i] == null || rowColumns[i].Count < data.Length)
+                            {
+                                continue;
+                            }
 
                             for (int j = 0; j < data.Length; j++)
                             {
@@ -211,6 +215,10 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.File
                                     TimeSpan value = TimeSpan.FromSeconds(1);
                                     dt = (dt.HasValue ? new DateTime?(dt.GetValueOrDefault() + value) : null);
                                 }
+                            }
+                            if (!dt.HasValue)
+                            {
+                                continue;
                             }
                             // With a filter set, only rows strictly later than it are kept; a row
                             // at exactly the filter time is skipped.
