@@ -277,10 +277,10 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.Import {
                                         }
                                     }
                                     catch (Exception ex) {
-                                        // A failed database update is only logged. Execution still
-                                        // continues to update LastPartImported, commit and archive
-                                        // the files.
+                                        // A failed database update is logged and rethrown, so
+                                        // LastPartImported, the commit and the archiving are skipped.
                                         Log.WriteLog(ex, $"Lignes de fiches : {dataSet.Feedback.Rows.Count}", Name, false);
+                                        throw;
                                     }
                                 }
                                 dataSet = null;
@@ -313,9 +313,11 @@ namespace Jalvavel.Interfaces.Sysaro.Feedback.Import {
                     }
                 }
                 catch (Exception ex) {
-                    // Every failure is logged and swallowed here. The Completed handler therefore
-                    // receives no error through e.Error.
+                    // Every failure is logged, stored in LastException and rethrown, so the
+                    // Completed handler receives it through e.Error.
+                    LastException = ex;
                     Log.WriteLog(ex, "", "", false);
+                    throw;
                 }
             }
         }
