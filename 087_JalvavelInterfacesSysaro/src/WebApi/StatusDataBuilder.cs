@@ -110,7 +110,7 @@ namespace Jalvavel.Interfaces.Sysaro.WebApi
                     if (rows == null || rows.Length == 0)
                         continue;
                     // A name given twice adds its project only once.
-                    if (bradavanPrj.Find(o => o.ComNam == prjName) == null)
+                    if (bradavanPrj.Find(o => o.ComNam == prjName.Trim()) == null)
                     {
                         ProjectDataClass p = new ProjectDataClass();
 
@@ -312,7 +312,8 @@ namespace Jalvavel.Interfaces.Sysaro.WebApi
                                     if (nbrMoyTotal > 0)
                                     {
                                         e.Parts_Produced = Math.Round(ei.Parts_count.ToDouble(0) * (nbrMoyEl / nbrMoyTotal), 2);// nombre elem
-                                        e.Weight_Produced = Math.Round(ei.Weight * (poidsMoyEl / poidsMoyTotal), 2);// poids
+                                        if (poidsMoyTotal > 0)
+                                            e.Weight_Produced = Math.Round(ei.Weight * (poidsMoyEl / poidsMoyTotal), 2);// poids
                                     }
                                     ei.Feedback.Add(e);
                                     // Reset the sums so the next group's ratio holds only its own
@@ -352,7 +353,8 @@ namespace Jalvavel.Interfaces.Sysaro.WebApi
                         if (nbrMoyTotal > 0)
                         {
                             e.Parts_Produced = Math.Round(ei.Parts_count.ToDouble(0) * (nbrMoyEl / nbrMoyTotal), 2);// nombre elem
-                            e.Weight_Produced = Math.Round(ei.Weight * (poidsMoyEl / poidsMoyTotal), 2);// poids
+                            if (poidsMoyTotal > 0)
+                                e.Weight_Produced = Math.Round(ei.Weight * (poidsMoyEl / poidsMoyTotal), 2);// poids
                         }
                         ei.Feedback.Add(e);
                     }
