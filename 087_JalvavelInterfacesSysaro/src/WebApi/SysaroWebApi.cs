@@ -101,7 +101,7 @@ namespace Jalvavel.Interfaces.Sysaro.WebApi
                 Log.WriteLog(LogEventType.Information, Settings.Default.SysaroLinkWebApi_state, "", "");
                 rc.MapHttpRoute(Settings.Default.SysaroController_name,
                     "{controller}/{action}/{cpyNam}/{project}/{status}",
-                    new { action = "ExportStatus", controller = Settings.Default.SysaroController_name });
+                    new { action = "ExportStatus", controller = Settings.Default.SysaroController_name, status = RouteParameter.Optional });
             }
         }
     }
@@ -265,7 +265,7 @@ namespace Jalvavel.Interfaces.Sysaro.WebApi
                 string select = string.Empty;
                 string escapedCpy = cpy.Replace("'", "''");
                 if (cpy.Left(1) == "*")
-                    select = string.Format("{0} Like '%{1}%'", Company_Constants.CPY_NAM, escapedCpy.Substring(1));
+                    select = string.Format("{0} Like '%{1}%'", Company_Constants.CPY_NAM, EscapeLikeValue(escapedCpy.Substring(1)));
                 else
                     select = string.Format("{0} = '{1}'", Company_Constants.CPY_NAM, escapedCpy);
 
@@ -287,6 +287,19 @@ namespace Jalvavel.Interfaces.Sysaro.WebApi
                 return false;
 
             return true;
+        }
+
+        private static string EscapeLikeValue(string value)
+        {
+            var sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '*' || c == '%' || c == '[' || c == ']')
+                    sb.Append('[').Append(c).Append(']');
+                else
+                    sb.Append(c);
+            }
+            return sb.ToString();
         }
     }
 
