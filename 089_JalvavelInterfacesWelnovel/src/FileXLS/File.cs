@@ -456,9 +456,10 @@ namespace Jalvavel.Interfaces.Welnovel.FileXLS
             PrcSetText("Create new data...");
             string camFileName = Path.Combine(Variables.TempDirectory, Variables.TempExportCamFileName);
             StringBuilder sb = new StringBuilder();
+            CCam c = null;
             try
             {
-                CCam c = new CCam(camFileName);
+                c = new CCam(camFileName);
                 c.SetPos(0L);
                 c.Open();
 
@@ -504,6 +505,7 @@ namespace Jalvavel.Interfaces.Welnovel.FileXLS
             }
             catch (Exception ex)
             {
+                if (c != null) c.CloseFile();
                 SetLogMessage(ex.Message);
                 Log.WriteLog(ex);
                 return false;
@@ -541,7 +543,7 @@ namespace Jalvavel.Interfaces.Welnovel.FileXLS
             sql.AppendLine("        CI.COM_NAM AS STC_NAM,");
             sql.AppendLine("        CI.COM_NAM AS STNAM,");
             sql.AppendLine("        CI.STY_ID AS STY_ID,");
-            sql.AppendLine("        D.CPN_ID AS STC_ID,");
+            sql.AppendLine("        CI.CPN_ID AS STC_ID,");
             sql.AppendLine("        CI.STD_ID AS STC_STD_ID,");
             sql.AppendLine("        CI.XCI_ID AS STC_XCI_ID,");
             sql.AppendLine("        CI2.PMA_ID AS PMA_ID,");
@@ -577,7 +579,7 @@ namespace Jalvavel.Interfaces.Welnovel.FileXLS
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "Request fail");
-                returnValue = null;
+                throw;
             }
             return returnValue;
         }
