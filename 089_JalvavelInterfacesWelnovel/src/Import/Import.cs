@@ -108,6 +108,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
       var tmpFichier = Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName);
       File.Delete(tmpFichier);
       var bradavanFileXlsMdb = new List<FileXLS.File>();
+      var openedFiles = new List<FileXLS.File>();
       try
       {
         // Cancellation is checked per file, after the log line, so a cancel takes effect before
@@ -133,6 +134,7 @@ namespace Jalvavel.Interfaces.Welnovel.Import
               hasConvert = false;
               continue;
             }
+            openedFiles.Add(fmdbm);
             if (!fmdbm.ReadStep1())
             {
               hasConvert = false;
@@ -143,8 +145,8 @@ namespace Jalvavel.Interfaces.Welnovel.Import
             // triggers the continue prompt.
             if (fmdbm.NumOfPartExcluded > 0)
               hasConvert = false;
-            // Only files with at least one converted part go on to step 2 and get their sheet
-            // closed in the finally block.
+            // Only files with at least one converted part go on to step 2; every loaded file gets
+            // its sheet closed in the finally block.
             if (fmdbm.NumOfPartConverted > 0)
             {
               bradavanFileXlsMdb.Add(fmdbm);
@@ -200,15 +202,18 @@ namespace Jalvavel.Interfaces.Welnovel.Import
       }
       catch (Exception ex)
       {
-        // Errors from the outer loop are only logged, so the worker ends normally and the
-        // temporary file may be missing or partly written.
+        // Errors from the outer loop are logged and passed on, so the worker ends with an error;
+        // the partial file is removed and a NullImportResult left, as on the other failed exits.
         bgwImport.AddLogMessage(ex);
+        File.Delete(tmpFichier);
+        linkImportResult = new NullImportResult();
+        throw;
       }
       finally
       {
         // Runs on every exit, including cancel and the early returns, so opened sheets are always
         // released and the log closed.
-        foreach (var fXSL in bradavanFileXlsMdb)
+        foreach (var fXSL in openedFiles)
           fXSL.CloseExcelSheet();
         bgwImport.EndLogMode();
         bgwImport.LogModeAutoClose = true;
