@@ -44,6 +44,7 @@ namespace ValvoNia.Single
             if (rotation == 255)
             {
                 rotation = (byte)Char_plain.IndexOf(' ');
+                if (rotation == 255) rotation = 0;
             }
             if (Y == 0)
             {
