@@ -28,13 +28,13 @@ public class LogoutHandler : IQueryHandler<LogoutQueryDto, LogoutResponseDto>
     /// </summary>
     public async Task<Result<LogoutResponseDto>> Handle(LogoutQueryDto request, CancellationToken cancellationToken)
     {
-        _logger.LogDebug("LogoutHandler.Handle called for user: {UserName}");
+        _logger.LogDebug("LogoutHandler.Handle called for user: {UserName}", _userContext.UserName);
 
         // A cancelled token yields a cancelled task instead of a failure result, so callers see an
         // OperationCanceledException.
         if (cancellationToken.IsCancellationRequested)
         {
-            _logger.LogWarning("LogoutHandler.Handle cancelled for user: {UserName}");
+            _logger.LogWarning("LogoutHandler.Handle cancelled for user: {UserName}", _userContext.UserName);
             return await Task.FromCanceled<Result<LogoutResponseDto>>(cancellationToken);
         }
 
