@@ -120,14 +120,16 @@ namespace Jalvavel.Interfaces.Solvivan
 
             private void BtnSelPathClick(object sender, EventArgs e)
             {
-                var folderBrowser = new FolderBrowserDialog();
-                // Opens on the folder saved in the options, not on unsaved text in the path box.
-                folderBrowser.SelectedPath = importOptions.FilePath;
-                if (folderBrowser.ShowDialog() == DialogResult.OK)
+                using (var folderBrowser = new FolderBrowserDialog())
                 {
-                    // Writing to the text box lets the binding carry the folder back into the
-                    // options.
-                    Form.tbPath.Text = folderBrowser.SelectedPath;
+                    // Opens on the folder saved in the options, not on unsaved text in the path box.
+                    folderBrowser.SelectedPath = importOptions.FilePath;
+                    if (folderBrowser.ShowDialog() == DialogResult.OK)
+                    {
+                        // Writing to the text box lets the binding carry the folder back into the
+                        // options.
+                        Form.tbPath.Text = folderBrowser.SelectedPath;
+                    }
                 }
             }
 
