@@ -192,48 +192,53 @@ namespace Jalvavel.Interfaces.Solvivan.JobImport
         /// <param name="pni">The business layer created from the file import.</param>
         /// <param name="linkUserId">Identifier of the user in whose name part creation is executed.</param>
         internal void ImportPni(ProductionNestingIntegration pni, int linkUserId)
-        {            
-            PniPartsImporterResult partImport = Commons.ImportParts(pni, options, this);           
-            if (partImport != null && partImport.Parts != null && partImport.Parts.Count > 0)
+        {
+            try
             {
-                List<ProjectEntity> bradavanParts = partImport.Parts;
-
-                // The parts import goes ahead when the file supplies 3D CAM data, or when a CAM
-                // file already exists in the temp directory.
-                bool importFile = partImport.Cam3D != null;
-                if (importFile || File.Exists(Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName)))
+                PniPartsImporterResult partImport = Commons.ImportParts(pni, options, this);           
+                if (partImport != null && partImport.Parts != null && partImport.Parts.Count > 0)
                 {
-                    int importedPart = PartImportHelper.ImportPartAndRefreshGeometries(this, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(LinkRow.LNK_ID, -1), doWorkEventArgs, partImport);
-                    if (CancellationPending)
+                    List<ProjectEntity> bradavanParts = partImport.Parts;
+
+                    // The parts import goes ahead when the file supplies 3D CAM data, or when a CAM
+                    // file already exists in the temp directory.
+                    bool importFile = partImport.Cam3D != null;
+                    if (importFile || File.Exists(Path.Combine(Variables.TempDirectory, Variables.TempImportCamFileName)))
                     {
-                        return;
-                    }
-                    // GUIDs are assigned only after at least one part was imported, because the
-                    // expansion looks up the parts in the database by name.
-                    if (Core.Base.Param.GestionGuid)
-                    {
-                        // GUID management case only, assign Guid to parts after having imported these parts
-                        if (importedPart > 0)
+                        int importedPart = PartImportHelper.ImportPartAndRefreshGeometries(this, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(LinkRow.LNK_ID, -1), doWorkEventArgs, partImport);
+                        if (CancellationPending)
                         {
-                            var parts = GenereteInternalGuids(pni, bradavanParts);
-                            if (parts != null)
+                            return;
+                        }
+                        // GUIDs are assigned only after at least one part was imported, because the
+                        // expansion looks up the parts in the database by name.
+                        if (Core.Base.Param.GestionGuid)
+                        {
+                            // GUID management case only, assign Guid to parts after having imported these parts
+                            if (importedPart > 0)
                             {
-                                bradavanParts = parts;
+                                var parts = GenereteInternalGuids(pni, bradavanParts);
+                                if (parts != null)
+                                {
+                                    bradavanParts = parts;
+                                }
                             }
                         }
-                    }
-                }    
-                // Nestings are imported even when the parts import was skipped, using the parts
-                // list as it stood before any GUID expansion.
-                ImportNestings(pni, bradavanParts, linkUserId);
+                    }    
+                    // Nestings are imported even when the parts import was skipped, using the parts
+                    // list as it stood before any GUID expansion.
+                    ImportNestings(pni, bradavanParts, linkUserId);
+                }
             }
-
-            // The pni is disposed here, so callers must not use it after ImportPni returns. When
-            // the cancellation check returns early, it is not disposed.
-            if (pni != null)
+            finally
             {
-                pni.Dispose();
-                pni = null;
+                // The pni is disposed here, so callers must not use it after ImportPni returns. It is
+                // also disposed when the import returns early or throws.
+                if (pni != null)
+                {
+                    pni.Dispose();
+                    pni = null;
+                }
             }
         }
 
@@ -714,9 +719,9 @@ namespace Jalvavel.Interfaces.Solvivan.JobImport
                     bgwImport = new BackGroundWorkerForm(false, false, false);
                     bgwImport.StartLogMode(false);
                     bgwImport.Text = "PNIEdition";
-                    // Cancellation is not enabled on this worker, so Cancel may not have any
-                    // effect in interactive mode.
-                    bgwImport.WorkerSupportsCancellation = false;
+                    // Cancellation is enabled on this worker, so Cancel can stop the import in
+                    // interactive mode.
+                    bgwImport.WorkerSupportsCancellation = true;
                     bgwImport.LogEnabled = true;
                     bgwImport.TradStatusText = false;
                     bgwImport.WorkerReportsProgress = true;
