@@ -90,7 +90,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
           args.MefId = mef[0].MEF_ID.ToInt32();
           args.Note2BarName = false;
           args.WithPreview = false;
-          args.ExportFilename = "PniExport.xml";
+          args.ExportFilename = "PniExport_" + Guid.NewGuid().ToString("N") + ".xml";
           args.ExportFolderPath = Path.GetTempPath();
           // The file path is built by hand with a backslash, so it must match the folder and file
           // name the exporter writes to.
@@ -116,6 +116,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
             // The file is read back and serialized again, so the client always receives the parsed
             // document, not the raw file.
             ProductionNestingIntegration pni = PniSerializer.Open(pniFileName, ref isValid);
+            try { File.Delete(pniFileName); } catch { }
             if (!isValid)
             {
               Log.WriteLog(LogEventType.ERROR, "Impossibile exportare l'mef -> " + this.mefName + " Riprovare più tardi", "", "");
