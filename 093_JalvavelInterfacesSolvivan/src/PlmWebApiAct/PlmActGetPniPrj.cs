@@ -78,14 +78,16 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                     args.BradavanPrjId.Add(prjId);
                     args.PartExportFormat = exportFormat;
                     // The export file is written to the temp folder and deleted below once it has
-                    // been read. If serialization throws first, the file is left behind.
+                    // been read, also when serialization throws.
                     args.ExportFolderPath = Path.GetTempPath();
 
                     // run PNI project exporter process
                     // get export files for project
                     PniPrjExporterResult result = exporter.Run(args);
-                    // An empty or missing result still returns true with no output set, so callers
-                    // cannot tell it from a successful export by the return value alone.
+                    // An empty or missing result is turned into an exception so that the catch
+                    // logs it and returns false.
+                    if (result == null || result.dctResult == null || !result.dctResult.ContainsKey(prjId))
+                        throw new Exception("No export result for project: " + prjName);
                     if (result != null && result.dctResult.Count > 0)
                     {
                         if (result.dctResult.ContainsKey(prjId))
@@ -95,39 +97,44 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                             // Open reports failure through the ref flag rather than by throwing,
                             // so the flag must be true before it is read. A false flag is turned
                             // into an exception so that the catch logs it and returns false.
-                            Jalvavel.Pni.ProductionNestingIntegration pni = Jalvavel.Pni.Serialization.PniSerializer.Open(result.dctResult[prjId], ref success);
-                            if (success)
+                            try
                             {
-
-                                // convert PNI data structure to xml notation (NOT success from above)
-                                Jalvavel.Pni.Serialization.PniSerializer pniSer = new Jalvavel.Pni.Serialization.PniSerializer();
-
-                                // Output slot 0 must be created before it is written. Reordering
-                                // this after the switch would write to a missing result.
-                                prcData.SetInitialOutParam(1); // set output parameters!!!
-                                PlmWebApiParam.ParamType t = exportType;
-                                switch (t)
+                                Jalvavel.Pni.ProductionNestingIntegration pni = Jalvavel.Pni.Serialization.PniSerializer.Open(result.dctResult[prjId], ref success);
+                                if (success)
                                 {
-                                    // The default label shares the BUS branch, so any unexpected
-                                    // type still produces escaped XML.
-                                    default:
-                                    case PlmWebApiParam.ParamType.EscapedString:
-                                        prcData.OutputResults[0].SetEscapedXmlString("PniPrj", pniSer.Serialize(pni));
-                                        break;
-                                    case PlmWebApiParam.ParamType.EncodedString:
-                                        prcData.OutputResults[0].SetEncoded("PniPrj", pniSer.Serialize(pni));
-                                        break;
-                                    case PlmWebApiParam.ParamType.MultiByte:
-                                        prcData.OutputResults[0].SetMultiByte("PniPrj", pniSer.Serialize(pni));
-                                        break;
-                                }
-                            }
-                            else
-                                throw new Exception();
 
-                            // delete temporary files
-                            if (File.Exists(result.dctResult[prjId]) == true)
-                                File.Delete(result.dctResult[prjId]);
+                                    // convert PNI data structure to xml notation (NOT success from above)
+                                    Jalvavel.Pni.Serialization.PniSerializer pniSer = new Jalvavel.Pni.Serialization.PniSerializer();
+
+                                    // Output slot 0 must be created before it is written. Reordering
+                                    // this after the switch would write to a missing result.
+                                    prcData.SetInitialOutParam(1); // set output parameters!!!
+                                    PlmWebApiParam.ParamType t = exportType;
+                                    switch (t)
+                                    {
+                                        // The default label shares the BUS branch, so any unexpected
+                                        // type still produces escaped XML.
+                                        default:
+                                        case PlmWebApiParam.ParamType.EscapedString:
+                                            prcData.OutputResults[0].SetEscapedXmlString("PniPrj", pniSer.Serialize(pni));
+                                            break;
+                                        case PlmWebApiParam.ParamType.EncodedString:
+                                            prcData.OutputResults[0].SetEncoded("PniPrj", pniSer.Serialize(pni));
+                                            break;
+                                        case PlmWebApiParam.ParamType.MultiByte:
+                                            prcData.OutputResults[0].SetMultiByte("PniPrj", pniSer.Serialize(pni));
+                                            break;
+                                    }
+                                }
+                                else
+                                    throw new Exception();
+                            }
+                            finally
+                            {
+                                // delete temporary files
+                                if (File.Exists(result.dctResult[prjId]) == true)
+                                    File.Delete(result.dctResult[prjId]);
+                            }
                         }
                     }
                 }
