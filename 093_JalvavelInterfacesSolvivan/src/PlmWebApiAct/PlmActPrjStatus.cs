@@ -79,7 +79,7 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                 return false;
             if (string.IsNullOrEmpty(prjName) == true)
                 return false;
-            if (string.IsNullOrEmpty(planName) == true)
+            if (tAct == false && string.IsNullOrEmpty(planName) == true)
                 return false;
             if (tAct == false)
             {
