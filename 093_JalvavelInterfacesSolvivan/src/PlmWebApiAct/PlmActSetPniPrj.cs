@@ -6,6 +6,7 @@ using Jalvavel.Processes.Plm;
 using Jalvavel.Processes.Plm.Pni;
 using Jalvavel.Processes.Plm.WebApiTools.MultiCommand;
 using System;
+using System.Linq;
 
 namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
 {
@@ -89,6 +90,9 @@ namespace Jalvavel.Interfaces.Solvivan.PlmWebApiAct
                     }
                 }
             }
+
+            if (!abortProcedure && !pniObj.OrderParts.Any())
+                abortProcedure = true;
 
             if (!abortProcedure)
             {
