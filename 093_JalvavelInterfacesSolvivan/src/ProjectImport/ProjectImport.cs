@@ -201,12 +201,13 @@ namespace Jalvavel.Interfaces.Solvivan.ProjectImport
                 for (Int32 i = 0; i < filePath.Length; i++)
                 {
                     if (CancellationPending) return;
+                    Jalvavel.Pni.ProductionNestingIntegration projInfo = null;
                     try
                     {
                         Boolean unused = false;
                         AddLogMessage("");
                         AddLogMessage(String.Format(TradWordStatic.CurrentFile, TradWordStatic.ProjectV3, filePath[i]));
-                        Jalvavel.Pni.ProductionNestingIntegration projInfo = PniSerializer.Open(filePath[i], ref unused);
+                        projInfo = PniSerializer.Open(filePath[i], ref unused);
                         // Clearing the CNC parts before the import removes machined parts from
                         // this project only; the options object itself is left unchanged.
                         if (options.IgnoreCNCPart)
@@ -223,8 +224,8 @@ namespace Jalvavel.Interfaces.Solvivan.ProjectImport
                             importResult.Cam3D.AddRange(result.Cam3D);
                         }
 
-                        // The opened project is disposed on success only; if an exception is
-                        // thrown earlier, the catch below does not dispose it.
+                        // The opened project is disposed here on success; if an exception is
+                        // thrown earlier, the catch below disposes it.
                         if (projInfo != null)
                         {
                             projInfo.Dispose();
@@ -254,6 +255,11 @@ namespace Jalvavel.Interfaces.Solvivan.ProjectImport
                     }
                     catch (Exception eW)
                     {
+                        if (projInfo != null)
+                        {
+                            projInfo.Dispose();
+                            projInfo = null;
+                        }
                         AddLogMessage(eW);
                         AddLogMessage(TradWordStatic.ImportError);
                         LogModeAutoClose = false;
@@ -398,6 +404,7 @@ namespace Jalvavel.Interfaces.Solvivan.ProjectImport
                 throw new ProtectException();
             }
             this.filePath = filePath;
+            importResult = null;
             // In the UI execution mode the import runs on a background worker form that is created
             // once and reused for later runs; in other modes it runs synchronously on the calling
             // thread.
