@@ -159,15 +159,17 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
         /// <param name="e">イベント引数</param>
         private void BtnSelPathClick(object sender, EventArgs e)
         {
-            var folderDlg = new FolderBrowserDialog();
-            // The browser opens at the current export path when there is one.
-            folderDlg.SelectedPath = this.exportOptions.FilePath;
-
-            if (folderDlg.ShowDialog() == DialogResult.OK)
+            using (var folderDlg = new FolderBrowserDialog())
             {
-                // The text box is written rather than the options object, so the binding carries
-                // the folder into FilePath.
-                this.Form.tbPath.Text = folderDlg.SelectedPath;
+                // The browser opens at the current export path when there is one.
+                folderDlg.SelectedPath = this.exportOptions.FilePath;
+
+                if (folderDlg.ShowDialog() == DialogResult.OK)
+                {
+                    // The text box is written rather than the options object, so the binding carries
+                    // the folder into FilePath.
+                    this.Form.tbPath.Text = folderDlg.SelectedPath;
+                }
             }
         }
 
