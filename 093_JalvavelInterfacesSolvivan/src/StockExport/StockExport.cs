@@ -73,7 +73,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
         public void Run(ILinkData linkData, IExportThreadingManager exportThreading, string exportFolderPath, ILinkExportParameters parameters)
         {
             // The wait cursor is reset in finally. Any exception reaching the outer catch is
-            // swallowed, so the caller never learns that the export failed.
+            // shown to the user and not passed on.
             Application.UseWaitCursor = true;
             // This must be stored before ExportPniOfMef runs, because it picks the temporary
             // folder and file name from it.
@@ -226,9 +226,10 @@ namespace Jalvavel.Interfaces.Solvivan.StockExport
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 Application.UseWaitCursor = false;
+                ElnoRa.MessageBox.Show(ex);
             }
             finally
             {
