@@ -245,7 +245,7 @@ namespace Jalvavel.Interfaces.Solvivan.StockImport
       this.iiPortNum.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.stockImportOptionsBindingSource, "ПортПЛК", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
       this.iiPortNum.Location = new System.Drawing.Point(123, 74);
       this.iiPortNum.LockUpdateCheckedObject = true;
-      this.iiPortNum.MaxValue = 65565;
+      this.iiPortNum.MaxValue = 65535;
       this.iiPortNum.MinValue = 1;
       this.iiPortNum.Name = "iiPortNum";
       this.iiPortNum.ShowUpDown = true;
