@@ -102,10 +102,11 @@ namespace Jalvavel.Interfaces.Solvivan.Utilities
                 }
 
                 // Feedback is recorded for both success and failure, with a null message on
-                // success. An HTTP error still makes the method return true; only thrown
-                // exceptions return false.
+                // success. An HTTP error or a thrown exception makes the method return false.
                 Link_Web_Data_Helper.CreateWebDataFeedback(serializedData,
                     exceptionMsg, wpc.LastStatusCode, callingParam, 9, 2, 0, 0, false);
+                if (wpc.LastStatusCode != 200)
+                    return false;
             }
             catch (Exception ex)
             {
