@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Jalvavel.Interfaces.ZalleDex.File
 {
@@ -64,11 +65,11 @@ namespace Jalvavel.Interfaces.ZalleDex.File
             // the same three parts. With fewer than three parts, the indexing below throws
             // IndexOutOfRangeException.
             var profileSize = profileName.Substring(1, profileName.Length - 1).Split(new char[] { '*', 'X', 'x' }); //retrait du caractère L en début de chaine
-            // TryParse uses the current culture. A part that does not parse leaves its value at 0
+            // TryParse uses the invariant culture. A part that does not parse leaves its value at 0
             // and raises no error.
-            double.TryParse(profileSize[0], out webHeight);
-            double.TryParse(profileSize[1], out flangeHeight);
-            double.TryParse(profileSize[2], out thickness);
+            double.TryParse(profileSize[0], NumberStyles.Float, CultureInfo.InvariantCulture, out webHeight);
+            double.TryParse(profileSize[1], NumberStyles.Float, CultureInfo.InvariantCulture, out flangeHeight);
+            double.TryParse(profileSize[2], NumberStyles.Float, CultureInfo.InvariantCulture, out thickness);
         }
     }
 }
