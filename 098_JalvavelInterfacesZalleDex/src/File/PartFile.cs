@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -136,9 +137,9 @@ namespace Jalvavel.Interfaces.ZalleDex.File
                         }
 
                         // Checked before 'P' and before operations, so any line containing 'M'
-                        // anywhere is taken as a length line, including operation lines that carry
-                        // a face code.
-                        if (line.Contains('M'))
+                        // anywhere, other than a marking, is taken as a length line, including
+                        // drilling lines that carry a face code.
+                        if (line.Contains('M') && Tooling.GetToolingType(line, previousTooling) != ToolingType.Marking)
                         {
                             #region Reset Outillage
                             previousTooling = null;
@@ -152,12 +153,12 @@ namespace Jalvavel.Interfaces.ZalleDex.File
 
                             // A failed parse sets lengthValue to 0; it is not left at its previous
                             // value.
-                            double.TryParse(prefixList['X'], out lengthValue);
+                            double.TryParse(prefixList['X'], NumberStyles.Float, CultureInfo.InvariantCulture, out lengthValue);
 
                             continue;
                         }
 
-                        if (line.Contains('P'))
+                        if (line.Contains('P') && Tooling.GetToolingType(line, previousTooling) != ToolingType.Marking)
                         {
                             #region Reset Outillage
                             previousTooling = null;
@@ -173,9 +174,9 @@ namespace Jalvavel.Interfaces.ZalleDex.File
 
                             double XValue, EValue, YValue;
 
-                            double.TryParse(prefixList['X'], out XValue);
-                            double.TryParse(prefixList['Y'], out YValue);
-                            double.TryParse(prefixList['E'], out EValue);
+                            double.TryParse(prefixList['X'], NumberStyles.Float, CultureInfo.InvariantCulture, out XValue);
+                            double.TryParse(prefixList['Y'], NumberStyles.Float, CultureInfo.InvariantCulture, out YValue);
+                            double.TryParse(prefixList['E'], NumberStyles.Float, CultureInfo.InvariantCulture, out EValue);
 
                             // X and Y of a 'P' line are scaled by 10, e.g. X120 gives a length of
                             // 1200, while E is used unscaled; this overrides any earlier 'M'
