@@ -87,9 +87,9 @@ namespace Jalvavel.Interfaces.ZalleDex.Import
 
                 FileHelper.ToCam(partFile).Ecrire_Entite_In_File(tempFileName, true);
 
-                // For 4 files this gives 0, 25, 50 and 75. The value is computed before k is
-                // incremented, so the loop never reports 100.
-                progressPercentageReal = (int)((double)k * 100.0 / filePath.Length);
+                // For 4 files this gives 25, 50, 75 and 100. The current file is counted as
+                // completed, so the last file reports 100.
+                progressPercentageReal = (int)((double)(k + 1) * 100.0 / filePath.Length);
 
                 // Progress is only reported when the whole percentage changes, which avoids
                 // repeated identical updates.
