@@ -350,15 +350,10 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
 
                     this.feedbacks.Feedback.AddFeedbackRow(row);
 
-                    // Keeps the greatest begin time seen. This method is only called with
-                    // poolConnectionFlavors false, so the stored value is a begin time, while the
-                    // query filters on end time. Reports whose end time is on or after that begin
-                    // time are read again on the next run.
-                    if (lastPartImported == null || lastPartImported.Value < workReport.BeginTimestamp)
+                    // Keeps the greatest end time seen, which is the value the query filters on.
+                    if (lastPartImported == null || lastPartImported.Value < endTimestamp)
                     {
-                        lastPartImported = poolConnectionFlavors
-                            ? endTimestamp
-                            : workReport.BeginTimestamp;
+                        lastPartImported = endTimestamp;
                     }
                 }
 
@@ -375,7 +370,7 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
                             string errors = "";
                             // Any result other than Ok is turned into an exception, so save errors
                             // go to the same log path as other failures. The exception is caught
-                            // here and the run continues to save the options and commit.
+                            // here and the run ends without saving the options or committing.
                             if (this.feedbacks.UpdateDB(ref errors, ConnexionManager.PlmMain) != UpdateError.None)
                             {
                                 throw new Exception(errors);
@@ -385,6 +380,8 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
                         {
                             this.LastException = ex;
                             Log.WriteLog(ex, string.Format("Update Feedbacks ({0} rows)", this.feedbacks.Feedback.Rows.Count), this.Name, false);
+                            this.feedbacks = null;
+                            return;
                         }
                     }
 
@@ -884,10 +881,10 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
         }
 
         /// <summary>
-        /// Returns at most limit reports, oldest end time first, that ended at or after lastImport
+        /// Returns at most limit reports, oldest end time first, that ended after lastImport
         /// and not in the future. A null lastImport binds SQL NULL, the comparison is then never
         /// true, and no rows come back. Reports ending in the same instant as the resume point are
-        /// read again.
+        /// not read again.
         /// </summary>
         private List<CutliteWorkReportRecord> getCutliteWorkReportRecords(NpgsqlConnection connection, DateTime? lastImport, int limit = 5000)
         {
@@ -912,7 +909,7 @@ namespace Jalvavel.Interfaces.Feedback.Cutlite.Import
                                         wr.""ExecutionTime""
                                     FROM _workreports wr
                                     WHERE wr.""EndTimestamp"" IS NOT NULL
-                                        AND wr.""EndTimestamp"" >= @LastImport
+                                        AND wr.""EndTimestamp"" > @LastImport
                                         AND wr.""EndTimestamp"" <= NOW()
                                     ORDER BY wr.""EndTimestamp"" ASC
                                     LIMIT @Limit;
