@@ -74,10 +74,10 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
 			bloc.NumbersOfBarsRequired = lines[idx++].ToInt32(0);
 			bloc.ProfileType = lines[idx++].ToTrimmedString();
 			bloc.ProgarlaVel = lines[idx++].ToTrimmedString();
-			// The '.' is swapped for ',' before Convert.ToSingle, which uses the current culture.
-			// The value therefore only parses as intended where ',' is the decimal separator.
+			// The ',' is swapped for '.' before Convert.ToSingle, which uses the invariant culture.
+			// The value therefore parses the same whatever the current culture is.
 			// Unlike the optional floats below, a bad value here throws.
-			bloc.LengthNestedBar = Convert.ToSingle(lines[idx++].Replace(".", ","));
+			bloc.LengthNestedBar = Convert.ToSingle(lines[idx++].Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 			bloc.ProfileHeight = DstvPlusFile.GetOptionalFloat(lines, idx++);
 			bloc.FlangeHeight = DstvPlusFile.GetOptionalFloat(lines, idx++);
 			bloc.FlangeThickness = DstvPlusFile.GetOptionalFloat(lines, idx++);
