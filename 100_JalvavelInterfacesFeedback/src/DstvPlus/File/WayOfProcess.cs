@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
 {
@@ -35,10 +36,10 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
                     catch { }
                     try
                     {
-                        // Points are turned into commas before conversion, so the result depends
-                        // on the current culture's decimal separator.
-                        block.MinimumFrontPiece = Convert.ToSingle(fields[1].Replace(".", ","));
-                        block.MinimumEndPiece = Convert.ToSingle(fields[2].Replace(".", ","));
+                        // Commas are turned into points before conversion, and the invariant
+                        // culture is used, so the result does not depend on the current culture.
+                        block.MinimumFrontPiece = Convert.ToSingle(fields[1].Replace(",", "."), CultureInfo.InvariantCulture);
+                        block.MinimumEndPiece = Convert.ToSingle(fields[2].Replace(",", "."), CultureInfo.InvariantCulture);
                     }
                     catch { }
                     try
