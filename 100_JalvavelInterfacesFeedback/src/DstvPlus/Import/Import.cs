@@ -382,14 +382,15 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.Import
                       string resultMessage = "";
 
                       // The save gets a 30 second timeout. A failed update is turned into an
-                      // exception that is only logged, so the file is still archived below and its
-                      // rows are not retried.
+                      // exception that is logged, and the file is then left unarchived so its
+                      // rows are retried in a later run.
                       if (_feedbacks.UpdateDB(ref resultMessage, null, 30) != UpdateError.None)
                         throw new Exception(resultMessage);
                     }
                     catch (Exception e)
                     {
                       Log.WriteLog(e, $"Fehler bei Datenbankkommunikation mit Anzahl der Datenzeilen = {_feedbacks.Feedback.Rows.Count}", Name, false);
+                      continue;
                     }
                   }
                   _feedbacks = null;
