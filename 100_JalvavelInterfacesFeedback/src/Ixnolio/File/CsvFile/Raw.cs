@@ -460,7 +460,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.File.CsvFile
 
 			// The date filter compares the time stamp against midnight of the given day, so every
 			// row from that day onward is returned.
-			string requestTimeStamp = "SELECT *, " + string.Format("'{0}'", TimeStampColumnName.ToString()) + " AS ORDERFIELD FROM " + TableName + " WHERE " + TimeStampColumnName + ">='" + dt.ToString("yyyy-MM-dd") + "' ORDER BY ORDERFIELD DESC";
+			string requestTimeStamp = "SELECT *, " + string.Format("{0}", TimeStampColumnName.ToString()) + " AS ORDERFIELD FROM " + TableName + " WHERE " + TimeStampColumnName + ">='" + dt.ToString("yyyy-MM-dd") + "' ORDER BY ORDERFIELD DESC";
 
 			DbDataReader reader = null;
 
@@ -576,35 +576,36 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.File.CsvFile
 			// the column list, so the names and the values stay aligned.
 			string request = "INSERT INTO " + TableName + " (" + Join(", ", columnNames) + ") VALUES (" + Join(", ", columnNames.Select(x => "@" + x)) + ")";
 
-			System.Data.Common.DbCommand command = customConnection.GetCommand(request);
-
-			foreach (KeyValuePair<string, object> kvp in values)
+			using (System.Data.Common.DbCommand command = customConnection.GetCommand(request))
 			{
-				string parameterName = "@" + kvp.Key;
+				foreach (KeyValuePair<string, object> kvp in values)
+				{
+					string parameterName = "@" + kvp.Key;
 
-				// Only string, int and DateTime values are mapped. Any other type, including a
-				// null value, throws.
-				if (kvp.Value is string)
-				{
-					customConnection.AddStringParameter(command, parameterName, (string)kvp.Value);
+					// Only string, int and DateTime values are mapped. Any other type, including a
+					// null value, throws.
+					if (kvp.Value is string)
+					{
+						customConnection.AddStringParameter(command, parameterName, (string)kvp.Value);
+					}
+					else if (kvp.Value is int)
+					{
+						customConnection.AddIntParameter(command, parameterName, (int)kvp.Value);
+					}
+					else if (kvp.Value is DateTime)
+					{
+						customConnection.AddDateTimeParameter(command, parameterName, (DateTime)kvp.Value);
+					}
+					else
+					{
+						throw new InvalidOperationException();
+					}
 				}
-				else if (kvp.Value is int)
-				{
-					customConnection.AddIntParameter(command, parameterName, (int)kvp.Value);
-				}
-				else if (kvp.Value is DateTime)
-				{
-					customConnection.AddDateTimeParameter(command, parameterName, (DateTime)kvp.Value);
-				}
-				else
-				{
-					throw new InvalidOperationException();
-				}
+
+				int t = command.ExecuteNonQuery();
+
+				return t;
 			}
-
-			int t = command.ExecuteNonQuery();
-
-			return t;
 		}
 
 		#endregion
