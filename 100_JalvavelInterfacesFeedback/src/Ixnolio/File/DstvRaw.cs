@@ -134,7 +134,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.File {
                 case ProfileColumnName:
                     return raw.ProfileName;
                 case ProfileCategoryColumnName:
-                    return raw.ProfileCategory;
+                    return ((char) raw.ProfileCategory).ToString();
                 case MaterialColumnName:
                     return raw.MaterialName;
                 case LengthColumnName:
@@ -328,26 +328,40 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.File {
             var columns = Enumerable.ToArray(parameters.Keys);
             string cmd = "INSERT INTO " + TableName + " (" + string.Join(", ", columns) + ") VALUES (" + string.Join(", ", Enumerable.Select(columns, column => "@" + column)) + ");";
 
-            DbCommand command = customConnection.GetCommand(cmd);
-            foreach(var parameter in parameters) {
-                var parameterName = "@" + parameter.Key;
-                // Parameter types are picked from the runtime value; a null value matches no
-                // branch and ends in InvalidOperationException.
-                if(parameter.Value is string)
-                    customConnection.AddStringParameter(command, parameterName, (string) parameter.Value);
-                else if(parameter.Value is int)
-                    customConnection.AddIntParameter(command, parameterName, (int) parameter.Value);
-                else if(parameter.Value is DateTime)
-                    customConnection.AddDateTimeParameter(command, parameterName, (DateTime) parameter.Value);
-                else if(parameter.Value is double)
-                    customConnection.AddDoubleParameter(command, parameterName, (double) parameter.Value);
-                else if(parameter.Value is Job)
-                    customConnection.AddParameter(command, parameterName, DbType.Xml, Job.Serialize((Job) parameter.Value));
-                else
-                    throw new InvalidOperationException();
-            }
+            using(DbCommand command = customConnection.GetCommand(cmd)) {
+                foreach(var parameter in parameters) {
+                    var parameterName = "@" + parameter.Key;
+                    // Parameter types are picked from the runtime value; a null value is sent as
+                    // DBNull typed from its column.
+                    if(parameter.Value == null)
+                        customConnection.AddParameter(command, parameterName, GetDbTypeForSqlType(Columns[parameter.Key]), DBNull.Value);
+                    else if(parameter.Value is string)
+                        customConnection.AddStringParameter(command, parameterName, (string) parameter.Value);
+                    else if(parameter.Value is int)
+                        customConnection.AddIntParameter(command, parameterName, (int) parameter.Value);
+                    else if(parameter.Value is DateTime)
+                        customConnection.AddDateTimeParameter(command, parameterName, (DateTime) parameter.Value);
+                    else if(parameter.Value is double)
+                        customConnection.AddDoubleParameter(command, parameterName, (double) parameter.Value);
+                    else if(parameter.Value is Job)
+                        customConnection.AddParameter(command, parameterName, DbType.Xml, Job.Serialize((Job) parameter.Value));
+                    else
+                        throw new InvalidOperationException();
+                }
 
-            return command.ExecuteNonQuery();
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        private static DbType GetDbTypeForSqlType(string sqlType) {
+            var type = GetTypeForSqlType(sqlType);
+            if(type == typeof(DateTime))
+                return DbType.DateTime2;
+            if(type == typeof(int))
+                return DbType.Int32;
+            if(type == typeof(double))
+                return DbType.Double;
+            return DbType.String;
         }
 
         /// <summary>
