@@ -74,14 +74,14 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.Import
         public int CompareTo(FileDate other)
         {
             if (other == null)
-                other = new FileDate();
+                return 1;
             return DateTime.Compare(ToDateTime(), other.ToDateTime());
         }
 
         public bool Equals(FileDate other)
         {
             if (other == null)
-                other = new FileDate();
+                return false;
             return DateTime.Equals(ToDateTime(), other.ToDateTime());
         }
 
