@@ -26,7 +26,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.Import
         private LastImportData lastPartImported = null;
         private string workstationName = DefaultWorkstationName;
         private string dataBaseName;
-        private DstvOptions dstvOptions;
+        private DstvOptions dstvOptions = new DstvOptions();
         private bool useTimeFile;
         /// <summary>
         /// Starts as an empty string rather than null, so it can be used as a string without a null
