@@ -47,8 +47,8 @@ namespace Jalvavel.Interfaces.Mivifen.Import
                 bhDataElement.RenameFileAsResult(RenameFileFlag.ThisMachineButNoDataToProcess);
                 return false;
             }
-            // A valid line from another machine is left in place for that machine.
-            if (flag && !bhDataElement.MachineIdIsTheSame(_bhNestCncCode))
+            // A line that did not parse or that belongs to another machine is left in place.
+            if (!flag || !bhDataElement.MachineIdIsTheSame(_bhNestCncCode))
             {
                 return false;
             }
