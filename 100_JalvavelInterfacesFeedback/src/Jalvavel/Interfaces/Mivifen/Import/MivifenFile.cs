@@ -158,8 +158,16 @@ namespace Jalvavel.Interfaces.Mivifen.Import
                         i++;
                     }
 
-                    // A bar still open at the end of the file is added only if an end line already
-                    // added it.
+                    // In plate nesting, a bar still open at the end of the file is closed as when
+                    // a new header arrives; in bar mode it is added only if an end line added it.
+                    if (isPlateNesting && prodBar != null)
+                    {
+                        if (prodBar.Parts.Count > 0)
+                            prodBar.GUID = prodBar.Parts[0].PartName.Replace("R", "B");
+
+                        prodBar.EndDateTime = prodBar.StartDateTime.AddMinutes(1);
+                        prodbars.Add(prodBar);
+                    }
                     MivifenFile res = new MivifenFile(filePath, prodbars, isPlateNesting);
                     res.CheckProdBars();
                     return res;
