@@ -61,7 +61,7 @@ namespace Jalvavel.Interfaces.Mivifen.Import
 
                 // The first column carries the date, and only the time of day of column 6 is added
                 // to it, so the end time comes from column 6.
-                EndDateTime = EndDateTime.Add(timestamp.TimeOfDay);
+                EndDateTime = EndDateTime.Date.Add(timestamp.TimeOfDay);
 
                 EndTime = EndDateTime.Hour * 10000 + EndDateTime.Minute * 100 + EndDateTime.Second;
 
@@ -100,9 +100,10 @@ namespace Jalvavel.Interfaces.Mivifen.Import
                     n++;
                     n++;
                     n++;
-                    // Reads the current column without advancing, then the two increments skip it
-                    // and the next column, so Cast comes from index 21.
-                    Rmt13 = float.Parse(strings[n]);
+                    // Reads index 24 without advancing, or leaves Rmt13 at zero when the line stops
+                    // before it; the two increments then skip it and the next column, so Cast comes
+                    // from index 26.
+                    Rmt13 = strings.Count() > n ? float.Parse(strings[n]) : 0;
                     n++;
                     n++;
                     if (strings.Count() >= 27)
