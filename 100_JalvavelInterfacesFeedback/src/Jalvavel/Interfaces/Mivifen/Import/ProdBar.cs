@@ -193,8 +193,8 @@ namespace Jalvavel.Interfaces.Mivifen.Import
         {
             string[] values = line.Split(';');
             Parts = new List<Part>();
-            // At least 12 fields are needed; fields 3, 7 and 10 are skipped.
-            if (values.Count() >= 12)
+            // At least 13 fields are needed; fields 3, 7 and 11 are skipped.
+            if (values.Count() >= 13)
             {
                 try
                 {
