@@ -586,7 +586,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 					catch (Exception ex)
 					{
 						Log.WriteLog(LogEventType.Information, "Copy temp " + stTmpLinkDataFile + Environment.NewLine + ex.Message, this.Name);
-						return;
+						continue;
 					}
 					#endregion
 
@@ -854,6 +854,7 @@ namespace Jalvavel.Interfaces.Feedback.Mivifen
 									catch (Exception exUpdate)
 									{
 										Log.WriteLog(exUpdate, string.Format("Updating {0} rows", oFeedback.Feedback.Rows.Count), this.Name);
+										throw;
 									}
 								}
 								this.m_feedbacks = null;
