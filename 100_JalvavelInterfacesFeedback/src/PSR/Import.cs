@@ -116,6 +116,7 @@ namespace Jalvavel.Interfaces.Feedback.PSR
                 return;
             }
 
+            this.LastException = null;
             try
             {
                 using (PsrImporter psrImporter = new PsrImporter())
@@ -172,9 +173,10 @@ namespace Jalvavel.Interfaces.Feedback.PSR
             }
             catch (Exception e)
             {
-                // Any failure inside the import or a move is logged and swallowed; files already
-                // moved stay moved and the rest stay in place.
+                // Any failure inside the import or a move is logged and kept in LastException; files
+                // already moved stay moved and the rest stay in place.
                 ValvoNia.Base.Log.WriteLog(e, "", "", false);
+                this.LastException = e;
             }
 
         }
