@@ -149,10 +149,10 @@ namespace Jalvavel.Interfaces.Feedback.Python.File
         {
             DateTime dateTime;
 
-            // "hh" is the 12-hour hour. Without the "a" designator, an afternoon time such as
-            // 14:00 does not match either format and yields null. The row then falls back to the
+            // "HH" is the 24-hour hour, so an afternoon time such as 14:00 matches the first
+            // format. A value matching neither format yields null. The row then falls back to the
             // inferred timestamp.
-            if (DateTime.TryParseExact(value, new String[] { "dd/MM/yyyy hh:mm:ss", "dd/MM/yyyy hh:mm:ss a" }, CultureInfo.CreateSpecificCulture("fr-FR"), DateTimeStyles.None, out dateTime))
+            if (DateTime.TryParseExact(value, new String[] { "dd/MM/yyyy HH:mm:ss", "dd/MM/yyyy hh:mm:ss a" }, CultureInfo.CreateSpecificCulture("fr-FR"), DateTimeStyles.None, out dateTime))
             {
                 return dateTime;
             }
@@ -354,31 +354,37 @@ namespace Jalvavel.Interfaces.Feedback.Python.File
             sql = @"INSERT INTO PYTHON(" + String.Join(" ,", parameterNameArray) + @") VALUES(@" + String.Join(" ,@", parameterNameArray) + @")";
 
             command = customConnection.GetCommand(sql);
-
-            foreach (KeyValuePair<String, Object> parameter in parameterList)
+            try
             {
-                String parameterName = "@" + parameter.Key;
-                // Only String, Int32 and DateTime values are bound. Any other type throws. A null
-                // value is not a String under "is", so a null data value also throws.
-                if (parameter.Value is String)
+                foreach (KeyValuePair<String, Object> parameter in parameterList)
                 {
-                    customConnection.AddStringParameter(command, parameterName, (String)parameter.Value);
+                    String parameterName = "@" + parameter.Key;
+                    // Only String, Int32 and DateTime values are bound. Any other type throws. A null
+                    // value is not a String under "is", so a null data value also throws.
+                    if (parameter.Value is String)
+                    {
+                        customConnection.AddStringParameter(command, parameterName, (String)parameter.Value);
+                    }
+                    else if (parameter.Value is Int32)
+                    {
+                        customConnection.AddIntParameter(command, parameterName, (Int32)parameter.Value);
+                    }
+                    else if (parameter.Value is DateTime)
+                    {
+                        customConnection.AddDateTimeParameter(command, parameterName, (DateTime)parameter.Value);
+                    }
+                    else
+                    {
+                        throw new InvalidOperationException();
+                    }
                 }
-                else if (parameter.Value is Int32)
-                {
-                    customConnection.AddIntParameter(command, parameterName, (Int32)parameter.Value);
-                }
-                else if (parameter.Value is DateTime)
-                {
-                    customConnection.AddDateTimeParameter(command, parameterName, (DateTime)parameter.Value);
-                }
-                else
-                {
-                    throw new InvalidOperationException();
-                }
-            }
 
-            return command.ExecuteNonQuery();
+                return command.ExecuteNonQuery();
+            }
+            finally
+            {
+                command.Dispose();
+            }
         }
     }
 }
