@@ -248,10 +248,10 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.DataBase
             {
                 throw new ArgumentNullException("dataDictionary");
             }
-            // A dictionary passes when it holds the Columns[4] key and has exactly Columns.Length
+            // A dictionary passes when it holds the Columns[0] key and has exactly Columns.Length
             // + 1 entries (14). Otherwise it must have exactly Columns.Length entries (13), and it
             // is refused in legacy mode, so a legacy row must pass the first test.
-            if (!dataDictionary.ContainsKey(Columns[4]) || dataDictionary.Count != Columns.Length + 1)
+            if (!dataDictionary.ContainsKey(Columns[0]) || dataDictionary.Count != Columns.Length + 1)
             {
                 if (dataDictionary.Count != Columns.Length)
                 {
@@ -299,11 +299,11 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.DataBase
                 DateTime? startDate = startDateTime?.ToDateTime(true);
                 if (!legacyDataProcessing)
                 {
-                    if (startDate != DateTime.MinValue)
+                    if (startDateTime > DateTime.MinValue)
                     {
-                        constraint = " OrderID ";
+                        constraint = " WHERE OrderID >=(@startDateTime)";
                     }
-                    query += " WHERE " + constraint + ">=(@startDateTime) order by OrderID";
+                    query += constraint + " order by OrderID";
                 }
                 else
                 {
@@ -420,13 +420,13 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.DataBase
             for (int i = 1; i <= Columns.Length; i++)
             {
                 listCheck.Add(string.Format(
-                    "[{0}{1}] nvarchar(max)", PrefixeColumnName, i));
+                    "IF COL_LENGTH('{2}', '{0}{1}') IS NULL ALTER TABLE {2} ADD [{0}{1}] nvarchar(max);",
+                    PrefixeColumnName, i, TableName));
             }
 
-            // All columns go into a single ALTER TABLE statement. SQL Server rejects the whole
-            // statement if any one of the columns already exists, so none are added in that case.
-            string query = "ALTER TABLE " + TableName + " ADD " +
-                string.Join(", ", listCheck) + ";";
+            // Each column has its own ALTER TABLE statement, run only when that column does not
+            // exist yet, so the missing columns are added even if others already exist.
+            string query = string.Join(" ", listCheck);
 
             customConnection.ExecDbCommandNonQuery(query, false);
         }
