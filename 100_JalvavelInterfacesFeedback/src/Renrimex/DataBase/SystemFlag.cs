@@ -100,7 +100,7 @@ public class SystemFlag
             dict.Add(name, reader[i].ToString());
         }
 
-        var flagDateTime = dict["FlagDateTime"].ToDateTime();
+        var flagDateTime = reader[FlagDateTimeColumnName] is DateTime readDateTime ? readDateTime : dict["FlagDateTime"].ToDateTime();
         int errorNumber, flagType;
         string errorType;
 
