@@ -423,7 +423,7 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
             spCol33.BackgroundStyle.Class = "DateTimeInputBackground";
             spCol33.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             spCol33.ButtonFreeText.Shortcut = DevComponents.DotNetBar.eShortcut.F2;
-            spCol33.DataBindings.Add(new System.Windows.Forms.Binding("Value", bsOptions, "ImpSkipCol31", true));
+            spCol33.DataBindings.Add(new System.Windows.Forms.Binding("Value", bsOptions, "ImpSkipCol33", true));
             spCol33.Location = new System.Drawing.Point(240, 88);
             spCol33.LockUpdateCheckedObject = (System.Object)true;
             spCol33.MaxValue = 100;
