@@ -55,9 +55,10 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                 // error.
                 if (!string.IsNullOrEmpty(_options.MachineConnectionString))
                 {
-                    // The connection is opened only to prove the string works; it is neither
-                    // closed nor kept here.
-                    new SqlConnection(_options.MachineConnectionString).Open();
+                    // The connection is opened only to prove the string works; it is closed
+                    // again straight away.
+                    using (SqlConnection connection = new SqlConnection(_options.MachineConnectionString))
+                        connection.Open();
                     MessageBox.Show(Traduction.TradWord("Connection successful"), Traduction.TradWord("Machine connection string"));
                 }
                 else
@@ -75,7 +76,7 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
         {
             // Setting the text box rather than _options lets the binding and the TextChanged
             // handler both react; the CSV group is then disabled.
-            Form.tbMachineConnectionString.Text = @"server=machine-pc.example\RENRIMEX;uid=sa;port=1433;pwd=YOUR_PASSWORD;database=MachineDatabase";
+            Form.tbMachineConnectionString.Text = @"server=machine-pc.example\RENRIMEX;uid=sa;pwd=YOUR_PASSWORD;database=MachineDatabase";
             ApplyReadOnly();
         }
 
