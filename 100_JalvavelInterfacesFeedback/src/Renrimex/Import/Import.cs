@@ -149,9 +149,9 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                                 var dtRow = feedbacks.Feedback.NewFeedbackRow();
                                 dtRow.typ = "CUT";
                                 dtRow.dat = (partEnd.ToString("yyMMdd")).ToInt32();
-                                // "hh" is a 12-hour clock, so afternoon times share values with
-                                // morning ones; the same format is used for every time field here.
-                                dtRow.tim = (partEnd.ToString("hhmmss")).ToInt32();
+                                // "HH" is a 24-hour clock; the same format is used for every
+                                // time field here.
+                                dtRow.tim = (partEnd.ToString("HHmmss")).ToInt32();
                                 dtRow.rmt1 = (partEnd - partStart).TotalSeconds;
                                 dtRow.len = DateFile.flProductLength;
                                 dtRow.cnc = !String.IsNullOrEmpty(Options.WorkstationName) && !String.IsNullOrWhiteSpace(Options.WorkstationName) ? Options.WorkstationName : "RENRIMEX_CNC_INTERFACE";
@@ -159,7 +159,7 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                                 // can be saved.
                                 dtRow.com = DateFile.flProject.Left(feedbacks.Feedback.comColumn.MaxLength);
                                 dtRow.datd = (partStart.ToString("yyMMdd")).ToInt32();
-                                dtRow.timd = (partStart.ToString("hhmmss")).ToInt32();
+                                dtRow.timd = (partStart.ToString("HHmmss")).ToInt32();
                                 dtRow.rs = DateFile.flPartNumber.Left(feedbacks.Feedback.rsColumn.MaxLength);
                                 dtRow.dwg = DateFile.flDrawingNumber.Left(feedbacks.Feedback.dwgColumn.MaxLength);
                                 dtRow.prf = machinePart is null ? DateFile.flProfileNotation : machinePart.ProfileName;
@@ -186,7 +186,7 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
             }
 
             // All files go into one table and are saved in one update; a save failure is logged
-            // and the watermark still moves forward below.
+            // and the watermark is kept.
             if (feedbacks != null)
             {
                 using (var tbl = feedbacks)
@@ -201,6 +201,7 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                     catch (Exception ex)
                     {
                         Log.WriteLog(ex, String.Format(CSTR.TimeSheetsImported, tbl.Feedback.Rows.Count), Name, false);
+                        lastDate = null;
                     }
                 }
                 feedbacks = null;
@@ -283,12 +284,12 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                         var dtRow = feedbacks.Feedback.NewFeedbackRow();
                         dtRow.typ = "CUT";
                         dtRow.dat = itm.TimeStampEnd.ToString("yyMMdd").ToInt32();
-                        dtRow.tim = itm.TimeStampEnd.ToString("hhmmss").ToInt32();
+                        dtRow.tim = itm.TimeStampEnd.ToString("HHmmss").ToInt32();
                         dtRow.cnc = !String.IsNullOrEmpty(Options.WorkstationName) && !String.IsNullOrWhiteSpace(Options.WorkstationName) ? Options.WorkstationName : "RENRIMEX_CNC_INTERFACE";
                         dtRow.rmt1 = (itm.TimeStampEnd - itm.TimeStampStart).TotalSeconds;
                         dtRow.com = itm.ProjectName.Left(feedbacks.Feedback.comColumn.MaxLength);
                         dtRow.datd = itm.TimeStampStart.ToString("yyMMdd").ToInt32();
-                        dtRow.timd = itm.TimeStampStart.ToString("hhmmss").ToInt32();
+                        dtRow.timd = itm.TimeStampStart.ToString("HHmmss").ToInt32();
                         dtRow.rs = itm.PartName.Left(feedbacks.Feedback.rsColumn.MaxLength);
                         dtRow.dwg = itm.DrawingName.Left(feedbacks.Feedback.dwgColumn.MaxLength);
                         dtRow.prf = partItem is null ? itm.ProfileName : partItem.ProfileName;
@@ -299,11 +300,11 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                         dtRow.FFR_MEF_MM = (byte)0;
                         dtRow.FFR_ASS_MM = (byte)0;
 
-                        // The comparison uses the start time, but with localization the stored
-                        // value is the end time, because the machine query is filtered on that
-                        // mark. The latest mark becomes the next run's lower bound.
+                        // With localization the compared and stored value is the end time,
+                        // because the machine query is filtered on that mark; otherwise it is
+                        // the start time. The latest mark becomes the next run's lower bound.
                         if (!lastDate.HasValue ||
-                            lastDate.Value < itm.TimeStampStart)
+                            lastDate.Value < (localization ? itm.TimeStampEnd : itm.TimeStampStart))
                         {
                             if (localization)
                                 lastDate = itm.TimeStampEnd;
@@ -328,6 +329,7 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                             catch (Exception ex)
                             {
                                 Log.WriteLog(ex, String.Format(CSTR.TimeSheetsImported, tbl.Feedback.Rows.Count), Name, false);
+                                return;
                             }
                         }
                         feedbacks = null;
@@ -481,9 +483,9 @@ namespace Jalvavel.Interfaces.Feedback.Renrimex.Import
                         dRaw.FAR_AL2 = itm.ErrorNumber;
                         dRaw.FAR_TYP = itm.FlagType;
                         dRaw.FAR_PRC_CNT = 0;
-                        dRaw.FAR_TIM = int.Parse(itm.FlagDateTime.ToString("hhmmss"));
+                        dRaw.FAR_TIM = int.Parse(itm.FlagDateTime.ToString("HHmmss"));
                         dRaw.FAR_WS_MM = 0;
-                        dRaw.FAR_TIMD = int.Parse(itm.FlagDateTime.ToString("hhmmss"));
+                        dRaw.FAR_TIMD = int.Parse(itm.FlagDateTime.ToString("HHmmss"));
                         dRaw.FAR_DATD = int.Parse(itm.FlagDateTime.ToString("yyMMdd"));
                         dRaw.FAR_AL1 = itm.FlagType;
                         dRaw.FAR_DAT = int.Parse(itm.FlagDateTime.ToString("yyMMdd"));
