@@ -54,11 +54,11 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.File
 		/// </summary>
 		public SicamPartItemList GetPartsInfo()
 		{
-			// Cached after the first call, so later calls never re-query the database, even if the
-			// first load stopped part way through with an exception.
+			// Cached after the first complete load; if a load stops part way through with an
+			// exception, nothing is cached and the next call queries the database again.
 			if (mPartInfo == null)
 			{
-				mPartInfo = new SicamPartItemList();
+				var partInfo = new SicamPartItemList();
 				using (var reader = Data.Plm.Part.Part_Factory.GetInfoForInterface(ValvoNia.Base.CurrentCompany.ID, PartKeyList, false))
 					while (reader.Read())
 					{
@@ -80,8 +80,9 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.File
 													 treatmentId, treatmentName);
 						// KeyedCollection rejects a second item with the same project and part
 						// name, so duplicate rows throw.
-						mPartInfo.Add(item);
+						partInfo.Add(item);
 					}
+				mPartInfo = partInfo;
 			}
 			return mPartInfo;
 		}
