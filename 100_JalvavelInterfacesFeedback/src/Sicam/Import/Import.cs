@@ -292,9 +292,9 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.Import
 											Log.WriteLog(LogEventType.Information, string.Format(Variables.GetLanguageString(25639), LocalFeedback.Feedback.Rows.Count), this.Name, "");
 											string msg = "";
 											// Saved on the main connection with a 30 timeout
-											// argument. A save error is only logged here and is
-											// not passed on, so the raw insert and the commit
-											// below still run after a failed feedback save.
+											// argument. A save error is logged here and passed
+											// on, so the raw insert and the commit below are
+											// skipped after a failed feedback save.
 											if (LocalFeedback.UpdateDB(ref msg, ConnexionManager.PlmMain, 30) != UpdateError.Noerror)
 											{
 												throw new Exception(msg);
@@ -303,6 +303,7 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.Import
 										catch (Exception e)
 										{
 											Log.WriteLog(e, string.Format(Variables.GetLanguageString(25639), LocalFeedback.Feedback.Rows.Count), this.Name, false);
+											throw;
 										}
 									}
 									LocalFeedback = null;
@@ -313,13 +314,14 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.Import
 								SicamRaw.InsertRaws(customConnection, sicamFile.Raws, key);
 							}
 							// Reached only when nothing above has thrown. Any exception skips the
-							// commit and is only written to the log.
+							// commit, is written to the log and is kept in LastException.
 							tranManager.Commit();
 						}
 					}
 				}
 				catch (Exception e)
 				{
+					LastException = e;
 					Log.WriteLog(e, "", "", false);
 				}
 			}
@@ -329,6 +331,7 @@ namespace Jalvavel.Interfaces.Feedback.Sicam.Import
 			// The worker thread does not inherit the application culture, so it is set here before
 			// any date formatting or number parsing.
 			Thread.CurrentThread.CurrentCulture = Variables.Culture;
+			LastException = null;
 			DoImport();
 		}
 
