@@ -413,7 +413,7 @@ namespace Jalvavel.Interfaces.Feedback.Standard.Export
                 // The file name is the configured name, then "-Plus", an underscore and the local
                 // time stamp. For a name of "Fbk" it starts with "Fbk-Plus_", followed by day,
                 // month, year, hours, minutes and seconds joined by hyphens.
-                string path = Path.Combine(exportFolderPath, string.Format(@"{0}_{1}", $"{_options.FileName}-Plus", DateTime.Now.ToString(@"dd-MM-yyyy-hh-mm-ss")));
+                string path = Path.Combine(exportFolderPath, string.Format(@"{0}_{1}", $"{_options.FileName}-Plus", DateTime.Now.ToString(@"dd-MM-yyyy-HH-mm-ss")));
                 switch (_options.Format)
                 {
                     case InterfaceFileFormat.XLS:
