@@ -451,10 +451,14 @@ namespace Jalvavel.Interfaces.Feedback.TALLALOR
         /// <returns></returns>
         private int GetMonthIndex(string date)
         {
-            // Only an eight-character input is examined, and its last three characters are
-            // matched. Any other input yields 0.
+            // Only an eight-character input is examined. An all-digit input gives the month from
+            // its fifth and sixth characters; otherwise its last three characters are matched.
+            // Any other input yields 0.
             if (string.IsNullOrEmpty(date) || date.Length != 8)
                 return 0;
+
+            if (date.All(char.IsDigit))
+                return int.Parse(date.Substring(4, 2));
 
             string m = date.Right(3);
             if (m == null || m.Length != 3)
