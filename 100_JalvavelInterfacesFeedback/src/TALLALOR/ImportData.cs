@@ -130,9 +130,9 @@ namespace Jalvavel.Interfaces.Feedback.TALLALOR
             // BeamID and ProductionZone are stored in upper case.
             data = data.Trim().Replace("\"", "").ToUpper();
 
-            // RemoveEmptyEntries drops empty fields, so one blank column shifts every later value
+            // Empty fields are kept, so a blank column does not shift any later value
             // to a lower index.
-            var sd = data.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            var sd = data.Split(new char[] { ';' }, StringSplitOptions.None);
 
             // Fields 0 to 25 are read by position and any extra fields are ignored.
             if (sd == null || sd.Length < 26)
