@@ -205,7 +205,7 @@ namespace Jalvavel.Interfaces.Feedback.Tekla4D.Cam3D
 
                 foreach (DataRow row in feedbackMonitorParts.Rows)
                 {
-                    int prjId = row["LMMB_RowId"].ToInt32();
+                    int prjId = row["PRJ_ID"].ToInt32();
 
                     string prjName = row["PRJ_N_COD"].ToTrimmedString();
                     string assemblyName = row["ACT_N_COD"].ToTrimmedString();
@@ -216,7 +216,7 @@ namespace Jalvavel.Interfaces.Feedback.Tekla4D.Cam3D
                     if (feedbackMonitorParts.Columns.Contains("PRT_N_EXT"))
                         partName = row["PRT_N_EXT"].ToTrimmedString();
 
-                    // A new model opens whenever the row id changes from the previous row, so rows
+                    // A new model opens whenever the project id changes from the previous row, so rows
                     // for one project must arrive together; if the same id shows up again after
                     // another one, a second file is built for it.
                     if (null == cam3DTri || prjId != cam3DTri.Item1)
@@ -226,7 +226,7 @@ namespace Jalvavel.Interfaces.Feedback.Tekla4D.Cam3D
                         if (string.IsNullOrEmpty(login))
                             login = row["LNK_U_LOGIN"].ToTrimmedString();
 
-                        // The model is keyed by the row id, and its login comes from USR_LOG_NAM,
+                        // The model is keyed by the project id, and its login comes from USR_LOG_NAM,
                         // falling back to LNK_U_LOGIN when that is empty. The login names the
                         // project and also the output folder.
                         cam3DTri = new Tuple<int, string, Cam3DModel>(prjId, login, CreateCam3D());
