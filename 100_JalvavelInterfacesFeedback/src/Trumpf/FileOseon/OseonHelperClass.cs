@@ -372,7 +372,8 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf.FileOseon
         {
             // Distributes the nest's ProcessingTime across its parts in proportion to Qty * Pds,
             // laying the parts end to end starting at the nest's computed start date. Returns
-            // without changes when there are no parts or the processing time is not positive.
+            // without changes when there are no parts or the processing time is not positive,
+            // and also when several parts have no weighting at all.
             if (fdbNest.Parts == null)
             {
                 return;
@@ -389,8 +390,13 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf.FileOseon
             fdbNest.GetStartDateEndDate(out initialStart, out initialEnd);
 
             // Weighting total for the proportional split. If every part has Pds or Qty of zero
-            // this is zero and the division below yields NaN or infinity.
+            // this is zero, so there is no share to divide by.
             double allPartsSeconds = fdbNest.Parts.Sum(elm => elm.Qty * elm.Pds);
+            if (allPartsSeconds == 0.0 && fdbNest.Parts.Count > 1)
+            {
+                return;
+            }
+
             DateTime var = initialStart;
 
             foreach (var item in fdbNest.Parts)
