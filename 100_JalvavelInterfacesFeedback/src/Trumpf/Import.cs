@@ -103,9 +103,9 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf
                     Log.WriteLog(LogEventType.INFORMATION, "Le dossier temporaire utilisé par le connecteur " + Name + " n'a pu être créé.", "", "");
                     return;
                 }
-            // The worker and its handlers are wired once, on the first Run. Changing ManageOseon
-            // afterwards does not switch the import mode on an existing instance.
-            if (_backGroundWorker == null)
+            // The worker and its handlers are wired again on each Run that does not overlap a busy
+            // one, so a change of ManageOseon switches the import mode.
+            if (_backGroundWorker == null || !_backGroundWorker.IsBusy)
             {
                 _backGroundWorker = new BackgroundWorker();
 
@@ -378,8 +378,8 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf
                     if (foundCode && _oseonFeedbacks != null)
                     {
                             // Disposing the dataset here is why the field is reset to null right
-                            // after. A failed UpdateDB is only logged, and the transaction is
-                            // still committed afterwards.
+                            // after. A failed UpdateDB is logged and rethrown, so the transaction
+                            // is not committed.
                             using (var table = _oseonFeedbacks)
                             {
                                 try
@@ -394,6 +394,7 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf
                                 {
                                     oseonLog.WriteLog("Impossible de mettre à jour les feedbacks dans la base PlManageD. Message: " + ex.Message);
                                     Log.WriteLog(ex, string.Format("Mise à jour de {0} feedback dans la PlManageD.", _oseonFeedbacks.Feedback.Rows.Count), Name, false);
+                                    throw;
                                 }
                             }
                             _oseonFeedbacks = null;
@@ -413,9 +414,9 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf
 
         private void backGroundWorker1_OSeon_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Cancelled runs leave every file where it was. Otherwise each selected file replaces
+            // Cancelled or failed runs leave every file where it was. Otherwise each selected file replaces
             // any file of the same name in ProcessedMESFiles.
-            if (e.Cancelled) return;
+            if (e.Cancelled || e.Error != null) return;
             // ContinueOnLastCreatedLog appends to the log file that DoWork just wrote, instead of
             // starting a new one.
             var log = new Oseon.OseonLog(Path.GetDirectoryName(_filePaths[0]) + @"\OseonHisto.log");
@@ -504,10 +505,21 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf
                 if (neststk == null || neststk.NST_ID.ToInt32() != nestBar.NST_ID.ToInt32())
                     neststk = Neststk_Factory.GetById(nestBar.NST_ID.ToInt32()).FirstOrDefault();
 
-                // neststk can be null here if its id is not found, and profile is used without a
-                // null check further down.
+                if (neststk == null)
+                {
+                    Log.WriteLog(LogEventType.WARNING, string.Format("Impossible de retrouver le neststk pour le fichier {0} Guid : {1}", nestBonElement.FileName, nestBonElement.BarId), "", "");
+                    continue;
+                }
+
+                // Elements whose stock or profile is not found are skipped.
                 if (profile == null || profile.PRF_ID.ToInt32() != neststk.PRF_ID.ToInt32())
                     profile = Profile_Factory.GetById(neststk.PRF_ID.ToInt32()).FirstOrDefault();
+
+                if (profile == null)
+                {
+                    Log.WriteLog(LogEventType.WARNING, string.Format("Impossible de retrouver le profil pour le fichier {0} Guid : {1}", nestBonElement.FileName, nestBonElement.BarId), "", "");
+                    continue;
+                }
 
                 var feedR1 = _oseonFeedbacks.Feedback.NewFeedbackRow();
                     
@@ -565,6 +577,7 @@ namespace Jalvavel.Interfaces.Feedback.Trumpf
                     catch (Exception ex)
                     {
                         Log.WriteLog(ex, string.Format("Mise à jour de {0} feedback dans la PlManageD.", _oseonFeedbacks.Feedback.Rows.Count), Name, false);
+                        _nestBonElements.ForEach(o => o.IsValid = false);
                     }
                 }
                 _oseonFeedbacks = null;
