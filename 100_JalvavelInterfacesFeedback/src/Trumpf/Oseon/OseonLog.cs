@@ -71,9 +71,9 @@ internal class OseonLog
 
         if (string.IsNullOrEmpty(logName))
         {
-            // A log created here is named by date without the Feedback_ prefix, so rotation and
-            // continuation never see it.
-            logName = Path.Combine(path, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            // A log created here is named by date with the Feedback_ prefix, so rotation and
+            // continuation see it.
+            logName = Path.Combine(path, "Feedback_" + DateTime.Now.ToString("yyyy-MM-dd") + ".log");
         }
 
         using StreamWriter writer = new StreamWriter(logName, true);
