@@ -27,7 +27,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
         /// <summary>
         /// Opens the part, saves its geometry, adds resources and prepares bevels, then reads the
         /// part size. Returns false without touching remoteTools beyond null when the part cannot
-        /// be opened.
+        /// be opened or its size cannot be read.
         /// </summary>
         private bool process(Wpm.Implement.Manager.IContext context,
                               int machinablePartId,
@@ -55,8 +55,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
             _drafter.PrepBevel();
 
-            // A failure to read the part info is only logged; Length and Width keep their previous
-            // values and processing still returns true.
+            // A failure to read the part info is logged and processing returns false.
             try
             {
                 DrafterPartInfo drafterPart = this._drafter.GetPartInfo();
@@ -67,6 +66,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             catch (Exception ex)
             {
                 WriteLog(ex, "Parça bilgisi alınamadı", "", false);
+                return false;
             }
 
             remoteTools = this.getToolingListSolrozoCam(context);
