@@ -115,8 +115,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 result = DrawPart(SolrozoCamHelper.ToContext(context), solrozoPartID, partCam, toolingGrants ,
                                   bradavanStartingPoints, sauvegardeReference, out partTools, resetPart);
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(e, "Exception DrawPart");
             }
 
             return result;
@@ -179,8 +180,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             {
                 result = changeOffcutRotation(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(e, "Exception RotateOffcut");
             }
 
             return result;
@@ -368,8 +370,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
 
                 try
                 {
-                    // Width and Length are refreshed only if GetPartInfo succeeds; on failure they
-                    // keep the previous part's values and the draw still returns true.
+                    // Width and Length are refreshed only if GetPartInfo succeeds; on failure the
+                    // draw returns false.
                     var partInfo = _drafter.GetPartInfo();
                     Width = partInfo.Width;
                     Length = partInfo.Length;
@@ -377,6 +379,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 catch (Exception e)
                 {
                     Log.WriteLog(e, "Exception PartInfo");
+                    _cachedHoleTags.Clear();
+                    return false;
                 }
 
                 partTools = getToolingListSolrozoCam(context);
