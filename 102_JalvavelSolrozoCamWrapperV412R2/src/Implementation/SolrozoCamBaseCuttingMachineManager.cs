@@ -107,9 +107,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		public ISolrozoCamContext SolrozoCamContext
 		{
 			get { return _solrozoCamContext; }
-			// Replacing the context does not clear cached machine lists, so they still come from
-			// the earlier context.
-			set { _solrozoCamContext = value; }
+			// Replacing the context clears cached machine lists, so they are read again from
+			// the new context.
+			set { _solrozoCamContext = value; _WPCuttingMachineList = null; _WPCuttingMachine3DList = null; }
 		}
 
 		internal IMachineManager MachineManager
