@@ -35,6 +35,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 			var iniFile = new IniFile(IniHelper.ConfigurationIniFileLocation);
 
 			SetConfigInternal(iniFile, configValues);
+			iniFile.Save();
 		}
 
 		/// <summary>
