@@ -282,9 +282,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             List<string> messages = new List<string>();
 
             // The union drops duplicate entities, so a document shared by a nesting and a part set
-            // is extracted only once. This union is reached even when either list is null, because
-            // the null checks above only guard the calls before it.
-            foreach (var entity in nestingEntities.Union(parts))
+            // is extracted only once. This union is reached even when either list is null, in
+            // which case that list counts as empty.
+            foreach (var entity in (nestingEntities ?? Enumerable.Empty<IEntity>()).Union(parts ?? Enumerable.Empty<IEntity>()))
             {
                 if (ct.IsCancellationRequested)
                     break;
