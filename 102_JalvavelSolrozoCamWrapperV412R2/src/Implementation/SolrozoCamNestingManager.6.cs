@@ -114,6 +114,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // outputEntityList.
             runner.ExecuteOutProcessSynchrone(null, ref outputEntityList, ref errorMessage);
 
+            // Without output, the errors the runner returned are reported instead.
+            if (outputEntityList == null)
+            {
+                if (errorMessage != null)
+                    foreach (IErrorMessage error in errorMessage)
+                        RaiseSolrozoCAMError(error.Message);
+                return;
+            }
+
             // Rename nesting to the one that was given initially.
             RenameNestingList(outputEntityList.Select(item => item.Id32).ToList(), name);
         }
@@ -156,7 +165,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// <param name="nestingEngine">The Nesting Engine, if it has been already iniatlised</param>
         /// <param name="domain">The domain in which the Entity is located</param>
         /// <param name="name">The name of the Entities to add</param>
-        /// <param name="hasMissingNestings">True if the engine does not hold as many nestings as entities were found</param>
+        /// <param name="hasMissingNestings">True if this call did not add as many nestings as entities were found</param>
         private List<INesting> CreateNestingList(ref INestingEngine nestingEngine, string domain, string name,
             out bool hasMissingNestings)
         {
@@ -179,6 +188,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     nestingEngine.Init(SolrozoCamHelper.ToContext(solrozoCamContext.Context), entityList.First());
                 }
 
+                int countBefore = nestingEngine.NestingList.Count();
+
                 foreach (IEntity e in entityList)
                 {
                     // A nesting that throws is logged, reported and skipped, so the other entities
@@ -196,9 +207,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     }
                 }
 
-                // Compares the engine's total nesting count with the number of entities found in
-                // this call. A skipped entity makes the two differ.
-                hasMissingNestings = nestingEngine.NestingList.Count() != entityList.Count;
+                // Compares the number of nestings added by this call with the number of entities
+                // found in this call. A skipped entity makes the two differ.
+                hasMissingNestings = nestingEngine.NestingList.Count() - countBefore != entityList.Count;
                 ienestList = nestingEngine.NestingList.ToList();
             }
 
