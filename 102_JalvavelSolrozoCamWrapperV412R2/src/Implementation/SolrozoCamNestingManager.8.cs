@@ -140,6 +140,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
