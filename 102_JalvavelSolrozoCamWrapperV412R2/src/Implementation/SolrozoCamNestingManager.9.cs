@@ -135,10 +135,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 											string partGuid = materialData.NestParts.FirstOrDefault(nestPart => nestPart.PartKey == (position.PartSetKey ?? position.PartKey))?.Guid;
 											if (!string.IsNullOrEmpty(partGuid))
 											{
-												// The guid string is parsed as an int, so a
-												// non-numeric or too-large value throws here and is
+												// The guid string is parsed as a long, so a
+												// non-numeric value throws here and is
 												// not caught in this method.
-												IEntity partEntity = referencedEntities.FirstOrDefault(e => (long)e.Id == int.Parse(partGuid));
+												IEntity partEntity = referencedEntities.FirstOrDefault(e => (long)e.Id == long.Parse(partGuid));
 												if (partEntity != null)
 												{
 													partTemp = nestingEngine.AddPart(partEntity, false);
