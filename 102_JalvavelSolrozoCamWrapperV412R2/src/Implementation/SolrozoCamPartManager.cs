@@ -247,11 +247,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             if (SolrozoCamUtil.Version.Major == 4 && SolrozoCamUtil.Version.Minor == 1 && SolrozoCamUtil.Version.Build == 0 && SolrozoCamUtil.Version.Revision < 2891)
             {
                 var chanfers = partCam3D.Toolings.Parts.Chamfers;
-                if (chanfers != null && chanfers.Count > 0)
+                if (he != null && chanfers != null && chanfers.Count > 0)
                 {
                     var tempFile = Path.GetTempFileName();
                     he.GetFieldValueInFile(SolrozoCamHoleEntity.HoleCam3DContextFieldName, ref tempFile);
                     he.SetFieldValueFromFile(SolrozoCamHoleEntity.HoleCam3DFileDataFieldName, tempFile);
+                    File.Delete(tempFile);
                     he.Save();
                     he.Refresh();
                 }
@@ -613,7 +614,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 if (!result.ContainsKey(guid))
                                     result.Add(guid, new List<RemoteTool>());
                                 // Repeated tool codes merge into one entry: the first keeps the
-                                // source Qty, and each repeat adds 1, not the repeat's own Qty.
+                                // source Qty, and each repeat adds its own Qty.
                                 var tool = result[guid].Where(item => item.Code == toolSource.Code).FirstOrDefault();
                                 if (tool == null)
                                 {
@@ -621,7 +622,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                     result[guid].Add(tool);
                                 }
                                 else
-                                    tool.Qty++;
+                                    tool.Qty += toolSource.Qty;
                             }
                         }
                     }
@@ -651,9 +652,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             var stockManager = new SolrozoCamStockManager(SolrozoCamContext);
             var offcutEntity = stockManager.GetSolrozoCamOffcutEntity(offcutGuid).ToEntity();
             if (offcutEntity != null)
-                Drafter.RotateOffcut(SolrozoCamContext.Context, offcutEntity.Id32, angle);
+                result = Drafter.RotateOffcut(SolrozoCamContext.Context, offcutEntity.Id32, angle);
 
-            // Always false, even after a rotation was made.
+            // False when no offcut was found or the rotation failed.
             return result;
         }
 
@@ -941,10 +942,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 var quantity = mappingItem.GetFieldValueAsInt("SPMFW_QUANTITY");
                 var producedQuantity = mappingItem.GetFieldValueAsInt("SPMFW_PRODUCED_QUANTITY");
 
-                // Shrinks only when the units still left to make (quantity minus produced) fit in
-                // the new quantity. Example: quantity 10, produced 6, new 5: 4 <= 5, so it becomes
-                // 5. With produced 3, 7 > 5 and it stays 10.
-                if (quantity < nestPart.Quantity || (quantity > nestPart.Quantity && quantity - producedQuantity <= nestPart.Quantity))
+                // Shrinks only when the new quantity is not below the units already produced.
+                // Example: quantity 10, produced 6, new 5: 6 > 5, so it stays 10. With produced 3,
+                // 3 <= 5 and it becomes 5.
+                if (quantity < nestPart.Quantity || (quantity > nestPart.Quantity && producedQuantity <= nestPart.Quantity))
                     mappingItem.SetFieldValue("SPMFW_QUANTITY", nestPart.Quantity);
 
                 mappingItem.Save();
