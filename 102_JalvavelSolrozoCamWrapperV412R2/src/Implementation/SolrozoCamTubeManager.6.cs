@@ -253,7 +253,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     }
                     else
                     {
-                        var tubeProgramValue = tubeProgram.GetFieldValue(FieldNameConstants.SP_C_SUB_PART_A_TUBE_NAME);
+                        var tubeProgramValue = tubeProgram.GetFieldValue(FieldNameConstants.SP_C_TUBULAR_SHAPE_LINK_ASSOCIATION_NAME);
 
                         tubeProgramName = tubeProgramValue == null ? null : tubeProgramValue.ToString();
 
