@@ -321,17 +321,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                             // test if the reference is exist
                             if (nesting != null)
                             {
-                                // result is overwritten on each export, so after the loop it
-                                // reflects only the last nesting exported, not whether all
-                                // succeeded.
+                                // result is cleared by any failed export, so after the loop it
+                                // reflects whether all succeeded.
                                 Task.Run(() =>
                                 {
                                     // get nesting from entity
-                                    result = nestingManager.ExportNesting(nesting, out var documentReferenced);
+                                    bool exported = nestingManager.ExportNesting(nesting, out var documentReferenced);
 
                                     // add the reference nesting to file list
-                                    if (result)
+                                    if (exported)
                                         nestingToExport.Add(documentReferenced);
+                                    else
+                                        result = false;
                                 }).Wait();
                             }
                         }
