@@ -230,8 +230,11 @@ namespace VelviLor.EMS5.Api
             if (httpHeaderAccept != null)
                 headerParams.Add("Accept", httpHeaderAccept);
 
-            // The model is serialized here and becomes the request body for the POST. The query,
-            // form and file collections stay empty.
+            if (comments != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyValuePairs("", "comments", comments)); // query parameter
+            if (executedBy != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyValuePairs("", "executedBy", executedBy)); // query parameter
+
+            // The model is serialized here and becomes the request body for the POST. The form
+            // and file collections stay empty.
             postBody = (Object) Configuration.ApiClient.Serialize(body); // http body (model) parameter
 
             
