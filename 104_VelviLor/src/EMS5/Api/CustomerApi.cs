@@ -86,9 +86,9 @@ namespace VelviLor.EMS5.Api
                 headerParams[EncryptedStrings.Get(58301)] = EncryptedStrings.Get(58312) + ApiClient.Base64Encode(this.Configuration.Username + EncryptedStrings.Get(58879) + this.Configuration.Password);
             }
 
-            // make the HTTP request (HEAD)
+            // make the HTTP request (PUT)
             IRestResponse localVarResponse = (IRestResponse) await this.Configuration.ApiClient.CallApiAsync(localVarPath,
-                Method.HEAD, localVarQueryParams, postBody, headerParams, formParams, fileParams,
+                Method.PUT, localVarQueryParams, postBody, headerParams, formParams, fileParams,
                 localVarPathParams, localVarHttpHeaderContentType);
 
             // The cast keeps codes the HttpStatusCode enum does not name. A transport failure with
