@@ -169,6 +169,12 @@ namespace VelviLor.EMS5.Api
             // The request parts below are built in the same order as the synchronous variant, and
             // the same PATCH method is used.
             RestSharp.IRestResponse response;
+            // verify the required parameter 'pkId' is set
+            if (pkId == null)
+                throw new VelviLor.EMS5.Client.ApiException(400, "Missing required parameter 'pkId' when calling EntitlementApi->PartialUpdateEntitlementLineItem");
+            // verify the required parameter 'body' is set
+            if (body == null)
+                throw new VelviLor.EMS5.Client.ApiException(400, "Missing required parameter 'body' when calling EntitlementApi->PartialUpdateEntitlementLineItem");
             // The placeholder name must match the key added to localVarPathParams below.
             var path_ = "/pkeys/{pkId}";
 
@@ -413,6 +419,12 @@ namespace VelviLor.EMS5.Api
             // The request parts below mirror the synchronous variant, and the same PATCH method is
             // used.
             RestSharp.IRestResponse response;
+            // verify the required parameter 'entitlementId' is set
+            if (entitlementId == null)
+                throw new VelviLor.EMS5.Client.ApiException(400, "Missing required parameter 'entitlementId' when calling EntitlementApi->PartialUpdateEntitlementPartners");
+            // verify the required parameter 'body' is set
+            if (body == null)
+                throw new VelviLor.EMS5.Client.ApiException(400, "Missing required parameter 'body' when calling EntitlementApi->PartialUpdateEntitlementPartners");
             // The placeholder name must match the "entitlementId" key added below.
             var path_ = "/entitlements/{entitlementId}";
 
