@@ -546,10 +546,10 @@ namespace VelviLor.EMS5.Api
              
             // authentication (basicAuth) required
             // http basic authentication required
-            if (!String.IsNullOrEmpty(this.Configuration.Username) && !String.IsNullOrEmpty(this.Configuration.Password))
+            if (!String.IsNullOrEmpty(this.Configuration.Username) || !String.IsNullOrEmpty(this.Configuration.Password))
             {
-                // The header is set here only when both username and password are non-empty. A
-                // username with an empty password therefore sends no credentials from this method.
+                // The header is set here when either the username or the password is non-empty. A
+                // username with an empty password therefore still sends credentials from this method.
                 // The indexer replaces any Authorization value taken from DefaultHeader.
                 localVarHeaderParams["Authorization"] = "Basic " + ApiClient.Base64Encode(this.Configuration.Username + ":" + this.Configuration.Password);
             }
