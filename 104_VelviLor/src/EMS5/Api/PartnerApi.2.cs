@@ -191,11 +191,10 @@ namespace VelviLor.EMS5.Api
             if (creationDateTo != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyValuePairs("", "creationDateTo", creationDateTo)); // query parameter
             if (raw != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyValuePairs("", "raw", raw)); // query parameter
 
-            // Unlike the synchronous methods, which send credentials when either the username or
-            // the password is non-empty, this check requires both to be non-empty. A caller with
-            // only a username set therefore gets an Authorization header from
-            // SearchPartnerUsersWithHttpInfo but none from this method.
-            if (!String.IsNullOrEmpty(Configuration.Username) && !String.IsNullOrEmpty(Configuration.Password))
+            // Like the synchronous methods, this sends credentials when either the username or
+            // the password is non-empty. A caller with only a username set therefore gets an
+            // Authorization header from both SearchPartnerUsersWithHttpInfo and this method.
+            if (!String.IsNullOrEmpty(Configuration.Username) || !String.IsNullOrEmpty(Configuration.Password))
             {
                 headerParams["Authorization"] = "Basic " + VelviLor.EMS5.Client.ApiClient.Base64Encode(Configuration.Username + ":" + Configuration.Password);
             }
