@@ -150,9 +150,9 @@ namespace VelviLor.EMS5.Api
             var path_ = Configuration.KalCode.goo;
 
             var queryParams = new List<KeyValuePair<string, string>>();
-            // This starts from an empty dictionary, so DefaultHeader entries are not sent by this
-            // form.
-            var headerParams = new Dictionary<string, string>();
+            // This copies DefaultHeader so that adding Accept below never changes the shared
+            // configuration.
+            var headerParams = new Dictionary<string, string>(Configuration.DefaultHeader);
             var formParams = new Dictionary<string, string>();
             var fileParams = new Dictionary<string, FileParameter>();
             Object postBody = null;
@@ -184,12 +184,16 @@ namespace VelviLor.EMS5.Api
             if (comments != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyValuePairs(Configuration.KalCode.com, Configuration.KalCode.gox, comments)); // query parameter
             if (executedBy != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyValuePairs(Configuration.KalCode.com, Configuration.KalCode.goz, executedBy)); // query parameter
 
+            // http basic authentication required
+            if (!String.IsNullOrEmpty(Configuration.Username) || !String.IsNullOrEmpty(Configuration.Password))
+                headerParams["Authorization"] = "Basic " + VelviLor.EMS5.Client.ApiClient.Base64Encode(Configuration.Username + ":" + Configuration.Password);
+
             // authentication setting, if any
             String[] authSettings = new String[] { Configuration.KalCode.gov };
 
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path_,
-                Method.POST, queryParams, postBody, headerParams, formParams, fileParams,
+                Method.DELETE, queryParams, postBody, headerParams, formParams, fileParams,
                 authSettings, httpContentType);
 
             // As in the blocking form, this is 0 when the request never produced an HTTP response.
@@ -330,9 +334,9 @@ namespace VelviLor.EMS5.Api
             var path_ = Configuration.KalCode.gor;
 
             var queryParams = new List<KeyValuePair<string, string>>();
-            // This starts empty, so no DefaultHeader entries and no Basic credentials are added in
-            // this form.
-            var headerParams = new Dictionary<string, string>();
+            // This copies DefaultHeader so that adding Accept below never changes the shared
+            // configuration.
+            var headerParams = new Dictionary<string, string>(Configuration.DefaultHeader);
             var formParams = new Dictionary<string, string>();
             var fileParams = new Dictionary<string, FileParameter>();
             Object postBody = null;
@@ -356,6 +360,10 @@ namespace VelviLor.EMS5.Api
 
             // path parameters
             if (userId != null) path_ = path_.Replace(Configuration.KalCode.gou, Configuration.ApiClient.ParameterToString(userId)); // path parameter
+
+            // http basic authentication required
+            if (!String.IsNullOrEmpty(Configuration.Username) || !String.IsNullOrEmpty(Configuration.Password))
+                headerParams["Authorization"] = "Basic " + VelviLor.EMS5.Client.ApiClient.Base64Encode(Configuration.Username + ":" + Configuration.Password);
 
             // authentication setting, if any
             String[] authSettings = new String[] { };
