@@ -267,8 +267,10 @@ namespace VelviLor.EMS5
             catch (VelviLor.EMS5.Client.ApiException ex)
             {
                 // Any parsed status below 500 counts as available, because the service answered
-                // even if it rejected the request. Only 5xx results report it as down.
-                if (ParseApiException(ex).HttpStatus < 500)
+                // even if it rejected the request. 5xx results, or no answer at all (status 0),
+                // report it as down.
+                var httpStatus = ParseApiException(ex).HttpStatus;
+                if (httpStatus > 0 && httpStatus < 500)
                     return true;
                 else
                     return false;
