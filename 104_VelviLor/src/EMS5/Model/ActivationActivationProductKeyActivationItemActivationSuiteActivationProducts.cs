@@ -86,6 +86,7 @@ namespace VelviLor.EMS5.Model
                 (
                     this.ActivationProduct == input.ActivationProduct ||
                     this.ActivationProduct != null &&
+                    input.ActivationProduct != null &&
                     this.ActivationProduct.SequenceEqual(input.ActivationProduct)
                 );
         }
@@ -96,11 +97,12 @@ namespace VelviLor.EMS5.Model
         /// <returns>Hash code</returns>
         public override int GetHashCode()
         {
-            // The result stays 41 when the list is null; otherwise it is 41 * 59 plus the list's
-            // own hash.
+            // The result stays 41 when the list is null; otherwise each item's hash is folded in
+            // order.
             int hashCode = 41;
             if (this.ActivationProduct != null)
-                hashCode = hashCode * 59 + this.ActivationProduct.GetHashCode();
+                foreach (var item in this.ActivationProduct)
+                    hashCode = unchecked(hashCode * 59 + (item == null ? 0 : item.GetHashCode()));
             return hashCode;
         }
 
