@@ -94,6 +94,7 @@ namespace VelviLor.EMS5.Model
                     this.ActivationFeature == input.ActivationFeature ||
                     (
                         this.ActivationFeature != null &&
+                        input.ActivationFeature != null &&
                         this.ActivationFeature.SequenceEqual(input.ActivationFeature)
                     )
                 );
@@ -108,7 +109,8 @@ namespace VelviLor.EMS5.Model
             int hashCode = 41;
             {
                 if (ActivationFeature != null)
-                    hashCode = hashCode * 59 + ActivationFeature.GetHashCode();
+                    foreach (var item in ActivationFeature)
+                        hashCode = hashCode * 59 + (item == null ? 0 : item.GetHashCode());
             }
             return hashCode;
         }
