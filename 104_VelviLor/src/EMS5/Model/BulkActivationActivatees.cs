@@ -97,7 +97,7 @@ namespace VelviLor.EMS5.Model
             return 
                 (
                     this.Activatee == input.Activatee ||
-                    this.Activatee != null &&
+                    this.Activatee != null && input.Activatee != null &&
                     this.Activatee.SequenceEqual(input.Activatee)
                 );
         }
@@ -110,11 +110,12 @@ namespace VelviLor.EMS5.Model
         {
             unchecked // Overflow is fine, just wrap
             {
-                // With a null list the hash stays at 41; otherwise it is 41 * 59 + the list's
-                // hash, i.e. 2419 plus that value.
+                // With a null list the hash stays at 41; otherwise each activatee's hash is
+                // folded in, in order, as hashCode * 59 + element hash.
                 int hashCode = 41;
                 if (this.Activatee != null)
-                    hashCode = hashCode * 59 + this.Activatee.GetHashCode();
+                    foreach (var item in this.Activatee)
+                        hashCode = hashCode * 59 + (item == null ? 0 : item.GetHashCode());
                 return hashCode;
             }
         }
