@@ -108,6 +108,7 @@ namespace VelviLor.EMS5.Model
                 (
                     this.ActivationProductKey == input.ActivationProductKey ||
                     this.ActivationProductKey != null &&
+                    input.ActivationProductKey != null &&
                     this.ActivationProductKey.SequenceEqual(input.ActivationProductKey)
                 );
         }
@@ -120,11 +121,11 @@ namespace VelviLor.EMS5.Model
         {
             unchecked // Overflow is fine, just wrap
             {
-                // A null list gives 41; otherwise the result is 2419 plus the list's own hash
-                // code.
+                // A null list gives 41; otherwise each key's hash code is folded in, in order.
                 int hashCode = 41;
                 if (this.ActivationProductKey != null)
-                    hashCode = hashCode * 59 + this.ActivationProductKey.GetHashCode();
+                    foreach (var key in this.ActivationProductKey)
+                        hashCode = hashCode * 59 + (key == null ? 0 : key.GetHashCode());
                 return hashCode;
             }
         }
