@@ -148,31 +148,35 @@ public class RensarenSupervisorReader : ApplicationProcess<RensarenSupervisorRea
                         // "1-(12)-00042 - 000007".
                         string key = string.Format("{0}-({1})-{2:00000} - {3:000000}", (int)language, wsItem.WsId, machineStatus.AlarmNumber, machineStatus.AlarmParameter);
                         // Each key is looked up only once per dictionary; the result, including
-                        // the machine's own message, is kept and reused on later reads.
-                        if (!_dicAlarmMessages.ContainsKey(key))
+                        // the machine's own message, is kept and reused on later reads. The
+                        // dictionary may be the caller's static cache, so it is locked.
+                        lock (_dicAlarmMessages)
                         {
-                            // The station-specific translation wins over the generic one for the
-                            // same alarm number and parameter.
-                            NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Row tradWsAlrRow = NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Factory.GetAlarmDescription(wsItem.WsId, machineStatus.AlarmNumber, machineStatus.AlarmParameter, language).FirstOrDefault();
-                            if (tradWsAlrRow != null)
+                            if (!_dicAlarmMessages.ContainsKey(key))
                             {
-                                _dicAlarmMessages.Add(key, tradWsAlrRow.TWA_DES.ToTrim());
-                            }
-                            else
-                            {
-                                NormeLin.Plm.Trad_Alr.Trad_Alr_Row tradAlrRow = NormeLin.Plm.Trad_Alr.Trad_Alr_Factory.GetAlarmDescription(machineStatus.AlarmNumber, machineStatus.AlarmParameter, language).FirstOrDefault();
-                                if (tradAlrRow != null)
+                                // The station-specific translation wins over the generic one for the
+                                // same alarm number and parameter.
+                                NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Row tradWsAlrRow = NormeLin.Plm.Trad_Ws_Alr.Trad_Ws_Alr_Factory.GetAlarmDescription(wsItem.WsId, machineStatus.AlarmNumber, machineStatus.AlarmParameter, language).FirstOrDefault();
+                                if (tradWsAlrRow != null)
                                 {
-                                    _dicAlarmMessages.Add(key, tradAlrRow.TALR_DES.ToTrim());
+                                    _dicAlarmMessages.Add(key, tradWsAlrRow.TWA_DES.ToTrim());
                                 }
                                 else
                                 {
-                                    //Fallback sur le message du Rensaren
-                                    _dicAlarmMessages.Add(key, machineStatus.AlarmMessage);
+                                    NormeLin.Plm.Trad_Alr.Trad_Alr_Row tradAlrRow = NormeLin.Plm.Trad_Alr.Trad_Alr_Factory.GetAlarmDescription(machineStatus.AlarmNumber, machineStatus.AlarmParameter, language).FirstOrDefault();
+                                    if (tradAlrRow != null)
+                                    {
+                                        _dicAlarmMessages.Add(key, tradAlrRow.TALR_DES.ToTrim());
+                                    }
+                                    else
+                                    {
+                                        //Fallback sur le message du Rensaren
+                                        _dicAlarmMessages.Add(key, machineStatus.AlarmMessage);
+                                    }
                                 }
                             }
+                            wsItem.AlarmTooltip = _dicAlarmMessages[key];
                         }
-                        wsItem.AlarmTooltip = _dicAlarmMessages[key];
                     }
                 }
             }
