@@ -109,12 +109,12 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
             {
                 if (string.IsNullOrEmpty(_urlName))
                     return false;
-                // Any address containing "https:" is accepted at once, without checking PcName or
+                // Any address containing "://" is accepted at once, without checking PcName or
                 // PcPort, because such an address is taken as complete.
-                if (_urlName.ToLower().Contains("https:"))
+                if (_urlName.ToLower().Contains("://"))
                     return true;
             }
-            // Reached when ignoreUri is true or the address is not https; then host and a positive
+            // Reached when ignoreUri is true or the address is not complete; then host and a positive
             // port are both required.
             if (string.IsNullOrEmpty(_pcName))
                 return false;
@@ -159,10 +159,17 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
                 List<byte> binary = new List<byte>();
                 notEncoding = usrpwd;
                 i = 0;
-                // Each character is stored as a single byte before Base64 encoding. For example,
+                // Each character is stored as a single byte before Base64 encoding, unless one is
+                // above code 255, in which case the whole text is taken as UTF-8. For example,
                 // "ab:c" becomes the four bytes 97, 98, 58, 99, which encode to "YWI6Yw==".
                 while (i < notEncoding.Length)
                 {
+                    if (notEncoding[i] > 255)
+                    {
+                        binary.Clear();
+                        binary.AddRange(Encoding.UTF8.GetBytes(notEncoding));
+                        break;
+                    }
                     b = (byte)notEncoding[i];
                     binary.Add(b);
                     i++;
@@ -222,8 +229,8 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
                 return null;
             sb = new StringBuilder();
             // Fields are separated by '|' and each holds one name=value pair, which is the layout
-            // FromString reads back. Empty values are written as "[null]" and are read back as
-            // that literal text.
+            // FromString reads back. Empty values are written as "[null]"; for user name and
+            // password that text is read back as empty, for the others as that literal text.
             sb.Append(string.Format("PC={0}|", (string.IsNullOrEmpty(PcName) ? "[null]" : PcName)));
             sb.Append(string.Format("Port={0}|", PcPort));
             sb.Append(string.Format("Url={0}|", (string.IsNullOrEmpty(UrlName) ? "[null]" : UrlName)));
@@ -260,9 +267,9 @@ namespace Jalvavel.Processes.Plm.WebApiTools.BaseData
                     else if (fldName == "IsHttps")
                         UseHttps = bool.Parse(fields[1]);
                     else if (fldName == "usr")
-                        UserName = fields[1];
+                        UserName = (fields[1] == "[null]" ? null : fields[1]);
                     else if (fldName == "pwd")
-                        Password = fields[1];
+                        Password = (fields[1] == "[null]" ? null : fields[1]);
                 }
                 i++;
             }
