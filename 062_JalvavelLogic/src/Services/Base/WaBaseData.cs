@@ -216,8 +216,15 @@ namespace Jalvavel.Logic.Services.Base
 
 				while (ndx < workArray.Length)
 				{
-					// Each char is cast to one byte, so characters above 255 lose their high bits;
-					// e.g. "user:pw" encodes as "dXNlcjpwdw==".
+					// Each char is cast to one byte, unless one is above 255, in which case the whole
+					// text is taken as UTF-8; e.g. "user:pw" encodes as "dXNlcjpwdw==".
+					if (workArray[ndx] > 255)
+					{
+						bradavanCredentialBytes.Clear();
+						bradavanCredentialBytes.AddRange(System.Text.Encoding.UTF8.GetBytes(workArray));
+						break;
+					}
+
 					tempByte = (byte) workArray[ndx];
 					bradavanCredentialBytes.Add(tempByte);
 
