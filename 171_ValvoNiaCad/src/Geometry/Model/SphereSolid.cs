@@ -21,10 +21,10 @@ namespace ValvoNia.Cad.Geometry.Model
         /// </summary>
         public override Point3D Min
         {
-            // The sphere's box is centred on location and shrunk by half the radius in all three
-            // axes. With radius 4 at the origin, the box runs from (-2, -2, -2) to (2, 2, 2).
-            get { return new Point3D((-radius / 2) + this.location.X, 
-                (-radius / 2) + this.location.Y, (-radius / 2) + this.location.Z); }
+            // The sphere's box is centred on location and reaches the full radius in all three
+            // axes. With radius 4 at the origin, the box runs from (-4, -4, -4) to (4, 4, 4).
+            get { return new Point3D(-radius + this.location.X, 
+                -radius + this.location.Y, -radius + this.location.Z); }
         }
         /// <summary>
         /// Represents the point Sphere with maximum values of X, Y, Z coordinates,
@@ -33,8 +33,8 @@ namespace ValvoNia.Cad.Geometry.Model
         /// </summary>
         public override Point3D Max
         {
-            get { return new Point3D((radius / 2) + this.location.X, 
-                (radius/2) + this.location.Y, (radius/2) + this.location.Z); }
+            get { return new Point3D(radius + this.location.X, 
+                radius + this.location.Y, radius + this.location.Z); }
         }
         /// <summary>
         /// SphereSolid default constructor.
