@@ -98,9 +98,9 @@ namespace ValvoNia.Cad.Geometry.Model
             if (face is not null)
             {
                 brep = face.BRep;
-                // Surface and ExternalLoop are both dereferenced without a null check, so copying
-                // a face that lacks either one throws.
-                surface = (Geometry3D.ISurface3D)face.Surface.Clone();
+                // A face without a surface is copied without one. ExternalLoop is dereferenced
+                // without a null check, so copying a face that lacks it throws.
+                surface = (Geometry3D.ISurface3D)face.Surface?.Clone();
                 externalLoop = (Loop)face.ExternalLoop.Clone();
                 if ((face.InternalLoops is not null))
                 {
