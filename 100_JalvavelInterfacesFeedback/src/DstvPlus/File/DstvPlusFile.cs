@@ -55,8 +55,8 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
 
         /// <summary>
         /// This returns 0 when the index is past the list, the field is blank, or conversion fails.
-        /// Dots become commas before Convert.ToSingle, which uses the current culture: "12.5" turns
-        /// into "12,5", which reads as 12.5 under a comma-decimal culture.
+        /// Commas become dots before Convert.ToSingle, which uses the invariant culture, so "12,5"
+        /// and "12.5" both read as 12.5 whatever the current culture is.
         /// </summary>
         public static float GetOptionalFloat(List<string> lines, int index)
         {
@@ -69,7 +69,7 @@ namespace Jalvavel.Interfaces.Feedback.DstvPlus.File
                 {
                     try
                     {
-                        result = Convert.ToSingle(lines[index].Replace(".", ","));
+                        result = Convert.ToSingle(lines[index].Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     catch
                     {
