@@ -617,7 +617,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
 				// handler then ignores selections.
 				_availablePieces = null;
 				Log.WriteLog(ex);
-				System.Diagnostics.Debugger.Break();
+				if (System.Diagnostics.Debugger.IsAttached)
+				{
+					System.Diagnostics.Debugger.Break();
+				}
 			}
 		}
 
