@@ -112,7 +112,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             get
             {
-                if (Context == null)
+                if (Context.InternalContext == null)
                     return null;
 
                 return Version.Parse(SolrozoCamHelper.ToContext(Context).Kernel.Version.StringVersion);
@@ -126,7 +126,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             get
             {
-                if (Context == null)
+                if (Context.InternalContext == null)
                     return null;
 
                 Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IContext context = Context;
@@ -270,8 +270,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         public bool MinimalBackup(string fileName, string comment)
         {
             // Removes any directory named like the target before the zip is written to fileName
-            // plus ".zip". The comment gathered for this backup is never passed to BackupZip,
-            // which always receives null.
+            // plus ".zip". The comment gathered for this backup is passed to BackupZip.
             if (Directory.Exists(fileName))
                 Directory.Delete(fileName, true);
 
@@ -440,7 +439,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             var p = (BackupParameters)PI;
             try
             {
-                p.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), p.EntityList, p.FileName + ".zip", null);
+                p.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), p.EntityList, p.FileName + ".zip", p.Comment);
             }
             catch (Exception e)
             {
