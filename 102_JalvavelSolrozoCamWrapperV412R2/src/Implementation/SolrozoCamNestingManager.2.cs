@@ -314,6 +314,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 actcutNestingManager = Actcut.ActcutModelManager.ActcutNestingManager.Create();
 
+                var csvToDelete = new List<string>();
+
                 foreach (Actcut.NestingManager.Nesting nesting in nestingEngine.NestingList)
                 {
                     // Only the first nesting's machine is recorded. If that value is null, coll
@@ -333,12 +335,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     string fileCsv = nesting.NestingEntity.GetFieldValueAsString("RSCCBL");
 
                     nameFile = System.IO.Path.Combine(SolrozoPathHelper.GetMetResulPath(), fileCsv + ".csv");
-                    if (System.IO.File.Exists(nameFile))
-                        System.IO.File.Delete(nameFile);
+                    csvToDelete.Add(nameFile);
                 }
-                // Every machine change is committed together here, but the CSV files have already
-                // been deleted inside the loop.
+                // Every machine change is committed together here, and the CSV files are deleted
+                // only after the commit.
                 tra.Save();
+
+                foreach (var csvFile in csvToDelete)
+                {
+                    if (System.IO.File.Exists(csvFile))
+                        System.IO.File.Delete(csvFile);
+                }
             }
             return coll;
         }
