@@ -276,10 +276,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 }
 
             }
-            // The transaction opened before the loop is saved only when AutoMaterialCode is set;
-            // deletions and creations made through it in the loop depend on this call to be kept.
-            if (materialData.AutoMaterialCode)
-                tr.Save();
+            // The transaction opened before the loop is always saved; deletions and creations
+            // made through it in the loop depend on this call to be kept.
+            tr.Save();
 
             RaiseSolrozoMessageEvent(Traduction.TradWord(SolrozoCAMMessageString.IMPORT_NEST_PART_INTO_ALMACAM_MLA) + SolrozoCAMMessageString.MESSAGE_SEPARATOR_HIS + Traduction.TradWord(SolrozoCAMMessageString.CENTER_ALIGN));
 
@@ -387,8 +386,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             {
                 RaiseSolrozoMessageEvent(SolrozoCAMErrorString.ITEM_SPACE + Traduction.TradWord(SolrozoCAMMessageString.CREATING_MACHINABLE_TUBE_MLA) + SolrozoCAMMessageString.MESSAGE_SEPARATOR_HIS + Traduction.TradWord(SolrozoCAMMessageString.SEARCH_AND_ASSIGN_QUALITY_SET_MLA));
 
-                // The grade map is keyed by tube id; grades are then applied to reference tubes by
-                // part name, not by that id.
+                // The grade map is keyed by tube id; grades are then applied to the reference tube
+                // found for each part's Guid.
                 Dictionary<int, string> materialSet = TubesToNestingCnc(context, machinableTubes);
                 if (materialSet != null && materialSet.Count > 0)
                 {
@@ -403,14 +402,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                             // were stored under.
                             if (materialSet.TryGetValue((int)internalId, out string grade))
                             {
-                                // Matching is by name prefix, not by id: the first reference tube
-                                // whose name starts with the part name wins, so a part "A1" can
-                                // match a tube named "A10".
-                                IEntity entity = referenceTubes.FirstOrDefault(item => item.DefaultValue.StartsWith(prt.PartName));
+                                // Matching is by id: the reference tube looked up for this part's
+                                // Guid is the one that gets the grade.
+                                IEntity entity = referenceTubes.FirstOrDefault(item => item.Id == internalId);
                                 if (entity != null)
                                 {
                                     string gradeFieldValue = grade + SolrozoCAMErrorString.GRADE_ENDING;
-                                    entity.GetFieldValueInFile(SolrozoCAMErrorString.GRADE_FIELD_NAME, ref gradeFieldValue);
+                                    entity.SetFieldValue(SolrozoCAMErrorString.GRADE_FIELD_NAME, gradeFieldValue);
+                                    entity.Save();
                                 }
                             }
                         }
@@ -423,7 +422,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             }
 
             RaiseSolrozoMessageEvent(Traduction.TradWord(SolrozoCAMMessageString.CREATING_MACHINABLE_TUBE_MLA) + SolrozoCAMMessageString.MESSAGE_SEPARATOR_HIS + Traduction.TradWord(SolrozoCAMMessageString.END));
-            return false;
+            return true;
         }
         #endregion Create Machinable Tubes
     }
