@@ -11,7 +11,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
     {
         private PnPosition GetLastChildPosition(object p, MaterialData material)
         {
-            if (p.GetType().GetProperty("Position").GetValue(p).GetType().GetProperty("children") == null)
+            if (p.GetType().GetProperty("Position").GetValue(p).GetType().GetProperty("children") != null)
             {
                 return GetChildPosition(p, material);
             }
