@@ -114,11 +114,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
             if(nestingEntity != null)
             {
-                // IndexOf finds the first dot in the whole path, so "tube.v2.nc" gives "tube" and
-                // any dot in a folder name cuts the path there.
-                int lastIndex = outPathFile.IndexOf('.');
+                // LastIndexOf finds the extension dot, so "tube.v2.nc" gives "tube.v2"; a dot in a
+                // folder name is not taken as the extension dot.
+                int lastIndex = outPathFile.LastIndexOf('.');
 
-                if(lastIndex == -1)
+                if(lastIndex == -1 || lastIndex < outPathFile.LastIndexOfAny(new[] { '\\', '/' }))
                 {
                     lastIndex = outPathFile.Length;
                 }
