@@ -126,16 +126,18 @@ namespace Jalvavel.Interfaces.Solvivan
       private void BtnSelPathClick(object sender, EventArgs e)
       {
         // Opens on the folder already stored, so browsing starts where the user left off.
-        FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog
+        using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog
         {
           SelectedPath = this.options.FilePath
-        };
-        if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+        })
         {
-          // Both the text box and the options are written, so the path shows even if binding does
-          // not push it back.
-          this.Form.tbPath.Text = folderBrowserDialog.SelectedPath;
-          this.options.FilePath = folderBrowserDialog.SelectedPath;
+          if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+          {
+            // Both the text box and the options are written, so the path shows even if binding
+            // does not push it back.
+            this.Form.tbPath.Text = folderBrowserDialog.SelectedPath;
+            this.options.FilePath = folderBrowserDialog.SelectedPath;
+          }
         }
       }
 
