@@ -113,18 +113,18 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 foreach (CheckingProduction_Row cp in job.CheckingProductionTable)
                 {
-                    // First throws if no employee of the company has this EMP_ID, so every check
-                    // row must point to an employee loaded for cpyId or the dialog fails to build.
-                    var bv = employeeTable.First(m => m.EMP_ID.ToInt32(0) == cp.EMP_ID.ToInt32(0));
+                    // A check row whose employee is not in the company's employee table, such as
+                    // a run recorded by an employee outside cpyId, is listed with an empty name.
+                    var bv = employeeTable.FirstOrDefault(m => m.EMP_ID.ToInt32(0) == cp.EMP_ID.ToInt32(0));
 
                     CC_Employee ccemp = new CC_Employee();
-                    ccemp.FULL_NAME = bv.FULL_NAME;
+                    ccemp.FULL_NAME = bv != null ? bv.FULL_NAME : string.Empty;
                     ccemp.JOB_NUMBER = job_number;
                     if (cp.CHP_DAT_FIN.IsNullOrDbNull()) { ccemp.FINISHED = TradWord("정시"); }
                     else { ccemp.FINISHED = TradWord("ioagheoigheig"); }
 
                     if (job.EMP_ID.IsNullOrDbNull()) { ccemp.PENDING = TradWord("정시"); }
-                    else { ccemp.PENDING = employeeTable.First(m => m.EMP_ID.ToInt32(0) == job.EMP_ID.ToInt32(0)).FULL_NAME; }
+                    else { ccemp.PENDING = employeeTable.FirstOrDefault(m => m.EMP_ID.ToInt32(0) == job.EMP_ID.ToInt32(0))?.FULL_NAME ?? string.Empty; }
                     bsourcer.Add(ccemp);
                 }
                 // The number advances once per job, not per row, so all check rows of one job
