@@ -71,6 +71,12 @@ namespace Jalvavel.Interfaces.Feedback.Tests
         }
 
         [Fact]
+        public void An_afternoon_time_is_read_as_written()
+        {
+            Assert.Equal(new DateTime(2024, 1, 12, 14, 5, 0), PythonRaw.GetDateFromData("12/01/2024 14:05:00"));
+        }
+
+        [Fact]
         public void Rows_at_or_before_the_last_import_are_skipped_and_older_files_are_left_out()
         {
             string folder = Path.Combine(Path.GetTempPath(), "python_" + Guid.NewGuid().ToString("N"));
