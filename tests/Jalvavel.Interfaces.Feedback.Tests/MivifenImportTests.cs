@@ -52,5 +52,15 @@ namespace Jalvavel.Interfaces.Feedback.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void A_part_line_of_23_columns_gives_its_measured_values()
+        {
+            var part = new Part("06.05.2024 00:00:00.000;P1;A1;P1-1;HEA200;5000;10:12:00.000;90;x;42;1;2;x;x;3;4;5;x;6;7;8;x;x");
+
+            Assert.Equal(42d, part.Pds);
+            Assert.Equal(8d, part.Rmt12);
+            Assert.Equal(0d, part.Rmt13);
+        }
     }
 }
