@@ -81,5 +81,14 @@ namespace Jalvavel.Interfaces.Feedback.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void The_way_of_process_line_reads_fractional_minimum_pieces()
+        {
+            WayOfProcess way = WayOfProcess.Create("0;12.5;7.5;0");
+
+            Assert.Equal(12.5f, way.MinimumFrontPiece);
+            Assert.Equal(7.5f, way.MinimumEndPiece);
+        }
     }
 }
