@@ -195,7 +195,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             outMaterialData.NestParts = new List<NestPart>();
 
             // Deleting existing reference tubes goes through this transaction. Its changes are
-            // saved only when AutoMaterialCode is set.
+            // saved after the loop, whether or not AutoMaterialCode is set.
             var transaction = context.CreateTransaction();
 
             // A missing file, or an exception, skips the part without advancing cnt. So the "x/N"
@@ -300,8 +300,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 	            }
             }
 
-            if (materialData.AutoMaterialCode)
-	            transaction.Save();
+            transaction.Save();
 
             RaiseSolrozoMessageEvent(Traduction.TradWord("TitleTubeManager") + " - " + Traduction.TradWord("TubeManagerImportSolidsList"));
 
@@ -457,7 +456,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         						// "S235-".
         						var matCode = materialCode + "-";
 
-        						entity.GetFieldValueInFile("_MATERIAL_CODE", ref matCode);
+        						entity.SetFieldValue("_MATERIAL_CODE", matCode);
+        						entity.Save();
         					}
         				}
         			}
@@ -471,7 +471,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
         RaiseSolrozoMessageEvent(Traduction.TradWord("TitleTubeManager") + " - " + Traduction.TradWord("TubeManagerCreateTubeSectionList"));
 
-        return false;
+        return true;
     }
 
     	#endregion Methods
