@@ -73,11 +73,11 @@ namespace VelviLor.EMS5.Api {
             }
 
             // authentication (basic) required
-            if (!String.IsNullOrEmpty(this.Configuration.Username) && !String.IsNullOrEmpty(this.Configuration.Password))
+            if (!String.IsNullOrEmpty(this.Configuration.Username) || !String.IsNullOrEmpty(this.Configuration.Password))
             {
                 // The header value is "Basic " followed by the Base64 of "username:password"
-                // joined with a colon. With this && test, the header is added only when both
-                // values are non-empty; otherwise any Authorization entry from DefaultHeader is
+                // joined with a colon. As in the other calls, the header is added when either
+                // value is non-empty; otherwise any Authorization entry from DefaultHeader is
                 // kept.
                 localVarHeaderParams["Authorization"] = "Basic " + VelviLor.EMS5.Client.ApiClient.Base64Encode(this.Configuration.Username + ":" + this.Configuration.Password);
             }
@@ -392,10 +392,10 @@ namespace VelviLor.EMS5.Api {
             if (embed != null) localVarQueryParams.AddRange(Configuration.ApiClient.ParameterToKeyValuePairs("", "embed", embed)); // query parameter
 
             // authentication (basic) required
-            if (!String.IsNullOrEmpty(this.Configuration.Username) && !String.IsNullOrEmpty(this.Configuration.Password))
+            if (!String.IsNullOrEmpty(this.Configuration.Username) || !String.IsNullOrEmpty(this.Configuration.Password))
             {
-                // This is sent only when both Username and Password are non-empty, and it
-                // overwrites any Authorization entry from DefaultHeader.
+                // This is sent when either Username or Password is non-empty, as by the
+                // synchronous search, and it overwrites any Authorization entry from DefaultHeader.
                 localVarHeaderParams["Authorization"] = "Basic " + VelviLor.EMS5.Client.ApiClient.Base64Encode(this.Configuration.Username + ":" + this.Configuration.Password);
             }
 
