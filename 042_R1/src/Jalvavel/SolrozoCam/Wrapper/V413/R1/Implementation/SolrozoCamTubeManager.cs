@@ -291,12 +291,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 }
             }
 
-            // The shared transaction is saved only in auto-material mode, so in manual mode the
-            // deletions of old DSTV reference tubes made through it are not saved here.
-            if (materialData.AutoMaterialCode)
-            {
-                transaction.Save();
-            }
+            // The shared transaction is saved in every mode, so the deletions of old DSTV
+            // reference tubes made through it are kept.
+            transaction.Save();
 
             RaiseSolrozoMessageEvent(Traduction.TradWord("Import") + "  -  " + Traduction.TradWord("Terminated"));
             return returninfo;
@@ -459,7 +456,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                             // The stored value is the grade name followed by ";-1", for example
                             // "S235" becomes "S235;-1".
                             var value = gradeName + ";-1";
-                            refTube.GetFieldValueInFile(NameSuffix, ref value);
+                            refTube.SetFieldValue(NameSuffix, value);
+                            refTube.Save();
                         }
                     }
                 }
