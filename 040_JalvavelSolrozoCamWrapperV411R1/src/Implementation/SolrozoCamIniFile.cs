@@ -41,9 +41,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             if (configValues == null)
                 return;
 
-            // This only sets values in memory. Nothing here calls iniFile.Save, so the file on
-            // disk is left as it was.
-            Save(new IniFile(IniHelper.ConfigurationIniFileLocation), configValues);
+            var iniFile = new IniFile(IniHelper.ConfigurationIniFileLocation);
+            Save(iniFile, configValues);
+            iniFile.Save();
         }
 
         /// <summary>
