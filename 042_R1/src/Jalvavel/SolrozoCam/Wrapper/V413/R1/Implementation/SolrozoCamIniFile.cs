@@ -26,7 +26,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             if (configValues == null)
                 return;
 
-            SetConfig(new IniFile(IniHelper.ConfigurationIniFileLocation), configValues);
+            var iniFile = new IniFile(IniHelper.ConfigurationIniFileLocation);
+            SetConfig(iniFile, configValues);
+            iniFile.Save();
         }
 
         /// <summary>
