@@ -31,7 +31,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             }
 
             // set config
-            SetConfig(new IniFile(IniHelper.ConfigurationIniFileLocation), configValues);
+            var iniFile = new IniFile(IniHelper.ConfigurationIniFileLocation);
+            SetConfig(iniFile, configValues);
+            iniFile.Save();
         }
 
         /// <summary>
