@@ -25,7 +25,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 		{
 			if (configValues != null)
 			{
-				SetConfig(new IniFile(IniHelper.ConfigurationIniFileLocation), configValues);
+				var iniFile = new IniFile(IniHelper.ConfigurationIniFileLocation);
+				SetConfig(iniFile, configValues);
+				iniFile.Save();
 			}
 		}
 
