@@ -24,7 +24,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             {
                 return;
             }
-            SetChanges(new IniFile(IniHelper.ConfigurationIniFileLocation), configValues);
+            var iniFile = new IniFile(IniHelper.ConfigurationIniFileLocation);
+            SetChanges(iniFile, configValues);
+            iniFile.Save();
         }
 
         /// <summary>
