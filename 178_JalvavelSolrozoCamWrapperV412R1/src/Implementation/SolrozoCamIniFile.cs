@@ -31,8 +31,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 return;
             }
 
-            // Changes are made on a new IniFile instance and are not saved here.
-            SetConfig(new IniFile(IniHelper.ConfigurationIniFileLocation), configValues);
+            // Changes are made on a new IniFile instance and saved here.
+            var iniFile = new IniFile(IniHelper.ConfigurationIniFileLocation);
+            SetConfig(iniFile, configValues);
+            iniFile.Save();
         }
 
         /// <summary>
