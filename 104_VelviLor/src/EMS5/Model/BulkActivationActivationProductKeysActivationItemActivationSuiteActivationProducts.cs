@@ -111,9 +111,9 @@ namespace VelviLor.EMS5.Model
 
             if (this.ActivationProduct != null)
             {
-                // The hash comes from List<T>.GetHashCode on the list itself, not from its
-                // elements. With a null list the result is 41.
-                num = num * 59 + this.ActivationProduct.GetHashCode();
+                // Each item's hash is folded in, in order. With a null list the result is 41.
+                foreach (var item in this.ActivationProduct)
+                    num = unchecked(num * 59 + (item == null ? 0 : item.GetHashCode()));
             }
 
             return num;
