@@ -83,6 +83,7 @@ namespace VelviLor.EMS5.Model
                 (
                     this.LicenseKey == input.LicenseKey ||
                     this.LicenseKey != null &&
+                    input.LicenseKey != null &&
                     System.Linq.Enumerable.SequenceEqual(this.LicenseKey, input.LicenseKey)
                 );
         }
@@ -95,11 +96,12 @@ namespace VelviLor.EMS5.Model
         {
             unchecked // Overflow is fine, just wrap
             {
-                // Starts from 41 like LicenseKey. With no list the result stays 41; otherwise the
-                // list's own hash code is folded in once with the same multiplier.
+                // Starts from 41 like LicenseKey. With no list the result stays 41; otherwise each
+                // key's hash code is folded in, in order, with the same multiplier.
                 int hashCode = 41;
                 if (this.LicenseKey != null)
-                    hashCode = hashCode * 59 + this.LicenseKey.GetHashCode();
+                    foreach (var key in this.LicenseKey)
+                        hashCode = hashCode * 59 + (key == null ? 0 : key.GetHashCode());
                 return hashCode;
             }
         }
