@@ -116,7 +116,8 @@ namespace VelviLor.EMS5.Model
                 int hashCode = 41;
                 // A null list leaves the hash at the seed of 41.
                 if (this.ValueOption != null)
-                    hashCode = hashCode * 59 + this.ValueOption.GetHashCode();
+                    foreach (var item in this.ValueOption)
+                        hashCode = hashCode * 59 + (item == null ? 0 : item.GetHashCode());
                 return hashCode;
             }
         }
