@@ -84,6 +84,7 @@ namespace VelviLor.EMS5.Model
                 (
                     this.ProductFeature == input.ProductFeature ||
                     this.ProductFeature != null &&
+                    input.ProductFeature != null &&
                     this.ProductFeature.SequenceEqual(input.ProductFeature)
                 );
         }
@@ -96,11 +97,12 @@ namespace VelviLor.EMS5.Model
         {
             unchecked // Overflow is fine, just wrap
             {
-                // With no list the hash stays 41. With a list it becomes 41 * 59 plus the list's
-                // own hash code, and the sum may wrap around.
+                // With no list the hash stays 41. With a list each item's hash code is folded in,
+                // in order, and the sum may wrap around.
                 int hashCode = 41;
                 if (this.ProductFeature != null)
-                    hashCode = hashCode * 59 + this.ProductFeature.GetHashCode();
+                    foreach (var item in this.ProductFeature)
+                        hashCode = hashCode * 59 + (item == null ? 0 : item.GetHashCode());
                 return hashCode;
             }
         }
