@@ -86,11 +86,11 @@ namespace VelviLor.EMS5.Model
         {
             unchecked
             {
-                // Mixes in the list reference's own hash, so the result depends on which list
-                // instance is held, not on its contents.
+                // Folds in each permission's hash in order, so equal lists hash alike.
                 int hashCode = 41;
                 if (this.Permission != null)
-                    hashCode = (hashCode * 59) + this.Permission.GetHashCode();
+                    foreach (var item in this.Permission)
+                        hashCode = (hashCode * 59) + (item == null ? 0 : item.GetHashCode());
                 return hashCode;
             }
         }
