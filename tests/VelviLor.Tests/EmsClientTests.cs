@@ -111,6 +111,28 @@ namespace VelviLor.Tests
             Assert.Equal(0, Assert.Throws<ApiException>(() => api.GetReports()).ErrorCode);
         }
 
+        // An async entitlement search with only a user name set still sends Basic credentials, as the blocking calls do.
+        [Fact]
+        public void AsyncEntitlementSearch_SendsCredentialsWithOnlyAUserName()
+        {
+            var seen = Refused(401, "{}", url => Assert.Throws<ApiException>(() =>
+                new EntitlementApi(new Configuration { BasePath = url, Username = "eid" }).SearchEntitlementsAsync(eId: "E-1").GetAwaiter().GetResult()));
+
+            Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("eid:")), seen.Auth);
+        }
+
+        // Two activatee lists with the same items are equal and hash alike; a missing list is unequal, not an error.
+        [Fact]
+        public void BulkActivatees_EqualListsHashAlike_AndAMissingListIsUnequal()
+        {
+            var a = new VelviLor.EMS5.Model.BulkActivationActivatees(new List<VelviLor.EMS5.Model.BulkActivationActivateesActivatee>());
+            var b = new VelviLor.EMS5.Model.BulkActivationActivatees(new List<VelviLor.EMS5.Model.BulkActivationActivateesActivatee>());
+
+            Assert.Equal(a, b);
+            Assert.Equal(a.GetHashCode(), b.GetHashCode());
+            Assert.False(a.Equals(new VelviLor.EMS5.Model.BulkActivationActivatees()));
+        }
+
         [Fact]
         public void QueryParameters_SplitACollectionOnlyInMultiFormat_AndWriteValuesInvariantly()
         {
