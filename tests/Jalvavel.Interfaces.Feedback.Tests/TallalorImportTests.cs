@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Jalvavel.Interfaces.Feedback.TALLALOR;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Base.Enums;
@@ -18,6 +19,17 @@ namespace Jalvavel.Interfaces.Feedback.Tests
 
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.FeedbackDataImport, 10));
             Assert.Equal(typeof(TallalorImport).FullName, item.TypeObject.FullName);
+        }
+
+        [Fact]
+        public void A_blank_column_keeps_the_later_fields_in_place()
+        {
+            ImportData data = new ImportData();
+
+            Assert.True(data.ReadFromString("2023/05/01;14:37:52;NORMAL;B1;12;;6;7;8;9;10;11;12;13;14;15;16;17;18;19;20;21;22;23;24;25"));
+            Assert.Equal("", data.ProductionZone);
+            Assert.Equal(6, data.ArcOnTime);
+            Assert.Equal(25, data.TotalTimeStopsMachine);
         }
     }
 }
