@@ -45,8 +45,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         #region Get entities
 
         /// <summary>
-        /// Loaded once and cached for the life of the instance. Later changes in SolrozoCam, or a
-        /// different context set afterwards, are not reflected.
+        /// Loaded once and cached until another context is set. Later changes in SolrozoCam are not
+        /// reflected.
         /// </summary>
         public List<SolrozoCamCuttingMachine> CuttingMachineList
         {
@@ -102,7 +102,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         public ISolrozoCamContext SolrozoCamContext
         {
             get => _solrozoCamContext;
-            set => _solrozoCamContext = value;
+            set { _solrozoCamContext = value; _solrozoCamCuttingMachineList = null; _solrozoCamCutting3DMachineList = null; }
         }
 
         /// <summary>
