@@ -63,8 +63,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 if (solrozoCamContext != null)
                 {
                     // The list is loaded once and then cached; later changes to the machines in
-                    // the database are not seen, and changing the context does not clear the
-                    // cache.
+                    // the database are not seen, and changing the context clears the cache.
                     if (cuttingMachineList == null)
                     {
                         var entityList = SolrozoCamHelper.ToContext(solrozoCamContext.Context).EntityManager.GetEntityList(EntityTypeKey);
@@ -107,7 +106,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         public ISolrozoCamContext SolrozoCamContext
         {
             get { return solrozoCamContext; }
-            set { solrozoCamContext= value; }
+            set { solrozoCamContext= value; cuttingMachineList = null; cutting3DMachineList = null; }
         }
 
         /// <summary>
