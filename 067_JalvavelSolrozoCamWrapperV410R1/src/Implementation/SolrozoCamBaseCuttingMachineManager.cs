@@ -26,7 +26,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
 
         /// <summary>
         /// The list is loaded on first read and cached; setting a different SolrozoCamContext later
-        /// does not reload it. Without a context it returns null, not an empty list.
+        /// clears it, so it is loaded again. Without a context it returns null, not an empty list.
         /// </summary>
         public List<SolrozoCamCuttingMachine> CuttingMachineList
         {
@@ -89,7 +89,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         public ISolrozoCamContext SolrozoCamContext
         {
             get => _solrozoCamContext;
-            set => _solrozoCamContext = value;
+            set { _solrozoCamContext = value; _cuttingMachines = null; _cutting3DMachines = null; }
         }
 
 
