@@ -50,7 +50,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
         }
 
-        public ISolrozoCamContext SolrozoCamContext { get; set; }
+        private ISolrozoCamContext _solrozoCamContext;
+        public ISolrozoCamContext SolrozoCamContext { get => _solrozoCamContext; set { _solrozoCamContext = value; _cuttingMachineList = null; } }
 
         private List<SolrozoCamCuttingMachine> _cuttingMachineList;
 
