@@ -17,8 +17,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
     public class SolrozoCamBaseCuttingMachineManager : SolrozoCamBase, ISolrozoCamCuttingMachineManager
     {
         /// <summary>
-        /// These caches are filled on first read and then kept for the object's lifetime. Assigning
-        /// another SolrozoCamContext later does not reset them.
+        /// These caches are filled on first read and kept until another SolrozoCamContext is
+        /// assigned.
         /// </summary>
         private List<SolrozoCamCuttingMachine> cuttingMachineList;
         private List<SolrozoCamCuttingMachine> cuttingMachine3DList;
@@ -92,7 +92,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         public ISolrozoCamContext SolrozoCamContext
         {
             get { return this.solrozoCamContext; }
-            set { this.solrozoCamContext = value; }
+            set { this.solrozoCamContext = value; this.cuttingMachineList = null; this.cuttingMachine3DList = null; }
         }
 
         /// <summary>
