@@ -1,16 +1,21 @@
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Data;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Jalvavel.WorkshopAssistant.Forms;
+using NormeLin.Plm.WSPARAM;
 using Xunit;
 
 namespace Jalvavel.WorkshopAssistant.Tests
 {
     /// <summary>
-    /// The bar-lengths question (a remnant must be shorter than its bar) and the masked grid cell (edited through its
-    /// editing control with the column's mask). The question's manager runs without its constructor, which needs the
-    /// main window (052's MultiThreading calls user32 under Mono), on the real form.
+    /// The bar-lengths question (a remnant must be shorter than its bar, and the bar no shorter than the workstation's
+    /// minimum) and the masked grid cell (edited through its editing control with the column's mask). The question's
+    /// manager runs without its constructor, which needs the main window (052's MultiThreading calls user32 under
+    /// Mono), on the real form.
     /// </summary>
     public class BarLengthsAndMaskedCellTests
     {
@@ -39,6 +44,34 @@ namespace Jalvavel.WorkshopAssistant.Tests
             Enter(form.tbmRemnantLength, 500);
             ok.Invoke(manager, new object[] { null, EventArgs.Empty });
             Assert.False(form.errorProvider1.HasError);
+        }
+
+        [Fact]
+        public void The_bar_lengths_question_refuses_a_bar_shorter_than_the_workstation_minimum()
+        {
+            var manager = (FormAskBarLengthsManager)FormatterServices.GetUninitializedObject(typeof(FormAskBarLengthsManager));
+            var form = new FormAskBarLengths();
+            typeof(Jalvavel.Forms.ObjectManager<FormAskBarLengths>).GetField("form", Any).SetValue(manager, form);
+            var table = new DataTable();
+            foreach (var column in new[] { "WS_ID", "WPL_NAM", "WPM_N" })
+                table.Columns.Add(column, typeof(object));
+            table.Rows.Add(3, "RESERVE BAR REMNANT LENGTH", 200);
+            table.Rows.Add(3, "minimum_bar_length_for_nest", 3000);
+            // The parameter table's constructor reads hidden strings, so its rows are set without it.
+            var parameters = (WSPARAM_Table)FormatterServices.GetUninitializedObject(typeof(WSPARAM_Table));
+            typeof(Collection<WSPARAM_Row>).GetField("items", Any).SetValue(parameters, new List<WSPARAM_Row> { new WSPARAM_Row(table.Rows[0]), new WSPARAM_Row(table.Rows[1]) });
+            typeof(FormAskBarLengthsManager).GetField("_wsParamTable", Any).SetValue(manager, parameters);
+            typeof(FormAskBarLengthsManager).GetField("_workstationId", Any).SetValue(manager, 3);
+            MethodInfo ok = typeof(FormAskBarLengthsManager).GetMethod("BtnOk_Click", Any);
+
+            Enter(form.tbmBarLength, 6000);
+            Enter(form.tbmRemnantLength, 500);
+            ok.Invoke(manager, new object[] { null, EventArgs.Empty });
+            Assert.False(form.errorProvider1.HasError);
+
+            Enter(form.tbmBarLength, 2000);
+            ok.Invoke(manager, new object[] { null, EventArgs.Empty });
+            Assert.True(form.errorProvider1.HasError);
         }
 
         [Fact]
