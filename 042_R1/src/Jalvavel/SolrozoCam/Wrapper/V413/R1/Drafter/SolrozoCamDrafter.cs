@@ -32,7 +32,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
         /// <summary>
         /// Opens the part, runs the caller-supplied preparation and bevel preparation, records
         /// Width and Length, and builds the remote tools. Returns false with remoteTools left null
-        /// when there is no drafter module or the part cannot be opened.
+        /// when there is no drafter module, the part cannot be opened or its part info cannot be
+        /// read.
         /// </summary>
         private bool PrepareMachinablePart(IContext context, int mpcId, Action<int> doPrepCutOrPrepNestOrPrepBuildUp, out List<RemoteTool> remoteTools)
         {
@@ -50,9 +51,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
 
                     drafterModule.PrepBevel();
 
-                    // If reading the part info fails, the error is only logged. Width and Length
-                    // then keep their earlier values, and the method still builds the tools and
-                    // returns true.
+                    // If reading the part info fails, the error is logged and the method returns
+                    // false.
                     try
                     {
                         Actcut.ActcutModelManager.DrafterPartInfo dpi = drafterModule.GetPartInfo();
@@ -63,6 +63,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                     catch (Exception ex)
                     {
                         Log.WriteLog(ex, "DoOldCutLayout error: ", string.Empty, false);
+                        return false;
                     }
 
                     remoteTools = BuildRemoteTools(context);
