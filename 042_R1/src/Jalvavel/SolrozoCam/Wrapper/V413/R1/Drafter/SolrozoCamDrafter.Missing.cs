@@ -325,6 +325,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                 catch (Exception e)
                 {
                     Log.WriteLog(e, "Exception PartInfo");
+                    holeMacroTools.Clear();
+                    return false;
                 }
 
                 partTools = BuildRemoteTools(context);
