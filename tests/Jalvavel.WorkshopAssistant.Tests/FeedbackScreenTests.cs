@@ -172,6 +172,14 @@ namespace Jalvavel.WorkshopAssistant.Tests
         }
 
         [Fact]
+        public void A_plate_part_of_a_one_character_name_is_matched_to_its_part()
+        {
+            // The plate's parts list names the part "A" of component ABC (stored as ABC plus a three-character suffix).
+            var manager = (FormFeedbackManager)FormatterServices.GetUninitializedObject(typeof(FormFeedbackManager));
+            Assert.True((bool)Call(manager, "CheckProdJob", "ABC", "ABC123", "A", "A"));
+        }
+
+        [Fact]
         public void The_main_window_registers_the_feedback_tile_first()
         {
             // The main window's constructor registers its tiles, feedback (F2) first. Each tile's icon is read from the
