@@ -70,5 +70,60 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                     Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// A reference tube made machinable on a 4.1.2 R2 engine: the machinable tube is saved on the machine's cut cell
+        /// and the creation reports success, as the PLM's tube job needs to go on.
+        /// </summary>
+        [Fact]
+        public void AReferenceTubeMadeMachinableOnAFourOneTwoRTwoEngineReportsSuccess()
+        {
+            EngineVersionTests.RegisterEngine("4.1.2.4000");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var machine = engine.EntityManager.CreateEntity("_CUT3D_MACHINE_TYPE");
+                machine.SetFieldValue("name", "TUBE-1");
+                machine.Save();
+                var cell = engine.EntityManager.CreateEntity("_CUT3D_CELL");
+                cell.SetFieldValue("name", "TUBE-1");
+                cell.Save();
+                var quality = engine.EntityManager.CreateEntity("SP_MATERIAL_QUALITY");
+                quality.SetFieldValue("SP_NAME", "S355");
+                quality.Save();
+                var thickness = engine.EntityManager.CreateEntity("SP_THICKNESS");
+                thickness.SetFieldValue("SP_MATERIAL_QUALITY", quality.Id);
+                thickness.SetFieldValue("SP_THICKNESS", 4.0);
+                thickness.Save();
+                var condition = engine.EntityManager.CreateEntity("_CUTTING_CONDITION");
+                condition.SetFieldValue("_CUT3D_MACHINE_TYPE", machine.Id);
+                condition.SetFieldValue("_MATERIAL", thickness.Id);
+                condition.Save();
+                var reference = engine.EntityManager.CreateEntity("_REFERENCE_TUBE");
+                reference.SetFieldValue("name", "B12");
+                reference.Save();
+
+                var data = new MaterialData(new UnitConverter())
+                {
+                    WsName = "TUBE-1",
+                    MaterialCode = "S355",
+                    Thickness = 4,
+                    NestParts = new List<NestPart> { new NestPart { PartId = 1, PartName = "B12", Guid = reference.Id.ToString() } }
+                };
+
+                Assert.True(new SolrozoCamTubeManager(new SolrozoCamContext(model)).CreateMachinableTubeList(data));
+                var machinable = engine.EntityManager.GetEntityList("_MACHINABLE_TUBE");
+                machinable.Fill(false);
+                Assert.Equal(cell.Id, Convert.ToInt64(Assert.Single(machinable).GetFieldValue("_CUT_CELL")));
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
     }
 }
