@@ -123,9 +123,9 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Exp1
                 return;
             }
 
-            // The file name starts with the current local time as yyMMdd_hhmmss, then the first
+            // The file name starts with the current local time as yyMMdd_HHmmss, then the first
             // ELEMENT row's REF_NESTTM, so each run writes a new file.
-            var filename = string.Format("{1:yyMMdd_hhmmss}_exportJalnevia_{0}.txt", dataset.Tables["ELEMENT"].Rows[0]["REF_NESTTM"].ToString().Trim(), DateTime.Now);
+            var filename = string.Format("{1:yyMMdd_HHmmss}_exportJalnevia_{0}.txt", dataset.Tables["ELEMENT"].Rows[0]["REF_NESTTM"].ToString().Trim(), DateTime.Now);
 
             StreamWriter writer;
             UTF8Encoding encoding;
