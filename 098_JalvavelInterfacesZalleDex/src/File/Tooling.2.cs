@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Jalvavel.Interfaces.ZalleDex.File
@@ -71,7 +72,7 @@ namespace Jalvavel.Interfaces.ZalleDex.File
 
             // A missing or unparsable X inherits the previous operation's X, or 0 for the first in
             // a run; the same rule applies to Y and the face.
-            if (prefixList[XPrefix] == String.Empty || !double.TryParse(prefixList[XPrefix], out xSizeValue))
+            if (prefixList[XPrefix] == String.Empty || !double.TryParse(prefixList[XPrefix], NumberStyles.Float, CultureInfo.InvariantCulture, out xSizeValue))
             {
                 if (previous != null)
                     Location.X = previous.Location.X;
@@ -83,7 +84,7 @@ namespace Jalvavel.Interfaces.ZalleDex.File
 
             double ySizeValue = 0;
 
-            if (prefixList[YPrefix] == String.Empty || !double.TryParse(prefixList[YPrefix], out ySizeValue))
+            if (prefixList[YPrefix] == String.Empty || !double.TryParse(prefixList[YPrefix], NumberStyles.Float, CultureInfo.InvariantCulture, out ySizeValue))
             {
                 if (previous != null)
                     Location.Y = previous.Location.Y;
