@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Jalvavel.Interfaces.ZalleDex.File
@@ -49,7 +50,7 @@ namespace Jalvavel.Interfaces.ZalleDex.File
 
             // A missing or unreadable T value means the line continues the previous punching, so
             // the previous diameter is kept; with no previous punching the diameter is 0.
-            if (parse[diameterPrefix] == string.Empty || !double.TryParse(parse[diameterPrefix], out diameter))
+            if (parse[diameterPrefix] == string.Empty || !double.TryParse(parse[diameterPrefix], NumberStyles.Float, CultureInfo.InvariantCulture, out diameter))
             {
                 if (previous != null)
                 {
