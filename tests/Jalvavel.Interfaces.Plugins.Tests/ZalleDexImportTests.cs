@@ -104,5 +104,38 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal(100, hole.Y);
             Assert.Equal(14, hole.Dia);
         }
+
+        [Fact]
+        public void A_mark_with_its_face_code_is_kept_and_leaves_the_length_alone()
+        {
+            PartFile part = Read(
+                "|",
+                "PROJ P3",
+                "L60*40*5 S235",
+                "|",
+                "M X6000",
+                "N30 X70 X500 Y200 M70;PM1");
+
+            Assert.Equal(6000, part.Header.Length);
+            Marking mark = Assert.Single(part.MarkingList);
+            Assert.Equal("PM1", mark.Text);
+            Assert.Equal(500, mark.Location.X);
+        }
+
+        [Fact]
+        public void An_angle_with_a_decimal_thickness_reads_it_under_a_comma_culture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                var angle = new AngleProfile("L60*40*5.5");
+                Assert.Equal(5.5, angle.Thickness);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
