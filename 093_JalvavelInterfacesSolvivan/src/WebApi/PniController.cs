@@ -142,7 +142,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                     args.Note2BarName = false;
                     args.WithPreview = false;
                     args.ExportFolderPath = Path.GetTempPath();
-                    args.ExportFilename = Properties.Resources.Pnolution_xml;
+                    args.ExportFilename = Guid.NewGuid().ToString("N") + "_" + Properties.Resources.Pnolution_xml;
 
                     string exportFilePath = $"{args.ExportFolderPath}{args.ExportFilename}";
 
@@ -168,6 +168,7 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
                     {
                         bool dataLoaded = false;
                         ProductionNestingIntegration pni = PniSerializer.Open(exportFilePath, ref dataLoaded);
+                        try { File.Delete(exportFilePath); } catch { }
                         if (!dataLoaded)
                         {
                             Log.WriteLog(LogEventType.Error, $"MEF name '{mefname}': " + Properties.Resources.PniWebApi_GetPni_ExportFileNotFound);
