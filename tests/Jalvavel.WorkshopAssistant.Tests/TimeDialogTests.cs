@@ -50,5 +50,18 @@ namespace Jalvavel.WorkshopAssistant.Tests
             Assert.Equal(DialogResult.OK, Press(Keys.Return));
             Assert.Equal(DialogResult.Cancel, Press(Keys.Escape));
         }
+
+        [Fact]
+        public void A_scanned_cancel_code_cancels_and_an_unknown_code_is_refused()
+        {
+            var manager = new FormTimeManager(TimeSpan.FromMinutes(90));
+            typeof(FormTimeManager).GetMethod("HandleEvents", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manager, null);
+            MethodInfo scan = typeof(FormTimeManager).GetMethod("CloseScanLine", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            // False makes the key handler show the invalid-code alert.
+            Assert.False((bool)scan.Invoke(manager, new object[] { "XYZ" }));
+            Assert.True((bool)scan.Invoke(manager, new object[] { "ACTCANCEL" }));
+            Assert.Equal(DialogResult.Cancel, manager.Form.DialogResult);
+        }
     }
 }
