@@ -183,7 +183,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     case BarcodeType.Unknown:
                         ProdFbkBarcodeAction action = Helper.GetBarcodeAction(barcode);
                         ret = action == ProdFbkBarcodeAction.Validate || action == ProdFbkBarcodeAction.OK || action == ProdFbkBarcodeAction.Cancel;
-                        ExecuteBarcodeAction(barcode);
+                        ExecuteBarcodeAction(action);
                         break;
                     default:
                         ret = false;
@@ -197,9 +197,8 @@ namespace Jalvavel.WorkshopAssistant.Forms
             return ret;
         }
 
-        private void ExecuteBarcodeAction (string barcode)
+        private void ExecuteBarcodeAction (ProdFbkBarcodeAction action)
         {
-            ProdFbkBarcodeAction action = Helper.GetBarcodeAction(barcode);
             // Validate acts as OK; actions other than Validate, OK and Cancel are ignored.
             switch (action)
             {
