@@ -78,14 +78,15 @@ namespace Jalvavel.Processes.Plm.Tube
                 NbProcessed = 0;
 
                 // Both flags may be set; each requested deletion then runs.
-                if ((param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting ) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting )
+                bool deleteNesting = (param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting ) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting;
+                if (deleteNesting)
                 {
                     result = DeleteBarsByName(tubeProxy , param.Args.RemovedBarList);
                 }
                 if ((param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart ) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.Delete3DPart )
                 {
                     bool partResult = DeleteBarsById( tubeProxy, param.Args.RemovedPartIdList );
-                    result = ((param.Args.CommandList & SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting) == SolrozoTubeDestructorRunArgs.SolrozoTubeDestructorCommand.DeleteNesting) ? result && partResult : partResult;
+                    result = deleteNesting ? result && partResult : partResult;
                 }
 
                 // The result is filled only when the application reports success. It holds every
