@@ -54,7 +54,7 @@ namespace GarteVia.Cn.API.Controllers
         #region- - -  Public / Internal / Protected Methods  - - -
         protected internal IHttpActionResult ExceptionContent(Exception ex, HttpStatusCode statusCode = HttpStatusCode.InternalServerError)
         {
-            var errorResponse = ExceptionMapper.ToErrorResponse(ex);
+            var errorResponse = ExceptionMapper.ToErrorResponse(ex, statusCode);
             HttpStatusCode statusCodeOut = errorResponse.StatusCode;
             if ((ex is TokenException tokenEx) && (tokenEx.TokenStatus == TokenStatus.NotValid))
             {
