@@ -81,7 +81,7 @@ namespace GarteVia.Cn.API.Controllers
                         }
                         else
                         {
-                            responseData.Response.SetCData(entryPointCallerService.HttpPost(entryPointCallerTestId, callParam.AdditionalParameter,callParam.FromBodyParameter.GetCData(), callParam.FromBodyParameter.MediaType), callParam.FromBodyParameter.MediaType);
+                            responseData.Response.SetCData(entryPointCallerService.HttpPost(entryPointCallerTestId, callParam.AdditionalParameter,callParam.FromBodyParameter.GetCData(), callParam.FromBodyParameter.MediaType), responseData.Response.MediaType);
                         }
                         responseData.Exception = entryPointCallerService.GetLatestException();
                         responseData.ResponseStatus = entryPointCallerService.GetLastStatusCode();
