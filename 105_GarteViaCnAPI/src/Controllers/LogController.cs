@@ -22,7 +22,7 @@ namespace GarteVia.Cn.API.Controllers
         /// <returns>Ok, or error</returns>
         [Route("startcapture")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult StartCaptureLog()
         {
             Log.EnableMemoryLog();
@@ -35,7 +35,7 @@ namespace GarteVia.Cn.API.Controllers
         /// <returns></returns>
         [Route("stopcapture")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult StopCaptureLog()
         {
             Log.DisableMemoryLog();
@@ -44,7 +44,7 @@ namespace GarteVia.Cn.API.Controllers
 
         [Route("getcapture")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult GetCapturedLog()
         {
             if (Log.RetrieveMemoryLog() != null)
