@@ -83,7 +83,7 @@ namespace GarteVia.Cn.API.Controllers
         /// <returns>Reference to the task that can be used later to check for progress.</returns>
         [Route("delayed")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult DelayedTask(int minutes)
         {
             
@@ -158,7 +158,7 @@ namespace GarteVia.Cn.API.Controllers
                 intArray[1] = 1;
             }
             
-            for (var i = 2; i<=nbIter;i++) intArray[i]= intArray[i-1]+intArray[i-2];
+            for (var i = 2; i<=nbIter;i++) intArray[i]= checked(intArray[i-1]+intArray[i-2]);
             var p= intArray.ToList();
             Log.WriteLog(
                 LogEventType.Info,$"method fibonacci, param: {nbIter} done, result {p.Last()}, values {String.Join("|", p)}", GetType().Name);
