@@ -71,26 +71,6 @@ namespace GarteVia.Cn.API.Filters
             // Holen Werte aus dem Request
             const bool defaultValue = false;
             var (function, bRead) = (Function.ReadOnlyFunction(), defaultValue);
-            var rightsFound = false;
-
-            if (rights != null)
-            { // Use values from headers
-
-                if (rights.Rights != null && rights.Rights.Count > 0)
-                {
-
-                    if (rights.Rights.TryGetValue((int)ModuleFunctionKey, out var tuple))
-                    {
-                        (function, bRead) = ( new Function{ bCreation = tuple.Item2, bModification = tuple.Item3, bDelete = tuple.Item4 }, tuple.Item1);
-                        rightsFound = true;
-                    }
-
-                }
-
-
-            }
-
-            if (!rightsFound)
             { // Retrieve values from DB
 
                 // Notwendig für das Holen der Claims!
