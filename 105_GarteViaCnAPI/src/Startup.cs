@@ -359,7 +359,7 @@ namespace GarteVia.Cn.API
             options = new OAuthAuthorizationServerOptions
             {
                 AllowInsecureHttp = true, // Used only for test purposes!
-                TokenEndpointPath = new PathString(TokenUrl), // Url for retrieving an access token to use in Web API
+                TokenEndpointPath = new PathString("/oauth/token"), // Url for retrieving an access token to use in Web API
 
                 Provider = provider,
 
