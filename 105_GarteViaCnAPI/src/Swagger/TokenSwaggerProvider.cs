@@ -27,8 +27,8 @@ namespace GarteVia.Cn.API.Swagger
                 type = "object",
                 properties = new Dictionary<string, Schema> {
                     {"username", new Schema { type = "string" } },
-                    {"password", new Schema { type = "string" } },
-                    {"grant_type", new Schema { type = "string", format = "password" } }
+                    {"password", new Schema { type = "string", format = "password" } },
+                    {"grant_type", new Schema { type = "string" } }
                 }
             });
 
