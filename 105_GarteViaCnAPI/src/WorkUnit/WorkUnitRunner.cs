@@ -83,6 +83,8 @@ namespace GarteVia.Cn.API.WorkUnit
                 SendSignalRStarted(workUnitManager.Guid);
                 SendSignalRMessage(workUnitManager.Guid, currentUser, "The WorkUnit started");
                 Exception error = null;
+                var progressLock = new object();
+                bool progressStopped = false;
                 using (var progressTimer = new Timer())
                 {
                     if (runningContext.ProgressMode == WorkUnitProgressMode.ProgressBar)
@@ -95,18 +97,22 @@ namespace GarteVia.Cn.API.WorkUnit
                         progressTimer.AutoReset = false;
                         progressTimer.Elapsed += (sender, e) =>
                         {
-                            if (runningContext.PercentProgress != null)
+                            lock (progressLock)
                             {
-                                // Only changed percentages are stored and broadcast, so a stalled
-                                // job sends nothing each second.
-                                if (currentPercent != runningContext.PercentProgress.Value)
+                                if (progressStopped) return;
+                                if (runningContext.PercentProgress != null)
                                 {
-                                    currentPercent = runningContext.PercentProgress.Value;
-                                    workUnitManager.UpdateProgress(currentPercent);
-                                    this.SendSignalRProgressChanged(workUnitManager.Guid, currentPercent);
+                                    // Only changed percentages are stored and broadcast, so a stalled
+                                    // job sends nothing each second.
+                                    if (currentPercent != runningContext.PercentProgress.Value)
+                                    {
+                                        currentPercent = runningContext.PercentProgress.Value;
+                                        workUnitManager.UpdateProgress(currentPercent);
+                                        this.SendSignalRProgressChanged(workUnitManager.Guid, currentPercent);
+                                    }
                                 }
+                                progressTimer.Start();
                             }
-                            progressTimer.Start();
                         };
                         progressTimer.Start();
                     }
@@ -114,6 +120,7 @@ namespace GarteVia.Cn.API.WorkUnit
                     try
                     {
                         var result = workUnit.Run(runningContext, args);
+                        lock (progressLock) { progressStopped = true; }
                         // A null result leaves the stored result unset rather than writing an
                         // empty value.
                         if (result != null)
@@ -129,6 +136,7 @@ namespace GarteVia.Cn.API.WorkUnit
                     }
                     catch (Exception ex)
                     {
+                        lock (progressLock) { progressStopped = true; }
                         error = ex;
                         // Only the message is stored as the result; the exception object is kept
                         // in error to pick the end status below.
