@@ -15,7 +15,7 @@ namespace GarteVia.Cn.API
 
         static GlobalCache()
         {
-            cache = new System.Web.Caching.Cache();
+            cache = HttpRuntime.Cache;
         }
 
         /// <summary>
