@@ -347,7 +347,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
                     workBook.writeText(rowNumber, _options.FabricationJobColumnIndex, fabricationJobName);
 
                     // on inscrit le n° de métré
-                    workBook.writeText(rowNumber, _options.NestingNumberColumnIndex, barNumber);
+                    workBook.writeText(rowNumber, _options.NestingNumberColumnIndex, nestingNumber);
 
                     // on inscrit le n° de la barre
                     workBook.writeText(rowNumber, _options.BarNumberColumnIndex, fullBarNumber);
@@ -515,7 +515,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Export
                 if (exportThreading != null)
                 {
                     // on signal que l'on est avancé d'un cran.
-                    exportThreading.ReportProgress((i + 100) / dtInfos.Rows.Count);
+                    exportThreading.ReportProgress((i + 1) * 100 / dtInfos.Rows.Count);
                 }
             }
 
