@@ -172,6 +172,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
                                         if (mefEntity1 == null || (mefEntity1.Name != literal || (this.imOptions.MefNameColumnIndex == -1 && this.imOptions.DescriptionColumnIndex != -1 && !string.IsNullOrEmpty(description) && mefEntity1.Description != description)))
                                         {
                                             mefEntity1 = new MefEntity();
+                                            barEntity = (BarEntity)null;
                                             mefEntity1.Name = literal;
                                             if (((string)description).Length > 0)
                                                 mefEntity1.Description = description;
@@ -186,9 +187,8 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
                                                 barEntity.NestingNumber = workbook.readNumber(startRowIndex, this.imOptions.NestingNumberColumnIndex, 0.0).ToInt32(0);
                                                 barEntity.Quantity = workbook.readNumber(startRowIndex, this.imOptions.BarQuantityColumnIndex, 0.0).ToInt32(0);
                                                 // Bars with a quantity of zero or less are logged
-                                                // and dropped. barEntity still points at the dropped
-                                                // bar, so the parts that follow are attached to it
-                                                // and never reach the order.
+                                                // and dropped. The parts that follow go straight
+                                                // onto the order.
                                                 if (barEntity.Quantity > 0)
                                                 {
                                                     // When the bar type cell is empty, the value 2.0 is
@@ -203,7 +203,10 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
                                                     mefEntity1.Bars.Add(barEntity);
                                                 }
                                                 else
+                                                {
                                                     bgwImport.AddLogMessage((Exception)new ElementImportException(barEntity.BarNumber.ToString(), "Quantité à 1"));
+                                                    barEntity = (BarEntity)null;
+                                                }
                                             }
                                             else if (literal2 == this.imOptions.CompositionLineKey)
                                             {
@@ -242,10 +245,9 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
 											                projectEntity.AssemblyName = workbook.readText(startRowIndex, this.imOptions.AssemblyNameColumnIndex, "");
 											                projectEntity.Workstation = workbook.readText(startRowIndex, this.imOptions.WorkstationColumnIndex, "");
 
-											                // A part attaches to the most recent bar line seen
-											                // in this file, even when that bar belongs to an
-											                // earlier order. It goes straight onto the order
-											                // only while no bar has been read yet.
+											                // A part attaches to the most recent accepted bar
+											                // of the current order. It goes straight onto the
+											                // order while no such bar has been read.
 											                if (barEntity != null)
                                                                 barEntity.Entities.Add(projectEntity);
                                                             else
