@@ -145,6 +145,7 @@ namespace Jalvavel.Interfaces.Job.Standard.Import
             NestedQuantityColumnIndex = -1;
             Comment1ColumnIndex = -1;
             Comment2ColumnIndex = -1;
+            DescriptionColumnIndex = -1;
 
         }
         #endregion
