@@ -151,9 +151,8 @@ namespace Jalvavel.Interfaces.VelleTor.FabjobExport
 
                 BarCut barCut = new BarCut();
                 barCut.BarIndex = barInfo.BarMain.BarIndex;
-                // The BarCut is new on every row, so PartIndex is one more than its initial value
-                // each time rather than counting the parts on the bar.
-                barCut.PartIndex += 1;
+                // PartIndex counts the parts on the bar, starting at one more than its initial value.
+                barCut.PartIndex += barInfo.BarCutList.Count + 1;
                 barCut.Quantity = rowChamp[ResourceStrings.LookupString(12136)].ToInt32();
                 // CutCount sums a per-row column over every row of the same bar.
                 barInfo.BarMain.CutCount += rowChamp[ResourceStrings.LookupString(12128)].ToInt32();
