@@ -176,7 +176,7 @@ public class BlockStringValue
                     } 
                     value = value.Substring(cptPosition + 1, value.Length - cptPosition - 1);
                     // Close sub element
-                    parentItem = parentItem.ParentBlock;
+                    parentItem = parentItem.ParentBlock ?? parentItem;
                 }
                 else
                 {
