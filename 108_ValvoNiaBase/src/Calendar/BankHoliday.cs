@@ -81,7 +81,7 @@ namespace ValvoNia.Base.Calendar
             List<BankHolidayType> result = new List<BankHolidayType>();
             // Names are taken in order by hday, so this array must match the order of the Add
             // calls below.
-            string[]  hdays = new string[] { "New Year", "May1st", "Boxing Day", "ХmasDay" };
+            string[]  hdays = new string[] { "New Year", "Easter Monday", "May1st", "ХmasDay" };
             int hday = 0;
             result.Add(new BankHolidayType(hdays[hday++], ValvoNia.Base.Enums.BankHolidayType.CalendarRecurring, new DateTime(DateTime.MinValue.Year, 1,1)));
             // Offset 1 gives the day after Easter.
