@@ -19,13 +19,10 @@ namespace ValvoNia.Base.Collections
         public int Compare(object x, object y)
         {
             string xx = (x as string);
-            // A non-string or null on either side makes the pair equal.
-            if (xx == null)
-                return 0;
-
+            // A non-string or null sorts before any string; two of them are equal.
             string yy = (y as string);
-            if (yy == null)
-                return 0;
+            if (xx == null || yy == null)
+                return (xx == null ? 0 : 1) - (yy == null ? 0 : 1);
 
             int xLen = xx.Length;
             int yLen = yy.Length;
