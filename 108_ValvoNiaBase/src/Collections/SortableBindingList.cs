@@ -335,9 +335,10 @@ namespace ValvoNia.Base.Collections
             for (int i = 0; i < count; ++i)
             {
                 T item = this[i];
-                // A property value of null throws here. Matching uses the value's Equals method,
+                // A property value of null is skipped. Matching uses the value's Equals method,
                 // so the key must be of a type that compares equal to it.
-                if (property.GetValue(item).Equals(key))
+                object value = property.GetValue(item);
+                if (value != null && value.Equals(key))
                 {
                     return i;
                 }
@@ -367,8 +368,9 @@ namespace ValvoNia.Base.Collections
             }
 
             comparer.SetPropertyAndDirection(property, direction, this.stringAlphaNumeric);
-            // Comparers are cached by property type and reused, so this subscription is added
-            // again each time a property of that type is sorted.
+            // Comparers are cached by property type and reused, so any earlier subscription is
+            // removed before it is added again.
+            comparer.FormattedValue -= this.RequireFormattedValue;
             comparer.FormattedValue += this.RequireFormattedValue;
             items.Sort(comparer);
 
