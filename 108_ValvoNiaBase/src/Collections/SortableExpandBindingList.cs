@@ -77,10 +77,10 @@ namespace ValvoNia.Base.Collections
 			for (rowIndex = tempList.Count - 1; rowIndex >= 0; rowIndex--)
 			{
                 // Each remembered parent has its own children sorted with the same property and
-                // direction, then is left collapsed.
+                // direction, then is expanded again.
                 SortSubItem(tempList[rowIndex], prop, direction);
                 tempRow = tempList[rowIndex];
-                tempRow.Expand = expandableState.Collapsed; 
+                tempRow.Expand = expandableState.Expanded; 
 			}
 
 			tempList.Clear();
@@ -118,11 +118,11 @@ namespace ValvoNia.Base.Collections
             // now sort the sub-items (rows)
             for (rowIndex = tempList.Count - 1; rowIndex >= 0; rowIndex--)
             {
-                // Children get the same multi-column sort as the main list; parents stay collapsed
-                // afterwards.
+                // Children get the same multi-column sort as the main list; parents are expanded
+                // again afterwards.
                 SortSubItem(tempList[rowIndex], sorts);
                 tempRow = tempList[rowIndex];
-                tempRow.Expand = expandableState.Collapsed; 
+                tempRow.Expand = expandableState.Expanded; 
             }
 
             tempList.Clear();
