@@ -35,29 +35,35 @@ namespace ValvoNia.Base.Configuration
                 {
                     foreach (string file in files)
                     {
-                        // A load failure or a type-loading failure in any file leaves the catch
-                        // below with the services found so far. Files after the failing one are
-                        // not scanned.
-                        System.Reflection.Assembly asm = System.Reflection.Assembly.LoadFrom(file);
-                        if (asm != null)
+                        try
                         {
-                            Type[] types = asm.GetTypes();
-                            for (int i = 0; i < types.Length; i++)
+                            // A load failure or a type-loading failure in any file is logged and
+                            // that file is skipped. The remaining files are still scanned.
+                            System.Reflection.Assembly asm = System.Reflection.Assembly.LoadFrom(file);
+                            if (asm != null)
                             {
-                                Type t = types[i];
-
-                                if (t.IsClass &&
-                                    t.GetInterface(typeof(ICustomLocalSettingsService).FullName) != null)
+                                Type[] types = asm.GetTypes();
+                                for (int i = 0; i < types.Length; i++)
                                 {
-                                    // A class without a public parameterless constructor throws
-                                    // here, which also ends the scan.
-                                    ICustomLocalSettingsService settings = Activator.CreateInstance(t) as ICustomLocalSettingsService;
-                                    if (settings != null)
+                                    Type t = types[i];
+
+                                    if (t.IsClass &&
+                                        t.GetInterface(typeof(ICustomLocalSettingsService).FullName) != null)
                                     {
-                                        SettingsServices.Add(settings);
+                                        // A class without a public parameterless constructor throws
+                                        // here, which also skips the rest of this file.
+                                        ICustomLocalSettingsService settings = Activator.CreateInstance(t) as ICustomLocalSettingsService;
+                                        if (settings != null)
+                                        {
+                                            SettingsServices.Add(settings);
+                                        }
                                     }
                                 }
                             }
+                        }
+                        catch (Exception ex)
+                        {
+                            Log.WriteLog(ex, "Error Initialize LocalSettings", "Local settings plug-in load error", false);
                         }
                     }
                 }
@@ -81,9 +87,16 @@ namespace ValvoNia.Base.Configuration
             string settingsFile = Path.Combine(GetDataPath(), appName + Constants.LocalSettingsFilename);
             if (!File.Exists(settingsFile))
             {
-                // A missing file is replaced by defaults and saved at once, so the next start
-                // finds a file.
-                CreateNewFile();
+                // A missing file is replaced by defaults, which are saved at once under the
+                // application's own name so the next start finds a file.
+                if (string.Equals(appName, Variables.AppName, StringComparison.OrdinalIgnoreCase))
+                {
+                    CreateNewFile();
+                }
+                else
+                {
+                    Variables.LocalSettings = new LocalSettings();
+                }
                 return;
             }
 
@@ -128,15 +141,23 @@ namespace ValvoNia.Base.Configuration
                     reader = null;
                 }
 
-                // Any read or parse error discards the file content and overwrites it with
-                // defaults, so a corrupt file is replaced rather than kept.
-                CreateNewFile();
+                // Any read or parse error discards the file content and falls back to defaults.
+                // Under the application's own name the file is overwritten, so a corrupt file is
+                // replaced rather than kept.
+                if (string.Equals(appName, Variables.AppName, StringComparison.OrdinalIgnoreCase))
+                {
+                    CreateNewFile();
+                }
+                else
+                {
+                    Variables.LocalSettings = new LocalSettings();
+                }
             }
         }
 
         /// <summary>
-        /// Only the passed settings object is replaced by the default. The plug-in merge and the
-        /// serialization below always act on Variables.LocalSettings.
+        /// A null settings object is replaced by Variables.LocalSettings. The plug-in merge and the
+        /// serialization below act on the resulting settings object.
         /// </summary>
         public static void SaveFile(LocalSettings tmpLocalSettings = null)
         {
@@ -145,11 +166,12 @@ namespace ValvoNia.Base.Configuration
                 tmpLocalSettings = Variables.LocalSettings;
             }
 
+            StreamWriter writer = null;
             try
             {
                 // Opening with append set to false truncates the existing file before the
                 // serialization has succeeded.
-                StreamWriter writer = new StreamWriter(Path.Combine(GetDataPath(), Variables.AppName + Constants.LocalSettingsFilename), false, Encoding.UTF8);
+                writer = new StreamWriter(Path.Combine(GetDataPath(), Variables.AppName + Constants.LocalSettingsFilename), false, Encoding.UTF8);
 
                 if (SettingsServices?.Count > 0)
                 {
@@ -161,13 +183,13 @@ namespace ValvoNia.Base.Configuration
                         // their output is not stored.
                         if (!string.IsNullOrEmpty(settings.Key))
                         {
-                            if (Variables.LocalSettings.Options.ContainsKey(settings.Key))
+                            if (tmpLocalSettings.Options.ContainsKey(settings.Key))
                             {
-                                Variables.LocalSettings.Options[settings.Key] = settingsSerialized;
+                                tmpLocalSettings.Options[settings.Key] = settingsSerialized;
                             }
                             else
                             {
-                                Variables.LocalSettings.Options.Add(settings.Key, settingsSerialized);
+                                tmpLocalSettings.Options.Add(settings.Key, settingsSerialized);
                             }
                         }
                     }
@@ -178,7 +200,7 @@ namespace ValvoNia.Base.Configuration
                 xmlWriterSettings.Encoding = Encoding.UTF8;
                 XmlWriter wr = XmlWriter.Create(writer, xmlWriterSettings);
                 XmlSerializer serializer = new XmlSerializer(typeof(LocalSettings));
-                serializer.Serialize(wr, Variables.LocalSettings);
+                serializer.Serialize(wr, tmpLocalSettings);
 
                 // The XmlWriter is not flushed before its underlying writer is closed. Keep this
                 // order in mind when changing the close calls.
@@ -188,6 +210,12 @@ namespace ValvoNia.Base.Configuration
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "Error SaveFile LocalSettings", "Local settings save error", false);
+
+                if (writer != null)
+                {
+                    writer.Close();
+                    writer = null;
+                }
             }
         }
 
