@@ -224,13 +224,13 @@ namespace ValvoNia.Base.Configuration
         /// </summary>
         public static void SetAttribute(string attribut, string value, bool user = true)
         {
+            if (_keepingMassUpdate == null && _configIsValid)
+                throw new Exception("Tried to SET configuration attribut while closed!");
+
             try
             {
                 if (_keepingMassUpdate == null)
                 {
-                    if (_configIsValid)
-                        throw new Exception("Tried to SET configuration attribut while closed!");
-
                     ensureUserConfigFileOpen(user);
                 }
                 else
@@ -504,9 +504,10 @@ namespace ValvoNia.Base.Configuration
             catch (ConfigurationErrorsException cx)
             {
                 // A file that cannot be parsed is renamed to .bak so that the next load starts
-                // without it. File.Move throws if a .bak file of that name already exists.
+                // without it. An existing .bak file of that name is replaced.
                 userConfigPath = cx.Filename;
-                File.Move(userConfigPath, userConfigPath + ".bak");
+                File.Copy(userConfigPath, userConfigPath + ".bak", true);
+                File.Delete(userConfigPath);
 
                 return ret;
             }
@@ -540,7 +541,7 @@ namespace ValvoNia.Base.Configuration
             }
 
             _mapConfigFileForUser = true;
-            string dummyConfigFilePath = @"c:\aaa21_" + AppDomain.CurrentDomain.FriendlyName + @"22_bbb213\";
+            string dummyConfigFilePath = @"c:\aaa21_" + AppDomain.CurrentDomain.FriendlyName + @"22_bbb213";
 
             ExeConfigurationFileMap map = new ExeConfigurationFileMap
             {
