@@ -736,7 +736,7 @@ namespace ValvoNia.Base
             /// The attribute default is a format pattern with $ placeholders and bracketed optional
             /// parts; the field starts empty, not with this pattern.
             /// </summary>
-            [Attributes.ParamInit("PRODUCT_PROFILE_CODE_FORMAT", Enums.ParamScope.General, Enums.ParamTag.None, "$N[/$M[/$T][/$F]")]
+            [Attributes.ParamInit("PRODUCT_PROFILE_CODE_FORMAT", Enums.ParamScope.General, Enums.ParamTag.None, "$N[/$M][/$T][/$F]")]
             public string ProductProgarlaVelFormat
             {
                 get { return gm; }
