@@ -156,12 +156,17 @@ namespace ValvoNia.Base
         }
 
         /// <summary>
-        /// Equality compares ID, Name and Level, but the hash stays reference based, so equal
-        /// elements can land in different buckets of a dictionary or hash set.
+        /// Equality compares ID, Name and Level, and the hash is built from the same values.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = this.ID;
+                hash = hash * 31 + (this.Name == null ? 0 : this.Name.GetHashCode());
+                hash = hash * 31 + this.Level.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
