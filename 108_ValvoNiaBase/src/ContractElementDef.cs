@@ -228,9 +228,9 @@ namespace ValvoNia.Base
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // Equals compares contents, but the hash stays reference based, so equal definitions
-            // can land in different buckets of a dictionary or hash set.
-            return base.GetHashCode();
+            // Built from the selected level and top level only, which Equals also compares, so
+            // equal definitions always give the same hash.
+            return (selectedLevel.GetHashCode() * 397) ^ selectedTopLevel.GetHashCode();
         }
 
         /// <summary>
