@@ -143,13 +143,13 @@ namespace ValvoNia.Base
         /// </summary>
         public void InitStatus()
         {
-            // Only m_bPart is reset here; m_bSubAssembly and m_bOtherLevel keep any true value
-            // from an earlier call because nothing sets them back to false.
+            // All three flags are reset here so the result reflects only the current contents.
             this.m_bPart = false;
-            // The loop ends once both m_bPart and m_bSubAssembly are true, so m_bOtherLevel is
-            // only set from the elements read before that point. Example: with Part, SubAssembly,
-            // Contract the loop stops after two elements and the Contract is never checked.
-            for (int i = 0; ((this.m_bPart == false) || (this.m_bSubAssembly == false)) && (i < this.Count); i++)
+            this.m_bSubAssembly = false;
+            this.m_bOtherLevel = false;
+            // The loop ends once m_bPart, m_bSubAssembly and m_bOtherLevel are all true, so
+            // elements are checked until every flag has been set.
+            for (int i = 0; ((this.m_bPart == false) || (this.m_bSubAssembly == false) || (this.m_bOtherLevel == false)) && (i < this.Count); i++)
             {
                 ContractElementDef element = this[i];
                 if (element.SelectedLevel == Enums.Level.SubAssembly && this.m_bSubAssembly == false)
