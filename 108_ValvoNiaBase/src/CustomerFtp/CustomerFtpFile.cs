@@ -58,9 +58,9 @@ namespace ValvoNia.Base.CustomerFtp
             if (line.Length <= 10)
             { return null; }
 
-            // Only lines whose first character is '<' are read; the first ten characters are then
+            // Directory lines (first character 'd') are skipped; the first ten characters are then
             // dropped before matching, so any line of ten characters or fewer is rejected above.
-            if (line.Substring(0, 1) != "<") { return null; }
+            if (line.Substring(0, 1) == "d") { return null; }
             line = line.Substring(10).Trim();
 
             string REGEX_COLUMN_1 = @"\S+";
