@@ -159,7 +159,7 @@ namespace ValvoNia.Base.CustomerFtp {
                         uri_FtpRootURL.Segments[i]);
                 }
 
-                uri_FtpCustomerDirURL = new Uri(uri_FtpCustomerDirURL, @"Files");
+                uri_FtpCustomerDirURL = new Uri(uri_FtpCustomerDirURL, @"Files/");
 
                 // Append Customer Name
                 this.customerDirectoryUri = new Uri(
@@ -270,6 +270,10 @@ namespace ValvoNia.Base.CustomerFtp {
                 // has already logged the others together with their status text.
                 Log.WriteLog(ex);
                 return FtpStatusCode.Undefined;
+            } finally {
+                if( ftpResponse != null ) {
+                    ftpResponse.Close();
+                }
             }
         }
 
@@ -349,9 +353,9 @@ namespace ValvoNia.Base.CustomerFtp {
                 while (bytesRead > 0) {
                     fs.Write(buffer, 0, bytesRead);
 
-                    bytesRead = respStream.Read(buffer, 0, FtpBufferSize);
-
                     readed = readed + bytesRead;
+
+                    bytesRead = respStream.Read(buffer, 0, FtpBufferSize);
 
                     percentage = (Int32)Math.Round(((double)readed / (double)size) * 100);
 
@@ -374,6 +378,8 @@ namespace ValvoNia.Base.CustomerFtp {
                 if( this.GetFtpErrorResponse("Download failed", ex) == null ) {
                     Log.WriteLog(ex);
                 }
+
+                throw;
             } finally {
                 // 100 percent is always reported, even after an error or a cancellation.
                 progressChangedHandler?.Invoke(this, new ProgressChangedEventArgs(100, null));
@@ -464,6 +470,10 @@ namespace ValvoNia.Base.CustomerFtp {
                 if( this.GetFtpErrorResponse("Upload failed", ex) == null ) {
                     Log.WriteLog(ex);
                 }
+
+                if( (cancellationToken == null) || !cancellationToken.IsCanceled ) {
+                    throw;
+                }
             } finally {
                 #region Ausraeumen
 
@@ -512,6 +522,8 @@ namespace ValvoNia.Base.CustomerFtp {
                 if( this.GetFtpErrorResponse("Delete failed", ex) == null ) {
                     Log.WriteLog(ex);
                 }
+
+                throw;
             }
         }
 
@@ -741,8 +753,8 @@ namespace ValvoNia.Base.CustomerFtp {
         private Uri GetHttpDeleteUri(string customerName, string fileName) {
             var uriBuilder = new UriBuilder(this.updateInfo.RootHTTPClientURL + "/" + "sp_DeleteFile.php");
             uriBuilder.Query = string.Format("customerdir={0}&filename={1}",
-                                             System.Web.HttpUtility.UrlPathEncode(customerName),
-                                             System.Web.HttpUtility.UrlPathEncode(fileName)
+                                             Uri.EscapeDataString(customerName),
+                                             Uri.EscapeDataString(fileName)
                                             );
             return uriBuilder.Uri;
         }
@@ -819,7 +831,9 @@ namespace ValvoNia.Base.CustomerFtp {
                 createRequest.UsePassive = true;
                 createRequest.Credentials = this.updateInfo.FTPCredential;
 
-                return (((FtpWebResponse)createRequest.GetResponse()).StatusCode);
+                using (FtpWebResponse createResponse = (FtpWebResponse)createRequest.GetResponse()) {
+                    return createResponse.StatusCode;
+                }
             } catch (Exception ex) {
                 Log.WriteLog(ex);
 
