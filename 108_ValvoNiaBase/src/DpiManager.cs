@@ -314,7 +314,9 @@ namespace ValvoNia.Base
     {
       // Reads the resolution from a 1x1 in-memory bitmap, which reports the dpi that
       // System.Drawing assigns to new images rather than a screen's dpi.
-      return GetFrom(Graphics.FromImage(new Bitmap(1, 1)));
+      using (Bitmap bitmap = new Bitmap(1, 1))
+      using (Graphics g = Graphics.FromImage(bitmap))
+        return GetFrom(g);
     }
   }
 }
