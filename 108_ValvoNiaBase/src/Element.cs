@@ -184,9 +184,12 @@ namespace ValvoNia.Base
         /// </summary>
         public override int GetHashCode()
         {
-            // The hash is reference-based while Equals compares ID, Name and GUID, so two equal
-            // Elements usually hash differently and will not match as keys in hashed collections.
-            return base.GetHashCode();
+            // The hash is built from ID and Name, which Equals also compares, so equal Elements
+            // hash alike.
+            unchecked
+            {
+                return (ID * 397) ^ (Name ?? string.Empty).GetHashCode();
+            }
         }
 
         /// <summary>
