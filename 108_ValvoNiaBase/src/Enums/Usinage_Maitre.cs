@@ -17,9 +17,9 @@ namespace ValvoNia.Base.Enums
         Scribing,
         Fraisage,
         /// <summary>
-        /// Transformation auto-increments to 11 here, but Usinage.Transformation is 17.
+        /// Transformation is set to 17 here, matching Usinage.Transformation.
         /// </summary>
-        Transformation,
+        Transformation = 17,
         Connexion = 7000000,
         // Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
         DRAFT_MAITRE,
