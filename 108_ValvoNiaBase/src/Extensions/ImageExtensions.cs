@@ -32,6 +32,7 @@ namespace ValvoNia.Base.Extensions
                 rescativeGm.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 rescativeGm.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
             }
+            bitmap.Dispose();
 
             // Integer division happens before the PointF conversion, so an odd width of 201 gives
             // a centre of 100, not 100.5.
@@ -64,10 +65,19 @@ namespace ValvoNia.Base.Extensions
                 // Antialiasing softens the clip edge.
                 responseGM.SetClip(graphPath);
                 responseGM.DrawImage(rescativeBmp, 0, 0);
+                graphPath.Dispose();
+                rescativeBmp.Dispose();
 
                 // When size is given, the result goes through ResizeImage to a size x size square.
-                // The full-size circle is not disposed in that case.
-                return size != null ? ResizeImage(response, new Size(size.Value, size.Value)) : response;
+                // The full-size circle is disposed in that case.
+                if (size == null)
+                {
+                    return response;
+                }
+                var resized = ResizeImage(response, new Size(size.Value, size.Value));
+                responseGM.Dispose();
+                response.Dispose();
+                return resized;
             }
         }
 
@@ -113,7 +123,9 @@ namespace ValvoNia.Base.Extensions
             // Resizing is skipped when the square already has the requested side.
             if (size != null && size.Value != resultBitmap.Width)
             {
-                resultBitmap = ResizeImage(resultBitmap, new SizeF(size.Value, size.Value));
+                var unresized = resultBitmap;
+                resultBitmap = ResizeImage(unresized, new SizeF(size.Value, size.Value));
+                unresized.Dispose();
             }
             return resultBitmap;
         }
@@ -340,8 +352,8 @@ namespace ValvoNia.Base.Extensions
                 {
                     img.Save(ms, ImageFormat.Jpeg);
                     // GetBuffer returns the stream's whole internal buffer, which can be longer
-                    // than the written JPEG data. ToArray would return only the written bytes.
-                    imgBytes = ms.GetBuffer();
+                    // than the written JPEG data. ToArray returns only the written bytes.
+                    imgBytes = ms.ToArray();
                     ms.Close();
                 }
             }
