@@ -117,7 +117,7 @@ namespace ValvoNia.Base.Extensions
             // property. Inherited attributes are not searched, and when the property has none, its
             // own name is returned.
             var attrib = (XmlAttributeAttribute[])obj.GetType().GetProperty(propertyName).GetCustomAttributes(typeof(XmlAttributeAttribute), false);
-            return attrib.Length == 0
+            return attrib.Length == 0 || String.IsNullOrEmpty(attrib[0].AttributeName)
                        ? propertyName
                        : attrib[0].AttributeName;
         }
@@ -127,7 +127,7 @@ namespace ValvoNia.Base.Extensions
             // Returns the ElementName of the first XmlElement on the property, or the property
             // name when there is none.
             var attrib = (XmlElementAttribute[])obj.GetType().GetProperty(propertyName).GetCustomAttributes(typeof(XmlElementAttribute), false);
-            return attrib.Length == 0
+            return attrib.Length == 0 || String.IsNullOrEmpty(attrib[0].ElementName)
                        ? propertyName
                        : attrib[0].ElementName;
         }
@@ -345,12 +345,11 @@ namespace ValvoNia.Base.Extensions
                     // the default.
                     if (parametre is Byte[])
                     {
-                        using (var ms = new MemoryStream((Byte[])parametre))
-                        {
-                            // The second argument makes GDI+ apply the embedded colour profile
-                            // when it loads the image.
-                            return new Bitmap(ms, true);
-                        }
+                        // The stream stays open because GDI+ reads from it for the life of the Bitmap.
+                        var ms = new MemoryStream((Byte[])parametre);
+                        // The second argument makes GDI+ apply the embedded colour profile
+                        // when it loads the image.
+                        return new Bitmap(ms, true);
                     }
                 }
                 return defaultValue;
@@ -407,6 +406,7 @@ namespace ValvoNia.Base.Extensions
                 // Any later characters are ignored.
                 if (enumType == typeof(Profile_Category))
                 {
+                    if (parametre is Profile_Category) { return parametre; }
                     return (Profile_Category)parametre.ToString()[0];
                 }
                 return Enum.Parse(enumType, parametre.ToString());
@@ -463,6 +463,7 @@ namespace ValvoNia.Base.Extensions
             // Uses the character code of the first character, for example "B" gives 66. The
             // category is returned only when the enum defines that code, and otherwise the default
             // is returned.
+            if (parametre.ToString().Length == 0) { return defaultCategory; }
             int resultValue = parametre.ToString().ToCharArray()[0];
             if (Enum.IsDefined(typeof(Profile_Category), resultValue))
             {
