@@ -44,9 +44,8 @@ namespace ValvoNia.Base.Extensions
 			if (value == null)
 				return null;
 			// Start index is Length - length, so "abcdef".Right(2) starts at 4 and gives "ef". A
-			// length longer than the string starts at Length and returns the empty remainder, not
-			// the whole string.
-			return value.SP_Substring(length <= value.Length ? value.Length - length : value.Length);
+			// length longer than the string starts at 0 and returns the whole string.
+			return value.SP_Substring(length <= value.Length ? value.Length - length : 0);
 		}
 
 		/// <summary>
