@@ -10,12 +10,12 @@ namespace ValvoNia.Base.Extensions
 			// Only the attribute declared on this type is read, not one inherited from a base
 			// type.
 			XmlRootAttribute[] attrs = type.GetCustomAttributes(typeof(XmlRootAttribute), false) as XmlRootAttribute[];
-			if (attrs.Length == 0)
+			if (attrs.Length == 0 || string.IsNullOrEmpty(attrs[0].ElementName))
 			{
 				return type.Name;
 			}
-			// If the attribute is present but its ElementName was left unset, that value is
-			// returned instead of the type name.
+			// If the attribute is present but its ElementName was left unset, the type name
+			// is returned, as the serializer would use.
 			return attrs[0].ElementName;
 		}
 	}
