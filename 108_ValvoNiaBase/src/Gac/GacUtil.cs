@@ -142,9 +142,9 @@ namespace ValvoNia.Base.Gac
             StringBuilder displayName;
             List<string> strList = new List<string>();
 
-            // The flags are 0, not CANOF_PARSE_DISPLAY_NAME, and this name object then serves as
+            // The name is parsed as a display name, and this name object then serves as
             // the filter for the enumeration.
-            if (GacUtil.CreateAssemblyNameObject(out name, assemblyName, 0, IntPtr.Zero) == HRESULT.S_OK)
+            if (GacUtil.CreateAssemblyNameObject(out name, assemblyName, CREATE_ASM_NAME_OBJ_FLAGS.CANOF_PARSE_DISPLAY_NAME, IntPtr.Zero) == HRESULT.S_OK)
             {
                 if (GacUtil.CreateAssemblyEnum(out ae, IntPtr.Zero, name, ASM_CACHE_FLAGS.ASM_CACHE_GAC, IntPtr.Zero) == HRESULT.S_OK)
                 {
