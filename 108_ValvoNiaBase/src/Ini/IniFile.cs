@@ -124,10 +124,14 @@ namespace ValvoNia.Base.Ini
                     }
                     catch
                     { }
+
+                    // A file whose content fails to parse loses its path, so Save has no file to
+                    // write to and returns false. A missing file keeps it, so Save creates it.
+                    if (ex is IniFileReadException)
+                        _cheminFichier = null;
                 }
 
-                // Set even after a failed read, so further Open calls are ignored and Save stays
-                // disabled only if the flag were false; callers must rely on the returned false.
+                // Set even after a failed read, so further Open calls are ignored.
                 _IniFileOuvert = true;
             }
 
