@@ -24,10 +24,10 @@ namespace ValvoNia.Base.Ini
         { LineNumber = lineNumber; }
 
         /// <summary>
-        /// This overload sets no message or inner exception, so the cause passed in is not kept by
-        /// the base Exception.
+        /// This overload takes its message and inner exception from the cause passed in.
         /// </summary>
-        public IniFileReadException(int lineNumber, Exception ex)
+        public IniFileReadException(int lineNumber, Exception ex) :
+            base(ex?.Message, ex)
         { LineNumber = lineNumber; }
     }
 }
