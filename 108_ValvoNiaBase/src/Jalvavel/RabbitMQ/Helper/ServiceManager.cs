@@ -278,7 +278,7 @@ namespace Jalvavel.RabbitMQ.Helper
                 //1 On récupère les clé d'installation de rabbitMQ
                 try
                 {
-                    RegistryKey rabbitKey = software_key.OpenSubKey(erlSrvFilepath, false);
+                    using (RegistryKey rabbitKey = software_key.OpenSubKey(erlSrvFilepath, false))
                     if (rabbitKey != null)
                     {
                         serviceName = rabbitKey.GetValue(serviceRegistryKeyName).ToString();
@@ -293,7 +293,7 @@ namespace Jalvavel.RabbitMQ.Helper
                         // the service's environment value instead.
                         if (start_index > end_index)
                         {
-                            results = arguments.Substring(end_index, start_index);
+                            results = arguments.Substring(end_index, start_index - end_index);
                         }
                         else if (!ReadServerDirFromEnv(rabbitKey, out results))
                         {
@@ -404,6 +404,7 @@ namespace Jalvavel.RabbitMQ.Helper
             {
                 onProgressChanged(40, "Configurations : Lancement des services", null);
                 defaultConnection.CloseAsync().GetAwaiter().GetResult();
+                defaultConnection.Dispose();
 
                 // Each step runs only while every earlier checked step succeeded: install, then
                 // plugin, then vhosts.
@@ -640,35 +641,41 @@ namespace Jalvavel.RabbitMQ.Helper
         /// <returns></returns>
         private static bool StartAPShell(ProcessStartInfo processStartInfo)
         {
-            var process = new Process
+            using (var process = new Process
             {
                 StartInfo = processStartInfo
-            };
-
-            processStartInfo.CreateNoWindow = true;
-            processStartInfo.UseShellExecute = false;
-            processStartInfo.RedirectStandardError = true;
-            processStartInfo.RedirectStandardOutput = true;
-            // The Verb is set after the Process is built, but the Process holds this same
-            // ProcessStartInfo object, so every setting below still applies when Start runs.
-            processStartInfo.Verb = "runas";
-
-            try
+            })
             {
-                process.Start();
-                // Each tool call gets at most 30000 ms (30 s). A call that times out counts as a
-                // failure, and the process is not stopped here.
-                if (!process.WaitForExit(30000))
+                processStartInfo.CreateNoWindow = true;
+                processStartInfo.UseShellExecute = false;
+                processStartInfo.RedirectStandardError = true;
+                processStartInfo.RedirectStandardOutput = true;
+                // The Verb is set after the Process is built, but the Process holds this same
+                // ProcessStartInfo object, so every setting below still applies when Start runs.
+                processStartInfo.Verb = "runas";
+
+                try
+                {
+                    process.Start();
+                    process.BeginOutputReadLine();
+                    process.BeginErrorReadLine();
+                    // Each tool call gets at most 30000 ms (30 s). A call that times out counts as a
+                    // failure, and the process is stopped here.
+                    if (!process.WaitForExit(30000))
+                    {
+                        process.Kill();
+                        return false;
+                    }
+                }
+                catch (Exception)
+                {
                     return false;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+                }
 
-            // Only exit code 0 counts as success. Redirected output is never read, so the exit
-            // code is the only result.
-            return process.ExitCode == 0;
+                // Only exit code 0 counts as success. Redirected output is read but discarded, so the exit
+                // code is the only result.
+                return process.ExitCode == 0;
+            }
         }
 
         /// <summary>
