@@ -171,7 +171,15 @@ namespace Jalvavel.Update.Db
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + major;
+                hash = hash * 31 + minor;
+                hash = hash * 31 + build;
+                hash = hash * 31 + revision;
+                return hash;
+            }
         }
 
 
