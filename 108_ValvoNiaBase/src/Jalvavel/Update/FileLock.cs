@@ -105,11 +105,12 @@ namespace Jalvavel.Update
                 _locks.Remove(tmp);
             }
 
+            FileStream fs = null;
             try
             {
                 // FileShare.Read lets others read the owner's identity but makes any second open
                 // for writing fail, landing in the catch and returning null.
-                var fs = File.Open(Path.Combine(baseFolder, lockName), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
+                fs = File.Open(Path.Combine(baseFolder, lockName), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.Read);
                 fs.SetLength(0);
                 var buff = Encoding.ASCII.GetBytes(Env.MachineID.ToArray());
                 fs.Write(buff, 0, Env.MachineID.Length);
@@ -118,7 +119,14 @@ namespace Jalvavel.Update
                 _locks.Add(tmp);
                 locked = tmp;
             }
-            catch { locked = null; }
+            catch
+            {
+                if (fs != null)
+                {
+                    try { fs.Close(); } catch { }
+                }
+                locked = null;
+            }
             return locked;
         }
 
