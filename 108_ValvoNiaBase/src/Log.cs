@@ -114,7 +114,7 @@ namespace ValvoNia.Base
             var processName = string.Empty;
 
             using (var process = Process.GetCurrentProcess())
-                processName = Process.GetCurrentProcess().ProcessName.ToUpperInvariant();
+                processName = process.ProcessName.ToUpperInvariant();
 
             log = LogManager.GetLogger(processName);
 
@@ -166,7 +166,7 @@ namespace ValvoNia.Base
                     if (string.IsNullOrEmpty(filePath))
                         filePath = Path.Combine(Variables.GetApplicationDataFolderPath(),
                             "Logs",
-                            Process.GetCurrentProcess().ProcessName.ToUpperInvariant() + ".log");
+                            processName + ".log");
 
                     var fileTarget = new FileTarget();
                     fileTarget.Layout = @"${longdate}|${level:uppercase=true}|${logger}|${message}";
@@ -299,7 +299,7 @@ namespace ValvoNia.Base
         {
             // Returns silently before StartSession has run, unless a trace listener is set. With
             // only a trace listener set, a message of another level still reaches its WriteLogX
-            // method, and that method uses log, which can be null there.
+            // method, which drops it when log is null and no listener is set for that level.
             if ((log == null || LogManager.Configuration == null) && traceWriter == null)
                 return;
 
@@ -471,6 +471,9 @@ namespace ValvoNia.Base
             // A non-empty value selects the three-part format even when module is empty, for
             // example "M:  - text - 42". The module and value arguments must not be null, because
             // their Length is read.
+            if (log == null)
+                return;
+
             if (value.Length > 0)
                 log.Error(@"M: {0} - {1} - {2}", module, message, value);
             else if (module.Length > 0)
@@ -487,6 +490,9 @@ namespace ValvoNia.Base
                 return;
             }
 
+            if (log == null)
+                return;
+
             if (value.Length > 0)
                 log.Warn(@"M: {0} - {1} - {2}", module, message, value);
             else if (module.Length > 0)
@@ -502,6 +508,9 @@ namespace ValvoNia.Base
                 informationWriter.Write(@"[PID=" + AppDomain.CurrentDomain.Id + @"]. " + message, module, value);
                 return;
             }
+
+            if (log == null)
+                return;
 
             if (value.Length > 0)
                 log.Info(@"M: {0} - {1} - {2}", module, message, value);
@@ -535,6 +544,9 @@ namespace ValvoNia.Base
                 return;
             }
 
+            if (log == null)
+                return;
+
             if (value.Length > 0)
                 log.Debug(@"M: {0} - {1} - {2}", module, message, value);
             else if (module.Length > 0)
@@ -550,6 +562,9 @@ namespace ValvoNia.Base
                 fatalWriter.Write(@"[PID=" + AppDomain.CurrentDomain.Id + @"]. " + message, module, value);
                 return;
             }
+
+            if (log == null)
+                return;
 
             if (value.Length > 0)
                 log.Fatal(@"M: {0} - {1} - {2}", module, message, value);
@@ -610,7 +625,10 @@ namespace ValvoNia.Base
                         var t = target as FileTarget;
 
                         if (t != null)
-                            t.ArchiveAboveSize = Variables.LocalSettings.GlobalOptions.MaxLogFileSize * 1024;
+                        {
+                            var size = Variables.LocalSettings.GlobalOptions.MaxLogFileSize * 1024;
+                            t.ArchiveAboveSize = size > 0 ? size : 0x80000; // 512kB
+                        }
                     }
                 }
         }
