@@ -38,7 +38,7 @@ namespace ValvoNia.Base.MSI
 
         /// <summary>
         /// Returns the product codes of every product visible in all three install contexts, for
-        /// all users.
+        /// the current user.
         /// </summary>
         public static List<string> EnumerateGUIDs()
         {
@@ -51,11 +51,12 @@ namespace ValvoNia.Base.MSI
                 // each pass avoids reusing a string already returned in the result.
                 string buffer = new string('\0', 39);
                 // Context flags 4 + 2 + 1 combine machine, per-user unmanaged and per-user managed
-                // installs; the null SID with these flags asks for all users.
+                // installs; the null SID limits the per-user contexts to the current user, as
+                // enumerating other users' installs needs administrator rights.
                 retval = EnumProductsEx(null, null, /*dwContextFlags*/4 + 2 + 1, dwIndex, buffer, out _, null, ref pcchSID);
                 // Any nonzero code other than no-more-items is skipped and the index still
                 // advances, so one failing entry does not stop enumeration.
-                if (retval == 0) result.Add(buffer);
+                if (retval == 0) result.Add(buffer.TrimEnd('\0'));
                 dwIndex++;
             }
             while (retval != /*ERROR_NO_MORE_ITEMS*/259);
@@ -78,7 +79,7 @@ namespace ValvoNia.Base.MSI
             if (retval != 0)
                 throw new MSIException((int)retval);
 
-            return val;
+            return val.TrimEnd('\0');
         }
 
     }
