@@ -72,7 +72,7 @@ namespace ValvoNia.Base
 			int revision = PackageVersion.GetRevision() ;
 
 			if	(	revision >= 0 )
-				return new Version( version.Major , version.Minor , version.Build , revision ) ;
+				return new Version( version.Major , version.Minor , Math.Max( version.Build , 0 ) , revision ) ;
 
 			return version ;
 		}
