@@ -927,10 +927,10 @@ namespace ValvoNia.Base
                 if (_sBaseFolder != value)
                 {
                     _sBaseFolder = value;
-                    // The ini file name is appended directly, with no separator added. The base
-                    // folder must therefore already end with a path separator for the ini file to
-                    // land inside it; for example, "C:\Base\" plus "x.ini" gives "C:\Base\x.ini".
-                    Variables.BaseIniFile = sBaseFolder + Path.GetFileName(Variables.LocalIniFile);
+                    // The ini file name is joined to the base folder as a path, so the ini file
+                    // lands inside it whether or not the folder ends with a separator; for example,
+                    // "C:\Base" or "C:\Base\" with "x.ini" gives "C:\Base\x.ini".
+                    Variables.BaseIniFile = Path.Combine(sBaseFolder ?? string.Empty, Path.GetFileName(Variables.LocalIniFile));
                     // The update and info folders only take the base folder when they are still
                     // null or empty. Once set, a later change of base folder leaves them pointing
                     // at the earlier value.
