@@ -599,10 +599,10 @@ namespace ValvoNia.Base.Profile
 						return false;
 					}
 				}
-				else
+				else if (profileDescription[dim] != null || profileDescription2[dim] != null)
 				{
-					// Any other pair fails, for example a null array against a filled one, both
-					// null, or a double against an array.
+					// Any other pair fails, for example a null array against a filled one, or a
+					// double against an array. Two null values match.
 					return false;
 				}
 			}
