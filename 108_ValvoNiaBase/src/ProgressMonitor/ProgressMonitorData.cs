@@ -196,6 +196,8 @@ namespace ValvoNia.Base.ProgressMonitor
             int totalWidth = 0;
             int width = 0;
             DpiManager dpiManager = null;
+            Font boldFont = new Font(font, FontStyle.Bold);
+            Font regularFont = new Font(font, FontStyle.Regular);
 
             #region Traitements préalables
 
@@ -206,7 +208,8 @@ namespace ValvoNia.Base.ProgressMonitor
             Dictionary<string, int> columnWidth = new Dictionary<string, int>();
 
             //Mesure la longueur des cellules d'entêtes à partir de la dimension des libellés des valeurs
-            using (Graphics Gr = Graphics.FromImage(new Bitmap(1, 1)))
+            using (Bitmap measureBitmap = new Bitmap(1, 1))
+            using (Graphics Gr = Graphics.FromImage(measureBitmap))
             {
                 dpiManager = DpiManager.GetFrom(Gr);
                 CellHeight = dpiManager.GetY(CellHeight);
@@ -217,14 +220,14 @@ namespace ValvoNia.Base.ProgressMonitor
                 foreach (KeyValuePair<string, Color> vt in valueTypes)
                 {
                     columnWidth.Add(vt.Key, CellWidth);
-                    SizeF size = Gr.MeasureString(vt.Key.Trim(), new Font(font, FontStyle.Bold));
+                    SizeF size = Gr.MeasureString(vt.Key.Trim(), boldFont);
                     width = (int)size.Width;
                     if (width > columnWidth[vt.Key] - CellPaddingLeft)
                         columnWidth[vt.Key] = width + CellPaddingLeft;
                 }
 
                 columnWidth.Add(this.text, CellWidth);
-                SizeF _size = Gr.MeasureString(text.Trim(), new Font(font, FontStyle.Bold));
+                SizeF _size = Gr.MeasureString(text.Trim(), boldFont);
                 width = (int)_size.Width;
                 if (width > columnWidth[text] - CellPaddingLeft)
                     columnWidth[text] = width + CellPaddingLeft;
@@ -232,7 +235,7 @@ namespace ValvoNia.Base.ProgressMonitor
                 //Mesure la longueur des cellules d'entêtes à partir de la dimension des libellés des rows
                 foreach (ProgressMonitorValues progressMonitorValues in this)
                 {
-                    _size = Gr.MeasureString(progressMonitorValues.Text.Trim(), new Font(font, FontStyle.Bold));
+                    _size = Gr.MeasureString(progressMonitorValues.Text.Trim(), boldFont);
                     width = (int)_size.Width;
                     if (width > columnWidth[text] - CellPaddingLeft)
                         columnWidth[text] = width + CellPaddingLeft;
@@ -240,7 +243,7 @@ namespace ValvoNia.Base.ProgressMonitor
                     if (progressMonitorValues.FillValue != null)
                     {
                         _size = Gr.MeasureString(progressMonitorValues.FillValue.Value.ToString(),
-                                                 new Font(font, FontStyle.Regular));
+                                                 regularFont);
                         width = (int)_size.Width;
                         if (width > columnWidth[progressMonitorValues.FillValue.Text] - CellPaddingLeft)
                         {
@@ -252,7 +255,7 @@ namespace ValvoNia.Base.ProgressMonitor
                         var strPmv = pmv.Value.ToString();
                         if (!String.IsNullOrEmpty(pmv.DisplayValue))
                             strPmv = String.Format("{0} : {1}", pmv.DisplayValue, strPmv);
-                        _size = Gr.MeasureString(strPmv, new Font(font, FontStyle.Regular));
+                        _size = Gr.MeasureString(strPmv, regularFont);
                         width = (int)_size.Width;
                         if (width > columnWidth[pmv.Text] - CellPaddingLeft)
                             columnWidth[pmv.Text] = width + CellPaddingLeft;
@@ -296,14 +299,17 @@ namespace ValvoNia.Base.ProgressMonitor
                     Point pt2 = new Point(X, recImage.Bottom - dpiManager.GetY(1));
                     gr.DrawLine(p, pt1, pt2);
 
-                    gr.DrawString(vt.Key, new Font(font, FontStyle.Bold), new SolidBrush(vt.Value), new PointF(
+                    using (SolidBrush headerBrush = new SolidBrush(vt.Value))
+                    {
+                        gr.DrawString(vt.Key, boldFont, headerBrush, new PointF(
                                                                                            X + CellPaddingLeft,
                                                                                            dpiManager.GetY(12)));
+                    }
 
                     Xs.Add(vt.Key, X);
                 }
 
-                gr.DrawString(this.text, new Font(font, FontStyle.Bold), Brushes.Black,
+                gr.DrawString(this.text, boldFont, Brushes.Black,
                                 new PointF(CellPaddingLeft + dpiManager.GetX(5), dpiManager.GetY(12)));
 
                 //Draw rectange
@@ -324,14 +330,14 @@ namespace ValvoNia.Base.ProgressMonitor
 
                     // AddSubcellule progression Bar header
                     gr.DrawString(progressMonitorValues.Text.Trim(),
-                                new Font(font, FontStyle.Bold),
+                                boldFont,
                                 Brushes.Black,
                                 new PointF(CellPaddingLeft + dpiManager.GetX(5), Y + dpiManager.GetY(8)));
 
                     if (progressMonitorValues.FillValue != null)
                     {
                         gr.DrawString(progressMonitorValues.FillValue.Value.ToString(),
-                                    new Font(font, FontStyle.Regular), Brushes.Black,
+                                    regularFont, Brushes.Black,
                                     new PointF(Xs[progressMonitorValues.FillValue.Text] + CellPaddingLeft, Y + dpiManager.GetY(8)));
 
                     }
@@ -345,7 +351,7 @@ namespace ValvoNia.Base.ProgressMonitor
                             strPmv = String.Format("{0} : {1}", progressMonitorValue.DisplayValue, strPmv);
 
                         gr.DrawString(strPmv,
-                                    new Font(font, FontStyle.Regular), Brushes.Black, new PointF(
+                                    regularFont, Brushes.Black, new PointF(
                                                                                             Xs[
                                                                                                 progressMonitorValue
                                                                                                     .
@@ -355,6 +361,10 @@ namespace ValvoNia.Base.ProgressMonitor
                     currentRow++;
                 }
             }
+
+            p.Dispose();
+            boldFont.Dispose();
+            regularFont.Dispose();
 
             return image;
         }
@@ -687,7 +697,7 @@ namespace ValvoNia.Base.ProgressMonitor
 
                         int valueHeight;
                         // Définition de la zone à remplir
-                        if ((float)pmv.FillValue.Value > 0f)
+                        if (pmv.FillValueEnabled && (float)pmv.FillValue.Value > 0f)
                         {
                             valueHeight = plotHeight;
                             // Fill values of 100 or more use the full inner height. The bar's top
@@ -704,7 +714,7 @@ namespace ValvoNia.Base.ProgressMonitor
                         }
                         if (pmv.Values.Count > 0)
                         {
-                            var scale = (int)processMonitorRec.Height - 1;
+                            var scale = (int)processMonitorRec.Bottom;
 
                             var enumerator = pmv.Values.GetEnumerator();
                             while (enumerator.MoveNext())
@@ -719,7 +729,7 @@ namespace ValvoNia.Base.ProgressMonitor
                                 if (!pmv.Superpose)
                                     scale = scale - valueHeight;
 
-                                Rectangle plotRec = new Rectangle(pt1.X + 1, scale, width, valueHeight);
+                                Rectangle plotRec = new Rectangle(pt1.X + 1, pmv.Superpose ? scale - valueHeight : scale, width, valueHeight);
 
                                 FillRectangle(graphics, plotRec, pmValue.Color, ProgressStyle.Vertical);
                             }
