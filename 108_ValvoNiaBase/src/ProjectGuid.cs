@@ -71,7 +71,7 @@ namespace ValvoNia.Base
         #region Constructors
         private ProjectGuid(uint guid)
         {
-            if (guid < 0x00)
+            if (guid > ProjectGuid.GUID_TYPE_MAX_VALUE)
             {
                 if ((guid > 0x7FFF))
                 {
@@ -462,7 +462,7 @@ namespace ValvoNia.Base
             }
 
             Sre_AdrTmp = string.Empty;
-            string Sqa_Letter = "0ABCDEFGHIJKLMONOPQRSTUVWXYZ";
+            string Sqa_Letter = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
             // Converts to a base-26 form with no zero digit. Each pass takes index % 26 as the
             // last digit and continues with index / 26.
