@@ -347,6 +347,8 @@ public class RootParameters
 			dataDatabaseName = GetValue(d, "DATABASENAME"),
 			dataUsrname = GetValue(d, "USERNAME"),
 			dataUsrpass = GetValue(d, "USERPASSWORD"),
+			dataSqlUser = GetValue(d, "USERNAME"),
+			dataSql = GetValue(d, "USERPASSWORD"),
 			dataSelectDb = GetValue(d, "SelectDb", 0),
 			dataSpInfo = GetValue(d, "SpInfo", 0),
 			dataSelectLicense = GetValue(d, "SelectLicense", 0),
