@@ -119,7 +119,7 @@ namespace ValvoNia.Base.ScheduleTimer.ScheduledItems
             // This is the number of milliseconds to the next grid point. With an interval of
             // 600000 ms and rem of 250000 ms it gives 350000, so the result lands at startTime
             // plus 10 minutes.
-            uint mod = (uint)((this.interval.TotalMilliseconds) - (uint)(rem.TotalMilliseconds) % (uint)(this.interval.TotalMilliseconds));
+            long mod = (long)(this.interval.TotalMilliseconds) - (long)(rem.TotalMilliseconds) % (long)(this.interval.TotalMilliseconds);
             Log.WriteLog(LogEventType.Debug, "存在间隔时间");
 
             return time.AddMilliseconds((double)(mod));
