@@ -33,7 +33,8 @@ public class TableRenderer
         if (table is null)
             throw new ArgumentNullException(nameof(table));
 
-        using (var g = Graphics.FromImage(new Bitmap(1, 1)))
+        using (var bitmap = new Bitmap(1, 1))
+        using (var g = Graphics.FromImage(bitmap))
         {
             if (table is null)
                 throw new ArgumentNullException(nameof(table));
@@ -197,8 +198,8 @@ public class TableRenderer
 
     private void DrawLines(Graphics g, DpiManager dpiHelper)
     {
-        var pen = new Pen(lineColor, tableEdgeSize);
-        var thinPen = new Pen(lineColor, innerLinesSize);
+        using var pen = new Pen(lineColor, tableEdgeSize);
+        using var thinPen = new Pen(lineColor, innerLinesSize);
 
         for (int row = 0; row < size.Height; row++)
         {
@@ -236,6 +237,7 @@ public class TableRenderer
         var textsize = MeasureCellText(g, cell);
 
         var format = MakeFormat(cell);
+        using var brush = new SolidBrush(cell.TextColor);
         PointF pos;
 
         if (!cell.Vertical)
@@ -244,19 +246,20 @@ public class TableRenderer
             // the row.
             pos = new PointF(cellrect.X + cellTextHBorder,
                 cellrect.Y + cellrect.Height / 2 - textsize.Height / 2);
-            g.DrawString(cell.Text, cell.GetFont(), new SolidBrush(cell.TextColor), pos, format);
+            g.DrawString(cell.Text, cell.GetFont(), brush, pos, format);
         }
         else
         {
             // The position is relative to the cell's bottom-right corner because the surface is
             // moved there and turned 180 degrees before drawing.
             pos = new PointF(cellrect.Width / 2 - textsize.Width / 2, cellTextVBorder);
+            var state = g.Save();
             g.TranslateTransform(cellrect.X + cellrect.Width, cellrect.Y + cellrect.Height);
             g.RotateTransform(180);
-            g.DrawString(cell.Text, cell.GetFont(), new SolidBrush(cell.TextColor), pos, format);
-            // This clears every transform on the surface, including any the caller had set before
-            // painting.
-            g.ResetTransform();
+            g.DrawString(cell.Text, cell.GetFont(), brush, pos, format);
+            // This returns the surface to the transforms it had before this cell, including any
+            // the caller had set before painting.
+            g.Restore(state);
         }
     }
 
