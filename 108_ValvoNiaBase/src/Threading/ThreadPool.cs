@@ -8,6 +8,7 @@ using System.Threading;
 public static class @ThreadPool
 {
     private static Dictionary<int, Thread> threadList;
+    private static readonly object syncRoot = new object();
     private static int maxNbThreads;
     private static bool runThread;
     private static bool started;
@@ -131,6 +132,10 @@ public static class @ThreadPool
     {
         List<Thread> list = new List<Thread>();
 
+        if (threadList == null)
+        {
+            return null;
+        }
         foreach (Thread current in threadList.Values)
         {
             if (current.Type == type)
@@ -163,6 +168,7 @@ public static class @ThreadPool
 
             if (threadList != null)
             {
+                lock (syncRoot)
                 try
                 {
                     // The key is the calling thread's id, not that of the thread argument, so a
@@ -189,6 +195,7 @@ public static class @ThreadPool
                             // Registering again does not add a second entry; it only clears the
                             // aborted flag so the entry can be reused.
                             threadList[num].Aborted = false;
+                            flag = true;
                         }
                     }
                 }
@@ -361,6 +368,7 @@ public static class @ThreadPool
         int[] array = null;
 
         int num;
+        lock (syncRoot)
         try
         {
             if (threadList != null)
