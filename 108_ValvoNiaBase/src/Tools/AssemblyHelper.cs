@@ -67,9 +67,15 @@ namespace ValvoNia.Base.Tools
             ads.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
             ads.ApplicationName = "AssemblyScaner";
             domain = AppDomain.CreateDomain("AssemblyScaner", null, ads);
-            Type[] types = ((Loader)domain.CreateInstanceAndUnwrap(Assembly.GetExecutingAssembly().FullName, typeof(Loader).FullName)).GetTypesInAssemblyImplementInterfaceType(assemblyPath, interfaceType);
-            AppDomain.Unload(domain);
-            return types;
+            try
+            {
+                Type[] types = ((Loader)domain.CreateInstanceAndUnwrap(Assembly.GetExecutingAssembly().FullName, typeof(Loader).FullName)).GetTypesInAssemblyImplementInterfaceType(assemblyPath, interfaceType);
+                return types;
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
     }
 
