@@ -83,7 +83,7 @@ namespace ValvoNia.Base.Tools
 			retval = (bradavan1.Count == bradavan2.Count);
 			if (retval)
 				for (int cnt = 0; cnt < bradavan1.Count; cnt++)
-					if (bradavan2.IndexOf(bradavan1[cnt]) < 0)
+					if (bradavan2.FindAll(x => x == bradavan1[cnt]).Count != bradavan1.FindAll(x => x == bradavan1[cnt]).Count)
 						return false;
 			return retval;
 		}
