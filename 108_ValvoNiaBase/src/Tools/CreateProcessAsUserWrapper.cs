@@ -147,6 +147,7 @@ namespace ValvoNia.Base.Tools
 
                     STARTUPINFO StartupInfo = new STARTUPINFO();
                     StartupInfo.cb = Marshal.SizeOf(typeof(STARTUPINFO));
+                    StartupInfo.lpDesktop = "winsta0\\default";
                     PROCESS_INFORMATION ProcessInfo;
 
                     // When arguments are given the path is quoted and made the first token of the
