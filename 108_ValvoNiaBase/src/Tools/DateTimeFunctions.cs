@@ -165,13 +165,8 @@ public static class DateTimeFunctions
         }
 
         var firstDay = GetFirstDayOfFirstWeekOfYear(year);
-        // Whole weeks from the first day of week 1, then one day back, so the result falls on the
-        // day before that week's start.
+        // Whole weeks from the first day of week 1 give that week's start.
         DateTime result = firstDay.AddDays((week - 1) * 7);
-        result = result.AddDays(-1);
-        // Stepping back one second then truncating to Date lands on the start of the previous
-        // calendar day.
-        result = result.AddSeconds(-1); // adjust the time
         result = result.Date; // adjust the time
         return result;
     }
@@ -186,9 +181,9 @@ public static class DateTimeFunctions
     public static DateTime GetLastDayOfWeek(int year, int week)
     {
         var firstDay = GetFirstDayOfWeek(year, week);
-        // Six days later minus one second gives 23:59:59 on the fifth day after the returned
+        // Seven days later minus one second gives 23:59:59 on the sixth day after the returned
         // start.
-        return firstDay.AddDays(6).AddSeconds(-1);
+        return firstDay.AddDays(7).AddSeconds(-1);
     }
 
     /// <summary>
@@ -251,7 +246,13 @@ public static class DateTimeFunctions
     public static DateTime GetFirstDayOfFirstWeekOfYear(int year)
     {
         DateTime firstDayOfFirstWeekYear = new DateTime(year, 1, 1);
-        return firstDayOfFirstWeekYear.AddDays(GetJan1stWeekOffset(year));
+        firstDayOfFirstWeekYear = firstDayOfFirstWeekYear.AddDays(-GetJan1stWeekOffset(year));
+        while (GetWeekNumber(firstDayOfFirstWeekYear) != 1)
+        {
+            firstDayOfFirstWeekYear = firstDayOfFirstWeekYear.AddDays(1);
+        }
+
+        return firstDayOfFirstWeekYear;
     }
 
     public static DateTime GetFirstDayOfNextYears(DateTime dateTime, int period)
@@ -315,24 +316,28 @@ public static class DateTimeFunctions
 
         h = 0;
 
-        // The hour is read apart only for three-part input; with fewer parts h stays 0 and all
+        // The hour is read apart for input with minutes; with a single part h stays 0 and the
         // parts are joined as digits below.
-        if (parts.Length == 3)
+        if (parts.Length >= 2)
         {
             int.TryParse(parts[0], out h);
 
             if (am)
             {
-                // An AM suffix adds 12 hours modulo 24, so 12 AM gives 0 and 10 AM gives 22; PM
-                // leaves the hour as written.
-                h = (h + 12) % 24;
+                // An AM suffix maps 12 AM to 0 and keeps other hours; a PM suffix adds 12 hours,
+                // so 12 PM stays 12.
+                h = h % 12;
+            }
+            else if (time.ToUpper().EndsWith("PM"))
+            {
+                h = h % 12 + 12;
             }
         }
 
         timeInt = 0;
         
         // Hour and remaining parts are concatenated as text, so "10:30:15" gives 103015 and
-        // "10:30" gives 030, parsed as 30. An unparsable result gives 0.
+        // "10:30" gives 1030. An unparsable result gives 0.
         if (int.TryParse(h + (parts.Length > 1 ? parts[1] : "") + (parts.Length > 2 ? parts[2] : ""), out timeInt))
         {
             return timeInt;
@@ -371,13 +376,17 @@ public static class DateTimeFunctions
 
         h = 0;
 
-        if (parts.Length == 3)
+        if (parts.Length >= 2)
         {
             int.TryParse(parts[0], out h);
 
             if (am)
             {
-                h = (h + 12) % 24;
+                h = h % 12;
+            }
+            else if (time.ToUpper().EndsWith("PM"))
+            {
+                h = h % 12 + 12;
             }
         }
 
@@ -508,7 +517,8 @@ public static class DateTimeFunctions
 
     public static void ResetTime(ref DateTime dateTime)
     {
-        // Seconds, minutes and hours are removed, but milliseconds and ticks stay.
+        // Sub-second ticks, seconds, minutes and hours are removed.
+        dateTime = dateTime.AddTicks(-(dateTime.Ticks % TimeSpan.TicksPerSecond));
         dateTime = dateTime.AddSeconds(-dateTime.Second);
         dateTime = dateTime.AddMinutes(-dateTime.Minute);
         dateTime = dateTime.AddHours(-dateTime.Hour);
@@ -517,8 +527,6 @@ public static class DateTimeFunctions
     public static DateTime SetToTimeToStartOfDay(DateTime dateTime)
     {
         var returnVal = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
-        // The result is one second past midnight, not midnight itself.
-        returnVal = returnVal.AddSeconds(1);
         return returnVal;
     }
 
@@ -545,7 +553,7 @@ public static class DateTimeFunctions
         // start.
         var ts = end.Subtract(start);
         end = start.AddSeconds(-1);
-        start = start.AddSeconds(ts.TotalSeconds * -1);
+        start = end.AddSeconds(ts.TotalSeconds * -1);
     }
 
     public static void GetNextPeriod(ref DateTime start, ref DateTime end)
