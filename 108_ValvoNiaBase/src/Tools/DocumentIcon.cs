@@ -8,6 +8,9 @@ namespace ValvoNia.Base.Tools
         [DllImport("shell32.dll", CharSet = CharSet.Auto)]
         static extern int SHGetFileInfo(string pszPath, int dwFileAttributes, out SHFILEINFO psfi, uint cbFileInfo, SHGFI uFlags);
 
+        [DllImport("user32.dll", SetLastError = true)]
+        static extern bool DestroyIcon(IntPtr hIcon);
+
         const int MAX_PATH = 260;
         const int MAX_TYPE = 80;
 
@@ -104,7 +107,15 @@ namespace ValvoNia.Base.Tools
             // alone, without touching the disk. The return value is ignored, so on failure hIcon
             // stays zero and FromHandle throws, which the caller catches.
             SHGetFileInfo(pathName, 256, out info, (uint)cbFileInfo, flags);
-            return System.Drawing.Icon.FromHandle(info.hIcon);
+            try
+            {
+                return (System.Drawing.Icon)System.Drawing.Icon.FromHandle(info.hIcon).Clone();
+            }
+            finally
+            {
+                if (info.hIcon != IntPtr.Zero)
+                    DestroyIcon(info.hIcon);
+            }
         }
 
     }
