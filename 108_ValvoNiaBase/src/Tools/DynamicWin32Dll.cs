@@ -71,7 +71,7 @@ namespace ValvoNia.Base.Tools
             Log.WriteLog(LogEventType.Debug, "HaveFunction() : " + procName);
             // Throws Win32InvalidOperationException once disposed or for an empty name, rather
             // than returning false.
-            return ((int)GetProcAddress(procName)) > 0;
+            return GetProcAddress(procName) != IntPtr.Zero;
         }
         public T GetDelegateForFunction<T>(string procName) where T : Delegate
         {
@@ -81,8 +81,8 @@ namespace ValvoNia.Base.Tools
         {
             IntPtr functionPtr;
             Log.WriteLog(LogEventType.Debug, "GetDelegateForFunction() : " + procName);
-            // An address is treated as found only when its value cast to int is positive.
-            if ((int)(functionPtr = this.GetProcAddress(procName)) > 0)
+            // An address is treated as found only when it is non-zero.
+            if ((functionPtr = this.GetProcAddress(procName)) != IntPtr.Zero)
             {
                 Log.WriteLog(LogEventType.Debug, "Before Marshall.GetDelegateForFunctionPointer");
                 return Marshal.GetDelegateForFunctionPointer(functionPtr, delegateType);
@@ -99,7 +99,7 @@ namespace ValvoNia.Base.Tools
                 Log.WriteLog(LogEventType.Debug, "Before freeing library");
 
                 // Delegates taken from this library must not be called after this point.
-                WinApi.FreeLibrary((int)dllHandle);
+                WinApi.FreeLibrary(dllHandle);
                 dllHandle = IntPtr.Zero;
             }
             this.loaded = false;

@@ -75,7 +75,7 @@ namespace ValvoNia.Base.Tools
         public static extern IntPtr GetProcAddress(IntPtr hModule, string procName);
 
         [DllImport("kernel32.dll", SetLastError = true)]
-        public static extern bool FreeLibrary(int hModule);
+        public static extern bool FreeLibrary(IntPtr hModule);
 
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern bool AttachConsole(int dwProcessId);
