@@ -310,7 +310,7 @@ namespace ValvoNia.Base.Tools
 
 			// *** Detect byte order mark if any - otherwise assume default
 			byte[] buffer = new byte[5];
-			using (FileStream file = new FileStream(srcFile, FileMode.Open))
+			using (FileStream file = new FileStream(srcFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				file.Read(buffer, 0, 5);
 				file.Close();
@@ -322,11 +322,15 @@ namespace ValvoNia.Base.Tools
 			}
 			else if (buffer[0] == 0xfe && buffer[1] == 0xff)
 			{
+				enc = System.Text.Encoding.BigEndianUnicode;
+			}
+			else if (buffer[0] == 0xff && buffer[1] == 0xfe)
+			{
 				enc = System.Text.Encoding.Unicode;
 			}
 			else if (buffer[0] == 0 && buffer[1] == 0 && buffer[2] == 0xfe && buffer[3] == 0xff)
 			{
-				enc = System.Text.Encoding.UTF32;
+				enc = new UTF32Encoding(true, true);
 			}
 			else if (buffer[0] == 0x2b && buffer[1] == 0x2f && buffer[2] == 0x76)
 			{
