@@ -16,7 +16,7 @@ namespace ValvoNia.Base.Tools
             MapViewParamName = "mapviewtype";
             SourceAddressParamName = "saddr";
             DestinationAddressParamName = "daddr";
-            DestinationRoutingParamName = "destination";
+            DestinationRoutingParamName = "+to:";
         }
 
         protected override string GetDirectionQuery (CityInfo sourceAddress, List<CityInfo> destinationAddresses)
