@@ -31,21 +31,25 @@ namespace ValvoNia.Base.Tools
             }
             bool isCreatingNewDACL = false;
             bool hasModifiedDACL = false;
-            string secure = isSSL ? "SSL/TLS" : "no SSL";
+            string secure = isSSL ? "https" : "http";
             string ns = null;
-            // With no address the wildcard host is used, so port 8080 without SSL gives "*:8080:no
-            // SSL", and a prefix "/api" makes it "*:8080:no SSL/api".
+            // With no address the wildcard host is used, so port 8080 without SSL gives
+            // "http://*:8080/", and a prefix "/api" makes it "http://*:8080/api/".
             if (ipAddress == null)
             {
-                ns = string.Format(@"*:{0}:{1}", portNumber, secure);
+                ns = string.Format(@"{1}://*:{0}", portNumber, secure);
             }
             else
             {
-                ns = string.Format(@"{0}:{1}:{2}", ipAddress, portNumber, secure);
+                ns = string.Format(@"{2}://{0}:{1}", ipAddress, portNumber, secure);
             }
             if (!string.IsNullOrWhiteSpace(urlPfx))
             {
                 ns += urlPfx;
+            }
+            if (!ns.EndsWith("/"))
+            {
+                ns += "/";
             }
             string sid = "";
             switch (svcAcc)
@@ -86,12 +90,9 @@ namespace ValvoNia.Base.Tools
                 AccessControlEntry aceFound = null;
                 foreach (AccessControlEntry ace in nsAcl.DACL)
                 {
-                    if (ace.AccountSID != null)
+                    if (ace.AccountSID == null || ace.AccountSID.SID != sid)
                     {
-                        if (ace.AccountSID?.SID != sid)
-                        {
-                            continue;
-                        }
+                        continue;
                     }
                     aceFound = ace;
                     break;
