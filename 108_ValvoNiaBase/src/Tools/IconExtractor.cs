@@ -68,13 +68,13 @@ namespace ValvoNia.Base.Tools
 
         #region API
         [DllImport("shell32.DLL")]
-        private static extern int ExtractIconEx(string libName, int iconIndex, ref int largeIcon, ref int smallIcon, int nIcons);
+        private static extern int ExtractIconEx(string libName, int iconIndex, ref IntPtr largeIcon, ref IntPtr smallIcon, int nIcons);
 
         [DllImport("User32.DLL")]
-        private static extern int DestroyIcon(int hIcon);
+        private static extern int DestroyIcon(IntPtr hIcon);
 
         [DllImport("shell32.DLL")]
-        private static extern int ExtractAssociatedIcon(int hInst, string lpIconPath, ref int lpiIcon);
+        private static extern IntPtr ExtractAssociatedIcon(IntPtr hInst, string lpIconPath, ref int lpiIcon);
         #endregion
 
         public Icon GetIcon()
@@ -84,8 +84,8 @@ namespace ValvoNia.Base.Tools
 				IntPtr hIcon;
 				if (!fileIsLibrary)
 				{
-					int hDummy=0;
-					int hIconEx =0;
+					IntPtr hDummy=IntPtr.Zero;
+					IntPtr hIconEx =IntPtr.Zero;
 
 					// Only the icon at index 0 is requested, and a result of zero or less means
 					// none was extracted.
@@ -93,7 +93,7 @@ namespace ValvoNia.Base.Tools
 						return null;
 					
 					// Any size other than LargeIcon selects the small handle.
-					hIcon =new IntPtr(iconSize ==LargeIcon ? hIconEx : hDummy);
+					hIcon =iconSize ==LargeIcon ? hIconEx : hDummy;
 					// Both handles are tracked, including the unused one, because the one call
 					// fills both.
 					icons.Add(hIconEx);
@@ -102,8 +102,8 @@ namespace ValvoNia.Base.Tools
 				else //file is icon library
 				{
 					int hDummy=0;
-					hIcon = new IntPtr(ExtractAssociatedIcon(appHandle, fileName, ref hDummy));
-					icons.Add(hIcon.ToInt32());
+					hIcon = ExtractAssociatedIcon(new IntPtr(appHandle), fileName, ref hDummy);
+					icons.Add(hIcon);
 				}
                 // The clone goes to the caller, and the raw handles stay with this extractor until
                 // Dispose.
@@ -119,9 +119,10 @@ namespace ValvoNia.Base.Tools
         public void Dispose()
         {
             // Zero marks a handle that was never filled, so it is skipped.
-            foreach (int hIcon in icons)
-                if (hIcon > 0)
+            foreach (IntPtr hIcon in icons)
+                if (hIcon != IntPtr.Zero)
                     DestroyIcon(hIcon);
+            icons.Clear();
         }
     }
 }
