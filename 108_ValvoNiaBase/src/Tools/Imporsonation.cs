@@ -167,6 +167,7 @@ namespace ValvoNia.Base.Tools
 					{
 						identity = new WindowsIdentity(dupTokenHandle);
 						impersonatedUser = identity.Impersonate();
+						identity.Dispose();
 						// The finally block still runs after this return, so both handles are
 						// released on success as well as on failure.
 						return;
@@ -198,8 +199,8 @@ namespace ValvoNia.Base.Tools
 		/// </summary>
 		~Impersonation() 
 		{
-			// Called with false from the finalizer; Dispose(bool) ignores the flag and reverts
-			// either way, on the finalizer thread.
+			// Called with false from the finalizer; Dispose(bool) then skips Revert, since Undo
+			// would run on the finalizer thread.
 			Dispose(false);
 		} 
 
@@ -232,11 +233,12 @@ namespace ValvoNia.Base.Tools
 		/// <param name="disposing"></param>
 		protected virtual void Dispose(bool disposing) 
 		{
-			// The flag is set after the first call, so Revert runs at most once through Dispose or
-			// the finalizer.
+			// The flag is set after the first call, so Revert runs at most once, and only through
+			// Dispose.
 			if(!this.impersonated) 
 			{ 
-				this.Revert(); 
+				if(disposing)
+					this.Revert(); 
 				this.impersonated = true; 
 			} 
 		} 
