@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
@@ -155,13 +156,13 @@ namespace ValvoNia.Base.Tools
                 var lists = new List<string>();
                 if (!string.IsNullOrEmpty(subject))
                 {
-                    // Values are appended without URL encoding, so a subject or body containing
-                    // "&", "?" or line breaks changes how the mail client reads the link.
-                    lists.Add("Subject=" + subject);
+                    // Subject and body are URL encoded, so "&", "?", "%" or line breaks stay
+                    // part of the value.
+                    lists.Add("Subject=" + Uri.EscapeDataString(subject));
                 }
                 if (!string.IsNullOrEmpty(body))
                 {
-                    lists.Add("Body=" + body);
+                    lists.Add("Body=" + Uri.EscapeDataString(body));
                 }
                 if (!string.IsNullOrEmpty(cc))
                 {
