@@ -172,7 +172,7 @@ namespace ValvoNia.Base.Tools
 							mask ="{0} {1}";
 							break;
 						case DuplicateFormat.WithParenthesis:
-							mask = "{0} ({1})";
+							mask = "{1} ({0})";
 							break;
 					}
 					break;
