@@ -138,10 +138,10 @@ namespace ValvoNia.Base.Tools
         {
             // Single quotes are doubled so the text stays inside the SQL string literal; fieldName
             // is inserted as given.
-            string sqlValue = mValue == null ? null : mValue.Replace("'", "''");
+            string sqlValue = mValue == null ? null : EscapeLike(mValue.Replace("'", "''"));
 
             if (mHeadChar == PatternChar.Null && mTailChar == PatternChar.Null)
-                return fieldName + " = '" + sqlValue + "'";
+                return fieldName + " = '" + (mValue == null ? null : mValue.Replace("'", "''")) + "'";
 
             else if (mHeadChar != PatternChar.Null && mTailChar != PatternChar.Null)
             {
@@ -197,6 +197,19 @@ namespace ValvoNia.Base.Tools
 			this.mHeadChar = head;
 			this.mTailChar = tail;
 		}
+
+        private static string EscapeLike(string text)
+        {
+            var sb = new System.Text.StringBuilder();
+            foreach (char ch in text)
+            {
+                if (ch == '%' || ch == '_' || ch == '[')
+                    sb.Append('[').Append(ch).Append(']');
+                else
+                    sb.Append(ch);
+            }
+            return sb.ToString();
+        }
 
         private static PatternChar GetPatternChar(char ch)        {
             if (ch == SharpChar)
