@@ -414,7 +414,7 @@ namespace ValvoNia.Base.Tools
         {
             if (this._serviceController == null || refresh)
             {
-                // Matching is by exact service name, which is case-sensitive, so only one service
+                // Matching is by service name, ignoring case as Windows does, so only one service
                 // can match.
                 this._serviceController = ServiceController.GetServices().Where(this.IsMyService).FirstOrDefault();
             }
@@ -480,10 +480,11 @@ namespace ValvoNia.Base.Tools
             // reported to callers.
             var p = Process.Start(psi);
             // Waits at most 60 seconds. If the process is still running, the result is failure,
-            // but the process is not killed.
-            if (p.WaitForExit(ServiceAppManager._serviceTimerDec))
+            // and the process is stopped.
+            var exitCode = WaitAndRelease(p);
+            if (exitCode != null)
             {
-                if (p.ExitCode == 0)
+                if (exitCode == 0)
                 {
                     return true;
                 }
@@ -577,8 +578,8 @@ namespace ValvoNia.Base.Tools
                 Arguments = (toStart ? "start " : "stop ") + this._svcIn
             });
 
-            var result = p.WaitForExit(ServiceAppManager._serviceTimerDec);
-            return result && p.ExitCode == 0;
+            var result = WaitAndRelease(p);
+            return result == 0;
         }
 
 
@@ -599,9 +600,10 @@ namespace ValvoNia.Base.Tools
                 Arguments = (toRun ? "start " : "stop ") + this._svcIn
             });
 
-            if (p.WaitForExit(ServiceAppManager._serviceTimerDec))
+            var exitCode = WaitAndRelease(p);
+            if (exitCode != null)
             {
-                if (p.ExitCode == 0)
+                if (exitCode == 0)
                 {
                     // The process exiting with code 0 only means the request was accepted, so the
                     // state is polled until it reaches the target state.
@@ -711,6 +713,7 @@ namespace ValvoNia.Base.Tools
                 }
             }
 
+            Release(p);
             return result;
         }
 
@@ -757,9 +760,10 @@ namespace ValvoNia.Base.Tools
                     Arguments = @"config " + this._svcIn + " start= " + startModeVal,
                     RedirectStandardOutput = false
                 });
-                if (p.WaitForExit(ServiceAppManager._serviceTimerDec))
+                var exitCode = WaitAndRelease(p);
+                if (exitCode != null)
                 {
-                    if (p.ExitCode == 0)
+                    if (exitCode == 0)
                     {
                         result = true;
                     }
@@ -861,7 +865,10 @@ namespace ValvoNia.Base.Tools
                     }
                 }
                 // The arguments go straight to one sc process, with no shell involved.
-                scArgs += @" && sc.exe start=" + sta;
+                if (sta.Length > 0)
+                {
+                    scArgs += @" start= " + sta;
+                }
             }
 
             pnsi.Arguments = scArgs;
@@ -870,9 +877,10 @@ namespace ValvoNia.Base.Tools
             pnsi.RedirectStandardOutput = false;
 
             var wasSuccess = false;
-            if (p.WaitForExit(ServiceAppManager._serviceTimerDec))
+            var exitCode = WaitAndRelease(p);
+            if (exitCode != null)
             {
-                if (p.ExitCode == 0)
+                if (exitCode == 0)
                 {
                     wasSuccess = true;
                 }
@@ -905,15 +913,12 @@ namespace ValvoNia.Base.Tools
                         // Splitting follows Windows command-line rules, so a quoted executable
                         // path that contains spaces stays one element.
                         var ar = WinApi.CommandLineToArgs(pathName.Trim());
-                        if (ar.Length > 1)
+                        if (ar.Length > 0)
                         {
                             var i = 0;
-                            // Everything before the first -L element is joined back into the
-                            // executable path. A command line with options but no -L option runs
-                            // past the end of the array and throws, which the catch turns into
-                            // null. Any element shorter than two characters also throws on
-                            // Substring. With a single element, the executable path stays null.
-                            while (ar[i].Trim().Substring(0, 2) != "-L")
+                            // The first element and everything after it up to the first option
+                            // element are joined back into the executable path.
+                            while (i < ar.Length && (i == 0 || !ar[i].Trim().StartsWith("-")))
                             {
                                 ePath = ePath + " " + ar[i];
                                 ePath = ePath.Trim();
@@ -924,11 +929,9 @@ namespace ValvoNia.Base.Tools
                             {
                                 if (ar[i].Contains("-S:"))
                                 {
-                                    // The value is split on '=', while the install and update
-                                    // paths write options as -S:value and -L:value. An option
-                                    // written in the colon form therefore parses to no address or
-                                    // port here.
-                                    var ips = ar[i].Split('=');
+                                    // The value is split at the first ':', matching the -S:value
+                                    // and -L:value form written by the install and update paths.
+                                    var ips = ar[i].Split(new[] { ':' }, 2);
                                     if (ips.Length == 2)
                                     {
                                         IPAddress tip;
@@ -940,7 +943,7 @@ namespace ValvoNia.Base.Tools
                                 }
                                 else if (ar[i].Contains("-L:"))
                                 {
-                                    var ps = ar[i].Split('=');
+                                    var ps = ar[i].Split(new[] { ':' }, 2);
                                     if (ps.Length == 2)
                                     {
                                         int tPort;
@@ -968,6 +971,43 @@ namespace ValvoNia.Base.Tools
                 return null;
             }
         }
+
+        /// <summary>
+        /// Waits for the process and releases it; returns the exit code, or null on timeout.
+        /// </summary>
+        private static int? WaitAndRelease(Process p)
+        {
+            try
+            {
+                return p.WaitForExit(ServiceAppManager._serviceTimerDec) ? p.ExitCode : (int?)null;
+            }
+            finally
+            {
+                Release(p);
+            }
+        }
+
+        /// <summary>
+        /// Stops the process if it is still running and releases its handle.
+        /// </summary>
+        private static void Release(Process p)
+        {
+            try
+            {
+                if (!p.HasExited)
+                {
+                    p.Kill();
+                }
+            }
+            catch (InvalidOperationException)
+            {
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+            }
+
+            p.Dispose();
+        }
         #endregion
 
 
@@ -989,7 +1029,7 @@ namespace ValvoNia.Base.Tools
         const int _serviceTimerDec = 60000; //For windows timeout in operzations
         private bool IsMyService(ServiceController sc)
         {
-            var test1 = sc.ServiceName == this._svcIn;
+            var test1 = string.Equals(sc.ServiceName, this._svcIn, StringComparison.OrdinalIgnoreCase);
             return test1;
         }
 
