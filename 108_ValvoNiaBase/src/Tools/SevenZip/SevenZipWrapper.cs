@@ -115,7 +115,7 @@ namespace ValvoNia.Base.Tools.SevenZip
 	            }
 	            string fullFileName = file.FullName.Replace(StringFunctions.AddSlashToDirectory(dir.FullName), string.Empty);
 	            fullFileName = Path.Combine(locationInArchive, fullFileName);
-	            files.Add(fullFileName, file.FullName);
+	            files[fullFileName] = file.FullName;
 	            addedFileNames.Add(fullFileName);
             }
             return addedFileNames.ToArray();
