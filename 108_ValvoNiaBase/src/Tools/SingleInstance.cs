@@ -48,7 +48,9 @@ namespace ValvoNia.Base.Tools
             if (_isRunning)
             {
                 _mutex.ReleaseMutex();
+                _isRunning = false;
             }
+            _mutex.Close();
         }
 
         /// <summary>
