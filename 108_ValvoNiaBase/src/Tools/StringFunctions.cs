@@ -213,10 +213,10 @@ namespace ValvoNia.Base.Tools
         {
             if (!string.IsNullOrEmpty(sChaine))
             {
-                // A trailing space before a comma is removed. The second replace only changes
-                // input whose space-comma-space sequences were not consumed by the first.
-                sChaine = sChaine.Replace(" ,", ",");
-                return sChaine.Replace(" , ", ",");
+                // Space-comma-space sequences are replaced first, then any remaining space before
+                // a comma is removed.
+                sChaine = sChaine.Replace(" , ", ",");
+                return sChaine.Replace(" ,", ",");
             }
             return string.Empty;
         }
@@ -273,10 +273,9 @@ namespace ValvoNia.Base.Tools
                 return string.Empty;
             }
 
-            // Order matters. '%' is replaced after '+', so the '%' in "%2b" is turned into
-            // "%252b".
-            value = value.Replace("+", "%2b");
+            // Order matters. '%' is replaced before '+', so the '%' in "%2b" is kept as is.
             value = value.Replace("%", "%25");
+            value = value.Replace("+", "%2b");
             value = value.Replace("?", "%3F");
             value = value.Replace("#", "%23");
             value = value.Replace("=", "%3D");
@@ -382,10 +381,9 @@ namespace ValvoNia.Base.Tools
         public static string GetPartDisplayName(string projectName, string drawingName, string assemblyName, string partName)
         {
             projectName = string.IsNullOrWhiteSpace(projectName) ? Traduction.TradWord("NoProject") : projectName;
-            // The placeholder already holds " / ", so a blank drawing or assembly produces a
-            // doubled separator in the result, e.g. "P / - / / A / X".
-            drawingName = string.IsNullOrWhiteSpace(drawingName) ? "- / " : drawingName;
-            assemblyName = string.IsNullOrWhiteSpace(assemblyName) ? "- / " : assemblyName;
+            // A blank drawing or assembly shows as "-" so the " / " slots keep their places.
+            drawingName = string.IsNullOrWhiteSpace(drawingName) ? "-" : drawingName;
+            assemblyName = string.IsNullOrWhiteSpace(assemblyName) ? "-" : assemblyName;
 
             if (!string.IsNullOrWhiteSpace(projectName))
                 projectName = projectName.ToString().TrimEnd();
@@ -534,9 +532,8 @@ namespace ValvoNia.Base.Tools
             {
                 code = (char)203 + code;
 
-                // The last char is never tested because the loop stops at Length - 1, so only the
-                // characters before it are checked for the printable range 32..126.
-                for (num1 = 1; num1 < code.Length - 1; num1++)
+                // Every character after the start char is checked for the printable range 32..126.
+                for (num1 = 1; num1 < code.Length; num1++)
                 {
                     if (code[num1] < 32 || code[num1] > 126)
                     {
@@ -561,13 +558,13 @@ namespace ValvoNia.Base.Tools
                             CheckDigits(code, ref num2, num1);
                             // num2 below zero means every char in the window was a digit. The
                             // first window opens with the set-C start 'Ò', a later one appends the
-                            // switch 'Ñ'.
+                            // code-C switch (char)204.
                             if (num2 < 0)
                             {
                                 if (num1 == 1)
                                     str = 'Ò'.ToString();
                                 else
-                                    str += "Ñ";
+                                    str += ((char)204).ToString();
                                 noNumeric = false;
                             }
                             else if (num1 == 1)
@@ -621,10 +618,10 @@ namespace ValvoNia.Base.Tools
                         ++num1;
                     }
 
-                    // The checksum goes through the same value-to-char offset, then (char)204 is
+                    // The checksum goes through the same value-to-char offset, then (char)211 is
                     // appended as the stop char.
                     num4 = (num4 < 95 ? num4 + 32 : num4 + 105);
-                    str = str + ((char)num4).ToString() + (char)204;
+                    str = str + ((char)num4).ToString() + (char)211;
                 }
             }
 
@@ -642,8 +639,8 @@ namespace ValvoNia.Base.Tools
 
             while (count >= 0)
             {
-                // The upper bound is '< 9', so the digit '9' ends the run and stays in set B.
-                if (value[position + count] >= '0' && value[position + count] < '9')
+                // Digits '0' to '9' extend the run.
+                if (value[position + count] >= '0' && value[position + count] <= '9')
                     count = count - 1;
                 else
                     break;
