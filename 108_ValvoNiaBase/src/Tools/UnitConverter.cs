@@ -152,7 +152,9 @@ namespace ValvoNia.Base.Tools
                     return ConversionFunctions.GetWeight2(ConversionFunctions.StringToDouble(text));
                 case MeasurementType.Poids2:
                     return ConversionFunctions.GetWeight2(ConversionFunctions.StringToDouble(text));
-                // Kinds with no case here, such as PoidsSurfacique, time, angle and percentage,
+                case MeasurementType.PoidsSurfacique:
+                    return ConversionFunctions.StringToDouble(text) / ConversionFunctions.SetPoidsSurfacique(1.0);
+                // Kinds with no case here, such as time, angle and percentage,
                 // are parsed without conversion.
                 default:
                     return ConversionFunctions.StringToDouble(text);
