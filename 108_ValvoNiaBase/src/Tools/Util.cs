@@ -22,7 +22,7 @@ namespace ValvoNia.Base.Tools
             IntPtr lpSource,
             uint dwMessageId,
             uint dwLanguageId,
-            [MarshalAs(UnmanagedType.LPTStr)] ref string lpBuffer,
+            ref IntPtr lpBuffer,
             int nSize,
             IntPtr[] Arguments);
 
@@ -52,7 +52,13 @@ namespace ValvoNia.Base.Tools
             buffer = "";
 
             // Call Win32 FormatMessage API to retrieve corresponding error message
-            Util.FormatMessage(flags, lpSource, errorCode, 0, ref buffer, (int)512, null);
+            IntPtr lpBuffer = IntPtr.Zero;
+            Util.FormatMessage(flags, lpSource, errorCode, 0, ref lpBuffer, (int)512, null);
+            if (lpBuffer != IntPtr.Zero)
+            {
+                buffer = Marshal.PtrToStringAuto(lpBuffer);
+                Util.LocalFree(lpBuffer);
+            }
 
             // Return error message
             return buffer.ToString();
