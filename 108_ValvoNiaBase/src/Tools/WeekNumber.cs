@@ -128,8 +128,8 @@ namespace ValvoNia.Base.Tools
                     LastDate = LastDate.AddDays(1);
                 LastDate = LastDate.AddDays(-1);
             }
-            int firstNum = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(firstDate, CalendarWeekRule.FirstFourDayWeek, Param.AnalysisFirstDayOfWeek);
-            nextWeekNum = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(nextWeekDate, CalendarWeekRule.FirstFourDayWeek, Param.AnalysisFirstDayOfWeek);
+            int firstNum = CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(firstDate, CalendarWeekRule.FirstFourDayWeek, Param.AnalysisFirstDayOfWeek);
+            nextWeekNum = CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(nextWeekDate, CalendarWeekRule.FirstFourDayWeek, Param.AnalysisFirstDayOfWeek);
             year = firstDate.Year;
             // A week whose own number is not 1 while the following week is 2 holds the four-day
             // majority of the next year's first week, so it is counted as week 1 of the next year.
