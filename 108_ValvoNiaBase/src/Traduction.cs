@@ -156,7 +156,7 @@ namespace ValvoNia.Base
 		{
 			// The default is the upper-cased key, so an untranslated word still displays in
 			// capitals.
-			return TradWord(key, (ToUpperForTrad(key)), true);
+			return TradWord(key, (key == null ? "" : ToUpperForTrad(key)), true);
 		}
 
 
