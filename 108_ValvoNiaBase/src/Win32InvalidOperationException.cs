@@ -12,7 +12,7 @@ namespace ValvoNia.Base
         public Win32InvalidOperationException(
             System.Runtime.Serialization.SerializationInfo info,
             System.Runtime.Serialization.StreamingContext context)
-            : base()
+            : base(info, context)
         {
         }
         public Win32InvalidOperationException()
