@@ -30,7 +30,7 @@ namespace ValvoNia.Base.Xls
 
             if (col >= 0)
             {
-                const string DateTimeFormat = "dd/MM/yy hh:mm";
+                const string DateTimeFormat = "dd/MM/yy HH:mm";
 
                 // Only numeric cells (type 1) in a workbook loaded with a CSV separator get the
                 // date check; every other cell returns its text as-is.
@@ -52,9 +52,9 @@ namespace ValvoNia.Base.Xls
                             try
                             {
                                 date = DateTime.FromOADate(workbook.getNumber(row, col));
-                                // For example serial 45000.5 with the format "dd/MM/yy hh:mm"
-                                // gives "15/03/23 12:00"; hh is the 12-hour clock, so afternoon
-                                // times lose their AM/PM distinction.
+                                // For example serial 45000.5 with the format "dd/MM/yy HH:mm"
+                                // gives "15/03/23 12:00"; HH is the 24-hour clock, so afternoon
+                                // times stay distinct from morning times.
                                 result = date.ToString(DateTimeFormat, culture);
                             }
                             catch
