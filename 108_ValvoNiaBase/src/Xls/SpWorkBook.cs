@@ -15,6 +15,7 @@ namespace ValvoNia.Base.Xls
     {
  
         private List<List<string>> _fileCSVLines;
+        private string _fileCSVLinesPath;
         public static string ex = "";
 
         public string CSVFilePathRead { get; private set; }
@@ -46,13 +47,14 @@ namespace ValvoNia.Base.Xls
 
         /// <summary>
         /// Lines are cached per instance. The cache is rebuilt whenever the filename differs from
-        /// CSVFilePathRead, so reading another file does not keep its lines for later calls.
+        /// the file last cached, so reading another file does not keep its lines for later calls.
         /// </summary>
         public List<List<string>> readCSVFile(string filename, Encoding encoding = null)
         {
-            if (filename != this.CSVFilePathRead || _fileCSVLines == null)
+            if (filename != _fileCSVLinesPath || _fileCSVLines == null)
             {
                 _fileCSVLines = new List<List<string>>();
+                _fileCSVLinesPath = filename;
 
                 string[] lines = null;
 
