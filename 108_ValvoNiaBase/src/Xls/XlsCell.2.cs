@@ -445,12 +445,26 @@ namespace ValvoNia.Base.Xls
         public string Name => _xlsDocument.WorkBook.getSheetName(_indexSheet);
 
         /// <summary>
-        /// Reads from the workbook as a whole, with no sheet selection, so the result follows
-        /// whichever sheet is current.
+        /// Selects this table's sheet before reading, since the workbook reports the last column
+        /// and row of the current sheet.
         /// </summary>
-        public int LastCol => _xlsDocument.WorkBook.LastCol;
+        public int LastCol
+        {
+            get
+            {
+                _xlsDocument.WorkBook.Sheet = _indexSheet;
+                return _xlsDocument.WorkBook.LastCol;
+            }
+        }
 
-        public int LastRow => _xlsDocument.WorkBook.LastRow;
+        public int LastRow
+        {
+            get
+            {
+                _xlsDocument.WorkBook.Sheet = _indexSheet;
+                return _xlsDocument.WorkBook.LastRow;
+            }
+        }
 
         #region IDisposable Membres
 
