@@ -182,7 +182,7 @@ namespace ValvoNia.Base.Xls
                         XlsCellValueChangingEventArgs xlsCellValueChangingEventArgs = new XlsCellValueChangingEventArgs(this, s);
                         OnCellValueChanging(xlsCellValueChangingEventArgs);
                         // The handler may replace the text before it is stored. Every branch below
-                        // works on this replaced value, except the plain-text write.
+                        // works on this replaced value.
                         s = xlsCellValueChangingEventArgs.NewValue;
                         // A cancelled edit writes nothing, but the change notifications below are
                         // still raised.
@@ -238,7 +238,7 @@ namespace ValvoNia.Base.Xls
                                     }
                                     else
                                     {
-                                        row.XlsTable.XlsDocument.WorkBook.setText(row.XlsTable.IndexSheet, row.RowIndex, columnIndex, value.ToString());
+                                        row.XlsTable.XlsDocument.WorkBook.setText(row.XlsTable.IndexSheet, row.RowIndex, columnIndex, s);
                                     }
                                 }
                             }
