@@ -177,11 +177,21 @@ namespace ValvoNia.Base.Xls
                 // Initialisation du document
                 m_workBook = new WorkBook();
 
-                // Lecture du fichier dans l'object Workbook
-                m_workBook.read(stream);
+                var previousTables = m_tables;
 
-                // Initialisation des tables du document
-                InitTables();
+                try
+                {
+                    // Lecture du fichier dans l'object Workbook
+                    m_workBook.read(stream);
+
+                    // Initialisation des tables du document
+                    InitTables();
+                }
+                catch
+                {
+                    ReleaseFailedRead(previousTables);
+                    throw;
+                }
 
                 // Passage le flag isRead à true
                 m_isRead = true;
@@ -200,11 +210,21 @@ namespace ValvoNia.Base.Xls
                 // Initialisation du document
                 m_workBook = new WorkBook();
 
-                // Lecture du fichier dans l'object Workbook
-                m_workBook.read(fileName);
+                var previousTables = m_tables;
 
-                // Initialisation des tables du document
-                InitTables();
+                try
+                {
+                    // Lecture du fichier dans l'object Workbook
+                    m_workBook.read(fileName);
+
+                    // Initialisation des tables du document
+                    InitTables();
+                }
+                catch
+                {
+                    ReleaseFailedRead(previousTables);
+                    throw;
+                }
 
                 // Passage le flag isRead à true
                 m_isRead = true;
@@ -287,6 +307,27 @@ namespace ValvoNia.Base.Xls
         #region Méthodes privées
 
         /// <summary>
+        /// Libère le document et les tables créés par une lecture interrompue
+        /// </summary>
+        private void ReleaseFailedRead(XlsTable[] previousTables)
+        {
+            if (m_tables != null && m_tables != previousTables)
+            {
+                for (int i = 0; i < m_tables.Length; i++)
+                {
+                    if (m_tables[i] != null)
+                    {
+                        m_tables[i].CellFormulaValueError -= WorkBook_CellFormulaValueError;
+                        m_tables[i].Dispose();
+                    }
+                }
+            }
+
+            m_workBook.Dispose();
+            m_workBook = null;
+        }
+
+        /// <summary>
         /// Initilisation du tableau de tables
         /// </summary>
         private void InitTables()
@@ -331,10 +372,11 @@ namespace ValvoNia.Base.Xls
                 var range = m_workBook.getFormulaRange(refName);
 
                 // Only ranges covering exactly one cell are mapped. Multi-cell names are left out
-                // of the dictionary and of GetNames. Two names on the same cell make Add throw.
+                // of the dictionary and of GetNames. When two names share a cell, the first one is kept.
                 if (range.Row1 == range.Row2)
                     if (range.Col1 == range.Col2)
-                        m_indexNamesDict.Add(new XlsCellIndex(range.Sheet, range.Row1, range.Col1), name);
+                        if (!m_indexNamesDict.ContainsKey(new XlsCellIndex(range.Sheet, range.Row1, range.Col1)))
+                            m_indexNamesDict.Add(new XlsCellIndex(range.Sheet, range.Row1, range.Col1), name);
             }
         }
 
