@@ -69,18 +69,16 @@ namespace Jalvavel.Interfaces.Plm.Norbebex.Imp1.Import
             {
                 int count = 0;
 
+                if (this.HasBeginTag)
+                {
+                    this.BeginTag = reader.ReadLine();
+                }
+
                 while (count < this.LineCount)
                 {
-                    if (this.HasBeginTag)
-                    {
-                        this.BeginTag = reader.ReadLine();
-                    }
-                    else
-                    {
-                        // At end of stream ReadLine returns null, and AddLine skips it, so a short
-                        // file leaves fewer lines without an error.
-                        this.AddLine(reader.ReadLine());
-                    }
+                    // At end of stream ReadLine returns null, and AddLine skips it, so a short
+                    // file leaves fewer lines without an error.
+                    this.AddLine(reader.ReadLine());
             
                     count++;
                 }
