@@ -274,15 +274,18 @@ namespace ElnoRa.Data.AssemblyCategoryTime
 
         private void weight_DeleteButtonClick(object c, EventArgs e)
         {
-            if (dataGrid.SelectedRows.Count > 0)
+            if (dataGrid.SelectedRows.Count > 0 || dataGrid.AreAllCellsSelected(false))
             {
                 // Tags are gathered before anything is removed, because Reload rebuilds the rows
                 // and SelectedRows would change under the loop. A tag of -1 (missing) is filtered
                 // out.
+                var rows = dataGrid.SelectedRows.Count > 0
+                    ? dataGrid.SelectedRows.Cast<DataGridViewRow>().ToList()
+                    : dataGrid.Rows.Cast<DataGridViewRow>().ToList();
                 List<double> removeList = new List<double>();
-                for (int i = 0; i < dataGrid.SelectedRows.Count; i++)
+                for (int i = 0; i < rows.Count; i++)
                 {
-                    var weight = dataGrid.SelectedRows[i].Tag.ToDouble(-1);
+                    var weight = rows[i].Tag.ToDouble(-1);
                     if (weight > 0)
                         removeList.Add(weight);
                 }
@@ -298,14 +301,17 @@ namespace ElnoRa.Data.AssemblyCategoryTime
 
         private void quantity_DeleteButtonClick(object c, EventArgs e)
         {
-            if (dataGrid.SelectedColumns.Count > 0)
+            if (dataGrid.SelectedColumns.Count > 0 || dataGrid.AreAllCellsSelected(false))
             {
                 // Same pattern as the weight delete: tags are gathered first, then removed, then
                 // the grid is rebuilt once.
+                var columns = dataGrid.SelectedColumns.Count > 0
+                    ? dataGrid.SelectedColumns.Cast<DataGridViewColumn>().ToList()
+                    : dataGrid.Columns.Cast<DataGridViewColumn>().ToList();
                 List<int> removeList = new List<int>();
-                for (int i = 0; i < dataGrid.SelectedColumns.Count; i++)
+                for (int i = 0; i < columns.Count; i++)
                 {
-                    var qty = dataGrid.SelectedColumns[i].Tag.ToInt32(-1);
+                    var qty = columns[i].Tag.ToInt32(-1);
                     if (qty > 0)
                         removeList.Add(qty);
                 }
@@ -436,7 +442,6 @@ namespace ElnoRa.Data.AssemblyCategoryTime
 					this.SetPanel();
 				}
 			}
-			catch { }
 			finally
 			{
                 dataGrid.CellValueChanged += new DataGridViewCellEventHandler(dataGrid_CellValueChanged);
@@ -455,6 +460,8 @@ namespace ElnoRa.Data.AssemblyCategoryTime
 			{
 				if (components != null)
 					components.Dispose();
+				if (m_dataSource != null)
+					m_dataSource.ListChanged -= mdataSource_ListChanged;
 			}
 			base.Dispose(disposing);
 		}
