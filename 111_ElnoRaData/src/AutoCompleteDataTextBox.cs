@@ -164,6 +164,7 @@ public class AutoCompleteDataTextBox : SpComboBox
         {
             Cursor previousCursor = Cursor;
             Cursor = Cursors.WaitCursor;
+            bool dropDownRaised = false;
             try
             {
                 // The typed text is saved first because assigning a DataSource to a combo box can
@@ -182,12 +183,16 @@ public class AutoCompleteDataTextBox : SpComboBox
                 // The base drop-down is raised only after the DataSource is set, so the list opens
                 // already filled.
                 base.OnDropDown(e);
+                dropDownRaised = true;
 
                 if (!string.IsNullOrEmpty(text))
                     Text = text;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
+                if (!dropDownRaised)
+                    base.OnDropDown(e);
             }
 
             // The cursor is restored outside the try, so it comes back even when loading fails.
