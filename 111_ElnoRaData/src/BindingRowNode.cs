@@ -58,7 +58,7 @@ namespace ElnoRa.Data
 
         public BindingRowNode(Row row, params SOLVEVAN_Table[] tables)
         {
-            _Row = row;
+            Row = row;
             _ATables = tables;
         }
 
@@ -81,21 +81,6 @@ namespace ElnoRa.Data
                 // The cell name must equal the property name, because OnPropertyChanged looks
                 // cells up by that name.
                 this.Name = bindingProperty.BindingPropertyName;
-                if (bindingProperty.BindingTableName != null)
-                {
-                    BindingRowNode parentNode = this.Parent as BindingRowNode;
-                    if (parentNode != null)
-                    {
-                        for (var i = 0; i < parentNode.Tables.Length; i++)
-                        {
-                            // The first table whose TableName matches wins.
-                            if (parentNode.Tables[i].TableName == bindingProperty.BindingTableName)
-                            {
-                                _Table = parentNode.Tables[i]; break;
-                            }
-                        }
-                    }
-                }
                 RefreshCellValue();
             }
             public void RefreshCellValue()
@@ -109,7 +94,26 @@ namespace ElnoRa.Data
                 // A lookup property uses its trimmed value as the key for Rows.Find and shows the
                 // named column of the found row. Without a matching table the text is left as it
                 // was.
-                if (_Table != null) this.Text = ((SOLVEVAN_Table)_Table).GetTable().Rows.Find(_Row[_BindingProperty.BindingPropertyName].ToString().Trim())[_BindingProperty.BindingTablePropertyName].ToString().Trim();
+                if (_Table == null)
+                {
+                    BindingRowNode parentNode = this.Parent as BindingRowNode;
+                    if (parentNode != null)
+                    {
+                        for (var i = 0; i < parentNode.Tables.Length; i++)
+                        {
+                            // The first table whose TableName matches wins.
+                            if (parentNode.Tables[i].TableName == _BindingProperty.BindingTableName)
+                            {
+                                _Table = parentNode.Tables[i]; break;
+                            }
+                        }
+                    }
+                }
+                if (_Table != null)
+                {
+                    var foundRow = ((SOLVEVAN_Table)_Table).GetTable().Rows.Find(_Row[_BindingProperty.BindingPropertyName].ToString().Trim());
+                    this.Text = foundRow != null ? foundRow[_BindingProperty.BindingTablePropertyName].ToString().Trim() : string.Empty;
+                }
             }
         }
         /// <summary>
@@ -163,6 +167,15 @@ namespace ElnoRa.Data
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Notifications for properties without a BindingCell are ignored.
+            if (string.IsNullOrEmpty(e.PropertyName))
+            {
+                foreach (Cell c in Cells)
+                {
+                    BindingCell bc = c as BindingCell;
+                    if (bc != null) bc.RefreshCellValue();
+                }
+                return;
+            }
             BindingCell iCell = Cells[e.PropertyName.Trim()] as BindingCell;
             if (iCell != null) iCell.RefreshCellValue();
         }
@@ -196,6 +209,7 @@ namespace ElnoRa.Data
         /// </summary>
         private BindingPropertyInfo[] CreateABindingProperty(string bindingPropertyDescription)
         {
+            if (bindingPropertyDescription == null) return null;
             string[] split = bindingPropertyDescription.Split(',');
             BindingPropertyInfo[] result = new BindingPropertyInfo[split.Length];
             for (int i = 0; i < split.Length; i++) result[i] = new BindingPropertyInfo(split[i].Trim());
