@@ -28,7 +28,7 @@ namespace ElnoRa.Data
         public double Value
         {
             get { return editor.Value; }
-            set { editor.Value = value; }
+            set { TypeDescriptor.GetProperties(editor)["Value"].SetValue(editor, value); }
         }
         #endregion
         
