@@ -319,7 +319,8 @@ namespace ElnoRa.Data
 
                     graph.DrawString(_selectedGUID, trFont, oldGuidBrush, oldGuidRectangle);
 
-                    graph.DrawString(_selectedGUID, trFont, oldGuidBrush, oldGuidRectangle, new StringFormat(StringFormatFlags.FitBlackBox));
+                    using (StringFormat guidFormat = new StringFormat(StringFormatFlags.FitBlackBox))
+                        graph.DrawString(_selectedGUID, trFont, oldGuidBrush, oldGuidRectangle, guidFormat);
                 }
                 finally
                 {
@@ -373,6 +374,9 @@ namespace ElnoRa.Data
                 if (textBrush != null)
                     textBrush.Dispose();
             }
+
+            spFont.Dispose();
+            trFont.Dispose();
 
         }
 
