@@ -52,11 +52,11 @@ namespace ElnoRa.Data.Cad
 
         public void LoadParams()
         {
-            // A new instance is bound instead of reloading the old one, so any CadOptions
-            // reference held by a caller no longer follows the panel.
-            m_AnalysisParams = new AnalysisParamsOptions();
-            m_AnalysisParams.LoadFromParams();
-            bsOptions.DataSource = m_AnalysisParams;
+            // A new instance is loaded and assigned through CadOptions, which rebinds it and
+            // raises CadOptions so callers can pick up the new reference.
+            AnalysisParamsOptions options = new AnalysisParamsOptions();
+            options.LoadFromParams();
+            CadOptions = options;
         }
 
         public void SaveParams()
