@@ -106,7 +106,7 @@ namespace ElnoRa.Data.Cad.Autocad
             SpComboBoxDataGridViewColumn ttcol = new(new DxfToolingComboBoxDataCollection(exportMode));
             {
                 ttcol.Name = "LayerName";
-                ttcol.DataPropertyName = "LayerName";
+                ttcol.DataPropertyName = "ToolingComboItem";
                 ttcol.HeaderText = TradWord("Type d'outil");
                 ttcol.Width = 100;
                 ttcol.DefaultSelectedIndex = 0;
