@@ -20,7 +20,7 @@ namespace ElnoRa.Data.Cad.Autocad
             get => new DxfToolingComboBoxDataItem(tooling);
             set
             {
-                if (value.Value != tooling)
+                if (value != null && value.Value != tooling)
                 {
                     tooling = value.Value;
                     OnPropertyChanged("ToolingComboItem");
