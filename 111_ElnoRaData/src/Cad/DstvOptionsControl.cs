@@ -164,8 +164,8 @@ namespace ElnoRa.Data.Cad
             // The panel colours are captured only after InitializeComponent has created and styled
             // pnlMain. Setting IsTransparent back to false restores these captured designer
             // colours.
-            _backColor1 = pnlMain.Style.BackColor1;
-            _backColor2 = pnlMain.Style.BackColor2;
+            _backColor1 = new ColorEx { Color = pnlMain.Style.BackColor1.Color, Alpha = pnlMain.Style.BackColor1.Alpha };
+            _backColor2 = new ColorEx { Color = pnlMain.Style.BackColor2.Color, Alpha = pnlMain.Style.BackColor2.Alpha };
 
             // A default options instance is created so the bindings have data before any caller
             // assigns DstvOptions.
