@@ -170,7 +170,7 @@ public class StepCPPOptionsControls : SpUserControl
          // 
          // labelX4
          // 
-         this.labelX4.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.labelX4.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          // 
          // 
          // 
@@ -198,7 +198,7 @@ public class StepCPPOptionsControls : SpUserControl
          this.tbMacroB.BackColor = System.Drawing.Color.Transparent;
          this.tbMacroB.DataBindings.Add(new System.Windows.Forms.Binding("Appearance", this.bsOptions, "macroApp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.tbMacroB.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroBRatio", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-         this.tbMacroB.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.tbMacroB.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.tbMacroB.Location = new System.Drawing.Point(128, 207);
          this.tbMacroB.Margin = new System.Windows.Forms.Padding(0);
          this.tbMacroB.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -234,7 +234,7 @@ public class StepCPPOptionsControls : SpUserControl
          // 
          // 
          this.labelX3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-         this.labelX3.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.labelX3.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.labelX3.Location = new System.Drawing.Point(20, 236);
          this.labelX3.Name = "labelX3";
          this.labelX3.Size = new System.Drawing.Size(95, 23);
@@ -258,7 +258,7 @@ public class StepCPPOptionsControls : SpUserControl
          this.tbMacroC.BackColor = System.Drawing.Color.Transparent;
          this.tbMacroC.DataBindings.Add(new System.Windows.Forms.Binding("Appearance", this.bsOptions, "macroApp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.tbMacroC.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "MacroCRatio", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-         this.tbMacroC.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.tbMacroC.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "delegate_transform_T", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.tbMacroC.Location = new System.Drawing.Point(128, 239);
          this.tbMacroC.Margin = new System.Windows.Forms.Padding(0);
          this.tbMacroC.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -324,7 +324,7 @@ public class StepCPPOptionsControls : SpUserControl
          // 
          // 
          this.lblMarkTransformDiam.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-         this.lblMarkTransformDiam.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "propagate_transformations", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.lblMarkTransformDiam.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "propagate_transformations", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.lblMarkTransformDiam.Location = new System.Drawing.Point(20, 134);
          this.lblMarkTransformDiam.Name = "lblMarkTransformDiam";
          this.lblMarkTransformDiam.Size = new System.Drawing.Size(95, 23);
@@ -336,7 +336,7 @@ public class StepCPPOptionsControls : SpUserControl
          this.tbMarkTransformDiam.BackColor = System.Drawing.Color.Transparent;
          this.tbMarkTransformDiam.DataBindings.Add(new System.Windows.Forms.Binding("Appearance", this.bsOptions, "macroApp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.tbMarkTransformDiam.DataBindings.Add(new System.Windows.Forms.Binding("SP_Val", this.bsOptions, "kpiDiall", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-         this.tbMarkTransformDiam.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "propagate_transformations", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.tbMarkTransformDiam.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "propagate_transformations", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.tbMarkTransformDiam.Location = new System.Drawing.Point(128, 137);
          this.tbMarkTransformDiam.Margin = new System.Windows.Forms.Padding(0);
          this.tbMarkTransformDiam.MaximumSize = new System.Drawing.Size(1000, 20);
@@ -408,7 +408,7 @@ public class StepCPPOptionsControls : SpUserControl
          // 
          // labelX2
          // 
-         this.labelX2.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.labelX2.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          // 
          // 
          // 
@@ -422,7 +422,7 @@ public class StepCPPOptionsControls : SpUserControl
          // cb4003Layer
          // 
          this.cb4003Layer.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsOptions, "_4003Layer", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-         this.cb4003Layer.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.cb4003Layer.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          // 
          // 
          // 
@@ -438,8 +438,8 @@ public class StepCPPOptionsControls : SpUserControl
          // 
          this.sptbPrfx4003H.Border.Class = "TextBoxBorder";
          this.sptbPrfx4003H.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-         this.sptbPrfx4003H.DataBindings.Add(new System.Windows.Forms.Binding("SP_Type", this.bsOptions, "4003PrefixH", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-         this.sptbPrfx4003H.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.sptbPrfx4003H.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "_4003PrefixH", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.sptbPrfx4003H.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.sptbPrfx4003H.DisabledBackColor = System.Drawing.Color.White;
          this.sptbPrfx4003H.FocusHighlightColor = System.Drawing.SystemColors.Window;
          this.sptbPrfx4003H.FocusHighlightEnabled = true;
@@ -454,8 +454,8 @@ public class StepCPPOptionsControls : SpUserControl
          // 
          this.sptbPrfx4003Tube.Border.Class = "TextBoxBorder";
          this.sptbPrfx4003Tube.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-         this.sptbPrfx4003Tube.DataBindings.Add(new System.Windows.Forms.Binding("SP_Type", this.bsOptions, "4003Prefix", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-         this.sptbPrfx4003Tube.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.sptbPrfx4003Tube.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "_4003Prefix", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.sptbPrfx4003Tube.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.sptbPrfx4003Tube.DisabledBackColor = System.Drawing.Color.White;
          this.sptbPrfx4003Tube.FocusHighlightColor = System.Drawing.SystemColors.Window;
          this.sptbPrfx4003Tube.FocusHighlightEnabled = true;
@@ -468,7 +468,7 @@ public class StepCPPOptionsControls : SpUserControl
          // 
          // lbl4003PrefixH
          // 
-         this.lbl4003PrefixH.DataBindings.Add(new System.Windows.Forms.Binding("BackColor", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.lbl4003PrefixH.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Git4003", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          // 
          // 
          // 
