@@ -419,13 +419,14 @@ namespace ElnoRa.Data
                 {
                     if (value.Trim() == "")
                     {
-                        if (sValeurCle != null)
-                        {
-                            OnPropertyChanged("ValeurCleInt");
-                        }
+                        bool bClePresente = sValeurCle != null;
                         sValeurCle = null;
                         bBCsaved = false;
                         sValeurTextSaved = "";
+                        if (bClePresente)
+                        {
+                            OnPropertyChanged("ValeurCleInt");
+                        }
                     }
                 }
             }
@@ -843,9 +844,9 @@ namespace ElnoRa.Data
                     // can stop the creation form from opening.
                     sValeurCle = null;
                     // The creation form opens only when the text matches no existing key, and for
-                    // ED_VALUES only when the name is valid; otherwise focus moves to the next
+                    // PROFILE only when the name is valid; otherwise focus moves to the next
                     // control.
-                    if (bModifValeurCle() == false && (sTable != "ED_VALUES" || bNomValide))
+                    if (bModifValeurCle() == false && bNomValide)
                     {
                         using (SP_UserControlForm frm = new SP_UserControlForm())
                         {
@@ -1106,15 +1107,14 @@ namespace ElnoRa.Data
                                         {
                                             string sCondition = string.Empty;
                                             int iIndexFin = sWhere.Substring(iIndexDebut).IndexOf(" ORDER ");
-                                            // IndexOf on a substring that starts at " AND "
-                                            // returns 0 only when the match is at that very start,
-                                            // so the GROUP and OR searches run only in that case;
-                                            // any later ORDER position is used as the end of the
-                                            // clause.
-                                            if (iIndexFin == 0)
+                                            // IndexOf returns -1 when nothing is found, so the
+                                            // GROUP and then OR searches run only when no ORDER
+                                            // follows; any ORDER position is used as the end of
+                                            // the clause.
+                                            if (iIndexFin == -1)
                                             {
                                                 iIndexFin = sWhere.Substring(iIndexDebut).IndexOf(" GROUP ");
-                                                if (iIndexFin == 0)
+                                                if (iIndexFin == -1)
                                                     iIndexFin = sWhere.Substring(iIndexDebut).IndexOf(" OR ");
                                             }
                                             if (iIndexFin > 0)
@@ -1147,6 +1147,7 @@ namespace ElnoRa.Data
                             // The shared command is reused: any previous CHAMP parameter is
                             // removed before adding the new one, and its CommandText is restored
                             // in the finally block so the caller's query is left as it was before.
+                            sCommandeInitiale = command.CommandText;
                             NormeLin.ConnexionManager.Default.DelParameter(command, "CHAMP");
                             command.CommandText = sCommande;
                             NormeLin.ConnexionManager.Default.AddParameter(command, "CHAMP", sValeurRecherche);
@@ -1188,8 +1189,7 @@ namespace ElnoRa.Data
                             r.Close();
                             r.Dispose();
                         }
-                        // Restores the caller's text; sCommandeInitiale stays empty unless command
-                        // was set before the rewrite.
+                        // Restores the caller's text captured before the rewrite.
                         if (command != null)
                             command.CommandText = sCommandeInitiale;
                         // Records the text and key as the new saved state even after an error, so
