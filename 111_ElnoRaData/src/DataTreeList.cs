@@ -39,12 +39,13 @@ namespace ElnoRa.Data
             get { return displayMembersExList; }
             set
             {
-                // The new list is taken only when the current list is non-empty; while it is
-                // empty, assignments are ignored. The ListChanged handler stays attached to the
-                // original list, so later edits to the replacement do not rebuild DisplayMembers.
-                if (displayMembersExList.Count > 0)
+                // The new list replaces the current one and the ListChanged handler moves with it,
+                // so later edits to the replacement rebuild DisplayMembers.
+                if (value != displayMembersExList)
                 {
+                    displayMembersExList.ListChanged -= DisplayMembersExList_ListChanged;
                     displayMembersExList = value;
+                    displayMembersExList.ListChanged += DisplayMembersExList_ListChanged;
                     displayMembersExList_ListChanged();
                 }
             }
