@@ -97,10 +97,12 @@ namespace ElnoRa.Data
                     }
                     finally
                     {
-                        // If GetCommand throws, rd is still null here and Close throws a
-                        // NullReferenceException that hides the original error.
-                        rd.Close();
-                        rd.Dispose();
+                        // If GetCommand throws, rd is still null here and is skipped.
+                        if (rd != null)
+                        {
+                            rd.Close();
+                            rd.Dispose();
+                        }
                     }
                 }
             }
@@ -261,6 +263,7 @@ namespace ElnoRa.Data
             // Lets bindings on EnumValue notice changes made by the user, because this event fires
             // for every change of selection.
             OnPropertyChanged("SelectedIndex");
+            OnPropertyChanged("EnumValue");
         }
 
         protected virtual void OnPropertyChanged(string propertyName)
