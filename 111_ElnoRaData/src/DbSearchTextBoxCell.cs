@@ -66,15 +66,10 @@ namespace ElnoRa.Data
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             // Vérification de certains évènements et liaison si besoin
-            bool attachEvent = false;
-            // Only when the editing panel is still empty is this treated as the first edit of the
-            // grid; the validating handler and the control events are then attached once, and
+            // The validating handler and the control events are attached on every edit, and
             // DetachEditingControl removes both.
-            if (DataGridView.EditingPanel.Controls.Count == 0)
-            {
-                DataGridView.CellValidating += DataGridView_CellValidating;
-                attachEvent = true;
-            }
+            DataGridView.CellValidating -= DataGridView_CellValidating;
+            DataGridView.CellValidating += DataGridView_CellValidating;
 
             // Tentative de récupération de l'objet (si on est en liaison)
             IMandatoryPropertyObject dataObject = (DataGridView.Rows[rowIndex].DataBoundItem as IMandatoryPropertyObject);
@@ -146,13 +141,13 @@ namespace ElnoRa.Data
             }
             #endregion
 
-            // Les évènements du contrôle ne sont attachés qu'à la première initialisation
-            if (attachEvent)
-            {
-                _editingSearchTextBox.CreateNewData += _editingSearchTextBox_CreateNewData;
-                _editingSearchTextBox.ProfileAutoCreate += _editingSearchTextBox_ProfileAutoCreate;
-                _editingSearchTextBox.FrmProductSelectBeforeOpen += _editingSearchTextBox_FrmProductSelectBeforeOpen;
-            }
+            // Les évènements du contrôle sont attachés une seule fois par édition
+            _editingSearchTextBox.CreateNewData -= _editingSearchTextBox_CreateNewData;
+            _editingSearchTextBox.ProfileAutoCreate -= _editingSearchTextBox_ProfileAutoCreate;
+            _editingSearchTextBox.FrmProductSelectBeforeOpen -= _editingSearchTextBox_FrmProductSelectBeforeOpen;
+            _editingSearchTextBox.CreateNewData += _editingSearchTextBox_CreateNewData;
+            _editingSearchTextBox.ProfileAutoCreate += _editingSearchTextBox_ProfileAutoCreate;
+            _editingSearchTextBox.FrmProductSelectBeforeOpen += _editingSearchTextBox_FrmProductSelectBeforeOpen;
         }
 
 
@@ -197,7 +192,8 @@ namespace ElnoRa.Data
                     // keystroke, so that the editing control, which now has focus, receives it.
                     e.SuppressKeyPress = true;
                     //Envoi de l'evenement Clavier F3 pour la fenetre d'édition.
-                    keybd_event(0x72, 0x45, 0, 0);
+                    keybd_event(0x72, 0x3D, 0, 0);
+                    keybd_event(0x72, 0x3D, 2, 0);
                 }
             }
 
