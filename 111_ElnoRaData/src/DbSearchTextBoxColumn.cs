@@ -34,10 +34,10 @@ namespace ElnoRa.Data
             }
             set
             {
-                // The check tests whether the given cell's type is assignable from
-                // DbSearchTextBoxCell. That accepts DbSearchTextBoxCell or one of its base types,
-                // not subclasses of it. Null is let through to the base setter.
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(DbSearchTextBoxCell)))
+                // The check tests whether DbSearchTextBoxCell is assignable from the given cell's
+                // type. That accepts DbSearchTextBoxCell or one of its subclasses,
+                // not its base types. Null is let through to the base setter.
+                if (value != null && !typeof(DbSearchTextBoxCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be a DBSearchTextBox_DataGridViewCells");
                 }
