@@ -235,8 +235,9 @@ namespace ElnoRa.Data.Documents
                     Bitmap baseIcon;
 
                     using (var ms = new MemoryStream(viewModel.Icon))
+                    using (var source = new Bitmap(ms))
                     {
-                        baseIcon = new Bitmap(ms);
+                        baseIcon = new Bitmap(source);
                     }
 
                     // The lock marker is drawn before the new or modified marker, so both can
@@ -258,13 +259,17 @@ namespace ElnoRa.Data.Documents
         {
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(baseIcon))
             {
-                Brush bgBrush = new SolidBrush(Color.FromArgb(100, 189, 255));
-                // Drawn at 20,20 with a size of 11, the lock dot sits in the bottom right corner
-                // of a 32-pixel icon, opposite the top right marker.
-                g.FillEllipse(bgBrush, new Rectangle(20, 20, 11, 11));
+                using (Brush bgBrush = new SolidBrush(Color.FromArgb(100, 189, 255)))
+                {
+                    // Drawn at 20,20 with a size of 11, the lock dot sits in the bottom right corner
+                    // of a 32-pixel icon, opposite the top right marker.
+                    g.FillEllipse(bgBrush, new Rectangle(20, 20, 11, 11));
+                }
 
-                Pen borderPen = new Pen(Color.FromArgb(57, 107, 144));
-                g.DrawEllipse(borderPen, new Rectangle(20, 20, 11, 11));
+                using (Pen borderPen = new Pen(Color.FromArgb(57, 107, 144)))
+                {
+                    g.DrawEllipse(borderPen, new Rectangle(20, 20, 11, 11));
+                }
             }
         }
 
@@ -335,8 +340,9 @@ namespace ElnoRa.Data.Documents
                     // node, so the overlays are drawn on a fresh bitmap each time the selection
                     // changes.
                     using (var ms = new MemoryStream(viewModel.Icon))
+                    using (var source = new Bitmap(ms, true))
                     {
-                        icon = new Bitmap(ms, true);
+                        icon = new Bitmap(source);
                     }
 
                     if (viewModel.Lock < -1)
@@ -353,7 +359,12 @@ namespace ElnoRa.Data.Documents
                     Node selectedNode = spTreeView.FindNodeByDataKey(viewModel);
 
                     if (selectedNode != null)
+                    {
+                        Image oldImage = selectedNode.Image;
                         selectedNode.Image = icon;
+                        if (oldImage != null && oldImage != icon)
+                            oldImage.Dispose();
+                    }
                 }
                 else
                 {
