@@ -41,6 +41,7 @@ namespace ElnoRa.Data.Documents
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             this.doActionAction();
+            e.Cancel = this.backgroundWorker.CancellationPending;
         }
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -54,7 +55,7 @@ namespace ElnoRa.Data.Documents
             }
             else
             {
-                base.DialogResult = DialogResult.OK;
+                base.DialogResult = e.Cancelled ? DialogResult.Cancel : DialogResult.OK;
             }
         }
 
@@ -66,12 +67,12 @@ namespace ElnoRa.Data.Documents
 
         private void EditForm_KeyDown(object sender, KeyEventArgs e)
         {
-            Log.WriteLogClickButton(this.ItemCancel);
             if (e.KeyCode == Keys.Escape)
             {
                 // Escape does nothing while the cancel button is disabled.
                 if (this.ItemCancel.Enabled)
                 {
+                    Log.WriteLogClickButton(this.ItemCancel);
                     this.ItemCancel.RaiseClick();
                 }
             }
