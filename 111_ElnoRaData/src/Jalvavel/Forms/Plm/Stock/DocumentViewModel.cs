@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 if (this.ViewModelList.IsReadOnly) return true;
             }
-            return true;
+            return false;
         }
 
         public override void RaisePropertyChanged([CallerMemberName] string propertyName = null)
