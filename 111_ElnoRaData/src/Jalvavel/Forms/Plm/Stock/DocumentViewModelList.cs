@@ -67,10 +67,9 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // A null input yields an empty list. Each DTO is wrapped, not copied, so edits through
             // the view models change the DTOs themselves.
-            var vmList = new DocumentViewModelList();
+            var vmList = new DocumentViewModelList(readOnly);
             if (dtoList != null)
             {
-                vmList = new DocumentViewModelList(readOnly);
                 foreach (var item in dtoList)
                 {
                     vmList.Add(new DocumentViewModel(item));
