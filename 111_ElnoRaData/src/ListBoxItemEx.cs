@@ -37,6 +37,7 @@ namespace ElnoRa.Data {
                 p.Graphics.DrawImage(
                     icon, 
                     new PointF(Bounds.Width - resizeTo.Width - border, Bounds.Y + padding));
+                icon.Dispose();
             }
         }
 
@@ -45,15 +46,16 @@ namespace ElnoRa.Data {
             if (Checked && bShow && !string.IsNullOrWhiteSpace(CheckedMessage)) {
                 // Keep the normal tooltip so it can be put back once the item is unchecked or the
                 // tooltip hides.
-                prevToolTip = this.Tooltip;
+                prevToolTip = this.Tooltip ?? string.Empty;
                 this.Tooltip = CheckedMessage;
             } else {
-                // An empty saved tooltip is never restored, so a blank original leaves the checked
-                // message in place.
-                if (!string.IsNullOrWhiteSpace(prevToolTip)) {
+                // The saved tooltip is put back, blank or not, once the checked message no longer
+                // applies.
+                if (prevToolTip != null) {
                     if (this.Tooltip != prevToolTip) {
                         this.Tooltip = prevToolTip;
                     }
+                    prevToolTip = null;
                 }
             }
             base.OnTooltip(bShow);
