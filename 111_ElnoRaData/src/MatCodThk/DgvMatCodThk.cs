@@ -167,6 +167,8 @@ namespace ElnoRa.Data.MatCodThk
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
+            this.RowHeaderMouseClick -= new DataGridViewCellMouseEventHandler(SelectRows);
+            this.ColumnHeaderMouseClick -= new DataGridViewCellMouseEventHandler(SelectColumns);
             this.RowHeaderMouseClick += new DataGridViewCellMouseEventHandler(SelectRows);
             this.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(SelectColumns);
         }
