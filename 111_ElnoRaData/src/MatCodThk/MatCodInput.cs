@@ -186,13 +186,13 @@ namespace ElnoRa.Data.MatCodThk
         }
 
         /// <summary>
-        /// The field starts at true, so the Delete button is shown from construction, unlike the
+        /// The field starts at true, so the Delete button is shown from construction, matching the
         /// declared default.
         /// </summary>
         [Browsable(true),
         Category(CategoriesAttribute.SelbeRel.Name),
         Description("Affiche le bouton Supprimer."),
-        DefaultValue(false)
+        DefaultValue(true)
         ]
         public bool ShowDeleteButton
         {
