@@ -516,9 +516,6 @@ namespace ElnoRa.Data.MatCodThk
                     }
                 }
             }
-            catch
-            {
-            }
             finally
             {
                 dgvMatCodThk.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(DgvMatCodThk_CellValueChanged);
