@@ -275,15 +275,14 @@ namespace ElnoRa.Data
     }
 
     /// <summary>
-    /// Keys 0 to 3 index the pie images; the list is cleared and refilled so repeated calls leave
-    /// four entries.
+    /// Keys 0 to 3 index the pie images; the list is filled once, so repeated calls keep its four
+    /// entries and load no new bitmaps.
     /// </summary>
     private void prepareImageList()
     {
-      if (myImageList == null)
-        myImageList = new Dictionary<int, Bitmap>();
-      else
-        myImageList.Clear();
+      if (myImageList != null)
+        return;
+      myImageList = new Dictionary<int, Bitmap>();
 
       myImageList.Add(0, Resources.Camembert_30vide);
       myImageList.Add(1, Resources.Camembert_30plein);
