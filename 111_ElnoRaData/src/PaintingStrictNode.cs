@@ -24,7 +24,7 @@ namespace ElnoRa.Data
 		{
 			// Reads the painting found by the constructor, which is null when no painting matched
 			// the key.
-			get { return this.paintingRow.PNT_NOM.ToString().Trim() ; }
+			get { return this.paintingRow == null ? string.Empty : this.paintingRow.PNT_NOM.ToString().Trim() ; }
 		}
 
 		public string PNS_NAM
