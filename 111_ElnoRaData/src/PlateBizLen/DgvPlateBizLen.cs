@@ -127,7 +127,9 @@ namespace ElnoRa.Data.PlateBizLen
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
+            RowHeaderMouseClick -= DgvPlateBizLen_RowHeaderMouseClick;
             RowHeaderMouseClick += DgvPlateBizLen_RowHeaderMouseClick;
+            ColumnHeaderMouseClick -= DgvPlateBizLen_ColumnHeaderMouseClick;
             ColumnHeaderMouseClick += DgvPlateBizLen_ColumnHeaderMouseClick;
         }
         /// <summary>
