@@ -62,6 +62,8 @@ public class PlateBizLenEditor : SpUserControl
     private LabelX labelXWidths;
     private LabelX labelXThicknesses;
     private SpCamembertCaptions spCamembertCaptions;
+    private Font strikeoutFont;
+    private Font boldFont;
 
     private PlateBizLenList thicknesses = new();
 
@@ -301,7 +303,7 @@ public class PlateBizLenEditor : SpUserControl
     private void SetDefaultCaptions()
     {
         this.labelXLengths.Text = MessageResources.BizLen;
-        this.labelXWidths.Text = MessageResources.Thicknesses;
+        this.labelXWidths.Text = MessageResources.Width;
     }
 
     /// <summary>
@@ -1144,11 +1146,13 @@ public class PlateBizLenEditor : SpUserControl
                 // in bold.
                 if (thicknessViewModel.Status == PlateBizLenThicknessStatus.Excluded)
                 {
-                    e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Strikeout);
+                    this.strikeoutFont ??= new Font(e.CellStyle.Font, FontStyle.Strikeout);
+                    e.CellStyle.Font = this.strikeoutFont;
                 }
                 else if (thicknessViewModel.Status == PlateBizLenThicknessStatus.Extra)
                 {
-                    e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
+                    this.boldFont ??= new Font(e.CellStyle.Font, FontStyle.Bold);
+                    e.CellStyle.Font = this.boldFont;
                 }
             }
         }
@@ -1352,6 +1356,8 @@ public class PlateBizLenEditor : SpUserControl
         if (disposing)
         {
             this.components?.Dispose();
+            this.strikeoutFont?.Dispose();
+            this.boldFont?.Dispose();
         }
 
         base.Dispose(disposing);
