@@ -648,6 +648,10 @@ namespace ElnoRa.Data
 			if (this.materialStrictTable != null)
 			{
 				material_Table = Material_Factory.GetAll();
+				if (_materialStrictList != null)
+				{
+					_materialStrictList.Dispose();
+				}
 				_materialStrictList = new MaterialStrictList(material_Table, usersTable, this.materialStrictTable);
 				_treeFamily.DataSource = _materialStrictList;
 			}
@@ -655,6 +659,10 @@ namespace ElnoRa.Data
 			if (this.profileStrictTable != null)
 			{
 				profile_Table = Profile_Factory.GetAll();
+				if (_profileStrictList != null)
+				{
+					_profileStrictList.Dispose();
+				}
 				_profileStrictList = new ProfileStrictList(profile_Table, usersTable, this.profileStrictTable);
 				_treeViewGroup.DataSource = _profileStrictList;
 			}
@@ -662,6 +670,10 @@ namespace ElnoRa.Data
 			if (this.treatmentStrictTable != null)
 			{
 				treatment_Table = Treatment_Factory.GetAll();
+				if (_treatmentStrictList != null)
+				{
+					_treatmentStrictList.Dispose();
+				}
 				_treatmentStrictList = new TreatmentStrictList(treatment_Table, usersTable, this.treatmentStrictTable);
 				_treeTreatment.DataSource = _treatmentStrictList;
 			}
@@ -669,6 +681,10 @@ namespace ElnoRa.Data
 			if (this.paintingStrictTable != null)
 			{
 				painting_Table = Painting_Factory.GetAll();
+				if (_paintingStrictList != null)
+				{
+					_paintingStrictList.Dispose();
+				}
 				_paintingStrictList = new PaintingStrictList(painting_Table, usersTable, this.paintingStrictTable);
 				_treePainting.DataSource = _paintingStrictList;
 			}
@@ -676,6 +692,10 @@ namespace ElnoRa.Data
 			if (this.productStrictTable != null)
 			{
 				product_Table = Product_Factory.GetAll();
+				if (_productStrictList != null)
+				{
+					_productStrictList.Dispose();
+				}
 				_productStrictList = new ProductStrictList(product_Table, usersTable, this.productStrictTable);
 				_treeProduct.DataSource = _productStrictList;
 			}
@@ -715,6 +735,12 @@ namespace ElnoRa.Data
 			{
 				_paintingStrictList.Dispose();
 				_paintingStrictList = null;
+			}
+
+			if (_productStrictList != null)
+			{
+				_productStrictList.Dispose();
+				_productStrictList = null;
 			}
 
 			// The designer's components are released only on an explicit Dispose, not from the
