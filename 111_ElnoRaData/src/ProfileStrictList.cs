@@ -52,6 +52,8 @@ namespace ElnoRa.Data
         {
             // Per-row events are suppressed, and a single Reset is raised at the end.
             RaiseListChangedEvents = false;
+            for (int i = 0; i < Count; i++)
+                this[i].Dispose();
             Clear();
             for (int i = 0; i < _tableProfStrict.Count; i++)
             {
