@@ -605,7 +605,7 @@ public partial class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T 
                     multiSelect.Tokens.Add(entry);
                 }
             }
-            else if (parameters.TableRequest != null)
+            else if (!string.IsNullOrEmpty(parameters.TableRequest))
             {
                 using var reader = PropertyExplorer<T>.GetRequestCommand(parameters).ExecuteReader();
                 while (reader.Read())
@@ -616,8 +616,8 @@ public partial class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T 
                 }
             }
 
-            // Initial selection is pushed from Val before binding. A null Val throws here.
-            multiSelect.SetSelectedValues(parameters.Val.ToString());
+            // Initial selection is pushed from Val before binding. A null Val gives an empty selection.
+            multiSelect.SetSelectedValues(Convert.ToString(parameters.Val));
 
             multiSelect.Scale(new System.Drawing.SizeF((float)this.dpiManager.XFactor, (float)this.dpiManager.YFactor));
             // Unlike the other editors, this one binds to the row itself rather than the node's
@@ -628,7 +628,7 @@ public partial class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T 
         }
 
         // checking readonly
-        if (!string.IsNullOrEmpty(parameters.ValidationRequest))
+        if (!string.IsNullOrEmpty(parameters.ValidationRequest) && cell.HostedControl != null)
         {
             try
             {
@@ -644,9 +644,9 @@ public partial class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T 
             }
         }
 
-        // This line can only disable an editor, never enable one. It also assumes a hosted control
-        // exists, which is not true after a failed table grid.
-        if (cell.HostedControl.Enabled)
+        // This line can only disable an editor, never enable one. It is skipped when no hosted
+        // control exists, as after a failed table grid.
+        if (cell.HostedControl != null && cell.HostedControl.Enabled)
         {
             // checking readonly property set by the parent property explorer
             cell.HostedControl.Enabled = !this.forceReadOnly;
@@ -654,17 +654,20 @@ public partial class PropertyExplorer<T> : SpTreeView, SOLVEVANReadOnly where T 
 
         // Binding Tag only on editable controls means a change of the row's Tag re-reads the
         // binding and refreshes them.
-        if (cell.HostedControl.Enabled)
+        if (cell.HostedControl != null && cell.HostedControl.Enabled)
         {
             // Force refresh if the cell change
             cell.HostedControl.DataBindings.Add(new("Tag", spPropParameterNode.BindingSource, "Tag", true, DataSourceUpdateMode.OnPropertyChanged));
         }
 
-        // tabstop
-        cell.HostedControl.TabIndex = this.tabIndex++;
-        // The handle is created now so the control exists before its cell is shown in the tree.
-        cell.HostedControl.CreateControl();
-        this.superToolTip.SetSuperTooltip(cell.HostedControl, tooltipinfo);
+        if (cell.HostedControl != null)
+        {
+            // tabstop
+            cell.HostedControl.TabIndex = this.tabIndex++;
+            // The handle is created now so the control exists before its cell is shown in the tree.
+            cell.HostedControl.CreateControl();
+            this.superToolTip.SetSuperTooltip(cell.HostedControl, tooltipinfo);
+        }
         spPropParameterNode.Cells.Add(cell);
 
         // recursive call if the parameter owns child parameter
