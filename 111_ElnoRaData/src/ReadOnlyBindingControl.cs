@@ -26,7 +26,15 @@ namespace ElnoRa.Data
             {
                 if (m_bindingSource != value)
                 {
+                    if (m_bindingSource != null)
+                    {
+                        m_bindingSource.CurrentChanged -= OnBindingSourceCurrentChanged;
+                    }
                     m_bindingSource = value;
+                    if (m_bindingSource != null)
+                    {
+                        m_bindingSource.CurrentChanged += OnBindingSourceCurrentChanged;
+                    }
                     // Re-evaluates every registered control against the new source's current
                     // record.
                     UpdateReadOnlyProperty();
@@ -87,6 +95,11 @@ namespace ElnoRa.Data
         }
 
         #endregion
+
+        private void OnBindingSourceCurrentChanged(object sender, EventArgs e)
+        {
+            UpdateReadOnlyProperty();
+        }
 
         void UpdateReadOnlyProperty()
         {
