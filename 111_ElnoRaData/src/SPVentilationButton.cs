@@ -147,7 +147,10 @@ namespace ElnoRa.Data
             // A table that produced no rows is dropped, so the popup shows the empty placeholder
             // rather than an empty table.
             if (tableGroupItem.SubItems.Count == 0)
+            {
+                tableGroupItem.Dispose();
                 tableGroupItem = null;
+            }
         }
         public void AddColumn(string champ, string table, bool total)
         {
