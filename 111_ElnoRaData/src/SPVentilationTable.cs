@@ -149,7 +149,7 @@ namespace ElnoRa.Data
                     ligne.SubItems.Add(BuildCell(string.Empty, col.Width, col.DataColumn));
                 }
 
-                if (col.CalcTotal)
+                if (col.CalcTotal && row.Table.Columns.Contains(col.DataColumn))
                 {
                     // The total uses the raw cell value, so a translated display text does not
                     // affect the sum.
