@@ -443,7 +443,7 @@ namespace ElnoRa.Data
             // When the map button is hidden, its enabled state is not updated on changes.
             if (m_VisibleButtonMap) {
                 // Mise à jour du bouton [Carte]
-                if (p == "ST") {
+                if (p == nameof(tbCity)) {
 					buttonX1.Enabled = !string.IsNullOrWhiteSpace(City);
                 }
             }
