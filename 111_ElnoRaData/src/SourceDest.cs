@@ -183,6 +183,7 @@ namespace ElnoRa.Data
             // clear en bas de la hierarchie
             lvSource.Clear();
             lvSource2.Clear();
+            SetColumnHeaderStyle();
         }
 
         public void ClearItems(TargetLv targetLv)
@@ -495,6 +496,11 @@ namespace ElnoRa.Data
                 lvSource2.DoubleClick -= LvSelected_DoubleClick;
                 lvSource2.KeyDown -= LvSelected_KeyDown;
             }
+            lvSelected.ItemDrag -= ListViewEx_ItemDrag;
+            lvSelected.DoubleClick -= LvSelected_DoubleClick;
+            lvSelected.DragDrop -= ListViewEx_lvDestItemDrag;
+            lvSelected.DragOver -= lvSelected_DragOver;
+            lvSelected.KeyDown -= LvSelected_KeyDown;
             // Adding runs after the removal above, so toggling ShowSource2 back and forth never
             // stacks a second copy of these handlers.
             lvSelected.ItemDrag += ListViewEx_ItemDrag;
@@ -516,7 +522,10 @@ namespace ElnoRa.Data
                 {
                     item.Selected = true;
                 }
+                bool keepSelection = KeepSelection;
+                KeepSelection = false;
                 Btn_RemoveClick(sender, e);
+                KeepSelection = keepSelection;
             }
 
             // si item sans tag, on r faire le comportement standard
@@ -532,6 +541,8 @@ namespace ElnoRa.Data
                 // The source item's ImageKey is reused as the new item's key, so the key passed to
                 // DestAdd is the same one the host gave to AddToListView.
                 ListViewItem lvSel = lvDest.Items.Add(lvSelected.SelectedItems[0].Text, lvSelected.SelectedItems[0].ImageKey);
+                lvSel.Name = selected.Name;
+                lvSel.Font = selected.Font;
                 // With KeepSelection the moved items stay selected in their new list, which then
                 // takes the focus.
                 lvSel.Selected = KeepSelection;
@@ -567,6 +578,8 @@ namespace ElnoRa.Data
                 // Removed items always return to the active source list, even if they first came
                 // from the other source list.
                 ListViewItem lvSel = lvSelected.Items.Add(lvDest.SelectedItems[0].Text, lvDest.SelectedItems[0].ImageKey);
+                lvSel.Name = selected.Name;
+                lvSel.Font = selected.Font;
                 lvSel.Selected = KeepSelection;
                 lvSel.Tag = selected.Tag;
                 //Déclenche l'événement DestRemove avec la clé de l'élément déplacé.
