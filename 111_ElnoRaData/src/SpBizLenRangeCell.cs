@@ -28,7 +28,7 @@ namespace ElnoRa.Data
                 if(DataGridView is NormeLinGridViewBizLen)
                 {
                     GetCellValueEvent e = new GetCellValueEvent();
-                    e.RowIndex = RowIndex;
+                    e.RowIndex = rowIndex;
                     e.ColIndex = ColumnIndex;
                     return ((DataGridView as NormeLinGridViewBizLen).CellClaimsValue(e));
                 }
