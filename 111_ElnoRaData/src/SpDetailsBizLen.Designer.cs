@@ -62,7 +62,15 @@ namespace ElnoRa.Data
         private void CreateTabs(bool c = true)
         {
             tsRange.SelectedTabChanged -= TsRangeOnSelectedTabChanged;
+            var oldTabs = new System.Collections.Generic.List<TabItem>();
+            foreach (TabItem oldTab in tsRange.Tabs) oldTabs.Add(oldTab);
             tsRange.Tabs.Clear();
+            foreach (TabItem oldTab in oldTabs)
+            {
+                Icon oldIcon = oldTab.Icon;
+                oldTab.Dispose();
+                if (oldIcon != null) oldIcon.Dispose();
+            }
             tsRange.TabItemClose -= TsRangeOnTabItemClose;
             if (SourceDataView != null)
             {
