@@ -69,7 +69,7 @@ namespace ElnoRa.Data
         /// </summary>
         void OnCurrentItemChanged(object sender, EventArgs e)
         {
-            if ((m_bsCurrent.Current as SOLVEVAN_PropertyRow<T>).IsLocalValue != IsLocalValue)
+            if (m_bsCurrent.Current != null && (m_bsCurrent.Current as SOLVEVAN_PropertyRow<T>).IsLocalValue != IsLocalValue)
             {
                 IsLocalValue = (m_bsCurrent.Current as SOLVEVAN_PropertyRow<T>).IsLocalValue;
             }
