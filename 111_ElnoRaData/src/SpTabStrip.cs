@@ -37,9 +37,8 @@ namespace ElnoRa.Data
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int PaddingBottom
         {
-			// These getters return constants and hide the base padding for the designer. The base
-			// values actually set in the constructor are 2, 2, 1 and 0, so PaddingRight reports 1
-			// while the base value is 0.
+			// These getters return constants and hide the base padding for the designer. The
+			// constants match the base values set in the constructor: 2, 2, 1 and 0.
 			get
 			{
 				return 1;
@@ -54,7 +53,7 @@ namespace ElnoRa.Data
         {
 	        get
 	        {
-		        return 1;
+		        return 0;
 	        }
         }
         /// <summary>
