@@ -164,6 +164,7 @@ namespace ElnoRa.Data {
         }
 
         void _lvSrc_DoubleClick(object sender, EventArgs e) {
+            if (!_moveOnDoubleClic) return;
             Add();
         }
 
@@ -185,6 +186,7 @@ namespace ElnoRa.Data {
         }
 
         void _lvDest_DoubleClick(object sender, EventArgs e) {
+            if (!_moveOnDoubleClic) return;
             Remove();
         }
 
