@@ -93,7 +93,7 @@ namespace ElnoRa.Data.StockProducts
 			}
 		}
 
-		[Category("Kestrel"), DefaultValue(false), Description("Affiche le bouton Supprimer."), Browsable(true)]
+		[Category("Kestrel"), DefaultValue(true), Description("Affiche le bouton Supprimer."), Browsable(true)]
 		public bool ShowDeleteButton
 		{
 			get
