@@ -704,22 +704,32 @@ namespace ElnoRa.Data.StockProducts
                     }
                     else if (string.IsNullOrWhiteSpace(ucProfilCatPrefixFilter.PrefixInput))
                     {
-                        // The inputs are inserted as they stand into the DataView filter
-                        // expression, so a quote in them changes the expression.
-                        _stockProductsList.ProfileTable.Filter = $"PrefixType='{ucProfilCatPrefixFilter.PrfCat}'";
+                        // Quotes in the inputs are doubled before they are inserted into the
+                        // DataView filter expression.
+                        _stockProductsList.ProfileTable.Filter = $"PrefixType='{EscapeFilterValue(ucProfilCatPrefixFilter.PrfCat)}'";
 
                         RefreshGrid();
                     }
                     else if (string.IsNullOrWhiteSpace(ucProfilCatPrefixFilter.PrfCat))
                     {
-                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{ucProfilCatPrefixFilter.PrefixInput}%'";
+                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{EscapeFilterValue(ucProfilCatPrefixFilter.PrefixInput)}%'";
                         RefreshGrid();
                     }
                     else
                     {
-                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{ucProfilCatPrefixFilter.PrfCat}{ucProfilCatPrefixFilter.PrefixInput}%'";
+                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{EscapeFilterValue(ucProfilCatPrefixFilter.PrfCat)}{EscapeFilterValue(ucProfilCatPrefixFilter.PrefixInput)}%'";
                         RefreshGrid();
                     }
+        }
+
+        /// <summary>
+        /// Double les apostrophes d'une valeur insérée dans une expression de filtre
+        /// </summary>
+        /// <param name="value">Valeur saisie</param>
+        /// <returns>Valeur utilisable entre apostrophes</returns>
+        private static string EscapeFilterValue(string value)
+        {
+            return value.Replace("'", "''");
         }
 
         /// <summary>
@@ -744,10 +754,12 @@ namespace ElnoRa.Data.StockProducts
                         _stockProductsList.RemoveTreatments(id, phId, trtList.Select(t => t.Item1).ToList());
 
                         // This is the same list instance that is bound to bindingSource1, so
-                        // removing items updates the treatment grid without a new query.
+                        // removing items and resetting the bindings updates the treatment grid
+                        // without a new query.
                         var editList = (List<Tuple<int, string>>)bindingSource1.DataSource;
                         foreach (var toRemove in trtList)
                             editList.Remove(toRemove);
+                        bindingSource1.ResetBindings(false);
                         // An emptied list is unbound, so later checks on DataSource == null treat
                         // the cell as having no treatments.
                         if (editList.Count == 0)
@@ -809,7 +821,7 @@ namespace ElnoRa.Data.StockProducts
 
                 // Passing -1 makes RefreshCell read the ids from the row and column Tags. With
                 // refresh false, only the display is updated from the list.
-                if (((DataGridView)dataGridViewX1).Columns.Count > 1)
+                if (((DataGridView)dataGridViewX1).Columns.Count > 0)
                     for (int cIndex = 0; cIndex < ((DataGridView)dataGridViewX1).Columns.Count; cIndex++)
                         for (int rIndex = 0; rIndex < ((DataGridView)dataGridViewX1).Rows.Count; rIndex++)
                             RefreshCell(rIndex, cIndex, -1, -1, false);
