@@ -137,6 +137,8 @@ namespace ElnoRa.Data.StockProducts
             NormeLin.Base.Product.Product_Row newSproduct;
             NormeLin.Base.Profile.Profile_Row pr = ProfileTable.FindPrimaryKey(prfId);
             newSproduct = new NormeLin.Base.Product.Product_Row(_stockProducts.GetTable());
+            newSproduct["PRF_ID"] = prfId;
+            newSproduct["MAT_ID"] = matId;
             newSproduct.PRD_NAME = System.String.Format("{0} {1}", pr.PRF_NAM, matName);
             newSproduct.PRD_CODE = newSproduct.PRD_NAME;
             newSproduct.PRF_NAM = pr.PRF_NAM;
