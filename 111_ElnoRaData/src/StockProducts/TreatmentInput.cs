@@ -103,7 +103,7 @@ namespace ElnoRa.Data.StockProducts
         /// <summary>
         /// Affiche le bouton Supprimer.
         /// </summary>
-        [Browsable(true), Category("Contoso"), DefaultValue(false), Description("Affiche le bouton Supprimer.")]
+        [Browsable(true), Category("Contoso"), DefaultValue(true), Description("Affiche le bouton Supprimer.")]
         public bool ShowDeleteButton
         {
             get { return bShowDeleteButton; }
