@@ -330,7 +330,10 @@ namespace ElnoRa.Data.StockProducts
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ElnoRa.MessageBox.Show(ex.Message, Traduction.TradWord("NOMENCLATURES"), SP_Message_Image.Error);
+            }
             finally { EnableWaitAnim = false; }
         }
 
@@ -341,10 +344,9 @@ namespace ElnoRa.Data.StockProducts
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // When a cell editor is open, focus sits on the editor, not on the tree, so !Focused
-            // plus a current cell means the key arrived from an editor. Any key reaching this
-            // point, not only Tab, moves the edit; Shift+Tab goes back, everything else goes
-            // forward.
-            if (!Focused && CellEdit && CurrentEditingCell != null)
+            // plus a current cell means the key arrived from an editor. Only Tab and Shift+Tab
+            // move the edit; Shift+Tab goes back, Tab goes forward.
+            if (!Focused && CellEdit && CurrentEditingCell != null && (keyData == Keys.Tab || keyData == (Keys.Tab | Keys.Shift)))
             {
                 if (keyData == (Keys.Tab | Keys.Shift))
                     return NavigateEditingCell(true);
@@ -428,7 +430,16 @@ namespace ElnoRa.Data.StockProducts
                 // built in a continuation on the captured synchronization context, so LoadTree
                 // must be called from the UI thread.
                 Task taskLoad = new Task(() => CreateTableIfNeeded());
-                taskLoad.ContinueWith(antecedent => FillTree(), TaskScheduler.FromCurrentSynchronizationContext());
+                taskLoad.ContinueWith(antecedent =>
+                {
+                    if (antecedent.IsFaulted)
+                    {
+                        EnableWaitAnim = false;
+                        ElnoRa.MessageBox.Show(antecedent.Exception.GetBaseException().Message, Traduction.TradWord("NOMENCLATURES"), SP_Message_Image.Error);
+                    }
+                    else
+                        FillTree();
+                }, TaskScheduler.FromCurrentSynchronizationContext());
                 taskLoad.Start();
             }
             catch { }
