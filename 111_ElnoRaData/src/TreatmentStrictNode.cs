@@ -24,7 +24,7 @@ namespace ElnoRa.Data
 		{
 			// Reads the treatment found by the constructor, which is null when no treatment
 			// matched the key.
-			get { return this.treatmentRow.TRT_NOM.ToString().Trim() ; }
+			get { return this.treatmentRow == null ? string.Empty : this.treatmentRow.TRT_NOM.ToString().Trim() ; }
 		}
 
 		public string TRS_NAM
