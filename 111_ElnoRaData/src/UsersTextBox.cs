@@ -169,10 +169,10 @@ namespace ElnoRa.Data
                 string BodyText = "";
                 BodyText = BodyText
                     + Traduction.TradWord("Identifiant") + " : " + mUserId.Trim() + System.Environment.NewLine;
-                // The login line is skipped when empty; the id and name lines always appear.
-                if (!string.IsNullOrEmpty(mLogin))
+                // The first-name line is skipped when empty; the id and name lines always appear.
+                if (!string.IsNullOrEmpty(mFirstName))
                     BodyText = BodyText
-                        + Traduction.TradWord("Prénom") + " : " + mLogin.Trim() + System.Environment.NewLine;
+                        + Traduction.TradWord("Prénom") + " : " + mFirstName.Trim() + System.Environment.NewLine;
                 BodyText = BodyText
                     + Traduction.TradWord("Nom") + " : " + mFullName.Trim() + System.Environment.NewLine;
                 tooltipInfo.BodyText = BodyText;
