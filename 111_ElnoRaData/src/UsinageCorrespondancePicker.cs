@@ -216,6 +216,8 @@ namespace ElnoRa.Data
             AddToCombo(cbxTraitementThermique, Usinage.NITRIDED, Traduction.TradWord("Nitruration"), bradavanUsinageTol);
             AddToCombo(cbxTraitementThermique, Usinage.HEAT_TREATMENT_TYPE_D, Traduction.TradWord("Type D"), bradavanUsinageTol);
 
+            checkBox6.Enabled = cbxTraitementThermique.Items.Count > 0;
+
             cbxBombage.Items.Clear();
             AddToCombo(cbxBombage, Usinage.BOMBING, "---Aucune---", bradavanUsinageTol);
             AddToCombo(cbxBombage, Usinage.BOMBING_OTHER, Traduction.TradWord("Autre"), bradavanUsinageTol);
@@ -223,6 +225,8 @@ namespace ElnoRa.Data
             AddToCombo(cbxBombage, Usinage.BOMBING_TYPE_A, Traduction.TradWord("Type A"), bradavanUsinageTol);
             AddToCombo(cbxBombage, Usinage.BOMBING_TYPE_F, Traduction.TradWord("Type F"), bradavanUsinageTol);
             AddToCombo(cbxBombage, Usinage.BOMBING_TYPE_G, Traduction.TradWord("Type G"), bradavanUsinageTol);
+
+            checkBox8.Enabled = cbxBombage.Items.Count > 0;
 
             checkBox13.Enabled = cbxSigle.Items.Count > 0;
             #endregion
@@ -348,7 +352,7 @@ namespace ElnoRa.Data
 
                 if (myComboBoxEx is ComboBoxEx && ((ComboBoxEx)myComboBoxEx).Items.Count > 0)
                 {
-                    if (((CheckBoxX)sender).Enabled)
+                    if (((CheckBoxX)sender).Checked)
                     {
                         ((ComboBoxEx)myComboBoxEx).SelectedIndex = 0;
                         ((ComboBoxEx)myComboBoxEx).Enabled = true;
@@ -457,7 +461,7 @@ namespace ElnoRa.Data
         }
         private void GoToPrevNextItem(DevComponents.DotNetBar.Controls.ComboBoxEx myDropDownList, Keys myKey)
         {
-            if (myKey == Keys.Next || myKey == Keys.Prior)
+            if ((myKey == Keys.Next || myKey == Keys.Prior) && myDropDownList.Items.Count > 0)
             {
                 int index = myDropDownList.SelectedIndex;
                 if (myKey == Keys.Next)
