@@ -135,6 +135,11 @@ namespace Jalvavel.Forms.Base
         {
             // Handlers are detached before the previews are disposed and set to null, so no tree
             // or double-click event reaches a disposed preview.
+            if (!disposing || previewLeft == null)
+            {
+                base.Dispose(disposing);
+                return;
+            }
             AdvTreeLeft.SelectionChanged -= AdvTreeLeftSelectionChanged;
             AdvTreeRight.SelectionChanged -= AdvTreeRightSelectionChanged;
             previewLeft.DoubleClick -= PreviewLeftDoubleClick;
@@ -153,8 +158,8 @@ namespace Jalvavel.Forms.Base
             }
             previewRight.Dispose();
             previewRight = null;
-            // The previews are disposed whatever the value of disposing; only the designer
-            // components depend on it.
+            // The previews are disposed only on explicit disposal, like the designer
+            // components.
             if (disposing)
             {
                 if (components != null)
@@ -227,14 +232,14 @@ namespace Jalvavel.Forms.Base
                 targetPreview.Activate(ManagerType.PartPreview, true);
                 node2Preview.Activate(ManagerType.PartPreview, true);
 
-                // Graphics are requested through UpdateGraphics only when missing, and for at most
-                // one of the two nodes per selection; if the handler leaves them null, that side
+                // Graphics are requested through UpdateGraphics only when missing, for the selected
+                // node and its attached node; if the handler leaves them null, that side
                 // is cleared below.
                 if (item.Graphics == null)
                 {
                     OnUpdateGraphics(item);
                 }
-                else if (item.NodeAttached != null && item.NodeAttached.Graphics == null)
+                if (item.NodeAttached != null && item.NodeAttached.Graphics == null)
                 {
                     OnUpdateGraphics(item.NodeAttached);
                 }
