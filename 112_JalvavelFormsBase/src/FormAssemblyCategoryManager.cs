@@ -109,11 +109,13 @@ namespace Jalvavel.Forms.Base
 
                     if (!bRequestPlaceStockOK)
                         e.Cancel = true;
-
-                    // The list is cleared before the reset is added, so that only this category's
-                    // reset runs before the first table on the next save.
-                    SpDatabase.dbcExecBeforeFirstTable.Clear();
-                    SpDatabase.dbcExecBeforeFirstTable.Add(Assembly_Factory.dcReinitAssCatId(Convert.ToInt32(private_assCatRow.ASS_CAT_ID)));              
+                    else
+                    {
+                        // The list is cleared before the reset is added, so that only this category's
+                        // reset runs before the first table on the next save.
+                        SpDatabase.dbcExecBeforeFirstTable.Clear();
+                        SpDatabase.dbcExecBeforeFirstTable.Add(Assembly_Factory.dcReinitAssCatId(Convert.ToInt32(private_assCatRow.ASS_CAT_ID)));
+                    }
                 }
             }
 
