@@ -193,12 +193,15 @@ namespace Jalvavel.Forms.Base
 
         private void DgvBundleStock_KeyPressEnter(object d, EventArgs e)
         {
-            this.DgvBundleStock_CellDoubleClick(this, new DataGridViewCellEventArgs(base.Form.dgvBundleStock.CurrentCell.ColumnIndex, base.Form.dgvBundleStock.CurrentCell.RowIndex));
+            if (base.Form.dgvBundleStock.CurrentCell != null)
+            {
+                this.DgvBundleStock_CellDoubleClick(this, new DataGridViewCellEventArgs(base.Form.dgvBundleStock.CurrentCell.ColumnIndex, base.Form.dgvBundleStock.CurrentCell.RowIndex));
+            }
         }
 
         private void BtnContextEditer_Click(object d, EventArgs e)
         {
-            if (base.Form.dgvBundleStock.CurrentRow != null)
+            if (base.Form.dgvBundleStock.CurrentRow != null && !base.Form.dgvBundleStock.CurrentRow.IsNewRow)
             {
                 // Cell 0 is the BDS_ID column added first in the constructor.
                 this.selectedBundleStockId = Convert.ToInt32(base.Form.dgvBundleStock.CurrentRow.Cells[0].Value);
