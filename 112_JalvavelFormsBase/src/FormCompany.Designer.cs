@@ -447,7 +447,7 @@ namespace Jalvavel.Forms.Base
             this.tsGeneral.TabAlignment = DevComponents.DotNetBar.eTabStripAlignment.Left;
             this.tsGeneral.TabIndex = 0;
             this.tsGeneral.TabLayoutType = DevComponents.DotNetBar.eTabLayoutType.SingleLineFit;
-            this.tsGeneral.CloseButtonVisible = true;
+            this.tsGeneral.CloseButtonVisible = false;
             this.tsGeneral.Tabs.Add(this.tiGeneral);
             this.tsGeneral.Tabs.Add(this.tabItem1);
             this.tsGeneral.Tabs.Add(this.tiMaterialUpgrade);
@@ -599,7 +599,7 @@ namespace Jalvavel.Forms.Base
             this.materialUpgradeEditor.ProfileTable = null;
             this.materialUpgradeEditor.Size = new System.Drawing.Size(400, 208);
             this.materialUpgradeEditor.TabIndex = 0;
-            this.materialUpgradeEditor.Type = NormeLin.Base.Equivalence.EquivalenceType.Profile;
+            this.materialUpgradeEditor.Type = NormeLin.Base.Equivalence.EquivalenceType.Material;
             // tiProfileUpgrade
             this.tiProfileUpgrade.AttachedControl = this.panel5;
             this.tiProfileUpgrade.Name = "tiProfileUpgrade";
