@@ -317,8 +317,9 @@ namespace Jalvavel.Forms.Base
                         if (Form.btnMaterialCopyTo.SubItems.Count > 0)
                         {
                             Form.btnMaterialCopyTo.Visible = true;
-                            // The handler is added every time the menu is shown, so opening
-                            // several companies attaches it more than once.
+                            // The handler is removed before being added, so opening several
+                            // companies keeps it attached only once.
+                            Form.btnMaterialCopyTo.PopupOpen -= new EventHandler(BtnMaterialCopyTo_PopupOpen);
                             Form.btnMaterialCopyTo.PopupOpen += new EventHandler(BtnMaterialCopyTo_PopupOpen);
                         }
                     }
@@ -369,6 +370,7 @@ namespace Jalvavel.Forms.Base
                         if (Form.btnProfileCopyTo.SubItems.Count > 0)
                         {
                             Form.btnProfileCopyTo.Visible = true;
+                            Form.btnProfileCopyTo.PopupOpen -= new EventHandler(BtnProfileCopyTo_PopupOpen);
                             Form.btnProfileCopyTo.PopupOpen += new EventHandler(BtnProfileCopyTo_PopupOpen);
                         }
                     }
