@@ -409,6 +409,7 @@ namespace Jalvavel.Forms.Base
         {
             ButtonItem btnCopy = new ButtonItem();
             btnCopy.FixedSize = new Size(26, 11);
+            btnCopy.Tag = node;
 
             btnCopy.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueOrb;
             btnCopy.Style = eDotNetBarStyle.Office2010;
@@ -451,9 +452,8 @@ namespace Jalvavel.Forms.Base
 
         private void btnCopy_Click(object sender, EventArgs e)
         {
-            // The click is applied to the selected right node, not to the node whose button was
-            // clicked.
-            this.CopyNode(this.form.compareControl1.AdvTreeRight.SelectedNode as SpCompareNode);
+            // The click is applied to the node whose button was clicked.
+            this.CopyNode(((ButtonItem)sender).Tag as SpCompareNode);
         }
 
         private void CopyNode(SpCompareNode node)
@@ -507,7 +507,8 @@ namespace Jalvavel.Forms.Base
 
                 // The 24x20 icon is scaled to 16x16 to match the blank placeholder used for added
                 // rows.
-                return new Bitmap(_profileTypes[actorType].Icon24x20.ToBitmap(), new Size(16, 16));
+                using (Bitmap source = _profileTypes[actorType].Icon24x20.ToBitmap())
+                    return new Bitmap(source, new Size(16, 16));
 
             }
             catch (Exception ex)
