@@ -386,7 +386,7 @@ namespace Jalvavel.Forms.Base {
             this.tbName.Border.Class = "DateTimeInputBackground";
             this.tbName.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbName.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.tbName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.link_RowBindingSource, "Path", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbName.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.link_RowBindingSource, "Name", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.tbName.DisabledBackColor = System.Drawing.Color.White;
             this.tbName.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.tbName.FocusHighlightEnabled = true;
@@ -502,7 +502,6 @@ namespace Jalvavel.Forms.Base {
             // 
             this.chbAutoComp.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.chbAutoComp.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.link_RowBindingSource, "AutoCompare", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.chbAutoComp.DataBindings.Add(new System.Windows.Forms.Binding("CheckValueChecked", this.link_RowBindingSource, "AutoCompare", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chbAutoComp.Location = new System.Drawing.Point(665, 12);
             this.chbAutoComp.Name = "chbAutoComp";
             this.chbAutoComp.Size = new System.Drawing.Size(78, 23);
