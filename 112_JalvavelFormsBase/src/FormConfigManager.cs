@@ -441,7 +441,7 @@ namespace Jalvavel.Forms.Base
                 {
                     return;
                 }
-                OpenFileDialog openFileDialog = new OpenFileDialog();
+                using OpenFileDialog openFileDialog = new OpenFileDialog();
                 // INI import applies only to DLLs without a link object; for the others the dialog
                 // is not shown.
                 if (dllFile.LinkObject != null)
@@ -477,7 +477,7 @@ namespace Jalvavel.Forms.Base
                 {
                     return;
                 }
-                FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+                using FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                 if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
                 {
                     return;
