@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Base
         {
             foreach (NormeLin.Base.ParamView.ParamView_Row pvRow in bradavanParamViewRow)
             {
-                if(((pvRow.LinkedNode != null) && ValvoNia.Base.Traduction.TradWord(pvRow.Des).ToUpper().Contains(searchedText)) || pvRow.Nam.ToUpper().Contains(searchedText) || pvRow.Cmt.ToUpper().Contains(searchedText)) 
+                if((pvRow.LinkedNode != null) && (ValvoNia.Base.Traduction.TradWord(pvRow.Des).ToUpper().Contains(searchedText) || pvRow.Nam.ToUpper().Contains(searchedText) || pvRow.Cmt.ToUpper().Contains(searchedText))) 
                 {
                     msg += "\t\t=> " + cpyNam + " / " + (pvRow.LinkedNode as ElnoRa.Data.SpPropertyNode<NormeLin.Base.ParamView.ParamView_Row>).FullPath.Trim() + " [" + pvRow.Nam.Trim() + "] " + pvRow.Val.ToString().Trim() + " (" + pvRow.Cmt.Trim() + System.Environment.NewLine;
 
