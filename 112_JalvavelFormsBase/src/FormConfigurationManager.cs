@@ -345,8 +345,9 @@ namespace Jalvavel.Forms.Base
                 {
                     int companyId = row[CPY_Company_Factory.CmpId].ToInt32();
                     string path = row["PRM_STR_VAL"].ToString();
-                    // The text is searched for as one whole substring of the path.
-                    string partCategory = txt; ;
+                    // The obsolete path, the third word of the text, is searched for as one whole
+                    // substring of the path.
+                    string partCategory = txt.Split(' ')[2];
 
                     // Empty or blank paths are skipped and never block the save.
                     if (string.IsNullOrWhiteSpace(path))
