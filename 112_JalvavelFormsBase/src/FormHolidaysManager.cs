@@ -268,10 +268,11 @@ namespace Jalvavel.Forms.Base
             if (!ForceCheckChampObligatoire())
             {
                 e.Cancel = true;
+                return;
             }
 
-            // The init button is enabled only on the bank-holiday tab; this runs even when the tab
-            // change is cancelled, and then follows the refused tab.
+            // The init button is enabled only on the bank-holiday tab; a cancelled tab change
+            // leaves it as it was.
             Form.btnInitHolidays.Enabled = (e.NewTab.Name == Form.tiHolidayBankHolidays.Name);                        
         }
 
