@@ -136,7 +136,7 @@ namespace Jalvavel.Forms.Base
 
 		void cbtOuFilter_SelectionChanged(object sender, AdvTreeNodeEventArgs e)
 		{
-			// Leaf nodes have no Ou key and are ignored here.
+			// Nodes without an Ou key are ignored here.
 			if (e.Node?.DataKey is Ou ou)
 			{
 				filterName = ou.FilterString();
@@ -192,6 +192,8 @@ namespace Jalvavel.Forms.Base
 						newOu.Parent = ou;
 						ou.Children.Add(newOu);
 					}
+
+					tempDirEntry.Dispose();
 				}
 			}
 		}
@@ -200,12 +202,11 @@ namespace Jalvavel.Forms.Base
 		{
 			Node node = new Node(ou.Name);
 
-			// Only units that have children get a DataKey, so selecting a leaf unit in the tree
-			// does not change the filter.
+			// Every unit gets a DataKey, so selecting any unit in the tree changes the filter.
+			node.DataKey = ou;
+
 			if (ou.Children.Count > 0)
 			{
-				node.DataKey = ou;
-
 				foreach (Ou sChildOu in ou.Children)
 				{
 					GetNode(node.Nodes, sChildOu);
@@ -241,10 +242,9 @@ namespace Jalvavel.Forms.Base
 							if (userDirEntry.Properties[Design.userPrincipalName].Value != null)
 							{
                                 // With the option checked, an account is hidden if its
-                                // sAMAccountName equals an existing login. This compares against
-                                // sAMAccountName, while the import writes the userPrincipalName as
-                                // the login.
-                                if (form.chbExistingContact.Checked && usersTable.Any(u => u.USR_LOG.ToString() == userDirEntry.Properties[Design.sAMAccountName].Value.ToString()))
+                                // userPrincipalName equals an existing login, matching what the
+                                // import writes as the login.
+                                if (form.chbExistingContact.Checked && usersTable.Any(u => u.USR_LOG.ToString() == userDirEntry.Properties[Design.userPrincipalName].Value.ToString().Trim()))
 								{
 									continue;
 								}
@@ -504,6 +504,14 @@ namespace Jalvavel.Forms.Base
 
 		void bgwImport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				form.pbImport.Text = string.Empty;
+				form.wpImport.CancelButtonEnabled = eWizardButtonState.Auto;
+				MessageBox.Show(e.Error);
+				return;
+			}
+
 			form.pbImport.Text = Traduction.TradWord(eTradWord.Over);
 			form.wpImport.NextButtonEnabled = eWizardButtonState.Auto;
 		}
