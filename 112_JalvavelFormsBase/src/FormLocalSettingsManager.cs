@@ -686,7 +686,7 @@ namespace Jalvavel.Forms.Base
                             // sub-parameters. The container is redrawn for each matching row.
                             foreach (LocalSettings_Row row in LeftPropertyExplorer.PropertyList)
                             {
-                                if (row.Nam == "UseHardwareAcceleration" || row.Nam == "Antialiasing" || row.Nam == "PartPreviewUseMeshes" || row.Nam == "PartPreviewPartialView" ||
+                                if (row.Nam == "UseHardwareAcceleration" || row.Nam == "ForceHardwareAcceleration" || row.Nam == "Antialiasing" || row.Nam == "PartPreviewUseMeshes" || row.Nam == "PartPreviewPartialView" ||
                                     row.Nam == "AssemblyPreviewShowWelds" || row.Nam == "AssemblyPreviewModelOriented" || row.Nam == "AssemblyPreviewPartialView" || row.Nam == "BarNestingPreviewPartialView")
                                 {
                                     row.Enabled = mGraphicOptions.Activate3DDisplay;
