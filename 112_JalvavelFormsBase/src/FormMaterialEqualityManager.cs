@@ -93,9 +93,9 @@ namespace Jalvavel.Forms.Base
 
         protected override void BeforeSave(CancelEventArgs e)
         {
-            // Drop the uncommitted cell edit first, so the error check below runs against
-            // committed values only.
-            Form.dgvMaterialEquality.CancelEdit();
+            // Commit the pending cell edit first, so the error check below runs against
+            // every value the user entered.
+            Form.dgvMaterialEquality.EndEdit();
 
             // Any row with an error cancels the save before the base class sees it.
             if (Form.dgvMaterialEquality.HaveRowError() is List<DataGridViewRow> rows && rows.Count > 0)
