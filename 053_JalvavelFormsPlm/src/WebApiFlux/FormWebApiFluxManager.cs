@@ -709,9 +709,7 @@ namespace Jalvavel.Forms.Plm.WebApiFlux
                     }
                     else // If as Post Or Patch.
                     {
-                        // The POST response is stored with the request body's media type; the GET
-                        // branch keeps the response's own media type.
-                        entryPointCallerResultDataDtoOut.Response.SetCData(waEntryPointCaller.HttpPost(entryPointCallerResultDataDtoIn.AdditionalParameter, entryPointCallerResultDataDtoIn.FromBodyParameter.GetCData(), contentType), entryPointCallerResultDataDtoIn.FromBodyParameter.MediaType);
+                        entryPointCallerResultDataDtoOut.Response.SetCData(waEntryPointCaller.HttpPost(entryPointCallerResultDataDtoIn.AdditionalParameter, entryPointCallerResultDataDtoIn.FromBodyParameter.GetCData(), contentType), entryPointCallerResultDataDtoOut.Response.MediaType);
                     }
 
                     // Errors come back as status and exception text on the result, not as thrown
