@@ -15,9 +15,9 @@ namespace ElnoRa.Data
         Users_Row _userEdit;
 
         /// <summary>
-        /// This throws if the linked material row was not found when the node was built.
+        /// Empty if the linked material row was not found when the node was built.
         /// </summary>
-        public string MAT_NAM { get { return _materialRow.MAT_NAM.ToString().Trim(); } }
+        public string MAT_NAM { get { return _materialRow == null ? string.Empty : _materialRow.MAT_NAM.ToString().Trim(); } }
 
         public string MAS_NAM { get { return _materialStrictRow.MAS_NAM.ToString().Trim(); } }
 
@@ -41,7 +41,7 @@ namespace ElnoRa.Data
 
         public void Dispose()
         {
-            // Nulling the fields makes every property throw after disposal.
+            // Nulling the fields makes MAS_NAM and DATC throw after disposal; MAT_NAM reads empty.
             _materialStrictRow = null;
             _materialTable = null;
             _usersTable = null;
