@@ -17,9 +17,9 @@ namespace ElnoRa.Data
         Users_Row _userEdit;
 
         /// <summary>
-        /// This throws if no profile row matched PRF_ID at construction.
+        /// Empty if no profile row matched PRF_ID at construction.
         /// </summary>
-        public string PRF_NAM { get { return _profileRow.PRF_NAM.ToString().Trim(); } }
+        public string PRF_NAM { get { return _profileRow == null ? string.Empty : _profileRow.PRF_NAM.ToString().Trim(); } }
 
         public string PRS_NAM { get { return _profileStrictRow.PRS_NAM.ToString().Trim(); } }
 
