@@ -18,7 +18,7 @@ namespace ElnoRa.Data
         /// Reads the product row found at construction; the displayed name follows that row, not
         /// the current PRD_ID.
         /// </summary>
-        public string PRD_NAM => productRow.PRD_NAME.ToTrim();
+        public string PRD_NAM => productRow == null ? string.Empty : productRow.PRD_NAME.ToTrim();
         public string PRDS_NAME => productStrictRow.PRDS_NAME.ToTrim();
         public string DATC => productStrictRow.DATC.ToString();
 
