@@ -740,8 +740,8 @@ namespace ValvoNia.Base.CustomerFtp {
         private Uri GetHttpUploadUri(string customerName, string fileInfoName) {
             var uriBuilder = new UriBuilder(this.updateInfo.RootHTTPClientURL + "/" + "sp_Upload.php");
             uriBuilder.Query = String.Format("customerdir={0}&file={1}",
-                                           System.Web.HttpUtility.UrlPathEncode(customerName),
-                                           System.Web.HttpUtility.UrlPathEncode(fileInfoName)
+                                           Uri.EscapeDataString(customerName),
+                                           Uri.EscapeDataString(fileInfoName)
                                      );
             return uriBuilder.Uri;
         }
