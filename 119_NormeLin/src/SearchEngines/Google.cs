@@ -18,7 +18,7 @@ namespace NormeLin.SearchEngines
             MapViewParamName = "mapviewtype";
             SourceAddressParamName = "saddr";
             DestinationAddressParamName = "daddr";
-            DestinationRoutingParamName = "destination";
+            DestinationRoutingParamName = "+to:";
         }
 
         protected override string GetDirectionQuery(CityInfo sourceAddress, List<CityInfo> destinationAddresses)
