@@ -50,6 +50,21 @@ namespace ValvoNia.Base.Tests
         }
 
         [Fact]
+        public void Credentials_from_the_environment_are_not_lost_by_NewDecrypt()
+        {
+            Set("SPARAMS", "1");
+            Set("USERNAME", "sa");
+            Set("USERPASSWORD", "pwd");
+            Set("CRYPTED", "true");
+            Variables.ClearRootParameters();
+
+            RootParameters p = Variables.RootParameters;
+            Assert.True(p.NewDecrypt());
+            Assert.Equal("sa", p.UserName);
+            Assert.Equal("pwd", p.UserPassword);
+        }
+
+        [Fact]
         public void Decrypting_a_text_that_is_no_cipher_fails_and_leaves_it()
         {
             string value = "plain login";
