@@ -49,5 +49,36 @@ namespace Jalvavel.Forms.Base.Tests
                 Assert.Same(file, Assert.Single(asked));
             }
         }
+
+        [Fact]
+        public void Selecting_a_file_row_asks_for_its_drawing_and_for_the_attached_rows_drawing()
+        {
+            using (var host = new System.Windows.Forms.Form())
+            {
+                var compare = new Compare();
+                host.Controls.Add(compare);
+                host.Show();
+                compare.Hook();
+                var asked = new List<SpCompareNode>();
+                compare.UpdateGraphics += (s, e) => asked.Add(e.Node);
+                var file = new SpCompareNode("P1", 1, Level.Files, false);
+                var origin = new SpCompareNode("P1", 1, Level.Files, false);
+                file.NodeAttached = origin;
+                compare.AdvTreeLeft.Nodes.Add(origin);
+                compare.AdvTreeRight.Nodes.Add(file);
+
+                compare.AdvTreeRight.SelectedNode = file;
+
+                Assert.Equal(new[] { file, origin }, asked);
+            }
+        }
+
+        [Fact]
+        public void Disposing_the_control_twice_does_nothing_the_second_time()
+        {
+            var compare = new CompareGraphicsControl();
+            compare.Dispose();
+            Assert.Null(Record.Exception(() => compare.Dispose()));
+        }
     }
 }
