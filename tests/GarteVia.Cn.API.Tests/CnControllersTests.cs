@@ -91,5 +91,54 @@ namespace GarteVia.Cn.API.Tests
                 Assert.Equal(1, service.Runs);
             }
         }
+
+        [Fact]
+        public void LogCaptureAndDelayedTaskNeedASignedInCaller()
+        {
+            using (var invoker = Server())
+            {
+                // Without a signed-in caller the log capture and the delayed task are refused.
+                foreach (var path in new[] { "log/startcapture", "log/getcapture", "log/stopcapture", "test/delayed?minutes=0" })
+                {
+                    var refused = invoker.SendAsync(new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1/api/sp/backend/" + path), CancellationToken.None).Result;
+                    Assert.True(refused.StatusCode == HttpStatusCode.Unauthorized, path + ": " + refused.StatusCode);
+                }
+
+                // A signed-in caller reads the captured log.
+                var request = new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1/api/sp/backend/log/getcapture");
+                request.SetRequestContext(new HttpRequestContext { Principal = new ClaimsPrincipal(new ClaimsIdentity("Bearer")) });
+                var log = invoker.SendAsync(request, CancellationToken.None).Result;
+                Assert.True(log.StatusCode == HttpStatusCode.OK, log.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        [Fact]
+        public void FibonacciAnswersNoValuePastTheUnsignedRange()
+        {
+            using (var invoker = Server())
+            {
+                // F(93) is the last Fibonacci number an unsigned 64-bit value holds; F(94) would wrap round.
+                var last = invoker.SendAsync(new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1/api/sp/backend/test/fibo/93"), CancellationToken.None).Result;
+                Assert.True(last.StatusCode == HttpStatusCode.OK, last.Content.ReadAsStringAsync().Result);
+                Assert.EndsWith(",12200160415121876738]", last.Content.ReadAsStringAsync().Result);
+
+                var past = invoker.SendAsync(new HttpRequestMessage(HttpMethod.Get, "http://127.0.0.1/api/sp/backend/test/fibo/94"), CancellationToken.None).Result;
+                Assert.NotEqual(HttpStatusCode.OK, past.StatusCode);
+            }
+        }
+
+        /// <summary>The program's controllers on the in-memory server, with a contributor, database settings and logger handed in.</summary>
+        private static HttpMessageInvoker Server()
+        {
+            Jalvavel.Logic.Objects.ApplicationConfig.Instance.ApplicationName = "GarteVia.Cn.API.Host";
+            var config = new HttpConfiguration { IncludeErrorDetailPolicy = IncludeErrorDetailPolicy.Always };
+            config.Services.Replace(typeof(IAssembliesResolver), new OwnAssembly());
+            config.MapHttpAttributeRoutes();
+            var builder = new ContainerBuilder();
+            Startup.ConfigureIoC(builder, config, new SpLogger("test"), new DbParams { DbDatabase = "PLM" },
+                new Contributor { Subject = "op", Role = "operator" }, new ControlService());
+            config.DependencyResolver = new AutofacWebApiDependencyResolver(builder.Build());
+            return new HttpMessageInvoker(new HttpServer(config));
+        }
     }
 }
