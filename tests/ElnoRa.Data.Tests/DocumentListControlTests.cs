@@ -84,5 +84,18 @@ namespace ElnoRa.Data.Tests
             Assert.Same(rev0, Call(control, "Find", root, false, 5, 1));
             Assert.Null(Call(control, "Find", root, true, 6, 0));
         }
+
+        [Fact]
+        public void A_document_can_be_edited_unless_its_list_is_read_only()
+        {
+            var detached = new DocumentViewModel(new DocumentDto { Id = 1, Name = "plan" });
+            var editable = DocumentViewModelList.ToViewModelObjectList(new[] { new DocumentDto { Id = 2, Name = "drawing" } });
+            var readOnly = DocumentViewModelList.ToViewModelObjectList(new[] { new DocumentDto { Id = 3, Name = "certificate" } }, true);
+
+            Assert.False(detached.IsReadOnlyProperty("Name"));
+            Assert.False(editable[0].IsReadOnlyProperty("Name"));
+            Assert.True(readOnly[0].IsReadOnlyProperty("Name"));
+            Assert.True(DocumentViewModelList.ToViewModelObjectList(null, true).IsReadOnly);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ElnoRa.Data.Documents;
@@ -30,6 +32,29 @@ namespace ElnoRa.Data.Tests
 
             Assert.Equal(DialogResult.OK, result);
             Assert.NotEqual(uiThread, actionThread);
+        }
+
+        [Fact]
+        public void An_action_stopped_by_the_cancel_button_closes_the_dialog_with_Cancel()
+        {
+            DialogResult result;
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                using (var form = new EditForm())
+                {
+                    // The cancel button only asks the worker to stop; the action sees the request and returns early.
+                    var cancel = typeof(EditForm).GetMethod("ItemCancel_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    result = form.ShowDialog(() => cancel.Invoke(form, new object[] { null, EventArgs.Empty }), null, "plan.pdf");
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+
+            Assert.Equal(DialogResult.Cancel, result);
         }
     }
 }
