@@ -72,7 +72,7 @@ namespace GarteVia.API.Controllers
                         }
                         else
                         {
-                            finalResult.Response.SetCData(entryPointCallerService.HttpPost(ePCallerId, callParam.AdditionalParameter, callParam.FromBodyParameter.GetCData(), callParam.FromBodyParameter.MediaType), callParam.FromBodyParameter.MediaType);
+                            finalResult.Response.SetCData(entryPointCallerService.HttpPost(ePCallerId, callParam.AdditionalParameter, callParam.FromBodyParameter.GetCData(), callParam.FromBodyParameter.MediaType), finalResult.Response.MediaType);
                         }
                     }
                     else
