@@ -13,7 +13,7 @@ namespace GarteVia.API.Controllers
     {
         [Route("startcapture")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult StartCaptureLog()
         {
             Log.EnableMemoryLog();
@@ -22,7 +22,7 @@ namespace GarteVia.API.Controllers
 
         [Route("stopcapture")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult StopCaptureLog()
         {
             Log.DisableMemoryLog();
@@ -31,7 +31,7 @@ namespace GarteVia.API.Controllers
 
         [Route("getcapture")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult GetCapturedLog()
         {
             if (Log.RetrieveMemoryLog() != null)
