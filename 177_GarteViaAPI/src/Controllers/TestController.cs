@@ -60,7 +60,7 @@ namespace GarteVia.API.Controllers {
 			return Ok("Not hosted");
 		}
 
-		[Route("delayed"), HttpGet, AllowAnonymous]
+		[Route("delayed"), HttpGet, Authorize]
 		public IHttpActionResult DelayedTask(int minutes) {
 			Guid guid = Guid.NewGuid();
 
@@ -114,7 +114,7 @@ namespace GarteVia.API.Controllers {
 			wTabUint[0] = 0;
 			wTabUint[1] = 1;
 			for(int i = 2; i <= nbIter; i++) {
-				wTabUint[i] = wTabUint[i - 1] + wTabUint[i - 2];
+				wTabUint[i] = checked(wTabUint[i - 1] + wTabUint[i - 2]);
 			}
 
 			List<ulong> ret = wTabUint.ToList();
