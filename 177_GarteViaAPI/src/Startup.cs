@@ -281,7 +281,7 @@ namespace GarteVia.API
             oAuthOptions = new OAuthAuthorizationServerOptions()
             {
                 AllowInsecureHttp = false,
-                TokenEndpointPath = new Microsoft.Owin.PathString(TokenUrl),
+                TokenEndpointPath = new Microsoft.Owin.PathString("/Token"),
                 Provider = provider,
                 AccessTokenExpireTimeSpan = DefaultAccessTokenExpireTimeSpan,
                 RefreshTokenProvider = new PlmRefreshTokenProvider(DefaultRefreshTokenExpireTimeSpan)
