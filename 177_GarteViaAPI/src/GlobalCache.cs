@@ -15,7 +15,7 @@ namespace GarteVia.API
 
         static GlobalCache()
         {
-            GlobalCache.cache = new Cache();
+            GlobalCache.cache = System.Web.HttpRuntime.Cache;
         }
 
         static System.Boolean Contains(System.String key)
