@@ -94,6 +94,8 @@ namespace GarteVia.API.WorkUnit
                 SendSignalRMessage(workUnitManager.Guid, contributorString, L.BackendWorkUnitRunnerContributorRun);
 
                 Exception exception = null;
+                var progressLock = new object();
+                bool progressStopped = false;
                 using (var progressTimer = new System.Timers.Timer())
                 {
                     if (runningContext.ProgressMode == WorkUnitProgressMode.ProgressReport)
@@ -106,18 +108,22 @@ namespace GarteVia.API.WorkUnit
                         progressTimer.Interval = 1000; // 1s
                         progressTimer.Elapsed += (sender, e) =>
                         {
-                            // Only a changed percentage is stored and broadcast, so an idle job
-                            // sends nothing each second.
-                            if (runningContext.PercentProgress.HasValue && currentPercent != runningContext.PercentProgress.Value)
+                            lock (progressLock)
                             {
-                                currentPercent = runningContext.PercentProgress.Value;
+                                if (progressStopped) return;
+                                // Only a changed percentage is stored and broadcast, so an idle job
+                                // sends nothing each second.
+                                if (runningContext.PercentProgress.HasValue && currentPercent != runningContext.PercentProgress.Value)
+                                {
+                                    currentPercent = runningContext.PercentProgress.Value;
 
-                                workUnitManager.UpdateProgress(currentPercent);
+                                    workUnitManager.UpdateProgress(currentPercent);
 
-                                this.SendSignalRProgressChanged(workUnitManager.Guid, currentPercent);
+                                    this.SendSignalRProgressChanged(workUnitManager.Guid, currentPercent);
+                                }
+
+                                progressTimer.Start();
                             }
-
-                            progressTimer.Start();
                         };
                         progressTimer.Start();
                     }
@@ -125,6 +131,7 @@ namespace GarteVia.API.WorkUnit
                     try
                     {
                         var result = workUnit.Run(runningContext, args);
+                        lock (progressLock) { progressStopped = true; }
 
                         // A null result leaves the stored result unset. After a cancellation
                         // request the serialized result is replaced by the cancelling text.
@@ -143,13 +150,14 @@ namespace GarteVia.API.WorkUnit
                     }
                     catch (Exception e)
                     {
+                        lock (progressLock) { progressStopped = true; }
                         exception = e;
                         workUnitManager.SetResult(e.Message);
                     }
                 }
 
-                // This runs after the using block has disposed the timer, so no progress tick can
-                // fire once the log is saved and the manager is disposed.
+                // The progress ticks were stopped when the run ended, so none uses the manager
+                // once the log is saved and the manager is disposed.
                 var log = runningContext.GetLog();
                 if (log != null)
                 {
