@@ -53,5 +53,23 @@ namespace ValvoNia.Base.Tests
             Assert.Equal(0, Variables.LocalSettings.GlobalOptions.MaxLogFileSize);
             Assert.Contains("<GlobalOptions", File.ReadAllText(Path.Combine(folder, Variables.AppName + Configuration.Constants.LocalSettingsFilename)));
         }
+
+        [Fact]
+        public void Given_settings_are_saved_and_a_missing_custom_file_leaves_the_main_one()
+        {
+            LocalSettingsHelper.Initialize(folder);
+            var given = new LocalSettings();
+            given.GlobalOptions.MaxLogFileSize = 4096;
+            LocalSettingsHelper.SaveFile(given);
+
+            LocalSettingsHelper.LoadFile();
+            Assert.Equal(4096, Variables.LocalSettings.GlobalOptions.MaxLogFileSize);
+
+            LocalSettingsHelper.LoadFile("Other");
+            Assert.Equal(0, Variables.LocalSettings.GlobalOptions.MaxLogFileSize);
+
+            LocalSettingsHelper.LoadFile();
+            Assert.Equal(4096, Variables.LocalSettings.GlobalOptions.MaxLogFileSize);
+        }
     }
 }
