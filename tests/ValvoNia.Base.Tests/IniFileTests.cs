@@ -36,5 +36,33 @@ namespace ValvoNia.Base.Tests
             Assert.False(ini.Open(new StringReader("Orphan=1\n[Main]\nKey=2\n")));
             Assert.Equal("gone", ini.GetString("Main", "Key", "gone"));
         }
+
+        [Fact]
+        public void Save_after_a_failed_open_keeps_a_corrupt_file_and_creates_a_missing_one()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vnb-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                string corrupt = Path.Combine(folder, "corrupt.ini");
+                File.WriteAllText(corrupt, "Orphan=1\n[Main]\nKey=2\n");
+                var ini = new IniFile();
+                Assert.False(ini.Open(corrupt));
+                ini.SetString("Main", "Other", "3");
+                Assert.False(ini.Save());
+                Assert.Contains("Orphan=1", File.ReadAllText(corrupt));
+
+                string missing = Path.Combine(folder, "missing.ini");
+                var created = new IniFile();
+                Assert.False(created.Open(missing));
+                created.SetString("Main", "Key", "4");
+                Assert.True(created.Save());
+                Assert.Contains("Key = 4", File.ReadAllText(missing));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
     }
 }
