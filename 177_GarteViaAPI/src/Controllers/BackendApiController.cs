@@ -39,10 +39,9 @@ namespace GarteVia.API.Controllers
             HttpStatusCode statusCode = HttpStatusCode.InternalServerError)
         {
 
-            // The status code comes from the mapper, always called with InternalServerError; the
-            // statusCode parameter is never passed on.
+            // The status code comes from the mapper, given the caller's status code.
             var errorResponse =
-                ExceptionMapper.ToErrorResponse(ex, HttpStatusCode.InternalServerError);
+                ExceptionMapper.ToErrorResponse(ex, statusCode);
 
             // Check if exception thrown by SpLogic and save Exception to logEntry 
             switch (ex)
