@@ -951,7 +951,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 mappingItem.Save();
 
                 // Reports false when the quantity was left unchanged above, which lets a shrink
-                // that would drop units already in progress show up as a failure in the result.
+                // below the units already produced show up as a failure in the result.
                 result = mappingItem.GetFieldValueAsInt("SPMFW_QUANTITY") == nestPart.Quantity;
             }
             catch (Exception ex)
