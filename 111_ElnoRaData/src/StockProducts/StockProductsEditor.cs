@@ -706,30 +706,20 @@ namespace ElnoRa.Data.StockProducts
                     {
                         // Quotes in the inputs are doubled before they are inserted into the
                         // DataView filter expression.
-                        _stockProductsList.ProfileTable.Filter = $"PrefixType='{EscapeFilterValue(ucProfilCatPrefixFilter.PrfCat)}'";
+                        _stockProductsList.ProfileTable.Filter = $"PrefixType='{StringFunctions.StringToRowFilter(ucProfilCatPrefixFilter.PrfCat)}'";
 
                         RefreshGrid();
                     }
                     else if (string.IsNullOrWhiteSpace(ucProfilCatPrefixFilter.PrfCat))
                     {
-                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{EscapeFilterValue(ucProfilCatPrefixFilter.PrefixInput)}%'";
+                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{StringFunctions.StringToRowFilter(ucProfilCatPrefixFilter.PrefixInput)}%'";
                         RefreshGrid();
                     }
                     else
                     {
-                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{EscapeFilterValue(ucProfilCatPrefixFilter.PrfCat)}{EscapeFilterValue(ucProfilCatPrefixFilter.PrefixInput)}%'";
+                        _stockProductsList.ProfileTable.Filter = $"PRF_NAM LIKE '{StringFunctions.StringToRowFilter(ucProfilCatPrefixFilter.PrfCat)}{StringFunctions.StringToRowFilter(ucProfilCatPrefixFilter.PrefixInput)}%'";
                         RefreshGrid();
                     }
-        }
-
-        /// <summary>
-        /// Double les apostrophes d'une valeur insérée dans une expression de filtre
-        /// </summary>
-        /// <param name="value">Valeur saisie</param>
-        /// <returns>Valeur utilisable entre apostrophes</returns>
-        private static string EscapeFilterValue(string value)
-        {
-            return value.Replace("'", "''");
         }
 
         /// <summary>
