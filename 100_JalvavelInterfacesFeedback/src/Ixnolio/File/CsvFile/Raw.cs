@@ -460,7 +460,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.File.CsvFile
 
 			// The date filter compares the time stamp against midnight of the given day, so every
 			// row from that day onward is returned.
-			string requestTimeStamp = "SELECT *, " + string.Format("{0}", TimeStampColumnName.ToString()) + " AS ORDERFIELD FROM " + TableName + " WHERE " + TimeStampColumnName + ">='" + dt.ToString("yyyy-MM-dd") + "' ORDER BY ORDERFIELD DESC";
+			string requestTimeStamp = "SELECT *, " + TimeStampColumnName + " AS ORDERFIELD FROM " + TableName + " WHERE " + TimeStampColumnName + ">='" + dt.ToString("yyyy-MM-dd") + "' ORDER BY ORDERFIELD DESC";
 
 			DbDataReader reader = null;
 
