@@ -354,7 +354,7 @@ namespace Jalvavel.Interfaces.Feedback.Python.File
             sql = @"INSERT INTO PYTHON(" + String.Join(" ,", parameterNameArray) + @") VALUES(@" + String.Join(" ,@", parameterNameArray) + @")";
 
             command = customConnection.GetCommand(sql);
-            try
+            using (command)
             {
                 foreach (KeyValuePair<String, Object> parameter in parameterList)
                 {
@@ -380,10 +380,6 @@ namespace Jalvavel.Interfaces.Feedback.Python.File
                 }
 
                 return command.ExecuteNonQuery();
-            }
-            finally
-            {
-                command.Dispose();
             }
         }
     }
