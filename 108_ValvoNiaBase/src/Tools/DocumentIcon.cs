@@ -8,9 +8,6 @@ namespace ValvoNia.Base.Tools
         [DllImport("shell32.dll", CharSet = CharSet.Auto)]
         static extern int SHGetFileInfo(string pszPath, int dwFileAttributes, out SHFILEINFO psfi, uint cbFileInfo, SHGFI uFlags);
 
-        [DllImport("user32.dll", SetLastError = true)]
-        static extern bool DestroyIcon(IntPtr hIcon);
-
         const int MAX_PATH = 260;
         const int MAX_TYPE = 80;
 
@@ -114,7 +111,7 @@ namespace ValvoNia.Base.Tools
             finally
             {
                 if (info.hIcon != IntPtr.Zero)
-                    DestroyIcon(info.hIcon);
+                    WinApi.DestroyIcon(info.hIcon);
             }
         }
 
