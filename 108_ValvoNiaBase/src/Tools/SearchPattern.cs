@@ -138,10 +138,11 @@ namespace ValvoNia.Base.Tools
         {
             // Single quotes are doubled so the text stays inside the SQL string literal; fieldName
             // is inserted as given.
-            string sqlValue = mValue == null ? null : EscapeLike(mValue.Replace("'", "''"));
+            string quotedValue = mValue == null ? null : mValue.Replace("'", "''");
+            string sqlValue = quotedValue == null ? null : EscapeLike(quotedValue);
 
             if (mHeadChar == PatternChar.Null && mTailChar == PatternChar.Null)
-                return fieldName + " = '" + (mValue == null ? null : mValue.Replace("'", "''")) + "'";
+                return fieldName + " = '" + quotedValue + "'";
 
             else if (mHeadChar != PatternChar.Null && mTailChar != PatternChar.Null)
             {
