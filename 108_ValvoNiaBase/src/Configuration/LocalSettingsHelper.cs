@@ -89,14 +89,7 @@ namespace ValvoNia.Base.Configuration
             {
                 // A missing file is replaced by defaults, which are saved at once under the
                 // application's own name so the next start finds a file.
-                if (string.Equals(appName, Variables.AppName, StringComparison.OrdinalIgnoreCase))
-                {
-                    CreateNewFile();
-                }
-                else
-                {
-                    Variables.LocalSettings = new LocalSettings();
-                }
+                UseDefaults(appName);
                 return;
             }
 
@@ -144,14 +137,7 @@ namespace ValvoNia.Base.Configuration
                 // Any read or parse error discards the file content and falls back to defaults.
                 // Under the application's own name the file is overwritten, so a corrupt file is
                 // replaced rather than kept.
-                if (string.Equals(appName, Variables.AppName, StringComparison.OrdinalIgnoreCase))
-                {
-                    CreateNewFile();
-                }
-                else
-                {
-                    Variables.LocalSettings = new LocalSettings();
-                }
+                UseDefaults(appName);
             }
         }
 
@@ -216,6 +202,21 @@ namespace ValvoNia.Base.Configuration
                     writer.Close();
                     writer = null;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Puts default settings in place; under the application's own name they are also saved.
+        /// </summary>
+        private static void UseDefaults(string appName)
+        {
+            if (string.Equals(appName, Variables.AppName, StringComparison.OrdinalIgnoreCase))
+            {
+                CreateNewFile();
+            }
+            else
+            {
+                Variables.LocalSettings = new LocalSettings();
             }
         }
 
