@@ -468,12 +468,12 @@ namespace ValvoNia.Base
                 return;
             }
 
-            // A non-empty value selects the three-part format even when module is empty, for
-            // example "M:  - text - 42". The module and value arguments must not be null, because
-            // their Length is read.
             if (log == null)
                 return;
 
+            // A non-empty value selects the three-part format even when module is empty, for
+            // example "M:  - text - 42". The module and value arguments must not be null, because
+            // their Length is read.
             if (value.Length > 0)
                 log.Error(@"M: {0} - {1} - {2}", module, message, value);
             else if (module.Length > 0)
