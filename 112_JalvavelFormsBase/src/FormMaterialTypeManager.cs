@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Data;
 using ElnoRa.Data;
@@ -154,7 +155,7 @@ namespace Jalvavel.Forms.Base
             // Vérifie qu'il n'y a pas deux fois le même nom avec le même type
             if (_Material_TypRow.MAT_TYP_COD_TYP.ToInt32(0) < 3)
             {
-                if (this._Material_TypTable.SelectDataRows("MAT_TYP_NAM = " + _Material_TypRow.MAT_TYP_COD_TYP + " AND MAT_TYP_ID !=" + _Material_TypRow.MAT_TYP_ID).Length != 0)
+                if (this._Material_TypTable.SelectDataRows("MAT_TYP_NAM = '" + Convert.ToString(_Material_TypRow.MAT_TYP_NAM).Replace("'", "''") + "' AND MAT_TYP_COD_TYP = " + _Material_TypRow.MAT_TYP_COD_TYP.ToInt32(0) + " AND MAT_TYP_ID !=" + _Material_TypRow.MAT_TYP_ID).Length != 0)
                 {
                     ElnoRa.MessageBox.Show(Traduction.TradWord(SpChms.Megabox_MatTyp_LeTypeMatExiste), Form.Titre, SP_Message_Image.Error, System.Windows.Forms.MessageBoxButtons.OK);
                     e.Cancel = true;
