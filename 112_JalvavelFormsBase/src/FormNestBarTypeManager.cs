@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Base
 		{
 			// After the first save of a new record the row has an id, and the lock is set on it
 			// here.
-			if ( ! bEnCreation )
+			if ( bEnCreation )
 				LockStandard.Key = LockKey.Key(Ro.BAR_TYP_ID.ToString()) ;
 		}
 
