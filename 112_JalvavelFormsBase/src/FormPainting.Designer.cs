@@ -314,7 +314,7 @@ namespace Jalvavel.Forms.Base
 			this.rbpTOS_TYP.Controls.Add(this.rbTp);
 			this.rbpTOS_TYP.Controls.Add(this.rbTphD);
 			this.rbpTOS_TYP.Controls.Add(this.rbM);
-			this.rbpTOS_TYP.DataBindings.Add(new Binding("Value", this.painting_RowBindingSource, "PntUsi_ID", true, DataSourceUpdateMode.OnPropertyChanged));
+			this.rbpTOS_TYP.DataBindings.Add(new Binding("Value", this.painting_RowBindingSource, "PntPen_ID", true, DataSourceUpdateMode.OnPropertyChanged));
 			this.rbpTOS_TYP.DisabledBackColor = Color.Empty;
 			this.rbpTOS_TYP.Location = new Point(17, 123);
 			this.rbpTOS_TYP.Name = "radioButtonPanel5";
