@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Base
 
         protected override void AfterSave()
         {
-            if (!bEnCreation)
+            if (bEnCreation)
             {
                 // A saved new record only has its id now, so the lock key is set after the save.
                 LockStandard.Key = LockKey.Key(partTypeRow.PCE_TYP_ID.ToString());
