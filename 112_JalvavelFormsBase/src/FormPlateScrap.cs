@@ -278,7 +278,9 @@ namespace Jalvavel.Forms.Base
 
             // Moves to the last visible row, which is the new-row placeholder while
             // AllowUserToAddRows is true, so typing starts on a new record.
-            this.Form.dgvPlateScrap.CurrentCell = this.Form.dgvPlateScrap.Rows[this.Form.dgvPlateScrap.Rows.GetLastRow(DataGridViewElementStates.Visible)].Cells[0];
+            int lastRow = this.Form.dgvPlateScrap.Rows.GetLastRow(DataGridViewElementStates.Visible);
+            if (lastRow >= 0)
+                this.Form.dgvPlateScrap.CurrentCell = this.Form.dgvPlateScrap.Rows[lastRow].Cells[0];
         }
 
         private void SetSortDataSource()
@@ -296,6 +298,7 @@ namespace Jalvavel.Forms.Base
             this.tPlateScrap = PlateScrap_Factory.GetByCpyId(Convert.ToInt32(this.Form.ecCle0.ValeurCle));
             if (this.tPlateScrap != null)
             {
+                this.Form.pnlPrincipal.Enabled = true;
                 SpDatabase.Add(this.tPlateScrap);
                 this.Form.bsPlateScrapTable.DataSource = this.tPlateScrap;
                 this.Form.dgvPlateScrap.SetColumnRecherche(this.Form.dgvPlateScrap.Columns[1]);
