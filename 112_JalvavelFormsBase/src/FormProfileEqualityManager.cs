@@ -129,6 +129,9 @@ namespace Jalvavel.Forms.Base
 
         private void DgvProfileEquality_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
+            if (_equalityTable != null && SpDatabase.Contains(_equalityTable))
+                SpDatabase.Remove(_equalityTable);
+
             _equalityTable = e.DataSource as ProfileEquality_Table;
             _searchColumn.SPTable = _allProfileTable;
             _linkColumn.SPTable = _allProfileTable;
@@ -170,10 +173,10 @@ namespace Jalvavel.Forms.Base
             if (reply == System.Windows.Forms.DialogResult.Yes)
             {
                 // The result is the count returned by SetDefaultEqualities. The information
-                // message is shown only when it is 0.
+                // message is shown only when it is greater than 0.
                 int result = _equalityTable.SetDefaultEqualities(_allProfileTable);
 
-                if (result == 0)
+                if (result > 0)
                 {
                     MessageBox.Show(string.Format(ProfileProperties.MES_EQUALITY_PROFILE_RESTORE_DEFAULT, result, Traduction.TradWord(ProfileProperties.MES_EQUALITY_ID)), this.TradTitre, SP_Message_Image.Information, System.Windows.Forms.MessageBoxButtons.OK);
                 }
@@ -191,7 +194,7 @@ namespace Jalvavel.Forms.Base
             _searchColumn.AutoCreation = true;
             this.Form.dgvProfileEquality.Columns.Add(_searchColumn);
 
-            _linkColumn = SP_DataGridViewColumn.AddDbSearchTextBoxColumn(ProfileProperties.DBF_PROFILE_VALUE, EqualityProperties.PRF_ID1, ProfileProperties.ALIAS_PROFILE_LABEL, false);
+            _linkColumn = SP_DataGridViewColumn.AddDbSearchTextBoxColumn(ProfileProperties.DBF_PROFILE_VALUE, EqualityProperties.PRF_ID2, ProfileProperties.ALIAS_PROFILE_LABEL, false);
             _linkColumn.HeaderText = Traduction.TradWord(EqualityProperties.LINKED);
             _linkColumn.DataPropertyName = ProfileProperties.DBF_PROFILE_LABEL;
             _linkColumn.Width = 150;
