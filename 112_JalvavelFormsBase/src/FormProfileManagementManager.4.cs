@@ -189,7 +189,12 @@ namespace Jalvavel.Forms.Base
                     {
                         // The stored image is redrawn at the fixed 235x280 size of the picture
                         // box.
+                        var previousImage = form.pcbImage.Image;
                         form.pcbImage.Image = new System.Drawing.Bitmap(found.Image235x280, new System.Drawing.Size(235, 280));
+                        if (previousImage != null)
+                        {
+                            previousImage.Dispose();
+                        }
                     }
                 }
 
