@@ -26,7 +26,9 @@ namespace Jalvavel.Forms.Base
             if (!this.ForceUserToSave())
                 return;
 
-            Profile_Row selectedProfile = this.Form.tvEditProfile.SelectedNode.Tag as Profile_Row;
+            Profile_Row selectedProfile = this.Form.tvEditProfile.SelectedNode != null ? this.Form.tvEditProfile.SelectedNode.Tag as Profile_Row : null;
+            if (selectedProfile == null)
+                return;
             List<ProfileDim> groupableDimensions = new List<ProfileDim>()
             {
                 ProfileDim.A, ProfileDim.C, ProfileDim.D, ProfileDim.E, ProfileDim.G, ProfileDim.H, ProfileDim.B,
