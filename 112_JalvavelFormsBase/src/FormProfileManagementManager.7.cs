@@ -147,12 +147,16 @@ namespace Jalvavel.Forms.Base
 
                 foreach (var dim in dimList)
                 {
-                    // A dimension whose value is not a double gets no cell. Every cell after it
-                    // then moves one place left against the columns.
+                    // A dimension whose value is not a double gets an empty cell, so every cell
+                    // after it stays in line with its column.
                     if (ProfileHelper.GetValue(Row, dim.Dim) is double)
                     {
                         var cell = new DevComponents.AdvTree.Cell(unitConverter.SetVal((double)ProfileHelper.GetValue(Row, dim.Dim)));
                         base.Cells.Add(cell);
+                    }
+                    else
+                    {
+                        base.Cells.Add(new DevComponents.AdvTree.Cell());
                     }
                 }
 
