@@ -808,7 +808,7 @@ namespace Jalvavel.Forms.Base
                     if (_Current.HaveSameDim(item))
                     {
                         DialogResult dr = ElnoRa.MessageBox.Show(Traduction.TradWord("PrfNameExist")
-                                                            + string.Format("ExistingProfileDim", item.PRF_NAM)
+                                                            + string.Format(Traduction.TradWord("ExistingProfileDim"), item.PRF_NAM)
                                                             + Environment.NewLine + Environment.NewLine
                                                             + Traduction.TradWord("PrfEnregQ")
                             , this.TradTitre, SP_Message_Image.Question, MessageBoxButtons.YesNo);
@@ -1126,12 +1126,6 @@ namespace Jalvavel.Forms.Base
         /// </summary>
         protected override void Delete(CancelEventArgs e)
         {
-            if (_P_Table.MatprofUpdTable != null)
-            {
-                // Update history is deleted together with the profile.
-                _P_Table.MatprofUpdTable.Delete(false);
-            }
-
             //profil automatique : suppression refusée si un paramètre l'utilise
             if (_CreationActive)
             {
@@ -1152,6 +1146,7 @@ namespace Jalvavel.Forms.Base
 
                         ElnoRa.MessageBox.Show(Traduction.TradWord("StockArticleNotDelete"), Traduction.TradWord(Form.Titre),
                             SP_Message_Image.Warning, TradMessage, MessageBoxButtons.OK);
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -1165,6 +1160,12 @@ namespace Jalvavel.Forms.Base
             else
             {
                 _P_Table.Remove(_Current);
+            }
+
+            if (_P_Table.MatprofUpdTable != null)
+            {
+                // Update history is deleted together with the profile.
+                _P_Table.MatprofUpdTable.Delete(false);
             }
 
             _Profiletable_All = null;
