@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Base
         protected override void AfterSave()
         {
             // A new row has no lock key yet; it gets one from its id only after it has been saved.
-            if (!this.bEnCreation)
+            if (this.bEnCreation)
             {
                 this.LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(this.m_rowProjectType.COM_TYP_ID.ToString());
             }
