@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Base {
       // ypv_DGVPmColumnValeurMin
       // 
       this.colValueMin.AffichageUnite = false;
-      this.colValueMin.DataPropertyName = "Value";
+      this.colValueMin.DataPropertyName = "MinValue";
       this.colValueMin.DataPropertyUniteName = "";
       this.colValueMin.HeaderText = "Valeur";
       this.colValueMin.Name = "ypv_DGVPmColumnValeurMin";
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Base {
       // ypv_DGVPmColumnValeurMax
       // 
       this.colValueMax.AffichageUnite = false;
-      this.colValueMax.DataPropertyName = "MinValue";
+      this.colValueMax.DataPropertyName = "MaxValue";
       this.colValueMax.DataPropertyUniteName = "";
       this.colValueMax.HeaderText = "Valeur";
       this.colValueMax.Name = "ypv_DGVPmColumnValeurMax";
