@@ -36,11 +36,17 @@ namespace Jalvavel.Forms.Base
 					return this._dbEngineData;
 				String _plateNestingAppNameInitialValue = Param.PlateNestingAppName;
 				// GetAgiApplicationInstance reads PlateNestingAppName, so it is blanked for the
-				// call. Line 44 puts the caller's value back, and the proxy is then cached for the
-				// life of the manager.
+				// call. The finally block puts the caller's value back, and the proxy is then cached
+				// for the life of the manager.
 				Param.PlateNestingAppName = String.Empty; // Pour que GetAgiApplicationInstance ne remplace pas la valeur par défaut
-				this._dbEngineData = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance(null, ValvoNia.Base.Enums.ActcutVersion.Actcut8_3));
-				Param.PlateNestingAppName = _plateNestingAppNameInitialValue;
+				try
+				{
+					this._dbEngineData = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance(null, ValvoNia.Base.Enums.ActcutVersion.Actcut8_3));
+				}
+				finally
+				{
+					Param.PlateNestingAppName = _plateNestingAppNameInitialValue;
+				}
 				return this._dbEngineData;
 			}
 		}
@@ -296,7 +302,7 @@ namespace Jalvavel.Forms.Base
 				if (_isModify)
 				{
 					// Réinitialisation des listes de database et user
-					if (_tbTextBoxX.Name == Form_SolrozoCamConfiguration_Definition.PropertyServerNameStart || _tbTextBoxX.Name == Form_SolrozoCamConfiguration_Definition.PropertyPasswordStart)
+					if (_name == Form_SolrozoCamConfiguration_Definition.PropertyServerNameStart || _name == Form_SolrozoCamConfiguration_Definition.PropertyPasswordStart)
 					{
 						// Réinitialiser toute connexion existante
 						this._connectionDatabaseAvailable = null;
@@ -305,7 +311,7 @@ namespace Jalvavel.Forms.Base
 						this.Form.cbUser.DataSource = null;
 					}
 					// Maintenir le focus sur le controle
-					if (_tbTextBoxX.Name == Form_SolrozoCamConfiguration_Definition.PropertyServerNameStart)
+					if (_name == Form_SolrozoCamConfiguration_Definition.PropertyServerNameStart)
 						this.Form.tbPassword.Focus();
 				}
 			}
