@@ -566,7 +566,7 @@ namespace Jalvavel.Forms.Base
       // 
       this.tbSUP_DES.Border.Class = "SPTextBoxBorder";
       this.tbSUP_DES.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-      this.tbSUP_DES.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSupplierRow, "SUP_NAM", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+      this.tbSUP_DES.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsSupplierRow, "SUP_DES", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
       this.tbSUP_DES.DisabledBackColor = System.Drawing.Color.White;
       this.tbSUP_DES.FocusHighlightColor = System.Drawing.SystemColors.Window;
       this.tbSUP_DES.FocusHighlightEnabled = true;
