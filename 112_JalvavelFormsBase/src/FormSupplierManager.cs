@@ -337,7 +337,9 @@ namespace Jalvavel.Forms.Base
             //Add main data row if missing (already backup?)
             if (mRow.State == DataRowState.Detached)//Row already backup / then row was removed from datatable
             {
+                mRow.PropertyChanged -= mRow_PropertyChanged;
                 mRow = mTable.GetFirst();
+                mRow.PropertyChanged += mRow_PropertyChanged;
                 form.bsSupplierRow.DataSource = mRow;
             }
             #endregion
