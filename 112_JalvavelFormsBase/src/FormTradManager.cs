@@ -133,8 +133,8 @@ namespace Jalvavel.Forms.Base
 		  object sender,
 		  NormeLinGridViewCellFormattingEventArgs e)
 		{
-			// Row 0 is never formatted and is not highlighted as untranslated.
-			if (e.RowIndex <= 0)
+			// The header row is never formatted and is not highlighted as untranslated.
+			if (e.RowIndex < 0)
 				return;
 			if (this.form.dgvTrad.Rows[e.RowIndex].IsNewRow)
 			{
@@ -144,10 +144,11 @@ namespace Jalvavel.Forms.Base
 			}
 			else
 			{
-				// Columns 0 to 3 are the index, keyword, function and interface columns and are
-				// never highlighted. A language cell turns yellow only when its translation is
-				// missing and the cell is not selected.
-				if (this.form.dgvTrad.Rows[e.RowIndex].DataBoundItem == null || !(this.form.dgvTrad.Rows[e.RowIndex].DataBoundItem is TradView_Row dataBoundItem) || e.ColumnIndex <= 3 || dataBoundItem.IsTrad(this.form.dgvTrad.Columns[e.ColumnIndex].DataPropertyName) || e.CellDataState == NormeLinGridViewCellDataState.Selected)
+				// Columns 0 to 3 are the index, keyword, function and interface columns (only 0
+				// to 1, index and keyword, outside debug mode) and are never highlighted. A
+				// language cell turns yellow only when its translation is missing and the cell
+				// is not selected.
+				if (this.form.dgvTrad.Rows[e.RowIndex].DataBoundItem == null || !(this.form.dgvTrad.Rows[e.RowIndex].DataBoundItem is TradView_Row dataBoundItem) || e.ColumnIndex <= (Variables.IsModeDebug ? 3 : 1) || dataBoundItem.IsTrad(this.form.dgvTrad.Columns[e.ColumnIndex].DataPropertyName) || e.CellDataState == NormeLinGridViewCellDataState.Selected)
 					return;
 				e.CellStyle.BackColor = Color.Yellow;
 			}
@@ -161,9 +162,15 @@ namespace Jalvavel.Forms.Base
 		{
 			// The factory call runs on the worker thread, but binding and the database attach
 			// happen here on the UI thread.
-			this.m_TradTable = e.Result as TradView_Table;
-			this.form.bsTradTable.DataSource = (object)this.m_TradTable;
-			this.m_TradTable.AddToDataBase(this.SpDatabase);
+			TradView_Table tradTable = e.Error == null && !e.Cancelled ? e.Result as TradView_Table : null;
+			if (tradTable != null)
+			{
+				this.m_TradTable = tradTable;
+				this.form.bsTradTable.DataSource = (object)this.m_TradTable;
+				this.m_TradTable.AddToDataBase(this.SpDatabase);
+			}
+			else if (e.Error != null)
+				ElnoRa.MessageBox.Show(e.Error);
 			this.form.dgvTrad.EnableWaitAnim = false;
 			((Control)this.form.dgvTrad).Cursor = Cursors.Arrow;
 			((BaseItem)this.form.btnExport).Enabled = true;
@@ -242,7 +249,8 @@ namespace Jalvavel.Forms.Base
 				// literals.
 				string pattern = "INSERT INTO [CAD_TRADUCTION3] (LAN_LANGUE,TRA_MOT_CLE,TRA_TRADUCTION,FUN_IS_NET,FUN_CONTEXT,FUN_FUNCTION) VALUES (";
 				Trad_Factory.NbEnregistrement();
-				StreamWriter streamWriter = new StreamWriter(this.form.saveFileDialog1.FileName, false, System.Text.Encoding.Unicode);
+				using (StreamWriter streamWriter = new StreamWriter(this.form.saveFileDialog1.FileName, false, System.Text.Encoding.Unicode))
+				{
 				streamWriter.WriteLine("SET NOCOUNT ON");
 				streamWriter.WriteLine("SET QUOTED_IDENTIFIER ON");
 				streamWriter.WriteLine("DELETE FROM [CAD_TRADUCTION3]");
@@ -277,12 +285,16 @@ namespace Jalvavel.Forms.Base
 					streamWriter.WriteLine("GO" + " ");
 					streamWriter.Close();
 				}
+				}
 			}
 			else if (fileType == FileType.CsvFileTAB || fileType == FileType.CsvFilePV)
 			{
-				StreamWriter streamWriter = new StreamWriter(this.form.saveFileDialog1.FileName, false, System.Text.Encoding.Unicode);
+				using (StreamWriter streamWriter = new StreamWriter(this.form.saveFileDialog1.FileName, false, System.Text.Encoding.Unicode))
+				{
 				for (int rowIndex = 0; rowIndex < this.form.dgvTrad.Rows.Count; ++rowIndex)
 				{
+					if (this.form.dgvTrad.Rows[rowIndex].IsNewRow)
+						continue;
 					string str = "";
 					// Every grid column is exported in display order, including the hidden index
 					// and the debug-only columns. Each cell is trimmed, and line breaks plus the
@@ -294,18 +306,19 @@ namespace Jalvavel.Forms.Base
 						{
 							if (index != 0)
 								str += "\t";
-							str += this.form.dgvTrad.Rows[rowIndex].Cells[index].Value.ToString().Trim().Replace('\n',' ').Replace('\r',' ').Replace('\t',' ');
+							str += Convert.ToString(this.form.dgvTrad.Rows[rowIndex].Cells[index].Value).Trim().Replace('\n',' ').Replace('\r',' ').Replace('\t',' ');
 						}
 						else if (fileType == FileType.CsvFilePV)
 						{
 							if (index != 0)
 								str += ";";
-							str += this.form.dgvTrad.Rows[rowIndex].Cells[index].Value.ToString().Trim().Replace('\n', ' ').Replace('\r', ' ').Replace(';', ' ');
+							str += Convert.ToString(this.form.dgvTrad.Rows[rowIndex].Cells[index].Value).Trim().Replace('\n', ' ').Replace('\r', ' ').Replace(';', ' ');
 						}
 					}
 					streamWriter.WriteLine(str);
 				}
 				streamWriter.Close();
+				}
 			}
 			else if (fileType == FileType.ExcelFile)
 			{
@@ -315,8 +328,8 @@ namespace Jalvavel.Forms.Base
 					// language columns start at 3.
 					workBook.setColWidth(0, 5000);
 					workBook.freezePanes(0, 0, 1, 3, false);
-					workBook.setText(0, 1, "Mot Clé");
-					workBook.setText(0, 2, "Fonction");
+					workBook.setText(0, 0, "Mot Clé");
+					workBook.setText(0, 1, "Fonction");
 					Dictionary<Langue, int> dictionary = new Dictionary<Langue, int>();
 					Dictionary<string, int> dictLigne = new Dictionary<string, int>();
 					using (DbDataReader drAllTrad = Trad_Factory.drAllTrad())
