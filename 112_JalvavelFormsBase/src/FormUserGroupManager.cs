@@ -181,6 +181,7 @@ namespace Jalvavel.Forms.Base
 
             // Handlers are added after the tables are loaded because Open and New replace those
             // tables each time.
+            m_tableUgr.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(m_tableUgr_OnAfterInsertRowInDatabase);
             m_tableUgr.OnAfterInsertRowInDatabase += new AfterInsertRowInDatabase(m_tableUgr_OnAfterInsertRowInDatabase);
             m_tableFmc.DataRowChange += new DataRowChangeEventHandler(m_tableFmc_DataRowChange);
 
@@ -535,7 +536,8 @@ namespace Jalvavel.Forms.Base
         /// </summary>
         private void lstvFunction_DragDrop(object sender, DragEventArgs e)
         {
-            btnRemove_Click(sender, e);
+            if (e.Data.GetData(this.form.lstvFunctionGroup.GetType()) == this.form.lstvFunctionGroup)
+                btnRemove_Click(sender, e);
         }
 
         private void lstvFunction_DragOver(object sender, DragEventArgs e)
@@ -835,6 +837,8 @@ namespace Jalvavel.Forms.Base
                     this.Retour = new ElnoRa.Data.FormRetour(m_rowUgr.UGR_ID.ToString(), m_rowUgr.UGR_NAM.ToString());
                 }
             }
+            if (m_tableUgr != null)
+                m_tableUgr.OnAfterInsertRowInDatabase -= new AfterInsertRowInDatabase(m_tableUgr_OnAfterInsertRowInDatabase);
 
             base.BeforeClose();
         }
@@ -864,6 +868,7 @@ namespace Jalvavel.Forms.Base
             this.m_tableFmc.RejectChanges();
             this.m_tableRug.RejectChanges();
             this.m_tableDsh.RejectChanges();
+            this.m_tableWsu.RejectChanges();
             AfficheListViewReport();
             this.form.siteListManager.Load(m_siteDataTable, m_tableWsu);
             this.form.dashBoardListManager.Load(m_dashboardsDataTable, m_tableDsh);
@@ -1009,7 +1014,7 @@ namespace Jalvavel.Forms.Base
             int i = e.Data.GetFormats().Length - 1;
             while (iDataFormatCount <= i)
             {
-                if (e.Data.GetFormats()[iDataFormatCount].Equals("System.Windows.Forms.ListView.SelectedListViewItemCollection"))
+                if (e.Data.GetFormats()[iDataFormatCount].Equals("System.Windows.Forms.ListView+SelectedListViewItemCollection"))
                 {
                     e.Effect = DragDropEffects.Move;
                 }
@@ -1020,10 +1025,10 @@ namespace Jalvavel.Forms.Base
 
         private void lvReports_DragDrop(object sender, DragEventArgs e)
         {
-            if (e.Data.GetDataPresent("System.Windows.Forms.ListView.SelectedListViewItemCollection"))
+            if (e.Data.GetDataPresent("System.Windows.Forms.ListView+SelectedListViewItemCollection"))
             {
                 System.Windows.Forms.ListView.SelectedListViewItemCollection items =
-                    e.Data.GetData("System.Windows.Forms.ListView.SelectedListViewItemCollection") as System.Windows.Forms.ListView.SelectedListViewItemCollection;
+                    e.Data.GetData("System.Windows.Forms.ListView+SelectedListViewItemCollection") as System.Windows.Forms.ListView.SelectedListViewItemCollection;
 
                 if (items != null && items.Count > 0)
                 {
