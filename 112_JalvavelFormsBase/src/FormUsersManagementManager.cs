@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Base
             // methods walk child and parent rows between these tables.
             this.SpDatabase.AddDependency(this.userGroupTable, "CPY_ID", this.companyTable, "CPY_ID", SqlBuilderRelationType.INNER_JOIN);
             this.SpDatabase.AddDependency(this.groupForUsersTable, "CPY_ID", this.userGroupTable, "CPY_ID", SqlBuilderRelationType.INNER_JOIN);
-            this.SpDatabase.AddDependency(this.groupForUsersTable, "UGR_ID", this.usersTable, "UGR_ID", SqlBuilderRelationType.INNER_JOIN);
+            this.SpDatabase.AddDependency(this.groupForUsersTable, "USR_ID", this.usersTable, "USR_ID", SqlBuilderRelationType.INNER_JOIN);
 
             this.FillUserTree();
             this.FillGroupTree();
@@ -435,7 +435,7 @@ namespace Jalvavel.Forms.Base
                 {
                     foreach (DataRow dr in webGroupCompany)
                     {
-                        DataRow drUserGroup = dr.GetParentRow("USR_GROUP");
+                        DataRow drUserGroup = dr.GetParentRow("UGR_GROUP_FORUSERS");
 
                         if (drUserGroup != null)
                         {
