@@ -206,10 +206,10 @@ namespace Jalvavel.Forms.Base
             {
                List<int> bradavanIdGroupAdm = this.dsUserGroup.Where(u => u.UGR_ADM.ToBoolean(false)).Select(u => u.UGR_ID.ToInt32(0)).ToList();
 
-                if (this.dsGroupUserQuery.Any(g => bradavanIdGroupAdm.Contains(g.UGR_ID.ToInt32(-1))))
+                if (!this.dsGroupUserQuery.Any(g => bradavanIdGroupAdm.Contains(g.UGR_ID.ToInt32(-1))))
                 {
-                    // The startup module is checked only when the user belongs to at least one
-                    // group flagged UGR_ADM; otherwise the result stays true. Every linked group
+                    // The startup module is checked only when the user belongs to no group
+                    // flagged UGR_ADM; otherwise the result stays true. Every linked group
                     // id is sent, with -1 for an id that does not convert, and an empty MFC_ID is
                     // sent as -1.
                     bRetour = Module_Factory.IsModuleAuthorised(this.dsGroupUserQuery.Select(d => d.UGR_ID.ToInt32(-1)).ToList(), this.drUser.MFC_ID.ToInt32(-1));
@@ -733,10 +733,11 @@ namespace Jalvavel.Forms.Base
             // their own rights; read-only mode turns off both directions.
             this.Form.btnAddGrp.Enabled = this.drUser.USR_ID.ToInt32(-1) != CurrentUser.ID && !this.isReadOnly;
             this.Form.btnRemoveGrp.Enabled = this.drUser.USR_ID.ToInt32(-1) != CurrentUser.ID && !this.isReadOnly;
-            // Users linked to a directory account have no local password, so the reset button and
-            // the password box are shown only for local users that are not being created.
+            // Users linked to a directory account have no local password, so the reset button is
+            // shown only for local users that are not being created, and the password box is
+            // enabled only for local users being created.
             this.Form.btnReinitPwd.Visible = !this.bEnCreation && this.drUser.USR_AD_GUID.IsNullOrDbNull();
-            this.Form.tbUsrPwd.Enabled = !this.bEnCreation && this.drUser.USR_AD_GUID.IsNullOrDbNull();
+            this.Form.tbUsrPwd.Enabled = this.bEnCreation && this.drUser.USR_AD_GUID.IsNullOrDbNull();
             
             // Starting active domain tab if exists
             if (!this.drUser.USR_AD.IsNullOrDbNull() && !this.drUser.USR_AD_GUID.IsNullOrDbNull())
