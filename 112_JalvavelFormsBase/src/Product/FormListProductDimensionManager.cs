@@ -131,10 +131,13 @@ namespace Jalvavel.Forms.Base.Product
             SaveData();
         }
         /// <summary>
-        /// Any cell counts as a choice here, the same as pressing OK.
+        /// Any data cell counts as a choice here, the same as pressing OK.
         /// </summary>
         private void dgvProductDimension_CellDoubleClick(object sender, EventArgs e)
         {
+            var cellArgs = e as System.Windows.Forms.DataGridViewCellEventArgs;
+            if (cellArgs != null && cellArgs.RowIndex < 0)
+                return;
             SaveData();
         }
 
