@@ -44,13 +44,12 @@ namespace Jalvavel.Forms.Base.WA
         {
             base.OnShown(e);
             // KeyDown is only hooked 500 ms after the dialog shows, so an Enter or Escape already
-            // in flight when it opens does not close it at once. The handler is attached from a
-            // worker thread.
-            Task.Factory.StartNew(() =>
+            // in flight when it opens does not close it at once. The handler is attached on the
+            // UI thread after a worker-thread delay, only if the dialog is still open.
+            Task.Factory.StartNew(() => Thread.Sleep(500)).ContinueWith(t =>
             {
-                Thread.Sleep(500);
-                KeyDown += FormConfirm_KeyDown;
-            });
+                if (!IsDisposed && Visible) KeyDown += FormConfirm_KeyDown;
+            }, TaskScheduler.FromCurrentSynchronizationContext());
 
             // The label auto-sizes with a fixed width of 290 and a minimum height of 90; the form
             // grows by the overflow. For example, a 130-high label adds 40 to the form height.
