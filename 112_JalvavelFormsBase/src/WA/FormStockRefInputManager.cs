@@ -336,6 +336,11 @@ namespace Jalvavel.Forms.Base.WA
         /// </summary>
         private void ValidateAndProceed()
         {
+            if (currentFeedbackRow == null)
+            {
+                return;
+            }
+
             var hasStockInfo = false;
             while (!hasStockInfo)
             {
@@ -367,7 +372,7 @@ namespace Jalvavel.Forms.Base.WA
                 }
 
                 // Validate and see whether the remnant is ok
-                if (!hasValidationError && CheckRemnant() && ConfirmRemnantError())
+                if (CheckRemnant() && ConfirmRemnantError())
                 {
                     // Go onto next expected remnant
                     if (feedbackRowEnumerator.MoveNext())
@@ -675,6 +680,7 @@ namespace Jalvavel.Forms.Base.WA
                     stockInformation.RemnantLocationId = -1;
                     this.form.highlighter.SetHighlightColor(this.form.dbstbStorage, eHighlightColor.None);
                     this.form.highlighter.SetHighlightColor(this.form.iiChosenRemnant, eHighlightColor.None);
+                    DisplayErrorMessage(string.Empty);
                     isRemnantToBeRegistered = true;
                 }
                 else
@@ -717,7 +723,7 @@ namespace Jalvavel.Forms.Base.WA
                     }
                 }
 
-                if (isRemnantToBeRegistered)
+                if (isRemnantToBeRegistered && chosenRemnant >= stockInformation.RibMaxLength)
                 {
                     // The operator's chosen length replaces the computed one and is written into
                     // the barcode.
