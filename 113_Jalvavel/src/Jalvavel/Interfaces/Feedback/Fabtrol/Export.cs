@@ -104,7 +104,7 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol
 
 								var projects = util.Worker.GetAllProjects();
 
-								if (workAreas == null || workAreas.Rows.Count == 0)
+								if (projects == null || projects.Rows.Count == 0)
 									throw new ExportErrorException("No Projects found");
 
 								// Each table is fetched from FabTrol at most once per project id
@@ -254,8 +254,8 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol
 												{
 													// Without data checking the assembly is completed by
 													// project and Drawing2 alone; the return value is
-													// ignored, so complete stays 0.
-													util.Worker.ProdTrackCompleteAssembly(employeeId, workstationIdFabpauser, projectId, drawing2, quantity);
+													// stored in complete.
+													complete = util.Worker.ProdTrackCompleteAssembly(employeeId, workstationIdFabpauser, projectId, drawing2, quantity);
 												}
 											}
 											else
