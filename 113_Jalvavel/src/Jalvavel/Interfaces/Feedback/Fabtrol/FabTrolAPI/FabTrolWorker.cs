@@ -24,6 +24,12 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI
 		/// </summary>
 		private static Dictionary<FtVersion, IFtWorker>						Workers;
 
+		/// <summary>
+		/// Counts the live FabTrolWorker instances per FtVersion, so the shared association is
+		/// only cleared when the last of them is disposed.
+		/// </summary>
+		private static Dictionary<FtVersion, int>						WorkerUseCounts;
+
 		#endregion
 
 		#region Documented Constants
@@ -57,6 +63,7 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI
 		static FabTrolWorker()
 		{
 			Workers = new Dictionary<FtVersion, IFtWorker>();
+			WorkerUseCounts = new Dictionary<FtVersion, int>();
 		}
 
 		#endregion
@@ -97,6 +104,9 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI
 			this.mFtWorker = FabTrolWorker.GetFabTrol(this.mFabTrolInstance.Version);
 			this.mFtWorker.ClearAssociation();
 			this.mFtWorker.CreateAssociation(this.mFabTrolInstance.FtConfig);
+			int useCount;
+			FabTrolWorker.WorkerUseCounts.TryGetValue(this.mFabTrolInstance.Version, out useCount);
+			FabTrolWorker.WorkerUseCounts[this.mFabTrolInstance.Version] = useCount + 1;
 
 			Log.WriteLog(Enums.LogEventType.TRACE, "FabTrolWorker initialized.");
 		}
@@ -399,7 +409,8 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI
 									{
 										case DrawingSequence.Sequence:
 											DataTable sequenceTable = this.GetSequencesForAssembly(drPart[FabTrolFactory.V38.FtColumnName.AssemblyID].ToInt32(-1));
-											if (sequenceTable.Rows.Count > 1)
+											bool sequenceMatched = false;
+											if (sequenceTable.Rows.Count > 0)
 											{
 												foreach (DataRow drSequence in sequenceTable.Rows)
 												{
@@ -408,10 +419,15 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI
 													{
 														if (proposedDrawingSequenceName.Trim().ToUpper() == drawingSequenceName.Trim().ToUpper())
 														{
+															sequenceMatched = true;
 															break;
 														}
 													}
 												}
+											}
+											if (!sequenceMatched)
+											{
+												continue;
 											}
 											break;
 										default:
@@ -711,11 +727,18 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol.FabTrolAPI
 		{
 			Log.WriteLog(Enums.LogEventType.TRACE, "Dispose()");
 
-			// Clears the association on the shared worker, which other FabTrolWorker instances of
-			// the same version also use.
+			// Clears the association on the shared worker only when no other FabTrolWorker
+			// instance of the same version is still in use.
 			if (this.mFtWorker != null)
 			{
-				this.mFtWorker.ClearAssociation();
+				int useCount;
+				FabTrolWorker.WorkerUseCounts.TryGetValue(this.mFabTrolInstance.Version, out useCount);
+				useCount--;
+				FabTrolWorker.WorkerUseCounts[this.mFabTrolInstance.Version] = useCount;
+				if (useCount <= 0)
+				{
+					this.mFtWorker.ClearAssociation();
+				}
 			}
 
 			this.mFabTrolInstance = null;
