@@ -449,9 +449,16 @@ public string GetAllPartsForProject(int projectId)
 {
 	using (var dvPart = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.Parts]))
 	{
-		// The filter names the project column, which must be present on the viewed table for the
-		// expression to evaluate.
-		dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtProjectId}={projectId}";
+		// Parts have no project column, so the project is reached through the assembly instances,
+		// which carry both the project id and the assembly id.
+		var assemblyIds = "-1";
+		using (var dvAssemblyInstance = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.AssemblyInstances]))
+		{
+			dvAssemblyInstance.RowFilter = $"{FabrickPlugInTables.generic.FtProjectId}={projectId}";
+			foreach (DataRowView drv in dvAssemblyInstance)
+				assemblyIds += "," + drv[FabrickPlugInTables.generic.FtAssemblyId];
+		}
+		dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtAssemblyId} IN ({assemblyIds})";
 		var sReturnValue = FabTrolHelper.ToXml(dvPart.ToTable());
 		return sReturnValue;
 	}
@@ -559,9 +566,9 @@ public string GetMainPartForAssembly(int assemblyId)
 
 		using (var dvPart = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.Parts]))
 		{
-			// The second filter runs against Parts, so the main part column name must also exist
-			// in that table.
-			dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtMainPartId}={mainPartItemId}";
+			// The second filter runs against Parts, matching the main part id on the part id
+			// column.
+			dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtPartId}={mainPartItemId}";
 			var sReturnValue = FabTrolHelper.ToXml(dvPart.ToTable());
 			return sReturnValue;
 		}
