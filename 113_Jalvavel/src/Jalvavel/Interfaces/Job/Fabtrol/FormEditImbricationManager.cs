@@ -64,7 +64,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
             dgv.Columns.Add(colWorkstation);
 
             colMultiple = ElnoRa.SP_DataGridViewColumn.AddIntegerInputColumn("NB_MULTIPLE", "Multiple", false);
-            colMultiple.HeaderText = Traduction.TradWord("WS_CODE");
+            colMultiple.HeaderText = Traduction.TradWord("Multiple");
             colMultiple.ReadOnly = true;
             dgv.Columns.Add(colMultiple);
 
