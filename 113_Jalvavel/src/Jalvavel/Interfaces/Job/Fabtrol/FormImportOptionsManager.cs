@@ -260,9 +260,8 @@ namespace Jalvavel.Interfaces.Job.Fabtrol {
                 {
                     var t = new System.Collections.Generic.List<ProjectCorrespondence>(this.bs.ProjectCorrespondences);
 
-                    // The index comes from the current row, not from e.Row, so both must refer to
-                    // the same row for the right correspondence to be removed.
-                    t.RemoveAt(this.Form.dgvProjectName.CurrentRow.Index);
+                    // The index comes from the row being deleted, not from the current row.
+                    t.RemoveAt(e.Row.Index);
                     // The grid is detached before the list is replaced and rebound afterwards so
                     // it does not keep showing rows from the old list.
                     this.Form.dgvProjectName.DataSource = null;
