@@ -836,12 +836,14 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                                     }
 
                                     // With neither a group work station nor a single way, no
-                                    // nesting detail is created. The pieces of this key keep their
-                                    // previous NED_ID.
+                                    // nesting detail is created, and the pieces of this key go on
+                                    // no bar.
                                     if (wsId == -1 && waywsIdForSubAndNoMch == -1)
                                     {
                                         // Fabtrol set group to "" then add alam error
                                         this.bgwImport.AddLogMessage(new ElementImportException(element.Piece, "ErrorFabtrolGroupNotValid"));
+
+                                        organizeForNesting.RemoveAll(p => valideElementOrganizer[element].Any(x => ReferenceEquals(x, p)));
 
                                         // go for the next
                                         continue;
@@ -1128,8 +1130,6 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                 CurrentUser.ID = userId;
                 this._Database.Save();
             }
-            catch
-            { }
             finally
             {
                 CurrentUser.ID = currentUserId;
