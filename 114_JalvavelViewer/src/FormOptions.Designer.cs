@@ -247,7 +247,6 @@ namespace Jalvavel.Viewer {
             this.rdbScribingPU.BackColor = System.Drawing.Color.Transparent;
             this.rdbScribingPU.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.rdbScribingPU.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
-            this.rdbScribingPU.DataBindings.Add(new System.Windows.Forms.Binding("CheckValue", this.bsDstvOptions, "Scribing", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.rdbScribingPU.Location = new System.Drawing.Point(3, 3);
             this.rdbScribingPU.Name = "rdbScribingPU";
             this.rdbScribingPU.Size = new System.Drawing.Size(54, 22);
@@ -269,7 +268,6 @@ namespace Jalvavel.Viewer {
             this.rdbScribingKO.Checked = true;
             this.rdbScribingKO.CheckState = System.Windows.Forms.CheckState.Checked;
             this.rdbScribingKO.CheckValue = false;
-            this.rdbScribingKO.DataBindings.Add(new System.Windows.Forms.Binding("CheckValue", this.bsDstvOptions, "Scribing", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.rdbScribingKO.Location = new System.Drawing.Point(63, 3);
             this.rdbScribingKO.Name = "rdbScribingKO";
             this.rdbScribingKO.Size = new System.Drawing.Size(54, 22);
