@@ -121,9 +121,9 @@ namespace Jalvavel.Viewer
         {
             // Loading runs only while parts is null, so a second call does nothing and never
             // reloads. Dispose sets parts back to null, so a Load after Dispose would run again;
-            // fileInfo is also null by then, and Name would throw. If a loader throws, parts stays
-            // as an empty list, so later calls skip loading and the final 100 progress report is
-            // never raised.
+            // fileInfo is also null by then, and Name would throw. If a loader throws, parts is set
+            // back to null, so a later call loads again, and the final 100 progress report is
+            // not raised.
             if (parts == null)
             {
                 // A percentage of -1 tells listeners that loading has started but has no
@@ -136,7 +136,16 @@ namespace Jalvavel.Viewer
                 // soon as its reader is built, so after a failed conversion it can still point at
                 // the source file that was read.
                 cadFile = null;
-                List<Cam3D> files = Load3D(options);
+                List<Cam3D> files;
+                try
+                {
+                    files = Load3D(options);
+                }
+                catch
+                {
+                    parts = null;
+                    throw;
+                }
 
                 if (files != null)
                 {
@@ -225,11 +234,18 @@ namespace Jalvavel.Viewer
                 CCam cam = new CCam(this.filePath);
                 cadFile = cam;
                 // The CAM file is read and converted before CloseFile is called. If Read or the
-                // conversion throws, CloseFile is skipped.
-                cam.Read();
+                // conversion throws, CloseFile is still called.
+                List<Cam3D> files;
+                try
+                {
+                    cam.Read();
 
-                List<Cam3D> files = CamConverter.ToCam3DList(cam);
-                cam.CloseFile();
+                    files = CamConverter.ToCam3DList(cam);
+                }
+                finally
+                {
+                    cam.CloseFile();
+                }
 
                 // A null result from the converter is a failure. An empty list is accepted, and
                 // Load then collects no parts from it.
@@ -301,11 +317,17 @@ namespace Jalvavel.Viewer
                 Log.WriteLog(LogEventType.Information, Resources.File_Name, Resources.File_LoadIn3D);
 
                 CFnc file = new CFnc(filePath);
-                file.Read();
-                cadFile = file;
+                try
+                {
+                    file.Read();
+                    cadFile = file;
 
-                cam3Ds = FncConverter.ToCam3D(file);
-                file.CloseFile();
+                    cam3Ds = FncConverter.ToCam3D(file);
+                }
+                finally
+                {
+                    file.CloseFile();
+                }
 
                 // Unlike the CAM and DSTV loaders, FNC also treats an empty result list as a
                 // failure.

@@ -29,7 +29,7 @@ namespace Jalvavel.Viewer.Tests
         }
 
         // DWG is recognised but cannot be read; a type with no loader is refused. Either way the load is announced
-        // (-1) but never reported done (100), and the file then holds no parts.
+        // (-1) but never reported done (100), and the file is then still not loaded.
         [Theory]
         [InlineData(CadFileType.Dwg, typeof(NotImplementedException))]
         [InlineData(CadFileType.IFC, typeof(InvalidOperationException))]
@@ -43,7 +43,7 @@ namespace Jalvavel.Viewer.Tests
 
             Assert.Equal(1, started);
             Assert.Equal(0, finished);
-            Assert.Equal(0, file.Count);
+            Assert.Throws<InvalidOperationException>(() => file.Count);
         }
     }
 }
