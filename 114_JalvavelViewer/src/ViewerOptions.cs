@@ -499,8 +499,8 @@ namespace Jalvavel.Viewer
         }
 
         /// <summary>
-        /// Returns an independent instance built through the copy constructor. Only DstvOptions is
-        /// duplicated as an object; the other copied members are values or strings.
+        /// Returns an independent instance built through the copy constructor. DstvOptions and
+        /// DimensioningOptions are duplicated as objects; the other copied members are values or strings.
         /// </summary>
         public ViewerOptions Copy()
         {
@@ -514,6 +514,21 @@ namespace Jalvavel.Viewer
             // DstvOptions is copied into a new instance, so editing a copy does not change the
             // source's part-file import options.
             this.dstvOptions = new DstvOptions(viewerOptions.DstvOptions);
+            this.dimensioningOptions = new DimensioningOptions
+            {
+                ColorLinear = viewerOptions.DimensioningOptions.ColorLinear,
+                ColorAngular = viewerOptions.DimensioningOptions.ColorAngular,
+                ColorRadial = viewerOptions.DimensioningOptions.ColorRadial,
+                ColorLinearDark = viewerOptions.DimensioningOptions.ColorLinearDark,
+                ColorAngularDark = viewerOptions.DimensioningOptions.ColorAngularDark,
+                ColorRadialDark = viewerOptions.DimensioningOptions.ColorRadialDark,
+                DecimalLinear = viewerOptions.DimensioningOptions.DecimalLinear,
+                DecimalAngular = viewerOptions.DimensioningOptions.DecimalAngular,
+                DecimalRadial = viewerOptions.DimensioningOptions.DecimalRadial,
+                DisplayXyz = viewerOptions.DimensioningOptions.DisplayXyz,
+                DisplayLocationSnap = viewerOptions.DimensioningOptions.DisplayLocationSnap,
+                ShowPlanes = viewerOptions.DimensioningOptions.ShowPlanes
+            };
             this.graphicStyle2D = viewerOptions.GraphicStyle2D;
             this.graphicStyle3D = viewerOptions.GraphicStyle3D;
             this.keyServer = viewerOptions.keyServer;
