@@ -53,6 +53,11 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
 		private bool readOnly = false;
 
 		/// <summary>
+		/// Gestore threading dell'export in corso
+		/// </summary>
+		private IExportThreadingManager exportThreadingManager = null;
+
+		/// <summary>
 		/// Gets a value indicating whether the export has options.
 		/// </summary>
 		/// <value> <c>true</c> if the export has options; otherwise, <c>false</c>. </value>
@@ -127,6 +132,8 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
 			{
 				throw new VelviLor.ProtectException();
 			}
+
+			this.exportThreadingManager = exportThreading;
 
 			try
 			{
@@ -343,8 +350,9 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
 					}
 				}
 			}
-			catch
+			catch (Exception exc)
 			{
+				this.exportThreadingManager?.AddLogMessage(exc);
 			}
 		}
 
@@ -386,7 +394,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
 
 				dic.Add(new Tuple<string, string, string>(basePath, string.Empty, string.Empty), -1);
 
-				string projFolder = part.GetProject().Name.ReplaceInvalidFileChars(StrConst.Underscore);
+				string projFolder = part.GetProject()?.Name?.ReplaceInvalidFileChars(StrConst.Underscore);
 
 				if (this.options.OneFolderByProject)
 				{
@@ -597,7 +605,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Export
 						{
 							if (!string.IsNullOrEmpty(item.Key.Item2))
 							{
-								drawingPath += item.Key.Item2 + this.options.PrefixSeparator;
+								drawingPath += item.Key.Item2.ReplaceInvalidFileChars(StrConst.Underscore) + this.options.PrefixSeparator;
 							}
 						}
 					}
