@@ -869,7 +869,8 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
 
         private void btnUsiClear_Click(Object sender, EventArgs e)
         {
-            _currentPart.Faces = new List<DxfFace>();
+            if (!(_currentPart is null))
+                _currentPart.Faces = new List<DxfFace>();
             UpdateView(true);
         }
 
@@ -1195,7 +1196,7 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
                         var id = ids[i];
                         // Only the current part's references are shifted here, although entities
                         // are deleted from every part of the file.
-                        for (var j = 0; j < _currentPart.Faces.Count; j++)
+                        for (var j = 0; !(_currentPart is null) && j < _currentPart.Faces.Count; j++)
                         {
                             for (var k = 0; k < _currentPart.Faces[j].Toolings.Count; k++)
                             {
@@ -1275,6 +1276,8 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import
                 {
                     file = (Form.DxfTreeViewControl.sptvFiles.SelectedNode as FileNode);
                     _currentFile = file.CadFile as DxfFile;
+                    if (!(_currentPart is null))
+                        _currentPart.Nomenclature.PropertyChanged -= new PropertyChangedEventHandler(nomenclature_PropertyChanged);
                     _currentPart = null;
                     EnableTechnoButtons(false);
                 }
