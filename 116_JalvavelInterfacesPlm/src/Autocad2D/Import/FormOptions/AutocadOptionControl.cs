@@ -58,12 +58,12 @@ namespace Jalvavel.Interfaces.Plm.Autocad2D.Import.FormOptions
 		#region Methods
 
 		/// <summary>
-		/// Flags the NURBS field while its value is below 1, so 0.5 is flagged but 1 passes;
+		/// Flags the NURBS field while its value is not above 0, so 0 is flagged but 0.5 passes;
 		/// clearing the message once valid removes the icon.
 		/// </summary>
 		private void UIPaint_TexteBoxMesureNurbsLength_ValueChanged(object sender, EventArgs e)
 		{
-			if (tbNurbs.SP_Val < 1)
+			if (tbNurbs.SP_Val <= 0)
 			{
 				errorProvider.SetError(tbNurbs, "Longueur des splines approximées doit être > 0!");
 				return;
