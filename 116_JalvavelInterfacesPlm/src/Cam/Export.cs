@@ -202,6 +202,8 @@ namespace Jalvavel.Interfaces.Plm.Cam
                             if (File.Exists(tempFile) == false)
                             {
                                 exportThreading.AddLogMessage(new ApplicationException(Traduction.TradWord(Traductions.CANNOT_ACCESS_EXPORT_FILE)));
+                                camReader.CloseFile();
+                                camReader = null;
                                 return;
                             }
 
@@ -486,6 +488,14 @@ namespace Jalvavel.Interfaces.Plm.Cam
                                 // ecriture dans le dossier de destination
                                 var nomFichier = StringFunctions.ReplaceInvalidFileChars(val, "_");
                                 var fullName = Path.Combine(_exportPath, nomFichier + ".cn");
+                                if (deleteFile.ContainsKey(val) == false)
+                                {
+                                    if (File.Exists(fullName))
+                                    {
+                                        File.Delete(fullName);
+                                    }
+                                    deleteFile.Add(val, fullName);
+                                }
 
                                 camReader.Ecrire_Entite_In_File(fullName, !firstHead);
                                 if (firstHead)
