@@ -128,6 +128,7 @@ namespace Jalvavel.Interfaces.Plm.Cam
 						if (bgwImport.CancellationPending)
 						{
 							e.Cancel=true;
+							cam.CloseFile ();
 							return;
 						}
 						
