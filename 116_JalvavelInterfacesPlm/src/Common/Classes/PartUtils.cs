@@ -65,7 +65,7 @@ namespace Jalvavel.Interfaces.Plm.Common.Classes
 
             SymmetryType partSymmetry = SymmetryType.noSymmetry;
             // With no profile, only the item's symmetry counts. In that case, if both flags are
-            // set, the L check below dereferences currentProfile.
+            // set, a single rotate180 is used.
             if (currentProfile != null)
             {
                 // Section types with no case here, such as Mast, FSection and None, keep
@@ -147,7 +147,7 @@ namespace Jalvavel.Interfaces.Plm.Common.Classes
             if (applymirrory && applymirrorx)
             {
                 // L sections get rotate90 followed by rotate270 instead of a single rotate180.
-                if(currentProfile.Type != SectionType.L)
+                if(currentProfile == null || currentProfile.Type != SectionType.L)
                     part.AddRotation(RotationType.rotate180);
                 else
                 {
@@ -167,7 +167,7 @@ namespace Jalvavel.Interfaces.Plm.Common.Classes
             else if (applymirrorx)
             {
                 // Mirror in X alone adds a rotation but no offset.
-                part.AddRotation(RotationType.rotate135);
+                part.AddRotation(RotationType.rotate90);
             }
             // Nothing added above takes effect until this call.
             part.ApplyAllTransformations();
