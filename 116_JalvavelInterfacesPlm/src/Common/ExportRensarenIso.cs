@@ -463,7 +463,7 @@ namespace Jalvavel.Interfaces.Plm.Common
         /// <summary>
         /// This creates the target folder if needed and overwrites any existing file. The text is
         /// written as ASCII, so any non-ASCII character is written as '?'. Write failures are
-        /// swallowed, and the caller gets no signal.
+        /// logged, and the caller gets no signal.
         /// </summary>
         internal static void SaveToFile(string fileName, string value)
         {
@@ -479,8 +479,9 @@ namespace Jalvavel.Interfaces.Plm.Common
                     fileStream.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex, "Error saving " + fileName, "", false);
             }
         }
     }
