@@ -25,5 +25,17 @@ namespace Jalvavel.Interfaces.Plm.Common
     {
       return other != null && this.prfId == other.prfId && this.matId == other.matId && this.length == other.length;
     }
+
+    public override int GetHashCode()
+    {
+      unchecked
+      {
+        int hash = 17;
+        hash = hash * 31 + this.prfId;
+        hash = hash * 31 + this.matId;
+        hash = hash * 31 + (this.length == 0.0 ? 0 : this.length.GetHashCode());
+        return hash;
+      }
+    }
   }
 }
