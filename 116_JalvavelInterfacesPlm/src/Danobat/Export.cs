@@ -345,8 +345,8 @@ namespace Jalvavel.Interfaces.Plm.Danobat
         }
 
         /// <summary>
-        /// Exports one single part. Errors inside are swallowed, but a cancel in the setup dialog
-        /// is also caught here.
+        /// Exports one single part. Errors inside are logged, and a cancel in the setup dialog is
+        /// passed on to stop the run.
         /// </summary>
         private void CreateFile
         (
@@ -375,7 +375,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
                             if (!string.IsNullOrEmpty(part.GetProject().Name))
                             {
                                 StringFunctions.ReplaceInvalidFileChars(part.GetProject().Name, "_");
-                                StringFunctions.ReplaceInvalidFileChars(part.Name, "_");
+                                partFileName = StringFunctions.ReplaceInvalidFileChars(part.Name, "_");
 
                                 UnitConverter unitConverter = new UnitConverter();
                                 unitConverter.SP_Type = MeasurementType.Length;
@@ -385,11 +385,11 @@ namespace Jalvavel.Interfaces.Plm.Danobat
                                 machine = exportOptions.Machine;
                                 isBarNesting = false;
 
+                                FetchNestingData(null, part);
+
                                 ListPartToolings(part);
 
                                 LaunchManualSetup(exportOptions);
-
-                                FetchNestingData(null, part);
 
                                 FetchPartToolings(part);
 
@@ -409,7 +409,11 @@ namespace Jalvavel.Interfaces.Plm.Danobat
                     }
                 }
             }
-            catch { }
+            catch (UserCanceledOperationException) { throw; }
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex);
+            }
         }
 
         /// <summary>
@@ -482,7 +486,11 @@ namespace Jalvavel.Interfaces.Plm.Danobat
                     }
                 }
             }
-            catch { }
+            catch (UserCanceledOperationException) { throw; }
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex);
+            }
         }
 
         public void FetchNestingData(BarNesting barNesting, Part part = null)
@@ -950,7 +958,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
                     Directory.CreateDirectory(folder);
                 }
 
-                File.WriteAllText(Path.Combine(folder, refSheetFile + ""), string.Empty);
+                File.WriteAllText(Path.Combine(folder, (isBarNesting ? refSheetFile : partFileName) + ""), string.Empty);
                 directoryCheck = false;
             }
 
@@ -1024,9 +1032,13 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             // Duplicates are dropped and entries are ordered by numeric diameter. Non-numeric
             // entries, such as the empty strings added for markings, sort last through
             // double.MaxValue.
+            setup.Clear();
             setup.Add(setupTools1.Distinct().OrderBy(d => double.TryParse(d, out var val) ? val : double.MaxValue).ToList());
             setup.Add(setupTools2.Distinct().OrderBy(d => double.TryParse(d, out var val) ? val : double.MaxValue).ToList());
             setup.Add(setupTools3.Distinct().OrderBy(d => double.TryParse(d, out var val) ? val : double.MaxValue).ToList());
+            setupTools1.Clear();
+            setupTools2.Clear();
+            setupTools3.Clear();
 
             using (var formManualSetupManager = new FormManualSetupManager(exportOptions, setup))
             {
@@ -1094,12 +1106,14 @@ namespace Jalvavel.Interfaces.Plm.Danobat
                         }
                 }
 
+                isS = false;
+                isR = false;
+
                 switch (symType)
                 {
                     case SymmetryType.YAxisSymmetry:
-                        // These flags are toggled, not assigned. The result therefore depends on
-                        // the values left by earlier calls on this instance, and a second call
-                        // with the same symmetry setting reverses the first.
+                        // These flags are toggled from a cleared state, so each call sets them
+                        // from the symmetry setting alone.
                         isS = !isS;
                         break;
 
@@ -1151,8 +1165,8 @@ namespace Jalvavel.Interfaces.Plm.Danobat
 
         public void ExecuteUT4()
         {
-            // A second file is written only when isPass2 is already set. This method does not
-            // compute isPass2.
+            // A second file is written only when an operation is assigned to pass 2.
+            isPass2 = operationList.Any(o => o.Pass == 2);
             int passCount = isPass2 ? 2 : 1;
             mainFileName1 = fileName + (isPass2 ? "_P2" : "") + "" + fileExtension;
             mainFileName2 = fileName + "" + fileExtension;
@@ -1287,12 +1301,6 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             // sub-file writers read them.
             isPass2 = operationList.Any(o => o.Pass == 2);
 
-            isPass2H = operationList.Any(o => o.Pass == 2 && o.Plane == PartPlane.WebB);
-
-            isPass2I = operationList.Any(o => o.Pass == 2 && o.Plane == PartPlane.Flange1);
-
-            isPass2J = operationList.Any(o => o.Pass == 2 && o.Plane == PartPlane.WebBot);
-
             bool isLCut = exportOptions.NestingInformation.IsL && isS;
 
             List<ToolingType> holeOrMarking = new List<ToolingType>() { ToolingType.Hole, ToolingType.Marking };
@@ -1339,6 +1347,10 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             aPlanePass2 = operationList.Where(o => holeOrMarking.Contains(o.ToolingType) && aPlane.Contains(o.Plane) && o.Pass == 2).ToList();
             cPlanePass1 = operationList.Where(o => holeOrMarking.Contains(o.ToolingType) && cPlane.Contains(o.Plane) && o.Pass == 1).ToList();
             cPlanePass2 = operationList.Where(o => holeOrMarking.Contains(o.ToolingType) && cPlane.Contains(o.Plane) && o.Pass == 2).ToList();
+
+            isPass2H = aPlanePass2.Count > 0;
+            isPass2I = bPlanePass2.Count > 0;
+            isPass2J = cPlanePass2.Count > 0;
 
             breakOperations = operationList.Where(o => o.ToolingType == ToolingType.Break).ToList();
 
@@ -1691,6 +1703,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
                         }
 
                         if (reader != null)
+                        using (reader)
                         {
                             string line;
 
@@ -1844,7 +1857,6 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             }
 
             exportOptions.Setup = exportOptions.MountedTools1.ToList();
-            exportOptions.MountedTools2.Clear();
 
             using (var streamWriter = new StreamWriter(Path.Combine(folderMain, refSheetFile + ".end"), false, Encoding.GetEncoding(1252)))
             {
@@ -1893,6 +1905,7 @@ namespace Jalvavel.Interfaces.Plm.Danobat
 
             operationList.Clear();
             distinctToolings.Clear();
+            exportOptions.MountedTools2.Clear();
 
             // The per-plane lists are filled only by ExecuteT3CH, so they exist only for non-UT4
             // machines.
