@@ -234,8 +234,9 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             // Both passes are combined, so a tool counts as mounted if it sits in either pass.
             List<string> mounted = list1.ToList();
             mounted.AddRange(list2);
-            var correctMount = mounted.Count == options.ToolsCnt // genug Werkzeuge 
-                               && mounted.All(tools.Contains); //nur korrekte
+            // Empty slots are not tools, so only filled slots are counted and checked.
+            var correctMount = mounted.Count(t => !string.IsNullOrEmpty(t)) == options.ToolsCnt // genug Werkzeuge 
+                               && mounted.Where(t => !string.IsNullOrEmpty(t)).All(tools.Contains); //nur korrekte
 
             foreach (ListViewItem item in control.Items)
             {
