@@ -73,6 +73,10 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
         /// set.
         /// </summary>
         private Dictionary<String, List<ValvoNia.Cad.Dstv.Dstv>> projectDstvs = null;
+        /// <summary>
+        /// The threading manager of the current run, used to log errors raised while writing files.
+        /// </summary>
+        private IExportThreadingManager exportThreadingManager = null;
         #endregion [ Privées ]
         #endregion [ Var ]
 
@@ -119,6 +123,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
 
 			try
 			{
+				this.exportThreadingManager = exportThreading;
 				// The culture is cloned and the digit-group separator cleared so that numbers
 				// written into the DSTV files never contain thousands separators. For example,
 				// 12500.5 is written as "12500.5" and not "12 500.5". The thread's culture is put
@@ -646,6 +651,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                                     if (!dstvOptions.Export.File.OneFilePerProject)
                                     {
                                         Dictionary<string, List<string>> dispatchingData = null;
+                                        Dictionary<SiEntity, string> originalMarkTexts = new Dictionary<SiEntity, string>();
                                         if (dispatchingTable != null)
                                         {
                                             dispatchingData = new Dictionary<string, List<string>>();
@@ -764,6 +770,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                                                             {
                                                                 foreach (SiEntity item in dstvPart.MarkCollection)
                                                                 {
+                                                                    if (!originalMarkTexts.ContainsKey(item))
+                                                                    {
+                                                                        originalMarkTexts.Add(item, item.Lib);
+                                                                    }
+                                                                    item.Lib = originalMarkTexts[item];
                                                                     if (item.Lib.Contains($"${Fields.DRAWING}$"))
                                                                     {
                                                                         item.Lib = item.Lib.Replace($"${Fields.DRAWING}$", dstvPart.StEntity.Plan);
@@ -800,6 +811,10 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
             }
             catch(Exception ex)
             {
+                if (this.exportThreadingManager != null)
+                {
+                    this.exportThreadingManager.AddLogMessage(ex);
+                }
             }
             return;
         }
@@ -836,11 +851,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         if(dstvOptions.Export.BarHeader.Comment1 == DstvBarHeaderComment.CuttingWsName)
                         {
                             // CuttingWsName and CuttingWsDescription take the last workstation found for the bar.
-                            dstvBarNesting.BaEntity.Comment1 = wsNames.Last();
+                            dstvBarNesting.BaEntity.Comment1 = wsNames.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment1 == DstvBarHeaderComment.CuttingWsDescription)
                         {
-                            dstvBarNesting.BaEntity.Comment1 = wsDescriptions.Last();
+                            dstvBarNesting.BaEntity.Comment1 = wsDescriptions.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment1 == DstvBarHeaderComment.Custom3)
                         {
@@ -870,11 +885,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         }
                         if(dstvOptions.Export.BarHeader.Comment2 == DstvBarHeaderComment.CuttingWsName)
                         {
-                            dstvBarNesting.BaEntity.Comment2 = wsNames.Last();
+                            dstvBarNesting.BaEntity.Comment2 = wsNames.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment2 == DstvBarHeaderComment.CuttingWsDescription)
                         {
-                            dstvBarNesting.BaEntity.Comment2 = wsDescriptions.Last();
+                            dstvBarNesting.BaEntity.Comment2 = wsDescriptions.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment2 == DstvBarHeaderComment.Custom3)
                         {
@@ -899,11 +914,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         }
                         if(dstvOptions.Export.BarHeader.Comment3 == DstvBarHeaderComment.CuttingWsName)
                         {
-                            dstvBarNesting.BaEntity.Comment3 = wsNames.Last();
+                            dstvBarNesting.BaEntity.Comment3 = wsNames.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment3 == DstvBarHeaderComment.CuttingWsDescription)
                         {
-                            dstvBarNesting.BaEntity.Comment3 = wsDescriptions.Last();
+                            dstvBarNesting.BaEntity.Comment3 = wsDescriptions.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment3 == DstvBarHeaderComment.Custom3)
                         {
@@ -928,11 +943,11 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         }
                         if(dstvOptions.Export.BarHeader.Comment4 == DstvBarHeaderComment.CuttingWsName)
                         {
-                            dstvBarNesting.BaEntity.Comment4 = wsNames.Last();
+                            dstvBarNesting.BaEntity.Comment4 = wsNames.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment4 == DstvBarHeaderComment.CuttingWsDescription)
                         {
-                            dstvBarNesting.BaEntity.Comment4 = wsDescriptions.Last();
+                            dstvBarNesting.BaEntity.Comment4 = wsDescriptions.LastOrDefault() ?? string.Empty;
                         }
                         else if(dstvOptions.Export.BarHeader.Comment4 == DstvBarHeaderComment.Custom3)
                         {
@@ -969,6 +984,10 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
             }
             catch(Exception ex)
             {
+                if (this.exportThreadingManager != null)
+                {
+                    this.exportThreadingManager.AddLogMessage(ex);
+                }
             }
             return;
         }
@@ -1347,7 +1366,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
                         {
                             if (!string.IsNullOrEmpty(key.Item2))
                             {
-                                drawingNameModification += key.Item2 + dstvOptions.Export.File.PrefixSeparator;
+                                drawingNameModification += key.Item2.ReplaceInvalidFileChars("_") + dstvOptions.Export.File.PrefixSeparator;
                             }
                         }
                     }
