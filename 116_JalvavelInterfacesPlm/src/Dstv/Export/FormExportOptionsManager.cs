@@ -39,6 +39,9 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Export
             Form.autoMarkProfileOptions.Options = this.options.AutoMarkOptions;
             Form.nibblingOptionControl.Options = this.options.NibblingOptions;
             Form.tappingOptionControl.Options = this.options.Export.Toolings.TappingOptions;
+            Form.tiNibbling.Visible = this.options.Export.Toolings.Holes.Enabled;
+            Form.tiDrillings.Visible = this.options.Export.Toolings.Holes.Enabled;
+            Form.tiTapping.Visible = this.options.Export.Toolings.Holes.Enabled;
             Form.tsOptions.SelectedTab = Form.tiOptions;
         }
 
