@@ -94,8 +94,12 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
          InitializeComponent();
          // The panel's original background colours are kept so that turning transparency off can
          // restore them.
-         backColor1 = dxMainPanel.Style.BackColor1;
-         backColor2 = dxMainPanel.Style.BackColor2;
+         backColor1 = new ColorEx();
+         backColor1.Alpha = dxMainPanel.Style.BackColor1.Alpha;
+         backColor1.Color = dxMainPanel.Style.BackColor1.Color;
+         backColor2 = new ColorEx();
+         backColor2.Alpha = dxMainPanel.Style.BackColor2.Alpha;
+         backColor2.Color = dxMainPanel.Style.BackColor2.Color;
 
          // Handlers are hooked only at run time, so the enabling and extension fill never run
          // inside the designer.
