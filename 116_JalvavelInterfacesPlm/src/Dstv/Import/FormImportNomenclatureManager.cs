@@ -244,7 +244,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
 
             if (oLastRow.Cells[4].Value != null || oLastRow.Cells[5].Value != null)
             {
-                sTexte = oLastRow.Cells[4].Value.ToString();
+                sTexte = Convert.ToString(oLastRow.Cells[4].Value);
                 iPosition = Convert.ToInt32(oLastRow.Cells[5].Value);
             }
 
@@ -263,7 +263,7 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
 
             if (Form.dgvExclusions.Rows[(Form.dgvExclusions.Rows.Count - 1)].Cells[0].Value != null || Form.dgvExclusions.Rows[(Form.dgvExclusions.Rows.Count - 1)].Cells[1].Value != null)
             {
-                sTexte = Form.dgvExclusions.Rows[(Form.dgvExclusions.Rows.Count - 1)].Cells[0].Value.ToString();
+                sTexte = Convert.ToString(Form.dgvExclusions.Rows[(Form.dgvExclusions.Rows.Count - 1)].Cells[0].Value);
                 iPosition = Convert.ToInt32(Form.dgvExclusions.Rows[(Form.dgvExclusions.Rows.Count - 1)].Cells[1].Value);
             }
 
@@ -634,7 +634,8 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
 
                     // A total quantity of 0 means there is no total, so the entry's own quantity
                     // is shown instead.
-                    oPieceNode.Cells.Add(new Cell(oAffaire.QuantiteTotal == 0 ? oAffaire.Quantite.ToString() : (oAffaire.QuantiteTotal / _oNomenclatures.Find(l => l.Id == oAffaire.IdParent).Quantite).ToString()));
+                    Nomenclature oParentQuantite = _oNomenclatures.Find(l => l.Id == oAffaire.IdParent);
+                    oPieceNode.Cells.Add(new Cell(oAffaire.QuantiteTotal == 0 ? oAffaire.Quantite.ToString() : (oParentQuantite == null || oParentQuantite.Quantite == 0 ? oAffaire.QuantiteTotal.ToString() : (oAffaire.QuantiteTotal / oParentQuantite.Quantite).ToString())));
                     oPieceNode.Cells.Add(new Cell(oAffaire.Description));
                     // Profile and length from the file take priority; values from the NC file are
                     // only used as a fallback.
@@ -1227,13 +1228,12 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
                                     }
                                 }
 
-                                // When no unnamed assembly exists before the part, the last entry
-                                // is removed, a named assembly is appended, and the removed entry
-                                // is put back after it. This relies on the last entry being the
-                                // part that was found.
+                                // When no unnamed assembly exists before the part, the part is
+                                // removed, a named assembly is appended, and the part is put back
+                                // after it.
                                 if (oAssembly == null)
                                 {
-                                    _oNomenclatures.RemoveAt(_oNomenclatures.Count - 1);
+                                    _oNomenclatures.Remove(oPartAssSearch);
 
                                     AddType(Nomenclature.Types.Assemblage);
                                     oAssembly = _oNomenclatures[_oNomenclatures.Count - 1];
@@ -1319,6 +1319,12 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
                         // skipped either way.
                         if (vals.Length > 16)
                         {
+                            if (_iIdPlanCourant == 0)
+                            {
+                                if (_iIdAffaireCourant == 0) AddType(Nomenclature.Types.Affaire);
+                                AddType(Nomenclature.Types.Plan);
+                            }
+
                             AddType(Nomenclature.Types.Assemblage);
 
                             _oNomenclature.Nom = vals[2];
@@ -1792,9 +1798,9 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
         /// <returns></returns>
         private static bool DonneeOk(Donnees oDonnee, string sLine)
         {
-                // The length is checked only against Texte; the Alternate comparison can read past
-                // the end of the line when Alternate is longer than Texte.
-                return oDonnee.Texte is null || (sLine.Replace("\n", "").Replace("\r", "").Length >= oDonnee.Position - 1 + oDonnee.Texte.Length && (sLine.Substring(oDonnee.Position - 1, oDonnee.Texte.Length) == oDonnee.Texte || (string.IsNullOrWhiteSpace(oDonnee.Alternate) == false && sLine.Substring(oDonnee.Position - 1, oDonnee.Alternate.Length) == oDonnee.Alternate)));
+                // Each comparison is made only when the line is long enough for the text it
+                // compares.
+                return oDonnee.Texte is null || (sLine.Replace("\n", "").Replace("\r", "").Length >= oDonnee.Position - 1 + oDonnee.Texte.Length && (sLine.Substring(oDonnee.Position - 1, oDonnee.Texte.Length) == oDonnee.Texte || (string.IsNullOrWhiteSpace(oDonnee.Alternate) == false && sLine.Replace("\n", "").Replace("\r", "").Length >= oDonnee.Position - 1 + oDonnee.Alternate.Length && sLine.Substring(oDonnee.Position - 1, oDonnee.Alternate.Length) == oDonnee.Alternate)));
         }
 
         /// <summary>
