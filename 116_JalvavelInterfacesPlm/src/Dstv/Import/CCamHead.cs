@@ -39,6 +39,8 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
         Assembly_Treatment,
         Assembly_Material,
         Assembly_Painting,
+        Assembly_Notes_1,
+        Assembly_Notes_2,
         Assembly_Notes_3,
         Assembly_Length,
         Assembly_Width,

@@ -108,7 +108,8 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
           // this file and goes on to the next.
           if (dialogResult == DialogResult.OK)
           {
-            this.ImportNomenclature(e, result, str);
+            if (this.ImportNomenclature(e, result, str))
+              return;
             // The source file is deleted only after its parts were processed, even when some parts
             // were logged as errors.
             if (this.importOptions.DeleteImportedFiles)
@@ -158,9 +159,15 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
             else if (nomenclature.DstvFile != null)
             {
               ValvoNia.Cad.Dstv.DstvFile dstvFile = new ValvoNia.Cad.Dstv.DstvFile(nomenclature.DstvFile, this.importOptions.DstvOptions);
-              dstvFile.Read();
-              cams = dstvFile.ConvertToCam();
-              dstvFile.CloseFile();
+              try
+              {
+                dstvFile.Read();
+                cams = dstvFile.ConvertToCam();
+              }
+              finally
+              {
+                dstvFile.CloseFile();
+              }
             }
             else if (result.ErreurDessin)
             {
@@ -304,9 +311,9 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
                 if (result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Painting != null)
                   current.WriteHead(CCamHead.Assembly_Painting.ToString(), result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Painting);
                 if (result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt1 != null)
-                  current.WriteHead(CCamHead.Assembly_Type.ToString(), result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt1);
+                  current.WriteHead(CCamHead.Assembly_Notes_1.ToString(), result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt1);
                 if (result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt2 != null)
-                  current.WriteHead(CCamHead.Assembly_Encumbrance.ToString(), result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt2);
+                  current.WriteHead(CCamHead.Assembly_Notes_2.ToString(), result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt2);
                 if (result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt3 != null)
                   current.WriteHead(CCamHead.Assembly_Notes_3.ToString(), result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).Cmt3);
                 if (result.ListNomenclature.Find((Predicate<Nomenclature>) (l => l.Id == idAssemblage)).AssLen != null)
@@ -390,9 +397,10 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
           e.Cancel = true;
           return true;
         }
+        ValvoNia.Cad.Dstv.DstvFile dstvFile = (ValvoNia.Cad.Dstv.DstvFile) null;
         try
         {
-          ValvoNia.Cad.Dstv.DstvFile dstvFile = new ValvoNia.Cad.Dstv.DstvFile(this.filePath[index], this.importOptions.DstvOptions);
+          dstvFile = new ValvoNia.Cad.Dstv.DstvFile(this.filePath[index], this.importOptions.DstvOptions);
           dstvFile.Read();
           foreach (ValvoNia.Cad.Dstv.Dstv dstv in dstvFile.DstvCollection)
           {
@@ -436,14 +444,16 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
             }
             current.Ecrire_Entite_In_File(camFile, true);
           }
-          // The file is closed and deleted only when reading and conversion succeeded; a failure
-          // skips both and is logged.
+          // The file is deleted only when reading and conversion succeeded; a failure closes the
+          // file, skips the deletion and is logged.
           dstvFile.CloseFile();
+          dstvFile = (ValvoNia.Cad.Dstv.DstvFile) null;
           if (this.importOptions.DeleteImportedFiles)
             File.Delete(this.filePath[index]);
         }
         catch (Exception ex)
         {
+          dstvFile?.CloseFile();
           this.bgwImport.AddLogMessage(ex);
         }
         string fileName = Path.GetFileName(this.filePath[index]);
