@@ -147,6 +147,9 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
             // the user is only shown a message.
             if (ValvoNia.Cad.LocalSettings.GraphicOptions.Activate3DEngine)
             {
+                this.assemblies = null;
+                this.selectionId = -1;
+                this.mefId = -1;
                 if (this.exportOptions != null && parameters != null)
                 {
                     var exportParameters = parameters as ProjectExportParameters;
