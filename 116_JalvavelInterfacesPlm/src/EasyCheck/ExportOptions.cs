@@ -236,10 +236,11 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
         public void OnPropertyChanged(string propertyName)
         {
 
-            // Reads the field twice; a handler removed on another thread in between can leave it
-            // null when invoked.
-            if (this._PropertyChanged != null)
-                this._PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            // Reads the field once into a local, so a handler removed on another thread cannot
+            // leave it null when invoked.
+            PropertyChangedEventHandler handler = this._PropertyChanged;
+            if (handler != null)
+                handler(this, new PropertyChangedEventArgs(propertyName));
         }
 
         #endregion PropertyChanged
