@@ -21,6 +21,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
       Form.autoMarkProfileOptions.Options = _options.AutoMarkOptions;
       Form.elrarelProfilsExportOptions.Options = _options.Export.Profile;
       Form.elrarelSlotsOptionsControl.Options = _options.Export.Slots;
+      Form.FormClosed += FormExportOptionsManager_FormClosed;
     }
 
     /// <summary>
