@@ -93,7 +93,7 @@ namespace Jalvavel.Interfaces.Plm.Fnc.Import
 			// 
 			// cbPartName
 			// 
-			this.cbPartName.Name = "cbProjectName";
+			this.cbPartName.Name = "cbPartName";
 			this.cbPartName.Size = new System.Drawing.Size(121, 21);
 			this.cbPartName.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
 			this.cbPartName.TabIndex = 11;
