@@ -910,16 +910,19 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
                 string str = Garvefen.Xml.Project.Serialize(xml);
                 // A new HttpClient is created per request. The serialized project is sent as the
                 // PUT body, and the calls block until complete.
-                var client = new HttpClient();
+                using (var client = new HttpClient())
+                {
+                    Task<HttpResponseMessage> taskPut = client.PutAsync(request, new StringContent(str));
+                    Task.WaitAll(new Task[] { taskPut });
 
-                Task<HttpResponseMessage> taskPut = client.PutAsync(request, new StringContent(str));
-                Task.WaitAll(new Task[] { taskPut });
+                    using (HttpResponseMessage httpResponse = taskPut.Result)
+                    {
+                        Task<string> taskConversion = httpResponse.Content.ReadAsStringAsync();
+                        Task.WaitAll(new Task[] { taskConversion });
 
-                Task<string> taskConversion = taskPut.Result.Content.ReadAsStringAsync();
-                Task.WaitAll(new Task[] { taskConversion });
-
-               
-                return Garvefen.Xml.Result.Response.Deserialize(taskConversion.Result);
+                        return Garvefen.Xml.Result.Response.Deserialize(taskConversion.Result);
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -1356,8 +1359,9 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 
                             return solid;
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            Log.WriteLog(ex, "", "GetPartSolid3D", false);
                         }
                     }
                 }
