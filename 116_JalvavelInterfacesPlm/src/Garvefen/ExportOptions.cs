@@ -30,7 +30,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
         }
 
         public Boolean File
-        { get { return @file; } set { file = value; NotifyPropertyChanged("FileMode"); } }
+        { get { return @file; } set { file = value; NotifyPropertyChanged("File"); NotifyPropertyChanged("Web"); } }
         public Boolean Web
         {
             // Always the opposite of File and read-only; the URL box is only enabled in web mode.
