@@ -470,7 +470,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
 
               // One assembly item with an identity matrix is created per unit of the head "number"
               // value. A value of zero or one that cannot be parsed gives quantity 0 and no items,
-              // and ConvertWelds then fails on AssemblyItems[0].
+              // and ConvertWelds then adds no welds.
               for (int i = 0; i < quantity; i++)
               {
                 AssemblyItem assemblyItem = new AssemblyItem(i, assemblyDrawing.Id);
@@ -639,7 +639,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Import
 
             // Seams whose parts were not imported (no NC data, or an id not seen in
             // ConvertInternal) are skipped without a log entry.
-            if (this._PartItems.ContainsKey(mainPartId) && this._PartItems.ContainsKey(secondaryPartId))
+            if (this._PartItems.ContainsKey(mainPartId) && this._PartItems.ContainsKey(secondaryPartId) && assembly.AssemblyItems.Count > 0)
             {
               AssemblyWeld weld = new AssemblyWeld();
 
