@@ -20,13 +20,18 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 		}
 
 		// PRIVATE
-		private static XmlSerializerNamespaces ExportNameSpaces()
+		private static XmlSerializer machinesSerializer;
+		private static XmlSerializer transferSerializer;
+
+		private const String TransferNamespace = "http://www.win-con.com/machine-transfer";
+
+		private static XmlSerializerNamespaces ExportNameSpaces(String defaultNamespace = "")
 		{
 			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
 
-			// An empty prefix mapped to an empty namespace stops XmlSerializer from adding the
-			// default xsi and xsd declarations to the root element.
-			ns.Add(String.Empty, String.Empty);
+			// Mapping only the empty prefix stops XmlSerializer from adding the default xsi and
+			// xsd declarations to the root element.
+			ns.Add(String.Empty, defaultNamespace);
 
 			return ns;
 		}
@@ -94,16 +99,18 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 					// head, a machines wrapper with every part, then process, in that order.
 					if (!options.Web)
 					{
-						w.WriteStartElement("transfer");
+						w.WriteStartElement("transfer", TransferNamespace);
 
 						w.WriteAttributeString("xmlns", "http://www.win-con.com/machine-transfer");
 
-						XmlSerializer headSerializer = new XmlSerializer(typeof(Head));
+						// Head, parts and process are written in the transfer namespace, so they
+						// carry no prefix and no namespace declaration of their own.
+						XmlSerializer headSerializer = new XmlSerializer(typeof(Head), TransferNamespace);
 						// Dereferences the whole Sequence chain down to the beam; a null link
 						// throws and is caught below, leaving a partly written file.
-						headSerializer.Serialize(w, export.Sequence.Load.Batch.Nest.Beam.Head, ExportNameSpaces());
+						headSerializer.Serialize(w, export.Sequence.Load.Batch.Nest.Beam.Head, ExportNameSpaces(TransferNamespace));
 
-						XmlSerializer part = new XmlSerializer(typeof(Part));
+						XmlSerializer part = new XmlSerializer(typeof(Part), TransferNamespace);
 
 						w.WriteStartElement("machines");
 
@@ -112,14 +119,14 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 						{
 							foreach (Part extPart in export.Sequence.Load.Batch.Nest.Beam.Assembly)
 							{
-								part.Serialize(w, extPart, ExportNameSpaces());
+								part.Serialize(w, extPart, ExportNameSpaces(TransferNamespace));
 							}
 						}
 
 						w.WriteEndElement();
 
-						XmlSerializer process = new XmlSerializer(typeof(Process));
-						process.Serialize(w, export.Sequence.Load.Batch.Nest.Beam.Process, ExportNameSpaces());
+						XmlSerializer process = new XmlSerializer(typeof(Process), TransferNamespace);
+						process.Serialize(w, export.Sequence.Load.Batch.Nest.Beam.Process, ExportNameSpaces(TransferNamespace));
 
 						w.WriteEndElement();
 					}
@@ -136,8 +143,9 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 			}
 			catch (Exception e) 
 			{
-				// Errors are only logged, so callers cannot tell whether the file was written.
+				// Errors are logged and then passed on, so callers can tell the file was not written.
 				Log.WriteLog(e, String.Empty, "");
+				throw;
 			}
 		}
 
@@ -198,7 +206,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 						{
 							if (r.IsStartElement())
 							{
-								XmlSerializer x = new XmlSerializer(typeof(Beam), new XmlRootAttribute("machines"));
+								XmlSerializer x = machinesSerializer ?? (machinesSerializer = new XmlSerializer(typeof(Beam), new XmlRootAttribute("machines")));
 
 								// Deserialize consumes the whole machines element and leaves the
 								// reader on the next node; continue skips Read so that node is not
@@ -216,7 +224,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
 						{
 							if (r.IsStartElement())
 							{
-								XmlSerializer x = new XmlSerializer(typeof(Beam), new XmlRootAttribute("transfer"));
+								XmlSerializer x = transferSerializer ?? (transferSerializer = new XmlSerializer(typeof(Beam), new XmlRootAttribute("transfer")));
 
 								Beam beam = x.Deserialize(r) as Beam;
 
