@@ -55,7 +55,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((PartId * 397) ^ PartItemId);
         }
         #endregion
     }
