@@ -24,8 +24,8 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Xml.Result
 
 
         /// <summary>
-        /// Never returns null: empty input or a parse failure gives a Response whose Errors is
-        /// null.
+        /// Never returns null: empty input gives a Response whose Errors is null; a parse failure
+        /// gives a Response whose Errors holds the parse error message.
         /// </summary>
         public static Response Deserialize(string xml)
         {
@@ -51,6 +51,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen.Xml.Result
                 {
                     Console.WriteLine(ex);
                     file = new Response();
+                    file.Errors = ex.Message;
                 }
             }
 
