@@ -114,7 +114,7 @@ namespace Jalvavel.Interfaces.Plm.Ged
                     list.Add(Traduction.TradWord(Traduction.GetTradEnumKeyWord<FileNameElement>(current)));
                 }
                 bgwImport.AddLogMessage(string.Format("{0} -> {1}", Traduction.TradWord("space"), this.importOptions.Separator));
-                bgwImport.AddLogMessage(string.Format("{0} -> {1}", Traduction.TradWord("example"), string.Join("-", list.ToArray())));
+                bgwImport.AddLogMessage(string.Format("{0} -> {1}", Traduction.TradWord("example"), string.Join(this.importOptions.Separator, list.ToArray())));
                 // Keys hold the configured elements, and values are overwritten for every file. A
                 // duplicated element in FileNameElements makes Add throw and ends the whole
                 // import.
@@ -347,6 +347,10 @@ namespace Jalvavel.Interfaces.Plm.Ged
             catch (Exception exc)
             {
                 bgwImport.AddLogMessage(exc);
+                if (this.importResult != null)
+                {
+                    this.importResult.HasErrors = true;
+                }
                 bgwImport.ReportProgress(0);
             }
         }
