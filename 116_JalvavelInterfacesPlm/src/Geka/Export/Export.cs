@@ -286,8 +286,8 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 							{
 								// Picks the longest nibbling tool with the same diameter, within
 								// 0.0001, that still fits inside the slot. If none matches,
-								// FirstOrDefault gives null and the next line throws, which the
-								// empty catch swallows, so no file is written.
+								// FirstOrDefault gives null and the next line throws, which is
+								// passed on to Run, so no file is written.
 								var listTools = _opt.NibblingOptions.Tools.Where(t => Math.Abs(t.Diameter - slot.Diameter) < 0.0001 && t.Length <= slot.Length);
 								var tool = listTools.OrderByDescending(t => t.Length).FirstOrDefault();
 								neededToolsByAngle.Add(new Tool(tool.Diameter, tool.Length, slot.Angle, slot.Geometry, slot.Plane));
@@ -390,9 +390,8 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 							}
 							else
 							{
-								// Cancelling the dialog raises this exception, but the bare catch
-								// at the end of this method swallows it, so Run sees no
-								// cancellation from here.
+								// Cancelling the dialog raises this exception, which the catch
+								// at the end of this method passes on to Run.
 								throw new UserCanceledOperationException();
 							}
 						}
@@ -433,6 +432,11 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 							_yCode = "YP3.4";
 							origin = OriginType.Top;
 						}
+						else
+						{
+							_xCode = "XP3.1";
+							_yCode = "YP3.3";
+						}
 
 						_nesting.GetNesting().AddQuadrant(_opt.Quadrant);
 						var distinctToolingList = new NestingToolingData(_nesting, rotation, _opt.Quadrant, origin).NestingDistinctToolings;
@@ -463,9 +467,9 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 						// _sawThickness off all later positions. With thickness 3, a tooling that
 						// follows two such cuts moves back by 6. _cumulatedTrim is also added back
 						// to the length printed in the header.
+						_cumulatedTrim = 0;
 						if (_mach == Mach.GT && !_saw)
 						{
-							_cumulatedTrim = 0;
 							foreach (Usi usi in listUsi)
 							{
 								usi.OriginalX -= _cumulatedTrim;
@@ -522,9 +526,9 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 											{
 												int j;
 												// Stops at the first entry longer than the part.
-												// When the part equals the last Length, j runs past
-												// the end and the indexer throws.
-												for (j = 0; j < _opt.Unloading.Count && _opt.Unloading[j].Length <= currentDist; j++)
+												// When the part equals the last Length, the last
+												// entry is used.
+												for (j = 0; j < _opt.Unloading.Count - 1 && _opt.Unloading[j].Length <= currentDist; j++)
 												{
 												}
 												EcrireLigne(string.Format("WS 712 EX{0} X{1}", _opt.Unloading[j].ToolCode, v.X / _distance), true, false);
@@ -613,6 +617,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 			}
 			catch
 			{
+				throw;
 			}
 		}
 
@@ -1065,8 +1070,8 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
 		}
 
 		/// <summary>
-		/// Only straight holes are nibbled. The holes list is modified inside its own foreach, so a
-		/// successful nibble changes the collection being enumerated.
+		/// Only straight holes are nibbled. Holes builds a new list on each call, so a successful
+		/// nibble changes the part's toolings but not the list being enumerated.
 		/// </summary>
 		public static void NibHoles(NibblingOptions options, Part part)
 		{
