@@ -615,7 +615,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
             //
             this.tbLev3.Border.Class = "TextBoxBorder";
             this.tbLev3.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbLev3.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Pcode1", true));
+            this.tbLev3.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Lev3", true));
             this.tbLev3.DisabledBackColor = System.Drawing.Color.White;
             this.tbLev3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbLev3.FocusHighlightColor = System.Drawing.SystemColors.Window;
@@ -631,7 +631,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
             //
             this.tbLev4.Border.Class = "TextBoxBorder";
             this.tbLev4.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbLev4.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Ycode1", true));
+            this.tbLev4.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Lev4", true));
             this.tbLev4.DisabledBackColor = System.Drawing.Color.White;
             this.tbLev4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbLev4.FocusHighlightColor = System.Drawing.SystemColors.Window;
