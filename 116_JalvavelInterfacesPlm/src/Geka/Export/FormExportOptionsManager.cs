@@ -51,9 +51,11 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
             lColInt.HeaderText = Traduction.TradWord("Nb fois");
             lColInt.DataPropertyName = "Index";
             Form.spdgvDiskMark.Columns.Add(lColInt);
-            // The wheel table always starts from the default list and replaces whatever WheelItems
-            // the options held before.
-            _bradavanWheels = WheelItem.LoadDefaultWheelList();
+            // The wheel table starts from the WheelItems the options hold, or from the default list
+            // when they hold none.
+            _bradavanWheels = _ExportOptions.WheelItems as BindingList<WheelItem>;
+            if (_bradavanWheels == null || _bradavanWheels.Count == 0)
+                _bradavanWheels = WheelItem.LoadDefaultWheelList();
             _ExportOptions.WheelItems = _bradavanWheels;
             // The BindingList constructor wraps the given list rather than copying it, so the grid
             // and _bradavanWheels share the same list and the same WheelItem objects.
@@ -105,7 +107,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
             {
                 _bradavanWheels[e.RowIndex].Index = Convert.ToInt32(Form.spdgvDiskMark.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             }
-            // After each edit, WheelItems points at the default list itself, no longer at the
+            // After each edit, WheelItems points at _bradavanWheels itself, no longer at the
             // wrapper the grid is bound to.
             _ExportOptions.WheelItems = _bradavanWheels;
         }
