@@ -83,6 +83,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
             // Assumes punchingDevices holds at least eight entries, one per head, in row order.
             for (int t = 0; t < 8; t++)
             {
+                deviceName = "";
                 if (punchingDevices[t] != null)
                     if (punchingDevices[t].Name != null)
                         deviceName = punchingDevices[t].Name;
@@ -92,7 +93,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
                 MatrixDiameter[t].Add(deviceName);
                 // A head whose level matches neither side name gets only its device name and no
                 // tool choices.
-                if (punchingDevices[t].Level == SideAlefFB)
+                if (punchingDevices[t] != null && punchingDevices[t].Level == SideAlefFB)
                 {
                     foreach (var tool in tools)
                     {
@@ -104,7 +105,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
                     }
                 }
                 else
-                    if (punchingDevices[t].Level == SideBet_FB)
+                    if (punchingDevices[t] != null && punchingDevices[t].Level == SideBet_FB)
                 {
                     foreach (var tool in tools)
                     {
@@ -124,13 +125,13 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
                         case 0:
                             // These label texts must equal the side strings used in lvDiameters.
                             // RefreshColorListView matches rows by comparing the two texts.
-                            if (punchingDevices[row - 1].Level == SideBet_FB) //SideBet
+                            if (punchingDevices[row - 1] != null && punchingDevices[row - 1].Level == SideBet_FB) //SideBet
                                 Form.tlpSetup.GetControlFromPosition(col, row).Text = "Testa"; //Testa
                             else
                                 Form.tlpSetup.GetControlFromPosition(col, row).Text = "Piede"; //Piede
                             break;
                         case 1:
-                            Form.tlpSetup.GetControlFromPosition(col, row).Text = punchingDevices[row - 1].GCode;
+                            Form.tlpSetup.GetControlFromPosition(col, row).Text = punchingDevices[row - 1] != null ? punchingDevices[row - 1].GCode : "";
                             break;
                     }
 
@@ -242,7 +243,11 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
                         }
                 }
                 if (!validValue)
+                {
                     inputD8 = false;
+                    li.SubItems[0].BackColor = Color.Red;
+                    li.SubItems[1].BackColor = Color.Red;
+                }
                 else
                 {
                     li.SubItems[0].BackColor = Color.LimeGreen;
