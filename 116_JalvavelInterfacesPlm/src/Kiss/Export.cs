@@ -131,7 +131,8 @@ namespace Jalvavel.Interfaces.Plm.Kiss
                 {
                     // The folder path is joined by plain concatenation, so it must already end
                     // with a separator.
-                    StreamWriter sw = new StreamWriter(fileFullPath + ValvoNia.Base.Tools.StringFunctions.ReplaceInvalidFileChars(i) + ".ke");
+                    using (StreamWriter sw = new StreamWriter(fileFullPath + ValvoNia.Base.Tools.StringFunctions.ReplaceInvalidFileChars(i) + ".ke"))
+                    {
                     bool first = false;
                     // The CAM file is closed and reopened for each group so every group rescans
                     // from the first entity.
@@ -161,11 +162,11 @@ namespace Jalvavel.Interfaces.Plm.Kiss
 
                             int j = 0;
                             string blockName = cCam.ReadHead("BLOCK_NUMBER");
-                            // An entity without a block number ends the whole export; the current
-                            // writer is left unclosed and later groups are skipped.
+                            // An entity without a block number gets no operation line; the rest
+                            // of the group and later groups are still written.
                             if (string.IsNullOrEmpty(blockName))
                             {
-                                return;
+                                continue;
                             }
 
                             // Extraire la partie alphabétique et numérique
@@ -242,6 +243,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss
                         }
                     }
                     sw.Close();
+                    }
                 }
                 
                 cCam.CloseFile();
