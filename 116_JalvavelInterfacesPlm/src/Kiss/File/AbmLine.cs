@@ -40,11 +40,11 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
                 File.SetInvalidFile(LineId, Resources.CodeDontMatchFormat, Code);
 
             // Redéfinition de la liste des abms
-            if (File.Identification.VersionEnum == FileVersion.V10)
+            if (File.Identification?.VersionEnum == FileVersion.V10)
             {
                 // In version 1.0 the material line is matched to the last of the sequence lines
-                // returned by GetNextLines, while version 1.1 uses the previous lines instead.
-                List<IKissFileLine> sLines = File.GetNextLines(FileLineId.S);
+                // returned by GetPreviousLines, as in version 1.1.
+                List<IKissFileLine> sLines = File.GetPreviousLines(FileLineId.S);
                 if (sLines == null || sLines.Count == 0)
                     File.SetInvalidFile(LineId, Resources.AbmWithoutSequence);
                 else
@@ -62,7 +62,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
                 }
             }
             // Redéfinition de la liste des abms, dans les versions 1.1 ...
-            else if (File.Identification.VersionEnum == FileVersion.V11)
+            else if (File.Identification?.VersionEnum == FileVersion.V11)
             {
                 // On les ajoute à la liste des AbmS
                 List<IKissFileLine> sLines = File.GetPreviousLines(FileLineId.S);
