@@ -385,7 +385,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
 				// drawing.
 				if (!found)
 				{
-					if (File.Identification.VersionEnum == FileVersion.V11)
+					if (File.Identification?.VersionEnum == FileVersion.V11)
 						File.SetInvalidFile(LineId, "D Fault-012 drawing number does not correspond to an existing drawing", null);
 
 					var l = new DrawingLine(File, string.Empty);
@@ -439,7 +439,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
 
 				if (!found)
 				{
-					if (File.Identification.VersionEnum == FileVersion.V11)
+					if (File.Identification?.VersionEnum == FileVersion.V11)
 						File.SetInvalidFile(LineId, "D Fault-012 assembly mark does not correspond to an existing assembly", null);
 
 					var l = new AssemblyLine(File, string.Empty);
