@@ -196,7 +196,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
 
             #region toollingdate
             
-            if (this.Date?.Length > 8)
+            if (this.Date?.Replace("/", string.Empty).Length > 8)
             {
                 File.SetInvalidFile(LineId, "Attribute Tooling Date exceeds max length (8 chars)", Date);
             }
