@@ -254,7 +254,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
             #endregion
 
             #region created_date
-            if (this.CreatedDate?.Length > 8)
+            if (this.CreatedDate?.Replace("/", string.Empty).Length > 8)
             {
                 File.SetInvalidFile(LineId, "Attribute FileCreatedDate exceeds max length (8 chars)", CreatedDate);
             }
@@ -308,9 +308,12 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
             {
                 if (!string.IsNullOrEmpty(CreatedTime))
                 {
-                    // TimeSpan.Parse reads the colon-separated form hh:mm:ss as a time of day. A
-                    // bare run of digits is read as a whole number of days instead.
-                    CreatedTimeSpan = TimeSpan.Parse(CreatedTime, CultureInfo.InvariantCulture);
+                    // Six digits are read as hhmmss. Otherwise TimeSpan.Parse reads the
+                    // colon-separated form hh:mm:ss as a time of day.
+                    TimeSpan createdTimeSpan;
+                    CreatedTimeSpan = TimeSpan.TryParseExact(CreatedTime, "hhmmss", CultureInfo.InvariantCulture, out createdTimeSpan)
+                        ? createdTimeSpan
+                        : TimeSpan.Parse(CreatedTime, CultureInfo.InvariantCulture);
                 }
             }
             catch (Exception ex)
@@ -325,6 +328,10 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
                     // MetricBool is true only for "M" in either case. Any other non-empty value,
                     // "I" included, yields false. An empty value leaves MetricBool at false.
                     MetricBool = Metric.ToUpper() == "M";
+                    if (!MetricBool && Metric.ToUpper() != "I")
+                    {
+                        File.SetInvalidFile(LineId, "Attribute Metric is not 'M' or 'I'", Metric);
+                    }
                 }
             }
             catch (Exception ex)
