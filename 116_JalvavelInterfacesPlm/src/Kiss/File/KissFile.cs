@@ -87,6 +87,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
                     var line = KissFileLine.CreateFrom(this, fileln);
                     if (line != null)
                     {
+                        this.SetCurrent(this.lines.Count);
                         // These checks run before the line is added, so Identification and Lines
                         // only reflect earlier lines. No identification yet but Lines not empty
                         // means the identification line is not the first line.
@@ -157,6 +158,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
                 }
                 sr.Close();
             }
+            this.SetCurrent(-1);
 
             if (this.lines.Count == 0)
                 SetInvalidFile(FileLineId.KISS, ih.ffq(11185));
