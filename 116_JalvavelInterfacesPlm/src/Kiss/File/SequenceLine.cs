@@ -122,7 +122,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
             // whose Mark equals the AssemblyMark of the last preceding D line.
             if (assemblyLines != null && assemblyLines.Count > 0)
             {
-                if (File.Identification.VersionEnum == FileVersion.V11)
+                if (File.Identification?.VersionEnum == FileVersion.V11)
                 {
                     AssemblyLine assemblyLine = assemblyLines[assemblyLines.Count - 1] as AssemblyLine;
                     if (assemblyLine.Sequences?.Count > 0)
@@ -142,7 +142,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
                     assemblyLine.Sequences.Add(this);
                     this.Assemblies.Add(assemblyLine);
                 }
-                else if (File.Identification.VersionEnum == FileVersion.V10)
+                else if (File.Identification?.VersionEnum == FileVersion.V10)
                 {
                     if (File.Assemblies?.Count > 0)
                     {
@@ -157,7 +157,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
             {
                 // Without a preceding M line only V11 treats the sequence as a fault; in V10 it
                 // stays unlinked.
-                if (File.Identification.VersionEnum == FileVersion.V11)
+                if (File.Identification?.VersionEnum == FileVersion.V11)
                     File.SetInvalidFile(this.LineId, "Sequence line without previous Assembly(M) line.");
             }
 
