@@ -340,8 +340,11 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                             {
                                 bgwImport.AddLogMessage(log);
                             }
-                        if (MessageBox.Show(Traduction.TradWord("Le fichier XML que vous vez charger semble incomplet ou erroné.") + Environment.NewLine + Traduction.TradWord("Voulez vous continuer quand meme l'importation?"), "Fichier XML invalide", SP_Message_Image.Warning, MessageBoxButtons.YesNo) == DialogResult.Yes)
-                            isValid = true;
+                        bgwImport.InvokMethod(new MethodInvoker(delegate
+                        {
+                            if (MessageBox.Show(Traduction.TradWord("Le fichier XML que vous vez charger semble incomplet ou erroné.") + Environment.NewLine + Traduction.TradWord("Voulez vous continuer quand meme l'importation?"), "Fichier XML invalide", SP_Message_Image.Warning, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                isValid = true;
+                        }));
                     }
 
                     // Declining the prompt cancels the whole import, including any files not yet
@@ -460,7 +463,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
 
                                                     if (string.IsNullOrEmpty(dstvFile) == false)
                                                         if (System.IO.File.Exists(dstvFile))
-                                                            cam = createFromDstv(dstvFile);
+                                                            cam = createFromDstv(dstvFile) ?? cam;
                                                 }
                                                 else if (noCamFile.Contains(partName) == false)
                                                     noCamFile.Add(partName);
@@ -748,7 +751,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                         var itemsNum = part.QuantityValue / ass.QuantityValue;
                                                         if (importOptions.UseSequencesForDrawings == true)
                                                             if (partSequence != null)
-                                                                itemsNum = part.QuantityValue / partSequence.QuantityValue;
+                                                                itemsNum = part.QuantityValue / (partSequence.QuantityValue > 0 ? partSequence.QuantityValue : 1);
                                                         cam.WriteHead(CamDataName.NUMBER_OF_PIECE, itemsNum.ToString());
                                                     }
                                                     else
@@ -1258,11 +1261,15 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
                                                 // that has no parts missing their NC file, so those
                                                 // parts are left out of the import.
                                                 System.IO.File.Delete(tmpCamFilePath);
-                                                System.IO.File.Move(tmpCamFilePath2, tmpCamFilePath);
+                                                if (System.IO.File.Exists(tmpCamFilePath2))
+                                                    System.IO.File.Move(tmpCamFilePath2, tmpCamFilePath);
                                             }
                                         }));
                                     }
                         }
+                        // The second file is brought level with the first before the next XML file.
+                        if (System.IO.File.Exists(tmpCamFilePath))
+                            System.IO.File.Copy(tmpCamFilePath, tmpCamFilePath2, true);
                         // Only files that were processed are kept for the blueprint pass. A file
                         // that threw an exception is logged and not added.
                         listKissFile.Add(new Tuple<KissFile, string>(kissFile, filePath[it]));
@@ -1321,7 +1328,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
 
         /// <summary>
         /// Returns the first part converted from the file, or null when there is none, in which
-        /// case the caller is left with a null record. An unknown profile is marked as an unknown
+        /// case the caller keeps its own record. An unknown profile is marked as an unknown
         /// product.
         /// </summary>
         private CCam createFromDstv(string dstvFile)
@@ -1329,6 +1336,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
             var file = new DstvFile(dstvFile, importOptions.Dstv.DstvOptions);
             file.Read();
             var cams = file.ConvertToCam();
+            file.CloseFile();
             if (cams != null && cams.Count > 0)
             {
                 var cam = cams[0];
