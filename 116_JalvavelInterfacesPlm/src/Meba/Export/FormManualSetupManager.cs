@@ -41,6 +41,7 @@ namespace Jalvavel.Interfaces.Plm.Meba.Export
                     // Only positive diameters are listed and colored; the list holds raw values
                     // while the combos show converted text.
                     var lvi = new ListViewItem(dia.ToString());
+                    lvi.Tag = dia;
                     Form.lvDiameters.Items.Add(lvi);
                     lvi.SubItems[0].ForeColor = System.Drawing.Color.Black;
                     lvi.SubItems[0].BackColor = System.Drawing.Color.White;
@@ -64,6 +65,9 @@ namespace Jalvavel.Interfaces.Plm.Meba.Export
                     Form.spComboBoxT2.SelectedValue = manualSetup.DiameterT2;
                     Form.spComboBoxT3.SelectedValue = manualSetup.DiameterT3;
                     Form.spComboBoxT4.SelectedValue = manualSetup.DiameterT4;
+                    if (Form.spComboBoxT2.SelectedItem == null) Form.spComboBoxT2.SelectedItem = dtsT2[0];
+                    if (Form.spComboBoxT3.SelectedItem == null) Form.spComboBoxT3.SelectedItem = dtsT3[0];
+                    if (Form.spComboBoxT4.SelectedItem == null) Form.spComboBoxT4.SelectedItem = dtsT4[0];
                     Form.lblTool2.Text = manualSetup.DiameterT2.ToString();
                     Form.lblTool3.Text = manualSetup.DiameterT3.ToString();
                     Form.lblTool4.Text = manualSetup.DiameterT4.ToString();
@@ -105,9 +109,9 @@ namespace Jalvavel.Interfaces.Plm.Meba.Export
             foreach (System.Windows.Forms.ListViewItem lvi in Form.lvDiameters.Items)
             {
                 seuleDiameterSelectionne = false;
-                // The list text comes from dia.ToString() in the constructor, so parsing it back
-                // yields the same double used for comparison with the combo values.
-                displaydia = double.Parse(lvi.SubItems[0].Text);
+                // The list item carries the raw diameter in Tag, set in the constructor, so it is
+                // the same double used for comparison with the combo values.
+                displaydia = (double)lvi.Tag;
 
                 // A diameter shown in the list is green when any tool currently holds it, whatever
                 // the other tools hold.
