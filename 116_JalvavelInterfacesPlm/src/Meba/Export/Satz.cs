@@ -77,12 +77,11 @@ public class Satz
                     GraphicType = "Y";
                     break;
                 case 2:
-                    // Two breaks count as L when either their web angles or their flange angles
-                    // match, whichever plane is cut. Otherwise they give G.
-                    GraphicType = _breakValues[0].WebAngle == _breakValues[1].WebAngle ||
-                                  _breakValues[0].FlangeAngle == _breakValues[1].FlangeAngle
-                        ? "L"
-                        : "G";
+                    // Two breaks count as L when their angles in the cut plane match: web angles
+                    // for a Web cut, flange angles otherwise. Otherwise they give G.
+                    GraphicType = _cutPlane == PartPlane.Web
+                        ? (_breakValues[0].WebAngle == _breakValues[1].WebAngle ? "L" : "G")
+                        : (_breakValues[0].FlangeAngle == _breakValues[1].FlangeAngle ? "L" : "G");
                     break;
             }
         }
@@ -416,7 +415,7 @@ public class Satz
         var tanTheta1 = 0.0;
         var tanTheta2 = 0.0;
         // The macro slope values are only needed for Y and P. For the other codes they stay at 0.
-        if (graphicType == "Y" || graphicType == "P")
+        if ((graphicType == "Y" || graphicType == "P") && _macroValues.Count > 0)
         {
             zST1 = Math.Tan(Math.Abs(alpha1) * (Math.PI / 180)) * height;
 
@@ -431,8 +430,6 @@ public class Satz
             tanTheta1 = schk1 / ck1;
             tanTheta2 = ck2 / schk2;
         }
-
-        var currentToolings = part.GetToolings();
 
         switch (graphicType)
         {
@@ -553,13 +550,13 @@ public class Satz
 
                 // When both breaks are Left, the second test overrides the first. Then StartAngle
                 // takes alpha2 and EndAngle takes alpha1.
-                if (currentToolings.Breaks[0].Side == PartBreakSide.Left)
+                if (_breakValues[0].Side == PartBreakSide.Left)
                 {
                     StartAngle = alpha1;
                     EndAngle = alpha2;
                 }
 
-                if (currentToolings.Breaks[1].Side == PartBreakSide.Left)
+                if (_breakValues[1].Side == PartBreakSide.Left)
                 {
                     StartAngle = alpha2;
                     EndAngle = alpha1;
@@ -633,7 +630,7 @@ public class Satz
                         EndAngle = Math.Atan(tanTheta1) * (180 / Math.PI);
                     }
 
-                    if (currentToolings.Breaks[0].Side == PartBreakSide.Right)
+                    if (_breakValues[0].Side == PartBreakSide.Right)
                     {
                         StartAngle = Math.Atan(tanTheta1) * (180 / Math.PI);
                         EndAngle = alpha1;
@@ -742,13 +739,12 @@ public class Satz
             }
         }
 
-        // This dereferences profile, so a part that has no profile must not end up with both flags
-        // set.
+        // A part that has no profile is treated like a non-L type when both flags are set.
         if (rotationX && rotationY)
         {
             // An L profile turned about both axes gets A090 followed by C1800 instead of the
             // single C1180 used for the other types. The order of the two calls is kept.
-            if (profile.Type != SectionType.L)
+            if (profile == null || profile.Type != SectionType.L)
             {
                 part.AddRotation(RotationType.C1180);
             }
