@@ -215,7 +215,16 @@ namespace Jalvavel.Interfaces.Plm.NestDorrevik_Import
                 }
                 else
                 {
-                    // The form is returned without being disposed on this path.
+                    // The form is disposed before returning on this path.
+                    if (bgwForm != null)
+                    {
+                        bgwForm.InvokMethod(() => formStorageStrict.Dispose());
+                    }
+                    else
+                    {
+                        formStorageStrict.Dispose();
+                    }
+
                     return false;
                 }
 
