@@ -17,8 +17,6 @@ namespace Jalvavel.Interfaces.Plm.NestDorrevik_Import
 {
     public class FormStorageStrictManager : FormManager<FormStorageStrict>
     {
-        private const string DependencyColumn = "DEPENDENCY_COLUMN";
-
         Storage_Strict_Table strictTable;
         Storage_Table storageTable;
         Location_Table locationTable;
@@ -217,7 +215,7 @@ namespace Jalvavel.Interfaces.Plm.NestDorrevik_Import
             this.db.Add(this.storageTable);
             this.db.Add(this.locationTable);
             this.db.Add(this.strictTable);
-            this.db.AddDependency(this.locationTable, new string[] { DependencyColumn }, this.storageTable, new string[] { DependencyColumn }, "");
+            this.db.AddDependency(this.locationTable, new string[] { "PARENT_LOC_NAM" }, this.storageTable, new string[] { "STR_NAM" }, "");
         }
 
         /// <summary>
