@@ -199,13 +199,13 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                     {
                         // A material that is missing or not found in the table only adds a
                         // warning.
-                        strmsg = strmsg + "-" + ValvoNia.Base.Traduction.TradWord(ih.ffq(58470)) + ih.ffq(58460); showMsgError = false;
+                        strmsg = strmsg + "-" + ValvoNia.Base.Traduction.TradWord(ih.ffq(58470)) + ih.ffq(58460);
                     }
                     else
                     {
                         if (materialTable.FindName(material.Name) == null)
                         {
-                            strmsg = strmsg + "-" + ValvoNia.Base.Traduction.TradWord(ih.ffq(58470)) + ih.ffq(58460); showMsgError = false;
+                            strmsg = strmsg + "-" + ValvoNia.Base.Traduction.TradWord(ih.ffq(58470)) + ih.ffq(58460);
                         }
                     }
 
@@ -216,7 +216,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                     {
                         if (treatmentTable.FindName(treatment.Name) == null)
                         {
-                            strmsg = strmsg + "-" + ValvoNia.Base.Traduction.TradWord(ih.ffq(58369)) + ih.ffq(58460); showMsgError = false;
+                            strmsg = strmsg + "-" + ValvoNia.Base.Traduction.TradWord(ih.ffq(58369)) + ih.ffq(58460);
                         }
                     }
 
