@@ -905,7 +905,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
                     Profile profile2 = target.GetProfile();
                     // The imported profile keeps the bill's profile name so that it can be found
                     // by name in the target's profile list.
-                    if (profile2?.Name != null)
+                    if (profile != null && profile2?.Name != null)
                     {
                         profile.Name = profile2.Name;
                     }
@@ -1016,7 +1016,7 @@ namespace Jalvavel.Interfaces.Plm.Nomenclature.Import
 
         private bool SelectMatchingResult(StepPart stepPart, Profile profile)
         {
-            if (profileTable != null)
+            if (profileTable != null && profile != null)
             {
                 Profile_Row profile_Row = profileTable.FindName(profile.Name);
                 // The analysis results are cleaned up using the bill's profile name before a
