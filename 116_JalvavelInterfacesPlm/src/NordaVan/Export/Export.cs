@@ -54,6 +54,8 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
 
     private bool _isReadOnly;
 
+    private IExportThreadingManager _exportThreading;
+
     #endregion
 
     #region Properties
@@ -125,6 +127,7 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
         string exportName = linkData.Name;
 
         _DefaultExportFolderPath = exportFolderPath;
+        _exportThreading = exportThreading;
 
         #region ProjectExportParameters to get parts for all boms
 
@@ -316,8 +319,8 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
     /// <summary>
     /// Writes one text cutting list per optimized bar, named &lt;cutting
     /// sheet&gt;_&lt;order&gt;.txt with both numbers zero-padded to ten digits, for example
-    /// 0000000042_0000000007.txt. Any failure inside the body is swallowed, so one bad bar does not
-    /// stop the others.
+    /// 0000000042_0000000007.txt. Any failure inside the body is logged and not rethrown, so one bad
+    /// bar does not stop the others.
     /// </summary>
     private void createCamBars(NestBar_Row barRow, string workFolderPath, string projectName, string cuttingSheet, List<string> wsNames, List<string> wsDescriptions)
     {
@@ -401,14 +404,16 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
           }
         }
       }
-      catch
+      catch (Exception exception)
       {
+        if (_exportThreading != null) _exportThreading.AddLogMessage(exception);
       }
     }
 
     /// <summary>
     /// Writes the CNC program for one single part with the machine type chosen in the options.
-    /// Exceptions are swallowed, so a failing part is skipped silently.
+    /// Exceptions are logged and not rethrown, so a failing part is skipped. A cancelled setup
+    /// dialog is not logged.
     /// </summary>
     private void createCam3D(Cam3DPartRowManager partRow, string workFolderPath, DataTable dispatchingData)
     {
@@ -453,8 +458,9 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
           }
         }
       }
-      catch
+      catch (Exception exception)
       {
+        if (_exportThreading != null && !(exception is UserCanceledOperationException)) _exportThreading.AddLogMessage(exception);
       }
     }
     #endregion
