@@ -62,8 +62,9 @@ namespace  Jalvavel.Interfaces.Plm.NordaVan.Export
                     tools3.Add(new DiameterItem(diametre));
                     tools4.Add(new DiameterItem(diametre));
                     // The item text is the raw double, not the unit-formatted text. Verification
-                    // parses it back with double.Parse, so both steps must keep the same format.
+                    // reads the diameter back from Tag, not from the text.
                     ListViewItem item = new ListViewItem(diametre.ToString());
+                    item.Tag = diametre;
 
                     Form.lvDiameters.Items.Add(item);
                     item.SubItems[0].ForeColor = System.Drawing.Color.Black;
@@ -90,6 +91,9 @@ namespace  Jalvavel.Interfaces.Plm.NordaVan.Export
                 Form.spComboBoxT2.SelectedValue = manualSetup.DiameterT2;
                 Form.spComboBoxT3.SelectedValue = manualSetup.DiameterT3;
                 Form.spComboBoxT4.SelectedValue = manualSetup.DiameterT4;
+                if (Form.spComboBoxT2.SelectedItem == null) Form.spComboBoxT2.SelectedItem = tools2[0];
+                if (Form.spComboBoxT3.SelectedItem == null) Form.spComboBoxT3.SelectedItem = tools3[0];
+                if (Form.spComboBoxT4.SelectedItem == null) Form.spComboBoxT4.SelectedItem = tools4[0];
 
                 Form.lblTool2.Text = manualSetup.DiameterT2.ToString();
                 Form.lblTool3.Text = manualSetup.DiameterT3.ToString();
@@ -134,7 +138,7 @@ namespace  Jalvavel.Interfaces.Plm.NordaVan.Export
             foreach (ListViewItem item in Form.lvDiameters.Items)
             {
                 better = false;
-                diametre = double.Parse(item.SubItems[0].Text);
+                diametre = (double)item.Tag;
 
                 // The tools are checked in the order T2, T4, T3, but any match gives the same
                 // green, so the order does not change the result.
