@@ -205,8 +205,8 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
             Dictionary<string, double> diameterLine = new Dictionary<string, double>
             {
                 ["S T2="] = didamter0,
-                ["S T3="] = didamter2,
-                ["S T4="] = didamter1
+                ["S T3="] = didamter1,
+                ["S T4="] = didamter2
             };
             // Overwrites any existing file and writes with code page 1250. The file name is built
             // from the part's string form.
@@ -310,12 +310,15 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
                                             }
                                         }
                                     }
-                                    // Once a hole has a diameter that none of the three tools
-                                    // cover, every later hole in this loop is collected into the
-                                    // local list instead of being written.
+                                    // A hole whose diameter none of the three tools cover is
+                                    // collected into the local list instead of being written.
                                     if (hole.Diameter != didamter0 && hole.Diameter != didamter1 && hole.Diameter != didamter2)
                                     {
                                         others = true;
+                                    }
+                                    else
+                                    {
+                                        others = false;
                                     }
                                     if (!others)
                                     {
