@@ -91,9 +91,10 @@ namespace Jalvavel.Interfaces.Plm.Pcs
             string cat1 = string.Empty;
             string niv = string.Empty;
             string deb = string.Empty;
-            // The reader is closed only after the loop. If Double.Parse or int.Parse throws on a
-            // bad token, the file stays open until the reader is collected.
-            StreamReader sr = new StreamReader(_fileName);
+            // The reader is closed when the block ends, also when Double.Parse or int.Parse
+            // throws on a bad token.
+            using (StreamReader sr = new StreamReader(_fileName))
+            {
             string line = sr.ReadLine();
             bool isPos = true;
             bool isMod = false;
@@ -209,7 +210,7 @@ namespace Jalvavel.Interfaces.Plm.Pcs
                                     // for positive Y and 3π/2 otherwise. These are the same
                                     // directions Atan2 would return, with 3π/2 standing in for
                                     // -π/2.
-                                    if (part.Substring(0, 1) == "Y")
+                                    if ((part.Substring(0, 1) == "Y") && (part.Substring(0, 2) != "YR"))
                                     {
                                         yMod = Double.Parse(part.Substring(1, part.Length - 1));
                                         if (xMod != 0)
@@ -238,7 +239,7 @@ namespace Jalvavel.Interfaces.Plm.Pcs
                                         x = Double.Parse(part.Substring(1, part.Length - 1));
                                     }
 
-                                    if ((part.Substring(0, 1) == "Y") && (part.Substring(0, 2) != "PO") && (part.Substring(0, 2) != "DE") && (part.Substring(0, 2) != "MO"))
+                                    if ((part.Substring(0, 1) == "Y") && (part.Substring(0, 2) != "YR") && (part.Substring(0, 2) != "PO") && (part.Substring(0, 2) != "DE") && (part.Substring(0, 2) != "MO"))
                                     {
                                         y = Double.Parse(part.Substring(1, part.Length - 1));
                                     }
@@ -471,6 +472,7 @@ namespace Jalvavel.Interfaces.Plm.Pcs
             }
 
             sr.Close();
+            }
         }
 
         /// <summary>
@@ -495,7 +497,7 @@ namespace Jalvavel.Interfaces.Plm.Pcs
             cCam.WriteHead(TagCAM.TagDrawing.ToString(), Head.NameDraw);
             cCam.WriteHead(TagCAM.TagAssemblage.ToString(), Head.NamePart);
             cCam.WriteHead(TagCAM.TagMaterial.ToString(), Head.Material);
-            cCam.WriteHead(TagCAM.TagLength.ToString(), String.Format("{0:0.000}", Head.PartLength));
+            cCam.WriteHead(TagCAM.TagLength.ToString(), String.Format("{0:0.000}", Double.Parse(Head.PartLength)));
             cCam.WriteHead(TagCAM.TagTreatment.ToString(), Head.Treatment);
             cCam.WriteHead(TagCAM.TagAssemblageDescription.ToString(), Head.PartDescription);
             cCam.WriteHead(TagCAM.TagNomPiece.ToString(), Head.NamePart);
@@ -611,7 +613,7 @@ namespace Jalvavel.Interfaces.Plm.Pcs
                 cCam.Shape.Length = Double.Parse(Head.PartLength);
 
                 cCam.WriteHead(TagCAM.TagProfile.ToString(), cCam.Shape.Category.ToString());
-                cCam.WriteHead(TagCAM.TagLength.ToString(), String.Format("{0:0.000}", Head.PartLength));
+                cCam.WriteHead(TagCAM.TagLength.ToString(), String.Format("{0:0.000}", Double.Parse(Head.PartLength)));
                 cCam.WriteHead(TagCAM.TagWidth.ToString(), String.Format("{0:0.000}", webw));
                 cCam.WriteHead(TagCAM.TagWebWidth.ToString(), String.Format("{0:0.000}", cCam.Shape.A));
                 // The profile name in plate mode is the unit's gusset prefix followed by the
