@@ -460,7 +460,7 @@ namespace Jalvavel.Interfaces.Plm.PlateNesting.Export
             this.tbExportPalettisation.BackgroundStyle.Class = "TextBoxBorder";
             this.tbExportPalettisation.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.tbExportPalettisation.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "PalettisationPath", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.tbExportPalettisation.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "Tandem", true));
+            this.tbExportPalettisation.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsOptions, "PalettisingFlag", true));
             this.tbExportPalettisation.ForeColor = System.Drawing.SystemColors.ControlText;
             this.tbExportPalettisation.Location = new System.Drawing.Point(47, 185);
             this.tbExportPalettisation.MandatoryField = false;
