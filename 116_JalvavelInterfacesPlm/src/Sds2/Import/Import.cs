@@ -125,13 +125,15 @@ namespace Jalvavel.Interfaces.Plm.Sds2.Import
                     SDS2ModelData sds2 = new SDS2ModelData();
 
                     XmlSerializer serializer = new XmlSerializer(typeof(SDS2ModelData));
-                    FileStream fs = new FileStream(this.filePath[index], FileMode.Open);
-                    sds2 = (SDS2ModelData)serializer.Deserialize(XmlReader.Create(fs, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));
+                    using (FileStream fs = new FileStream(this.filePath[index], FileMode.Open))
+                    {
+                        sds2 = (SDS2ModelData)serializer.Deserialize(XmlReader.Create(fs, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));
 
-                    // Convertion donnée : 
-                    // ********************
-                    convertionSDS2(sds2);
-                    fs.Close();
+                        // Convertion donnée : 
+                        // ********************
+                        convertionSDS2(sds2);
+                        fs.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -253,7 +255,7 @@ namespace Jalvavel.Interfaces.Plm.Sds2.Import
                             // 50, coordinates are taken to be in inches and scaled to millimetres;
                             // for example a declared length of 120 against an NC length of 3048
                             // gives a factor of 25.4.
-                            if (Math.Abs(part.PartLength.ToDouble(0) - cam.Shape.Length) > 50)
+                            if (part.DSTV != string.Empty && Math.Abs(part.PartLength.ToDouble(0) - cam.Shape.Length) > 50)
                                 multi = 25.4;
 
                             // -- compteur nb OrientPart
