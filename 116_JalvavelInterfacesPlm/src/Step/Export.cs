@@ -192,6 +192,12 @@ namespace Jalvavel.Interfaces.Plm.Step
             // Stops here when there are no options or no parameters, before any table is loaded.
             if (m_options == null || parameters == null) return;
 
+            m_selectId = -1;
+            m_mefId = -1;
+            m_partTable = null;
+            m_assemblyTable = null;
+            m_nestBarTable = null;
+
             ProjectExportParameters param3D = parameters as ProjectExportParameters;
 
             if (param3D != null)
@@ -259,9 +265,8 @@ namespace Jalvavel.Interfaces.Plm.Step
                                         m_assemblyTable = Assembly_Factory.GetAssembliesFromSelection(selectId);
                                         break;
                                     }
-                                // No bar nesting query exists for a selection. m_nestBarTable
-                                // stays as it was, so a selection-based bar export writes nothing
-                                // unless a table is left over from an earlier Run.
+                                // No bar nesting query exists for a selection, so a
+                                // selection-based bar export writes nothing.
                                 case EntityType.BarNesting:
                                     {
                                         break;
