@@ -81,9 +81,12 @@ namespace Jalvavel.Interfaces.Plm.Step
 			    this.entityType = value;
 			    this.OnPropertyChanged("EntityType");
 
+			    this.OnPropertyChanged("EntityTypeValue");
+
 			    // IsBarNestingSelected is computed from entityType, so bindings must be told here;
-			    // NotIsBarNestingSelected gets no notification of its own.
+			    // NotIsBarNestingSelected is notified here as well.
 			    OnPropertyChanged("IsBarNestingSelected");
+			    OnPropertyChanged("NotIsBarNestingSelected");
 			}
 		}
 		[XmlIgnore]
