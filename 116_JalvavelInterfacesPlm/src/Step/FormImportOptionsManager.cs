@@ -82,7 +82,7 @@ namespace Jalvavel.Interfaces.Plm.Step
 			valueColumn.DataPropertyName = "Value";
 			entityColumn.HeaderText = Traduction.TradWord("Propriété") + "/" + Traduction.TradWord("Propriété");
 			entityColumn.DataPropertyName = "PLMEntityCodeProperty";
-			propertyColumn.HeaderText = Traduction.TradWord("Propriété") + "/" + Traduction.TradWord("Valeur");
+			propertyColumn.HeaderText = Traduction.TradWord("Propriété");
 			propertyColumn.DataPropertyName = "CADProperty";
 			propertyColumn.Width = 90;
 			entityColumn.Width = 90;
