@@ -110,7 +110,7 @@ namespace Jalvavel.Interfaces.Plm.Step
         /// </summary>
         public bool AllowAddComplexPart
         {
-            get { return Param.ComplexPartManagement == true && _selectedPart is not null && _selectedPart.AnalysisResult.Count == 0; }
+            get { return Param.ComplexPartManagement == true && _selectedPart is not null && _selectedPart.AnalysisResult is not null && _selectedPart.AnalysisResult.Count == 0; }
         }
 
         #endregion
@@ -647,6 +647,8 @@ namespace Jalvavel.Interfaces.Plm.Step
             // it before any real percentage.
             Form.bgwfAnalysis.ReportProgress(-1);
 
+            MultiThreading multiThreading = _multiThreading;
+
             if (Form.bgwfAnalysis.CancellationPending == true)
                 return;
 
@@ -674,31 +676,32 @@ namespace Jalvavel.Interfaces.Plm.Step
 
             // A single selected part takes precedence over its file: only that part is analyzed,
             // while a selected file with no part selected has every one of its parts analyzed.
-            if (_selectedPart is not null)
+            var selectedPart = _selectedPart;
+            if (selectedPart is not null)
             {
                 // _profile is filled in FormImportStep_Load. Until then nothing is analyzed,
                 // because UpdateProfiles needs the profile table.
                 if (_profile is not null)
                 {
-                    Form.bgwfAnalysis.ReportProgress(0, _selectedPart.Nomenclature.Part);
+                    Form.bgwfAnalysis.ReportProgress(0, selectedPart.Nomenclature.Part);
 
                     // Default nomenclature values are read on the UI thread and must be in place
                     // before the analysis runs.
-                    _multiThreading.InvokeMethod(PartGetDefaultNomenclatureValues);
+                    multiThreading.InvokeMethod(() => PartGetDefaultNomenclatureValues(selectedPart));
 
                     if (Form.bgwfAnalysis.CancellationPending == true)
                         return;
 
-                    StepConverter.AnalyzePart(_selectedPart, analyzerOptions, null);
+                    StepConverter.AnalyzePart(selectedPart, analyzerOptions, null);
 
                     if (Form.bgwfAnalysis.CancellationPending == true)
                         return;
 
                     // Updates the profiles, picks result 0 as the default and rebinds the panel.
                     // All of this touches bound UI, so it runs on the UI thread.
-                    _multiThreading.InvokeMethod(PartUpdateProfiles);
+                    multiThreading.InvokeMethod(() => PartUpdateProfiles(selectedPart));
 
-                    Form.bgwfAnalysis.ReportProgress(100, _selectedPart.Nomenclature.Part);
+                    Form.bgwfAnalysis.ReportProgress(100, selectedPart.Nomenclature.Part);
                 }
             }
             else if (_selectedFile is not null)
@@ -728,7 +731,7 @@ namespace Jalvavel.Interfaces.Plm.Step
 
                         // The closure captures the loop's local part, so every invocation updates
                         // the part that was just analyzed.
-                        _multiThreading.InvokeMethod(() =>
+                        multiThreading.InvokeMethod(() =>
                         {
                             StepImportHelper.UpdateProfiles(_profile, part, _options.StepOptions.Precision);
                             part.SetDefaultResultItem(0);
@@ -782,6 +785,8 @@ namespace Jalvavel.Interfaces.Plm.Step
 
                     _selectedFile = fileNode.CadFile as ValvoNia.Cad.Step.StepFile;
 
+                    if (_selectedPart is not null)
+                        _selectedPart.Nomenclature.PropertyChanged -= Nomenclature_PropertyChanged;
                     _selectedPart = null;
 
                     Form.partNomenclatureControl.bsNomenc.DataSource = typeof(ValvoNia.Cad.Import.CadImportNomenclature);
@@ -848,6 +853,8 @@ namespace Jalvavel.Interfaces.Plm.Step
             else
             {
                 _selectedFile = null;
+                if (_selectedPart is not null)
+                    _selectedPart.Nomenclature.PropertyChanged -= Nomenclature_PropertyChanged;
                 _selectedPart = null;
 
                 Form.partNomenclatureControl.bsNomenc.DataSource = typeof(ValvoNia.Cad.Import.CadImportNomenclature);
@@ -963,9 +970,9 @@ namespace Jalvavel.Interfaces.Plm.Step
 
         private void ProfileAnalyzerControlPanel_SelectedResultItemChanged(object? sender, EventArgs e)
         {
-            if (_selectedPart is not null)
+            if (_selectedPart is not null && _selectedPart.GetDefaultResultItem() is not null)
             {
-                _selectedPart.Nomenclature.Profile = _selectedPart.GetDefaultResultItem().Profile.GetView();
+                _selectedPart.Nomenclature.Profile = _selectedPart.GetDefaultResultItem().Profile?.GetView();
                 _selectedPart.Nomenclature.Length = _selectedPart.GetDefaultResultItem().PartProfileItem.Length;
                 _selectedPart.Nomenclature.Width = _selectedPart.GetDefaultResultItem().PartProfileItem.Width;
 
@@ -1007,6 +1014,7 @@ namespace Jalvavel.Interfaces.Plm.Step
         /// </summary>
         private void FormImportStep_FormClosing(object sender, FormClosingEventArgs e)
         {
+            Form.bgwfAnalysis.CancelAsync();
             Form.previewControl.Options.SaveToLocalSettings("FormImportStepPlmPreview", false, true, true);
             SaveGraphicConfiguration();
             _dockingExtenderManager.SerializeDockExtendedControlsConfig();
@@ -1134,19 +1142,23 @@ namespace Jalvavel.Interfaces.Plm.Step
             return (part != this._selectedPart);
         }
 
-        private void PartGetDefaultNomenclatureValues()
+        private void PartGetDefaultNomenclatureValues(StepPart part)
         {
-            ElnoRa.Data.Alridex.Cad.CadNomenclatureControl.GetNomenclatureDefaultValues(_selectedPart.Nomenclature, "Pièce pliée", false);
+            ElnoRa.Data.Alridex.Cad.CadNomenclatureControl.GetNomenclatureDefaultValues(part.Nomenclature, "Pièce pliée", false);
         }
 
-        private void PartUpdateProfiles()
+        /// <summary>
+        /// The panel is rebound only while the analyzed part is still the selected one.
+        /// </summary>
+        private void PartUpdateProfiles(StepPart part)
         {
-            StepImportHelper.UpdateProfiles(_profile, _selectedPart, _options.StepOptions.Precision);
+            StepImportHelper.UpdateProfiles(_profile, part, _options.StepOptions.Precision);
 
-            _selectedPart.SetDefaultResultItem(0);
-            _selectedPart.Nomenclature.CheckValues();
+            part.SetDefaultResultItem(0);
+            part.Nomenclature.CheckValues();
 
-            Form.profileAnalyzerControlPanel.Part = _selectedPart;
+            if (part == _selectedPart)
+                Form.profileAnalyzerControlPanel.Part = part;
         }
         #endregion
     }
