@@ -108,12 +108,12 @@ namespace Jalvavel.Interfaces.Plm.Step
         }
 
         /// <summary>
-        /// Every property except "Complex" is read-only. "Complex" is locked only when the item is
+        /// Every property except "Complex" (ComplexPart) is read-only. It is locked only when the item is
         /// complex by itself without being forced, so a forced flag can always be cleared again.
         /// </summary>
         public bool IsReadOnlyProperty(string propertyName)
         {
-            if (propertyName == "Complex")
+            if (propertyName == "Complex" || propertyName == nameof(ComplexPart))
             {
                 if (_item.IsComplex)
                 {
