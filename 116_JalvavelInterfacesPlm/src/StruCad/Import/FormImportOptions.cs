@@ -230,7 +230,7 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
             this.lblOuvertureDuDessin.Name = "lblOuvertureDuDessin";
             this.lblOuvertureDuDessin.Size = new System.Drawing.Size(210, 23);
             this.lblOuvertureDuDessin.TabIndex = 4;
-            this.lblOuvertureDuDessin.Text = "Ouverture du dessin";
+            this.lblOuvertureDuDessin.Text = "Ouverture de la nomenclature";
             // 
             // lblInverserLeContourDesUpn
             // 
