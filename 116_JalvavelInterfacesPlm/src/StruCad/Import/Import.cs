@@ -189,6 +189,8 @@ namespace Jalvavel.Interfaces.Plm.StruCad.Import
                     if(bgwImport.CancellationPending)
                     {
                         e.Cancel = true;
+                        newCam.Libere();
+                        newCam.CloseFile();
                         return;
                     }
 
