@@ -77,7 +77,11 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
             }
             if (!string.IsNullOrEmpty(partItem.GetGUID(assemblyItem.Id)?.InternalGuid))
             {
-                Guid.TryParse(partItem.GetGUID(assemblyItem.Id).InternalGuid, out guid);
+                Guid internalGuid;
+                if (Guid.TryParse(partItem.GetGUID(assemblyItem.Id).InternalGuid, out internalGuid))
+                {
+                    guid = internalGuid;
+                }
             }
             accessory.Guid = guid;
 
