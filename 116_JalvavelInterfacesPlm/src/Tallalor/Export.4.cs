@@ -107,7 +107,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                     {
                         tsection_Profile_I_Type.OverallDepth = t_Profile.H;
                         tsection_Profile_I_Type.WebThickness = t_Profile.A;
-                        tsection_Profile_I_Type.InternalDepth = t_Profile.H - profile.GetFlangeThickness(false) * 2.0;
+                        tsection_Profile_I_Type.InternalDepth = t_Profile.H - profile.GetFlangeThickness(false);
                         tsection_Profile_I_Type.FlangeThickness = t_Profile.E;
                         tsection_Profile_I_Type.OverallWidth = t_Profile.B;
                         if (profile.SubType == SectionSubType.T1)
@@ -116,7 +116,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                             // T1_Profile instance.
                             T1_Profile t1_Profile = t_Profile as T1_Profile;
                             tsection_Profile_I_Type.RootRadius = t1_Profile.R;
-                            tsection_Profile_I_Type.InternalDepth -= 2.0 * t1_Profile.R;
+                            tsection_Profile_I_Type.InternalDepth -= t1_Profile.R;
                             tsection_Profile_I_Type.FlangeSlope = 0.0;
                             tsection_Profile_I_Type.EdgeRadius = 0.0;
                         }
@@ -126,7 +126,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                             // T2_Profile instance.
                             T2_Profile t2_Profile = t_Profile as T2_Profile;
                             tsection_Profile_I_Type.RootRadius = t2_Profile.R;
-                            tsection_Profile_I_Type.InternalDepth -= 2.0 * t2_Profile.R;
+                            tsection_Profile_I_Type.InternalDepth -= t2_Profile.R;
                             tsection_Profile_I_Type.FlangeSlope = t2_Profile.PRC;
                             tsection_Profile_I_Type.EdgeRadius = t2_Profile.R1;
                         }
