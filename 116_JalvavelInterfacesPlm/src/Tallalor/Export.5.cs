@@ -234,7 +234,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
                                 // A face with an empty Inlines list is written as one polygon made
                                 // of the outline's curve start points. Each start point stands for
                                 // one segment.
-                                if (face.Inlines is not null && face.Inlines.Count == 0)
+                                if (face.Inlines is null || face.Inlines.Count == 0)
                                 {
                                     Path3D path = face.Outline.Clone() as Path3D;
 
