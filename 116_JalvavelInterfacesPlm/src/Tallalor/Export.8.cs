@@ -140,9 +140,11 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
         weld.WeldUserField8 = string.Empty;
 
         // The assembly coordinate system can come back null when the assembly has no main part or
-        // the main part has no profile; FromGlobalToLocal is then called on null and this line
-        // throws.
-        Transformation3D transformationAllWeld = this.GetAssemblyCoordinateSystemByItem(aTAssemblyItem, aAssembly, aAssemblyItem).FromGlobalToLocal();
+        // the main part has no profile; no record is built for the weld in that case.
+        CoordinateSystem3D assemblyCoordinateSystem = this.GetAssemblyCoordinateSystemByItem(aTAssemblyItem, aAssembly, aAssemblyItem);
+        if (assemblyCoordinateSystem == null)
+          return null;
+        Transformation3D transformationAllWeld = assemblyCoordinateSystem.FromGlobalToLocal();
 
         // The curve is cloned before transforming so that the caller's curve stays in its original
         // coordinates; TransformBy modifies the curve it is called on.
