@@ -100,7 +100,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Export
 					// Each part of the CAM file is read as one CAM_PIECE entity (its header, contours, holes, marks).
 					if (cCam.type == CamEntitee.CAM_PIECE)
 					{
-						addLine(options.HeaderText);
+						addLine("{0}", options.HeaderText);
 
 						m = cCam.ReadHead("Matiere");
 						n = cCam.ReadHead("PartListNumber");
