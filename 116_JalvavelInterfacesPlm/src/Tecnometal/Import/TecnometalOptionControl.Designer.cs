@@ -112,7 +112,7 @@ namespace Jalvavel.Interfaces.Plm.Tecnometal.Import
             // 
             this.spTextBox1.Border.Class = "TextBoxBorder";
             this.spTextBox1.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.spTextBox1.DataBindings.Add(new System.Windows.Forms.Binding("DecimalPlaces", this.bsOptions, "Prefix", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.spTextBox1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "Prefix", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.spTextBox1.DisabledBackColor = System.Drawing.Color.White;
             this.spTextBox1.FocusHighlightColor = System.Drawing.SystemColors.Window;
             this.spTextBox1.FocusHighlightEnabled = true;
