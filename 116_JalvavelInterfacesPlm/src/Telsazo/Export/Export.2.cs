@@ -356,7 +356,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             // When every requested station is Rensaren, the ISO package already
                             // covers them, so the per-bar FNC pass and the warning are both
                             // skipped.
-                            if (rensarenWsDirectIso.Count >= lWsIdList.Count)
+                            if (rensarenWsDirectIso.Count >= lWsIdList.Distinct().Count(id => id > 0))
                             {
                                 isFncExportOk = false;
                                 writeMachineXml = false;
