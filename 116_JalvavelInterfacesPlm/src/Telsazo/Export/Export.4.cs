@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -547,7 +548,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     // start edge. A magnet that is switched on also gets two 9202
                                     // lines at its lower or upper corners, sized by twice the
                                     // magnet offset.
-                                    using (var _streamWriter = new StreamWriter(_fileName, append: true))
+                                    using (var _streamWriter = new InvariantStreamWriter(_fileName, append: true))
                                     {
                                         foreach (var _rail in _benchWithMagnets.Rails)
                                         {
@@ -671,6 +672,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
                         catch
                         {
+                            _fileName = "";
                         }
                     }
                 }
@@ -681,6 +683,15 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             }
 
             return _fileName;
+        }
+
+        private sealed class InvariantStreamWriter : StreamWriter
+        {
+            public InvariantStreamWriter(string iPath, bool append) : base(iPath, append)
+            {
+            }
+
+            public override IFormatProvider FormatProvider => CultureInfo.InvariantCulture;
         }
     }
 }
