@@ -133,7 +133,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 }
 
                 // The profile symmetry is only applied when a profile exists. The later checks on
-                // profile.Type expect a profile whenever a flag is set.
+                // profile.Type treat a missing profile like a section other than L.
                 switch (symmetryType)
                 {
                     case SymmetryType.X:
@@ -159,7 +159,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
             // X90 plus Z instead of X180AndZ180.
             if (changeY && changeX)
             {
-                if (profile.Type != SectionType.L)
+                if (profile?.Type != SectionType.L)
                 {
                     part.AddRotation(RotationType.X180AndZ180);
                 }
@@ -198,7 +198,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                 {
                     // Bends on L profiles keep their angles and sides, and only other sections are
                     // mirrored. A flip on X negates both web and flange angles.
-                    if (changeX && profile.Type != SectionType.L)
+                    if (changeX && profile?.Type != SectionType.L)
                     {
                         if (breaks.WebAngle != 0)
                         {
@@ -214,7 +214,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                     // A flip on Y negates the web angle again and swaps left and right sides. When
                     // both flags are set, the web angle is negated twice and ends with its
                     // original sign, while the flange angle changes sign once.
-                    if (changeY && profile.Type != SectionType.L)
+                    if (changeY && profile?.Type != SectionType.L)
                     {
                         if (breaks.WebAngle != 0)
                         {
