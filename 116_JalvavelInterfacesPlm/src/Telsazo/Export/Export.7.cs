@@ -55,29 +55,35 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                         {
                             newPart.OrientWithProbing(probingData);
 
-                            StreamWriter write = new StreamWriter(filename + extensionFitWarrantiedProbing);
-                            dynamic probingItems = JsonConvert.DeserializeObject<List<object>>(probingData);
-                            if (probingItems != null)
+                            StreamWriter write = new InvariantStreamWriter(filename + extensionFitWarrantiedProbing, false);
+                            try
                             {
-                                foreach (var item in probingItems)
+                                dynamic probingItems = JsonConvert.DeserializeObject<List<object>>(probingData);
+                                if (probingItems != null)
                                 {
-                                    // Fixed 100 wide cross around each probed point: for x=500,
-                                    // y=200 the strokes run X450 to X550 and Y150 to Y250.
-                                    double diameter = 100;
-
-                                    foreach (var item2 in item.CL4)
+                                    foreach (var item in probingItems)
                                     {
-                                        // Argument order is Z, X, Y, so the diameter value goes
-                                        // out as Z.
-                                        write.WriteLine("G01 X{1} Y{2} Z{0}", diameter, item2.x, item2.y);
-                                        write.WriteLine("G00 X{0} Y{1}", item2.x - diameter / 2, item2.y);
-                                        write.WriteLine("G01 X{0} Y{1}", item2.x + diameter / 2, item2.y);
-                                        write.WriteLine("G00 X{0} Y{1}", item2.x, item2.y - diameter / 2);
-                                        write.WriteLine("G01 X{0} Y{1}", item2.x, item2.y + diameter / 2);
+                                        // Fixed 100 wide cross around each probed point: for x=500,
+                                        // y=200 the strokes run X450 to X550 and Y150 to Y250.
+                                        double diameter = 100;
+
+                                        foreach (var item2 in item.CL4)
+                                        {
+                                            // Argument order is Z, X, Y, so the diameter value goes
+                                            // out as Z.
+                                            write.WriteLine("G01 X{1} Y{2} Z{0}", diameter, item2.x, item2.y);
+                                            write.WriteLine("G00 X{0} Y{1}", item2.x - diameter / 2, item2.y);
+                                            write.WriteLine("G01 X{0} Y{1}", item2.x + diameter / 2, item2.y);
+                                            write.WriteLine("G00 X{0} Y{1}", item2.x, item2.y - diameter / 2);
+                                            write.WriteLine("G01 X{0} Y{1}", item2.x, item2.y + diameter / 2);
+                                        }
                                     }
                                 }
                             }
-                            write.Close();
+                            finally
+                            {
+                                write.Close();
+                            }
                         }
                         else
                         {
@@ -85,23 +91,29 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                             // share the same probed outline.
                             Path3D probingPath = ValvoNia.Services.Cad.Plate.BenchWithMagnetsHelper.CreatePathFromProbing(probingData);
 
-                            StreamWriter write = new StreamWriter(filename + extensionFitWarrantiedProbing);
-                            dynamic probingItems = JsonConvert.DeserializeObject<List<object>>(probingData);
-                            if (probingItems != null)
+                            StreamWriter write = new InvariantStreamWriter(filename + extensionFitWarrantiedProbing, false);
+                            try
                             {
-                                foreach (var item in probingItems)
+                                dynamic probingItems = JsonConvert.DeserializeObject<List<object>>(probingData);
+                                if (probingItems != null)
                                 {
-                                    // Each probed contour starts with a rapid G00 move to its
-                                    // first point, and the remaining points are linear G01 cuts.
-                                    bool begin = true;
-                                    foreach (var item2 in item.CL4)
+                                    foreach (var item in probingItems)
                                     {
-                                        write.WriteLine("{0} X{1} Y{2} Z{3}", begin ? "G00" : "G01", item2.x, item2.y, item2.z);
-                                        begin = false;
+                                        // Each probed contour starts with a rapid G00 move to its
+                                        // first point, and the remaining points are linear G01 cuts.
+                                        bool begin = true;
+                                        foreach (var item2 in item.CL4)
+                                        {
+                                            write.WriteLine("{0} X{1} Y{2} Z{3}", begin ? "G00" : "G01", item2.x, item2.y, item2.z);
+                                            begin = false;
+                                        }
                                     }
                                 }
                             }
-                            write.Close();
+                            finally
+                            {
+                                write.Close();
+                            }
 
                             // Steps that follow the saving step try to reuse the matrix written
                             // then. The file is found by swapping the step name and positioning
@@ -115,8 +127,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
                                     // DTD processing is prohibited, so the matrix file cannot pull
                                     // in external entities.
-                                    XmlReader read = new XmlTextReader(new StreamReader(filename.Replace(rensarenStep.ToString() + extensionPositioning, isTenPrograms ? extensionHolesAfterProbing : extensionProbing), System.Text.Encoding.UTF8)) { DtdProcessing = DtdProcessing.Prohibit };
-                                    probingTransfo = new Transformation((Matrix)serializer.Deserialize(read));
+                                    using (XmlReader read = new XmlTextReader(new StreamReader(filename.Replace(rensarenStep.ToString() + extensionPositioning, isTenPrograms ? extensionHolesAfterProbing : extensionProbing), System.Text.Encoding.UTF8)) { DtdProcessing = DtdProcessing.Prohibit })
+                                    {
+                                        probingTransfo = new Transformation((Matrix)serializer.Deserialize(read));
+                                    }
 
                                 }
                                 catch { }
@@ -225,9 +239,16 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
                                     // was closed above.
                                     write = new StreamWriter(
 (Path.ChangeExtension(filename, extension_matrix)), false, System.Text.Encoding.UTF8);
-                                    XmlDocument doc = new XmlDocument();
-                                    doc.LoadXml(sb.ToString());
-                                    doc.Save(write);
+                                    try
+                                    {
+                                        XmlDocument doc = new XmlDocument();
+                                        doc.LoadXml(sb.ToString());
+                                        doc.Save(write);
+                                    }
+                                    finally
+                                    {
+                                        write.Close();
+                                    }
                                 }
                             }
                             if (probingTransfo != null)
