@@ -210,7 +210,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 
                                             if (firstPoint.X > pointMax)
                                             {
-                                                pointMax = secondPoint.X;
+                                                pointMax = firstPoint.X;
                                                 idPointMaxSecondWeb = indicies[i];
                                             }
                                         }
