@@ -124,10 +124,10 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                                         minX=outline.Curves[curveIndex].EndPoint.X;
                                                                     }
                                                                 }else if (leftCurveIndex>-1) {
-                                                                    // The cast assumes every outline curve here is a
-                                                                    // straight segment.
-                                                                    double curveAngle = Vector3D.AngleBetween(new Vector3D((Segment3D)outline.Curves[curveIndex]),Vector3D.AxisZ,Vector3D.AxisY);
-                                                                    double bestAngle = Vector3D.AngleBetween(new Vector3D((Segment3D)outline.Curves[leftCurveIndex]),Vector3D.AxisZ,Vector3D.AxisY);
+                                                                    // Each curve is measured by the chord from its start
+                                                                    // point to its end point.
+                                                                    double curveAngle = Vector3D.AngleBetween(new Vector3D(new Segment3D(outline.Curves[curveIndex].StartPoint,outline.Curves[curveIndex].EndPoint)),Vector3D.AxisZ,Vector3D.AxisY);
+                                                                    double bestAngle = Vector3D.AngleBetween(new Vector3D(new Segment3D(outline.Curves[leftCurveIndex].StartPoint,outline.Curves[leftCurveIndex].EndPoint)),Vector3D.AxisZ,Vector3D.AxisY);
                                                                     // These folds map each angle into about -pi/2..pi/2
                                                                     // so the edge's direction does not matter. For
                                                                     // example, 2.8 rad becomes about 0.34 and passes the
@@ -181,8 +181,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
                                                                         maxX=outline.Curves[curveIndex].EndPoint.X;
                                                                     }
                                                                 }else if (rightCurveIndex>-1) {
-                                                                    double curveAngle = Vector3D.AngleBetween(new Vector3D((Segment3D)outline.Curves[curveIndex]),Vector3D.AxisZ,Vector3D.AxisY);
-                                                                    double bestAngle = Vector3D.AngleBetween(new Vector3D((Segment3D)outline.Curves[rightCurveIndex]),Vector3D.AxisZ,Vector3D.AxisY);
+                                                                    double curveAngle = Vector3D.AngleBetween(new Vector3D(new Segment3D(outline.Curves[curveIndex].StartPoint,outline.Curves[curveIndex].EndPoint)),Vector3D.AxisZ,Vector3D.AxisY);
+                                                                    double bestAngle = Vector3D.AngleBetween(new Vector3D(new Segment3D(outline.Curves[rightCurveIndex].StartPoint,outline.Curves[rightCurveIndex].EndPoint)),Vector3D.AxisZ,Vector3D.AxisY);
                                                                     if (curveAngle>Math.PI/2 && Math.Abs(curveAngle-Math.PI/2)>0.0001) {
                                                                         curveAngle=Math.PI-curveAngle;
                                                                     }
