@@ -250,15 +250,14 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 // finds the entry made for this part.
                                 var rightDrillingPoint = (Math.Round(((Point2D)boundingPart.BoxMax).X, 2, false)) - 1;
                                 // The dictionary must contain a drilling cut for the right edge of the part
-                                if (drillingPoints.ContainsKey(rightDrillingPoint))
+                                if (drillingPoints.ContainsKey(rightDrillingPoint) && rightDrillingPoint > cuts[i])
                                 {
                                     // Check if the other drillingPoints are in the bounderies of the current channel
                                     int counter;
                                     // Scanning stops at the part's right cut, which is always
                                     // later in sorted order when BoxMax.X - 1 > BoxMin.X + 1. For
-                                    // a part narrower than 2 units the right cut sorts before the
-                                    // left one, the break is never reached and the part is added
-                                    // to every later cut.
+                                    // a part 2 units wide or narrower the right cut does not sort
+                                    // after the left one, so no scan is made.
                                     for (counter = i + 1; counter < drillingPoints.Count; counter++)
                                     {
                                         if (cuts[counter] == rightDrillingPoint)
