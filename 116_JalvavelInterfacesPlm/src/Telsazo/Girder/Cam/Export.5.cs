@@ -284,10 +284,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                 }
                                 else //Buttom
                                 {
-                                    // The comparison uses BoxMax.Y but stores BoxMin.Y, so buttomY
-                                    // holds the lower edge of the last section whose top fell
-                                    // below the stored value.
-                                    if (cc.BoxMax.Y < buttomY)
+                                    // For bottom flanges this tracks the lowest lower edge and the
+                                    // height of that section.
+                                    if (cc.BoxMin.Y < buttomY)
                                     {
                                         buttomY = cc.BoxMin.Y;
                                         widthButtom = cc.BoxMax.Y - cc.BoxMin.Y;
