@@ -110,8 +110,8 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                             ValvoNia.Cad.Cam3D.ProjectStructure.Assembly assy = _cam3D.ProjectStructure.Assemblies.GetFirst();
                             if (assy != null)
                             {
-                                // Indexing [0] requires the assembly to have at least one drawing.
-                                ValvoNia.Cad.Cam3D.ProjectStructure.Drawing drwg = assy.GetDrawings()[0];
+                                // drwg is null when the assembly has no drawing.
+                                ValvoNia.Cad.Cam3D.ProjectStructure.Drawing drwg = assy.GetDrawings()?.FirstOrDefault();
                                 ValvoNia.Cad.Cam3D.ProjectStructure.Project projet = assy.GetProject();
                                 ValvoNia.Cad.Cam3D.ProjectStructure.Part part = assy.GetMainPart();
 
