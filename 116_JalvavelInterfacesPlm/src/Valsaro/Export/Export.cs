@@ -251,6 +251,10 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
             double diameter;
             PartPlane plane;
 
+            _listTool1.Clear();
+            _listTool2.Clear();
+            _listTool3.Clear();
+
             foreach (var u in toolings)
             {
                 switch (u.Tooling.ToolingType)
@@ -1042,7 +1046,11 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                _usis.Clear();
+                throw;
+            }
         }
 
         private void CreateBarFromPlm(
@@ -1285,7 +1293,11 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
                     }
                 }
             }
-            catch { }
+            catch
+            {
+                _usis.Clear();
+                throw;
+            }
         }
 
         /// <summary>
