@@ -353,8 +353,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
         /// <summary>
         /// Writes the file for one bar nesting on the machine chosen in the options. Only the first
-        /// cutting of a project-type CAM is used, and any failure inside the try block is dropped
-        /// without being logged.
+        /// cutting of a project-type CAM is used, and any failure inside the try block is passed
+        /// on to the caller.
         /// </summary>
         private void ExportPartAtBar3D(Cam3DNestBarRowManager partA, string dirPath, string IatExpNam, string IatCuttingSheet, List<string> iawName, List<string> iawDescription, string nam)
         {
@@ -362,8 +362,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             // of the run and later use of the options.
             exportOptions.SaveAfterRun = true;
 
-            // These argument checks sit outside the try block, so their exceptions are not
-            // swallowed here.
+            // These argument checks sit outside the try block.
             if (string.IsNullOrEmpty(dirPath))
                 throw new ArgumentNullException(nameof(dirPath));
 
@@ -401,6 +400,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -448,6 +448,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

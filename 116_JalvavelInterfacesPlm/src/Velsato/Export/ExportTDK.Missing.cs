@@ -9,8 +9,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 	/// part. No piece holds it: ExportTDK.cs/.2 keep its fields and line writers, .3 (the saw steps Affranch2, CompleteStep,
 	/// procSwingRotation), .4 (AddTool, PositionX, GetToolName, GetSpeed, SlotToTwoHoles, GetRotationFromControl) and .5 the
 	/// steps it calls, but nothing shows the order it runs them in, so building it throws; the export's bar and part loops
-	/// catch it and write no TDK file (the AFPS writer is unaffected). Before it, the fields' initialisers read their
-	/// texts through the hidden strings (ih.ffq), so a writer is not built here at all.
+	/// pass it on to the run, which logs it and writes no TDK file (the AFPS writer is unaffected). Before it, the fields'
+	/// initialisers read their texts through the hidden strings (ih.ffq), so a writer is not built here at all.
 	/// </summary>
 	internal partial class ExportTDK
 	{
