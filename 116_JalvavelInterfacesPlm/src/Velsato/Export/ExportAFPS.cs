@@ -173,9 +173,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             this.clampsX.Add(options.XClamp5);
             this.clampsX.Add(options.XClamp6);
 
-            // The check runs before the try, so a missing folder reaches the caller. Any failure
-            // after this point, including cancelling the setup dialog, is swallowed by the empty
-            // catch below.
+            // The check runs before the try, so a missing folder reaches the caller. After this
+            // point only cancelling the setup dialog is swallowed by the catch below; any other
+            // failure reaches the caller too.
             if (string.IsNullOrEmpty(this.sPath))
             {
                 throw new ArgumentNullException(ih.ffq(4547));
@@ -327,7 +327,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 this.CNFileGen(options, barNesting, tor, exportFolder);
 
             }
-            catch
+            catch (UserCanceledOperationException)
             {
             }
 
@@ -1173,7 +1173,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     }
                 }
             }
-            catch { }
+            catch { throw; }
             return codeSno;
         }
 
@@ -1214,7 +1214,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             // Negative Decimals force that many fixed digits ('0'). Positive values allow up to
             // that many optional digits ('#'). For example, -2 formats 3.1 with two fixed
             // decimals, while 2 leaves it as 3.1.
-            return value.ToString(ih.ffq(65530) + new string(decimalPlaces < 0 ? '0' : '#', Math.Abs(decimalPlaces)));
+            return value.ToString(ih.ffq(65530) + new string(decimalPlaces < 0 ? '0' : '#', Math.Abs(decimalPlaces)), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
