@@ -276,6 +276,7 @@ internal partial class ExportTDK
         string letter = "";
         double characterWidth = bgi.AutoMarkOptions.Text.CharacterWidth;
         PartMarking partMarking = (PartMarking)marking.Tooling;
+        bool anyStarted = false;
         for (int index = 0; index < partMarking.Text.Length; index++)
         {
             double originX = marking.X + index * characterWidth;
@@ -411,6 +412,7 @@ internal partial class ExportTDK
                         bjx("T3");
                         bjx("{0}", bgi.MarkF13);
                         started = true;
+                        anyStarted = true;
                         lastX = targetX;
                         lastY = targetY;
                         penDown = false;
@@ -446,7 +448,7 @@ internal partial class ExportTDK
                     bjx("G1Y{0:####.##}", lastY);
                     // PCD closes the program after every character, while BDL closes it only after
                     // the last character. A final character with no template, such as a space,
-                    // therefore leaves a BDL program without M02.
+                    // still closes a BDL program once an earlier character was marked.
                     if (bgi.Format == Formats.F6_PCD || index == partMarking.Text.Length - 1)
                     {
                         if (bgi.Format == Formats.F5_BDL)
@@ -458,6 +460,13 @@ internal partial class ExportTDK
                         bjx("%{0}", bid);
                     }
                 }
+            }
+
+            if (bgi.Format == Formats.F5_BDL && !started && anyStarted && index == partMarking.Text.Length - 1)
+            {
+                bjx("TO");
+                bjx("M02");
+                bjx("%{0}", bid);
             }
         }
     }
@@ -471,7 +480,7 @@ internal partial class ExportTDK
         StreamWriter streamWriter = new StreamWriter(Path.Combine(bhm, bjl ? (bgv + "_" + bgw + ".tdk") : (biv.Name + ".tdk")), true, Encoding.GetEncoding(1252));
         try
         {
-            string value = string.Format(format, args);
+            string value = string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
             streamWriter.WriteLine(value);
         }
         finally
@@ -492,7 +501,7 @@ internal partial class ExportTDK
         StreamWriter streamWriter = new StreamWriter(Path.Combine(bhm, bjl ? (bgv + "_" + bgw + ".nc") : (biv.Name + ".nc")), true, Encoding.GetEncoding(1252));
         try
         {
-            string value = string.Format(format, args);
+            string value = string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
             if (bgi.Format != default(Formats) && bgi.Format != Formats.F2_TDK)
             {
                 streamWriter.Write("N{0}", ((bgi.Format == Formats.F1_TDK) ? 10 : 1) * bih++);
