@@ -46,7 +46,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             Form.pnlMarkTDK.Visible = _cntExpOptions.Machine == Mach.TDK;
             Form.pnlGenTDK.Visible = _cntExpOptions.Machine == Mach.TDK;
 
-            // These run once, while the form is being built, so the enabled and visible states
+            // These run while the form is being built, so the enabled and visible states
             // reflect the combo and radio values at that moment; choosing another format or
             // controller afterwards does not call them again here.
             if (_cntExpOptions.Machine == Mach.TDK)
@@ -113,9 +113,13 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
             // The combo lists every Formats value, including ones for the other machine type.
             Form.cbFormat.DataSource = Enum.GetValues(typeof(Formats));
-            // Set after OffsetTDK has already run, so the TDK enabling above read the combo before
-            // it was given its data source and selected format.
+            // OffsetTDK runs again once the combo has its data source and selected format, so the
+            // TDK enabling reflects the saved format.
             Form.cbFormat.SelectedItem = _cntExpOptions.Format;
+            if (_cntExpOptions.Machine == Mach.TDK)
+            {
+                OffsetTDK();
+            }
         }
         #endregion
 
