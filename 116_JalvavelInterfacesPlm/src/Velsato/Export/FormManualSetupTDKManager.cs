@@ -81,6 +81,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		/// </summary>
 		Dictionary<PartPlane, Face>          planeFaces                   = new Dictionary<PartPlane, Face> { { PartPlane.Unknown, Face.F1 }, { PartPlane.Y, Face.F2 }, { PartPlane.W, Face.F3 }, { PartPlane.Z, Face.F4 }, { PartPlane.RY, Face.F1 } };
 		double                               stockLength;
+		List<PartTooling>                    toolingsMovedToW             = new List<PartTooling>();
+		bool                                 sizesSwapped;
 
 		public SetupTDK StpTDK { get => stpTDK; set => stpTDK = value; }
 		public List<string> ToolsToMountW { get => toolsToMountW; set => toolsToMountW = value; }
@@ -217,6 +219,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
 			// The first build runs after geometry is read, because contours and swaps depend on
 			// profile sizes.
+			rotations.Insert(0, RotationType.None);
+			rotations.AddRange(nestingRotations);
 			FctSetupTDKTooling();
 			FctUpdateSpacings();
 		}
@@ -352,6 +356,11 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 			completePlanes = new List<bool>() { false, false, false, false };
 			scribingPlanes = new List<bool>() { false, false, false, false };
 
+			// Toolings moved to W by the previous build go back to Z first.
+			foreach (var moved in toolingsMovedToW)
+				moved.Plane = PartPlane.Z;
+			toolingsMovedToW.Clear();
+
 			if (!form.cbNone.Checked)
 			{
 				// With any rotation, Z toolings move to W, since the turned bar presents that face
@@ -359,18 +368,23 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 				foreach (var tl in allToolings)
 				{
 					if (tl.Item1.Plane == PartPlane.Z)
+					{
 						tl.Item1.Plane = PartPlane.W;
+						toolingsMovedToW.Add(tl.Item1);
+					}
 				}
 			}
 
 			// Height and width swap when exactly one of the nesting rotation and the setup
-			// rotation applies; with both or neither the profile keeps its orientation. The swap
-			// acts on the stored fields, so each call flips them again while that condition holds.
-			if ((nesting != null && nesting.Rotation) ^ (setupRotation != RotationType.None))
+			// rotation applies; with both or neither the profile keeps its orientation. The stored
+			// fields are flipped only when that state changes, so repeated calls keep them right.
+			var swapSizes = (nesting != null && nesting.Rotation) ^ (setupRotation != RotationType.None);
+			if (swapSizes != sizesSwapped)
 			{
 				var height = profileHeight;
 				profileHeight = profileWidth;
 				profileWidth = height;
+				sizesSwapped = swapSizes;
 			}
 
 			var toolingsTodeleteTuple = new List<Tuple<PartTooling, double>>();
@@ -437,9 +451,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 				#region Split markings into letters
 
 				Dictionary<Profile_Category, Face> profileFace = exportOptions.AutoMarkOptions.Location.Face.GetFaceForProfileCategories(false);
-				// With markings enabled this cast needs a nesting that is a CuttingNesting; a
-				// single part without nesting cannot pass here.
-				var profileCategorie = ((CuttingNesting)nesting).GetProfile().GetProfileCategory();
+				// With a nesting, this cast needs it to be a CuttingNesting; a single part without
+				// nesting gives the category of its own profile.
+				var profileCategorie = nesting != null ? ((CuttingNesting)nesting).GetProfile().GetProfileCategory() : part.GetProfile().GetProfileCategory();
 
 				if (exportOptions.MarkTDK == MarkTDK.Disk)
 				{
@@ -939,7 +953,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 						}
 						sisCb.DataSource  = bradavanTmp;
 
+						sisCb.SelectedValueChanged -= OnFormMountingOrderChangedEvent;
 						sisCb.SelectedValueChanged += OnFormMountingOrderChangedEvent;
+						sisCb.TextChanged -= OnFormMountingOrderChangedEvent;
 						sisCb.TextChanged += OnFormMountingOrderChangedEvent;
 						sisCb.SelectedIndex = 0;
 
@@ -985,7 +1001,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 					}
 
 					srcCB.DataSource = bradavanTmp;
+					srcCB.SelectedValueChanged -= OnFormMountingOrderChangedEvent;
 					srcCB.SelectedValueChanged += OnFormMountingOrderChangedEvent;
+					srcCB.TextChanged          -= OnFormMountingOrderChangedEvent;
 					srcCB.TextChanged          += OnFormMountingOrderChangedEvent;
 					srcCB.SelectedIndex        = 0;
 				}
@@ -1042,10 +1060,10 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 				choice.AddRange(listNum2);
 			}
 
-			// A plane counts as full when the selection has exactly as many slots as the plane
-			// holds and every selected value is a required tool. Then unselected required tools
+			// A plane counts as full when the first pass slots are exactly as many as the plane
+			// holds and every one of them is a required tool. Then unselected required tools
 			// show orange, not red.
-			var listFulled = choice.Count == toolsPerPlane && choice.All(origin.Contains);
+			var listFulled = listNum1.Count == toolsPerPlane && listNum1.All(origin.Contains);
 
 			foreach (ListViewItem item in listView.Items)
 			{
@@ -1083,14 +1101,14 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 			else
 			{
 				if (stpTDK.Format == Formats.F5_BDL)
-					if (mountedTools1stPassW[1] != null)
+					if (!string.IsNullOrEmpty(mountedTools1stPassW[1]))
 						completePlanes[0] = true;
 				if (stpTDK.Format == Formats.F6_PCD)
-					if (mountedTools1stPassW[2] != null)
+					if (!string.IsNullOrEmpty(mountedTools1stPassW[2]))
 						completePlanes[0] = true;
 				if (stpTDK.Format != Formats.F6_PCD)
 					if (stpTDK.Format != Formats.F5_BDL)
-						if (mountedTools1stPassW[0] != null)
+						if (!string.IsNullOrEmpty(mountedTools1stPassW[0]))
 							completePlanes[0] = true;
 			}
 
@@ -1101,16 +1119,16 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 			else
 			{
 				if (stpTDK.Format == Formats.F5_BDL)
-					if (mountedTools1stPassY[1] != null)
+					if (!string.IsNullOrEmpty(mountedTools1stPassY[1]))
 						completePlanes[1] = true;
 				if (stpTDK.Format == Formats.F6_PCD)
-					if (mountedTools1stPassY[2] != null)
+					if (!string.IsNullOrEmpty(mountedTools1stPassY[2]))
 						completePlanes[1] = true;
 				if (stpTDK.Format != Formats.F6_PCD)
 					if (stpTDK.Format != Formats.F5_BDL)
 						if (form.cb1Pass.Checked
-							? mountedTools1stPassY[0] != null
-							: mountedTools1stPassRY[0] != null)
+							? !string.IsNullOrEmpty(mountedTools1stPassY[0])
+							: !string.IsNullOrEmpty(mountedTools1stPassRY[0]))
 							completePlanes[1] = true;
 			}
 
@@ -1121,14 +1139,14 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 			else
 			{
 				if (stpTDK.Format == Formats.F5_BDL)
-					if (mountedTools1stPassZ[1] != null)
+					if (!string.IsNullOrEmpty(mountedTools1stPassZ[1]))
 						completePlanes[2] = true;
 				if (stpTDK.Format == Formats.F6_PCD)
-					if (mountedTools1stPassZ[2] != null)
+					if (!string.IsNullOrEmpty(mountedTools1stPassZ[2]))
 						completePlanes[2] = true;
 				if (stpTDK.Format != Formats.F6_PCD)
 					if (stpTDK.Format != Formats.F5_BDL)
-						if (mountedTools1stPassZ[0] != null)
+						if (!string.IsNullOrEmpty(mountedTools1stPassZ[0]))
 							completePlanes[2] = true;
 			}
 
