@@ -149,7 +149,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                 Equation(xA, yA, xB, yB, out a2, out b2, out c2);
                 // The point is on the segment when it is collinear with A-B and each coordinate
                 // lies between the end coordinates, within 1e-6.
-                return MemeDroite(a1, b1, c1, a2, b2, c2) && ((xA - x) * (xB - x) <= 1e-6) && ((yA - y) * (yB - y) <= 1e-6);
+                return ((x == xA && y == yA) || MemeDroite(a1, b1, c1, a2, b2, c2)) && ((xA - x) * (xB - x) <= 1e-6) && ((yA - y) * (yB - y) <= 1e-6);
             }
             catch
             {
