@@ -475,7 +475,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export {
             Segment3D webFirstHalf = new Segment3D(webSegment.MidPoint, webSegment.StartPoint);
             Segment3D webSecondHalf = new Segment3D(webSegment.MidPoint, webSegment.EndPoint);
             Segment3D topSegment = new Segment3D(dTopStartX, 0, 0, dTopEndXExt, 0, dTopEndZExt);
-            Segment3D frontSegment = new Segment3D(dFrontStartX, bsa, 0, dFrontEndXExt, brx, dFrontEndZExt);
+            Segment3D frontSegment = new Segment3D(dFrontStartX, bsa, 0, dFrontEndXExt, bsa, dFrontEndZExt);
 
             Path3D leftPath1 = new Path3D(webSegment, true);
             Path3D leftPath2 = new Path3D(webFirstHalf, true);
