@@ -85,6 +85,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                             {
                                 btv += 1;
                                 backLeadcut.Group = frontLeadcut.Group = btv;
+                                break;
                             }
                             else
                             {
@@ -223,13 +224,15 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                 {
                     ppcCurves.Add(new PathPpc(x1 - offset, y1, 0));
                 }
-                // Cross product of start->mid and mid->end in X/Y; a negative value means the
-                // curve turns clockwise, so the radius is emitted positive. Example: start (0,0),
-                // mid (1,1), end (2,0) gives d = 1*(-1) - 1*1 = -2, clockwise, +radius. Straight
-                // segments have radius 0, so the sign has no effect on them.
+                // Cross product of start->mid and mid->end in X and the plane's second coordinate;
+                // a negative value means the curve turns clockwise, so the radius is emitted
+                // positive. Example: start (0,0), mid (1,1), end (2,0) gives d = 1*(-1) - 1*1 = -2,
+                // clockwise, +radius. Straight segments have radius 0, so the sign has no effect on them.
+                var ym = plane == PartPlane.XY ?
+                   curves[i].MidPoint.Y : curves[i].MidPoint.Z;
                 var d = (curves[i].MidPoint.X - curves[i].StartPoint.X) *
-                    (curves[i].EndPoint.Y - curves[i].MidPoint.Y)
-                    - (curves[i].MidPoint.Y - curves[i].StartPoint.Y) *
+                    (y2 - ym)
+                    - (ym - y1) *
                     (curves[i].EndPoint.X - curves[i].MidPoint.X);
                 var clockwise = d < 0 ? 1 : -1;
                 ppcCurves.Add(new PathPpc(x2 - offset, y2, clockwise * radius));
