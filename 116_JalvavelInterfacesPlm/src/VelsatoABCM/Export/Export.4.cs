@@ -12,7 +12,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
             // The previous start X is compared below so that repeated '*' contours at the same X
             // are not positioned again.
             double previousStartX = btt > 0 ? bty[btt - 1].Path3D.Curves.First().StartPoint.X : 0d;
-            double endX = bty[btt].Path3D.Curves.Last().StartPoint.X;
+            double endX = bty[btt].Path3D.Curves.Last().EndPoint.X;
 
             // A contour starting at X 0 is positioned only for 'D' with bss 1 or 'F' with bss -1,
             // and then at bsh.
@@ -302,10 +302,10 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                 ij = -1;
             }
 
-            for (int j = 0; j < path.Count - 1; j++)
+            for (int j = 0; j < absolutePath.Count - 1; j++)
             {
-                PathPpc path2_i = path[j];
-                PathPpc path2_i1 = path[j + 1];
+                PathPpc path2_i = absolutePath[j];
+                PathPpc path2_i1 = absolutePath[j + 1];
 
                 if (path2_i1.r == 0d)
                 {
@@ -317,17 +317,17 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                 }
             }
 
-            // The last segment uses its own helpers, which take the previous point's radius for an
+            // The last segment uses its own helpers, which take the arc's own radius for an
             // arc. Fewer than two points returned earlier.
-            PathPpc lastPathPpc = path[path.Count - 1];
-            PathPpc penultimatePathPpc = path[path.Count - 2];
+            PathPpc lastPathPpc = absolutePath[absolutePath.Count - 1];
+            PathPpc penultimatePathPpc = absolutePath[absolutePath.Count - 2];
             if (lastPathPpc.r == 0d)
             {
                 bum(penultimatePathPpc, lastPathPpc, profilePath2, compensationDistance, ij);
             }
             else
             {
-                bun(penultimatePathPpc, lastPathPpc, profilePath2, compensationDistance, ij, penultimatePathPpc.r);
+                bun(penultimatePathPpc, lastPathPpc, profilePath2, compensationDistance, ij, lastPathPpc.r);
             }
 
             path.Clear();
@@ -544,7 +544,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                     }
                     else
                     {
-                        teta1 = teta1 + Math.PI / 2;
+                        teta1 = teta1 - Math.PI / 2;
                     }
                 }
                 // This duplicates the start point so it can be moved out as the lead-in point. The
