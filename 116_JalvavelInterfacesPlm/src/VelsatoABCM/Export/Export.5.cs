@@ -53,7 +53,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
         {
             // The offset arc keeps the original centre, so only the radius grows by a * countTool.
             // The stored r becomes this enlarged radius.
-            double offsetPath = r + a * countTool; ///odsuniecie trasy od pathA i pathB
+            double offsetPath = Math.Abs(r) + a * countTool; ///odsuniecie trasy od pathA i pathB
             CalculateCenterAndRadius(pathPpcPrev, pathPpcActual, r, out double centerX, out double centerY, out _);
 
             double bx = pathPpcPrev.x - centerX;
@@ -67,7 +67,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
             pathInx.m = pathPpcPrev.m;
             pathInx.x = centerX + bx * offsetPath;
             pathInx.y = centerY + by * offsetPath;
-            pathInx.r = offsetPath;
+            pathInx.r = r < 0 ? -offsetPath : offsetPath;
             pathInx.start = pathPpcPrev.start;
             pathInx.stop = pathPpcPrev.stop;
             if ((pathPpcCollection.Count == 0) || !CompareTwoPathPpc(pathPpcCollection[pathPpcCollection.Count - 1], pathInx))
@@ -108,7 +108,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
         private void TemplateToolR(PathPpc pathPpcPrev, PathPpc pathPpcActual, PathPpcCollection pathPpcCollection,
             double toolDiameter, int countTool, double r)
         {
-            double offsetPath = r + toolDiameter * countTool;
+            double offsetPath = Math.Abs(r) + toolDiameter * countTool;
             ///odsuniecie trasy od pathA i pathB
             CalculateCenterAndRadius(pathPpcPrev, pathPpcActual, r, out double centerX, out double centerY, out _);
 
@@ -124,7 +124,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
             pathInx.m = pathPpcActual.m;
             pathInx.x = centerX + bx * offsetPath;
             pathInx.y = centerY + by * offsetPath;
-            pathInx.r = offsetPath;
+            pathInx.r = r < 0 ? -offsetPath : offsetPath;
             pathInx.start = pathPpcActual.start;
             pathInx.stop = pathPpcActual.stop;
             // Needs a non-empty collection, the same as TemplateTool.
