@@ -46,10 +46,10 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                             List <PartLeadcut > bradavan = bradavanDone;
                             // With three or four candidates, a partner is picked only when the
                             // X-plane candidate runs at a single X. The partner then starts at a
-                            // different X from it. If no candidate is on plane X, t is null and
-                            // the next line throws.
+                            // different X from it. If no candidate is on plane X, no partner is
+                            // picked.
                             PartLeadcut t = bradavan.FirstOrDefault(lc => lc.Plane == PartPlane.X);
-                            if (t.Path3D.StartPoint.X == t.Path3D.EndPoint.X)
+                            if (t != null && t.Path3D.StartPoint.X == t.Path3D.EndPoint.X)
                             {
                                 leadcutDone = bradavanDone.FirstOrDefault(lc => lc.Path3D.StartPoint.X != bradavan.FirstOrDefault(l => l.Plane == PartPlane.X).Path3D.StartPoint.X);
                             }
