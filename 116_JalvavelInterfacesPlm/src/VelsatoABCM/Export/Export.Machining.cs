@@ -85,7 +85,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
                             {
                                 string outFolder = outputFolder;
                                 StringFunctions.ReplaceInvalidFileChars(part.GetProject().Name, "");
-                                StringFunctions.ReplaceInvalidFileChars(part.Name, "");
+                                brq = StringFunctions.ReplaceInvalidFileChars(part.Name, "");
                                 UnitConverter unitConverter = new UnitConverter();
                                 unitConverter.SP_Type = MeasurementType.Length;
                                 unitConverter.SP_Unite = part.Unit;
@@ -256,6 +256,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
             }
             catch
             {
+                throw;
             }
         }
 
@@ -495,6 +496,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
             }
             catch
             {
+                throw;
             }
         }
     }
