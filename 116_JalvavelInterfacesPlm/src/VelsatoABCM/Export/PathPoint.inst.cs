@@ -400,15 +400,22 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
         /// <param name="elt">The elt.</param>
         public PathPoint(PathPoint elt)
         {
-            // The copy takes only X, Y, stop, start, radius and m; Z, plane, tooling, both angles,
-            // both inline flags and Debfin stay at their defaults, so a copied point loses its
-            // face, tool kind and Debfin marker (which becomes '\0', not '*').
+            // The copy takes every field of the source point, including Z, plane, tooling, both
+            // angles, both inline flags and Debfin.
             _coordX = elt._coordX;
             _coordY = elt._coordY;
             _stop = elt._stop;
             _radius = elt._radius;
             _m = elt._m;
             _start = elt._start;
+            _coordZ = elt._coordZ;
+            _clasPartPlane = elt._clasPartPlane;
+            _clasToolingType = elt._clasToolingType;
+            _webAngle = elt._webAngle;
+            _flangeAngle = elt._flangeAngle;
+            _isInline = elt._isInline;
+            _reservedFeatureForInlineBuild = elt._reservedFeatureForInlineBuild;
+            _debfin = elt._debfin;
         }
 
         /// <summary>
@@ -429,9 +436,9 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
         /// <param name="debfin"></param>
         public PathPoint(PartPlane plane, ToolingType tooling, bool stop, bool start, double x, double y, double z, double r, int m, bool isInline = false, double webAngle = 0, double flangeAngle = 0, char debfin = '*')
         {
-            // Only this constructor sets Z, plane, tooling, the angles, IsInline and Debfin; every
-            // shorter overload leaves them at default values, which means Z of 0, Debfin of '\0'
-            // and the enums at their zero value.
+            // Apart from the copy constructor, only this constructor sets Z, plane, tooling, the
+            // angles, IsInline and Debfin; every other shorter overload leaves them at default
+            // values, which means Z of 0, Debfin of '\0' and the enums at their zero value.
             this._coordX = x;
             this._coordY = y;
             this._stop = stop;
