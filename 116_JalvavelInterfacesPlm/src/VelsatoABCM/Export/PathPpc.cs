@@ -77,6 +77,10 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
     /// </summary>
     public static bool operator ==(PathPpc cmp1, PathPpc cmp2)
     {
+      if (ReferenceEquals(cmp1, cmp2))
+        return true;
+      if (ReferenceEquals(cmp1, null) || ReferenceEquals(cmp2, null))
+        return false;
       if (cmp1.x != cmp2.x)
         return false;
       if (cmp1.y != cmp2.y)
@@ -147,6 +151,10 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
         /// </summary>
         public static bool operator ==(PathPpcCollection cmp1, PathPpcCollection cmp2)
         {
+            if (ReferenceEquals(cmp1, cmp2))
+                return true;
+            if (ReferenceEquals(cmp1, null) || ReferenceEquals(cmp2, null))
+                return false;
             if (cmp1.Count != cmp2.Count)
                 return false;
 
@@ -171,7 +179,13 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
         }
         public override int GetHashCode()
         {
-          return  base.GetHashCode();
+          unchecked
+          {
+            int hash = Count;
+            foreach (PathPpc elt in List)
+              hash = hash * 31 + (ReferenceEquals(elt, null) ? 0 : elt.GetHashCode());
+            return hash;
+          }
         }
     }
 }
