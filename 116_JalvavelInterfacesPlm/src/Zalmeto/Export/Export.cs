@@ -278,8 +278,8 @@ namespace Jalvavel.Interfaces.Plm.Zalmeto.Export
             if (partRow == null)
                 throw new ArgumentNullException(nameof(partRow));
 
-            // Any exception while exporting this part is swallowed here, so that part is left out
-            // without being logged and the remaining parts still run.
+            // Any exception while exporting this part is passed on to Run, which logs it; the
+            // remaining parts and the archive are then not written.
             try
             {
                 var camPart = partRow.Cam3D;
@@ -474,7 +474,7 @@ namespace Jalvavel.Interfaces.Plm.Zalmeto.Export
                                     using (var writerToCam = new BinaryWriter(memoryStream, Encoding.ASCII, true))
                                     {
                                         FormatField(camItemData.Name, 15, writerToCam);
-                                        FormatField(camItemData.GetAssemblies()[0].Name, 15, writerToCam);
+                                        FormatField(camItemData.GetAssemblies()?.FirstOrDefault()?.Name, 15, writerToCam);
                                         FormatField(camItemData.GetProject().Name, 15, writerToCam);
                                         FormatField(camItemData.GetMaterial().Name, 8, writerToCam);
                                         writerToCam.Write((float)camItemData.NetWeight);
@@ -499,7 +499,7 @@ namespace Jalvavel.Interfaces.Plm.Zalmeto.Export
             }
             catch
             {
-                //ignore
+                throw;
             }
         }
 
@@ -514,7 +514,7 @@ namespace Jalvavel.Interfaces.Plm.Zalmeto.Export
 
             shuffilePgm.Close();
 
-            File.WriteAllBytes(Path.Combine(_exportFolderPath, _options.SetupProperty.Archive), _finalContent);
+            File.WriteAllBytes(Path.Combine(_exportFolderPath, _options.SetupProperty.Archive), _finalContent ?? new byte[0]);
         }
         public string FormatFilcom(Setup setup)
         {
