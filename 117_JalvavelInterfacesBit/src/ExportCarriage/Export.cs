@@ -177,6 +177,9 @@ namespace Jalvavel.Interfaces.Bit.ExportCarriage
                         // dimensions.
                         if (!shipmentDetRow.IsPackage())
                         {
+                            if (jobRow == null || jobRow.JOB_ID.ToInt32() != shipmentDetRow.JOB_ID.ToInt32())
+                                jobRow = Job_Factory.GetById(shipmentDetRow.JOB_ID.ToInt32()).GetFirst();
+
                             sw.WriteLine(string.Format(ResourceStrings.Lookup(37800),
                                 shipmentRow.SHP_NAM,
                                 shipmentRow.SHP_CMT1,
