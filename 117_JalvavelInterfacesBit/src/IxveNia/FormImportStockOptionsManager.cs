@@ -27,8 +27,12 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
 
         private void BtnInventoryClick(object sender, EventArgs e)
         {
-            var dlg = new FolderBrowserDialog();
-            if (dlg.ShowDialog(Form) != DialogResult.OK) return;
+            string selectedPath;
+            using (var dlg = new FolderBrowserDialog())
+            {
+                if (dlg.ShowDialog(Form) != DialogResult.OK) return;
+                selectedPath = dlg.SelectedPath;
+            }
             Lock l = null;
             try
             {
@@ -38,7 +42,7 @@ namespace Jalvavel.Interfaces.Bit.IxveNia
                 // Reset LastRun to MinValue, the value the constructor treats as never run, before
                 // the import receives these options.
                 importOptions.LastRun = DateTime.MinValue;
-                importOptions.Directory = dlg.SelectedPath;
+                importOptions.Directory = selectedPath;
                 using (var form = new FormProcess(new ImportObject(), false, true))
                 {
                     form.RunWorkerAsync(new ImportArgs(importOptions));
