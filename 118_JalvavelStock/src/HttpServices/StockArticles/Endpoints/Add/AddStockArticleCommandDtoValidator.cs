@@ -13,7 +13,7 @@ public class AddStockArticleCommandDtoValidator : AbstractValidator<AddStockArti
         // company id, even an invalid one, passes.
         RuleFor(x => x.CompanyId)
             .SetIdRules()
-            .When(x => x.Data.Thresholds is not null && x.Data.Thresholds.Any());
+            .When(x => x.Data?.Thresholds is not null && x.Data.Thresholds.Any());
 
         // Data must be non-empty before the nested article validator runs on it.
         RuleFor(x => x.Data)
