@@ -14,7 +14,7 @@ public class UpdateStockArticleCommandDtoValidator : AbstractValidator<UpdateSto
         // A company id is checked only when thresholds are sent; a null or empty list skips it.
         RuleFor(x => x.CompanyId)
             .SetIdRules()
-            .When(cmd => cmd.Data.Thresholds?.Any() == true);
+            .When(cmd => cmd.Data?.Thresholds?.Any() == true);
 
         // Skipping the article update skips both the empty check and the nested data validator.
         RuleFor(x => x.Data)
