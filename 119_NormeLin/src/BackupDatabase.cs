@@ -132,7 +132,7 @@ namespace NormeLin
                     try
                     {
 
-                        string backupType = "WITH NOFORMAT, INIT, NAME = N'{2}-Full Database Backup', SKIP, NOREWIND, NOUNLOAD, STATS = 10";
+                        string backupType = "WITH NOFORMAT, INIT, NAME = N'" + Path.GetFileNameWithoutExtension(_FileBakName).Replace("'", "''") + "-Full Database Backup', SKIP, NOREWIND, NOUNLOAD, STATS = 10";
                         // Either no Init or no file-stream switches to the copy backup clause.
                         if (!Init || !IncludeFileStream)
                         {
@@ -160,14 +160,13 @@ namespace NormeLin
                         if (CheckBackup)
                         {
                             commandText +=
-                                @", NOSKIP" + Environment.NewLine;
+                                Environment.NewLine + @"RESTORE VERIFYONLY FROM DISK = N'{1}'" + Environment.NewLine;
                         }
 
                         try
                         {
                             // Recovery is switched to FULL before the backup and back to SIMPLE
-                            // after it. If the backup fails, the SIMPLE step does not run and the
-                            // database stays in FULL.
+                            // after it. The SIMPLE step runs even if the backup fails.
                             if (!IncludeFileStream)
                             {
                                 // Closing brackets are doubled so the name stays inside the
@@ -181,9 +180,9 @@ namespace NormeLin
                             // clause or empty.
                             _backupCommand = ConnexionManager.PlmMain.GetCommand(
                                 string.Format(commandText,
-                                _DatabaseName,
-                                _FileBakName,
-                                Path.GetFileNameWithoutExtension(_FileBakName),
+                                _DatabaseName.Replace("]", "]]"),
+                                _FileBakName.Replace("'", "''"),
+                                Path.GetFileNameWithoutExtension(_FileBakName).Replace("'", "''"),
                                 backupType,
                                 skip,
                                 1,
@@ -194,12 +193,17 @@ namespace NormeLin
                                 _backupCommand.CommandTimeout = 0;
                                 // Reset here because each progress message adds one to it.
                                 _percentCounter = 0;
-                                ConnexionManager.PlmMain.ExecDbCommandNonQuery(_backupCommand);
-
-                                if (!IncludeFileStream)
+                                try
                                 {
-                                    _backupCommand = ConnexionManager.PlmMain.GetCommand(@"USE [master] ALTER DATABASE [" + _DatabaseName.Replace("]", "]]") + "] SET RECOVERY SIMPLE WITH NO_WAIT") as SqlCommand;
                                     ConnexionManager.PlmMain.ExecDbCommandNonQuery(_backupCommand);
+                                }
+                                finally
+                                {
+                                    if (!IncludeFileStream)
+                                    {
+                                        _backupCommand = ConnexionManager.PlmMain.GetCommand(@"USE [master] ALTER DATABASE [" + _DatabaseName.Replace("]", "]]") + "] SET RECOVERY SIMPLE WITH NO_WAIT") as SqlCommand;
+                                        ConnexionManager.PlmMain.ExecDbCommandNonQuery(_backupCommand);
+                                    }
                                 }
                             }
 
@@ -226,7 +230,7 @@ namespace NormeLin
                         {
                             // The log backup runs only in FULL recovery; in any other mode it is
                             // skipped with a warning.
-                            DbCommand backupCmd = ConnexionManager.PlmMain.GetCommand(@"SELECT DATABASEPROPERTYEX(DB_NAME(), N'Recovery')");
+                            DbCommand backupCmd = ConnexionManager.PlmMain.GetCommand(@"SELECT DATABASEPROPERTYEX(N'" + _DatabaseName.Replace("'", "''") + "', N'Recovery')");
                             try
                             {
                                 if ((ConnexionManager.PlmMain.ExecDbCommandScalar(backupCmd).ToTrimmedString()).ToUpperInvariant() == "FULL")
