@@ -185,9 +185,11 @@ namespace NormeLin.BackupLight
             try
             {
                 // With a handler attached, errors of severity 16 and below are delivered as
-                // InfoMessage events instead of being thrown, so the command can still count as
-                // succeeded.
+                // InfoMessage events instead of being thrown; they are recorded here so the
+                // command still counts as failed.
                 con.FireInfoMessageEventOnUserErrors = (progressHandler != null);
+                bool userError = false;
+                con.InfoMessage += (sender, args) => { foreach (SqlError error in args.Errors) if (error.Class > 10) userError = true; };
                 if (progressHandler != null)
                     con.InfoMessage += progressHandler;
                 con.Open();
@@ -212,7 +214,7 @@ namespace NormeLin.BackupLight
                     //EndExecuteNonQuery to to end the BeginExec. Async method if not an exception will occur
                     Command.EndExecuteNonQuery(asynchResult);                    
                     con.Close();
-                    result = true;
+                    result = !userError;
                 }
             }
             catch (SqlException sqlException)
@@ -588,16 +590,15 @@ namespace NormeLin.BackupLight
             var param = new SqlParameter();
             // The format call has no placeholder, so dataBaseName is not inserted into the text;
             // the value reaches the server only as a parameter.
-            commandQuery = string.Format(@"SELECT COUNT(*) FROM dbo.sysdatabases WHERE [Name] LIKE @DataBaseName", dataBaseName);
+            commandQuery = string.Format(@"SELECT COUNT(*) FROM dbo.sysdatabases WHERE [Name] = @DataBaseName", dataBaseName);
 
             param.ParameterName = @"@DataBaseName";
             param.DbType = DbType.String;
             param.Value = dataBaseName;
 
-            // LIKE treats % and _ in the name as wildcards, and the result is true only when
-            // exactly one row matches; a count of 2 reads as false. ExecuteScalar returns null on
-            // error, which makes .ToString() throw here.
-            return ExecuteScalar(masterName, commandQuery, 0, new SqlParameter[] { param }).ToString() == "1";
+            // The name is compared exactly, so at most one row matches. ExecuteScalar returns
+            // null on error, which reads as false.
+            return Convert.ToString(ExecuteScalar(masterName, commandQuery, 0, new SqlParameter[] { param })) == "1";
         }
 
         public bool RestoreDataBase(string dataBaseName, string backupFileName, SqlInfoMessageEventHandler progressHandler = null)
@@ -621,11 +622,12 @@ namespace NormeLin.BackupLight
             commandQuery = commandQuery + @"RESTORE DATABASE [" + dataBaseName.Replace("]", "]]") + @"]" + Environment.NewLine;
             commandQuery = commandQuery + @"FROM DISK = '" + backupFileName.Replace("'", "''") + @"'" + Environment.NewLine;
             commandQuery = commandQuery + @"WITH" + Environment.NewLine;
+            var usedFileNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (DataRow dr in presult.Rows)
             {
                 var fileSuffix = "";
                 // Data files become <name>_Data.MDF and log files <name>_Log.LDF. Any other file
-                // type falls back to <name>.LDF, so two such files would map to the same path.
+                // type falls back to <name>.LDF. A number is added when a name is already taken.
                 switch (dr["Type"].ToString().Trim())
                 {
                     case "D":
@@ -639,6 +641,9 @@ namespace NormeLin.BackupLight
                         break;
                 }
                 string fileName = dataBaseName + fileSuffix;
+                int fileIndex = 1;
+                while (!usedFileNames.Add(fileName))
+                    fileName = dataBaseName + "_" + (++fileIndex) + fileSuffix;
                 var mdfFilePath = System.IO.Path.Combine(directory, fileName);
                 // Each MOVE ends in a comma, which works only because STATS=10 always follows as
                 // the last WITH option. STATS=10 makes the server send progress messages at every
