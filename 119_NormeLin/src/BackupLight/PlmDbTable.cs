@@ -61,9 +61,14 @@ namespace NormeLin.BackupLight
         /// </summary>
         public void UpdateInfo()
         {
+            this.identity = false;
+            this.identityColumnName = null;
+            this.isEmpty = true;
+            this.rowsInsered = 0;
+            this.firstColumn = null;
             var dt = this.dataBase.Server.Connection.ExecuteQueryDataTable(this.dataBase.Name, PlmServerOrm.QueryAutoIncrementColumn(this.name), transaction: null);
             // A table is flagged as identity only when the auto-increment query returns a row;
-            // otherwise the flags keep their previous values.
+            // otherwise the flags stay cleared.
             if (dt != null && dt.Rows.Count > 0)
             {
                 this.identity = true;
