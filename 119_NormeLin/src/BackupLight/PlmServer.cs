@@ -64,6 +64,7 @@ namespace NormeLin.BackupLight
             }
 
             m_PlmServerParams = param;
+            m_strName = param.ServerName;
             // Always connects with the built-in default credentials; only the server name comes
             // from param.
             m_DatabaseUtil = new DatabaseUtil(param.ServerName, DefaultUserName, DefaultPassword);
@@ -82,8 +83,8 @@ namespace NormeLin.BackupLight
         /// <param name="serverName">Name of the server.</param>
         public PlmServer(string serverName)
         {
-            // Only this constructor sets Name; an instance built from PlmServerParams has a null
-            // Name, which CreationBackup reads through dataBase.Server.Name.
+            // Sets Name from the given server name; the PlmServerParams constructor takes it from
+            // param.ServerName. CreationBackup reads it through dataBase.Server.Name.
             m_strName = serverName;
             m_DatabaseUtil = new DatabaseUtil(serverName,
                 "SYSDBA"
@@ -250,8 +251,8 @@ namespace NormeLin.BackupLight
             strBaseFolder = dataBase.BackupFolder.Trim();
 
             strServerName = dataBase.Server.Name;
-            // nIndex is -1 when the server name has no backslash; the Substring(0, nIndex) call
-            // further down then throws for a non-LOCALHOST name.
+            // nIndex is -1 when the server name has no backslash; for a non-LOCALHOST name the
+            // whole server name is then used as the machine part further down.
             nIndex = strServerName.LastIndexOf('\\');
 
             // For a LOCALHOST name the database's own backup folder is replaced by a BackUpSHARED
@@ -295,6 +296,7 @@ namespace NormeLin.BackupLight
             {
                 // For a remote server, the path is rewritten from its first backslash onward to
                 // sit under "LOCALHOST" plus the server's machine part.
+                if (nIndex < 0) { nIndex = strServerName.Length; }
                 if (strServerName.Substring(0, nIndex) != Environment.MachineName)
                 {
                     if (strBaseFolder.Length > 0 && !strBaseFolder.StartsWith(@"LOCALHOST"))
