@@ -75,9 +75,9 @@ namespace NormeLin.BackupLight
                 string str = files[index] as string;
                 string name = System.IO.Path.GetFileName(str);
                 string dest = System.IO.Path.Combine(destFolder, name);
-                // File.Copy without overwrite throws if a file of that name already exists in the
-                // destination, so a second copy into the same folder fails.
-                System.IO.File.Copy(str, dest);
+                // File.Copy with overwrite replaces a file of that name already present in the
+                // destination, so a second copy into the same folder succeeds.
+                System.IO.File.Copy(str, dest, true);
             }
             string[] folders = System.IO.Directory.GetDirectories(sourceFolder);
             for (index = 0; index < folders.Length; ++index)
