@@ -255,10 +255,11 @@ namespace NormeLin
 
         private void EventChanged()
         {
-            // Handler copy not taken: a concurrent removal between the check and the call can
-            // leave the field null.
-            if (_evtContextChanged != null)
-                _evtContextChanged(this, new EventArgs());
+            // Handler copy taken: a concurrent removal between the check and the call leaves
+            // the local copy intact.
+            EventHandler handler = _evtContextChanged;
+            if (handler != null)
+                handler(this, new EventArgs());
         }
     }
 }
