@@ -156,7 +156,7 @@ public class ConnectionFirebird : ConnectionFlavorBase
 
     public int GetContextInfo(int iVal)
     {
-        DbCommand command = GetCommand("select rdb$get_context('USER_TRANSACTION', 'TlineNo')");
+        DbCommand command = GetCommand("select rdb$get_context('USER_TRANSACTION', 'TlineNo') from rdb$database");
         command.ExecuteNonQuery();
 
         return int.Parse(command.ExecuteScalar().ToString());
