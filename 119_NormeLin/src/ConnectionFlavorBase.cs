@@ -661,9 +661,8 @@ namespace NormeLin
 
 		public virtual void AddDateTimeParameter(DbCommand dc, string parameterName, DateTime? parameterValue)
 		{
-			// The nullable is boxed as is, so a null value becomes a null Value rather than
-			// DBNull.
-			AddParameter(dc, parameterName, DbType.DateTime, parameterValue);
+			// A null value becomes DBNull.
+			AddParameter(dc, parameterName, DbType.DateTime, parameterValue.HasValue ? ((object)parameterValue.Value) : DBNull.Value);
 		}
 
 		/// <summary>The form other versions call: the parameter reads the column's current version, as a DbParameter does by default.</summary>
@@ -1123,18 +1122,22 @@ namespace NormeLin
 		/// <summary>
 		/// Only cancels a command running on another thread. The current thread cannot cancel
 		/// itself this way because it is blocked in the command. The Canceling check avoids sending
-		/// a second cancel for the same command. The dictionary is read here without the lock used
+		/// a second cancel for the same command. The dictionary is read here under the lock used
 		/// by the writers.
 		/// </summary>
 		public void CancelThreadCommand(Thread thread)
 		{
-			if (thread != Thread.CurrentThread && threadCommands.ContainsKey(thread))
+			TreadCommand treadCommand = null;
+			lock (threadCommands)
 			{
-				TreadCommand treadCommand = threadCommands[thread];
-				if (!treadCommand.Canceling)
+				if (thread != Thread.CurrentThread)
 				{
-					treadCommand.CancelCommand();
+					threadCommands.TryGetValue(thread, out treadCommand);
 				}
+			}
+			if (treadCommand != null && !treadCommand.Canceling)
+			{
+				treadCommand.CancelCommand();
 			}
 		}
 
@@ -1234,10 +1237,10 @@ namespace NormeLin
 						int num3 = 0;
 						foreach (SqlDataRecord item2 in item.Value as List<SqlDataRecord>)
 						{
-							text7 = text7 + "SELECT '" + item2.GetValue(0) + " ";
+							text7 = text7 + "SELECT '" + item2.GetValue(0) + "' ";
 							if (num3 + 1 < (item.Value as List<SqlDataRecord>).Count)
 							{
-								text7 += "UNION ALL";
+								text7 += "UNION ALL ";
 							}
 							num3++;
 						}
@@ -1256,7 +1259,7 @@ namespace NormeLin
 							text5 += string.Format("SELECT {0}, '{1}', {2}, {3}", item3.GetValue(0), item3.GetValue(1), (!ObjectExtensions.IsNullOrDbNull(item3.GetValue(2))) ? item3.GetValue(2) : "NULL", (!ObjectExtensions.IsNullOrDbNull(item3.GetValue(3))) ? item3.GetValue(3) : "NULL");
 							if (num4 + 1 < (item.Value as List<SqlDataRecord>).Count)
 							{
-								text5 += "UNION ALL";
+								text5 += " UNION ALL ";
 							}
 							num4++;
 						}
@@ -1268,10 +1271,10 @@ namespace NormeLin
 						int num5 = 0;
 						foreach (SqlDataRecord item4 in item.Value as List<SqlDataRecord>)
 						{
-							text6 = text6 + "SELECT CAST('" + item4.GetValue(0) + "'";
+							text6 = text6 + "SELECT CAST('" + item4.GetValue(0) + "' AS UNIQUEIDENTIFIER) ";
 							if (num5 + 1 < (item.Value as List<SqlDataRecord>).Count)
 							{
-								text6 += "UNION ALL";
+								text6 += "UNION ALL ";
 							}
 							num5++;
 						}
