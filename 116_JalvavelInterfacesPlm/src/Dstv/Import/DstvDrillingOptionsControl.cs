@@ -106,8 +106,8 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
             this.InitializeComponent();
             // Copies of the designer colours are kept right after InitializeComponent so that
             // IsTransparent can restore them after it sets the alpha to zero.
-            _backColor1 = this.panelExRule.Style.BackColor1;
-            _backColor2 = this.panelExRule.Style.BackColor2;
+            _backColor1 = new DevComponents.DotNetBar.ColorEx() { Alpha = this.panelExRule.Style.BackColor1.Alpha, Color = this.panelExRule.Style.BackColor1.Color };
+            _backColor2 = new DevComponents.DotNetBar.ColorEx() { Alpha = this.panelExRule.Style.BackColor2.Alpha, Color = this.panelExRule.Style.BackColor2.Color };
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             // Load is hooked only at run time, so the designer never binds data or changes the
             // unit.
