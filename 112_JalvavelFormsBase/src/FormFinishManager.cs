@@ -84,8 +84,8 @@ namespace Jalvavel.Forms.Base
         protected override void AfterSave()
         {
             base.AfterSave();
-            // The lock key is refreshed only when not creating.
-            if (!bEnCreation)
+            // A new record has its id only once saved, so its lock key is set here.
+            if (bEnCreation)
                 LockStandard.Key = NormeLin.Base.Lock.LockKey.Key($"{fx.FIN_ID}");
         }
         protected override void BeforeClose()
