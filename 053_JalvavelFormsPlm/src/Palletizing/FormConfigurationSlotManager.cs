@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
         protected override void AfterSave()
         {
             base.AfterSave();
-            if (!bEnCreation)
+            if (bEnCreation)
             {
                 LockStandard.Key = LockKey.Key(Slot_Row.SLO_ID.ToString());
             }
