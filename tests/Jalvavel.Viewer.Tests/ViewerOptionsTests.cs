@@ -55,6 +55,22 @@ namespace Jalvavel.Viewer.Tests
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), read.DimensioningOptions.ColorAngular);
         }
 
+        // The options dialog edits a copy, saves it and hands it back to the shared options.
+        [Fact]
+        public void A_copy_keeps_the_dimensioning_options()
+        {
+            var options = new ViewerOptions();
+            options.DimensioningOptions.DecimalLinear = 4;
+
+            var copy = options.Copy();
+            copy.SaveToConfigFile();
+            var read = new ViewerOptions();
+            read.LoadFromConfigFile();
+
+            Assert.Equal(4, copy.DimensioningOptions.DecimalLinear);
+            Assert.Equal(4, read.DimensioningOptions.DecimalLinear);
+        }
+
         // An unreadable value falls back to its own default, not to the type's.
         [Fact]
         public void An_unreadable_value_falls_back_to_its_default()
