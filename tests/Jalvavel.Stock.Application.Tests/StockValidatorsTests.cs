@@ -6,9 +6,11 @@ using GarteVia.Core.SqlData;
 using GarteVia.Core.SqlData.Dto;
 using Jalvavel.Stock.Services;
 using Jalvavel.Stock.HttpServices.StockArticles.Dto;
+using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.Add;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.Delete;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.GetAll;
 using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.GetIsUsed;
+using Jalvavel.Stock.HttpServices.StockArticles.Endpoints.Update;
 using Jalvavel.Stock.HttpServices.StorageThresholds.Dto;
 using Jalvavel.Stock.HttpServices.StorageThresholds.Endpoints.GetByStockArticleIds;
 using Microsoft.Extensions.DependencyInjection;
@@ -80,6 +82,21 @@ namespace Jalvavel.Stock.Application.Tests
             Assert.False(validator.Validate(new GetByStockArticleIdsQueryDto(new List<int>(), 1)).IsValid);
             Assert.False(validator.Validate(new GetByStockArticleIdsQueryDto(new List<int> { 4, 0 }, 1)).IsValid);
             Assert.True(validator.Validate(new GetByStockArticleIdsQueryDto(new List<int> { 4 }, 1)).IsValid);
+        }
+
+        [Fact]
+        public void AddArticle_RefusesAMissingArticle()
+        {
+            var refused = Validator<AddStockArticleCommandDto>().Validate(new AddStockArticleCommandDto(1, null));
+
+            Assert.False(refused.IsValid);
+            Assert.Contains(refused.Errors, e => e.PropertyName == "Data");
+        }
+
+        [Fact]
+        public void UpdateArticle_TakesThresholdsOnlyWithoutArticle()
+        {
+            Assert.True(Validator<UpdateStockArticleCommandDto>().Validate(new UpdateStockArticleCommandDto(4, 1, true, null)).IsValid);
         }
 
         [Fact]
