@@ -102,6 +102,20 @@ namespace Jalvavel.Forms.Base.Tests
         }
 
         [Fact]
+        public void A_profile_with_a_drawing_dimension_keeps_its_cells_under_their_columns()
+        {
+            // Category 9 lists GEO and IMG, held as bytes and not as numbers, before the weight, surface and section.
+            Profile_Table profiles = Profiles(new object[] { 1, "PLAT 9", "9", 0, 1, 100.0 });
+            FormProfileManagementManager manager = Manager(profiles);
+
+            Call(manager, "ReloadTree");
+
+            Node category = Category(manager.Form, "9");
+            Node row = category.Nodes.Cast<Node>().Single();
+            Assert.Equal(category.NodesColumns.Count, row.Cells.Count);
+        }
+
+        [Fact]
         public void Removing_a_profile_takes_its_row_out_of_its_category_and_selects_the_one_beside_it()
         {
             Profile_Table profiles = Profiles(
