@@ -39,5 +39,14 @@ namespace Jalvavel.Interfaces.Plm.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void A_segments_end_points_lie_on_it_and_a_point_past_its_end_does_not()
+        {
+            Assert.True(AbcmExport.Appartient(0, 0, 0, 0, 10, 0));
+            Assert.True(AbcmExport.Appartient(10, 0, 0, 0, 10, 0));
+            Assert.True(AbcmExport.Appartient(5, 0, 0, 0, 10, 0));
+            Assert.False(AbcmExport.Appartient(12, 0, 0, 0, 10, 0));
+        }
     }
 }
