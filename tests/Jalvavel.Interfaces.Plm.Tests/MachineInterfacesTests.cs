@@ -130,5 +130,28 @@ namespace Jalvavel.Interfaces.Plm.Tests
             Assert.Equal("RIP", header.Substring(78, 3));
             Assert.Equal("JOB1", header.Substring(81, 4));
         }
+
+        [Fact]
+        public void A_zalmeto_job_whose_parts_wrote_no_record_still_writes_its_archive_empty()
+        {
+            ZalmetoExport export = (ZalmetoExport)FormatterServices.GetUninitializedObject(typeof(ZalmetoExport));
+            string folder = Path.Combine(Path.GetTempPath(), "zalmeto_export_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var options = new Jalvavel.Interfaces.Plm.Zalmeto.Export.ExportOptions { SetupProperty = new ZalmetoSetup("ARCH01.MCX", "JOB12345", "ORD-1", "2026-01-02", "2026-02-03", "CUST") };
+                typeof(ZalmetoExport).GetField("_options", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(export, options);
+                typeof(ZalmetoExport).GetField("_exportFolderPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(export, folder);
+
+                export.EndPGM();
+
+                Assert.True(File.Exists(Path.Combine(folder, "_SHUFEJOB.PGM")));
+                Assert.Empty(File.ReadAllBytes(Path.Combine(folder, "ARCH01.MCX")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
