@@ -62,6 +62,22 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void A_fake_FabTrol_gives_the_parts_of_a_project_and_the_main_part_of_an_assembly()
+        {
+            File.WriteAllText(Path.Combine(this.dir, "FAKE.txt"), "");
+            using (var fabTrol = new FabTrolInstance(this.dir))
+            {
+                fabTrol.Login("user", "password");
+
+                // The fake's project 1 holds assembly 1, whose parts are 1 to 3 and whose main part is 1.
+                Assert.Equal(3, fabTrol.Worker.GetPartsForProject(1).Rows.Count);
+                var mainPart = fabTrol.Worker.GetMainPartForAssembly(1);
+                Assert.Equal(1, mainPart.Rows.Count);
+                Assert.Equal("1", mainPart.Rows[0]["partId"].ToString());
+            }
+        }
+
+        [Fact]
         public void FabTrol_is_opened_once_and_logged_in_once_at_a_time()
         {
             File.WriteAllText(Path.Combine(this.dir, "FAKE.txt"), "");
