@@ -2,8 +2,12 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Jalvavel.Interfaces.Plm.Tallalor.Xml;
 using Jalvavel.Processes.Api.Link;
 using ValvoNia.Base.Enums;
+using ValvoNia.Cad.Cam3D.BaseData;
+using ValvoNia.Cad.Cam3D.ProfileItems;
+using ValvoNia.Cad.Cam3D.ProjectStructure;
 using VelviLor;
 using Xunit;
 using TallalorExport = Jalvavel.Interfaces.Plm.Tallalor.Export;
@@ -45,6 +49,27 @@ namespace Jalvavel.Interfaces.Plm.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void A_T_section_takes_one_flange_and_one_root_radius_off_its_internal_depth()
+        {
+            var cam3d = new ValvoNia.Cad.Cam3D.Cam3D();
+            var profile = new T1_Profile(100, 100, 8, 10, 12) { Name = "T100" };
+            cam3d.BaseData.Profiles.Add(profile);
+            var item = new PartProfileItem { ProfileId = profile.Id, Length = 1000 };
+            cam3d.ProfileItems.PartProfileItems.Add(item);
+            var part = new Part("T1") { ProfileItemId = item.Id };
+            cam3d.ProjectStructure.Parts.Add(part);
+
+            var export = (TallalorExport)FormatterServices.GetUninitializedObject(typeof(TallalorExport));
+            var accessory = new TAccessoryItem();
+            typeof(TallalorExport).GetMethod("SetITypeProfile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(export,
+                new object[] { accessory, new TAssemblyItem(), new ValvoNia.Cad.Cam3D.ProjectStructure.Assembly("A1"), new AssemblyItem(), part, new PartItem() });
+
+            var section = Assert.IsType<TSection_Profile_I_Type>(accessory.PartProfile);
+            Assert.Equal(100.0, section.OverallDepth);
+            Assert.Equal(100.0 - 10 - 12, section.InternalDepth);
         }
     }
 }
