@@ -92,6 +92,23 @@ namespace Jalvavel.Interfaces.Plm.Tests
         }
 
         [Fact]
+        public void A_bar_without_a_profile_in_a_bundle_mirrored_on_both_axes_is_turned_as_a_section_other_than_L()
+        {
+            var cam3d = new ValvoNia.Cad.Cam3D.Cam3D();
+            var item = new PartProfileItem { Length = 1000 };
+            cam3d.ProfileItems.PartProfileItems.Add(item);
+            var part = new Part("B2") { ProfileItemId = item.Id };
+            cam3d.ProjectStructure.Parts.Add(part);
+            Assert.Null(part.GetProfile());
+
+            var export = (TelsazoExport)FormatterServices.GetUninitializedObject(typeof(TelsazoExport));
+            var bundle = new ValvoNia.Cad.Cam3D.Optimizing.BarNestingItem { Symmetry = SymmetryType.XY };
+            typeof(TelsazoExport).GetMethod("RotateProfilePart", Private).Invoke(export, new object[] { bundle, part });
+
+            Assert.Equal(RotationType.X180AndZ180, Assert.Single(part.GetRotations()).Rotation);
+        }
+
+        [Fact]
         public void A_rails_chuck_depth_is_its_active_magnet_or_follows_the_plates_work_area()
         {
             var export = (TelsazoExport)FormatterServices.GetUninitializedObject(typeof(TelsazoExport));
