@@ -76,5 +76,15 @@ namespace Jalvavel.Interfaces.Plm.Tests
                 File.Delete(path);
             }
         }
+
+        // The analysis result grid of the import screen asks each row which of its properties the user may edit.
+        [Fact]
+        public void A_result_rows_complex_part_flag_is_editable_while_the_result_is_not_complex_by_itself()
+        {
+            var row = new StepPartAnalyzerItemView(ValvoNia.Base.Enums.Unite.Metric, 0, new ValvoNia.Cad.Analyzer3D.Analyzer3DResultItem());
+
+            Assert.False(row.IsReadOnlyProperty(nameof(StepPartAnalyzerItemView.ComplexPart)));
+            Assert.True(row.IsReadOnlyProperty(nameof(StepPartAnalyzerItemView.Label)));
+        }
     }
 }
