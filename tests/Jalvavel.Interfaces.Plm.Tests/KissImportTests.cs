@@ -60,5 +60,27 @@ namespace Jalvavel.Interfaces.Plm.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void Dates_in_the_slashed_form_and_a_six_digit_time_are_read_as_the_header_gives_them()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "kiss_" + Guid.NewGuid().ToString("N") + ".kss");
+            File.WriteAllLines(path, new[] { "KISS,1.1,TEST", "H,J7,BRIDGE,ACME,2026/01/02,100000,M,0", "D,DWG1,0,A1,P1,2,PL,10,S355,500,NONE,,P1,CC,1,1,1", "W,DWG1,0,TITLE,2026/01/02,JD", "M,A1,1,ASM1,B,DESC,CC,1,1,1,1,1" });
+            try
+            {
+                Type fileType = typeof(KissImport).Assembly.GetType("Jalvavel.Interfaces.Plm.Kiss.File.KissFile");
+                object kissFile = Activator.CreateInstance(fileType, true);
+                fileType.GetMethod("ReadFrom").Invoke(kissFile, new object[] { path });
+
+                Assert.True((bool)fileType.GetProperty("IsValid").GetValue(kissFile));
+                object header = fileType.GetProperty("Header").GetValue(kissFile);
+                Assert.Equal(new DateTime(2026, 1, 2), header.GetType().GetProperty("CreatedDateTime").GetValue(header));
+                Assert.Equal(new TimeSpan(10, 0, 0), header.GetType().GetProperty("CreatedTimeSpan").GetValue(header));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
