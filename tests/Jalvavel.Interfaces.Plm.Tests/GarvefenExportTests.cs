@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
+using Jalvavel.Interfaces.Plm.Garvefen.Xml.Result;
 using Jalvavel.Processes.Api.Link;
 using ValvoNia.Base.Enums;
 using VelviLor;
@@ -11,7 +12,8 @@ using GarvefenExport = Jalvavel.Interfaces.Plm.Garvefen.Export;
 namespace Jalvavel.Interfaces.Plm.Tests
 {
     // The Garvefen welding export (project export 9) is listed as the PLM lists it; building it stops at its licence lookup
-    // (VelviLor.Manager). Its run checks the WeldingExport feature first: without it, nothing is written.
+    // (VelviLor.Manager). Its run checks the WeldingExport feature first: without it, nothing is written. In web mode the
+    // production system's reply is read by Response.Deserialize; any text in it is the row's error.
     public class GarvefenExportTests
     {
         [Fact]
@@ -36,6 +38,13 @@ namespace Jalvavel.Interfaces.Plm.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void A_reply_that_cannot_be_read_is_an_error_and_an_empty_error_list_is_not()
+        {
+            Assert.False(string.IsNullOrEmpty(Response.Deserialize("Internal Server Error").Errors));
+            Assert.True(string.IsNullOrEmpty(Response.Deserialize("<response><EMPTY_ERRORS /></response>").Errors));
         }
     }
 }
