@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -7,6 +9,8 @@ using System.Xml.Serialization;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Base.Enums;
+using ValvoNia.Cad.Cam3D;
+using ValvoNia.Cad.Cam3D.Toolings;
 using Xunit;
 using PcsFile = Jalvavel.Interfaces.Plm.Pcs.PcsFile;
 using PcsImport = Jalvavel.Interfaces.Plm.Pcs.Import.Import;
@@ -152,6 +156,43 @@ namespace Jalvavel.Interfaces.Plm.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void Each_valsaro_file_lists_only_its_own_hole_tools_and_pointing_tool()
+        {
+            // Made without its constructor, which stops at the licence lookup; its tool lists start empty, as the constructor leaves them.
+            ValsaroExport export = (ValsaroExport)FormatterServices.GetUninitializedObject(typeof(ValsaroExport));
+            foreach (string list in new[] { "_listTool1", "_listTool2", "_listTool3" })
+                ValsaroField(list).SetValue(export, new List<string>());
+            MethodInfo toolsLists = typeof(ValsaroExport).GetMethod("ToolsLists", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            toolsLists.Invoke(export, new object[] { ValsaroHoles(20, 10, 30) });
+            toolsLists.Invoke(export, new object[] { ValsaroHoles(22, 12, 32) });
+
+            Assert.Equal(new[] { 22d.ToString("F1") }, ValsaroField("_listTool1").GetValue(export));
+            Assert.Equal(new[] { 12d.ToString("F1") }, ValsaroField("_listTool2").GetValue(export));
+            Assert.Equal(new[] { 32d.ToString("F1") }, ValsaroField("_listTool3").GetValue(export));
+            Assert.Equal(12d.ToString("F1"), ValsaroField("_defaultOutilPointeur").GetValue(export));
+        }
+
+        private static FieldInfo ValsaroField(string name) =>
+            typeof(ValsaroExport).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+
+        // One file's holes, one on each face: flange, top (the pointing face) and web.
+        private static IList ValsaroHoles(double flange, double top, double web)
+        {
+            Type usi = typeof(ValsaroExport).Assembly.GetType("Jalvavel.Interfaces.Plm.Valsaro.Export.Usi");
+            IList holes = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(usi));
+            foreach (var (diameter, plane) in new[] { (flange, PartPlane.Flange), (top, PartPlane.Top), (web, PartPlane.Web) })
+            {
+                var hole = new PartHole { Diameter = diameter };
+                hole.Plane = plane;
+                object item = Activator.CreateInstance(usi, true);
+                usi.GetField("tooling", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(item, hole);
+                holes.Add(item);
+            }
+            return holes;
         }
     }
 }
