@@ -48,5 +48,19 @@ namespace Jalvavel.Interfaces.Plm.Tests
             Assert.Equal(979.0 / 25.4, (double)get("X"), 6);
             Assert.Equal(99, (int)get("Face"));
         }
+
+        [Fact]
+        public void Every_bar_of_an_L_section_with_a_y_symmetry_is_turned_the_same_way()
+        {
+            var options = new DanobatOptions();
+            options.Export.Symmetries.LProfileSymmetry = SymmetryType.YAxisSymmetry;
+            var export = (DanobatExport)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DanobatExport));
+            export.SetOptions(options);
+            var angle = new ValvoNia.Cad.Cam3D.BaseData.L_Profile();
+
+            // The rotation is read again for each bar of the run.
+            Assert.Equal(ValvoNia.Cad.Cam3D.RotationType.Rot03, Assert.Single(export.GetRotationFromControl(angle)));
+            Assert.Equal(ValvoNia.Cad.Cam3D.RotationType.Rot03, Assert.Single(export.GetRotationFromControl(angle)));
+        }
     }
 }
