@@ -7,6 +7,7 @@ using ValvoNia.Base.Enums;
 using ValvoNia.Base.Ini;
 using ValvoNia.Cad.Dstv;
 using Xunit;
+using Donnees = Jalvavel.Interfaces.Plm.Dstv.Import.Donnees;
 using DstvImport = Jalvavel.Interfaces.Plm.Dstv.Import.Import;
 using DstvImportOptions = Jalvavel.Interfaces.Plm.Dstv.Import.ImportOptions;
 
@@ -65,6 +66,18 @@ namespace Jalvavel.Interfaces.Plm.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        // A data rule of the nomenclature screen matches a line by its text at its position, or by its alternate text there.
+        [Fact]
+        public void A_data_rule_whose_alternate_text_runs_past_a_short_line_does_not_match_it()
+        {
+            MethodInfo donneeOk = typeof(Donnees).Assembly.GetType("Jalvavel.Interfaces.Plm.Dstv.Import.FormImportNomenclatureManager")
+                .GetMethod("DonneeOk", BindingFlags.Static | BindingFlags.NonPublic);
+            Donnees rule = new Donnees(0, 1, 2, "AB", 1, "ABCD");
+
+            Assert.True((bool)donneeOk.Invoke(null, new object[] { rule, "AB" }));
+            Assert.False((bool)donneeOk.Invoke(null, new object[] { rule, "XY" }));
         }
 
         // The nomenclature screen saves its rules to Config_Nomenclature.ini, read with OnlySurroundingQuotes, and reads its
