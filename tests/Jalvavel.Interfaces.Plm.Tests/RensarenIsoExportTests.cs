@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Jalvavel.Hmi.Models;
@@ -38,6 +40,19 @@ namespace Jalvavel.Interfaces.Plm.Tests
 
             ProfileAttributes other = Attributes(ProfileType.Sector);
             Assert.Equal(0.0, other.ProfileSA);
+        }
+
+        // The writer adds the bars of one profile, material and length into one stock entry, looked up by a key built for
+        // each bar.
+        [Fact]
+        public void Bars_of_one_profile_material_and_length_find_the_same_stock_entry()
+        {
+            Type keyType = typeof(Jalvavel.Interfaces.Plm.Velsato.Export.ExportOptions).Assembly.GetType("Jalvavel.Interfaces.Plm.Common.StockKey");
+            IDictionary stocks = (IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(keyType, typeof(int)));
+            stocks.Add(Activator.CreateInstance(keyType, 7, 3, 6000.0), 2);
+
+            Assert.True(stocks.Contains(Activator.CreateInstance(keyType, 7, 3, 6000.0)));
+            Assert.False(stocks.Contains(Activator.CreateInstance(keyType, 7, 3, 12000.0)));
         }
     }
 }
