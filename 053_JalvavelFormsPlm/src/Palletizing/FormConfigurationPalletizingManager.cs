@@ -113,9 +113,8 @@ namespace Jalvavel.Forms.Plm.Palletizing
         {
             base.AfterSave();
 
-            // After saving a new pallet its ID is known, but the lock key is only refreshed here
-            // when not in creation.
-            if (bEnCreation == false)
+            // After saving a new pallet its ID is known, so its lock key is set here.
+            if (bEnCreation == true)
             {
                 LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(pPallet_Row.PAL_ID.ToString());
             }
