@@ -534,6 +534,7 @@ namespace Jalvavel.Interfaces.Plm.Meba.Export
             }
             catch
             {
+                throw;
             }
         }
 
