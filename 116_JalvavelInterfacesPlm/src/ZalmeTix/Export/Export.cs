@@ -215,8 +215,8 @@ namespace Jalvavel.Interfaces.Plm.ZalmeTix.Export
                                             var dic = partMacro.Parameters.Dictionary;
                                             if (partMacro.GetPosition() == PartMacroPosition.Start)
                                             {
-                                                // A missing key throws here. The catch below
-                                                // swallows it, so the current bar stops with only
+                                                // A missing key throws here and is passed on to
+                                                // Run, which logs it; the bar's file keeps only
                                                 // the lines already written.
                                                 startOffset2 = (dic["AnchorPoint.CutPointX"] * 100).ToString();
                                                 startOffset1 = (dic["AnchorPoint.CutPointY"] * 100).ToString();
@@ -343,7 +343,7 @@ namespace Jalvavel.Interfaces.Plm.ZalmeTix.Export
             }
             catch
             {
-                // ignored
+                throw;
             }
 
         }
