@@ -409,6 +409,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
             }
             catch
             {
+                throw;
             }
         }
 
@@ -465,6 +466,7 @@ namespace Jalvavel.Interfaces.Plm.Elrarel.Export
             }
             catch
             {
+                throw;
             }
         }
 
