@@ -132,7 +132,6 @@ namespace Jalvavel.Interfaces.Plm.Sds2.Import
                         // Convertion donnée : 
                         // ********************
                         convertionSDS2(sds2);
-                        fs.Close();
                     }
                 }
                 catch (Exception ex)
