@@ -80,11 +80,10 @@ namespace Jalvavel.Interfaces.Plm.Step
 			{
 			    this.entityType = value;
 			    this.OnPropertyChanged("EntityType");
-
 			    this.OnPropertyChanged("EntityTypeValue");
 
-			    // IsBarNestingSelected is computed from entityType, so bindings must be told here;
-			    // NotIsBarNestingSelected is notified here as well.
+			    // IsBarNestingSelected and NotIsBarNestingSelected are computed from entityType, so
+			    // bindings must be told here.
 			    OnPropertyChanged("IsBarNestingSelected");
 			    OnPropertyChanged("NotIsBarNestingSelected");
 			}
