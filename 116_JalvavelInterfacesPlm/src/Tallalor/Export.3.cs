@@ -77,8 +77,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
             }
             if (!string.IsNullOrEmpty(partItem.GetGUID(assemblyItem.Id)?.InternalGuid))
             {
-                Guid internalGuid;
-                if (Guid.TryParse(partItem.GetGUID(assemblyItem.Id).InternalGuid, out internalGuid))
+                if (Guid.TryParse(partItem.GetGUID(assemblyItem.Id).InternalGuid, out Guid internalGuid))
                 {
                     guid = internalGuid;
                 }
