@@ -132,7 +132,8 @@ namespace NormeLin
                     try
                     {
 
-                        string backupType = "WITH NOFORMAT, INIT, NAME = N'" + Path.GetFileNameWithoutExtension(_FileBakName).Replace("'", "''") + "-Full Database Backup', SKIP, NOREWIND, NOUNLOAD, STATS = 10";
+                        string backupName = Path.GetFileNameWithoutExtension(_FileBakName).Replace("'", "''");
+                        string backupType = "WITH NOFORMAT, INIT, NAME = N'" + backupName + "-Full Database Backup', SKIP, NOREWIND, NOUNLOAD, STATS = 10";
                         // Either no Init or no file-stream switches to the copy backup clause.
                         if (!Init || !IncludeFileStream)
                         {
@@ -182,7 +183,7 @@ namespace NormeLin
                                 string.Format(commandText,
                                 _DatabaseName.Replace("]", "]]"),
                                 _FileBakName.Replace("'", "''"),
-                                Path.GetFileNameWithoutExtension(_FileBakName).Replace("'", "''"),
+                                backupName,
                                 backupType,
                                 skip,
                                 1,
