@@ -255,11 +255,9 @@ namespace NormeLin
 
         private void EventChanged()
         {
-            // Handler copy taken: a concurrent removal between the check and the call leaves
-            // the local copy intact.
-            EventHandler handler = _evtContextChanged;
-            if (handler != null)
-                handler(this, new EventArgs());
+            // The field is read once, so a concurrent removal between the check and the call
+            // cannot leave it null.
+            _evtContextChanged?.Invoke(this, new EventArgs());
         }
     }
 }
