@@ -33,7 +33,7 @@ namespace Jalvavel.Interfaces.Plm.Common
         int hash = 17;
         hash = hash * 31 + this.prfId;
         hash = hash * 31 + this.matId;
-        hash = hash * 31 + (this.length == 0.0 ? 0 : this.length.GetHashCode());
+        hash = hash * 31 + this.length.GetHashCode();
         return hash;
       }
     }
