@@ -235,8 +235,9 @@ namespace Jalvavel.Interfaces.Plm.Danobat
             List<string> mounted = list1.ToList();
             mounted.AddRange(list2);
             // Empty slots are not tools, so only filled slots are counted and checked.
-            var correctMount = mounted.Count(t => !string.IsNullOrEmpty(t)) == options.ToolsCnt // genug Werkzeuge 
-                               && mounted.Where(t => !string.IsNullOrEmpty(t)).All(tools.Contains); //nur korrekte
+            List<string> filled = mounted.Where(t => !string.IsNullOrEmpty(t)).ToList();
+            var correctMount = filled.Count == options.ToolsCnt // genug Werkzeuge 
+                               && filled.All(tools.Contains); //nur korrekte
 
             foreach (ListViewItem item in control.Items)
             {
