@@ -94,12 +94,8 @@ namespace Jalvavel.Interfaces.Plm.Dstv.Import
          InitializeComponent();
          // The panel's original background colours are kept so that turning transparency off can
          // restore them.
-         backColor1 = new ColorEx();
-         backColor1.Alpha = dxMainPanel.Style.BackColor1.Alpha;
-         backColor1.Color = dxMainPanel.Style.BackColor1.Color;
-         backColor2 = new ColorEx();
-         backColor2.Alpha = dxMainPanel.Style.BackColor2.Alpha;
-         backColor2.Color = dxMainPanel.Style.BackColor2.Color;
+         backColor1 = new ColorEx { Alpha = dxMainPanel.Style.BackColor1.Alpha, Color = dxMainPanel.Style.BackColor1.Color };
+         backColor2 = new ColorEx { Alpha = dxMainPanel.Style.BackColor2.Alpha, Color = dxMainPanel.Style.BackColor2.Color };
 
          // Handlers are hooked only at run time, so the enabling and extension fill never run
          // inside the designer.
