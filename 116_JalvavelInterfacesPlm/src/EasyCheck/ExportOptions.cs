@@ -236,11 +236,9 @@ namespace Jalvavel.Interfaces.Plm.EasyCheck
         public void OnPropertyChanged(string propertyName)
         {
 
-            // Reads the field once into a local, so a handler removed on another thread cannot
-            // leave it null when invoked.
-            PropertyChangedEventHandler handler = this._PropertyChanged;
-            if (handler != null)
-                handler(this, new PropertyChangedEventArgs(propertyName));
+            // Reads the field once, so a handler removed on another thread cannot leave it null
+            // when invoked.
+            this._PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         #endregion PropertyChanged
