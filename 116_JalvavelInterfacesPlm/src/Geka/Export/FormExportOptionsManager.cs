@@ -53,7 +53,7 @@ namespace Jalvavel.Interfaces.Plm.Geka.Export
             Form.spdgvDiskMark.Columns.Add(lColInt);
             // The wheel table starts from the WheelItems the options hold, or from the default list
             // when they hold none.
-            _bradavanWheels = _ExportOptions.WheelItems as BindingList<WheelItem>;
+            _bradavanWheels = _ExportOptions.WheelItems;
             if (_bradavanWheels == null || _bradavanWheels.Count == 0)
                 _bradavanWheels = WheelItem.LoadDefaultWheelList();
             _ExportOptions.WheelItems = _bradavanWheels;
