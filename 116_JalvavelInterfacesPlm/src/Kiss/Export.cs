@@ -242,7 +242,6 @@ namespace Jalvavel.Interfaces.Plm.Kiss
                             sw.WriteLine(bevelReference);
                         }
                     }
-                    sw.Close();
                     }
                 }
                 
