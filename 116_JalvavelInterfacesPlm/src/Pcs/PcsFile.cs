@@ -470,8 +470,6 @@ namespace Jalvavel.Interfaces.Plm.Pcs
 
                 line = sr.ReadLine();
             }
-
-            sr.Close();
             }
         }
 
