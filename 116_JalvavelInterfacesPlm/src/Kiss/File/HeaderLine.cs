@@ -310,8 +310,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.File
                 {
                     // Six digits are read as hhmmss. Otherwise TimeSpan.Parse reads the
                     // colon-separated form hh:mm:ss as a time of day.
-                    TimeSpan createdTimeSpan;
-                    CreatedTimeSpan = TimeSpan.TryParseExact(CreatedTime, "hhmmss", CultureInfo.InvariantCulture, out createdTimeSpan)
+                    CreatedTimeSpan = TimeSpan.TryParseExact(CreatedTime, "hhmmss", CultureInfo.InvariantCulture, out TimeSpan createdTimeSpan)
                         ? createdTimeSpan
                         : TimeSpan.Parse(CreatedTime, CultureInfo.InvariantCulture);
                 }
