@@ -744,7 +744,7 @@ public class Satz
         {
             // An L profile turned about both axes gets A090 followed by C1800 instead of the
             // single C1180 used for the other types. The order of the two calls is kept.
-            if (profile == null || profile.Type != SectionType.L)
+            if (profile?.Type != SectionType.L)
             {
                 part.AddRotation(RotationType.C1180);
             }
