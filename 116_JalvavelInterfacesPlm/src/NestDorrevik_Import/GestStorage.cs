@@ -213,20 +213,6 @@ namespace Jalvavel.Interfaces.Plm.NestDorrevik_Import
 
                     }
                 }
-                else
-                {
-                    // The form is disposed before returning on this path.
-                    if (bgwForm != null)
-                    {
-                        bgwForm.InvokMethod(() => formStorageStrict.Dispose());
-                    }
-                    else
-                    {
-                        formStorageStrict.Dispose();
-                    }
-
-                    return false;
-                }
 
                 if (bgwForm != null)
                 {
@@ -237,6 +223,8 @@ namespace Jalvavel.Interfaces.Plm.NestDorrevik_Import
                     formStorageStrict.Dispose();
                 }
 
+                if (result != DialogResult.OK)
+                    return false;
             }
 
             return true;
