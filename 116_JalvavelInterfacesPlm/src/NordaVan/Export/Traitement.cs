@@ -312,14 +312,7 @@ namespace Jalvavel.Interfaces.Plm.NordaVan.Export
                                     }
                                     // A hole whose diameter none of the three tools cover is
                                     // collected into the local list instead of being written.
-                                    if (hole.Diameter != didamter0 && hole.Diameter != didamter1 && hole.Diameter != didamter2)
-                                    {
-                                        others = true;
-                                    }
-                                    else
-                                    {
-                                        others = false;
-                                    }
+                                    others = hole.Diameter != didamter0 && hole.Diameter != didamter1 && hole.Diameter != didamter2;
                                     if (!others)
                                     {
                                         writer.WriteLine($"M X={points[0].X.ToString(strFormat)} Y={points[0].Y.ToString(strFormat)}");
