@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Palletizing
             base.AfterSave();
 
             // After saving a new pallet its ID is known, so its lock key is set here.
-            if (bEnCreation == true)
+            if (bEnCreation)
             {
                 LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(pPallet_Row.PAL_ID.ToString());
             }
