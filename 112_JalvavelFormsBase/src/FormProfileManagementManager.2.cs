@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Base
 		{
 			ValvoNia.UI.Log.WriteLogClickButton(Form.btnReplace);
 
-			Profile_Row currentrow = Form.tvEditProfile.SelectedNode != null ? Form.tvEditProfile.SelectedNode.Tag as Profile_Row : null;
+			Profile_Row currentrow = Form.tvEditProfile.SelectedNode?.Tag as Profile_Row;
 
 			try
 			{
