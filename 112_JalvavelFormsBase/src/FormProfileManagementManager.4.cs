@@ -191,10 +191,7 @@ namespace Jalvavel.Forms.Base
                         // box.
                         var previousImage = form.pcbImage.Image;
                         form.pcbImage.Image = new System.Drawing.Bitmap(found.Image235x280, new System.Drawing.Size(235, 280));
-                        if (previousImage != null)
-                        {
-                            previousImage.Dispose();
-                        }
+                        previousImage?.Dispose();
                     }
                 }
 
