@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Base
             if (!this.ForceUserToSave())
                 return;
 
-            Profile_Row selectedProfile = this.Form.tvEditProfile.SelectedNode != null ? this.Form.tvEditProfile.SelectedNode.Tag as Profile_Row : null;
+            Profile_Row selectedProfile = this.Form.tvEditProfile.SelectedNode?.Tag as Profile_Row;
             if (selectedProfile == null)
                 return;
             List<ProfileDim> groupableDimensions = new List<ProfileDim>()
