@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Base
             base.Enable_BtnCancel(false);
             // A node with no parent is a top-level category node, and a category never needs to be
             // moved.
-            if (this.Form.tvEditProfile.SelectedNode != null && this.Form.tvEditProfile.SelectedNode.Parent != null)
+            if (this.Form.tvEditProfile.SelectedNode?.Parent != null)
             {
                 Profile_Category parentCategory = this.Form.tvEditProfile.SelectedNode.Parent.Tag.ToProfileCategory();
                 Profile_Row row = (Profile_Row)this.Form.tvEditProfile.SelectedNode.Tag;
