@@ -46,13 +46,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             Form.pnlMarkTDK.Visible = _cntExpOptions.Machine == Mach.TDK;
             Form.pnlGenTDK.Visible = _cntExpOptions.Machine == Mach.TDK;
 
-            // These run while the form is being built, so the enabled and visible states
-            // reflect the combo and radio values at that moment; choosing another format or
-            // controller afterwards does not call them again here.
-            if (_cntExpOptions.Machine == Mach.TDK)
-            {
-                OffsetTDK();
-            }
+            // This runs while the form is being built, so the visible states reflect the radio
+            // values at that moment; choosing another controller afterwards does not call it
+            // again here.
             if (_cntExpOptions.Machine == Mach.AFPS)
             {
                 ActivateAFPSClamps();
@@ -113,8 +109,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
             // The combo lists every Formats value, including ones for the other machine type.
             Form.cbFormat.DataSource = Enum.GetValues(typeof(Formats));
-            // OffsetTDK runs again once the combo has its data source and selected format, so the
-            // TDK enabling reflects the saved format.
+            // OffsetTDK runs once the combo has its data source and selected format, so the TDK
+            // enabling reflects the saved format; choosing another format afterwards does not call
+            // it again here.
             Form.cbFormat.SelectedItem = _cntExpOptions.Format;
             if (_cntExpOptions.Machine == Mach.TDK)
             {
