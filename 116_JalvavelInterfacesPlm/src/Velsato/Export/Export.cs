@@ -362,7 +362,6 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             // of the run and later use of the options.
             exportOptions.SaveAfterRun = true;
 
-            // These argument checks sit outside the try block.
             if (string.IsNullOrEmpty(dirPath))
                 throw new ArgumentNullException(nameof(dirPath));
 
