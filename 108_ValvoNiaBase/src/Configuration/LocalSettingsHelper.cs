@@ -197,11 +197,7 @@ namespace ValvoNia.Base.Configuration
             {
                 Log.WriteLog(ex, "Error SaveFile LocalSettings", "Local settings save error", false);
 
-                if (writer != null)
-                {
-                    writer.Close();
-                    writer = null;
-                }
+                writer?.Close();
             }
         }
 
