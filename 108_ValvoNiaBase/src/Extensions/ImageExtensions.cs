@@ -67,18 +67,17 @@ namespace ValvoNia.Base.Extensions
                 responseGM.DrawImage(rescativeBmp, 0, 0);
                 graphPath.Dispose();
                 rescativeBmp.Dispose();
-
-                // When size is given, the result goes through ResizeImage to a size x size square.
-                // The full-size circle is disposed in that case.
-                if (size == null)
-                {
-                    return response;
-                }
-                var resized = ResizeImage(response, new Size(size.Value, size.Value));
-                responseGM.Dispose();
-                response.Dispose();
-                return resized;
             }
+
+            // When size is given, the result goes through ResizeImage to a size x size square.
+            // The full-size circle is disposed in that case.
+            if (size == null)
+            {
+                return response;
+            }
+            var resized = ResizeImage(response, new Size(size.Value, size.Value));
+            response.Dispose();
+            return resized;
         }
 
         /// <summary>
