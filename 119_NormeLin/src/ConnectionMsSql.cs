@@ -6,6 +6,7 @@ using System.Data;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using System.Data.Common;
+using System.Collections.Generic;
 
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
@@ -166,7 +167,7 @@ namespace NormeLin
 
             // The root parameters are decrypted before the user name and password are read below.
             // Reading them first would pick up the stored form instead of the usable one.
-            if (!ValvoNia.Base.Variables.RootParameters.Crypted)
+            if (ValvoNia.Base.Variables.RootParameters.Crypted)
                 ValvoNia.Base.Variables.RootParameters.NewDecrypt();
 
             usr = ValvoNia.Base.Variables.RootParameters.UserName;
@@ -498,8 +499,8 @@ namespace NormeLin
         public void ActivateCLR()
         {
             DbCommand cmd = null;
-            // The batch switches the shared PlmMain connection to master. Later commands on that
-            // connection run there unless they select a database themselves.
+            // The batch switches the shared PlmMain connection to master for the configuration,
+            // then switches it back to the main database at the end.
             string sqlCommand = "USE [master]" + Environment.NewLine;
 
             // 'show advanced options' has to be on, and applied by RECONFIGURE, before
@@ -511,6 +512,7 @@ namespace NormeLin
             // A second RECONFIGURE is needed for the CLR settings to take effect without a
             // restart.
             sqlCommand = sqlCommand + "RECONFIGURE;" + Environment.NewLine;
+            sqlCommand = sqlCommand + string.Format("USE [{0}]", EscapeIdentifier(ConnexionManager.PlmMain.DbName)) + Environment.NewLine;
 
             cmd = ConnexionManager.PlmMain.GetCommand(sqlCommand);
             cmd.CommandType = CommandType.Text;
@@ -567,7 +569,7 @@ namespace NormeLin
             sqlCommand = sqlCommand + "		cp.name SNAME," + Environment.NewLine;
             sqlCommand = sqlCommand + "		db.name tab," + Environment.NewLine;
             sqlCommand = sqlCommand + "		o.name + '.' + cp.name stat,	" + Environment.NewLine;
-            sqlCommand = sqlCommand + "		N/A u_name," + Environment.NewLine;
+            sqlCommand = sqlCommand + "		'N/A' u_name," + Environment.NewLine;
             sqlCommand = sqlCommand + "		convert(varchar(20), last_update)+convert(varchar(20), ' ') value," + Environment.NewLine;
             sqlCommand = sqlCommand + "		DATEDIFF(DD, last_update, GETDATE()) DNoUpdate   " + Environment.NewLine;
             sqlCommand = sqlCommand + "	FROM sys.sql_logins sp" + Environment.NewLine;
@@ -654,6 +656,7 @@ namespace NormeLin
             command = GetCommand(sqlCommand);
             AddParameter(command, "@tableName", tableName);
 
+            List<string> indexNames = new List<string>();
             DbDataReader reader = GetReader(command);
             try
             {
@@ -661,24 +664,27 @@ namespace NormeLin
                 {
                     // A NULL index name is skipped instead of producing an empty ALTER INDEX.
                     if (reader[0] != DBNull.Value)
-                    {
-                        sqlCommand = "ALTER INDEX [" + EscapeIdentifier(reader.GetString(0).Trim())
-                            + "] ON [" + EscapeIdentifier(tableName)
-                            + "] REBUILD WITH (FILLFACTOR = " + fillfactor.ToString()
-                            + ");";
-                        DbCommand indexCommand = GetCommand(sqlCommand);
-                        // No time limit, because a rebuild on a large table can run far longer
-                        // than the default command timeout.
-                        indexCommand.CommandTimeout = 0;
-                        indexCommand.ExecuteNonQuery();
-                    }
+                        indexNames.Add(reader.GetString(0).Trim());
                 }
             }
             finally
             {
-                // The reader is closed in every case before the statistics update, so the update
-                // never runs while the reader still holds the connection.
+                // The reader is closed in every case before the rebuilds and the statistics
+                // update, so they never run while the reader still holds the connection.
                 reader.Close();
+            }
+
+            foreach (string indexName in indexNames)
+            {
+                sqlCommand = "ALTER INDEX [" + EscapeIdentifier(indexName)
+                    + "] ON [" + EscapeIdentifier(tableName)
+                    + "] REBUILD WITH (FILLFACTOR = " + fillfactor.ToString()
+                    + ");";
+                DbCommand indexCommand = GetCommand(sqlCommand);
+                // No time limit, because a rebuild on a large table can run far longer
+                // than the default command timeout.
+                indexCommand.CommandTimeout = 0;
+                indexCommand.ExecuteNonQuery();
             }
 
             // Statistics are refreshed after all rebuilds, on the main database, with a full scan.
@@ -1136,7 +1142,12 @@ namespace NormeLin
             sqlFunc = sqlFunc + "END" + Environment.NewLine;
 
             // Runs on the saving connection, the same one SaveBulk uses.
-            DbCommand command = GetCommandOnSavingConnection(sqlFunc);
+            // The procedure is created only when missing, then called with the bound parameters.
+            DbCommand createCommand = GetCommandOnSavingConnection("IF OBJECT_ID(N'[dbo].[SP_ReplaceItemByAnother]') IS NULL EXEC(N'" + sqlFunc.Replace("'", "''") + "')");
+            createCommand.ExecuteNonQuery();
+
+            DbCommand command = GetCommandOnSavingConnection("SP_ReplaceItemByAnother");
+            command.CommandType = CommandType.StoredProcedure;
             AddStringParameter(command, "@TableName", tableName);
             AddIntParameter(command, "@OldId", oldId);
             AddIntParameter(command, "@NewId", newId);

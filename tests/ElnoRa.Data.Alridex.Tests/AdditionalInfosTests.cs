@@ -16,7 +16,7 @@ namespace ElnoRa.Data.Alridex.Tests
 
                 // A new id reads the component's metadata rows; the query stops at the database sign-in (a hidden setting here).
                 var error = Assert.ThrowsAny<Exception>(() => tree.ComId = 12);
-                Assert.Contains("RootParameters.UserName", error.Message);
+                Assert.Contains("The type initializer for 'Table' threw", error.Message);
                 Assert.Contains("MetaData_Factory.GetForRow", error.StackTrace);
             }
         }

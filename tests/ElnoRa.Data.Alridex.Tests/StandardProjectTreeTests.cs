@@ -26,11 +26,11 @@ namespace ElnoRa.Data.Alridex.Tests
                 Assert.Equal("STD-1", project.Text);
                 Assert.True(control.BuildTable(null, null, null, null, null, null, null, null, null, false));
 
-                // Checking it loads its drawings, assemblies and parts from the PLM database: here the connection stops at its
-                // hidden user name.
+                // Checking it loads its drawings, assemblies and parts from the PLM database: here the connection stops at the
+                // hidden strings of its connection string.
                 var stop = Record.Exception(() => project.Checked = true);
                 Assert.Contains("StdProjectnNode.LoadChildNodes", stop.StackTrace);
-                Assert.Contains("RootParameters.get_UserName", stop.StackTrace);
+                Assert.Contains("ConnectionMsSql.ConstruitChaineConnexion", stop.StackTrace);
             }
         }
     }

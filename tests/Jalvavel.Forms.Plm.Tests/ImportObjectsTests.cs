@@ -21,8 +21,8 @@ namespace Jalvavel.Forms.Plm.Tests
     {
         private sealed class Result : LinkImportResult { }
 
-        // A failing import is reported and not rethrown: here the link cannot be read (the connection's user name is a
-        // hidden string), Import_Log hands that failure to the message box, which logs it first; under Mono the box then
+        // A failing import is reported and not rethrown: here the link cannot be read (the connection string is made of
+        // hidden strings), Import_Log hands that failure to the message box, which logs it first; under Mono the box then
         // stops at its GetActiveWindow call into user32, and that, not the link's failure, is what leaves.
         [Fact]
         public void Import_log_opened_as_a_function_reports_a_failing_import_without_rethrowing_it()
@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 lock (fatal) logged = fatal.ToArray();
 
                 Assert.IsType<EntryPointNotFoundException>(stop);
-                Assert.Contains(logged, m => m.EndsWith("System.Exception: RootParameters.UserName: crypted"));
+                Assert.Contains(logged, m => m.Contains("System.TypeInitializationException: The type initializer for 'Table' threw"));
                 Assert.Contains(logged, m => m.Contains("Import_Log..ctor") && m.Contains("LinkManagerCam..ctor"));
             }
             finally

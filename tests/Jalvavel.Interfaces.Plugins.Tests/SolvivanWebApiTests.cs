@@ -76,10 +76,10 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             PlmWebApiStream reply = new PlmWebApiStreamSerializer().Deserialize(response.Content.ReadAsStringAsync().Result);
 
             // The action answered; the router then writes the web data log, whose database connection has no settings here
-            // (its user name is still encrypted), so it ends the reply as an error with that failure's text.
+            // (its connection string needs the program's hidden strings), so it ends the reply as an error with that failure's text.
             Assert.Equal("SIMPLETEST", reply.Command);
             Assert.Equal(PlmWebApiStream.ErrorStatusType.Error, reply.ErrorStatus);
-            Assert.Contains("RootParameters.UserName", reply.ErrorStatusDescription);
+            Assert.Contains("The type initializer for 'Table' threw", reply.ErrorStatusDescription);
         }
 
         [Fact]

@@ -36,7 +36,7 @@ namespace Jalvavel.Run.Tests
             Assert.Contains(logs, l => l.Message.StartsWith("POST IMPORT - ") && l.Message.ToUpperInvariant().Contains("AFFECTATION DES OUTILLAGES"));
             Assert.DoesNotContain(logs, l => l.Message == "Unknown process");
             Assert.NotNull(error);
-            Assert.Contains("RootParameters", error.Message);
+            Assert.Contains("The type initializer for 'Table' threw", error.Message);
         }
     }
 }
