@@ -65,8 +65,11 @@ namespace NormeLin
                             // Only levels 150 and 160 enable the disk percentage computed at the
                             // end.
                             case 150:
-                            case 160:
                                 editionId = "SQL Server 2019";
+                                showPercent = true;
+                                break;
+                            case 160:
+                                editionId = "SQL Server 2022";
                                 showPercent = true;
                                 break;
                         }
@@ -113,13 +116,13 @@ namespace NormeLin
                                         break;
 
                                     case "13":
-                                        // The year is appended before the inner switch, so this
-                                        // branch can yield text such as "SQL Server 2016 2012".
-                                        versionText += " 2016";
+                                        // " 2016" is appended only when the inner switch adds no
+                                        // other year.
                                         switch (textSplit[2][0])
                                         {
                                             case '1': versionText += " 2012"; break;
                                             case '2': versionText += " 2014"; break;
+                                            default: versionText += " 2016"; break;
                                         }
                                         break;
                                 }
