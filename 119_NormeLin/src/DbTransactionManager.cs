@@ -64,10 +64,21 @@ namespace NormeLin {
 			this.connections = connections;
 			// For each connection, the transaction starts before saving-connection selection
 			// starts. Dispose undoes these in reverse: rollback first, then stop selection.
-			for (int i = 0; i < connections.Length; i++) {
-				T currentConnection = connections[i];
-				currentConnection.DebuteTransaction();
-				currentConnection.StartSelectOnSavingConnexion();
+			int begun = 0, selecting = 0;
+			try {
+				for (int i = 0; i < connections.Length; i++) {
+					T currentConnection = connections[i];
+					currentConnection.DebuteTransaction();
+					begun = i + 1;
+					currentConnection.StartSelectOnSavingConnexion();
+					selecting = i + 1;
+				}
+			} catch {
+				for (int j = 0; j < begun; j++)
+					connections[j].RollBackTransaction();
+				for (int j = 0; j < selecting; j++)
+					connections[j].StopSelectOnSavingConnexion();
+				throw;
 			}
 			// DateModif is shared by all managers. Dispose resets it to MinValue whatever any
 			// other live manager has set.
