@@ -193,7 +193,7 @@ namespace NormeLin
 			// For each X/Y origin of layout mefId, keeps only the rows with the latest date. For
 			// example, two rows at origin (0,0) dated 1 and 2 give only the row dated 2. mefId is
 			// an int, so pasting it into the text cannot add extra SQL.
-			sql = sql + " where s.SPNESTDE_MEFID is not null and s.SPNESTDE_DATE = (select max(SP_NESTDETREAL.SPNESTDE_DATE) from SP_NESTDETREAL where SP_NESTDETREAL.SPNESTDE_MEFID = " + mefId.ToString() + " and SP_NESTDETREAL.SPNESTDE_XORIGIN = s.SPNESTDE_XORIGIN and SP_NESTDETREAL.SPNESTDE_YORIGIN =s.SPNESTDE_YORIGIN )" + Environment.NewLine;
+			sql = sql + " where s.SPNESTDE_MEFID = @mefId and s.SPNESTDE_DATE = (select max(SP_NESTDETREAL.SPNESTDE_DATE) from SP_NESTDETREAL where SP_NESTDETREAL.SPNESTDE_MEFID = " + mefId.ToString() + " and SP_NESTDETREAL.SPNESTDE_XORIGIN = s.SPNESTDE_XORIGIN and SP_NESTDETREAL.SPNESTDE_YORIGIN =s.SPNESTDE_YORIGIN )" + Environment.NewLine;
 
 
 			// Runs after the insert within the same command, so it already sees this session's new
@@ -205,6 +205,7 @@ namespace NormeLin
 			// The session guid is passed as a string and becomes the report key of every inserted
 			// row.
 			ConnexionManager.PlmMain.AddParameter(cmd, "@sessionGuid", DbType.String, sessionGuid.ToString());
+			ConnexionManager.PlmMain.AddParameter(cmd, "@mefId", mefId);
 			// A timeout of 200 seconds is used because the latest-date subquery is evaluated for
 			// each row.
 			cmd.CommandTimeout = 200;
