@@ -149,6 +149,8 @@ public class FireBirdDbConnection
     /// </summary>
     public void Serialize(string xmlPath)
     {
+        string plainUserName = this.UserName;
+        string plainPassWord = this.PassWord;
         using (var stream = new System.IO.FileStream(xmlPath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
         {
             try
@@ -156,8 +158,8 @@ public class FireBirdDbConnection
                 System.Xml.Serialization.XmlSerializer serializer =
                     new System.Xml.Serialization.XmlSerializer(typeof(FireBirdDbConnection));
 
-                // Encrypts in place. After Serialize returns, this instance holds the encrypted
-                // user name and password, not the plain ones.
+                // Encrypts in place for writing. The plain user name and password are put back
+                // in the finally block.
                 string tempo = this.UserName;
                 Tools.Encrypt(InputKind.Username, ref tempo);
                 this.UserName = tempo;
@@ -173,6 +175,8 @@ public class FireBirdDbConnection
             }
             finally
             {
+                this.UserName = plainUserName;
+                this.PassWord = plainPassWord;
                 if (stream != null)
                 {
                     stream.Dispose();
