@@ -59,6 +59,9 @@ namespace NormeLin
 
             var internalTx = field.GetValue(sqlconn);
 
+            if (internalTx == null)
+                return null;
+
             // Walks the runtime type up its bases because _transaction may be declared on a base
             // class; First throws if no level declares it.
             return GetParentTypes(internalTx.GetType())
