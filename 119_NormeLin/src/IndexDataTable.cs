@@ -119,9 +119,9 @@ namespace NormeLin {
 		/// </summary>
 		/// <returns>Une chaine représentant l'objet.</returns>
 		public override string ToString() {
-			// This reads view.Sort, so calling ToString before Build throws a
-			// NullReferenceException.
-			return string.Format("Index sur {0} Champs {1}", this.DataTable.TableName, this.view.Sort);
+			// This reads the sort key, which is the same string the view is sorted by and stays
+			// available before Build and after Dispose.
+			return string.Format("Index sur {0} Champs {1}", this.DataTable.TableName, this.sortKey);
 		}
 		/// <summary>
 		/// Détermine si deux objets sont égaux.
