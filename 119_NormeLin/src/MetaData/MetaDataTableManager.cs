@@ -51,7 +51,7 @@ namespace NormeLin.MetaData
                     // instead of being kept.
                     if (Count_Of_Loaded_Rows() > 0)
                     {
-                        SetMetaDataRowStatus_To_Locked(row);
+                        SetMetaDataRowStatus_If_Auto_Disposeable(row, MetaDataRowStatus.Unlocked);
                         return;
                     }
                     RemoveAndDisposeRow(row);
@@ -130,15 +130,18 @@ namespace NormeLin.MetaData
         /// </summary>
         public IMetaDataRow[] GetRowsWithLoadedMetaData()
         {
-            int i = 0;
-            IMetaDataRow[] result = new IMetaDataRow
-              [_rows_status.Keys.Count];
-            foreach (IMetaDataRow key in _rows_status.Keys)
+            lock (_rows_status)
             {
-                result[i] = key;
-                i++;
+                int i = 0;
+                IMetaDataRow[] result = new IMetaDataRow
+                  [_rows_status.Keys.Count];
+                foreach (IMetaDataRow key in _rows_status.Keys)
+                {
+                    result[i] = key;
+                    i++;
+                }
+                return result;
             }
-            return result;
         }
 
         public void ClearMetaData()
