@@ -686,8 +686,6 @@ namespace NormeLin
                     SqlServer2012Sp2,
                     SqlServer2012Sp3,
 
-                    SqlServer2012Sp1,
-
                     SqlServer2014,
                     SqlServer2014Sp1,
 
