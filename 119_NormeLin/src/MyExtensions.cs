@@ -21,8 +21,8 @@ namespace NormeLin {
                 return new List<SqlDataRecord>();
             }
             // Any exception from func, including a null item or a null string field in an overload
-            // below, is swallowed and the whole batch becomes an empty list, so the procedure then
-            // sees an empty table rather than a partial one.
+            // below, is passed on to the caller, so the procedure never sees an empty or partial
+            // table in place of the batch.
             try {
                 List<SqlDataRecord> dataRecordList = new List<SqlDataRecord>();
                 foreach(T item in list) {
@@ -31,7 +31,7 @@ namespace NormeLin {
                 }
                 return dataRecordList;
             } catch {
-                return new List<SqlDataRecord>();
+                throw;
             }
         }
 
@@ -102,7 +102,7 @@ namespace NormeLin {
             SqlMetaData valueMetaData = new SqlMetaData("Value", SqlDbType.Float);
             SqlDataRecord record = new SqlDataRecord(nasMetaData, valueMetaData);
             // ToString on a string returns the same text, but it throws on a null Item1, which the
-            // catch in the list method turns into an empty list.
+            // list method passes on to the caller.
             record.SetString(0, item.Item1.ToString());
             record.SetDouble(1, item.Item2);
             return record;
