@@ -43,9 +43,9 @@ namespace NormeLin {
 		/// <param name="partName">LE nom de dessin</param>
 		public PartKey(string projectName, string partName) {
 			// IsNullOrWhiteSpace already covers null and empty. Blank names are rejected, and the
-			// exception passes the literal text as the parameter name and the name as the message.
-			if (string.IsNullOrEmpty(projectName) || string.IsNullOrWhiteSpace(projectName)) throw new ArgumentNullException("String Vide", nameof(projectName));
-			if (string.IsNullOrEmpty(partName) || string.IsNullOrWhiteSpace(partName)) throw new ArgumentNullException("String Vide", nameof(partName));
+			// exception passes the parameter name and the literal text as the message.
+			if (string.IsNullOrEmpty(projectName) || string.IsNullOrWhiteSpace(projectName)) throw new ArgumentNullException(nameof(projectName), "String Vide");
+			if (string.IsNullOrEmpty(partName) || string.IsNullOrWhiteSpace(partName)) throw new ArgumentNullException(nameof(partName), "String Vide");
 			// Names are trimmed and upper-cased, so equality and hashing ignore case and
 			// surrounding spaces.
 			ProjectName = projectName.Trim().ToUpper();
