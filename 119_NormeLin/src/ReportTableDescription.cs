@@ -89,13 +89,14 @@ namespace NormeLin
 
 			Log.WriteLog(LogEventType.TRACE, sql);
 
-			query = ConnexionManager.PlmMain.GetCommand(sql);
+			using (query = ConnexionManager.PlmMain.GetCommand(sql))
+			{
+				ConnexionManager.PlmMain.AddParameter(query, "@guid", DbType.String, guid.ToString());
 
-			ConnexionManager.PlmMain.AddParameter(query, "@guid", DbType.String, guid.ToString());
-
-			// Returns true only if at least one row was affected, so an empty session returns
-			// false even when the statement succeeded.
-			return (0 < query.ExecuteNonQuery());
+				// Returns true only if at least one row was affected, so an empty session returns
+				// false even when the statement succeeded.
+				return (0 < query.ExecuteNonQuery());
+			}
 		}
 	}
 }
