@@ -714,16 +714,16 @@ namespace NormeLin
                 finally
                 {
                     _RowUpdating = false;
-                }
 
-                foreach (DataColumn column in DataRow.Table.Columns)
-                {
-                    if (String.IsNullOrEmpty(column.Expression)
-                        && (exclusions == null || !exclusions.Contains(column.ColumnName)))
+                    foreach (DataColumn column in DataRow.Table.Columns)
                     {
-                        // The loop uses the same conditions as the first pass, so only flags that
-                        // were actually saved are restored.
-                        column.ReadOnly = columnsRoState[column.Ordinal];
+                        if (String.IsNullOrEmpty(column.Expression)
+                            && (exclusions == null || !exclusions.Contains(column.ColumnName)))
+                        {
+                            // The loop uses the same conditions as the first pass, so only flags that
+                            // were actually saved are restored.
+                            column.ReadOnly = columnsRoState[column.Ordinal];
+                        }
                     }
                 }
 
@@ -777,13 +777,19 @@ namespace NormeLin
                 throw new ArgumentNullException("fieldName");
             }
 
-            // An unknown field name gives a null column and throws here; the ReadOnly flag is not
-            // restored if the write throws.
+            // An unknown field name gives a null column and throws here; the ReadOnly flag is
+            // restored even if the write throws.
             DataColumn column = DataRow.Table.Columns[fieldName];
             bool readOnly = column.ReadOnly;
             column.ReadOnly = false;
-            DataRow[fieldName] = value;
-            column.ReadOnly = readOnly;
+            try
+            {
+                DataRow[fieldName] = value;
+            }
+            finally
+            {
+                column.ReadOnly = readOnly;
+            }
         }
         #endregion
 
