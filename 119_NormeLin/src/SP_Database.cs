@@ -402,7 +402,7 @@ namespace NormeLin
 						Remove(_tables[_connections[z]][i]);
 					}
 					_tables[_connections[z]].Clear();
-					_tables[_connections[z]] = null;
+					_tables[_connections[z]] = new List<SOLVEVAN_Table>();
 				}
 			}
 		}
@@ -536,7 +536,7 @@ namespace NormeLin
 								{
 									if (drr.RowState != DataRowState.Deleted && drr.RowState != DataRowState.Detached)
 									{
-										if (drl[child[0].ColumnName].ToString() == drr[child[0].ColumnName].ToString())
+										if (drl[parent[0].ColumnName].ToString() == drr[child[0].ColumnName].ToString())
 										{
 											found = true;
 											break;
@@ -546,12 +546,13 @@ namespace NormeLin
 								if (!found)
 								{
 									duprows.Add(drl);
-									duprows_id.Add(drl[child[0].ColumnName].ToString());
+									duprows_id.Add(drl[parent[0].ColumnName].ToString());
 								}
 							}
 							if (duprows.Count > 0)
 							{
 								string msg = child[0].ColumnName + q.rw(39378) + string.Join(q.rw(39344), duprows_id) + q.rw(40702);
+								Log.WriteLog(LogEventType.Error, msg, "", "");
 							}
 						}
 						catch { }
@@ -868,8 +869,13 @@ namespace NormeLin
 							if (_tables[c].Count > 1)
 							{
 								// The retry rolls back and reopens the shared connection's
-								// transaction, so work already done for earlier connections in
-								// this loop is lost as well.
+								// transaction, which would also lose work already done for
+								// earlier connections in this loop, so it is only tried for the
+								// first connection.
+								if (_connections.IndexOf(c) > 0)
+								{
+									throw _firstSaveException;
+								}
 								cnn.RollBackTransaction();
 								cnn.DebuteTransaction();
 								for (int z = 0; z < _execBeforeFirstTable.Count; z++)
@@ -1341,9 +1347,9 @@ namespace NormeLin
 			}
 			foreach (ConnectionFlavorBase c in _connections)
 			{
-				// Expects a DataSet for every connection. In DataSetMode Insert always creates
-				// one.
-				if (_dataSets[c].Relations.Count == 0)
+				// A connection without a DataSet, such as one whose tables were added before
+				// DataSetMode was turned on, is treated as having no relations.
+				if (!_dataSets.ContainsKey(c) || _dataSets[c].Relations.Count == 0)
 				{
 					for (int i = 0; i < _tables[c].Count; i++)
 					{
