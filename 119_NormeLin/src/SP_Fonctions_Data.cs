@@ -21,9 +21,9 @@ namespace NormeLin
                 
                 foreach (DataColumn dc in dt.Columns)
                 {
-                    // The index is taken on the trimmed text but used below on the untrimmed text,
-                    // so leading whitespace in the query shifts the character read at iPos - 1.
-                    int iPos = sRequete.Trim().IndexOf(dc.ColumnName);
+                    // The index is taken on the same text it is used on below, so the character
+                    // read at iPos - 1 is the one that precedes the column name.
+                    int iPos = sRequete.IndexOf(dc.ColumnName);
                     if (iPos == -1)
                     {
                         AffecteTables(dc, lsttable);
@@ -104,10 +104,6 @@ namespace NormeLin
                     {
                         sb = sb.Substring(j + iLenCode).Trim();
                         j = PositionSeparateur(sb, ref iLenCode);
-                        if (j == 9999)
-                        {
-                            iLenCode = 0;
-                        }
                     }
 
                     if (j < 9999)
@@ -181,10 +177,9 @@ namespace NormeLin
                 stable = s.Substring(0, iPos).Trim();
                 sAlias = s.Substring(iPos).Trim();
 
-                // A table already registered under another alias is not added again, so only its
-                // first alias resolves; Add throws when the same alias comes with a different
-                // table.
-                if (!dicoAlias.ContainsValue(stable))
+                // Each alias is registered once, so every alias of a table resolves; a reused
+                // alias keeps the table it was first registered with.
+                if (!dicoAlias.ContainsKey(sAlias))
                 {
                     dicoAlias.Add(sAlias, stable);
                 }
