@@ -44,14 +44,13 @@ namespace NormeLin
         private DataTable dataTable;
         private ExceptionType exceptionType;
         /// <summary>
-        /// Returns the base type, not the exceptionType field set by the handlers and the copy
-        /// constructor.
+        /// Returns the exceptionType field set by the handlers and the copy constructor.
         /// </summary>
         public override ExceptionType Type
         {
             get
             {
-                return base.Type;
+                return this.exceptionType;
             }            
         }
 
@@ -165,7 +164,7 @@ namespace NormeLin
         private void HandleSqlException(SqlException e)
         {
             // Numbers of 50000 and above are user raised errors; only 50000 itself is parsed, so
-            // any higher number leaves title, message and detail unset.
+            // any higher number uses the server text as the message.
             if (e.Number >= 50000)
             {
                 string[] msgArr = null;
@@ -207,6 +206,13 @@ namespace NormeLin
                         this.messageDetail = null;
                         this.exceptionType = ExceptionType.Aborted;
                     }
+                }
+                else
+                {
+                    this.messageTitle = ConnectionMySQL.MSG_SQLCONNECTION_TITLE;
+                    this.message = e.Message;
+                    this.messageDetail = null;
+                    this.exceptionType = ExceptionType.Aborted;
                 }
             }
             else
