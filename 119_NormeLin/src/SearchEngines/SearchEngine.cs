@@ -147,17 +147,17 @@ namespace NormeLin.SearchEngines
             if (ManageAddresses)
             {
                 if (!String.IsNullOrWhiteSpace(address1))
-                    valueList.Add(address1.Replace(" ", "+"));
+                    valueList.Add(Uri.EscapeDataString(address1).Replace("%20", "+"));
 
                 if (!String.IsNullOrWhiteSpace(address2))
-                    valueList.Add(address2.Replace(" ", "+"));
+                    valueList.Add(Uri.EscapeDataString(address2).Replace("%20", "+"));
             }
 
             if (!String.IsNullOrWhiteSpace(city))
-                valueList.Add(city);
+                valueList.Add(Uri.EscapeDataString(city).Replace("%20", "+"));
 
             if (!String.IsNullOrWhiteSpace(country))
-                valueList.Add(country);
+                valueList.Add(Uri.EscapeDataString(country).Replace("%20", "+"));
 
 
             // With no usable parts no URL is built at all, rather than a bare query with an empty
