@@ -13,6 +13,7 @@ namespace NormeLin.SelectMonitor
 
         private Int32 count;
         private Double duration;
+        private readonly Object syncRoot = new Object();
 
         #endregion Members
 
@@ -33,8 +34,11 @@ namespace NormeLin.SelectMonitor
             if (duration < 0)
                 throw new ArgumentOutOfRangeException(nameof(duration));
 
-            ++this.count;
-            this.duration += duration;
+            lock (this.syncRoot)
+            {
+                ++this.count;
+                this.duration += duration;
+            }
         }
     }
 }
