@@ -211,7 +211,14 @@ namespace NormeLin
                         d.Row.DataRow.Table.Columns[sChampId].ReadOnly = bReadOnly;
                         // Listeners are told of the new id only after the column's ReadOnly flag
                         // is restored.
-                        d.Row.NotifyDataColumnChanged(sChampId, iChampId);
+                        if (_DataBase != null)
+                        {
+                            _DataBase.Invok(() => d.Row.NotifyDataColumnChanged(sChampId, iChampId));
+                        }
+                        else
+                        {
+                            d.Row.NotifyDataColumnChanged(sChampId, iChampId);
+                        }
                     }
                 }
                 
