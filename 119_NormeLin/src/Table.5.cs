@@ -90,10 +90,9 @@ namespace NormeLin
                 {
                     var r = this._DataTableForFilterColumn.Rows[i] as SP_DataRow;
 
-                    // A row that is not SP_DataRow is not skipped here; r is then null and r.Row
-                    // is dereferenced.
-                    if (r != null)
-                        if (r.RowState == DataRowState.Deleted) continue;
+                    // A row that is not SP_DataRow is skipped here, as it carries no Row.
+                    if (r == null) continue;
+                    if (r.RowState == DataRowState.Deleted) continue;
 
                     List<Row> dummy;
                     NotifyBeforeDeleteRow((T) r.Row, out dummy);
