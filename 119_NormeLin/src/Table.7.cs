@@ -209,13 +209,14 @@ namespace NormeLin
 
                         break;
                     case ListChangedType.ItemChanged:
+                        row = this[e.NewIndex];
                         break;
                     case ListChangedType.ItemDeleted:
                         row = RemovedItem;
                         break;
                 }
-                // An ItemChanged event leaves row null, so any qualifying change marks the list
-                // dirty without per-row checks.
+                // When no row can be resolved, any qualifying change marks the list dirty without
+                // per-row checks.
                 if (row == null)
                     PendingChanges = true;
 
