@@ -323,7 +323,11 @@ namespace NormeLin
                         if (file.RowState == DataRowState.Detached && row.RowInternalState != DataRowState.Deleted && row.RowInternalState != DataRowState.Detached)
                         {
                             //on a ajouté à tord dans la collection
-                            base.RemoveItem(IndexOf((T)row));
+                            int index = IndexOf((T)row);
+                            if (index >= 0)
+                            {
+                                base.RemoveItem(index);
+                            }
                             row.RowInternalState = DataRowState.Detached;
                             break;
                         }
