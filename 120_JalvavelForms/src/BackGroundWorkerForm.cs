@@ -442,9 +442,9 @@ namespace Jalvavel.Forms
         {
             Log.WriteLog( LogEventType.Information, $"Délai avant le décompte du décompte avant l'affichage de la fenetre d'avancement = { WaitingTime} ms");
             
-            // With no delay the worker is only started once the form has been shown, so progress
-            // and log calls from the worker find a created window.
-            if (WaitingTime == 0)
+            // For a main form, or with no delay, the worker is only started once the form has been
+            // shown, so progress and log calls from the worker find a created window.
+            if (isMainForm || WaitingTime == 0)
             {
                 Log.WriteLog( LogEventType.Information, "Async.StartingWorker");
 
