@@ -32,9 +32,11 @@ namespace Jalvavel.Forms
             // message box, so the command never throws.
             try
             {
-                FormBeltaZoManager form = new FormBeltaZoManager();
-                form.Load();
-                form.ShowDialog();
+                using (FormBeltaZoManager form = new FormBeltaZoManager())
+                {
+                    form.Load();
+                    form.ShowDialog();
+                }
 
             }
             catch (Exception ex)
