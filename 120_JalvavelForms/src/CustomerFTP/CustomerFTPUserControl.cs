@@ -34,6 +34,8 @@ public partial class CustomerFTPUserControl : SpUserControl
 
     private string previousRealPath = "";
 
+    private string downloadFolder = "";
+
     public CustomerFTPUserControl()
     {
         this.InitializeComponent();
@@ -411,8 +413,8 @@ public partial class CustomerFTPUserControl : SpUserControl
                     this.bg.ReportProgress(progressEvent.ProgressPercentage, progressEvent.UserState);
                 };
                 this.bg.ReportProgress(0, message);
-                // The destination folder is read on the worker thread while the download runs.
-                this.manager.DownloadFile(files[i], this.previousRealPath, progressChangedEventHandler,
+                // The destination folder was captured on the UI thread when the download started.
+                this.manager.DownloadFile(files[i], this.downloadFolder, progressChangedEventHandler,
                     new BgwCustomerFtpCancellationToken(this.bg, e));
             }
         }
@@ -505,6 +507,7 @@ public partial class CustomerFTPUserControl : SpUserControl
             this.bg.DoWork -= this.bg_DeleteFtp_DoWork;
             this.bg.DoWork -= this.bg_UploadFtp_DoWork;
             this.bg.DoWork += this.bg_DownloadFtp_DoWork;
+            this.downloadFolder = this.previousRealPath;
             data = new CustomerFtpFile[checkedItems];
             for (int num = 0; num < lvDistantFile.ListView.CheckedItems.Count; num++)
             {
