@@ -616,7 +616,7 @@ public class FormBackGroundWorker : Form
       }
       else if (progressBar.ProgressType == eProgressItemType.Standard)
       {
-        Text = translatedTitleText + " - " + percentageValueText + "%";
+        Text = translatedTitleText + " - " + percentageValueText;
       }
       else if (progressBar.ProgressType == eProgressItemType.Marquee)
       {
@@ -646,7 +646,7 @@ public class FormBackGroundWorker : Form
       }
       else if (progressBar.ProgressType == eProgressItemType.Standard)
       {
-        progressBar.Text = translatedStatusText + " - " + percentageValueText + "%";
+        progressBar.Text = translatedStatusText + " - " + percentageValueText;
       }
       else if (progressBar.ProgressType == eProgressItemType.Marquee)
       {
