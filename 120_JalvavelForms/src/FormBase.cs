@@ -130,7 +130,7 @@ namespace Jalvavel.Forms
 		[Category("SelbeRel")]
 		[Description("Id du fichier CHM lié à ce formulaire.")]
 		[Browsable(true)]
-		[DefaultValue(false)]
+		[DefaultValue(0)]
 		public int HelpId
 		{
 			get { return _HelpManager.HelpId; }
