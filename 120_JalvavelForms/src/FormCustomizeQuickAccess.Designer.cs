@@ -78,7 +78,7 @@ namespace Jalvavel.Forms
             this.btnCancel.Icon = ((System.Drawing.Icon)(resources.GetObject("btnCancel.Icon")));
             this.btnCancel.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Text = "buttonItem1";
+            this.btnCancel.Text = "Cancel";
             // 
             // FormCustomizeQuickAccess
             // 
