@@ -389,7 +389,7 @@ namespace Jalvavel.Forms
             this.dtiDateMax.ButtonDropDown.Visible = true;
             this.dtiDateMax.CustomFormat = "dd.MM.yyyy HH:mm";
             this.dtiDateMax.DataBindings.Add(new System.Windows.Forms.Binding("ValueObject", this.bsImageItem, "SortDateTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.dtiDateMax.DataBindings.Add(new System.Windows.Forms.Binding("IsPopupCalendarOpen", this.bsImageItem, "IsEndTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dtiDateMax.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsImageItem, "IsEndTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dtiDateMax.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.dtiDateMax.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dtiDateMax.IsPopupCalendarOpen = false;
@@ -471,7 +471,7 @@ namespace Jalvavel.Forms
             this.dtiDateMin.ButtonDropDown.Visible = true;
             this.dtiDateMin.CustomFormat = "dd.MM.yyyy HH:mm";
             this.dtiDateMin.DataBindings.Add(new System.Windows.Forms.Binding("ValueObject", this.bsImageItem, "SortSmallDateTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.dtiDateMin.DataBindings.Add(new System.Windows.Forms.Binding("IsPopupCalendarOpen", this.bsImageItem, "IsEndTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dtiDateMin.DataBindings.Add(new System.Windows.Forms.Binding("Enabled", this.bsImageItem, "IsEndTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dtiDateMin.DateTimeSelectorVisibility = DevComponents.Editors.DateTimeAdv.eDateTimeSelectorVisibility.Both;
             this.dtiDateMin.Format = DevComponents.Editors.eDateTimePickerFormat.Custom;
             this.dtiDateMin.IsPopupCalendarOpen = false;
