@@ -428,7 +428,7 @@ public sealed class FormEditSpInfoImageManager : FormBaseDialogManager<FormEditS
         SaveToFile(file);
 
         ICredentials? credentialCache = Tools.GetFtpCredentials(CredentialKind.Product);
-        var ftpWebRequest = (FtpWebRequest)WebRequest.Create(new Uri($"ftp://ftp.distribution.example/APPLICATIONS/{Variables.SP_APP_ID}_SAMPLE.xml"));
+        var ftpWebRequest = (FtpWebRequest)WebRequest.Create(new Uri($"ftp://ftp.distribution.example/APPLICATIONS/{Variables.SP_APP_ID}_SAMPLE.json"));
 
         ftpWebRequest.UsePassive = true;
         ftpWebRequest.Method = Tools.ftpUpLoad;
@@ -473,7 +473,7 @@ public sealed class FormEditSpInfoImageManager : FormBaseDialogManager<FormEditS
 
             int version;
 
-            using (var stream = new MemoryStream(webClient.DownloadData("https://www.distribution.example/APPLICATIONS/SP_APP_SAMPLE_VERSION.txt")))
+            using (var stream = new MemoryStream(webClient.DownloadData($"https://www.distribution.example/APPLICATIONS/{Variables.SP_APP_ID}_SAMPLE_VERSION.txt")))
             {
                 using var reader = new StreamReader(stream);
 
@@ -494,7 +494,7 @@ public sealed class FormEditSpInfoImageManager : FormBaseDialogManager<FormEditS
             sw.Close();
             writer.Close();
 
-            _ = (FtpWebResponse)webRequest.GetResponse();
+            ((FtpWebResponse)webRequest.GetResponse()).Close();
 
             ElnoRa.MessageBox.Show(version.ToString(), Traduction.TradWord("Version de l'échantillon"), SP_Message_Image.Info, MessageBoxButtons.OK);
         }
@@ -523,6 +523,8 @@ public sealed class FormEditSpInfoImageManager : FormBaseDialogManager<FormEditS
                 ftpWebResponse.Close();
                 ftpWebResponse = null;
             }
+
+            File.Delete(file);
         }
     }
 
@@ -545,11 +547,18 @@ public sealed class FormEditSpInfoImageManager : FormBaseDialogManager<FormEditS
 
         string file = Path.Combine(Path.GetTempPath(), $"{Variables.SP_APP_ID}_{Guid.NewGuid()}.json");
 
-        webClient.DownloadFile($"https://www.distribution.example/APPLICATIONS/{Variables.SP_APP_ID}_SAMPLE.json", file);
+        try
+        {
+            webClient.DownloadFile($"https://www.distribution.example/APPLICATIONS/{Variables.SP_APP_ID}_SAMPLE.json", file);
 
-        // Passing null instead of _languageCollection here, as OpenFromBase also does, differs
-        // from Open_Click.
-        items = SpInfoHelper.GetFromFile(file, null);
+            // Passing null instead of _languageCollection here, as OpenFromBase also does, differs
+            // from Open_Click.
+            items = SpInfoHelper.GetFromFile(file, null);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
 
         SetItems(items);
 
