@@ -273,6 +273,7 @@ namespace Jalvavel.Forms
             // With one screen the window keeps the centred maximised placement set above.
             if (screens.Length > 1)
             {
+                Form.StartPosition = FormStartPosition.Manual;
                 int primaryIndex = -1;
                 int left = 0;
                 int top = 0;
@@ -299,7 +300,7 @@ namespace Jalvavel.Forms
                     }
                 }
                 //Détermine l'écran sur lequel se trouve le formulaire principal
-                int mainLeft = mainControl.Location.X;
+                int mainLeft = mainControl.PointToScreen(Point.Empty).X;
                 int target;
                 // The primary and first secondary screens are compared by their left edges only.
                 // For example, primary at 0 and secondary at 1920: a main control at X 2000 is
