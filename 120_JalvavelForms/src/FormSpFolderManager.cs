@@ -129,7 +129,7 @@ namespace Jalvavel.Forms
 				{
 					if( Directory.Exists ( tb.Text ) )
 					{
-						System.Diagnostics.Process.Start (tb.Text);
+						using ( System.Diagnostics.Process.Start (tb.Text) ) { }
 						// OK is set only after the launch returns, so the dialog closes only on
 						// success.
 						this.Form.DialogResult 	= DialogResult.OK;
