@@ -107,6 +107,10 @@ public class FormSplashScreen : SpOffice2007Form
 	{
 		// BackgroundWorker raises this on the UI thread that started it, so closing here is
 		// direct.
+		if (e.Error != null)
+		{
+			ElnoRa.MessageBox.Show(e.Error);
+		}
 		Close();
 	}
 
@@ -345,7 +349,7 @@ public class FormSplashScreen : SpOffice2007Form
 		this.labelXBeta.Name = "labelXBeta";
 		this.labelXBeta.Size = new System.Drawing.Size(43, 19);
 		this.labelXBeta.TabIndex = 9;
-		this.labelXBeta.Text = "BETA XX";
+		this.labelXBeta.Text = "XXX";
 		this.panel1.Controls.Add(this.labelMenu);
 		this.panel1.Controls.Add(this.labelXVersion);
 		this.panel1.Controls.Add(this.labelXMessage);
@@ -421,11 +425,15 @@ public class FormSplashScreen : SpOffice2007Form
 
 	private void UpdateDebugText()
 	{
-		if (ValvoNia.Base.Variables.IsModeDebugTech)
+		if (!ValvoNia.Base.Variables.IsModeDebugTech)
 		{
-			// In tech debug mode the " - Tech" suffix is removed from the label before its
+			// Outside tech debug mode the " - Tech" suffix is removed from the label before its
 			// visibility is refreshed.
 			this.labelXDebug.Text = this.labelXDebug.Text.Replace(" - Tech", "");
+		}
+		else if (!this.labelXDebug.Text.EndsWith(" - Tech"))
+		{
+			this.labelXDebug.Text = this.labelXDebug.Text + " - Tech";
 		}
 		this.labelXDebug.Visible = ValvoNia.Base.Variables.IsModeDebug;
 	}
