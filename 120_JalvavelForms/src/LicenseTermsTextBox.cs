@@ -71,6 +71,10 @@ namespace Jalvavel.Forms
                 {
                     checkPrint = 0;
                 });
+                pd.EndPrint += new PrintEventHandler((sender, e) =>
+                {
+                    SendMessage(Handle, EM_FORMATRANGE, IntPtr.Zero, IntPtr.Zero);
+                });
                 pd.PrintPage += new PrintPageEventHandler((sender, e) => 
                 {
                     checkPrint = FormatText(checkPrint, TextLength, e);
@@ -139,8 +143,8 @@ namespace Jalvavel.Forms
             System.Runtime.InteropServices.Marshal.StructureToPtr(
             fmtRange, lres, false);
 
-            // Called once per page; this passes no final null-lParam call, so the control's format
-            // cache is not cleared.
+            // Called once per page; the final null-lParam call is sent at EndPrint to clear the
+            // control's format cache.
             IntPtr res = SendMessage(Handle, EM_FORMATRANGE, wparam, lres);
 
             // Release the device contexts we've grabbed
