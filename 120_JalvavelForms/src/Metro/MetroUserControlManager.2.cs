@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Metro
 
         public void Show(eSlideSide? slideSide = (eSlideSide?)null)
         {
-            // Show is ignored once the panel has been shown; _IsShowned is never reset here.
+            // Show is ignored while the panel is shown; Close resets _IsShowned.
             if (!this._IsShowned)
             {
                 this._SlideSide = slideSide;
@@ -150,6 +150,7 @@ namespace Jalvavel.Forms.Metro
                                 this.Context.FormMainManager.ClosePanel(this);
                             }
                             this._IsVisible = false;
+                            this._IsShowned = false;
                             this.OnClosed(result);
                         }
                     }
