@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Printing
                 // The document is closed before its file is deleted, since the package holds the
                 // file open until then.
                 xpsDocument.Close();
-                File.Delete(xpsDocument.Uri.AbsolutePath.ToString());
+                File.Delete(xpsDocument.Uri.LocalPath);
                 xpsDocument = null;
             }
         }
@@ -229,7 +229,7 @@ namespace Jalvavel.Forms.Printing
                     // The document must be closed before its file can be deleted; the old file is
                     // removed on every rebuild so only the current preview stays in the temp
                     // directory.
-                    File.Delete(xpsDocument.Uri.AbsolutePath.ToString());
+                    File.Delete(xpsDocument.Uri.LocalPath);
                 }
 
                 // Génère la nouvelle preview
@@ -269,12 +269,10 @@ namespace Jalvavel.Forms.Printing
                 switch (printTicket.PageOrientation)
                 {
                     case PageOrientation.Portrait:
-                        // Only Portrait sets the size from the media size; ReversePortrait leaves
-                        // the paginator's current size unchanged. Landscape swaps the two, so a
-                        // 816 x 1056 media gives a 1056 x 816 page.
-                        _DocumentPaginator.PageSize = new WindowsSize(printTicket.PageMediaSize.Width.Value, printTicket.PageMediaSize.Height.Value);
-                        break;
                     case PageOrientation.ReversePortrait:
+                        // Both portraits set the size from the media size. Landscape swaps the
+                        // two, so a 816 x 1056 media gives a 1056 x 816 page.
+                        _DocumentPaginator.PageSize = new WindowsSize(printTicket.PageMediaSize.Width.Value, printTicket.PageMediaSize.Height.Value);
                         break;
                     case PageOrientation.Landscape:
                     case PageOrientation.ReverseLandscape:
@@ -296,13 +294,16 @@ namespace Jalvavel.Forms.Printing
                 XpsDocumentWriter xpsWriter = XpsDocument.CreateXpsDocumentWriter(xpsDocument);
                 try
                 {
-                    // On a write failure null is returned, so the caller clears the viewer; the
-                    // opened document and its file stay in place.
+                    // On a write failure the error is logged and null is returned, so the caller
+                    // clears the viewer; the opened document is closed and its file removed.
                     xpsWriter.Write(_DocumentPaginator);
                     return xpsDocument;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log.WriteLog(ex);
+                    xpsDocument.Close();
+                    File.Delete(documentPath);
                     return null;
                 }
             }
