@@ -138,7 +138,7 @@ namespace Jalvavel.Forms
 
                             // Old config file name is derived from the executable name; for
                             // example "App_remote.exe" becomes "App.config.of".
-                            exePathOldConfigFile = Path.ChangeExtension(Path.GetFileName(Variables.ExecutingPath), ".config.of").Replace("_remote.", ".");
+                            exePathOldConfigFile = Path.Combine(Path.GetDirectoryName(Variables.ExecutingPath), Path.ChangeExtension(Path.GetFileName(Variables.ExecutingPath), ".config.of").Replace("_remote.", "."));
 
                             if (startApp)
                             {
