@@ -165,9 +165,21 @@ namespace Jalvavel.Forms
 						}
 						else
 						{
-							// GetHostAddresses throws if the name cannot be resolved, and that
-							// exception escapes ShowDialog.
-							System.Net.IPAddress selectedIp = Dns.GetHostAddresses(manualString).FirstOrDefault();
+							// GetHostAddresses throws if the name cannot be resolved; that case
+							// leaves no host selected.
+							System.Net.IPAddress selectedIp = null;
+							try
+							{
+								selectedIp = Dns.GetHostAddresses(manualString).FirstOrDefault();
+							}
+							catch (System.Net.Sockets.SocketException)
+							{
+								selectedIp = null;
+							}
+							catch (ArgumentException)
+							{
+								selectedIp = null;
+							}
 							if (selectedIp != null)
 							{
 								selectedHost = new Host(selectedIp.ToString());
