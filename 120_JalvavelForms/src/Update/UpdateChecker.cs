@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Update
             {
                 MultiThreading.InvokeMethod(m_ctrlParent, () =>
                 {
-                    if (_taskCheckUpdate.Result)
+                    if (!_taskCheckUpdate.IsFaulted && _taskCheckUpdate.Result)
                     {
                         m_updateInfoBalloon = new FormUpdateInfoBalloonManager();
                         m_updateInfoBalloon.Load();
@@ -82,6 +82,8 @@ namespace Jalvavel.Forms.Update
                     {
                         // No update, or the check failed: free the lock file and updater right
                         // away because no balloon will do it.
+                        if (_taskCheckUpdate.IsFaulted)
+                            Log.WriteLog(_taskCheckUpdate.Exception, "Erreur de contrôle de mise à jour.", "", false);
                         updatedata.ReleaseLockFile();
                         updatedata.Dispose();
                         updatedata = null;
@@ -189,16 +191,20 @@ namespace Jalvavel.Forms.Update
                     OnFormUpdateOpening(cancelEventArgs);
                     if (cancelEventArgs.Cancel)
                     {
-                        // Returning here leaves updatedata and the balloon undisposed and still
-                        // subscribed.
-                        return;
+                        // Cancelled: release updatedata here; the balloon is released below.
+                        updatedata.ReleaseLockFile();
+                        updatedata.Dispose();
+                        updatedata = null;
                     }
-                    // Download hands updatedata to the manager in mode Null; this path releases
-                    // neither the lock file nor the updater.
-                    using (FormUpdateManager form = new FormUpdateManager(updatedata, UpdateMode.Null))
+                    else
                     {
-                        form.Load();
-                        form.ShowDialog();
+                        // Download hands updatedata to the manager in mode Null; this path
+                        // releases neither the lock file nor the updater.
+                        using (FormUpdateManager form = new FormUpdateManager(updatedata, UpdateMode.Null))
+                        {
+                            form.Load();
+                            form.ShowDialog();
+                        }
                     }
                 }
                 else
