@@ -74,8 +74,13 @@ namespace Jalvavel.Forms.Update
                 if (ftpResponse != null)
                     Log.WriteLog(e, $"{ftpResponse.StatusCode} - {ftpResponse.StatusDescription}");
                 Log.WriteLog(e, "VersionManagement", LogInfoSource.VersionManagement);
+                ftpResponse?.Close();
                 retVal = false;
-            }                
+            }
+            finally
+            {
+                response?.Close();
+            }
             return retVal;
         }
 
