@@ -227,7 +227,7 @@ public class Updater : IDisposable
                 // Unlike the other modes, BaseFolder always locks the update folder itself.
                 fileLock = FileLockHelper.GetLock(Variables.PackageName, Variables.UpdateFolder);
                 if (fileLock is null)
-                    throw new UpdateException(Resources.SP0042, ExceptionType.Fatal);
+                    throw new UpdateException(Resources.SP0041, ExceptionType.Fatal);
 
                 UsableVersions();
 
@@ -328,7 +328,8 @@ public class Updater : IDisposable
                  orderby UpdateHelper.ToInt32(line["SetupType"], 0) descending,
                          UpdateHelper.ToInt32(line["Major"], 0) descending,
                          UpdateHelper.ToInt32(line["Minor"], 0) descending,
-                         UpdateHelper.ToInt32(line["Build"], 0) descending
+                         UpdateHelper.ToInt32(line["Build"], 0) descending,
+                         UpdateHelper.ToInt32(line["Revision"], 0) descending
                  select new SpVersion(line as SpVersionDB.VersionsRow);
 
         var spFirstOrDefault = qr.FirstOrDefault();
