@@ -323,7 +323,7 @@ namespace Jalvavel.Interfaces.WA.DraneRa.Export
 													"-G"
 												}, StringSplitOptions.None)[0];
 												WriteToFile($"[+{item3.X}", new object[0]);
-												WriteToFile("CALLDIA 30" + text + " 0 23 63 1", new object[0]);
+												WriteToFile("CALLDIA 30{0} 0 23 63 1", new object[] { text });
 												break;
 											}
 										case ToolingType.PartHole:
@@ -368,7 +368,7 @@ namespace Jalvavel.Interfaces.WA.DraneRa.Export
 						// set back to "000" for the next bar.
 						ResetTools();
 						string sourceFileName = Path.Combine(this._options.ExportPath, this._2dFileName);
-						string text2 = getPath;
+						string text2 = Path.Combine(getPath, this._2dFileName);
 						// The local file is copied over any existing file at the export target.
 						File.Copy(sourceFileName, text2, overwrite: true);
 					}
@@ -381,8 +381,8 @@ namespace Jalvavel.Interfaces.WA.DraneRa.Export
 
 		private void Write2DFileStructure()
 		{
-			WriteToFile("T" + this._profile.Name + "      000  +002ETROIT", new object[0]);
-			WriteToFile(this._material + "      +002", new object[0]);
+			WriteToFile("T{0}      000  +002ETROIT", new object[] { this._profile.Name });
+			WriteToFile("{0}      +002", new object[] { this._material });
 			WriteToFile(string.Format("D{0} +003", this._nestLength), new object[0]);
 			WriteToFile(string.Format("{0}", this._nestingItem.Quantity), new object[0]);
 			WriteToFile("{{LIGNEINIT 01 T01 +0001" + this._options.Device1.Name, new object[0]);
@@ -404,7 +404,7 @@ namespace Jalvavel.Interfaces.WA.DraneRa.Export
 				// This writes one line per distinct part with its total piece count. "+00" is
 				// prefixed as text, so counts of ten or more give a longer field, for example
 				// "+0012".
-				WriteToFile(string.Format("P{0} +00{1}  0", item.Key.Name, item.Value), new object[0]);
+				WriteToFile("P{0} +00{1}  0", new object[] { item.Key.Name, item.Value });
 			}
 			WriteToFile("", new object[0]);
 		}
