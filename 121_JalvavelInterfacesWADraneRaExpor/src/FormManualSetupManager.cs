@@ -206,13 +206,13 @@ namespace Jalvavel.Interfaces.WA.DraneRa.Export {
           if (Form.tlpSetup.GetControlFromPosition(col, row).Enabled) {
             SpComboBox cb = (SpComboBox)Form.tlpSetup.GetControlFromPosition(col, row);
             if (cu[row - 1]?.Level == @"SIDE 1") {
-              if (cb.SelectedItem != null) {
-                // The placeholder "---" and preset device names are collected too; they only
-                // matter if they equal a hole label.
+              if (cb.SelectedItem != null && cb.SelectedItem.ToString() != @"---") {
+                // Preset device names are collected too; they only matter if they equal a hole
+                // label.
                 cw.Add(cb.SelectedItem.ToString());
               }
             } else if (cu[row - 1]?.Level == @"SIDE 2") {
-              if (cb.SelectedItem != null) {
+              if (cb.SelectedItem != null && cb.SelectedItem.ToString() != @"---") {
                 cy.Add(cb.SelectedItem.ToString());
               }
             }
