@@ -179,12 +179,14 @@ public class NestingToolingData
             }
         }
 
-        // Copied before breaks are deduplicated, so the distinct list starts as the full unsorted
-        // set while nestingToolings keeps every break.
-        nestingDistinctToolings = nestingToolings.ToList();
+        // Copied before breaks are deduplicated, so the distinct list starts as the full set,
+        // sorted by position, while nestingToolings keeps every break.
+        nestingDistinctToolings = nestingToolings.OrderBy((t) =>
+        {
+            return t.Item2;
+        }).ToList();
         DistinctBreaks(quadrantType);
-        // Sorted by position only after the copy, which leaves the distinct list to be sorted by
-        // DistinctBreaks.
+        // The main list is sorted by position after the copy.
         nestingToolings = nestingToolings.OrderBy((t) =>
         {
             return t.Item2;
@@ -194,8 +196,7 @@ public class NestingToolingData
     /// <summary>
     /// Removes one of two neighbouring breaks whose spacing matches a shared twin cut, only from
     /// NestingDistinctToolings. Neighbours are judged by list order, so NestingBreaks is assumed
-    /// ordered by position. With fewer than two breaks nothing changes and the distinct list stays
-    /// unsorted.
+    /// ordered by position. With fewer than two breaks nothing changes.
     /// </summary>
     public void DistinctBreaks(QuadrantType quadrantType)
     {
