@@ -134,12 +134,14 @@ namespace Jalvavel.Interfaces.Tornetor.FeedbackExport
 
             }
 
+            bool allSent = true;
             if (data.HasValidData())
             {
                 if (!SendData(data))
+                {
+                    allSent = false;
                     Log.WriteLog(LogEventType.Error, "Errore durante l'aggiornamento dei dati di ritrono, apri il log esterno.");
-                else
-                    options.LastProcessedFeedbackId = lastId;
+                }
             }
             else
             {
@@ -149,14 +151,18 @@ namespace Jalvavel.Interfaces.Tornetor.FeedbackExport
             if (dataNesting.HasValidData())
             {
                 if (!SendDataNesting(dataNesting))
+                {
+                    allSent = false;
                     Log.WriteLog(LogEventType.Error, "Errore durante l'aggiornamento dei dati di ritrono per i tagli laser, apri il log esterno.");
-                else
-                    options.LastProcessedFeedbackId = lastId;
+                }
             }
             else
             {
                 Log.WriteLog(LogEventType.Warning, "Non sono stati trovati dati di ritorno da scrivere, dati tutti aggiornati e completi per i tagli laser.");
             }
+
+            if (allSent && (data.HasValidData() || dataNesting.HasValidData()))
+                options.LastProcessedFeedbackId = lastId;
         }
 
 
@@ -181,7 +187,7 @@ namespace Jalvavel.Interfaces.Tornetor.FeedbackExport
                             }
                             catch (OverflowException)
                             {
-
+                                throw;
                             }
                         }
 
@@ -224,7 +230,7 @@ namespace Jalvavel.Interfaces.Tornetor.FeedbackExport
                             }
                             catch (OverflowException)
                             {
-                              
+                                throw;
                             }
                         }
 
