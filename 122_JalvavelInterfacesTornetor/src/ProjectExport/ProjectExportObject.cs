@@ -235,14 +235,14 @@ namespace Jalvavel.Interfaces.Tornetor.ProjectExport
                                                   .ThenBy(m => m.MatNam))
                     {
                         var str = ele.ComNam + "|" + ele.DwgNam + "|" + ele.CliCod + "|" + ele.CudNam + "|" + ele.ComFin + "|" + ele.PceSrc + "|" + ele.PrfNam + "|" + ele.MatNam + "|" +
-                                    ele.WgtTot.ToString("N", CultureInfo.InvariantCulture).Replace(",", ".");
+                                    ele.WgtTot.ToString("F", CultureInfo.InvariantCulture).Replace(",", ".");
 
                         // Detail rows carry the part name, quantity and comment. Other rows leave
                         // these fields empty so the column count stays the same.
                         if (ele.ExportByPart)
                             str += "|" + ele.PceNam + "|" + ele.QtyTot + "|" + ele.PceCmt3;
                         else
-                            str += "||||";
+                            str += "|||";
 
                         str += "||" + prjTable[0].COM_RES + "|" + prjTable[0].COM_DES + "|" + ele.PceTyp;
 
