@@ -51,17 +51,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                         {
                             Segment3D segment = (Segment3D)iCurve3D;
 
-                            // This uses exact equality on X and Y, so a point that is off by any
+                            // This uses exact equality on X and Y at the float precision of the
+                            // stored starting points, so a point that is off by any further
                             // rounding will not match here. Only the later duplicate merge uses a
                             // tolerance.
-                            index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == segment.StartPoint.X && p.Y == segment.StartPoint.Y));
+                            index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == (float)segment.StartPoint.X && p.Y == (float)segment.StartPoint.Y));
 
                             // If nothing matches the segment's start, the segment's end is tried
                             // next. The starting point is still tied to this segment.
                             if (index == -1)
                             {
                                 Segment2D segment2D = (Segment2D)iCurve3D.ToCurve2D();
-                                index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == segment2D.EndPoint.X && p.Y == segment2D.EndPoint.Y));
+                                index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == (float)segment2D.EndPoint.X && p.Y == (float)segment2D.EndPoint.Y));
                             }
 
                             break;
@@ -69,14 +70,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     case CurveType.Arc:
                         {
                             Arc3D arc = (Arc3D)iCurve3D;
-                            index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == arc.StartPoint.X && p.Y == arc.StartPoint.Y));
+                            index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == (float)arc.StartPoint.X && p.Y == (float)arc.StartPoint.Y));
 
                             break;
                         }
                     case CurveType.Circle:
                         {
                             Circle3D circle = (Circle3D)iCurve3D;
-                            index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == circle.StartPoint.X && p.Y == circle.StartPoint.Y));
+                            index = startPoints2D.IndexOf(startPoints2D.Find(p => p.X == (float)circle.StartPoint.X && p.Y == (float)circle.StartPoint.Y));
 
                             break;
                         }
