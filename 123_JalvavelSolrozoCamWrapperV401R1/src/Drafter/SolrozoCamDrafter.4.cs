@@ -139,9 +139,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
                     case CurveType.Circle:
                         var circle = (Circle3D)curve;
-                        // For a circle, the centre slots carry the end point instead of the
-                        // centre.
-                        AddElementToDrafter(((Point2D)circle.StartPoint).X, ((Point2D)circle.StartPoint).Y, circle.Radius, ((Point2D)circle.EndPoint).X, ((Point2D)circle.EndPoint).Y, elementTool, toolDepth);
+                        // For a circle, the centre slots carry the circle's centre.
+                        AddElementToDrafter(((Point2D)circle.StartPoint).X, ((Point2D)circle.StartPoint).Y, circle.Radius, ((Point2D)circle.Center).X, ((Point2D)circle.Center).Y, elementTool, toolDepth);
 
                         break;
                 }
