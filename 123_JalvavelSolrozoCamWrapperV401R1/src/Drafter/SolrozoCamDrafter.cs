@@ -138,7 +138,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 BevelEnabled = false;
                 res = DrawPart(SolrozoCamHelper.ToContext(context), solrozoPartID, partCam, toolingGrants, bradavanStartingPoints, sauvegardeReference,out partTools, resetPart);
             }
-            catch { }
+            catch (Exception x)
+            {
+                ValvoNia.Base.Log.WriteLog(x, "DrawPart - Error", "", false);
+            }
 
             return res;
         }
@@ -161,9 +164,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
         public List<RemoteTool> GetPartListTools(IContext context, int solrozoPartID)
         {
-            // Returns null when the module is missing or the part cannot be opened, rather than an
-            // empty list.
-            if (_Drafter != null && TryOpenMachinablePart(solrozoPartID))
+            // Returns null when the part cannot be opened, rather than an empty list.
+            if (TryOpenMachinablePart(solrozoPartID))
             {
                 return this.GetPartListTools(SolrozoCamHelper.ToContext(context));
             }
@@ -194,7 +196,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             {
                 res = RotateOffcut(SolrozoCamHelper.ToContext(context), solrozoOffcutId, angle);
             }
-            catch { }
+            catch (Exception x)
+            {
+                ValvoNia.Base.Log.WriteLog(x, "RotateOffcut - Error", "", false);
+            }
 
             return res;
         }
@@ -222,9 +227,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
 
         bool DrawOffcut(Wpm.Implement.Manager.IContext context, int solrozoOffcutID, Face3D face, bool resetOffcut = false)
         {
-            // Returns false without drawing when the module is unavailable or the offcut cannot be
-            // opened.
-            if (_Drafter == null || !TryOpenOffcut(solrozoOffcutID)) return false;
+            // Returns false without drawing when the offcut cannot be opened.
+            if (!TryOpenOffcut(solrozoOffcutID)) return false;
             if (resetOffcut)
             {
                 var bradavanProfiles = new List<int>();
@@ -295,7 +299,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
            bool resetPart = false)
         {
             partTools = null;
-            if (_Drafter == null || !TryOpenMachinablePart(solrozoPartID)) return false;
+            if (!TryOpenMachinablePart(solrozoPartID)) return false;
             if (resetPart)
             {
                 Log.WriteLog(LogEventType.DEBUG, string.Format("Usinage. Reset en cours {0}", solrozoPartID));
