@@ -186,7 +186,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
       Actcut.NestingManager.INestingEngine agiNestingEngine = Actcut.NestingManager.NestingEngine.Create();
       nestingIEntities = this.getNestingIEntities(materialData.GetFileBaseName(), ref agiNestingEngine);
 
-      if (Enumerable.Count<IEntity>(nestingIEntities) <= 0)
+      if (nestingIEntities == null || Enumerable.Count<IEntity>(nestingIEntities) <= 0)
       {
         return defCondition;
 
