@@ -66,11 +66,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
             session.Fill(false);
             Assert.Equal(2, session.Single().GetFieldValueAsInt("_QUANTITY"));
 
-            // Handed again with one sheet gone: the sheet still there is updated, not doubled.
+            // Handed again with one sheet gone: the sheet still there is updated, not doubled, and the gone one's record is
+            // deleted.
             plates[0].Quantity = 5;
             Assert.True(stock.SetStockPlates(plates.Take(1).ToList(), "AGI-1", false));
             records.Fill(false);
-            Assert.Equal(2, records.Count);
+            Assert.Equal(new[] { "41" }, records.Select(r => r.GetFieldValueAsString("_EXTERNAL_ID")).ToArray());
 
             // The machine's resource set: the configuration check sets the wrapper's machine parameters on the engine's
             // resource and saves them; they are read back, and the configured machine then checks clean.

@@ -135,13 +135,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                 //Delete all StockPlate 
                 existedSolrozoCamStockPlateList = new List<IEntity>();
-                // The delete candidates are found by comparing _REFERENCE with the plate Id.
-                // Records read as an int _EXTERNAL_ID above zero are skipped first.
+                // The delete candidates are found by comparing _EXTERNAL_ID with the plate Id.
+                // Records read as an int _EXTERNAL_ID of zero or less are skipped first.
                 foreach (var existedSolrozoCamStockPlate in solrozoCamStockPlateList)
                 {
-                    if (existedSolrozoCamStockPlate.GetFieldValueAsInt("_EXTERNAL_ID") > 0)
+                    if (existedSolrozoCamStockPlate.GetFieldValueAsInt("_EXTERNAL_ID") <= 0)
                         continue;
-                    bool hasFoundStockPlate = stockPlates.Exists(match => match.Id.ToString() == existedSolrozoCamStockPlate.GetFieldValueAsString("_REFERENCE") && (match.StockType != StockType.Remnant || match.StockType != StockType.Chute));
+                    bool hasFoundStockPlate = stockPlates.Exists(match => match.Id.ToString() == existedSolrozoCamStockPlate.GetFieldValueAsString("_EXTERNAL_ID") && (match.StockType != StockType.Remnant || match.StockType != StockType.Chute));
                     if (!hasFoundStockPlate)
                         existedSolrozoCamStockPlateList.Add(existedSolrozoCamStockPlate);
                 }
@@ -652,11 +652,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 try
                 {
-                    // Only the production casting field changes. Failures are swallowed.
+                    // Only the production casting field changes. Failures are reported through RaiseSolrozoCAMError.
                     alamCamStockList.FirstOrDefault().SetFieldValue("_VP_INFO4", plate.CastingProduction.ToASCII(encoder));
                     alamCamStockList.FirstOrDefault().Save();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    this.RaiseSolrozoCAMError(ex.Message);
+                }
             }
         }
 
@@ -673,7 +676,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 {
                     // Session rows are deleted before their stock record, so that no row is left
                     // pointing at a removed stock.
-                    IEntityList sessionStockPlates = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList("_SESSIONSTOCK", "refStock", Wpm.Schema.Kernel.ConditionOperator.Equal, existedSolrozoCamStockPlate.Id32);
+                    IEntityList sessionStockPlates = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList("_SESSIONSTOCK", "_STOCK", Wpm.Schema.Kernel.ConditionOperator.Equal, existedSolrozoCamStockPlate.Id32);
                     sessionStockPlates.Fill(false);
                     foreach (var item in sessionStockPlates)
                     {
