@@ -58,8 +58,8 @@ namespace Jalvavel.DorviLia.Wrapper.V401.R1.Implementation
         }
 
         /// <summary>
-        /// Fields are written in order. An exception stops the remaining writes silently, so the
-        /// entity can be left partly filled.
+        /// Fields are written in order. An exception stops the remaining writes and is passed on
+        /// to the caller.
         /// </summary>
         private static void FillSecondaryPart(IEntity stockPlateNesting, StockPlate stockPlate, int lineId,
                                               MaterialCodeType originIDType, Profile_Category profileCategory,
@@ -98,7 +98,8 @@ namespace Jalvavel.DorviLia.Wrapper.V401.R1.Implementation
             }
             catch (Exception)
             {
-                // Nothing to do
+                // Let the caller see the failure
+                throw;
             }
         }
 
