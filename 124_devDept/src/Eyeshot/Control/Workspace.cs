@@ -60,14 +60,14 @@ namespace devDept.Eyeshot.Control
         {
             if (box.X < 0)
             {
-                box.Width = PickBoxSize + box.X;
+                box.Width = box.Width + box.X;
                 box.X = 0;
             }
             else if (box.Right > viewport.Location.X + viewport.Size.Width - 1)
                 box.Width = viewport.Location.X + viewport.Size.Width - box.X;
             if (box.Y < 0)
             {
-                box.Height = PickBoxSize + box.Y;
+                box.Height = box.Height + box.Y;
                 box.Y = 0;
             }
             else if (box.Bottom > viewport.Location.Y + viewport.Size.Height - 1)
@@ -173,7 +173,7 @@ namespace devDept.Eyeshot.Control
             printDocument.UseCustomPrintRect = !allowMargins; // set margins to 0 by default if margins are not allowed
 
             // save margins to restore in case of cancel (default ones if present, or page settings otherwise) 
-            Margins initialMargins = setupDialog.Document.DefaultPageSettings.Margins;
+            Margins initialMargins = (Margins)setupDialog.Document.DefaultPageSettings.Margins.Clone();
             if (defaultMargins.HasValue) // assigns default margins to the document page settings (using printer units)
             {
                 setupDialog.Document.DefaultPageSettings.Margins.Left = setupDialog.Document.DefaultPageSettings.Margins.Right =
