@@ -425,8 +425,14 @@ namespace Jalvavel.ControlMef
 		private void updateMef_UpdateVerifGrp(object sender, UpdateMefVerifGrpEventArgs e)
 		{
 			CheckProfileGroup checkProfileGroup = new CheckProfileGroup("GEN.ACC", "ACC", e.BradavanMef);
-			checkProfileGroup.Run();
-			checkProfileGroup.Dispose();
+			try
+			{
+				checkProfileGroup.Run();
+			}
+			finally
+			{
+				checkProfileGroup.Dispose();
+			}
 		}
 
 		/// <summary>
