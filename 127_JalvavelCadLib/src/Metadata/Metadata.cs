@@ -108,7 +108,7 @@ namespace Jalvavel.Cad.Lib.Metadata
             return Equals(other as Metadata);
         }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => SetNames.Aggregate(17, (h, n) => unchecked(h * 31 + (n?.GetHashCode() ?? 0)));
 
         public override string ToString() => $"Sets={Sets}";
 
@@ -191,8 +191,9 @@ namespace Jalvavel.Cad.Lib.Metadata
 
             if (ReferenceEquals(this, other)) return true;
 
-            if (Sets?.Count == other.Sets?.Count)
-                return true;
+            if (Sets?.Count == other.Sets?.Count && SetNames.SequenceEqual(other.SetNames))
+                return AsDictionary is Dictionary<string, object> a && other.AsDictionary is Dictionary<string, object> b
+                    && a.Count == b.Count && a.All(p => b.TryGetValue(p.Key, out object v) && object.Equals(p.Value, v));
             else
                 return false;
         }
