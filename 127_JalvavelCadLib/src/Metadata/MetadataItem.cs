@@ -33,7 +33,7 @@ namespace Jalvavel.Cad.Lib.Metadata
             return Equals(other as MetadataItem);
         }
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => unchecked(((Key?.GetHashCode() ?? 0) * 397) ^ (Value?.GetHashCode() ?? 0));
 
         public override string ToString() => $"Key={Key},Value={Value}";
 
