@@ -90,7 +90,7 @@ namespace Jalvavel.Interfaces.CydaRo.FileXLS
                 workBook = null;
             }
 
-            if (workBook == null)
+            if (workBook != null)
             {
                 try
                 {
@@ -126,7 +126,7 @@ namespace Jalvavel.Interfaces.CydaRo.FileXLS
 
             #endregion
 
-            return true;
+            return workBook != null;
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace Jalvavel.Interfaces.CydaRo.FileXLS
 
             string fileNameCam = Path.Combine(Variables.TempDirectory, Variables.TempExportCamFileName);
             StringBuilder stb = new StringBuilder();
-            CCam cam;
+            CCam cam = null;
 
             try
             {
@@ -654,6 +654,7 @@ namespace Jalvavel.Interfaces.CydaRo.FileXLS
             }
             catch (Exception exp)
             {
+                if (cam != null) cam.CloseFile();
                 this.SetLogMessage(exp.Message);
                 Log.WriteLog(exp);
                 return false;
