@@ -198,6 +198,7 @@ namespace Jalvavel.Interfaces.CydaRo.Import
                         return;
                     }
 
+                    File opened = null;
                     try
                     {
                         var file = new File(path)
@@ -215,6 +216,8 @@ namespace Jalvavel.Interfaces.CydaRo.Import
                             continue;
                         }
 
+                        opened = file;
+
                         //Lit les parametres a convertir dans des lignes.
                         if (!file.ReadStep1())
                         {
@@ -229,8 +232,8 @@ namespace Jalvavel.Interfaces.CydaRo.Import
                         if (file.NumOfPartExcluded > 0)
                             allConverted = false;
 
-                        // Files with no converted part are not kept, so they are never closed in
-                        // the finally block.
+                        // Files with no converted part are not kept, so they are closed by the
+                        // per-file finally block.
                         if (file.NumOfPartConverted > 0)
                         {
                             camFiles.Add(file);
@@ -241,6 +244,11 @@ namespace Jalvavel.Interfaces.CydaRo.Import
                     {
                         bgwImport.AddLogMessage(ex);
                         allConverted = false;
+                    }
+                    finally
+                    {
+                        if (opened != null && !camFiles.Contains(opened))
+                            opened.CloseExcelSheet();
                     }
                 }
 
