@@ -102,6 +102,7 @@ namespace Jalvavel.Interfaces.Ixmeto.Feedback
                         userIdOld = f.FFC_OPE.ToString().Trim();
                         journeyOld = f.FFC_DAT_FIN.ToDateTime(true).Date;
                         localIdOld = string.Empty;
+                        nbTime = 0;
                         report = new MO_RAPPORT
                         {
                             DATE = new DATE
@@ -125,7 +126,7 @@ namespace Jalvavel.Interfaces.Ixmeto.Feedback
                             CENTRE_DE_COUT = localIdOld,
                             EMPLOYE = userIdOld,
                         };
-                        nbTime = f.FFC_RMT1.ToDouble(0) / 3600;
+                        nbTime += f.FFC_RMT1.ToDouble(0) / 3600;
                         lignes.Add(l);
                     }
                     else
