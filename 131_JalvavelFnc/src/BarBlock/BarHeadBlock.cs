@@ -318,9 +318,8 @@ namespace Jalvavel.Fnc.BarBlock
             bool isWsLine = false;
             if (_lmr > 0)
             {
-                // This line has no line terminator of its own; the next text in the group follows
-                // on the same line.
-                sb.AppendFormat(@"MR {0:0.0}", _lmr);
+                // This line ends with its own line terminator, like the other lines in the group.
+                sb.AppendFormat(@"MR {0:0.0}" + Environment.NewLine, _lmr);
                 isWsLine = true;
             }
             if (!string.IsNullOrEmpty(_mkecc))
@@ -597,18 +596,20 @@ namespace Jalvavel.Fnc.BarBlock
                     int plam = 0;
                     if (!int.TryParse(temp.Substring(3), out plam))
                         plam = 1;
+                    if (plam < 0 || 3 + plam > temp.Length)
+                        continue;
                     string s = temp.Substring(3 + plam);
                     if (s.StartsWith(WS_PLAAM)) //PLAAM
                     {
                         int plaAm = 0;
                         // The platform value is only kept when plam is 1.
-                        if (int.TryParse(temp.Substring(2), out plaAm) && plam == 1)
+                        if (int.TryParse(s.Substring(WS_PLAAM.Length), out plaAm) && plam == 1)
                             _plaAm = plaAm;
                     }
                     else if (s.StartsWith(WS_PLATY)) // PLATY
                     {
                         int mPlaTy = 0;
-                        if (int.TryParse(temp.Substring(4), out mPlaTy) && plam == 1)
+                        if (int.TryParse(s.Substring(WS_PLATY.Length), out mPlaTy) && plam == 1)
                             _plaTy = (PlatTypeValue)mPlaTy;
                     }
                     continue;
