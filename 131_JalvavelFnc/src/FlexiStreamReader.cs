@@ -105,6 +105,67 @@ namespace Jalvavel.Fnc
                 }
             }
 
+            public override Decoder GetDecoder()
+            {
+                return new FallbackDecoder(this);
+            }
+
+            // keeps partial byte sequences between buffers, switching to the default code page on invalid bytes
+            private class FallbackDecoder : Decoder
+            {
+                EncodingWithFallback _owner;
+                Decoder _decoder;
+                bool _usingFallback;
+
+                public FallbackDecoder(EncodingWithFallback owner)
+                {
+                    _owner = owner;
+                    _usingFallback = owner._fallback;
+                    _decoder = owner._internal.GetDecoder();
+                }
+
+                public override int GetCharCount(byte[] bytes, int index, int count)
+                {
+                    try
+                    {
+                        return _decoder.GetCharCount(bytes, index, count);
+                    }
+                    catch (DecoderFallbackException)
+                    {
+                        if (_usingFallback) throw;
+                        Switch();
+                        return _decoder.GetCharCount(bytes, index, count);
+                    }
+                }
+
+                public override int GetChars(byte[] bytes, int byteIndex, int byteCount, char[] chars, int charIndex)
+                {
+                    try
+                    {
+                        return _decoder.GetChars(bytes, byteIndex, byteCount, chars, charIndex);
+                    }
+                    catch (DecoderFallbackException)
+                    {
+                        if (_usingFallback) throw;
+                        Switch();
+                        return _decoder.GetChars(bytes, byteIndex, byteCount, chars, charIndex);
+                    }
+                }
+
+                public override void Reset()
+                {
+                    _decoder.Reset();
+                }
+
+                private void Switch()
+                {
+                    _usingFallback = true;
+                    _owner._fallback = true;
+                    _owner._internal = Encoding.Default;
+                    _decoder = _owner._internal.GetDecoder();
+                }
+            }
+
             public override int GetMaxByteCount(int charCount)
             {
                 try
