@@ -371,7 +371,7 @@ namespace Jalvavel.Fnc
                     prfEntity.DSA = Math.Round(pP2Profile.B1 / 2, 0.01, false) * 2;
                     prfEntity.DSB = Math.Round(pP2Profile.C1, 0.01, false);
                     // When these sizes match, the record is written as CP_I2 instead of CP_D.
-                    if (prfEntity.SB == prfEntity.SBB && prfEntity.TB == prfEntity.TBB)
+                    if (prfEntity.SBA == prfEntity.SBB && prfEntity.TBA == prfEntity.TBB)
                     {
                         prfEntity.CP = FncConstants.CP_I2;
                     }
