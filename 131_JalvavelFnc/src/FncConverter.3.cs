@@ -16,10 +16,10 @@ namespace Jalvavel.Fnc
                                , bool convertMacroType = false
                                , FncUnit unit = FncUnit.Millimeter) where T : IPartMacroBlock
         {
-            // This always converts with convertMacroType false and no validity filter or
-            // parameters, whatever the caller passed, then returns the first block assignable to
+            // This converts with the caller's convertMacroType and no validity filter or
+            // parameters, then returns the first block assignable to
             // T, or default when none matches.
-            foreach (var macro in camMacro.ToFnc(false, null, unit))
+            foreach (var macro in camMacro.ToFnc(convertMacroType, null, unit))
             {
                 if (macro is T result)
                     return result;
