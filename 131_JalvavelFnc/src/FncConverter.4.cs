@@ -535,7 +535,7 @@ namespace Jalvavel.Fnc
             markBlock.Ec = parameters.MarkingDepth;
 
             // A marking without text produces no block, so the list holds zero or one block.
-            if (markBlock.N != string.Empty)
+            if (!string.IsNullOrEmpty(markBlock.N))
                 markBlockList.Add(markBlock);
 
             return markBlockList;
