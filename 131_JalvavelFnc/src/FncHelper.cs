@@ -1,6 +1,7 @@
 using ValvoNia.Base.Tools;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Jalvavel.Fnc
@@ -73,7 +74,7 @@ namespace Jalvavel.Fnc
         public static string ToUnit(this double value, FncUnit unit)
         {
             if (unit == FncUnit.Millimeter)
-                return value.ToString("0.0##");
+                return value.ToString("0.0##", CultureInfo.InvariantCulture);
             else
             {
                 UnitConverter wUC = new UnitConverter();
@@ -81,7 +82,7 @@ namespace Jalvavel.Fnc
                 wUC.SP_Unite = ValvoNia.Base.Enums.Unite.Inch;
 
                 if (unit == FncUnit.Inch)
-                    return wUC.SetValDouble(value).ToString("0.00000");
+                    return wUC.SetValDouble(value).ToString("0.00000", CultureInfo.InvariantCulture);
 
                 return wUC.SetVal(value);
             }
