@@ -7,8 +7,8 @@ using ValvoNia.Base.Enums;
 namespace Jalvavel.Fnc.Parameters
 {
     /// <summary>
-    /// Marked [Serializable] for binary serialization. The nested tool and macro types carry no
-    /// such attribute, so setting them to non-null values affects whether serialization succeeds.
+    /// Marked [Serializable] for binary serialization. The nested tool and macro types are marked
+    /// [Serializable] as well, so they can be serialized along with it.
     /// </summary>
     [Serializable]
     public sealed class FncParameter
@@ -328,6 +328,7 @@ namespace Jalvavel.Fnc.Parameters
 
         #endregion
 
+        [Serializable]
         public class MillingTool
         {
             public int ToolBevel { get; set; }
@@ -344,6 +345,7 @@ namespace Jalvavel.Fnc.Parameters
         /// Lookup is keyed by profile category plus macro name. Adding a second macro with an equal
         /// key throws, and the key is read when the item is added.
         /// </summary>
+        [Serializable]
         public class MillingToolMacroList : KeyedCollection<MillingToolMacroKey, MillingToolMacro>
         {
             protected override MillingToolMacroKey GetKeyForItem(MillingToolMacro item)
@@ -356,6 +358,7 @@ namespace Jalvavel.Fnc.Parameters
         /// The key is used inside a KeyedCollection, so ProfileCategory or MacroName must not
         /// change after the owning macro has been added, or lookups will no longer find it.
         /// </summary>
+        [Serializable]
         public class MillingToolMacroKey
         {
             public string ProfileCategory { get; set; }
@@ -379,6 +382,7 @@ namespace Jalvavel.Fnc.Parameters
             }
         }
 
+        [Serializable]
         public class MillingToolMacro
         {
             public MillingToolMacroKey Key { get; set; }
@@ -391,6 +395,7 @@ namespace Jalvavel.Fnc.Parameters
             public MillingToolValue PreHoleTool { get; set; }
         }
 
+        [Serializable]
         public class MillingToolValue
         {
             public int Ts { get; set; }
@@ -398,6 +403,7 @@ namespace Jalvavel.Fnc.Parameters
             public string Code { get; set; }
         }
 
+        [Serializable]
         public class WsTool
         {
             public double Dia { get; set; }
@@ -408,6 +414,7 @@ namespace Jalvavel.Fnc.Parameters
         /// <summary>
         /// Keyed by profile category plus macro name. A duplicate key throws on add.
         /// </summary>
+        [Serializable]
         public class WsMacroList : KeyedCollection<WsMacroKey, WsMacro>
         {
             protected override WsMacroKey GetKeyForItem(WsMacro item)
@@ -420,6 +427,7 @@ namespace Jalvavel.Fnc.Parameters
         /// Must not be changed after its WsMacro is added to a WsMacroList, because the stored hash
         /// would no longer match.
         /// </summary>
+        [Serializable]
         public class WsMacroKey
         {
             public string ProfileCategory { get; set; }
@@ -441,11 +449,13 @@ namespace Jalvavel.Fnc.Parameters
                 return (ProfileCategory + MacroName).GetHashCode();
             }
         }
+        [Serializable]
         public class WsMacro
         {
             public WsMacroKey Key { get; set; }
         }
 
+        [Serializable]
         public class MillingToolDisk
         {
             public int DiskNumber { get; set; }
@@ -457,6 +467,7 @@ namespace Jalvavel.Fnc.Parameters
             public string Suffix { get; set; }
         }
 
+        [Serializable]
         public class TappingTool
         {
             public double TappingDiameter { get; set; }
