@@ -344,6 +344,25 @@ namespace Jalvavel.Fnc.PartBlock
             TS = copeBlock.TS;
             dn = copeBlock.dn;
             COD = copeBlock.COD;
+            originMacroName = copeBlock.originMacroName;
+            tsB = copeBlock.tsB;
+            dnB = copeBlock.dnB;
+            codB = copeBlock.codB;
+            tsC = copeBlock.tsC;
+            dnC = copeBlock.dnC;
+            codC = copeBlock.codC;
+            tsD = copeBlock.tsD;
+            dnD = copeBlock.dnD;
+            codD = copeBlock.codD;
+            tsi = copeBlock.tsi;
+            dni = copeBlock.dni;
+            codi = copeBlock.codi;
+            tsE = copeBlock.tsE;
+            dnE = copeBlock.dnE;
+            codE = copeBlock.codE;
+            tsF = copeBlock.tsF;
+            dnF = copeBlock.dnF;
+            codF = copeBlock.codF;
         }
         /// <summary>
         /// Splits the line on single spaces and stores each tagged value it recognises. Unknown
@@ -442,6 +461,11 @@ namespace Jalvavel.Fnc.PartBlock
                     // TSF... テーパFコード ---> 英数字
                     COD_F = word.Substring(6);
                 }
+                else if (word.Length >= 6 && word.Substring(0, 6) == "TSI...")
+                {
+                    // TSI... テーパIコード ---> 英数字
+                    CODI = word.Substring(6);
+                }
                 else if (word.Length >= 4 && word.Substring(0, 4) == "TS..")
                 {
                     // TS.. テーパIコード ---> 英数字
@@ -495,6 +519,11 @@ namespace Jalvavel.Fnc.PartBlock
                 {
                     // DNF. テーパFサイズ ---> 実数
                     DN_F = word.Substring(4).ToDouble(0);
+                }
+                else if (word.Length >= 5 && word.Substring(0, 4) == "DNI.")
+                {
+                    // DNI. テーパIサイズ ---> 実数
+                    DNI = word.Substring(4).ToDouble(0);
                 }
                 else if (word.Length >= 3 && word.Substring(0, 2) == "DN")
                 {
@@ -623,6 +652,11 @@ namespace Jalvavel.Fnc.PartBlock
                     // TSF. テーパ記号F ---> 正整数
                     TS_F = word.Substring(4).ToInt32(0);
                 }
+                else if (word.Length >= 5 && word.Substring(0, 4) == "TSI.")
+                {
+                    // TSI. テーパ記号I ---> 正整数
+                    TSI = word.Substring(4).ToInt32(0);
+                }
                 else if (word.Length >= 2 && word.Substring(0, 2) == "TS")
                 {
                     // TS テーパ記号 ---> 英数字
@@ -739,16 +773,18 @@ namespace Jalvavel.Fnc.PartBlock
         /// <returns></returns>
         public ProcessType? GetConvertedProcessType()
         {
-            // Maps the stored taper symbol to a cutting process: "TS" gives Oxycutting, "TS50"
-            // gives Plasma and "TS55" gives Shear. Any other value, including an empty one, gives
+            // Maps the stored taper symbol to a cutting process: "TS" gives Oxycutting, "TS50" or
+            // "50" gives Plasma and "TS55" or "55" gives Shear. Any other value, including an empty one, gives
             // null, so callers must handle the case where no process is known.
             switch (this.TS)
             {
                 case "TS":
                     return ProcessType.Oxycutting;
                 case "TS50":
+                case "50":
                     return ProcessType.Plasma;
                 case "TS55":
+                case "55":
                     return ProcessType.Shear;
                 default:
                     return null;
