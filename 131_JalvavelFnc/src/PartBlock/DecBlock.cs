@@ -110,9 +110,9 @@ namespace Jalvavel.Fnc.PartBlock
                 {
                     mark = cstw.Substring(2);
                 }
-                else if (cstw.Length >= 5 && cstw.Substring(0, 4) == "X")
+                else if (cstw.Length >= 2 && cstw.Substring(0, 1) == "X")
                 {
-                    position = cstw.Substring(4);
+                    position = cstw.Substring(1);
                 }
                 else if (cstw.Length >= 3 && cstw.Substring(0, 2) == "PN")
                 {
@@ -132,12 +132,12 @@ namespace Jalvavel.Fnc.PartBlock
             // at whatever the target block already held, which is 0 for a new block.
             if ((np > 0))
             {
-                sb.AppendFormat("PN{0}", np);
+                sb.AppendFormat(" PN{0}", np);
             }
-            sb.AppendFormat("GC{0}", contract);
-            sb.AppendFormat("GW{0}", drawing);
-            sb.AppendFormat("XS{0}", mark);
-            sb.AppendFormat("X{0}" + Environment.NewLine, position);
+            sb.AppendFormat(" GC{0}", contract);
+            sb.AppendFormat(" GW{0}", drawing);
+            sb.AppendFormat(" XS{0}", mark);
+            sb.AppendFormat(" X{0}" + Environment.NewLine, position);
             // The extra line break ends the block with a blank line.
             sb.Append(Environment.NewLine);
         }
