@@ -589,9 +589,9 @@ namespace Jalvavel.Fnc.PartBlock
                 {
                     string faceCode = token.Substring(0, 2);
                     // These two-character codes set the face, and any further characters become
-                    // the side. Because this test runs first, any token starting with one of these
-                    // codes is read as a face, whatever follows it.
-                    if (faceCode == "6C" || faceCode == "57" || faceCode == "5A" || faceCode == "6D")
+                    // the side. Because this test runs first, speed and quality tokens are left
+                    // out here so that their own branches read them.
+                    if ((faceCode == "6C" || faceCode == "57" || faceCode == "5A" || faceCode == "6D") && token.StartsWith("57QV1", StringComparison.Ordinal) == false && token.StartsWith("57QQ1K1", StringComparison.Ordinal) == false)
                     {
                         this.Face = faceCode.ToFncFace();
                         if (token.Length > 2)
@@ -627,7 +627,7 @@ namespace Jalvavel.Fnc.PartBlock
                 {
                     if (token.Substring(0, 3) == "79K")
                     {
-                        this.TSI = token.Substring(3, 2);
+                        this.TSI = token.Substring(3, Math.Min(2, token.Length - 3));
                         continue;
                     }
                 }
@@ -635,7 +635,7 @@ namespace Jalvavel.Fnc.PartBlock
                 {
                     if (token.Substring(0, 2) == "69")
                     {
-                        this.TS = token.Substring(2, 2);
+                        this.TS = token.Substring(2, Math.Min(2, token.Length - 2));
                         continue;
                     }
                 }
@@ -691,9 +691,9 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 if (token.Length >= 2)
                 {
-                    if (token.Substring(0, 1) == "7D")
+                    if (token.Substring(0, 2) == "7D")
                     {
-                        if (double.TryParse(token.Substring(1), out this.x) == false)
+                        if (double.TryParse(token.Substring(2), out this.x) == false)
                         {
                             this.x = 0.0;
                         }
@@ -702,9 +702,9 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 if (token.Length >= 2)
                 {
-                    if (token.Substring(0, 1) == "7J")
+                    if (token.Substring(0, 2) == "7J")
                     {
-                        if (double.TryParse(token.Substring(1), out this.y) == false)
+                        if (double.TryParse(token.Substring(2), out this.y) == false)
                         {
                             this.y = 0.0;
                         }
@@ -723,9 +723,9 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 if (token.Length >= 2)
                 {
-                    if (token.Substring(0, 1) == "7E")
+                    if (token.Substring(0, 2) == "7E")
                     {
-                        if (double.TryParse(token.Substring(1), out this.r) == false)
+                        if (double.TryParse(token.Substring(2), out this.r) == false)
                         {
                             this.r = 0.0;
                         }
@@ -734,9 +734,9 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 if (token.Length >= 2)
                 {
-                    if (token.Substring(0, 1) == "7A")
+                    if (token.Substring(0, 2) == "7A")
                     {
-                        if (int.TryParse(token.Substring(1), out this.g) == false)
+                        if (int.TryParse(token.Substring(2), out this.g) == false)
                         {
                             this.g = 0;
                         }
@@ -862,19 +862,19 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 if (token.Length >= 4)
                 {
-                    if (token.Substring(0, 2) == "8R")
+                    if (token.Substring(0, 2) == "8R" && token.StartsWith("8RI0", StringComparison.Ordinal) == false)
                     {
                         if (token.Substring(2, 1) == "A")
                         {
                             if (double.TryParse(token.Substring(3), out this.pcA) == false)
                             {
-                                this.angA = double.NaN;
+                                this.pcA = double.NaN;
                             }
                             continue;
                         }
                         if (double.TryParse(token.Substring(3), out this.pcB) == false)
                         {
-                            this.angB = double.NaN;
+                            this.pcB = double.NaN;
                         }
                         continue;
                     }
@@ -953,9 +953,9 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 if (token.Length >= 3)
                 {
-                    if (token.Substring(0, 2) == "8FG")
+                    if (token.Substring(0, 3) == "8FG")
                     {
-                        if (int.TryParse(token.Substring(2), out this.np) == false)
+                        if (int.TryParse(token.Substring(3), out this.np) == false)
                         {
                             this.np = 0;
                         }
@@ -973,9 +973,9 @@ namespace Jalvavel.Fnc.PartBlock
                         continue;
                     }
                 }
-                if (token.Length >= 6)
+                if (token.Length >= 7)
                 {
-                    if (token.Substring(0, 6) == "8Q8I1K1")
+                    if (token.Substring(0, 7) == "8Q8I1K1")
                     {
                         this.piercing = true;
                     }
@@ -1001,7 +1001,7 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 else
                 {
-                    sb.Append(this.TS);
+                    sb.Append(this.TS).Append(' ');
                 }
             }
             else
