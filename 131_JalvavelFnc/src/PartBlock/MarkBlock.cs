@@ -117,21 +117,21 @@ namespace Jalvavel.Fnc.PartBlock
 					}
 
 				if (tmpIn.Length >= 4)
-					if (tmpIn.Substring(0, 3) == "MA")
+					if (tmpIn.Substring(0, 3) == "MA=")
 					{
 						this.Ang = double.TryParse(tmpIn.Substring(3), out var dval) ? dval : 0;
 						continue;
 					}
 
 				if (tmpIn.Length >= 4)
-					if (tmpIn.Substring(0, 3) == "MF")
+					if (tmpIn.Substring(0, 3) == "MF=")
 					{
 						this.Fnt = int.TryParse(tmpIn.Substring(3), out var ival) ? ival : 0;
 						continue;
 					}
 
 				if (tmpIn.Length >= 4)
-					if (tmpIn.Substring(0, 3) == "MM")
+					if (tmpIn.Substring(0, 3) == "MM=")
 					{
 						this.Mod = Enum.TryParse(tmpIn.Substring(3), out FncMark fncMark) ? fncMark : FncMark.Standard;
 						continue;
@@ -192,7 +192,7 @@ namespace Jalvavel.Fnc.PartBlock
 			for (var pos = 0; pos < unique.Length; pos++)
 			{
 				var face = unique[pos];
-				sb.Append("MARK");
+				sb.Append("MARK ");
 
 				sb.Append(string.Format("F={0}", FncHelper.ToFaceString(face)));
 
@@ -210,7 +210,7 @@ namespace Jalvavel.Fnc.PartBlock
 
 				// EC and DN are written only in Scribing mode. NaN fails the Dn > 0 test, so an
 				// unset depth is skipped.
-				if (Fnt > 0 && Mod == FncMark.Scribing)
+				if (!double.IsNaN(Ec) && Mod == FncMark.Scribing)
 					sb.Append(string.Format(" EC={0:0.0}", Ec));
 
 				if (Dn > 0 && Mod == FncMark.Scribing)
