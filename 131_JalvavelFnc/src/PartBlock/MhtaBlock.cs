@@ -82,7 +82,7 @@ namespace Jalvavel.Fnc.PartBlock
             {
                 var line = buffers[i];
 
-                if (line.Length >= 5 && line.Substring(0, 4) == "MA")
+                if (line.Length >= 5 && line.Substring(0, 4) == "SMAC")
                 {
                     Mac = line.Substring(4);
                     continue;
@@ -199,9 +199,9 @@ namespace Jalvavel.Fnc.PartBlock
             // These three sizes are always written, even when zero, and each value passes through
             // FncHelper.ToUnit for the chosen unit.
             sb.AppendFormat(" PH={0} PW={1} PL={2}",
+                FncHelper.ToUnit(Ph, unit),
                 FncHelper.ToUnit(Px, unit),
-                FncHelper.ToUnit(Pl, unit),
-                FncHelper.ToUnit(Ph, unit)
+                FncHelper.ToUnit(Pl, unit)
                 );
 
             // Ends the value line. The header uses a fixed "\r\n", while this line uses the
