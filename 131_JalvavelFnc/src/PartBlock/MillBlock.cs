@@ -185,8 +185,8 @@ namespace Jalvavel.Fnc.PartBlock
         }
 
         /// <summary>
-        /// Copies field by field; Tsi, Palpm and any base-class state are not copied here, so a
-        /// copy carries them only if the base constructor sets them.
+        /// Copies field by field, including Tsi, Palpm and TS; other base-class state is not copied
+        /// here, so a copy carries it only if the base constructor sets it.
         /// </summary>
         public MillBlock(MillBlock millBlock)
         {
@@ -209,6 +209,9 @@ namespace Jalvavel.Fnc.PartBlock
             this.Alpha = millBlock.Alpha;
             this.Beta = millBlock.Beta;
             this.EC = millBlock.EC;
+            this.Tsi = millBlock.Tsi;
+            this.Palpm = millBlock.Palpm;
+            this.TS = millBlock.TS;
         }
         /// <summary>
         /// Tokens are split on single spaces only, so two spaces in a row yield an empty token that
@@ -232,16 +235,14 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 else if (element.Length >= 4 && element.Substring(0, 3) == "TS=")
                 {
-                    // Takes exactly two characters after "TS="; a token like "TS=1" passes the
-                    // length test of 4 but Substring(3, 2) then throws
-                    // ArgumentOutOfRangeException.
-                    this.Tsi = element.Substring(3, 2);
+                    // Takes at most two characters after "TS="; a token like "TS=1" yields the
+                    // single character that is present.
+                    this.Tsi = element.Substring(3, Math.Min(2, element.Length - 3));
                 }
                 else if (element.Length >= 3 && element.Substring(0, 2) == "TS")
                 {
-                    // Same two-character rule as above: "TS5" is long enough for the test but too
-                    // short for Substring(2, 2), which throws.
-                    this.TS = element.Substring(2, 2);
+                    // Same two-character rule as above: "TS5" yields the single character present.
+                    this.TS = element.Substring(2, Math.Min(2, element.Length - 2));
                 }
                 else if (element.Length >= 2 && element.Substring(0, 1) == "X")
                 {
@@ -364,16 +365,16 @@ namespace Jalvavel.Fnc.PartBlock
                 }
                 else if (element.Length >= 6 && element.Substring(0, 5) == "PALPM")
                 {
-                    // Reads exactly three characters after "PALPM"; the length test allows six, so
-                    // a token shorter than eight characters throws from Substring(5, 3).
-                    this.Palpm = element.Substring(5, 3);
+                    // Reads at most three characters after "PALPM"; a shorter token yields the
+                    // characters that are present.
+                    this.Palpm = element.Substring(5, Math.Min(3, element.Length - 5));
                 }
             }
         }
 
         /// <summary>
-        /// Returns a new instance through the copy constructor, so the same fields left uncopied
-        /// there are also left out here.
+        /// Returns a new instance through the copy constructor, so it carries the same fields that
+        /// constructor copies.
         /// </summary>
         public MillBlock Copy()
         {
