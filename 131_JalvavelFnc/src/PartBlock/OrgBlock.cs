@@ -110,7 +110,7 @@ namespace Jalvavel.Fnc.PartBlock
 			// even the "#;" line.
 			if ((0 != X || 0 != Y))
 			{
-				sb.AppendFormat("#; \r \n");
+				sb.AppendFormat("#; \r\n");
 			}
 			if (0 != X)
 			{
