@@ -24,9 +24,12 @@ namespace Jalvavel.Fnc.PartBlock
         /// <param name="partHeadBlock"></param>
         public PartHeadBlock(PartHeadBlock partHeadBlock)
         {
-            // Only the listed properties are copied. Ox, Ca, Cb and Cc keep their default values
-            // in the new instance.
+            // Every property is copied, Ox, Ca, Cb and Cc included.
             this.Contract = partHeadBlock.Contract;
+            this.Ox = partHeadBlock.Ox;
+            this.Ca = partHeadBlock.Ca;
+            this.Cb = partHeadBlock.Cb;
+            this.Cc = partHeadBlock.Cc;
             this.Raf = partHeadBlock.Raf;
             this.WorkingArea = partHeadBlock.WorkingArea;
             this.GrossWeight = partHeadBlock.GrossWeight;
@@ -385,6 +388,14 @@ namespace Jalvavel.Fnc.PartBlock
                         rbf = 0;
                     }
                 }
+                else if (line.Length > FncLut.PARTHEADER_RA.Length && line.Substring(0, FncLut.PARTHEADER_RA.Length) == FncLut.PARTHEADER_RA)
+                {
+                    ReadPair(line.Substring(FncLut.PARTHEADER_RA.Length), out rai, out raf);
+                }
+                else if (line.Length > FncLut.PARTHEADER_RB.Length && line.Substring(0, FncLut.PARTHEADER_RB.Length) == FncLut.PARTHEADER_RB)
+                {
+                    ReadPair(line.Substring(FncLut.PARTHEADER_RB.Length), out rbi, out rbf);
+                }
                 else if (line.Length >= 3 && line.Substring(0, 2) == FncLut.PARTHEADER_CA)
                 {
                     if (!double.TryParse(line.Substring(2), out ca))
@@ -487,11 +498,9 @@ namespace Jalvavel.Fnc.PartBlock
             sb.AppendFormat("{0}{1}"+ Environment.NewLine, FncLut.PARTHEADER_PROFILE, profil);
 
             // Length compensate is only write when it is positive.
-            if (!(lp > 0) && lpc > 0)
+            if (lpc > 0)
             {
-                // Besides the positive check, the compensate length is only written when lp is not
-                // positive. The total length and the compensate length are therefore never both
-                // followed by a compensate line.
+                // The compensate line is written whatever the total length is.
                 sb.AppendFormat("{0}{1:0.00}" + Environment.NewLine, FncLut.PARTHEADER_LENGTH_COMPENSATE, FncHelper.ToUnit(lpc, unit));
             }
             
@@ -511,8 +520,8 @@ namespace Jalvavel.Fnc.PartBlock
             // 0 and raf 2.5 give the RA code followed by "0;2.5".
             if (Math.Abs(rai) > 0 || Math.Abs(raf) > 0)
             {
-                // The pair is separated by ';' under the combined RA code, while Read looks for
-                // the separate initial and end codes.
+                // The pair is separated by ';' under the combined RA code, which Read also accepts
+                // besides the separate initial and end codes.
                 sb.AppendFormat("{0}{1};{2}" + Environment.NewLine, FncLut.PARTHEADER_RA, rai, raf);
             }
 
@@ -559,6 +568,13 @@ namespace Jalvavel.Fnc.PartBlock
             {
                 sb.AppendFormat("{0}{1}" + Environment.NewLine, FncLut.PARTHEADER_NET_WEIGHT, netWeight);
             }
+        }
+
+        private static void ReadPair(string value, out double first, out double second)
+        {
+            var pair = value.Split(';');
+            if (!double.TryParse(pair[0], out first)) first = 0;
+            if (pair.Length < 2 || !double.TryParse(pair[1], out second)) second = 0;
         }
 
         /// <summary>
