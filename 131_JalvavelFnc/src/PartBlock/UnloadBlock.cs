@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Jalvavel.Fnc.PartBlock
 {
@@ -53,7 +54,7 @@ namespace Jalvavel.Fnc.PartBlock
                     if (sub.Length > 2)
                     {
                         double xValue = double.NaN;
-                        if (!double.TryParse(sub.Substring(1), out xValue))
+                        if (!double.TryParse(sub.Substring(1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out xValue))
                         {
                             // Unlike M, a failed parse overwrites any earlier X with NaN.
                             xValue = double.NaN;
@@ -73,7 +74,7 @@ namespace Jalvavel.Fnc.PartBlock
                     if (sub.Length > 2)
                     {
                         double yValue = double.NaN;
-                        if (!double.TryParse(sub.Substring(1), out yValue))
+                        if (!double.TryParse(sub.Substring(1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out yValue))
                         {
                             yValue = double.NaN;
                         }
