@@ -12,7 +12,7 @@ namespace Jalvavel.Fnc.Tools
     /// Tool built from a tool file row; the key (TS, COD, DN) identifies it across lists, the other
     /// fields decide whether a matched tool changed.
     /// </summary>
-    [DebuggerDisplay("Name={this.Name}, Type={this.Type}, Code={this.Code}, Diameter={this.Diameter}, DrillType={this.DrillType}, {this.Description}, {this.Properties}")]
+    [DebuggerDisplay("{debuggerDisplay,nq}")]
 	public class FncTool : IEquatable<FncTool>, IComparable<FncTool>
     {
 		public String TS { get; set; }
