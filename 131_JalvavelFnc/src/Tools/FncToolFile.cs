@@ -52,6 +52,8 @@ namespace Jalvavel.Fnc.Tools
                         return -3;
                     }
 
+                    mRows = null;
+                    mFileKind = FncToolFileHeader.Unknown;
                     for (int idx = 0; idx < lines.Length; idx++)
                     {
                         // Empty lines are skipped before ParseLine, so they never count as
@@ -76,7 +78,7 @@ namespace Jalvavel.Fnc.Tools
             //BLOC
             if (pLine.Contains("[MM Segmento BLOCCO"))
             {
-                int lIdx = pLine.IndexOf("[MM Segmento BLOCCO") + 2;
+                int lIdx = pLine.IndexOf("[MM Segmento BLOCCO") + "[MM Segmento BLOCCO".Length;
                 StringBuilder lkk = new StringBuilder();
                 // Collects the text up to the closing bracket, or to the end of the line if there
                 // is none. This text is compared against the segment codes below.
@@ -116,9 +118,11 @@ namespace Jalvavel.Fnc.Tools
             if (pLine.Contains("TOOL_ROW"))
             {
                 FncToolFileRow lRow = null;
-                // The row kind comes from the row's own line, not from mFileKind, so a row is
-                // typed only if its line carries a recognised segment marker.
+                // The row kind comes from the row's own line if it carries a recognised segment
+                // marker, otherwise from mFileKind as set by the header lines.
                 FncToolFileHeader lKind = ParseBloc(pLine);
+                if (lKind == FncToolFileHeader.Unknown)
+                    lKind = mFileKind;
                 switch (lKind)
                 {
                     case FncToolFileHeader.Cutting:
