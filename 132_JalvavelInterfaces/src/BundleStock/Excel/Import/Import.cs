@@ -169,20 +169,17 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 						int tmpCurrentRow;
 
 						//Nombre de lignes traitées
-						totalRowCount = tmpLastRow - options.StartRowIndex;
-
-						// Destroy les bundles existants
-						BundleStock_Factory.DeleteAll(null);
+						totalRowCount = tmpLastRow - options.StartRowIndex + 1;
 
 						//Lecture des lignes
 						for (tmpCurrentRow = tmpFirstRow; tmpCurrentRow <= tmpLastRow; tmpCurrentRow++)
 						{
 							// Percent is based on the absolute row index, so with StartRowIndex 1
 							// and LastRow 200, row 100 reports 50.
-							bgwImport.ReportProgress(100 * tmpCurrentRow / tmpLastRow);
-							// Breaking out still reaches Save, so rows already read before the
-							// cancel replace the deleted stock.
-							if (bgwImport.CancellationPending) { e.Cancel = true; break; } // Interruption de la tache en cours
+							bgwImport.ReportProgress(100 * tmpCurrentRow / System.Math.Max(tmpLastRow, 1));
+							// Returning here skips the delete and Save, so the existing stock is
+							// kept when the import is cancelled.
+							if (bgwImport.CancellationPending) { e.Cancel = true; return; } // Interruption de la tache en cours
 
 							//Récupération de l'identifiant de la section, car pas de clé naturelle
 							object tmpPRF_ID = DBNull.Value;
@@ -264,6 +261,9 @@ namespace Jalvavel.Interfaces.BundleStock.Excel.Import
 								profilesName.Add(tmpWorkBook.readText(tmpCurrentRow, options.ColumnSettings.ProfileNameColumnInfo.ColumnIndex));
 							}
 						}
+
+						// Destroy les bundles existants
+						BundleStock_Factory.DeleteAll(null);
 
 						// Save la liste
 						tmpDataBase.Save();
