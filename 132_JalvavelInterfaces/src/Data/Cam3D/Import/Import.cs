@@ -83,6 +83,7 @@ namespace Jalvavel.Interfaces.Data.Cam3D.Import
 			Base.Lock.Lock verrouMaterial = null;
 			Base.Lock.Lock verrouFoldingParameters = null;
 
+			this.isClosed = false;
 			this.bgwImport.LogEnabled = true;
 			// Subscribed on each run and removed in the finally block, so repeated runs do not
 			// stack up handlers.
