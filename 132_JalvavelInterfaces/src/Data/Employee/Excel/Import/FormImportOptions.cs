@@ -158,7 +158,7 @@ namespace Jalvavel.Interfaces.Data.Employee.Excel.Import
             // 
             // excelColumnsInfo
             // 
-            this.excelColumnsInfo.DataBindings.Add(new System.Windows.Forms.Binding("ExcelImportColumnsInfo", this.bsOptions, "Compare", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.excelColumnsInfo.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.bsOptions, "ColumnSettings", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.excelColumnsInfo.Location = new System.Drawing.Point(49, 112);
             this.excelColumnsInfo.Name = "excelColumnsInfo";
             this.excelColumnsInfo.TabIndex = 5;
