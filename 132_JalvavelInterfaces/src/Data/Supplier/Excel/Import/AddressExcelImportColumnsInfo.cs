@@ -192,6 +192,7 @@ namespace Jalvavel.Interfaces.Data.Supplier.Excel.Import
             Add(new ElnoRa.ExcelImportColumnInfo("AddressState", "Région/Etat", false));
             Add(new ElnoRa.ExcelImportColumnInfo("AddressCountry", "Pays", false));
             Add(new ElnoRa.ExcelImportColumnInfo("AddressPhone", "Téléphone", false));
+            Add(new ElnoRa.ExcelImportColumnInfo("AddressFax", "Fax", false));
             Add(new ElnoRa.ExcelImportColumnInfo("AddressEmail", "e-Mail", false));
             Add(new ElnoRa.ExcelImportColumnInfo("AddressContact", "Contact", false));
         }
