@@ -192,9 +192,8 @@ namespace Jalvavel.Interfaces.Data.Supplier.Excel.Import
         /// <returns>File filter.</returns>
         public override string GetFileFilter()
         {
-            // The pattern *.xl? matches any extension of xl plus one character, including .xls but
-            // not .xlsx.
-            return "Excel files (*.xls;*.xlsx)|*.xl?";
+            // The pattern lists .xls and .xlsx explicitly so both workbook formats are shown.
+            return "Excel files (*.xls;*.xlsx)|*.xls;*.xlsx";
         }
 
         /// <summary>
