@@ -108,10 +108,10 @@ public partial class Vector : ICloneable, IEquatable<Vector>
     }
 
     /// <summary>
-    /// The hash is per instance while equality is within a tolerance, so two vectors that compare
-    /// equal can hash differently.
+    /// The hash depends only on the number of rows, since equality is within a tolerance and
+    /// vectors of different sizes never compare equal.
     /// </summary>
-    public override int GetHashCode() { return base.GetHashCode(); }
+    public override int GetHashCode() { return Rows; }
 
     public override string ToString() { return ToString(false); }
 
@@ -293,7 +293,11 @@ public partial class Vector : ICloneable, IEquatable<Vector>
 
     public static Vector operator /(double value, Vector v)
     {
-        return new Vector(ScalarDivide(v.Values, value));
+        double[] values = v.Values;
+        double[] array = new double[values.Length];
+        for (int i = 0; i < values.Length; i++)
+            array[i] = value / values[i];
+        return new Vector(array);
     }
 
     public static bool AreEqual(double[] left, double[] right, double precision = 1e-6)
