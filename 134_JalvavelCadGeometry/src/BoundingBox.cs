@@ -145,7 +145,7 @@ public partial class BoundingBox : ICloneable, IEquatable<BoundingBox> {
     /// </summary>
     /// <returns>String representation of the object.</returns>
     public override string ToString() {
-        return "{ Min: " + min.ToString() + "; Max: " + max.ToString();
+        return "{ Min: " + min.ToString() + "; Max: " + max.ToString() + " }";
     }
 
     /// <summary>
