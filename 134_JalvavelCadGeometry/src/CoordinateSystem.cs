@@ -125,7 +125,7 @@ public partial class CoordinateSystem : ICloneable, IEquatable<CoordinateSystem>
     /// </summary>
     /// <returns>String representation of the object.</returns>
     public override string ToString() {
-        return "{ Origin: " + origin.ToString() + "; Versor X: " + axisX.ToString() + "; Versor Y: " + axisY.ToString() + "; Versor Z: " + axisZ.ToString();
+        return "{ Origin: " + origin.ToString() + "; Versor X: " + axisX.ToString() + "; Versor Y: " + axisY.ToString() + "; Versor Z: " + AxisZ.ToString() + " }";
     }
 
     /// <summary>
@@ -146,7 +146,7 @@ public partial class CoordinateSystem : ICloneable, IEquatable<CoordinateSystem>
         if (Origin.Equals(other.Origin, precision) && 
             AxisX.Equals(other.AxisX, precision) &&
             AxisY.Equals(other.AxisY, precision) && 
-            axisZ.Equals(other.axisZ, precision))
+            AxisZ.Equals(other.AxisZ, precision))
             return Metadata == other.Metadata;
 
         return false;
