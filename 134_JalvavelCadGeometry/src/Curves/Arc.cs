@@ -204,12 +204,12 @@ namespace Jalvavel.Cad.Geometry.Curves
 			return false;
 		}
 		/// <summary>
-		/// The hash is the object's identity hash, so arcs that compare equal by tolerance can hash
-		/// differently.
+		/// The hash is the same for every arc, so arcs that compare equal by tolerance always hash
+		/// alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return CurveType.GetHashCode();
 		}
 		public override string ToString()
 		{
@@ -460,8 +460,8 @@ namespace Jalvavel.Cad.Geometry.Curves
 			return point;
 		}
 		/// <summary>
-		/// The tangent is Normal x (point - center), so it always follows the counterclockwise
-		/// sense around the plane normal, regardless of orientation.
+		/// The tangent is Normal x (point - center) for Trigonometric and its opposite for
+		/// Clockwise, so it follows the direction in which PointAt traverses the arc.
 		/// </summary>
 		public Vector3D TangentAt(double t)
 		{
@@ -476,6 +476,10 @@ namespace Jalvavel.Cad.Geometry.Curves
 			Point3D point = PointAt(t);
 			Vector3D v1 = new Vector3D(Center, point);
 			Vector3D v2 = Vector3D.Cross(Plane.Normal, v1);
+			if (_orientation == CurveOrientationType.Clockwise)
+			{
+				v2 = Vector3D.Cross(v1, Plane.Normal);
+			}
 			v2.Normalize();
 			return v2;
 		}
