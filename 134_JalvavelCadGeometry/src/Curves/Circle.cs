@@ -234,7 +234,8 @@ public partial class Circle : IUntrimmedCurve, ICurve, ICloneable, IOrientedCurv
     /// <returns> A hash code for the current object. </returns>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        // Only the orientation is compared exactly in Equals; the other members use a tolerance.
+        return _orientation.GetHashCode();
     }
     
     /// <summary>
@@ -465,7 +466,7 @@ public partial class Circle : IUntrimmedCurve, ICurve, ICloneable, IOrientedCurv
         // precedence.
         if (d < 0)
         {
-            throw new ArgumentOutOfRangeException(nameof(d), "Rounding '{d}' must not be less than zero.");
+            throw new ArgumentOutOfRangeException(nameof(d), $"Rounding '{d}' must not be less than zero.");
         }
 
         if (IsValid is false)
@@ -698,14 +699,18 @@ public partial class Circle : IUntrimmedCurve, ICurve, ICloneable, IOrientedCurv
             Point3D y1 = new Point3D(Center.X + (_radius * _circlePlane.CS.AxisY.X), Center.Y + (_radius * _circlePlane.CS.AxisY.Y), Center.Z + (_radius * _circlePlane.CS.AxisY.Z));
             Point3D y2 = new Point3D(Center.X - (_radius * _circlePlane.CS.AxisY.X), Center.Y - (_radius * _circlePlane.CS.AxisY.Y), Center.Z - (_radius * _circlePlane.CS.AxisY.Z));
 
-            // The box spans only these four points.
-            double xMin = Math.Min(Math.Min(x1.X, x2.X), Math.Min(y1.X, y2.X));
-            double yMin = Math.Min(Math.Min(x1.Y, x2.Y), Math.Min(y1.Y, y2.Y));
-            double zMin = Math.Min(Math.Min(x1.Z, x2.Z), Math.Min(y1.Z, y2.Z));
+            // The box spans the circle's full extent along each world axis, r·sqrt(AxisX.i² + AxisY.i²).
+            double ex = _radius * Math.Sqrt((_circlePlane.CS.AxisX.X * _circlePlane.CS.AxisX.X) + (_circlePlane.CS.AxisY.X * _circlePlane.CS.AxisY.X));
+            double ey = _radius * Math.Sqrt((_circlePlane.CS.AxisX.Y * _circlePlane.CS.AxisX.Y) + (_circlePlane.CS.AxisY.Y * _circlePlane.CS.AxisY.Y));
+            double ez = _radius * Math.Sqrt((_circlePlane.CS.AxisX.Z * _circlePlane.CS.AxisX.Z) + (_circlePlane.CS.AxisY.Z * _circlePlane.CS.AxisY.Z));
+
+            double xMin = Math.Min(Math.Min(x1.X, x2.X), Math.Min(Math.Min(y1.X, y2.X), Center.X - ex));
+            double yMin = Math.Min(Math.Min(x1.Y, x2.Y), Math.Min(Math.Min(y1.Y, y2.Y), Center.Y - ey));
+            double zMin = Math.Min(Math.Min(x1.Z, x2.Z), Math.Min(Math.Min(y1.Z, y2.Z), Center.Z - ez));
             
-            double xMax = Math.Max(Math.Max(x1.X, x2.X), Math.Max(y1.X, y2.X));
-            double yMax = Math.Max(Math.Max(x1.Y, x2.Y), Math.Max(y1.Y, y2.Y));
-            double zMax = Math.Max(Math.Max(x1.Z, x2.Z), Math.Max(y1.Z, y2.Z));
+            double xMax = Math.Max(Math.Max(x1.X, x2.X), Math.Max(Math.Max(y1.X, y2.X), Center.X + ex));
+            double yMax = Math.Max(Math.Max(x1.Y, x2.Y), Math.Max(Math.Max(y1.Y, y2.Y), Center.Y + ey));
+            double zMax = Math.Max(Math.Max(x1.Z, x2.Z), Math.Max(Math.Max(y1.Z, y2.Z), Center.Z + ez));
 
             return new BoundingBox(new Point3D(xMin, yMin, zMin),new Point3D(xMax, yMax, zMax));
         }
