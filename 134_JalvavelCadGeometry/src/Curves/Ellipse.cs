@@ -273,10 +273,9 @@ public partial class Ellipse : IUntrimmedCurve, ICurve, ICloneable, IOrientedCur
 	/// </returns>
 	public override int GetHashCode()
 	{
-		// The hash is based on the reference, while equality is tolerance-based, so equal ellipses
-		// can hash differently. Hash-based collections will therefore not treat them as the same
-		// key.
-		return base.GetHashCode();
+		// Equality is tolerance-based, so no field value can be hashed consistently with it. All
+		// ellipses therefore share one hash code and hash-based collections fall back to Equals.
+		return 0;
 	}
 
 	/// <summary>
