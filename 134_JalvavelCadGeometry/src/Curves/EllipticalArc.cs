@@ -225,7 +225,7 @@ namespace Jalvavel.Cad.Geometry.Curves
         /// <returns>
         /// A hashvalue.
         /// </returns>
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => CurveType.GetHashCode();
 
         /// <summary>
         /// Overrides the default ToString() function.
@@ -675,9 +675,13 @@ namespace Jalvavel.Cad.Geometry.Curves
             //Create direction vector to start from the overall center
             Vector3D direction = new Vector3D(Center, tangentPoint);
 
-            //Create a tangent direction via the used normal and the just created vector.
-            Vector3D tangentdir = Vector3D.Cross(Plane.Normal, direction);
-            // Normalize leaves a unit vector only when the radius vector is nonzero. IsValid
+            //Create a tangent direction from the derivative of the ellipse in plane-local coordinates.
+            double localX = Vector3D.Dot(direction, Plane.CS.AxisX);
+            double localY = Vector3D.Dot(direction, Plane.CS.AxisY);
+            Vector3D tangentdir = Plane.CS.AxisX * (-(radiusX / radiusY) * localY) + Plane.CS.AxisY * ((radiusY / radiusX) * localX);
+            if (orientation != CurveOrientationType.Trigonometric)
+                tangentdir = tangentdir * -1.0;
+            // Normalize leaves a unit vector only when the derivative is nonzero. IsValid
             // requires both radii to be positive, so the point is never the center.
             tangentdir.Normalize();
 
