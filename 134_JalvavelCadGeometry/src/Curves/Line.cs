@@ -130,7 +130,8 @@ public partial class Line : IUntrimmedCurve, IEquatable<Line>
     /// </summary>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        // Equality is tolerance-based, so only a value shared by all lines keeps equal lines on equal hash codes.
+        return this.CurveType.GetHashCode();
     }
 
     /// <summary>
