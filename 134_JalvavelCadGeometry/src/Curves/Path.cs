@@ -374,9 +374,8 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
     /// <returns>The hash code.</returns>
     public override int GetHashCode()
     {
-        // This hash is based on the reference while Equals compares content, so equal paths can
-        // hash differently.
-        return base.GetHashCode();
+        // Equals compares content within a tolerance, so only the curve count is hashed.
+        return curves?.Count ?? 0;
     }
 
     /// <summary>
@@ -575,10 +574,9 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                         int next = (i + 1) % curves.Count;
 
                         // Check for segments
-                        if (curves[i].CurveType == CurveType.Segment)
+                        if (curves[i].CurveType == CurveType.Segment && curves[next].CurveType == CurveType.Segment)
                         {
-                            // This casts the following curve to Segment without checking its type,
-                            // so a segment followed by an arc throws InvalidCastException.
+                            // Both this curve and the following one are segments before they are cast.
                             Vector3D segmentOne = ((Segment)curves[i]).AsVector,
                             segmentTwo = ((Segment)curves[next]).AsVector;
                             if (Vector3D.AngleBetween(segmentOne, segmentTwo, plane.Normal) < precision)
@@ -595,8 +593,9 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                     }
 
                     // The join between the last and first curves is handled apart from the loop,
-                    // and it casts both ends to Segment too.
-                    if (IsClosed(precision))
+                    // and it is merged only when both ends are segments.
+                    if (IsClosed(precision) && curves.Last().CurveType == CurveType.Segment
+                        && curves.First().CurveType == CurveType.Segment)
                     {
                         Vector3D v1 = ((Segment)curves.Last()).AsVector, v2 = ((Segment)curves.First()).AsVector;
                         if (Vector3D.AngleBetween(v1, v2, plane.Normal) < precision)
@@ -1402,7 +1401,7 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                                 if (arcStart != arcEnd)
                                 {
                                     // If mid, start and end are collinear within 0.1, the arc
-                                    // through them is ambiguous, and nothing is emitted.
+                                    // through them is ambiguous, and the chords are kept.
                                     if (!Vector3D.AreColinear(new Vector3D(mid - arcStart),
                                         new Vector3D(mid - arcEnd), 0.1))
                                     {
@@ -1458,6 +1457,21 @@ public partial class Path : IUntrimmedCurve, ICurve, ICloneable, ITrimmedCurve<P
                                             }
                                             alreadyUnpolygonized[i] = true;
                                         }
+                                    }
+                                    else
+                                    {
+                                        unpolygonized.Curves.Add(curves[i]);
+                                        // The run's chords from q1 + 1 up to k_1 are freed again.
+                                        // On an open path k_1 can wrap back to the first of them,
+                                        // so the loop runs at least once.
+                                        int n = (q1 + 1) % curves.Count;
+                                        do
+                                        {
+                                            alreadyUnpolygonized[n] = false;
+                                            n = (n + 1) % curves.Count;
+                                        }
+                                        while (n != k_1);
+                                        alreadyUnpolygonized[i] = true;
                                     }
                                 }
                                 else if (completeConnectedness && Point3D.Distance(arcStart, arcEnd) < precision)
