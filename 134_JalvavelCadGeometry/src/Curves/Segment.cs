@@ -109,7 +109,9 @@ public partial class Segment : ITrimmedCurve<Line>, ITrimmedCurve, ICurve, IClon
 
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        // Equality allows a tolerance and the points can change, so no point-based hash can stay
+        // consistent with Equals; all segments share one hash code.
+        return 0;
     }
 
     public override string ToString()
