@@ -388,10 +388,13 @@ namespace Jalvavel.Cad.Geometry.Curves
             if (!IsValid)
                 throw new InvalidCurveException();
 
-            // Both lists are reversed in place, so any caller holding these lists sees the new
-            // order too.
+            // Both lists are reversed in place, and the knots are mirrored so they stay
+            // non-decreasing; any caller holding these lists sees the new values too.
             _ctrlPoints.Reverse();
             _knotVectors.Reverse();
+            var knotSum = _knotVectors[0] + _knotVectors[_knotVectors.Count - 1];
+            for (var i = 0; i < _knotVectors.Count; i++)
+                _knotVectors[i] = knotSum - _knotVectors[i];
         }
 
         public bool IsClosed(double precision = 1e-06)
