@@ -27,7 +27,12 @@ public static class DebugExtensions
         public static bool StartBlinkProcess()
         {
             // Prüfen, ob der Prozess "blink" bereits läuft
-            var existingProcess = Process.GetProcessesByName("blink").FirstOrDefault();
+            var blinkProcesses = Process.GetProcessesByName("blink");
+            foreach (var otherProcess in blinkProcesses.Skip(1))
+            {
+                otherProcess.Dispose();
+            }
+            using var existingProcess = blinkProcesses.FirstOrDefault();
             // A running instance is reused, so repeated ShowDebug calls never start a second
             // viewer.
             if (existingProcess != null)
@@ -55,7 +60,7 @@ public static class DebugExtensions
             }
 
             // Prozess starten
-            var blinkProcess = Process.Start(fullPath);
+            using var blinkProcess = Process.Start(fullPath);
             // Process.Start may return null without throwing, so the caller gets false and nothing
             // is sent to the viewer.
             if (blinkProcess == null)
@@ -354,18 +359,40 @@ public static class DebugExtensions
         string programFilesX86 = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
 
         // Suche im Programme-Ordner
-        string result = Directory.GetFiles(programFiles, exeName, SearchOption.AllDirectories).FirstOrDefault();
-        // AllDirectories scans the whole tree and can take long; the first match wins, so with
+        string result = FindFileIgnoringInaccessible(programFiles, exeName);
+        // The whole tree is scanned and can take long; the first match wins, so with
         // several copies the pick depends on enumeration order.
         if (result != null) return result;
 
         // Suche im Programme-Ordner x86
-        result = Directory.GetFiles(programFilesX86, exeName, SearchOption.AllDirectories).FirstOrDefault();
+        result = FindFileIgnoringInaccessible(programFilesX86, exeName);
         // The x86 folder is only searched when the main program folder has no match.
         if (result != null) return result;
 
         // Kein Programmverzeichnis gefunden!
         throw new InvalidProgramException("Programmpfad nicht emittelbar");
+    }
+
+    /// <summary>
+    /// Searches the folder and its subfolders depth first, skipping folders the user cannot read.
+    /// </summary>
+    private static string FindFileIgnoringInaccessible(string folder, string fileName)
+    {
+        try
+        {
+            string result = Directory.GetFiles(folder, fileName).FirstOrDefault();
+            if (result != null) return result;
+            foreach (string subFolder in Directory.GetDirectories(folder))
+            {
+                result = FindFileIgnoringInaccessible(subFolder, fileName);
+                if (result != null) return result;
+            }
+            return null;
+        }
+        catch (UnauthorizedAccessException)
+        {
+            return null;
+        }
     }
     
     #endregion
