@@ -261,17 +261,17 @@ namespace Jalvavel.Cad.Geometry.Helpers
                     }
                     else
                     {
-                        // cs3 maps the circle plane onto the global XY plane. Only its rotation
-                        // part is applied to the centres. Points are built with Z = 0 and turned
-                        // back with the rotation of the reversed copy t3.
-                        Transformation cs3 = c1.Plane.CS.ToAnotherCS(new CoordinateSystem());
+                        // cs3 maps the circle plane onto the global XY plane and is applied to
+                        // the centres. Points are built with Z = 0 and taken back with the
+                        // reversed copy t3.
+                        Transformation cs3 = c1.Plane.CS.FromGlobalToLocal();
                         Transformation t3 = (Transformation)cs3.Clone();
                         t3.Reverse();
 
                         Point3D c1Center = (Point3D)c1.Center.Clone();
-                        c1Center.TransformBy(cs3.Rotation);
+                        c1Center.TransformBy(cs3);
                         Point3D c2Center = (Point3D)c2.Center.Clone();
-                        c2Center.TransformBy(cs3.Rotation);
+                        c2Center.TransformBy(cs3);
 
                         double x_ = 0;
                         double a_ = 0;
@@ -300,8 +300,8 @@ namespace Jalvavel.Cad.Geometry.Helpers
                                 y2_ = (-b_ + delta) / (2 * a_);
                                 p1 = new Point3D(x3_, y1_, 0);
                                 p2 = new Point3D(x3_, y2_, 0);
-                                p1.TransformBy(t3.Rotation);
-                                p2.TransformBy(t3.Rotation);
+                                p1.TransformBy(t3);
+                                p2.TransformBy(t3);
 
                                 return CircleIntersectionType.TwoPoints;
                             }
@@ -309,7 +309,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                             {
                                 y_ = -b_ / (2 * a_);
                                 p1 = new Point3D(x3_, y_, 0);
-                                p1.TransformBy(t3.Rotation);
+                                p1.TransformBy(t3);
                                 return CircleIntersectionType.UniquePoint;
                             }
                             else
@@ -335,15 +335,15 @@ namespace Jalvavel.Cad.Geometry.Helpers
                             // point's X.
                             p1 = new Point3D(x1_, x_ - (x1_ * ((c1Center.X - c2Center.X) / (c1Center.Y - c2Center.Y))), 0);
                             p2 = new Point3D(x2_, x_ - (x2_ * ((c1Center.X - c2Center.X) / (c1Center.Y - c2Center.Y))), 0);
-                            p1.TransformBy(t3.Rotation);
-                            p2.TransformBy(t3.Rotation);
+                            p1.TransformBy(t3);
+                            p2.TransformBy(t3);
                             return CircleIntersectionType.TwoPoints;
                         }
                         else if (delta == 0)
                         {
                             x3_ = -b_ / (2 * a_);
                             p1 = new Point3D(x3_, x_ - (x3_ * ((c1Center.X - c2Center.X) / (c1Center.Y - c2Center.Y))), 0);
-                            p1.TransformBy(t3.Rotation);
+                            p1.TransformBy(t3);
                             return CircleIntersectionType.UniquePoint;
                         }
                         else
@@ -392,7 +392,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
             // NOT_COPLANAR.
             if (l.IsInPlane(c.Plane))
             {
-                Transformation cs3 = c.Plane.CS.ToAnotherCS(new CoordinateSystem());
+                Transformation cs3 = c.Plane.CS.FromGlobalToLocal();
                 Transformation t3 = (Transformation)cs3.Clone();
                 t3.Reverse();
                 Point3D cCenter = (Point3D)c.Center.Clone();
@@ -405,7 +405,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
 
                 // A line along local X has constant Y, so the circle equation gives X = cx ± √(r²
                 // − (y − cy)²). Values are rounded to precision before use.
-                if (Vector3D.AreColinear(l.Direction, Vector3D.AxisX))
+                if (Vector3D.AreColinear(tempLine.Direction, Vector3D.AxisX))
                 {
                     // The strict inequalities leave out the tangent case, which the else branch
                     // tests within precision.
@@ -470,7 +470,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 {
                     // The second point is the base point moved 10 direction units, so the two
                     // points that define the equation are always distinct.
-                    LineEquation lineEquation = new LineEquation(tempLine.Point, tempLine.Point + l.Direction * 10);
+                    LineEquation lineEquation = new LineEquation(tempLine.Point, tempLine.Point + tempLine.Direction * 10);
 
                     // The line is rewritten as y = −(A/B)x − C/B and put into the circle equation,
                     // which gives a quadratic in x. B is nonzero here because lines along Y were
