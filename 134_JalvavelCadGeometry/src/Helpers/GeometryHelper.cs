@@ -27,9 +27,15 @@ namespace Jalvavel.Cad.Geometry.Helpers
             Vector3D v = new Vector3D(segment.EndPoint - segment.StartPoint);
             Vector3D pt = new Vector3D(p0 - segment.StartPoint);
 
+            double t = Vector3D.Dot(v, pt);
+            if (t <= 0)
+                return pt.Length;
+            if (t >= v.Length * v.Length)
+                return new Vector3D(p0 - segment.EndPoint).Length;
+
             // |v × pt| is the parallelogram area and dividing by the base |v| leaves its height,
-            // the distance to the infinite line through the segment, so it is never clamped to the
-            // end points.
+            // the distance to the infinite line through the segment; points projecting beyond an
+            // end use the distance to that end point instead.
             return Vector3D.Cross(v, pt).Length / v.Length;
         }
 
