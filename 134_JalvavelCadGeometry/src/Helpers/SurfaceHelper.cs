@@ -35,10 +35,12 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 // Ratio that scales p1's equation to p2's normal length so the D terms can be
                 // compared directly.
                 double lambda = p2.Normal.Length / p1.Normal.Length;
+                if (p1.Normal.X * p2.Normal.X + p1.Normal.Y * p2.Normal.Y + p1.Normal.Z * p2.Normal.Z < 0)
+                    lambda = -lambda;
 
-                // Comparing absolute values lets D terms of opposite sign match, as happens when
-                // one normal points the other way.
-                if (Math.Abs(Math.Abs(p2.Equation.D) - Math.Abs(p1.Equation.D * lambda)) < precision)
+                // The sign of lambda follows the normals' orientation, so the D terms are
+                // compared with their signs.
+                if (Math.Abs(p2.Equation.D - p1.Equation.D * lambda) < precision)
                     return true;
                 else
                     return false;
@@ -92,8 +94,10 @@ namespace Jalvavel.Cad.Geometry.Helpers
             if (Vector3D.AreColinear(p1.Normal, p2.Normal, precision))
             {
                 double lambda = p2.Normal.Length / p1.Normal.Length;
+                if (p1.Normal.X * p2.Normal.X + p1.Normal.Y * p2.Normal.Y + p1.Normal.Z * p2.Normal.Z < 0)
+                    lambda = -lambda;
 
-                // Here D is compared with its sign, unlike AreCoincident.
+                // Here D is compared with its sign, as in AreCoincident.
                 if (Math.Abs(p2.Equation.D - p1.Equation.D * lambda) < precision)
                     return PlaneIntersectionType.Coincide;
                 else
@@ -156,12 +160,21 @@ namespace Jalvavel.Cad.Geometry.Helpers
 
             // Each branch needs the divisors it uses to be nonzero; order matters because the
             // first matching case returns.
-            if (A1 != 0 && B1 != 0 && A2 != 0 && B2 != 0)
+            if (A1 != 0 && B1 != 0 && A2 != 0 && B2 != 0 && A2 * B1 - A1 * B2 != 0)
             {
                 // Solves A1x+B1y+D1=0 and A2x+B2y+D2=0 at z=0 by Cramer's rule.
                 point.X = (D1 * B2 - D2 * B1) / (A2 * B1 - A1 * B2);
                 point.Y = (D1 * A2 - D2 * A1) / (B2 * A1 - B1 * A2);
                 point.Z = 0;
+
+                return;
+            }
+
+            if (A1 != 0 && B1 != 0 && A2 != 0 && B2 != 0 && B2 * C1 - B1 * C2 != 0)
+            {
+                point.X = 0;
+                point.Y = (D1 * C2 - D2 * C1) / (B2 * C1 - B1 * C2);
+                point.Z = (D1 * B2 - D2 * B1) / (C2 * B1 - C1 * B2);
 
                 return;
             }
@@ -186,7 +199,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
 
             // Sets y=0 and solves the x–z system; the guard on A2 and C2 keeps the denominator
             // nonzero.
-            if (A1 != 0 && B1 == 0 && C1 != 0 && ((A2 == 0 && C2 != 0) || (A2 != 0 && C2 == 0)) && B2 == 0)
+            if (A1 != 0 && B1 == 0 && C1 != 0 && A2 * C1 - A1 * C2 != 0 && B2 == 0)
             {
                 point.X = (D1 * C2 - D2 * C1) / (A2 * C1 - A1 * C2);
                 point.Y = 0;
@@ -221,7 +234,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 return;
             }
 
-            if (A1 == 0 && B1 != 0 && C1 != 0 && A2 == 0 && ((B2 == 0 && C2 != 0) || (B2 != 0 && C2 == 0)))
+            if (A1 == 0 && B1 != 0 && C1 != 0 && A2 == 0 && B2 * C1 - B1 * C2 != 0)
             {
                 point.X = 0;
                 point.Y = (D1 * C2 - D2 * C1) / (B2 * C1 - B1 * C2);
