@@ -222,8 +222,9 @@ public partial class Point3D : ICloneable, IEquatable<Point3D> {
     /// </summary>
     /// <returns>Hash value.</returns>
     public override int GetHashCode() {
-        // Only the coordinates feed the hash; Metadata is left out.
-        return (this.X, this.Y, this.Z).GetHashCode();
+        // Equality allows a distance tolerance, so points that compare equal may differ in their
+        // coordinates; the hash therefore cannot depend on them.
+        return 0;
     }
 
     /// <summary>
@@ -358,7 +359,7 @@ public partial class Point3D : ICloneable, IEquatable<Point3D> {
 
         // Accepting either the same or the opposite direction covers points on both sides of the
         // anchor point.
-        return Vector3D.AreCoincident(direction, line.Direction, 1e-06) || Vector3D.AreOpposite(direction, line.Direction, precision);
+        return Vector3D.AreCoincident(direction, line.Direction, precision) || Vector3D.AreOpposite(direction, line.Direction, precision);
     }
 
     /// <summary>
