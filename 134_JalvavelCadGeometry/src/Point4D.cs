@@ -48,6 +48,7 @@ public class Point4D : Point3D, ICloneable, IEquatable<Point4D> {
     ///   Creates an instance of the <see cref="Point4D">Point4D</see> class.
     /// </summary>
     public Point4D(Point3D point) : base(point.X, point.Y, point.Z) {
+        w = 1;
     }
 
     /// <summary>
