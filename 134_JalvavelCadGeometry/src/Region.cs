@@ -154,7 +154,7 @@ public partial class Region : ICloneable, IEquatable<Region>
 
             for (int i = 0; i < inlines?.Count; i++)
             {
-                if (!inlines[i].Equals(other.inlines?[i]))
+                if (!inlines[i].Equals(other.inlines?[i], precision))
                     return false;
             }
             return true;
