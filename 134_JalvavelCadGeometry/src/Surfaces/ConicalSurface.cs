@@ -66,13 +66,13 @@ namespace Jalvavel.Cad.Geometry.Surfaces
                 return false;
             if (other is not ConicalSurface)
                 return false;
-            // Only radius, plane and metadata are compared, through the base Equals; the half
-            // angle is not part of equality.
-            return Equals(other as ConicalSurface, 1e-6);
+            // Radius, plane and metadata are compared through the base Equals; the half
+            // angle is compared as well.
+            return Equals(other as ConicalSurface);
         }
         public override int GetHashCode()
         {
-            // Uses the hash of the object's identity, so equal surfaces may have different hashes.
+            // The cylinder's hash, which does not depend on the values that equality compares.
             return base.GetHashCode();
         }
         public override string ToString()
@@ -99,6 +99,10 @@ namespace Jalvavel.Cad.Geometry.Surfaces
         public override object Clone()
         {
             return new ConicalSurface(this);
+        }
+        public bool Equals(ConicalSurface? other, double precision)
+        {
+            return base.Equals(other, precision) && Math.Abs(halfAngle - other.HalfAngle) < precision;
         }
         public bool Equals(ConicalSurface? other)
         {
