@@ -103,8 +103,8 @@ namespace Jalvavel.Cad.Geometry.Surfaces
         }
         public override int GetHashCode()
         {
-            // Identity-based hash, which does not agree with the tolerance-based Equals.
-            return base.GetHashCode();
+            // Constant hash, so that surfaces equal within tolerance always share a hash.
+            return 0;
         }
         public override string ToString()
         {
