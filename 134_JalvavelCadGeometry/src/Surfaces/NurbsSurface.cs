@@ -134,8 +134,8 @@ namespace Jalvavel.Cad.Geometry.Surfaces
         }
         public override int GetHashCode()
         {
-            // Identity-based hash, so equal surfaces may hash differently.
-            return base.GetHashCode();
+            // Only the exact-valued degrees are hashed, since the rest is compared within a tolerance.
+            return (uDegree, vDegree).GetHashCode();
         }
         public override string ToString()
         {
