@@ -107,7 +107,8 @@ public partial class RevolvedSurface
     }
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        // Equality is tolerance based, so only the surface type is hashed.
+        return SurfaceType.GetHashCode();
     }
     public override string ToString()
     {
@@ -130,10 +131,9 @@ public partial class RevolvedSurface
             return true;
         }
 
-        // The generatrix is compared by reference, so a clone of this surface is not equal to it
-        // unless both generatrices are the same instance.
+        // The generatrix is compared through its own Equals implementation.
         return (Plane.Equals(other.Plane, precision)
-                && ReferenceEquals(Generatrix, other.Generatrix)
+                && object.Equals(Generatrix, other.Generatrix)
                 && Metadata == other.Metadata);
     }
 
