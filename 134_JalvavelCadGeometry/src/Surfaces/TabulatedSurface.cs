@@ -122,8 +122,8 @@ public partial class TabulatedSurface
             return true;
         }
 
-        // The directrix is compared by reference, so clones never compare equal through it.
-        return (ReferenceEquals(Directrix, other.Directrix) 
+        // The directrix is compared by value through its own equality.
+        return (object.Equals(Directrix, other.Directrix) 
                 && Generatrix.Equals(other.Generatrix, precision)
                 && Metadata == other.Metadata);
     }
