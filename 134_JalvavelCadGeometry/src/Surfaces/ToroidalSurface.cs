@@ -234,7 +234,8 @@ public partial class ToroidalSurface : ISurface, ICloneable, IEquatable<Toroidal
     /// </returns>
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        // Equality is tolerance based, so only a value shared by all toroidal surfaces is consistent with it.
+        return SurfaceType.GetHashCode();
     }
     /// <summary>
     /// Returns a <see cref="string"/> that represents this instance.
@@ -247,7 +248,7 @@ public partial class ToroidalSurface : ISurface, ICloneable, IEquatable<Toroidal
         // "#.##" rounds to two decimals and drops leading and trailing zeros. For example, 2.346
         // gives "2.35", 0.5 gives ".5" and 0 gives an empty string. A null plane throws here.
         return "Toroidal Surface{" + Plane.ToString() + ",MajorRadius:" + MajorRadius.ToString("#.##") 
-            + ",MinorRadius:" + MinorRadius.ToString("#.##");
+            + ",MinorRadius:" + MinorRadius.ToString("#.##") + "}";
     }
     #endregion
 
