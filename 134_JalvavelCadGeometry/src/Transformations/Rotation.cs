@@ -46,8 +46,9 @@ namespace Jalvavel.Cad.Geometry.Transformations
         public double GetAngle()
         { 
             Quaternion q = GetQuaternion();
-            // This returns the quaternion W component as it stands, with no conversion applied.
-            return q.W;
+            // The quaternion W component is the cosine of half the angle, so it is converted here.
+            double w = System.Math.Max(-1.0, System.Math.Min(1.0, q.W));
+            return 2.0 * System.Math.Acos(w);
         }
 
         public override object Clone()
