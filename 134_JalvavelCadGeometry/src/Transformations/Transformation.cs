@@ -186,7 +186,7 @@ namespace Jalvavel.Cad.Geometry.Transformations
 
         public virtual object Clone()
         {
-            return new Transformation(this);
+            return new Transformation(matrix.SubMatrix(4, 4));
         }
 
         public bool Equals(Transformation? other)
