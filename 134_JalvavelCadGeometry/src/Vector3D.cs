@@ -30,9 +30,10 @@ public partial class Vector3D : ICloneable, IEquatable<Vector3D>
     public double AngleInXY { get => SignedAngleBetween(AxisX, this, AxisZ); }
     /// <summary>
     /// This is the signed angle between the vector and its projection onto XY. It takes its sign
-    /// from the determinant against their cross product.
+    /// from the determinant against the horizontal axis perpendicular to the projection, so it
+    /// follows the sign of Z.
     /// </summary>
-    public double AngleFromXY { get => SignedAngleBetween(new Vector3D(x, y, 0), this); }
+    public double AngleFromXY { get => SignedAngleBetween(new Vector3D(x, y, 0), this, Cross(new Vector3D(x, y, 0), AxisZ)); }
 
     public Point3D AsPoint { get => new Point3D(x, y, z); }
     public Segment AsSegment { get => new Segment(new Point3D(), AsPoint); }
