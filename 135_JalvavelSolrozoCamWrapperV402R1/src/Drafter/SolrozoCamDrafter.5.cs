@@ -40,20 +40,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 			if (!(refLine != null)) return list;
 			Path3D path = new Path3D();
 			foreach (ICurve3D curve in lines) path.Curves.Add(new ValvoNia.Cad.Geometry.Geometry3D.Segment3D(curve.StartPoint, curve.EndPoint));
-			// Orienting the rebuilt path may reorder segments, so index i pairs each original
-			// curve with the oriented curve at the same position.
+			// Orienting the rebuilt path may reorder segments, so each oriented curve is paired
+			// with the original curve that has the same end points.
 			path.Orient(true);
 			int i = 0;
 			foreach (ICurve3D cur in path.Curves)
 			{
 				ICurve3D ct = cur;
-				if (i < lines.Count)
+				refLine = lines.Find((ICurve3D item) =>
+					(item.StartPoint.Equals(ct.StartPoint, 0.0001) && item.EndPoint.Equals(ct.EndPoint, 0.0001))
+					|| (item.StartPoint.Equals(ct.EndPoint, 0.0001) && item.EndPoint.Equals(ct.StartPoint, 0.0001)));
+				if (refLine != null)
 				{
-					refLine = lines[i];
 					if (refLine.CurveType == CurveType.Segment)
 					{
-						// A segment is kept only when its end meets the start of the oriented
-						// curve at its index, within 0.0001.
+						// A segment is kept only when its end meets the start of its paired
+						// oriented curve, within 0.0001.
 						if (refLine.EndPoint.Equals(ct.StartPoint, 0.0001) == true)
 						{
 							if (list == null) list = new List<ICurve3D>();
