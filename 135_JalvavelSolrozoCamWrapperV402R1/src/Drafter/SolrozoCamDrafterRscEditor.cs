@@ -234,7 +234,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                             // Tools whose parent name starts with the text checked here are
                             // skipped.
                             bool isVertex = toolDrill.Parent.Name.StartsWith("STE", System.StringComparison.Ordinal);
-                            if (!isVertex && toolDrill.IdentString.ToString() == (hole != null ? hole.ToolCode : null))
+                            if (!isVertex && (hole == null || toolDrill.IdentString.ToString() == hole.ToolCode))
                             {
                                 selectedtolDiameter = toolDrill.Diameter;
                                 toolName = toolDrill.IdentString.ToString();
@@ -254,7 +254,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     {
                         if (hole == null || selectedtolDiameter <= toolMilling.Diameter)
                         {
-                            if (toolMilling.IdentString.ToString() == (hole != null ? hole.ToolCode : null))
+                            if (hole == null || toolMilling.IdentString.ToString() == hole.ToolCode)
                             {
                                 selectedtolDiameter = toolMilling.Diameter;
                                 toolName = toolMilling.IdentString.ToString();
