@@ -59,7 +59,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             IEntity rscMaterial = FindMaterial(rscQuality.Id, pceThickNess);
             // A material set range is added only when a material was actually created here, so an
             // existing material never gets a new authorised range.
-            if (rscMaterial == null && gradeName != null)
+            if (rscMaterial == null && create && gradeName != null)
             {
                 rscMaterial = CreateMaterial(rscQuality, pceThickNess);
                 if (rscMaterial != null)
@@ -67,7 +67,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                
             }
 
-            // When the grade exists but no material could be found or created (null grade name),
+            // When the grade exists but no material could be found or created (null grade name or create false),
             // this still returns a wrapper around a null entity; only a missing grade yields null.
             return new ImplementationSolrozoCam.Entity(rscMaterial);
         }
