@@ -127,10 +127,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                                     try
                                     {
                                         var pathDocumentDestination = Path.Combine(documentDir, document_documentFileName_string);
-                                        // Only the path root is checked, so a missing subfolder on
-                                        // a reachable share makes File.Copy throw; that error is
-                                        // logged by the catch below, not raised.
-                                        if (Directory.Exists(Path.GetPathRoot(pathDocumentDestination)))
+                                        // The destination folder is checked before copying; other
+                                        // File.Copy errors are logged by the catch below.
+                                        if (Directory.Exists(Path.GetDirectoryName(pathDocumentDestination)))
                                         {
                                             File.Copy(pathDocumentSource, pathDocumentDestination, true);
                                         }
@@ -240,13 +239,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     {
                         var strDpr = stringReader[count];
 
-                        // The first line starting with the vignette task name only marks its
+                        // The first line starting with the vignette task name, without a dot, only marks its
                         // position in rank and sets flag; the next line with that name followed by
                         // a dot gets the remnant's default value. After one such rewrite,
                         // addvignette stops both checks.
                         if (!addvignette)
                         {
-                            if (strDpr.StartsWith(DocumentField.TaskRscVignetteName))
+                            if (strDpr.StartsWith(DocumentField.TaskRscVignetteName) && !strDpr.StartsWith(DocumentField.TaskRscVignetteName + "."))
                             {
                                 rank = count;
                                 flag = true;
@@ -452,9 +451,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 {
                     foreach (var entity in entities)
                     {
-                        // Add throws if two nestings share a default value, for example when
-                        // GetNestingEntities returns the same nesting through two fields.
-                        result.Add(entity.DefaultValue, entity.GetFieldValueAsInt(NestingField.Time));
+                        // When two nestings share a default value, for example when
+                        // GetNestingEntities returns the same nesting through two fields, the first is kept.
+                        if (!result.ContainsKey(entity.DefaultValue))
+                        {
+                            result.Add(entity.DefaultValue, entity.GetFieldValueAsInt(NestingField.Time));
+                        }
                     }
                 }
             }
