@@ -210,6 +210,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     if (nestingWorkshopDocumentManager.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), item, SolrozoPathHelper.GetMetWorkDocPath(), exportPdfFileName))
                     {
                         RaiseDocViewerCompletedEvent(exportPdfFileName);
+                        pdfFileNames.Add(System.IO.Path.Combine(SolrozoPathHelper.GetMetWorkDocPath(), exportPdfFileName));
                     }
 
                 }
@@ -220,8 +221,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     Log.WriteLog(ex, "Error ExportDocumentList while converting Word in Pdf to FileName: " + exportPdfFileName, "", false);
                     RaiseDocViewerCompletedEvent("An error occured while trying to generate PDF : " + exportPdfFileName);
                 }
-
-                pdfFileNames.Add(System.IO.Path.Combine(SolrozoPathHelper.GetMetWorkDocPath(), exportPdfFileName));
             }
 
             if (pdfFileNames.Count > 0)
