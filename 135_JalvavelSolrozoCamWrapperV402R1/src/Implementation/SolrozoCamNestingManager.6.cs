@@ -51,6 +51,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                      nestEng= NestingEngine.Create();
                     nestEng.Init(SolrozoCamHelper.ToContext(SolrozoCamContext.Context),entityList.First());
                 }
+                int countBefore = nestEng.NestingList.Count();
                 string nestProposedName = null;
                 foreach (IEntity entity in entityList)
                 {
@@ -65,9 +66,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                         RaiseSolrozoMessageEvent("Solrozo Prepare ." + entity.DefaultValue + "Nesting fail.");
                     }
                 }
-                // Each entity that AddNesting rejected is logged and skipped, so a shorter engine
-                // list than the entity list marks a partial load and sets bresult to true.
-                if (nestEng.NestingList.Count() != entityList.Count)
+                // Each entity that AddNesting rejected is logged and skipped, so fewer nestings added
+                // by this call than the entity list marks a partial load and sets bresult to true.
+                if (nestEng.NestingList.Count() - countBefore != entityList.Count)
                 {
                     bresult = true;
                 }
