@@ -74,12 +74,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         {
             try
             {
-                // Any failure while writing the bundle is swallowed, including a null bundle, so
-                // the field may silently keep its old value.
-                nestItem.SetFieldValue(ValdevikSolrozoCamCustomFields.OF_NPaqSolrozo, solrozoBundle.ToString().ToASCII(mEncoder));
+                // A null bundle clears the field; any failure while writing it is passed on to the
+                // caller.
+                nestItem.SetFieldValue(ValdevikSolrozoCamCustomFields.OF_NPaqSolrozo, (solrozoBundle ?? string.Empty).ToASCII(mEncoder));
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         /// <summary> set all item modified data in wpm entity</summary>
@@ -92,8 +92,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             int qty,
             Encoder mEncoder)
         {
-            // The whole write is inside one catch-all, so an exception stops the remaining fields
-            // without notice and leaves the entity partly updated.
+            // The whole write is inside one catch-all, which passes any exception that stops the
+            // remaining fields on to the caller.
             try
             {
                 nestItem.SetFieldValue(ValdevikSolrozoCamCustomFields.OffcutIndex, offcutIndex.ToString().ToASCII(mEncoder));
@@ -132,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
             }
             catch (Exception)
-            { }
+            { throw; }
         }
 
         /// <summary>
