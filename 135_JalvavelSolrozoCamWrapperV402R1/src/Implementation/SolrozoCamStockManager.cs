@@ -125,7 +125,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     // Formats with a used count above zero are never deleted here, even if the
                     // plate list no longer contains them, so sheets already consumed stay
                     // traceable.
-                    if (format.GetFieldValueAsInt("_SIZE_USED") > 0)
+                    var sheetEntries = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(SHEET_TABLE_NAME, FIELD_NAME_STOCK, ConditionOperator.Equal, format.Id32);
+                    sheetEntries.Fill(false);
+                    if (sheetEntries.Any(s => s.GetFieldValueAsInt("_SIZE_USED") > 0))
                         continue;
 
                     // A stock format is deleted only when no incoming plate carries its reference;
@@ -715,7 +717,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                 try
                 {
                     // Update Provider
-                    formatList.FirstOrDefault().SetFieldValue(FIELD_NAME_EXTERNAL_ID, matchingStockPlate.Commande.ToASCII(encoder));
+                    formatList.FirstOrDefault().SetFieldValue(TradHelper.SheetMaterial.Commande.TradField, matchingStockPlate.Commande.ToASCII(encoder));
 
                     formatList.FirstOrDefault().SetFieldValue("__SPEC_TEXT_1", matchingStockPlate.Length);
                     formatList.FirstOrDefault().SetFieldValue("__SPEC_TEXT_2", matchingStockPlate.Width);
@@ -744,7 +746,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         /// <param name="matchingStockPlate"></param>
         private void UpdateOnly(StockPlate matchingStockPlate)
         {
-            var format = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(SHEET_TABLE_NAME, FIELD_NAME_REFERENCE, ConditionOperator.Equal, matchingStockPlate.Id.ToString());
+            var format = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntityList(FIELD_NAME_STOCK, FIELD_NAME_REFERENCE, ConditionOperator.Equal, matchingStockPlate.Id.ToString());
 
             format.Fill(false);
 
@@ -755,7 +757,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     format.FirstOrDefault().SetFieldValue("_CASTING_PRODUCTION", matchingStockPlate.CastingProduction.ToASCII(encoder));
                     format.FirstOrDefault().Save();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    RaiseSolrozoCAMError(ex.Message);
+                }
             }
         }
 
