@@ -218,6 +218,7 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
             int nbFeedback = 0;
             int lastYearSel = 0;
             bool ok = false;
+            bool saveFailed = false;
 
             OnLog(LogEventType.Process, Text + " démarrée.", "");
             OnStarted(Traduction.TradWord("Importation des remontées d'atelier depuis Btrieve"));
@@ -300,8 +301,9 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
                     ts = sw.Elapsed;
 
                     OnLog(LogEventType.Information, "Ajout des fiches dans la base de données...", "");
-                    // ok reflects the most recently saved batch.
-                    ok = FeedbackBulkCopy();
+                    // ok stays false once any batch has failed to save.
+                    ok = FeedbackBulkCopy() && !saveFailed;
+                    saveFailed = !ok;
                     OnLog(LogEventType.Information, string.Format("Traitement terminé en {0}", (sw.Elapsed - ts).ToString()), "");
                     // Forces large batch datasets to be collected before the next batch is read.
                     GC.Collect();
@@ -327,6 +329,8 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
             catch (Exception ex)
             {
                 OnLog(ex, "Erreur : " + Text + " abandonnée.");
+                try { btrieveRemonte?.CloseFile(); }
+                catch (Exception closeEx) { OnLog(closeEx, ""); }
                 ok = false;
                 sw.Stop();
                 OnAborted(ex);
