@@ -130,6 +130,7 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
             catch (Exception lastException)
             {
                 text = null;
+                LastException = lastException;
                 Log.WriteLog(lastException, "", "", false);
             }
             return text;
@@ -165,6 +166,7 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
                 throw new ProtectException((string)null);
             }
             this.filePath = filePath;
+            this.LastException = null;
             // One worker is created and reused. RunWorkerAsync throws while it is still busy, so
             // Run must wait for Completed.
             if (this.bgwImport == null)
