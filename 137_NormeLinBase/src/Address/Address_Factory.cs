@@ -23,9 +23,8 @@ namespace NormeLin.Base.Address
         #region PRIVATE
 
         /// <summary>
-        /// One adapter shared by every loader: each call replaces it, and Save(Address_Table)
-        /// writes through whichever adapter the most recent load set up. Loading another table
-        /// between a load and its save sends the save through the wrong adapter.
+        /// One adapter shared by every loader: each call replaces it. Save(Address_Table)
+        /// writes through the table's own adapter, so it does not depend on which load ran last.
         /// </summary>
         private static DbDataAdapter _dbDataAdapter;
 
@@ -295,11 +294,10 @@ namespace NormeLin.Base.Address
         {
             cnxObject = cnxObject ?? ConnexionManager.PlmMain;
             const string SP_NAME = "SP_ADDRESS_COMPANY_GET";
-            // The cpyId argument is not used in this call; the query always runs for
-            // CurrentCompany.ID.
+            // The query runs for the company given by cpyId.
             return new Address_Table(
                 cnxObject.GetSP(
-                    ref _dbDataAdapter, SP_NAME, "SP_CPY_ID", CurrentCompany.ID));
+                    ref _dbDataAdapter, SP_NAME, "SP_CPY_ID", cpyId));
         }///
 
         public static Address_Table GetProjectAddress(int comId, int cliId, bool withSupplier)
@@ -514,7 +512,7 @@ AND Address.ADR_ID NOT IN(
 
         public static void Save(Address_Table tblAddress)
         {
-            ConnexionManager.PlmMain.SaveTable(_dbDataAdapter, tblAddress);
+            ConnexionManager.PlmMain.SaveTable(tblAddress.DbDataAdapter, tblAddress);
         }///
 
         public static void Save(Address_Table tblAddress, ConnectionFlavorBase cnxObject)
