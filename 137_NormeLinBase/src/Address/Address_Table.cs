@@ -95,8 +95,8 @@ namespace NormeLin.Base.Address
         {
             nomTable = TABLE_NAME;
             sChampId = TABLE_ID;
-            // Here ADR_ID is listed among the ordinary columns and then declared again as the key.
-            CreateColumn("ADR_ID", "ADR_COD", "ADR_AD1", "ADR_AD2", "ADR_CIT", "ADR_ZIP", "ADR_STA", "TYP_ID", "ADR_TEL", "ADR_FAX", "ADR_EML", "ADR_CNT");
+            // Here ADR_ID is declared only as the key, apart from the ordinary columns.
+            CreateColumn("ADR_COD", "ADR_AD1", "ADR_AD2", "ADR_CIT", "ADR_ZIP", "ADR_STA", "TYP_ID", "ADR_TEL", "ADR_FAX", "ADR_EML", "ADR_CNT");
             CreateKey("ADR_ID");
             CreateStandardColumn("USR_IDC", "DATC", "DATM", "USR_IDM");
         }
