@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data.Common;
 using System.Data;
 using System;
+using System.Globalization;
 using ValvoNia.Base.Extensions;
 using NormeLin;
 
@@ -61,9 +62,9 @@ namespace NormeLin.Base.Assembly_Category_Time{
 
 		public  Assembly_Category_Time_Row[] FindByWeight(double weight)
 		{
-			// The double is formatted with the current culture, so a comma decimal separator would
-			// change the filter text.
-			DataRow[] rows = SelectDataRows(string.Format(Description.Fields.ASS_CAT_TIM_WEIGHT + "={0}", weight));
+			// The double is formatted with the invariant culture, so the filter text always uses a
+			// dot decimal separator.
+			DataRow[] rows = SelectDataRows(string.Format(CultureInfo.InvariantCulture, Description.Fields.ASS_CAT_TIM_WEIGHT + "={0}", weight));
 			if (rows.Length > 0)
 				return new List<Assembly_Category_Time_Row>(from row in rows select row.ToSpRow<Assembly_Category_Time_Row>()).ToArray();
 			else
@@ -76,7 +77,7 @@ namespace NormeLin.Base.Assembly_Category_Time{
 		/// </summary>
 		public Assembly_Category_Time_Row FindByNbAndWeight(int nb,double weight)
 		{
-			DataRow[] rows = SelectDataRows(string.Format(Description.Fields.ASS_CAT_TIM_NB + "={0} and " + Description.Fields.ASS_CAT_TIM_WEIGHT + "={1}", nb,weight));
+			DataRow[] rows = SelectDataRows(string.Format(CultureInfo.InvariantCulture, Description.Fields.ASS_CAT_TIM_NB + "={0} and " + Description.Fields.ASS_CAT_TIM_WEIGHT + "={1}", nb,weight));
 			if (rows.Length > 0)
 				return rows[0].ToSpRow<Assembly_Category_Time_Row>();
 			else
@@ -89,7 +90,7 @@ namespace NormeLin.Base.Assembly_Category_Time{
 		/// </summary>
 		public double FindBestByAssIdNbAndWeight(int assId, int nb, double weight)
 		{
-			DataRow[] rows = SelectDataRows(string.Format(Description.Fields.ASS_ID + "={0} and " + Description.Fields.ASS_CAT_TIM_NB + "={1} and " + Description.Fields.ASS_CAT_TIM_WEIGHT + ">{2}", assId, nb, weight));
+			DataRow[] rows = SelectDataRows(string.Format(CultureInfo.InvariantCulture, Description.Fields.ASS_ID + "={0} and " + Description.Fields.ASS_CAT_TIM_NB + "={1} and " + Description.Fields.ASS_CAT_TIM_WEIGHT + ">{2}", assId, nb, weight));
 			if (rows.Length > 0)
 				return rows[0].ToSpRow<Assembly_Category_Time_Row>().ASS_CAT_TIM_TIME.ToDouble(0d);
 			else
@@ -212,12 +213,12 @@ namespace NormeLin.Base.Assembly_Category_Time{
 			try
 			{
 				var commandText = "";
-				commandText += "SELECT ASSEMBLY_CATEGORY_TIME.* " + Environment.NewLine;
+				commandText += "SELECT DISTINCT ASSEMBLY_CATEGORY_TIME.* " + Environment.NewLine;
 				commandText += "FROM ASSEMBLY_CATEGORY_TIME  " + Environment.NewLine;
 				commandText += " INNER JOIN ASSEMBLY ON ASSEMBLY_CATEGORY_TIME.ASS_ID=ASSEMBLY.ASS_ID " + Environment.NewLine;
 				commandText += "INNER JOIN COMPANY_ITEM ON COMPANY_ITEM.ITEM_ID=ASSEMBLY.ITEM_ID " + Environment.NewLine;
 				commandText += "INNER JOIN COMPANY ON COMPANY.COM_ID=COMPANY_ITEM.COM_ID " + Environment.NewLine;
-				// Joining SITE repeats a row for each site of the company.
+				// Joining SITE repeats a row for each site of the company; DISTINCT collapses them.
 				commandText += "INNER JOIN SITE ON SITE.COM_ID = COMPANY.COM_ID " + Environment.NewLine;
 				commandText += "WHERE SITE.COM_ID = @COMID" + Environment.NewLine;
 
