@@ -537,9 +537,9 @@ namespace NormeLin.Base.Booking
                 // The extra join is only added when something is expanded, and the parameter bound
                 // below depends on the same test. Both have to change together.
                 if ( expandMode != BookingExpandMode.None ) join = StopwatchHelper.bwUU();
-                // The arguments are positional: the extra columns are null, whe fills the
-                // extraJoins slot and join fills the extraWhere slot.
-                string qry = BuildExpandedQuery( expandMode, null, whe, join );
+                // The arguments are positional: the extra columns are null, join fills the
+                // extraJoins slot and whe fills the extraWhere slot.
+                string qry = BuildExpandedQuery( expandMode, null, join, whe );
 
                 DbCommand m_cmd = cnxObject.GetCommand( qry );
                 // This parameter is bound with 0 only when the join above was added.
@@ -827,6 +827,7 @@ namespace NormeLin.Base.Booking
             catch ( Exception ex )
             {
                 ValvoNia.Base.Log.WriteLog( ex );
+                throw;
             }
         }
 
