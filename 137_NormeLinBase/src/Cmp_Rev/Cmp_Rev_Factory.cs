@@ -170,10 +170,9 @@ namespace NormeLin.Base.Cmp_Rev
         /// <returns></returns>
         public static int CreateNewRevForPRD_ID(int prdID, string revCommt, DateTime valDate)
         {
-            // The next number is the revision count plus one, taken from Composite_Factory; for
-            // example, 3 existing revisions give number 4. If a revision was deleted, the count no
-            // longer matches the highest number, so the new number can repeat an existing one.
-            int num = Composite.Composite_Factory.GetRevCountByPRD_ID(prdID) + 1;
+            // The next number is the last revision number plus one; for example, a last revision
+            // numbered 3 gives number 4, and a product with no revision gives number 1.
+            int num = GetLastForPRD_ID(prdID) + 1;
             // Returns -1 when the insert fails, otherwise the number that was used.
             return CreateNewRevForPRD_ID(prdID, num, revCommt, valDate) ? num : -1;
         }
