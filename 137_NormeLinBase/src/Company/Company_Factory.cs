@@ -144,6 +144,7 @@ namespace NormeLin.Base.Company
             try
             {
                 string requete = "SELECT * FROM Company " + Environment.NewLine;
+                requete += "WHERE CpyId IN (SELECT * FROM @return_value) " + Environment.NewLine;
 
                 var command = cnxObject.GetCommand(requete);
 
@@ -196,6 +197,7 @@ namespace NormeLin.Base.Company
             }
             catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex, "NormeLin.Base.Company\\GetCompanyWithEquivalenceNuance", "", false);
                 return null;
             }
         }
@@ -332,7 +334,7 @@ namespace NormeLin.Base.Company
             {
 
                 strRequete = string.Empty;
-                strRequete += "SELECT Company.CpyId, " + Environment.NewLine;
+                strRequete += "SELECT DISTINCT Company.CpyId, " + Environment.NewLine;
                 strRequete += "Company.CpyName, " + Environment.NewLine;
                 strRequete += "Company.CpyPhone1, " + Environment.NewLine;
                 strRequete += "Company.CpyPhone2, " + Environment.NewLine;
@@ -342,8 +344,8 @@ namespace NormeLin.Base.Company
                 strRequete += "Company.CpyZipCode, " + Environment.NewLine;
                 strRequete += "Company.CpyIsConstructionSteel" + Environment.NewLine;
 
-                // When a company has several CompanyContractor rows, this LEFT JOIN returns it
-                // once per contractor row.
+                // When a company has several CompanyContractor rows, this LEFT JOIN matches it
+                // once per contractor row, and DISTINCT collapses those repeats.
                 strRequete += " FROM   Company Left Join CompanyContractor ON Company.CpyId = CompanyContractor.CopCpyId  " + Environment.NewLine;
                 strRequete += " WHERE Company.CpyId IN (SELECT UserCompany.CpyId FROM UserCompany WHERE UserCompany.UsrId = " + CurrentUser.ID + ")" + Environment.NewLine;
             }
