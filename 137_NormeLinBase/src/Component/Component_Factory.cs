@@ -8,8 +8,8 @@ namespace NormeLin.Base.Component
     public static class Component_Factory
     {
         /// <summary>
-        /// Shared by every load in this class and overwritten by each one, so Save uses the adapter
-        /// from whichever table was loaded last, not necessarily the one being saved.
+        /// Shared by every load in this class and overwritten by each one; Save uses it only for a
+        /// table that carries no adapter of its own.
         /// </summary>
         static DbDataAdapter adapter;
 
@@ -76,7 +76,7 @@ namespace NormeLin.Base.Component
 
 		public static void Save(Component_Table tblComponent)
 		{
-            ConnexionManager.PlmMain.SaveTable(adapter, tblComponent);
+            ConnexionManager.PlmMain.SaveTable(tblComponent.DbDataAdapter ?? adapter, tblComponent);
 		}
 
         /// <summary>
