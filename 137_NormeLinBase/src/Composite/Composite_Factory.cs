@@ -266,10 +266,14 @@ namespace NormeLin.Base.Composite
                 int nbRev = int.Parse(cmd.ExecuteScalar().ToString());
                 return nbRev;
             }
+            catch (DbException)
+            {
+                throw;
+            }
             catch
             {
-                // Any failure, including a connection error, reports zero revisions, so a caller
-                // cannot tell a failure from a product that has none.
+                // Any other failure reports zero revisions; database errors are passed on to the
+                // caller.
                 return 0;
             }
         }
@@ -300,9 +304,13 @@ namespace NormeLin.Base.Composite
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(643504), DbType.DateTime, dateTime);
 
                 // ToInt32(0) falls back to 0 when the scalar cannot be converted, so "no matching
-                // revision" and a query failure both come back as 0.
+                // revision" comes back as 0, while a database error is passed on to the caller.
                 int rev = cmd.ExecuteScalar().ToInt32(0);
                 return rev;
+            }
+            catch (DbException)
+            {
+                throw;
             }
             catch
             {
