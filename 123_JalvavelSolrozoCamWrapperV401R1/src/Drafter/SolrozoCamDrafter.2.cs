@@ -27,14 +27,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
     public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseCommon
     {
         /// <summary>
-        /// Returns false without touching the drafter when there is no drafting part or the
-        /// machinable part cannot be opened; remoteTools stays null in that case.
+        /// Returns false without touching the drafter when the machinable part cannot be opened;
+        /// remoteTools stays null in that case.
         /// </summary>
         private bool LoadPartExtended(IContext ctx, int partEntityID, Action<int> SavePartGeometry, out List<RemoteTool> remoteTools)
         {
             remoteTools = null;
 
-            if (this._Drafter == null || !this.TryOpenMachinablePart(partEntityID, false))
+            if (!this.TryOpenMachinablePart(partEntityID, false))
             {
                 return false;
             }
