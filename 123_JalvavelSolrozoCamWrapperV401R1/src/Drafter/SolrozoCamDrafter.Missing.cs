@@ -133,7 +133,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
         /// <summary>Opens the offcut, turns it by the angle and saves it; false when it cannot be opened or turned.</summary>
         private bool RotateOffcut(IContext context, int solrozoOffcutId, double angle)
         {
-            if (_Drafter == null || !TryOpenOffcut(solrozoOffcutId)) return false;
+            if (!TryOpenOffcut(solrozoOffcutId)) return false;
             try
             {
                 _Drafter.RotatePart(angle);
