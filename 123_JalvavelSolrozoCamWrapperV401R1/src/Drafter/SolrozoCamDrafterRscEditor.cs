@@ -234,7 +234,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     // than the current choice, or whose parent name has "TPT" in its first three
                     // characters, is compared with a null code and skipped. The last remaining
                     // drill wins.
-                    if (hole != null || resultDiameter > drill.Diameter || (drill.Parent.Name.StartsWith("TPT", StringComparison.Ordinal)))
+                    if (hole != null || resultDiameter > drill.Diameter || (drill.Parent?.Name.StartsWith("TPT", StringComparison.Ordinal) == true))
                     {
                         if (drill.IdentString.ToString() != (hole != null ? hole.ToolCode : null)) continue;
                     }
