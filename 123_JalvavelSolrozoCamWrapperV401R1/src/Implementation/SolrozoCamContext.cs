@@ -56,18 +56,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     {
                         this.modelsRepository = new Wpm.Implement.Manager.ModelsRepository();
                     }
-                    catch (System.Runtime.Serialization.SerializationException)
+                    catch (System.Runtime.Serialization.SerializationException ex)
                     {
-                        Log.WriteLog(LogEventType.Debug, "ModelsRepository: Deserializing ini file Serialization exception", "", "");
+                        Log.WriteLog(ex, "ModelsRepository: Deserializing ini file Serialization exception", "", false);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        Log.WriteLog(LogEventType.Debug, "ModelsRepository: Deserializing ini file unhandled exception", "", "");
+                        Log.WriteLog(ex, "ModelsRepository: Deserializing ini file unhandled exception", "", false);
                     }
                 }
-                // A new wrapper is returned on every call, so the result is never null, even when
-                // building the repository failed and the wrapped value is null.
-                return new ImplementationSolrozoCam.ModelsRepository(this.modelsRepository);
+                // A new wrapper is returned on every call when the repository was built; null is
+                // returned when building it failed.
+                return (this.modelsRepository == null) ? null : new ImplementationSolrozoCam.ModelsRepository(this.modelsRepository);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             get
             {
-                if (this.Context == null) return null;
+                if (this.Context?.InternalContext == null) return null;
                 
                 // Version.Parse throws if StringVersion is not in a form like "4.1.0".
                 return Version.Parse(SolrozoCamHelper.ToContext(this.Context).Kernel.Version.StringVersion);
@@ -125,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         {
             get
             {
-                if (this.Context == null) return null;
+                if (this.Context?.InternalContext == null) return null;
                 
                 InterfaceSolrozoCam.IContext _context = this.Context;
                 if (_context == null) return null;
@@ -225,13 +225,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 if (listNesting != null && listNesting.Count > 0)
                 {
-                    // A directory at fileName is deleted with everything in it, even when no
-                    // nesting entity ends up being saved and false is returned.
-                    if (Directory.Exists(fileName))
-                    {
-                        Directory.Delete(fileName, true);
-                    }
-
                     var listEntity = new List<IEntity>();
 
                     foreach (var nesting in listNesting)
@@ -251,6 +244,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                     if (listEntity != null && listEntity.Count > 0)
                     {
+                        // A directory at fileName is deleted with everything in it before the
+                        // nestings are saved.
+                        if (Directory.Exists(fileName))
+                        {
+                            Directory.Delete(fileName, true);
+                        }
+
                         //inflate sous thread STA
                         var ts = new ParameterizedThreadStart(_BackupNestingListThread);
                         var st = new MinimalBackupThreadState { FileName = fileName, EntityList = listEntity };
