@@ -279,7 +279,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // Only the upper-case form of the dpr extension is looked for. A lower-case extension
             // stays in the name, and so does the VerhackstuckNr text, because that replacement
             // only runs inside this branch.
-            if (drawingName.Contains(fileExtensionDpr.ToUpper()))
+            if (drawingName != null && drawingName.Contains(fileExtensionDpr.ToUpper()))
             {
                 drawingName = drawingName.Replace(fileExtensionDpr.ToUpper(), string.Empty).Replace(OptiMaterialConstants.VerhackstuckNr, fileSuffixSpace);
             }
@@ -361,12 +361,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         }
                     }
                     // When a StayMetPathNr line was found but no MetRootFileName followed it, the
-                    // root name is inserted right after that line. The inserted text has no
-                    // newline on either side, so it joins the text around it.
+                    // root name is inserted right after that line. The inserted text is set
+                    // apart from the text around it by a newline on either side.
                     if (!rootFileNameWritten && (stayMetPathIndex != -1))
                     {
                         content = string.Join("\n", lines.Take<string>(stayMetPathIndex + 1));
-                        content += string.Format("{0} ={1}", "MetRootFileName", remnant.DefaultValue);
+                        content += "\n" + string.Format("{0} ={1}", "MetRootFileName", remnant.DefaultValue) + "\n";
                         content += string.Join("\n", lines.Skip<string>(stayMetPathIndex + 1));
                     }
                     else
