@@ -334,9 +334,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             }
             catch (Exception ex)
             {
-                // Any exception is logged and swallowed. The method then returns whatever was
-                // found before the failure.
+                // Any exception is logged and swallowed. The method then reports that parameters
+                // must be set, since the check did not complete.
                 Log.WriteLog(ex, "CheckAndFixMachineConfiguration", "");
+                parametersToSet = true;
             }
 
             return parametersToSet;
@@ -603,9 +604,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             IFunctionnality formLoaderParameters = cutMachineResourceModel.FunctionnalityList.TryGetValue("FORMLOADERPARAMETERS");
             if (formLoaderParameters != null)
             {
-                // These are the Parameter nodes themselves. The inner search for Parameter
-                // children below them only finds nodes that are nested one level deeper.
-                XmlNodeList nodes = xmlNode.SelectNodes("UserParam/Parameter");
+                // These are the UserParam nodes. The inner search finds their Parameter
+                // children.
+                XmlNodeList nodes = xmlNode.SelectNodes("UserParam");
                 foreach (XmlNode _xParameter in nodes)
                 {
                     foreach (XmlNode _xUserParam in _xParameter.SelectNodes("Parameter"))
@@ -672,7 +673,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             // The direct cast throws InvalidCastException when the stored type differs from T, for
             // example an int for a long. A null value becomes default(T) for value types, so null
             // and 0 or false compare equal.
-            T curVal = (T)cutMachineResource.GetSimpleParameterValue(paramKey);
+            object storedVal = cutMachineResource.GetSimpleParameterValue(paramKey);
+            T curVal = storedVal == null ? default(T) : (T)storedVal;
             // Returns true when the values differ. In fix mode the value is set but not saved
             // here. The caller saves it.
             bool bRes = !EqualityComparer<T>.Default.Equals(paramValue, curVal);
