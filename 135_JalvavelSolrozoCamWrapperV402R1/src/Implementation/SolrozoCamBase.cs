@@ -228,7 +228,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
             var assemblyName = new AssemblyName(args.Name);
             // Actcut.SP.Wrapper is always served from this assembly's embedded resources and never
             // probed on disk, so a copy in the install folders is ignored.
-            if (assemblyName.Name.StartsWith("Actcut.SP.Wrapper.dll"))
+            if (assemblyName.Name == "Actcut.SP.Wrapper")
             {
                 return EmbeddedLoad(assemblyName.Name);
             }
