@@ -98,7 +98,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
     {
       get
       {
-        return this.Context == null ? null
+        return this.Context?.InternalContext == null ? null
           : System.Version.Parse(this.Context.ToContext().Kernel.Version.StringVersion);
       }
     }
@@ -108,7 +108,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
     {
       get
       {
-        if (this.Context == null)
+        if (this.Context?.InternalContext == null)
         {
           return null;
         }
