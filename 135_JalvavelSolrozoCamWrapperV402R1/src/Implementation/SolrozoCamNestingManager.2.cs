@@ -207,7 +207,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     // before its machine is changed, so it is the old machine's default value. A
                     // null result keeps the check true, so the next nesting is tried.
                     if (__printerProfile == string.Empty)
-                        __printerProfile = __alreadyInitNesting?.NestingProperty?.CutMachineEntity?.DefaultValue;
+                        __printerProfile = __alreadyInitNesting?.NestingProperty?.CutMachineEntity?.DefaultValue ?? string.Empty;
                     __nestingManager.ChangeNestingMachine(__transaction,
                         __alreadyInitNesting.NestingEntity,
                         __changeCutMachineData,
