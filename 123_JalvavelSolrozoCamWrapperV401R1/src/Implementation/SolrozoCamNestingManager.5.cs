@@ -69,11 +69,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                         processedNesting.Multiplicity = 1;
                         // The original results are captured before NestResults is rebuilt from
-                        // Positions, because CopyPositions needs the original results for every
-                        // copy made below.
+                        // the copied Positions, because CopyPositions needs the original results
+                        // for every copy made below.
                         nestingResults_Original = processedNesting.NestResults?.ToList() ?? new List<PnNestResult>();
-                        processedNesting.NestResults = SolrozoHelper.PositionsToNestResults(processedNesting.Positions);
                         processedNesting.Positions = CopyPositions(processedNesting.Positions, nestingResults_Original);
+                        processedNesting.NestResults = SolrozoHelper.PositionsToNestResults(processedNesting.Positions);
                         // After the split, each plate records a used quantity of 1 while the stock
                         // keeps the full count, e.g. multiplicity 3 gives three plates, each with
                         // UsedQuantity 1 and TotalUsedQuantity 3.
