@@ -496,7 +496,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         {
                             foreach (KeyValuePair<string, object> item in simpleParameters)
                             {
-                                cutMachineResource.SetSimpleParameterValue(item.Key, item.Value);
+                                cutMachineResource.SetSimpleParameterValue(item.Key.Replace("Plus_A_Plus_B_Plus_C_Plus_D_Plus_E", "(A+B+C+D+E)"), item.Value);
                             }
 
                             cutMachineResource.Save();
@@ -598,7 +598,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             {
                 foreach (XmlNode valueNode in groupNode.SelectNodes("value"))
                 {
-                    string key = valueNode.Name;
+                    string key = valueNode.Name.Replace("Plus_A_Plus_B_Plus_C_Plus_D_Plus_E", "(A+B+C+D+E)");
                     valueNode.Attributes["type"].Value.ToEnumType<MachineParameterType>();
                     object value = machineResource.GetSimpleParameterValue(key);
 
