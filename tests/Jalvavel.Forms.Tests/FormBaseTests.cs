@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Xunit;
 
 namespace Jalvavel.Forms.Tests
@@ -14,6 +15,21 @@ namespace Jalvavel.Forms.Tests
 
                 Assert.False(form.ShowInTaskbar);
                 Assert.False(form.MinimizeBox);
+            }
+        }
+
+        [Fact]
+        public void Resetting_the_help_id_in_the_designer_clears_it()
+        {
+            using (var form = new FormBase())
+            {
+                form.HelpId = 12;
+                PropertyDescriptor helpId = TypeDescriptor.GetProperties(form)["HelpId"];
+
+                helpId.ResetValue(form);
+
+                Assert.Equal(0, form.HelpId);
+                Assert.False(helpId.ShouldSerializeValue(form));
             }
         }
     }
