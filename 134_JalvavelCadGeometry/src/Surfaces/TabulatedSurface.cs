@@ -99,7 +99,8 @@ public partial class TabulatedSurface
     }
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        // Equality is tolerance based, so only the surface type is hashed.
+        return SurfaceType.GetHashCode();
     }
     public override string ToString()
     {
