@@ -291,8 +291,8 @@ public class PlanarSurface
     }
     public override int GetHashCode()
     {
-        // Reference-based hash while Equals uses a tolerance.
-        return base.GetHashCode();
+        // Equality is tolerance based, so only the surface type is hashed.
+        return SurfaceType.GetHashCode();
     }
     public override string ToString()
     {
