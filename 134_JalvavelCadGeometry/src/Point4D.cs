@@ -123,8 +123,8 @@ public class Point4D : Point3D, ICloneable, IEquatable<Point4D> {
     /// </summary>
     /// <returns>Hash value.</returns>
     public override int GetHashCode() {
-        // W is part of the hash, so points that differ only in weight usually hash differently.
-        return (X, Y, Z, W).GetHashCode();
+        // Equality allows a tolerance, so the point's hash, which depends on no coordinate, is kept.
+        return base.GetHashCode();
     }
 
     /// <summary>
