@@ -396,6 +396,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                 // Scales p1's D to the length of p2's normal, so equations written at different
                 // scales can still match.
                 ratio = p2.Normal.Length / p1.Normal.Length;
+                if (Vector3D.Dot(p1.Normal, p2.Normal) < 0)
+                    ratio = -ratio;
                 if (Math.Abs(p2.Equation.D - p1.Equation.D * ratio) < 0.0001)
                 {
                     return PlaneIntersectionType.Coincide;
@@ -535,9 +537,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             if (Vector3D.AreColinear(p1.Normal, p2.Normal, 0.001))
             {
                 ratio = p2.Normal.Length / p1.Normal.Length;
-                // Absolute values of D are compared, so D values of equal size but opposite sign
-                // also count as coincident.
-                if (Math.Abs(Math.Abs(p2.Equation.D) - Math.Abs(p1.Equation.D * ratio)) < 0.0001)
+                // The ratio takes the sign of the normals' orientation, so D is compared with its
+                // sign.
+                if (Vector3D.Dot(p1.Normal, p2.Normal) < 0)
+                    ratio = -ratio;
+                if (Math.Abs(p2.Equation.D - p1.Equation.D * ratio) < 0.0001)
                 {
                     return true;
                 }
@@ -584,11 +588,20 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
             // With z = 0, this solves A1x + B1y = -D1 and A2x + B2y = -D2 by Cramer's rule. For
             // example, x + y - 2 = 0 and x - y = 0 give (1, 1, 0).
-            if (A1 != 0 && B1 != 0 && A2 != 0 && B2 != 0)
+            if (A1 != 0 && B1 != 0 && A2 != 0 && B2 != 0 && (A2 * B1) - (A1 * B2) != 0)
             {
                 point.X = ((D1 * B2) - (D2 * B1)) / ((A2 * B1) - (A1 * B2));
                 point.Y = ((D1 * A2) - (D2 * A1)) / ((B2 * A1) - (B1 * A2));
                 point.Z = 0;
+                return;
+            }
+
+            // The same four coefficients with proportional x and y terms: x = 0 instead.
+            if (A1 != 0 && B1 != 0 && A2 != 0 && B2 != 0 && (B2 * C1) - (B1 * C2) != 0)
+            {
+                point.X = 0;
+                point.Y = ((D1 * C2) - (D2 * C1)) / ((B2 * C1) - (B1 * C2));
+                point.Z = ((D1 * B2) - (D2 * B1)) / ((C2 * B1) - (C1 * B2));
                 return;
             }
 
@@ -609,7 +622,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
             if (A1 != 0 && B1 == 0 && C1 != 0)
             {
-                if ((A2 != 0) ^ (C2 != 0))
+                if ((A2 * C1) - (A1 * C2) != 0)
                 {
                     if (B2 == 0)
                     {
@@ -647,7 +660,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
             if (A1 == 0 && B1 != 0 && C1 != 0 && A2 == 0)
             {
-                if ((B2 != 0) ^ (C2 != 0))
+                if ((B2 * C1) - (B1 * C2) != 0)
                 {
                     point.X = 0;
                     point.Y = (D1 * C2 - D2 * C1) / (B2 * C1 - B1 * C2);
