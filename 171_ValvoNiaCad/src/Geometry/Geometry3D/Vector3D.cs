@@ -77,7 +77,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 		{
 			get
 			{
-				return SignedAngleBetween(new Vector3D(X, Y, 0), this);
+				return SignedAngleBetween(new Vector3D(X, Y, 0), this, Cross(new Vector3D(X, Y, 0), AxisZ));
 			}
 		}
 
