@@ -36,5 +36,21 @@ namespace CadLibTests
             Assert.False(copy.Contains("Doc"));
             Assert.True(metadata.Contains("Doc"));
         }
+
+        [Fact]
+        public void MetadataAreEqualOnlyWithTheSameSetsAndValues_AndEqualOnesAreFoundInAHashSet()
+        {
+            Metadata metadata = new Metadata();
+            metadata.Add(Set("Doc", new MetadataItem("Title", "A")));
+            Metadata otherValue = new Metadata();
+            otherValue.Add(Set("Doc", new MetadataItem("Title", "B")));
+            Metadata otherName = new Metadata();
+            otherName.Add(Set("Part", new MetadataItem("Title", "A")));
+
+            Assert.False(metadata == otherValue);
+            Assert.False(metadata.Equals(otherName));
+            Assert.Contains(new Metadata(metadata), new HashSet<Metadata> { metadata });
+            Assert.Contains(new MetadataItem("Title", "A"), new HashSet<MetadataItem> { new MetadataItem("Title", "A") });
+        }
     }
 }
