@@ -79,8 +79,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 				// segments are skipped.
 				if (index < curves.Count)
 				{
-					current = curves[index];
-					if (current.CurveType == CurveType.Arc
+					// The oriented path may be reordered, so the input curve is paired by its end points.
+					current = curves.Find(c => (c.StartPoint.Equals(segment.StartPoint, 0.0001) && c.EndPoint.Equals(segment.EndPoint, 0.0001)) || (c.StartPoint.Equals(segment.EndPoint, 0.0001) && c.EndPoint.Equals(segment.StartPoint, 0.0001)));
+					if (current != null && current.CurveType == CurveType.Arc
 						&& current.EndPoint.Equals(segment.StartPoint, 0.0001))
 					{
 						if (result == null)
