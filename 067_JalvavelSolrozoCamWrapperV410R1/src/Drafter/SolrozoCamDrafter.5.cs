@@ -74,12 +74,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 				ICurve3D sourceCurve = null;
 				if (i < curves.Count)
 				{
-					sourceCurve = curves[i];
-					// Curves are matched to the oriented path by index, so this relies on Orient
-					// keeping one segment per source curve in the same order; a circle is kept
-					// only if its end meets the start of the oriented segment at that position,
-					// within 0.0001.
-					if ((sourceCurve.CurveType == CurveType.Circle) && (sourceCurve.EndPoint.Equals(curve.StartPoint, 0.0001)))
+					// Orient may reorder the path, so each source curve is paired with the oriented
+					// segment that has its end points; a circle is kept only if its end meets the
+					// start of that segment, within 0.0001.
+					sourceCurve = curves.Find(c => (c.StartPoint.Equals(curve.StartPoint, 0.0001) && c.EndPoint.Equals(curve.EndPoint, 0.0001)) || (c.StartPoint.Equals(curve.EndPoint, 0.0001) && c.EndPoint.Equals(curve.StartPoint, 0.0001)));
+					if (sourceCurve != null && (sourceCurve.CurveType == CurveType.Circle) && (sourceCurve.EndPoint.Equals(curve.StartPoint, 0.0001)))
 					{
 						if (finalList == null)
 							finalList = new List<ICurve3D>();
