@@ -76,14 +76,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
 			int num = 0;
 			foreach (ICurve3D curve in path3D.Curves)
 			{
-				// The oriented path is matched to the input by index, so this assumes orientation
-				// keeps the curve count and order.
+				// Orientation may reorder the path, so the input curve is paired with the oriented
+				// segment by its end points.
 				if (num < curves.Count)
 				{
-					curve3D = curves[num];
-					// An arc is kept when its end meets the start of the oriented segment at the
-					// same index, within 0.0001.
-					if (curve3D.CurveType == CurveType.Arc && curve3D.EndPoint.Equals(curve.StartPoint, 0.0001))
+					curve3D = curves.Find(c => (c.StartPoint.Equals(curve.StartPoint, 0.0001) && c.EndPoint.Equals(curve.EndPoint, 0.0001)) || (c.StartPoint.Equals(curve.EndPoint, 0.0001) && c.EndPoint.Equals(curve.StartPoint, 0.0001)));
+					// An arc is kept when its end meets the start of its oriented segment, within
+					// 0.0001.
+					if (curve3D != null && curve3D.CurveType == CurveType.Arc && curve3D.EndPoint.Equals(curve.StartPoint, 0.0001))
 					{
 						if (list == null)
 						{
