@@ -64,17 +64,17 @@ public partial class SolrozoCamDrafter : ISolrozoCamDrafter, ISolrozoCamBaseComm
 		{
 			path.Curves.Add(new Segment3D(curve.StartPoint, curve.EndPoint));
 		}
-		// Orienting may reverse or reorder the segments. Index i of the oriented path is therefore
-		// compared with index i of the input list, and a line is kept only when its end meets the
-		// start of the oriented segment, within 0.0001.
+		// Orienting may reverse or reorder the segments. Each oriented segment is therefore paired
+		// with the input curve that has its end points, and a line is kept only when its end meets
+		// the start of the oriented segment, within 0.0001.
 		path.Orient(true);
 		int segmentIndex = 0;
 		foreach (ICurve3D curv in path.Curves)
 		{
 			if (segmentIndex < curves.Count)
 			{
-				ICurve3D currentSegment = curves[segmentIndex];
-				if (currentSegment.CurveType == CurveType.Arc && currentSegment.EndPoint.Equals(curv.StartPoint, 0.0001))
+				ICurve3D currentSegment = curves.Find(c => (c.StartPoint.Equals(curv.StartPoint, 0.0001) && c.EndPoint.Equals(curv.EndPoint, 0.0001)) || (c.StartPoint.Equals(curv.EndPoint, 0.0001) && c.EndPoint.Equals(curv.StartPoint, 0.0001)));
+				if (currentSegment != null && currentSegment.CurveType == CurveType.Arc && currentSegment.EndPoint.Equals(curv.StartPoint, 0.0001))
 				{
 					if (list == null)
 					{
