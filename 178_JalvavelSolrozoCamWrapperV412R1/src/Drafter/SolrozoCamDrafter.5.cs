@@ -74,10 +74,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     break;
                 }
 
-                ICurve3D curve = contour[index];
-                // An arc counts as reversed when its original end point is where the oriented
-                // segment now starts, within 0.0001.
-                if (curve.CurveType == CurveType.Arc && curve.EndPoint.Equals(item3.StartPoint, 0.0001))
+                // Orient may reorder the path, so the contour curve is paired with the oriented
+                // segment by its end points. An arc counts as reversed when its original end point
+                // is where the oriented segment now starts, within 0.0001.
+                ICurve3D curve = contour.Find(c => (c.StartPoint.Equals(item3.StartPoint, 0.0001) && c.EndPoint.Equals(item3.EndPoint, 0.0001)) || (c.StartPoint.Equals(item3.EndPoint, 0.0001) && c.EndPoint.Equals(item3.StartPoint, 0.0001)));
+                if (curve != null && curve.CurveType == CurveType.Arc && curve.EndPoint.Equals(item3.StartPoint, 0.0001))
                 {
                     if (result == null)
                     {
