@@ -75,8 +75,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             List<ICurve3D> result = null;
             for (int index = 0; index < path.Curves.Count && index < curves.Count; index++)
             {
-                var current = curves[index];
-                if (current.CurveType == CurveType.Arc && current.EndPoint.Equals(path.Curves[index].StartPoint, 0.0001))
+                // The oriented path may be reordered, so the input curve is paired by its end points.
+                var segment = path.Curves[index];
+                var current = curves.Find(c => (c.StartPoint.Equals(segment.StartPoint, 0.0001) && c.EndPoint.Equals(segment.EndPoint, 0.0001)) || (c.StartPoint.Equals(segment.EndPoint, 0.0001) && c.EndPoint.Equals(segment.StartPoint, 0.0001)));
+                if (current != null && current.CurveType == CurveType.Arc && current.EndPoint.Equals(segment.StartPoint, 0.0001))
                     (result = result ?? new List<ICurve3D>()).Add(current);
             }
             return result;
