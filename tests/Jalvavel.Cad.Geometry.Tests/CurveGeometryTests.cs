@@ -32,4 +32,39 @@ namespace CadGeometryTests
             Assert.Equal(new Vector3D(0, -1, 0), arc.TangentAt(0));
         }
     }
+
+    public class PathSimplificationTests
+    {
+        [Fact]
+        public void SuppressAlignments_OnSegmentThenArc_MergesOnlyTheAlignedSegments()
+        {
+            var path = new Path(new List<ITrimmedCurve>
+            {
+                new Segment(new Point3D(-1, -2, 0), new Point3D(-1, 0, 0)),
+                new Arc(new Point3D(-1, 0, 0), new Point3D(0, 1, 0), new Point3D(1, 0, 0)),
+                new Segment(new Point3D(1, 0, 0), new Point3D(1, -1, 0)),
+                new Segment(new Point3D(1, -1, 0), new Point3D(1, -2, 0)),
+            });
+
+            path.SuppressAlignments();
+
+            Assert.Equal(CurveType.Arc, path.Curves[1].CurveType);
+            Assert.Equal(new Point3D(1, -2, 0), path.Curves[2].EndPoint);
+        }
+
+        [Fact]
+        public void Unpolygonize_OnAHalfCirclePolyline_KeepsTheWholeRun()
+        {
+            var points = Enumerable.Range(0, 17)
+                .Select(i => new Point3D(10 * System.Math.Cos(System.Math.PI * i / 16), 10 * System.Math.Sin(System.Math.PI * i / 16), 0))
+                .ToList();
+            var path = new Path(points, closePath: false);
+
+            path.Unpolygonize(0.1);
+
+            Assert.True(path.AreCurvesConnected());
+            Assert.Equal(new Point3D(10, 0, 0), path.StartPoint);
+            Assert.Equal(new Point3D(-10, 0, 0), path.EndPoint);
+        }
+    }
 }
