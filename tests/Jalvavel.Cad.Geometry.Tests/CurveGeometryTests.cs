@@ -67,4 +67,31 @@ namespace CadGeometryTests
             Assert.Equal(new Point3D(-10, 0, 0), path.EndPoint);
         }
     }
+
+    public class IntersectionOnPlaneTests
+    {
+        [Fact]
+        public void CirclesOnARaisedPlane_MeetOnThatPlane()
+        {
+            var c1 = new Circle(new PlanarSurface(new Point3D(0, 0, 5), Vector3D.AxisZ), 5);
+            var c2 = new Circle(new PlanarSurface(new Point3D(6, 0, 5), Vector3D.AxisZ), 5);
+
+            Assert.Equal(CircleIntersectionType.TwoPoints, CurveHelper.Intersection(c1, c2, out Point3D p1, out Point3D p2));
+            var points = new[] { p1, p2 }.OrderBy(p => p.Y).ToArray();
+            Assert.Equal(new Point3D(3, -4, 5), points[0]);
+            Assert.Equal(new Point3D(3, 4, 5), points[1]);
+        }
+
+        [Fact]
+        public void LineAcrossACircleOnTheYZPlane_MeetsItTwice()
+        {
+            var circle = new Circle(new PlanarSurface(new Point3D(), Vector3D.AxisY, Vector3D.AxisZ), 5);
+            var line = new Line(new Point3D(0, -10, 3), new Point3D(0, 10, 3));
+
+            Assert.Equal(CircleLineIntersectionType.TwoPoints, CurveHelper.Intersection(circle, line, out Point3D p1, out Point3D p2));
+            var points = new[] { p1, p2 }.OrderBy(p => p.Y).ToArray();
+            Assert.Equal(new Point3D(0, -4, 3), points[0]);
+            Assert.Equal(new Point3D(0, 4, 3), points[1]);
+        }
+    }
 }
