@@ -42,11 +42,13 @@ namespace ValvoNia.Cad.Geometry
 		}
 
 		/// <summary>
-		/// Shallow copy: the clone shares the same Matrix instance until one of them replaces it.
+		/// The clone gets its own copy of the matrix, so changing one leaves the other as it is.
 		/// </summary>
 		public virtual Object Clone()
 		{
-			return MemberwiseClone();
+			Transformation clone = (Transformation)MemberwiseClone();
+			clone.matrix = (Matrix)matrix.Clone();
+			return clone;
 		}
 
 		public static bool operator ==(Transformation left, Transformation right)
