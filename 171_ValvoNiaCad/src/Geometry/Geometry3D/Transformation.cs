@@ -337,7 +337,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
 		public override object Clone()
 		{
-			return this.MemberwiseClone();
+			return base.Clone();
 		}
 
 		#endregion Public Methods
@@ -493,7 +493,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
 		public override object Clone()
 		{
-			return this.MemberwiseClone();
+			return base.Clone();
 		}
 		#endregion Public Methods
 
