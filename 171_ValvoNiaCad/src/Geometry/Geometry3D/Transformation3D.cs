@@ -26,7 +26,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D {
       matrix.CopyFrom(new Matrix(array).SubMatrix(4, 4));
     }
     public override object Clone() {
-      return MemberwiseClone();
+      return base.Clone();
     }
     public override bool IsValid() {
       return IsIdentity;
@@ -54,7 +54,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D {
       matrix.CopyFrom(new Matrix(array).SubMatrix(3, 3));
     }
     public override object Clone() {
-      return MemberwiseClone();
+      return base.Clone();
     }
     public override bool IsValid() {
       return IsMirror;
@@ -115,7 +115,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D {
       matrix.CopyFrom(new Matrix(m).SubMatrix(3, 3));
     }
     public override object Clone() {
-      return MemberwiseClone();
+      return base.Clone();
     }
     public override bool IsValid() {
       return IsRotation;
