@@ -104,13 +104,9 @@ public class Scale3D : Transformation3D, ICloneable
         this.matrix.CopyFrom(value, 0, 3);
     }
 
-    /// <summary>
-    /// MemberwiseClone is shallow, so the clone shares the same matrix object, and changing one
-    /// changes the other.
-    /// </summary>
     public override object Clone()
     {
-        return MemberwiseClone();
+        return base.Clone();
     }
 
     public override bool IsValid()
